@@ -165,6 +165,9 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("创意")]
 		创意 = Idea,
 		[AttachBinderData("关键词")]
-		关键词 = Keyword
+		关键词 = Keyword,
+		/// <summary>030 ParaEditManager: the plan level whose tree font it sets.</summary>
+		[AttachBinderData("推广计划")]
+		PlanPc = Plan
 	}
 }

@@ -11,6 +11,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Model;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 {
@@ -62,7 +63,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                 var _Keys = new List<long>();
                 var _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     progress.ReportProgress(0, aMaxCount);
                     _Dic = aGetDic?.Invoke();
@@ -120,7 +121,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                 var _Keys = new List<long>();
                 var _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     var _Dic = aGetDic?.Invoke();
 
@@ -204,7 +205,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                 var _Keys = new List<long>();
                 var _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     var _Dic = aGetDic?.Invoke();
 
@@ -280,7 +281,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 
                 _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     var _Dic = aGetDic?.Invoke();
 
@@ -367,7 +368,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 
                 _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     var _Dic = aGetDic?.Invoke();
 
@@ -444,7 +445,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                 var _Progress = new Prilarix.Common.Progress(title);
                 var _MaxCount = 0;
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     // The count is fetched inside the worker so a slow count does not block the UI
                     // thread. It is stored outside the closure because the summary after the
@@ -515,7 +516,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 
                 _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     // When aGetCount is given, its result replaces the passed aMaxCount. It is
                     // used both for the bar and for the success/failure split in the summary.
@@ -580,7 +581,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 
                 _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     // The count is read once for the bar only. No summary toast follows for ideas,
                     // so the value is not kept.
@@ -643,7 +644,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 
                 _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     progress.ReportProgress(0, aMaxCount?.Invoke() ?? 0);
 
@@ -725,7 +726,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                 _Keys = new List<long>();
                 _Progress = new Prilarix.Common.Progress(title);
 
-                _Progress.TryReportProgress(title, "正在准备数据！", progress =>
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
                 {
                     progress.ReportProgress(0, aMaxCount);
                     Parallel.ForEach(list.mIndexs.ToList(), account =>

@@ -8,6 +8,7 @@ using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Model;
 using static Prilarix.Editor.SogouSEM.Client.Controls.CommandManager.DeleteManager;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
@@ -36,7 +37,7 @@ public class EditManager
             var _Progress = new Prilarix.Common.Progress(_Title, null);
             var GroupIds = new ConcurrentDictionary<long, List<long>>();
             var PlanIds = new ConcurrentDictionary<long, List<long>>();
-            ProgressDialogHelper.Instance.RunWithProgress(_Progress, _Title, "??????????",
+            CustomProgress.Run(_Progress, _Title, "??????????",
                 customprogress =>
                 {
                     customprogress.ReportProgress(0, _MaxCount.GetValueOrDefault());

@@ -9,6 +9,7 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.ImportExport.Export;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Export;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 
@@ -24,7 +25,7 @@ public class ImportExportManager
         {
             var _Title = "??????";
             var _Progress = new Prilarix.Common.Progress(_Title, null);
-            ProgressDialogHelper.Instance.Run(_Progress, _Title, "?????", customprogress =>
+            CustomProgress.Run(_Progress, _Title, "?????", customprogress =>
             {
                 try
                 {

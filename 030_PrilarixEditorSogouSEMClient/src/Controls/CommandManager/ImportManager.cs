@@ -10,6 +10,7 @@ using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.ImportExport.Import;
 using Prilarix.Editor.SogouSEM.Model;
 using Prilarix.Editor.SogouSEM.Model.Import;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 
@@ -26,7 +27,7 @@ public class ImportManager
             var _Title = "??????";
             var _Progress = new Prilarix.Common.Progress(_Title, null);
             var _Accs = a.TargetAccs;
-            ProgressDialogHelper.Instance.Run(_Progress, _Title, "?????",
+            CustomProgress.Run(_Progress, _Title, "?????",
                 customprogress =>
                 {
                     #region ??csv????

@@ -7,6 +7,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 {
@@ -23,7 +24,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             bool result = false;
             ConcurrentDictionary<long, List<long>> GroupIds = new ConcurrentDictionary<long, List<long>>();
             ConcurrentDictionary<long, List<long>> PlanIds = new ConcurrentDictionary<long, List<long>>();
-            ProgressHelper.RunProgress(_Progress, title, "正在添加参数", (customProgress) =>
+            CustomProgress.Run(_Progress, title, "正在添加参数", (customProgress) =>
             {
                 // The total is read inside the lambda, so it is computed when the progress window
                 // runs. A missing callback gives a total of 0.
@@ -146,7 +147,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                 GetExSelectedModel _Dic = null;
                 ConcurrentDictionary<long, List<long>> GroupIds = new ConcurrentDictionary<long, List<long>>();
                 ConcurrentDictionary<long, List<long>> PlanIds = new ConcurrentDictionary<long, List<long>>();
-                ProgressHelper.RunProgress(_Progress, title, "正在删除参数", (customProgress) =>
+                CustomProgress.Run(_Progress, title, "正在删除参数", (customProgress) =>
                 {
                     var maxCount = aMaxCount?.Invoke() ?? 0;
                     customProgress.ReportProgress(0, maxCount);
@@ -251,7 +252,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                 Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(title); //进度条
                 // This initial instance is replaced inside the progress lambda before it is used.
                 GetExSelectedModel getExSelected = new GetExSelectedModel();
-                ProgressHelper.RunProgress(_Progress, title, "正在追踪...", (customProgress) =>
+                CustomProgress.Run(_Progress, title, "正在追踪...", (customProgress) =>
                 {
                     // When aGetCount is supplied it overrides the passed-in total, and it is
                     // evaluated at run time inside the progress window.
