@@ -28,5 +28,10 @@ namespace Prilarix.ExControl
 		Budget = 9,
 		// 027 BOcpc.2 EditPrice/EditDeepPrice: prices spread evenly from Value to MaxValue over the packages.
 		GradientDecline = 10,
+		// 030 ModuleBid.GetValue: 设置 a set bid, 加价 a change of the bid, 百分比 a proportion, 无 no change.
+		设置 = Price,
+		加价 = ChangePrice,
+		百分比 = Proportion,
+		无 = NotLimit,
 	}
 }

@@ -12,6 +12,9 @@ namespace Prilarix.Editor.SogouSEM.Model
 		/// </summary>
 		Add,
 		Replace,
-		Delete
+		Delete,
+		// 030 ModuleIPExclude: 添加 adds to the list, 覆盖 replaces it.
+		添加 = Add,
+		覆盖 = Replace
 	}
 }

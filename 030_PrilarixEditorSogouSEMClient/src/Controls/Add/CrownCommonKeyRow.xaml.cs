@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;
 using QuaveNor;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {
