@@ -14,6 +14,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows;
+using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.QianChuan.Client.Common
 {
   public class MaterialStyleHelper

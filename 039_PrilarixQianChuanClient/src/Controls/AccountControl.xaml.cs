@@ -886,7 +886,7 @@ namespace Prilarix.QianChuan.Client.Controls
             List<IProgress> tProgress = new List<IProgress>();
             foreach (var idItem in tAccountIds)
             {
-                Progress prog_ = new Progress("刷新广告账户", null);
+                Prilarix.Common.Progress prog_ = new Prilarix.Common.Progress("刷新广告账户", null);
                 // Each lambda captures its own idItem, because a foreach variable is per iteration
                 // in C# 5 and later.
                 prog_.StartRunFunction = (task, _) =>

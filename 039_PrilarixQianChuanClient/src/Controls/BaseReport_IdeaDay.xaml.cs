@@ -18,6 +18,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using EPlatform = Prilarix.Common.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -91,7 +91,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // When only one download is running its details open already expanded.
                 if (detailes.Count == 1)
                 {
-                    detailes[0].DoExpand();
+                    detailes[0].ExpandDetail();
                 }
                 ListBox_Detaile.ItemsSource = detailes;
             }
@@ -124,7 +124,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         InvokeHelper.BeginInvoke(() => this.Close(true));
                         return;
                     }
-                    var key = SDKTools.GetProgressKey(Common.EPlatform.巨量千川, EProgressKeyFlag.账户下载, accountId);
+                    var key = SDKTools.GetProgressKey(Prilarix.Common.EPlatform.巨量千川, EProgressKeyFlag.账户下载, accountId);
                     // Only a group whose state is cancelled removes its row; other close requests
                     // leave the list unchanged.
                     var p = AppConfig.DownAccountPool.GetPogressByKey(key);

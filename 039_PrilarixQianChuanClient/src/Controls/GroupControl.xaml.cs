@@ -23,6 +23,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
+using EPlatform = Prilarix.Common.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -26,6 +26,8 @@ namespace Prilarix.QianChuan.Client.Controls
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Threading;
+    using LogHelper = Prilarix.QianChuan.Client.LogHelper;
+    using User = QuaveNor.Ellanix.V4.User;
 
     /// <summary>
     ///     广告计划管理
@@ -753,7 +755,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
                 foreach (var item1 in items)
                 {                    
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         // The chunk ids are passed to SelectByPlanId. When the lookup returns

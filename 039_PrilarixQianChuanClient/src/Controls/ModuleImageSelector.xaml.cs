@@ -17,6 +17,7 @@ using System.Linq;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.Data.V3.Ellanix;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

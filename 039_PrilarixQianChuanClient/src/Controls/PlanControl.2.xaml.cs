@@ -16,7 +16,6 @@ using Prilarix.QianChuan.Model;
 using QuaveNor.Feed.Qianchuan;
 using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4;
-using Prilarix.SDKV3.Feed.Qianchuan;
 
 #endregion
 

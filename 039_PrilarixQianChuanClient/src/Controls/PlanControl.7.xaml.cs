@@ -83,9 +83,9 @@ namespace Prilarix.QianChuan.Client.Controls
             if (PopupItemControl.ShowDialog<PriceItemControl>(priceItem, 38.0))
             {
                 int num = 10;
-                Progress progress = new Progress(null, "正在执行批量调价流程")
+                Prilarix.Common.Progress progress = new Prilarix.Common.Progress(null, "正在执行批量调价流程")
                 {
-                    StartRunFunction = delegate (Progress p, IProgress parent)
+                    StartRunFunction = delegate (Prilarix.Common.Progress p, IProgress parent)
                     {
                         foreach (SelectedIndex<long> item in items)
                         {
@@ -128,11 +128,11 @@ namespace Prilarix.QianChuan.Client.Controls
 
         private void SetPlanStatus(SelectedIndex<long>[] items, EOptStatus eOpt)
         {
-            Progress progress = new Progress(null, "正在执行批量操作流程");
+            Prilarix.Common.Progress progress = new Prilarix.Common.Progress(null, "正在执行批量操作流程");
             // Counts chunks across all accounts, starting at 1, so the progress value is the
             // number of chunks sent so far.
             int idx = 1;
-            progress.StartRunFunction = delegate (Progress p, IProgress parent)
+            progress.StartRunFunction = delegate (Prilarix.Common.Progress p, IProgress parent)
             {
                 foreach (SelectedIndex<long> selected in items)
                 {
@@ -188,8 +188,8 @@ namespace Prilarix.QianChuan.Client.Controls
             };
             if (PopupItemControl.ShowDialog<ModuleScheduleValue>(mpara, null, 58.0, true, false, true, true))
             {
-                Progress progress = new Progress(null, "正在执行批量操作流程");
-                progress.StartRunFunction = delegate (Progress p, IProgress parent)
+                Prilarix.Common.Progress progress = new Prilarix.Common.Progress(null, "正在执行批量操作流程");
+                progress.StartRunFunction = delegate (Prilarix.Common.Progress p, IProgress parent)
                 {
                     foreach (SelectedIndex<long> selected in items)
                     {

@@ -13,7 +13,6 @@ using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using static QuaveNor.Ellanix.V4.Report;
-using Prilarix.SDKV3.Feed.V3.Cache;
 using Prilarix.QianChuan.Helper;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;

@@ -50,7 +50,13 @@ namespace QuaveNor
         // 028 HistoryTaskWorker.ResetTask: an upload re-queued into UploadPool.
         上传报表 = Upload,
         // 028 HistoryTaskWorker.ResetTask: an account upload (not re-queued).
-        上传账户 = 7
+        上传账户 = 7,
+        // 039 HistoryTaskWorker.ResetTask: a report download, its child progresses re-queued into DownReportPool.
+        REPORT = Report,
+        // 039 HistoryTaskWorker.ResetTask: a material change task (not re-queued).
+        ChangeMaterial = 8,
+        // 039 HistoryTaskWorker.ResetTask: a material creation task (not re-queued).
+        CreateMaterial = 9
 
     }
 }

@@ -80,7 +80,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material
                             var md5 = fileInfo.MD5;
                             var ext = fileInfo.Extension;
 
-                            Progress progress = new Progress("图片上传", (task, p) =>
+                            Prilarix.Common.Progress progress = new Prilarix.Common.Progress("图片上传", (task, p) =>
                              {
                                  // The MD5 lookup runs against the database chosen for this
                                  // account, so the skip check is per account.

@@ -13,7 +13,6 @@ using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using Prilarix.Common;
 using static Prilarix.Data.V3.QianChuan;
-using Prilarix.SDKV3.Feed.Qianchuan;
 using Prilarix.Data.V3;
 
 namespace Prilarix.QianChuan.Client.Controls.Target.Control.IdeaType
