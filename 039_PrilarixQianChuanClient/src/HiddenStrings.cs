@@ -1,7 +1,7 @@
 // Hidden-string lookups of the QianChuan client (PlanControl, IdeaItem and others): the texts are kept
 // in a table out of a reader's sight that is not part of these sources, so each lookup answers "#" and
 // the number it was given; nothing is decoded here (as 064's HiddenStrings.cs and 053/src/HiddenStrings).
-// SR.Text is DownloadSelector's lookup of the same kind.
+// SR.Text is DownloadSelector's lookup of the same kind, StringTable.Get BatchAddAudienceItem's.
 namespace L19W7yWKaFCBLiGyqI
 {
     internal static class Alug1yBJKNGtKrmXmb
@@ -15,5 +15,10 @@ namespace Prilarix.QianChuan.Client.Controls
     internal static class SR
     {
         internal static string Text(int aId) => "#" + aId;
+    }
+
+    internal static class StringTable
+    {
+        internal static string Get(int aId) => "#" + aId;
     }
 }

@@ -166,7 +166,7 @@ namespace Prilarix.QianChuan.Client.Controls
                                  // Rate columns are exported as stored, with two decimals and a
                                  // percent sign added. For example, 12.345 becomes "12.35%". The
                                  // value is not multiplied by 100.
-                                 if (!string.IsNullOrEmpty(column.Name) && Common.ExportHelper.DicRateName.ContainsKey(column.Name.ToLower()))
+                                 if (!string.IsNullOrEmpty(column.Name) && Prilarix.QianChuan.Client.Common.ExportHelper.DicRateName.ContainsKey(column.Name.ToLower()))
                                  {
                                      double d = Prilarix.Common.MyConvert.ToDouble(txt);
                                      return $"{d.ToString("f2")}%";

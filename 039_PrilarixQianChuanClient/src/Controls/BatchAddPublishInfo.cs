@@ -768,8 +768,7 @@ namespace Prilarix.QianChuan.Client.Controls
             // The update is posted asynchronously at ApplicationIdle priority, so it can be called
             // from worker threads. The new values show up only once the UI thread is idle, and
             // callers must not expect them to be set when this method returns.
-            InvokeHelper.Invoke(() => { Status = (int)aStatus; VStatus = erroMsg; },
-             aIsAsynInvoke: true,
+            InvokeHelper.BeginInvoke(() => { Status = (int)aStatus; VStatus = erroMsg; },
              aPriority: System.Windows.Threading.DispatcherPriority.ApplicationIdle);
         }
         /// <summary>

@@ -108,6 +108,18 @@ namespace Prilarix.QianChuan.Client.Controls
         Plan,
         Audience,
         TagList,
-        Idea
+        Idea,
+        // BatchAddManager.SaveBatchAddTemp: a template saved for the whole batch (its name is kept unique).
+        Project = 4
+    }
+
+    /// <summary>
+    /// Keys of the drafts the client keeps through DataManager.Methods.Get/SetDraftConfigEvent, whose
+    /// key is the product id (the KuaiShou client keeps its batch drafts under 302, the Baidu feed
+    /// client under 304): the QianChuan product, AppConfig.ProductType (308).
+    /// </summary>
+    public enum EDraftInfoType
+    {
+        批量创建数据 = (int)Prilarix.QianChuan.AppConfig.ProductType
     }
 }

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using EState = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

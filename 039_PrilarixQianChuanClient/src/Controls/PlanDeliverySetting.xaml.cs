@@ -11,6 +11,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using EState = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

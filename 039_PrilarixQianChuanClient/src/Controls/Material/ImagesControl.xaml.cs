@@ -66,7 +66,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material
 
                     // The image is read from the cached copy, and size filtering decides whether
                     // any upload is queued for it.
-                    Image img = Image.FromFile(fileNewPath);
+                    System.Drawing.Image img = System.Drawing.Image.FromFile(fileNewPath);
 
                     if (FilterSize(img.Width, img.Height))
                     {

@@ -20,6 +20,10 @@ namespace Prilarix.QianChuan.Client.Controls.Models
         /// <summary>
         /// 取消操作
         /// </summary>
-        Cancel
+        Cancel,
+        // ImageControl.ButtonDownload and KeywordControl's edit dialogs: a dialog that ended in success.
+        OK = Success,
+        // PlanDeliverySetting.GetValue (its sub-modules' results, named EState there).
+        Successful = Success
     }
 }

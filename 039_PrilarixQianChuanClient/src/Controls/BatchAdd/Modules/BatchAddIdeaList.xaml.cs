@@ -226,7 +226,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
                     // With three or more parts, a last part that is a positive number exactly 13
                     // characters long is dropped and replaced by the time. Any other last part is
                     // kept and the time is appended.
-                    if (Common.MyConvert.ToLong(strArrys[strArrys.Length - 1], 0) > 0 && strArrys[strArrys.Length - 1].Length == 13)
+                    if (Prilarix.Common.MyConvert.ToLong(strArrys[strArrys.Length - 1], 0) > 0 && strArrys[strArrys.Length - 1].Length == 13)
                     {
                         var strTemp = string.Empty;
                         for (int i = 0; i < strArrys.Length - 1; i++)

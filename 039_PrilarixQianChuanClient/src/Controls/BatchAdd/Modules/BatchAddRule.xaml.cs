@@ -44,7 +44,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch(Exception ex)
             {
-                AppConfig.Log.Error(this.GetType(), ex);
+                LogHelper.Log.Error(this.GetType(), ex);
             }
         }
 
@@ -87,7 +87,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                AppConfig.Log.Error(this.GetType(), ex);
+                LogHelper.Log.Error(this.GetType(), ex);
             }
         }
 
@@ -102,7 +102,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                AppConfig.Log.Error(this.GetType(), ex);
+                LogHelper.Log.Error(this.GetType(), ex);
             }
         }
 
@@ -163,7 +163,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                AppConfig.Log.Error(this.GetType(), ex);
+                LogHelper.Log.Error(this.GetType(), ex);
             }
             finally
             {
@@ -254,11 +254,11 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
                 InvokeHelper.BeginInvoke(() =>
                 {
                     this.JwComboBox_AwemeList.ItemsSource = newAwemeItems;
-                }, priority: DispatcherPriority.Normal);
+                }, aPriority: DispatcherPriority.Normal);
                 InvokeHelper.BeginInvoke(() =>
                 {
                     this.JwComboBox_ProductList.ItemsSource = newProductItems;
-                }, priority: DispatcherPriority.Normal);
+                }, aPriority: DispatcherPriority.Normal);
             }
             );
             #endregion 账户修改, 视频达人或者推广商品取找账户ID共有的推广视频和商品
@@ -338,11 +338,11 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
                 InvokeHelper.BeginInvoke(() =>
                 {
                     this.JwComboBox_AwemeList.ItemsSource = newAwemeItems;
-                },priority:DispatcherPriority.Normal);
+                },aPriority:DispatcherPriority.Normal);
                 InvokeHelper.BeginInvoke(() =>
                 {
                     this.JwComboBox_ProductList.ItemsSource = newProductItems;
-                }, priority: DispatcherPriority.Normal);
+                }, aPriority: DispatcherPriority.Normal);
             });
             #endregion 账户修改, 视频达人或者推广商品取找账户ID共有的推广视频和商品
 

@@ -85,7 +85,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Image
             ShellWindow.PopupShowDialog("下载图片", slt, Window.GetWindow(this));
 
             // Nothing is downloaded unless the dialog returns OK with at least one account ticked.
-            if (slt.Result.State == EStatus.OK && slt.Result.Data != null && slt.Result.Data != null && slt.Result.Data.Count > 0)
+            if (slt.Result.State == Prilarix.QianChuan.Client.Controls.Models.ResultState.OK && slt.Result.Data != null && slt.Result.Data != null && slt.Result.Data.Count > 0)
             {
                 List<long> accIds = new List<long>();
 
@@ -137,7 +137,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Image
                     InvokeHelper.Invoke(() =>
                     {
                         JwButton_Delete.IsLoading = false;
-                    }, null, true, priority: DispatcherPriority.Normal);
+                    }, null, true, aPriority: DispatcherPriority.Normal);
                 });
             }
             catch (Exception ex)
@@ -191,13 +191,13 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Image
                 InvokeHelper.Invoke(() =>
                 {
                     this.JwButton_Download.Content = "进度" + "100%";
-                }, this, true, priority: DispatcherPriority.Normal);
+                }, this, true, aPriority: DispatcherPriority.Normal);
                 Thread.Sleep(500);
                 InvokeHelper.Invoke(() =>
                 {
                     this.JwButton_Download.Content = "下载图片";
                     this.JwButton_Download.IsLoading = false;
-                }, this, true, priority: DispatcherPriority.Normal);
+                }, this, true, aPriority: DispatcherPriority.Normal);
             }
             catch (Exception ex)
             {
@@ -216,7 +216,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Image
                     // Progress may arrive from a worker thread, so the label is set through the
                     // dispatcher.
                     this.JwButton_Download.Content = (string.Format(("进度{0}%"), progress.ProgressValue));
-                }, this, true, priority: DispatcherPriority.Normal);
+                }, this, true, aPriority: DispatcherPriority.Normal);
 
             }
             catch (Exception ex)

@@ -14,6 +14,8 @@ using QuaveNor.Feed.Qianchuan;
 using Prilarix.Common;
 using static Prilarix.Data.V3.QianChuan;
 using Prilarix.Data.V3;
+using ToolsAdIndustryGet = QuaveNor.Model.ToolsAdIndustryGet;
+using ToolsAdIndustryGetItem = QuaveNor.Model.ToolsAdIndustryGetItem;
 
 namespace Prilarix.QianChuan.Client.Controls.Target.Control.IdeaType
 {

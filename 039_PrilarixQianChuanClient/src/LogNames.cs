@@ -1,0 +1,51 @@
+// Written for the QianChuan client's screens, which name their loggers so: XLogSys.Print
+// (GroupCreateControl, GroupEditControl), UIInvoke.Main.Log (ModuleAwemeFanSelect), LogUtil.PCLog
+// (BatchAddIdeaList), MyLogger.Logger (ThirdIndustryId), LogLocal.Default (PlanRule), PrintLog.Default
+// (PlanIdea) and Loger.Error (BaseReport_IdeaStatic, BatchAddPlanList). All of them are
+// LoggerHelper's logger, as LogHelper's are.
+using System;
+using log4net;
+
+namespace Prilarix.QianChuan.Client
+{
+    internal static class XLogSys
+    {
+        internal static ILog Print => LogHelper.Log;
+    }
+
+    internal static class UIInvoke
+    {
+        internal static class Main
+        {
+            internal static ILog Log => LogHelper.Log;
+        }
+    }
+
+    internal static class LogUtil
+    {
+        internal static ILog PCLog => LogHelper.Log;
+    }
+
+    internal static class MyLogger
+    {
+        internal static ILog Logger => LogHelper.Log;
+    }
+
+    internal static class LogLocal
+    {
+        internal static ILog Default => LogHelper.Log;
+    }
+
+    internal static class PrintLog
+    {
+        internal static ILog Default => LogHelper.Log;
+    }
+
+    internal static class Loger
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            LogHelper.Log.Error(message, ex);
+        }
+    }
+}
