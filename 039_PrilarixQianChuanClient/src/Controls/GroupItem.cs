@@ -35,7 +35,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // A missing account name shows "全部", the same placeholder used by every text
                 // column in this row type.
                 var value = this[Account.AccountName];
-                if(value == null)
+                if(value.Value == null)
                     return "全部";
                 return value.ToString();
             }
@@ -58,7 +58,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var value = this[GroupList.GroupName];
-                if(value == null)
+                if(value.Value == null)
                     return "全部";
                 return value.ToString();
             }
@@ -69,7 +69,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var value = this[Group.Budget];
-                if(value != null)
+                if(value.Value != null)
                 {
                     var data = value.ToDouble();
                     // A budget of exactly zero shows as "不限" instead of an amount. A missing value
@@ -97,7 +97,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var value = this[Group.BudgetMode];
-                if(value != null)
+                if(value.Value != null)
                     return ((EBudgetType)value.ToInt()).GetAttachBinderData();
 
                 return "全部";
@@ -118,7 +118,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 var value = this[Group.MarketingGoal];
                 // Unlike budgetmode and status, this checks for an empty string as well as null,
                 // so a blank value shows "全部" rather than being converted to an enum.
-                if(!string.IsNullOrEmpty(value?.ToString()))
+                if(!string.IsNullOrEmpty(value.Value?.ToString()))
                     return ((EMarketingGoal)value.ToInt()).ToDesc();
                 return "全部";
             }
@@ -129,7 +129,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var value = this[Group.MarketingScene];
-                if(!string.IsNullOrEmpty(value?.ToString()))
+                if(!string.IsNullOrEmpty(value.Value?.ToString()))
                     return ((EMarketingScene)value.ToInt()).ToDesc();
                 return "全部";
             }
@@ -145,7 +145,7 @@ namespace Prilarix.QianChuan.Client.Controls
             get
             {
                 var value = this[Group.Status];
-                if(value != null)
+                if(value.Value != null)
                     return ((EGroupStatus)value.ToInt()).GetAttachBinderData();
 
                 return "全部";
