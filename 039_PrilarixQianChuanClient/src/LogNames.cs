@@ -1,7 +1,8 @@
 // Written for the QianChuan client's screens, which name their loggers so: XLogSys.Print
 // (GroupCreateControl, GroupEditControl), UIInvoke.Main.Log (ModuleAwemeFanSelect), LogUtil.PCLog
 // (BatchAddIdeaList), MyLogger.Logger (ThirdIndustryId), LogLocal.Default (PlanRule), PrintLog.Default
-// (PlanIdea) and Loger.Error (BaseReport_IdeaStatic, BatchAddPlanList). All of them are
+// (PlanIdea), Loger.Error (BaseReport_IdeaStatic, BatchAddPlanList) and the log holder ImageVideo names
+// under its obfuscated names (xlR08Ygu5juhRgswbK.PQRGpcD3fYsWgeWKfe.kOsoBiTul). All of them are
 // LoggerHelper's logger, as LogHelper's are.
 using System;
 using log4net;
@@ -47,5 +48,13 @@ namespace Prilarix.QianChuan.Client
         {
             LogHelper.Log.Error(message, ex);
         }
+    }
+}
+
+namespace xlR08Ygu5juhRgswbK
+{
+    internal static class PQRGpcD3fYsWgeWKfe
+    {
+        internal static ILog kOsoBiTul => global::Prilarix.QianChuan.Client.LogHelper.Log;
     }
 }

@@ -408,12 +408,12 @@ namespace Prilarix.QianChuan.Client.Common
             if (keyList.Count > 1)
             {
                 mes = Environment.NewLine + $" ==================================={Environment.NewLine}本次拆分{keyList.Count.ToString()}个文件{Environment.NewLine}点击“确定”按钮进入导出文件存放位置或点击“取消”按钮{Environment.NewLine}===============================";
-                _CustomProgress.LoadView(index, counts - index, pathIn_, _title, mes);
+                _CustomProgress.TaskCompletedEvent(index, counts - index, pathIn_, _title, mes);
             }
             else
             {
                 mes = Environment.NewLine + $" ==================================={Environment.NewLine}点击“确定”按钮进入导出文件存放位置或点击“取消”按钮{Environment.NewLine}===============================";
-                _CustomProgress.LoadView(index, counts - index, _FileName, _title, mes);
+                _CustomProgress.TaskCompletedEvent(index, counts - index, _FileName, _title, mes);
             }
         }
 

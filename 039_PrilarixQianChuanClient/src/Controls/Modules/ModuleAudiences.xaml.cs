@@ -246,7 +246,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                     MaterialCustomAudience.Name , //名称
             };
 
-            var _Table = new MaterialCustomAudience();
+            var _Table = new Prilarix.Data.V3.Qianchuan.MaterialCustomAudience();
 
             //查询
             foreach (var _Reader in _Table.Select(_Columns).ExecuteDataReader(DBKeyHelper.GetDBIndex(this.mAccId)).Read())
