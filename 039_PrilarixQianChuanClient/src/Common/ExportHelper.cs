@@ -206,12 +206,12 @@ namespace Prilarix.QianChuan.Client.Common
                 {
                     mes = Environment.NewLine + $" ==================================={Environment.NewLine}本次拆分{keyList.Count.ToString()}个文件{Environment.NewLine}点击“确定”按钮进入导出文件存放位置或点击“取消”按钮{Environment.NewLine}===============================";
                     // The second value is the expected total minus rows written.
-                    progress.LoadView(listIndex, counts - listIndex, pathIn_, _title, mes);
+                    progress.TaskCompletedEvent(listIndex, counts - listIndex, pathIn_, _title, mes);
                 }
                 else
                 {
                     mes = Environment.NewLine + $" ==================================={Environment.NewLine}点击“确定”按钮进入导出文件存放位置或点击“取消”按钮{Environment.NewLine}===============================";
-                    progress.LoadView(listIndex, counts - listIndex, _FileName, _title, mes);
+                    progress.TaskCompletedEvent(listIndex, counts - listIndex, _FileName, _title, mes);
                 }
 
                 #endregion

@@ -10,6 +10,7 @@ using EBudgetType = QuaveNor.Feed.Qianchuan.EBudgetType;
 using EGroupStatus = QuaveNor.Feed.Qianchuan.EGroupStatus;
 using EMarketingGoal = QuaveNor.Feed.Qianchuan.EMarketingGoal;
 using EMarketingScene = QuaveNor.Feed.Qianchuan.EMarketingScene;
+using static QuaveNor.Feed.Qianchuan.QianchuanEnumExtensions;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
