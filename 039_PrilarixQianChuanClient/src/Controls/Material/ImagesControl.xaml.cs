@@ -66,7 +66,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material
 
                     // The image is read from the cached copy, and size filtering decides whether
                     // any upload is queued for it.
-                    Image img = Image.FromFile(fileNewPath);
+                    System.Drawing.Image img = System.Drawing.Image.FromFile(fileNewPath);
 
                     if (FilterSize(img.Width, img.Height))
                     {
@@ -80,7 +80,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material
                             var md5 = fileInfo.MD5;
                             var ext = fileInfo.Extension;
 
-                            Progress progress = new Progress("图片上传", (task, p) =>
+                            Prilarix.Common.Progress progress = new Prilarix.Common.Progress("图片上传", (task, p) =>
                              {
                                  // The MD5 lookup runs against the database chosen for this
                                  // account, so the skip check is per account.

@@ -13,8 +13,9 @@ using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using Prilarix.Common;
 using static Prilarix.Data.V3.QianChuan;
-using Prilarix.SDKV3.Feed.Qianchuan;
 using Prilarix.Data.V3;
+using ToolsAdIndustryGet = QuaveNor.Model.ToolsAdIndustryGet;
+using ToolsAdIndustryGetItem = QuaveNor.Model.ToolsAdIndustryGetItem;
 
 namespace Prilarix.QianChuan.Client.Controls.Target.Control.IdeaType
 {
