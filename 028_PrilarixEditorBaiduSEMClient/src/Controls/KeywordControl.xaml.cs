@@ -65,19 +65,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private WordEditModel keywordEditModel;
         private MConditionTemplate conditionTemplate;
 
-        internal ExGridData JwDataGrid_Keyword;
-        internal ExAdvSearch JwComboBoxSearch_AdvSearch;
-        internal JwButtonImage JwButtonBoxItem_Upload;
-        internal JwButtonImage Button_Export;
-        internal JwButtonImage Button_Add;
-        internal JwButtonImage Button_AddBatch;
         internal JwButtonBox ComboBox_Delete;
-        internal JwButtonBoxItem JwButtonBoxItem_Delete;
         internal JwButtonBoxItem JwButtonBoxItem_Delete2;
-        internal JwButtonImage Button_Restore;
-        internal JwButtonImage Button_Copy;
-        internal JwButtonImage Button_Paste;
-        internal JwButtonImage Button_Cut;
         internal JwButtonBoxItem JwButtonBoxItem_More1;
         internal JwButtonBoxItem JwButtonBoxItem_More2;
         internal JwButtonBoxItem JwButtonBoxItem_More3;
@@ -97,20 +86,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         internal JwButtonImage Button_Delete;
         internal JwButtonBoxItem JwButtonBoxItem_DeleteItem1;
         internal JwButtonBoxItem JwButtonBoxItem_DeleteItem2;
-        internal JwButtonImage Button_SetTrackUrl;
         internal JwButtonBoxItem JwButtonBoxItem_TrackUrl1;
         internal JwButtonBoxItem JwButtonBoxItem_TrackUrl2;
         internal ContextMenu MenuPanel;
-        internal MenuItem Menu_Copy;
-        internal MenuItem Menu_CopyName;
-        internal MenuItem Menu_Cut;
-        internal MenuItem Menu_Paste;
-        internal MenuItem Menu_Delete;
-        internal MenuItem Menu_DeleteReAdd;
-        internal MenuItem Menu_Restore;
-        internal MenuItem Menu_Upload;
-        internal MenuItem Menu_Export;
-        internal MenuItem Menu_SelectAll;
         internal CommandBinding commandBinding1;
         internal CommandBinding commandBinding2;
         internal CommandBinding commandBinding3;
@@ -129,7 +107,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         internal KeyBinding keyBinding7;
         internal KeyBinding keyBinding8;
         internal KeyBinding keyBinding9;
-        internal KeywordEdit KeywordEdit;
 
         /// <summary>
         /// Reads the column layout and initialises the keyword grid with the search cache, the
