@@ -16,6 +16,8 @@ namespace Prilarix.Editor.BaiduSEM.Client
         public static ILog Log => _log;
         public static ILog Logger => _log;
         public static ILog log => _log;
+        // ImageAssetsControl reads it as LogHelper.Instance.Log.
+        internal static AppLogger Instance => AppLogger.Instance;
 
         public static void Error(string message)
         {

@@ -8,6 +8,7 @@ using QuaveNor.SEM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common
 {

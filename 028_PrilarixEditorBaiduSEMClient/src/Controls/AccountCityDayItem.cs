@@ -8,6 +8,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

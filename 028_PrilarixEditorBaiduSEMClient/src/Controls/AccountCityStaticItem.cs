@@ -7,6 +7,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     using QuaveNor;
     using QuaveNor.Model;
     using System;
+using EPlatform = QuaveNor.EPlatform;
 
     /// <summary>
     /// One grid row of the account-by-city report. Each public property is a display string bound

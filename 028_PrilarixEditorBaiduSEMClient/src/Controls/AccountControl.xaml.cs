@@ -24,6 +24,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

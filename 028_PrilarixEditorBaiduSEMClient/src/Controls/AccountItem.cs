@@ -9,6 +9,7 @@ using QuaveNor.SEM;
 using System;
 using System.Dynamic;
 using System.Linq;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -26,6 +26,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.SEM;
 using QuaveNor.Ellanix.V4;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -18,6 +18,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3.SEM;
 using static Prilarix.Data.V3.Sem;
 using System.Diagnostics;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -36,6 +36,7 @@ using Prilarix.Data.V3.SEM;
 using QuaveNor;
 using SEM = Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Add;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -26,6 +26,7 @@ using QuaveNor.Model;
 using QuaveNor.SEM;
 using System.Windows.Input;
 using QuaveNor;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -28,6 +28,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Report;
 using QuaveNor;
 using Prilarix.Login.V4;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -6,6 +6,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
 using System;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -5,6 +5,7 @@ using Prilarix.Common;
 using QuaveNor;
 using Prilarix.Data.V3.SEM;
 using static Prilarix.Data.V3.Sem;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -28,6 +28,7 @@ using QuaveNor.SEM;
 using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.V4;
 using log4net;
+using EPlatform = QuaveNor.EPlatform;
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
     /// <summary>

@@ -12,6 +12,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -20,6 +20,7 @@ using QuaveNor;
 using QuaveNor.Model;
 using Logging;
 using Sem = Prilarix.Data.V3.Sem;
+using EPlatform = QuaveNor.EPlatform;
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
 	public partial class PlanControl : MainControlContent, IComponentConnector

@@ -4,6 +4,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Model;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

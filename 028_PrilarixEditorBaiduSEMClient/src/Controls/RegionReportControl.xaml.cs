@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using EPlatform = QuaveNor.EPlatform;
 
 #endregion
 

@@ -16,6 +16,7 @@ using QuaveNor;
 using QuaveNor.Ellanix.V4;
 using QuaveNor.Model;
 using Sem = Prilarix.Data.V3.Sem;
+using EPlatform = QuaveNor.EPlatform;
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
 	public partial class RegionReport_AccountProvDay : UserControl, IRefreshControl

@@ -15,6 +15,7 @@ using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Columns = Prilarix.Data.V3;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -19,6 +19,7 @@ using QuaveNor.Model;
 using QuaveNor.Ellanix.V4;
 using QuaveNor.SEM;
 using Prilarix.ExControl;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -18,6 +18,7 @@ using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor.Model;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

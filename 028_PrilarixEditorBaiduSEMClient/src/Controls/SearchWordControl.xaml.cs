@@ -10,6 +10,7 @@ using static Prilarix.BllSEM.DataManager;
 using Prilarix.Control;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor.Ellanix.V4;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -21,6 +21,7 @@ using GroupEdit = QuaveNor.Model.GroupEdit;
 using Prilarix.Editor.BaiduSEM.Common;
 using System.Windows;
 using System.Windows.Threading;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

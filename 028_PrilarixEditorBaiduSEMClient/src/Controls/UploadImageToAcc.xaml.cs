@@ -15,6 +15,7 @@ using Prilarix.Editor.BaiduSEM.Client.Common;
 using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor;
 using SEM = QuaveNor.SEM;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -24,6 +24,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
     using Sem = Prilarix.Data.V3.Sem;
     using System.Collections.Concurrent;
     using System.Threading.Tasks;
+    using LogHelper = Prilarix.Editor.BaiduSEM.Client.LogHelper;
 
     /// <summary>
     /// IdeaEdit.xaml 的交互逻辑

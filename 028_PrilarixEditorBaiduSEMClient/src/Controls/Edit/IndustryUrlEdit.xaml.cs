@@ -16,6 +16,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using EPlatform = QuaveNor.EPlatform;
 
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
