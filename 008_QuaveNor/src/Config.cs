@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 
 namespace QuaveNor {
-    public class Config {
+    public partial class Config {
         /// <summary>
         /// Defaults to a EllanixJW folder under the application base directory; a later assignment
         /// changes every path built from it.

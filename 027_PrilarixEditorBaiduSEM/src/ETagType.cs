@@ -100,7 +100,13 @@ namespace Prilarix.Editor.BaiduSEM
         // 028 Download/DownloadDetail.OnCancelClick (cancel a download task).
         CancelTask = 4,
         // 028 Download/DownloadWorker (download centre shown running in the background).
-        下载中心显示后台运行 = 5
+        下载中心显示后台运行 = 5,
+        // 028 Controls/MainControl (后台任务操作栏, system set: the editor's system events)
+        System = 百度编辑器_系统,
+        // 028 Controls/LeftGuideControl (账户树 arrows: the editor's operations)
+        BaseOperate = 百度编辑器_操作,
+        // 028 Controls/MainControl_Event (tab clicks of 账户结构/账户资产/账户推荐/账户报告)
+        Bussiness = 6
 
     }
 }

@@ -55,6 +55,14 @@ namespace Prilarix.Editor.BaiduSEM.Model
         Unit = Group,
         // 028 Controls/QuickAction (上传方案: the locally made plans handed to UploadWindow)
         制作 = 8,
+        // 028 Controls/MainControl (单元 tab: the unit, the editor's group)
+        Groupt = Group,
+        // 028 Controls/MainControl (关键词 tab)
+        KeyWord = Keyword,
+        // 028 Controls/MainControl (资源 tab: the oCPC resources)
+        Ocpc = oCPC,
+        // 028 Controls/MainControl_Event (附加创意 tab header)
+        Extension = 9,
     }
 
     /// <summary>

@@ -86,7 +86,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
 
             Control_QuickAction.GetSelectedAccount += GetIDs;
             Control_QuickAction.GetTreeSelectDic += () => {
-                return Control_LeftGuide.GetSelectItems();
+                return Control_LeftGuide.SelectedValuePairs();
             };
 
             Control_Plan.ClickPlanNameEvent += (key) => {
@@ -312,7 +312,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
                 TabControl_Main.Dispatcher.Invoke(() => {
                     ChangeSelectedTabItem(currentTreeFilters);
                 });
-                Control_LeftGuide.RefreshFilterTree(plattype, id, null);
+                Control_LeftGuide.RefreshCertainTreeMaterialItem(plattype, id, null);
             } catch (Exception ex) {
                 log.Error("刷新树", ex);
             }
@@ -331,7 +331,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
                 // Each id is refreshed with platform 0.
                 foreach (var id in ids) {
 
-                    Control_LeftGuide.RefreshFilterTree(0, id, null);
+                    Control_LeftGuide.RefreshCertainTreeMaterialItem(0, id, null);
                 }
 
             } catch (Exception ex) {
@@ -347,7 +347,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
             try {
                 var counts = new Dictionary<int, Dictionary<long, List<long>>>();
                 counts[0] = dic;
-                Control_LeftGuide.UpdateMaterialCount(counts);
+                Control_LeftGuide.RefreshMaterialItems(counts);
             } catch (Exception ex) {
                 log.Error("刷新树", ex);
             }
@@ -454,14 +454,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
             }
         }
 
-        List<QuaveNor.Ellanix.V4.Account.AccItem> GetAccountData() => Control_LeftGuide.GetSelectAccount();
+        List<QuaveNor.Ellanix.V4.Account.AccItem> GetAccountData() => Control_LeftGuide.SelectedAccs();
 
         List<long> GetIDs() => Control_LeftGuide.GetSelectIds();
 
         /// <summary>
         /// Map of selected tree items, passed to the batch tools as their selection.
         /// </summary>
-        ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> UploadEvent() => Control_LeftGuide.GetSelectItems();
+        ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> UploadEvent() => Control_LeftGuide.SelectedValuePairs();
 
         private void LeftGuideControl_SelectedValuesHandle(List<MLeftTreeFilter> data) {
             currentTreeFilters = data;
