@@ -56,5 +56,9 @@ namespace Prilarix.ExControl
 		MSearchText = TextFilter,
 		Date = DateFilter,
 		日期 = DateFilter,
+		// 028 KeywordControl/PlanControl searches: a chosen enum, a keyword text, a date range.
+		SelectEnum = EnumFilter,
+		Keyword = TextFilter,
+		InputDateRange = DateFilter,
 	}
 }

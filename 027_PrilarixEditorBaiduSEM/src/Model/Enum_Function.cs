@@ -63,6 +63,11 @@ namespace Prilarix.Editor.BaiduSEM.Model
         Ocpc = oCPC,
         // 028 Controls/MainControl_Event (附加创意 tab header)
         Extension = 9,
+        // 028 Controls (KeywordControl, GroupControl, IdeaControl ...: the types under their display names)
+        关键词 = Keyword,
+        计划 = Plan,
+        推广组 = Group,
+        创意 = Idea,
     }
 
     /// <summary>

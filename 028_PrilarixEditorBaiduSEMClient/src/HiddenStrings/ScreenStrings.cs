@@ -1,5 +1,5 @@
-// Hidden-string lookups of two Baidu SEM client screens: AccountControl (`(string)new NameHelper(n)`) and
-// PlanCityDayItem (`EncryptedStrings.Get(n)`). The texts are kept in a table out of a reader's sight that is
+// Hidden-string lookups of three Baidu SEM client screens: AccountControl (`(string)new NameHelper(n)`),
+// PlanCityDayItem (`EncryptedStrings.Get(n)`) and GroupControl (`SEMCommonFunc.zdDjDlYZd2(n)`). The texts are kept in a table out of a reader's sight that is
 // not part of these sources, so each lookup answers "#" and the number it was given; nothing is decoded
 // here (as HiddenStrings.cs beside it and 053/src/HiddenStrings).
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
@@ -19,5 +19,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     internal static class EncryptedStrings
     {
         internal static string Get(int aId) => "#" + aId;
+    }
+
+    internal static class SEMCommonFunc
+    {
+        internal static string zdDjDlYZd2(int aId) => "#" + aId;
     }
 }

@@ -130,6 +130,15 @@ public enum EFilterSign
 	BeginWith = StartsWith,
 	[AttachBinderData("以...结尾")]
 	EndWith = EndsWith,
+	// 028 KeywordControl/OcpcControl filters (is, equal, not equal, is empty).
+	[AttachBinderData("等于")]
+	Is = Equal,
+	[AttachBinderData("等于")]
+	equal = Equal,
+	[AttachBinderData("不等于")]
+	notEqual = UnEqual,
+	[AttachBinderData("为空")]
+	IsEmpty = IsNull,
 	// Names the SEM editors' filters (027, 029 FilterWhereManager) use: 包含/不包含 share the equal case
 	// (the value is one of the list: 包含在), 包含字符/不包含字符 match text anywhere (Contain), 左包含/右包含
 	// are the left and right matches.

@@ -153,6 +153,13 @@ namespace Prilarix.Control {
 		DateOData = Date,
 		StringStartWithOData = 17,
 		DateTimeOData = 18,
+		// 028 KeywordControl/OcpcControl filters: a choice list (List, SelectEnum) is Enum, a multiple choice the
+		// string enum (as MultipleChoice), a number range Digit (as Between), a keyword search Text.
+		List = Enum,
+		SelectEnum = Enum,
+		Multiple = EnumString,
+		NumberRange = Digit,
+		Keyword = Text,
 	}
 
 	public enum JwDrawerShowMode {
