@@ -16,7 +16,9 @@ namespace Prilarix.Editor.BaiduSEM.Client
         /// <summary>
         /// 右侧
         /// </summary>
-        Right
+        Right,
+        // PreviewHelper (the normal layout: title, then the descriptions on one line).
+        Normal = 3
     }
 
     /// <summary>
