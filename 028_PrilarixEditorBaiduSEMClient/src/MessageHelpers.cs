@@ -1,0 +1,30 @@
+// The message boxes the Baidu SEM client's screens show under the names they call (IpConvert and GroupEdit's
+// Msg.Alert/Msg.Info, KeywordControl's MessageBoxX.Alert with a title, KeywordControl.6's Box.Info,
+// LeftGuideControl's MsgHelper.Tip): each shows the text in the editor's message box (JwMessageBox) with an OK
+// button.
+using System.Windows;
+using Prilarix.Control;
+
+namespace Prilarix.Editor.BaiduSEM.Client
+{
+    internal static class Msg
+    {
+        internal static MessageBoxResult Alert(string text) => JwMessageBox.Show(text);
+        internal static MessageBoxResult Info(string text) => JwMessageBox.Show(text);
+    }
+
+    internal static class MessageBoxX
+    {
+        internal static MessageBoxResult Alert(string text, string title) => JwMessageBox.Show(text, title);
+    }
+
+    internal static class Box
+    {
+        internal static MessageBoxResult Info(string text) => JwMessageBox.Show(text);
+    }
+
+    internal static class MsgHelper
+    {
+        internal static MessageBoxResult Tip(string text, string title) => JwMessageBox.Show(text, title);
+    }
+}
