@@ -159,7 +159,7 @@ namespace Prilarix.Editor.BaiduSEM.Client
             // can close cleanly.
             try
             {
-                Config.ClientStart();
+                Prilarix.Data.V3.Config.ClientStart();
 
                 return true;
             }
