@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

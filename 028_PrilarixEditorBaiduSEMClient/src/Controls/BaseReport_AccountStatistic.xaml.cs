@@ -17,6 +17,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
     // Inside the namespace, so that Data names Prilarix.Data.V3 and not the namespace Prilarix.Data.
     using Data = Prilarix.Data.V3;
+    using User = QuaveNor.Ellanix.V4.User;
     public partial class BaseReport_AccountStatic : UserControl, IRefreshControl
     {
         public BaseReport_AccountStatic()

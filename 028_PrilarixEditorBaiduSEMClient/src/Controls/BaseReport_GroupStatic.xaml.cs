@@ -17,6 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Threading;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -21,6 +21,7 @@ using QuaveNor;
 using QuaveNor.Baidu;
 using Prilarix.Login.V4;
 using QuaveNor.Ellanix.V4;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

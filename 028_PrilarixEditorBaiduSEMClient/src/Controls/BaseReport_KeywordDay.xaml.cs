@@ -13,6 +13,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

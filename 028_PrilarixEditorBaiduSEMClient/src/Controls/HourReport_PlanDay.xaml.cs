@@ -18,6 +18,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Threading;
+using User = QuaveNor.Ellanix.V4.User;
 
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

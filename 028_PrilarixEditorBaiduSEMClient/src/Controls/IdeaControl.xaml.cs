@@ -37,6 +37,7 @@ using QuaveNor;
 using SEM = Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Add;
 using EPlatform = QuaveNor.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

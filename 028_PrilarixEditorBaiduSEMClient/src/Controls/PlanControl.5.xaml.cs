@@ -13,6 +13,7 @@ using QuaveNor.Model;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using EPlatform = QuaveNor.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -17,6 +17,7 @@ using QuaveNor.Ellanix.V4;
 using QuaveNor.Model;
 using Sem = Prilarix.Data.V3.Sem;
 using EPlatform = QuaveNor.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
 	public partial class RegionReport_AccountProvDay : UserControl, IRefreshControl

@@ -16,6 +16,7 @@ using System.Windows;
 using System.Windows.Controls;
 using static Prilarix.Data.V3.Sem;
 using EPlatform = QuaveNor.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -20,6 +20,7 @@ using QuaveNor.Ellanix.V4;
 using QuaveNor.SEM;
 using Prilarix.ExControl;
 using EPlatform = QuaveNor.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -19,6 +19,7 @@ using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor.Model;
 using EPlatform = QuaveNor.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -22,6 +22,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 using System.Windows;
 using System.Windows.Threading;
 using EPlatform = QuaveNor.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
