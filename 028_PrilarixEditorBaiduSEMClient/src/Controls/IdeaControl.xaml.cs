@@ -36,6 +36,8 @@ using Prilarix.Data.V3.SEM;
 using QuaveNor;
 using SEM = Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Add;
+using EPlatform = QuaveNor.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
