@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace Prilarix.ExControl
 {
-    public class ExTreeMaterialItem
+    public partial class ExTreeMaterialItem
     {
         public ExTreeMaterialItem Parent { get; set; }
         public long AccId { get; set; }

@@ -18,7 +18,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     /// 高级版(备用)
     /// 程序创意新建视图
     /// </summary>
-    public partial class AdvProgramIdeaCreateControl : UserControlPopup, IResultFilter<List<SelectedIndex<ProgramIdeaEdit>>>, IComponentConnector, IStyleConnector
+    public partial class AdvProgramIdeaCreateControl : UserControlPopup, IResultFilter<List<SelectedIndex<ProgramIdeaEdit>>>, IComponentConnector
     {
         public class Value
         {

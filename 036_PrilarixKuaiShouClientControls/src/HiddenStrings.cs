@@ -22,3 +22,13 @@ namespace Pnm1i8LPjC4JakAmOJ.XJJhoOMLEvD5LNIxV8
         }
     }
 }
+
+// The obfuscator's start call that AdvProgramIdeaGridItem's constructor makes before it sets its key
+// (its hidden table is absent here, so there is nothing to prepare).
+namespace UqG1YlfnVmIv5tBxUS
+{
+    internal static class w1kU9NF5VviwbhBlY2
+    {
+        internal static void NoBCJqsz9SX29() { }
+    }
+}

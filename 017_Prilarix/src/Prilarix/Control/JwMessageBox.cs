@@ -7,7 +7,7 @@ namespace Prilarix.Control {
     /// two ShowDialog methods. Each call blocks until the dialog closes and returns that window's
     /// Result.
     /// </summary>
-    public class JwMessageBox {
+    public partial class JwMessageBox {
 
         public static MessageBoxResult Show(string aText, string aTitle, JwMessageBoxButton aButtonType, string aSumbitContent, JwMessageBoxImage aButtonImage) {
             return ShowDialog(null, aText, aTitle, aButtonType, aSumbitContent, aButtonImage);
