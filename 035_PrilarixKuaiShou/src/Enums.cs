@@ -194,6 +194,11 @@ namespace Prilarix.KuaiShou
         互动数据 = Interact,
         IdeaList = Idea,
         AccountColumnList = Account,
+        // 036 AccountControl's column groups beside 账户 (its ColumnConfigs list), numbered after the last member.
+        账户预算 = 15,
+        账户余额 = 16,
+        消耗 = 17,
+        展现时间 = 18,
     }
 
     /// <summary>
@@ -223,6 +228,8 @@ namespace Prilarix.KuaiShou
         Search = 12,
         RecordClick = 13,
         ViewClick = 14,
+        // 036 Download/DownloadSingle tracks the start of an account download under this code.
+        DownloadStatistics = 15,
     }
 
     /// <summary>

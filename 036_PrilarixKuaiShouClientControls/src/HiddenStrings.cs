@@ -32,3 +32,12 @@ namespace UqG1YlfnVmIv5tBxUS
         internal static void NoBCJqsz9SX29() { }
     }
 }
+
+// The obfuscator's namespace that ModuleBudget and ModuleDeviceBrand import and use nothing from; it holds
+// no type of its own in these sources, so an empty holder keeps the import resolvable.
+namespace YKJS1600118711166
+{
+    internal static class NamespaceHolder
+    {
+    }
+}

@@ -19,6 +19,9 @@ using System.Windows.Data;
 using System.Windows.Threading;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// Auth and Plan stand in QuaveNor and its Ellanix/Kuaishou namespaces: the screen means QuaveNor's GetAuth and the Kuaishou plan list.
+using Auth = QuaveNor.Auth;
+using Plan = QuaveNor.Feed.Kuaishou.Plan;
 
 namespace Prilarix.KuaiShou.Client.Controls.Download
 {
@@ -96,7 +99,7 @@ namespace Prilarix.KuaiShou.Client.Controls.Download
 			//添加到进度组中
 			AppConfig.DownAccountPool.Add(progressGrop);
 			//加入列表
-			JwStatMethods.AddProgressAcc(para.AccID, para.AccName);
+			DownloadRecordHelper.AddRecord(para.AccID, para.AccName);
 
 			// The group is registered in the pool and the history only after DownloadAccount was
 			// handed it. GetValue looks it up by key to block a repeat download.

@@ -20,5 +20,11 @@ namespace Prilarix.KuaiShou.Client
         {
             Program.logger.Error(message, ex);
         }
+
+        // The lower-case form the download screens call (DownloadSingle).
+        internal static void error(string message, Exception ex = null)
+        {
+            Program.logger.Error(message, ex);
+        }
     }
 }
