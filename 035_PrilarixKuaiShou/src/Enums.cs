@@ -230,6 +230,8 @@ namespace Prilarix.KuaiShou
         ViewClick = 14,
         // 036 Download/DownloadSingle tracks the start of an account download under this code.
         DownloadStatistics = 15,
+        // 036 Download/DownloadMulti tracks a submitted batch download under this code.
+        下载 = 16,
     }
 
     /// <summary>

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Data;
+// Logger stands in QuaveNor and in Prilarix.Control: the screen means QuaveNor's (its static Error(message, ex)).
+using Logger = QuaveNor.Logger;
 
 namespace Prilarix.KuaiShou.Client.Controls.Download
 {
@@ -44,7 +46,7 @@ namespace Prilarix.KuaiShou.Client.Controls.Download
         {
             // The progress view opens only when the user confirms and the submit returned success.
             // A failed submit keeps the progress view closed.
-            if (button == ButtonType.True && Result.State == IResult.ResultFlag.True)
+            if (button == ButtonType.Submit && Result.State == ResultState.Success)
             {
                 ShellWindow.PopupShowDialog("批量下载详情", new DownloadWorker(false), Application.Current.MainWindow);
                 TrackingManager.ClickAsync(ETrackCode.下载, 1001001L, "提交任务", "任务数量");
