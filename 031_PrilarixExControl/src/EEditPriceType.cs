@@ -28,5 +28,9 @@ namespace Prilarix.ExControl
 		Budget = 9,
 		// 027 BOcpc.2 EditPrice/EditDeepPrice: prices spread evenly from Value to MaxValue over the packages.
 		GradientDecline = 10,
+		// 036 ClientHelper.CalculateBids: a set price, a ratio, and prices spread evenly from Value to MaxValue.
+		Fixed = Price,
+		Ratio = Proportion,
+		Gradient = GradientDecline,
 	}
 }

@@ -36,6 +36,8 @@ namespace Prilarix.ExControl
 		URL = Link,
 		HyperLink = Link,
 		TextLink = Link,
-		LinkEnable = Link
+		LinkEnable = Link,
+		// 036 AccountControl's account state column: numbered after Link; the cell factory shows it as its default text cell.
+		Status = 5
 	}
 }

@@ -199,6 +199,11 @@ namespace Prilarix.KuaiShou
         账户余额 = 16,
         消耗 = 17,
         展现时间 = 18,
+        // 036 ClientHelper.DelaySaveColumnConfig's task column groups, numbered after the last member.
+        PaidRules = 19,
+        AccountTask = 20,
+        PlanTask = 21,
+        CreativeTask = 22,
     }
 
     /// <summary>
@@ -266,6 +271,8 @@ namespace Prilarix.KuaiShou
         // 036 Plan/AdvProgramIdea controls' create checks.
         新增 = 5,
         ADD = 新增,
+        // 036 ClientHelper.CheckPermission's create case (AppConfig.PerDetail.isadds).
+        Add = 新增,
     }
 
 }

@@ -17,8 +17,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using Prilarix.KuaiShou.Helper;
 // Log.Logger: the client's logger (LogHelper), not Prilarix.Common.Log / Prilarix.ExControl.Log.
 using Log = Prilarix.KuaiShou.Client.LogHelper;
+// User stands in QuaveNor and QuaveNor.Ellanix.V4: the screen means the signed-in Ellanix user.
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -119,7 +122,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         private void ColumnHeaderChanged()
         {
             // Column open and close settings are saved under the account configuration key.
-            Common.GlobalHelper.SetColumnOpenClose(ColumnConfigEnum.账户, this.JwDataGrid_Account.Columns);
+            Common.ClientHelper.DelaySaveColumnConfig(ColumnConfigEnum.账户, this.JwDataGrid_Account.Columns);
         }
 
         /// <summary>
@@ -488,7 +491,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 // No message is shown here when permission is missing. Any prompt is left to
                 // CheckOperPermission.
-                if (!Common.GlobalHelper.CheckOperPermission(EPermissionOper.修改))
+                if (!Common.ClientHelper.CheckPermission(EPermissionOper.修改))
                 {
                     return;
                 }
@@ -548,7 +551,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             var model = budget.Result.Data;
             // Each selected account runs as its own progress step. One account's failure does not
             // stop the others.
-            IResult a = Common.GlobalHelper.ExecuteProgressResult<long>(GetSelectInfo, delegate (SelectedIndex<long> item)
+            IResult a = Common.ClientHelper.RunPerAccount<long>(GetSelectInfo, delegate (SelectedIndex<long> item)
             {
                 var sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = delegate (Prilarix.Common.Progress p, Prilarix.Common.IProgress parent)

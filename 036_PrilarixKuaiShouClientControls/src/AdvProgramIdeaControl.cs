@@ -16,6 +16,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -15,6 +15,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using Prilarix.KuaiShou.Helper;
 using Column = Prilarix.Data.V3.Column;
 
 namespace Prilarix.KuaiShou.Client.Controls

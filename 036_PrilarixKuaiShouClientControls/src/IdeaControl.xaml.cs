@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Prilarix.KuaiShou.Helper;
 using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.KuaiShou.Client.Controls

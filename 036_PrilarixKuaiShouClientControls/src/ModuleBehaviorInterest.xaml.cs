@@ -7,6 +7,7 @@ using Prilarix.Control;
 using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -11,6 +11,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
+using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls;
 

@@ -28,6 +28,7 @@ using JwMessageBoxButton = Prilarix.Control.JwMessageBoxButton;
 using DbColumn = Prilarix.Data.V3.Column;
 using DataGridTemplateColumn = System.Windows.Controls.DataGridTemplateColumn;
 using QuaveNor;
+using Prilarix.KuaiShou.Helper;
 // The Kuaishou SDK requests (Plan.List/Group.List) and the platform enum with 快手, named plainly.
 using PlanList = QuaveNor.Feed.Kuaishou.Model.PlanList;
 using GroupList = QuaveNor.Feed.Kuaishou.Model.GroupList;

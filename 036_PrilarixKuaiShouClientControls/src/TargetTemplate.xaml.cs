@@ -8,6 +8,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
 using Prilarix.KuaiShou.Client.Common;
+using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -13,7 +13,7 @@ namespace Prilarix.Common
 
     [Serializable]
     [SuppressMessage("Microsoft.MethodDesignRules", "CA1026:DefaultParametersShouldNotBeUsed")]
-    public class Progress : IProgress, IDisposable
+    public partial class Progress : IProgress, IDisposable
     {
         #region 委托
         /// <summary>

@@ -9,6 +9,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Controls;
+    using Prilarix.KuaiShou.Helper;
 
     /// <summary>
     /// BatchAddIdeaCustomImport.xaml 的交互逻辑

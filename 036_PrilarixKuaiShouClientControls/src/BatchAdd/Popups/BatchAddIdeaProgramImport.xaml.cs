@@ -13,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using System.Linq;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
+using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {

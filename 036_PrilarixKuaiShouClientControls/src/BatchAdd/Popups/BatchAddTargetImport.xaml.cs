@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
+using Prilarix.KuaiShou.Helper;
 using JwData = Prilarix.Data.V3;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups

@@ -9,6 +9,7 @@ using Prilarix.KuaiShou.Bll;
 using Prilarix.KuaiShou.Client.Controls;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using Prilarix.KuaiShou.Helper;
 
 namespace KuaiShouClient.Data
 {

@@ -8,6 +8,7 @@ using Prilarix.KuaiShou;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using Prilarix.KuaiShou.Helper;
 
 namespace KuaiShouClient.Data
 {

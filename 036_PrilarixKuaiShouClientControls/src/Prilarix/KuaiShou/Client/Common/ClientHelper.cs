@@ -20,6 +20,12 @@ namespace Prilarix.KuaiShou.Client.Common
     using QuaveNor;
     using QuaveNor.Feed.Kuaishou;
     using QuaveNor.Ellanix.V4;
+    // Names that stand in several imported namespaces: the client's own log holder, popup host and
+    // invoke helper, and the Prilarix platform enum the progress keys take.
+    using LogHelper = Prilarix.KuaiShou.Client.LogHelper;
+    using ShellWindow = Prilarix.KuaiShou.Client.Controls.ShellWindow;
+    using InvokeHelper = Prilarix.KuaiShou.InvokeHelper;
+    using EPlatform = Prilarix.Common.EPlatform;
 
     internal class ClientHelper
     {
