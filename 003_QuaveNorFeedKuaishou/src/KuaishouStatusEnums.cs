@@ -7,7 +7,9 @@ namespace QuaveNor.Feed.Kuaishou
     {
         Enable = 1,
         Pause = 2,
-        Delete = 3
+        Delete = 3,
+        // 036 ModulePause selects the pause key under this name.
+        EPause = Pause
     }
 
     /// <summary>

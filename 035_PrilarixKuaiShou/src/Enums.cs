@@ -237,6 +237,9 @@ namespace Prilarix.KuaiShou
         DownloadStatistics = 15,
         // 036 Download/DownloadMulti tracks a submitted batch download under this code.
         下载 = 16,
+        // 036 TaskProgress (its error-report button) and CustomProgress (its open-file button) track under these codes.
+        素材按钮点击 = 17,
+        Publish = 18,
     }
 
     /// <summary>

@@ -80,13 +80,13 @@ namespace Prilarix.KuaiShou.Client.Controls
                 }
                 else
                 {
-                    this.Invoke(() => Alert.Show(string.Empty, "文件不存在", false));
+                    this.Invoke(() => Common.MessageBoxHelper.ShowMessage(string.Empty, "文件不存在", false));
                 }
             }
             catch (Exception ex)
             {
-                Log.Error("打开Excel文件失败", ex);
-                this.Invoke(() => Alert.Show(string.Empty, "文件不存在", false));
+                Logger.Error("打开Excel文件失败", ex);
+                this.Invoke(() => Common.MessageBoxHelper.ShowMessage(string.Empty, "文件不存在", false));
             }
         }
 

@@ -93,7 +93,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
                     // The page list is stored as JSON, and only its length is used. A null result
                     // counts as 0 pages, e.g. "[]" gives 0 and a three-element array gives 3.
-                    var pages = Common.MyJson.Deserialize<MLandingPageGroupItem[]>((string)item[MaterialPageGroup.PageList]);
+                    var pages = Prilarix.Common.MyJson.Deserialize<MLandingPageGroupItem[]>((string)item[MaterialPageGroup.PageList]);
                     landingPage.PageCount = pages == null ? 0 : pages.Length;
 
                     landingPages.Add(landingPage);

@@ -186,13 +186,13 @@ namespace Prilarix.KuaiShou.Client.Controls
                 }
                 else
                 {
-                    PopPrompt.ShowMsg("暂无错误信息", "如遇更多问题，请联系客服！", false);
+                    Common.MessageBoxHelper.ShowMessage("暂无错误信息", "如遇更多问题，请联系客服！", false);
                 }
             }
             catch (Exception ex)
             {
                 Global.Logger.Error("查看错误报告发生异常：", ex);
-                PopPrompt.ShowMsg("暂无错误信息", "如遇更多问题，请联系客服！", false);
+                Common.MessageBoxHelper.ShowMessage("暂无错误信息", "如遇更多问题，请联系客服！", false);
             }
         }
 

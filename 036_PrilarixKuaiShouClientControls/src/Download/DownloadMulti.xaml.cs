@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Data;
-// Logger stands in QuaveNor and in Prilarix.Control: the screen means QuaveNor's (its static Error(message, ex)).
-using Logger = QuaveNor.Logger;
 
 namespace Prilarix.KuaiShou.Client.Controls.Download
 {

@@ -1,0 +1,48 @@
+// The KuaiShou screens' log holders under the names they call, none of which a part holds: Logger (Logger.Log,
+// Logger.Error: the Regions, TargetTemplate, Module* and Download screens), MLogs.Log (ModuleEndTime/Gender/Network),
+// Global.Logger (EditorBusySign, TaskProgress), Win.Global.Log (ModuleLandingPage) and GLog.LogRecord
+// (PreviewIdeaCategoryTag), FLogger (TargetTemplateControl). All write to the client's logger, Program.logger, as LogHelper does.
+using System;
+using log4net;
+
+namespace Prilarix.KuaiShou.Client.Controls
+{
+    internal static class Logger
+    {
+        internal static ILog Log => Program.logger;
+
+        internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
+
+        internal static void Error(Exception ex) => Program.logger.Error(ex.Message, ex);
+    }
+
+    internal static class MLogs
+    {
+        internal static ILog Log => Program.logger;
+    }
+
+    internal static class Global
+    {
+        internal static ILog Logger => Program.logger;
+
+        internal static ILog Log => Program.logger;
+    }
+
+    internal static class Win
+    {
+        internal static class Global
+        {
+            internal static ILog Log => Program.logger;
+        }
+    }
+
+    internal static class GLog
+    {
+        internal static ILog LogRecord => Program.logger;
+    }
+
+    internal static class FLogger
+    {
+        internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
+    }
+}
