@@ -187,6 +187,8 @@ namespace QuaveNor.Feed.Kuaishou
     public enum EIdeaMaterialType
     {
         Vertical,
-        Horizontal
+        Horizontal,
+        // 036 MIdeaContentValue's default style, the image creative: numbered after the last member.
+        图片 = 2
     }
 }

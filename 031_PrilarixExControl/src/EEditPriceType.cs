@@ -32,5 +32,12 @@ namespace Prilarix.ExControl
 		Fixed = Price,
 		Ratio = Proportion,
 		Gradient = GradientDecline,
+		// 036 ModuleBidNew.GetValue checks each: an entered price, no bid set, and the raise, cut and random range
+		// of its bid editor, numbered after the last member.
+		输入 = Price,
+		不设置 = None,
+		加 = 11,
+		减 = 12,
+		随机 = 13,
 	}
 }
