@@ -10,6 +10,8 @@ using Prilarix.KuaiShou.Client.Controls;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using Prilarix.KuaiShou.Helper;
+// Target stands in QuaveNor.Feed.Kuaishou (the targeting API) and its Model (the targeting itself): the helper builds the model.
+using Target = QuaveNor.Feed.Kuaishou.Model.Target;
 
 namespace KuaiShouClient.Data
 {

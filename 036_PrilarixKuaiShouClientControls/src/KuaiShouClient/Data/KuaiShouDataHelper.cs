@@ -9,6 +9,11 @@ using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using Prilarix.KuaiShou.Helper;
+// The white-list switch names stand with the client's screens.
+using EWhiteListType = Prilarix.KuaiShou.Client.Controls.EWhiteListType;
+// Plan and Group stand in QuaveNor and QuaveNor.Feed.Kuaishou: the helper calls the Kuaishou API's.
+using Plan = QuaveNor.Feed.Kuaishou.Plan;
+using Group = QuaveNor.Feed.Kuaishou.Group;
 
 namespace KuaiShouClient.Data
 {
