@@ -27,6 +27,8 @@ namespace Prilarix.ExControl
 		None = Default,
 		nothing = Default,
 		NoFormat = Default,
+		// 036 ModalWindowSelect_ModuleForApp's app name column: a plain text cell.
+		DataText = Default,
 		ReadOnly = Default,
 		TextBoxReadOnly = Default,
 

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.KuaiShou.Helper;
+using Prilarix.Data.V3;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -122,7 +122,7 @@ public class ModuleTargetTemplate : UserControlPopup, IResultFilter<MTargetTempl
 			return Result.Fail("\u8bf7\u9009\u62e9\u5e38\u7528\u6a21\u677f\u4fe1\u606f");
 		}
 		mTargetTemplate.TemplateId = MyConvert.ToLong(items[0].Key, 0L);
-		mTargetTemplate.TemplateTarget = SDK4TargetHelper.GetMaterialTargetTemplateById(AccountId, mTargetTemplate.TemplateId.GetValueOrDefault());
+		mTargetTemplate.TemplateTarget = KuaiShouClient.Data.KuaiShouDataHelper.GetTemplateTarget(AccountId, mTargetTemplate.TemplateId.GetValueOrDefault());
 		return Result.Success(mTargetTemplate);
 	}
 
