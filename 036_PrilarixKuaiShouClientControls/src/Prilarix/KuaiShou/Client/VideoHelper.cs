@@ -1,6 +1,9 @@
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+// The share models stand in QuaveNor.Kuaishou.Model, where the Kuaishou Video.Share takes them.
+using VideoShare = QuaveNor.Kuaishou.Model.VideoShare;
+using VideoShareInfo = QuaveNor.Kuaishou.Model.VideoShareInfo;
 
 namespace Prilarix.KuaiShou.Client
 {

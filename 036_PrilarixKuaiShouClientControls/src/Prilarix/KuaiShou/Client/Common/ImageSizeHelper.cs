@@ -59,7 +59,7 @@ namespace Prilarix.KuaiShou.Client.Common
             catch (Exception ex)
             {
                 // If an exception occurs, no object is disposed here, the source bitmap included.
-                Log.Error("图片重设尺寸报错", ex);
+                LogHelper.Error("图片重设尺寸报错", ex);
             }
 
         }
@@ -120,7 +120,7 @@ namespace Prilarix.KuaiShou.Client.Common
             }
             catch (Exception ex)
             {
-                Log.Error("图片重设尺寸报错", ex);
+                LogHelper.Error("图片重设尺寸报错", ex);
             }
         }
 
