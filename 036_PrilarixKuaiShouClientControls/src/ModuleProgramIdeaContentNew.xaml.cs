@@ -288,7 +288,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             this.IdeaEdit.PhotoList = list.ToArray();
             return this.Result.Success(this.IdeaEdit);
         }
-        public override JobClientV3.Models.IResult ResultFilter()
+        public override IResult ResultFilter()
         {
             // Lets the popup host collect this control's result through the same validation as
             // GetValue.
