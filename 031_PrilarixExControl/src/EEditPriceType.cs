@@ -33,5 +33,16 @@ namespace Prilarix.ExControl
 		加价 = ChangePrice,
 		百分比 = Proportion,
 		无 = NotLimit,
+		// 036 ClientHelper.CalculateBids: a set price, a ratio, and prices spread evenly from Value to MaxValue.
+		Fixed = Price,
+		Ratio = Proportion,
+		Gradient = GradientDecline,
+		// 036 ModuleBidNew.GetValue checks each: an entered price, no bid set, and the raise, cut and random range
+		// of its bid editor, numbered after the last member.
+		输入 = Price,
+		不设置 = None,
+		加 = 11,
+		减 = 12,
+		随机 = 13,
 	}
 }

@@ -27,6 +27,8 @@ namespace Prilarix.ExControl
 		None = Default,
 		nothing = Default,
 		NoFormat = Default,
+		// 036 ModalWindowSelect_ModuleForApp's app name column: a plain text cell.
+		DataText = Default,
 		ReadOnly = Default,
 		TextBoxReadOnly = Default,
 
@@ -36,6 +38,8 @@ namespace Prilarix.ExControl
 		URL = Link,
 		HyperLink = Link,
 		TextLink = Link,
-		LinkEnable = Link
+		LinkEnable = Link,
+		// 036 AccountControl's account state column: numbered after Link; the cell factory shows it as its default text cell.
+		Status = 5
 	}
 }

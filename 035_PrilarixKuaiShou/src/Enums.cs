@@ -194,6 +194,16 @@ namespace Prilarix.KuaiShou
         互动数据 = Interact,
         IdeaList = Idea,
         AccountColumnList = Account,
+        // 036 AccountControl's column groups beside 账户 (its ColumnConfigs list), numbered after the last member.
+        账户预算 = 15,
+        账户余额 = 16,
+        消耗 = 17,
+        展现时间 = 18,
+        // 036 ClientHelper.DelaySaveColumnConfig's task column groups, numbered after the last member.
+        PaidRules = 19,
+        AccountTask = 20,
+        PlanTask = 21,
+        CreativeTask = 22,
     }
 
     /// <summary>
@@ -223,6 +233,13 @@ namespace Prilarix.KuaiShou
         Search = 12,
         RecordClick = 13,
         ViewClick = 14,
+        // 036 Download/DownloadSingle tracks the start of an account download under this code.
+        DownloadStatistics = 15,
+        // 036 Download/DownloadMulti tracks a submitted batch download under this code.
+        下载 = 16,
+        // 036 TaskProgress (its error-report button) and CustomProgress (its open-file button) track under these codes.
+        素材按钮点击 = 17,
+        Publish = 18,
     }
 
     /// <summary>
@@ -257,6 +274,8 @@ namespace Prilarix.KuaiShou
         // 036 Plan/AdvProgramIdea controls' create checks.
         新增 = 5,
         ADD = 新增,
+        // 036 ClientHelper.CheckPermission's create case (AppConfig.PerDetail.isadds).
+        Add = 新增,
     }
 
 }

@@ -22,3 +22,22 @@ namespace Pnm1i8LPjC4JakAmOJ.XJJhoOMLEvD5LNIxV8
         }
     }
 }
+
+// The obfuscator's start call that AdvProgramIdeaGridItem's constructor makes before it sets its key
+// (its hidden table is absent here, so there is nothing to prepare).
+namespace UqG1YlfnVmIv5tBxUS
+{
+    internal static class w1kU9NF5VviwbhBlY2
+    {
+        internal static void NoBCJqsz9SX29() { }
+    }
+}
+
+// The obfuscator's namespace that ModuleBudget and ModuleDeviceBrand import and use nothing from; it holds
+// no type of its own in these sources, so an empty holder keeps the import resolvable.
+namespace YKJS1600118711166
+{
+    internal static class NamespaceHolder
+    {
+    }
+}

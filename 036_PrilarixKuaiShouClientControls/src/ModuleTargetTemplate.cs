@@ -11,6 +11,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
+using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls;
 
@@ -121,7 +122,7 @@ public class ModuleTargetTemplate : UserControlPopup, IResultFilter<MTargetTempl
 			return Result.Fail("\u8bf7\u9009\u62e9\u5e38\u7528\u6a21\u677f\u4fe1\u606f");
 		}
 		mTargetTemplate.TemplateId = MyConvert.ToLong(items[0].Key, 0L);
-		mTargetTemplate.TemplateTarget = SDK4TargetHelper.GetMaterialTargetTemplateById(AccountId, mTargetTemplate.TemplateId.GetValueOrDefault());
+		mTargetTemplate.TemplateTarget = KuaiShouClient.Data.KuaiShouDataHelper.GetTemplateTarget(AccountId, mTargetTemplate.TemplateId.GetValueOrDefault());
 		return Result.Success(mTargetTemplate);
 	}
 
