@@ -23,7 +23,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Forms;
 using System.Windows.Media.Effects;
 using static Prilarix.Data.V3.Huichuan.SEMSeniorTable;
-using static Prilarix.Data.V3.HuiChuan.CsvData;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace Prilarix.HuiChuan.Client

@@ -8,8 +8,6 @@ using Prilarix.Data.V3;
 using Newtonsoft.Json;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.Data.V3.HuiChuan.Account;
-using Prilarix.Data.V3.HuiChuan.Action;
 using Prilarix.SDKV3.Ellanix;
 using System.Windows.Media.Effects;
 using System.Dynamic;

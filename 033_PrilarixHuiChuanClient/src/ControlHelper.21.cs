@@ -1,16 +1,4 @@
-using Prilarix.Data.V3.HuiChuan.DataCenter;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.Data.V3.HuiChuan.Guide;
-using Prilarix.Data.V3.HuiChuan.RecentClickRedrec;
-using Prilarix.Data.V3.HuiChuan.Request;
-using Prilarix.Data.V3.HuiChuan.ResponseDevice;
-using Prilarix.Data.V3.HuiChuan.Senior;
-using Prilarix.Data.V3.HuiChuan.SEOManage;
-using Prilarix.Data.V3.HuiChuan.SEOPlan;
-using Prilarix.Data.V3.HuiChuan.SEOVip;
-using Prilarix.Data.V3.HuiChuan.Settings;
-using Prilarix.Data.V3.HuiChuan.Settings.MarketingLibrary;
-using Prilarix.Data.V3.HuiChuan.V3Api;
 using Prilarix.Data.V3.SEM;
 using Prilarix.ExControl;
 using Prilarix.ExControl.Models;

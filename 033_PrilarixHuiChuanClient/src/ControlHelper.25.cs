@@ -5,7 +5,7 @@ using Prilarix.ExControl.Models;
 using Prilarix.Data.V3.Huichuan;
 using System.Windows.Media.Animation;
 using Newtonsoft.Json;
-using SEMSeniorNavigationSupremeEditor = Prilarix.Data.V3.HuiChuan.SEMSeniorNavigationSupremeEditor;
+using SEMSeniorNavigationSupremeEditor = Prilarix.Data.V3.Huichuan.SEMSeniorNavigationSupremeEditor;
 namespace Prilarix.HuiChuan.Client
 {
     public partial class ControlHelper

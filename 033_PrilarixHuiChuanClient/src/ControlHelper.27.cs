@@ -1,10 +1,8 @@
 namespace Prilarix.HuiChuan.Client
 {
 	using global::Prilarix.Common;
-	using global::Prilarix.Control.V3.Control_WPF;
 	using global::Prilarix.Data.V3;
-	using global::Prilarix.Data.V3.HuiChuan;
-	using global::Prilarix.Data.V3.XJAPI;
+	using global::Prilarix.Data.V3.Huichuan;
 	using global::Prilarix.ExControl;
 	using global::Prilarix.ExControl.Models;
 	using global::Prilarix.HuiChuan;
@@ -16,7 +14,6 @@ namespace Prilarix.HuiChuan.Client
 	using global::System.Diagnostics;
 	using global::System.Linq;
 	using global::System.Runtime.CompilerServices;
-	using global::Prilarix.HuiChuan.Client.Resources;
     
 	public partial class ControlHelper
 	{

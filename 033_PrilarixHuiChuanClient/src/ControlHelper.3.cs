@@ -6,11 +6,9 @@ using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Login.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Token = QuaveNor.v3.Entities.Token;
 using System.Windows;
 using Prilarix.Data.V3;
 using System.Windows.Controls;
-using HK = Prilarix.SDKV3.BelnoDex.Models.SmartCampaign;
 using System.Runtime.CompilerServices;
 namespace Prilarix.HuiChuan.Client
 {

@@ -3,7 +3,7 @@ using System;
 using System.Reflection;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using static Prilarix.Data.V3.HuiChuan.ComponentIosAppDetailEditor;
+using static Prilarix.Data.V3.Huichuan.ComponentIosAppDetailEditor;
 using Prilarix.ExControl.Models;
 using log4net;
 using Prilarix.Common;

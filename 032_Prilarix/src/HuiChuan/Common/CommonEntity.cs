@@ -284,7 +284,10 @@ namespace Prilarix.HuiChuan.Common
         AndroidApp = 4,
 
         [AttachBinderData("商品")]
-        Goods = 8
+        Goods = 8,
+
+        // 033 BatchAddManager (Coverageartificial_auto's object type); the next free bit
+        Account = 16
     }
 
     /// <summary>
@@ -320,6 +323,12 @@ namespace Prilarix.HuiChuan.Common
 
         [AttachBinderData("混合模式")]
         Mixture = 8,
+
+        // 033 BatchAddManager (Coverageartificial_auto's default delivery mode); the next free bit
+        Standard = 16,
+
+        // 033 BatchAddManager (the delivery mode its keyword adds pass); the next free bit
+        Schedule = 32,
     }
 
     /// <summary>
@@ -404,7 +413,10 @@ namespace Prilarix.HuiChuan.Common
 
         Android = 4,
 
-        Ios = 2
+        Ios = 2,
+
+        // 033 BatchAddManager (BatchAdd's default promotion type); the next free bit
+        OTGeneralization = 8
     }
 
     /// <summary>

@@ -16,6 +16,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.Common.Extensions;
+using JwTreeViewItemV2 = Prilarix.Control.JwTreeViewItemV2;
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {
     /// <summary>

@@ -6,7 +6,7 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using System.Collections.Generic;
 using System.Text;
-using static Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidDetailEditor;
+using static Prilarix.Data.V3.Huichuan.SEMSeniorAndroidDetailEditor;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
