@@ -448,6 +448,10 @@ namespace QuaveNor
         GoldMine = HuiChuan,
         // 008 Lanmenia BasicAdapterFileHuichuan reads the HuiChuan region codes under this name.
         BaiduHuichuan = HuiChuan,
+        // 033 GroupItem (its error and region lookups) names the HuiChuan platform so.
+        lHuichuan = HuiChuan,
+        // 033 SEMIdeaItem (its error lookups) spells XiaoLu so.
+        Xiaolu = XiaoLu,
     }
 
     public enum ERecharge

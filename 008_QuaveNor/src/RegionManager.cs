@@ -408,7 +408,7 @@ namespace QuaveNor
     /// Looks up platform error text from per-platform resource tables indexed by the EPlatform
     /// value.
     /// </summary>
-    public class ErrorManager
+    public partial class ErrorManager
     {
         private static readonly System.Resources.ResourceManager[] resourceManagers;
 

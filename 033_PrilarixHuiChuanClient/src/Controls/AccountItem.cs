@@ -36,17 +36,17 @@ namespace Prilarix.HuiChuan.Client.Controls
         // 账户ID
         public long accountid { [MethodImpl(MethodImplOptions.NoInlining)] get { return base.DBIndex.ID; } }
         // 账户名
-        public string accountname { [MethodImpl(MethodImplOptions.NoInlining)] get { return (string)base[Account.AccountName] ?? "-"; } }
+        public string accountname { [MethodImpl(MethodImplOptions.NoInlining)] get { return (string)base[Prilarix.Data.V3.HuiChuan.Account.AccountName] ?? "-"; } }
         // 余额
-        public string balance { [MethodImpl(MethodImplOptions.NoInlining)] get { double? d = (double?)base[Account.Balance]; return d == null ? "-" : MyConvert.ToDouble(d, 0.0).ToString("0.00"); } }
+        public string balance { [MethodImpl(MethodImplOptions.NoInlining)] get { double? d = (double?)base[Prilarix.Data.V3.HuiChuan.Account.Balance]; return d == null ? "-" : MyConvert.ToDouble(d, 0.0).ToString("0.00"); } }
         // 公司
-        public string companyname { [MethodImpl(MethodImplOptions.NoInlining)] get { return base[Account.CompanyName]?.ToString() ?? "-"; } }
+        public string companyname { [MethodImpl(MethodImplOptions.NoInlining)] get { return base[Prilarix.Data.V3.HuiChuan.Account.CompanyName]?.ToString() ?? "-"; } }
         // 账户现金流状态
-        public string financestate { [MethodImpl(MethodImplOptions.NoInlining)] get { int? v = null; var stateobj = base[Account.FinanceState]; if (stateobj != null) { v = MyConvert.ToInt(stateobj, 0); } if (v != null) { return ((EFinanceStatus)v).ToDesc(); } else { return "-"; } } }
+        public string financestate { [MethodImpl(MethodImplOptions.NoInlining)] get { int? v = null; var stateobj = base[Prilarix.Data.V3.HuiChuan.Account.FinanceState]; if (stateobj != null) { v = MyConvert.ToInt(stateobj, 0); } if (v != null) { return ((EFinanceStatus)v).ToDesc(); } else { return "-"; } } }
         // 账户审核状态
-        public string status { [MethodImpl(MethodImplOptions.NoInlining)] get { int? v = null; var stateobj = base[Account.Status]; if (stateobj != null) { v = MyConvert.ToInt(stateobj, 0); } if (v != null) { return ((EAuditStatus)v).ToDesc(); } else { return "-"; } } }
+        public string status { [MethodImpl(MethodImplOptions.NoInlining)] get { int? v = null; var stateobj = base[Prilarix.Data.V3.HuiChuan.Account.Status]; if (stateobj != null) { v = MyConvert.ToInt(stateobj, 0); } if (v != null) { return ((EAuditStatus)v).ToDesc(); } else { return "-"; } } }
         // 预算
-        public string budget { [MethodImpl(MethodImplOptions.NoInlining)] get { double? budget = (double?)base[Account.Budget]; var ret = MyConvert.ToDouble(budget, 0.0); if (ret == -1) { return "无限"; } else if (budget == null) { return "-"; } else { return ret.ToString("0.00"); } } }
+        public string budget { [MethodImpl(MethodImplOptions.NoInlining)] get { double? budget = (double?)base[Prilarix.Data.V3.HuiChuan.Account.Budget]; var ret = MyConvert.ToDouble(budget, 0.0); if (ret == -1) { return "无限"; } else if (budget == null) { return "-"; } else { return ret.ToString("0.00"); } } }
         /// <summary>
         /// Numeric form of the budget, used where a double is needed instead of display text. A
         /// null budget becomes 0.0 here, although the budget column shows "-" for it. The unlimited
@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// here and "无限" there. The budget column checks for -1 before null, which cannot mix the
         /// two up, because a null budget becomes 0 and never equals -1.
         /// </summary>
-        public double vbudget { [MethodImpl(MethodImplOptions.NoInlining)] get { return MyConvert.ToDouble(base[Account.Budget], 0.0); } }
+        public double vbudget { [MethodImpl(MethodImplOptions.NoInlining)] get { return MyConvert.ToDouble(base[Prilarix.Data.V3.HuiChuan.Account.Budget], 0.0); } }
 
         // 展示量
         public string display { [MethodImpl(MethodImplOptions.NoInlining)] get { return DisplayHelper.Long((long?)base[AccountReportConvertStatis.Display]); } }

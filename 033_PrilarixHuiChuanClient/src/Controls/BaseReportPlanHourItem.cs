@@ -28,7 +28,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// A missing account name shows as an empty string rather than null.
         /// </summary>
-        public string accountname => (string)this[Account.AccountName] ?? "";
+        public string accountname => (string)this[Prilarix.Data.V3.HuiChuan.Account.AccountName] ?? "";
 
         /// <summary>
         /// The device column is always empty for this row type.

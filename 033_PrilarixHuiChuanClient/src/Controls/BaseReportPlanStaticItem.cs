@@ -108,7 +108,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string name = (string) this[Account.AccountName];
+                string name = (string) this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 return name == null ? "-" : name.ToString();
             }
         }

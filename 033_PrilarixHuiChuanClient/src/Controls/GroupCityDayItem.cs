@@ -9,6 +9,7 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Model;
 using System.Windows.Resources;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using HuichuanData = Prilarix.Data.V3.HuiChuan;
-using EPlatform = Prilarix.Common.EPlatform;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -8,6 +8,7 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 #nullable disable
 

@@ -8,6 +8,7 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using System.Collections.Generic;
 using System.Text;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -19,6 +19,7 @@ using Prilarix.ExControl;
 using System.Collections.Concurrent;
 using QuaveNor.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -11,6 +11,7 @@ using QuaveNor;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Bll;
 using QuaveNor.Feed.Lanmenia;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls {
     /// <summary>

@@ -13,6 +13,7 @@ using QuaveNor.Feed.Lanmenia;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

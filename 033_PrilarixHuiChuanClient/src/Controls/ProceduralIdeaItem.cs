@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // A missing column yields null here; null maps to an empty string so the grid
                 // never shows "null".
-                var obj = this[Account.AccountName];
+                var obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 return obj != null ? obj.ToString () : "";
             }
         }

@@ -9,6 +9,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using static Prilarix.HuiChuan.Common.CommonEnumExtensions;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -85,7 +86,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get 
             { 
                 // A missing account name shows as an empty cell instead of the text of a null.
-                object o = Value[Account.AccountName];
+                object o = Value[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if(o != null)
                 {
                     return o.ToString();

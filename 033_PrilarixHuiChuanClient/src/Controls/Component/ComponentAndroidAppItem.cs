@@ -12,6 +12,7 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -66,7 +67,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                object accountname = this[Account.AccountName];
+                object accountname = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (accountname != null)
                 {
                     return accountname.ToString();

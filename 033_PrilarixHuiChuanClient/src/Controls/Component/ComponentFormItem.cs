@@ -68,7 +68,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get {
                 // A missing account name falls back to the shared placeholder text used by the
                 // other nullable columns.
-                object value = this[Account.AccountName];
+                object value = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (value != null)
                 {
                     return value.ToString();

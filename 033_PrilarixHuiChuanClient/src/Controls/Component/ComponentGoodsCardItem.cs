@@ -12,6 +12,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.Control;
 using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component;
 

@@ -10,6 +10,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.Common.Extensions;
 using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -12,6 +12,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan;
 using Prilarix.Control;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -82,7 +83,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                object obj = this[Account.AccountName];
+                object obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (obj != null)
                 {
                     return obj.ToString();

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using static Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -75,7 +76,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                object temp = this[Account.AccountName];
+                object temp = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 // A null name means the account details were not loaded yet.
                 return temp == null ? "未获取" : temp.ToString();
             }

@@ -10,6 +10,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Common.Extensions;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -79,7 +80,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // A missing account name shows as an empty string, so a row without a name still
                 // renders.
-                object value = this[Account.AccountName];
+                object value = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (value != null)
                 {
                     return value.ToString();

@@ -12,6 +12,7 @@ using TableReportStatis = Prilarix.Data.V3.Huichuan.TableReportStatis;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -88,7 +89,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // A missing account name shows "-" so that rows from accounts without a name still
                 // fill the column.
-                object result = this[Account.AccountName];
+                object result = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (result != null)
                 {
                     return result.ToString();

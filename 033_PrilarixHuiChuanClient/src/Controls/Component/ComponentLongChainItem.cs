@@ -9,6 +9,7 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -71,7 +72,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                object v = base[Account.AccountName];
+                object v = base[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (v != null) return v.ToString();
                 return "";
             }

@@ -9,6 +9,7 @@ using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using Prilarix.ExControl;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -74,7 +75,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                object val = this[Account.AccountName];
+                object val = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 // A missing account name shows the fixed placeholder text instead of throwing.
                 return val == null ? "未知用户" : val.ToString();
             }

@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using static Prilarix.Data.V3.HuiChuan;
 using GHNq0XPexM8iHBgsEQ;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -81,7 +82,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object obj = base[Account.AccountName];
+				object obj = base[Prilarix.Data.V3.HuiChuan.Account.AccountName];
 				if (obj != null)
 				{
 					return obj.ToString();

@@ -11,6 +11,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
     using Prilarix.Data.V3.Huichuan;
     using Prilarix.ExControl;
     using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
+    using EPlatform = Prilarix.Common.EPlatform;
   /// <summary>
   /// Grid row for one phone-call component. Editor columns, account columns and report columns are
   /// all read through the same indexer, and each public property is a display string for one grid

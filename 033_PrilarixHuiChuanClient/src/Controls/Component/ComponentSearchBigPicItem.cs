@@ -10,6 +10,7 @@ using System.Windows;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -89,7 +90,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                object obj = this[Account.AccountName];
+                object obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (obj != null)
                 {
                     return obj.ToString();

@@ -11,6 +11,7 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
 	// Token: 0x02000414 RID: 1044
@@ -104,7 +105,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object obj = this[Account.AccountName];
+				object obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
 				if (obj != null)
 				{
 					// A missing account name is shown as an empty string, never as null, so

@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                object value = this[Account.AccountName];
+                object value = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (value != null)
                     return value.ToString();
                 else

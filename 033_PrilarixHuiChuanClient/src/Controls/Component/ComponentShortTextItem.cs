@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Prilarix.Control;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -89,7 +90,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                object accountName = this[Account.AccountName];
+                object accountName = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
 
                 if (accountName != null)
                 {

@@ -10,6 +10,7 @@ using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -69,7 +70,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             get
             {
-                var    val = this[Account.AccountName];
+                var    val = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if(val != null)
                 {
                     return val.ToString();

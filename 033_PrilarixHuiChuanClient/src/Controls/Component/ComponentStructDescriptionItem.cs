@@ -8,6 +8,7 @@ using QuaveNor;
 using System;
 using System.Collections.Generic;
 using static Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -57,7 +58,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 // A null column shows "-". Any other value shows its ToString text.
-                var fValue = this[Account.AccountName];
+                var fValue = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (fValue != null)
                     return fValue.ToString();
                 return EmptyText();

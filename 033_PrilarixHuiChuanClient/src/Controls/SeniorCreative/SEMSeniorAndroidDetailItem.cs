@@ -7,6 +7,7 @@ using QuaveNor;
 using System.Collections.Generic;
 using System.Text;
 using static Prilarix.Data.V3.Huichuan.SEMSeniorAndroidDetailEditor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -84,7 +85,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// the same for every row loaded from one account.
         /// </summary>
         public long accountid => DBIndex.ID;
-        public string accountname => this[Account.AccountName]?.ToString() ?? "";
+        public string accountname => this[Prilarix.Data.V3.HuiChuan.Account.AccountName]?.ToString() ?? "";
         /// <summary>
         /// Plan and group ids fall back to 0 when missing or not convertible, so 0 doubles as
         /// "unknown" in the grid.

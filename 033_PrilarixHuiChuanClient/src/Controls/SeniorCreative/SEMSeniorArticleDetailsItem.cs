@@ -6,6 +6,7 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using Prilarix.Control;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -107,7 +108,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // A missing account name is shown as the literal text "Null", not as an empty
                 // cell.
-                object name= this[Account.AccountName];
+                object name= this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if(name!=null)
                     return name.ToString();
                 return "Null";

@@ -7,6 +7,7 @@ using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -113,9 +114,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // A missing account name shows as "-" instead of an empty cell. The plan and group
                 // names below follow the same rule.
-                if (this[Account.AccountName] != null)
+                if (this[Prilarix.Data.V3.HuiChuan.Account.AccountName] != null)
                 {
-                    return this[Account.AccountName].ToString();
+                    return this[Prilarix.Data.V3.HuiChuan.Account.AccountName].ToString();
                 }
                 return "-";
             }

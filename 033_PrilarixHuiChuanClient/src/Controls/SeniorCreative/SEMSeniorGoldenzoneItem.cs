@@ -12,6 +12,7 @@ using Prilarix.ExControl;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -104,7 +105,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			get
 			{
-				object temp = base[Account.AccountName];
+				object temp = base[Prilarix.Data.V3.HuiChuan.Account.AccountName];
 				if (temp != null)
 				{
 					return temp.ToString();

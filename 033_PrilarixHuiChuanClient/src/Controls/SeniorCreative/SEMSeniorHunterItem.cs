@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -90,7 +91,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                var v = this[Account.AccountName];
+                var v = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (v != null)
                 {
                     return v.ToString();

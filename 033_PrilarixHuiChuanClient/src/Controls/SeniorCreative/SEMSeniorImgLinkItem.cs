@@ -7,6 +7,7 @@ using Prilarix.Control;
 using QuaveNor;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -104,7 +105,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                var name = this[Account.AccountName];
+                var name = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (name != null)
                     return name.ToString();
                 return "*";

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows;
 using static Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -105,7 +106,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                var obj = this[Account.AccountName];
+                var obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (obj != null)
                     return obj.ToString();
                 return "--";

@@ -8,6 +8,7 @@ using QuaveNor;
 using Prilarix.HuiChuan.Common;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Control;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -115,7 +116,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // The account name is empty text when the field is absent, so the name column
                 // never shows null.
-                var obj = this[Account.AccountName];
+                var obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (obj != null)
                 {
                     return obj.ToString();

@@ -6,6 +6,7 @@ using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

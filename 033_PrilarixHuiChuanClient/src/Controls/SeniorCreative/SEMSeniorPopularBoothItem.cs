@@ -11,6 +11,7 @@ using QuaveNor;
 using QuaveNor.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Control;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative {
     /// <summary>
@@ -90,7 +91,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative {
         {
             get
             {
-                var val = this[Account.AccountName];
+                var val = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (val != null)
                     return val.ToString();
                 return "";

@@ -9,6 +9,7 @@ using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using Prilarix.HuiChuan.Client;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -105,7 +106,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                var value = base[Account.AccountName];
+                var value = base[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (value != null) return value.ToString();
                 return DBNull.Value.ToString();
             }

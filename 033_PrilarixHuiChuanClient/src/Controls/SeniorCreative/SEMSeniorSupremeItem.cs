@@ -7,6 +7,7 @@ using QuaveNor;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -109,7 +110,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                var value = base[Account.AccountName];
+                var value = base[Prilarix.Data.V3.HuiChuan.Account.AccountName];
 
                 return value != null ? value.ToString() : StringTable.Get(19576);
             }

@@ -9,6 +9,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
     using System;
     using System.Collections.Generic;
     using System.Runtime;
+    using EPlatform = Prilarix.Common.EPlatform;
 
     /// <summary>
     /// Grid row for one advanced creative. Every property reads a column from the underlying row
@@ -97,7 +98,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 // A missing account name shows as an empty string, so the grid cell is never null.
-                object obj2 = base[Account.AccountName];
+                object obj2 = base[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (obj2 != null)
                 {
                     return obj2.ToString();

@@ -10,6 +10,7 @@ using QuaveNor;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -93,7 +94,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// </summary>
         public long accountid { get { return DBIndex.ID; } }
 
-        public string accountname { get { return GetValueString(Account.AccountName); } }
+        public string accountname { get { return GetValueString(Prilarix.Data.V3.HuiChuan.Account.AccountName); } }
 
         public long planid { get { return GetValueLong(PlanList.PlanId); } }
         public string planname { get { return GetValueString(PlanEditor.PlanName); } }

@@ -5,6 +5,7 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using System;
 using System.Collections.Generic;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -100,7 +101,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // A missing account name shows as an empty string, so the grid never binds to
                 // null.
-                object name = this[Account.AccountName];
+                object name = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (name != null)
                 {
                     return name.ToString();
