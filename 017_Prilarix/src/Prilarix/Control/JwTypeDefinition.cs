@@ -199,6 +199,8 @@ namespace Prilarix.Control {
 		OKCancel,
 		YesNoCancel = 3,
 		YesNo,
+		// 033 Common/AppStartHelper spells OK so.
+		Ok = OK,
 	}
 
 	/// <summary>
