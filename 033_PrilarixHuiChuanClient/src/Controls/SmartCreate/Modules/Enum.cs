@@ -89,6 +89,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
         /// </summary>
         All,
         Order,
+        // SmartCreateRuleModel (the rule's match before one is chosen); after the larger set's Title = 3.
+        None = 4,
     }
     /// <summary>
     /// It has the same shape as ESmartCreateIdeaMatch but is a separate type, so converting between
@@ -98,6 +100,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
     {
         All,
         Order,
+        // SmartCreateRuleModel (the rule's match before one is chosen).
+        None = 2,
     }
   
 }
