@@ -37,6 +37,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// the code and take numbers no other member uses.
 		转化量 = Conv,
 		成本控制 = 150,
-		产品 = 151
+		产品 = 151,
+		// 033 ObjectiveModel.DefaultModel (new targets start as CPA): cost per action, the conversion target.
+		CPA = Conv
 	}
 }
