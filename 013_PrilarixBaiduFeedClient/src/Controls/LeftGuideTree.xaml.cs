@@ -232,10 +232,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (OnTreeSelectedChanged != null)
                 {
                     Dictionary<string, MLeftTreeFilter> dic = new Dictionary<string, MLeftTreeFilter>();
-                    // First pass: with selectManyAcc: 1, these keys are selected campaigns. They
+                    // First pass: at level 1, these keys are selected campaigns. They
                     // are grouped under their parent account key, so one filter per account
                     // collects all of that account's campaign ids.
-                    var List = MyTreeMaterial.GetSelectedKeys(selectManyAcc: 1);
+                    var List = MyTreeMaterial.GetSelectedKeys(1);
                     if (List != null && List.Count() > 0)
                         foreach (var key in List)
                         {
@@ -322,7 +322,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                // Loads the campaigns of one account. The row fields are cast directly to long,
                // string and bool, so a row of a different shape throws an exception and the
                // account shows no campaigns.
-               var dataPlans=BPlan.Select(9, item.AccId, Plan.PlanId, PlanList.PlanName, Plan.Pause); 
+               var dataPlans=BPlan.Select(9, item.AccId, BaiduFeed.Plan.PlanId, BaiduFeed.PlanList.PlanName, BaiduFeed.Plan.Pause); 
 
                 if (dataPlans == null || dataPlans.Count()==0)
                 {
@@ -334,10 +334,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     var temp = new ExTreeMaterialItem(item);
                     temp.AccId = item.AccId;
-                    temp.MaterialId = (long)row[Plan.PlanId];
+                    temp.MaterialId = (long)row[BaiduFeed.Plan.PlanId];
                     temp.Platform = item.Platform;
-                    temp.Name = (string)row[PlanList.PlanName];
-                    temp.Pause = (bool)row[Plan.Pause];
+                    temp.Name = (string)row[BaiduFeed.PlanList.PlanName];
+                    temp.Pause = (bool)row[BaiduFeed.Plan.Pause];
                     temp.Error = string.Empty;
                     temp.Tag = null;
                     temp.Level = 1;

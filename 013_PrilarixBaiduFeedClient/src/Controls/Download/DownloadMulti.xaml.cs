@@ -22,6 +22,10 @@ using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 using EPlatform = Prilarix.Common.EPlatform;
 // Auth is in QuaveNor and QuaveNor.Ellanix: the download takes QuaveNor's (GetAuth by Prilarix.Common.EPlatform, as DownloadManager.DownloadAccount expects).
 using Auth = QuaveNor.Auth;
+// DataManager is in QuaveNor, Prilarix.Baidu.Feed.Bll and Prilarix.Data.V3.Ellanix: the clear-flag calls are the Ellanix DataMethods'.
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+// Account is in QuaveNor and QuaveNor.Ellanix: AppConfig.AccountList holds QuaveNor.Ellanix.Account.AccItem.
+using Account = QuaveNor.Ellanix.Account;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download
 {
@@ -66,7 +70,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                 {
                     return;
                 }
-                if (Result.State == EState.OK)
+                if (Result.State == ResultState.Success)
                 {
                     if (HistoryTask.OpenHistoryTasks != null)
                     {
@@ -118,7 +122,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                 {
                     // Only the pool entries that ToArray(0, 20) returns are compared, so the
                     // duplicate check covers at most that range.
-                    ProgressGroup[] ProgressArray = AppConfig.DownAccountPool.ToArray(0, 20);
+                    IEnumerable<IProgress> ProgressArray = AppConfig.DownAccountPool.ToArray(0, 20);
 
                     foreach (IProgress p in ProgressArray)
                     {

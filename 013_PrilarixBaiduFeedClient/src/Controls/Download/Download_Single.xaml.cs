@@ -24,6 +24,12 @@ using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 using EPlatform = Prilarix.Common.EPlatform;
 // Auth is in QuaveNor and QuaveNor.Ellanix: the download takes QuaveNor's (GetAuth by Prilarix.Common.EPlatform, as DownloadManager.DownloadAccount expects).
 using Auth = QuaveNor.Auth;
+// DataManager is in QuaveNor and Prilarix.Data.V3.Ellanix: the clear-flag calls are the Ellanix DataMethods'.
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+// The Baidu feed SDK's plan calls (SimpleList by account id) stand in 008 QuaveNor.Baidu.Feed.
+using Plan = QuaveNor.Baidu.Feed.Plan;
+// Logger is in QuaveNor and Prilarix.Control: the error log is QuaveNor's (Error(message, ex)).
+using Logger = QuaveNor.Logger;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download;
 
