@@ -21,21 +21,21 @@ namespace Prilarix.Baidu.Feed.Client.Common
             {
                 var column = new SqlColumn[]
                 {
-                    BribevikSite.PageId,BribevikSite.PageName,BribevikSite.SiteId,BribevikSite.SiteName,
-                    BribevikSite.OnlineUrl,BribevikSite.XcxAppKey, BribevikSite.XcxPagePath, BribevikSite.ShowType,BribevikSite.TransTypes
+                    BaiduFeed.BribevikSite.PageId,BaiduFeed.BribevikSite.PageName,BaiduFeed.BribevikSite.SiteId,BaiduFeed.BribevikSite.SiteName,
+                    BaiduFeed.BribevikSite.OnlineUrl,BaiduFeed.BribevikSite.XcxAppKey, BaiduFeed.BribevikSite.XcxPagePath, BaiduFeed.BribevikSite.ShowType,BaiduFeed.BribevikSite.TransTypes
                 };
                 var where = new WhereBuilder();
                 // Shop mode selects only pages with an empty OnlineUrl; otherwise only pages with
                 // a non-empty one.
                 if (_isShop)
                 {
-                    where.And(BribevikSite.OnlineUrl == "");
+                    where.And(BaiduFeed.BribevikSite.OnlineUrl == "");
                 }
                 else
                 {
-                    where.And(BribevikSite.OnlineUrl != "");
+                    where.And(BaiduFeed.BribevikSite.OnlineUrl != "");
                 }
-                var cmd = BribevikSite.Select(column);
+                var cmd = BaiduFeed.BribevikSite.Select(column);
                 cmd.WhereBuilder = where;
                 var list = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(_accountId))?.Read();
                 if (list == null)
@@ -49,16 +49,16 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     // Ids and ShowType are cast to string before conversion, so the reader must
                     // return them as strings; a non-string value throws and the whole call returns
                     // an empty list.
-                    m.PageId = MyConvert.ToLong((string)item[BribevikSite.PageId], 0);
-                    m.PageName = item[BribevikSite.PageName].ToString();
-                    m.SiteId = MyConvert.ToLong((string)item[BribevikSite.SiteId], 0);
-                    m.SiteName = item[BribevikSite.SiteName].ToString();
-                    m.OnlineUrl = item[BribevikSite.OnlineUrl].ToString();
-                    m.XcxAppKey = item[BribevikSite.XcxAppKey].ToString();
-                    m.XcxPagePath = item[BribevikSite.XcxPagePath].ToString();
-                    m.ShowType = MyConvert.ToInt((string)item[BribevikSite.ShowType], 0);
+                    m.PageId = MyConvert.ToLong((string)item[BaiduFeed.BribevikSite.PageId], 0);
+                    m.PageName = item[BaiduFeed.BribevikSite.PageName].ToString();
+                    m.SiteId = MyConvert.ToLong((string)item[BaiduFeed.BribevikSite.SiteId], 0);
+                    m.SiteName = item[BaiduFeed.BribevikSite.SiteName].ToString();
+                    m.OnlineUrl = item[BaiduFeed.BribevikSite.OnlineUrl].ToString();
+                    m.XcxAppKey = item[BaiduFeed.BribevikSite.XcxAppKey].ToString();
+                    m.XcxPagePath = item[BaiduFeed.BribevikSite.XcxPagePath].ToString();
+                    m.ShowType = MyConvert.ToInt((string)item[BaiduFeed.BribevikSite.ShowType], 0);
                     // TransTypes is stored as a JSON array of ints.
-                    m.TransTypes = MyJson.Deserialize<int[]>((string)item[BribevikSite.TransTypes]);
+                    m.TransTypes = MyJson.Deserialize<int[]>((string)item[BaiduFeed.BribevikSite.TransTypes]);
                     result.Add(m);
                 }
                 return result;

@@ -101,7 +101,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             string aError = string.Empty;
             // The inner control reports failure through aError; a non-empty message means the item
             // is not used.
-            var item = this.ExAdvSearchTemplate_Item.GetValue(ref aError, DataCache.UserId, DataBase);
+            var item = this.ExAdvSearchTemplate_Item.GetValue(out aError, DataCache.UserId, BaiduFeed.DataBase);
             if (!string.IsNullOrEmpty(aError))
             {
                 // Fail and Success both act on the same Result instance that the button handler

@@ -7,6 +7,9 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
 
+// StringHelper is in Prilarix.Control and the client's Common: ReplaceSpecialChar is the client's.
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>

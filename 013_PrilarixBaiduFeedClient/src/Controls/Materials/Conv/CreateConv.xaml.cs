@@ -16,6 +16,8 @@ using static QuaveNor.Ellanix.Account;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 {
+    // The client's Controls.Convert namespace hides System.Convert here: the conversions are System's.
+    using Convert = System.Convert;
     /// <summary>
     /// 创建转化 控制器
     /// </summary>

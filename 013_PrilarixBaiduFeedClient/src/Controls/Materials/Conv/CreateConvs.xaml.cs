@@ -17,6 +17,8 @@ using log4net;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 {
+    // The client's Controls.Convert namespace hides System.Convert here: the conversions are System's.
+    using Convert = System.Convert;
 	/// <summary>
 	/// CreateConvs.xaml 的交互逻辑
 	/// </summary>
