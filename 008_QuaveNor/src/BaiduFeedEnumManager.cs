@@ -7,7 +7,7 @@ namespace QuaveNor
     /// <summary>
     /// 百度信息流数字与文字转换
     /// </summary>
-    public class BaiduFeedEnumManager
+    public partial class BaiduFeedEnumManager
     {
 
         #region 枚举类型定义

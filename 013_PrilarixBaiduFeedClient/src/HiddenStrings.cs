@@ -26,3 +26,12 @@ namespace ClientHelpers
         internal static string Get(int aId) => "#" + aId;
     }
 }
+
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    /// <summary>The lookup IdeaContent calls (Get) for its property names; like the ones above it answers "#" and the number.</summary>
+    internal static class ProtectedStrings
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+}

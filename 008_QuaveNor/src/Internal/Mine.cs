@@ -183,7 +183,9 @@ namespace QuaveNor
 		PlanObjective,
 		IdeaType,
 		IdeaWeb,
-		SymbolFields
+		SymbolFields,
+		// 013 BatchAddRuleIdeaGridItem.VStyle: the idea style table (1 video, 2 image, 7 text), IdeaStype.
+		IdeaStyle = IdeaStype
 	}
 	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
 	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);
