@@ -30,5 +30,9 @@ namespace QuaveNor
         竖屏 = Format_9_16,
         HD = 3,
         SD = 4,
+        // 013 MVideoGridItem "Format" (the video file's type): mp4, 3gp, and any other value as Unknown (None).
+        Mp4 = 5,
+        ThreeGp = 6,
+        Unknown = None,
     }
 }
