@@ -35,3 +35,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         internal static string Get(int aId) => "#" + aId;
     }
 }
+
+namespace Prilarix.Baidu.Feed.Client.Common
+{
+    /// <summary>The lookup MyClipboard and CopyManager call (Get); like the ones above it answers "#" and the number.</summary>
+    internal static class LanguageHelper
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+}

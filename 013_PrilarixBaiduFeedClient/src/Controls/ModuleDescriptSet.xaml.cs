@@ -34,7 +34,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                DebugLogger.Logger.Error("获取描述信息失败", ex);
+                Log.Error("获取描述信息失败", ex);
                 return null;
             }
         }

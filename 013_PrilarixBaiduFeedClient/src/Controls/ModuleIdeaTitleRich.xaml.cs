@@ -78,7 +78,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // Errors are logged rather than rethrown so a failing counter update never
                 // interrupts typing.
-                log.Error("TextChanged:", ex);
+                Log.Error("TextChanged:", ex);
             }
         }
 

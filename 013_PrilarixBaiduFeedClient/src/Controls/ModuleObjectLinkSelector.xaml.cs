@@ -11,6 +11,8 @@ using static lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    // The client's Controls.TextBox namespace hides the WPF TextBox here: the text boxes are WPF's.
+    using TextBox = System.Windows.Controls.TextBox;
     /// <summary>
     /// 对象链接弹窗界面
     /// </summary>

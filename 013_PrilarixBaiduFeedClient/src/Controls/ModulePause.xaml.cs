@@ -44,7 +44,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // The exception is logged before returning a failure, so the caller only receives
                 // the short message.
-                FileLog.Error("ModulePause.GetValue error:", ex);
+                Log.Error("ModulePause.GetValue error:", ex);
                 return this.Result.Fail("获取暂停选项信息失败");
             }
         }

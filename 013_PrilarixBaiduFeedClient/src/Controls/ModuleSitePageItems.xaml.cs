@@ -108,7 +108,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                logger.Error("初始化数据", ex);
+                Log.Error("初始化数据", ex);
             }
         }
 

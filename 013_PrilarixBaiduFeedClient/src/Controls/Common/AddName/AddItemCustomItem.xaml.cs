@@ -130,7 +130,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common.AddName
             }
             catch (Exception ex)
             {
-                WriteErr(nameof(UpdateCount), ex);
+                Log.Error(nameof(UpdateCount), ex);
             }
 
         }

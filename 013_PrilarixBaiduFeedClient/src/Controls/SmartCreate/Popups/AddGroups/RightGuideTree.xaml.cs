@@ -120,7 +120,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
             }
             catch (Exception ex)
             {
-                LogManager.Instance.Logger.Error(MethodBase.GetCurrentMethod(), ex);
+                Log.Error(MethodBase.GetCurrentMethod(), ex);
             }
         }
 
