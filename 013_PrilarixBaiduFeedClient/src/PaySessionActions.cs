@@ -29,7 +29,7 @@ namespace Prilarix.Baidu.Feed.Client
             }
             catch (Exception errEx)
             {
-                LogV2.Log.Error("处理百度账户充值回调异常", errEx);
+                Log.Error("处理百度账户充值回调异常", errEx);
             }
         }
         // session变化
@@ -48,7 +48,7 @@ namespace Prilarix.Baidu.Feed.Client
             }
             catch (Exception errEx)
             {
-                LogV2.Log.Error("处理百度账户session变化异常", errEx);
+                Log.Error("处理百度账户session变化异常", errEx);
             }
         }
     }

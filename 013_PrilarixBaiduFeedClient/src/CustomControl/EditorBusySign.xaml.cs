@@ -93,7 +93,7 @@ namespace Prilarix.Baidu.Feed.Client.CustomControl
             }
             catch (Exception ex)
             {
-                MeLogger.Instance.Error(ex);
+                Log.Error(ex);
             }
         }
         /// <summary>
@@ -120,7 +120,7 @@ namespace Prilarix.Baidu.Feed.Client.CustomControl
             }
             catch (Exception ex)
             {
-                MeLogger.Instance.Error(ex);
+                Log.Error(ex);
             }
             finally
             {
@@ -151,7 +151,7 @@ namespace Prilarix.Baidu.Feed.Client.CustomControl
             }
             catch (Exception ex)
             {
-                MeLogger.Instance.Error("Err:6082", ex);
+                Log.Error("Err:6082", ex);
             }
         }
         #endregion

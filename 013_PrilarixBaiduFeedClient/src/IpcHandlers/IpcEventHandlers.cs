@@ -24,7 +24,7 @@ namespace IpcHandlers
             }
             catch (Exception ex)
             {
-                MLog.Error("消息通知,支付完成", ex);
+                Prilarix.Baidu.Feed.Client.Log.Error("消息通知,支付完成", ex);
             }
         }
         internal static void OnUpdateSession(Prilarix.IPC.IpcReqHead head, Prilarix.IPC.ReqUpdateSession request)
@@ -39,7 +39,7 @@ namespace IpcHandlers
             }
             catch (Exception ex)
             {
-                MLog.Error("消息通知(sessionKey),刷新", ex);
+                Prilarix.Baidu.Feed.Client.Log.Error("消息通知(sessionKey),刷新", ex);
             }
         }
     }
