@@ -78,7 +78,7 @@ namespace Prilarix.Baidu.Feed.Client.Common {
         string typeValue = MyJson.SerializeObjectIgnoreNull(aValue);
         return Prilarix.Data.V3.Ellanix.DataManager.Methods.SetColumnConfig(304, typeValue);
       } catch (Exception ex) {
-        App.LOG.Error("方法名：NewSaveColumnConfig", ex);
+        Log.Error("方法名：NewSaveColumnConfig", ex);
         return false;
       }
     }
@@ -166,7 +166,7 @@ namespace Prilarix.Baidu.Feed.Client.Common {
         return rs;
       }
       catch (Exception ex) {
-        App.LOG.Error("方法名：GetColumnConfig", ex);
+        Log.Error("方法名：GetColumnConfig", ex);
         return new List<ExColumnConfigModel>();
       }
     }
@@ -220,7 +220,7 @@ namespace Prilarix.Baidu.Feed.Client.Common {
         return result;
       }
       catch (Exception ex) {
-        App.LOG.Error("方法名：GetColumnConfig", ex);
+        Log.Error("方法名：GetColumnConfig", ex);
         return null;
       }
     }
@@ -269,7 +269,7 @@ namespace Prilarix.Baidu.Feed.Client.Common {
         return null;
       }
       catch (Exception ex) {
-        App.LOG.Error("方法名：GetModels", ex);
+        Log.Error("方法名：GetModels", ex);
         return null;
       }
     }

@@ -10,6 +10,9 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 
+// StringHelper is in Prilarix.Control and the client's Common: the text helpers called here are the client's.
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>
@@ -90,7 +93,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // Import failures are only logged, and the popup stays open with whatever text was
                 // added before the failure.
-                Logger.Error("导入计划失败", ex);
+                Log.Error("导入计划失败", ex);
             }
         }
 

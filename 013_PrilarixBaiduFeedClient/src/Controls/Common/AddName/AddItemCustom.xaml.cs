@@ -91,7 +91,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common.AddName
             }
             catch (Exception ex)
             {
-                WriteErr(nameof(UpdateItems), ex);
+                Log.Error(nameof(UpdateItems), ex);
             }
         }
 
@@ -125,7 +125,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common.AddName
             }
             catch (Exception ex)
             {
-                WriteErr(nameof(UpdateCount), ex);
+                Log.Error(nameof(UpdateCount), ex);
             }
         }
 
@@ -142,7 +142,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common.AddName
             {
                 var result = item.GetValue();
                 // Stops at the first row whose count check fails, so later rows are not checked.
-                if (result.State != StateType.Success)
+                if (result.State != ResultState.Success)
                 {
                     return results.Fail(result.Fails);
                 }
