@@ -514,7 +514,7 @@ namespace Prilarix.Baidu.Feed.Bll
                     // Each unresolved URL is downloaded once per report run and hashed from the
                     // local file. This is the slow path, taken only for URLs the table could not
                     // resolve.
-                    var ret = QuaveNor.Feed.Baidu.Download.DownloadImageByUrl(item);
+                    var ret = QuaveNor.Baidu.Feed.Download.DownloadImageByUrl(item);
                     var md5 = Prilarix.Common.MyMD5.GetFileMD5(ret.FullFile);
 
                     // A URL whose file could not be hashed is dropped, and its ideas get no row.
@@ -763,7 +763,7 @@ namespace Prilarix.Baidu.Feed.Bll
             // When every video was resolved from the table, no platform request is made.
             if (videoIds == null || videoIds.Count <= 0) return videoKeyYdeas;
             //从接口获取视频键名
-            var videosObj = QuaveNor.Feed.Baidu.Video.List(dbIndex.ID, new VideoList() { Ids = videoIds.ToArray() });
+            var videosObj = QuaveNor.Baidu.Feed.Video.List(dbIndex.ID, new QuaveNor.Baidu.Feed.Model.VideoList() { Ids = videoIds.ToArray() });
             // If the call fails or returns nothing, the fingerprints found so far are returned.
             // Ideas whose video stayed unresolved are left out of the report.
             if (videosObj.Status != SDK.EStatus.Ok || videosObj.Datas == null || videosObj.Datas.Length == 0) return videoKeyYdeas;
