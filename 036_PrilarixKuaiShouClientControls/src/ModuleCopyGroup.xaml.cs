@@ -4,6 +4,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using Image = System.Windows.Controls.Image;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,6 +9,7 @@ using Prilarix.Data.V3.Kuaishou;
 using Prilarix.KuaiShou.Bll;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using Image = System.Windows.Controls.Image;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -4,7 +4,6 @@ using Prilarix.Common;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 
-using PgKeyValue = Prilarix.SDKV3.Feed.Kuaishou.DTransfer.DTargetEntry;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;

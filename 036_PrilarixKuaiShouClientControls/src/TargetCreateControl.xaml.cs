@@ -3,6 +3,7 @@ using Prilarix.Data.V3;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using KeyValueItem = Prilarix.Common.KeyValueItem;
+using Target = QuaveNor.Feed.Kuaishou.Model.Target;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows.Controls;
 using Prilarix.KuaiShou.Helper;
 using JwData = Prilarix.Data.V3;
+using Target = QuaveNor.Feed.Kuaishou.Model.Target;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {
