@@ -2,6 +2,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using CreativeWordStylesInfo = QuaveNor.Kuaishou.Model.CreativeWordStylesInfo;
+using Image = System.Windows.Controls.Image;
 using System;
 using System.Collections.Generic;
 using System.Linq;
