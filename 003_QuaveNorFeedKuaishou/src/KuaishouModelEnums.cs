@@ -18,7 +18,9 @@ namespace QuaveNor.Feed.Kuaishou
         ShopGoodsPromotion = 13,
         LiveStreamPromotion = 14,
         // 036 TargetEvent.ConditionChanged defaults to Star
-        Star = 15
+        Star = 15,
+        // 036 ModuleHostingPlatform: the app plan (提升应用安装)
+        APP = ImproveAppInstallation
     }
 
     /// <summary>

@@ -31,7 +31,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // selected.
             this.JwGroupBox_AgeRange.Visibility = Visibility.Collapsed;
             this.StackPanel_Age.Visibility = Visibility.Collapsed;
-            this.JwGroupBox_AgeType.Selected += new Action<Common.KeyValueItem>(this.JwGroupBox_AgeType_Selected);
+            this.JwGroupBox_AgeType.Selected += new Action<Prilarix.Common.KeyValueItem>(this.JwGroupBox_AgeType_Selected);
         }
 
         /// <summary>
