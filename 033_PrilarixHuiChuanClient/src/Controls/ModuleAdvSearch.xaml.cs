@@ -9,9 +9,9 @@ using System;
 using Prilarix.Data.V3;
 using System.Linq.Expressions;
 using Prilarix.Data;
-using Prilarix.Data.V3.HuiChuan.Model;
+using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
-using MDBGroupList = Prilarix.Data.V3.HuiChuan.Model.GroupList;
+using MDBGroupList = Prilarix.Data.V3.Huichuan.GroupList;
 using System.ComponentModel;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -3,6 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Result = Prilarix.LanmeNia.Client.Controls.Result;
+using SearchKey = Prilarix.Data.V3.SearchKey;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -75,6 +75,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             return ResultSuccess();
         }
 
+        /// <summary>
+        /// The value the popup's filter gave on its last submit click, which the callers read after the
+        /// dialog closes (IUserControlDataFilter.Result).
+        /// </summary>
+        public Result Result { get; protected set; }
+
         protected Result ResultSuccess(object data = null)
         {
             return new Result() { State = ResultState.Success, Data = data };
@@ -152,6 +158,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             SetError("");
             ButtonType buttonType = (ButtonType)((JwButton)sender).Tag;
             IResult result = this.ResultFilter(); ;
+            Result = result as Result;
 
             if (result == null)
             {
