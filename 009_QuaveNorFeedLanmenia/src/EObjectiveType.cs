@@ -23,6 +23,9 @@ namespace QuaveNor.Feed.Lanmenia
 		web_universal = LandingPage,
 		// 032 HuiChuanCsvImport.15 GetObjectiveLabel: website (a landing page) and product (goods)
 		WebSite = LandingPage,
-		Product = Goods
+		Product = Goods,
+		// 033 SmartCreate/Platform SetObjectiveType: the two objectives that fix its platform list (the next free bits)
+		UNKNOWN = 0x400,
+		SHOP_URL = 0x800
 	}
 }

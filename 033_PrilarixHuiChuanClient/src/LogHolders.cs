@@ -30,4 +30,13 @@ namespace Prilarix.HuiChuan.Client
             Logger.Error(ex);
         }
     }
+
+    // Log4Helper: the name the smart-create popups (SmartCreate/Network, Platform) give the same log.
+    internal static class Log4Helper
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            Log.Logger.Error(message, ex);
+        }
+    }
 }
