@@ -40,6 +40,10 @@ namespace Prilarix.ExControl
 		TextLink = Link,
 		LinkEnable = Link,
 		// 036 AccountControl's account state column: numbered after Link; the cell factory shows it as its default text cell.
-		Status = 5
+		Status = 5,
+		// 039 Interest's search-volume column: numbered after Status; the cell factory shows it as its default text cell.
+		Numeber = 6,
+		// 039 TAction's keyword column: numbered after Numeber; the cell factory shows it as its default text cell.
+		TextBox = 7
 	}
 }
