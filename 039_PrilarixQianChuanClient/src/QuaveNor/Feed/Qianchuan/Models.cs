@@ -11,10 +11,10 @@ namespace QuaveNor.Feed.Qianchuan
         public long GroupId { get; set; }
         public long PlanId { get; set; }
         public string PlanName { get; set; }
-        public EMarketingGoal? MarketingGoal { get; set; }
-        public EPromotionWay? PromotionWay { get; set; }
-        public EMarketingScene? MarketingScene { get; set; }
-        public long? AwemeId { get; set; }
+        public EMarketingGoal MarketingGoal { get; set; }
+        public EPromotionWay PromotionWay { get; set; }
+        public EMarketingScene MarketingScene { get; set; }
+        public long AwemeId { get; set; }
         public long[] ProductIds { get; set; }
         public KeywordsItem[] Keywords { get; set; }
         public int? IsIntelligent { get; set; }
