@@ -11,6 +11,9 @@ using System.Windows;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 {
+    // Prilarix.Common.Progress, named plainly: the sibling namespace Controls.Progress (CustomProgress) hides it
+    using Progress = Prilarix.Common.Progress;
+
     /// <summary>
     /// Applies a landing-page URL change to every selected account for one kind of material, then
     /// bolds the touched campaigns and ad groups in the tree and refreshes the view.

@@ -16,6 +16,9 @@ using System.Windows.Threading;
 #endregion
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 {
+    // Prilarix.Common.Progress, named plainly: the sibling namespace Controls.Progress (CustomProgress) hides it
+    using Progress = Prilarix.Common.Progress;
+
     /// <summary>
     /// Applies one wording edit (common, delete, replace or insert) to every selected item of one
     /// material type, then updates the navigation tree. The edit type comes from
