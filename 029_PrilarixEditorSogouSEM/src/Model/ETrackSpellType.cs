@@ -21,6 +21,10 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("无")]
 		NONE,
 		[AttachBinderData("系统参数")]
-		System
+		System,
+		// 030 SetTrackUrl: the system-parameter check boxes (WrapPanel_System) under this name
+		EditorSys = System,
+		// 030 SetTrackUrl: conditions of this type are not stored with a template
+		Index = 6
 	}
 }

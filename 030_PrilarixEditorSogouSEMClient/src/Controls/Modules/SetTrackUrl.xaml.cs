@@ -773,7 +773,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
             // selected target item.
             InvokeHelper.Invoke(() =>
             {
-                ComboBox_TarGet.ItemsSource = CommonDataSource.GetComboBoxItem_TrackUrlDataSources(materialType);
+                ComboBox_TarGet.ItemsSource = CommonDataSource.GetURLEditSourceByType(materialType);
                 ComboBox_TarGet.SelectedIndex = 0;
             }, null, true, DispatcherPriority.Normal);
         }
