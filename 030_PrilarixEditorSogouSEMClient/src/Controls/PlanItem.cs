@@ -13,6 +13,7 @@ using System.Text;
 using QuaveNor.SEM;
 using Prilarix.Control;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
@@ -249,7 +250,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     }
                 }
 
-                CommonTypeManager.GetScheduleTypeDesc(o, ref schedule);
+                CommonTypeManager.GetScheduleTypeDesc(o, out schedule);
                 return schedule;
             }
         }
@@ -267,7 +268,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             get
             {
                 string regionType = null;
-                CommonTypeManager.GetRegionTypeDesc(this[PlanEditor.RegionType] as object, ref regionType);
+                CommonTypeManager.GetRegionTypeDesc(this[PlanEditor.RegionType] as object, out regionType);
                 return regionType;
             }
         }

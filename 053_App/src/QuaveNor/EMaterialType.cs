@@ -242,5 +242,7 @@ namespace QuaveNor
         ALL_WORD = Keyword,
         [AttachBinderData("创意")]
         ALL_CREATIVE = Idea,
+        // 030 PlanItem (and 013 GroupControl, 029 BaiduCsvImport): the ad unit, i.e. the 推广组
+        Unit = Group,
     }
 }
