@@ -15,6 +15,7 @@ using QuaveNor;
 using System.ComponentModel;
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Common.Extensions;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
@@ -35,11 +36,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
         public long accountid { get { return base.DBIndex.ID; } }
 
-        public string accountname { get { return this[Account.AccountName]?.ToString() ?? "--"; } }
+        public string accountname { get { return this[Prilarix.Data.V3.Sem.Account.AccountName].Value?.ToString() ?? "--"; } }
 
         public long planid { get { return MyConvert.ToLong(this[PlanList.PlanId]); } }
 
-        public string planname { get { return this[PlanEditor.PlanName]?.ToString() ?? "--"; } }
+        public string planname { get { return this[PlanEditor.PlanName].Value?.ToString() ?? "--"; } }
 
         public string localstatus
         {
@@ -96,9 +97,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
         public int tag { get { return (int)this[KeywordEditor.Tag]; } }
 
-        public long? groupid { get { var v = this[GroupEditor.GroupId]; if (v != null) return MyConvert.ToLong(v); else return null; } }
+        public long? groupid { get { var v = this[GroupEditor.GroupId].Value; if (v != null) return MyConvert.ToLong(v); else return null; } }
 
-        public string groupname { get { return this[GroupEditor.GroupName]?.ToString() ?? "--"; } }
+        public string groupname { get { return this[GroupEditor.GroupName].Value?.ToString() ?? "--"; } }
 
         /// <summary>
         /// The keyword id is taken from the second element of the row Key, not from a keyword
@@ -128,7 +129,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             get
             {
                 int? p = null;
-                var v = this[KeywordEditor.Status];
+                var v = this[KeywordEditor.Status].Value;
                 if (v != null)
                 {
                     p = MyConvert.ToInt(v);
@@ -165,7 +166,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 }
                 else
                 {
-                    var v = this[KeywordEditor.Price];
+                    var v = this[KeywordEditor.Price].Value;
                     if (v != null)
                     {
                         MyConvert.ToDouble(v);
@@ -200,7 +201,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                var v = this[KeywordEditor.Keyword];
+                var v = this[KeywordEditor.Keyword].Value;
                 if (v != null)
                 {
                     return v.ToString();
@@ -209,15 +210,15 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
         }
 
-        public string mobilequality { get { return this[KeywordEditor.MobileQuality]?.ToString() ?? "--"; } }
+        public string mobilequality { get { return this[KeywordEditor.MobileQuality].Value?.ToString() ?? "--"; } }
 
-        public string pcquality { get { return this[KeywordEditor.PcQuality]?.ToString() ?? "--"; } }
+        public string pcquality { get { return this[KeywordEditor.PcQuality].Value?.ToString() ?? "--"; } }
 
         public string mobiledestinationurl
         {
             get
             {
-                var v = this[KeywordEditor.MobileDestinationUrl];
+                var v = this[KeywordEditor.MobileDestinationUrl].Value;
                 if (v != null)
                 {
                     return v.ToString();
@@ -230,7 +231,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                var v = this[KeywordEditor.PcDestinationUrl];
+                var v = this[KeywordEditor.PcDestinationUrl].Value;
                 if (v != null)
                 {
                     return v.ToString();
@@ -243,7 +244,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                var v = this[KeywordEditor.IsBackInsert];
+                var v = this[KeywordEditor.IsBackInsert].Value;
                 // A missing value shows "--". Only 1 reads as yes; every other number reads as no.
                 if (v == null) return "--";
                 int i = MyConvert.ToInt(v);
@@ -255,17 +256,17 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                var v = this[KeywordEditor.BackInsertReason];
+                var v = this[KeywordEditor.BackInsertReason].Value;
                 if (v == null) return "";
                 return MyConvert.ToString(v);
             }
         }
 
-        public string isshow { get { var v = this[KeywordEditor.IsShow]; if (v == null) return "--"; return ((EIsShow)MyConvert.ToInt(v)).GetAttachBinderData(); } }
+        public string isshow { get { var v = this[KeywordEditor.IsShow].Value; if (v == null) return "--"; return ((EIsShow)MyConvert.ToInt(v)).GetAttachBinderData(); } }
 
-        public string cantshowreason { get { var v = this[KeywordEditor.CantShowReason]; if (v == null) return ""; return MyConvert.ToString(v); } }
+        public string cantshowreason { get { var v = this[KeywordEditor.CantShowReason].Value; if (v == null) return ""; return MyConvert.ToString(v); } }
 
-        public string failedreason { get { return this[KeywordEditor.FailedReason]?.ToString() ?? "--"; } }
+        public string failedreason { get { return this[KeywordEditor.FailedReason].Value?.ToString() ?? "--"; } }
 
         /// <summary>
         /// Report metrics are unboxed directly, so counts must be stored as long and amounts and
@@ -313,7 +314,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             result = null;
             if (Bll.BKeyword.DisplaySelfColumn.TryGetValue(binder.Name, out Column c))
             {
-                var v = this[c];
+                var v = this[c].Value;
                 if (v != null)
                 {
                     result = FormatPercent(v);
