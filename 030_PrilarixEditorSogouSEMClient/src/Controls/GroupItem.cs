@@ -11,6 +11,7 @@ using Prilarix.Editor.SogouSEM.Common;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
@@ -46,7 +47,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                return MyConvert.ToLong(this[Plan.PlanId], 0);
+                return MyConvert.ToLong(this[Prilarix.Data.V3.Sem.Plan.PlanId], 0);
             }
         }
 
@@ -54,7 +55,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                object value = this[Account.AccountName];
+                object value = this[Prilarix.Data.V3.Sem.Account.AccountName].Value;
                 return value == null ? "--" : value.ToString();
             }
         }
@@ -139,7 +140,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // A null column returns "--" before any status lookup, so the lookup only ever
                 // receives a non-null value.
                 int? value = null;
-                var oState = this[GroupEditor.Status];
+                var oState = this[GroupEditor.Status].Value;
                 if (oState != null)
                 {
                     value = MyConvert.ToInt(oState, 0);
