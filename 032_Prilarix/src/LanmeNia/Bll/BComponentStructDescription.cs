@@ -3,10 +3,10 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
-using Prilarix.LanmeNia.Helper;
+using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Common;
 
-namespace Prilarix.LanmeNia.Bll
+namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentStructDescription
     {
