@@ -53,7 +53,7 @@ namespace Prilarix.HuiChuan.Bll
 				{
 					// Passes null as the third argument, whereas the moving copy passes an empty
 					// string.
-					return ComponentEditorQueries.GetEditorParameters(item, _NewComponentID, null, keyValuePairs);
+					return ComponentEditorQueries.BuildInsertParameters(item, _NewComponentID, null, keyValuePairs);
 				}));
 
 				//顺序数据
@@ -67,7 +67,7 @@ namespace Prilarix.HuiChuan.Bll
 				//修改LocalTag
 				commands.Add(BCommandHelper.GetInsertCommand(Tag, () =>
 				{
-					return ComponentEditorQueries.GetTagParameters(_NewComponentID, ETagType.Add, (string)item[ComponentGoodsHologramEditor.LocalStatus]);
+					return ComponentEditorQueries.BuildTagParametersById(_NewComponentID, ETagType.Add, (string)item[ComponentGoodsHologramEditor.LocalStatus]);
 				}));
 
 
@@ -126,7 +126,7 @@ namespace Prilarix.HuiChuan.Bll
 				else
 				{
 					delete_ids.Add((long)item[ComponentGoodsHologramEditor.ComponentID]);
-					delete.Add(ComponentEditorQueries.GetTagParameters((long)item[ComponentGoodsHologramEditor.ComponentID], ETagType.Delete, (string)item[ComponentGoodsHologramEditor.LocalStatus]));
+					delete.Add(ComponentEditorQueries.BuildTagParametersById((long)item[ComponentGoodsHologramEditor.ComponentID], ETagType.Delete, (string)item[ComponentGoodsHologramEditor.LocalStatus]));
 				}
 				if (_SourceAccount != aTargetAccount)
 				{
@@ -140,7 +140,7 @@ namespace Prilarix.HuiChuan.Bll
 				//组件数据
 				commands.Add(BCommandHelper.GetInsertCommand(ComponentGoodsHologramEditor, () =>
 				{
-					return ComponentEditorQueries.GetEditorParameters(item, _NewComponentID, "", keyValuePairs);
+					return ComponentEditorQueries.BuildInsertParameters(item, _NewComponentID, "", keyValuePairs);
 				}));
 
 				//顺序数据
@@ -152,7 +152,7 @@ namespace Prilarix.HuiChuan.Bll
 				//修改LocalTag
 				commands.Add(BCommandHelper.GetInsertCommand(Tag, () =>
 				{
-					return ComponentEditorQueries.GetTagParameters(_NewComponentID, ETagType.Add, (string)item[ComponentGoodsHologramEditor.LocalStatus]);
+					return ComponentEditorQueries.BuildTagParametersById(_NewComponentID, ETagType.Add, (string)item[ComponentGoodsHologramEditor.LocalStatus]);
 				}));
 
 

@@ -5,11 +5,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Prilarix.LanmeNia.Helper;
+using Prilarix.HuiChuan.Helper;
 using SqlColumn = Prilarix.Data.V3.SqlColumn;
 using Prilarix.HuiChuan.Common;
 
-namespace Prilarix.LanmeNia.Bll
+namespace Prilarix.HuiChuan.Bll
 {
     /// <summary>
     /// 组件商品全息业务

@@ -9,7 +9,7 @@ using Prilarix.LanmeNia.Model;
 using Prilarix.HuiChuan.Common;
 
 
-namespace Prilarix.LanmeNia.Bll
+namespace Prilarix.HuiChuan.Bll
 {
 	using LanmeNia = Prilarix.Data.V3.HuiChuan;
 

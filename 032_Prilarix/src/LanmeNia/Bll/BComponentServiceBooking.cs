@@ -7,12 +7,12 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.LanmeNia.Helper;
+using Prilarix.HuiChuan.Helper;
 using Prilarix.SDKV3;
 using LanmeNiaDB = Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 
-namespace Prilarix.LanmeNia.Bll // 命名空间
+namespace Prilarix.HuiChuan.Bll // 命名空间
 {
     /// <summary>
     /// 预约服务组件
