@@ -25,6 +25,8 @@ using System.Threading.Tasks;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+    using ComponentServiceBookingValid = Prilarix.LanmeNia.Valid.ComponentServiceBookingValid;
 
     public partial class BComponentServiceBooking
     {

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
+using static Prilarix.Data.V3.HuiChuan;
 using SqlColumn = Prilarix.Data.V3.SqlColumn;
 using Prilarix.HuiChuan.Common;
 
