@@ -46,10 +46,10 @@ namespace Prilarix.HuiChuan.Bll
                     // to mark the row as edited, and empties LocalStatus.
                     var sql = ComponentGoodsHologramEditor.Update(new SqlColumn[]
                         {
-                            ComponentGoodsHologramEditor.BindLevel.Value(aBindLevel), ComponentGoodsHologramEditor.BindIDs.Value(aBindIDs),
+                            ComponentGoodsHologramEditor.ComponentLevel.Value(aBindLevel), ComponentGoodsHologramEditor.ComponentBindings.Value(aBindIDs),
                             ComponentGoodsHologramEditor.EditorTag.Value(2), ComponentGoodsHologramEditor.LocalStatus.Value("")
                         });
-                    sql.WhereBuilder = ComponentGoodsHologramEditor.ID.In(a.ToArray());
+                    sql.WhereBuilder = ComponentGoodsHologramEditor.ComponentID.In(a.ToArray());
                     // Interlocked.Add is needed because batches run at the same time; a plain +=
                     // on success_count could lose counts from concurrent batches.
                     Interlocked.Add(ref success_count, sql.ExecuteNonQuery(dbindex));
