@@ -607,7 +607,7 @@ namespace Prilarix.Editor.SogouSEM
                     var addTagID = BTag.GetTagID(models[i].Keyword);
 
                     // Keywords are matched by keyword-text tag ID within group gid.
-                    var item = BKeyword.IsExist(index, gid, addTagID);
+                    var item = BKeyword.IsExistsKeyword(index, gid, addTagID, null);
 
                     if (item != null)
                     {
@@ -876,7 +876,7 @@ namespace Prilarix.Editor.SogouSEM
                     var addTagID = BTag.GetTagID(models[i].Title + models[i].Description1 + models[i].Description2);
 
                     // Ideas are matched within group gid only.
-                    var item = BIdea.IsExist(index, gid, addTagID);
+                    var item = BIdea.GetRepeatItem(index, gid, addTagID, null);
 
                     if (item != null)
                     {

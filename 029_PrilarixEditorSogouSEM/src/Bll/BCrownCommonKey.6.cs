@@ -19,8 +19,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		/// This is the full editor column set, in a fixed layout. First come eight identity and
 		/// state columns, then the online and local main image. After that are four rows, each with
 		/// a Name column followed by eight Text/Url pairs numbered 1 to 8. That gives 8 + 2 + 4 ×
-		/// (1 + 16) = 78 columns. LocalStatus and Tag are read through the TableEditor view of
-		/// CrownCommonKeyEditor, unlike the other columns.
+		/// (1 + 16) = 78 columns.
 		/// </summary>
 		public static List<SqlColumn> mAllColumns = new List<SqlColumn>
 		{
@@ -30,8 +29,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			(SqlColumn)CrownCommonKeyEditor.Status,
 			(SqlColumn)CrownCommonKeyEditor.FailedReason,
 			(SqlColumn)CrownCommonKeyEditor.UpdateNotEffect,
-			(SqlColumn)((TableEditor)CrownCommonKeyEditor).LocalStatus,
-			(SqlColumn)((TableEditor)CrownCommonKeyEditor).Tag,
+			(SqlColumn)CrownCommonKeyEditor.LocalStatus,
+			(SqlColumn)CrownCommonKeyEditor.Tag,
 			(SqlColumn)CrownCommonKeyEditor.PicOnlineUrl,
 			(SqlColumn)CrownCommonKeyEditor.PicUrl,
 			(SqlColumn)CrownCommonKeyEditor.Row1Name,
@@ -120,8 +119,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			(SqlColumn)CrownCommonKeyEditor.Status,
 			(SqlColumn)CrownCommonKeyEditor.FailedReason,
 			(SqlColumn)CrownCommonKeyEditor.UpdateNotEffect,
-			(SqlColumn)((TableEditor)CrownCommonKeyEditor).LocalStatus,
-			(SqlColumn)((TableEditor)CrownCommonKeyEditor).Tag,
+			(SqlColumn)CrownCommonKeyEditor.LocalStatus,
+			(SqlColumn)CrownCommonKeyEditor.Tag,
 			(SqlColumn)CrownCommonKeyEditor.PicOnlineUrl,
 			(SqlColumn)CrownCommonKeyEditor.PicUrl,
 			(SqlColumn)CrownCommonKeyEditor.Row1_1Url,
@@ -342,7 +341,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		public static List<SqlColumn> mCopyColumns = new List<SqlColumn>
 		{
 			(SqlColumn)CrownCommonKeyEditor.Pause,
-			(SqlColumn)((TableEditor)CrownCommonKeyEditor).LocalStatus,
+			(SqlColumn)CrownCommonKeyEditor.LocalStatus,
 			(SqlColumn)CrownCommonKeyEditor.PicOnlineUrl,
 			(SqlColumn)CrownCommonKeyEditor.PicUrl,
 			(SqlColumn)CrownCommonKeyEditor.Row1Name,
@@ -434,8 +433,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			(SqlColumn)CrownCommonKeyEditor.PicUrl,
 			(SqlColumn)CrownCommonKeyEditor.FailedReason,
 			(SqlColumn)CrownCommonKeyEditor.UpdateNotEffect,
-			(SqlColumn)((TableEditor)CrownCommonKeyEditor).LocalStatus,
-			(SqlColumn)((TableEditor)CrownCommonKeyEditor).Tag
+			(SqlColumn)CrownCommonKeyEditor.LocalStatus,
+			(SqlColumn)CrownCommonKeyEditor.Tag
 		};
 
 		private static string mText1 = "";
@@ -463,15 +462,15 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		{
 			{
 				"操作",
-				(SqlColumn)((TableEditor)CrownCommonKeyEditor).RepeatStatus
+				(SqlColumn)CrownCommonKeyEditor.RepeatStatus
 			},
 			{
 				"状态",
-				(SqlColumn)((TableEditor)CrownCommonKeyEditor).LocalStatus
+				(SqlColumn)CrownCommonKeyEditor.LocalStatus
 			},
 			{
 				"标签",
-				(SqlColumn)((TableEditor)CrownCommonKeyEditor).Tag
+				(SqlColumn)CrownCommonKeyEditor.Tag
 			},
 			{
 				"平台",
