@@ -13,6 +13,9 @@ namespace Prilarix.Editor.SogouSEM.Common
 		[AttachBinderData("启用")]
 		enable,
 		[AttachBinderData("暂停")]
-		pause
+		pause,
+		// SogouCsvImport: a new plan/group without a pause cell is enabled.
+		[AttachBinderData("启用")]
+		Enable = enable
 	}
 }

@@ -19,6 +19,7 @@ using System.Text;
 using System.Threading;
 using static Prilarix.Data.V3.Sem;
 using EPlatform = Prilarix.Common.EPlatform;
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {
@@ -609,7 +610,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         // New plans are validated against the helper's default PriceRatio rule
                         // set; updates below are validated against the columns actually in the
                         // file.
-                        List<ValidResult> validResult = PlanValid.CsvImportValid(modelPlan, CsvHelpCommon.PriceRatio, AccId);
+                        List<ValidResult> validResult = PlanValid.CsvImportValid(modelPlan, CsvHelpCommon.mColumnsPlanBase, AccId);
                         modelPlan.LocalStatus = MyJson.SerializeObject(CsvImportHelper.GetErrorModels(validResult));
                         //新增并返回
                         result = PlanInsert(modelPlan, rowTag, package);
@@ -812,7 +813,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             valid = PlanValid.ValidColumn(csvHead.Column.Column, csvHead.Data);
                             break;
                         case "campaignstatus":
-                            if (CsvHelpSogou.OtherPauseToEffect(csvHead.Data, out EPause tmpPause))
+                            if (CsvHelpSogou.TryParsePause(csvHead.Data, out EPause tmpPause))
                             {
                                 planModel.Pause = tmpPause;
                             }
@@ -824,7 +825,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "campaignchannel":
-                            if (CsvHelpSogou.SogouJoinUnionToBaidu(csvHead.Data, out EJoinUnion tmpJoinUnion))
+                            if (CsvHelpSogou.TryParseJoinUnion(csvHead.Data, out EJoinUnion tmpJoinUnion))
                             {
                                 planModel.JoinUnion = tmpJoinUnion;
                             }
@@ -839,7 +840,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             // Platform value 10 and the account region are passed to the region
                             // conversion. The conversion returns both the region list and the
                             // region type.
-                            if (CsvHelpCommon.SogouRegionToBaidu(csvHead.Data, (EPlatform)10, Region, out string tmpRegion, out int tmpRegionType))
+                            if (CsvHelpCommon.ConvertRegionList(csvHead.Data, (EPlatform)10, Region, out string tmpRegion, out int tmpRegionType))
                             {
                                 planModel.Region = tmpRegion;
                                 planModel.RegionType = tmpRegionType;
@@ -852,7 +853,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "campaigndailybudget":
-                            if (CsvHelpSogou.SogouMoneyToRMB(csvHead.Data, out double tmpMoney))
+                            if (CsvHelpSogou.TryParseDouble(csvHead.Data, out double tmpMoney))
                             {
                                 planModel.PlanBudget = tmpMoney;
                                 valid = PlanValid.ValidColumn(csvHead.Column.Column, tmpMoney);
@@ -865,12 +866,12 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "campiagnflag":
-                            if (CsvHelpSogou.SogouWordStyleToBaidu(csvHead.Data, out string tmpNeg))
+                            if (CsvHelpSogou.TryParseStringList(csvHead.Data, out string tmpNeg))
                             {
                                 planModel.NegativeWords = tmpNeg;
                                 // The count is taken from the converted list, so the stored count
                                 // always matches the stored words.
-                                planModel.NegativeCount = CsvHelpSogou.GetCount(tmpNeg);
+                                planModel.NegativeCount = CsvHelpSogou.GetListCount(tmpNeg);
                             }
                             else
                             {
@@ -880,10 +881,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "campaignexactflag":
-                            if (CsvHelpSogou.SogouWordStyleToBaidu(csvHead.Data, out string tmpExactNeg))
+                            if (CsvHelpSogou.TryParseStringList(csvHead.Data, out string tmpExactNeg))
                             {
                                 planModel.ExactNegativeWords = tmpExactNeg;
-                                planModel.ExactNegatieCount = CsvHelpSogou.GetCount(tmpExactNeg);
+                                planModel.ExactNegatieCount = CsvHelpSogou.GetListCount(tmpExactNeg);
                             }
                             else
                             {
@@ -893,7 +894,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "campaignweekday":
-                            if (CsvHelpCommon.SogouScheduleToBaidu(csvHead.Data, out string tmpWeek))
+                            if (CsvHelpCommon.ConvertPlanSchedule(csvHead.Data, out string tmpWeek))
                             {
                                 planModel.Schedule = tmpWeek;
                             }
@@ -905,7 +906,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "mobileshowrate":
-                            if (CsvHelpSogou.MobileRatioToBaidu(csvHead.Data, out double tmpRatio))
+                            if (CsvHelpSogou.TryParseRatio(csvHead.Data, out double tmpRatio))
                             {
                                 planModel.PriceRatio = tmpRatio;
                             }
@@ -1078,7 +1079,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         }
                         // New groups are validated against the helper's default MaxPrice rule set;
                         // updates below use the columns in the file.
-                        List<ValidResult> validResult = GroupValid.CsvImportValid(modelGroup, CsvHelpCommon.MaxPrice, AccId);
+                        List<ValidResult> validResult = GroupValid.CsvImportValid(modelGroup, CsvHelpCommon.mColumnsGroup, AccId);
                         modelGroup.LocalStatus = MyJson.SerializeObject(CsvImportHelper.GetErrorModels(validResult));
                         //新增并返回
                         result = GroupInsert(modelGroup, rowTag, package, planModel);
@@ -1162,7 +1163,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             valid = GroupValid.ValidColumn(csvHead.Column.Column, csvHead.Data);
                             break;
                         case "adgroupstatus":
-                            if (CsvHelpSogou.OtherPauseToEffect(csvHead.Data, out EPause tmpPause))
+                            if (CsvHelpSogou.TryParsePause(csvHead.Data, out EPause tmpPause))
                             {
                                 groupModel.Pause = tmpPause;
 
@@ -1175,7 +1176,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "adgroupmaxprice":
-                            if (CsvHelpSogou.SogouMaxPriceToRMB(csvHead.Data, out double tmpMoney))
+                            if (CsvHelpSogou.TryParseDouble(csvHead.Data, out double tmpMoney))
                             {
                                 groupModel.MaxPrice = tmpMoney;
                                 valid = GroupValid.ValidColumn(csvHead.Column.Column, csvHead.Data);
@@ -1189,10 +1190,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "adgroupflag":
-                            if (CsvHelpSogou.SogouWordStyleToBaidu(csvHead.Data, out string tmpNeg))
+                            if (CsvHelpSogou.TryParseStringList(csvHead.Data, out string tmpNeg))
                             {
                                 groupModel.NegativeWords = tmpNeg;
-                                groupModel.NegativeCount = CsvHelpSogou.GetCount(tmpNeg);
+                                groupModel.NegativeCount = CsvHelpSogou.GetListCount(tmpNeg);
                             }
                             else
                             {
@@ -1202,10 +1203,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "adgroupexactflag":
-                            if (CsvHelpSogou.SogouWordStyleToBaidu(csvHead.Data, out string tmpExactNeg))
+                            if (CsvHelpSogou.TryParseStringList(csvHead.Data, out string tmpExactNeg))
                             {
                                 groupModel.ExactNegativeWords = tmpExactNeg;
-                                groupModel.ExactNegatieCount = CsvHelpSogou.GetCount(tmpExactNeg);
+                                groupModel.ExactNegatieCount = CsvHelpSogou.GetListCount(tmpExactNeg);
                             }
                             else
                             {
@@ -1458,7 +1459,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 List<SqlColumn> columnSource = new List<SqlColumn>();
                 columnSource.AddRange(columns);
                 columnSource.AddRange(CsvImportHelper.KeywordExistColumns);
-                DataReaderItem? exist = BKeyword.GetDataByName(TableIndex, groupModel.GroupId, rowTag, columnSource);
+                DataReaderItem? exist = BKeyword.IsExistsKeyword(TableIndex, groupModel.GroupId, rowTag, columnSource);
                 //不存在词 走新增
                 if (exist == null)
                 {
@@ -1466,7 +1467,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     if (Result.Setting.ImportOpt == ImportOperat.Insert || Result.Setting.ImportOpt == ImportOperat.AddOrUpdate)
                     {
                         //沙箱验证缺少的手动去验证
-                        List<ValidResult> validResult = KeywordValid.CsvImportValid(keywordModel, CsvHelpCommon.MatchType, AccId);
+                        List<ValidResult> validResult = KeywordValid.CsvImportValid(keywordModel, CsvHelpCommon.mColumnKeyword, AccId);
                         keywordModel.LocalStatus = MyJson.SerializeObject(CsvImportHelper.GetErrorModels(validResult));
                         //新增并返回
                         result = KeywordInsert(keywordModel, rowTag, package, groupModel);
@@ -1530,7 +1531,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             valid = Prilarix.Editor.SogouSEM.Valid.KeywordValid.ValidColumn(csvHead.Column.Column, csvHead.Data);
                             break;
                         case "keywordstatus":
-                            if (CsvHelpSogou.OtherPauseToEffect(csvHead.Data, out EPause tmpPause))
+                            if (CsvHelpSogou.TryParsePause(csvHead.Data, out EPause tmpPause))
                             {
                                 keywordModel.Pause = tmpPause;
 
@@ -1546,7 +1547,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             // PriceType is queried with the price, because one price cell sets
                             // both the price and the price type.
                             columns.Add(KeywordEditor.PriceType);
-                            if (CsvHelpSogou.SogouPriceStyle(csvHead.Data, out double tmpMoney, out EPriceType tmpPriceType))
+                            if (CsvHelpSogou.TryParsePrice(csvHead.Data, out double tmpMoney, out EPriceType tmpPriceType))
                             {
                                 keywordModel.Price = tmpMoney;
                                 keywordModel.PriceType = tmpPriceType;
@@ -1559,7 +1560,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "keywordmatchtype":
-                            if (CsvHelpSogou.SogouMatchToBaidu(csvHead.Data, out int tmpMatch))
+                            if (CsvHelpSogou.TryParseMatchType(csvHead.Data, out int tmpMatch))
                             {
                                 keywordModel.MatchType = tmpMatch;
                             }
@@ -1800,7 +1801,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     List<SqlColumn> columnSource = new List<SqlColumn>();
                     columnSource.AddRange(columns);
                     columnSource.AddRange(CsvImportHelper.IdeaExistColumns);
-                    exist = BIdea.GetDataByName(TableIndex, groupModel.GroupId, rowTag, columnSource);
+                    exist = BIdea.GetRepeatItem(TableIndex, groupModel.GroupId, rowTag, columnSource);
                 }
                 //不存在创意 走创意新增
                 if (exist == null)
@@ -1809,7 +1810,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     if (Result.Setting.ImportOpt == ImportOperat.Insert || Result.Setting.ImportOpt == ImportOperat.AddOrUpdate)
                     {
                         //沙箱验证缺少的手动去验证
-                        List<ValidResult> validResult = IdeaValid.CsvImportValid(ideaModel, CsvHelpCommon.VisitUrl, AccId);
+                        List<ValidResult> validResult = IdeaValid.CsvImportValid(ideaModel, CsvHelpCommon.mColumnIdea, AccId);
                         ideaModel.LocalStatus = MyJson.SerializeObject(CsvImportHelper.GetErrorModels(validResult));
                         //新增并返回
                         result = IdeaInsert(ideaModel, rowTag, package, groupModel);
@@ -1884,7 +1885,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         //描述2
                         case "description2":
                             //强制替换
-                            if (Result.Setting.Desc2Opt == Desc2Operat.None)
+                            if (Result.Setting.Desc2Opt == Desc2Operat.Reserve)
                             {
                                 if (csvHead.Data.StartsWith("\\"))
                                 {
@@ -1895,7 +1896,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             }
                             break;
                         case "creativepriority":
-                            if (CsvHelpSogou.OtherPauseToEffect(csvHead.Data, out EPause tmpPause))
+                            if (CsvHelpSogou.TryParsePause(csvHead.Data, out EPause tmpPause))
                             {
                                 ideaModel.Pause = tmpPause;
 
@@ -2069,7 +2070,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     case "description1": modelValue = CsvImportHelper.CheckParameter(pack.Column, creativeModel.Desc1, dbModel[pack.Column]); break;
                     case "description2":
                         //强制替换
-                        if (Result.Setting.Desc2Opt == Desc2Operat.None)
+                        if (Result.Setting.Desc2Opt == Desc2Operat.Reserve)
                         {
                             modelValue = CsvImportHelper.CheckParameter(pack.Column, creativeModel.Desc2, dbModel[pack.Column]);
                         }
