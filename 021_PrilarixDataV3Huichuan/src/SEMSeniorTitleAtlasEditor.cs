@@ -31,6 +31,10 @@ namespace Prilarix.Data.V3.Huichuan
         private readonly Column _pic1img;
         private readonly Column _pic2img;
         private readonly Column _pic3img;
+        /// <summary>
+        /// Written for 032 BSEMSeniorTitleAtlas.2's restore, which reads and writes it (ESysEffectiveStatus).
+        /// </summary>
+        private readonly Column _updateStatus;
 
 
         public Column Title
@@ -84,6 +88,11 @@ namespace Prilarix.Data.V3.Huichuan
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _pic3img; }
+        }
+        public Column UpdateStatus
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _updateStatus; }
         }
 
     }
