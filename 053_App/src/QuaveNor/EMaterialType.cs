@@ -244,5 +244,8 @@ namespace QuaveNor
         ALL_CREATIVE = Idea,
         // 030 PlanItem (and 013 GroupControl, 029 BaiduCsvImport): the ad unit, i.e. the 推广组
         Unit = Group,
+        // 027 BaiduCsvImport: the group (推广组) whose effect status it asks for.
+        [AttachBinderData("推广组")]
+        PlanGroup = Group,
     }
 }

@@ -609,7 +609,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
                 // Selects the fSql columns, falling back to an empty list when no plan columns
                 // were selected.
-                DataReaderItem? aTmpPlanResult = BPlan.GetByRepeat(fConn, aTmpId, aTmpSqlColumn);
+                DataReaderItem? aTmpPlanResult = BPlan.GetPlanEditItem(fConn, aTmpId, aTmpSqlColumn);
                 if (aTmpPlanResult == null)//不存在
                 {
                     // When the plan is missing and ImportOpt is Update only, nothing is written
@@ -762,7 +762,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 AppendPlanCache(GetFieldValue(PlanEditor.PlanName, aColumns), aColumns);
                 Prilarix.Data.V3.ParameterArray addParas = CsvImportHelper.GetParameter(aColumns);
                 // Repeat is stored so a later import with the same plan name matches this record
-                // through GetByRepeat.
+                // through GetPlanEditItem.
                 addParas.Add(PlanEditor.Repeat, aTmpRepeat);
                 commands.Add(Sem.PlanEditor.Insert(addParas.ToArray()));
                 commands.Add(Prilarix.Editor.BaiduSEM.Bll.BPlanList.InsertCommand(fConn, addId, MyConvert.ToString(aColumns[PlanEditor.PlanName])));
@@ -805,7 +805,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.PlanEditor.Pause.Name.ToLower():
                             Prilarix.Editor.BaiduSEM.Common.EPause aTmpPause;
-                            if (fImportHelper.TryParsePause(importData.Data, out aTmpPause))
+                            if (fImportHelper.TryParseCampaignStatus(importData.Data, out aTmpPause))
                             {
                                 colums[importData.Column.Column] = (int)aTmpPause;
                             }
@@ -818,7 +818,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.PlanEditor.Budget.Name.ToLower():
                             double tmpBudget;
-                            if (fImportHelper.TryParseBudget(importData.Data, out tmpBudget))
+                            if (fImportHelper.TryParsePrice(importData.Data, out tmpBudget))
                             {
                                 colums[importData.Column.Column] = tmpBudget;
                             }
@@ -880,7 +880,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.PlanEditor.Schedule.Name.ToLower():
                             string tmpSche;
-                            if (fImportHelper.TryParseSchedule(importData.Data, out tmpSche))
+                            if (fImportHelper.TryParsePlanSchedule(importData.Data, out tmpSche))
                             {
                                 colums[importData.Column.Column] = tmpSche;
                             }
@@ -893,7 +893,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.PlanEditor.NegativeWords.Name.ToLower():
                             string tmpnegativeWords;
-                            if (fImportHelper.TryParseNegativeWords(importData.Data, out tmpnegativeWords))
+                            if (fImportHelper.TryParseKewords(importData.Data, out tmpnegativeWords))
                             {
                                 // A BaiduNone or EmptyStr cell leaves the column unset. A new plan
                                 // then gets the DefaultValue result, and an update leaves the
@@ -907,12 +907,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                     if (!importData.Data.Contains("-") && tmpnegativeWords != string.Empty && importData.Data.StartsWith(AppConstant.TabFlag))
                                     {
                                         colums[importData.Column.Column] = importData.Data;
-                                        colums[PlanEditor.NegativeWordsCount] = fImportHelper.CountNegativeWords(importData.Data);
+                                        colums[PlanEditor.NegativeWordsCount] = fImportHelper.GetKewordCount(importData.Data);
                                     }
                                     else
                                     {
                                         colums[importData.Column.Column] = tmpnegativeWords;
-                                        colums[PlanEditor.NegativeWordsCount] = fImportHelper.CountNegativeWords(tmpnegativeWords);
+                                        colums[PlanEditor.NegativeWordsCount] = fImportHelper.GetKewordCount(tmpnegativeWords);
                                     }
                                 }
                             }
@@ -925,19 +925,19 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.PlanEditor.ExactNegativeWords.Name.ToLower():
                             string tmpExactNew;
-                            if (fImportHelper.TryParseNegativeWords(importData.Data, out tmpExactNew))
+                            if (fImportHelper.TryParseKewords(importData.Data, out tmpExactNew))
                             {
                                 if ((importData.Data != AppConstant.BaiduNone) && (importData.Data != AppConstant.EmptyStr))
                                 {
                                     if (!importData.Data.Contains("-") && tmpExactNew != string.Empty && importData.Data.StartsWith(AppConstant.TabFlag))
                                     {
                                         colums[importData.Column.Column] = importData.Data;
-                                        colums[PlanEditor.ExactNegativeWordsCount] = fImportHelper.CountNegativeWords(importData.Data);
+                                        colums[PlanEditor.ExactNegativeWordsCount] = fImportHelper.GetKewordCount(importData.Data);
                                     }
                                     else
                                     {
                                         colums[importData.Column.Column] = tmpExactNew;
-                                        colums[PlanEditor.ExactNegativeWordsCount] = fImportHelper.CountNegativeWords(tmpExactNew);
+                                        colums[PlanEditor.ExactNegativeWordsCount] = fImportHelper.GetKewordCount(tmpExactNew);
                                     }
                                 }
                             }
@@ -952,7 +952,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         case string _ when aColumnName == Sem.PlanEditor.PriceRatio.Name.ToLower():
                         case string _ when aColumnName == Sem.PlanEditor.PcPriceRatio.Name.ToLower():
                             double tmpamx;
-                            if (fImportHelper.TryParseRatio(importData.Data, out tmpamx))
+                            if (fImportHelper.TryParseDoubleNULL(importData.Data, out tmpamx))
                             {
                                 colums[importData.Column.Column] = tmpamx;
                             }
@@ -1017,7 +1017,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 // The group repeat id comes from the group name. The lookup is limited to the
                 // cached plan's id, so the same group name under another plan is a separate
                 // record.
-                DataReaderItem? aTmpGroupResult = Prilarix.Editor.BaiduSEM.Bll.BGroup.GetByRepeat(fConn, MyConvert.ToLong(aTmpPlanResult[PlanEditor.PlanId]), aTmpId, aTmpSqlColumn);
+                DataReaderItem? aTmpGroupResult = Prilarix.Editor.BaiduSEM.Bll.BGroup.GetSameGroup(fConn, MyConvert.ToLong(aTmpPlanResult[PlanEditor.PlanId]), aTmpId, aTmpSqlColumn);
                 if (aTmpGroupResult == null)//不存在
                 {
                     if (fSelectResult.Setting.ImportOpt == ImportOperat.Insert || fSelectResult.Setting.ImportOpt == ImportOperat.Default)//新增
@@ -1116,7 +1116,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.GroupEditor.SegmentRecommendStatus.Name.ToLower():
                             Prilarix.Editor.BaiduSEM.Common.ESegmentrecommendstatus tm_ESegmentrecommendstatus;
-                            if (fImportHelper.TryParseSegmentRecommendStatus(importData.Data, out tm_ESegmentrecommendstatus))
+                            if (fImportHelper.TryParseNegativeGroupStatus(importData.Data, out tm_ESegmentrecommendstatus))
                             {
                                 colums[importData.Column.Column] = (int)tm_ESegmentrecommendstatus;
                             }
@@ -1129,7 +1129,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.GroupEditor.Pause.Name.ToLower():
                             Prilarix.Editor.BaiduSEM.Common.EPause tm_EPause;
-                            if (fImportHelper.TryParsePause(importData.Data, out tm_EPause))
+                            if (fImportHelper.TryParseCampaignStatus(importData.Data, out tm_EPause))
                             {
                                 colums[importData.Column.Column] = (int)tm_EPause;
                             }
@@ -1142,7 +1142,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.GroupEditor.MaxPrice.Name.ToLower():
                             double tmpMobileCpc;
-                            if (fImportHelper.TryParseGroupPrice(importData.Data, out tmpMobileCpc))
+                            if (fImportHelper.TryParsePriceFormat(importData.Data, out tmpMobileCpc))
                             {
                                 colums[importData.Column.Column] = tmpMobileCpc;
                             }
@@ -1168,7 +1168,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                 }
                             }
                             double tm_amx;
-                            if (fImportHelper.TryParseGroupPrice(importData.Data, out tm_amx))
+                            if (fImportHelper.TryParsePriceFormat(importData.Data, out tm_amx))
                             {
                                 colums[importData.Column.Column] = tm_amx;
                             }
@@ -1181,7 +1181,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.GroupEditor.NegativeWords.Name.ToLower():
                             string tm_nagativeWords;
-                            if (fImportHelper.TryParseNegativeWords(importData.Data, out tm_nagativeWords))
+                            if (fImportHelper.TryParseKewords(importData.Data, out tm_nagativeWords))
                             {
                                 if ((importData.Data != AppConstant.BaiduNone) && (importData.Data != AppConstant.EmptyStr))
                                 {
@@ -1190,12 +1190,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                     if (!importData.Data.Contains("-"))
                                     {
                                         colums[importData.Column.Column] = importData.Data;
-                                        colums[Sem.GroupEditor.NegativeWordsCount] = fImportHelper.CountNegativeWords(importData.Data);
+                                        colums[Sem.GroupEditor.NegativeWordsCount] = fImportHelper.GetKewordCount(importData.Data);
                                     }
                                     else
                                     {
                                         colums[importData.Column.Column] = tm_nagativeWords;
-                                        colums[Sem.GroupEditor.NegativeWordsCount] = fImportHelper.CountNegativeWords(tm_nagativeWords);
+                                        colums[Sem.GroupEditor.NegativeWordsCount] = fImportHelper.GetKewordCount(tm_nagativeWords);
                                     }
                                 }
                             }
@@ -1208,19 +1208,19 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == Sem.GroupEditor.ExactNegativeWords.Name.ToLower():
                             string tm_ExactNew;
-                            if (fImportHelper.TryParseNegativeWords(importData.Data, out tm_ExactNew))
+                            if (fImportHelper.TryParseKewords(importData.Data, out tm_ExactNew))
                             {
                                 if ((importData.Data != AppConstant.BaiduNone) && (importData.Data != AppConstant.EmptyStr))
                                 {
                                     if (!importData.Data.Contains("-"))
                                     {
                                         colums[importData.Column.Column] = importData.Data;
-                                        colums[Sem.GroupEditor.ExactNegativeWordsCount] = fImportHelper.CountNegativeWords(importData.Data);
+                                        colums[Sem.GroupEditor.ExactNegativeWordsCount] = fImportHelper.GetKewordCount(importData.Data);
                                     }
                                     else
                                     {
                                         colums[importData.Column.Column] = tm_ExactNew;
-                                        colums[Sem.GroupEditor.ExactNegativeWordsCount] = fImportHelper.CountNegativeWords(tm_ExactNew);
+                                        colums[Sem.GroupEditor.ExactNegativeWordsCount] = fImportHelper.GetKewordCount(tm_ExactNew);
                                     }
                                 }
                             }
@@ -1378,7 +1378,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     return result;
                 }
-                QuaveNor.Auth aTmpAuth = Prilarix.Editor.BaiduSEM.Common.AuthHelper.GetAuth(fAccId);
+                QuaveNor.Auth aTmpAuth = Prilarix.Editor.BaiduSEM.AuthHelper.GetAuth(fAccId);
                 // URLs are rewritten only when both the PC and mobile URL columns are present.
                 if (aTmpColumns.ContainsKey(KeywordEditor.MobileDestinationUrl) && aTmpColumns.ContainsKey(KeywordEditor.PcDestinationUrl))
                 {
@@ -1419,7 +1419,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     aTmpSqlColumn = new List<Prilarix.Data.V3.SqlColumn>();
                 }
-                DataReaderItem? aTmpKeywordResult = Prilarix.Editor.BaiduSEM.Bll.BKeyword.GetByRepeat(fConn, aTmpGroupId, aTmpId, aTmpSqlColumn);
+                DataReaderItem? aTmpKeywordResult = Prilarix.Editor.BaiduSEM.Bll.BKeyword.CheckKeywordExist(fConn, aTmpGroupId, aTmpId, aTmpSqlColumn);
                 if (aTmpKeywordResult == null)//不存在
                 {
                     if (fSelectResult.Setting.ImportOpt == ImportOperat.Insert || fSelectResult.Setting.ImportOpt == ImportOperat.Default)//新增
@@ -1471,7 +1471,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == KeywordEditor.Pause.Name.ToLower():
                             Prilarix.Editor.BaiduSEM.Common.EPause tm_EPause;
-                            if (fImportHelper.TryParsePause(importData.Data, out tm_EPause))
+                            if (fImportHelper.TryParseCampaignStatus(importData.Data, out tm_EPause))
                             {
                                 colums[importData.Column.Column] = (int)tm_EPause;
                             }
@@ -1484,7 +1484,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == KeywordEditor.Price.Name.ToLower():
                             double tm_Price;
-                            if (fImportHelper.TryParseKeywordPrice(importData.Data, out tm_Price))
+                            if (fImportHelper.TryParsePriceFormat(importData.Data, out tm_Price))
                             {
                                 colums[KeywordEditor.Price] = tm_Price;
                             }
@@ -1497,7 +1497,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == KeywordEditor.MPriceGuide.Name.ToLower():
                             double tm_mPrice;
-                            if (fImportHelper.TryParseKeywordPrice(importData.Data, out tm_mPrice))
+                            if (fImportHelper.TryParsePriceFormat(importData.Data, out tm_mPrice))
                             {
                                 colums[KeywordEditor.MPriceGuide] = tm_mPrice;
                             }
@@ -1510,7 +1510,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == KeywordEditor.LeftPriceGuide.Name.ToLower():
                             double tm_lPrice;
-                            if (fImportHelper.TryParseKeywordPrice(importData.Data, out tm_lPrice))
+                            if (fImportHelper.TryParsePriceFormat(importData.Data, out tm_lPrice))
                             {
                                 colums[KeywordEditor.LeftPriceGuide] = tm_lPrice;
                             }
@@ -1523,7 +1523,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == KeywordEditor.MatchType.Name.ToLower():
                             int tm_matchType;
-                            if (fImportHelper.TryParseMatchType(importData.Data, out tm_matchType))
+                            if (fImportHelper.TryParseInt32(importData.Data, out tm_matchType))
                             {
                                 colums[KeywordEditor.MatchType] = tm_matchType;
                             }
@@ -1712,7 +1712,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     return result;
                 }
-                QuaveNor.Auth aTmpAuth = Prilarix.Editor.BaiduSEM.Common.AuthHelper.GetAuth(fAccId);
+                QuaveNor.Auth aTmpAuth = Prilarix.Editor.BaiduSEM.AuthHelper.GetAuth(fAccId);
                 if (aTmpColumns.ContainsKey(IdeaEditor.MobileDestinationUrl) && aTmpColumns.ContainsKey(IdeaEditor.PcDestinationUrl))
                 {
                     if (TrackReport.IsOpenDataLink(aTmpAuth))
@@ -1756,7 +1756,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     {
                         aTmpSqlColumn = new List<Prilarix.Data.V3.SqlColumn>();
                     }
-                    aTmpIdeaResult = Prilarix.Editor.BaiduSEM.Bll.BIdea.GetByRepeat(fConn, aTmpGroupId, aTmpId, aTmpSqlColumn);
+                    aTmpIdeaResult = Prilarix.Editor.BaiduSEM.Bll.BIdea.FindIdeaByRepeat(fConn, aTmpGroupId, aTmpId, aTmpSqlColumn);
                 }
                 if (aTmpIdeaResult == null)//不存在
                 {
@@ -1819,7 +1819,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             // Description2 is kept only when Desc2Opt is Yes. Otherwise it is
                             // stored as empty, which also clears it on update when the value
                             // changes.
-                            if (fSelectResult.Setting.Desc2Opt == Prilarix.Editor.BaiduSEM.Model.Import.DescOmitOperat.Yes)
+                            if (fSelectResult.Setting.Desc2Opt == Prilarix.Editor.BaiduSEM.Model.Import.Desc2Operat.Reserve)
                             {
                                 if (importData.Data.StartsWith(AppConstant.TabFlag))
                                 {
@@ -1834,7 +1834,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case string _ when aColumnName == IdeaEditor.Pause.Name.ToLower():
                             Prilarix.Editor.BaiduSEM.Common.EPause tm_EPause;
-                            if (fImportHelper.TryParsePause(importData.Data, out tm_EPause))
+                            if (fImportHelper.TryParseCampaignStatus(importData.Data, out tm_EPause))
                             {
                                 colums[importData.Column.Column] = (int)tm_EPause;
                             }
