@@ -10,6 +10,7 @@ using Prilarix.Editor.BaiduSEM.Model.Import;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+using Auth = QuaveNor.Auth;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -204,7 +205,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
             // The first argument is passed as zero; all reads and writes in this import go through
             // the index derived from the account.
-            mTableIndex = DBKeyHelper.GetTableIndex(0L, aAcc);
+            mTableIndex = DBKeyHelper.GetTableIndex(0, aAcc);
             mAcc = aAcc;
             mAccName = aAccName;
             mQueues = new BlockingCollection<ImportPackageModel>();
@@ -600,7 +601,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     columns = new List<SqlColumn>();
                 }
                 // A null result means no plan with this name exists in the local table.
-                DataReaderItem? exPlan = BPlan.GetPlanRepeatDataReader(mTableIndex, repeat, columns);
+                DataReaderItem? exPlan = BPlan.GetPlanEditItem(mTableIndex, repeat, columns);
                 if (exPlan == null)
                 {
                     // With Insert only or Insert-and-Update a missing plan is added; in
@@ -743,12 +744,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 // several rows come back the last one wins.
                 if (MyConvert.ToInt(fModel[PlanEditor.RegionType], 0) == (int)ECsvRegionType.REGION)
                 {
-                    Command cpCom = Account.Select(Account.RegionTarget);
-                    cpCom.WhereBuilder = Account.AccountId == mAcc;
+                    Command cpCom = Sem.Account.Select(Sem.Account.RegionTarget);
+                    cpCom.WhereBuilder = Sem.Account.AccountId == mAcc;
                     DataReader dataReader = cpCom.ExecuteDataReader(mTableIndex);
                     foreach (var item in dataReader.Read())
                     {
-                        fModel[PlanEditor.RegionTarget] = item[Account.RegionTarget];
+                        fModel[PlanEditor.RegionTarget] = item[Sem.Account.RegionTarget];
                     }
                 }
 
@@ -809,7 +810,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "pause":
                             EPause pause;
-                            if (mHelper.GetPause(dataItem.Data, out pause))
+                            if (mHelper.TryParsePause(dataItem.Data, out pause))
                             {
                                 dic[dataItem.Column.Column] = (int)pause;
                             }
@@ -822,7 +823,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "bidprefer":
                             EBidPrefer bPrefer;
-                            if (mHelper.GetBidPrefer(dataItem.Data, out bPrefer))
+                            if (mHelper.TryParseBidPrefer(dataItem.Data, out bPrefer))
                             {
                                 dic[dataItem.Column.Column] = (int)bPrefer;
                             }
@@ -835,7 +836,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "budget":
                             double db;
-                            if (mHelper.GetDouble(dataItem.Data, out db))
+                            if (mHelper.TryParseDouble(dataItem.Data, out db))
                             {
                                 dic[dataItem.Column.Column] = db;
                             }
@@ -848,7 +849,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "regiontarget":
                             int target;
-                            if (mHelper.GetRegionTarget(dataItem.Data, mAcc, out val, out target))
+                            if (mHelper.TryParseRegion(dataItem.Data, mAcc, out val, out target))
                             {
                                 dic[dataItem.Column.Column] = val;
                                 // The region type derived from the target is used only when no
@@ -867,7 +868,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "schedule":
                             string shedule;
-                            if (mHelper.GetShedule(dataItem.Data, out shedule))
+                            if (mHelper.TryParseSchedule(dataItem.Data, out shedule))
                             {
                                 dic[dataItem.Column.Column] = shedule;
                             }
@@ -880,7 +881,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "negativewords":
                             string nVal;
-                            if (mHelper.GetNegKeyword(dataItem.Data, out nVal))
+                            if (mHelper.TryParseCoreWords(dataItem.Data, out nVal))
                             {
                                 // These sentinel values leave the negative words out of the
                                 // dictionary, so an update keeps the stored value.
@@ -895,13 +896,13 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                          dataItem.Data.StartsWith(DafaultValueConfig.mUnit_Formula_start) == true)
                                 {
                                     dic[dataItem.Column.Column] = dataItem.Data;
-                                    // The count is measured in bytes, not characters.
-                                    dic[PlanEditor.NegativeWordsCount] = mHelper.GetKeywordByteCount(dataItem.Data);
+                                    // The count is the number of words.
+                                    dic[PlanEditor.NegativeWordsCount] = mHelper.CountCoreWords(dataItem.Data);
                                 }
                                 else
                                 {
                                     dic[dataItem.Column.Column] = nVal;
-                                    dic[PlanEditor.NegativeWordsCount] = mHelper.GetKeywordByteCount(nVal);
+                                    dic[PlanEditor.NegativeWordsCount] = mHelper.CountCoreWords(nVal);
                                 }
                             }
                             else
@@ -913,7 +914,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "exactnegativewords":
                             string exactVal;
-                            if (mHelper.GetNegKeyword(dataItem.Data, out exactVal))
+                            if (mHelper.TryParseCoreWords(dataItem.Data, out exactVal))
                             {
                                 if (dataItem.Data == DafaultValueConfig.mUnit_Exact_Re_Nickle ||
                                     dataItem.Data == DafaultValueConfig.mUnit_Exact_Re_Nickle_EN)
@@ -924,12 +925,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                          dataItem.Data.StartsWith(DafaultValueConfig.mUnit_Formula_start) == true)
                                 {
                                     dic[dataItem.Column.Column] = dataItem.Data;
-                                    dic[PlanEditor.ExactNegativeWordsCount] = mHelper.GetKeywordByteCount(dataItem.Data);
+                                    dic[PlanEditor.ExactNegativeWordsCount] = mHelper.CountCoreWords(dataItem.Data);
                                 }
                                 else
                                 {
                                     dic[dataItem.Column.Column] = exactVal;
-                                    dic[PlanEditor.ExactNegativeWordsCount] = mHelper.GetKeywordByteCount(exactVal);
+                                    dic[PlanEditor.ExactNegativeWordsCount] = mHelper.CountCoreWords(exactVal);
                                 }
                             }
                             else
@@ -942,7 +943,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         case "priceratio":
                         case "pcpriceratio":
                             double doubleval;
-                            if (mHelper.GetDouble(dataItem.Data, out doubleval))
+                            if (mHelper.TryParseDouble(dataItem.Data, out doubleval))
                             {
                                 dic[dataItem.Column.Column] = doubleval;
                             }
@@ -1000,7 +1001,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     columns = new List<SqlColumn>();
                 }
-                DataReaderItem? exGroup = BGroup.GetGroupRepeatDataReader(mTableIndex,
+                DataReaderItem? exGroup = BGroup.GetSameGroup(mTableIndex,
                     MyConvert.ToLong(parentPlanCache[PlanEditor.PlanId], 0L), repeat, columns);
                 if (exGroup == null)
                 {
@@ -1108,7 +1109,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "segmentrecommendstatus":
                             ESegmentrecommendstatus segStatus;
-                            if (mHelper.GetSegmentRecommendStatus(dataItem.Data, out segStatus))
+                            if (mHelper.TryParseSegmentRecommendStatus(dataItem.Data, out segStatus))
                             {
                                 dic[dataItem.Column.Column] = (int)segStatus;
                             }
@@ -1121,7 +1122,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "pause":
                             EPause pause;
-                            if (mHelper.GetPause(dataItem.Data, out pause))
+                            if (mHelper.TryParsePause(dataItem.Data, out pause))
                             {
                                 dic[dataItem.Column.Column] = (int)pause;
                             }
@@ -1134,7 +1135,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "maxprice":
                             double db;
-                            if (mHelper.GetDouble(dataItem.Data, out db))
+                            if (mHelper.TryParseDouble(dataItem.Data, out db))
                             {
                                 dic[dataItem.Column.Column] = db;
                             }
@@ -1155,7 +1156,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                 dataItem.Data = dataItem.Data.ToString().Remove(dataItem.Data.LastIndexOf(string.Empty, 1));
                             }
                             double dnum;
-                            if (mHelper.GetDouble(dataItem.Data, out dnum))
+                            if (mHelper.TryParseDouble(dataItem.Data, out dnum))
                             {
                                 dic[dataItem.Column.Column] = dnum;
                             }
@@ -1169,7 +1170,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "negativewords":
                             string nVal;
-                            if (mHelper.GetNegKeyword(dataItem.Data, out nVal))
+                            if (mHelper.TryParseCoreWords(dataItem.Data, out nVal))
                             {
                                 if (dataItem.Data == DafaultValueConfig.mUnit_Exact_Re_Nickle ||
                                     dataItem.Data == DafaultValueConfig.mUnit_Exact_Re_Nickle_EN)
@@ -1182,12 +1183,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                 {
                                     dic[dataItem.Column.Column] = dataItem.Data;
                                     dic[GroupEditor.NegativeWordsCount] =
-                                        mHelper.GetKeywordByteCount(dataItem.Data);
+                                        mHelper.CountCoreWords(dataItem.Data);
                                 }
                                 else
                                 {
                                     dic[dataItem.Column.Column] = nVal;
-                                    dic[GroupEditor.NegativeWordsCount] = mHelper.GetKeywordByteCount(nVal);
+                                    dic[GroupEditor.NegativeWordsCount] = mHelper.CountCoreWords(nVal);
                                 }
                             }
                             else
@@ -1199,7 +1200,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "exactnegativewords":
                             string groNVal;
-                            if (mHelper.GetNegKeyword(dataItem.Data, out groNVal))
+                            if (mHelper.TryParseCoreWords(dataItem.Data, out groNVal))
                             {
                                 // The sentinel values leave the field unset, as in the negative
                                 // words branch.
@@ -1209,13 +1210,13 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                     {
                                         dic[dataItem.Column.Column] = dataItem.Data;
                                         dic[GroupEditor.ExactNegativeWordsCount] =
-                                            mHelper.GetKeywordByteCount(dataItem.Data);
+                                            mHelper.CountCoreWords(dataItem.Data);
                                     }
                                     else
                                     {
                                         dic[dataItem.Column.Column] = groNVal;
                                         dic[GroupEditor.ExactNegativeWordsCount] =
-                                            mHelper.GetKeywordByteCount(groNVal);
+                                            mHelper.CountCoreWords(groNVal);
                                     }
                                 }
                             }
@@ -1423,7 +1424,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     columns = new List<SqlColumn>();
                 }
-                DataReaderItem? exKeyword = BKeyword.GetKeywordRepeatDataReader(mTableIndex, adgroupID, repeat, columns);
+                DataReaderItem? exKeyword = BKeyword.CheckKeywordExist(mTableIndex, adgroupID, repeat, columns);
                 if (exKeyword == null)
                 {
                     if (_Result.Setting.ImportOpt == ImportOperat.Insert ||
@@ -1475,7 +1476,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "pause":
                             EPause prPause;
-                            if (mHelper.GetPause(dataItem.Data, out prPause))
+                            if (mHelper.TryParsePause(dataItem.Data, out prPause))
                             {
                                 dic[dataItem.Column.Column] = (int)prPause;
                             }
@@ -1489,7 +1490,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
                         case "price":
                             double price;
-                            if (mHelper.GetDouble(dataItem.Data, out price))
+                            if (mHelper.TryParseDouble(dataItem.Data, out price))
                             {
                                 dic[KeywordEditor.Price] = price;
                             }
@@ -1502,7 +1503,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "mpriceguide":
                             double mPriceGuide;
-                            if (mHelper.GetDouble(dataItem.Data, out mPriceGuide))
+                            if (mHelper.TryParseDouble(dataItem.Data, out mPriceGuide))
                             {
                                 dic[KeywordEditor.MPriceGuide] = mPriceGuide;
                             }
@@ -1515,7 +1516,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "leftpriceguide":
                             double leftPriceGuide;
-                            if (mHelper.GetDouble(dataItem.Data, out leftPriceGuide))
+                            if (mHelper.TryParseDouble(dataItem.Data, out leftPriceGuide))
                             {
                                 dic[KeywordEditor.LeftPriceGuide] = leftPriceGuide;
                             }
@@ -1528,7 +1529,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "matchtype":
                             int intValue;
-                            if (mHelper.GetExactMatch(dataItem.Data, out intValue))
+                            if (mHelper.TryParseMatchType(dataItem.Data, out intValue))
                             {
                                 dic[KeywordEditor.MatchType] = intValue;
                             }
@@ -1765,7 +1766,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     {
                         columns = new List<SqlColumn>();
                     }
-                    exIdea = BIdea.GetIdeaRepeatDataReader(mTableIndex, adgroupID, repeat, columns);
+                    exIdea = BIdea.FindIdeaByRepeat(mTableIndex, adgroupID, repeat, columns);
                 }
 
                 if (exIdea == null)
@@ -1836,7 +1837,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             break;
                         case "pause":
                             EPause pausel;
-                            if (mHelper.GetPause(dataItem.Data, out pausel))
+                            if (mHelper.TryParsePause(dataItem.Data, out pausel))
                             {
                                 dic[dataItem.Column.Column] = (int)pausel;
                             }
