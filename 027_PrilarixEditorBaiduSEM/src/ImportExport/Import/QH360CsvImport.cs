@@ -12,6 +12,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.Sem;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+using Auth = QuaveNor.Auth;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
@@ -616,7 +617,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     keyCol = new List<SqlColumn>();
                 }
-                DataReaderItem? model1 = BPlan.Where(dbIndex, onlyCol, keyCol);
+                DataReaderItem? model1 = BPlan.GetPlanEditItem(dbIndex, onlyCol, keyCol);
 
                 if (model1 == null)
                 {
@@ -768,11 +769,11 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 // Account table.
                 if (MyConvert.ToInt(dic[PlanEditor.RegionType], 0) == 0)//需查询账户地域设置
                 {
-                    Command comm1 = Account.Select(new SqlColumn[] { Account.RegionTarget });
-                    comm1.WhereBuilder = Account.AccountId == accID;
+                    Command comm1 = Sem.Account.Select(new SqlColumn[] { Sem.Account.RegionTarget });
+                    comm1.WhereBuilder = Sem.Account.AccountId == accID;
                     foreach (var item in comm1.ExecuteDataReader(dbIndex).Read())
                     {
-                        dic[PlanEditor.RegionTarget] = item[Account.RegionTarget];
+                        dic[PlanEditor.RegionTarget] = item[Sem.Account.RegionTarget];
                     }
                 }
 
@@ -1044,7 +1045,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     keyCol = new List<SqlColumn>();
                 }
                 //获取组信息
-                DataReaderItem? model1 = BGroup.Where(dbIndex, MyConvert.ToLong(planDic[PlanEditor.PlanId], 0L), onlyGroup, keyCol);
+                DataReaderItem? model1 = BGroup.GetSameGroup(dbIndex, MyConvert.ToLong(planDic[PlanEditor.PlanId], 0L), onlyGroup, keyCol);
 
                 if (model1 == null)
                 {
@@ -1461,7 +1462,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     keyCol = new List<SqlColumn>();
                 }
                 // A keyword is matched inside its group by a key derived from the keyword text.
-                DataReaderItem? model1 = BKeyword.WhereByKeyword(dbIndex, groupId, onlyCol, keyCol);
+                DataReaderItem? model1 = BKeyword.CheckKeywordExist(dbIndex, groupId, onlyCol, keyCol);
 
                 if (model1 == null)
                 {
@@ -1844,7 +1845,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     {
                         keyCol = new List<SqlColumn>();
                     }
-                    model1 = BIdea.Where(dbIndex, groupId, onlyCol, keyCol);
+                    model1 = BIdea.FindIdeaByRepeat(dbIndex, groupId, onlyCol, keyCol);
                 }
 
 
@@ -1923,9 +1924,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     else if (lower == HyphenKeyWords.Description2_Name)
                     {
 
-                        // Description2 is kept only under the Desc1 option. Any other option
+                        // Description2 is kept only under the Reserve option. Any other option
                         // stores it as empty.
-                        if (myImportSelect.Setting.Desc2Opt == Desc2Operat.Desc1)
+                        if (myImportSelect.Setting.Desc2Opt == Desc2Operat.Reserve)
                         {
 
                             if (model.Data.StartsWith(HyphenKeyWords.Mark0))
