@@ -307,9 +307,8 @@ namespace Prilarix.HuiChuan.Bll
                     Column column = sc.Column;
                     string key = column.Name;
 
-                    // The column name is lower-cased before it is compared with the attribute name
-                    // of Targeturl.
-                    if (key.ToLower() == SEMSeniorGoldenzoneAPI.GetAttributeName(SEMSeniorGoldenzoneEditor.Targeturl))
+                    // The column name is lower-cased before it is compared with Targeturl's name.
+                    if (key.ToLower() == SEMSeniorGoldenzoneEditor.Targeturl.Name.ToLower())
                     {
                         if (aEditModel.IsSkipNull && string.IsNullOrEmpty((string)aItem[key]))
                         {
@@ -367,13 +366,13 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Returns the effect status the row will have after this edit. A value already queued in
-        /// aArray overrides aEffectStatus. Either of the two looked-up messages maps to an empty
+        /// Returns the local status the row will have after this edit. A LocalStatus value already
+        /// queued in aArray overrides aEffectStatus. Either of the two looked-up messages maps to an empty
         /// string.
         /// </summary>
         private static string FindParameterValue(string aEffectStatus, ParameterArray aArray)
         {
-            var effectStatusPara = Extensions.Find(aArray.ToArray(), x => x.Column.Name.Equals(SEMSeniorGoldenzoneEditor.EffectStatus.Name));
+            var effectStatusPara = Extensions.Find(aArray.ToArray(), x => x.Column.Name.Equals(SEMSeniorGoldenzoneEditor.LocalStatus.Name));
             if (effectStatusPara != null)
             {
                 // Only the first value of the queued parameter is read.

@@ -44,6 +44,8 @@ namespace Prilarix.HuiChuan.Bll
 
         static string progressMessage = "北斗尊龙优选复制";
         static string deleteMessage = "北斗尊龙优选删除";
+        // The caption the delete and re-add workers (BSEMSeniorGoldenzone.7) report and lock under.
+        static readonly string ProgressText = deleteMessage;
         static string updateMessage;
         static string CommandTag = "北斗尊龙优选重复加词";
         static string commandTag = "北斗尊龙优选通配符编辑";
@@ -105,10 +107,10 @@ namespace Prilarix.HuiChuan.Bll
                         if (itemParameters != null && itemParameters.Count != 0)
                         {
                             itemParameters.Add(SEMSeniorGoldenzoneEditor.IdeaId == id);
-                            // New rows are tagged as inserts and start enabled, whatever state the
-                            // caller passed in.
-                            itemParameters.Add(SEMSeniorGoldenzoneEditor.EditorTag == ETag.Insert.Index());
-                            itemParameters.Add(SEMSeniorGoldenzoneEditor.State == QuaveNor.CommonTypeManager.PauseAndEnableState.Enable.Index());
+                            // New rows are tagged as inserts and start enabled (0: GetPauseDesc shows
+                            // 启用 for a false pause flag), whatever state the caller passed in.
+                            itemParameters.Add(SEMSeniorGoldenzoneEditor.EditorTag == (short)ETagType.Insert);
+                            itemParameters.Add(SEMSeniorGoldenzoneEditor.State == 0);
                             itemParameters.Add(SEMSeniorGoldenzoneEditor.LocalStatus == LocalStatus);
                             var SEMSeniorGoldenzoneAddCommand = SEMSeniorGoldenzoneEditor.Insert(itemParameters.ToArray());
                             string title = "";
@@ -219,7 +221,7 @@ namespace Prilarix.HuiChuan.Bll
                 var reader = command.ExecuteDataReader(db);
                 // When the account is not in AccountList, accName is null and Append writes
                 // nothing, so the line starts with a bare tab.
-                var accName = AppConfig.AccountList.Find(p => p.TId == acc)?.AName;
+                var accName = AppConfig.AccountList.Find(p => p.AId == acc)?.AName;
                 foreach (var item in reader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -258,9 +260,8 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Deletes creatives in parallel groups of TaskCount ids and returns a count that includes
-        /// one extra per id processed on top of each command result equal to 1, so it is not a
-        /// plain count of deleted rows.
+        /// Deletes creatives in parallel groups of TaskCount ids through IdeaDeleteWorker
+        /// (BSEMSeniorGoldenzone.7) and returns the count the worker accumulated.
         /// </summary>
         public static int DeleteSeniorGoldenzone(long acc, List<long> list, Progress aProgress = null)
         {
@@ -277,40 +278,9 @@ namespace Prilarix.HuiChuan.Bll
                         SEMSeniorGoldenzoneEditor.RepeatTag
                         };
                 _NeedColumns.AddRange(editorSelectColumns);
-                // _SuccessCount is changed with ++ from several parallel groups at once, so the
-                // total can come out lower than the number of increments made.
-                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), aIdGroup =>
-                {
-                    foreach (var seniorGoldenzoneId in aIdGroup)
-                    {
-                        // break only leaves the current group; other groups keep checking cancel
-                        // on their own.
-                        if (aProgress != null && aProgress.IsCancel)
-                        { break; }
-                        var selectCommand = PlanListEditor.Select(_NeedColumns.ToArray());
-                        // The inner join on PlanId drops any creative whose plan row is missing,
-                        // so such an id produces no delete commands.
-                        selectCommand.InnerJoin(SEMSeniorGoldenzoneEditor, PlanListEditor.Id == SEMSeniorGoldenzoneEditor.PlanId);
-                        selectCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == seniorGoldenzoneId;
-                        var selectReader = selectCommand.ExecuteDataReader(_Index);
-
-                        var execlist = BCommandHelper.IdeaDeleteEditor(selectReader, SEMSeniorGoldenzoneLocalTag, SEMSeniorGoldenzoneDeleteUpdate);
-                        var aDBIndex = DBKeyHelper.GetDBIndex(acc);
-                        var aRData = BCommandHelper.ExCommandNoProgress(aDBIndex, execlist, aProgress);
-
-                        foreach (var result in aRData.Data)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            { break; }
-                            if (result.FirstRowColumnValue.ToInt() == 1)
-                            {
-                                _SuccessCount++;
-                            }
-                        }
-                        _SuccessCount++;
-                        BCommandHelper.ReportProgress(aProgress, StepIndex, deleteMessage);
-                    }
-                });
+                var _Worker = new IdeaDeleteWorker { aProgress = aProgress, _NeedColumn = _NeedColumns, _Index = _Index };
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), _Worker.DeleteIdeas);
+                _SuccessCount = _Worker._Count;
                 return _SuccessCount;
             }
             catch (Exception e)
@@ -321,8 +291,8 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Deletes each creative and adds it again through IdeaReAdd, processing ids in parallel
-        /// groups of TaskCount. The count is built the same way as in DeleteSeniorGoldenzone.
+        /// Deletes each creative and adds it again through IdeaAddWorker (BSEMSeniorGoldenzone.7),
+        /// processing ids in parallel groups of TaskCount.
         /// </summary>
         public static int DeleteReAddSeniorGoldenzone(long acc, List<long> list, Progress aProgress)
         {
@@ -341,44 +311,9 @@ namespace Prilarix.HuiChuan.Bll
                 _NeedColumns.AddRange(baseColumns);
                 _NeedColumns.AddRange(editorSelectColumns);
 
-                Parallel.ForEach(aListGroup, aSEMSeniorGoldenzoneIds =>
-                {
-                    foreach (var aSeniorGoldenzoneId in aSEMSeniorGoldenzoneIds)
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        {
-                            return;
-                        }
-                        var selectCommand = PlanListEditor.Select(_NeedColumns.ToArray());
-                        selectCommand.InnerJoin(
-                            SEMSeniorGoldenzoneEditor,
-                            PlanListEditor.Id == SEMSeniorGoldenzoneEditor.PlanId);
-                        selectCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == aSeniorGoldenzoneId;
-                        var selectReader = selectCommand.ExecuteDataReader(_Index);
-                        var execlist = BCommandHelper.IdeaReAdd(selectReader, _Index,
-                            SEMSeniorGoldenzoneReAddCommand, SEMSeniorGoldenzoneReAddLocalTagEditor,
-                             SEMSeniorGoldenzoneDeleteUpdate, SEMSeniorGoldenzoneDelLocalTagReAdd,
-                             SEMSeniorGoldenzoneReAddUpdate, SEMSeniorGoldenzoneReAddLocalTag
-                            );
-                        // Unlike the other paths, this passes the account id rather than the
-                        // database index to ExCommandNoProgress.
-                        var aResult = BCommandHelper.ExCommandNoProgress(acc, execlist, aProgress);
-
-                        foreach (var result in aResult.Data)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            {
-                                return;
-                            }
-                            if (result.FirstRowColumnValue.ToInt() == 1)
-                            {
-                                _SuccessCount++;
-                            }
-                        }
-                        _SuccessCount++;
-                        BCommandHelper.ReportProgress(aProgress, StepIndex, CommandTag);
-                    }
-                });
+                var _Worker = new IdeaAddWorker { aProgress = aProgress, AccountId = acc, _NeedColumns = _NeedColumns, _Index = _Index };
+                Parallel.ForEach(aListGroup, _Worker.AddIdeas);
+                _SuccessCount = _Worker._SuccessCount;
                 return _SuccessCount;
             }
             catch (Exception e)
@@ -458,38 +393,9 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = DBKeyHelper.GetDBIndex(accId);
                 var _ListPage = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
                 var _SuccessCount = 0;
-                Parallel.ForEach(_ListPage, aIdGroup =>
-                {
-                    // Each parallel group builds its own parameter, so groups never share one
-                    // parameter object.
-                    var parameter = BTag.GetParameter(aColumn, aValue);
-                    foreach (var aSeniorGoldenzoneId in aIdGroup)
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        { return; }
-                        var selectCommand = PlanListEditor.Select(SEMSeniorGoldenzoneLocalTag);
-                        selectCommand.InnerJoin(SEMSeniorGoldenzoneEditor, PlanListEditor.Id == SEMSeniorGoldenzoneEditor.PlanId);
-                        selectCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == aSeniorGoldenzoneId;
-                        var selectReader = selectCommand.ExecuteDataReader(_Index);
-                        var execList = BCommandHelper.IdeaUpdateEditor(selectReader,  valid,
-                            SEMSeniorGoldenzoneUpdate, parameter, SemGoldenzoneSync.GoldenzoneIdeaQueries.InsertIdeaRow, SemGoldenzoneSync.GoldenzoneIdeaQueries.InsertTag);
-                        var aResult = BCommandHelper.ExCommandNoProgress(accId, execList, aProgress);
-
-                        foreach (var resultItem in aResult.Data)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            { return; }
-                            // Here any non-zero result counts, where delete counts only results
-                            // equal to 1.
-                            if (resultItem.FirstRowColumnValue.ToInt() != 0)
-                            {
-                                _SuccessCount++;
-                            }
-                        }
-                        _SuccessCount++;
-                        BCommandHelper.ReportProgress(aProgress, StepIndex, insertMessage);
-                    }
-                });
+                var _Worker = new IdeaEditWorker { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = _Index, _Valid = valid };
+                Parallel.ForEach(_ListPage, _Worker.EditIdeas);
+                _SuccessCount = _Worker._SuccessCount;
                 if (aProgress != null && aProgress.IsCancel)
                 { return 0; }
                 return _SuccessCount;
@@ -521,38 +427,8 @@ namespace Prilarix.HuiChuan.Bll
                 // _ParentIds gathers the ids whose edit changed something, but it is local and
                 // dropped when the method returns.
                 var _ParentIds = new ConcurrentBag<long>();
-                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, groupId =>
-                {
-                    foreach (var item in groupId)
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        { return; }
-
-                        // PlanList.Id is selected next to the edited columns and the rows are
-                        // joined to their plan, so creatives with no plan row are skipped.
-                        var selectCommand = SEMSeniorGoldenzoneEditor.Select(PlanList.Id, BaseColumns.ToArray());
-                        selectCommand.InnerJoin(PlanList, SEMSeniorGoldenzoneEditor.PlanId == PlanList.Id);
-                        selectCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == item;
-                        var result = selectCommand.ExecuteDataReader(_Index);
-
-                        var execList = BCommandHelper.SEMSeniorGoldenzoneWordChange(BaseColumns, result, true, wordCommonEditModel.XChar, wordCommonEditModel.YChar
-                                , true, wordCommonEditModel.XCount, wordCommonEditModel.YCount);
-                        var aDBIndex = DBKeyHelper.GetDBIndex(acc);
-                        var aResult = BCommandHelper.ExCommandNoProgress(aDBIndex, execList, aProgress);
-
-                        foreach (var itemp in aResult.Data)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            { return; }
-
-                            if (itemp.FirstRowColumnValue.ToInt() != 0)
-                            {
-                                _ParentIds.Add(item);
-                            }
-                        }
-                        BCommandHelper.ReportProgress(aProgress, StepIndex, commandTag);
-                    }
-                });
+                var _Worker = new WordCommonEditWorker { aProgress = aProgress, AccountId = acc, _Index = _Index, wordCommonEditModel = wordCommonEditModel, _ParentIds = _ParentIds };
+                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _Worker.EditWordCommon);
             }
             catch (Exception e)
             {
@@ -576,35 +452,8 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = DBKeyHelper.GetDBIndex(acc);
                 var _ListPage = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
                 var _ParentIds = new ConcurrentBag<long>();
-                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, groupId =>
-                {
-                    foreach (var item in groupId)
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        { return; }
-
-                        var selectCommand = SEMSeniorGoldenzoneEditor.Select(PlanList.Id, BaseColumns.ToArray());
-                        selectCommand.InnerJoin(PlanList, SEMSeniorGoldenzoneEditor.PlanId == PlanList.Id);
-                        selectCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == item;
-                        var result = selectCommand.ExecuteDataReader(_Index);
-
-                        var execList = BCommandHelper.SEMSeniorGoldenzoneWordDelete(BaseColumns, result, wordDeleteEditModel.XChar,
-                            wordDeleteEditModel.YChar);
-                        var aDBIndex = DBKeyHelper.GetDBIndex(acc);
-                        var aResult = BCommandHelper.ExCommandNoProgress(aDBIndex, execList, aProgress);
-
-                        foreach (var itemp in aResult.Data)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            { return; }
-                            if (itemp.FirstRowColumnValue.ToInt() != 0)
-                            {
-                                _ParentIds.Add(item);
-                            }
-                        }
-                        BCommandHelper.ReportProgress(aProgress, StepIndex, commandTag);
-                    }
-                });
+                var _Worker = new WordDeleteEditWorker { aProgress = aProgress, AccountId = acc, _Index = _Index, wordDeleteEditModel = wordDeleteEditModel, _ParentIds = _ParentIds };
+                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _Worker.DeleteWords);
             }
             catch (Exception e)
             {
@@ -630,35 +479,8 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = DBKeyHelper.GetDBIndex(acc);
                 var _ListPage = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
                 var _ParentIds = new ConcurrentBag<long>();
-                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, groupId =>
-                {
-                    foreach (var item in groupId)
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        { return; }
-
-                        var selectCommand = SEMSeniorGoldenzoneEditor.Select(PlanList.Id, BaseColumns.ToArray());
-                        selectCommand.InnerJoin(PlanList, SEMSeniorGoldenzoneEditor.PlanId == PlanList.Id);
-                        selectCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == item;
-                        var result = selectCommand.ExecuteDataReader(_Index);
-
-                        var execList = BCommandHelper.SEMSeniorGoldenzoneWordReplace(BaseColumns, result, wordReplaceEditModel.ReplaceString,
-                            wordReplaceEditModel.ROpt, aReg);
-                        var aDBIndex = DBKeyHelper.GetDBIndex(acc);
-                        var aResult = BCommandHelper.ExCommandNoProgress(aDBIndex, execList, aProgress);
-
-                        foreach (var itemp in aResult.Data)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            { return; }
-                            if (itemp.FirstRowColumnValue.ToInt() != 0)
-                            {
-                                _ParentIds.Add(item);
-                            }
-                        }
-                        BCommandHelper.ReportProgress(aProgress, StepIndex, commandTag);
-                    }
-                });
+                var _Worker = new WordReplaceEditWorker { aProgress = aProgress, AccountId = acc, _Index = _Index, wordReplaceEditModel = wordReplaceEditModel, _Regex = aReg, _ParentIds = _ParentIds };
+                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _Worker.ReplaceWords);
             }
             catch (Exception e)
             {
@@ -681,35 +503,8 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = DBKeyHelper.GetDBIndex(acc);
                 var _ListPage = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
                 var _ParentIds = new ConcurrentBag<long>();
-                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, groupId =>
-                {
-                    foreach (var item in groupId)
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        { return; }
-
-                        var selectCommand = SEMSeniorGoldenzoneEditor.Select(PlanList.Id, BaseColumns.ToArray());
-                        selectCommand.InnerJoin(PlanList, SEMSeniorGoldenzoneEditor.PlanId == PlanList.Id);
-                        selectCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == item;
-                        var result = selectCommand.ExecuteDataReader(_Index);
-
-                        var execList = BCommandHelper.SEMSeniorGoldenzoneWordInsert(BaseColumns, result, wordInsertEditModel.Location,
-                            wordInsertEditModel.InsertString);
-                        var aDBIndex = DBKeyHelper.GetDBIndex(acc);
-                        var aResult = BCommandHelper.ExCommandNoProgress(aDBIndex, execList, aProgress);
-
-                        foreach (var itemp in aResult.Data)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            { return; }
-                            if (itemp.FirstRowColumnValue.ToInt() != 0)
-                            {
-                                _ParentIds.Add(item);
-                            }
-                        }
-                        BCommandHelper.ReportProgress(aProgress, StepIndex, commandTag);
-                    }
-                });
+                var _Worker = new WordEditContext { aProgress = aProgress, AccountId = acc, _Index = _Index, wordInsertEditModel = wordInsertEditModel, _ParentIds = _ParentIds };
+                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _Worker.BuildWordEdits);
             }
             catch (Exception e)
             {
@@ -733,34 +528,8 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = DBKeyHelper.GetDBIndex(acc);
                 var _ListPage = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
                 var _ParentIds = new ConcurrentBag<long>();
-                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, groupId =>
-                {
-                    foreach (var item in groupId)
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        { return; }
-
-                        var selectCommand = SEMSeniorGoldenzoneEditor.Select(PlanList.Id, columns.ToArray());
-                        selectCommand.InnerJoin(PlanList, SEMSeniorGoldenzoneEditor.PlanId == PlanList.Id);
-                        selectCommand.WhereBuilder = SEMSeniorGoldenzoneEditor.IdeaId == item;
-                        var result = selectCommand.ExecuteDataReader(_Index);
-
-                        var execList = BCommandHelper.SEMSeniorGoldenzoneUrlChange(columns, result, UrlOpModel);
-                        var aDBIndex = DBKeyHelper.GetDBIndex(acc);
-                        var aResult = BCommandHelper.ExCommandNoProgress(aDBIndex, execList, aProgress);
-
-                        foreach (var itemp in aResult.Data)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            { return; }
-                            if (itemp.FirstRowColumnValue.ToInt() != 0)
-                            {
-                                _ParentIds.Add(item);
-                            }
-                        }
-                        BCommandHelper.ReportProgress(aProgress, StepIndex, commandTag);
-                    }
-                });
+                var _Worker = new UrlEditContext { aProgress = aProgress, AccountId = acc, aModel = UrlOpModel, _Index = _Index, _Columns = columns, _ParentIds = _ParentIds };
+                Parallel.ForEach(_ListPage, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _Worker.BuildUrlEdits);
             }
             catch (Exception e)
             {
