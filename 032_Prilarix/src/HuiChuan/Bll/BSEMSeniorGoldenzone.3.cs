@@ -33,62 +33,9 @@ namespace Prilarix.HuiChuan.Bll
                 // Each chunk from SplitByCount runs in parallel with its own command list, so no
                 // list is shared between threads. Cancellation is checked only when a chunk
                 // starts; a chunk that has begun runs to the end.
-                Parallel.ForEach(ListSplitHelper<Int64>.SplitByCount(list, AppConfig.TaskCount), (items) =>
-                {
-                    if (aProgress != null && aProgress.IsCancel)
-                        return;
-
-                    List<Command> _InserCommand = new List<Command>();
-
-                    foreach (Int64 item in items)
-                    {
-                        // The cast assumes DownloadModel returns an editor row for this id. A
-                        // missing or differently typed row throws, and the catch below then
-                        // returns the count reached so far.
-                        SEMSeniorGoldenzoneEditor _SEMSeniorGoldenzoneEditor = (SEMSeniorGoldenzoneEditor)BSEMSeniorGoldenzoneEditor.DownloadModel(_Index, acc, item, ELocalMateriayType.SEMSeniorGoldenZone);
-
-                        String _AddTitle = _SEMSeniorGoldenzoneEditor.Title;
-                        String _AddDescription = _SEMSeniorGoldenzoneEditor.Desctext;
-                        //广告提交
-                        Int64 _IdeaId = AddMaterialID.GetAddID(acc, ELocalMateriayType.SEMSeniorGoldenZone);
-
-                        // The name columns are built from the saved editor values, so the restored
-                        // creative keeps its edited title and description rather than the current
-                        // ones.
-                        Dictionary<SqlColumn, Object> _Columns = Prilarix.HuiChuan.Common.BMaterialName.BuildMaterialName(_SEMSeniorGoldenzoneEditor.MaterialName, acc, ELocalMateriayType.SEMSeniorGoldenZone, ELocalMateriayType.SEMSeniorGoldenZone, new Dictionary<SqlColumn, Object>
-                        {
-                            { Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.Title, _AddTitle },
-                            { Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.Desctext, _AddDescription }
-                        }, Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.Strategy);
-
-                        // Every restored creative queues exactly three commands: an idea list row,
-                        // a goldenzone row and an add tag. The Count / 3 passed to ExCommand below
-                        // relies on this.
-                        _InserCommand.Add(BSEMIdeaList.InsertCommand(_IdeaId, acc, item, _AddTitle, _AddDescription, 10014));
-                        _InserCommand.Add(BSEMSeniorGoldenzone.Insert(acc, _IdeaId, _SEMSeniorGoldenzoneEditor, _Columns));
-                        _InserCommand.Add(BTag.InsertTagCommand(_IdeaId, item, acc, ETagType.Add, Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorGoldenZone, _Columns, _SEMSeniorGoldenzoneEditor.RepeatTag));
-
-                        // The count is raised when the commands are queued, before they run. It
-                        // therefore includes creatives whose insert later fails inside ExCommand.
-                        // Interlocked is needed because all chunks write to the same local.
-                        Interlocked.Add(ref _RestoreCount, 1);
-
-                        // Large chunks are flushed part way to keep batches bounded. With three
-                        // commands per creative, a batch of 300 commands is reported to ExCommand
-                        // as 100 creatives.
-                        if (_InserCommand.Count > AppConfig.LargeTaskCount)
-                        {
-                            BCommandHelper.ExCommand(_Index, _InserCommand, aProgress, commandTag, _InserCommand.Count / 3);
-                            _InserCommand.Clear();
-                        }
-                    }
-
-                    // Flushes the rest of this chunk. This call also runs when the list is empty,
-                    // for example after a flush on the last item.
-                    BCommandHelper.ExCommand(_Index, _InserCommand, aProgress, commandTag, _InserCommand.Count / 3);
-
-                    _InserCommand.Clear();
-                });
+                IdeaDeleter _Deleter = new IdeaDeleter { aProgress = aProgress, _Index = _Index };
+                Parallel.ForEach(ListSplitHelper<Int64>.SplitByCount(list, AppConfig.TaskCount), _Deleter.DeleteIdeas);
+                _RestoreCount = _Deleter._SuccessCount;
                 return _RestoreCount;
             }
             catch (Exception _Error)
@@ -129,6 +76,7 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                PasteContext _Target = new PasteContext { _Progress = _Progress, aTargetAcc = aTargetAcc, targetPlans = targetPlans, _TargetIndex = _TargetIndex };
 
                 foreach (Int64 _SourceAcc in sourceDic.Keys)
                 {
@@ -140,39 +88,8 @@ namespace Prilarix.HuiChuan.Bll
                     // Ids are split into chunks that run in parallel. The target database receives
                     // one ExCommand batch per chunk, plus any mid-way flushes made in
                     // BuildPasteCommands.
-                    Parallel.ForEach(ListSplitHelper<Int64>.SplitByCount(sourceDic[_SourceAcc], AppConfig.TaskCount), (item) =>
-                    {
-                        if (_Progress != null && _Progress.IsCancel)
-                            return;
-
-                        List<Command> _CommandList = new List<Command>();
-
-                        foreach (Int64 _TargetCampId in item)
-                        {
-                            DataReaderItem _Item = null;
-
-                            // Selects the editor column set from the idea list, left-joined to the
-                            // goldenzone table. An idea without a goldenzone row still comes back,
-                            // with nulls in the joined columns.
-                            Command _Command = Prilarix.Data.V3.HuiChuan.IdeaList.Select(Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.Columns.ToArray());
-                            _Command.LeftJoin(Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzone, new ColumnPair(Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzone.IdeaId));
-                            // Rows are filtered by plan id, so each id in the source list is
-                            // treated as a plan, and every creative in that plan is pasted.
-                            _Command.WhereBuilder = Prilarix.Data.V3.HuiChuan.IdeaList.PlanId == _TargetCampId;
-
-                            DataReader _DataReader = _Command.ExecuteDataReader(_SourceIndex);
-
-                            while (_DataReader.Read(ref _Item))
-                            {
-                                if (_Progress != null && _Progress.IsCancel)
-                                    break;
-                                BSEMSeniorGoldenzone.BuildPasteCommands(_SourceAcc, aTargetAcc, _Item, targetPlans, _CommandList, _Progress);
-                            }
-                        }
-
-                        // No creative count is passed here, unlike the restore path.
-                        BCommandHelper.ExCommand(_TargetIndex, _CommandList, _Progress, commandTag);
-                    });
+                    CopyItemContext _Copy = new CopyItemContext { item = _SourceAcc, _SourceIndex = _SourceIndex, Target = _Target };
+                    Parallel.ForEach(ListSplitHelper<Int64>.SplitByCount(sourceDic[_SourceAcc], AppConfig.TaskCount), _Copy.CopyIdeas);
                 }
             }
             catch (Exception _Error)
@@ -188,13 +105,14 @@ namespace Prilarix.HuiChuan.Bll
             {
                 DBIndex aTargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
 
-                // The column list is built once and the select is prepared once. Neither is used
-                // inside the loop below.
+                // The column list is built once and the select is prepared once; every source
+                // account's chunks reuse it through the cut context.
                 List<SqlColumn> _Columns = new List<SqlColumn>();
                 _Columns.AddRange(baseColumns);
                 _Columns.AddRange(editorSelectColumns);
 
                 Command _SelectCommand = GoldenzoneIdeaQueries.SelectJoinedIdeas(_Columns);
+                CutContext _Context = new CutContext { _Progress = aProgress, aTargetAcc = aTargetAcc, targetPlans = aTargetCampIds, _SelectCommand = _SelectCommand, _TargetIndex = aTargetIndex };
 
                 foreach (Int64 _SourceAcc in sourceDic.Keys)
                 {
@@ -205,62 +123,26 @@ namespace Prilarix.HuiChuan.Bll
                 
                     List<Int64> _DeleteAddId = new List<Int64>();
                     List<Int64> _UpdateId = new List<Int64>();
-                    // These three lists are shared by all parallel chunks, so every Add happens
-                    // under a lock. _UpdateTags is added under the _UpdateId lock, which keeps the
-                    // two lists the same length and in the same order.
+                    // _UpdateTags is added beside _UpdateId, which keeps the two lists the same
+                    // length and in the same order.
                     List<Parameters> _UpdateTags = new List<Parameters>();
 
-                    Parallel.ForEach(ListSplitHelper<Int64>.SplitByCount(sourceDic[_SourceAcc], AppConfig.TaskCount), (item) =>
+                    CutItemContext _Cut = new CutItemContext { item = _SourceAcc, _SourceIndex = aSourceIndex, _DeleteAddId = _DeleteAddId, _UpdateId = _UpdateId, _UpdateTags = _UpdateTags, Select2 = _Context };
+                    // The chunks run one after another: they share the context's select command (see
+                    // CutItemContext.ProcessUpdates).
+                    foreach (List<Int64> _Ids in ListSplitHelper<Int64>.SplitByCount(sourceDic[_SourceAcc], AppConfig.TaskCount))
                     {
                         if (aProgress != null && aProgress.IsCancel)
                             return;
-
-                        DataReaderItem _Item = null;
-
-                        foreach (Int64 _Id in item)
-                        {
-                            Command _Command = Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.Select(new SqlColumn[] { Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.IdeaId, Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag });
-                            _Command.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.IdeaId == _Id;
-
-                            DataReader _DataReader = _Command.ExecuteDataReader(aSourceIndex);
-
-                            while (_DataReader.Read(ref _Item))
-                            {
-                                if (aProgress != null && aProgress.IsCancel)
-                                    break;
-
-                                Int64 _ActionId = (Int64)_Item[Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.IdeaId];
-
-                                int _EditorTag = (int)_Item[Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag];
-
-                                // Editor tags that end in Add mark creatives that exist only
-                                // locally. Cutting them removes them from the source account
-                                // entirely.
-                                if (_EditorTag == (int)EditorTag.UpdateAdd || _EditorTag == (int)EditorTag.DeleteAdd || _EditorTag == (int)EditorTag.AddAdd)
-                                {
-                                    lock (_DeleteAddId)
-                                    {
-                                        _DeleteAddId.Add(_ActionId);
-                                    }
-                                }
-                                else if (_EditorTag == (int)EditorTag.UpdateEditor || _EditorTag == (int)EditorTag.DeleteEditor || _EditorTag == (int)EditorTag.AddEditor)
-                                {
-                                    //修改编辑表的匹配计划状态
-                                    lock (_UpdateId)
-                                    {
-                                        _UpdateId.Add(_ActionId);
-                                        _UpdateTags.Add(Prilarix.Data.V3.HuiChuan.Tag.Set(Prilarix.Data.V3.HuiChuan.Tag.TargetMatch == (int)ESubmissionMatch.Pending));
-                                    }
-                                }
-                            }
-                        }
-                    });
+                        _Cut.ProcessUpdates(_Ids);
+                    }
 
                     // Updates run after all chunks have finished, once per source account, as a
-                    // single statement covering every collected id.
+                    // single statement covering every collected id; the cut rows are tagged Delete
+                    // (3), as the sibling families' cuts write and ProcessUpdates' tag rows say.
                     if (_UpdateId.Count > 0)
                     {
-                        Command _UpdateCommand = Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.Update(Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag == (int)EditorTag.Update);
+                        Command _UpdateCommand = Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.Update(Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag == (int)ETagType.Delete);
                         _UpdateCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.IdeaId == _UpdateId.ToArray();
                         _UpdateCommand.ExecuteNonQuery(aSourceIndex);
                     
@@ -411,12 +293,12 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Rows marked NotSynced are left as they are. They are neither deleted nor backed
                 // up, but their tags are still removed at the end.
-                if ((int)_AddEditorItem[Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag] == (int)EditorTag.NotSynced)
+                if ((int)_AddEditorItem[Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag] == (int)ETagType.Unchanged)
                     continue;
 
                 // Only AddAdd rows are deleted outright. Every other synced tag is backed up as an
                 // update further down.
-                if ((int)_AddEditorItem[Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag] == (int)EditorTag.AddAdd)
+                if ((int)_AddEditorItem[Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag] == (int)ETagType.Add)
                 {
                     _DeleteAddId.Add((Int64)_AddEditorItem[Prilarix.Data.V3.HuiChuan.SEMSeniorGoldenzoneEditor.IdeaId]);
                 }
