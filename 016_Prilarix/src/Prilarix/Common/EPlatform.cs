@@ -206,5 +206,7 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] HuiChuanPhone = HuiChuan,
     // 032 BSEMSeniorGoldenzone.2 AddPara/DeletePara name the 360 search data link so.
     [AttachBinderData("点睛搜索")] S360 = Qh360,
+    // 032 BSEMSeniorAndroid.Query AddPara/DeletePara name the HuiChuan data link of the Android creative so (the sibling families pass Huichuan).
+    [AttachBinderData("超级汇川")] MobileExtended = HuiChuan,
   }
 }

@@ -38,7 +38,7 @@ namespace Prilarix.HuiChuan.Bll
                 // picture is resolved to a local path instead of being mapped between accounts.
                 if (pckid > 0)//是媒体包
                 {
-                    apppic = BTag.GetApppicLocalPath(url: apppic);//获得APP主图本地地址
+                    apppic = BTag.GetApppicLocalPath(apppic);//获得APP主图本地地址
                 }
                 else
                 {
@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (apppic == null)
                     {
                         //找不到映射先用本地获得的图
-                        apppic = BTag.GetApppicLocalPath(url: url);//获得APP主图本地地址
+                        apppic = BTag.GetApppicLocalPath(url);//获得APP主图本地地址
                     }
                 }
                 // The app id, channel package and material relations belong to the source account,
@@ -76,7 +76,7 @@ namespace Prilarix.HuiChuan.Bll
                 {SEMSeniorAndroidEditor.Apppermission,  dataItem[SEMSeniorAndroidEditor.Apppermission]},
                 {SEMSeniorAndroidEditor.MaterialLibRelations, materialLibRelations}
             };
-            string hashValue = SEMSeniorAndroidValid.ValidColumns(value: values, accId: targetIndex);
+            string hashValue = SEMSeniorAndroidValid.ValidColumns(values, targetIndex);
             try
             {
                 DBIndex dbIndex = DBKeyHelper.GetDBIndex(targetIndex);
@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         if (_progress != null && _progress.IsCancel) return;
                         Command pCmd = PlanEditor.Select(PlanEditor.PlanId);
-                        pCmd.WhereBuilder = PlanEditor.PlanId == adgroup & PlanEditor.Type == (long)EPlanType.SeniorAndroid;
+                        pCmd.WhereBuilder = PlanEditor.PlanId == adgroup & PlanEditor.Type == 4; // the type BSEMSeniorAndroid.7 and AndroidDetail.5 test for the same check
                         // Only an ad group that exists in the target database with type
                         // SeniorAndroid takes its app details from its own objective. Any other ad
                         // group keeps the values built above, including the app id, channel
@@ -134,7 +134,7 @@ namespace Prilarix.HuiChuan.Bll
                             {
                                 MaterialLibRelationVo materialLibRelation = new MaterialLibRelationVo()
                                 {
-                                    LibType = (int)ELibType.Media,
+                                    LibType = 2, // the media-package library type .cs's AddNew writes for an app key
                                     IndexInMaterial = 1, //在素材内的下标，从1开始               
                                     LibId = mediaId //素材库id，例如媒体包id
                                 };
@@ -146,7 +146,7 @@ namespace Prilarix.HuiChuan.Bll
                             // The hash is recomputed because the values changed. The same hash
                             // then goes into the idea insert and the Add tag, so the two stay
                             // consistent.
-                            hashValue = SEMSeniorAndroidValid.ValidColumns(value: values, accId: targetIndex);
+                            hashValue = SEMSeniorAndroidValid.ValidColumns(values, targetIndex);
                         }
                         //批量应用生成的材料ID
                         long newGid = AddMaterialID.GetAddID(targetIndex, ELocalMateriayType.Idea);
@@ -184,7 +184,7 @@ namespace Prilarix.HuiChuan.Bll
             context.targetPlans = targetPlans;
             try
             {
-                context._TargetIndex = DBKeyHelper.GetDBIndex(value: context.aTargetAcc);
+                context._TargetIndex = DBKeyHelper.GetDBIndex(context.aTargetAcc);
 
                 List<SqlColumn> sqlColumns = new List<SqlColumn>();
                 sqlColumns.AddRange(IdeaColumns);
@@ -200,7 +200,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Cancellation is checked only between source accounts. Once an account's
                     // parallel pass has started, it runs to completion.
                     if (worker.Context._Progress != null && worker.Context._Progress.IsCancel) return;
-                    worker._SourceIndex = DBKeyHelper.GetDBIndex(value: worker.item);
+                    worker._SourceIndex = DBKeyHelper.GetDBIndex(worker.item);
                     //执行
                     worker._DeleteAddId = new List<long>();
                     worker._UpdateId = new List<long>();
@@ -208,16 +208,17 @@ namespace Prilarix.HuiChuan.Bll
                     // UpdateIdeas runs in parallel over chunks of AppConfig.TaskCount ids. The
                     // worker collects the accepted ids and tags, and the ids to delete, which are
                     // all applied after Parallel.ForEach returns.
-                    Parallel.ForEach(source: ListSplitHelper<long>.SplitByCount(list: selectIdeas[worker.item], _count: AppConfig.TaskCount), body: new Action<List<long>>(worker.UpdateIdeas));
+                    Parallel.ForEach(source: ListSplitHelper<long>.SplitByCount(selectIdeas[worker.item], AppConfig.TaskCount), body: new Action<List<long>>(worker.UpdateIdeas));
                     if (worker._UpdateId.Count > 0)
                     {
-                        // Marks the collected creatives as Accept in the source database and
-                        // writes their tags in the same pass. This only happens when at least one
+                        // Marks the collected creatives Delete (3, as the sibling families' cuts and
+                        // UpdateIdeas' tag rows do) in the source database and writes their tags in
+                        // the same pass. This only happens when at least one
                         // id was collected.
-                        Command _seniorUpdateCommand = SEMSeniorAndroidEditor.Update(parameter: SEMSeniorAndroidEditor.EditorTag == (int)EventualState.Accept);
+                        Command _seniorUpdateCommand = SEMSeniorAndroidEditor.Update(SEMSeniorAndroidEditor.EditorTag == (int)ETagType.Delete);
                         _seniorUpdateCommand.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == worker._UpdateId.ToArray();
-                        _seniorUpdateCommand.ExecuteNonQuery(dbIndex: worker._SourceIndex);
-                        Tag.Insert(values: worker._UpdateTags.ToArray()).ExecuteNonQuery(dbIndex: worker._SourceIndex);
+                        _seniorUpdateCommand.ExecuteNonQuery(worker._SourceIndex);
+                        Tag.Insert(worker._UpdateTags.ToArray()).ExecuteNonQuery(worker._SourceIndex);
                     }
                     // Newly added creatives are removed as a set: the idea rows, their
                     // SEMSeniorAndroid tags and their idea-list rows.
@@ -240,7 +241,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             int effectLine = 0;
             if (_progress != null && _progress.IsCancel) return;
-            DBIndex dbIndex = DBKeyHelper.GetDBIndex(value: accId);
+            DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
             //查找创意ID
             Command command = IdeaList.Select(IdeaList.IdeaId);
             command.WhereBuilder = IdeaList.PlanId == planId;
@@ -255,7 +256,7 @@ namespace Prilarix.HuiChuan.Bll
             if (ideaIds == null || ideaIds.Count == 0) return;
             List<long> localDeleteList = new List<long>();
             List<long> sourceUpdateList = new List<long>();
-            command = SEMSeniorAndroidEditor.Select(columns: new[] { SEMSeniorAndroidEditor.IdeaId, SEMSeniorAndroidEditor.EditorTag });
+            command = SEMSeniorAndroidEditor.Select(new SqlColumn[] { SEMSeniorAndroidEditor.IdeaId, SEMSeniorAndroidEditor.EditorTag });
             command.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == ideaIds.ToArray();
             DataReader dataReader1 = command.ExecuteDataReader(dbIndex: dbIndex);
             Command selectCommand = IdeaList.Select(ExtraColumns.ToArray());
@@ -267,8 +268,8 @@ namespace Prilarix.HuiChuan.Bll
                 // Default means the creative has no local change. Add means it exists only
                 // locally, so reverting deletes it. Every other state is restored from the
                 // SEMSeniorAndroid table.
-                if ((int)dataItem[SEMSeniorAndroidEditor.EditorTag] == (int)EventualState.Default) continue;//无变化
-                if ((int)dataItem[SEMSeniorAndroidEditor.EditorTag] == (int)EventualState.Add)//新建
+                if ((int)dataItem[SEMSeniorAndroidEditor.EditorTag] == (int)ETagType.Default) continue;//无变化
+                if ((int)dataItem[SEMSeniorAndroidEditor.EditorTag] == (int)ETagType.Add)//新建
                 {
                     localDeleteList.Add(item: (long)dataItem[SEMSeniorAndroidEditor.IdeaId]);
                 }
@@ -309,7 +310,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 if (commands.Count > 0)
                 {
-                    Operation.ExecuteNonQuery(dbIndex: dbIndex, commands: commands.ToArray());
+                    Operation.ExecuteNonQuery(dbIndex, commands.ToArray());
                 }
 
             }

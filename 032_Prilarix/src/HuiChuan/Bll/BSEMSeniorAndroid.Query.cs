@@ -28,7 +28,7 @@ namespace Prilarix.HuiChuan.Bll
         static string GetParameterValue(string title, ParameterArray array)
         {
             var newTitle = title;
-            var titlePara = array.ToArray().Find(w => w.Key == SEMSeniorAndroidEditor.Title);
+            var titlePara = array.ToArray().Find(w => w.Column.Name == SEMSeniorAndroidEditor.Title.Name);
             if (titlePara != null)
             {
                 // Only the first value of the Title parameter is used.
@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Bll
             result.AddRange(BaseColumns);
             foreach (var item in aList)
             {
-                if (result.Find(f => f.ColumnName == item.ColumnName) == null)
+                if (result.Find(f => f.Name == item.Name) == null)
                 {
                     result.Add(item);
                 }
@@ -70,7 +70,7 @@ namespace Prilarix.HuiChuan.Bll
         static string GetColumnParameterValue(string url, ParameterArray array, Column aColumn)
         {
             var result = url;
-            var para = array.ToArray().Find(w => w.Key == aColumn);
+            var para = array.ToArray().Find(w => w.Column.Name == aColumn.Name);
             if (para != null)
             {
                 result = para.Values[0].ToString();
@@ -93,7 +93,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // Values the caller put in the array win over the built defaults for the same key.
                 // Defaults only fill keys that are missing.
-                if (columns.Find(f => f.Key == item.Key) == null)
+                if (columns.Find(f => f.Column.Name == item.Column.Name) == null)
                 {
                     columns.Add(item);
                 }
@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // Caller values take precedence over values built from the reader for the same
                 // key.
-                if (columns.Find(f => f.Key == item.Key) == null)
+                if (columns.Find(f => f.Column.Name == item.Column.Name) == null)
                 {
                     columns.Add(item);
                 }
@@ -160,7 +160,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel) return result;
 
-                    var reader = SelectColumns(splitItem).ExecuteDataReader(index);
+                    var reader = BuildEditorListCommand(splitItem).ExecuteDataReader(index);
                     var commands = new List<Command>();
                     foreach (var item in reader.Read())
                     {
@@ -179,9 +179,10 @@ namespace Prilarix.HuiChuan.Bll
                             xl = BTag.AddUrlParam(urlParam.Position, (string)item[Table.SEMSeniorAndroidEditor.Targeturl], para);
                         }
                         var editorTag = (int)item[SEMSeniorAndroidEditor.EditorTag];
-                        // An EditorTag of 0 is replaced by Cache, so the update never writes a
-                        // zero tag back, and IdeaXLPara gets the replaced value too.
-                        if (editorTag == 0) editorTag = (int)ETagType.Cache;
+                        // An EditorTag of 0 is replaced by Update (2, as the sibling families' AddPara
+                        // writes), so the update never writes a zero tag back, and IdeaXLPara gets
+                        // the replaced value too.
+                        if (editorTag == 0) editorTag = (int)ETagType.Update;
                         var update = SEMSeniorAndroidEditor.Update(Table.SEMSeniorAndroidEditor.Targeturl == xl, SEMSeniorAndroidEditor.EditorTag == editorTag);
                         update.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == (string)item[SEMSeniorAndroidEditor.IdeaId];
 
@@ -232,7 +233,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel) return result;
 
-                    var reader = SelectColumns(splitItem).ExecuteDataReader(index);
+                    var reader = BuildEditorListCommand(splitItem).ExecuteDataReader(index);
                     var commands = new List<Command>();
                     foreach (var item in reader.Read())
                     {
@@ -249,8 +250,8 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         var editorTag = (int)item[SEMSeniorAndroidEditor.EditorTag];
                         // Same rule as in AddPara: a zero EditorTag is stored and passed on as
-                        // Cache.
-                        if (editorTag == 0) editorTag = (int)ETagType.Cache;
+                        // Update.
+                        if (editorTag == 0) editorTag = (int)ETagType.Update;
                         var update = SEMSeniorAndroidEditor.Update(Table.SEMSeniorAndroidEditor.Targeturl == xl, SEMSeniorAndroidEditor.EditorTag == editorTag);
                         update.WhereBuilder = SEMSeniorAndroidEditor.IdeaId == (string)item[SEMSeniorAndroidEditor.IdeaId];
                         var id = (long)item[SEMSeniorAndroidEditor.IdeaId];
@@ -274,7 +275,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Copies each creative's New* values back onto its live columns and marks the row Old.
+        /// Restores the creatives through DeleteContext2.DeleteEditorTags (BSEMSeniorAndroid.10).
         /// Returns how many rows were restored.
         /// </summary>
         public static int ResotreSEMSeniorAndroid(long acc, List<long> list, Progress aProgress = null)
@@ -287,109 +288,11 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = DBKeyHelper.GetDBIndex(acc);
                 var _Lists = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
 
-                // Chunks run in parallel, so the success count is updated with Interlocked.
-                Parallel.ForEach(_Lists, ids =>
-                {
-                    var reader = TableEditor.Select(Table.SEMSeniorAndroidEditor.All).From(Table.SEMSeniorAndroidEditor).Where(Table.SEMSeniorAndroidEditor.IdeaId.In(ids)).ExecuteDataReader(_Index);
-                    foreach (var item in reader.Read())
-                    {
-                        // This break stops only the current chunk. Other chunks end on their own
-                        // cancel check.
-                        if (aProgress != null && aProgress.IsCancel) break;
-
-                        var editNew = TableEditor.Select(Table.SEMSeniorAndroidEditor.IdeaId,
-                                        Table.SEMSeniorAndroidEditor.NewAdversitingtext,
-                                        Table.SEMSeniorAndroidEditor.NewCreativeState,
-                                        Table.SEMSeniorAndroidEditor.NewTargeturl,
-                                        Table.SEMSeniorAndroidEditor.NewKeywordFilter,
-                                        Table.SEMSeniorAndroidEditor.NewMobileurl,
-                                        Table.SEMSeniorAndroidEditor.NewCreativestyleid,
-                                        Table.SEMSeniorAndroidEditor.NewTitle,
-                                        Table.SEMSeniorAndroidEditor.NewDescription,
-                                        Table.SEMSeniorAndroidEditor.NewImageLink,
-                                        Table.SEMSeniorAndroidEditor.NewImageUsage,
-                                        Table.SEMSeniorAndroidEditor.NewDynamicImageUrl,
-                                        Table.SEMSeniorAndroidEditor.NewDynamicImageStatus,
-                                        Table.SEMSeniorAndroidEditor.NewIconIDList,
-                                        Table.SEMSeniorAndroidEditor.NewLandingPageImageUrl,
-                                        Table.SEMSeniorAndroidEditor.NewLandingPageImageStatus,
-                                        Table.SEMSeniorAndroidEditor.NewHotspotImages,
-                                        Table.SEMSeniorAndroidEditor.NewDownloadUrl,
-                                        Table.SEMSeniorAndroidEditor.NewLabel,
-                                        Table.SEMSeniorAndroidEditor.NewWebUrl,
-                                        Table.SEMSeniorAndroidEditor.NewAppPackageName,
-                                        Table.SEMSeniorAndroidEditor.NewNegtiveKeywords)
-                                        .From(Table.SEMSeniorAndroidEditor)
-                                        .Where(Table.SEMSeniorAndroidEditor.IdeaId == (long)item[SEMSeniorAndroidEditor.IdeaId])
-                                        .Limit(1).ExecuteDataReader();
-
-                        var newCreativeState = item[SEMSeniorAndroidEditor.NewCreativeState];
-                        // The boxed state may be a long or an int depending on the reader, and
-                        // unboxing must use the exact boxed type, so it is tested before the cast.
-                        // Casting straight to int would throw on a long.
-                        var newStatus = newCreativeState is long ? (long)newCreativeState : (int)newCreativeState;
-                        // A row whose saved state is already Normal is skipped. It is neither
-                        // rewritten nor counted.
-                        if (newStatus == (int)Prilarix.Common.ECreativeStatus.Normal)
-                            continue;
-                        // Only a creative whose row is found again is restored and counted.
-                        if (editNew.Any())
-                        {
-                            // Live columns and New* columns both take the saved New* values, and
-                            // MatchScope is kept from the first read. The EditorTag of Old marks
-                            // the creative as unchanged.
-                            var restoreResult = TableEditor.Update(
-                                                   Table.SEMSeniorAndroidEditor.Adversitingtext == (string)editNew[0]["NewAdversitingtext"],
-                                                   Table.SEMSeniorAndroidEditor.CreativeState == (int)editNew[0]["NewCreativeState"],
-                                                   Table.SEMSeniorAndroidEditor.Targeturl == (string)editNew[0]["NewTargeturl"],
-                                                   Table.SEMSeniorAndroidEditor.KeywordFilter == (string)editNew[0]["NewKeywordFilter"],
-                                                   Table.SEMSeniorAndroidEditor.Mobileurl == (string)editNew[0]["NewMobileurl"],
-                                                   Table.SEMSeniorAndroidEditor.Creativestyleid == (string)editNew[0]["NewCreativestyleid"],
-                                                   Table.SEMSeniorAndroidEditor.Title == (string)editNew[0]["NewTitle"],
-                                                   Table.SEMSeniorAndroidEditor.Description == (string)editNew[0]["NewDescription"],
-                                                   Table.SEMSeniorAndroidEditor.ImageLink == (string)editNew[0]["NewImageLink"],
-                                                   Table.SEMSeniorAndroidEditor.ImageUsage == (string)editNew[0]["NewImageUsage"],
-                                                   Table.SEMSeniorAndroidEditor.DynamicImageUrl == (string)editNew[0]["NewDynamicImageUrl"],
-                                                   Table.SEMSeniorAndroidEditor.DynamicImageStatus == (int)editNew[0]["NewDynamicImageStatus"],
-                                                   Table.SEMSeniorAndroidEditor.IconIDList == editNew[0]["NewIconIDList"],
-                                                   Table.SEMSeniorAndroidEditor.LandingPageImageUrl == (string)editNew[0]["NewLandingPageImageUrl"],
-                                                   Table.SEMSeniorAndroidEditor.LandingPageImageStatus == (int)editNew[0]["NewLandingPageImageStatus"],
-                                                   Table.SEMSeniorAndroidEditor.HotspotImages == editNew[0]["NewHotspotImages"],
-                                                   Table.SEMSeniorAndroidEditor.DownloadUrl == (string)editNew[0]["NewDownloadUrl"],
-                                                   Table.SEMSeniorAndroidEditor.Label == (string)editNew[0]["NewLabel"],
-                                                   Table.SEMSeniorAndroidEditor.WebUrl == (string)editNew[0]["NewWebUrl"],
-                                                   Table.SEMSeniorAndroidEditor.AppPackageName == (string)editNew[0]["NewAppPackageName"],
-                                                   Table.SEMSeniorAndroidEditor.NegtiveKeywords == (string)editNew[0]["NewNegtiveKeywords"],
-                                                   Table.SEMSeniorAndroidEditor.NewAdversitingtext == (string)editNew[0]["NewAdversitingtext"],
-                                                   Table.SEMSeniorAndroidEditor.NewCreativeState == (int)editNew[0]["NewCreativeState"],
-                                                   Table.SEMSeniorAndroidEditor.NewTargeturl == (string)editNew[0]["NewTargeturl"],
-                                                   Table.SEMSeniorAndroidEditor.NewKeywordFilter == (string)editNew[0]["NewKeywordFilter"],
-                                                   Table.SEMSeniorAndroidEditor.NewMobileurl == (string)editNew[0]["NewMobileurl"],
-                                                   Table.SEMSeniorAndroidEditor.NewCreativestyleid == (string)editNew[0]["NewCreativestyleid"],
-                                                   Table.SEMSeniorAndroidEditor.NewTitle == (string)editNew[0]["NewTitle"],
-                                                   Table.SEMSeniorAndroidEditor.NewDescription == (string)editNew[0]["NewDescription"],
-                                                   Table.SEMSeniorAndroidEditor.NewImageLink == (string)editNew[0]["NewImageLink"],
-                                                   Table.SEMSeniorAndroidEditor.NewImageUsage == (string)editNew[0]["NewImageUsage"],
-                                                   Table.SEMSeniorAndroidEditor.NewDynamicImageUrl == (string)editNew[0]["NewDynamicImageUrl"],
-                                                   Table.SEMSeniorAndroidEditor.NewDynamicImageStatus == (int)editNew[0]["NewDynamicImageStatus"],
-                                                   Table.SEMSeniorAndroidEditor.NewIconIDList == editNew[0]["NewIconIDList"],
-                                                   Table.SEMSeniorAndroidEditor.NewLandingPageImageUrl == (string)editNew[0]["NewLandingPageImageUrl"],
-                                                   Table.SEMSeniorAndroidEditor.NewLandingPageImageStatus == (int)editNew[0]["NewLandingPageImageStatus"],
-                                                   Table.SEMSeniorAndroidEditor.NewHotspotImages == editNew[0]["NewHotspotImages"],
-                                                   Table.SEMSeniorAndroidEditor.NewDownloadUrl == (string)editNew[0]["NewDownloadUrl"],
-                                                   Table.SEMSeniorAndroidEditor.NewLabel == (string)editNew[0]["NewLabel"],
-                                                   Table.SEMSeniorAndroidEditor.NewWebUrl == (string)editNew[0]["NewWebUrl"],
-                                                   Table.SEMSeniorAndroidEditor.NewAppPackageName == (string)editNew[0]["NewAppPackageName"],
-                                                   Table.SEMSeniorAndroidEditor.NewNegtiveKeywords == (string)editNew[0]["NewNegtiveKeywords"],
-                                                   Table.SEMSeniorAndroidEditor.MatchScope == item[SEMSeniorAndroidEditor.MatchScope],
-                                                   Table.SEMSeniorAndroidEditor.EditorTag == (int)ETagType.Old)
-                                                .Where(Table.SEMSeniorAndroidEditor.IdeaId == (long)item[SEMSeniorAndroidEditor.IdeaId])
-                                                .ExecuteNonQuery(_Index);
-                            // Counted only after the update ran without throwing.
-                            Interlocked.Increment(ref _SuccessCount);
-                        }
-                    }
-                });
+                // Chunks run in parallel through DeleteContext2.DeleteEditorTags (BSEMSeniorAndroid.10),
+                // which keeps the shared count.
+                DeleteContext2 _Context = new DeleteContext2 { aProgress = aProgress, _Index = _Index };
+                Parallel.ForEach(_Lists, _Context.DeleteEditorTags);
+                _SuccessCount = _Context._SuccessCount;
                 return _SuccessCount;
             }
             catch (Exception ex)
@@ -422,8 +325,8 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// For every source creative and every target plan and unit, creates the creative through
-        /// the SDK and then records it locally.
+        /// For every source creative and every target plan, queues its copy through
+        /// CopyBatch.CopyIdeas (BSEMSeniorAndroid.10) and runs it on the target account.
         /// </summary>
         static void CopyParas(long aTargetAcc, 
             Dictionary<long, List<long>> targetPlans, 
@@ -432,6 +335,7 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 var targetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                CopyContext _Context = new CopyContext { _Progress = aProgress, aTargetAcc = aTargetAcc, targetPlans = targetPlans, _TargetIndex = targetIndex };
 
                 // Cancel is checked once per source account. The parallel chunks below do not
                 // check it.
@@ -443,61 +347,8 @@ namespace Prilarix.HuiChuan.Bll
                     // Rows are read from the source account's database. Writes go to the target
                     // account's database.
                     var sourceIndex = DBKeyHelper.GetDBIndex(item);
-                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), ids =>
-                    {
-                        var reader = SelectColumns(ids).ExecuteDataReader(sourceIndex);
-
-                        foreach (var re in reader.Read())
-                        {
-                            var unitId = (long)re[Table.SEMUnitSeniorAndroidEditor.UnitId];
-                            var planId = (long)re[Table.SEMPlanEditor.PlanId];
-                            foreach (var planItem in targetPlans.Keys)
-                            {
-                                var campaignFeedId = "";
-
-                                var aIndex = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(aTargetAcc);
-                                // The unit is looked up in the target account by the source unit
-                                // id. If it is not found, the feed id stays empty.
-                                var unitObj = Prilarix.SDKV3.Advance.Managers.Unit.Get(aTargetAcc.ToString(), aIndex, EPlatform.MobileExtended, unitId);
-
-                                if (unitObj != null)
-                                {
-                                    campaignFeedId = unitObj.cfid;
-                                }
-
-                                foreach (var unitItem in targetPlans[planItem])
-                                {
-                                    var result = Prilarix.SDKV3.Advance.Managers.SemSeniorAndroidCreative.Copy(aIndex.UserId, aIndex.Account, aIndex, EPlatform.MobileExtended, aTargetAcc.ToString(), re, campaignFeedId, planItem, unitItem);
-
-                                    // A null result from Copy writes nothing locally for that
-                                    // target unit.
-                                    if (result != null)
-                                    {
-                                        // The new local id is drawn from the target index, so it
-                                        // belongs to the target account.
-                                        var newIdeaId = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.Idea);
-
-                                        // 插入创意数据
-                                        var insertPara = SEMSeniorAndroidEditor.GetCopyInsertPara(aIndex, aTargetAcc, newIdeaId, targetPlans[planItem].Find(f => f == unitItem), 
-                                                                                                    planItem,  result, result.MatchScope, re[Table.SEMUnit.EditorTag]);
-
-                                        SEMSeniorAndroidEditor.Insert(insertPara.ToArray()).ExecuteNonQuery(aIndex);
-
-                                        // 插入修改记录
-                                        for (var index = 1; index < 4; ++index)
-                                        {
-                                            // One Add tag is written for each material type whose
-                                            // value is 1, 2 or 3.
-                                            BTag.InsertTag(aIndex, newIdeaId, planItem, unitId, ETagType.Add, (ELocalMateriayType)index, "", "");
-                                        }
-
-                                        // 插入创意基础数据
-                                        BSEMMobileOptimizeList.Insert(aIndex, newIdeaId, unitId, planId, insertPara.MatchScope, re[Table.SEMUnit.EditorTag], EOpenStatus.Open);
-                                    }
-                                }
-                            }
-                        }
-                    });
+                    CopyBatch _Batch = new CopyBatch { item = item, _SourceIndex = sourceIndex, Context = _Context };
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), _Batch.CopyIdeas);
                 }
 
             }

@@ -166,7 +166,7 @@ namespace Prilarix.HuiChuan.Bll
                                 // app_key arrives as a string. Anything that does not convert to a
                                 // long becomes 0, and then no material library relation is
                                 // written.
-                                libId = (values.Find(item => item.Column.Name == "app_key").Values[0] as string).To(0L);
+                                libId = MyConvert.ToLong(values.Find(item => item.Column.Name == "app_key").Values[0].ToString(), 0L);
                             }
                             // A positive app key links the creative to one library entry of type 2
                             // at position 1. Without one, Appid and Channelid are set to 0
@@ -177,7 +177,7 @@ namespace Prilarix.HuiChuan.Bll
                                 {
                                     LibType = 2,
                                     IndexInMaterial = 1,
-                                    LibId = libId.To(0L)
+                                    LibId = libId
                                 };
                                 var libRelationsArray = new MaterialLibRelationVo[] { libRelations };
                                 values.Add(SEMSeniorAndroidEditor.MaterialLibRelations == libRelationsArray.SerializeObject());
@@ -391,31 +391,16 @@ namespace Prilarix.HuiChuan.Bll
              
                 List<SqlColumn> _NeedColumn = new List<SqlColumn> { SEMSeniorAndroidEditor.EditorTag, SEMSeniorAndroidEditor.IdeaId, SEMSeniorAndroidEditor.LocalStatus, SEMSeniorAndroidEditor.RepeatTag };
                 // The tag, id, status and repeat columns come first, then the editor columns.
-                // DeleteSEMSeniorBoolean receives this list for every chunk.
+                // DeleteContext reads this list for every chunk.
                 _NeedColumn.AddRange(EditorColumns);
 
                 //任务分批
                 var tasks = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
-                // Chunks of TaskCount ids run in parallel, so the shared counter is only changed
-                // through Interlocked.
-                Parallel.ForEach(tasks, _Chunk =>
-                {
-                    //中断【2】
-                    if (aProgress != null && aProgress.IsCancel) return;
-
-                    Boolean _Success = DeleteSEMSeniorBoolean(_Index, _NeedColumn, _Chunk);
-                    if (_Success == false)
-                    {
-                        //日志，失败
-                        Log.Network(ResponseCode.Failed, ReportTitle, nameof(BSEMSeniorAndroid));
-                        Interlocked.Add(ref _Count, _Chunk.Count);
-                        return;
-                    }
-
-                    //成功
-                    Log.Network($"Count=[{_Chunk.Count}]", ReportTitle, nameof(BSEMSeniorAndroid));
-                    Interlocked.Add(ref _Count, _Chunk.Count);
-                });
+                // Chunks of TaskCount ids run in parallel through DeleteContext.ApplyTagChanges
+                // (BSEMSeniorAndroid.7), which keeps the shared count.
+                DeleteContext _Context = new DeleteContext { aProgress = aProgress, _NeedColumn = _NeedColumn, _Index = _Index };
+                Parallel.ForEach(tasks, _Context.ApplyTagChanges);
+                _Count = _Context._Count;
                 return _Count;
             }
             catch (Exception e)
@@ -452,78 +437,14 @@ namespace Prilarix.HuiChuan.Bll
                 _NeedColumns.AddRange(EditorColumns);
 
 
-                Parallel.ForEach(_Tasks, _Chunk =>
-                {
-                    //中断【2】
-                    if (aProgress != null && aProgress.IsCancel) return;
-
-                    var _Count = ATDeleteReAddNew(acc, _Index, _NeedColumns, _Chunk, aProgress);
-                    Interlocked.Add(ref _SuccessCount, _Count);
-                });
+                DeleteReAddContext _Context = new DeleteReAddContext { aProgress = aProgress, AccountId = acc, _NeedColumns = _NeedColumns, _Index = _Index };
+                Parallel.ForEach(_Tasks, _Context.ProcessIdeaAdds);
+                _SuccessCount = _Context._SuccessCount;
                 return _SuccessCount;
             }
             catch (Exception e)
             {
                 AppLogger.Logger.Error("重推错误[BSEMSeniorAndroid]", e);
-                return _SuccessCount;
-            }
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static Int32 ATDeleteReAddNew(Int64 acc, DBIndex aIndex, List<SqlColumn> aNeedColumns, List<long> aChunk, Progress aProgress)
-        {
-            Int32 _SuccessCount = 0;
-            try
-            {
-                //中断【1】
-                if (aProgress != null && aProgress.IsCancel) return _SuccessCount;
-
-                // Reads from SEMSeniorAndroid rather than the editor table, since deleted
-                // creatives are restored from their synced copy.
-                Command _Command = SEMSeniorAndroid.Select(aNeedColumns.ToArray()).Where(SEMSeniorAndroid.IdeaId == aChunk.ToArray());
-                foreach (var item in _Command.ExecuteDataReader(aIndex).Read())
-                {
-                    //中断【2】
-                    if (aProgress != null && aProgress.IsCancel) return _SuccessCount;
-
-                    Dictionary<SqlColumn, Object> _Column = new Dictionary<SqlColumn, Object>();
-                    foreach (var _Key in aNeedColumns)
-                    {
-                        // Every needed column is copied as read, so the editor row is a copy of
-                        // the synced row for these columns.
-                        _Column[_Key] = item[_Key];
-                    }
-                    ParameterArray _values = ToParameterArray(_Column);
-                    Command _HeadCommand = SEMSeniorAndroidEditor.Insert(_values.ToArray());
-                    var _Id = (Int64)item[SEMSeniorAndroid.IdeaId];
-                    // The title is looked up by the column name title_text among the editor
-                    // columns. The cast fails if the value is DBNull.
-                    var _Title = (String)item[EditorColumns.Where(k => k.Name == "title_text").FirstOrDefault()];
-                    Func<Command, Command> _Select = delegate (Command _SubCommand)
-                    {
-                        _SubCommand.Where(SEMSeniorAndroid.IdeaId == _Id);
-                        return _SubCommand;
-                    };
-                    var _Commands = new List<Command>();
-                    // Both parent ids are passed as 0 here.
-                    long espId = 0; long peId = 0;
-                    var _Flag = BCommandHelper.IdeaReAdd(_Commands, _Id, espId, peId, ETemplateType.SEMSeniorAndroid, _Title, _HeadCommand, _Select);
-
-                    // A creative that IdeaReAdd refuses is skipped, and none of its commands run.
-                    if (_Flag == 0)
-                    {
-                        continue;
-                    }
-
-                    //使用方法
-                    BCommandHelper.ExCommand(aIndex, _Commands);
-                    _SuccessCount += _Flag;
-                }
-                return _SuccessCount;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("重推创意错误[BSEMSeniorAndroid]", ex);
                 return _SuccessCount;
             }
         }
@@ -620,28 +541,13 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Validation runs once for the new value, and the same local status is written to
                 // every chunk.
-                String _aValue = SEMSeniorAndroidValid.ValidColumn(aColumn, aValue, accId);
+                ValidResult _aValue = SEMSeniorAndroidValid.ValidColumn(aColumn, aValue, accId);
                 var _Index = DBKeyHelper.GetDBIndex(accId);
                 List<List<Int64>> _Tasks = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
                 Int32 _SuccessCount = 0;
-                Parallel.ForEach(_Tasks, _Chunk =>
-                {
-                    //中断【2】
-                    if (aProgress != null && aProgress.IsCancel) return;
-
-                    var _Parameters = new ParameterArray();
-                    // The parameters are built per chunk because each task needs its own array.
-                    BTag.GetParameter(aColumn, aValue, ref _Parameters, false);
-                    var _Values = new List<Parameter>(_Parameters.ToArray());
-                    _Values.Add(SEMSeniorAndroidEditor.LocalStatus == _aValue);
-                    Command _Command = SEMSeniorAndroidEditor.Update(_Values.ToArray()).Where(SEMSeniorAndroidEditor.IdeaId == _Chunk.ToArray());
-                    var _CheckResult = _Command.CheckOut(DBKeyHelper.GetQueryTimeOutSec(), Log.Error);
-                    //日志
-                    Log.Network(_CheckResult.Result, "更新[BSEMSeniorAndroid]", _CheckResult);
-
-                    // Only successful updates add their affected row count. A failed chunk adds 0.
-                    Interlocked.Add(ref _SuccessCount, _CheckResult.Result == ResponseCode.Success ? _CheckResult.RecordCount : (int)0);
-                });
+                IdeaEditWorker _Worker = new IdeaEditWorker { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = _Index, _Valid = _aValue };
+                Parallel.ForEach(_Tasks, _Worker.ApplyColumnEdits);
+                _SuccessCount = _Worker._SuccessCount;
 
                 //中断【3】
                 if (aProgress != null && aProgress.IsCancel) return 0;
@@ -677,22 +583,9 @@ namespace Prilarix.HuiChuan.Bll
                 List<List<Int64>> _Tasks = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
 
                 Int32 _SuccessCount = 0;
-                Parallel.ForEach(_Tasks, _Chunk =>
-                {
-                    //中断【2】
-                    if (aProgress != null && aProgress.IsCancel) return;
-
-                    // DefaultCpdPkgKey is converted to a long, and an unconvertible value becomes
-                    // 0.
-                    Command _Command = SEMSeniorAndroidEditor.Update( SEMSeniorAndroidEditor.Appid == AppInfo.PkgKey , SEMSeniorAndroidEditor.Channelid == AppInfo.DefaultCpdPkgKey.To(0L),SEMSeniorAndroidEditor.Appname== AppInfo.AppName,
-                          SEMSeniorAndroidEditor.Apppic == AppInfo.AppIcon, SEMSeniorAndroidEditor.Appdownloadurl== AppInfo.Url,  SEMSeniorAndroidEditor.Appversionname== AppInfo.AppVerName,
-                          SEMSeniorAndroidEditor.Appversioncode== AppInfo.AppVerCode,  SEMSeniorAndroidEditor.Appdeveloper== AppInfo.Author,  SEMSeniorAndroidEditor.Appprivacy== AppInfo.PrivacyUrl,  SEMSeniorAndroidEditor.Apppermission== AppInfo.AppPermission).Where(SEMSeniorAndroidEditor.IdeaId == _Chunk.ToArray());
-                    var _CheckResult = _Command.CheckOut(DBKeyHelper.GetQueryTimeOutSec(), Log.Error);
-                    //日志
-                    Log.Network(_CheckResult.Result, "更新[BSEMSeniorAndroid]", _CheckResult);
-
-                    Interlocked.Add(ref _SuccessCount, _CheckResult.Result == ResponseCode.Success ? _CheckResult.RecordCount : (int)0);
-                });
+                AppChangedContext _Context = new AppChangedContext { aProgress = aProgress, AppInfo = AppInfo, _Index = _Index };
+                Parallel.ForEach(_Tasks, _Context.UpdateAppRelations);
+                _SuccessCount = _Context._SuccessCount;
 
                 //中断【3】
                 if (aProgress != null && aProgress.IsCancel) return 0;
