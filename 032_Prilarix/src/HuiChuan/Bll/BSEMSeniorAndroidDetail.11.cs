@@ -51,7 +51,7 @@ namespace Prilarix.HuiChuan.Bll
                         string tt = GetColumnParameterValue((string)one[SEMSeniorAndroidDetailEditor.Title], _Parameters, IdeaList.Title);
                         // The title edit carries no URL tag, so an empty string is passed.
                         string ut = "";
-                        string mt = UrlTag((string)one[SEMSeniorAndroidDetailEditor.LocalStatus], _Parameters);
+                        string mt = CheckNullKey((string)one[SEMSeniorAndroidDetailEditor.LocalStatus], _Parameters);
 
                         if (wordInsertEditModel.NeedBackup == true)
                         {
@@ -130,7 +130,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         _ParentIds.Add(_PlanId);
 
-                        string ut = UrlTag(ls, _Parameters);
+                        string ut = CheckNullKey(ls, _Parameters);
 
                         ETagType tag = (ETagType)(int)one[SEMSeniorAndroidDetailEditor.EditorTag];
                         // Same rule as the title edit: an untouched row (tag 0) becomes tag 2 and
@@ -217,7 +217,7 @@ namespace Prilarix.HuiChuan.Bll
                 // When ids is null or empty no filter is set, so every local row in the editor
                 // table is read and processed.
                 if (ids != null && ids.Count > 0)
-                    _LocalCmd.WhereBuilder = new WhereBuilder(SEMSeniorAndroidDetailEditor.IdeaId == ids.ToArray());
+                    _LocalCmd.WhereBuilder = SEMSeniorAndroidDetailEditor.IdeaId == ids.ToArray();
                 DataReader _LocalReader = _LocalCmd.ExecuteDataReader(_Index);
 
                 Command _IdeaOnlyCommand = IdeaList.Select(IdeaListColumns.ToArray());
@@ -256,7 +256,7 @@ namespace Prilarix.HuiChuan.Bll
                     // progress report still run with that count.
                     if(count<=0)
                     {
-                        AppLogger.Logger.Error(StringResource.DeleteIdeaRelationshipError);
+                        AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120374)); // the message the sibling pieces log for the same failed delete
                     }
                     BSEMIdeaList.Delete(_Index, _DeleteIds);
                     BCommandHelper.ReportProgress(aProgress, count, ExportHeader);
@@ -266,7 +266,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // The join command is built once before the loop and gets its filter only
                     // here, so it runs only when union ids exist.
-                    _IdeaOnlyCommand.WhereBuilder = new WhereBuilder(SEMSeniorAndroidDetail.IdeaId == _UnionIds.ToArray());
+                    _IdeaOnlyCommand.WhereBuilder = SEMSeniorAndroidDetail.IdeaId == _UnionIds.ToArray();
                     DataReader _IdeaOnlyReader = _IdeaOnlyCommand.ExecuteDataReader(_Index);
 
                     List<Command> _Commands = new List<Command>();
@@ -317,7 +317,7 @@ namespace Prilarix.HuiChuan.Bll
             internal void CopyPlans(List<long> ids)
             {
                 Command _SelectCommand = SEMSeniorAndroidDetailEditor.Select(IdeaColumns.ToArray());
-                _SelectCommand.WhereBuilder = new WhereBuilder(SEMSeniorAndroidDetailEditor.IdeaId == ids.ToArray());
+                _SelectCommand.WhereBuilder = SEMSeniorAndroidDetailEditor.IdeaId == ids.ToArray();
                 DataReader _DataReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
                 List<Command> cs = new List<Command>();
                 foreach(DataReaderItem di in _DataReader.Read())
@@ -357,7 +357,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // Sets the filter on the shared select command for each call, so concurrent calls
                 // sharing one context would overwrite each other's filter.
-                Context._SelectCommand.WhereBuilder = new WhereBuilder(SEMSeniorAndroidDetailEditor.IdeaId == ids.ToArray());
+                Context._SelectCommand.WhereBuilder = SEMSeniorAndroidDetailEditor.IdeaId == ids.ToArray();
                 DataReader _DataReader = Context._SelectCommand.ExecuteDataReader(_SourceIndex);
                 List<Command> _Commands = new List<Command>();
                 foreach (DataReaderItem di in _DataReader.Read())

@@ -235,9 +235,8 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Restores creatives whose parameter was removed, including their region settings. Chunks
-        /// run in parallel, each with its own command list and flushes, so no list is shared
-        /// between threads.
+        /// Restores creatives to their synced state. Chunks run in parallel through
+        /// DeleteIdeaTask (BSEMSeniorAndroidDetail.11), each with its own command list.
         /// </summary>
         public static int RestoreSeniorAndroidDetail(
             long acc,
@@ -254,143 +253,11 @@ namespace Prilarix.HuiChuan.Bll
                     return _SuccessCount;
                 }
                 DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
-                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), item =>
-                {
-                    var commands = new List<Command>();
-
-                    #region 获取删除后的地址
-                    // Reads the current URL and tag for every idea in this chunk.
-                    var delUrlData = HuiChuan.SEMLeadseekEditor.Reader(reader => reader
-                            .Read(HuiChuan.SEMLeadseekEditor.IdeaId, HuiChuan.SEMLeadseekEditor.TargetUrl,HuiChuan.SEMSeniorEditor.EditorTag)
-                            .WhereIn(HuiChuan.SEMLeadseekEditor.IdeaId, item)).Execute(_Index);
-                    #endregion
-
-                    // A creative is skipped when its tag says it was never changed, or when
-                    // stripping the parameter leaves the URL as it is.
-                    foreach (var temp in delUrlData)
-                    {
-                        long ideaId = temp.IdeaId;
-                        var url = temp.TargetUrl;
-                        var editType = (int)temp.EditorTag;
-                        if (editType == 0) editType = (int)ETagType.Edit;
-
-                        // 没有改过不处理
-                        if (editType == (int)ETagType.Unchanged)
-                        {
-                            continue;
-                        }
-
-                        // 没有参数
-                        string DelUrl = DefaultValueConfig.GetDelNewUrl(url);
-                        if ((DelUrl == url))
-                        {
-                            continue;
-                        }
-
-                        // 还原区域 获取当前状态 还原后 points数组如果为空需要还原至复制后的状态
-                        var model = new SEMSeniormodel();
-                        var regionalData = HuiChuan.SEMSeniorIdeaSourceEditor.Reader(reader => reader
-                            .Read(
-                                HuiChuan.SEMSeniorIdeaSourceEditor.IdeaId,
-                                HuiChuan.SEMSeniorIdeaSourceEditor.DeviceLocationRequirement,
-                                HuiChuan.SEMSeniorIdeaSourceEditor.SourceDeviceLocationRequirement,
-                                HuiChuan.SEMSeniorIdeaSourceEditor.SourceGeographicalTargetCount)
-                            .WhereEqualTo(HuiChuan.SEMSeniorIdeaSourceEditor.IdeaId, ideaId)).ExecuteFirstOrDefault(_Index);
-                        // With no region row, the model keeps its defaults and the creative is
-                        // treated as having no regions.
-                        if (regionalData != null)
-                        {
-                            var deviceLocation = regionalData.DeviceLocationRequirement; // 现有的设备区域设置方式
-                            var sourceDeviceLocation = regionalData.SourceDeviceLocationRequirement; // 原来的设备区域设置方式
-                            int sourceCount = regionalData.SourceGeographicalTargetCount;
-                            // The device-location mode always falls back to the source value.
-                            model.DeviceLocationRequirement = deviceLocation.Equals(sourceDeviceLocation) ? deviceLocation : sourceDeviceLocation;
-                            // Restriction starts off unless the mode is empty or
-                            // "location_dynamic".
-                            model.GeoRestricted = string.IsNullOrEmpty(deviceLocation) || deviceLocation == "location_dynamic";  //默认关闭状态          
-                            var regionalList = HuiChuan.SEMSeniorIdeaSourceMAEditor.Reader(reader =>
-                                reader.Read(HuiChuan.SEMSeniorIdeaSourceMAEditor.IdeaId, HuiChuan.SEMSeniorIdeaSourceMAEditor.GeographicalTargetId)
-                                .WhereEqualTo(HuiChuan.SEMSeniorIdeaSourceMAEditor.IdeaId, ideaId)).Execute(_Index);
-                            // Only target IDs above 0 count as real regions. When any exist,
-                            // restriction turns on and the source region count is kept.
-                            if (regionalList != null && regionalList.Any(p => p.GeographicalTargetId > 0))
-                            {
-                                model.GeoRestricted = true;
-                                model.RegionCount = sourceCount;
-                                List<Points> points =
-                                    regionalList.Where(p => p.GeographicalTargetId > 0).Select(p => new Points()
-                                    {
-                                        Type = 0,
-                                        Id = p.GeographicalTargetId
-                                    }).ToList();
-                                model.ExcludedRegion.Points = points;
-                            }
-                        }
-                        // 还原完成
-                        BSELCategory.RestoreAndroidDetailRegional(model, ideaId, commands);
-
-                        // No region points after the restore means the creative goes back to its
-                        // state before deletion: source region fields are copied back, region
-                        // mappings are deleted, and the URL and tag are rewritten.
-                        if (model.ExcludedRegion.Points.Count < 1)
-                        {
-                            // 需要恢复至删除前的状态
-                            long id = ideaId;
-                            //删除基础区域表字段信息
-                            HuiChuan.SEMSeniorIdeaSourceEditor.Update(new Parameter[] {HuiChuan.SEMSeniorIdeaSourceEditor.DeviceLocationRequirement == HuiChuan.SEMSeniorIdeaSourceEditor.SourceDeviceLocationRequirement,
-                                HuiChuan.SEMSeniorIdeaSourceEditor.GeographicalTargetCount == HuiChuan.SEMSeniorIdeaSourceEditor.SourceGeographicalTargetCount})
-                                .WhereEqualTo(HuiChuan.SEMSeniorIdeaSourceEditor.IdeaId, id)
-                                .ExecuteNonQueryIfAny(_Index, commands);
-                            HuiChuan.SEMLeadseekIdeaSourceMAEditor.DeleteBy(HuiChuan.SEMLeadseekIdeaSourceMAEditor.IdeaId == id, commands);
-                            // 详情页
-                            string DelUrl2 = DefaultValueConfig.GetDelNewUrl(url);
-                            // Creatives tagged Add keep their full URL; all others get the
-                            // stripped URL.
-                            string url2 = editType == (int)ETagType.Add ? url :DelUrl;
-                            HuiChuan.AndroidDetailEditor.Update(
-                                HuiChuan.SEMLeadseekEditor.TargetUrl == url2,
-                                HuiChuan.SEMSeniorIdeaSourceEditor.SourceDeviceLocationRequirement == URLConstant.NoLimit,
-                                HuiChuan.SEMSeniorIdeaSourceEditor.SourceGeographicalTargetCount == 1)
-                                        .WhereEqualTo(HuiChuan.SEMLeadseekEditor.IdeaId, id)
-                                        .ExecuteNonQueryIfAny(_Index, commands);
-
-                            // 还原后额外处理URL参数以及EditTag
-                            
-                            // 如果之前是更改过200的url则需要去除
-                            if (DelUrl.Equals(DelUrl2))
-                            {
-                                SEMSeniorEditTagHelper.EditTagHasChanged(id, commands, ETagType.Add);
-                            }
-                            else
-                            {
-                                string KeyWordEx = HuiChuan.SEMSeniorEditor.FirstKeyWord(id);
-                                var linkPar = PARLinkHelper.SaveLinkParChangeCMD(id, ETagType.Edit, KeyWordEx);
-                                commands.Add(linkPar);
-                                string OperaLog = BThreadWriteHelper.CreateLogID(((EditLog)linkPar).Content + @" 删除时 请查询当前状态 和 LocalStatus ");
-                                commands.Add(BThreadWriteHelper.FinishModify(id, HuiChuan.SEMLeadseekEditor.TableName, OperaLog));
-                                // 此情况是直接点击了删除链接 需要更改url 和editTag
-                                HuiChuan.AndroidDetailEditor.Update(HuiChuan.SEMLeadseekEditor.TargetUrl == url,HuiChuan.AndroidDetailEditor.EditorTag == (int)ETagType.Delete)
-                                      .WhereEqualTo(HuiChuan.SEMLeadseekEditor.IdeaId, id)
-                                      .ExecuteNonQueryIfAny(_Index, commands);
-                            }
-
-
-                            // The per-chunk queue is flushed once it passes
-                            // AppConfig.LargeTaskCount.
-                            if (commands.Count > AppConfig.LargeTaskCount)
-                            {
-                                OperationDB.ExecuteNonQueryAll(commands, _Index);
-                                commands.Clear();
-                            }
-                        }
-                    }
-                    // Executes whatever is left of this chunk.
-                    if (commands.Count > 0)
-                    {
-                        OperationDB.ExecuteNonQueryAll(commands, _Index);
-                        commands.Clear();
-                    }
-                });
+                // Each chunk is restored by DeleteIdeaTask.DeleteIdeas (BSEMSeniorAndroidDetail.11),
+                // which keeps the shared count.
+                DeleteIdeaTask _Task = new DeleteIdeaTask { aProgress = aProgress, _Index = _Index };
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), _Task.DeleteIdeas);
+                _SuccessCount = _Task._SuccessCount;
                 return _SuccessCount;
             }
             catch (Exception e)
@@ -439,6 +306,7 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                CopyContext _Target = new CopyContext { _Progress = aProgress, aTargetAcc = aTargetAcc, targetPlans = targetPlans, _TargetIndex = _TargetIndex };
 
                 // Source accounts are handled one after another; the ideas of each are split into
                 // TaskCount chunks that run in parallel.
@@ -450,51 +318,8 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(item);
 
-                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), cTarget =>
-                    {
-                        // 源数据取出
-                        var sourceParai = HuiChuan.SEMSeniorAndroidDetailEditor.Reader(reader => reader
-                            .WhereIn(HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId, cTarget)).Execute(_SourceIndex);
-
-
-                        foreach (var cParai in sourceParai)
-                        {
-                            if (aProgress != null && aProgress.IsCancel)
-                            {
-                                // This return only leaves the current chunk's delegate; other
-                                // chunks stop at their own next check.
-                                return;
-                            }
-
-                            foreach (var targetPlan in targetPlans.Keys)
-                            {
-                                // A new ID is allocated for each pair of source creative and
-                                // target plan, so no two copies share a key.
-                                var cAdd = AddMaterialID.GetAddID(targetPlan, ELocalMateriayType.Idea);
-
-                                var commands = new List<Command>();
-
-
-                                var x = HuiChuan.SEMSeniorAndroidDetailEditor.GetClonePara(cParai, cAdd);
-
-                                var cCommands = HuiChuan.SEMSeniorAndroidDetailEditor.InsertOrReplaceCommand(
-                                    HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId==(long)cParai[HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId],
-                                    x);
-                                commands.AddRange(cCommands);
-
-                                // The copy keeps the source's PriceId for both its idea-list entry
-                                // and its unit setting.
-                                var priceId = (string)cParai[HuiChuan.SEMSeniorAndroidDetailEditor.PriceId];
-                                var priceType = BSEMIdeaList.InsertCommand(cAdd, priceId);
-                                commands.Add(priceType);
-                                commands.Add(AdIdeaUnitSettingInsertHandler.New(cAdd, priceId));
-
-                                // Each copy runs as its own batch, so a later failure does not
-                                // undo copies that already went through.
-                                BCommandHelper.ExCommand(_TargetIndex, commands, aProgress, DefaultName);
-                            }
-                        }
-                    });
+                    CopySourceContext _Source = new CopySourceContext { item = item, _SourceIndex = _SourceIndex, TargetContext = _Target };
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), _Source.CopyPlans);
                 }
 
             }

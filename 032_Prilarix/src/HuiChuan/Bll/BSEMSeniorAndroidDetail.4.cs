@@ -118,7 +118,7 @@ namespace Prilarix.HuiChuan.Bll
             var _RepeatTag = SEMSeniorAndroidDetailValid.ValidColumns(columnvalues, aSourceAcc);
             try
             {
-                var _SourceIndex = aSourceAcc.GetDBIndex();
+                var _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAcc);
                 foreach (var planId in targetPlans.Keys)
                 {
                     if (_Progress != null
@@ -213,7 +213,7 @@ namespace Prilarix.HuiChuan.Bll
                                 // Count / 3 is the number of ideas in the batch; for example, 301
                                 // queued commands report 100. The batch runs against the source
                                 // account's index.
-                                BCommandHelper.ExCommand(aSourceAcc.GetDBIndex(), uUpdateCommands, _Progress, CommandTag, uUpdateCommands.Count / 3);
+                                BCommandHelper.ExCommand(DBKeyHelper.GetDBIndex(aSourceAcc), uUpdateCommands, _Progress, CommandTag, uUpdateCommands.Count / 3);
                                 uUpdateCommands.Clear();
                             }
                         }
@@ -242,11 +242,12 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                var _TargetIndex = aTargetAcc.GetDBIndex();
+                var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
                 var uColumns = new List<SqlColumn>();
                 uColumns.AddRange(IdeaColumns);
                 uColumns.AddRange(SelectColumnsExtra);
                 var _SelectCommand = SemAndroidDetailQueries.SelectIdeasJoined(uColumns);
+                var _Context = new PlanSyncContext { _Progress = _Progress, aTargetAcc = aTargetAcc, targetPlans = targetPlans, _SelectCommand = _SelectCommand, _TargetIndex = _TargetIndex };
                 foreach (var _SourceAcc in ideaids.Keys)
                 {
                     if (_Progress != null
@@ -254,61 +255,23 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         return;
                     }
-                    var _SourceIndex = _SourceAcc.GetDBIndex();
+                    var _SourceIndex = DBKeyHelper.GetDBIndex(_SourceAcc);
                     var _DeleteAddId = new List<long>();
                     var _UpdateId = new List<long>();
                     var _UpdateTags = new List<Parameters>();
 
 
-                    // Chunks run concurrently, so the shared delete list is only touched under a
-                    // lock.
-                    System.Threading.Tasks.Parallel.ForEach(ListSplitHelper<long>.SplitByCount(ideaids[_SourceAcc], AppConfig.TaskCount), (item) =>
+                    // The chunks run one after another through PlanTagUpdateWorker.UpdateTagsForIds
+                    // (BSEMSeniorAndroidDetail.11): they share the context's select command.
+                    var _Worker = new PlanTagUpdateWorker { item = _SourceAcc, _SourceIndex = _SourceIndex, _DeleteAddId = _DeleteAddId, _UpdateId = _UpdateId, _UpdateTags = _UpdateTags, Context = _Context };
+                    foreach (var item in ListSplitHelper<long>.SplitByCount(ideaids[_SourceAcc], AppConfig.TaskCount))
                     {
-                        foreach (var addId in item)
+                        if (_Progress != null && _Progress.IsCancel)
                         {
-                            if (_Progress != null
-                        && _Progress.IsCancel)
-                            {
-                                // This return leaves only the current chunk. Other chunks stop
-                                // when they next check the flag, and the deletions after the loop
-                                // still run.
-                                return;
-                            }
-                            var _Editors = _SelectCommand.WhereEquals(SEMIdeaAndroidDetailEditor.IdeaId, addId);
-                            var _Reader = _Editors.ExecuteDataReader(_SourceIndex).Read();
-                            if (_Reader.Count == 0)
-                            {//没有编辑器
-                                // An idea id with no editor row is skipped silently.
-                                continue;
-                            }
-                            var _Editor = _Reader.First();
-                            if ((int)_Editor[SEMIdeaAndroidDetailEditor.EditorTag] != 0)
-                            {
-                                if ((int)_Editor[SEMIdeaAndroidDetailEditor.EditorTag] == 1)
-                                {//删除
-                                    lock (_DeleteAddId)
-                                    {
-                                        _DeleteAddId.Add((long)_Editor[SEMIdeaAndroidDetailEditor.IdeaId]);
-                                    }
-                                }
-                                else
-                                {//修改
-
-                                    var uUpdateCommands = new List<Command>();
-                                    CopyEditorRecordsToAccount(_SourceAcc, aTargetAcc, _Editor, targetPlans, uUpdateCommands, _Progress);
-                                    var _UpdateTag = SEMSeniorAndroidDetailEditor.Update(new Parameter[] { ((SEMSeniorEditorTable)SEMSeniorAndroidDetailEditor).EditorTag == (Value)(int)EIdeaEditorOp.Completed });
-                                    _UpdateTag.WhereBuilder = ((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId.WhereIsA(_Editor.GetValue<long>(((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId));
-                                    // The Completed update is placed last, so it runs in the same
-                                    // batch as and after the inserts. An editor is only marked
-                                    // done together with its copies.
-                                    var toExcuteCommand = new Command[uUpdateCommands.Count + 1];
-                                    uUpdateCommands.CopyTo(toExcuteCommand);
-                                    toExcuteCommand[uUpdateCommands.Count] = _UpdateTag;
-                                    Operation.ExecuteNonQuery(_TargetIndex, toExcuteCommand);
-                                }
-                            }
+                            return;
                         }
-                    });
+                        _Worker.UpdateTagsForIds(item);
+                    }
 
                     if (_UpdateId.Count > 0)
                     {
@@ -347,7 +310,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 return;
             }
-            var _Index = aAcc.GetDBIndex();
+            var _Index = DBKeyHelper.GetDBIndex(aAcc);
             var _IdeaSelect = IdeaList.Select(IdeaList.IdeaId);
             _IdeaSelect.WhereBuilder = (WhereBuilder)(IdeaList.PlanId == (Value)aPlanId);
             var _IdeaReader = _IdeaSelect.ExecuteDataReader(_Index);

@@ -27,8 +27,9 @@ namespace Prilarix.HuiChuan.Bll
 
 
 
+        // Empty: the one column listed here (SEMSeniorAndroidDetail.Materialspackage) is a synced
+        // column no table holds; only a platform download would fill it.
         private static SqlColumn[] ColumnArray = new SqlColumn[] {
-            HuiChuan.SEMSeniorAndroidDetail.Materialspackage,
         };
 
         public static bool AddNew(long AccId, Dictionary<long, List<long>> aParent, Dictionary<SqlColumn, object> aColumnDic, Progress _Progress)
@@ -67,9 +68,9 @@ namespace Prilarix.HuiChuan.Bll
                         List<Parameter> aColumns_Temp = new List<Parameter>();
                         //检查父级的类型
                         var command = HuiChuan.PlanEditor.Select(HuiChuan.PlanEditor.PlanId);
-                        command.WhereBuilder = (HuiChuan.PlanEditor.PlanId == value & HuiChuan.PlanEditor.Type == (int)ETreeNodeType.EllaNixCampaign);
+                        command.WhereBuilder = (HuiChuan.PlanEditor.PlanId == value & HuiChuan.PlanEditor.Type == 4);
                         // The parent counts as a campaign only when exactly one plan row has this
-                        // id and the campaign node type.
+                        // id and the campaign node type (4, as .5, .6 and .9 test it).
                         bool parentTypeIsPlat = command.ExecuteCount(dbIndex) == 1;
                         ParameterArray parentUserData = null;
 
@@ -139,8 +140,8 @@ namespace Prilarix.HuiChuan.Bll
                         if (aColumns_Temp != null && aColumns_Temp.Count > 0)
                         {
 
-                            //装载物料id为素材库id
-                            var AlbumIdListPara = aColumns_Temp.Find(x => x.Column.Equals(HuiChuan.SEMSeniorAndroidDetailEditor.AlbumId));
+                            //装载物料id为素材库id (the app key column, read by name as BSEMSeniorAndroid.AddNew reads it)
+                            var AlbumIdListPara = aColumns_Temp.Find(x => x.Column.Name == "app_key");
 
                             // Only the first value of the AlbumId parameter is read. A missing
                             // parameter or a non-numeric value gives 0, which takes the branch
@@ -169,10 +170,10 @@ namespace Prilarix.HuiChuan.Bll
                             }
 
                             // Each child gets a fresh local id, the ADD editor tag and the WaitAdd
-                            // state, so every parent pair produces a separate pending insert.
+                            // state (8, as the sibling families' AddNew writes), so every parent pair produces a separate pending insert.
                             aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId == (long)AddId);
-                            aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.EditorTag == (short)EditorTag.ADD);
-                            aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.State == (int)EPlanLandingEditorState.WaitAdd);
+                            aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.EditorTag == (short)ETagType.ADD);
+                            aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.State == 8);
                             aColumns_Temp.Add(HuiChuan.SEMSeniorAndroidDetailEditor.LocalStatus == validStatus);
                             var cmd = HuiChuan.SEMSeniorAndroidDetailEditor.Insert(aColumns_Temp.ToArray());
 
@@ -374,22 +375,12 @@ namespace Prilarix.HuiChuan.Bll
                 // IdeaDelete needs the editor tag, local status and repeat tag, plus the extra
                 // columns, to decide how each row is removed.
                 _NeedColumn.AddRange(SelectColumnsExtra);
-                List<List<long>> files = list.SplitByCount(AppConfig.TaskCount);
-                Parallel.ForEach(files, aValue =>
-                {
-                    //根据id 获取数据库中的记录 看是否能够直接删除 
-                    var cmd_select = HuiChuan.SEMSeniorAndroidDetailEditor.Select(_NeedColumn.ToArray());
-                    cmd_select.WhereBuilder = HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId == aValue.ToArray();
-                    var dataItems = cmd_select.ExecuteDataReader(aIndex).Read();
-                    List<Command> cmds = new List<Command>();
-                    foreach (var dataItem in dataItems)
-                    {
-                        BCommandHelper.IdeaDelete(acc, dataItem, ref cmds, ETemplateType.SEMSeniorAndroidDetail);
-                    }
-
-                    BCommandHelper.ExCommandNoProgress(aIndex, cmds);
-                    _Count += cmds.Count;
-                });
+                List<List<long>> files = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                // Each chunk is handled by DeleteState.SyncIdeaTags (BSEMSeniorAndroidDetail.9),
+                // which keeps the shared count.
+                DeleteState _State = new DeleteState { aProgress = aProgress, _NeedColumn = _NeedColumn, _Index = aIndex };
+                Parallel.ForEach(files, _State.SyncIdeaTags);
+                _Count = _State._Count;
                 return _Count;
             }
             catch (Exception ex)
@@ -416,28 +407,15 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return _SuccessCount;
                 }
-                List<List<long>> files = list.SplitByCount(AppConfig.TaskCount);
+                List<List<long>> files = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
                 var aIndex = DBKeyHelper.GetDBIndex(acc);
                 List<SqlColumn> _NeedColumns = new List<SqlColumn>();
                 _NeedColumns.AddRange(IdeaColumns);
                 _NeedColumns.AddRange(SelectColumnsExtra);
-                Parallel.ForEach(files, aValue =>
-              {
-                  //根据id 获取数据库中的记录 看是否能够直接删除 
-                  var cmd_select = HuiChuan.SEMSeniorAndroidDetailEditor.Select(_NeedColumns.ToArray());
-                  cmd_select.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
-                  cmd_select.WhereBuilder = HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId == aValue.ToArray();
-                  var dataItems = cmd_select.ExecuteDataReader(aIndex).Read();
-                  List<Command> cmds = new List<Command>();
-                  foreach (var dataItem in dataItems)
-                  {
-                      // The whole chunk aValue is passed along with each row.
-                      BCommandHelper.IdeaReDeleteAdd(acc, aValue, dataItem, ref cmds, ETemplateType.SEMSeniorAndroidDetail);
-                  }
-
-                  BCommandHelper.ExCommandNoProgress(aIndex, cmds);
-                  _SuccessCount += cmds.Count;
-              });
+                // Each chunk is re-added by IdeaCopyWorker.CopyIdeasToMaterials (BSEMSeniorAndroidDetail.9).
+                IdeaCopyWorker _Worker = new IdeaCopyWorker { aProgress = aProgress, AccountId = acc, _NeedColumns = _NeedColumns, _Index = aIndex };
+                Parallel.ForEach(files, _Worker.CopyIdeasToMaterials);
+                _SuccessCount = _Worker._SuccessCount;
                 return _SuccessCount;
             }
             catch (Exception ex)
@@ -534,18 +512,16 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     aValue = ResolveImageUrl(accId, aValue);
                 }
-                string _Valid = Valid.SEMSeniorAndroidDetailValid.ValidColumn(aColumn, aValue, accId);
+                ValidResult _Valid = Valid.SEMSeniorAndroidDetailValid.ValidColumn(aColumn, aValue, accId);
                 var _Index = DBKeyHelper.GetDBIndex(accId);
-                List<List<long>> files = aId.SplitByCount(AppConfig.TaskCount);
+                List<List<long>> files = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
 
                 int _SuccessCount = 0;
-                // Ids are updated in TaskCount chunks in parallel.
-                Parallel.ForEach(files, v =>
-                 {
-                     var _Cmd = HuiChuan.KeywordEditor.Update(aColumn == aValue);
-                     _Cmd.WhereBuilder = HuiChuan.KeywordEditor.IdeaId == v.ToArray();
-                     _SuccessCount += _Cmd.ExecuteNonQuery(_Index);
-                 });
+                // Ids are updated in TaskCount chunks in parallel through IdeaUpdateWorker
+                // (BSEMSeniorAndroidDetail.9).
+                IdeaUpdateWorker _Worker = new IdeaUpdateWorker { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = _Index, _Valid = _Valid };
+                Parallel.ForEach(files, _Worker.UpdateEditedIdeas);
+                _SuccessCount = _Worker._SuccessCount;
                 // A cancel seen after the update returns 0, even though rows were already changed.
                 if (aProgress != null && aProgress.IsCancel)
                 {
