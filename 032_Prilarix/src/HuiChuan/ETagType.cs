@@ -54,5 +54,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("修改")] EditedUpdate = Update,
     // 032 BSEMSeniorIosDetail.4 DeleteIdeasByPlan (as EIdeaEditorTag): an unedited idea, skipped when its plan is cleared
     [AttachBinderData("无修改")] Remain = Default,
+    // 032 BSEMSeniorIosDetail.AddNew: a creative added by the user (as createBySelf)
+    [AttachBinderData("新增")] AddSelfPlan = Add,
   }
 }

@@ -61,65 +61,9 @@ namespace Prilarix.HuiChuan.Bll
 
                 // At most four chunks run at once. Each worker keeps its own reader and command
                 // list, and only _ParentIds is shared, which is why it is a ConcurrentBag.
-                Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (cIds) =>
-                {
-                    DataReader dr;
-                    dr = Bll.BSEMSeniorIosDetail.GetList(_Index, cIds);
-                    ParameterArray _Parameters;
-                    List<Command> coms = new List<Command>();
-
-                    while (dr.Read())
-                    {
-                        // aProgress is dereferenced here without the null check done before the
-                        // loop, so a null aProgress that passes the early check reaches this line
-                        // inside the worker.
-                        if (aProgress.IsCancel)
-                        {
-                            break;
-                        }
-                        _Parameters = new ParameterArray();
-
-                        // A row is only updated when ApplyDeleteEdit reports that some column
-                        // changed. Rows with every selected column already empty are skipped, so
-                        // their status is not rewritten.
-                        if (!ApplyDeleteEdit((string)dr[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.LocalStatus], dr, wordDeleteEditModel, ref _Parameters))
-                        {
-                            continue;
-                        }
-                        coms.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Update(_Parameters).Where(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.ID.Equal(dr.CurrentId)));
-
-                        // The parent id of every changed row is collected so the parent-level
-                        // refresh can run over all touched parents. One parent can be added many
-                        // times, because the bag keeps duplicates.
-                        _ParentIds.Add(long.Parse(dr[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.ParentId].ToString()));
-
-                        // Commands are flushed once more than 100 have queued up, so a batch holds
-                        // at most 101 updates. A fresh list is then started rather than cleared,
-                        // because the old list was handed to CommandsUpdate.
-                        if (coms.Count > 100)
-                        {
-                            Data.V3.HuiChuan.SEMSeniorIosDetailEditor.CommandsUpdate(_Index, coms);
-                            coms = new List<Command>();
-                        }
-                    }
-
-                    // This flushes whatever is left after the loop, including after a cancel
-                    // break, so rows already edited before cancelling are still written.
-                    if (coms.Count > 0)
-                    {
-                        Data.V3.HuiChuan.SEMSeniorIosDetailEditor.CommandsUpdate(_Index, coms);
-                    }
-                    // The reader is closed only on the normal path. An exception inside the worker
-                    // skips this line and is caught by the outer handler as an AggregateException
-                    // from Parallel.ForEach.
-                    dr.Close();
-
-                    int r;
-                    // This runs once per chunk over the shared bag, so later chunks see parent ids
-                    // added by earlier or concurrent chunks as well as their own. The return value
-                    // is not used.
-                    r = OtherHuichuanHelp.inSideSeniorBatchEdit(aProgress, acc, _Index, _ParentIds);
-                });
+                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.6 / .Workers).
+                WordDeleteContext _Worker = new WordDeleteContext { aProgress = aProgress, AccountId = acc, _Index = _Index, wordDeleteEditModel = wordDeleteEditModel, _ParentIds = _ParentIds };
+                Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _Worker.CollectWordDeletes);
             }
             catch (Exception ex)
             {
@@ -164,47 +108,9 @@ namespace Prilarix.HuiChuan.Bll
 
                 _ParentIds = new ConcurrentBag<long>();
 
-                Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (cIds) =>
-                {
-                    DataReader dr;
-                    dr = Bll.BSEMSeniorIosDetail.GetList(_Index, cIds);
-                    ParameterArray _Parameters;
-                    List<Command> coms = new List<Command>();
-
-                    while (dr.Read())
-                    {
-                        if (aProgress.IsCancel)
-                        {
-                            break;
-                        }
-                        _Parameters = new ParameterArray();
-
-                        // The row id is passed as the key for validation. A row with no selected
-                        // column matched by the regex is skipped.
-                        if (!ApplyReplaceEdit(dr.CurrentId, (string)dr[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.LocalStatus], dr, wordReplaceEditModel, _Regex, ref _Parameters))
-                        {
-                            continue;
-                        }
-                        coms.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Update(_Parameters).Where(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.ID.Equal(dr.CurrentId)));
-
-                        _ParentIds.Add(long.Parse(dr[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.ParentId].ToString()));
-
-                        if (coms.Count > 100)
-                        {
-                            Data.V3.HuiChuan.SEMSeniorIosDetailEditor.CommandsUpdate(_Index, coms);
-                            coms = new List<Command>();
-                        }
-                    }
-
-                    if (coms.Count > 0)
-                    {
-                        Data.V3.HuiChuan.SEMSeniorIosDetailEditor.CommandsUpdate(_Index, coms);
-                    }
-                    dr.Close();
-
-                    int r;
-                    r = OtherHuichuanHelp.inSideSeniorBatchEdit(aProgress, acc, _Index, _ParentIds);
-                });
+                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.6 / .Workers).
+                WordReplaceContext _Worker = new WordReplaceContext { aProgress = aProgress, AccountId = acc, _Index = _Index, wordReplaceEditModel = wordReplaceEditModel, _Regex = _Regex, _ParentIds = _ParentIds };
+                Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _Worker.CollectWordReplaces);
             }
             catch (Exception ex)
             {
@@ -244,47 +150,9 @@ namespace Prilarix.HuiChuan.Bll
 
                 _ParentIds = new ConcurrentBag<long>();
 
-                Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (cIds) =>
-                {
-                    DataReader dr;
-                    dr = Bll.BSEMSeniorIosDetail.GetList(_Index, cIds);
-                    ParameterArray _Parameters;
-                    List<Command> coms = new List<Command>();
-
-                    while (dr.Read())
-                    {
-                        if (aProgress.IsCancel)
-                        {
-                            break;
-                        }
-                        _Parameters = new ParameterArray();
-
-                        // The row id is passed to ApplyInsertEdit as cPlannelId and ends up as the
-                        // validation key for each changed column.
-                        if (!ApplyInsertEdit(dr.CurrentId, (string)dr[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.LocalStatus], dr, wordInsertEditModel, ref _Parameters))
-                        {
-                            continue;
-                        }
-                        coms.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Update(_Parameters).Where(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.ID.Equal(dr.CurrentId)));
-
-                        _ParentIds.Add(long.Parse(dr[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.ParentId].ToString()));
-
-                        if (coms.Count > 100)
-                        {
-                            Data.V3.HuiChuan.SEMSeniorIosDetailEditor.CommandsUpdate(_Index, coms);
-                            coms = new List<Command>();
-                        }
-                    }
-
-                    if (coms.Count > 0)
-                    {
-                        Data.V3.HuiChuan.SEMSeniorIosDetailEditor.CommandsUpdate(_Index, coms);
-                    }
-                    dr.Close();
-
-                    int r;
-                    r = OtherHuichuanHelp.inSideSeniorBatchEdit(aProgress, acc, _Index, _ParentIds);
-                });
+                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.6 / .Workers).
+                WordInsertContext _Worker = new WordInsertContext { aProgress = aProgress, AccountId = acc, _Index = _Index, wordInsertEditModel = wordInsertEditModel, _ParentIds = _ParentIds };
+                Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _Worker.CollectWordInserts);
             }
             catch (Exception ex)
             {
@@ -324,44 +192,9 @@ namespace Prilarix.HuiChuan.Bll
 
                 _ParentIds = new ConcurrentBag<long>();
 
-                Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, (cIds) =>
-                {
-                    DataReader dr;
-                    dr = Bll.BSEMSeniorIosDetail.GetList(_Index, cIds);
-                    ParameterArray _Parameters;
-                    List<Command> coms = new List<Command>();
-                    while (dr.Read())
-                    {
-                        if (aProgress.IsCancel)
-                        {
-                            break;
-                        }
-                        _Parameters = new ParameterArray();
-                        // URlEdit also skips rows whose edited URL comes out the same as the
-                        // current value, so unchanged rows produce no update.
-                        if (!URlEdit(dr.CurrentId, (string)dr[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.LocalStatus], dr, aModel, ref _Parameters))
-                        {
-                            continue;
-                        }
-                        coms.Add(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.Update(_Parameters).Where(Data.V3.HuiChuan.SEMSeniorIosDetailEditor.ID.Equal(dr.CurrentId)));
-
-                        _ParentIds.Add(long.Parse(dr[Data.V3.HuiChuan.SEMSeniorIosDetailEditor.ParentId].ToString()));
-
-                        if (coms.Count > 100)
-                        {
-                            Data.V3.HuiChuan.SEMSeniorIosDetailEditor.CommandsUpdate(_Index, coms);
-                            coms = new List<Command>();
-                        }
-                    }
-                    if (coms.Count > 0)
-                    {
-                        Data.V3.HuiChuan.SEMSeniorIosDetailEditor.CommandsUpdate(_Index, coms);
-                    }
-                    dr.Close();
-
-                    int r;
-                    r = OtherHuichuanHelp.inSideSeniorBatchEdit(aProgress, acc, _Index, _ParentIds);
-                });
+                // Each chunk runs through the worker's batch method (BSEMSeniorIosDetail.6 / .Workers).
+                UrlEditContext _Worker = new UrlEditContext { aProgress = aProgress, AccountId = acc, _Index = _Index, aModel = aModel, _ParentIds = _ParentIds };
+                Parallel.ForEach(IdsList, new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _Worker.CollectUrlEdits);
             }
             catch (Exception ex)
             {

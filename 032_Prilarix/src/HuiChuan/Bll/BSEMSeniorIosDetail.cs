@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _DataReader = Table.MaterialIosApp.Select().ExecuteDataReader(_Index);
                 foreach (var _Item in _DataReader.Read())
                 {
-                    allApp.Add(_Item.AsInt64(Table.MaterialIosApp.AppId)??default);
+                    allApp.Add(_Item.AsInt64(Table.MaterialIosApp.AppId));
                 }
                 var parentApp=new List<long>();
                 var PlanAPP=new Dictionary<long, ModuleAppItem>();
@@ -67,18 +67,18 @@ namespace Prilarix.HuiChuan.Bll
                 // Only detail-page plans that have an app key are loaded; the filter uses the unit
                 // ids from aParent values as plan ids, matching the PlanAPP lookup by unit id
                 // below.
-                _Reade.WhereBuilder = Table.PlanEditor.PlanId.In(parentApp)
-                    &Table.PlanEditor.Type==(int)Prilarix.HuiChuan.Model.EPlanType.DetailPage
-                    &Table.PlanEditorObjective.AppKey != null;
+                _Reade.WhereBuilder = Table.PlanEditor.PlanId == parentApp.ToArray()
+                    &Table.PlanEditor.Type==4 // the plan type that carries its own app objective, as the detail pieces (AndroidDetail .5/.6/.9) test it
+                    &Table.PlanEditorObjective.AppKey != new Value(null);
                 var _readers= _Reade.ExecuteDataReader(_Index).Read();
 
                 foreach (var reader in _readers)
                 {
                     // A later row for the same plan id overwrites an earlier one, so each plan
                     // keeps the last app returned.
-                    PlanAPP[reader.AsInt64(Table.PlanEditor.PlanId)??default] = new ModuleAppItem
+                    PlanAPP[reader.AsInt64(Table.PlanEditor.PlanId)] = new ModuleAppItem
                     {
-                        appKey= reader.AsInt64(Table.PlanEditorObjective.AppKey)??default,
+                        appKey= reader.AsInt64(Table.PlanEditorObjective.AppKey),
                         appLogo= reader.AsString(Table.MaterialIosApp.AppIcon),
                         downloadUrl=reader.AsString(Table.PlanEditorObjective.DownloadUrl)
                     };
@@ -96,7 +96,7 @@ namespace Prilarix.HuiChuan.Bll
                 // The Appid column value is expected to be JSON; if no column matches Appid,
                 // vregulatedAppid stays a bare object and the deserialized dictionary is what that
                 // call produces for it.
-                Dictionary<string, object> diciosapp = vregulatedAppid.Deserialize<Dictionary<string, object>>();
+                Dictionary<string, object> diciosapp = MyJson.Deserialize<Dictionary<string, object>>(vregulatedAppid as string);
                 // "ElemAppDesc" holds per-account app settings keyed by account id; when present,
                 // the entry for AccId is used as mAppConfig, and when absent, mAppConfig becomes
                 // the type's default value.
@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Bll
                                     new MaterialLibRelationVo()
                                     {
                                         LibId = appItem.appKey,
-                                        LibType = (int)Prilarix.HuiChuan.Model.EjsjMaterialLibType.App,
+                                        LibType = 3, // the app library type .3 writes and .6 tests
                                         IndexInMaterial = 1,
                                     }
                             };
@@ -160,7 +160,7 @@ namespace Prilarix.HuiChuan.Bll
                                     new MaterialLibRelationVo()
                                     {
                                         LibId = mAppConfig.appKey,
-                                        LibType = (int)Prilarix.HuiChuan.Model.EjsjMaterialLibType.App,
+                                        LibType = 3, // the app library type .3 writes and .6 tests
                                         IndexInMaterial = 1,
                                     }
                                 };
@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             paraList.Add(Table.SEMSeniorIosDetailEditor.IdeaId == _NewId);
                             paraList.Add(Table.SEMSeniorIosDetailEditor.EditorTag == (short)ETagType.AddSelfPlan);
-                            paraList.Add(Table.SEMSeniorIosDetailEditor.State == (int)Prilarix.HuiChuan.Model.EditorObjectState.AddNew);
+                            paraList.Add(Table.SEMSeniorIosDetailEditor.State == 8); // as the sibling families' AddNew writes
                             paraList.Add(Table.SEMSeniorIosDetailEditor.LocalStatus == mLocalStatus);
 
                             var _RequestCommand = Table.SEMSeniorIosDetailEditor.Insert(paraList.ToArray());
@@ -307,7 +307,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 var db_index = DBKeyHelper.GetDBIndex(acc);
                 var copyRow = Table.SEMSeniorIosDetailEditor.Select(mCopyColumn.ToArray());
-                copyRow.WhereBuilder = Table.SEMSeniorIosDetailEditor.IdeaId.In(list);
+                copyRow.WhereBuilder = Table.SEMSeniorIosDetailEditor.IdeaId == list.ToArray();
                 var dataReader = copyRow.ExecuteDataReader(db_index);
                 var userName = AppConfig.AccountList.Find(x => x.AccId == acc)?.AName;
                 foreach (var _Item in dataReader.Read())
@@ -343,7 +343,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // The pause status is written as its description text instead of the raw stored
                 // value.
-                return ((object)Item[Col.Name]).GetPauseDesc();
+                return QuaveNor.CommonTypeManager.GetPauseDesc(Item[Col.Name]);
             }
             else
             {
@@ -371,13 +371,11 @@ namespace Prilarix.HuiChuan.Bll
                 };
                 _NeedColumn.AddRange(DetailColumns);
                 var _Lists = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
-                // Batches run in parallel, and the shared counter is added to without
-                // synchronisation, so the returned count can be lower than the real number of
-                // deletions.
-                Parallel.ForEach(_Lists, _List =>
-                {
-                    _SuccessCount += DeleteEditorAddByIdeaIds(_List, aProgress);
-                });
+                // Batches run in parallel through DeleteContext.ProcessDeletes
+                // (BSEMSeniorIosDetail.6), which keeps the shared count.
+                DeleteContext _Context = new DeleteContext { aProgress = aProgress, _NeedColumn = _NeedColumn, _Index = _Index };
+                Parallel.ForEach(_Lists, _Context.ProcessDeletes);
+                _SuccessCount = _Context._Count;
                 return _SuccessCount;
             }
             catch (Exception ex)
@@ -405,12 +403,10 @@ namespace Prilarix.HuiChuan.Bll
                 var _NeedColumns = new List<SqlColumn>();
                 _NeedColumns.AddRange(BaseColumns);
                 _NeedColumns.AddRange(DetailColumns);
-                Parallel.ForEach(_Lists, _List =>
-                {
-                    // The per-batch result is discarded, so this method always returns 0 unless it
-                    // exits early.
-                    DeleteReAddSEMSeniorIosDetail(_Index, acc, _List, aProgress);
-                });
+                // Each batch is re-added by AddIdeasWorker.AddAndDeleteIdeas (BSEMSeniorIosDetail.6).
+                AddIdeasWorker _Worker = new AddIdeasWorker { aProgress = aProgress, AccountId = acc, _NeedColumns = _NeedColumns, _Index = _Index };
+                Parallel.ForEach(_Lists, _Worker.AddAndDeleteIdeas);
+                _SuccessCount = _Worker._SuccessCount;
                 return _SuccessCount;
             }
             catch (Exception ex)
@@ -453,7 +449,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if ((aProgress != null) && aProgress.IsCancel)
                         return;
-                    ListIdea.Add(_Item.AsInt64(Table.SEMSeniorIosDetailEditor.IdeaId) ?? default);
+                    ListIdea.Add(_Item.AsInt64(Table.SEMSeniorIosDetailEditor.IdeaId));
                     long mIdeaId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
 
                     var _IdeaName = _Item[Table.SEMSeniorIosDetailEditor.Title].ToString();
@@ -466,7 +462,7 @@ namespace Prilarix.HuiChuan.Bll
                         new Func<long, DataReaderItem, string, Command>(SemIosDetailQueries.CreateDetailInsertById),
                         new Func<long, long, long, ETagType, string, Command>(SemIosDetailQueries.CreateTagInsert),
                         _IdeaName,
-                       LetterLength.SEMSeniorIosDetail
+                       (int)Prilarix.HuiChuan.Model.ETemplateType.SEMSeniorIosDetail
                     );
                     if (mList.Count > AppConfig.LargeTaskCount)
                     {
@@ -512,22 +508,16 @@ namespace Prilarix.HuiChuan.Bll
                 if ((aProgress != null) && aProgress.IsCancel)
                     return 0;
 
-                // The validation result is not used; the update runs with the given value as is.
-                string valid = SEMSeniorIosDetailValid.ValidColumn(aColumn, aValue, accId);
+                // The validation result goes with every batch to UpdateContext (BSEMSeniorIosDetail.6).
+                ValidResult valid = SEMSeniorIosDetailValid.ValidColumn(aColumn, aValue, accId);
 
                 var _Index = DBKeyHelper.GetDBIndex(accId);
 
                 var lstLists = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
                 int aSuccessCount = 0;
-                Parallel.ForEach(lstLists, _List =>
-                {
-                    // Each batch updates only its own ids, but the counter is shared across
-                    // threads without synchronisation.
-                    var _RequestCommand = Table.SEMSeniorIosDetailEditor.Update(aColumn, aValue);
-                    _RequestCommand.WhereBuilder = Table.SEMSeniorIosDetailEditor.IdeaId.In(_List);
-
-                    aSuccessCount += _RequestCommand.ExecuteNonQuery(_Index);
-                });
+                UpdateContext _Context = new UpdateContext { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = _Index, _Valid = valid };
+                Parallel.ForEach(lstLists, _Context.UpdateColumnValues);
+                aSuccessCount = _Context._SuccessCount;
                 // A cancel after the updates reports 0 even though rows were already changed.
                 if ((aProgress != null) && aProgress.IsCancel)
                     return 0;
@@ -572,36 +562,9 @@ namespace Prilarix.HuiChuan.Bll
                 var _Lists = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
 
                 var _ParentIds = new ConcurrentBag<long>();
-                Parallel.ForEach(_Lists, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _List =>
-                {
-                    try
-                    {
-                        if ((aProgress != null) && aProgress.IsCancel)
-                            return;
-
-                        var _Command = Table.SEMSeniorIosDetailEditor.Select(Table.SEMSeniorIosDetailEditor.PlanId);
-                        // This filters on the model's full id list, not on the batch, so every
-                        // batch queries the same rows and the Contains check keeps the plan ids
-                        // unique.
-                        _Command.WhereBuilder = Table.SEMSeniorIosDetailEditor.IdeaId.In(mWordCommonEditModel.Ids);
-                        var mEnumerable = _Command.ExecuteDataReader(_Index).Read();
-                        if (mEnumerable != null)
-                        {
-                            foreach (var reader in mEnumerable)
-                            {
-                                var PlanId = reader.AsInt64(Table.SEMSeniorIosDetailEditor.PlanId) ?? default;
-                                // Contains followed by Add on a concurrent bag is not atomic, so
-                                // parallel batches can still add a plan id twice.
-                                if (!_ParentIds.Contains(PlanId))
-                                    _ParentIds.Add(PlanId);
-                            }
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        AppLogger.Logger.Error("BSEMSeniorIosDetail.cs,WordCommon.Error", ex);
-                    }
-                });
+                // Each batch runs through WordCommonEditWorker.CollectWordEdits (BSEMSeniorIosDetail.6).
+                WordCommonEditWorker _Worker = new WordCommonEditWorker { aProgress = aProgress, AccountId = acc, _Index = _Index, wordCommonEditModel = mWordCommonEditModel, _ParentIds = _ParentIds };
+                Parallel.ForEach(_Lists, new ParallelOptions { MaxDegreeOfParallelism = 4 }, _Worker.CollectWordEdits);
             }
             catch (Exception ex)
             {
