@@ -27,7 +27,6 @@ namespace Prilarix.HuiChuan.Bll
         #region AddKeyword
 
 
-        private static SqlColumn[] ColumnArray;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void CopyKeywords(long AccountId, long PlanId, long GroupId, long OnlineGroupId, long OnlineAccountId)

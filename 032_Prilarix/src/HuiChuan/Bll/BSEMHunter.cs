@@ -36,7 +36,6 @@ namespace Prilarix.HuiChuan.Bll
    public partial class BSEMHunter
     {
         private static string EditTaskTitle;
-        private static SqlColumn[] DefaultColumns;
 
         #region 写入数据
 

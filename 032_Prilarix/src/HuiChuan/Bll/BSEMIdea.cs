@@ -43,7 +43,6 @@ namespace Prilarix.HuiChuan.Bll
 
 
 
-        private static SqlColumn[] ColumnArray;
 
         /// <summary>
         /// Splits the edited creatives of one plan into update and add lists and applies them. A
@@ -417,37 +416,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>
-        /// Four columns are written as descriptions rather than raw values. IconMode and IdeaStyle
-        /// are cast from integers, with 0 used when the value does not convert.
-        /// </summary>
-        private static string FormatColumnValue(SqlColumn c, DataReaderItem drItem)
-        {
-            // The name checks are exact and case-sensitive.
-            if (c.Name == "PauseMode")
-            {
-                return drItem[c.Name].GetPauseDesc();
-            }
-
-            if (c.Name == "IconMode")
-            {
-                return ((EShowMode)MyConvert.ToInt(drItem[c.Name], 0)).ToDesc();
-            }
-
-            if (c.Name == "IdeaStyle")
-            {
-                return ((EIdeaStyle)MyConvert.ToInt(drItem[c.Name], 0)).ToDesc();
-            }
-
-            if (c.Name == "Tag")
-            {
-                return ((ETagType)MyConvert.ToInt(drItem[c.Name], 0)).ToDesc();
-            }
-
-            // Any other column is written as its raw value. A column missing from the row would
-            // throw here and end the copy through the caller's catch.
-            return drItem[c.Name].ToString();
-        }
 
         /// <summary>
         /// One title is written per line, with no account name or tabs. Cancelling mid-read returns

@@ -228,7 +228,6 @@ namespace Prilarix.HuiChuan.Bll
                 return b[a.Name].ToString();
         }
 
-        private static SqlColumn[] ColumnArray;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Int32 DeleteSEMSeniorPanorama(long acc, List<long> list, Progress aProgress = null)

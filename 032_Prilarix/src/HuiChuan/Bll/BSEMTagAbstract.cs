@@ -39,7 +39,6 @@ namespace Prilarix.HuiChuan.Bll
         private static string HeaderLabel;
         private static string CommandTag;
 
-        private static SqlColumn[] ColumnArray;
 
         public static readonly Dictionary<string, SqlColumn> DisplayColumn;
 

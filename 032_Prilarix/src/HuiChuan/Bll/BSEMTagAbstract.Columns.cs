@@ -1,0 +1,10 @@
+using Prilarix.Data.V3;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    // Moved word for word from BSEMTagAbstract.cs (out): the selection BSEMTagAbstract.4's SelectedColumn wraps.
+    public partial class BSEMTagAbstract
+    {
+        private static SqlColumn[] ColumnArray;
+    }
+}
