@@ -555,10 +555,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        private sealed partial class ColumnMatchState
-        {
-            public Prilarix.Data.V3.SqlColumn item;
-        }
 
         #endregion
     }

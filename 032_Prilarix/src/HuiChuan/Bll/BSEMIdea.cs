@@ -27,12 +27,6 @@ namespace Prilarix.HuiChuan.Bll
 
 
 
-        /// <summary>
-        /// Statistics columns, excluding those typed Other.
-        /// </summary>
-        private static List<SqlColumn> StatisticsColumns = (from o in ((SqlColumn[])Prilarix.Data.V3.HuiChuan.IdeaStatistics.AllColumns)
-                                                            where o.Type != ProjectTypeEx.Other
-                                                            select o).ToList();
 
 
         private static string ExportTitle;
@@ -150,7 +144,7 @@ namespace Prilarix.HuiChuan.Bll
                     // The editor row, list row and add tag share localId and are queued together.
                     // They land in the same batch or in consecutive ones.
                     commonLst.Add(SEMIdeaEditor.Insert(BSEMIdeaEditor.GetEditorInsertParameter(item, localId, err, dic)));
-                    commonLst.Add(BSEMIdeaList.InsertCommand(localId, unitId, planId, (string)item[SEMIdeaEditor.Title], (string)item[SEMIdeaEditor.Desctext]));
+                    commonLst.Add(BSEMIdeaList.InsertCommand(localId, unitId, planId, (string)item[SEMIdeaEditor.Title], (string)item[SEMIdeaEditor.Desctext], (int)EIdeaTemplateType.SemIdea));
                     commonLst.Add(BTag.InsertTagCommand(localId, planId, unitId, ETagType.Add, ELocalMateriayType.SEMIdea, err, (string)item[SEMIdeaEditor.RepeatTag]));
 
                     // Commands are flushed in batches once the count passes
@@ -245,7 +239,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                     commonLstSEMIdeaEditorAdds.Add((Parameters)BSEMIdeaEditor.GetEditorInsertParameter(item, localId, error, null));
-                    commonLstIdeaListAdds.Add((Parameters)BSEMIdeaList.GetParameter(localId, unitId, planId, (string)item[SEMIdeaEditor.Title], (string)item[SEMIdeaEditor.Desctext]));
+                    commonLstIdeaListAdds.Add((Parameters)BSEMIdeaList.GetParameter(localId, unitId, planId, (string)item[SEMIdeaEditor.Title], (string)item[SEMIdeaEditor.Desctext], (int)EIdeaTemplateType.SemIdea));
                     commonLstTagAdds.Add((Parameters)BTag.GetParameter(localId, unitId, planId, ETagType.Add, ELocalMateriayType.SEMIdea, (string)item[SEMIdeaEditor.LocalStatus], (string)item[SEMIdeaEditor.RepeatTag]));
 
                 }
@@ -322,7 +316,7 @@ namespace Prilarix.HuiChuan.Bll
                     string planName = (string)item[SEMIdeaEditor.Title];
 
                     //创建新数据
-                    BCommandHelper.IdeaDeleteAddByParent(commonLst, localIdeadId, localId, unitId, item, BSEMIdeaEditor.InsertCommand, BSEMIdeaEditor.InsertTagCommand, planName);
+                    BCommandHelper.IdeaDeleteAddByParent(commonLst, localIdeadId, localId, unitId, item, BSEMIdeaEditor.InsertCommand, BSEMIdeaEditor.InsertTagCommand, planName, (int)EIdeaTemplateType.SemIdea);
 
                     if (commonLst.Count > AppConfig.LargeTaskCount)
                     {
@@ -503,17 +497,11 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     long ideaId = (long)r[SEMIdeaEditor.IdeaId];
                     ideaIds.Add(ideaId);
-                    Prilarix.HuiChuan.Common.BCommandHelper.IdeaDeleteAdd(_Commands,
-                        r,
-                        (long localideaid, DataReaderItem item) =>
-                        {
-                            return BSEMIdeaEditor.InsertCommand(localideaid, item);
-                        },
-                        (long idealocalid, long newplanLocalid, long newunitlocalid, ETagType tagType, string error) =>
-                        {
-                            return BSEMIdeaEditor.InsertTagCommand(idealocalid, newplanLocalid, newunitlocalid, tagType, error);
-                        }
-                    );
+                    // The re-add goes through the built IdeaDeleteAdd form with a fresh local id, as
+                    // BSEMIdea.7's DeleteReAddState does for the same job.
+                    long localideaid = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
+                    Prilarix.HuiChuan.Common.BCommandHelper.IdeaDeleteAdd(_Commands, localideaid, r,
+                        BSEMIdeaEditor.InsertCommand, BSEMIdeaEditor.InsertTagCommand, (string)r[SEMIdeaEditor.Title]);
                     return true;
 
                 }, 10000, true);
