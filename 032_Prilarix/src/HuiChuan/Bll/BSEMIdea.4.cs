@@ -515,23 +515,6 @@ namespace Prilarix.HuiChuan.Bll
             return lstDr?.ToList().First();
         }
 
-        /// <summary>
-        /// 按计划Id查询关键词
-        /// </summary>
-        /// <param name="aAccId">账户Id</param>
-        /// <param name="aPlanID">计划Id</param>
-        /// <param name="aColumn">查询列</param>
-        /// <returns>查询结果</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectByPlan(long aAccId, long aPlanID, params SqlColumn[] aColumn)
-        {
-            var _Index = DBKeyHelper.GetDBIndex(aAccId);
-            Command dtCmd = Table<SEMIdeaEditor>.Select(aColumn);
-            // The filter is on the list table's plan id, while the select is over the editor table
-            // only.
-            dtCmd.WhereBuilder = Table<IdeaList>.Field.PlanId == aPlanID;
-            return dtCmd.ExecuteDataReader(_Index);
-        }
 
         /// <summary>
         /// 更改数据

@@ -499,7 +499,8 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                         () => BSEMSeniorImgLink.CopyForDesignThrough(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId, ParameterOpt),
 
                         //创意
-                        () => BIdea.Copy(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId),
+                        // The plan's creatives are copied by BIdea.ReplaceTag (same five arguments), as BPlan.16/.18's copy does.
+                        () => BIdea.ReplaceTag(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId),
                         //创意-小图
                         () => BSmallPic.ImportIdeasToPlan(sourceIndex.ID, (long)plan[PlanEditor.PlanId], _Account, distlanId, newGroupId),
                         //创意-形象创意卡片
