@@ -13,6 +13,12 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		DisAudit = 5,
 		// 021 DataMethods.GetVideoMd5DetailEvent leaves out videos in this state.
-		Delete = 6
+		Delete = 6,
+		// 032 EnumFilterManager's audit filter names these: NotPassed the rejected state (alias); Normal, UnAudited and HasRefused
+		// show no value, numbered after the largest (6).
+		NotPassed = AuditReject,
+		Normal = 7,
+		UnAudited = 8,
+		HasRefused = 9
 	}
 }

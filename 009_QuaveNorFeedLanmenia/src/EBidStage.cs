@@ -7,6 +7,10 @@ namespace QuaveNor.Feed.Lanmenia
 		/// <summary>
 		/// BidDeep is 3, following BidStage2 = 2.
 		/// </summary>
-		BidDeep
+		BidDeep,
+		// 032 EnumFilterManager's bid-stage filter names these; no value shows, numbered after the largest (3).
+		WithSale = 4,
+		WithLearning = 5,
+		WithClient = 6
 	}
 }

@@ -161,6 +161,21 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("直播关注")]
 		LiveFollow = 83,
 		[AttachBinderData("简历更新")]
-		ResumeUpdate = 84
+		ResumeUpdate = 84,
+		// 032 EnumFilterManager's convert-type filter names these: AddCart and DetailPage the cart and goods-detail-page
+		// conversions (aliases); the others show no value and no member of their meaning, numbered after the largest (84).
+		AddCart = AddToCart,
+		DetailPage = AskGoodsPage,
+		ShopCollect = 85,
+		ItemCollect = 86,
+		Deal = 87,
+		DirectDeal = 88,
+		CustomDeal = 89,
+		CustomClickToDeal = 90,
+		InstallApp = 91,
+		Appointment = 92,
+		BetterGoods = 93,
+		IncreaseFlows = 94,
+		PlantBudget = 95
 	}
 }

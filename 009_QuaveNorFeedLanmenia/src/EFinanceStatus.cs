@@ -9,6 +9,11 @@ namespace QuaveNor.Feed.Lanmenia
 		Normal,
 		BudgetCollision,
 		BalanceIsZero,
-		BalanceIsZeroAndBudgetCollision
+		BalanceIsZeroAndBudgetCollision,
+		// 032 EnumFilterManager's finance filter names these: NoMoney the zero balance (alias); NoPay and TimeLimit show no value,
+		// numbered after the largest (3).
+		NoMoney = BalanceIsZero,
+		NoPay = 4,
+		TimeLimit = 5
 	}
 }

@@ -5,6 +5,8 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
 
 using Prilarix.Common.Extensions;
+// The state list is the HuiChuan one (its members carry the texts IdeaStatus() reads).
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan
 {
