@@ -275,12 +275,12 @@ namespace Prilarix.HuiChuan.Bll
         static List<SqlColumn> MergeColumns(List<SqlColumn> lists) 
         {
             List<SqlColumn> sqlColumns = new List<SqlColumn>();
-            // DefaultColumns come first and win on LongName clashes; later duplicates by LongName
+            // DefaultColumns come first and win on clashes of the same table column; later duplicates
             // are dropped while the first one keeps its place.
             sqlColumns.AddRange(DefaultColumns);
             foreach (var item in lists)
             {
-                if (sqlColumns.Find(o => o.LongName == item.LongName) == null)
+                if (sqlColumns.Find(o => o.Column == item.Column) == null)
                     sqlColumns.Add(item);
             }
             return sqlColumns.Distinct().ToList();
@@ -295,7 +295,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             var value2 = value;
             // Looks up the pending status-column edit, if any, before the stored value.
-            var para = parameters.ToArray().Find(IsStatusColumn);
+            var para = parameters.ToArray().Find(ColumnFilterCache.Instance.IsStatusColumn);
             if (para != null)
                 value2 = para.Values[0].ToString();
 
@@ -327,7 +327,7 @@ namespace Prilarix.HuiChuan.Bll
             // Marks the new creative as Add so it is uploaded as a new material, then links it
             // into the idea list under the given plan and group.
             BTag.InsertTag(aDB, id, planID, groupID, ETagType.Add, ELocalMateriayType.SEMTagAbstract, prjname, "新建物料");
-            BSEMIdeaList.Insert(aDB, id, groupID, planID, regionName, regionID);
+            BSEMIdeaList.Insert(aDB, id, groupID, planID, regionName, regionID, (int)EIdeaTemplateType.SEMTagAbstract);
         }
         /// <summary>
         /// 新建创意批量

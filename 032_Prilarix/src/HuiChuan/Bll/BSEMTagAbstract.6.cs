@@ -23,21 +23,6 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMTagAbstract
     {
-        [Serializable]
-        private sealed class ColumnFilterCache
-        {
-            public static readonly ColumnFilterCache Instance = new ColumnFilterCache();
-            public static Func<Parameter, bool> StatusColumnPredicate;
-
-            /// <summary>
-            /// Matches a parameter by its column name against the editor table's LocalStatus
-            /// column.
-            /// </summary>
-            internal bool IsStatusColumn(Parameter parameter)
-            {
-                return parameter.Column.Name.Equals(SEMTagAbstractEditor.LocalStatus.Name);
-            }
-        }
 
         private sealed class AccountFilter
         {
