@@ -138,46 +138,6 @@ namespace Prilarix.HuiChuan.Bll
 
         #endregion copy
 
-        /// <summary>
-        /// 删除数据（关键词、创意）
-        /// </summary>
-        /// <param name="acc"></param>
-        /// <param name="list"></param>
-        /// <param name="aProgress"></param>
-        /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static int DeleteIdea(long acc, List<long> list, Progress aProgress = null)
-        {
-            // Deletes by explicit id list. The ids are split into chunks of the configured task
-            // count, and the chunks are deleted in parallel through the context.
-            DeleteIdeaByListContext context = new DeleteIdeaByListContext();
-            context.aProgress = aProgress;
-            context._Count = 0;
-            try
-            {
-                // If cancelled before starting, nothing is touched and 0 is returned.
-                if (context.aProgress != null && context.aProgress.IsCancel)
-                {
-                    return context._Count;
-                }
-
-                context._Index = DBKeyHelper.GetDBIndex(acc);
-                context._NeedColumn = new List<SqlColumn>()
-                    { SEMIdeaEditor.EditorTag, SEMIdeaEditor.IdeaId, SEMIdeaEditor.LocalStatus, SEMIdeaEditor.RepeatTag };
-                // Extra columns are appended after the four fixed ones that the delete step reads.
-                context._NeedColumn.AddRange(extraColumns);
-                List<List<long>> splitIDList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount); //划分集合段
-
-                Parallel.ForEach(splitIDList, context.DeleteByIds);
-                //删除成功
-                return context._Count;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("EMIdeaList, 删除数据异常", ex);
-                return context._Count;
-            }
-        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int DeleteIdea(long acc, GetExSelectedModel list, Progress aProgress = null)
@@ -392,82 +352,6 @@ namespace Prilarix.HuiChuan.Bll
             return msg;
         }
 
-        /// <summary>
-        /// Removes the tracking-prefixed items and empty items from the query part of a link,
-        /// keeping any tail marker. A link with no query, or an empty one, is returned without that
-        /// tail.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string StripEmptyUrlParams(string text)
-        {
-            string oldAddUrl = text;
-            string ionlyMark = string.Empty;
-            string msg = "";
-            if (oldAddUrl.Contains(StringResources.StringLookup.GetMessage(10418)))
-            {
-                int index = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(10418));
-                ionlyMark = oldAddUrl.Substring(index);
-                oldAddUrl = oldAddUrl.Substring(0, index);
-            }
-
-            int num1 = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(9854));
-            if (num1 == -1)
-            {
-                num1 = oldAddUrl.IndexOf(StringResources.StringLookup.GetMessage(10280));
-            }
-
-            if (num1 == -1)
-            {
-                msg = oldAddUrl;
-                return msg;
-            }
-
-            string temp3 = oldAddUrl.Substring(num1 + 1);
-            if (string.IsNullOrEmpty(temp3))
-            {
-                msg = oldAddUrl;
-                return msg;
-            }
-
-            // This prefix stops before the separator, unlike in the injection method. The
-            // separator is added again only when some items remain, so a query that ends up empty
-            // leaves a bare base link.
-            string temp1 = oldAddUrl.Substring(0, num1);
-            string[] temp2 = temp3.Split('&');
-            string temp4 = string.Empty;
-            for (int i = 0; i < temp2.Length; i++)
-            {
-                if (!temp2[i].StartsWith(StringResources.StringLookup.GetMessage(27176)) && !string.IsNullOrEmpty(temp2[i]))
-                {
-                    temp4 += temp2[i];
-                    temp4 += StringResources.StringLookup.GetMessage(27186);
-                }
-            }
-
-            if (temp4.Length > 0)
-            {
-                int index = temp4.Length - 1;
-                temp4 = temp4.Substring(0, index);
-            }
-
-            if (string.IsNullOrEmpty(temp4))
-            {
-                msg = temp1;
-            }
-            else
-            {
-                // The first separator is always used when rebuilding, even when the input used the
-                // fallback separator.
-                msg = temp1 + StringResources.StringLookup.GetMessage(9854) + temp4;
-            }
-
-            if (!string.IsNullOrEmpty(ionlyMark))
-            {
-                msg += ionlyMark;
-            }
-
-            return msg;
-        }
 
         /// <summary>
         /// 获取SEMIDEA
@@ -631,23 +515,6 @@ namespace Prilarix.HuiChuan.Bll
             return lstDr?.ToList().First();
         }
 
-        /// <summary>
-        /// 按计划Id查询关键词
-        /// </summary>
-        /// <param name="aAccId">账户Id</param>
-        /// <param name="aPlanID">计划Id</param>
-        /// <param name="aColumn">查询列</param>
-        /// <returns>查询结果</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectByPlan(long aAccId, long aPlanID, params SqlColumn[] aColumn)
-        {
-            var _Index = DBKeyHelper.GetDBIndex(aAccId);
-            Command dtCmd = Table<SEMIdeaEditor>.Select(aColumn);
-            // The filter is on the list table's plan id, while the select is over the editor table
-            // only.
-            dtCmd.WhereBuilder = Table<IdeaList>.Field.PlanId == aPlanID;
-            return dtCmd.ExecuteDataReader(_Index);
-        }
 
         /// <summary>
         /// 更改数据

@@ -275,12 +275,12 @@ namespace Prilarix.HuiChuan.Bll
         static List<SqlColumn> MergeColumns(List<SqlColumn> lists) 
         {
             List<SqlColumn> sqlColumns = new List<SqlColumn>();
-            // DefaultColumns come first and win on LongName clashes; later duplicates by LongName
+            // DefaultColumns come first and win on clashes of the same table column; later duplicates
             // are dropped while the first one keeps its place.
             sqlColumns.AddRange(DefaultColumns);
             foreach (var item in lists)
             {
-                if (sqlColumns.Find(o => o.LongName == item.LongName) == null)
+                if (sqlColumns.Find(o => o.Column == item.Column) == null)
                     sqlColumns.Add(item);
             }
             return sqlColumns.Distinct().ToList();
@@ -295,7 +295,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             var value2 = value;
             // Looks up the pending status-column edit, if any, before the stored value.
-            var para = parameters.ToArray().Find(IsStatusColumn);
+            var para = parameters.ToArray().Find(ColumnFilterCache.Instance.IsStatusColumn);
             if (para != null)
                 value2 = para.Values[0].ToString();
 
@@ -327,7 +327,7 @@ namespace Prilarix.HuiChuan.Bll
             // Marks the new creative as Add so it is uploaded as a new material, then links it
             // into the idea list under the given plan and group.
             BTag.InsertTag(aDB, id, planID, groupID, ETagType.Add, ELocalMateriayType.SEMTagAbstract, prjname, "新建物料");
-            BSEMIdeaList.Insert(aDB, id, groupID, planID, regionName, regionID);
+            BSEMIdeaList.Insert(aDB, id, groupID, planID, regionName, regionID, (int)EIdeaTemplateType.SEMTagAbstract);
         }
         /// <summary>
         /// 新建创意批量
@@ -559,66 +559,6 @@ namespace Prilarix.HuiChuan.Bll
         }
         #endregion
         #region 移除创意
-        /// <summary>
-        /// 移除创意
-        /// </summary>
-        public static int DeleteIdea(long acc,List<long> list,Progress aProgress = null)
-        {
-            int Count = 0;
-            try
-            {
-                if (aProgress != null && aProgress.IsCancel) return Count;
-                //分块
-                var Lists = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
-                //获取DBIndx
-                var _Index = DBKeyHelper.GetDBIndex(acc);
-                //返回行
-                List<SqlColumn> NeedColumn = new List<SqlColumn>(){
-                        MHuiChuan.SEMTagAbstractEditor.EditorTag
-                        , MHuiChuan.SEMTagAbstractEditor.IdeaId
-                        , MHuiChuan.SEMTagAbstractEditor.LocalStatus
-                        , MHuiChuan.SEMTagAbstractEditor.RepeatTag
-                };
-                NeedColumn.AddRange(EditorColumns);
-                // Chunks run in parallel, which is why Count is only changed through Interlocked;
-                // a failing chunk is logged and the other chunks go on.
-                Parallel.ForEach(Lists, (filter) =>
-                {
-                    try
-                    {
-                        if (aProgress != null && aProgress.IsCancel) return;
-                        var _Reader = MHuiChuan.SEMTagAbstractEditor.Select(NeedColumn.ToArray()).Where(MHuiChuan.SEMTagAbstractEditor.IdeaId == filter.ToArray()).ExecuteDataReader(_Index);
-                        foreach (var row in _Reader.Read())
-                        {
-                            if (aProgress != null && aProgress.IsCancel) return;
-                            // Count is raised before the delete, so a row whose delete throws is
-                            // still counted.
-                            Interlocked.Increment(ref Count);
-                            //删除创意
-                            BSEMTagAbstractEditor.DeleteCommand((long)row[MHuiChuan.SEMTagAbstractEditor.IdeaId])
-                                        .ExecuteNonQuery(_Index);
-                            //生成标签
-                            BTag.InsertTag(_Index, (long)row[MHuiChuan.IdeaList.IdeaId], (long)row[MHuiChuan.IdeaList.PlanId], (long)row[MHuiChuan.IdeaList.GroupId], (int)row[MHuiChuan.SEMTagAbstractEditor.EditorTag], (int)row[MHuiChuan.SEMTagAbstractEditor.RepeatTag], (string)row[MHuiChuan.SEMTagAbstractEditor.LocalStatus], ELocalMateriayType.SEMTagAbstract);
-                        }
-
-                    }
-                    catch (Exception e2)
-                    {
-                        // This log label names another module, so search by this text when tracing
-                        // delete failures.
-                        AppLogger.Logger.Error("SEMFictionEditorBll->UpdateWordReplace->Parallel.ForEach", e2);
-                    }
-                });
-                return Count;
-            }
-            catch (Exception e)
-            {
-                AppLogger.Logger.Error("SEMTagAbstractEditorBll->DeleteIdea", e);
-                // On an outer failure the partial count is returned instead of 0, unlike AddPara
-                // and DeletePara.
-                return Count;
-            }
-        }
         #endregion
     }
 }
