@@ -24,25 +24,6 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentIosApp
     {
-        #region 定义查询列 + static readonly Dictionary<string, SqlColumn> DisplayColumn
-        private static List<SqlColumn> SelectColumns;
-        private static List<SqlColumn> PasteColumns;
-        private static List<SqlColumn> EditColumns;
-        public static List<SqlColumn> mCopyColumn;
-        private static List<SqlColumn> BaseColumns;
-        private static string ListLockKey;
-        private static string ProgressLock;
-        private static string ReportTitle;
-        private static string ExportTitle;
-        private static string DefaultStatus;
-        private static string DefaultLocalStatus;
-        private static string LocalStatusKey;
-        private static SqlColumn[] ColumnArray;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
-
-        #endregion
 
         #region 素材更新
         /// <summary>

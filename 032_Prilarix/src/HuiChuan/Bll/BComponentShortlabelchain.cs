@@ -24,21 +24,6 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentShortlabelchain
     {
-        private static List<SqlColumn> SelectColumns;
-        private static List<SqlColumn> EditColumns;
-        private static List<SqlColumn> DeleteColumns;
-        private static List<SqlColumn> FixedColumns;
-        private static string PauseDescText;
-        private static string ProgressLock;
-        private static string CopyHeaderText;
-        private static string CopyRowSeparator;
-        private static string CopyNullText;
-        private static string ZeroValueText;
-        private static string DefaultValueText;
-        private static SqlColumn[] CachedColumnArray;
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn;
-        public static List<SqlColumn> ColumnsReportDetails;
-        public static readonly Dictionary<string, SqlColumn> ExportColumn;
 
         /// <summary>
         /// 迁移使用
@@ -231,7 +216,6 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 复制
         /// </summary>
-        public static List<SqlColumn> mCopyColumn;
         public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
         {
             StringBuilder aCopyString = new StringBuilder();
