@@ -8,6 +8,7 @@ using Prilarix.HuiChuan.Model;
 using System.Collections.Generic;
 using ComponentData3;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using EComponentEditorTag = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -158,7 +159,7 @@ namespace ComponentData3
             return new Parameter[] 
                                { 
                                Prilarix.Data.V3.HuiChuan.Tag.Id==item[HuiChuan.ComponentShortlabelchainEditor.ComponentID] ,
-                               Prilarix.Data.V3.HuiChuan.Tag.DataTypes==(int)EDataTypes.ShortLabelChain,
+                               Prilarix.Data.V3.HuiChuan.Tag.DataTypes==(int)ELocalMateriayType.ComponentShortlabelchain,
                                Prilarix.Data.V3.HuiChuan.Tag.Tags==(int)TagsType,
                                Prilarix.Data.V3.HuiChuan.Tag.LocalStatus==item[HuiChuan.ComponentShortlabelchainEditor.LocalStatus],
                                Prilarix.Data.V3.HuiChuan.Tag.RepeatStatus==item[HuiChuan.ComponentShortlabelchainEditor.Repeat] ,
@@ -308,7 +309,7 @@ namespace ComponentData3
                                Prilarix.Data.V3.HuiChuan.Tag.Id==TemplateID ,
                                Prilarix.Data.V3.HuiChuan.Tag.PlanID==(int)0,
                                Prilarix.Data.V3.HuiChuan.Tag.GroupID==(int)0,
-                               Prilarix.Data.V3.HuiChuan.Tag.DataTypes==(int)EDataTypes.ShortLabelChain,
+                               Prilarix.Data.V3.HuiChuan.Tag.DataTypes==(int)ELocalMateriayType.ComponentShortlabelchain,
                                Prilarix.Data.V3.HuiChuan.Tag.Tags==(int)TagType,
                                Prilarix.Data.V3.HuiChuan.Tag.LocalStatus==LocalStatus,
                                Prilarix.Data.V3.HuiChuan.Tag.RepeatStatus==0
