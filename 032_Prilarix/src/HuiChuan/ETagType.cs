@@ -54,5 +54,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("修改")] EditedUpdate = Update,
     // 032 BSEMSeniorIosDetail.4 DeleteIdeasByPlan (as EIdeaEditorTag): an unedited idea, skipped when its plan is cleared
     [AttachBinderData("无修改")] Remain = Default,
+    // 032 BComponentLongLabelChain.3 BuildEditorParameters (as EComponentEditorTag): an unedited row marked as edited
+    [AttachBinderData("修改")] Editor = Update,
   }
 }

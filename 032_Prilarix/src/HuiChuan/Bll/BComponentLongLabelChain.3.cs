@@ -9,6 +9,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
+using EComponentEditorTag = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -51,7 +52,7 @@ namespace Prilarix.HuiChuan.Bll
                             }
                             if (aProgress != null)
                             {
-                                aProgress.Increment(1);
+                                aProgress.SetValue(aProgress.Value + 1);
                             }
                         }
                     });

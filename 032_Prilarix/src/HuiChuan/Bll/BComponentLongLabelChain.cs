@@ -27,7 +27,6 @@ namespace Prilarix.HuiChuan.Bll
     using static Prilarix.Data.V3.HuiChuan;
     public partial class BComponentLongLabelChain
     {
-        static SqlColumn[] ColumnArray;
         /// <summary>
         /// 查询组件海外分类，然后通过并行库获取详细信息
         /// </summary>
