@@ -112,7 +112,6 @@ namespace Prilarix.HuiChuan.Bll
         private static string WordEditLockKey;
         private static string WordDeleteLockKey;
         private static string WordReplaceLockKey;
-        private static SqlColumn[] ColumnArray;
 
         /// <summary>
         /// 详情显示的数据
