@@ -50,7 +50,7 @@ namespace Prilarix.HuiChuan.Bll
                     Interlocked.Add(ref success, UpdateBindTypeCore(index, item, aBindLevel, aBindIDs));
                     if (aProgress != null)
                     {
-                        aProgress.PerformStep();
+                        aProgress.SetValue(aProgress.Value + 1);
                     }
                 });
 
