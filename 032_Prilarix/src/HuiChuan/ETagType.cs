@@ -56,5 +56,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("无修改")] Remain = Default,
     // 032 BSEMSeniorIosDetail.AddNew: a creative added by the user (as createBySelf)
     [AttachBinderData("新增")] AddSelfPlan = Add,
+    // 032 BComponentLongLabelChain.3 BuildEditorParameters (as EComponentEditorTag): an unedited row marked as edited
+    [AttachBinderData("修改")] Editor = Update,
   }
 }
