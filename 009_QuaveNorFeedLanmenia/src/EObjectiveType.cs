@@ -26,6 +26,9 @@ namespace QuaveNor.Feed.Lanmenia
 		Product = Goods,
 		// 033 SmartCreate/Platform SetObjectiveType: the two objectives that fix its platform list (the next free bits)
 		UNKNOWN = 0x400,
-		SHOP_URL = 0x800
+		SHOP_URL = 0x800,
+		// 032 BPlan.21 SyncObjective: App fills the iOS creative tables, AndroidAppDownload the Android ones
+		App = IOSApp,
+		AndroidAppDownload = AndroidApp
 	}
 }

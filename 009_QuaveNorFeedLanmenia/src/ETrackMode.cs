@@ -29,6 +29,9 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("API")]
 		ActiveApi = 4,
 		[AttachBinderData("SDK")]
-		AppDownloadSDK = 5
+		AppDownloadSDK = 5,
+		// 032 BPlan.21 SyncObjective: link tracking (008's HuichuanEnum calls PathMonitoring the monitoring link); a link list is new
+		Link = PathMonitoring,
+		LinkList = 9
 	}
 }

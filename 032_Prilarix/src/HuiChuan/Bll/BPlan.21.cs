@@ -153,7 +153,7 @@ namespace Prilarix.HuiChuan.Bll
                                 // The app key becomes a library link of type 3 at index 1.
                                 // MyConvert turns a missing key into 0 and does not throw.
                                 parameterArray1[2] = HuiChuan.SEMSeniorIosAppEditor.MaterialLibRelations == MyJson.SerializeObject((object)materialLibRelationVoArray1, "");
-                                WhereBuilder whereBuilder1 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorIosAppEditor).IdeaId == command1);
+                                WhereBuilder whereBuilder1 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorIosAppEditor).IdeaId.In(command1));
                                 // The iOS creative tables are updated right away through _Index,
                                 // while the plan's own changes are only queued and are sent later
                                 // in batches.
@@ -167,7 +167,7 @@ namespace Prilarix.HuiChuan.Bll
                                     new MaterialLibRelationVo { LibId = MyConvert.ToLong((object) moduleAppItemDic[AccountId].appKey, 0L), LibType = 3, IndexInMaterial = 1 }
                                 };
                                 parameterArray2[2] = HuiChuan.SEMSeniorIosDetailEditor.MaterialLibRelations == MyJson.SerializeObject((object)materialLibRelationVoArray2, "");
-                                WhereBuilder whereBuilder2 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorIosDetailEditor).IdeaId == command1);
+                                WhereBuilder whereBuilder2 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorIosDetailEditor).IdeaId.In(command1));
                                 semseniorIosDetailEditor.Update((Parameters)parameterArray2, whereBuilder2).ExecuteNonQuery(_Index);
                                 break;
                             }
@@ -225,7 +225,7 @@ namespace Prilarix.HuiChuan.Bll
                                 parameterArray3[7] = HuiChuan.SEMSeniorAndroidEditor.Appprivacy == moduleAppItemDic[AccountId]?.privacy;
                                 parameterArray3[8] = HuiChuan.SEMSeniorAndroidEditor.Apppermission == moduleAppItemDic[AccountId]?.permission;
                                 parameterArray3[9] = HuiChuan.SEMSeniorAndroidEditor.MaterialLibRelations == str;
-                                WhereBuilder whereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorAndroidEditor).IdeaId == command2);
+                                WhereBuilder whereBuilder = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorAndroidEditor).IdeaId.In(command2));
                                 semseniorAndroidEditor.Update((Parameters)parameterArray3, whereBuilder).ExecuteNonQuery(_Index);
                                 List<Command> commandList = new List<Command>();
                                 // Each creative is revalidated against the same app values that
@@ -278,7 +278,7 @@ namespace Prilarix.HuiChuan.Bll
                                 parameterArray4[7] = HuiChuan.SEMSeniorAndroidDetailEditor.Appprivacy == moduleAppItemDic[AccountId]?.privacy;
                                 parameterArray4[8] = HuiChuan.SEMSeniorAndroidDetailEditor.Apppermission == moduleAppItemDic[AccountId]?.permission;
                                 parameterArray4[9] = HuiChuan.SEMSeniorAndroidDetailEditor.MaterialLibRelations == str;
-                                WhereBuilder whereBuilder3 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorAndroidDetailEditor).IdeaId == command2);
+                                WhereBuilder whereBuilder3 = (WhereBuilder)(((SEMSeniorTable)HuiChuan.SEMSeniorAndroidDetailEditor).IdeaId.In(command2));
                                 detailEditor.Update((Parameters)parameterArray4, whereBuilder3).ExecuteNonQuery(_Index);
                                 List<Command> commandList2 = new List<Command>();
                                 foreach (DataReaderItem row in dataReader2.Read())

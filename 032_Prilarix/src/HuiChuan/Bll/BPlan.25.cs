@@ -130,8 +130,8 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         foreach (Parameters dic in _TagParameter)
                         {
-                            MyConvert.ToInt((String)QuaveNor.Extensions.Find(dic.Items, PredicateCache.GroupIdTagParameterFilter ?? (PredicateCache.GroupIdTagParameterFilter = PredicateCache.Instance.MatchesGroupIdTagParameter)).Values[0], 0);
-                            Int64 _PlanId = MyConvert.ToInt((String)QuaveNor.Extensions.Find(dic.Items, PredicateCache.TagIdParameterFilter ?? (PredicateCache.TagIdParameterFilter = PredicateCache.Instance.MatchesTagIdParameter)).Values[0], 0);
+                            MyConvert.ToInt((String)QuaveNor.Extensions.Find(dic, PredicateCache.GroupIdTagParameterFilter ?? (PredicateCache.GroupIdTagParameterFilter = PredicateCache.Instance.MatchesGroupIdTagParameter)).Values[0], 0);
+                            Int64 _PlanId = MyConvert.ToInt((String)QuaveNor.Extensions.Find(dic, PredicateCache.TagIdParameterFilter ?? (PredicateCache.TagIdParameterFilter = PredicateCache.Instance.MatchesTagIdParameter)).Values[0], 0);
                             List<long> _ChildIds = new List<long>();
                             Command _Command = IdeaList.Select(IdeaList.IdeaId);
                             _Command.WhereBuilder = IdeaList.PlanId == _PlanId;
