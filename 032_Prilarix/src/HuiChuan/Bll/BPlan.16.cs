@@ -248,7 +248,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void CopySeniorImgLinkWithOptions()
             {
-                BSEMSeniorImgLink.PasteImgLinksByParent(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId, ParameterOperat.None);
+                BSEMSeniorImgLink.CopyForDesignThrough(AccountScope.aSourceAccount, (long)item[Data.V3.HuiChuan.PlanEditor.PlanId], AccountScope.aTargetAcc, _newPlanId, AccountScope.newGroupId, ParameterOperat.None);
             }
 
             internal void CopyGoldenzoneWithOptions()

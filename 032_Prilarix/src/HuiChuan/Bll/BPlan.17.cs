@@ -100,7 +100,7 @@ namespace Prilarix.HuiChuan.Bll
 
 			internal void CopyPlanIosDetail()
 			{
-				BSEMSeniorIosDetail.SyncSeniorIosDetail(Context.aSourceAccount, (long)item[PlanList.PlanId], Context.aSourceGroupId, Context.aTargetAcc, _newPlanId, Context.newGroupId);
+				BSEMSeniorIosDetail.PasteSEMSeniorIosDetailByPlanId(Context.aSourceAccount, (long)item[PlanList.PlanId], Context.aTargetAcc, _newPlanId, Context.newGroupId);
 			}
 
 			internal void CopyPlanServerBook()

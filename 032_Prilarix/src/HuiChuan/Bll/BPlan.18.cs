@@ -407,7 +407,7 @@ namespace Prilarix.HuiChuan.Bll
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void ApplyImgLink()
 			{
-				BSEMSeniorImgLink.PasteIdeasByParent(Context.Parent._sourceAcc, (long)Context.item[PlanEditor.PlanId], Context.Parent.State.aTargetAcc, _NewPlanId, _NewGroupId, ParameterOperat.None);
+				BSEMSeniorImgLink.CopyForDesignThrough(Context.Parent._sourceAcc, (long)Context.item[PlanEditor.PlanId], Context.Parent.State.aTargetAcc, _NewPlanId, _NewGroupId, ParameterOperat.None);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void ApplyIdeaPlan()

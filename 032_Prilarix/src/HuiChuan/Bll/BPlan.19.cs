@@ -431,7 +431,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void SyncIosDetail()
             {
-                BSEMSeniorIosDetail.SyncSeniorIosDetail(PlanRow.Copier._sourceAcc, (long)PlanRow.item[HuiChuan.PlanEditor.PlanId], (long)PlanRow.item[HuiChuan.GroupEditor.GroupId], PlanRow.Copier.Target.aTargetAcc, _NewPlanId, _NewGroupId);
+                BSEMSeniorIosDetail.PasteSEMSeniorIosDetailByPlanId(PlanRow.Copier._sourceAcc, (long)PlanRow.item[HuiChuan.PlanEditor.PlanId], PlanRow.Copier.Target.aTargetAcc, _NewPlanId, _NewGroupId);
             }
 
             internal void SyncNebulaBanner()
