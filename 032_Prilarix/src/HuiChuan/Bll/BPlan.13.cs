@@ -201,18 +201,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static int ChildrenDelete(DBIndex aIndex, List<long> aIds)
-        {
-            long accId = aIndex.ID;
-            int aResult = 0;
-            aResult += BSEMIdea.DeleteIdea(accId, aIds);
-            aResult += BSEMHunter.DeleteSeniorHunter(accId, aIds);
-            aResult += BSEMTagAbstract.DeleteIdea(accId, aIds);
-            aResult += BSEMSubChain.DeleteSeniorSubChain(accId, aIds);
-            return aResult;
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int ChildrenEditorDelete(DBIndex aIndex, List<long> aIds)
         {
             int aResult = 0;
