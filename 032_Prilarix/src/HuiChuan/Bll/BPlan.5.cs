@@ -192,44 +192,5 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        #region 子属性的方法,成员函数.
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static object GetPlan(int plat, long accId, long planId, SqlColumn column)
-        {
-            // An account id of 0 returns null without touching the database.
-            if (accId == 0)
-            {
-                return default;
-            }
-
-            var lIndex = DBKeyHelper.GetDBIndex(accId);
-            var lQuery = HuiChuan.Plan.Select(column);
-            lQuery.WhereBuilder = HuiChuan.Plan.PlanId == planId;
-            var lRet = lQuery.ExecuteScalar(lIndex);
-
-            // A null column value comes back as DBNull and is mapped to null, the same as when no
-            // account is given.
-            if (lRet == DBNull.Value)
-                return default;
-            return lRet;
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static DataReaderItem? GetSelectedItem(long aAccId, long aPlanId)
-        {
-            var lIndex = DBKeyHelper.GetDBIndex(aAccId);
-            var lQuery = HuiChuan.PlanEditor.Select(mAllSource.ToArray());
-            lQuery.InnerJoin(HuiChuan.PlanEditorObjective, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorObjective.PlanId));
-            lQuery.InnerJoin(HuiChuan.PlanEditorBidType, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorBidType.PlanId));
-            lQuery.LeftJoin(HuiChuan.MaterialAdConvert, new ColumnPair(HuiChuan.PlanEditorObjective.AdConvertId, HuiChuan.MaterialAdConvert.Id));
-            lQuery.LeftJoin(HuiChuan.MaterialConvertMonitor, new ColumnPair(HuiChuan.PlanEditorObjective.ConvertType, HuiChuan.MaterialConvertMonitor.Id));
-            lQuery.WhereBuilder = HuiChuan.PlanEditor.PlanId == aPlanId;
-            var r = lQuery.ExecuteDataReader(lIndex).Read();
-            // No matching plan returns null; if several rows match, only the first is used.
-            if (r == null || r.Count() <= 0) return default;
-            return r.ToList().First();
-        }
-
-        #endregion
     }
 }
