@@ -545,14 +545,5 @@ namespace Prilarix.HuiChuan.Bll
                 return true;
             }
         }
-
-        private sealed partial class CommonEditWorker
-        {
-            public Progress aProgress;
-            public Prilarix.ExControl.WordCommonEditModel wordCommonEditModel;
-            public List<Command> _Commands;
-            public DBIndex _Index;
-            public int proGressCount;
-        }
     }
 }
