@@ -185,7 +185,11 @@ namespace QuaveNor
 		IdeaWeb,
 		SymbolFields,
 		// 013 BatchAddRuleIdeaGridItem.VStyle: the idea style table (1 video, 2 image, 7 text), IdeaStype.
-		IdeaStyle = IdeaStype
+		IdeaStyle = IdeaStype,
+		// 013 IdeaItem.materialstyle/showmt: the material style (video, image, text) table, IdeaStype.
+		材料样式 = IdeaStype,
+		// 013 IdeaItem.ideatype: the creative style type, IdeaType.
+		创意样式类型 = IdeaType
 	}
 	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
 	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);

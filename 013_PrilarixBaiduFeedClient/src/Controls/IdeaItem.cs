@@ -10,9 +10,12 @@ using QuaveNor.Feed.Baidu.Model;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Material = QuaveNor.Baidu.Feed.Model.Material;
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+	using static Prilarix.Data.V3.BaiduFeed;
 	public class IdeaItem : ExGridDataItem
 	{
 		public long accountid
@@ -211,7 +214,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 				List<PictureInfo> list = Prilarix.Common.MyJson.Deserialize<List<PictureInfo>>(str);
 				if (list != null && list.Count > 0)
 				{
-					return list[0].image;
+					return list[0].Image;
 				}
 				return default(string) ?? "";
 			}

@@ -72,7 +72,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
         }
 
 
-        private void ExEditTag_Lable_ReturnEvent(SDK.Xiaolu.V4.TagRetrunSelectData obj)
+        private void ExEditTag_Lable_ReturnEvent(TagRetrunSelectData obj)
         {
             // Keeps the latest selection from ExEditTag_Lable; GetValue reads it.
             Data = obj;
