@@ -18,6 +18,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     using System.Windows.Controls;
     using System.Windows.Documents;
     using System.Windows.Input;
+    using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
     public partial class ModuleNameBatch : UserControlPopup, IResultFilter<ModuleNameBatchItem>
     {
@@ -189,7 +190,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // Key 1 targets landing pages (page picker shown), key 2 targets units and key 3
                 // targets plans. Each key sets targetType and TypeLink, which the result relies
                 // on.
-                switch (Convert.ToInt32(data.Key))
+                switch (System.Convert.ToInt32(data.Key))
                 {
                     case 1:
                         this.SetIslink(true);
@@ -244,7 +245,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return;
                 }
 
-                switch (Convert.ToInt32(data.Key))
+                switch (System.Convert.ToInt32(data.Key))
                 {
                     case 1:
                         if(IdeaCreativeTitleEvent!=null)
@@ -334,7 +335,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (sites.Any())
                 {
                     // A PageId that does not convert becomes key 0.
-                    var items = sites.Select(a => new JwTextBoxAutoMatchItem(new KeyValueItem(MyConvert.ToDecimal(a.PageId, 0L), a.PageName, null))).ToList();
+                    var items = sites.Select(a => new JwTextBoxAutoMatchItem(new KeyValueItem(MyConvert.ToDecimal(a.PageId, 0L).ToString(), a.PageName, null))).ToList();
                     this.JwTextBox_Names.ItemsSource = items;
                 }
             }

@@ -6,7 +6,7 @@ using System.Windows.Media;
 
 namespace Prilarix.Control
 {
-    public class ResourceHelper
+    public partial class ResourceHelper
     {
         /// <summary>
         /// Returns the resource registered under key in the running application's resources and the
