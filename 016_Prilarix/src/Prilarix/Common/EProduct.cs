@@ -134,5 +134,7 @@ namespace Prilarix.Common
     Sogou_Xiaolu_Standard = XL_Edit_Sogou,
     /// <summary>039 MainWindow (ProductType.Template): the hosted start its App sets (巨量引擎), which skips login and sends the window handle to the host.</summary>
     Template = 巨量引擎,
+    // 013 ApplyForATrial: the Baidu feed editor's product, XL_Edit_BaiduFeed.
+    ProductFeedBaidu = XL_Edit_BaiduFeed,
   }
 }

@@ -15,7 +15,9 @@ namespace QuaveNor.Ellanix
         SystemFailure,
         SoftFailure,
         WebFailure,
-        UserCancel
+        UserCancel,
+        // 013 ApplyForATrial: the success its trial request checks for.
+        ok = Success
     }
 
     /// <summary>
