@@ -8,6 +8,10 @@ namespace Prilarix.Baidu.Feed.Model
 		None,
 		Copy,
 		Editor,
-		AddIntelligence
+		AddIntelligence,
+		// 013 ClientHelper.CheckPermission: the names it tests the PerDetail flags under.
+		copy = Copy,
+		editor = Editor,
+		adds = AddIntelligence
 	}
 }

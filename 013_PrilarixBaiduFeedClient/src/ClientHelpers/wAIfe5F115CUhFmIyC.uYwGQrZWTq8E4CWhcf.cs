@@ -27,6 +27,10 @@ using IResult = Prilarix.Baidu.Feed.Client.Controls.IResult;
 using ShellWindow = Prilarix.Baidu.Feed.Client.Controls.ShellWindow;
 using LogHelper = Prilarix.Baidu.Feed.LogHelper;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using Material = QuaveNor.Baidu.Feed.Model.Material;
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
+using Elements = QuaveNor.Baidu.Feed.Model.Elements;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace ClientHelpers
 {

@@ -3,7 +3,7 @@ namespace QuaveNor.Baidu.Feed.Model
     /// <summary>
     /// 样式素材类型
     /// </summary>
-    public class Material
+    public partial class Material
     {
         /// <summary>
         /// 创意标题
