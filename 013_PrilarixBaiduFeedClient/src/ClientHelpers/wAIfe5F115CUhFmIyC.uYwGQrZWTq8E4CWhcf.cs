@@ -644,7 +644,7 @@ namespace ClientHelpers
                         // The shared command's WhereBuilder is replaced for each index before that
                         // index is read. The command is therefore changed after this call.
                         command.WhereBuilder = searchIndex.Where;
-                        IEnumerable<DataReaderItem> enumerable = searchIndex.Index.ExecuteDataReader(command).Read();
+                        IEnumerable<DataReaderItem> enumerable = command.ExecuteDataReader(searchIndex.Index).Read();
                         if (enumerable != null && enumerable.Any<DataReaderItem>())
                         {
                             foreach (DataReaderItem dataReaderItem in enumerable)

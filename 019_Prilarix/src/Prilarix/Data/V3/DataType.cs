@@ -91,5 +91,9 @@ namespace Prilarix.Data.V3
         Smallint = Int16,
         Bigint = Int64,
         Differentdouble = Double,
+        // 013 ClientHelper's summary row: the integer column types it formats without decimals, as named above.
+        System_Int32 = Int32,
+        System_Int64 = Int64,
+        System_UInt32 = UInt32,
     }
 }
