@@ -189,7 +189,9 @@ namespace QuaveNor
 		// 013 IdeaItem.materialstyle/showmt: the material style (video, image, text) table, IdeaStype.
 		材料样式 = IdeaStype,
 		// 013 IdeaItem.ideatype: the creative style type, IdeaType.
-		创意样式类型 = IdeaType
+		创意样式类型 = IdeaType,
+		// 013 PlanItem.campaigntype: the campaign (plan) type table, PlanType.
+		campaign_type = PlanType
 	}
 	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
 	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);

@@ -8,6 +8,7 @@ using QuaveNor.Feed.Baidu;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// This is a grid row for one plan. Each property reads one stored field by its column constant
     /// and returns display text. Properties prefixed with "v" return the raw value.
@@ -48,7 +49,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var obj = this[PlanList.PlanName];
                 // A missing plan name uses the shared fallback text. Any other value is shown
                 // through ToString.
-                return obj != null ? obj.ToString() : lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(3486);
+                return obj.Value != null ? obj.ToString() : lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(3486);
             }
         }
 
@@ -75,7 +76,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var obj = this[Plan.Budget];
                 // A missing budget gives the common fallback text. A present one is converted to
                 // double first.
-                if (obj != null)
+                if (obj.Value != null)
                 {
                     var bud = MyConvert.ToDouble(obj);
                     // A budget of exactly zero shows a dedicated text instead of a formatted
@@ -169,7 +170,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // A missing link, or one that differs from the expected text, gives one text.
                     // Only an exact match gives the other.
-                    if (obj == null || obj.ToString() != lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(1128))
+                    if (obj.Value == null || obj.ToString() != lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(1128))
                         return lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(10028);
                     return lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(1134);
                 }
