@@ -11,6 +11,7 @@ using System.Linq;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// 单元格项
     /// </summary>
