@@ -27,6 +27,10 @@ using IResult = Prilarix.Baidu.Feed.Client.Controls.IResult;
 using ShellWindow = Prilarix.Baidu.Feed.Client.Controls.ShellWindow;
 using LogHelper = Prilarix.Baidu.Feed.LogHelper;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using Material = QuaveNor.Baidu.Feed.Model.Material;
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
+using Elements = QuaveNor.Baidu.Feed.Model.Elements;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace ClientHelpers
 {
@@ -640,7 +644,7 @@ namespace ClientHelpers
                         // The shared command's WhereBuilder is replaced for each index before that
                         // index is read. The command is therefore changed after this call.
                         command.WhereBuilder = searchIndex.Where;
-                        IEnumerable<DataReaderItem> enumerable = searchIndex.Index.ExecuteDataReader(command).Read();
+                        IEnumerable<DataReaderItem> enumerable = command.ExecuteDataReader(searchIndex.Index).Read();
                         if (enumerable != null && enumerable.Any<DataReaderItem>())
                         {
                             foreach (DataReaderItem dataReaderItem in enumerable)
