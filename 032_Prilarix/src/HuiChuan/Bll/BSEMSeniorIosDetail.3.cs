@@ -195,53 +195,10 @@ namespace Prilarix.HuiChuan.Bll
                 int _SuccessCount = 0;
                 // Chunks run in parallel, so the shared success count is only changed through
                 // Interlocked. Each chunk has its own command list and timestamp.
-                Parallel.ForEach(splitList, item =>
-                {
-                    var dataReader = BuildRepeatTagQuery(item).ExecuteDataReader(_Index);
-                    List<Command> commands = new List<Command>();
-                    DateTime updateTime = FormatHelper.GetNow();
-                    foreach (DataReaderItem dr in dataReader.Read())
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        {
-                            // A cancel only stops the row loop. The unread reset and the command
-                            // execution for this chunk still run.
-                            break;
-                        }
-                        // Ideas under a type-2 plan (collected into _usePlanAppIdea above) get tag
-                        // status 2, and all others get 0.
-                        int status = 2;
-                        if (!_usePlanAppIdea.Contains((long)dr[SEMSeniorIosDetailEditor.IdeaId]))
-                        {
-                            status = 0;
-                        }
-                        Command commandUpdate = SEMSeniorIosDetailEditor.Update(SEMSeniorIosDetailEditor.Appname == (string)aValue);
-                        commandUpdate.WhereBuilder = (IdeaList.IdeaId == (string)dr[IdeaList.IdeaId]);
-                        commands.Add(commandUpdate);
-                        commands.Add(BTag.InsertTagCommand((long)dr[IdeaList.IdeaId], (long)dr[IdeaList.PlanId],
-                                       (long)dr[IdeaList.UnitId], ETagType.Update, ELocalMateriayType.SEMSeniorIosDetail, status));
-                    }
-                    // Clears the unread count and stamps the update time for every idea in this
-                    // chunk whose count is not already zero. It runs after the per-idea updates in
-                    // the same sequence.
-                    WhereBuilder whereN = new WhereBuilder(SEMSeniorIosDetailEditor.Unreadmsg != 0);
-                    Command commands2 = SEMSeniorIosDetailEditor.Update(SEMSeniorIosDetailEditor.Unreadmsg == 0, SEMSeniorIosDetailEditor.Lastupdatetime == new Value(updateTime));
-                    commands2.WhereBuilder = whereN & SEMSeniorIosDetailEditor.IdeaId.In(item);
-                    commands.Add(commands2);
-                    // Takes the same timestamp written to Lastupdatetime, so both record the same
-                    // moment for this chunk.
-                    BRedPoint.updateRedPointDic(accId, DBKeyHelper.GetCrmAccId(accId), 3, updateTime);
-                    // Runs the chunk's commands in list order: each idea's update comes before its
-                    // tag insert, and the unread reset comes last.
-                    commands.ExecuteSequence(_Index);
-                    // The count comes from the commands just run, so a chunk stopped early by
-                    // cancel still adds whatever it queued before stopping.
-                    Interlocked.Add(ref _SuccessCount, commands.CommandCountNoStatus());
-                    if (aProgress != null && aProgress.IsCancel)
-                    {
-                        return;
-                    }
-                });
+                // Each chunk runs through the column-update worker of BSEMSeniorIosDetail.6 (as UpdataEditor does).
+                UpdateContext _Context = new UpdateContext { aProgress = aProgress, aColumn = SEMSeniorIosDetailEditor.Appname, aValue = aValue, _Index = _Index, _Valid = SEMSeniorIosDetailValid.ValidColumn(SEMSeniorIosDetailEditor.Appname, aValue, accId) };
+                Parallel.ForEach(splitList, _Context.UpdateColumnValues);
+                _SuccessCount = _Context._SuccessCount;
                 // Once cancelled, the call reports 0 even if some chunks were already written.
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -274,41 +231,10 @@ namespace Prilarix.HuiChuan.Bll
                 DBIndex index = DBKeyHelper.GetDBIndex(acc);
                 List<List<long>> splitList = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
                 // Chunks run in parallel, so successCount is only changed through Interlocked.
-                Parallel.ForEach(splitList, item =>
-                {
-                    var dataReader = BuildRepeatTagQuery(item).ExecuteDataReader(index);
-                    List<Command> commands = new List<Command>();
-                    DateTime updateTime = FormatHelper.GetNow();
-                    foreach (DataReaderItem dr in dataReader.Read())
-                    {
-                        if (aProgress != null && aProgress.IsCancel)
-                        {
-                            break;
-                        }
-                        // A plan whose type is 2 is treated as plan id -1, so its ideas get editor
-                        // tag 0, and every other idea gets tag 2.
-                        long planId = (int)dr[IdeaList.PlanType] == 2 ? -1 : (long)dr[IdeaList.PlanId];
-                        int status = planId > 0 ? 2 : 0;
-                        Command commandUpdate = SEMSeniorIosDetailEditor.Update(SEMSeniorIosDetailEditor.EditorTag == status);
-                        commandUpdate.WhereBuilder = (IdeaList.IdeaId == (string)dr[IdeaList.IdeaId]);
-                        commands.Add(commandUpdate);
-                        // No status is passed here, unlike in UpdataAPPEditor, so the tag gets
-                        // InsertTagCommand's own default.
-                        commands.Add(BTag.InsertTagCommand((long)dr[IdeaList.IdeaId], (long)dr[IdeaList.PlanId],
-                                       (long)dr[IdeaList.UnitId], ETagType.Update, ELocalMateriayType.SEMSeniorIosDetail));
-                    }
-                    WhereBuilder whereN = new WhereBuilder(SEMSeniorIosDetailEditor.Unreadmsg != 0);
-                    Command updateCm = SEMSeniorIosDetailEditor.Update(SEMSeniorIosDetailEditor.Unreadmsg == 0, SEMSeniorIosDetailEditor.Lastupdatetime == new Value(updateTime));
-                    updateCm.WhereBuilder = whereN & SEMSeniorIosDetailEditor.IdeaId.In(item);
-                    commands.Add(updateCm);
-                    BRedPoint.updateRedPointDic(acc, DBKeyHelper.GetCrmAccId(acc), 3, updateTime);
-                    commands.ExecuteSequence(index);
-                    Interlocked.Add(ref successCount, commands.CommandCountNoStatus());
-                    if (aProgress != null && aProgress.IsCancel)
-                    {
-                        return;
-                    }
-                });
+                // Each chunk runs through the restore worker (BSEMSeniorIosDetail.Workers.cs).
+                RestoreContext _Context = new RestoreContext { aProgress = aProgress, _Index = index };
+                Parallel.ForEach(splitList, _Context.RestoreTags);
+                successCount = _Context._SuccessCount;
                 return successCount;
             }
             catch (Exception ex)
@@ -371,11 +297,11 @@ namespace Prilarix.HuiChuan.Bll
                             }
                             // Every source idea is pasted once into every unit listed in
                             // targetPlans.
-                            BuildPasteCommands(_TargetIndex._AccID, item, dr, targetPlans, commands, aProgress);
+                            BuildPasteCommands(aTargetAcc, item, dr, targetPlans, commands, aProgress);
                         }
                         // A chunk that hits an exception stops the whole Parallel.ForEach. The
                         // error is caught and logged once below, and nothing is returned.
-                        commands.ExecuteSequence(_TargetIndex);
+                        Common.BCommandHelper.ExCommand(_TargetIndex, commands, aProgress, AppendCommandLabel, commands.Count / 3);
                         if (aProgress != null && aProgress.IsCancel)
                         {
                             return;
@@ -529,18 +455,18 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                             }
                             //创意 
-                            commands.Add(SemIosDetailQueries.Copy(dr, ideaID, localStatus, pasteDic));
+                            commands.Add(SemIosDetailQueries.CreateDetailInsert(dr, ideaID, localStatus, pasteDic));
                         }
                         else
                         {
-                            commands.Add(SemIosDetailQueries.Copy(dr,  ideaID, localStatus, logoHashDir));
+                            commands.Add(SemIosDetailQueries.CreateDetailInsert(dr, ideaID, localStatus, logoHashDir));
                         }
                         //标签
                         commands.Add(BSEMIdeaList.InsertCommand(ideaID, planId, unitId, title, appdesc, 10133));
 
                         // The source idea's repeat tag is carried onto the Add tag of the new
                         // idea.
-                        commands.Add(BTag.InsertTagCommand(ideaID, unitId, planId, ETagType.Add, ELocalMateriayType.SEMSeniorIosDetail,
+                        commands.Add(BTag.InsertTagCommand(ideaID, planId, unitId, ETagType.Add, ELocalMateriayType.SEMSeniorIosDetail,
                             localStatus, (string)dr[SEMSeniorIosDetailEditor.RepeatTag]));
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {

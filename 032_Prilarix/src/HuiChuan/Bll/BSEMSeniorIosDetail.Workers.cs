@@ -122,5 +122,61 @@ namespace Prilarix.HuiChuan.Bll
                     (string ls, DataReaderItem row, ref ParameterArray p) => URlEdit(AccountId, ls, row, aModel, ref p));
             }
         }
+
+        /// <summary>
+        /// The row query BSEMSeniorIosDetail.3's AddPara, DeletePara and CopyPaste read a batch
+        /// through (written from those callers): the editor columns they and the paste read
+        /// (BaseColumns, the tags, the relations), with the idea's plan and group, for the given ids.
+        /// </summary>
+        private static Command BuildRepeatTagQuery(List<long> ids)
+        {
+            List<SqlColumn> columns = new List<SqlColumn>(BaseColumns)
+            {
+                HcTables.SEMSeniorIosDetailEditor.EditorTag, HcTables.SEMSeniorIosDetailEditor.LocalStatus,
+                HcTables.SEMSeniorIosDetailEditor.RepeatTag, HcTables.SEMSeniorIosDetailEditor.Repeat,
+                HcTables.SEMSeniorIosDetailEditor.ImageLibRelations, HcTables.SEMSeniorIosDetailEditor.AppLibRelations,
+                HcTables.SEMSeniorIosDetailEditor.PhoneLibRelation, HcTables.SEMSeniorIosDetailEditor.NegativeReason,
+                HcTables.IdeaList.PlanId, HcTables.IdeaList.GroupId
+            };
+            Command command = SemSeniorIosDetails.SemIosDetailQueries.CreateSelectWithIdeas(columns);
+            command.WhereBuilder = HcTables.SEMSeniorIosDetailEditor.IdeaId == ids.ToArray();
+            return command;
+        }
+
+        /// <summary>
+        /// The restore worker BSEMSeniorIosDetail.3's ResotreSEMSeniorIosDetail runs per batch
+        /// (written from its loop body, in .6's worker form): an idea under a type-2 plan gets
+        /// editor tag 0, any other 2, and each gets an Update tag row; _SuccessCount adds the
+        /// commands run, through Interlocked.
+        /// </summary>
+        private sealed class RestoreContext
+        {
+            public Progress aProgress;
+            public DBIndex _Index;
+            public int _SuccessCount;
+
+            internal void RestoreTags(List<long> ids)
+            {
+                Command select = HcTables.IdeaList.Select(HcTables.IdeaList.IdeaId, HcTables.IdeaList.PlanId, HcTables.IdeaList.GroupId, HcTables.PlanEditor.Type);
+                select.InnerJoin(HcTables.PlanEditor, new ColumnPair(HcTables.IdeaList.PlanId, HcTables.PlanEditor.PlanId));
+                select.WhereBuilder = HcTables.IdeaList.IdeaId == ids.ToArray();
+                List<Command> commands = new List<Command>();
+                foreach (DataReaderItem dr in select.ExecuteDataReader(_Index).Read())
+                {
+                    if (aProgress != null && aProgress.IsCancel)
+                    {
+                        break;
+                    }
+                    int status = (int)dr[HcTables.PlanEditor.Type] == 2 ? 0 : 2;
+                    Command commandUpdate = HcTables.SEMSeniorIosDetailEditor.Update(HcTables.SEMSeniorIosDetailEditor.EditorTag == status);
+                    commandUpdate.WhereBuilder = HcTables.SEMSeniorIosDetailEditor.IdeaId == (long)dr[HcTables.IdeaList.IdeaId];
+                    commands.Add(commandUpdate);
+                    commands.Add(BTag.InsertTagCommand((long)dr[HcTables.IdeaList.IdeaId], (long)dr[HcTables.IdeaList.PlanId],
+                                   (long)dr[HcTables.IdeaList.GroupId], ETagType.Update, Prilarix.HuiChuan.Model.ELocalMateriayType.SEMSeniorIosDetail));
+                }
+                BCommandHelper.ExCommand(_Index, commands, aProgress, ExecCommandLabel, commands.Count / 2);
+                System.Threading.Interlocked.Add(ref _SuccessCount, commands.Count);
+            }
+        }
     }
 }
