@@ -184,7 +184,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<List<long>> splitList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
                 List<long> _usePlanAppIdea = new List<long>();
                 // Builds, once for the whole call, the set of idea ids whose plan has type 2. The
-                // chunks below look up each idea in it.
+                // chunks' worker (UpdateContext) does not read it.
                 Command command = IdeaList.Select(new SqlColumn[0]);
                 command.InnerJoin(PlanEditor, new ColumnPair[1] { new ColumnPair(IdeaList.PlanId, PlanEditor.PlanId) });
                 command.WhereBuilder = (PlanEditor.Type == 2);
