@@ -15,7 +15,7 @@ namespace Prilarix.QianChuan
     /// Static application settings, product identity and shared state used across the program;
     /// every member is static and read or written from any thread.
     /// </summary>
-    public class AppConfig
+    public partial class AppConfig
     {
         public const EProduct ProductType = (EProduct)308;
 

@@ -87,7 +87,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 AccountModel.AccModel.SetAccountLastDownTime(para.AccID, para.AccName);
 
                 QuaveNor.Ellanix.V4.HistoryTask.OpenHistoryTasks?.Invoke();
-                TrackingManager.ClickAsync(QuaveNor.Tracking.ETrackCode.Page, 1001001, "OpenPage",
+                TrackingManager.ClickAsync(ETrackCode.Page, 1001001, "OpenPage",
                     "下载计划-" + Prilarix.Common.EPlatform.媒体账号_巨量千川.ToDesc());
             };
 

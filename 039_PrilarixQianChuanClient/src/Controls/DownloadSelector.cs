@@ -22,6 +22,8 @@ namespace Prilarix.QianChuan.Client.Controls
     using Prilarix.QianChuan.Client.Controls.Models;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// Auth is in QuaveNor and in QuaveNor.Ellanix.V4: GetAuth stands on the QuaveNor one.
+using Auth = QuaveNor.Auth;
     /// <summary>
     /// 下载账户和推广计划选择器
     /// </summary>
@@ -228,7 +230,7 @@ using EPlatform = Prilarix.Common.EPlatform;
                     // that is already running.
                     QuaveNor.DownloadManager.DownloadAccount(auth, requestArgs, group);
                     AppConfig.DownAccountPool.Add(group);
-                    AccountFilter.TryNextBy(item.AccID, item.AccName);
+                    AccountModel.AccModel.SetAccountLastDownTime(item.AccID, item.AccName);
                 }
                 return Result.Success();
             }
