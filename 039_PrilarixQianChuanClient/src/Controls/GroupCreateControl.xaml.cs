@@ -15,6 +15,10 @@ using QuaveNor.Feed.Qianchuan;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Common;
+// StringHelper is in this client's Common and in Prilarix.Control: the client's own is meant.
+using StringHelper = Prilarix.QianChuan.Client.Common.StringHelper;
+// ModuleSelectBox's result state, under the name this screen uses.
+using ResultEnum = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -253,6 +253,10 @@ namespace Prilarix.Control {
 		Text,
 		RadioButton,
 		Selected,
+		// 039 GroupCreateControl: the account field showing only the chosen items.
+		OnlyItems = 4,
+		// 039 GroupCreateControl: the account picker dialog with its search input and items.
+		InputAndItems = 5,
 	}
 
 	public enum JwTabControlSizeTag {

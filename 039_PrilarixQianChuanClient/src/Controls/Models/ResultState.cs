@@ -24,6 +24,8 @@ namespace Prilarix.QianChuan.Client.Controls.Models
         // ImageControl.ButtonDownload and KeywordControl's edit dialogs: a dialog that ended in success.
         OK = Success,
         // PlanDeliverySetting.GetValue (its sub-modules' results, named EState there).
-        Successful = Success
+        Successful = Success,
+        // GroupCreateControl.GetValue (ModuleSelectBox's result, named ResultEnum there).
+        Ok = Success
     }
 }
