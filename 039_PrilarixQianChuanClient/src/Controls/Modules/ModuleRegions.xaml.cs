@@ -246,11 +246,11 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 // with a message instead of saving a targeting that covers nothing.
                 if (data.Region == null || data.Region.Length == 0)
                 {
-                    return Result<TargetRegionData>.Fail("不能为空");
+                    return Result.Fail("不能为空");
                 }
             }
 
-            return Result<TargetRegionData>.Success(data);
+            return Result.Success(data);
         }
         /// <summary>
         /// 设置值
@@ -278,7 +278,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             }
             else
             {
-                CountyList = RegionsManager.GetCountyByKeys(data.Region == null ? null : data.Region);
+                CountyList = RegionsManager.GetCountyByKeyList(data.Region == null ? null : data.Region);
                 this.JwGroupBox_Regions.SetSelectedByKey<int>(new int[] { (int)EDistrict.County });
                 this.JwGroupBox_LocationType.SetSelectedByKey<int>(new int[] { (int)data.LocationType });
             }

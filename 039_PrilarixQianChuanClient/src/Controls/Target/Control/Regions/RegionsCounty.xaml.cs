@@ -32,7 +32,7 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.Regions
         {
             try
             {
-                MyUnionBox.SetDataSource(RegionsManager.GetRegionCounty());
+                MyUnionBox.SetDataSource(RegionsManager.GetAllCityList());
 
                 JwButton_All_0.Click += JwButton_All_0_Click;
                 JwButton_All_1.Click += JwButton_All_1_Click;
@@ -66,7 +66,7 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.Regions
                 List<string> keys = new List<string>();
                 // Names match only by exact Value equality; unknown names are skipped, and if none
                 // match an empty key array is passed.
-                List<KeyValueUnionItem> sources = RegionsManager.GetRegionCounty();
+                List<KeyValueUnionItem> sources = RegionsManager.GetAllCityList();
                 foreach (var RegionItem in regions)
                 {
                     // Find returns the first entry with this name, so a county name shared by

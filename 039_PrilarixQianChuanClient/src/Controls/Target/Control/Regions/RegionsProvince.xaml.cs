@@ -31,7 +31,7 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.Regions
         {
             try
             {
-                MyJwUnionBox.SetDataSource(RegionsManager.GetRegionProvince());
+                MyJwUnionBox.SetDataSource(RegionsManager.GetAllProvinceList());
 
                 JwButton_All_0.Click += Button_All_0_Click;
                 JwButton_All_1.Click += Button_All_1_Click;
@@ -63,7 +63,7 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.Regions
 
                 List<string> keys = new List<string>();
                 // Names match only by exact Value equality; unmatched names are skipped silently.
-                List<KeyValueUnionItem> sources = RegionsManager.GetRegionProvince();
+                List<KeyValueUnionItem> sources = RegionsManager.GetAllProvinceList();
                 foreach (var RegionItem in regions)
                 {
                     var item = sources.Find(c => c.Value == RegionItem);
