@@ -12,6 +12,8 @@ using Prilarix.QianChuan.Client.Common;
 using Prilarix.QianChuan.Client.Controls;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Modules;
+// StringHelper is in this client's Common and in Prilarix.Control: the client's own is meant.
+using StringHelper = Prilarix.QianChuan.Client.Common.StringHelper;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -136,7 +138,7 @@ namespace Prilarix.QianChuan.Client.Controls
             int marketingGoal = JwGroupBox_MarketingGoal.GetSelectedKey<int>();
             int marketingScene = JwGroupBox_MarketingScene.GetSelectedKey<int>();
 
-            gm.SetItemsSource(GroupHelper.GetGroupItems(AccId, marketingGoal, marketingScene, null), true);
+            gm.SetItemsSource(Prilarix.QianChuan.Client.Helpers.LocalDataQuery.GetGroupsByMarketing(AccId, marketingGoal, marketingScene, null), true);
             // 弹出选择框
             if (ShellWindow.PopupShowDialog("推广组", gm, Window.GetWindow(this)))
             {

@@ -262,14 +262,14 @@ namespace Prilarix.QianChuan.Client.Helpers
         {
             try
             {
-                Command command = Prilarix.Data.V3.XiaoLu.ArticleTag.Select(Prilarix.Data.V3.XiaoLu.ArticleTag.Id);
-                WhereBuilder whereBuilder = Prilarix.Data.V3.XiaoLu.ArticleTag.Name == name;
+                Command command = Prilarix.Data.V3.MainDatabase.ArticleTag.Select(Prilarix.Data.V3.MainDatabase.ArticleTag.Id);
+                WhereBuilder whereBuilder = Prilarix.Data.V3.MainDatabase.ArticleTag.Name == name;
                 if (exceptId.HasValue)
                 {
-                    whereBuilder.And(Prilarix.Data.V3.XiaoLu.ArticleTag.Id != (Value)exceptId);
+                    whereBuilder.And(Prilarix.Data.V3.MainDatabase.ArticleTag.Id != (Value)exceptId);
                 }
                 command.WhereBuilder = whereBuilder;
-                IEnumerable<DataReaderItem> enumerable = command.ExecuteDataReader(Prilarix.Data.V3.XiaoLu.GetDBIndex()).Read();
+                IEnumerable<DataReaderItem> enumerable = command.ExecuteDataReader(Prilarix.Data.V3.MainDatabase.GetDBIndex()).Read();
                 // Only the first match is returned; when several tags share the name, which one
                 // comes first is not fixed because no sort is set.
                 if (enumerable != null && enumerable.Any())
@@ -277,7 +277,7 @@ namespace Prilarix.QianChuan.Client.Helpers
                     DataReaderItem dataReader = enumerable.First();
                     return new QuaveNor.Ellanix.V4.Tag.PatchModel
                     {
-                        TagId = (long)dataReader[Prilarix.Data.V3.XiaoLu.ArticleTag.Id],
+                        TagId = (long)dataReader[Prilarix.Data.V3.MainDatabase.ArticleTag.Id],
                         TagName = name
                     };
                 }

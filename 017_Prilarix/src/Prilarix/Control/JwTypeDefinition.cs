@@ -257,6 +257,10 @@ namespace Prilarix.Control {
 		OnlyItems = 4,
 		// 039 GroupCreateControl: the account picker dialog with its search input and items.
 		InputAndItems = 5,
+		// 039 PlanRule: its group field, set up as GroupCreateControl's OnlyItems field.
+		input_multi_Step = OnlyItems,
+		// 039 PlanRule: its group picker dialog, set up as GroupCreateControl's InputAndItems dialog.
+		table = InputAndItems,
 	}
 
 	public enum JwTabControlSizeTag {

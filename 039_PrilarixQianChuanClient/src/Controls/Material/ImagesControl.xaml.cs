@@ -107,7 +107,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material
                                          // The row stores the MD5 returned by the upload, not the
                                          // locally computed one.
                                          Prilarix.Data.V3.QianChuan.ImagesMd5.Insert(
-                                             Prilarix.Data.V3.QianChuan.ImagesMd5.MD5 == ret.Data?.MD5,
+                                             Prilarix.Data.V3.QianChuan.ImagesMd5.MD5 == ret.Data?.Md5,
                                              Prilarix.Data.V3.QianChuan.ImagesMd5.Id == newId,
                                              Prilarix.Data.V3.QianChuan.ImagesMd5.Extension == ext
                                          ).ExecuteNonQuery(index);
@@ -163,7 +163,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material
             {
                 accountsId.Add(a.accId);
             }
-            List<TtImageInfo> list = TtImageInfo.GetAll(accountsId.ToArray());
+            List<TtImageInfo> list = Prilarix.QianChuan.Client.Helpers.LocalDataQuery.GetImages(accountsId.ToArray());
             this.ListView_Images.ItemsSource = list;
         }
     }
