@@ -44,6 +44,10 @@ namespace Prilarix.ExControl
 		// 039 Interest's search-volume column: numbered after Status; the cell factory shows it as its default text cell.
 		Numeber = 6,
 		// 039 TAction's keyword column: numbered after Numeber; the cell factory shows it as its default text cell.
-		TextBox = 7
+		TextBox = 7,
+		// 039 Target/Control/Audiences' id and name columns: a plain data cell, as DataText.
+		DataTemplate = Default,
+		// 039 Target/Control/Audiences' coverage column: numbered after TextBox; the cell factory shows it as its default text cell.
+		MultiBinding = 8
 	}
 }
