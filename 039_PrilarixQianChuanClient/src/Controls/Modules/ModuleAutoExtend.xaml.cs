@@ -91,7 +91,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 // an enabled setting with an empty list.
                 if (this.JwGroupBox_Audience.GetSelectedKeys<int>().Count == 0)
                 {
-                    return Result<CanOpenAudience>.Fail(Dictionary.NoSelectedPleaseSelect);
+                    return Result.Fail(Dictionary.NoSelectedPleaseSelect);
                 }
                 foreach (var item in this.JwGroupBox_Audience.GetSelectedKeys<int>())
                 {
@@ -101,7 +101,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 }
             }
 
-            return Result<CanOpenAudience>.Success(data);
+            return Result.Success(data);
         }
 
 
