@@ -218,10 +218,14 @@ namespace Prilarix.HuiChuan.Bll
 
                 var _Index = DBKeyHelper.GetDBIndex(acc);
 
-                // Chunks are restored in parallel. DeleteIdeas increments the shared counter by
-                // ref, so the increment must stay atomic.
+                // Chunks are restored in parallel, each by its own DeleteBatch; the shared counter
+                // is added to atomically.
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), a =>
-                DeleteIdeas(a, _Index, ref _SuccessCount, aProgress));
+                {
+                    DeleteBatch _Batch = new DeleteBatch { aProgress = aProgress, _Index = _Index };
+                    _Batch.DeleteIdeas(a);
+                    Interlocked.Add(ref _SuccessCount, _Batch._SuccessCount);
+                });
 
                 return _SuccessCount;
 
@@ -283,8 +287,8 @@ namespace Prilarix.HuiChuan.Bll
 
                     // Each account's chunks are copied in parallel into the same target database.
                     // Accounts are processed one after another.
-                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[account], AppConfig.TaskCount), a =>
-                    CopyPlans(a, aTargetAcc, targetPlans, aProgress, _TargetIndex, sourceIndex));
+                    CopyPlanWorker _Worker = new CopyPlanWorker { _SourceIndex = sourceIndex, Context = new CopyContext { _Progress = aProgress, aTargetAcc = aTargetAcc, targetPlans = targetPlans, _TargetIndex = _TargetIndex } };
+                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[account], AppConfig.TaskCount), _Worker.CopyPlans);
                 }
             }
             catch (Exception ex)
@@ -389,11 +393,15 @@ namespace Prilarix.HuiChuan.Bll
                     List<long> _UpdateID = new List<long>();
                     List<Parameters> _UpdateTags = new List<Parameters>();
 
-                    // The three lists are shared by all parallel batches of this account and are
-                    // only read after Parallel.ForEach returns. Each account gets fresh lists, so
+                    // The three lists are shared by all batches of this account, which run one
+                    // after another (they share one select command), and are only read after the
+                    // last batch. Each account gets fresh lists, so
                     // one account's IDs never reach another account's database.
-                    Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[account], AppConfig.TaskCount), a =>
-                    UpdateTagsAndPlans(a, aTargetAcc, targetPlans, aProgress, _TargetIndex, sourceIndex, _SelectCommand, _DeleteAddID, _UpdateID, _UpdateTags));
+                    CutWorker _Worker = new CutWorker { _SourceIndex = sourceIndex, _DeleteAddId = _DeleteAddID, _UpdateId = _UpdateID, _UpdateTags = _UpdateTags, PlanContext = new CutContext { _Progress = aProgress, aTargetAcc = aTargetAcc, targetPlans = targetPlans, _SelectCommand = _SelectCommand, _TargetIndex = _TargetIndex } };
+                    foreach (var a in ListSplitHelper<long>.SplitByCount(sourceDic[account], AppConfig.TaskCount))
+                    {
+                        _Worker.UpdateTagsAndPlans(a);
+                    }
 
                     // Only ideas marked for update are flagged as deleted in the source, and a Tag
                     // row is written for each, so they are removed there on the next sync. This
