@@ -64,7 +64,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _ParentIds = new ConcurrentBag<long>();
                 Parallel.ForEach(_Ids, new ParallelOptions { MaxDegreeOfParallelism = 4 }, (_childIds) =>
                 {
-                    ApplyReplaceEdit(aProgress, acc, _childIds, wordReplaceEditModel, _Columns, _Regex, _Index, _ParentIds);
+                    new OldWordReplaceState { aProgress = aProgress, AccountId = acc, _Index = _Index, _Columns = _Columns, wordReplaceEditModel = wordReplaceEditModel, _Regex = _Regex, _ParentIds = _ParentIds }.ApplyReplaceEdit(_childIds);
                 });
 
             }
@@ -173,7 +173,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _ParentIds = new ConcurrentBag<long>();
                 Parallel.ForEach(_Ids, new ParallelOptions { MaxDegreeOfParallelism = 4 }, (_childIds) =>
                 {
-                    RunWordInsertDirect(aProgress, acc, _childIds, wordInsertEditModel, _Columns, _Index, _ParentIds);
+                    RunWordInsertDirect(_Index, acc, _Columns, aProgress, _childIds, wordInsertEditModel, _ParentIds);
                 });
 
             }
@@ -284,7 +284,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _ParentIds = new ConcurrentBag<long>();
                 Parallel.ForEach(_Ids, new ParallelOptions { MaxDegreeOfParallelism = 4 }, (_childIds) =>
                 {
-                    RunUrlEdit(aProgress, acc, _childIds, aModel, _Columns, _Index, _ParentIds);
+                    RunUrlEdit(_Index, acc, _Columns, aProgress, _childIds, aModel, _ParentIds);
                 });
             }
             catch (Exception ex)
@@ -411,9 +411,8 @@ namespace Prilarix.HuiChuan.Bll
                 var _ParentIds = new ConcurrentBag<long>();
                 Parallel.ForEach(_Ids, new ParallelOptions { MaxDegreeOfParallelism = 4 }, (_childIds) =>
                 {
-                    // The chunk is handled by RunWordCommonEdit, which is not given a merged
-                    // column list.
-                    RunWordCommonEdit(aProgress, acc, _childIds, wordCommonEditModel, _Index, _ParentIds);
+                    // The chunk is handled by RunWordCommonEdit, with the merged column list.
+                    RunWordCommonEdit(_Index, acc, _TempC, aProgress, _childIds, wordCommonEditModel, _ParentIds);
                 });
             }
             catch (Exception ex)
@@ -450,7 +449,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // Each chunk of ids is processed by RunWordDelete, with at most 4 running at
                     // once.
-                    RunWordDelete(aProgress, acc, _childIds, wordDeleteEditModel, _Index, _ParentIds);
+                    RunWordDelete(_Index, acc, _TempC, aProgress, _childIds, wordDeleteEditModel, _ParentIds);
                 });
 
             }
@@ -487,9 +486,8 @@ namespace Prilarix.HuiChuan.Bll
                 var _ParentIds = new ConcurrentBag<long>();
                 Parallel.ForEach(_Ids, new ParallelOptions { MaxDegreeOfParallelism = 4 }, (_childIds) =>
                 {
-                    // Unlike WordEditReplaceOld, the worker here gets the regex but not the merged
-                    // columns.
-                    RunWordReplace(aProgress, acc, _childIds, wordReplaceEditModel, _Regex, _Index, _ParentIds);
+                    // As in WordEditReplaceOld, the worker gets the regex and the merged columns.
+                    RunWordReplace(_Index, acc, _Columns, aProgress, _childIds, wordReplaceEditModel, _Regex, _ParentIds);
                 });
 
             }
@@ -524,7 +522,7 @@ namespace Prilarix.HuiChuan.Bll
                 Parallel.ForEach(_Ids, new ParallelOptions { MaxDegreeOfParallelism = 4 }, (_childIds) =>
                 {
                     // The batch insert path hands each chunk to RunWordInsertBatch.
-                    RunWordInsertBatch(aProgress, acc, _childIds, wordInsertEditModel, _Index, _ParentIds);
+                    RunWordInsertBatch(_Index, acc, _Columns, aProgress, _childIds, wordInsertEditModel, _ParentIds);
                 });
 
             }
@@ -559,7 +557,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // URL rewrites are applied chunk by chunk through UpdateIdeaUrls, using the
                     // merged columns.
-                    UpdateIdeaUrls(aProgress, acc, _childIds, aModel, _Columns, _Index, _ParentIds);
+                    new UrlEditBatch { aProgress = aProgress, Account = acc, aModel = aModel, _Index = _Index, _Columns = _Columns, _ParentIds = _ParentIds }.UpdateIdeaUrls(_childIds);
                 });
             }
             catch (Exception ex)
@@ -577,10 +575,10 @@ namespace Prilarix.HuiChuan.Bll
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private static string GetParameterValue(string aValue, ParameterArray aList)
         {
-            // Returns aValue unless aList already holds a pending OpLevel value, in which case the
-            // first pending value wins.
+            // Returns aValue (the row's local status) unless aList already holds a pending
+            // LocalStatus value, in which case the first pending value wins.
             var result = aValue;
-            var aParamter = aList.ToArray().Find((item) => item.Column == Prilarix.Data.V3.HuiChuan.SEMSeniorHunterEditor.OpLevel);
+            var aParamter = aList.ToArray().Find((item) => item.Column == Prilarix.Data.V3.HuiChuan.SEMSeniorHunterEditor.LocalStatus);
             if (aParamter != null)
             {
                 result = aParamter.Values[0].ToString();
@@ -675,7 +673,7 @@ namespace Prilarix.HuiChuan.Bll
             // aCommands. Nothing runs until the caller executes the commands. The id here comes
             // from aAccId rather than aDBIndex.ID.
             var AddID = AddMaterialID.GetAddID(aAccId, ELocalMateriayType.Idea);
-            var _Parameters = SemIdeaQueries.Insert(aDataReader, AddID, null, null);
+            var _Parameters = SemIdeaQueries.BuildEditorParameters(aDataReader, AddID, null, null);
             var _aList = aList.ToArray().ToList();
             foreach (var para in _Parameters)
             {

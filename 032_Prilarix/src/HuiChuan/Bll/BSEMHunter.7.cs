@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
             if (aProgress != null && aProgress.IsCancel)
                 return;
 
-            foreach (var vitem in _Index.Query(_Columns.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray()).Read())
+            foreach (var vitem in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray()).Read())
             {
                 if (aProgress != null)
                 {
@@ -71,8 +71,8 @@ namespace Prilarix.HuiChuan.Bll
 
                     // The update is matched by IdeaId compared with the id read back as a string.
                     // It runs immediately, one row at a time, with no command buffering.
-                    _Index.Update(((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == (string)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
-                         vUpdates);
+                    SemIdeaQueries.UpdateIdeas(_Index, ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == (string)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
+                         new Parameters(vUpdates.ToArray()));
 
                     // A row with no tag record gets a new one built from its ids and the repeat
                     // tag. Otherwise the existing tag is updated with the row's original EditorTag
@@ -105,7 +105,7 @@ namespace Prilarix.HuiChuan.Bll
             _Cyclelt.AddRange(BaseColumns);
             _Cyclelt.AddRange(CutExtraColumns);
 
-            var vDataReader = _Index.Query(_Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
+            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
             List<Command> vCommands = new List<Command>();
             foreach (var vitem in vDataReader.Read())
             {
@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
             _Cyclelt.AddRange(BaseColumns);
             _Cyclelt.AddRange(CutExtraColumns);
 
-            var vDataReader = _Index.Query(_Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
+            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
 
             List<Command> vCommands = new List<Command>();
             foreach (var vitem in vDataReader.Read())
@@ -245,7 +245,7 @@ namespace Prilarix.HuiChuan.Bll
             _Cyclelt.AddRange(BaseColumns);
             _Cyclelt.AddRange(CutExtraColumns);
 
-            var vDataReader = _Index.Query(_Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
+            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
 
             List<Command> vCommands = new List<Command>();
             foreach (var vitem in vDataReader.Read())
@@ -307,7 +307,7 @@ namespace Prilarix.HuiChuan.Bll
             _Cyclelt.AddRange(BaseColumns);
             _Cyclelt.AddRange(CutExtraColumns);
 
-            var vDataReader = _Index.Query(_Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
+            var vDataReader = SemIdeaQueries.ReadEditorRows(_Index, _Cyclelt.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray());
 
             List<Command> vCommands = new List<Command>();
             foreach (var vitem in vDataReader.Read())
@@ -365,7 +365,7 @@ namespace Prilarix.HuiChuan.Bll
 
             // This direct path reads the caller's _Columns, which must include DescText, Title,
             // EditorTag, Repeat, RepeatTag, PlanId and GroupId, since all of them are read below.
-            foreach (var vitem in _Index.Query(_Columns.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray()).Read())
+            foreach (var vitem in SemIdeaQueries.ReadEditorRows(_Index, _Columns.ToArray(), ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == list.ToArray()).Read())
             {
                 if (aProgress != null)
                 {
@@ -416,8 +416,8 @@ namespace Prilarix.HuiChuan.Bll
                         if (((int)vitem[((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag]) == 0)
                             vUpdates.Add(((SEMSeniorEditorTable)SEMSeniorHunterEditor).EditorTag, ETagType.Update.ToInt(), false);
 
-                        _Index.Update(((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == (string)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
-                            vUpdates);
+                        SemIdeaQueries.UpdateIdeas(_Index, ((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId == (string)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId],
+                            new Parameters(vUpdates.ToArray()));
 
                         if (IsUntagged(_Index, vitem))
                             BTag.InsertTag(_Index, SemIdeaQueries.BuildTagValues((long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).IdeaId], vPlanId, vGroupId, ETagType.Update, vEditorTitle2, (long)vitem[((SEMSeniorTable)SEMSeniorHunterEditor).RepeatTag]));
