@@ -218,7 +218,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (aProgress != null && aProgress.IsCancel)
                         return;
                     // 解决卡片信息不同属性同一个值执行多遍问题
-                    var oval = item[aColumn];
+                    object oval = item[aColumn];
                     // A card whose current value already equals the new one is skipped but still
                     // counts toward progress, so the same value is not written more than once.
                     if (oval != null && aValue != null && BTag.CheckValue(aColumn, oval, aValue))
