@@ -74,5 +74,28 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error("WordEditReplace", ex);
             }
         }
+
+        /// <summary>Sets one column on the cards (.5 ColumnUpdateWorker per chunk); the value is validated once for all.</summary>
+        public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
+        {
+            DBIndex _Index = Helper.DBKeyHelper.GetDBIndex(accId);
+            ValidResult _Valid = Prilarix.HuiChuan.Valid.SEMSeniorCardValid.ValidColumn(aColumn, aValue, accId);
+            int _SuccessCount = 0;
+            try
+            {
+                // One worker per chunk (its count is a plain field), added up atomically.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount), w =>
+                {
+                    ColumnUpdateWorker _Worker = new ColumnUpdateWorker { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Index = _Index, _Valid = _Valid };
+                    _Worker.UpdateStatusColumn(w);
+                    System.Threading.Interlocked.Add(ref _SuccessCount, _Worker._SuccessCount);
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("UpdataEditor", ex);
+            }
+            return _SuccessCount;
+        }
     }
 }
