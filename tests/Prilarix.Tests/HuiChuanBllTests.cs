@@ -130,5 +130,28 @@ namespace Prilarix.Tests
             Assert.EndsWith("from=hc", keyword.VisitUrl);
             Assert.Single(parameters);
         }
+
+        [Fact]
+        public void Store_AccountIndex_CarriesTheHuichuanName_UnderWhichItsSettingRegisters()
+        {
+            // DataMethods opens an account's store through HuiChuan.GetDBIndex; the stores' folder is the test's own.
+            var saved = Config.DefaultSetting;
+            var folder = Path.Combine(Path.GetTempPath(), "hc-store-" + Path.GetRandomFileName());
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
+            try
+            {
+                var index = HcTables.GetDBIndex(9141, 4, 772);
+                Assert.Equal(HcTables.db_name, index.Name);
+
+                Config.SetSetting(SqlType.Sqlite, HcTables.DataBase, folder);
+                Assert.True(Config.GetDatabase(index.Name, out Database db));
+                Assert.Same(HcTables.DataBase, db);
+            }
+            finally
+            {
+                Config.DefaultSetting = saved;
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
     }
 }

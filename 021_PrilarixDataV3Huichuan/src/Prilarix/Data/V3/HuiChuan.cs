@@ -1921,6 +1921,11 @@ namespace Prilarix.Data.V3
             DataBase = new HuiChuan();
         }
 
+        /// <summary>
+        /// The database is named db_name, which its indexes (GetDBIndex) and settings are keyed by.
+        /// </summary>
+        public HuiChuan() : base(db_name, Huichuan) { }
+
 
         /// <summary>
         /// 实例
