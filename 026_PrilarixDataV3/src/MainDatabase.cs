@@ -116,6 +116,11 @@ namespace Prilarix.Data.V3
         {
             DataBase = new MainDatabase();
         }
+
+        /// <summary>
+        /// The database is named db_name, which its indexes (GetDBIndex) and settings are keyed by.
+        /// </summary>
+        public MainDatabase() : base(db_name) { }
         public static MainDatabase DataBase;
     }
 }

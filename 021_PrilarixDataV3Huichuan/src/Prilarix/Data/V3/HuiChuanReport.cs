@@ -32,6 +32,11 @@ namespace Prilarix.Data.V3
         public static HuiChuanReport DataBase = new HuiChuanReport();
 
         /// <summary>
+        /// The database is named db_name, which its indexes (GetDBIndex) and settings are keyed by.
+        /// </summary>
+        public HuiChuanReport() : base(db_name) { }
+
+        /// <summary>
         /// 数据库升级
         /// </summary>
         protected override Dictionary<int, Table[]> GetDBVersions()

@@ -127,6 +127,11 @@ namespace Prilarix.Data.V3
         public static Prilarix.Data.V3.KuaiShou DataBase = new KuaiShou();
 
         /// <summary>
+        /// The database is named db_name, which its indexes (GetDBIndex) and settings are keyed by.
+        /// </summary>
+        public KuaiShou() : base(db_name) { }
+
+        /// <summary>
         /// Returns the versioned table map for the kuaishou store. The same table object may be
         /// listed under several versions.
         /// </summary>

@@ -61,6 +61,11 @@ namespace Prilarix.Data.V3
         /// order.
         /// </summary>
         public static QianChuan DataBase = new QianChuan();
+
+        /// <summary>
+        /// The database is named db_name, which its indexes (GetDBIndex) and settings are keyed by.
+        /// </summary>
+        public QianChuan() : base(db_name) { }
         #endregion
         /// <summary>
         /// Maps each schema version to the tables that version creates or alters. Version 1 creates

@@ -52,5 +52,10 @@ namespace Prilarix.Data.V3
             Toutiao = new DBKey(6);
             DataBase = new TouTiaoReport();
         }
+
+        /// <summary>
+        /// The database is named db_name, which its indexes (GetDBIndex) and settings are keyed by.
+        /// </summary>
+        public TouTiaoReport() : base(db_name) { }
     }
 }

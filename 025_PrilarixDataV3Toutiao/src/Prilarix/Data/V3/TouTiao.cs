@@ -1056,5 +1056,10 @@ namespace Prilarix.Data.V3
         /// </summary>
         public static TouTiao DataBase = new TouTiao();
 
+        /// <summary>
+        /// The database is named db_name, which its indexes (GetDBIndex) and settings are keyed by.
+        /// </summary>
+        public TouTiao() : base(db_name) { }
+
     }
 }
