@@ -210,5 +210,9 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] MobileExtended = HuiChuan,
     // 032 BSEMHunter.3 AddPara/DeletePara name the HuiChuan data link of the search recommendation so.
     [AttachBinderData("超级汇川")] HuichuanSEO = HuiChuan,
+    // 033 SEMSeniorGoldenzoneItem (its error lookups) names the HuiChuan platform so (BelnoDex is HuiChuan).
+    [AttachBinderData("超级汇川")] BelnoDexFeed = HuiChuan,
+    // 033 SEMSeniorCardItem (its error lookups) names it; no value shown and no member of its meaning: numbered after SogouPC.
+    BaiduUnion = 1006,
   }
 }

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Text;
 using static Prilarix.Data.V3.Huichuan.SEMSeniorAndroidDetailEditor;
 using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -42,7 +43,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             // The field holds a JSON array of status entries. A null list from deserialization is
             // treated the same as an empty one. Only each entry's ErrorCode is used, and the
             // message text comes from the Android error table.
-            List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>((string)this[SEMSeniorEditorTable.LocalStatus]);
+            List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>((string)this[SEMSeniorAndroidDetailEditor.LocalStatus]);
             if (list != null && list.Count > 0)
             {
                 for (int i = 0; i < list.Count; i++)
@@ -85,15 +86,15 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// the same for every row loaded from one account.
         /// </summary>
         public long accountid => DBIndex.ID;
-        public string accountname => this[Prilarix.Data.V3.HuiChuan.Account.AccountName]?.ToString() ?? "";
+        public string accountname => this[Prilarix.Data.V3.HuiChuan.Account.AccountName].Value?.ToString() ?? "";
         /// <summary>
         /// Plan and group ids fall back to 0 when missing or not convertible, so 0 doubles as
         /// "unknown" in the grid.
         /// </summary>
         public long planid => MyConvert.ToLong(this[PlanList.PlanId], 0);
-        public string planname => this[PlanEditor.PlanName]?.ToString() ?? "";
+        public string planname => this[PlanEditor.PlanName].Value?.ToString() ?? "";
         public long groupid => MyConvert.ToLong(this[GroupList.GroupId], 0);
-        public string groupname => this[GroupEditor.GroupName]?.ToString() ?? "";
+        public string groupname => this[GroupEditor.GroupName].Value?.ToString() ?? "";
         /// <summary>
         /// The creative id is taken from the first key element. A value that cannot be converted
         /// becomes 0, and the key then ends in "_0".
@@ -116,7 +117,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The nullable int keeps "no value" apart from status 0. The cell is left blank
                 // only when the field itself is null.
                 int? value = null;
-                object state = this[SEMSeniorAndroidDetailEditor.State];
+                object state = this[SEMSeniorAndroidDetailEditor.State].Value;
                 if (state != null)
                 {
                     value = MyConvert.ToInt(state, 0);
@@ -132,31 +133,31 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// The text and image fields show an empty string when absent, so bindings never receive
         /// null.
         /// </summary>
-        public string title => this[Title]?.ToString() ?? "";
-        public string showurl => this[Showurl]?.ToString() ?? "";
-        public string targeturl => this[Targeturl]?.ToString() ?? "";
-        public string pic1img => this[Pic1img]?.ToString() ?? "";
-        public string pic2img => this[Pic2img]?.ToString() ?? "";
-        public string pic3img => this[Pic3img]?.ToString() ?? "";
-        public string pic4img => this[Pic4img]?.ToString() ?? "";
-        public string pic5img => this[Pic5img]?.ToString() ?? "";
-        public string pic6img => this[Pic6img]?.ToString() ?? "";
-        public string appdesc => this[Appdesc]?.ToString() ?? "";
-        public string apptag1 => this[Apptag1]?.ToString() ?? "";
-        public string apptag2 => this[Apptag2]?.ToString() ?? "";
-        public string applongdesc => this[Applongdesc]?.ToString() ?? "";
-        public string appname => this[Appname]?.ToString() ?? "";
-        public string apppic => this[Apppic]?.ToString() ?? "";
-        public string appdownloadurl => this[Appdownloadurl]?.ToString() ?? "";
-        public string appversionname => this[Appversionname]?.ToString() ?? "";
-        public string appdeveloper => this[Appdeveloper]?.ToString() ?? "";
-        public string appprivacy => this[Appprivacy]?.ToString() ?? "";
-        public string apppermission => this[Apppermission]?.ToString() ?? "";
+        public string title => this[SEMSeniorAndroidDetailEditor.Title].Value?.ToString() ?? "";
+        public string showurl => this[SEMSeniorAndroidDetailEditor.Showurl].Value?.ToString() ?? "";
+        public string targeturl => this[SEMSeniorAndroidDetailEditor.Targeturl].Value?.ToString() ?? "";
+        public string pic1img => this[SEMSeniorAndroidDetailEditor.Pic1img].Value?.ToString() ?? "";
+        public string pic2img => this[SEMSeniorAndroidDetailEditor.Pic2img].Value?.ToString() ?? "";
+        public string pic3img => this[SEMSeniorAndroidDetailEditor.Pic3img].Value?.ToString() ?? "";
+        public string pic4img => this[SEMSeniorAndroidDetailEditor.Pic4img].Value?.ToString() ?? "";
+        public string pic5img => this[SEMSeniorAndroidDetailEditor.Pic5img].Value?.ToString() ?? "";
+        public string pic6img => this[SEMSeniorAndroidDetailEditor.Pic6img].Value?.ToString() ?? "";
+        public string appdesc => this[SEMSeniorAndroidDetailEditor.Appdesc].Value?.ToString() ?? "";
+        public string apptag1 => this[SEMSeniorAndroidDetailEditor.Apptag1].Value?.ToString() ?? "";
+        public string apptag2 => this[SEMSeniorAndroidDetailEditor.Apptag2].Value?.ToString() ?? "";
+        public string applongdesc => this[SEMSeniorAndroidDetailEditor.Applongdesc].Value?.ToString() ?? "";
+        public string appname => this[SEMSeniorAndroidDetailEditor.Appname].Value?.ToString() ?? "";
+        public string apppic => this[SEMSeniorAndroidDetailEditor.Apppic].Value?.ToString() ?? "";
+        public string appdownloadurl => this[SEMSeniorAndroidDetailEditor.Appdownloadurl].Value?.ToString() ?? "";
+        public string appversionname => this[SEMSeniorAndroidDetailEditor.Appversionname].Value?.ToString() ?? "";
+        public string appdeveloper => this[SEMSeniorAndroidDetailEditor.Appdeveloper].Value?.ToString() ?? "";
+        public string appprivacy => this[SEMSeniorAndroidDetailEditor.Appprivacy].Value?.ToString() ?? "";
+        public string apppermission => this[SEMSeniorAndroidDetailEditor.Apppermission].Value?.ToString() ?? "";
         /// <summary>
         /// App and channel ids fall back to 0 the same way the plan and group ids do.
         /// </summary>
-        public long appid => MyConvert.ToLong(this[Appid], 0);
-        public long channelid => MyConvert.ToLong(this[Channelid], 0);
+        public long appid => MyConvert.ToLong(this[SEMSeniorAndroidDetailEditor.Appid], 0);
+        public long channelid => MyConvert.ToLong(this[SEMSeniorAndroidDetailEditor.Channelid], 0);
         /// <summary>
         /// Report figures are nullable, so a creative with no report data still renders through
         /// DisplayHelper. Each field must hold exactly the boxed type named in its cast (long or

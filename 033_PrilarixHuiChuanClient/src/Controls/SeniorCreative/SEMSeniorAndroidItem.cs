@@ -7,6 +7,7 @@ using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -112,7 +113,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // A missing account name is shown as an empty string, so bound cells never receive
                 // null.
                 var val = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (val != null)
+                if (val.Value != null)
                 {
                     return val.ToString();
                 }
@@ -130,7 +131,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var val = this[Prilarix.Data.V3.HuiChuan.PlanList.PlanId];
-                if (val != null)
+                if (val.Value != null)
                 {
                     // MyConvert.ToLong falls back to 0, so a value that cannot be converted reads
                     // the same as a missing one.
@@ -169,7 +170,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var val = this[Prilarix.Data.V3.HuiChuan.GroupList.GroupId];
-                if (val != null)
+                if (val.Value != null)
                 {
                     // As with planid, both a missing and an unconvertible group id become 0.
                     return MyConvert.ToLong(val, 0);
@@ -251,7 +252,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // shown through its EIdeaStatus description.
                 int? state = null;
                 var val = this[Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidEditor.State];
-                if (val != null)
+                if (val.Value != null)
                 {
                     // A present but unconvertible value becomes 0 and is shown as status 0, not as
                     // empty text.

@@ -138,7 +138,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 // The raw pause value is turned into display text by GetPauseDesc.
-                return this[SEMSeniorCardEditor.Pause].GetPauseDesc();
+                return CommonTypeManager.GetPauseDesc(this[SEMSeniorCardEditor.Pause]);
             }
         }
         public string showmode

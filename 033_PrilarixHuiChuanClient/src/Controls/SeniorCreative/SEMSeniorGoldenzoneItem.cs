@@ -13,6 +13,7 @@ using Prilarix.Control;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Data.V3;
 using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -44,7 +45,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				StringBuilder ret = new StringBuilder();
 				// The column holds a JSON array of status entries. If the list comes back null or
 				// empty, no code lines are added, but the repeat tag is still checked.
-				var statusmodel = MyJson.Deserialize<List<LocalStatusModel>>((string)base[SEMIdeaEditor.LocalStatus]);
+				var statusmodel = MyJson.Deserialize<List<LocalStatusModel>>((string)base[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus]);
 				if (statusmodel != null && statusmodel.Count > 0)
 				{
 					for (int i = 0; i < statusmodel.Count; i++)
@@ -72,9 +73,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			get
 			{
-				if ((int)base[SEMIdeaEditor.RepeatTag] != 0)
+				if ((int)base[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag] != 0)
 				{
-					return ErrorManager.GetErrorMessage(EPlatform.BelnoDexFeed, (long)base[SEMIdeaEditor.RepeatTag], "");
+					return ErrorManager.GetErrorMessage(EPlatform.BelnoDexFeed, (long)base[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag], "");
 				}
 				return null;
 			}
@@ -87,7 +88,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 		{
 			get
 			{
-				return (int)base[SEMIdeaEditor.EditorTag];
+				return (int)base[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag];
 			}
 		}
 		/// <summary>
@@ -208,7 +209,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			get
 			{
 				int? status = null;
-				object temp2 = base[SEMSeniorGoldenzoneEditor.State];
+				object temp2 = base[SEMSeniorGoldenzoneEditor.State].Value;
 				if (temp2 != null)
 				{
 					status = MyConvert.ToInt(temp2, 0);

@@ -6,6 +6,7 @@ using QuaveNor;
 using System;
 using System.Collections.Generic;
 using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -223,7 +224,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // The stored number is cast straight to EShowMode. A number with no matching
                 // member still casts, and its text then depends on ToDesc.
-                return ((EShowMode)this[SEMTagAbstractEditor.ShowMode]).ToDesc();
+                return ((EShowMode)(int)this[SEMTagAbstractEditor.ShowMode]).ToDesc();
             }
         }
 
@@ -238,7 +239,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // text for status 0. A value that is present but cannot be converted still becomes
                 // 0 and shows the text for 0.
                 int? status = null;
-                object data = this[SEMTagAbstractEditor.State];
+                object data = this[SEMTagAbstractEditor.State].Value;
                 if (data != null)
                 {
                     status = MyConvert.ToInt(data, 0);
@@ -260,7 +261,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // True only when the unit pause value converts to exactly 1. Any other number, or
                 // a value that cannot be converted, reads as not paused.
-                return MyConvert.ToInt(this[Group.Pause]) == 1;
+                return MyConvert.ToInt(this[Prilarix.Data.V3.HuiChuan.Group.Pause]) == 1;
             }
         }
 
