@@ -31,5 +31,11 @@ namespace Prilarix.HuiChuan.Client
         {
             Logger.Error(message, ex);
         }
+
+        // The named logger CommandManager/DeleteManager writes its errors to (LogHelper.GetLogger("MessageBoxX")).
+        internal static ILog GetLogger(string name)
+        {
+            return LogManager.GetLogger(name);
+        }
     }
 }

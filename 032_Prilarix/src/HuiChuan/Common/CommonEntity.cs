@@ -451,6 +451,8 @@ namespace Prilarix.HuiChuan.Common
         阿里汇川助手_系统 = 1,
         阿里汇川助手_操作 = 2,
         阿里汇川助手_功能 = 3,
+        // 033 CommandManager/DeleteManager (its delete/re-add click counts) names it; no value shown: the next number.
+        DisCode = 4,
     }
 
     /// <summary>

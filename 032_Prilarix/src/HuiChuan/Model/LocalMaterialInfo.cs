@@ -234,6 +234,22 @@ namespace Prilarix.HuiChuan.Model
         // 032 AccountExportHelper.GetTitle (and BIdea.3): the spelling of NONE its callers use
         [AttachBinderData("无效")]
         None = NONE,
+
+        // 033 CommandManager/DeleteManager.DeleteIdea's names, each the type whose business class its case calls:
+        // WebIdea BIdea, SXDM BSmallPic, SXDM_SX the vertical picture (IdeaVerPicManager), SXDM_SP BThreePic,
+        // SXDM_Banner BIdeaHor (horizontal video), SXDM_FC BIdeaVer (vertical video), SXDM_BF BIdeaTopViewVerVideo,
+        // ProceduraIdea BProceduralIdea.
+        [AttachBinderData("创意")] WebIdea = Idea,
+        [AttachBinderData("小图")] SXDM = IdeaSmallPic,
+        [AttachBinderData("竖图")] SXDM_SX = IdeaVerPic,
+        [AttachBinderData("三图")] SXDM_SP = IdeaThreePic,
+        [AttachBinderData("横版视频")] SXDM_Banner = IdeaHorVideo,
+        [AttachBinderData("竖版视频")] SXDM_FC = IdeaVerVideo,
+        [AttachBinderData("TopView竖版视频")] SXDM_BF = IdeaTopViewVerVideo,
+        [AttachBinderData("程序化创意")] ProceduraIdea = ProceduralIdea,
+        // The same switch's two cases that call nothing: no meaning shown, numbered after ProceduralIdea.
+        ZJZS = 102,
+        SPZS = 103,
     }
 
     /// <summary>

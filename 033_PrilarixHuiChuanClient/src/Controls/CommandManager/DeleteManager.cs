@@ -188,7 +188,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                                 _SuccessCount = BSmallPic.DeleteIdea(account, _Dic[account], _Progress);
                                 break;
                             case ELocalMateriayType.SXDM_SX:
-                                _SuccessCount = BVerPic.DeleteIdea(account, _Dic[account], _Progress);
+                                _SuccessCount = IdeaVerPicManager.DeleteIdea(account, _Dic[account], _Progress);
                                 break;
                             case ELocalMateriayType.SXDM_SP:
                                 _SuccessCount = BThreePic.DeleteIdea(account, _Dic[account], _Progress);

@@ -1,0 +1,58 @@
+// The progress form that 033 CommandManager/DeleteManager runs its jobs in: Progress.Show(title, tip,
+// aSubmitAction, nCloseWaitingTimer) opens this client's progress popup on the progress and runs the job on
+// the thread pool with the popup to report to (the steps of OperationHelper.ShowCustomProgress, which stays out); ReportFinish fills
+// the bar and closes the popup after nCloseWaitingTimer seconds (0: at once), in RequrtMessageERo's countdown.
+using System;
+using System.Windows;
+using Prilarix.Common;
+using Prilarix.Control;
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    public partial class CustomProgress
+    {
+        private int closeWaitingTimer = 3;
+
+        public void ReportFinish()
+        {
+            if (closeWaitingTimer <= 0)
+            {
+                RequrtMessageOk();
+                return;
+            }
+            if (_progress != null)
+            {
+                _progress.SetComplete(ProgressState.FINISHED);
+            }
+            IsV3 = true;
+            etimer = closeWaitingTimer;
+            this.BeginInvoke(() =>
+            {
+                this.ProgressBar_Default.Value = this.ProgressBar_Default.Maximum;
+                this.Image_Publish_Ok.Visibility = Visibility.Visible;
+                this.textTopStracts.Visibility = Visibility.Visible;
+                this.textTopStracts.Text = etimer.ToString() + "秒之后关闭";
+                Timers.Elapsed += timer_Elapsed;
+            });
+        }
+
+        internal static void Show(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, int nCloseWaitingTimer)
+        {
+            InvokeHelper.Invoke(() =>
+            {
+                CustomProgress cprogress = new CustomProgress(progress, tip);
+                cprogress.closeWaitingTimer = nCloseWaitingTimer;
+                System.Threading.ThreadPool.QueueUserWorkItem(_ => aSubmitAction?.Invoke(cprogress));
+                ShellWindow.PopupShowDialog(title, cprogress, Application.Current.MainWindow);
+            });
+        }
+    }
+
+    internal static class ProgressShowExtensions
+    {
+        internal static void Show(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, int nCloseWaitingTimer = 3)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, nCloseWaitingTimer);
+        }
+    }
+}
