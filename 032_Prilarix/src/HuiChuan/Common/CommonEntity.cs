@@ -416,7 +416,10 @@ namespace Prilarix.HuiChuan.Common
         Ios = 2,
 
         // 033 BatchAddManager (BatchAdd's default promotion type); the next free bit
-        OTGeneralization = 8
+        OTGeneralization = 8,
+
+        // 033 ModuleBatchAddAction.SetType's default (no promotion type given: the batch-add title stays hidden)
+        Plan = None
     }
 
     /// <summary>
@@ -451,6 +454,8 @@ namespace Prilarix.HuiChuan.Common
         阿里汇川助手_系统 = 1,
         阿里汇川助手_操作 = 2,
         阿里汇川助手_功能 = 3,
+        // 033 CommandManager/DeleteManager (its delete/re-add click counts) names it; no value shown: the next number.
+        DisCode = 4,
     }
 
     /// <summary>
