@@ -416,10 +416,7 @@ namespace Prilarix.HuiChuan.Common
         Ios = 2,
 
         // 033 BatchAddManager (BatchAdd's default promotion type); the next free bit
-        OTGeneralization = 8,
-
-        // 033 ModuleBatchAddAction.SetType's default (no promotion type given: the batch-add title stays hidden)
-        Plan = None
+        OTGeneralization = 8
     }
 
     /// <summary>
