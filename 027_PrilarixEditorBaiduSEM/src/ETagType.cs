@@ -106,7 +106,9 @@ namespace Prilarix.Editor.BaiduSEM
         // 028 Controls/LeftGuideControl (账户树 arrows: the editor's operations)
         BaseOperate = 百度编辑器_操作,
         // 028 Controls/MainControl_Event (tab clicks of 账户结构/账户资产/账户推荐/账户报告)
-        Bussiness = 6
+        Bussiness = 6,
+        // 028 Controls/Progress/CustomProgress (the button that opens the finished job's log file)
+        打开查询计划文件 = 7
 
     }
 }

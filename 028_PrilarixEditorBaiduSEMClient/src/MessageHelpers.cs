@@ -1,6 +1,7 @@
 // The message boxes the Baidu SEM client's screens show under the names they call (IpConvert and GroupEdit's
 // Msg.Alert/Msg.Info, KeywordControl's MessageBoxX.Alert with a title, KeywordControl.6's Box.Info,
-// LeftGuideControl's MsgHelper.Tip): each shows the text in the editor's message box (JwMessageBox) with an OK
+// LeftGuideControl's MsgHelper.Tip, CustomProgress's Toast.Info with a title, ImportManager's ExMessageBoxsExpand.Show with a title and
+// whether a Cancel button shows): each shows the text in the editor's message box (JwMessageBox) with an OK
 // button.
 using System.Windows;
 using Prilarix.Control;
@@ -26,5 +27,16 @@ namespace Prilarix.Editor.BaiduSEM.Client
     internal static class MsgHelper
     {
         internal static MessageBoxResult Tip(string text, string title) => JwMessageBox.Show(text, title);
+    }
+
+    internal static class Toast
+    {
+        internal static MessageBoxResult Info(string text, string title) => JwMessageBox.Show(text, title);
+    }
+
+    internal static class ExMessageBoxsExpand
+    {
+        internal static MessageBoxResult Show(string text, string title, bool withCancel) =>
+            JwMessageBox.Show(text, title, withCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK);
     }
 }

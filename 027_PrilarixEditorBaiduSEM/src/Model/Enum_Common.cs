@@ -80,7 +80,9 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// </summary>
         [AttachBinderData("JBK格式")]
         JBK,
-
+        // 028 Controls/CommandManager/ImportExportManager: the account table export (AccountExport writes CSV) and the JW backup file.
+        XLSX = CSV,
+        JW = JBK,
     }
 
     /// <summary>

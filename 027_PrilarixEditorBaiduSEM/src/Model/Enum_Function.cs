@@ -68,6 +68,12 @@ namespace Prilarix.Editor.BaiduSEM.Model
         计划 = Plan,
         推广组 = Group,
         创意 = Idea,
+        // 028 Controls/CommandManager/DeleteManager (the types its delete jobs name, each the editor's own)
+        ModelPlan = Plan,
+        ModelGroup = Group,
+        ModelKeyword = Keyword,
+        ModelIdea = Idea,
+        ModelOcpcTarget = oCPC,
     }
 
     /// <summary>

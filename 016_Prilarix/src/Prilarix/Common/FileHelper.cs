@@ -9,7 +9,7 @@ namespace Prilarix.Common
     /// mark when the bytes read as UTF-8, else the system's default code page); IsFaileInUse answers
     /// whether another process holds the file open.
     /// </summary>
-    public static class FileHelper
+    public static partial class FileHelper
     {
         public static Encoding GetFileType(string path)
         {

@@ -110,5 +110,7 @@ namespace Prilarix.Common
     Ended = Success,
     // 008 Lanmenia Idea: a creative job that has finished.
     Finish = Success,
+    // 028 Controls/Progress/CustomProgress.IsFinished: a job the user has paused (still unfinished).
+    Suspend = Pause,
   }
 }

@@ -19,24 +19,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
     /// accounts in parallel inside a cancellable progress window, totals the items handled, and
     /// then raises one of the static refresh callbacks.
     /// </summary>
-    public class DeleteManager
+    public partial class DeleteManager
     {
-        /// <summary>
-        /// These callbacks are set by the interface. A null callback means no refresh happens,
-        /// because every call site uses ?.Invoke.
-        /// </summary>
-        public static Action<ELocalMateriayType, List<long>> Refresh;
-        /// <summary>
-        /// This takes a map from account ID to the item IDs touched in that account. The group,
-        /// keyword and idea jobs use it so the interface refreshes only those items, not whole
-        /// accounts.
-        /// </summary>
-        public static Action<ELocalMateriayType, Dictionary<long, List<long>>> RefreshMater;
-        public static Action<ELocalMateriayType, ConcurrentDictionary<long, List<long>>, bool> SetTreePause;
-        public static Action<ELocalMateriayType, ConcurrentDictionary<long, List<long>>, System.Windows.FontWeight> SetFont;
-        public static Action<ELocalMateriayType, ConcurrentDictionary<long, List<long>>, System.Windows.FontWeight> SetFontGroup;
-        public static Action<ELocalMateriayType, ConcurrentDictionary<long, List<long>>, string> SetTreeName;
-        public static Action<ELocalMateriayType, ConcurrentDictionary<long, List<KeyValueItem>>> SetTreeNewName; // 设置批量新名称
         
         /// <summary>
         /// 删除

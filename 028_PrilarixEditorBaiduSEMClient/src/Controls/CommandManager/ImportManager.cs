@@ -74,7 +74,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
                             Headers.Insert(1, "匹配模式");
                             _Progress.StartLog(Headers.ToArray());
 
-                            CsvImport _CsvImport = new CsvImport(_Progress, aData);
+                            Prilarix.Editor.BaiduSEM.ImportExport.Import.CsvImport _CsvImport = new Prilarix.Editor.BaiduSEM.ImportExport.Import.CsvImport(_Progress, aData);
                             _CsvImport.Import();
                             break;
                         case EImportType.Copy:

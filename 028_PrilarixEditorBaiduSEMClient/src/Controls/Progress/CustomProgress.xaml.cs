@@ -141,7 +141,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
             }
             catch (Exception ex)
             {
-                Prilarix.Common.RostLog.GetLog<CustomProgress>().Error("", ex);
+                LogHelper.Log.Error("", ex);
                 InvokeHelper.Invoke(new Action(() =>
                 {
                     Toast.Info("找不到文件路径", "提示");
