@@ -102,5 +102,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// <summary>展示结构</summary>
         [AttachBinderData("展示结构")]
         Show,
+        // 028 Common/CommonDataSource.GetParseTypeDataSource (the whole-parse choice, listed only on request)
+        ParseAll = 4,
     }
 }

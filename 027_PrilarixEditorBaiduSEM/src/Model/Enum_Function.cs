@@ -74,6 +74,8 @@ namespace Prilarix.Editor.BaiduSEM.Model
         ModelKeyword = Keyword,
         ModelIdea = Idea,
         ModelOcpcTarget = oCPC,
+        // 028 Common/CommonDataSource (the URL edit sources of the industry URL screen)
+        Industry = IndustryUrl,
     }
 
     /// <summary>

@@ -290,7 +290,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
             // With a real account the list comes from the account's conversion-tracking rows
             // rather than the enum, so its length and order follow the stored rows and duplicates
             // are kept.
-            DataReader reader = BOcpc.GetTranTrace(accId, null).Read();
+            IEnumerable<DataReaderItem> reader = BOcpc.GetTranTrace(accId, null).Read();
 
             foreach (DataReaderItem row in reader)
             {
@@ -332,7 +332,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
                 }
                 return dataSource;
             }
-            DataReader reader = BOcpc.GetTranTrace(accId, adataids).Read();
+            IEnumerable<DataReaderItem> reader = BOcpc.GetTranTrace(accId, adataids).Read();
 
             foreach (DataReaderItem row in reader)
             {
@@ -380,7 +380,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
 
             // On this path _transid must not be null, because Contains is called on it for every
             // row.
-            DataReader reader = BOcpc.GetTranTrace(accId, _dataids).Read();
+            IEnumerable<DataReaderItem> reader = BOcpc.GetTranTrace(accId, _dataids).Read();
 
             foreach (DataReaderItem row in reader)
             {
