@@ -80,7 +80,9 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// </summary>
         [AttachBinderData("JBK格式")]
         JBK,
-
+        // 028 Controls/CommandManager/ImportExportManager: the account table export (AccountExport writes CSV) and the JW backup file.
+        XLSX = CSV,
+        JW = JBK,
     }
 
     /// <summary>
@@ -100,5 +102,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// <summary>展示结构</summary>
         [AttachBinderData("展示结构")]
         Show,
+        // 028 Common/CommonDataSource.GetParseTypeDataSource (the whole-parse choice, listed only on request)
+        ParseAll = 4,
     }
 }
