@@ -25,7 +25,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Bll
 {
-    internal class EditorHelper
+    internal partial class EditorHelper
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static IResult RunSelectedIndexProgress<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> funcGetKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, IProgress> action, string title = "发布数据", string tip = "")
@@ -228,39 +228,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
             {
                 LogHelper.Log.Error("ProcessErrorLog", e2);
             }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ShowProgress(Progress progress, string title, string sucessTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0)
-        {
-            InvokeHelper.Invoke(new Action(delegate
-            {
-                CustomProgress cprogress = new CustomProgress(progress, sucessTip);
-                ThreadPoolHelper.Work(new Action(delegate
-                {
-                    if (action != null)
-                    {
-                        action(cprogress);
-                    }
-                }), string.Empty);
-                // The loop runs at most delayTime rounds of a 1 ms sleep plus a message pump. If
-                // the work finishes within that time, the dialog is never shown.
-                if (delayTime > 0)
-                {
-                    for (int i = 0; i < delayTime; i++)
-                    {
-                        if (cprogress != null && cprogress.IsFinished())
-                        {
-                            return;
-                        }
-                        Thread.Sleep(1);
-                        // Pumping messages keeps the UI responsive while the dispatcher thread
-                        // waits here.
-                        DoEventHelper.DoEvent();
-                    }
-                }
-                ShellWindow.PopupShowDialog(title, cprogress, Application.Current.MainWindow);
-            }), null, true, DispatcherPriority.Normal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
