@@ -14,11 +14,9 @@ namespace Prilarix.HuiChuan.Bll
         private static SqlColumn[] ColumnArray;
 
         /// <summary>
-        /// One batch of UpdateBindType (.3), in the form of the family's AddBindTagByID (.6) and the
-        /// sibling families' bind workers: a row whose level and bindings already match is left;
-        /// else both are written, an unedited row (tag 0) is marked edited (2) and its tag row
-        /// inserted, an edited one has its tag row updated. The updated rows are added to
-        /// _SuccessCount, and the progress moves by the batch size.
+        /// One batch of UpdateBindType (.3): the bind edit of ComponentBindCommands (the form of the
+        /// family's AddBindTagByID, .6, and the sibling families' bind workers). The updated rows are
+        /// added to _SuccessCount, and the progress moves by the batch size.
         /// </summary>
         private sealed class BindUpdateContext
         {
@@ -34,37 +32,12 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return;
                 }
-                Command select = ComponentLongChainEditor.Select(ComponentLongChainEditor.ComponentID, ComponentLongChainEditor.ComponentLevel,
-                    ComponentLongChainEditor.ComponentBindings, ComponentLongChainEditor.EditorTag, ComponentLongChainEditor.LocalStatus);
-                select.WhereBuilder = ComponentLongChainEditor.ComponentID == ids.ToArray();
                 List<Command> updates = new List<Command>();
                 List<Command> tags = new List<Command>();
-                foreach (DataReaderItem item in select.ExecuteDataReader(_Index).Read())
+                if (!ComponentBindCommands.Build(_Index, ComponentLongChainEditor, ComponentLongChainEditor.ComponentID, ComponentLongChainEditor.ComponentID == ids.ToArray(),
+                    ELocalMateriayType.ComponentLongChain, aBindLevel, aBindIDs, aProgress, updates, tags))
                 {
-                    if (aProgress != null && aProgress.IsCancel)
-                    {
-                        return;
-                    }
-                    if (BTag.CheckValue(ComponentLongChainEditor.ComponentLevel, item[ComponentLongChainEditor.ComponentLevel], (int)aBindLevel)
-                        && BTag.CheckValue(ComponentLongChainEditor.ComponentBindings, item[ComponentLongChainEditor.ComponentBindings], aBindIDs))
-                    {
-                        continue;
-                    }
-                    ParameterArray pars = new ParameterArray();
-                    BTag.GetParameter(ComponentLongChainEditor.ComponentLevel, (object)(int)aBindLevel, ref pars, true);
-                    BTag.GetParameter(ComponentLongChainEditor.ComponentBindings, (object)aBindIDs, ref pars, true);
-                    long id = (long)item[ComponentLongChainEditor.ComponentID];
-                    string localStatus = (string)item[ComponentLongChainEditor.LocalStatus];
-                    if ((int)item[ComponentLongChainEditor.EditorTag] == 0)
-                    {
-                        pars.Add(ComponentLongChainEditor.EditorTag, (int?)2, false);
-                        tags.Add(BTag.InsertTagCommand(id, 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentLongChain, localStatus, null));
-                    }
-                    else
-                    {
-                        tags.Add(BTag.UpdateTagCommand(id, ELocalMateriayType.ComponentLongChain, (int)item[ComponentLongChainEditor.EditorTag], localStatus, 0L));
-                    }
-                    updates.Add(ComponentLongChainEditor.Update((Parameters)pars, (WhereBuilder)(ComponentLongChainEditor.ComponentID == id)));
+                    return;
                 }
                 if (updates.Count > 0)
                 {
