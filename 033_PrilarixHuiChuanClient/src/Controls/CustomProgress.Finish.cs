@@ -1,6 +1,6 @@
 // The progress form that 033 CommandManager/DeleteManager runs its jobs in: Progress.Show(title, tip,
 // aSubmitAction, nCloseWaitingTimer) opens this client's progress popup on the progress and runs the job on
-// the thread pool with the popup to report to (the steps of OperationHelper.ShowCustomProgress, which stays out); ReportFinish fills
+// the thread pool with the popup to report to (through OperationHelper.ShowCustomProgress); ReportFinish fills
 // the bar and closes the popup after nCloseWaitingTimer seconds (0: at once), in RequrtMessageERo's countdown.
 using System;
 using System.Windows;
@@ -38,12 +38,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         internal static void Show(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, int nCloseWaitingTimer)
         {
-            InvokeHelper.Invoke(() =>
+            Helpers.OperationHelper.ShowCustomProgress(progress, title, tip, cprogress =>
             {
-                CustomProgress cprogress = new CustomProgress(progress, tip);
                 cprogress.closeWaitingTimer = nCloseWaitingTimer;
-                System.Threading.ThreadPool.QueueUserWorkItem(_ => aSubmitAction?.Invoke(cprogress));
-                ShellWindow.PopupShowDialog(title, cprogress, Application.Current.MainWindow);
+                aSubmitAction?.Invoke(cprogress);
             });
         }
     }

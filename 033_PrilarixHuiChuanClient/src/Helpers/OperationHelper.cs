@@ -29,7 +29,7 @@ using IResult = Prilarix.HuiChuan.Client.Controls.IResult;
 
 namespace Prilarix.HuiChuan.Client.Helpers
 {
-    internal class OperationHelper
+    internal partial class OperationHelper
     {
         private static DispatcherTimer _columnConfigTimer;
         private static ColumnConfigEnum _columnConfigType;
@@ -421,35 +421,6 @@ namespace Prilarix.HuiChuan.Client.Helpers
                 {
                     MLog.Error(GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(462064), ex);
                 }
-            });
-        }
-        /// <summary>
-        /// This overload wraps an existing Progress. Its default delay is 0, so the dialog is
-        /// always shown. It has no try/catch, so an exception escapes from the Invoke callback.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ShowCustomProgress(Progress progress, string title, string successTip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0)
-        {
-            InvokeHelper.Invoke(delegate
-            {
-                CustomProgress cprogress = new CustomProgress(progress, successTip);
-                ThreadPoolHelper.Work(delegate
-                {
-                    action?.Invoke(cprogress);
-                });
-                if (delayTime > 0)
-                {
-                    for (int j = 0; j < delayTime; j++)
-                    {
-                        if (cprogress != null && cprogress.IsFinished())
-                        {
-                            return;
-                        }
-                        Thread.Sleep(1);
-                        DoEventHelper.DoEvent();
-                    }
-                }
-                ShellWindow.PopupShowDialog(title, cprogress, System.Windows.Application.Current.MainWindow);
             });
         }
         /// <summary>
