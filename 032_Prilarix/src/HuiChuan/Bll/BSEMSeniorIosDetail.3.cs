@@ -182,16 +182,6 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
                 List<List<long>> splitList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
-                List<long> _usePlanAppIdea = new List<long>();
-                // Builds, once for the whole call, the set of idea ids whose plan has type 2. The
-                // chunks' worker (UpdateContext) does not read it.
-                Command command = IdeaList.Select(new SqlColumn[0]);
-                command.InnerJoin(PlanEditor, new ColumnPair[1] { new ColumnPair(IdeaList.PlanId, PlanEditor.PlanId) });
-                command.WhereBuilder = (PlanEditor.Type == 2);
-                foreach (DataReaderItem dr in command.ExecuteDataReader(_Index).Read())
-                {
-                    _usePlanAppIdea.Add((long)dr[IdeaList.IdeaId]);
-                }
                 int _SuccessCount = 0;
                 // Chunks run in parallel, so the shared success count is only changed through
                 // Interlocked. Each chunk has its own command list and timestamp.
