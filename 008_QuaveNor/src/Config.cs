@@ -59,6 +59,13 @@ namespace QuaveNor {
         }
 
         /// <summary>
+        /// The folder of one kind of downloaded file in the form 008's Ellanix Download asks it: GetDownFilePath.
+        /// </summary>
+        public static string GetPath(string name) {
+            return GetDownFilePath(name);
+        }
+
+        /// <summary>
         /// The platform's local material folder (the Lanmenia feed and editor calls): Prilarix.Data.Config's, by the platform's number.
         /// </summary>
         public static string GetUserMaterialPath(EPlatform plat, EForderType fType) {

@@ -183,7 +183,7 @@ namespace QuaveNor.Ellanix
                 KeywordId = KeywordId,
                 IdeaId = IdeaId,
                 Date = Date,
-                Device = Device,
+                Device = (EDevice)Device,
                 Searchword = Searchword,
                 Dialogue = Dialogue,
                 Fleave = Fleave,

@@ -120,7 +120,7 @@ namespace QuaveNor.Ellanix
                 IdeaId = IdeaId,
                 Date = Date,
                 Conv = Conv,
-                Device = Device,
+                Device = (EDevice)Device,
                 Searchword = Searchword,
             };
         }

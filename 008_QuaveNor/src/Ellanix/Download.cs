@@ -14,7 +14,7 @@ namespace QuaveNor.Ellanix
         static readonly global::ReportService.ReportService2 reportApi = new global::ReportService.ReportService2();
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void DownloadConvReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        public void DownloadConvReport(QuaveNor.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             // Report type 0 is the conversion report; the first delegate maps header names to
             // column positions and the second turns each row into a model tagged with device and
@@ -62,11 +62,11 @@ namespace QuaveNor.Ellanix
             {
                 Device = down.Device,
                 AccountId = auth.AccountId
-            }.ToModel(), new Func<Auth, ConvReport[], int>(DataManager.Methods.ConvReport_AddArray));
+            }.ToModel(), new Func<QuaveNor.Auth, ConvReport[], int>(DataManager.Methods.ConvReport_AddArray));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void DownloadConvCustomReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        public void DownloadConvCustomReport(QuaveNor.Auth auth, DownReport down, ProgressGroup progressGroup)
         {
             // Report type 1 is the custom conversion report; it shares the first seven header
             // names with type 0 and adds five of its own.
@@ -131,7 +131,7 @@ namespace QuaveNor.Ellanix
             {
                 Device = down.Device,
                 AccountId = auth.AccountId
-            }.ToModel(), new Func<Auth, ConvCustomReport[], int>(DataManager.Methods.ConvCustomReport_AddArray));
+            }.ToModel(), new Func<QuaveNor.Auth, ConvCustomReport[], int>(DataManager.Methods.ConvCustomReport_AddArray));
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace QuaveNor.Ellanix
         /// download the file, then read and save its rows.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void DownloadReport<T, Index>(Auth auth, int reportType, DownReport down, ProgressGroup progressGroup, Action<string, int, Index> action, Func<int, string[], Index, T> func, Func<Auth, T[], int> funcIn) where T : new() where Index : new()
+        private void DownloadReport<T, Index>(QuaveNor.Auth auth, int reportType, DownReport down, ProgressGroup progressGroup, Action<string, int, Index> action, Func<int, string[], Index, T> func, Func<QuaveNor.Auth, T[], int> funcIn) where T : new() where Index : new()
         {
             Progress getFile = new Progress(TextResource.Get(280), null);
             Progress fileStatus = new Progress(TextResource.Get(282), null);

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for a conversion report; each field is a column index, or -1 when the sheet
     /// has no such column.
     /// </summary>
-    public class ConvReportIndex
+    public partial class ConvReportIndex
     {
         internal volatile int time;
         internal volatile int keywordid;

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for a custom report; each field is a column index, or -1 when the sheet
     /// does not carry that column.
     /// </summary>
-    public class CustomReportIndex
+    public partial class CustomReportIndex
     {
         internal volatile int time;
         internal volatile int planid;

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Smallest group map: the Sogou sheet here carries only keyword, price, status flags and key
     /// id.
     /// </summary>
-    public class SogouGroupIndex
+    public partial class SogouGroupIndex
     {
         internal volatile int Keyword = -1;
         internal volatile int Price = -1;

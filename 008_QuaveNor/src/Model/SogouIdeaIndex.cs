@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for creative fields in the sogou_ sheet layout, which alone among the
     /// creative indexes here also maps the ad group id column.
     /// </summary>
-    public class SogouIdeaIndex
+    public partial class SogouIdeaIndex
     {
         internal volatile int sogou_adgroupid;
         internal volatile int sogou_ideaid;

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for keyword fields in the sogou_ sheet layout; each is a column index or -1
     /// when the header lacks it.
     /// </summary>
-    public class SogouKeywordIndex
+    public partial class SogouKeywordIndex
     {
         internal volatile int sogou_keywordid;
         internal volatile int sogou_keywordstatus;

@@ -1,6 +1,6 @@
 namespace QuaveNor.Model
 {
-    public class SogouPlanIndex
+    public partial class SogouPlanIndex
     {
         internal volatile int AdgroupId = -1;
         internal volatile int Adgroupidauditstatecode = -1;

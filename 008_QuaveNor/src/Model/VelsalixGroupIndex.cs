@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for a Velsalix group sheet, with Type and Price where the generic map has
     /// match and three price columns.
     /// </summary>
-    public class VelsalixGroupIndex
+    public partial class VelsalixGroupIndex
     {
         internal volatile int Type = -1;
         internal volatile int Keyword = -1;

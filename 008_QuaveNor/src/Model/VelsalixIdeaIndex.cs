@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for creative fields in the sm_ sheet layout; -1 marks a column not present
     /// in the header.
     /// </summary>
-    public class VelsalixIdeaIndex
+    public partial class VelsalixIdeaIndex
     {
         internal volatile int sm_ideaid;
         internal volatile int sm_ideastatus;

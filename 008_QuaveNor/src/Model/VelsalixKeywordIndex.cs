@@ -3,7 +3,7 @@ namespace QuaveNor.Model
     /// <summary>
     /// Column positions for keyword fields in the sm_ sheet layout; -1 marks a missing column.
     /// </summary>
-    public class VelsalixKeywordIndex
+    public partial class VelsalixKeywordIndex
     {
         internal volatile int sm_keywordid;
         internal volatile int sm_keywordstatus;

@@ -1,6 +1,6 @@
 namespace QuaveNor.Model
 {
-    public class VelsalixPlanIndex
+    public partial class VelsalixPlanIndex
     {
         internal volatile int AdGroupId = -1;
         internal volatile int Name = -1;

@@ -198,9 +198,9 @@ namespace QuaveNor.Velsalix
                 long fileId = (long)parent.Tag;
                 AuthHeader header = Convert(auth);
                 string accessToken = default;
-                // getDownloadHeaderInfo fills accessToken through the ref parameter and returns
+                // getDownloadHeaderInfo fills accessToken through the out parameter and returns
                 // the header bytes. Both are needed by the HTTP download in downFile.
-                byte[] headers = taskService.getDownloadHeaderInfo(header, fileId, ref accessToken);
+                byte[] headers = taskService.getDownloadHeaderInfo(header, fileId, out accessToken);
                 task.SetValue(0);
                 // The element order fileId, accessToken, headers is what downFile expects: objs[0]
                 // for the path, objs[1] as the token, objs[2] as the header bytes. The report
@@ -1272,7 +1272,7 @@ namespace QuaveNor.Velsalix
                 }
                 long fileId = (long)parent.Tag;
                 string s = default;
-                var Header = taskService.getDownloadHeaderInfo(Convert(auth), fileId, ref s);
+                var Header = taskService.getDownloadHeaderInfo(Convert(auth), fileId, out s);
                 // The order here is header bytes, token, file id. downReport reads objs[0],
                 // objs[1] and objs[2] in this order, which differs from the account-structure
                 // chain.

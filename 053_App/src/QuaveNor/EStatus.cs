@@ -63,6 +63,8 @@ namespace QuaveNor
         SuccessPart = PartFail,
         Portion = PartFail,
         Info = 10,
+        // The Sogou Download (008) checks a finished request as Complete: the same state as Success.
+        Complete = Success,
         // Spellings the Lanmenia feed (009) uses, each the value of the member of the same meaning.
         正常 = Success,
         Successed = Success,

@@ -18,5 +18,7 @@ namespace Prilarix.Common
     Bool = 5,
     // A share done, 058 Model.Download's report file download: no value shown, the number after Bool.
     Percent = 6,
+    // A value shown as a number (008 Velsalix Download's file step): Number.
+    Value = Number,
   }
 }

@@ -3,7 +3,7 @@ using QuaveNor.Velsalix;
 
 namespace QuaveNor.Velsalix
 {
-    public class Config
+    public partial class Config
     {
         /// <summary>
         /// The API host that serviceBaisc.BuildUrl puts in front of every path.

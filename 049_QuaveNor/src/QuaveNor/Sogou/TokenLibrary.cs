@@ -40,7 +40,7 @@ namespace QuaveNor.Sogou
         }
     }
 
-    public class Config
+    public partial class Config
     {
         internal static string apiHost = EndpointTable.GetString(2920);
         /// <summary>

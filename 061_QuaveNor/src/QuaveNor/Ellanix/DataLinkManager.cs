@@ -11,7 +11,7 @@ namespace QuaveNor.Ellanix
     /// Caches per platform and account whether the data link is open, so the permission service is
     /// queried once per account unless forced.
     /// </summary>
-    public class DataLinkManager
+    public partial class DataLinkManager
     {
         private static readonly object _lockObj = Resources.StringLookup.gfFs99K7AT(448);
         private static ConcurrentDictionary<int, ConcurrentDictionary<long, bool>> _plats =
