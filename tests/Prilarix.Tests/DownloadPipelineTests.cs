@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// 008 platform downloads (the IDownload classes MyDownload holds), each run as the report
+    /// screens start it: the report progress group against a stand-in API on 127.0.0.1, the rows
+    /// reaching the data layer's save slot (DataManager.Methods), as the platform's adapters build them.
+    /// </summary>
+    public class DownloadPipelineTests
+    {
+        private static byte[] Gzip(string text)
+        {
+            using (var ms = new MemoryStream())
+            {
+                using (var gz = new GZipStream(ms, CompressionMode.Compress))
+                {
+                    var b = Encoding.UTF8.GetBytes(text);
+                    gz.Write(b, 0, b.Length);
+                }
+                return ms.ToArray();
+            }
+        }
+
+        private static HttpListener Listen(out string prefix)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            prefix = "http://127.0.0.1:" + port + "/";
+            var listener = new HttpListener();
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void Velsalix_DownloadAccountReport_RunsTheReportSteps_AndSavesTheRows()
+        {
+            var listener = Listen(out string prefix);
+            var seen = new List<string>();
+            var server = Task.Run(() =>
+            {
+                for (int n = 0; n < 3; n++)
+                {
+                    var ctx = listener.GetContext();
+                    seen.Add(ctx.Request.RawUrl);
+                    byte[] answer;
+                    if (ctx.Request.RawUrl == "/getReport")
+                        answer = Gzip("{\"header\":{\"status\":0},\"body\":{\"taskId\":556}}");
+                    else if (ctx.Request.RawUrl == "/task/v1/getTaskState")
+                        answer = Gzip("{\"header\":{\"status\":0},\"body\":{\"taskId\":556,\"status\":\"TASK_FINISHED\"}}");
+                    else
+                        answer = Encoding.UTF8.GetBytes("日期,推广计划ID,展现量,点击量,消费\n2024-03-01,1,100,5,2.5\n2024-03-02,1,80,4,2\n");
+                    ctx.Response.ContentLength64 = answer.Length;
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            string host = QuaveNor.Velsalix.Config.ApiHost, temp = QuaveNor.Config.TempFilePath;
+            var authVelsalix = QuaveNor.Auth.AuthVelsalix;
+            var save = QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent;
+            var saved = new List<QuaveNor.Model.AccountReport>();
+            try
+            {
+                QuaveNor.Velsalix.Config.ApiHost = prefix;
+                QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "velsalix-down-" + Guid.NewGuid().ToString("N"));
+                QuaveNor.Auth.AuthVelsalix = a => new QuaveNor.Velsalix.AuthVelsalix { AccountId = a.AccountId, Token = "tok-6", Target = "acc-6" };
+                QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
+                var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Velsalix, AccountId = 9002, DataType = QuaveNor.EDataType.None };
+                var group = new Prilarix.Common.ProgressGroup("account report");
+
+                new QuaveNor.Velsalix.Download().DownloadAccountReport(auth, new QuaveNor.DownReport { StartDate = new DateTime(2024, 3, 1), EndDate = new DateTime(2024, 3, 2), Device = 1 }, group);
+                group.Run();
+
+                Assert.True(server.Wait(10000));
+                Assert.Equal(new[] { "/getReport", "/task/v1/getTaskState", "/task/v1/getFileDown" }, seen.ToArray());
+                Assert.Equal(2, saved.Count);
+                Assert.All(saved, r => Assert.Equal((int)QuaveNor.EPlatform.Velsalix, r.Plat));
+                Assert.All(saved, r => Assert.Equal(1, r.Device));
+            }
+            finally
+            {
+                QuaveNor.Velsalix.Config.ApiHost = host;
+                QuaveNor.Config.TempFilePath = temp;
+                QuaveNor.Auth.AuthVelsalix = authVelsalix;
+                QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent = save;
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void Sogou_DownloadAccountReport_RunsTheReportSteps_AndSavesTheZippedRows()
+        {
+            var listener = Listen(out string prefix);
+            var seen = new List<string>();
+            byte[] zip;
+            using (var ms = new MemoryStream())
+            {
+                using (var zs = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(ms))
+                {
+                    zs.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("report.csv"));
+                    var b = new UTF8Encoding(false).GetBytes("日期,账户,曝光,点击,消费\n2026-12-01,acc-9,10,2,1.5\n");
+                    zs.Write(b, 0, b.Length);
+                    zs.CloseEntry();
+                    zs.Finish();
+                    zip = ms.ToArray();
+                }
+            }
+            var server = Task.Run(() =>
+            {
+                for (int n = 0; n < 4; n++)
+                {
+                    var ctx = listener.GetContext();
+                    using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) r.ReadToEnd();
+                    seen.Add(ctx.Request.RawUrl);
+                    byte[] answer = n == 0 ? Encoding.UTF8.GetBytes("{\"status\":0,\"data\":{\"reportId\":\"r-78\"}}")
+                        : n == 1 ? Encoding.UTF8.GetBytes("{\"status\":0,\"data\":{\"isGenerated\":1}}")
+                        : n == 2 ? Encoding.UTF8.GetBytes("{\"status\":0,\"data\":{\"reportPath\":\"" + prefix + "files/r-78.zip\"}}")
+                        : zip;
+                    ctx.Response.ContentLength64 = answer.Length;
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            string sogouHost = QuaveNor.Sogou.Config.apiBaseUrl, temp = QuaveNor.Config.TempFilePath, token = QuaveNor.Sogou.TokenLibrary.SgClientToken;
+            var authSogou = QuaveNor.Auth.AuthSogou;
+            var save = QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent;
+            var saved = new List<QuaveNor.Model.AccountReport>();
+            var savedOnce = new System.Threading.ManualResetEventSlim();
+            try
+            {
+                QuaveNor.Sogou.Config.apiBaseUrl = prefix;
+                QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "sogou-down-" + Guid.NewGuid().ToString("N"));
+                QuaveNor.Sogou.TokenLibrary.SgClientToken = "sg-token";
+                QuaveNor.Auth.AuthSogou = a => new QuaveNor.Sogou.AuthSogou
+                {
+                    AccountId = a.AccountId, Username = "user-9", Password = "pw-9",
+                    ETokenType = (int)QuaveNor.Sogou.ETokenType.Token_SG_Client, State = QuaveNor.EAuthStatus.Normal
+                };
+                QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); savedOnce.Set(); return rows.Length; };
+                var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Sogou, AccountId = 9 };
+                var group = new Prilarix.Common.ProgressGroup("account report");
+
+                new QuaveNor.Sogou.Download().DownloadAccountReport(auth, new QuaveNor.DownReport { StartDate = new DateTime(2026, 12, 1), EndDate = new DateTime(2026, 12, 1), Device = 2 }, group);
+                group.Run();
+
+                Assert.True(savedOnce.Wait(20000));
+                Assert.True(server.Wait(5000));
+                Assert.Equal("/files/r-78.zip", seen[3]);
+                var row = Assert.Single(saved);
+                Assert.Equal(new DateTime(2026, 12, 1), row.Date);
+                Assert.Equal((int)QuaveNor.EPlatform.Sogou, row.Plat);
+                Assert.Equal(2, row.Device);
+            }
+            finally
+            {
+                QuaveNor.Sogou.Config.apiBaseUrl = sogouHost;
+                QuaveNor.Config.TempFilePath = temp;
+                QuaveNor.Sogou.TokenLibrary.SgClientToken = token;
+                QuaveNor.Auth.AuthSogou = authSogou;
+                QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent = save;
+                listener.Stop();
+            }
+        }
+    }
+}
