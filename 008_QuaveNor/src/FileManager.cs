@@ -6,7 +6,7 @@ namespace QuaveNor
     /// <summary>
     /// 文件管理
     /// </summary>
-    public class FileManager
+    public partial class FileManager
     {
         /// <summary>
         /// Fetches a file (an http(s) address, as 008 Sogou Report's report path, or a local path) to

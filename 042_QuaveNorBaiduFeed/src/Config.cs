@@ -6,7 +6,7 @@ namespace QuaveNor.Baidu.Feed
     /// <summary>
     /// 请求配置文件
     /// </summary>
-    public class Config
+    public partial class Config
     {
         /// <summary>
         /// 请求超时时间 默认30秒

@@ -3,7 +3,7 @@ using Prilarix.Common;
 
 namespace QuaveNor.Baidu.Feed
 {
-    internal class LogHelper
+    internal partial class LogHelper
     {
         /// <summary>
         /// The logger is created on first access to LogHelper and then reused for all Feed.Sdk

@@ -6,7 +6,7 @@ namespace QuaveNor.Model
     /// Column positions for a Baidu feed group sheet, covering titles, targeting, pricing, audit
     /// state and the image columns.
     /// </summary>
-    public class BaiduFeedGroupIndex
+    public partial class BaiduFeedGroupIndex
     {
         internal volatile int Type = -1;
         internal volatile int Title = -1;

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for feed creative fields; -1 marks a column that the imported sheet does
     /// not contain.
     /// </summary>
-    public class BaiduFeedIdeaIndex
+    public partial class BaiduFeedIdeaIndex
     {
         internal volatile int adgroupfeedid;
         internal volatile int ideatype;

@@ -1,6 +1,6 @@
 namespace QuaveNor.Model
 {
-    public class BaiduFeedPlanIndex
+    public partial class BaiduFeedPlanIndex
     {
         internal volatile int CampaignId = -1;
         internal volatile int UserId = -1;

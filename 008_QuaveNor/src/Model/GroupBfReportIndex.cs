@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for group-level report fields added on top of the base report index; -1
     /// means the sheet has no such column.
     /// </summary>
-    public class GroupBfReportIndex : BaseBfReportIndex
+    public partial class GroupBfReportIndex : BaseBfReportIndex
     {
         internal volatile int convtype;
         internal volatile int convkeytype;

@@ -4,7 +4,7 @@ namespace QuaveNor.Model
     /// Column positions for creative-level report fields added to the base index, -1 marking a
     /// missing column.
     /// </summary>
-    public class IdeaBfReportIndex : BaseBfReportIndex
+    public partial class IdeaBfReportIndex : BaseBfReportIndex
     {
         internal volatile int imp_ad;
         internal volatile int imp_spider;

@@ -311,7 +311,7 @@ namespace QuaveNor.Model
     /// <summary>
     /// Adds no members, so all of its shape comes from BaseBfReportIndex.
     /// </summary>
-    public class AccountBfReportIndex : BaseBfReportIndex
+    public partial class AccountBfReportIndex : BaseBfReportIndex
     {
 
     }

@@ -1,6 +1,6 @@
 namespace QuaveNor.Model
 {
-    public class PlanBfReportIndex : BaseBfReportIndex
+    public partial class PlanBfReportIndex : BaseBfReportIndex
     {
         internal volatile int residence_time51 = -1;
         internal volatile int valid_data51 = -1;

@@ -20,5 +20,7 @@ namespace Prilarix.Common
     Percent = 6,
     // A value shown as a number (008 Velsalix Download's file step): Number.
     Value = Number,
+    // A share done, the Baidu feed Download's steps (008): Percent.
+    Scale = Percent,
   }
 }
