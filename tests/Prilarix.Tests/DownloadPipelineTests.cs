@@ -172,5 +172,72 @@ namespace Prilarix.Tests
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void BaiduFeed_DownloadAccountReport_FetchesAndUnpacksTheReport_AndSavesItsRows()
+        {
+            var listener = Listen(out string prefix);
+            var seen = new List<string>();
+            byte[] tgz;
+            using (var ms = new MemoryStream())
+            {
+                using (var gz = new ICSharpCode.SharpZipLib.GZip.GZipOutputStream(ms) { IsStreamOwner = false })
+                using (var tar = new ICSharpCode.SharpZipLib.Tar.TarOutputStream(gz, Encoding.UTF8))
+                {
+                    var b = Encoding.UTF8.GetBytes("date\n20261201\n20261202\n");
+                    var entry = ICSharpCode.SharpZipLib.Tar.TarEntry.CreateTarEntry("report.csv");
+                    entry.Size = b.Length;
+                    tar.PutNextEntry(entry);
+                    tar.Write(b, 0, b.Length);
+                    tar.CloseEntry();
+                }
+                tgz = ms.ToArray();
+            }
+            var server = Task.Run(() =>
+            {
+                for (int n = 0; n < 4; n++)
+                {
+                    var ctx = listener.GetContext();
+                    using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) r.ReadToEnd();
+                    seen.Add(ctx.Request.RawUrl);
+                    byte[] answer = n == 0 ? Encoding.UTF8.GetBytes("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"reportId\":\"bf-1\"}]}}")
+                        : n == 1 ? Encoding.UTF8.GetBytes("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"isGenerated\":3}]}}")
+                        : n == 2 ? Encoding.UTF8.GetBytes("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"reportFilePath\":\"" + prefix + "files/bf-1.tar.gz\"}]}}")
+                        : tgz;
+                    ctx.Response.ContentLength64 = answer.Length;
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            string host = QuaveNor.Baidu.Feed.Config.ApiHost, temp = QuaveNor.Config.TempFilePath;
+            var authFeed = QuaveNor.Auth.AuthBaiduFeed;
+            var save = QuaveNor.DataManager.Methods.AccountBfReport_AddArrayEvent;
+            var saved = new List<QuaveNor.Model.AccountBfReport>();
+            try
+            {
+                QuaveNor.Baidu.Feed.Config.ApiHost = prefix;
+                QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "bf-down-" + Guid.NewGuid().ToString("N"));
+                QuaveNor.Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-2", Password = "p", Token = "t", State = QuaveNor.EAuthStatus.Normal };
+                QuaveNor.DataManager.Methods.AccountBfReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
+                var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.BaiduFeed, AccountId = 31 };
+                var group = new Prilarix.Common.ProgressGroup("account report");
+
+                new QuaveNor.Baidu.Feed.Download().DownloadAccountReport(auth, new QuaveNor.DownReport { StartDate = new DateTime(2026, 12, 1), EndDate = new DateTime(2026, 12, 2) }, group);
+                group.Run();
+
+                Assert.True(server.Wait(10000));
+                Assert.Equal("/files/bf-1.tar.gz", seen[3]);
+                Assert.Equal(2, saved.Count);
+                Assert.All(saved, r => Assert.Equal(31, r.AccountId));
+            }
+            finally
+            {
+                QuaveNor.Baidu.Feed.Config.ApiHost = host;
+                QuaveNor.Config.TempFilePath = temp;
+                QuaveNor.Auth.AuthBaiduFeed = authFeed;
+                QuaveNor.DataManager.Methods.AccountBfReport_AddArrayEvent = save;
+                listener.Stop();
+            }
+        }
     }
 }
