@@ -47,7 +47,7 @@ public class AccountProvDayItem : ExGridDataItem
 		{
 			// The cast throws if the stored value is not a string. A null value passes the cast,
 			// and the null check below then turns it into "".
-			string obj = (string)base[Account.AccountName];
+			string obj = (string)base[Prilarix.Data.V3.TouTiao.Account.AccountName];
 			if (obj != null)
 			{
 				// ToString on a string returns the same text, so this returns obj itself.

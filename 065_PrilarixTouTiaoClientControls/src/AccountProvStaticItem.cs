@@ -1,5 +1,4 @@
 using Prilarix.Control;
-using Prilarix.Data.V3.Toutiao;
 using static Prilarix.Data.V3.TouTiao;
 using System;
 
@@ -35,7 +34,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// The cast to string expects either a stored string or null. A null shows the "--"
         /// placeholder, and any other stored type throws InvalidCastException on this read.
         /// </summary>
-        public string accountname => (string)base[Account.AccountName] ?? "--";
+        public string accountname => (string)base[Prilarix.Data.V3.TouTiao.Account.AccountName] ?? "--";
         /// <summary>
         /// This is a constant, so every row shows the same device text whatever its data holds.
         /// </summary>

@@ -5,7 +5,6 @@ using Prilarix.Data.V3;
 using static Prilarix.TouTiao.Client.RegionReport_AccountStatic;
 using System.Reflection.Emit;
 using static Prilarix.Data.V3.TouTiao;
-using Account = Prilarix.Data.V3.TouTiao.Account;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -54,7 +53,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The indexer may return null when the row has no name column. The getter then
                 // returns a fixed placeholder string, and the same placeholder is used for
                 // province and city.
-                object o = this[Account.AccountName];
+                object o = this[Prilarix.Data.V3.TouTiao.Account.AccountName];
                 // ToString is used instead of a cast, so a name stored as any type still shows as
                 // text.
                 return o != null ? o.ToString() : t6e5ywWKXeEM19hsxc.X5eoojyO50OBJMJRy4.dHAPkMCuhwp(0x192E);

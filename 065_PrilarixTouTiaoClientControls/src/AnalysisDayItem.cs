@@ -50,7 +50,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The explicit cast tolerates a null field but throws if the stored value is not a
                 // string; null becomes an empty cell rather than a null binding.
-                string value = (string)base[Account.AccountName];
+                string value = (string)base[Prilarix.Data.V3.TouTiao.Account.AccountName];
                 if (value != null)
                 {
                     return value;

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Toutiao;
 using static Prilarix.Data.V3.TouTiao;
 using System;
 using Prilarix.ExControl;
@@ -48,7 +47,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             // The cast gives null when the field is unset, and the fallback shows an empty cell
             // instead of null.
-            get { return (string)this[Account.AccountName] ?? ""; }
+            get { return (string)this[Prilarix.Data.V3.TouTiao.Account.AccountName] ?? ""; }
         }
 
         public string device

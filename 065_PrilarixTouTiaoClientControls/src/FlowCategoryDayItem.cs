@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using static Prilarix.Data.V3.TouTiao;
-using Prilarix.Data.V3.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -42,7 +41,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The explicit string cast yields null for a missing value and throws for a
                 // non-string one; null is turned into an empty string so the cell never binds to
                 // null.
-                string obj2 = (string)base[Account.AccountName];
+                string obj2 = (string)base[Prilarix.Data.V3.TouTiao.Account.AccountName];
                 if (obj2 != null)
                 {
                     return obj2.ToString();
@@ -281,56 +280,56 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The funnel rates from here on are read through TableLiveRoomReport fields, not
                 // LiveRoomFlowCategoryReport; the row must hold values under those fields for
                 // these cells to show data.
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.LiveDuration60sCountToLiveWatchCountRate]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).LiveDuration60sCountToLiveWatchCountRate]);
             }
         }
         public string clickproductcounttoliveduration60scountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.ClickProductCountToLiveDuration60sCountRate]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).ClickProductCountToLiveDuration60sCountRate]);
             }
         }
         public string liveorderscounttoclickproductcountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.LiveOrdersCountToClickProductCountRate]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).LiveOrdersCountToClickProductCountRate]);
             }
         }
         public string payordercounttoliveorderscountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.PayOrderCountToLiveOrdersCountRate]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).PayOrderCountToLiveOrdersCountRate]);
             }
         }
         public string liveduration60sucounttolivewatchucountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.LiveDuration60sUcountToLiveWatchUcountRate]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).LiveDuration60sUcountToLiveWatchUcountRate]);
             }
         }
         public string clickproductucounttoliveduration60sucountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.ClickProductUcountToLiveDuration60sUcountRate]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).ClickProductUcountToLiveDuration60sUcountRate]);
             }
         }
         public string orderucounttoclickproductucountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.OrderUcountToClickProductUcountRate]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).OrderUcountToClickProductUcountRate]);
             }
         }
         public string payorderucounttoorderucountrate
         {
             get
             {
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.PayOrderUcountToOrderUcountRate]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).PayOrderUcountToOrderUcountRate]);
             }
         }
         public string livecardiconcomponentclickcount
@@ -353,7 +352,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Component click-through rate is also read from the TableLiveRoomReport field
                 // set.
-                return DisplayHelper.DoublePercent((double?)base[TableLiveRoomReport.LiveComponentCtr]);
+                return DisplayHelper.DoublePercent((double?)base[((Prilarix.Data.V3.Toutiao.TableLiveRoomReport)Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport).LiveComponentCtr]);
             }
         }
         public string liveappdownloadstartcount

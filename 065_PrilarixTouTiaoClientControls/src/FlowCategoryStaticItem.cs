@@ -23,7 +23,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// Account name and first traffic category fall back to an empty string when the stored
         /// value is null, so the grid never shows a null.
         /// </summary>
-        public string accountname => (string)this[Account.AccountName] ?? "";
+        public string accountname => (string)this[Prilarix.Data.V3.TouTiao.Account.AccountName] ?? "";
         /// <summary>
         /// Device is always empty in this breakdown, which keeps the column present but blank.
         /// </summary>

@@ -50,7 +50,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             // A missing name shows as "-". The explicit string cast throws if the stored value is
             // some other non-null type.
-            get { return (string)this[Account.AccountName] ?? "-"; }
+            get { return (string)this[Prilarix.Data.V3.TouTiao.Account.AccountName] ?? "-"; }
         }
         
         /// <summary>

@@ -50,7 +50,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The (string) cast throws InvalidCastException if the stored value is not a
                 // string. A missing value comes back as null and shows as an empty cell.
-                string value = (string)base[Account.AccountName];
+                string value = (string)base[Prilarix.Data.V3.TouTiao.Account.AccountName];
 
                 if (value != null)
                 {

@@ -42,7 +42,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// A missing name shows as a single space rather than an empty string or null. The
         /// province, city, plan and group columns below follow the same rule.
         /// </summary>
-        public string accountname => this[Account.AccountName]?.ToString() ?? " ";
+        public string accountname => this[Prilarix.Data.V3.TouTiao.Account.AccountName].Value?.ToString() ?? " ";
         /// <summary>
         /// Always blank. This row type never fills the device column.
         /// </summary>
@@ -54,10 +54,10 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         public string day => Prilarix.Common.DateTimeHelper.GetDateTimeByDay((int)Key[0]).ToString("yyyy-MM-dd");
 
-        public string provincename => this[PlanRegionReport.ProvinceName]?.ToString() ?? " ";
-        public string cityname => this[PlanRegionReport.CityName]?.ToString() ?? " ";
-        public string planname => this[PlanList.PlanName]?.ToString() ?? " ";
-        public string groupname => this[GroupList.GroupName]?.ToString() ?? " ";
+        public string provincename => this[PlanRegionReport.ProvinceName].Value?.ToString() ?? " ";
+        public string cityname => this[PlanRegionReport.CityName].Value?.ToString() ?? " ";
+        public string planname => this[PlanList.PlanName].Value?.ToString() ?? " ";
+        public string groupname => this[GroupList.GroupName].Value?.ToString() ?? " ";
         /// <summary>
         /// The indexer result is unboxed straight to long?. A null field gives null, but a field
         /// stored as a boxed int or double throws InvalidCastException instead of converting. The

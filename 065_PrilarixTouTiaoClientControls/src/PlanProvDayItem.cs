@@ -53,7 +53,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // Adding string.Empty turns a missing (null) field into "" rather than null. Any
                 // other value becomes its ToString() text. Names in this class therefore never
                 // come back as null.
-                return this[Account.AccountName] + string.Empty;
+                return this[Prilarix.Data.V3.TouTiao.Account.AccountName] + string.Empty;
             }
         }
 

@@ -56,7 +56,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string accountname
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return (this[Prilarix.Data.V3.TouTiao.Account.AccountName] != null ? this[Prilarix.Data.V3.TouTiao.Account.AccountName].ToString() : "*"); }
+			get { return (this[Prilarix.Data.V3.TouTiao.Account.AccountName].Value != null ? this[Prilarix.Data.V3.TouTiao.Account.AccountName].ToString() : "*"); }
 		}
 		/// <summary>
 		/// The device column is fixed at "-" for every row, because this report is broken down by
@@ -85,7 +85,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string provincename
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return (this[Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis.ProvinceName] != null ? this[Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis.ProvinceName].ToString() : "*"); }
+			get { return (this[Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis.ProvinceName].Value != null ? this[Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis.ProvinceName].ToString() : "*"); }
 		}
 		/// <summary>
 		/// Falls back to "*" when the plan name is absent.
@@ -93,7 +93,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string planname
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return (this[Prilarix.Data.V3.TouTiao.PlanList.PlanName] != null ? this[Prilarix.Data.V3.TouTiao.PlanList.PlanName].ToString() : "*"); }
+			get { return (this[Prilarix.Data.V3.TouTiao.PlanList.PlanName].Value != null ? this[Prilarix.Data.V3.TouTiao.PlanList.PlanName].ToString() : "*"); }
 		}
 		/// <summary>
 		/// Falls back to "*" when the group name is absent.
@@ -101,7 +101,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		public string groupname
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return (this[Prilarix.Data.V3.TouTiao.GroupList.GroupName] != null ? this[Prilarix.Data.V3.TouTiao.GroupList.GroupName].ToString() : "*"); }
+			get { return (this[Prilarix.Data.V3.TouTiao.GroupList.GroupName].Value != null ? this[Prilarix.Data.V3.TouTiao.GroupList.GroupName].ToString() : "*"); }
 		}
 		/// <summary>
 		/// This column reads a count. The field is a statistics field, reached by casting the
