@@ -1,78 +1,25 @@
-// Written because no part holds the 计划地域分日 view that RegionReportControl shows (RegionReportControl
-// creates it, clears it and hands it the date range and accounts through RefreshData): the plainest
-// code-behind its callers imply, in the form of the other clients' report views.
+// Written because no part holds the 计划地域分日 view that RegionReportControl shows: the plainest
+// code-behind its callers imply (the grid work is ReportGridContent's).
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
-using Prilarix.ExControl;
 using Prilarix.TouTiao.Client.Controls;
-using Prilarix.TouTiao.Helper;
 
 namespace Prilarix.TouTiao.Client
 {
     /// <summary>
     /// 计划地域分日
     /// </summary>
-    public partial class RegionReport_PlanDay : MainControlContent
+    public partial class RegionReport_PlanDay : ReportGridContent
     {
-        private readonly SearchCache _SearchCache;
-
         public RegionReport_PlanDay()
         {
             InitializeComponent();
-            _SearchCache = new SearchCache(GetCommand());
-            this.JwDataGrid_Report.GetSearchIndex = GetIndexs;
-            this.JwDataGrid_Report.LoadData = c => _SearchCache.GetIndexs<PlanDayItem>(GetIndexs(c));
-            this.JwDataGrid_Report.InitDataGrid(_SearchCache);
-        }
-
-        public override void RefreshData()
-        {
-            this.JwDataGrid_Report.ToRefreshData();
-        }
-
-        /// <summary>
-        /// 清空
-        /// </summary>
-        public void Clear()
-        {
-            this.JwDataGrid_Report.ClearDataSource();
-        }
-
-        /// <summary>
-        /// One search index per selected account, each with the grid's condition.
-        /// </summary>
-        private SearchIndex[] GetIndexs(ExGridDataCondition condition)
-        {
-            List<SearchIndex> indexs = new List<SearchIndex>();
-            int dayStart = Prilarix.Data.V3.Tools.GetDay(_SDate);
-            int dayEnd = Prilarix.Data.V3.Tools.GetDay(_EDate);
-            foreach (var item in SelectTreeItems)
-            {
-                SearchIndex si = new SearchIndex();
-                si.Index = DBKeyHelper.GetDBIndex(item.accId);
-                WhereBuilder where = new WhereBuilder();
-                if (_Device >= 0)
-                {
-                    where.And(global::Prilarix.Data.V3.TouTiao.PlanRegionReport.Device == _Device);
-                }
-                where.And(global::Prilarix.Data.V3.TouTiao.PlanRegionReport.Day >= dayStart & global::Prilarix.Data.V3.TouTiao.PlanRegionReport.Day <= dayEnd);
-                where.And(condition.Where);
-                si.Where = where;
-                indexs.Add(si);
-            }
-            _SearchCache.Sort = condition.Sort;
-            return indexs.ToArray();
-        }
-
-        private Command GetCommand()
-        {
             Command command = global::Prilarix.Data.V3.TouTiao.PlanRegionReport.Select(global::Prilarix.Data.V3.TouTiao.PlanRegionReport.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.PlanList.PlanName, global::Prilarix.Data.V3.TouTiao.GroupList.GroupName, global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.PlanList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanRegionReport.PlanId, global::Prilarix.Data.V3.TouTiao.PlanList.PlanId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanList.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            return command;
+            InitReportGrid<PlanDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionReport, command);
         }
     }
 }

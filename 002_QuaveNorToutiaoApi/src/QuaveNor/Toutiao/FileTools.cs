@@ -1,0 +1,53 @@
+// The File and Tools calls of the TouTiao client's screens (065), in the form they call them: each hands
+// on to the built Toutiao Material class (008), which holds these material and tools calls under its
+// own name and makes them through this part's ToolsService/AdvertiserService endpoints.
+using System.Collections.Generic;
+using QuaveNor.Toutiao.Api;
+using QuaveNor.Model;
+using QuaveNor.Toutiao.Model;
+using Log = global::QuaveNor.Model.Log;
+using ImageInfo = global::QuaveNor.Toutiao.Model.ImageInfo;
+using VideoInfo = global::QuaveNor.Toutiao.Model.VideoInfo;
+using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
+using VideoFileInfo = global::QuaveNor.Toutiao.Model.VideoFileInfo;
+
+namespace QuaveNor.Toutiao
+{
+    public partial class File
+    {
+        public static Return<Ellanix.Cloud.MFileInfo> UploadImage(long accountId, string imagePath, string imageName = "") => Material.UploadImage(accountId, imagePath, imageName);
+
+        public static Return<Ellanix.Cloud.MFileInfo> UploadVideo(long accountId, string videoPath, string videoName = "") => Material.UploadVideo(accountId, videoPath, videoName);
+
+        public static ReturnArray<ImageFileInfo> ImageList(long accountId, List<long>? matIds = null) => Material.ImageList(accountId, matIds);
+
+        public static ReturnArray<ImageFileInfo> ImageList(long accountId, List<string> imageMd5s) => Material.ImageList(accountId, imageMd5s);
+
+        public static ReturnArray<ImageFileInfo> ImageListByImageId(long accountId, List<string> imageIds) => Material.ImageListByImageId(accountId, imageIds);
+
+        public static ReturnArray<VideoFileInfo> VideoList(long accountId, List<long>? videoIds = null) => Material.VideoList(accountId, videoIds);
+
+        public static ReturnArray<VideoFileInfo> VideoList(long accountId, string videoIds) => Material.VideoList(accountId, videoIds);
+
+        public static ReturnArray<VideoFileInfo> VideoList(long accountId, List<string> videoMd5s) => Material.VideoList(accountId, videoMd5s);
+
+        public static ReturnArray<VideoFileInfo> VideoListByVideoId(long accountId, List<string> videoIds) => Material.VideoListByVideoId(accountId, videoIds);
+
+        public static ReturnArray<ImageInfo> ListImage(long accountId, FileImageGet datas) => Material.ListImage(accountId, datas);
+
+        public static ReturnArray<VideoInfo> ListVideo(long accountId, FileVideoGet ddata) => Material.ListVideo(accountId, ddata);
+
+        public static ReturnArray<FileMaterial> MaterialBind(long accountId, FileMaterialInfo[] datas) => Material.MaterialBind(accountId, datas);
+    }
+
+    public partial class Tools
+    {
+        public static ReturnArray<ToolsIesAccountSearchItem> ListToolsAccountSearch(long accountId, ToolsIesAccountSearch ddata) => Material.ListToolsAccountSearch(accountId, ddata);
+
+        public static ReturnArray<ToolsAdIndustryGetItem> ListToolsIndustry(long accountId, ToolsAdIndustryGet ddata) => Material.ListToolsIndustry(accountId, ddata);
+
+        public static Return<ToolsPromotionCard> ListToolsPromotionCard(long accountId, ToolsPromotionCardList ddata) => Material.ListToolsPromotionCard(accountId, ddata);
+
+        public static ReturnArray<ToolsAdConvertQueryList> AdConvertQuery(long accountId, ToolsAdConvertQuery ddata) => Material.AdConvertQuery(accountId, ddata);
+    }
+}
