@@ -649,7 +649,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             var result = AppConfigControlHelper.Do<GroupEdit>(() => itemAdd, item =>
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
 
@@ -774,7 +774,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             var result = AppConfigControlHelper.Do<GroupEdit>(() => itemAddPlans, item =>
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     var groupReturn = Group.Edit(item.accId, item.keys.ToArray());
@@ -884,7 +884,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             var result = AppConfigControlHelper.DoBool<long>(GetSelectedIndices, (item) =>
              {
-                 Progress sp = new Progress();
+                 Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                  sp.StartRunFunction = (p, parent) =>
                  {
                      foreach (var key in item.keys)
@@ -1120,7 +1120,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 var progresses = new List<IProgress>();
                 foreach (var itemkeys in allkeysList)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     var groupTtEditors = new List<GroupEdit>();
                     sp.StartRunFunction = (p, parent) =>
                     {
@@ -1254,7 +1254,7 @@ namespace Prilarix.TouTiao.Client.Controls
              {
                  int limit = OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Group, EOperationType.Update);
                  var allkeysList = ListSplitHelper<long>.SplitByCount(item.keys, limit);
-                 Progress sp = new Progress();
+                 Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                  sp.StartRunFunction = (p, parent) =>
                  {
                      foreach (var itemkeys in allkeysList)
@@ -1351,7 +1351,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<List<long>> Items = ListSplitHelper<long>.SplitByCount(item.keys, 1);
                 foreach (var its in Items)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         // A null result means this campaign is skipped. The step still reports
@@ -1764,7 +1764,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     var progresses = new List<IProgress>();
                     foreach (var idList in chunks)
                     {
-                        Progress sp = new Progress();
+                        Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
                             var groupReturn = Group.Edit(item.accId, idList.Select(k => new GroupEdit { AccountId = item.accId, GroupId = MyConvert.ToLong(k.Key, 0), GroupName = k.Value }).ToArray());
@@ -1817,7 +1817,7 @@ namespace Prilarix.TouTiao.Client.Controls
                          // with a limit of 100 become three calls of 100, 100 and 50.
                          int limit = OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Group, EOperationType.Update);
                          var allkeysList = ListSplitHelper<long>.SplitByCount(item.keys, limit);
-                         Progress sp = new Progress();
+                         Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                          sp.StartRunFunction = (p, parent) =>
                          {
                              foreach (var itemkeys in allkeysList)

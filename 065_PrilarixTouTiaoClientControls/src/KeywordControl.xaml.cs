@@ -1100,7 +1100,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     // One progress step per plan; each step's API call covers all that plan's
                     // batches.
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         ReturnArray<KeywordInfo> c = QuaveNor.Toutiao.KeyWord.Add(item.accId, fitem.ToArray());
@@ -1161,7 +1161,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<Prilarix.Common.IProgress> ps = new List<Prilarix.Common.IProgress>();
                 foreach (KeyWordEdit keyWord in keyWords)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         // An empty keyword list means nothing to send for this step.
@@ -1210,7 +1210,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<Prilarix.Common.IProgress> ps = new List<Prilarix.Common.IProgress>();
                 foreach (KeyWordEdit keyWord in keyWords)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         if (keyWord.Keywords.Count == 0)
@@ -1276,7 +1276,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<Prilarix.Common.IProgress> ps = new List<Prilarix.Common.IProgress>();
                 foreach (KeyWordEdit keyWord in keyWords)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         if (keyWord.Keywords.Count == 0)
@@ -1365,7 +1365,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     PlanId = kwDel.PlanId,
                     KeywordIds = new long[] { kwDel.Keywords.First().KeywordId }
                 };
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     ReturnArray<KeywordInfo> c = null;
