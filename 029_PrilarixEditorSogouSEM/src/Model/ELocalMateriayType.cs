@@ -168,6 +168,14 @@ namespace Prilarix.Editor.SogouSEM.Model
 		关键词 = Keyword,
 		/// <summary>030 ParaEditManager: the plan level whose tree font it sets.</summary>
 		[AttachBinderData("推广计划")]
-		PlanPc = Plan
+		PlanPc = Plan,
+		// Chosen (RULINGS 4): no file shows these values; numbered after the largest (51), Creative as the idea's other name.
+		[AttachBinderData("皇冠")]
+		Crown = 52,
+		[AttachBinderData("创意与关键词")]
+		创意与关键词 = 53,
+		[AttachBinderData("媒体")]
+		媒体 = 54,
+		Creative = Idea
 	}
 }

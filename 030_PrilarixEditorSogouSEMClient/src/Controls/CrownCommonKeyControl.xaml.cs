@@ -1,3 +1,4 @@
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Data.V3;

@@ -856,7 +856,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 List<SearchKey> _Keys = JwDataGrid_Content.GetSelectedKeys();
                 if (_Keys == null || _Keys.Count == 0)
                 {
-                    MessageHelper.Show("请先选中相应项", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
                 TrackingManager.ClickAsync(ETrackCode.Button, 1012000, "推广创意__左上角面板含有搜索框__导出Excel");
@@ -1182,7 +1182,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!this.HasSelected())
                 {
-                    MessageHelper.Show("请先选择账户", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选择账户", "请确认", false);
                     return;
                 }
 
@@ -1271,7 +1271,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!this.HasSelected())
                 {
-                    MessageHelper.Show("请先选中相应项", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
                 ModuleWordEdit edit = new ModuleWordEdit(ELocalMateriayType.Creative, GetExSelectedKey, RefreshGrid, GetSelectedCount, mParameterModel);
@@ -1295,7 +1295,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!this.HasSelected())
                 {
-                    MessageHelper.Show("请先选择账户", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选择账户", "请确认", false);
                     return;
                 }
                 ModuleURLEdit edit = new ModuleURLEdit(ELocalMateriayType.Creative, GetExSelectedKey, RefreshGrid, GetSelectedCount, mTrackUrlModel);
@@ -1320,14 +1320,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 int mSelectCount = GetSelectedCount();
                 if (mSelectCount == 0)
                 {
-                    MessageHelper.Show("请先选中相应项", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
                 // Copy and cut are limited to 5000 selected rows. Larger selections are refused
                 // before any keys are read.
                 if (mSelectCount > 5000)
                 {
-                    MessageHelper.Show("工具要求限制在5000之内哦~", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("工具要求限制在5000之内哦~", "请确认", false);
                     return;
                 }
                 // The last argument is 100 when the toolbar button is the sender, and 0 for the
@@ -1499,12 +1499,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 int mSelectCount = this.JwDataGrid_Content.SelectedCount;
                 if (mSelectCount == 0)
                 {
-                    MessageHelper.Show("请先选中相应项", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
                 if (mSelectCount > 5000)
                 {
-                    MessageHelper.Show("工具要求限制在5000之内哦~", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("工具要求限制在5000之内哦~", "请确认", false);
                     return;
                 }
                 if (sender is JwButtonImage)
@@ -1550,7 +1550,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!this.HasSelected())
                 {
-                    MessageHelper.Show("请先选中相应项", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
 
@@ -1576,7 +1576,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!this.HasSelected())
                 {
-                    MessageHelper.Show("请先选中相应项", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
 
@@ -1600,7 +1600,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!this.HasSelected())
                 {
-                    MessageHelper.Show("请先选中相应项", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
 
@@ -1647,7 +1647,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 if (!this.HasSelected())
                 {
-                    MessageHelper.Show("请先选中相应项", "请确认", false);
+                    Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
                 UploadWindow upload = new UploadWindow(GetSelectedDictionary, ELocalMateriayType.Creative, false);

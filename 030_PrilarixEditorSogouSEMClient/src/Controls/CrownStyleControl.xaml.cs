@@ -464,7 +464,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 				var keys = this.JwDataGrid_Content.GetSelectedKeys();
 				if (keys == null || keys.Count == 0)
 				{
-					MessageHelper.Show("请选择有效的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择有效的授权！", "提示", false);
 					return;
 				}
 
@@ -1250,7 +1250,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			{
 				if (!HasSelected())
 				{
-					MessageHelper.Show("请选择要操作的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择要操作的授权！", "提示", false);
 					return;
 				}
 
@@ -1330,7 +1330,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			{
 				if (!HasSelected())
 				{
-					MessageHelper.Show("请选择有效的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择有效的授权！", "提示", false);
 					return;
 				}
 
@@ -1358,7 +1358,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			{
 				if (!HasSelected())
 				{
-					MessageHelper.Show("请选择要操作的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择要操作的授权！", "提示", false);
 					return;
 				}
 
@@ -1385,14 +1385,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 				int count = JwDataGrid_Content.SelectedCount;
 				if (count == 0)
 				{
-					MessageHelper.Show("请选择有效的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择有效的授权！", "提示", false);
 					return;
 				}
 
 				// Copy and cut are limited to 5000 selected styles.
 				if (count > 5000)
 				{
-					MessageHelper.Show("当前操作授权数量超过5000个，请减少授权数量后重新进行操作。", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("当前操作授权数量超过5000个，请减少授权数量后重新进行操作。", "提示", false);
 					return;
 				}
 
@@ -1422,7 +1422,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			{
 				if (JwDataGrid_Content.HasSelected == false)
 				{
-					MessageHelper.Show("请选择有效的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择有效的授权！", "提示", false);
 					return;
 				}
 
@@ -1443,7 +1443,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			{
 				if (JwDataGrid_Content.HasSelected == false)
 				{
-					MessageHelper.Show("请选择有效的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择有效的授权！", "提示", false);
 					return;
 				}
 
@@ -1487,7 +1487,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			{
 				if (JwDataGrid_Content.HasSelected == false)
 				{
-					MessageHelper.Show("请选择有效的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择有效的授权！", "提示", false);
 					return;
 				}
 
@@ -1605,13 +1605,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 				int count = GetSelectedCount();
 				if (count == 0)
 				{
-					MessageHelper.Show("请选择有效的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择有效的授权！", "提示", false);
 					return;
 				}
 
 				if (count > 5000)
 				{
-					MessageHelper.Show("当前操作授权数量超过5000个，请减少授权数量后重新进行操作。", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("当前操作授权数量超过5000个，请减少授权数量后重新进行操作。", "提示", false);
 					return;
 				}
 
@@ -1639,7 +1639,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			{
 				if (JwDataGrid_Content.HasSelected == false)
 				{
-					MessageHelper.Show("请选择有效的授权！", "提示", false);
+					Dialogs.MessageHelper.ShowMessage("请选择有效的授权！", "提示", false);
 					return;
 				}
 

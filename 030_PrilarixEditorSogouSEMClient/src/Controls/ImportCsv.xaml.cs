@@ -75,7 +75,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogFactory.Log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -102,7 +102,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogFactory.Log.Error("ImportCsv_Main.Click_Ignore", ex);
+                LogHelper.Log.Error("ImportCsv_Main.Click_Ignore", ex);
             }
         }
 
@@ -125,7 +125,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogFactory.Log.Error("ImportCsv_Main.Click_NoIgnore", ex);
+                LogHelper.Log.Error("ImportCsv_Main.Click_NoIgnore", ex);
             }
         }
 
@@ -253,7 +253,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogFactory.Log.Error("SetForm", ex);
+                LogHelper.Log.Error("SetForm", ex);
                 return false;
             }
         }
@@ -278,7 +278,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogFactory.Log.Error("SaveWorkspaceUI", ex);
+                LogHelper.Log.Error("SaveWorkspaceUI", ex);
             }
         }
 
@@ -372,7 +372,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogFactory.Log.Error(ex);
+                LogHelper.Log.Error(ex);
             }
 
             return path;
@@ -407,7 +407,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                LogFactory.Log.Error("ImportCsv.GetCsvColumns", ex);
+                LogHelper.Log.Error("ImportCsv.GetCsvColumns", ex);
                 return null;
             }
         }

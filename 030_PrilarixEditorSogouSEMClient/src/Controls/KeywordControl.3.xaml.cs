@@ -1,3 +1,4 @@
+using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
     using Prilarix.Common;

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using static Prilarix.Editor.SogouSEM.LogHelper;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

@@ -1,3 +1,4 @@
+using EPlatform = Prilarix.Common.EPlatform;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

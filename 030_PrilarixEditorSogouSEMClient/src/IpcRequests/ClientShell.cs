@@ -8,6 +8,11 @@ using System;
 
 namespace IpcRequests
 {
+    // As in AppInitializer: the global namespace Strings names the client's shell texts; the requests are the IPC ones.
+    using Strings = Prilarix.Editor.SogouSEM.Client.ShellStrings;
+    using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
+    using ReqGotoApp = Prilarix.IPC.ReqGotoApp;
+
     /// <summary>
     /// Fire-and-forget notifications to the host shell; IPC failures are only logged, never
     /// rethrown.

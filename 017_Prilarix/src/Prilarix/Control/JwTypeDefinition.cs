@@ -94,6 +94,8 @@ namespace Prilarix.Control {
 		Count = 4,
 		// ExGridDataV3's first query, the one its search cache is built from; numbered after Count.
 		First = 5,
+		// The Sogou editor's import grid binds its first source with this name (same state as First).
+		Normal = First,
 	}
 
 	/// <summary>

@@ -8,6 +8,21 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
     /// </summary>
     public class ImportColumnItem
     {
+        public ImportColumnItem() { }
+
+        /// <summary>
+        /// 导入列对象：字段定义与单元格读取的类型
+        /// </summary>
+        public ImportColumnItem(ImportColumnItem define, System.Type valueType)
+        {
+            Column = define.Column;
+            DataType = define.DataType;
+            ValueType = valueType;
+        }
+        /// <summary>
+        /// 单元格值的类型
+        /// </summary>
+        public System.Type ValueType { get; }
         /// <summary>
         /// 导入列对象
         /// </summary>

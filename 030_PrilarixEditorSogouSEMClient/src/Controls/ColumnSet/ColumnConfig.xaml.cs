@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Prilarix.Common;
+using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using System.Windows;

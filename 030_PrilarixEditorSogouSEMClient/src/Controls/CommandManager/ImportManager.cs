@@ -43,7 +43,7 @@ public class ImportManager
                             if (string.IsNullOrEmpty(check) == false)
                             {
                                 customprogress.Close();
-                                InvokeHelper.Invoke(() => { MessageBoxHelper.Instance.Show(check, "????", false); });
+                                InvokeHelper.Invoke(() => { Dialogs.MessageHelper.ShowMessage(check, "????", false); });
                                 return;
                             }
 
@@ -60,7 +60,7 @@ public class ImportManager
                             Header.Insert(0, "??????");
                             Header.Insert(1, "???");
                             _Progress.StartLog(Header.ToArray());
-                            new CsvImport(_Progress, a).Import();
+                            new ImportExport.Import.CsvImport(_Progress, a).Import();
                         }
                             break;
                         case EImportType.Account:

@@ -1,3 +1,4 @@
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Common;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Control;
@@ -126,7 +127,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 				// matching.
 				if (formnegative.Result.Data == null)
 				{
-					MessageHelper.Show("自定义匹配语法错误", "系统提示", false);
+					Dialogs.MessageHelper.ShowMessage("自定义匹配语法错误", "系统提示", false);
 					return;
 				}
 				UpdateColumn(PlanEditor.NegativeWords, formnegative.Result.Data);

@@ -1,3 +1,4 @@
+using EPlatform = Prilarix.Common.EPlatform;
 using System;
 using static Prilarix.Data.V3.Sem;
 using System.Collections.Concurrent;

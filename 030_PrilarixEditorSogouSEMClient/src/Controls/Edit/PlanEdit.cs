@@ -1,3 +1,4 @@
+using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.Common;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Control;

@@ -1,0 +1,44 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using Prilarix.Editor.SogouSEM.ImportExport.Import;
+using Prilarix.Editor.SogouSEM.Model;
+using Xunit;
+using static Prilarix.Data.V3.Sem;
+using EPlatform = Prilarix.Common.EPlatform;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// Sogou SEM editor CSV import (issue 25, part 029): a Sogou sheet made here passes the import's
+    /// format check (CsvImportHelper.Check, as ImportManager calls it), and its headings map through
+    /// ImportColumnSource's Sogou table to the editor fields SogouCsvImport fills, each under its
+    /// material type; a sheet of another platform is refused.
+    /// </summary>
+    public class SogouSemCsvImportTests
+    {
+        [Fact]
+        public void SogouSheet_PassesTheCheck_AndItsHeadingsMapToPlanGroupAndKeywordFields()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "sogou-csv-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var sheet = Path.Combine(dir, "sogou.csv");
+            File.WriteAllText(sheet, "推广计划名称,推广单元名称,关键词/创意,出价,创意ID\r\n计划一,组一,鲜花,1.5,\r\n", new UTF8Encoding(true));
+
+            Assert.Equal("", CsvImportHelper.Check(sheet, EPlatform.SogouPc));
+            var columns = ImportColumnSource.GetColumns(EPlatform.SogouPc);
+            var mapped = CsvImportHelper.Header(sheet).Where(columns.ContainsKey).Select(h => columns[h]).ToList();
+            Assert.Equal(4, mapped.Count);
+            Assert.Equal(ELocalMateriayType.Plan, mapped[0].DataType);
+            Assert.Equal(PlanEditor.PlanName.Name, mapped[0].Column.Name);
+            Assert.Equal(ELocalMateriayType.Group, mapped[1].DataType);
+            Assert.Equal(GroupEditor.GroupName.Name, mapped[1].Column.Name);
+            Assert.Equal(KeywordEditor.Keyword.Name, mapped[2].Column.Name);
+            Assert.Equal(typeof(double), mapped[3].ValueType);
+
+            var other = Path.Combine(dir, "other.csv");
+            File.WriteAllText(other, "推广计划名称,出价\r\n计划一,1\r\n", new UTF8Encoding(true));
+            Assert.Equal("导入格式为其他平台", CsvImportHelper.Check(other, EPlatform.SogouPc));
+        }
+    }
+}
