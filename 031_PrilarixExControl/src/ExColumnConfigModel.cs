@@ -150,6 +150,9 @@ namespace Prilarix.ExControl
                 IsFixed = aModel.IsFixed;
                 OriIndex = aModel.OriIndex;
                 IsSelf = aModel.IsSelf;
+                ColumnType = aModel.ColumnType;
+                Column = aModel.Column;
+                PropertyName = aModel.PropertyName;
             }
         }
         #endregion

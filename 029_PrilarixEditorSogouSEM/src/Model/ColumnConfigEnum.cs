@@ -32,6 +32,17 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("皇冠列表")]
 		CrownList,
 		[AttachBinderData("皇冠通用词")]
-		CrownCommonKey
+		CrownCommonKey,
+		// The names the client's ColumnConfigHelper gives the same dimensions.
+		账户 = Account,
+		推广计划 = Plan,
+		推广组 = Group,
+		关键词 = Keyword,
+		创意 = Idea,
+		基础列 = Basic,
+		转化 = Convert,
+		皇冠下的个性化推广样式 = CrownStyle,
+		皇冠下的榜单 = CrownList,
+		皇冠下的通用关键词推广 = CrownCommonKey
 	}
 }

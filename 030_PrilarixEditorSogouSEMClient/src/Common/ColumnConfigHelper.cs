@@ -317,7 +317,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
             {
                 // Exceptions are logged and reported as false, so a failed save never reaches the
                 // caller as an exception.
-                Prilarix.Common.LogHelper.Log.Error("博思配置配置列配置文件时，程序异常Jw.Editor.SEM.Client.ColumnConfigHelper.SaveColumnConfig",e);
+                Prilarix.Editor.SogouSEM.LogHelper.Log.Error("博思配置配置列配置文件时，程序异常Jw.Editor.SEM.Client.ColumnConfigHelper.SaveColumnConfig",e);
                 return false;
             }
         }
@@ -430,7 +430,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
             {
                 // On failure the caller gets an empty list and fixcount 0, so the table shows no
                 // columns instead of crashing.
-                Prilarix.Common.LogHelper.Log.Error("博思配置配置列配置文件时，程序异常Jw.Editor.SEM.Client.ColumnConfigHelper.GetColumnConfig",e);
+                Prilarix.Editor.SogouSEM.LogHelper.Log.Error("博思配置配置列配置文件时，程序异常Jw.Editor.SEM.Client.ColumnConfigHelper.GetColumnConfig",e);
                 return new List<ExColumnConfigModel>();
             }
         }
@@ -507,7 +507,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
             }
             catch (System.Exception ex)
             {
-                Prilarix.Common.LogHelper.Log.Error("博思配置配置列配置文件时，程序异常Jw.Editor.SEM.Client.ColumnConfigHelper.GetColumnConfig", ex);
+                Prilarix.Editor.SogouSEM.LogHelper.Log.Error("博思配置配置列配置文件时，程序异常Jw.Editor.SEM.Client.ColumnConfigHelper.GetColumnConfig", ex);
                 // This overload returns null on any exception, while the list overload returns an
                 // empty list. Callers must check for null.
                 return null;
@@ -612,7 +612,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
             {
                 // Failures while copying are logged and also give null, so callers must handle
                 // null in both cases.
-                Prilarix.Common.LogHelper.Log.Error("博思配置配置列配置文件时，程序异常Jw.Editor.SEM.Client.ColumnConfigHelper.GetModels", ex);
+                Prilarix.Editor.SogouSEM.LogHelper.Log.Error("博思配置配置列配置文件时，程序异常Jw.Editor.SEM.Client.ColumnConfigHelper.GetModels", ex);
                 return null;
             }
         }
