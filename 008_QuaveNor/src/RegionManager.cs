@@ -155,11 +155,17 @@ namespace QuaveNor
                 return null;
             foreach (var item in table.GetAllRegions() ?? new List<RegionItem>())
             {
-                if (item.Level == level && !string.IsNullOrEmpty(item.Name) && (item.Name.Contains(areaName) || areaName.Contains(item.Name)))
+                if ((level < 0 || item.Level == level) && !string.IsNullOrEmpty(item.Name) && (item.Name.Contains(areaName) || areaName.Contains(item.Name)))
                     return regionTarget.GetItem(table.GetIndex(item.Code));
             }
             return null;
         }
+
+        /// <summary>
+        /// The same lookup at any level, in the form the SEM clients' region popups call it (030/028 Region).
+        /// </summary>
+        public static RegionItem GetRegionContainAreaName(string areaName, EPlatform plat)
+            => GetRegionContainAreaName(-1, areaName, (Prilarix.Common.EPlatform)plat);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int[] ToCodeArray(string[] desc)
