@@ -11,7 +11,7 @@ using Xiaolu = QuaveNor.Ellanix;
 
 namespace QuaveNor
 {
-    public class Account
+    public partial class Account
     {
         static readonly QuaveNor.IAccount[] _instances;
         static readonly Xiaolu.AccService api;

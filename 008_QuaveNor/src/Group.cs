@@ -7,7 +7,7 @@ namespace QuaveNor
     /// <summary>
     /// Routes ad group calls to the platform implementation found at the index given by auth.Plat.
     /// </summary>
-    public class Group
+    public partial class Group
     {
         private static readonly Interface.IGroup[] concrete;
 

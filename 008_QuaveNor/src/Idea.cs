@@ -7,7 +7,7 @@ namespace QuaveNor
     /// <summary>
     /// 创意
     /// </summary>
-    public class Idea
+    public partial class Idea
     {
         /// <summary>
         /// 创意类集合

@@ -8,7 +8,7 @@ namespace QuaveNor
     /// Facade that sends each plan request to the client held for the caller's platform, indexed by
     /// the integer value of auth.Plat.
     /// </summary>
-    public class Plan
+    public partial class Plan
     {
         /// <summary>
         /// Slot order must match the numeric values of the platform enum; a null slot makes the

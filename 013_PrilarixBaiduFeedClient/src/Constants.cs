@@ -19,5 +19,8 @@ namespace Prilarix.Baidu.Feed.Client
 
         // The name of ColumnConfigEnum's import column group: 013 ColumnSet/ColumnConfig shows it alone in import mode.
         internal const string Import = "Import";
+
+        // A choice: the folder the group price popup writes its result file in.
+        internal const string FtpModPath = "PriceSet";
     }
 }

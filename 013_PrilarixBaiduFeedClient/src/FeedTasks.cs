@@ -20,7 +20,7 @@ using IdeaContent = Prilarix.Baidu.Feed.Client.Controls.IdeaContent;
 //
 //素材管理
 //
-internal class FeedTasks
+internal partial class FeedTasks
 {
     /// <summary>
     /// Opens a modal progress dialog; funcGetKeys runs inside the first child step, and each
@@ -68,27 +68,6 @@ internal class FeedTasks
 
         // Read after the dialog closes, so it holds the final outcome of the whole batch.
         return taskProcess.Result;
-    }
-
-    /// <summary>
-    /// 提交
-    /// </summary>
-    internal static void RunWithProgressDialog(string title, string sucessTip, Action<CustomProgress> action, Window ownerWindow = null)
-    {
-        // Marshalled to the UI thread so the dialog and CustomProgress are created there, while
-        // action runs on a pool thread.
-        InvokeHelper.Invoke(() =>
-        {
-            var cprogress = new CustomProgress(sucessTip);
-            ThreadPoolHelper.Work(() =>
-            {
-                // action must report through cprogress, since the dialog only closes as the
-                // progress reports it.
-                action?.Invoke(cprogress);
-            }, "");
-            // ownerWindow is not read; the dialog is always owned by the main window.
-            ShellWindow.PopupShowDialog(title, cprogress, Application.Current.MainWindow);
-        });
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -191,7 +191,9 @@ namespace QuaveNor
 		// 013 IdeaItem.ideatype: the creative style type, IdeaType.
 		创意样式类型 = IdeaType,
 		// 013 PlanItem.campaigntype: the campaign (plan) type table, PlanType.
-		campaign_type = PlanType
+		campaign_type = PlanType,
+		// 013 Group/PriceSet: the group's pay (bid) type, GroupBidType.
+		PayType = GroupBidType
 	}
 	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
 	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);

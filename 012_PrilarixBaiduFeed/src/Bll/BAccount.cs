@@ -4,6 +4,7 @@ using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using System.Collections.Generic;
+using System.Linq;
 using DBKeyHelper = Prilarix.Baidu.Feed.DBKeyHelper;
 namespace Prilarix.Baidu.Feed.Bll
 {
@@ -12,6 +13,16 @@ namespace Prilarix.Baidu.Feed.Bll
     /// </summary>
     public class BAccount
     {
+        /// <summary>
+        /// One value of the account (the account budget popup reads the current budget with it);
+        /// null when the account has no row.
+        /// </summary>
+        public static object GetAccount(int plat, long accId, Column column)
+        {
+            var row = BaiduFeed.Account.Select(column).ExecuteDataReader(DBKeyHelper.GetTableIndex(plat, accId))?.Read()?.FirstOrDefault();
+            return row?.Data == null ? null : row.Value[0];
+        }
+
         private static MyDictionary<string> _dictionary = new MyDictionary<string>();
 
         // The account log under the name 013 Download/DownloadMulti writes its task errors to (BAccount.Log.Error): the Bll's shared logger.

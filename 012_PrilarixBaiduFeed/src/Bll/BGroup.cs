@@ -16,6 +16,16 @@ namespace Prilarix.Baidu.Feed.Bll
 
 	public class BGroup
 	{
+        /// <summary>
+        /// One value of a group (the group pause popup reads the current state with it); null when
+        /// the group has no row. Hands on to Select.
+        /// </summary>
+        public static object GetGroup(int plat, long accId, long groupId, Column column)
+        {
+            var row = Select(plat, accId, groupId, column).FirstOrDefault();
+            return row.Data == null ? null : row[0];
+        }
+
 		private static string lockKey = "Prilarix.Common.BGroup";
 
 		private static Column[] selectedColumn;

@@ -15,6 +15,16 @@ namespace Prilarix.Baidu.Feed.Bll
 {
     public class BIdea
     {
+        /// <summary>
+        /// One value of an idea (the idea pause popup reads the current state with it); null when
+        /// the idea has no row. Hands on to Select.
+        /// </summary>
+        public static object GetIdea(int plat, long accId, long ideaId, Column column)
+        {
+            var row = Select(plat, accId, ideaId, column);
+            return row?.Data == null ? null : row.Value[0];
+        }
+
         private static readonly object copyLock = new object();
 
         /// <summary>

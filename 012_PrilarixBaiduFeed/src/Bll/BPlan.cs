@@ -14,6 +14,20 @@ namespace Prilarix.Baidu.Feed.Bll
     public class BPlan
     {
         /// <summary>
+        /// One value of a plan (the online edit popups read the current budget, pause or schedule
+        /// with it); null when the plan has no row. Hands on to SelectPlan.
+        /// </summary>
+        public static object GetPlan(int plat, long accId, long planId, Column column)
+            => GetPlan(plat, accId, planId, new[] { column })?[0];
+
+        /// <summary> The given values of a plan, in the order asked; null when it has no row. </summary>
+        public static object[] GetPlan(int plat, long accId, long planId, Column[] columns)
+        {
+            var row = SelectPlan(plat, accId, planId, columns.Select(c => (SqlColumn)c).ToArray())?.FirstOrDefault();
+            return row?.Data == null ? null : columns.Select((c, i) => row.Value[i]).ToArray();
+        }
+
+        /// <summary>
         /// One shared lock for every Copy call, so progress updates from concurrent copies are
         /// serialized.
         /// </summary>

@@ -42,6 +42,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         //账户ID
+        /// <summary> The platform of the row's database index, as the setting popups read it. </summary>
+        public int platid => DBIndex.Plat;
+
         public long accountid
         {
             get

@@ -40,6 +40,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             this.NotifyPropertyChanged(propertyname);
         }
 
+        /// <summary> The platform of the row's database index, as the setting popups read it. </summary>
+        public int platid => DBIndex.Plat;
+
         public long accountid
         {
             get { return this.DBIndex.ID; }

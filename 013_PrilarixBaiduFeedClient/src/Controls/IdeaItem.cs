@@ -18,6 +18,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 	using static Prilarix.Data.V3.BaiduFeed;
 	public class IdeaItem : ExGridDataItem
 	{
+		/// <summary> The platform of the row's database index, as the setting popups read it. </summary>
+		public int platid => base.DBIndex.Plat;
+
 		public long accountid
 		{
 			get
@@ -32,7 +35,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		{
 			get
 			{
-				object obj = base[Account.AccountName];
+				object obj = base[Prilarix.Data.V3.BaiduFeed.Account.AccountName];
 				// Text columns turn a missing value into an empty string, so bindings never get
 				// null.
 				return (obj != null) ? obj.ToString() : (default(string) ?? "");
@@ -44,7 +47,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			get
 			{
 				// A missing or non-numeric campaign id shows as 0, not as an empty cell.
-				return Prilarix.Common.MyConvert.ToLong(base[Plan.PlanId], 0L);
+				return Prilarix.Common.MyConvert.ToLong(base[Prilarix.Data.V3.BaiduFeed.Plan.PlanId], 0L);
 			}
 		}
 
@@ -61,7 +64,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		{
 			get
 			{
-				object obj = base[Group.GroupId];
+				object obj = base[Prilarix.Data.V3.BaiduFeed.Group.GroupId];
 				// A missing group stays null instead of becoming 0, so a grid can tell "no group"
 				// apart from group 0.
 				return (obj != null) ? new long?(Prilarix.Common.MyConvert.ToLong(obj, 0L)) : null;

@@ -9,6 +9,7 @@ using QuaveNor.Feed.Baidu;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     using static Prilarix.Data.V3.BaiduFeed;
+    // The tables are named through BaiduFeed: the popups' namespaces Controls.Plan, .Account, .Group and .Idea hide the bare names.
     /// <summary>
     /// This is a grid row for one plan. Each property reads one stored field by its column constant
     /// and returns display text. Properties prefixed with "v" return the raw value.
@@ -27,6 +28,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         public long accountid => DBIndex.ID;
 
+        /// <summary> The platform of the row's database index, as the setting popups read it. </summary>
+        public int platid => DBIndex.Plat;
+
         /// <summary>
         /// The plan id comes from the first element of the row key, converted to a long.
         /// </summary>
@@ -36,7 +40,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             get
             {
-                var name = (string) this[Account.AccountName];
+                var name = (string) this[Prilarix.Data.V3.BaiduFeed.Account.AccountName];
                 // A missing account name shows the same fallback text as the other text columns.
                 return name != null ? name.ToString() : lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(3486);
             }
@@ -56,7 +60,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// The pause flag is turned into display text by the shared helper, not shown raw.
         /// </summary>
-        public string pause => CommonTypeManager.GetPauseDesc(this[Plan.Pause]);
+        public string pause => CommonTypeManager.GetPauseDesc(this[Prilarix.Data.V3.BaiduFeed.Plan.Pause]);
 
         public string campaigntype
         {
@@ -64,7 +68,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // Campaign type is stored as a string. It is parsed to an int, with 0 as the
                 // default, before the description lookup.
-                var type = MyConvert.ToInt((string) this[Plan.CampaignType], 0); 
+                var type = MyConvert.ToInt((string) this[Prilarix.Data.V3.BaiduFeed.Plan.CampaignType], 0); 
                 return BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.campaign_type, type);
             }
         }
@@ -73,7 +77,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             get
             {
-                var obj = this[Plan.Budget];
+                var obj = this[Prilarix.Data.V3.BaiduFeed.Plan.Budget];
                 // A missing budget gives the common fallback text. A present one is converted to
                 // double first.
                 if (obj.Value != null)
@@ -92,7 +96,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// This exposes the raw budget value next to the formatted text in the budget property.
         /// </summary>
-        public object vbudget => this[Plan.Budget];
+        public object vbudget => this[Prilarix.Data.V3.BaiduFeed.Plan.Budget];
 
         public string schedule
         {
@@ -100,7 +104,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // The description arrives through the out parameter. The method's return value is
                 // not used.
-                CommonTypeManager.GetScheduleTypeDesc(this[Plan.Schedule], out var scheduleName);
+                CommonTypeManager.GetScheduleTypeDesc(this[Prilarix.Data.V3.BaiduFeed.Plan.Schedule], out var scheduleName);
                 return scheduleName;
             }
         }
@@ -108,14 +112,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// This exposes the raw schedule value next to the schedule description.
         /// </summary>
-        public object vschedule => this[Plan.Schedule];
+        public object vschedule => this[Prilarix.Data.V3.BaiduFeed.Plan.Schedule];
 
         public string starttime
         {
             get
             {
-                var start = this[Plan.Starttime];
-                var endn = this[Plan.Endtime];
+                var start = this[Prilarix.Data.V3.BaiduFeed.Plan.Starttime];
+                var endn = this[Prilarix.Data.V3.BaiduFeed.Plan.Endtime];
                 // An empty end time gives a fixed text in place of a date range, so a plan with no
                 // end date never reaches the date conversion below.
                 if (start.ToString() != null && endn.ToString() == "")
@@ -133,16 +137,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// These expose the raw start and end dates, converted to DateTime, next to the text
         /// columns.
         /// </summary>
-        public DateTime vstarttime => MyConvert.ToDateTime(this[Plan.Starttime]);
+        public DateTime vstarttime => MyConvert.ToDateTime(this[Prilarix.Data.V3.BaiduFeed.Plan.Starttime]);
 
-        public DateTime vendtime => MyConvert.ToDateTime(this[Plan.Endtime]);
+        public DateTime vendtime => MyConvert.ToDateTime(this[Prilarix.Data.V3.BaiduFeed.Plan.Endtime]);
 
         public string endtime
         {
             get
             {
-                var start = this[Plan.Starttime];
-                var endn = this[Plan.Endtime];
+                var start = this[Prilarix.Data.V3.BaiduFeed.Plan.Starttime];
+                var endn = this[Prilarix.Data.V3.BaiduFeed.Plan.Endtime];
                 // Same rule as the start time column: an empty end time gives the fixed text
                 // instead of a range.
                 if (start.ToString() != null && endn.ToString() == "")
@@ -160,10 +164,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             get
             {
-                var obj = this[Plan.Openurl];
+                var obj = this[Prilarix.Data.V3.BaiduFeed.Plan.Openurl];
                 // Subject is unboxed straight to int, so the stored value must be a boxed int
                 // here.
-                var subject = (int) this[Plan.Subject];
+                var subject = (int) this[Prilarix.Data.V3.BaiduFeed.Plan.Subject];
                 // Only subject 3 gets a link text. Every other subject falls through to the same
                 // fallback text used for missing names.
                 if (subject == 3)

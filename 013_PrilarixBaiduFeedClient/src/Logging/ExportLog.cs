@@ -4,6 +4,8 @@ namespace Logging
     {
         internal static log4net.ILog ErrorLog;
         internal static log4net.ILog TraceLog;
+        // The name the plan pause popup logs its errors by.
+        internal static log4net.ILog Logger => ErrorLog;
 
         static ExportLog()
         {

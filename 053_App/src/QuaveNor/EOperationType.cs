@@ -50,6 +50,8 @@ namespace QuaveNor
         // Spellings the Lanmenia feed (009) uses, each the value of the member of the same meaning.
         [AttachBinderData("删除")]
         Del = Delete,
+        [AttachBinderData("更新")]
+        更新 = Update,
         [AttachBinderData("添加")]
         添加广告转换 = Add,
         // Upload: no member of that meaning and no value shown; the number after Get.

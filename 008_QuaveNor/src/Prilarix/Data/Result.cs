@@ -35,5 +35,7 @@ namespace Prilarix.Data
         Fail = fail,
         Success = success,
         PartOf = 部分成功,
+        // The spelling 013's account budget popup reads.
+        Sucessed = success,
     }
 }

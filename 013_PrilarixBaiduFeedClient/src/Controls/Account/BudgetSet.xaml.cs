@@ -55,7 +55,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Account
         {
             try
             {
-                var obj = Bll.BAccount.GetAccount(accountItem.platid, accountItem.accountid, (Column)Prilarix.Data.Feed.Account.Budget);
+                var obj = Bll.BAccount.GetAccount(accountItem.platid, accountItem.accountid, Prilarix.Data.FeedBaiduFeed.Account.Budget);
                 double vbudget = MyConvert.ToDouble(obj, 0);
                 InvokeHelper.BeginInvoke(delegate
                 {
@@ -235,7 +235,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Account
             {
                 // The time stamp makes the report name unique for each run, e.g.
                 // BudgetSet20240101120000xx.csv.
-                string reportFileName = Path.Combine(Config.GetCustomPath(0, 0, "BudgetSet"), "BudgetSet" + DateTime.Now.ToString("yyyyMMddHHmmssms") + ".csv");
+                string reportFileName = Path.Combine(Prilarix.Data.Config.GetCustomPath(0, 0, "BudgetSet"), "BudgetSet" + DateTime.Now.ToString("yyyyMMddHHmmssms") + ".csv");
 
                 int count = editors.Count;
                 int r = 0;
@@ -284,7 +284,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Account
             {
                 if (para.GetIsChangeBudget())
                 {
-                    object obj = Bll.BAccount.GetAccount(s.plat, s.accId, (Column)Prilarix.Data.Feed.Account.Budget);
+                    object obj = Bll.BAccount.GetAccount(s.plat, s.accId, Prilarix.Data.FeedBaiduFeed.Account.Budget);
 
                     if (obj == null)
                     {

@@ -406,7 +406,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                     // Ids that do not parse are skipped without a row.
                     if (BAccount.PlatAccIdPrase(_AccountIds[i], out plat, out _AccID))
                     {
-                        Account.AccItem acc = AppConfig.AccountList.Find(a => a.Aid == _AccID && a.Plat == (EPlatform)plat);
+                        QuaveNor.Ellanix.Account.AccItem acc = AppConfig.AccountList.Find(a => a.Aid == _AccID && a.Plat == (EPlatform)plat);
 
                         DownloadViewModel downloadViewModel = new DownloadViewModel();
                         downloadViewModel.ID = _AccID;

@@ -327,7 +327,7 @@ public partial class DownloadSingle : UserControlPopup, IResultFilter<DownloadPa
         try
         {
             SetLoadingStatus(true);
-            var boardResult = Plan.SimpleList((Int64) a);
+            var boardResult = QuaveNor.Baidu.Feed.Plan.SimpleList((Int64) a);
             if (boardResult.Status != EStatus.Success)
             {
                 MainWindowLoadCallback(false, UI.DownloadSingle_LoadAccountPlans_网络异常);

@@ -42,7 +42,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group {
                 // radio buttons stay unchecked.
                 ThreadPoolHelper.Work(() => {
                     try {
-                        var op = BGroup.GetGroup(_gitem.platid, _gitem.accountid, _gitem.groupid, (Prilarix.Data.Column)Prilarix.Data.Feed.Group.Pause);
+                        var op = BGroup.GetGroup(_gitem.platid, _gitem.accountid, _gitem.groupid, Prilarix.Data.FeedBaiduFeed.Group.Pause);
                         var isEnable = op == null || op.ToString() == "开启";
                         InvokeHelper.BeginInvoke(() => {
                             if (isEnable)
@@ -88,7 +88,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group {
                 //获取结果进行更新
                 ProgressRunner.ProgressRunner.AddCustomUI("暂停开启 " , (progressBar) => {
                     try {
-                        string logDir = Config.GetCustomPath(0, 0, "Log");
+                        string logDir = Prilarix.Data.Config.GetCustomPath(0, 0, "Log");
                         string title = "暂停开启 ".Replace(" ", "");
                         string split = "_";
                         // The name is the title, "_", a 14-digit timestamp to the second, and
@@ -107,8 +107,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group {
                         int error = 0;
                         foreach (var item in reslut) {
                             //多账户的情况下 最外层循环账户
-                            int qMax = OperManager.GetQuantityLimit((EPlatform)item.plat, EDataType.
-                                BaiduFeedGroup, EOperationType.更新);
+                            int qMax = OperManager.GetQuantityLimit((QuaveNor.EPlatform)item.plat, EMaterialType.
+                                Group, EOperationType.更新);
                             List<MEditorBaiduFeed> listUpdate = new List<MEditorBaiduFeed>();
                             foreach (var ikey in item.keys) {
                                 cur++;

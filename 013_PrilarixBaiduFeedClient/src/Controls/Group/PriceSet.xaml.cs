@@ -59,7 +59,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
             try
             {
                 var budgets = BGroup.Select(this.sitem.platid, this.sitem.accountid, this.sitem.groupid,
-                    Prilarix.Data.Feed.Group.MaxPrice, Prilarix.Data.Feed.Group.BidType);
+                    Prilarix.Data.FeedBaiduFeed.Group.Bid, Prilarix.Data.FeedBaiduFeed.Group.Bidtype)?.ToArray();
 
                 if (budgets != null)
                 {
@@ -125,7 +125,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
                     if (action != null)
                         reslut = action();
                     // An empty or missing selection stops here with a message and sends no update.
-                    if (reslut == null || reslut.Count <= 0) { ShowError(ResFeed.PriceSet_Button_Ok_Click_只选择了一条数据修改单元出价,无须做批量操作); return; } 
+                    if (reslut == null || reslut.Count <= 0) { ShowError(ResFeed.PriceSet_Button_Ok_Click_只选择了一条数据修改单元出价无须做批量操作); return; } 
 
                     // The validated parameters arrive as the untyped work state and are cast back
                     // above.
@@ -154,7 +154,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
         {
             try
             {
-                string folder = Config.GetCustomPath(0, 0, Constants.FtpModPath);
+                string folder = Prilarix.Data.Config.GetCustomPath(0, 0, Constants.FtpModPath);
                 string fileName = ResFeed.PriceSet_NG0hJP0b3q_出价_;
                 // One log file per run, named with a timestamp, e.g. "…05_07__14_30_09.csv" for 7
                 // May at 14:30:09.
@@ -176,7 +176,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
                 {
                     // The batch size depends on the platform. The list is rebuilt for each
                     // selection entry, so a batch never mixes accounts.
-                    int quantityLimit = OperManager.GetQuantityLimit((EPlatform)item.plat, EDataType.Group, EOperationType.Update);
+                    int quantityLimit = OperManager.GetQuantityLimit((QuaveNor.EPlatform)item.plat, EMaterialType.Group, EOperationType.Update);
                     List<QuaveNor.Group.MEditorBaiduFeed> list = new List<QuaveNor.Group.MEditorBaiduFeed>();
 
                     foreach (var groupid in item.keys)

@@ -47,7 +47,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
                 {
                     try
                     {
-                        var result = BIdea.GetIdea(_ideaItem.platid, _ideaItem.accountid, _ideaItem.ideaid, (Column)Prilarix.Data.Feed.Idea.Pause);
+                        var result = BIdea.GetIdea(_ideaItem.platid, _ideaItem.accountid, _ideaItem.ideaid, Prilarix.Data.FeedBaiduFeed.Idea.Pause);
                         // A null result counts the same as the text "启用". The comparison is
                         // against that exact string, so any other text, including whitespace
                         // variants, takes the else branch.
@@ -147,7 +147,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
             try
             {
                 //日志文件
-                string logRootPath = Config.GetCustomPath(0, 0, CustomValue.CustomLogPath);
+                string logRootPath = Prilarix.Data.Config.GetCustomPath(0, 0, CustomValue.CustomLogPath);
                 string logTitle = "单项暂停".Replace("设置", "");
                 // The timestamp is accurate to the second, so two runs within the same second
                 // write to the same file name.
@@ -168,7 +168,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
                 {
                     // The limit is looked up per entry because each entry can belong to a
                     // different platform. Batches are never mixed across entries.
-                    var limitCount = OperManager.GetQuantityLimit((EPlatform)item.plat, EDataType.创意, EOperationType.更新);
+                    var limitCount = OperManager.GetQuantityLimit((QuaveNor.EPlatform)item.plat, EMaterialType.Idea, EOperationType.更新);
                     var paraList = new List<MEditorBaiduFeed>();
                     foreach (var autoid in item.keys)
                     {

@@ -75,7 +75,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
             {
                 // A budget of 0 or less is shown as unlimited, which matches Check, where 0 means
                 // unlimited.
-                double budget = MyConvert.ToDouble(BPlan.GetPlan(theItem.platid, theItem.accountid, theItem.planid, Prilarix.Data.Feed.Plan.Budget), 0);
+                double budget = MyConvert.ToDouble(BPlan.GetPlan(theItem.platid, theItem.accountid, theItem.planid, Prilarix.Data.FeedBaiduFeed.Plan.Budget), 0);
                 InvokeHelper.BeginInvoke(() =>
                 {
                     //初始化
@@ -221,7 +221,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                 int daoufu = 0;
                 foreach (var plat in result)
                 {
-                    var quantityLimit = OperManager.GetQuantityLimit((EPlatform)plat.plat, EDataType.Plan, EOperationType.Update);
+                    var quantityLimit = OperManager.GetQuantityLimit((QuaveNor.EPlatform)plat.plat, EMaterialType.Plan, EOperationType.Update);
                     List<QuaveNor.Plan.MEditorBaiduFeed> vals = new List<QuaveNor.Plan.MEditorBaiduFeed>();
                     foreach (var id in plat.keys)
                     {
@@ -307,7 +307,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
             double budgetNew = c.budget;
             if (c.IsChangeBudget())
             {
-                object val1 = BPlan.GetPlan(plat, acc, id, Prilarix.Data.Feed.Plan.Budget);
+                object val1 = BPlan.GetPlan(plat, acc, id, Prilarix.Data.FeedBaiduFeed.Plan.Budget);
                 // The plan's budget cannot be read, so the entity is returned with no budget set
                 // and none=true tells the writer it has nothing to change.
                 if (val1 == null)

@@ -106,7 +106,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
             try
             {
                 //查
-                var _result = BPlan.GetPlan(_sitem.platid, _sitem.accountid, _sitem.planid, new Column[] { Prilarix.Data.Feed.Plan.StartDate, Prilarix.Data.Feed.Plan.EndDate });
+                var _result = BPlan.GetPlan(_sitem.platid, _sitem.accountid, _sitem.planid, new Prilarix.Data.V3.Column[] { Prilarix.Data.FeedBaiduFeed.Plan.Starttime, Prilarix.Data.FeedBaiduFeed.Plan.Endtime });
                 // With no result the dialog keeps its default of unlimited.
                 if (_result == null) return;
                 //返回
@@ -177,7 +177,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
 
             try
             {
-                String _imageSource = Config.GetCustomPath(0, 0, "删除任务 - 成功");
+                String _imageSource = Prilarix.Data.Config.GetCustomPath(0, 0, "删除任务 - 成功");
                 //获取logger的位置
                 string loggerPath = "设置推广时间 - 成功";
                 // The file name carries the start time to the second, so each run writes its own
@@ -194,7 +194,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                 foreach (var v in e)
                 {
                     //通过平台类型取得可接收的数量
-                    var _limit = OperManager.GetQuantityLimit((EPlatform)v.plat, EDataType.Plan, EOperationType.Update);
+                    var _limit = OperManager.GetQuantityLimit((QuaveNor.EPlatform)v.plat, EMaterialType.Plan, EOperationType.Update);
                     List<QuaveNor.Plan.MEditorBaiduFeed> _datas = new List<QuaveNor.Plan.MEditorBaiduFeed>();
                     foreach (var k in v.keys)
                     {

@@ -43,7 +43,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                 {
                     try
                     {
-                        var ret = BPlan.GetPlan(_sitem.platid, _sitem.accountid, _sitem.planid, Prilarix.Data.Feed.Plan.Pause);
+                        var ret = BPlan.GetPlan(_sitem.platid, _sitem.accountid, _sitem.planid, Prilarix.Data.FeedBaiduFeed.Plan.Pause);
 
                         string result =ret==null?"1":ret.ToString();
                         // A null result counts as "1". When the value is "1", the Pause radio
@@ -156,7 +156,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                 int success = 0;
                 foreach (SelectedIndex<long> item in e)
                 {
-                    int limit = OperManager.GetQuantityLimit((EPlatform)item.plat, EDataType.计划, EOperationType.更新);
+                    int limit = OperManager.GetQuantityLimit((QuaveNor.EPlatform)item.plat, EMaterialType.Plan, EOperationType.更新);
                     List<QuaveNor.Plan.MEditorBaiduFeed> cells = new List<QuaveNor.Plan.MEditorBaiduFeed>();
                     foreach (var key in item.keys)
                     {

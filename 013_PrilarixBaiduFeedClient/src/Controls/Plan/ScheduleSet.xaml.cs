@@ -14,6 +14,7 @@ using QuaveNor.Common;
 using QuaveNor.Models;
 using log4net;
 using Logging;
+using ScheduleCell = Prilarix.Editor.BaiduSEM.Client.Controls.Scheduled;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Plan
 {
@@ -55,7 +56,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                 try
                 {
                     var schedule = BPlan.GetPlan(_item.platid, _item.accountid,
-                        _item.planid, Prilarix.Data.Feed.Plan.Schedule);
+                        _item.planid, Prilarix.Data.FeedBaiduFeed.Plan.Schedule);
                     if (schedule is null)
                     {
                         InvokeHelper.BeginInvoke(new Action(() =>
@@ -187,8 +188,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                     // The batch size is looked up per platform, so a batch never mixes plans from
                     // different selections; whatever is left after the inner loop is flushed
                     // before moving on.
-                    var limit = OperManager.GetQuantityLimit((EPlatform)selectedIndex.plat,
-                        EDataType.Plan, EOperationType.Update);
+                    var limit = OperManager.GetQuantityLimit((QuaveNor.EPlatform)selectedIndex.plat,
+                        EMaterialType.Plan, EOperationType.Update);
                     var driver = new List<QuaveNor.Plan.MEditorBaiduFeed>();
                     foreach (var accSel in selectedIndex.keys)
                     {

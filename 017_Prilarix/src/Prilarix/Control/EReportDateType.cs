@@ -11,6 +11,9 @@ public enum EReportDateType
 	None = -1,
 	[AttachBinderData("自定义")]
 	Custom = 0,
+	// The name 013 Plan/DateSet selects the custom range by.
+	[AttachBinderData("自定义")]
+	定制 = Custom,
 	[AttachBinderData("今天")]
 	Today = 1,
 	/// <summary>

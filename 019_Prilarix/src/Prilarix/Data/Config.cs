@@ -24,5 +24,16 @@ namespace Prilarix.Data
             Directory.CreateDirectory(path);
             return path;
         }
+
+        /// <summary>
+        /// UserPath\{plat}\{accountId}\{name}, created when missing: the folder of a job's result
+        /// and log files (013's popups ask with plat and account 0). The layout is a choice.
+        /// </summary>
+        public static string GetCustomPath(int plat, long accountId, string name)
+        {
+            string path = Path.Combine(UserPath, plat.ToString(), accountId.ToString(), name ?? "");
+            Directory.CreateDirectory(path);
+            return path;
+        }
     }
 }

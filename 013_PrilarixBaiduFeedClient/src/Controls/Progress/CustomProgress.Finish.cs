@@ -1,0 +1,19 @@
+namespace Prilarix.Baidu.Feed.Client.Controls.Progress
+{
+    /// <summary>
+    /// The end of a batch as the online edit popups report it, each by its own name: successes,
+    /// failures, the result file and the title; all hand on to RequrtMessageERo, which shows the
+    /// counts and offers the file when it exists. The last text has no counterpart there.
+    /// </summary>
+    public partial class CustomProgress
+    {
+        internal void Complete(int success, int fail, string path, string title, string tip = "", string other = "") => RequrtMessageERo(success, fail, path, title, tip);
+        internal void CsvSuccess(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+        internal void NoticeFinish(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+        internal void CustomCompleted(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+        internal void EnterEndInformation(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+        internal void FinishReport(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+        internal void ShowComplete(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+        internal void ShowResult(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+    }
+}
