@@ -22,6 +22,15 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// The idea style's text, as 032 AccountExportHelper calls it: the HuiChuan EIdeaStyle's
+        /// description, read as BIdeaTopViewVerVideo's copy reads the "style" column.
+        /// </summary>
+        public static string GetStyleDesc(object value)
+        {
+            return QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc((QuaveNor.Feed.Lanmenia.EIdeaStyle)MyConvert.ToInt(value, 0));
+        }
+
+        /// <summary>
         /// 获取地域信息反射
         /// </summary>
         /// <param name="value"></param>

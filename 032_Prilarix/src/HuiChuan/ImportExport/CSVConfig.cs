@@ -33,5 +33,15 @@ namespace Prilarix.HuiChuan.ImportExport
 
             return mConfig;
         }
+
+        /// <summary>
+        /// The form AccountExport calls: the comma config above, its Encoding the writer's code page.
+        /// </summary>
+        public static CsvConfiguration GetConfig(int aCodePage)
+        {
+            CsvConfiguration mConfig = GetConfig();
+            mConfig.Encoding = System.Text.Encoding.GetEncoding(aCodePage);
+            return mConfig;
+        }
     }
 }
