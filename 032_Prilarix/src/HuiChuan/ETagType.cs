@@ -19,6 +19,7 @@ namespace Prilarix.HuiChuan
     /// 删除 (Delete), labelled as those are, whichever name an alias value prints under.</summary>
     [AttachBinderData("无修改")] None = Default,
     [AttachBinderData("无修改")] Normal = Default,
+    [AttachBinderData("无修改")] Ok = Default,
     [AttachBinderData("无修改")] NoEdit = Default,
     [AttachBinderData("无修改")] Nothing = Default,
     [AttachBinderData("无修改")] Non = Default,

@@ -18,6 +18,8 @@ using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using EEditStatus = Prilarix.HuiChuan.ETagType;
+    using EKeywordmatchType = Prilarix.HuiChuan.Common.EKeywordmatchType;
 
     /// <summary>
     /// 关键词业务逻辑
@@ -391,14 +393,14 @@ namespace Prilarix.HuiChuan.Bll
             switch (a.Name)
             {
                 case nameof(HuiChuan.KeywordEditor.Pause):
-                    return b[a.Name].GetPauseDesc();
+                    return CommonTypeManager.GetPauseDesc(b[a.Name]);
                 case nameof(HuiChuan.KeywordEditor.MatchType):
                     return ((EKeywordmatchType)MyConvert.ToInt(b[a.Name])).ToDesc();
-                case nameof(HuiChuan.PlanEditorBidType.PCBid):
+                case "PCBid":
                 case nameof(HuiChuan.KeywordEditor.Price):
                     // Prices always print with two decimals, e.g. 1.5 becomes "1.50".
                     return MyConvert.ToDouble(b[a.Name]).ToString("0.00");
-                case nameof(HuiChuan.KeywordEditor.MobileDiscount):
+                case "MobileDiscount":
                     // This direct cast needs the stored value to be a double. Any other type
                     // throws and aborts the whole copy.
                     var tempPrice = (double)b[a.Name];
@@ -413,7 +415,7 @@ namespace Prilarix.HuiChuan.Bll
                         tempPrice = (double)b[HuiChuan.PlanEditorBidType.Bid];
                         return string.Format(Res.titqSTrDiscount, MyConvert.ToDoubleFormat(tempPrice, "0.00"));
                     }
-                case nameof(HuiChuan.KeywordEditor.KeywordStyle):
+                case "KeywordStyle":
                     return ((EIdeaStyle)MyConvert.ToInt(b[a.Name])).ToDesc();
                 default:
                     return (b[a.Name]).ToString();
@@ -491,7 +493,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         cmd.InnerJoin(HuiChuan.PlanEditor, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanList.PlanId));
 
-                        cmd.InnerJoin(HuiChuan.GroupList, new ColumnPair(HuiChuan.GroupList.GroupId, HuiChuan.PlanEditor.GroupId));
+                        cmd.InnerJoin(HuiChuan.GroupList, new ColumnPair(HuiChuan.GroupList.GroupId, HuiChuan.PlanList.GroupId));
 
                         // The chunk ids are matched against GroupList.GroupId, so the values in
                         // sourceDic are used here as group ids.
@@ -501,7 +503,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         // The plan ids collected from the read rows decide which plans each
                         // keyword is pasted into.
-                        var planIds = reader.Column<long>(HuiChuan.KeywordList.PlanId).ToList();
+                        var planIds = reader.Read().Select(x => x.GetValue<long>(HuiChuan.KeywordList.PlanId)).ToList();
 
                         SkipLock(aTargetAcc, planIds);
 
@@ -560,7 +562,7 @@ namespace Prilarix.HuiChuan.Bll
 
                                 // Each pasted keyword runs its three commands right away, one call
                                 // per keyword and plan.
-                                BCommandHelper.ExCommand(targetIndex, CommandList);
+                                BCommandHelper.ExCommandNoProgress(targetIndex, CommandList);
                             }
                         }
                         planIds.Clear();
@@ -728,9 +730,9 @@ namespace Prilarix.HuiChuan.Bll
 
                         cmds.Add(vCommand);
 
-                        cmds.Add(BKeywordList.InsertCommand(aNewAdID: _NewAdId, GroupId: sourceId, PlanId: vTargetPlanId, Keyword: (string)r[HuiChuan.KeywordList.Keyword]));
+                        cmds.Add(BKeywordList.InsertCommand(_NewAdId, sourceId, vTargetPlanId, (string)r[HuiChuan.KeywordList.Keyword]));
 
-                        cmds.Add(BTag.InsertTagCommand(aId: _NewAdId, aPlanId: vTargetPlanId, aGroupId: sourceId, aTagType: vtagType, aType: planType, aLocalStatus: aEditorTag, RepeatWord: (string)r[HuiChuan.KeywordEditor.RepeatTag]));
+                        cmds.Add(BTag.InsertTagCommand(_NewAdId, vTargetPlanId, sourceId, vtagType, planType, aEditorTag, (string)r[HuiChuan.KeywordEditor.RepeatTag]));
 
                         if (aProgress != null)
                         {

@@ -307,6 +307,27 @@ namespace Prilarix.HuiChuan.Common
             return Operation.ExecuteNonQuery(dBIndex, commands.ToArray());
         }
         /// <summary>
+        /// The batch flush that BKeyword.RestoreKeyword calls from its reader callback: once the two
+        /// pending id lists together hold aMax ids, aFlush runs on them under one lock (it clears
+        /// them); true when it ran, so the caller reports progress.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool BatchOperation(ref List<long> aUpdateIds, ref List<long> aDeleteIds, int aMax, Action<List<long>, List<long>> aFlush)
+        {
+            if (aUpdateIds.Count + aDeleteIds.Count < aMax)
+            {
+                return false;
+            }
+            lock (BatchOperationLock)
+            {
+                aFlush(aUpdateIds, aDeleteIds);
+            }
+            return true;
+        }
+
+        private static readonly string BatchOperationLock = nameof(BCommandHelper) + "." + nameof(BatchOperation);
+
+        /// <summary>
         /// 更新进度
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
