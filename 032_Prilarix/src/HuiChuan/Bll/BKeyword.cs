@@ -397,25 +397,11 @@ namespace Prilarix.HuiChuan.Bll
                 var tasklist = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
                 var parentIds = new ConcurrentBag<long>();
                 var locker = StringResources.StringLookup.GetMessage(143472);
-                Parallel.ForEach(tasklist, aIds =>
-                {
-                    if (aIds.Count > 0)
-                    {
-                        int aCount = UpdateToDelete(_DBIndexLocal, aIds);
-                        lock (locker)
-                        {
-                            count += aCount;
-                        }
-
-                        BKeywordEditor.SelectParentIdNeedLocal(_DBIndexLocal, aIds, ref parentIds);
-
-                        // These two steps run after the parent ids have been read, while the rows
-                        // still exist to be looked up.
-                        BKeywordEditor.DeleteOrUpdateEditorTag(_DBIndexLocal, aIds);
-
-                        BKeywordEditor.DeleteOrUpdateOfflineStatus(_DBIndexLocal, aIds);
-                    }
-                });
+                // Each chunk runs BKeyword.8's DeleteKeywordContext: local additions are removed
+                // outright, the others marked deleted with a Delete tag, every plan id collected.
+                var _Worker = new DeleteKeywordContext { aProgress = aProgress, _Index = _DBIndexLocal, _ParentIds = parentIds, _Lock = locker };
+                Parallel.ForEach(tasklist, _Worker.ProcessDeletions);
+                count = _Worker._Count;
 
                 // After a cancel, the count of rows already changed is still returned, but the
                 // repeat flags are not recomputed.
@@ -469,7 +455,7 @@ namespace Prilarix.HuiChuan.Bll
                     HuiChuan.KeywordEditor.RepeatTag
                 };
 
-                var command = HuiChuan.KeywordEditor.Select(sqlColumnList.ToArray());
+                var command = BKeywordEditor.GetJoinCommand(sqlColumnList);
                 command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.KeywordEditor.KeywordId, list);
                 var ids = new List<long>();
                 var updateIds = new List<long>();
@@ -493,20 +479,9 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         else
                         {
-                            var errorModelStr = ValidLocalDelete(OfflineGroupId, keywordId);
-                            long accountId = AddMaterialID.GetAddID(OfflineGroupId, ELocalMateriayType.Keyword);
-                            // The local status is kept only when validation produced an error. A
-                            // keyword that passes validation gets an empty status together with
-                            // the not-uploaded Delete state.
-                            var onlineStatus = Prilarix.HuiChuan.Common.BTag.GetOnlineStatusString(ETagType.Delete, EUploadStatus.NotUploaded,
-                                string.IsNullOrWhiteSpace(errorModelStr) ? "" : (string)r[HuiChuan.KeywordEditor.LocalStatus], errorModelStr);
-                            updateIds.Add((long)r[HuiChuan.KeywordEditor.KeywordId]);
-                            BTag.InsertTag(_DBIndexLocal, (long)r[HuiChuan.KeywordEditor.KeywordId],
-                                (long)r[HuiChuan.KeywordList.GroupId], (long)r[HuiChuan.KeywordList.PlanId],
-                                onlineStatus, errorModelStr, (string)r[HuiChuan.KeywordEditor.RepeatTag]);
-                            tagParameter.Add(GetParameter((long)r[HuiChuan.KeywordEditor.KeywordId],
-                                (long)r[HuiChuan.KeywordList.GroupId], (long)r[HuiChuan.KeywordList.PlanId],
-                                onlineStatus, errorModelStr, (string)r[HuiChuan.KeywordEditor.RepeatTag]));
+                            // As BKeyword.8's DeleteKeywordNewContext.Classify: marked deleted, with a Delete tag row.
+                            updateIds.Add(keywordId);
+                            tagParameter.Add(BKeywordEditor.GetTagParameter(r, ETagType.Delete));
                         }
                         return true;
                     }, 10000, true);
