@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Model.AddModel;
+using Prilarix.HuiChuan.Valid;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using static Prilarix.Data.V3.HuiChuan;
+
+    // The plan edits 033's PlanEditNew and PlanControl call, each running its BPlan.22 worker
+    // (ConvertInfoUpdater, MatchFactorUpdateContext, TargetingChangeContext, SeniorReplaceContext;
+    // nothing created them) on the selected plans. BPlan.9's versions stand on an older data API (the
+    // index as a long, SQL as text) and take the plan ids as out where 033 passes them by ref.
+    public partial class BPlan
+    {
+        /// <summary>The selected plans with their list row and, where a worker reads it, their group's editor row.</summary>
+        private static Command SelectPlansForEdit(long accId, GetExSelectedModel aId, bool aWithGroup, params SqlColumn[] aColumns)
+        {
+            Command command = BPlanEditor.GetJoinCommand(aColumns);
+            if (aWithGroup)
+            {
+                command.LeftJoin(GroupEditor, new ColumnPair(PlanList.GroupId, GroupEditor.GroupId));
+            }
+            command.WhereBuilder = GetSelectKeyHelper.GetExWhere(accId, PlanEditor.PlanId, aId);
+            return command;
+        }
+
+        /// <summary>Merges one conversion-goal setting into each selected plan (.22 ConvertInfoUpdater).</summary>
+        public static void UpdataConvertEditor(long accId, GetExSelectedModel aId, object aValue, Progress aProgress, ref List<long> aPlanIds)
+        {
+            try
+            {
+                // The incoming value is serialized and read back, which turns any shape of object into
+                // PlanConvertInfoType.
+                ConvertInfoUpdater _Worker = new ConvertInfoUpdater { aProgress = aProgress, ConvertInfoSource = MyJson.Deserialize<PlanConvertInfoType>(MyJson.SerializeObject(aValue, "")), _Index = DBKeyHelper.GetDBIndex(accId), _updataCommands = new List<Command>(), planids = new ConcurrentBag<long>() };
+                SelectPlansForEdit(accId, aId, false, PlanEditor.ConvertInfoType, PlanEditor.PlanId, PlanEditor.CpcBid, PlanEditor.EditorTag, PlanList.GroupId, PlanEditor.LocalStatus, PlanEditor.OptTarget, PlanEditor.RepeatTag)
+                    .ExecuteDataReader(_Worker._Index, _Worker.ProcessConvertItem, 10000, true);
+                BCommandHelper.ExCommand(_Worker._Index, _Worker._updataCommands, aProgress, CommandTagPrimary, _Worker._progressCount);
+                aPlanIds.AddRange(_Worker.planids);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("UpdataConvertEditor", ex);
+            }
+        }
+
+        /// <summary>Writes a match factor to each selected plan (.22 MatchFactorUpdateContext); the value is validated once for all.</summary>
+        public static int UpdataMatchFactorEditor(long accId, GetExSelectedModel aId, Column aColumn, object aValue, Progress aProgress, ref List<long> aPlanIds)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) return 0;
+                MatchFactorUpdateContext _Worker = new MatchFactorUpdateContext { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Valid = PlanValid.ValidColumn(aColumn, aValue, accId), commands = new List<Command>(), _Index = DBKeyHelper.GetDBIndex(accId), _ParentIds = new ConcurrentBag<long>() };
+                SelectPlansForEdit(accId, aId, true, aColumn, PlanList.GroupId, PlanList.PlanId, PlanEditor.PlanId, PlanEditor.LocalStatus, GroupEditor.DeliveryMode, PlanEditor.EditorTag, PlanEditor.RepeatTag)
+                    .ExecuteDataReader(_Worker._Index, _Worker.ProcessValidationItem, 10000, true);
+                int count = BCommandHelper.ExCommand(_Worker._Index, _Worker.commands, aProgress, CommandTagPrimary, _Worker.progressCount);
+                aPlanIds.AddRange(_Worker._ParentIds);
+                return count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("UpdataMatchFactorEditor", ex);
+                return 0;
+            }
+        }
+
+        /// <summary>Resets the targeting of the selected plans (.22 TargetingChangeContext).</summary>
+        public static int TargetingChange(long accId, GetExSelectedModel aId, Column aColumn, object aValue, Progress aProgress, ref List<long> aPlanIds)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) return 0;
+                TargetingChangeContext _Worker = new TargetingChangeContext { aProgress = aProgress, aValue = aValue, aColumn = aColumn, AccountId = accId, _UpdateCommand = new List<Command>(), _Index = DBKeyHelper.GetDBIndex(accId), _planIds = new ConcurrentBag<long>() };
+                SelectPlansForEdit(accId, aId, true, PlanList.PlanId, PlanList.GroupId, GroupEditor.DeliveryMode, PlanEditor.LocalStatus, PlanEditor.Targetings, PlanEditor.EditorTag, PlanEditor.RepeatTag)
+                    .ExecuteDataReader(_Worker._Index, _Worker.ProcessTargetingItem, 10000, true);
+                BCommandHelper.ExCommand(_Worker._Index, _Worker._UpdateCommand, aProgress, CommandTagPrimary, _Worker._progresscount);
+                aPlanIds.AddRange(_Worker._planIds);
+                return _Worker._SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("TargetingChange", ex);
+                return 0;
+            }
+        }
+
+        /// <summary>The advanced replace of the plans' text columns (.22 SeniorReplaceContext); the replaced values come back.</summary>
+        public static List<KeyValueItem> SeniorReplaceName(Progress aProgress, long aAccId, GetExSelectedModel aIds, WordReplaceSeniorModel aEditModel)
+        {
+            SeniorReplaceContext _Worker = new SeniorReplaceContext { aEditModel = aEditModel, aProgress = aProgress, _ParentIDs = new List<long>(), _Result = new List<KeyValueItem>(), _UpdateCommands = new List<Command>(), _Index = DBKeyHelper.GetDBIndex(aAccId) };
+            try
+            {
+                List<SqlColumn> columns = new List<SqlColumn>(aEditModel.Columns) { PlanList.GroupId, PlanEditor.PlanId, PlanEditor.EditorTag, PlanEditor.LocalStatus };
+                SelectPlansForEdit(aAccId, aIds, false, columns.ToArray())
+                    .ExecuteDataReader(_Worker._Index, _Worker.ProcessWordReplaceItem, 10000, true);
+                BCommandHelper.ExCommand(_Worker._Index, _Worker._UpdateCommands, aProgress, CommandTagSecondary, _Worker.porgressCount);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("SeniorReplaceName", ex);
+            }
+            return _Worker._Result;
+        }
+    }
+}
