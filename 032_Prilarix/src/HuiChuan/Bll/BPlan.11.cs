@@ -333,14 +333,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        public static DataReader SelectByParentId(long accId, long aParentId, SqlColumn[] Columns)
-        {
-            DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
-            Command _Command = BPlanEditor.GetJoinCommand(Columns);
-            _Command.WhereBuilder = (PlanList.GroupId == (Value)aParentId);
-            return _Command.ExecuteDataReader(_Index);
-        }
-
         /// <summary>
         /// Plans with EditorTag "03" are removed entirely. Plans tagged "02", "20", "21" or "22"
         /// are rebuilt from their stored list, plan, bid and objective rows. All other tags are

@@ -16,7 +16,8 @@ namespace Prilarix.HuiChuan.Bll
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
     // The plan lookups the screens call, moved word for word: the "ok" region and LeftTreeSelect from
-    // BPlan.2.cs, GetPlan(plat, ...) and GetSelectedItem from BPlan.5.cs (.2/.5 wait on the copy jobs of .16-.19).
+    // BPlan.2.cs, GetPlan(plat, ...) and GetSelectedItem from BPlan.5.cs (.2/.5 wait on the copy jobs of .16-.19),
+    // SelectByParentId from BPlan.11.cs (033's ImportManager calls it; .11 waits on MEditPriceItem members).
     public partial class BPlan
     {
         #region ok
@@ -339,5 +340,13 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         #endregion
+
+        public static DataReader SelectByParentId(long accId, long aParentId, SqlColumn[] Columns)
+        {
+            DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+            Command _Command = BPlanEditor.GetJoinCommand(Columns);
+            _Command.WhereBuilder = (PlanList.GroupId == (Value)aParentId);
+            return _Command.ExecuteDataReader(_Index);
+        }
     }
 }
