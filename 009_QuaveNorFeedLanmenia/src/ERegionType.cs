@@ -12,6 +12,8 @@ namespace QuaveNor.Feed.Lanmenia
 		ALLChina = Unlimited,
 		AllCityAndNoneSchool = 3,
 		// 032 BPlan.8 Add_auto: the default targeting of a new draft plan
-		PreciseLocation = 4
+		PreciseLocation = 4,
+		// 033 SmartCreate Regions (the "指定区域" radio item); no value shown: numbered after PreciseLocation (a choice).
+		All = 5
 	}
 }

@@ -33,9 +33,17 @@ namespace Prilarix.HuiChuan.Client
         internal static string Get(int aId) => "#" + aId;
     }
 
-    internal static class EncryptedStrings
+    internal sealed class EncryptedStrings
     {
         internal static string Get(int aId) => "#" + aId;
+
+        // EncryptedStrings.Instance.Get, the instance form some screens call.
+        internal static readonly Instances Instance = new Instances();
+
+        internal sealed class Instances
+        {
+            internal string Get(int aId) => "#" + aId;
+        }
     }
 
     internal static class EncodedStrings
@@ -63,5 +71,65 @@ namespace Prilarix.HuiChuan.Client
     public partial class ControlHelper
     {
         internal static string GetDesStr(int aId) => "#" + aId;
+
+        // The lookup the ControlHelper pieces' style builders call (Translate(728)).
+        internal static string Translate(int aId) => "#" + aId;
+    }
+
+    // The lookups the screens call under still other names (JwLanguageHelper.GetLanguage,
+    // MultiLangManager.Get, LanguageChange.Get, Lan.Get, Lan.xEncode, LC.Get, GText.rCa): each answers
+    // "#" and the number or key it was given, as those above; nothing is decoded.
+    internal static class JwLanguageHelper
+    {
+        internal static string GetLanguage(int aId) => "#" + aId;
+
+        internal static string GetText(int aId) => "#" + aId;
+    }
+
+    internal static class MultiLangManager
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+
+    internal static class LanguageChange
+    {
+        internal static string Get(string aKey) => "#" + aKey;
+    }
+
+    internal static class Lan
+    {
+        internal static string Get(long aId) => "#" + aId;
+
+        internal static string xEncode(string aKey) => "#" + aKey;
+    }
+
+    internal static class LC
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+
+    internal static class GText
+    {
+        internal static string rCa(string aKey) => "#" + aKey;
+    }
+}
+
+// The lookup 033 Diagnostics/LoggerHost takes its logger name from (MhYPFrlx2Ic2NcHTe9.StringTable.JfuoPi6Kjc):
+// a hidden-string lookup like the ones above, answering "#" and the number; nothing is decoded.
+namespace MhYPFrlx2Ic2NcHTe9
+{
+    internal static class StringTable
+    {
+        internal static string JfuoPi6Kjc(int aId) => "#" + aId;
+    }
+}
+
+// S.R: the lookup 033 ComponentFormItem takes its texts from, in its own namespace; it answers "#" and
+// the number, as those above.
+namespace Prilarix.HuiChuan.Client.Controls.Component
+{
+    internal static class S
+    {
+        internal static string R(int aId) => "#" + aId;
     }
 }

@@ -32,6 +32,33 @@ namespace Prilarix.HuiChuan.Client
             Logger.Error(message, ex);
         }
 
+        // The other names the screens give the same log (LogHelper.LogObj.Error, LogHelper.HC.Error, ...).
+        internal static ILog LogObj => Logger;
+        internal static ILog log => Logger;
+        internal static ILog mLog => Logger;
+        internal static ILog HC => Logger;
+        internal static ILog HCLog => Logger;
+        internal static ILog HuiChuan => Logger;
+        internal static ILog HuichuanWriteLog => Logger;
+        internal static ILog Output => Logger;
+        internal static ILog AppLog => Logger;
+
+        internal static ILog GetHelper() => Logger;
+
+        // LogHelper.Instance.Logger / LogHelper.Instance.Error.
+        internal static readonly LogInstance Instance = new LogInstance();
+
+        internal sealed class LogInstance
+        {
+            internal ILog Logger => LogHelper.Logger;
+
+            internal void Error(string message, Exception ex) => LogHelper.Logger.Error(message, ex);
+        }
+
+        // A hidden log text looked up by its key: it answers the same placeholder as the client's
+        // other hidden-string lookups ("#" and the key); nothing is decoded.
+        internal static string Get(string key) => "#" + key;
+
         // The named logger CommandManager/DeleteManager writes its errors to (LogHelper.GetLogger("MessageBoxX")).
         internal static ILog GetLogger(string name)
         {

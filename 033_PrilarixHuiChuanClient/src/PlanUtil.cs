@@ -1,3 +1,9 @@
+using BidType = QuaveNor.Feed.Lanmenia.Model.BidType;
+using GroupList = QuaveNor.Feed.Lanmenia.Model.GroupList;
+using Objective = QuaveNor.Feed.Lanmenia.Model.Objective;
+using PlanList = QuaveNor.Feed.Lanmenia.Model.PlanList;
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
+using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
 using System;
 using System.Collections.Generic;
 using System.Linq;

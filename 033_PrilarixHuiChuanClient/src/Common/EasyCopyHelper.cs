@@ -1,3 +1,8 @@
+using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
+using Group = QuaveNor.Feed.Lanmenia.Group;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
+using Keyword = QuaveNor.Feed.Lanmenia.Keyword;
+using Plan = QuaveNor.Feed.Lanmenia.Plan;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;

@@ -1,3 +1,6 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using EGender = QuaveNor.Feed.Lanmenia.EGender;
+using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;

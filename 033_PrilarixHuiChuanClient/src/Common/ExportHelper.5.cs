@@ -1,3 +1,5 @@
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
+using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;

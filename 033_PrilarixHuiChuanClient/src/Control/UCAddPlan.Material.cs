@@ -473,7 +473,7 @@ internal partial class UCAddPlan
 		}
 		// Asks the platform for the logo list rather than the local tables, so it needs a working
 		// remote call. A failed or empty response returns null.
-		ReturnArray<ImageFileInfo> imageFileInfo = Material.LogoList(accountId, null);
+		ReturnArray<ImageFileInfo> imageFileInfo = Material.LogoList(accountId, (List<long>)null);
 		if (imageFileInfo.Status != EStatus.成功 || imageFileInfo.Datas == null || imageFileInfo.Datas.Length == 0)
 		{
 			return null;

@@ -108,7 +108,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     return "其它";
                 }
                 // A missing city key shows "--" before any parsing is tried.
-                if (this.Key[3] == null) return "--";
+                if (this.Key[3].Value == null) return "--";
                 int city = Common.MyConvert.ToInt((string)this.Key[3], 0);
                 // City names come from the Xiaolu region table, the same as provinces, whatever
                 // this row's platform is.

@@ -1,5 +1,6 @@
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using Account = QuaveNor.Feed.Lanmenia.Account;
     using Prilarix.Common;
     using Prilarix.Control;
     using Prilarix.Data.V3;
@@ -15,6 +16,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using QuaveNor.Feed.Lanmenia.Model;
     using QuaveNor.Ellanix;
     using static QuaveNor.Ellanix.Account;
+    using Prilarix.LanmeNia;
     using System;
     using System.Collections.Generic;
     using System.Linq;

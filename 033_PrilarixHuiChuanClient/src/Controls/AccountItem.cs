@@ -40,11 +40,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         // 余额
         public string balance { [MethodImpl(MethodImplOptions.NoInlining)] get { double? d = (double?)base[Prilarix.Data.V3.HuiChuan.Account.Balance]; return d == null ? "-" : MyConvert.ToDouble(d, 0.0).ToString("0.00"); } }
         // 公司
-        public string companyname { [MethodImpl(MethodImplOptions.NoInlining)] get { return base[Prilarix.Data.V3.HuiChuan.Account.CompanyName]?.ToString() ?? "-"; } }
+        public string companyname { [MethodImpl(MethodImplOptions.NoInlining)] get { return base[Prilarix.Data.V3.HuiChuan.Account.CompanyName].Value?.ToString() ?? "-"; } }
         // 账户现金流状态
-        public string financestate { [MethodImpl(MethodImplOptions.NoInlining)] get { int? v = null; var stateobj = base[Prilarix.Data.V3.HuiChuan.Account.FinanceState]; if (stateobj != null) { v = MyConvert.ToInt(stateobj, 0); } if (v != null) { return ((EFinanceStatus)v).ToDesc(); } else { return "-"; } } }
+        public string financestate { [MethodImpl(MethodImplOptions.NoInlining)] get { int? v = null; var stateobj = base[Prilarix.Data.V3.HuiChuan.Account.FinanceState]; if (stateobj.Value != null) { v = MyConvert.ToInt(stateobj, 0); } if (v != null) { return ((EFinanceStatus)v).ToDesc(); } else { return "-"; } } }
         // 账户审核状态
-        public string status { [MethodImpl(MethodImplOptions.NoInlining)] get { int? v = null; var stateobj = base[Prilarix.Data.V3.HuiChuan.Account.Status]; if (stateobj != null) { v = MyConvert.ToInt(stateobj, 0); } if (v != null) { return ((EAuditStatus)v).ToDesc(); } else { return "-"; } } }
+        public string status { [MethodImpl(MethodImplOptions.NoInlining)] get { int? v = null; var stateobj = base[Prilarix.Data.V3.HuiChuan.Account.Status]; if (stateobj.Value != null) { v = MyConvert.ToInt(stateobj, 0); } if (v != null) { return ((EAuditStatus)v).ToDesc(); } else { return "-"; } } }
         // 预算
         public string budget { [MethodImpl(MethodImplOptions.NoInlining)] get { double? budget = (double?)base[Prilarix.Data.V3.HuiChuan.Account.Budget]; var ret = MyConvert.ToDouble(budget, 0.0); if (ret == -1) { return "无限"; } else if (budget == null) { return "-"; } else { return ret.ToString("0.00"); } } }
         /// <summary>

@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // The indexer is read twice, once for the check and once for the text. A missing
                 // name shows as an empty string, never null.
-                if (this[Account.AccountName] != null)
+                if (this[Account.AccountName].Value != null)
                     return this[Account.AccountName].ToString();
                 return "";
             }
@@ -88,7 +88,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 // Same rule as the account name: a missing group name gives "", not null.
-                if (this[GroupList.GroupName] != null)
+                if (this[GroupList.GroupName].Value != null)
                     return this[GroupList.GroupName].ToString();
                 return "";
             }

@@ -1,3 +1,7 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Group = QuaveNor.Feed.Lanmenia.Group;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Control;
 using Prilarix.Common;
 using static Prilarix.Data.V3.HuiChuan;
@@ -43,12 +47,12 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public long planid
         {
-            get { return base[PlanList.PlanId] == null ? 0 : MyConvert.ToLong(base[PlanList.PlanId], 0); }
+            get { return base[PlanList.PlanId].Value == null ? 0 : MyConvert.ToLong(base[PlanList.PlanId], 0); }
         }
 
         public string planname
         {
-            get { return base[PlanEditor.PlanName] == null ? "" : base[PlanEditor.PlanName].ToString(); }
+            get { return base[PlanEditor.PlanName].Value == null ? "" : base[PlanEditor.PlanName].ToString(); }
         }
 
         public string objectivetype
@@ -79,7 +83,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public string source
         {
-            get { return base[IdeaBigPicEditor.Source] == null ? "" : base[IdeaBigPicEditor.Source].ToString(); }
+            get { return base[IdeaBigPicEditor.Source].Value == null ? "" : base[IdeaBigPicEditor.Source].ToString(); }
         }
 
         public int editortag
@@ -130,7 +134,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public string groupname
         {
-            get { return base[GroupEditor.GroupName] == null ? "" : base[GroupEditor.GroupName].ToString(); }
+            get { return base[GroupEditor.GroupName].Value == null ? "" : base[GroupEditor.GroupName].ToString(); }
         }
 
         public long ideaid
@@ -142,7 +146,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public string title
         {
-            get { return base[IdeaList.Title] == null ? "" : base[IdeaList.Title].ToString(); }
+            get { return base[IdeaList.Title].Value == null ? "" : base[IdeaList.Title].ToString(); }
         }
 
         public string pic1img
@@ -152,7 +156,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // When a Pic1Img value is present, the resolved path is cached in pic1imgPath;
                 // when the column is null, the last cached path is returned instead, so clearing
                 // the image column does not clear what the grid shows.
-                if (base[IdeaBigPicEditor.Pic1Img] != null)
+                if (base[IdeaBigPicEditor.Pic1Img].Value != null)
                 {
                     var objPicItem = BIdea.GetImageFileItem(accountid, base[IdeaBigPicEditor.Pic1Img].ToString());
                     // An unresolved image returns null without touching the cache, so a failed
@@ -172,14 +176,14 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// Both a null and an empty video URL come back as an empty string, so bindings never
         /// receive null for this column.
         /// </summary>
-        public string videourl { get { return base[MaterialMcVideo.VideoUrl] == null || base[MaterialMcVideo.VideoUrl].ToString() == "" ? "" : (base[MaterialMcVideo.VideoUrl].ToString()); } }
+        public string videourl { get { return base[MaterialMcVideo.VideoUrl].Value == null || base[MaterialMcVideo.VideoUrl].ToString() == "" ? "" : (base[MaterialMcVideo.VideoUrl].ToString()); } }
 
         public string style
         {
             get
             {
                 EIdeaStyle? iStyle = null;
-                if (base[IdeaBigPicEditor.Style] != null)
+                if (base[IdeaBigPicEditor.Style].Value != null)
                 {
                     // As with the objective type, an unconvertible style value becomes 0 and is
                     // cast to EIdeaStyle, so it shows the description of member 0 rather than an
@@ -195,7 +199,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 EIdeaStatus? iState = null;
-                if (base[IdeaBigPicEditor.State] != null)
+                if (base[IdeaBigPicEditor.State].Value != null)
                 {
                     // The same rule holds for the status: only a null column gives an empty
                     // string, and anything that cannot be converted is shown as status 0.

@@ -1,3 +1,6 @@
+using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Common;

@@ -1,3 +1,4 @@
+using EIdeaStatus = QuaveNor.Feed.Lanmenia.EIdeaStatus;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -56,7 +57,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 var accountname = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (accountname != null)
+                if (accountname.Value != null)
                     return accountname.ToString();
                 return "-";
             }
@@ -71,7 +72,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 var objplanid = this[Prilarix.Data.V3.HuiChuan.Plan.PlanId];
-                if (objplanid != null)
+                if (objplanid.Value != null)
                     return MyConvert.ToLong(objplanid, 0);
                 return 0;
             }
@@ -85,7 +86,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Plan name comes from the PlanList descriptor, while planid comes from Plan, so
                 // the two columns are filled independently.
                 var planname = this[Prilarix.Data.V3.HuiChuan.PlanList.PlanName];
-                if (planname != null)
+                if (planname.Value != null)
                     return planname.ToString();
                 return "-";
             }
@@ -103,7 +104,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 EObjectiveType? objectivetype = null;
                 var objectivetypeobj = this[Prilarix.Data.V3.HuiChuan.Group.ObjectiveType];
-                if (objectivetypeobj != null)
+                if (objectivetypeobj.Value != null)
                     objectivetype = (EObjectiveType)MyConvert.ToInt(objectivetypeobj, 0);
                 if (objectivetype.HasValue)
                     return objectivetype.Value.ToDesc();
@@ -119,7 +120,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 var objgroupid = this[Prilarix.Data.V3.HuiChuan.Group.GroupId];
-                if (objgroupid != null)
+                if (objgroupid.Value != null)
                     return MyConvert.ToLong(objgroupid, 0);
                 return 0;
             }
@@ -130,7 +131,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 var subtitle = this[Prilarix.Data.V3.HuiChuan.Idea.SubTitle];
-                if (subtitle != null)
+                if (subtitle.Value != null)
                     return subtitle.ToString();
                 return "-";
             }
@@ -141,7 +142,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 var source = this[Prilarix.Data.V3.HuiChuan.Idea.Source];
-                if (source != null)
+                if (source.Value != null)
                     return source.ToString();
                 return "-";
             }
@@ -156,7 +157,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Group name comes from GroupList, while groupid and objectivetype come from
                 // Group.
                 var groupname = this[Prilarix.Data.V3.HuiChuan.GroupList.GroupName];
-                if (groupname != null)
+                if (groupname.Value != null)
                     return groupname.ToString();
                 return "-";
             }
@@ -175,7 +176,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Title is taken from IdeaList, whereas subtitle, source, style and state come
                 // from Idea.
                 var title = this[Prilarix.Data.V3.HuiChuan.IdeaList.Title];
-                if (title != null)
+                if (title.Value != null)
                     return title.ToString();
                 return "-";
             }
@@ -198,7 +199,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				    return pic1imgCache;
 				}
                 var picfilename = this[Prilarix.Data.V3.HuiChuan.Idea.Pic1Img];
-                if (picfilename != null)
+                if (picfilename.Value != null)
                 {
                     var pic1img = picfilename.ToString();
 
@@ -227,7 +228,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 var videofilename = this[Prilarix.Data.V3.HuiChuan.MaterialMcVideo.VideoUrl];
                 // Both null and an empty string show "-". This differs from the text columns
                 // above, where an empty string is passed through as is.
-                if (videofilename != null && !string.IsNullOrEmpty(videofilename.ToString()))
+                if (videofilename.Value != null && !string.IsNullOrEmpty(videofilename.ToString()))
                 {
                     return videofilename.ToString();
                 }
@@ -244,7 +245,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // text then depends on ToDesc.
                 EIdeaStyle? style=null;
                 var styleobj = this[Prilarix.Data.V3.HuiChuan.Idea.Style];
-                if (styleobj != null)
+                if (styleobj.Value != null)
                     style=(EIdeaStyle)MyConvert .ToInt (styleobj,0);
                 if (style.HasValue)
                     return style.Value.ToDesc();
@@ -260,7 +261,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                  // failed conversions, are cast before ToDesc.
                  EIdeaStatus? state=null;
                 var stateobj = this[Prilarix.Data.V3.HuiChuan.Idea.State];
-                if (stateobj != null)
+                if (stateobj.Value != null)
                     state = (EIdeaStatus)MyConvert .ToInt (stateobj,0);
                 if (state.HasValue)
                     return state.Value.ToDesc();

@@ -1,3 +1,7 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Group = QuaveNor.Feed.Lanmenia.Group;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.HuiChuan;
@@ -37,7 +41,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 		public string accountname { 
 			get {
 				var val= this[Account.AccountName];
-				return val==null?"":val.ToString();
+				return val.Value==null?"":val.ToString();
 			} 
 		}
 		public long planid { 
@@ -45,13 +49,13 @@ namespace Prilarix.HuiChuan.Client.Controls
 				var val= this[PlanList.PlanId];
 				// A missing column gives 0, and so does a value MyConvert cannot parse, so 0
 				// cannot tell "no plan" apart from "bad data".
-				return val == null ? 0 : MyConvert.ToLong(val,0);
+				return val.Value == null ? 0 : MyConvert.ToLong(val,0);
 			} 
 		}
 		public string planname { 
 			get {
 				var val= this[PlanEditor.PlanName];
-				return val==null?"":val.ToString();
+				return val.Value==null?"":val.ToString();
 			} 
 		}
 		public string objectivetype { 
@@ -61,26 +65,26 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// shown through ToDesc.
 				int? val = null;
 				var temp= this[Group.ObjectiveType];
-				if (temp != null) { val = MyConvert.ToInt(temp, 0); }
+				if (temp.Value != null) { val = MyConvert.ToInt(temp, 0); }
 				return val == null ? "" : ((EObjectiveType)val).ToDesc();
 			} 
 		}
 		public long groupid { 
 			get {
 				var val= this[Group.GroupId];
-				return val == null ? 0 : MyConvert.ToLong(val,0);
+				return val.Value == null ? 0 : MyConvert.ToLong(val,0);
 			} 
 		}
 		public string subtitle { 
 			get {
 				var val= this[Idea.SubTitle];
-				return val == null ? "" : val.ToString();
+				return val.Value == null ? "" : val.ToString();
 			} 
 		}
 		public string source { 
 			get {
 				var val= this[IdeaHorVideoEditor.Source];
-				return val==null?"":val.ToString();
+				return val.Value==null?"":val.ToString();
 			} 
 		}
 		public int editortag { 
@@ -141,7 +145,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 		public string groupname { 
 			get {
 				var val= this[GroupEditor.GroupName];
-				return val==null?"":val.ToString();
+				return val.Value==null?"":val.ToString();
 			} 
 		}
 		public long ideaid {
@@ -155,7 +159,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 		public string title { 
 			get {
 				var val= this[IdeaList.Title];
-				return val == null ? "" : val.ToString();
+				return val.Value == null ? "" : val.ToString();
 			} 
 		}
 		/// <summary>
@@ -166,7 +170,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 		public string pic1img { 
 			get {
 				var val= this[IdeaHorVideoEditor.Pic1Img];
-				if (val != null) {
+				if (val.Value != null) {
 					// The image reference is resolved per account to a local file item. When the
 					// lookup fails the getter returns null at once, and the cached path is neither
 					// returned nor cleared.
@@ -183,7 +187,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			get {
 				var val= this[MaterialMcVideo.VideoUrl];
                 // Null and empty both come out as an empty string, so bindings never see null.
-                return val == null || val.ToString() == "" ? "" : val.ToString(); 
+                return val.Value == null || val.ToString() == "" ? "" : val.ToString(); 
 			} 
 		}
 		public string style { 
@@ -192,7 +196,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				var temp= this[IdeaHorVideoEditor.Style];
 				// The missing-versus-zero distinction matches objectivetype. An unknown numeric
 				// value is still cast to EIdeaStyle and described.
-				if (temp != null) val = MyConvert.ToInt(temp,0);
+				if (temp.Value != null) val = MyConvert.ToInt(temp,0);
 				return val == null ? "" : ((EIdeaStyle)val).ToDesc();
 			} 
 		}
@@ -200,7 +204,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 			get {
 				int? val = null;
 				var temp= this[IdeaHorVideoEditor.State];
-				if (temp != null) val = MyConvert.ToInt(temp,0);
+				if (temp.Value != null) val = MyConvert.ToInt(temp,0);
 				return val == null ? "" : ((EIdeaStatus)val).ToDesc();
 			} 
 		}

@@ -1,3 +1,7 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Group = QuaveNor.Feed.Lanmenia.Group;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.HuiChuan;

@@ -1,3 +1,6 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using Group = QuaveNor.Feed.Lanmenia.Group;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,3 +1,5 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using Prilarix.LanmeNia;
 using System;
 using System.Collections.Generic;
 using System.IO;

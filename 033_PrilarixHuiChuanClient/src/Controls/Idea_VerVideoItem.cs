@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,3 +1,4 @@
+using MyFile = QuaveNor.Lanmenia.MyFile;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data;
@@ -23,7 +24,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // The id is the first element of the row key; a value that cannot be converted
                 // gives 0.
-                return MyConvert.ToLong(Key.As<object[]>()[0], 0);
+                return MyConvert.ToLong(Key[0].Value, 0);
             }
         }
 

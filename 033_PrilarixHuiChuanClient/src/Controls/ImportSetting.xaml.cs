@@ -1,3 +1,4 @@
+using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Model.Import;
 using System.Windows.Controls;

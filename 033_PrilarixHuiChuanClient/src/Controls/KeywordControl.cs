@@ -22,6 +22,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using Prilarix.HuiChuan.Helper;
     using Prilarix.HuiChuan.Model;
     using QuaveNor.Ellanix;
+    using Prilarix.LanmeNia;
     using System;
     using System.Collections.Concurrent;
     using System.Collections.Generic;

@@ -1,3 +1,5 @@
+using Prilarix.LanmeNia;
+using Prilarix.Control;
 using Prilarix.Common;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using Prilarix.Control;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Common;

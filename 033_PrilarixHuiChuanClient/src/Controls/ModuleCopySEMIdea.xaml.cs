@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using Prilarix.Control;
 using Prilarix.Data;
 using Prilarix.HuiChuan.Common;

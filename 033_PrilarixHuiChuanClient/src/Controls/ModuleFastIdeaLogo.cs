@@ -41,7 +41,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     // One request per account, so the grid mixes logos from every chosen account;
                     // a failed or empty reply just skips that account.
-                    var ret = Material.LogoList(acc, null);
+                    var ret = Material.LogoList(acc, (List<long>)null);
                     if (ret.IsSuccess() && ret.Datas != null)
                     {
                         // The account may be absent from AppConfig.AccountList, leaving AccName

@@ -1,3 +1,4 @@
+using Material = QuaveNor.Feed.Lanmenia.Material;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;

@@ -1,3 +1,15 @@
+using AdConvertInfo = QuaveNor.Feed.Lanmenia.Model.AdConvertInfo;
+using BidType = QuaveNor.Feed.Lanmenia.Model.BidType;
+using EAudienceTargeting = QuaveNor.Feed.Lanmenia.EAudienceTargeting;
+using EChargeType = QuaveNor.Feed.Lanmenia.EChargeType;
+using EDelivery = QuaveNor.Feed.Lanmenia.EDelivery;
+using EObjectiveType = QuaveNor.Feed.Lanmenia.EObjectiveType;
+using EOptTarget = QuaveNor.Feed.Lanmenia.EOptTarget;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
+using IdeaContent = QuaveNor.Feed.Lanmenia.Model.IdeaContent;
+using Objective = QuaveNor.Feed.Lanmenia.Model.Objective;
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
+using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;

@@ -1,3 +1,4 @@
+using Logger = QuaveNor.Feed.Lanmenia.Logger;
 using System;
 using System.Collections.Generic;
 using System.Linq;

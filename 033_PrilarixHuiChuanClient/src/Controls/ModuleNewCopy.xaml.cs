@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Common;

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Common;

@@ -1,3 +1,5 @@
+using Group = QuaveNor.Feed.Lanmenia.Group;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using System;
 using System.Collections.Generic;
 using System.IO;

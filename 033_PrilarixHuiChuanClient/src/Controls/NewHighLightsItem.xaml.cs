@@ -1,3 +1,4 @@
+using Material = QuaveNor.Feed.Lanmenia.Material;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

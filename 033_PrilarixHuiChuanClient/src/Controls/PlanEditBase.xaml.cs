@@ -1,4 +1,6 @@
 #pragma warning disable CS1591
+using GroupList = QuaveNor.Feed.Lanmenia.Model.GroupList;
+using Objective = QuaveNor.Feed.Lanmenia.Model.Objective;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

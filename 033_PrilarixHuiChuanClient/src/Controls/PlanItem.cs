@@ -1,3 +1,5 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using EPlanStatus = QuaveNor.Feed.Lanmenia.EPlanStatus;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;

@@ -36,7 +36,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // A missing column yields null here; null maps to an empty string so the grid
                 // never shows "null".
                 var obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                return obj != null ? obj.ToString () : "";
+                return obj.Value != null ? obj.ToString () : "";
             }
         }
 
@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 var obj = this[PlanList.PlanName];
-                return obj != null ? obj.ToString () : "";
+                return obj.Value != null ? obj.ToString () : "";
             }
         }
 
@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 var obj = this[GroupEditor.GroupId];
                 // Missing or unparsable unit IDs both come back as 0, so 0 means "no unit" to
                 // callers.
-                return obj != null ? MyConvert.ToLong (obj, 0L) : 0;
+                return obj.Value != null ? MyConvert.ToLong (obj, 0L) : 0;
             }
         }
 
@@ -71,7 +71,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 var obj = this[GroupEditor.GroupName];
-                return obj != null ? obj.ToString () : "";
+                return obj.Value != null ? obj.ToString () : "";
             }
         }
 

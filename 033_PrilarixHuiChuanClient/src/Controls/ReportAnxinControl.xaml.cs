@@ -88,7 +88,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.PlanList.PlanName];
-                    if(item!= null)
+                    if(item.Value!= null)
                     {
                         return item.ToString();
                     }
@@ -113,7 +113,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.Account.AccountName];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return item.ToString();
                     }
@@ -128,7 +128,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.PaidDateRange];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return item.ToString();
                     }
@@ -143,7 +143,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.SevenDayConsume];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return Prilarix.Common.MyConvert.ToDouble(item);
                     }
@@ -158,7 +158,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.SevenDayConversion];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return MyConvert.ToInt(item);
                     }
@@ -184,7 +184,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.SevenDayCost];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return Prilarix.Common.MyConvert.ToDouble(item);
                     }
@@ -199,7 +199,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.PaidType];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return item.ToString();
                     }
@@ -216,7 +216,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.AcceptAmount];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return MyConvert.ToDouble(item);
                     }
@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.PaidState];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return item.ToString();
                     }
@@ -246,7 +246,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.Amount];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return MyConvert.ToDouble(item);
                     }
@@ -272,7 +272,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPaidReport.PaidReason];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return item.ToString();
                     }
@@ -326,7 +326,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.Account.AccountName];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return item.ToString();
                     }
@@ -341,7 +341,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 get
                 {
                     var item = this[HuiChuan.OcpcPayCostReport.PaidConsume];
-                    if (item != null)
+                    if (item.Value != null)
                     {
                         return MyConvert.ToDouble(item);
                     }
@@ -1011,7 +1011,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             foreach (var data in _ColumnsList)
                             {
                                 var reslut = item[data.Column];
-                                if (reslut == null)
+                                if (reslut.Value == null)
                                 {
                                     csv.WriteField(string.Empty);
                                     continue;
@@ -1187,7 +1187,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             foreach (var data in _ColumnsList)
                             {
                                 var reference = item[data.Column];
-                                if (reference == null)
+                                if (reference.Value == null)
                                 {
                                     csv.WriteField(string.Empty);
                                     continue;

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using log4net;
 using Prilarix.Control;
 using Prilarix.Data.V3;

@@ -1,3 +1,4 @@
+using Prilarix.Control;
 using System.Collections.Generic;
 using System.Windows;
 using Prilarix.Common;

@@ -1,4 +1,4 @@
-using QuaveNor.Lanmenia;
+using QuaveNor.Feed.Lanmenia;
 using System.Windows;
 using System.Windows.Controls;
 using Result = Prilarix.LanmeNia.Client.Controls.Result;

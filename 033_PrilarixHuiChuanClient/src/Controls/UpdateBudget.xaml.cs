@@ -1,5 +1,6 @@
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using Prilarix.LanmeNia;
     using System;
     using System.Collections.Generic;
     using System.Windows;

@@ -23,6 +23,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         private bool _UI_inOperation = true;
 
+        // The popups' error log under the names they call it (logger.Error, this.log.Error, this.mLog.Error):
+        // the client's shared logger (Log in LogHolders.cs).
+        protected log4net.ILog logger => Log.Logger;
+        protected log4net.ILog log => Log.Logger;
+        protected log4net.ILog mLog => Log.Logger;
+
         /// <summary>
         /// 按钮触发事件
         /// </summary>

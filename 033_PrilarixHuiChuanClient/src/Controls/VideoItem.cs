@@ -21,7 +21,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // The first key element holds the video id; an unconvertible value gives 0, so
                 // such rows share the key "0".
-                return MyConvert.ToLong(Key.As<object[]>()[0], 0);
+                return MyConvert.ToLong(Key[0].Value, 0);
             }
         }
 

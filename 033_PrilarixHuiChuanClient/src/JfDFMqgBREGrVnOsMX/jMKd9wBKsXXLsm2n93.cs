@@ -1,3 +1,4 @@
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan;

@@ -1,3 +1,4 @@
+using EGender = QuaveNor.Feed.Lanmenia.EGender;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

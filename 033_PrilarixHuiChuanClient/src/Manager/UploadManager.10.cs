@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using System;
 using System.Collections.Generic;
 using System.Linq;

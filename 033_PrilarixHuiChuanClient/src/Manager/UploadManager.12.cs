@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;

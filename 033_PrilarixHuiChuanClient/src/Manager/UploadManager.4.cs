@@ -1,3 +1,5 @@
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
+using Keyword = QuaveNor.Feed.Lanmenia.Keyword;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;

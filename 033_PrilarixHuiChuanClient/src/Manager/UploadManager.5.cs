@@ -1,3 +1,6 @@
+using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

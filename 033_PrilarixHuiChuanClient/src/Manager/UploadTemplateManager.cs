@@ -1,3 +1,5 @@
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
+using Material = QuaveNor.Feed.Lanmenia.Material;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;

@@ -1,3 +1,4 @@
+using Prilarix.Control;
 using CsvHelper.Configuration;
 using Prilarix.Common;
 using Prilarix.Data.V3;

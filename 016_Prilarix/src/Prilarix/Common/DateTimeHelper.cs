@@ -55,7 +55,7 @@ namespace Prilarix.Common
             return (int)ts.TotalDays + 1;
         }
 
-        public static DateTime GetDateTimeByDay(int day)
+        public static DateTime GetDateTimeByDay(this int day)
         {
             // Inverse of GetDay: day 1 maps back to the base date at midnight.
             return BaseDateTime.AddDays(day - 1);

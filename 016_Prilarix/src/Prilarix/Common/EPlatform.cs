@@ -212,6 +212,18 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] HuichuanSEO = HuiChuan,
     // 033 SEMSeniorGoldenzoneItem (its error lookups) names the HuiChuan platform so (BelnoDex is HuiChuan).
     [AttachBinderData("超级汇川")] BelnoDexFeed = HuiChuan,
+    // More names 033's grid rows give the HuiChuan platform in their error lookups (ErrorManager.GetErrorMessage).
+    [AttachBinderData("超级汇川")] MU = HuiChuan,
+    [AttachBinderData("超级汇川")] Apppromotion = HuiChuan,
+    [AttachBinderData("超级汇川")] XiaoluShowCenter = HuiChuan,
+    [AttachBinderData("超级汇川")] MarketingMaterial = HuiChuan,
+    [AttachBinderData("超级汇川")] IOSApp = HuiChuan,
+    [AttachBinderData("超级汇川")] ComponentHighlights = HuiChuan,
+    [AttachBinderData("超级汇川")] qygzh = HuiChuan,
+    [AttachBinderData("超级汇川")] QuanZhi = HuiChuan,
+    [AttachBinderData("超级汇川")] HuichuanQianchuan = HuiChuan,
+    [AttachBinderData("超级汇川")] HuichuanOld = HuiChuan,
+    [AttachBinderData("超级汇川")] Senior = HuiChuan,
     // 033 SEMSeniorCardItem (its error lookups) names it; no value shown and no member of its meaning: numbered after SogouPC.
     BaiduUnion = 1006,
   }

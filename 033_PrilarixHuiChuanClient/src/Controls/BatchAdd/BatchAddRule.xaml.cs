@@ -1,3 +1,4 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

@@ -1,3 +1,5 @@
+using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
+using Prilarix.Control;
 using System;
 using System.Collections.Generic;
 using System.Linq;

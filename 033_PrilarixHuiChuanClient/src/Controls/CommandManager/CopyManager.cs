@@ -1,3 +1,4 @@
+using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;

@@ -1,3 +1,4 @@
+using Prilarix.Control;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,5 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using Prilarix.LanmeNia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1172,7 +1174,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     if (column.Column.Name.Equals(ComponentAndroidAppEditor.Status.Name))
                     {
                         var status = row[column.Column];
-                        valueList.Add(status == null
+                        valueList.Add(status.Value == null
                             ? ""
                             : ((EComponentStatus) MyConvert.ToInt(status, 0)).GetAttachBinderData());
                     }

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
@@ -1605,7 +1606,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         if (col.Column.Name.Equals(ComponentAndroidAppDetailEditor.Status.Name))
                         {
                             var uu = single[col.Column];
-                            valuesList.Add(uu == null ? HuaweiLocalize.CN.Keys.常规 : ((EComponentStatus)uu.ToInt(0)).GetAttachBinderData());
+                            valuesList.Add(uu.Value == null ? HuaweiLocalize.CN.Keys.常规 : ((EComponentStatus)uu.ToInt(0)).GetAttachBinderData());
                         }
                         else if (col.Column.Name.Equals(ComponentAndroidAppDetailEditor.ComponentLevel.Name))
                         {

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
@@ -883,7 +884,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         var _int = dataBase[item.Column];
                         // A null status shows a fixed unknown text. Otherwise the stored number is
                         // cast to EComponentStatus for display.
-                        list1.Add(_int == null ? InitHelper.UnknownStatus : ((EComponentStatus)MyConvert.ToInt(_int, 0)).GetAttachBinderData());
+                        list1.Add(_int.Value == null ? InitHelper.UnknownStatus : ((EComponentStatus)MyConvert.ToInt(_int, 0)).GetAttachBinderData());
                     }
                     else if (item.Column.Name.Equals(HuiChuanTables.ComponentFormEditor.ComponentLevel.Name))
                     {

@@ -1,3 +1,4 @@
+using Prilarix.Control;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Common;
 using System;

@@ -1,3 +1,5 @@
+using Prilarix.LanmeNia;
+using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Common;

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
@@ -1157,7 +1158,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     {
                         var atmid = read[editor.Column];
                         // A status is shown as its enum text. A null status shows as empty.
-                        data.Add(atmid == null ? "" : (((EComponentStatus)MyConvert.ToInt(atmid, 0)).GetAttachBinderData()));
+                        data.Add(atmid.Value == null ? "" : (((EComponentStatus)MyConvert.ToInt(atmid, 0)).GetAttachBinderData()));
                     }
                     else if (editor.Column.Name.Equals(HuiChuan.ComponentGoodsHologramEditor.ComponentLevel.Name))
                     {

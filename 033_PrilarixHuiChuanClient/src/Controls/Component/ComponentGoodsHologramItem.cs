@@ -82,7 +82,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // A missing account name falls back to the shared default text, like the other
                 // optional text columns.
                 var value = this[Account.AccountName];
-                if (value != null)
+                if (value.Value != null)
                 {
                     return value.ToString();
                 }
@@ -144,7 +144,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // With no level stored, neither the bindings nor the enum are read.
                 var value = this[ComponentGoodsHologramEditor.ComponentLevel];
-                if (value == null)
+                if (value.Value == null)
                 {
                     return Common.Common.def;
                 }
@@ -181,7 +181,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // A missing binding list yields the default text. componentlevel parses that text
                 // as its bindings input.
                 var value = this[ComponentGoodsHologramEditor.ComponentBindings];
-                if (value != null)
+                if (value.Value != null)
                 {
                     return value.ToString();
                 }

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using CsvHelper;
 using CsvHelper.Configuration;
 using Prilarix.Common;

@@ -1,3 +1,5 @@
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
@@ -1645,7 +1647,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     {
                         var _aValue = _Item[item1.Column];
                         // A null status shows the loading tip text instead of a status name.
-                        _Values.Add(_aValue == null ? LoadingUI.Tips原生.Text : ((EComponentStatus)MyConvert.ToInt(_aValue, 0)).AttachEnumToDictionary());
+                        _Values.Add(_aValue.Value == null ? LoadingUI.Tips原生.Text : ((EComponentStatus)MyConvert.ToInt(_aValue, 0)).AttachEnumToDictionary());
                     }
                     else if (item1.Column.Name.Equals(ComponentIosAppEditor.ComponentLevel.Name))
                     {

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
@@ -1412,7 +1413,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     if (it.Column.Name.Equals(ComponentLongLabelEditor.Status.Name))
                     {
                         var text = item[it.Column];
-                        valueList.Add(text == null ? "本地" : (((EComponentStatus)MyConvert.ToInt(text)).GetAttachBinderData()));
+                        valueList.Add(text.Value == null ? "本地" : (((EComponentStatus)MyConvert.ToInt(text)).GetAttachBinderData()));
                         continue;
                     }
                     else if (it.Column.Name.Equals(ComponentLongLabelEditor.ComponentLevel.Name))

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
@@ -381,7 +382,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         var value = item[sqlColumn.Column];
                         // Status is stored as an int and shown by its enum display name. A null
                         // status shows empty.
-                        _ValueString.Add(value == null ? "" : ((EComponentStatus)MyConvert.ToInt(value, 0)).GetAttachBinderData());//显示用名称
+                        _ValueString.Add(value.Value == null ? "" : ((EComponentStatus)MyConvert.ToInt(value, 0)).GetAttachBinderData());//显示用名称
                         continue;
                     }
                     if (sqlColumn.Column.Name.Equals(ComponentSearchBigPicEditor.ComponentLevel.Name))
@@ -845,7 +846,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                         // A null cell is written as an empty field so every record
                                         // keeps the same number of columns as the header.
                                         var o = row[item.Column];
-                                        if (o == null)
+                                        if (o.Value == null)
                                         {
                                             writer.WriteField(string.Empty);
                                             continue;

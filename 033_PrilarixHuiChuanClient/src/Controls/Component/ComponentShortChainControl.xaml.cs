@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using CsvHelper;
 using CsvHelper.Configuration;
 using Prilarix.Common;
@@ -1090,7 +1091,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         var val = tempData[item.Column];
                         // A null status shows "不编辑" rather than a status name, so an unset status
                         // is never displayed as a real enum value.
-                        selectedTempValue.Add(val == null ? "不编辑" : ((EComponentStatus)MyConvert.ToInt(val)).GetAttachBinderData());
+                        selectedTempValue.Add(val.Value == null ? "不编辑" : ((EComponentStatus)MyConvert.ToInt(val)).GetAttachBinderData());
                     }
                     else if (item.Column.Name.Equals(Data.V3.HuiChuan.ComponentShortChainEditor.ComponentLevel.Name))
                     {
@@ -1709,7 +1710,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                 var val = item[columnItem.Column];
                                 // Null cells become empty fields, so every row keeps the same
                                 // number of columns as the header.
-                                if (val == null)
+                                if (val.Value == null)
                                 {
                                     csv.WriteField(string.Empty);
                                     continue;

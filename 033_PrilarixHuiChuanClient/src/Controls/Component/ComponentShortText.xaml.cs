@@ -1,5 +1,6 @@
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
+    using Prilarix.LanmeNia;
     using System;
     using System.Collections.Generic;
     using Prilarix.HuiChuan.Client.Common;
@@ -1497,7 +1498,7 @@ private void JwDataGrid_Content_TrackingSortChangedEvent(object arg1)
                             var val = item[mitem.Column];
                             // A null status shows as an empty string. Any other value is mapped
                             // through EComponentStatus, with unparsable values treated as 0.
-                            result.Add(val == null ? "" : ((Prilarix.HuiChuan.Common.EComponentStatus)MyConvert.ToInt(val, 0)).GetAttachBinderData());
+                            result.Add(val.Value == null ? "" : ((Prilarix.HuiChuan.Common.EComponentStatus)MyConvert.ToInt(val, 0)).GetAttachBinderData());
                         }
                         else if (mitem.Column.Name.Equals(ComponentShortLabelEditor.ComponentLevel.Name))
                         {

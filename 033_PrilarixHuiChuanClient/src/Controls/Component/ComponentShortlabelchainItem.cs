@@ -71,7 +71,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var    val = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if(val != null)
+                if(val.Value != null)
                 {
                     return val.ToString();
                 }
@@ -149,7 +149,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 var val = this[ComponentShortlabelchainEditor.ComponentLevel];
                 // No stored level means the level is unknown, so the cell shows "-" and the
                 // bindings are not read.
-                if (val == null)
+                if (val.Value == null)
                 {
                     return "-";
                 }
@@ -190,7 +190,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var val = this[ComponentShortlabelchainEditor.ComponentBindings];
-                if (val != null)
+                if (val.Value != null)
                 {
                     return val.ToString();
                 }

@@ -84,7 +84,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The account name comes from the account table's column, not from the
                 // sub-component editor table.
                 var temp = base[Data.V3.HuiChuan.Account.AccountName];
-                if (temp != null)
+                if (temp.Value != null)
                     return temp.ToString();
                 // "--" is the placeholder this row shows for a missing text value.
                 return "--";
@@ -101,7 +101,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // If the cell is present but cannot be converted, ToLong gives 0. So 0 means
                 // either missing or unreadable.
                 var temp = base[Data.V3.HuiChuan.ComponentSinglePicEditor.ComponentID];
-                if (temp != null)
+                if (temp.Value != null)
                     return temp.ToLong(0);
                 return 0;
             }
@@ -117,7 +117,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The plan ID is read from the plan list table, while the plan name is read from
                 // the plan editor table.
                 var temp = base[Data.V3.HuiChuan.PlanList.PlanId];
-                if (temp != null)
+                if (temp.Value != null)
                     return temp.ToLong(0);
                 return 0;
             }
@@ -131,7 +131,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var temp = base[Data.V3.HuiChuan.PlanEditor.PlanName];
-                if (temp != null)
+                if (temp.Value != null)
                     return temp.ToString();
                 return "--";
             }
@@ -149,7 +149,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 int? value = null;
 
                 var temp = base[Data.V3.HuiChuan.GroupEditor.ObjectiveType];
-                if (temp != null)
+                if (temp.Value != null)
                 {
                     // An unconvertible value becomes 0, so the row shows the description of
                     // EObjType 0 rather than "--".
@@ -175,7 +175,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The group ID is read from the group list table, while the group name and pause
                 // flag are read from the group editor table.
                 var temp = base[Data.V3.HuiChuan.GroupList.GroupId];
-                if (temp != null)
+                if (temp.Value != null)
                     return temp.ToLong(0);
                 return 0;
             }
@@ -188,7 +188,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var temp = base[Data.V3.HuiChuan.GroupEditor.GroupName];
-                if (temp != null)
+                if (temp.Value != null)
                     return temp.ToString();
                 return "--";
             }
@@ -218,7 +218,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The image address is shown as stored, and "--" is shown when the cell is
                 // missing.
                 var temp = base[Data.V3.HuiChuan.ComponentSinglePicEditor.ImageUrl];
-                if (temp != null)
+                if (temp.Value != null)
                     return temp.ToString();
                 return "--";
             }
@@ -234,7 +234,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The binding level is stored as a number and cast to EComponentBindLevel. An
                 // unconvertible value becomes level 0.
                 var temp = base[((ComponentTable)Data.V3.HuiChuan.ComponentSinglePicEditor).ComponentLevel];
-                if (temp != null)
+                if (temp.Value != null)
                 {
                     // The bindings are parsed for every level, even though only the levels other
                     // than Account and None use the count.
@@ -272,7 +272,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The cell holds the list of bound IDs as serialized text, and this property
                 // returns it unparsed.
                 var temp = base[((ComponentTable)Data.V3.HuiChuan.ComponentSinglePicEditor).ComponentBindings];
-                if (temp != null)
+                if (temp.Value != null)
                     return temp.ToString();
                 return "--";
             }

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -59,7 +59,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // A null column shows "-". Any other value shows its ToString text.
                 var fValue = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (fValue != null)
+                if (fValue.Value != null)
                     return fValue.ToString();
                 return EmptyText();
             }
@@ -71,7 +71,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The id columns return 0 when absent, while the name columns return "-". Callers
                 // comparing ids should treat 0 as "none".
                 var fValue = this[PlanList.PlanId];
-                if (fValue != null)
+                if (fValue.Value != null)
                     return MyConvert.ToLong(fValue);
                 return 0;
             }
@@ -81,7 +81,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var fValue = this[PlanEditor.PlanName];
-                if (fValue != null)
+                if (fValue.Value != null)
                     return fValue.ToString();
                 return EmptyText();
             }
@@ -94,7 +94,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The objective type is stored as a number and mapped to EObjType. Its description
                 // text comes from ToDesc.
                 var firstObjectiveType = this[GroupEditor.ObjectiveType];
-                if (firstObjectiveType != null)
+                if (firstObjectiveType.Value != null)
                     fValue = (EObjType)MyConvert.ToInt(firstObjectiveType);
                 if (fValue.HasValue) { return fValue.Value.ToDesc(); }
                 return EmptyText();
@@ -105,7 +105,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var fValue = this[GroupList.GroupId];
-                if (fValue != null)
+                if (fValue.Value != null)
                     return MyConvert.ToLong(fValue);
                 return 0;
             }
@@ -115,7 +115,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var fValue = this[GroupEditor.GroupName];
-                if (fValue != null)
+                if (fValue.Value != null)
                     return fValue.ToString();
                 return EmptyText();
             }
@@ -129,7 +129,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         public string description1 {
             get {
                 var fValue = this[ComponentStructDescriptionEditor.Description1];
-                  if (fValue != null)
+                  if (fValue.Value != null)
                       return fValue.ToString();
                   return EmptyText(); 
             }
@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var fValue = this[ComponentStructDescriptionEditor.Description2];
-                if (fValue != null)
+                if (fValue.Value != null)
                     return fValue.ToString();
                 return EmptyText();
             }
@@ -149,7 +149,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var fValue = this[ComponentStructDescriptionEditor.Description3];
-                if (fValue != null)
+                if (fValue.Value != null)
                     return fValue.ToString();
                 return EmptyText();
             }
@@ -159,7 +159,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 var fValue = this[ComponentStructDescriptionEditor.ComponentLevel];
-                if (fValue == null)
+                if (fValue.Value == null)
                     return EmptyText();
                  // A level value with no matching member still converts without error. It just
                  // matches neither branch below and falls through to the count format.
@@ -186,7 +186,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // This returns the raw JSON text of the bound ids. componentlevel parses it.
                 var fValue = this[ComponentStructDescriptionEditor.ComponentBindings];
-                if (fValue != null)
+                if (fValue.Value != null)
                     return fValue.ToString();
                 return EmptyText();
             }

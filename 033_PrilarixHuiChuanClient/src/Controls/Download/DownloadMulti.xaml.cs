@@ -1,3 +1,4 @@
+using Group = QuaveNor.Feed.Lanmenia.Group;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;

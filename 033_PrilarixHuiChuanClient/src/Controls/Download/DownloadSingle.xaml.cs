@@ -1,3 +1,4 @@
+using Group = QuaveNor.Feed.Lanmenia.Group;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

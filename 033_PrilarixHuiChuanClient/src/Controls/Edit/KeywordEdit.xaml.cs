@@ -590,7 +590,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
 
                     // A missing state leaves the status label empty rather than showing the
                     // description of state 0.
-                    if (state != null)
+                    if (state.Value != null)
                     {
                         eState = (EKeywordStatus)MyConvert.ToInt(state, 0);
                     }

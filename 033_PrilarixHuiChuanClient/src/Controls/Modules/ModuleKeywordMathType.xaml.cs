@@ -1,5 +1,6 @@
 #pragma warning disable CA1416
 
+using Prilarix.Control;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;

@@ -1,3 +1,5 @@
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
+using Prilarix.Control;
 using Prilarix.ExControl;
 using System;
 using System.Collections.Concurrent;

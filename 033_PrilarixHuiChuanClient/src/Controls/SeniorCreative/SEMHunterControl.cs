@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
@@ -1978,7 +1980,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     {
                         //这是一个状态字段
                         var value = item[col.Column];
-                        list.Add(value == null ? "--" : ((EIdeaStatus)MyConvert.ToInt(value)).ToDesc());
+                        list.Add(value.Value == null ? "--" : ((EIdeaStatus)MyConvert.ToInt(value)).ToDesc());
                         continue;
                     }
                     // Values are added in columnDic order, which is the order the editor receives

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -2081,7 +2082,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     if (item.Column.Name.Equals(SEMSeniorAndroidEditor.State.Name))
                     {
                         var value = ditem[item.Column];
-                        lstextdata.Add(value == null ? R.Null : ((EIdeaStatus)value.ToInt(0)).ToDesc());
+                        lstextdata.Add(value.Value == null ? R.Null : ((EIdeaStatus)value.ToInt(0)).ToDesc());
                     }
                     else if (!statisticsKeyList.Contains(item.Column.Name))
                     {

@@ -1,4 +1,8 @@
 #region
+using Account = QuaveNor.Feed.Lanmenia.Account;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using EShowMode = Prilarix.HuiChuan.Common.EShowMode;
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;

@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
@@ -750,7 +752,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     if (item.Column.Name.Equals(DbHuiChuan.SEMSeniorAtlasEditor.State.Name))
                     {
                         var o = readItem[item.Column];
-                        list.Add(o == null ? "-" : ((EIdeaStatus)o.ToInt()).ToDesc());
+                        list.Add(o.Value == null ? "-" : ((EIdeaStatus)o.ToInt()).ToDesc());
                     }
                     else
                     {

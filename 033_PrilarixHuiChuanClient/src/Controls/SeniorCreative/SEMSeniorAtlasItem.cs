@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.HuiChuan;
@@ -114,7 +115,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // A missing account name shows as "-" instead of an empty cell. The plan and group
                 // names below follow the same rule.
-                if (this[Prilarix.Data.V3.HuiChuan.Account.AccountName] != null)
+                if (this[Prilarix.Data.V3.HuiChuan.Account.AccountName].Value != null)
                 {
                     return this[Prilarix.Data.V3.HuiChuan.Account.AccountName].ToString();
                 }
@@ -132,7 +133,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // A missing plan ID is reported as 0, so 0 means "not loaded" here and not a real
                 // plan.
                 var value = this[PlanList.PlanId];
-                if (value != null)
+                if (value.Value != null)
                 {
                     return MyConvert.ToLong(value);
                 }
@@ -144,7 +145,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                if (this[PlanEditor.PlanName] != null)
+                if (this[PlanEditor.PlanName].Value != null)
                 {
                     return this[PlanEditor.PlanName].ToString();
                 }
@@ -161,7 +162,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // As with the plan ID, a missing group ID yields 0.
                 var value = this[GroupList.GroupId];
-                if (value != null)
+                if (value.Value != null)
                 {
                     return MyConvert.ToLong(value);
                 }
@@ -173,7 +174,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                if (this[GroupEditor.GroupName] != null)
+                if (this[GroupEditor.GroupName].Value != null)
                 {
                     return this[GroupEditor.GroupName].ToString();
                 }
@@ -216,7 +217,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // The ShowMode column is cast straight to EShowMode, so it must hold a value of
                 // that enum's underlying type.
-                return ((EShowMode)this[SEMSeniorAtlasEditor.ShowMode]).ToDesc();
+                return ((EShowMode)(int)this[SEMSeniorAtlasEditor.ShowMode]).ToDesc();
             }
         }
 
@@ -228,7 +229,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // description of status 0.
                 int? value = null;
                 var tempvalue = this[SEMSeniorAtlasEditor.State];
-                if (tempvalue != null)
+                if (tempvalue.Value != null)
                 {
                     // MyConvert.ToInt is used instead of a direct cast, so the column may hold any
                     // numeric or string form that MyConvert accepts.

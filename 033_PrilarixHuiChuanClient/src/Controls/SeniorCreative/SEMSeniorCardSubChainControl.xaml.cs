@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.Modules;

@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -2101,7 +2103,7 @@ public partial class SEMSeniorHotspotControl : MainControlContent
                 {
                     var localstatus = dataReaderItem[item.Column];
                     // A null status shows "不符合条件". Other values show the EIdeaStatus description.
-                    datagroup.Add(localstatus == null ? "不符合条件" : ((EIdeaStatus)MyConvert.ToInt(localstatus, 0)).ToDesc());
+                    datagroup.Add(localstatus.Value == null ? "不符合条件" : ((EIdeaStatus)MyConvert.ToInt(localstatus, 0)).ToDesc());
 
                 }
                 else

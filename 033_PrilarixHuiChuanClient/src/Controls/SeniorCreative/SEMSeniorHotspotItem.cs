@@ -205,7 +205,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // The stored value is cast to the show mode enum for its description. showMode
                 // further down returns the same column as raw text.
-                return ((Prilarix.HuiChuan.Common.EShowMode)this[SEMSeniorHotspotEditor.ShowMode]).ToDesc();
+                return ((Prilarix.HuiChuan.Common.EShowMode)(int)this[SEMSeniorHotspotEditor.ShowMode]).ToDesc();
             }
         }
 

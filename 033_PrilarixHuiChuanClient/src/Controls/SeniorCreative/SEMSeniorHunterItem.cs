@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.HuiChuan;
@@ -92,7 +93,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var v = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (v != null)
+                if (v.Value != null)
                 {
                     return v.ToString();
                 }
@@ -122,7 +123,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var v = this[PlanEditor.PlanName];
-                if (v != null)
+                if (v.Value != null)
                 {
                     return v.ToString();
                 }
@@ -147,7 +148,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var v = this[GroupEditor.GroupName];
-                if (v != null)
+                if (v.Value != null)
                 {
                     return v.ToString();
                 }
@@ -192,7 +193,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var v = this[SEMSeniorHunterEditor.Title];
-                if (v != null)
+                if (v.Value != null)
                 {
                     return v.ToString();
                 }
@@ -205,7 +206,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var v = this[SEMSeniorHunterEditor.DescText];
-                if (v != null)
+                if (v.Value != null)
                 {
                     return v.ToString();
                 }
@@ -218,7 +219,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var v = this[SEMSeniorHunterEditor.ShowUrl];
-                if (v != null)
+                if (v.Value != null)
                 {
                     return v.ToString();
                 }

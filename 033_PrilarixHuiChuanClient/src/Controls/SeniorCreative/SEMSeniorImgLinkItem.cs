@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -106,7 +107,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -120,7 +121,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[PlanList.PlanId];
-                if (name != null)
+                if (name.Value != null)
                     return MyConvert.ToLong(name);
                 return 0;
             }
@@ -133,7 +134,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[PlanEditor.PlanName];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -146,7 +147,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[GroupList.GroupId];
-                if (name != null)
+                if (name.Value != null)
                     return MyConvert.ToLong(name);
                 return 0;
             }
@@ -159,7 +160,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[GroupEditor.GroupName];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -224,7 +225,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.Image];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -238,7 +239,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.Title];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -248,7 +249,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.Desc];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -258,7 +259,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.Showurl];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -268,7 +269,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.Targeturl];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -281,7 +282,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.SubChain1];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -291,7 +292,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.Targeturl1];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -304,7 +305,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.SubChain2];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }
@@ -314,7 +315,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[SEMSeniorImgLinkEditor.Targeturl2];
-                if (name != null)
+                if (name.Value != null)
                     return name.ToString();
                 return "*";
             }

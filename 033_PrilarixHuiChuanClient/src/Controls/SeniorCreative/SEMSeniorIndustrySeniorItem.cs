@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
@@ -107,7 +108,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (obj != null)
+                if (obj.Value != null)
                     return obj.ToString();
                 return "--";
             }
@@ -121,7 +122,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var obj = this[PlanList.PlanId];
-                if (obj != null)
+                if (obj.Value != null)
                     return MyConvert.ToLong(obj, 0);
                 return 0;
             }
@@ -131,7 +132,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var obj = this[PlanEditor.PlanName];
-                if (obj != null)
+                if (obj.Value != null)
                     return obj.ToString();
                 return "--";
             }
@@ -141,7 +142,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var obj = this[GroupList.GroupId];
-                if (obj != null)
+                if (obj.Value != null)
                     return MyConvert.ToLong(obj, 0);
                 return 0;
             }
@@ -151,7 +152,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var obj = this[GroupEditor.GroupName];
-                if (obj != null)
+                if (obj.Value != null)
                     return obj.ToString();
                 return "--";
             }
@@ -200,7 +201,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 var obj = this[Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.State];
                 // A value that is present but does not convert falls back to 0 and is then
                 // described as EIdeaStatus 0. Only a null column gives "--".
-                if (obj != null)
+                if (obj.Value != null)
                     state = (EIdeaStatus)MyConvert.ToInt(obj, 0);
                 if (state.HasValue)
                     return state.Value.ToDesc();

@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

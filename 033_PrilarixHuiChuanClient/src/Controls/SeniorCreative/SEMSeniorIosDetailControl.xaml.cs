@@ -1,3 +1,6 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using EShowMode = Prilarix.HuiChuan.Common.EShowMode;
+using Prilarix.LanmeNia;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.HuiChuan;
@@ -110,7 +111,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var name = this[Account.AccountName];
-                if (name != null)
+                if (name.Value != null)
                     return name + "";
                 return "";
             }
@@ -123,7 +124,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var id = this[PlanList.PlanId];
-                if (id != null)
+                if (id.Value != null)
                     return id.ToLong(0);
                 return 0;
             }
@@ -136,7 +137,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var value = this[PlanEditor.PlanName];
-                if (value != null)
+                if (value.Value != null)
                     return value + "";
                 return "";
             }
@@ -149,7 +150,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var id = this[GroupList.GroupId];
-                if (id != null)
+                if (id.Value != null)
                     return id.ToLong(0);
                 return 0;
             }
@@ -162,7 +163,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var value = this[GroupEditor.GroupName];
-                if (value != null)
+                if (value.Value != null)
                     return value + "";
                 return "";
             }
@@ -208,7 +209,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // of 0.
                 EIdeaStatus? state = null;
                 var v = this[SEMSeniorNavigationSupremeEditor.State];
-                if (v != null)
+                if (v.Value != null)
                     state = (EIdeaStatus)v.ToInt(0);
                 if (state.HasValue)
                     return state.Value.ToDesc();

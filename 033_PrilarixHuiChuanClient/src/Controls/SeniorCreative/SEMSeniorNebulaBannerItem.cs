@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -117,7 +118,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The account name is empty text when the field is absent, so the name column
                 // never shows null.
                 var obj = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (obj != null)
+                if (obj.Value != null)
                 {
                     return obj.ToString();
                 }
@@ -136,7 +137,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The plan id falls back to 0 when the field is absent. The 0 is also passed to
                 // MyToLong as its argument.
                 var obj = this[PlanList.PlanId];
-                if (obj != null)
+                if (obj.Value != null)
                 {
                     return obj.MyToLong(0);
                 }
@@ -153,7 +154,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // The plan name shows as empty text when the field is absent.
                 var obj = this[PlanEditor.PlanName];
-                if (obj != null)
+                if (obj.Value != null)
                 {
                     return obj.ToString();
                 }
@@ -171,7 +172,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The group id falls back to 0 when the field is absent, the same way as the plan
                 // id.
                 var obj = this[GroupList.GroupId];
-                if (obj != null)
+                if (obj.Value != null)
                 {
                     return obj.MyToLong(0);
                 }
@@ -188,7 +189,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // The group name shows as empty text when the field is absent.
                 var obj = this[GroupEditor.GroupName];
-                if (obj != null)
+                if (obj.Value != null)
                 {
                     return obj.ToString();
                 }
@@ -249,7 +250,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // description of a default enum value.
                 int? state = null;
                 var stateobj = this[SEMSeniorNebulaBannerEditor.State];
-                if (stateobj != null)
+                if (stateobj.Value != null)
                 {
                     state = stateobj.MyToInt(0);
                 }

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
@@ -118,7 +119,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string accountname
         {
             // A missing account name is shown as "-" so the cell is never blank.
-            get { var val = this[Prilarix.Data.V3.HuiChuan.Account.AccountName]; return val == null ? "-" : val.ToString(); }
+            get { var val = this[Prilarix.Data.V3.HuiChuan.Account.AccountName]; return val.Value == null ? "-" : val.ToString(); }
         }
 
         /// <summary>  
@@ -128,7 +129,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // A missing plan id gives 0. Any other value goes through MyConvert.ToLong, so numbers
             // stored as other types still come out as a long.
-            get { var val = this[Prilarix.Data.V3.HuiChuan.PlanList.PlanId]; return val == null ? 0 : MyConvert.ToLong(val); }
+            get { var val = this[Prilarix.Data.V3.HuiChuan.PlanList.PlanId]; return val.Value == null ? 0 : MyConvert.ToLong(val); }
         }
 
         /// <summary>  
@@ -138,7 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The plan name is read from the plan editor table, while planid comes from the plan
             // list table. A missing name is shown as "-".
-            get { var val = this[Prilarix.Data.V3.HuiChuan.PlanEditor.PlanName]; return val == null ? "-" : val.ToString(); }
+            get { var val = this[Prilarix.Data.V3.HuiChuan.PlanEditor.PlanName]; return val.Value == null ? "-" : val.ToString(); }
         }
 
         /// <summary>  
@@ -147,7 +148,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public Int64 groupid
         {
             // A missing group id gives 0, the same as planid.
-            get { var val = this[Prilarix.Data.V3.HuiChuan.GroupList.GroupId]; return val == null ? 0 : MyConvert.ToLong(val); }
+            get { var val = this[Prilarix.Data.V3.HuiChuan.GroupList.GroupId]; return val.Value == null ? 0 : MyConvert.ToLong(val); }
         }
 
         /// <summary>  
@@ -157,7 +158,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // The group name is read from the group editor table, while groupid comes from the
             // group list table. A missing name is shown as "-".
-            get { var val = this[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName]; return val == null ? "-" : val.ToString(); }
+            get { var val = this[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName]; return val.Value == null ? "-" : val.ToString(); }
         }
 
         /// <summary>  
@@ -200,7 +201,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // state" apart from a state of zero.
                 int? state = null;
                 var originalstate = this[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor).State];
-                if (originalstate != null)
+                if (originalstate.Value != null)
                 {
                     // MyConvert.ToInt is used instead of a direct cast, so the stored value does
                     // not have to be boxed as an int.

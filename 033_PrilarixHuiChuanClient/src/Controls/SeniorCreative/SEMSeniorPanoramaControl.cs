@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
@@ -1509,7 +1511,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     if (property.Column.Name.Equals(((SEMSeniorTable)HuiChuan.SEMSeniorPanoramaEditor).State.Name))
                     {
                         var cok = dataReaderItem[property.Column];
-                        dicValue.Add(cok == null ? Globalization.Word.iWJFq2X9AEWETG7KMVMpjQ.T() : ((EIdeaStatus)MyConvert.ToInt(cok)).ToDesc());
+                        dicValue.Add(cok.Value == null ? Globalization.Word.iWJFq2X9AEWETG7KMVMpjQ.T() : ((EIdeaStatus)MyConvert.ToInt(cok)).ToDesc());
                     }
                     else
                     {

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;

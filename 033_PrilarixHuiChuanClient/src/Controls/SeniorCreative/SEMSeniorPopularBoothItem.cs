@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -92,7 +93,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative {
             get
             {
                 var val = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (val != null)
+                if (val.Value != null)
                     return val.ToString();
                 return "";
             }
@@ -105,7 +106,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative {
                 var val = this[PlanList.PlanId];
                 // A missing value, or one MyConvert cannot read, gives 0, so 0 stands for "no
                 // campaign" wherever planid is compared.
-                if (val != null)
+                if (val.Value != null)
                     return MyConvert.ToLong(val, 0);
                 return 0;
             }
@@ -116,7 +117,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative {
             get
             {
                 var val = this[PlanEditor.PlanName];
-                if (val != null)
+                if (val.Value != null)
                     return val.ToString();
                 return "";
             }
@@ -128,7 +129,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative {
             {
                 var val = this[GroupList.GroupId];
                 // Same rule as planid: null or unreadable gives 0.
-                return val == null ? 0 : MyConvert.ToLong(val, 0);
+                return val.Value == null ? 0 : MyConvert.ToLong(val, 0);
             }
         }
 
@@ -137,7 +138,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative {
             get
             {
                 var val = this[GroupEditor.GroupName];
-                return val == null ? "" : val.ToString();
+                return val.Value == null ? "" : val.ToString();
             }
         }
 
@@ -167,7 +168,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative {
                 var val = this[SEMSeniorPopularBoothEditor.State];
                 // A null state gives an empty cell. A value MyConvert cannot read becomes 0, and
                 // status 0 is then described by ToDesc.
-                if (val != null)
+                if (val.Value != null)
                     return ((EIdeaStatus)MyConvert.ToInt(val, 0)).ToDesc();
                 return "";
             }

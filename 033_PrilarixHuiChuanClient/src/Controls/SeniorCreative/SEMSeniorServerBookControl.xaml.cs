@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
@@ -1946,7 +1948,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     {
                         var value = item[column1.Column];
 
-                        items.Add(value == null ? "未知" : ((EIdeaStatus)value.ToInt(0)).ToDesc());
+                        items.Add(value.Value == null ? "未知" : ((EIdeaStatus)value.ToInt(0)).ToDesc());
                     }
                     else
                     {

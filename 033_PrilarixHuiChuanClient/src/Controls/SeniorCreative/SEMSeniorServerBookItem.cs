@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
@@ -107,7 +108,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var value = base[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return DBNull.Value.ToString();
             }
         }
@@ -120,7 +121,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var value = base[PlanList.PlanId];
-                if (value != null) return MyConvert.ToLong(value, 0);
+                if (value.Value != null) return MyConvert.ToLong(value, 0);
                 return 0;
             }
         }
@@ -134,7 +135,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var value = base[PlanEditor.PlanName];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return DBNull.Value.ToString();
             }
         }
@@ -147,7 +148,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var value = base[GroupList.GroupId];
-                if (value != null) return MyConvert.ToLong(value, 0);
+                if (value.Value != null) return MyConvert.ToLong(value, 0);
                 return 0;
             }
         }
@@ -157,7 +158,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             get
             {
                 var value = base[GroupEditor.GroupName];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return DBNull.Value.ToString();
             }
         }
@@ -194,7 +195,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                return ((EShowMode)base[SEMSeniorServerBookEditor.ShowMode]).ToDesc();
+                return ((EShowMode)(int)base[SEMSeniorServerBookEditor.ShowMode]).ToDesc();
             }
         }
 
@@ -209,7 +210,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 int? state = null;
                 var value = base[SEMSeniorServerBookEditor.State];
-                if (value != null)
+                if (value.Value != null)
                 {
                     state = MyConvert.ToInt(value, 0);
                 }

@@ -1,3 +1,4 @@
+using Prilarix.LanmeNia;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
@@ -1621,7 +1622,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                         var value = data[item.Column];
                         // The State column is shown as its status description. A null state is
                         // shown as an empty string.
-                        items.Add(value == null ? "" : ((EIdeaStatus)value.ToInt(0)).ToDesc());
+                        items.Add(value.Value == null ? "" : ((EIdeaStatus)value.ToInt(0)).ToDesc());
                     }
                     else
                         items.Add((string)data[item.Column]);

@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.HuiChuan;
@@ -112,7 +113,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 var value = base[Prilarix.Data.V3.HuiChuan.Account.AccountName];
 
-                return value != null ? value.ToString() : StringTable.Get(19576);
+                return value.Value != null ? value.ToString() : StringTable.Get(19576);
             }
         }
 
@@ -127,7 +128,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 var value = base[PlanList.PlanId];
 
-                return value != null ? MyConvert.ToLong(value, 0) : 0;
+                return value.Value != null ? MyConvert.ToLong(value, 0) : 0;
             }
         }
 
@@ -141,7 +142,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 var value = base[PlanEditor.PlanName];
 
-                return value != null ? value.ToString() : StringTable.Get(19576);
+                return value.Value != null ? value.ToString() : StringTable.Get(19576);
             }
         }
 
@@ -155,7 +156,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 var value = base[GroupList.GroupId];
 
-                return value != null ? MyConvert.ToLong(value, 0) : 0;
+                return value.Value != null ? MyConvert.ToLong(value, 0) : 0;
             }
         }
 
@@ -169,7 +170,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 var value = base[GroupEditor.GroupName];
 
-                return value != null ? value.ToString() : StringTable.Get(19576);
+                return value.Value != null ? value.ToString() : StringTable.Get(19576);
             }
         }
 
@@ -199,7 +200,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         public string showmode
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ((EShowMode)this[SEMSeniorSupremeEditor.ShowMode]).ToDesc(); }
+            get { return ((EShowMode)(int)this[SEMSeniorSupremeEditor.ShowMode]).ToDesc(); }
         }
 
         /// <summary>
@@ -216,7 +217,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 int? state = null;
                 var value = this[SEMSeniorSupremeEditor.State];
 
-                if (value != null)
+                if (value.Value != null)
                 {
                     // The converter default of 0 applies to present but non-numeric values.
                     state = MyConvert.ToInt(value, 0);

@@ -1,5 +1,6 @@
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
     using Prilarix.Common;
     using Prilarix.Control;
     using static Prilarix.Data.V3.HuiChuan;

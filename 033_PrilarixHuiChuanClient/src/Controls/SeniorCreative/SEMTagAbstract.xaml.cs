@@ -1,5 +1,6 @@
 #region
 
+using Prilarix.LanmeNia;
 using System;
 using System.Collections.Generic;
 using System.Linq;

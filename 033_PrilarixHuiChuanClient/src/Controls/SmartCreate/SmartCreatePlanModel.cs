@@ -1,3 +1,4 @@
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
 using Prilarix.Common;
 using Prilarix.HuiChuan.Bll;
 using QuaveNor.Feed.Lanmenia;

@@ -1,3 +1,4 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
@@ -54,7 +55,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
             get
             {
                 var value = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return RCI7UiLdhuU(19576);
             }
         }
@@ -65,7 +66,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
                 var value = this[Prilarix.Data.V3.HuiChuan.PlanList.PlanId];
                 // A cell that cannot convert gives 0, the same result as a missing cell, so 0
                 // means no usable id.
-                if (value != null) return MyConvert.ToLong(value, 0);
+                if (value.Value != null) return MyConvert.ToLong(value, 0);
                 return 0;
             }
         }
@@ -74,7 +75,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
             get
             {
                 var value = this[Prilarix.Data.V3.HuiChuan.PlanEditor.PlanName];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return RCI7UiLdhuU(19576);
             }
         }
@@ -88,7 +89,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
                 var raw = this[Prilarix.Data.V3.HuiChuan.Group.ObjectiveType];
                 // A cell that is present but does not convert becomes value 0, which is still
                 // described as an enum member, not shown as the placeholder.
-                if (raw != null) value = (EObjectiveType)MyConvert.ToInt(raw, 0);
+                if (raw.Value != null) value = (EObjectiveType)MyConvert.ToInt(raw, 0);
 
                 if (value != null) return ((EObjectiveType)value).ToDesc();
                 return RCI7UiLdhuU(19576);
@@ -100,7 +101,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
             {
                 // As with planid, 0 stands for both a missing and an unconvertible value.
                 var value = this[Prilarix.Data.V3.HuiChuan.Group.GroupId];
-                if (value != null) return MyConvert.ToLong(value, 0);
+                if (value.Value != null) return MyConvert.ToLong(value, 0);
                 return 0;
             }
         }
@@ -109,7 +110,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
             get
             {
                 var value = this[Prilarix.Data.V3.HuiChuan.Idea.SubTitle];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return RCI7UiLdhuU(19576);
             }
         }
@@ -118,7 +119,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
             get
             {
                 var value = this[Prilarix.Data.V3.HuiChuan.IdeaThreePicEditor.Source];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return RCI7UiLdhuU(19576);
             }
         }
@@ -202,7 +203,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
             get
             {
                 var value = this[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupName];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return RCI7UiLdhuU(19576);
             }
         }
@@ -220,7 +221,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
             get
             {
                 var value = this[Prilarix.Data.V3.HuiChuan.IdeaList.Title];
-                if (value != null) return value.ToString();
+                if (value.Value != null) return value.ToString();
                 return RCI7UiLdhuU(19576);
             }
         }
@@ -239,7 +240,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
                 var value = this[Prilarix.Data.V3.HuiChuan.IdeaThreePicEditor.Pic1Img];
                 // When the cell is null, the previous cached path is returned unchanged rather
                 // than null.
-                if (value != null)
+                if (value.Value != null)
                 {
                     // The image lookup is scoped to this row's account, so the same key under
                     // another account can give a different file.
@@ -260,7 +261,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
                 // unconvertible one is described as value 0.
                 EIdeaStyle? value = null;
                 var raw = this[Prilarix.Data.V3.HuiChuan.IdeaThreePicEditor.Style];
-                if (raw != null) value = (EIdeaStyle)MyConvert.ToInt(raw, 0);
+                if (raw.Value != null) value = (EIdeaStyle)MyConvert.ToInt(raw, 0);
 
                 if (value != null) return ((EIdeaStyle)value).ToDesc();
                 return RCI7UiLdhuU(19576);
@@ -273,7 +274,7 @@ namespace Prilarix.HuiChuan.Client.Module.Ad.HuiChuan.List.IdeaList
                 // Same pattern: only a null cell gives the placeholder text.
                 EIdeaStatus? value = null;
                 var raw = this[Prilarix.Data.V3.HuiChuan.IdeaThreePicEditor.State];
-                if (raw != null) value = (EIdeaStatus)MyConvert.ToInt(raw, 0);
+                if (raw.Value != null) value = (EIdeaStatus)MyConvert.ToInt(raw, 0);
 
                 if (value != null) return ((EIdeaStatus)value).ToDesc();
                 return RCI7UiLdhuU(19576);

@@ -43,7 +43,7 @@ namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
            {
                // An empty override falls back to Column.Title. With no Column, the override is
                // returned as is, even when empty.
-               if (Column != null && string.IsNullOrEmpty(_columnTitle))
+               if ((object)Column != null && string.IsNullOrEmpty(_columnTitle))
                {
                    return this.Column.Title;
                }
