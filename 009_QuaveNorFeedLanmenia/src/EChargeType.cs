@@ -7,6 +7,8 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		CPC = 1,
 		CPM = 2,
-		CPA = 4
+		CPA = 4,
+		// 033 BatchAddRuleStrategyGridItem's name for cost per click
+		CHARGETYPE_CPC = CPC
 	}
 }

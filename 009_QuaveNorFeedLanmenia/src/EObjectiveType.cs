@@ -29,6 +29,10 @@ namespace QuaveNor.Feed.Lanmenia
 		SHOP_URL = 0x800,
 		// 032 BPlan.21 SyncObjective: App fills the iOS creative tables, AndroidAppDownload the Android ones
 		App = IOSApp,
-		AndroidAppDownload = AndroidApp
+		AndroidAppDownload = AndroidApp,
+		// 033 ModuleBatchAddRule: the link objective, a landing page
+		linktotarget = LandingPage,
+		// 033 BatchAddMode: the native feed objective; no value shown: the next free bit (a choice)
+		NativeFeed = 0x1000
 	}
 }

@@ -7,6 +7,10 @@ namespace QuaveNor.Feed.Lanmenia
 		/// </summary>
 		app,
 		word,
-		url
+		url,
+		// 033 Recommend: RecommendWord, RecommendUrl and RecommendApp name their kinds so
+		推荐词包 = word,
+		智能拓词包 = url,
+		应用推荐词包 = app
 	}
 }

@@ -15,6 +15,9 @@ namespace Prilarix.HuiChuan.Client
         // MainControl's worker log (LogManager.Worker, LogManager naming this class there).
         internal static ILog Worker => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 
+        // SmartCreatePlanModel's name for the same log (Log.LogInfo.Error).
+        internal static ILog LogInfo => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+
         internal static void Error(string message)
         {
             Logger.Error(message);

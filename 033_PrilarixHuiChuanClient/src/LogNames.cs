@@ -26,7 +26,39 @@ namespace Prilarix.HuiChuan.Client
 
     internal static class AppLog
     {
-        internal static ILog Logger => Log.Logger;
+        internal static ILog Logger => HuiChuan.Client.Log.Logger;
+
+        // AppLog.Log.Error.
+        internal static ILog Log => HuiChuan.Client.Log.Logger;
+
+        // AppLog.Default.Logger (ShellNotifyMessage).
+        internal static readonly LogHelper.LogInstance Default = new LogHelper.LogInstance();
+    }
+
+    // LogManager: the name many screens give the client's log (LogManager.Error, LogManager.Logger,
+    // LogManager.Worker, LogManager.Instance.Error). It stands in the client's namespace, so the
+    // screens' log4net calls (LogManager.GetLogger) come here too and hand on to log4net.
+    internal static class LogManager
+    {
+        internal static ILog Log => HuiChuan.Client.Log.Logger;
+        internal static ILog Logger => HuiChuan.Client.Log.Logger;
+        internal static ILog Worker => HuiChuan.Client.Log.Logger;
+        internal static readonly LogHelper.LogInstance Instance = new LogHelper.LogInstance();
+
+        internal static void Error(string message) => HuiChuan.Client.Log.Logger.Error(message);
+        internal static void Error(Exception ex) => HuiChuan.Client.Log.Logger.Error(ex);
+        internal static void Error(string message, Exception ex) => HuiChuan.Client.Log.Logger.Error(message, ex);
+
+        internal static ILog GetLogger(Type type) => log4net.LogManager.GetLogger(type);
+        internal static ILog GetLogger(string name) => log4net.LogManager.GetLogger(name);
+        internal static ILog GetLogger(string repository, Type type) => log4net.LogManager.GetLogger(repository, type);
+    }
+
+    // ConfigHelper.ProgramName: the logger name ModulePause and ReportControl take their log under.
+    internal static class ConfigHelper
+    {
+        // No value is shown in the code: the client's namespace (a choice).
+        internal const string ProgramName = "Prilarix.HuiChuan.Client";
     }
 
     internal static class LoggerDef

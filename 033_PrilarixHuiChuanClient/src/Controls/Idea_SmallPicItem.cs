@@ -196,7 +196,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // AppendLine leaves a trailing newline after every line, including the last one.
                 // If the field holds no entries or does not deserialize to a list, only the repeat
                 // tag (if any) appears, or an empty string is returned.
-                List<Common.LocalStatusModel> item = MyJson.Deserialize<List<Common.LocalStatusModel>>((string)this[IdeaSmallPicEditor.LocalStatus]); //获取上传状态，编码，状态描述
+                List<Prilarix.HuiChuan.Common.LocalStatusModel> item = MyJson.Deserialize<List<Prilarix.HuiChuan.Common.LocalStatusModel>>((string)this[IdeaSmallPicEditor.LocalStatus]); //获取上传状态，编码，状态描述
                 if (item != null && item.Count > 0)
                 {
                     for (int j = 0; j < item.Count; j++)

@@ -1,3 +1,4 @@
+using MFileItem = Prilarix.LanmeNia.MFileItem;
 using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using System;
 using System.Collections.Generic;

@@ -14,6 +14,12 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// </summary>
     public partial class ModuleAllSiteListControl : UserControl
     {
+        // The handler the view names on its zoom mask (the mask, its caption and its picture area):
+        // a click there closes the mask.
+        private void maskLayer_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            maskLayer.Visibility = Visibility.Collapsed;
+        }
 
 
 

@@ -224,6 +224,9 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] HuichuanQianchuan = HuiChuan,
     [AttachBinderData("超级汇川")] HuichuanOld = HuiChuan,
     [AttachBinderData("超级汇川")] Senior = HuiChuan,
+    // 033 ImportSetting and SEMSeniorAtlasItem name the Ocean Engine (TouTiao) platform so, SEMSeniorServerBookItem Baidu search so.
+    [AttachBinderData("巨量信息流")] 巨量引擎 = TouTiao,
+    [AttachBinderData("百度搜索")] baiduseo = Baidu,
     // 033 SEMSeniorCardItem (its error lookups) names it; no value shown and no member of its meaning: numbered after SogouPC.
     BaiduUnion = 1006,
   }

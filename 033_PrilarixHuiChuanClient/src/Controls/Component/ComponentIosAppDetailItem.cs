@@ -216,7 +216,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     return "";
                 }
-                EComponentBindLevel componentbinderlevel = value.ToInt().IntToEnum<EComponentBindLevel>();
+                EComponentBindLevel componentbinderlevel = (EComponentBindLevel)value.ToInt();
                 // The bindings text is parsed as a list of ids, with an empty list as the
                 // fallback. A missing or unreadable value therefore counts as 0 bindings instead
                 // of throwing.
