@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Client
     }
 
     // The lookups the screens call under still other names (JwLanguageHelper.GetLanguage,
-    // MultiLangManager.Get, LanguageChange.Get, Lan.Get, Lan.xEncode, LC.Get, GText.rCa): each answers
+    // MultiLangManager.Get, LanguageChange.Get, Lan.Get, Lan.xEncode, CommonHelper.GetMessages, LC.Get, GText.rCa): each answers
     // "#" and the number or key it was given, as those above; nothing is decoded.
     internal static class JwLanguageHelper
     {
@@ -101,6 +101,11 @@ namespace Prilarix.HuiChuan.Client
         internal static string Get(long aId) => "#" + aId;
 
         internal static string xEncode(string aKey) => "#" + aKey;
+    }
+
+    internal static class CommonHelper
+    {
+        internal static string GetMessages(int aId) => "#" + aId;
     }
 
     internal static class LC

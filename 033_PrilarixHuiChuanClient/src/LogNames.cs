@@ -18,6 +18,12 @@ namespace Prilarix.HuiChuan.Client
         internal static readonly LogHelper.LogInstance output = Instance;
     }
 
+    // JwLogManager.LoggerTools.Error (the senior-creative screens).
+    internal static class JwLogManager
+    {
+        internal static ILog LoggerTools => Log.Logger;
+    }
+
     internal static class Log4netUtil
     {
         internal static void Error(string message) => Log.Logger.Error(message);
