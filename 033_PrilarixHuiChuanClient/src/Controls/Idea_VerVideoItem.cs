@@ -1,3 +1,5 @@
+using MFileItem = Prilarix.LanmeNia.MFileItem;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using System;
 using System.Collections.Generic;
 using System.Text;

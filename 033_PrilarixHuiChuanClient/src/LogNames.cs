@@ -1,0 +1,116 @@
+// More names the HuiChuan client's screens give their error log (MyLog, Log4netUtil, AppLog, SystemLog,
+// LoggerDef, FileLogger, LogOut, Program.Log, App.Log, ClientLogging.Log), written from those calls,
+// in the form of Log in LogHolders.cs: every member writes to the client's shared logger.
+using System;
+using log4net;
+
+namespace Prilarix.HuiChuan.Client
+{
+    internal static class MyLog
+    {
+        internal static ILog Log => HuiChuan.Client.Log.Logger;
+        internal static ILog Logger => HuiChuan.Client.Log.Logger;
+        internal static ILog Msg => HuiChuan.Client.Log.Logger;
+        internal static ILog GetLogger() => HuiChuan.Client.Log.Logger;
+
+        // MyLog.Instance.Logger / MyLog.Instance.Error, MyLog.output.Logger.
+        internal static readonly LogHelper.LogInstance Instance = new LogHelper.LogInstance();
+        internal static readonly LogHelper.LogInstance output = Instance;
+    }
+
+    // JwLogManager.LoggerTools.Error (the senior-creative screens).
+    internal static class JwLogManager
+    {
+        internal static ILog LoggerTools => Log.Logger;
+    }
+
+    internal static class Log4netUtil
+    {
+        internal static void Error(string message) => Log.Logger.Error(message);
+        internal static void Error(Exception ex) => Log.Logger.Error(ex);
+    }
+
+    internal static class AppLog
+    {
+        internal static ILog Logger => HuiChuan.Client.Log.Logger;
+
+        // AppLog.Log.Error.
+        internal static ILog Log => HuiChuan.Client.Log.Logger;
+
+        // AppLog.Default.Logger (ShellNotifyMessage).
+        internal static readonly LogHelper.LogInstance Default = new LogHelper.LogInstance();
+    }
+
+    // LogManager: the name many screens give the client's log (LogManager.Error, LogManager.Logger,
+    // LogManager.Worker, LogManager.Instance.Error). It stands in the client's namespace, so the
+    // screens' log4net calls (LogManager.GetLogger) come here too and hand on to log4net.
+    internal static class LogManager
+    {
+        internal static ILog Log => HuiChuan.Client.Log.Logger;
+        internal static ILog Logger => HuiChuan.Client.Log.Logger;
+        internal static ILog Worker => HuiChuan.Client.Log.Logger;
+        internal static readonly LogHelper.LogInstance Instance = new LogHelper.LogInstance();
+
+        internal static void Error(string message) => HuiChuan.Client.Log.Logger.Error(message);
+        internal static void Error(Exception ex) => HuiChuan.Client.Log.Logger.Error(ex);
+        internal static void Error(string message, Exception ex) => HuiChuan.Client.Log.Logger.Error(message, ex);
+
+        internal static ILog GetLogger(Type type) => log4net.LogManager.GetLogger(type);
+        internal static ILog GetLogger(string name) => log4net.LogManager.GetLogger(name);
+        internal static ILog GetLogger(string repository, Type type) => log4net.LogManager.GetLogger(repository, type);
+    }
+
+    // ConfigHelper.ProgramName: the logger name ModulePause and ReportControl take their log under.
+    internal static class ConfigHelper
+    {
+        // No value is shown in the code: the client's namespace (a choice).
+        internal const string ProgramName = "Prilarix.HuiChuan.Client";
+    }
+
+    internal static class LoggerDef
+    {
+        internal static ILog logger => Log.Logger;
+    }
+
+    internal static class SystemLog
+    {
+        internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+
+    internal static class FileLogger
+    {
+        internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+
+    internal static class LogOut
+    {
+        internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+
+    internal static class Program
+    {
+        internal static ILog Log => Client.Log.Logger;
+    }
+}
+
+// App.Log / App.log: the screens name the client App's log, which in the library is the namespace App.
+namespace App
+{
+    internal static class Log
+    {
+        internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
+    }
+
+    internal static class log
+    {
+        internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
+    }
+}
+
+namespace ClientLogging
+{
+    internal static class Log
+    {
+        internal static ILog Logger => Prilarix.HuiChuan.Client.Log.Logger;
+    }
+}
