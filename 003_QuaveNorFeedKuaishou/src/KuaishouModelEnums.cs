@@ -138,6 +138,8 @@ namespace QuaveNor.Feed.Kuaishou
         FirstdayRoi,
         Register,
         AdWatchTimes,
+        // 036 BatchAddManager's default goal when a batch is cleared; numbered after the last member (a choice)
+        EFFICIENT_CONVERSION,
         // 036 TargetEvent.ConditionChanged defaults to Activate (app activation)
         Activate = Active
     }

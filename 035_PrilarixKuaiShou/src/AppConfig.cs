@@ -43,6 +43,16 @@ namespace Prilarix.KuaiShou
         /// </summary>
         public static EProduct StartProductType = EProduct.None;
 
+        /// <summary>
+        /// The text of one of the client's resource files (e.g. "res/tencentRegion.json", the region list that
+        /// RegionsManager reads), from the application folder; null when the file is not there.
+        /// </summary>
+        public static string GetResurce(string aPath)
+        {
+            string file = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, aPath);
+            return System.IO.File.Exists(file) ? System.IO.File.ReadAllText(file) : null;
+        }
+
         private static Version _ProgramVersion = null;
         /// <summary>
         /// 程序版本

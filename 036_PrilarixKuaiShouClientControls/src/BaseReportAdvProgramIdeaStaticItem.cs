@@ -4,7 +4,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 
 using static Prilarix.Data.V3.KuaiShou;
-using Prilarix.Data.V3.Kuaishou;
 namespace Prilarix.KuaiShou.Client.Controls
 {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using static Prilarix.Data.V3.KuaiShou;
-using Prilarix.Data.V3.Kuaishou;
 using Prilarix.Common;
 using System.Runtime.CompilerServices;
 using Prilarix.Control;

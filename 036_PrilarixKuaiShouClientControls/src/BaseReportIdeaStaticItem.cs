@@ -1,8 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Kuaishou;
 using static Prilarix.Data.V3.KuaiShou;
+using TableReportBase = Prilarix.Data.V3.Kuaishou.TableReportBase;
+using TableReportStatis = Prilarix.Data.V3.Kuaishou.TableReportStatis;
 using Prilarix.ExControl;
 using System;
 

@@ -3,7 +3,6 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;
 using System;
-using static Prilarix.KuaiShou.Client.Define.Env;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

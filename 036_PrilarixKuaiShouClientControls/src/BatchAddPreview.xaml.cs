@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
-using static Prilarix.KuaiShou.Client.Define.Env;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

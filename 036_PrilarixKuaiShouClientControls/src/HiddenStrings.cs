@@ -41,3 +41,19 @@ namespace YKJS1600118711166
     {
     }
 }
+
+// The client's StringTable.Get and StringResources.Get lookups (report rows, filter and organisation
+// helpers): the same hidden table, absent here, so each answers "#" and its number; nothing is decoded.
+// They stand in the client's namespace, so they are found before the global namespaces of those names.
+namespace Prilarix.KuaiShou.Client
+{
+    internal static class StringTable
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+
+    internal static class StringResources
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+}

@@ -15,7 +15,6 @@ using Prilarix.KuaiShou.Client.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
-using PostTwo;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

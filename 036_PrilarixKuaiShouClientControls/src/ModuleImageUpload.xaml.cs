@@ -14,7 +14,6 @@ using System.Collections.ObjectModel;
 using Prilarix.Control;
 using System.Windows;
 using System.Windows.Controls;
-using MenuItem = Prilarix.Control.MenuItem;
 using Image = QuaveNor.Feed.Kuaishou.Image;
 
 namespace Prilarix.KuaiShou.Client.Controls

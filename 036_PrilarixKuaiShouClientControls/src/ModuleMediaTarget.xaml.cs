@@ -7,7 +7,7 @@ using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 
-using Media = Prilarix.KuaiShou.Client.Window.Dialog.Media;
+using Media = Prilarix.KuaiShou.Client.Controls.Media;
 using MediaInfo = QuaveNor.Feed.Kuaishou.Model.MediaInfo;
 
 namespace Prilarix.KuaiShou.Client.Controls

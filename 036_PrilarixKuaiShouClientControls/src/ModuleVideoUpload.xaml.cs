@@ -20,6 +20,7 @@ using QuaveNor.Ellanix.V4;
 using WinForms = System.Windows.Forms;
 using QuaveNor.Feed.Kuaishou;
 using Prilarix.Data.V3.Ellanix;
+using VideoUploadItem = Prilarix.Baidu.Feed.Client.Controls.VideoUploadItem;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -68,7 +68,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 return;
             }
 
-            if (aDlg.Result.State != EResult.OK)
+            if (aDlg.Result.State != ResultState.Success)
             {
                 return;
             }
@@ -102,7 +102,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 return;
             }
 
-            if (aDlg.Result.State != EResult.OK)
+            if (aDlg.Result.State != ResultState.Success)
             {
                 return;
             }

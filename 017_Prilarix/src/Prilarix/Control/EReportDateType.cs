@@ -11,6 +11,8 @@ public enum EReportDateType
 	None = -1,
 	[AttachBinderData("自定义")]
 	Custom = 0,
+	/// <summary>A chosen start and end (the KuaiShou report screen's name for 自定义).</summary>
+	Range = Custom,
 	[AttachBinderData("今天")]
 	Today = 1,
 	/// <summary>

@@ -1,6 +1,7 @@
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
 {
     using Common;
+    using CopyValueHelper = Prilarix.Common.CopyValueHelper;
     using QuaveNor.Feed.Kuaishou;
     using QuaveNor.Feed.Kuaishou.Model;
     using System;

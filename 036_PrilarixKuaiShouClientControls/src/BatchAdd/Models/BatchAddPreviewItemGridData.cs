@@ -7,7 +7,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
-using static QuaveNor.Feed.Kuaishou.KuaishouConsts;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.V4.Account;

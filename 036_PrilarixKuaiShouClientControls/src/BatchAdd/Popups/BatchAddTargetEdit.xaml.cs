@@ -3,9 +3,8 @@ using System.Text;
 using System.Windows;
 using Prilarix.Common;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
-using MAge = Prilarix.KuaiShou.Client.Controls.BatchAdd.Models.MAge;
-using MPlatform = Prilarix.KuaiShou.Client.Controls.BatchAdd.Models.MPlatform;
-using SDK.Kuaishou;
+using MAge = Prilarix.KuaiShou.Client.Controls.MAge;
+using MPlatform = Prilarix.KuaiShou.Client.Controls.MPlatform;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {

@@ -10,6 +10,14 @@ namespace Prilarix.KuaiShou.Client
 	  /// </summary>
 	  public static class StringHelper
 	  {
+		    /// <summary>
+		    /// The text, or aDefault when it is null (the report rows read their name fields with it).
+		    /// </summary>
+		    public static string AsString(this string aText, string aDefault)
+		    {
+			      return aText ?? aDefault;
+		    }
+
 		    [MethodImpl(MethodImplOptions.NoInlining)]
 		    public static string ReplaceFirstOccurrence(string aSource, string aFind, string aReplace)
 		    {
