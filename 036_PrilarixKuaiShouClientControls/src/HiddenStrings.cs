@@ -42,7 +42,7 @@ namespace YKJS1600118711166
     }
 }
 
-// The client's StringTable.Get and StringResources.Get lookups (report rows, filter and organisation
+// The client's StringTable.Get, StringResources.Get and _.Lx3FCRFh33 lookups (report rows, filter and organisation
 // helpers): the same hidden table, absent here, so each answers "#" and its number; nothing is decoded.
 // They stand in the client's namespace, so they are found before the global namespaces of those names.
 namespace Prilarix.KuaiShou.Client
@@ -55,5 +55,11 @@ namespace Prilarix.KuaiShou.Client
     internal static class StringResources
     {
         internal static string Get(int aId) => "#" + aId;
+    }
+
+    // Media's and Target's lookup under the name they call.
+    internal static class _
+    {
+        internal static string Lx3FCRFh33(int aId) => "#" + aId;
     }
 }

@@ -1,7 +1,7 @@
 // The KuaiShou screens' log holders under the names they call, none of which a part holds: Logger (Logger.Log,
 // Logger.Error: the Regions, TargetTemplate, Module* and Download screens), MLogs.Log (ModuleEndTime/Gender/Network),
 // Global.Logger (EditorBusySign, TaskProgress), Win.Global.Log (ModuleLandingPage) and GLog.LogRecord
-// (PreviewIdeaCategoryTag), FLogger (TargetTemplateControl), XLogSys.Print (ModuleSelectSticker). All write to the client's logger, Program.logger, as LogHelper does.
+// (PreviewIdeaCategoryTag), FLogger (TargetTemplateControl), XLogSys.Print (ModuleSelectSticker), Exceptions.RTTrace (Media). All write to the client's logger, Program.logger, as LogHelper does.
 using System;
 using log4net;
 
@@ -14,6 +14,14 @@ namespace Prilarix.KuaiShou.Client.Controls
         internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
 
         internal static void Error(Exception ex) => Program.logger.Error(ex.Message, ex);
+    }
+
+    internal static class Exceptions
+    {
+        internal static class RTTrace
+        {
+            internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
+        }
     }
 
     internal static class MLogs

@@ -8,6 +8,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+using TimeStrampConverter = Prilarix.Baidu.Feed.Common.TimeStrampConverter;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
