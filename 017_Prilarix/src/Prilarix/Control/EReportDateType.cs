@@ -14,6 +14,8 @@ public enum EReportDateType
 	// The name 013 Plan/DateSet selects the custom range by.
 	[AttachBinderData("自定义")]
 	定制 = Custom,
+	/// <summary>A chosen start and end (the KuaiShou report screen's name for 自定义).</summary>
+	Range = Custom,
 	[AttachBinderData("今天")]
 	Today = 1,
 	/// <summary>
