@@ -583,7 +583,25 @@ namespace QuaveNor
         [AttachBinderData("竖版视频")]
         VIDEO_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
         [AttachBinderData("竖版视频")]
-        vertical16_9 = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL
+        vertical16_9 = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+        [AttachBinderData("横版视频")]
+        横版 = CREATIVE_IMAGE_MODE_VIDEO,
+        // The image and card modes the QianChuan creative screens name (039 PlanIdea, BatchIdeaContentNew,
+        // ImageSingle, IdeaGridItem), numbered after the last (a choice); the portrait, 1.52 and 1.78
+        // images have two spellings there, which are aliases.
+        Square = 13,
+        Cardv = 14,
+        Cardh = 15,
+        Ni = Square,
+        vertical1_1 = Cardv,
+        square1_1 = Cardh,
+        CardInfo = 16,
+        CoverCard = 17,
+        UnionVideo = 18,
+        ImageCreative = 19,
+        Story = 20,
+        Feeds横版壁纸图片 = 21,
+        Feeds竖版壁纸图片 = 22
     }
 
     /// <summary>

@@ -17,6 +17,9 @@ namespace Prilarix.QianChuan
     /// </summary>
     public partial class AppConfig
     {
+        // The logger VideoControl names (AppConfig.log): LoggerHelper's, the client's one logger.
+        public static log4net.ILog log => global::Prilarix.QianChuan.Log.LoggerHelper.Logger;
+
         public const EProduct ProductType = (EProduct)308;
 
         public const EPlatform Plat = EPlatform.QianChuan;

@@ -131,7 +131,7 @@ namespace Prilarix.QianChuan.Client
         {
             try
             {
-                Config.ClientStart();
+                Prilarix.Data.V3.Config.ClientStart();
                 return true;
             }
             catch (Exception ex)

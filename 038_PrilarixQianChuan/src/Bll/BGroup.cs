@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
 using Prilarix.Data.V3;
+using Prilarix.Data.V3.Qianchuan;
+using QuaveNor.Ellanix.V4;
 using Prilarix.QianChuan.Helper;
 
 namespace Prilarix.QianChuan.Bll
@@ -21,6 +25,52 @@ namespace Prilarix.QianChuan.Bll
             cmd.InnerJoin(QianChuan.GroupList,
                  new ColumnPair(QianChuan.Group.GroupId, QianChuan.GroupList.GroupId));
             return cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
+        }
+
+        /// <summary>
+        /// The columns of the group daily report export (ExportHelper), in BPlan's form: the day,
+        /// the account and group, then the statistics.
+        /// </summary>
+        public static List<SqlColumn> ColumnsReportDetails = new List<SqlColumn>
+        {
+            ((TableReport)QianChuan.GroupReport).Day,
+            QianChuan.Account.AccountId,
+            QianChuan.Account.AccountName,
+            QianChuan.GroupList.GroupId,
+            QianChuan.GroupList.GroupName,
+            ((TableReportStatis)QianChuan.GroupReportStatis).Display,
+            ((TableReportStatis)QianChuan.GroupReportStatis).Click,
+            ((TableReportStatis)QianChuan.GroupReportStatis).Cost,
+            ((TableReportStatis)QianChuan.GroupReportStatis).CTR,
+            ((TableReportStatis)QianChuan.GroupReportStatis).CPC,
+            ((TableReportStatis)QianChuan.GroupReportStatis).CPM,
+            ((TableReportStatis)QianChuan.GroupReportStatis).Conv,
+            ((TableReportStatis)QianChuan.GroupReportStatis).ConvCost,
+            ((TableReportStatis)QianChuan.GroupReportStatis).ConvRatio,
+        };
+
+        /// <summary>
+        /// 获取计划组报表信息 (the group's report rows for the days, as BPlan.GetPlanReport does for plans)
+        /// </summary>
+        public static DataReader GetGroupReport(DateTime bdate, DateTime edate, SelectedIndex<long> itemKey, SqlColumn[] columns)
+        {
+            if (itemKey.keys == null || itemKey.keys.Count <= 0)
+            {
+                return new DataReader();
+            }
+            int startdate = Tools.GetDay(bdate);
+            int enddate = Tools.GetDay(edate);
+            var values = new List<Value>();
+            foreach (var key in itemKey.keys)
+            {
+                values.Add(key);
+            }
+            var builder = new WhereBuilder();
+            builder.And(QianChuan.GroupList.GroupId == values.ToArray() &
+                ((TableReport)QianChuan.GroupReport).Day >= startdate & ((TableReport)QianChuan.GroupReport).Day <= enddate);
+            var cmd = QianChuan.GroupList.Select(columns);
+            cmd.WhereBuilder = builder;
+            return Operation.ExecuteDataReader(DBKeyHelper.GetDBIndex(itemKey.accId), cmd);
         }
     }
 }

@@ -474,7 +474,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 // Conditions that turn into no clause are dropped, and the rest are combined with
                 // AND.
-                WhereBuilder oneWhere = AdvSearchManager.GetFilterItem(conditionItem.Column, conditionItem.Filter);
+                WhereBuilder oneWhere = AdvSearchManager.FilterValue(conditionItem.Column, conditionItem.Filter);
                 if (oneWhere.WhereCount > 0)
                 {
                     where.And(oneWhere);

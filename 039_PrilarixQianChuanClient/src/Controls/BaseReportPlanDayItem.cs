@@ -33,7 +33,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             // A missing account name is shown as an empty string, never as null, so the grid cell
             // stays blank.
-            get { return this[QianChuanData.Account.AccountName] == null ? "" : this[QianChuanData.Account.AccountName].ToString(); }
+            get { return this[QianChuanData.Account.AccountName].Value == null ? "" : this[QianChuanData.Account.AccountName].ToString(); }
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// the indexer returns different types, or if one of the two members is never called on the
         /// same row.
         /// </summary>
-        public string day { get { return DateTimeHelper.GetDateTimeByDay((int)Key[0]).ToString(DateTimeHelper.FORMAT_DAY_EN); } }
+        public string day { get { return DateTimeHelper.GetDateTimeByDay((int)Key[0]).ToString("yyyy-MM-dd"); } } // the day format is a choice: DateTimeHelper has no FORMAT_DAY_EN
 
         public long groupid
         {
@@ -55,7 +55,7 @@ namespace Prilarix.QianChuan.Client.Controls
         }
         public string groupname
         {
-            get { return this[QianChuanData.GroupList.GroupName] == null ? "" : this[QianChuanData.GroupList.GroupName].ToString(); }
+            get { return this[QianChuanData.GroupList.GroupName].Value == null ? "" : this[QianChuanData.GroupList.GroupName].ToString(); }
         }
 
         public long planid
@@ -66,7 +66,7 @@ namespace Prilarix.QianChuan.Client.Controls
         }
         public string planname
         {
-            get { return this[QianChuanData.PlanList.PlanName] == null ? "" : this[QianChuanData.PlanList.PlanName].ToString(); }
+            get { return this[QianChuanData.PlanList.PlanName].Value == null ? "" : this[QianChuanData.PlanList.PlanName].ToString(); }
         }
 
         public string display

@@ -386,3 +386,31 @@ namespace Prilarix.QianChuan.Client.Controls
         }
     }
 }
+
+namespace Prilarix.QianChuan.Client.Controls
+{
+    /// <summary>
+    /// BaseReport_AccountStatic.xaml 的交互逻辑: written from its caller (BaseReportControl), which
+    /// only creates it, shows it and unloads it.
+    /// </summary>
+    public partial class BaseReport_AccountStatic : MainControlContent
+    {
+        /// <summary>
+        /// The queried range shown on every row of the statistics (its day column), as the last
+        /// refresh set it.
+        /// </summary>
+        static string _range = "";
+
+        internal static System.Func<string> DayProvider = () => _range;
+
+        public BaseReport_AccountStatic()
+        {
+            InitializeComponent();
+        }
+
+        public override void RefreshData()
+        {
+            _range = _SDate.ToString("yyyy-MM-dd") + "~" + _EDate.ToString("yyyy-MM-dd");
+        }
+    }
+}

@@ -30,6 +30,7 @@ namespace Prilarix.QianChuan.Client.Controls
     /// </summary>
     public partial class BaseReport_IdeaDay : MainControlContent
     {
+        private static readonly log4net.ILog _Logger = LogHelper.Log;
         private SearchCache _SearchCache;
         private readonly string _PageName = "BaseReport_IdeaDay";
 

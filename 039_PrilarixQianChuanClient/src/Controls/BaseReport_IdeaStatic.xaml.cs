@@ -53,8 +53,17 @@ namespace Prilarix.QianChuan.Client.Controls
         }
 
         //1.数据加载
+        /// <summary>
+        /// The queried range shown on every row of the statistics (its day column), as the last
+        /// refresh set it.
+        /// </summary>
+        static string _range = "";
+
+        internal static string GetDay() => _range;
+
         public override void RefreshData()
         {
+            _range = _SDate.ToString("yyyy-MM-dd") + "~" + _EDate.ToString("yyyy-MM-dd");
             ((Prilarix.Control.JwDataGrid)this.JwDataGrid_Report).ToRefreshData();
         }
 

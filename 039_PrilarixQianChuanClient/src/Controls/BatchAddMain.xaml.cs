@@ -9,9 +9,6 @@ using Prilarix.QianChuan.Client.Controls.BatchAdd.Modules;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor.Feed.Qianchuan;
-using QuaveNor.Feed.Qianchuan.Services;
-using static QuaveNor.Feed.Qianchuan.QianchuanServices;
-using static QuaveNor.Feed.Xiaolu.XiaoluServices;
 using log4net;
 
 namespace Prilarix.QianChuan.Client.Controls

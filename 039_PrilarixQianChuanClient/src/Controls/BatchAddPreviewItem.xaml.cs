@@ -12,10 +12,8 @@ using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Modules;
-using QuaveNor.Feed.Qianchuan.QCObject;
 using System.Runtime.InteropServices;
 using Prilarix.QianChuan.Client.Controls.Interface;
-using QuaveNor.Feed.Qianchuan.Param;
 using System.Diagnostics;
 
 namespace Prilarix.QianChuan.Client.Controls
@@ -573,7 +571,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LogHelper.Error("打开投放定向预览窗口异常", ex);
+                LogHelper.Log.Error("打开投放定向预览窗口异常", ex);
             }
         }
 
@@ -633,7 +631,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LogHelper.Error("打开标签集预览窗口异常", ex);
+                LogHelper.Log.Error("打开标签集预览窗口异常", ex);
             }
         }
 
@@ -672,7 +670,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LogHelper.Error("打开自定义视频创意预览窗口异常", ex);
+                LogHelper.Log.Error("打开自定义视频创意预览窗口异常", ex);
             }
 
         }
@@ -711,7 +709,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LogHelper.Error("打开广告计划预览窗口异常", ex);
+                LogHelper.Log.Error("打开广告计划预览窗口异常", ex);
             }
         }
 
@@ -897,7 +895,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LogHelper.Error("批量修改广告主广告名称发生错误", ex);
+                LogHelper.Log.Error("批量修改广告主广告名称发生错误", ex);
             }
         }
 
@@ -1019,7 +1017,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LogHelper.Error("批量修改广告主广告组名称发生错误", ex);
+                LogHelper.Log.Error("批量修改广告主广告组名称发生错误", ex);
             }
         }
     }

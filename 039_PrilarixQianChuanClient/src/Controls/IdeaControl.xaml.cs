@@ -28,6 +28,7 @@ namespace Prilarix.QianChuan.Client.Controls
     using System.Windows.Threading;
     using LogHelper = Prilarix.QianChuan.Client.LogHelper;
     using User = QuaveNor.Ellanix.V4.User;
+    using EPlatform = Prilarix.Common.EPlatform;
 
     /// <summary>
     ///     广告计划管理

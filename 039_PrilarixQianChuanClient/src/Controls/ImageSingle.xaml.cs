@@ -18,6 +18,7 @@ using Prilarix.Qianchuan;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using Image = System.Windows.Controls.Image;
+using EMaterialType1 = QuaveNor.EMaterialType1;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

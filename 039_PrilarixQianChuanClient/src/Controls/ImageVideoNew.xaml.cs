@@ -12,6 +12,7 @@ using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
 using VideoFileInfo = QuaveNor.Toutiao.Model.VideoFileInfo;
 using BrilaViaKeyType = QuaveNor.Toutiao.BrilaViaKeyType;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

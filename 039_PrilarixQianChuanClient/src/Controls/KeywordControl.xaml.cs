@@ -21,6 +21,8 @@ using System.Windows;
 using System.Windows.Controls;
 using QcData = Prilarix.Data.V3.QianChuan;
 using Tools = Prilarix.Data.V3.Tools;
+using Management = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper;
+using EPlanOptStatus = QuaveNor.Feed.Qianchuan.EOptStatus;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -143,7 +145,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             foreach (MAdvSearchColumnCondition condition in conditions)
             {
-                WhereBuilder itemWhere = AdvSearchHelper.GetWhere(condition.Column, condition.Filter);
+                WhereBuilder itemWhere = AdvSearchManager.FilterValue(condition.Column, condition.Filter);
                 if (itemWhere.WhereCount > 0)
                 {
                     where.And(itemWhere);
@@ -895,7 +897,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 return progress;
             }, "设置关键词");
 
-            if (result.State == Interface.ResultState.OK)
+            if (result.State == Models.ResultState.OK)
             {
                 return Module.Result;
             }
@@ -1000,7 +1002,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 }
                 return progress;
             }, "设置关键词");
-            if (result.State == Interface.ResultState.OK)
+            if (result.State == Models.ResultState.OK)
             {
                 return Module.Result;
             }

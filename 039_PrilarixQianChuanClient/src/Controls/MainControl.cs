@@ -19,6 +19,7 @@ using System.Linq;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 // The task list the download screens hand their progresses to (AddTask, OpenHistoryTasks), not the Data.V3 table of that name.
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.QianChuan.Client.Controls
 {
     /// <summary>

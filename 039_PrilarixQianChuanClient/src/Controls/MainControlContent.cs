@@ -37,6 +37,14 @@ namespace Prilarix.QianChuan.Client.Controls
         public abstract void RefreshData();
 
         /// <summary>
+        /// 卸载 (BaseReportControl unloads its report views on leaving); the views keep nothing to
+        /// release beyond their grids, so the base does nothing.
+        /// </summary>
+        public virtual void UnLoadAll()
+        {
+        }
+
+        /// <summary>
         /// 刷新界面
         /// </summary>
         public void RefreshData(List<MLeftTreeFilter> treeItems)

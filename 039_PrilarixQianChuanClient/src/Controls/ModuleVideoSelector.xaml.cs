@@ -18,6 +18,7 @@ using System.Windows.Threading;
 namespace Prilarix.QianChuan.Client.Controls
 {
     using Prilarix.QianChuan.Client.Controls.Models;
+    using EPlatform = Prilarix.Common.EPlatform;
     /// <summary>
     /// ModuleVideoSelector.xaml 的交互逻辑
     /// </summary>

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Control = System.Windows.Controls.Control;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

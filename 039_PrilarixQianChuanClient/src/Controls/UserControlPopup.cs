@@ -25,6 +25,11 @@ namespace Prilarix.QianChuan.Client.Controls
         private bool _UI_inOperation = true;
 
         /// <summary>
+        /// The path of the result that the popup's bindings read (ModuleImage sets "result").
+        /// </summary>
+        public string BindPath { get; set; }
+
+        /// <summary>
         /// 按钮触发事件
         /// </summary>
         public event ButtonClickEventHandler ClickSubmit;

@@ -19,22 +19,16 @@ using global::System.Windows.Threading;
 using global::Prilarix.Common;
 using global::Prilarix.QianChuan;
 using global::Prilarix.QianChuan.Client.Controls;
-using global::Prilarix.QianChuan.Client.Controls.Request;
 using global::Prilarix.QianChuan.Client.Controls.Progress;
 using global::Prilarix.QianChuan.Client.Controls.Custom;
 using global::Prilarix.QianChuan.Client.Controls.Interface;
 using global::Prilarix.QianChuan.Helper;
+using global::Prilarix.QianChuan.Client.Common;
 using global::QuaveNor;
 using global::QuaveNor.Feed.Qianchuan;
-using global::QuaveNor.Feed.Qianchuan.MarketingApi;
-using global::QuaveNor.Feed.Qianchuan.MarketingApi.Response;
-using global::QuaveNor.Feed.Qianchuan.MarketingApi.Request;
 using global::Prilarix.Login.V4;
 using global::QuaveNor.Ellanix;
-using global::QuaveNor.Ellanix.Marketing;
-using global::QuaveNor.Ellanix.Marketing.Request;
 using global::QuaveNor.Ellanix.V4;
-using global::Prilarix.Common.FrameWork;
 using global::L19W7yWKaFCBLiGyqI;
 
 static class TaskDialogHelper
@@ -399,6 +393,14 @@ static class TaskDialogHelper
 		Download.DownloadVideo(materialId, downProgress);
 		AppConfig.DownMaterialVideoPool.Add(downProgress);
 	}
+
+	// The names KeywordControl gives these (Management.IsPermission, Management.Execute): the same check
+	// and the same runs, by whether a selection makes one task or a list of them.
+	internal static bool IsPermission(EPermissionOper oper) => CheckPermission(oper);
+
+	internal static IResult Execute<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, IProgress> createTask, string title = "发布数据") => RunTasks(getSelectedKeys, createTask, title);
+
+	internal static IResult Execute<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<IProgress>> createTasks, string title = "发布数据") => RunQueuedTasks(getSelectedKeys, createTasks, title);
 
 	internal static bool CheckPermission(EPermissionOper oper)
 	{

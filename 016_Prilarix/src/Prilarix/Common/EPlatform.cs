@@ -174,6 +174,8 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] baidufeed = BaiduFeed,
     [AttachBinderData("巨量千川")] 巨量千川 = QianChuan,
     [AttachBinderData("巨量千川")] 媒体账号_巨量千川 = QianChuan,
+    // 039 ImageVideoNew passes 千川 to Auth.GetAuth: an alias, as the two above.
+    [AttachBinderData("巨量千川")] 千川 = QianChuan,
     [AttachBinderData("超级汇川")] 虎川 = HuiChuan,
     [AttachBinderData("超级汇川")] Huozhishou = HuiChuan,
     // Progress-key areas with no platform of their meaning, numbered after the largest value (NotLimit 999):

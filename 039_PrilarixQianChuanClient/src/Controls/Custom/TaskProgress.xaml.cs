@@ -16,6 +16,8 @@ namespace Prilarix.QianChuan.Client.Controls.Custom
     /// </summary>
     public partial class TaskProgress : UserControlPopup, IResultFilter<string>
     {
+        private static readonly ILog _log = LogHelper.Log;
+
         #region 存储属性
         string successPath = string.Empty;
 

@@ -16,6 +16,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
+using EPlatform = Prilarix.Common.EPlatform;
 
 public partial class BatchIdeaContentNew : UserControlPopup, IResultFilter<string>
 {

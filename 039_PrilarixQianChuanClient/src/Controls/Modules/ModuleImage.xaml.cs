@@ -60,6 +60,14 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
     }
 
     /// <summary>
+    /// The image picker's result, which carries no image data (GetValue answers null): written from
+    /// ModuleImage, which alone names it.
+    /// </summary>
+    public class ResultImageData
+    {
+    }
+
+    /// <summary>
     /// Display state of one uploaded image for data binding. Image, ImageWidth, Message and Status
     /// raise PropertyChanged; Md5 and FilePath do not, so bound views miss changes to those two.
     /// </summary>

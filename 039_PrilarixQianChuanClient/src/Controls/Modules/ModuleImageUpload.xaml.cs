@@ -152,7 +152,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.PrimaryLog.Error("选择素材失败！", ex);
+                LogHelper.Log.Error("选择素材失败！", ex);
                 return null;
             }
         }
@@ -177,7 +177,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.PrimaryLog.Error("上传素材失败！", ex);
+                LogHelper.Log.Error("上传素材失败！", ex);
                 return new Result<object>().Fail("系统处理异常，请工具开发人员捕获此次异常日志");
             }
         }
@@ -289,7 +289,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.PrimaryLog.Error("提交处理素材失败！", ex);
+                LogHelper.Log.Error("提交处理素材失败！", ex);
                 return Result.Fail("系统处理异常，请工具开发人员捕获此次异常日志");
             }
             finally
@@ -328,7 +328,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.PrimaryLog.Error("删除素材失败！", ex);
+                LogHelper.Log.Error("删除素材失败！", ex);
             }
         }
 
@@ -372,7 +372,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.PrimaryLog.Error("提交处理素材失败！", ex);
+                LogHelper.Log.Error("提交处理素材失败！", ex);
                 return Result.Fail("系统处理异常，请工具开发人员捕获此次异常日志");
             }
         }

@@ -16,9 +16,6 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 	using Prilarix.Data.V3.Ellanix;
 	using Prilarix.Qianchuan;
 	using QuaveNor.Feed.Qianchuan;
-	using QuaveNor.Feed.Qianchuan.Entity;
-	using QuaveNor.Feed.Qianchuan.Parameter;
-	using Log4Xiaolu;
 
 	public partial class BatchAddAudienceItem : Prilarix.QianChuan.Client.Controls.UserControlPopup, Prilarix.QianChuan.Client.Controls.Interface.IResultFilter<string>
 	{

@@ -13,7 +13,6 @@ using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
-using static Prilarix.QianChuan.Client.Controls.BatchAdd.Modules.BatchAddAdGroupList;
 
 namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 {

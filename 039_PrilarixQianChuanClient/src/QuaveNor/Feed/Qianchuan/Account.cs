@@ -1,7 +1,6 @@
 // QianChuan SDK account calls (QuaveNor.Feed.Qianchuan.Account), which no part holds: written from the
 // client's callers, with only the members they call. The account lookup is a call to the ad platform's
-// web API, which is not rebuilt here: it is a plain stand-in that answers a failed call (EStatus.WebFail,
-// no data), as Tools does. The events are the ones the data layer (023 DataManager) hooks; they are
+// web API: it posts its request to Config.ApiHost through Tools.Request. The events are the ones the data layer (023 DataManager) hooks; they are
 // raised with the accounts a successful lookup returns.
 // Files that import both this namespace and QuaveNor.Ellanix.V4 name the login's Account plainly.
 using System;
@@ -25,7 +24,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<AccountInfo> Info(long accountId, params long[] accountIds)
         {
-            return Tools.Store(Tools.NotAvailable<AccountInfo>(), accountId, InfoEvent);
+            return Tools.Store(Tools.Request<AccountInfo>(accountId, "qianchuan/account/info/", new { AccountId = accountId, AccountIds = accountIds }), accountId, InfoEvent);
         }
     }
 }

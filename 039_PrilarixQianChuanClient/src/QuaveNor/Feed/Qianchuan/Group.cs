@@ -1,7 +1,6 @@
 // QianChuan SDK group calls (QuaveNor.Feed.Qianchuan.Group), which no part holds: written from the
 // client's callers, with only the members they call. Add, list, edit and status are calls to the ad
-// platform's web API, which is not rebuilt here: each is a plain stand-in that answers a failed call
-// (EStatus.WebFail, no data), as Tools does. The events are the ones the data layer (023 DataManager)
+// platform's web API: each posts its request to Config.ApiHost through Tools.Request. The events are the ones the data layer (023 DataManager)
 // hooks; they are raised with what a successful call returns.
 using System;
 
@@ -20,7 +19,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<GroupInfo> Add(long accountId, params GroupEdit[] groups)
         {
-            return Tools.NotAvailable<GroupInfo>();
+            return Tools.Request<GroupInfo>(accountId, "qianchuan/group/add/", new { AccountId = accountId, Groups = groups });
         }
 
         /// <summary>
@@ -28,7 +27,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<GroupInfo> List(long accountId, GroupList request, bool store = true)
         {
-            var ret = Tools.NotAvailable<GroupInfo>();
+            var ret = Tools.Request<GroupInfo>(accountId, "qianchuan/group/list/", request);
             return store ? Tools.Store(ret, accountId, ListEvent) : ret;
         }
 
@@ -37,7 +36,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<GroupSimpleInfo> SimpleList(long accountId, GroupList request)
         {
-            return Tools.NotAvailable<GroupSimpleInfo>();
+            return Tools.Request<GroupSimpleInfo>(accountId, "qianchuan/group/simple_list/", request);
         }
 
         /// <summary>
@@ -45,7 +44,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<GroupInfo> Edit(long accountId, GroupEdit[] groups)
         {
-            return Tools.Store(Tools.NotAvailable<GroupInfo>(), accountId, EditEvent);
+            return Tools.Store(Tools.Request<GroupInfo>(accountId, "qianchuan/group/edit/", new { AccountId = accountId, Groups = groups }), accountId, EditEvent);
         }
 
         /// <summary>
@@ -53,7 +52,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<GroupInfo> EditPaused(long accountId, EGroupStatus status, long[] groupIds)
         {
-            var ret = Tools.NotAvailable<GroupInfo>();
+            var ret = Tools.Request<GroupInfo>(accountId, "qianchuan/group/edit_paused/", new { AccountId = accountId, OptStatus = status, GroupIds = groupIds });
             if (status == EGroupStatus.DELETE && ret.Status == EStatus.Success && groupIds != null && groupIds.Length > 0 && DeleteEvent != null)
             {
                 DeleteEvent(Auth.GetAuth(EPlatform.Qianchuan, accountId, DataOperation.Write, 0), groupIds);

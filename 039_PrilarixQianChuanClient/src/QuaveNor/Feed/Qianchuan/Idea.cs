@@ -1,7 +1,6 @@
 // QianChuan SDK creative calls (QuaveNor.Feed.Qianchuan.Idea), which no part holds: written from the
 // client's callers, with only the members they call. List and status are calls to the ad platform's web
-// API, which is not rebuilt here: each is a plain stand-in that answers a failed call (EStatus.WebFail,
-// no data), as Tools does. The events are the ones the data layer (023 DataManager) hooks; they are
+// API: each posts its request to Config.ApiHost through Tools.Request. The events are the ones the data layer (023 DataManager) hooks; they are
 // raised with what a successful call returns, and the local delete of a plan's creatives is handed to
 // DeletePlanIdeaEvent.
 using System;
@@ -26,7 +25,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<IdeaInfo> List(long accountId, IdeaList request, DataOperation operation = DataOperation.Auto)
         {
-            var ret = Tools.NotAvailable<IdeaInfo>();
+            var ret = Tools.Request<IdeaInfo>(accountId, "qianchuan/idea/list/", request);
             if (ret.Status == EStatus.Success && ret.Datas != null && ret.Datas.Length > 0 && ListEvent != null)
             {
                 ListEvent(Auth.GetAuth(EPlatform.Qianchuan, accountId, operation, 0), ret.Datas);
@@ -39,7 +38,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<IdeaStatusInfo> UpdateStatus(long accountId, long[] ideaIds, EIdeaOptStatus status)
         {
-            return Tools.NotAvailable<IdeaStatusInfo>();
+            return Tools.Request<IdeaStatusInfo>(accountId, "qianchuan/idea/update_status/", new { AccountId = accountId, IdeaIds = ideaIds, OptStatus = status });
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 // QianChuan SDK keyword calls (QuaveNor.Feed.Qianchuan.Keywords), which no part holds: written from the
 // client's callers, with only the members they call. The suggestion list, the plan's keyword list and
-// the edit are calls to the ad platform's web API, which is not rebuilt here: each is a plain stand-in
-// that answers a failed call (EStatus.WebFail, no data), as Tools does. The events are the ones the data
+// the edit are calls to the ad platform's web API: each posts its request to Config.ApiHost through
+// Tools.Request. The events are the ones the data
 // layer (023 DataManager) hooks; the plan's keywords and edits are stored through them, and the local
 // deletes are handed to them.
 using System;
@@ -23,7 +23,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<KeywordInfo> List(long accountId, KeywordList request)
         {
-            return Tools.NotAvailable<KeywordInfo>();
+            return Tools.Request<KeywordInfo>(accountId, "qianchuan/keywords/list/", request);
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<KeywordInfo> KeywordList(long accountId, KeywordList request)
         {
-            return Tools.Store(Tools.NotAvailable<KeywordInfo>(), accountId, ListEvent);
+            return Tools.Store(Tools.Request<KeywordInfo>(accountId, "qianchuan/keywords/keyword_list/", request), accountId, ListEvent);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<KeywordInfo> Edit(long accountId, KeywordEdit[] keywords)
         {
-            return Tools.Store(Tools.NotAvailable<KeywordInfo>(), accountId, EditEvent);
+            return Tools.Store(Tools.Request<KeywordInfo>(accountId, "qianchuan/keywords/edit/", new { AccountId = accountId, Keywords = keywords }), accountId, EditEvent);
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 // QianChuan SDK plan calls (QuaveNor.Feed.Qianchuan.Plan), which no part holds: written from the
 // client's callers, with only the members they call. Add, edit, status, budget, bid, delete and the
-// creative lookup are calls to the ad platform's web API, which is not rebuilt here: each is a plain
-// stand-in that answers a failed call (EStatus.WebFail, no data), as Tools does. The events are the
+// creative lookup are calls to the ad platform's web API: each posts its request to Config.ApiHost
+// through Tools.Request. The events are the
 // ones the data layer (023 DataManager) hooks; they are raised with what a successful call returns.
 using System;
 
@@ -20,7 +20,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<PlanInfo> Add(long accountId, PlanEdit plan)
         {
-            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, ListEvent);
+            return Tools.Store(Tools.Request<PlanInfo>(accountId, "qianchuan/plan/add/", plan), accountId, ListEvent);
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<PlanInfo> Edit(long accountId, PlanEdit[] plans)
         {
-            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, EditEvent);
+            return Tools.Store(Tools.Request<PlanInfo>(accountId, "qianchuan/plan/edit/", new { AccountId = accountId, Plans = plans }), accountId, EditEvent);
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<PlanInfo> EditPaused(long accountId, long[] planIds, EOptStatus status)
         {
-            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, EditEvent);
+            return Tools.Store(Tools.Request<PlanInfo>(accountId, "qianchuan/plan/edit_paused/", new { AccountId = accountId, PlanIds = planIds, OptStatus = status }), accountId, EditEvent);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<PlanInfo> UpdateBudget(long accountId, PlanBudgetEdit[] budgets)
         {
-            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, EditEvent);
+            return Tools.Store(Tools.Request<PlanInfo>(accountId, "qianchuan/plan/update_budget/", new { AccountId = accountId, Budgets = budgets }), accountId, EditEvent);
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<PlanInfo> UpdateBid(long accountId, PlanBidEdit[] bids)
         {
-            return Tools.Store(Tools.NotAvailable<PlanInfo>(), accountId, EditEvent);
+            return Tools.Store(Tools.Request<PlanInfo>(accountId, "qianchuan/plan/update_bid/", new { AccountId = accountId, Bids = bids }), accountId, EditEvent);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<PlanInfo> Delete(long accountId, long[] planIds)
         {
-            var ret = Tools.NotAvailable<PlanInfo>();
+            var ret = Tools.Request<PlanInfo>(accountId, "qianchuan/plan/delete/", new { AccountId = accountId, PlanIds = planIds });
             if (ret.Status == EStatus.Success && planIds != null && planIds.Length > 0 && DeleteEvent != null)
             {
                 DeleteEvent(Auth.GetAuth(EPlatform.Qianchuan, accountId, DataOperation.Write, 0), planIds);
@@ -73,7 +73,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static ReturnArray<IdeaInfo> PlanIdeaInfoList(long accountId, long planId)
         {
-            return Idea.Added(Tools.NotAvailable<IdeaInfo>(), accountId);
+            return Idea.Added(Tools.Request<IdeaInfo>(accountId, "qianchuan/plan/idea_list/", new { AccountId = accountId, PlanId = planId }), accountId);
         }
     }
 }

@@ -16,5 +16,6 @@ namespace QuaveNor.Feed.Qianchuan
         public static string ToDesc(this EMarketingScene data) => data.GetAttachBinderData();
         public static string ToDesc(this ESmartBidType data) => data.GetAttachBinderData();
         public static string ToDesc(this EUnionStatus data) => data.GetAttachBinderData();
+        public static string ToDesc(this QuaveNor.EMaterialType1 data) => data.GetAttachBinderData();
     }
 }

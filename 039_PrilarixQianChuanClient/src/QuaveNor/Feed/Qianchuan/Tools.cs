@@ -71,6 +71,35 @@ namespace QuaveNor.Feed.Qianchuan
         public static event System.Func<Auth, ToolsCreativeWordInfo[], int> ListToolsCreativeEvent;
         public static event System.Func<Auth, long[], int> DeleteToolsCreativeEvent;
 
+        /// <summary>
+        /// Sends one call of the QianChuan API, which is an Ocean Engine API as Toutiao's: the account's
+        /// access token (from the sign-in layer, Auth.TryAuthQianchuan) in the token header and the
+        /// request as JSON to Config.ApiHost + path, through the Toutiao client; the objects of the
+        /// reply's data.list are the answer's Datas. Without a token nothing is sent.
+        /// </summary>
+        internal static ReturnArray<T> Request<T>(long accountId, string path, object request) where T : class, new()
+        {
+            AuthQianchuan token;
+            if (!Auth.GetAuth(EPlatform.Qianchuan, accountId, DataOperation.Write, 0).TryAuthQianchuan(out token) || token == null)
+            {
+                return new ReturnArray<T> { Status = EStatus.AuthFail, Message = "QianChuan account is not authorised" };
+            }
+            var r = global::ApiClient.HttpApiClient.SendJsonRequest<DataList<T>>(new QuaveNor.Toutiao.AuthHeader(accountId, token.AccessToken), Config.ApiHost + path, request ?? new object());
+            if (r.status != QuaveNor.Toutiao.ResultStatus.Success)
+            {
+                return new ReturnArray<T> { Status = EStatus.WebFail, Code = r.code, Message = r.message };
+            }
+            return new ReturnArray<T> { Status = EStatus.Success, Code = r.code, Message = r.message, Datas = r.data?.list ?? new T[0] };
+        }
+
+        /// <summary>
+        /// The data of a QianChuan reply: its list of objects.
+        /// </summary>
+        internal class DataList<T> where T : class, new()
+        {
+            public T[] list { get; set; }
+        }
+
         internal static ReturnArray<T> NotAvailable<T>() where T : class, new()
         {
             return new ReturnArray<T> { Status = EStatus.WebFail, Message = "QianChuan API is not available in this build" };

@@ -17,6 +17,7 @@ using MessageBox = System.Windows.Forms.MessageBox;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
 {

@@ -16,6 +16,7 @@ using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor;
 using Prilarix.SDKV3;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
 {
@@ -79,7 +80,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     }
                     catch (Exception ex)
                     {
-                        log4net.LogHelper.Log.QianChuan.Error("选择文件失败", ex);
+                        LogHelper.Log.Error("选择文件失败", ex);
                         return null;
                     }
                 };
@@ -105,7 +106,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     }
                     catch (Exception ex)
                     {
-                        log4net.LogHelper.Log.QianChuan.Error("未知错误", ex);
+                        LogHelper.Log.Error("未知错误", ex);
                         return new Result<object>().Fail("未知错误");
                     }
                 };
@@ -118,7 +119,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.Log.QianChuan.Error("未知错误", ex);
+                LogHelper.Log.Error("未知错误", ex);
             }
         }
 
@@ -201,7 +202,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.Log.QianChuan.Error("创建上传视频任务失败", ex);
+                LogHelper.Log.Error("创建上传视频任务失败", ex);
                 return Prilarix.QianChuan.Client.Controls.Models.Result.Fail("未知错误");
             }
         }
