@@ -23,6 +23,7 @@ using QcData = Prilarix.Data.V3.QianChuan;
 using Tools = Prilarix.Data.V3.Tools;
 using Management = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper;
 using EPlanOptStatus = QuaveNor.Feed.Qianchuan.EOptStatus;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

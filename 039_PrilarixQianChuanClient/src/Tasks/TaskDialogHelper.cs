@@ -30,6 +30,9 @@ using global::Prilarix.Login.V4;
 using global::QuaveNor.Ellanix;
 using global::QuaveNor.Ellanix.V4;
 using global::L19W7yWKaFCBLiGyqI;
+using File = global::System.IO.File;
+using Download = global::QuaveNor.Feed.Qianchuan.Download;
+using EPlatform = global::Prilarix.Common.EPlatform;
 
 static class TaskDialogHelper
 {
@@ -346,7 +349,7 @@ static class TaskDialogHelper
 		}
 		catch (Exception ex)
 		{
-			Prilarix.QianChuan.Helper.Logger.Error(Alug1yBJKNGtKrmXmb.QGMVo7htPy(218), ex);
+			Logger.Error(Alug1yBJKNGtKrmXmb.QGMVo7htPy(218), ex);
 			return null;
 		}
 	}

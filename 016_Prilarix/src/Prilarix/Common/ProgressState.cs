@@ -112,5 +112,9 @@ namespace Prilarix.Common
     Finish = Success,
     // 028 Controls/Progress/CustomProgress.IsFinished: a job the user has paused (still unfinished).
     Suspend = Pause,
+    // 039 TaskDialogHelper: a step that has run to its end (OVER), one not started yet (PERPARE), one running (RUNING).
+    OVER = Success,
+    PERPARE = None,
+    RUNING = Progress,
   }
 }

@@ -244,6 +244,9 @@ namespace QuaveNor.Feed.Qianchuan
         Delete = 0,
         // 023 DataMethods.GetKeywordInfo (a keyword the system disabled is stored paused)
         SYSTEM_DISABLE = 1,
+        // KeywordControl's pause switch (resume / pause): numbered after the last (a choice).
+        Valid = 2,
+        Pause = 3,
     }
 
     // GroupControl (group switch: enable, disable, delete)

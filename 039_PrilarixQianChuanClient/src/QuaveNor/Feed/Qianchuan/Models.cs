@@ -70,6 +70,9 @@ namespace QuaveNor.Feed.Qianchuan
         public string Keyword { get; set; }
         public long WordId { get; set; }
         public List<KeywordsItem> Keywords { get; set; }
+        // The edit's overall state and match type, which KeywordControl sets beside its items'.
+        public EKeywordStatusType? KeywordStatus { get; set; }
+        public EMatchType? MatchType { get; set; }
     }
 
     public class GroupEdit
