@@ -64,6 +64,11 @@ namespace QuaveNor {
         public static string GetUserMaterialPath(EPlatform plat, EForderType fType) {
             return Prilarix.Data.Config.GetUserMaterialPath((int)plat, fType);
         }
+
+        // 039 QianChuanHelper names no folder: the platform's default one (EForderType.None), a choice.
+        public static string GetUserMaterialPath(EPlatform plat) {
+            return GetUserMaterialPath(plat, EForderType.None);
+        }
     }
 }
 

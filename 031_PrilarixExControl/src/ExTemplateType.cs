@@ -16,6 +16,8 @@ namespace Prilarix.ExControl
 
 		// The names the clients' screens (ExGridDataColumn calls) give the plain TextBlock template.
 		Text = Default,
+		// 039 AccountControl's account-name column.
+		Name = Default,
 		TextBlock = Default,
 		Txt = Default,
 		Str = Default,

@@ -22,3 +22,18 @@ namespace Prilarix.QianChuan.Client.Controls
         internal static string Get(int aId) => "#" + aId;
     }
 }
+
+namespace Prilarix.QianChuan.Client.Common
+{
+    /// <summary>The lookup QianChuanHelper calls (LanguageHelper.GetText): "#" and the number, as above.</summary>
+    internal static class LanguageHelper
+    {
+        internal static string GetText(int aId) => "#" + aId;
+    }
+
+    /// <summary>The logger QianChuanHelper names (TraceLogHelper.Log): the client's one logger.</summary>
+    internal static class TraceLogHelper
+    {
+        internal static log4net.ILog Log => global::Prilarix.QianChuan.Client.LogHelper.Log;
+    }
+}

@@ -15,6 +15,11 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows;
 using EPlatform = Prilarix.Common.EPlatform;
+// The per-user database that keeps the video upload records (its UploadVideoItem table), and the Ellanix
+// call that stores a record through the data layer's event.
+using XiaoLu = Prilarix.Data.V3.MainDatabase;
+using UploadVideo = QuaveNor.Ellanix.UploadVideo;
+using UploadVideoMaterial = QuaveNor.Ellanix.UploadVideoMaterial;
 namespace Prilarix.QianChuan.Client.Common
 {
   public class MaterialStyleHelper
@@ -223,7 +228,7 @@ namespace Prilarix.QianChuan.Client.Common
                 AccountId = sAccountId,
                 Plat = (int)EPlatform.QianChuan,
                 SMd5 = (sVideo ?? su).Md5,
-                TMd5 = video.Data.MD5,
+                TMd5 = video.Data.Md5,
             });
             #endregion
             // Only the id is filled for a fresh upload; url and paths stay null.

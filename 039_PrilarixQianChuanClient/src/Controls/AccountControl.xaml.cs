@@ -21,6 +21,7 @@ using Prilarix.QianChuan.Model;
 using Prilarix.QianChuan;
 using Prilarix.QianChuan.Helper;
 using Prilarix.QianChuan.Bll;
+using Permissions = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -29,6 +30,10 @@ namespace Prilarix.QianChuan.Client.Controls
     /// </summary>
     public partial class AccountControl : MainControlContent
     {
+        // The grid's name for the filter of a saved search template (SetFilterCustomWhere's title): a choice.
+        private const string COLUMN_MODEL = "AccountControl";
+        private readonly Custom.Toast myToast = new Custom.Toast();
+
         /* 列配置 */
         private static readonly List<ColumnConfigEnum> ColumnConfigs = new List<ColumnConfigEnum>() { ColumnConfigEnum.Base, ColumnConfigEnum.Account };
 

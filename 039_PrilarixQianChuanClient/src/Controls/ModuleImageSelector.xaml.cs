@@ -61,7 +61,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// </summary>
         private List<string> imageList = new List<string>();
 
-        private string jsonPath = Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG) + "\\imageHistory.json";
+        private string jsonPath = QuaveNor.Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG) + "\\imageHistory.json";
 
         private ObservableCollection<ImageSelectorItem> historySource = new ObservableCollection<ImageSelectorItem>();
 
@@ -330,7 +330,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             ThreadPoolHelper.Work(() =>
             {
-                string image360MaterialDir = Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG);
+                string image360MaterialDir = QuaveNor.Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG);
                 if (!Directory.Exists(image360MaterialDir))
                 {
                     // If the material folder does not exist, the local tab stays unbound and its
@@ -509,7 +509,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             // The copy is named by content MD5, so identical files share one copy and an existing
             // copy is never overwritten.
-            string myIamgePath = Path.Combine(Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG), fileInfo.MD5 + fileInfo.Extension);
+            string myIamgePath = Path.Combine(QuaveNor.Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG), fileInfo.MD5 + fileInfo.Extension);
             if (!System.IO.File.Exists(myIamgePath))
             {
                 System.IO.File.Copy(fileInfo.FilePath, myIamgePath);

@@ -18,7 +18,7 @@ using System.Windows.Threading;
 namespace Prilarix.QianChuan.Client.Controls
 {
     using Prilarix.QianChuan.Client.Controls.Models;
-    using EPlatform = Prilarix.Common.EPlatform;
+    using EPlatform = QuaveNor.EPlatform;
     /// <summary>
     /// ModuleVideoSelector.xaml 的交互逻辑
     /// </summary>
@@ -42,7 +42,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// <summary>
         /// Recent picks are saved in the same folder that holds the local material copies.
         /// </summary>
-        string m_RecentSaveFilePath = Config.GetUserMaterialPath(EPlatform.Qianchuan, EForderType.VideoSelectorItems) + @"recentItems.txt";
+        string m_RecentSaveFilePath = QuaveNor.Config.GetUserMaterialPath(EPlatform.Qianchuan, EForderType.VideoSelectorItems) + @"recentItems.txt";
         ObservableCollection<VideoSelectorItem> m_principalMaterialResource = new ObservableCollection<VideoSelectorItem>();
 
         /// <summary>

@@ -401,6 +401,9 @@ static class TaskDialogHelper
 	// and the same runs, by whether a selection makes one task or a list of them.
 	internal static bool IsPermission(EPermissionOper oper) => CheckPermission(oper);
 
+	// AccountControl's name for the same check (Permissions.Check).
+	internal static bool Check(EPermissionOper oper) => CheckPermission(oper);
+
 	internal static IResult Execute<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, IProgress> createTask, string title = "发布数据") => RunTasks(getSelectedKeys, createTask, title);
 
 	internal static IResult Execute<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<IProgress>> createTasks, string title = "发布数据") => RunQueuedTasks(getSelectedKeys, createTasks, title);

@@ -42,6 +42,12 @@ namespace QuaveNor
         // 032 HuiChuanCsvImport.16: the folder the HuiChuan search-material images are saved in (Config.GetUserMaterialPath).
         Material = 121,
         // 013 IdeaItem: the default folder (the member of value 0).
-        默认 = None
+        默认 = None,
+        // 039's material screens (ModuleImageSelector, ModuleVideoSelector, UploadVideoToAcc, UploadVideoToLibrary):
+        // folders of their own, no value shown: w-28's block.
+        MIG = 280,
+        VideoSelectorItems = 281,
+        QianchuanVideo = 282,
+        Nornal = 283
     }
 }

@@ -312,7 +312,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
             var btp = MaterialHelper.GetThumbnail(item.FilePath);
             // Named by the file's MD5, so the same file picked twice reuses and overwrites one
             // thumbnail.
-            var thumbnailPath = Path.Combine(Config.GetUserMaterialPath(EPlatform.Qianchuan, EForderType.QianchuanVideo),
+            var thumbnailPath = Path.Combine(QuaveNor.Config.GetUserMaterialPath(EPlatform.Qianchuan, EForderType.QianchuanVideo),
                 item.MD5 + ".jpg");
             //这里生成的路径要和上传时的路径一致
             MaterialHelper.SaveBitmap(btp, thumbnailPath, ImageFormat.Jpeg);

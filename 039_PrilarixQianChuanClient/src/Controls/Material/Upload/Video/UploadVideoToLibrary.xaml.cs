@@ -56,7 +56,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     var smallImage = MaterialHelper.GetThumbnail(av.FilePath);
                     // The thumbnail is named by MD5 alone with a .png suffix, so two files with
                     // the same content share one thumbnail and each call overwrites it.
-                    var smallImagePath = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.XiaoLu, EForderType.Nornal), av.MD5 + ".png");
+                    var smallImagePath = System.IO.Path.Combine(QuaveNor.Config.GetUserMaterialPath(EPlatform.XiaoLu, EForderType.Nornal), av.MD5 + ".png");
                     MaterialHelper.SaveBitmap(smallImage, smallImagePath, System.Drawing.Imaging.ImageFormat.Png);
                     return smallImagePath;
                 };
@@ -91,7 +91,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     {
                         // The stored name is MD5 plus extension, so identical content picked twice
                         // maps to one file in the user's material folder.
-                        string userPath = Config.GetUserMaterialPath(EPlatform.XiaoLu, EForderType.Nornal) + "//" + ap.MaterialItem.MaterialMd5 + ap.MaterialItem.MaterialExtension;
+                        string userPath = QuaveNor.Config.GetUserMaterialPath(EPlatform.XiaoLu, EForderType.Nornal) + "//" + ap.MaterialItem.MaterialMd5 + ap.MaterialItem.MaterialExtension;
 
                         if (!File.Exists(userPath))
                         {
