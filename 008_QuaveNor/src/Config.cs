@@ -65,6 +65,15 @@ namespace QuaveNor {
             return Prilarix.Data.Config.GetUserMaterialPath((int)plat, fType);
         }
 
+        // The QianChuan screens pass the suite's platform enum (Prilarix.Common.EPlatform), as Auth.GetAuth accepts it.
+        public static string GetUserMaterialPath(Prilarix.Common.EPlatform plat, EForderType fType) {
+            return GetUserMaterialPath((EPlatform)(int)plat, fType);
+        }
+
+        public static string GetUserMaterialPath(Prilarix.Common.EPlatform plat) {
+            return GetUserMaterialPath((EPlatform)(int)plat);
+        }
+
         // 039 QianChuanHelper names no folder: the platform's default one (EForderType.None), a choice.
         public static string GetUserMaterialPath(EPlatform plat) {
             return GetUserMaterialPath(plat, EForderType.None);
