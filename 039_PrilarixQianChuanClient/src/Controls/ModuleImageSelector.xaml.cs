@@ -18,6 +18,7 @@ using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.Data.V3.Ellanix;
 using EPlatform = Prilarix.Common.EPlatform;
+using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -284,7 +285,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 foreach (var iId in AccountIds)
                 {
-                    ReturnArray<ImageFileInfo> list = QuaveNor.Feed.Qianchuan.File.ImageList(iId, new List<long>());
+                    ReturnArray<ImageFileInfo> list = QuaveNor.Feed.Qianchuan.File.ImageList(iId); // an empty id list: all of the account's images
                     if (list.Status == EStatus.Success && list.Datas != null)
                     {
                         foreach (var data in list.Datas)
@@ -514,7 +515,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 System.IO.File.Copy(fileInfo.FilePath, myIamgePath);
             }
-            BitmapImage bmp = CommonMethods.getBitmapImage(myIamgePath);
+            BitmapImage bmp = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.LoadBitmapImage(myIamgePath);
             if (bmp == null)
                 return;
             // The MD5 is recorded only after the image has decoded, so a file that fails to decode
