@@ -322,6 +322,12 @@ namespace Prilarix.QianChuan.Client.Controls
         /// <param name="text">为空不修改</param>
         /// <param name="style">为空不修改</param>
         /// <param name="IsEnabled">null不修改，true可点击</param>
+        // The form UploadVideoToLibrary calls (enabled:): the same setting.
+        public void SetButton(ButtonType button, Visibility visibility, string text, bool enabled)
+        {
+            SetButton(button, visibility, text, null, enabled);
+        }
+
         public void SetButton(ButtonType button,Visibility visibility, string text = "", JwButtonStyleTag? style = null,bool? IsEnabled=null)
         {
             // Before Initialize the settings are queued as given, including an empty text. The

@@ -67,4 +67,17 @@ namespace Prilarix.QianChuan.Client.Controls.Models
             this.fails = new List<ResultFail>();
         }
     }
+
+    /// <summary>
+    /// The results UploadVideoToLibrary answers without a data type (Result.Fail, Result.Success):
+    /// a Result&lt;object&gt; in that state.
+    /// </summary>
+    public static class Result
+    {
+        public static Result<object> Fail(string message) => new Result<object>().Fail(message);
+
+        public static Result<object> Success() => new Result<object>().Success();
+
+        public static Result<T> Success<T>(T data) => new Result<T>().Success(data);
+    }
 }

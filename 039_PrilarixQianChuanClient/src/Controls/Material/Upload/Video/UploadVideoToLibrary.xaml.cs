@@ -17,6 +17,7 @@ using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor;
 using Prilarix.SDKV3;
 using EPlatform = Prilarix.Common.EPlatform;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
 {
