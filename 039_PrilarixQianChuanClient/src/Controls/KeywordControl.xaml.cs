@@ -21,6 +21,9 @@ using System.Windows;
 using System.Windows.Controls;
 using QcData = Prilarix.Data.V3.QianChuan;
 using Tools = Prilarix.Data.V3.Tools;
+using Management = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper;
+using EPlanOptStatus = QuaveNor.Feed.Qianchuan.EOptStatus;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -143,7 +146,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             foreach (MAdvSearchColumnCondition condition in conditions)
             {
-                WhereBuilder itemWhere = AdvSearchHelper.GetWhere(condition.Column, condition.Filter);
+                WhereBuilder itemWhere = AdvSearchManager.FilterValue(condition.Column, condition.Filter);
                 if (itemWhere.WhereCount > 0)
                 {
                     where.And(itemWhere);
@@ -895,7 +898,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 return progress;
             }, "设置关键词");
 
-            if (result.State == Interface.ResultState.OK)
+            if (result.State == Models.ResultState.OK)
             {
                 return Module.Result;
             }
@@ -1000,7 +1003,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 }
                 return progress;
             }, "设置关键词");
-            if (result.State == Interface.ResultState.OK)
+            if (result.State == Models.ResultState.OK)
             {
                 return Module.Result;
             }

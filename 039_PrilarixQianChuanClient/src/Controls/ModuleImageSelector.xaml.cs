@@ -18,6 +18,7 @@ using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.Data.V3.Ellanix;
 using EPlatform = Prilarix.Common.EPlatform;
+using DataMethods = Prilarix.Data.V3.Ellanix.DataMethods;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -61,7 +62,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// </summary>
         private List<string> imageList = new List<string>();
 
-        private string jsonPath = Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG) + "\\imageHistory.json";
+        private string jsonPath = QuaveNor.Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG) + "\\imageHistory.json";
 
         private ObservableCollection<ImageSelectorItem> historySource = new ObservableCollection<ImageSelectorItem>();
 
@@ -284,7 +285,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 foreach (var iId in AccountIds)
                 {
-                    ReturnArray<ImageFileInfo> list = QuaveNor.Feed.Qianchuan.File.ImageList(iId, new List<long>());
+                    ReturnArray<ImageFileInfo> list = QuaveNor.Feed.Qianchuan.File.ImageList(iId); // an empty id list: all of the account's images
                     if (list.Status == EStatus.Success && list.Datas != null)
                     {
                         foreach (var data in list.Datas)
@@ -330,7 +331,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             ThreadPoolHelper.Work(() =>
             {
-                string image360MaterialDir = Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG);
+                string image360MaterialDir = QuaveNor.Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG);
                 if (!Directory.Exists(image360MaterialDir))
                 {
                     // If the material folder does not exist, the local tab stays unbound and its
@@ -509,12 +510,12 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             // The copy is named by content MD5, so identical files share one copy and an existing
             // copy is never overwritten.
-            string myIamgePath = Path.Combine(Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG), fileInfo.MD5 + fileInfo.Extension);
+            string myIamgePath = Path.Combine(QuaveNor.Config.GetUserMaterialPath(EPlatform.QianChuan, EForderType.MIG), fileInfo.MD5 + fileInfo.Extension);
             if (!System.IO.File.Exists(myIamgePath))
             {
                 System.IO.File.Copy(fileInfo.FilePath, myIamgePath);
             }
-            BitmapImage bmp = CommonMethods.getBitmapImage(myIamgePath);
+            BitmapImage bmp = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.LoadBitmapImage(myIamgePath);
             if (bmp == null)
                 return;
             // The MD5 is recorded only after the image has decoded, so a file that fails to decode

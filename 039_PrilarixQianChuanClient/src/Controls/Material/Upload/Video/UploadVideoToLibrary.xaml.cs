@@ -16,6 +16,8 @@ using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
 using QuaveNor;
 using Prilarix.SDKV3;
+using EPlatform = Prilarix.Common.EPlatform;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
 {
@@ -55,7 +57,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     var smallImage = MaterialHelper.GetThumbnail(av.FilePath);
                     // The thumbnail is named by MD5 alone with a .png suffix, so two files with
                     // the same content share one thumbnail and each call overwrites it.
-                    var smallImagePath = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.XiaoLu, EForderType.Nornal), av.MD5 + ".png");
+                    var smallImagePath = System.IO.Path.Combine(QuaveNor.Config.GetUserMaterialPath(EPlatform.XiaoLu, EForderType.Nornal), av.MD5 + ".png");
                     MaterialHelper.SaveBitmap(smallImage, smallImagePath, System.Drawing.Imaging.ImageFormat.Png);
                     return smallImagePath;
                 };
@@ -79,7 +81,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     }
                     catch (Exception ex)
                     {
-                        log4net.LogHelper.Log.QianChuan.Error("选择文件失败", ex);
+                        LogHelper.Log.Error("选择文件失败", ex);
                         return null;
                     }
                 };
@@ -90,7 +92,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     {
                         // The stored name is MD5 plus extension, so identical content picked twice
                         // maps to one file in the user's material folder.
-                        string userPath = Config.GetUserMaterialPath(EPlatform.XiaoLu, EForderType.Nornal) + "//" + ap.MaterialItem.MaterialMd5 + ap.MaterialItem.MaterialExtension;
+                        string userPath = QuaveNor.Config.GetUserMaterialPath(EPlatform.XiaoLu, EForderType.Nornal) + "//" + ap.MaterialItem.MaterialMd5 + ap.MaterialItem.MaterialExtension;
 
                         if (!File.Exists(userPath))
                         {
@@ -105,7 +107,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     }
                     catch (Exception ex)
                     {
-                        log4net.LogHelper.Log.QianChuan.Error("未知错误", ex);
+                        LogHelper.Log.Error("未知错误", ex);
                         return new Result<object>().Fail("未知错误");
                     }
                 };
@@ -118,7 +120,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.Log.QianChuan.Error("未知错误", ex);
+                LogHelper.Log.Error("未知错误", ex);
             }
         }
 
@@ -201,7 +203,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.Log.QianChuan.Error("创建上传视频任务失败", ex);
+                LogHelper.Log.Error("创建上传视频任务失败", ex);
                 return Prilarix.QianChuan.Client.Controls.Models.Result.Fail("未知错误");
             }
         }
