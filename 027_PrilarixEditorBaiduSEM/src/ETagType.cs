@@ -108,7 +108,9 @@ namespace Prilarix.Editor.BaiduSEM
         // 028 Controls/MainControl_Event (tab clicks of 账户结构/账户资产/账户推荐/账户报告)
         Bussiness = 6,
         // 028 Controls/Progress/CustomProgress (the button that opens the finished job's log file)
-        打开查询计划文件 = 7
+        打开查询计划文件 = 7,
+        // 028 Controls/TaskProgress (the button that opens the task's log; new number)
+        Other = 8
 
     }
 }

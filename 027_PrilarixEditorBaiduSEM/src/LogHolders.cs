@@ -55,6 +55,7 @@ namespace Prilarix.Editor.BaiduSEM
     internal static class MyLogger
     {
         internal static ILog KeyFloatBarLogger => LogHelper.Log;
+        internal static ILog Log => LogHelper.Log;
     }
 
     internal static class log4net_

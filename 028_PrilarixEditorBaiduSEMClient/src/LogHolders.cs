@@ -1,6 +1,6 @@
 // The log holders the Baidu SEM client's files name, each under the name its callers use (AccountControl's
 // AppLogger.Instance.Log, PlanControl's XLog and LogMethods.WriteError, KeywordEdit's BaiduSEMLog, ControlHelper's
-// ErrorLog, KeywordReport's Log4netHelper, PreviewHelper's ExcptLogger, IdeaAdd's LogNet, DeleteManager's LogHelperV3.Log,
+// ErrorLog, KeywordReport's Log4netHelper, PreviewHelper's ExcptLogger, IdeaAdd's LogNet, ImportCsv's Log4JHelper, DeleteManager's LogHelperV3.Log,
 // KeywordControl's ILogHelper; the Logger, Log, AppLog and MyLog forms the client's screens write, beside the
 // members of the editor's own holders of those names in 027's LogHolders). All of them write to
 // the client's log (LogHelper.Log), as the client's other files do.
@@ -58,6 +58,18 @@ namespace Prilarix.Editor.BaiduSEM.Client
         internal static void WriteError(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
     }
 
+    // ApplyForATrial's Ioc.Logger.
+    internal static class Ioc
+    {
+        internal static ILog Logger => LogHelper.Log;
+    }
+
+    // ImportCsv's Log4JHelper.Logger.
+    internal static class Log4JHelper
+    {
+        internal static ILog Logger => LogHelper.Log;
+    }
+
     internal static class LogHelperV3
     {
         internal static ILog Log => LogHelper.Log;
@@ -111,5 +123,14 @@ namespace Prilarix.Editor.BaiduSEM.Client
 
         internal static void Error(object message) { LogHelper.Log.Error(message); }
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+}
+
+// TaskProgress's Prilarix.Data.Core.Logger.Log4net: the client's log as well.
+namespace Prilarix.Data.Core
+{
+    internal static class Logger
+    {
+        internal static ILog Log4net => Prilarix.Editor.BaiduSEM.LogHelper.Log;
     }
 }

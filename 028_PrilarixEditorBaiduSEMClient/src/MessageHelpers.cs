@@ -1,7 +1,7 @@
 // The message boxes the Baidu SEM client's screens show under the names they call (IpConvert and GroupEdit's
 // Msg.Alert/Msg.Info, KeywordControl's MessageBoxX.Alert with a title, KeywordControl.6's Box.Info,
 // LeftGuideControl's MsgHelper.Tip, CustomProgress's Toast.Info with a title, ImportManager's ExMessageBoxsExpand.Show with a title and
-// whether a Cancel button shows): each shows the text in the editor's message box (JwMessageBox) with an OK
+// whether a Cancel button shows, TaskProgress's MessagePopup.ShowClewInfo): each shows the text in the editor's message box (JwMessageBox) with an OK
 // button.
 using System.Windows;
 using Prilarix.Control;
@@ -38,5 +38,11 @@ namespace Prilarix.Editor.BaiduSEM.Client
     {
         internal static MessageBoxResult Show(string text, string title, bool withCancel) =>
             JwMessageBox.Show(text, title, withCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK);
+    }
+
+    // TaskProgress's notice with a title (the flag, whether it closes by itself, has no counterpart in JwMessageBox).
+    internal static class MessagePopup
+    {
+        internal static MessageBoxResult ShowClewInfo(string text, string title, bool autoClose) => JwMessageBox.Show(text, title);
     }
 }

@@ -76,6 +76,14 @@ namespace Prilarix.Editor.BaiduSEM.Model
         ModelOcpcTarget = oCPC,
         // 028 Common/CommonDataSource (the URL edit sources of the industry URL screen)
         Industry = IndustryUrl,
+        // 028 Controls/ImportTemplate (no source type chosen) and ExportWindow (a name that parses to no type)
+        Null = NONE,
+        Unknow = NONE,
+        // 028 Controls/ImportTemplate (the four template sources; new numbers)
+        路径管家关键词 = 10,
+        路径管家队列 = 11,
+        黑名单 = 12,
+        高敏感词 = 13,
     }
 
     /// <summary>

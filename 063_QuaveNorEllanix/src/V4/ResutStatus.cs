@@ -44,6 +44,9 @@ namespace QuaveNor.Ellanix.V4
         /// <summary>
         /// 用户取消
         /// </summary>
-        UserCancel = 6
+        UserCancel = 6,
+
+        /// <summary>028 ApplyForATrial's success of a trial request (new number)</summary>
+        SuccessWithContent = 7
     }
 }
