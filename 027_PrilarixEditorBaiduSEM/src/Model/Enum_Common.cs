@@ -104,5 +104,8 @@ namespace Prilarix.Editor.BaiduSEM.Common
         Show,
         // 028 Common/CommonDataSource.GetParseTypeDataSource (the whole-parse choice, listed only on request)
         ParseAll = 4,
+        // 028 Controls/ExportWindow (物料类型: the whole structure; 导出类型: the account structure)
+        Material = All,
+        Account = Small,
     }
 }

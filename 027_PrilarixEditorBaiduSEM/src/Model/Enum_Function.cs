@@ -84,6 +84,9 @@ namespace Prilarix.Editor.BaiduSEM.Model
         路径管家队列 = 11,
         黑名单 = 12,
         高敏感词 = 13,
+        // 028 Controls/ExportWindow (the keyword and idea types it puts in export order)
+        Plat_Keyword = Keyword,
+        Plat_Idea = Idea,
     }
 
     /// <summary>

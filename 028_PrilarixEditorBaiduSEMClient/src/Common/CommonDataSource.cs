@@ -71,6 +71,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
             return AnalyseTypeDataSources;
         }
 
+        // ExportWindow's names for the two lists above: the export structures (ParseAll on request) and the file types.
+        internal static List<JwComboBoxItem> GetExportType(bool containParseAll) => GetParseTypeDataSource(containParseAll);
+        internal static List<JwComboBoxItem> GetExportFileType() => GetFileSelectTypeDataSource();
+
         /// <summary>
         /// 加载文件选择类型的数据源
         /// </summary>

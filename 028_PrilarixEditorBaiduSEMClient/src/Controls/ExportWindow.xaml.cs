@@ -10,6 +10,7 @@ using Prilarix.Editor.BaiduSEM.Model.Export;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
 using System.Windows;
 using Microsoft.Win32;
+using EResultState = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -26,6 +26,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
         /// Runs the export inside a modal progress window; the file type picks XLSX or JW backup.
         /// Failures are logged and never rethrown to the caller.
         /// </summary>
+        // ExportWindow's name for the export below.
+        internal static void Export(ExportSelectModel aData) => ExportAccountExcel(aData);
+
         internal static void ExportAccountExcel(ExportSelectModel aData)
         {
             try
