@@ -20,6 +20,10 @@ namespace QuaveNor
     /// </summary>
     public partial class Auth
     {
+        // The account and its platform under the names 008 Toutiao Download reads them by (RULINGS 3).
+        public long AccountID { get { return AccountId; } }
+        public EPlatform AccountType { get { return Plat; } }
+
         [Serializable]
         public class AuthSgRequest
         {

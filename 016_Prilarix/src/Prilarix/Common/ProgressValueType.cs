@@ -22,5 +22,7 @@ namespace Prilarix.Common
     Value = Number,
     // A share done, the Baidu feed Download's steps (008): Percent.
     Scale = Percent,
+    // A count against a total (008 Toutiao Download's report step): Number.
+    Total = Number,
   }
 }
