@@ -111,5 +111,66 @@ namespace Prilarix.HuiChuan.Bll
             }
             return _Worker._Result;
         }
+
+        /// <summary>
+        /// Deletes the selected plans as 033's delete calls it (.25 DeletePlanExState reads the rows):
+        /// plans only local are removed with their bids, objectives, list rows, tags and child
+        /// creatives, the others are marked deleted and tagged for upload, as .25's ApplyPlanChanges
+        /// does per chunk.
+        /// </summary>
+        public static int DeletePlan(long acc, GetExSelectedModel list, Progress aProgress = null)
+        {
+            DeletePlanExState _Worker = new DeletePlanExState { aProgress = aProgress, _ParentIds = new ConcurrentBag<long>(), _NeedDelteIds = new List<long>(), _UpdateIds = new List<long>(), _TagParameter = new List<Parameters>() };
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                Command _Editor = BPlanEditor.GetJoinCommand(new List<SqlColumn>() { PlanList.GroupId, PlanEditor.EditorTag, PlanEditor.PlanId, PlanEditor.LocalStatus, PlanEditor.RepeatTag });
+                _Editor.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, PlanEditor.PlanId, list);
+                _Editor.ExecuteDataReader(_Index, _Worker.ReadItem, 10000, true);
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _Worker._Count;
+                }
+                if (_Worker._NeedDelteIds.Count > 0)
+                {
+                    int deleted = BPlanEditor.Delete(_Index, _Worker._NeedDelteIds);
+                    if (deleted > 0)
+                    {
+                        BPlanEditor.Deletebid(_Index, _Worker._NeedDelteIds);
+                        BPlanEditor.DeleteObj(_Index, _Worker._NeedDelteIds);
+                    }
+                    _Worker._Count += deleted;
+                    BPlanList.Delete(_Index, _Worker._NeedDelteIds);
+                    BPlanEditor.DeletePlanTags(_Index, _Worker._NeedDelteIds);
+                    foreach (long _PlanId in _Worker._NeedDelteIds)
+                    {
+                        Command _Command = IdeaList.Select(IdeaList.IdeaId);
+                        _Command.WhereBuilder = IdeaList.PlanId == _PlanId;
+                        ChildrenEditorDelete(_Index, _Command.ExecuteDataReader(_Index).Read().Select(x => (long)x[IdeaList.IdeaId]).ToList());
+                    }
+                }
+                if (_Worker._UpdateIds.Count > 0)
+                {
+                    int updated = BPlanEditor.UpdateToDelete(_Index, _Worker._UpdateIds);
+                    _Worker._Count += updated;
+                    if (updated < _Worker._UpdateIds.Count)
+                    {
+                        AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120124));
+                    }
+                    BTag.InsertTag(_Index, _Worker._TagParameter);
+                }
+                // The groups of the plans read get their repeat flags worked out again, as the list form does.
+                BPlanEditor.UpdateTagRepeat(_Index, _Worker._ParentIds.Distinct().ToList());
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(144572), ex);
+            }
+            return _Worker._Count;
+        }
     }
 }
