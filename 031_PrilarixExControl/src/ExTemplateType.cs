@@ -48,6 +48,8 @@ namespace Prilarix.ExControl
 		// 039 Target/Control/Audiences' id and name columns: a plain data cell, as DataText.
 		DataTemplate = Default,
 		// 039 Target/Control/Audiences' coverage column: numbered after TextBox; the cell factory shows it as its default text cell.
-		MultiBinding = 8
+		MultiBinding = 8,
+		// 065 AccountControl's account name column: numbered after MultiBinding; the cell factory shows it as its default text cell.
+		ShowFill = 9
 	}
 }

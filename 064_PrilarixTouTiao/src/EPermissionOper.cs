@@ -18,5 +18,9 @@ namespace Prilarix.TouTiao
         Copy,
         Editor,
         AddIntelligence,
+        // The online edits of the 065 screens (AccountControl): the same operation as Editor.
+        Update = Editor,
+        // 065 MainControl's batch add: numbered after AddIntelligence.
+        Create = 4,
     }
 }

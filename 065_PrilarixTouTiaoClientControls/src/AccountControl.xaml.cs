@@ -655,8 +655,8 @@ namespace Prilarix.TouTiao.Client.Controls
                 Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
-                    QuaveNor.Return<AccountInfo> task1 = QuaveNor.Toutiao.Account.UpdateBudget(item.accId,
-                        new QuaveNor.Toutiao.AccountEdit()
+                    QuaveNor.Return<QuaveNor.Model.AccountTtInfo> task1 = QuaveNor.Toutiao.Account.UpdateBudget(item.accId,
+                        new QuaveNor.Model.AccountTtEdit()
                         {
                             AccountId = item.accId,
                             Budget = itemPrice.Value,

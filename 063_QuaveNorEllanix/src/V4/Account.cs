@@ -191,6 +191,12 @@ namespace QuaveNor.Ellanix.V4
             /// </summary>
             public long   AccountId    { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
             public string AccountTitle { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+            /// <summary>
+            /// The note patch of the clients' account screens (028/030/065 AccountControl): the
+            /// inner ids of the accounts and their new description.
+            /// </summary>
+            public long[] AccountIds { get; set; }
+            public string Descript { get; set; }
         }
         #endregion
     }

@@ -44,5 +44,12 @@ namespace Prilarix.TouTiao.Model
         /// </summary>
         [AttachBinderData("地域报告属性")] RegionReport = 17,
         [AttachBinderData("直播间报告属性")] LiveRoomReport = 18,
+        // The keys 065 AccountControl names its column setup by: 账户名称 is the account table's
+        // key (its column layout is saved under it); the other four are numbered after LiveRoomReport.
+        账户名称 = Account,
+        预算方式 = 19,
+        日预算,
+        广告主Id,
+        账户备注,
     }
 }

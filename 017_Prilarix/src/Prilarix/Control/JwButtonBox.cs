@@ -150,6 +150,9 @@ namespace Prilarix.Control
             set { SetValue(TextProperty, value); }
         }
 
+        // The caption as the clients' views set it (Content="..."), as JwButtonBoxItem.Content: the Text.
+        public string Content { get { return Text; } set { Text = value; } }
+
 
 
 

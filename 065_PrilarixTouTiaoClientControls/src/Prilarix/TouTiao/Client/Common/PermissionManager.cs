@@ -1,0 +1,67 @@
+using ExColumnConfigModel = Prilarix.ExControl.ExColumnConfigModel;
+using ExGridDataColumn = Prilarix.ExControl.ExGridDataColumn;
+using IResult = Prilarix.TouTiao.Client.Controls.Interface.IResult;
+using Prilarix.TouTiao.Client.Controls.Models;
+using Prilarix.TouTiao.Model;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Controls;
+using Progress = Prilarix.Common.Progress;
+using SelectedIndex = QuaveNor.Ellanix.V4.SelectedIndex<long>;
+
+namespace Prilarix.TouTiao.Client.Common
+{
+    /// <summary>
+    /// Stand-in for the permission service, which no part holds (as 036's PermissionManager): it
+    /// answers "no permission" to every operation, so the guarded edits, adds and batch tasks stop
+    /// before they change anything. The column layout is saved through ColumnConfigHelper.
+    /// </summary>
+    public static class PermissionManager
+    {
+        public static bool IsAccessible(EPermissionOper oper)
+        {
+            return false;
+        }
+
+        public static bool ProcessOperation(EPermissionOper oper)
+        {
+            return IsAccessible(oper);
+        }
+
+        /// <summary>
+        /// Runs one progress per selected index once the update is permitted: never, in this build.
+        /// </summary>
+        public static IResult RunSelectedTask(Func<List<SelectedIndex>> getKeys, Func<SelectedIndex, Progress> action, string title)
+        {
+            return new Result<object>() { State = IsAccessible(EPermissionOper.Update) ? ResultState.Success : ResultState.Fail };
+        }
+
+        public static IResult RunSelectedTasks(Func<List<SelectedIndex>> getKeys, Func<SelectedIndex, List<Prilarix.Common.IProgress>> action, string title = null)
+        {
+            return new Result<object>() { State = IsAccessible(EPermissionOper.Update) ? ResultState.Success : ResultState.Fail };
+        }
+
+        /// <summary>
+        /// Writes each column's width and display position into the stored setup of the type and
+        /// saves it, as the other clients' column savers do.
+        /// </summary>
+        public static bool SaveColumnConfig(ColumnConfigEnum type, IEnumerable<DataGridColumn> columns)
+        {
+            Dictionary<int, List<ExColumnConfigModel>> config = ColumnConfigHelper.GetColumnConfig();
+            List<ExColumnConfigModel> items;
+            if (config == null || !config.TryGetValue((int)type, out items)) return false;
+            List<DataGridColumn> list = columns.OrderBy(x => x.DisplayIndex).ToList();
+            for (int i = 0; i < list.Count; i++)
+            {
+                ExGridDataColumn col = list[i] as ExGridDataColumn;
+                ExColumnConfigModel item = col == null ? null : items.Find(p => p.ColumnName == ((Prilarix.Control.JwDataGridTemplateColumn)col).ColumnName);
+                if (item == null) continue;
+                item.Width = col.Width.Value;
+                item.Index = i;
+            }
+            items.Sort((x, y) => x.Index.CompareTo(y.Index));
+            return ColumnConfigHelper.SaveColumnConfig(config);
+        }
+    }
+}
