@@ -6,7 +6,6 @@ using Prilarix.Data.V3;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
-using Prilarix.Data.V3.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -42,7 +41,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Text columns show the literal "NULL" when the value is absent, so the grid never
                 // shows an empty cell for them.
-                object data = this[Account.AccountName];
+                object data = this[Prilarix.Data.V3.TouTiao.Account.AccountName];
                 if (data != null)
                 {
                     return data.ToString();
@@ -92,7 +91,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                object data = this[Keyword.Pause];
+                object data = this[Prilarix.Data.V3.TouTiao.Keyword.Pause];
                 if (data != null)
                 {
                     // Zero is handled before the enum lookup and always shows "始终投放", whatever
@@ -119,7 +118,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // A missing value and a stored 0 both give 0 here, while the pause property shows
                 // "NULL" for the first and "始终投放" for the second.
-                object data = this[Keyword.Pause];
+                object data = this[Prilarix.Data.V3.TouTiao.Keyword.Pause];
                 if (data != null)
                 {
                     return MyConvert.ToInt(data, 0);
@@ -135,7 +134,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                object data = this[Keyword.MatchType];
+                object data = this[Prilarix.Data.V3.TouTiao.Keyword.MatchType];
                 if (data != null)
                 {
                     // A missing value shows "NULL", but a value that converts to 0 is still looked
@@ -154,7 +153,7 @@ namespace Prilarix.TouTiao.Client.Controls
             get
             {
                 // A missing match type returns 0, the same as a stored 0.
-                object data = this[Keyword.MatchType];
+                object data = this[Prilarix.Data.V3.TouTiao.Keyword.MatchType];
                 if (data != null)
                 {
                     return MyConvert.ToInt(data, 0);
@@ -170,7 +169,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                object data = this[Keyword.BidType];
+                object data = this[Prilarix.Data.V3.TouTiao.Keyword.BidType];
                 if (data != null)
                 {
                     // The stored number is cast to EKeywordBidType as is, with 0 as the fallback
@@ -188,7 +187,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                object data = this[Keyword.Bid];
+                object data = this[Prilarix.Data.V3.TouTiao.Keyword.Bid];
                 // A bid of zero, a negative bid, or a value that cannot convert to a positive
                 // double all show "NULL".
                 if (data != null && MyConvert.ToDouble(data, 0) > 0)
@@ -221,7 +220,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                object data = this[Keyword.Word];
+                object data = this[Prilarix.Data.V3.TouTiao.Keyword.Word];
                 if (data != null)
                 {
                     return data.ToString();

@@ -1,5 +1,6 @@
 using Prilarix.Control;
 using Prilarix.Common;
+using Prilarix.Common.Extensions;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls.Interface;
@@ -90,11 +91,11 @@ namespace Prilarix.TouTiao.Client.Controls.Keyword
 
             var triple = this.MyTreeMaterial.GetValue();
 
-            if (triple.State != Control.EResultState.Ok)
+            if (triple.State != ResultState.Success)
             {
                 return this.Result.Fail(triple.Fails);
             }
-            if (triple == null || triple.State != Control.EResultState.Ok || triple.Data == null)
+            if (triple == null || triple.State != ResultState.Success || triple.Data == null)
             {
                 return this.Result.Fail("加载下方计划数据异常，请关闭后重试");
             }

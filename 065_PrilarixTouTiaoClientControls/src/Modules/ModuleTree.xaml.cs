@@ -15,7 +15,8 @@ using System.Windows.Controls;
 
 
 using Prilarix.TouTiao.Helper;
-using QuaveNor.Toutiao;
+using EPaused = QuaveNor.Toutiao.EPaused;
+using static Prilarix.TouTiao.Client.Controls.LOG;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -227,7 +228,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         {
             // Status 1 only narrows plans for the Keyword material type. For other types it
             // returns null, which means every plan of the group is listed.
-            if (MateriayType == Data.V3.RequestType.ELocalMateriayType.Keyword)
+            if (MateriayType == ELocalMateriayType.Keyword)
             {
                 return OnlyError(accId, materialId);
             }
@@ -451,7 +452,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             InvokeHelper.BeginInvoke(() =>
             {
                 Image_Loading.Visibility = isLoading ? Visibility.Visible : Visibility.Collapsed;
-            }, priority: System.Windows.Threading.DispatcherPriority.Normal);
+            }, aPriority: System.Windows.Threading.DispatcherPriority.Normal);
         }
         private void SetPlanItemIsCheck(ExTreeMaterialItem item)
         {
@@ -520,8 +521,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             foreach (DataReaderItem item in planidlist.Read())
             {
                 long planId = (long)item[PlanList.PlanId];
-                Command command_keyword = Keyword.Select(new SqlColumn[] { KeywordList.KeywordId });
-                command_keyword.InnerJoin(KeywordList, new ColumnPair(Keyword.KeywordId, KeywordList.KeywordId));
+                Command command_keyword = Prilarix.Data.V3.TouTiao.Keyword.Select(new SqlColumn[] { KeywordList.KeywordId });
+                command_keyword.InnerJoin(KeywordList, new ColumnPair(Prilarix.Data.V3.TouTiao.Keyword.KeywordId, KeywordList.KeywordId));
                 command_keyword.WhereBuilder = (KeywordList.PlanId == planId);
                 // A plan with no keyword rows is the one kept. Under the Keyword material type,
                 // status 1 therefore lists plans that have no keywords yet.
