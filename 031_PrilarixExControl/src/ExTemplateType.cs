@@ -52,6 +52,8 @@ namespace Prilarix.ExControl
 		// 039 Target/Control/Audiences' coverage column: numbered after TextBox; the cell factory shows it as its default text cell.
 		MultiBinding = 8,
 		// 036 Media's pick column: the rows the user ticks, as the selection cell.
-		CheckBox = Selection
+		CheckBox = Selection,
+		// 065 AccountControl's account name column: numbered after MultiBinding; the cell factory shows it as its default text cell.
+		ShowFill = 9
 	}
 }
