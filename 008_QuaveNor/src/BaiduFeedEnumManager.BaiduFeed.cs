@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace QuaveNor
 {
     /// <summary>
@@ -6,12 +9,65 @@ namespace QuaveNor
     /// </summary>
     public partial class BaiduFeedEnumManager
     {
+        // A choice: the stored unlimited targeting list, as the 013 life-stage and target-package popups read it.
+        public const string DEFAULT_UNLIMITED = "[0]";
+
         /// <summary>
         /// 通过Code去描述名（可空）
         /// </summary>
         public static string GetDescByCode(BaiduFeedEnum aType, int? Code)
         {
             return Code.HasValue ? GetDescByCode(aType, Code.Value) : string.Empty;
+        }
+
+        /// <summary>
+        /// A list of codes, as the 013 grid rows call it: their descriptions joined by the
+        /// separator; no list gives an empty string.
+        /// </summary>
+        public static string GetDescByCode(BaiduFeedEnum aType, int[] Codes, string separator)
+        {
+            return Codes == null ? string.Empty : string.Join(separator, Codes.Select(c => GetDescByCode(aType, c)));
+        }
+
+        public static string GetDescByCode(BaiduFeedClassifyEnum aType, int[] Codes, string separator)
+        {
+            return Codes == null ? string.Empty : string.Join(separator, Codes.Select(c => GetDescByCode(aType, (int?)c)));
+        }
+
+        /// <summary>
+        /// A classify code: the article category is read from BaiduFeedClassifyManager's table; a
+        /// classify with no table here gives an empty string, as an unknown code does.
+        /// </summary>
+        public static string GetDescByCode(BaiduFeedClassifyEnum aType, int? Code)
+        {
+            if (!Code.HasValue)
+            {
+                return string.Empty;
+            }
+            return aType == BaiduFeedClassifyEnum.ArticleCategoryV1 ? BaiduFeedClassifyManager.GetArticleByID(Code.Value) : string.Empty;
+        }
+
+        /// <summary>
+        /// GetSource for the audience tables that BaiduFeedClassifyManager holds; any other gives null.
+        /// </summary>
+        private static List<BaiduFeedEnumModel> ClassifySource(BaiduFeedEnum aType)
+        {
+            Dictionary<int, string> table = null;
+            switch (aType)
+            {
+                case BaiduFeedEnum.Age: table = BaiduFeedClassifyManager.AgeIdToDesc; break;
+                case BaiduFeedEnum.Sex: table = BaiduFeedClassifyManager.GenderIdToDesc; break;
+                case BaiduFeedEnum.Education: table = BaiduFeedClassifyManager.EduIdToDesc; break;
+                case BaiduFeedEnum.Device: table = BaiduFeedClassifyManager.OsIdToDesc; break;
+                case BaiduFeedEnum.Net: table = BaiduFeedClassifyManager.NetIdToDesc; break;
+                case BaiduFeedEnum.AndroidVersion: table = BaiduFeedClassifyManager.AndroidVersionIdToDesc; break;
+                case BaiduFeedEnum.IosVersion: table = BaiduFeedClassifyManager.IOSVersionIdToDesc; break;
+                case BaiduFeedEnum.LifeStage: table = BaiduFeedClassifyManager.LifeStageIdToDesc; break;
+                case BaiduFeedEnum.Intention: table = BaiduFeedClassifyManager.IntentIntensionIdToDesc; break;
+                case BaiduFeedEnum.KeywordExt: table = BaiduFeedClassifyManager.KeywordsExtendIdToDesc; break;
+                case BaiduFeedEnum.UserActionType: table = BaiduFeedClassifyManager.UserActionTypeIdToDesc; break;
+            }
+            return table?.Select(kv => new BaiduFeedEnumModel { code = kv.Key, name = kv.Value }).ToList();
         }
     }
 }

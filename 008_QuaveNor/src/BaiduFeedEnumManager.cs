@@ -310,7 +310,7 @@ cost: 消费 */
             {
                 if (!Data.TryGetValue(aType, out aModels))
                 {
-                    // An enum value with no case leaves aModels null, and that null is cached, so
+                    // An enum value with no case or classify table leaves aModels null, and that null is cached, so
                     // the type stays unresolved for the process lifetime.
                     switch (aType)
                     {
@@ -382,6 +382,9 @@ cost: 消费 */
                             break;
                         case BaiduFeedEnum.SymbolFields:
                             aModels = MyJson.Deserialize<List<BaiduFeedEnumModel>>(SymbolFields);
+                            break;
+                        default:
+                            aModels = ClassifySource(aType);
                             break;
                        
                     }

@@ -277,6 +277,12 @@ namespace QuaveNor
             return GetMediaRegion(plat, code)?.Name;
         }
 
+        // The array form the Baidu feed grid rows (013 GroupItem) call: the name of each platform code.
+        public static string[] GetMediaRegionArray(EPlatform plat, int[] codes)
+        {
+            return codes.Select(code => GetMediaRegionText(plat, code)).ToArray();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<RegionItem> GetAllRegion(EPlatform plat)
         {

@@ -193,7 +193,46 @@ namespace QuaveNor
 		// 013 PlanItem.campaigntype: the campaign (plan) type table, PlanType.
 		campaign_type = PlanType,
 		// 013 Group/PriceSet: the group's pay (bid) type, GroupBidType.
-		PayType = GroupBidType
+		PayType = GroupBidType,
+		// 013 GroupItem: the group-level names of tables above.
+		BidType = GroupBidType,
+		Campaigntype = PlanType,
+		FlowType = FTypes,
+		Subject = PlanSubject,
+		OcpcGroupTransForm = OcpcTransForm,
+		OcpcGroupTransType = OcpcTransType,
+		OcpcGroupDeepTransType = OcpcDeepTransType,
+		AutoOptStrategies = GroupAutoOptStra,
+		// 013 GroupItem: the audience tables, numbered after SymbolFields (a choice).
+		Age = 23,
+		Sex,
+		Education,
+		Device,
+		Net,
+		AndroidVersion,
+		IosVersion,
+		LifeStage,
+		Intention,
+		KeywordExt,
+		UserActionType,
+		ExcludeTrans,
+		ExcludeTransFilterTime,
+		MediaBindType,
+		MediaCategoriesBindType,
+		// 013 AccountItem: the account tables above, and the settlement method numbered after them (a choice).
+		账户状态 = AccountStatus,
+		套餐等级 = AccountBalancePackage,
+		账户物料状态 = AccountUaStatus,
+		账户结算方式 = 38
+	}
+	/// <summary>
+	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file
+	/// shows their values, so they take their position from zero.
+	/// </summary>
+	public enum BaiduFeedClassifyEnum
+	{
+		ArticleCategoryV1,
+		MediaIdsBindType
 	}
 	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
 	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);

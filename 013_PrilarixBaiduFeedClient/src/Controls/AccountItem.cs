@@ -3,6 +3,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
+using Prilarix.Data.V3.Wrapper;
+using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,7 +65,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // A missing column value shows as an empty string, not as null, so the grid never
                 // binds null text.
                 var val = this[Data.V3.BaiduFeed.Account.AccountName];
-                if (val != null)
+                if (val.Value != null)
                 {
                     return val.ToString();
                 }
@@ -77,7 +79,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             get
             {
                 var val = this[Data.V3.BaiduFeed.AccountExtend.AccountDesc];
-                if (val != null)
+                if (val.Value != null)
                 {
                     return val.ToString();
                 }

@@ -84,7 +84,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__subject;
                 }
-                return this.m__subject = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.Subject, (int?)this[Plan.Subject]);
+                return this.m__subject = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.Subject, (int?)this[Prilarix.Data.V3.BaiduFeed.Plan.Subject]);
             }
         }
 
@@ -154,7 +154,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__status;
                 }
-                return this.m__status = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.GroupStatus, (int?)this[Group.Status]);
+                return this.m__status = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.GroupStatus, (int?)this[Prilarix.Data.V3.BaiduFeed.Group.Status]);
             }
         }
 
@@ -281,7 +281,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             get
             {
                 // Casting to int throws if the package ID is not stored as a non-null int.
-                int? r = (int)this[GroupTargeting.AtpFeedId] > 0 ? (int?)this[Group.AExcludeTrans] : (int?)this[MaterialAudience.ExcludeTrans];
+                int? r = (int)this[GroupTargeting.AtpFeedId] > 0 ? (int?)this[Prilarix.Data.V3.BaiduFeed.Group.AExcludeTrans] : (int?)this[MaterialAudience.ExcludeTrans];
 
                 return r ?? -1;
             }
@@ -310,7 +310,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             get
             {
-                int? r = (int)this[GroupTargeting.AtpFeedId] > 0 ? (int?)this[Group.AExcludeTransFilterTime] : (int?)this[MaterialAudience.ExcludeTransFilterTime];
+                int? r = (int)this[GroupTargeting.AtpFeedId] > 0 ? (int?)this[Prilarix.Data.V3.BaiduFeed.Group.AExcludeTransFilterTime] : (int?)this[MaterialAudience.ExcludeTransFilterTime];
 
                 return r ?? -1;
             }
@@ -355,7 +355,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ftypes;
                 }
-                return this.m__ftypes = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.FlowType, MyJson.Deserialize<int[]>((string)this[Group.Ftypes]), AppConst.STRING_COMMA);
+                return this.m__ftypes = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.FlowType, MyJson.Deserialize<int[]>((string)this[Prilarix.Data.V3.BaiduFeed.Group.Ftypes]), AppConst.STRING_COMMA);
             }
         }
 
@@ -441,7 +441,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__campaigntype;
                 }
-                return this.m__campaigntype = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.Campaigntype, (int?)this[Plan.CampaignType]);
+                return this.m__campaigntype = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.Campaigntype, (int?)this[Prilarix.Data.V3.BaiduFeed.Plan.CampaignType]);
             }
         }
 
@@ -860,7 +860,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 // Uses the same source rule as the exclude settings. 1 shows as on, any other
                 // value as off, and a missing value as empty.
-                int deeplinkonly = ((int)this[GroupTargeting.AtpFeedId] > 0 ? (int?)this[Group.ADeeplinkOnly] : (int?)this[MaterialAudience.DeeplinkOnly]) ?? -1;
+                int deeplinkonly = ((int)this[GroupTargeting.AtpFeedId] > 0 ? (int?)this[Prilarix.Data.V3.BaiduFeed.Group.ADeeplinkOnly] : (int?)this[MaterialAudience.DeeplinkOnly]) ?? -1;
 
                 return this.m__deeplinkonly = deeplinkonly == -1 ? AppConst.STRING_EMPTY : deeplinkonly == 1 ? AppConst.CONST_KAI_QI : AppConst.CONST_GUAN_BI;
             }
@@ -870,7 +870,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             get
             {
-                return ((int)this[GroupTargeting.AtpFeedId] > 0 ? (int?)this[Group.ADeeplinkOnly] : (int?)this[MaterialAudience.DeeplinkOnly]) ?? -1;
+                return ((int)this[GroupTargeting.AtpFeedId] > 0 ? (int?)this[Prilarix.Data.V3.BaiduFeed.Group.ADeeplinkOnly] : (int?)this[MaterialAudience.DeeplinkOnly]) ?? -1;
             }
         }
 
@@ -1227,7 +1227,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ocpcbid;
                 }
-                return this.m__ocpcbid = (this[GroupOcpcSetting.OcpcBid] as double?).Double();
+                return this.m__ocpcbid = ((double?)this[GroupOcpcSetting.OcpcBid]).Double();
             }
         }
 
@@ -1297,7 +1297,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 // 1 and 2 map straight to a label, and so does 5. 3 defers to the conversion
                 // setting's own pay mode. Any other value leaves the field unset and empty.
-                int? r = (int?)this[Group.Bidtype];
+                int? r = (int?)this[Prilarix.Data.V3.BaiduFeed.Group.Bidtype];
                 if (r == 1)
                 {//0=点击计费，1=展现计费
                     return this.m__paymode = AppConst.CONST_CHANG_XIAN;
@@ -1354,7 +1354,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__deepocpcbid;
                 }
-                return this.m__deepocpcbid = (this[GroupOcpcSetting.DeepOcpcBid] as double?).Double();
+                return this.m__deepocpcbid = ((double?)this[GroupOcpcSetting.DeepOcpcBid]).Double();
             }
         }
 
@@ -1380,7 +1380,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__autooptstrategies;
                 }
-                string r = (string)this[Group.AutoOptStrategies];
+                string r = (string)this[Prilarix.Data.V3.BaiduFeed.Group.AutoOptStrategies];
                 if (r == null)
                 {
                     return this.m__autooptstrategies;
@@ -1410,7 +1410,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return this.m__autooptmaxbid;
                 }
 
-                return this.m__autooptmaxbid = (string)this[Group.AutoOptMaxBid];
+                return this.m__autooptmaxbid = (string)this[Prilarix.Data.V3.BaiduFeed.Group.AutoOptMaxBid];
             }
         }
 
@@ -1423,7 +1423,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__conv;
                 }
-                return this.m__conv = (this[TableReportStatis.Conv] as long?).Long();
+                return this.m__conv = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Conv]).Long();
             }
         }
 
@@ -1436,7 +1436,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__convcost;
                 }
-                return this.m__convcost = (this[TableReportStatis.ConvCost] as double?).Double();
+                return this.m__convcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.ConvCost]).Double();
             }
         }
 
@@ -1449,7 +1449,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__convratio;
                 }
-                return this.m__convratio = (this[TableReportStatis.ConvRatio] as double?).DoublePercent();
+                return this.m__convratio = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.ConvRatio]).DoublePercent();
             }
         }
 
@@ -1462,7 +1462,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__display;
                 }
-                return this.m__display = (this[TableReportStatis.Display] as long?).Long();
+                return this.m__display = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Display]).Long();
             }
         }
 
@@ -1475,7 +1475,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__click;
                 }
-                return this.m__click = (this[TableReportStatis.Click] as long?).Long();
+                return this.m__click = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Click]).Long();
             }
         }
 
@@ -1488,7 +1488,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__cost;
                 }
-                return this.m__cost = (this[TableReportStatis.Cost] as double?).Double();
+                return this.m__cost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Cost]).Double();
             }
         }
 
@@ -1501,7 +1501,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__cpc;
                 }
-                return this.m__cpc = (this[TableReportStatis.CPC] as double?).Double();
+                return this.m__cpc = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.CPC]).Double();
             }
         }
 
@@ -1514,7 +1514,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__cpm;
                 }
-                return this.m__cpm = (this[TableReportStatis.CPM] as double?).Double();
+                return this.m__cpm = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.CPM]).Double();
             }
         }
 
@@ -1527,7 +1527,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ctr;
                 }
-                return this.m__ctr = (this[TableReportStatis.CTR] as double?).DoublePercent();
+                return this.m__ctr = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.CTR]).DoublePercent();
             }
         }
 
@@ -1540,7 +1540,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrformsubmitsuccess;
                 }
-                return this.m__aggrformsubmitsuccess = (this[TableReportStatis.AggrFormSubmitSuccess] as long?).Long();
+                return this.m__aggrformsubmitsuccess = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrFormSubmitSuccess]).Long();
             }
         }
 
@@ -1553,7 +1553,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrordersubmitsuccess;
                 }
-                return this.m__aggrordersubmitsuccess = (this[TableReportStatis.AggrOrderSubmitSuccess] as long?).Long();
+                return this.m__aggrordersubmitsuccess = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrOrderSubmitSuccess]).Long();
             }
         }
 
@@ -1566,7 +1566,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ordersubmitcost;
                 }
-                return this.m__ordersubmitcost = (this[TableReportStatis.OrderSubmitCost] as double?).Double();
+                return this.m__ordersubmitcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.OrderSubmitCost]).Double();
             }
         }
 
@@ -1580,7 +1580,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggreffectiveconsults;
                 }
-                return this.m__aggreffectiveconsults = (this[TableReportStatis.AggrEffectiveConsults] as long?).Long();
+                return this.m__aggreffectiveconsults = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrEffectiveConsults]).Long();
             }
         }
 
@@ -1593,7 +1593,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__highqualityconsults;
                 }
-                return this.m__highqualityconsults = (this[TableReportStatis.HighqualityConsults] as long?).Long();
+                return this.m__highqualityconsults = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.HighqualityConsults]).Long();
             }
         }
 
@@ -1606,7 +1606,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrformclicksuccess;
                 }
-                return this.m__aggrformclicksuccess = (this[TableReportStatis.AggrFormClickSuccess] as long?).Long();
+                return this.m__aggrformclicksuccess = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrFormClickSuccess]).Long();
             }
         }
 
@@ -1620,7 +1620,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrreverseclicks;
                 }
-                return this.m__aggrreverseclicks = (this[TableReportStatis.AggrReverseClicks] as long?).Long();
+                return this.m__aggrreverseclicks = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrReverseClicks]).Long();
             }
         }
 
@@ -1634,7 +1634,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrconcultclicks;
                 }
-                return this.m__aggrconcultclicks = (this[TableReportStatis.AggrConcultClicks] as long?).Long();
+                return this.m__aggrconcultclicks = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrConcultClicks]).Long();
             }
         }
 
@@ -1648,7 +1648,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrphoneclicks;
                 }
-                return this.m__aggrphoneclicks = (this[TableReportStatis.AggrPhoneClicks] as long?).Long();
+                return this.m__aggrphoneclicks = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrPhoneClicks]).Long();
             }
         }
 
@@ -1662,7 +1662,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__activeconversions;
                 }
-                return this.m__activeconversions = (this[TableReportStatis.ActiveConversions] as long?).Long();
+                return this.m__activeconversions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.ActiveConversions]).Long();
             }
         }
 
@@ -1676,7 +1676,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__activecost;
                 }
-                return this.m__activecost = (this[TableReportStatis.ActiveCost] as double?).Double();
+                return this.m__activecost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.ActiveCost]).Double();
             }
         }
 
@@ -1690,7 +1690,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__appregisterconversions;
                 }
-                return this.m__appregisterconversions = (this[TableReportStatis.AppRegisterConversions] as long?).Long();
+                return this.m__appregisterconversions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AppRegisterConversions]).Long();
             }
         }
 
@@ -1704,7 +1704,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__appregistercost;
                 }
-                return this.m__appregistercost = (this[TableReportStatis.AppRegisterCost] as double?).Double();
+                return this.m__appregistercost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AppRegisterCost]).Double();
             }
         }
 
@@ -1718,7 +1718,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__apppayconversions;
                 }
-                return this.m__apppayconversions = (this[TableReportStatis.AppPayConversions] as long?).Long();
+                return this.m__apppayconversions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AppPayConversions]).Long();
             }
         }
 
@@ -1732,7 +1732,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__apppaycost;
                 }
-                return this.m__apppaycost = (this[TableReportStatis.AppPayCost] as double?).Double();
+                return this.m__apppaycost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AppPayCost]).Double();
             }
         }
 
@@ -1747,7 +1747,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrpageviews;
                 }
-                return this.m__aggrpageviews = (this[TableReportStatis.AggrPageViews] as long?).Long();
+                return this.m__aggrpageviews = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrPageViews]).Long();
             }
         }
 
@@ -1761,7 +1761,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrtongjiconversions;
                 }
-                return this.m__aggrtongjiconversions = (this[TableReportStatis.AggrTongJiConversions] as long?).Long();
+                return this.m__aggrtongjiconversions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrTongJiConversions]).Long();
             }
         }
 
@@ -1775,7 +1775,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__effectiveclient;
                 }
-                return this.m__effectiveclient = (this[TableReportStatis.EffectiveClient] as long?).Long();
+                return this.m__effectiveclient = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EffectiveClient]).Long();
             }
         }
 
@@ -1789,7 +1789,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__effectiveclientcost;
                 }
-                return this.m__effectiveclientcost = (this[TableReportStatis.EffectiveClientCost] as double?).Double();
+                return this.m__effectiveclientcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EffectiveClientCost]).Double();
             }
         }
 
@@ -1803,7 +1803,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__weixincopyconversions;
                 }
-                return this.m__weixincopyconversions = (this[TableReportStatis.WeiXinCopyConversions] as long?).Long();
+                return this.m__weixincopyconversions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.WeiXinCopyConversions]).Long();
             }
         }
 
@@ -1817,7 +1817,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__weixincopyconversionscost;
                 }
-                return this.m__weixincopyconversionscost = (this[TableReportStatis.WeiXinCopyConversionsCost] as double?).Double();
+                return this.m__weixincopyconversionscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.WeiXinCopyConversionsCost]).Double();
             }
         }
 
@@ -1831,7 +1831,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecbuy;
                 }
-                return this.m__ecbuy = (this[TableReportStatis.EcBuy] as long?).Long();
+                return this.m__ecbuy = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcBuy]).Long();
             }
         }
 
@@ -1846,8 +1846,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return this.m__ecbuycost;
                 }
                 // Read from the TableReport columns, while the figures above read
-                // TableReportStatis.
-                return this.m__ecbuycost = (this[TableReport.EcBuyCost] as double?).Double();
+                // Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.
+                return this.m__ecbuycost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcBuyCost]).Double();
             }
         }
 
@@ -1861,7 +1861,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecshoppingcart;
                 }
-                return this.m__ecshoppingcart = (this[TableReport.EcShoppingCart] as long?).Long();
+                return this.m__ecshoppingcart = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcShoppingCart]).Long();
             }
         }
 
@@ -1875,7 +1875,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecshoppingcartcost;
                 }
-                return this.m__ecshoppingcartcost = (this[TableReport.EcShoppingCartCost] as double?).Double();
+                return this.m__ecshoppingcartcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcShoppingCartCost]).Double();
             }
         }
 
@@ -1889,7 +1889,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecfavorite;
                 }
-                return this.m__ecfavorite = (this[TableReport.EcFavorite] as long?).Long();
+                return this.m__ecfavorite = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcFavorite]).Long();
             }
         }
 
@@ -1903,7 +1903,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecfavoritecost;
                 }
-                return this.m__ecfavoritecost = (this[TableReport.EcFavoriteCost] as double?).Double();
+                return this.m__ecfavoritecost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcFavoriteCost]).Double();
             }
         }
 
@@ -1917,7 +1917,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecpagearrival;
                 }
-                return this.m__ecpagearrival = (this[TableReport.EcPageArrival] as long?).Long();
+                return this.m__ecpagearrival = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcPageArrival]).Long();
             }
         }
 
@@ -1931,7 +1931,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecpagearrivalcost;
                 }
-                return this.m__ecpagearrivalcost = (this[TableReport.EcPageArrivalCost] as double?).Double();
+                return this.m__ecpagearrivalcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcPageArrivalCost]).Double();
             }
         }
 
@@ -1945,7 +1945,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__reservedownloadconversions;
                 }
-                return this.m__reservedownloadconversions = (this[TableReport.ReserveDownloadConversions] as long?).Long();
+                return this.m__reservedownloadconversions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.ReserveDownloadConversions]).Long();
             }
         }
 
@@ -1959,7 +1959,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecpaidsuccess;
                 }
-                return this.m__ecpaidsuccess = (this[TableReport.EcPaidSuccess] as long?).Long();
+                return this.m__ecpaidsuccess = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcPaidSuccess]).Long();
             }
         }
 
@@ -1973,7 +1973,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ecpaidsuccesscost;
                 }
-                return this.m__ecpaidsuccesscost = (this[TableReport.EcPaidSuccessCost] as double?).Double();
+                return this.m__ecpaidsuccesscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.EcPaidSuccessCost]).Double();
             }
         }
 
@@ -1987,7 +1987,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__phonedialupconversions;
                 }
-                return this.m__phonedialupconversions = (this[TableReport.PhoneDialUpConversions] as long?).Long();
+                return this.m__phonedialupconversions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.PhoneDialUpConversions]).Long();
             }
         }
 
@@ -2001,7 +2001,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__phonedialupconversionscost;
                 }
-                return this.m__phonedialupconversionscost = (this[TableReport.PhoneDialUpConversionsCost] as double?).Double();
+                return this.m__phonedialupconversionscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.PhoneDialUpConversionsCost]).Double();
             }
         }
 
@@ -2015,7 +2015,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__retentions;
                 }
-                return this.m__retentions = (this[TableReport.Retentions] as long?).Long();
+                return this.m__retentions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Retentions]).Long();
             }
         }
 
@@ -2029,7 +2029,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__retentionscost;
                 }
-                return this.m__retentionscost = (this[TableReport.RetentionsCost] as double?).Double();
+                return this.m__retentionscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.RetentionsCost]).Double();
             }
         }
 
@@ -2043,7 +2043,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__keybehavior;
                 }
-                return this.m__keybehavior = (this[TableReport.KeyBehavior] as long?).Long();
+                return this.m__keybehavior = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.KeyBehavior]).Long();
             }
         }
 
@@ -2057,7 +2057,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__keybehaviorcost;
                 }
-                return this.m__keybehaviorcost = (this[TableReport.KeyBehaviorCost] as double?).Double();
+                return this.m__keybehaviorcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.KeyBehaviorCost]).Double();
             }
         }
 
@@ -2071,7 +2071,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__ordersubmit;
                 }
-                return this.m__ordersubmit = (this[TableReport.OrderSubmit] as long?).Long();
+                return this.m__ordersubmit = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.OrderSubmit]).Long();
             }
         }
 
@@ -2085,7 +2085,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__deepordersubmitcost;
                 }
-                return this.m__deepordersubmitcost = (this[TableReport.DeepOrderSubmitCost] as double?).Double();
+                return this.m__deepordersubmitcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.DeepOrderSubmitCost]).Double();
             }
         }
 
@@ -2099,7 +2099,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrminiprogramformsubmit;
                 }
-                return this.m__aggrminiprogramformsubmit = (this[TableReport.AggrMiniProgramFormSubmit] as long?).Long();
+                return this.m__aggrminiprogramformsubmit = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrMiniProgramFormSubmit]).Long();
             }
         }
 
@@ -2113,7 +2113,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__aggrminiprogramformsubmitcost;
                 }
-                return this.m__aggrminiprogramformsubmitcost = (this[TableReport.AggrMiniProgramFormSubmitCost] as double?).Double();
+                return this.m__aggrminiprogramformsubmitcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AggrMiniProgramFormSubmitCost]).Double();
             }
         }
 
@@ -2127,7 +2127,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__mpordersuccess;
                 }
-                return this.m__mpordersuccess = (this[TableReport.MpOrderSuccess] as long?).Long();
+                return this.m__mpordersuccess = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.MpOrderSuccess]).Long();
             }
         }
 
@@ -2141,7 +2141,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__mpordersuccesscost;
                 }
-                return this.m__mpordersuccesscost = (this[TableReport.MpOrderSuccessCost] as double?).Double();
+                return this.m__mpordersuccesscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.MpOrderSuccessCost]).Double();
             }
         }
 
@@ -2155,7 +2155,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__mpcallbuttonclicks;
                 }
-                return this.m__mpcallbuttonclicks = (this[TableReport.MpCallButtonClicks] as long?).Long();
+                return this.m__mpcallbuttonclicks = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.MpCallButtonClicks]).Long();
             }
         }
 
@@ -2169,7 +2169,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__mpcallbuttonclickscost;
                 }
-                return this.m__mpcallbuttonclickscost = (this[TableReport.MpCallButtonClicksCost] as double?).Double();
+                return this.m__mpcallbuttonclickscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.MpCallButtonClicksCost]).Double();
             }
         }
 
@@ -2183,7 +2183,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__mpeffectiveconsults;
                 }
-                return this.m__mpeffectiveconsults = (this[TableReport.MpEffectiveConsults] as long?).Long();
+                return this.m__mpeffectiveconsults = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.MpEffectiveConsults]).Long();
             }
         }
 
@@ -2197,7 +2197,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__mpeffectiveconsultscost;
                 }
-                return this.m__mpeffectiveconsultscost = (this[TableReport.MpEffectiveConsultsCost] as double?).Double();
+                return this.m__mpeffectiveconsultscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.MpEffectiveConsultsCost]).Double();
             }
         }
 
@@ -2211,7 +2211,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__mpthreeconsults;
                 }
-                return this.m__mpthreeconsults = (this[TableReport.MpThreeConsults] as long?).Long();
+                return this.m__mpthreeconsults = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.MpThreeConsults]).Long();
             }
         }
 
@@ -2225,7 +2225,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__mpthreeconsultscost;
                 }
-                return this.m__mpthreeconsultscost = (this[TableReport.MpThreeConsultsCost] as double?).Double();
+                return this.m__mpthreeconsultscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.MpThreeConsultsCost]).Double();
             }
         }
 
@@ -2239,7 +2239,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__advisorycluecount;
                 }
-                return this.m__advisorycluecount = (this[TableReport.AdvisoryClueCount] as long?).Long();
+                return this.m__advisorycluecount = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AdvisoryClueCount]).Long();
             }
         }
 
@@ -2253,7 +2253,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__advisorycluecountcost;
                 }
-                return this.m__advisorycluecountcost = (this[TableReport.AdvisoryClueCountCost] as double?).Double();
+                return this.m__advisorycluecountcost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.AdvisoryClueCountCost]).Double();
             }
         }
 
@@ -2267,7 +2267,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__deeppagevisitconversions;
                 }
-                return this.m__deeppagevisitconversions = (this[TableReport.DeepPageVisitConversions] as long?).Long();
+                return this.m__deeppagevisitconversions = ((long?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.DeepPageVisitConversions]).Long();
             }
         }
 
@@ -2281,7 +2281,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.m__deeppagevisitconversionscost;
                 }
-                return this.m__deeppagevisitconversionscost = (this[TableReport.DeepPageVisitConversionsCost] as double?).Double();
+                return this.m__deeppagevisitconversionscost = ((double?)this[Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.DeepPageVisitConversionsCost]).Double();
             }
         }
         /// <summary>
@@ -2365,7 +2365,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         regions = regions.GetRange(0, 50);
                     }
-                    this.m__region = string.Join(AppConst.STRING_COMMA, RegionManager.GetMediaRegionArray(EPlatform.BaiduFeed, regions.ToArray()));
+                    this.m__region = string.Join(AppConst.STRING_COMMA, RegionManager.GetMediaRegionArray(QuaveNor.EPlatform.BaiduFeed, regions.ToArray()));
                 }
             }
             // Empty text is cached too, so a later row with the same empty-array JSON gets it
