@@ -69,5 +69,30 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 return new List<ModuleSitePageItem>();
             }
         }
+
+        /// <summary>
+        /// The account list of the account selection popup (ModuleSelectAccount), built as
+        /// FeedDataHelper.GetAccountItems (still out of the build) builds it: the accounts that
+        /// AppConfig.IsFilterAcc keeps, each tagged with its AccItem; smart (the default) lists every
+        /// status, false leaves out the accounts whose status is 0 (a choice: no file says what the
+        /// flag selects).
+        /// </summary>
+        public static List<KeyValueItem> GetAccListByMC(bool smart)
+        {
+            List<KeyValueItem> lst = new List<KeyValueItem>();
+            if (AppConfig.AccountList == null)
+            {
+                return lst;
+            }
+            foreach (var item in AppConfig.AccountList)
+            {
+                if (!AppConfig.IsFilterAcc((int)item.Plat, item.Aid) || (!smart && Prilarix.Baidu.Feed.Bll.BAccount.SelectAccStatus(item.Aid) == 0))
+                {
+                    continue;
+                }
+                lst.Add(new KeyValueItem { Key = item.Aid.ToString(), Value = string.Format("{0}-{1}", item.Aid, item.AName), Tag = item });
+            }
+            return lst;
+        }
     }
 }
