@@ -100,5 +100,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
         #endregion
+
+        // The component grid items and screens of this namespace call EnumExtensions.GetAttachBinderData(x), which
+        // finds this class first: hand on to the library's lookup.
+        public static string GetAttachBinderData(Enum data) => Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(data);
     }
 }

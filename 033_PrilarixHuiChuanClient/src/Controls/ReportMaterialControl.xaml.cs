@@ -905,7 +905,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     return;
                 }
 
-                Common.TrackingManager.ClickAsync(Common.ETrackCode.brush_collection, 1012000, "导出报表", _title);
+                HuiChuan.Common.TrackingManager.ClickAsync(HuiChuan.Common.ETrackCode.brush_collection, 1012000, "导出报表", _title);
 
                 // Starts in the last directory used for an export.
                 string initDir = Data.V3.Xiaolu.DataManager.Methods.GetExportPathEvent();
@@ -1012,7 +1012,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // Reported after the streams are closed, so the file is complete when the
                     // dialog offers it.
                     progress.FinishTask(succeedCount, total - succeedCount, _FileName, _title, "成功导出账户计划单元创意报表");
-                    Common.TrackingManager.ClickAsync(Common.ETrackCode.brush_collection, 1012001, "导出报表完成", _title);
+                    HuiChuan.Common.TrackingManager.ClickAsync(HuiChuan.Common.ETrackCode.brush_collection, 1012001, "导出报表完成", _title);
                 }, null, 0);
             }
             catch (Exception ex)
@@ -1123,7 +1123,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // Marshalled to the UI thread because this code runs on the pool thread.
                     InvokeHelper.BeginInvoke(() => { this.Button_LookReport.IsLoading = false; }, this.Button_LookReport);
 
-                    Common.TrackingManager.ClickAsync(Common.ETrackCode.format_toggle_button, 2004001, "查看报表", _title);
+                    HuiChuan.Common.TrackingManager.ClickAsync(HuiChuan.Common.ETrackCode.format_toggle_button, 2004001, "查看报表", _title);
 
                 }, "图片素材报表");
 

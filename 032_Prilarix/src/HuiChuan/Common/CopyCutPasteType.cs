@@ -11,5 +11,10 @@ namespace Prilarix.HuiChuan.Common
     [AttachBinderData("无")] None,
     [AttachBinderData("复制")] Copy,
     [AttachBinderData("剪切")] Cut,
+    // 033 CopyManager and the component controls name the two actions so.
+    [AttachBinderData("复制")] copy = Copy,
+    [AttachBinderData("复制")] 复制 = Copy,
+    [AttachBinderData("剪切")] cut = Cut,
+    [AttachBinderData("剪切")] 剪切 = Cut,
   }
 }

@@ -2580,9 +2580,9 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
         {
             if (aValue.Equals(""))
             {
-                return Prilarix.HuiChuan.Common.EPause.Enable;
+                return Prilarix.HuiChuan.Common.EPause.enable;
             }
-            return Prilarix.HuiChuan.Common.EPause.Pause;
+            return Prilarix.HuiChuan.Common.EPause.pause;
         }
 
         /// <summary>

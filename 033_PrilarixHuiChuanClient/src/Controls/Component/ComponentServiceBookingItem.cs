@@ -131,11 +131,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // The Project and Component levels return before bindIds is used. Only the other
                 // levels show a count, e.g. three bound ids at a level whose attached text is "单元"
                 // give "定向 3单元".
-                if (bindLevel == Common.EComponentBindLevel.Project)
+                if (bindLevel == HuiChuan.Common.EComponentBindLevel.Project)
                 {
                     return bindLevel.GetAttachBinderData();
                 }
-                else if (bindLevel == Common.EComponentBindLevel.Component)
+                else if (bindLevel == HuiChuan.Common.EComponentBindLevel.Component)
                 {
                     return "组件绑定";
                 }

@@ -173,9 +173,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     case 1:
                         return GetDeletedGroupWhereBuilder(accID);
                     case 2:
-                        return GetPausedGroupWhereBuilder(accID, EPause.Runing);
+                        return GetPausedGroupWhereBuilder(accID, EPause.enable);
                     case 3:
-                        return GetPausedGroupWhereBuilder(accID, EPause.Static);
+                        return GetPausedGroupWhereBuilder(accID, EPause.pause);
                 }
 
                 return new WhereBuilder();
@@ -207,9 +207,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     case 1:
                         return GetDeletedIdeaWhereBuilder(accID, groupID, materialType);
                     case 2:
-                        return GetPausedPlanWhereBuilder(accID, groupID, EPause.Runing);
+                        return GetPausedPlanWhereBuilder(accID, groupID, EPause.enable);
                     case 3:
-                        return GetPausedPlanWhereBuilder(accID, groupID, EPause.Static);
+                        return GetPausedPlanWhereBuilder(accID, groupID, EPause.pause);
                     case 0:
                     default:
                         return null;

@@ -424,10 +424,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
 
                         break;
                     case 2:
-                        sWhereBuilder = GetPauseWhere(accId, EPause.Enable);
+                        sWhereBuilder = GetPauseWhere(accId, EPause.enable);
                         break;
                     case 3:
-                        sWhereBuilder = GetPauseWhere(accId, EPause.Disable);
+                        sWhereBuilder = GetPauseWhere(accId, EPause.pause);
                         break;
                 }
                 return sWhereBuilder;
@@ -468,10 +468,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                         sWhereBuilder = GetPlanMaterialWhereBuilder(accId, groupID);
                         break;
                     case 2:
-                        sWhereBuilder = GetPauseWhere(accId, groupID, EPause.Enable);
+                        sWhereBuilder = GetPauseWhere(accId, groupID, EPause.enable);
                         break;
                     case 3:
-                        sWhereBuilder = GetPauseWhere(accId, groupID, EPause.Disable);
+                        sWhereBuilder = GetPauseWhere(accId, groupID, EPause.pause);
                         break;
                 }
                 return sWhereBuilder;

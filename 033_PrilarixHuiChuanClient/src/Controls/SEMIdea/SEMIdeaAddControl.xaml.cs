@@ -33,7 +33,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SEMIdea
         private void Load()
         {
             ComboBox_Pause.SetDataSource(GetEPauseList());
-            ComboBox_Pause.SetSelectedByKey(((int)EPause.Pause).ToString());
+            ComboBox_Pause.SetSelectedByKey(((int)EPause.pause).ToString());
             ComboBox_ShowMdoe.SetDataSource(GetEBearChannelList());
             ComboBox_ShowMdoe.SetSelectedByKey(((int)EShowMode.Mix).ToString());
 
