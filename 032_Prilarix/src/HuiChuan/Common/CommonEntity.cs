@@ -287,7 +287,11 @@ namespace Prilarix.HuiChuan.Common
         Goods = 8,
 
         // 033 BatchAddManager (Coverageartificial_auto's object type); the next free bit
-        Account = 16
+        Account = 16,
+        // 033 BatchAddManager names these object types; no values shown: the next free bits.
+        Cutom = 32,
+        Resource = 64,
+        Shop = 128,
     }
 
     /// <summary>
@@ -447,6 +451,8 @@ namespace Prilarix.HuiChuan.Common
         // 033 BatchTreeHelper and ModuleBatchAddAction name these; no values shown: the next free bits.
         Template = 2048,
         Plan = 4096,
+        // 033 Common/CommonDataSource names it; no value shown: the next free bit.
+        COSMIC = 8192,
     }
 
     /// <summary>
