@@ -395,14 +395,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         }
 
 
-        private List<AccItem> GetAccsByMaterial()
+        private List<QuaveNor.Ellanix.Account.AccItem> GetAccsByMaterial()
         {
             try
             {
                 List<Prilarix.ExControl.ExTreeMaterialItem> materials = MyTreeMaterial.MyTreeMaterial.GetSelectedDatas(0, true);
                 if (materials == null || materials.Count == 0)
                 {
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 }
 
                 List<AccItem> list = new List<AccItem>();
@@ -417,7 +417,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                         list.Add(acc);
                     }
                 }
-                return list;
+                return list.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {

@@ -71,7 +71,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     // With no hook or no selected accounts, an empty list is returned rather than
                     // null. Null is returned only when the lookup throws.
                     if (lstId == null || lstId.Count == 0)
-                        return new List<AccItem>();
+                        return new List<QuaveNor.Ellanix.Account.AccItem>();
                     List<AccItem> data = new List<AccItem>();
                     foreach (var accId in lstId)
                     {
@@ -81,7 +81,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                         if (item != null)
                             data.Add(item);
                     }
-                    return data;
+                    return data.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
                 }
                 catch (Exception ex)
                 {

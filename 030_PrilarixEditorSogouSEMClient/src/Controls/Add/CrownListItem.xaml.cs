@@ -80,7 +80,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             }
         }
 
-        private List<AccItem> TextBox_Url_GetDBKey()
+        private List<QuaveNor.Ellanix.Account.AccItem> TextBox_Url_GetDBKey()
         {
             try
             {
@@ -90,7 +90,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                 // exception returns null.
                 if (accIds == null || accIds.Count == 0)
                 {
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 }
                 List<AccItem> list = new List<AccItem>();
                 foreach (long accId in accIds)
@@ -105,7 +105,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     }
                 }
 
-                return list;
+                return list.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {

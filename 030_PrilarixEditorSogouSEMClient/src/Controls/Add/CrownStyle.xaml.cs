@@ -104,7 +104,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     if (materials == null || materials.Count == 0)
                     {
                         // An empty list is returned when no account is selected.
-                        return new List<AccItem> { };
+                        return new List<QuaveNor.Ellanix.Account.AccItem> { };
                     }
                     var listPara = new List<AccItem>();
                     foreach (var accId in materials)
@@ -118,7 +118,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                             listPara.Add(item);
                         }
                     }
-                    return listPara;
+                    return listPara.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
                 }
                 catch (Exception ex)
                 {

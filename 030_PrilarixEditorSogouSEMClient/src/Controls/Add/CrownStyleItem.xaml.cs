@@ -158,14 +158,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         /// Account ids that have no match in AppConfig.AccountList are dropped, so the result can
         /// be shorter than the id list.
         /// </summary>
-        List<AccItem> GetDbKey()
+        List<QuaveNor.Ellanix.Account.AccItem> GetDbKey()
         {
             try
             {
 
 
                 var accIds = GetMyTreeMaterial?.Invoke();
-                if (accIds == null || accIds.Count == 0) return new List<AccItem>();
+                if (accIds == null || accIds.Count == 0) return new List<QuaveNor.Ellanix.Account.AccItem>();
 
                 List<AccItem> accItems = new List<AccItem>();
                 foreach (var accId in accIds)
@@ -177,7 +177,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     }
                 }
 
-                return accItems;
+                return accItems.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {

@@ -295,7 +295,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         /// 从树状结构图获取计划
         /// </summary>
         /// <returns></returns>
-        private List<AccItem> GetPlanFromMaterial()
+        private List<QuaveNor.Ellanix.Account.AccItem> GetPlanFromMaterial()
         {
             try
             {
@@ -305,7 +305,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                 if (temp.Data == null || temp.Data.Keys == null || temp.Data.Keys.Count == 0)
                 {
                     // With nothing picked, an empty list is returned, not null.
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 }
 
                 List<AccItem> accs = new List<AccItem>();
@@ -318,7 +318,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                         accs.Add(acc);
                     }
                 }
-                return accs;
+                return accs.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {

@@ -39,11 +39,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             ComboBox_MatchType.SelectedIndex = 0;
             // Both URL boxes share the same account source and domain lookup, but store their
             // per-account choices in separate maps.
-            TextBox_VisitUrl.GetDBKey += new Func<List<AccItem>>(TextBox_GetDBKey);
+            TextBox_VisitUrl.GetDBKey += new Func<List<QuaveNor.Ellanix.Account.AccItem>>(TextBox_GetDBKey);
             TextBox_VisitUrl.ValueChanged += new Action<string, Dictionary<long, string>>(TextBox_ValueChanged);
             TextBox_VisitUrl.GetDomains += new Func<long, List<string>>(DomainHelper.GetDomainByAcc);
 
-            TextBox_MobileVisitUrl.GetDBKey += new Func<List<AccItem>>(TextBox_GetDBKey);
+            TextBox_MobileVisitUrl.GetDBKey += new Func<List<QuaveNor.Ellanix.Account.AccItem>>(TextBox_GetDBKey);
             TextBox_MobileVisitUrl.ValueChanged += new Action<string, Dictionary<long, string>>(TextBox_RValueChanged);
             TextBox_MobileVisitUrl.GetDomains += new Func<long, List<string>>(DomainHelper.GetDomainByAcc);
             //加载批量选择计划和分区树
@@ -313,7 +313,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                 Dispatch.Jw.Error(LogKey.Controls, ex);
             }
         }
-        private List<AccItem> TextBox_GetDBKey()
+        private List<QuaveNor.Ellanix.Account.AccItem> TextBox_GetDBKey()
         {
             try
             {
@@ -323,7 +323,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                 Result<Dictionary<long, Dictionary<long, List<long>>>> result = MyTreeMaterial.GetValue();
                 if (result.Data == null || result.Data.Keys == null || result.Data.Keys.Count == 0)
                 {
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 }
 
                 List<AccItem> acc = new List<AccItem>();
@@ -336,7 +336,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     }
                 }
 
-                return acc;
+                return acc.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {

@@ -1108,7 +1108,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
         /// matching account are skipped. The result is an empty list when nothing is selected, and
         /// null on an exception.
         /// </summary>
-        private List<AccItem> GetDBKey_Txt()
+        private List<QuaveNor.Ellanix.Account.AccItem> GetDBKey_Txt()
         {
             try
             {
@@ -1122,7 +1122,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 
                 if (aAccIds.Count == 0)
                 {
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 }
 
                 var _Accs = new List<AccItem>();
@@ -1136,7 +1136,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                         _Accs.Add(_Acc);
                     }
                 }
-                return _Accs;
+                return _Accs.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {

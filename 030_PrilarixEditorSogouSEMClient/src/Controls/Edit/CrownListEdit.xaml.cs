@@ -860,7 +860,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
         /// fallback. IDs without a matching account are skipped. An empty selection gives an empty
         /// list; an exception gives null.
         /// </summary>
-        private List<AccItem> GetSelectedAccounts()
+        private List<QuaveNor.Ellanix.Account.AccItem> GetSelectedAccounts()
         {
             try
             {
@@ -872,7 +872,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                 }
                 if (accIds.Count == 0)
                 {
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 }
                 List<AccItem> _AccId = new List<AccItem>();
                 foreach (var accId in accIds)
@@ -883,7 +883,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                         _AccId.Add(account);
                     }
                 }
-                return _AccId;
+                return _AccId.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {

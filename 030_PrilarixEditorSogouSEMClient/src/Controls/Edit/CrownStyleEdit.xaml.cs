@@ -557,7 +557,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
         /// 数据源回调
         /// </summary>
         /// <returns></returns>
-        private List<AccItem> GetAccItems()
+        private List<QuaveNor.Ellanix.Account.AccItem> GetAccItems()
         {
             try
             {
@@ -572,7 +572,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                 }
 
                 if (accIds.Count == 0)
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 List<AccItem> list = new List<AccItem>();
                 foreach (long accId in accIds)
                 {
@@ -580,7 +580,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                     if (aItem != null)
                         list.Add(aItem);
                 }
-                return list;
+                return list.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {

@@ -557,7 +557,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
         /// 获取关键词
         /// </summary>
         /// <returns></returns>
-        private List<AccItem> GetAccounts()
+        private List<QuaveNor.Ellanix.Account.AccItem> GetAccounts()
         {
             try
             {
@@ -571,7 +571,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                     Accounts.Add(item.Index.ID);
                 }
                 if (Accounts.Count == 0)
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 List<AccItem> a = new List<AccItem>();
                 foreach (var accId in Accounts)
                 {
@@ -579,7 +579,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                     if (item != null)
                         a.Add(item);
                 }
-                return a;
+                return a.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception err)
             {

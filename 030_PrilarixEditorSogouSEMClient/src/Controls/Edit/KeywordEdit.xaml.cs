@@ -399,7 +399,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
         /// Maps the selected index ids to configured accounts for the URL boxes. Ids with no
         /// matching account are skipped, and an error returns null rather than a list.
         /// </summary>
-        private List<AccItem> GetAuthAccFunc()
+        private List<QuaveNor.Ellanix.Account.AccItem> GetAuthAccFunc()
         {
             try
             {
@@ -409,7 +409,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                 {
                     aids.Add(item.Index.ID);
                 }
-                if (aids.Count == 0) { return new List<AccItem>(); }
+                if (aids.Count == 0) { return new List<QuaveNor.Ellanix.Account.AccItem>(); }
                 var list = new List<AccItem>();
                 foreach (var item in aids)
                 {
@@ -419,7 +419,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                         list.Add(acc);
                     }
                 }
-                return list;
+                return list.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex) { log.Error("[KeywordEdit.GetAuthAccFunc]: ", ex); return null; }
         }

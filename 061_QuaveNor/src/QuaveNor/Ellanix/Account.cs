@@ -203,6 +203,14 @@ namespace QuaveNor.Ellanix
                     TokenOpenId = this.TokenOpenId
                 };
             }
+            /// <summary>
+            /// The V4 account list item (the Sogou editor's AppConfig.AccountList) in the form the
+            /// ExControl URL boxes' GetDBKey takes: the same account, Aid read as a number.
+            /// </summary>
+            public static implicit operator AccItem(QuaveNor.Ellanix.V4.Account.AccItem item)
+            {
+                return item == null ? null : new AccItem { Aid = Prilarix.Common.MyConvert.ToLong(item.Aid, 0), AName = item.AName, Plat = (Prilarix.Common.EPlatform)(int)item.Plat, ANote = item.ANote, CmpId = item.CmpId };
+            }
         }
         /// <summary>
         /// Shape of the Huichuan permission Details JSON. With no JsonProperty attributes, the JSON
