@@ -18,6 +18,15 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 	public partial class KeywordControl : MainControlContent
 	{
 		/// <summary>
+		/// Opens the idea add for the keywords just added (KeywordAdd.AIdeaAdd hands on here; MainControl
+		/// hooks it), as PlanControl.AGroupAdd does for groups.
+		/// </summary>
+		public System.Action<System.Collections.Concurrent.ConcurrentDictionary<long, System.Collections.Concurrent.ConcurrentDictionary<long, System.Collections.Generic.List<long>>>> AIdeaAdd;
+		/// <summary>
+		/// The accounts checked in the left tree (MainControl hooks it), as on the idea and crown controls.
+		/// </summary>
+		public System.Func<System.Collections.Generic.List<long>> GetSelectAccountID;
+		/// <summary>
 		/// Builds the grid column and the matching search option for one keyword field. Both
 		/// outputs start as null, and a branch may set only the grid column, so callers must handle
 		/// a null searchColumnType.

@@ -67,6 +67,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         /// </summary>
         public abstract void RefreshData();
 
+        /// <summary>
+        /// Reloads the current grid (MainControl calls it on every content control when the column
+        /// setup changes): the same as RefreshData().
+        /// </summary>
+        public void RefreshCurrentDataGrid() => RefreshData();
+
         #endregion
     }
 }

@@ -35,7 +35,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             TextBox_Url.LostFocus += TextBox_Url_LostFocus;
             TextBox_Url.GetDBKey += TextBox_Url_GetDBKey;
             TextBox_Url.ValueChanged += TextBox_Url_ValueChanged;
-            TextBox_Url.GetDomains += Common.DomainHelper.GetDomainByAcc;
+            TextBox_Url.GetDomains += Prilarix.Editor.SogouSEM.DomainHelper.GetDomainByAcc;
         }
 
         private void TextBox_Url_LostFocus(object sender, RoutedEventArgs e)
