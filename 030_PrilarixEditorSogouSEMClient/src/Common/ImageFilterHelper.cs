@@ -43,5 +43,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
             }
 
         }
+
+        /// <summary>
+        /// The size filter under the names the image pickers of the crown screens set (IsImageCanShow):
+        /// the same as GetImageIsShow.
+        /// </summary>
+        internal static bool IsImageCanShow(ExImageSelectorItem aImageItem, List<Size> aSize) => GetImageIsShow(aImageItem, aSize);
+        internal static bool ImageCanShow(ExImageSelectorItem aImageItem, List<Size> aSize) => GetImageIsShow(aImageItem, aSize);
+        internal static bool TouliuImageFilter(ExImageSelectorItem aImageItem, List<Size> aSize) => GetImageIsShow(aImageItem, aSize);
+        internal static bool IsImageValid(ExImageSelectorItem aImageItem, List<Size> aSize) => GetImageIsShow(aImageItem, aSize);
     }
 }

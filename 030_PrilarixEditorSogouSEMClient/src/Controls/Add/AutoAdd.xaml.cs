@@ -296,7 +296,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     {
                         ChangedAction = UrlSelect_SelectedCallBack,
                         GetPlatform = () => EPlatform.搜狗SEM,
-                        GetAccs = () => AppConfig.AccountList,
+                        GetAccs = () => AppConfig.AccountList.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a),
                     };
                     _ExImageSelector.SetSingleUpload(true);
                     _ExImageSelector.GetSelectedAccount = GetSelectedAccountIds;

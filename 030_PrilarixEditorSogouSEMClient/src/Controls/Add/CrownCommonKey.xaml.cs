@@ -42,7 +42,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             {
             };
             Image_PicImg.GetPlatform = () => EPlatform.Sogou;
-            Image_PicImg.GetAccs = () => AppConfig.AccountList;
+            Image_PicImg.GetAccs = () => AppConfig.AccountList.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             Image_PicImg.SetHiddenTabItem(new List<int> { 1 });
             Image_PicImg.SetFirstSelectedTabItem(2);
             Image_PicImg.IsImageCanShow = ImageFilterHelper.TouliuImageFilter;

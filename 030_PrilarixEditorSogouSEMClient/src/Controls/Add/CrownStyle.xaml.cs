@@ -45,7 +45,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 
             };
             Image_PicImg.GetPlatform = () => EPlatform.Sogou;
-            Image_PicImg.GetAccs = () => AppConfig.AccountList;
+            Image_PicImg.GetAccs = () => AppConfig.AccountList.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             //隐藏URL上传
             Image_PicImg.SetHiddenTabItem(new List<int> { 1 });
             //设置默认图片库上传

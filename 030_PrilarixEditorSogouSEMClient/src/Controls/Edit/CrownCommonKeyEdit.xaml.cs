@@ -153,7 +153,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
             #region 图片组件
             // The image selector is tied to the Crown platform and to every configured account.
             Image_PicOnlineUrl.GetPlatform = () => EPlatform.Crown;
-            Image_PicOnlineUrl.GetAccs = () => AppConfig.AccountList;
+            Image_PicOnlineUrl.GetAccs = () => AppConfig.AccountList.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
 
             // Tab 1 is hidden and tab 2 is opened first. Single upload limits the selector to one
             // image.

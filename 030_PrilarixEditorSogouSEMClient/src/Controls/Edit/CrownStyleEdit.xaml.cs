@@ -148,7 +148,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
         void _InitData()
         {
             Image_PicOnlineUrl.GetPlatform = () => EPlatform.Sogou;
-            Image_PicOnlineUrl.GetAccs = () => AppConfig.AccountList;
+            Image_PicOnlineUrl.GetAccs = () => AppConfig.AccountList.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             // Tab indexes belong to ExAutoImageSelector; this hides tab 1 and opens on tab 2.
             Image_PicOnlineUrl.SetHiddenTabItem(new List<int>() { 1 });
             Image_PicOnlineUrl.SetFirstSelectedTabItem(2);
