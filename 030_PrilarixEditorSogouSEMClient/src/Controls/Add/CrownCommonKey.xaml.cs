@@ -42,7 +42,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             {
             };
             Image_PicImg.GetPlatform = () => EPlatform.Sogou;
-            Image_PicImg.GetAccs = () => AppConfig.AccountList;
+            Image_PicImg.GetAccs = () => AppConfig.AccountList.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             Image_PicImg.SetHiddenTabItem(new List<int> { 1 });
             Image_PicImg.SetFirstSelectedTabItem(2);
             Image_PicImg.IsImageCanShow = ImageFilterHelper.TouliuImageFilter;
@@ -71,7 +71,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     // With no hook or no selected accounts, an empty list is returned rather than
                     // null. Null is returned only when the lookup throws.
                     if (lstId == null || lstId.Count == 0)
-                        return new List<AccItem>();
+                        return new List<QuaveNor.Ellanix.Account.AccItem>();
                     List<AccItem> data = new List<AccItem>();
                     foreach (var accId in lstId)
                     {
@@ -81,7 +81,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                         if (item != null)
                             data.Add(item);
                     }
-                    return data;
+                    return data.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
                 }
                 catch (Exception ex)
                 {

@@ -35,7 +35,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             TextBox_Url.LostFocus += TextBox_Url_LostFocus;
             TextBox_Url.GetDBKey += TextBox_Url_GetDBKey;
             TextBox_Url.ValueChanged += TextBox_Url_ValueChanged;
-            TextBox_Url.GetDomains += Common.DomainHelper.GetDomainByAcc;
+            TextBox_Url.GetDomains += Prilarix.Editor.SogouSEM.DomainHelper.GetDomainByAcc;
         }
 
         private void TextBox_Url_LostFocus(object sender, RoutedEventArgs e)
@@ -80,7 +80,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             }
         }
 
-        private List<AccItem> TextBox_Url_GetDBKey()
+        private List<QuaveNor.Ellanix.Account.AccItem> TextBox_Url_GetDBKey()
         {
             try
             {
@@ -90,7 +90,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                 // exception returns null.
                 if (accIds == null || accIds.Count == 0)
                 {
-                    return new List<AccItem>();
+                    return new List<QuaveNor.Ellanix.Account.AccItem>();
                 }
                 List<AccItem> list = new List<AccItem>();
                 foreach (long accId in accIds)
@@ -105,7 +105,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     }
                 }
 
-                return list;
+                return list.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a);
             }
             catch (Exception ex)
             {
