@@ -125,6 +125,14 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// The account's auth as the 008 Kuaishou Download steps take it: handed on as it is.
+        /// </summary>
+        internal static Auth GetAuthShort(Auth auth)
+        {
+            return auth;
+        }
+
+        /// <summary>
         /// Returns null for a platform with no case here, and for a platform whose delegate is
         /// still unset because InitSDK has not run. Callers must handle null.
         /// </summary>

@@ -15,11 +15,6 @@ namespace QuaveNor.Kuaishou
     public partial class Download : BasicApiKuaishou, IDownload
     {
 
-        #region // 静态函数
-
-        private static Download _download;
-
-        #endregion
 
         private Plan plan;
         private Group group;
@@ -31,49 +26,6 @@ namespace QuaveNor.Kuaishou
 
         #region // 全部下载
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DownloadImage(long[] accountIds, ProgressGroup progressGroup)
-        {
-            // Each account gets its own child group, built and filled before anything runs. An
-            // empty id array gives a group with no children.
-            var progress = new List<IProgress>();
-            foreach (var accountId in accountIds)
-            {
-                var p = new ProgressGroup($@"账户：{accountId}");
-                _download.DownloadImage(Auth.GetAuth(EPlatform.Kuaishou, accountId, 0), p);
-                progress.Add(p);
-            }
-            progressGroup.AddChild(progress.ToArray());
-            // The child groups do not start on their own; starting the parent group runs all of
-            // them.
-            progressGroup.SetStartRunFunction((f, b) => progress.Each(v => v.Run(false))); //设置为统一开始
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DownloadImage(long accountId, ProgressGroup progressGroup)
-        {
-            _download.DownloadImage(Auth.GetAuth(EPlatform.Kuaishou, accountId, 0), progressGroup);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DownloadVideo(long[] accountIds, ProgressGroup progressGroup)
-        {
-            var progress = new List<IProgress>();
-            foreach (var accountId in accountIds)
-            {
-                var p = new ProgressGroup($@"账户：{accountId}");
-                _download.DownloadVideo(Auth.GetAuth(EPlatform.Kuaishou, accountId, 0), p);
-                progress.Add(p);
-            }
-            progressGroup.AddChild(progress.ToArray());
-            // Same as the image download: each account's group only starts when the parent group
-            // starts.
-            progressGroup.SetStartRunFunction((f, b) => progress.Each(v => v.Run(false))); //设置为统一开始
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DownloadVideo(long accountId, ProgressGroup progressGroup)
-        {
-            _download.DownloadVideo(Auth.GetAuth(EPlatform.Kuaishou, accountId, 0), progressGroup);
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DownloadAccountFull(Auth auth, AccountDown downInfo, ProgressGroup progressGroup)
         {
@@ -161,28 +113,6 @@ namespace QuaveNor.Kuaishou
             getTarget.StartRunFunction = (f, b) => { DownloadTargetStat(Auth.GetAuthShort(auth), f); };
             //获取诊断信息    API：获取诊断信息
             getDiagnosis.StartRunFunction = (f, b) => { DownloadAccountDiagnosisLevel(Auth.GetAuthShort(auth), f); };
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void DownloadImage(Auth auth, ProgressGroup progressGroup)
-        {
-
-            // A single step job. The parent group's start function just runs this step.
-            var downImage = new Progress("图片库");
-            downImage.StartRunFunction = (f, b) => { DownloadImage(Auth.GetAuthShort(auth), f); };
-
-            progressGroup.StartRunFunction = (f, b) => { downImage.Run(false); };
-            progressGroup.SetChild(downImage);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void DownloadVideo(Auth auth, ProgressGroup progressGroup)
-        {
-
-            // A single step job. The parent group's start function just runs this step.
-            var downVideo = new Progress("视频库");
-            downVideo.StartRunFunction = (f, b) => { DownloadVideo(Auth.GetAuthShort(auth), f); };
-
-            progressGroup.StartRunFunction = (f, b) => { downVideo.Run(false); };
-            progressGroup.SetChild(downVideo);
         }
         #endregion
 

@@ -441,6 +441,13 @@ namespace Prilarix.Common
             StartRunFunction = iprogress;
         }
         /// <summary>
+        /// The two-argument form of 008 Kuaishou Download ((group, parent) => ...), as Progress has.
+        /// </summary>
+        public void SetStartRunFunction(Action<IProgress, IProgress> run)
+        {
+            SetStartRunFunction(parent => run(this, parent));
+        }
+        /// <summary>
         /// 开始监听
         /// </summary>
         public event ProgressNoticeEventHandler StartRunCallback;

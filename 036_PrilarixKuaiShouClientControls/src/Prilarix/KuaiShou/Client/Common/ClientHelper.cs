@@ -26,6 +26,7 @@ namespace Prilarix.KuaiShou.Client.Common
     using ShellWindow = Prilarix.KuaiShou.Client.Controls.ShellWindow;
     using InvokeHelper = Prilarix.KuaiShou.InvokeHelper;
     using EPlatform = Prilarix.Common.EPlatform;
+    using Download = QuaveNor.Kuaishou.Download;
 
     internal class ClientHelper
     {
