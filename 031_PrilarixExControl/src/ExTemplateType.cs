@@ -54,6 +54,8 @@ namespace Prilarix.ExControl
 		// 036 Media's pick column: the rows the user ticks, as the selection cell.
 		CheckBox = Selection,
 		// 065 AccountControl's account name column: numbered after MultiBinding; the cell factory shows it as its default text cell.
-		ShowFill = 9
+		ShowFill = 9,
+		// 065 KeywordControl's keyword/group/plan name columns: numbered after ShowFill; the cell factory shows it as its default text cell.
+		AutoEllipsis = 10
 	}
 }

@@ -22,5 +22,7 @@ namespace Prilarix.TouTiao
         Update = Editor,
         // 065 MainControl's batch add: numbered after AddIntelligence.
         Create = 4,
+        // 065 KeywordControl's online edits: the same operation as Editor.
+        Edit = Editor,
     }
 }

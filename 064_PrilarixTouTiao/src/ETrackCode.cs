@@ -24,5 +24,7 @@ namespace Prilarix.TouTiao
         Report = 5,
         // 065 AccountControl/KeywordControl track their searches and filters under this code.
         Search = 6,
+        // 065 KeywordControl tracks its button clicks under this code: numbered after Search.
+        Click = 7,
     }
 }

@@ -24,6 +24,8 @@ namespace Prilarix.TouTiao.Client.Controls
         public enum ResultState
         {
             Success,
+            // 065 KeywordControl's name for Success.
+            Succeed = Success,
             Fail,
             PartialFail,
             Cancel

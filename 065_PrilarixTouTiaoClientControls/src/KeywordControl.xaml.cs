@@ -239,8 +239,8 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             Command cmd = Prilarix.Data.V3.TouTiao.Keyword.Select(BKeyword.DisplayColumn.Values.ToArray());
             cmd.InnerJoin(Prilarix.Data.V3.TouTiao.Keyword, KeywordList, new ColumnPair(Prilarix.Data.V3.TouTiao.Keyword.KeywordId, KeywordList.KeywordId));
-            cmd.InnerJoin(KeywordList, Plan, new ColumnPair(KeywordList.PlanId, Plan.PlanId));
-            cmd.InnerJoin(KeywordList, Group, new ColumnPair(KeywordList.GroupId, Group.GroupId));
+            cmd.InnerJoin(KeywordList, Prilarix.Data.V3.TouTiao.Plan, new ColumnPair(KeywordList.PlanId, Prilarix.Data.V3.TouTiao.Plan.PlanId));
+            cmd.InnerJoin(KeywordList, Prilarix.Data.V3.TouTiao.Group, new ColumnPair(KeywordList.GroupId, Prilarix.Data.V3.TouTiao.Group.GroupId));
             cmd.LeftJoin(KeywordReportStatis, new ColumnPair(Prilarix.Data.V3.TouTiao.Keyword.WordId, KeywordReportStatis.WordId));
             return cmd;
         }
@@ -497,7 +497,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             ThreadPoolHelper.Work(() =>
             {
-                MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(moduleName, User.UserId, DataBase);
+                MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(moduleName, QuaveNor.Ellanix.V4.User.UserId, DataBase);
                 InvokeHelper.BeginInvoke(() =>
                 {
                     JwComboBoxSearch_AdvSearch.ItemsSource = templates;
@@ -575,7 +575,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     if (JwMessageBox.Show("确认要删除当前选择的模板" + t.TemplateName + "吗？", "提示", JwMessageBoxButton.YesNo) == MessageBoxResult.Yes)
                     {
-                        MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(moduleName, User.UserId, DataBase);
+                        MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(moduleName, QuaveNor.Ellanix.V4.User.UserId, DataBase);
 
                         MAdvSearchTemplateItem remove = null;
                         foreach (var item in templates)
@@ -591,7 +591,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             templates.Remove(remove);
                         }
 
-                        AdvSearchManager.SaveTemplates(moduleName, User.UserId, templates);
+                        AdvSearchManager.SaveTemplates(moduleName, QuaveNor.Ellanix.V4.User.UserId, templates);
                         RefreshTemplate();
                     }
                 }
@@ -740,9 +740,9 @@ namespace Prilarix.TouTiao.Client.Controls
             switch (column.Name?.ToLower())
             {
                 case "statisdate":
-                    return Tools.GetDateTimeByDay(MyConvert.ToInt(v)).ToString("yyyy-MM-dd");
+                    return Prilarix.Data.V3.Tools.GetDateTimeByDay(MyConvert.ToInt(v)).ToString("yyyy-MM-dd");
                 case "status":
-                    return ((EIdeaStatus)MyConvert.ToInt(v)).ToDesc();
+                    return ((QuaveNor.Toutiao.EIdeaStatus)MyConvert.ToInt(v)).ToDesc();
                 case "pause":
                     return ((EKeywordPause)MyConvert.ToInt(v)).ToDesc();
                 case "matchtype":
@@ -750,7 +750,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 case "bidtype":
                     return ((EKeywordBidType)MyConvert.ToInt(v)).ToDesc();
                 case "material1type1":
-                    return ((EMaterialType1)MyConvert.ToInt(v)).ToDesc();
+                    return ((QuaveNor.Toutiao.EMaterialType1)MyConvert.ToInt(v)).ToDesc();
                 default:
                     break;
             }

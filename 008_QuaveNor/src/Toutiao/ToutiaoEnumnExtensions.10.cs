@@ -15,5 +15,7 @@ namespace QuaveNor.Toutiao
         public static string ToDesc(this EKeywordBidType data) => data.GetAttachBinderData();
 
         public static string ToDesc(this EMatchType data) => data.GetAttachBinderData();
+
+        public static string ToDesc(this EKeywordPause data) => data.GetAttachBinderData();
     }
 }

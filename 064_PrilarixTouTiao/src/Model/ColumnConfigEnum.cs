@@ -51,5 +51,11 @@ namespace Prilarix.TouTiao.Model
         日预算,
         广告主Id,
         账户备注,
+        // 065 KeywordControl: KeywordParagraph is the keyword table's key (its column layout is saved
+        // under it); the other three are numbered after 账户备注.
+        KeywordParagraph = Keyword,
+        KeywordList = 23,
+        KeyPrice,
+        KeywordMatchType,
     }
 }
