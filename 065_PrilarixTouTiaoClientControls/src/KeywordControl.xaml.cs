@@ -23,10 +23,14 @@ using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
+using BaseClientControl = Prilarix.TouTiao.Client.Common.PermissionManager;
+using PopupMessageBox = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
     using Prilarix.TouTiao.Client.Controls.Interface;
+    using ResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
+    using KeywordInfo = QuaveNor.Toutiao.Model.KeywordInfo;
     public partial class KeywordControl : MainControlContent
     {
         /// <summary>
@@ -554,7 +558,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             foreach (var item in conditions)
             {
-                WhereBuilder temp = AdvSearchHelper.GetWhereBuilder(item.Column, item.Filter);
+                WhereBuilder temp = AdvSearchManager.FilterValue(item.Column, item.Filter);
                 if (temp.WhereCount > 0)
                 {
                     where.And(temp);

@@ -57,6 +57,20 @@ namespace QuaveNor.Toutiao
     }
 
     /// <summary>
+    /// One word to add, as 065 KeywordControl collects them per account before it groups them
+    /// by plan into KeyWordEdit requests.
+    /// </summary>
+    public class KeyWordEditL
+    {
+        public long AccountId { get; set; }
+        public long PlanId { get; set; }
+        public long GroupId { get; set; }
+        public double Bid { get; set; }
+        public EMatchType MatchType { get; set; }
+        public string Word { get; set; }
+    }
+
+    /// <summary>
     /// One keyword of a KeyWordEdit.
     /// </summary>
     public class KeyWords

@@ -32,6 +32,11 @@ namespace QuaveNor.Toutiao.Model
         /// The keywords an add or edit call succeeded for; null when the answer lists none.
         /// </summary>
         public DatasErrorOrSuccess[] SuccessList { get; set; }
+
+        /// <summary>
+        /// The keywords an add or edit call refused, with the reason (065 KeywordControl logs them).
+        /// </summary>
+        public System.Collections.Generic.List<DatasErrorOrSuccess> ErrorList { get; set; }
     }
 
     /// <summary>
@@ -55,5 +60,10 @@ namespace QuaveNor.Toutiao.Model
         public string MatchType { get; set; }
 
         public bool IsPause { get; set; }
+
+        /// <summary>
+        /// Why the platform refused the keyword (entries of KeywordInfo.ErrorList).
+        /// </summary>
+        public string ErrorReason { get; set; }
     }
 }

@@ -42,6 +42,17 @@ namespace Prilarix.TouTiao.Client.Common
             return new Result<object>() { State = IsAccessible(EPermissionOper.Update) ? ResultState.Success : ResultState.Fail };
         }
 
+        // The forms 065 KeywordControl calls (as BaseClientControl): handing on to the gate above.
+        public static bool CheckPermission(EPermissionOper oper)
+        {
+            return ProcessOperation(oper);
+        }
+
+        public static IResult ExecuteList<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = null)
+        {
+            return new Result<object>() { State = IsAccessible(EPermissionOper.Update) ? ResultState.Success : ResultState.Fail };
+        }
+
         /// <summary>
         /// Writes each column's width and display position into the stored setup of the type and
         /// saves it, as the other clients' column savers do.
