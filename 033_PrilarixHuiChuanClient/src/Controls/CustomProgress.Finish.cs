@@ -2,6 +2,8 @@
 // aSubmitAction, nCloseWaitingTimer) opens this client's progress popup on the progress and runs the job on
 // the thread pool with the popup to report to (through OperationHelper.ShowCustomProgress); ReportFinish fills
 // the bar and closes the popup after nCloseWaitingTimer seconds (0: at once), in RequrtMessageERo's countdown.
+// Progress.ProgressRun(title, tip, action) (ImportManager, ImportExportManager) is the same form; Cancel ends the
+// job and closes the popup, Complete(...) hands the counts and the log/file path on to RequrtMessageERo.
 using System;
 using System.Windows;
 using Prilarix.Common;
@@ -36,6 +38,17 @@ namespace Prilarix.HuiChuan.Client.Controls
             });
         }
 
+        internal void Cancel()
+        {
+            _progress?.Cancel();
+            this.Invoke(() => { this.Close(false); });
+        }
+
+        internal void Complete(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, bool aShow, string lookerrorTip, string tip, bool isOpenLogPath)
+        {
+            RequrtMessageERo(sucessCount, failedCount, isOpenLogPath ? openFolder : "", markInfoForTrack, string.IsNullOrEmpty(lookerrorTip) ? tip : lookerrorTip);
+        }
+
         internal static void Show(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, int nCloseWaitingTimer)
         {
             Helpers.OperationHelper.ShowCustomProgress(progress, title, tip, cprogress =>
@@ -51,6 +64,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal static void Show(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, int nCloseWaitingTimer = 3)
         {
             CustomProgress.Show(progress, title, tip, aSubmitAction, nCloseWaitingTimer);
+        }
+
+        internal static void ProgressRun(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
         }
     }
 }
