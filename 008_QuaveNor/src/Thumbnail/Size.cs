@@ -10,6 +10,12 @@ namespace QuaveNor.Thumbnail
         /// </summary>
         public int Width { get; set; }
         public int Height { get; set; }
+
+        public Size(int width, int height)
+        {
+            Width = width;
+            Height = height;
+        }
     }
 
 }

@@ -18,6 +18,28 @@ namespace Prilarix.Baidu.Feed.Model
 		[AttachBinderData("基础属性")]
 		Basic,
 		[AttachBinderData("物料属性")]
-		Import
+		Import,
+		// Named by 013 ColumnConfigHelper and ClientHelper, shown in no file: numbered on after Import (a choice, RULINGS 4).
+		MainWindowAcc,
+		MainWindowPlan,
+		MainWindowGroup,
+		MainWindowIdea,
+		BasicDate,
+		V3SearchAcc,
+		V3SearchPlan,
+		V3SearchGroup,
+		V3SearchIdea,
+		V3SearchFilter,
+		V3ReportAcc,
+		V3ReportPlan,
+		V3ReportGroup,
+		V3ReportIdea,
+		V3OcpctAcc,
+		V3OcpctPlan,
+		V3OcpctGroup,
+		V3OcpctIdea,
+		V3OcpcFilter,
+		V3ImportOption,
+		materialuploadgroup
 	}
 }

@@ -23,6 +23,7 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Ellanix;
 using CommonDisplayHelper = Prilarix.Control.DisplayHelper;
 using Size = QuaveNor.Thumbnail.Size;
+using Download = QuaveNor.Baidu.Feed.Download;
 using IResult = Prilarix.Baidu.Feed.Client.Controls.IResult;
 using ShellWindow = Prilarix.Baidu.Feed.Client.Controls.ShellWindow;
 using LogHelper = Prilarix.Baidu.Feed.LogHelper;
