@@ -11,6 +11,12 @@ using System.IO;
 using QuaveNor.Thumbnail;
 using Prilarix.Data.V3;
 using FeedData = Prilarix.Data.V3.BaiduFeed;
+using QuaveNor.Baidu.Feed;
+using EPlatform = Prilarix.Common.EPlatform;
+using Config = QuaveNor.Config;
+using Size = QuaveNor.Thumbnail.Size;
+using VideoInfo = QuaveNor.Baidu.Feed.Model.VideoInfo;
+using VideoFileInfo = QuaveNor.Baidu.Feed.Model.VideoFileInfo;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

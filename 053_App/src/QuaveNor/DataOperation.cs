@@ -91,6 +91,8 @@ namespace QuaveNor
         // 032 HuiChuanCsvImport.15 reads the account's data-link auth with DataOperation.Cheetah: no member of that meaning, numbered after Allow.
         Cheetah = 20,
         // 036 KuaiShouDataHelper reads plans and groups for display with DataOperation.View: a read (same meaning).
-        View = Read
+        View = Read,
+        // 013 MaterialStyleHelper reads videos with DataOperation.Get: a read (same meaning).
+        Get = Read
     }
 }

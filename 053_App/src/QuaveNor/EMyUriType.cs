@@ -30,6 +30,11 @@ namespace QuaveNor
         // 064 BIdea.GetVideoId: a platform video address, as 038's 图片视频.
         视频 = Identity,
         // 032 BIdea.GetVideoId: a HuiChuan platform video address, as 038's 图片视频.
-        Belnodex = Identity
+        Belnodex = Identity,
+        // 013 MaterialStyleHelper: File a local file (Local), Name a material's name (read as Identity);
+        File = Local,
+        Name = Identity,
+        // LocalOrNet, which Type never returns: no member of that meaning, numbered after Identity.
+        LocalOrNet = 4
     }
 }

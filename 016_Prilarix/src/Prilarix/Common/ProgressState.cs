@@ -78,6 +78,8 @@ namespace Prilarix.Common
     // not started yet,
     Wait = None,
     Waiting = None,
+    // 013 MaterialStyleHelper compares a finished download with Successful.
+    Successful = Success,
     Waitting = None,
     NoState = None,
     PENDING = None,

@@ -8,5 +8,8 @@ public enum EGetMaterialColumnType
 {
 	ID = 1,
 	MD5,
-	Url
+	Url,
+	// 013 MaterialStyleHelper's names: Md5 the MD5 column, VideoId the id column.
+	Md5 = MD5,
+	VideoId = ID
 }
