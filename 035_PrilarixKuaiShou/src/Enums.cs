@@ -240,6 +240,8 @@ namespace Prilarix.KuaiShou
         // 036 TaskProgress (its error-report button) and CustomProgress (its open-file button) track under these codes.
         素材按钮点击 = 17,
         Publish = 18,
+        // 036 ExportHelper tracks a finished export under this code; no value shown, numbered after the last member.
+        ExportOrder = 19,
     }
 
     /// <summary>

@@ -170,5 +170,12 @@ public enum EFilterSign
 	[AttachBinderData("小于等于")]
 	DSmallEqual = LesserEqual,
 	[AttachBinderData("以...开始")]
-	StartWith = StartsWith
+	StartWith = StartsWith,
+	// 036 FilterHelper's names for the members above.
+	[AttachBinderData("大于")]
+	GreatThan = Greater,
+	[AttachBinderData("大于等于")]
+	GreatThanOrEqua = GreaterEqual,
+	[AttachBinderData("包含")]
+	Contains = Contain
 }

@@ -178,6 +178,7 @@ namespace Prilarix.Data.V3
         /// </summary>
         public static Parameter operator *(Column column, Value[] values) => column.Like(values);
         public static Parameter operator ^(Column column, Value[] values) => column.NotLike(values);
+        public static Parameter operator ^(Column column, Value value) => column.NotLike(value);
         public Parameter IsNull() => new Parameter(this, Operator.IsNull, new[] { V3.Value.Null });
         public Parameter IsNotNull() => new Parameter(this, Operator.IsNotNull, new[] { V3.Value.Null });
         public Parameter Between(Value start, Value end) => this == new Between(start, end);

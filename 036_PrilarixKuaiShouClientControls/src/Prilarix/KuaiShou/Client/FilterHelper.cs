@@ -91,13 +91,13 @@ namespace Prilarix.KuaiShou.Client
                         {
                             where = aParameter.Column == new Value(item.ValueList[0]);
                             where.And(aColumn == StringTable.Get(970));
-                            WhereBuilder whereTemp = aColumn * temp.ToString();
+                            WhereBuilder whereTemp = aColumn * new Value[] { temp.ToString() };
                             where.Or(whereTemp);
                         }
                         else
                         {
                             where = aParameter.Column == new Value(item.ValueList[0]);
-                            where.Or(aColumn * temp.ToString());
+                            where.Or(aColumn * new Value[] { temp.ToString() });
                         }
                         break;
                     case EFilterSign.NotEqual:

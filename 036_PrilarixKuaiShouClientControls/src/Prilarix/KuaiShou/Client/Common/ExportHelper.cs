@@ -100,7 +100,7 @@ namespace Prilarix.KuaiShou.Client.Common
                 }
             }
 
-            HomeOrderManage.StartProgress(_title, "正在导出数据时，不要停止软件使用，打开的通知软件、弹窗可能导致数据量过大时，导出用时过长；点取消按钮可以取消导出，但文件会包含已经生成的数据。", (progress) =>
+            ClientHelper.ShowCustomProgress(_title, "正在导出数据时，不要停止软件使用，打开的通知软件、弹窗可能导致数据量过大时，导出用时过长；点取消按钮可以取消导出，但文件会包含已经生成的数据。", (progress) =>
             {
                 Export(datagrid, _title, _FileName, _Keys, _ColumnsList, progress, getExportConvertValue);
             });
@@ -201,7 +201,7 @@ namespace Prilarix.KuaiShou.Client.Common
                     }
                 }
             }
-            Prilarix.KuaiShou.Client.Windows.TrackingManager.ClickAsync(ETrackCode.ExportOrder, 1012000L, "导出订单数据", "优化功能体验、可直接发送给小助理");
+            Prilarix.KuaiShou.TrackingManager.ClickAsync(ETrackCode.ExportOrder, 1012000L, "导出订单数据", "优化功能体验、可直接发送给小助理");
 
             if (eSplist.Count > 1)
             {
