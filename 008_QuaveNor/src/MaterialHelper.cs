@@ -79,5 +79,60 @@ namespace QuaveNor
                 return new QuaveNor.Thumbnail.Size();
             }
         }
+
+        /// <summary>
+        /// The image file resized to width x height into a new file in the temp folder (the form 013
+        /// MaterialStyleHelper calls; the tag names the kind of crop); false when the file can't be read.
+        /// </summary>
+        public static bool CropImageSize(string tag, string path, int width, int height, out string outPath)
+        {
+            outPath = path;
+            try
+            {
+                using (var image = Image.FromFile(path))
+                using (var bitmap = ResizeImage(image, width, height, InterpolationMode.HighQualityBicubic))
+                {
+                    outPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + System.IO.Path.GetExtension(path));
+                    SaveBitmap(bitmap, outPath, image.RawFormat);
+                }
+                return true;
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// A file of at most maxLength bytes (the form 013 MaterialStyleHelper calls): the file itself
+        /// when it fits, else the image saved again as JPEG, shrunk until it fits; false when it can't.
+        /// </summary>
+        public static bool FitImageSize(Prilarix.Common.EPlatform platform, string path, out string outPath, int maxLength)
+        {
+            outPath = path;
+            try
+            {
+                if (new System.IO.FileInfo(path).Length <= maxLength)
+                    return true;
+                using (var image = Image.FromFile(path))
+                {
+                    for (double scale = 1; scale > 0.1; scale *= 0.8)
+                    {
+                        var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".jpg");
+                        using (var bitmap = ResizeImage(image, System.Math.Max(1, (int)(image.Width * scale)), System.Math.Max(1, (int)(image.Height * scale)), InterpolationMode.HighQualityBicubic))
+                            SaveBitmap(bitmap, file, ImageFormat.Jpeg);
+                        if (new System.IO.FileInfo(file).Length <= maxLength)
+                        {
+                            outPath = file;
+                            return true;
+                        }
+                    }
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            return false;
+        }
     }
 }

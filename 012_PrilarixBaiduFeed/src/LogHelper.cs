@@ -28,6 +28,11 @@ namespace Prilarix.Baidu.Feed
         internal static ILog stLog => Log;
 
         /// <summary>
+        /// The same logger under the name 013 MaterialStyleHelper uses (LogHelper.Current.Error).
+        /// </summary>
+        internal static ILog Current => Log;
+
+        /// <summary>
         /// Writes an error to Log; the form 013 MainControl and its screens call (LogHelper.LogError(name, ex)).
         /// </summary>
         internal static void LogError(object message, System.Exception ex)

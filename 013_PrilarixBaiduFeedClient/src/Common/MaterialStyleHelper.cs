@@ -540,7 +540,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         extension = uri.Uri.Substring(index+1, uri.Uri.Length - index-1);
                     }
 
-                    string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.图片), MyMD5.GetFileMD5(localPath) + "." + extension);
+                    string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Image), MyMD5.GetFileMD5(localPath) + "." + extension);
                     if (!File.Exists(p))
                     {
                         File.Copy(localPath, p);
@@ -675,11 +675,11 @@ namespace Prilarix.Baidu.Feed.Client.Common
         /// <returns></returns>
         static bool FitImage(string sourcePath, out string outPath, int maxLength = 512000, int? style = null)
         {
-            if (MaterialHelper.FitImageSize(EPlatform.Feed有数, sourcePath, out outPath, maxLength))
+            if (MaterialHelper.FitImageSize(EPlatform.BaiduFeed, sourcePath, out outPath, maxLength))
             {
                 if (sourcePath != outPath && style != null)
                 {
-                    Prilarix.Data.V3.Ellanix.DataManager.Methods.AddSmartCropRelation(EPlatform.Feed有数, style.Value, MyMD5.GetFileMD5(sourcePath), MyMD5.GetFileMD5(outPath));
+                    Prilarix.Data.V3.Ellanix.DataManager.Methods.AddSmartCropRelation(EPlatform.BaiduFeed, style.Value, MyMD5.GetFileMD5(sourcePath), MyMD5.GetFileMD5(outPath));
                 }
 
                 return true;
@@ -695,7 +695,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         {
             path = null;
             uri = null;
-            string md = Prilarix.Data.V3.Ellanix.DataManager.Methods.GetSmartCropRelation(EPlatform.Feed有数, style, MyMD5.GetFileMD5(localPath));
+            string md = Prilarix.Data.V3.Ellanix.DataManager.Methods.GetSmartCropRelation(EPlatform.BaiduFeed, style, MyMD5.GetFileMD5(localPath));
             return !string.IsNullOrEmpty(md) && IsLocalExistImageByMd5(accountId,md,out path,out uri);
         }
 
@@ -713,7 +713,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         {
             path = null;
             olurl = null;
-            string rPath = Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.图片);
+            string rPath = Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Image);
 
             var cmd = (FeedData.ImageManage.Select(FeedData.ImageManageMd5.MD5, FeedData.ImageManageMd5.Extension, FeedData.ImageManage.Url));
             cmd.InnerJoin(FeedData.ImageManageMd5, new ColumnPair(FeedData.ImageManage.ImageId, FeedData.ImageManageMd5.ImageId));
@@ -747,7 +747,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         {
             path = null;
             olurl = null;
-            string rPath = Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.图片);
+            string rPath = Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Image);
 
             var cmd = (FeedData.ImageManage
                 .Select(FeedData.ImageManage.Url, FeedData.ImageManageMd5.MD5, FeedData.ImageManageMd5.Extension));
@@ -862,7 +862,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     {
                         extension = uri.Uri.Substring(index + 1, uri.Uri.Length - index - 1);
                     }
-                    string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.视频), MyMD5.GetFileMD5(localPath) + "." + extension);
+                    string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video), MyMD5.GetFileMD5(localPath) + "." + extension);
                     if (!File.Exists(p))
                     {
                         File.Copy(localPath, p);
@@ -908,7 +908,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 {
                     // Unlike the main overload, the cover name here comes from result.Data.MD5
                     // rather than tag.VideoMd5.
-                    return new VideoSimpleInfo(tag.VideoId, tag.Url, localPath, Path.Combine(Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.视频), result.Data.MD5 + "." + tag.CoverExtension));
+                    return new VideoSimpleInfo(tag.VideoId, tag.Url, localPath, Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video), result.Data.MD5 + "." + tag.CoverExtension));
                 }
             }
 
@@ -944,19 +944,19 @@ namespace Prilarix.Baidu.Feed.Client.Common
             {
                 // An empty result means the video was not found. Callers must check VideoId or
                 // Url, since no exception is thrown.
-                var items = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.Feed有数, tAccountId, DataOperation.Get), EGetMaterialColumnType.Url, uri.Uri);
+                var items = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.BaiduFeed, tAccountId, DataOperation.Get), EGetMaterialColumnType.Url, uri.Uri);
                 md5Info2 = items?.FirstOrDefault();
                 if (md5Info2 == null)
                 {
                     if (sAccountId != tAccountId)
                     {
-                        var item1 = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.Feed有数, sAccountId, DataOperation.Get), EGetMaterialColumnType.Url, uri.Uri);
+                        var item1 = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.BaiduFeed, sAccountId, DataOperation.Get), EGetMaterialColumnType.Url, uri.Uri);
                         md5Info = item1?.FirstOrDefault();
                         if (md5Info != null)
                         {
                             // The target lookup uses every MD5 linked to the source video, so a
                             // copy uploaded under a re-encoded MD5 is still found.
-                            md5Info2 = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.Feed有数, tAccountId, DataOperation.Get), EGetMaterialColumnType.Md5, GetDBVideoMd5(sAccountId, md5Info.Md5))?.FirstOrDefault();
+                            md5Info2 = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.BaiduFeed, tAccountId, DataOperation.Get), EGetMaterialColumnType.Md5, GetDBVideoMd5(sAccountId, md5Info.Md5))?.FirstOrDefault();
                             if (md5Info2 == null)
                             {
                                 // Sharing is tried only between accounts with the same subject. If
@@ -967,7 +967,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                     var s = AssetShareFeed.AddAssetShareFeed(sAccountId, new AssetShareFeedItem { Type = EShareType.视频, SrcAssetId = md5Info.VideoId, ToUserId = tAccountId });
                                     if (s.Status == EStatus.Successful && s.Datas != null && s.Datas.Length > 0)
                                     {
-                                        md5Info2 = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.Feed有数, tAccountId, DataOperation.Get), EGetMaterialColumnType.VideoId, s.Datas[0].AssetId)?.FirstOrDefault();
+                                        md5Info2 = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.BaiduFeed, tAccountId, DataOperation.Get), EGetMaterialColumnType.VideoId, s.Datas[0].AssetId)?.FirstOrDefault();
                                     }
                                 }
 
@@ -1015,7 +1015,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
                 // md5Info is always null on this path, so the lookup always uses the file's own
                 // MD5 and its related MD5s.
-                var item1 = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.Feed有数, tAccountId, DataOperation.Get), EGetMaterialColumnType.Md5, GetDBVideoMd5(sAccountId, md5Info != null ? md5Info.Md5 : md5));
+                var item1 = Video.GetVideoMd5Detail(Auth.GetAuth(EPlatform.BaiduFeed, tAccountId, DataOperation.Get), EGetMaterialColumnType.Md5, GetDBVideoMd5(sAccountId, md5Info != null ? md5Info.Md5 : md5));
                 md5Info2 = item1?.FirstOrDefault();
                 if (md5Info2 == null)
                 {
@@ -1080,7 +1080,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 {
                     // The returned cover path is built from the MD5 and cover extension reported
                     // by the upload, inside the user's video material folder.
-                    return new VideoSimpleInfo(tag.VideoId, tag.Url, localPath, Path.Combine(Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.视频), tag.VideoMd5  + "." + tag.CoverExtension));
+                    return new VideoSimpleInfo(tag.VideoId, tag.Url, localPath, Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video), tag.VideoMd5  + "." + tag.CoverExtension));
                 }
             }
 
@@ -1122,7 +1122,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             olurl = null;
             thumbnailPath = null;
             md5 = null;
-            string rPath = Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.视频);
+            string rPath = Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video);
 
 
             var cmd = FeedData.Video.Select(FeedData.VideosMd5.MD5, FeedData.VideosMd5.Extension, FeedData.Video.VideoId, FeedData.VideosMd5.CoverExtension, FeedData.Video.Url);
@@ -1168,7 +1168,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             olurl = null;
             videoId = null;
             thumbnailPath = null;
-            string rPath = Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.视频);
+            string rPath = Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video);
             var cmd = FeedData.Video.Select(FeedData.Video.Url, FeedData.VideosMd5.MD5, FeedData.VideosMd5.Extension, FeedData.Video.VideoId, FeedData.VideosMd5.CoverExtension);
             cmd.InnerJoin(FeedData.VideosMd5, new ColumnPair(FeedData.Video.VideoId, FeedData.VideosMd5.VideoId));
             cmd.WhereBuilder = (FeedData.VideosMd5.MD5 == md5);
@@ -1215,7 +1215,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             {
                 extension = uri.Substring(index + 1, uri.Length - index - 1);
             }
-            string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.Feed有数, EForderType.视频), MyMD5.GetFileMD5(localPath) + "." + extension);
+            string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video), MyMD5.GetFileMD5(localPath) + "." + extension);
             // An existing file with the same MD5 name has the same content, so it is kept and the
             // copy is skipped.
             if (!File.Exists(p))

@@ -5,6 +5,7 @@ using QuaveNor.Feed.Baidu;
 using System.Collections.Concurrent;
 using System.Linq;
 using Account = QuaveNor.Baidu.Feed.Account;
+using Video = QuaveNor.Baidu.Feed.Video;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
@@ -53,7 +54,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             {
                 var sRes = Account.Info(accountId);
                 if (sRes.Data != null)
-                    return sRes.Data.UserId.GetValueOrDefault();
+                    return sRes.Data.UserId;
             }
             // Returns 0 when neither source yields a user id or the stored value cannot be
             // converted.

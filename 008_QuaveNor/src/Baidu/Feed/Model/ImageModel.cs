@@ -157,6 +157,9 @@ namespace QuaveNor.Baidu.Feed.Model
         //视频文件
         public string FullFile { get; set; }
 
+        //本地视频文件是否存在 (013 MaterialStyleHelper): FullFile is probed on disk on each read
+        public bool IsLocalExist => !string.IsNullOrEmpty(FullFile) && System.IO.File.Exists(FullFile);
+
         //视频缩略图路径
         public string ThumbnailImagePath { get; set; }
 

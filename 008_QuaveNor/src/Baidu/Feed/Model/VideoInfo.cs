@@ -32,6 +32,10 @@ namespace QuaveNor.Baidu.Feed.Model
 
         public int Source { get; set; }
         public string Thumbnail { get; set; }
+        /// <summary>
+        /// The cover's extension without the dot, from Thumbnail (013 MaterialStyleHelper names the cover file by it).
+        /// </summary>
+        public string CoverExtension => System.IO.Path.GetExtension(Thumbnail ?? string.Empty).TrimStart('.');
         public bool Uploaded { get; set; }
         public string Url { get; set; }
         public long UserId { get; set; }
