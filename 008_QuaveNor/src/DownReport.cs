@@ -47,6 +47,40 @@ namespace QuaveNor
         /// </summary>
         internal bool IsCalc { get; set; } = true;
 
+        /// <summary>The first and last day as 008 Toutiao Download sends them (yyyy-MM-dd).</summary>
+        public string StartDay => StartDate.ToString("yyyy-MM-dd");
+        public string EndDay => EndDate.ToString("yyyy-MM-dd");
+
+        /// <summary>The report fields asked for (none: the platform's own).</summary>
+        public string[] Fields { get; set; }
+
+        /// <summary>The number of days from the first to the last.</summary>
+        public int DayInterval => (EndDate - StartDate).Days + 1;
+
+        /// <summary>
+        /// Each day of the range with the range it is asked in: the days are asked in ranges of
+        /// up to 30 days from the first.
+        /// </summary>
+        public IEnumerable<Day> Days
+        {
+            get
+            {
+                for (var d = StartDate; d <= EndDate; d = d.AddDays(1))
+                {
+                    var start = StartDate.AddDays((d - StartDate).Days / 30 * 30);
+                    var end = start.AddDays(29) < EndDate ? start.AddDays(29) : EndDate;
+                    yield return new Day { Date = d, Start = start, End = end };
+                }
+            }
+        }
+
+        public class Day
+        {
+            public DateTime Date { get; set; }
+            public DateTime Start { get; set; }
+            public DateTime End { get; set; }
+        }
+
         /// <summary>
         /// 复制
         /// </summary>
