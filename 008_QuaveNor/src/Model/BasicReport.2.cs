@@ -162,11 +162,13 @@ namespace QuaveNor.Model
     }
 
     /// <summary>
-    /// This class has GroupId and GroupName but no AccountId of its own, unlike PlanReport and
-    /// PlanKsReport. Any account link has to come from BasicTtReport or from the caller.
+    /// This class has GroupId and GroupName; its AccountId is the one 008 Toutiao Download stamps
+    /// on each row (the saved row takes its account from the caller's auth).
     /// </summary>
     public class PlanTtReport : BasicTtReport, IPlan
     {
+        public long AccountId { get; set; }
+
         private long groupId;
         private string groupName;
         private long planId;

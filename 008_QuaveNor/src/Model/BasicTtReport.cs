@@ -7,6 +7,9 @@ namespace QuaveNor.Model
     /// </summary>
     public class BasicTtReport : BasicReport
     {
+        /// <summary>The platform of the row's account, as 008 Toutiao Download stamps it.</summary>
+        public EPlatform AccountType { get; set; } = EPlatform.TouTiao;
+
         public long Conv { get; set; }
 
         public long DeepConv { get; set; }

@@ -5,6 +5,13 @@ namespace QuaveNor.Model
     /// </summary>
     public class IdeaTtReportIndex : ReportTtBaseIndex
     {
+        /// <summary>The row's report of the account (008 Toutiao Download's file export).</summary>
+        public IdeaTtReport ToModel(int row, string[] fields, Auth auth)
+        {
+            var m = ToReport<IdeaTtReport>(auth);
+            return m;
+        }
+
         internal volatile int ideaid;
         internal volatile int show;
         internal volatile int click;

@@ -292,6 +292,14 @@ namespace QuaveNor.Model
     /// </summary>
     public class AccountTtReportIndex : ReportTtBaseIndex
     {
+        /// <summary>The row's report of the account (008 Toutiao Download's file export).</summary>
+        public AccountTtReport ToModel(int row, string[] fields, Auth auth)
+        {
+            var m = ToReport<AccountTtReport>(auth);
+            m.AccountId = auth.AccountId;
+            return m;
+        }
+
 
     }
     /// <summary>

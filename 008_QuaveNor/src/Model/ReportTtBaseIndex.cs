@@ -5,6 +5,24 @@ namespace QuaveNor.Model
     /// </summary>
     public class ReportTtBaseIndex
     {
+        /// <summary>
+        /// The day and the row of the report file that 008 Toutiao Download's file export reads
+        /// (Fetch(endDay, row)); ToModel makes the row's report of the account for that day.
+        /// </summary>
+        internal string day;
+        internal int row;
+
+        public void Fetch(string day, int row)
+        {
+            this.day = day;
+            this.row = row;
+        }
+
+        protected T ToReport<T>(Auth auth) where T : BasicReport, new()
+        {
+            return new T { Date = Prilarix.Common.MyConvert.ToDateTime(day) };
+        }
+
 		/// <summary>
 		/// Each field holds the zero-based position of one report column; -1 means that column is
 		/// absent from the report. They are volatile so a write from one thread is visible to

@@ -59,5 +59,8 @@ namespace QuaveNor.Toutiao.Model
         /// 素材ID
         /// </summary>
         public long MaterialId { get; set; }
+
+        /// <summary>The local image row of the account (008 Toutiao Download): the image as it is saved.</summary>
+        public ImageInfo ToModel(long accountId) => this;
     }
 }

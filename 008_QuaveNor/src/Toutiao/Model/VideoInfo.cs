@@ -76,5 +76,12 @@ namespace QuaveNor.Toutiao.Model
         /// 素材来源
         /// </summary>
         public EMaterialSource Source { get; set; } 
+
+        /// <summary>The file's address under the name 008 Toutiao Download reads it by.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string Url => VideoUrl;
+
+        /// <summary>The local video row of the account (008 Toutiao Download): the video as it is saved.</summary>
+        public VideoInfo ToModel(long accountId) => this;
     }
 }
