@@ -195,7 +195,7 @@ namespace QuaveNor.Toutiao
                 // An empty data section ends the step quietly, without a data-error message.
                 if (dataContent == string.Empty) return;
 
-                var material = Prilarix.Common.JsonHelper.Deserialize<DataClass<Material>>(dataContent);
+                var material = Prilarix.Common.MyJson.Deserialize<DataClass<Material>>(dataContent);
 
                 var msgSet = new string[] { "page", "page_size", "total_number", "total_page", "list" };
                 // A missing page or list field counts as bad data, and the children are cleared.
@@ -276,7 +276,7 @@ namespace QuaveNor.Toutiao
                 string dataContent = DownCache.Check(auth.BrowserId, dom.Content, dataSet.ToArray());
                 if (dataContent == string.Empty) return;
 
-                var serviceCategory = Prilarix.Common.JsonHelper.Deserialize<DataClass<ServiceCategory>>(dataContent);
+                var serviceCategory = Prilarix.Common.MyJson.Deserialize<DataClass<ServiceCategory>>(dataContent);
 
                 var msgSet = new string[] { "first_level_industry", "second_level_industry", "third_level_industry" };
                 if ((serviceCategory == null) || (!DownCache.IsExist(auth.BrowserId, serviceCategory.Data, msgSet.ToArray())))
@@ -357,7 +357,7 @@ namespace QuaveNor.Toutiao
                 string dataContent = DownCache.Check(auth.BrowserId, dom.Content, dataSet.ToArray());
                 if (dataContent == string.Empty) return;
 
-                var promotion = Prilarix.Common.JsonHelper.Deserialize<DataClass<PromotionUrl>>(dataContent);
+                var promotion = Prilarix.Common.MyJson.Deserialize<DataClass<PromotionUrl>>(dataContent);
 
                 var msgSet = new string[] { "promotion_urls" };
                 // Unlike the other steps, this test has no negation, so data that does have
@@ -490,7 +490,7 @@ namespace QuaveNor.Toutiao
                 string dataContent = DownCache.Check(auth.BrowserId, dom.Content, dataSet.ToArray());
                 if (dataContent == string.Empty) return;
 
-                var imageList = Prilarix.Common.JsonHelper.Deserialize<DataClass<ImageList>>(dataContent);
+                var imageList = Prilarix.Common.MyJson.Deserialize<DataClass<ImageList>>(dataContent);
                 var msgSet = new string[] { "list", "page_info" };
                 if ((imageList == null) || (!DownCache.IsExist(auth.BrowserId, imageList.Data, msgSet.ToArray())))
                 {
@@ -562,7 +562,7 @@ namespace QuaveNor.Toutiao
                 string dataContent = DownCache.Check(auth.BrowserId, dom.Content, dataSet.ToArray());
                 if (dataContent == string.Empty) return;
 
-                var videoList = Prilarix.Common.JsonHelper.Deserialize<DataClass<VideoList>>(dataContent);
+                var videoList = Prilarix.Common.MyJson.Deserialize<DataClass<VideoList>>(dataContent);
                 var msgSet = new string[] { "list", "page_info" };
                 if ((videoList == null) || (!DownCache.IsExist(auth.BrowserId, videoList.Data, msgSet.ToArray())))
                 {
@@ -621,7 +621,7 @@ namespace QuaveNor.Toutiao
                 string dataContent = DownCache.Check(auth.BrowserId, dom.Content, dataSet.ToArray());
                 if (dataContent == string.Empty) return;
 
-                var creativeList = Prilarix.Common.JsonHelper.Deserialize<DataClass<ToutiaoCreative.CreativeList>>(dataContent);
+                var creativeList = Prilarix.Common.MyJson.Deserialize<DataClass<ToutiaoCreative.CreativeList>>(dataContent);
 
                 // Taken before the validity check with null-propagation, so a missing list is
                 // caught by the check that follows.
@@ -695,7 +695,7 @@ namespace QuaveNor.Toutiao
                 string dataContent = DownCache.Check(auth.BrowserId, dom.Content, dataSet.ToArray());
                 if (dataContent == string.Empty) return;
 
-                var microPageList = Prilarix.Common.JsonHelper.Deserialize<DataClass<MicroPageList>>(dataContent);
+                var microPageList = Prilarix.Common.MyJson.Deserialize<DataClass<MicroPageList>>(dataContent);
 
                 var dataContentList = microPageList?.Data?.List;
                 var msgSet = new string[] { "id", "state", "advertiser_id", "title", "landing_type", "creative_element_id", "item_id", "level" };
@@ -749,7 +749,7 @@ namespace QuaveNor.Toutiao
                 string dataContent = DownCache.Check(auth.BrowserId, dom.Content, dataSet.ToArray());
                 if (dataContent == string.Empty) return;
 
-                var adKeywordList = Prilarix.Common.JsonHelper.Deserialize<DataClass<ToutiaoCreative.AdKeywordList>>(dataContent);
+                var adKeywordList = Prilarix.Common.MyJson.Deserialize<DataClass<ToutiaoCreative.AdKeywordList>>(dataContent);
 
                 var dataContentList = adKeywordList?.Data?.List;
                 var msgSet = new string[] { "id", "state", "advertiser_id", "keyword"};
@@ -802,7 +802,7 @@ namespace QuaveNor.Toutiao
                 string dataContent = DownCache.Check(auth.BrowserId, dom.Content, dataSet.ToArray());
                 if (dataContent == string.Empty) return;
 
-                var accountBalanceInfoList = Prilarix.Common.JsonHelper.Deserialize<DataClass<AccountBalanceInfo>>(dataContent);
+                var accountBalanceInfoList = Prilarix.Common.MyJson.Deserialize<DataClass<AccountBalanceInfo>>(dataContent);
 
                 var msgSet = new string[] { "original_amount", "total_data_consumed","original_amount_before_tax_in_cents", "total_data_consumed_before_tax_in_cents",
                     "original_amount_in_cents"};
@@ -1071,11 +1071,11 @@ namespace QuaveNor.Toutiao
             downReport.SetNext(saveReport);
 
             progressGroup.SetChild(getFile, fileStatus, downFileUrl, downReport, saveReport, saveProgress);
-            // Clears the group's Result at the start, so a rerun does not see a value from an
-            // earlier run.
+            // Clears the group's result (its Tag) at the start, so a rerun does not see a value
+            // from an earlier run.
             progressGroup.SetStartRunFunction((prg) =>
             {
-                prg.Result = null;
+                prg.Tag = null;
             });
 
 
