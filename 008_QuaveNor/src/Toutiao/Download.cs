@@ -17,7 +17,7 @@ namespace QuaveNor.Toutiao
     using ReportService = QuaveNor.Toutiao.Api.ReportService;
     public partial class Download : BasicApiToutiao, IDownload
     {
-        private static Download s_this;
+        private static Download s_this = new Download();
         private static readonly ToolsService s_tools = new ToolsService();
         private static readonly ReportService s_report = new ReportService();
         private Material m_material = new Material();
@@ -31,7 +31,7 @@ namespace QuaveNor.Toutiao
         public static void DownloadImage(long accountId, ProgressGroup progressGroup)
         {
             // Resolves credentials for this account on the TT platform and passes them to the
-            // shared instance. s_this must be set before this is called.
+            // shared instance.
             var auth = Auth.GetAuth(EPlatform.TT, accountId);
             s_this.DownloadImageV2(auth, progressGroup);
         }
