@@ -20,6 +20,16 @@ namespace QuaveNor.Toutiao
     /// </summary>
     public partial class Download
     {
+        /// <summary>
+        /// 下载视频(含源文件): the video download of 065's "with source files" choice; the video
+        /// step (DownloadVideoV2) already fetches each video's file with its row.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void DownloadVideoIncludeSourceFiles(long accountId, ProgressGroup progressGroup)
+        {
+            DownloadVideo(accountId, progressGroup);
+        }
+
         #region 缓存
         /// <summary>Where a cached answer came from.</summary>
         public enum ExtendFrom { DB }
