@@ -4,6 +4,8 @@ namespace QuaveNor
     /// Report rules shared by the data layers. Written from its callers (Prilarix.BllSEM, Data.V3.SEM
     /// and Data.V3.Huichuan summarise keyword and search-word reports only "if IsSearch(auth.Plat)");
     /// partial, so that the report download members its other callers name can stand beside it.
+    /// SplitDownReport is written from its callers (039 ReportControl/BaseReportControl, the 009 and
+    /// 047 downloads).
     /// </summary>
     public static partial class ReportManager
     {
@@ -12,6 +14,21 @@ namespace QuaveNor
         /// 027 and 032 HistoryTaskManager) add it as a task.
         /// </summary>
         public static event System.Action<Prilarix.Common.IProgress> GenReportEvent;
+
+        /// <summary>
+        /// 拆分下载报表: the range of down cut into consecutive copies of at most the given number of
+        /// days each, from its first day (the report screens and downloads ask each slice on its own).
+        /// </summary>
+        public static System.Collections.Generic.IEnumerable<DownReport> SplitDownReport(DownReport down, int days)
+        {
+            for (var start = down.StartDate; start <= down.EndDate; start = start.AddDays(days))
+            {
+                var item = down.Copy();
+                item.StartDate = start;
+                item.EndDate = start.AddDays(days - 1) < down.EndDate ? start.AddDays(days - 1) : down.EndDate;
+                yield return item;
+            }
+        }
 
         /// <summary>
         /// Whether the platform is a search platform, whose accounts carry keyword and search-word
