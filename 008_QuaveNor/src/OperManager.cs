@@ -645,6 +645,23 @@ public class OperManager
     }
 
     /// <summary>
+    /// The form of the 008 Kuaishou report steps: fetches the one page that progress.ObjTag names
+    /// (the first when unset, or the page member of the tag the write step sets), leaves its rows
+    /// in progress.Data and its number in ObjTag, and sets progress.End on a short page.
+    /// </summary>
+    public static IEnumerable<T> GetByPage<T>(Func<int, int, List<T>> getInfo, Progress progress, int pageSize = 100)
+    {
+        var tag = progress.ObjTag;
+        var page = tag == null ? 1 : (tag.GetType().GetProperty("page")?.GetValue(tag) ?? tag).ToInt(1);
+        var datas = getInfo?.Invoke(page, pageSize) ?? new List<T>();
+        progress.Data = datas;
+        progress.ObjTag = page;
+        progress.End = datas.Count < pageSize;
+        progress.SetValue(datas.Count);
+        return datas;
+    }
+
+    /// <summary>
     /// 客户端 平台通用方法
     /// </summary>
     /// <typeparam name="TI"></typeparam>

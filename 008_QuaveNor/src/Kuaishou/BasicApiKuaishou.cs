@@ -397,5 +397,16 @@ namespace QuaveNor.Kuaishou
             } while (startIndex < 3);
             return returnInfo;
         }
+
+        // The store of the Ks report steps (Download.cs): one page of rows through DataManager.Methods.
+        protected int AddKsAccountReport(Auth auth, System.Collections.Generic.List<QuaveNor.Model.AccountKsReport> data) => DataManager.Methods.AccountReport_AddArray(auth, data.ToArray());
+
+        protected int AddKsPlanReport(Auth auth, System.Collections.Generic.List<QuaveNor.Model.PlanKsReport> data) => DataManager.Methods.PlanReport_AddArray(auth, data.ToArray());
+
+        protected int AddKsGroupReport(Auth auth, System.Collections.Generic.List<QuaveNor.Model.GroupKsReport> data) => DataManager.Methods.GroupReport_AddArray(auth, data.ToArray());
+
+        protected int AddKsIdeaReport(Auth auth, System.Collections.Generic.List<QuaveNor.Model.IdeaKsReport> data) => DataManager.Methods.IdeaReport_AddArray(auth, data.ToArray());
+
+        protected int AddKsAdvIdeaReport(Auth auth, System.Collections.Generic.List<QuaveNor.Model.AdvIdeaKsReport> data) => DataManager.Methods.AdvIdeaReport_AddArray(auth, data.ToArray());
     }
 }

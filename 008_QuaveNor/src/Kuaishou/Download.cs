@@ -58,15 +58,15 @@ namespace QuaveNor.Kuaishou
             if (downInfo.DelLocalData)
             {
                 var delLocal = new Progress("删除本地数据");
-                delLocal.StartRunFunction = (f, b) => { DelLocalData(Auth.GetAuthShort(auth), f); };
+                delLocal.StartRunFunction = (f, b) => DelLocalData(Auth.GetAuthShort(auth), f);
                 delLocal.SetNext(getAccount);
                 progressGroup.AddChild(delLocal);
-                progressGroup.StartRunFunction = (f, b) => { delLocal.Run(false); };
+                progressGroup.SetStartRunFunction((f, b) => { delLocal.Run(false); });
             }
             else
             {
                 // Without the deletion step, the chain starts directly at the account step.
-                progressGroup.StartRunFunction = (f, b) => { getAccount.Run(false); };
+                progressGroup.SetStartRunFunction((f, b) => { getAccount.Run(false); });
             }
 
 
@@ -76,43 +76,43 @@ namespace QuaveNor.Kuaishou
 
             //增加动作具体内容
             //获取账户        API：获取账户        数据领域：账户，质检
-            getAccount.StartRunFunction = (f, b) => { DownloadAccount(Auth.GetAuthShort(auth), f); };
+            getAccount.StartRunFunction = (f, b) => DownloadAccount(Auth.GetAuthShort(auth), f);
             //获取推广组    API：获取推广组       数据领域：推广组
-            getAdgroup.StartRunFunction = (f, b) => { DownloadAdGroup(Auth.GetAuthShort(auth), f); };
+            getAdgroup.StartRunFunction = (f, b) => DownloadAdGroup(Auth.GetAuthShort(auth), f);
             //获取创意    API：获取创意        数据领域：创意
-            getCreative.StartRunFunction = (f, b) => { DownloadCreative(Auth.GetAuthShort(auth), f); };
+            getCreative.StartRunFunction = (f, b) => DownloadCreative(Auth.GetAuthShort(auth), f);
             //获取创意添加信息    API：获取创意组添加信息 数据领域：创意
-            getCreativeJoin.StartRunFunction = (f, b) => { DownloadCreativeIdJoinStat(Auth.GetAuthShort(auth), f); };
+            getCreativeJoin.StartRunFunction = (f, b) => DownloadCreativeIdJoinStat(Auth.GetAuthShort(auth), f);
             //获取关键词   API：获取关键词      数据领域：关键词
-            getKeyword.StartRunFunction = (f, b) => { DownloadKeyword(Auth.GetAuthShort(auth), f); };
+            getKeyword.StartRunFunction = (f, b) => DownloadKeyword(Auth.GetAuthShort(auth), f);
             //获取操作模板创建数据   API：获取创建信息      数据领域：暂定为快照数据
-            getCreateTemplate.StartRunFunction = (f, b) => { DownloadCreateTemplate(Auth.GetAuthShort(auth), f); };
+            getCreateTemplate.StartRunFunction = (f, b) => DownloadCreateTemplate(Auth.GetAuthShort(auth), f);
             //获取账户下用户信息  API：获取账户下用户信息    数据领域：快照数据
-            getUser.StartRunFunction = (f, b) => { DownloadUserInfo(Auth.GetAuthShort(auth), f); };
+            getUser.StartRunFunction = (f, b) => DownloadUserInfo(Auth.GetAuthShort(auth), f);
 
 
             //获取原创创意创意曝光报表   API：获取原创创意粒度报表
-            getOpen.StartRunFunction = (f, b) => { DownloadOpenGranularity(Auth.GetAuthShort(auth), f); };
+            getOpen.StartRunFunction = (f, b) => DownloadOpenGranularity(Auth.GetAuthShort(auth), f);
             //获取视频库
-            getVideo.StartRunFunction = (f, b) => { DownloadVideo(Auth.GetAuthShort(auth), f); };
+            getVideo.StartRunFunction = (f, b) => DownloadVideo(Auth.GetAuthShort(auth), f);
             //获取图片库
-            getImage.StartRunFunction = (f, b) => { DownloadImage(Auth.GetAuthShort(auth), f); };
+            getImage.StartRunFunction = (f, b) => DownloadImage(Auth.GetAuthShort(auth), f);
             //获取推广素材   API：获取推广素材
-            getMaterial.StartRunFunction = (f, b) => { DownloadProductMaterial(Auth.GetAuthShort(auth), f); };
+            getMaterial.StartRunFunction = (f, b) => DownloadProductMaterial(Auth.GetAuthShort(auth), f);
             //获取自定义空间    获取自定义空间   
-            getSpace.StartRunFunction = (f, b) => { DownloadCustomSpace(Auth.GetAuthShort(auth), f); };
+            getSpace.StartRunFunction = (f, b) => DownloadCustomSpace(Auth.GetAuthShort(auth), f);
             //获取拆分占位统计    API：获取拆分占位统计
-            getSplit.StartRunFunction = (f, b) => { DownloadSplitStat(Auth.GetAuthShort(auth), f); };
+            getSplit.StartRunFunction = (f, b) => DownloadSplitStat(Auth.GetAuthShort(auth), f);
             //获取过滤词        API：获取过滤词
-            getFiltr.StartRunFunction = (f, b) => { DownloadFiltr(Auth.GetAuthShort(auth), f); };
+            getFiltr.StartRunFunction = (f, b) => DownloadFiltr(Auth.GetAuthShort(auth), f);
             //获取负向创意     API：获取负向创意
-            getNegativeCreative.StartRunFunction = (f, b) => { DownloadNegativeCreative(Auth.GetAuthShort(auth), f); };
+            getNegativeCreative.StartRunFunction = (f, b) => DownloadNegativeCreative(Auth.GetAuthShort(auth), f);
             //获取转化目标ID    API：查询转化目标
-            getTransfer.StartRunFunction = (f, b) => { DownloadTransferConfig(Auth.GetAuthShort(auth), f); };
+            getTransfer.StartRunFunction = (f, b) => DownloadTransferConfig(Auth.GetAuthShort(auth), f);
             //获取行业属性       API：获取行业属性信息
-            getTarget.StartRunFunction = (f, b) => { DownloadTargetStat(Auth.GetAuthShort(auth), f); };
+            getTarget.StartRunFunction = (f, b) => DownloadTargetStat(Auth.GetAuthShort(auth), f);
             //获取诊断信息    API：获取诊断信息
-            getDiagnosis.StartRunFunction = (f, b) => { DownloadAccountDiagnosisLevel(Auth.GetAuthShort(auth), f); };
+            getDiagnosis.StartRunFunction = (f, b) => DownloadAccountDiagnosisLevel(Auth.GetAuthShort(auth), f);
         }
         #endregion
 
@@ -193,12 +193,12 @@ namespace QuaveNor.Kuaishou
             progressGroup.SetChild(getReport, addReport);
 
             //增加动作具体内容
-            progressGroup.StartRunFunction = (f, b) => { getReport.Run(false); };
+            progressGroup.SetStartRunFunction((f, b) => { getReport.Run(false); });
             //获取账户报表
-            getReport.StartRunFunction = (f, b) => { GetAccountReport(Auth.GetAuthShort(auth), down, getReport); };
+            getReport.SetStartRunFunction((f, b) => { GetAccountReport(Auth.GetAuthShort(auth), down, getReport); });
 
             //账户报表数据入库
-            addReport.StartRunFunction = (f, b) =>
+            addReport.SetStartRunFunction((f, b) =>
             {
                 SetLog(string.Format(@"写账户报表数据到库"));
                 // If getReport.Data is not a List of this report type, the 'as' cast gives null
@@ -225,7 +225,7 @@ namespace QuaveNor.Kuaishou
                     getReport.ObjTag = objTag;
                     getReport.SetStart(true);
                 }
-            };
+            });
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IEnumerable<AccountKsReport> GetAccountReport(Auth auth, DownReport down, Progress getReport)
@@ -258,12 +258,12 @@ namespace QuaveNor.Kuaishou
             progressGroup.SetChild(getReport, addReport);
 
             //增加动作具体内容
-            progressGroup.StartRunFunction = (f, b) => { getReport.Run(false); };
+            progressGroup.SetStartRunFunction((f, b) => { getReport.Run(false); });
             //获取计划报表
-            getReport.StartRunFunction = (f, b) => { GetPlanReport(Auth.GetAuthShort(auth), down, getReport); };
+            getReport.SetStartRunFunction((f, b) => { GetPlanReport(Auth.GetAuthShort(auth), down, getReport); });
 
             //计划报表数据入库
-            addReport.StartRunFunction = (f, b) =>
+            addReport.SetStartRunFunction((f, b) =>
             {
                 SetLog(string.Format(@"写计划报表数据到库"));
                 var data = getReport.Data as List<PlanKsReport>;
@@ -280,7 +280,7 @@ namespace QuaveNor.Kuaishou
                     getReport.ObjTag = objTag;
                     getReport.SetStart(true);
                 }
-            };
+            });
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IEnumerable<PlanKsReport> GetPlanReport(Auth auth, DownReport down, Progress getReport)
@@ -309,15 +309,15 @@ namespace QuaveNor.Kuaishou
             progressGroup.SetChild(getReport, addReport);
 
             //增加动作具体内容
-            progressGroup.StartRunFunction = (f, b) =>
+            progressGroup.SetStartRunFunction((f, b) =>
             {
                 getReport.Run(false);
-            };
+            });
             //获取推广组
-            getReport.StartRunFunction = (f, b) => { GetGroupReport(Auth.GetAuthShort(auth), down, getReport); };
+            getReport.SetStartRunFunction((f, b) => { GetGroupReport(Auth.GetAuthShort(auth), down, getReport); });
 
             //推广组数据入库
-            addReport.StartRunFunction = (f, b) =>
+            addReport.SetStartRunFunction((f, b) =>
             {
                 SetLog(string.Format(@"写推广组报表数据到库"));
                 var data = getReport.Data as List<GroupKsReport>;
@@ -334,7 +334,7 @@ namespace QuaveNor.Kuaishou
                     getReport.ObjTag = objTag;
                     getReport.SetStart(true);
                 }
-            };
+            });
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private IEnumerable<GroupKsReport> GetGroupReport(Auth auth, DownReport down, Progress getReport)
@@ -364,12 +364,12 @@ namespace QuaveNor.Kuaishou
             progressGroup.SetChild(getReport, addReport);
 
             //增加动作具体内容
-            progressGroup.StartRunFunction = (f, b) => { getReport.Run(false); };
+            progressGroup.SetStartRunFunction((f, b) => { getReport.Run(false); });
             //获取创意
-            getReport.StartRunFunction = (f, b) => { GetIdeaReport(Auth.GetAuthShort(auth), down, getReport); };
+            getReport.SetStartRunFunction((f, b) => { GetIdeaReport(Auth.GetAuthShort(auth), down, getReport); });
 
             //创意数据入库
-            addReport.StartRunFunction = (f, b) =>
+            addReport.SetStartRunFunction((f, b) =>
             {
                 SetLog(string.Format(@"写创意报表数据到库"));
                 var data = getReport.Data as List<IdeaKsReport>;
@@ -386,7 +386,7 @@ namespace QuaveNor.Kuaishou
                     getReport.ObjTag = objTag;
                     getReport.SetStart(true);
                 }
-            };
+            });
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -417,12 +417,12 @@ namespace QuaveNor.Kuaishou
             progressGroup.SetChild(getReport, addReport);
 
             //增加动作具体内容
-            progressGroup.StartRunFunction = (f, b) => { getReport.Run(false); };
+            progressGroup.SetStartRunFunction((f, b) => { getReport.Run(false); });
             //获取创意
-            getReport.StartRunFunction = (f, b) => { GetAdvIdeaReport(Auth.GetAuthShort(auth), down, getReport); };
+            getReport.SetStartRunFunction((f, b) => { GetAdvIdeaReport(Auth.GetAuthShort(auth), down, getReport); });
 
             //创意数据入库
-            addReport.StartRunFunction = (f, b) =>
+            addReport.SetStartRunFunction((f, b) =>
             {
                 SetLog(string.Format(@"写原创创意曝光报表数据到库"));
                 var data = getReport.Data as List<AdvIdeaKsReport>;
@@ -439,7 +439,7 @@ namespace QuaveNor.Kuaishou
                     getReport.ObjTag = objTag;
                     getReport.SetStart(true);
                 }
-            };
+            });
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

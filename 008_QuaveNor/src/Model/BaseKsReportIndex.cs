@@ -160,6 +160,16 @@ namespace QuaveNor.Model {
 
       internal volatile int Column75;
 
+      // The id columns the 008 Kuaishou report file download logs for each row (Download.cs);
+      // each starts at -1, as the columns do.
+      internal volatile int AccountId = -1;
+
+      internal volatile int CampaignId = -1;
+
+      internal volatile int AdgroupId = -1;
+
+      internal volatile int CreativeId = -1;
+
       /// <summary>
       /// Each field is set to -1 one by one, since 0 would mean the first column; a field added
       /// without a line here would start at 0 and look found.
