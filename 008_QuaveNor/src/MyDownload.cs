@@ -21,7 +21,7 @@ namespace QuaveNor
             PlatDownloads[(int) EPlatform.Velsalix] = new Velsalix.Download();
             PlatDownloads[(int) EPlatform.Sogou] = new Sogou.Download();
             PlatDownloads[(int) EPlatform.Tencent] = new Tencent.Download();
-            PlatDownloads[(int) EPlatform.Huichuan] = new Lanmenia.Download();
+            PlatDownloads[(int) EPlatform.Huichuan] = new Feed.Lanmenia.Download();
             PlatDownloads[(int) EPlatform.Toutiao] = new Toutiao.Download();
             PlatDownloads[(int) EPlatform.Kuaishou] = new Kuaishou.Download();
             PlatDownloads[(int) EPlatform.Feed] = new Baidu.Feed.Download();
@@ -831,11 +831,11 @@ namespace QuaveNor
             if (a.Plat == EPlatform.Huichuan)
             {
                 // The as-cast relies on the Huichuan slot of PlatDownloads holding a
-                // Lanmenia.Download (the HuiChuan downloader), which the static constructor assigns.
+                // Feed.Lanmenia.Download (the HuiChuan downloader), which the static constructor assigns.
                 if (b.Compare(EReportType.OcpcPaid))
                 {
                     List<IProgress> ocpcPaids = Report.RouDowmReport(a, d[EReportType.OcpcPaid], EReportType.OcpcPaid,
-                        (PlatDownloads[(int) a.Plat] as Lanmenia.Download).DownloadOcpcPaidReport);
+                        (PlatDownloads[(int) a.Plat] as Feed.Lanmenia.Download).DownloadOcpcPaidReport);
                     if (ocpcPaids.Count > 0)
                     {
                         // OCPC and AdvProgramIdea steps only record the date range; they run no
@@ -872,7 +872,7 @@ namespace QuaveNor
                 {
                     List<IProgress> ocpcPayCosts = Report.RouDowmReport(a, d[EReportType.OcpcPayCost],
                         EReportType.OcpcPayCost,
-                        (PlatDownloads[(int) a.Plat] as Lanmenia.Download).DownloadOcpcPayAccountReport);
+                        (PlatDownloads[(int) a.Plat] as Feed.Lanmenia.Download).DownloadOcpcPayAccountReport);
                     if (ocpcPayCosts.Count > 0)
                     {
                         var tOcpcPayCost = new Progress(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(137018),
@@ -1321,7 +1321,7 @@ namespace QuaveNor
             if (a.Plat == EPlatform.Huichuan)
             {
                 List<IProgress> tOcpcPaids = Report.RouDowmReport(a, d[EReportType.OcpcPaid],
-                    EReportType.OcpcPaid, (PlatDownloads[(int) a.Plat] as Lanmenia.Download).DownloadOcpcPaidReport);
+                    EReportType.OcpcPaid, (PlatDownloads[(int) a.Plat] as Feed.Lanmenia.Download).DownloadOcpcPaidReport);
                 if (tOcpcPaids.Count > 0)
                 {
                     var t1 = new Progress(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(136970), delegate
@@ -1351,7 +1351,7 @@ namespace QuaveNor
                 
                 List<IProgress> tOcpcPayCosts = Report.RouDowmReport(a, d[EReportType.OcpcPayCost],
                     EReportType.OcpcPayCost,
-                    (PlatDownloads[(int) a.Plat] as Lanmenia.Download).DownloadOcpcPayAccountReport);
+                    (PlatDownloads[(int) a.Plat] as Feed.Lanmenia.Download).DownloadOcpcPayAccountReport);
                 if (tOcpcPayCosts.Count > 0)
                 {
                     var t1 = new Progress(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(137018), delegate

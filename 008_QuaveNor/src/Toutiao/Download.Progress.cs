@@ -39,8 +39,6 @@ namespace QuaveNor.Toutiao
 
             public object Result { get; set; }
 
-            public object Data { get; set; }
-
             public Exception Exception { get; set; }
 
             public int MaxCount { get; set; }
