@@ -81,6 +81,16 @@ namespace Prilarix.KuaiShou
         创意组件视频 = 24,
         [AttachBinderData("创意组件翻牌标题")]
         创意组件翻牌标题 = 25,
+        // The material column types 036 ColumnConfig.SetCurrentType switches on, numbered after the last member.
+        Video = 26,
+        PhotoCrowd = 27,
+        PhotoInfo = 28,
+        VideoInfo = 29,
+        VideoYGH = 30,
+        PhotoYGH = 31,
+        CopyPhoto = 32,
+        Playable = 33,
+        KwaiEffective = 34,
     }
 
     /// <summary>
@@ -204,6 +214,16 @@ namespace Prilarix.KuaiShou
         AccountTask = 20,
         PlanTask = 21,
         CreativeTask = 22,
+        // The material column sets 036 ColumnConfig names (InitComboBox, SetCurrentType), numbered after the last member.
+        MAT_VIDEO = 23,
+        MAT_IMAGE = 24,
+        MAT_PHOT_INFO = 25,
+        VID_PHOT_INFO = 26,
+        MAT_VIDEO_YGH = 27,
+        MAT_IMAGE_YGH = 28,
+        MAT_IMAGE_ADD = 29,
+        MAT_VIDEO_PLAY = 30,
+        KwaiEffective = 31,
     }
 
     /// <summary>

@@ -13,6 +13,7 @@ using static QuaveNor.Ellanix.V4.Report;
 using Prilarix.Data.V3.Ellanix;
 // The report settings (Get/SetReportSetEvent) stand on the Ellanix DataManager.
 using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using ShellMessageBox = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -19,6 +19,8 @@ public partial class ColumnConfig : Prilarix.KuaiShou.Client.Controls.UserContro
     /// </summary>
     public Result<string> Result { get; set; } = new Result<string>();
 
+    private static log4net.ILog logger => Program.logger;
+
     /// <summary>
     /// isReport is passed straight to InitComboBox, where true drops the material entries and false
     /// drops the in-progress "_ING" entries.
@@ -122,6 +124,10 @@ public partial class ColumnConfig : Prilarix.KuaiShou.Client.Controls.UserContro
     public void SetValue(string value)
     {
     }
+
+    // The forms 036 MainControl (report column set) and ReportControl (task columns) call.
+    internal void SetEMateriayType(ELocalMateriayType aType) => SetCurrentType(aType);
+    internal void InitShowColumnList(ELocalMateriayType? aType) => SetCurrentType(aType);
 
     /// <summary>
     /// 聚合页调用此控制列。确定当前设置那一列
