@@ -35,6 +35,11 @@ namespace Prilarix.ExControl
         public static event Action<int> AuthFailCountChanged;
 
         /// <summary>
+        /// 重新登录后: set by 036 MainControl (one handler); called once re-authorized accounts are sent.
+        /// </summary>
+        public static Action ClickLoginAgaingEvent;
+
+        /// <summary>
         /// A duplicate account is not added again, but the count event still fires with the
         /// unchanged count.
         /// </summary>
@@ -96,6 +101,7 @@ namespace Prilarix.ExControl
                         // Cleared after sending so the same accounts are not sent again when the
                         // next popup closes.
                         RemoveAuthFailCache.Clear();
+                        ClickLoginAgaingEvent?.Invoke();
                     }
                     AuthFailOpend = false;
                 });
