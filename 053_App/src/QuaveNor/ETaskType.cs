@@ -38,6 +38,9 @@ namespace QuaveNor
         // Account data downloads: the HuiChuan client's MainControl.RefreshTreeAfterTask skips them.
         Download = 5,
 
+        // 036 MainControl's report-extraction tasks (it refreshes nothing after them): the report task.
+        提取报表 = Report,
+
         // A finished upload asking for its account's data to be refreshed: 033 UploadWindow.UploadComplate.
         刷新数据 = 6,
 
