@@ -136,5 +136,7 @@ namespace Prilarix.Common
     Template = 巨量引擎,
     // 013 ApplyForATrial: the Baidu feed editor's product, XL_Edit_BaiduFeed.
     ProductFeedBaidu = XL_Edit_BaiduFeed,
+    // 036 MainControl (EProductType.移动端, its drawer without a top margin): a start mode no file sets; numbered after XiaoluSogouSEMAuto.
+    移动端 = 1011,
   }
 }
