@@ -670,6 +670,9 @@ namespace Prilarix.KuaiShou.Client.Controls
 
         #region ColumnConfigurationWindow方法
 
+        // The form 036 MainControl calls after a column setup is saved.
+        internal void RefreshParentType() => ReplaceColumnList();
+
         /// <summary>
         /// 替换列表
         /// </summary>

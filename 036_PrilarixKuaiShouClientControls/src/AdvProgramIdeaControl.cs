@@ -416,6 +416,11 @@ namespace Prilarix.KuaiShou.Client.Controls
             AppHelper.SaveColumnConfig(ColumnConfigEnum.程序化创意ID, JwDataGrid_Idea.Columns);
         }
 
+        // The form 036 MainControl calls after a column setup is saved.
+        internal void RefreshParentType() => ResetColumns();
+        // The form 036 MainControl calls after a programmatic group's name is clicked.
+        internal void SimulateOpenGroupDetail(KeyValueItem change) => ChangeAccountIdCause(change);
+
         /// <summary>
         /// 修改列
         /// </summary>

@@ -218,6 +218,9 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
         }
 
+        // 点击查询: the form 036 MainControl calls after a column setup, as a click on the look-report button.
+        internal void ClickSearch() => JwButton_LookReport_Click(JwButton_LookReport, new RoutedEventArgs());
+
         private void JwButton_LookReport_Click(object sender, RoutedEventArgs e)
         {
             try

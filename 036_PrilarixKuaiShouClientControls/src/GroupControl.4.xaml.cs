@@ -234,6 +234,9 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// 刷新子分组
         /// </summary>
         /// <param name="group"></param>
+        // The form 036 MainControl calls after a plan name is clicked.
+        internal void SimulateOpenGroupDetail(KeyValueItem group) => FreshAttachGroup(group);
+
         internal void FreshAttachGroup(KeyValueItem group)
         {
             try

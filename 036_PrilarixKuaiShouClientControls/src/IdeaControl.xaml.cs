@@ -133,6 +133,10 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
         }
 
+        // The forms 036 MainControl calls: after a column setup is saved, and after a group name is clicked.
+        internal void RefreshParentType() => ResetDataGrid();
+        internal void SimulateOpenGroupDetail(KeyValueItem item) => FilterByCampaignId(item);
+
         internal void ResetDataGrid()
         {
             try

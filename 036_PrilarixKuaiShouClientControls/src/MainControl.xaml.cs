@@ -21,6 +21,11 @@ using Prilarix.KuaiShou.Client.Controls.Download;
 using Prilarix.KuaiShou.Model;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+// EPlatform, User: the account's platform (Prilarix.Common, as AccItem.Plat) and the V4 user (OrgId);
+// EProductType: the start modes of AppConfig.StartProductType.
+using EPlatform = Prilarix.Common.EPlatform;
+using User = QuaveNor.Ellanix.V4.User;
+using EProductType = Prilarix.Common.EProduct;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -453,7 +458,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             try
             {
-                ShellWindow.PopupShowDialog(ConstCode.Constant023057, new ModuleSystemSet(), Application.Current.MainWindow);
+                Prilarix.QianChuan.Client.Controls.ShellWindow.PopupShowDialog(ConstCode.Constant023057, new Prilarix.QianChuan.Client.Controls.ModuleSystemSet(), Application.Current.MainWindow);
             }
             catch (Exception ex)
             {
@@ -485,7 +490,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         private void Control_Plan_RefreshPlanStatusEvent(SelectedIndex<long> indexs, bool isCanPlay)
         {
             // indexs is not null-checked; a null argument throws here, outside any try block.
-            long[] keys = indexs.keys;
+            List<long> keys = indexs.keys;
             foreach (var key in keys)
             {
                 //获取该plan对应的树假数据节点

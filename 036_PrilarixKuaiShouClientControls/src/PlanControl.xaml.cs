@@ -284,6 +284,9 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
         }
 
+        // The form 036 MainControl calls after a column setup is saved.
+        internal void RefreshParentType() => ResetColumn();
+
         /// <summary>
         /// 当用户更改了表头的时候，触发的动作
         /// </summary>

@@ -525,6 +525,9 @@ namespace Prilarix.KuaiShou.Client.Controls
             return modulePause.Result.Fail("出现错误");
         }
 
+        // The form 036 MainControl calls after a column setup is saved.
+        internal void RefreshParentType() => ResetGridColumns();
+
         /// <summary>
         /// 列设置后刷新
         /// </summary>
