@@ -52,7 +52,9 @@ namespace QuaveNor.Feed.Kuaishou
     {
         AppIcon,
         FeedCover,
-        StickyNoteMaterial
+        StickyNoteMaterial,
+        // 036 UploadImageToAcc's upload type (square images of 540 px and more); no value shown, numbered after the last member.
+        Profile = 3,
     }
 
     /// <summary>
@@ -153,7 +155,10 @@ namespace QuaveNor.Feed.Kuaishou
         FeedVerticalVideo,
         FeedHorizontalVideo,
         BackPatchVerticalVideo,
-        BackPatchHorizontalVideo
+        BackPatchHorizontalVideo,
+        // 036 UploadVideoToAcc's names of the feed video orientations.
+        Vertical = FeedVerticalVideo,
+        Horizontal = FeedHorizontalVideo,
     }
 
     /// <summary>

@@ -34,5 +34,8 @@ namespace QuaveNor
         Mp4 = 5,
         ThreeGp = 6,
         Unknown = None,
+        // 036 VideoControl's names of the two orientations (width above height is horizontal).
+        Horizontal = Format_16_9,
+        Vertical = Format_9_16,
     }
 }
