@@ -307,6 +307,12 @@ namespace Prilarix.KuaiShou.Client.Controls
             SetButton(button, visibility: Visibility.Visible, text, null, null);
         }
 
+        // The form the upload popups call (ExecButton: whether the button can be clicked, null keeps it).
+        public void SetButton(ButtonType button, Visibility visibility, bool? ExecButton)
+        {
+            SetButton(button, visibility, "", null, ExecButton);
+        }
+
         /// <summary>
         /// 设置按钮静态扩展
         /// </summary>
