@@ -15,6 +15,9 @@ using System.Windows;
 using System.Windows.Controls;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// The Kuaishou image of 008 (as Image.ImageList answers it); EResult is the popup's ResultState.
+using ImageFileInfo = QuaveNor.Kuaishou.Model.ImageFileInfo;
+using EResult = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -134,7 +137,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 progress.ProgressCallback += this.OnProgressCallback;
                 progress.CompleteCallback += this.CompletedCallback;
                 // Download tasks for every chosen account are added to the group before it starts.
-                Download.DownloadImage(aAccIds.ToArray(), progress);
+                QuaveNor.Kuaishou.Download.DownloadImage(aAccIds.ToArray(), progress);
                 progress.RunAsync();
             }
             catch (Exception ex)

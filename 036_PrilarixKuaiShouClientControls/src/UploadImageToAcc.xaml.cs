@@ -5,7 +5,9 @@ using Prilarix.KuaiShou.Client.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;
-using QuaveNor.Ellanix.V4.Account.Module;
+// DataManager: the client data's (open paths); LogManager: the client's LogHelper (Error(message, ex)).
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using LogManager = Prilarix.KuaiShou.Client.LogHelper;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -13,6 +13,10 @@ using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;
 using log4net;
+// DataManager, Config: the client data's (open paths) and the SDK's (material folders); EPlatform of Prilarix.Common.
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
 
 
 namespace Prilarix.KuaiShou.Client.Controls

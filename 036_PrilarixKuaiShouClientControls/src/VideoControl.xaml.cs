@@ -16,6 +16,10 @@ using System.IO;
 using System.Threading;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// The Kuaishou video of 008 (as Video.VideoList answers it); Log is the client's LogHelper.
+using VideoFileInfo = QuaveNor.Kuaishou.Model.VideoFileInfo;
+using Log = Prilarix.KuaiShou.Client.LogHelper;
+using DelegateCommand = Prilarix.Control.Tools.DelegateCommand;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -115,7 +119,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
             ShellWindow.PopupShowDialog("选择账号", commonSelectPlatAccount, System.Windows.Window.GetWindow(this));
             // Nothing is downloaded when the dialog is cancelled or returns no accounts.
-            if (commonSelectPlatAccount.Result.State == EStatus.Ok && commonSelectPlatAccount.Result.Data != null && commonSelectPlatAccount.Result.Data != null
+            if (commonSelectPlatAccount.Result.State == ResultState.Success && commonSelectPlatAccount.Result.Data != null && commonSelectPlatAccount.Result.Data != null
                 && commonSelectPlatAccount.Result.Data.Count > 0)
             {
                 List<Int64> accIds = new List<Int64>();
@@ -167,7 +171,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 ProgressGroup progressGroup = new ProgressGroup("视频下载", Array.Empty<IProgress>());
                 progressGroup.ProgressCallback += ProgressGroup_Video_ProgressCallback;
                 progressGroup.CompleteCallback += ProgressGroup_Video_CompleteCallback;
-                Download.DownloadVideo(accIds.ToArray(), progressGroup);
+                QuaveNor.Kuaishou.Download.DownloadVideo(accIds.ToArray(), progressGroup);
                 progressGroup.RunAsync();
 
             }

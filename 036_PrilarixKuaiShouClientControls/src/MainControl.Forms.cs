@@ -1,0 +1,14 @@
+// The accounts selected in the left tree, under the names the upload popups read them
+// (UploadImageToAcc: SelectAccIds; UploadVideoToAcc: its hidden name): MainControl's tree filter.
+using System.Collections.Generic;
+using Prilarix.KuaiShou.Model;
+
+namespace Prilarix.KuaiShou.Client.Controls
+{
+    public partial class MainControl
+    {
+        internal List<MLeftTreeFilter> SelectAccIds => m_LeftTreeFilter;
+
+        internal List<MLeftTreeFilter> cSuBfA4tKc => m_LeftTreeFilter;
+    }
+}

@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Prilarix.Common;
+using Prilarix.ExControl;
+using Prilarix.Control;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Threading;
+
+// The KuaiShou client's upload grid, which no part holds: written from its callers (UploadImageToAcc,
+// UploadVideoToAcc: ToUploadMaterial, ToUpload, WholeUpdate, ExGridMem_Material, Whole_Button) in the
+// form of the other clients' UploadMaterialToAcc (039, 013).
+namespace Prilarix.KuaiShou.Client.Controls
+{
+    public partial class UploadMaterialToAcc : UserControl
+    {
+        public UploadMaterialToAcc()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 重新上传
+        /// </summary>
+        private void JwButton_Click(object a, RoutedEventArgs b)
+        {
+            try
+            {
+                // The Tag is bound to the row item, so a button from another source or a row
+                // without an item is ignored.
+                JwButton btn = a as JwButton;
+                if (btn == null) return;
+                MUploadMaterialToAccItem _MaterialItem = btn.Tag as MUploadMaterialToAccItem;
+                if (_MaterialItem == null) return;
+                // The button stays disabled until the retry finishes, so one row cannot be retried
+                // twice at once.
+                btn.IsEnabled = false;
+                // Status 0 shows "上传中" and hides the retry button before the background upload
+                // starts.
+                _MaterialItem.Status = 0;
+                Task.Run(() =>
+                {
+                    // Counting before and after the upload moves this row from failed to in
+                    // progress, then to its final state.
+                    Panduan();
+                    ToUpload11(_MaterialItem);
+                    Panduan();
+                    InvokeHelper.Invoke(() =>
+                    {
+                        btn.IsEnabled = true;
+                    }, this);
+                }).ConfigureAwait(false);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("重新上传 JwButton_Click 错误", ex);
+            }
+        }
+
+        /// <summary>
+        /// 一键上传: retries the rows the caller passes (its failed ones), each on its own task.
+        /// </summary>
+        public void WholeUpdate(List<MUploadMaterialToAccItem> aItems)
+        {
+            try
+            {
+                Panduan();
+                foreach (MUploadMaterialToAccItem item in aItems)
+                {
+                    Task.Run((() =>
+                    {
+                        item.Status = 0;
+                        Panduan();
+                        ToUpload11(item);
+                        Panduan();
+                    })).ConfigureAwait(false);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("重新上传（全部） WholeUpdate 错误", ex);
+            }
+        }
+
+        /// <summary>
+        /// Supplied by the host screen. It returns a Result whose failure carries at least one
+        /// Fails entry, whose message is shown in the row.
+        /// </summary>
+        public Func<MUploadMaterialToAccItem, Result<object>> ToUploadMaterial { get; set; }
+
+        /// <summary>
+        /// 只上传单个
+        /// </summary>
+        
+        private void ToUpload11(MUploadMaterialToAccItem a)
+        {
+            try
+            {
+                
+                //1:成功；2：失败
+                
+                Result<object> _Result = new Result<object>() { State = ResultState.Fail };
+                // With no upload function set, every item fails with "不支持的素材来源".
+                if (ToUploadMaterial != null)
+                {
+                    _Result = ToUploadMaterial(a);
+                }
+                else
+                {
+                    _Result.Fail("不支持的素材来源");
+                }
+                
+                // The row is looked up again by key, so a result for an item no longer in the
+                // grid, for example after ToUpload cleared it, is dropped.
+                MUploadMaterialToAccItem _DataItem = ExGridMem_Material.GetData<MUploadMaterialToAccItem>(a.GetKey());
+                if (_DataItem == null) return;
+                InvokeHelper.Invoke(() =>
+                {
+                    // Anything other than Success is treated as a failure, and the first failure
+                    // message becomes the row text.
+                    if (_Result.State == ResultState.Success)
+                    {
+                        _DataItem.Status = 1;
+                    }
+                    else
+                    {
+                        _DataItem.Status = 2;
+                        _DataItem.Error = _Result.Fails[0].Message;
+                    }
+                }, this);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("ToUpload11 错误", ex);
+            }
+        }
+        /// <summary>
+        /// 上传
+        /// </summary>
+        public void ToUpload(List<MUploadMaterialToAccItem> aUploadList)
+        {
+            try
+            {
+                // The grid is emptied even for a null or empty list, so the previous batch never
+                // stays on screen.
+                ExGridMem_Material.ClearDataSource();
+                if (aUploadList != null && aUploadList.Count > 0)
+                {
+                    ExGridMem_Material.SetDataSource(aUploadList);
+                    List<Task> _TaskList = new List<Task>();
+                    foreach (MUploadMaterialToAccItem item in aUploadList)
+                    {
+                        // One task per item; every upload starts at once with no limit on
+                        // concurrency.
+                        _TaskList.Add(Task.Run(() =>
+                        {
+                            ToUpload11(item);
+                            // The counts are refreshed after each item, so the summary updates as
+                            // uploads finish rather than only at the end.
+                            Panduan();
+                        }));
+                    }
+                    
+                    // This blocks the calling thread until every upload finishes. Exceptions
+                    // inside ToUpload11 are logged there, so WaitAll only sees ones from Panduan.
+                    Task.WaitAll(_TaskList.ToArray());
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("上传 ToUpload 错误", ex);
+            }
+        }
+
+        /// <summary>
+        /// Recounts the whole grid and refreshes the summary. It can be called from any thread,
+        /// because the UI work is marshalled through InvokeHelper.
+        /// </summary>
+        public void Panduan()
+        {
+            try
+            {
+                int scount = 0;
+                int ecount = 0;
+                var dataSource = ExGridMem_Material.ItemsSource;
+                int sumcount = dataSource.Count();
+                
+                foreach (MUploadMaterialToAccItem item in dataSource)
+                {
+                    if (item.Status == 1)
+                    {
+                        scount++;
+                    }
+                    else if (item.Status == 2)
+                    {
+                        ecount++;
+                    }
+                }
+                InvokeHelper.Invoke(() =>
+                {
+                    
+                    StackPanel_Left.Visibility = Visibility.Visible;
+                    JwLabel_Sum.Content = sumcount;
+                    JwLabel_Yes.Content = scount;
+                    JwLabel_Lose.Content = ecount;
+                    // In progress is whatever is neither succeeded nor failed: 10 total, 6
+                    // succeeded and 1 failed gives 3.
+                    JwLabel_Uploading.Content = sumcount - scount - ecount;
+                    // The "retry all" button is shown only while at least one row has failed.
+                    if (ecount == 0)
+                    {
+                        StackPanel_Right.Visibility = Visibility.Hidden;
+                    }
+                    else
+                    {
+                        StackPanel_Right.Visibility = Visibility.Visible;
+                    }
+                });
+                
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Log.Error("上传 ToUpload 错误", ex);
+            }
+        }
+    }
+}
