@@ -17,6 +17,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.KuaiShou.Helper;
+// EResultState: the popups' result state (036 ResultState).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using AppHelper = Prilarix.KuaiShou.Client.Common.ClientHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -19,6 +19,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.KuaiShou.Helper;
 using EPlatform = Prilarix.Common.EPlatform;
+// EResultState: the popups' result state (036 ResultState).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -33,6 +33,8 @@ using Prilarix.KuaiShou.Helper;
 using PlanList = QuaveNor.Feed.Kuaishou.Model.PlanList;
 using GroupList = QuaveNor.Feed.Kuaishou.Model.GroupList;
 using EPlatform = Prilarix.Common.EPlatform;
+// EResultState: the popups' result state (036 ResultState).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -24,5 +24,11 @@ namespace Prilarix.KuaiShou.Client.Controls
 		/// 取消
 		/// </summary>
 		Cancel,
+
+		// The grids' names of success (as EResultState: Successful, FinishSucceed, Ok, 成功).
+		Successful = Success,
+		FinishSucceed = Success,
+		Ok = Success,
+		成功 = Success,
 	}
 }

@@ -44,6 +44,27 @@ namespace Prilarix.KuaiShou.Client.Common
         /// </summary>
         static ClientHelper() { SelectKey = "selectkey"; TaskDispatcher = new DispatchTask(10); }
 
+        // The forms the grids call (IdeaControl: EventAction/EventActions/EventCopy/SaveColumnConfig;
+        // AdvProgramIdeaControl through AppHelper: PlatformExec/HasPermission), handing on to the runs below.
+        internal static Prilarix.KuaiShou.Client.Controls.IResult EventAction<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+            => RunPerAccount(funcGetKeys, action, title, option);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult EventActions<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = "发布数据")
+            => RunQueued(funcGetKeys, action, title);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult EventCopy<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<long, T, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+            => RunPerKey(funcGetKeys, action, title, option);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult PlatformExec<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+            => RunPerAccount(funcGetKeys, action, title, option);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult PlatformExec<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = "发布数据")
+            => RunQueued(funcGetKeys, action, title);
+
+        internal static bool HasPermission(EPermissionOper operation) => CheckPermission(operation);
+
+        public static void SaveColumnConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => DelaySaveColumnConfig(configType, columns);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Prilarix.KuaiShou.Client.Controls.IResult RunPerAccount<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
         {
