@@ -27,6 +27,15 @@ namespace Prilarix.KuaiShou.Client.Controls
     /// </summary>
     public partial class GroupControl: MainControlContent
     {
+        // The fields the pieces share under their hidden names (RULINGS 1), written from their uses:
+        // the grid's settings key, its search cache, the ClickGroupNameEvent handlers, the
+        // advanced-search columns and the column groups fixed for this grid.
+        private string i66hqqNA5W;
+        private SearchCache rjhhDJDQKS;
+        private Action<long, KeyValueItem> CwRhIg3eYS;
+        private static List<MSearchColumnType> zh3hEPkrAr;
+        private static List<ColumnConfigEnum> sxOhboH6VU;
+
         #region 事件
         public event Action<long, KeyValueItem> ClickGroupNameEvent
         {

@@ -11,6 +11,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Prilarix.KuaiShou.Helper;
+// UIHelper: the client's ClientHelper runs; EActionState: the popups' result state (036 ResultState).
+using UIHelper = Prilarix.KuaiShou.Client.Common.ClientHelper;
+using EActionState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

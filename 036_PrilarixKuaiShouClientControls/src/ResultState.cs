@@ -30,5 +30,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 		FinishSucceed = Success,
 		Ok = Success,
 		成功 = Success,
+		// GroupControl's name of it (as EActionState).
+		Succeed = Success,
 	}
 }

@@ -63,6 +63,12 @@ namespace Prilarix.KuaiShou.Client.Common
 
         internal static bool HasPermission(EPermissionOper operation) => CheckPermission(operation);
 
+        // GroupControl's names of the same (through UIHelper): RunWithProgress, CheckUserPermission.
+        internal static Prilarix.KuaiShou.Client.Controls.IResult RunWithProgress<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+            => RunPerAccount(funcGetKeys, action, title, option);
+
+        internal static bool CheckUserPermission(EPermissionOper operation) => CheckPermission(operation);
+
         public static void SaveColumnConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => DelaySaveColumnConfig(configType, columns);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
