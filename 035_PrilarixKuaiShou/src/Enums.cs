@@ -244,6 +244,8 @@ namespace Prilarix.KuaiShou
         批量操作 = 6,
         // The 036 screens' click categories (Account/Plan/Idea/AdvProgramIdea/LeftGuide/Report controls).
         DATA_Function = 快手投放助手_功能,
+        // 036 GroupControl's batch edits track their function clicks under the same code.
+        ClickFunctionKs = 快手投放助手_功能,
         Button = 7,
         BtnClick = Button,
         MenuVideo = 8,

@@ -412,6 +412,9 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
         #endregion
 
+        // The name the batch edits of GroupControl.3 pass to their runs.
+        private List<SelectedIndex<long>> GetSelectedIndexes() => GetSelectItem();
+
         /// <summary>
         /// 获取选中ids
         /// </summary>
