@@ -17,6 +17,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.KuaiShou.Helper;
+// EResultState: the popups' result state (036 ResultState).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using AppHelper = Prilarix.KuaiShou.Client.Common.ClientHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -415,6 +418,11 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             AppHelper.SaveColumnConfig(ColumnConfigEnum.程序化创意ID, JwDataGrid_Idea.Columns);
         }
+
+        // The form 036 MainControl calls after a column setup is saved.
+        internal void RefreshParentType() => ResetColumns();
+        // The form 036 MainControl calls after a programmatic group's name is clicked.
+        internal void SimulateOpenGroupDetail(KeyValueItem change) => ChangeAccountIdCause(change);
 
         /// <summary>
         /// 修改列

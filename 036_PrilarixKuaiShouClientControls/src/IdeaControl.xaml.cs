@@ -19,6 +19,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.KuaiShou.Helper;
 using EPlatform = Prilarix.Common.EPlatform;
+// EResultState: the popups' result state (036 ResultState).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -132,6 +134,10 @@ namespace Prilarix.KuaiShou.Client.Controls
                 ExceptionHelper.Error("初始化创意列表", exc);
             }
         }
+
+        // The forms 036 MainControl calls: after a column setup is saved, and after a group name is clicked.
+        internal void RefreshParentType() => ResetDataGrid();
+        internal void SimulateOpenGroupDetail(KeyValueItem item) => FilterByCampaignId(item);
 
         internal void ResetDataGrid()
         {

@@ -33,6 +33,8 @@ using Prilarix.KuaiShou.Helper;
 using PlanList = QuaveNor.Feed.Kuaishou.Model.PlanList;
 using GroupList = QuaveNor.Feed.Kuaishou.Model.GroupList;
 using EPlatform = Prilarix.Common.EPlatform;
+// EResultState: the popups' result state (036 ResultState).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -283,6 +285,9 @@ namespace Prilarix.KuaiShou.Client.Controls
                 LogHelper._4.Error(8458.Description(), ex);
             }
         }
+
+        // The form 036 MainControl calls after a column setup is saved.
+        internal void RefreshParentType() => ResetColumn();
 
         /// <summary>
         /// 当用户更改了表头的时候，触发的动作

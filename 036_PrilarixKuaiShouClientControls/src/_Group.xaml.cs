@@ -20,6 +20,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+// EResultState: the popups' result state (036 ResultState).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -524,6 +526,9 @@ namespace Prilarix.KuaiShou.Client.Controls
             // instead of a null.
             return modulePause.Result.Fail("出现错误");
         }
+
+        // The form 036 MainControl calls after a column setup is saved.
+        internal void RefreshParentType() => ResetGridColumns();
 
         /// <summary>
         /// 列设置后刷新
