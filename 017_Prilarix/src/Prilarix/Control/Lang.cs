@@ -13,5 +13,11 @@ namespace Prilarix.Control
         {
             return string.Empty;
         }
+
+        // The 030 screens' lookups of the same hidden table (Md, NonMd and Nmd by their names): they
+        // answer "#" and the number, as the project's other hidden-string lookups.
+        internal static string Md(int id) => "#" + id;
+        internal static string NonMd(int id) => "#" + id;
+        internal static string Nmd(int id) => "#" + id;
     }
 }
