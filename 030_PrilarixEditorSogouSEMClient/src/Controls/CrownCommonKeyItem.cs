@@ -74,10 +74,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         public long accountid => base.DBIndex.ID;
         public string accountname => base[Account.AccountName]?.ToString() ?? "/";
         public long planid => ((object)base[PlanList.PlanId]).ToLong(0);
-        public string planname => base[PlanEditor.PlanName]?.ToString() ?? "/";
+        public string planname => base[PlanEditor.PlanName].ToString() ?? "/";
         public int tag => (int)base[CrownCommonKeyEditor.Tag];
         public long groupid => ((object)base[GroupEditor.GroupId]).ToLong(0);
-        public string groupname => base[GroupEditor.GroupName]?.ToString() ?? "/";
+        public string groupname => base[GroupEditor.GroupName].ToString() ?? "/";
         /// <summary>
         /// The creative id is the second key part, and 0 is used when it does not convert to a
         /// number.
@@ -110,83 +110,83 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         }
 
         public string pause => CommonTypeManager.GetPauseDesc(base[CrownCommonKeyEditor.Pause]);
-        public string encryptid => base[CrownCommonKeyEditor.EncryptId]?.ToString() ?? "/";
+        public string encryptid => base[CrownCommonKeyEditor.EncryptId].ToString() ?? "/";
 
         /// <summary>
         /// Every text and url field below shows "/" when its column is null, so empty cells in the
         /// grid stay visibly marked.
         /// </summary>
-        public string row1name => base[CrownCommonKeyEditor.Row1Name]?.ToString() ?? "/";
-        public string row1_1text => base[CrownCommonKeyEditor.Row1_1Text]?.ToString() ?? "/";
-        public string row1_1url => base[CrownCommonKeyEditor.Row1_1Url]?.ToString() ?? "/";
-        public string row1_2text => base[CrownCommonKeyEditor.Row1_2Text]?.ToString() ?? "/";
-        public string row1_2url => base[CrownCommonKeyEditor.Row1_2Url]?.ToString() ?? "/";
-        public string row1_3text => base[CrownCommonKeyEditor.Row1_3Text]?.ToString() ?? "/";
-        public string row1_3url => base[CrownCommonKeyEditor.Row1_3Url]?.ToString() ?? "/";
-        public string row1_4text => base[CrownCommonKeyEditor.Row1_4Text]?.ToString() ?? "/";
-        public string row1_4url => base[CrownCommonKeyEditor.Row1_4Url]?.ToString() ?? "/";
-        public string row1_5text => base[CrownCommonKeyEditor.Row1_5Text]?.ToString() ?? "/";
-        public string row1_5url => base[CrownCommonKeyEditor.Row1_5Url]?.ToString() ?? "/";
-        public string row1_6text => base[CrownCommonKeyEditor.Row1_6Text]?.ToString() ?? "/";
-        public string row1_6url => base[CrownCommonKeyEditor.Row1_6Url]?.ToString() ?? "/";
-        public string row1_7text => base[CrownCommonKeyEditor.Row1_7Text]?.ToString() ?? "/";
-        public string row1_7url => base[CrownCommonKeyEditor.Row1_7Url]?.ToString() ?? "/";
-        public string row1_8text => base[CrownCommonKeyEditor.Row1_8Text]?.ToString() ?? "/";
-        public string row1_8url => base[CrownCommonKeyEditor.Row1_8Url]?.ToString() ?? "/";
+        public string row1name => base[CrownCommonKeyEditor.Row1Name].ToString() ?? "/";
+        public string row1_1text => base[CrownCommonKeyEditor.Row1_1Text].ToString() ?? "/";
+        public string row1_1url => base[CrownCommonKeyEditor.Row1_1Url].ToString() ?? "/";
+        public string row1_2text => base[CrownCommonKeyEditor.Row1_2Text].ToString() ?? "/";
+        public string row1_2url => base[CrownCommonKeyEditor.Row1_2Url].ToString() ?? "/";
+        public string row1_3text => base[CrownCommonKeyEditor.Row1_3Text].ToString() ?? "/";
+        public string row1_3url => base[CrownCommonKeyEditor.Row1_3Url].ToString() ?? "/";
+        public string row1_4text => base[CrownCommonKeyEditor.Row1_4Text].ToString() ?? "/";
+        public string row1_4url => base[CrownCommonKeyEditor.Row1_4Url].ToString() ?? "/";
+        public string row1_5text => base[CrownCommonKeyEditor.Row1_5Text].ToString() ?? "/";
+        public string row1_5url => base[CrownCommonKeyEditor.Row1_5Url].ToString() ?? "/";
+        public string row1_6text => base[CrownCommonKeyEditor.Row1_6Text].ToString() ?? "/";
+        public string row1_6url => base[CrownCommonKeyEditor.Row1_6Url].ToString() ?? "/";
+        public string row1_7text => base[CrownCommonKeyEditor.Row1_7Text].ToString() ?? "/";
+        public string row1_7url => base[CrownCommonKeyEditor.Row1_7Url].ToString() ?? "/";
+        public string row1_8text => base[CrownCommonKeyEditor.Row1_8Text].ToString() ?? "/";
+        public string row1_8url => base[CrownCommonKeyEditor.Row1_8Url].ToString() ?? "/";
 
-        public string row2name => base[CrownCommonKeyEditor.Row2Name]?.ToString() ?? "/";
-        public string row2_1text => base[CrownCommonKeyEditor.Row2_1Text]?.ToString() ?? "/";
-        public string row2_1url => base[CrownCommonKeyEditor.Row2_1Url]?.ToString() ?? "/";
-        public string row2_2text => base[CrownCommonKeyEditor.Row2_2Text]?.ToString() ?? "/";
-        public string row2_2url => base[CrownCommonKeyEditor.Row2_2Url]?.ToString() ?? "/";
-        public string row2_3text => base[CrownCommonKeyEditor.Row2_3Text]?.ToString() ?? "/";
-        public string row2_3url => base[CrownCommonKeyEditor.Row2_3Url]?.ToString() ?? "/";
-        public string row2_4text => base[CrownCommonKeyEditor.Row2_4Text]?.ToString() ?? "/";
-        public string row2_4url => base[CrownCommonKeyEditor.Row2_4Url]?.ToString() ?? "/";
-        public string row2_5text => base[CrownCommonKeyEditor.Row2_5Text]?.ToString() ?? "/";
-        public string row2_5url => base[CrownCommonKeyEditor.Row2_5Url]?.ToString() ?? "/";
-        public string row2_6text => base[CrownCommonKeyEditor.Row2_6Text]?.ToString() ?? "/";
-        public string row2_6url => base[CrownCommonKeyEditor.Row2_6Url]?.ToString() ?? "/";
-        public string row2_7text => base[CrownCommonKeyEditor.Row2_7Text]?.ToString() ?? "/";
-        public string row2_7url => base[CrownCommonKeyEditor.Row2_7Url]?.ToString() ?? "/";
-        public string row2_8text => base[CrownCommonKeyEditor.Row2_8Text]?.ToString() ?? "/";
-        public string row2_8url => base[CrownCommonKeyEditor.Row2_8Url]?.ToString() ?? "/";
+        public string row2name => base[CrownCommonKeyEditor.Row2Name].ToString() ?? "/";
+        public string row2_1text => base[CrownCommonKeyEditor.Row2_1Text].ToString() ?? "/";
+        public string row2_1url => base[CrownCommonKeyEditor.Row2_1Url].ToString() ?? "/";
+        public string row2_2text => base[CrownCommonKeyEditor.Row2_2Text].ToString() ?? "/";
+        public string row2_2url => base[CrownCommonKeyEditor.Row2_2Url].ToString() ?? "/";
+        public string row2_3text => base[CrownCommonKeyEditor.Row2_3Text].ToString() ?? "/";
+        public string row2_3url => base[CrownCommonKeyEditor.Row2_3Url].ToString() ?? "/";
+        public string row2_4text => base[CrownCommonKeyEditor.Row2_4Text].ToString() ?? "/";
+        public string row2_4url => base[CrownCommonKeyEditor.Row2_4Url].ToString() ?? "/";
+        public string row2_5text => base[CrownCommonKeyEditor.Row2_5Text].ToString() ?? "/";
+        public string row2_5url => base[CrownCommonKeyEditor.Row2_5Url].ToString() ?? "/";
+        public string row2_6text => base[CrownCommonKeyEditor.Row2_6Text].ToString() ?? "/";
+        public string row2_6url => base[CrownCommonKeyEditor.Row2_6Url].ToString() ?? "/";
+        public string row2_7text => base[CrownCommonKeyEditor.Row2_7Text].ToString() ?? "/";
+        public string row2_7url => base[CrownCommonKeyEditor.Row2_7Url].ToString() ?? "/";
+        public string row2_8text => base[CrownCommonKeyEditor.Row2_8Text].ToString() ?? "/";
+        public string row2_8url => base[CrownCommonKeyEditor.Row2_8Url].ToString() ?? "/";
 
-        public string row3name => base[CrownCommonKeyEditor.Row3Name]?.ToString() ?? "/";
-        public string row3_1text => base[CrownCommonKeyEditor.Row3_1Text]?.ToString() ?? "/";
-        public string row3_1url => base[CrownCommonKeyEditor.Row3_1Url]?.ToString() ?? "/";
-        public string row3_2text => base[CrownCommonKeyEditor.Row3_2Text]?.ToString() ?? "/";
-        public string row3_2url => base[CrownCommonKeyEditor.Row3_2Url]?.ToString() ?? "/";
-        public string row3_3text => base[CrownCommonKeyEditor.Row3_3Text]?.ToString() ?? "/";
-        public string row3_3url => base[CrownCommonKeyEditor.Row3_3Url]?.ToString() ?? "/";
-        public string row3_4text => base[CrownCommonKeyEditor.Row3_4Text]?.ToString() ?? "/";
-        public string row3_4url => base[CrownCommonKeyEditor.Row3_4Url]?.ToString() ?? "/";
-        public string row3_5text => base[CrownCommonKeyEditor.Row3_5Text]?.ToString() ?? "/";
-        public string row3_5url => base[CrownCommonKeyEditor.Row3_5Url]?.ToString() ?? "/";
-        public string row3_6text => base[CrownCommonKeyEditor.Row3_6Text]?.ToString() ?? "/";
-        public string row3_6url => base[CrownCommonKeyEditor.Row3_6Url]?.ToString() ?? "/";
-        public string row3_7text => base[CrownCommonKeyEditor.Row3_7Text]?.ToString() ?? "/";
-        public string row3_7url => base[CrownCommonKeyEditor.Row3_7Url]?.ToString() ?? "/";
-        public string row3_8text => base[CrownCommonKeyEditor.Row3_8Text]?.ToString() ?? "/";
-        public string row3_8url => base[CrownCommonKeyEditor.Row3_8Url]?.ToString() ?? "/";
+        public string row3name => base[CrownCommonKeyEditor.Row3Name].ToString() ?? "/";
+        public string row3_1text => base[CrownCommonKeyEditor.Row3_1Text].ToString() ?? "/";
+        public string row3_1url => base[CrownCommonKeyEditor.Row3_1Url].ToString() ?? "/";
+        public string row3_2text => base[CrownCommonKeyEditor.Row3_2Text].ToString() ?? "/";
+        public string row3_2url => base[CrownCommonKeyEditor.Row3_2Url].ToString() ?? "/";
+        public string row3_3text => base[CrownCommonKeyEditor.Row3_3Text].ToString() ?? "/";
+        public string row3_3url => base[CrownCommonKeyEditor.Row3_3Url].ToString() ?? "/";
+        public string row3_4text => base[CrownCommonKeyEditor.Row3_4Text].ToString() ?? "/";
+        public string row3_4url => base[CrownCommonKeyEditor.Row3_4Url].ToString() ?? "/";
+        public string row3_5text => base[CrownCommonKeyEditor.Row3_5Text].ToString() ?? "/";
+        public string row3_5url => base[CrownCommonKeyEditor.Row3_5Url].ToString() ?? "/";
+        public string row3_6text => base[CrownCommonKeyEditor.Row3_6Text].ToString() ?? "/";
+        public string row3_6url => base[CrownCommonKeyEditor.Row3_6Url].ToString() ?? "/";
+        public string row3_7text => base[CrownCommonKeyEditor.Row3_7Text].ToString() ?? "/";
+        public string row3_7url => base[CrownCommonKeyEditor.Row3_7Url].ToString() ?? "/";
+        public string row3_8text => base[CrownCommonKeyEditor.Row3_8Text].ToString() ?? "/";
+        public string row3_8url => base[CrownCommonKeyEditor.Row3_8Url].ToString() ?? "/";
 
-        public string row4name => base[CrownCommonKeyEditor.Row4Name]?.ToString() ?? "/";
-        public string row4_1text => base[CrownCommonKeyEditor.Row4_1Text]?.ToString() ?? "/";
-        public string row4_1url => base[CrownCommonKeyEditor.Row4_1Url]?.ToString() ?? "/";
-        public string row4_2text => base[CrownCommonKeyEditor.Row4_2Text]?.ToString() ?? "/";
-        public string row4_2url => base[CrownCommonKeyEditor.Row4_2Url]?.ToString() ?? "/";
-        public string row4_3text => base[CrownCommonKeyEditor.Row4_3Text]?.ToString() ?? "/";
-        public string row4_3url => base[CrownCommonKeyEditor.Row4_3Url]?.ToString() ?? "/";
-        public string row4_4text => base[CrownCommonKeyEditor.Row4_4Text]?.ToString() ?? "/";
-        public string row4_4url => base[CrownCommonKeyEditor.Row4_4Url]?.ToString() ?? "/";
-        public string row4_5text => base[CrownCommonKeyEditor.Row4_5Text]?.ToString() ?? "/";
-        public string row4_5url => base[CrownCommonKeyEditor.Row4_5Url]?.ToString() ?? "/";
-        public string row4_6text => base[CrownCommonKeyEditor.Row4_6Text]?.ToString() ?? "/";
-        public string row4_6url => base[CrownCommonKeyEditor.Row4_6Url]?.ToString() ?? "/";
-        public string row4_7text => base[CrownCommonKeyEditor.Row4_7Text]?.ToString() ?? "/";
-        public string row4_7url => base[CrownCommonKeyEditor.Row4_7Url]?.ToString() ?? "/";
-        public string row4_8text => base[CrownCommonKeyEditor.Row4_8Text]?.ToString() ?? "/";
-        public string row4_8url => base[CrownCommonKeyEditor.Row4_8Url]?.ToString() ?? "/";
+        public string row4name => base[CrownCommonKeyEditor.Row4Name].ToString() ?? "/";
+        public string row4_1text => base[CrownCommonKeyEditor.Row4_1Text].ToString() ?? "/";
+        public string row4_1url => base[CrownCommonKeyEditor.Row4_1Url].ToString() ?? "/";
+        public string row4_2text => base[CrownCommonKeyEditor.Row4_2Text].ToString() ?? "/";
+        public string row4_2url => base[CrownCommonKeyEditor.Row4_2Url].ToString() ?? "/";
+        public string row4_3text => base[CrownCommonKeyEditor.Row4_3Text].ToString() ?? "/";
+        public string row4_3url => base[CrownCommonKeyEditor.Row4_3Url].ToString() ?? "/";
+        public string row4_4text => base[CrownCommonKeyEditor.Row4_4Text].ToString() ?? "/";
+        public string row4_4url => base[CrownCommonKeyEditor.Row4_4Url].ToString() ?? "/";
+        public string row4_5text => base[CrownCommonKeyEditor.Row4_5Text].ToString() ?? "/";
+        public string row4_5url => base[CrownCommonKeyEditor.Row4_5Url].ToString() ?? "/";
+        public string row4_6text => base[CrownCommonKeyEditor.Row4_6Text].ToString() ?? "/";
+        public string row4_6url => base[CrownCommonKeyEditor.Row4_6Url].ToString() ?? "/";
+        public string row4_7text => base[CrownCommonKeyEditor.Row4_7Text].ToString() ?? "/";
+        public string row4_7url => base[CrownCommonKeyEditor.Row4_7Url].ToString() ?? "/";
+        public string row4_8text => base[CrownCommonKeyEditor.Row4_8Text].ToString() ?? "/";
+        public string row4_8url => base[CrownCommonKeyEditor.Row4_8Url].ToString() ?? "/";
 
         public string piconlineurl
         {
@@ -216,10 +216,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
         }
 
-        public string picurl => base[CrownCommonKeyEditor.PicUrl]?.ToString() ?? "/";
+        public string picurl => base[CrownCommonKeyEditor.PicUrl].ToString() ?? "/";
 
-        public string updatenoteffect => base[CrownCommonKeyEditor.UpdateNotEffect]?.ToString() ?? "/";
-        public string failedreason => base[CrownCommonKeyEditor.FailedReason]?.ToString() ?? "/";
+        public string updatenoteffect => base[CrownCommonKeyEditor.UpdateNotEffect].ToString() ?? "/";
+        public string failedreason => base[CrownCommonKeyEditor.FailedReason].ToString() ?? "/";
 
         /// <summary>
         /// The report figures are read as nullable values so that rows without statistics pass null

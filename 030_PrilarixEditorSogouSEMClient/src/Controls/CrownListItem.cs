@@ -90,7 +90,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       {
         // A missing name shows as "0" instead of an empty cell. The same fallback is used by every
         // text and link cell below.
-        return this[Prilarix.Data.V3.Sem.Account.AccountName]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.Account.AccountName].ToString() ?? "0";
       }
     }
 
@@ -109,7 +109,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.PlanEditor.PlanName]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.PlanEditor.PlanName].ToString() ?? "0";
       }
     }
 
@@ -139,7 +139,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.GroupEditor.GroupName]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.GroupEditor.GroupName].ToString() ?? "0";
       }
     }
 
@@ -204,7 +204,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       get
       {
         // The encrypted id is shown as stored, with "0" when it is missing.
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.EncryptId]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.EncryptId].ToString() ?? "0";
       }
     }
 
@@ -216,7 +216,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         // The cells row1_1 to row6_6 form a six-by-six grid. Each position has a text and a url,
         // and the property name gives the row and the position. All of them fall back to "0" when
         // the value is null.
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_1Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_1Text].ToString() ?? "0";
       }
     }
 
@@ -225,7 +225,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_1Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_1Url].ToString() ?? "0";
       }
     }
 
@@ -234,7 +234,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_2Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_2Text].ToString() ?? "0";
       }
     }
 
@@ -243,7 +243,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_2Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_2Url].ToString() ?? "0";
       }
     }
 
@@ -252,7 +252,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_3Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_3Text].ToString() ?? "0";
       }
     }
 
@@ -261,7 +261,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_3Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_3Url].ToString() ?? "0";
       }
     }
 
@@ -270,7 +270,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_4Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_4Text].ToString() ?? "0";
       }
     }
 
@@ -279,7 +279,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_4Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_4Url].ToString() ?? "0";
       }
     }
 
@@ -288,7 +288,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_5Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_5Text].ToString() ?? "0";
       }
     }
 
@@ -297,7 +297,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_5Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_5Url].ToString() ?? "0";
       }
     }
 
@@ -306,7 +306,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_6Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_6Text].ToString() ?? "0";
       }
     }
 
@@ -315,7 +315,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_6Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row1_6Url].ToString() ?? "0";
       }
     }
 
@@ -324,7 +324,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_1Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_1Text].ToString() ?? "0";
       }
     }
 
@@ -333,7 +333,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_1Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_1Url].ToString() ?? "0";
       }
     }
 
@@ -342,7 +342,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_2Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_2Text].ToString() ?? "0";
       }
     }
 
@@ -351,7 +351,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_2Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_2Url].ToString() ?? "0";
       }
     }
 
@@ -360,7 +360,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_3Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_3Text].ToString() ?? "0";
       }
     }
 
@@ -369,7 +369,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_3Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_3Url].ToString() ?? "0";
       }
     }
 
@@ -378,7 +378,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_4Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_4Text].ToString() ?? "0";
       }
     }
 
@@ -387,7 +387,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_4Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_4Url].ToString() ?? "0";
       }
     }
 
@@ -396,7 +396,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_5Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_5Text].ToString() ?? "0";
       }
     }
 
@@ -405,7 +405,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_5Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_5Url].ToString() ?? "0";
       }
     }
 
@@ -414,7 +414,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_6Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_6Text].ToString() ?? "0";
       }
     }
 
@@ -423,7 +423,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_6Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row2_6Url].ToString() ?? "0";
       }
     }
 
@@ -432,7 +432,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_1Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_1Text].ToString() ?? "0";
       }
     }
 
@@ -441,7 +441,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_1Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_1Url].ToString() ?? "0";
       }
     }
 
@@ -450,7 +450,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_2Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_2Text].ToString() ?? "0";
       }
     }
 
@@ -459,7 +459,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_2Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_2Url].ToString() ?? "0";
       }
     }
 
@@ -468,7 +468,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_3Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_3Text].ToString() ?? "0";
       }
     }
 
@@ -477,7 +477,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_3Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_3Url].ToString() ?? "0";
       }
     }
 
@@ -486,7 +486,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_4Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_4Text].ToString() ?? "0";
       }
     }
 
@@ -495,7 +495,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_4Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_4Url].ToString() ?? "0";
       }
     }
 
@@ -504,7 +504,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_5Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_5Text].ToString() ?? "0";
       }
     }
 
@@ -513,7 +513,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_5Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_5Url].ToString() ?? "0";
       }
     }
 
@@ -522,7 +522,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_6Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_6Text].ToString() ?? "0";
       }
     }
 
@@ -531,7 +531,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_6Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row3_6Url].ToString() ?? "0";
       }
     }
 
@@ -540,7 +540,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_1Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_1Text].ToString() ?? "0";
       }
     }
 
@@ -549,7 +549,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_1Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_1Url].ToString() ?? "0";
       }
     }
 
@@ -558,7 +558,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_2Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_2Text].ToString() ?? "0";
       }
     }
 
@@ -567,7 +567,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_2Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_2Url].ToString() ?? "0";
       }
     }
 
@@ -576,7 +576,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_3Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_3Text].ToString() ?? "0";
       }
     }
 
@@ -585,7 +585,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_3Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_3Url].ToString() ?? "0";
       }
     }
 
@@ -594,7 +594,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_4Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_4Text].ToString() ?? "0";
       }
     }
 
@@ -603,7 +603,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_4Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_4Url].ToString() ?? "0";
       }
     }
 
@@ -612,7 +612,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_5Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_5Text].ToString() ?? "0";
       }
     }
 
@@ -621,7 +621,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_5Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_5Url].ToString() ?? "0";
       }
     }
 
@@ -630,7 +630,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_6Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_6Text].ToString() ?? "0";
       }
     }
 
@@ -639,7 +639,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_6Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row4_6Url].ToString() ?? "0";
       }
     }
 
@@ -648,7 +648,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_1Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_1Text].ToString() ?? "0";
       }
     }
 
@@ -657,7 +657,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_1Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_1Url].ToString() ?? "0";
       }
     }
 
@@ -666,7 +666,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_2Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_2Text].ToString() ?? "0";
       }
     }
 
@@ -675,7 +675,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_2Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_2Url].ToString() ?? "0";
       }
     }
 
@@ -684,7 +684,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_3Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_3Text].ToString() ?? "0";
       }
     }
 
@@ -693,7 +693,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_3Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_3Url].ToString() ?? "0";
       }
     }
 
@@ -702,7 +702,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_4Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_4Text].ToString() ?? "0";
       }
     }
 
@@ -711,7 +711,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_4Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_4Url].ToString() ?? "0";
       }
     }
 
@@ -720,7 +720,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_5Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_5Text].ToString() ?? "0";
       }
     }
 
@@ -729,7 +729,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_5Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_5Url].ToString() ?? "0";
       }
     }
 
@@ -738,7 +738,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_6Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_6Text].ToString() ?? "0";
       }
     }
 
@@ -747,7 +747,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_6Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row5_6Url].ToString() ?? "0";
       }
     }
 
@@ -756,7 +756,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_1Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_1Text].ToString() ?? "0";
       }
     }
 
@@ -765,7 +765,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_1Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_1Url].ToString() ?? "0";
       }
     }
 
@@ -774,7 +774,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_2Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_2Text].ToString() ?? "0";
       }
     }
 
@@ -783,7 +783,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_2Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_2Url].ToString() ?? "0";
       }
     }
 
@@ -792,7 +792,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_3Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_3Text].ToString() ?? "0";
       }
     }
 
@@ -801,7 +801,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_3Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_3Url].ToString() ?? "0";
       }
     }
 
@@ -810,7 +810,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_4Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_4Text].ToString() ?? "0";
       }
     }
 
@@ -819,7 +819,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_4Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_4Url].ToString() ?? "0";
       }
     }
 
@@ -828,7 +828,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_5Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_5Text].ToString() ?? "0";
       }
     }
 
@@ -837,7 +837,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_5Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_5Url].ToString() ?? "0";
       }
     }
 
@@ -846,7 +846,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_6Text]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_6Text].ToString() ?? "0";
       }
     }
 
@@ -855,7 +855,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_6Url]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.Row6_6Url].ToString() ?? "0";
       }
     }
 
@@ -866,7 +866,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       {
         // This cell is read from the UpdateNotEffect column and shows "0" when that value is
         // missing.
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.UpdateNotEffect]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.UpdateNotEffect].ToString() ?? "0";
       }
     }
 
@@ -876,7 +876,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
       get
       {
         // The failure reason is shown as stored, with "0" when it is missing.
-        return this[Prilarix.Data.V3.Sem.CrownListEditor.FailedReason]?.ToString() ?? "0";
+        return this[Prilarix.Data.V3.Sem.CrownListEditor.FailedReason].ToString() ?? "0";
       }
     }
 

@@ -19,6 +19,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         /// </summary>
         public List<MLeftTreeFilter> SelectTreeItems { get; protected set; }
 
+        /// <summary>
+        /// The log the screens' caught errors go to (CrownCommonKeyControl's log), and the prefix their
+        /// log texts start with (GroupControl's LogPrefixType: the screen's class name).
+        /// </summary>
+        protected static log4net.ILog log => LogHelper.Log;
+        protected string LogPrefixType => GetType().Name;
+
         protected MainControlContent()
         {
             // Starts empty so the per-item RefreshData overload can iterate before any selection
