@@ -8,6 +8,11 @@ namespace Prilarix.ExControl
 		WordInsert,
 		WordReplace,
 		WordDelete,
-		WordCommon // 通配符
+		WordCommon, // 通配符
+		// The short names the 030 WordEditManager switches on.
+		Insert = WordInsert,
+		Replace = WordReplace,
+		Delete = WordDelete,
+		Common = WordCommon
 	}
 }
