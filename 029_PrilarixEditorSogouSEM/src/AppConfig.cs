@@ -33,6 +33,8 @@ namespace Prilarix.Editor.SogouSEM
         /// The editor's log, under the name FileHelper, LIFOTaskTimer and the other helpers use.
         /// </summary>
         public static log4net.ILog Log { get { return LogHelper.Log; } }
+        /// <summary> The same log under the name 030 DownloadMulti uses. </summary>
+        public static log4net.ILog Logger { get { return LogHelper.Log; } }
         public static List<AccItem> AllAccountList = new List<AccItem>();
         /// <summary>
         /// The user name BPlan writes into a re-added plan's tag row (Tag.ETagData); nothing in the parts

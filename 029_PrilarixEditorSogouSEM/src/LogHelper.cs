@@ -18,6 +18,7 @@ namespace Prilarix.Editor.SogouSEM
         public static ILog Logger { get { return Log; } }
         public static ILog logger { get { return Log; } }
         public static ILog log { get { return Log; } }
+        public static ILog Current { get { return Log; } }
 
         public static readonly ILog SearchEngineLog = LogManager.GetLogger("Editor.SogouSEM.SearchEngine");
         public static readonly ILog SogouRunafterLogger = LogManager.GetLogger("Editor.SogouSEM.SogouRunafter");

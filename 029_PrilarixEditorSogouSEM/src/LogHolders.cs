@@ -8,6 +8,7 @@ namespace Prilarix.Editor.SogouSEM
     internal static class AppLog
     {
         internal static ILog Logger => LogHelper.Log;
+        internal static ILog Common => LogHelper.Log;
 
         internal static void Error(object message) { LogHelper.Log.Error(message); }
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
@@ -110,6 +111,7 @@ namespace Prilarix.Editor.SogouSEM
     internal static class MyLog
     {
         internal static ILog mLogFile => LogHelper.Log;
+        internal static ILog Default => LogHelper.Log;
         internal static ILog Logger => LogHelper.Log;
 
         internal static void Error(object message) { LogHelper.Log.Error(message); }

@@ -176,6 +176,26 @@ namespace Prilarix.Editor.SogouSEM.Model
 		创意与关键词 = 53,
 		[AttachBinderData("媒体")]
 		媒体 = 54,
-		Creative = Idea
+		Creative = Idea,
+		/// <summary>The names the 030 crown screens and add popups use: 短语关键词 and 皇冠公共词 the crown common
+		/// keys, 王冠图 the crown list, Unit/AdGroup/推广组 the group level, Campaign/推广计划 the plan, 无 none.</summary>
+		[AttachBinderData("计算机皇冠通用词")]
+		短语关键词 = CrownCommonKey,
+		[AttachBinderData("计算机皇冠通用词")]
+		皇冠公共词 = CrownCommonKey,
+		[AttachBinderData("计算机皇冠列表")]
+		王冠图 = CrownList,
+		[AttachBinderData("推广组")]
+		Unit = Group,
+		[AttachBinderData("推广组")]
+		AdGroup = Group,
+		[AttachBinderData("推广组")]
+		推广组 = Group,
+		[AttachBinderData("推广计划")]
+		Campaign = Plan,
+		[AttachBinderData("推广计划")]
+		推广计划 = Plan,
+		[AttachBinderData("无效")]
+		无 = NONE
 	}
 }
