@@ -31,6 +31,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 	using static Prilarix.Data.V3.Sem;
 	// The client's advanced-search popup stands under the VelsalixSEM namespace.
 	using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
+	using Prilarix.Common.Extensions;
 
 	/// <summary>
 	/// CrownStyleControl.xaml 的交互逻辑

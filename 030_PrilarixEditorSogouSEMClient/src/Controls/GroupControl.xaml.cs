@@ -40,6 +40,7 @@ using System.Windows.Input;
 using static Prilarix.Data.V3.Sem;
 // The client's advanced-search popup stands under the VelsalixSEM namespace.
 using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

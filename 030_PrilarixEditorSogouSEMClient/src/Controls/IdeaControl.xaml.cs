@@ -32,6 +32,7 @@ using System.Windows.Threading;
 using Window = System.Windows.Window;
 // The client's advanced-search popup stands under the VelsalixSEM namespace.
 using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
+using EIdeaStatus = Prilarix.Editor.SogouSEM.Common.EIdeaStatus;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

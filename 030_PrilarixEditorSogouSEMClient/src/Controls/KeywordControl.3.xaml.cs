@@ -21,6 +21,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
+    using Logger = Prilarix.Editor.SogouSEM.Logger;
 
     public partial class KeywordControl : MainControlContent
     {

@@ -39,6 +39,7 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 // The client's advanced-search popup stands under the VelsalixSEM namespace.
 using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

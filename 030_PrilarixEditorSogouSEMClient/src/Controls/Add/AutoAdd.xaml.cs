@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
+using Prilarix.Common.Extensions;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

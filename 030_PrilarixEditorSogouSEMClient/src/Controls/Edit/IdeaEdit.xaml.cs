@@ -22,6 +22,7 @@ using Prilarix.Editor.SogouSEM.Client.Controls.Modules;
 using Prilarix.ExControl.AutoControls;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Common.Extensions;
+using EIdeaStatus = Prilarix.Editor.SogouSEM.Common.EIdeaStatus;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 {

@@ -11,6 +11,7 @@ using Prilarix.Data.V3.SEM;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using static QuaveNor.Ellanix.V4.Report;
+using Prilarix.Common.Extensions;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Report
 {
