@@ -177,5 +177,61 @@ public enum EFilterSign
 	[AttachBinderData("大于等于")]
 	GreatThanOrEqua = GreaterEqual,
 	[AttachBinderData("包含")]
-	Contains = Contain
+	Contains = Contain,
+	// 030 tab screens' names for the members above (text include/exclude as Contain/NotContain, in/not in
+	// a list as 包含在/不包含在, a range as BetweenAnd).
+	[AttachBinderData("不等于")]
+	Inequal = UnEqual,
+	[AttachBinderData("不等于")]
+	NotEquals = UnEqual,
+	[AttachBinderData("包含")]
+	Include = Contain,
+	[AttachBinderData("包含")]
+	NoCaseInclude = Contain,
+	[AttachBinderData("包含")]
+	必须包含 = Contain,
+	[AttachBinderData("不包含")]
+	NotInclude = NotContain,
+	[AttachBinderData("不包含")]
+	NotNoCaseInclude = NotContain,
+	[AttachBinderData("不包含")]
+	Exclude = NotContain,
+	[AttachBinderData("不包含")]
+	not_include = NotContain,
+	[AttachBinderData("大于等于")]
+	MoreEqual = GreaterEqual,
+	[AttachBinderData("小于")]
+	Less = Lesser,
+	[AttachBinderData("小于等于")]
+	LessEqual = LesserEqual,
+	[AttachBinderData("小于等于")]
+	Lessequal = LesserEqual,
+	[AttachBinderData("大于")]
+	NotLessEqual = Greater,
+	[AttachBinderData("区间范围")]
+	LessMore = BetweenAnd,
+	[AttachBinderData("区间范围")]
+	IsBetween = BetweenAnd,
+	[AttachBinderData("匹配")]
+	IsLike = Like,
+	[AttachBinderData("不匹配")]
+	IsNotLike = NotLike,
+	[AttachBinderData("不匹配")]
+	不匹配 = NotLike,
+	[AttachBinderData("包含在")]
+	@in = 包含在,
+	[AttachBinderData("不包含在")]
+	IsNotIn = 不包含在,
+	[AttachBinderData("不包含在")]
+	no_in = 不包含在,
+	[AttachBinderData("为空")]
+	Null = IsNull,
+	[AttachBinderData("为空")]
+	空白 = IsNull,
+	[AttachBinderData("不为空")]
+	NoNull = NotNull,
+	[AttachBinderData("不为空")]
+	非空 = NotNull,
+	[AttachBinderData("不为空")]
+	IsNotEmpty = NotNull
 }

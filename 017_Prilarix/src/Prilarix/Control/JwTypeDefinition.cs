@@ -162,6 +162,24 @@ namespace Prilarix.Control {
 		Multiple = EnumString,
 		NumberRange = Digit,
 		Keyword = Text,
+		// 030 tab screens' filters: text (TextFilter, 文本, String, and Normal, a plain filter with no lists), a choice
+		// list (EnumFilter, SelectList, 单选), a multiple choice (MultSelect, as MultipleChoice), yes/no (BoolList),
+		// a number or money range (NumberFilter, 范围, Money), distinct values (Distinct, as NoRepeat), and a column
+		// with no filter window of its own (NoWindow, as None).
+		TextFilter = Text,
+		文本 = Text,
+		String = Text,
+		Normal = Text,
+		EnumFilter = Enum,
+		SelectList = Enum,
+		单选 = Enum,
+		MultSelect = EnumString,
+		BoolList = Bool,
+		NumberFilter = Digit,
+		范围 = Digit,
+		Money = Digit,
+		Distinct = NoRepeat,
+		NoWindow = None,
 	}
 
 	public enum JwDrawerShowMode {
