@@ -60,5 +60,15 @@ namespace Prilarix.ExControl
 		SelectEnum = EnumFilter,
 		Keyword = TextFilter,
 		InputDateRange = DateFilter,
+		// 030 tab screens' searches: a number or money (Long, Number1, Money), a choice list (Gender,
+		// Distinct), a text (FieldFilter, Normal, Include).
+		Long = DigitFilter,
+		Number1 = DigitFilter,
+		Money = DigitFilter,
+		Gender = EnumFilter,
+		Distinct = EnumFilter,
+		FieldFilter = TextFilter,
+		Normal = TextFilter,
+		Include = TextFilter,
 	}
 }
