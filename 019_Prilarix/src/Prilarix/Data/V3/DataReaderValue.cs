@@ -98,6 +98,12 @@ namespace Prilarix.Data.V3
         /// the value is empty or not a number.
         /// </summary>
         public long ToInt64(long defaultValue = 0) { return MyConvert.ToLong(Value, defaultValue); }
+        /// <summary>
+        /// The same read under the names the Sogou SEM editor (029 Bll, 030 screens) calls:
+        /// row[column].ToLong(0) and row[column].toLong().
+        /// </summary>
+        public long ToLong(long defaultValue = 0) { return MyConvert.ToLong(Value, defaultValue); }
+        public long toLong() { return MyConvert.ToLong(Value, 0L); }
 
     }
 }
