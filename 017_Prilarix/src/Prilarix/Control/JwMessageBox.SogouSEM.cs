@@ -11,5 +11,10 @@ namespace Prilarix.Control {
         public static MessageBoxResult ShowError(string aText) {
             return ShowDialog(null, aText, string.Empty, JwMessageBoxButton.OK, string.Empty, JwMessageBoxImage.Error);
         }
+
+        // GroupControl's form with a title: the flag asks for a Cancel beside OK, as in Show(text, title, bool).
+        public static MessageBoxResult ShowError(string aTitle, string aText, bool aShowCancel) {
+            return ShowDialog(null, aText, aTitle, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK, string.Empty, JwMessageBoxImage.Error);
+        }
     }
 }
