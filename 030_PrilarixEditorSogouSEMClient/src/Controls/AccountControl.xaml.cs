@@ -24,6 +24,7 @@ using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
 using QuaveNor.Ellanix.V4;
+using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

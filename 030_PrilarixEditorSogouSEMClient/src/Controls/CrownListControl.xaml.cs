@@ -33,6 +33,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using CsvHelper;
 using CsvHelper.Configuration;
+using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

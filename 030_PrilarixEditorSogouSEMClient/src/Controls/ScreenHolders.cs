@@ -1,5 +1,5 @@
 // Holders the Sogou client's tab screens and popups call under their own names, which no file held, written
-// from those calls. The logs (Main.LogException, MainLog.Value, L.log, FileLogger.Default,
+// from those calls. The logs (Main.LogException/ErrorLog, MainLog.Value, L.log, FileLogger.Default,
 // LogCenterProviderFactory.UserLog, Dispatch.Jw with LogKey) all write to the editor's log (029 LogHelper.Log),
 // as the editor's other log names do; the notices with a title (MToast.Show, DialogHelper.ShowMessageBox) show
 // the editor's message box, the flag asking for a Cancel beside OK. StringTable.Get is a lookup of the client's
@@ -16,11 +16,12 @@ namespace Prilarix.Editor.SogouSEM.Client
     {
         internal static void LogException(string aMessage, Exception ex) { LogHelper.Log.Error(aMessage, ex); }
         internal static void LogException(Exception ex) { LogHelper.Log.Error(ex); }
+        internal static void ErrorLog(string aMessage, Exception ex) { LogHelper.Log.Error(aMessage, ex); }
     }
 
     internal static class MainLog
     {
-        internal static readonly Lazy<ILog> Value = new Lazy<ILog>(() => LogHelper.Log);
+        internal static ILog Value => LogHelper.Log;
     }
 
     internal static class L

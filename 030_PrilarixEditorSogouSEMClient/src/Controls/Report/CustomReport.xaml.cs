@@ -12,6 +12,7 @@ using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Client.Common;
 using static QuaveNor.Ellanix.V4.Report;
 using Prilarix.Common.Extensions;
+using Prilarix.Common;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Report
 {
