@@ -196,6 +196,9 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("推广计划")]
 		推广计划 = Plan,
 		[AttachBinderData("无效")]
-		无 = NONE
+		无 = NONE,
+		// Chosen (RULINGS 4): 030 WordEditManager switches on it beside CrownCommonKey; numbered after the largest (54).
+		[AttachBinderData("通用词")]
+		CommonWord = 55
 	}
 }

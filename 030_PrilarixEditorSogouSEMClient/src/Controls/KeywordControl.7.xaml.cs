@@ -26,6 +26,7 @@ using System.Globalization;
 using static Prilarix.ExControl.ExGridDataHelper;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 using static Prilarix.Editor.SogouSEM.Client.Controls.CommandManager.DeleteManager;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

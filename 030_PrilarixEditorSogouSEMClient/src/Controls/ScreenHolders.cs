@@ -134,3 +134,41 @@ namespace Prilarix.Common.Logger
         internal static void Error(object aMessage, System.Exception ex) { Prilarix.Editor.SogouSEM.LogHelper.Log.Error(aMessage, ex); }
     }
 }
+
+namespace Prilarix.Editor.SogouSEM.Client
+{
+    using System.Windows;
+    using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
+
+    // The progress popups the edit, add and tab screens start under these names (KeywordEdit's
+    // ProgressHelper.RunProgress, GroupEdit's ProgressHelper.ShowProgress, CrownStyleEdit's and
+    // CrownStyleControl's ProgressWindow, PlanControl's and CrownStyleAdd's CustomProgressHelper): each runs
+    // the work with the client's CustomProgress (Controls/Progress), as the command managers do.
+    internal static class ProgressHelper
+    {
+        internal static void RunProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            CustomProgress.Run(progress, title, tip, action, owner, delayTime);
+        internal static void ShowProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            CustomProgress.Run(progress, title, tip, action, owner, delayTime);
+    }
+
+    internal static class ProgressWindow
+    {
+        internal static void ShowProgressBar(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            CustomProgress.Run(progress, title, tip, action, owner, delayTime);
+        internal static void Show(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(progress, title, tip, action);
+        internal static void Show(string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action);
+    }
+
+    internal static class CustomProgressHelper
+    {
+        internal static void Show(string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action);
+        internal static void ShowWithProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(progress, title, tip, action);
+        internal static void Start(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(progress, title, tip, action);
+    }
+}

@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 using Prilarix.Common.Extensions;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

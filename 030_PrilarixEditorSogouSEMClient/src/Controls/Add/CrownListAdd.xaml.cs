@@ -23,6 +23,7 @@ using ContentAlignment = System.Drawing.ContentAlignment;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 using UserControl = System.Windows.Controls.UserControl;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

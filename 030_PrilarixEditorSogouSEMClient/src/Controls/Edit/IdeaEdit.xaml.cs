@@ -23,6 +23,7 @@ using Prilarix.ExControl.AutoControls;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Common.Extensions;
 using EIdeaStatus = Prilarix.Editor.SogouSEM.Common.EIdeaStatus;
+using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 {

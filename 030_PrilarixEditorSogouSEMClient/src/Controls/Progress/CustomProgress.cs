@@ -81,6 +81,18 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
             }, null, false, DispatcherPriority.Normal);
         }
 
+        /// <summary>
+        /// Run under the other names the screens and popups call it by (Show, ShowProcess, Start, ShowWindow,
+        /// RunWorker); the forms without a Progress make one with the title.
+        /// </summary>
+        public static void Show(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
+        public static void ShowProcess(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
+        public static void Start(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
+        public static void ShowWindow(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
+        public static void ShowWindow(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
+        public static void RunWorker(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
+        public static void RunWorker(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
+
         public bool IsFinished()
         {
             return _finished;
@@ -121,6 +133,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
         {
             Close();
         }
+
+        /// <summary>The end of the work under the names the edit and add popups call (as Close).</summary>
+        public void ReportProgressCompleted() { Close(); }
+        public void ReportComplete() { Close(); }
+        public void ReportProgressStatus() { Close(); }
+        public void ReportEnd() { Close(); }
+        public void SetOnFinish() { Close(); }
 
         /// <summary>
         /// Ends the work and leaves the popup open with the two counts, the tip (or the title when
