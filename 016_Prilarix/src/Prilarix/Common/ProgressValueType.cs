@@ -24,5 +24,7 @@ namespace Prilarix.Common
     Scale = Percent,
     // A count against a total (008 Toutiao Download's report step): Number.
     Total = Number,
+    // A count of child steps (008 QH360 Download's CSV step): Number.
+    ChildCount = Number,
   }
 }
