@@ -46,6 +46,10 @@ namespace QuaveNor
         /// 是否计算
         /// </summary>
         internal bool IsCalc { get; set; } = true;
+        /// <summary>
+        /// 天数: the days from StartDate to EndDate, both counted (the QH360 download's progress range)
+        /// </summary>
+        public int Days => (EndDate - StartDate).Days + 1;
 
         /// <summary>
         /// 复制
