@@ -13,7 +13,7 @@ namespace QuaveNor.QH360
     /// <summary>
     /// 360下载类
     /// </summary>
-    public partial class Download : BasicApiQH360, Methods
+    public partial class Download : BasicApiQH360
     {
         //调用此方法获取单元地域信息
         private static GroupRegionReport GetRegionReport(pt.reportCityInfo info, long accountId, int device, DateTime? date = null)

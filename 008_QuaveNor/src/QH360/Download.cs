@@ -59,7 +59,7 @@ namespace QuaveNor.QH360
                 var delFile = new Progress("清空旧数据");
                 // The whole download-file directory is deleted. Because every write step is
                 // chained after this one, old and new data are never mixed.
-                delFile.StartRunFunction = (send, e) => Prilarix.Common.FileHelper.DeleteDirectory(ConstCommon.下载文件目录);
+                delFile.SetStartRunFunction((e, send) => Prilarix.Common.FileHelper.DeleteDirectory(ConstCommon.下载文件目录));
 
                 logFile.SetNext(delFile);
                 // Account and CSV downloads both wait on the deletion. Without the delete option
@@ -74,14 +74,12 @@ namespace QuaveNor.QH360
             }
 
             progressGroup.AddChild(downloadAccount, downloadCsv, csvPlan, csvGroup, csvKeyword, csvIdea, csvPlanNeg, csvGroupNeg);
-            progressGroup.StartRunFunction = (send, e) =>
+            progressGroup.SetStartRunFunction((e, send) =>
             {
                 // The group reports a slow progress range while the account row is fetched and
                 // filtered.
                 e.SetRange(0, ConstCommon.进度_慢进度).SetProgress(0, 1).SetAttr("info", $"开始下载账户{ auth.AccountId} 账户数据");
-                // long.Parse throws if AccountId is not numeric, and that happens before any
-                // download is attempted.
-                var accountId = long.Parse(auth.AccountId);
+                var accountId = auth.AccountId;
                 var list = DownloadAccount(auth);
                 // Only the row for the authorized account is kept, matched by its numeric id. If
                 // nothing matches, the group is cancelled, which stops every step that follows.
@@ -93,24 +91,24 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                     return;
                 }
-            };
-            getFile.StartRunFunction = (send, e) =>
+            });
+            getFile.SetStartRunFunction((e, send) =>
             {
                 e.SetProgress(1, 1).SetAttr("info", "获取账户信息");
                 // This step builds the only account row that downloadAccount writes.
                 // downloadAccount reads csvList with FirstOrDefault and then dereferences the
                 // result, so this step has to finish first. The SetNext chain getFile → logFile →
                 // downloadAccount enforces that order.
-                var restult = accountService.getAccountInfo(ConstHeader.标准头, null);
-                var account = restult.data.userinfo;
-                e.SetRange(0, ConstCommon.进度_快进度).SetProgress(0, 1).SetAttr("info", $"获取账户{account.userid}信息 成功");
+                var restult = accountService.getInfo(Convert(auth));
+                var account = restult.body;
+                e.SetRange(0, ConstCommon.进度_快进度).SetProgress(0, 1).SetAttr("info", $"获取账户{account.uid}信息 成功");
                 csvList = new List<sem_account>()
                 {
                     new sem_account()
                     {
-                        账户ID=account.userid,
+                        账户ID=account.uid,
                         账户名=account.companyName,
-                        账户余额=account.accountBalance,
+                        账户余额=account.balance,
                     }
                 };
                 // The six CSV steps are marked ended before any of them runs. As a result, they do
@@ -122,9 +120,9 @@ namespace QuaveNor.QH360
                 csvPlanNeg.SetEnd();
                 csvIdea.SetEnd();
                 csvKeyword.SetEnd();
-            };
+            });
 
-            downloadAccount.StartRunFunction = (send, e) =>
+            downloadAccount.SetStartRunFunction((e, send) =>
             {
                 e.SetProgress(1, 1).SetAttr("info", "写入账户文件");
                 var data = csvList?.FirstOrDefault();
@@ -134,9 +132,9 @@ namespace QuaveNor.QH360
                 DBHelper.ExecuteInsert(csvList, ConstCommon.下载文件目录, "账户");
 
                 e.SetProgress(1, 1).SetAttr("info", $"入账户文件 成功");
-            };
+            });
 
-            downloadCsv.StartRunFunction = (send, e) =>
+            downloadCsv.SetStartRunFunction((e, send) =>
             {
                 // downloadCsv uses the slow range because it walks every current child of tpGroup.
                 e.SetRange(0, ConstCommon.进度_慢进度);
@@ -166,8 +164,8 @@ namespace QuaveNor.QH360
                         i.SetProgress(1, 1, $"组关键词{list.Count()}条");
                     }
                 }
-            };
-            csvPlan.StartRunFunction = (send, e) =>
+            });
+            csvPlan.SetStartRunFunction((e, send) =>
             {
                 e.SetProgress(1, 1).SetAttr("info", "写入计划CSV文件");
                 var list = getCsv<sem_plan>(e, DownloadType.计划);
@@ -193,8 +191,8 @@ namespace QuaveNor.QH360
                     csvPlanNeg.SetEnd();
                     e.SetCancel();
                 }
-            };
-            csvPlanNeg.StartRunFunction = (send, e) =>
+            });
+            csvPlanNeg.SetStartRunFunction((e, send) =>
             {
                 e.SetProgress(1, 1).SetAttr("info", "写入计划否定词CSV文件");
                 var list = getCsv<sem_plan_negative>(e, DownloadType.计划否定词);
@@ -210,8 +208,8 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
-            csvGroup.StartRunFunction = (send, e) =>
+            });
+            csvGroup.SetStartRunFunction((e, send) =>
             {
                 e.SetProgress(1, 1).SetAttr("info", "分组CSV文件");
                 // Every downloaded group is marked as group type "1" before it is stored.
@@ -240,8 +238,8 @@ namespace QuaveNor.QH360
                     // well as this one being cancelled.
                     csvGroupNeg.SetEnd();
                 }
-            };
-            csvGroupNeg.StartRunFunction = (send, e) =>
+            });
+            csvGroupNeg.SetStartRunFunction((e, send) =>
             {
                 e.SetProgress(1, 1).SetAttr("info", "读取分组否定词CSV文件");
                 var list = getCsv<sem_group_negative>(e, DownloadType.分组否定词);
@@ -258,8 +256,8 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
-            csvIdea.StartRunFunction = (send, e) =>
+            });
+            csvIdea.SetStartRunFunction((e, send) =>
             {
                 e.SetProgress(1, 1).SetAttr("info", "写入创意CSV文件");
                 var ideas = getCsv<sem_idea>(e, DownloadType.创意);
@@ -276,8 +274,8 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
-            csvKeyword.StartRunFunction = (send, e) =>
+            });
+            csvKeyword.SetStartRunFunction((e, send) =>
             {
 
                 e.SetProgress(1, 1).SetAttr("info", "写入关键词CSV文件");
@@ -301,11 +299,11 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
-            complete.StartRunFunction = (send, e) =>
+            });
+            complete.SetStartRunFunction((e, send) =>
             {
                 e.SetRange(0, ConstCommon.进度_快进度).SetProgress(0, 1).SetAttr("info", "完成账户数据下载");
-            };
+            });
 
         }
 
@@ -327,10 +325,10 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 // Fetching happens entirely inside saveReport, and getReport only receives
                 // progress from it. The fetch and the write therefore always run in the same step.
@@ -342,7 +340,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             // Progress is measured in days. The range and the position are both set to down.Days,
             // read after any end-date adjustment has been made.
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
@@ -358,11 +356,11 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
 
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 // The plan report uses the end date exactly as given, unlike the account report,
                 // which moves today back to yesterday.
@@ -374,7 +372,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
         }
 
@@ -388,10 +386,10 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 var reportResult = downloadGroupReport(auth, down, getReport).ToList();
 
@@ -401,7 +399,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -413,10 +411,10 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 var reportResult = downloadIdeaReport(auth, down, getReport).ToList();
 
@@ -426,7 +424,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
         }
 
@@ -440,10 +438,10 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 var reportResult = downloadKeywordReport(auth, down, getReport).ToList();
 
@@ -453,7 +451,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
         }
 
@@ -467,10 +465,10 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 var reportResult = downloadSearchwordReport(auth, down, getReport).ToList();
 
@@ -480,7 +478,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -492,10 +490,10 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 var reportResult = downloadRegionReport(auth, down, getReport).ToList();
 
@@ -505,7 +503,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
         }
 
@@ -552,10 +550,10 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 // Hourly rows go through the same fetch-then-save pattern and are stored with
                 // ignoreExisting, so repeated hours are skipped.
@@ -567,7 +565,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
         }
 
@@ -581,11 +579,11 @@ namespace QuaveNor.QH360
 
             getReport.SetNext(saveReport);
 
-            getReport.StartRunFunction = (send, e) =>
+            getReport.SetStartRunFunction((e, send) =>
             {
 
-            };
-            saveReport.StartRunFunction = (send, e) =>
+            });
+            saveReport.SetStartRunFunction((e, send) =>
             {
                 var reportResult = downloadPlanHourReport(auth, down, getReport).ToList();
 
@@ -595,7 +593,7 @@ namespace QuaveNor.QH360
                 {
                     e.SetCancel();
                 }
-            };
+            });
             progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
         }
 
