@@ -290,7 +290,7 @@ namespace QuaveNor.QH360
                         using (var alter = new SQLiteCommand("ALTER TABLE [" + table + "] ADD COLUMN [" + c + "]", conn, tran))
                             alter.ExecuteNonQuery();
                     var sql = (ignoreExisting ? "INSERT OR IGNORE INTO [" : "INSERT INTO [") + table + "] (" + cols + ") VALUES ("
-                        + string.Join(",", columns.Select((c, i) => "@p" + i)) + ")";
+                        + string.Join(",", columns.Select(c => "?")) + ")";
                     int n = 0;
                     foreach (var row in rows)
                     {
@@ -301,7 +301,7 @@ namespace QuaveNor.QH360
                                 var prop = props.FirstOrDefault(p => p.Name == columns[i]);
                                 object value = prop != null ? prop.GetValue(row)
                                     : (row as sem_row) != null && ((sem_row)(object)row).Values.TryGetValue(columns[i], out var text) ? text : null;
-                                cmd.Parameters.AddWithValue("@p" + i, value ?? DBNull.Value);
+                                cmd.Parameters.Add(new SQLiteParameter() { Value = value ?? DBNull.Value });
                             }
                             n += cmd.ExecuteNonQuery();
                         }

@@ -91,6 +91,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                     return;
                 }
+                getFile.Run();
             });
             getFile.SetStartRunFunction((e, send) =>
             {
@@ -343,7 +344,7 @@ namespace QuaveNor.QH360
             });
             // Progress is measured in days. The range and the position are both set to down.Days,
             // read after any end-date adjustment has been made.
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
 
 
@@ -373,7 +374,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                 }
             });
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
 
 
@@ -400,7 +401,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                 }
             });
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DownloadIdeaReport(Auth auth, DownReport down, ProgressGroup progressGroup)
@@ -425,7 +426,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                 }
             });
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
 
 
@@ -452,7 +453,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                 }
             });
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
 
 
@@ -479,7 +480,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                 }
             });
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
@@ -504,7 +505,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                 }
             });
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
 
 
@@ -566,7 +567,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                 }
             });
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
 
 
@@ -594,7 +595,7 @@ namespace QuaveNor.QH360
                     e.SetCancel();
                 }
             });
-            progressGroup.SetStartRunFunction((send, e) => e.SetRange(0, down.Days).SetProgress(0, down.Days));
+            progressGroup.SetStartRunFunction((send, e) => { e.SetRange(0, down.Days).SetProgress(0, down.Days); getReport.Run(); });
         }
 
 
