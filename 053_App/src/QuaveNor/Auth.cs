@@ -7,6 +7,9 @@ namespace QuaveNor {
 	/// </summary>
 	[Serializable]
 	public partial class Auth {
+		// 039 BaseReportControl's token category of a QianChuan report read; no value shown, so select is the default token type 0 (a choice).
+		public enum EQianchuanCategory { select = 0 }
+
 		#region 变量
 		/// <summary>
 		/// 路由控制符

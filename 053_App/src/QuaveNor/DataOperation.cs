@@ -93,6 +93,8 @@ namespace QuaveNor
         // 036 KuaiShouDataHelper reads plans and groups for display with DataOperation.View: a read (same meaning).
         View = Read,
         // 013 MaterialStyleHelper reads videos with DataOperation.Get: a read (same meaning).
-        Get = Read
+        Get = Read,
+        // 039 BaseReportControl reads its account's QianChuan report auth with DataOperation.qianchuan: no member of that meaning, numbered after Cheetah.
+        qianchuan = 21
     }
 }

@@ -664,6 +664,8 @@ namespace QuaveNor
         AreaSummary = AccountRegion, AreaProvinceSummary = AccountProvRegion, GroupAreaProvSummary = GroupRegion, GroupAreaProvinceSummary = GroupProvRegion,
         PlanAreaProvSummary = PlanRegion, PlanAreaProvinceSummary = PlanProvRegion, LiveRoomFlowCategorySummary = LiveRoomFlowCategory, LiveRoomAnalysisSummary = LiveRoomAnalysis,
         // 032 BMaterialReport.BuildReport's HuiChuan report types: no value shown and no member of the same meaning, numbered after the largest (300000153).
+        // 039 BaseReportControl's QianChuan report levels: the account, the plan and the QianChuan ad, which the client keeps as its groups.
+        account = Account, plan = Plan, ad = Group,
         ReportBaseData = 300000154, ReportChange = 300000155, ReportCustomerFlowData = 300000156, ReportIM = 300000157, MaterialBase = 300000158, MaterialCustomerFlowData = 300000159,
     }
 }

@@ -56,7 +56,9 @@ namespace QuaveNor
         // 039 HistoryTaskWorker.ResetTask: a material change task (not re-queued).
         ChangeMaterial = 8,
         // 039 HistoryTaskWorker.ResetTask: a material creation task (not re-queued).
-        CreateMaterial = 9
+        CreateMaterial = 9,
+        // 039 MainControl.HistoryTask_RefreshTree: a report fetched from the web, which changes no tree data.
+        WebReport = Report
 
     }
 }

@@ -136,5 +136,7 @@ namespace Prilarix.Common
     Template = 巨量引擎,
     // 013 ApplyForATrial: the Baidu feed editor's product, XL_Edit_BaiduFeed.
     ProductFeedBaidu = XL_Edit_BaiduFeed,
+    /// <summary>039 MainControl (the task drawer with no top margin): no product code is known for it, so it takes the number after XiaoluSogouSEMAuto.</summary>
+    SevenMedia = 1011,
   }
 }

@@ -43,5 +43,9 @@ public enum EReportDateType
 	FromThisYear = 11,
 	// 036 ReportControl's default range.
 	[AttachBinderData("最近两周")]
-	TwoWeek = 12
+	TwoWeek = 12,
+	// 039 ReportControl: the saved range it restores, a custom one.
+	Default = Custom,
+	// 039 BaseReportControl's default range.
+	Yesterday = Yestoday
 }
