@@ -139,7 +139,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 _Build.rType = rtype;
                 // The build is read only on the pool thread after this point.
                 _Build.isFlashBack = true;
-                Common.ThreadHelper.Pool(() =>
+                Prilarix.Common.ThreadHelper.Pool(() =>
                 { StatisReport(_Build); }, "");
             }
             catch (Exception ex)

@@ -178,8 +178,8 @@ namespace Prilarix.QianChuan.Client.Controls
                         // replaced before "{年月日时分}", so a template holding the longer placeholder
                         // is never matched by it. DateTime.Now is read separately for each
                         // placeholder and each item, so two names can straddle a minute boundary.
-                        info.GroupName = x3.Data.GroupDynamic.Replace("{营销场景}", QuaveNor.Feed.Qianchuan.QianchuanEnumnExtensions.ToDesc(BatchAddPreviewItemData.ModuleBatchMarketing.mMarketingGoal)).Replace("{人群包}", BatchAddPublishInfo.mBatchAddAudienceData.AudienceName).Replace("{年月日}", DateTime.Now.ToString("yy.MM.dd")).Replace("{年月日时分}", DateTime.Now.ToString("yy.MM.dd_hhmm")).Replace("{序号}", xh.ToString());
-                        info.PlanName = x3.Data.PlanDynamic.Replace("{营销场景}", QuaveNor.Feed.Qianchuan.QianchuanEnumnExtensions.ToDesc(BatchAddPreviewItemData.ModuleBatchMarketing.mMarketingGoal)).Replace("{人群包}", BatchAddPublishInfo.mBatchAddAudienceData.AudienceName).Replace("{年月日}", DateTime.Now.ToString("yy.MM.dd")).Replace("{年月日时分}", DateTime.Now.ToString("yy.MM.dd_hhmm")).Replace("{序号}", xh.ToString());
+                        info.GroupName = x3.Data.GroupDynamic.Replace("{营销场景}", QuaveNor.Feed.Qianchuan.QianchuanEnumExtensions.ToDesc(BatchAddPreviewItemData.ModuleBatchMarketing.mMarketingGoal)).Replace("{人群包}", BatchAddPublishInfo.mBatchAddAudienceData.AudienceName).Replace("{年月日}", DateTime.Now.ToString("yy.MM.dd")).Replace("{年月日时分}", DateTime.Now.ToString("yy.MM.dd_hhmm")).Replace("{序号}", xh.ToString());
+                        info.PlanName = x3.Data.PlanDynamic.Replace("{营销场景}", QuaveNor.Feed.Qianchuan.QianchuanEnumExtensions.ToDesc(BatchAddPreviewItemData.ModuleBatchMarketing.mMarketingGoal)).Replace("{人群包}", BatchAddPublishInfo.mBatchAddAudienceData.AudienceName).Replace("{年月日}", DateTime.Now.ToString("yy.MM.dd")).Replace("{年月日时分}", DateTime.Now.ToString("yy.MM.dd_hhmm")).Replace("{序号}", xh.ToString());
                         BatchAddPublishInfo.GroupName = info.GroupName;
                         BatchAddPublishInfo.PlanName = info.PlanName;
                         xh++;

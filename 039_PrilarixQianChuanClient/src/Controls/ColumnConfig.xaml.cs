@@ -119,5 +119,10 @@ namespace Prilarix.QianChuan.Client.Controls
         {
 
         }
+
+        // The report and main screens' forms: the column set of the screen type they show.
+        internal void SetValue(ELocalMateriayType type) => ExColumnSet_GetReportType(type);
+
+        internal void ShowMaterialColumn(ELocalMateriayType? type) => ExColumnSet_GetReportType(type);
     }
 }

@@ -29,6 +29,26 @@ namespace Prilarix.QianChuan.Client.Controls
         //可选定项数据
         private ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> _selectItem;
 
+        // MainControl's forms of the calls above: the tree's selection callback, the selected (or else
+        // every) account, the selection map, an account's reload and the whole tree's reload.
+        internal event Action<List<MLeftTreeFilter>> AfterGenerateTreeEvent
+        {
+            add { SelectedChanged += value; }
+            remove { SelectedChanged -= value; }
+        }
+
+        internal List<AccItem> GetSelectOrAllAccountData()
+        {
+            List<AccItem> accItems = GetSelectAccList();
+            return accItems != null && accItems.Count > 0 ? accItems : AppConfig.AccountList;
+        }
+
+        internal ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> GetSelectTreeData() => GetDownFilter();
+
+        internal void ReloadTreeFliter(int plat, long accId) => AddAccountItem(plat, accId);
+
+        internal void AsyncGenerateTree(object state) => ReloadAccTree(state);
+
         /// <summary>
         /// 构造函数
         /// </summary>

@@ -20,6 +20,10 @@ using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 // The task list the download screens hand their progresses to (AddTask, OpenHistoryTasks), not the Data.V3 table of that name.
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 using EPlatform = Prilarix.Common.EPlatform;
+using EProduct = Prilarix.Common.EProduct;
+using User = QuaveNor.Ellanix.V4.User;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using IMainControlContent = Prilarix.QianChuan.Client.Controls.Interface.IMainControlContent;
 namespace Prilarix.QianChuan.Client.Controls
 {
     /// <summary>
@@ -486,7 +490,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             // Index 3 is the fourth main tab, the IdeaControl.
             TabControl_Main.SelectedIndex = 3;
-            Control_Idea.GoToView(obj);
+            Control_Idea.Event_SelectedTreeItem(obj);
         }
 
         /// <summary>
@@ -496,7 +500,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             // Index 2 is the third main tab, the PlanControl.
             TabControl_Main.SelectedIndex = 2;
-            Control_Plan.GoToView(obj);
+            Control_Plan.SetGroupFilter(obj);
         }
 
         /// <summary>
@@ -693,11 +697,11 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             try
             {
-                Control_Account.RefreshAllColumn();
-                Control_Plan.RefreshAllColumn();
-                Control_Group.RefreshAllColumn();
-                Control_Idea.RefreshAllColumn();
-                Control_Keyword.RefreshAllColumn();
+                Control_Account.RefreshColumn();
+                Control_Plan.ResetGridColumns();
+                Control_Group.ResetGridColumns();
+                Control_Idea.UpdatbrilaViaCache();
+                Control_Keyword.RefreshColumns();
             }
             catch (Exception e)
             {
@@ -897,13 +901,13 @@ namespace Prilarix.QianChuan.Client.Controls
                 if (result == MessageBoxResult.OK)
                 {
                     // If the web authorisation is declined, the account list is left empty.
-                    if (!WebLoginManager.ConfirmAuthShow(QuaveNor.Ellanix.V4.Auth.GetWebLoginSkipUrl(EPlatform.QianChuan), EPlatform.QianChuan, null))
+                    if (!WebLoginManager.ConfirmAuthShow(QuaveNor.Ellanix.V4.Auth.GetWebLoginSkipUrl((QuaveNor.EPlatform)EPlatform.QianChuan), EPlatform.QianChuan, null))
                     {
                         return;
                     }
                     // Reloads accounts filtered to QianChuan and copies only the fields listed,
                     // then repopulates the material tree from them.
-                    AppConfig.AccountList = QuaveNor.Ellanix.V4.Account.GetAccList(null).FindAll(a => a.Plat == EPlatform.QianChuan).Select(a => new AccItem { Aid = a.Aid, AName = a.AName, ANote = a.ANote, CmpId = a.CmpId, Plat = a.Plat }).ToList();
+                    AppConfig.AccountList = QuaveNor.Ellanix.V4.Account.GetAccList().FindAll(a => a.Plat == EPlatform.QianChuan).Select(a => new AccItem { Aid = a.Aid, AName = a.AName, ANote = a.ANote, CmpId = a.CmpId, Plat = a.Plat }).ToList();
                     Control_LeftGuide.MyTreeMaterial.AsyncSetDataSource();
                 }
             }

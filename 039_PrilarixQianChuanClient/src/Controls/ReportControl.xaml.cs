@@ -17,6 +17,10 @@ using Prilarix.QianChuan.Helper;
 using Prilarix.Control;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using MyMessageBox = Prilarix.QianChuan.Client.MessageHelper;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -19,6 +19,9 @@ namespace Prilarix.QianChuan.Client.Controls.Models
         /// </summary>
         public ResultFail[] Fails { get { return fails.ToArray(); } }
         public T Data { get; set; }
+
+        // The batch screens' test of a failed result.
+        public bool IsFail => State != ResultState.Success;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Result<T> Fail(string message)
         {

@@ -27,5 +27,13 @@ namespace Prilarix.QianChuan.Helper
                 }
             });
         }
+
+        /// <summary>
+        /// 以线程池任务的形式执行任务 (with its argument)
+        /// </summary>
+        public static void Work(Action<object> Fun, object obj, string MethodName = "")
+        {
+            Work(() => Fun.Invoke(obj), MethodName);
+        }
     }
 }
