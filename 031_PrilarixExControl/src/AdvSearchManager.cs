@@ -161,6 +161,9 @@ namespace Prilarix.ExControl
         /// Always returns a collection. A null result from the store gives an empty one, and an
         /// error part way through is logged and leaves only the templates converted so far.
         /// </summary>
+        // 039 IdeaControl's name for FilterValue.
+        public static WhereBuilder GetWhere(Prilarix.Data.V3.Column column, MSearchFilterItem aFilterItem) => FilterValue(column, aFilterItem);
+
         public static MSearchTemplates GetSearchTemplates(string flagtype,long uid, Database db)
         {
             MSearchTemplates loResult = new MSearchTemplates();

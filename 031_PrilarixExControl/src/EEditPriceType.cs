@@ -29,6 +29,8 @@ namespace Prilarix.ExControl
 		// 039 AccountControl's budget edit (ModuleBid.DescTextShow): a set bid and a set daily budget.
 		出价 = Price,
 		日预算 = Budget,
+		// 039 GroupControl's budget edit: a set budget.
+		预算 = Budget,
 		// 027 BOcpc.2 EditPrice/EditDeepPrice: prices spread evenly from Value to MaxValue over the packages.
 		GradientDecline = 10,
 		// 030 ModuleBid.GetValue: 设置 a set bid, 加价 a change of the bid, 百分比 a proportion, 无 no change.

@@ -29,6 +29,8 @@ namespace Prilarix.ExControl
 		None = Default,
 		nothing = Default,
 		NoFormat = Default,
+		// 039 GroupControl's day column (statisdate): shown as text, which it formats itself.
+		日期 = Default,
 		// 036 ModalWindowSelect_ModuleForApp's app name column: a plain text cell.
 		DataText = Default,
 		ReadOnly = Default,

@@ -43,6 +43,14 @@ namespace Prilarix.ExControl
         }
 
         /// <summary>
+        /// 039 IdeaControl's form: the title under the name moreTips.
+        /// </summary>
+        public MSearchColumnType(SqlColumn aColumn, FilterEnum aFilterEnum, string moreTips)
+            : this(aColumn, aFilterEnum, null, moreTips)
+        {
+        }
+
+        /// <summary>
         /// 字段名
         /// </summary>
         public Column Column { get; private set ; }

@@ -247,5 +247,7 @@ namespace QuaveNor
         // 027 BaiduCsvImport: the group (推广组) whose effect status it asks for.
         [AttachBinderData("推广组")]
         PlanGroup = Group,
+        // 039 GroupControl asks the limit of its QianChuan ad groups (DPA广告组): the group.
+        DPA广告组 = Group,
     }
 }

@@ -54,6 +54,9 @@ namespace QuaveNor
         更新 = Update,
         [AttachBinderData("添加")]
         添加广告转换 = Add,
+        // 039 GroupControl asks the limit of an ad update (更新广告): an update.
+        [AttachBinderData("更新")]
+        更新广告 = Update,
         // Upload: no member of that meaning and no value shown; the number after Get.
         [AttachBinderData("上传")]
         Upload = 7

@@ -76,6 +76,10 @@ namespace QuaveNor
         成功 = Success,
         OK = Success,
         Ok = Success,
+        // 039 GroupControl/IdeaControl check the QianChuan calls with SUCCESS: the same state.
+        SUCCESS = Success,
+        // 039 GroupControl's code of a failed item in its log: the failure.
+        ERROR_FAIL = Fail,
         Error = Fail,
         Faild = Fail,
         // The Kuaishou feed (003 BasicApi) names: Error, the failed call that is retried once after a token

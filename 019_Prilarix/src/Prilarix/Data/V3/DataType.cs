@@ -95,5 +95,7 @@ namespace Prilarix.Data.V3
         System_Int32 = Int32,
         System_Int64 = Int64,
         System_UInt32 = UInt32,
+        // 039 IdeaControl's export compares a column type with DBDOUBLE: the double, as DBDouble above.
+        DBDOUBLE = Double,
     }
 }
