@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Qianchuan;
 using QuaveNor.Ellanix.V4;
@@ -26,6 +27,31 @@ namespace Prilarix.QianChuan.Bll
                  new ColumnPair(QianChuan.Group.GroupId, QianChuan.GroupList.GroupId));
             return cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
+
+        /// <summary>
+        /// The group grid's columns (GroupControl), keyed by lower-case column name as its column
+        /// configuration looks them up: the group's own columns, then the statistics its select joins.
+        /// </summary>
+        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new List<SqlColumn>
+        {
+            QianChuan.Group.GroupId,
+            QianChuan.Group.Name,
+            QianChuan.Group.Budget,
+            QianChuan.Group.BudgetMode,
+            QianChuan.Group.Status,
+            QianChuan.Group.MarketingGoal,
+            QianChuan.Group.MarketingScene,
+            QianChuan.Group.CreateDate,
+            ((TableReportStatis)QianChuan.GroupReportStatis).Display,
+            ((TableReportStatis)QianChuan.GroupReportStatis).Click,
+            ((TableReportStatis)QianChuan.GroupReportStatis).Cost,
+            ((TableReportStatis)QianChuan.GroupReportStatis).CTR,
+            ((TableReportStatis)QianChuan.GroupReportStatis).CPC,
+            ((TableReportStatis)QianChuan.GroupReportStatis).CPM,
+            ((TableReportStatis)QianChuan.GroupReportStatis).Conv,
+            ((TableReportStatis)QianChuan.GroupReportStatis).ConvCost,
+            ((TableReportStatis)QianChuan.GroupReportStatis).ConvRatio,
+        }.ToDictionary(c => c.Name.ToLower());
 
         /// <summary>
         /// The columns of the group daily report export (ExportHelper), in BPlan's form: the day,

@@ -25,6 +25,10 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using EPlatform = Prilarix.Common.EPlatform;
 using User = QuaveNor.Ellanix.V4.User;
+using Group = QuaveNor.Feed.Qianchuan.Group;
+using EnumExtensions = Prilarix.Common.Extensions.EnumExtensions;
+// DoWork answers the screens' result, whose state is a ResultState.
+using InvokeState = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -106,10 +110,9 @@ namespace Prilarix.QianChuan.Client.Controls
                     this.SearchCacheInstance,
                     ExGridDataColumns,
                     exGridDataSort,
-                    AddSearchColumns: searchIndex,
-                    MinWidth: 120,
-                    MinHeight: 50,
-                    MaxWidth: 2000);
+                    aFrozenColumnCount: searchIndex,
+                    aMinWidth: 120,
+                    aMaxWidth: 2000);
 
                 // The search column types are built off the UI thread. They may still be empty if
                 // the advanced search dialog is opened right after construction.
@@ -376,7 +379,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             foreach (var itemFilterValue in Conditions)
             {
-                WhereBuilder columnWhereBuilder = WhereData.CreateExpression(itemFilterValue.Column, itemFilterValue.Filter);
+                WhereBuilder columnWhereBuilder = AdvSearchManager.FilterValue(itemFilterValue.Column, itemFilterValue.Filter);
                 // Conditions that produce no expression are skipped, so they never add an empty
                 // And clause.
                 if (columnWhereBuilder.WhereCount > 0)
@@ -560,7 +563,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 List<SelectedIndex<long>> items = GetSelectedItems();
                 if (items == null || items.Count == 0)
                 {
-                    JwPopupTip.ShowTipMessage("请先选择广告组！", "确定", false);
+                    MessageHelper.Show("请先选择广告组！");
                     return;
                 }
                 int count = 0;
@@ -884,7 +887,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 return itemAdd;
             }, (item) =>
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction += (p, parent) =>
                 {
                     // All groups for one account are created in a single Add call.
@@ -1030,7 +1033,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (var itemKey in itemKeys)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     // The edit list belongs to one chunk. It is filled when that chunk's progress
                     // starts, not when the progress is built.
                     var itemsBids = new List<GroupEdit>();
@@ -1157,9 +1160,9 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 // The number of ids per call comes from the platform's quantity limit for DPA
                 // groups. For example, 250 ids with a limit of 100 make 3 calls.
-                int len = OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.DPA广告组, EOperationType.更新广告);
+                int len = OperManager.GetQuantityLimit((QuaveNor.EPlatform)item.plat, EMaterialType.DPA广告组, EOperationType.更新广告);
                 var itemKeys = ListSplitHelper<long>.SplitByCount(item.keys, len);
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction += (p, parent) =>
                 {
                     foreach (var itemKey in itemKeys)
@@ -1242,9 +1245,9 @@ namespace Prilarix.QianChuan.Client.Controls
             EGroupStatus status = EGroupStatus.DELETE;
             this.DoWork<long>(this.GetSelectedItems, (item) =>
             {
-                int len = OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.DPA广告组, EOperationType.更新广告);
+                int len = OperManager.GetQuantityLimit((QuaveNor.EPlatform)item.plat, EMaterialType.DPA广告组, EOperationType.更新广告);
                 var itemKeys = ListSplitHelper<long>.SplitByCount(item.keys, len);
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction += (p, parent) =>
                 {
                     foreach (var itemKey in itemKeys)
@@ -1356,7 +1359,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 return groupName;
             }, (item) =>
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction += (p, parent) =>
                 {
                     try

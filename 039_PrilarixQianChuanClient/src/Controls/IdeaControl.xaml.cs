@@ -29,6 +29,7 @@ namespace Prilarix.QianChuan.Client.Controls
     using LogHelper = Prilarix.QianChuan.Client.LogHelper;
     using User = QuaveNor.Ellanix.V4.User;
     using EPlatform = Prilarix.Common.EPlatform;
+    using ShellProgressor = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper;
 
     /// <summary>
     ///     广告计划管理
@@ -146,12 +147,13 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             try
             {
+                ExGridDataColumn gridDataColumn = null;
                 // The match is on the lower-cased name. The id cases return at once; the enum and
                 // metric cases break and return after the switch.
                 switch (column.Name.ToLower())
                 {
                     case ("id"):
-                        var gridDataColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterText());
+                        gridDataColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterText());
                         searchColumnType = new MSearchColumnType(column, Prilarix.ExControl.FilterEnum.TEXT, moreTips: string.Empty);
                         return gridDataColumn;
                     case ("gid"):
@@ -698,7 +700,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             try
             {
-                if (!QianChuan.Permission.Switch(EPermissionOper.WaiLianPause)) return;
+                if (!AuthorityManager.Perform(EPermissionOper.WaiLianPause)) return;
                 TrackingManager.ClickAsync(ETrackCode.JwQianChuan, 1003000L, "暂停/开启", JwQCAppHelper.TrackModuleName);
                 if (JwDataGrid_Creative.SelectedCount <= 0)
                 {
@@ -824,7 +826,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
             // On success the dialog's own result is returned. Otherwise the progressor's result is
             // passed back.
-            if (iResult.State == EStatus.SUCCESS)
+            if (iResult.State == Models.ResultState.Success)
             {
                 return plan.Result;
             }

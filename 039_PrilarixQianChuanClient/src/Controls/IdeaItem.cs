@@ -6,6 +6,8 @@ using Prilarix.ExControl;
 // The SDK names these rows use; Account, Group, Plan, Idea and the lists are the tables of QianChuan.
 using ECreativeMaterialModel = QuaveNor.Feed.Qianchuan.ECreativeMaterialModel;
 using EIdeaOptStatus = QuaveNor.Feed.Qianchuan.EIdeaOptStatus;
+using EIdeaStatus = QuaveNor.EIdeaStatus;
+using EMaterialType1 = QuaveNor.EMaterialType1;
 using System.Windows.Media.Imaging;
 
 namespace Prilarix.QianChuan.Client.Controls
@@ -259,12 +261,11 @@ namespace Prilarix.QianChuan.Client.Controls
 		public string playoverratio => DisplayHelper.DoublePercent((double?)base[IdeaReportStatis.PlayOverRatio]);
 
 		/// <summary>
-		/// The single name passed here is the only key column, and ideaid reads it back through
-		/// Key[0]. RowModel is set to Full for every item.
+		/// The search cache fills the key, and ideaid reads it back through Key[0], as for the
+		/// other grid rows (KeywordItem).
 		/// </summary>
-		public IdeaItem() : base((System.Collections.Generic.IEnumerable<string>)new string[1] { L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(5284) }, (System.Collections.Generic.IEnumerable<string>)null, (Prilarix.ExControl.RowData)null)
+		public IdeaItem()
 		{
-			((ExGridDataItem)this).RowModel = RowModelType.Full;
 		}
 	}
 }

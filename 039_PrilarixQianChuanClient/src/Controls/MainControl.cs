@@ -61,6 +61,11 @@ namespace Prilarix.QianChuan.Client.Controls
         /// </summary>
         internal List<MLeftTreeFilter> Filters = new List<MLeftTreeFilter>();
 
+        // The material upload screens' names for the tree's current selection.
+        internal List<MLeftTreeFilter> LeftViewModelFilter => Filters;
+
+        internal List<MLeftTreeFilter> CurAccountList => Filters;
+
         /// <summary>
         /// 批量营销
         /// </summary>

@@ -45,6 +45,16 @@ namespace Prilarix.QianChuan.Client.Controls
         }
 
         /// <summary>
+        /// 执行任务 (GroupControl's form of TaskDialogHelper.Execute): one task, or a list of them, per
+        /// selected account, run with the progress dialog.
+        /// </summary>
+        protected IResult DoWork<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, Prilarix.Common.IProgress> createTask)
+            => Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.Execute(getSelectedKeys, createTask);
+
+        protected IResult DoWork<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<Prilarix.Common.IProgress>> createTasks)
+            => Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.Execute(getSelectedKeys, createTasks);
+
+        /// <summary>
         /// 刷新界面
         /// </summary>
         public void RefreshData(List<MLeftTreeFilter> treeItems)

@@ -408,6 +408,9 @@ static class TaskDialogHelper
 
 	internal static IResult Execute<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<IProgress>> createTasks, string title = "发布数据") => RunQueuedTasks(getSelectedKeys, createTasks, title);
 
+	// IdeaControl's name for the queued runs (ShellProgressor.BeginInvoke).
+	internal static IResult BeginInvoke<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<IProgress>> createTasks, string title = "发布数据") => RunQueuedTasks(getSelectedKeys, createTasks, title);
+
 	internal static bool CheckPermission(EPermissionOper oper)
 	{
 		try

@@ -24,6 +24,8 @@ namespace QuaveNor.Feed.Qianchuan
         public long? ObjectId { get; set; }
         public int? ErrorCode { get; set; }
         public string ErrorMessage { get; set; }
+        // GroupControl's name for the text.
+        public string Message => ErrorMessage;
     }
 
     public class PlanInfo

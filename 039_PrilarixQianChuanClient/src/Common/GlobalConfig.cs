@@ -1,0 +1,21 @@
+// The constants the QianChuan grids name (GroupControl's column titles and export, IdeaControl's tracking)
+// that no part holds. No file shows their values: each is a choice, the text its callers need.
+namespace Prilarix.QianChuan.Client.Common
+{
+    internal static class GlobalConfig
+    {
+        // Units appended to the titles of the amount (_yuan, _yuanfen) and ratio (_bizi) columns: a choice.
+        internal const string CoinUnit = "(元)";
+        internal const string CoinAmountUnit = "(元)";
+        internal const string CoinRatioUnit = "(%)";
+
+        // The export text of an empty amount: a choice, the "0" the export writes for amounts that are not positive.
+        internal const string CoinUnitDefault = "0";
+    }
+
+    internal static class JwQCAppHelper
+    {
+        // The module name the creative screen's tracking events carry: a choice, the screen's tab name.
+        internal const string TrackModuleName = "创意";
+    }
+}
