@@ -34,5 +34,8 @@ namespace QuaveNor
         Mp4 = 5,
         ThreeGp = 6,
         Unknown = None,
+        // 039 VideoControl's format filter: MP4 as Mp4 above; MOV has no member and no value shown, so the number after ThreeGp.
+        MP4 = Mp4,
+        MOV = 7,
     }
 }

@@ -56,6 +56,14 @@ namespace Prilarix.Common
             return fileName;
         }
 
+        /// <summary>
+        /// Opens a file or address with the program the system gives it (039 VideoControl opens a video's address).
+        /// </summary>
+        public static void ProcessStart(string path)
+        {
+            System.Diagnostics.Process.Start(path);
+        }
+
         public static bool IsFaileInUse(string path)
         {
             if (!File.Exists(path)) return false;
