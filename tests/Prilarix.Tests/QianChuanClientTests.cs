@@ -6,7 +6,8 @@ using QC = QuaveNor.Feed.Qianchuan;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// QianChuan client (issue 28): the SDK calls its screens make (account refresh, plan budget),
+    /// QianChuan client (issue 28): the SDK calls its screens make (account refresh, plan budget, group
+    /// delete, creative pause),
     /// against a stand-in server on 127.0.0.1 that the SDK's API host setting points at.
     /// </summary>
     public class QianChuanClientTests
@@ -52,6 +53,35 @@ namespace Prilarix.Tests
                 Assert.Contains("\"PlanId\":7", server.Requests[0].Body);
                 Assert.NotEqual(EStatus.Success, r.Status);
                 Assert.Equal("budget too low", r.Message);
+            }
+        }
+
+        [Fact]
+        public void GroupDelete_PostsTheGroupIds_ReadsEachGroupsError()
+        {
+            // GroupControl's delete: Group.EditPaused with status DELETE; it logs each group's error text.
+            using (var server = new StandIn(req => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"GroupId\":5,\"Errors\":[{\"ErrorCode\":1,\"ErrorMessage\":\"in use\"}]}]}}"))
+            {
+                var r = WithToken(server, () => QC.Group.EditPaused(42, QC.EGroupStatus.DELETE, new long[] { 5, 6 }));
+
+                Assert.Equal("/qianchuan/group/edit_paused/", server.Requests[0].PathAndQuery);
+                Assert.Contains("\"GroupIds\":[5,6]", server.Requests[0].Body);
+                Assert.Equal(EStatus.Success, r.Status);
+                Assert.Equal("in use", r.Datas[0].Errors[0].Message);
+            }
+        }
+
+        [Fact]
+        public void IdeaPause_PostsTheIdeaIdsAndStatus()
+        {
+            // IdeaControl's pause/enable: Idea.UpdateStatus for the selected creatives of an account.
+            using (var server = new StandIn(req => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[]}}"))
+            {
+                var r = WithToken(server, () => QC.Idea.UpdateStatus(42, new long[] { 9 }, QC.EIdeaOptStatus.DISABLE));
+
+                Assert.Equal("/qianchuan/idea/update_status/", server.Requests[0].PathAndQuery);
+                Assert.Contains("\"IdeaIds\":[9]", server.Requests[0].Body);
+                Assert.Equal(EStatus.Success, r.Status);
             }
         }
     }

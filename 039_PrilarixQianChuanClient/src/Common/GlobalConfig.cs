@@ -1,4 +1,4 @@
-// The constants the QianChuan grids name (GroupControl's column titles and export, IdeaControl's tracking)
+// The constants the QianChuan screens name (GroupControl's column titles and export, IdeaControl's tracking, UploadVideoToAcc's logs)
 // that no part holds. No file shows their values: each is a choice, the text its callers need.
 namespace Prilarix.QianChuan.Client.Common
 {
@@ -11,6 +11,15 @@ namespace Prilarix.QianChuan.Client.Common
 
         // The export text of an empty amount: a choice, the "0" the export writes for amounts that are not positive.
         internal const string CoinUnitDefault = "0";
+    }
+
+    // The log texts of the upload screen's failures (UploadVideoToAcc): a choice, each its own name.
+    internal static class ECode
+    {
+        internal const string UploadVideoInitError = "UploadVideoInitError";
+        internal const string UploadVideoToAccError = "UploadVideoToAccError";
+        internal const string UploadVideoToAccSubmitError = "UploadVideoToAccSubmitError";
+        internal const string UploadImageToAccSelectMaterialFileError = "UploadImageToAccSelectMaterialFileError";
     }
 
     internal static class JwQCAppHelper

@@ -12,6 +12,12 @@ namespace Prilarix.QianChuan.Client.Controls
     public static class Utils
     {
         /// <summary>
+        /// The plan screen's hidden texts by number (PlanControl): no table holds them, so each answers
+        /// the hidden-string lookups' placeholder, "#" and its number.
+        /// </summary>
+        public static string GetLanguage(int id) => "#" + id;
+
+        /// <summary>
         /// 返回当前父级控件
         /// </summary>
         /// <typeparam name="T"></typeparam>

@@ -26,6 +26,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Threading;
 using QuaveNor.Feed.Qianchuan;
 using QuaveNor;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.QianChuan.Client.Controls.Modules
 {
@@ -353,7 +354,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 // selection grid is swapped for the progress grid before uploading starts.
                 this.Dispatcher.Invoke(new Action(() =>
                 {
-                    this.SetButton(ButtonType.Submit, Visibility.Visible, "提交", isClose: false);
+                    this.SetButton(ButtonType.Submit, Visibility.Visible, "提交");
                     this.Grid_Select.Visibility = Visibility.Collapsed;
                     this.Grid_Upload.Visibility = Visibility.Visible;
                 }), DispatcherPriority.Normal);

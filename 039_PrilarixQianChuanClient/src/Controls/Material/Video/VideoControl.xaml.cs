@@ -19,6 +19,8 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using EPlatform = Prilarix.Common.EPlatform;
+using SDKErrType = Prilarix.QianChuan.Client.Controls.Models.ResultState;
+using VideoFileInfo = QuaveNor.Toutiao.Model.VideoFileInfo;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Video
 {
@@ -27,6 +29,11 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Video
     /// </summary>
     public partial class VideoControl : MainControlContent
     {
+        // The tracking texts the handlers below send (the channel name and the event key): hidden texts
+        // that no file holds, so they answer the hidden-string lookups' placeholders.
+        private const string UI_Channel = "#UI_Channel";
+        private const string C_KEY_300001 = "#300001";
+
         /// <summary>
         /// 当前任务的key
         /// </summary>

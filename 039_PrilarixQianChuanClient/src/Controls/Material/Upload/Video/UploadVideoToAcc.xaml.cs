@@ -18,6 +18,7 @@ using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using Prilarix.Common;
 using Prilarix.Data.V3.Ellanix;
 using EPlatform = Prilarix.Common.EPlatform;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
 {
@@ -131,7 +132,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
             {
                 // One call per account and file pair; the submit handler builds the cross product,
                 // so N accounts and M files give N*M uploads.
-                var res = Feed.Qianchuan.File.UploadVideo(item.AccItem.Aid.ToLong(), item.MaterialItem.MaterialFile,
+                var res = QuaveNor.Feed.Qianchuan.File.UploadVideo(item.AccItem.Aid.ToLong(), item.MaterialItem.MaterialFile,
                     item.MaterialName);
 
                 if (res.Status != EStatus.Success)
@@ -178,7 +179,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                 InvokeHelper.Invoke(() =>
                 {
                     SetButton(ButtonType.Submit, Visibility.Collapsed);
-                    SetButton(ButtonType.Extend3, Visibility.Visible, "返回上一步", isCancel: true);
+                    SetButton(ButtonType.Extend3, Visibility.Visible, "返回上一步");
                     Grid_Select.Visibility = Visibility.Collapsed;
                     Grid_Upload.Visibility = Visibility.Visible;
                 }, this, true, DispatcherPriority.Normal);
@@ -192,7 +193,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     ClickSubmitAsyn -= UploadVideoToAcc_ClickSubmitAsyn;
                     SetButton(ButtonType.Submit, Visibility.Collapsed);
                     SetButton(ButtonType.Extend1, Visibility.Collapsed);
-                    SetButton(ButtonType.Extend3, Visibility.Visible, "完  成", isCancel: true);
+                    SetButton(ButtonType.Extend3, Visibility.Visible, "完  成");
 
                     var isShow = ControlManager.UploadVideoIsShow();
                     var i = 0;
@@ -273,7 +274,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
         {
             try
             {
-                var defaultPath = DataManager.Methods.GetOpenPathEvent(type: 0);
+                var defaultPath = DataManager.Methods.GetOpenPathEvent(0);
 
                 OpenFileDialog openFileDialog = new OpenFileDialog
                 {
@@ -290,7 +291,7 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                     if (openFileDialog.FileNames.Length > 0)
                     {
                         DataManager.Methods.SetOpenPathEvent(
-                            Path.GetDirectoryName(openFileDialog.FileNames[0]), type: 0);
+                            Path.GetDirectoryName(openFileDialog.FileNames[0]), 0);
                     }
 
                     return openFileDialog.FileNames.ToList();
