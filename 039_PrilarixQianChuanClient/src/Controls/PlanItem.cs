@@ -15,7 +15,7 @@ using Prilarix.Control;
 using Prilarix.Login;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.QianChuan;
-using Prilarix.Data.V3.Qianchuan;
+using EPlanStatus = QuaveNor.EPlanStatus;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -27,8 +27,8 @@ namespace Prilarix.QianChuan.Client.Controls
     public class PlanItem : ExGridDataItem
     {
         // The report tables are static properties of QianChuan, so they are named through members, not using aliases.
-        private static AccountReportStatis _frs => Prilarix.Data.V3.QianChuan.AccountReportStatis;
-        private static IdeaReportStatis frs_idea => Prilarix.Data.V3.QianChuan.IdeaReportStatis;
+        private static Prilarix.Data.V3.Qianchuan.AccountReportStatis _frs => Prilarix.Data.V3.QianChuan.AccountReportStatis;
+        private static Prilarix.Data.V3.Qianchuan.IdeaReportStatis frs_idea => Prilarix.Data.V3.QianChuan.IdeaReportStatis;
 
         public override string GetKey()
         {
