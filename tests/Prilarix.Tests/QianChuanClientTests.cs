@@ -7,7 +7,7 @@ namespace Prilarix.Tests
 {
     /// <summary>
     /// QianChuan client (issue 28): the SDK calls its screens make (account refresh, plan budget, group
-    /// delete, creative pause),
+    /// create and delete, creative pause),
     /// against a stand-in server on 127.0.0.1 that the SDK's API host setting points at.
     /// </summary>
     public class QianChuanClientTests
@@ -68,6 +68,21 @@ namespace Prilarix.Tests
                 Assert.Contains("\"GroupIds\":[5,6]", server.Requests[0].Body);
                 Assert.Equal(EStatus.Success, r.Status);
                 Assert.Equal("in use", r.Datas[0].Errors[0].Message);
+            }
+        }
+
+        [Fact]
+        public void GroupCreate_PostsTheNewGroups_ReadsTheirIds()
+        {
+            // GroupControl's create: Group.Add per account, then each new group is listed by the id answered.
+            using (var server = new StandIn(req => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"AccountId\":42,\"GroupId\":77,\"GroupName\":\"spring\"}]}}"))
+            {
+                var r = WithToken(server, () => QC.Group.Add(42, new QC.GroupEdit { AccountId = 42, GroupName = "spring", Budget = 300 }));
+
+                Assert.Equal("/qianchuan/group/add/", server.Requests[0].PathAndQuery);
+                Assert.Contains("\"GroupName\":\"spring\"", server.Requests[0].Body);
+                Assert.Equal(EStatus.Success, r.Status);
+                Assert.Equal(77L, r.Datas[0].GroupId);
             }
         }
 
