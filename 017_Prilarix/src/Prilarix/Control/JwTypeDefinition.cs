@@ -210,6 +210,9 @@ namespace Prilarix.Control {
 		YesNo,
 		// 033 Common/AppStartHelper spells OK so.
 		Ok = OK,
+		// 039 BatchAddIdeaTagList's notice button and PlanControl's confirm pair: OK and OKCancel.
+		Confirm = OK,
+		OKAndCancel = OKCancel,
 	}
 
 	/// <summary>
