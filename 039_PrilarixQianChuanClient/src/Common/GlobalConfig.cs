@@ -28,3 +28,16 @@ namespace Prilarix.QianChuan.Client.Common
         internal const string TrackModuleName = "创意";
     }
 }
+
+namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
+{
+    internal static class ProductEnum
+    {
+        // BatchAddMaterialMatch's match rule: its JwGroupBox_Match is given no items, so the key it reads
+        // is 0; Grid (account × plan × audience × idea group) takes 0 as its value (a choice).
+        internal enum BatchAddRuleType
+        {
+            Grid = 0
+        }
+    }
+}

@@ -190,7 +190,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                Tools.LogHelper.Error("删除创意失败！", ex);
+                Prilarix.QianChuan.Client.LogHelper.Log.Error("删除创意失败！", ex);
             }
         }
         private void Btn_Click(object sender, RoutedEventArgs e)
@@ -284,7 +284,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                Tools.LogHelper.Error("标签清空", ex);
+                Prilarix.QianChuan.Client.LogHelper.Log.Error("标签清空", ex);
             }
         }
 

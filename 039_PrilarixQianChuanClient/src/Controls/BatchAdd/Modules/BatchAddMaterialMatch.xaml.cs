@@ -69,7 +69,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                DirectoryHelp.logger.Error("BatchAddMaterialMatch-LoadAction 出错！", ex);
+                Prilarix.QianChuan.Client.LogHelper.Log.Error("BatchAddMaterialMatch-LoadAction 出错！", ex);
             }
 
         }
@@ -163,7 +163,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                DirectoryHelp.logger.Error("ModuleBatchMarketing-设置账户列表 出错！", ex);
+                Prilarix.QianChuan.Client.LogHelper.Log.Error("ModuleBatchMarketing-设置账户列表 出错！", ex);
             }
         }
 
@@ -200,7 +200,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                DirectoryHelp.logger.Error("ModuleBatchMarketing-设置账户列表 出错！", ex);
+                Prilarix.QianChuan.Client.LogHelper.Log.Error("ModuleBatchMarketing-设置账户列表 出错！", ex);
             }
         }
         /// <summary>
