@@ -547,6 +547,23 @@ namespace Prilarix.ExControl
         }
 
         /// <summary>
+        /// The form the QianChuan report screens call, with the header depth of their column
+        /// configuration; this grid has one header row, so it hands on to the form above.
+        /// </summary>
+        public void InitDataGrid<T>(SearchCache aSearchCache, List<T> aColumnList, int levelCount) where T : ExGridDataColumn
+        {
+            InitDataGrid(aSearchCache, aColumnList);
+        }
+
+        /// <summary>
+        /// As InitDataGrid with levelCount: hands on to the form above.
+        /// </summary>
+        public void ResetColumn<T>(SearchCache aSearchCache, List<T> aColumnList, int? aFrozenColumnCount = 0, int levelCount = 1) where T : ExGridDataColumn
+        {
+            ResetColumn(aSearchCache, aColumnList, aFrozenColumnCount);
+        }
+
+        /// <summary>
         /// 刷新columns
         /// </summary>
         public void ResetColumn<T>(SearchCache aSearchCache, List<T> aColumnList) where T : ExGridDataColumn

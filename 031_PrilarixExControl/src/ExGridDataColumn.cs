@@ -220,6 +220,13 @@ namespace Prilarix.ExControl
 		{
 		}
 		/// <summary>
+		/// The form the QianChuan report screens call, with searchVisibleType and filter named; it
+		/// hands on to the form above, searchVisibleType in the place of canSort (all callers pass true, its default).
+		/// </summary>
+		public ExGridDataColumn(SqlColumn column, Boolean canSearch, ExGridDataFilter filter, Boolean searchVisibleType) : this(column, canSearch, searchVisibleType, filter)
+		{
+		}
+		/// <summary>
 		/// 列构造函数（列标识取自列数据）
 		/// </summary>
 		/// <param name="column">列数据</param>

@@ -22,6 +22,17 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// The status column's text in the report exports. No file shows the texts of these status
+        /// codes, so the code itself is shown (a choice); null shows "---" as GetPauseDesc does.
+        /// </summary>
+        public static string GetBdStatusDesc(int? value)
+        {
+            if (value == null)
+                return "---";
+            return value.ToString();
+        }
+
+        /// <summary>
         /// The idea style's text, as 032 AccountExportHelper calls it: the HuiChuan EIdeaStyle's
         /// description, read as BIdeaTopViewVerVideo's copy reads the "style" column.
         /// </summary>
