@@ -2,6 +2,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
+using EResultState = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using QuaveNor;
 using QuaveNor.Feed.Qianchuan;
@@ -10,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Enum = QuaveNor.Feed.Qianchuan.QianchuanEnumExtensions;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -65,7 +67,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             catch (Exception e)
             {
-                MyConsole.Error("取消失败", e);
+                LogHelper.Error("取消失败", e);
             }
         }
 
@@ -339,7 +341,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
             catch (Exception e)
             {
-                MyConsole.Error("取消失败", e);
+                LogHelper.Error("取消失败", e);
             }
 
         }

@@ -42,7 +42,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
 
             JwButton_AwemeFan_Add.Click += JwButton_AwemeFan_Add_Click;
             JwComboBox_AwemeFan.SelectionChanged += JwComboBox_AwemeFan_SelectionChanged;
-            JwComboBox_AwemeFan.SetDataSource(
+            JwComboBox_AwemeFan.SetDataSource(aKvList:
                 [
                     new() { Key = ((int)Item.awemeFollow).ToString(), Value = "账户粉丝" },
                     new() { Key = ((int)Item.awemeComment).ToString(), Value = "账户作品评论" },
@@ -60,7 +60,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                     new() { Key = ((int)Item.awemeLikeRoomPlayer).ToString(), Value = "评论直播间" },
                     new() { Key = ((int)Item.roomAudienceRetention).ToString(), Value = "观看直播间" }
                 ]);
-            JwComboBox_Day.SetDataSource(
+            JwComboBox_Day.SetDataSource(aKvList:
                 [
                     new() { Key = ((int)EAwemeFanBehaviorsDays.ThirtyDays).ToString(), Value = "30日" },
                     new() { Key = ((int)EAwemeFanBehaviorsDays.ThreeMonths).ToString(), Value = "90日" },

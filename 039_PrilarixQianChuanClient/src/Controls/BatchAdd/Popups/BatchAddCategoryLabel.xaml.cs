@@ -4,6 +4,7 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.QianChuan;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
+using EResult = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 using Prilarix.QianChuan.Client.Controls.Target.Control.Custom;
 using Prilarix.QianChuan.Helper;
 using QuaveNor;
@@ -53,7 +54,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
             }
             catch (Exception ex)
             {
-                InternalUtils.LogError("BatchAddIndustry.xaml.cs:InitEvents", ex);
+                LogHelper.LogError("BatchAddIndustry.xaml.cs:InitEvents", ex);
             }
         }
 
@@ -229,7 +230,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
             }
             catch (Exception ex)
             {
-                InternalUtils.LogError("BatchAddIndustry.xaml.cs:JwButton_OK_Click", ex);
+                LogHelper.LogError("BatchAddIndustry.xaml.cs:JwButton_OK_Click", ex);
             }
 
         }

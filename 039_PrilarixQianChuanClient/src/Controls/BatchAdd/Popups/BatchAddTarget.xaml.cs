@@ -9,6 +9,7 @@ using System.Windows.Controls.Primitives;
 using QuaveNor.Feed.Qianchuan;
 using Prilarix.QianChuan.Client.Controls.Models;
 using Prilarix.QianChuan.Client.Controls.Interface;
+using EResultState = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 using System.Windows.Controls;
 using System.Linq;
 
@@ -325,7 +326,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
                     // The whole rData is stored as JSON keyed by name and account. Any field added
                     // to BatchAddAudienceData is saved with it.
                     BatchAddManager.SaveBatchAddTemp(EDistributionLevel.Audience,
-                        Common.MyJson.SerializeObject(rData),
+                        Prilarix.Common.MyJson.SerializeObject(rData),
                         rData.AudienceName,
                         rData.AccountId,
                         rData.AccountName);
@@ -415,7 +416,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
             {
                 // Exceptions are logged and swallowed. The drawer is then closed anyway, so a
                 // failure is visible only in the log.
-                Prilarix.Common.Log4NetHelper.Log.Error("定向创编addAudience异常:", ex);
+                LogHelper.Log.Error("定向创编addAudience异常:", ex);
             }
             mJwDrawer.Close();
         }
@@ -454,7 +455,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
             var region = new TargetRegionData();
             region.RegionType = findData.District;
             // City strings are converted to ints, and any unparsable value becomes 0.
-            region.Region = findData.City?.Select(a => Common.MyConvert.ToInt(a, 0))?.ToArray();
+            region.Region = findData.City?.Select(a => Prilarix.Common.MyConvert.ToInt(a, 0))?.ToArray();
             region.LocationType = findData.LocationType != null ? findData.LocationType : null;
 
             Regions.SetValue(region);
@@ -604,7 +605,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
             }
             catch (Exception ex)
             {
-                Prilarix.Common.Log4NetHelper.Log.Error("批量创编界面SetValue异常:", ex);
+                LogHelper.Log.Error("批量创编界面SetValue异常:", ex);
             }
 
         }

@@ -17,5 +17,10 @@ namespace QuaveNor.Feed.Qianchuan
         public static string ToDesc(this ESmartBidType data) => data.GetAttachBinderData();
         public static string ToDesc(this EUnionStatus data) => data.GetAttachBinderData();
         public static string ToDesc(this QuaveNor.EMaterialType1 data) => data.GetAttachBinderData();
+        /// <summary>
+        /// The option text the batch plan screen builds its choices from (Enum.GetNameQianChuan there):
+        /// the text it passes where it passes one, else the member's display text as ToDesc gives it.
+        /// </summary>
+        public static string GetNameQianChuan(System.Enum data, string name = null) => name ?? data.GetAttachBinderData();
     }
 }
