@@ -225,6 +225,14 @@ namespace Prilarix.ExControl
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// The form 039 AwemeFan calls (name, title, width, templateType and sort named): hands on to the form below.
+        /// </summary>
+        public ExGridMemColumn(string name, double? width, string title, ExTemplateType templateType = ExTemplateType.Default, ExGridMemSort sort = null)
+            : this(title, name, templateType, true, sort, null, null, width)
+        {
+        }
+
         public ExGridMemColumn(string aColumnTitle, string aColumnName,
             ExTemplateType aTemplateType = ExTemplateType.Default,
             bool aCanSearch = true,

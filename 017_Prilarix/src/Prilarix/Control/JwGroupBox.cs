@@ -43,6 +43,15 @@ namespace Prilarix.Control
         }
 
         /// <summary>
+        /// The title as the 039 batch popups' views set it (Header=): hands on to TitleText.
+        /// </summary>
+        public string Header
+        {
+            get { return TitleText; }
+            set { TitleText = value; }
+        }
+
+        /// <summary>
         /// 标题外边距
         /// </summary>
         public Thickness TitleMargin
