@@ -77,18 +77,18 @@ namespace Prilarix.QianChuan.Client.Controls
                 var cols = new List<ExGridMemColumn>();
                 cols.Add(new ExGridMemColumn(
                     name: "Badge",
-                    title: Language.StrBadge,
+                    title: Controls.Language.StrBadge,
                     width: 90,
                     templateType: ExTemplateType.IMG,
                     sort: new ExGridMemSortText()));
                 cols.Add(new ExGridMemColumn(
                     name: "AwemeId",
-                    title: Language.Str20005,
+                    title: Controls.Language.Str20005,
                     width: 80,
                     sort: new ExGridMemSortText()));
                 cols.Add(new ExGridMemColumn(
                     name: "AuthorName",
-                    title: Language.Str20006,
+                    title: Controls.Language.Str20006,
                     width: 80,
                     sort: new ExGridMemSortText()));
 
@@ -135,18 +135,18 @@ namespace Prilarix.QianChuan.Client.Controls
                 var gridcols = new List<ExGridMemColumn>();
                 gridcols.Add(new ExGridMemColumn(
                     name: "Badge",
-                    title: Language.StrBadge,
+                    title: Controls.Language.StrBadge,
                     width: 200,
                     templateType: ExTemplateType.IMG,
                     sort: new ExGridMemSortText()));
                 gridcols.Add(new ExGridMemColumn(
                     name: "AwemeId",
-                    title: Language.Str20005,
+                    title: Controls.Language.Str20005,
                     width: 150,
                     sort: new ExGridMemSortText()));
                 gridcols.Add(new ExGridMemColumn(
                     name: "AuthorName",
-                    title: Language.Str20006,
+                    title: Controls.Language.Str20006,
                     width: 150,
                     sort: new ExGridMemSortText()));
                 #endregion
@@ -169,7 +169,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 // Any failure while building the controls is logged and swallowed, so the popup
                 // still opens, possibly only partly filled.
-                Log.Error(Language.Str8018, ex);
+                Log.Error(Controls.Language.Str8018, ex);
             }
         }
 
@@ -304,7 +304,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         awemeFanData.Add(new AwemeFanData()
                         {
                             AFunType = EAwemeFanType.TalentClass,
-                            KvWords = JwUnionBox_Add_Talent_Class.GetSelectedItems(-1).Select(k => new Common.KeyValueItem
+                            KvWords = JwUnionBox_Add_Talent_Class.GetSelectedItems(-1).Select(k => new Prilarix.Common.KeyValueItem
                             {
                                 Key = k.Key,
                                 Value = k.Value,
@@ -319,7 +319,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     data.Add(new AwemeFanData()
                     {
                         AFunType = EAwemeFanType.Talent,
-                        KvWords = JwDataGrid_Add_Talent.GetSelectedDataList<GridAwemeFunItem>().Select(k => new Common.KeyValueItem
+                        KvWords = JwDataGrid_Add_Talent.GetSelectedDataList<GridAwemeFunItem>().Select(k => new Prilarix.Common.KeyValueItem
                         {
                             Key = k.LabelId.ToString(),
                             Value = k.AuthorName,
