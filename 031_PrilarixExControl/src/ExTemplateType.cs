@@ -29,6 +29,8 @@ namespace Prilarix.ExControl
 		None = Default,
 		nothing = Default,
 		NoFormat = Default,
+		// 039 GroupControl's day column (statisdate): shown as text, which it formats itself.
+		日期 = Default,
 		// 036 ModalWindowSelect_ModuleForApp's app name column: a plain text cell.
 		DataText = Default,
 		ReadOnly = Default,
@@ -56,6 +58,8 @@ namespace Prilarix.ExControl
 		// 065 AccountControl's account name column: numbered after MultiBinding; the cell factory shows it as its default text cell.
 		ShowFill = 9,
 		// 065 KeywordControl's keyword/group/plan name columns: numbered after ShowFill; the cell factory shows it as its default text cell.
-		AutoEllipsis = 10
+		AutoEllipsis = 10,
+		// 039 AwemeFan's badge column: numbered after AutoEllipsis; the cell factory shows it as its default text cell.
+		IMG = 11
 	}
 }

@@ -37,5 +37,8 @@ namespace QuaveNor
         // 036 VideoControl's names of the two orientations (width above height is horizontal).
         Horizontal = Format_16_9,
         Vertical = Format_9_16,
+        // 039 VideoControl's format filter: MP4 as Mp4 above; MOV has no member and no value shown, so the number after ThreeGp.
+        MP4 = Mp4,
+        MOV = 7,
     }
 }

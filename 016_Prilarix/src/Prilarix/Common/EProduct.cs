@@ -136,7 +136,9 @@ namespace Prilarix.Common
     Template = 巨量引擎,
     // 013 ApplyForATrial: the Baidu feed editor's product, XL_Edit_BaiduFeed.
     ProductFeedBaidu = XL_Edit_BaiduFeed,
-    // 036 MainControl (EProductType.移动端, its drawer without a top margin): a start mode no file sets; numbered after XiaoluSogouSEMAuto.
-    移动端 = 1011,
+    /// <summary>039 MainControl (the task drawer with no top margin): no product code is known for it, so it takes the number after XiaoluSogouSEMAuto.</summary>
+    SevenMedia = 1011,
+    // 036 MainControl (EProductType.移动端, its drawer without a top margin): a start mode no file sets; numbered after SevenMedia.
+    移动端 = 1012,
   }
 }
