@@ -46,11 +46,6 @@ namespace QuaveNor
         /// 是否计算
         /// </summary>
         internal bool IsCalc { get; set; } = true;
-        /// <summary>
-        /// 天数: the days from StartDate to EndDate, both counted (the QH360 download's progress range)
-        /// </summary>
-        public int Days => (EndDate - StartDate).Days + 1;
-
         /// <summary>The first and last day as 008 Toutiao Download sends them (yyyy-MM-dd).</summary>
         public string StartDay => StartDate.ToString("yyyy-MM-dd");
         public string EndDay => EndDate.ToString("yyyy-MM-dd");
@@ -62,20 +57,28 @@ namespace QuaveNor
         public int DayInterval => (EndDate - StartDate).Days + 1;
 
         /// <summary>
-        /// Each day of the range with the range it is asked in: the days are asked in ranges of
-        /// up to 30 days from the first.
+        /// 天数: each day of the range with the range it is asked in (the days are asked in ranges of
+        /// up to 30 days from the first, as 008 Toutiao Download reads them); as a number, the days
+        /// from StartDate to EndDate, both counted (the QH360 download's progress range).
         /// </summary>
-        public IEnumerable<Day> Days
+        public DayList Days
         {
             get
             {
+                var days = new DayList();
                 for (var d = StartDate; d <= EndDate; d = d.AddDays(1))
                 {
                     var start = StartDate.AddDays((d - StartDate).Days / 30 * 30);
                     var end = start.AddDays(29) < EndDate ? start.AddDays(29) : EndDate;
-                    yield return new Day { Date = d, Start = start, End = end };
+                    days.Add(new Day { Date = d, Start = start, End = end });
                 }
+                return days;
             }
+        }
+
+        public class DayList : List<Day>
+        {
+            public static implicit operator int(DayList days) => days.Count;
         }
 
         public class Day

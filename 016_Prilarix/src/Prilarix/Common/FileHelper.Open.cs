@@ -11,11 +11,6 @@ namespace Prilarix.Common
             Process.Start(path);
         }
 
-        public static void ProcessStart(string path)
-        {
-            OpenFile(path);
-        }
-
         public static void OpenDirectory(string path)
         {
             Process.Start("explorer.exe", path);
