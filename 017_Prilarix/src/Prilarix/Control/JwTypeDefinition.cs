@@ -263,6 +263,13 @@ namespace Prilarix.Control {
 		input_multi_Step = OnlyItems,
 		// 039 PlanRule: its group picker dialog, set up as GroupCreateControl's InputAndItems dialog.
 		table = InputAndItems,
+		// 065 Target/Control/Custom and the procedural idea screens: styles no file shows (RULINGS 4).
+		单复 = 6,
+		Tree = 7,
+		L = 8,
+		LL = 9,
+		None = 10,
+		ButtonWithContent = 11,
 	}
 
 	public enum JwTabControlSizeTag {
