@@ -15,5 +15,16 @@ namespace QuaveNor.Toutiao
 
         [AttachBinderData("自定义")]
         CUSTOM = 1,
+
+        // Names the 065 idea screens use that no file shows (RULINGS 4): aliases where the name says
+        // the same mode, the others numbered after the largest.
+        Procedural = STATIC_ASSEMBLE,
+        Custom = CUSTOM,
+        CREATIVE = 2,
+        CUSTOMIZED_CREATIVE_NORMAL = 3,
+        Common = 4,
+        POLYMERIZE = 5,
+        PUSH_PLAN = 6,
+        UGC = 7,
     }
 }
