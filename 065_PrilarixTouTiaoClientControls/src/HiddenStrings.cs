@@ -34,3 +34,25 @@ namespace Prilarix.TouTiao.Client.Entity
         internal static string GetNetFeed(int aId) => "#" + aId;
     }
 }
+
+namespace Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType
+{
+    // Hidden texts of ThirdIndustryId (its request type, path separator and messages): each answers
+    // "#" and its key; nothing is decoded.
+    internal static class LanguageConfig
+    {
+        internal static string Pngホホリ丫Mptbtl => "#Pngホホリ丫Mptbtl";
+        internal static string wqQFYCwtcP => "#wqQFYCwtcP";
+        internal static string ZLefxkoqPq => "#ZLefxkoqPq";
+        internal static string YWGSLnuSeP => "#YWGSLnuSeP";
+    }
+
+    // The log ThirdIndustryId's catch block writes to, written from that call: it hands on to the
+    // client's error log (AyxLMgijV).
+    internal sealed class SystemEnvironment
+    {
+        internal static SystemEnvironment Instance { get; } = new SystemEnvironment();
+
+        internal void Error(object message, Exception ex) => SVitW2o8gjWqS8IfJx.d1iYVQmcmEWBJ7eDhN.AyxLMgijV.Error(message, ex);
+    }
+}

@@ -662,7 +662,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     };
 
 
-                    _value._PromotionCard = new QuaveNor.Toutiao.PromotionCard()
+                    _value._PromotionCard = new QuaveNor.Model.PromotionCard()
                     {
                         ProductSellingPoints = card.ProductSellingPoints.ToArray(),
                         ProductDescription = card.ProductDescription,
@@ -1752,7 +1752,7 @@ namespace Prilarix.TouTiao.Client.Controls
             /// </summary>
             public string awemeId { get; set; }
 
-            public QuaveNor.Toutiao.PromotionCard _PromotionCard { get; set; }
+            public QuaveNor.Model.PromotionCard _PromotionCard { get; set; }
 
             public int _IdeaType { get; set; } = 1;
         }

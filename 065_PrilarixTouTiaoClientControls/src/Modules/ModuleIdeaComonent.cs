@@ -1,5 +1,6 @@
 using QuaveNor;
 using QuaveNor.Toutiao;
+using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using EWindowResult = System.Boolean;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

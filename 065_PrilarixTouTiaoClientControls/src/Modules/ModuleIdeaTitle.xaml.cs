@@ -21,6 +21,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 	public partial class ModuleIdeaTitle : UserControlPopup, IResultFilter<ModelTextWithWordPackage>
     {
 		private List<KeyValueItem> allWordPackage { set; get; }
+		private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(ModuleIdeaTitle));
 		private List<long> cur_WordPackage { set; get; }
 		private long _AccountId;
 		private Result<ModelTextWithWordPackage> _Result { set; get; }

@@ -7,6 +7,7 @@ using Prilarix.Common;
 using QuaveNor.Toutiao;
 using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Helper;
+using ToolsPromotionCardList = global::QuaveNor.Model.ToolsPromotionCardList;
 
 namespace aoGqDw3VdjG9LwSif7
 {

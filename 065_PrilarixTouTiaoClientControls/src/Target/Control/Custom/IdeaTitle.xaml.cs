@@ -238,7 +238,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target.Control.Custom
             _TitleItem = new TitleItem
             {
                 Title = title,
-                CreativeWordIds = _titleWordIds.ToArray()
+                CreativeWordIds = _titleWordIds.Select(a => a.ToString()).ToList()
             };
 
             return Result.Success(new List<TitleItem> {_TitleItem});

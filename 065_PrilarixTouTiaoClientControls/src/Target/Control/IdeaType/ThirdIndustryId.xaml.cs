@@ -13,6 +13,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using QuaveNor.Model;
+using Tools = QuaveNor.Toutiao.Tools;
+using DataReaderResult = System.Collections.Generic.IEnumerable<Prilarix.Data.V3.DataReaderItem>;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType
 {

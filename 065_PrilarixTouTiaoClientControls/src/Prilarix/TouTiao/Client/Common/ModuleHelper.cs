@@ -1,0 +1,23 @@
+// The lookups of the client's screens in the form they call them (ModuleHelper, LogicAccount): each
+// hands on to the helper that holds it under a hidden name (aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ).
+using System.Collections.Generic;
+using Prilarix.Common;
+
+namespace Prilarix.TouTiao.Client.Common
+{
+    public static class ModuleHelper
+    {
+        /// <summary>
+        /// The account's creative words as pick-list items (key the word id, tag the bare name).
+        /// </summary>
+        public static List<KeyValueItem> IdeasType(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.vmaPDYU2ahE(accountId);
+    }
+
+    public static class LogicAccount
+    {
+        /// <summary>
+        /// The account's word packages (its creative words) for the title word picker.
+        /// </summary>
+        public static List<KeyValueItem> GetWordPackage(long accountId) => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.vmaPDYU2ahE(accountId);
+    }
+}
