@@ -548,6 +548,8 @@ namespace QuaveNor.Toutiao
         // The catalog 025 DataMethods.insertOne stores with the single inventory type 头条: the next number.
         [AttachBinderData("金牌联盟")]
         金牌联盟 = 4,
+        // 065 ModuleBatchAdd/ModuleBatchAddRule name it (RULINGS 4: after the largest).
+        GENERAL = 5,
     }
     /// <summary>
     /// Every member has an explicit number, so members can be reordered or added without changing

@@ -363,7 +363,9 @@ namespace QuaveNor.Toutiao
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		默认 = DEFAULT,
 		通投智选 = UNIVERSAL,
-		[AttachBinderData("自定义")] 自定义 = 3
+		[AttachBinderData("自定义")] 自定义 = 3,
+		// 065 SmartAdd PreviewMonitorUrl names it (RULINGS 4: after the largest).
+		ListContent = 4
 	}
 
 	public enum ELaunchType
@@ -457,7 +459,9 @@ namespace QuaveNor.Toutiao
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		[AttachBinderData("应用推广")] 应用推广 = 3,
 		[AttachBinderData("链接推广")] 链接推广 = 4,
-		[AttachBinderData("POI推广")] POI推广 = 5
+		[AttachBinderData("POI推广")] POI推广 = 5,
+		// The default of 065 SmartAddPlanData (RULINGS 4: after the largest).
+		HUODAO = 6
 	}
 
 	public enum EMaterialSource
