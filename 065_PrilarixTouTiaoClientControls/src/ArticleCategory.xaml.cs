@@ -40,7 +40,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Failures are logged and swallowed, so the popup still opens, possibly without
                 // items or handler.
-                Prilarix.Data.V3.Log4Utils.Default.Error("保存设置出现异常:", ex);
+                Prilarix.TouTiao.Log.Error("保存设置出现异常:", ex);
             }
         }
 

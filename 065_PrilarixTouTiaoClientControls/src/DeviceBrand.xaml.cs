@@ -39,7 +39,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 JwButton_All.Click += JwButton_All_Click;
 
             }
-            catch (Exception ex) { JwLog.LogApp.Error("加载数据源异常：", ex); }
+            catch (Exception ex) { Prilarix.TouTiao.Log.Error("加载数据源异常：", ex); }
         }
 
         List<KeyValueUnionItem> DataSource()

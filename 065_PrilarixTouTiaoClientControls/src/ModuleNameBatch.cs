@@ -69,7 +69,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Error("初始化名称批量设置控件出错", ex);
+                Prilarix.TouTiao.Log.Error("初始化名称批量设置控件出错", ex);
             }
         }
 
@@ -124,7 +124,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4NetHelper.Error("批量设置状态改变出错", ex);
+                Prilarix.TouTiao.Log.Error("批量设置状态改变出错", ex);
             }
         }
 

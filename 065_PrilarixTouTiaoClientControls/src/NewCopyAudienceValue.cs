@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Prilarix.TouTiao.Client.Common;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

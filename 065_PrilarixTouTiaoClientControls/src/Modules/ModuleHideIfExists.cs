@@ -12,6 +12,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     /// </summary>
     public partial class ModuleHideIfExists : UserControlPopup, IResultFilter<int>
     {
+        private static log4net.ILog Logger => Prilarix.TouTiao.Log.Logger;
+
         Result<int> _result = new Result<int>();
         public Result<int> Result
         {

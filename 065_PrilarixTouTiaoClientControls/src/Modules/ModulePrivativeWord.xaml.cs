@@ -27,7 +27,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         public ModulePrivativeWord()
         {
             this._PrivativeWordItem = new PrivativeWordItem();
-            this.Result = new Result<PrivativeWordItem>();
+            this.Result = new Prilarix.TouTiao.Client.Controls.Models.Result<PrivativeWordItem>();
             InitializeComponent();
 
             this.JwTextBoxRich_PrivativeWord1.TextChanged += this.JwTextBoxRich_PrivativeWord1_TextChanged;

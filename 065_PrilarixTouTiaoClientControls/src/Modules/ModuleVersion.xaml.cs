@@ -16,6 +16,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     /// </summary>
     public partial class ModuleVersion : UserControlPopup,IResultFilter<ModelVersion>
     {
+        private static log4net.ILog log => Prilarix.TouTiao.Log.Logger;
+
         private ModelVersion MyData { get;  set; } = new ModelVersion();
 
         public Result<ModelVersion> Result { get; private set; } = new Result<ModelVersion>();

@@ -15,6 +15,12 @@ namespace Prilarix.TouTiao
             get { return PubGlobal.Log; }
         }
 
+        // The form ModuleDeliveryMode logs through (Log.I.Error): the same logger.
+        public static ILog I
+        {
+            get { return Logger; }
+        }
+
         public static void Error(string message, Exception ex)
         {
             Logger.Error(message, ex);

@@ -22,7 +22,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         public MDataGridItems()
         {
             // Each new row gets its own identifier at construction.
-            Guid = Common.MyGuid.NewGuid();
+            Guid = Prilarix.Common.MyGuid.NewGuid();
         }
     }
 }

@@ -4,11 +4,15 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
 using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
+using Tools = QuaveNor.Toutiao.Tools;
 
 namespace Prilarix.TouTiao.Client
 {
 	internal partial class Feed
 	{
+		// The log the client's screens write to through Feed.Logger: the TouTiao client log.
+		internal static log4net.ILog Logger => Prilarix.TouTiao.Log.Logger;
+
 		/// <summary>
 		/// Pushes stored negative words for one plan or group; isPlan picks the campaign-level or
 		/// ad-level update and table.

@@ -63,7 +63,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups.Preview
         public string GetTiktokId()
         {
             // The advertiser id is passed both as the call argument and inside the search request.
-            var aSdkReturn = Tools.ListToolsAccountSearch(mAccId, new QuaveNor.Toutiao.ToolsIesAccountSearch { AccountId = mAccId });
+            var aSdkReturn = Tools.ListToolsAccountSearch(mAccId, new QuaveNor.Model.ToolsIesAccountSearch { AccountId = mAccId });
             if(aSdkReturn.Code == 0 && aSdkReturn.Status == QuaveNor.EStatus.Success && aSdkReturn.Datas.Length > 0)
             {
                 List<Control.JwComboBoxItem> items = new List<Control.JwComboBoxItem>();

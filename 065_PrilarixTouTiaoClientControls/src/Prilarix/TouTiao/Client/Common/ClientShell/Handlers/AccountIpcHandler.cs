@@ -107,7 +107,7 @@ namespace Prilarix.TouTiao.Client.Common.ClientShell.Handlers
 								});
 							}
 							// The token is saved whether or not the account was already listed.
-							Auth.SetTokenData(plat, new TokenData
+							Auth.SetTokenData((QuaveNor.EPlatform)plat, new TokenData
 							{
 								Name = resAccList.AName,
 								UnionId = resAccList.Aid.ToString(),

@@ -16,7 +16,7 @@ namespace Prilarix.TouTiao.Client.Common.ClientShell.Handlers
 			{
 				if (head != null && request != null)
 				{
-					string productID = request.ProductID;
+					string productID = request.ProductID.ToString();
 				}
 			}
 			catch (Exception ex)
