@@ -47,5 +47,8 @@ namespace Prilarix.ExControl
 		加 = 11,
 		减 = 12,
 		随机 = 13,
+		// 065 GroupEditControl's budget edit: budget mode 0 and any other mode (numbered after the last).
+		One = 14,
+		Two = 15,
 	}
 }

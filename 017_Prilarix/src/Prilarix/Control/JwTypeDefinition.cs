@@ -270,6 +270,7 @@ namespace Prilarix.Control {
 		LL = 9,
 		None = 10,
 		ButtonWithContent = 11,
+		SearchButton = 12,
 	}
 
 	public enum JwTabControlSizeTag {
