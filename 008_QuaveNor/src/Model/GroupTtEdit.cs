@@ -31,6 +31,9 @@ namespace QuaveNor.Model
         public EGoodsType? DeliveryRelatedNum { get; set; }
 
         public EMarketingPurpose? MarketingPurpose { get; set; }
+
+        // The ad group's campaign type, which 065 GroupEditControl shows and ModuleCopyGroup copies.
+        public ECampaignType? CampaignType { get; set; }
         
 
         /// <summary>
