@@ -16,6 +16,9 @@ namespace QuaveNor.Toutiao {
          SMART_BID_CONSERVATIVE = 1,
          // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
          常规出价 = SMART_BID_CUSTOM,
-         [Prilarix.Common.AttachBinderData("oCPM")] oCPM = 2
+         [Prilarix.Common.AttachBinderData("oCPM")] oCPM = 2,
+         // 065 ModuleSmartBidType names these (RULINGS 4: after the largest).
+         ORDER = 3,
+         ORDER_ALL = 4
      }
 }

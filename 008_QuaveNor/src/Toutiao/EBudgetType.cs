@@ -27,6 +27,15 @@ namespace QuaveNor.Toutiao {
         [Prilarix.Common.AttachBinderData("日预算")]
          日预算 = BUDGET_MODE_DAY,
         [Prilarix.Common.AttachBinderData("总预算")]
-         总预算 = BUDGET_MODE_TOTAL
+         总预算 = BUDGET_MODE_TOTAL,
+         // The names 065 GroupEditControl and ModuleBudget use for the same modes (RULINGS 4: aliases).
+        [Prilarix.Common.AttachBinderData("不限")]
+         CAMPAIGN_BUDGET_UNLIMITED = BUDGET_MODE_INFINITE,
+        [Prilarix.Common.AttachBinderData("日预算")]
+         CAMPAIGN_BUDGET_DAILY = BUDGET_MODE_DAY,
+        [Prilarix.Common.AttachBinderData("日预算")]
+         DAILY_BUDGET = BUDGET_MODE_DAY,
+        [Prilarix.Common.AttachBinderData("总预算")]
+         BUDGET_TOTAL = BUDGET_MODE_TOTAL
      }
 }

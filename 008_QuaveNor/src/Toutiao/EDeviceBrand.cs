@@ -19,6 +19,10 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("苹果")]
         APPLE = 1,
 
+        // The iOS entry 065 DeviceBrand drops for Android-only targeting: Apple (RULINGS 4: alias).
+        [AttachBinderData("苹果")]
+        DB_IOS = APPLE,
+
         /// <summary>
         /// 华为
         /// </summary>

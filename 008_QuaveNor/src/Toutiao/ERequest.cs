@@ -330,7 +330,10 @@ namespace QuaveNor.Toutiao
         SCHEDULE_START_END,
         // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
         [AttachBinderData("表示设置几天投放期")] 表示设置几天投放期 = 2,
-        [AttachBinderData("固定")] 固定 = 3
+        [AttachBinderData("固定")] 固定 = 3,
+        // 065 ModuleDate names these (RULINGS 4: after the largest).
+        CURRENT_DAY = 4,
+        FIXED_SCHEDULING = 5
     }
     public enum EGroupPutInType
     {
@@ -550,6 +553,10 @@ namespace QuaveNor.Toutiao
         金牌联盟 = 4,
         // 065 ModuleBatchAdd/ModuleBatchAddRule name it (RULINGS 4: after the largest).
         GENERAL = 5,
+        // 065 TtBatchAddEditor and SmartAddType name these (RULINGS 4: after the largest).
+        Search = 6,
+        EXCHANGE_VOLUME_COLLOCATION = 7,
+        AD_STYLE_COLLOCATION = 8,
     }
     /// <summary>
     /// Every member has an explicit number, so members can be reordered or added without changing

@@ -461,7 +461,11 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("链接推广")] 链接推广 = 4,
 		[AttachBinderData("POI推广")] POI推广 = 5,
 		// The default of 065 SmartAddPlanData (RULINGS 4: after the largest).
-		HUODAO = 6
+		HUODAO = 6,
+		// 065 TtBatchAddEditor names it (RULINGS 4: after the largest).
+		GoodsPromotion = 7,
+		// 065 ModuleBudget names it (RULINGS 4: after the largest).
+		SihuiDaqiao = 8
 	}
 
 	public enum EMaterialSource
