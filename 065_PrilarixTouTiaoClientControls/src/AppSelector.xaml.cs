@@ -149,7 +149,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Logging is the only handling here; the constructor does not rethrow, so callers
                 // cannot tell a failed load from an account with no apps.
-                Prilarix.Common.Log.ErrorLog("应用选择控件调取初始化数据风格", ex);
+                Prilarix.TouTiao.Log.Error("应用选择控件调取初始化数据风格", ex);
             }
         }
 

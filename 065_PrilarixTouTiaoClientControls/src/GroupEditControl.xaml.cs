@@ -88,7 +88,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception e)
             {
-                Common.Log4ws.Error("保存GroupEdit^^^", e);
+                Prilarix.TouTiao.Log.Error("保存GroupEdit^^^", e);
                 return Result.Fail("固定比赋值^^^");
             }
         }
@@ -125,7 +125,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception e)
             {
-                Common.Log4ws.Error("保存固定比赋值^^^", e);
+                Prilarix.TouTiao.Log.Error("保存固定比赋值^^^", e);
             }
         }
 

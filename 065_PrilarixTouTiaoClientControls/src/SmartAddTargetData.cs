@@ -129,10 +129,10 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 val.Actions = new ActionItem()
                 {
-                    ActionCategories = new long[0],
+                    ActionCategories = new List<long>(),
                     ActionDays = null,
-                    ActionScene = new EActionScene[0],
-                    ActionWords = new long[0],
+                    ActionScene = new List<EActionScene>(),
+                    ActionWords = new List<long>(),
                 };
             }
             // When the source value is null the target is left at its default, which is also null,

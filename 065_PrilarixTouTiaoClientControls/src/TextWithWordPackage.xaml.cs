@@ -113,7 +113,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         public void SetAccountId(long accountId)
         {
-            wps = KeyValue.GetWordPackage(_AccountId = accountId);
+            wps = LogicAccount.GetWordPackage(_AccountId = accountId);
         }
 
         List<long> MatchWordPackage(string text)
@@ -145,7 +145,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                JwLog.LogApp.Error("匹配词包异常", ex);
+                Prilarix.TouTiao.Log.Error("匹配词包异常", ex);
                 // On failure, such as a null Text making Matches throw, callers get null rather
                 // than an empty list.
                 return null;

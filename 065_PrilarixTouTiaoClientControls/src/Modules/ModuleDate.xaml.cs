@@ -85,7 +85,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             catch (Exception exc)
             {
-                Log.error("获取时间日期", exc);
+                Log.Error("获取时间日期", exc);
                 // Any exception while reading the controls is logged and turned into a failed
                 // Result rather than thrown.
                 return Result.Fail("时间范围选择有问题");

@@ -22,6 +22,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     /// </summary>
     public partial class ModuleTargetPackage : UserControlPopup,IResultFilter<long>
     {
+        private static log4net.ILog log => Prilarix.TouTiao.Log.Logger;
+
         /// <summary>
         /// Kept in step with the targeting form through ConditionChangedEvent and SetAccount.
         /// Whichever sets it last decides the account database and the delivery range used below.

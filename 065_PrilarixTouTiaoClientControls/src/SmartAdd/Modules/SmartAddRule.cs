@@ -48,7 +48,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             catch (Exception ex)
             {
-                App.logger.Error("[账户] 初始化账户控件失败", ex);
+                Prilarix.TouTiao.Log.Error("[账户] 初始化账户控件失败", ex);
             }
         }
 
@@ -63,7 +63,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             catch (Exception ex)
             {
-                App.logger.Error("SelectAll wrong", ex);
+                Prilarix.TouTiao.Log.Error("SelectAll wrong", ex);
             }
         }
         private void JwButton_ClearAll_Click(object sender, RoutedEventArgs e)
@@ -77,7 +77,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             catch (Exception ex)
             {
-                App.logger.Error("ClearAll wrong", ex);
+                Prilarix.TouTiao.Log.Error("ClearAll wrong", ex);
             }
         }
 
@@ -133,7 +133,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             catch (Exception ex)
             {
-                App.logger.Error("[智能创建-复制] 初始化账户控件失败", ex);
+                Prilarix.TouTiao.Log.Error("[智能创建-复制] 初始化账户控件失败", ex);
             }
             finally
             {

@@ -212,7 +212,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         /// </summary>
         private void AddMarketingLocal()
         {
-            var templates = Prilarix.TouTiao.Client.Controls.SmartAdd.SmartAddManager.LoadSmartAddTemp();
+            var templates = Prilarix.TouTiao.Client.Controls.SmartAddManager.LoadSmartAddTemp();
             if (templates != null)
             {
                 foreach (var item in templates)
@@ -356,7 +356,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             catch (Exception ex)
             {
-                QuaveNor.v3.Log.Error("关闭弹窗  _Cancle_Click", ex);
+                Prilarix.TouTiao.Log.Error("关闭弹窗  _Cancle_Click", ex);
             }
         }
 
@@ -741,7 +741,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 }
                 else
                 {
-                    List<SmartAddTemp> lists = Prilarix.TouTiao.Client.Controls.SmartAdd.SmartAddManager.LoadSmartAddTemp();
+                    List<SmartAddTemp> lists = Prilarix.TouTiao.Client.Controls.SmartAddManager.LoadSmartAddTemp();
                     long Accountid = 0;
                     string AccountName = "";
                     string StrategyName = "";
@@ -801,7 +801,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             var gridItem = showBtn.Tag as MDataGridItems;
             if (gridItem.StrategyType == "本地策略")
             {
-                var lists = Prilarix.TouTiao.Client.Controls.SmartAdd.SmartAddManager.LoadSmartAddTemp();
+                var lists = Prilarix.TouTiao.Client.Controls.SmartAddManager.LoadSmartAddTemp();
 
                 foreach (var item in lists)
                 {

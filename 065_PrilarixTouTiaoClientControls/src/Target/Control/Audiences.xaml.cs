@@ -9,7 +9,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;
 using SqlColumn = Prilarix.Data.V3.SqlColumn;
-using MaterialCustomAudience = Prilarix.Data.V3.TouTiao.MaterialCustomAudience;
+using static Prilarix.Data.V3.TouTiao;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control;
 using Prilarix.TouTiao.Client.Controls.Models;

@@ -11,7 +11,7 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;
 using SqlColumn = Prilarix.Data.V3.SqlColumn;
-using MaterialTargetingPackage = Prilarix.Data.V3.TouTiao.MaterialTargetingPackage;
+using static Prilarix.Data.V3.TouTiao;
 
 namespace Prilarix.TouTiao.Client.Controls.Target.Control;
 using Prilarix.TouTiao.Client.Controls.Models;
