@@ -553,7 +553,10 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("头条问答")] 头条问答 = 20,
 		[AttachBinderData("内容组")] 内容组 = 21,
 		[AttachBinderData("长图文")] 长图文 = 22,
-		[AttachBinderData("大组图")] 大组图 = 23
+		[AttachBinderData("大组图")] 大组图 = 23,
+		// 065 ModuleIdeaImage names these (RULINGS 4: after the largest).
+		[AttachBinderData("组图_3图")] 组图_3图 = 24,
+		[AttachBinderData("组图_多图")] 组图_多图 = 25
 	}
 
 	public enum EMarketSceneType
