@@ -26,5 +26,7 @@ namespace Prilarix.TouTiao
         Search = 6,
         // 065 KeywordControl tracks its button clicks under this code: numbered after Search.
         Click = 7,
+        // 065 ModuleSystemSet tracks its folder buttons under this code: numbered after Click.
+        MainWindow_设置 = 8,
     }
 }

@@ -57,5 +57,18 @@ namespace Prilarix.TouTiao.Model
         KeywordList = 23,
         KeyPrice,
         KeywordMatchType,
+        // 065 ColumnConfig.SetCurrentType: the tab keys of the batch screens, each the key of the
+        // same level (aliases, as its ProceduralIdea and RegionReport cases use the keys themselves).
+        BulkAccount = Account,
+        BulkPlan = Plan,
+        BulkGroup = Group,
+        BulkIdea = Idea,
+        BulkKeyword = Keyword,
+        BulkAccountReport = AccountReport,
+        BulkPlanReport = PlanReport,
+        BulkGroupReport = GroupReport,
+        BulkIdeaReport = IdeaReport,
+        BulkKeywordReport = KeywordReport,
+        BulkSearchwordReport = Searchword,
     }
 }
