@@ -10,6 +10,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows;
+using User = QuaveNor.Ellanix.V4.User;
+using Config = Prilarix.Data.V3.Config;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -74,7 +77,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                V3.TouTiao.Log.Error(nameof(JwButton_GetLog_Click), ex);
+                Prilarix.TouTiao.Log.Error(nameof(JwButton_GetLog_Click), ex);
             }
 
         }
@@ -98,7 +101,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                V3.TouTiao.Log.Error(nameof(JwButton_ProgramPath_Click), ex);
+                Prilarix.TouTiao.Log.Error(nameof(JwButton_ProgramPath_Click), ex);
             }
         }
 
@@ -115,7 +118,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                V3.TouTiao.Log.Error(nameof(JwButton_LogPath_Click), ex);
+                Prilarix.TouTiao.Log.Error(nameof(JwButton_LogPath_Click), ex);
             }
         }
 
@@ -142,7 +145,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                V3.TouTiao.Log.Error(nameof(JwButton_DataBasePath_Click), ex);
+                Prilarix.TouTiao.Log.Error(nameof(JwButton_DataBasePath_Click), ex);
             }
         }
 

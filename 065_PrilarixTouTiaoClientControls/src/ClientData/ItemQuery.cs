@@ -113,7 +113,7 @@ internal class ItemQuery
 		}
 		catch (System.Exception ex)
 		{
-			Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_acquire_information_about_order_groups", ex);
+			Prilarix.TouTiao.Log.Logger.Error(@"fail_to_acquire_information_about_order_groups", ex);
 		}
 
 
@@ -212,7 +212,7 @@ internal class ItemQuery
         }
         catch (System.Exception ex)
         {
-            Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_acquire_information_about_order_groups", ex);
+            Prilarix.TouTiao.Log.Logger.Error(@"fail_to_acquire_information_about_order_groups", ex);
         }
 
 
@@ -244,7 +244,7 @@ internal class ItemQuery
         }
         catch (System.Exception ex)
         {
-            Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_obtain_page_information_about_the_select_advertisement_page", ex);
+            Prilarix.TouTiao.Log.Logger.Error(@"fail_to_obtain_page_information_about_the_select_advertisement_page", ex);
         }
 
 
@@ -275,7 +275,7 @@ internal class ItemQuery
         }
         catch (System.Exception ex)
         {
-            Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_obtain_page_information_about_the_select_advertisement_page", ex);
+            Prilarix.TouTiao.Log.Logger.Error(@"fail_to_obtain_page_information_about_the_select_advertisement_page", ex);
         }
 
 
@@ -390,7 +390,7 @@ internal class ItemQuery
         }
         catch (System.Exception ex)
         {
-            Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_acquire_an_idea_to_share_business_card", ex);
+            Prilarix.TouTiao.Log.Logger.Error(@"fail_to_acquire_an_idea_to_share_business_card", ex);
         }
 
 
@@ -474,7 +474,7 @@ internal class ItemQuery
         }
         catch (System.Exception ex)
         {
-            Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_acquire_targeting_package_id", ex);
+            Prilarix.TouTiao.Log.Logger.Error(@"fail_to_acquire_targeting_package_id", ex);
             return 0;
         }
     }
@@ -504,7 +504,7 @@ internal class ItemQuery
         }
         catch (System.Exception ex)
         {
-            Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_acquire_ad_convert_id", ex);
+            Prilarix.TouTiao.Log.Logger.Error(@"fail_to_acquire_ad_convert_id", ex);
             return 0;
         }
     }
@@ -543,7 +543,7 @@ internal class ItemQuery
         }
         catch (System.Exception ex)
         {
-            Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_acquire_material_image_url", ex);
+            Prilarix.TouTiao.Log.Logger.Error(@"fail_to_acquire_material_image_url", ex);
             return string.Empty;
         }
     }
@@ -622,7 +622,7 @@ internal class ItemQuery
         }
         catch (System.Exception ex)
         {
-            Prilarix.TouTiao.Client.Resource.Resource.Logger.Error(@"fail_to_acquire_material_videos", ex);
+            Prilarix.TouTiao.Log.Logger.Error(@"fail_to_acquire_material_videos", ex);
         }
 
         return items;
