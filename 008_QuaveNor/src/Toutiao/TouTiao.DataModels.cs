@@ -222,7 +222,13 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("切换动画下方Tips")] 切换动画下方Tips = 29,
 		[AttachBinderData("矩阵")] 矩阵 = 30,
 		[AttachBinderData("激励视频")] 激励视频 = 31,
-		[AttachBinderData("其他")] 其他 = 32
+		[AttachBinderData("其他")] 其他 = 32,
+		// 065 ModuleDeliveryType names these (RULINGS 4: after the largest).
+		INVENTORY_NO_LIMITATION = 33,
+		INVENTORY_APP = 34,
+		INVENTORY_MOMENT = 35,
+		INVENTORY_UNION_APP = 36,
+		INVENTORY_VIDEO = 37
 	}
 
 	/// <summary>
@@ -918,7 +924,12 @@ namespace QuaveNor.Toutiao
 		FEED_SCENE = 1,
 
 		[AttachBinderData("视频后贴和尾帧场景广告位")]
-		TAIL_SCENE = 2
+		TAIL_SCENE = 2,
+
+		// 065 ModuleDeliveryType names these (RULINGS 4: after the largest).
+		First = 3,
+		Search = 4,
+		Detial = 5
 	}
 
 	/// <summary>
