@@ -24,5 +24,7 @@ namespace Prilarix.TouTiao
         Create = 4,
         // 065 KeywordControl's online edits: the same operation as Editor.
         Edit = Editor,
+        // 065 GroupControl's batch adds and edits: numbered after Create.
+        Multi = 5,
     }
 }
