@@ -222,7 +222,13 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("切换动画下方Tips")] 切换动画下方Tips = 29,
 		[AttachBinderData("矩阵")] 矩阵 = 30,
 		[AttachBinderData("激励视频")] 激励视频 = 31,
-		[AttachBinderData("其他")] 其他 = 32
+		[AttachBinderData("其他")] 其他 = 32,
+		// 065 ModuleDeliveryType names these (RULINGS 4: after the largest).
+		INVENTORY_NO_LIMITATION = 33,
+		INVENTORY_APP = 34,
+		INVENTORY_MOMENT = 35,
+		INVENTORY_UNION_APP = 36,
+		INVENTORY_VIDEO = 37
 	}
 
 	/// <summary>
@@ -363,7 +369,9 @@ namespace QuaveNor.Toutiao
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		默认 = DEFAULT,
 		通投智选 = UNIVERSAL,
-		[AttachBinderData("自定义")] 自定义 = 3
+		[AttachBinderData("自定义")] 自定义 = 3,
+		// 065 SmartAdd PreviewMonitorUrl names it (RULINGS 4: after the largest).
+		ListContent = 4
 	}
 
 	public enum ELaunchType
@@ -457,7 +465,13 @@ namespace QuaveNor.Toutiao
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		[AttachBinderData("应用推广")] 应用推广 = 3,
 		[AttachBinderData("链接推广")] 链接推广 = 4,
-		[AttachBinderData("POI推广")] POI推广 = 5
+		[AttachBinderData("POI推广")] POI推广 = 5,
+		// The default of 065 SmartAddPlanData (RULINGS 4: after the largest).
+		HUODAO = 6,
+		// 065 TtBatchAddEditor names it (RULINGS 4: after the largest).
+		GoodsPromotion = 7,
+		// 065 ModuleBudget names it (RULINGS 4: after the largest).
+		SihuiDaqiao = 8
 	}
 
 	public enum EMaterialSource
@@ -545,7 +559,10 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("头条问答")] 头条问答 = 20,
 		[AttachBinderData("内容组")] 内容组 = 21,
 		[AttachBinderData("长图文")] 长图文 = 22,
-		[AttachBinderData("大组图")] 大组图 = 23
+		[AttachBinderData("大组图")] 大组图 = 23,
+		// 065 ModuleIdeaImage names these (RULINGS 4: after the largest).
+		[AttachBinderData("组图_3图")] 组图_3图 = 24,
+		[AttachBinderData("组图_多图")] 组图_多图 = 25
 	}
 
 	public enum EMarketSceneType
@@ -907,7 +924,12 @@ namespace QuaveNor.Toutiao
 		FEED_SCENE = 1,
 
 		[AttachBinderData("视频后贴和尾帧场景广告位")]
-		TAIL_SCENE = 2
+		TAIL_SCENE = 2,
+
+		// 065 ModuleDeliveryType names these (RULINGS 4: after the largest).
+		First = 3,
+		Search = 4,
+		Detial = 5
 	}
 
 	/// <summary>
