@@ -40,6 +40,12 @@ namespace Prilarix.Common
         {
         }
         /// <summary>
+        /// A long key (an id, as 029 BPlan's word edits name a plan), kept as its text.
+        /// </summary>
+        public KeyValueItem(long aKey, string aValue, object aTag = null) : this(aKey.ToString(), aValue, aTag)
+        {
+        }
+        /// <summary>
         /// 拷贝构造函数
         /// </summary>
         /// <param name="aKvItem"></param>
