@@ -178,6 +178,10 @@ namespace Prilarix.Common
         /// </summary>
         public bool IsCancel { get; set; }
         /// <summary>
+        /// The lock that the work reporting into this progress takes (029 BPlan's delete).
+        /// </summary>
+        public object LockObj { get; } = new object();
+        /// <summary>
         /// 返回或设置用于存储当前进度对象信息。
         /// </summary>
         public object Tag
