@@ -14,6 +14,18 @@ namespace Prilarix.Data.V3
       /// </summary>
       private static readonly Dictionary<string, DBIndex> indexs = new Dictionary<string, DBIndex>();
 
+      [NonSerialized] private Dictionary<Table, Command> helpCommands;
+
+      /// <summary>
+      /// One select command per table kept on this index: a caller sets its filter and runs it again.
+      /// </summary>
+      public Command SelectHelpCommand(Table table)
+      {
+         if (helpCommands == null) helpCommands = new Dictionary<Table, Command>();
+         if (!helpCommands.TryGetValue(table, out var command)) helpCommands[table] = command = table.Select();
+         return command;
+      }
+
       public SqlType SQLType { get; set; }
       public string Space { get; private set; }
       public string Name { get; set; }
