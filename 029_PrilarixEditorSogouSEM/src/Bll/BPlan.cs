@@ -30,6 +30,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
         static string mRestoreLock = "mRestoreLock";
         static string mDeleteReAddLock = "mDeleteReAddLock";
         static string mDeleteLock = "mDeleteLock";
+        static string ValidLock = "ValidLock";
+        static string RevokePlansLock = "RevokePlansLock";
+        static string MergePlansLock = "MergePlansLock";
+        static string MoveLock = "MoveLock";
         static Column[] mPauseColumns = {
             new Column("PlanId"),
             new Column("ProfileName"),new Column("AccountName"),new Column("PlanName"),
