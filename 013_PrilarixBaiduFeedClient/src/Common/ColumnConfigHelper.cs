@@ -4,6 +4,7 @@ using System.Linq;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.ExControl;
+using ApplicationLog = Prilarix.Baidu.Feed.Client.Log;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
