@@ -38,6 +38,9 @@ namespace Prilarix.ExControl
 		无 = NotLimit,
 		// 036 ClientHelper.CalculateBids: a set price, a ratio, and prices spread evenly from Value to MaxValue.
 		Fixed = Price,
+		// 013 AccountControl's budget edit (ModuleBid.SetShow): a set budget, or a change of it.
+		SetPrice = Price,
+		PlusPrice = ChangePrice,
 		Ratio = Proportion,
 		Gradient = GradientDecline,
 		// 036 ModuleBidNew.GetValue checks each: an entered price, no bid set, and the raise, cut and random range
@@ -47,5 +50,12 @@ namespace Prilarix.ExControl
 		加 = 11,
 		减 = 12,
 		随机 = 13,
+		// 013 ModuleBid.GetValue checks each: a fixed bid, a fixed discount, a fixed raise, no bid, and
+		// a bid kept under the item's upper limit (numbered after the last member).
+		固定出价 = Price,
+		固定折扣 = Proportion,
+		固定增涨 = ChangePrice,
+		不出价 = NotLimit,
+		跟随蒙牛 = 14,
 	}
 }

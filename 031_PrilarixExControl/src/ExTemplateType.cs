@@ -56,6 +56,10 @@ namespace Prilarix.ExControl
 		// 065 AccountControl's account name column: numbered after MultiBinding; the cell factory shows it as its default text cell.
 		ShowFill = 9,
 		// 065 KeywordControl's keyword/group/plan name columns: numbered after ShowFill; the cell factory shows it as its default text cell.
-		AutoEllipsis = 10
+		AutoEllipsis = 10,
+		// 013 AccountControl's text and enum columns (left-aligned plain text) and its name column
+		// (numbered after AutoEllipsis; the cell factory shows it as its default text cell).
+		Left = Default,
+		ContentTemplate = 11
 	}
 }
