@@ -20,7 +20,9 @@ namespace QuaveNor.Ellanix.V4
         /// <summary>
         /// 人员
         /// </summary>
-        Personnel = 4
+        Personnel = 4,
+        // 013 AccountControl's tag popup: the Baidu feed accounts' tag group.
+        BaiduFeedAccount = Account
     }
     /// <summary>
     /// 查询模式
