@@ -69,5 +69,34 @@ namespace QuaveNor
             }
             return table?.Select(kv => new BaiduFeedEnumModel { code = kv.Key, name = kv.Value }).ToList();
         }
+    
+        /// <summary>
+        /// The table as name to code (the reverse of the code lookups), the form 013 CommonFilterHelper
+        /// builds its filters from; null where GetSource has no table. Hands on to GetSource.
+        /// </summary>
+        public static Dictionary<string, int> GetSourceRe(BaiduFeedEnum aType)
+        {
+            var source = GetSource(aType);
+            if (source == null)
+            {
+                return null;
+            }
+            var result = new Dictionary<string, int>();
+            foreach (var item in source)
+            {
+                result[item.name] = item.code;
+            }
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// The names 013 AccountControl reads an entry by: Key its code, Value its name.
+    /// </summary>
+    public partial class BaiduFeedEnumModel
+    {
+        public int Key => code;
+
+        public string Value => name;
     }
 }

@@ -407,7 +407,7 @@ cost: 消费 */
     /// <summary>
     /// 百度关键枚举类Model
     /// </summary>
-    public class BaiduFeedEnumModel
+    public partial class BaiduFeedEnumModel
     {
         /// <summary>
         /// 描述编号

@@ -223,7 +223,12 @@ namespace QuaveNor
 		账户状态 = AccountStatus,
 		套餐等级 = AccountBalancePackage,
 		账户物料状态 = AccountUaStatus,
-		账户结算方式 = 38
+		账户结算方式 = 38,
+		// 013 AccountControl's filters: the package and settlement tables above under the names it
+		// gives them, and the account tag type numbered after them (a choice).
+		AccountBalanceType = AccountBalancePackage,
+		AccountPayType = 账户结算方式,
+		AccountTagType = 39
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file
