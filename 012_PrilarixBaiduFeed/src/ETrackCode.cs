@@ -15,6 +15,9 @@ namespace Prilarix.Baidu.Feed
 		// The system category under the name 013 ModuleSystemSet uses for its path buttons (event 1003000, Lang_System_Set).
 		button = 百度信息流_系统,
 		// The operation category under the name 013 LeftGuideTree uses for its download and add-account clicks.
-		DownClick = 百度信息流_操作
+		DownClick = 百度信息流_操作,
+		// The first and second categories under the numbers 013 AccountControl gives them.
+		One = 百度信息流_系统,
+		Two = 百度信息流_操作
 	}
 }

@@ -40,6 +40,8 @@ namespace Prilarix.Baidu.Feed.Model
 		V3OcpctIdea,
 		V3OcpcFilter,
 		V3ImportOption,
-		materialuploadgroup
+		materialuploadgroup,
+		// 013 AccountControl's tag columns, numbered on (a choice, RULINGS 4).
+		Tags
 	}
 }

@@ -12,6 +12,8 @@ namespace Prilarix.Baidu.Feed.Model
 		// 013 ClientHelper.CheckPermission: the names it tests the PerDetail flags under.
 		copy = Copy,
 		editor = Editor,
-		adds = AddIntelligence
+		adds = AddIntelligence,
+		// 013 AccountControl's budget edit: an edit, tested under the Editor flag.
+		開放_賬戶下_源生_修改預算 = Editor
 	}
 }
