@@ -4,6 +4,8 @@ using Prilarix.Control;
 using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu;
 using Prilarix.SDKV3.Feed.Baidu;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {

@@ -21,6 +21,10 @@ using Database = Prilarix.Data.V3.Database;
 using Prilarix.ExControl;
 using Prilarix.Login.V3;
 using ResutStatus = QuaveNor.Ellanix.V4.ResutStatus;
+using TagValue = QuaveNor.Ellanix.V4.TagValue;
+using EllaNix = Prilarix.Data.V3.MainDatabase;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -97,7 +101,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                ColumnConfigManager.SaveColumnConfig(ColumnConfigEnum.Account, JwDataGrid_Account.Columns);
+                ClientHelpers.ClientHelper.DelaySaveColumnConfig(ColumnConfigEnum.Account, JwDataGrid_Account.Columns);
             }
             catch (Exception ex)
             {
@@ -291,11 +295,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             try
             {
                 var coloumns = BAccount.SummaryColumn.Values.ToArray();
-                var command = Account.Select(coloumns);
+                var command = Prilarix.Data.V3.BaiduFeed.Account.Select(coloumns);
                 // Left join, so accounts without any statistics row still count toward the
                 // summary.
                 command.LeftJoin(AccountReportConvertStatis,
-                    new ColumnPair(Account.AccountId, AccountReportConvertStatis.AccountId));
+                    new ColumnPair(Prilarix.Data.V3.BaiduFeed.Account.AccountId, AccountReportConvertStatis.AccountId));
                 return command;
             }
             catch (Exception ex)
@@ -616,7 +620,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // The Tags column renders each tag with a delete button through the
                         // TemplateTag resource. Clicks there go to BtnEditTag_OnClick.
                         this.FindResource("TemplateTag");
-                        exColumn = new ExGridDataColumn(Account.Tags, FindResource("TemplateTag") as DataTemplate, true,
+                        exColumn = new ExGridDataColumn(Prilarix.Data.V3.BaiduFeed.Account.Tags, FindResource("TemplateTag") as DataTemplate, true,
                             true, new ExGridDataFilterText((ac, filter) =>
                             {
                                 // Filtering on tags works in two steps. First the matching tag ids
@@ -629,7 +633,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     var sqlFilter = new WhereBuilder();
                                     if (filter.FilterItem.FilterSign == EFilterSign.Contain)
                                     {
-                                        sqlFilter = (WhereBuilder) (EllaNix.Tag.TagName * ("%" + item + "%"));
+                                        sqlFilter = (WhereBuilder) (EllaNix.Tag.TagName * new Value[] { "%" + item + "%" });
                                     }
                                     else if (filter.FilterItem.FilterSign == EFilterSign.NotContain)
                                     {
@@ -637,11 +641,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     }
                                     else if (filter.FilterItem.FilterSign == EFilterSign.EndWith)
                                     {
-                                        sqlFilter = (WhereBuilder) (EllaNix.Tag.TagName * (item + "%"));
+                                        sqlFilter = (WhereBuilder) (EllaNix.Tag.TagName * new Value[] { item + "%" });
                                     }
                                     else if (filter.FilterItem.FilterSign == EFilterSign.StartWith)
                                     {
-                                        sqlFilter = (WhereBuilder) (EllaNix.Tag.TagName * ("%" + item));
+                                        sqlFilter = (WhereBuilder) (EllaNix.Tag.TagName * new Value[] { "%" + item });
                                     }
                                     else if (filter.FilterItem.FilterSign == EFilterSign.Equal)
                                     {
@@ -670,8 +674,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     // "3,17" matches the end pattern, "17,4" the start, "3,17,4"
                                     // the middle, and "17" alone the exact match. Requiring the
                                     // commas stops 17 from matching 170.
-                                    var temp = Account.Tags * ("%," + item) | Account.Tags * (item + ",%") |
-                                               Account.Tags * ("%," + item + ",%") | Account.Tags * item;
+                                    var temp = Prilarix.Data.V3.BaiduFeed.Account.Tags * new Value[] { "%," + item } | Prilarix.Data.V3.BaiduFeed.Account.Tags * new Value[] { item + ",%" } |
+                                               Prilarix.Data.V3.BaiduFeed.Account.Tags * new Value[] { "%," + item + ",%" } | Prilarix.Data.V3.BaiduFeed.Account.Tags * new Value[] { item };
                                     res.Or(temp);
                                 }
 
@@ -935,11 +939,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                var command = Account.Select(BAccount.DisplayColumn.Values.ToArray());
+                var command = Prilarix.Data.V3.BaiduFeed.Account.Select(BAccount.DisplayColumn.Values.ToArray());
                 // Left join, so accounts with no statistics still list, with empty statistic
                 // cells.
-                command.LeftJoin(Account, AccountReportConvertStatis,
-                    new ColumnPair(Account.AccountId, AccountReportConvertStatis.AccountId));
+                command.LeftJoin(Prilarix.Data.V3.BaiduFeed.Account, AccountReportConvertStatis,
+                    new ColumnPair(Prilarix.Data.V3.BaiduFeed.Account.AccountId, AccountReportConvertStatis.AccountId));
                 return command;
             }
             catch (Exception ex)
@@ -1043,7 +1047,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             try
             {
                 TrackingManager.ClickAsync(ETrackCode.One, 1002000, LangHelper.Get(LangKeyEnum.BidSet2), "");
-                if (!Operation.HasPermission(EPermissionOper.開放_賬戶下_源生_修改預算))
+                if (!ClientHelpers.ClientHelper.CheckPermission(EPermissionOper.開放_賬戶下_源生_修改預算))
                 {
                     return;
                 }

@@ -67,5 +67,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		}
 
 		#endregion
+
+		/// <summary>A message with one button (AccountControl's "choose a row" tips); shows it through JwMessageBox.</summary>
+		public static void PopupShowAlert(string title, string text)
+		{
+			JwMessageBox.Show(text, title);
+		}
 	}
 }
