@@ -56,6 +56,11 @@ namespace QuaveNor
         添加广告转换 = Add,
         // Upload: no member of that meaning and no value shown; the number after Get.
         [AttachBinderData("上传")]
-        Upload = 7
+        Upload = 7,
+        // 013 ModuleTagEdit/ModuleSetTags spellings: a new tag, an edited tag.
+        [AttachBinderData("添加")]
+        新增 = Add,
+        [AttachBinderData("更新")]
+        edit = Update
     }
 }
