@@ -21,6 +21,10 @@ namespace QuaveNor.Ellanix.V4
         /// 人员
         /// </summary>
         Personnel = 4,
+        // 013 ModuleTagEdit's spellings: the account, material (素材) and source material (物料) groups.
+        account = Account,
+        material = Material,
+        sourceMaterial = Supplies,
         // 013 AccountControl's tag popup: the Baidu feed accounts' tag group.
         BaiduFeedAccount = Account
     }
@@ -74,7 +78,11 @@ namespace QuaveNor.Ellanix.V4
         /// <summary>
         /// 清空原数据更新标签
         /// </summary>
-        Emptying = 3
+        Emptying = 3,
+        // 013 AccountControl and ModuleSetTags: cover (替换) replaces the tags, 共存 keeps them beside the new ones.
+        Cover = Replacement,
+        替换 = Replacement,
+        共存 = Append
     }
     /// <summary>
     /// 标签类型
@@ -124,6 +132,10 @@ namespace QuaveNor.Ellanix.V4
         /// <summary>
         /// 标签
         /// </summary>
-        Label = 2
+        Label = 2,
+        // 013 ModuleTagEdit/ModuleSetTags spellings.
+        labGroup = LabelGroup,
+        标签组 = LabelGroup,
+        labName = Label
     }
 }
