@@ -1118,8 +1118,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 return ProgressState.Stop;
                             }
 
-                            var editRes = SDK.Feed.Baidu.Account.Edit(item.accId,
-                                new QuaveNor.Feed.Baidu.Model.AccountEdit()
+                            var editRes = QuaveNor.Baidu.Feed.Account.Edit(item.accId,
+                                new QuaveNor.Model.AccountBfEdit()
                                 {
                                     AccountId = item.accId,
                                     Budget = itemPrice.Value,

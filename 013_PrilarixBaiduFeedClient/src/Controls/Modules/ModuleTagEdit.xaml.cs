@@ -10,6 +10,7 @@ using System.Reflection.Emit;
 using System.Security.RightsManagement;
 using System.Windows;
 using System.Windows.Controls;
+using EllaNix = Prilarix.Data.V3.MainDatabase;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Modules
 {
