@@ -60,6 +60,10 @@ namespace Prilarix.ExControl
 		// 065 KeywordControl's keyword/group/plan name columns: numbered after ShowFill; the cell factory shows it as its default text cell.
 		AutoEllipsis = 10,
 		// 039 AwemeFan's badge column: numbered after AutoEllipsis; the cell factory shows it as its default text cell.
-		IMG = 11
+		IMG = 11,
+		// 013 AccountControl's text and enum columns (left-aligned plain text) and its name column
+		// (numbered after IMG; the cell factory shows it as its default text cell).
+		Left = Default,
+		ContentTemplate = 12
 	}
 }
