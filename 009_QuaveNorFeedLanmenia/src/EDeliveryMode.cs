@@ -34,6 +34,9 @@ namespace QuaveNor.Feed.Lanmenia
 		Manual = 16384,
 		// The retargeting and contextual modes that Mapper switches on: no values shown, the next powers of two.
 		DmoovRetargetingAuto = 32768,
-		DmoovContextual = 65536
+		DmoovContextual = 65536,
+		// 033 CommonDataSource's advanced and accurate modes: no values shown, the next powers of two.
+		AdvanceMode = 131072,
+		AccurateMode = 262144
 	}
 }

@@ -79,6 +79,10 @@ namespace QuaveNor.Feed.Lanmenia
 		AcquisitionTraffic = 178,
 		TargetingClickConversion = 179,
 		OPT_CONVERT_ROI = 180,
-		BrowseDLinkConversion = 181
+		BrowseDLinkConversion = 181,
+		// 033 CommonDataSource's plan targets (create, create with group, group): numbered after the largest (a choice).
+		Create = 182,
+		CreateAndGroup = 183,
+		Group = 184
 	}
 }
