@@ -18,5 +18,7 @@ namespace Prilarix.ExControl
 		// 030 CommonDataSource.GetBatchColumnsByType: the Select_/Contain_ column sets.
 		ForegoingColumn = Select,
 		ContainColumn = Contain,
+		// 033 CommonDataSource names it; no value shown: numbered after the largest.
+		Replace = 2,
 	}
 }

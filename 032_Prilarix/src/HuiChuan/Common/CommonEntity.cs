@@ -453,6 +453,8 @@ namespace Prilarix.HuiChuan.Common
         Plan = 4096,
         // 033 Common/CommonDataSource names it; no value shown: the next free bit.
         COSMIC = 8192,
+        // 033 CommonDataSource's iOS batch set: the same type as Ios.
+        IOS = Ios,
     }
 
     /// <summary>
@@ -719,6 +721,9 @@ namespace Prilarix.HuiChuan.Common
 
         [AttachBinderData("JBK格式")]
         JBK = 1,
+
+        // 033 CommonDataSource names it; no value shown: numbered after the largest.
+        Doc = 2,
     }
 
     /// <summary>
@@ -739,6 +744,9 @@ namespace Prilarix.HuiChuan.Common
 
         [AttachBinderData("展示结构")]
         Show = 3,
+
+        // 033 CommonDataSource names it; no value shown: numbered after the largest.
+        SearchWord = 4,
 
     }
 }
