@@ -19,6 +19,25 @@ namespace Prilarix.Data.V3
         /// </summary>
         public static readonly Column All = new Column(null, string.Empty, string.Empty, DataType.None, false, -1, -1);
 
+        // The batch-add and import heading keys that 032 Model/BatchColumnSource names on Column: a column of each name.
+        public static readonly Column Width = new Column("Width");
+        public static readonly Column Height = new Column("Height");
+        public static readonly Column ImageUrl = new Column("ImageUrl");
+        public static readonly Column ImageWidth = new Column("ImageWidth");
+        public static readonly Column ImageHeight = new Column("ImageHeight");
+        public static readonly Column Weight = new Column("Weight");
+        public static readonly Column LabelText = new Column("LabelText");
+        public static readonly Column ButtonText = new Column("ButtonText");
+        public static readonly Column ClickUrl = new Column("ClickUrl");
+        public static readonly Column DisplayUrl = new Column("DisplayUrl");
+        public static readonly Column HJName_BG = new Column("HJName_BG");
+        public static readonly Column MTTitle = new Column("MTTitle");
+        public static readonly Column MTDescription1 = new Column("MTDescription1");
+        public static readonly Column MTDescription2 = new Column("MTDescription2");
+        public static readonly Column TitleUnion_DouYin = new Column("TitleUnion_DouYin");
+        public static readonly Column TitleUnion_H5 = new Column("TitleUnion_H5");
+        public static readonly Column TitleUnion_WMR = new Column("TitleUnion_WMR");
+
         public Column(Table table, string name, string title, DataType type, bool notNull, int size, int precision, params DBKey[] dbKeys)
         {
             Table = table;
