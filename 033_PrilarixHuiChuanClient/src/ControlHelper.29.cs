@@ -47,7 +47,7 @@ namespace Prilarix.HuiChuan.Client
             {
                 // The exception is logged with its stack trace and then swallowed; nothing is
                 // rethrown to the caller.
-                AppLogger.Holder.Log.Error(EncryptedStrings.Get(5714), e);
+                Log.Logger.Error(EncryptedStrings.Get(5714), e);
                 // Null is the only failure signal this method gives.
                 return null;
             }
@@ -82,7 +82,7 @@ namespace Prilarix.HuiChuan.Client
             {
                 // Logged under its own message so a banner failure can be told apart from a card
                 // sub-chain failure in the log.
-                AppLogger.Holder.Log.Error(EncryptedStrings.Get(5780), e);
+                Log.Logger.Error(EncryptedStrings.Get(5780), e);
                 // Callers get null here on any failure, the same contract as CardSubChainData.
                 return null;
             }

@@ -91,6 +91,22 @@ namespace Prilarix.HuiChuan.Client
     {
         internal static ILog Log => Client.Log.Logger;
     }
+
+    // The ControlHelper pieces' names for the same log: MyLogHelper.Log, JwLogger.jwLog, LogF.Error.
+    internal static class MyLogHelper
+    {
+        internal static ILog Log => Client.Log.Logger;
+    }
+
+    internal static class JwLogger
+    {
+        internal static ILog jwLog => Client.Log.Logger;
+    }
+
+    internal static class LogF
+    {
+        internal static void Error(string message, Exception ex) => Client.Log.Logger.Error(message, ex);
+    }
 }
 
 // App.Log / App.log: the screens name the client App's log, which in the library is the namespace App.
@@ -104,6 +120,40 @@ namespace App
     internal static class log
     {
         internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
+    }
+
+    // App.LogUtil.Error (ControlHelper.28).
+    internal static class LogUtil
+    {
+        internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
+    }
+}
+
+// AppLogging.Logger.Log (ControlHelper.14), Prilarix.Common.LogCore.LogHelper.Instance.Logger (ControlHelper.22)
+// and Prilarix.Common.Log4NetLogger.ApplicationLogger (ControlHelper.6): the client's log under those names.
+namespace AppLogging
+{
+    internal static class Logger
+    {
+        internal static ILog Log => Prilarix.HuiChuan.Client.Log.Logger;
+    }
+}
+
+namespace Prilarix.Common.LogCore
+{
+    internal sealed class LogHelper
+    {
+        internal static readonly LogHelper Instance = new LogHelper();
+
+        internal ILog Logger => Prilarix.HuiChuan.Client.Log.Logger;
+    }
+}
+
+namespace Prilarix.Common
+{
+    internal static class Log4NetLogger
+    {
+        internal static ILog ApplicationLogger => Prilarix.HuiChuan.Client.Log.Logger;
     }
 }
 

@@ -16,6 +16,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Prilarix.Control;
+using WordEditSource = Prilarix.LanmeNia.Model.WordEditSource;
+using SeniorEditModel = Prilarix.LanmeNia.Model.SeniorEditModel;
+using EShowMode = Prilarix.HuiChuan.Common.EShowMode;
+using EGender = QuaveNor.Feed.Lanmenia.EGender;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Common
 {
@@ -70,7 +75,7 @@ namespace Prilarix.HuiChuan.Client.Common
         {
             var result = new List<JwComboBoxItem>();
 
-            AccItem[] items = AppConfig.AccountList;
+            AccItem[] items = AppConfig.AccountList.ToArray();
             foreach (var acc in items)
             {
                 JwComboBoxItem item = new JwComboBoxItem
@@ -418,7 +423,7 @@ namespace Prilarix.HuiChuan.Client.Common
             }
 
             {
-                AccItem[] items = AppConfig.AccountList;
+                AccItem[] items = AppConfig.AccountList.ToArray();
                 // Each account gets its own read-auth request, with at most 10 running at once.
                 // ConcurrentBag is used because the callbacks add items from several threads.
                 // Because of this, the order of the resulting list is not stable between runs and
