@@ -19,6 +19,8 @@ namespace Prilarix.Data.V3
       public string Name { get; set; }
       public int Plat { get; set; }
       public long ID { get; private set; }
+      /// <summary> The account whose database this is (027's _Index.Account): the index's id. </summary>
+      public long Account => ID;
       public bool ReadOnly { get; private set; }
       public int RealPlat { get; set; }
 
