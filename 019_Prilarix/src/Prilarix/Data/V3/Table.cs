@@ -172,6 +172,24 @@ namespace Prilarix.Data.V3
         public Column Remark { get; protected set; }
 
         /// <summary>
+        /// A copy of the table (Sem.PlanEditor.Clone(), 027 BPlan's copy between accounts), whose
+        /// WhatIF and JoinReferences are its own: the copy shares the columns of this table.
+        /// </summary>
+        internal Table CloneTable()
+        {
+            var copy = (Table)MemberwiseClone();
+            copy.joinReferences = new List<Table>(joinReferences);
+            return copy;
+        }
+
+        /// <summary> As the copying callers set them (_Plan.WhatIF = false; _Plan.JoinReferences.Clear()). </summary>
+        public bool WhatIF { get; set; }
+
+        private List<Table> joinReferences = new List<Table>();
+
+        public List<Table> JoinReferences => joinReferences;
+
+        /// <summary>
         /// With no name (the platform table classes, which declare no constructor), the table takes
         /// its class's name, and each Column field still null in a class that declares no
         /// constructor of its own is created under its property's name (the field name without
