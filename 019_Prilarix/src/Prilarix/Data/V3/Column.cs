@@ -150,12 +150,16 @@ namespace Prilarix.Data.V3
         /// <summary> A literal value as a SQL column, e.g. Column.ToValue(100). </summary>
         public static SqlColumn ToValue(Value value) => new SqlColumn(SqlFunction.Value, (Column)null, value);
 
+        /// <summary> A constant in the select list (027 BPlan: Column.StringConstant(aTargetAccount)), as ToValue. </summary>
+        public static SqlColumn StringConstant(Value value) => ToValue(value);
+
         // The select-list forms of the older data API (QuaveNor.DataMethods' rollups, insert ... select ...
         // group by), written as Column[]: the column summed, a constant in its place, or the column as it
         // stands. Each is a copy of this column carrying its SQL form, which it turns into as a SqlColumn.
         internal SqlColumn SelectForm { get; private set; }
         public Column Sum() => WithSelectForm(SUM());
         public Column Value(Value value) => WithSelectForm(ToValue(value));
+        public Column Value(Enum value) => Value((Value)Convert.ToInt32(value));
         public Column CustomFormat() => this;
         private Column WithSelectForm(SqlColumn form)
         {
