@@ -1,3 +1,4 @@
+using System.Linq;
 namespace Prilarix.Data.V3
 {
     /// <summary>
@@ -27,5 +28,12 @@ namespace Prilarix.Data.V3
         }
 
         public static Command Top(this Command command, int length) => command.Limit(length);
+
+        /// <summary> .Column(a, b): the command's select list with these columns after it (027 BPlan). </summary>
+        public static Command Column(this Command command, params SqlColumn[] columns)
+        {
+            command.Columns = command.Columns.Concat(columns).ToArray();
+            return command;
+        }
     }
 }
