@@ -131,6 +131,10 @@ namespace QuaveNor.Ellanix.V4
             /// 028 AccountActions, 030 AccountControl/Accounts.AppConfig and 065 AccountControl read it.
             /// </summary>
             public long           AInnerId { get; set; }
+            /// <summary> Aid as a number, under the names 027's Bll finds an account by (AppConfig.AccountList.Find(x => x.AccountId == accId)). </summary>
+            [Newtonsoft.Json.JsonIgnore] public long AccountId => Prilarix.Common.MyConvert.ToLong(Aid, 0L);
+            [Newtonsoft.Json.JsonIgnore] public long AccId => AccountId;
+            [Newtonsoft.Json.JsonIgnore] public long AID => AccountId;
         }
         /// <summary>
         /// One user an account belongs to (AccItem.BelongUsers).
