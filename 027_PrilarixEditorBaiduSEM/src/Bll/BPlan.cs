@@ -100,6 +100,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         private static string _paste = "等待粘贴";
         private static string _cut = "等待剪切";
         private static string _readd = "等待重新添加";
+        // The status a plan copied into another account is written with (a choice: no file shows its text).
+        private static string _eCopyFinish = "复制完成";
 
 
         /// <summary>
@@ -417,7 +419,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 case "cORKBFBqGx9":
                     {
                         string region = null;
-                        QuaveNor.CommonTypeManager.GetRegionTypeDesc(dataReaderItem[column.Name], ref region);
+                        QuaveNor.CommonTypeManager.GetRegionTypeDesc(dataReaderItem[column.Name], out region);
                         return region;
                     }
                             
@@ -834,7 +836,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             _SelectEditorCommand.ExecuteDataReader(_SourceIndex, item3 =>
                             {
                                 //循环复制计划
-                                var planItem = new List<Value>
+                                var planItem = new List<Column>
                                 {
                                     Plan.AccountId.Value(aTargetAccount),
                                     Plan.PlanId.Value(item3[_Plan.PlanId]),
@@ -867,7 +869,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                     }
                                     else
                                     {
-                                        planItem.Add(Column.Value(item3[cl.Name]));
+                                        planItem.Add(cl.Column.Value(item3[cl.Name]));
                                     }
                                 }
 

@@ -121,6 +121,17 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             return UpdateTagCommand(aId, aDataType, aType, aLoclStatus, aRepeat).ExecuteNonQuery(aIndex);
         }
 
+        /// <summary>
+        /// The repeat mark on the tag rows of one level under an item (BPlan's restore:
+        /// UpdateTag(_Index, LevelTag.Plan, planId, LevelTag.Unit, PlanRepeat.RestoreDel)), as
+        /// UpdateRepeat writes it.
+        /// </summary>
+        public static int UpdateTag(DBIndex aIndex, LevelTag aLevel, long aId, LevelTag aChildLevel, PlanRepeat aRepeat)
+        {
+            return UpdateRepeat(aIndex, null, (ELocalMateriayType)(int)aChildLevel, (long)aRepeat,
+                aLevel == LevelTag.Plan ? Sem.Tag.PlanId == aId : Sem.Tag.GroupId == aId);
+        }
+
         public static Command UpdateTagCommand(long aId, ELocalMateriayType aDataType,
             int aType, string aLoclStatus, long aRepeat)
         {
