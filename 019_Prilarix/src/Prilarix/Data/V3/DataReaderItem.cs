@@ -37,6 +37,17 @@ namespace Prilarix.Data.V3
                 }
                 return this.Data[index];
             }
+            // item[key] = value: the row's cell of that column takes the value (027's Bll marks a
+            // row before it writes it back); a key the row lacks is passed over, as the getter
+            // answers Null for it.
+            set
+            {
+                var index = Header.GetIndex(key);
+                if (index != -1)
+                {
+                    this.Data[index] = value;
+                }
+            }
         }
         public DataReaderValue this[SqlColumn column]
         {
@@ -59,7 +70,19 @@ namespace Prilarix.Data.V3
             {
                 return this[column.Name];
             }
+            set
+            {
+                this[column.Name] = value;
+            }
         }
+
+        /// <summary> Whether the column's cell is empty (null or DBNull), as a data record asks (item.IsDBNull(GroupEditor.Repeat)). </summary>
+        public bool IsDBNull(Column column) => this[column].Value == null || this[column].Value is System.DBNull;
+
+        /// <summary> The column's cell as a long or an int (item.GetLong(IdeaList.PlanId)), as DataReaderValue converts it. </summary>
+        public long GetLong(Column column) => this[column];
+
+        public int GetInt(Column column) => this[column];
 
         /// <summary>
         /// The cell of the named column as T (r.Get&lt;long&gt;(ImagesMd5.Id.ColumnName)): a null or
