@@ -50,6 +50,17 @@ namespace Prilarix.Data.V3
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator string(DataReaderValue value) { return MyConvert.ToString(value.Value); }
+
+        // A cell set from a value (item[Sem.IdeaEditor.LocalStatus] = (short)status; item[column] = text).
+        public static implicit operator DataReaderValue(string value) { return new DataReaderValue(value); }
+        public static implicit operator DataReaderValue(Int16 value) { return new DataReaderValue(value); }
+        public static implicit operator DataReaderValue(Int32 value) { return new DataReaderValue(value); }
+        public static implicit operator DataReaderValue(Int64 value) { return new DataReaderValue(value); }
+
+        /// <summary> The cell as an int or a long (AsInt, ObjToInt, ObjToLng: 027's Bll), as ToInt/ToInt64. </summary>
+        public int AsInt() => ToInt();
+        public int ObjToInt() => ToInt();
+        public long ObjToLng() => ToInt64();
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator Int16(DataReaderValue value) { return MyConvert.ToShort(value.Value,(Int16)0); }
         [MethodImpl(MethodImplOptions.NoInlining)]
