@@ -357,6 +357,18 @@ namespace Prilarix.Data.V3 {
         /// <param name="column"></param>
         /// <param name="value"></param>
         /// <param name="igronNull">是否不添加空值</param>
+        public void Add(Column column, DataReaderValue value, bool igronNull = false) {
+            // A cell read from a row (_para.Add(column, _reader[column])): its value as it stands,
+            // and an empty cell as the other overloads take null.
+            if (value.Value != null && !(value.Value is DBNull)) {
+                this._lists.Add(column == (Value)value);
+            } else {
+                if (!igronNull) {
+                    this._lists.Add(column == Value.Null);
+                }
+            }
+        }
+
         public void Add(Column column, object value, bool igronNull = false) {
             // Any other object is stored as JSON text; a string passed as object still takes the
             // string overload only when its static type is string.
