@@ -282,6 +282,9 @@ namespace Prilarix.Data.V3
             return column?.SelectForm ?? new SqlColumn(SqlFunction.NONE, column);
         }
 
+        /// <summary> (Column)sqlColumn: the column it is made of, null for an expression (027 BPlan's word edits). </summary>
+        public static explicit operator Column(SqlColumn column) => column?.Column;
+
 
         ///<summary>
         /// 在该列的右侧添加一个运算列。
