@@ -170,6 +170,9 @@ namespace Prilarix.Data.V3
         #endregion
 
         #region Parameters
+        /// <summary> column.Set(value): the column set to a value in an update (027's Bll), as column == value. </summary>
+        public Parameter Set(Value value) => this == value;
+        public Parameter Set(Enum value) => this == (Value)Convert.ToInt32(value);
         public Parameter In(params Value[] values) => new Parameter(this, Operator.Equal, values);
         public Parameter NotIn(params Value[] values) => new Parameter(this, Operator.UnEqual, values);
         public Parameter In(Command command) => new Parameter(this, Operator.In, command);
