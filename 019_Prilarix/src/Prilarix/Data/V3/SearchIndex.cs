@@ -6,6 +6,8 @@ namespace Prilarix.Data.V3 {
     /// </summary>
     public class SearchIndex {
         public DBIndex Index { set; get; }
+        /// <summary> The account of the index (027 BKeyword finds a selection's index by it: p.ID == acc). </summary>
+        public long ID => Index?.ID ?? 0L;
         public WhereBuilder Where {
             set;
             get;
