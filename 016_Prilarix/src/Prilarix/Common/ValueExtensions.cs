@@ -14,6 +14,13 @@ namespace Prilarix.Common
         /// </summary>
         public static long ToLong(this object value, long defaultValue = 0) => MyConvert.ToLong(value, defaultValue);
 
+        /// <summary> The forms 027's Bll writes: x.ToStr() (text, empty for null), x.ToInt64(), s.ToIntMaybe() (null when not a number), an enum's number as text, b.GetValueOrFalse(). </summary>
+        public static string ToStr(this object value) => MyConvert.ToString(value);
+        public static long ToInt64(this object value) => MyConvert.ToLong(value, 0L);
+        public static int? ToIntMaybe(this string value) => MyConvert.ToNullableInt(value);
+        public static string ToStringMaybe(this Enum value) => value == null ? null : Convert.ToInt64(value).ToString();
+        public static bool GetValueOrFalse(this bool? value) => value ?? false;
+
         /// <summary>
         /// 将object类型的数据格式化为指定的显示样式
         /// </summary>
