@@ -9,4 +9,12 @@ namespace Prilarix.ExControl
 		End,
 		Both,
 	}
+
+	/// <summary> Where an insert puts its text, as 027 BPlan's word insert reads it (WordInsertEditModel.Position). </summary>
+	public enum EInsertPosition
+	{
+		Front,
+		End,
+		Both,
+	}
 }

@@ -1,6 +1,7 @@
 using Prilarix.Data.V3;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Prilarix.ExControl
 {
@@ -44,6 +45,9 @@ namespace Prilarix.ExControl
 
     public class WordCommonEditModel
     {
+        /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
+        public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
+
         public string CommonString
         {
             get;set;
@@ -127,6 +131,9 @@ namespace Prilarix.ExControl
 
     public class WordReplaceEditModel
     {
+        /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
+        public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
+
         public string FindString
         {
             get;set;
@@ -165,6 +172,9 @@ namespace Prilarix.ExControl
 
     public class WordDeleteEditModel
     {
+        /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
+        public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
+
         public bool NeedBackup
         {
             get;set;
@@ -182,6 +192,15 @@ namespace Prilarix.ExControl
 
     public class WordInsertEditModel
     {
+        /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
+        public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
+
+        /// <summary> Whether the text takes the word's place (set by the caller; false inserts by Position). </summary>
+        public bool IsReplace { get; set; }
+
+        /// <summary> Where the text goes, as Post says: Start in front, End at the end, Both at each end. </summary>
+        public EInsertPosition Position => Post == EWordInsertPost.Start ? EInsertPosition.Front : Post == EWordInsertPost.End ? EInsertPosition.End : EInsertPosition.Both;
+
         public string InsertString
         {
             get;set;
