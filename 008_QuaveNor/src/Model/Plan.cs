@@ -22,6 +22,8 @@ namespace QuaveNor.Model
 
 
         public string PlanName { get; set; }
+        /// <summary> The local row's edit tag (ETagType), as 027 BPlan.UpdateReportNegaWords reads it; not sent. </summary>
+        [Newtonsoft.Json.JsonIgnore] public int Tag { get; set; }
 
         public double? Budget { get; set; }
 
