@@ -12,6 +12,14 @@ namespace Prilarix.Editor.BaiduSEM
 
         internal static void Error(object message) { LogHelper.Log.Error(message); }
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+        // BIdea.4's name for it.
+        internal static ILog DDD => LogHelper.Log;
+    }
+
+    // BKeyword.2's.
+    internal static class Log4netHelper
+    {
+        internal static ILog CreateLogger() => LogHelper.Log;
     }
 
     internal static class Ln
@@ -113,5 +121,14 @@ namespace Prilarix.Editor.BaiduSEM.Common
         internal static ILog Log => LogHelper.Log;
 
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+}
+
+namespace Prilarix.Common
+{
+    // BPlan.4's name for the editor's log.
+    internal sealed class ULog
+    {
+        internal static ILog Instance => Prilarix.Editor.BaiduSEM.LogHelper.Log;
     }
 }

@@ -101,6 +101,29 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// Selects aColumns and the shared columns of the keywords of aAccId that aSelected covers,
         /// joined with the keyword list (its plan, group and parent ids).
         /// </summary>
+        // The plan and group of each keyword that the de-duplication reads with mAllColumn (BKeyword.2).
+        private static readonly List<SqlColumn> swgp053rnW = new List<SqlColumn>
+        {
+            Sem.KeywordList.PlanId,
+            Sem.KeywordList.GroupId
+        };
+
+        /// <summary>
+        /// The update of one keyword's edited column (BKeyword.UpdataEditor): the value as the
+        /// column's type takes it (BTag.AddPara), the status a pause edit sets, and the update tag.
+        /// </summary>
+        private static Command UpdateMaterialsInfobyIDs(DataReaderItem aItem, object aValue, Column aColumn, int? aStatus, long aGroupId, long aPlanId)
+        {
+            var array = new ParameterArray();
+            BTag.AddPara(aColumn, aValue, ref array);
+            if (aStatus != null)
+            {
+                array.Add(Sem.KeywordEditor.Status, aStatus);
+            }
+            array.Add(Sem.KeywordEditor.Tag, (int)ETagType.Upd);
+            return Sem.KeywordEditor.Update(array, Sem.KeywordEditor.KeywordId == aItem[Sem.KeywordEditor.KeywordId]);
+        }
+
         private static Command HgXp7DlpDj(List<SqlColumn> aColumns, long aAccId, GetExSelectedModel aSelected)
         {
             List<SqlColumn> columns = new List<SqlColumn>(aColumns);

@@ -219,7 +219,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				}
 				// The new value is validated once for all rows; every matched row gets the same
 				// value or the same validation error.
-				var _Valid = PlanValid.ValidColumn(aColumn, aValue);
+				var _Valid = PlanValid.ValidColumn(aColumn, aValue) ?? new ValidResult { IsError = false, Data = aValue?.ToString() };
 				var _Index = DBKeyHelper.GetTableIndex(0, accId);
 				var _Command = ExWhereHelper(isExselect, new List<SqlColumn>() { aColumn }, accId);
 				List<Command> commands = new List<Command>();
@@ -245,7 +245,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					string _LocalStatus = reader[Prilarix.Data.V3.Sem.PlanEditor.LocalStatus];
 					// commands is still empty while rows are read, so this loop adds nothing; each
 					// row's parameters come from the branches below.
-					foreach (SqlColumn item2 in commands)
+					foreach (object item2 in commands)
 					{
 						if (item2 is Prilarix.Data.V3.Column)
 						{
@@ -462,7 +462,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 						_para.Add(Prilarix.Data.V3.Db.Sem.PlanEditor.Tag, MyConvert.ToShort(ETagType.Upd));
 						Command cmd_update = Prilarix.Data.V3.Db.Sem.PlanEditor.Update(_para);
 						// Each update is limited to this plan ID within this account.
-						cmd_update.WhereBuilder = (Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId == _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId]) && (Prilarix.Data.V3.Db.Sem.PlanEditor.AccountID == acc);
+						cmd_update.WhereBuilder = (Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId == _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId]) & (Prilarix.Data.V3.Db.Sem.PlanEditor.AccountId == acc);
 						commands.Add(cmd_update);
 						commands.Add(BTag.InsertTagCommand(acc, 0, _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId], ETagType.Upd, ELocalMateriayType.Plan));
 					}
@@ -592,7 +592,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					{
 						_para.Add(Prilarix.Data.V3.Db.Sem.PlanEditor.Tag, MyConvert.ToShort(ETagType.Upd));
 						Command cmd_update = Prilarix.Data.V3.Db.Sem.PlanEditor.Update(_para);
-						cmd_update.WhereBuilder = (Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId == _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId]) && (Prilarix.Data.V3.Db.Sem.PlanEditor.AccountID == acc);
+						cmd_update.WhereBuilder = (Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId == _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId]) & (Prilarix.Data.V3.Db.Sem.PlanEditor.AccountId == acc);
 						commands.Add(cmd_update);
 						commands.Add(BTag.InsertTagCommand(acc, 0, _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId], ETagType.Upd, ELocalMateriayType.Plan));
 					}
@@ -715,7 +715,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					{
 						_para.Add(Prilarix.Data.V3.Db.Sem.PlanEditor.Tag, MyConvert.ToShort(ETagType.Upd));
 						Command cmd_update = Prilarix.Data.V3.Db.Sem.PlanEditor.Update(_para);
-						cmd_update.WhereBuilder = (Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId == _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId]) && (Prilarix.Data.V3.Db.Sem.PlanEditor.AccountID == acc);
+						cmd_update.WhereBuilder = (Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId == _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId]) & (Prilarix.Data.V3.Db.Sem.PlanEditor.AccountId == acc);
 						commands.Add(cmd_update);
 						commands.Add(BTag.InsertTagCommand(acc, 0, _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId], ETagType.Upd, ELocalMateriayType.Plan));
 					}
@@ -857,7 +857,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					{
 						_para.Add(Prilarix.Data.V3.Db.Sem.PlanEditor.Tag, MyConvert.ToShort(ETagType.Upd));
 						Command cmd_update = Prilarix.Data.V3.Db.Sem.PlanEditor.Update(_para);
-						cmd_update.WhereBuilder = (Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId == _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId]) && (Prilarix.Data.V3.Db.Sem.PlanEditor.AccountID == acc);
+						cmd_update.WhereBuilder = (Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId == _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId]) & (Prilarix.Data.V3.Db.Sem.PlanEditor.AccountId == acc);
 						commands.Add(cmd_update);
 						commands.Add(BTag.InsertTagCommand(acc, 0, _reader[Prilarix.Data.V3.Db.Sem.PlanEditor.PlanId], ETagType.Upd, ELocalMateriayType.Plan));
 					}

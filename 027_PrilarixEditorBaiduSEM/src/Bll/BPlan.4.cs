@@ -23,7 +23,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             {
                 List<string> _SameNeWords = null;
                 var cmd = Sem.PlanEditor.Select(Sem.PlanEditor.NegativeWords);
-                cmd.InnerJoin(Sem.PlanList, Sem.PlanList.PlanId == Sem.PlanEditor.PlanId);
+                cmd.InnerJoin(Sem.PlanList, new ColumnPair(Sem.PlanList.PlanId, Sem.PlanEditor.PlanId));
                 cmd.WhereBuilder = BTag.GetExWhere(accId, Sem.PlanEditor.PlanId, _model);
                 #region odc
                 // Platform 0 selects the account's table index, the same as in GetSameRegion.
@@ -82,8 +82,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 List<int> _SameRegions = null;
                 var cmd = Sem.PlanEditor.Select(Sem.PlanEditor.RegionTarget,
                     Sem.PlanEditor.RegionType, Sem.Account.RegionTarget.As("AccountRegion"));
-                cmd.InnerJoin(Sem.PlanList, Sem.PlanList.PlanId == Sem.PlanEditor.PlanId);
-                cmd.InnerJoin(Sem.Account, Sem.PlanList.AccountId == Sem.Account.AccountId);
+                cmd.InnerJoin(Sem.PlanList, new ColumnPair(Sem.PlanList.PlanId, Sem.PlanEditor.PlanId));
+                cmd.InnerJoin(Sem.Account, new ColumnPair(Sem.PlanList.AccountId, Sem.Account.AccountId));
                 cmd.WhereBuilder = BTag.GetExWhere(accId, Sem.PlanEditor.PlanId, list);
                 cmd.ExecuteDataReader(DBKeyHelper.GetTableIndex(0, accId));
                 _SameRegions = null;
@@ -198,17 +198,17 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             switch (column.Name)
             {
-                case Sem.PlanEditor.ExcludeIp_Name:
-                case Sem.PlanEditor.RegionTarget_Name:
-                case Sem.PlanEditor.StartTime_Name:
-                case Sem.PlanEditor.TimeList_Name:
-                case Sem.PlanEditor.RegionName_Name:
-                case Sem.PlanEditor.HolidayStartTime_Name:
-                case Sem.PlanEditor.HolidayEndTime_Name:
-                case Sem.PlanEditor.HolidayTimeList_Name:
-                case Sem.PlanEditor.TemporarySchedule_Name:
-                case Sem.PlanEditor.StoryName_Name:
-                case Sem.PlanEditor.HolidayPlanStatus_Name:
+                case nameof(Sem.Tables.PlanEditor.ExcludeIp_Name):
+                case nameof(Sem.Tables.PlanEditor.RegionTarget_Name):
+                case nameof(Sem.Tables.PlanEditor.StartTime_Name):
+                case nameof(Sem.Tables.PlanEditor.TimeList_Name):
+                case nameof(Sem.Tables.PlanEditor.RegionName_Name):
+                case nameof(Sem.Tables.PlanEditor.HolidayStartTime_Name):
+                case nameof(Sem.Tables.PlanEditor.HolidayEndTime_Name):
+                case nameof(Sem.Tables.PlanEditor.HolidayTimeList_Name):
+                case nameof(Sem.Tables.PlanEditor.TemporarySchedule_Name):
+                case nameof(Sem.Tables.PlanEditor.StoryName_Name):
+                case nameof(Sem.Tables.PlanEditor.HolidayPlanStatus_Name):
                     {
                         // A null value adds no parameter, so the column keeps its stored value.
                         var str = val?.ToString();
@@ -220,7 +220,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     }
                 // Unlike the other text columns, a null store URL is still written, as
                 // LblStrings.none.
-                case Sem.PlanEditor.StoryUrl_Name:
+                case nameof(Sem.Tables.PlanEditor.StoryUrl_Name):
                     {
                         var str = val?.ToString();
                         if (str == null)
@@ -232,7 +232,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     }
                 // Writing a schedule also writes Repeat, derived from the same string by
                 // BTag.MergeWeek, so the two columns stay in step.
-                case Sem.PlanEditor.Schedule_Name:
+                case nameof(Sem.Tables.PlanEditor.Schedule_Name):
                     {
                         var str = val?.ToString();
                         parameters.Add(column, str, true);
@@ -240,32 +240,32 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         parameters.Add(Sem.PlanEditor.Repeat, repeat);
                         break;
                     }
-                case Sem.PlanEditor.Budget_Name:
-                case Sem.PlanEditor.PcPriceRatio_Name:
-                case Sem.PlanEditor.PriceRatio_Name:
-                case Sem.PlanEditor.PhoneFilter_Name:
-                case Sem.PlanEditor.HolidayBudget_Name:
+                case nameof(Sem.Tables.PlanEditor.Budget_Name):
+                case nameof(Sem.Tables.PlanEditor.PcPriceRatio_Name):
+                case nameof(Sem.Tables.PlanEditor.PriceRatio_Name):
+                case nameof(Sem.Tables.PlanEditor.PhoneFilter_Name):
+                case nameof(Sem.Tables.PlanEditor.HolidayBudget_Name):
                     {
                         var num = MyConvert.ToDouble(val);
                         parameters.Add(column, num, true);
                         break;
                     }
-                case Sem.PlanEditor.MaxCpc_Name:
-                case Sem.PlanEditor.PhoneDiscount_Name:
-                case Sem.PlanEditor.SchedulePrice_Name:
-                case Sem.PlanEditor.ReginPrio_Name:
-                case Sem.PlanEditor.Status_Name:
-                case Sem.PlanEditor.SpeedPlan_Name:
-                case Sem.PlanEditor. BidIrockwidthPriority_Name:
-                case Sem.PlanEditor.BudgetOffline_Name:
-                case Sem.PlanEditor.HolidayPlanId_Name:
-                case Sem.PlanEditor.HolidaySchedulePrice_Name:
+                case nameof(Sem.Tables.PlanEditor.MaxCpc_Name):
+                case nameof(Sem.Tables.PlanEditor.PhoneDiscount_Name):
+                case nameof(Sem.Tables.PlanEditor.SchedulePrice_Name):
+                case nameof(Sem.Tables.PlanEditor.ReginPrio_Name):
+                case nameof(Sem.Tables.PlanEditor.Status_Name):
+                case nameof(Sem.Tables.PlanEditor.SpeedPlan_Name):
+                case nameof(Sem.Tables.PlanEditor.BidIrockwidthPriority_Name):
+                case nameof(Sem.Tables.PlanEditor.BudgetOffline_Name):
+                case nameof(Sem.Tables.PlanEditor.HolidayPlanId_Name):
+                case nameof(Sem.Tables.PlanEditor.HolidaySchedulePrice_Name):
                     {
                         var num = MyConvert.ToInt(val);
                         parameters.Add(column, num, true);
                         break;
                     }
-                case Sem.PlanEditor.PurePhone_Name:
+                case nameof(Sem.Tables.PlanEditor.PurePhone_Name):
                     {
                         double str = MyConvert.ToInt(val);
                         parameters.Add(column, str, true);

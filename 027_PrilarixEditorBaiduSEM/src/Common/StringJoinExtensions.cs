@@ -15,3 +15,22 @@ namespace Prilarix.Editor.BaiduSEM.Common
         }
     }
 }
+
+namespace Prilarix.Editor.BaiduSEM.Common
+{
+    /// <summary>
+    /// dic.SetDic(key, item): the item added to the list under the key, a new list when the key is
+    /// new (BKeyword's de-duplication groups keywords by plan, group and repeat text so).
+    /// </summary>
+    public static class DictionaryListExtensions
+    {
+        public static void SetDic<TKey, TValue>(this System.Collections.Generic.Dictionary<TKey, System.Collections.Generic.List<TValue>> aDic, TKey aKey, TValue aValue)
+        {
+            if (!aDic.TryGetValue(aKey, out var list))
+            {
+                aDic[aKey] = list = new System.Collections.Generic.List<TValue>();
+            }
+            list.Add(aValue);
+        }
+    }
+}

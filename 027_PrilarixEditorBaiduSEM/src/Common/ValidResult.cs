@@ -20,5 +20,15 @@ namespace Prilarix.Editor.BaiduSEM.Common
 
         public long ErrorCode { get; set; }
         public string Message { get; set; }
+
+        /// <summary>
+        /// Whether the value passed (bool _Valid = KeywordValid.ValidColumn(...), 027 BKeyword): the
+        /// validations answer null for a value that passes, and a result with IsError otherwise.
+        /// </summary>
+        public static implicit operator bool(ValidResult result) => result == null || !result.IsError;
+
+        /// <summary> A passing result and the value it passed (BPlan.UpdataEditor: if (_Valid.Result) write _Valid.Data). </summary>
+        public bool Result => !IsError;
+        public string Data { get; set; }
     }
 }

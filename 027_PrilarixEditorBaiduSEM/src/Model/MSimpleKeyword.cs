@@ -14,5 +14,24 @@ namespace Prilarix.Editor.BaiduSEM.Model
         /// when moved back.
         /// </summary>
         public long Tag { get; set; }
+
+        /// <summary> The keyword's repeat text, the figure its duplicates are ranked by, and its repeat tag (BKeyword's de-duplication). </summary>
+        public string Repeat { get; set; }
+        public double Display { get; set; }
+        public string KeyValue { get; set; }
+
+        public MSimpleKeyword() { }
+
+        public MSimpleKeyword(long aKeywordId, string aRepeat, long aPlanId, long aGroupId, double aDisplay, long aTag, int aLocalStatus, string aKeyValue)
+        {
+            keywordId = aKeywordId;
+            Repeat = aRepeat;
+            PlanId = aPlanId;
+            GroupId = aGroupId;
+            Display = aDisplay;
+            Tag = aTag;
+            LocalStatus = aLocalStatus.ToString();
+            KeyValue = aKeyValue;
+        }
     }
 }
