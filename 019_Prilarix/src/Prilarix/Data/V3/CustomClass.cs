@@ -424,6 +424,9 @@ namespace Prilarix.Data.V3 {
         /// 转换到数组
         /// </summary>
         /// <returns></returns>
+        /// <summary> A new array of the parameters (027 BIdea's word edits: Sets = set.GetNewArray()), as ToArray. </summary>
+        public Parameter[] GetNewArray() => ToArray();
+
         public Parameter[] ToArray() {
             return this._lists.ToArray();
         }
