@@ -16,6 +16,12 @@ namespace Prilarix.Editor.BaiduSEM
         internal static ILog DDD => LogHelper.Log;
     }
 
+    // BIdea.2's (LOG.File.Error).
+    internal static class LOG
+    {
+        internal static ILog File => LogHelper.Log;
+    }
+
     // BKeyword.2's.
     internal static class Log4netHelper
     {

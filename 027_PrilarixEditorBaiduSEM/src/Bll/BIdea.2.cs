@@ -91,8 +91,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     // Returning false ends the read on cancel. Commands already queued are still
                     // executed after the reader returns.
                     if ((aProgress?.IsCancel).GetValueOrFalse()) { return false; }
-                    long id = System.Convert.ToInt64(item[IdeaEditor.IdeaId]);
-                    long pid = System.Convert.ToInt64(item[IdeaEditor.PlanId]);
+                    long id = System.Convert.ToInt64(item[IdeaEditor.IdeaId].Value);
+                    long pid = System.Convert.ToInt64(item[IdeaEditor.PlanId].Value);
                     var obj = item[IdeaEditor.LocalStatus];
                     bool ok = EditCommon(id, obj,  wordCommonEditModel, item, ref set);
                     if (ok)
@@ -247,8 +247,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     ParameterArray set = new ParameterArray();
                     if ((aProgress?.IsCancel).GetValueOrFalse()) { return false; }
-                    long id = System.Convert.ToInt64(item[IdeaEditor.IdeaId]);
-                    long pid = System.Convert.ToInt64(item[IdeaEditor.PlanId]);
+                    long id = System.Convert.ToInt64(item[IdeaEditor.IdeaId].Value);
+                    long pid = System.Convert.ToInt64(item[IdeaEditor.PlanId].Value);
                     var obj = item[IdeaEditor.LocalStatus];
                     bool ok = EditDelete(obj, item, wordDeleteEditModel, ref set);
                     if (ok)
@@ -375,8 +375,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     ParameterArray set = new ParameterArray();
                     if ((aProgress?.IsCancel).GetValueOrFalse()) { return false; }
-                    long id = System.Convert.ToInt64(item[IdeaEditor.IdeaId]);
-                    long pid = System.Convert.ToInt64(item[IdeaEditor.PlanId]);
+                    long id = System.Convert.ToInt64(item[IdeaEditor.IdeaId].Value);
+                    long pid = System.Convert.ToInt64(item[IdeaEditor.PlanId].Value);
                     var obj = item[IdeaEditor.LocalStatus];
                     bool ok = EditReplace(obj, _Regex, item, wordReplaceEditModel, ref set);
                     if (ok)
