@@ -31,5 +31,8 @@ namespace Prilarix.Data.V3
         IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
 
         public static implicit operator Parameters(Parameter[] parameters) => new Parameters(parameters);
+
+        // One column = value as a row of its own (027 BGroup: column.Set(value) into a List<Parameters>).
+        public static implicit operator Parameters(Parameter parameter) => new Parameters(parameter);
     }
 }
