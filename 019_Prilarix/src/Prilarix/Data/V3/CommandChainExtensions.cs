@@ -35,5 +35,19 @@ namespace Prilarix.Data.V3
             command.Columns = command.Columns.Concat(columns).ToArray();
             return command;
         }
+
+        /// <summary>
+        /// .Set(rows): an update's row takes these columns too (027 BGroup clears KeepUUID with the
+        /// local status); a command with no row yet gets them as its row.
+        /// </summary>
+        public static Command Set(this Command command, params Parameters[] rows)
+        {
+            var added = rows.SelectMany(r => r).ToArray();
+            if (added.Length == 0) return command;
+            var current = command.Parameters ?? new Parameters[0];
+            command.Parameters = current.Length == 0 ? new[] { new Parameters(added) }
+                : current.Select(r => new Parameters(r.Concat(added).ToArray())).ToArray();
+            return command;
+        }
     }
 }
