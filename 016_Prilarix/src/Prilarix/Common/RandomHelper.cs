@@ -56,5 +56,22 @@ namespace Prilarix.Common
             // sorted.
             return indexSet.Select(b => tSource[b]).ToArray();
         }
+
+        /// <summary>
+        /// A random string of the length, from the characters of the type (027 BGroup's copy names).
+        /// </summary>
+        public static string GetString(int length, RandomType type)
+        {
+            const string pool = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
+            var sb = new System.Text.StringBuilder(length);
+            for (int i = 0; i < length; i++) sb.Append(pool[ThreadSafeRandom.Next(pool.Length)]);
+            return sb.ToString();
+        }
+    }
+
+    /// <summary> The characters RandomHelper.GetString draws from. </summary>
+    public enum RandomType
+    {
+        CharNumber
     }
 }
