@@ -94,6 +94,9 @@ namespace Prilarix.Editor.BaiduSEM
 
         public static int DelayTime = 100;
 
+        // The wait after a cancel in BGroup's parallel deletes (a choice: DelayTime's value).
+        public static int CancelTaskDelayMS = 100;
+
         public static int TaskCount = 20000;
 
         public static MSemManagerPerDetail PerDetail = new MSemManagerPerDetail();

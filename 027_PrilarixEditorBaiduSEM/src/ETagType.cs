@@ -75,7 +75,12 @@ namespace Prilarix.Editor.BaiduSEM
         [AttachBinderData("新增")]
         New = Add,
         [AttachBinderData("删除")]
-        Deleted = Delete
+        Deleted = Delete,
+        // Bll/BGroup (as ELocalStatus): a changed row; a new row deleted before upload (number chosen, after the largest).
+        [AttachBinderData("修改")]
+        Changed = Update,
+        [AttachBinderData("删除")]
+        LastDeleted = 223
 
     }
 

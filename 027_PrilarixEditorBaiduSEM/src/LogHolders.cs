@@ -16,6 +16,12 @@ namespace Prilarix.Editor.BaiduSEM
         internal static ILog DDD => LogHelper.Log;
     }
 
+    // BGroup's (Server.GetCurLogger().Error).
+    internal static class Server
+    {
+        internal static ILog GetCurLogger() => LogHelper.Log;
+    }
+
     // BIdea.2's (LOG.File.Error).
     internal static class LOG
     {

@@ -148,7 +148,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				// counted. Returning true continues the read instead of stopping it.
 				if (list.GetDic.Keys.Contains(acc))
 				{
-					int TagState = Convert.ToInt32(r[Sem.GroupEditor.Tag]);
+					int TagState = Convert.ToInt32(r[Sem.GroupEditor.Tag].Value);
 					if (list.GetDic[acc].Contains(TagState))
 					{
 						return true;
@@ -228,7 +228,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				string aRepeat = "";
 				int repeatTag = 0;
 				// TagState is read but not used in the decision below; every row is restored.
-				int TagState = Convert.ToInt32(row[Sem.GroupEditor.Tag]);
+				int TagState = Convert.ToInt32(row[Sem.GroupEditor.Tag].Value);
 				var _GroupName = row[Sem.GroupList.GroupName].ToString();
 				var _PlanId = (long)row[Sem.GroupList.PlanId];
 				var _GroupId = (long)row[Sem.GroupEditor.GroupId];

@@ -12,6 +12,7 @@ using QuaveNor;
 using Prilarix.Editor.BaiduSEM.Common;
 using Prilarix.Editor.BaiduSEM.Model;
 using EPlatform = Prilarix.Common.EPlatform;
+using ELocalStatus = Prilarix.Editor.BaiduSEM.ETagType;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
@@ -257,7 +258,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     try
                     {
                         #region 复制造物料数据
-                        var model = new Prilarix.Data.V3.Group()
+                        var model = new Prilarix.Editor.BaiduSEM.Model.CopyGroup()
                         {
                             Name = Name ? "副本_" + RandomHelper.GetString(3, RandomType.CharNumber) + "_" + HelperChinese.importText(BGroup.GetColumnText(Sem.GroupEditor.GroupName, item)) : BGroup.GetColumnText(Sem.GroupEditor.GroupName, item),
                             PlanId = MyConvert.ToInt64(GetColumnText(Sem.GroupList.PlanId, item)),
@@ -278,7 +279,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         // Each copied source group is paused by setting Online to 0. Each row gets
                         // its own command.
                         var updateCommand = Sem.GroupEditor.Update(Sem.GroupEditor.Online == 0);
-                        updateCommand.WhereBuilder = Sem.GroupEditor.GroupId == Convert.ToInt64(ids);
+                        updateCommand.WhereBuilder = Sem.GroupEditor.GroupId == Convert.ToInt64(ids.Value);
                         var List = new List<Command>();
                         List.Add(updateCommand);
                         var index1 = DBKeyHelper.GetTableIndex((int)EPlatform.Baidu, acc);
@@ -607,7 +608,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         groupCommand = BGroupEditor.Clear(dr);
                         BTag.UpdateTagRepeat(acc, Sem.GroupEditor, null, dr, new List<long>(), false);
                     }
-                    GroupIds.Add(Convert.ToInt64(dr["单元ID"]));
+                    GroupIds.Add(Convert.ToInt64(dr["单元ID"].Value));
                     commands.Add(groupCommand);
                     i++;
                     return true;

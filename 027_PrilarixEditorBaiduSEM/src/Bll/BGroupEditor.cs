@@ -13,7 +13,7 @@ using ENoWOrd1Opt = Prilarix.Editor.BaiduSEM.Model.Import.NoWordOperat;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
-    public class BGroupEditor
+    public partial class BGroupEditor
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Command GetJoinCommand(List<SqlColumn> aColumns)
