@@ -173,6 +173,8 @@ namespace Prilarix.Data.V3
         /// <summary> column.Set(value): the column set to a value in an update (027's Bll), as column == value. </summary>
         public Parameter Set(Value value) => this == value;
         public Parameter Set(Enum value) => this == (Value)Convert.ToInt32(value);
+        /// <summary> column.EqualValue(value): column == value for a value of any type (027 BGroup; a read cell gives its value). </summary>
+        public Parameter EqualValue(object value) => this == (value is Value v ? v : new Value(value is DataReaderValue d ? d.Value : value));
         public Parameter In(params Value[] values) => new Parameter(this, Operator.Equal, values);
         public Parameter NotIn(params Value[] values) => new Parameter(this, Operator.UnEqual, values);
         public Parameter In(Command command) => new Parameter(this, Operator.In, command);
