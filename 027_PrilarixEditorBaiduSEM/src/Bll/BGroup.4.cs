@@ -796,7 +796,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                     ParameterArray pArray = new ParameterArray();
 
-                    if (!GetAddUpdateSql(item, item[GroupEditor.LocalStatus], aModel, ref pArray))
+                    if (!ModifyGroupUrlHttp(acc, item[GroupEditor.LocalStatus], item, aModel, ref pArray))
                     {
                         return true;
                     }

@@ -78,3 +78,12 @@ namespace Prilarix.Editor.BaiduSEM.Model
         public long OldId { get; set; }
     }
 }
+
+namespace Prilarix.Editor.BaiduSEM.Common
+{
+    public static class ToJsonExtensions
+    {
+        /// <summary> value.ToJson(): the value as JSON text, as the editor keeps word lists in cells (BGroup.4). </summary>
+        public static string ToJson(this object value) => Newtonsoft.Json.JsonConvert.SerializeObject(value);
+    }
+}

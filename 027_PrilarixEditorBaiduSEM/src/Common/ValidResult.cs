@@ -27,6 +27,9 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// </summary>
         public static implicit operator bool(ValidResult result) => result == null || !result.IsError;
 
+        // One validation applied to every row of an edit (BGroup.EditRatio): each row passes as the value does.
+        public static implicit operator Prilarix.Editor.BaiduSEM.Bll.EditRatioValid(ValidResult result) => item => result;
+
         /// <summary> A passing result and the value it passed (BPlan.UpdataEditor: if (_Valid.Result) write _Valid.Data). </summary>
         public bool Result => !IsError;
         public string Data { get; set; }

@@ -42,5 +42,23 @@ namespace Prilarix.Editor.BaiduSEM.Model
         /// </summary>
         public double ExactRatio { get; set; }
 
+        /// <summary> The ratio the edit sets (BGroup.EditRatio skips a row already at that value). </summary>
+        public PriceRatioEditType EditType { get; set; }
+
+        /// <summary>
+        /// The ratio columns the edit writes; by default the three that BGroup.EditRatio maps (a choice: no caller sets it).
+        /// </summary>
+        public System.Collections.Generic.List<Prilarix.Data.V3.Column> EditColumns { get; set; } = new System.Collections.Generic.List<Prilarix.Data.V3.Column>
+        {
+            Prilarix.Data.V3.Sem.GroupEditor.ExactRotio, Prilarix.Data.V3.Sem.GroupEditor.PhraseRotio, Prilarix.Data.V3.Sem.GroupEditor.AbroadRotio
+        };
+    }
+
+    /// <summary> Which match type's ratio an edit sets (numbers chosen, in the model's order). </summary>
+    public enum PriceRatioEditType
+    {
+        Broad,
+        Phrase,
+        Exact
     }
 }
