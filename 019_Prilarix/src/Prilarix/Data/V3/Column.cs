@@ -176,6 +176,8 @@ namespace Prilarix.Data.V3
         /// <summary> column.EqualValue(value): column == value for a value of any type (027 BGroup; a read cell gives its value). </summary>
         public Parameter EqualValue(object value) => this == (value is Value v ? v : new Value(value is DataReaderValue d ? d.Value : value));
         public Parameter In(params Value[] values) => new Parameter(this, Operator.Equal, values);
+        // A List<long> of ids (027 BGroup.2's paste): one IN list, as column == long[].
+        public Parameter In(System.Collections.Generic.List<long> values) => this == values.ToArray();
         public Parameter NotIn(params Value[] values) => new Parameter(this, Operator.UnEqual, values);
         public Parameter In(Command command) => new Parameter(this, Operator.In, command);
         public Parameter NotIn(Command command) => new Parameter(this, Operator.NotIn, command);
