@@ -583,7 +583,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					}));
 					// The source row keeps its old group id while its plan id changes to
 					// newPlanId, which is a plan in the target account.
-					_sorucecommands.Add(Sem.GroupList.Update.Value(Sem.GroupList.PlanId, newPlanId).Value(Sem.GroupList.UnitId, null).Where(Sem.GroupList.GroupId == _GroupId));
+					_sorucecommands.Add(Sem.GroupList.Update(Sem.GroupList.PlanId == newPlanId, Sem.GroupList.UnitId == Value.Null).Where(Sem.GroupList.GroupId == _GroupId));
 					j++;
 					BTag.Report(_Progress, TfAj54JJAy, ref j);
 					return !(_Progress != null && _Progress.IsCancel);
