@@ -148,7 +148,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				// counted. Returning true continues the read instead of stopping it.
 				if (list.GetDic.Keys.Contains(acc))
 				{
-					int TagState = Convert.ToInt32(r[Sem.GroupEditor.Tag]);
+					int TagState = Convert.ToInt32(r[Sem.GroupEditor.Tag].Value);
 					if (list.GetDic[acc].Contains(TagState))
 					{
 						return true;
@@ -228,7 +228,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				string aRepeat = "";
 				int repeatTag = 0;
 				// TagState is read but not used in the decision below; every row is restored.
-				int TagState = Convert.ToInt32(row[Sem.GroupEditor.Tag]);
+				int TagState = Convert.ToInt32(row[Sem.GroupEditor.Tag].Value);
 				var _GroupName = row[Sem.GroupList.GroupName].ToString();
 				var _PlanId = (long)row[Sem.GroupList.PlanId];
 				var _GroupId = (long)row[Sem.GroupEditor.GroupId];
@@ -583,7 +583,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					}));
 					// The source row keeps its old group id while its plan id changes to
 					// newPlanId, which is a plan in the target account.
-					_sorucecommands.Add(Sem.GroupList.Update.Value(Sem.GroupList.PlanId, newPlanId).Value(Sem.GroupList.UnitId, null).Where(Sem.GroupList.GroupId == _GroupId));
+					_sorucecommands.Add(Sem.GroupList.Update(Sem.GroupList.PlanId == newPlanId, Sem.GroupList.UnitId == Value.Null).Where(Sem.GroupList.GroupId == _GroupId));
 					j++;
 					BTag.Report(_Progress, TfAj54JJAy, ref j);
 					return !(_Progress != null && _Progress.IsCancel);

@@ -169,12 +169,16 @@ namespace Prilarix.Data.V3
         /// <summary> A literal value as a SQL column, e.g. Column.ToValue(100). </summary>
         public static SqlColumn ToValue(Value value) => new SqlColumn(SqlFunction.Value, (Column)null, value);
 
+        /// <summary> A constant in the select list (027 BPlan: Column.StringConstant(aTargetAccount)), as ToValue. </summary>
+        public static SqlColumn StringConstant(Value value) => ToValue(value);
+
         // The select-list forms of the older data API (QuaveNor.DataMethods' rollups, insert ... select ...
         // group by), written as Column[]: the column summed, a constant in its place, or the column as it
         // stands. Each is a copy of this column carrying its SQL form, which it turns into as a SqlColumn.
         internal SqlColumn SelectForm { get; private set; }
         public Column Sum() => WithSelectForm(SUM());
         public Column Value(Value value) => WithSelectForm(ToValue(value));
+        public Column Value(Enum value) => Value((Value)Convert.ToInt32(value));
         public Column CustomFormat() => this;
         private Column WithSelectForm(SqlColumn form)
         {
@@ -185,7 +189,14 @@ namespace Prilarix.Data.V3
         #endregion
 
         #region Parameters
+        /// <summary> column.Set(value): the column set to a value in an update (027's Bll), as column == value. </summary>
+        public Parameter Set(Value value) => this == value;
+        public Parameter Set(Enum value) => this == (Value)Convert.ToInt32(value);
+        /// <summary> column.EqualValue(value): column == value for a value of any type (027 BGroup; a read cell gives its value). </summary>
+        public Parameter EqualValue(object value) => this == (value is Value v ? v : new Value(value is DataReaderValue d ? d.Value : value));
         public Parameter In(params Value[] values) => new Parameter(this, Operator.Equal, values);
+        // A List<long> of ids (027 BGroup.2's paste): one IN list, as column == long[].
+        public Parameter In(System.Collections.Generic.List<long> values) => this == values.ToArray();
         public Parameter NotIn(params Value[] values) => new Parameter(this, Operator.UnEqual, values);
         public Parameter In(Command command) => new Parameter(this, Operator.In, command);
         public Parameter NotIn(Command command) => new Parameter(this, Operator.NotIn, command);
