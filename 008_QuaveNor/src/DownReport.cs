@@ -52,6 +52,14 @@ namespace QuaveNor
         public int Days => (EndDate - StartDate).Days + 1;
 
         /// <summary>
+        /// The objects picked for the report (008 Baidu Download's Bribevik and OCPC reports), each with its days.
+        /// </summary>
+        public List<DownReportDetail> Details { get; set; } = new List<DownReportDetail>();
+        /// <summary>
+        /// Download again the (object, day) pairs already stored locally.
+        /// </summary>
+        public bool NoCache { get; set; }
+        /// <summary>
         /// 复制
         /// </summary>
         /// <returns></returns>
@@ -80,5 +88,20 @@ namespace QuaveNor
             // A null or empty RTypes means every report type is included.
             return RTypes == null || RTypes.Count == 0 || RTypes.Contains(a);
         }
+    }
+
+    /// <summary>An object picked for a report download, with the days it is picked on.</summary>
+    public class DownReportDetail
+    {
+        public string Id { get; set; }
+        public bool Checked { get; set; }
+        public List<DownReportDay> DetailsDay { get; set; } = new List<DownReportDay>();
+    }
+
+    /// <summary>A day of a picked object.</summary>
+    public class DownReportDay
+    {
+        public DateTime Date { get; set; }
+        public bool Checked { get; set; }
     }
 }

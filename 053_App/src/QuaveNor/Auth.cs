@@ -277,6 +277,8 @@ namespace QuaveNor {
 		/// 获取账户名
 		/// </summary>
 		/// <returns></returns>
+		/// <summary>The account's name (GetUserName), as 008 Baidu Download reads it.</summary>
+		public string UserName => GetUserName();
 		public string GetUserName() {
 			// With no GetAccountName callback configured this returns null rather than throwing,
 			// so callers must allow for a null name.

@@ -448,6 +448,18 @@ namespace Prilarix.Common
             SetStartRunFunction(parent => run(this, parent));
         }
         /// <summary>
+        /// The form of 008 Baidu Download ((ProgressGroup p) => text): the text becomes the group's text.
+        /// </summary>
+        public void SetStartRunFunction(Func<ProgressGroup, string> run)
+        {
+            SetStartRunFunction(parent => { _Notice.Text = run(this); });
+        }
+        /// <summary>The time the group has run (Baidu Download's p.Time).</summary>
+        public TimeSpan Time
+        {
+            get { return UseTime; }
+        }
+        /// <summary>
         /// 开始监听
         /// </summary>
         public event ProgressNoticeEventHandler StartRunCallback;
