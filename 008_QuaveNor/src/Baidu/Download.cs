@@ -15,6 +15,7 @@ using Xiaolu = QuaveNor.Ellanix;
 namespace QuaveNor.Baidu
 {
     using ReportService = QuaveNor.Baidu.Api.ReportService;
+    using Progress = QuaveNor.Baidu.Download.StepProgress;
     public partial class Download : BasicApiBaidu, IDownload
     {
         static readonly BulkJobService bulkJobApi = new BulkJobService();
@@ -79,10 +80,10 @@ namespace QuaveNor.Baidu
             // Each download step hands off to its own save step. The save steps are registered
             // last, so they follow their download steps in the group.
             progressGroup.AddChild(prepareProg, savePlanProg, saveGroupProg, saveKeywordProg, saveIdeaProg, industryUrlProgress, csvPlan, csvGroup, csvKeyword, csvIdea);
-            progressGroup.StartRunFunction = (ProgressGroup p) =>
+            progressGroup.SetStartRunFunction((ProgressGroup p) =>
             {
                 return $"下载完成，共用时{p.Time}";
-            };
+            });
             getFile.StartRunFunction = p =>
             {
                 Account accountApi = new Account();
@@ -507,10 +508,10 @@ namespace QuaveNor.Baidu
             downFileUrl.SetNext(downReport);
             downReport.SetNext(saveReport);
             progressGroup.SetChild(getFile, fileStatus, downFileUrl, downReport, saveReport);
-            progressGroup.StartRunFunction = (ProgressGroup p) =>
+            progressGroup.SetStartRunFunction((ProgressGroup p) =>
             {
                 return $"报告下载完成，共用时{p.Time}";
-            };
+            });
             getFile.StartRunFunction = p =>
             {
                 return $"报告类型{reportType}，数据层级{levelOfDetails}，时间单位{unitOfTime}";
@@ -548,10 +549,10 @@ namespace QuaveNor.Baidu
             Progress saveReport = new Progress("保存精明眼报告", StartRunFunction: null);
             getReport.SetNext(saveReport);
             progressGroup.SetChild(getReport, saveReport);
-            progressGroup.StartRunFunction = (ProgressGroup p) =>
+            progressGroup.SetStartRunFunction((ProgressGroup p) =>
             {
                 return $"精明眼报告生成完毕，共用时{p.Time}";
-            };
+            });
             getReport.StartRunFunction = p =>
             {
                 // The returned sequence is never enumerated here, so because downloadBribevikReport is
@@ -697,10 +698,10 @@ namespace QuaveNor.Baidu
             Progress getReport = new Progress("生成ocpc 转化目标出价修改类型报告", StartRunFunction: null);
             Progress saveReport = new Progress("保存ocpc 转化目标出价修改类型报告", StartRunFunction: null);
             progressGroup.SetChild(getReport, saveReport);
-            progressGroup.StartRunFunction = (ProgressGroup p) =>
+            progressGroup.SetStartRunFunction((ProgressGroup p) =>
             {
                 return $"ocpc 转化目标出价修改类型报告生成完毕，共用时{p.Time}";
-            };
+            });
             getReport.StartRunFunction = p =>
             {
                 // The returned sequence is never enumerated here; downloadOcpcReport is an
