@@ -82,6 +82,8 @@ namespace QuaveNor.Model
     public partial class GroupReportIndex
     {
         // Baidu Adapter*File reading GroupReportIndex
+        internal volatile int UnitId = -1; // Baidu Download.cs logs it
+        internal volatile int UnitName = -1; // Baidu Download.cs logs it
         internal volatile int BzFormSubmits = -1;
         internal volatile int BzHighqualityNum = -1;
         internal volatile int BzMsgClicks = -1;
@@ -141,12 +143,16 @@ namespace QuaveNor.Model
     public partial class HourReportIndex
     {
         // Baidu Adapter*File reading HourReportIndex
+        internal volatile int PlanName = -1; // Baidu Download.cs logs it
         internal volatile int Hour = -1;
     }
 
     public partial class IdeaReportIndex
     {
         // Baidu Adapter*File reading IdeaReportIndex
+        internal volatile int PlanName = -1; // Baidu Download.cs logs it
+        internal volatile int UnitId = -1; // Baidu Download.cs logs it
+        internal volatile int UnitName = -1; // Baidu Download.cs logs it
         internal volatile int SplitClick = -1;
         internal volatile int SplitCost = -1;
         internal volatile int SplitDate = -1;
@@ -186,6 +192,9 @@ namespace QuaveNor.Model
     public partial class KeywordReportIndex
     {
         // Baidu Adapter*File reading KeywordReportIndex
+        internal volatile int PlanName = -1; // Baidu Download.cs logs it
+        internal volatile int UnitId = -1; // Baidu Download.cs logs it
+        internal volatile int UnitName = -1; // Baidu Download.cs logs it
         internal volatile int AvgRank = -1;
         internal volatile int Date = -1;
         internal volatile int Display = -1;
@@ -340,6 +349,8 @@ namespace QuaveNor.Model
     public partial class SearchwordReportIndex
     {
         // Baidu Adapter*File reading SearchwordReportIndex
+        internal volatile int UnitId = -1; // Baidu Download.cs logs it
+        internal volatile int UnitName = -1; // Baidu Download.cs logs it
         internal volatile int SplitAvgRank = -1;
         internal volatile int SplitClick = -1;
         internal volatile int SplitCost = -1;
@@ -357,5 +368,14 @@ namespace QuaveNor.Model
         internal volatile int SplitPlanId = -1;
         internal volatile int SplitPlanName = -1;
         internal volatile int SplitSearchword = -1;
+    }
+
+    public partial class RegionReportIndex
+    {
+        // Baidu Download.cs logging the region reports' positions
+        internal volatile int GroupId = -1;
+        internal volatile int GroupName = -1;
+        internal volatile int PlanId = -1;
+        internal volatile int PlanName = -1;
     }
 }
