@@ -9,7 +9,9 @@ namespace QuaveNor.Feed.Kuaishou
         Pause = 2,
         Delete = 3,
         // 036 ModulePause selects the pause key under this name.
-        EPause = Pause
+        EPause = Pause,
+        // 036 GroupControl deletes its groups with Remove (same meaning as Delete).
+        Remove = Delete
     }
 
     /// <summary>

@@ -224,6 +224,13 @@ namespace Prilarix.KuaiShou
         MAT_IMAGE_ADD = 29,
         MAT_VIDEO_PLAY = 30,
         KwaiEffective = 31,
+        // 036 GroupControl's column groups (its ColumnConfigs list), numbered after the last member; V301 is its grid's column set.
+        广告组预算 = 32,
+        广告组名称 = 33,
+        广告组状态 = 34,
+        广告组标识 = 35,
+        定向类型 = 36,
+        V301 = Group,
     }
 
     /// <summary>
@@ -264,6 +271,11 @@ namespace Prilarix.KuaiShou
         Publish = 18,
         // 036 ExportHelper tracks a finished export under this code; no value shown, numbered after the last member.
         ExportOrder = 19,
+        // 036 GroupControl tracks its menu, grid, create and column-switch clicks under these codes; no value shown, numbered after the last member.
+        Menu = 20,
+        Grid = 21,
+        V2 = 22,
+        广告组列切换 = 23,
     }
 
     /// <summary>
@@ -300,6 +312,8 @@ namespace Prilarix.KuaiShou
         ADD = 新增,
         // 036 ClientHelper.CheckPermission's create case (AppConfig.PerDetail.isadds).
         Add = 新增,
+        // 036 GroupControl's create check.
+        Group创建 = 新增,
     }
 
 }

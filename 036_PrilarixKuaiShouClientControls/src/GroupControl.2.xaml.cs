@@ -17,6 +17,10 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.KuaiShou.Helper;
 using Column = Prilarix.Data.V3.Column;
+using Log = Prilarix.KuaiShou.Client.LogHelper;
+using Account = QuaveNor.Ellanix.V4.Account;
+using AuthorityManager = Prilarix.KuaiShou.Client.Common.ClientHelper;
+using LocalConfigManager = Prilarix.KuaiShou.Client.Common.ClientHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -527,7 +531,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     // Tree items whose account is not in the configured account list are skipped;
                     // if none remain, the dialog is not opened.
-                    var acc = AppConfig.AccountList.Find(x => { return x.AccountId == item.accId; });
+                    var acc = AppConfig.AccountList.Find(x => { return x.Aid == item.accId.ToString(); });
                     if (acc != null)
                     {
                         accounts.Add(acc);

@@ -14,6 +14,7 @@ using Prilarix.KuaiShou.Helper;
 // UIHelper: the client's ClientHelper runs; EActionState: the popups' result state (036 ResultState).
 using UIHelper = Prilarix.KuaiShou.Client.Common.ClientHelper;
 using EActionState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using TableOption = Prilarix.Data.V3.KuaiShou;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -222,8 +223,8 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     groups.Add(key);
                 }
-                Command cmd = TableOption.Group.Select(Group.BidType, Group.DeepConversionType);
-                cmd.WhereBuilder = Group.GroupId == groups.ToArray();
+                Command cmd = TableOption.Group.Select(TableOption.Group.BidType, TableOption.Group.DeepConversionType);
+                cmd.WhereBuilder = TableOption.Group.GroupId == groups.ToArray();
 
                 // DBKeyHelper maps the account id to the database that holds its rows. Querying
                 // another index would read no rows or the wrong ones.
@@ -233,14 +234,14 @@ namespace Prilarix.KuaiShou.Client.Controls
                     // default.
                     if (isUse)////仅仅使用当前选中组的设置
                     {
-                        if ((int)row[Group.DeepConversionType] == (int)EDeepConversionType.NONE)
+                        if ((int)row[TableOption.Group.DeepConversionType] == (int)EDeepConversionType.NONE)
                         {
                             return false;
                         }
                     }
                     else
                     {
-                        int tmp = (int)row[Group.BidType];
+                        int tmp = (int)row[TableOption.Group.BidType];
                         // -1 means no row has been seen yet. The first row sets the reference bid
                         // type, and every later row must match it. For example, bid types 2, 2, 3
                         // give false at the third row.

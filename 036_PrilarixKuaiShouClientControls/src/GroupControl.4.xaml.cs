@@ -11,6 +11,7 @@ using Prilarix.ExControl;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Data.V3;
 using QuaveNor;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -153,7 +154,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
                     if (removeItem != null)
                     {
-                        _ = Templates.Remove(removeItem);
+                        Templates.Remove(removeItem);
                     }
 
                     // Saved even when no UUID matched, which writes back the list unchanged.
@@ -251,7 +252,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     where.And(Prilarix.Data.V3.KuaiShou.Plan.PlanId == planId);
                     // The attach key is the base key joined to the group label by SplitChar1, so
                     // this parent-plan filter is stored apart from the template filter.
-                    _ = JwDataGrid_Group.SetFilterAttach(i66hqqNA5W + KuaiShouKeys.SplitChar1 + "广告组", "隶属于广告计划", planName, where);
+                    JwDataGrid_Group.SetFilterAttach(i66hqqNA5W + KuaiShouKeys.SplitChar1 + "广告组", "隶属于广告计划", planName, where);
                 }
             }
             catch (Exception ex)
@@ -270,14 +271,14 @@ namespace Prilarix.KuaiShou.Client.Controls
             // the bidding-type message.
             if (count > 0 && count < keys.Count)
             {
-                _ = JwMessageBox.Show($"{"所选广告组在托管广告下已有托管项目，不可进行批量修改成竞价类型，请重新选择！"}");
+                JwMessageBox.Show($"{"所选广告组在托管广告下已有托管项目，不可进行批量修改成竞价类型，请重新选择！"}");
                 return false;
             }
             // Reached only when every selected row is hosted, so the whole selection is rejected
             // with the end-time message; an empty selection gives count 0 and passes.
             if (count > 0)
             {
-                _ = JwMessageBox.Show($"{"所选广告组在托管广告下已有托管项目，不可进行批量修改结束时间，请重新选择！"}");
+                JwMessageBox.Show($"{"所选广告组在托管广告下已有托管项目，不可进行批量修改结束时间，请重新选择！"}");
                 return false;
             }
             return true;

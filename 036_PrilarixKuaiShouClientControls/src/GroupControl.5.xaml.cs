@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;

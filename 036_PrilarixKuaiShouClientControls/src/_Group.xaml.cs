@@ -22,6 +22,8 @@ using System.Windows.Documents;
 using System.Windows.Input;
 // EResultState: the popups' result state (036 ResultState).
 using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using Group = QuaveNor.Feed.Kuaishou.Group;
+using BatchExecutor = Prilarix.KuaiShou.Client.Common.ClientHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -58,7 +60,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 List<AccItem> accountItems = new List<AccItem>();
                 // The account may be missing from the configured list; the form then gets an empty
                 // account list rather than failing.
-                AccItem account = AppConfig.AccountList.Find(p => p.AccId == select_item.accountid);
+                AccItem account = AppConfig.AccountList.Find(p => p.Aid == select_item.accountid.ToString());
                 if (account != null)
                 {
                     accountItems.Add(account);

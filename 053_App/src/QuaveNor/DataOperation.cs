@@ -92,6 +92,9 @@ namespace QuaveNor
         Cheetah = 20,
         // 036 KuaiShouDataHelper reads plans and groups for display with DataOperation.View: a read (same meaning).
         View = Read,
+        // 036 GroupControl reads a group afresh (NoCache: a read) and re-lists edited groups (UpdateGroup: an update).
+        NoCache = Read,
+        UpdateGroup = Update,
         // 013 MaterialStyleHelper reads videos with DataOperation.Get: a read (same meaning).
         Get = Read
     }

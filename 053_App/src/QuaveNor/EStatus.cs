@@ -78,6 +78,8 @@ namespace QuaveNor
         Ok = Success,
         Error = Fail,
         Faild = Fail,
+        // 036 GroupControl's batch edits check a reply with Right: the value of Success.
+        Right = Success,
         // The Kuaishou feed (003 BasicApi) names: Error, the failed call that is retried once after a token
         // reset (= Fail); ErrorToUser, a failure whose answer (and Data) is meant for the user: no member of
         // that meaning and no value shown, so the next number.

@@ -58,6 +58,8 @@ namespace Prilarix.Common
     SUCCESS = Success,
     Paused = Pause,
     Canceled = Cancel,
+    // 036 GroupControl: a batch edit run that has ended (its failures show only in the log).
+    SuccessOut = Success,
     OK = Success,
     // The name downloads (009 Material, 013) compare a finished download with.
     Done = Success,

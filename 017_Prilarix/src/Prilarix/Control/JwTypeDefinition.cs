@@ -210,6 +210,8 @@ namespace Prilarix.Control {
 		YesNo,
 		// 033 Common/AppStartHelper spells OK so.
 		Ok = OK,
+		// 036 GroupControl's delete-template question (OK, Cancel).
+		确定_取消 = OKCancel,
 	}
 
 	/// <summary>

@@ -71,6 +71,21 @@ namespace Prilarix.KuaiShou.Client.Common
 
         public static void SaveColumnConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => DelaySaveColumnConfig(configType, columns);
 
+        // GroupControl's names of the same (through AuthorityManager, LocalConfigManager, BatchExecutor): CheckOper, Save,
+        // Execute (per account), ExecuteByAccount (per key), ExecuteList (queued).
+        internal static bool CheckOper(EPermissionOper operation) => CheckPermission(operation);
+
+        public static void Save(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => DelaySaveColumnConfig(configType, columns);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult Execute<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+            => RunPerAccount(funcGetKeys, action, title, option);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult ExecuteByAccount<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<long, T, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+            => RunPerKey(funcGetKeys, action, title, option);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult ExecuteList<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = "发布数据")
+            => RunQueued(funcGetKeys, action, title);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Prilarix.KuaiShou.Client.Controls.IResult RunPerAccount<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
         {
