@@ -99,11 +99,11 @@ namespace Prilarix.KuaiShou.Client.Controls
             OC5hjhFlrR.Click += this.m_ButtonCopyManyAccount_Click;
             lJUh1vo3xs.Click += this.m_ButtonKeyValue_Click;
             kZOhcmiwyf.Click += this.m_EditCoreWordBag_Click;
-            Button_UnitEndTime.Click += this.m_ButtonEndTime_Click;
-            Button_UnitSchedule.Click += this.m_ButtonSchedule_Click;
-            Button_UnitBudget.Click += this.m_ButtonBudget_Click;
-            Button_UnitStatus.Click += this.m_ButtonUnitStatus_Click;
-            Button_UnitDelete.Click += this.m_ButtonDelete_Click;
+            Button_UnitEndTime.Click += this.setEndTime;
+            Button_UnitSchedule.Click += this.setSchedule;
+            Button_UnitBudget.Click += this.ChangeBudget_Click;
+            Button_UnitStatus.Click += this.PauseGroups_Click;
+            Button_UnitDelete.Click += this.DeleteGroups_Click;
             Button_Export.Click += this.Button_Export_Click;
             Button_EasyCopy.Click += this.Button_CopyPlan_Click;
             GTqhouOgWJ.Click += this.Button_SearchGroup_Click;

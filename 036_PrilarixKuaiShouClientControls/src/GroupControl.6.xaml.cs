@@ -69,11 +69,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 // Each account id maps to its own list of group id and new name pairs, with one
                 // edit sent per pair.
-                var list = tdic.Select(o => new SelectedIndex<KeyValueItem>
-                {
-                    accId = o.Key,
-                    keys = o.Value
-                }).ToList();
+                var list = tdic.Select(o => new SelectedIndex<KeyValueItem>(0, o.Key, o.Value)).ToList();
                 foreach (var item in list)
                 {
                     foreach (var kv in item.keys)
