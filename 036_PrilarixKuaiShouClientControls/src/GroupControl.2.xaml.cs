@@ -17,6 +17,10 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Prilarix.KuaiShou.Helper;
 using Column = Prilarix.Data.V3.Column;
+using Log = Prilarix.KuaiShou.Client.LogHelper;
+using Account = QuaveNor.Ellanix.V4.Account;
+using AuthorityManager = Prilarix.KuaiShou.Client.Common.ClientHelper;
+using LocalConfigManager = Prilarix.KuaiShou.Client.Common.ClientHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -95,11 +99,11 @@ namespace Prilarix.KuaiShou.Client.Controls
             OC5hjhFlrR.Click += this.m_ButtonCopyManyAccount_Click;
             lJUh1vo3xs.Click += this.m_ButtonKeyValue_Click;
             kZOhcmiwyf.Click += this.m_EditCoreWordBag_Click;
-            Button_UnitEndTime.Click += this.m_ButtonEndTime_Click;
-            Button_UnitSchedule.Click += this.m_ButtonSchedule_Click;
-            Button_UnitBudget.Click += this.m_ButtonBudget_Click;
-            Button_UnitStatus.Click += this.m_ButtonUnitStatus_Click;
-            Button_UnitDelete.Click += this.m_ButtonDelete_Click;
+            Button_UnitEndTime.Click += this.setEndTime;
+            Button_UnitSchedule.Click += this.setSchedule;
+            Button_UnitBudget.Click += this.ChangeBudget_Click;
+            Button_UnitStatus.Click += this.PauseGroups_Click;
+            Button_UnitDelete.Click += this.DeleteGroups_Click;
             Button_Export.Click += this.Button_Export_Click;
             Button_EasyCopy.Click += this.Button_CopyPlan_Click;
             GTqhouOgWJ.Click += this.Button_SearchGroup_Click;
@@ -527,7 +531,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     // Tree items whose account is not in the configured account list are skipped;
                     // if none remain, the dialog is not opened.
-                    var acc = AppConfig.AccountList.Find(x => { return x.AccountId == item.accId; });
+                    var acc = AppConfig.AccountList.Find(x => { return x.Aid == item.accId.ToString(); });
                     if (acc != null)
                     {
                         accounts.Add(acc);

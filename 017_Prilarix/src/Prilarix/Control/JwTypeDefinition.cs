@@ -231,6 +231,8 @@ namespace Prilarix.Control {
 		// 039 BatchAddIdeaTagList's notice button and PlanControl's confirm pair: OK and OKCancel.
 		Confirm = OK,
 		OKAndCancel = OKCancel,
+		// 036 GroupControl's delete-template question (OK, Cancel).
+		确定_取消 = OKCancel,
 	}
 
 	/// <summary>
