@@ -53,6 +53,9 @@ namespace Prilarix.Data.V3
         /// <summary>表</summary>
         public Table Table { get; internal set; }
 
+        /// <summary> The column's position in the row of the last select of its table that named it (Table.Select sets it). </summary>
+        public int Ordinal { get; internal set; }
+
         /// <summary>列名</summary>
         public string Name { get; private set; }
 

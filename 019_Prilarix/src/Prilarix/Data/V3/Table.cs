@@ -455,7 +455,11 @@ namespace Prilarix.Data.V3
             l.AddRange(indices);
             SetIndexes(l.ToArray());
         }
-        public Command Select(params SqlColumn[] columns) => new Command(CommandMethod.Select, this, columns);
+        public Command Select(params SqlColumn[] columns)
+        {
+            for (int i = 0; i < columns.Length; i++) if (columns[i]?.Column is Column c) c.Ordinal = i;
+            return new Command(CommandMethod.Select, this, columns);
+        }
         public Command SelectIndex(params SqlColumn[] columns) => new Command(CommandMethod.SelectIndex, this, columns);
         public Command SelectCount() => new Command(CommandMethod.SelectCount, this);
         public Command SelectCount(WhereBuilder where) => new Command(CommandMethod.SelectCount, this, null, null, where);

@@ -30,6 +30,12 @@ namespace Prilarix.Data.V3
 
         public static Command Update(this Table table, ParameterArray parameters) => table.Update(parameters.ToArray());
 
+        /// <summary>
+        /// Table.Database.Update(columns) (027 BKeyword): the update of the column's table whose row the
+        /// named columns take by a later Set(column == value).
+        /// </summary>
+        public static Command Update(this Column column, params Column[] columns) => column.Table.Update();
+
         /// <summary> table.Clone(): a copy of the table under its own class (Sem.PlanEditor.Clone()). </summary>
         public static T Clone<T>(this T table) where T : Table => (T)table.CloneTable();
 
