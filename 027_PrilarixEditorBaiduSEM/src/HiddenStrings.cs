@@ -15,6 +15,12 @@ namespace Prilarix.Editor.BaiduSEM
         internal static string Get(int aId) => "#" + aId;
     }
 
+    // BKeyword's log texts (Base.Translate(n)): the same placeholder.
+    internal static class Base
+    {
+        internal static string Translate(int aId) => "#" + aId;
+    }
+
     // BKeyword.6's hidden constants (link column names, link prefixes and separators, log texts), by
     // their numbers: the table is absent, so each answers "#" and its number; nothing is decoded.
     internal static class ConstJw

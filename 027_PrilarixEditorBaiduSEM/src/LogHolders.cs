@@ -28,6 +28,12 @@ namespace Prilarix.Editor.BaiduSEM
         internal static ILog File => LogHelper.Log;
     }
 
+    // BKeyword's (SystemLog.Error).
+    internal static class SystemLog
+    {
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
     // BKeyword.2's.
     internal static class Log4netHelper
     {

@@ -15,6 +15,7 @@ using System.Windows.Threading;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix.V4;
 using EPlatform = Prilarix.Common.EPlatform;
+using EKSetLocalStatus = Prilarix.Editor.BaiduSEM.ETagType;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
@@ -138,8 +139,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
             DBIndex _Index = DBKeyHelper.GetTableIndex(plat, accId);
 
-            Command _Command = Keyword.Select((SqlColumn)column);
-            _Command.WhereBuilder = Keyword.KeywordId == KeywordId;
+            Command _Command = Sem.Keyword.Select((SqlColumn)column);
+            _Command.WhereBuilder = Sem.Keyword.KeywordId == KeywordId;
 
             object _Value = _Command.ExecuteScalar(_Index);
 
@@ -388,7 +389,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             // "鲜花[单位][精确匹配]". The switch matches only when the stored value is the
                             // string "1", "3" or "4". Any other value, including a numeric one,
                             // adds no suffix.
-                            _Key = _Item[KeywordEditor.Keyword] + "[单位]" + _Item[KeywordEditor.MatchType] switch
+                            _Key = _Item[KeywordEditor.Keyword] + "[单位]" + _Item[KeywordEditor.MatchType].Value switch
                             {
                                 "1" => "[精确匹配]",
                                 "3" => "[短语匹配]",
@@ -398,7 +399,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         }
                         else
                         {
-                            _Key = _Item[KeywordEditor.Keyword] + _Item[KeywordEditor.MatchType] switch
+                            _Key = _Item[KeywordEditor.Keyword] + _Item[KeywordEditor.MatchType].Value switch
                             {
                                 "1" => "[精确匹配]",
                                 "3" => "[短语匹配]",
@@ -408,10 +409,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         }
                         var keyword = BKeywordEditor.DataMap(_Item[KeywordEditor.Keyword], phraseType, matchType);
                         _Builder.Append(_Key).Append("\t")
-                            .Append(_Item[KeywordEditor.PcDestinationUrl]).Append("\t")
-                            .Append(_Item[KeywordEditor.PhraseType]).Append("\t")
+                            .Append(_Item[KeywordEditor.PcDestinationUrl].Value).Append("\t")
+                            .Append(_Item[KeywordEditor.PhraseType].Value).Append("\t")
                             .Append(keyword).Append("\t")
-                            .Append(_Item[GroupEditor.MaxPrice]);
+                            .Append(_Item[GroupEditor.MaxPrice].Value);
 
                         _Builder.AppendLine();
 
@@ -525,7 +526,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         _Command.WhereBuilder = KeywordEditor.KeywordId == _Item[KeywordEditor.KeywordId].ObjToLng();
                         // RepeatTag is written back with its current value, while Repeat is
                         // cleared.
-                        _Command.Set(KeywordEditor.Status == 4, KeywordEditor.LocalStatus == (int)EKSetLocalStatus.已删除, KeywordEditor.Tag == (int)_Tag, KeywordEditor.RepeatTag == _RepeatTag, KeywordEditor.Repeat == null);
+                        _Command.Set(KeywordEditor.Status == 4, KeywordEditor.LocalStatus == (int)EKSetLocalStatus.已删除, KeywordEditor.Tag == (int)_Tag, KeywordEditor.RepeatTag == _RepeatTag, KeywordEditor.Repeat == Value.Null);
 
 #pragma warning disable CA1416 // 验证平台兼容性
                         lock (commands)

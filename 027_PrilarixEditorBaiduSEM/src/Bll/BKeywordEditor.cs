@@ -19,6 +19,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// </summary>
     public class BKeywordEditor
     {
+        /// <summary>
+        /// The match the copied keyword line names (BKeyword.CopyKeyword): the match type and phrase type
+        /// combined as the Baidu keyword adapter reads them, by its description.
+        /// </summary>
+        public static string DataMap(string aKeyword, int aPhraseType, int aMatchType)
+            => QuaveNor.MatchTypeManager.GetEllanixDesc(QuaveNor.Baidu.Adapter.AdapterKeyword.MatchTypeCalcFromPhrase(aMatchType, aPhraseType));
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Command GetJoinCommand(List<SqlColumn> aColumns)
         {

@@ -20,6 +20,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// <summary> The Tag value of a newly added row. </summary>
         public const int EAdd = (int)ETagType.Add;
 
+        /// <summary>
+        /// The tag a deleted keyword row is written back with (BKeyword's delete): the Delete tag, as
+        /// BKeyword.2's delete writes into the Tag table at the same step.
+        /// </summary>
+        public static ETagType GetTag(long aTag, KeywordTag aWay) => ETagType.Delete;
+
         #region 插入
         /// <summary>
         /// 插入数据
