@@ -11,6 +11,9 @@ namespace Prilarix.Common
     {
         private static readonly ILog Log = LogManager.GetLogger("Prilarix.Control");
 
+        // 013 ModuleTagList logs through JwLog.Common: the same logger.
+        internal static ILog Common => Log;
+
         internal static void Error(string message, Exception ex)
         {
             Log.Error(message, ex);
