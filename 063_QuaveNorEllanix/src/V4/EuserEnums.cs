@@ -26,7 +26,13 @@ namespace QuaveNor.Ellanix.V4
         material = Material,
         sourceMaterial = Supplies,
         // 013 AccountControl's tag popup: the Baidu feed accounts' tag group.
-        BaiduFeedAccount = Account
+        BaiduFeedAccount = Account,
+        // 013 ModuleTagList: no group type set (the unset field's value, a choice), and the
+        // platforms it names, numbered after the largest.
+        none = 0,
+        baidu = 5,
+        _360 = 6,
+        smb = 7
     }
     /// <summary>
     /// 查询模式
@@ -136,6 +142,9 @@ namespace QuaveNor.Ellanix.V4
         // 013 ModuleTagEdit/ModuleSetTags spellings.
         labGroup = LabelGroup,
         标签组 = LabelGroup,
-        labName = Label
+        labName = Label,
+        // 013 ModuleTagList spellings.
+        TagGroup = LabelGroup,
+        Tag = Label
     }
 }
