@@ -8,5 +8,7 @@ public enum ResultState
 	Success,
 	Fail,
 	PartialFail,
-	Cancel
+	Cancel,
+	// ModuleSetTags' name for a finished edit: the same state as Success.
+	完成 = Success
 }
