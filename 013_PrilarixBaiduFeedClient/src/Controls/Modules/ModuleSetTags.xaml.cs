@@ -8,6 +8,7 @@ using QuaveNor;
 using Prilarix.Control;
 using QuaveNor.V3;
 using Prilarix.Data.V3;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Modules
 {

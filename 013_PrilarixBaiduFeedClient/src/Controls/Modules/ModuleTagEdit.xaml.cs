@@ -78,6 +78,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
         /// Fills the dialog for editing an existing group. The account box is cleared first so only
         /// the scopes listed in mGroupTypes end up checked. Unknown group types are ignored.
         /// </summary>
+        // ModuleSetTags' form: the name alone, the scope boxes as they are.
+        public void SetUpdateNameGroup(string name)
+        {
+            this.JwTextBox_NameGroup.Text = name;
+        }
+
         public void SetUpdateNameGroup(string name, SDK.Ellanix.V4.MGroupType[] mGroupTypes)
         {
             this.JwTextBox_NameGroup.Text = name;

@@ -4,6 +4,7 @@ using Prilarix.Data.V3;
 using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Ellanix.V4;
+using XiaoLu = Prilarix.Data.V3.MainDatabase;
 using Microsoft.Win32;
 using CsvHelper.Configuration;
 using System;
@@ -24,6 +25,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
     public partial class ModuleTagList : UserControl
     {
         public EGroupType eGroup;
+
+        // The events ModuleSetTags hooks: this list opens its add/update dialogs and downloads
+        // itself; ReturnEvent hands on each DateRetrun selection.
+        public event Action<EOperationType, ELabelGroup, object> OpenWinAddEvent;
+        public event Action<EOperationType, ELabelGroup, object> OpenWinUpdateEvent;
+        public event Action DownloadEvent;
+        public event Action<TagRetrunSelectData> ReturnEvent;
 
         #region 构造函数
         public ModuleTagList()
@@ -380,7 +388,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
             if (ShellWindow.PopupShowDialog(labelText+labelTitel, module_TagEdit, Window.GetWindow(this)))
             {
                 
-                    if (module_TagEdit.Result.State == ResutStatus.Success && module_TagEdit.Result.Data != null)
+                    if (module_TagEdit.Result.State == ResultState.Success && module_TagEdit.Result.Data != null)
                     {
                         SetRefresh(module_TagEdit.Result.Data, arg1);
                     }
@@ -988,7 +996,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
                 jwItems.Add(jwTreeViewItem);
 
 
-                Command commandTag = Prilarix.Data.V3.XiaoLu.Tag
+                Command commandTag = XiaoLu.Tag
                                       .Select(XiaoLu.Tag.ParentId, XiaoLu.Tag.TagId, XiaoLu.Tag.TagName, XiaoLu.Tag.TagGroupId, XiaoLu.Tag.TagColor);
                 commandTag.WhereBuilder = XiaoLu.Tag.TagGroupId == (string)item[XiaoLu.TagGroup.TagGroupId];
                 IEnumerable<DataReaderItem> datatag = commandTag.ExecuteDataReader(XiaoLu.GetDBIndex()).Read();
@@ -1121,6 +1129,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
                 tagRetrunSelectData.tagDatas.Add(item.Tag as TagData);
             }
 
+            ReturnEvent?.Invoke(tagRetrunSelectData);
 
             return tagRetrunSelectData;
 
