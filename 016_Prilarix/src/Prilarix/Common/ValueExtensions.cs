@@ -17,6 +17,7 @@ namespace Prilarix.Common
         /// <summary> The forms 027's Bll writes: x.ToStr() (text, empty for null), x.ToInt64(), s.ToIntMaybe() (null when not a number), an enum's number as text, b.GetValueOrFalse(). </summary>
         public static string ToStr(this object value) => MyConvert.ToString(value);
         public static long ToInt64(this object value) => MyConvert.ToLong(value, 0L);
+        public static long MyToLong(this object value, long defaultValue = 0) => MyConvert.ToLong(value, defaultValue);
         public static int? ToIntMaybe(this string value) => MyConvert.ToNullableInt(value);
         public static string ToStringMaybe(this Enum value) => value == null ? null : Convert.ToInt64(value).ToString();
         public static bool GetValueOrFalse(this bool? value) => value ?? false;
