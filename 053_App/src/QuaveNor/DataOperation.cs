@@ -68,6 +68,8 @@ namespace QuaveNor
         // The download screens' Auth.GetAuth (030 DownloadMulti, 033 DownloadMulti/DownloadSingle, 036 DownloadMulti/
         // DownloadSingle, 039 DownloadSelector/DownloadPlanSelector): an account download; no member of that meaning, numbered after No.
         Download = 15,
+        // 039 BatchAddPreviewItem syncs a new plan's ideas into local data with DataOperation.SYNC: a write (same meaning).
+        SYNC = Write,
         DOWNLOAD = Download,
         Down = Download,
         账户下载 = Download,
