@@ -15,6 +15,8 @@ using Prilarix.QianChuan.Client.Controls.Modules;
 using System.Runtime.InteropServices;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using System.Diagnostics;
+using Plan = QuaveNor.Feed.Qianchuan.Plan;
+using Idea = QuaveNor.Feed.Qianchuan.Idea;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

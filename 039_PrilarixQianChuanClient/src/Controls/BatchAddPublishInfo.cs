@@ -298,6 +298,9 @@ namespace Prilarix.QianChuan.Client.Controls
         /// <para>需要在线程中调用</para>
         /// </summary>
         /// <returns></returns>
+        /// <summary> The forms the preview's Publish calls: the group (Group.Add takes the array) and the one plan (Plan.Add takes one). </summary>
+        internal GroupEdit[] vQianchuGrop(long aAccountId) => GetGroupEdits(aAccountId);
+        internal PlanEdit vQianchuPlan(long aAccountId, long aAdGroupId) => GetPlanEdits(aAccountId, aAdGroupId)[0];
         internal PlanEdit[] GetPlanEdits(long aAccountId, long aAdGroupId)
         {
             // Builds one plan for the group identified by aAdGroupId, so that group must already

@@ -7,6 +7,7 @@ namespace QuaveNor.Feed.Qianchuan
 {
     public static class QianchuanEnumExtensions
     {
+        public static string ToDesc(this EExternalAction data) => data.GetAttachBinderData();
         public static string ToDesc(this EBudgetType data) => data.GetAttachBinderData();
         public static string ToDesc(this ECreativeMaterialModel data) => data.GetAttachBinderData();
         public static string ToDesc(this EFlowPackageType data) => data.GetAttachBinderData();
