@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using Prilarix.QianChuan.Client.Controls.Interface;
 using Prilarix.QianChuan.Client.Controls.Models;
+using EResult = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using System;

@@ -153,6 +153,16 @@ namespace QuaveNor.Feed.Qianchuan
         商品销量 = 15,
     }
 
+    /// <summary>
+    /// The scene 039 PlanTarget compares with the plan rule's marketing scene key (an EMarketingScene number).
+    /// No file shows it: aliases of the scenes of the same name (a choice: 通投 is Feed, 直播 is FEEDS_LIVE).
+    /// </summary>
+    public enum ECampaignScene
+    {
+        UsableNormal = EMarketingScene.Feed,
+        Live = EMarketingScene.FEEDS_LIVE,
+    }
+
     public enum EMarketingScene
     {
         CTDSearch = 0,

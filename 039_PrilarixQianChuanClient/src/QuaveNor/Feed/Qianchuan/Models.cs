@@ -113,6 +113,10 @@ namespace QuaveNor.Feed.Qianchuan
         public long[] RetargetingTagsExclude { get; set; }
         public ELivePlatformTags[] LivePlatformTags { get; set; }
         public EMarketingGoal[] DouyinDataPackage { get; set; }
+        // The forms 039 PlanTarget fills: the behaviour set (as BatchAddAudienceData holds it) and the picked names beside the ids.
+        public ActionItem Actions { get; set; }
+        public string[] InterestWordsName { get; set; }
+        public string[] AwemeFanAccountsName { get; set; }
     }
 
     public class ActionItem
