@@ -145,5 +145,13 @@ namespace QuaveNor
 			DownKeyword = true;
 			DownIdea = true;
 		}
+
+		/// <summary>
+		/// 008 Baidu Download: read the account's real-time and estimate report columns with its info, and
+		/// how many days back its local reports are kept (DownloadAccountFull).
+		/// </summary>
+		public bool GetRealTimeData { get; set; }
+		public bool GetEstimateData { get; set; }
+		public int ReportDays { get; set; }
 	}
 }
