@@ -23,6 +23,8 @@ namespace QuaveNor
         // The account and its platform under the names 008 Toutiao Download reads them by (RULINGS 3).
         public long AccountID { get { return AccountId; } }
         public EPlatform AccountType { get { return Plat; } }
+        // The account's id as 008 Baidu Download hands it to the local deletes.
+        public long Id { get { return AccountId; } }
 
         [Serializable]
         public class AuthSgRequest
