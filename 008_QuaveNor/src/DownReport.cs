@@ -135,10 +135,10 @@ namespace QuaveNor
         public List<DownReportDay> DetailsDay { get; set; } = new List<DownReportDay>();
     }
 
-    /// <summary>A day of a picked object.</summary>
+    /// <summary>A day of a picked object (its date as the text the report requests take).</summary>
     public class DownReportDay
     {
-        public DateTime Date { get; set; }
+        public string Date { get; set; }
         public bool Checked { get; set; }
     }
 }
