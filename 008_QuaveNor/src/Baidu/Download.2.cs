@@ -299,7 +299,7 @@ namespace QuaveNor.Baidu
 
             internal ProgressState CheckAccount(Progress task, IProgress parent)
             {
-                var result = Account.Info(auth);
+                var result = new Account().Info(auth);
 
                 if (result.Status != EStatus.Success)
                 {
