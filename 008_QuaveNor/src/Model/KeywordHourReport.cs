@@ -5,7 +5,7 @@ namespace QuaveNor.Model
 	/// <summary>
 	/// This type has no base report class, so it declares its own account, date and metric fields.
 	/// </summary>
-	public class KeywordHourReport
+	public partial class KeywordHourReport
 	{
 		public long AccountId { get; set; }
 
