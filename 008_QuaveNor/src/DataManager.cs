@@ -8,7 +8,7 @@ using System.Text;
 
 namespace QuaveNor
 {
-    public static class DataManager
+    public static partial class DataManager
     {
         private static readonly DataEvents _Event;
         private static readonly IDataMethods _Method;
