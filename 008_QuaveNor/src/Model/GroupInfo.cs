@@ -10,7 +10,7 @@ namespace QuaveNor.Model
     /// nullable, so an unset field stays distinct from zero or false.
     /// </summary>
     [Serializable]
-    public class GroupInfo:IGroupInfo
+    public partial class GroupInfo:IGroupInfo
     {
         #region Property
         public int? PlatId { get; set; }

@@ -77,7 +77,7 @@ namespace QuaveNor.Model
     /// parsing UpdateTime first.
     /// </summary>
     [Serializable]
-    public class IdeaInfo : QuaveNor.Interface.IIdeaInfo
+    public partial class IdeaInfo : QuaveNor.Interface.IIdeaInfo
     {
         /// <summary>
         /// Nullable, so a record built without a platform keeps null rather than 0.

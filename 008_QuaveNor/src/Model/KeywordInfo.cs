@@ -8,7 +8,7 @@ namespace QuaveNor.Model
     /// binary or remoting serialization.
     /// </summary>
     [Serializable]
-    public class KeywordInfo : IKeywordInfo
+    public partial class KeywordInfo : IKeywordInfo
     {
         /// <summary>
         /// Every value field is nullable, so a record can carry only some fields and a null stays

@@ -7,7 +7,7 @@ namespace QuaveNor.Model
     /// nullable so an unset field can be told apart from zero or false.
     /// </summary>
     [Serializable]
-    public class PlanInfo : BasicInfo
+    public partial class PlanInfo : BasicInfo
     {
         public int? PlatId { get; set; }
 
