@@ -20,7 +20,9 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 TargetEvent.ConditionChanged defaults to Star
         Star = 15,
         // 036 ModuleHostingPlatform: the app plan (提升应用安装)
-        APP = ImproveAppInstallation
+        APP = ImproveAppInstallation,
+        // 036 ModulePlatform: new-content plans (number after the largest: a choice, RULINGS 4)
+        NewContent = 16
     }
 
     /// <summary>
