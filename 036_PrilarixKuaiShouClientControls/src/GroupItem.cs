@@ -1,3 +1,7 @@
+using QuaveNor.Kuaishou;
+using QuaveNor.Kuaishou.Model;
+using QuaveNor.Model;
+
 namespace Prilarix.KuaiShou.Client.Controls
 {
   using System;
@@ -9,8 +13,7 @@ namespace Prilarix.KuaiShou.Client.Controls
   using Prilarix.ExControl;
   using Prilarix.Data.V3;
   using static Prilarix.Data.V3.KuaiShou;
-  using QuaveNor.Kuaishou;
-  using QuaveNor.Model;
+  using BidType = QuaveNor.Kuaishou.BidType;
   using Kuaishou = Prilarix.Data.V3.Kuaishou;
 
   /// <summary>
@@ -65,7 +68,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       {
         // A stored value that does not parse converts to 0, so it shows the enum name for 0 rather
         // than "-". Numbers with no matching member make GetName return null.
-        var cType = this[Plan.PlanType] != null ? (CampaignType?)MyConvert.ToInt((string)this[Plan.PlanType], 0) : null;
+        var cType = (string)this[Plan.PlanType] != null ? (CampaignType?)MyConvert.ToInt((string)this[Plan.PlanType], 0) : null;
         return cType != null ? System.Enum.GetName(typeof(CampaignType), cType.Value) : "-";
       }
     }
@@ -76,7 +79,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       {
         // When no plan type is stored this falls back to 2, while plantype shows "-" for the same
         // case. An unparsable stored value gives 0.
-        return this[Plan.PlanType] != null ? MyConvert.ToInt((string)this[Plan.PlanType], 0) : 2;
+        return (string)this[Plan.PlanType] != null ? MyConvert.ToInt((string)this[Plan.PlanType], 0) : 2;
       }
     }
 
@@ -112,7 +115,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       {
         // Unlike its sibling properties, this passes the nullable itself to GetName. The boxed
         // value is still the underlying enum, so the result is the same.
-        var cStatus = this[Group.Status] != null ? (UnitStatus?)MyConvert.ToInt((string)this[Group.Status], 0) : null;
+        var cStatus = (string)this[Group.Status] != null ? (UnitStatus?)MyConvert.ToInt((string)this[Group.Status], 0) : null;
         return cStatus != null ? System.Enum.GetName(typeof(UnitStatus), cStatus) : "-";
       }
     }
@@ -121,7 +124,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        var cType = this[Group.Pause] != null ? (PutStatus?)MyConvert.ToInt((string)this[Group.Pause], 0) : null;
+        var cType = (string)this[Group.Pause] != null ? (PutStatus?)MyConvert.ToInt((string)this[Group.Pause], 0) : null;
         return cType != null ? System.Enum.GetName(typeof(PutStatus), cType.Value) : "-";
       }
     }
@@ -148,7 +151,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
         else
         {
-          if (this[Group.DayBudget] == null) return "-";
+          if ((string)this[Group.DayBudget] == null) return "-";
           num = MyConvert.ToDouble((string)this[Group.DayBudget], 0.0);
         }
         // A budget of exactly zero is shown as unlimited rather than as 0.00. This applies to both
@@ -161,7 +164,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        var cType = this[Group.OcpxActionType] != null ? (OcpxActionType?)MyConvert.ToInt((string)this[Group.OcpxActionType], 0) : null;
+        var cType = (string)this[Group.OcpxActionType] != null ? (OcpxActionType?)MyConvert.ToInt((string)this[Group.OcpxActionType], 0) : null;
         return cType != null ? System.Enum.GetName(typeof(OcpxActionType), cType.Value) : "-";
       }
     }
@@ -170,7 +173,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        var cType = this[Group.BidType] != null ? (BidType?)MyConvert.ToInt((string)this[Group.BidType], 0) : null;
+        var cType = (string)this[Group.BidType] != null ? (BidType?)MyConvert.ToInt((string)this[Group.BidType], 0) : null;
         return cType != null ? System.Enum.GetName(typeof(BidType), cType.Value) : "-";
       }
     }
@@ -194,9 +197,9 @@ namespace Prilarix.KuaiShou.Client.Controls
       {
         double cpabid = 0.0;
         double num = 0.0;
-        if (this[Group.BidType] != null)
+        if ((string)this[Group.BidType] != null)
         {
-          if (this[Group.CpaBid] != null)
+          if ((string)this[Group.CpaBid] != null)
           {
             cpabid = MyConvert.ToDouble((string)this[Group.CpaBid], 0.0);
             // The CPA bid is the starting value, so it is what remains when Bid is absent for a
@@ -207,7 +210,7 @@ namespace Prilarix.KuaiShou.Client.Controls
           {
             num = cpabid;
           }
-          else if (this[Group.Bid] != null)
+          else if ((string)this[Group.Bid] != null)
           {
             num = MyConvert.ToDouble((string)this[Group.Bid], 0.0);
             // Here a stored Bid of zero falls back to the CPA bid. For example, Bid "0" and CpaBid
@@ -223,7 +226,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        var cType = this[Group.DeepConversionType] != null ? (DeepConversionType?)MyConvert.ToInt((string)this[Group.DeepConversionType], 0) : null;
+        var cType = (string)this[Group.DeepConversionType] != null ? (DeepConversionType?)MyConvert.ToInt((string)this[Group.DeepConversionType], 0) : null;
         return cType != null ? System.Enum.GetName(typeof(DeepConversionType), cType.Value) : "-";
       }
     }
@@ -245,14 +248,14 @@ namespace Prilarix.KuaiShou.Client.Controls
       get
       {
         double? num = null;
-        DeepConversionType? cType = this[Group.DeepConversionType] != null ? (DeepConversionType?)MyConvert.ToInt((string)this[Group.DeepConversionType], 0) : null;
+        DeepConversionType? cType = (string)this[Group.DeepConversionType] != null ? (DeepConversionType?)MyConvert.ToInt((string)this[Group.DeepConversionType], 0) : null;
         if (cType != null)
         {
           DeepConversionType? num2 = cType;
           if (0 != (int)num2.GetValueOrDefault())
           {
             // An unparsable stored bid becomes 0.0 rather than null, so it is still shown as 0.00.
-            var cDeepConversionBid = this[Group.DeepConversionBid] != null ? MyConvert.ToDouble((string)this[Group.DeepConversionBid], 0.0) : (double?)null;
+            var cDeepConversionBid = (string)this[Group.DeepConversionBid] != null ? MyConvert.ToDouble((string)this[Group.DeepConversionBid], 0.0) : (double?)null;
             if (cDeepConversionBid != null)
             {
               num = (double?)cDeepConversionBid;
@@ -319,7 +322,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       {
         // -1 stands for no flat daily budget stored, which keeps it apart from 0, the value the
         // display shows as unlimited.
-        if (this[Group.DayBudget] == null) return -1;
+        if ((string)this[Group.DayBudget] == null) return -1;
         else return MyConvert.ToDouble((string)this[Group.DayBudget], 0.0);
       }
     }
@@ -330,7 +333,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       {
         // A missing schedule gives an empty array rather than null, so callers can test its Length
         // directly. Stored JSON is deserialized as is.
-        if (this[Group.DayBudgetSchedule] == null) return new double[] { };
+        if ((string)this[Group.DayBudgetSchedule] == null) return new double[] { };
         else return MyJson.Deserialize<double[]>((string)this[Group.DayBudgetSchedule]);
       }
     }
@@ -340,7 +343,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       get
       {
         // A missing schedule gives null here, unlike budgetSchedule, which gives an empty array.
-        if (this[Group.ScheduleTime] != null)
+        if ((string)this[Group.ScheduleTime] != null)
           return MyJson.Deserialize<List<PlanSchedule>>((string)this[Group.ScheduleTime]);
         else return null;
       }
@@ -350,7 +353,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        if (this[Group.BeginTime] != null)
+        if ((string)this[Group.BeginTime] != null)
           return MyConvert.ToDateTime((string)this[Group.BeginTime]);
         else return null;
       }
@@ -360,7 +363,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        if (this[Group.EndTime] != null)
+        if ((string)this[Group.EndTime] != null)
           return MyConvert.ToDateTime((string)this[Group.EndTime]);
         else return null;
       }
@@ -370,7 +373,7 @@ namespace Prilarix.KuaiShou.Client.Controls
     {
       get
       {
-        return (this[GroupTarget.Network] != null ? MyConvert.ToInt((string)this[GroupTarget.Network], 0) : 0);
+        return ((string)this[GroupTarget.Network] != null ? MyConvert.ToInt((string)this[GroupTarget.Network], 0) : 0);
       }
     }
 
