@@ -175,6 +175,32 @@ namespace Prilarix.ExControl
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
         public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
 
+        /// <summary>
+        /// The text the deleted content is replaced by, kept with a backup (029 BPlan.DeleteWord):
+        /// the delete clears the column, so it is empty.
+        /// </summary>
+        public string ReplaceWord { get; set; } = "";
+
+        /// <summary> The name of the column the delete clears (029 BPlan.DeleteWord's backup). </summary>
+        public string GetDCName() => Column?.Name;
+
+        /// <summary>
+        /// As 029 BGroup's delete row: a row whose text is already empty is unchanged; otherwise
+        /// the column is cleared in aPars.
+        /// </summary>
+        public bool IsChange(string aText, DataReaderItem aItem, ParameterArray aPars)
+        {
+            if (string.IsNullOrEmpty(aText) || Column is null) return false;
+            aPars.Add(Column, ReplaceWord);
+            return true;
+        }
+
+        /// <summary> The text after the delete: ReplaceWord once aPars clears the column, else the text itself. </summary>
+        public string GetChangeString(string aText, ParameterArray aPars)
+        {
+            return aPars.Any(p => p.Name == Column?.Name) ? ReplaceWord : aText;
+        }
+
         public bool NeedBackup
         {
             get;set;

@@ -59,7 +59,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
     public partial class BPlan
     {
-        internal static readonly string MoveLock = nameof(MoveLock);
         internal static readonly string Tnl3TnXapm = nameof(Tnl3TnXapm);
     }
 }
