@@ -231,5 +231,7 @@ namespace Prilarix.Common
     [AttachBinderData("百度搜索")] baiduseo = Baidu,
     // 033 SEMSeniorCardItem (its error lookups) names it; no value shown and no member of its meaning: numbered after SogouPC.
     BaiduUnion = 1006,
+    // 039 PlanIdea names it for the video it takes from the material picker (MyUriEx); no value shown and no member of its meaning: numbered after BaiduUnion.
+    京东 = 1007,
   }
 }
