@@ -215,7 +215,7 @@ namespace Prilarix.QianChuan.Client.Controls
             }
         }
 
-        public void SetAccounts(List<long> _accsIds, bool? _isHorizontal, List<Size> sizes = null)
+        public void SetAccounts(List<long> _accsIds, bool? _isHorizontal = null, List<Size> sizes = null)
         {
             m_isHorizontal = _isHorizontal;
             // Once an orientation is given, the type combo is locked to match it. IsSuccess has

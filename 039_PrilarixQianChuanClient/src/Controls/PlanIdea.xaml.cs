@@ -405,7 +405,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 if (keyword.Data == null || keyword.Data.Count == 0)
                 {
-                    if (keyword.State != XResult.EXuanGuangResultState.Success && !string.IsNullOrEmpty(keyword.Fails[0].Message))
+                    if (keyword.State != ResultState.Success && !string.IsNullOrEmpty(keyword.Fails[0].Message))
                         return Result.Fail(keyword.Fails[0].Message);
                 }
             }
