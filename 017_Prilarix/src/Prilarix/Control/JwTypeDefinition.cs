@@ -96,6 +96,8 @@ namespace Prilarix.Control {
 		First = 5,
 		// The Sogou editor's import grid binds its first source with this name (same state as First).
 		Normal = First,
+		// 039 BatchDynamicWords binds its word list with this name; no value shown: numbered after First.
+		ArrayValue = 6,
 	}
 
 	/// <summary>
