@@ -23,6 +23,11 @@ namespace QuaveNor
             this.AccountId = accountId;
         }
 
+        // 039 PlanIdea passes the shell's platform (Prilarix.Common.EPlatform): the same number, handed on.
+        public MyUriEx(Prilarix.Common.EPlatform plat, long accountId, string uri) : this((EPlatform)plat, accountId, uri)
+        {
+        }
+
         public MyUriEx(string uri) : base(uri)
         {
         }
