@@ -44,7 +44,7 @@ namespace Prilarix.QianChuan.Client.Controls
         /// A type of 2 hides the dynamic word buttons. An empty tipName keeps the current name, and
         /// a limitCount of zero or less leaves the previous Total in place.
         /// </summary>
-        public void SetTipName(int type, string tipName, int limitCount)
+        public void SetTipName(int type, string tipName, int limitCount = 0)
         {
 
             this._type = type;

@@ -3,6 +3,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
     using Prilarix.Common;
     using Prilarix.Control;
     using Prilarix.QianChuan.Client.Common;
+    using StringHelper = Prilarix.QianChuan.Client.Common.StringHelper;
     using Prilarix.QianChuan.Client.Controls.Interface;
     using Prilarix.QianChuan.Client.Controls.Models;
     using System;
@@ -149,7 +150,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             module.JwLabel_StyleType2.Content = null;
             module.isCard = true;            
             module.SetAccounts(AccountId,null);
-            var resultT = ShellWindow.PopupShowDialog("素材管理", module, this.GetWindow());
+            var resultT = ShellWindow.PopupShowDialog("素材管理", module, Window.GetWindow(this));
             if (resultT)
             {
                 List<Models.ImageSelectorItem> items = module.Result.Data;
@@ -353,11 +354,11 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                     var itemEdit = ((ModuleArticleEditSingle)b).Result.Data;
                     // Checks for a duplicate name before calling the service, so an existing tag
                     // name is rejected without a remote edit.
-                    if (TagHelper.FindTag(itemEdit.Value, itemEdit.Key.ToLong()) != null)
+                    if (Prilarix.QianChuan.Client.Helpers.LocalDataQuery.FindTagByName(itemEdit.Value, itemEdit.Key.ToLong()) != null)
                     {
                         return result.Fail("利益点已存在，请重新填写");
                     }
-                    var taglist = SDK.Xiaolu.V4.Tag.EditTag(new SDK.Xiaolu.V4.Tag.PatchModel 
+                    var taglist = SDK.Ellanix.V4.Tag.EditTag(new SDK.Ellanix.V4.Tag.PatchModel 
                     { 
                         TagId = itemEdit.Key.ToLong(), 
                         TagName = itemEdit.Value 
@@ -391,7 +392,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 }
                 return result.Success(string.Empty);
             };
-            ShellWindow.PopupShowDialog("利益点/标签管理", module, this.GetWindow());
+            ShellWindow.PopupShowDialog("利益点/标签管理", module, Window.GetWindow(this));
         }
     }
 }
