@@ -217,15 +217,14 @@ namespace QuaveNor.Baidu
         {
             Account accountApi = new Account();
             // Account info is read once per call. The account name and id are stamped onto every
-            // plan row; if Info returns null, rData.UserName throws.
+            // plan row; if Info returns no data, rData.Data.AccountName throws.
             var rData = accountApi.Info(auth);
             return CsvConverter.GetCSVAndConvert<PlanInfo, PlanIndex>(strResultPre,
                     (resultPre, index, planIndex) => log.Info($"{resultPre}推广计划：当前第{index}条"),
                     (recordIndex, arrValue, planIndex) => {
-                        PlanInfo info = new PlanInfo();
-                        info.Copy(arrValue);
-                        info.UserName = rData.UserName;
-                        info.UserId = rData.UserId;
+                        PlanInfo info = new AdapterPlanFile(arrValue, planIndex).ToModel();
+                        info.UserName = rData.Data.AccountName;
+                        info.UserId = rData.Data.AccountId ?? 0;
                         info.RecordIndex = recordIndex;
                         return info;
                     },
@@ -241,8 +240,7 @@ namespace QuaveNor.Baidu
             return CsvConverter.GetCSVAndConvert<GroupInfo, GroupIndex>(strResultPre,
             (resultPre, index, groupIndex) => log.Info($"{resultPre}推广组：当前第{index}条"),
             (recordIndex, arrValue, groupIndex) => {
-                GroupInfo info = new GroupInfo();
-                info.Copy(arrValue);
+                GroupInfo info = new AdapterGroupFile(arrValue, groupIndex).ToModel();
                 info.RecordIndex = recordIndex;
                 return info;
             },
@@ -258,8 +256,7 @@ namespace QuaveNor.Baidu
             return CsvConverter.GetCSVAndConvert<KeywordInfo, KeywordIndex>(strResultPre,
             (resultPre, index, keywordIndex) => log.Info($"{resultPre}关键词：当前第{index}条"),
             (recordIndex, arrValue, keywordIndex) => {
-                KeywordInfo info = new KeywordInfo();
-                info.Copy(arrValue);
+                KeywordInfo info = new AdapterKeywordFile(arrValue, keywordIndex).ToModel();
                 info.RecordIndex = recordIndex;
                 return info;
             },
@@ -275,8 +272,7 @@ namespace QuaveNor.Baidu
             return CsvConverter.GetCSVAndConvert<IdeaInfo, IdeaIndex>(strResultPre,
             (resultPre, index, ideaIndex) => log.Info($"{resultPre}创意：当前第{index}条"),
             (recordIndex, arrValue, ideaIndex) => {
-                IdeaInfo info = new IdeaInfo();
-                info.Copy(arrValue);
+                IdeaInfo info = new AdapterIdeaFile(arrValue, ideaIndex).ToModel();
                 info.RecordIndex = recordIndex;
                 return info;
             },
@@ -295,8 +291,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId=0/planName=账户/groupId=0/groupName=账户/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    AccountReport report = new AccountReport();
-                    report.Copy(arrValue);
+                    AccountReport report = new AdapterAccountReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.AccountReport_AddArray
@@ -312,8 +307,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId=0/groupName=账户/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    PlanReport report = new PlanReport();
-                    report.Copy(arrValue);
+                    PlanReport report = new AdapterPlanReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.PlanReport_AddArray
@@ -329,8 +323,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId={report.UnitId}/groupName={report.UnitName}/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    GroupReport report = new GroupReport();
-                    report.Copy(arrValue);
+                    GroupReport report = new AdapterGroupReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.GroupReport_AddArray
@@ -346,8 +339,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId={report.UnitId}/groupName={report.UnitName}/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    IdeaReport report = new IdeaReport();
-                    report.Copy(arrValue);
+                    IdeaReport report = new AdapterIdeaReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.IdeaReport_AddArray
@@ -363,8 +355,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId={report.UnitId}/groupName={report.UnitName}/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    KeywordReport report = new KeywordReport();
-                    report.Copy(arrValue);
+                    KeywordReport report = new AdapterKeywordReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.KeywordReport_AddArray
@@ -380,8 +371,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId={report.UnitId}/groupName={report.UnitName}/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    SearchwordReport report = new SearchwordReport();
-                    report.Copy(arrValue);
+                    SearchwordReport report = new AdapterSearchwordReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.SearchwordReport_AddArray
@@ -399,8 +389,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId=0/planName=账户/groupId=0/groupName=账户/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    AccountRegionReport report = new AccountRegionReport();
-                    report.Copy(arrValue);
+                    AccountRegionReport report = new AdapterAccountRegionReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.AccountRegionReport_AddArray
@@ -416,8 +405,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId=0/groupName=账户/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    PlanRegionReport report = new PlanRegionReport();
-                    report.Copy(arrValue);
+                    PlanRegionReport report = new AdapterPlanRegionReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.PlanRegionReport_AddArray
@@ -433,8 +421,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId={report.GroupId}/groupName={report.GroupName}/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    GroupRegionReport report = new GroupRegionReport();
-                    report.Copy(arrValue);
+                    GroupRegionReport report = new AdapterGroupRegionReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.GroupRegionReport_AddArray
@@ -814,8 +801,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId=0/planName=账户/groupId=0/groupName=账户/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    AccountHourReport report = new AccountHourReport();
-                    report.Copy(arrValue);
+                    AccountHourReport report = new AdapterAccountHourReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.AccountHourReport_AddArray
@@ -831,8 +817,7 @@ namespace QuaveNor.Baidu
                 (strResultPre, index, report) => log.Info($"{strResultPre}任务配置对象_生成任务:accountId={CacheDataInternal.UserInfoId}/accountUserId={CachedUserInfos.Active.UserId}/accountName={CachedUserInfos.Active.UserName}/planId={report.PlanId}/planName={report.PlanName}/groupId=0/groupName=账户/当前第{index}条"),
                 (num, arrValue, index) =>
                 {
-                    PlanHourReport report = new PlanHourReport();
-                    report.Copy(arrValue);
+                    PlanHourReport report = new AdapterPlanHourReportFile(arrValue, index).ToModel();
                     return report;
                 },
                 QuaveNor.DataManager.Methods.PlanHourReport_AddArray
