@@ -276,5 +276,12 @@ namespace QuaveNor.Model
         /// 视频25%完播
         /// </summary>
         public long? Playback25Times { get; set; }
+
+        // Set by the Baidu Download's GetBribevikReport (Download.cs): the page the rows came from,
+        // the request count that the cost is worked out from, and the worked-out convert and Roi.
+        public string Url { get; set; }
+        public long ReqCnt { get; set; }
+        public double Convert { get; set; }
+        public double Roi { get; set; }
     }
 }

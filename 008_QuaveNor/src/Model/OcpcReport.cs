@@ -29,5 +29,13 @@ namespace QuaveNor.Model
         public string ConvertType { get; set; }
         public long? FilteredConversionsSum { get; set; }
         public double? TransPrice { get; set; }
+
+        // Set by the Baidu Download's OCPC conversion report (Download.cs): the page the rows came
+        // from, and the seed and OCPC plans by id with the names looked up from the unit list.
+        public string Url { get; set; }
+        public long SeedPlanId { get; set; }
+        public string SeedPlanName { get; set; }
+        public long OcpcPlanId { get; set; }
+        public string OcpcPlanName { get; set; }
     }
 }
