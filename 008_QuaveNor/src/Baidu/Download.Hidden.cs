@@ -16,5 +16,11 @@ namespace QuaveNor.Baidu
         {
             DownloadReport<TReport, TIndex>(auth, reportType, levelOfDetails, unitOfTime, down, progressGroup, action, func, funcIn);
         }
+
+        // The bulk job service and the plan and group file readers in the form Download.2 calls them:
+        // bulkJobApi, getPlans, getGroups.
+        private static Api.BulkJobService qst5rNGRk1k => bulkJobApi;
+        private System.Collections.Generic.IEnumerable<PlanInfo> xiT5rfdKdGv(Auth auth, Progress task, string fileId) => getPlans(auth, task as StepProgress, fileId);
+        private System.Collections.Generic.IEnumerable<GroupInfo> X4i5rFcdPnI(Progress task, string fileId) => getGroups(task as StepProgress, fileId);
     }
 }
