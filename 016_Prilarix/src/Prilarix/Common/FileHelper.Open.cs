@@ -8,7 +8,7 @@ namespace Prilarix.Common
     {
         public static void OpenFile(string path)
         {
-            Process.Start(path);
+            ProcessStart(path);
         }
 
         public static void OpenDirectory(string path)
