@@ -6,7 +6,7 @@ namespace QuaveNor.Model
     /// 定向包返回的数据
     /// </summary>
     [Serializable]
-    public class IndustryUrlInfo
+    public partial class IndustryUrlInfo
     {
         /// <summary>
         /// 平台ID

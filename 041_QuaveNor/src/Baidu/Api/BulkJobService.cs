@@ -584,6 +584,9 @@ namespace QuaveNor.Baidu.Api
             /// 文件Id
             /// </summary>
             public string fileId { get; set; }
+
+            /// <summary>The answer's file ids in the form 008 Download.2 counts them: the one fileId.</summary>
+            internal List<string> getAllObjecRes => new List<string> { fileId };
         }
 
         /// <summary>
@@ -779,6 +782,9 @@ namespace QuaveNor.Baidu.Api
             /// 103	下载完毕
             /// </summary>
             public int isGenerated { get; set; }
+
+            /// <summary>The generation code in the form 008 Download.2 polls it: isGenerated.</summary>
+            internal int status => isGenerated;
         }
 
         /// <summary>
@@ -816,6 +822,8 @@ namespace QuaveNor.Baidu.Api
             /// changed-object exports that carry no account fields.
             /// </summary>
             public string accountFilePath { get; set; }
+            /// <summary>The path 008 Download.2 shows when the paths arrive: the account file's (a choice).</summary>
+            internal string filePath => accountFilePath;
             public string accountFileMd5 { get; set; }
             public string campaignFilePath { get; set; }
             public string campaignFileMd5 { get; set; }
