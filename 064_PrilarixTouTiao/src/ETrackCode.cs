@@ -28,5 +28,9 @@ namespace Prilarix.TouTiao
         Click = 7,
         // 065 ModuleSystemSet tracks its folder buttons under this code: numbered after Click.
         MainWindow_设置 = 8,
+        // 065 RegionReportControl tracks its area statistics query under this code: numbered after MainWindow_设置.
+        Expand = 9,
+        // 065 LiveRoomReportControl tracks its report button under this code: numbered after Expand.
+        Ui = 10,
     }
 }

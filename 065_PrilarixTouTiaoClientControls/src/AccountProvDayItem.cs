@@ -15,6 +15,11 @@ namespace Prilarix.TouTiao.Client.Controls;
 /// </summary>
 public class AccountProvDayItem : ExGridDataItem
 {
+	// The tables the columns below are named on (TableReport.X, TableReportStatis.X): the account's
+	// province report and its statistics, which RegionReport_AccountProvDay reads.
+	static TableReport TableReport => Prilarix.Data.V3.TouTiao.AccountRegionProvReport;
+	static TableReportStatis TableReportStatis => Prilarix.Data.V3.TouTiao.AccountRegionProvReportStatis;
+
 	/// <summary>
 	/// The platform comes from DBIndex, not from the row's key array, so DBIndex must be set before
 	/// this is read.
@@ -85,7 +90,7 @@ public class AccountProvDayItem : ExGridDataItem
 		get
 		{
 			// Same rule as accountname: a non-string value throws, and null becomes "".
-			string obj = (string)base[AccountRegionProvReport.ProvinceName];
+			string obj = (string)base[Prilarix.Data.V3.TouTiao.AccountRegionProvReport.ProvinceName];
 			if (obj != null)
 			{
 				return obj.ToString();
@@ -1524,6 +1529,6 @@ public class AccountProvDayItem : ExGridDataItem
 		// part of this string. Changing the order, the separator or the day format changes every
 		// key and breaks matching against keys made earlier. A null Key[2] adds nothing after the
 		// last underscore, so the key then ends in "_".
-		return platid.ToString() + "_" + accountid + "_" + Convert.ToString(base.Key[0]) + "_" + (string)base.Key[2];
+		return platid.ToString() + "_" + accountid + "_" + Convert.ToString(base.Key[0].Value) + "_" + (string)base.Key[2];
 	}
 }

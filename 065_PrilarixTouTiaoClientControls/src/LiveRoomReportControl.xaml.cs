@@ -15,6 +15,10 @@ using QuaveNor.Ellanix;
 using Prilarix.Control;
 using static QuaveNor.Ellanix.V4.Report;
 using EReportDateType = Prilarix.Control.EReportDateType;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
+using EReportType = QuaveNor.EReportType;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -128,7 +132,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // Report generation runs off the UI thread; every control access after this point
                 // goes through InvokeHelper.
                 ThreadHelper.Pool(() => { DoReportSubmit(_Build); });
-                TrackingManager.ClickAsync(V4.ETrackCode.Ui, 1012000, "一键生成", "点击搜索");
+                TrackingManager.ClickAsync(ETrackCode.Ui, 1012000, "一键生成", "点击搜索");
             }
             catch (Exception ex)
             {
@@ -148,7 +152,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             // Selections are read and the child view is swapped on the UI thread; the child's own
             // refresh is called after Invoke returns.
-            base.InvokeHelper.Invoke(
+            InvokeHelper.Invoke(
                 () =>
                 {
                     _SDate = this.JwCalendarFrame_SelectRange.SelectedStartDate;
@@ -306,7 +310,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             try
             {
-                this.InvokeHelper.Invoke(() =>
+                InvokeHelper.Invoke(() =>
                 {
                     // The "#0" format rounds to a whole number, e.g. 37.6 shows as 38 %.
                     this.JwButton_LookReport.Content = "生成中：" + value.ToString("#0") + " %";
@@ -322,7 +326,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             try
             {
-                this.InvokeHelper.Invoke(() =>
+                InvokeHelper.Invoke(() =>
                 {
                     this.JwCalendarFrame_SelectRange.IsEnabled = isEnabled;
                     // The button text and loading state always change together with IsEnabled, so

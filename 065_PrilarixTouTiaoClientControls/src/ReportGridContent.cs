@@ -44,6 +44,14 @@ namespace Prilarix.TouTiao.Client.Controls
         }
 
         /// <summary>
+        /// Returns the view's chart to its actual size (LiveRoomReportControl.RetrunChartActual): the
+        /// report grid views hold no chart, so nothing changes.
+        /// </summary>
+        internal void ReturnChartActual()
+        {
+        }
+
+        /// <summary>
         /// 清空
         /// </summary>
         public void Clear()

@@ -16,6 +16,10 @@ using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Model;
 using static QuaveNor.Ellanix.V4.Report;
 using EReportDateType = Prilarix.Control.EReportDateType;
+using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
+using Auth = QuaveNor.Auth;
+using EPlatform = QuaveNor.EPlatform;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

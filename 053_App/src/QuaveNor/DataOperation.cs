@@ -100,6 +100,12 @@ namespace QuaveNor
         // 013 MaterialStyleHelper reads videos with DataOperation.Get: a read (same meaning).
         Get = Read,
         // 039 BaseReportControl reads its account's QianChuan report auth with DataOperation.qianchuan: no member of that meaning, numbered after Cheetah.
-        qianchuan = 21
+        qianchuan = 21,
+        // 064 BMaterialReport reads each account's auth to reset its report index with DataOperation.Matching: no member of that meaning, numbered after qianchuan.
+        Matching = 22,
+        // 065 RegionReportControl reads each account's auth to reset its report index with DataOperation.Export: no member of that meaning, numbered after Matching.
+        Export = 23,
+        // 065 LiveRoomReportControl reads each account's auth to reset its report index with DataOperation.ReadAndWrite: no member of that meaning, numbered after Export.
+        ReadAndWrite = 24
     }
 }

@@ -667,5 +667,13 @@ namespace QuaveNor
         // 039 BaseReportControl's QianChuan report levels: the account, the plan and the QianChuan ad, which the client keeps as its groups.
         account = Account, plan = Plan, ad = Group,
         ReportBaseData = 300000154, ReportChange = 300000155, ReportCustomerFlowData = 300000156, ReportIM = 300000157, MaterialBase = 300000158, MaterialCustomerFlowData = 300000159,
+        // 064 BMaterialReport.BuildReport's Toutiao material report types: no value shown and no member of plainly the same meaning, numbered after the largest.
+        Ad = 300000160, Campaign = 300000161, Adgroup = 300000162, Cretive = 300000163, Material = 300000164, VideoMaterial = 300000165,
+        // 065 RegionReportControl's area reports at each level: the region reports the download builds (summary the city/area one,
+        // statistic the province one, a choice).
+        Account_SummaryByArea = AccountRegion, Group_SummaryByArea = GroupRegion, Plan_SummaryByArea = PlanRegion,
+        Account_StatByArea = AccountProvRegion, Group_StatByArea = GroupProvRegion, Plan_StatByArea = PlanProvRegion,
+        // 065 LiveRoomReportControl's two live-room reports (the same reports).
+        LiveRoom_AnalysisTime = LiveRoomAnalysis, LiveRoom_FlowCategory = LiveRoomFlowCategory,
     }
 }

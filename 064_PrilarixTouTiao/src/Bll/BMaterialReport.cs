@@ -49,7 +49,7 @@ namespace Prilarix.TouTiao.Bll
                 Prilarix.Data.V3.TouTiao.MaterialUploadImage.HcImageUrl,
                 Prilarix.Data.V3.TouTiao.MaterialUploadImage.Name
             );
-            command.WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialUploadImage.HcImageUrl * likeStr;
+            command.WhereBuilder = Prilarix.Data.V3.TouTiao.MaterialUploadImage.HcImageUrl * new Value[] { likeStr };
             // Each account's rows live in the database picked from its id. The same accId
             // therefore decides both where to search and whose image list is asked.
             DataReader dr = command.ExecuteDataReader(accId.GetDBIndex());
