@@ -62,5 +62,11 @@ namespace Prilarix.ExControl
 		固定增涨 = ChangePrice,
 		不出价 = NotLimit,
 		跟随蒙牛 = 16,
+		// 039 PlanControl.SetBidItems: a set bid, a proportion of the current bid, a change of it, and bids
+		// spread evenly from Value to MaxValue.
+		自定义 = Price,
+		成本百分比增减 = Proportion,
+		值增减 = ChangePrice,
+		等差 = GradientDecline,
 	}
 }

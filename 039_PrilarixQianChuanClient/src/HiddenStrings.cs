@@ -37,3 +37,35 @@ namespace Prilarix.QianChuan.Client.Common
         internal static log4net.ILog Log => global::Prilarix.QianChuan.Client.LogHelper.Log;
     }
 }
+
+namespace Prilarix.QianChuan.Client.Controls
+{
+    // PlanControl's hidden texts (log texts and column names): each answers "#" and its key, as above.
+    internal static class PreferTrinitroresorcinol
+    {
+        internal const string N = "#N";
+    }
+
+    internal static class AdmonitionHexanoylglutamine
+    {
+        internal const string D = "#D";
+    }
+
+    internal static class PostaldiaconicalJ
+    {
+        internal const string PstcodG = "#PstcodG";
+    }
+
+    internal static class TransactionferretL
+    {
+        internal const string SwdwB = "#SwdwB";
+    }
+
+    internal static class WheatstonepainfulH
+    {
+        internal const string Y = "#Y";
+        internal const string Z = "#Z";
+        internal const string G = "#G";
+        internal const string E = "#E";
+    }
+}

@@ -30,5 +30,8 @@ namespace Prilarix.QianChuan.Model
         [AttachBinderData("更多报表")] 巨量千川广告计划管理_按钮列表_列表操作_重置 = 更多报表,
         // 039 KeywordControl
         [AttachBinderData("关键词列表")] Keyword = 关键词列表,
+        // 039 PlanControl (the plan list and its report columns)
+        [AttachBinderData("广告列表")] PlanId = 广告列表,
+        [AttachBinderData("更多报表")] PlanName = 更多报表,
     }
 }

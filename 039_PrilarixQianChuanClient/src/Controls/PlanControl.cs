@@ -127,7 +127,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     planEdit.Audience.ActionWords = MyJson.Deserialize<List<long>>(datum[QianChuan.Plan.ActionWords])?.ToArray();
                     planEdit.Audience.InterestCategories = MyJson.Deserialize<List<long>>(datum[QianChuan.Plan.InterestCategories])?.ToArray();
                     planEdit.Audience.InterestWords = MyJson.Deserialize<List<long>>(datum[QianChuan.Plan.InterestWords])?.ToArray();
-                    planEdit.Audience.Ac = MyJson.Deserialize<List<ENetType>>(datum[QianChuan.Plan.Ac])?.ToArray();
+                    planEdit.Audience.Ac = MyJson.Deserialize<List<ENetType>>(datum[QianChuan.Plan.AdCampaign])?.ToArray();
                     planEdit.Audience.RetargetingTagsInclude = MyJson.Deserialize<List<long>>(datum[QianChuan.Plan.RetargetingTagsInclude])?.ToArray();
                     planEdit.Audience.RetargetingTagsExclude = MyJson.Deserialize<List<long>>(datum[QianChuan.Plan.RetargetingTagsExclude])?.ToArray();
                     // A missing creative mode falls back to CUSTOM_ADS, so CreativeList below is

@@ -73,7 +73,8 @@ namespace Prilarix.QianChuan.Client.Controls
         /// </summary>
         public PlanControl()
         {
-            workKey = ((App)Application.Current).NQ;
+            // The exe's App (and its key NQ) is out of the library's reach: the screen's own name keys its work (a choice).
+            workKey = nameof(PlanControl);
             // SelectTreeItems is set to an empty list before the grid is built, so handlers raised
             // during setup never see null.
             SelectTreeItems = [];
@@ -84,7 +85,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
             InitDataGrid();
 
-            BindEvent();
+            InitEvents();
         }
 
         /// <summary>
@@ -205,11 +206,11 @@ namespace Prilarix.QianChuan.Client.Controls
 
                         searchType = new MSearchColumnType(columnInfo, FilterEnum.Input, null);
                         break;
-                    case nameof(Prilarix.Data.V3.QianChuan.PlanList.Name):
+                    case nameof(Prilarix.Data.V3.QianChuan.PlanList.PlanName):
                         c = new ExGridDataColumn(columnInfo, true, true, new ExGridDataFilterText(), null, null, null, null, ExTemplateType.Button);
                         searchType = new MSearchColumnType(columnInfo, FilterEnum.Input, null);
                         break;
-                    case nameof(Prilarix.Data.V3.QianChuan.Plan.Roi2GoalSwitch):
+                    case nameof(Prilarix.Data.V3.QianChuan.Plan.RoiGoal):
                         dataTemplate = null;
                         // The template resource is read through InvokeHelper because this method
                         // also runs on a pool thread from InitSearchColumnTypes, and resources
@@ -222,7 +223,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         c = new ExGridDataColumn(columnInfo, false, true, new ExGridDataFilterEnum(EnumFilterManager.PlanBudgetMode));
                         searchType = new MSearchColumnType(columnInfo, FilterEnum.Dropdown, EnumFilterManager.PlanBudgetMode);
                         break;
-                    case nameof(Prilarix.Data.V3.QianChuan.Plan.BidType):
+                    case nameof(Prilarix.Data.V3.QianChuan.Plan.SmartBidType):
                         c = new ExGridDataColumn(columnInfo, false, true, new ExGridDataFilterEnum(EnumFilterManager.PlanBidType));
                         searchType = new MSearchColumnType(columnInfo, FilterEnum.Dropdown, EnumFilterManager.PlanBidType);
                         break;
@@ -238,7 +239,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         c = new ExGridDataColumn(columnInfo, false, true, new ExGridDataFilterEnum(EnumFilterManager.PlanStatus));
                         searchType = new MSearchColumnType(columnInfo, FilterEnum.Dropdown, EnumFilterManager.PlanStatus);
                         break;
-                    case nameof(Prilarix.Data.V3.QianChuan.Plan.GroupId):
+                    case nameof(Prilarix.Data.V3.QianChuan.PlanList.GroupId):
                     case nameof(Prilarix.Data.V3.QianChuan.Plan.PlanId):
                         c = new ExGridDataColumn(columnInfo, false, true, new ExGridDataFilterText(), null);
                         searchType = new MSearchColumnType(columnInfo, FilterEnum.Input, null);

@@ -26,6 +26,8 @@ namespace Prilarix.QianChuan.Client.Controls.Models
         // PlanDeliverySetting.GetValue (its sub-modules' results, named EState there).
         Successful = Success,
         // GroupCreateControl.GetValue (ModuleSelectBox's result, named ResultEnum there).
-        Ok = Success
+        Ok = Success,
+        // PlanControl's submit handlers (EResultState.Normal there).
+        Normal = Success
     }
 }

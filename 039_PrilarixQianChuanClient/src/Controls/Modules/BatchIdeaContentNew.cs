@@ -17,6 +17,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using EPlatform = Prilarix.Common.EPlatform;
+using StringHelper = Prilarix.QianChuan.Client.Common.StringHelper;
 
 public partial class BatchIdeaContentNew : UserControlPopup, IResultFilter<string>
 {
