@@ -22,7 +22,14 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 ModuleHostingPlatform: the app plan (提升应用安装)
         APP = ImproveAppInstallation,
         // 036 ModulePlatform: new-content plans (number after the largest: a choice, RULINGS 4)
-        NewContent = 16
+        NewContent = 16,
+        // 036 GroupCreateControl's plan types (its view's keys 2 and 5); GroupEditControl, ConvertTarget and
+        // ModuleFilterConverted name the app plan (the one with app, SDK/API conversions) Personal, Web, m_act_auto.
+        推广视频 = ImproveAppInstallation,
+        落地页 = CollectSalesClues,
+        Personal = ImproveAppInstallation,
+        Web = ImproveAppInstallation,
+        m_act_auto = ImproveAppInstallation,
     }
 
     /// <summary>
@@ -33,7 +40,11 @@ namespace QuaveNor.Feed.Kuaishou
         BUSINESS_INTEREST,
         APP_INTEREST,
         FANS_STAR,
-        INTEREST_VIDEO
+        INTEREST_VIDEO,
+        // 036 ModuleAppInterest, ModuleBusinessInterest and ModuleFans (the fans' star tags) name them so.
+        APP_TAG = APP_INTEREST,
+        BusinessInterest = BUSINESS_INTEREST,
+        m_tag_value_len = FANS_STAR,
     }
 
     /// <summary>
@@ -57,6 +68,8 @@ namespace QuaveNor.Feed.Kuaishou
         StickyNoteMaterial,
         // 036 UploadImageToAcc's upload type (square images of 540 px and more); no value shown, numbered after the last member.
         Profile = 3,
+        // 036 EasyCopyHelper uploads a copied creative's image file under this type; numbered after the last member (a choice).
+        File = 4,
     }
 
     /// <summary>
@@ -79,7 +92,9 @@ namespace QuaveNor.Feed.Kuaishou
         AppSDK,
         AppAPI,
         // 035 BIdea.CheckConvert lists the account's conversions of this target type
-        Ad
+        Ad,
+        // 036 ConvertTarget's name of XPath.
+        Xpath = XPath,
     }
 
     /// <summary>
@@ -145,7 +160,17 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 BatchAddManager's default goal when a batch is cleared; numbered after the last member (a choice)
         EFFICIENT_CONVERSION,
         // 036 TargetEvent.ConditionChanged defaults to Activate (app activation)
-        Activate = Active
+        Activate = Active,
+        // 036 GroupCreateControl/GroupEditControl's names of the goals: the link click, conversion in the
+        // landing page (the form), the CPC click, activation, purchase and first-day ROI.
+        获取link点击 = BClick,
+        落地页内实际转化 = FormSubmit,
+        Click = BClick,
+        ActiveOrder = Active,
+        Buy = Purchase,
+        Roi = FirstdayRoi,
+        // 036 TargetCreateControl: no goal chosen; numbered after the last member (a choice).
+        None = 13,
     }
 
     /// <summary>

@@ -11,7 +11,10 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 ModulePause selects the pause key under this name.
         EPause = Pause,
         // 036 GroupControl deletes its groups with Remove (same meaning as Delete).
-        Remove = Delete
+        Remove = Delete,
+        // 036 GroupCreateControl's and EasyCopyHelper's names of the pause status.
+        暂停 = Pause,
+        Suspend = Pause,
     }
 
     /// <summary>

@@ -17,6 +17,9 @@ namespace QuaveNor
             // success.
             return Code != 0 ? EStatus.Fail : EStatus.Success;
         }
+
+        // 036 ModuleAppInterest's check of an answer: every item succeeded.
+        public bool IsOk() => Status == EStatus.Success;
     }
 
     /// <summary>

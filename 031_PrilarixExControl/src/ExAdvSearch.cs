@@ -32,6 +32,8 @@ namespace Prilarix.ExControl
         public event RoutedEventHandler ButtonEditClick;
         public event RoutedEventHandler ButtonDeleteClick;
         public event RoutedEventHandler ItemBorderMouseDown;
+        /// <summary>The template items shown in the drop-down (036 GroupControl fills them): the combo box's items.</summary>
+        public ItemCollection Templates => Items;
 
         public override void OnApplyTemplate()
         {

@@ -31,6 +31,9 @@ namespace Prilarix.ExControl
 		NoFormat = Default,
 		// 039 GroupControl's day column (statisdate): shown as text, which it formats itself.
 		日期 = Default,
+		// 036 Audiences' and ModuleBehaviorKeyword's plain cells (a presenter, a date shown as text).
+		ContentPresenter = Default,
+		DateTime = Default,
 		// 036 ModalWindowSelect_ModuleForApp's app name column: a plain text cell.
 		DataText = Default,
 		ReadOnly = Default,

@@ -276,6 +276,9 @@ namespace Prilarix.KuaiShou
         Grid = 21,
         V2 = 22,
         广告组列切换 = 23,
+        // 036 GroupCreateControl/GroupEditControl track a group creation under these codes; no value shown, numbered after the last member.
+        批量创建广告组 = 24,
+        CreateAdGroup = 批量创建广告组,
     }
 
     /// <summary>

@@ -15,6 +15,7 @@ using Prilarix.KuaiShou.Helper;
 using UIHelper = Prilarix.KuaiShou.Client.Common.ClientHelper;
 using EActionState = Prilarix.KuaiShou.Client.Controls.ResultState;
 using TableOption = Prilarix.Data.V3.KuaiShou;
+using EDeepConversionType = QuaveNor.Kuaishou.Model.DeepConversionType;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -32,7 +33,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // null.
             if (controlPopup == null) return null;
 
-            List<GroupCreate> itemAddGroups = controlPopup.Result.Data;
+            var itemAddGroups = controlPopup.Result.Data;
             // The indexes come from the entered groups rather than from the grid selection, so
             // creation does not need any rows to be selected.
             IResult r = UIHelper.RunWithProgress<GroupEdit>(() => GetCreateGroupIndexes(itemAddGroups),
@@ -186,7 +187,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         IResult ButtonStartBid_Click(UserControlPopup.ButtonType a, object b)
         {
             ModuleBidNew formContent = (ModuleBidNew)b;
-            long priceItem = formContent.Result.Data;
+            var priceItem = formContent.Result.Data;
 
             IResult r = UIHelper.RunWithProgress<long>(GetSelectedIndexes,
                 index => BatchModifyGroupSetAdsBidsAsync(index, priceItem), "正在批量修改...", false);
@@ -304,7 +305,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         IResult ButtonForEverySpend_Click(UserControlPopup.ButtonType a, object b)
         {
             ModuleNetwork formContent = (ModuleNetwork)b;
-            long network = formContent.Result.Data;
+            var network = formContent.Result.Data;
 
             IResult r = UIHelper.RunWithProgress<long>(GetSelectedIndexes,
                 index => BatchModifyGroupNetworksAsync(index, network), "正在批量修改...", false);
@@ -358,7 +359,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         IResult ButtonPrice_Click(UserControlPopup.ButtonType a, object b)
         {
             ModuleDevicePrice formContent = (ModuleDevicePrice)b;
-            long devicePrice = formContent.Result.Data;
+            var devicePrice = formContent.Result.Data;
 
             IResult r = UIHelper.RunWithProgress<long>(GetSelectedIndexes,
                 index => BatchModifyGroupDevicePriceAsync(index, devicePrice), "正在批量修改...", false);
@@ -410,7 +411,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         IResult ButtonBrand_Click(UserControlPopup.ButtonType a, object b)
         {
             ModuleDeviceBrand formContent = (ModuleDeviceBrand)b;
-            long deviceBrand = formContent.Result.Data;
+            var deviceBrand = formContent.Result.Data;
 
             IResult r = UIHelper.RunWithProgress<long>(GetSelectedIndexes,
                 index => BatchModifyGroupDeviceBrandAsync(index, deviceBrand), "正在批量修改...", false);
@@ -462,7 +463,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         IResult ButtonPlatform_Click(UserControlPopup.ButtonType a, object b)
         {
             ModulePlatform formContent = (ModulePlatform)b;
-            long mPlatform = formContent.Result.Data;
+            var mPlatform = formContent.Result.Data;
 
             IResult r = UIHelper.RunWithProgress<long>(GetSelectedIndexes,
                 index => BatchModifyGroupPlatformAsync(index, mPlatform), "正在批量修改...", false);
@@ -514,7 +515,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         IResult ButtonGender_Click(UserControlPopup.ButtonType a, object b)
         {
             ModuleGender formContent = (ModuleGender)b;
-            long gender = formContent.Result.Data;
+            var gender = formContent.Result.Data;
 
             IResult r = UIHelper.RunWithProgress<long>(GetSelectedIndexes,
                 index => BatchModifyGroupGenderAsync(index, gender), "正在批量修改...", false);
@@ -566,7 +567,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         IResult ButtonAge_Click(UserControlPopup.ButtonType a, object b)
         {
             ModuleAge formContent = (ModuleAge)b;
-            long mAge = formContent.Result.Data;
+            var mAge = formContent.Result.Data;
 
             IResult r = UIHelper.RunWithProgress<long>(GetSelectedIndexes,
                 index => BatchModifyGroupAgeAsync(index, mAge), "正在批量修改...", false);
@@ -610,7 +611,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 if (ShellWindow.PopupShowDialog(title, formContent, Window.GetWindow(this)))
                 {
                     TrackingManager.ClickAsync(ETrackCode.ClickFunctionKs, 1011000, "系列功能-批量修改", "指定地域");
-                    RefreshGroupResult();
+                    RefreshGroupData();
                 }
             }
             catch (Exception exception)
@@ -625,7 +626,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         IResult ButtonRegions_Click(UserControlPopup.ButtonType a, object b)
         {
             ModuleRegions formContent = (ModuleRegions)b;
-            long region = formContent.Result.Data;
+            var region = formContent.Result.Data;
 
             IResult r = UIHelper.RunWithProgress<long>(GetSelectedIndexes,
                 index => BatchModifyGroupRegionAsync(index, region), "正在批量修改...", false);
@@ -662,7 +663,7 @@ namespace Prilarix.KuaiShou.Client.Controls
              
             // The selected row supplies the account id. The clicked TextBlock supplies the tag and
             // text that are passed along.
-            GroupItem item = GetSelectedGroupItem();
+            GroupItem item = GetSelectItem1();
             // With no handler attached, the double click does nothing.
             if (CwRhIg3eYS == null)
                 return;

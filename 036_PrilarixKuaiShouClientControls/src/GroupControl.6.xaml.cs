@@ -51,6 +51,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         void EasyCopySelectHandle(object sender, EventArgs e)
         {
             var copyValue = (MEasyCopyValue)JwComboBox_SelectedCopy.SelectedValue;
+            var selected = GetSelectItem1(); long accId = selected.accountid, item = selected.groupid;
             var sp = new Prilarix.Common.Progress();
             sp.StartRunFunction = new ProgressRunEventHandler((p, parent) =>
             {

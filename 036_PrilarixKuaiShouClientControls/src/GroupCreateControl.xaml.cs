@@ -11,6 +11,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Log = Prilarix.KuaiShou.Client.LogHelper;
+using GroupDatas = KuaiShouClient.Data.KuaiShouDataHelper;
+using Group = QuaveNor.Feed.Kuaishou.Group;
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

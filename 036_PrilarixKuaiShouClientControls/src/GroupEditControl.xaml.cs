@@ -11,6 +11,9 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using FeedManager = KuaiShouClient.Data.KuaiShouDataHelper;
+using Group = QuaveNor.Feed.Kuaishou.Group;
+using EOpState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

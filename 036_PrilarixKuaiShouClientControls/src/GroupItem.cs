@@ -101,6 +101,9 @@ namespace Prilarix.KuaiShou.Client.Controls
       }
     }
 
+    /// <summary>The group as the rename runs take it (_Group: Key = group id, Value = name, Tag = this row).</summary>
+    public KeyValueItem Tag => new KeyValueItem { Key = groupid.ToString(), Value = groupname, Tag = this };
+
     public string groupname
     {
       get

@@ -7,6 +7,33 @@ using log4net;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
+    // LogTimeManager.Logger (GroupEditControl), LOG (TargetCreateControl), UI (ModuleAudiences).
+    internal static class LogTimeManager
+    {
+        internal static ILog Logger => Program.logger;
+    }
+
+    internal static class LOG
+    {
+        internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
+    }
+
+    // WindowLogger (ModuleMediaTarget), DrataVexLogs (Audiences).
+    internal static class WindowLogger
+    {
+        internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
+    }
+
+    internal static class DrataVexLogs
+    {
+        internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
+    }
+
+    internal static class UI
+    {
+        internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
+    }
+
     internal static class Logger
     {
         internal static ILog Log => Program.logger;

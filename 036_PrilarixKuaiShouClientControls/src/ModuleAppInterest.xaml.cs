@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Kuaishou;
+using InterestAction = KuaiShouClient.Data.KuaiShouDataHelper;
 using System;
 using System.Collections.Generic;
 using System.Windows;

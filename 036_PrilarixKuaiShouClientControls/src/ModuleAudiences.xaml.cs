@@ -7,6 +7,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
+using TimeStrampConverter = Prilarix.Baidu.Feed.Common.TimeStrampConverter;
 #pragma warning disable CS0436
 #pragma warning disable CS0618
 #pragma warning disable CS0619

@@ -3,6 +3,7 @@ using System.Linq;
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Kuaishou;
+using KuaishouData = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Kuaishou;
+using KuaishouData = KuaiShouClient.Data.KuaiShouDataHelper;
 using System.Collections.Generic;
 
 namespace Prilarix.KuaiShou.Client.Controls

@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Kuaishou;
+using simpleDataGet = KuaiShouClient.Data.KuaiShouDataHelper;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,7 @@
 using Prilarix.Common;
+using Prilarix.Baidu.Feed.Client;
+// The landing page editors of the view are 013's AddItemCustom: their results and states are 013's.
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 using QuaveNor.Feed.Kuaishou;
 using System;
 using System.Collections.Generic;
@@ -164,14 +167,14 @@ namespace Prilarix.KuaiShou.Client.Controls
         public Result<MGroupLinkItem> GetValue()
         {
             // This stays null for type 1. The result only reads its Data when the type is not 1.
-            Result<Dictionary<object, List<KeyValueItem>>> dicData = null;
+            Prilarix.Baidu.Feed.Client.Controls.Result<Dictionary<object, List<KeyValueItem>>> dicData = null;
             var selectType = JwGroupBox_GroupLink.GetSelectedKey<int>();
             // Types 2 and 3 each validate their own editor and pass its failures through
             // unchanged.
             if (selectType == 2)
             {
                 dicData = AddItemCustom_LandingPage.GetValue();
-                if (dicData.State != EResultState.Success)
+                if (dicData.State != Prilarix.Baidu.Feed.Client.Controls.ResultState.Success)
                 {
                     return Result.Fail(dicData.Fails);
                 }
@@ -179,7 +182,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             if (selectType == 3)
             {
                 dicData = AddItemCustom_LandingPageGroup.GetValue();
-                if (dicData.State != EResultState.Success)
+                if (dicData.State != Prilarix.Baidu.Feed.Client.Controls.ResultState.Success)
                 {
                     return Result.Fail(dicData.Fails);
                 }

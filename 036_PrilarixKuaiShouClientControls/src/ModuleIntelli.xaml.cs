@@ -3,6 +3,7 @@ using Prilarix.ExControl;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -26,6 +27,10 @@ namespace Prilarix.KuaiShou.Client.Controls
         internal Func<Result<MAge>> IsAgeData;
         internal Func<Result<long[]>> IsAreaData;
         internal Func<Result<int>> IsGenderData;
+        // TargetCreateControl's names of the three.
+        internal Func<Result<MAge>> GetAge { get => IsAgeData; set => IsAgeData = value; }
+        internal Func<Result<long[]>> GetAreaCount { get => IsAreaData; set => IsAreaData = value; }
+        internal Func<Result<int>> GetGender { get => IsGenderData; set => IsGenderData = value; }
 
         public ModuleIntelli()
         {

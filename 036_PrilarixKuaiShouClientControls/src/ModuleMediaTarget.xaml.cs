@@ -9,6 +9,7 @@ using QuaveNor.Feed.Kuaishou.Model;
 
 using Media = Prilarix.KuaiShou.Client.Controls.Media;
 using MediaInfo = QuaveNor.Feed.Kuaishou.Model.MediaInfo;
+using TimeStrampConverter = Prilarix.Baidu.Feed.Common.TimeStrampConverter;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -105,7 +106,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 						_MediaIds = Array.ConvertAll(_AllowItems.Select(p => p.Key).ToArray(), s => long.Parse(s));
 					}
 
-					Media.Media media = new Media.Media(_AccId, _MediaIds);
+					Media media = new Media(_AccId, _MediaIds);
 
 					if (ShellWindow.PopupShowDialog(LangModule.KS, media, System.Windows.Window.GetWindow(this)))
 					{
@@ -157,7 +158,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 						_MediaIds = Array.ConvertAll(_ExcludeItems.Select(p => p.Key).ToArray(), s => long.Parse(s));
 					}
 
-					Media.Media media = new Media.Media(_AccId, _MediaIds);
+					Media media = new Media(_AccId, _MediaIds);
 
 					if (ShellWindow.PopupShowDialog(LangModule.KS, media, System.Windows.Window.GetWindow(this)))
 					{

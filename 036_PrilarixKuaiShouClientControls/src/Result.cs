@@ -46,6 +46,10 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
 
 
+        // The failures of 013's editors (036 ModuleGroupLink's AddItemCustom), as this result's.
+        public Result<T> Fail(Prilarix.Baidu.Feed.Client.Controls.ResultFail[] fails)
+            => Fail(System.Array.ConvertAll(fails, f => new ResultFail(f.Code, f.Message)));
+
         public Result<T> Success()
         {
             // Data is reset to default, so a previously stored value is lost.

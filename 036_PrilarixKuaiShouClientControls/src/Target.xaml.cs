@@ -4,6 +4,7 @@ using Prilarix.KuaiShou.Client.Common;
 using QuaveNor.Feed.Kuaishou;
 using System.Windows.Controls;
 using QuaveNor.Feed.Kuaishou.Model;
+using BundleManager = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -1,3 +1,5 @@
+using EnumResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
+
 namespace Prilarix.KuaiShou.Client.Controls
 {
     using Prilarix.Common;

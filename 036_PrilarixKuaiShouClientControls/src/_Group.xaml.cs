@@ -24,6 +24,7 @@ using System.Windows.Input;
 using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 using Group = QuaveNor.Feed.Kuaishou.Group;
 using BatchExecutor = Prilarix.KuaiShou.Client.Common.ClientHelper;
+using MessageTip = Prilarix.KuaiShou.Client.MessageHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -47,7 +48,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     return;
                 }
-                var select_item = GetSelectedGroup();
+                var select_item = GetSelectItem1();
                 if (JwDataGrid_Group.SelectedCount <= 0 || select_item == null)
                 {
                     JwMessageBox.Show("请选中广告组");
@@ -107,7 +108,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             var itemAddGroups = wc.Result.Data;
             // A fully successful batch returns the form's own result so the dialog closes as
             // confirmed; any other state returns the batch result.
-            IResult result = BatchExecutor.Execute<GroupEdit>(() => itemAddGroups, UpdateGroup, "广告组操作", false);
+            IResult result = BatchExecutor.Execute<GroupEdit>(() => itemAddGroups, editAddEdit, "广告组操作", false);
             if (result.State == EResultState.FinishSucceed)
             {
                 return wc.Result;
@@ -226,7 +227,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 if (JwMessageBox.Show("确定要删除选中的" + JwDataGrid_Group.SelectedCount.ToString() + "个组吗？", "提示", JwMessageBoxButton.OKCancel) == MessageBoxResult.OK)
                 {
                     TrackingManager.ClickAsync(ETrackCode.Menu, 1008000, "5", "GroupControl");
-                    BatchExecutor.Execute<long>(GetSelectedIndexes, DeleteGroup, "删除广告组", false);
+                    BatchExecutor.Execute<long>(GetSelectedIndexes, UserOpenFilterCheck_UseOperateStatus, "删除广告组", false);
                     // Delete reloads through RefreshData; edit, pause and budget use
                     // RefreshGroupData instead.
                     RefreshData();
@@ -265,7 +266,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     return;
                 }
                 string title = "修改广告组暂停计划";
-                GroupItem item = GetSelectedGroup();
+                GroupItem item = GetSelectItem1();
                 // Only the first selected group's pause state seeds the dialog, even when the
                 // selection mixes paused and running groups.
                 bool isRun = item == null ? false : item.vpause;
@@ -291,7 +292,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             var value = modulePause.Result.Data;
             // The selection is read again when the batch runs, and the same pause value is applied
             // to every selected group.
-            IResult result = BatchExecutor.Execute<long>(GetSelectedIndexes, selected => PauseGroup(selected, value), "广告组操作", false);
+            IResult result = BatchExecutor.Execute<long>(GetSelectedIndexes, selected => UserOpenFilterCheck_UseOperateStatusEx3(selected, value), "广告组操作", false);
             if (result.State == EResultState.FinishSucceed)
             {
                 return modulePause.Result;
@@ -321,7 +322,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     return;
                 }
                 string title = "修改广告组预算";
-                GroupItem item = GetSelectedGroup();
+                GroupItem item = GetSelectItem1();
                 ModuleBudget modulePause = new ModuleBudget()
                 {
                     Width = 420,
@@ -447,7 +448,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     return;
                 }
-                List<GroupItem> items = keys.Select(s => s.Tag as GroupItem).ToList();
+                List<GroupItem> items = keys.Select(s => s as GroupItem).ToList();
                 string title = "批量改名";
                 ModuleBatchName output = new ModuleBatchName(false, "广告组名称", items.Count, 100, 0, true);
                 output.ClickSubmit += Output_ClickSubmit;
@@ -469,7 +470,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             var modelSet = modulePause.Result.Data;
             // The selection is read again here, not taken from the opening handler, so it reflects
             // the grid at the moment of submit.
-            List<GroupItem> items = JwDataGrid_Group.GetSelectedKeys()?.Select(s => s.Tag as GroupItem).ToList();
+            List<GroupItem> items = JwDataGrid_Group.GetSelectedKeys()?.Select(s => s as GroupItem).ToList();
             try
             {
                 // Each grid row's Tag is expected to hold a KeyValueItem whose own Tag points back
@@ -560,7 +561,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // happens after the closing dialog has returned.
             InvokeHelper.BeginInvoke(this, () =>
             {
-                ReloadGroupData();
+                RefreshData();
             }, "");
         }
 

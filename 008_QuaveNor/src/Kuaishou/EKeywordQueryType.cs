@@ -7,5 +7,7 @@ namespace QuaveNor.Kuaishou
     {
         Vague,
         Id,
+        // 036 ModuleBehaviorKeyword's query by name: the vague (word) query.
+        Name = Vague,
     }
 }

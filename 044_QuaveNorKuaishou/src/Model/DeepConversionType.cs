@@ -17,6 +17,8 @@ namespace QuaveNor.Kuaishou.Model
 		提交订单 = 14,
 		购买 = 15,
 		有效线索 = 44,
-		付费ROI = 92
+		付费ROI = 92,
+		// 036 GroupControl's name of no deep goal (as EDeepConversionType).
+		NONE = 无,
 	}
 }

@@ -97,6 +97,8 @@ namespace QuaveNor
         // 036 GroupControl reads a group afresh (NoCache: a read) and re-lists edited groups (UpdateGroup: an update).
         NoCache = Read,
         UpdateGroup = Update,
+        // 036 EasyCopyHelper re-lists a copied group into local data with DataOperation.Equal: the same re-list after a change.
+        Equal = Update,
         // 013 MaterialStyleHelper reads videos with DataOperation.Get: a read (same meaning).
         Get = Read,
         // 039 BaseReportControl reads its account's QianChuan report auth with DataOperation.qianchuan: no member of that meaning, numbered after Cheetah.

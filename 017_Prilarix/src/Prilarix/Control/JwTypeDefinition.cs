@@ -296,6 +296,14 @@ namespace Prilarix.Control {
 		None = 10,
 		ButtonWithContent = 11,
 		SearchButton = 12,
+		// 036 ModuleCopyNumGroup: its plan field (as 039's OnlyItems field) and its plan picker dialog;
+		// GroupCreateControl's plan picker dialog (as 039's InputAndItems dialog).
+		L3 = OnlyItems,
+		L0 = InputAndItems,
+		Available = InputAndItems,
+		// 036 ModuleBusinessInterest's and ModuleFans's tag picker dialogs (search and items).
+		AllSelecton = InputAndItems,
+		ImageWithTextStyle1 = InputAndItems,
 	}
 
 	public enum JwTabControlSizeTag {

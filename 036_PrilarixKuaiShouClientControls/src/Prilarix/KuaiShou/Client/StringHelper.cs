@@ -36,7 +36,7 @@ namespace Prilarix.KuaiShou.Client
 		    }
 
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-		    public static string ReplaceSpecialChar(string aText)
+		    public static string ReplaceSpecialChar(this string aText)
 		    {
 			      // Null and empty come back unchanged; anything else is trimmed before the listed
 			      // ASCII and full-width punctuation is stripped.
@@ -49,7 +49,7 @@ namespace Prilarix.KuaiShou.Client
 		    }
 
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-		    public static bool IsOnlyLetterOrNumber(string aText)
+		    public static bool IsOnlyLetterOrNumber(this string aText)
 		    {
 			      // The + quantifier means an empty string is rejected.
 			      return Regex.IsMatch(aText, "^[A-Za-z0-9]+$");

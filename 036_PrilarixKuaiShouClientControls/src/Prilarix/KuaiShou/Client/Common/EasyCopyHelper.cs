@@ -12,6 +12,10 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+// Plan, Group and Idea are the Kuaishou feed SDK's (003), not QuaveNor's.
+using Plan = QuaveNor.Feed.Kuaishou.Plan;
+using Group = QuaveNor.Feed.Kuaishou.Group;
+using Idea = QuaveNor.Feed.Kuaishou.Idea;
 
 #nullable disable
 
