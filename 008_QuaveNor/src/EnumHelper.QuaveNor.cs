@@ -7,5 +7,24 @@ namespace QuaveNor
     /// </summary>
     public class EnumHelper : QuaveNor.Common.EnumHelper
     {
+        /// <summary>
+        /// The member whose display text (AttachBinderData) is the given text, as 013 MFastAdd reads
+        /// an imported cell; default(T) where none is.
+        /// </summary>
+        public static T ParesByDesc<T>(string desc) where T : struct, System.Enum
+        {
+            foreach (T item in System.Enum.GetValues(typeof(T)))
+            {
+                if (Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(item) == desc)
+                    return item;
+            }
+            return default(T);
+        }
+
+        /// <summary>Each text as ParesByDesc(string) reads it; null gives null.</summary>
+        public static T[] ParesByDesc<T>(string[] descs) where T : struct, System.Enum
+        {
+            return descs == null ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(descs, ParesByDesc<T>));
+        }
     }
 }

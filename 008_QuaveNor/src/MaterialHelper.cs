@@ -134,5 +134,14 @@ namespace QuaveNor
             }
             return false;
         }
+
+        /// <summary>
+        /// A deep copy of a Baidu feed material (013 MFastAdd.CreateIdea), so that what is set on the
+        /// copy does not reach the material it came from. Null gives null.
+        /// </summary>
+        public static QuaveNor.Baidu.Feed.Model.Material Copy(QuaveNor.Baidu.Feed.Model.Material material)
+        {
+            return material == null ? null : Prilarix.Common.MyJson.DeserializeObject<QuaveNor.Baidu.Feed.Model.Material>(Prilarix.Common.MyJson.SerializeObject(material));
+        }
     }
 }

@@ -49,6 +49,9 @@ namespace Prilarix.Common
             }
         }
 
+        /// <summary>The cell under one title, in the form 013 ExportHelper.FastAddImport reads it (o.Cell(title)).</summary>
+        public CsvValue Cell(string title) => this[title];
+
         /// <summary>
         /// Reads a CSV file's bytes (UTF-8, a BOM allowed): the first row holds the titles, every
         /// other non-empty row becomes one item.
@@ -184,5 +187,13 @@ namespace Prilarix.Common
         }
 
         public override string ToString() => Value;
+
+        // The forms 013 ExportHelper.FastAddImport reads a cell in: its value as a type, or the
+        // other cell where this one is empty (o.Cell(a).Or(o.Cell(b))).
+        public string ValueAsString => Value;
+        public long ValueAsInt64 => this;
+        public int ValueAsInt32 => this;
+        public double ValueAsDouble => this;
+        public CsvValue Or(CsvValue other) => Value != null ? this : other;
     }
 }

@@ -18,6 +18,8 @@ namespace Prilarix.Baidu.Feed
 		DownClick = 百度信息流_操作,
 		// The first and second categories under the numbers 013 AccountControl gives them.
 		One = 百度信息流_系统,
-		Two = 百度信息流_操作
+		Two = 百度信息流_操作,
+		// The function category under the name 013 ExportHelper.Export tracks its exports with.
+		Export = 百度信息流_功能
 	}
 }

@@ -33,6 +33,11 @@ namespace Prilarix.Baidu.Feed
         internal static ILog Current => Log;
 
         /// <summary>
+        /// The same logger under the name 013 MFastAdd uses (LogHelper.Logger.Error).
+        /// </summary>
+        internal static ILog Logger => Log;
+
+        /// <summary>
         /// Writes an error to Log; the form 013 MainControl and its screens call (LogHelper.LogError(name, ex)).
         /// </summary>
         internal static void LogError(object message, System.Exception ex)

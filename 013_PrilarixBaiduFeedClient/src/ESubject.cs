@@ -17,5 +17,12 @@ public enum ESubject
 	[AttachBinderData("Android应用")]
 	AndroidAPP,
 	[AttachBinderData("电商店铺")]
-	Ecommercestore = 7
+	Ecommercestore = 7,
+	// Named by 013 MFastAdd.Verify and ExportHelper.FastImport; numbered after the largest value.
+	Application,
+	Store,
+	Game,
+	App,
+	Keyword,
+	Effect
 }

@@ -19,6 +19,9 @@ namespace Prilarix.Baidu.Feed.Client
             return Logger;
         }
 
+        // 013 ExportHelper: Logger.Default.Error(...).
+        internal static ILog Default => Logger;
+
         internal static void Error(object message)
         {
             Logger.Error(message);

@@ -38,6 +38,9 @@ namespace QuaveNor.Model
         public string OptOcpcUrl { get; set; }
 
         public int? Type { get; set; }
+
+        /// <summary>A shallow copy, as 013 MFastAdd.Copy takes one of its group.</summary>
+        public GroupBfEdit Copy() => (GroupBfEdit)MemberwiseClone();
     }
 
 

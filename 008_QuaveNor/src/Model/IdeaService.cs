@@ -55,6 +55,9 @@ namespace QuaveNor.Model
         /// 创意类型
         /// </summary>
         public int ideaType { get; set; }
+
+        /// <summary>A shallow copy, as 013 MFastAdd.Copy takes one of each idea.</summary>
+        public IdeaBfEdit Copy() => (IdeaBfEdit)MemberwiseClone();
     }
     /// <summary>
     /// 删除创意

@@ -67,5 +67,20 @@ namespace QuaveNor.Model
         /// 推广目标
         /// </summary>
         public int? Objective { get; set; }
+
+        /// <summary>
+        /// 营销目标 (013 ExportHelper/MFastAdd: 1, or 4 for 商品推广)
+        /// </summary>
+        public int? CampaignType { get; set; }
+
+        /// <summary>
+        /// eShop类型 (013 ExportHelper: "1" for an e-commerce store plan)
+        /// </summary>
+        public string EshopType { get; set; }
+
+        /// <summary>
+        /// A shallow copy, as 013 MFastAdd.Copy takes one of its plan.
+        /// </summary>
+        public PlanBfEdit Copy() => (PlanBfEdit)MemberwiseClone();
     }
 }

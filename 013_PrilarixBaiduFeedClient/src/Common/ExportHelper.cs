@@ -23,6 +23,10 @@ using System.Text;
 using System.Windows.Threading;
 using QuaveNor.Ellanix;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using DataManager = Prilarix.Baidu.Feed.Bll.DataManager;
+using Logger = Prilarix.Baidu.Feed.Client.Log;
+using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
+using CustomProgressBar = Prilarix.Baidu.Feed.Client.Controls.Custom.CustomProgressBar;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
@@ -196,7 +200,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     referresults = o.Cell("referresults").ValueAsString,
                     AccountId = o.Cell("账户id").ValueAsInt64,
                     PlanId = o.Cell("计划id").ValueAsInt64,
-                    Subject = o.Cell("计划类型").ValueAsString,
+                    Subject = EnumHelper.ParesByDesc<ESubject>(o.Cell("计划类型").ValueAsString),
                     EshopType = o.Cell("推广类型").ValueAsString,
                     planname = o.Cell("计划名称").ValueAsString,
                     budget = o.Cell("预算").ValueAsDouble,
@@ -223,14 +227,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     osversion = o.Cell("操作系统版本（同设备及操作系统定向中第二列）").ValueAsString,
                     browser = o.Cell("浏览器及版本定向（同设备及操作系统定向中第三列）").ValueAsString,
                     languagetarget = o.Cell("性别定向（3同设备及操作系统定向中第四列）").ValueAsString,
-                    sex = o.Cell("性别定向").ValueAsString,
+                    Sex = o.Cell("性别定向").ValueAsString,
                     agetarget = o.Cell("年龄定向").ValueAsString,
                     calltarget = o.Cell("人群分类定向").ValueAsString,
 
                     dailytopshowprice = o.Cell("当前排名").ValueAsInt32,
                     pricecorrection = o.Cell("排名修正系数").ValueAsDouble,
                     smartbidcap = o.Cell("价格顶线").ValueAsDouble,
-                    mediapackage = o.Cell("出价方式").ValueAsString,
+                    MediaPackage = o.Cell("出价方式").ValueAsString,
                     dayshowlimit = o.Cell("当前展现目标").ValueAsInt32,
                     dayconvcnt = o.Cell("当前转化目标").ValueAsInt32,
                     smartbidstrategy = o.Cell("智能出价").ValueAsInt32,
@@ -337,7 +341,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             {
                 // Keyword, e-commerce store and effect plans with neither keywords nor negative
                 // keywords are dropped from the result, since they carry nothing to add.
-                return !((o.Subject == ESubject.Keyword || o.Subject == ESubject.Ecommercestore || o.Subject == ESubject.Effect) && o.Keywords.Count == 0 && o.NegaKeywords.Count == 0);
+                return !((o.Subject == ESubject.Keyword || o.Subject == ESubject.Ecommercestore || o.Subject == ESubject.Effect) && o.Keywords.Count() == 0 && o.NegaKeywords.Count() == 0);
             });
         }
 

@@ -10,5 +10,7 @@ public enum EBachAddState
 	Published,
 	LocalErro,
 	PublishedErro,
-	Loading
+	Loading,
+	// The name 013 MFastAdd gives an uploaded row: the same state as Published.
+	Added = Published
 }

@@ -16,7 +16,7 @@ using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
-    public class MFastAdd : Prilarix.ExControl.ExGridLiteItem
+    public partial class MFastAdd : Prilarix.ExControl.ExGridLiteItem
     {
         #region
 
@@ -1067,11 +1067,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // IdeaType is 1 when the material carries Elements and 0 otherwise.
             if (material.Elements != null)
             {
-                idea.IdeaType = 1;
+                idea.ideaType = 1;
             }
             else
             {
-                idea.IdeaType = 0;
+                idea.ideaType = 0;
             }
             idea.Material.MonitorUrl = monitorurl;
             idea.Material.ExposureUrl = exposureurl;

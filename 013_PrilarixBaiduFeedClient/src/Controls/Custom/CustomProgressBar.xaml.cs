@@ -81,6 +81,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Custom
 
 
         /// <summary>
+        /// The form 013 ExportHelper runs its exports and checks in (CustomProgressBar.Run(title,
+        /// text, progress => ...)): hands on to FeedTasks.RunWithProgressDialog, which shows the
+        /// progress popup and runs the work on a pool thread.
+        /// </summary>
+        public static void Run(string aTitle, string aContent, Action<Prilarix.Baidu.Feed.Client.Controls.Progress.CustomProgress> aAction)
+        {
+            FeedTasks.RunWithProgressDialog(aTitle, aContent, aAction);
+        }
+
+        /// <summary>
         /// 设置内容文本
         /// </summary>
         public void SetContent(string aContent)

@@ -1,3 +1,5 @@
+using Prilarix.Control;
+
 namespace Prilarix.Baidu.Feed.Client.Controls.Progress
 {
     /// <summary>
@@ -15,5 +17,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Progress
         internal void FinishReport(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
         internal void ShowComplete(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
         internal void ShowResult(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+        /// <summary>
+        /// The form 013 ExportHelper.Export reports a failed export in (progress, total, successes and
+        /// the message): the counts as ReportProgress shows them, the message in the tip line.
+        /// </summary>
+        internal void ReportProgress(int progress, int allProgress, int succ, string message)
+        {
+            ReportProgress(progress, allProgress, succ);
+            this.BeginInvoke(() => { this.TextBlock_Tip.Text = message; });
+        }
+        internal void ExportReportFinshed(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
     }
 }

@@ -49,7 +49,7 @@ namespace Prilarix.Common
         // The form of the 008 Kuaishou report steps (a step's page tag, handed through select).
         public static int ToInt(this object value, System.Func<int, int> select) => select(value.ToInt());
         public static int ToInt32(object value, int defaultValue = 0) => ToInt(value, defaultValue);
-        public static int? ToNullableInt(object value) => TryLong(value, out var l) && l >= int.MinValue && l <= int.MaxValue ? (int?)l : null;
+        public static int? ToNullableInt(this object value) => TryLong(value, out var l) && l >= int.MinValue && l <= int.MaxValue ? (int?)l : null;
 
         public static long ToLong(object value, long defaultValue = 0) => TryLong(value, out var l) ? l : defaultValue;
         public static long ToInt64(object value, long defaultValue = 0) => ToLong(value, defaultValue);

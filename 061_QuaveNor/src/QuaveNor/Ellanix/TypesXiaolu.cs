@@ -29,7 +29,9 @@ namespace QuaveNor.Ellanix
         AccessToken,
         Logon,
         LogonAccessToken,
-        AesTracking
+        AesTracking,
+        // Named by 013 ExportHelper.FastAddImport; numbered after the largest value.
+        Baidu
     }
 
     /// <summary>

@@ -9,5 +9,11 @@ namespace QuaveNor.Baidu.Feed.Model
         public long? HorizontalCoverId { get; set; }
 
         public string HorizontalCover { get; set; }
+
+        /// <summary>deeplink地址 (013 MFastAdd.CreateIdea: the row's ulink)</summary>
+        public string UlkUrl { get; set; }
+
+        /// <summary>schema跳转地址 (013 MFastAdd.CreateIdea: the row's ulinkscheme)</summary>
+        public string UlkScheme { get; set; }
     }
 }
