@@ -73,6 +73,9 @@ namespace QuaveNor.Model {
     /// Delivery window; StartDate and EndDate may be null, and Schedule holds the time slots.
     /// </summary>
     public class ScheduleType {
+        // The two choices 013 ModuleScheduleSet keys its schedule box with (nameof(ScheduleType.All/Part)).
+        public const string All = nameof(All);
+        public const string Part = nameof(Part);
         public DateTime? StartDate { get; set; }
         public DateTime? EndDate { get; set; }
         public System.Collections.Generic.List<PlanSchedule> Schedule { get; set; }

@@ -34,7 +34,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             MEasyCopyValue item = new MEasyCopyValue();
             // The number box sets only a minimum of 1; Convert.ToInt16 throws OverflowException
             // above 32767.
-            item.Num = Convert.ToInt16(this.JwTextBox_Num.Value);
+            item.Num = System.Convert.ToInt16(this.JwTextBox_Num.Value);
 
             // Plan copies carry no target ids, so Ids keeps its default.
             return this.Result.Success(item);

@@ -27,6 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using StatisticsHelper = global::ClientHelpers.ClientHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -411,7 +412,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // The totals come from a separate command over BPlan.SummaryColumn, with the same
                 // per-account indices and filters as the list. If anything fails, null is returned
                 // and the summary row is left blank.
-                var datas = _statisticsHelper.Summary(JwDataGrid_Plan, command, indexs, BPlan.SummaryColumn, BPlan.DisplaySqlColumn);
+                var datas = _statisticsHelper.CreateSummaryRow(JwDataGrid_Plan, command, indexs, BPlan.SummaryColumn, BPlan.DisplaySqlColumn);
                 return datas;
             }
             catch (Exception e)

@@ -26,6 +26,20 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Progress
             ReportProgress(progress, allProgress, succ);
             this.BeginInvoke(() => { this.TextBlock_Tip.Text = message; });
         }
+        /// <summary>The end of a run as 013 CopyManager reports it: the popup closes as RequrtMessageOk does.</summary>
+        internal void Complete() => RequrtMessageOk();
         internal void ExportReportFinshed(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
+    }
+
+    /// <summary>
+    /// Progress.RunAsync(title, text, popup => ...) as 013 CopyManager runs its copies: hands on to
+    /// ClientHelper.ShowProgress, which shows the popup over the progress and runs the work.
+    /// </summary>
+    internal static class CustomProgressRun
+    {
+        internal static void RunAsync(this Prilarix.Common.Progress progress, string title, string sucessTip, System.Action<CustomProgress> action)
+        {
+            global::ClientHelpers.ClientHelper.ShowProgress(progress, title, sucessTip, action);
+        }
     }
 }
