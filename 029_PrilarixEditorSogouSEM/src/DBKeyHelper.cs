@@ -8,7 +8,7 @@ using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.SogouSEM
 {
-    public class DBKeyHelper
+    public static class DBKeyHelper
     {
         /// <summary>
         /// Index for a given platform and account, built from the current user and org.
@@ -17,7 +17,7 @@ namespace Prilarix.Editor.SogouSEM
         {
             return Sem.GetDBIndex(User.UserId, User.OrgId, plat, accId);
         }
-        public static DBIndex GetTableIndex(long accId)
+        public static DBIndex GetTableIndex(this long accId)
         {
             return Sem.GetDBIndex(User.UserId, User.OrgId, (int)AppConfig.Plat, accId);
         } 

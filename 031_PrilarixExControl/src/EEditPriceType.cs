@@ -62,5 +62,8 @@ namespace Prilarix.ExControl
 		固定增涨 = ChangePrice,
 		不出价 = NotLimit,
 		跟随蒙牛 = 16,
+		// 030 AccountControl's budget edit: a set budget with the current one prefilled, or nothing set.
+		Override = Price,
+		Null = NotLimit,
 	}
 }

@@ -227,6 +227,19 @@ namespace Prilarix.ExControl
 		{
 		}
 		/// <summary>
+		/// The forms 030 KeywordControl calls, with isShow named in the place of canSort; they hand on to
+		/// the forms above (one per argument count, so that no positional call becomes ambiguous).
+		/// </summary>
+		public ExGridDataColumn(SqlColumn column, Boolean canSearch, Boolean isShow, ExGridDataFilter filter) : this(column, canSearch, isShow, filter, null)
+		{
+		}
+		public ExGridDataColumn(SqlColumn column, Boolean canSearch, Boolean isShow, ExGridDataFilter filter, IValueConverter converter) : this(column.Name, column, column.Title, canSearch, isShow, filter, converter, null, null, null, ExTemplateType.Default)
+		{
+		}
+		public ExGridDataColumn(SqlColumn column, String title, Boolean canSearch, Boolean isShow, ExGridDataFilter filter) : this(column.Name, column, title, canSearch, isShow, filter, null, null, null, null, ExTemplateType.Default)
+		{
+		}
+		/// <summary>
 		/// 列构造函数（列标识取自列数据）
 		/// </summary>
 		/// <param name="column">列数据</param>
@@ -242,6 +255,16 @@ namespace Prilarix.ExControl
 		/// <param name="template">自定义模板</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ExGridDataColumn(SqlColumn column, DataTemplate template, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null) : this(column.Name, column, column.Title, template, canSearch, canSort, filter, converter, width, minWidth, maxWidth)
+		{
+		}
+		/// <summary>
+		/// The forms 030 CrownListControl calls, with isCustomize and orderEnabled named in the places of
+		/// canSearch and canSort; they hand on to the form above.
+		/// </summary>
+		public ExGridDataColumn(SqlColumn column, DataTemplate template, Boolean isCustomize, Boolean orderEnabled, ExGridDataFilter filter, IValueConverter converter) : this(column.Name, column, column.Title, template, isCustomize, orderEnabled, filter, converter, null, null, null)
+		{
+		}
+		public ExGridDataColumn(SqlColumn column, DataTemplate template, Boolean isCustomize, Boolean orderEnabled, ExGridDataFilter filter, IValueConverter converter, double? width) : this(column.Name, column, column.Title, template, isCustomize, orderEnabled, filter, converter, width, null, null)
 		{
 		}
 		/// <summary>

@@ -64,6 +64,8 @@ namespace Prilarix.ExControl
 		// 013 AccountControl's text and enum columns (left-aligned plain text) and its name column
 		// (numbered after IMG; the cell factory shows it as its default text cell).
 		Left = Default,
-		ContentTemplate = 12
+		ContentTemplate = 12,
+		// 030 AccountControl's budget column: numbered after ContentTemplate; the cell factory shows it as its default text cell.
+		Money = 13
 	}
 }

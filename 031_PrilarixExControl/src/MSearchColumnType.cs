@@ -43,6 +43,15 @@ namespace Prilarix.ExControl
         }
 
         /// <summary>
+        /// 030 KeywordControl's form, with isUpdate named in the place of aIsShowNull (which its callers
+        /// leave true); a bool? so that the positional calls keep the form above.
+        /// </summary>
+        public MSearchColumnType(Column aColumn, FilterEnum aFilterEnum, List<MEnumFilterItem> aEnumSource, string aColumnTitle, string aUnit, bool? isUpdate)
+            : this(aColumn, aFilterEnum, aEnumSource, aColumnTitle, aUnit, isUpdate ?? true)
+        {
+        }
+
+        /// <summary>
         /// 039 IdeaControl's form: the title under the name moreTips.
         /// </summary>
         public MSearchColumnType(SqlColumn aColumn, FilterEnum aFilterEnum, string moreTips)

@@ -56,7 +56,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         PlanIds.Add(Convert.ToInt64(reader[0]));
                         Names.Add(new KeyValueItem()
                         {
-                            Key = Convert.ToInt64(reader[0]),
+                            Key = Convert.ToInt64(reader[0]).ToString(),
                             Value = Convert.ToString(reader[1])
                         });
                     }

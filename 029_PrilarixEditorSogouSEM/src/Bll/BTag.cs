@@ -549,6 +549,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// The repeat tag of a name under the name the import callers use (the same as GetRepeat).
         /// </summary>
         public static long vocwmQHl0I(string e) => GetRepeat(e);
+        public static long te21(string e) => GetRepeat(e);
     
         /// <summary>
         /// The repeat tag of a plan, group or keyword name under the names its callers use (the

@@ -22,6 +22,9 @@ namespace Prilarix.Editor.SogouSEM.Common
 		Tobereviewed = 1000,
 		// BCrownStyleEditor.GetEditorInsertParameter: a fresh editor row, marked as the other inserts mark it (Tobereviewed).
 		[AttachBinderData("待审核")]
-		LivingMark = Tobereviewed
+		LivingMark = Tobereviewed,
+		// 030 CrownCommonKeyItem: a deleted creative, numbered after Tobereviewed (a choice).
+		[AttachBinderData("已删除")]
+		Deleted = 1001
 	}
 }

@@ -43,6 +43,10 @@ namespace Prilarix.Editor.SogouSEM.Model
 		转化 = Convert,
 		皇冠下的个性化推广样式 = CrownStyle,
 		皇冠下的榜单 = CrownList,
-		皇冠下的通用关键词推广 = CrownCommonKey
+		皇冠下的通用关键词推广 = CrownCommonKey,
+		// 030 AccountControl's column list names: numbered after CrownCommonKey (a choice).
+		SogouAccount_AccountNmae = 11,
+		SogouAccount_AccountDesc = 12,
+		SogouAccount_Budget = 13
 	}
 }

@@ -15,6 +15,9 @@ namespace Prilarix.Editor.SogouSEM.Model
 		Delete,
 		// 030 ModuleIPExclude: 添加 adds to the list, 覆盖 replaces it.
 		添加 = Add,
-		覆盖 = Replace
+		覆盖 = Replace,
+		// 030 AccountControl's IP exclusion: Cover replaces the list, Override adds to it.
+		Cover = Replace,
+		Override = Add
 	}
 }

@@ -25,6 +25,7 @@ using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
 using QuaveNor.Ellanix.V4;
 using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
+using AccountEdit = QuaveNor.Model.AccountEdit;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {

@@ -72,7 +72,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         /// The account id comes from the database index, not from a row column.
         /// </summary>
         public long accountid => base.DBIndex.ID;
-        public string accountname => base[Account.AccountName]?.ToString() ?? "/";
+        public string accountname => base[Prilarix.Data.V3.Sem.Account.AccountName].Value?.ToString() ?? "/";
         public long planid => ((object)base[PlanList.PlanId]).ToLong(0);
         public string planname => base[PlanEditor.PlanName].ToString() ?? "/";
         public int tag => (int)base[CrownCommonKeyEditor.Tag];
@@ -94,7 +94,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             get
             {
                 // A missing status shows "/" and is never converted to a number.
-                object status = base[CrownCommonKeyEditor.Status] ?? null;
+                object status = base[CrownCommonKeyEditor.Status].Value;
                 if (status == null)
                     return "/";
 
@@ -192,7 +192,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             get
             {
-                if (base[CrownCommonKeyEditor.PicOnlineUrl] == null)
+                if (base[CrownCommonKeyEditor.PicOnlineUrl].Value == null)
                     return "/";
                 else
                 {

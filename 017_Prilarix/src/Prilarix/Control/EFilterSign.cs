@@ -178,14 +178,15 @@ public enum EFilterSign
 	GreatThanOrEqua = GreaterEqual,
 	[AttachBinderData("包含")]
 	Contains = Contain,
-	// 030 tab screens' names for the members above (text include/exclude as Contain/NotContain, in/not in
+	// 030 tab screens' names for the members above; Include, Exclude and LessMore stand in the same
+	// switches as Contain, NotContain and BetweenAnd there, so they take numbers of their own (a choice) (text include/exclude as Contain/NotContain, in/not in
 	// a list as 包含在/不包含在, a range as BetweenAnd).
 	[AttachBinderData("不等于")]
 	Inequal = UnEqual,
 	[AttachBinderData("不等于")]
 	NotEquals = UnEqual,
 	[AttachBinderData("包含")]
-	Include = Contain,
+	Include = 152,
 	[AttachBinderData("包含")]
 	NoCaseInclude = Contain,
 	[AttachBinderData("包含")]
@@ -195,7 +196,7 @@ public enum EFilterSign
 	[AttachBinderData("不包含")]
 	NotNoCaseInclude = NotContain,
 	[AttachBinderData("不包含")]
-	Exclude = NotContain,
+	Exclude = 154,
 	[AttachBinderData("不包含")]
 	not_include = NotContain,
 	[AttachBinderData("大于等于")]
@@ -209,7 +210,7 @@ public enum EFilterSign
 	[AttachBinderData("大于")]
 	NotLessEqual = Greater,
 	[AttachBinderData("区间范围")]
-	LessMore = BetweenAnd,
+	LessMore = 153,
 	[AttachBinderData("区间范围")]
 	IsBetween = BetweenAnd,
 	[AttachBinderData("匹配")]
@@ -233,5 +234,10 @@ public enum EFilterSign
 	[AttachBinderData("不为空")]
 	非空 = NotNull,
 	[AttachBinderData("不为空")]
-	IsNotEmpty = NotNull
+	IsNotEmpty = NotNull,
+	// 030 AccountControl's true/false filter on a bool column: numbered after the largest (a choice).
+	[AttachBinderData("是")]
+	True = 155,
+	[AttachBinderData("否")]
+	False = 156
 }

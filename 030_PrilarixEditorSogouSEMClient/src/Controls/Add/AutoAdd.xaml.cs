@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 using Prilarix.Common.Extensions;
 using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
+using EResultState = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

@@ -112,6 +112,18 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
             }));
         }
 
+        /// <summary>The export form: the third count (rows written) is shown by the result.</summary>
+        public void ReportProgress(int progress, int allProgress, int doneCount)
+        {
+            ReportProgress(progress, allProgress);
+        }
+
+        /// <summary>An export's end: the rows written, the rows not written and the file, which the detail link opens.</summary>
+        public void ShowExportResult(int successCount, int failCount, string fileName, string title, string clicker)
+        {
+            ShowResult(successCount, failCount, fileName, clicker, true, string.Empty, title, true);
+        }
+
         /// <summary>Ends the work and closes the popup (the callers also name it Complete, Completed and Ok).</summary>
         public void Close()
         {

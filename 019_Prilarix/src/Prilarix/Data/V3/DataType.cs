@@ -97,5 +97,7 @@ namespace Prilarix.Data.V3
         System_UInt32 = UInt32,
         // 039 IdeaControl's export compares a column type with DBDOUBLE: the double, as DBDouble above.
         DBDOUBLE = Double,
+        // 030 AccountControl's true/false filter: the boolean, as BOOL above.
+        Bool = Boolean,
     }
 }
