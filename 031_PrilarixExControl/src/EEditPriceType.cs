@@ -68,5 +68,8 @@ namespace Prilarix.ExControl
 		成本百分比增减 = Proportion,
 		值增减 = ChangePrice,
 		等差 = GradientDecline,
+		// 030 AccountControl's budget edit: a set budget with the current one prefilled, or nothing set.
+		Override = Price,
+		Null = NotLimit,
 	}
 }

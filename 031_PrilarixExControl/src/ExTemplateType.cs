@@ -69,6 +69,8 @@ namespace Prilarix.ExControl
 		Left = Default,
 		ContentTemplate = 12,
 		// 039 PlanControl's plan name column (a name the user clicks): numbered after ContentTemplate; the cell factory shows it as its default text cell.
-		Button = 13
+		Button = 13,
+		// 030 AccountControl's budget column: numbered after Button; the cell factory shows it as its default text cell.
+		Money = 14
 	}
 }
