@@ -79,7 +79,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// 初始化转化类型变换
         /// </summary>
         /// <param name="item"></param>
-        private void _JwComboBox_Account_Selected(Control.JwComboBoxItem item)
+        private void _JwComboBox_Account_Selected(Prilarix.Control.JwComboBoxItem item)
         {
             try
             {

@@ -104,5 +104,16 @@ namespace Prilarix.HuiChuan.Client.Controls
         // The component grid items and screens of this namespace call EnumExtensions.GetAttachBinderData(x), which
         // finds this class first: hand on to the library's lookup.
         public static string GetAttachBinderData(Enum data) => Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(data);
+
+        /// <summary>
+        /// 按名称解析枚举 (ColumnConfig maps a material type to the column of the same name): on success
+        /// sets value and returns true, else leaves value as it was.
+        /// </summary>
+        public static bool TryParseEnum<T>(string name, ref T value) where T : struct
+        {
+            if (!Enum.TryParse(name, out T parsed)) return false;
+            value = parsed;
+            return true;
+        }
     }
 }

@@ -5,6 +5,7 @@ using Prilarix.SDKV3.Ellanix;
 using Newtonsoft.Json;
 using System.Windows;
 using System.Windows.Controls;
+using Prilarix.HuiChuan.Model;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

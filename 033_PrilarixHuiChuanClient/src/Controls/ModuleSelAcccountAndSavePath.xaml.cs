@@ -18,6 +18,7 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using System.Collections.Generic;
 using Prilarix.Data.V3.Ellanix;
+using Prilarix.LanmeNia.Client.Controls;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using static Prilarix.Common.Extensions.EnumExtensions;
+using Prilarix.Common;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

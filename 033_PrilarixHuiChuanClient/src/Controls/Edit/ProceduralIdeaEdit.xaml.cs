@@ -23,6 +23,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using QuaveNor.Ellanix.V4;
 using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
+using Prilarix.LanmeNia.Client.Controls.Modules;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {

@@ -95,12 +95,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         /// <summary>
         /// 推广单元状态
         /// </summary>
-        private List<Control.JwComboBoxItem> GetStatusSource()
+        private List<Prilarix.Control.JwComboBoxItem> GetStatusSource()
         {
-            var list = new List<Control.JwComboBoxItem>();
+            var list = new List<Prilarix.Control.JwComboBoxItem>();
             foreach (HuiChuan.Common.EPause item in Enum.GetValues(typeof(HuiChuan.Common.EPause)))
             {
-                var model = new Control.JwComboBoxItem
+                var model = new Prilarix.Control.JwComboBoxItem
                 {
                     Content = item.GetAttachBinderData(),
                     Key = ((int)item).ToString()
@@ -112,14 +112,14 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         /// <summary>
         /// 匹配方式
         /// </summary>
-        private List<Control.JwComboBoxItem> GetMatchTypeSource()
+        private List<Prilarix.Control.JwComboBoxItem> GetMatchTypeSource()
         {
-            var list = new List<Control.JwComboBoxItem>();
+            var list = new List<Prilarix.Control.JwComboBoxItem>();
             // One item per enum value, keyed by its integer value, so the selected key maps
             // straight to MatchType.
             foreach (HuiChuan.Common.EKeywordmatchType item in Enum.GetValues(typeof(HuiChuan.Common.EKeywordmatchType)))
             {
-                var model = new Control.JwComboBoxItem
+                var model = new Prilarix.Control.JwComboBoxItem
                 {
                     Content = item.GetAttachBinderData(),
                     Key = ((int)item).ToString()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Prilarix.HuiChuan.Client.Controls;
 
 namespace Prilarix.LanmeNia.Client.Controls.Edit
 {
