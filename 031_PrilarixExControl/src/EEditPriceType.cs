@@ -62,5 +62,7 @@ namespace Prilarix.ExControl
 		固定增涨 = ChangePrice,
 		不出价 = NotLimit,
 		跟随蒙牛 = 16,
+		// 065 GroupCreateControl's budget edit: a total budget (numbered after the last member).
+		Total = 17,
 	}
 }

@@ -1,4 +1,6 @@
 using System;
+using QuaveNor.Toutiao;
+using AccountCache = ClientData.ItemQuery;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows;
@@ -149,7 +151,7 @@ namespace Prilarix.TouTiao.Client.Controls
             var accResult = this.JwSelectBox_Account.GetValue();
             // If accounts fail to read and none are selected, the user gets the select-account
             // message; otherwise the box's own failure messages are passed on.
-            if (accResult.State != Models.EResultState.Success)
+            if (accResult.State != Models.ResultState.Success)
             {
                 if (accResult.Data == null || accResult.Data.Count == 0)
                 {
@@ -183,7 +185,7 @@ namespace Prilarix.TouTiao.Client.Controls
             this.UpdateBid_Budget._MinPrice = 300;
             this.UpdateBid_Budget._MaxPrice = 9.99999999e+6;
             var bidResult = this.UpdateBid_Budget.GetValue();
-            if (bidResult.State != Models.EResultState.Success)
+            if (bidResult.State != Models.ResultState.Success)
             {
                 return Models.Result.Fail(bidResult.Fails);
             }
@@ -251,8 +253,8 @@ namespace Prilarix.TouTiao.Client.Controls
                             GroupName = value,
                             Budget = budget,
                             BudgetMode = budgetModeType,
-                            Pause = optStatus,
-                            LandingType = landingType,
+                            Pause = (QuaveNor.EOptStatus)optStatus,
+                            LandingType = (QuaveNor.ELandingType)landingType,
                             MarketingPurpose = marketingPurpose,
                             CampaignType = campaignType
                         });
@@ -294,8 +296,8 @@ namespace Prilarix.TouTiao.Client.Controls
                             GroupName = value,
                             Budget = budget,
                             BudgetMode = budgetModeType,
-                            Pause = optStatus,
-                            LandingType = landingType,
+                            Pause = (QuaveNor.EOptStatus)optStatus,
+                            LandingType = (QuaveNor.ELandingType)landingType,
                             MarketingPurpose = marketingPurpose,
                             CampaignType = campaignType
                         });

@@ -36,6 +36,11 @@ namespace QuaveNor.Toutiao {
         [Prilarix.Common.AttachBinderData("日预算")]
          DAILY_BUDGET = BUDGET_MODE_DAY,
         [Prilarix.Common.AttachBinderData("总预算")]
-         BUDGET_TOTAL = BUDGET_MODE_TOTAL
+         BUDGET_TOTAL = BUDGET_MODE_TOTAL,
+         // The names 065 GroupCreateControl uses: a campaign's daily budget and its total budget (RULINGS 4: aliases).
+        [Prilarix.Common.AttachBinderData("日预算")]
+         Campaign = BUDGET_MODE_DAY,
+        [Prilarix.Common.AttachBinderData("总预算")]
+         Total = BUDGET_MODE_TOTAL
      }
 }

@@ -141,6 +141,49 @@ namespace Prilarix.TouTiao.Client.Controls.Models
             this.Data = data;
             return this;
         }
+
+        /// <summary>
+        /// A failure made without naming the data type (Models.Result.Fail) becomes this result.
+        /// </summary>
+        public static implicit operator Result<T>(ResultFailed failed)
+        {
+            return new Result<T>().Fail(failed.Fails);
+        }
+    }
+
+    /// <summary>
+    /// The results the screens answer without naming the data type (Models.Result.Fail,
+    /// Models.Result.Success): each converts to the Result&lt;T&gt; the caller returns.
+    /// </summary>
+    public static class Result
+    {
+        public static ResultFailed Fail(string message)
+        {
+            return new ResultFailed(new ResultFail(0, message));
+        }
+
+        public static ResultFailed Fail(params ResultFail[] fails)
+        {
+            return new ResultFailed(fails);
+        }
+
+        public static Result<T> Success<T>(T data)
+        {
+            return new Result<T>().Success(data);
+        }
+    }
+
+    /// <summary>
+    /// The failures of a Models.Result.Fail call, until they become the caller's Result&lt;T&gt;.
+    /// </summary>
+    public class ResultFailed
+    {
+        public ResultFailed(params ResultFail[] fails)
+        {
+            this.Fails = fails;
+        }
+
+        public ResultFail[] Fails { get; private set; }
     }
 
     public class ResultFail

@@ -296,6 +296,9 @@ namespace Prilarix.Control {
 		None = 10,
 		ButtonWithContent = 11,
 		SearchButton = 12,
+		// 065 GroupCreateControl: the same account field and picker dialog as 039's (RULINGS 4: aliases).
+		Common = OnlyItems,
+		TwoTagStyle = InputAndItems,
 	}
 
 	public enum JwTabControlSizeTag {
