@@ -145,7 +145,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // The stored schedule is JSON and is read back as a list of PlanSchedule.
                     schedule = MyJson.Deserialize<List<PlanSchedule>>((string)reader[Plan.Schedule]);
                 }
-                ModuleExSchedule mes = new ModuleExSchedule()
+                ModuleScheduleSelect mes = new ModuleScheduleSelect()
                 {
                     MaxHeight = 700
                 };
@@ -172,7 +172,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         private IResult ExSchedule_ClickSubmit(UserControlPopup.ButtonType a, object b)
         {
-            ModuleExSchedule cyx = (ModuleExSchedule)b;
+            ModuleScheduleSelect cyx = (ModuleScheduleSelect)b;
             var mpara = cyx.Result.Data;
             IResult r = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
             {

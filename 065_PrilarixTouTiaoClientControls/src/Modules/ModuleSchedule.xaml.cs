@@ -89,7 +89,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Error("ExModuleSchedule-GetValue异常:", ex);
+                Prilarix.TouTiao.Log.Error("ExModuleSchedule-GetValue异常:", ex);
                 return Result.Fail("模块为空");
             }
         }

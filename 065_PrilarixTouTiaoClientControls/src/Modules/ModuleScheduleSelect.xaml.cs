@@ -89,7 +89,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 return Result.Success(EmptyData);
             }
             var dataResult = ModuleSchedule.GetValue();
-            if (dataResult.State != Result.Enums.ResultType.Success)
+            if (dataResult.State != ResultState.Success)
             {
                 // Only the first failure message is passed on; a failure with no messages falls
                 // back to a generic text.
