@@ -7,6 +7,12 @@ namespace Prilarix.TouTiao.Client.Controls
     /// </summary>
     public static class EnumExtensions
     {
+        // The form PlanItem calls (EnumExtensions.GetAttachBinderData(value)): the member's display text.
+        public static string GetAttachBinderData(Enum data)
+        {
+            return Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(data);
+        }
+
         /// <summary>
         /// Returns an empty string for any value without a case, so new enum members show a blank
         /// label until added here.

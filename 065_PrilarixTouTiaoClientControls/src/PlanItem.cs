@@ -1,4 +1,5 @@
 using System;
+using Global = Prilarix.TouTiao.PubGlobal;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -24,6 +25,12 @@ namespace Prilarix.TouTiao.Client.Controls
     /// </summary>
     public class PlanItem : ExGridDataItem
     {
+        // The TouTiao tables the row reads (using static Prilarix.Data.V3.TouTiao), which the API classes
+        // and the Account namespace of the same names hide here.
+        private static Prilarix.Data.V3.Toutiao.Plan Plan => Prilarix.Data.V3.TouTiao.Plan;
+        private static Prilarix.Data.V3.Toutiao.Group Group => Prilarix.Data.V3.TouTiao.Group;
+        private static Prilarix.Data.V3.Toutiao.Account Account => Prilarix.Data.V3.TouTiao.Account;
+
         public override string GetKey()
         {
             // Joins account and plan ids with an underscore, so account 123 with plan 456 gives
@@ -817,7 +824,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 object value = this[Plan.InventoryType];
                 // The catalog check comes before the type check, so a catalog of "0" shows 不限
                 // whatever the type list holds.
-                if(this[Plan.InventoryCatalog]?.ToString()=="0")
+                if(this[Plan.InventoryCatalog].ToString()=="0")
                 {
                     return "不限";
                 }

@@ -106,5 +106,22 @@ namespace QuaveNor
             desc = "全部时段";
             return 2;
         }
+
+        /// <summary>
+        /// 头条计划投放时段: the stored schedule (a JSON list of PlanTtSchedule) described as
+        /// GetScheduleTypeDesc does; false when none is stored or it cannot be read.
+        /// </summary>
+        public static bool GetScheduleTouTiaoType(object value, out string desc)
+        {
+            desc = null;
+            var schedules = MyJson.Deserialize<System.Collections.Generic.List<Model.PlanTtSchedule>>(value, null);
+            if (schedules == null)
+            {
+                return false;
+            }
+            bool allHours = System.Linq.Enumerable.All(schedules, day => day.Hour == null || System.Linq.Enumerable.All(day.Hour, hour => hour == 1));
+            GetScheduleTypeDesc(allHours ? "2" : "1", out desc);
+            return true;
+        }
     }
 }

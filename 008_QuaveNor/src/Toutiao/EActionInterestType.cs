@@ -10,5 +10,7 @@ namespace QuaveNor.Toutiao
         UNLIMITED,
         CUSTOM,
         RECOMMEND,
+        // 065 PlanItem's default (RULINGS 4: after the largest).
+        RECOMMENDATION_FOR_DISINTEREST,
     }
 }

@@ -41,6 +41,9 @@ namespace QuaveNor.Toutiao {
         [Prilarix.Common.AttachBinderData("日预算")]
          Campaign = BUDGET_MODE_DAY,
         [Prilarix.Common.AttachBinderData("总预算")]
-         Total = BUDGET_MODE_TOTAL
+         Total = BUDGET_MODE_TOTAL,
+         // 065 PlanItem's name for the daily budget (RULINGS 4: alias).
+        [Prilarix.Common.AttachBinderData("日预算")]
+         DAY_BUDGET = BUDGET_MODE_DAY
      }
 }

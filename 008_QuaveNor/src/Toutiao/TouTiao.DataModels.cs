@@ -471,7 +471,9 @@ namespace QuaveNor.Toutiao
 		// 065 TtBatchAddEditor names it (RULINGS 4: after the largest).
 		GoodsPromotion = 7,
 		// 065 ModuleBudget names it (RULINGS 4: after the largest).
-		SihuiDaqiao = 8
+		SihuiDaqiao = 8,
+		// 065 PlanItem's default (RULINGS 4: after the largest).
+		ProductSales = 9
 	}
 
 	public enum EMaterialSource
