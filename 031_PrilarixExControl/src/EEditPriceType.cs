@@ -71,5 +71,7 @@ namespace Prilarix.ExControl
 		// 030 AccountControl's budget edit: a set budget with the current one prefilled, or nothing set.
 		Override = Price,
 		Null = NotLimit,
+		// 065 GroupCreateControl's budget edit: a total budget (numbered after the last member).
+		Total = 17,
 	}
 }

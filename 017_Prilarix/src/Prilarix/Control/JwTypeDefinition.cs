@@ -304,6 +304,9 @@ namespace Prilarix.Control {
 		// 036 ModuleBusinessInterest's and ModuleFans's tag picker dialogs (search and items).
 		AllSelecton = InputAndItems,
 		ImageWithTextStyle1 = InputAndItems,
+		// 065 GroupCreateControl: the same account field and picker dialog as 039's (RULINGS 4: aliases).
+		Common = OnlyItems,
+		TwoTagStyle = InputAndItems,
 	}
 
 	public enum JwTabControlSizeTag {
