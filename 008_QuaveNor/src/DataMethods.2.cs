@@ -227,7 +227,7 @@ namespace QuaveNor
             {
                 msg_add.Add(BuildOcpcReportParameters(info));
             }
-            return SEM.Plan.Insert(dbindex(auth), msg_add.ToArray()).ExecuteNonQuery();
+            return SEM.OcpcReport.Insert(dbindex(auth), msg_add.ToArray()).ExecuteNonQuery();
         }
         /// <summary>
         /// 数据入库
