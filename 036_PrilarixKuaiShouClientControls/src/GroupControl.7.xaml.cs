@@ -160,7 +160,8 @@ namespace Prilarix.KuaiShou.Client.Controls
             return FilterHelper.GetBudgetWhere(column, KuaiShou.Group.DayBudgetSchedule, filter);
         }
 
-        // The schedule filter: value 1 = every hour (no schedule), 2 = a schedule is set; both = no filter.
+        // The schedule filter (EnumFilterManager.ScheduleTimeType): 1 = a schedule is set, 2 = all hours
+        // (no schedule, an empty column); both values = no filter.
         private WhereBuilder FilterValueSchedul(SqlColumn column, MSearchFilter filter)
         {
             var where = new WhereBuilder();
@@ -169,12 +170,22 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 return where;
             }
-            bool isSet = MyConvert.ToInt(values[0], 0) == 2;
+            bool isSet = MyConvert.ToInt(values[0], 0) == 1;
             if (filter.FilterItem.FilterSign == EFilterSign.NotEqual)
             {
                 isSet = !isSet;
             }
-            where.And(isSet ? column.Column != new Value((object)null) : column.Column == new Value((object)null));
+            if (isSet)
+            {
+                where.And(column.Column != new Value((object)null));
+                where.And(column.Column != new Value(string.Empty));
+            }
+            else
+            {
+                var unset = (WhereBuilder)(column.Column == new Value((object)null));
+                unset.Or(column.Column == new Value(string.Empty));
+                where.And(unset);
+            }
             return where;
         }
 

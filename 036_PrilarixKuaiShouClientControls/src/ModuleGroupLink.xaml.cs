@@ -1,6 +1,7 @@
 using Prilarix.Common;
+// LogError: 013's extension. The view's landing page editors are 013's AddItemCustom, whose results
+// (dicData) carry 013's states; the landing page popups' results carry this client's (EResultState).
 using Prilarix.Baidu.Feed.Client;
-// The landing page editors of the view are 013's AddItemCustom: their results and states are 013's.
 using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 using QuaveNor.Feed.Kuaishou;
 using System;
