@@ -33,6 +33,18 @@ namespace Prilarix.Control
             set { this.SetValue(JwTextBoxNumberInteger.LargeStepSizeProperty, value); }
         }
 
+        /// <summary>
+        /// The caption and the least value as 013 ModuleCopyNumPlan's view sets them (Title="复制数量：",
+        /// Min="1"): Min hands on to MinValue.
+        /// </summary>
+        public string Title { get; set; }
+
+        public long Min
+        {
+            get { return MinValue; }
+            set { MinValue = value; }
+        }
+
         #region vbc-constructor
 
         static JwTextBoxNumberInteger()
