@@ -90,38 +90,38 @@ namespace Prilarix.KuaiShou.Client.Controls
         private void InitEvent()
         {
             Button_Add.Click += this.Button_Add_OnClick;
-            b5UhRrTngC.Click += this.PauseGroups_Click;
-            LY8hftMq2q.Click += this.PauseGroups_Click;
-            kNRh4Ib9BK.Click += this.EditGroup_Click;
-            emXhdMG908.Click += this.setRegions;
-            OUwh58Pp7t.Click += this.ForEverySpend;
-            zUvhJYuVnZ.Click += this.CopyGroups_Click;
-            OC5hjhFlrR.Click += this.CopyGroups_Click;
-            lJUh1vo3xs.Click += this.BatchRename_Click;
-            kZOhcmiwyf.Click += this.setAge;
+            b5UhRrTngC.Click += this.m_ButtonPause_Click;
+            LY8hftMq2q.Click += this.Button_UnitEnable_Click;
+            kNRh4Ib9BK.Click += this.m_ButtonPublish_Click;
+            emXhdMG908.Click += this.m_ButtonBroaden_Click;
+            OUwh58Pp7t.Click += this.m_ButtonRestore_Click;
+            zUvhJYuVnZ.Click += this.m_ButtonCopy_Click;
+            OC5hjhFlrR.Click += this.m_ButtonCopyManyAccount_Click;
+            lJUh1vo3xs.Click += this.m_ButtonKeyValue_Click;
+            kZOhcmiwyf.Click += this.m_EditCoreWordBag_Click;
             Button_UnitEndTime.Click += this.setEndTime;
             Button_UnitSchedule.Click += this.setSchedule;
             Button_UnitBudget.Click += this.ChangeBudget_Click;
             Button_UnitStatus.Click += this.PauseGroups_Click;
             Button_UnitDelete.Click += this.DeleteGroups_Click;
             Button_Export.Click += this.Button_Export_Click;
-            Button_EasyCopy.Click += this.CopyGroups_Click;
-            GTqhouOgWJ.Click += this.JwButtonImage_OpenSearch_Click;
+            Button_EasyCopy.Click += this.Button_CopyPlan_Click;
+            GTqhouOgWJ.Click += this.Button_SearchGroup_Click;
             JwDataGrid_Group.ColumnHeaderChanged += this.JwDataGrid_Plan_ColumnHeaderChanged;
-            JwDataGrid_Group.GetSearchIndex = DataGrid_Group_DataLoading;
-            JwDataGrid_Group.LoadData = DataGrid_Group_DataLoadingBottom;
+            JwDataGrid_Group.GetSearchIndex = OnGetSearchIndex;
+            JwDataGrid_Group.LoadData = LoadData;
             JwDataGrid_Group.SearchWatermark = "请输入关键词/多关键词中间用“，”分割";
             JwDataGrid_Group.SearchUnique = "组" + 302.ToString();
-            JwDataGrid_Group.TrackingFilterEvent += this.JwDataGridTemplateColumn_GotFocus;
-            JwDataGrid_Group.TrackingSortChangedEvent += this.ColumnSort_Track;
-            JwDataGrid_Group.TrackingTextSearchEvent += this.ColumnSetting_Track;
+            JwDataGrid_Group.TrackingFilterEvent += this.m_TrackingFilterEvent;
+            JwDataGrid_Group.TrackingSortChangedEvent += this.m_TrackingSortChangedEvent;
+            JwDataGrid_Group.TrackingTextSearchEvent += this.JwDataGrid_CcJw_TrackingTextSearchEvent;
 
             JwComboBoxSearch_AdvSearch.SelectedValuePath = "ModelType";
             JwComboBoxSearch_AdvSearch.DisplayMemberPath = "Name";
-            JwComboBoxSearch_AdvSearch.ItemBorderMouseDown += this.Border_MouseLeftButtonUp;
-            JwComboBoxSearch_AdvSearch.ButtonAddClick += this.JwButtonImage_OpenSearch_Click;
-            JwComboBoxSearch_AdvSearch.ButtonDeleteClick += this.JwButtonImage_TopSearchDelete_Click;
-            JwComboBoxSearch_AdvSearch.ButtonEditClick += this.JwButtonImage_TopSearch_Click;
+            JwComboBoxSearch_AdvSearch.ItemBorderMouseDown += this.JwComboBoxSearch_AdvSearch_ItemBorderMouseDown;
+            JwComboBoxSearch_AdvSearch.ButtonAddClick += this.JwComboBoxSearch_AdvSearch_ButtonAddClick;
+            JwComboBoxSearch_AdvSearch.ButtonDeleteClick += this.JwComboBoxSearch_AdvSearch_ButtonDeleteClick;
+            JwComboBoxSearch_AdvSearch.ButtonEditClick += this.JwComboBoxSearch_AdvSearch_ButtonEditClick;
             InitControl();
         }
 
@@ -547,7 +547,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 control.Width = 900;
                 control.MaxHeight = 700;
                 control.SetAccountItems(accounts);
-                control.ClickSubmit += this.CreateGroup;
+                control.ClickSubmit += this.GroupCreateControl_ClickSubmit;
                 // The grid is refreshed only when the dialog reports success.
                 if (ShellWindow.PopupShowDialog(title, control, System.Windows.Window.GetWindow(this)))
                     this.RefreshData();
