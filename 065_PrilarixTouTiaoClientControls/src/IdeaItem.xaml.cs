@@ -36,7 +36,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Account.AccountName];
+                var v = this[Data.V3.TouTiao.Account.AccountName].Value;
                 return v == null ? "" : v.ToString();
             }
         }
@@ -51,15 +51,15 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.IdeaList.PlanId];
-                return v == null ? 0 : Common.MyConvert.ToLong(v);
+                var v = this[Data.V3.TouTiao.IdeaList.PlanId].Value;
+                return v == null ? 0 : Prilarix.Common.MyConvert.ToLong(v);
             }
         }
         public string planname
         {
             get
             {
-                var v = this[Data.V3.TouTiao.PlanList.PlanName];
+                var v = this[Data.V3.TouTiao.PlanList.PlanName].Value;
                 return v == null ? "" : v.ToString();
             }
         }
@@ -70,11 +70,11 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.Status];
+                var v = this[Data.V3.TouTiao.Idea.Status].Value;
                 // The raw value is converted to int and cast to EIdeaStatus, then shown through
                 // GetAttachBinderData. A code with no matching enum member still casts without
                 // error, and the shown text then depends on that extension.
-                return v == null ? "" : ((QuaveNor.Toutiao.EIdeaStatus)Common.MyConvert.ToInt(v)).GetAttachBinderData();
+                return v == null ? "" : ((QuaveNor.Toutiao.EIdeaStatus)Prilarix.Common.MyConvert.ToInt(v)).GetAttachBinderData();
             }
         }
         //推广组
@@ -82,15 +82,15 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Group.GroupId];
-                return v == null ? 0 : Common.MyConvert.ToLong(v);
+                var v = this[Data.V3.TouTiao.Group.GroupId].Value;
+                return v == null ? 0 : Prilarix.Common.MyConvert.ToLong(v);
             }
         }
         public string groupname
         {
             get
             {
-                var v = this[Data.V3.TouTiao.GroupList.GroupName];
+                var v = this[Data.V3.TouTiao.GroupList.GroupName].Value;
                 return v == null ? "" : v.ToString();
             }
         }
@@ -101,14 +101,14 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The creative id is the first element of the row's Key, converted to long. GetKey
                 // depends on it, so the key must be set before the row is keyed.
-                return Common.MyConvert.ToLong(Key[0]);
+                return Prilarix.Common.MyConvert.ToLong(Key[0]);
             }
         }
         public string title
         {
             get
             {
-                var v = this[Data.V3.TouTiao.IdeaList.Title];
+                var v = this[Data.V3.TouTiao.IdeaList.Title].Value;
                 return v == null ? "" : v.ToString();
             }
         }
@@ -119,10 +119,10 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.Pause];
+                var v = this[Data.V3.TouTiao.Idea.Pause].Value;
                 // A pause value of 0 shows as blank, so only a non-zero operate status gets a
                 // label. A missing value is also blank.
-                return v == null ? "" : Common.MyConvert.ToInt(v) == 0 ? "" : ((QuaveNor.Toutiao.EIdeaOperateStatus)Common.MyConvert.ToInt(v)).GetAttachBinderData();
+                return v == null ? "" : Prilarix.Common.MyConvert.ToInt(v) == 0 ? "" : ((QuaveNor.Toutiao.EIdeaOperateStatus)Prilarix.Common.MyConvert.ToInt(v)).GetAttachBinderData();
             }
         }
         /// <summary>
@@ -134,15 +134,15 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.Pause];
-                return Common.MyConvert.ToInt(v);
+                var v = this[Data.V3.TouTiao.Idea.Pause].Value;
+                return Prilarix.Common.MyConvert.ToInt(v);
             }
         }
         public string creativewordids
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.CreativeWordIds];
+                var v = this[Data.V3.TouTiao.Idea.CreativeWordIds].Value;
                 // The value is a serialized list. The literal "[]" means an empty list and shows
                 // blank; any other non-null text shows the "有" marker. A list written with spaces,
                 // such as "[ ]", would count as non-empty.
@@ -154,17 +154,17 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.ImageMode];
+                var v = this[Data.V3.TouTiao.Idea.ImageMode].Value;
                 // The image mode code is cast to EMaterialType1 and shown through its attached
                 // text, in the same way as status.
-                return v == null ? "" : ((QuaveNor.Toutiao.EMaterialType1)Common.MyConvert.ToInt(v)).GetAttachBinderData();
+                return v == null ? "" : ((QuaveNor.Toutiao.EMaterialType1)Prilarix.Common.MyConvert.ToInt(v)).GetAttachBinderData();
             }
         }
         public string imageids
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.ImageIds];
+                var v = this[Data.V3.TouTiao.Idea.ImageIds].Value;
                 // This uses the same empty-list rule as creativewordids: "[]" shows blank, and
                 // anything else non-null shows the marker.
                 return v == null ? "" : (v.ToString() == "[]" ? "" : "有");
@@ -174,7 +174,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.ImageId];
+                var v = this[Data.V3.TouTiao.Idea.ImageId].Value;
                 // Any non-null value shows the marker, even an empty string, because only null is
                 // checked here.
                 return v == null ? "" : "有";
@@ -185,10 +185,10 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.Videoid];
+                var v = this[Data.V3.TouTiao.Idea.Videoid].Value;
                 // A video id of 0 counts as no video and shows blank, so only a non-zero id shows
                 // the marker.
-                return v == null ? "" : (Common.MyConvert.ToInt(v) == 0 ? "" : "有");
+                return v == null ? "" : (Prilarix.Common.MyConvert.ToInt(v) == 0 ? "" : "有");
             }
         }
 
@@ -196,7 +196,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.Idea.ThirdPartyId];
+                var v = this[Data.V3.TouTiao.Idea.ThirdPartyId].Value;
                 // The third-party id is shown as stored, with no conversion.
                 return v == null ? "" : v.ToString();
             }
@@ -300,7 +300,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var v = this[Data.V3.TouTiao.IdeaReportStatis.UpdateTime];
+                var v = this[Data.V3.TouTiao.IdeaReportStatis.UpdateTime].Value;
                 // Unlike the text properties above, a missing update time gives null rather than
                 // an empty string.
                 return v == null ? null : v.ToString();

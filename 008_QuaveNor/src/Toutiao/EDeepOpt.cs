@@ -76,6 +76,13 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("中级应用付费")] 中级应用付费 = 16,
         [AttachBinderData("高级应用付费")] 高级应用付费 = 17,
         [AttachBinderData("应用次留")] 应用次留 = 18,
-        [AttachBinderData("广告变现价值")] 广告变现价值 = 19
+        [AttachBinderData("广告变现价值")] 广告变现价值 = 19,
+        // 065 ModuleDeepBidType's names: no deep optimisation, automatic optimisation and a set deep bid
+        // (RULINGS 4: aliases); the same two choices of its other plan type (after the largest).
+        [AttachBinderData("无深度优化")] DEEP_NORMAL = DEEP_BID_DEFAULT,
+        [AttachBinderData("自动优化")] DEEP_OPTIMIZE = DEEP_BID_PACING,
+        [AttachBinderData("自定义双出价")] DEEP_BID_OPT = DEEP_BID_MIN,
+        [AttachBinderData("自动优化")] DEEP_OCPC = 20,
+        [AttachBinderData("自定义双出价")] DEEP_OCPM_OPTIMIZE = 21
     }
 }

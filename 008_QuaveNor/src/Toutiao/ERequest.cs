@@ -333,7 +333,12 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("固定")] 固定 = 3,
         // 065 ModuleDate names these (RULINGS 4: after the largest).
         CURRENT_DAY = 4,
-        FIXED_SCHEDULING = 5
+        FIXED_SCHEDULING = 5,
+        // 065 ModuleDeliveryDate's names for the same two choices (RULINGS 4: aliases).
+        [AttachBinderData("从现在开始一直投放")]
+        Consistent = SCHEDULE_FROM_NOW,
+        [AttachBinderData("选择起始时间")]
+        Custom = SCHEDULE_START_END
     }
     public enum EGroupPutInType
     {
