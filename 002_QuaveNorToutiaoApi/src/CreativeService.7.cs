@@ -111,6 +111,29 @@ namespace QuaveNor.Toutiao.Api
         public Nullable<int> derive_poster_cid { get; set; }
         public string third_party_id { get; set; }
         public ProceduralPackage procedural_package { get; set; }
+
+        // The form 065's copy screens call (ModuleCopy, ModuleCopyIdea, ModuleNewCopy): the same fields by
+        // their model names, left out of the request JSON; CreativeId is the creative the item was read from.
+        [Newtonsoft.Json.JsonIgnore]
+        public long? CreativeId { get; set; }
+        [Newtonsoft.Json.JsonIgnore]
+        public EMaterialType1 ImageMode
+        {
+            get { EMaterialType1 mode; return System.Enum.TryParse(image_mode, out mode) ? mode : default(EMaterialType1); }
+            set { image_mode = value.ToString(); }
+        }
+        [Newtonsoft.Json.JsonIgnore]
+        public TitleMaterial TitleMaterial { get { return title_material; } set { title_material = value; } }
+        [Newtonsoft.Json.JsonIgnore]
+        public System.Collections.Generic.List<ImageMaterials> ImageMaterials { get { return image_materials; } set { image_materials = value; } }
+        [Newtonsoft.Json.JsonIgnore]
+        public VideoMaterial VideoMaterial { get { return video_material; } set { video_material = value; } }
+        [Newtonsoft.Json.JsonIgnore]
+        public ComponentMaterials[] ComponentMaterials
+        {
+            get { return component_materials?.ToArray(); }
+            set { component_materials = value == null ? null : new System.Collections.Generic.List<ComponentMaterials>(value); }
+        }
     }
     public class TitleMaterial
     {
@@ -118,11 +141,21 @@ namespace QuaveNor.Toutiao.Api
         public System.Collections.Generic.List<WordList> word_list { get; set; }
         public System.Collections.Generic.List<WordList> dpa_word_list { get; set; }
         public System.Collections.Generic.List<BidwordList> bidword_list { get; set; }
+
+        // The form 065's copy screens call: the same fields by their model names.
+        [Newtonsoft.Json.JsonIgnore]
+        public string Title { get { return title; } set { title = value; } }
+        [Newtonsoft.Json.JsonIgnore]
+        public System.Collections.Generic.List<WordList> WordList { get { return word_list; } set { word_list = value; } }
     }
 
     public class WordList
     {
         public Nullable<long> word_id { get; set; }
+
+        // The form 065's copy screens call.
+        [Newtonsoft.Json.JsonIgnore]
+        public Nullable<long> WordId { get { return word_id; } set { word_id = value; } }
     }
 
     public class BidwordList

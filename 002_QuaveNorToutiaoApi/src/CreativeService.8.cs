@@ -13,6 +13,9 @@ namespace QuaveNor.Toutiao.Api
     /// </summary>
     public ImageInfo image_info { get { return imageInfo; } set { imageInfo = value; } }
     public TemplateImage template_image { get { return templateImage; } set { templateImage = value; } }
+    // The form 065's copy screens call.
+    [Newtonsoft.Json.JsonIgnore]
+    public ImageInfo ImageInfo { get { return imageInfo; } set { imageInfo = value; } }
     }
     public class ImageInfo
     {
@@ -25,6 +28,9 @@ namespace QuaveNor.Toutiao.Api
     public string width { get; set; }
     public string height { get; set; }
     public string web_uri { get; set; }
+    // The form 065's copy screens call.
+    [Newtonsoft.Json.JsonIgnore]
+    public string ImageId { get { return image_id; } set { image_id = value; } }
     }
     public class TemplateImage
     {
@@ -40,10 +46,18 @@ namespace QuaveNor.Toutiao.Api
     public VideoInfo video_info { get; set; }
     public string dpa_video_template_type { get; set; }
     public List<string> dpa_video_task_ids { get; set; }
+    // The form 065's copy screens call.
+    [Newtonsoft.Json.JsonIgnore]
+    public ImageInfo ImageInfo { get { return image_info; } set { image_info = value; } }
+    [Newtonsoft.Json.JsonIgnore]
+    public VideoInfo VideoInfo { get { return video_info; } set { video_info = value; } }
     }
     public class VideoInfo
     {
     public string video_id { get; set; }
+    // The form 065's copy screens call.
+    [Newtonsoft.Json.JsonIgnore]
+    public string VideoId { get { return video_id; } set { video_id = value; } }
     }
     public class SubTitleMaterial
     {
@@ -63,6 +77,9 @@ namespace QuaveNor.Toutiao.Api
     public class ComponentMaterials
     {
     public long? component_id { get; set; }
+    // The form 065's copy screens call.
+    [Newtonsoft.Json.JsonIgnore]
+    public long? ComponentId { get { return component_id; } set { component_id = value; } }
     }
     public class AbstractMaterials
     {

@@ -586,6 +586,19 @@ namespace QuaveNor
         vertical16_9 = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
         [AttachBinderData("横版视频")]
         横版 = CREATIVE_IMAGE_MODE_VIDEO,
+        // The names 065 ModuleCopyIdea gives the same feed image and video modes (RULINGS 4: aliases).
+        [AttachBinderData("小图")]
+        IMAGE_PROMOTION_FEED_SMALL = CREATIVE_IMAGE_MODE_SMALL,
+        [AttachBinderData("大图")]
+        IMAGE_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_LARGE,
+        [AttachBinderData("组图")]
+        IMAGE_PROMOTION_FEED_GROUP = CREATIVE_IMAGE_MODE_GROUP,
+        [AttachBinderData("大图竖图")]
+        IMAGE_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+        [AttachBinderData("横版视频")]
+        VIDEO_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_VIDEO,
+        [AttachBinderData("竖版视频")]
+        VIDEO_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
         // The image and card modes the QianChuan creative screens name (039 PlanIdea, BatchIdeaContentNew,
         // ImageSingle, IdeaGridItem), numbered after the last (a choice); the portrait, 1.52 and 1.78
         // images have two spellings there, which are aliases.

@@ -15,6 +15,7 @@ using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
 namespace Prilarix.TouTiao.Client.Controls
 {
     /// <summary>

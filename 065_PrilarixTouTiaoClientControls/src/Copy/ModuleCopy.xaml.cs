@@ -20,6 +20,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.TouTiao.Helper;
 
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
     /// <summary>

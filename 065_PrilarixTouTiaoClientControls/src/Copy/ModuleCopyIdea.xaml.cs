@@ -16,6 +16,10 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
 using VideoFileInfo = global::QuaveNor.Toutiao.Model.VideoFileInfo;
 
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
+using TitleMaterial = global::QuaveNor.Toutiao.Api.CreativeService.TitleMaterial;
+using WordList = global::QuaveNor.Toutiao.Api.CreativeService.WordList;
+using ComponentMaterials = global::QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials;
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
     using QuaveNor.Toutiao;
