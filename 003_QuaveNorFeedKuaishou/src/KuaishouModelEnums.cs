@@ -22,7 +22,21 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 ModuleHostingPlatform: the app plan (提升应用安装)
         APP = ImproveAppInstallation,
         // 036 ModulePlatform: new-content plans (number after the largest: a choice, RULINGS 4)
-        NewContent = 16
+        NewContent = 16,
+        // 036 Plan/Idea/AdvProgramIdea create and edit screens' starting plan types: no value shown, numbered after the last member.
+        原生商品 = 17,
+        API应用 = 18,
+        CashDaren = 19,
+        TargetedAppPromotion = 20,
+        Product = 21,
+        // 036 ModuleFilterConverted offers its app option only to app plans (as APP).
+        m_act_auto = ImproveAppInstallation,
+        // 036 HostingProjectEditControl's names of the goods and app promotion plans, and HostingProjectCreateControl's
+        // plan types no file shows (numbered after the last member).
+        商品推广 = ShopGoodsPromotion,
+        应用推广 = ImproveAppInstallation,
+        LPAA = 22,
+        CDPActAd = 23
     }
 
     /// <summary>
@@ -57,6 +71,11 @@ namespace QuaveNor.Feed.Kuaishou
         StickyNoteMaterial,
         // 036 UploadImageToAcc's upload type (square images of 540 px and more); no value shown, numbered after the last member.
         Profile = 3,
+        // 036 Plan/Idea/AdvProgramIdea grids upload a creative's cover image under these names: the feed cover.
+        MATERIAL = FeedCover,
+        POSTER = FeedCover,
+        Material_URL = FeedCover,
+        竖版图 = FeedCover,
     }
 
     /// <summary>
@@ -145,7 +164,15 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 BatchAddManager's default goal when a batch is cleared; numbered after the last member (a choice)
         EFFICIENT_CONVERSION,
         // 036 TargetEvent.ConditionChanged defaults to Activate (app activation)
-        Activate = Active
+        Activate = Active,
+        // 036 HostingProject screens: the click and first-day ROI goals under their names, and goals no file
+        // shows (numbered after the last member).
+        点击 = PhotoClick,
+        ROI = FirstdayRoi,
+        Convert = 13,
+        Pick = 14,
+        自动拉新 = 15,
+        浏览落地页后 = 16
     }
 
     /// <summary>
@@ -161,6 +188,17 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 UploadVideoToAcc's names of the feed video orientations.
         Vertical = FeedVerticalVideo,
         Horizontal = FeedHorizontalVideo,
+        // 036 Plan/Idea/AdvProgramIdea grids upload a creative's video under these names, by its material type
+        // (1 the vertical feed video, else the horizontal one): a choice, the feed orientations they pick between.
+        MASTER = FeedVerticalVideo,
+        INSTREAM = FeedVerticalVideo,
+        Material_URL = FeedVerticalVideo,
+        OTHER = FeedHorizontalVideo,
+        SLIDE = FeedHorizontalVideo,
+        Video_URL = FeedHorizontalVideo,
+        // 036 ModuleCopy's names of the same choice (material type 1 Image, else Video).
+        Image = FeedVerticalVideo,
+        Video = FeedHorizontalVideo,
     }
 
     /// <summary>
@@ -189,7 +227,10 @@ namespace QuaveNor.Feed.Kuaishou
     public enum EUnitType
     {
         Custom,
-        Program
+        Program,
+        // 036 AdvProgramIdeaEditControl's and IdeaEditControl's starting unit types: no value shown, numbered after the last member.
+        Unknown = 2,
+        Garronor = 3
     }
 
     /// <summary>
@@ -200,6 +241,14 @@ namespace QuaveNor.Feed.Kuaishou
         Vertical,
         Horizontal,
         // 036 MIdeaContentValue's default style, the image creative: numbered after the last member.
-        图片 = 2
+        图片 = 2,
+        // 036 idea content screens: the image style under its other name, the vertical and horizontal video
+        // styles under theirs, and the styles no file shows (numbered after the last member).
+        Image = 图片,
+        VerticalV = Vertical,
+        HorizontalV = Horizontal,
+        Video = 3,
+        VideoAndImage = 4,
+        LiveRoom = 5
     }
 }

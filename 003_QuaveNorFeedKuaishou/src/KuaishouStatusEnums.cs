@@ -11,7 +11,14 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 ModulePause selects the pause key under this name.
         EPause = Pause,
         // 036 GroupControl deletes its groups with Remove (same meaning as Delete).
-        Remove = Delete
+        Remove = Delete,
+        // 036 PlanControl's names of the delete and pause states.
+        删除 = Delete,
+        暂停 = Pause,
+        // 036 ModuleCopy starts a copied plan with 投放中 (enabled).
+        投放中 = Enable,
+        // 036 ModuleCopyIdea keeps a creative's put status only when it is Repaired: no value shown, numbered after the last member.
+        Repaired = 4
     }
 
     /// <summary>

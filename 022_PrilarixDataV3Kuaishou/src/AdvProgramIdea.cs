@@ -285,5 +285,36 @@ namespace Prilarix.Data.V3.Kuaishou
                 return this.photoList;
             }
         }
+
+        // The names 036 AdvProgramIdeaControl gives its grid columns: the account, put status (kept in the
+        // Pause column), creative status (the Status column), campaign type (the plan's type) and cover image
+        // columns that the grid joins in; its tools and size columns are columns of their own.
+        public Column AccountId => KuaiShou.Account.AccountId;
+        public Column PutStatus => this.Pause;
+        public Column CreativeStatus => this.Status;
+        public Column CampaignType => KuaiShou.Plan.PlanType;
+        public Column CoverImageinfo => this.CoverImageUrls;
+
+        private readonly Column sequence = new Column("sequence");
+
+        public Column Sequence
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.sequence;
+            }
+        }
+
+        private readonly Column ideaSize = new Column("idea_size");
+
+        public Column IdeaSize
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.ideaSize;
+            }
+        }
     }
 }

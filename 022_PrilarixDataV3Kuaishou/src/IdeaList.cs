@@ -55,4 +55,12 @@ public class IdeaList : Table
     private readonly Column planId;
 
     private readonly Column name;
+
+    /// <summary>
+    /// The names 036 IdeaControl gives the creative's put and review state columns of the Idea table
+    /// that its list joins in.
+    /// </summary>
+    public Column Pause => KuaiShou.Idea.Pause;
+
+    public Column CreativeStatus => KuaiShou.Idea.CreativeStatusType;
 }

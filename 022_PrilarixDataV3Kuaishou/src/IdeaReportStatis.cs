@@ -12,6 +12,17 @@ namespace Prilarix.Data.V3.Kuaishou
         public Column IdeaId { get { return _IdeaId; } }
         private readonly Column _IdeaId;
 
+        // The names 036 IdeaControl gives this table's columns (also as KuaiShou.IdeaReportRateStatis, the
+        // rates that stand in this table): consumption is the cost, Ctr the click rate, NegativeFeedback the
+        // negative count, RetentionRate the next-day retention rate; the action-bar rates are the action-bar
+        // clicks (Aclick) and the conversion rate on them (ConvRatio), a choice.
+        public Column Consumption => Cost;
+        public Column Ctr => CTR;
+        public Column ActionbarCtr => Aclick;
+        public Column ActionbarCtr2 => ConvRatio;
+        public Column NegativeFeedback => Negative;
+        public Column RetentionRate => EventNextDayStayRatio;
+
         public override SelectState ExecuteSelect(DateTime dtStartDate, DateTime dtEndDate, DBIndex dBIndex)
         {
             var startDay = DateTimeHelper.GetDay(dtStartDate);

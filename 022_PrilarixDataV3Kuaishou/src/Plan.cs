@@ -42,5 +42,7 @@ namespace Prilarix.Data.V3.Kuaishou
         readonly Column _hostingProjectId;
         public Column HostingProjectName { [MethodImpl(MethodImplOptions.NoInlining)] get => _hostingProjectName; }
         readonly Column _hostingProjectName;
+        // 036 IdeaControl's name for the plan type (the platform's campaign type).
+        public Column CampaignType => PlanType;
     }
 }

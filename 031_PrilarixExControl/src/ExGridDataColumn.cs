@@ -19,6 +19,8 @@ namespace Prilarix.ExControl
 		public SqlColumn Column { [MethodImpl(MethodImplOptions.NoInlining)] get => _column; [MethodImpl(MethodImplOptions.NoInlining)] set => _column = value; }         private SqlColumn _column;
 		// 模板类型
 		public ExTemplateType ColumnTemplateType { [MethodImpl(MethodImplOptions.NoInlining)] get => _columnTemplateType; [MethodImpl(MethodImplOptions.NoInlining)] private set => _columnTemplateType = value; }         private ExTemplateType _columnTemplateType;
+		// 036 PlanControl sets the template type in an initializer under this name.
+		public ExTemplateType TemplateType { get => ColumnTemplateType; set => ColumnTemplateType = value; }
 		// 数据模板
 		public DataTemplate CustomTemplate { [MethodImpl(MethodImplOptions.NoInlining)] get => _customTemplate; [MethodImpl(MethodImplOptions.NoInlining)] private set => _customTemplate = value; }         private DataTemplate _customTemplate;
 		// 表格列筛选配置

@@ -64,6 +64,11 @@ namespace Prilarix.ExControl
 		// 013 AccountControl's text and enum columns (left-aligned plain text) and its name column
 		// (numbered after IMG; the cell factory shows it as its default text cell).
 		Left = Default,
-		ContentTemplate = 12
+		ContentTemplate = 12,
+		// 036 PlanControl's plan state column (as Status) and AdvProgramIdeaControl's ellipsis text column (as AutoEllipsis).
+		动态模板状态 = Status,
+		文本省略号 = AutoEllipsis,
+		// 036 IdeaControl's click-rate column: numbered after ContentTemplate; the cell factory shows it as its default text cell.
+		Create = 13
 	}
 }

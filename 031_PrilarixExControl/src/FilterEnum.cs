@@ -70,5 +70,7 @@ namespace Prilarix.ExControl
 		FieldFilter = TextFilter,
 		Normal = TextFilter,
 		Include = TextFilter,
+		// 036 IdeaControl's search of its numeric (statistics) columns.
+		OnlyValue = DigitFilter,
 	}
 }

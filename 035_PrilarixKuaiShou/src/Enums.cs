@@ -231,6 +231,18 @@ namespace Prilarix.KuaiShou
         广告组标识 = 35,
         定向类型 = 36,
         V301 = Group,
+        // 036 AdvProgramIdeaControl's own column group (as 计划 = Plan for PlanControl), and the other groups of
+        // the Plan, Idea and AdvProgramIdea screens, numbered after the last member.
+        程序化创意ID = AdvProgramIdea,
+        基础数据 = 37,
+        转化数据 = 38,
+        视频数据 = 39,
+        StaticReport = 40,
+        IdeaReportRate = 41,
+        创意组件ID = 42,
+        创意组件状态 = 43,
+        计划id = 44,
+        计划状态 = 45,
     }
 
     /// <summary>
@@ -276,6 +288,27 @@ namespace Prilarix.KuaiShou
         Grid = 21,
         V2 = 22,
         广告组列切换 = 23,
+        // 036 Plan/Idea/AdvProgramIdea create and edit screens track their saves under these codes; no value shown, numbered after the last member.
+        Common = 24,
+        程序创意 = 25,
+        PropFuncAdReleaseProgramEditAd = 26,
+        Client = 27,
+        IdeaInterest = 28,
+        // 036 ModuleCopy tracks its copy click under the click code (as BtnClick).
+        点击 = Button,
+    }
+
+    /// <summary>
+    /// The tracked fields of the client's pages (036 PlanCreateControl, PlanEditControl).
+    /// </summary>
+    public static class TracKingField
+    {
+        // The event numbers of the plan create and edit pages: no value shown, a choice.
+        public enum PageContent
+        {
+            PlanCreate = 1,
+            PlanEdit = 2,
+        }
     }
 
     /// <summary>

@@ -20,6 +20,8 @@ using Prilarix.KuaiShou.Helper;
 // EResultState: the popups' result state (036 ResultState).
 using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 using AppHelper = Prilarix.KuaiShou.Client.Common.ClientHelper;
+// The group and plan look-ups (KuaiShouDataHelper).
+using SDKHelper = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -1380,7 +1382,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                         searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchText);
                         break;
                     case nameof(AdvProgramIdea.ClickUrl):
-                        column = new ExGridDataColumn(sc, true, true, new ExGridDataFilterText(), null, type: ExTemplateType.文本省略号);
+                        column = new ExGridDataColumn(sc, true, true, new ExGridDataFilterText(), null, templateType: ExTemplateType.文本省略号);
                         searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchText);
                         break;
                     case nameof(AdvProgramIdea.Sequence):

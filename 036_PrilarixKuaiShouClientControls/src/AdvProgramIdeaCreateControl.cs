@@ -11,6 +11,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
+// The account's look-ups (KuaiShouDataHelper).
+using ClientBll = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -121,7 +123,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 }
             }
             var r = ProgramIdeaContent.GetValue();
-            if (r.State != EStatus.Success)
+            if (r.State != ResultState.Success)
             {
                 return Result.Fail(r.Fails);
             }

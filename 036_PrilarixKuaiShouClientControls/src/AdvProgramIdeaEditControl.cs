@@ -13,6 +13,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Path = System.IO.Path;
+// The account's look-ups (KuaiShouDataHelper) and the popups' result state (036 ResultState).
+using DataBase = KuaiShouClient.Data.KuaiShouDataHelper;
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

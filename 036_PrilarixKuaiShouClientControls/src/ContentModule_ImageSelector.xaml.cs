@@ -9,6 +9,9 @@ using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using Microsoft.Win32;
 using MFileInfo = QuaveNor.MFileInfo;
+// The client's logger (Log.Instance), the Ellanix data manager.
+using Log = Prilarix.Control.Log.Log;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -63,7 +66,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 		/// 图片库文件夹
 		/// </summary>
 		private string _localImageFolder
-			= QuaveNor.Config.GetUserMaterialPath(Common.EPlatform.快手, EForderType.图片);
+			= QuaveNor.Config.GetUserMaterialPath(Prilarix.Common.EPlatform.快手, EForderType.图片);
 
 		/// <summary>
 		/// 图片库 图片集合
@@ -352,7 +355,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 					{
 						// Files always go to the same user image folder the library tab reads, so
 						// copied files show up there on the next library load.
-						string imageFolder = SDK.Config.GetUserMaterialPath(Common.EPlatform.快手, EForderType.图片);
+						string imageFolder = SDK.Config.GetUserMaterialPath(Prilarix.Common.EPlatform.快手, EForderType.图片);
 						string ext = item.MaterialExtension;
 						if (".png".Equals(ext))
 						{
@@ -457,7 +460,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 				var tsp = QuaveNor.Feed.Kuaishou.Image.ImageList(accsId);
 				if (tsp.Status == EStatus.Success && tsp.Datas != null)
 				{
-					foreach (QuaveNor.Feed.Kuaishou.Model.ImageFileInfo item in tsp.Datas)
+					foreach (QuaveNor.Kuaishou.Model.ImageFileInfo item in tsp.Datas)
 					{
 						var imageSelector = new ImageSelectorItem
 						{

@@ -62,4 +62,20 @@ namespace Prilarix.KuaiShou.Client
     {
         internal static string Lx3FCRFh33(int aId) => "#" + aId;
     }
+
+    // ModuleCopyPlan's lookup under the name it calls.
+    internal static class Ux
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+}
+
+// PlanControl's hidden texts, looked up as <number>.Description(): the same hidden table, absent here, so
+// each answers "#" and its number; nothing is decoded.
+namespace Prilarix.KuaiShou.Client.Controls
+{
+    internal static class HiddenDescription
+    {
+        internal static string Description(this int aId) => "#" + aId;
+    }
 }

@@ -16,6 +16,9 @@ using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
+// The Kuaishou API's Group and the account's look-ups (KuaiShouDataHelper).
+using Group = QuaveNor.Feed.Kuaishou.Group;
+using KwaiAppManager = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

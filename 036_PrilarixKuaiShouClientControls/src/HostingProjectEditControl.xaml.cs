@@ -8,6 +8,10 @@ using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
+// The Kuaishou API's Group, the account's look-ups (KuaiShouDataHelper) and the popups' result state (036 ResultState).
+using Group = QuaveNor.Feed.Kuaishou.Group;
+using AppData = KuaiShouClient.Data.KuaiShouDataHelper;
+using EResult = Prilarix.KuaiShou.Client.Controls.ResultState;
 using System;
 using System.Collections.Generic;
 using System.Linq;

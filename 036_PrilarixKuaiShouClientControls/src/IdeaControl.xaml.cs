@@ -21,6 +21,10 @@ using Prilarix.KuaiShou.Helper;
 using EPlatform = Prilarix.Common.EPlatform;
 // EResultState: the popups' result state (036 ResultState).
 using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
+// The group and plan look-ups (KuaiShouDataHelper), the Kuaishou API's Idea and the signed-in user (as MainControl).
+using EditInfoHelper = KuaiShouClient.Data.KuaiShouDataHelper;
+using Idea = QuaveNor.Feed.Kuaishou.Idea;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -10,6 +10,8 @@ using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
+// The account's look-ups (KuaiShouDataHelper).
+using StaticCacheHelper = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -751,7 +753,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             _value.ListEdit.Clear();
             EPutStatus? putStatus = null;
             var jw = Pause.GetValue();
-            if (jw.State == EStatus.Success)
+            if (jw.State == ResultState.Success)
             {
                 if (jw.Data == EPutStatus.Pause)
                 {

@@ -11,6 +11,9 @@ using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
+// The account's look-ups (KuaiShouDataHelper) and the popups' result state (036 ResultState).
+using AccountWhiteListManager = KuaiShouClient.Data.KuaiShouDataHelper;
+using EResultType = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 
 namespace Prilarix.KuaiShou.Client.Controls

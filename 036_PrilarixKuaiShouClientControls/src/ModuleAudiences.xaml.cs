@@ -6,6 +6,9 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.KuaiShou;
+// The account's database (accId.GetDBIndex()) and the Unix time converter of the Baidu feed client.
+using Prilarix.KuaiShou.Helper;
+using TimeStrampConverter = Prilarix.Baidu.Feed.Common.TimeStrampConverter;
 using QuaveNor.Feed.Kuaishou;
 #pragma warning disable CS0436
 #pragma warning disable CS0618

@@ -15,6 +15,11 @@ using Prilarix.KuaiShou.Client.Common;
 using QuaveNor;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+// The Kuaishou API's Plan, Group and Idea, and the account's plan and account look-ups (KuaiShouDataHelper).
+using Plan = QuaveNor.Feed.Kuaishou.Plan;
+using Group = QuaveNor.Feed.Kuaishou.Group;
+using Idea = QuaveNor.Feed.Kuaishou.Idea;
+using MAccount = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -681,6 +686,12 @@ namespace Prilarix.KuaiShou.Client.Controls
 				});
 			}, "模板重置");
 		}
+
+		// ModuleCopyIdea (ActionLinkUrl) and ModuleCopyAdvProgramIdea (as PLinkUrl.AddLinkUrl) apply a click-track
+		// link to every checked creative: through the handler the plan rows handed over (TrackHelper.GetUrl).
+		internal static void ActionLinkUrl(string url) => TrackHelper.ApplyUrl?.Invoke(url);
+
+		internal static void AddLinkUrl(string url) => ActionLinkUrl(url);
 
 		/// <summary>
 		/// 确认跟踪URL

@@ -2,6 +2,9 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Kuaishou;
 using Prilarix.KuaiShou.Bll;
+// The Kuaishou video file, and the copy's apply-to-all of a click-track link (ModuleCopy).
+using VideoFileInfo = QuaveNor.Kuaishou.Model.VideoFileInfo;
+using PLinkUrl = Prilarix.KuaiShou.Client.Controls.ModuleCopy;
 using QuaveNor.Feed.Kuaishou.Model;
 using System;
 using System.Collections.Generic;
@@ -254,7 +257,7 @@ namespace Prilarix.KuaiShou.Client.Controls
       long num = MyConvert.ToLong((object) this._InnorIdea.SiteId, 0L);
       if (num > 0L)
       {
-        SourceActivity = Prilarix.SDKV3.Activity.Kuaishou.Activity.GetActivity(this.SourceAccountId, num);
+        SourceActivity = KuaiShouClient.Data.KuaiShouDataHelper.GetActivity(this.SourceAccountId, num);
         this.JwTextBlock_Source_Site.Text = this.SourceActivity;
       }
       else
@@ -287,6 +290,9 @@ namespace Prilarix.KuaiShou.Client.Controls
     /// Looks up the target on a worker thread, then updates the view on the UI thread. TarAccountId
     /// and SourceIdeaName must be set first.
     /// </summary>
+    // ModuleCopyGroup's name for PrepareIdeaData.
+    internal void SetTarget(long tarGroupId) => PrepareIdeaData(tarGroupId);
+
     internal void PrepareIdeaData(long tarGroupId)
     {
       this.SetEditVisibility(true);
@@ -294,10 +300,10 @@ namespace Prilarix.KuaiShou.Client.Controls
       ThreadPoolHelper.Work((Action) (() =>
       {
         // A positive id means an item with the same name already exists under the target group.
-        this.TarIdeaId = Prilarix.SDKV3.Activity.Kuaishou.Activity.GetProgramIdeaId(this.TarAccountId, this.TarGroupId, this.SourceIdeaName);
+        this.TarIdeaId = KuaiShouClient.Data.KuaiShouDataHelper.GetProgramIdeaId(this.TarAccountId, this.TarGroupId, this.SourceIdeaName);
         long tarSiteId = 0L;
         if (!string.IsNullOrEmpty(this.SourceActivity))
-          tarSiteId = Prilarix.SDKV3.Activity.Kuaishou.Activity.GetActivityId(this.TarAccountId, this.SourceActivity);
+          tarSiteId = KuaiShouClient.Data.KuaiShouDataHelper.GetActivityId(this.TarAccountId, this.SourceActivity);
         InvokeHelper.BeginInvoke((DispatcherObject) this, (Action) (() => this.ResultData(this.TarIdeaId, tarSiteId)), "");
       }), "创建广告子项");
     }

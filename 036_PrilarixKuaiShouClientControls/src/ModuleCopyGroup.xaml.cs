@@ -5,6 +5,9 @@ using static Prilarix.Data.V3.KuaiShou;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using Image = System.Windows.Controls.Image;
+// The targeting model, and the target account's look-ups (KuaiShouDataHelper).
+using Target = QuaveNor.Feed.Kuaishou.Model.Target;
+using AdpApi = KuaiShouClient.Data.KuaiShouDataHelper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -897,6 +900,9 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// Starts matching against the target plan. The lookups run on a pool thread and must not
         /// touch the UI directly.
         /// </summary>
+        // ModuleCopyPlan's name for SetTarget.
+        internal void UpdateTargetGroup(long planId) => SetTarget(planId);
+
         internal void SetTarget(long planId)
         {
             SetBtnVisibility(true);
@@ -919,8 +925,8 @@ namespace Prilarix.KuaiShou.Client.Controls
             if (groups != null && groups.Count() > 0)
             {
                 var first = groups.First();
-                groupId = (long)first[GroupList.GroupId];
-                unitType = (int)first[Group.UnitType];
+                groupId = (long)first[KuaiShou.GroupList.GroupId];
+                unitType = (int)first[KuaiShou.Group.UnitType];
             }
             TarGroupId = groupId;
             var appId = AdpApi.GetAppId(TarAccountId, SourceAppName);

@@ -10,6 +10,8 @@ using Prilarix.KuaiShou.Bll;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using Image = System.Windows.Controls.Image;
+// The target account's landing-page look-ups (KuaiShouDataHelper).
+using BGroupLinkUrl = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -285,12 +287,12 @@ namespace Prilarix.KuaiShou.Client.Controls
             // lambda, not GetValue.
             InvokeHelper.Invoke(this.JwTextBlock_Target_IdeaTitle, () =>
             {
-                 ideaName = Prilarix.Common.StringHelper.ReplaceSpecialChar(this.JwTextBlock_Target_IdeaTitle.Text);
+                 ideaName = Prilarix.QianChuan.Client.Common.StringHelper.ReplaceSpecialChar(this.JwTextBlock_Target_IdeaTitle.Text);
 
                  // The state icons' Tag holds the ECopyLocalStatus written by SetState_Inner; an
                  // icon never set has a null Tag, which converts to the enum's zero value and
                  // fails this check unless that value is Sucessed or Warn.
-                 var ideaState = (ECopyLocalStatus)Common.MyConvert.ToInt(this.Image_State_IdeaTitle.Tag);
+                 var ideaState = (ECopyLocalStatus)Prilarix.Common.MyConvert.ToInt(this.Image_State_IdeaTitle.Tag);
                 if (ideaState != ECopyLocalStatus.Sucessed && ideaState != ECopyLocalStatus.Warn)
                 {
                     erroMsg = $"创意:{ideaName}不能复制到此账户，{this.Image_State_IdeaTitle.ToolTip?.ToString()}";
@@ -304,7 +306,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 }
                 else
                 {
-                    ideaState = (ECopyLocalStatus)Common.MyConvert.ToInt(this.Image_State_Site.Tag);
+                    ideaState = (ECopyLocalStatus)Prilarix.Common.MyConvert.ToInt(this.Image_State_Site.Tag);
                     if (ideaState != ECopyLocalStatus.Sucessed && ideaState != ECopyLocalStatus.Warn)
                     {
                         erroMsg = $"创意:{ideaName}不能复制到此账户，{this.Image_State_Site.ToolTip?.ToString()}";
@@ -313,7 +315,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
                     // The site id is read from the Tag, not the text, because the edit dialog and
                     // SetTargetState both store the chosen target page id there.
-                    this.TarSiteId = Common.MyConvert.ToLong(this.JwTextBlock_Target_Site.Tag);
+                    this.TarSiteId = Prilarix.Common.MyConvert.ToLong(this.JwTextBlock_Target_Site.Tag);
                 }
 
                 this.TarTrackUrl = this.JwTextBlock_Target_TrackUrl.Text;
@@ -425,7 +427,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
             // A source site id of zero or less hides the landing page row, and targetSiteName
             // stays empty, which later skips all site lookup and checks.
-            var siteId = Common.MyConvert.ToLong(this.result.SiteId);
+            var siteId = Prilarix.Common.MyConvert.ToLong(this.result.SiteId);
             if (siteId > 0)
             {
                 targetSiteName = BGroupLinkUrl.GetLinkUrl(this.SourceAccountId, siteId);
@@ -444,7 +446,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // The UI reset is marshalled to the dispatcher from the pool thread; SourceVideoId is
             // set on the pool thread after that call, so GetValue depends on this work having run
             // first.
-            Common.ThreadHelper.Pool(() =>
+            ThreadHelper.Pool(() =>
        {
            InvokeHelper.Invoke(this, () => { this.Init_UIState(); }, "", 0);
            this.SourceVideoId = data.PhotoId;
@@ -489,7 +491,7 @@ namespace Prilarix.KuaiShou.Client.Controls
              {
                  // The target idea is matched by source idea name within the target group; the
                  // result decides between "already exists" and a fresh copy in SetTargetState.
-                 this.TarIdeaId = BIdea.GetIdeaIdFromGroupIdAndIdeaName(this.TarAccountId,this.TarGroupId,this.SourceIdeaName);
+                 this.TarIdeaId = KuaiShouClient.Data.KuaiShouDataHelper.GetIdeaIdByName(this.TarAccountId,this.TarGroupId,this.SourceIdeaName);
                  var tarSiteId = 0L;
                  if (!string.IsNullOrEmpty(this.targetSiteName))
                  {
@@ -505,6 +507,9 @@ namespace Prilarix.KuaiShou.Client.Controls
                  }, "");
              }, "验证状态");
         }
+
+        // ModuleCopyGroup's name for SetValue(groupId).
+        internal void SetTarget(long groupId) => SetValue(groupId);
 
         /// <summary>
         /// 设置目标账户创意与落地页状态

@@ -117,7 +117,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 }
                 //账户ID
                 long accID = this.AccIds[0];
-                var plans = Prilarix.KuaiShou.Service.BPlan.SelectByAccount(accID);
+                var plans = KuaiShouClient.Data.KuaiShouDataHelper.GetAllPlanList(accID);
                 if (plans == null || plans.Count == 0)
                 {
                     // This message is shown while the spinner is hidden. The finally block then

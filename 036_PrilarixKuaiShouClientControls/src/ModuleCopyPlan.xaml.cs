@@ -10,6 +10,8 @@ using QuaveNor.Feed.Kuaishou;
 
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.KuaiShou;
+// The plan copy's notices (JwMessageBox).
+using Dialog = Prilarix.Control.JwMessageBox;
 
 
 namespace Prilarix.KuaiShou.Client.Controls

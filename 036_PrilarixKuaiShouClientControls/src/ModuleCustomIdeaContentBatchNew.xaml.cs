@@ -16,6 +16,8 @@ using System.Windows.Shapes;
 using System.Windows.Markup;
 using System.IO;
 using Prilarix.KuaiShou.Client.Controls;
+// The sticker's result state (036 ResultState).
+using ModelResultStateEnum = Prilarix.KuaiShou.Client.Controls.ResultState;
 namespace Prilarix.KuaiShou.Client.Controls
 {
     /// <summary>
@@ -68,7 +70,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 JwGroupBox_Style.Selected += new Action<Prilarix.Common.KeyValueItem>(JwGroupBox_Style_Selected);
                 JwButton_Add.Click += new RoutedEventHandler(Button_Add_Click);
                 JwGroupBox_Distribution.Selected += new Action<Prilarix.Common.KeyValueItem>(JwGroupBox_Distribution_Selected);
-                JwTextBoxRich_Descriptions.TextChanged += new EventHandler(JwTextBoxRich_Descriptions_TextChanged);
+                JwTextBoxRich_Descriptions.TextChanged += JwTextBoxRich_Descriptions_TextChanged;
             }
             catch (Exception ex)
             {

@@ -12,12 +12,12 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// The preset buttons and reset all overwrite this one range object and hand its grid to
         /// the selector.
         /// </summary>
-        private Model.MScheduleRange _workDaysRange = new Model.MScheduleRange();
+        private Prilarix.ExControl.MScheduleRange _workDaysRange = new Prilarix.ExControl.MScheduleRange();
         /// <summary>
         /// Never modified here, so the full-day button shows whatever grid a fresh MScheduleRange
         /// holds.
         /// </summary>
-        private Model.MScheduleRange _weekendRange = new Model.MScheduleRange();
+        private Prilarix.ExControl.MScheduleRange _weekendRange = new Prilarix.ExControl.MScheduleRange();
         private readonly Result<List<List<int>>> _result = new Result<List<List<int>>>();
 
         public ModuleHostingSchedule()
@@ -74,7 +74,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             if (data == null) return;
             // The grid is always 7 days by 24 hours; the caller's list is read by day index, so
             // data needs at least 7 entries unless it is empty.
-            Model.MScheduleValue[,] range = new Model.MScheduleValue[7, 24];
+            Prilarix.ExControl.MScheduleValue[,] range = new Prilarix.ExControl.MScheduleValue[7, 24];
             for (var i = 0; i < 7; i++)
             {
                 for (var j = 0; j < 24; j++)
@@ -84,11 +84,11 @@ namespace Prilarix.KuaiShou.Client.Controls
                     // at hours 9 and 10.
                     if (data.Count == 0 || data[i].Count == 0 || !data[i].Contains(j))
                     {
-                        range[i, j] = new Model.MScheduleValue() { Value = 0 };
+                        range[i, j] = new Prilarix.ExControl.MScheduleValue() { Value = 0 };
                     }
                     else
                     {
-                        range[i, j] = new Model.MScheduleValue() { Value = 1 };
+                        range[i, j] = new Prilarix.ExControl.MScheduleValue() { Value = 1 };
                     }
                 }
             }
@@ -98,7 +98,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// <summary>
         /// 时间 二维数组 转上报数量
         /// </summary>
-        private List<List<int>> Time2List(Model.MScheduleValue[,] schedule, out bool isEmpty)
+        private List<List<int>> Time2List(Prilarix.ExControl.MScheduleValue[,] schedule, out bool isEmpty)
         {
             var list = new List<List<int>>();
             isEmpty = true;

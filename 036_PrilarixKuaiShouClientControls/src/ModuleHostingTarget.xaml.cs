@@ -7,6 +7,8 @@ using QuaveNor.Feed.Kuaishou.Model;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Control;
+// The popups' result state (036 ResultState).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 
 namespace Prilarix.KuaiShou.Client.Controls

@@ -19,6 +19,11 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
+// As the client's other material screens: the material folders' Config, the platform, the log holder, the Kuaishou video file.
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
+using LogManager = Prilarix.KuaiShou.Client.LogHelper;
+using VideoFileInfo = QuaveNor.Kuaishou.Model.VideoFileInfo;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -22,7 +22,6 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Kuaishou;
 using Prilarix.Common;
 using SJ = Prilarix.Data.V3.KuaiShou;
-using Kuaishou = QuaveNor.Feed.Kuaishou;
 using JwMessageBox = Prilarix.Control.JwMessageBox;
 using JwMessageBoxButton = Prilarix.Control.JwMessageBoxButton;
 using DbColumn = Prilarix.Data.V3.Column;
@@ -36,8 +35,18 @@ using EPlatform = Prilarix.Common.EPlatform;
 // EResultState: the popups' result state (036 ResultState).
 using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
+// User: the signed-in user of the Ellanix V4 service (as MainControl).
+using User = QuaveNor.Ellanix.V4.User;
+// The permission check and the per-account run, under PlanControl's names (ClientHelper).
+using LimitHelper = Prilarix.KuaiShou.Client.Common.ClientHelper;
+using CommonV3Helper = Prilarix.KuaiShou.Client.Common.ClientHelper;
+using JwDataGridColumnHeaderEventHelper = Prilarix.KuaiShou.Client.Common.ClientHelper;
+
 namespace Prilarix.KuaiShou.Client.Controls
 {
+    // Inside the namespace: the alias would clash with the global namespace Kuaishou (044 Kuaishou.Http).
+    using Kuaishou = QuaveNor.Feed.Kuaishou;
+
     /// <summary>
     /// PlanControl.xaml 的交互逻辑
     /// </summary>
@@ -272,7 +281,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 AdvSearchColumn = new List<MSearchColumnType>();
                 foreach (var keyValue in BPlan.AdvSearchColumn)
                 {
-                    CreateDataColumn(keyValue.Value, out _, out var searchcolumn);
+                    CreateDataColumn(keyValue.Value, out var _, out var searchcolumn);
 
                     if (searchcolumn != null)
                     {

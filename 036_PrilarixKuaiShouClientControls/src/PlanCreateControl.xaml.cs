@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Windows;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
+// The account picker's list: the client's account list helper.
+using AccountCache = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -117,7 +119,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
             // The first name-type item means template naming; any other item means names typed per
             // account. The key is compared as a string, so both keys must stringify the same way.
-            if (string.Equals(JwGroupBox_NameType.GetSelectedKey().ToString(), JwGroupBox_NameType.Items[0].Key.ToString()))
+            if (string.Equals(JwGroupBox_NameType.GetSelectedKey().ToString(), ((JwGroupBoxItem)JwGroupBox_NameType.Items[0]).Key.ToString()))
             {
                 var strPlanName = PlanNameDynamic.GetText();
 
@@ -230,7 +232,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// </summary>
         private void JwGroupBox_NameType_Selected(KeyValueItem obj)
         {
-            if (string.Equals(obj.Key.ToString(), JwGroupBox_NameType.Items[0].Key.ToString()))
+            if (string.Equals(obj.Key.ToString(), ((JwGroupBoxItem)JwGroupBox_NameType.Items[0]).Key.ToString()))
             {
                 PlanNameDynamic.Visibility = Visibility.Visible;
                 PlanNameCustom.Visibility = Visibility.Collapsed;

@@ -32,5 +32,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 		成功 = Success,
 		// GroupControl's name of it (as EActionState).
 		Succeed = Success,
+		// ModuleCustomIdeaContentBatchNew's name of it (as ModelResultStateEnum).
+		Valid = Success,
 	}
 }

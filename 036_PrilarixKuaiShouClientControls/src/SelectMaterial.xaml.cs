@@ -53,6 +53,8 @@ namespace Prilarix.KuaiShou.Client.Controls
         public Func<MFileInfo, string> GetImagePath { get; set; }
         // 选择素材
         public Func<List<string>> SelectMaterialFile { get; set; }
+        // 单素材: once one material is listed no other is added (the idea content screens).
+        public bool IsSingle { get; set; }
 
         /// <summary>
         /// A missing file, a duplicate (by MD5) and one the callers' checks refuse are skipped.
@@ -64,6 +66,11 @@ namespace Prilarix.KuaiShou.Client.Controls
                 var fi = FileManager.GetFileInfo(aFileName);
                 if (fi == null || AllItemMds.ContainsKey(fi.MD5))
                 {
+                    return;
+                }
+                if (IsSingle && MyItems.Count > 0)
+                {
+                    JwMessageBox.Show("不可以再添加素材了", "提示");
                     return;
                 }
                 if (CheckMaterialFile != null && !CheckMaterialFile(fi))
@@ -152,6 +159,8 @@ namespace Prilarix.KuaiShou.Client.Controls
         public string MaterialMd5 { set; get; }
         public string MaterialExtension { set; get; }
         public string MaterialFile { set; get; }
+        // The copy in the user's material folder that the selectors upload (036 ModuleVideoSelector, ModuleImageSelector).
+        public string DestMaterialFile { get; set; }
         public string ImagePath { get; set; }
         public double ImageMaxWidth { get; set; }
         public double ImageMaxHeight { get; set; }
@@ -167,6 +176,19 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// The name without its extension.
         /// </summary>
         public string MaterialNameNoExtension => System.IO.Path.GetFileNameWithoutExtension(_materialName);
+    }
+
+    /// <summary>
+    /// One picked material the selectors (036 ModuleVideoSelector, ModuleImageSelector) copy into the library.
+    /// </summary>
+    public class MUploadMaterialToLibraryItem
+    {
+        public MUploadMaterialToLibraryItem(MSelectMaterialItem aMaterialItem)
+        {
+            MaterialItem = aMaterialItem;
+        }
+
+        public MSelectMaterialItem MaterialItem { get; set; }
     }
 
     /// <summary>

@@ -88,6 +88,10 @@ namespace Prilarix.KuaiShou.Client.Controls
 
             windowPopup.ShowButtonBar = ButtonBar;
             windowPopup.Desc = _staticDesc;
+            if (_staticBottomLeftControl != null)
+            {
+                windowPopup.BottomLeftControl = _staticBottomLeftControl;
+            }
 
             // Hooking Closing lets an async submit in progress veto any close, including the
             // window's own close box.
@@ -281,6 +285,21 @@ namespace Prilarix.KuaiShou.Client.Controls
             if (_popup != null)
             {
                 _popup.Desc = text;
+            }
+        }
+
+        private FrameworkElement _staticBottomLeftControl;
+
+        /// <summary>
+        /// The control shown in the window's bottom-left area (PlanControl's copy count), kept until
+        /// Initialize as SetDesc keeps its text.
+        /// </summary>
+        public void SetBottomLeftControl(FrameworkElement control)
+        {
+            _staticBottomLeftControl = control;
+            if (_popup != null)
+            {
+                _popup.BottomLeftControl = control;
             }
         }
 

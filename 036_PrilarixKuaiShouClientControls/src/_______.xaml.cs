@@ -9,6 +9,9 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+// The popups' result state (036 ResultState) and the action-bar texts of the account (KuaiShouDataHelper).
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using IdeaSDKEvent = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

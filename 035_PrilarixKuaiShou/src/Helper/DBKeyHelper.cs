@@ -54,4 +54,10 @@ namespace Prilarix.KuaiShou.Helper
             reportStatis.ExecuteSelect(reportConfig.startDate, reportConfig.endDate, dbindex);
         }
     }
+
+    // 036 ModuleAudiences reads an account's database as accId.GetDBIndex(): GetDBIndex in the extension form.
+    public static class DBKeyHelperExtensions
+    {
+        public static DBIndex GetDBIndex(this long accId) => DBKeyHelper.GetDBIndex(accId);
+    }
 }

@@ -100,6 +100,8 @@ namespace QuaveNor
         // 013 MaterialStyleHelper reads videos with DataOperation.Get: a read (same meaning).
         Get = Read,
         // 039 BaseReportControl reads its account's QianChuan report auth with DataOperation.qianchuan: no member of that meaning, numbered after Cheetah.
-        qianchuan = 21
+        qianchuan = 21,
+        // 036 ModuleCopy re-lists a copied group into local data with DataOperation.数据库: a write (same meaning).
+        数据库 = Write
     }
 }

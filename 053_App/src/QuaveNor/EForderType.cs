@@ -48,6 +48,9 @@ namespace QuaveNor
         MIG = 280,
         VideoSelectorItems = 281,
         QianchuanVideo = 282,
-        Nornal = 283
+        Nornal = 283,
+        // 036's selectors: the image folder and the video library folder under their names.
+        图片 = Image,
+        视频库 = Video
     }
 }

@@ -65,6 +65,8 @@ namespace QuaveNor
         Info = 10,
         // The Sogou Download (008) checks a finished request as Complete: the same state as Success.
         Complete = Success,
+        // 036 ModuleCopyIdea's spelling.
+        Sucessed = Success,
         // Spellings the Lanmenia feed (009) uses, each the value of the member of the same meaning.
         正常 = Success,
         Successed = Success,

@@ -13,5 +13,10 @@ namespace Prilarix.Common
         public static readonly ILog TransLog = MyLogBase.GetILog(nameof(TransLog));
         // Daily: 008 QH360 ZipDownloader (download and unzip errors).
         public static readonly ILog Daily = MyLogBase.GetILog(nameof(Daily));
+        // Hi: 036 ModuleProgramIdeaContentNew (its add/clear video buttons).
+        public static readonly ILog Hi = MyLogBase.GetILog(nameof(Hi));
+
+        // 036 PlanCreateControl logs its errors as Log.Error(message, exception): on publicLog.
+        public static void Error(string message, System.Exception ex) => publicLog.Error(message, ex);
     }
 }

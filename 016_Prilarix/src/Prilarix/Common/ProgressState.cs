@@ -120,5 +120,7 @@ namespace Prilarix.Common
     OVER = Success,
     PERPARE = None,
     RUNING = Progress,
+    // 036 Plan/Idea/AdvProgramIdea grids: a batch run that has finished.
+    完成 = Success,
   }
 }

@@ -96,6 +96,9 @@ namespace Prilarix.Control
         /// 讀取圖片
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        // 036 ContentModule_ImageSelector's name for LoadImageFile.
+        public static BitmapImage GetBitmapImage(string aImageFile) => LoadImageFile(aImageFile);
+
         public static BitmapImage LoadImageFile(string aImageFile, int? decodeWPixelWidth = null, int? decodeWPixelHeight = null)
         {
             try

@@ -135,6 +135,13 @@ namespace Prilarix.Control
             set { SetValue(TitleProperty, value); }
         }
 
+        // 036 ModuleProgramIdeaContentNew's view sets the caption as Text: the Title.
+        public string Text
+        {
+            get { return Title; }
+            set { Title = value; }
+        }
+
         #endregion Dependency property
 
     }

@@ -37,6 +37,9 @@ namespace Prilarix.Control {
 		Inert = 10,
 		// The name 031 ExEditTag gives the highlighted (submit) style.
 		Primary = Submit,
+		// 036 ModuleCopy's submit button once the copy has run: a style no file shows, numbered after Inert;
+		// JwButton has no preset for it, so it keeps its theme style.
+		Yellow = 11,
 	}
 
 	public enum JwButtonSwitchTextPosition {
@@ -296,6 +299,19 @@ namespace Prilarix.Control {
 		None = 10,
 		ButtonWithContent = 11,
 		SearchButton = 12,
+		// 036 Plan/Idea create screens: the radio and check item styles under their other names, the account
+		// field showing only the chosen items (as OnlyItems) and the account picker dialog (as InputAndItems).
+		Radio = RadioButton,
+		Checkbox = CheckBox,
+		WordPanel = OnlyItems,
+		CheckItems = InputAndItems,
+		// 036 IdeaCreateControl and AdvProgramIdeaCreateControl: styles no file shows (RULINGS 4).
+		Tag = 13,
+		Style1 = 14,
+		Style3 = 15,
+		Style4 = 16,
+		// 036 ModuleCopy's target account picker: a style no file shows (RULINGS 4).
+		Double = 17,
 	}
 
 	public enum JwTabControlSizeTag {

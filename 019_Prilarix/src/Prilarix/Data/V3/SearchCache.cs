@@ -646,6 +646,9 @@ namespace Prilarix.Data.V3
             return ExecuteMethodAsync2<SearchKey>(null, GetMySQLiteCommands(null, searches));
         }
 
+        // 036 IdeaControl's name for GetIndexs.
+        public T[] GetItems<T>(params SearchIndex[] searches) where T : SearchKey, new() => GetIndexs<T>(searches);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public T[] GetIndexs<T>(params SearchIndex[] searches) where T : SearchKey, new()
         {

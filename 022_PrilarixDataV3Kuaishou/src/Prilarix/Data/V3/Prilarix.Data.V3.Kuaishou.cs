@@ -369,6 +369,11 @@ namespace Prilarix.Data.V3
             }
         }
 
+        /// <summary>
+        /// 036 IdeaControl's name for the creative rate columns: they stand in the creative statistics table.
+        /// </summary>
+        public static Prilarix.Data.V3.Kuaishou.IdeaReportStatis IdeaReportRateStatis => IdeaReportStatis;
+
         public static Prilarix.Data.V3.Kuaishou.ImagesMd5 ImagesMd5
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

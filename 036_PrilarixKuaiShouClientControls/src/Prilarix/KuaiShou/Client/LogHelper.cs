@@ -16,6 +16,9 @@ namespace Prilarix.KuaiShou.Client
 
         internal static ILog Methods => Program.logger;
 
+        // ModuleVideoSelector's name (as LogManager.APP).
+        internal static ILog APP => Program.logger;
+
         internal static void Error(string message, Exception ex = null)
         {
             Program.logger.Error(message, ex);

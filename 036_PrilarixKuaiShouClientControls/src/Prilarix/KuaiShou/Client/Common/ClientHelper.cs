@@ -63,6 +63,21 @@ namespace Prilarix.KuaiShou.Client.Common
 
         internal static bool HasPermission(EPermissionOper operation) => CheckPermission(operation);
 
+        // PlanControl's names of the same (as LimitHelper, CommonV3Helper): IsHavePerm, CommonHandlerV3 (one progress per account).
+        internal static bool IsHavePerm(EPermissionOper operation) => CheckPermission(operation);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult CommonHandlerV3<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+            => RunPerAccount(funcGetKeys, action, title, option);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult CommonHandlerV3<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<long, T, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
+            => RunPerKey(funcGetKeys, action, title, option);
+
+        internal static Prilarix.KuaiShou.Client.Controls.IResult CommonHandlerV3<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = "发布数据")
+            => RunQueued(funcGetKeys, action, title);
+
+        // PlanControl's column-header change (as JwDataGridColumnHeaderEventHelper): the column setup is saved.
+        internal static void 日数据ColumnHeaderChanged(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => DelaySaveColumnConfig(configType, columns);
+
         // GroupControl's names of the same (through UIHelper): RunWithProgress, CheckUserPermission.
         internal static Prilarix.KuaiShou.Client.Controls.IResult RunWithProgress<T>(Func<List<SelectedIndex<T>>> funcGetKeys, Func<SelectedIndex<T>, Prilarix.Common.IProgress> action, string title = "发布数据", bool option = false)
             => RunPerAccount(funcGetKeys, action, title, option);
