@@ -36,7 +36,9 @@ namespace QuaveNor.Feed.Kuaishou
         商品推广 = ShopGoodsPromotion,
         应用推广 = ImproveAppInstallation,
         LPAA = 22,
-        CDPActAd = 23
+        CDPActAd = 23,
+        // 036 ConvertTarget's web plan: no value shown, numbered after the last member.
+        Web = 24
     }
 
     /// <summary>
@@ -98,7 +100,9 @@ namespace QuaveNor.Feed.Kuaishou
         AppSDK,
         AppAPI,
         // 035 BIdea.CheckConvert lists the account's conversions of this target type
-        Ad
+        Ad,
+        // 036 ConvertTarget's spelling.
+        Xpath = XPath
     }
 
     /// <summary>

@@ -69,6 +69,8 @@ namespace Prilarix.ExControl
 		动态模板状态 = Status,
 		文本省略号 = AutoEllipsis,
 		// 036 IdeaControl's click-rate column: numbered after ContentTemplate; the cell factory shows it as its default text cell.
-		Create = 13
+		Create = 13,
+		// 036 Audiences' type and time columns: content shown as it is, the plain cell.
+		ContentPresenter = Default
 	}
 }

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Kuaishou;
 using static Prilarix.Data.V3.KuaiShou;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Kuaishou;
@@ -12,6 +11,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.KuaiShou.Helper;
+// The Unix time converter of the Baidu feed client.
+using TimeStrampConverter = Prilarix.Baidu.Feed.Common.TimeStrampConverter;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

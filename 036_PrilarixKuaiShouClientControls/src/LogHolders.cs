@@ -1,7 +1,7 @@
 // The KuaiShou screens' log holders under the names they call, none of which a part holds: Logger (Logger.Log,
 // Logger.Error: the Regions, TargetTemplate, Module* and Download screens), MLogs.Log (ModuleEndTime/Gender/Network),
 // Global.Logger (EditorBusySign, TaskProgress), Win.Global.Log (ModuleLandingPage) and GLog.LogRecord
-// (PreviewIdeaCategoryTag), FLogger (TargetTemplateControl), UI (ModuleAudiences), XLogSys.Print (ModuleSelectSticker), Exceptions.RTTrace (Media). All write to the client's logger, Program.logger, as LogHelper does.
+// (PreviewIdeaCategoryTag), FLogger (TargetTemplateControl), UI (ModuleAudiences), DrataVexLogs (Audiences), XLogSys.Print (ModuleSelectSticker), Exceptions.RTTrace (Media). All write to the client's logger, Program.logger, as LogHelper does.
 using System;
 using log4net;
 
@@ -52,6 +52,11 @@ namespace Prilarix.KuaiShou.Client.Controls
     internal static class XLogSys
     {
         internal static ILog Print => Program.logger;
+    }
+
+    internal static class DrataVexLogs
+    {
+        internal static void Error(string message, Exception ex) => Program.logger.Error(message, ex);
     }
 
     internal static class UI

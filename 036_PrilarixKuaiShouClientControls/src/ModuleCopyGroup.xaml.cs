@@ -925,8 +925,8 @@ namespace Prilarix.KuaiShou.Client.Controls
             if (groups != null && groups.Count() > 0)
             {
                 var first = groups.First();
-                groupId = (long)first[KuaiShou.GroupList.GroupId];
-                unitType = (int)first[KuaiShou.Group.UnitType];
+                groupId = (long)first[Prilarix.Data.V3.KuaiShou.GroupList.GroupId];
+                unitType = (int)first[Prilarix.Data.V3.KuaiShou.Group.UnitType];
             }
             TarGroupId = groupId;
             var appId = AdpApi.GetAppId(TarAccountId, SourceAppName);
@@ -1142,6 +1142,15 @@ namespace Prilarix.KuaiShou.Client.Controls
                 }
             }
             SetState(Image_State_AudiencesPaid, stateAudiencesPaid, desAudiencesPaid);
+        }
+
+        /// <summary>
+        /// ModuleCopy's record of a group copied with all its checked creatives: written to the client's log,
+        /// source to target (what the history keeps is a choice; nothing in these sources reads it back).
+        /// </summary>
+        public void SaveHistoryData()
+        {
+            LogHelper.Log.Info($"快手广告组复制：{SourceAccountId}/{SourceGroupId} -> {TarAccountId}/{TarGroupId}");
         }
 
         /// <summary>

@@ -446,7 +446,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // The UI reset is marshalled to the dispatcher from the pool thread; SourceVideoId is
             // set on the pool thread after that call, so GetValue depends on this work having run
             // first.
-            ThreadHelper.Pool(() =>
+            Prilarix.Common.ThreadHelper.Pool(() =>
        {
            InvokeHelper.Invoke(this, () => { this.Init_UIState(); }, "", 0);
            this.SourceVideoId = data.PhotoId;

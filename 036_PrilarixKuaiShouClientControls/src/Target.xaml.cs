@@ -4,6 +4,8 @@ using Prilarix.KuaiShou.Client.Common;
 using QuaveNor.Feed.Kuaishou;
 using System.Windows.Controls;
 using QuaveNor.Feed.Kuaishou.Model;
+// The account's conversion look-up (KuaiShouDataHelper).
+using BundleManager = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

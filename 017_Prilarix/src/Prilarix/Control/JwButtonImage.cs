@@ -76,6 +76,14 @@ namespace Prilarix.Control
             get => (BitmapImage)GetValue(ImageProperty);
             set => SetValue(ImageProperty, value);
         }
+
+        // The copy rows' views (036 ModuleCopyGroup) give the normal-state picture as NormalSource (a
+        // picture or an image brush): the Image.
+        public object NormalSource
+        {
+            get => Image;
+            set => Image = value as BitmapImage ?? (value as ImageBrush)?.ImageSource as BitmapImage;
+        }
         #endregion
 
         #region 按钮类别、浮动动图

@@ -14,5 +14,24 @@ namespace Prilarix.Control
         public JwTextBlock()
         {
         }
+
+        // The copy rows' views (036 ModuleCopy*) set IsEnableToolTip: the text is then its own tooltip.
+        private bool _isEnableToolTip;
+        public bool IsEnableToolTip
+        {
+            get { return _isEnableToolTip; }
+            set
+            {
+                _isEnableToolTip = value;
+                if (value)
+                {
+                    SetBinding(ToolTipProperty, new System.Windows.Data.Binding(nameof(Text)) { Source = this });
+                }
+                else
+                {
+                    ClearValue(ToolTipProperty);
+                }
+            }
+        }
     }
 }

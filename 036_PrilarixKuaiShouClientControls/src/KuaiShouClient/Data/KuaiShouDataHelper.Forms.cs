@@ -88,6 +88,9 @@ namespace KuaiShouClient.Data
 
 		internal static string LpFormName(long aid, long pageId) => GetPageName(aid, pageId);
 
+		// ConvertTarget's (as BundleManager): the account's conversions of a target type.
+		internal static List<KeyValueItem> GetConvertTargetElement(long aid, EConvTargetType convTargetType) => GetConvertList(aid, convTargetType);
+
 		internal static List<KeyValueItem> ListPlanItems(long aid, int planType) => GetPlanList(aid, planType);
 
 		internal static List<KeyValueItem> ListGroupItems(long aid, int unitType, long planId) => GetGroupList(aid, unitType, planId);
