@@ -30,6 +30,18 @@ namespace QuaveNor.Feed.Kuaishou
         Personal = ImproveAppInstallation,
         Web = ImproveAppInstallation,
         m_act_auto = ImproveAppInstallation,
+        // 036 Plan/Idea/AdvProgramIdea create and edit screens' starting plan types: no value shown, numbered after the last member.
+        原生商品 = 17,
+        API应用 = 18,
+        CashDaren = 19,
+        TargetedAppPromotion = 20,
+        Product = 21,
+        // 036 HostingProjectEditControl's names of the goods and app promotion plans, and HostingProjectCreateControl's
+        // plan types no file shows (numbered after the last member).
+        商品推广 = ShopGoodsPromotion,
+        应用推广 = ImproveAppInstallation,
+        LPAA = 22,
+        CDPActAd = 23
     }
 
     /// <summary>
@@ -70,6 +82,11 @@ namespace QuaveNor.Feed.Kuaishou
         Profile = 3,
         // 036 EasyCopyHelper uploads a copied creative's image file under this type; numbered after the last member (a choice).
         File = 4,
+        // 036 Plan/Idea/AdvProgramIdea grids upload a creative's cover image under these names: the feed cover.
+        MATERIAL = FeedCover,
+        POSTER = FeedCover,
+        Material_URL = FeedCover,
+        竖版图 = FeedCover,
     }
 
     /// <summary>
@@ -94,7 +111,7 @@ namespace QuaveNor.Feed.Kuaishou
         // 035 BIdea.CheckConvert lists the account's conversions of this target type
         Ad,
         // 036 ConvertTarget's name of XPath.
-        Xpath = XPath,
+        Xpath = XPath
     }
 
     /// <summary>
@@ -171,6 +188,14 @@ namespace QuaveNor.Feed.Kuaishou
         Roi = FirstdayRoi,
         // 036 TargetCreateControl: no goal chosen; numbered after the last member (a choice).
         None = 13,
+        // 036 HostingProject screens: the click and first-day ROI goals under their names, and goals no file
+        // shows (numbered after the last member).
+        点击 = PhotoClick,
+        ROI = FirstdayRoi,
+        Convert = 14,
+        Pick = 15,
+        自动拉新 = 16,
+        浏览落地页后 = 17
     }
 
     /// <summary>
@@ -186,6 +211,17 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 UploadVideoToAcc's names of the feed video orientations.
         Vertical = FeedVerticalVideo,
         Horizontal = FeedHorizontalVideo,
+        // 036 Plan/Idea/AdvProgramIdea grids upload a creative's video under these names, by its material type
+        // (1 the vertical feed video, else the horizontal one): a choice, the feed orientations they pick between.
+        MASTER = FeedVerticalVideo,
+        INSTREAM = FeedVerticalVideo,
+        Material_URL = FeedVerticalVideo,
+        OTHER = FeedHorizontalVideo,
+        SLIDE = FeedHorizontalVideo,
+        Video_URL = FeedHorizontalVideo,
+        // 036 ModuleCopy's names of the same choice (material type 1 Image, else Video).
+        Image = FeedVerticalVideo,
+        Video = FeedHorizontalVideo,
     }
 
     /// <summary>
@@ -214,7 +250,10 @@ namespace QuaveNor.Feed.Kuaishou
     public enum EUnitType
     {
         Custom,
-        Program
+        Program,
+        // 036 AdvProgramIdeaEditControl's and IdeaEditControl's starting unit types: no value shown, numbered after the last member.
+        Unknown = 2,
+        Garronor = 3
     }
 
     /// <summary>
@@ -225,6 +264,14 @@ namespace QuaveNor.Feed.Kuaishou
         Vertical,
         Horizontal,
         // 036 MIdeaContentValue's default style, the image creative: numbered after the last member.
-        图片 = 2
+        图片 = 2,
+        // 036 idea content screens: the image style under its other name, the vertical and horizontal video
+        // styles under theirs, and the styles no file shows (numbered after the last member).
+        Image = 图片,
+        VerticalV = Vertical,
+        HorizontalV = Horizontal,
+        Video = 3,
+        VideoAndImage = 4,
+        LiveRoom = 5
     }
 }

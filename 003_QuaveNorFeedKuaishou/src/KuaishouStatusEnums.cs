@@ -15,6 +15,12 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 GroupCreateControl's and EasyCopyHelper's names of the pause status.
         暂停 = Pause,
         Suspend = Pause,
+        // 036 PlanControl's names of the delete and pause states.
+        删除 = Delete,
+        // 036 ModuleCopy starts a copied plan with 投放中 (enabled).
+        投放中 = Enable,
+        // 036 ModuleCopyIdea keeps a creative's put status only when it is Repaired: no value shown, numbered after the last member.
+        Repaired = 4
     }
 
     /// <summary>

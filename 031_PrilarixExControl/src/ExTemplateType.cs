@@ -71,6 +71,11 @@ namespace Prilarix.ExControl
 		// 039 PlanControl's plan name column (a name the user clicks): numbered after ContentTemplate; the cell factory shows it as its default text cell.
 		Button = 13,
 		// 030 AccountControl's budget column: numbered after Button; the cell factory shows it as its default text cell.
-		Money = 14
+		Money = 14,
+		// 036 PlanControl's plan state column (as Status) and AdvProgramIdeaControl's ellipsis text column (as AutoEllipsis).
+		动态模板状态 = Status,
+		文本省略号 = AutoEllipsis,
+		// 036 IdeaControl's click-rate column: numbered after Money; the cell factory shows it as its default text cell.
+		Create = 15
 	}
 }

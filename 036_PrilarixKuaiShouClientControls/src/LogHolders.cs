@@ -1,7 +1,7 @@
 // The KuaiShou screens' log holders under the names they call, none of which a part holds: Logger (Logger.Log,
 // Logger.Error: the Regions, TargetTemplate, Module* and Download screens), MLogs.Log (ModuleEndTime/Gender/Network),
 // Global.Logger (EditorBusySign, TaskProgress), Win.Global.Log (ModuleLandingPage) and GLog.LogRecord
-// (PreviewIdeaCategoryTag), FLogger (TargetTemplateControl), XLogSys.Print (ModuleSelectSticker), Exceptions.RTTrace (Media). All write to the client's logger, Program.logger, as LogHelper does.
+// (PreviewIdeaCategoryTag), FLogger (TargetTemplateControl), UI (ModuleAudiences), DrataVexLogs (Audiences), XLogSys.Print (ModuleSelectSticker), Exceptions.RTTrace (Media). All write to the client's logger, Program.logger, as LogHelper does.
 using System;
 using log4net;
 

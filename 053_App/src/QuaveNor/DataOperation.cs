@@ -108,6 +108,8 @@ namespace QuaveNor
         // 065 RegionReportControl reads each account's auth to reset its report index with DataOperation.Export: no member of that meaning, numbered after Matching.
         Export = 23,
         // 065 LiveRoomReportControl reads each account's auth to reset its report index with DataOperation.ReadAndWrite: no member of that meaning, numbered after Export.
-        ReadAndWrite = 24
+        ReadAndWrite = 24,
+        // 036 ModuleCopy re-lists a copied group into local data with DataOperation.数据库: a write (same meaning).
+        数据库 = Write
     }
 }
