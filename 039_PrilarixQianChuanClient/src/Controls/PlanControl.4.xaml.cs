@@ -16,6 +16,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
+using Prilarix.QianChuan.Client.Common;
+using Permission = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper;
+using EResultState = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 
 namespace Prilarix.QianChuan.Client.Controls
 {

@@ -14,6 +14,8 @@ using Prilarix.QianChuan.Client.Controls.Modules;
 using Prilarix.Login.V4.Xiaolu;
 using System.Windows.Controls;
 using Prilarix.QianChuan.Helper;
+using Prilarix.QianChuan.Client.Common;
+using Permission = Prilarix.QianChuan.Client.Tasks.TaskDialogHelper;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -341,7 +343,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             TrackingManager.ClickAsync(ETrackCode.Qianchuan_ManagePlan, 1002001, LangModel.Instance.Lang51, LangModel.Instance.Lang25);
             Prilarix.QianChuan.Client.Controls.Modules.ModuleBudget plan = (Prilarix.QianChuan.Client.Controls.Modules.ModuleBudget)data;
-            double priceItem = plan.Result.Data;
+            double priceItem = plan.Result.Data.Budget;
             int idx = 1;
             Prilarix.QianChuan.Client.Controls.Interface.IResult result = TelescopicBatch(GetSelectedItems, (SelectedIndex<long> item) =>
             {
@@ -422,7 +424,7 @@ namespace Prilarix.QianChuan.Client.Controls
         {
             TrackingManager.ClickAsync(ETrackCode.Qianchuan_ManagePlan, 1006001, LangModel.Instance.Lang179, "");
             ModuleBid plan = (ModuleBid)data;
-            double priceItem = plan.Result.Data;
+            double priceItem = plan.Result.Data.Value;
             Prilarix.QianChuan.Client.Controls.Interface.IResult result = TelescopicBatch(GetSelectedItems, (SelectedIndex<long> item) =>
             {
                 // Only the bid argument is passed, so the status and budget of each plan are left

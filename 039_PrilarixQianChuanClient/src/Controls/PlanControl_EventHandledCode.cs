@@ -20,6 +20,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using EPlanStatus = QuaveNor.Feed.Qianchuan.EOptStatus;
 
 namespace Prilarix.QianChuan.Client.Controls
 {
@@ -156,7 +157,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 List<SelectedIndex<long>> selectedIndexes = GetSelectIDS();
                 if (selectedIndexes == null || selectedIndexes.Count == 0)
                 {
-                    JwMessageBox.Show("请先左侧选择所属广告账户！", "提示", MessageBoxButton.OK);
+                    JwMessageBox.Show("请先左侧选择所属广告账户！", "提示", JwMessageBoxButton.OK);
                     return;
                 }
                 int count = 0;
@@ -334,7 +335,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
             foreach (var condition in conditions)
             {
-                var expr = ColumnSearchHelper.GetWhere(condition.Column, condition.Filter);
+                var expr = AdvSearchManager.GetWhere(condition.Column, condition.Filter);
                 // Conditions whose column/filter pair produces no expression are skipped, so they
                 // do not add an empty term to the AND chain.
                 if (expr.WhereCount <= 0)
@@ -471,17 +472,17 @@ namespace Prilarix.QianChuan.Client.Controls
                     // its plan is selected or its group is selected.
                     if (item.Ids != null && item.Ids.Count > 0)
                     {
-                        viewWhere = PlanList.PlanId == item.Ids.ToArray();
+                        viewWhere = Prilarix.Data.V3.QianChuan.PlanList.PlanId == item.Ids.ToArray();
                     }
                     if(item.FirstLevelIds != null && item.FirstLevelIds.Count > 0)
                     {
                         if(viewWhere == null)
                         {
-                            viewWhere = PlanList.GroupId == item.FirstLevelIds.ToArray();
+                            viewWhere = Prilarix.Data.V3.QianChuan.PlanList.GroupId == item.FirstLevelIds.ToArray();
                         }
                         else
                         {
-                            viewWhere.Or(PlanList.GroupId==item.FirstLevelIds.ToArray());
+                            viewWhere.Or(Prilarix.Data.V3.QianChuan.PlanList.GroupId==item.FirstLevelIds.ToArray());
                         }
 
                     }
@@ -495,7 +496,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
                     searchIndexList.Add(searchIndex);
 
-                    DBKeyHelper.ReportStatis(PlanReportStatis, searchIndex.Index);
+                    DBKeyHelper.ReportStatis(Prilarix.Data.V3.QianChuan.PlanReportStatis, searchIndex.Index);
                 }
 
                 // condition is dereferenced here without the null check used above, so a null

@@ -411,6 +411,13 @@ static class TaskDialogHelper
 	// IdeaControl's name for the queued runs (ShellProgressor.BeginInvoke).
 	internal static IResult BeginInvoke<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<IProgress>> createTasks, string title = "发布数据") => RunQueuedTasks(getSelectedKeys, createTasks, title);
 
+	// PlanControl's names for the same check and the queued runs (Permission.IsChecked/CanWrite, Permission.FreshAcc_PlanReport).
+	internal static bool IsChecked(EPermissionOper oper) => CheckPermission(oper);
+
+	internal static bool CanWrite(EPermissionOper oper) => CheckPermission(oper);
+
+	internal static IResult FreshAcc_PlanReport<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getSelectedKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<IProgress>> createTasks, string title = "发布数据") => RunQueuedTasks(getSelectedKeys, createTasks, title);
+
 	internal static bool CheckPermission(EPermissionOper oper)
 	{
 		try

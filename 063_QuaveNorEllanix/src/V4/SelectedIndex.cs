@@ -15,6 +15,11 @@ namespace QuaveNor.Ellanix.V4
 
 		public List<T> keys { get; private set; }
 
+		// PlanControl's names for the account and its keys (item.Pid, item.Id).
+		public long Pid => accId;
+
+		public List<T> Id => keys;
+
 		/// <summary>
 		/// innerId defaults to zero when not given.
 		/// </summary>

@@ -1,0 +1,388 @@
+// PlanControl's members that its pieces call and no part holds: the selection forms (over
+// GetSelectIDS/GetPlanItemSingle of PlanControl_EventHandledCode), the batch runs (over
+// MainControlContent.DoWork and the Qianchuan SDK's Plan calls), the grid and search hooks that
+// InitEvents wires under their hidden names (handing on to the pieces' own methods), the loggers and
+// the handlers that PlanControl.xaml names.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using Prilarix.Common;
+using Prilarix.Control;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Prilarix.QianChuan.Client.Common;
+using QuaveNor.Ellanix.V4;
+using QuaveNor.Feed.Qianchuan;
+using IResult = Prilarix.QianChuan.Client.Controls.Interface.IResult;
+
+namespace Prilarix.QianChuan.Client.Controls
+{
+    /// <summary>
+    /// The menu codes that key the screens' pool work (PlanControl's search-column build).
+    /// </summary>
+    public enum MenuCodeEnum
+    {
+        // The value is a choice: the code only joins the screen's work key.
+        Plan_Optimization_List = 0,
+    }
+
+    internal static class ProgressHelper
+    {
+        /// <summary>
+        /// A progress that shows the given keys as done (the work runs where it is created, as
+        /// PlanControl's delete does).
+        /// </summary>
+        internal static IProgress CreateProgressByList(string text, List<long> keys)
+        {
+            Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
+            sp.StartRunFunction = (p, parent) =>
+            {
+                p.SetValue(keys.Count, text + string.Join(",", keys));
+                return ProgressState.OK;
+            };
+            return sp;
+        }
+    }
+
+    public partial class PlanControl : MainControlContent
+    {
+        #region 日志
+        private static readonly log4net.ILog log = global::Prilarix.QianChuan.Client.LogHelper.Log;
+
+        private static readonly log4net.ILog _errLog = log;
+        #endregion
+
+        #region 隐藏名称 (InitEvents, the search and the column reset)
+        /// <summary>The advanced-search templates' key (a hidden text: it answers its placeholder).</summary>
+        private const string z8GuGEysBQ = "#z8GuGEysBQ";
+
+        private string _searchTemplateKey => z8GuGEysBQ;
+
+        /// <summary>The search bar's column types, which the advanced search offers.</summary>
+        private List<MSearchColumnType> n4Sudgp2QI => searchColumnTypes;
+
+        /// <summary>The grid's search cache.</summary>
+        private SearchCache CjRu6QgR9W => searchCache;
+
+        private SearchCache _dataPlan => searchCache;
+
+        private List<ExGridDataColumn> XPsY3CfCxK(out int fixColumnNumber) => GetGridColumns(out fixColumnNumber);
+
+        private SearchIndex[] NrjuoyF1pe(ExGridDataCondition condition) => GetDataIndexs(condition);
+
+        private IJwDataGridItem[] RAXuYYhxWd(ExGridDataCondition condition) => GetDataItems(condition);
+
+        private SearchIndex[] GetSearchIndexs(ExGridDataCondition condition) => GetSearchIndex(condition);
+
+        private void jKSuu8X5wE() => LoadSearchTemplates();
+
+        /// <summary>导出所有</summary>
+        private JwButtonBoxItem o5Iu5rEhEy => MenuItem_Export1;
+
+        /// <summary>导出勾选 (the selected plans' details)</summary>
+        private JwButtonBoxItem QlCuKJG3RA => MenuItem_Export2;
+
+        // The screen's other buttons and menu items, which InitEvents wires under their hidden names; each
+        // element's handler is the one the view names for it.
+        private JwButtonBoxItem BvPujuO3Qf => MenuItem_Price1;
+
+        private void cSAYAVwXCq(object sender, RoutedEventArgs e) => MenuItem_Price1_OnClick(sender, e);
+
+        private JwButtonBoxItem BkluBOf6HV => MenuItem_Price2;
+
+        private void CrGYhaZveG(object sender, RoutedEventArgs e) => MenuItem_Price2_OnClick(sender, e);
+
+        private JwButtonBoxItem vpdu1Indv8 => MenuItem_Price3;
+
+        private void qpZYLG4wFA(object sender, RoutedEventArgs e) => MenuItem_Price3_OnClick(sender, e);
+
+        private JwButtonImage trfu4TeCvq => Button_DateSet;
+
+        private void oeFYMrB7aC(object sender, RoutedEventArgs e) => Button_DateSet_OnMouseLeftButtonDown(sender, e);
+
+        private JwButtonImage yTBurmlNMU => Button_EasyCopy;
+
+        private void KU5YOgeKfh(object sender, RoutedEventArgs e) => Button_EasyCopy_OnMouseLeftButtonDown(sender, e);
+
+        private JwButtonImage W7Cuec3XW1 => Button_More;
+
+        private void djWYfMmtww(object sender, RoutedEventArgs e) => MenuItem_More_Click(sender, e);
+
+        private JwButtonImage jgoub8uVp7 => Button_SetColumn;
+
+        private void kQHYzSqWP7(object sender, RoutedEventArgs e) => Button_SetColumn_Click(sender, e);
+
+        private Button kyJuThON4f => Button_AddTest;
+
+        private void cF8uxr2xKw(object sender, RoutedEventArgs e) => Button_AddTest_Click(sender, e);
+
+        /// <summary>新建: the batch plan creation (the export of the selected accounts' plan details).</summary>
+        private void siYYScTsWJ(object sender, RoutedEventArgs e) => Button_Add_Click(sender, e);
+
+        /// <summary>日程批量设置</summary>
+        private void aVFug5qLNu(object sender, RoutedEventArgs e) => Button_ScheduleSet_Click(sender, e);
+
+        /// <summary>计划状态设置</summary>
+        private void yQeu0Y53V0(object sender, RoutedEventArgs e) => Click_Pause(sender, e);
+
+        /// <summary>删除</summary>
+        private void fUfuJZY001(object sender, RoutedEventArgs e) => Button_Delete_Click(sender, e);
+
+        /// <summary>修改预算</summary>
+        private void pCSuqZ5IpZ(object sender, RoutedEventArgs e) => Click_Price(sender, e);
+        #endregion
+
+        #region 选择
+        private List<SelectedIndex<long>> GetSelectedItems() => GetSelectIDS();
+
+        private List<SelectedIndex<long>> GetSelectAccIds() => GetSelectIDS();
+
+        /// <summary>
+        /// The first selected plan, or null when nothing is selected.
+        /// </summary>
+        private PlanItem GetFirstSelectedItem()
+        {
+            return GetPlanItems()?.FirstOrDefault() as PlanItem;
+        }
+
+        /// <summary>
+        /// The plans of the grid, by their keys, which SetBidItems looks its current bids up in.
+        /// </summary>
+        private List<IJwDataGridItem> _keyMoney => GetPlanItems()?.OfType<IJwDataGridItem>().ToList() ?? new List<IJwDataGridItem>();
+        #endregion
+
+        #region 事件
+        /// <summary>刷新账户概况 (the account summaries of the given accounts; MainControl may hook it).</summary>
+        internal Action<List<SelectedIndex<long>>> AccReportGet_Executer;
+
+        /// <summary>按分组筛选 (a double click on a group name).</summary>
+        internal Action<KeyValueItem> GroupSelect_Executer;
+
+        /// <summary>
+        /// Closes the drop-down this screen opens over the grid (the advanced-search list); the
+        /// dialogs are modal.
+        /// </summary>
+        private void ClosePopups()
+        {
+            JwComboBoxSearch_AdvSearch.IsDropDownOpen = false;
+        }
+        #endregion
+
+        #region 批量修改
+        /// <summary>
+        /// The grid is reloaded on the UI thread's queue, so the caller returns first.
+        /// </summary>
+        private void RefreshDataAsync()
+        {
+            InvokeHelper.BeginInvoke(() => RefreshData(), this);
+        }
+
+        /// <summary>
+        /// Runs one task per selected account (the selection is read when the run starts), with the
+        /// progress dialog.
+        /// </summary>
+        private IResult TelescopicBatch(Func<List<SelectedIndex<long>>> getSelectedItems, Func<SelectedIndex<long>, IProgress> createTask, string title)
+        {
+            return Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.Execute(getSelectedItems, createTask, title);
+        }
+
+        /// <summary>
+        /// One account's plans changed in batches of ten: their status, budget or bid, whichever is
+        /// given; failures are written to the progress log.
+        /// </summary>
+        private IProgress BatchPlanUpdate(long accountId, List<long> planIds, int idx, EOptStatus? status = null, double? budget = null, double? bid = null)
+        {
+            Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
+            sp.StartRunFunction = (p, parent) =>
+            {
+                int step = idx;
+                foreach (List<long> keys in ListSplitHelper<long>.SplitByCount(planIds, 10))
+                {
+                    QuaveNor.ReturnArray<PlanInfo> ret = null;
+                    if (status != null)
+                    {
+                        ret = QuaveNor.Feed.Qianchuan.Plan.EditPaused(accountId, keys.ToArray(), status.Value);
+                    }
+                    else if (budget != null)
+                    {
+                        ret = QuaveNor.Feed.Qianchuan.Plan.UpdateBudget(accountId, keys.Select(k => new PlanBudgetEdit { AccountId = accountId, PlanId = k, Budget = budget.Value }).ToArray());
+                    }
+                    else if (bid != null)
+                    {
+                        ret = QuaveNor.Feed.Qianchuan.Plan.UpdateBid(accountId, keys.Select(k => new PlanBidEdit { AccountId = accountId, PlanId = k, Bid = bid.Value }).ToArray());
+                    }
+                    if (ret != null && ret.Status != QuaveNor.EStatus.Success)
+                    {
+                        foreach (var fail in ret.Fails)
+                        {
+                            sp.WriteLog(accountId.ToString(), fail.GetItem<long>(keys).ToString(), fail.Code.ToString(), fail.Message);
+                        }
+                    }
+                    p.SetValue(step++);
+                }
+                return ProgressState.OK;
+            };
+            return sp;
+        }
+        #endregion
+
+        #region 界面事件 (PlanControl.xaml)
+        private void PlanPage_OnLoaded(object sender, RoutedEventArgs e)
+        {
+            GetAdvSearchList();
+        }
+
+        private void PlanPage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            ClosePopups();
+        }
+
+        /// <summary>
+        /// The ROI-goal switch of a row: an edit, so it passes the permission gate first; the switch
+        /// goes back when the edit is refused.
+        /// </summary>
+        private void toggleButtonRoiGoal_Checked(object sender, RoutedEventArgs e)
+        {
+            if (!Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.CheckPermission(EPermissionOper.Edit) && sender is ToggleButton toggle)
+            {
+                toggle.IsChecked = false;
+            }
+        }
+
+        private void toggleButtonRoiGoal_Unchecked(object sender, RoutedEventArgs e)
+        {
+            if (!Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.CheckPermission(EPermissionOper.Edit) && sender is ToggleButton toggle)
+            {
+                toggle.IsChecked = true;
+            }
+        }
+
+        /// <summary>ADD (a collapsed test button): the batch plan creation.</summary>
+        private void Button_AddTest_Click(object sender, RoutedEventArgs e) => Button_Add_Click(sender, e);
+
+        // 出价:上限 / 控投 / 最大转化: the bid edit of the selected plans.
+        private void MenuItem_Price1_OnClick(object sender, RoutedEventArgs e) => Click_Bid(sender, e);
+
+        private void MenuItem_Price2_OnClick(object sender, RoutedEventArgs e) => Click_Bid(sender, e);
+
+        private void MenuItem_Price3_OnClick(object sender, RoutedEventArgs e) => Click_Bid(sender, e);
+
+        /// <summary>
+        /// 投放日期批量设置: the start and end dates of the selected plans (an edit: the permission gate
+        /// comes first).
+        /// </summary>
+        private void Button_DateSet_OnMouseLeftButtonDown(object sender, RoutedEventArgs e)
+        {
+            if (!Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.CheckPermission(EPermissionOper.Edit))
+                return;
+            if (JwDataGrid_Unit.SelectedCount <= 0)
+            {
+                JwMessageBox.Show("请选择至少一个计划");
+                return;
+            }
+            var module = new Prilarix.QianChuan.Client.Controls.Modules.ModuleDeliveryDate();
+            module.ClickSubmit += ModuleDeliveryDate_ClickSubmit;
+            module.SetShow(JwDataGrid_Unit.SelectedCount);
+            ShellWindow.PopupShowDialog("投放日期批量设置", module, Window.GetWindow(this));
+            RefreshDataAsync();
+        }
+
+        private IResult ModuleDeliveryDate_ClickSubmit(UserControlPopup.ButtonType type, UserControlPopup sender)
+        {
+            var module = (Prilarix.QianChuan.Client.Controls.Modules.ModuleDeliveryDate)sender;
+            ModelDeliveryDate value = module.GetValue().Data;
+            IResult result = TelescopicBatch(GetSelectedItems, item => EditPlans(item.accId, item.keys, edit =>
+            {
+                edit.DeliverySetting.StartTime = value.StartDate;
+                edit.DeliverySetting.EndTime = value.EndDate;
+            }), "投放日期批量设置");
+            return result.State == Prilarix.QianChuan.Client.Controls.Models.ResultState.Success ? module.GetValue() : result;
+        }
+
+        /// <summary>
+        /// 日程批量设置的提交: the schedule of one account's selected plans.
+        /// </summary>
+        private List<IProgress> GetScheduleProgress(SelectedIndex<long> item, ModuleScheduleValue value)
+        {
+            return new List<IProgress> { EditPlans(item.accId, item.keys, edit => edit.DeliverySetting.ScheduleTime = value.Schedule?.ToArray()) };
+        }
+
+        /// <summary>
+        /// One account's plans edited one by one (Plan.Edit): each gets a PlanEdit with its ids, which
+        /// the given action fills; failures are written to the progress log.
+        /// </summary>
+        private IProgress EditPlans(long accountId, List<long> planIds, Action<PlanEdit> fill)
+        {
+            Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
+            sp.StartRunFunction = (p, parent) =>
+            {
+                int step = 0;
+                foreach (long planId in planIds)
+                {
+                    PlanEdit edit = new PlanEdit { AccountId = accountId, PlanId = planId, DeliverySetting = new DeliverySetting() };
+                    fill(edit);
+                    var ret = QuaveNor.Feed.Qianchuan.Plan.Edit(accountId, new[] { edit });
+                    if (ret.Status != QuaveNor.EStatus.Success)
+                    {
+                        foreach (var fail in ret.Fails)
+                        {
+                            sp.WriteLog(accountId.ToString(), planId.ToString(), fail.Code.ToString(), fail.Message);
+                        }
+                    }
+                    p.SetValue(++step);
+                }
+                return ProgressState.OK;
+            };
+            return sp;
+        }
+
+        /// <summary>快速复制: the copy of the selected plans is an add (the permission gate comes first).</summary>
+        private void Button_EasyCopy_OnMouseLeftButtonDown(object sender, RoutedEventArgs e)
+        {
+            if (!Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.CheckPermission(EPermissionOper.copy))
+                return;
+            Button_Add_Click(sender, e);
+        }
+
+        /// <summary>操作更多 (a collapsed button): the grid's refresh.</summary>
+        private void MenuItem_More_Click(object sender, RoutedEventArgs e) => RefreshData();
+
+        /// <summary>列设置: the plan columns, then the grid's columns again.</summary>
+        private void Button_SetColumn_Click(object sender, RoutedEventArgs e)
+        {
+            ColumnConfig columnConfig = new ColumnConfig();
+            columnConfig.SetValue(ELocalMateriayType.Plan);
+            ShellWindow.PopupShowDialog("列设置", columnConfig, Window.GetWindow(this));
+            ResetGridColumns();
+        }
+
+        /// <summary>
+        /// A double click on a row opens the plan's creatives (MainControl hooks ClickPlanNameEvent).
+        /// </summary>
+        private void JwDataGrid_Unit_OnMouseDoubleClickRow(object sender, MouseButtonEventArgs e)
+        {
+            PlanItem item = GetPlanItemSingle();
+            if (item == null)
+            {
+                return;
+            }
+            clickPlanNameHandler?.Invoke(new KeyValueItem { Tag = item.planid, Key = item.planname });
+        }
+        #endregion
+    }
+}
+
+namespace Prilarix.QianChuan.Client.Controls.Interface
+{
+    /// <summary>
+    /// The result states under the names PlanControl compares with (RESULT.SUCCESS).
+    /// </summary>
+    public static class RESULT
+    {
+        public const Prilarix.QianChuan.Client.Controls.Models.ResultState SUCCESS = Prilarix.QianChuan.Client.Controls.Models.ResultState.Success;
+    }
+}
