@@ -16,6 +16,8 @@ using Prilarix.QianChuan.Model;
 using QuaveNor.Feed.Qianchuan;
 using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor.Ellanix.V4;
+using Prilarix.QianChuan.Client.Common;
+using EResultState = Prilarix.QianChuan.Client.Controls.Models.ResultState;
 
 #endregion
 
@@ -37,7 +39,7 @@ namespace Prilarix.QianChuan.Client.Controls
 			List<AccItem> accList = new List<AccItem>();
 			foreach (MLeftTreeFilter item in SelectTreeItems)
 			{
-				AccItem accItem = AppConfig.AccountList.Find(acc => acc.AccountId == item.AccountItem.Id);
+				AccItem accItem = AppConfig.AccountList.Find(acc => acc.AccountId == item.accId);
 				if (accItem != null)
 					accList.Add(accItem);
 			}
@@ -64,13 +66,13 @@ namespace Prilarix.QianChuan.Client.Controls
 				return null;
 			var itemAddPlans = planCreateControl.Result.Data;
 			IResult result =
-				ApiManager.CallAsync(() => itemAddPlans, accPlan => accPlan.Progress, "提交");
+				ApiManager.CallAsync(() => itemAddPlans, accPlan => AddPlans(accPlan), "提交");
 			// On success the dialog gets the create control's own Result rather than the API call
 			// result. The grid refresh runs on a pool thread so the submit handler returns first.
 			if (result.State == EResultState.Normal)
 			{
 				// 刷新Grid
-				ThreadPoolHelper.Work(() => { JwDataGrid_Unit.Refresh(); });
+				ThreadPoolHelper.Work(() => { RefreshDataAsync(); });
 				return planCreateControl.Result;
 			}
 
@@ -127,7 +129,7 @@ namespace Prilarix.QianChuan.Client.Controls
 			if (ShellWindow.PopupShowDialog(titleStr, planCreateControl, Window.GetWindow(this)))
 			{
 				// 复制后台一个任务,执行刷新数据
-				ThreadPoolHelper.Work(() => { JwDataGrid_Unit.Refresh(); });
+				ThreadPoolHelper.Work(() => { RefreshDataAsync(); });
 			}
 
 			RefreshGrid();
@@ -142,7 +144,7 @@ namespace Prilarix.QianChuan.Client.Controls
 				return null;
 			var itemAddPlans = planCreateControl.Result.Data;
 			IResult result =
-				ApiManager.CallAsync(() => itemAddPlans, accPlan => accPlan.Progress, "提交");
+				ApiManager.CallAsync(() => itemAddPlans, accPlan => AddPlans(accPlan), "提交");
 			// The control's Result is returned on success; on failure the API call result is
 			// returned instead.
 			return result.State == EResultState.Normal ? planCreateControl.Result : result;
@@ -224,7 +226,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
 			TargetRegionData value = moduleRegion.Result.Data;
 			// The selection is read again at submit time, not captured when the dialog opened.
-			IResult result = ApiManager.CallAsync(QuerySelectedItems, _targetRegion => _targetRegion.Progress, "提交");
+			IResult result = ApiManager.CallAsync(QuerySelectedItems, _targetRegion => Update(_targetRegion, value), "提交");
 
 			return result.State == EResultState.Normal ? moduleRegion.Result : result;
 		}
@@ -294,7 +296,7 @@ namespace Prilarix.QianChuan.Client.Controls
 			EGender value = moduleGender.Result.Data;
 
 			IResult result =
-				ApiManager.CallAsync(QuerySelectedItems, _feedUpdateGender => _feedUpdateGender.Progress, "提交");
+				ApiManager.CallAsync(QuerySelectedItems, _feedUpdateGender => Update(_feedUpdateGender, value), "提交");
 
 			return result.State == EResultState.Normal ? moduleGender.Result : result;
 		}
@@ -364,7 +366,7 @@ namespace Prilarix.QianChuan.Client.Controls
 
 			List<EAge> value = moduleAge.Result.Data;
 
-			IResult result = ApiManager.CallAsync(QuerySelectedItems, _feedUpdateAge => _feedUpdateAge.Progress, "提交");
+			IResult result = ApiManager.CallAsync(QuerySelectedItems, _feedUpdateAge => Update(_feedUpdateAge, value), "提交");
 
 			return result.State == EResultState.Normal ? moduleAge.Result : result;
 		}
@@ -463,7 +465,7 @@ namespace Prilarix.QianChuan.Client.Controls
 					_Exc = value.ExceptIDs;
 			}
 
-			IResult result = ApiManager.CallAsync(QuerySelectedItems, _targetAudiences => _targetAudiences.Progress,
+			IResult result = ApiManager.CallAsync(QuerySelectedItems, _targetAudiences => UpdateRetargetingTags(_targetAudiences, _Inc, _Exc),
 				"提交");
 
 			return result.State == EResultState.Normal ? moduleAddAudiences.Result : result;

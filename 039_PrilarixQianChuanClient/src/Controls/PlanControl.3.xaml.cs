@@ -15,6 +15,7 @@ namespace Prilarix.QianChuan.Client.Controls
     using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
     using QuaveNor.Feed.Qianchuan;
     using QuaveNor.Ellanix.V4;
+    using IResult = Prilarix.QianChuan.Client.Controls.Interface.IResult;
 
     public partial class PlanControl : MainControlContent
     {
@@ -102,12 +103,12 @@ namespace Prilarix.QianChuan.Client.Controls
             // arg is the module instance that raised ClickSubmit, so the cast matches the control
             // created in the click handler.
             ModulePlatform control = (ModulePlatform)arg;
-            PlanEditUpdateActive param = control.Result.Data;
+            var param = control.Result.Data;
             // The update runs over every row returned by GetFirstSelecteds, not just the first row
             // that was used for prefilling.
             IResult result = OperTask(
                 GetFirstSelecteds,
-                Update,
+                item => Update(item, param),
                 Utils.GetLanguage(231));
             // State 0 is treated as success. The module's own Result is returned so the popup
             // receives its data. Any other state returns the failing OperTask result instead.
@@ -184,10 +185,10 @@ namespace Prilarix.QianChuan.Client.Controls
                 Utils.GetLanguage(864));
 
             ModuleNet control = (ModuleNet)arg;
-            PlanEditUpdateActive param = control.Result.Data;
+            var param = control.Result.Data;
             IResult result = OperTask(
                 GetFirstSelecteds,
-                Update,
+                item => Update(item, param),
                 Utils.GetLanguage(231));
             if (result.State == 0)
             {
@@ -260,10 +261,10 @@ namespace Prilarix.QianChuan.Client.Controls
                 Utils.GetLanguage(1281),
                 Utils.GetLanguage(867));
             ModuleAutoExtend control = (ModuleAutoExtend)arg;
-            PlanEditUpdateActive param = control.Result.Data;
+            var param = control.Result.Data;
             IResult result = OperTask(
                 GetFirstSelecteds,
-                Update,
+                item => Update(item, param),
                 Utils.GetLanguage(231));
             if (result.State == 0)
             {
@@ -363,7 +364,7 @@ namespace Prilarix.QianChuan.Client.Controls
             ActionInterestReturnData param = control.Result.Data;
             IResult result = OperTask(
                 GetFirstSelecteds,
-                Update,
+                item => Update(item, param),
                 Utils.GetLanguage(231));
             if (result.State == 0)
             {

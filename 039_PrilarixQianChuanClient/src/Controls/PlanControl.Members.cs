@@ -17,6 +17,7 @@ using Prilarix.ExControl;
 using Prilarix.QianChuan.Client.Common;
 using QuaveNor.Ellanix.V4;
 using QuaveNor.Feed.Qianchuan;
+using Prilarix.QianChuan.Client.Controls.Target.Models.Data;
 using IResult = Prilarix.QianChuan.Client.Controls.Interface.IResult;
 
 namespace Prilarix.QianChuan.Client.Controls
@@ -48,12 +49,25 @@ namespace Prilarix.QianChuan.Client.Controls
         }
     }
 
+    /// <summary>
+    /// PlanControl.2's names for the permission gate and the batch runs (TaskDialogHelper's).
+    /// </summary>
+    internal static class ApiManager
+    {
+        internal static bool XiaoluCheckUserPermission(EPermissionOper oper) => Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.CheckPermission(oper);
+
+        internal static IResult CallAsync<T>(Func<List<SelectedIndex<T>>> getSelectedKeys, Func<SelectedIndex<T>, IProgress> createTask, string title)
+            => Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.Execute(getSelectedKeys, createTask, title);
+    }
+
     public partial class PlanControl : MainControlContent
     {
         #region 日志
         private static readonly log4net.ILog log = global::Prilarix.QianChuan.Client.LogHelper.Log;
 
         private static readonly log4net.ILog _errLog = log;
+
+        private static readonly log4net.ILog m_logger = log;
         #endregion
 
         #region 隐藏名称 (InitEvents, the search and the column reset)
@@ -137,6 +151,28 @@ namespace Prilarix.QianChuan.Client.Controls
         #endregion
 
         #region 选择
+        /// <summary>Whether the open edit started from one plan's own settings (a single selection).</summary>
+        private bool eHquy4xMPc;
+
+        /// <summary>The settings of that plan, as read when its edit opened.</summary>
+        private PlanEdit EdFuXhpJ6T;
+
+        private bool TryGetPlanEdit(long accountId, long planId, out PlanEdit planEdit) => GetPlanEdit(accountId, planId, out planEdit);
+
+        private bool GetPlanDetail(long accountId, long planId, out PlanEdit planEdit) => GetPlanEdit(accountId, planId, out planEdit);
+
+        private List<SelectedIndex<long>> QuerySelectedItems() => GetSelectIDS();
+
+        private List<SelectedIndex<long>> GetFirstSelecteds() => GetSelectIDS();
+
+        private PlanItem GetSelectedPlaItem() => GetFirstSelectedItem();
+
+        private PlanItem GetSelectFirstRow() => GetFirstSelectedItem();
+
+        private bool OperAuth() => Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.CheckPermission(EPermissionOper.Edit);
+
+        private void ReFreshTable() => RefreshData();
+
         private List<SelectedIndex<long>> GetSelectedItems() => GetSelectIDS();
 
         private List<SelectedIndex<long>> GetSelectAccIds() => GetSelectIDS();
@@ -338,6 +374,76 @@ namespace Prilarix.QianChuan.Client.Controls
                 return ProgressState.OK;
             };
             return sp;
+        }
+
+        private IResult OperTask(Func<List<SelectedIndex<long>>> getSelectedItems, Func<SelectedIndex<long>, IProgress> createTask, string title) => TelescopicBatch(getSelectedItems, createTask, title);
+
+        /// <summary>The new plans of one account (Plan.Add each); failures go to the progress log.</summary>
+        private IProgress AddPlans(SelectedIndex<PlanEdit> item)
+        {
+            Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
+            sp.StartRunFunction = (p, parent) =>
+            {
+                int step = 0;
+                foreach (PlanEdit plan in item.keys)
+                {
+                    var ret = QuaveNor.Feed.Qianchuan.Plan.Add(item.accId, plan);
+                    if (ret.Status != QuaveNor.EStatus.Success)
+                    {
+                        sp.WriteLog(item.accId.ToString(), plan.PlanName, ret.Code.ToString(), ret.Message);
+                    }
+                    p.SetValue(++step);
+                }
+                return ProgressState.OK;
+            };
+            return sp;
+        }
+
+        // The targeting edits of the selected plans (PlanControl.2/.3's submits): each fills the part of
+        // the plans' audience that its popup edits.
+        private IProgress Update(SelectedIndex<long> item, TargetRegionData value) => EditAudience(item, a =>
+        {
+            a.District = value.RegionType;
+            a.City = value.Region;
+            a.LocationType = value.LocationType;
+        });
+
+        private IProgress Update(SelectedIndex<long> item, EGender value) => EditAudience(item, a => a.Gender = value);
+
+        private IProgress Update(SelectedIndex<long> item, List<EAge> value) => EditAudience(item, a => a.Age = value?.ToArray());
+
+        private IProgress Update(SelectedIndex<long> item, List<EPlatformType> value) => EditAudience(item, a => a.Platform = value?.ToArray());
+
+        private IProgress Update(SelectedIndex<long> item, List<ENetType> value) => EditAudience(item, a => a.Ac = value?.ToArray());
+
+        private IProgress Update(SelectedIndex<long> item, Prilarix.QianChuan.Client.Controls.Modules.CanOpenAudience value) => EditAudience(item, a =>
+        {
+            a.AutoExtendEnabled = value.AutoExtendEnabled;
+            a.AutoExtendTargets = value.AutoExtendTarget?.ToArray();
+        });
+
+        private IProgress Update(SelectedIndex<long> item, Prilarix.QainChuan.Client.Controls.Target.Models.Data.ActionInterestReturnData value) => EditAudience(item, a =>
+        {
+            a.SmartInterestAction = value.ActionInterestType;
+            a.ActionDays = value.Action?.ActionDays;
+            a.ActionScene = value.Action?.ActionScenes?.ToArray();
+            a.ActionCategories = value.Action?.CategoryItems?.ToArray();
+            a.InterestCategories = value.Interest?.CategoryItems?.ToArray();
+        });
+
+        private IProgress UpdateRetargetingTags(SelectedIndex<long> item, List<long> include, List<long> exclude) => EditAudience(item, a =>
+        {
+            a.RetargetingTagsInclude = include.ToArray();
+            a.RetargetingTagsExclude = exclude.ToArray();
+        });
+
+        private IProgress EditAudience(SelectedIndex<long> item, Action<AudienceItem> fill)
+        {
+            return EditPlans(item.accId, item.keys, edit =>
+            {
+                edit.Audience = new AudienceItem();
+                fill(edit.Audience);
+            });
         }
 
         /// <summary>快速复制: the copy of the selected plans is an add (the permission gate comes first).</summary>

@@ -130,6 +130,9 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
 			ModuleInterest.SetAccountId(accountId);
 		}
 
+		// PlanControl's name for the count shown (ctrl.SetTargetSelect).
+		internal void SetTargetSelect(int count) => ShowSelectedCount(count);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void ShowSelectedCount(int count)
 		{

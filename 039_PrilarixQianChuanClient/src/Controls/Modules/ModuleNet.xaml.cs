@@ -79,6 +79,9 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
 			this.JwGroupBox_NetType.SetSelectedByKey<int>(data.Select(c => c.ToInt()).ToArray());
 		}
 
+		// PlanControl's name for the count shown (ctrl.SetNetSelect).
+		internal void SetNetSelect(int num) => SetDesc(num);
+
 		internal void SetDesc(int num)
 		{
 			this.SetDesc("已选" + num.ToString() + "个。");

@@ -96,6 +96,9 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
 			}
 		}
 		 
+		// PlanControl's name for the count shown (ctrl.SetShow).
+		internal void SetShow(int num) => SetDesc(num);
+
 		internal void SetDesc(int num)
 		{
 			this.SetDesc("已选" + num.ToString() + "个。");
