@@ -40,7 +40,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // Keys are sent in batches of up to 10 per EditPaused call. For example, 25 plans
                 // give batches of 10, 10 and 5, which means three requests.
                 var itemKeys = ListSplitHelper<long>.SplitByCount(item.keys, 10);
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     foreach (var keys in itemKeys)
@@ -76,7 +76,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // Budget updates are sent in batches of up to 10 plans, the same as pause and
                 // start.
                 var itemKeys = ListSplitHelper<long>.SplitByCount(item.keys, 10);
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
                     foreach (var keys in itemKeys)
@@ -124,7 +124,7 @@ namespace Prilarix.QianChuan.Client.Controls
         #endregion
 
         #region 修改投放平台
-        public void PlatformDetailEdit(List<ENetType> value)
+        public void PlatformDetailEdit(List<EPlatformType> value)
         {
             ProgressAction(dgMain.ExtractAll(), item =>
             {
@@ -136,7 +136,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 foreach (var its in itemKeys)
                 {
                     List<PlanEdit> planEditor = new List<PlanEdit>();
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         foreach (var it in its)
@@ -217,7 +217,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 foreach (var its in itemKeys)
                 {
                     List<PlanEdit> planEditor = new List<PlanEdit>();
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         foreach (var it in its)
@@ -303,7 +303,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 foreach (var its in itemKeys)
                 {
                     List<PlanEdit> planEditor = new List<PlanEdit>();
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         foreach (var it in its)

@@ -50,6 +50,29 @@ namespace Prilarix.QianChuan.Client.Controls
     }
 
     /// <summary>
+    /// PlanControl.6's forms: the grid's selection by account (dgMain.ExtractAll) and the empty-list
+    /// test (util.F1IsNullOrEmpty).
+    /// </summary>
+    internal static class PlanGridExtensions
+    {
+        /// <summary>
+        /// The selected rows' keys grouped by platform and account, one SelectedIndex per account.
+        /// </summary>
+        internal static List<SelectedIndex<long>> ExtractAll(this ExGridData grid)
+        {
+            return grid.GetSelectedKeys()
+                .GroupBy(k => new { k.DBIndex.Plat, k.DBIndex.ID })
+                .Select(g => new SelectedIndex<long>(g.Key.Plat, g.Key.ID, g.Select(k => MyConvert.ToLong(k.Key[0], 0)).ToList(), 0))
+                .ToList();
+        }
+    }
+
+    internal static class util
+    {
+        internal static bool F1IsNullOrEmpty<T>(IEnumerable<T> items) => items == null || !items.Any();
+    }
+
+    /// <summary>
     /// PlanControl.2's names for the permission gate and the batch runs (TaskDialogHelper's).
     /// </summary>
     internal static class ApiManager
@@ -156,6 +179,8 @@ namespace Prilarix.QianChuan.Client.Controls
 
         /// <summary>The settings of that plan, as read when its edit opened.</summary>
         private PlanEdit EdFuXhpJ6T;
+
+        private bool iIwupoOPCH(long accountId, long planId, out PlanEdit planEdit) => GetPlanEdit(accountId, planId, out planEdit);
 
         private bool TryGetPlanEdit(long accountId, long planId, out PlanEdit planEdit) => GetPlanEdit(accountId, planId, out planEdit);
 
@@ -375,6 +400,17 @@ namespace Prilarix.QianChuan.Client.Controls
             };
             return sp;
         }
+
+        private ExGridData dgMain => JwDataGrid_Unit;
+
+        /// <summary>
+        /// PlanControl.6's batch runs: the given accounts' tasks with the progress dialog.
+        /// </summary>
+        private IResult ProgressAction(List<SelectedIndex<long>> items, Func<SelectedIndex<long>, List<IProgress>> createTasks, string title, bool showResult = true)
+            => Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.Execute(() => items, createTasks, title);
+
+        private IResult ProgressAction(SelectedIndex<long> item, Func<SelectedIndex<long>, List<IProgress>> createTasks, string title)
+            => ProgressAction(new List<SelectedIndex<long>> { item }, createTasks, title);
 
         private IResult OperTask(Func<List<SelectedIndex<long>>> getSelectedItems, Func<SelectedIndex<long>, IProgress> createTask, string title) => TelescopicBatch(getSelectedItems, createTask, title);
 

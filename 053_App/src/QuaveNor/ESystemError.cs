@@ -76,6 +76,9 @@ namespace QuaveNor
         /// </summary>
         ApiFail = -15,
 
+        // 039 PlanControl.6's name for the same failure (a plan's API error).
+        ApiError = ApiFail,
+
         /// <summary>
         /// 自定义数据异常
         /// </summary>

@@ -3,6 +3,7 @@
 // data layer, 023 DataMethods, stores: the list/edit answers carry the fields of the edit models).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace QuaveNor.Feed.Qianchuan
 {
@@ -35,6 +36,8 @@ namespace QuaveNor.Feed.Qianchuan
         public string PlanName { get; set; }
         public EMarketingScene? MarketingScene { get; set; }
         public List<EditError> ErrorList { get; set; }
+        // PlanControl.6's form: the plan's first error message, or null when the plan has no errors.
+        public string ErrorMessage => ErrorList?.FirstOrDefault()?.ErrorMessage;
         public long? GroupId { get; set; }
         public EPromotionWay? PromotionWay { get; set; }
         public EMarketingGoal? MarketingGoal { get; set; }
