@@ -252,7 +252,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 if (diff_region != null && diff_region.Count > 0)
                 {
-                    List<RegionItem> All_ProvinceItem = RegionManager.GetAllProvince(EPlatform.Sogou);
+                    // The Sogou region list (008 RegionManager.GetAllRegion: every region, each province
+                    // with its Child), in which the deselected codes are looked up.
+                    List<RegionItem> All_ProvinceItem = RegionManager.GetAllRegion(QuaveNor.EPlatform.Sogou);
                     List<string> mobile_regionTarget = new List<string>();
                     List<(List<RegionItem>, double)> parent_mobile_region = new List<(List<RegionItem>, double)>();
                     foreach (var regionPrice in diff_region)

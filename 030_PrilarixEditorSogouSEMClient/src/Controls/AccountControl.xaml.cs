@@ -522,6 +522,17 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
         }
         /// <summary>
+        /// After a report download (MainControl): the report tabs and the grid read the accounts'
+        /// statistics again. SetLeftTree skips an unchanged selection, so its record is cleared first.
+        /// </summary>
+        internal void RefreshAccountReportByAccIDS(List<long> accIds)
+        {
+            List<long> shown = this._Exps ?? accIds;
+            this._Exps = null;
+            SetLeftTree(shown);
+            RefreshData();
+        }
+        /// <summary>
         /// 账户后的批量编辑的参数键
         /// </summary>
         /// <returns></returns>
