@@ -68,4 +68,12 @@ namespace Prilarix.Editor.SogouSEM
 		[AttachBinderData("不重要")]
 		Unimportant = 224
 	}
+
+	/// <summary>
+	/// The form the crown Bll pieces call (ETagType.Edit.Int32()): the tag's number, as the (int) casts beside it.
+	/// </summary>
+	public static class ETagTypeExtensions
+	{
+		public static int Int32(this ETagType aTag) => (int)aTag;
+	}
 }

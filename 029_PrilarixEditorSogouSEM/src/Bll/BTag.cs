@@ -549,6 +549,25 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// The repeat tag of a name under the name the import callers use (the same as GetRepeat).
         /// </summary>
         public static long vocwmQHl0I(string e) => GetRepeat(e);
+
+        /// <summary>
+        /// The item form BCrownCommonKey.3 builds (new BTag { ItemId, ItemType, TagType, IsDirectChange }):
+        /// ExecuteTagChange queues the change of the item's tag row to TagType, as UpdateTagCommand keyed
+        /// by Id and DataTypes, leaving its local status and repeat status as they are.
+        /// </summary>
+        public long ItemId { get; set; }
+        public ELocalMateriayType ItemType { get; set; }
+        public ETagType TagType { get; set; }
+        public bool IsDirectChange { get; set; }
+
+        public void ExecuteTagChange(List<Command> aCommands)
+        {
+            WhereBuilder where = Sem.Tag.Id == ItemId;
+            where.And(Sem.Tag.DataTypes == (int)ItemType);
+            ParameterArray array = new ParameterArray();
+            array.Add(Sem.Tag.Tags, (int)TagType);
+            aCommands.Add(Sem.Tag.Update(array, where));
+        }
         public static long te21(string e) => GetRepeat(e);
     
         /// <summary>

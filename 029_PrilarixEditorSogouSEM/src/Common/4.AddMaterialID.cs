@@ -28,6 +28,12 @@ namespace Prilarix.Editor.SogouSEM.Common
         /// <param name="aAcc"></param>
         /// <param name="aType"></param>
         /// <returns></returns>
+        /// <summary>
+        /// The form BCrownCommonKey.3 calls for a copied crown common key: an id of the creatives'
+        /// sequence (Idea; the crown items are creatives, ELocalMateriayType.Creative = Idea), a choice.
+        /// </summary>
+        public static Int64 GetAddID(Int64 aAcc) => GetAddID(aAcc, ELocalMateriayType.Idea);
+
         public static Int64 GetAddID(Int64 aAcc, ELocalMateriayType aType)
         {
             // The per-account map is created and filled from the database before any ID is handed

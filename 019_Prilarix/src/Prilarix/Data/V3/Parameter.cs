@@ -24,6 +24,12 @@ namespace Prilarix.Data.V3
             this.Oper = oper;
             this.Values = values;
         }
+        /// <summary>
+        /// new Parameter(column, value), the form 029's crown Bll calls: the same parameter as column == value.
+        /// </summary>
+        public Parameter(Column column, Value value) : this(column, value.GetIsNull() ? Operator.IsNull : Operator.Equal, new[] { value })
+        {
+        }
 
         internal Table GetTable()
         {
