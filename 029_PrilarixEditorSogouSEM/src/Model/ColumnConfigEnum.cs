@@ -44,9 +44,14 @@ namespace Prilarix.Editor.SogouSEM.Model
 		皇冠下的个性化推广样式 = CrownStyle,
 		皇冠下的榜单 = CrownList,
 		皇冠下的通用关键词推广 = CrownCommonKey,
-		// 030 AccountControl's column list names: numbered after CrownCommonKey (a choice).
-		SogouAccount_AccountNmae = 11,
-		SogouAccount_AccountDesc = 12,
-		SogouAccount_Budget = 13
+		// The three-name column lists of 030 AccountControl and PlanControl: each screen reads its
+		// entity's attributes, the basic and the conversion metrics (the groups ColumnConfigHelper
+		// stores), in that order (a choice).
+		SogouAccount_AccountNmae = Account,
+		SogouAccount_AccountDesc = Basic,
+		SogouAccount_Budget = Convert,
+		Sogou_Plan = Plan,
+		Sogou_Title = Basic,
+		Sogou_Common = Convert
 	}
 }

@@ -118,6 +118,18 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
             ReportProgress(progress, allProgress);
         }
 
+        /// <summary>The end of the work under the name PlanControl, IdeaControl and GroupEdit call.</summary>
+        public void Finish()
+        {
+            Close();
+        }
+
+        /// <summary>The export result under the name PlanControl and IdeaControl call (five arguments).</summary>
+        public void ShowResult(int successCount, int failCount, string fileName, string title, string clicker)
+        {
+            ShowExportResult(successCount, failCount, fileName, title, clicker);
+        }
+
         /// <summary>An export's end: the rows written, the rows not written and the file, which the detail link opens.</summary>
         public void ShowExportResult(int successCount, int failCount, string fileName, string title, string clicker)
         {
