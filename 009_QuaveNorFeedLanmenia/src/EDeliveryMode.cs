@@ -37,6 +37,9 @@ namespace QuaveNor.Feed.Lanmenia
 		DmoovContextual = 65536,
 		// 033 CommonDataSource's advanced and accurate modes: no values shown, the next powers of two.
 		AdvanceMode = 131072,
-		AccurateMode = 262144
+		AccurateMode = 262144,
+		// 033 PlanLandingPage's dynamic and Template/MultiTime's custom modes: no values shown, the next powers of two.
+		Dynamic = 524288,
+		Custom = 1048576
 	}
 }

@@ -62,5 +62,10 @@ namespace Prilarix.ExControl
 		固定增涨 = ChangePrice,
 		不出价 = NotLimit,
 		跟随蒙牛 = 16,
+		// 033 ModuleBid.GetValue checks each: a set price, a set raise, a percentage raise, no change.
+		价格 = Price,
+		指定加价 = ChangePrice,
+		百分比加价 = Proportion,
+		否 = NotLimit,
 	}
 }

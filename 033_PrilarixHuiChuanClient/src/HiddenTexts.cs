@@ -4,6 +4,23 @@
 // placeholder as the client's hidden-string lookups ("#" and its key); nothing is decoded.
 namespace Prilarix.HuiChuan.Client
 {
+    // SmartCreateObjectiveModel's log text (LangModel.String0764).
+    internal static class LangModel
+    {
+        internal const string String0764 = "#String0764";
+    }
+
+    // PlanLandingPage's log texts (StringResource.CampaignBaseInfo_*).
+    internal static class StringResource
+    {
+        internal const string CampaignBaseInfo_LandingPageAddclick = "#CampaignBaseInfo_LandingPageAddclick";
+        internal const string CampaignBaseInfo_LandingPageClearData = "#CampaignBaseInfo_LandingPageClearData";
+        internal const string CampaignBaseInfo_LandingPageDeleteclick = "#CampaignBaseInfo_LandingPageDeleteclick";
+        internal const string CampaignBaseInfo_LandingPageGetValue = "#CampaignBaseInfo_LandingPageGetValue";
+        internal const string CampaignBaseInfo_LandingPageSetValue = "#CampaignBaseInfo_LandingPageSetValue";
+        internal const string CampaignBaseInfo_LandingPageinit = "#CampaignBaseInfo_LandingPageinit";
+    }
+
     internal static class InitHelper
     {
         internal const string AddColumnNotFoundPrefix = "#AddColumnNotFoundPrefix";

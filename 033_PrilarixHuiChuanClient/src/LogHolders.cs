@@ -34,6 +34,11 @@ namespace Prilarix.HuiChuan.Client
         }
     }
 
+    // Closeding: the type ModuleGender and ModuleNetwork name their log by (typeof(Closeding)); no part declares it.
+    internal sealed class Closeding
+    {
+    }
+
     // Log4Helper: the name the smart-create popups (SmartCreate/Network, Platform) give the same log.
     internal static class Log4Helper
     {

@@ -18,6 +18,7 @@ using System.Windows.Input;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using Control = System.Windows.Controls.Control;
     /// <summary>
     /// ModuleConvert.xaml 的交互逻辑
     /// </summary>

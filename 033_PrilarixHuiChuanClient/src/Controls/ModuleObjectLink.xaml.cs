@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Controls.Models;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,9 +57,10 @@ namespace Prilarix.HuiChuan.Client.Controls
             if (linkType == 1)
             {
                 var siteResult = AddItemCustom_SiteLink.GetValue();
-                if (siteResult.State != ResultState.Success)
+                // AddItemCustom (013) answers in its own Result: its failures are handed on by message.
+                if (siteResult.State != Prilarix.Baidu.Feed.Client.Controls.ResultState.Success)
                 {
-                    return Result.Fail(siteResult.Fails);
+                    return Result.Fail(string.Join("\n", siteResult.Fails.Select(a => a.Message)));
                 }
                 siteDic = siteResult.Data;
             }

@@ -8,6 +8,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Common;
 using Prilarix.Control;
 using System.Windows.Threading;
+using Prilarix.LanmeNia.Client.Controls.Download;
 namespace Prilarix.HuiChuan.Client.Controls.Download
 {
     /// <summary>

@@ -36,7 +36,7 @@ namespace Prilarix.LanmeNia.Client.Controls
         /// <summary>
         /// 方法返回值
         /// </summary>
-        private Result<ModuleScheduleValue> result = new Result<ModuleScheduleValue>();
+        private Prilarix.HuiChuan.Client.Controls.Result<ModuleScheduleValue> result = new Prilarix.HuiChuan.Client.Controls.Result<ModuleScheduleValue>();
 
         #endregion
 
@@ -45,7 +45,7 @@ namespace Prilarix.LanmeNia.Client.Controls
         /// <summary>
         /// 返回结果
         /// </summary>
-        public Result<ModuleScheduleValue> Result
+        public Prilarix.HuiChuan.Client.Controls.Result<ModuleScheduleValue> Result
         {
             get
             {
@@ -205,7 +205,7 @@ namespace Prilarix.LanmeNia.Client.Controls
         /// 获取数据
         /// </summary>
         /// <returns></returns>
-        public Result<ModuleScheduleValue> GetValue()
+        public Prilarix.HuiChuan.Client.Controls.Result<ModuleScheduleValue> GetValue()
         {
             try
             {
@@ -302,8 +302,8 @@ namespace Prilarix.LanmeNia.Client.Controls
                 else
                 {
                     JwGroupBox_ScheduleType.SetSelectedByKey("1");
-                    DatePicker_BeginDate.SelectedDate = schedule.BeginDate;
-                    DatePicker_EndDate.SelectedDate = schedule.EndDate;
+                    DatePicker_BeginDate.SelectedDate = schedule.BeginDate.GetValueOrDefault();
+                    DatePicker_EndDate.SelectedDate = schedule.EndDate.GetValueOrDefault();
                 }
 
                 MScheduleValue[,] scheduleValues = new MScheduleValue[7, 24];
