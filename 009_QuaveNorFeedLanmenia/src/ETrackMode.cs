@@ -32,6 +32,13 @@ namespace QuaveNor.Feed.Lanmenia
 		AppDownloadSDK = 5,
 		// 032 BPlan.21 SyncObjective: link tracking (008's HuichuanEnum calls PathMonitoring the monitoring link); a link list is new
 		Link = PathMonitoring,
-		LinkList = 9
+		LinkList = 9,
+		// 033 ModuleConvert's promotion code and conversion monitor items: no values shown, numbered after the largest
+		ConvCode = 10,
+		ConvMonitor = 11,
+		// 033 ModuleDeepConvertBidList: not set, and the canvas-only and canvas-and-landing-page modes (numbered after the largest)
+		Undefined = None,
+		CanvasOnly = 12,
+		CanvasAndLandingPageOnly = 13
 	}
 }

@@ -34,6 +34,15 @@ namespace Prilarix.HuiChuan.Client
         }
     }
 
+    // GlobalLog: ModuleConvert's name for the same log (GlobalLog.Error).
+    internal static class GlobalLog
+    {
+        internal static void Error(string message, Exception ex)
+        {
+            Log.Error(message, ex);
+        }
+    }
+
     // Closeding: the type ModuleGender and ModuleNetwork name their log by (typeof(Closeding)); no part declares it.
     internal sealed class Closeding
     {

@@ -299,7 +299,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                  cmb.ItemsSource = string.IsNullOrEmpty(link) ? _itemDic[tag] : _itemDic[tag].FindAll(item =>
                  {
                      var convert = item.Tag as AdConvertInfo;
-                     return convert == null || string.IsNullOrEmpty(convert.CallbackUrl) || convert.CallbackUrl.Contains(link.RemoveHttpHeader());
+                     return convert == null || string.IsNullOrEmpty(convert.CallbackUrl) || convert.CallbackUrl.Contains(StringHelper.RemoveHttpHeader(link));
                  }).ToList();
              });
 

@@ -6,6 +6,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using StateCode = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

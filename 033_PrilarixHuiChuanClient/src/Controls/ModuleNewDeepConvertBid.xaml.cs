@@ -7,6 +7,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using IResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
