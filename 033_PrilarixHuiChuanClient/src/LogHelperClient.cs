@@ -45,6 +45,19 @@ namespace Prilarix.HuiChuan.Client
 
         internal static ILog GetHelper() => Logger;
 
+        // LogHelper.ErrorLog.Error / ImgInfo / WSLogger / WriteLog / XLogger: more names of the same log;
+        // LogHelper.Error(LogHelper.ErrorLog, ex) writes the exception to the log it is given.
+        internal static ILog ErrorLog => Logger;
+        internal static ILog ImgInfo => Logger;
+        internal static ILog WSLogger => Logger;
+        internal static ILog WriteLog => Logger;
+        internal static ILog XLogger => Logger;
+
+        internal static void Error(ILog log, Exception ex)
+        {
+            log.Error(ex);
+        }
+
         // LogHelper.Instance.Logger / LogHelper.Instance.Error.
         internal static readonly LogInstance Instance = new LogInstance();
 
