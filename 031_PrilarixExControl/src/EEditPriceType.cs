@@ -73,5 +73,10 @@ namespace Prilarix.ExControl
 		Null = NotLimit,
 		// 065 GroupCreateControl's budget edit: a total budget (numbered after the last member).
 		Total = 17,
+		// 033 ModuleBid.GetValue checks each: a set price, a set raise, a percentage raise, no change.
+		价格 = Price,
+		指定加价 = ChangePrice,
+		百分比加价 = Proportion,
+		否 = NotLimit,
 	}
 }

@@ -18,6 +18,7 @@ using System.Windows.Input;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using Control = System.Windows.Controls.Control;
     /// <summary>
     /// ModuleConvert.xaml 的交互逻辑
     /// </summary>
@@ -298,7 +299,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                  cmb.ItemsSource = string.IsNullOrEmpty(link) ? _itemDic[tag] : _itemDic[tag].FindAll(item =>
                  {
                      var convert = item.Tag as AdConvertInfo;
-                     return convert == null || string.IsNullOrEmpty(convert.CallbackUrl) || convert.CallbackUrl.Contains(link.RemoveHttpHeader());
+                     return convert == null || string.IsNullOrEmpty(convert.CallbackUrl) || convert.CallbackUrl.Contains(StringHelper.RemoveHttpHeader(link));
                  }).ToList();
              });
 
