@@ -87,6 +87,8 @@ namespace Prilarix.Editor.BaiduSEM.Model
         // 028 Controls/ExportWindow (the keyword and idea types it puts in export order)
         Plat_Keyword = Keyword,
         Plat_Idea = Idea,
+        // 028 Controls/CommandManager/UrlEditManager (the URL edit's group branch, BGroup.UrlEdit)
+        PotionName = Group,
     }
 
     /// <summary>

@@ -227,7 +227,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // This is a synchronous account lookup on the caller's thread; on failure the
                 // counters keep their previous visibility and totals.
-                var account = QuaveNor.SEM.Account.Info(new SDK.Auth() { Plat = default(EPlatform), AccountId = aAcc });
+                var account = QuaveNor.SEM.Account.Info(new SDK.Auth() { Plat = default(SDK.EPlatform), AccountId = aAcc });
                 int UserLevel = 0;
                 if (account.Status == SDK.EStatus.Success && account.Data != null)
                 {

@@ -39,7 +39,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.CoreFx.LogHelper.Log.Error("轻暂停返回值出错", ex);
+                LogHelper.Log.Error("轻暂停返回值出错", ex);
                 return this.Result.Fail("轻暂停返回值出错");
             }
         }

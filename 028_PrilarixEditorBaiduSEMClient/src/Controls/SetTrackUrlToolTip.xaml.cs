@@ -3,7 +3,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using static Prilarix.Editor.BaiduSEM.Client.Common.UtilityClass;
 
     /// <summary>
     /// SetTrackUrlToolTip.xaml 的交互逻辑

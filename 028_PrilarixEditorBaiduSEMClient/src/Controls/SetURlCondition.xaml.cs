@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using static Prilarix.Editor.BaiduSEM.Client.Common.UtilityClass;
 using IResult = Prilarix.Editor.BaiduSEM.Client.Controls.IResult;
 using ButtonAdd = Prilarix.Editor.BaiduSEM.Client.Common.ButtonAdd;
 using UserControl = System.Windows.Controls.UserControl;
