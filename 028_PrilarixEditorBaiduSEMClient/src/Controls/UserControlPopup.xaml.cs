@@ -24,7 +24,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 取消
         /// </summary>
-        Cancel
+        Cancel,
+        // 028 Controls/UploadMaterialToAcc (a finished upload: the same state as Success)
+        Succeed = Success
     }
 
     /// <summary>

@@ -66,6 +66,8 @@ namespace QuaveNor.Ellanix.V4
         public static long UserId => CurrentUser?.UmId ?? 0;
 
         public static long OrgId => CurrentUser?.OrgId ?? 0;
+        // 028 Common/Xiaoluhelper: the department the tree is read from; 0, the whole tree, as 030 and 039 ask it (a choice).
+        public static long CustomerId => 0;
 
         public static long UId => CurrentUser?.UserId ?? 0;
         public static string UName => CurrentUser?.UserName ?? string.Empty;
