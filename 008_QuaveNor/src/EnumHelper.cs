@@ -326,6 +326,8 @@ namespace QuaveNor
         快手 = KuaiShou,
         [AttachBinderData("巨量千川")]
         Qianchuan = 11,
+        // 028 Controls/ModuleRegion (Fengchao, Baidu's search ad platform)
+        BaiduFengchao = Baidu,
         [AttachBinderData("神马移动")]
         Velsalix2 = 22,
         [AttachBinderData("全部")]

@@ -40,7 +40,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.CoreFx.LogHelper.Log.Error(nameof(JwSelectBox_Region_DeleteItem), ex);
+                LogHelper.Log.Error(nameof(JwSelectBox_Region_DeleteItem), ex);
             }
         }
 
@@ -128,7 +128,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         item.Key = data.regions[i].ToString();
                         // Display text is looked up per id on the BaiduFengchao platform; the key
                         // keeps the numeric id so GetValue can parse it back.
-                        item.Value = SDK.RegionManager.GetMediaRegionText(EPlatform.BaiduFengchao, data.regions[i]);
+                        item.Value = SDK.RegionManager.GetMediaRegionText(SDK.EPlatform.BaiduFengchao, data.regions[i]);
                         _keyValueItems.Add(item);
                     }
                     RegionKeyValues = _keyValueItems;

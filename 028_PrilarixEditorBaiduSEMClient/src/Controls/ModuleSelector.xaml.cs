@@ -405,7 +405,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     var rv = this[Sem.Account.AccountName];
                     // A missing value shows as an empty string, never null.
-                    return rv?.ToString() ?? "";
+                    return rv.ToString() ?? "";
                 }
             }
 
@@ -417,7 +417,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 get
                 {
                     var rv = this[Sem.PlanList.PlanName];
-                    return rv?.ToString() ?? "";
+                    return rv.ToString() ?? "";
                 }
             }
         }
