@@ -333,6 +333,41 @@ namespace Prilarix.QianChuan.Client.Controls
         private void MenuItem_Price3_OnClick(object sender, RoutedEventArgs e) => Click_Bid(sender, e);
 
         /// <summary>
+        /// A click on the 优化目标 or 出价 box itself: with no plan selected its list stays closed.
+        /// </summary>
+        private void Button_SetTarget_Click(object sender, MouseButtonEventArgs e)
+        {
+            if (JwDataGrid_Unit.SelectedCount > 0)
+                return;
+            e.Handled = true;
+            ((JwButtonBox)sender).IsDropDownOpen = false;
+            JwMessageBox.Show(LangModel.Instance.Lang29);
+        }
+
+        private void ComboBox_Price_OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e) => Button_SetTarget_Click(sender, e);
+
+        /// <summary>
+        /// 优化目标:…: the chosen target (by the menu item's place) on the selected plans, through
+        /// the plan edit (an edit: the permission gate comes first).
+        /// </summary>
+        private void TargetMenu_Click(object sender, RoutedEventArgs e)
+        {
+            if (!Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.CheckPermission(EPermissionOper.Edit))
+                return;
+            if (JwDataGrid_Unit.SelectedCount <= 0)
+            {
+                JwMessageBox.Show(LangModel.Instance.Lang29);
+                return;
+            }
+            int index = Array.IndexOf(new[] { MenuItem_Target1, MenuItem_Target2, MenuItem_Target3, MenuItem_Target4, MenuItem_Target5, MenuItem_Target6, MenuItem_Target7 }, sender);
+            if (index < 0)
+                return;
+            EExternalAction target = EExternalAction.LiveOrder + index;
+            TelescopicBatch(GetSelectedItems, item => EditPlans(item.accId, item.keys, edit => edit.DeliverySetting.ExternalAction = target), ((JwButtonBoxItem)sender).Content);
+            RefreshDataAsync();
+        }
+
+        /// <summary>
         /// 投放日期批量设置: the start and end dates of the selected plans (an edit: the permission gate
         /// comes first).
         /// </summary>

@@ -363,6 +363,9 @@ FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptio
 
         public event RoutedEventHandler Click10;
 
+        // The click on the box itself, in the form PlanControl.xaml hooks it: its left button going down.
+        public event MouseButtonEventHandler MouseLeftButtonClick { add { AddHandler(PreviewMouseLeftButtonDownEvent, value); } remove { RemoveHandler(PreviewMouseLeftButtonDownEvent, value); } }
+
         /// <summary>
         /// Hides ListBox.ItemsSource. The getter returns _buttonItems rather than the value
         /// assigned, and a caller holding a ListBox reference goes to the base property and skips

@@ -110,6 +110,14 @@ namespace QuaveNor.Feed.Qianchuan
         PromotionPremiseReverse = 8,
         Unclogging = 9,
         UserSecond = 10,
+        // The live-room targets of PlanControl's 优化目标 menu, in its order (MenuItem_Target1..7).
+        LiveOrder = 11,
+        LiveWatch = 12,
+        LiveLikeFollow = 13,
+        LiveDealAmount = 14,
+        LiveRoi = 15,
+        LiveProductClick = 16,
+        LiveFollowCount = 17,
     }
 
     public enum EFlowControlMode
