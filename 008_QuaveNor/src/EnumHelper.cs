@@ -452,6 +452,9 @@ namespace QuaveNor
         lHuichuan = HuiChuan,
         // 033 SEMIdeaItem (its error lookups) spells XiaoLu so.
         Xiaolu = XiaoLu,
+        // 013 PlanControl names the feed client's own platform so (its accounts and selected indexes).
+        [AttachBinderData("百度信息流")]
+        百度 = BaiduFeed,
     }
 
     public enum ERecharge

@@ -20,6 +20,9 @@ namespace Prilarix.Baidu.Feed
 		One = 百度信息流_系统,
 		Two = 百度信息流_操作,
 		// The function category under the name 013 ExportHelper.Export tracks its exports with.
-		Export = 百度信息流_功能
+		Export = 百度信息流_功能,
+		// 013 PlanControl's plan actions and its grid's search, filter and sort clicks: categories no file shows, numbered after the last (RULINGS 4).
+		Plan = 4,
+		DataGrid = 5
 	}
 }

@@ -73,5 +73,8 @@ namespace Prilarix.ExControl
 		Null = NotLimit,
 		// 065 GroupCreateControl's budget edit: a total budget (numbered after the last member).
 		Total = 17,
+		// 013 PlanControl's bid edit (ModuleBid.SetShow): a set bid, or the bid taken off (no bid).
+		改为 = Price,
+		删除 = 不出价,
 	}
 }

@@ -9,6 +9,12 @@ namespace Prilarix.ExControl
     internal static class ExLogger
     {
         internal static readonly ILog Log = LogManager.GetLogger("Prilarix.ExControl");
+
+        // 013 PlanControl's form: ExLogger.Error(message, ex).
+        internal static void Error(string message, Exception ex)
+        {
+            Log.Error(message, ex);
+        }
     }
 
     internal static class Library

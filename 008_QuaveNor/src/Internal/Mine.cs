@@ -228,7 +228,17 @@ namespace QuaveNor
 		// gives them, and the account tag type numbered after them (a choice).
 		AccountBalanceType = AccountBalancePackage,
 		AccountPayType = 账户结算方式,
-		AccountTagType = 39
+		AccountTagType = 39,
+		// 013 PlanControl's plan columns: the status, campaign type and budget control tables above under the
+		// names it gives them, and the landing page, frequency, ADX type and extended audience tables numbered
+		// after them (a choice).
+		StatusCode = PlanStatus,
+		CampaignType = PlanType,
+		ControlBudget = PlanBgtclType,
+		PlanLandingPage = 40,
+		Frequency,
+		AdxType,
+		ExtendAudience
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

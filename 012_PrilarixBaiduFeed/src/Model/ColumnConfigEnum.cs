@@ -42,6 +42,10 @@ namespace Prilarix.Baidu.Feed.Model
 		V3ImportOption,
 		materialuploadgroup,
 		// 013 AccountControl's tag columns, numbered on (a choice, RULINGS 4).
-		Tags
+		Tags,
+		// 013 PlanControl's column sets, numbered on (a choice, RULINGS 4).
+		Branding,
+		AISelect,
+		IndustryTemplate
 	}
 }

@@ -14,6 +14,9 @@ namespace Prilarix.Baidu.Feed.Model
 		editor = Editor,
 		adds = AddIntelligence,
 		// 013 AccountControl's budget edit: an edit, tested under the Editor flag.
-		開放_賬戶下_源生_修改預算 = Editor
+		開放_賬戶下_源生_修改預算 = Editor,
+		// 013 PlanControl: its edits under the Editor flag, and a view permission numbered after the last (RULINGS 4).
+		编辑 = Editor,
+		查看 = 4
 	}
 }

@@ -334,6 +334,12 @@ namespace ClientHelpers
             return result;
         }
 
+        // 013 PlanControl's name for the check (as EditHelper.HasPermission): hands on to CheckPermission.
+        internal static bool HasPermission(EPermissionOper oper)
+        {
+            return CheckPermission(oper);
+        }
+
         /// <summary>
         /// Starts image and video material downloads for the account as two separate pooled groups.
         /// Each is skipped only while a group with the same key is still Waiting or Running, so a

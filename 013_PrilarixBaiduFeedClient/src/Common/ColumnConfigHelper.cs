@@ -333,5 +333,12 @@ namespace Prilarix.Baidu.Feed.Client.Common
             // the same key 304 used by SaveColumnConfig.
             Prilarix.Data.V3.Ellanix.DataManager.Methods.SetColumnConfig(304, value);
         }
+
+        // 013 PlanControl's form: the grid's column layout under the type, handed on to ClientHelper's
+        // debounced save.
+        public static void SaveConfig(ColumnConfigEnum type, System.Collections.ObjectModel.ObservableCollection<System.Windows.Controls.DataGridColumn> columns)
+        {
+            global::ClientHelpers.ClientHelper.DelaySaveColumnConfig(type, columns);
+        }
     }
 }

@@ -28,6 +28,9 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
 using StatisticsHelper = global::ClientHelpers.ClientHelper;
+using EditHelper = global::ClientHelpers.ClientHelper;
+using EPlatform = QuaveNor.EPlatform;
+using ProcedureState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -1046,7 +1049,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         var sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
-                            var rdata = QuaveNor.Feed.Baidu.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { PlanId = s.Key.ToLong(), PlanName = s.Value }).ToArray());
+                            var rdata = QuaveNor.Baidu.Feed.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { PlanId = s.Key.ToLong(), PlanName = s.Value }).ToArray());
                             if (rdata.Status != EStatus.Success)
                             {
                                 foreach (var fail in rdata.Fails)
@@ -1193,7 +1196,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         var sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
-                            var rdata = QuaveNor.Feed.Baidu.Plan.Add(item.accId, idList.ToArray());
+                            var rdata = QuaveNor.Baidu.Feed.Plan.Add(item.accId, idList.ToArray());
                             if (rdata.Status != EStatus.Success)
                             {
                                 foreach (var fail in rdata.Fails)
@@ -1257,7 +1260,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (item != null && !item.schedule.Equals("-"))
                 {
                     value = new ScheduleModel();
-                    value.Schedules = item.vschedule.Deserialize<PlanSchedule[]>();
+                    value.Schedules = item.vschedule.ToString().Deserialize<PlanSchedule[]>();
                 }
 
                 ModuleScheduleSet content = new ModuleScheduleSet();
@@ -1291,7 +1294,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         sp.StartRunFunction = (p, parent) =>
                         {
                             // The same schedule array is given to every selected plan.
-                            var rdata = QuaveNor.Feed.Baidu.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { Schedule = schedule.Schedules, PlanId = s }).ToArray());
+                            var rdata = QuaveNor.Baidu.Feed.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { Schedule = schedule.Schedules, PlanId = s }).ToArray());
                             if (rdata.Status != EStatus.Success)
                             {
                                 foreach (var fail in rdata.Fails)
@@ -1397,7 +1400,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         return budget != 0 ? budget.ToString("0.00") : "不限";
                     case "schedule":
                         string value = null;
-                        CommonTypeManager.GetScheduleTypeDesc(column_value, ref value);
+                        CommonTypeManager.GetScheduleTypeDesc(column_value, out value);
                         return value;
                     case "adxtype":
                         return BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.AdxType, column_value.ToInt(0));
@@ -1496,7 +1499,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         {
                             // The dialog's date strings are converted once per plan, and every
                             // plan in the chunk gets the same start and end dates.
-                            var rdata = QuaveNor.Feed.Baidu.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { PlanId = s, StartTime = Prilarix.Common.MyConvert.ToDateTime(value.StartDate), EndTime = Prilarix.Common.MyConvert.ToDateTime(value.EndDate) }).ToArray());
+                            var rdata = QuaveNor.Baidu.Feed.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { PlanId = s, StartTime = Prilarix.Common.MyConvert.ToDateTime(value.StartDate), EndTime = Prilarix.Common.MyConvert.ToDateTime(value.EndDate) }).ToArray());
                             if (rdata.Status != EStatus.Success)
                             {
                                 foreach (var fail in rdata.Fails)
@@ -1550,7 +1553,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             var sp = new Prilarix.Common.Progress();
                             sp.StartRunFunction = (p, parent) =>
                             {
-                                var rdata = QuaveNor.Feed.Baidu.Plan.Delete(item.accId, idList.ToArray());
+                                var rdata = QuaveNor.Baidu.Feed.Plan.Delete(item.accId, idList.ToArray());
                                 // This one response code is treated as a full success, so none of
                                 // its failures are logged for the chunk.
                                 if (rdata.Code == 912401411)
@@ -1653,7 +1656,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 sp.WriteLog(((EPlatform)item.plat).ToDesc(), item.accId.ToString(), string.Join(",", idList), "预算", "预算不能小于50");
                                 return ProgressState.Fail;
                             }
-                            var rdata = QuaveNor.Feed.Baidu.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { Budget = priceItem.Value, PlanId = s }).ToArray());
+                            var rdata = QuaveNor.Baidu.Feed.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { Budget = priceItem.Value, PlanId = s }).ToArray());
                             if (rdata.Status != EStatus.Success)
                             {
                                 foreach (var fail in rdata.Fails)
@@ -1739,7 +1742,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         var sp = new Prilarix.Common.Progress();
                         sp.StartRunFunction = (p, parent) =>
                         {
-                            var rdata = QuaveNor.Feed.Baidu.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { Pause = pause, PlanId = s }).ToArray());
+                            var rdata = QuaveNor.Baidu.Feed.Plan.Edit(item.accId, idList.Select(s => new PlanEdit { Pause = pause, PlanId = s }).ToArray());
                             if (rdata.Status != EStatus.Success)
                             {
                                 foreach (var fail in rdata.Fails)
@@ -1751,7 +1754,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 // After a successful pause change the changed plans are listed
                                 // again. The result is not used here.
-                                QuaveNor.Feed.Baidu.Plan.List(item.accId, rdata.Datas.Select(s => s.PlanId.Value).ToArray());
+                                QuaveNor.Baidu.Feed.Plan.List(item.accId, rdata.Datas.Select(s => s.PlanId.Value).ToArray());
                             }
 
                             return ProgressState.Completed;
@@ -1814,10 +1817,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // Only the first plan of each account is renamed. Every other selected
                             // plan in the same account is left unchanged.
                             PlanEdit edit = new PlanEdit { PlanId = item.keys[0], PlanName = groupName };
-                            var rdata = QuaveNor.Feed.Baidu.Plan.Edit(item.accId, new PlanEdit[] { edit });
+                            var rdata = QuaveNor.Baidu.Feed.Plan.Edit(item.accId, new PlanEdit[] { edit });
                             // This assumes Datas holds at least one entry. If it is empty, the
                             // exception is caught below and the step is marked Fail.
-                            var listData = QuaveNor.Feed.Baidu.Plan.List(item.accId, new long[] { Prilarix.Common.MyConvert.ToLong(rdata.Datas[0].PlanId, 0L) });
+                            var listData = QuaveNor.Baidu.Feed.Plan.List(item.accId, new long[] { Prilarix.Common.MyConvert.ToLong(rdata.Datas[0].PlanId, 0L) });
                             rdata.Datas[0].CampaignType = listData.Datas[0].CampaignType;
                             // The success event is sent before rdata.Status is checked, so it also
                             // fires on failure.
@@ -1929,7 +1932,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 TrackingManager.ClickAsync(ETrackCode.Plan, 1001000L, $"复制计划", MStaticConfig.GeneralSearch);
                 string sourceAccountName = string.Empty;
-                AccItem accountItem = AppConfig.AccountList.Find(s => s.Aid == sourceItems[0].accId && s.Plat == EPlatform.百度);
+                AccItem accountItem = AppConfig.AccountList.Find(s => s.Aid == sourceItems[0].accId && s.Plat == (Prilarix.Common.EPlatform)EPlatform.百度);
                 if (accountItem != null)
                 {
                     sourceAccountName = accountItem.AName;
@@ -1993,7 +1996,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
 
                 string sourceAccountName = string.Empty;
-                AccItem item = AppConfig.AccountList.Find(s => s.Aid == sourceItems[0].accId && s.Plat == EPlatform.百度);
+                AccItem item = AppConfig.AccountList.Find(s => s.Aid == sourceItems[0].accId && s.Plat == (Prilarix.Common.EPlatform)EPlatform.百度);
                 if (item != null)
                 {
                     sourceAccountName = item.AName;

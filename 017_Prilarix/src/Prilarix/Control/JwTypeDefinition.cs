@@ -307,6 +307,8 @@ namespace Prilarix.Control {
 		// 065 GroupCreateControl: the same account field and picker dialog as 039's (RULINGS 4: aliases).
 		Common = OnlyItems,
 		TwoTagStyle = InputAndItems,
+		// 013 PlanControl's account picker: the common style under its other name (RULINGS 4: alias).
+		普通 = Common,
 	}
 
 	public enum JwTabControlSizeTag {
