@@ -78,5 +78,8 @@ namespace Prilarix.ExControl
 		指定加价 = ChangePrice,
 		百分比加价 = Proportion,
 		否 = NotLimit,
+		// 013 PlanControl's bid edit (ModuleBid.SetShow): a set bid, or the bid taken off (no bid).
+		改为 = Price,
+		删除 = 不出价,
 	}
 }

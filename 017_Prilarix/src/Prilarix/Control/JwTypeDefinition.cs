@@ -323,6 +323,8 @@ namespace Prilarix.Control {
 		Style4 = 16,
 		// 036 ModuleCopy's target account picker: a style no file shows (RULINGS 4).
 		Double = 17,
+		// 013 PlanControl's account picker: the common style under its other name (RULINGS 4: alias).
+		普通 = Common,
 	}
 
 	public enum JwTabControlSizeTag {
