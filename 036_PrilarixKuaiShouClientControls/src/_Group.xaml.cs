@@ -24,7 +24,7 @@ using System.Windows.Input;
 using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 using Group = QuaveNor.Feed.Kuaishou.Group;
 using BatchExecutor = Prilarix.KuaiShou.Client.Common.ClientHelper;
-using MessageTip = Prilarix.KuaiShou.Client.MessageHelper;
+using MessageTip = Prilarix.KuaiShou.Client.Controls.MessageHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
