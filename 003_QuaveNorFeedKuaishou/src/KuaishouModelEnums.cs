@@ -87,6 +87,8 @@ namespace QuaveNor.Feed.Kuaishou
         POSTER = FeedCover,
         Material_URL = FeedCover,
         竖版图 = FeedCover,
+        // 036 ModuleImageUpload's upload type; no value shown, numbered after the last member.
+        USER_AVATAR = 5,
     }
 
     /// <summary>
@@ -222,6 +224,8 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 ModuleCopy's names of the same choice (material type 1 Image, else Video).
         Image = FeedVerticalVideo,
         Video = FeedHorizontalVideo,
+        // 036 ModuleVideoUpload's name of the horizontal feed video (Vertical when taller than wide, else Normal).
+        Normal = FeedHorizontalVideo,
     }
 
     /// <summary>

@@ -318,5 +318,16 @@ namespace Prilarix.KuaiShou.Client.Controls
 
         #endregion
 
+        #region IsNoCover
+        /// <summary>
+        /// 没有封面图片 (SelectImageItemStyleSelector picks the no-cover style then): no first image set.
+        /// </summary>
+        public bool IsNoCover
+        {
+            get { return string.IsNullOrEmpty(_Image1); }
+        }
+
+        #endregion
+
     }
 }

@@ -1,5 +1,6 @@
 // The accounts selected in the left tree, under the names the upload popups read them
-// (UploadImageToAcc: SelectAccIds; UploadVideoToAcc: its hidden name): MainControl's tree filter.
+// (UploadImageToAcc: SelectAccIds; UploadVideoToAcc: its hidden name; ModuleImageUpload: CusAccItems;
+// ModuleVideoUpload: SelectedAccountList): MainControl's tree filter.
 using System.Collections.Generic;
 using Prilarix.KuaiShou.Model;
 
@@ -10,5 +11,9 @@ namespace Prilarix.KuaiShou.Client.Controls
         internal List<MLeftTreeFilter> SelectAccIds => m_LeftTreeFilter;
 
         internal List<MLeftTreeFilter> cSuBfA4tKc => m_LeftTreeFilter;
+
+        internal List<MLeftTreeFilter> CusAccItems => m_LeftTreeFilter;
+
+        internal List<MLeftTreeFilter> SelectedAccountList => m_LeftTreeFilter;
     }
 }

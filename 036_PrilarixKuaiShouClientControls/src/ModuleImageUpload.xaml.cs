@@ -15,6 +15,7 @@ using Prilarix.Control;
 using System.Windows;
 using System.Windows.Controls;
 using Image = QuaveNor.Feed.Kuaishou.Image;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

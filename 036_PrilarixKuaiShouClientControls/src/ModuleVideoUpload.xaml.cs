@@ -21,6 +21,10 @@ using WinForms = System.Windows.Forms;
 using QuaveNor.Feed.Kuaishou;
 using Prilarix.Data.V3.Ellanix;
 using VideoUploadItem = Prilarix.Baidu.Feed.Client.Controls.VideoUploadItem;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
+using Feed = QuaveNor.Feed;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -15,6 +15,8 @@ namespace Prilarix.Common
         public static readonly ILog Daily = MyLogBase.GetILog(nameof(Daily));
         // Hi: 036 ModuleProgramIdeaContentNew (its add/clear video buttons).
         public static readonly ILog Hi = MyLogBase.GetILog(nameof(Hi));
+        // Selflogger: 036 ModuleImageUpload (its upload, select and delete errors).
+        public static readonly ILog Selflogger = MyLogBase.GetILog(nameof(Selflogger));
 
         // 036 PlanCreateControl logs its errors as Log.Error(message, exception): on publicLog.
         public static void Error(string message, System.Exception ex) => publicLog.Error(message, ex);
