@@ -268,6 +268,18 @@ namespace Prilarix.QianChuan.Client.Controls
         /// </summary>
         public bool ButtonBar { get; set; } = true;
 
+        /// <summary>
+        /// The button layout ModuleImageUpload's view names (OptType="Ok2"); that view sets its buttons
+        /// itself with SetButton, so the value is only kept.
+        /// </summary>
+        public string OptType { get; set; }
+
+        /// <summary>
+        /// The title ModuleImageUpload's view names; the caller gives the shown title to
+        /// ShellWindow.PopupShowDialog, so the value is only kept.
+        /// </summary>
+        public string Title { get; set; }
+
         /*---------------------------------------*/
         /*------------以下为窗口方法-------------*/
         /*---------------------------------------*/

@@ -78,6 +78,40 @@ namespace Prilarix.Control
         }
         #endregion
 
+        #region 按钮样式（视图写法）
+        /// <summary>
+        /// The form 039's material views give the preset in (ButtonStyle="Gray"); hands on to SetStyle.
+        /// </summary>
+        public static readonly DependencyProperty ButtonStyleProperty = DependencyProperty.Register(
+            nameof(ButtonStyle),
+            typeof(JwButtonStyleTag),
+            typeof(JwButton),
+            new PropertyMetadata(JwButtonStyleTag.Default, (d, e) => ((JwButton)d).SetStyle = (JwButtonStyleTag)e.NewValue));
+
+        public JwButtonStyleTag ButtonStyle
+        {
+            get => (JwButtonStyleTag)GetValue(ButtonStyleProperty);
+            set => SetValue(ButtonStyleProperty, value);
+        }
+        #endregion
+
+        #region 按钮文字（视图写法）
+        /// <summary>
+        /// The form 039 ImageControl gives the button text in (ContentL=" 上传图片 "); hands on to Content.
+        /// </summary>
+        public static readonly DependencyProperty ContentLProperty = DependencyProperty.Register(
+            nameof(ContentL),
+            typeof(string),
+            typeof(JwButton),
+            new PropertyMetadata(null, (d, e) => ((JwButton)d).Content = e.NewValue));
+
+        public string ContentL
+        {
+            get => (string)GetValue(ContentLProperty);
+            set => SetValue(ContentLProperty, value);
+        }
+        #endregion
+
         #region 是否加载中
         /// <summary>  
         /// 是否加载中  

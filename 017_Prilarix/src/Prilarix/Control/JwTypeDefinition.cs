@@ -40,6 +40,10 @@ namespace Prilarix.Control {
 		// 036 ModuleCopy's submit button once the copy has run: a style no file shows, numbered after Inert;
 		// JwButton has no preset for it, so it keeps its theme style.
 		Yellow = 11,
+		// 039 ImageControl/VideoControl's ButtonStyle values: styles no file shows, numbered after Yellow;
+		// JwButton has no preset for them, so such buttons keep their theme style.
+		Gray = 12,
+		Blue = 13,
 	}
 
 	public enum JwButtonSwitchTextPosition {
