@@ -34,5 +34,11 @@ namespace QuaveNor.Toutiao
         // The name BasicAdapterToutiao reads for "no region limit" (nationwide, region code 999999).
         [AttachBinderData("不限")]
         ChinaWide = NONE,
+
+        // The names 065's ModuleRegions calls for its keys 0-3 (the same states under other names).
+        Undefined = NONE,
+        Province = CITY,
+        County = COUNTY,
+        Regions = BUSINESS_DISTRICT,
     }
 }

@@ -61,6 +61,12 @@ namespace QuaveNor.Toutiao
         APP,
         [AttachBinderData("公司账户")]
         CUSTOMER,
+        // The states 065's ModuleHideIfConverted names; no file declared them (numbered after the largest).
+        EFilter_New = 6,
+        EFilter_Old = 7,
+        EFilter_Not_Convert = 8,
+        EFilter_No_Filter = 9,
+        EFilter_Not_Convert_And_Not_Filter = 10,
     }
     /// <summary>
     /// Members run from the shortest range to the longest. Since the numbers follow declaration

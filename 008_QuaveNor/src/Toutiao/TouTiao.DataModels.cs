@@ -585,7 +585,11 @@ namespace QuaveNor.Toutiao
 		NONE = 0,
 
 		[AttachBinderData("游戏优质媒体")]
-		GAME = 1
+		GAME = 1,
+
+		// The names 065's ModuleFlowPackage calls: Default is NONE's other name; FlowPackage is numbered after the largest.
+		Default = NONE,
+		FlowPackage = 2,
 	}
 
 	/// <summary>

@@ -98,6 +98,9 @@ namespace Prilarix.TouTiao.Client.Common
         /// aAccId is used only by the first call that loads the cache. Later calls get the same
         /// data whatever account they pass.
         /// </summary>
+        // The name RegionsDistrict calls for the account's district list.
+        internal static List<KeyValueUnionItem> GetRegionsById(long aAccId) => GetAllDistricts(aAccId);
+
         internal static List<KeyValueUnionItem> GetAllDistricts(long aAccId)
         {
             lock (_lock)
@@ -156,9 +159,9 @@ namespace Prilarix.TouTiao.Client.Common
                 _allprovinces = new List<KeyValueUnionItem>();
                 _provinces = new Dictionary<string, KeyValueUnionItem>();
 
-                var res = RegionManager.GetAllRegion(EPlatform.Toutiao);
+                var res = RegionManager.GetAllRegion(QuaveNor.EPlatform.Toutiao);
                 // Only level 0 entries with a non-zero code are taken as provinces.
-                foreach (RegionItem item in res.Where(o => o != null && o.Level == 0 && o.Code != 0))
+                foreach (QuaveNor.Model.RegionItem item in res.Where(o => o != null && o.Level == 0 && o.Code != 0))
                 {
                     KeyValueUnionItem province = new KeyValueUnionItem();
                     province.Key = item.Code.ToString();
@@ -177,7 +180,7 @@ namespace Prilarix.TouTiao.Client.Common
                         //如果有下一级，则获取下一级的市级地域实体
                         if ((item.Child != null) && (item.Child.Length > 0))
                         {
-                            foreach (RegionItem child in item.Child)
+                            foreach (QuaveNor.Model.RegionItem child in item.Child)
                             {
                                 KeyValueUnionItem county = new KeyValueUnionItem();
                                 county.Key = child.Code.ToString();
@@ -347,7 +350,7 @@ namespace Prilarix.TouTiao.Client.Common
                 _allcounties = new List<KeyValueUnionItem>();
                 _counties = new Dictionary<string, KeyValueUnionItem>();
 
-                LoadProv(RegionManager.GetAllRegion(EPlatform.Toutiao).FindAll(o => o != null && o.Level == 0 && o.Code != 0).ToArray(), string.Empty);
+                LoadProv(RegionManager.GetAllRegion(QuaveNor.EPlatform.Toutiao).FindAll(o => o != null && o.Level == 0 && o.Code != 0).ToArray(), string.Empty);
             }
             catch (Exception ex)
             {
@@ -359,7 +362,7 @@ namespace Prilarix.TouTiao.Client.Common
         /// Recursively flattens the region tree into _allcounties and _counties. aParent is the key
         /// of the enclosing node, and is empty for top-level provinces.
         /// </summary>
-        private static void LoadProv(RegionItem[] items, string aParent)
+        private static void LoadProv(QuaveNor.Model.RegionItem[] items, string aParent)
         {
             for (int i = 0; i < items.Length; i++)
             {
@@ -390,7 +393,7 @@ namespace Prilarix.TouTiao.Client.Common
                         // with parent "x11" holding the children. The "x" form keeps the two keys
                         // apart in _counties.
                         county.Key = "x" + county.Key;
-                        LoadProv(new RegionItem[] { items[i] }, county.Key);
+                        LoadProv(new QuaveNor.Model.RegionItem[] { items[i] }, county.Key);
                     }
                 }
                 else
@@ -415,7 +418,7 @@ namespace Prilarix.TouTiao.Client.Common
                             else
                             {
                                 county.Key = "x" + county.Key;
-                                LoadProv(new RegionItem[] { items[i] }, county.Key);
+                                LoadProv(new QuaveNor.Model.RegionItem[] { items[i] }, county.Key);
                             }
                         }
                     }
