@@ -71,6 +71,8 @@ namespace Prilarix.ExControl
 		// 039 PlanControl's plan name column (a name the user clicks): numbered after ContentTemplate; the cell factory shows it as its default text cell.
 		Button = 13,
 		// 030 AccountControl's budget column: numbered after Button; the cell factory shows it as its default text cell.
-		Money = 14
+		Money = 14,
+		// 065 AudFlowPackage's status and type columns: numbered after Money; the cell factory shows it as its default text cell.
+		Bool = 15
 	}
 }

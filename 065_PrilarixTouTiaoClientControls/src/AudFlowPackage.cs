@@ -13,6 +13,8 @@ namespace Prilarix.TouTiao.Client.Controls
     using Prilarix.ExControl;
     using System.Linq;
     using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;
+    using Log = Prilarix.ExControl.Log;
+    using ToolsUnionFlowPackage = QuaveNor.Model.ToolsUnionFlowPackage;
 
     /// <summary>
     /// AudFlowPackage.xaml 的交互逻辑

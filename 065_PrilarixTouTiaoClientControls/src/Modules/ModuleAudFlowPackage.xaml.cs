@@ -9,6 +9,8 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
+using ToolsUnionFlowPackage = QuaveNor.Model.ToolsUnionFlowPackage;
+using ToolsUnionFlowPackageGetFilter = QuaveNor.Toutiao.Api.ToolsService.ToolsUnionFlowPackageGetFilter;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
 
@@ -149,7 +151,7 @@ public partial class ModuleAudFlowPackage : UserControlPopup, IResultFilter<List
         {
             var tool = new ToolsUnionFlowPackageGetFilter()
             {
-                flow_package_ids = new List<long>(ids).ToArray()
+                flow_package_ids = new List<long>(ids)
             };
             return Tools.ListUnionFlowPackage(AccountId,
                 new ToolsUnionFlowPackage
