@@ -76,6 +76,8 @@ namespace Prilarix.ExControl
 		动态模板状态 = Status,
 		文本省略号 = AutoEllipsis,
 		// 036 IdeaControl's click-rate column: numbered after Money; the cell factory shows it as its default text cell.
-		Create = 15
+		Create = 15,
+		// 065 AudFlowPackage's status and type columns: numbered after Create; the cell factory shows it as its default text cell.
+		Bool = 16
 	}
 }
