@@ -89,6 +89,10 @@ namespace Prilarix.Editor.BaiduSEM.Model
         Plat_Idea = Idea,
         // 028 Controls/CommandManager/UrlEditManager (the URL edit's group branch, BGroup.UrlEdit)
         PotionName = Group,
+        // 028 Controls/SeniorEditor/ModuleWordEdit (the combined and word-sitelink edits; new numbers)
+        keyword = Keyword,
+        symbiosis_addint = 14,
+        word_sitelink = 15,
     }
 
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Prilarix.Editor.BaiduSEM.Model
 {
-    public class MNegativeWords
+    public partial class MNegativeWords
     {
         /// <summary>
         /// Every collection and holder is created up front, so a new instance iterates as empty

@@ -581,6 +581,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
             return adTypeDataSource;
         }
 
+        // ModuleWordEdit's form of GetWordSourceEditDataSource.
+        internal static List<JwComboBoxItem> WDataSource(ELocalMateriayType type) => GetWordSourceEditDataSource(type);
+
         /// <summary>
         /// 获取文字编辑匹配数据源
         /// </summary>

@@ -1,0 +1,37 @@
+// The progress popups the edit, add and batch screens start under these names (IndustryUrlEdit's and
+// IdeaEdit's ProgressHelper.Run, PlanEdit's and ModuleBatchAdd's ShowProgress, IdeaRecommendControl's
+// ShowCancelableProgress, PlanAdd's BegingShow, ModuleWordEdit's Progress.RunProgress), which no file
+// held: each runs the work with the client's CustomProgress, as EditorHelper.ShowProgress does.
+// CustomProgress.Complete ends the job and closes the popup, as Done does.
+using System;
+using System.Windows;
+
+namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
+{
+    public partial class CustomProgress
+    {
+        internal void Complete() => this.ReportExecFinished();
+    }
+
+    internal static class ProgressHelper
+    {
+        internal static void Run(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
+        internal static void ShowProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        internal static void ShowProgress(string title, string tip, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(new Prilarix.Common.Progress(title, null), title, tip, action);
+        internal static void ShowCancelableProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        internal static void BegingShow(Prilarix.Common.Progress progress, string title, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(progress, title, string.Empty, action);
+    }
+
+    internal static class ProgressRunExtensions
+    {
+        internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        internal static void ShowProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+    }
+}
