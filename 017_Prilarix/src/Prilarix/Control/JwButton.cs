@@ -10,6 +10,9 @@ namespace Prilarix.Control
     /// </summary>
     public class JwButton : Button
     {
+        // 039 BatchEditPromotionCard's view gives IgnoreSize; nothing reads it.
+        public Size IgnoreSize { get; set; }
+
         #region 按钮样式
         /// <summary>  
         /// 按钮样式  

@@ -52,6 +52,11 @@ namespace Prilarix.Control
         }
 
         /// <summary>
+        /// The header's buttons as 039 BatchEditPromotionCard's view sets them (HeaderMenu=).
+        /// </summary>
+        public FrameworkElement HeaderMenu { get; set; }
+
+        /// <summary>
         /// 标题外边距
         /// </summary>
         public Thickness TitleMargin

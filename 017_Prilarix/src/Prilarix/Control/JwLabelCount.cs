@@ -142,6 +142,17 @@ namespace Prilarix.Control
             set { Title = value; }
         }
 
+        // 039 BatchEditPromotionCard's view sets ShowType as a number: the style tag.
+        public int ShowType
+        {
+            get { return (int)SetStyle; }
+            set { SetStyle = (JwLabelCountStyleTag)value; }
+        }
+
+        // 039 BatchEditPromotionCard's view sets the caption's wrapping and alignment.
+        public TextWrapping TextWrapping { get; set; }
+        public TextAlignment TextAlignment { get; set; }
+
         #endregion Dependency property
 
     }

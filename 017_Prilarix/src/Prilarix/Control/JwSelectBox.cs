@@ -136,6 +136,12 @@ namespace Prilarix.Control
         /// </summary>
         public JwSelectBoxStyleTag SetStyle { get => (JwSelectBoxStyleTag)GetValue(SetStyleProperty); set => SetValue(SetStyleProperty, value); }
 
+        // 039 BatchEditPromotionCard's view sets the style as JwSelectType.
+        public JwSelectBoxStyleTag JwSelectType { get => SetStyle; set => SetStyle = value; }
+
+        // 039 BatchEditPromotionCard's view gives IgnoreSize; nothing reads it.
+        public Size IgnoreSize { get; set; }
+
         /// <summary>
         /// 设置样式 设置请求
         /// </summary>

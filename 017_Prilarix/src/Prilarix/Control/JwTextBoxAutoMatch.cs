@@ -38,6 +38,13 @@ namespace Prilarix.Control
             }
         }
 
+        // 039 BatchEditPromotionCard's view sets the watermark as Placeholder.
+        public string Placeholder
+        {
+            get { return Watermark; }
+            set { Watermark = value; }
+        }
+
         #region 查询延迟
 
         public static readonly DependencyProperty SearchDelayProperty = DependencyProperty.Register(

@@ -298,6 +298,8 @@ namespace Prilarix.Control {
 		// 065 Target/Control/Custom and the procedural idea screens: styles no file shows (RULINGS 4).
 		单复 = 6,
 		Tree = 7,
+		// 039 BatchEditPromotionCard: the chosen tags, each with its delete, as the Selected list.
+		DeleteItem = Selected,
 		L = 8,
 		LL = 9,
 		None = 10,
