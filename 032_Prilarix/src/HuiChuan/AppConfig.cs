@@ -58,6 +58,12 @@ namespace Prilarix.HuiChuan
 
         public static List<AccItem> AccountList = new List<AccItem>();
 
+        /// <summary>
+        /// The signed-in user's name, which the screens pass to the click tracking. Sign-in sets it
+        /// (its stand-in refuses, so it stays empty), as 029's AccountUser.
+        /// </summary>
+        public static string userName = string.Empty;
+
         public static EProduct EProductStartType = 0;
 
         /// <summary>

@@ -7,6 +7,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using static QuaveNor.Account;
+using AccItem = QuaveNor.Ellanix.Account.AccItem;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -136,7 +137,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("定时器过滤出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("定时器过滤出错", ex);
             }
         }
         #endregion
@@ -184,7 +185,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("点击顶部按钮出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("点击顶部按钮出错", ex);
             }
         }
 
@@ -204,7 +205,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("取消全选出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("取消全选出错", ex);
             }
         }
 
@@ -221,7 +222,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("全选出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("全选出错", ex);
             }
         }
         #endregion
@@ -258,7 +259,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("过滤账户出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("过滤账户出错", ex);
             }
         }
 
@@ -305,7 +306,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("过滤账户出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("过滤账户出错", ex);
             }
 
             return result;
@@ -346,7 +347,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("点击下载按钮出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("点击下载按钮出错", ex);
             }
         }
 
@@ -363,7 +364,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("点击下载按钮出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("点击下载按钮出错", ex);
             }
         }
         #endregion
@@ -408,7 +409,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("刷新账户出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("刷新账户出错", ex);
             }
             finally
             {
@@ -438,7 +439,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("设置节点下级出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("设置节点下级出错", ex);
             }
         }
 
@@ -464,14 +465,14 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("添加树节点出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("添加树节点出错", ex);
             }
         }
 
         /// <summary>
         /// 添加树节点至下拉列表
         /// </summary>
-        void AddTreeViewList(QuaveNor.Account.AccItem accItem)
+        void AddTreeViewList(QuaveNor.Ellanix.Account.AccItem accItem)
         {
             var aA = accItem;
             try
@@ -497,7 +498,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // A failing account is logged with its serialized data and skipped, so one bad
                 // account leaves the rest of the tree loading.
-                Prilarix.Log.Logger.Error("刷新账户出错" + Prilarix.Common.MyJson.SerializeObject(aA, ""), ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("刷新账户出错" + Prilarix.Common.MyJson.SerializeObject(aA, ""), ex);
             }
         }
         #endregion
@@ -568,7 +569,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("树状过滤条件出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("树状过滤条件出错", ex);
             }
         }
         #endregion
@@ -613,7 +614,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error("获取选中账户出错", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("获取选中账户出错", ex);
                 // Callers get null on failure, but an empty list when nothing is selected.
                 return null;
             }

@@ -15,6 +15,7 @@ using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using log4net;
+using MessageBoxWindow = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

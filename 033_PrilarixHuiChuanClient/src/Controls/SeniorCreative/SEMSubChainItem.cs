@@ -74,7 +74,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // Only a non-zero flag counts as a repeat review. Zero, including the value read
                 // when the field is unset, yields null, and localstatus then skips it.
-                int result = GetValueInt(SEMIdeaEditor.RepeatTag);
+                int result = GetValueInt(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag);
 
                 if (result == 0)
                     return null;

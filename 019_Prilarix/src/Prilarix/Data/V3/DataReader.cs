@@ -125,5 +125,8 @@ namespace Prilarix.Data.V3
                 yield return new DataReaderItem(Fields, Datas[rowindex]);
             }
         }
+
+        // foreach straight over the reader (033 LeftGuideControl), handing on to Read.
+        public IEnumerator<DataReaderItem> GetEnumerator() => Read().GetEnumerator();
     }
 }

@@ -13,6 +13,11 @@ namespace Prilarix.Data.V3 {
             return this.Cache?.GetValue(this, column) ?? DataReaderValue.Null;
         }
 
+        // The typed forms the 033 grid rows call (SEMSubChainItem), handing on to GetValue.
+        public string GetValueString(Column column) { return this.GetValue(column); }
+        public long GetValueLong(Column column) { return this.GetValue(column); }
+        public int GetValueInt(Column column) { return this.GetValue(column); }
+
         public DataReaderValue GetValue(string column) {
             return this.Cache?.GetValue(this, column) ?? DataReaderValue.Null;
         }
