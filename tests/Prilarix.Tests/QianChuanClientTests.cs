@@ -99,5 +99,118 @@ namespace Prilarix.Tests
                 Assert.Equal(EStatus.Success, r.Status);
             }
         }
+
+        [Fact]
+        public void PlanCreateAndCopy_PostsThePlan_ReadsTheNewId()
+        {
+            // PlanControl's create and copy submit: AddPlans runs Plan.Add for each plan of an account.
+            using (var server = new StandIn(req => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"AccountId\":42,\"PlanId\":501,\"PlanName\":\"copy of 7\"}]}}"))
+            {
+                var r = WithToken(server, () => QC.Plan.Add(42, new QC.PlanEdit { AccountId = 42, GroupId = 5, PlanName = "copy of 7" }));
+
+                Assert.Equal("/qianchuan/plan/add/", server.Requests[0].PathAndQuery);
+                Assert.Contains("\"PlanName\":\"copy of 7\"", server.Requests[0].Body);
+                Assert.Equal(EStatus.Success, r.Status);
+                Assert.Equal(501L, r.Datas[0].PlanId);
+            }
+        }
+
+        [Fact]
+        public void PlanEditOnlineAndDelete_PostThePlans_EditRefusalAnswersItsMessage()
+        {
+            // PlanControl's online edits (Plan.Edit per plan, failures to the progress log) and its delete (Plan.Delete).
+            using (var server = new StandIn(req => req.PathAndQuery.Contains("edit")
+                ? "{\"code\":40002,\"message\":\"name taken\"}"
+                : "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[]}}"))
+            {
+                var edit = WithToken(server, () => QC.Plan.Edit(42, new[] { new QC.PlanEdit { AccountId = 42, PlanId = 7, PlanName = "renamed" } }));
+                var delete = WithToken(server, () => QC.Plan.Delete(42, new long[] { 7, 8 }));
+
+                Assert.Equal("/qianchuan/plan/edit/", server.Requests[0].PathAndQuery);
+                Assert.Contains("\"PlanName\":\"renamed\"", server.Requests[0].Body);
+                Assert.NotEqual(EStatus.Success, edit.Status);
+                Assert.Equal("name taken", edit.Message);
+                Assert.Equal("/qianchuan/plan/delete/", server.Requests[1].PathAndQuery);
+                Assert.Contains("\"PlanIds\":[7,8]", server.Requests[1].Body);
+                Assert.Equal(EStatus.Success, delete.Status);
+            }
+        }
+
+        [Fact]
+        public void TrialRequestAndBatchPermission_AreRefused()
+        {
+            // ApplyForATrial's request (the gate behind copy/edit/add) stays closed: not Success, not the pending code 901004.
+            var r = QuaveNor.Ellanix.V4.UserTrial.Post(new QuaveNor.Ellanix.V4.UserTrial.PostModel { AppId = 308, SourceAppId = 308, Name = "user" });
+
+            Assert.NotEqual(QuaveNor.Ellanix.V4.ResutStatus.Success, r.Status);
+            Assert.NotEqual(901004, r.Header.Code);
+            // MainControl's batch drawer asks the module permission first; it stays refused.
+            Assert.False(Prilarix.QianChuan.Client.Common.AuthorityManager.Perform(Prilarix.QianChuan.Client.Common.EPermissionOper.MoreOperation));
+        }
+
+        [Fact]
+        public void ColumnSetup_ListsCopiesOfTheDefaults_AndTheSavedTextReadsBack()
+        {
+            // ColumnConfig lists a grid's columns from GetModels; SaveColumnConfig stores InitColumn's layout as JSON that GetColumnConfig reads back.
+            var plan = Prilarix.QianChuan.Client.Common.ColumnConfigHelper.GetModels(Prilarix.QianChuan.Model.ColumnConfigEnum.广告列表);
+            Assert.Equal("State", plan[0].ColumnName);
+            plan[0].IsShow = true;
+            Assert.False(Prilarix.QianChuan.Client.Common.ColumnConfigHelper.GetModels(Prilarix.QianChuan.Model.ColumnConfigEnum.广告列表)[0].IsShow);
+
+            var defaults = Prilarix.QianChuan.Client.Common.ColumnConfigHelper.InitColumn();
+            Assert.Single(defaults[(int)Prilarix.QianChuan.Model.ColumnConfigEnum.单元列表].FindAll(c => c.ColumnName == "StateText"));
+            var text = Prilarix.Common.MyJson.SerializeObjectIgnoreNull(defaults, "");
+            var back = Prilarix.Common.MyJson.Deserialize<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<Prilarix.ExControl.ExColumnConfigModel>>>(text);
+            Assert.Equal(defaults.Count, back.Count);
+            Assert.Equal("Balance.RealTimeBalance", back[(int)Prilarix.QianChuan.Model.ColumnConfigEnum.账户列表][2].ColumnName);
+            Assert.True(back[(int)Prilarix.QianChuan.Model.ColumnConfigEnum.账户列表][2].IsFixed);
+        }
+
+        [Fact]
+        public void AdvancedSearch_EachConditionOnTheGroupTableIsAndedIntoTheWhere()
+        {
+            // GroupControl's GetFilterWhereBuilder: AdvSearchManager.FilterValue per template condition, joined with And.
+            var like = new Prilarix.Control.MSearchFilterItem { FilterSign = Prilarix.Control.EFilterSign.Like };
+            like.AddValue("spring");
+            var ids = new Prilarix.Control.MSearchFilterItem { FilterSign = Prilarix.Control.EFilterSign.Equal };
+            ids.AddValue(5L);
+            ids.AddValue(6L);
+            var where = new Prilarix.Data.V3.WhereBuilder();
+            where.And(Prilarix.ExControl.AdvSearchManager.FilterValue(Prilarix.Data.V3.QianChuan.GroupList.GroupName, like));
+            where.And(Prilarix.ExControl.AdvSearchManager.FilterValue(Prilarix.Data.V3.QianChuan.GroupList.GroupId, ids));
+
+            var text = where.GetText(new Prilarix.Data.V3.DBIndex { SQLType = Prilarix.Data.V3.SqlType.Sqlite, Name = "qianchuan", Plat = 11 }, Prilarix.Data.V3.ColumnNameStyle.Name);
+            Assert.Contains("GroupName LIKE '%spring%'", text);
+            Assert.Contains("GroupId IN (5,6)", text);
+            Assert.Contains(" AND ", text.ToUpperInvariant());
+        }
+
+        [Fact]
+        public void ReportDownload_SplitsTheRangeIntoWeekSlices()
+        {
+            // ReportControl's CreateDownloadTask: ReportManager.SplitDownReport(range, 7), each slice asked on its own.
+            var slices = new System.Collections.Generic.List<QuaveNor.DownReport>(QuaveNor.ReportManager.SplitDownReport(
+                new QuaveNor.DownReport { StartDate = new DateTime(2026, 1, 1), EndDate = new DateTime(2026, 1, 20) }, 7));
+
+            Assert.Equal(3, slices.Count);
+            Assert.Equal(new DateTime(2026, 1, 7), slices[0].EndDate);
+            Assert.Equal(new DateTime(2026, 1, 15), slices[2].StartDate);
+            Assert.Equal(new DateTime(2026, 1, 20), slices[2].EndDate);
+        }
+
+        [Fact]
+        public void GroupBudgetAndRename_PostTheGroupEdits()
+        {
+            // GroupControl's budget submit and GroupEditControl's rename: Group.Edit with the groups of one account.
+            using (var server = new StandIn(req => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[]}}"))
+            {
+                var r = WithToken(server, () => QC.Group.Edit(42, new[] { new QC.GroupEdit { AccountId = 42, GroupId = 5, GroupName = "autumn", Budget = 500 } }));
+
+                Assert.Equal("/qianchuan/group/edit/", server.Requests[0].PathAndQuery);
+                Assert.Contains("\"GroupName\":\"autumn\"", server.Requests[0].Body);
+                Assert.Contains("\"Budget\":500", server.Requests[0].Body);
+                Assert.Equal(EStatus.Success, r.Status);
+            }
+        }
     }
 }
