@@ -17,13 +17,15 @@ namespace QuaveNor
         /// 下载账户: announces the download's progress, then starts the full account download of
         /// auth.Plat's downloader into it (the clients' DownloadSingle/DownloadMulti screens call it so).
         /// The HuiChuan downloader is the one the Lanmenia feed SDK hands over (ConfigEvents.GetDownloadHuichuan);
-        /// a platform with no downloader is skipped, as MyDownload skips an empty slot.
+        /// every other platform goes to MyDownload's table, which skips an empty slot.
         /// </summary>
         public static void DownloadAccount(Auth auth, AccountDown downInfo, Prilarix.Common.ProgressGroup progressGroup)
         {
             GenDownAccountEvent?.Invoke(progressGroup);
-            IDownload download = auth.Plat == EPlatform.HuiChuan ? ConfigEvents.GetDownloadHuichuan?.Invoke() : null;
-            download?.DownloadAccountFull(auth, downInfo, progressGroup);
+            if (auth.Plat == EPlatform.HuiChuan)
+                ConfigEvents.GetDownloadHuichuan?.Invoke()?.DownloadAccountFull(auth, downInfo, progressGroup);
+            else
+                MyDownload.DownloadAccount(auth, downInfo, progressGroup);
         }
     }
 }

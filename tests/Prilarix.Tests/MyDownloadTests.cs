@@ -194,5 +194,31 @@ namespace Prilarix.Tests
                 QuaveNor.ConfigEvents.GetDownloadHuichuan = handOver;
             }
         }
+
+        [Fact]
+        public void Baidu_AccountDownload_FromDownloadManager_BuildsMyDownloadsBaiduSteps()
+        {
+            // The Baidu SEM download screens (028) start it so; its platform calls are stand-ins
+            // answering failure, so this goes as far as the steps it builds.
+            var heard = new List<Prilarix.Common.IProgress>();
+            Action<Prilarix.Common.IProgress> subscriber = e => { heard.Add(e); };
+            try
+            {
+                QuaveNor.DownloadManager.GenDownAccountEvent += subscriber;
+                var group = new Prilarix.Common.ProgressGroup("account");
+
+                QuaveNor.DownloadManager.DownloadAccount(new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Baidu, AccountId = 9012 }, new QuaveNor.AccountDown { DelLocalData = true }, group);
+
+                Assert.Same(group, Assert.Single(heard));
+                var names = new List<string>();
+                foreach (var step in group.ToArray())
+                    names.Add(step.Name);
+                Assert.Equal(new[] { "获取基础数据", "添加到队列", "删除本地数据", "删除本地数据", "准备下载数据" }, names.GetRange(0, 5).ToArray());
+            }
+            finally
+            {
+                QuaveNor.DownloadManager.GenDownAccountEvent -= subscriber;
+            }
+        }
     }
 }
