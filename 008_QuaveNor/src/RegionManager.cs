@@ -46,6 +46,9 @@ namespace QuaveNor
         public static QuaveNor.Region.RegionToutiao RegionToutiao { [MethodImpl(MethodImplOptions.NoInlining)] get { return regionToutiao; } }
         public static QuaveNor.Region.RegionBaiduFeed RegionBaiduFeed { [MethodImpl(MethodImplOptions.NoInlining)] get { return regionBaiduFeed; } }
 
+        // 030 PlanControl names the platform by Prilarix.Common.EPlatform: the same number (Sogou 2).
+        public static int ToCode(Prilarix.Common.EPlatform plat, int code) => ToCode((EPlatform)(int)plat, code);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ToCode(EPlatform plat, int code)
         {

@@ -81,9 +81,12 @@ namespace Prilarix.Editor.SogouSEM
         internal static string Const_16 => "#16";
     }
 
-    // VelsalixAccountImport's lookup, named "_" there.
+    // VelsalixAccountImport's lookup, named "_" there: in that file's namespace, so that "_" stays a discard in the client's screens.
+    namespace ImportExport.Import
+    {
     internal static class _
     {
         internal static string 輕擘澐廟輕輕擘熖熖灡玖(int aId) => "#" + aId;
+    }
     }
 }

@@ -29,6 +29,15 @@ namespace Prilarix.Editor.SogouSEM.Client
             ThreadPool.QueueUserWorkItem(_ => Run(() => Fun(obj), MethodName));
         }
 
+        /// <summary>
+        /// Builds one Progress per item and runs them side by side on the pool, returning when all are done;
+        /// an exception is logged under MethodName (or Title, or the helper's name).
+        /// </summary>
+        public static void ForEach<T>(System.Collections.Generic.List<T> Items, Func<T, Prilarix.Common.Progress> GetProgress, string Title, string MethodName)
+        {
+            System.Threading.Tasks.Parallel.ForEach(Items, item => Run(() => GetProgress(item).Run(), string.IsNullOrEmpty(MethodName) ? Title : MethodName));
+        }
+
         private static void Run(Action aAction, string MethodName)
         {
             try

@@ -81,5 +81,7 @@ namespace Prilarix.ExControl
 		// 013 PlanControl's bid edit (ModuleBid.SetShow): a set bid, or the bid taken off (no bid).
 		改为 = Price,
 		删除 = 不出价,
+		// 030 PlanControl's bid ratio edit: a proportion.
+		Percent = Proportion,
 	}
 }

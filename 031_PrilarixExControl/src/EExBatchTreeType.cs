@@ -17,5 +17,7 @@ namespace Prilarix.ExControl
 		Plan = FirstLevel,
 		// BatchSelect's choice with no level named (its prompt reads only 请勾选); no value shown, numbered after SecondLevel.
 		SelectRoot = 3,
+		// 030 PlanControl's batch add with no level to pick below the plan; no value shown, numbered after SelectRoot.
+		Not = 4,
 	}
 }

@@ -13,6 +13,11 @@ namespace Prilarix.Editor.SogouSEM.Common
 		[AttachBinderData("关联")]
 		join = 1,
 		[AttachBinderData("不关联")]
-		notJoin = 0
+		notJoin = 0,
+		// 030 PlanAdd's first choice (the plan's default); no value shown, so the number after join.
+		计划默认 = 2,
+		// 030 PlanControl's names for the same two states.
+		Join = join,
+		UnJoin = notJoin
 	}
 }

@@ -16,6 +16,8 @@ namespace Prilarix.Editor.SogouSEM.Common
 		pause,
 		// SogouCsvImport: a new plan/group without a pause cell is enabled.
 		[AttachBinderData("启用")]
-		Enable = enable
+		Enable = enable,
+		// 030 PlanAdd's first choice (the plan's default); no value shown, so the number after pause.
+		计划默认 = 2
 	}
 }

@@ -283,7 +283,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         JwDataGrid_Plan.InitDataGrid(_SearchCache, JwColumns, Sort, iSystemColumnCount, 120, 50, 800);
 
         // The work item does nothing; the text passed is only its label.
-        Prilarix.Common.ThreadPoolHelper.Work(MAddTables, coHighSearchTypeName + "会被优化掉，因为这玩意耗时太久");
+        ThreadPoolHelper.Work(MAddTables, coHighSearchTypeName + "会被优化掉，因为这玩意耗时太久");
       }
       catch (Exception ex)
       {
@@ -2219,7 +2219,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
               }
 
               List<long> ids = null;
-              BPlan.EditPriceRatio(progress, item.Index.ID, selectedModel, itemPrice, ref ids);
+              BPlan.EditPriceRatio(progress, item.Index.ID, selectedModel, itemPrice, out ids);
               // TryAdd keeps the first entry if an account index appears twice.
               planIds.TryAdd(item.Index.ID, ids);
             });

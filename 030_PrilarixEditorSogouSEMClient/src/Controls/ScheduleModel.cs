@@ -7,5 +7,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
     public class ScheduleModel
     {
         public PlanSchedule[] Schedules { get; set; }
+        // PlanAdd's caption reads it: 0 names the schedule 创意轮巡, any other value 分时折扣.
+        public int vType { get; set; }
     }
 }

@@ -17,6 +17,7 @@ namespace Prilarix.Editor.SogouSEM.Client
         internal static void LogException(string aMessage, Exception ex) { LogHelper.Log.Error(aMessage, ex); }
         internal static void LogException(Exception ex) { LogHelper.Log.Error(ex); }
         internal static void ErrorLog(string aMessage, Exception ex) { LogHelper.Log.Error(aMessage, ex); }
+        internal static void LogError(string aMessage) { LogHelper.Log.Error(aMessage); }
     }
 
     internal static class MainLog
@@ -164,10 +165,10 @@ namespace Prilarix.Editor.SogouSEM.Client
 
     internal static class CustomProgressHelper
     {
-        internal static void Show(string title, string tip, Action<CustomProgress> action) =>
-            CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action);
-        internal static void ShowWithProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
-            CustomProgress.Run(progress, title, tip, action);
+        internal static void Show(string title, string tip, Action<CustomProgress> action, Window owner = null) =>
+            CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action, owner);
+        internal static void ShowWithProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null) =>
+            CustomProgress.Run(progress, title, tip, action, owner);
         internal static void Start(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             CustomProgress.Run(progress, title, tip, action);
     }

@@ -27,6 +27,9 @@ namespace QuaveNor
         // 047 SEM/Velsalix/Adapter/AdapterPlan (plan status) names all devices so.
         所有设备 = All,
         // 029 ExportHelper reads the Sogou status names for all devices so.
-        ALL = All
+        ALL = All,
+        // 030 PlanControl and PlanEdit name the computer and all devices so.
+        Pc = PC,
+        全部 = All
     }
 }

@@ -104,6 +104,8 @@ namespace QuaveNor
         Succeed = Success,
         Successful = Success,
         // 032 BMaterialReport's spelling of Success.
-        Sucess = Success
+        Sucess = Success,
+        // 030 PlanEdit's state of a deleted plan: no member of that meaning and no value shown, so the number after ErrorToUser.
+        删除 = 13
     }
 }

@@ -18,5 +18,7 @@ namespace Prilarix.Common
 
         // 036 PlanCreateControl logs its errors as Log.Error(message, exception): on publicLog.
         public static void Error(string message, System.Exception ex) => publicLog.Error(message, ex);
+        // 030 PlanAdd logs an exception alone: on publicLog under its message.
+        public static void Error(System.Exception ex) => publicLog.Error(ex?.Message, ex);
     }
 }

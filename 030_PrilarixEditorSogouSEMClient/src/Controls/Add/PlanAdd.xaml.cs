@@ -16,6 +16,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
     using Prilarix.Editor.SogouSEM.Common;
     using Prilarix.Editor.SogouSEM.Model;
     using Prilarix.Editor.SogouSEM.Valid;
+    using RunState = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
 
 
     public partial class PlanAdd : UserControlPopup, IResultFilter<MPlan>

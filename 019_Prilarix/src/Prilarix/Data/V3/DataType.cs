@@ -99,5 +99,8 @@ namespace Prilarix.Data.V3
         DBDOUBLE = Double,
         // 030 AccountControl's true/false filter: the boolean, as BOOL above.
         Bool = Boolean,
+        // 030 PlanControl's grid columns: a percent column and a list (choice) column; no value shown, numbered after Enum.
+        Percent = 23,
+        List = 24,
     }
 }
