@@ -172,4 +172,23 @@ namespace Prilarix.Editor.SogouSEM.Client
         internal static void Start(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             CustomProgress.Run(progress, title, tip, action);
     }
+
+    // PlanEdit starts its reset on the Progress itself (RunBtnHanler): the same run.
+    internal static class ProgressRunExtensions
+    {
+        internal static void RunBtnHanler(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(progress, title, tip, action);
+    }
+
+    // PlanEdit's prompts (LoadingBlock.ShowMessage with an icon): the client's message box, the flag asking for a Cancel.
+    internal enum MessageIcons
+    {
+        Success,
+    }
+
+    internal static class LoadingBlock
+    {
+        internal static MessageBoxResult ShowMessage(string aText, MessageIcons aIcon, bool aShowCancel) =>
+            JwMessageBox.Show(aText, "", aShowCancel);
+    }
 }
