@@ -17,6 +17,7 @@ namespace Prilarix.Editor.SogouSEM.Client
         internal static void LogException(string aMessage, Exception ex) { LogHelper.Log.Error(aMessage, ex); }
         internal static void LogException(Exception ex) { LogHelper.Log.Error(ex); }
         internal static void ErrorLog(string aMessage, Exception ex) { LogHelper.Log.Error(aMessage, ex); }
+        internal static void LogError(string aMessage) { LogHelper.Log.Error(aMessage); }
     }
 
     internal static class MainLog
@@ -164,11 +165,30 @@ namespace Prilarix.Editor.SogouSEM.Client
 
     internal static class CustomProgressHelper
     {
-        internal static void Show(string title, string tip, Action<CustomProgress> action) =>
-            CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action);
-        internal static void ShowWithProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
-            CustomProgress.Run(progress, title, tip, action);
+        internal static void Show(string title, string tip, Action<CustomProgress> action, Window owner = null) =>
+            CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action, owner);
+        internal static void ShowWithProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null) =>
+            CustomProgress.Run(progress, title, tip, action, owner);
         internal static void Start(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             CustomProgress.Run(progress, title, tip, action);
+    }
+
+    // PlanEdit starts its reset on the Progress itself (RunBtnHanler): the same run.
+    internal static class ProgressRunExtensions
+    {
+        internal static void RunBtnHanler(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(progress, title, tip, action);
+    }
+
+    // PlanEdit's prompts (LoadingBlock.ShowMessage with an icon): the client's message box, the flag asking for a Cancel.
+    internal enum MessageIcons
+    {
+        Success,
+    }
+
+    internal static class LoadingBlock
+    {
+        internal static MessageBoxResult ShowMessage(string aText, MessageIcons aIcon, bool aShowCancel) =>
+            JwMessageBox.Show(aText, "", aShowCancel);
     }
 }
