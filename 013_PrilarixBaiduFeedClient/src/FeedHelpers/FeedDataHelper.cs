@@ -8,15 +8,21 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.BaiduFeed;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Cloud;
+using Account = QuaveNor.Ellanix.Account;
+using LogHelper = Prilarix.Baidu.Feed.LogHelper;
+using MFileInfo = QuaveNor.MFileInfo;
+using VideoFileInfo = QuaveNor.Baidu.Feed.Model.VideoFileInfo;
 
 namespace FeedHelpers
 {
+	// Inside the namespace so that the table properties win over the QuaveNor Plan/Group/Idea types.
+	using static Prilarix.Data.V3.BaiduFeed;
+
 	internal partial class FeedDataHelper
 	{
 		/// <summary>
@@ -25,6 +31,11 @@ namespace FeedHelpers
 		/// cached MD5 is good for one upload or crop only.
 		/// </summary>
 		private static ConcurrentDictionary<string, string> videoMd5Cache;
+
+		private static ConcurrentDictionary<string, string> GetVideoMd5Cache()
+		{
+			return videoMd5Cache ?? (videoMd5Cache = new ConcurrentDictionary<string, string>());
+		}
 
 		/// <summary>
 			/// 获取账户列表
@@ -583,7 +594,7 @@ namespace FeedHelpers
 
 			// On a cache miss md5 is left at its default here; how the SDK treats that is up to
 			// the SDK.
-			Return<MFileInfo> returnValue = QuaveNor.Feed.Baidu.Video.UploadVideo(aid, localPath, md5);
+			Return<MFileInfo> returnValue = QuaveNor.Baidu.Feed.Video.UploadVideo(aid, localPath, md5);
 			// A non-zero status returns null and leaves strError null, so callers get no message
 			// for a failed upload. The message is only set once the upload has succeeded.
 			if (returnValue.Status != 0)
@@ -641,7 +652,7 @@ namespace FeedHelpers
 			// on disk.
 			string md5Url = Prilarix.Common.MyMD5.GetFileMD5(url);
 
-			ReturnArray<VideoFileInfo> videoInfos = QuaveNor.Feed.Baidu.Video.VideoList(aid, QuaveNor.Feed.Baidu.EGetMaterialColumnType.Md5, new List<object> { md5Url });
+			ReturnArray<VideoFileInfo> videoInfos = QuaveNor.Baidu.Feed.Video.VideoList(aid, QuaveNor.Feed.Baidu.EGetMaterialColumnType.Md5, new List<object> { md5Url });
 			// When several server videos share one MD5, only the first is used.
 			if (videoInfos.Status == 0 && videoInfos.Datas != null && videoInfos.Datas.Length > 0)
 			{

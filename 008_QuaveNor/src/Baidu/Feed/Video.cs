@@ -192,6 +192,16 @@ namespace QuaveNor.Baidu.Feed
         }
 
 
+        /// <summary>
+        /// Called with the lookup column (013 FeedDataHelper): MD5 values go to the MD5 form, ids to the id form.
+        /// </summary>
+        public static ReturnArray<VideoFileInfo> VideoList(long accountId, QuaveNor.Feed.Baidu.EGetMaterialColumnType columnType, List<object> values)
+        {
+            if (columnType == QuaveNor.Feed.Baidu.EGetMaterialColumnType.Md5)
+                return VideoList(accountId, values?.Select(a => a.ToString()).ToList());
+            return VideoList(accountId, values?.Select(a => System.Convert.ToInt64(a)).ToList());
+        }
+
         internal Return<VideoInfo> AddVideo(Auth a, VideoEdit b)
         {
             // On success the returned video is recorded locally, so UploadVideo records the same

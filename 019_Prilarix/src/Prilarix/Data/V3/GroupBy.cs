@@ -15,6 +15,9 @@ namespace Prilarix.Data.V3
 
         public Column[] Columns { get; }
 
+        /// <summary>A single column set as a command's Group (013 FeedDataHelper).</summary>
+        public static implicit operator GroupBy(Column column) => new GroupBy(column);
+
         /// <summary>
         /// " group by a,b"; empty with no columns.
         /// </summary>
