@@ -17,6 +17,16 @@ using QuaveNor.Feed.Baidu.Model;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
+    // The API classes, and the V3 tables for GroupOcpcSetting; inside the namespace so that the
+    // aliases win over QuaveNor.Plan/Group/Idea and the Baidufeed table types.
+    using static Prilarix.Data.V3.BaiduFeed;
+    using Plan = QuaveNor.Baidu.Feed.Plan;
+    using Group = QuaveNor.Baidu.Feed.Group;
+    using Idea = QuaveNor.Baidu.Feed.Idea;
+    using OCPCType = QuaveNor.Baidu.Feed.Model.OCPCType;
+    using GroupInfo = QuaveNor.Model.GroupBfInfo;
+    using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
+
     /// <summary>
     /// Copies plans, groups and ideas inside one account through the API. Each method stops
     /// starting new passes after the first failed add, and it logs failures to the given Progress

@@ -27,6 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using AccountTreeHelper = FeedHelpers.FeedDataHelper;
 using StatisticsHelper = global::ClientHelpers.ClientHelper;
 using EditHelper = global::ClientHelpers.ClientHelper;
 using EPlatform = QuaveNor.EPlatform;
