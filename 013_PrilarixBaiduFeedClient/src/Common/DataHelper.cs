@@ -72,7 +72,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
         /// <summary>
         /// The account list of the account selection popup (ModuleSelectAccount), built as
-        /// FeedDataHelper.GetAccountItems (still out of the build) builds it: the accounts that
+        /// FeedDataHelper.GetAccountItems builds it: the accounts that
         /// AppConfig.IsFilterAcc keeps, each tagged with its AccItem; smart (the default) lists every
         /// status, false leaves out the accounts whose status is 0 (a choice: no file says what the
         /// flag selects).
