@@ -83,5 +83,7 @@ namespace Prilarix.ExControl
 		删除 = 不出价,
 		// 030 PlanControl's bid ratio edit: a proportion.
 		Percent = Proportion,
+		// 030 GroupControl's bid edit: a raise of the current bid.
+		Append = ChangePrice,
 	}
 }

@@ -19,5 +19,7 @@ namespace Prilarix.ExControl
 		SelectRoot = 3,
 		// 030 PlanControl's batch add with no level to pick below the plan; no value shown, numbered after SelectRoot.
 		Not = 4,
+		// 030 GroupControl's batch add of new groups; no value shown, numbered after Not.
+		新建 = 5,
 	}
 }

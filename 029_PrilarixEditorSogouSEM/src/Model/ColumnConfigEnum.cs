@@ -52,6 +52,10 @@ namespace Prilarix.Editor.SogouSEM.Model
 		SogouAccount_Budget = Convert,
 		Sogou_Plan = Plan,
 		Sogou_Title = Basic,
-		Sogou_Common = Convert
+		Sogou_Common = Convert,
+		// 030 GroupControl's list: the report (conversion) metrics, the group's attributes, the basic metrics.
+		报表 = Convert,
+		属性 = Group,
+		基础 = Basic
 	}
 }

@@ -41,6 +41,7 @@ using static Prilarix.Data.V3.Sem;
 // The client's advanced-search popup stands under the VelsalixSEM namespace.
 using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 using User = QuaveNor.Ellanix.V4.User;
+using CustomProgressRunHelper = Prilarix.Editor.SogouSEM.Client.Controls.Progress.CustomProgress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
@@ -1480,7 +1481,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 ThreadPoolHelper.Work(() =>
                 {
                     var title = "批量修改出价";
-                    var _Progress = new Progress(title, null);
+                    var _Progress = new Prilarix.Common.Progress(title, null);
                     CustomProgressRunHelper.Run(_Progress, title,
                         "批量修改出价",
                         (progress) =>
@@ -1638,7 +1639,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // database index id.
                 var sourceDic = SelectedIndexList(data.Indexs);
                 var title = "粘贴";
-                var _Progress = new Progress(title, null);
+                var _Progress = new Prilarix.Common.Progress(title, null);
                 CustomProgressRunHelper.Run(_Progress, title, "粘贴", (progress) =>
                 {
                     int sourceCount = 0;

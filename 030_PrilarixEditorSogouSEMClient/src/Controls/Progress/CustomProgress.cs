@@ -92,6 +92,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
         public static void ShowWindow(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
         public static void RunWorker(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
         public static void RunWorker(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
+        public static void Run(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
 
         public bool IsFinished()
         {
@@ -158,11 +159,18 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
             Close();
         }
 
+        /// <summary>The export result under the name GroupControl calls (five arguments).</summary>
+        public void Output(int successCount, int failCount, string fileName, string title, string clicker)
+        {
+            ShowExportResult(successCount, failCount, fileName, title, clicker);
+        }
+
         /// <summary>The end of the work under the names the edit and add popups call (as Close).</summary>
         public void ReportProgressCompleted() { Close(); }
         public void ReportComplete() { Close(); }
         public void ReportProgressStatus() { Close(); }
         public void ReportEnd() { Close(); }
+        public void ReportProgressFinish() { Close(); }
         public void SetOnFinish() { Close(); }
 
         /// <summary>
