@@ -59,5 +59,10 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] AddSelfPlan = Add,
     // 032 BComponentLongLabelChain.3 BuildEditorParameters (as EComponentEditorTag): an unedited row marked as edited
     [AttachBinderData("修改")] Editor = Update,
+    // 033 CommonFilterHelper.TagFilter (the list filter's tag choices): no member of that meaning, numbered after Restore.
+    Tag1 = 6,
+    Tag2 = 7,
+    Tag3 = 8,
+    Tag4 = 9,
   }
 }

@@ -132,6 +132,14 @@ namespace Prilarix.HuiChuan.Common
             });
         }
         /// <summary>
+        /// The client's data log (DownloadMulti: an account queued for download): a line in the log,
+        /// written off the calling thread as ClickAsync does.
+        /// </summary>
+        public static void LogDataAsync(Prilarix.HuiChuan.Client.Common.ELogData aLogData, long aAccountId, string aAccountName)
+        {
+            System.Threading.ThreadPool.QueueUserWorkItem(o => AppLogger.Logger.Info($"{aLogData}: {aAccountName}({aAccountId})"));
+        }
+        /// <summary>
         /// Already queues its work on the thread pool, unlike TrackClickEvent, so calling it
         /// through ShowAsync queues the work twice.
         /// </summary>

@@ -23,6 +23,8 @@ using System.Windows.Data;
 using System.Windows.Threading;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// Logger is in QuaveNor and in Prilarix.Control: the screen writes to the client's log (LogManager).
+using Logger = Prilarix.HuiChuan.Client.LogManager;
 
 namespace Prilarix.HuiChuan.Client.Controls.Download
 {
@@ -54,7 +56,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
             DataGrid_Account.Sorting += DataGrid_Account_Sorting;
             // The Checked and Unchecked handlers are attached above, so restoring the saved flag
             // here also writes it back through them.
-            this.checkBox_ClearOther.IsChecked = Data.V3.Xiaolu.DataManager.Methods.GetDownDataClearFlagEvent();
+            this.checkBox_ClearOther.IsChecked = Data.V3.Ellanix.DataManager.Methods.GetDownDataClearFlagEvent();
 
             CompletedEvent += DownloadMulti_CompletedEvent;
 
@@ -164,7 +166,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
             if (Result.State == ResultState.Success)
             {
                 TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.Download, 1001001L, "maiduo", "OpenDownloadList");
-                SDK.Xiaolu.HistoryTask.OpenHistoryTasks?.Invoke();
+                QuaveNor.Ellanix.V4.HistoryTask.OpenHistoryTasks?.Invoke();
             }
         }
 
@@ -180,7 +182,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
             {
                 for (int i = 0; i < mAccountIds.Count; i++)
                 {
-                    SDK.Xiaolu.Account.AccItem vAccItem = AppConfig.AccountList.Find(a => a.Aid == mAccountIds[i] && a.Plat == EPlatform.Huichuan);
+                    QuaveNor.Ellanix.Account.AccItem vAccItem = AppConfig.AccountList.Find(a => a.Aid == mAccountIds[i] && a.Plat == EPlatform.Huichuan);
                     ReturnArray<GroupSimpleInfo> vResult = Group.SimpleList(vAccItem.Aid, new GroupList());
                     if (vResult.Status == EStatus.Success && vResult.Datas != null && vResult.Datas.Length > 0)
                     {
@@ -382,11 +384,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
         {
             if (checkBox_ClearOther.IsChecked.HasValue)
             {
-                Data.V3.Xiaolu.DataManager.Methods.SetDownDataClearFlagEvent(checkBox_ClearOther.IsChecked.Value);
+                Data.V3.Ellanix.DataManager.Methods.SetDownDataClearFlagEvent(checkBox_ClearOther.IsChecked.Value);
             }
             else
             {
-                Data.V3.Xiaolu.DataManager.Methods.SetDownDataClearFlagEvent(false);
+                Data.V3.Ellanix.DataManager.Methods.SetDownDataClearFlagEvent(false);
             }
         }
 
@@ -421,9 +423,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
                     int plat = 0;
                     // Each entry in mAccountIds is split into a platform id and an account id.
                     // Entries that fail to parse are skipped.
-                    if (BAccount.PlatAccIdPrase(mAccountIds[i], ref plat, ref accId))//取出平台ID及账户ID
+                    if (BAccount.PlatAccIdPrase(mAccountIds[i], out plat, out accId))//取出平台ID及账户ID
                     {
-                        SDK.Xiaolu.Account.AccItem vAccItem = AppConfig.AccountList.Find(a => a.Aid == accId && ((int)a.Plat) == plat);
+                        QuaveNor.Ellanix.Account.AccItem vAccItem = AppConfig.AccountList.Find(a => a.Aid == accId && ((int)a.Plat) == plat);
 
                         DownloadViewModel vDownload = new DownloadViewModel();
                         vDownload.ID = accId;

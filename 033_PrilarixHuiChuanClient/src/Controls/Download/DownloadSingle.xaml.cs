@@ -25,6 +25,10 @@ using QuaveNor.Feed.Lanmenia.Model;
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// Auth and DataManager are in QuaveNor and in the Ellanix namespaces: the account download (DownloadManager.DownloadAccount)
+// takes QuaveNor.Auth, and the clear-flag (Methods.GetDownDataClearFlagEvent) is the Data.V3 Ellanix DataManager's.
+using Auth = QuaveNor.Auth;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.HuiChuan.Client.Controls.Download
 {
