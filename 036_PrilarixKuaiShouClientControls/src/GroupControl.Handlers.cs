@@ -62,6 +62,29 @@ namespace Prilarix.KuaiShou.Client.Controls
         private IResult GroupCreateControl_ClickSubmit(UserControlPopup.ButtonType a, UserControlPopup b) => CreateGroup(a, b);
 
         /// <summary>
+        /// The checks before a put-status change of the selected groups (PauseGroups_Click's): the
+        /// edit permission, a selection of at most 20 groups, and their accounts.
+        /// </summary>
+        private bool CanSetSelectedGroupsPutStatus()
+        {
+            if (!ControlPermission.Instance.HasPermission(EPermissionOper.编辑))
+            {
+                return false;
+            }
+            if (JwDataGrid_Group.SelectedCount <= 0)
+            {
+                JwMessageBox.Show("请选中广告组");
+                return false;
+            }
+            if (JwDataGrid_Group.SelectedCount > 20)
+            {
+                JwMessageBox.Show("为了防止超时，请批量操作广告组数量不能超过20！");
+                return false;
+            }
+            return CheckSelectedAccounts();
+        }
+
+        /// <summary>
         /// Pauses or enables the selected groups at once: PauseGroups_Click's checks, then the
         /// put-status edit of GroupControl.5 with the given status.
         /// </summary>
@@ -69,21 +92,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             try
             {
-                if (!ControlPermission.Instance.HasPermission(EPermissionOper.编辑))
-                {
-                    return;
-                }
-                if (JwDataGrid_Group.SelectedCount <= 0)
-                {
-                    JwMessageBox.Show("请选中广告组");
-                    return;
-                }
-                if (JwDataGrid_Group.SelectedCount > 20)
-                {
-                    JwMessageBox.Show("为了防止超时，请批量操作广告组数量不能超过20！");
-                    return;
-                }
-                if (!CheckSelectedAccounts())
+                if (!CanSetSelectedGroupsPutStatus())
                 {
                     return;
                 }

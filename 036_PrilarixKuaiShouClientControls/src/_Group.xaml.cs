@@ -247,21 +247,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             try
             {
-                if (!ControlPermission.Instance.HasPermission(EPermissionOper.编辑))
-                {
-                    return;
-                }
-                if (JwDataGrid_Group.SelectedCount <= 0)
-                {
-                    JwMessageBox.Show("请选中广告组");
-                    return;
-                }
-                if (JwDataGrid_Group.SelectedCount > 20)
-                {
-                    JwMessageBox.Show("为了防止超时，请批量操作广告组数量不能超过20！");
-                    return;
-                }
-                if (!CheckSelectedAccounts())
+                if (!CanSetSelectedGroupsPutStatus())
                 {
                     return;
                 }
