@@ -41,7 +41,26 @@ namespace QuaveNor.Feed.Kuaishou
         商品推广 = ShopGoodsPromotion,
         应用推广 = ImproveAppInstallation,
         LPAA = 22,
-        CDPActAd = 23
+        CDPActAd = 23,
+        // 036 batch-add screens' plan types: the app download plan under its name, and types no file shows
+        // (numbered after the last member).
+        ProductAppDownload = ImproveAppInstallation,
+        视频 = 24,
+        商品视频 = 25,
+        小程序直接下单 = 26,
+        搜索引擎投放 = 27,
+        Search = 28,
+        Link = 29,
+        Program = 30,
+        ProgramList = 31,
+        ProgramPlan = 32,
+        MarketingPlan = 33,
+        QueenLoad = 34,
+        OcpmOrOcpc = 35,
+        ProductAppSales = 36,
+        Cidea = 37,
+        EPlanTypeOcpc = 38,
+        EPlanTypeOriginalSpeed = 39
     }
 
     /// <summary>
@@ -89,6 +108,9 @@ namespace QuaveNor.Feed.Kuaishou
         竖版图 = FeedCover,
         // 036 ModuleImageUpload's upload type; no value shown, numbered after the last member.
         USER_AVATAR = 5,
+        // 036 batch-add previews: the cover under its other name, and a type no file shows (after the last member).
+        ImageCoverSnapshot = FeedCover,
+        ewindow = 6,
     }
 
     /// <summary>
@@ -113,7 +135,9 @@ namespace QuaveNor.Feed.Kuaishou
         // 035 BIdea.CheckConvert lists the account's conversions of this target type
         Ad,
         // 036 ConvertTarget's name of XPath.
-        Xpath = XPath
+        Xpath = XPath,
+        // 036 BatchAddPreviewItemGridData: a target type no file shows (numbered after the last member).
+        app_url = 6
     }
 
     /// <summary>
@@ -197,7 +221,24 @@ namespace QuaveNor.Feed.Kuaishou
         Convert = 14,
         Pick = 15,
         自动拉新 = 16,
-        浏览落地页后 = 17
+        浏览落地页后 = 17,
+        // 036 batch-add screens: no goal and the click goal under their other names, and goals no file shows
+        // (numbered after the last member).
+        NONE = None,
+        none = None,
+        UNKNOWN = None,
+        Unknown = None,
+        CLICK = Click,
+        AD_CONVERT_TYPE_WEB = 18,
+        Convert2 = 19,
+        EffectCostControl = 20,
+        QC_Click = 21,
+        ActivityBehavior_SelfServicePurchase = 22,
+        CompleteAction = 23,
+        FEED_LEAD = 24,
+        transOcpxActionType = 25,
+        视频组件_购物袋 = 26,
+        无监测 = 27
     }
 
     /// <summary>
@@ -226,6 +267,12 @@ namespace QuaveNor.Feed.Kuaishou
         Video = FeedHorizontalVideo,
         // 036 ModuleVideoUpload's name of the horizontal feed video (Vertical when taller than wide, else Normal).
         Normal = FeedHorizontalVideo,
+        // 036 batch-add previews: the orientations under their other names, and types no file shows (numbered
+        // after the last member).
+        Portrait = FeedVerticalVideo,
+        Landscape = FeedHorizontalVideo,
+        ewindowVideo = 5,
+        videoCard = 6,
     }
 
     /// <summary>
@@ -257,7 +304,18 @@ namespace QuaveNor.Feed.Kuaishou
         Program,
         // 036 AdvProgramIdeaEditControl's and IdeaEditControl's starting unit types: no value shown, numbered after the last member.
         Unknown = 2,
-        Garronor = 3
+        Garronor = 3,
+        // 036 batch-add screens: the custom and procedural units under their other names, and types no file
+        // shows (numbered after the last member).
+        CUSTOM = Custom,
+        自定义 = Custom,
+        PROGRAMAD = Program,
+        程序化创意 = Program,
+        原生 = 4,
+        Photo = 5,
+        PeopelType = 6,
+        CreativeUnitTypeControl = 7,
+        MarketingUnitTypeCreative = 8
     }
 
     /// <summary>
@@ -276,6 +334,10 @@ namespace QuaveNor.Feed.Kuaishou
         HorizontalV = Horizontal,
         Video = 3,
         VideoAndImage = 4,
-        LiveRoom = 5
+        LiveRoom = 5,
+        // 036 batch-add screens: the vertical video under its other name, and styles no file shows (after the last member).
+        VerticalVideo = Vertical,
+        UserVideo = 6,
+        aggregationVideo = 7
     }
 }

@@ -20,7 +20,10 @@ namespace QuaveNor.Feed.Kuaishou
         // 036 ModuleCopy starts a copied plan with 投放中 (enabled).
         投放中 = Enable,
         // 036 ModuleCopyIdea keeps a creative's put status only when it is Repaired: no value shown, numbered after the last member.
-        Repaired = 4
+        Repaired = 4,
+        // 036 BatchAddPlan's names of the enabled and paused states.
+        On = Enable,
+        Off = Pause
     }
 
     /// <summary>

@@ -299,6 +299,8 @@ namespace Prilarix.KuaiShou
         IdeaInterest = 29,
         // 036 ModuleCopy tracks its copy click under the click code (as BtnClick).
         点击 = Button,
+        // 036 BatchAddDrawer tracks its publish steps under this code; no value shown, numbered after the last member.
+        PUBLISH_VIDEOS = 30,
     }
 
     /// <summary>

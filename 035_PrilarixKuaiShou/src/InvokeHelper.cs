@@ -7,6 +7,15 @@ namespace Prilarix.KuaiShou
 {
 	public class InvokeHelper
 	{
+		// 036 BatchAddPreviewItemGridData posts its status update with this priority (a choice: the normal one).
+		public const DispatcherPriority OPT_UPDATE = DispatcherPriority.Normal;
+
+		// The same call with the control first and the priority last (BatchAddPreviewItemGridData).
+		public static void BeginInvoke(DispatcherObject aControl, Action aAction, DispatcherPriority aPriority)
+		{
+			BeginInvoke(aAction, aControl, true, aPriority);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void BeginInvoke(Action aAction, DispatcherObject aControl = null, bool checkAccess = true, DispatcherPriority aPriority = DispatcherPriority.Normal)
 		{

@@ -284,7 +284,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
             if (result == MessageBoxResult.Yes)
             {
-                this._BatchAddMain.ResetUI(true);
+                this._BatchAddMain.ClearValue(true);
             }
         }
 
@@ -399,7 +399,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 foreach (var item in list)
                 {
                     // The Tag carries the full draft, which the sort below reads.
-                    JwButtonBoxItem jb = new JwButtonBoxItem(new Common.KeyValueItem(MyGuid.NewGuid().Substring(0, 5), item.DraftName,item), null);
+                    JwButtonBoxItem jb = new JwButtonBoxItem(new Prilarix.Common.KeyValueItem(MyGuid.NewGuid().Substring(0, 5), item.DraftName,item), null);
                     jb.RightImage = this.FindResource("DeleteBtn") as BitmapImage;
                     jb.Click += On_Temp_Click;
                     jb.RightButtonClick += On_Temp_Delete_Click;
@@ -441,7 +441,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 // If no drafts are stored, the input page is reset instead of being loaded.
                 if (list == null)
                 {
-                    this._BatchAddMain.ResetUI(true);
+                    this._BatchAddMain.ClearValue(true);
                 }
                 else
                 {
@@ -519,7 +519,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     data.DraftName = this.draftName.Text;
                 }
 
-                data.Data = this._BatchAddMain.GetTemp();
+                data.Data = this._BatchAddMain.GetNowUnCheckedData();
 
                 // The stored list is read again on every save and the field list is rebuilt from
                 // it, so the new draft is appended after every existing draft.

@@ -9,6 +9,7 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules.Models;
 using QuaveNor.Feed.Kuaishou;
+using EnumResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -125,7 +126,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             if (isClearPlanMatch && RuleConstructControl != null)
             {
-                RuleConstructControl.SetPlanMatch();
+                RuleConstructControl.Clear();
             }
 
             PlanConstructControl?.ClearValue();

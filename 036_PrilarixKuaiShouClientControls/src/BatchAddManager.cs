@@ -48,6 +48,14 @@ namespace Prilarix.KuaiShou.Client.Controls
     }
 
 
+    /// <summary>
+    /// The account's apps of a platform (PreviewGroupLinkApp), as the local data lists them.
+    /// </summary>
+    internal static System.Collections.Generic.List<Prilarix.Common.KeyValueItem> GetAppList(long aAccId, EPlatType aPlatType)
+    {
+      return KuaiShouClient.Data.KuaiShouDataHelper.GetAppList(aAccId, aPlatType);
+    }
+
     public static int PlanCount { get; set; }
 
     public static int StrategyCount { get; set; }

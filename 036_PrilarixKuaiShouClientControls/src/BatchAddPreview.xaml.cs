@@ -50,7 +50,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
           continue;
         }
-        panel.UpdateAdName(AdName);
+        panel.UpdateGroupNameRule(AdName);
       }
     }
 
@@ -88,7 +88,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
         catch (System.Exception ex)
         {
-          jwlog.Error(ex);
+          LogHelper.Log.Error(ex);
         }
       };
     }

@@ -20,6 +20,15 @@ using QuaveNor.Ellanix.V4;
 using Prilarix.KuaiShou.Bll;
 using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.ExControl;
+using Plan = QuaveNor.Feed.Kuaishou.Plan;
+using Group = QuaveNor.Feed.Kuaishou.Group;
+using Idea = QuaveNor.Feed.Kuaishou.Idea;
+using PlanList = QuaveNor.Feed.Kuaishou.Model.PlanList;
+using GroupList = QuaveNor.Feed.Kuaishou.Model.GroupList;
+using IdeaList = QuaveNor.Feed.Kuaishou.Model.IdeaList;
+using BLog = Prilarix.Control.Log.Log;
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using WhiteListHelper = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -2098,7 +2107,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
                 if (lPlanId == 0 && !PlanIdDictionary.TryGetValue(lPreviewItem.PlanName, out lPlanId))
                 {
-                    var lResult = Plan.Add(MyConvert.ToLong(lAccItem.Aid), lPreviewItem.ConvertPlanEditData());
+                    var lResult = Plan.Add(MyConvert.ToLong(lAccItem.Aid), lPreviewItem.PreGetPlanData());
                     if (lResult.Status != EStatus.Success)
                     {
                         // 打印失败记录
@@ -2129,7 +2138,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 string lGroupKey = lPlanId + SDKConstants._HorizontalBar + lPreviewItem.GroupName;
                 if (!GroupIdDictionary.TryGetValue(lGroupKey, out lGroupId))
                 {
-                    var lResult = Group.Add(MyConvert.ToLong(lAccItem.Aid), lPreviewItem.ConvertGroupEditData(lPlanId));
+                    var lResult = Group.Add(MyConvert.ToLong(lAccItem.Aid), lPreviewItem.PreGetGroupData(lPlanId));
                     if (lResult.Status != EStatus.Success)
                     {
                         // 打印失败记录
@@ -2168,7 +2177,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                         }
                         else
                         {
-                            var lIdeaData = lPreviewItem.ConvertIdeaEditData(lPlanId, lGroupId, lIdea);
+                            var lIdeaData = lPreviewItem.PreGetIdeaData(lPlanId, lGroupId, lIdea);
                             // 视频上传
                             if (lAccItem.Aid != lIdeaData.VideoAccountId.ToString())
                             {
@@ -2241,7 +2250,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     string lIdeaKey = lPlanId + SDKConstants._Space + lGroupId + SDKConstants._HorizontalBar + lPreviewItem.IdeaData.IdeaProgram.PackageName;
                     if (!IdeaIdDictionary.TryGetValue(lIdeaKey, out lIdeaId))
                     {
-                        var lProgramIdeaData = lPreviewItem.ConvertIdeaProgramEditData(lGroupId);
+                        var lProgramIdeaData = lPreviewItem.PreGetProgramIdeaData(lGroupId);
                         bool lUploadFinish = true;
                         // The first upload failure stops this row and keeps its remaining photos
                         // unsent.

@@ -9,6 +9,10 @@ namespace Prilarix.KuaiShou.Client.Controls
         None = 0,
         Range = 1,
         Custom = 2,
+        // BatchAddTargetEdit's names of the three.
+        AgeUnlimit = None,
+        SmartAge = Range,
+        CustomizeAge = Custom,
     }
 
     /// <summary>

@@ -63,6 +63,12 @@ namespace Prilarix.KuaiShou.Client
         internal static string Lx3FCRFh33(int aId) => "#" + aId;
     }
 
+    // The batch-add screens' lookup under the name they call.
+    internal static class _Ui18nStrs
+    {
+        internal static string Lx3FCRFh33(int aId) => "#" + aId;
+    }
+
     // ModuleCopyPlan's lookup under the name it calls.
     internal static class Ux
     {

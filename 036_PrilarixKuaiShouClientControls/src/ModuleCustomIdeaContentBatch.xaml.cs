@@ -11,6 +11,9 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Image = System.Windows.Controls.Image;
+using Log = Prilarix.Control.Log.Log;
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {
@@ -278,7 +281,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             List<JwComboBoxItem> list = new List<JwComboBoxItem>();
             // SetAccount must run before this, since the first account id is used to fetch the
             // action-bar texts for the plan type.
-            foreach (var items in XiaoluSDKManager.AdClient.Ad_GetExtInfo(AccountIds[0],PlanType))
+            foreach (var items in KuaiShouClient.Data.KuaiShouDataHelper.GetActionBarText(AccountIds[0],PlanType))
             {
                 list.Add(new JwComboBoxItem()
                 {

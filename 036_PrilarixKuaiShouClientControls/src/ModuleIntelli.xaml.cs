@@ -31,6 +31,11 @@ namespace Prilarix.KuaiShou.Client.Controls
         internal Func<Result<MAge>> GetAge { get => IsAgeData; set => IsAgeData = value; }
         internal Func<Result<long[]>> GetAreaCount { get => IsAreaData; set => IsAreaData = value; }
         internal Func<Result<int>> GetGender { get => IsGenderData; set => IsGenderData = value; }
+        // The batch-add targeting popups' names of the three.
+        internal Func<Result<long[]>> GetRegion { get => IsAreaData; set => IsAreaData = value; }
+        internal Func<Result<MAge>> AgeGetValue { get => IsAgeData; set => IsAgeData = value; }
+        internal Func<Result<long[]>> RegionGetValue { get => IsAreaData; set => IsAreaData = value; }
+        internal Func<Result<int>> GenderGetValue { get => IsGenderData; set => IsGenderData = value; }
 
         public ModuleIntelli()
         {

@@ -132,6 +132,14 @@ namespace Prilarix.KuaiShou.Client.Controls
             return this.Result.Success(scenes.ToArray());
         }
 
+        /// <summary>
+        /// BatchAddIdea's reset: back to the local scene (key "1"), the state SetValue leaves for no data.
+        /// </summary>
+        public void ClearValue()
+        {
+            JwGroupBox_Type.SetSelectedByKey("1");
+        }
+
         public void SetValue(int[] data)
         {
             // 1 本地

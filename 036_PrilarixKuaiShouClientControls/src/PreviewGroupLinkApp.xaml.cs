@@ -8,6 +8,7 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Feed.Kuaishou;
 using StringHelper = Prilarix.KuaiShou.Client.StringHelper;
+using EResult = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

@@ -1,5 +1,7 @@
 namespace Prilarix.KuaiShou.Client.Controls
 {
+    using EBatchAddPlanType = Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EBatchAddPlanType;
+    using Group = QuaveNor.Feed.Kuaishou.Group;
     using Prilarix.Common;
     using Prilarix.Control;
     using QuaveNor;
@@ -32,7 +34,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     dataList.Clear();
                     dataList.Add(new KeyValueItem { Key = "5688", Value = "转化出价" });
-                    if (BatchAddManager.PlanType == EPlanType.ProductAppActivation)
+                    if (BatchAddManager.PlanType == EBatchAddPlanType.ProductAppActivation)
                     {
                         dataList.Add(new KeyValueItem { Key = "5694", Value = "激活" });
                         dataList.Add(new KeyValueItem { Key = "5712", Value = "表单提交" });
@@ -145,8 +147,8 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             // Activation plans are queried as ProductAppDownload with no app ID; every other plan
             // type is queried as ProductAppSales and needs an app ID.
-            EPlanType ePlanType = (BatchAddManager.PlanType == EPlanType.ProductAppActivation) ? EPlanType.ProductAppDownload : EPlanType.ProductAppSales;
-            long? appId = (BatchAddManager.PlanType == EPlanType.ProductAppActivation) ? null : aAppId;
+            EPlanType ePlanType = (BatchAddManager.PlanType == EBatchAddPlanType.ProductAppActivation) ? EPlanType.ProductAppDownload : EPlanType.ProductAppSales;
+            long? appId = (BatchAddManager.PlanType == EBatchAddPlanType.ProductAppActivation) ? null : aAppId;
             // A sales query without an app ID is skipped, so the list keeps only "5688" (outside
             // the fixed scope) and the deep-conversion combo keeps its earlier items.
             if (ePlanType != EPlanType.ProductAppSales || appId.HasValue)

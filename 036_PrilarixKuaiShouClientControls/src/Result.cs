@@ -20,6 +20,11 @@ namespace Prilarix.KuaiShou.Client.Controls
 
         public T Data { get; set; }
 
+        // BatchAddStrategyCreate reads a failed result as Faile.
+        public bool Faile => State != ResultState.Success;
+        // BatchAddTargetEdit's name of it.
+        public bool Failed => State != ResultState.Success;
+
 
         public Result()
         {

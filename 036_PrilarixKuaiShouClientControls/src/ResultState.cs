@@ -34,5 +34,8 @@ namespace Prilarix.KuaiShou.Client.Controls
 		Succeed = Success,
 		// ModuleCustomIdeaContentBatchNew's name of it (as ModelResultStateEnum).
 		Valid = Success,
+		// The batch-add popups' names of it (as EResult).
+		SUCCESS = Success,
+		OK = Success,
 	}
 }

@@ -8,6 +8,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using LogUtils = Prilarix.KuaiShou.Client.LogHelper;
+using EState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using OperManager = KuaiShouClient.Data.KuaiShouDataHelper;
+using PlanType = Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EBatchAddPlanType;
 
 namespace Prilarix.KuaiShou.Client.Controls
 {

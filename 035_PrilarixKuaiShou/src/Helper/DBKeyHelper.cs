@@ -24,6 +24,14 @@ namespace Prilarix.KuaiShou.Helper
         }
 
         /// <summary>
+        /// 036's batch-add import popups and OrganizationHelper pass the account id as its text (AccItem.Aid).
+        /// </summary>
+        public static DBIndex GetDBIndex(string accId)
+        {
+            return GetDBIndex(Prilarix.Common.MyConvert.ToLong(accId, 0));
+        }
+
+        /// <summary>
         /// The saved report setting; without one, the last seven days up to yesterday.
         /// </summary>
         public static MReportConfig GetRptConfig()

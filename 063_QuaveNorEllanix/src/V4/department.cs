@@ -245,6 +245,12 @@ namespace QuaveNor.Ellanix.V4
             return Tree.Get(data);
         }
 
+        // 036 OrganizationHelper passes the department id as text.
+        public static Result<List<DepartmentInfo>> GetDepartmentTree(string data)
+        {
+            return GetDepartmentTree(Prilarix.Common.MyConvert.ToLong(data, 0));
+        }
+
         public class Tree
         {
             internal static string url = $"{Department.url}/Tree";

@@ -99,6 +99,11 @@ namespace Prilarix.Common
             return String.Equals(this.Key, key);
         }
 
+        // 036's batch-add screens compare a key with a number, or with an enum member by its number.
+        public bool EqualsKey(int key) => EqualsKey(key.ToString());
+
+        public bool EqualsKey(Enum key) => EqualsKey(Convert.ToInt32(key));
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool EqualsValue(string value)
         {

@@ -105,6 +105,11 @@ namespace Prilarix.Control {
 		Normal = First,
 		// 039 BatchDynamicWords binds its word list with this name; no value shown: numbered after First.
 		ArrayValue = 6,
+		// 036 batch-add grids set a whole new list under these names (a fresh set, as Reset).
+		All = Reset,
+		Clear = Reset,
+		No = Reset,
+		Page = Reset,
 	}
 
 	/// <summary>
@@ -331,6 +336,8 @@ namespace Prilarix.Control {
 		Double = 17,
 		// 013 PlanControl's account picker: the common style under its other name (RULINGS 4: alias).
 		普通 = Common,
+		// 036 BatchAddPreviewItem's name picker dialogs (search and items, as InputAndItems).
+		Management2 = InputAndItems,
 	}
 
 	public enum JwTabControlSizeTag {

@@ -10,6 +10,9 @@ using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.V4.Account;
+using KuaishouOcpx = KuaiShouClient.Data.KuaiShouDataHelper;
+using VideoShare = QuaveNor.Kuaishou.Model.VideoShare;
+using EBatchAddPlanType = Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EBatchAddPlanType;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
 {
@@ -415,7 +418,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
             tPlanEdit.PlanName = this.PlanData.Name;
             // The batch-wide plan type, not the row, decides between the simplified and full
             // search plan types. Every row in one batch gets the same type.
-            tPlanEdit.PlanType = BatchAddManager.PlanType == EPlanType.simple ? (int)EPlanTypeType.SEARCH_SIMPLIFY : (int)EPlanTypeType.SEARCH;
+            tPlanEdit.PlanType = BatchAddManager.PlanType == EBatchAddPlanType.simple ? (int)EPlanTypeType.SEARCH_SIMPLIFY : (int)EPlanTypeType.SEARCH;
             tPlanEdit.DayBudget = this.PlanData.DayBudget;
             tPlanEdit.DayBudgetSchedule = this.PlanData.DayBudgetSchedule;
 
@@ -475,7 +478,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
             tGroupEdit.IntentionTarget = this.TargetData.Target.BehaviorInterest?.IntentionTarget;
 
             //激活URL
-            if (BatchAddManager.PlanType == EPlanType.simple)
+            if (BatchAddManager.PlanType == EBatchAddPlanType.simple)
             {
                 tGroupEdit.WebUriType = this.GroupLinkApp.Link.LinkType;
                 // The protocol page type sends a page-group id parsed from the landing page key.

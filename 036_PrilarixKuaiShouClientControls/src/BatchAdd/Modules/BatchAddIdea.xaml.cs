@@ -5,6 +5,7 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using log4net;
+using State = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
 {
@@ -91,7 +92,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
         private void JwButton_Import_Program_Click(object sender, RoutedEventArgs e)
         {
             //调用 本地子类的点击事件
-            MyBatchAddIdeaProgram.ImportIdea_Click(sender, e);
+            MyBatchAddIdeaProgram.JwButton_ImportIdea_Click(sender, e);
         }
 
         /// <summary>
@@ -102,7 +103,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
         private void JwButton_Import_Custom_Click(object sender, RoutedEventArgs e)
         {
             //调用 本地子类的点击事件
-            MyBatchAddIdeaCustom.ImportIdea_Click(sender, e);
+            MyBatchAddIdeaCustom.JwButton_Import_Click(sender, e);
         }
 
         #endregion

@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Shapes;
+using WebUtils = System.Net.WebUtility;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
 {
@@ -194,7 +195,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
             }
         }
 
-        private void JwButton_Import_Click(object sender, RoutedEventArgs e)
+        internal void JwButton_Import_Click(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -9,6 +9,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using ClientLog = Prilarix.KuaiShou.Client.LogHelper;
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using EnumExtension = KuaiShouClient.Data.KuaiShouDataHelper;
+using EBatchAddType = Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EBatchAddPlanType;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
 {
@@ -123,7 +127,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                ClientLog.ShowLog("移除贴纸异常", ex);
+                ClientLog.Error("移除贴纸异常", ex);
             }
         }
 
@@ -219,7 +223,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                ClientLog.ShowLog("程序化创意导入计划异常", ex);
+                ClientLog.Error("程序化创意导入计划异常", ex);
             }
         }
 
@@ -238,7 +242,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
             }
             catch (Exception ex)
             {
-                ClientLog.ShowLog("程序化创意清除值异常", ex);
+                ClientLog.Error("程序化创意清除值异常", ex);
             }
         }
 

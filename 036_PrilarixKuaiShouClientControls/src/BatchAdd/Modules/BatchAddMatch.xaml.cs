@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
+using MatchPlanTip = Prilarix.Baidu.Feed.Client.Controls.MatchPlanTip;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
 {

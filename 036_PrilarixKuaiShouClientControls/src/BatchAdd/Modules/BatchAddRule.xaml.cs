@@ -150,12 +150,12 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
                 if (BatchAddManager.Scope == EScope.购物袋推广)
                 {
                     JwGroupBoxItem_PhotoClick.Visibility = Visibility.Collapsed;
-                    JwGroupBox_OcpxActionType.SetSelectedByKey((int)Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EOcpxActionType.视频组件_购物袋);
+                    JwGroupBox_OcpxActionType.SetSelectedByKey((int)QuaveNor.Feed.Kuaishou.EOcpxActionType.视频组件_购物袋);
                 }
                 else
                 {
                     JwGroupBoxItem_PhotoClick.Visibility = Visibility.Visible;
-                    JwGroupBox_OcpxActionType.SetSelectedByKey((int)Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EOcpxActionType.无监测);
+                    JwGroupBox_OcpxActionType.SetSelectedByKey((int)QuaveNor.Feed.Kuaishou.EOcpxActionType.无监测);
                 }
             }
             catch (Exception ex) { Log.Error("批量->规则->更新bind UI 失败", ex); }

@@ -7,6 +7,7 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;
+using _Log4NetUtil = Prilarix.KuaiShou.Client.LogHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
 {

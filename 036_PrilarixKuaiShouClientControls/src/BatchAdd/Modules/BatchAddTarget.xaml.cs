@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using JwLog = Prilarix.Common.JwLog;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
 {

@@ -1,5 +1,6 @@
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {
+    using KuaiShou = Prilarix.Data.V3.KuaiShou;
     using Prilarix.Common;
     using Prilarix.Data.V3;
     using static Prilarix.Data.V3.KuaiShou;
@@ -42,27 +43,27 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 
                 SqlColumn[] columns = new SqlColumn[]
                 {
-                    PlanList.PlanId,
-                    PlanList.PlanName,
-                    GroupList.GroupId,
-                    GroupList.GroupName,
-                    IdeaList.IdeaId,
-                    IdeaList.Name,
-                    Idea.AdPhotoPlayedT3sUrl,
-                    Idea.ClickTrackUrl,
-                    Idea.CreativeCategory,
-                    Idea.CreativeMaterialType,
-                    Idea.CreativeTag,
-                    Idea.ExposeTag,
-                    Idea.ImageToken,
-                    Idea.ImpressionUrl,
-                    Idea.NewExposeTag,
-                    Idea.OverlayType,
-                    Idea.Pause,
-                    Idea.PhotoId,
-                    Idea.SiteId,
-                    Idea.StickerTitle,
-                    Idea.OverlayBgImageToken,
+                    KuaiShou.PlanList.PlanId,
+                    KuaiShou.PlanList.PlanName,
+                    KuaiShou.GroupList.GroupId,
+                    KuaiShou.GroupList.GroupName,
+                    KuaiShou.IdeaList.IdeaId,
+                    KuaiShou.IdeaList.Name,
+                    KuaiShou.Idea.AdPhotoPlayedT3sUrl,
+                    KuaiShou.Idea.ClickTrackUrl,
+                    KuaiShou.Idea.CreativeCategory,
+                    KuaiShou.Idea.CreativeMaterialType,
+                    KuaiShou.Idea.CreativeTag,
+                    KuaiShou.Idea.ExposeTag,
+                    KuaiShou.Idea.ImageToken,
+                    KuaiShou.Idea.ImpressionUrl,
+                    KuaiShou.Idea.NewExposeTag,
+                    KuaiShou.Idea.OverlayType,
+                    KuaiShou.Idea.Pause,
+                    KuaiShou.Idea.PhotoId,
+                    KuaiShou.Idea.SiteId,
+                    KuaiShou.Idea.StickerTitle,
+                    KuaiShou.Idea.OverlayBgImageToken,
                     IdeaDisplayInfo.ActionBarText,
                     IdeaDisplayInfo.Description
                 };
@@ -83,7 +84,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                 }
                 // The same filter object is reused for every account, so the campaign-type
                 // condition is built once, before the loop.
-                builder.And(Plan.PlanType == (int)eType);
+                builder.And(KuaiShou.Plan.PlanType == (int)eType);
 
                 foreach (var item in BatchAddManager.AccList)
                 {
@@ -95,11 +96,11 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                     lCst.Add(dataItemAccount);
 
                     DBIndex ctx = DBKeyHelper.GetDBIndex(item.Aid);
-                    Command cmd = IdeaList.Select(columns);
-                    cmd.InnerJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
-                    cmd.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
-                    cmd.InnerJoin(GroupList, new ColumnPair(IdeaList.GroupId, GroupList.GroupId));
-                    cmd.InnerJoin(IdeaDisplayInfo, new ColumnPair(IdeaList.IdeaId, IdeaDisplayInfo.IdeaId));
+                    Command cmd = KuaiShou.IdeaList.Select(columns);
+                    cmd.InnerJoin(KuaiShou.Idea, new ColumnPair(KuaiShou.IdeaList.IdeaId, KuaiShou.Idea.IdeaId));
+                    cmd.InnerJoin(KuaiShou.PlanList, new ColumnPair(KuaiShou.IdeaList.PlanId, KuaiShou.PlanList.PlanId));
+                    cmd.InnerJoin(KuaiShou.GroupList, new ColumnPair(KuaiShou.IdeaList.GroupId, KuaiShou.GroupList.GroupId));
+                    cmd.InnerJoin(IdeaDisplayInfo, new ColumnPair(KuaiShou.IdeaList.IdeaId, IdeaDisplayInfo.IdeaId));
                     cmd.WhereBuilder = builder;
                     // Inner joins leave out any creative that lacks a matching campaign, ad group,
                     // creative or display-info row, so such creatives never appear in the tree.
@@ -116,7 +117,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 
                         foreach (var rd in reader)
                         {
-                            PlanValue planValue = new PlanValue() { Id = (long)rd[PlanList.PlanId], Name = (string)rd[PlanList.PlanName] };
+                            PlanValue planValue = new PlanValue() { Id = (long)rd[KuaiShou.PlanList.PlanId], Name = (string)rd[KuaiShou.PlanList.PlanName] };
 
                             KeyValueUnionItem dataItemPlanName;
                             // Campaigns are deduplicated by id plus name. For example, campaign 5
@@ -136,9 +137,9 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 
                             GroupValue groupValue = new GroupValue()
                             {
-                                Name = (string)rd[GroupList.GroupName],
-                                Id = (long)rd[GroupList.GroupId],
-                                PlanId = (long)rd[PlanList.PlanId]
+                                Name = (string)rd[KuaiShou.GroupList.GroupName],
+                                Id = (long)rd[KuaiShou.GroupList.GroupId],
+                                PlanId = (long)rd[KuaiShou.PlanList.PlanId]
                             };
 
                             KeyValueUnionItem dataItemGroupName;
@@ -167,32 +168,32 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                             IdeaEdit idea = new IdeaEdit()
                             {
                                 AccountId = MyConvert.ToLong(item.Aid, 0),//账户Id
-                                PlanId = (long)rd[PlanList.PlanId],//计划Id
-                                GroupId = (long)rd[GroupList.GroupId],//单元Id
-                                IdeaId = (long?)rd[IdeaList.IdeaId],//创意Id
+                                PlanId = (long)rd[KuaiShou.PlanList.PlanId],//计划Id
+                                GroupId = (long)rd[KuaiShou.GroupList.GroupId],//单元Id
+                                IdeaId = (long?)rd[KuaiShou.IdeaList.IdeaId],//创意Id
                                 ActionBarText = (string)rd[IdeaDisplayInfo.ActionBarText],//行动号召文案
 
-                                AdPhotoPlayedT3sUrl = (string)rd[Idea.AdPhotoPlayedT3sUrl],//播放上报地址（广告作品完整播放上报地址）
-                                ClickTrackUrl = (string)rd[Idea.ClickTrackUrl],//点击上报地址
-                                CreativeCategory = (int?)rd[Idea.CreativeCategory],//素材类别。1:优选；2:搬运；3:加工
-                                CreativeMaterialType = (int)rd[Idea.CreativeMaterialType],//物料类型，1:图片类复合物料（慢手、图片轮播）;2:视频类复合物料（水印、窗帘、视频角标、插字、左滑下载、左滑预约、快手头像贴纸、模糊视频、画中画）3:纯视频;4：纯图片
-                                CreativeTag = MyJson.Deserialize<string[]>((string)rd[Idea.CreativeTag]),//分类标签
+                                AdPhotoPlayedT3sUrl = (string)rd[KuaiShou.Idea.AdPhotoPlayedT3sUrl],//播放上报地址（广告作品完整播放上报地址）
+                                ClickTrackUrl = (string)rd[KuaiShou.Idea.ClickTrackUrl],//点击上报地址
+                                CreativeCategory = (int?)rd[KuaiShou.Idea.CreativeCategory],//素材类别。1:优选；2:搬运；3:加工
+                                CreativeMaterialType = (int)rd[KuaiShou.Idea.CreativeMaterialType],//物料类型，1:图片类复合物料（慢手、图片轮播）;2:视频类复合物料（水印、窗帘、视频角标、插字、左滑下载、左滑预约、快手头像贴纸、模糊视频、画中画）3:纯视频;4：纯图片
+                                CreativeTag = MyJson.Deserialize<string[]>((string)rd[KuaiShou.Idea.CreativeTag]),//分类标签
                                 Description = (string)rd[IdeaDisplayInfo.Description],//描述
-                                ExposeTag = (string)rd[Idea.ExposeTag],//暴露地址（创意曝光上报地址）
-                                ImageToken = (string)rd[Idea.ImageToken],//封面图片的imageToken
-                                IdeaName = (string)rd[IdeaList.Name],//推广创意名称
-                                ImpressionUrl = (string)rd[Idea.ImpressionUrl],//显示URL
-                                NewExposeTag = MyJson.Deserialize<List<NewExposeTag>>((string)rd[Idea.NewExposeTag]),//新创意单次曝光上报URL(字段为新增，老的暴露地址字段为增加配置)
-                                OverlayType = (string)rd[Idea.OverlayType],//文案卡片类型WILD_FLY:野蛮生长 RIBBON：互动评论 CARD: 卡片
-                                PutStatus = (EPutStatus?)(int?)rd[Idea.Pause],//推广状态。是否暂停(快手 true：不投放，false：投放)
-                                PhotoId = (string)rd[Idea.PhotoId],//作品id
-                                SiteId = (long?)rd[Idea.SiteId],//站点id。1表示首页热门视频，3表示首页关注，4表示短剧推荐页(仅支持视频类)，9表示同城页(绑定POI无法修改)，12表示我的关注tab-红点入口，102表示搜索框，401表示万象平台 425表示百宝箱搜索
-                                StickerTitle = (string)rd[Idea.StickerTitle],//贴纸、插字文案
-                                OverlayBgImageToken = (string)rd[Idea.OverlayBgImageToken],//插字背景图的imagetoken
+                                ExposeTag = (string)rd[KuaiShou.Idea.ExposeTag],//暴露地址（创意曝光上报地址）
+                                ImageToken = (string)rd[KuaiShou.Idea.ImageToken],//封面图片的imageToken
+                                IdeaName = (string)rd[KuaiShou.IdeaList.Name],//推广创意名称
+                                ImpressionUrl = (string)rd[KuaiShou.Idea.ImpressionUrl],//显示URL
+                                NewExposeTag = MyJson.Deserialize<List<NewExposeTag>>((string)rd[KuaiShou.Idea.NewExposeTag]),//新创意单次曝光上报URL(字段为新增，老的暴露地址字段为增加配置)
+                                OverlayType = (string)rd[KuaiShou.Idea.OverlayType],//文案卡片类型WILD_FLY:野蛮生长 RIBBON：互动评论 CARD: 卡片
+                                PutStatus = (EPutStatus?)(int?)rd[KuaiShou.Idea.Pause],//推广状态。是否暂停(快手 true：不投放，false：投放)
+                                PhotoId = (string)rd[KuaiShou.Idea.PhotoId],//作品id
+                                SiteId = (long?)rd[KuaiShou.Idea.SiteId],//站点id。1表示首页热门视频，3表示首页关注，4表示短剧推荐页(仅支持视频类)，9表示同城页(绑定POI无法修改)，12表示我的关注tab-红点入口，102表示搜索框，401表示万象平台 425表示百宝箱搜索
+                                StickerTitle = (string)rd[KuaiShou.Idea.StickerTitle],//贴纸、插字文案
+                                OverlayBgImageToken = (string)rd[KuaiShou.Idea.OverlayBgImageToken],//插字背景图的imagetoken
                             };
                             // The grid item copies its display fields from the converted edit
                             // model rather than from the raw row.
-                            MIdeaContentValue ideaInfo = idea.ToEditIdeaModel();
+                            MIdeaContentValue ideaInfo = KuaiShouClient.Data.KuaiShouDataHelper.ToIdeaContentValue(idea);
 
                             var item1 = new IdeaGridItem();
                             item1.IdeaContent = ideaInfo;

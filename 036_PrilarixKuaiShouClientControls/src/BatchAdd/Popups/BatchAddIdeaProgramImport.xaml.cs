@@ -84,7 +84,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                         break;
                 }
                 where.And(KuaiShou.Plan.PlanType == (int)planType);
-                where.And(KuaiShou.AdvProgramIdea.PhotoList != null);
+                where.And(KuaiShou.AdvProgramIdea.PhotoList.IsNotNull());
 
 
                 foreach (var item in BatchAddManager.AccList)
@@ -185,7 +185,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
             }
             catch (Exception ex)
             {
-                Prilarix.KuaiShou.App.Instance.Log.Error("BatchAddIdeaProgramImport[GetLocalProgram]", ex);
+                LogHelper.Log.Error("BatchAddIdeaProgramImport[GetLocalProgram]", ex);
                 // Any failure while reading or converting returns null instead of a list, and that
                 // null is passed to SetDataSource.
                 return null;

@@ -11,6 +11,8 @@ using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Feed.Kuaishou;
 using static QuaveNor.Ellanix.V4.Account;
+using BatchAddPlanCreateLocation = Prilarix.KuaiShou.Client.LogHelper;
+using EState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using QuaveNor.Feed.Kuaishou;
+using EResultState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {
@@ -78,7 +79,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
             {
                 // Load errors are only logged, so fields after the failing one keep their
                 // defaults.
-                Statics.Module.LogModule_Client.Module.Log.Error("BatchAddPlanEdit.SetValue", ex);
+                LogHelper.Log.Error("BatchAddPlanEdit.SetValue", ex);
             }
         }
     }

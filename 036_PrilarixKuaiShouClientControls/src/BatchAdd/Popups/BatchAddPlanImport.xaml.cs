@@ -12,6 +12,7 @@ using Prilarix.KuaiShou.Helper;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {
+    using KuaiShou = Prilarix.Data.V3.KuaiShou;
     /// <summary>
     /// Interaction logic for BatchAddPlanImport.xaml
     /// </summary>
@@ -112,7 +113,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                             Name = (string)plan[KuaiShou.PlanList.PlanName],
                             DayBudget = (double)plan[KuaiShou.Plan.DayBudget],
                         };
-                        var dayBudgetSchedule = plan[KuaiShou.Plan.DayBudgetSchedule];
+                        string dayBudgetSchedule = plan[KuaiShou.Plan.DayBudgetSchedule];
                         if (dayBudgetSchedule != null)
                         {
                             planData.DayBudgetSchedule = MyJson.Deserialize<double[]>(dayBudgetSchedule);

@@ -9,6 +9,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using GStrings = Prilarix.KuaiShou.Client.StringTable;
+using EResult = Prilarix.KuaiShou.Client.Controls.ResultState;
+using DLogger = Prilarix.KuaiShou.Client.LogHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups;
 

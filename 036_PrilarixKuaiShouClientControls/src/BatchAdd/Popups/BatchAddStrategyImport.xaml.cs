@@ -9,9 +9,11 @@ using System.Linq;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using Prilarix.KuaiShou.Helper;
+using GiftHelper = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {
+    using KuaiShou = Prilarix.Data.V3.KuaiShou;
     /// <summary>
     /// Interaction logic for BatchAddStrategyImport.xaml
     /// </summary>

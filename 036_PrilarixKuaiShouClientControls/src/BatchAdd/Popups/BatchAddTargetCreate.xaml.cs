@@ -7,6 +7,9 @@ using QuaveNor.Feed.Kuaishou;
 using QuaveNor.Feed.Kuaishou.Model;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
+using Target = QuaveNor.Feed.Kuaishou.Model.Target;
+using EState = Prilarix.KuaiShou.Client.Controls.ResultState;
+using EPlatform = Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EBatchAddPlatformType;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {

@@ -5,6 +5,7 @@ using Prilarix.Common;
 using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
 using MAge = Prilarix.KuaiShou.Client.Controls.MAge;
 using MPlatform = Prilarix.KuaiShou.Client.Controls.MPlatform;
+using EState = Prilarix.KuaiShou.Client.Controls.ResultState;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {
@@ -384,7 +385,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
             }
             catch (Exception e)
             {
-                Prilarix.Common.LogController.ERROR((StringResource.BatchAddTargetEditGetValueError), e);
+                LogHelper.Error((StringResource.BatchAddTargetEditGetValueError), e);
                 return Result.Fail(e.Message);
             }
         }
@@ -451,15 +452,15 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                 // used.
                 if ((target.AgesRange == null || target.AgesRange.Length == 0) && (target.Age ==null || ((target.Age.Max == null) && (target.Age.Min == null))))
                 {
-                    age.AgeType = Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EAgeType.AgeUnlimit.GetIntKey();
+                    age.AgeType = Prilarix.KuaiShou.Client.Controls.EAgeType.AgeUnlimit.GetIntKey();
                 }
                 else if (target.AgesRange != null && target.AgesRange.Length > 0)
                 {
-                    age.AgeType = Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EAgeType.SmartAge.GetIntKey();
+                    age.AgeType = Prilarix.KuaiShou.Client.Controls.EAgeType.SmartAge.GetIntKey();
                 }
                 else
                 {
-                    age.AgeType = Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EAgeType.CustomizeAge.GetIntKey();
+                    age.AgeType = Prilarix.KuaiShou.Client.Controls.EAgeType.CustomizeAge.GetIntKey();
                 }
                 age.CustomizeAge = target.Age;
                 age.AgeRange = target.AgesRange;
@@ -500,7 +501,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
             }
             catch (Exception e)
             {
-                Prilarix.Common.LogController.ERROR((StringResource.batchAddCampaignSetValueError), e);
+                LogHelper.Error((StringResource.batchAddCampaignSetValueError), e);
             }
         }
     }

@@ -13,6 +13,7 @@ using System.Windows.Controls;
 using Prilarix.KuaiShou.Helper;
 using JwData = Prilarix.Data.V3;
 using Target = QuaveNor.Feed.Kuaishou.Model.Target;
+using TargetHelper = KuaiShouClient.Data.KuaiShouDataHelper;
 
 namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 {

@@ -98,6 +98,18 @@ namespace KuaiShouClient.Data
 
 		internal static bool IsFunOpen(long aid, EWhiteListType whiteListType) => IsWhiteListOpen(aid, whiteListType);
 
+		// The batch-add screens' names (BatchAddPreviewItem as WhiteListHelper, BatchAddPreviewItemGridData as KuaishouOcpx,
+		// BatchAddIdeaProgram as EnumExtension, UserControlPopup_PreviewIdeaProgram as OperManager, PreviewIdeaCategoryTag as VideoCategory).
+		internal static bool WhiteListType(long aid, EWhiteListType whiteListType) => IsWhiteListOpen(aid, whiteListType);
+
+		internal static bool ExistAction(long aid, EWhiteListType whiteListType) => IsWhiteListOpen(aid, whiteListType);
+
+		internal static List<string> GetActions(long aid, EPlanType planType) => GetActionBarTexts(aid, planType);
+
+		internal static List<string> GetTextActions(long aid, EPlanType planType) => GetActionBarTexts(aid, planType);
+
+		internal static List<KeyValueItem> ByAccId(long aid) => GetCreativeCategories(aid);
+
 		internal static List<KeyValueItem> GetCategories(long aid) => GetCreativeCategories(aid);
 
 		internal static List<KeyValueItem> GetSupportCreativeCategory(long aid) => GetCreativeCategories(aid);

@@ -10,6 +10,12 @@ namespace Prilarix.KuaiShou.Client
 	  /// </summary>
 	  public static class StringHelper
 	  {
+		    // ModuleCustomIdeaContentBatch's log texts: no value shown, each the text its use says (a choice).
+		    public const string Const_Error_Load = "加载素材异常";
+		    public const string Const_Error_SelectMaterial = "选择素材异常";
+		    public const string Const_Error_Remove = "移除素材异常";
+		    public const string Const_Error_Upload = "上传素材异常";
+
 		    /// <summary>
 		    /// The text, or aDefault when it is null (the report rows read their name fields with it).
 		    /// </summary>
@@ -56,7 +62,7 @@ namespace Prilarix.KuaiShou.Client
 		    }
 
 		    [MethodImpl(MethodImplOptions.NoInlining)]
-		    public static string NameAttachNum(List<string> sources, string aName, string aExt = "")
+		    public static string NameAttachNum(this List<string> sources, string aName, string aExt = "")
 		    {
 			      string result;
 			      try
