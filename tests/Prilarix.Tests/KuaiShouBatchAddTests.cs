@@ -1,0 +1,60 @@
+using Prilarix.Common;
+using Prilarix.KuaiShou.Client.Controls;
+using Prilarix.KuaiShou.Client.Controls.BatchAdd.Models;
+using QuaveNor.Feed.Kuaishou;
+using QuaveNor.Feed.Kuaishou.Model;
+using Xunit;
+using static QuaveNor.Ellanix.V4.Account;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// The KuaiShou client's (036) batch add: BatchAddPreviewItem.Publish turns each preview row into the
+    /// group it sends with Group.Add (BatchAddPreviewItemGridData.PreGetGroupData).
+    /// </summary>
+    public class KuaiShouBatchAddTests
+    {
+        [Fact]
+        public void PreviewRowGivesTheGroupWithTheLinkedAppsGoalAndDeepConversionOnlyForAKeyOtherThanZero()
+        {
+            var row = new BatchAddPreviewItemGridData
+            {
+                AccData = new AccItem { Aid = "11" },
+                GroupName = "g1",
+                StrategyData = new BatchAddStrategyPopupData { Bid = 1.5, BidType = 2, DayBudget = 100 },
+                GroupLinkApp = new GroupLinkAppData
+                {
+                    AppId = 7,
+                    OcpxActionTypeData = new MOcpxActionType
+                    {
+                        OcpxActionType = EOcpxActionType.Active,
+                        CpaBid = 30,
+                        DeepConversionType = new KeyValueItem("0", "无"),
+                        DeepConversionBid = 9,
+                    },
+                },
+                IdeaData = new BatchAddIdeaData { Scene = new[] { 1 }, UnitType = EUnitType.Custom },
+                TargetData = new BatchAddTargetPopupData { Target = new QuaveNor.Feed.Kuaishou.Model.Target(), IsAutoTarget = true },
+            };
+
+            GroupEdit group = row.PreGetGroupData(5);
+
+            Assert.Equal(11L, group.AccountId);
+            Assert.Equal(5L, group.PlanId);
+            Assert.Equal("g1", group.GroupName);
+            Assert.Equal(1.5, group.Bid);
+            Assert.Equal(30, group.CpaBid);
+            Assert.Equal((int)EOcpxActionType.Active, group.OcpxActionType);
+            Assert.Equal(7L, group.AppId);
+            Assert.Equal(100, group.DayBudget);
+            Assert.Null(group.DeepConversionType);
+            Assert.Null(group.DeepConversionBid);
+
+            row.GroupLinkApp.OcpxActionTypeData.DeepConversionType = new KeyValueItem("3", "付费");
+            group = row.PreGetGroupData(5);
+
+            Assert.Equal(3, group.DeepConversionType);
+            Assert.Equal(9, group.DeepConversionBid);
+        }
+    }
+}
