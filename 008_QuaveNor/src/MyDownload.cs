@@ -25,6 +25,7 @@ namespace QuaveNor
             PlatDownloads[(int) EPlatform.Toutiao] = new Toutiao.Download();
             PlatDownloads[(int) EPlatform.Kuaishou] = new Kuaishou.Download();
             PlatDownloads[(int) EPlatform.Feed] = new Baidu.Feed.Download();
+            PlatDownloads[(int) EPlatform.Qianchuan] = new Qianchuan.Download();
         }
 
         public static void DownloadAccount(Auth auth, AccountDown downInfo, ProgressGroup progressGroup)

@@ -762,6 +762,8 @@ namespace QuaveNor
                 case (int)EPlatform.KS:
                 case (int)EPlatform.TT:
                 case (int)EPlatform.GDT:
+                // QianChuan's reports are Ocean Engine reports as Toutiao's (TT): one report for both devices.
+                case (int)EPlatform.Qianchuan:
                     {
                         return true;
                     }
@@ -877,6 +879,19 @@ namespace QuaveNor
                        EReportType.Account,EReportType.Plan,EReportType.Group,EReportType.Idea
                    }
                     )
+            },
+            // The report kinds whose downloads MyDownload builds for HuiChuan (its Lanmenia Download's reports,
+            // with the OCPC reports of MyDownload's HuiChuan branch) and for QianChuan (its Download's reports).
+            {
+                EPlatform.HC,new HashSet<EReportType>(new EReportType[]{
+                    EReportType.Account,EReportType.Plan,EReportType.Group,EReportType.Idea,
+                    EReportType.OcpcPaid,EReportType.OcpcPayCost
+                   })
+            },
+            {
+                EPlatform.Qianchuan,new HashSet<EReportType>(new EReportType[]{
+                    EReportType.Account,EReportType.Plan,EReportType.Group,EReportType.Idea
+                   })
             }
         };
         /// <summary>

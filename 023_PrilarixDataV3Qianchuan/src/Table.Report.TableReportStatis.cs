@@ -50,6 +50,8 @@ namespace Prilarix.Data.V3.Qianchuan
         public TableReportStatis(String name, String title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {
             _SelectDatesCache = new Dictionary<string, string>();
+            // The metric columns that the statistics read (nothing else creates them).
+            InitializeAttribute();
         }
         /// <summary>
         /// The names given here must match the aliases used in OnSelect, since the summary rows are

@@ -70,6 +70,8 @@ namespace Prilarix.Data.V3.Qianchuan
             Week = Create("Week", "星期", DataType.Int32);
             Month = Create("Month", "月份", DataType.Int32);
             Year = Create("Year", "年份", DataType.Int32);
+            // The metric columns that the report rows store and the report screens read (nothing else creates them).
+            InitializeAttribute();
         }
         /// <summary>
         /// Creates the metric columns. Until this runs, every metric property (Display through

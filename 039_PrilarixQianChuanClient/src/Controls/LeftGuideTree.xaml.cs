@@ -181,16 +181,16 @@ namespace Prilarix.QianChuan.Client.Controls
         private void Button_AccountAdd_Click(object sender, RoutedEventArgs e)
         {
             TrackingManager.ClickAsync(ETrackCode.ToolbarSwitchDetail, 1004000, "账户管理", "新增账户授权");
-            bool isConfirmAuth = WebLoginManager.ConfirmAuthShow(QuaveNor.Ellanix.V4.Auth.GetWebLoginSkipUrl((QuaveNor.EPlatform)EPlatform.Xiaolu), EPlatform.Xiaolu, null);
+            bool isConfirmAuth = WebLoginManager.ConfirmAuthShow(QuaveNor.Ellanix.V4.Auth.GetWebLoginSkipUrl((QuaveNor.EPlatform)EPlatform.QianChuan), EPlatform.QianChuan, null);
             // Nothing is reloaded unless the user confirms authorisation.
             if (!isConfirmAuth)
             {
                 return;
             }
-            // The account list is rebuilt with only Xiaolu accounts and only these five fields
+            // The account list is rebuilt with only QianChuan accounts and only these five fields
             // copied, and then the tree is reloaded from it.
             AppConfig.AccountList = QuaveNor.Ellanix.V4.Account.GetAccList().
-                FindAll(a => a.Plat == EPlatform.Xiaolu).
+                FindAll(a => a.Plat == EPlatform.QianChuan).
                 Select(a => new QuaveNor.Ellanix.V4.Account.AccItem()
                 {
                     Aid = a.Aid,

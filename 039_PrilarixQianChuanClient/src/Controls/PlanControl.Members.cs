@@ -157,8 +157,8 @@ namespace Prilarix.QianChuan.Client.Controls
 
         private void cF8uxr2xKw(object sender, RoutedEventArgs e) => Button_AddTest_Click(sender, e);
 
-        /// <summary>新建: the batch plan creation (the export of the selected accounts' plan details).</summary>
-        private void siYYScTsWJ(object sender, RoutedEventArgs e) => Button_Add_Click(sender, e);
+        /// <summary>新建: the plan creation of the selected accounts (PlanCreateControl, then Plan.Add).</summary>
+        private void siYYScTsWJ(object sender, RoutedEventArgs e) => JwMenuItemCreate_OnClick(sender, e);
 
         /// <summary>日程批量设置</summary>
         private void aVFug5qLNu(object sender, RoutedEventArgs e) => Button_ScheduleSet_Click(sender, e);
@@ -517,12 +517,12 @@ namespace Prilarix.QianChuan.Client.Controls
             });
         }
 
-        /// <summary>快速复制: the copy of the selected plans is an add (the permission gate comes first).</summary>
+        /// <summary>快速复制: the copy of the selected plan (PlanCreateControl, then Plan.Add; the permission gate comes first).</summary>
         private void Button_EasyCopy_OnMouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             if (!Prilarix.QianChuan.Client.Tasks.TaskDialogHelper.CheckPermission(EPermissionOper.copy))
                 return;
-            Button_Add_Click(sender, e);
+            JwMenuItemCopy_OnClick(sender, e);
         }
 
         /// <summary>操作更多 (a collapsed button): the grid's refresh.</summary>

@@ -24,6 +24,15 @@ namespace QuaveNor.Feed.Qianchuan
         }
 
         /// <summary>
+        /// 计划列表 (the plans of the given groups, all the account's with none given); the plans are
+        /// stored through ListEvent. The QianChuan account download (008 QuaveNor.Qianchuan.Download) lists them so.
+        /// </summary>
+        public static ReturnArray<PlanInfo> List(long accountId, long[] groupIds)
+        {
+            return Tools.Store(Tools.Request<PlanInfo>(accountId, "qianchuan/plan/list/", new { AccountId = accountId, GroupIds = groupIds }), accountId, ListEvent);
+        }
+
+        /// <summary>
         /// 修改计划 (edits plans); the edited plans are stored through EditEvent.
         /// </summary>
         public static ReturnArray<PlanInfo> Edit(long accountId, PlanEdit[] plans)

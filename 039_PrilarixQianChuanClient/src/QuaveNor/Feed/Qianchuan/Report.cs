@@ -1,7 +1,8 @@
 // QianChuan SDK reports (QuaveNor.Feed.Qianchuan.Report and its report rows), which no part holds: written
 // from their callers, the data layer (023 DataManager hooks the events, 023 DataMethods stores the rows),
-// with only the members they use. The report download is a call to the ad platform's web API, which is
-// not rebuilt here, so nothing raises the four row events yet. The report-index calls hand on to the
+// with only the members they use. The report download (008 QuaveNor.Qianchuan.Download) asks each level's
+// daily rows of a date range: a call to the ad platform's web API, posted to Config.ApiHost through
+// Tools.Request, whose rows are stored through the level's row event. The report-index calls hand on to the
 // data layer through their events, as the HuiChuan SDK's Report does (058 Report.Index).
 using System;
 using QuaveNor.Model;
@@ -17,6 +18,35 @@ namespace QuaveNor.Feed.Qianchuan
         public static event Func<Auth, GroupReport[], int> GroupEvent;
 
         public static event Func<Auth, IdeaReport[], int> IdeaEvent;
+
+        /// <summary>
+        /// 账户、计划、广告组、创意报表 (a level's daily rows from startDate to endDate); the rows are
+        /// stored through the level's event.
+        /// </summary>
+        public static ReturnArray<AccountReport> Account(long accountId, DateTime startDate, DateTime endDate)
+        {
+            return Tools.Store(Tools.Request<AccountReport>(accountId, "qianchuan/report/account/", Range(accountId, startDate, endDate)), accountId, AccountEvent);
+        }
+
+        public static ReturnArray<PlanReport> Plan(long accountId, DateTime startDate, DateTime endDate)
+        {
+            return Tools.Store(Tools.Request<PlanReport>(accountId, "qianchuan/report/plan/", Range(accountId, startDate, endDate)), accountId, PlanEvent);
+        }
+
+        public static ReturnArray<GroupReport> Group(long accountId, DateTime startDate, DateTime endDate)
+        {
+            return Tools.Store(Tools.Request<GroupReport>(accountId, "qianchuan/report/group/", Range(accountId, startDate, endDate)), accountId, GroupEvent);
+        }
+
+        public static ReturnArray<IdeaReport> Idea(long accountId, DateTime startDate, DateTime endDate)
+        {
+            return Tools.Store(Tools.Request<IdeaReport>(accountId, "qianchuan/report/idea/", Range(accountId, startDate, endDate)), accountId, IdeaEvent);
+        }
+
+        static object Range(long accountId, DateTime startDate, DateTime endDate)
+        {
+            return new { AccountId = accountId, StartDate = startDate.ToString("yyyy-MM-dd"), EndDate = endDate.ToString("yyyy-MM-dd") };
+        }
 
         /// <summary>
         /// The stored fetched range of the report type (null when no handler or no range).
