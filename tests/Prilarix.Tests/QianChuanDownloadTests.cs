@@ -161,5 +161,32 @@ namespace Prilarix.Tests
                 }
             }
         }
+
+        [Fact]
+        public void HuiChuanReportKinds_EachGetsOneTaskForBothDevices_TheOthersNone()
+        {
+            // MyDownload builds a platform's report downloads from Report.BuildDownReportGroup, which
+            // gives none for a kind the platform's entry of the report-type table lacks.
+            var indexGet = DataManager.Methods.ReportIndex_GetEvent;
+            try
+            {
+                DataManager.Methods.ReportIndex_GetEvent = (a, t) => null;
+                var auth = new Auth { Plat = QuaveNor.EPlatform.HuiChuan, AccountId = 9012 };
+                var down = new DownReport { StartDate = new DateTime(2026, 3, 1), EndDate = new DateTime(2026, 3, 7) };
+
+                var account = QuaveNor.Report.BuildDownReportGroup(auth, down.Copy(), EReportType.Account, false);
+                var paid = QuaveNor.Report.BuildDownReportGroup(auth, down.Copy(), EReportType.OcpcPaid, false);
+                var keyword = QuaveNor.Report.BuildDownReportGroup(auth, down.Copy(), EReportType.Keyword, false);
+
+                Assert.Equal(2, Assert.Single(account.DownReports).Device);
+                Assert.Equal(new DateTime(2026, 3, 7), account.DownReports[0].EndDate);
+                Assert.Single(paid.DownReports);
+                Assert.Empty(keyword.DownReports);
+            }
+            finally
+            {
+                DataManager.Methods.ReportIndex_GetEvent = indexGet;
+            }
+        }
     }
 }
