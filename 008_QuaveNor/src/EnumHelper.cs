@@ -10,7 +10,10 @@ namespace QuaveNor
     {
         enable = 1,
         disable = 2,
-        delete = 3
+        delete = 3,
+        // 065 GroupControl's paused and running group (RULINGS 4: aliases).
+        Pause = disable,
+        NoPause = enable
     }
 
     /// <summary>

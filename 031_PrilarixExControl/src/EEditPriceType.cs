@@ -85,5 +85,7 @@ namespace Prilarix.ExControl
 		Percent = Proportion,
 		// 030 GroupControl's bid edit: a raise of the current bid.
 		Append = ChangePrice,
+		// 065 GroupControl's budget popup: the type that means no budget limit (RULINGS 4: alias).
+		Dynamic = NotLimit,
 	}
 }

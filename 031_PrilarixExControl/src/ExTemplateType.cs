@@ -38,6 +38,7 @@ namespace Prilarix.ExControl
 		DataText = Default,
 		ReadOnly = Default,
 		TextBoxReadOnly = Default,
+		Word = Default,
 
 		// A cell shown as a link (the clients' url, operator and batch columns: 028 OcpcControl, 033/036/039 screens).
 		Link = 4,
@@ -78,6 +79,8 @@ namespace Prilarix.ExControl
 		// 036 IdeaControl's click-rate column: numbered after Money; the cell factory shows it as its default text cell.
 		Create = 15,
 		// 065 AudFlowPackage's status and type columns: numbered after Create; the cell factory shows it as its default text cell.
-		Bool = 16
+		Bool = 16,
+		// 065 GroupControl's pause column: a template no file shows (RULINGS 4).
+		ListMulOper = 17
 	}
 }

@@ -32,5 +32,9 @@ namespace Prilarix.TouTiao
         Expand = 9,
         // 065 LiveRoomReportControl tracks its report button under this code: numbered after Expand.
         Ui = 10,
+        // 065 GroupControl tracks its page button clicks and its list operations under these names
+        // (RULINGS 4: aliases of the click code and the operation category).
+        PageClick = Click,
+        ListOperate = 头条投放助手_操作,
     }
 }

@@ -8,6 +8,7 @@ using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AppManagementApp = global::QuaveNor.Model.AppManagementApp;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

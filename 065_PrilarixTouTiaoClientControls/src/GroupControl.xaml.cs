@@ -30,6 +30,20 @@ using ExportHelper = Prilarix.TouTiao.Client.Common.ExportHelper;
 using Group = QuaveNor.Toutiao.Group;
 using TouTiaoDb = Prilarix.Data.V3.TouTiao;
 using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
+using GroupInfo = global::QuaveNor.Model.GroupTtInfo;
+using GroupList = global::QuaveNor.Model.GroupList;
+using EPlatform = QuaveNor.EPlatform;
+using EOptStatus = QuaveNor.Toutiao.EOptStatus;
+using User = QuaveNor.Ellanix.V4.User;
+using Tools = QuaveNor.Toutiao.Tools;
+using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
+using MsgBox = Prilarix.Control.JwMessageBox;
+using ConvertHelper = Prilarix.ExControl.WhereBuilderConvertExtensions;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
+using ELandingType = QuaveNor.Toutiao.ELandingType;
+using EPlanStatus = QuaveNor.Toutiao.EPlanStatus;
+using EGoodsType = QuaveNor.Toutiao.EGoodsType;
+using ELaunchType = QuaveNor.Toutiao.ELaunchType;
 
 #pragma warning disable CS1591
 #pragma warning disable CS1998
@@ -820,11 +834,11 @@ namespace Prilarix.TouTiao.Client.Controls
                     GroupName = info.GroupName,
                     Budget = info.Budget,
                     BudgetMode = info.BudgetMode,
-                    Pause = info.Pause == true ? EOptStatus.Pause : EOptStatus.NoPause,
+                    Pause = info.Pause == true ? QuaveNor.EOptStatus.Pause : QuaveNor.EOptStatus.NoPause,
                     LandingType = info.LandingType,
                     ModifyTime = info.ModifyTime,
                     MarketingPurpose = info.MarketingPurpose,
-                    CampaignType = info.CampaignType
+                    CampaignType = (ECampaignType?)info.CampaignType
                 };
                 return true;
             }
@@ -1024,7 +1038,7 @@ namespace Prilarix.TouTiao.Client.Controls
             module.SelectBox.ShowCount = true;
             module.SelectBox.ShowSearch = true;
             module.SelectBox.SelectionMode = SelectionMode.Single;
-            module.SetItemsSource(UserDataHelper.GetAccount(), true);
+            module.SetItemsSource(ClientData.ItemQuery.GetAccountItems(), true);
 
 
             if (!ShellWindow.PopupShowDialog("账户", module, Window.GetWindow(this)))

@@ -56,3 +56,13 @@ namespace Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType
         internal void Error(object message, Exception ex) => SVitW2o8gjWqS8IfJx.d1iYVQmcmEWBJ7eDhN.AyxLMgijV.Error(message, ex);
     }
 }
+
+// The string-table lookup that the client's sync and report rows call (StringTable.Get); it stands in
+// Prilarix.TouTiao because the global namespace StringTable would hide a class of that name there.
+namespace Prilarix.TouTiao
+{
+    internal static class StringTable
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+}

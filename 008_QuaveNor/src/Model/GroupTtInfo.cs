@@ -94,8 +94,9 @@ namespace QuaveNor.Model
         public int? CampaignType { get; set; }
 
         /// <summary>
-        ///     The error of an edit of this group; null when it went through (025 DataMethods.EditEvent stores only those)
+        ///     The errors of an edit of this group; null when it went through (025 DataMethods.EditEvent stores only
+        ///     those; 065 GroupControl logs each one's ErrorMessage), as IdeaTtInfo.Errors
         /// </summary>
-        public string Errors { get; set; }
+        public System.Collections.Generic.List<Errors> Errors { get; set; }
     }
 }

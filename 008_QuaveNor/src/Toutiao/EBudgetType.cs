@@ -44,6 +44,11 @@ namespace QuaveNor.Toutiao {
          Total = BUDGET_MODE_TOTAL,
          // 065 PlanItem's name for the daily budget (RULINGS 4: alias).
         [Prilarix.Common.AttachBinderData("日预算")]
-         DAY_BUDGET = BUDGET_MODE_DAY
+         DAY_BUDGET = BUDGET_MODE_DAY,
+         // 065 GroupControl's names for the daily budget and for no budget (RULINGS 4: aliases).
+        [Prilarix.Common.AttachBinderData("日预算")]
+         DayBudget = BUDGET_MODE_DAY,
+        [Prilarix.Common.AttachBinderData("不限")]
+         NoBudget = BUDGET_MODE_INFINITE
      }
 }

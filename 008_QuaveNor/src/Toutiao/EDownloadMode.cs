@@ -18,5 +18,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("优先从系统应用商店下载")]
         DEFAULT = 1,
+
+        // Names 065's download-type popup uses (RULINGS 4).
+        Quick = 2,
+        Safe = 3,
     }
 }

@@ -216,7 +216,11 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("Android")]
         APP_ANDROID,
         [AttachBinderData("iOS")]
-        APP_IOS
+        APP_IOS,
+        // Names 065's download-type and copy screens use (RULINGS 4).
+        ANDROID = APP_ANDROID,
+        IOS = APP_IOS,
+        Common = 2
     }
     /// <summary>
     /// Labels differ in form: OCPC and CPA have no "出价" suffix while the others do. Code that

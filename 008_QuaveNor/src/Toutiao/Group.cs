@@ -44,6 +44,13 @@ namespace QuaveNor.Toutiao
                 return api.UpdateStatus(auth, status, edits);
             }, EMaterialType.Group, EOperationType.Delete);
         }
+        /// <summary>
+        /// The form 065's group grid calls (Group.Delete(accountId, ids)): a delete, handing on with EOptStatus.delete.
+        /// </summary>
+        public static ReturnArray<SDK.Model.GroupTtInfo> Delete(long accountId, long[] groupIds)
+        {
+            return Delete(accountId, EOptStatus.delete, groupIds);
+        }
         /// <summary>        
         /// 获取计划
         /// </summary>

@@ -626,7 +626,10 @@ namespace QuaveNor.Toutiao
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		是 = disable,
 		否 = enable,
-		[AttachBinderData("不限定")] 不限定 = 4
+		[AttachBinderData("不限定")] 不限定 = 4,
+		// 065 GroupControl's pause and resume (RULINGS 4: aliases).
+		Pause = disable,
+		NoPause = enable
 	}
 
 	/// <summary>

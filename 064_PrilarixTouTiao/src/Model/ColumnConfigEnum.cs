@@ -70,5 +70,12 @@ namespace Prilarix.TouTiao.Model
         BulkIdeaReport = IdeaReport,
         BulkKeywordReport = KeywordReport,
         BulkSearchwordReport = Searchword,
+        // 065 GroupControl: ToutiaoGroup is the group table's key (its column layout is saved under
+        // it); the other four are numbered after KeywordMatchType.
+        ToutiaoGroup = Group,
+        ToutiaoGroupName = 26,
+        ToutiaoIndexAmountTotal,
+        ToutiaoGroupBudget,
+        ToutiaoGroupBudgetMode,
     }
 }

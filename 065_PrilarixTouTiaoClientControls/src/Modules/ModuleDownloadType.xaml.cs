@@ -7,6 +7,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
+using EWindowResult = System.Boolean;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -102,7 +103,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                     return;
                 }
-                EGroupAppDownloadType downloadType = data.DownloadType;
+                var downloadType = data.DownloadType;
                 this.JwTextBox_AppPackageName.Text = data.AppPackageName;
                 this.JwTextBox_AppDownloadLink.Text = data.DownloadUrl;
                 // When AppType is null, AppType keeps its earlier value and the picker and mode

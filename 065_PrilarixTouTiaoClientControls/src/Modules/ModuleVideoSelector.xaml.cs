@@ -24,6 +24,8 @@ using MenuItem = System.Windows.Controls.MenuItem;
 using MessageBox = System.Windows.MessageBox;
 using Point = System.Windows.Point;
 using MyLIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
+using MSelectMaterialItem = Prilarix.Editor.BaiduSEM.Client.Controls.MSelectMaterialItem;
+using SelectMaterial = Prilarix.Editor.BaiduSEM.Client.Controls.SelectMaterial;
 
 // ReSharper disable RedundantArgumentDefaultValue
 // ReSharper disable AssignNullToNotNullAttribute

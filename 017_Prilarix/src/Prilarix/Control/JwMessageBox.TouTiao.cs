@@ -7,5 +7,10 @@ namespace Prilarix.Control {
         public static MessageBoxResult Show(string aText, string aTitle, bool aShowCancel) {
             return Show(aText, aTitle, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK);
         }
+
+        // The form 065 GroupControl calls (MsgBox.ShowErrorMsg(text)): the error box, as ShowError.
+        public static MessageBoxResult ShowErrorMsg(string aText) {
+            return ShowError(aText);
+        }
     }
 }

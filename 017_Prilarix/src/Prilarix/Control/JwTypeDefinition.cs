@@ -319,6 +319,8 @@ namespace Prilarix.Control {
 		// 036 Plan/Idea create screens: the radio and check item styles under their other names, the account
 		// field showing only the chosen items (as OnlyItems) and the account picker dialog (as InputAndItems).
 		Radio = RadioButton,
+		// 065 GroupControl: its account picker, one radio item a line (RULINGS 4: alias).
+		RadioButtonLine = RadioButton,
 		Checkbox = CheckBox,
 		WordPanel = OnlyItems,
 		CheckItems = InputAndItems,

@@ -21,9 +21,66 @@ namespace Prilarix.TouTiao
             get { return Logger; }
         }
 
+        // The form ModuleVideoSelector logs through (Log.m.Error): the same logger.
+        public static ILog m
+        {
+            get { return Logger; }
+        }
+
         public static void Error(string message, Exception ex)
         {
             Logger.Error(message, ex);
         }
+    }
+}
+
+// The forms the copy screens and the sync lists log through (Client.Log.Error(ex),
+// Client.Common.Log.Instance, Client.Common.Log.Error, HelperLog.Logger): the same TouTiao log. The two
+// client classes carry every form of the log above, because they hide it in the namespaces below them.
+namespace Prilarix.TouTiao.Client
+{
+    public class Log
+    {
+        public static ILog Logger => Prilarix.TouTiao.Log.Logger;
+
+        public static ILog I => Logger;
+
+        public static ILog m => Logger;
+
+        public static ILog Instance => Logger;
+
+        public static void Error(string message, Exception ex)
+        {
+            Logger.Error(message, ex);
+        }
+
+        public static void Error(Exception ex)
+        {
+            Logger.Error(ex);
+        }
+    }
+}
+
+namespace Prilarix.TouTiao.Client
+{
+    // The form the target lists log through (LogHandle.AdLog.Error): the same TouTiao log.
+    internal static class LogHandle
+    {
+        internal static ILog AdLog => Prilarix.TouTiao.Log.Logger;
+    }
+}
+
+namespace Prilarix.TouTiao.Client.Common
+{
+    public class Log : Prilarix.TouTiao.Client.Log
+    {
+    }
+}
+
+namespace Prilarix.TouTiao.Sync.List
+{
+    internal static class HelperLog
+    {
+        internal static ILog Logger => Prilarix.TouTiao.Log.Logger;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
+using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.Toutiao;
@@ -81,7 +82,7 @@ public partial class Audiences
         {
             GridAudienceItem resitem = new GridAudienceItem();
             // A null id cell becomes 0 rather than failing the row.
-            resitem.AudienceId = item[MaterialCustomAudience.CustomAudienceId]?.ToString().ToLong(0) ?? 0;
+            resitem.AudienceId = item[MaterialCustomAudience.CustomAudienceId].ToString().ToLong(0);
             resitem.AudienceName = item[MaterialCustomAudience.Name].ToString();
             // Source is read as text and turned into an int before the cast, so a value outside
             // ESource yields an unnamed enum value.

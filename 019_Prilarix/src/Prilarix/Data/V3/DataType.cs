@@ -102,5 +102,7 @@ namespace Prilarix.Data.V3
         // 030 PlanControl's grid columns: a percent column and a list (choice) column; no value shown, numbered after Enum.
         Percent = 23,
         List = 24,
+        // 065 GroupControl's export formats a REAL column as a money value: the double, as DBDouble above.
+        REAL = Double,
     }
 }

@@ -104,6 +104,14 @@ namespace Prilarix.Data.V3
             _wheres.Add( new WhereJoin( false, wheres ) );
         }
         /// <summary>
+        /// The form 065's target package list calls (where.Condition(test, () => where.And(...))): the
+        /// given additions run only when the test holds.
+        /// </summary>
+        public void Condition( bool condition, Action add )
+        {
+            if ( condition ) add();
+        }
+        /// <summary>
         /// 是否存在、指定条件的记录
         /// </summary>
         /// <param name="command">子查询</param>

@@ -40,5 +40,8 @@ namespace Prilarix.TouTiao.Client.Common
     public static class SLoger
     {
         public static void Error(string message, Exception ex) => Prilarix.TouTiao.Log.Error(message, ex);
+
+        // The form 065 GroupControl logs a failed read through (SLoger.Error(text)).
+        public static void Error(string message) => Prilarix.TouTiao.Log.Logger.Error(message);
     }
 }

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using CommerceCards = global::QuaveNor.Model.CommerceCards;
 using PromotionCard = global::QuaveNor.Model.PromotionCard;
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
 
 namespace Prilarix.TouTiao.Sync.List
 {
