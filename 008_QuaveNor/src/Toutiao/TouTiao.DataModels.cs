@@ -564,7 +564,16 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("大组图")] 大组图 = 23,
 		// 065 ModuleIdeaImage names these (RULINGS 4: after the largest).
 		[AttachBinderData("组图_3图")] 组图_3图 = 24,
-		[AttachBinderData("组图_多图")] 组图_多图 = 25
+		[AttachBinderData("组图_多图")] 组图_多图 = 25,
+		// 065 ModuleCopyIdea and ModuleImageSelector: the feed modes under the names QuaveNor.EMaterialType1
+		// gives them, and the image-and-text mode as 图文 (RULINGS 4: aliases).
+		IMAGE_PROMOTION_FEED_SMALL = CREATIVE_IMAGE_MODE_SMALL,
+		IMAGE_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_LARGE,
+		IMAGE_PROMOTION_FEED_GROUP = CREATIVE_IMAGE_MODE_GROUP,
+		IMAGE_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		VIDEO_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_VIDEO,
+		VIDEO_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		ImageAndText = 图文
 	}
 
 	public enum EMarketSceneType

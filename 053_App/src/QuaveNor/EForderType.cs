@@ -51,6 +51,8 @@ namespace QuaveNor
         Nornal = 283,
         // 036's selectors: the image folder and the video library folder under their names.
         图片 = Image,
-        视频库 = Video
+        视频库 = Video,
+        // 065 ModuleVideoSelector: the folder of its recent-video list, the video folder.
+        Videos = Video
     }
 }

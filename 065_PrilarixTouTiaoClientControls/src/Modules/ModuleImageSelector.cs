@@ -26,6 +26,12 @@ using MyLIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
 using QuaveNor.Toutiao;
+using Config = QuaveNor.Config;
+using File = System.IO.File;
+using FileManager = QuaveNor.FileManager;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using EPlatform = Prilarix.Common.EPlatform;
+using BitmapExt = Prilarix.Control.ImageHelper;
 
 /// <summary>
 ///     ModuleImageSelector.xaml 的交互逻辑

@@ -26,6 +26,10 @@ using Point = System.Windows.Point;
 using MyLIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
 using MSelectMaterialItem = Prilarix.Editor.BaiduSEM.Client.Controls.MSelectMaterialItem;
 using SelectMaterial = Prilarix.Editor.BaiduSEM.Client.Controls.SelectMaterial;
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using FileManager = QuaveNor.FileManager;
 
 // ReSharper disable RedundantArgumentDefaultValue
 // ReSharper disable AssignNullToNotNullAttribute

@@ -1,4 +1,5 @@
-// The component (assets) list call of the TouTiao client's copy screen (065 ModuleNewCopy.Edit_Component),
+// The component (assets) list call of the TouTiao client's copy screens (065 ModuleNewCopy.Edit_Component,
+// ModuleCopyIdea.SetValue's source component by Id),
 // with its request and answer models, which no part holds: written from that caller, with only the members
 // it uses. The ad platform's web API is not rebuilt here: the call is a plain stand-in that answers a failed
 // call (EStatus.WebFail, no data), as KeyWord does; the picker then opens with no components.
@@ -11,6 +12,7 @@ namespace QuaveNor.Toutiao
 
     public class AssetsList
     {
+        public long? Id { get; set; }
         public string[] ComponentTypes { get; set; }
         public string[] Status { get; set; }
     }

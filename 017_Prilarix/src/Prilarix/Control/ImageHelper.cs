@@ -99,6 +99,9 @@ namespace Prilarix.Control
         // 036 ContentModule_ImageSelector's name for LoadImageFile.
         public static BitmapImage GetBitmapImage(string aImageFile) => LoadImageFile(aImageFile);
 
+        // 065 ModuleImageSelector's name for LoadImageFile (BitmapExt.GetImage).
+        public static BitmapImage GetImage(string aImageFile) => LoadImageFile(aImageFile);
+
         public static BitmapImage LoadImageFile(string aImageFile, int? decodeWPixelWidth = null, int? decodeWPixelHeight = null)
         {
             try
