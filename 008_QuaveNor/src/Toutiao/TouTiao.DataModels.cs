@@ -564,7 +564,16 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("大组图")] 大组图 = 23,
 		// 065 ModuleIdeaImage names these (RULINGS 4: after the largest).
 		[AttachBinderData("组图_3图")] 组图_3图 = 24,
-		[AttachBinderData("组图_多图")] 组图_多图 = 25
+		[AttachBinderData("组图_多图")] 组图_多图 = 25,
+		// 065 ModuleCopyIdea and ModuleImageSelector: the feed modes under the names QuaveNor.EMaterialType1
+		// gives them, and the image-and-text mode as 图文 (RULINGS 4: aliases).
+		IMAGE_PROMOTION_FEED_SMALL = CREATIVE_IMAGE_MODE_SMALL,
+		IMAGE_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_LARGE,
+		IMAGE_PROMOTION_FEED_GROUP = CREATIVE_IMAGE_MODE_GROUP,
+		IMAGE_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		VIDEO_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_VIDEO,
+		VIDEO_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		ImageAndText = 图文
 	}
 
 	public enum EMarketSceneType
@@ -626,7 +635,10 @@ namespace QuaveNor.Toutiao
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		是 = disable,
 		否 = enable,
-		[AttachBinderData("不限定")] 不限定 = 4
+		[AttachBinderData("不限定")] 不限定 = 4,
+		// 065 GroupControl's pause and resume (RULINGS 4: aliases).
+		Pause = disable,
+		NoPause = enable
 	}
 
 	/// <summary>
