@@ -48,6 +48,17 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// 013 PlanCreatecontrol: the budget price types but the given one, as the items text of its
+        /// bid editor (a JSON list of key and name); no table gives an empty list.
+        /// </summary>
+        public static string GetDescByCodeExceptBudgetPrice(int? Code)
+        {
+            var items = (GetSource(BaiduFeedEnum.BudgetPrice) ?? new List<BaiduFeedEnumModel>())
+                .Where(m => m.code != Code).Select(m => new { key = m.code.ToString(), name = m.name });
+            return Newtonsoft.Json.JsonConvert.SerializeObject(items);
+        }
+
+        /// <summary>
         /// GetSource for the audience tables that BaiduFeedClassifyManager holds; any other gives null.
         /// </summary>
         private static List<BaiduFeedEnumModel> ClassifySource(BaiduFeedEnum aType)

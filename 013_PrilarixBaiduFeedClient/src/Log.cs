@@ -32,4 +32,12 @@ namespace Prilarix.Baidu.Feed.Client
             Logger.Error(message, ex);
         }
     }
+
+    /// <summary>
+    /// 013 PlanCreatecontrol's name for the same log (Log4NetHelper.Log.Error(...)).
+    /// </summary>
+    internal static class Log4NetHelper
+    {
+        internal static ILog Log => Client.Log.Default;
+    }
 }

@@ -85,5 +85,8 @@ namespace Prilarix.ExControl
 		Percent = Proportion,
 		// 030 GroupControl's bid edit: a raise of the current bid.
 		Append = ChangePrice,
+		// 013 PlanCreatecontrol's budget edit for a native-feed plan: a cap on the price per thousand
+		// shows (numbered after the last member).
+		MaxCPM = 18,
 	}
 }

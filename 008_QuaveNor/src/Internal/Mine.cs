@@ -238,7 +238,9 @@ namespace QuaveNor
 		PlanLandingPage = 40,
 		Frequency,
 		AdxType,
-		ExtendAudience
+		ExtendAudience,
+		// 013 PlanCreatecontrol's budget price types, numbered after the last member (a choice).
+		BudgetPrice
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

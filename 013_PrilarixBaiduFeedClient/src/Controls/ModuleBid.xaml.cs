@@ -179,7 +179,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// Only changes the minimum; SetShow overwrites it, so call this after SetShow.
         /// </summary>
-        public void SetCreatePlan(double minPrice)
+        public void SetCreatePlan(double minPrice = 0d)
         {
             maxDefaultValue = minPrice;
         }

@@ -10,5 +10,7 @@ public enum ResultState
 	PartialFail,
 	Cancel,
 	// ModuleSetTags' name for a finished edit: the same state as Success.
-	完成 = Success
+	完成 = Success,
+	// PlanCreatecontrol's name for a popup's good result: the same state as Success.
+	Ok = Success
 }

@@ -15,12 +15,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
     {
         private sealed partial class aag
         {
-            internal string CropImage(string url)
-            {
-                // Crops one image URL for the style held in materialstyle; the string is cast to
-                // MyUri and no explicit thumbnail size is passed.
-                return (string)MaterialStyleHelper.SmartCropImage(dhc.EutHmGouDBZ, dhc.A8dHmwG9c2y, (QuaveNor.MyUri)url, new int?(materialstyle), (string)null, default(QuaveNor.Thumbnail.Size?));
-            }
+            // CropImage stands once, in ModuleNewCopy.6's piece of this class; dhc is its owner.
+            private ModuleNewCopy dhc => owner;
 
             internal string CropImageList(string text)
             {

@@ -7,7 +7,7 @@ using Prilarix.Control;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
-using QuaveNor.Ellanix;
+using QuaveNor.Model;
 using static QuaveNor.Ellanix.Account;
 using System;
 using System.Collections.Generic;
@@ -16,6 +16,11 @@ using System.Windows;
 using System.Windows.Controls;
 using Jwmob = QuaveNor.Feed.Baidu.Model;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Plan
 {

@@ -99,6 +99,9 @@ namespace Prilarix.Common
             return String.Equals(this.Key, key);
         }
 
+        // 013 PlanCreatecontrol compares a key with a number: the number's text.
+        public bool EqualsKey(int key) => EqualsKey(key.ToString());
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool EqualsValue(string value)
         {

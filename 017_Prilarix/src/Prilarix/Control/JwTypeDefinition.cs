@@ -44,6 +44,9 @@ namespace Prilarix.Control {
 		// JwButton has no preset for them, so such buttons keep their theme style.
 		Gray = 12,
 		Blue = 13,
+		// 013 AddNameDynamic's tag buttons: a style no file shows, numbered after Blue; JwButton has no
+		// preset for it, so such buttons keep their theme style.
+		Small = 14,
 	}
 
 	public enum JwButtonSwitchTextPosition {
