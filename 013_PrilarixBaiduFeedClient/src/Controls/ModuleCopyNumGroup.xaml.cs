@@ -80,7 +80,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             box.SelectBox.ShowSearch = true;
             box.SelectBox.SelectionMode = System.Windows.Controls.SelectionMode.Multiple;
             // Only the first account's campaigns are loaded, even when several accounts are given.
-            box.SetItemsSource(FeedCampaign.GetCampaignAll(this._aAccIds[0], null, this._campaignType), true);
+            box.SetItemsSource(FeedHelpers.FeedDataHelper.GetPlans(this._aAccIds[0], null, this._campaignType), true);
             var b = ShellWindow.PopupShowDialog("选择同步计划", box, Window.GetWindow(this));
             if (b)
             {
@@ -99,7 +99,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             MEasyCopyValue item = new MEasyCopyValue();
             // Convert.ToInt16 throws OverflowException for values outside -32768..32767.
-            item.Num = Convert.ToInt16(this.JwTextBox_Num.Value);
+            item.Num = System.Convert.ToInt16(this.JwTextBox_Num.Value);
             if ("Subordinate".Equals(this.JwGroupBox_Type.GetSelectedKey()))
             {
                 // In this mode at least one campaign must be picked, or the result is a failure.
@@ -110,7 +110,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // Each key must parse as a long. For example, "12345" becomes 12345, while a
                 // non-numeric key throws FormatException.
                 item.Ids = this.JwSelectBox_Plan.ItemsSource.Select(a => {
-                    return Convert.ToInt64(a.Key);
+                    return System.Convert.ToInt64(a.Key);
                 }).ToList();
             }
             else

@@ -458,7 +458,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             MEasyCopyValue item = new MEasyCopyValue();
             // Convert.ToInt16 throws OverflowException for values beyond 32767; the box sets only
             // a minimum of 1.
-            item.Num = Convert.ToInt16(this.JwTextBox_Num.Value);
+            item.Num = System.Convert.ToInt16(this.JwTextBox_Num.Value);
 
             // 批量添加的类型
             if ("2".Equals(JwGroupBox_Type.GetSelectedKey()))

@@ -334,6 +334,10 @@ namespace Prilarix.Control {
 		Double = 17,
 		// 013 PlanControl's account picker: the common style under its other name (RULINGS 4: alias).
 		普通 = Common,
+		// 013 ModuleCopyNumGroup: its plan field (as 039's OnlyItems field) and its plan picker dialog (as
+		// 039's InputAndItems dialog) (RULINGS 4: aliases).
+		OnlyMark = OnlyItems,
+		Split = InputAndItems,
 	}
 
 	public enum JwTabControlSizeTag {
