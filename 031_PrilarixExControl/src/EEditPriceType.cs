@@ -87,5 +87,8 @@ namespace Prilarix.ExControl
 		Append = ChangePrice,
 		// 065 GroupControl's budget popup: the type that means no budget limit (RULINGS 4: alias).
 		Dynamic = NotLimit,
+		// 013 PlanCreatecontrol's budget edit for a native-feed plan: a cap on the price per thousand
+		// shows (numbered after the last member).
+		MaxCPM = 18,
 	}
 }

@@ -44,6 +44,9 @@ namespace Prilarix.Control {
 		// JwButton has no preset for them, so such buttons keep their theme style.
 		Gray = 12,
 		Blue = 13,
+		// 013 AddNameDynamic's tag buttons: a style no file shows, numbered after Blue; JwButton has no
+		// preset for it, so such buttons keep their theme style.
+		Small = 14,
 	}
 
 	public enum JwButtonSwitchTextPosition {
@@ -340,6 +343,10 @@ namespace Prilarix.Control {
 		普通 = Common,
 		// 036 BatchAddPreviewItem's name picker dialogs (search and items, as InputAndItems).
 		Management2 = InputAndItems,
+		// 013 ModuleCopyNumGroup: its plan field (as 039's OnlyItems field) and its plan picker dialog (as
+		// 039's InputAndItems dialog) (RULINGS 4: aliases).
+		OnlyMark = OnlyItems,
+		Split = InputAndItems,
 	}
 
 	public enum JwTabControlSizeTag {
