@@ -21,5 +21,13 @@ namespace Prilarix.ExControl
 		Not = 4,
 		// 030 GroupControl's batch add of new groups; no value shown, numbered after Not.
 		新建 = 5,
+		// 030 BatchTreeHelper's hidden show modes (plan filter t1, group filter t2); no value shown, numbered after 新建.
+		t1 = 6,
+		t2 = 7,
+		// 030 ModuleBatchCopy's group level (单元) and idea level; the idea level has no value shown, numbered after t2.
+		[Prilarix.Common.AttachBinderData("单元")]
+		Group = SecondLevel,
+		[Prilarix.Common.AttachBinderData("创意")]
+		Idea = 8,
 	}
 }

@@ -46,6 +46,11 @@ namespace Prilarix.ExControl
         /// be set before AsyncSetDataSource runs, because loading calls those hooks and reads
         /// SelectedTrees to build the preselected keys.
         /// </summary>
+        /// <summary> The form the clients on the V4 account service call (030 ModuleBatchCopy): each account as the tree's AccItem. </summary>
+        public void SetType(string aType, EExBatchTreeType aShowType, List<QuaveNor.Ellanix.V4.Account.AccItem> aAccountList, Dictionary<EColumnName, string> aDic = null)
+        {
+            SetType(aType, aShowType, aAccountList.Select(a => new AccItem { Aid = a.AccountId, AName = a.AName, Plat = a.Plat, ANote = a.ANote, CmpId = a.CmpId }).ToList(), aDic);
+        }
         public void SetType(string aType, EExBatchTreeType aShowType, List<AccItem> aAccountList, Dictionary<EColumnName, string> aDic = null)
         {
             // Adds to the current account list rather than replacing it.

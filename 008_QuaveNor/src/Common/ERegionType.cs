@@ -19,6 +19,8 @@ namespace QuaveNor.Common
         // 008 Sogou.Plan.List: 全国 ([1] -> 10009999) is County, the account's regions Country, the rest District.
         County = AllRegion,
         Country = AccountRegion,
-        District = AppointRegion
+        District = AppointRegion,
+        // 029 BPlan.2 (as SEMRegionType): a plan that takes the account's regions.
+        DefaultByAccount = AccountRegion
     }
 }

@@ -17,6 +17,10 @@ using System.ComponentModel;
 using System.Text.RegularExpressions;
 using QuaveNor.Model;
 using LogManager = Prilarix.Editor.SogouSEM.LogHelper;
+using ETagSign = Prilarix.Editor.SogouSEM.ETagType;
+using SEMRegionType = QuaveNor.Common.ERegionType;
+using SEMPauseStatus = Prilarix.Editor.SogouSEM.Common.EPause;
+using ValidModel = Prilarix.Editor.SogouSEM.Common.ValidResult;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
@@ -377,7 +381,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         try
                         {
                             #region ForeachCore
-                            var _currentLocalStatusStr = e[PlanEditor.LocalStatus] as string;
+                            var _currentLocalStatusStr = (string)e[PlanEditor.LocalStatus];
                             ParameterArray array = new ParameterArray();
 
                             // A false result means the plan name was not in the chosen columns,
@@ -455,10 +459,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     {
                         // With IsSkipNull set, plans with an empty name are left unchanged.
                         if (!wordCommonEditModel.IsSkipNull ||
-                            !string.IsNullOrEmpty(e[PlanEditor.PlanName] as string))
+                            !string.IsNullOrEmpty((string)e[PlanEditor.PlanName]))
                         {
-                            var r = WordEditHelper.WordEditCommon(e[PlanEditor.PlanName]
-                                as string, wordCommonEditModel.CommonString);
+                            var r = WordEditHelper.WordEditCommon((string)e[PlanEditor.PlanName]
+                                , wordCommonEditModel.CommonString);
                             if (r.Result)
                             {
                                 array.Add(PlanEditor.PlanName, wordCommonEditModel.CommonString);
@@ -521,7 +525,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         try
                         {
                             #region ForeachCore
-                            var _currentLocalStatusStr = e[PlanEditor.LocalStatus] as string;
+                            var _currentLocalStatusStr = (string)e[PlanEditor.LocalStatus];
                             ParameterArray array = new ParameterArray();
 
                             if (!UpdateWordDeleteEditValue(_currentLocalStatusStr, e, wordDeleteEditModel, ref array))
@@ -589,7 +593,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     {
                         // Plans already empty are skipped, so the cleared status is only written
                         // where a name existed.
-                        if (string.IsNullOrEmpty(e[PlanEditor.PlanName] as string) == false)
+                        if (string.IsNullOrEmpty((string)e[PlanEditor.PlanName]) == false)
                         {
                             array.Add(PlanEditor.PlanName, "");
                             // The repeat hash of the empty string is stored so all cleared plans
@@ -655,7 +659,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         try
                         {
                             #region ForeachCore
-                            var _currentLocalStatusStr = e[PlanEditor.LocalStatus] as string;
+                            var _currentLocalStatusStr = (string)e[PlanEditor.LocalStatus];
                             ParameterArray array = new ParameterArray();
 
                             if (!UpdateWordReplaceEditValue(_currentLocalStatusStr, e, wordReplaceEditModel, reggex, ref array))
@@ -732,7 +736,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         SearchColName.PlanName.ToLower())
                     {
                         var r = WordEditHelper.WordEditReplace
-                            (e[PlanEditor.PlanName] as string, wordReplaceEditModel.ReplaceString, reggex);
+                            ((string)e[PlanEditor.PlanName], wordReplaceEditModel.ReplaceString, reggex);
 
                         if (r.Result)
                         {

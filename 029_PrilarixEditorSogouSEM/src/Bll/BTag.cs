@@ -323,6 +323,39 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
         }
 
+        /// <summary>
+        /// The rest of a one-column edit of a row (029 BPlan.2): the row's updates, its local status (the
+        /// column's check merged in), its tag (an untagged row becomes Update) and, when given, its status on
+        /// the edited table, its tag row, and the given subcommands.
+        /// </summary>
+        public static List<Command> ProcessCommand(Column aColumn, long aId, ELocalMateriayType aType, DataReaderItem aRow,
+            List<Command> aUpdates, List<Command> aSubcommands, int? aStatus, bool aExMode, Common.ValidResult aValid)
+        {
+            var table = aColumn.Table;
+            var localStatus = Valid.ValidCommon.GetLocalStatus(aValid, MyJson.Deserialize<List<Common.LocalStatusModel>>((string)aRow[table["LocalStatus"]]), aColumn.Name);
+            int tag = aRow[table["Tag"]];
+            var array = new ParameterArray();
+            array.Add(table["LocalStatus"], localStatus);
+            array.Add(table["Tag"], tag == (int)ETagType.None ? (int)ETagType.Update : tag);
+            if (aStatus != null) array.Add(table["Status"], aStatus.Value);
+            var result = new List<Command>(aUpdates) { table.Update(array).Where(table[aType + "Id"] == aId) };
+            ProcessExCommand(result, aId, 0, aType, aRow, null, localStatus, aExMode);
+            result.AddRange(aSubcommands);
+            return result;
+        }
+
+        /// <summary>
+        /// The tag row of an edited row (029 BPlan.2's word edits): added to aCommands as Update, with the row's
+        /// local status (aLocalStatus, or the row's own) and repeat mark; a negative parent id is stored as 0.
+        /// </summary>
+        public static void ProcessExCommand(List<Command> aCommands, long aId, long aParentId, ELocalMateriayType aType, DataReaderItem aRow,
+            List<SqlColumn> aColumns, string aLocalStatus, bool aExMode)
+        {
+            string localStatus = aLocalStatus ?? (string)aRow["LocalStatus"];
+            string repeat = (string)aRow["RepeatTag"];
+            aCommands.Add(TagCommand(GetParameter(aId, Math.Max(aParentId, 0), 0, ETagType.Update, aType, localStatus, repeat)));
+        }
+
         public static Command TagCommand(Parameter[] aParameter)
         {
             // One command that inserts the row or updates it if it exists, so callers need not

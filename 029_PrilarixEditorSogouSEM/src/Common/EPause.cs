@@ -18,6 +18,11 @@ namespace Prilarix.Editor.SogouSEM.Common
 		[AttachBinderData("启用")]
 		Enable = enable,
 		// 030 PlanAdd's first choice (the plan's default); no value shown, so the number after pause.
-		计划默认 = 2
+		计划默认 = 2,
+		// 030 BatchTreeHelper's spelling of pause, and 029 BPlan.2's run (as SEMPauseStatus).
+		[AttachBinderData("暂停")]
+		Pause = pause,
+		[AttachBinderData("启用")]
+		Run = enable
 	}
 }

@@ -185,8 +185,10 @@ namespace Prilarix.Editor.SogouSEM.Model
 		皇冠公共词 = CrownCommonKey,
 		[AttachBinderData("计算机皇冠列表")]
 		王冠图 = CrownList,
+		// 030 ModuleBatchCopy.SetType's switch treats Unit (plan targets) and Group (group targets) apart,
+		// so Unit has its own number (chosen, RULINGS 4: after the largest).
 		[AttachBinderData("推广组")]
-		Unit = Group,
+		Unit = 56,
 		[AttachBinderData("推广组")]
 		AdGroup = Group,
 		[AttachBinderData("推广组")]
@@ -199,6 +201,22 @@ namespace Prilarix.Editor.SogouSEM.Model
 		无 = NONE,
 		// Chosen (RULINGS 4): 030 WordEditManager switches on it beside CrownCommonKey; numbered after the largest (54).
 		[AttachBinderData("通用词")]
-		CommonWord = 55
+		CommonWord = 55,
+		// Chosen (RULINGS 1, 4): the hidden levels 030 BatchTreeHelper filters its trees by, and the idea
+		// kinds and mobile level 030 ModuleBatchCopy names; no file shows them, numbered after Unit (56).
+		n3 = 57,
+		n4 = 58,
+		n5 = 59,
+		n6 = 60,
+		n7 = 61,
+		n8 = 62,
+		[AttachBinderData("创意")]
+		IdeaCommon = 63,
+		[AttachBinderData("创意")]
+		IdeaMaterial = 64,
+		[AttachBinderData("创意")]
+		IdeaReference = 65,
+		[AttachBinderData("移动")]
+		Mobile = 66
 	}
 }

@@ -27,6 +27,9 @@ public class GetExSelectedModel
     /// </summary>
     public bool IsAcccountSelected { get; set; } = false;
 
+    /// <summary> The selection mode the Bll edits pass on with a row (029 BPlan.2): all but the selected. </summary>
+    public bool GetExMode => IsExceptSelected;
+
     /// <summary>
     /// Only the selection list and the except flag are taken over; the other members keep their
     /// current values. The list is assigned by reference, so both models then share one list. A

@@ -106,6 +106,9 @@ namespace QuaveNor
         // 032 BMaterialReport's spelling of Success.
         Sucess = Success,
         // 030 PlanEdit's state of a deleted plan: no member of that meaning and no value shown, so the number after ErrorToUser.
-        删除 = 13
+        删除 = 13,
+        // 029 BPlan.2's plan states after a pause edit (run, pause): no member of that meaning and no value shown, numbered after 删除.
+        StartAdd = 14,
+        PauseEdit = 15
     }
 }
