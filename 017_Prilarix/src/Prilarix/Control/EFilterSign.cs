@@ -219,8 +219,9 @@ public enum EFilterSign
 	IsNotLike = NotLike,
 	[AttachBinderData("不匹配")]
 	不匹配 = NotLike,
+	// 030 GroupControl's filter switches list @in beside 包含 (= 包含在), so @in has its own number (after the largest, 156).
 	[AttachBinderData("包含在")]
-	@in = 包含在,
+	@in = 157,
 	[AttachBinderData("不包含在")]
 	IsNotIn = 不包含在,
 	[AttachBinderData("不包含在")]

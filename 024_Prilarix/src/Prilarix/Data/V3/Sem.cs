@@ -1074,27 +1074,28 @@ namespace Prilarix.Data.V3
             }
             public class GroupEditor : Table
             {
+                // 030 GroupControl switches on column names through these *_Name constants; no file shows their values, so each is the name of its column (a choice).
                 public Column AbroadRotio { get; } public Column AccId { get; } public Column AccountId { get; } public Column AccuPriceFactor { get; }
                 public Column AdPlatformOS { get; } public Column AddTime { get; } public Column AdgroupId { get; } public Column AttachBinder { get; }
-                public Column CpmMax { get; } public Column DataUploadStatus_Name { get; } public Column ExactNegativeWords { get; }
+                public Column CpmMax { get; } public const string DataUploadStatus_Name = "DataUploadStatus"; public Column ExactNegativeWords { get; }
                 public Column ExactNegativeWordsCount { get; } public Column ExactRotio { get; } public Column GroupId { get; }
                 public Column GroupName { get; } public Column HttpsUrl { get; } public Column IdeaList { get; } public Column ImageCount { get; }
                 public Column ImageIds { get; } public Column ImageMobileCount { get; } public Column ImagePCCount { get; }
-                public Column IsMobileDelay_Name { get; } public Column IsPcDelay_Name { get; } public Column KeepUUID { get; }
-                public Column KwList { get; } public Column LocalState { get; } public Column LocalStatus { get; } public Column LocalStatus_Name { get; }
+                public const string IsMobileDelay_Name = "IsMobileDelay"; public const string IsPcDelay_Name = "IsPcDelay"; public Column KeepUUID { get; }
+                public Column KwList { get; } public Column LocalState { get; } public Column LocalStatus { get; } public const string LocalStatus_Name = "LocalStatus";
                 public Column MatchPriceStatus { get; } public Column MaxPrice { get; } public Column MobileBidRatio { get; }
                 public Column MobileFinalUrl { get; } public Column MobileTrackParam { get; } public Column MobileUrl { get; }
                 public Column NKwList { get; } public Column NegativeWords { get; } public Column NegativeWordsCount { get; }
-                public Column OfflineHttpsUrl { get; } public Column OfflineIsMobile_Name { get; } public Column OfflineReason_Name { get; }
-                public Column Offline_Name { get; } public Column OnUrlChanged_LastVisitUrl出现异常 { get; }
-                public Column OnUrlChanged_MobileLastVisitUrl出现异常 { get; } public Column Online { get; } public Column Online_Name { get; }
+                public Column OfflineHttpsUrl { get; } public const string OfflineIsMobile_Name = "OfflineIsMobile"; public const string OfflineReason_Name = "OfflineReason";
+                public const string Offline_Name = "Offline"; public Column OnUrlChanged_LastVisitUrl出现异常 { get; }
+                public Column OnUrlChanged_MobileLastVisitUrl出现异常 { get; } public Column Online { get; } public const string Online_Name = "Online";
                 public Column Opt { get; } public Column PCUrl { get; } public Column PageLanding { get; } public Column Pause { get; }
-                public Column PauseFlag { get; } public Column Pause_Name { get; } public Column PcBidRatio { get; } public Column PcFinalUrl { get; }
+                public Column PauseFlag { get; } public const string Pause_Name = "Pause"; public Column PcBidRatio { get; } public Column PcFinalUrl { get; }
                 public Column PcPriceRatio { get; } public Column PcTrackParam { get; } public Column PcUrl { get; } public Column PhraseRotio { get; }
                 public Column PlanId { get; } public Column PriceRatio { get; } public Column ReachCap { get; } public Column RemoveKeyWords { get; }
                 public Column Repeat { get; } public Column RepeatTag { get; } public Column SegmentRecommendStatus { get; }
                 public Column SpecialProtectionPrice { get; } public Column Status { get; } public Column StatusValue { get; }
-                public Column Status_Name { get; } public Column StuffingState { get; } public Column Tag { get; }
+                public const string Status_Name = "Status"; public Column StuffingState { get; } public Column Tag { get; }
                 public Column TextBox_MobileParam_LostFocus出现异常 { get; } public Column This { get; } public Column UnionHttpsUrl { get; }
                 public Column UpdateTime { get; } public Column VideoIdeaList { get; } public Column WidePriceFactor { get; }
                 public Column WordPriceFactor { get; }
@@ -1103,14 +1104,15 @@ namespace Prilarix.Data.V3
             }
             public class GroupList : Table
             {
+                // 030 GroupControl switches on column names through these *_Name constants; no file shows their values, so each is the name of its column (a choice).
                 public Column AccountId { get; } public Column AddTime { get; } public Column BidPrefer { get; } public Column Click { get; }
                 public Column Cost { get; } public Column Effect { get; } public Column Global { get; } public Column GroupId { get; }
                 public Column GroupName { get; } public Column Groupid { get; } public Column Groupname { get; } public Column Id { get; }
-                public Column Impression { get; } public Column Income { get; } public Column KeywordCount { get; } public Column MaxPrice_Name { get; }
-                public Column NegativeSchemaCount { get; } public Column Online { get; } public Column Pause_Name { get; }
-                public Column Performance { get; } public Column PlanId { get; } public Column PlanName { get; } public Column Platform_Name { get; }
-                public Column Repeat { get; } public Column RepeatTag_Name { get; } public Column SchemaCount { get; } public Column Status { get; }
-                public Column Status_Name { get; } public Column The { get; } public Column UnitId { get; }
+                public Column Impression { get; } public Column Income { get; } public Column KeywordCount { get; } public const string MaxPrice_Name = "MaxPrice";
+                public Column NegativeSchemaCount { get; } public Column Online { get; } public const string Pause_Name = "Pause";
+                public Column Performance { get; } public Column PlanId { get; } public Column PlanName { get; } public const string Platform_Name = "Platform";
+                public Column Repeat { get; } public const string RepeatTag_Name = "RepeatTag"; public Column SchemaCount { get; } public Column Status { get; }
+                public const string Status_Name = "Status"; public Column The { get; } public Column UnitId { get; }
             }
             public class GroupReport : SEM.TableReport
             {
@@ -1131,9 +1133,10 @@ namespace Prilarix.Data.V3
             }
             public class GroupReportConvertStatis : SEM.TableReportConvertStatis
             {
-                public Column ACP_Name { get; } public Column ART_Name { get; } public Column Avg_Name { get; } public Column CAR_Name { get; }
-                public Column CTR_Name { get; } public Column DisplayColumn { get; } public Column FER_Name { get; } public Column GroupId { get; }
-                public Column ITR_Name { get; } public Column WSR_Name { get; }
+                // 030 GroupControl switches on column names through these *_Name constants; no file shows their values, so each is the name of its column (a choice).
+                public const string ACP_Name = "ACP"; public const string ART_Name = "ART"; public const string Avg_Name = "Avg"; public const string CAR_Name = "CAR";
+                public const string CTR_Name = "CTR"; public Column DisplayColumn { get; } public const string FER_Name = "FER"; public Column GroupId { get; }
+                public const string ITR_Name = "ITR"; public const string WSR_Name = "WSR";
             }
             public class GroupReportProvRegion : Table
             {
