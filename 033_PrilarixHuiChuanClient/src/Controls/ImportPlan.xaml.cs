@@ -21,6 +21,10 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
 using static Prilarix.HuiChuan.Helper.DBKeyHelper;
+using LIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
+using OperateStateEnum = Prilarix.HuiChuan.Client.Controls.ResultState;
+using ResGetAccList = Prilarix.IPC.ResGetAccList;
+using ReqGetAccList = Prilarix.IPC.ReqGetAccList;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -370,6 +374,13 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
+        // The forms ImportSelect calls them by.
+        internal void QosplsyVPK(List<string> aUUIDs) => ResetAccounts(aUUIDs);
+        internal void ep4pJ4GeXD(string aUUID) => RemoveAccount(aUUID);
+        internal void vBxpLMwWNj(EPlatform aPlatform, List<string> aSelectedAccs) => LoadAccounts(aPlatform, aSelectedAccs);
+        internal ImportPlanSelectModel GdMpdFwT7l() => GetSelected();
+        internal string EiXp6v7nio() => GetQueryName();
+
         internal string GetQueryName()
         {
             return _QueryName;
@@ -449,7 +460,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 // The task parameter is the boxed account id queued by ToDisplayCenter; a value
                 // that does not convert yields 0, which _GetData ignores.
-                long tSingleUUID = MyConvert.ToLong(state.TaskParam[0], 0);
+                long tSingleUUID = MyConvert.ToLong(((object[])state.TaskParam)[0], 0);
                 _GetData(tSingleUUID);
             }
             catch (Exception ex)
@@ -482,7 +493,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         {
                             // The search word is wrapped in percent signs so names containing it
                             // anywhere match.
-                            cmd.WhereBuilder = GroupEditor.GroupName * ("%" + _SearchWord + "%");
+                            cmd.WhereBuilder = GroupEditor.GroupName.Like("%" + _SearchWord + "%");
                         }
                         DataReader dr2 = cmd.ExecuteDataReader(GetDBIndex(akey));
                         _DataSource.Clear();
@@ -508,7 +519,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         var cmd = PlanEditor.Select(PlanEditor.PlanName, PlanEditor.PlanId);
                         if (!string.IsNullOrEmpty(_SearchWord))
                         {
-                            cmd.WhereBuilder = PlanEditor.PlanName * ("%" + _SearchWord + "%");
+                            cmd.WhereBuilder = PlanEditor.PlanName.Like("%" + _SearchWord + "%");
                         }
                         DataReader dr2 = cmd.ExecuteDataReader(GetDBIndex(akey));
                         _DataSource.Clear();

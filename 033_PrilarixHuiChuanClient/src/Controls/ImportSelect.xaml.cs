@@ -10,6 +10,9 @@ using Prilarix.Common;
 using System.Windows.Controls;
 using Prilarix.HuiChuan.Model.Import;
 using System.Windows.Threading;
+using Prilarix.Common.Extensions;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -249,7 +252,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         // required.
                         select.CsvPath = MyImportCsv.GetPath();
 
-                        List<ImportCsvColumn> columns = MyImportCsv.GetCsvColumns();
+                        Dictionary<string, string> columns = MyImportCsv.GetCsvColumns();
                         if (columns == null || columns.Count == 0)
                         {
                             return Result.Fail("您还没有设置导入字段");

@@ -233,5 +233,10 @@ namespace Prilarix.Common
     BaiduUnion = 1006,
     // 039 PlanIdea names it for the video it takes from the material picker (MyUriEx); no value shown and no member of its meaning: numbered after BaiduUnion.
     京东 = 1007,
+    // 033 ImportPlan lists the Xiaolu V3 groups under this name (the Xiaolu platform), and gives ChargeBack no
+    // account list; 033 ImportSelect's platform picker starts on PC_计划. ChargeBack and PC_计划: no value shown, numbered after 京东.
+    [AttachBinderData("小鹿")] XiaoluV3 = XiaoLu,
+    ChargeBack = 1008,
+    PC_计划 = 1009,
   }
 }

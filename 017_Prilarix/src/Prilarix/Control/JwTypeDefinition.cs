@@ -105,6 +105,8 @@ namespace Prilarix.Control {
 		Normal = First,
 		// 039 BatchDynamicWords binds its word list with this name; no value shown: numbered after First.
 		ArrayValue = 6,
+		// 033 ImportPlan binds its plan/group list with this name; no value shown: numbered after ArrayValue.
+		ProductStandardCard = 7,
 	}
 
 	/// <summary>

@@ -47,6 +47,9 @@ namespace Prilarix.Common.Extensions
         /// Returns the attribute's Name for this enum member, or the member name when there is no
         /// attribute or no matching field. The result is cached after the first lookup.
         /// </summary>
+        /// <summary> The member's text in the form 033 ImportSelect reads it (a platform's name in its messages), as GetAttachBinderData. </summary>
+        public static string GetDescription(this Enum data) => data.GetAttachBinderData();
+
         public static string GetAttachBinderData(this Enum data)
         {
             var type0 = data.GetType();

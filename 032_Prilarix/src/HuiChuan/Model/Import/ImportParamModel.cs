@@ -13,7 +13,10 @@ namespace Prilarix.HuiChuan.Model.Import
         /// </summary>
         Csv,
 
-        Account
+        Account,
+        // 033 ImportSelect's names: a CSV file, and a plan copy out of another account.
+        CSV = Csv,
+        计划复制 = Account
     }
 
     /// <summary>
