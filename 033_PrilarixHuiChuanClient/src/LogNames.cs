@@ -67,6 +67,12 @@ namespace Prilarix.HuiChuan.Client
         internal const string ProgramName = "Prilarix.HuiChuan.Client";
     }
 
+    // LogService.log: ExportWindow's name for the client's log.
+    internal static class LogService
+    {
+        internal static ILog log => Log.Logger;
+    }
+
     internal static class LoggerDef
     {
         internal static ILog logger => Log.Logger;

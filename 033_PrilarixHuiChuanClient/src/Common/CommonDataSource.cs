@@ -121,6 +121,10 @@ namespace Prilarix.HuiChuan.Client.Common
 
         #region 数据导出
 
+        /// <summary> The export levels and file types in the forms ExportWindow calls, as the two below. </summary>
+        internal static List<JwComboBoxItem> GetPlanStructureDateSources(bool isShowSearchType) => GetExportSelectTypeDataSource(isShowSearchType);
+        internal static List<JwComboBoxItem> GetExportFileTypeDateSources() => GetExportFileTypeDataSource();
+
         internal static List<JwComboBoxItem> GetExportSelectTypeDataSource(bool isShowSearchType = false)
         {
             var result = new List<JwComboBoxItem>();

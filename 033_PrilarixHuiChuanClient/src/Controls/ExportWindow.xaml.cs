@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using ResultFail = Prilarix.ExControl.ResultFail;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -203,7 +204,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     var result = this.Result;
                     // A result that is not a success is returned unchanged, so the popup reports
                     // the failure from validation.
-                    if (result.State != Common.EResultType.Sueccss)
+                    if (result.State != ResultState.Success)
                         return result;
 
                     if (result.Data == null)

@@ -712,6 +712,13 @@ namespace Prilarix.HuiChuan.Common
 
         [AttachBinderData("高级创意")]
         SeniorIdea = 6,
+
+        // 033 ExportWindow adds these to its export types; no value shown: numbered after the largest.
+        频道号 = 7,
+        直播间ID = 8,
+        抖音号 = 9,
+        客户来源 = 10,
+        线索组件ID = 11,
     }
 
     public enum EExportFileType
@@ -747,6 +754,10 @@ namespace Prilarix.HuiChuan.Common
 
         // 033 CommonDataSource names it; no value shown: numbered after the largest.
         SearchWord = 4,
+
+        // 033 ExportWindow's export levels (a single plan, its default; a single account, with no date level); no value shown: numbered after the largest.
+        单个计划 = 5,
+        单个账户 = 6,
 
     }
 }

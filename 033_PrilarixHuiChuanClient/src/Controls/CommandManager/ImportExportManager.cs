@@ -23,6 +23,9 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
         /// 导出，完整的操作流程
         /// </summary>
         /// <param name="aData"></param>
+        /// <summary> The form ExportWindow calls, as ExportSelect. </summary>
+        internal static void ExcuteExportDataForLocalCSV(ExportSelectModel aData) => ExportSelect(aData);
+
         internal static void ExportSelect(ExportSelectModel aData)
         {
             try
