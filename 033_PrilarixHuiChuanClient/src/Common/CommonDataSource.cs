@@ -71,6 +71,10 @@ namespace Prilarix.HuiChuan.Client.Common
         /// <summary>
         /// Keys are account ids as strings. Items follow the order of AppConfig.AccountList.
         /// </summary>
+        /// <summary> The account list in the forms ImportSelect (VcA7ZjKQ8Yw) and ImportPlan (GetAccountItems) call, as GetAccountDataSource. </summary>
+        internal static List<JwComboBoxItem> VcA7ZjKQ8Yw() => GetAccountDataSource();
+        internal static List<JwComboBoxItem> GetAccountItems() => GetAccountDataSource();
+
         internal static List<JwComboBoxItem> GetAccountDataSource()
         {
             var result = new List<JwComboBoxItem>();
@@ -116,6 +120,10 @@ namespace Prilarix.HuiChuan.Client.Common
         #endregion
 
         #region 数据导出
+
+        /// <summary> The export levels and file types in the forms ExportWindow calls, as the two below. </summary>
+        internal static List<JwComboBoxItem> GetPlanStructureDateSources(bool isShowSearchType) => GetExportSelectTypeDataSource(isShowSearchType);
+        internal static List<JwComboBoxItem> GetExportFileTypeDateSources() => GetExportFileTypeDataSource();
 
         internal static List<JwComboBoxItem> GetExportSelectTypeDataSource(bool isShowSearchType = false)
         {

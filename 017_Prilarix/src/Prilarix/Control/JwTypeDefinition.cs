@@ -113,6 +113,8 @@ namespace Prilarix.Control {
 		Clear = Reset,
 		No = Reset,
 		Page = Reset,
+		// 033 ImportPlan binds its plan/group list with this name; no value shown: numbered after ArrayValue.
+		ProductStandardCard = 7,
 	}
 
 	/// <summary>
