@@ -457,6 +457,18 @@ namespace QuaveNor
         // 013 PlanControl names the feed client's own platform so (its accounts and selected indexes).
         [AttachBinderData("百度信息流")]
         百度 = BaiduFeed,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        BAIDU_SEM = Baidu,
+        BaiduSEM = Baidu,
+        BaiduSem = Baidu,
+        Ellanix = 1002,
+        Sem = Baidu,
+        Unknown = 1003,
+        XIAOLU = XiaoLu,
+        baidu = Baidu,
+        baidusem = Baidu,
+        xiaolu = XiaoLu,
     }
 
     public enum ERecharge

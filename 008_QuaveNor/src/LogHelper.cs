@@ -14,5 +14,11 @@ namespace QuaveNor
         {
             Log?.Error(message);
         }
+
+        // The Baidu SEM client's ModuleRepeatKeywordConfig logs an exception on its own.
+        internal static void Error(System.Exception ex)
+        {
+            Log?.Error(ex.Message, ex);
+        }
     }
 }

@@ -214,6 +214,12 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// The same lookup for the platform as the Baidu SEM client's region reports name it
+        /// (Prilarix.Common.EPlatform, numbered as this one).
+        /// </summary>
+        public static RegionItem GetRegion(Prilarix.Common.EPlatform plat, int? code) => GetRegion((EPlatform)(int)plat, code);
+
+        /// <summary>
         /// The region table of a platform (null where the platform has none).
         /// </summary>
         public static IRegion GetRegion(EPlatform plat)

@@ -25,6 +25,9 @@ namespace Prilarix.Editor.BaiduSEM
         /// Repeats are checked against a template rather than account data.
         /// </summary>
         [AttachBinderData("模板-重复关键词")]
-        KeywordRepeatTemplate
+        KeywordRepeatTemplate,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        关键词全部重复 = 4,
     }
 }

@@ -80,8 +80,26 @@ namespace Prilarix.Editor.BaiduSEM
         [AttachBinderData("修改")]
         Changed = Update,
         [AttachBinderData("删除")]
-        LastDeleted = 223
-
+        LastDeleted = 223,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        All = 224,
+        Custom = 225,
+        Del = 226,
+        Error = 227,
+        HasTag = 228,
+        Keyword = 229,
+        Label = 230,
+        Material = 231,
+        NoCustom = 232,
+        NoSysTag = 233,
+        NoTag = 234,
+        Pause = 235,
+        SearchSetting = 236,
+        SysTag = 237,
+        Unit = 238,
+        删除 = 239,
+        无 = 240,
     }
 
     /// <summary>
@@ -115,7 +133,23 @@ namespace Prilarix.Editor.BaiduSEM
         // 028 Controls/Progress/CustomProgress (the button that opens the finished job's log file)
         打开查询计划文件 = 7,
         // 028 Controls/TaskProgress (the button that opens the task's log; new number)
-        Other = 8
-
+        Other = 8,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        Account = 9,
+        Button = 10,
+        Click = 11,
+        ClickXiaolu = 12,
+        CommonHandle = 13,
+        DataControl = 14,
+        Export = 15,
+        FileExport = 16,
+        IndustryUrl = 17,
+        Menu = 18,
+        OpClick = 19,
+        Recommend = 20,
+        Search = 21,
+        SearchTerms_Operation = 22,
+        Standard = 23,
     }
 }

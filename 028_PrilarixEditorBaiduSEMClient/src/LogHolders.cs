@@ -115,6 +115,18 @@ namespace Prilarix.Editor.BaiduSEM.Client
         internal static ILog log => LogHelper.Log;
     }
 
+    // SetTrackUrl's log.ExceptionLog(ex): the exception written as an error under its message.
+    internal static class LogExceptionExtensions
+    {
+        internal static void ExceptionLog(this ILog log, Exception ex) { log.Error(ex.Message, ex); }
+    }
+
+    // ExportHelpers' and SettingManager's ExConfig.GetLog(): the client's log.
+    internal static class ExConfig
+    {
+        internal static ILog GetLog() => LogHelper.Log;
+    }
+
     internal static class MyLog
     {
         internal static ILog Instance => LogHelper.Log;

@@ -26,6 +26,9 @@ namespace Prilarix.ExControl
 		// 027 BBatchWorkData's names: Add updates the repeated rows and adds the new ones, Merge only adds, Update only updates.
 		Add = AddAndModeify,
 		Merge = NewAdd,
-		Update = Modeify
+		Update = Modeify,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		AddOrUpdate = 6,
 	}
 }

@@ -20,5 +20,9 @@ namespace Prilarix.ExControl
 		ContainColumn = Contain,
 		// 033 CommonDataSource names it; no value shown: numbered after the largest.
 		Replace = 2,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		Consistent = 3,
+		Kotashu = 4,
 	}
 }

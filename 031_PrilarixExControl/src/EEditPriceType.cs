@@ -85,5 +85,16 @@ namespace Prilarix.ExControl
 		Percent = Proportion,
 		// 030 GroupControl's bid edit: a raise of the current bid.
 		Append = ChangePrice,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		Item = 18,
+		PC = 19,
+		价格区间 = 20,
+		在原始值上加减 = ChangePrice,
+		无操作 = NotLimit,
+		直接设置为 = Price,
+		调整价格 = ChangePrice,
+		调整比例 = Proportion,
+		默认价格 = 26,
 	}
 }

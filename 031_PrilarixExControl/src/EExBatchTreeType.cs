@@ -21,5 +21,15 @@ namespace Prilarix.ExControl
 		Not = 4,
 		// 030 GroupControl's batch add of new groups; no value shown, numbered after Not.
 		新建 = 5,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		CP = 6,
+		CPU = 7,
+		CPUO = 8,
+		EmptyGroup = 9,
+		EmptyPlan = 10,
+		Group = SecondLevel,
+		None = 12,
+		plan = Plan,
 	}
 }

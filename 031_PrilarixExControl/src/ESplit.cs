@@ -15,5 +15,9 @@ namespace Prilarix.ExControl
 
 		[AttachBinderData("英文逗号")]
 		EComma,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		Chian = CComma,
+		En = EComma,
 	}
 }

@@ -13,6 +13,12 @@ namespace Prilarix.ExControl
 		Insert = WordInsert,
 		Replace = WordReplace,
 		Delete = WordDelete,
-		Common = WordCommon
+		Common = WordCommon,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		删除 = WordDelete,
+		插入 = WordInsert,
+		普通 = WordCommon,
+		替换 = WordReplace,
 	}
 }

@@ -78,6 +78,14 @@ namespace Prilarix.ExControl
 		// 036 IdeaControl's click-rate column: numbered after Money; the cell factory shows it as its default text cell.
 		Create = 15,
 		// 065 AudFlowPackage's status and type columns: numbered after Create; the cell factory shows it as its default text cell.
-		Bool = 16
+		Bool = 16,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		ComposingTextBlockTemplate = 17,
+		DataGridTemplateColumn = 18,
+		Editor = 19,
+		Multi = 20,
+		Price = 21,
+		SearchWord = 22,
 	}
 }

@@ -72,5 +72,13 @@ namespace Prilarix.ExControl
 		Include = TextFilter,
 		// 036 IdeaControl's search of its numeric (statistics) columns.
 		OnlyValue = DigitFilter,
+		// The Baidu SEM client's (028) screens and reports: text, choice-list and number searches.
+		Char = TextFilter, TextInput = TextFilter, ExFilterText = TextFilter, normal = TextFilter, 文本不范围 = TextFilter, none_combobox = TextFilter,
+		Enumeration = EnumFilter, Option = EnumFilter, EnumCheck = EnumFilter, ExFilterEnum = EnumFilter, multiple = EnumFilter, combobox = EnumFilter, 枚举筛选 = EnumFilter, 枚举数据不范围 = EnumFilter,
+		INT = DigitFilter, InputDecimal = DigitFilter, Value = DigitFilter, NumberFilter = DigitFilter, versus_number = DigitFilter, ExFilterDigit = DigitFilter, 数值筛选 = DigitFilter, 数字范围 = DigitFilter,
+		// 028's columns with no search of these kinds (GroupControl's button and tag columns) and its
+		// region/audience columns' own search (PlanControl): numbered after the largest.
+		None = 4,
+		Custom = 5,
 	}
 }

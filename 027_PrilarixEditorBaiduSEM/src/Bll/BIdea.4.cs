@@ -60,7 +60,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     {
                         // Each creative gets its own update of the single edited column, keyed by
                         // its id.
-                        object valueId = e[Idea.IdeaId];
+                        object valueId = e[Prilarix.Data.V3.Sem.Idea.IdeaId];
                         Command UpdateCommand = IdeaEditor.Update();
                         UpdateCommand.Parameters.Add((SqlColumn)aColumn, aValue, false);
                         UpdateCommand.WhereBuilder = IdeaEditor.IdeaId == valueId;
@@ -521,7 +521,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 Command select = GetJoinCommand(new List<SqlColumn> { IdeaList.GroupId, IdeaList.PlanId, IdeaEditor.IdeaId, IdeaEditor.Tag });
                 select.WhereBuilder = BTag.GetExWhere(acc, IdeaEditor.IdeaId, list);
                 Command _SelectSourceCommand = IdeaList.Select(Sgbjw7J6kJ.ToArray());
-                _SelectSourceCommand.LeftJoin(Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+                _SelectSourceCommand.LeftJoin(Prilarix.Data.V3.Sem.Idea, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.Sem.Idea.IdeaId));
 
                 var commands = new List<Command>();
                 int i = 0;

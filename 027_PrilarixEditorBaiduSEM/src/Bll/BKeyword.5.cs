@@ -162,7 +162,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             KeywordList.PlanId,KeywordList.GroupId, KeywordEditor.KeywordId,KeywordEditor.Tag});
             cmd.WhereBuilder = BTag.GetExWhere(acc, KeywordEditor.KeywordId, list);
             var _SelectSourceCommand = KeywordList.Select(XcYpm5YxPW.ToArray());
-            _SelectSourceCommand.LeftJoin(Keyword, new ColumnPair(KeywordList.KeywordId, Keyword.KeywordId));
+            _SelectSourceCommand.LeftJoin(Prilarix.Data.V3.Sem.Keyword, new ColumnPair(KeywordList.KeywordId, Prilarix.Data.V3.Sem.Keyword.KeywordId));
             var commands = new List<Command>();
             var i = 0;
             cmd.ExecuteDataReader(_Index, item =>
@@ -497,7 +497,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // The source-data query is built once here and reused for each row by
             // RestoreGroupKeywordItem.
             var _SourceCommand = KeywordList.Select(XcYpm5YxPW.ToArray());
-            _SourceCommand.LeftJoin(Keyword, new ColumnPair(KeywordList.KeywordId, Keyword.KeywordId));
+            _SourceCommand.LeftJoin(Prilarix.Data.V3.Sem.Keyword, new ColumnPair(KeywordList.KeywordId, Prilarix.Data.V3.Sem.Keyword.KeywordId));
             var commands = new List<Command>();
             var i = 0;
             cmd.ExecuteDataReader(_Index, item => RestoreGroupKeywordItem(item, aProgress, _Index, _SourceCommand, commands, ref i), 10000, true);

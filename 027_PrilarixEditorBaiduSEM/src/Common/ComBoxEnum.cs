@@ -12,6 +12,10 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// <summary>移动设备优先</summary>
         [AttachBinderData("移动设备优先")]
         Mobile = 2,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        快思考 = 3,
+        精打细算 = 4,
     }
 
     /// <summary>
@@ -75,7 +79,10 @@ namespace Prilarix.Editor.BaiduSEM.Common
         Ordinary = 0,
         /// <summary>定向推广词</summary>
         [AttachBinderData("网址")]
-        Directional = 6
+        Directional = 6,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        BaiduWeb = Ordinary,
     }
 
     /// <summary>
@@ -109,7 +116,16 @@ namespace Prilarix.Editor.BaiduSEM.Common
         [AttachBinderData("启用")]
         No = enable,
         [AttachBinderData("启用")]
-        Start = enable
+        Start = enable,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        Active = enable,
+        PausePC = 3,
+        PausePCAndPhone = 4,
+        Paused = pause,
+        Run = enable,
+        Running = enable,
+        RunningEffective = enable,
     }
 
 }

@@ -32,6 +32,9 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// </summary>
         [AttachBinderData("轮替")]
         Alternate = 2,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        Random = Alternate,
     }
 
     /// <summary>
@@ -157,5 +160,10 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// </summary>
         [AttachBinderData("系统参数")]
         System = 5,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        无 = 6,
+        系统转换码 = 7,
+        自定义 = 8,
     }
 }

@@ -93,6 +93,34 @@ namespace Prilarix.Editor.BaiduSEM.Model
         keyword = Keyword,
         symbiosis_addint = 14,
         word_sitelink = 15,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        AdGroup = Group,
+        Campaign = Plan,
+        Custom = 16,
+        DEL = 17,
+        EAdGroup = Group,
+        EIdea = Idea,
+        EKeyword = Keyword,
+        EPlan = Plan,
+        ImageAlbum = 18,
+        ImageBanner = 19,
+        JustPlan = 20,
+        LiveBannerIdeaFill = 21,
+        OcpcEditor = Ocpc,
+        PackagePlanEditor = 22,
+        Phrase = 23,
+        PlanMTI = 24,
+        PlanWithIdeaAndKeyword = 25,
+        Team = 26,
+        Title = 27,
+        Transfer = 28,
+        WhitelistSiteEiitor = 29,
+        Word = Keyword,
+        chuc_super_link = 30,
+        ocpc = Ocpc,
+        plan = Plan,
+        组 = Group,
     }
 
     /// <summary>
@@ -135,7 +163,16 @@ namespace Prilarix.Editor.BaiduSEM.Model
         /// <summary>替换</summary>
         Replace = 1,
         /// <summary>删除</summary>
-        Delete = 2
+        Delete = 2,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        incremental = Add,
+        none = 4,
+        减量 = Delete,
+        增吊 = 6,
+        增量 = Add,
+        替换 = Replace,
+        替换并扩展 = 9,
     }
 
     /// <summary>

@@ -10,6 +10,11 @@ using Prilarix.Editor.BaiduSEM.Client.Common.ClientShell.Actions;
 using Prilarix.Editor.BaiduSEM.Client.Manager;
 using QuaveNor.Ellanix.V4;
 using static QuaveNor.Ellanix.V4.Account;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
+using ReqAccIsBusy = Prilarix.IPC.ReqAccIsBusy;
+using ResAccIsBusy = Prilarix.IPC.ResAccIsBusy;
+using ReqAddAcc = Prilarix.IPC.ReqAddAcc;
+using ReqDeleteAcc = Prilarix.IPC.ReqDeleteAcc;
 
 namespace AccountHandlers;
 

@@ -43,6 +43,40 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
             return accountDataSources;
         }
 
+        // The account list under the names the import screens call it by: ImportSelect (GetAccounts)
+        // and ImportPlan (CvdOpcK00r, a hidden name).
+        internal static List<JwComboBoxItem> GetAccounts() => GetAccountDataSource();
+        internal static List<JwComboBoxItem> CvdOpcK00r() => GetAccountDataSource();
+
+        /// <summary>
+        /// The platforms a plan or backup (JBK) import offers, as ImportSelect lists them for those
+        /// sources (百度;搜狗), keyed by the platform number.
+        /// </summary>
+        internal static List<JwComboBoxItem> Action_GetComboBoxItems()
+        {
+            return new List<JwComboBoxItem>
+            {
+                new JwComboBoxItem { Content = Prilarix.Common.EPlatform.Baidu.GetAttachBinderData(), Key = ((int)Prilarix.Common.EPlatform.Baidu).ToString() },
+                new JwComboBoxItem { Content = Prilarix.Common.EPlatform.Sogou.GetAttachBinderData(), Key = ((int)Prilarix.Common.EPlatform.Sogou).ToString() },
+            };
+        }
+
+        /// <summary>
+        /// The columns of ImportCsv's downloadable template for one material type: the Baidu CSV
+        /// import columns of that type, each under its header text (AsName).
+        /// </summary>
+        internal static List<SqlColumn> GetLocalMaterialTemplate(ELocalMateriayType aType)
+        {
+            return Prilarix.Editor.BaiduSEM.ImportExport.Import.ImportColumnSource.BaiduColumn
+                .Where(item => item.Value.DataType == aType)
+                .Select(item => new SqlColumn(SqlFunction.NONE, item.Value.Column.Column).As(item.Key))
+                .ToList();
+        }
+
+        /// <summary> ImportCsv's template download runs in the client's progress popup. </summary>
+        internal static void Progress(string title, string tip, Action<Prilarix.Editor.BaiduSEM.Client.Controls.Progress.CustomProgress> action) =>
+            Prilarix.Editor.BaiduSEM.Client.Controls.Progress.ProgressHelper.ShowProgress(title, tip, action);
+
         /// <summary>
         /// 解析类型（按计划、按单元）
         /// </summary>

@@ -1,5 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
+using EnumExtensions = Prilarix.Common.Extensions.EnumExtensions;
 using Prilarix.Control;
 using Prilarix.Data.V3.SEM;
 using QuaveNor;

@@ -40,7 +40,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                var obj = this[Account.AccountName];
+                var obj = this[Prilarix.Data.V3.Sem.Account.AccountName];
                 return obj == null ? PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220) : obj.ToString();
             }
         }
@@ -59,7 +59,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // The cast to int? assumes the stored value is boxed as an int or is null. A value
                 // boxed as any other numeric type makes the unboxing cast throw before MyConvert
                 // is reached.
-                var obj = (int?)this[Account.Status];
+                var obj = (int?)this[Prilarix.Data.V3.Sem.Account.Status];
                 if (obj == null)
                 {
                     return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
@@ -103,7 +103,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // Like status, this assumes the budget is boxed as a double. A boxed float or
                 // decimal makes the cast throw.
-                var obj = (double?)this[Account.Budget];
+                var obj = (double?)this[Prilarix.Data.V3.Sem.Account.Budget];
                 if (obj == null)
                 {
                     return PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(6220);
@@ -122,13 +122,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// The following region fields are passed straight to DisplayHelper, which decides how a
         /// null value is shown.
         /// </summary>
-        public string balance => DisplayHelper.Double((double?)this[Account.Balance]);
-        public string regiontarget => (string)this[Account.RegionTarget];
+        public string balance => DisplayHelper.Double((double?)this[Prilarix.Data.V3.Sem.Account.Balance]);
+        public string regiontarget => (string)this[Prilarix.Data.V3.Sem.Account.RegionTarget];
         /// <summary>
         /// Unlike the nullable casts elsewhere, this unboxes directly to int, so a row with no
         /// region type stored throws on read.
         /// </summary>
-        public int regiontype => (int)this[Account.RegionType];
+        public int regiontype => (int)this[Prilarix.Data.V3.Sem.Account.RegionType];
         #endregion
 
         #region 统计数据

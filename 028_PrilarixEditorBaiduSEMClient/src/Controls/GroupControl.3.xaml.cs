@@ -233,7 +233,7 @@ foreach (var keys in arrKeys)
 {
 // The plan id is read but not used here. A key whose plan value is not a boxed long throws on this
 // cast, and the whole result becomes null.
-var planId = (long)keys.GetValue(GroupList.PlanId);
+var planId = (long)keys.GetValue(Prilarix.Data.V3.Sem.GroupList.PlanId);
 var plat = MyConvert.ToInt(keys.DBIndex.Plat);
 var accountId = keys.DBIndex.ID;
 var id = MyConvert.ToLong(keys.Key[1]);
@@ -335,7 +335,7 @@ return dic;
 
 foreach (var keys in arrKeys)
 {
-var planId = (long)keys.GetValue(GroupList.PlanId);
+var planId = (long)keys.GetValue(Prilarix.Data.V3.Sem.GroupList.PlanId);
 var plat = MyConvert.ToInt(keys.DBIndex.Plat);
 var accountId = keys.DBIndex.ID;
 _ = MyConvert.ToLong(keys.Key[1]);

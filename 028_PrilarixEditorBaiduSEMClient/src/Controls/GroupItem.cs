@@ -61,7 +61,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
       {
           get
           {
-              return MyConvert.ToLong(this[Plan.PlanId]);
+              return MyConvert.ToLong(this[Prilarix.Data.V3.Sem.Plan.PlanId]);
           }
       }
 
@@ -74,7 +74,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
           {
               // A null account name shows the StringTable.Get(6220) text, so the cell is never
               // blank. A non-null value is shown as its ToString().
-              object obj = this[Account.AccountName];
+              object obj = this[Prilarix.Data.V3.Sem.Account.AccountName];
               if (obj == null)
                   return StringTable.Get(6220);
               else
@@ -220,7 +220,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
           {
               // The negative words are stored as a JSON string array. A null field gives a new
               // empty list, so callers can enumerate the result without a null check on that path.
-              string obj = (string)this[Group.NegativeWords];
+              string obj = (string)this[Prilarix.Data.V3.Sem.Group.NegativeWords];
 
               if (obj != null)
                   return MyJson.Deserialize<List<string>>(obj.ToString());
@@ -235,7 +235,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
           get
           {
               // Same handling as orgnegativewords, but for the exact-match negative words field.
-              string obj = (string)this[Group.ExactNegativeWords];
+              string obj = (string)this[Prilarix.Data.V3.Sem.Group.ExactNegativeWords];
 
               if (obj != null)
                   return MyJson.Deserialize<List<string>>(obj.ToString());

@@ -103,7 +103,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // A missing name shows "--" so the cell is never blank. planname and groupname
                 // follow the same rule.
-                var oname = this[Account.AccountName];
+                var oname = this[Prilarix.Data.V3.Sem.Account.AccountName];
                 return oname == null ? "--" : oname.ToString();
             }
         }

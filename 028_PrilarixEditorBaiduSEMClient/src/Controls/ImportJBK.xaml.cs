@@ -17,6 +17,7 @@ using System.IO;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 using System.Windows;
+using JwResultType = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

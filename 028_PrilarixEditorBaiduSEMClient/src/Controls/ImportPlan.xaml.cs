@@ -16,6 +16,8 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.ImportExport.Import;
 using Prilarix.Editor.BaiduSEM.Model.Import;
 using static QuaveNor.Ellanix.V4.Account;
+using ReqGetAccList = Prilarix.IPC.ReqGetAccList;
+using ResGetAccList = Prilarix.IPC.ResGetAccList;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -684,7 +686,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                     // Only IDs not yet cached are queried, and only the ID and name columns are
                     // read.
-                    DataReader dataReader = Bll.BPlan.Select(_accountId, missingIds, _platform, PlanColumns.ToArray());
+                    DataReader dataReader = Prilarix.Editor.BaiduSEM.Bll.BPlan.Select(_accountId, missingIds, _platform, PlanColumns.ToArray());
                     if (dataReader == null)
                     {
                         return;

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using EResultState = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -21,7 +22,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         List<JwComboBoxItem> DataAll = new List<JwComboBoxItem>();
         public List<long> _Aids = new List<long>();
 
-        Result<ImportSelectResult> _Result { set; get; } = new Prilarix.Common.Result<ImportSelectResult>();
+        Result<ImportSelectResult> _Result { set; get; } = new Result<ImportSelectResult>();
         public Result<ImportSelectResult> Result
         {
             get

@@ -278,8 +278,8 @@ command2.ExecuteDataReader(dbIndex);
             foreach (var item in AppConfig.AccountList)
             {
                 var model = new ExTreeMaterialItem(null);
-                model.AccId = Common.MyConvert.ToLong(item.Aid);
-                model.MaterialId = Common.MyConvert.ToLong(item.Aid);
+                model.AccId = Prilarix.Common.MyConvert.ToLong(item.Aid);
+                model.MaterialId = Prilarix.Common.MyConvert.ToLong(item.Aid);
                 model.Platform = (int)item.Plat;
                 // The display name includes the account id, for example "Shop(123)", so search can
                 // also find an account by its id.

@@ -5,6 +5,7 @@ using Prilarix.Editor.BaiduSEM.Helper;
 using Prilarix.Editor.BaiduSEM.Model;
 using static Prilarix.Editor.BaiduSEM.Model.Result;
 using Prilarix.Common.Extensions;
+using EnumExtensions = Prilarix.Common.Extensions.EnumExtensions;
 using Prilarix.Common;
 using System;
 using System.Collections.Generic;

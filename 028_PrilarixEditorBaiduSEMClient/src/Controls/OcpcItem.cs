@@ -47,7 +47,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             get
             {
-                DataReaderValue txtval = this[Account.AccountName];
+                DataReaderValue txtval = this[Prilarix.Data.V3.Sem.Account.AccountName];
                 if (txtval != null)
                     return txtval.ToString();
                 return "";

@@ -51,7 +51,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The cast to string accepts null. A null name falls through to the placeholder
                 // that every getter here uses for a missing value.
-                var name = (string) this[Account.AccountName];
+                var name = (string) this[Prilarix.Data.V3.Sem.Account.AccountName];
                 if (name != null) return name.ToString();
                 return EncryptedStrings.Get(6220);
             }
@@ -124,7 +124,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // Same null-to-placeholder rule as accountname.
-                var name = (string) this[PlanList.PlanName];
+                var name = (string) this[Prilarix.Data.V3.Sem.PlanList.PlanName];
                 if (name == null) return EncryptedStrings.Get(6220);
                 return name.ToString();
             }

@@ -32,7 +32,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// The cast to string runs before the null check, so a non-string value in this field
         /// throws instead of being converted. A missing name shows as an empty string.
         /// </summary>
-        public string accountname { get { return (string)this[Account.AccountName] == null ? "" : this[Account.AccountName].ToString(); } }
+        public string accountname { get { return (string)this[Prilarix.Data.V3.Sem.Account.AccountName] == null ? "" : this[Prilarix.Data.V3.Sem.Account.AccountName].ToString(); } }
 
         /// <summary>
         /// Key[0] is cast to string and parsed as an int. A value of 1 maps to the desktop label

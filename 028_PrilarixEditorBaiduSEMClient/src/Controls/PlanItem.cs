@@ -50,7 +50,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 StringBuilder sb = new StringBuilder();
                 // The local status field holds a JSON list of error entries. Each entry's error
                 // code becomes one line of message text.
-                var list = MyJson.Deserialize<List<Common.LocalStatusModel>>((string)this[Prilarix.Data.V3.Sem.PlanEditor.LocalStatus]);
+                var list = MyJson.Deserialize<List<Prilarix.Editor.BaiduSEM.Common.LocalStatusModel>>((string)this[Prilarix.Data.V3.Sem.PlanEditor.LocalStatus]);
                 if (list != null && list.Count > 0)
                 {
                     foreach (var item in list)
@@ -95,7 +95,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 // A missing account name shows as an empty cell.
-                var accountname = this[Account.AccountName];
+                var accountname = this[Prilarix.Data.V3.Sem.Account.AccountName];
                 if (accountname != null)
                 {
                     return accountname.ToString();
@@ -388,7 +388,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // This reads the Plan table, not the PlanEditor fields, so it gives the words as
                 // last synced rather than as edited.
-                var y = (string)this[Plan.NegativeWords];
+                var y = (string)this[Prilarix.Data.V3.Sem.Plan.NegativeWords];
                 if (y != null)
                 {
                     var x = MyJson.Deserialize<List<string>>(y.ToString());
@@ -409,7 +409,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // Exact negative words are read from the Plan table in the same way as
                 // orgnegativewords, with an empty list when the field is missing.
-                var y = (string)this[Plan.ExactNegativeWords];
+                var y = (string)this[Prilarix.Data.V3.Sem.Plan.ExactNegativeWords];
                 if (y != null)
                 {
                     var x = MyJson.Deserialize<List<string>>(y.ToString());

@@ -26,7 +26,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         Cancel,
         // 028 Controls/UploadMaterialToAcc (a finished upload: the same state as Success)
-        Succeed = Success
+        Succeed = Success,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        OK = Success,
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Common.Extensions;
+using EnumExtensions = Prilarix.Common.Extensions.EnumExtensions;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Controls;

@@ -227,7 +227,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                 // The local record is saved only after the platform reports Success. The step
                 // succeeds only when both the remote edit and the local save succeed.
-                if (Account.Edit(this._AccountId.GetAuth(), value).Status == EStatus.Success &&
+                if (Prilarix.Data.V3.Sem.Account.Edit(this._AccountId.GetAuth(), value).Status == EStatus.Success &&
                     UploadSaveManager.SaveAccount(_DBIndex))
                 {
                     _Progress.InvokeProgressEvent(new ProgressNotice { Text = BaiduSemNamespace.UploadManager_UploadAccount_账户_已修改 });
@@ -368,7 +368,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         return;
                     }
-                    var result1 = Plan.Delete(auth,new QuaveNor.SEM.Model.PlanDelete() { PlanIds = item.ToArray() });
+                    var result1 = Prilarix.Data.V3.Sem.Plan.Delete(auth,new QuaveNor.SEM.Model.PlanDelete() { PlanIds = item.ToArray() });
                     // Looks up text for each id in the batch. The failure log below uses it to
                     // show a readable entry.
                     var Lisss = QueryValue(item);
@@ -461,7 +461,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         _Progress.SetText(string.Format(BaiduSemNamespace.UploadManager_UploadDelete__0___1___错误__2__, value_, Error));
                         return;
                     }
-                    var result1 = Plan.Add(this._AccountId.GetAuth(), EditContent);
+                    var result1 = Prilarix.Data.V3.Sem.Plan.Add(this._AccountId.GetAuth(), EditContent);
                     var item2 = result1.Datas;
                     if (result1.Fails != null)
                     {
@@ -550,7 +550,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         _Progress.SetText(string.Format(BaiduSemNamespace.UploadManager_UploadDelete__0___1___错误__2__, value_, Error));
                         return;
                     }
-                    var result1 = Plan.Edit(this._AccountId.GetAuth(), EditContent);
+                    var result1 = Prilarix.Data.V3.Sem.Plan.Edit(this._AccountId.GetAuth(), EditContent);
 
                     if (result1.Fails != null)
                     {

@@ -3,6 +3,9 @@ using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
 using Prilarix.Editor.BaiduSEM.Client.Common.ClientShell.Actions;
+using IpcReqHead = Prilarix.IPC.IpcReqHead;
+using ReqPayComplete = Prilarix.IPC.ReqPayComplete;
+using ReqUpdateSession = Prilarix.IPC.ReqUpdateSession;
 
 namespace SessionHandlers;
 

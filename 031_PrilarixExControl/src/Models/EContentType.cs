@@ -133,6 +133,11 @@ namespace Prilarix.ExControl.Models
 		Special = 22,
 		Xprimary = 23,
 		日期选择器 = 24,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		PauseRadioButton = 25,
+		PlanName = 26,
+		RadioButton = 27,
 	}
 
 }

@@ -117,6 +117,12 @@ namespace Prilarix.ExControl.Models
             taskItems.Add(new TaskQueueItem() { TaskState = new TaskQueueState(aTaskParam), TaskExecuteFun = null, Asyn = aAsyn });
         }
 
+        // 028 ImportPlan queues a state it made itself (new TaskQueueState(null): clear the grid).
+        public void AddTask(TaskQueueState aTaskState, bool aAsyn = false)
+        {
+            taskItems.Add(new TaskQueueItem() { TaskState = aTaskState, TaskExecuteFun = null, Asyn = aAsyn });
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTask(bool aAsyn = false)
         {

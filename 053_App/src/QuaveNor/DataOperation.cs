@@ -110,6 +110,9 @@ namespace QuaveNor
         // 065 LiveRoomReportControl reads each account's auth to reset its report index with DataOperation.ReadAndWrite: no member of that meaning, numbered after Export.
         ReadAndWrite = 24,
         // 036 ModuleCopy re-lists a copied group into local data with DataOperation.数据库: a write (same meaning).
-        数据库 = Write
+        数据库 = Write,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        WriteDatabase = 25,
     }
 }

@@ -30,6 +30,12 @@ namespace QuaveNor
         ALL = All,
         // 030 PlanControl and PlanEdit name the computer and all devices so.
         Pc = PC,
-        全部 = All
+        全部 = All,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        NULL = All,
+        None = All,
+        web = PC,
+        桌面 = PC,
     }
 }

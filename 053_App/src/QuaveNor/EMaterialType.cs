@@ -249,5 +249,18 @@ namespace QuaveNor
         PlanGroup = Group,
         // 039 GroupControl asks the limit of its QianChuan ad groups (DPA广告组): the group.
         DPA广告组 = Group,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        Area = 31,
+        COUNTRY = 32,
+        GROUP = Group,
+        KEYWORD = Keyword,
+        LandingPage = 33,
+        PLAN = Plan,
+        Task = 34,
+        TypeAccount = Account,
+        TypeGroup = Group,
+        TypePlan = Plan,
+        keyword = Keyword,
     }
 }

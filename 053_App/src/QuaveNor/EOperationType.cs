@@ -64,6 +64,9 @@ namespace QuaveNor
         [AttachBinderData("添加")]
         新增 = Add,
         [AttachBinderData("更新")]
-        edit = Update
+        edit = Update,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        Put = 8,
     }
 }

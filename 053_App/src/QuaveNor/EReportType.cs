@@ -675,5 +675,15 @@ namespace QuaveNor
         Account_StatByArea = AccountProvRegion, Group_StatByArea = GroupProvRegion, Plan_StatByArea = PlanProvRegion,
         // 065 LiveRoomReportControl's two live-room reports (the same reports).
         LiveRoom_AnalysisTime = LiveRoomAnalysis, LiveRoom_FlowCategory = LiveRoomFlowCategory,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        HourReport = 300001006,
+        HourReportPlan = 300001007,
+        Region_Plan = 300001008,
+        Region_Unit = 300001009,
+        SearchTerm = 300001010,
+        group = Group,
+        idea = Idea,
+        keyword = Keyword,
     }
 }

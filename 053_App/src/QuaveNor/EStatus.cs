@@ -106,6 +106,10 @@ namespace QuaveNor
         // 032 BMaterialReport's spelling of Success.
         Sucess = Success,
         // 030 PlanEdit's state of a deleted plan: no member of that meaning and no value shown, so the number after ErrorToUser.
-        删除 = 13
+        删除 = 13,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        ExceptionError = 14,
+        PartSucc = 15,
     }
 }

@@ -61,7 +61,9 @@ namespace QuaveNor
         // 039 HistoryTaskWorker.ResetTask: a material creation task (not re-queued).
         CreateMaterial = 9,
         // 039 MainControl.HistoryTask_RefreshTree: a report fetched from the web, which changes no tree data.
-        WebReport = Report
-
+        WebReport = Report,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        MaterialDownload = 10,
     }
 }

@@ -233,5 +233,14 @@ namespace Prilarix.Common
     BaiduUnion = 1006,
     // 039 PlanIdea names it for the video it takes from the material picker (MyUriEx); no value shown and no member of its meaning: numbered after BaiduUnion.
     京东 = 1007,
+    // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+    // numbered after the largest (a choice).
+    BaiduSearch = Baidu,
+    BaiduSem = Baidu,
+    Q360 = Qh360,
+    pcBaidu = Baidu,
+    推广助手4 = 1008,
+    百度SEM = Baidu,
+    百度营销 = Baidu,
   }
 }

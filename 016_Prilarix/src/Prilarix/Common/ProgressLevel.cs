@@ -19,5 +19,9 @@ namespace Prilarix.Common
 
     // 008 MyDownload raises the account report nodes shown in the task list to this level: the top one.
     UI = Top,
+    // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+    // numbered after the largest (a choice).
+    First = 5,
+    Warn = 6,
   }
 }

@@ -122,5 +122,10 @@ namespace Prilarix.Common
     RUNING = Progress,
     // 036 Plan/Idea/AdvProgramIdea grids: a batch run that has finished.
     完成 = Success,
+    // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+    // numbered after the largest (a choice).
+    Failure = Failed,
+    UIRefresh = 10,
+    UserCancel = Cancel,
   }
 }

@@ -105,6 +105,11 @@ namespace Prilarix.Control {
 		Normal = First,
 		// 039 BatchDynamicWords binds its word list with this name; no value shown: numbered after First.
 		ArrayValue = 6,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		ByAction = 7,
+		Clear = 8,
+		移除全部选中项 = 9,
 	}
 
 	/// <summary>
@@ -189,6 +194,29 @@ namespace Prilarix.Control {
 		Money = Digit,
 		Distinct = NoRepeat,
 		NoWindow = None,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		Clear = 19,
+		ComboBoxSelect = 20,
+		DateRange = 21,
+		DateSelect = 22,
+		DateYMD = 23,
+		DigitalRang = 24,
+		InputDecimal = 25,
+		InputNumber = 26,
+		MultiEnum = 27,
+		Number_Between = 28,
+		ProductStatus = 29,
+		Selection = 30,
+		Space = 31,
+		String_Include = 32,
+		TextBoxFixed = 33,
+		TextPopup = 34,
+		number = Number,
+		text = Text,
+		多枚举类型 = 35,
+		文本框 = 36,
+		日期下拉框 = 37,
 	}
 
 	public enum JwDrawerShowMode {
@@ -242,6 +270,10 @@ namespace Prilarix.Control {
 		OKAndCancel = OKCancel,
 		// 036 GroupControl's delete-template question (OK, Cancel).
 		确定_取消 = OKCancel,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		OkCancel = OKCancel,
+		YesAndNo = 5,
 	}
 
 	/// <summary>
@@ -331,6 +363,10 @@ namespace Prilarix.Control {
 		Double = 17,
 		// 013 PlanControl's account picker: the common style under its other name (RULINGS 4: alias).
 		普通 = Common,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		M = 18,
+		Normal = 19,
 	}
 
 	public enum JwTabControlSizeTag {
@@ -410,6 +446,9 @@ namespace Prilarix.Control {
 		Bool,
 		// The name the ExControl search items (031) give the text type.
 		Text = String,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		Int = 5,
 	}
 
 	#endregion

@@ -4,6 +4,8 @@ using Prilarix.Control.Shell;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Common;
 using Prilarix.Editor.BaiduSEM;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
+using ReqGotoApp = Prilarix.IPC.ReqGotoApp;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common.ClientShell
 {

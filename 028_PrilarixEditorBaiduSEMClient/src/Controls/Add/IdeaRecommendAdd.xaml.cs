@@ -294,7 +294,7 @@ public partial class IdeaRecommendAdd : UserControlPopup, IResultFilter<MIdea>
             {
                 // The labels join into a path: "name/id/" followed by "plan/" and then the group
                 // name.
-                Label_Acount.Content = model[Account.AccountName].ToString() + "/" + model[Account.AccountId].ToString() + "/";
+                Label_Acount.Content = model[Prilarix.Data.V3.Sem.Account.AccountName].ToString() + "/" + model[Prilarix.Data.V3.Sem.Account.AccountId].ToString() + "/";
                 Label_Plan.Content = (string)model[Data.V3.Sem.PlanEditor.PlanName] + "/";
                 Label_Group.Content = model[Data.V3.Sem.GroupEditor.GroupName].ToString();
                 TextBox_Title.Text = (string)model[IdeaEditor.Title];

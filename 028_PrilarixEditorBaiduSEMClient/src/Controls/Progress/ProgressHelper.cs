@@ -11,6 +11,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
     public partial class CustomProgress
     {
         internal void Complete() => this.ReportExecFinished();
+        // The end of a job under the names ExportHelpers (OnCompletedEvent), ImportCsv (FinishAndClose)
+        // and KeywordControl (Cancel, once every edit is done) call: ReportExecFinished.
+        internal void OnCompletedEvent(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
+        internal void FinishAndClose(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
+        internal void Cancel() => this.ReportExecFinished();
     }
 
     internal static class ProgressHelper
@@ -33,5 +38,18 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
         internal static void ShowProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        // ModuleWordEdit passes a closing tip as well (empty there).
+        internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, string sucessTip) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+    }
+}
+
+namespace Prilarix.Editor.BaiduSEM.Client.Controls
+{
+    // ExportHelpers' busy dialog (MBusy.Show): the export runs in the client's progress popup as well.
+    internal static class MBusy
+    {
+        internal static void Show(string title, string tip, Action<Progress.CustomProgress> action) =>
+            Progress.ProgressHelper.ShowProgress(title, tip, action);
     }
 }

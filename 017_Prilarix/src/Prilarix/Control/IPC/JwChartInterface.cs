@@ -23,6 +23,9 @@ namespace Prilarix.Control.IPC {
 		Failure = 1,
 		// 036 ClientInit: a failed start-parameter request.
 		Fail = Failure,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		OK = Success,
 	}
 
 	public enum EPipeProtocol {

@@ -31,5 +31,8 @@ namespace Prilarix.Control.Shell {
 		ErrOfWork = 6,
 		// 030 AppInitializer.OnDisconnected: the shell connection is lost (IPC disconnected).
 		ProcessMonitorNotify = IpcDisconnected,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		ByUnknown = 7,
 	}
 }

@@ -212,6 +212,9 @@ namespace Prilarix.Data.V3
         public static Parameter operator *(Column column, Value[] values) => column.Like(values);
         public static Parameter operator ^(Column column, Value[] values) => column.NotLike(values);
         public static Parameter operator ^(Column column, Value value) => column.NotLike(value);
+        // column * "%text%": the column is LIKE the pattern (the import screens' plan-name search;
+        // a number on the right still multiplies).
+        public static Parameter operator *(Column column, string pattern) => column.Like(pattern);
         public Parameter IsNull() => new Parameter(this, Operator.IsNull, new[] { V3.Value.Null });
         public Parameter IsNotNull() => new Parameter(this, Operator.IsNotNull, new[] { V3.Value.Null });
         public Parameter Between(Value start, Value end) => this == new Between(start, end);

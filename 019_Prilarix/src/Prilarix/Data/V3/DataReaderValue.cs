@@ -115,6 +115,13 @@ namespace Prilarix.Data.V3
         /// </summary>
         public long ToLong(long defaultValue = 0) { return MyConvert.ToLong(Value, defaultValue); }
         public long toLong() { return MyConvert.ToLong(Value, 0L); }
+        /// <summary>
+        /// row[column] == null as the Baidu SEM screens and Bll test a cell: true when the wrapper is
+        /// empty (or holds DBNull). Only null and DBNull convert to the right-hand side, so no other
+        /// comparison changes.
+        /// </summary>
+        public static bool operator ==(DataReaderValue value, DBNull empty) { return value.Value == null || value.Value is DBNull; }
+        public static bool operator !=(DataReaderValue value, DBNull empty) { return !(value == empty); }
 
     }
 }

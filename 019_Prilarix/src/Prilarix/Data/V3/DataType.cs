@@ -102,5 +102,10 @@ namespace Prilarix.Data.V3
         // 030 PlanControl's grid columns: a percent column and a list (choice) column; no value shown, numbered after Enum.
         Percent = 23,
         List = 24,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        Currency = 25,
+        RK = 26,
+        float2 = 27,
     }
 }

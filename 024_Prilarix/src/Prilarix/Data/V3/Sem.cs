@@ -43,6 +43,7 @@ namespace Prilarix.Data.V3
         public static Tables.AccountEditor AccountEditor { get; } = AddTable(new Tables.AccountEditor());
         public static Tables.AccountExtend AccountExtend { get; } = AddTable(new Tables.AccountExtend());
         public static Tables.AccountReport AccountReport { get; } = AddTable(new Tables.AccountReport());
+        public static Tables.AccountReportAllConvertStatis AccountReportAllConvertStatis { get; } = AddTable(new Tables.AccountReportAllConvertStatis());
         public static Tables.AccountReportCityRegion AccountReportCityRegion { get; } = AddTable(new Tables.AccountReportCityRegion());
         public static Tables.AccountReportCityRegionStatis AccountReportCityRegionStatis { get; } = AddTable(new Tables.AccountReportCityRegionStatis());
         public static Tables.AccountReportConvert AccountReportConvert { get; } = AddTable(new Tables.AccountReportConvert());
@@ -259,6 +260,10 @@ namespace Prilarix.Data.V3
                 public Column AccountId { get; } public Column City { get; } public Column PlatId { get; } public Column Prov { get; }
                 public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
+            public class AccountReportAllConvertStatis : SEM.TableReportAllConvertStatis
+            {
+                public Column AccountId { get; }
+            }
             public class AccountReportCityRegionStatis : Table
             {
                 public Column Prov { get; }
@@ -290,9 +295,9 @@ namespace Prilarix.Data.V3
                 public Column TConv3 { get; } public Column TConv3Cost { get; } public Column WSR { get; } public Column Week { get; }
                 public Column Year { get; }
             }
-            public class AccountReportConvertCityRegionStatis : Table
+            public class AccountReportConvertCityRegionStatis : SEM.TableReportAllConvertStatis
             {
-                public Column AccountId { get; } public Column Device { get; }
+                public Column AccountId { get; }
             }
             public class AccountReportConvertHour : Table
             {
@@ -315,30 +320,13 @@ namespace Prilarix.Data.V3
                 public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
                 public Column TConv3Cost { get; } public Column WSR { get; } public Column Week { get; } public Column Year { get; }
             }
-            public class AccountReportConvertHourStatis : Table
+            public class AccountReportConvertHourStatis : SEM.TableReportAllConvertStatis
             {
-                public Column AccountId { get; } public Column Device { get; }
+                public Column AccountId { get; }
             }
-            public class AccountReportConvertProvRegion : Table
+            public class AccountReportConvertProvRegion : SEM.TableReportConvert
             {
-                public Column AccountId { get; } public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; }
-                public Column Cart { get; } public Column CartCost { get; } public Column ClickBtnWx { get; } public Column ClickBtnWxCost { get; }
-                public Column ClickWx { get; } public Column ClickWxCost { get; } public Column Conv { get; } public Column ConvCost { get; }
-                public Column CopyWx { get; } public Column CopyWxCost { get; } public Column Day { get; } public Column DeepConv { get; }
-                public Column DeepConvCost { get; } public Column Device { get; } public Column Dialogue { get; } public Column DialogueCost { get; }
-                public Column DialogueZx { get; } public Column DialogueZxCost { get; } public Column Download { get; } public Column DownloadCost { get; }
-                public Column Fleave { get; } public Column FleaveCost { get; } public Column Guest { get; } public Column GuestCost { get; }
-                public Column ITR { get; } public Column InvalidConv { get; } public Column KfConv1 { get; } public Column KfConv1Cost { get; }
-                public Column KfConv2 { get; } public Column KfConv2Cost { get; } public Column KfConv3 { get; } public Column KfConv3Cost { get; }
-                public Column KfConv4 { get; } public Column KfConv4Cost { get; } public Column KfConv5 { get; } public Column KfConv5Cost { get; }
-                public Column KfConv6 { get; } public Column KfConv6Cost { get; } public Column Login { get; } public Column LoginCost { get; }
-                public Column Month { get; } public Column OpenWx { get; } public Column OpenWxCost { get; } public Column Order { get; }
-                public Column OrderCost { get; } public Column Payment { get; } public Column PaymentCost { get; } public Column Phone { get; }
-                public Column PhoneCost { get; } public Column PlatId { get; } public Column Prov { get; } public Column Register { get; }
-                public Column RegisterCost { get; } public Column ScanWx { get; } public Column ScanWxCost { get; } public Column Signup { get; }
-                public Column SignupCost { get; } public Column Submit { get; } public Column SubmitCost { get; } public Column TConv1 { get; }
-                public Column TConv1Cost { get; } public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; }
-                public Column TConv3Cost { get; } public Column WSR { get; } public Column Week { get; } public Column Year { get; }
+                public Column AccountId { get; } public Column PlatId { get; } public Column Prov { get; }
             }
             public class AccountReportConvertProvRegionStatis : Table
             {
@@ -1969,6 +1957,8 @@ namespace Prilarix.Data.V3
             }
             public class Tag : Table
             {
+                /// <summary> The table itself, as UploadCheckManager reaches its columns through it (Tag._.DataTypes). </summary>
+                public Tag _ => this;
                 public Column AccountId { get; } public Column BEditor { get; } public Column CreativeTag { get; } public Column DataTypes { get; }
                 public Column ETagData { get; } public Column ETagType { get; } public Column EnumEditor { get; } public Column GroupID { get; }
                 public Column GroupId { get; } public Column ID { get; } public Column Id { get; } public Column KeywordTag { get; }
