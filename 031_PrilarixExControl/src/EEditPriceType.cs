@@ -90,5 +90,16 @@ namespace Prilarix.ExControl
 		// 013 PlanCreatecontrol's budget edit for a native-feed plan: a cap on the price per thousand
 		// shows (numbered after the last member).
 		MaxCPM = 18,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		Item = 27,
+		PC = 19,
+		价格区间 = 20,
+		在原始值上加减 = ChangePrice,
+		无操作 = NotLimit,
+		直接设置为 = Price,
+		调整价格 = ChangePrice,
+		调整比例 = Proportion,
+		默认价格 = 26,
 	}
 }

@@ -29,5 +29,14 @@ namespace Prilarix.ExControl
 		Group = SecondLevel,
 		[Prilarix.Common.AttachBinderData("创意")]
 		Idea = 8,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		CP = 13,
+		CPU = 14,
+		CPUO = 15,
+		EmptyGroup = 9,
+		EmptyPlan = 10,
+		None = 12,
+		plan = Plan,
 	}
 }

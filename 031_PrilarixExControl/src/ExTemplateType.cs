@@ -81,6 +81,14 @@ namespace Prilarix.ExControl
 		// 065 AudFlowPackage's status and type columns: numbered after Create; the cell factory shows it as its default text cell.
 		Bool = 16,
 		// 065 GroupControl's pause column: a template no file shows (RULINGS 4).
-		ListMulOper = 17
+		ListMulOper = 17,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		ComposingTextBlockTemplate = 23,
+		DataGridTemplateColumn = 18,
+		Editor = 19,
+		Multi = 20,
+		Price = 21,
+		SearchWord = 22,
 	}
 }

@@ -112,6 +112,9 @@ namespace QuaveNor
         // 036 ModuleCopy re-lists a copied group into local data with DataOperation.数据库: a write (same meaning).
         数据库 = Write,
         // 036 BatchAddPreviewItem re-lists a new group into local data with DataOperation.Picked: the same re-list after a change.
-        Picked = Update
+        Picked = Update,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        WriteDatabase = 25,
     }
 }

@@ -109,6 +109,10 @@ namespace QuaveNor
         删除 = 13,
         // 029 BPlan.2's plan states after a pause edit (run, pause): no member of that meaning and no value shown, numbered after 删除.
         StartAdd = 14,
-        PauseEdit = 15
+        PauseEdit = 15,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        ExceptionError = 16,
+        PartSucc = 17,
     }
 }

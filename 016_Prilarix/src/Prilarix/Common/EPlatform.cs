@@ -238,5 +238,14 @@ namespace Prilarix.Common
     [AttachBinderData("小鹿")] XiaoluV3 = XiaoLu,
     ChargeBack = 1008,
     PC_计划 = 1009,
+    // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+    // numbered after the largest (a choice).
+    BaiduSearch = Baidu,
+    BaiduSem = Baidu,
+    Q360 = Qh360,
+    pcBaidu = Baidu,
+    推广助手4 = 1010,
+    百度SEM = Baidu,
+    百度营销 = Baidu,
   }
 }

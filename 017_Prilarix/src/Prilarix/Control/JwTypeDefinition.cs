@@ -115,6 +115,10 @@ namespace Prilarix.Control {
 		Page = Reset,
 		// 033 ImportPlan binds its plan/group list with this name; no value shown: numbered after ArrayValue.
 		ProductStandardCard = 7,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		ByAction = 8,
+		移除全部选中项 = 9,
 	}
 
 	/// <summary>
@@ -199,6 +203,29 @@ namespace Prilarix.Control {
 		Money = Digit,
 		Distinct = NoRepeat,
 		NoWindow = None,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		Clear = 19,
+		ComboBoxSelect = 20,
+		DateRange = 21,
+		DateSelect = 22,
+		DateYMD = 23,
+		DigitalRang = 24,
+		InputDecimal = 25,
+		InputNumber = 26,
+		MultiEnum = 27,
+		Number_Between = 28,
+		ProductStatus = 29,
+		Selection = 30,
+		Space = 31,
+		String_Include = 32,
+		TextBoxFixed = 33,
+		TextPopup = 34,
+		number = Number,
+		text = Text,
+		多枚举类型 = 35,
+		文本框 = 36,
+		日期下拉框 = 37,
 	}
 
 	public enum JwDrawerShowMode {
@@ -252,6 +279,10 @@ namespace Prilarix.Control {
 		OKAndCancel = OKCancel,
 		// 036 GroupControl's delete-template question (OK, Cancel).
 		确定_取消 = OKCancel,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		OkCancel = OKCancel,
+		YesAndNo = 5,
 	}
 
 	/// <summary>
@@ -349,6 +380,10 @@ namespace Prilarix.Control {
 		// 039's InputAndItems dialog) (RULINGS 4: aliases).
 		OnlyMark = OnlyItems,
 		Split = InputAndItems,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		M = 18,
+		Normal = 19,
 	}
 
 	public enum JwTabControlSizeTag {
@@ -428,6 +463,9 @@ namespace Prilarix.Control {
 		Bool,
 		// The name the ExControl search items (031) give the text type.
 		Text = String,
+		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
+		// numbered after the largest (a choice).
+		Int = 5,
 	}
 
 	#endregion

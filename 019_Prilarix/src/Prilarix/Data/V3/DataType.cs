@@ -104,5 +104,10 @@ namespace Prilarix.Data.V3
         List = 24,
         // 065 GroupControl's export formats a REAL column as a money value: the double, as DBDouble above.
         REAL = Double,
+        // The Baidu SEM client (027/028) names these: the same members under its names, the rest
+        // numbered after the largest (a choice).
+        Currency = 25,
+        RK = 26,
+        float2 = 27,
     }
 }
