@@ -553,7 +553,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (!akey.HasValue)
                 {
                     // A null parameter makes the callback clear the grid instead of querying.
-                    _DisplayTaskQueue.AddTask(null);
+                    _DisplayTaskQueue.AddTask((object[])null);
                 }
                 else
                 {
