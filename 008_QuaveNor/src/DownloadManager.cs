@@ -21,6 +21,8 @@ namespace QuaveNor
         /// </summary>
         public static void DownloadAccount(Auth auth, AccountDown downInfo, Prilarix.Common.ProgressGroup progressGroup)
         {
+            // The history task list (063 HistoryTask) lists a progress by its task tag: an account download of this account.
+            progressGroup.TaskTag = progressGroup.TaskTag ?? new TaskTag { TaskType = ETaskType.Account, Plat = auth.Plat, AccountId = auth.AccountId };
             GenDownAccountEvent?.Invoke(progressGroup);
             if (auth.Plat == EPlatform.HuiChuan)
                 ConfigEvents.GetDownloadHuichuan?.Invoke()?.DownloadAccountFull(auth, downInfo, progressGroup);

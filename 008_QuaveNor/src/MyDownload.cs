@@ -1510,6 +1510,8 @@ namespace QuaveNor
             List<IProgress> progresses = MyDownload.StatisReportWithDownload(sbuilder);
             foreach (IProgress progress in progresses)
             {
+                // The history task list (063 HistoryTask) lists a progress by its task tag: a report of this range.
+                progress.TaskTag = progress.TaskTag ?? new TaskTag { TaskType = ETaskType.Report, TaskDetail = new ReportTag { StartDate = sbuilder.startTime, EndDate = sbuilder.endTime } };
                 GenReportEvent?.Invoke(progress);
             }
             return progresses.ToArray();

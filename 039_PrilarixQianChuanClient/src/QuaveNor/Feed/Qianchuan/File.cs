@@ -1,8 +1,9 @@
 // QianChuan SDK file (material) calls (QuaveNor.Feed.Qianchuan.File), which no part holds: written from
 // the client's callers, with only the members they call. QianChuan's materials are the Ocean Engine
-// (Toutiao) ones, so the calls answer in the Toutiao models (QuaveNor.Toutiao.Model). Upload, list and
-// download are calls to the ad platform's web API, which is not rebuilt here: each is a plain stand-in
-// that answers a failed call (EStatus.WebFail, no data), as Tools does. The MD5 detail lookups and the
+// (Toutiao) ones, so the calls answer in the Toutiao models (QuaveNor.Toutiao.Model). The uploads post the
+// file as a form to Config.ApiHost, as the Toutiao client's uploads; list and download are calls to the
+// ad platform's web API, which is not rebuilt here: each is a plain stand-in that answers a failed call
+// (EStatus.WebFail, no data), as Tools does. The MD5 detail lookups and the
 // image delete are local: they are answered by the data layer through the events below (none
 // registered: an empty answer).
 using System;
@@ -19,7 +20,7 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static Return<ImageFileInfo> UploadImage(long accountId, string file, string name = null)
         {
-            return NotAvailable<ImageFileInfo>();
+            return Upload<ImageFileInfo>(accountId, "qianchuan/file/image/ad/", "image_file", file, name);
         }
 
         /// <summary>
@@ -27,7 +28,26 @@ namespace QuaveNor.Feed.Qianchuan
         /// </summary>
         public static Return<VideoFileInfo> UploadVideo(long accountId, string file, string name = null)
         {
-            return NotAvailable<VideoFileInfo>();
+            return Upload<VideoFileInfo>(accountId, "qianchuan/file/video/ad/", "video_file", file, name);
+        }
+
+        /// <summary>
+        /// Posts the account id, the file name and the file as a form to Config.ApiHost + path with the
+        /// account's access token (Tools.Request's token); the reply's data is the uploaded file's detail.
+        /// </summary>
+        static Return<T> Upload<T>(long accountId, string path, string field, string file, string name) where T : class, new()
+        {
+            AuthQianchuan token;
+            if (!Auth.GetAuth(EPlatform.Qianchuan, accountId, DataOperation.Write, 0).TryAuthQianchuan(out token) || token == null)
+            {
+                return new Return<T> { Status = EStatus.AuthFail, Message = "QianChuan account is not authorised" };
+            }
+            var form = new QuaveNor.Toutiao.HttpUpload();
+            form.SetFieldValue("advertiser_id", accountId.ToString());
+            form.SetFieldValue("filename", name ?? System.IO.Path.GetFileName(file));
+            form.SetFieldValue(field, file, "application/octet-stream");
+            var r = global::ApiClient.HttpApiClient.UploadFile<T>(new QuaveNor.Toutiao.AuthHeader(accountId, token.AccessToken), Config.ApiHost + path, form);
+            return new Return<T> { Status = r.status == QuaveNor.Toutiao.ResultStatus.Success ? EStatus.Success : EStatus.WebFail, Code = r.code, Message = r.message, Data = r.data };
         }
 
         /// <summary>

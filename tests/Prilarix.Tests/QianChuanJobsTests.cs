@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using Prilarix.Common;
+using QuaveNor;
+using Xunit;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using QC = QuaveNor.Feed.Qianchuan;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// QianChuan client (issue 28): the jobs without a test in QianChuanClientTests/QianChuanDownloadTests
+    /// whose code runs under Mono: images (the upload the material screens make, against a stand-in server
+    /// on 127.0.0.1), the task list (fed by the download event) and the export's file naming.
+    /// </summary>
+    public class QianChuanJobsTests
+    {
+        [Fact]
+        public void ImageUpload_PostsTheFileAsAFormWithTheAccountToken_ReadsTheNewImage()
+        {
+            // ModuleImageUpload's upload of a chosen file: File.UploadImage per account (UploadVideoToAcc's
+            // File.UploadVideo posts the same form to the video route).
+            var file = Path.Combine(Path.GetTempPath(), "qc-image-" + Guid.NewGuid().ToString("N") + ".png");
+            System.IO.File.WriteAllText(file, "PNGDATA");
+            var saved = ConfigEvents.AuthQianchuan;
+            var host = QC.Config.ApiHost;
+            try
+            {
+                using (var server = new StandIn(req => "{\"code\":0,\"message\":\"OK\",\"data\":{\"Id\":\"img-7\",\"Width\":2}}"))
+                {
+                    QC.Config.ApiHost = server.Url;
+                    ConfigEvents.AuthQianchuan = (AuthType type, Auth auth, out AuthQianchuan header) =>
+                    {
+                        header = new AuthQianchuan { AccountId = auth.AccountId, AccessToken = "tok" };
+                        return AuthStatus.Normal;
+                    };
+
+                    var r = QC.File.UploadImage(42, file, "banner");
+
+                    var seen = Assert.Single(server.Requests);
+                    Assert.Equal("POST", seen.Method);
+                    Assert.Equal("/qianchuan/file/image/ad/", seen.PathAndQuery);
+                    Assert.Equal("tok", seen.Headers["Access-Token"]);
+                    Assert.Contains("PNGDATA", seen.Body);
+                    Assert.Contains("banner", seen.Body);
+                    Assert.Equal(EStatus.Success, r.Status);
+                    Assert.Equal("img-7", r.Data.Id);
+                }
+            }
+            finally
+            {
+                ConfigEvents.AuthQianchuan = saved;
+                QC.Config.ApiHost = host;
+                System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TaskList_ListsTheAccountDownloadFromItsEvent_NotASecondOfTheSameAccount()
+        {
+            // App.OnStartup's SdkManager.Init hooks the task list to the download and report events.
+            HistoryTask.Init();
+            const long id = 880051;
+            var key = SDKTools.GetProgressKey(Prilarix.Common.EPlatform.巨量千川, EProgressKeyFlag.账户下载, id);
+            var auth = new Auth { Plat = QuaveNor.EPlatform.Qianchuan, AccountId = id };
+
+            // DownloadSelector's group of the account, announced by DownloadManager.DownloadAccount; then
+            // the same account again while the first is still running.
+            var group = new ProgressGroup("巨量千川-账户：shop", Array.Empty<IProgress>()) { Tag = id, Key = key };
+            DownloadManager.DownloadAccount(auth, new AccountDown(), group);
+            var again = new ProgressGroup("巨量千川-账户：shop", Array.Empty<IProgress>()) { Tag = id, Key = key };
+            DownloadManager.DownloadAccount(auth, new AccountDown(), again);
+
+            var item = Assert.Single(HistoryTask.HistoryTaskCache, t => ReferenceEquals(t.Progress, group));
+            Assert.Equal(ETaskType.Account, item.TaskType);
+            Assert.Equal(id, item.AccountId);
+            Assert.Equal("巨量千川-账户：shop", item.TaskName);
+            Assert.DoesNotContain(HistoryTask.HistoryTaskCache, t => ReferenceEquals(t.Progress, again));
+        }
+
+        [Fact]
+        public void Export_NamesTheFileAfterTheTitle_ATakenNameGetsTheNextNumber()
+        {
+            // ExportHelper.ExportDetails writes each file under FullfileNameAttachNum's name in the chosen folder.
+            var folder = Path.Combine(Path.GetTempPath(), "qc-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Assert.Equal("计划列表.csv", Prilarix.QianChuan.Client.Common.ExportHelper.FullfileNameAttachNum(folder, "计划列表", ".csv"));
+                System.IO.File.WriteAllText(Path.Combine(folder, "计划列表.csv"), "");
+                System.IO.File.WriteAllText(Path.Combine(folder, "计划列表(1).csv"), "");
+
+                Assert.Equal("计划列表(2).csv", Prilarix.QianChuan.Client.Common.ExportHelper.FullfileNameAttachNum(folder, "计划列表", ".csv"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
