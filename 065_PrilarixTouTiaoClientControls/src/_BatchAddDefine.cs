@@ -103,6 +103,9 @@ namespace Prilarix.TouTiao.Client.Controls
         Android = 1,
 
         LIVE = 3,
+
+        // 065 ModuleCopyConvert's mini-program page landing, numbered after the largest (RULINGS 4).
+        PROGRAM_PAGE = 4,
     }
 
     /// <summary>

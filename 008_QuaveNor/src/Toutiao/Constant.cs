@@ -18,7 +18,9 @@ namespace QuaveNor.Toutiao
         CAMPAIGN_TRANSFER_LINK = 1,
         // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
         [AttachBinderData("新客")] 新客 = 2,
-        [AttachBinderData("直达会话")] 直达会话 = 3
+        [AttachBinderData("直达会话")] 直达会话 = 3,
+        // 065 ModuleCopyConvert's in-app (shopping cart) group type, numbered after the largest (RULINGS 4).
+        INTERNAL_PUSH = 4
     }
 
     /// <summary>

@@ -350,7 +350,11 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("商品详情页")] 商品详情页 = 11,
 		[AttachBinderData("微页面")] 微页面 = 12,
 		[AttachBinderData("小程序")] 小程序 = 13,
-		[AttachBinderData("微信扩展")] 微信扩展 = 14
+		[AttachBinderData("微信扩展")] 微信扩展 = 14,
+		// 065 ModuleCopyConvert: the link (website) promotion as LINK, and the native landing, numbered after
+		// the largest (RULINGS 4).
+		PromotionWebsite = LINK,
+		Native = 15
 	}
 
 	/// <summary>
@@ -473,7 +477,12 @@ namespace QuaveNor.Toutiao
 		// 065 ModuleBudget names it (RULINGS 4: after the largest).
 		SihuiDaqiao = 8,
 		// 065 PlanItem's default (RULINGS 4: after the largest).
-		ProductSales = 9
+		ProductSales = 9,
+		// 065 ModuleCopyConvert: the website (link) promotion as 链接推广; the mini-program and the game
+		// material purposes numbered after the largest (RULINGS 4).
+		PROMOTION_WEBSITE = 链接推广,
+		WECHAT_APPLET = 10,
+		GAME_MATERIAL = 11
 	}
 
 	public enum EMaterialSource
