@@ -25,7 +25,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
         public ModuleCopyNumPlan(List<long> aAccIds, List<long> planIds)
         {
-            _Plans = new List<Common.KeyValueItem>();
+            _Plans = new List<Prilarix.Common.KeyValueItem>();
             _CampaignTypes = new List<int>();
             _MarketingPurposes = new List<int>();
             _LandingTypes =  new List<int>();
@@ -94,7 +94,7 @@ namespace Prilarix.TouTiao.Client.Controls
         }
         private List<Prilarix.Common.KeyValueItem> ChooseData()
         {
-            List<Common.KeyValueItem> result = new List<Common.KeyValueItem>();
+            List<Prilarix.Common.KeyValueItem> result = new List<Prilarix.Common.KeyValueItem>();
             // With no accounts there is nothing to query, so the list comes back empty without
             // opening a dialog.
             if (_AAccIds.Count <= 0)
@@ -126,7 +126,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 return dialog.Result.Data;
             }
             // A cancelled dialog returns an empty list rather than null.
-            return new List<Common.KeyValueItem>();
+            return new List<Prilarix.Common.KeyValueItem>();
         }
 
 
