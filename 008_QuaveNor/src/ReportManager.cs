@@ -35,6 +35,20 @@ namespace QuaveNor
         /// reports: the search engines (Baidu, 360, Sogou, Shenma and Shenma mobile) and HuiChuan,
         /// whose database keeps keyword and search-word tables as well.
         /// </summary>
+        /// <summary>
+        /// The report types whose stored data a report download of rTypes rewrites, which the
+        /// report screens clear before a new download: rTypes itself, and every report type when
+        /// it is null or empty (as DownReport reads an empty list).
+        /// </summary>
+        public static System.Collections.Generic.List<EReportType> GetAllRelationRType(EPlatform plat, System.Collections.Generic.List<EReportType> rTypes)
+        {
+            if (rTypes == null || rTypes.Count == 0)
+            {
+                return new System.Collections.Generic.List<EReportType>((EReportType[])System.Enum.GetValues(typeof(EReportType)));
+            }
+            return new System.Collections.Generic.List<EReportType>(rTypes);
+        }
+
         public static bool IsSearch(EPlatform plat)
         {
             switch (plat)

@@ -23,6 +23,8 @@ namespace Prilarix.Baidu.Feed
 		Export = 百度信息流_功能,
 		// 013 PlanControl's plan actions and its grid's search, filter and sort clicks: categories no file shows, numbered after the last (RULINGS 4).
 		Plan = 4,
-		DataGrid = 5
+		DataGrid = 5,
+		// 013 ReportControl's report download and column-set clicks: a category no file shows, numbered after the last (RULINGS 4).
+		BaiduFeed = 6
 	}
 }

@@ -4,6 +4,12 @@ using Prilarix.Control;
 //
 //工具箱
 //
+// 013 ReportControl's message box (ShellWnd.ShowMessage): MessageHelper's.
+internal static class ShellWnd
+{
+    internal static bool? ShowMessage(string content, string title, bool showCancel) => MessageHelper.ShowConfirm(content, title, showCancel);
+}
+
 internal class MessageHelper
 {
     /// <summary>

@@ -110,6 +110,8 @@ namespace QuaveNor
         // 065 LiveRoomReportControl reads each account's auth to reset its report index with DataOperation.ReadAndWrite: no member of that meaning, numbered after Export.
         ReadAndWrite = 24,
         // 036 ModuleCopy re-lists a copied group into local data with DataOperation.数据库: a write (same meaning).
-        数据库 = Write
+        数据库 = Write,
+        // 013 ReportControl reads each account's auth to reset its report index with DataOperation.Delete: no member of that meaning, numbered after ReadAndWrite.
+        Delete = 25
     }
 }
