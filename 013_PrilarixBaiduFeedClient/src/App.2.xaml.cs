@@ -6,6 +6,9 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.PermissionService;
 using ResPersResponse = QuaveNor.Ellanix.User.ResPersResponse;
+using User = QuaveNor.Ellanix.User;
+using EProduct = Prilarix.Common.EProduct;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client
 {

@@ -34,6 +34,14 @@ namespace Prilarix.Baidu.Feed.Client
     }
 
     /// <summary>
+    /// 013 PermissionLoader's name for the same log (MeLogger.Instance.Error(...)).
+    /// </summary>
+    internal static class MeLogger
+    {
+        internal static ILog Instance => Client.Log.Default;
+    }
+
+    /// <summary>
     /// 013 PlanCreatecontrol's name for the same log (Log4NetHelper.Log.Error(...)).
     /// </summary>
     internal static class Log4NetHelper

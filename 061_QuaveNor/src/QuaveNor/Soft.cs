@@ -24,6 +24,15 @@ namespace QuaveNor
         /// <summary>
         /// One entry of an "about us" group.
         /// </summary>
+        /// <summary>
+        /// The product's "about" data of the platform server (013 PermissionLoader): a plain
+        /// stand-in for that server, which gives no data (a failure with no body).
+        /// </summary>
+        public static QuaveNor.Ellanix.Result<List<AboutDataResponse>> SoftAboutData(Prilarix.Common.EProduct product)
+        {
+            return new QuaveNor.Ellanix.Result<List<AboutDataResponse>>() { status = QuaveNor.Ellanix.ResutStatus.Failure };
+        }
+
         [Serializable]
         public class AboutDataItem
         {

@@ -233,5 +233,7 @@ namespace Prilarix.Common
     BaiduUnion = 1006,
     // 039 PlanIdea names it for the video it takes from the material picker (MyUriEx); no value shown and no member of its meaning: numbered after BaiduUnion.
     京东 = 1007,
+    // 013 PermissionLoader's plan white list of every platform: All under its other name.
+    ALL = All,
   }
 }

@@ -96,6 +96,9 @@ namespace QuaveNor.Ellanix
         /// </summary>
         /// <param name="aProduct"></param>
         /// <param name="aDataPermission"></param>
+        // 013 PermissionLoader names its product with Prilarix.Common.EProduct: the same number.
+        public static void InitStatement(Prilarix.Common.EProduct aProduct, Permission_DataPermission aDataPermission) => InitStatement((EProduct)(int)aProduct, aDataPermission);
+
         public static void InitStatement(EProduct aProduct, Permission_DataPermission aDataPermission)
         {
             try
