@@ -116,5 +116,7 @@ namespace QuaveNor
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
         WriteDatabase = 25,
+        // 013 ReportControl reads each account's auth to reset its report index with DataOperation.Delete: no member of that meaning, numbered after ReadAndWrite.
+        Delete = 26
     }
 }

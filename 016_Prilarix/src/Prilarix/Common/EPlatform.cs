@@ -247,5 +247,7 @@ namespace Prilarix.Common
     推广助手4 = 1010,
     百度SEM = Baidu,
     百度营销 = Baidu,
+    // 013 PermissionLoader's plan white list of every platform: All under its other name.
+    ALL = All,
   }
 }
