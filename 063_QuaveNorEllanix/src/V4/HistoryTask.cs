@@ -706,7 +706,7 @@ namespace QuaveNor.Ellanix.V4
         {
             // A progress already in the cache returns its existing item, so a second call for the
             // same progress adds no new entry or callbacks.
-            var find = HistoryTaskCache.Find(c => c.Progress.Equals(progress));
+            var find = HistoryTaskCache.Find(c => Equals(c.Progress, progress));
 
             if (find != null)
             {
