@@ -109,6 +109,11 @@ namespace QuaveNor.Model
         public bool? pause { get; set; }
 
         public string status { get; set; }
+
+        /// <summary> The names the SEM clients' download lists read (028/030 DownloadMulti, 028 DownloadSingle). </summary>
+        [Newtonsoft.Json.JsonIgnore] public long PlanId => planId;
+        [Newtonsoft.Json.JsonIgnore] public string PlanName => planName;
+        [Newtonsoft.Json.JsonIgnore] public bool? Pause => pause;
     }
 
     /// <summary>

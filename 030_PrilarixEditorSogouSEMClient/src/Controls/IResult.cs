@@ -27,6 +27,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         Success,
         Fail,
         PartialFail,
-        Cancel
+        Cancel,
+        // DownloadMulti's spelling of Success.
+        Successed = Success
     }
 }

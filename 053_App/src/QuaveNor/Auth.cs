@@ -269,6 +269,9 @@ namespace QuaveNor {
 		/// <param name="operation">操作类型</param>
 		/// <param name="tokenType">token类型</param>
 		/// <returns></returns>
+		/// <summary> The same for callers (030 DownloadMulti) that name the platform by Prilarix.Common.EPlatform and the account by its text id. </summary>
+		public static Auth GetAuth(Prilarix.Common.EPlatform plat, string accountId, DataOperation operation = DataOperation.Auto, int tokenType = 0) => GetAuth((EPlatform)(int)plat, accountId, operation, tokenType);
+
 		public static Auth GetAuth(EPlatform plat, string accountId, DataOperation operation = DataOperation.Auto, int tokenType = 0) {
 			// The string id goes through ToLong before delegating, so both overloads give the same
 			// record for the same numeric id; what an empty or non-numeric string becomes is

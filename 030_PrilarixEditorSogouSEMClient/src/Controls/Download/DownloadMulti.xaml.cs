@@ -23,6 +23,7 @@ using DownloadViewModelEx = Prilarix.Editor.BaiduSEM.Model.DownloadViewModelEx;
 using Prilarix.Data.V3.SEM;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Download
 {
@@ -419,8 +420,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Download
                         return MyConvert.ToLong(p.Aid, 0) == mAccountIds[i] && p.Plat == EPlatform.SogouSEM;
                     });
                     var auth = Auth.GetAuth(_AccItem.Plat, _AccItem.Aid, DataOperation.Download);
-                    var _Planfilter = new QuaveNor.SEM.Model.PlanList();
-                    ReturnArray<QuaveNor.SEM.Model.PlanSimpleInfo> data = QuaveNor.SEM.Plan.SimpleList(auth, _Planfilter);
+                    var _Planfilter = new QuaveNor.Model.PlanList();
+                    ReturnArray<QuaveNor.Model.PlanSimpleInfo> data = QuaveNor.Plan.SimpleList(auth, _Planfilter);
                     // An account whose list call fails or comes back empty adds no rows and is
                     // skipped without any message.
                     if (data.Status == EStatus.Successed && data.Datas!=null && data.Datas.Length>0)
