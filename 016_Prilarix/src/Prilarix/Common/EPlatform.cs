@@ -171,6 +171,8 @@ namespace Prilarix.Common
     // account), 033 VideoControl 虎川 and MainManager Huozhishou (its account-pool check finds the HuiChuan downloads
     // by it).
     [AttachBinderData("搜狗搜索")] SogouSEM = Sogou,
+    // 030 GroupEdit's spelling.
+    [AttachBinderData("搜狗搜索")] SogouSem = Sogou,
     [AttachBinderData("百度信息流")] baidufeed = BaiduFeed,
     [AttachBinderData("巨量千川")] 巨量千川 = QianChuan,
     [AttachBinderData("巨量千川")] 媒体账号_巨量千川 = QianChuan,

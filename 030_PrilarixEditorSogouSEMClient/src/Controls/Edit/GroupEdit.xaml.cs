@@ -259,7 +259,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 					// Both values are parsed with a default of 0 before comparing, so "5" and
 					// "5.00" count as equal. Empty text also equals an old price of 0.
 					double newprice = _price.ToDouble(0);
-					double oldprice = Convert.ToString(OldItem.Value[GroupEditor.MaxPrice]).ToDouble(0);
+					double oldprice = Convert.ToString(OldItem.Value[GroupEditor.MaxPrice].Value).ToDouble(0);
 					if (newprice == oldprice)
 					{
 						return;
@@ -335,11 +335,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
 						List<long> treeids = new List<long>();
 						if (aColumn.Name == PlanEditor.NegativeWords.Name)
 						{
-							count = BGroup.EditNegativeWordsNew(item.Index.ID, _Indexs, aValue, _Progress, ref planids, ref groupids);
+							count = BGroup.EditNegativeWordsNew(item.Index.ID, _Indexs, aValue, _Progress, out planids, out groupids);
 						}
 						else
 						{
-							count = BGroup.UpdataEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, ref planids, ref groupids, ref treeids);
+							count = BGroup.UpdataEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, out planids, out groupids, out treeids);
 						}
 						PlanIds[item.Index.ID] = planids;
 						GroupIds[item.Index.ID] = groupids;
