@@ -115,6 +115,8 @@ namespace Prilarix.Editor.SogouSEM
         public static double ReportZoomingSpeed = 0.2;
         public static int DelayTime = 100;
         public static int TaskCount = 20000;
+        /// <summary> The local status a queued keyword delete is written with (029 BKeyword.DeleteKeyword): no value shown, so the delete tag's number (a choice). </summary>
+        public static short StatusReason = (short)ETagType.Delete;
 
         //下载帐户进度线程池
         public static ProgressPool DownAccountPool = new ProgressPool();
