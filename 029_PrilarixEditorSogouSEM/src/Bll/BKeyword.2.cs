@@ -584,7 +584,7 @@ Sem.KeywordEditor.Delete(Sem.KeywordEditor.KeywordId == keywordId));
         if ((aProgress != null && aProgress.IsCancel) || !isExselect.GetDic.Keys.Contains(accId) && !isExselect.IsExceptSelected) {
           return 0;
         }
-        string checkresult = KeywordValid.ValidColumn(aColumn, aValue, accId);
+        var checkresult = KeywordValid.ValidColumn(aColumn, aValue, accId);
         DBIndex _Index = DBKeyHelper.GetTableIndex(accId);
         ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
         if (aProgress != null && aProgress.IsCancel) {

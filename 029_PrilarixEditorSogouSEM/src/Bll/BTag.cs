@@ -213,6 +213,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <param name="aLocalStatus"></param>
         /// <param name="aRepeat"></param>
         /// <returns></returns>
+        /// <summary> The same with the local status given as its number (029 BKeyword.2's ELocalStatus). </summary>
+        public static Parameter[] GetParameter(long aId, long aGorupId, long aPlanId, ETagType aType,
+            ELocalMateriayType aDataType, short aLocalStatus, string aRepeat = null)
+            => GetParameter(aId, aGorupId, aPlanId, aType, aDataType, aLocalStatus.ToString(), aRepeat);
+
         public static Parameter[] GetParameter(long aId, long aGorupId, long aPlanId, ETagType aType,
             ELocalMateriayType aDataType, string aLocalStatus = null, string aRepeat = null)
         {
@@ -355,6 +360,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
             string repeat = (string)aRow["RepeatTag"];
             aCommands.Add(TagCommand(GetParameter(aId, Math.Max(aParentId, 0), 0, ETagType.Update, aType, localStatus, repeat)));
         }
+
+        /// <summary> The tag of a row changed here (029 BKeyword.2): an untagged row becomes Update, a tagged one keeps its tag. </summary>
+        public static long TagUpdate(long aTag) => aTag == (long)ETagType.None ? (long)ETagType.Update : aTag;
+
+        /// <summary> The tag of a row copied in as new (029 BKeyword.2): Add. </summary>
+        public static long TagUpdateAdd(long aTag) => (long)ETagType.Add;
 
         public static Command TagCommand(Parameter[] aParameter)
         {

@@ -9,7 +9,11 @@ namespace Prilarix.Editor.SogouSEM.Model {
         /// Here the id has a lower-case name and Tag is a long, whereas MKeyword holds an int Tag.
         /// </summary>
         public long keywordId { get; set; }
-        public string LocalStatus { get; set; }
+        public short LocalStatus { get; set; }
         public long Tag { get; set; }
+        /// <summary> The members 029 BKeyword.2's de-duplication fills and reads: the trimmed keyword text, its hash and repeat mark. </summary>
+        public string StandarPhrash { get; set; }
+        public long Repeat { get; set; }
+        public short RepeatTag { get; set; }
     }
 }
