@@ -4,6 +4,19 @@
 // placeholder as the client's hidden-string lookups ("#" and its key); nothing is decoded.
 namespace Prilarix.HuiChuan.Client
 {
+    // SetTrackUrlToolTip's and ComponentBindTypes' log texts.
+    internal static class UITagResource
+    {
+        internal const string Class_TrackUrlSet_Init_Exception = "#Class_TrackUrlSet_Init_Exception";
+        internal const string Class_MaterialBind_Value_Exception = "#Class_MaterialBind_Value_Exception";
+    }
+
+    // ModuleName's watermark and message prefix.
+    internal static class MSG
+    {
+        internal const string GROUP_NAME = "#GROUP_NAME";
+    }
+
     // SmartCreateObjectiveModel's log text (LangModel.String0764).
     internal static class LangModel
     {

@@ -67,6 +67,13 @@ namespace Prilarix.HuiChuan.Client
         internal const string ProgramName = "Prilarix.HuiChuan.Client";
     }
 
+    // LoggerCategory.Client: the logger name ModuleNameBatch and ModuleIdeaTitleList take (LogManager.GetLogger).
+    internal static class LoggerCategory
+    {
+        // No value is shown in the code: the client's logger name, as ConfigHelper.ProgramName (a choice).
+        internal const string Client = ConfigHelper.ProgramName;
+    }
+
     // LogService.log: ExportWindow's name for the client's log.
     internal static class LogService
     {

@@ -73,7 +73,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 string h = this.JwTextBox_Name.Text.Trim();
-                h = Prilarix.Common.StringHelper.ReplaceSpecialChar(h);
+                h = Prilarix.HuiChuan.Client.StringHelper.ReplaceSpecialChar(h);
 
                 // Counted in default code page bytes, matching the limit check in GetValue.
                 int _count = Encoding.Default.GetByteCount(h);
@@ -134,7 +134,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 //取tag的值
                 string tag = this.AddName_GroupName.GetText();
 
-                tag = Prilarix.Common.StringHelper.ReplaceSpecialChar(tag);
+                tag = Prilarix.HuiChuan.Client.StringHelper.ReplaceSpecialChar(tag);
 
                 // Byte count under the system default code page; the message below states 1 per
                 // English and 2 per Chinese character, which holds only on a double-byte code

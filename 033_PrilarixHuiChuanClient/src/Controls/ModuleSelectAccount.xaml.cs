@@ -13,6 +13,7 @@ using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.Login.V3;
 using Prilarix.HuiChuan.Helper;
+using AccountLogin = Prilarix.Login.V3.SLanmenia.Controls.AccountLogin;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
