@@ -27,6 +27,8 @@ namespace QuaveNor
         // as DictionaryName.Value_FullSpeed; the weekday names as 029 CsvImportHelperQH360 reads them
         // ("周" and the day character).
         public const string NULLatSKU = "--";
+        // 033 ComponentGoodsContentDetailsItem's text for a component bound at no level: no value shown, "--" as the grid rows show an empty cell (a choice).
+        public const string UnknowShow = "--";
         public const string Text_Full = DictionaryName.Value_FullSpeed;
         public const string Text_SundayAbbr = "周日";
         public const string Text_MondayAbbr = "周一";

@@ -11,6 +11,12 @@ namespace Prilarix.HuiChuan.Client
         internal const string Class_MaterialBind_Value_Exception = "#Class_MaterialBind_Value_Exception";
     }
 
+    // StringToVisibility compares its text with ASCII.huichuan.
+    internal static class ASCII
+    {
+        internal const string huichuan = "#huichuan";
+    }
+
     // ModuleName's watermark and message prefix.
     internal static class MSG
     {

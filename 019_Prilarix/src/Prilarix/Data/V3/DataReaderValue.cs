@@ -60,6 +60,8 @@ namespace Prilarix.Data.V3
         /// <summary> The cell as an int or a long (AsInt, ObjToInt, ObjToLng: 027's Bll), as ToInt/ToInt64. </summary>
         public int AsInt() => ToInt();
         public int ObjToInt() => ToInt();
+        /// <summary> The cell as an int, the given default when it does not convert (033 SEMSeniorNebulaBannerItem's form). </summary>
+        public int MyToInt(int defaultValue) => MyConvert.ToInt(Value, defaultValue);
         public long ObjToLng() => ToInt64();
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator Int16(DataReaderValue value) { return MyConvert.ToShort(value.Value,(Int16)0); }
