@@ -27,6 +27,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             return accountid.ToString() + "_" + componentid.ToString();
         }
 
+        // The text of an empty column: no value shown, "--" as the report rows show a missing value (a choice).
+        private const string NoData = "--";
+
         /// <summary>
         /// The local status column reads a JSON list of LocalStatusModel entries and shows one
         /// platform error message per entry. It shows the entries in the order they are stored in

@@ -1,0 +1,13 @@
+using Prilarix.Data.V3;
+
+namespace Prilarix.HuiChuan.Client
+{
+    /// <summary>
+    /// A cell's pause text in the form ComponentShortChainItem calls it (this[...].GetPauseDesc()),
+    /// as QuaveNor's CommonTypeManager.GetPauseDesc of the cell's value.
+    /// </summary>
+    internal static class DataReaderValueExtensions
+    {
+        internal static string GetPauseDesc(this DataReaderValue value) => QuaveNor.CommonTypeManager.GetPauseDesc(value.Value);
+    }
+}
