@@ -33,7 +33,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 var desc = new StringBuilder();
                 // The local status field holds a JSON list of error entries; each entry becomes
                 // one message line, and a null or empty list adds no lines.
-                var error_codes = MyJson.Deserialize<List<LocalStatusModel>>((string)this[SEMIdeaEditor.LocalStatus]);
+                var error_codes = MyJson.Deserialize<List<LocalStatusModel>>((string)this[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus]);
 
                 if (error_codes != null && error_codes.Count > 0)
                 {
@@ -62,7 +62,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The duplicate tag is cast directly, so the field must always hold a boxed
                 // integer; a null or differently boxed value throws instead of counting as no
                 // duplicate.
-                var repeattag = this[SEMIdeaEditor.RepeatTag];
+                var repeattag = this[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag];
                 // Zero means no duplicate, and the getter then returns null, which the local
                 // status getter treats as nothing to append.
                 if ((int)repeattag != 0)
@@ -81,7 +81,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // The editor tag is cast directly and throws if the field is null or not a boxed
                 // int.
-                return (int)this[SEMIdeaEditor.EditorTag];
+                return (int)this[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag];
             }
         }
         /// <summary>

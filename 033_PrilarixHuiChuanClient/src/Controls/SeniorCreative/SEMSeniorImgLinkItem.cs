@@ -41,7 +41,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The column holds a JSON list of status entries; when it deserializes to null or
                 // to an empty list, no status lines are added and only the duplicate message, if
                 // any, is shown.
-                var s = MyJson.Deserialize<List<LocalStatusModel>>(this[SEMIdeaEditor.LocalStatus]);
+                var s = MyJson.Deserialize<List<LocalStatusModel>>(this[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus]);
                 // The loop runs only for a non-empty list; each entry's ErrorCode is turned into
                 // readable text for the Huichuan platform with an empty fallback argument.
                 if (s != null && s.Count > 0)
@@ -68,7 +68,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // The column value is converted to long here, so the row must hold something
                 // convertible; a value of 0 means the creative is not flagged as a duplicate.
-                long l = this[SEMIdeaEditor.RepeatTag];
+                long l = this[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag];
                 // Any non-zero value is treated as an error code and looked up for the Huichuan
                 // platform.
                 if (l != 0)
@@ -84,7 +84,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                return this[SEMIdeaEditor.EditorTag];
+                return this[Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag];
             }
         }
         /// <summary>
