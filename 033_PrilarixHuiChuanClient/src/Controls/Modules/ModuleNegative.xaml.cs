@@ -122,10 +122,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             data.NegativeWords = new NegativeEditModel();
             // The selected group-box key is cast straight to EEditType, so the keys must match
             // that enum's values.
-            data.NegativeWords.vType= (EEditType)this.JwGroupBox_EditType.GetSelectedKey<int>();
+            data.NegativeWords.vType= (Prilarix.HuiChuan.Model.EEditType)this.JwGroupBox_EditType.GetSelectedKey<int>();
             data.NegativeWords.words = RichTextBox_NegativeList.GetLinesText();
             data.ExactNegativeWords = new NegativeEditModel();
-            data.ExactNegativeWords.vType = (EEditType)this.JwGroupBox_ExactEditType.GetSelectedKey<int>();
+            data.ExactNegativeWords.vType = (Prilarix.HuiChuan.Model.EEditType)this.JwGroupBox_ExactEditType.GetSelectedKey<int>();
             data.ExactNegativeWords.words = RichTextBox_ExactNegativeList.GetLinesText();
             return this.Result.Success(data);
         }
