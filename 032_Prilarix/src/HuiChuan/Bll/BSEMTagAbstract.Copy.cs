@@ -11,7 +11,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // Moved word for word from BSEMTagAbstract.cs: the copy-to-text job, which filters on AccItem.AMCType/AccountMcType (no part holds them); stays out.
+    // Moved word for word from BSEMTagAbstract.cs: the copy-to-text job, which filters on AccItem.AMCType/AccountMcType.
     public partial class BSEMTagAbstract
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

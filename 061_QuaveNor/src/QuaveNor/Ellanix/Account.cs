@@ -165,6 +165,9 @@ namespace QuaveNor.Ellanix
             public long WordListSiteHost { get { return this._WordListSiteHost; } set { this._WordListSiteHost = value; } }
         }
 
+        // A choice: Common = 1, so an account whose type is not set (0) is not taken for a Common one.
+        public enum AccountMcType { Common = 1 }
+
         /// <summary>
         /// Account entry as shown in lists. Plat defaults to Baidu when it is not set.
         /// </summary>
@@ -185,6 +188,8 @@ namespace QuaveNor.Ellanix
             public bool IsTop { get; set; }
             public System.DateTime UDate { get; set; }
             public string TokenOpenId { get; set; }
+            /// <summary>The account's MC type, which the Huichuan tag-abstract copy filters on; not serialised.</summary>
+            [Newtonsoft.Json.JsonIgnore] public AccountMcType AMCType { get; set; }
             /// <summary>
             /// Copies each member into a new instance. Every field is a value type or an immutable
             /// string, so later edits to the copy do not affect the original.

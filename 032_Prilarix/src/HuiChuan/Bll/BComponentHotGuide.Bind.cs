@@ -1,0 +1,65 @@
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Model;
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using static Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    // UpdateBindType as 033's ComponentHotGuide calls it, in the form of the other components'
+    // (BComponentGoodsCard.3/.Bind); BComponentHotGuide.3 holds another version (ModifyBindTypeP,
+    // Operation.Current, ELogCode).
+    public partial class BComponentHotGuide
+    {
+        public static int UpdateBindType(long accId, List<long> aId, EComponentBindLevel aBindLevel, string aBindIDs, Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                var index = DBKeyHelper.GetDBIndex(accId);
+                int success = 0;
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount), item =>
+                {
+                    Interlocked.Add(ref success, UpdateBindTypeCore(index, item, aBindLevel, aBindIDs));
+                    if (aProgress != null)
+                    {
+                        aProgress.SetValue(aProgress.Value + 1);
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return success;
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(126100), e);
+                return 0;
+            }
+        }
+
+        /// <summary>One batch of UpdateBindType: the bind edit of ComponentBindCommands. Returns the updated rows.</summary>
+        private static int UpdateBindTypeCore(DBIndex aIndex, List<long> aIds, EComponentBindLevel aBindLevel, string aBindIDs)
+        {
+            List<Command> updates = new List<Command>();
+            List<Command> tags = new List<Command>();
+            ComponentBindCommands.Build(aIndex, ComponentHotGuideEditor, ComponentHotGuideEditor.ComponentID, ComponentHotGuideEditor.ComponentID == aIds.ToArray(),
+                ELocalMateriayType.ComponentHotGuide, aBindLevel, aBindIDs, null, updates, tags);
+            int updated = updates.Count > 0 ? Operation.ExecuteNonQuery(aIndex, updates.ToArray()) : 0;
+            if (tags.Count > 0)
+            {
+                Operation.ExecuteNonQuery(aIndex, tags.ToArray());
+            }
+            return updated;
+        }
+    }
+}
