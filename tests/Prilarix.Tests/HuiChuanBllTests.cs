@@ -153,5 +153,29 @@ namespace Prilarix.Tests
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void SubChainGrid_DisplayColumns_KeyTheAccountPlanEditorAndReportColumns()
+        {
+            // SEMSubChainControl builds its grid and its select from BSEMSubChain.DisplayColumn.
+            var columns = Prilarix.HuiChuan.Bll.BSEMSubChain.DisplayColumn;
+            Assert.Same(HcTables.Account.AccountId, columns[Prilarix.HuiChuan.Bll.StructorBase.AccountId_AliasName].Column);
+            Assert.Same(HcTables.PlanEditor.PlanName, columns[Prilarix.HuiChuan.Bll.StructorBase.PlanName_AliasName].Column);
+            Assert.Same(HcTables.SEMSeniorSubChainEditor.Title, columns[HcTables.SEMSeniorSubChainEditor.Title.Name].Column);
+            Assert.Same(HcTables.IdeaReportStatis.Click, columns[Prilarix.HuiChuan.Bll.StructorBase.Reports_Click_AliasName].Column);
+            // One key each: a caption met twice would stop the class from loading.
+            Assert.Equal(131, columns.Count);
+        }
+
+        [Fact]
+        public void ComponentPhoneGrid_DisplayColumns_ShareTheOtherComponentsCaptions()
+        {
+            // The phone component's grid names its columns with the captions of the other components' grids.
+            var phone = Prilarix.HuiChuan.Bll.BComponentPhone.DisplayColumn;
+            var hotGuide = Prilarix.HuiChuan.Bll.BComponentHotGuide.DisplayColumn;
+            foreach (var shared in new Column[] { HcTables.Account.AccountId, HcTables.ComponentReportStatis.Click, HcTables.ComponentReportStatis.CTR })
+                Assert.Equal(hotGuide.First(p => ReferenceEquals(p.Value.Column, shared)).Key, phone.First(p => ReferenceEquals(p.Value.Column, shared)).Key);
+            Assert.Same(HcTables.ComponentPhoneEditor.Telphone, phone[Prilarix.HuiChuan.Bll.ComponentNameV3Converter.Telphone].Column);
+        }
     }
 }
