@@ -14,16 +14,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         private static int UpdateBindTypeCore(DBIndex aIndex, List<long> aIds, EComponentBindLevel aBindLevel, string aBindIDs)
         {
-            List<Command> updates = new List<Command>();
-            List<Command> tags = new List<Command>();
-            ComponentBindCommands.Build(aIndex, ComponentGoodsCardEditor, ComponentGoodsCardEditor.ComponentID, ComponentGoodsCardEditor.ComponentID == aIds.ToArray(),
-                ELocalMateriayType.ComponentGoodsCard, aBindLevel, aBindIDs, null, updates, tags);
-            int updated = updates.Count > 0 ? Operation.ExecuteNonQuery(aIndex, updates.ToArray()) : 0;
-            if (tags.Count > 0)
-            {
-                Operation.ExecuteNonQuery(aIndex, tags.ToArray());
-            }
-            return updated;
+            return ComponentBindCommands.Run(aIndex, ComponentGoodsCardEditor, ComponentGoodsCardEditor.ComponentID, aIds, ELocalMateriayType.ComponentGoodsCard, aBindLevel, aBindIDs);
         }
     }
 }

@@ -1,5 +1,4 @@
 using Prilarix.Common;
-using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
@@ -28,7 +27,7 @@ namespace Prilarix.HuiChuan.Bll
                 int success = 0;
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount), item =>
                 {
-                    Interlocked.Add(ref success, UpdateBindTypeCore(index, item, aBindLevel, aBindIDs));
+                    Interlocked.Add(ref success, ComponentBindCommands.Run(index, ComponentHotGuideEditor, ComponentHotGuideEditor.ComponentID, item, ELocalMateriayType.ComponentHotGuide, aBindLevel, aBindIDs));
                     if (aProgress != null)
                     {
                         aProgress.SetValue(aProgress.Value + 1);
@@ -45,21 +44,6 @@ namespace Prilarix.HuiChuan.Bll
                 Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(126100), e);
                 return 0;
             }
-        }
-
-        /// <summary>One batch of UpdateBindType: the bind edit of ComponentBindCommands. Returns the updated rows.</summary>
-        private static int UpdateBindTypeCore(DBIndex aIndex, List<long> aIds, EComponentBindLevel aBindLevel, string aBindIDs)
-        {
-            List<Command> updates = new List<Command>();
-            List<Command> tags = new List<Command>();
-            ComponentBindCommands.Build(aIndex, ComponentHotGuideEditor, ComponentHotGuideEditor.ComponentID, ComponentHotGuideEditor.ComponentID == aIds.ToArray(),
-                ELocalMateriayType.ComponentHotGuide, aBindLevel, aBindIDs, null, updates, tags);
-            int updated = updates.Count > 0 ? Operation.ExecuteNonQuery(aIndex, updates.ToArray()) : 0;
-            if (tags.Count > 0)
-            {
-                Operation.ExecuteNonQuery(aIndex, tags.ToArray());
-            }
-            return updated;
         }
     }
 }

@@ -16,6 +16,22 @@ namespace Prilarix.HuiChuan.Bll
     internal static class ComponentBindCommands
     {
         /// <summary>
+        /// One batch of a component's UpdateBindType: the bind edit of Build run on aIds. Returns the updated rows.
+        /// </summary>
+        internal static int Run(DBIndex aIndex, ComponentEditorTable aTable, Column aIdColumn, List<long> aIds, ELocalMateriayType aType, EComponentBindLevel aBindLevel, string aBindIDs)
+        {
+            List<Command> updates = new List<Command>();
+            List<Command> tags = new List<Command>();
+            Build(aIndex, aTable, aIdColumn, aIdColumn == aIds.ToArray(), aType, aBindLevel, aBindIDs, null, updates, tags);
+            int updated = updates.Count > 0 ? Operation.ExecuteNonQuery(aIndex, updates.ToArray()) : 0;
+            if (tags.Count > 0)
+            {
+                Operation.ExecuteNonQuery(aIndex, tags.ToArray());
+            }
+            return updated;
+        }
+
+        /// <summary>
         /// Adds the row updates to aUpdates and the tag commands to aTags, for the rows aWhere selects.
         /// False when aProgress is cancelled on the way (the commands gathered so far are not to run).
         /// </summary>
