@@ -52,6 +52,14 @@ namespace Prilarix.ExControl
         }
 
         /// <summary>
+        /// 028 BaseReport_AccountDay's form: a number column with its title only (named columnTitle).
+        /// </summary>
+        public MSearchColumnType(SqlColumn aColumn, string columnTitle)
+            : this(aColumn, FilterEnum.DigitFilter, null, columnTitle)
+        {
+        }
+
+        /// <summary>
         /// 039 IdeaControl's form: the title under the name moreTips.
         /// </summary>
         public MSearchColumnType(SqlColumn aColumn, FilterEnum aFilterEnum, string moreTips)

@@ -27,6 +27,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
 {
     public class ExportHelpers
     {
+        // The id BaseReport_KeywordStatic keys its advanced-search templates by (ExportKeyword.ToString()):
+        // its own name (a choice; the code shows no value).
+        internal const string ExportKeyword = nameof(ExportKeyword);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Export(ExGridData datagrid, string _title, Func<Prilarix.Data.V3.DataReaderItem, Prilarix.Data.V3.SqlColumn, object> getExportConvertValue)
         {

@@ -40,7 +40,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// 账户名称
         /// </summary>
-        public string accountname { get { return ((string)this[Account.AccountName]) ?? "--"; } }
+        public string accountname { get { return ((string)this[Prilarix.Data.V3.Sem.Account.AccountName]) ?? "--"; } }
         #endregion
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             InitEvent();
             // The cache identifies each row by its account id plus its URL info id, so two URLs
             // with the same id in different accounts stay separate rows.
-            _Cache = new SearchCache(GetCommand(), new Column[] { Account.AccountId, IndustryUrlList.UrlInfoId });
+            _Cache = new SearchCache(GetCommand(), new Column[] { Prilarix.Data.V3.Sem.Account.AccountId, IndustryUrlList.UrlInfoId });
             InitDataGrid();
         }
 
@@ -971,7 +971,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    object obj = this[Account.AccountName];
+                    object obj = this[Prilarix.Data.V3.Sem.Account.AccountName];
                     if (obj != null)
                     {
                         return obj.ToString();
@@ -1334,7 +1334,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             command.InnerJoin(GroupList, PlanList, new ColumnPair[] { new ColumnPair(GroupList.PlanId, PlanList.PlanId) });
             command.InnerJoin(GroupList, GroupEditor, new ColumnPair[] { new ColumnPair(GroupList.GroupId, GroupEditor.GroupId) });
             command.InnerJoin(PlanList, PlanEditor, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanEditor.PlanId) });
-            command.InnerJoin(PlanList, Account, new ColumnPair[] { new ColumnPair(PlanList.AccountId, Account.AccountId) });
+            command.InnerJoin(PlanList, Prilarix.Data.V3.Sem.Account, new ColumnPair[] { new ColumnPair(PlanList.AccountId, Prilarix.Data.V3.Sem.Account.AccountId) });
             // Report statistics are left-joined on the keyword id column using the URL info id, so
             // URLs without statistics still appear.
             command.LeftJoin(IndustryUrlList, KeywordReportConvertStatis, new ColumnPair[] { new ColumnPair(IndustryUrlList.UrlInfoId, KeywordReportConvertStatis.KeywordId) });

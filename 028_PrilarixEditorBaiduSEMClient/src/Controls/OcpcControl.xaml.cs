@@ -548,14 +548,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                List<Account.AccItem> accs = new List<Account.AccItem>();
+                List<Prilarix.Data.V3.Sem.Account.AccItem> accs = new List<Prilarix.Data.V3.Sem.Account.AccItem>();
                 foreach (var item in SelectTreeItems)
                 {
                     // Accounts are matched by comparing Aid, converted to a long with 0 as the
                     // fallback, against the tree item's account id. A tree item with no matching
                     // account is skipped, so the dialog may receive fewer accounts than are
                     // selected.
-                    Account.AccItem curr = AppConfig.AccountList.Find(acc => Prilarix.Common.MyConvert.ToLong(acc.Aid, 0) == item.accId);
+                    Prilarix.Data.V3.Sem.Account.AccItem curr = AppConfig.AccountList.Find(acc => Prilarix.Common.MyConvert.ToLong(acc.Aid, 0) == item.accId);
                     if (curr != null)
                     {
                         accs.Add(curr);
