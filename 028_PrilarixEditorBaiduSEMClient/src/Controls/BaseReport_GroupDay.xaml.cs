@@ -367,7 +367,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             ThreadHelper.Pool(() =>
             {
                 var templates = AdvSearchManager.GetSearchTemplates(SearchKeyName, User.UserId, Sem.DataBase);
-                global::Prilarix.Common.InvokeHelper.BeginInvoke(() =>
+                global::Prilarix.Control.InvokeHelper.BeginInvoke(() =>
                 {
                     this.JwComboBoxSearch_AdvSearch.ItemsSource = templates;
                 });
