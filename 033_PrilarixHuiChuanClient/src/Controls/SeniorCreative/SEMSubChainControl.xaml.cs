@@ -90,6 +90,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             command.InnerJoin(HuiChuan.GroupList, new ColumnPair[] { new ColumnPair(HuiChuan.PlanList.GroupId, HuiChuan.GroupList.GroupId) });
             command.InnerJoin(HuiChuan.GroupEditor, new ColumnPair[] { new ColumnPair(HuiChuan.GroupList.GroupId, HuiChuan.GroupEditor.GroupId) });
             command.InnerJoin(HuiChuan.Account, new ColumnPair[] { new ColumnPair(HuiChuan.GroupList.AccountId, HuiChuan.Account.AccountId) });
+            command.LeftJoin(HuiChuan.IdeaList, HuiChuan.IdeaReportStatis, new ColumnPair[] { new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.IdeaReportStatis.IdeaId) });
             return command;
         }
 
@@ -133,6 +134,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                         }
                     }
                     indexList.Add(index);
+                    DBKeyHelper.ReportStatis(HuiChuan.IdeaReportStatis, index.Index);
                 }
                 _SEMSubChainCache.Sort = condition?.Sort;
                 return indexList.ToArray();
