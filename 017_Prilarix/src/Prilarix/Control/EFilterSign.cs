@@ -219,9 +219,9 @@ public enum EFilterSign
 	IsNotLike = NotLike,
 	[AttachBinderData("不匹配")]
 	不匹配 = NotLike,
-	// 030 GroupControl's filter switches list @in beside 包含 (= 包含在), so @in has its own number (after the largest, 156).
+	// 030 GroupControl's filter switches list @in beside 包含 (= 包含在), so @in has its own number (after the largest).
 	[AttachBinderData("包含在")]
-	@in = 157,
+	@in = 168,
 	[AttachBinderData("不包含在")]
 	IsNotIn = 不包含在,
 	[AttachBinderData("不包含在")]
