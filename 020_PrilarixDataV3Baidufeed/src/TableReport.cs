@@ -120,6 +120,8 @@ namespace Prilarix.Data.V3.Baidufeed
 			Week = Create(StringTable.StringTable.Get(914), StringTable.StringTable.Get(926), DataType.Int32, BaiduFeed.Baidufeed);
 			Month = Create(StringTable.StringTable.Get(932), StringTable.StringTable.Get(946), DataType.Int32, BaiduFeed.Baidufeed);
 			Year = Create(StringTable.StringTable.Get(952), StringTable.StringTable.Get(964), DataType.Int32, BaiduFeed.Baidufeed);
+			// The metric columns that the report rows store and the report screens read (nothing else creates them).
+			InitializeAttribute();
 		}
 
 		/// <summary>

@@ -39,6 +39,8 @@ namespace Prilarix.Data.V3.Baidufeed
             Week = Create("Week", "週", DataType.Int32, BaiduFeed.Baidufeed);
             Month = Create("Month", "月", DataType.Int32, BaiduFeed.Baidufeed);
             Year = Create("Year", "年", DataType.Int32, BaiduFeed.Baidufeed);
+            // The metric columns that the report rows store and the report screens read (nothing else creates them).
+            InitializeAttribute();
         }
 
         /// <summary>

@@ -91,6 +91,8 @@ namespace Prilarix.Data.V3.Baidufeed
         public TableReportStatis(string name, string title, params DBKey[] dbKeys)
             : base(name, title, dbKeys)
         {
+            // The metric columns that the report rows store and the report screens read (nothing else creates them).
+            InitializeAttribute();
         }
 
         public Column Display { get; private set; }

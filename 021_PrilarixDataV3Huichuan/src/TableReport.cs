@@ -567,6 +567,8 @@ namespace Prilarix.Data.V3.Huichuan
             Week = Create("aK", "星期", DataType.Int32);
             Month = Create("mt", "月份", DataType.Int32);
             Year = Create("cP", "年份", DataType.Int32);
+            // The metric columns that the report rows store and the report screens read (nothing else creates them).
+            InitializeAttribute();
         }
 
         /// <summary>

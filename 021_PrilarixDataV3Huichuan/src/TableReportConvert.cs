@@ -111,6 +111,8 @@ namespace Prilarix.Data.V3.Huichuan
             Week = Create("Week", "周", DataType.String);
             Month = Create("Month", "月", DataType.String);
             Year = Create("Year", "年", DataType.String);
+            // The metric columns that the report rows store and the report screens read (nothing else creates them).
+            InitializeAttribute();
         }
 
         /// <summary>

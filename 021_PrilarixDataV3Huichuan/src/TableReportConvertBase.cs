@@ -55,6 +55,8 @@ namespace Prilarix.Data.V3.Huichuan {
             this.Week = base.Create("week","周",DataType.String);
             this.Month = base.Create("month","月份",DataType.String);
             this.Year = base.Create("year","年份",DataType.String);
+            // The metric columns that the report rows store and the report screens read (nothing else creates them).
+            InitializeAttribute();
         }
 
         /// <summary>

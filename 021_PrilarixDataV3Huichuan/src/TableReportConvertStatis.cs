@@ -367,6 +367,8 @@ namespace Prilarix.Data.V3.Huichuan
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TableReportConvertStatis(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
 		{
+			// The metric columns that the report rows store and the report screens read (nothing else creates them).
+			InitializeAttribute();
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Prilarix.Data.V3.Huichuan
     {
         protected TableReportStatis() : this(null, string.Empty) { }
         protected TableReportStatis(string middlePath) : this(null, middlePath) { }
-        public TableReportStatis(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys) { }
+        public TableReportStatis(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys) { InitializeAttribute(); }
         /// <summary>
         /// Creates every column of the summary table. The names passed to Create double as the
         /// aliases used in OnSelect, such as "show", "click" and "cost". The inner select and the

@@ -116,7 +116,7 @@ namespace Prilarix.Data.V3.Kuaishou
          /// stays null until InitializeAttribute has run.
          /// </summary>
          public TableReport(string name, string title, params DBKey[] dbKeys)
-                : base(name, title, dbKeys) { }
+                : base(name, title, dbKeys) { InitializeAttribute(); }
        
         /// <summary>
         /// Builds every column of this table. The base call comes first so that the shared report

@@ -9,6 +9,8 @@ namespace Prilarix.Data.V3.Kuaishou
         protected TableReportStatisBase() : this(null, string.Empty) { }
         public TableReportStatisBase(string name, string title, params DBKey[] dbKeys) : base(name, title, dbKeys)
         {
+            // The metric columns (virtual: TableReportStatis adds its own; nothing else creates them).
+            InitializeAttribute();
         }
         //初始化属性
         protected virtual void InitializeAttribute()
