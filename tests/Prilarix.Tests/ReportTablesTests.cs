@@ -37,7 +37,7 @@ namespace Prilarix.Tests
         [Fact]
         public void HuichuanPlanReport_StoredRow_ReadsItsCostBack()
         {
-            var report = HuiChuan.PlanReport;
+            var report = Prilarix.Data.V3.HuiChuan.PlanReport;
             var source = new SqliteConnectionSource(Index, "Data Source=:memory:");
             Run(source, $"CREATE TABLE {report.GetTableName()} ({string.Join(", ", report.GetColumns().Select(c => c.Name))})");
 
