@@ -26,5 +26,7 @@ namespace Prilarix.TouTiao
         Edit = Editor,
         // 065 GroupControl's batch adds and edits: numbered after Create.
         Multi = 5,
+        // 065 ReportMaterialControl's report build: numbered after Multi.
+        Query = 6,
     }
 }

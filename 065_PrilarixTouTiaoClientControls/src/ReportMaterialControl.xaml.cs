@@ -16,6 +16,10 @@ using Prilarix.TouTiao.Model;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.Data.V3.Ellanix;
+// The date frame's period type (Prilarix.TouTiao.Model has one of the same name).
+using EReportDateType = Prilarix.Control.EReportDateType;
+// The material report settings the Ellanix data layer stores (026 DataMethods.SetMaterialReportConfigEvent).
+using MaterialReportItem = QuaveNor.Ellanix.V4.MaterialReportItem;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -208,7 +212,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         var column = item.Value;
                         // Entries with a null column are skipped, so they are never queried. Their
                         // cells stay empty.
-                        if (column == null) continue;
+                        if (column is null) continue;
                         if (item.Key == "title")
                         {
                             columns.Add(column.MAX());
@@ -280,7 +284,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     else
                     {
                         var column = item.Value;
-                        if (column == null) continue;
+                        if (column is null) continue;
                         if (item.Key == "title")
                         {
                             columns.Add(column.MAX());
@@ -505,7 +509,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 this.Button_LookReport.IsLoading = true;
                 // BuildReport runs on a pool thread so the UI stays responsive. The button reset
                 // is marshalled back with BeginInvoke because it touches a UI control.
-                Common.ThreadHelper.Pool(() =>
+                Prilarix.Common.ThreadHelper.Pool(() =>
                 {
                     BMaterialReport.BuildReport(reportItem);
                     this.RefreshData();
@@ -559,7 +563,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // absent, the result is null and the cell shows no image.
                     if (this.isvideo)
                     {
-                        var path = SDK.Config.GetUserMaterialPath(Common.EPlatform.头条, SDK.EForderType.PhotosMiddle);
+                        var path = SDK.Config.GetUserMaterialPath(SDK.EPlatform.头条, SDK.EForderType.PhotosMiddle);
                         var queryvideoimg = System.IO.Path.Combine(path, this.md5 + ".jpg");
 
                         if (System.IO.File.Exists(queryvideoimg))
@@ -568,7 +572,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         return null;
                     }
-                    var imgPath = SDK.Config.GetUserMaterialPath(Common.EPlatform.头条, SDK.EForderType.Photos);
+                    var imgPath = SDK.Config.GetUserMaterialPath(SDK.EPlatform.头条, SDK.EForderType.Photos);
                     if (!string.IsNullOrEmpty(filename))
                     {
                         // Image previews are named md5 plus the part of filename from its last "/"

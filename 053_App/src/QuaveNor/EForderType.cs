@@ -53,6 +53,9 @@ namespace QuaveNor
         图片 = Image,
         视频库 = Video,
         // 065 ModuleVideoSelector: the folder of its recent-video list, the video folder.
-        Videos = Video
+        Videos = Video,
+        // 065 ReportMaterialControl: the picture folder (as Picture), and the folder of the video previews, no value shown: w-51's block.
+        Photos = Image,
+        PhotosMiddle = 510
     }
 }

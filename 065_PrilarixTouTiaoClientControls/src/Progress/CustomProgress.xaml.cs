@@ -50,6 +50,11 @@ namespace Prilarix.TouTiao.Client.Controls.Progress
             }, this);
         }
 
+        /// <summary>
+        /// 结果, under the name the report export calls (ReportMaterialControl).
+        /// </summary>
+        public void ReportCompleted(int success, int fail, string path, string title, string note) => ShowResult(success, fail, path, title, note);
+
         public override IResult ResultFilter()
         {
             return Result;

@@ -226,6 +226,8 @@ namespace Prilarix.Control {
 		多枚举类型 = 35,
 		文本框 = 36,
 		日期下拉框 = 37,
+		// 065 ReportMaterialControl: a range filter (as 范围).
+		Range = Digit,
 	}
 
 	public enum JwDrawerShowMode {
