@@ -54,8 +54,8 @@ namespace QuaveNor
         视频库 = Video,
         // 065 ModuleVideoSelector: the folder of its recent-video list, the video folder.
         Videos = Video,
-        // 065 ReportMaterialControl: the picture folder (as Picture), and the folder of the video previews, no value shown: w-51's block.
+        // 065 ReportMaterialControl: the picture folder (as Picture), and the folder of the video previews, no value shown: numbered after the largest.
         Photos = Image,
-        PhotosMiddle = 510
+        PhotosMiddle = 284
     }
 }
