@@ -462,16 +462,16 @@ namespace QuaveNor
         百度 = BaiduFeed,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
-        BAIDU_SEM = Baidu,
-        BaiduSEM = Baidu,
-        BaiduSem = Baidu,
+        [AttachBinderData("百度搜索")] BAIDU_SEM = Baidu,
+        [AttachBinderData("百度搜索")] BaiduSEM = Baidu,
+        [AttachBinderData("百度搜索")] BaiduSem = Baidu,
         Ellanix = 1002,
-        Sem = Baidu,
+        [AttachBinderData("百度搜索")] Sem = Baidu,
         Unknown = 1003,
-        XIAOLU = XiaoLu,
-        baidu = Baidu,
-        baidusem = Baidu,
-        xiaolu = XiaoLu,
+        [AttachBinderData("小鹿")] XIAOLU = XiaoLu,
+        [AttachBinderData("百度搜索")] baidu = Baidu,
+        [AttachBinderData("百度搜索")] baidusem = Baidu,
+        [AttachBinderData("小鹿")] xiaolu = XiaoLu,
     }
 
     public enum ERecharge

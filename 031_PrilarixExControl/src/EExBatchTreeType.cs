@@ -37,6 +37,6 @@ namespace Prilarix.ExControl
 		EmptyGroup = 9,
 		EmptyPlan = 10,
 		None = 12,
-		plan = Plan,
+		[Prilarix.Common.AttachBinderData("计划")] plan = Plan,
 	}
 }

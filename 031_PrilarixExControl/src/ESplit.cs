@@ -17,7 +17,7 @@ namespace Prilarix.ExControl
 		EComma,
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
-		Chian = CComma,
-		En = EComma,
+		[AttachBinderData("中文逗号")] Chian = CComma,
+		[AttachBinderData("英文逗号")] En = EComma,
 	}
 }

@@ -218,8 +218,8 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("iOS")]
         APP_IOS,
         // Names 065's download-type and copy screens use (RULINGS 4).
-        ANDROID = APP_ANDROID,
-        IOS = APP_IOS,
+        [AttachBinderData("Android")] ANDROID = APP_ANDROID,
+        [AttachBinderData("iOS")] IOS = APP_IOS,
         Common = 2
     }
     /// <summary>

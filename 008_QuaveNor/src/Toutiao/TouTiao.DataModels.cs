@@ -353,7 +353,7 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("微信扩展")] 微信扩展 = 14,
 		// 065 ModuleCopyConvert: the link (website) promotion as LINK, and the native landing, numbered after
 		// the largest (RULINGS 4).
-		PromotionWebsite = LINK,
+		[AttachBinderData("销售线索收集")] PromotionWebsite = LINK,
 		Native = 15
 	}
 
@@ -480,7 +480,7 @@ namespace QuaveNor.Toutiao
 		ProductSales = 9,
 		// 065 ModuleCopyConvert: the website (link) promotion as 链接推广; the mini-program and the game
 		// material purposes numbered after the largest (RULINGS 4).
-		PROMOTION_WEBSITE = 链接推广,
+		[AttachBinderData("链接推广")] PROMOTION_WEBSITE = 链接推广,
 		WECHAT_APPLET = 10,
 		GAME_MATERIAL = 11
 	}
@@ -576,13 +576,13 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("组图_多图")] 组图_多图 = 25,
 		// 065 ModuleCopyIdea and ModuleImageSelector: the feed modes under the names QuaveNor.EMaterialType1
 		// gives them, and the image-and-text mode as 图文 (RULINGS 4: aliases).
-		IMAGE_PROMOTION_FEED_SMALL = CREATIVE_IMAGE_MODE_SMALL,
-		IMAGE_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_LARGE,
-		IMAGE_PROMOTION_FEED_GROUP = CREATIVE_IMAGE_MODE_GROUP,
-		IMAGE_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
-		VIDEO_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_VIDEO,
-		VIDEO_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
-		ImageAndText = 图文
+		[AttachBinderData("小图")] IMAGE_PROMOTION_FEED_SMALL = CREATIVE_IMAGE_MODE_SMALL,
+		[AttachBinderData("大图")] IMAGE_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_LARGE,
+		[AttachBinderData("组图")] IMAGE_PROMOTION_FEED_GROUP = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("大图竖图")] IMAGE_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		[AttachBinderData("横版视频")] VIDEO_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("竖版视频")] VIDEO_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		[AttachBinderData("图文")] ImageAndText = 图文
 	}
 
 	public enum EMarketSceneType

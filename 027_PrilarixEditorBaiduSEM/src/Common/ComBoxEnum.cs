@@ -82,7 +82,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
         Directional = 6,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
-        BaiduWeb = Ordinary,
+        [AttachBinderData("关键词")] BaiduWeb = Ordinary,
     }
 
     /// <summary>
@@ -119,13 +119,13 @@ namespace Prilarix.Editor.BaiduSEM.Common
         Start = enable,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
-        Active = enable,
+        [AttachBinderData("启用")] Active = enable,
         PausePC = 3,
         PausePCAndPhone = 4,
-        Paused = pause,
-        Run = enable,
-        Running = enable,
-        RunningEffective = enable,
+        [AttachBinderData("暂停")] Paused = pause,
+        [AttachBinderData("启用")] Run = enable,
+        [AttachBinderData("启用")] Running = enable,
+        [AttachBinderData("启用")] RunningEffective = enable,
     }
 
 }

@@ -34,7 +34,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
         Alternate = 2,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
-        Random = Alternate,
+        [AttachBinderData("轮替")] Random = Alternate,
     }
 
     /// <summary>

@@ -95,14 +95,14 @@ namespace Prilarix.Editor.BaiduSEM.Model
         word_sitelink = 15,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
-        AdGroup = Group,
-        Campaign = Plan,
+        [AttachBinderData("推广组")] AdGroup = Group,
+        [AttachBinderData("推广计划")] Campaign = Plan,
         Custom = 16,
         DEL = 17,
-        EAdGroup = Group,
-        EIdea = Idea,
-        EKeyword = Keyword,
-        EPlan = Plan,
+        [AttachBinderData("推广组")] EAdGroup = Group,
+        [AttachBinderData("创意")] EIdea = Idea,
+        [AttachBinderData("关键词")] EKeyword = Keyword,
+        [AttachBinderData("推广计划")] EPlan = Plan,
         ImageAlbum = 18,
         ImageBanner = 19,
         JustPlan = 20,
@@ -116,11 +116,11 @@ namespace Prilarix.Editor.BaiduSEM.Model
         Title = 27,
         Transfer = 28,
         WhitelistSiteEiitor = 29,
-        Word = Keyword,
+        [AttachBinderData("关键词")] Word = Keyword,
         chuc_super_link = 30,
         ocpc = Ocpc,
-        plan = Plan,
-        组 = Group,
+        [AttachBinderData("推广计划")] plan = Plan,
+        [AttachBinderData("推广组")] 组 = Group,
     }
 
     /// <summary>

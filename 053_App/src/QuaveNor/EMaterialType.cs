@@ -253,14 +253,14 @@ namespace QuaveNor
         // numbered after the largest (a choice).
         Area = 31,
         COUNTRY = 32,
-        GROUP = Group,
-        KEYWORD = Keyword,
+        [AttachBinderData("推广组")] GROUP = Group,
+        [AttachBinderData("关键词")] KEYWORD = Keyword,
         LandingPage = 33,
-        PLAN = Plan,
+        [AttachBinderData("推广计划")] PLAN = Plan,
         Task = 34,
-        TypeAccount = Account,
-        TypeGroup = Group,
-        TypePlan = Plan,
-        keyword = Keyword,
+        [AttachBinderData("账户")] TypeAccount = Account,
+        [AttachBinderData("推广组")] TypeGroup = Group,
+        [AttachBinderData("推广计划")] TypePlan = Plan,
+        [AttachBinderData("关键词")] keyword = Keyword,
     }
 }

@@ -682,8 +682,8 @@ namespace QuaveNor
         Region_Plan = 300001008,
         Region_Unit = 300001009,
         SearchTerm = 300001010,
-        group = Group,
-        idea = Idea,
-        keyword = Keyword,
+        [AttachBinderData("推广组")] group = Group,
+        [AttachBinderData("创意")] idea = Idea,
+        [AttachBinderData("关键词")] keyword = Keyword,
     }
 }

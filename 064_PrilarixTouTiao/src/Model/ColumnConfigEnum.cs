@@ -72,7 +72,7 @@ namespace Prilarix.TouTiao.Model
         BulkSearchwordReport = Searchword,
         // 065 GroupControl: ToutiaoGroup is the group table's key (its column layout is saved under
         // it); the other four are numbered after KeywordMatchType.
-        ToutiaoGroup = Group,
+        [AttachBinderData("推广组属性")] ToutiaoGroup = Group,
         ToutiaoGroupName = 26,
         ToutiaoIndexAmountTotal,
         ToutiaoGroupBudget,

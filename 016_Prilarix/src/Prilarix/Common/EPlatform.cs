@@ -244,14 +244,14 @@ namespace Prilarix.Common
     PC_计划 = 1009,
     // The Baidu SEM client (027/028) names these: the same members under its names, the rest
     // numbered after the largest (a choice).
-    BaiduSearch = Baidu,
-    BaiduSem = Baidu,
-    Q360 = Qh360,
-    pcBaidu = Baidu,
+    [AttachBinderData("百度搜索")] BaiduSearch = Baidu,
+    [AttachBinderData("百度搜索")] BaiduSem = Baidu,
+    [AttachBinderData("点睛搜索")] Q360 = Qh360,
+    [AttachBinderData("百度搜索")] pcBaidu = Baidu,
     推广助手4 = 1010,
-    百度SEM = Baidu,
-    百度营销 = Baidu,
+    [AttachBinderData("百度搜索")] 百度SEM = Baidu,
+    [AttachBinderData("百度搜索")] 百度营销 = Baidu,
     // 013 PermissionLoader's plan white list of every platform: All under its other name.
-    ALL = All,
+    [AttachBinderData("无限制")] ALL = All,
   }
 }

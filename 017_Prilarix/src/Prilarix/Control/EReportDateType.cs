@@ -47,7 +47,7 @@ public enum EReportDateType
 	// 039 ReportControl: the saved range it restores, a custom one.
 	Default = Custom,
 	// 039 BaseReportControl's default range.
-	Yesterday = Yestoday,
+	[AttachBinderData("昨天")] Yesterday = Yestoday,
 	// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 	// numbered after the largest (a choice).
 	Fixed = 13,
