@@ -331,7 +331,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 int i = 0;
                 Command command = Sem.IdeaEditor.Select(mCopyColumn.ToArray());
                 command.WhereBuilder = Sem.IdeaEditor.IdeaId == list.ToArray();
-                string _AccountName = AppConfig.AccountList.Find((QuaveNor.Ellanix.V4.Account.AccItem x) => x.Acc_Id == acc)
+                string _AccountName = AppConfig.AccountList.Find((QuaveNor.Ellanix.V4.Account.AccItem x) => x.AccId == acc)
                     ?.AName;
                 command.ExecuteDataReader(index, delegate(DataReaderItem aDataReaderItem)
                 {
@@ -635,12 +635,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                     // A null source group or plan is passed as 0 in the copy's operation
                     // parameters, while the target group and plan below come from the editor row.
-                    long sourceGroup = item[Sem.IdeaList.GroupId.Alias] == DBNull.Value
+                    long sourceGroup = item[Sem.IdeaList.GroupId.AliasName] == DBNull.Value
                         ? 0
-                        : (long)item[Sem.IdeaList.GroupId.Alias];
-                    long sourcePlan = item[Sem.IdeaList.PlanId.Alias] == DBNull.Value
+                        : (long)item[Sem.IdeaList.GroupId.AliasName];
+                    long sourcePlan = item[Sem.IdeaList.PlanId.AliasName] == DBNull.Value
                         ? 0
-                        : (long)item[Sem.IdeaList.PlanId.Alias];
+                        : (long)item[Sem.IdeaList.PlanId.AliasName];
                     // The deleted creative is re-added as a copy in its own editor group and plan.
                     // The delete and the copy run in one call with tab changes enabled.
                     Command Copy = BIdeaEditor.Copy(acc, new OperateIdeaParmas(acc, Language.GetText("bll_delete"),

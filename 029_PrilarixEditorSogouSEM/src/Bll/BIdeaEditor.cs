@@ -12,7 +12,7 @@ using EDataType = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    public class BIdeaEditor
+    public partial class BIdeaEditor
     {
         static List<string> IdeaIgnoreColumns = new List<string>() {  PlanEditor.PlanName.Name,
         PlanEditor.LocalStatus.Name,

@@ -12,7 +12,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     /// Static helpers for Tag rows, each keyed by Id together with DataTypes, so one id can carry
     /// separate tags per material type.
     /// </summary>
-    public class BTag
+    public partial class BTag
     {
         #region 插入创意数据
         /// <summary>

@@ -92,6 +92,9 @@ namespace Prilarix.Data.V3
             }
         }
 
+        /// <summary> The values of the columns added to an update after it is made (CommandDatas). </summary>
+        public CommandDatas Datas => new CommandDatas(this);
+
         /// <summary>
         /// 排序
         /// </summary>
