@@ -116,6 +116,8 @@ namespace QuaveNor.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal string BuildUrl(string lastUrl, string _namespace = "", string _subject = "", string _version = "v1")
         {
+            // CampaignService's form: a full path ending "access_token=" and a query suffix in place of the version; PostWithRetry fills token and account.
+            if (("" + _version).StartsWith("&") && ("" + lastUrl).EndsWith("access_token=")) return Config.ApiHost + lastUrl + _version;
             // Subject takes priority over namespace: when a subject is given, the path is
             // version/server/subject/namespace/last, so subject comes before namespace in the URL.
             // With server "ad", subject "unit", namespace "list", last "get", the result is

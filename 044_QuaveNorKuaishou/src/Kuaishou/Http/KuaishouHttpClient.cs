@@ -30,7 +30,9 @@ namespace Kuaishou.Http
             var datajson = data?.Data();
             try
             {
-                response = SendRawRequest(header.accessToken, url, datajson, method);
+                // CampaignService's form: a URL ending "&advertiser_id=" takes the header's token after "access_token=" and its account at the end.
+                var sendUrl = url.EndsWith("&advertiser_id=") ? url.Replace("access_token=&", "access_token=" + header.accessToken + "&") + header.accountId : url;
+                response = SendRawRequest(header.accessToken, sendUrl, datajson, method);
             }
             catch (WebException ex)
             {
@@ -141,12 +143,15 @@ namespace Kuaishou.Http
                     request.Headers.Add(Config.accessToken, accessToken);
                 }
 
+                // A content type in place of the method (CampaignService's form) means POST with that content type.
+                string contentType = "application/json;charset=utf-8";
+                if (method != null && method.Contains("/")) { contentType = method; method = "POST"; }
                 request.Method = method;
                 // The comparison is case-sensitive: only "POST" gets a JSON body, and other
                 // methods are sent without one.
                 if ("POST".Equals(method))
                 {
-                    request.ContentType = "application/json;charset=utf-8";
+                    request.ContentType = contentType;
                     if (data != null)
                     {
                         byte[] postBytes = Encoding.UTF8.GetBytes(data);

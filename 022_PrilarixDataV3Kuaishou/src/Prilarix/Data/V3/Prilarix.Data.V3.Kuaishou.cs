@@ -721,6 +721,15 @@ namespace Prilarix.Data.V3.Kuaishou
     /// </summary>
     public class AccountReport : TableReportBase
     {
+        // As GroupReport: the table's name and title (a choice; no file shows them), the metric columns, then the account's identifiers.
+        public AccountReport()
+            : base("kwai_account_report", "快手账户报表数据表")
+        {
+            InitializeAttribute();
+            PlatId = Create("plat_id", "平台", DataType.Int32);
+            AccountId = Create("account_id", "账户ID", DataType.Int64);
+        }
+
         private Column platId;
 
         private Column accountId;
