@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using NumberSelPoint = Prilarix.Editor.BaiduSEM.Client.Controls.Scheduled;
 
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

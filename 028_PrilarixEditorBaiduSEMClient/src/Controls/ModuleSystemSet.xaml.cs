@@ -16,6 +16,7 @@ using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 using DialogResult = System.Windows.Forms.DialogResult;
 using Environment = System.Environment;
 using User = QuaveNor.Ellanix.V4.User;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -158,9 +159,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 				{
 					Process.Start(path);
 				}
-				else if (Directory.Exists(Config.GetSetting(Sem.DataBase.Name).Connection))
+				else if (Directory.Exists(Prilarix.Data.V3.Config.GetSetting(Sem.DataBase.Name).Connection))
 				{
-					Process.Start(Config.GetSetting(Sem.DataBase.Name).Connection);
+					Process.Start(Prilarix.Data.V3.Config.GetSetting(Sem.DataBase.Name).Connection);
 				}
 			}
 			catch (Exception value)

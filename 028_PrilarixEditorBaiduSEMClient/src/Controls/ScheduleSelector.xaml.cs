@@ -43,6 +43,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
         }
 
+        // The grid as ModuleSchedule reads and loads it (its NumberSelPoint is this Scheduled cell):
+        // handing on to Scheduleds.
+        internal Scheduled[,] GetSelectedNumberSelPoints() { return Scheduleds; }
+        internal void SetSelectNumberSelPoints(Scheduled[,] points) { Scheduleds = points; }
+
         private List<Scheduled> WeekList;
         private List<Scheduled> HourList;
 

@@ -26,6 +26,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private JwWindowPopup windowPopup;
         private bool _buttonBar = true;
         private bool Closing = true;
+        // The popups' error log under the name they call it (logger.Error): the client's shared logger
+        // (Log in LogHolders.cs).
+        protected log4net.ILog logger => Prilarix.Editor.BaiduSEM.Client.Log.Logger;
 
         public event ButtonClickEventHandler ClickSubmit;
         public event ButtonClickEventHandler ClickSubmitAsyn;
