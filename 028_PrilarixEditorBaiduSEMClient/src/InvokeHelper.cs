@@ -12,6 +12,12 @@ namespace Prilarix.Editor.BaiduSEM.Client
     /// </summary>
     public class InvokeHelper
     {
+        // The control-first form ModuleImageSelector calls: Prilarix.Control.InvokeHelper's.
+        public static void BeginInvoke(DispatcherObject aControl, Action aAction, string aMethodName = "", int ignoreDispatcherObjectNullNotOk = 0)
+        {
+            Prilarix.Control.InvokeHelper.BeginInvoke(aControl, aAction, aMethodName, ignoreDispatcherObjectNullNotOk);
+        }
+
         /// <summary>
         /// Runs aAction on aControl's dispatcher (the application's when null): inline when checkAccess
         /// is true and the caller owns that dispatcher, else queued; errors are logged.

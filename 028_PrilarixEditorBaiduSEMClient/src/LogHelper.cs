@@ -16,6 +16,8 @@ namespace Prilarix.Editor.BaiduSEM.Client
         public static ILog Log => _log;
         public static ILog Logger => _log;
         public static ILog log => _log;
+        // ModuleImageSelector reads it as LogHelper.Ic.
+        public static ILog Ic => _log;
         // CommonFilterHelper reads it as LogHelper.GetLogger().
         public static ILog GetLogger() => _log;
         // ImageAssetsControl reads it as LogHelper.Instance.Log.

@@ -64,6 +64,12 @@ namespace Prilarix.Editor.BaiduSEM.Client
         internal static ILog Logger => LogHelper.Log;
     }
 
+    // ModuleIdeaImage's DialogBox.Ioc.
+    internal static class DialogBox
+    {
+        internal static ILog Ioc => LogHelper.Log;
+    }
+
     // ImportCsv's Log4JHelper.Logger.
     internal static class Log4JHelper
     {

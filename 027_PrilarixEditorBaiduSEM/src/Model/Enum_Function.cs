@@ -121,6 +121,8 @@ namespace Prilarix.Editor.BaiduSEM.Model
         ocpc = Ocpc,
         [AttachBinderData("推广计划")] plan = Plan,
         [AttachBinderData("推广组")] 组 = Group,
+        // 028 Controls/ModuleImageSelector (the id of a picked local image; numbered after the largest)
+        Image = 31,
     }
 
     /// <summary>

@@ -22,8 +22,8 @@ using QuaveNor;
 using static QuaveNor.Ellanix.V4.Account;
 using Microsoft.Win32;
 using Config = QuaveNor.Config;
-using Image = Prilarix.Data.V3.Sem.Image;
 using MessageBox = System.Windows.MessageBox;
+using EPlatform = Prilarix.Common.EPlatform;
 using UserControl = System.Windows.Controls.UserControl;
 using Window = System.Windows.Window;
 using ImageSelectorItem = Prilarix.Editor.BaiduSEM.Model.ImageSelectorItem;
@@ -307,14 +307,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     {
                         _imageSelectorItems.Add(new ImageSelectorItem
                         {
-                            AccountId = (long)item[Image.AccountId],
+                            AccountId = (long)item[Prilarix.Data.V3.Sem.Image.AccountId],
                             Desc = "",
-                            Id = (long)item[Image.ImageId],
-                            Md5 = (string)item[Image.Signature],
-                            ImageUrl = (string)item[Image.Url],
-                            LocalPath = (string)item[Image.ImageLocalpath],
-                            Width = (int)item[Image.Width],
-                            Height = (int)item[Image.Height]
+                            Id = (long)item[Prilarix.Data.V3.Sem.Image.ImageId],
+                            Md5 = (string)item[Prilarix.Data.V3.Sem.Image.Signature],
+                            ImageUrl = (string)item[Prilarix.Data.V3.Sem.Image.Url],
+                            LocalPath = (string)item[Prilarix.Data.V3.Sem.Image.ImageLocalpath],
+                            Width = (int)item[Prilarix.Data.V3.Sem.Image.Width],
+                            Height = (int)item[Prilarix.Data.V3.Sem.Image.Height]
                         });
                     }
                 }
