@@ -27,6 +27,23 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     }
 
     /// <summary>
+    /// ModuleIPExclude's hidden texts (Obfusheader.&lt;key&gt;): each key answers "#" and the key, as the lookups above.
+    /// </summary>
+    internal static class Obfusheader
+    {
+        internal static string name => "#" + nameof(name);
+        internal static string namespc => "#" + nameof(namespc);
+        internal static string key => "#" + nameof(key);
+        internal static string namec => "#" + nameof(namec);
+        internal static string namsp => "#" + nameof(namsp);
+        internal static string namet => "#" + nameof(namet);
+        internal static string namu => "#" + nameof(namu);
+        internal static string namsm => "#" + nameof(namsm);
+        internal static string namgr => "#" + nameof(namgr);
+        internal static string namod => "#" + nameof(namod);
+    }
+
+    /// <summary>
     /// SetTrackUrl's resource lookup (SR.&lt;key&gt;): each key answers "#" and the key, as the lookups above.
     /// </summary>
     internal static class SR
