@@ -64,6 +64,12 @@ namespace Prilarix.Editor.BaiduSEM.Client
         internal static ILog Logger => LogHelper.Log;
     }
 
+    // ModuleSelectorGroup's LogInfo.Error.
+    internal static class LogInfo
+    {
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
     // ModuleIdeaImage's DialogBox.Ioc.
     internal static class DialogBox
     {

@@ -381,10 +381,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             /// <summary>
             /// Missing names show as empty text rather than null.
             /// </summary>
-            public string accountname => this[Sem.Account.AccountName] ?? "";
-            public string planname => this[Sem.PlanList.PlanName] ?? "";
+            public string accountname => (string)this[Sem.Account.AccountName] ?? "";
+            public string planname => (string)this[Sem.PlanList.PlanName] ?? "";
             public long groupid => MyConvert.ToLong(this.Key[0]);
-            public string groupname => this[Sem.GroupList.GroupName] ?? "";
+            public string groupname => (string)this[Sem.GroupList.GroupName] ?? "";
         }
     }
 }

@@ -16,6 +16,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         internal void OnCompletedEvent(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         internal void FinishAndClose(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         internal void Cancel() => this.ReportExecFinished();
+        // One step done (ModuleSelectorGroup's customProgress.Add): the bar moves on by one.
+        internal void Add() => InvokeHelper.BeginInvoke(() => this.ProgressBar_Default.Value += 1);
     }
 
     internal static class ProgressHelper
@@ -37,6 +39,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
         internal static void ShowProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        // ModuleSelectorGroup's and OcpcAdd's progress.Run(title, tip, action).
+        internal static void Run(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
         // ModuleWordEdit passes a closing tip as well (empty there).
         internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, string sucessTip) =>
