@@ -139,13 +139,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 var words = JwTextBoxRich_KeywordList.GetLinesText(true);
                 if (words == null || words.Count <= 0)
                 {
-                    return this.Result.Fail(Resources.Text025);
+                    return this.Result.Fail(Properties.Resources.Text025);
                 }
 
                 // More than 1000 lines are rejected outright. Nothing is truncated.
                 if (words.Count > 1000)
                 {
-                    return this.Result.Fail(Resources.Text146);
+                    return this.Result.Fail(Properties.Resources.Text146);
                 }
 
                 // Only the list for the current mode must be non-empty. The other mode's selection
@@ -154,14 +154,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     if (this.PlanKeywords == null || this.PlanKeywords.Count <= 0)
                     {
-                        return this.Result.Fail(Resources.Text024);
+                        return this.Result.Fail(Properties.Resources.Text024);
                     }
                 }
                 else
                 {
                     if (this.Keywords == null || this.Keywords.Count <= 0)
                     {
-                        return this.Result.Fail(Resources.Text026);
+                        return this.Result.Fail(Properties.Resources.Text026);
                     }
                 }
 
@@ -178,7 +178,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             catch (Exception ex)
             {
                 logger.Error("检查数据时捕捉到致命错误", ex);
-                return this.Result.Fail(Resources.Text008);
+                return this.Result.Fail(Properties.Resources.Text008);
             }
         }
 
@@ -186,7 +186,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // Null SearchWords leaves the count label at its previous value. The text is set from
             // the joined array.
-            JwTextBoxRich_KeywordList.Text = string.Join(Resources.Text_20, data.SearchWords?.ToArray());
+            JwTextBoxRich_KeywordList.Text = string.Join(Properties.Resources.Text_20, data.SearchWords?.ToArray());
             if (data.SearchWords != null)
             {
                 JwLabelCount_Count.Number = data.SearchWords.Count;

@@ -10,6 +10,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Properties
         internal Resources()
         {
         }
+        // The hidden resource texts ModuleAddNegativeWords reads: each answers "#" and its key, as the
+        // client's other hidden-string lookups.
+        internal static string Text008 => "#" + nameof(Text008);
+        internal static string Text024 => "#" + nameof(Text024);
+        internal static string Text025 => "#" + nameof(Text025);
+        internal static string Text026 => "#" + nameof(Text026);
+        internal static string Text146 => "#" + nameof(Text146);
+        internal static string Text_20 => "#" + nameof(Text_20);
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager
         {
