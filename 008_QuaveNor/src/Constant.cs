@@ -21,6 +21,11 @@ namespace QuaveNor
         /// targeting every region stays so.
         /// </summary>
         public const string MainlandRegions = "[10009999]";
+        // 028 Target Region's region lists (JSON code lists); no value shown, so a choice: all regions is the all-regions
+        // code 10009999 as MainlandRegions; the provinces and municipalities behind the synthetic keys -1/-2 are not in the sources (empty).
+        public const string RegionAlls = "[10009999]";
+        public const string RegionProvinces = "[]";
+        public const string CityProvinces = "[]";
 
         // 008 QH360 BasicAdapterFileQH360: the markers of the 360 export file. No part shows the platform's
         // text for the blank cell: "--" as the Baidu and Velsalix file readers take it; the full-time text

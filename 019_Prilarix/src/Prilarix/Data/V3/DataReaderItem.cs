@@ -49,6 +49,9 @@ namespace Prilarix.Data.V3
                 }
             }
         }
+        // reader.ToString(column): the cell's text, as the implicit string of the cell gives it (028 Target Region reads a column so).
+        public string ToString(SqlColumn column) => this[column];
+
         public DataReaderValue this[SqlColumn column]
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
