@@ -1,5 +1,4 @@
-// BPlan.3's two region reads, which 028 Target Region calls while BPlan.3 stays out of the build (on gaps
-// of its own). They are the same methods; when BPlan.3 comes in, this file goes (twin of those members).
+// BPlan's two region reads, which 028 Target Region calls (the rest of BPlan.3 waits on gaps of its own).
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;
@@ -13,7 +12,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public partial class BPlan
     {
         /// <summary>
-        /// 获取计划的地域系数
+        /// 编辑地区系数
         /// </summary>
         public static Dictionary<string, double> EditeRegionFactor(SearchIndex acc, GetExSelectedModel _model)
         {
