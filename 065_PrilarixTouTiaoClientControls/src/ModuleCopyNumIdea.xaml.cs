@@ -1,4 +1,5 @@
 using Prilarix.Common;
+using Global = Prilarix.TouTiao.PubGlobal;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
@@ -471,7 +472,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 if (ids == null || ids.Count == 0)
                 {
-                    return Result<MEasyCopyValue>.Fail("未选择广告");
+                    return new Result<MEasyCopyValue>().Fail("未选择广告");
                 }
 
                 value.Ids = ids;
@@ -482,7 +483,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 value.Ids = null;
             }
 
-            return Result<MEasyCopyValue>.Success(value);
+            return new Result<MEasyCopyValue>().Success(value);
         }
 
         /// <summary>

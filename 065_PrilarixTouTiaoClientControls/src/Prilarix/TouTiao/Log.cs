@@ -84,3 +84,12 @@ namespace Prilarix.TouTiao.Sync.List
         internal static ILog Logger => Prilarix.TouTiao.Log.Logger;
     }
 }
+
+namespace Prilarix.TouTiao.Client.Controls
+{
+    // The form ModuleCopyNumIdea logs through (JwHelper.mylog.Error): the same TouTiao log.
+    internal static class JwHelper
+    {
+        internal static ILog mylog => Prilarix.TouTiao.Log.Logger;
+    }
+}
