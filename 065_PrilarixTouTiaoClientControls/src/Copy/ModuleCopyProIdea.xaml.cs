@@ -17,6 +17,9 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
 using VideoFileInfo = global::QuaveNor.Toutiao.Model.VideoFileInfo;
+using TitleMaterial = global::QuaveNor.Model.TitleMaterial;
+using WordList = global::QuaveNor.Model.WordList;
+using ComponentMaterials = global::QuaveNor.Model.ComponentMaterials;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
