@@ -44,7 +44,8 @@ namespace QuaveNor
         {
             if (rTypes == null || rTypes.Count == 0)
             {
-                return new System.Collections.Generic.List<EReportType>((EReportType[])System.Enum.GetValues(typeof(EReportType)));
+                // An alias member (group = Group…) stands once: each type's data is cleared once.
+                return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Distinct((EReportType[])System.Enum.GetValues(typeof(EReportType))));
             }
             return new System.Collections.Generic.List<EReportType>(rTypes);
         }
