@@ -630,30 +630,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         private static void DeleteTags(DBIndex aIndex, List<long> aIds, Progress aProgress, ref int aSuccessCount)
         {
-            if (aProgress != null && aProgress.IsCancel)
-                return;
-            var command = SEMSeniorAtlasEditor.Select(IdeaList.GroupId, IdeaList.PlanId, SEMSeniorAtlasEditor.IdeaId, SEMSeniorAtlasEditor.RepeatTag);
-            command.InnerJoin(IdeaList, new ColumnPair(IdeaList.IdeaId, SEMSeniorAtlasEditor.IdeaId));
-            command.WhereBuilder = SEMSeniorAtlasEditor.IdeaId == aIds.ToArray();
-            var updateTags = new List<Parameters>();
-            var updateIds = new List<long>();
-            foreach (var item in command.ExecuteDataReader(aIndex).Read())
-            {
-                if (aProgress != null && aProgress.IsCancel)
-                    return;
-                updateIds.Add((long)item[SEMSeniorAtlasEditor.IdeaId]);
-                updateTags.Add(BTag.GetParameter((long)item[SEMSeniorAtlasEditor.IdeaId], (long)item[IdeaList.GroupId], (long)item[IdeaList.PlanId], ETagType.Add, ELocalMateriayType.SEMSeniorAtlas, null, (string)item[SEMSeniorAtlasEditor.RepeatTag]));
-            }
-            var check = Tag.Select(Tag.Id);
-            check.WhereBuilder = Tag.Id == updateIds.ToArray() & Tag.DataTypes == (int)ELocalMateriayType.SEMSeniorAtlas;
-            if (updateIds.Count > 0 && !check.ExecuteDataReader(aIndex).Read().Any())
-            {
-                var update = SEMSeniorAtlasEditor.Update(SEMSeniorAtlasEditor.EditorTag == 3);
-                update.WhereBuilder = SEMSeniorAtlasEditor.IdeaId == updateIds.ToArray();
-                update.ExecuteNonQuery(aIndex);
-                Tag.Insert(updateTags.ToArray()).ExecuteNonQuery(aIndex);
-                Interlocked.Add(ref aSuccessCount, updateIds.Count);
-            }
+            SEMSeniorRestore.RestoreTags(aIndex, SEMSeniorAtlasEditor, ELocalMateriayType.SEMSeniorAtlas, aIds, aProgress, ref aSuccessCount);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Prilarix.HuiChuan.Bll
 
     /// <summary>
     /// The restore of a senior creative family whose own restore stands on another version's API,
-    /// as BSEMSeniorAtlas.2's ResotreSEMSeniorAtlas and its DeleteTags do it, on the family's editor table.
+    /// as BSEMSeniorAtlas.2's ResotreSEMSeniorAtlas does it (its DeleteTags hands on to RestoreTags), on the family's editor table.
     /// </summary>
     internal static class SEMSeniorRestore
     {
@@ -48,7 +48,7 @@ namespace Prilarix.HuiChuan.Bll
         /// The restore of one chunk: when none of the ideas has a tag row yet, their editor rows get
         /// EditorTag 3 and one Add tag each, and the chunk's count is added to aSuccessCount.
         /// </summary>
-        private static void RestoreTags(DBIndex aIndex, SEMSeniorEditorTable aEditor, ELocalMateriayType aType, List<long> aIds, Progress aProgress, ref int aSuccessCount)
+        internal static void RestoreTags(DBIndex aIndex, SEMSeniorEditorTable aEditor, ELocalMateriayType aType, List<long> aIds, Progress aProgress, ref int aSuccessCount)
         {
             if (aProgress != null && aProgress.IsCancel)
                 return;
