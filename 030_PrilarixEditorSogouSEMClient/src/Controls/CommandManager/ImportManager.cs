@@ -98,7 +98,7 @@ public class ImportManager
 
                     // The detail link is offered only when at least one row succeeded.
                     var showDetail = success > 0;
-                    customprogress.ShowResult(failure, success, _Progress.GetLogPath(), "",
+                    customprogress.ShowResult(success, failure, _Progress.GetLogPath(), "",
                         true, "??????", "??????",showDetail);
 
                     #endregion
