@@ -22,7 +22,6 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BSEMSeniorHotspot
     {
-        private static SqlColumn[] SqlColumnCache;
 
 
         /// <summary> 如果添加成功则返回True

@@ -44,7 +44,6 @@ public partial class BSEMSeniorImgLink
 
 
 
-	private static SqlColumn[] CachedColumns;
 
 
 

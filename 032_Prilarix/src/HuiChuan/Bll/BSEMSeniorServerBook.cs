@@ -32,14 +32,6 @@ namespace Prilarix.HuiChuan.Bll
 
         private static string SharedTableTitle = "橱窗创意报告修改-公用底表";
         private static string ReportEditTitle = "橱窗创意报告修改";
-        /// <summary>
-        /// A narrower set than IdeaColumns, without RepeatTag, used when editing one column.
-        /// </summary>
-        private static SqlColumn[] DefaultColumns = new SqlColumn[] {
-              (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.EditorTag,
-              (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.IdeaId,
-              (SqlColumn)HuiChuan.SEMSeniorServerBookEditor.LocalStatus,
-        };
 
 
 

@@ -36,7 +36,6 @@ namespace Prilarix.HuiChuan.Bll
         private static string SecondaryTaskName;
 
 
-        private static SqlColumn[] CachedColumnArray;
 
 
 

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Runtime.CompilerServices;
+using Prilarix.Data.V3;
+using static Prilarix.Data.V3.HuiChuan;
+using SEMSeniorEditorTable = Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable;
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    // The account import's paste (CopyForDesignThrough), moved word for word from BSEMSeniorImgLink.3.cs, which stays out (README).
+    public partial class BSEMSeniorImgLink
+    {
+        /// <summary>
+        /// 设计通投
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CopyForDesignThrough(long sourceAccount, long sourcePlanId, long targetAccount, long targetUnitId, long targetPlanId, Model.Import.ParameterOperat parameterOperat = Model.Import.ParameterOperat.None)
+        {
+            try
+            {
+                var sourceDb = Helper.DBKeyHelper.GetDBIndex(sourceAccount);
+                var targetDb = Helper.DBKeyHelper.GetDBIndex(targetAccount);
+
+                var SelectCommand = IdeaList.Select(SecondaryColumns.ToArray());
+                // The inner join limits the copy to ideas in the source plan that have an
+                // image-link editor row.
+                SelectCommand.InnerJoin(SEMSeniorImgLinkEditor,
+                    new ColumnPair[] { new ColumnPair(IdeaList.IdeaId, ((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId) });
+                SelectCommand.WhereBuilder = IdeaList.PlanId == sourcePlanId;
+
+                var insertCommands = new List<Command>();
+                var drSelect = SelectCommand.ExecuteDataReader(sourceDb);
+                foreach (var item in drSelect.Read())
+                {
+                    string title = (string)item[SEMSeniorImgLinkEditor.Title], desc = (string)item[SEMSeniorImgLinkEditor.Desc];
+                    var imagePath = (string)item[SEMSeniorImgLinkEditor.Image];
+                    if (sourceAccount != targetAccount)
+                        imagePath = BTag.ConvertImagePath(targetAccount, sourceAccount, (string)item[SEMSeniorImgLinkEditor.Image]);
+                    string targeturl = (string)item[SEMSeniorImgLinkEditor.Targeturl];
+                    string targeturl1 = (string)item[SEMSeniorImgLinkEditor.Targeturl1];
+                    string targeturl2 = (string)item[SEMSeniorImgLinkEditor.Targeturl2];
+                    // Yes adds a tracking parameter built from the target account id to all three
+                    // target URLs, No strips it, and None leaves the URLs unchanged. Show URLs and
+                    // sub-chains are never altered.
+                    if (parameterOperat == Prilarix.HuiChuan.Model.Import.ParameterOperat.Yes)
+                    {
+                        string aid = string.Format(Common.DefaultValueConfig.DefaultXLPara, targetAccount);
+                        targeturl = BTag.GetAddXlParamNewUrl(targeturl, aid);
+                        targeturl1 = BTag.GetAddXlParamNewUrl(targeturl1, aid);
+                        targeturl2 = BTag.GetAddXlParamNewUrl(targeturl2, aid);
+                    }
+                    else if (parameterOperat == Prilarix.HuiChuan.Model.Import.ParameterOperat.No)
+                    {
+                        targeturl = BTag.GetDelXlParamNewUrl(targeturl);
+                        targeturl1 = BTag.GetDelXlParamNewUrl(targeturl1);
+                        targeturl2 = BTag.GetDelXlParamNewUrl(targeturl2);
+                    }
+                    var dicColum = new Dictionary<SqlColumn, object>();
+                    dicColum.Add(SEMSeniorImgLinkEditor.Title, item[SEMSeniorImgLinkEditor.Title]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Desc, item[SEMSeniorImgLinkEditor.Desc]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Image, imagePath);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Targeturl, targeturl);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Showurl, item[SEMSeniorImgLinkEditor.Showurl]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.SubChain1, item[SEMSeniorImgLinkEditor.SubChain1]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Targeturl1, targeturl1);
+                    dicColum.Add(SEMSeniorImgLinkEditor.SubChain2, item[SEMSeniorImgLinkEditor.SubChain2]);
+                    dicColum.Add(SEMSeniorImgLinkEditor.Targeturl2, targeturl2);
+                    string valDicColum = Valid.SEMImgLinkValid.ValidColumns(dicColum, targetAccount);
+                    var aAid = Common.AddMaterialID.GetAddID(targetAccount, Model.ELocalMateriayType.Idea);
+                    Common.BCommandHelper.IdeaPasteByParent(
+                      insertCommands,
+                      aAid,
+                      targetPlanId,
+                      targetUnitId,
+                      item,
+                      dicColum,
+                      valDicColum,
+                      SemImgLinkEditor.ImageLinkQueries.InsertImgLinkEditor,
+                      SemImgLinkEditor.ImageLinkQueries.InsertTag,
+                      title,
+                      desc,
+                      10012);
+                    // Flushes once the batch passes LargeTaskCount. The final call after the loop
+                    // sends the remainder and also runs when the list is empty.
+                    if (insertCommands.Count > AppConfig.LargeTaskCount)//每多少条SQL分一次任务
+                    {
+                        Common.BCommandHelper.ExCommandNoProgress(
+                            targetDb, insertCommands);
+                        insertCommands.Clear();
+                    }
+                }
+                Common.BCommandHelper.ExCommandNoProgress(
+                       targetDb, insertCommands);
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(nameof(BSEMSeniorImgLink) + "." + nameof(CopyForDesignThrough), ex);
+            }
+        }
+    }
+}
