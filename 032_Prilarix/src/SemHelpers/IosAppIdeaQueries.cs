@@ -112,6 +112,8 @@ namespace SemHelpers
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Command BuildInsertGroupTag(long id, long groupId, long planId, ETagType tagType, string localStatus = null) { return (Tag.Insert(BuildTagParameters(id, planId, groupId, tagType, localStatus))); }
+        /// <summary> The tag command in the form BCommandHelper.IdeaPasteByParent takes (BSEMSeniorIosApp's paste calls it so): BuildInsertGroupTag. </summary>
+        public static Command BuildTagCommand(long id, long groupId, long planId, ETagType tagType, string localStatus = null) => BuildInsertGroupTag(id, groupId, planId, tagType, localStatus);
         /// <summary>
         /// The select list must match the insert column list position by position; the constant 0
         /// in ninth place fills EditorTag, and IdeaList.TemplateId in last place fills StyleType.

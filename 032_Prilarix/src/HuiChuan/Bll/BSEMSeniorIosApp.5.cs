@@ -85,15 +85,6 @@ namespace Prilarix.HuiChuan.Bll
                 ,HuiChuan.IdeaList.TemplateId
             };
 
-            // Only the group and plan ids. They are kept apart from the content columns so a
-            // caller can take just the parent keys of each idea.
-            AppColumns = new List<SqlColumn>()
-            {
-                HuiChuan.IdeaList.GroupId
-                ,HuiChuan.IdeaList.PlanId
-
-            };
-
             // Columns read when copying ideas. GroupList.GroupId and GroupEditor.GroupName are
             // included so a copied row keeps the group it belongs to. A column added to the editor
             // set that should survive a copy must be added here too.

@@ -25,7 +25,6 @@ namespace Prilarix.HuiChuan.Bll
     {
         static List<SqlColumn> ColumnAppId;
         static List<SqlColumn> ReportColumns;
-        static List<SqlColumn> AppColumns;
         public static List<SqlColumn> mCopyColumn;
         static List<SqlColumn> BaseColumns;
         static string CommandTag;

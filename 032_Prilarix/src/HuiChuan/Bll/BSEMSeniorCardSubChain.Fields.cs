@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using Prilarix.Data.V3;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    // The static fields that BSEMSeniorCardSubChain.5's static constructor sets and that no built piece
+    // declares (BSEMSeniorCardSubChain.cs, out, declares three of them with another version's columns:
+    // ParentState, PauseReason, HuiChuanCreativeId, EditorPlanHuiChuan, which no table has).
+    // DisplayColumn is public: 033's SEMSeniorCardSubChainControl reads it.
+    public partial class BSEMSeniorCardSubChain
+    {
+        private static List<SqlColumn> BaseColumns;
+        private static List<SqlColumn> DetailColumns;
+        private static List<SqlColumn> CommonColumns;
+        private static List<SqlColumn> mCopyColumn;
+        private static List<SqlColumn> DefaultColumns;
+        private static List<SqlColumn> ColumnsReportDetails;
+        private static SqlColumn[] ColumnArray;
+        private static string ExecuteMessage;
+        private static string ReportMessage;
+        private static string DefaultText;
+        private static string CommandName;
+        private static string SeparatorText;
+        private static string ExecuteTag;
+        public static Dictionary<string, SqlColumn> DisplayColumn;
+        private static Dictionary<string, SqlColumn> ExportColumn;
+    }
+}

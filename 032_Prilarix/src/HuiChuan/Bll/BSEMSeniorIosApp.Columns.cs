@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using Prilarix.Data.V3;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using HuiChuan = global::Prilarix.Data.V3.HuiChuan;
+
+    public partial class BSEMSeniorIosApp
+    {
+        // Moved word for word from BSEMSeniorIosApp.cs (the declaration) and BSEMSeniorIosApp.5.cs's static
+        // constructor (the value), which stay out (README).
+        // Only the group and plan ids. They are kept apart from the content columns so a
+        // caller can take just the parent keys of each idea.
+        static List<SqlColumn> AppColumns = new List<SqlColumn>()
+            {
+                HuiChuan.IdeaList.GroupId
+                ,HuiChuan.IdeaList.PlanId
+
+            };
+
+        // Hidden column list (RULINGS 1): the editor columns that the paste (BSEMSeniorIosApp.Paste.cs) and
+        // IosAppIdeaQueries.BuildEditorParameters read from each copied row, beside AppColumns' parent keys.
+        static List<SqlColumn> AiodJP49Rq = new List<SqlColumn>()
+            {
+                HuiChuan.SEMSeniorIosAppEditor.Title
+                ,HuiChuan.SEMSeniorIosAppEditor.Showurl
+                ,HuiChuan.SEMSeniorIosAppEditor.Targeturl
+                ,HuiChuan.SEMSeniorIosAppEditor.Appdesc
+                ,HuiChuan.SEMSeniorIosAppEditor.Appid
+                ,HuiChuan.SEMSeniorIosAppEditor.Appname
+                ,HuiChuan.SEMSeniorIosAppEditor.Apppic
+                ,HuiChuan.SEMSeniorIosAppEditor.Appdownloadurl
+                ,HuiChuan.SEMSeniorIosAppEditor.MaterialLibRelations
+                ,HuiChuan.SEMSeniorIosAppEditor.ImageLibRelations
+                ,HuiChuan.SEMSeniorIosAppEditor.AppLibRelations
+                ,HuiChuan.SEMSeniorIosAppEditor.PhoneLibRelation
+                ,HuiChuan.SEMSeniorIosAppEditor.NegativeReason
+                ,HuiChuan.SEMSeniorIosAppEditor.Pause
+                ,HuiChuan.SEMSeniorIosAppEditor.ShowMode
+                ,HuiChuan.SEMSeniorIosAppEditor.RepeatTag
+                ,HuiChuan.SEMSeniorIosAppEditor.Repeat
+                ,HuiChuan.SEMSeniorIosAppEditor.LocalStatus
+            };
+    }
+}
