@@ -16,7 +16,9 @@ namespace Prilarix.HuiChuan.Model.Import
         Account,
         // 033 ImportSelect's names: a CSV file, and a plan copy out of another account.
         CSV = Csv,
-        计划复制 = Account
+        计划复制 = Account,
+        // 033 ImportManager's name for the same plan copy out of another account.
+        SameAccount = Account
     }
 
     /// <summary>
