@@ -59,6 +59,9 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("新增")] AddSelfPlan = Add,
     // 032 BComponentLongLabelChain.3 BuildEditorParameters (as EComponentEditorTag): an unedited row marked as edited
     [AttachBinderData("修改")] Editor = Update,
+    // 032 BSEMHunter.AddNew and BSEMSeniorCardSubChain.AddNew: a creative added by the user
+    [AttachBinderData("新增")] IsAdd = Add,
+    [AttachBinderData("新增")] Type1 = Add,
     // 033 CommonFilterHelper.TagFilter (the list filter's tag choices): no member of that meaning, numbered after Restore.
     Tag1 = 6,
     Tag2 = 7,

@@ -113,6 +113,12 @@ namespace Prilarix.Data.V3
             return value.HasValue ? value.Value : NULL;
         }
 
+        // A byte value (032 BSEMSeniorArticleDetails.AddNew writes (byte)EState.Enable): the same as the other integers.
+        public static implicit operator Value(Byte value)
+        {
+            return new Value(value);
+        }
+
         public static implicit operator Value(Int16 value)
         {
             return new Value(value);
