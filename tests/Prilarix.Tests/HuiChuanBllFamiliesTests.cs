@@ -31,5 +31,19 @@ namespace Prilarix.Tests
             Assert.False(result.Result);
             Assert.Equal("已中断", result.Message);
         }
+
+        [Fact]
+        public void SeniorAdd_Panorama_ValidatesTheTitleTheAddScreenFilled_AndFlagsAnEmptyOne()
+        {
+            // BSEMSeniorPanorama.AddNew stamps each new creative with what SEMSeniorPanoramaValid finds in the
+            // add screen's columns; a filled title passes, an empty one is the required-field error.
+            var title = Prilarix.Data.V3.HuiChuan.SEMSeniorPanoramaEditor.Title;
+            Assert.Null(Prilarix.HuiChuan.Valid.SEMSeniorPanoramaValid.ValidColumn(title, "SpringPanoramaSale2026"));
+
+            var error = Prilarix.HuiChuan.Valid.SEMSeniorPanoramaValid.ValidColumn(title, "");
+            Assert.NotNull(error);
+            Assert.True(error.IsError);
+            Assert.Equal(919413, error.ErrorCode);
+        }
     }
 }
