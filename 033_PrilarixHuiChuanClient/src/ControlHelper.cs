@@ -278,8 +278,8 @@ namespace Prilarix.HuiChuan.Client
                       SemJmodelHelper.CreateJS(EContentType.String,SEMTagAbstractEditor.Tag2H1,new Dictionary<string, string>{{ StringConstants.INDEX, "60" }, { StringConstants.WIDTH, "200" }, { StringConstants.DEFVALUE, "标签1 > 示例标题" } }),
                     SemJmodelHelper.CreateJS(EContentType.String,SEMTagAbstractEditor.Text2,new Dictionary<string, string>{{ StringConstants.INDEX, "60" }, { StringConstants.WIDTH, "标签1 > 示例标题" },{ StringConstants.DEFVALUE, "标签1 > 示例描述" } }),
                     SemJmodelHelper.CreateJS(EContentType.Url,SEMTagAbstractEditor.TargetUrl2,DefaultTargetUrlDic()),
-                      SemJmodelHelper.CreateJS(EContentType.HeapDrop,SEMSeniorTable.Pause,new Dictionary<string, string>{{ StringConstants.DATASOURCE, CommonDataSource.GetPauseDataSource().SerializeObject() }, { StringConstants.DEFVALUE, "5000" } }),
-                       SemJmodelHelper.CreateJS(EContentType.HeapDrop,SEMSeniorTable.ShowMode,new Dictionary<string, string>{{ StringConstants.DATASOURCE, CommonDataSource.GetShowModelDataSource().SerializeObject() }, { StringConstants.DEFVALUE, "5000" } }),
+                      SemJmodelHelper.CreateJS(EContentType.HeapDrop,SEMTagAbstractEditor.Pause,new Dictionary<string, string>{{ StringConstants.DATASOURCE, CommonDataSource.GetPauseDataSource().SerializeObject() }, { StringConstants.DEFVALUE, "5000" } }),
+                       SemJmodelHelper.CreateJS(EContentType.HeapDrop,SEMTagAbstractEditor.ShowMode,new Dictionary<string, string>{{ StringConstants.DATASOURCE, CommonDataSource.GetShowModelDataSource().SerializeObject() }, { StringConstants.DEFVALUE, "5000" } }),
 
                 });
 

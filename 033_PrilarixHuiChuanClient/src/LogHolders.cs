@@ -12,6 +12,9 @@ namespace Prilarix.HuiChuan.Client
 
         internal static ILog Instance_Error => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 
+        // SeniorEditor/ModuleURLEdit's name for the same log (Log.Grasp.Error).
+        internal static ILog Grasp => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+
         // MainControl's worker log (LogManager.Worker, LogManager naming this class there).
         internal static ILog Worker => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 

@@ -649,6 +649,16 @@ namespace Prilarix.HuiChuan.Client.Common
         #region 批量键值
 
         /// <summary>
+        /// The URL edit's ranges (SeniorEditor/ModuleURLEdit, which no file held): the type's word-edit
+        /// ranges whose columns are all links (a name holding "url"), each keeping its key, text and
+        /// columns (the Tag that ModuleURL.GetDataModel reads).
+        /// </summary>
+        internal static List<JwComboBoxItem> GetLibraryModelsPlatform(ELocalMateriayType aMType)
+        {
+            return Get_Contain_DataSource(aMType).FindAll(item => item.Tag is List<SqlColumn> columns && columns.Count > 0 && columns.TrueForAll(column => column.Name.ToLower().Contains("url")));
+        }
+
+        /// <summary>
         /// Types that are not listed leave listDic empty, so the result is an empty list instead of
         /// an exception. Tag carries the SqlColumn, so the selected item can be mapped back to its
         /// column.

@@ -204,6 +204,8 @@ namespace Prilarix.Common
     [AttachBinderData("搜狗搜索")] 搜狗 = Sogou,
     // 032 BSEMSeniorPTMixed.2 AddPara/DeletePara name the Xiaolu data link so (Panorama's same calls pass Xiaolu).
     [AttachBinderData("小鹿")] XiaoluGC5 = XiaoLu,
+    // 033 AutoEdit (its error lookups) names the Xiaolu platform so.
+    [AttachBinderData("小鹿")] Xiaolu_Channel = XiaoLu,
     // 033 KeywordItem (its error lookups) names the HuiChuan platform by its UC name.
     [AttachBinderData("超级汇川")] UC = HuiChuan,
     // 033 ComponentPhoneItem (its error lookups) names the HuiChuan platform so.

@@ -39,6 +39,12 @@ namespace Prilarix.Control
             Run(null, aAction, false, true, "");
         }
 
+        // The form with only a priority (033 AutoEdit): the application's dispatcher.
+        public static void Invoke(Action aAction, DispatcherPriority priority)
+        {
+            Run(null, aAction, false, true, "", priority);
+        }
+
         // The action-first forms (the HuiChuan client's screens, as Prilarix.LanmeNia.InvokeHelper
         // takes them): the control (null: the application's), whether to run at once when already on
         // its thread, and the dispatcher priority.
