@@ -20,5 +20,10 @@ namespace Prilarix.ExControl
 		插入 = WordInsert,
 		普通 = WordCommon,
 		替换 = WordReplace,
+		// The HuiChuan client's WordEditManager (033) names them so.
+		WordInsertEdit = WordInsert,
+		WordReplaceEdit = WordReplace,
+		WordDeleteEdit = WordDelete,
+		WordCommonEdit = WordCommon,
 	}
 }

@@ -15,6 +15,10 @@ namespace Prilarix.HuiChuan.Client
         // SeniorEditor/ModuleURLEdit's name for the same log (Log.Grasp.Error).
         internal static ILog Grasp => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 
+        // Manager/WordEditManager's and SeniorEditor/ModuleWordEdit's names for the same log (Log.WriteLog().Error, Log.log.Logger.Error).
+        internal static ILog WriteLog() => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+        internal static readonly LogHelper.LogInstance log = LogHelper.Instance;
+
         // MainControl's worker log (LogManager.Worker, LogManager naming this class there).
         internal static ILog Worker => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 

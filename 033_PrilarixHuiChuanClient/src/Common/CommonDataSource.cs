@@ -659,6 +659,12 @@ namespace Prilarix.HuiChuan.Client.Common
         }
 
         /// <summary>
+        /// The word edit's ranges (SeniorEditor/ModuleWordEdit, which no file held): the type's word-edit
+        /// ranges, which ExWordEdit's panels take as they are.
+        /// </summary>
+        internal static List<JwComboBoxItem> GetEExWordEditSettings(ELocalMateriayType aMType) => Get_Contain_DataSource(aMType);
+
+        /// <summary>
         /// Types that are not listed leave listDic empty, so the result is an empty list instead of
         /// an exception. Tag carries the SqlColumn, so the selected item can be mapped back to its
         /// column.

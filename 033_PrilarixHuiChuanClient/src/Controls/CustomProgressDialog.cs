@@ -1,7 +1,8 @@
-// CustomProgressDialog.Start and CustomProgress.Close(): the forms SeniorEditor/ModuleURLEdit starts and
-// ends its progress by, which no file holds. Start hands on to CustomProgress.Show (the key names the
-// progress, which the caller made under it); Close() closes the popup on its dispatcher after the work is
-// done, as RequrtMessageOk does.
+// The forms the SeniorEditor popups start and end their progress by, which no file holds:
+// CustomProgressDialog.Start (ModuleURLEdit) and Progress.Asyn (ModuleWordEdit) hand on to
+// CustomProgress.Show (Start's key names the progress, which the caller made under it); Close()
+// (ModuleURLEdit) closes the popup on its dispatcher after the work is done, as RequrtMessageOk does;
+// Finish() (ModuleWordEdit) is ReportFinish.
 using System;
 using Prilarix.Control;
 
@@ -15,11 +16,24 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 
+    internal static class ProgressAsynExtensions
+    {
+        internal static void Asyn(this Prilarix.Common.Progress aProgress, string aTitle, string aTip, Action<CustomProgress> aAction)
+        {
+            CustomProgress.Show(aProgress, aTitle, aTip, aAction, 3);
+        }
+    }
+
     public partial class CustomProgress
     {
         public void Close()
         {
             this.BeginInvoke(() => { this.Close(true); });
+        }
+
+        public void Finish()
+        {
+            ReportFinish();
         }
     }
 }

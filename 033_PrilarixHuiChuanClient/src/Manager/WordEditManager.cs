@@ -17,6 +17,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+// CommandManager.DeleteManager: the client's Controls.CommandManager namespace.
+using CommandManager = Prilarix.HuiChuan.Client.Controls.CommandManager;
 
 namespace Prilarix.HuiChuan.Client.Manager
 {

@@ -493,6 +493,8 @@ namespace Prilarix.HuiChuan.Common
         DisCode = 4,
         // 033 screens and managers (their TrackingManager.ClickAsync calls) name these; no values shown: the next numbers.
         Click = 5,
+        // 033 SeniorEditor/ModuleWordEdit (its word-edit click count) names it; no value shown: numbered after the largest.
+        ResCreat = 198,
         Button = 6,
         S_BatchAdd = 7,
         单功能操作统计 = 8,

@@ -2,15 +2,21 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
-using Prilarix.LanmeNia.Client.Common;
-using Prilarix.LanmeNia.Client.Manager;
+using Prilarix.HuiChuan.Client.Common;
+using Prilarix.HuiChuan.Client.Manager;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Common;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using Prilarix.LanmeNia.Model;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
-namespace Prilarix.LanmeNia.Client.Controls.SeniorEditor
+// The HuiChuan client's word-edit popup: its callers (the senior and component screens) and its sibling
+// ModuleURLEdit name it in Prilarix.HuiChuan.Client.Controls.SeniorEditor, with that client's popup base,
+// progress, data sources and word-edit manager; nothing names it under Prilarix.LanmeNia.Client.
+namespace Prilarix.HuiChuan.Client.Controls.SeniorEditor
 {
     /// <summary>
     /// ModuleWordEdit.xaml 的交互逻辑
