@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Window = System.Windows.Window;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
+using Logger = Prilarix.ExControl.Models.Logger;
 
 namespace Prilarix.HuiChuan.Client
 {

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using Prilarix.ExControl.Models;
-using Prilarix.Data.V3.Huichuan;
 using System.Windows.Media.Animation;
 using Newtonsoft.Json;
-using SEMSeniorNavigationSupremeEditor = Prilarix.Data.V3.Huichuan.SEMSeniorNavigationSupremeEditor;
+using static Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Client
 {
     public partial class ControlHelper

@@ -67,12 +67,12 @@ public partial class ControlHelper
                     ["picAttr4"] = "picValue2",
                     ["picAttr5"] = "desctext",
                 }, ""),
-                ModelItem(EContentType.List, SEMSeniorTable.Pause, new Dictionary<string,string>
+                ModelItem(EContentType.List, SEMSeniorAtlasEditor.Pause, new Dictionary<string,string>
                 {
                     ["ListDataSource"] = MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), ""),
                     ["ListShowField"] = "desctext",
                 }, ""),
-                ModelItem(EContentType.List, SEMSeniorTable.ShowMode, new Dictionary<string,string>
+                ModelItem(EContentType.List, SEMSeniorAtlasEditor.ShowMode, new Dictionary<string,string>
                 {
                     ["ListDataSource"] = MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), ""),
                     ["ListShowField"] = "desctext",

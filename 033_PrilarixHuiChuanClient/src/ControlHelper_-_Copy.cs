@@ -1,3 +1,5 @@
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
+using ComponentTable = Prilarix.Data.V3.Huichuan.ComponentTable;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.ExControl;

@@ -8,6 +8,22 @@ namespace Prilarix.ExControl.Models
         private string title;
         private string cid;
 
+        public JwCModel()
+        {
+        }
+
+        /// <summary>
+        /// The form the HuiChuan client's editor builders (033 ControlHelper pieces) make a field by: the
+        /// column's title, the Cid joining the content type and the column name, as ControlHelper.BuildJwCModel does.
+        /// </summary>
+        public JwCModel(EContentType aType, Prilarix.Data.V3.SqlColumn aColumn, Dictionary<string, string> aPropertys)
+        {
+            ContentType = aType;
+            Title = aColumn.Title;
+            Cid = string.Format("{0}_{1}", aType, aColumn.Name);
+            ContentPropertys = aPropertys;
+        }
+
         /// <summary>
         /// Title
         /// </summary>
