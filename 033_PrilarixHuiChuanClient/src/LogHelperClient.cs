@@ -52,6 +52,7 @@ namespace Prilarix.HuiChuan.Client
         internal static ILog WSLogger => Logger;
         internal static ILog WriteLog => Logger;
         internal static ILog XLogger => Logger;
+        internal static ILog LogBLLWrite => Logger;
 
         internal static void Error(ILog log, Exception ex)
         {

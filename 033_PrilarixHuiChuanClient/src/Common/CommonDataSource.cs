@@ -1903,6 +1903,11 @@ namespace Prilarix.HuiChuan.Client.Common
             return list;
         }
 
+        /// <summary>
+        /// 跟踪URL参数名称下拉源 (SetURlCondition): the same tracking URL columns.
+        /// </summary>
+        internal static List<JwComboBoxItem> GetTrackingUrlDescribe() => GetSearchOptionSource();
+
         #endregion
     }
 }

@@ -69,15 +69,15 @@ namespace Prilarix.HuiChuan.Client.Controls
         public static readonly DependencyProperty NoProperty;
         public static readonly DependencyProperty IsMultipleProperty;
 
-        public ImageItem ImageItem
+        public ModuleIdeaContentNew.ImageItem ImageItem
         {
             get
             {
-                return DataContext as ImageItem;
+                return DataContext as ModuleIdeaContentNew.ImageItem;
             }
         }
 
-        public ImageVideo(List<long> accountIds, ImageItem imageItem)
+        public ImageVideo(List<long> accountIds, ModuleIdeaContentNew.ImageItem imageItem)
         {
             InitializeComponent();
             Initial();
@@ -175,7 +175,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             // With the parameterless constructor, DataContext stays unset until Reset, so the
             // button does nothing until then.
-            if (!(this.DataContext is ImageItem item))
+            if (!(this.DataContext is ModuleIdeaContentNew.ImageItem item))
             {
                 return;
             }
@@ -228,7 +228,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 return;
             }
 
-            if (!(this.DataContext is ImageItem item))
+            if (!(this.DataContext is ModuleIdeaContentNew.ImageItem item))
             {
                 return;
             }
@@ -279,7 +279,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// material must not be null: its VideoUri is read before anything else. The account list
         /// is kept by reference and later passed to the selectors.
         /// </summary>
-        public void Reset(List<long> accountIds, ImageItem material)
+        public void Reset(List<long> accountIds, ModuleIdeaContentNew.ImageItem material)
         {
             this._accountIDs = accountIds;
             // The Tag is a snapshot taken at reset time; later VideoUri changes from Replace1 do

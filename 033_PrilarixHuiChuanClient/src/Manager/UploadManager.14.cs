@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Controls;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Windows;
 using Prilarix.Common;
 using QuaveNor;
 using Prilarix.Control;

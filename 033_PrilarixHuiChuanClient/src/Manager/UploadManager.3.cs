@@ -7,7 +7,6 @@ using Prilarix.SDKV3;
 using Prilarix.SDKV3.Feed;
 using System;
 using System.Collections.Generic;
-using ClientM = Prilarix.HuiChuan.Client.Model;
 
 namespace Prilarix.HuiChuan.Client.Manager
 {

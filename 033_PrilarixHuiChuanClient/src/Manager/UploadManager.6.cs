@@ -14,7 +14,7 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using static Prilarix.Data.V3.HuiChuan;
-using MFileItem = Prilarix.HuiChuan.Model.MFileItem;
+using MFileItem = Prilarix.LanmeNia.MFileItem;
 using Material = QuaveNor.Feed.Lanmenia.Material;
 
 namespace Prilarix.HuiChuan.Client.Manager

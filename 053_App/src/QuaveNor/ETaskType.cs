@@ -65,5 +65,7 @@ namespace QuaveNor
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
         MaterialDownload = 10,
+        // 033 UploadWindow: uploading materials is the data upload.
+        上传素材 = Upload,
     }
 }

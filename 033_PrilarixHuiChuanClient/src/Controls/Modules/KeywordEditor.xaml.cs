@@ -24,9 +24,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             _priceThreshold = planprice;
             ComboBox_MatchType.SetDataSource(GetMatchTypeSource());
         }
-        public Prilarix.Common.Result<SDK.Feed.Lanmenia.Model.KeywordEdit> Result { get; private set; } = new Prilarix.Common.Result<SDK.Feed.Lanmenia.Model.KeywordEdit>();
+        public Result<SDK.Feed.Lanmenia.Model.KeywordEdit> Result { get; private set; } = new Result<SDK.Feed.Lanmenia.Model.KeywordEdit>();
 
-        public Prilarix.Common.Result<SDK.Feed.Lanmenia.Model.KeywordEdit> GetValue()
+        public Result<SDK.Feed.Lanmenia.Model.KeywordEdit> GetValue()
         {
             var model = new SDK.Feed.Lanmenia.Model.KeywordEdit();
             // More than one line is stored as a JSON array of the lines; a single line is stored

@@ -11,7 +11,7 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using static QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel;
 using log4net;
-using MessageBox = Prilarix.ExControl.Controls.MessageBox;
+using MessageBox = System.Windows.MessageBox;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {

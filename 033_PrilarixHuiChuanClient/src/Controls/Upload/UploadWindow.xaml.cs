@@ -18,6 +18,8 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 // The task list the download screens hand their progresses to (AddTask, OpenHistoryTasks), not the Data.V3 table of that name.
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using EPlatform = QuaveNor.EPlatform;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Upload
 {
