@@ -10,6 +10,9 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("启用")]
 		Enabled,
 		[AttachBinderData("暂停")]
-		Paused
+		Paused,
+		// 033 ModuleTree's plan filters: running is enabled, paused is paused.
+		投放中 = Enabled,
+		暂停中 = Paused
 	}
 }

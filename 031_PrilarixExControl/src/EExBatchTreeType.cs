@@ -38,5 +38,7 @@ namespace Prilarix.ExControl
 		EmptyPlan = 10,
 		None = 12,
 		[Prilarix.Common.AttachBinderData("计划")] plan = Plan,
+		// 033 BatchTreeHelper's show mode with group filters; no value shown, numbered after the largest.
+		Canceled = 16,
 	}
 }

@@ -138,3 +138,13 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         internal static string R(int aId) => "#" + aId;
     }
 }
+
+// LABewY84aNiXMsVuujUe.aubqo9krZdG: the lookup 033 BatchTreeHelper takes its log texts from; it answers
+// "#" and the number, as those above.
+namespace Prilarix.HuiChuan.Client
+{
+    internal static class LABewY84aNiXMsVuujUe
+    {
+        internal static string aubqo9krZdG(int aId) => "#" + aId;
+    }
+}

@@ -18,6 +18,12 @@ namespace Prilarix.HuiChuan.Client
         internal static readonly LogHelper.LogInstance output = Instance;
     }
 
+    // MyLogger.Error (ModuleTree).
+    internal static class MyLogger
+    {
+        internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+
     // JwLogManager.LoggerTools.Error (the senior-creative screens).
     internal static class JwLogManager
     {

@@ -1070,6 +1070,35 @@ namespace Prilarix.HuiChuan.Model
         Tuwen_SubChain = 105100,
         Tuwen_Tag = 105101,
         Tuwen_XuanDan = 105102,
+
+        // 033 ModuleTree names the senior styles by their platform template keys: aliases of the
+        // style of the editor table each is read with.
+        sem_senitor_uni_page_history = SEMHunter,
+        sem_senitor_uni_page_sub_chain = SEMSubChain,
+        sem_tag_abstract = SEMTagAbstract,
+        senitor_uni_page_imglink = SEMSeniorImgLink,
+        sem_senitor_FromGoldenZone_DList = SEMSeniorGoldenZone,
+        senitor_unipage_temp_android = SEMSeniorAndroidDetail,
+        sem_senitor_from_common_module_detail = SEMSeniorAndroid,
+        senitor_unipage_temp_ios = SEMSeniorIosDetail,
+        sem_boutique_wise_detail = SEMSeniorIosApp,
+        finance_product_industry = SEMSeniorCard,
+        sem_senitor_nebula_banner = SEMSeniorNebulaBanner,
+        sem_senitor_label_text = SEMSeniorLabeltext,
+        senitor_uni_page_popbooth = SEMSeniorPopularBooth,
+        senitor_unipage_temp_all = SEMSeniorPTMixed,
+        senitor_uni_page_baike_app_download = SEMSeniorWindow,
+        senitor_uni_page_industry_senior = SEMSeniorIndustrySenior,
+        senitor_unipage_fabrication = SEMSeniorProductDetails,
+        sem_senitor_panorama = SEMSeniorPanorama,
+        sem_senitor_goods_hologram = SEMSeniorGoodsHologram,
+        senitor_unipage_atlas = SEMSeniorAtlas,
+        senitor_unipage_title_atlas = SEMSeniorTitleAtlas,
+        nav_supreme = SEMSeniorNavigationSupreme,
+        natural_supreme = SEMSeniorSupreme,
+        senitor_unipage_article_detail = SEMSeniorArticleDetails,
+        senitor_unipage_ornament = SEMSeniorHotspot,
+        industry_bound = SEMSeniorServerBook,
     }
 
     /// <summary>

@@ -21,6 +21,7 @@ using Prilarix.Common.Extensions;
 using JwTreeViewItemV2 = Prilarix.Control.JwTreeViewItemV2;
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// ModuleTree.xaml 的交互逻辑
     /// </summary>
@@ -167,15 +168,15 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     return new List<ExTreeMaterialItem>();
                 }
                 List<ExTreeMaterialItem> result = new List<ExTreeMaterialItem>();
-                var cols = new[]
+                var cols = new SqlColumn[]
                 {
-                        PlanList.PlanId,
-                        PlanEditor.PlanName,
-                        PlanEditor.Pause
+                        HuiChuan.PlanList.PlanId,
+                        HuiChuan.PlanEditor.PlanName,
+                        HuiChuan.PlanEditor.Pause
                     };
-                var cols_group = new[]
+                var cols_group = new SqlColumn[]
                 {
-                        GroupList.GroupId,
+                        HuiChuan.GroupList.GroupId,
                         GroupEditor.GroupName,
                         GroupEditor.Pause,
                         GroupEditor.ObjectiveType,
@@ -184,7 +185,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 var dbIndex = DBKeyHelper.GetDBIndex(aItem.AccId);
 
                 var queryCommand = GroupEditor.Select(cols_group);
-                queryCommand.InnerJoin(GroupList, new[] { new ColumnPair(GroupEditor.GroupId, GroupList.GroupId) });
+                queryCommand.InnerJoin(HuiChuan.GroupList, new[] { new ColumnPair(GroupEditor.GroupId, HuiChuan.GroupList.GroupId) });
                 // In Plan mode this is an empty WhereBuilder, never null, so the .And calls below
                 // have something to extend. In Group or Account mode it can be null, and only the
                 // 百度自营商城通专 branch checks for null before adding to it.
@@ -235,9 +236,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     ExTreeMaterialItem groupItem = new ExTreeMaterialItem(aItem);
                     //遍历 子树 物料组列表
                     groupItem.AccId = aItem.AccId;
-                    groupItem.MaterialId = (long)item[GroupList.GroupId];
+                    groupItem.MaterialId = (long)item[HuiChuan.GroupList.GroupId];
                     groupItem.Platform = aItem.Platform;
-                    groupItem.Name = (string)item[GroupList.GroupName];
+                    groupItem.Name = (string)item[HuiChuan.GroupList.GroupName];
                     groupItem.Pause = MyConvert.ToInt((string)item[GroupEditor.Pause], 0) == 1;
                     groupItem.Error = string.Empty;
                     groupItem.Tag = null;
@@ -256,20 +257,20 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                         #region 推广计划
                         //插入推广计划
                         var filter = GetMaterialAndType(_materiayType, aItem.AccId, groupItem.MaterialId);
-                        var querycommand2 = PlanEditor.Select(cols);
-                        querycommand2.InnerJoin(PlanList, new[] { new ColumnPair(PlanEditor.PlanId, PlanList.PlanId) });
-                        querycommand2.WhereBuilder = (PlanList.GroupId == groupItem.MaterialId);
+                        var querycommand2 = HuiChuan.PlanEditor.Select(cols);
+                        querycommand2.InnerJoin(HuiChuan.PlanList, new[] { new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanList.PlanId) });
+                        querycommand2.WhereBuilder = (HuiChuan.PlanList.GroupId == groupItem.MaterialId);
                         if (ExpressModels.Contains(_materiayType) == false)
                         {
-                            querycommand2.WhereBuilder.And(PlanEditor.Type != (int)EPlanType.程序化);
+                            querycommand2.WhereBuilder.And(HuiChuan.PlanEditor.Type != (int)EPlanType.程序化);
                         }
                         if (IdeaModels.Contains(_materiayType) == false)
                         {
-                            querycommand2.WhereBuilder.And(PlanEditor.Type != (int)EPlanType.智能);
+                            querycommand2.WhereBuilder.And(HuiChuan.PlanEditor.Type != (int)EPlanType.智能);
                         }
                         if (_materiayType == ELocalMateriayType.表达式)
                         {
-                            querycommand2.WhereBuilder.And(PlanEditor.OptTarget != (int)EOptTarget.PC);
+                            querycommand2.WhereBuilder.And(HuiChuan.PlanEditor.OptTarget != (int)EOptTarget.PC);
                         }
                         if (filter != null)
                         {
@@ -282,7 +283,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                             // found for it, so only plans without creatives in those tables
                             // remain.
                             if (_materiayType == ELocalMateriayType.表达式
-                                && CheckPlanIsNotJUNIT(aItem.AccId, (long)item2[PlanEditor.PlanId]))
+                                && CheckPlanIsNotJUNIT(aItem.AccId, (long)item2[HuiChuan.PlanEditor.PlanId]))
                             {
                                 continue;
                             }
@@ -292,10 +293,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                             ExTreeMaterialItem planItem = new ExTreeMaterialItem(groupItem);
                             //遍历 子树 推广计划列表
                             planItem.AccId = aItem.AccId;
-                            planItem.MaterialId = (long)item2[PlanList.PlanId];
+                            planItem.MaterialId = (long)item2[HuiChuan.PlanList.PlanId];
                             planItem.Platform = aItem.Platform;
-                            planItem.Name = (string)item2[PlanList.PlanName];
-                            planItem.Pause = MyConvert.ToInt((string)item2[PlanEditor.Pause], 0) == 1;
+                            planItem.Name = (string)item2[HuiChuan.PlanList.PlanName];
+                            planItem.Pause = MyConvert.ToInt((string)item2[HuiChuan.PlanEditor.Pause], 0) == 1;
                             planItem.Error = string.Empty;
                             planItem.Tag = null;
                             planItem.Level = 2;
@@ -381,8 +382,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
 
                 var commandcommand = ProceduralIdeaEditor.Select(ProceduralIdeaEditor.PlanId);
 
-                commandcommand.InnerJoin(PlanList, new[] { new ColumnPair(ProceduralIdeaEditor.PlanId, PlanList.PlanId) });
-                commandcommand.InnerJoin(PlanEditor, new[] { new ColumnPair(PlanList.PlanId, PlanEditor.PlanId) });
+                commandcommand.InnerJoin(HuiChuan.PlanList, new[] { new ColumnPair(ProceduralIdeaEditor.PlanId, HuiChuan.PlanList.PlanId) });
+                commandcommand.InnerJoin(HuiChuan.PlanEditor, new[] { new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId) });
                 commandcommand.WhereBuilder = ProceduralIdeaEditor.PlanId == aPlanId;
 
                 var queryTable = commandcommand.ExecuteScalar(dbIndex);
@@ -403,17 +404,17 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
 
         /// <summary>
         /// True when the given idea editor table has at least one idea that belongs to the plan.
-        /// The table must have a column named like Idea.IdeaId, because it is looked up by that
+        /// The table must have a column named like HuiChuan.Idea.IdeaId, because it is looked up by that
         /// name.
         /// </summary>
         private bool CheckPlanIsNotJUNIT(DBIndex aDbIndex, long aPlanId, Table aTable)
         {
-            var command = aTable.Select(IdeaList.IdeaId);
+            var command = aTable.Select(HuiChuan.IdeaList.IdeaId);
             // The idea table is reached through its own IdeaId column, found by name, so every
             // table passed in must use that column name.
-            command.InnerJoin(IdeaList, new[] { new ColumnPair(aTable[nameof(Idea.IdeaId)], IdeaList.IdeaId) });
-            command.InnerJoin(PlanEditor, new[] { new ColumnPair(IdeaList.PlanId, PlanEditor.PlanId) });
-            command.WhereBuilder = IdeaList.PlanId == aPlanId;
+            command.InnerJoin(HuiChuan.IdeaList, new[] { new ColumnPair(aTable[nameof(HuiChuan.Idea.IdeaId)], HuiChuan.IdeaList.IdeaId) });
+            command.InnerJoin(HuiChuan.PlanEditor, new[] { new ColumnPair(HuiChuan.IdeaList.PlanId, HuiChuan.PlanEditor.PlanId) });
+            command.WhereBuilder = HuiChuan.IdeaList.PlanId == aPlanId;
             var queryTable = command.ExecuteScalar(aDbIndex);
             if (queryTable == null)
             {
@@ -600,8 +601,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             var groupdata = GroupEditor.Select(GroupEditor.GroupId).ExecuteDataReader(dbIndex).Read();
             foreach (var item in groupdata)
             {
-                var queryCommand = PlanList.Select(PlanList.PlanId);
-                queryCommand.WhereBuilder = PlanList.GroupId == (string)item[GroupEditor.GroupId];
+                var queryCommand = HuiChuan.PlanList.Select(HuiChuan.PlanList.PlanId);
+                queryCommand.WhereBuilder = HuiChuan.PlanList.GroupId == (string)item[GroupEditor.GroupId];
 
                 var empty = queryCommand.ExecuteScalar(dbIndex);
                 if (empty == null)
@@ -1050,23 +1051,23 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         private static WhereBuilder OCPFilter(long aAccId, long aMaterialId)
         {
             var dbIndex = DBKeyHelper.GetDBIndex(aAccId);
-            var command = PlanList.Select(PlanList.PlanId);
-            command.WhereBuilder = PlanList.GroupId == aMaterialId;
+            var command = HuiChuan.PlanList.Select(HuiChuan.PlanList.PlanId);
+            command.WhereBuilder = HuiChuan.PlanList.GroupId == aMaterialId;
             var queryTable = command.ExecuteDataReader(dbIndex);
             List<long> list = new List<long>();
             foreach (var item in queryTable.Read())
             {
-                var planId = (long)item[PlanList.PlanId];
-                var keywordCommand = Keyword.Select(KeywordList.KeywordId);
-                keywordCommand.InnerJoin(KeywordList, new[] { new ColumnPair(Keyword.KeywordId, KeywordList.KeywordId) });
-                keywordCommand.WhereBuilder = KeywordList.PlanId == planId;
+                var planId = (long)item[HuiChuan.PlanList.PlanId];
+                var keywordCommand = HuiChuan.Keyword.Select(HuiChuan.KeywordList.KeywordId);
+                keywordCommand.InnerJoin(HuiChuan.KeywordList, new[] { new ColumnPair(HuiChuan.Keyword.KeywordId, HuiChuan.KeywordList.KeywordId) });
+                keywordCommand.WhereBuilder = HuiChuan.KeywordList.PlanId == planId;
                 if (keywordCommand.ExecuteScalar(dbIndex) == null)
                 {
                     list.Add(planId);
                 }
             }
 
-            return PlanEditor.PlanId == list.ToArray();
+            return HuiChuan.PlanEditor.PlanId == list.ToArray();
         }
 
         /// <summary>
@@ -1076,94 +1077,94 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         private static WhereBuilder GetPlanFilter(long aAccId, long aMaterialId, EPaused aPause)
         {
             var dbIndex = DBKeyHelper.GetDBIndex(aAccId);
-            var command = PlanList.Select(PlanList.PlanId);
-            command.InnerJoin(PlanEditor, new[] { new ColumnPair(PlanList.PlanId, PlanEditor.PlanId) });
-            command.WhereBuilder = PlanEditor.Pause == (int)aPause;
-            command.WhereBuilder.And(PlanList.GroupId == aMaterialId);
+            var command = HuiChuan.PlanList.Select(HuiChuan.PlanList.PlanId);
+            command.InnerJoin(HuiChuan.PlanEditor, new[] { new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId) });
+            command.WhereBuilder = HuiChuan.PlanEditor.Pause == (int)aPause;
+            command.WhereBuilder.And(HuiChuan.PlanList.GroupId == aMaterialId);
             var queryTable = command.ExecuteDataReader(dbIndex);
             List<long> list = new List<long>();
             foreach (var item in queryTable.Read())
             {
-                list.Add((long)item[PlanList.PlanId]);
+                list.Add((long)item[HuiChuan.PlanList.PlanId]);
             }
 
-            return PlanEditor.PlanId == list.ToArray();
+            return HuiChuan.PlanEditor.PlanId == list.ToArray();
         }
 
         private static WhereBuilder MEMAFilter(long aAccId, long aMaterialId)
         {
             var dbIndex = DBKeyHelper.GetDBIndex(aAccId);
-            var command = PlanList.Select(PlanList.PlanId);
-            command.InnerJoin(PlanEditor, new[] { new ColumnPair(PlanList.PlanId, PlanEditor.PlanId) });
-            command.WhereBuilder = PlanList.GroupId == aMaterialId;
+            var command = HuiChuan.PlanList.Select(HuiChuan.PlanList.PlanId);
+            command.InnerJoin(HuiChuan.PlanEditor, new[] { new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId) });
+            command.WhereBuilder = HuiChuan.PlanList.GroupId == aMaterialId;
             var queryTable = command.ExecuteDataReader(dbIndex);
             List<long> list = new List<long>();
             foreach (var item in queryTable.Read())
             {
-                var planId = (long)item[PlanList.PlanId];
-                var ideaCommand = SEMIdea.Select(IdeaList.IdeaId);
-                ideaCommand.InnerJoin(IdeaList, new[] { new ColumnPair(SEMIdea.IdeaId, IdeaList.IdeaId) });
-                ideaCommand.WhereBuilder = IdeaList.PlanId == planId;
+                var planId = (long)item[HuiChuan.PlanList.PlanId];
+                var ideaCommand = HuiChuan.SEMIdea.Select(HuiChuan.IdeaList.IdeaId);
+                ideaCommand.InnerJoin(HuiChuan.IdeaList, new[] { new ColumnPair(HuiChuan.SEMIdea.IdeaId, HuiChuan.IdeaList.IdeaId) });
+                ideaCommand.WhereBuilder = HuiChuan.IdeaList.PlanId == planId;
                 // A plan is dropped when it already has an SEM idea of style 10000; the plans left
                 // are those without one.
-                ideaCommand.WhereBuilder.And(SEMIdea.Style == 10000);
+                ideaCommand.WhereBuilder.And(HuiChuan.SEMIdea.Style == 10000);
                 if (ideaCommand.ExecuteScalar(dbIndex) == null)
                 {
                     list.Add(planId);
                 }
             }
 
-            return PlanEditor.PlanId == list.ToArray();
+            return HuiChuan.PlanEditor.PlanId == list.ToArray();
         }
 
         private static WhereBuilder WordLink(long aAccId, long aMaterialId)
         {
             var dbIndex = DBKeyHelper.GetDBIndex(aAccId);
-            var command = PlanList.Select(PlanList.PlanId);
-            command.InnerJoin(PlanEditor, new[] { new ColumnPair(PlanList.PlanId, PlanEditor.PlanId) });
-            command.WhereBuilder = PlanList.GroupId == aMaterialId;
+            var command = HuiChuan.PlanList.Select(HuiChuan.PlanList.PlanId);
+            command.InnerJoin(HuiChuan.PlanEditor, new[] { new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId) });
+            command.WhereBuilder = HuiChuan.PlanList.GroupId == aMaterialId;
             var queryTable = command.ExecuteDataReader(dbIndex);
             List<long> list = new List<long>();
             foreach (var item in queryTable.Read())
             {
-                var planId = (long)item[PlanList.PlanId];
-                var ideaCommand = Idea.Select(IdeaList.IdeaId);
-                ideaCommand.InnerJoin(IdeaList, new[] { new ColumnPair(Idea.IdeaId, IdeaList.IdeaId) });
-                ideaCommand.WhereBuilder = IdeaList.PlanId == planId;
+                var planId = (long)item[HuiChuan.PlanList.PlanId];
+                var ideaCommand = HuiChuan.Idea.Select(HuiChuan.IdeaList.IdeaId);
+                ideaCommand.InnerJoin(HuiChuan.IdeaList, new[] { new ColumnPair(HuiChuan.Idea.IdeaId, HuiChuan.IdeaList.IdeaId) });
+                ideaCommand.WhereBuilder = HuiChuan.IdeaList.PlanId == planId;
                 // A plan is dropped when it already has an idea of style 1.
-                ideaCommand.WhereBuilder.And(Idea.Style == 1);
+                ideaCommand.WhereBuilder.And(HuiChuan.Idea.Style == 1);
                 if (ideaCommand.ExecuteScalar(dbIndex) == null)
                 {
                     list.Add(planId);
                 }
             }
 
-            return PlanEditor.PlanId == list.ToArray();
+            return HuiChuan.PlanEditor.PlanId == list.ToArray();
         }
 
         private static WhereBuilder SenitorUniPageHsitoryFilter(long aAccId, long aMaterialId, Table aTable, ETemplateType aTemplateType)
         {
             var dbIndex = DBKeyHelper.GetDBIndex(aAccId);
-            var command = PlanList.Select(PlanList.PlanId);
-            command.InnerJoin(PlanEditor, new[] { new ColumnPair(PlanList.PlanId, PlanEditor.PlanId) });
-            command.WhereBuilder = PlanList.GroupId == aMaterialId;
+            var command = HuiChuan.PlanList.Select(HuiChuan.PlanList.PlanId);
+            command.InnerJoin(HuiChuan.PlanEditor, new[] { new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanEditor.PlanId) });
+            command.WhereBuilder = HuiChuan.PlanList.GroupId == aMaterialId;
             var queryTable = command.ExecuteDataReader(dbIndex);
             List<long> list = new List<long>();
             foreach (var item in queryTable.Read())
             {
-                var planId = (long)item[PlanList.PlanId];
-                var ideaCommand = aTable.Select(IdeaList.IdeaId);
-                ideaCommand.InnerJoin(IdeaList, new[] { new ColumnPair(aTable[nameof(Idea.IdeaId)], IdeaList.IdeaId) });
+                var planId = (long)item[HuiChuan.PlanList.PlanId];
+                var ideaCommand = aTable.Select(HuiChuan.IdeaList.IdeaId);
+                ideaCommand.InnerJoin(HuiChuan.IdeaList, new[] { new ColumnPair(aTable[nameof(HuiChuan.Idea.IdeaId)], HuiChuan.IdeaList.IdeaId) });
                 // Each plan is checked for an idea in the given table with that template id. A
                 // plan is kept only when it has no such idea.
-                ideaCommand.WhereBuilder = IdeaList.PlanId == planId & IdeaList.TemplateId == (int)aTemplateType;
+                ideaCommand.WhereBuilder = HuiChuan.IdeaList.PlanId == planId & HuiChuan.IdeaList.TemplateId == (int)aTemplateType;
                 if (ideaCommand.ExecuteScalar(dbIndex) == null)
                 {
                     list.Add(planId);
                 }
             }
 
-            return PlanEditor.PlanId == list.ToArray();
+            return HuiChuan.PlanEditor.PlanId == list.ToArray();
         }
 
         private static DataReaderItem? GetAccountRow(long aAccId)
