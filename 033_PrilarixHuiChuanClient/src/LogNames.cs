@@ -24,6 +24,12 @@ namespace Prilarix.HuiChuan.Client
         internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
     }
 
+    // ex.Error(text) (SEMIdeaAddControl): writes the exception with the text.
+    internal static class ExceptionLogExtensions
+    {
+        internal static void Error(this Exception ex, string message) => Log.Logger.Error(message, ex);
+    }
+
     // JwLogManager.LoggerTools.Error (the senior-creative screens).
     internal static class JwLogManager
     {

@@ -59,6 +59,15 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 
+    // ProgressDialogHelper.ShowProgressBar (SEMIdeaAddControl): the progress popup, as ProgressRun shows it.
+    internal static class ProgressDialogHelper
+    {
+        internal static void ShowProgressBar(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            Helpers.OperationHelper.ShowCustomProgress(progress, title, tip, aSubmitAction);
+        }
+    }
+
     internal static class ProgressShowExtensions
     {
         internal static void Show(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, int nCloseWaitingTimer = 3)

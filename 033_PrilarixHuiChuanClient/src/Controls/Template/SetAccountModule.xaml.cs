@@ -78,7 +78,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Template
                 var result = this.MyTreeMaterial.GetValue();
                 // result.State is read before the null test, so a null result throws and lands in
                 // the catch.
-                if (result.State != Result.EState.Success || result == null || result.Data == null)
+                if (result.State != ResultState.Success || result == null || result.Data == null)
                 {
                     return this.Result.Fail(result.Fails);
                 }
