@@ -39,6 +39,14 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleDeepConvertBidList: not set, and the canvas-only and canvas-and-landing-page modes (numbered after the largest)
 		Undefined = None,
 		CanvasOnly = 12,
-		CanvasAndLandingPageOnly = 13
+		CanvasAndLandingPageOnly = 13,
+		// 033 ConvertEditor's track methods: path, code and web API monitoring under their names; the
+		// WeChat, SMS and shop ones show no values, numbered after the largest.
+		路径监测 = PathMonitoring,
+		代码监测 = CodeMonitoring,
+		WebAPI = WebpageApi,
+		微信转化 = 14,
+		短信监测 = 15,
+		店铺监测 = 16
 	}
 }

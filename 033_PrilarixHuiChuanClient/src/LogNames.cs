@@ -24,10 +24,31 @@ namespace Prilarix.HuiChuan.Client
         internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
     }
 
-    // ex.Error(text) (SEMIdeaAddControl): writes the exception with the text.
+    // ex.Error(text) (SEMIdeaAddControl), popup.Error(text, ex): write the exception with the text.
     internal static class ExceptionLogExtensions
     {
         internal static void Error(this Exception ex, string message) => Log.Logger.Error(message, ex);
+
+        // this.Error(text, ex) in a popup (the plan editor's UmInterest).
+        internal static void Error(this Controls.UserControlPopup popup, string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+
+    // MyResource.Instance.InterestConfig (the plan editor's UmInterest): the interest tree's JSON, the text
+    // the smart-create UmInterest reads it from.
+    internal sealed class MyResource
+    {
+        internal static readonly MyResource Instance = new MyResource();
+
+        internal string InterestConfig => HChat2Languages.CqId168888;
+    }
+
+    // AppContext.Instance.Logger (the plan editor popups): the client's log; in the client's namespace it
+    // stands before System.AppContext.
+    internal sealed class AppContext
+    {
+        internal static readonly AppContext Instance = new AppContext();
+
+        internal ILog Logger => Log.Logger;
     }
 
     // JwLogManager.LoggerTools.Error (the senior-creative screens).

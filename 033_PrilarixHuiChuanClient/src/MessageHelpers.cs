@@ -10,4 +10,11 @@ namespace Prilarix.HuiChuan.Client
     {
         internal static MessageBoxResult Info(string text, string title) => JwMessageBox.Show(text, title);
     }
+
+    // PopupHelper.ShowTopTip (SetTrackUrl's template save): the text in the same message box; the icon key and
+    // the flag pick nothing more in it.
+    internal static class PopupHelper
+    {
+        internal static void ShowTopTip(string text, string icon, bool flag) => JwMessageBox.Show(text);
+    }
 }

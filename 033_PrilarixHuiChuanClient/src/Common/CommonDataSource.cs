@@ -1908,6 +1908,11 @@ namespace Prilarix.HuiChuan.Client.Common
         /// </summary>
         internal static List<JwComboBoxItem> GetTrackingUrlDescribe() => GetSearchOptionSource();
 
+        /// <summary>
+        /// 跟踪URL的目标网址下拉源 (SetTrackUrl): the url columns of the type, as GetReplaceDataSource lists them.
+        /// </summary>
+        internal static List<JwComboBoxItem> GetURLAddressingStrForType(ELocalMateriayType aDataType) => GetReplaceDataSource(aDataType);
+
         #endregion
     }
 }

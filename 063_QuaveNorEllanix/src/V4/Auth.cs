@@ -351,6 +351,14 @@ namespace QuaveNor.Ellanix.V4
         }
 
         /// <summary>
+        /// The client's platform (Prilarix.Common.EPlatform, numbered the same), as 033's screens pass it.
+        /// </summary>
+        public static OAuth.Token.TokenData GetTokenData(Prilarix.Common.EPlatform plat, long accountId)
+        {
+            return GetTokenData((EPlatform)plat, accountId);
+        }
+
+        /// <summary>
         /// 根据获取唯一名称ID获取到对应的授权信息
         /// </summary>
         /// <param name="unionId">用户在平台的账户ID</param>

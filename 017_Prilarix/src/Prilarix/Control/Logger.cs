@@ -7,5 +7,8 @@ namespace Prilarix.Control
     internal class Logger
     {
         internal static log4net.ILog Control => global::Logging.LogRegistry.Control;
+
+        // Logger.Err (033 SetTrackUrl): the same log.
+        internal static log4net.ILog Err => Control;
     }
 }

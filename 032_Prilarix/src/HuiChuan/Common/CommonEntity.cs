@@ -479,6 +479,11 @@ namespace Prilarix.HuiChuan.Common
 
         [AttachBinderData("系统参数")]
         System = 5,
+
+        // 033 SetTrackUrl: its system-parameter rows are the system kind; its category rows (never
+        // stored) show no value, numbered after the largest.
+        SystemParams = System,
+        Category = 6,
     }
 
     /// <summary>

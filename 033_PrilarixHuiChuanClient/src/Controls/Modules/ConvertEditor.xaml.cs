@@ -321,7 +321,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 if (ItemFirst != null && ItemSecond != null && ItemFirst.ConvertType == ItemSecond.ConvertType)
                 {
                     PlanConvertChainType chainType = new PlanConvertChainType();
-                    chainType.TCpa = MyConvert.ToString(ConvertBidFirst.Value);
+                    chainType.TargetCpa = MyConvert.ToString(ConvertBidFirst.Value);
                     chainType.ConvertType = ItemFirst.ConvertType;
                     chainType.DeliveryType = JwGroupBox_ConvertDeliveryFirst.GetSelectedKey<int>();
                     // A rate target ("率") is sent as CvrRatio with TCpa "0", so the bid value is
@@ -329,7 +329,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     if (ItemFirst.ConvertTypeName.Contains("率"))
                     {
                         chainType.CvrRatio = MyConvert.ToString(ConvertBidFirst.Value);
-                        chainType.TCpa = "0";
+                        chainType.TargetCpa = "0";
                         chainType.DeliveryType = JwGroupBox_ConvertDeliveryFirst.GetSelectedKey<int>(); 
                     }
                     // A 远期ROI box fills RoiTarget and RoiDeliveryType while leaving TCpa as set
@@ -342,7 +342,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     if (ItemSecond.ConvertTypeName.Contains("率"))
                     {
                         chainType.CvrRatio = MyConvert.ToString(ConvertBidSecond.Value);
-                        chainType.TCpa = "0";
+                        chainType.TargetCpa = "0";
                         chainType.DeliveryType = JwGroupBox_ConvertDeliverySecond.GetSelectedKey<int>();
                     }
                     if (ItemSecond.ConvertTypeName.Contains("远期ROI"))
@@ -360,12 +360,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     {
                         PlanConvertChainType chainType = new PlanConvertChainType();
                         chainType.ConvertType = ItemFirst.ConvertType;
-                        chainType.TCpa = MyConvert.ToString(ConvertBidFirst.Value);
+                        chainType.TargetCpa = MyConvert.ToString(ConvertBidFirst.Value);
                         chainType.DeliveryType = JwGroupBox_ConvertDeliveryFirst.GetSelectedKey<int>();
                         if (ItemFirst.ConvertTypeName.Contains("率"))
                         {
                             chainType.CvrRatio = MyConvert.ToString(ConvertBidFirst.Value);
-                            chainType.TCpa = "0";
+                            chainType.TargetCpa = "0";
                         }
                         if (ItemFirst.ConvertTypeName.Contains("远期ROI"))
                         {
@@ -378,12 +378,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     {
                         PlanConvertChainType chainType = new PlanConvertChainType();
                         chainType.ConvertType = ItemSecond.ConvertType;
-                        chainType.TCpa = MyConvert.ToString(ConvertBidSecond.Value);
+                        chainType.TargetCpa = MyConvert.ToString(ConvertBidSecond.Value);
                         chainType.DeliveryType = JwGroupBox_ConvertDeliverySecond.GetSelectedKey<int>();
                         if (ItemSecond.ConvertTypeName.Contains("率"))
                         {
                             chainType.CvrRatio = MyConvert.ToString(ConvertBidSecond.Value);
-                            chainType.TCpa = "0";
+                            chainType.TargetCpa = "0";
                             chainType.DeliveryType = JwGroupBox_ConvertDeliverySecond.GetSelectedKey<int>();
                         }
                         if (ItemSecond.ConvertTypeName.Contains("远期ROI"))
@@ -541,7 +541,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
 
                 JwGroupBox_ConvertBidFirst.TitleText = attachBinderData1 + "目标";
                 JwGroupBox_ConvertDeliveryFirst.SetSelectedByKey<int?>(ConvertChainTypes[0].DeliveryType);
-                ConvertBidFirst.Value = ConvertChainTypes[0].TCpa.ToDecimal();
+                ConvertBidFirst.Value = ConvertChainTypes[0].TargetCpa.ToDecimal();
                 JwGroupBox_ConvertBidFirst.Tag = new ConvertItemType() { ConvertType = ConvertChainTypes[0].ConvertType.ToInt(), ConvertTypeName = attachBinderData1 };
 
                 JwGroupBox_ConvertBidSecond.TitleText = "远期ROI目标";
@@ -585,7 +585,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                             else
                             {
                                 JwGroupBox_ConvertDeliveryFirst.SetSelectedByKey<int?>(ConvertChainTypes[i].DeliveryType);
-                                ConvertBidFirst.Value = ConvertChainTypes[i].TCpa.ToDecimal();
+                                ConvertBidFirst.Value = ConvertChainTypes[i].TargetCpa.ToDecimal();
                             }
                         }
                         JwGroupBox_ConvertBidFirst.Visibility = Visibility.Visible;
@@ -615,7 +615,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                             else
                             {
                                 JwGroupBox_ConvertDeliverySecond.SetSelectedByKey<int?>(ConvertChainTypes[i].DeliveryType);
-                                ConvertBidSecond.Value = ConvertChainTypes[i].TCpa.ToDecimal();
+                                ConvertBidSecond.Value = ConvertChainTypes[i].TargetCpa.ToDecimal();
                             }
                         }
                         JwGroupBox_ConvertBidSecond.Visibility = Visibility.Visible;

@@ -15,6 +15,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using EURLEditOpt = Prilarix.ExControl.EURLEditOpt;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {
