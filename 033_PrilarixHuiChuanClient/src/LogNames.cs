@@ -51,6 +51,12 @@ namespace Prilarix.HuiChuan.Client
         internal ILog Logger => Log.Logger;
     }
 
+    // Cw.Log (KeywordAdd).
+    internal static class Cw
+    {
+        internal static ILog Log => HuiChuan.Client.Log.Logger;
+    }
+
     // JwLogManager.LoggerTools.Error (the senior-creative screens).
     internal static class JwLogManager
     {

@@ -38,6 +38,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             });
         }
 
+        // customProgress.Complete() (KeywordAdd and the copy commands): the work is done, as ReportFinish reports it.
+        internal void Complete() => ReportFinish();
+
         internal void Cancel()
         {
             _progress?.Cancel();
@@ -76,6 +79,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         internal static void ProgressRun(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+
+        // progress.Run(title, tip, action) (KeywordAdd): the same popup.
+        internal static void Run(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
             CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
         }

@@ -21,6 +21,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 取消
         /// </summary>
-        Cancel
+        Cancel,
+        // KeywordAdd's EResultType.OK: success under that name.
+        OK = Success
     }
 }

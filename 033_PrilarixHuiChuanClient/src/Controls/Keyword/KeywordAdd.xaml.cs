@@ -15,6 +15,7 @@ using Prilarix.HuiChuan.Valid;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
+using EResultType = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.Keyword
 {
