@@ -1919,6 +1919,16 @@ namespace Prilarix.HuiChuan.Client.Common
             return list;
         }
 
+        /// <summary>
+        /// 跟踪URL参数名称下拉源 (SetURlCondition): the same tracking URL columns.
+        /// </summary>
+        internal static List<JwComboBoxItem> GetTrackingUrlDescribe() => GetSearchOptionSource();
+
+        /// <summary>
+        /// 跟踪URL的目标网址下拉源 (SetTrackUrl): the url columns of the type, as GetReplaceDataSource lists them.
+        /// </summary>
+        internal static List<JwComboBoxItem> GetURLAddressingStrForType(ELocalMateriayType aDataType) => GetReplaceDataSource(aDataType);
+
         #endregion
     }
 }

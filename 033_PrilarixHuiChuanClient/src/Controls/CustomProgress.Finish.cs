@@ -38,6 +38,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             });
         }
 
+        // customProgress.Complete() (KeywordAdd and the copy commands): the work is done, as ReportFinish reports it.
+        internal void Complete() => ReportFinish();
+
         internal void Cancel()
         {
             _progress?.Cancel();
@@ -59,6 +62,15 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 
+    // ProgressDialogHelper.ShowProgressBar (SEMIdeaAddControl): the progress popup, as ProgressRun shows it.
+    internal static class ProgressDialogHelper
+    {
+        internal static void ShowProgressBar(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            Helpers.OperationHelper.ShowCustomProgress(progress, title, tip, aSubmitAction);
+        }
+    }
+
     internal static class ProgressShowExtensions
     {
         internal static void Show(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, int nCloseWaitingTimer = 3)
@@ -67,6 +79,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         internal static void ProgressRun(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+
+        // progress.Run(title, tip, action) (KeywordAdd): the same popup.
+        internal static void Run(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
             CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
         }
