@@ -81,6 +81,36 @@ namespace Prilarix.Editor.SogouSEM
         internal static string Const_16 => "#16";
     }
 
+    // BKeyword.5's: the number's text ("#" and the number), and the log text it is then given to, as it is.
+    internal static class EA
+    {
+        internal static class BCF
+        {
+            internal static string ZC(int aId) => "#" + aId;
+        }
+
+        internal static class BTA
+        {
+            internal static string f(int aId) => "#" + aId;
+        }
+    }
+
+    internal static class BTA
+    {
+        internal static class BAF
+        {
+            internal static string BA(string aText) => aText;
+        }
+    }
+
+    internal static class CC
+    {
+        internal static class B
+        {
+            internal static string BA(string aText) => aText;
+        }
+    }
+
     // VelsalixAccountImport's lookup, named "_" there: in that file's namespace, so that "_" stays a discard in the client's screens.
     namespace ImportExport.Import
     {

@@ -108,7 +108,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             selectGroup.WhereBuilder = BTag.GetExWhere(acc, GroupEditor.GroupId, list);
 
             Prilarix.Data.V3.Command _SelectSourceCommand = GroupList.Select(ANKjP25xt7.ToArray());
-            _SelectSourceCommand.LeftJoin(Group, new ColumnPair(GroupList.GroupId, Group.GroupId));
+            _SelectSourceCommand.LeftJoin(Sem.Group, new ColumnPair(GroupList.GroupId, Sem.Group.GroupId));
 
             List<Prilarix.Data.V3.Command> commands = new List<Prilarix.Data.V3.Command>();
             int progress = 0;
@@ -122,7 +122,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                   dr[GroupEditor.GroupId.Name]
                   , dr[GroupList.PlanId.Name]
                   , dr[GroupEditor.GroupName.Name]
-                  , dr[Group.MaxPrice.Name]
+                  , dr[Sem.Group.MaxPrice.Name]
                   , acc);
 
                 commands.Add(insert);
@@ -180,7 +180,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             });
             selector.WhereBuilder = GroupList.PlanId == planId;
             Prilarix.Data.V3.Command _SourceCommand = GroupList.Select(ANKjP25xt7.ToArray());
-            _SourceCommand.InnerJoin(Group, new ColumnPair(GroupList.GroupId, Group.GroupId));
+            _SourceCommand.InnerJoin(Sem.Group, new ColumnPair(GroupList.GroupId, Sem.Group.GroupId));
 
             List<Prilarix.Data.V3.Command> commands = new List<Prilarix.Data.V3.Command>();
             int progress = 0;
@@ -191,7 +191,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                      dr[GroupEditor.GroupId.Name]
                      , dr[GroupList.PlanId.Name]
                      , dr[GroupEditor.GroupName.Name]
-                     , dr[Group.MaxPrice.Name]
+                     , dr[Sem.Group.MaxPrice.Name]
                      , acc);
                 commands.Add(insert);
 
@@ -298,7 +298,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                   , planId
                                   , PlanEditor.BidPrefer.ColumnValue(dr[PlanEditor.BidPrefer.Name])
                                   , dr[GroupEditor.GroupName.Name]
-                                  , dr[Group.MaxPrice.Name]);
+                                  , dr[Sem.Group.MaxPrice.Name]);
                             _Insertcmds.Add(insert);
 
 
@@ -439,7 +439,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             targetPlans.ForEach((targetPId) =>
                             {
                                 //添加group
-                                Prilarix.Data.V3.Command insert = PlanEditor.BidPrefer != null ? GroupEditor.Insert(aTargetAcc
+                                Prilarix.Data.V3.Command insert = !ReferenceEquals(PlanEditor.BidPrefer, null) ? GroupEditor.Insert(aTargetAcc
                                        , addId, targetPId
                                        , PlanEditor.BidPrefer.ColumnValue(dr[PlanEditor.BidPrefer.Name]), dr[GroupEditor.GroupName.Name]
                                        , dr[GroupEditor.MaxPrice.Name]) :

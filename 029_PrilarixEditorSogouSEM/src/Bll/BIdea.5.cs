@@ -94,7 +94,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }, 10000, true);
                 // This flushes whatever the per-row calls left queued. Without it, the last
                 // partial batch would never reach the database.
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, e870D233Ms, ref i);
                 // Plan ids are collected without duplicates while reading and only copied out on
                 // success. On cancel or on an exception, planid stays empty.

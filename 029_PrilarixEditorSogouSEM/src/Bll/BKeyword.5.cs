@@ -157,8 +157,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
             _SourceWhere.WhereBuilder = BTag.GetExWhere(acc, KeywordEditor.KeywordId, list);
 
             var _SourceCommand = KeywordList.Select(Iqw0RNE2p1.ToArray());
-            _SourceCommand.LeftJoin(Keyword, new ColumnPair[] {
-                new ColumnPair(KeywordList.KeywordId,Keyword.KeywordId)
+            _SourceCommand.LeftJoin(Sem.Keyword, new ColumnPair[] {
+                new ColumnPair(KeywordList.KeywordId,Sem.Keyword.KeywordId)
             });
 
             var commands = new List<Command>();
@@ -179,7 +179,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // Only rows whose list keyword differs from the keyword table are treated as old,
                 // and only those get their URLs checked again.
                 bool isOldKeyword = true;
-                if ((string)item[KeywordList.Keyword] == (string)item[Keyword.Keyword])
+                if ((string)item[KeywordList.Keyword] == (string)item[KeywordEditor.Keyword])
                 {
                     isOldKeyword = false;
                 }
@@ -424,7 +424,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             // When the list keyword differs from the keyword table, the effective
                             // status is written as well. Otherwise, only the account and the
                             // delete tag change.
-                            if ((string)sourceItem[KeywordList.Keyword] != (string)sourceItem[Keyword.Keyword])
+                            if ((string)sourceItem[KeywordList.Keyword] != (string)sourceItem[KeywordEditor.Keyword])
                             {
                                 command = BKeywordEditor.UpdateKeywordPara(KeywordEditor.AccountId == aTargetAcc, KeywordEditor.Tag == (short)ELocalTag.Del, KeywordEditor.Status == BTag.GetEffectStatus(EMaterialType.Keyword), KeywordEditor.KeywordId == (long)sourceItem[KeywordEditor.KeywordId]);
                             }
@@ -597,11 +597,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
                              KeywordEditor.AccountId == aTargetAcc,
                              KeywordEditor.KeywordId == (long)item[KeywordEditor.KeywordId],
                              KeywordEditor.Keyword == (string)item[KeywordEditor.Keyword],
-                             KeywordEditor.MatchType == (EMatchType)item[KeywordEditor.MatchType],
+                             KeywordEditor.MatchType == (EMatchType)(int)item[KeywordEditor.MatchType],
                              KeywordEditor.PcDestinationUrl == (string)item[KeywordEditor.PcDestinationUrl],
                              KeywordEditor.MobileDestinationUrl == (string)item[KeywordEditor.MobileDestinationUrl],
                              KeywordEditor.Price == (double)item[KeywordEditor.Price],
-                             KeywordEditor.Pause == (EKeywordState)item[KeywordEditor.Pause],
+                             KeywordEditor.Pause == (EKeywordState)(int)item[KeywordEditor.Pause],
                              KeywordEditor.Tag == EKeywordState.Normal,
                              KeywordEditor.Status == (short)item[KeywordEditor.Status],
                              KeywordEditor.PcQuality == (short)item[KeywordEditor.PcQuality],
@@ -609,14 +609,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
                              KeywordEditor.Description == (string)item[KeywordEditor.Description],
                              KeywordEditor.Repeat == (string)item[KeywordEditor.Repeat],
                              KeywordEditor.RepeatTag == (string)item[KeywordEditor.RepeatTag],
-                             KeywordEditor.PriceType == (EKeywordPriceType)item[KeywordEditor.PriceType],
+                             KeywordEditor.PriceType == (EKeywordPriceType)(int)item[KeywordEditor.PriceType],
                              KeywordEditor.DestinationUrlState == (string)item[KeywordEditor.DestinationUrlState],
                              KeywordEditor.PhoneTag == (string)item[KeywordEditor.PhoneTag],
                              KeywordEditor.AppTag == (string)item[KeywordEditor.AppTag],
                              KeywordEditor.SourceTag == (string)item[KeywordEditor.SourceTag],
                              KeywordEditor.SourceValue == (string)item[KeywordEditor.SourceValue],
                              KeywordEditor.DirectTag == (short)item[KeywordEditor.DirectTag],
-                             KeywordEditor.PromoteTagType == (ELocalPromoteTag)item[KeywordEditor.PromoteTagType]
+                             KeywordEditor.PromoteTagType == (ELocalPromoteTag)(int)item[KeywordEditor.PromoteTagType]
                          ));
                     }
                     //避免频繁更新进度条，导致GUI无响应
@@ -667,8 +667,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
             _SourceWhere.WhereBuilder = (KeywordList.GroupId == keywordId);
 
             var _SourceCommand = KeywordList.Select(Iqw0RNE2p1.ToArray());
-            _SourceCommand.LeftJoin(Keyword, new ColumnPair[] {
-                new ColumnPair(KeywordList.KeywordId,Keyword.KeywordId)
+            _SourceCommand.LeftJoin(Sem.Keyword, new ColumnPair[] {
+                new ColumnPair(KeywordList.KeywordId,Sem.Keyword.KeywordId)
             });
 
 

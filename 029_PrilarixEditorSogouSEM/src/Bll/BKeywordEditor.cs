@@ -16,7 +16,7 @@ using Prilarix.Editor.SogouSEM.Common;
 using EDataType = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    public class BKeywordEditor
+    public partial class BKeywordEditor
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Prilarix.Data.V3.Command GetJoinCommand(List<SqlColumn> aColumns)

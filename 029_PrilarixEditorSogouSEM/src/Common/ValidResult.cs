@@ -18,6 +18,9 @@ namespace Prilarix.Editor.SogouSEM.Common
 
         public bool IsError { get; set; }
 
+        /// <summary> A result that passed (not an error), as BGroup.2's one-column edit asks. </summary>
+        public bool IsValid => !IsError;
+
         public long ErrorCode { get; set; }
         public string Message { get; set; }
     }

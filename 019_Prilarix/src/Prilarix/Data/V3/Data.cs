@@ -223,6 +223,12 @@ namespace Prilarix.Data.V3
             return GetOriginalByArray(value, false);
         }
 
+        /// <summary> An enum member as the number it stands for (column == EKeywordListType.Plan, 029 BKeyword.5). </summary>
+        public static implicit operator Value(Enum value)
+        {
+            return value == null ? NULL : new Value(Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType())));
+        }
+
         public static implicit operator Value(Array value)
         {
             return GetOriginalByArray(value, true);

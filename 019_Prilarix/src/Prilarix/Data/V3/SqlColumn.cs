@@ -285,6 +285,12 @@ namespace Prilarix.Data.V3
         /// <summary> (Column)sqlColumn: the column it is made of, null for an expression (027 BPlan's word edits). </summary>
         public static explicit operator Column(SqlColumn column) => column?.Column;
 
+        /// <summary> Whether the select column is the given column itself (029 BGroup.2 skips columns so: item == GroupList.PlanId). </summary>
+        public static bool operator ==(SqlColumn sqlColumn, Column column)
+            => ReferenceEquals(sqlColumn, null) ? ReferenceEquals(column, null) : !ReferenceEquals(column, null) && ReferenceEquals(sqlColumn.Column, column);
+
+        public static bool operator !=(SqlColumn sqlColumn, Column column) => !(sqlColumn == column);
+
 
         ///<summary>
         /// 在该列的右侧添加一个运算列。

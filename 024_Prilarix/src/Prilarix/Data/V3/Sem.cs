@@ -119,6 +119,8 @@ namespace Prilarix.Data.V3
         public static Tables.Highlight Highlight { get; } = AddTable(new Tables.Highlight());
         public static Tables.HighlightEditor HighlightEditor { get; } = AddTable(new Tables.HighlightEditor());
         public static Tables.Href Href { get; } = AddTable(new Tables.Href());
+        // The creative history 029 BIdea.5 keeps a restored creative's editor row in (TblName.L_IDEAHISTORY).
+        public static Tables.HistoryIdeaList HistoryIdeaList { get; } = AddTable(new Tables.HistoryIdeaList());
         public static Tables.Idea Idea { get; } = AddTable(new Tables.Idea());
         public static Tables.IdeaDescList IdeaDescList { get; } = AddTable(new Tables.IdeaDescList());
         public static Tables.IdeaEditor IdeaEditor { get; } = AddTable(new Tables.IdeaEditor());
@@ -1163,6 +1165,25 @@ namespace Prilarix.Data.V3
             public class Href : Table
             {
                 public Column HrefId { get; }
+            }
+            public class HistoryIdeaList : Table
+            {
+                public Column AccountId { get; } public Column Adaptation { get; } public Column Addtime { get; } public Column BackupJumpTitle { get; }
+                public Column BackupJumpTitle2 { get; } public Column BackupJumpTitle2Order { get; } public Column BackupJumpTitle3 { get; }
+                public Column BackupJumpTitle3Order { get; } public Column BackupJumpTitleOrder { get; } public Column BackupNegative { get; }
+                public Column BackupNegative2 { get; } public Column BackupNegative2Order { get; } public Column BackupNegativeOrder { get; }
+                public Column BackupPositive { get; } public Column BackupPositive2 { get; } public Column BackupPositive2Order { get; }
+                public Column BackupPositiveOrder { get; } public Column BackupTitle { get; } public Column BackupTitle2 { get; }
+                public Column BackupTitle2Order { get; } public Column BackupTitle3 { get; } public Column BackupTitle3Order { get; }
+                public Column BackupTitleOrder { get; } public Column Creativeid { get; } public Column Description1 { get; } public Column Description2 { get; }
+                public Column Description3 { get; } public Column EditorSrc { get; } public Column Editorid { get; } public Column GroupId { get; }
+                public Column IdeaId { get; } public Column IsDel { get; } public Column IsUnionMark { get; } public Column JumpTitle { get; }
+                public Column JumpTitle2 { get; } public Column JumpTitle3 { get; } public Column LocalStatus { get; } public Column MobilePreviewStatus { get; }
+                public Column MobileRejection { get; } public Column MobileUrl { get; } public Column MonitorUrl { get; } public Column MultiplePlatformIdea { get; }
+                public Column Negative { get; } public Column Negative2 { get; } public Column PcPreviewStatus { get; } public Column PlanId { get; }
+                public Column Positive { get; } public Column Positive2 { get; } public Column ReferrerUrl { get; } public Column Rejection { get; }
+                public Column Status { get; } public Column Tag { get; } public Column Title { get; } public Column Title2 { get; } public Column Title3 { get; }
+                public Column UnionMark { get; } public Column UnionMarkCountAdd { get; } public Column Url { get; }
             }
             public class Idea : Table
             {
