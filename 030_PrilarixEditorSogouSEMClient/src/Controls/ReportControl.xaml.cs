@@ -13,6 +13,8 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using WindowMsg = Dialogs.MessageHelper;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
@@ -374,7 +376,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // it.
                 ELocalMateriayType? currentType = this.GetCurrentType?.Invoke();
                 ColumnConfig columnConfig = new ColumnConfig();
-                columnConfig.SetMaterialType(currentType);
+                columnConfig.SetType(currentType);
                 // Only a dialog confirmed with true is tracked; closing or cancelling yields
                 // false.
                 if (ShellWindow.PopupShowDialog("定义报表列", columnConfig, Window.GetWindow(this)))

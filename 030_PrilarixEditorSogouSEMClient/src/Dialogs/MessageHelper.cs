@@ -15,5 +15,8 @@ namespace Dialogs
         {
             return JwMessageBox.Show(text, title) == MessageBoxResult.OK;
         }
+
+        /// <summary> The OK message as the report screen shows it (WindowMsg.ShowOk), handing on to ShowMessage. </summary>
+        internal static bool? ShowOk(string text, string title = "提示", bool iswarning = false) => ShowMessage(text, title, iswarning);
     }
 }

@@ -52,4 +52,8 @@ public enum EReportDateType
 	// numbered after the largest (a choice).
 	Fixed = 13,
 	LastWeek = 14,
+	// The Sogou SEM client's ReportControl names these: no range chosen (as None), and the range
+	// that slides with the day (numbered after the largest, a choice).
+	Null = None,
+	Slide = 15,
 }

@@ -475,7 +475,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                             value = t;
                         }
                         List<long> GroupIdsOne = null, PlanIdsOnce = null;
-                        var mCount = BKeyword.UpdataEditor(item.Index.ID, aColumn, value, _Progress, _Indexs, ref GroupIdsOne, ref PlanIdsOnce);
+                        var mCount = BKeyword.UpdataEditor(item.Index.ID, aColumn, value, _Progress, _Indexs, out GroupIdsOne, out PlanIdsOnce);
                         _EditPid[item.Index.ID] = PlanIdsOnce == null ? new List<long>() : PlanIdsOnce;
                         // mCount is added from parallel workers, so the running total is kept
                         // under a lock.
