@@ -23,6 +23,11 @@ namespace Prilarix.Editor.SogouSEM.Common
 		[AttachBinderData("暂停")]
 		Pause = pause,
 		[AttachBinderData("启用")]
-		Run = enable
+		Run = enable,
+		// 030 KeywordAdd's and GroupAdd's first choice: enabled.
+		[AttachBinderData("启用")]
+		Open = enable,
+		[AttachBinderData("启用")]
+		Normal = enable
 	}
 }

@@ -217,6 +217,12 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("创意")]
 		IdeaReference = 65,
 		[AttachBinderData("移动")]
-		Mobile = 66
+		Mobile = 66,
+		// 030 KeywordAdd's names (chosen, RULINGS 4 aliases): the keyword level it adds and refreshes, and
+		// the group level its target tree goes down to.
+		[AttachBinderData("关键词")]
+		Zone = Keyword,
+		[AttachBinderData("推广组")]
+		Cell = Group
 	}
 }

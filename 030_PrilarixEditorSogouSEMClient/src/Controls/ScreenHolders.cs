@@ -173,9 +173,19 @@ namespace Prilarix.Editor.SogouSEM.Client
             CustomProgress.Run(progress, title, tip, action);
     }
 
+    // IdeaAdd's save runs under ProgressControl.Excute: the same run.
+    internal static class ProgressControl
+    {
+        internal static void Excute(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(progress, title, tip, action);
+    }
+
     // PlanEdit starts its reset on the Progress itself (RunBtnHanler): the same run.
     internal static class ProgressRunExtensions
     {
+        // KeywordAdd's add: progress.Show(title, tip, work).
+        internal static void Show(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(progress, title, tip, action);
         internal static void RunBtnHanler(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             CustomProgress.Run(progress, title, tip, action);
     }

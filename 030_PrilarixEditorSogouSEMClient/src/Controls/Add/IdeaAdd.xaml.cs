@@ -17,6 +17,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using EResult = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {
@@ -231,7 +232,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     Dictionary<long, List<long>> refreshPlanIds = new Dictionary<long, List<long>>();
                     #region 基础消息
                     string title = "添加-创意";
-                    Progress _Progress = new Progress(title);
+                    Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(title);
                     ProgressControl.Excute(_Progress, title, "正在保存数据...", (customProgress) =>
                     {
 

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using EStatus = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

@@ -166,6 +166,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
         }
 
         /// <summary>The end of the work under the names the edit and add popups call (as Close).</summary>
+        // KeywordAdd's hidden end of its work (SNOrRTUo74): the dialog is closed, as the other end names do.
+        public void SNOrRTUo74() { Close(); }
         public void ReportProgressCompleted() { Close(); }
         public void ReportComplete() { Close(); }
         public void ReportProgressStatus() { Close(); }
