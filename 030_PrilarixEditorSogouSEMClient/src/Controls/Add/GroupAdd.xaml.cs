@@ -12,6 +12,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using EResultState = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {
@@ -79,7 +80,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             }
             catch (Exception ex)
             {
-                log4net.LogManager.Editor.Error("分组添加", ex);
+                LogHelper.Log.Error("分组添加", ex);
             }
         }
 
@@ -142,7 +143,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             }
             catch (Exception ex)
             {
-                log4net.LogManager.Editor.Error(ex);
+                LogHelper.Log.Error(ex);
             }
         }
 
@@ -165,7 +166,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             }
             catch (Exception ex)
             {
-                log4net.LogManager.Editor.Error("添加分组-校验否词", ex);
+                LogHelper.Log.Error("添加分组-校验否词", ex);
             }
             // On failure the previously stored model is returned unchanged.
             return _NegativeWordsEditModel;
@@ -247,7 +248,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 
                 // The adds run off the UI thread, so this handler returns success at once, before
                 // any group is created.
-                Controls.ThreadPoolHelper.Work(() =>
+                ThreadPoolHelper.Work(() =>
                 {
                     string Title = "分组拷贝";
                     Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(Title);
@@ -322,7 +323,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             }
             catch (Exception ex)
             {
-                log4net.LogManager.Editor.Error("分组添加", ex);
+                LogHelper.Log.Error("分组添加", ex);
                 return Result.Fail("系统错误");
             }
             return Result.Success();

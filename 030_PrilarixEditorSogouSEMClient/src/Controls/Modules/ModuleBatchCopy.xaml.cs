@@ -134,9 +134,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
         /// Holds a preset destination tree. When it is set, the GetTreeData variants build their
         /// result from it and not from the helper's current selection.
         /// </summary>
-        /// <summary> The preset tree as the add screens give it (KeywordAdd's Init, IdeaAdd's InitComponent), handing on to SetTree. </summary>
+        /// <summary> The preset tree as the add screens give it (KeywordAdd's Init, IdeaAdd's InitComponent, GroupAdd's SetDefaultDataSource), handing on to SetTree. </summary>
         internal void Init(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
         internal void InitComponent(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
+        internal void SetDefaultDataSource(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
 
         internal void SetTree(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> DesTrees)
         {

@@ -168,6 +168,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
         /// <summary>The end of the work under the names the edit and add popups call (as Close).</summary>
         // KeywordAdd's hidden end of its work (SNOrRTUo74): the dialog is closed, as the other end names do.
         public void SNOrRTUo74() { Close(); }
+        // GroupAdd's end of a finished copy: done, as Ok marks it.
+        public void RunSuccess() { Ok(); }
         public void ReportProgressCompleted() { Close(); }
         public void ReportComplete() { Close(); }
         public void ReportProgressStatus() { Close(); }
@@ -192,5 +194,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
                 _detail.Visibility = showDetail && !string.IsNullOrEmpty(logPath) ? Visibility.Visible : Visibility.Collapsed;
             }));
         }
+    }
+
+    // GroupAdd's copy runs under DialogProgressControl.SetValue: the same run.
+    internal static class DialogProgressControl
+    {
+        internal static void SetValue(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            CustomProgress.Run(progress, title, tip, action);
     }
 }
