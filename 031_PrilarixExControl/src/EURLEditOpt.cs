@@ -17,5 +17,8 @@ namespace Prilarix.ExControl
 		// 032 BKeyword.5 URLEditHttp: 替换 replaces the link (URL), 添加后缀 appends a suffix (Append).
 		替换 = URL,
 		添加后缀 = Append,
+		// 029 BKeyword.6 URLEditHttp: Overwrite (覆盖URL) replaces the link, InsertParam (插入URL参数) sets a parameter.
+		Overwrite = URL,
+		InsertParam = Parameter,
 	}
 }

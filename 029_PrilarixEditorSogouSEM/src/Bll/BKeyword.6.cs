@@ -81,7 +81,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				// nothing selected and the selection is not an "all except" one.
 				if (!_model.GetDic.Keys.Contains(aAcc) && !_model.IsExceptSelected) return;
 
-				int _Index = DBKeyHelper.GetTableIndex(aAcc);
+				DBIndex _Index = DBKeyHelper.GetTableIndex(aAcc);
 
 			
 				// Processing continues only when BConvertReport.IsConv accepts the account, and
@@ -326,7 +326,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				if (aProgress != null && aProgress.IsCancel == true) return;
 				if (!_model.GetDic.Keys.Contains(aAcc) && !_model.IsExceptSelected) return;
 
-				int _Index = DBKeyHelper.GetTableIndex(aAcc);
+				DBIndex _Index = DBKeyHelper.GetTableIndex(aAcc);
 
 
 				List<Prilarix.Data.V3.SqlColumn> tmpColumns = new List<SqlColumn>()

@@ -58,6 +58,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public System.DateTime GetTaday(int aDays) => System.DateTime.Today.AddDays(aDays);
     }
 
+    /// <summary> The batch BKeyword.6's parameter edits flush their updates at. </summary>
+    internal static class DBManager
+    {
+        // No file shows the value: a choice, the 10000 commands the other Bll batches flush at.
+        internal const int PackageCount = 10000;
+    }
+
     public partial class BKeywordEditor
     {
         /// <summary> The update of a keyword's values (its SqlParameters are the values). </summary>
