@@ -9,6 +9,17 @@ namespace Prilarix.Baidu.Feed
 {
     public class DBKeyHelper
     {
+        /// <summary>
+        /// 013 ModuleCopyIdea names the table kind it reads (DBKeyHelper.ObjectType.Video); the
+        /// value is a choice, the platform the other callers pass, which GetTableIndex does not read.
+        /// </summary>
+        public enum ObjectType
+        {
+            Video = 9
+        }
+
+        public static DBIndex GetTableIndex(ObjectType type, long accId) => GetTableIndex((int)type, accId);
+
         public static DBIndex GetTableIndex(int plat,long accId)
         {
             // The plat argument is not used. The index comes from the cached user and group plus

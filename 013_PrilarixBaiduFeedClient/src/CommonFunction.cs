@@ -19,11 +19,12 @@ using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     internal partial class CommonFunction
     {
         /// 获取需要物料人群.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static AudienceType GetMaterialAudience(long planId, long groupId)
+        internal static AudienceType GetMaterialAudience(long planId, long groupId)
         {
             try
             {
@@ -159,7 +160,7 @@ namespace Prilarix.Baidu.Feed.Client
         }
         /// 获取需要的ocpc设置.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static OCPCType GetOcpcSetting(long planId, long groupId)
+        internal static OCPCType GetOcpcSetting(long planId, long groupId)
         {
             try
             {

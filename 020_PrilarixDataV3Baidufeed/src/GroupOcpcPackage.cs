@@ -6,6 +6,17 @@ namespace Prilarix.Data.V3.Baidufeed
 	/// </summary>
 	public class GroupOcpcPackage : Table
 	{
+		// 013 ModuleConvert selects through the table by this name: the BaiduFeed table instance.
+		public static GroupOcpcPackage _ => BaiduFeed.GroupOcpcPackage;
+
+		// 013 ModuleCopyGroup: the name of the account's conversion with this id; null when none.
+		public string GetNameByIdKey(long accountId, long? appTransId)
+		{
+			var command = Select(TransName);
+			command.WhereBuilder = AppTransId == appTransId;
+			return command.ExecuteScalar(Prilarix.Baidu.Feed.DBKeyHelper.GetTableIndex(9, accountId))?.ToString();
+		}
+
 		private readonly Column appTransId;
 
 		private readonly Column transFrom;

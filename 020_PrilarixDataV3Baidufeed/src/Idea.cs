@@ -12,6 +12,10 @@ namespace Prilarix.Data.V3.Baidufeed
 	/// </summary>
 	public class Idea : Table
 	{
+		// 013 ModuleCopyGroup reads a group's ideas for the copy through the table by this name:
+		// CommonFunction's read of them.
+		public System.Collections.Generic.List<QuaveNor.Model.IdeaBfEdit> QuqeryIdeaDatas(long accountId, long groupId, long planId) => Prilarix.Baidu.Feed.Client.CommonFunction.GetIdeaEdits(accountId, groupId, planId);
+
 		private readonly Column ideaId;
 
 		private readonly Column repeatTag;

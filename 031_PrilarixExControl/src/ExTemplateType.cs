@@ -90,5 +90,9 @@ namespace Prilarix.ExControl
 		Multi = 20,
 		Price = 21,
 		SearchWord = 22,
+		// 013 Audiences' id and name columns: a plain text cell, as DataText.
+		TextValue = Default,
+		// 013 TargetPackage's id and name columns: a template no file shows, numbered after the largest (RULINGS 4).
+		Copy = 24,
 	}
 }

@@ -240,7 +240,13 @@ namespace QuaveNor
 		AdxType,
 		ExtendAudience,
 		// 013 PlanCreatecontrol's budget price types, numbered after the last member (a choice).
-		BudgetPrice
+		BudgetPrice,
+		// 013 ModuleConvert/ModuleCopyGroup: the conversion target and deep target tables above.
+		TransType = OcpcTransType,
+		DeepTransType = OcpcDeepTransType,
+		OCPC转化标识 = OcpcTransType,
+		// 013 TargetPackage: the qualification types of a targeting package, numbered after the last (a choice).
+		AudiencePackageFtype = 41
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

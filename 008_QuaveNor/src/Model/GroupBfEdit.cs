@@ -39,6 +39,9 @@ namespace QuaveNor.Model
 
         public int? Type { get; set; }
 
+        /// <summary>The group's stored status, which 013's group reader (r1C0sDWh6yUKiKhEak) carries over.</summary>
+        public int? Status { get; set; }
+
         /// <summary>A shallow copy, as 013 MFastAdd.Copy takes one of its group.</summary>
         public GroupBfEdit Copy() => (GroupBfEdit)MemberwiseClone();
     }

@@ -56,6 +56,9 @@ namespace QuaveNor.Model
         /// </summary>
         public int ideaType { get; set; }
 
+        /// <summary>013 ModuleCopyIdea's name for ideaType.</summary>
+        public int IdeaType { get => ideaType; set => ideaType = value; }
+
         /// <summary>A shallow copy, as 013 MFastAdd.Copy takes one of each idea.</summary>
         public IdeaBfEdit Copy() => (IdeaBfEdit)MemberwiseClone();
     }

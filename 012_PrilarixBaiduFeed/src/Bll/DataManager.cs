@@ -11,6 +11,14 @@ namespace Prilarix.Baidu.Feed.Bll
 {
     public class DataManager
     {
+        // 013 ModuleCopy reads the plans to copy and the target accounts through DataManager.Instance:
+        // the client's reads of them (the hidden plan reader, the account list the other pickers use).
+        public static DataManager Instance { get; } = new DataManager();
+
+        public System.Collections.Generic.List<QuaveNor.Model.PlanBfEdit> GetPlanEdits(long accountId, System.Collections.Generic.List<long> planIds) => QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak.GetPlanEdits(accountId, planIds);
+
+        public System.Collections.Generic.List<KeyValueItem> GetAccounts(bool readData) => FeedHelpers.FeedDataHelper.GetAccountItems(readData);
+
         private static readonly DataMethods dataMethods = new DataMethods();
         public static DataMethods Methods {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,6 +12,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
     public class DataHelper
     {
         /// <summary>
+        /// 013 ModuleLink: the site page whose online link is the given link; null when none.
+        /// </summary>
+        public static ModuleSitePageItem GetSitePage(long _accountId, string url)
+        {
+            return GetSitePages(_accountId).FirstOrDefault(a => a.OnlineUrl == url);
+        }
+
+        /// <summary>
         /// Returns an empty list on no rows or any error, never null; the database is chosen by
         /// account id.
         /// </summary>

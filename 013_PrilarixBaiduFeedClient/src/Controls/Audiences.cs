@@ -11,10 +11,11 @@ using System.Windows.Controls;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     public partial class Audiences : UserControlPopup, IResultFilter<List<GridAudienceItem>>
     {
         private long m_accId = 0;
-        public List<Prilarix.Common.KeyValueItem> items = new List<Common.KeyValueItem>();
+        public List<Prilarix.Common.KeyValueItem> items = new List<Prilarix.Common.KeyValueItem>();
         public long AccId
         {
             get { return m_accId; }

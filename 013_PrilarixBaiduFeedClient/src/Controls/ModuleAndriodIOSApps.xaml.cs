@@ -11,9 +11,11 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed.Client.Controls;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     public partial class ModuleAndriodIOSApps : UserControlPopup, IResultFilter<List<PlanEdit>>
     {
         long m_AccountId;
@@ -76,13 +78,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         public Result<List<PlanEdit>> GetValue()
         {
-            var currentApp = JwComboBox_Opts.GetSelectedTag<QuaveNor.Feed.Baidu.Model.AppinfoType>();
+            var currentApp = JwComboBox_Opts.GetSelectedTag<QuaveNor.Baidu.Feed.Model.AppinfoType>();
             if (currentApp != null)
             {
                 // Openurl is "1" when the switch is on and "2" when it is off. It is null when the
                 // switch is hidden, which the constructor controls through showOpenUrl.
                 return Result.Success(new List<PlanEdit>() { new PlanEdit() { BsType = 1, Appinfo =
-            new QuaveNor.Feed.Baidu.Model.AppinfoType()
+            new QuaveNor.Baidu.Feed.Model.AppinfoType()
             {
                 AppName = currentApp.AppName,
                 ChannelId = currentApp.ChannelId,
@@ -113,7 +115,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return Result.Fail("\u5e94\u7528\u540d\u79f0\u4e0d\u80fd\u4e3a\u7a7a\uff01");
             }
             return Result.Success(new List<PlanEdit>() { new PlanEdit() { BsType = 1, Appinfo =
-            new QuaveNor.Feed.Baidu.Model.AppinfoType()
+            new QuaveNor.Baidu.Feed.Model.AppinfoType()
             {
                 AppName = JwTextBox_apps.Text,
                 AppUrl = JwTextBox_urls.Text,

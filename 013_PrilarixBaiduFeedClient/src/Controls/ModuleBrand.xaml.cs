@@ -132,7 +132,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 userPortrait.Source = null;
                 return;
             }
-            string[] Files = QuaveNor.Feed.Baidu.Image.ImageListFile(m_AccountId, new string[] { aImage }).Datas.Select(x => x.FullFile).ToArray();
+            string[] Files = QuaveNor.Baidu.Feed.Image.ImageListFile(m_AccountId, new string[] { aImage }).Datas.Select(x => x.FullFile).ToArray();
             userPortrait.Source = Files[0].LoadImageFile();
             SelectedImageFile = aImage;
         }

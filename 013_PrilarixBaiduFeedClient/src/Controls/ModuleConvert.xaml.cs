@@ -13,9 +13,12 @@ using System.Windows.Controls;
 using QuaveNor.Feed.Baidu;
 using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Feed.Baidu.Enum;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// 转化模块
     /// </summary>

@@ -24,6 +24,10 @@ using System.Windows.Interop;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using PlanInfo = QuaveNor.Model.PlanBfInfo;
+using GroupInfo = QuaveNor.Model.GroupBfInfo;
+using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
+using DataManager = Prilarix.Baidu.Feed.Bll.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -289,7 +293,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     if (!itemPlanControl.IsPublish)
                     {
                         Result<PlanEdit> plan = itemPlanControl.GetValue();
-                        if (plan.State != (EStatus)0)
+                        if (plan.State != (ResultState)0)
                         {
                             results.Add(new Result<ModuleAccountCopyItem>().Fail(plan.Fails));
                             itemPlanControl.SetPublisState(ECopyLocalStatus.Falied, plan.Fails[0].Message);
@@ -306,7 +310,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             string empty = string.Empty;
                             try
                             {
-                                ReturnArray<PlanInfo> planInfoReturnArray = Plan.Add(targetAccountId, new PlanEdit[1]
+                                ReturnArray<PlanInfo> planInfoReturnArray = QuaveNor.Baidu.Feed.Plan.Add(targetAccountId, new PlanEdit[1]
                                 {
                                     plan.Data
                                 });
@@ -381,7 +385,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 result = itemGroupControl.GetValue();
                             }), (DispatcherObject)itemGroupControl, true, DispatcherPriority.Normal);
-                            if (result.State != (EStatus)0)
+                            if (result.State != (ResultState)0)
                             {
                                 results.Add(new Result<ModuleAccountCopyItem>().Fail(result.Fails));
                                 itemGroupControl.SetPublisState(ECopyLocalStatus.Falied, result.Fails[0].Message);
@@ -408,14 +412,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     group.Ocpc.IsSkipStageOne = new bool?();
                                     group.Ocpc.OcpcBid = new double?();
                                 }
-                                ReturnArray<GroupInfo> groupInfoList = Group.Add(targetAccountId, new GroupEdit[1] { group });
+                                ReturnArray<GroupInfo> groupInfoList = QuaveNor.Baidu.Feed.Group.Add(targetAccountId, new GroupEdit[1] { group });
                                 if (groupInfoList.Status == (EStatus)0 && groupInfoList.Datas.Count() > 0)
                                 {
                                     foreach (var splitedResult in groupInfoList.Datas)
                                     {
                                         // Each group just created is listed again from the target
                                         // account by its GroupId. The result is not used here.
-                                        Group.List(targetAccountId, EIdType.GroupId, new long[] { splitedResult.GroupId.Value });
+                                        QuaveNor.Baidu.Feed.Group.List(targetAccountId, EIdType.GroupId, new long[] { splitedResult.GroupId.Value });
                                     }
                                 }
                                 if (groupInfoList.Status != (EStatus)0)
@@ -475,7 +479,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 continue;
                             }
                             Result<IdeaEdit> ideaEditResult = itemIdeaControl.GetValue();
-                            if (ideaEditResult.State != (EStatus)0)
+                            if (ideaEditResult.State != (ResultState)0)
                             {
                                 results.Add(new Result<ModuleAccountCopyItem>().Fail(ideaEditResult.Fails));
                                 itemIdeaControl.SetPublisState(ECopyLocalStatus.Falied, ideaEditResult.Fails[0].Message);

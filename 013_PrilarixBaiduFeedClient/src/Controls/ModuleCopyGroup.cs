@@ -13,9 +13,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using MyClass = Prilarix.Baidu.Feed.Client.CommonFunction;
+using ResultStatus = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// ModuleCopyGroup.xaml 的交互逻辑
     /// </summary>
@@ -458,7 +461,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error($"{this.GetType().FullName},", ex);
+                Log.Error($"{this.GetType().FullName},", ex);
             }
         }
 
@@ -496,7 +499,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error($"{this.GetType().FullName},", ex);
+                Log.Error($"{this.GetType().FullName},", ex);
             }
         }
 
@@ -535,7 +538,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error($"{this.GetType().FullName},", ex);
+                Log.Error($"{this.GetType().FullName},", ex);
             }
         }
 
@@ -573,7 +576,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Logger.Error($"{this.GetType().FullName},", ex);
+                Log.Error($"{this.GetType().FullName},", ex);
             }
         }
 

@@ -8,6 +8,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     public partial class ModuleCopyGroup
     {
         /// <summary>
+        /// ModuleCopyPlan's form: the target plan is set, the group matched against it (StartCopy).
+        /// </summary>
+        internal void UpdateTargetGroup(long planId) => StartCopy(planId);
+
+        /// <summary>
         /// 创意查询业务
         /// </summary>
         void ModuleCopyGroup_CopyIdeaBizQuery()

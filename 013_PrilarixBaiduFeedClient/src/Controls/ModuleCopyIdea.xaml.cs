@@ -347,7 +347,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             //生成创意标题
             InvokeHelper.Invoke(() =>
             {
-                ideaTitleName = Common.StringHelper.ReplaceSpecialChar(((TextBlock)JwTextBlock_Target_IdeaTitle).Text);
+                ideaTitleName = Prilarix.Baidu.Feed.Client.Common.StringHelper.ReplaceSpecialChar(((TextBlock)JwTextBlock_Target_IdeaTitle).Text);
                 // The state image Tag holds the ECopyLocalStatus set by SetPublisState; an
                 // untouched image has no Tag and converts to whatever status the default maps to,
                 // which is treated as not ready.

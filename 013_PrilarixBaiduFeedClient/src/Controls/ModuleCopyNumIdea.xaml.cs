@@ -16,9 +16,11 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using System.Collections;
+using MCustomer = FeedHelpers.FeedDataHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
 
 
     /// <summary>

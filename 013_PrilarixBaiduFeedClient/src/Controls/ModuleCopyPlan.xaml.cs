@@ -10,6 +10,9 @@ using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
+using BPlanCopy = QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak;
+using MessageDialog = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -605,7 +608,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // The target plan id is read from the returned row by column key and parsed to
                     // long; a missing or unparsable value leaves TarPlanId at 0, which GetValue
                     // treats as "create a new plan".
-                    this.TarPlanId = (item[Prilarix.Data.V3.BaiduFeed.Plan.PlanId] as string).ToLong(0);
+                    this.TarPlanId = ((string)item[Prilarix.Data.V3.BaiduFeed.Plan.PlanId]).ToLong(0);
                     state = ECopyLocalStatus.Warn;
                     des = "发布创建同名计划，创建项公用和同名单元，计划和单元如有重复，发布自动跳过";
                 }

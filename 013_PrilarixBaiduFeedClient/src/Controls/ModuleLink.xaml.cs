@@ -6,6 +6,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Feed.Baidu.Enum;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using XiaoLu = Prilarix.Data.V3.MainDatabase;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

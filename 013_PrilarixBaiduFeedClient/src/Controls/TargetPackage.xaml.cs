@@ -8,8 +8,12 @@ using Prilarix.Data.V3.Baidufeed;
 using Prilarix.ExControl;
 using Prilarix.Login.V3;
 using QuaveNor.Feed.Baidu;
+using Prilarix.Common;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// Interaction logic for TargetPackage.xaml
     /// </summary>

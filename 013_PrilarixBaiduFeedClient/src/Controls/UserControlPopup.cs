@@ -282,6 +282,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         /// <summary>
+        /// 013 Audiences/Interest: a failure written to the client's log with the method it happened in.
+        /// </summary>
+        protected void Error(System.Reflection.MethodBase method, Exception ex)
+        {
+            Log.Error(method, ex);
+        }
+
+        /// <summary>
         /// 设置错误内容
         /// </summary>
         public void SetError(string mess)

@@ -19,6 +19,7 @@ using PlanEdit = QuaveNor.Model.PlanBfEdit;
 namespace QvXvoY5kiIaT2wwdIN
 {
     using static Prilarix.Data.V3.BaiduFeed;
+    using static Prilarix.Data.V3.MainDatabase;
     internal partial class r1C0sDWh6yUKiKhEak
     {
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -38,7 +39,7 @@ namespace QvXvoY5kiIaT2wwdIN
                     // Images are matched by the MD5 of the local file's contents, so the same
                     // bytes under a different name or path still find the uploaded image.
                     string fileMD = MyMD5.GetFileMD5(FilePath);
-                    ReturnArray<ImageFileInfo> returnArray = QuaveNor.Feed.Baidu.Image.ImageListByMd5(AccountID, new List<string>
+                    ReturnArray<ImageFileInfo> returnArray = QuaveNor.Baidu.Feed.Image.ImageListByMd5(AccountID, new List<string>
                     {
                         fileMD
                     });
@@ -77,7 +78,7 @@ namespace QvXvoY5kiIaT2wwdIN
                 else
                 {
                     string fileMD = MyMD5.GetFileMD5(FilePath);
-                    ReturnArray<ImageFileInfo> returnArray = QuaveNor.Feed.Baidu.Image.ImageListByMd5(AccountID, new List<string>
+                    ReturnArray<ImageFileInfo> returnArray = QuaveNor.Baidu.Feed.Image.ImageListByMd5(AccountID, new List<string>
                     {
                         fileMD
                     });
@@ -501,7 +502,7 @@ namespace QvXvoY5kiIaT2wwdIN
             // Video relations live in the shared XiaoLu store, not the per-account store, so they
             // are filtered by AccountId and PlatId explicitly. A missing mapping returns an empty
             // string, not null.
-            object obj = command.ExecuteScalar(Prilarix.Data.V3.XiaoLu.GetDBIndex());
+            object obj = command.ExecuteScalar(Prilarix.Data.V3.MainDatabase.GetDBIndex());
             bool flag = obj != null;
             string result;
             if (flag)

@@ -262,5 +262,8 @@ namespace QuaveNor
         [AttachBinderData("推广组")] TypeGroup = Group,
         [AttachBinderData("推广计划")] TypePlan = Plan,
         [AttachBinderData("关键词")] keyword = Keyword,
+        // 013 ModuleCopyGroup/ModuleCopyIdea: the unit (推广组) and the idea's link (its landing page).
+        单元 = Group,
+        Url = LandingPage,
     }
 }

@@ -141,6 +141,9 @@ namespace QuaveNor.Baidu.Feed
             return new ReturnArray<ImageFileInfo> { Code = 0L, Datas = DataManager.Methods.ImageBfMd5_DetailListArray(Auth.GetAuth(EPlatform.Baidu_Feed, accountId, 0), false, imageIds.Select(a => a).ToArray<object>()).ToArray<ImageFileInfo>(), Status = EStatus.Success };
         }
 
+        // 013 ModuleBrand/ModuleEditIdea: the local files of the named images, as ImageList gives them.
+        public static ReturnArray<ImageFileInfo> ImageListFile(long accountId, string[] imageIds) => ImageList(accountId, imageIds?.ToList());
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<ImageFileInfo> ImageListByMd5(long accountId, List<string> imageMd5)
         {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using XiaoLu = Prilarix.Data.V3.MainDatabase;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Models
 {

@@ -47,6 +47,8 @@ namespace Prilarix.Control {
 		// 013 AddNameDynamic's tag buttons: a style no file shows, numbered after Blue; JwButton has no
 		// preset for it, so such buttons keep their theme style.
 		Small = 14,
+		// 013 ModuleCopy's submit button once the copy has run: a style no file shows, numbered after Small.
+		Success = 15,
 	}
 
 	public enum JwButtonSwitchTextPosition {
@@ -386,6 +388,13 @@ namespace Prilarix.Control {
 		// numbered after the largest (a choice).
 		M = 18,
 		Normal = 19,
+		// 013 ModuleCopy's target account picker (as PlanControl's, Common), ModuleCopyIdea's title picker
+		// and ModuleIdeaTitle's word package picker (search and items, as InputAndItems), ModuleIdeaTitle's
+		// check items (as CheckBox) (RULINGS 4: aliases).
+		OptionLeft = Common,
+		OnlyShowSearchBoxNoBox = InputAndItems,
+		Custom = InputAndItems,
+		Check = CheckBox,
 	}
 
 	public enum JwTabControlSizeTag {

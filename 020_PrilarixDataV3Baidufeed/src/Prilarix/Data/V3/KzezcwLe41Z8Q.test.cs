@@ -8,7 +8,7 @@ namespace Prilarix.Data.V3
     /// Main database for account, plan, group, idea, audience, material and report tables. Every
     /// table property reads through the single DataBase instance.
     /// </summary>
-    public class BaiduFeed : Database
+    public partial class BaiduFeed : Database
     {
 
         // 数据库id

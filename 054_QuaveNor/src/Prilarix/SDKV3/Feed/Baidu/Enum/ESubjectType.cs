@@ -16,7 +16,11 @@ namespace Prilarix.SDKV3.Feed.Baidu.Enum
         网页推广 = WebLinks,
         电子商务 = CommerceStore,
         APP推广 = 8,
-        API推广 = 9
+        API推广 = 9,
+        // 013 ModuleLink: its default subject and the one that lists the shop pages; no file shows
+        // their values, numbered after the last (RULINGS 4).
+        INFO = 10,
+        ENTERPRISE = 11
     }
 
 }

@@ -1,0 +1,8 @@
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    public partial class ModuleAndriodIOSApps
+    {
+        /// <summary> ModuleCopyPlan's form of LoadApps: the account's registered apps. </summary>
+        internal void SetAndroidIosApps(long accountId) => LoadApps(accountId);
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Prilarix.Common;
+
+namespace FeedHelpers
+{
+	internal partial class FeedDataHelper
+	{
+		/// <summary>
+		/// 013 ModuleCopyNumIdea's form (MCustomer.GetCustomerName): the account's plans, the top level
+		/// of its tree, as GetPlans lists them; accountType is GetPlans' type filter (3 keeps every type).
+		/// </summary>
+		internal static List<KeyValueItem> GetCustomerName(long accountId, int accountType) => GetPlans(accountId, null, accountType);
+	}
+}

@@ -1,0 +1,67 @@
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using QuaveNor;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// The Baidu feed client's copy screens (013 ModuleCopy with ModuleCopyPlan/Group/Idea): the
+    /// publish of a copied plan goes to the target account through QuaveNor.Baidu.Feed.Plan.Add, as
+    /// ModuleCopy calls it, against a stand-in server on 127.0.0.1.
+    /// </summary>
+    public class BaiduFeedScreensTests
+    {
+        [Fact]
+        public void CopyPublish_AddsThePlanToTheTargetAccount_AndReadsTheNewPlan()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            string host = QuaveNor.Baidu.Feed.Config.ApiHost;
+            string dbFile = Path.Combine(Path.GetTempPath(), "bf-copy-" + port + ".db");
+            var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            try
+            {
+                var served = Task.Run(() =>
+                {
+                    var ctx = listener.GetContext();
+                    string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                    var bytes = Encoding.UTF8.GetBytes("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"campaignFeedId\":6101,\"campaignFeedName\":\"copied plan\",\"budget\":300}]}}");
+                    ctx.Response.ContentLength64 = bytes.Length;
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                    return ctx.Request.Url.AbsolutePath + " " + body;
+                });
+                QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/json/feed/v1/";
+                // The added plan is saved to the target account's local database, here a file of the test's own.
+                Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+                Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-" + a.AccountId, Password = "p", Token = "t" };
+
+                var result = QuaveNor.Baidu.Feed.Plan.Add(8, new[] { new QuaveNor.Model.PlanBfEdit { PlanName = "copied plan", Budget = 300 } });
+
+                string request = served.Result;
+                Assert.StartsWith("/json/feed/v1/CampaignFeedService/addCampaignFeed ", request);
+                Assert.Contains("\"username\":\"u-8\"", request);
+                Assert.Contains("\"campaignFeedName\":\"copied plan\"", request);
+                Assert.Equal(EStatus.Success, result.Status);
+                Assert.Equal(6101, result.Datas[0].PlanId);
+            }
+            finally
+            {
+                Auth.AuthBaiduFeed = null;
+                QuaveNor.Baidu.Feed.Config.ApiHost = host;
+                listener.Stop();
+                Prilarix.Data.V3.Config.DefaultSetting = setting;
+                try { File.Delete(dbFile); } catch (IOException) { }
+            }
+        }
+    }
+}
