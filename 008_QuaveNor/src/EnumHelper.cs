@@ -446,6 +446,12 @@ namespace QuaveNor
         // The second Baidu sign-in and the Kuaishou search platform that 007 Login.CheckTokenValid shows logins for.
         Baidu_2 = 1000,
         KuaishouSem = 1001,
+        // 013 UploadImageToLibrary files the library images under the bidding assistant's folder; no
+        // value shown, numbered after the largest (a choice).
+        竞价助手 = 1004,
+        // 013 UploadVideoToLibrary files the library videos under the auto-edit's folder; no value
+        // shown, numbered after the largest (a choice).
+        小鹿自动剪辑 = 1005,
         // 008 MyDownload fills the Baidu feed slot (Baidu.Feed.Download) under this name.
         [AttachBinderData("百度信息流")]
         Feed = BaiduFeed,

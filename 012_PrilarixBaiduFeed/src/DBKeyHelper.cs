@@ -7,6 +7,12 @@ using System;
 
 namespace Prilarix.Baidu.Feed
 {
+    /// <summary> 013 ModuleImageSelector reads an account's database as accountId.GetDBIndex(): GetDBIndex in the extension form. </summary>
+    public static class DBKeyHelperExtensions
+    {
+        public static DBIndex GetDBIndex(this long accId) => DBKeyHelper.GetDBIndex(accId);
+    }
+
     public class DBKeyHelper
     {
         /// <summary>

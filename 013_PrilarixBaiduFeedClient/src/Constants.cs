@@ -22,5 +22,8 @@ namespace Prilarix.Baidu.Feed.Client
 
         // A choice: the folder the group price popup writes its result file in.
         internal const string FtpModPath = "PriceSet";
+
+        // A choice: ArticleCreateControl's failure text, the words the screens log for a failed load.
+        internal const string LoadError = "加载失败";
     }
 }

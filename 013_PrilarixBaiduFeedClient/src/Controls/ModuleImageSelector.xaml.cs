@@ -18,9 +18,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Size = QuaveNor.Thumbnail.Size;
+using DataManager = Prilarix.Data.V3.Baidufeed.DataManager;
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
+using ImageFileInfo = QuaveNor.Baidu.Feed.Model.ImageFileInfo;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<ImageSelectorItem>>
     {
         #region 属性
@@ -774,7 +779,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     foreach (var item in returnParameter.Data.ListData)
                     {
-                        var file = Download.DownloadImageByUrl(item.Url);
+                        var file = QuaveNor.Baidu.Feed.Download.DownloadImageByUrl(item.Url);
                         file.Height = item.Height;
                         file.Width = item.Width;
 

@@ -12,5 +12,7 @@ public enum ResultState
 	// ModuleSetTags' name for a finished edit: the same state as Success.
 	完成 = Success,
 	// PlanCreatecontrol's name for a popup's good result: the same state as Success.
-	Ok = Success
+	Ok = Success,
+	// UploadMaterialToLibrary's name for a good upload: the same state as Success.
+	Succeed = Success
 }

@@ -13,6 +13,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Shapes;
 using System.Windows.Threading;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

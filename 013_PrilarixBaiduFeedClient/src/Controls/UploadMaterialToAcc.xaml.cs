@@ -117,15 +117,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // The platform assigns the ids, so they are looked up by the
                             // material's MD5 in the item's account. One MD5 may return several
                             // ids.
-                            _IDs = QuaveNor.Feed.Baidu.Image
+                            _IDs = QuaveNor.Baidu.Feed.Image
                                     .ImageListByMd5(aMaterialItem.AccItem.Aid, new List<string> { aMaterialItem.MaterialItem.MaterialMd5 })
                                     .Datas
-                                    .Select(a => a.ImageId)
+                                    .Select(a => Prilarix.Common.MyConvert.ToLong(a.ImageId, 0L))
                                     .ToList();
                         }
                         else if (Type == 1)
                         {
-                            _IDs = QuaveNor.Feed.Baidu.Video.VideoList(aMaterialItem.AccItem.Aid, EGetMaterialColumnType.Md5,
+                            _IDs = QuaveNor.Baidu.Feed.Video.VideoList(aMaterialItem.AccItem.Aid, EGetMaterialColumnType.Md5,
                                 new List<object> { aMaterialItem.MaterialItem.MaterialMd5 })
                                 .Datas
                                 .Select(a => a.VideoId)
@@ -263,15 +263,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         List<long> _IDs = new List<long>();
                         if (Type == 0)
                         {
-                            _IDs = QuaveNor.Feed.Baidu.Image
+                            _IDs = QuaveNor.Baidu.Feed.Image
                                     .ImageListByMd5(item.Key, item.Value)
                                     .Datas
-                                    .Select(a => a.ImageId)
+                                    .Select(a => Prilarix.Common.MyConvert.ToLong(a.ImageId, 0L))
                                     .ToList();
                         }
                         else if (Type == 1)
                         {
-                            _IDs = QuaveNor.Feed.Baidu.Video.VideoList(item.Key, EGetMaterialColumnType.Md5, item.Value.Select(a => (object)a).ToList())
+                            _IDs = QuaveNor.Baidu.Feed.Video.VideoList(item.Key, EGetMaterialColumnType.Md5, item.Value.Select(a => (object)a).ToList())
                                 .Datas
                                 .Select(a => a.VideoId)
                                 .ToList();
@@ -358,15 +358,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         List<long> _IDs = new List<long>();
                         if (Type == 0)
                         {
-                            _IDs = QuaveNor.Feed.Baidu.Image
+                            _IDs = QuaveNor.Baidu.Feed.Image
                                     .ImageListByMd5(item.Key, item.Value)
                                     .Datas
-                                    .Select(a => a.ImageId)
+                                    .Select(a => Prilarix.Common.MyConvert.ToLong(a.ImageId, 0L))
                                     .ToList();
                         }
                         else if (Type == 1)
                         {
-                            _IDs = QuaveNor.Feed.Baidu.Video.VideoList(item.Key, EGetMaterialColumnType.Md5, item.Value.Select(a => (object)a).ToList())
+                            _IDs = QuaveNor.Baidu.Feed.Video.VideoList(item.Key, EGetMaterialColumnType.Md5, item.Value.Select(a => (object)a).ToList())
                                 .Datas
                                 .Select(a => a.VideoId)
                                 .ToList();

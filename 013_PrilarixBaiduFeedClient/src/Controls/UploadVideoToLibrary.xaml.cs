@@ -8,6 +8,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Baidufeed;
 using QuaveNor;
+using Config = QuaveNor.Config;
+using EPlatform = QuaveNor.EPlatform;
 using static QuaveNor.Ellanix.Cloud;
 using MFileInfo = QuaveNor.Ellanix.Cloud.MFileInfo;
 namespace Prilarix.Baidu.Feed.Client.Controls

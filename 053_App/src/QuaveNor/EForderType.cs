@@ -23,6 +23,8 @@ namespace QuaveNor
         RecentUpload,
         // Spellings the Lanmenia feed (009) uses, each the value of the member it names.
         VIDEO = Video,
+        // 013 UploadVideoToLibrary's name for the video folder.
+        视频 = Video,
         video = Video,
         IMAGE = Image,
         image = Image,

@@ -32,7 +32,9 @@ namespace QuaveNor.Ellanix.V4
         none = 0,
         baidu = 5,
         _360 = 6,
-        smb = 7
+        smb = 7,
+        // 013 ArticleCreateControl: the articles' (text) tag group, numbered after the largest (a choice).
+        Txt = 8
     }
     /// <summary>
     /// 查询模式
@@ -110,7 +112,10 @@ namespace QuaveNor.Ellanix.V4
         /// <summary>
         /// 百度信息流文字链（二级）
         /// </summary>
-        BaiduFeedText = 4
+        BaiduFeedText = 4,
+        // 013 UploadMaterialToAcc's names for the Baidu feed image and video tags.
+        Image = BaiduFeedImage,
+        Video = BaiduFeedVideo
     }
     /// <summary>
     /// 微热点的广告位类型

@@ -121,6 +121,10 @@ namespace Prilarix.Control {
 		// numbered after the largest (a choice).
 		ByAction = 8,
 		移除全部选中项 = 9,
+		// 013 UploadMaterialToLibrary sets a whole new list under this name (a fresh set, as Reset).
+		Full = Reset,
+		// 013 UploadMaterialToAcc sets its whole upload list under this name (as Full).
+		Arithmetic = Reset,
 	}
 
 	/// <summary>

@@ -29,6 +29,8 @@ namespace Prilarix.Data.V3
         ///  小于
         /// </summary>
         Lesser,
+        // 013 ModuleImageSelector's size filters name the less-than operator so.
+        Less = Lesser,
         /// <summary>
         /// 大于等于
         /// </summary>

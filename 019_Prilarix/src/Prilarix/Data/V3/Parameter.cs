@@ -18,6 +18,9 @@ namespace Prilarix.Data.V3
             this.Column2 = column2;
             this.Values = new Value[] { };
         }
+        // 013 ModuleImageSelector compares a column with one value under an operator: that value alone.
+        public Parameter(Column column, Operator oper, Value value) : this(column, oper, new[] { value }) { }
+
         public Parameter(Column column, Operator oper, Value[] values)
         {
             this.Column = column;
