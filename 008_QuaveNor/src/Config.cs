@@ -50,6 +50,11 @@ namespace QuaveNor {
             return Path.Combine(TempFilePath, "MaterialDown", plat);
         }
 
+        // 013 ImageCommon names the kind of material: the folder of that name.
+        public static string GetDownMaterialFilePath(EFileType fileType) {
+            return GetDownMaterialFilePath(fileType.ToString());
+        }
+
         /// <summary>
         /// The folder of one kind of downloaded file (reports, temp files) under TempFilePath, named by
         /// the caller ("report", "Temp", ...); the folder is not created here.

@@ -1,6 +1,7 @@
 using Prilarix.Common;
 using QuaveNor;
 using log4net;
+using EPlatform = Prilarix.Common.EPlatform;
 using System;
 
 namespace Prilarix.Baidu.Feed.Client

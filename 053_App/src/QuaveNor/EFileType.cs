@@ -13,6 +13,9 @@ namespace QuaveNor
         /// <summary>
         /// 经过gzip压缩的文件
         /// </summary>
-        GZip = 1
+        GZip = 1,
+
+        // 013 ImageCommon: the downloaded images' folder, numbered after the largest (a choice).
+        Image = 2
     }
 }

@@ -58,6 +58,9 @@ namespace QuaveNor
         Videos = Video,
         // 065 ReportMaterialControl: the picture folder (as Picture), and the folder of the video previews, no value shown: numbered after the largest.
         Photos = Image,
-        PhotosMiddle = 284
+        PhotosMiddle = 284,
+        // 013 ImageCommon: the account's local folder its resized images go to; no value shown,
+        // numbered after the largest (a choice).
+        账户_本地 = 285
     }
 }

@@ -63,6 +63,8 @@ namespace Prilarix.Common
     // builds the Baidu search region reports. Each is the same value (and text) as the member it names.
     [AttachBinderData("超级汇川")] 千帆定向 = HuiChuan,
     [AttachBinderData("百度信息流")] 百度原生 = BaiduFeed,
+    // 013 ImageCommon's spelling of the same name.
+    [AttachBinderData("百度信息流")] 百度_原生 = BaiduFeed,
     // The name 008 Baidu/Feed CrowdFeed.cs authenticates under.
     [AttachBinderData("百度信息流")] 百度信息流 = BaiduFeed,
     // The name 013 ShareHelper authenticates under.
