@@ -7,8 +7,25 @@ using System;
 
 namespace Prilarix.Baidu.Feed
 {
+    /// <summary> 013 ModuleImageSelector reads an account's database as accountId.GetDBIndex(): GetDBIndex in the extension form. </summary>
+    public static class DBKeyHelperExtensions
+    {
+        public static DBIndex GetDBIndex(this long accId) => DBKeyHelper.GetDBIndex(accId);
+    }
+
     public class DBKeyHelper
     {
+        /// <summary>
+        /// 013 ModuleCopyIdea names the table kind it reads (DBKeyHelper.ObjectType.Video); the
+        /// value is a choice, the platform the other callers pass, which GetTableIndex does not read.
+        /// </summary>
+        public enum ObjectType
+        {
+            Video = 9
+        }
+
+        public static DBIndex GetTableIndex(ObjectType type, long accId) => GetTableIndex((int)type, accId);
+
         public static DBIndex GetTableIndex(int plat,long accId)
         {
             // The plat argument is not used. The index comes from the cached user and group plus

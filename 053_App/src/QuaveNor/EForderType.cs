@@ -23,6 +23,8 @@ namespace QuaveNor
         RecentUpload,
         // Spellings the Lanmenia feed (009) uses, each the value of the member it names.
         VIDEO = Video,
+        // 013 UploadVideoToLibrary's name for the video folder.
+        视频 = Video,
         video = Video,
         IMAGE = Image,
         image = Image,
@@ -56,6 +58,9 @@ namespace QuaveNor
         Videos = Video,
         // 065 ReportMaterialControl: the picture folder (as Picture), and the folder of the video previews, no value shown: numbered after the largest.
         Photos = Image,
-        PhotosMiddle = 284
+        PhotosMiddle = 284,
+        // 013 ImageCommon: the account's local folder its resized images go to; no value shown,
+        // numbered after the largest (a choice).
+        账户_本地 = 285
     }
 }
