@@ -50,6 +50,11 @@ namespace QuaveNor {
             return Path.Combine(TempFilePath, "MaterialDown", plat);
         }
 
+        // 065 ADComm names the folder by the platform enum: the folder of the platform's name.
+        public static string GetDownMaterialFilePath(EPlatform plat) {
+            return GetDownMaterialFilePath(plat.ToString());
+        }
+
         /// <summary>
         /// The folder of one kind of downloaded file (reports, temp files) under TempFilePath, named by
         /// the caller ("report", "Temp", ...); the folder is not created here.

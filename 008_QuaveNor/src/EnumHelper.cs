@@ -13,7 +13,10 @@ namespace QuaveNor
         delete = 3,
         // 065 GroupControl's paused and running group (RULINGS 4: aliases).
         Pause = disable,
-        NoPause = enable
+        NoPause = enable,
+        // 065 TouTiaoDbQuery's names for the same states (RULINGS 4: aliases).
+        Enable = enable,
+        Disable = disable
     }
 
     /// <summary>
@@ -634,7 +637,13 @@ namespace QuaveNor
         ImageCreative = 19,
         Story = 20,
         Feeds横版壁纸图片 = 21,
-        Feeds竖版壁纸图片 = 22
+        Feeds竖版壁纸图片 = 22,
+        // 065 ModuleCopyProIdea names the atlas mode (RULINGS 4: after the largest).
+        IMAGE_MODE_ATLAS = 23,
+        // 065 IdeaDal's video modes: the feed video under its other name (alias) and the new video numbered
+        // after the largest (RULINGS 4).
+        Video = CREATIVE_IMAGE_MODE_VIDEO,
+        VideoNew = 24
     }
 
     /// <summary>

@@ -25,6 +25,10 @@ namespace Prilarix.TouTiao
                 aControl.Dispatcher.BeginInvoke(new Action(() => aAction()), aPriority);
         }
 
+        // 065 ModuleCopyProIdea names the priority (priority:).
+        public static void BeginInvoke(Action aAction, DispatcherObject aControl, DispatcherPriority priority)
+            => BeginInvoke(aAction, aControl, true, priority);
+
         /// <summary>
         /// The blocking form: same thread rules as BeginInvoke, but the caller waits until the
         /// action has run on the dispatcher.

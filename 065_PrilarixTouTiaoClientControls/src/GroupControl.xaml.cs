@@ -969,7 +969,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 string sourceAccountName = string.Empty;
 
-                var item = AppConfig.AccountList.Find(a => a.Aid == sourceItems[0].accId.ToString() && a.Plat == EPlatform.Toutiao);
+                var item = AppConfig.AccountList.Find(a => a.Aid == sourceItems[0].accId.ToString() && a.Plat == Prilarix.Common.EPlatform.Toutiao);
                 if (item != null)
                 {
                     sourceAccountName = item.AName;

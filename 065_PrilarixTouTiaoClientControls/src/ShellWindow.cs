@@ -60,5 +60,9 @@ namespace Prilarix.TouTiao.Client.Controls
             // A null dialog result, as when the window is simply closed, counts as false.
             return popup.ShowDialog() ?? false;
         }
+
+        // 065 ModuleCopyGroup's message popup: the TouTiao message box (with or without cancel).
+        public static MessageBoxResult PopupShowMessageBox(string text, string title, bool showCancel)
+            => JwMessageBox.Show(text, title, showCancel);
     }
 }

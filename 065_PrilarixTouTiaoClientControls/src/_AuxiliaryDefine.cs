@@ -263,6 +263,11 @@ namespace Prilarix.TouTiao.Client.Controls
         SEMIdeaTargetUrl = 500004,
 
         ShowMode = 500005,
+        // ModuleNewCopy names these (RULINGS 4: after the largest).
+        None = 500006,
+        SwitchItem = 500007,
+        PlanName = 500008,
+        GroupName = 500009,
     }
 
 
@@ -274,6 +279,8 @@ namespace Prilarix.TouTiao.Client.Controls
         Unknown,
         Success,
         Fail,
+        // ModuleNewCopy's name for a node not published yet: the state it is built with.
+        NotPublish = Unknown,
     }
 
     /// <summary>

@@ -25,5 +25,9 @@ namespace QuaveNor.Model
         public QuaveNor.Toutiao.EDisplayMode? CreativeDisplayMode { get; set; }
         public int IsPresentedVideo { get; set; }
         public int GenerateDerivedAd { get; set; }
+        // The stored creative fields 065 IdeaDal reads into the ad data (supplements untyped, as IdeaTtInfo holds them).
+        public List<object> Supplements { get; set; }
+        public List<ComponentMaterials> ComponentInfo { get; set; }
+        public QuaveNor.Toutiao.EDynamicCreativeSwitch[] DynamicCreativeSwitch { get; set; }
     }
 }

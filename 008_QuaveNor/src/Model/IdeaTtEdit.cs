@@ -121,6 +121,21 @@ namespace QuaveNor.Model
         /// </summary>
         public int IsCreativeMaterialMode { get; set; }
 
+        // The copy screens (065 ModuleCopy, ModuleNewCopy, EasyCopyHelper) carry the group, the procedural
+        // creative and the custom creative list on the edit they send; AdId and ParentId are the plan's id.
+        public long? GroupId { get; set; }
+
+        // The creative's operate status as 065 IdeaDal reads it and EasyCopyHelper tests it.
+        public QuaveNor.Toutiao.EIdeaOperateStatus? OptStatus { get; set; }
+
+        public long? AdId { get => PlanId; set => PlanId = value; }
+
+        public long? ParentId { get => PlanId; set => PlanId = value; }
+
+        public CreativePro Creative { get; set; }
+
+        public QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList[] CreativeList { get; set; }
+
         /// <summary>
         /// Builds the creative info record from the current settings. It copies values only and
         /// checks none of them, so any null in this object stays null in the result.

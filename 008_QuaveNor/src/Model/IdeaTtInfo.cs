@@ -53,6 +53,10 @@ namespace QuaveNor.Model
 
         #endregion
 
+        // 065 ModuleCopy and ModuleNewCopy re-list a created creative by the ids the create call answered (its IdeaId).
+        [JsonIgnore]
+        public long[] CreativeIds => IdeaId == null ? null : new[] { IdeaId.Value };
+
         #region[IdeaId]
         /// <summary>
         /// 创意ID

@@ -311,6 +311,11 @@ namespace QuaveNor.Model
         /// </summary>
         public List<long> RetargetingTagsInclude { get; set; }
 
+        // 065 ModuleCopyPlan and ModuleNewCopy carry the plan's conversion assets and track-url group type as PlanTtInfo holds them.
+        public List<long> AssetIds { get; set; }
+
+        public string TrackUrlGroupType { get; set; }
+
         /// <summary>
         /// DMP广告组排除的定向人群
         /// </summary>

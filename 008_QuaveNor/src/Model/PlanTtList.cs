@@ -41,6 +41,9 @@ namespace QuaveNor.Model {
          set { this.idsValue = value; }
       }
 
+      // 065 EasyCopyHelper's name for the ids.
+      public long[] Ids { get => ids; set => ids = value; }
+
       public int? page {
          [MethodImpl(MethodImplOptions.NoInlining)]
          get { return this.pageValue; }

@@ -19,6 +19,10 @@ namespace QuaveNor.Toutiao {
          [Prilarix.Common.AttachBinderData("oCPM")] oCPM = 2,
          // 065 ModuleSmartBidType names these (RULINGS 4: after the largest).
          ORDER = 3,
-         ORDER_ALL = 4
+         ORDER_ALL = 4,
+         // 065 ModuleCopy, ModuleNewCopy and EasyCopyHelper name these (RULINGS 4: after the largest).
+         CPA = 5,
+         OCPC = 6,
+         AutoCPC = 7
      }
 }

@@ -20,7 +20,9 @@ namespace QuaveNor.Toutiao
         // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
         [AttachBinderData("应用_已投放点击监测")] 应用_已投放点击监测 = 3,
         [AttachBinderData("应用_已投放应用下载")] 应用_已投放应用下载 = 4,
-        [AttachBinderData("应用_未投放")] 应用_未投放 = 5
+        [AttachBinderData("应用_未投放")] 应用_未投放 = 5,
+        // 065 ModuleCopyPlan names the plan without a download (RULINGS 4: after the largest).
+        NO_DOWNLOAD = 6
     }
     public enum EDpaVideoTemplateType
     {
@@ -463,6 +465,8 @@ namespace QuaveNor.Toutiao
         CREATIVE_STATUS_DISABLE = 2,
         [AttachBinderData("删除")]
         CREATIVE_STATUS_DELETE = 3,
+        // 065 EasyCopyHelper's name for the enabled creative (RULINGS 4: alias).
+        Open = CREATIVE_STATUS_ENABLE,
     }
     /// <summary>
     /// This list mirrors many of the plan statuses in EGroupPutInType, but the members are declared

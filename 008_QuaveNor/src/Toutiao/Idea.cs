@@ -43,6 +43,14 @@ namespace QuaveNor.Toutiao
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Return<IdeaTtInfo> ListReadV2(long accountId, IdeaTtList ddata, EDataType dType = EDataType.Insert)
             => idea.CreativeReadV2New(Auth.GetAuth(EPlatform.Tt, accountId, (DataOperation)dType), ddata);
+        // 065 EasyCopyHelper deletes a creative with the account's edit auth it already holds.
+        public static ReturnArray<IdeaTtInfo> DeleteIdea(Auth auth, long[] ideaIds)
+            => idea.CreativeUpdateStatus(auth, ideaIds, EOptStatus.delete);
+        // The copy screens (065 ModuleCopy, EasyCopyHelper) pass the store mode as a DataOperation, whose first values are EDataType's.
+        public static ReturnArray<IdeaTtInfo> List(long accountId, IdeaTtList ddata, DataOperation dType)
+            => idea.CreativeV2(Auth.GetAuth(EPlatform.Tt, accountId, dType), ddata);
+        public static Return<IdeaTtInfo> ListReadV2(long accountId, IdeaTtList ddata, DataOperation dType)
+            => idea.CreativeReadV2New(Auth.GetAuth(EPlatform.Tt, accountId, dType), ddata);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<IdeaTtInfo> ListMaterialRead(long accountId, IdeaList ddata)
             => idea.CreativeMaterialRead(Auth.GetAuth(EPlatform.Tt, accountId), ddata);

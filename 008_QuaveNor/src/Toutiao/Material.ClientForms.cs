@@ -16,6 +16,27 @@ namespace QuaveNor.Toutiao
             return DataManager.Methods.VideoTtMd5_DetailListArray(auth, keyType, datas);
         }
 
+        // 065 ADComm's second look-up of a video's local record when the md5 detail has none: the same local records.
+        public static List<Model.VideoFileInfo> GetVideoFileInfo(Auth auth, BrilaViaKeyType keyType, params object[] datas)
+            => GetVideoMd5Detail(auth, keyType, datas);
+
+        // 065 ADComm fetches an image of the account by its id (listed from the platform, then downloaded into
+        // the local records) before it reads the image's local file.
+        public static void DownloadImage(long accountId, string imageId)
+        {
+            var images = ListImage(accountId, new Model.FileImageGet
+            {
+                AccountId = accountId,
+                Filtering = new Api.ToolsService.FileImageGetFilter { image_ids = new List<string> { imageId } }
+            });
+            if (images?.Datas == null || images.Datas.Length == 0)
+                return;
+            var group = new Prilarix.Common.ProgressGroup("DownloadImage");
+            foreach (var image in images.Datas)
+                Download.DownloadImage(accountId, image, group);
+            group.Run();
+        }
+
         // 065 ADComm binds a video to another account of the same company under this name.
         public static ReturnArray<Model.FileMaterial> MaterialBind(long accountId, Model.FileMaterialInfo[] datas) => AddFileMaterialBind(accountId, datas);
     }

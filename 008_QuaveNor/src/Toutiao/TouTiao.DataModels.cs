@@ -354,7 +354,9 @@ namespace QuaveNor.Toutiao
 		// 065 ModuleCopyConvert: the link (website) promotion as LINK, and the native landing, numbered after
 		// the largest (RULINGS 4).
 		[AttachBinderData("销售线索收集")] PromotionWebsite = LINK,
-		Native = 15
+		Native = 15,
+		// 065 ModuleCopyPlan: the app promotion under its other name (RULINGS 4: alias).
+		APP_DOWNLOAD = APP
 	}
 
 	/// <summary>
@@ -375,7 +377,12 @@ namespace QuaveNor.Toutiao
 		通投智选 = UNIVERSAL,
 		[AttachBinderData("自定义")] 自定义 = 3,
 		// 065 SmartAdd PreviewMonitorUrl names it (RULINGS 4: after the largest).
-		ListContent = 4
+		ListContent = 4,
+		// 065 ModuleCopyPlan: the custom audience as 自定义, the general delivery as UNIVERSAL (通投), and the
+		// original targeting numbered after the largest (RULINGS 4).
+		CUSTOMER = 自定义,
+		ALL = UNIVERSAL,
+		EXPLODED = 5
 	}
 
 	public enum ELaunchType
@@ -482,7 +489,12 @@ namespace QuaveNor.Toutiao
 		// material purposes numbered after the largest (RULINGS 4).
 		[AttachBinderData("链接推广")] PROMOTION_WEBSITE = 链接推广,
 		WECHAT_APPLET = 10,
-		GAME_MATERIAL = 11
+		GAME_MATERIAL = 11,
+		// 065 ModuleCopyPlan: the goods promotion under its other name; ModuleNewCopy's catalog and WeChat
+		// purposes numbered after the largest (RULINGS 4).
+		PRODUCTS_PROMOTION = GoodsPromotion,
+		CATALOG = 12,
+		WECHAT = 13
 	}
 
 	public enum EMaterialSource
@@ -582,7 +594,13 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("大图竖图")] IMAGE_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
 		[AttachBinderData("横版视频")] VIDEO_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_VIDEO,
 		[AttachBinderData("竖版视频")] VIDEO_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
-		[AttachBinderData("图文")] ImageAndText = 图文
+		[AttachBinderData("图文")] ImageAndText = 图文,
+		// 065 ADComm's style sets: the vertical and large video and the group images under their other
+		// names (aliases), the image video numbered after the largest (RULINGS 4).
+		VIDEO_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		LARGE_IMAGE_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
+		IMAGES = CREATIVE_IMAGE_MODE_GROUP,
+		IMAGE_VIDEO = 26
 	}
 
 	public enum EMarketSceneType
@@ -647,7 +665,9 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("不限定")] 不限定 = 4,
 		// 065 GroupControl's pause and resume (RULINGS 4: aliases).
 		Pause = disable,
-		NoPause = enable
+		NoPause = enable,
+		// 065 EasyCopyHelper's name for the same state (RULINGS 4: alias).
+		OPEN = enable
 	}
 
 	/// <summary>

@@ -117,6 +117,9 @@ namespace QuaveNor
         // numbered after the largest (a choice).
         WriteDatabase = 25,
         // 013 ReportControl reads each account's auth to reset its report index with DataOperation.Delete: no member of that meaning, numbered after ReadAndWrite.
-        Delete = 26
+        Delete = 26,
+        // 065 ModuleCopy and EasyCopyHelper re-list copied creatives into local data with DataOperation.Save/Append: an insert (same meaning).
+        Save = Insert,
+        Append = Insert
     }
 }

@@ -78,6 +78,8 @@ namespace QuaveNor
         成功 = Success,
         OK = Success,
         Ok = Success,
+        // 065 ModuleNewCopy's name for the same state.
+        Normal = Success,
         // 039 GroupControl/IdeaControl check the QianChuan calls with SUCCESS: the same state.
         SUCCESS = Success,
         // 039 GroupControl's code of a failed item in its log: the failure.

@@ -21,5 +21,10 @@ namespace QuaveNor.Toutiao
         public List<VideoMaterial> VideoMaterials { get; set; }
 
         public ComponentMaterials[] ComponentMaterials { get; set; }
+
+        // Read by 065 IdeaDal from the stored creative.
+        public global::QuaveNor.Model.SubTitleMaterial SubTitleMaterial { get; set; }
+
+        public global::QuaveNor.Model.AbstractMaterials[] AbstractMaterials { get; set; }
     }
 }

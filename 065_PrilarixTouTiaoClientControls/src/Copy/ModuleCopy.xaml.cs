@@ -21,6 +21,14 @@ using Prilarix.Data.V3;
 using Prilarix.TouTiao.Helper;
 
 using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
+using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using GroupList = global::QuaveNor.Model.GroupList;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using IdeaList = global::QuaveNor.Model.IdeaTtList;
+using PlanIdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
+using EResult = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
     /// <summary>
@@ -359,7 +367,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                     List<ModuleCopyPlan> planCopyItems = new List<ModuleCopyPlan>();
                     // Child controls are read on the UI thread, because this code runs on a
                     // parallel worker thread.
-                    Prilarix.TouTiao.Client.Controls.InvokeHelper.Invoke(() =>
+                    InvokeHelper.Invoke(() =>
                     {
                         foreach (var item2 in itemGroupControl.StackPanel_Child.Children)
                         {
@@ -386,7 +394,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                             Result<PlanEdit> result = null;
                             // GetValue reads UI state, so it is called through Invoke. result and
                             // sourceAccId are captured for use on this thread.
-                            Prilarix.TouTiao.Client.Controls.InvokeHelper.Invoke(() =>
+                            InvokeHelper.Invoke(() =>
                             {
                                 result = itemPlanControl.GetValue();
                                 sourceAccId = itemPlanControl.SourceAccountId;
@@ -415,7 +423,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                 // whatever the source had.
                                 if (plan.SmartBidType == EAutoBidType.CPA)
                                 {
-                                    plan.AdjustCpa = 1;
+                                    plan.AdjustCpa = "1";
                                 }
 
                                 var retPlanInfo = QuaveNor.Toutiao.Plan.Add(TargetAcountId, new PlanEdit[] { plan });
@@ -458,7 +466,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                         toPlanId = itemPlanControl.TarPlanId;
                         List<ModuleCopyIdea> ideaCopyItems = new List<ModuleCopyIdea>();
                         List<ModuleCopyProIdea> ideaProCopyItems = new List<ModuleCopyProIdea>();
-                        Prilarix.TouTiao.Client.Controls.InvokeHelper.Invoke(() =>
+                        InvokeHelper.Invoke(() =>
                         {
                             foreach (var item2 in itemPlanControl.StackPanel_Child.Children)
                             {

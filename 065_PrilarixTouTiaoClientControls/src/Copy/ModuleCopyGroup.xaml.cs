@@ -258,8 +258,8 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 {
                     // Only the first row's id and landing type are used when several rows match
                     // the name.
-                    TarGroupId = MyConvert.ToLong(dt[Group.GroupId], 0L);
-                    var landptType = MyConvert.ToInt(dt[Group.LandingType], 0);
+                    TarGroupId = MyConvert.ToLong(dt[Prilarix.Data.V3.TouTiao.Group.GroupId], 0L);
+                    var landptType = MyConvert.ToInt(dt[Prilarix.Data.V3.TouTiao.Group.LandingType], 0);
 
                     if (landptType == (int)sourceGroup.LandingType)
                     {

@@ -464,6 +464,9 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         /// 设置目标账户信息
         /// </summary>
         /// <param name="planId"></param>
+        // ModuleCopyPlan.SetIdeaPlan's name for the same step.
+        internal void SetTargetPlan(long planId) => SetTarAccount(planId);
+
         internal void SetTarAccount(long planId)
         {
             // The edit buttons are shown before the state work starts, so they appear at once.

@@ -212,7 +212,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
             DataReader dataReader = CopyPlanHelper.GetPlanByName(TarAccountId, TarGroupId, SourcePlanName);
             if (dataReader != null && dataReader.Count > 0)
             {
-                planId = MyConvert.ToLong((string)dataReader.Read().First()[Plan.PlanId], 0);
+                planId = MyConvert.ToLong((string)dataReader.Read().First()[Prilarix.Data.V3.TouTiao.Plan.PlanId], 0);
             }
             TarPlanId = planId;
             // The object is built on the worker thread so that AddPlanResult, queued to the UI

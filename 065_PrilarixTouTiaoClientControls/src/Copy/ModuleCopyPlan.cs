@@ -14,6 +14,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
 
 namespace Prilarix.TouTiao.Client.Controls.Copy
 {
@@ -258,9 +260,9 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
             //获取定向包
             planCopyPara.AudiencePackageId = planTargetPackageId;
             //自定义人群包-包含
-            planCopyPara.RetargetingTagsInclude = customincludeAudiences.ToArray();
+            planCopyPara.RetargetingTagsInclude = customincludeAudiences.ToList();
             //自定义排除人群包
-            planCopyPara.RetargetingTagsExclude = customexcludeAudiences.ToArray();
+            planCopyPara.RetargetingTagsExclude = customexcludeAudiences.ToList();
 
             //返回数据
             return Result.Success(planCopyPara);
@@ -325,7 +327,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 //调用api转化
                 if (data.ExternalAction != null)
                 {
-                    adtype = EnumHelper.Parse<EConvType>(data.ExternalAction);
+                    adtype = data.ExternalAction.Value;
                 }
                 else if (data.ExternalActions != null && data.ExternalActions.Count > 0)
                 {
@@ -468,8 +470,8 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 // empty creatives list with a non-empty creativeList throws here.
                 if (creativeList.Count > 0)
                 {
-                    int? thirdIndustryId = creatives[0].ThirdIndustryId;
-                    string[] adKeyWords = creatives[0].AdKeywords;
+                    int? thirdIndustryId = (int?)creatives[0].ThirdIndustryId;
+                    string[] adKeyWords = creatives[0].AdKeywords?.ToArray();
                     string thirdIndustryName = (CopyPlanHelper.GetIdeaTagName(SourceAccountId, thirdIndustryId == null ? (long?)null : thirdIndustryId, adKeyWords != null ? adKeyWords.ToList() : null));
                     temper = new ModelIdeaCopy
                     {

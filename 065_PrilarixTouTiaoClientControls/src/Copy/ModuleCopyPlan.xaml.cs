@@ -205,6 +205,13 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         /// </summary>
         /// <param name="state"></param>
         /// <param name="des"></param>
+        // ModuleCopy's spelling, as the group and creative rows have it.
+        public void SetPublisState(ECopyLocalStatus state, string des = "") => SetPublishStatus(state, des);
+
+        // ModuleCopy calls this once every creative of the plan is published: the plan's edit buttons close,
+        // as a published creative row closes its own.
+        internal void EditField() => InvokeHelper.BeginInvoke(() => SetEnable(false), this);
+
         internal void SetPublishStatus(ECopyLocalStatus state, string des = "")
         {
             // Any state other than Sucessed, including Warn, collapses the expander before the
@@ -265,7 +272,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
             DownloadTypeData downloadTypeData = new DownloadTypeData
             {
                 AppPackageName = _planEdit.Package,
-                AppType = _planEdit.AppType,
+                AppType = (EGroupAppDownloadType?)_planEdit.AppType,
                 DownloadUrl = _planEdit.DownloadUrl,
                 DownloadMode = _planEdit.DownloadMode
             };
@@ -281,7 +288,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 _planEdit.Package = result.Data.AppPackageName;
                 // The target text changes only for Android apps with a name. For other app types
                 // the new URL is stored, but the old text stays on screen.
-                if (_planEdit.AppType == EGroupAppDownloadType.ANDROID && !string.IsNullOrEmpty(result.Data.AppName))
+                if ((EGroupAppDownloadType?)_planEdit.AppType == EGroupAppDownloadType.ANDROID && !string.IsNullOrEmpty(result.Data.AppName))
                 {
                     JwTextBlock_Target_PlanDownloadLink.Text = result.Data.AppName;
                 }
@@ -426,11 +433,11 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
             EBatchAddLanding batchEventType = EBatchAddLanding.IOS;
             // The landing type and AppType decide the convert category: Android or iOS app
             // downloads, with LINK for everything else.
-            if (LandingType == ELandingType.APP_DOWNLOAD && _planEdit.AppType == EGroupAppDownloadType.ANDROID)
+            if (LandingType == ELandingType.APP_DOWNLOAD && (EGroupAppDownloadType?)_planEdit.AppType == EGroupAppDownloadType.ANDROID)
             {
                 batchEventType = EBatchAddLanding.Android;
             }
-            else if (LandingType == ELandingType.APP_DOWNLOAD && _planEdit.AppType == EGroupAppDownloadType.IOS)
+            else if (LandingType == ELandingType.APP_DOWNLOAD && (EGroupAppDownloadType?)_planEdit.AppType == EGroupAppDownloadType.IOS)
             {
                 batchEventType = EBatchAddLanding.IOS;
             }
@@ -439,17 +446,17 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 batchEventType = EBatchAddLanding.LINK;
             }
             //获取原计划营销目的
-            DataReader dataReader = BPlan.Select(SourceAccountId, _planEdit.PlanId.Value, Group.GroupId, GroupList.GroupName, Group.LandingType, Group.MarketingPurpose, Group.CampaignType);
+            DataReader dataReader = BPlan.Select(SourceAccountId, _planEdit.PlanId.Value, Prilarix.Data.V3.TouTiao.Group.GroupId, GroupList.GroupName, Prilarix.Data.V3.TouTiao.Group.LandingType, Prilarix.Data.V3.TouTiao.Group.MarketingPurpose, Prilarix.Data.V3.TouTiao.Group.CampaignType);
             //如果没有获取到数据，说明获取有问题
             if (dataReader == null || dataReader.Read().Count() == 0)
             {
                 return;
             }
-            int marketingPurpose = MyConvert.ToInt((string)dataReader.Read().First()[Group.MarketingPurpose], 0);
-            int groupType = MyConvert.ToInt((string)dataReader.Read().First()[Group.CampaignType], 0);
+            int marketingPurpose = MyConvert.ToInt((string)dataReader.Read().First()[Prilarix.Data.V3.TouTiao.Group.MarketingPurpose], 0);
+            int groupType = MyConvert.ToInt((string)dataReader.Read().First()[Prilarix.Data.V3.TouTiao.Group.CampaignType], 0);
             ModuleCopyConvert moduleCopyConvert = new ModuleCopyConvert(TarAccountId, batchEventType, _planEdit.Package, (EMarketingPurpose)marketingPurpose,
-                (_planEdit.ExternalActions == null || _planEdit.ExternalActions.Count == 0) ? _planEdit.ExternalAction : _planEdit.ExternalActions.First(),
-                _planEdit.DeepExternalAction, _planEdit.AssetIds)
+                (_planEdit.ExternalActions == null || _planEdit.ExternalActions.Count == 0) ? _planEdit.ExternalAction?.ToString() : _planEdit.ExternalActions.First(),
+                _planEdit.DeepExternalAction?.ToString(), _planEdit.AssetIds)
             {
                 Height = 150,
                 Width = 500,
@@ -468,10 +475,10 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                         if (result.AssetId != null)
                         {
                             _planEdit.AssetIds = new List<long> { (long)result.AssetId };
-                            _planEdit.ExternalAction = result.ExternalAction;
+                            _planEdit.ExternalAction = QuaveNor.EnumHelper.Parse<EConvType>(result.ExternalAction);
                             if (!string.IsNullOrEmpty(result.DeepExternalAction))
                             {
-                                _planEdit.DeepExternalAction = result.DeepExternalAction;
+                                _planEdit.DeepExternalAction = QuaveNor.EnumHelper.Parse<EConvType>(result.DeepExternalAction);
                             }
                         }
                     }
@@ -481,7 +488,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                         // used, so the plan keeps its single or list form.
                         if (_planEdit.ExternalActions == null || _planEdit.ExternalActions.Count == 0)
                         {
-                            _planEdit.ExternalAction = result.ExternalAction;
+                            _planEdit.ExternalAction = QuaveNor.EnumHelper.Parse<EConvType>(result.ExternalAction);
                         }
                         else
                         {
@@ -502,7 +509,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                     {
                         if (result.ExternalActionName == "自定义")
                         {
-                            _planEdit.ExternalAction = result.ExternalAction;
+                            _planEdit.ExternalAction = QuaveNor.EnumHelper.Parse<EConvType>(result.ExternalAction);
                         }
                     }
                 }
@@ -521,11 +528,11 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 // dialog in the ALL mode.
                 ELaunchRange deliveryRange = ELaunchRange.CUSTOMER;
                 //投放方式
-                if (_planEdit.DeliveryRange == ELaunchRange.CUSTOMER)//自定义人群
+                if ((ELaunchRange?)_planEdit.DeliveryRange == ELaunchRange.CUSTOMER)//自定义人群
                 {
                     deliveryRange = ELaunchRange.CUSTOMER;
                 }
-                else if (_planEdit.DeliveryRange == ELaunchRange.EXPLODED)//原始定向
+                else if ((ELaunchRange?)_planEdit.DeliveryRange == ELaunchRange.EXPLODED)//原始定向
                 {
                     deliveryRange = ELaunchRange.EXPLODED;
                 }
@@ -677,6 +684,9 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         /// 设置目标广告组并对比计划名称
         /// </summary>
         /// <param name="groupId"></param>
+        // ModuleCopyGroup.UpdateGroupId's name for the same step.
+        internal void Update(long groupId) => SetTargetGroup(groupId);
+
         internal void SetTargetGroup(long groupId)
         {
             //启用编辑

@@ -350,7 +350,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                         item.ImageInfos[0].ImageId = MaterialStyleHelper.SmartCropImage(this.SourceAccountId, TarAccountId, item.ImageInfos[0].ImageId);
                         // An atlas creative carries three images, indexes 0 to 2, and each is
                         // cropped separately. Every other mode uses only the first image.
-                        if (item.ImageMode == EMaterialType1.IMAGE_MODE_ATLAS)
+                        if (item.ImageMode == QuaveNor.EMaterialType1.IMAGE_MODE_ATLAS)
                         {
                             item.ImageInfos[1].ImageId = MaterialStyleHelper.SmartCropImage(this.SourceAccountId, TarAccountId, item.ImageInfos[1].ImageId);
                             item.ImageInfos[2].ImageId = MaterialStyleHelper.SmartCropImage(this.SourceAccountId, TarAccountId, item.ImageInfos[2].ImageId);
@@ -375,6 +375,9 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         /// 点击发布创意
         /// </summary>
         /// <param name="plainId"></param>
+        // ModuleCopyPlan.SetIdeaPlan's name for the same step.
+        internal void SetTargetPlan(long planId) => ClickPublish(planId);
+
         internal void ClickPublish(long plainId) 
         {
             // Shows the edit buttons again, which SetValue hides, and stores the plan id before

@@ -47,6 +47,9 @@ namespace Prilarix.Control {
 		// 013 AddNameDynamic's tag buttons: a style no file shows, numbered after Blue; JwButton has no
 		// preset for it, so such buttons keep their theme style.
 		Small = 14,
+		// 065 ModuleNewCopy's submit button: a style no file shows, numbered after Small; JwButton has no
+		// preset for it, so it keeps its theme style.
+		Tertiary = 15,
 	}
 
 	public enum JwButtonSwitchTextPosition {
@@ -386,6 +389,8 @@ namespace Prilarix.Control {
 		// numbered after the largest (a choice).
 		M = 18,
 		Normal = 19,
+		// 065 ModuleCopy's account picker: a style no file shows (RULINGS 4).
+		Blue = 20,
 	}
 
 	public enum JwTabControlSizeTag {

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
-using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Helper;
 using System;
 using System.Collections.Generic;
@@ -10,6 +9,16 @@ using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 
 namespace TouTiaoClient.Queries
 {
+    // The enums by name (QuaveNor.Toutiao's Group type would hide the Group table of Prilarix.Data.V3.TouTiao).
+    using EBudgetType = QuaveNor.Toutiao.EBudgetType;
+    using ECampaignType = QuaveNor.Toutiao.ECampaignType;
+    using EGoodsType = QuaveNor.EGoodsType;
+    using ELandingType = QuaveNor.ELandingType;
+    using EMarketingPurpose = QuaveNor.Toutiao.EMarketingPurpose;
+    using EOptStatus = QuaveNor.EOptStatus;
+    using LogHelper = Prilarix.TouTiao.Client.LogHelper;
+    using StringTable = Prilarix.TouTiao.StringTable;
+
     partial class TouTiaoDbQuery
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -8,6 +8,19 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Helper;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using TitleMaterial = global::QuaveNor.Model.TitleMaterial;
+using ImageItem = global::QuaveNor.Model.ImageItem;
+using AdData = global::QuaveNor.Model.AdData;
+using VideoMaterial = global::QuaveNor.Model.VideoMaterial;
+using ImageMaterials = global::QuaveNor.Model.ImageMaterials;
+using SubTitleMaterial = global::QuaveNor.Model.SubTitleMaterial;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using AbstractList = global::QuaveNor.Model.AbstractList;
+using ComponentMaterials = global::QuaveNor.Model.ComponentMaterials;
+using WordList = global::QuaveNor.Model.WordList;
+using VideoInfo = global::QuaveNor.Model.VideoInfoItem;
+using Supplements = System.Object;
+using EMaterialType1 = QuaveNor.EMaterialType1;
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
 
 namespace Prilarix.TouTiao.Client
 {
@@ -179,14 +192,14 @@ namespace Prilarix.TouTiao.Client
                     AdData data = new AdData
                     {
                         ThirdIndustryId = ToLong(dataReaderItem[Prilarix.Data.V3.TouTiao.PlanIdea.ThirdIndustryId]),
-                        AdKeywords = ParseList<string>(dataReaderItem[PlanIdea.AdKeywords])?.ToArray(),
+                        AdKeywords = ParseList<string>(dataReaderItem[PlanIdea.AdKeywords]),
                         Source = ToStr(dataReaderItem[Prilarix.Data.V3.TouTiao.PlanIdea.Source]),
                         IesCoreUserId = ToStr(dataReaderItem[PlanIdea.IesCoreUserId]),
                         PlayableUrl = ToStr(dataReaderItem[Prilarix.Data.V3.TouTiao.PlanIdea.PlayableUrl]),
-                        IsFeedAndFavSee = ToInt(dataReaderItem[PlanIdea.IsFeedAndFavSee]),
+                        IsFeedAndFavSee = ToInt(dataReaderItem[PlanIdea.IsFeedAndFavSee]) ?? 0,
                         CreativeAutoGenerateSwitch = ToInt(dataReaderItem[PlanIdea.CreativeAutoGenerateSwitch]),
-                        IsPresentedVideo = ToInt(dataReaderItem[PlanIdea.IsPresentedVideo]),
-                        GenerateDerivedAd = ToInt(dataReaderItem[PlanIdea.GenerateDerivedAd]),
+                        IsPresentedVideo = ToInt(dataReaderItem[PlanIdea.IsPresentedVideo]) ?? 0,
+                        GenerateDerivedAd = ToInt(dataReaderItem[PlanIdea.GenerateDerivedAd]) ?? 0,
                         AppName = ToStr(dataReaderItem[PlanIdea.AppName]),
                         WebUrl = ToStr(dataReaderItem[Prilarix.Data.V3.TouTiao.PlanIdea.WebUrl]),
                         ExternalUrl = ToStr(dataReaderItem[Prilarix.Data.V3.TouTiao.PlanIdea.ExternalUrl]),
@@ -225,7 +238,7 @@ namespace Prilarix.TouTiao.Client
                                 videoMaterials.Add(new VideoMaterial
                                 {
                                     ImageMode = imageItem.ImageMode,
-                                    ImageInfo = new QuaveNor.Toutiao.ImageInfo2
+                                    ImageInfo = new QuaveNor.Model.ImageInfoItem
                                     {
                                         ImageId = imageItem.ImageId
                                     },
@@ -240,7 +253,7 @@ namespace Prilarix.TouTiao.Client
                                 imageMaterials.Add(new ImageMaterials
                                 {
                                     ImageMode = imageItem.ImageMode,
-                                    ImageInfos = imageItem.ImageIds?.Select(r => new QuaveNor.Toutiao.ImageInfo2 { ImageId = r })?.ToList()
+                                    ImageInfos = imageItem.ImageIds?.Select(r => new QuaveNor.Model.ImageInfoItem { ImageId = r })?.ToList()
                                 });
                             }
                         }
@@ -270,8 +283,8 @@ namespace Prilarix.TouTiao.Client
                         {
                             ssd.Add(new AbstractMaterials
                             {
-                                StructAbstractInfo = abstractList.StructAbstractInfo,
-                                TextAbstractInfo = abstractList.TextAbstractInfo
+                                StructAbstractInfo = abstractList.StructAbstractInfo == null ? null : new List<QuaveNor.Model.MStructabstractinfo> { abstractList.StructAbstractInfo },
+                                TextAbstractInfo = abstractList.TextAbstractInfo == null ? null : new QuaveNor.Model.TextAbstractInfo { AbstractText = abstractList.TextAbstractInfo.AbstractText }
                             });
                         }
                         items.Creative.AbstractMaterials = ssd.ToArray();
@@ -390,10 +403,10 @@ namespace Prilarix.TouTiao.Client
                     ImageItem items = new ImageItem
                     {
                         ImageId = ToStr(dataReaderItem[PlanIdeaImageList.ImageId]),
-                        ImageIds = ParseList<string>(dataReaderItem[PlanIdeaImageList.ImageIds])?.ToArray(),
+                        ImageIds = ParseList<string>(dataReaderItem[PlanIdeaImageList.ImageIds]),
                         VideoId = ToStr(dataReaderItem[PlanIdeaImageList.Videoid]),
                         ImageMode = (EMaterialType1)ToInt(dataReaderItem[PlanIdeaImageList.ImageMode]).Value,
-                        TemplateIds = ParseList<int>(dataReaderItem[PlanIdeaImageList.TemplateIds])?.ToArray()
+                        TemplateIds = ParseList<int>(dataReaderItem[PlanIdeaImageList.TemplateIds])
                     };
                     imageItems.Add(items);
                 }

@@ -15,6 +15,13 @@ using File = QuaveNor.Toutiao.Material;
 namespace Prilarix.TouTiao.Client.Common
 {
     using QuaveNor.Toutiao;
+    // The file's File alias again, beside QuaveNor.Toutiao (whose File class would hide it), and the
+    // platform and model types by their own namespaces.
+    using File = QuaveNor.Toutiao.Material;
+    using EPlatform = QuaveNor.EPlatform;
+    using FileMaterialInfo = QuaveNor.Toutiao.Model.FileMaterialInfo;
+    using FileVideoGet = QuaveNor.Toutiao.Model.FileVideoGet;
+    using FileVideoGetFilter = QuaveNor.Toutiao.Api.ToolsService.FileVideoGetFilter;
     /// <summary>
     /// 素材样式辅助
     /// </summary>
@@ -52,7 +59,7 @@ namespace Prilarix.TouTiao.Client.Common
             // Stays null unless a local copy of the source image is found or downloaded. An empty
             // path means nothing can be uploaded.
             string sFile = null;
-            QuaveNor.Toutiao.ImageFileInfo imageFileInfo = null;
+            QuaveNor.Toutiao.Model.ImageFileInfo imageFileInfo = null;
             // Without an id there is nothing to look up, so the result is null rather than an
             // exception.
             if (string.IsNullOrEmpty(imageId)) { return null; }
@@ -145,7 +152,7 @@ namespace Prilarix.TouTiao.Client.Common
         public static VideoSimpleInfo SmartCropVideo1(long sAccountId, long tAccountId, string videoId, string rName = null)
         {
             string sFile = null;
-            QuaveNor.Toutiao.VideoFileInfo videoFileInfo = null;
+            QuaveNor.Toutiao.Model.VideoFileInfo videoFileInfo = null;
 
             // Failure is signalled by a VideoSimpleInfo whose fields are all null, never by a null
             // return.
@@ -191,7 +198,7 @@ namespace Prilarix.TouTiao.Client.Common
                                     AccountId = tAccountId,
                                     Filtering = new FileVideoGetFilter
                                     {
-                                        video_ids = new string[] { videoId }
+                                        video_ids = new List<string> { videoId }
                                     }
                                 });
                                 // ListVideo is called just before this to refresh the target
@@ -271,7 +278,7 @@ namespace Prilarix.TouTiao.Client.Common
             {
                 Filtering = new FileVideoGetFilter
                 {
-                    video_ids = new string[] { videoId }
+                    video_ids = new List<string> { videoId }
                 }
             });
             // The first listed video is used. An empty list means the source account does not know

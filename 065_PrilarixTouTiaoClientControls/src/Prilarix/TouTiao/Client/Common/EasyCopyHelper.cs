@@ -5,6 +5,20 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using QuaveNor;
 using QuaveNor.Toutiao;
+using Group = QuaveNor.Toutiao.Group;
+using Plan = QuaveNor.Toutiao.Plan;
+using Idea = QuaveNor.Toutiao.Idea;
+using EPlatform = QuaveNor.EPlatform;
+using EOptStatus = QuaveNor.Toutiao.EOptStatus;
+using EIdeaOperateStatus = QuaveNor.Toutiao.EIdeaOperateStatus;
+using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using GroupList = global::QuaveNor.Model.GroupList;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using IdeaList = global::QuaveNor.Model.IdeaTtList;
+using PlanIdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
 
 namespace Prilarix.TouTiao.Client.Common
 {
@@ -210,7 +224,7 @@ namespace Prilarix.TouTiao.Client.Common
                             planinfo.GroupId = newGroupId;
                             //智能出价不允许传
                             if (planinfo.SmartBidType == EAutoBidType.AutoCPC)
-                                planinfo.AdjustCpa = 1;
+                                planinfo.AdjustCpa = "1";
 
                             var rslib = Plan.Add(accId, new PlanEdit[] {planinfo});
                             if (rslib.Status != EStatus.Success)

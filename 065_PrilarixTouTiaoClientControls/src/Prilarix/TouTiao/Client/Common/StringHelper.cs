@@ -6,7 +6,7 @@ namespace Prilarix.TouTiao.Client.Common
 {
     public static class StringHelper
     {
-        public static string ReplaceSpecialChar(string aText) => Prilarix.KuaiShou.Client.StringHelper.ReplaceSpecialChar(aText);
+        public static string ReplaceSpecialChar(this string aText) => Prilarix.KuaiShou.Client.StringHelper.ReplaceSpecialChar(aText);
 
         public static bool IsHttpHeader(string str) => Prilarix.KuaiShou.Client.StringHelper.IsHttpHeader(str);
 
