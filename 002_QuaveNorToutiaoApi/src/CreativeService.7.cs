@@ -147,6 +147,10 @@ namespace QuaveNor.Toutiao.Api
         public string Title { get { return title; } set { title = value; } }
         [Newtonsoft.Json.JsonIgnore]
         public System.Collections.Generic.List<WordList> WordList { get { return word_list; } set { word_list = value; } }
+
+        // 065 ModuleNewCopy builds a custom creative's title as the model title: the same text and word packages.
+        public static implicit operator TitleMaterial(QuaveNor.Model.TitleMaterial title)
+            => title == null ? null : new TitleMaterial { title = title.Title, word_list = title.WordList?.ConvertAll(w => new WordList { word_id = w.WordId }) };
     }
 
     public class WordList

@@ -11,6 +11,11 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Helper;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using TitleMaterial = global::QuaveNor.Model.TitleMaterial;
+using WordList = global::QuaveNor.Model.WordList;
+using ComponentMaterials = global::QuaveNor.Model.ComponentMaterials;
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
+using EMaterialType1 = QuaveNor.Toutiao.EMaterialType1;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -98,12 +103,12 @@ namespace Prilarix.TouTiao.Client.Controls
                 modifyPlanEdit.DownloadUrl = appManagementItem.DownloadUrl ?? null;
                 modifyPlanEdit.Package = appManagementItem.Package ?? null;
                 modifyPlanEdit.DownloadMode = appManagementItem.DownloadMode ?? null;
-                modifyPlanEdit.AppType = appManagementItem.AppType ?? null;
+                modifyPlanEdit.AppType = (QuaveNor.EGroupAppDownloadType?)appManagementItem.AppType ?? null;
                 // Empty strings and empty lists are turned into null, so those fields carry no
                 // value on upload.
-                modifyPlanEdit.ExternalAction = string.IsNullOrEmpty(convertInfo.ExternalAction) ? null : convertInfo.ExternalAction;
+                modifyPlanEdit.ExternalAction = string.IsNullOrEmpty(convertInfo.ExternalAction) ? null : QuaveNor.EnumHelper.Parse<EConvType>(convertInfo.ExternalAction);
                 modifyPlanEdit.ExternalActions = convertInfo.ExternalActions == null || convertInfo.ExternalActions.Count == 0 ? null : convertInfo.ExternalActions;
-                modifyPlanEdit.DeepExternalAction = string.IsNullOrEmpty(convertInfo.DeepExternalAction) ? null : convertInfo.DeepExternalAction;
+                modifyPlanEdit.DeepExternalAction = string.IsNullOrEmpty(convertInfo.DeepExternalAction) ? null : QuaveNor.EnumHelper.Parse<EConvType>(convertInfo.DeepExternalAction);
                 modifyPlanEdit.ConvertId = convertInfo.ConvertId ?? null;
                 modifyPlanEdit.AssetIds = convertInfo.AssetIds == null || convertInfo.AssetIds.Count == 0 ? null : convertInfo.AssetIds;
                 modifyPlanEdit.TrackUrlGroupType = string.IsNullOrEmpty(convertInfo.TrackUrlGroupType) ? null : convertInfo.TrackUrlGroupType;
@@ -118,11 +123,11 @@ namespace Prilarix.TouTiao.Client.Controls
                     // Empty audience lists leave RetargetingTagsInclude unchanged.
                     if(audiences != null && audiences.Count > 0)
                     {
-                        modifyPlanEdit.RetargetingTagsInclude = audiences.Select(o => o.Id).ToArray();
+                        modifyPlanEdit.RetargetingTagsInclude = audiences.Select(o => o.Id).ToList();
                     }
                     if(audiencesExcept != null && audiencesExcept.Count > 0)
                     {
-                        modifyPlanEdit.RetargetingTagsExclude = audiencesExcept.Select(o => o.Id).ToArray();
+                        modifyPlanEdit.RetargetingTagsExclude = audiencesExcept.Select(o => o.Id).ToList();
                     }
                 }
                 // The deep bid fields are overwritten only when a ModelDeepBid was supplied. The
@@ -230,8 +235,8 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         if (componentItem.ComponentId != null)
                         {
-                            customCreative.ComponentMaterials = new ComponentMaterials[]
-                                { new ComponentMaterials { ComponentId = componentItem.ComponentId } };
+                            customCreative.ComponentMaterials = new QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials[]
+                                { new QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials { ComponentId = componentItem.ComponentId } };
                         }
                     }
 
@@ -390,7 +395,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                         .ImageId, null);
                                 // OnlyNormal items process ImageInfos[1] and [2] as well as [0],
                                 // so they need at least three entries. Other modes only touch [0].
-                                if (item.ImageMode == EMaterialType1.OnlyNormal)
+                                if (item.ImageMode == QuaveNor.EMaterialType1.OnlyNormal)
                                 {
                                     item.ImageInfos[1].ImageId = MaterialStyleHelper.SmartCropImage(O5ewrvDQ75,
                                         t72wQhITxS, item.ImageInfos[1]

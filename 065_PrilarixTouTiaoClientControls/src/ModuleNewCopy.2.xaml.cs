@@ -7,11 +7,25 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
+using static Prilarix.Data.V3.Command;
 using Prilarix.ExControl.Controls;
 using Prilarix.Login.V4;
-using QuaveNor;
 using static QuaveNor.Extensions;
-using QuaveNor.Toutiao;
+using static QuaveNor.Toutiao.ToutiaoEnumnExtensions;
+// The QuaveNor types by name: QuaveNor's and QuaveNor.Toutiao's Group/Plan/Idea types would hide the
+// TouTiao tables of the same names.
+using EnumHelper = QuaveNor.EnumHelper;
+using Assets = QuaveNor.Toutiao.Assets;
+using AssetsList = QuaveNor.Toutiao.AssetsList;
+using ECampaignType = QuaveNor.Toutiao.ECampaignType;
+using EConvType = QuaveNor.Toutiao.EConvType;
+using EDeepOpt = QuaveNor.Toutiao.EDeepOpt;
+using EDownloadMode = QuaveNor.Toutiao.EDownloadMode;
+using EDownloadType = QuaveNor.Toutiao.EDownloadType;
+using EGroupAppDownloadType = QuaveNor.Toutiao.EGroupAppDownloadType;
+using ELandingType = QuaveNor.Toutiao.ELandingType;
+using EMarketingPurpose = QuaveNor.Toutiao.EMarketingPurpose;
+using ComponentMaterials = global::QuaveNor.Model.ComponentMaterials;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Helper;
 
@@ -67,9 +81,9 @@ namespace Prilarix.TouTiao.Client.Controls
                             Value = gName,
                             MaterialId = (long)gItem[Group.GroupId]
                         },
-                        ExpandedChangedCallback = this.ExpandedChange,
+                        ExpandedChangedCallback = this.ExpandSubTree,
                         IsExpanded = true,
-                        EditCallback = this.ModifyGroupName,
+                        EditCallback = this.ShowName,
                     };
                     // This must run after the item is built, because it writes its result into
                     // gListItem. Moving it before the initializer would leave nothing to update.
@@ -125,9 +139,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                 Value = pItem[PlanList.PlanName],
                                 MaterialId = (long)pItem[Plan.PlanId]
                             },
-                            ExpandedChangedCallback = this.ExpandedChange,
+                            ExpandedChangedCallback = this.ExpandSubTree,
                             IsExpanded = true,
-                            EditCallback = this.ModifyPlanName,
+                            EditCallback = this.ShowName1,
                         };
                         // As with the group, the name check writes into pListItem after it has
                         // been created.
@@ -222,9 +236,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                     Value = qqmPage,
                                     MaterialId = (long)pItem[Plan.PlanId]
                                 },
-                                ExpandedChangedCallback = this.ExpandedChange,
+                                ExpandedChangedCallback = this.ExpandSubTree,
                                 IsExpanded = false,
-                                EditCallback = this.ModifyPlanDownloadUrlName,
+                                EditCallback = this.ShowDownloadType,
                             };
                             pList.Add(pDownloadUrlMapping);
                         }
@@ -362,9 +376,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                     Value = ConvertInfo,
                                     MaterialId = (long)pItem[Plan.PlanId],
                                 },
-                                ExpandedChangedCallback = this.ExpandedChange,
+                                ExpandedChangedCallback = this.ExpandSubTree,
                                 IsExpanded = false,
-                                EditCallback = this.ModifyPlanConvert,
+                                EditCallback = this.CopyConvert,
                             };
                             pList.Add(convert);
                         }
@@ -428,9 +442,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                     Value = Info,
                                     MaterialId = (long)pItem[Plan.PlanId],
                                 },
-                                ExpandedChangedCallback = this.ExpandedChange,
+                                ExpandedChangedCallback = this.ExpandSubTree,
                                 IsExpanded = false,
-                                EditCallback = this.ModifyPlanTargeting
+                                EditCallback = this.Edit_Audiences
                             };
                             pList.Add(target);
                         }
@@ -517,9 +531,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                         MaterialId = (long)pItem[Plan.PlanId],
                                         AccountId = this.m_TargetAdvertiserId
                                     },
-                                    ExpandedChangedCallback = this.ExpandedChange,
+                                    ExpandedChangedCallback = this.ExpandSubTree,
                                     IsExpanded = false,
-                                    EditCallback = this.ModifyPlanAudience
+                                    EditCallback = this.Edit_Audience
                                 };
                                 pList.Add(_include);
 
@@ -597,9 +611,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                         MaterialId = (long)pItem[Plan.PlanId],
                                         AccountId = this.m_TargetAdvertiserId
                                     },
-                                    ExpandedChangedCallback = this.ExpandedChange,
+                                    ExpandedChangedCallback = this.ExpandSubTree,
                                     IsExpanded = false,
-                                    EditCallback = this.ModifyPlanAudience
+                                    EditCallback = this.Edit_Audience
                                 };
                                 pList.Add(_exclude);
                             }
@@ -648,9 +662,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                     Value = type,
                                     MaterialId = (long)pItem[Plan.PlanId]
                                 },
-                                ExpandedChangedCallback = this.ExpandedChange,
+                                ExpandedChangedCallback = this.ExpandSubTree,
                                 IsExpanded = true,
-                                EditCallback = this.ModifyNewCopyDeepBidType
+                                EditCallback = this.ShowDeepBidType
                             };
 
                             pList.Add(n_deepbidtype);
@@ -714,9 +728,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                             Value = _Weburl,
                                             MaterialId = (long)pItem[PlanList.PlanId]
                                         },
-                                        ExpandedChangedCallback = this.ExpandedChange,
+                                        ExpandedChangedCallback = this.ExpandSubTree,
                                         IsExpanded = false,
-                                        EditCallback = this.ModifyWebUrl
+                                        EditCallback = this.ShowEditName
                                     };
                                     pList.Add(WebUrl);
                                 }
@@ -745,9 +759,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                             Value = shopUrl
                                             ,MaterialId = (long)pItem[PlanList.PlanId]
                                         },
-                                        ExpandedChangedCallback = this.ExpandedChange,
+                                        ExpandedChangedCallback = this.ExpandSubTree,
                                         IsExpanded = false,
-                                        EditCallback = this.ModifyWebUrl
+                                        EditCallback = this.ShowEditName
                                     };
                                     pList.Add(shopListUrl);   
                                 }
@@ -805,9 +819,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                             Value = uInfo,
                                             MaterialId = (long)titleItem[Idea.IdeaId],
                                         },
-                                        ExpandedChangedCallback = this.ExpandedChange,
+                                        ExpandedChangedCallback = this.ExpandSubTree,
                                         IsExpanded = true,
-                                        EditCallback = this.ModifyIdeaTitle
+                                        EditCallback = this.Edit_IdeaTitle
                                     };
 
                                     iList.Add(uItem);
@@ -873,9 +887,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                                 Value = _component,
                                                 MaterialId = (long)titleItem[Idea.IdeaId],
                                             },
-                                            ExpandedChangedCallback = this.ExpandedChange,
+                                            ExpandedChangedCallback = this.ExpandSubTree,
                                             IsExpanded = false,
-                                            EditCallback = this.ModifyComponent
+                                            EditCallback = this.Edit_Component
                                         };
                                         iList.Add(newComponent);
                                     }
@@ -930,9 +944,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                         Value = uInfo,
                                         MaterialId = (long)iInfo[PlanIdea.PlanId],
                                     },
-                                    ExpandedChangedCallback = this.ExpandedChange,
+                                    ExpandedChangedCallback = this.ExpandSubTree,
                                     IsExpanded = true,
-                                    EditCallback = this.ModifyIdeaIdTitle
+                                    EditCallback = this.Edit_IdeaTitle_D
                                 };
                                 iList.Add(title);
 
@@ -988,9 +1002,9 @@ namespace Prilarix.TouTiao.Client.Controls
                                             Value = _component,
                                             MaterialId = (long)iItem[PlanIdea.PlanId],
                                         },
-                                        ExpandedChangedCallback = this.ExpandedChange,
+                                        ExpandedChangedCallback = this.ExpandSubTree,
                                         IsExpanded = false,
-                                        EditCallback = this.ModifyComponent
+                                        EditCallback = this.Edit_Component
                                     };
                                     iList.Add(newComponent);
                                 }

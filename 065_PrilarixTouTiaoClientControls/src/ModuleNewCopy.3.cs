@@ -23,6 +23,8 @@ using Prilarix.TouTiao.Helper;
 using Newtonsoft.Json;
 using Prilarix.TouTiao.Client.Controls;
 using Prilarix.TouTiao.Client;
+using ELandingType = QuaveNor.Toutiao.ELandingType;
+using EGroupAppDownloadType = QuaveNor.Toutiao.EGroupAppDownloadType;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -318,7 +320,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // from GetTitleUrl. Null entries are skipped.
                 if (dialog.JwCheckBox_Url.IsChecked == true)
                 {
-                    foreach (var i in GetTitleUrl(ENewCopyField.DownloadUrl))
+                    foreach (var i in GetFiledRelyIds(ENewCopyField.DownloadUrl))
                     {
                         if (i != null)
                             i.TargetValue.Value = value;

@@ -14,6 +14,9 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using GroupList = global::QuaveNor.Model.GroupList;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using IdeaList = global::QuaveNor.Model.IdeaTtList;
 
 using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
 namespace Prilarix.TouTiao.Client.Controls
@@ -235,7 +238,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // it is sent.
                                 if (plan.SmartBidType == EAutoBidType.OCPC)
                                 {
-                                    plan.AdjustCpa = 1;
+                                    plan.AdjustCpa = "1";
                                 }
 
                                 var res2 = QuaveNor.Toutiao.Plan.Add(this.owner.t72wQhITxS, new PlanEdit[] {plan});

@@ -4,14 +4,19 @@ namespace Prilarix.TouTiao.Client.Controls
     using Prilarix.Common;
     using Prilarix.Control;
     using Prilarix.ExControl;
-    using QuaveNor;
-    using QuaveNor.Toutiao;
+    // The QuaveNor types by name: their Group/Plan/Idea types would hide the TouTiao tables of the same names.
+    using ELandingType = QuaveNor.ELandingType;
+    using EOptStatus = QuaveNor.EOptStatus;
+    using EBudgetType = QuaveNor.Toutiao.EBudgetType;
+    using ECampaignType = QuaveNor.Toutiao.ECampaignType;
+    using EMarketingPurpose = QuaveNor.Toutiao.EMarketingPurpose;
     using Prilarix.TouTiao.Client;
     using Prilarix.TouTiao.Client.Controls.Interface;
     using Prilarix.TouTiao.Client.Controls.Models;
     using Prilarix.TouTiao.Helper;
     using Prilarix.Data.V3;
     using static Prilarix.Data.V3.TouTiao;
+    using static QuaveNor.Extensions;
     using System;
     using System.Collections.Generic;
     using System.Collections.Specialized;
@@ -236,7 +241,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // the next GetValue call succeeds without uploading again.
                 if (IsFinish)
                 {
-                    SetButton(ButtonType.Submit, visibility: Visibility.Visible, text: "确定", isEnabled: true);
+                    SetButton(ButtonType.Submit, visibility: Visibility.Visible, text: "确定", IsEnabled: true);
                 }
 
                 EnableSubmit();

@@ -17,6 +17,9 @@ using System.Dynamic;
 using Prilarix.TouTiao.Client.Controls.Target.Models.GridItem;
 using QuaveNor.Common;
 
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using ELaunchRange = QuaveNor.Toutiao.ELaunchRange;
+
 namespace Prilarix.TouTiao.Client.Controls
 {
     /// <summary>

@@ -146,6 +146,8 @@ namespace Prilarix.TouTiao.Client.Controls
     public class AudienceType
     {
         public long? Audience { get; set; }
+        // ModuleNewCopy's name for the audience id.
+        public long Id => Audience ?? 0;
         public string AudienceName { get; set; }
         /// <summary>
         /// 三种包拆分为两种包：， 保存，下载同一包，优先插入普通包

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using Prilarix.Common;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -316,6 +318,22 @@ namespace Prilarix.TouTiao.Client.Controls
         }
 
         public Action<NewCopyDataItem> ExpandedChangedCallback;
+
+        // The row's forms that ModuleNewCopy's upload and check pieces read, written from those reads on
+        // the row's own values: the pasted column (a group or plan row stands for its name), the row's
+        // own id and its parent's id (the last part of ParentKey, which is the parent's Key), the kind
+        // of row by name, and whether it may be edited.
+        public ENewCopyField PasteField => Filed == ENewCopyField.Group ? ENewCopyField.GroupName : Filed == ENewCopyField.Plan ? ENewCopyField.PlanName : Filed;
+
+        public long KeyValue => SourceValue?.MaterialId ?? 0;
+
+        public long ParentIndex => MyConvert.ToLong(ParentKey?.Split('_').Last(), 0L);
+
+        public long PrevIndex => ParentIndex;
+
+        public string DataType => Filed.ToString();
+
+        public bool AllowEdit => EditCallback != null;
 
         /// <summary>
         /// 一对一匹配Key

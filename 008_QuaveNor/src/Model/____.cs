@@ -39,6 +39,9 @@ namespace QuaveNor.Model
         ///创意词包ID 
         /// </summary> 
         public long? WordId { get; set; }
+
+        // The word package's type, as 065 ModuleNewCopy sets it.
+        public int? Type { get; set; }
     }
 
     /// <summary>

@@ -356,7 +356,10 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("销售线索收集")] PromotionWebsite = LINK,
 		Native = 15,
 		// 065 ModuleCopyPlan: the app promotion under its other name (RULINGS 4: alias).
-		APP_DOWNLOAD = APP
+		APP_DOWNLOAD = APP,
+		// 065 ModuleNewCopy's WeChat and live landings (RULINGS 4: after the largest).
+		WECHAT = 16,
+		LIVE = 17
 	}
 
 	/// <summary>
@@ -600,7 +603,10 @@ namespace QuaveNor.Toutiao
 		VIDEO_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
 		LARGE_IMAGE_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
 		IMAGES = CREATIVE_IMAGE_MODE_GROUP,
-		IMAGE_VIDEO = 26
+		IMAGE_VIDEO = 26,
+		// 065 ModuleNewCopy's union and up-down video modes (RULINGS 4: after the largest).
+		Video_Union = 27,
+		Up_down_Video = 28
 	}
 
 	public enum EMarketSceneType

@@ -18,5 +18,8 @@ namespace Prilarix.Common
         {
             return Log;
         }
+
+        // 065 ModuleNewCopy's name for the same logger.
+        public static ILog Default => Log;
     }
 }

@@ -255,6 +255,13 @@ namespace Prilarix.Data.V3
             _unionCommands = value;
         }
 
+        // 065 ModuleNewCopy names the columns after From(table): the same select with these columns.
+        public Command Select(params SqlColumn[] columns)
+        {
+            Columns = columns;
+            return this;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Command(CommandMethod method, Table table)
             : this(method, table, (SqlColumn[])null, (List<JoinTable>)null, (WhereBuilder)null, (Sort)null, (Limit)null)
