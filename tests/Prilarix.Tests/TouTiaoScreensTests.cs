@@ -1,0 +1,79 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// Jobs of the TouTiao client's group screen (065 GroupControl) that run without WPF, against a
+    /// stand-in server on 127.0.0.1 that the Toutiao API host setting points at.
+    /// </summary>
+    public class TouTiaoScreensTests : IDisposable
+    {
+        private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
+        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
+        private readonly Prilarix.Data.V3.GetSettingEvent setting = Prilarix.Data.V3.Config.DefaultSetting;
+        private readonly string dbFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tt-screens-" + Guid.NewGuid().ToString("N") + ".db");
+        private HttpListener listener;
+
+        public void Dispose()
+        {
+            listener?.Close();
+            QuaveNor.Toutiao.Config.ApiHost = host;
+            QuaveNor.Auth.AuthToutiao = hook;
+            Prilarix.Data.V3.Config.DefaultSetting = setting;
+            try { System.IO.File.Delete(dbFile); } catch (System.IO.IOException) { }
+        }
+
+        // Copy (GroupControl's copy to another account, ModuleCopy's publish step): the source group,
+        // as the group row hands it over, is created under the target account's token, and the answer
+        // gives the new group's id that the plans are then placed under.
+        [Fact]
+        public void CopyGroup_CreatesTheSourceGroupUnderTheTargetAccount_AndAnswersItsNewId()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var seen = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                string body;
+                using (var reader = new System.IO.StreamReader(ctx.Request.InputStream, Encoding.UTF8))
+                    body = reader.ReadToEnd();
+                var req = ctx.Request.Url.AbsolutePath + " " + ctx.Request.Headers["Access-Token"] + " " + body;
+                var bytes = Encoding.UTF8.GetBytes("{\"code\":0,\"message\":\"OK\",\"data\":{\"campaign_id\":88}}");
+                ctx.Response.ContentLength64 = bytes.Length;
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+                return req;
+            });
+            QuaveNor.Toutiao.Config.ApiHost = "http://127.0.0.1:" + port + "/open_api/";
+            Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+            QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+            var source = new QuaveNor.Model.GroupTtEdit
+            {
+                AccountId = 7044,
+                GroupId = 5,
+                GroupName = "Spring",
+                BudgetMode = QuaveNor.Toutiao.EBudgetType.BUDGET_MODE_INFINITE,
+                MarketingPurpose = QuaveNor.Toutiao.EMarketingPurpose.CONVERSION,
+                LandingType = QuaveNor.ELandingType.LINK
+            };
+
+            var r = QuaveNor.Toutiao.Group.Add(7045, new[] { source });
+
+            var sent = seen.Result;
+            Assert.StartsWith("/open_api/2/campaign/create/ tok7045 ", sent);
+            Assert.Contains("\"campaign_name\":\"Spring\"", sent);
+            Assert.Equal(QuaveNor.EStatus.Success, r.Status);
+            Assert.Equal(88L, r.Datas[0].GroupId);
+        }
+    }
+}
