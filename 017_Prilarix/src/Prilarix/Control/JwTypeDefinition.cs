@@ -49,6 +49,9 @@ namespace Prilarix.Control {
 		Small = 14,
 		// 013 ModuleCopy's submit button once the copy has run: a style no file shows, numbered after Small.
 		Success = 15,
+		// 065 ModuleNewCopy's submit button: a style no file shows, numbered after Success; JwButton has no
+		// preset for it, so it keeps its theme style.
+		Tertiary = 16,
 	}
 
 	public enum JwButtonSwitchTextPosition {
@@ -399,6 +402,8 @@ namespace Prilarix.Control {
 		OnlyShowSearchBoxNoBox = InputAndItems,
 		Custom = InputAndItems,
 		Check = CheckBox,
+		// 065 ModuleCopy's account picker: a style no file shows (RULINGS 4).
+		Blue = 20,
 	}
 
 	public enum JwTabControlSizeTag {
