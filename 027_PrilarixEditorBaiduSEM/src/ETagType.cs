@@ -81,6 +81,9 @@ namespace Prilarix.Editor.BaiduSEM
         Changed = Update,
         [AttachBinderData("删除")]
         LastDeleted = 223,
+        // Bll/BIdea (as LocalIdeaStatus): an idea whose texts were replaced, a changed row.
+        [AttachBinderData("修改")]
+        Replace = Update,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
         All = 224,

@@ -42,6 +42,11 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// The operation type's text in a copied idea row (027 BIdea: its SetType cell), the member's caption.
+        /// </summary>
+        public static string CopyType(System.Enum value) => Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(value);
+
+        /// <summary>
         /// 获取地域信息反射
         /// </summary>
         /// <param name="value"></param>

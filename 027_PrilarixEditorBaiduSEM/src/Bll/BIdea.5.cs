@@ -278,35 +278,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static Command GetExJoinCommand(List<SqlColumn> aColumnList, long aAccId, GetExSelectedModel wbDes = null)
-        {
-            var command = ((Table)Prilarix.Data.V3.Sem.IdeaEditor).Select(tkXjDo6bEM.ToArray());
-            command.InnerJoin((Table)Prilarix.Data.V3.Sem.GroupList, new ColumnPair[]
-            {
-                new ColumnPair(Prilarix.Data.V3.Sem.GroupList.GroupId, Prilarix.Data.V3.Sem.IdeaList.GroupId)
-            });
-            command.InnerJoin((Table)Prilarix.Data.V3.Sem.GroupEditor,
-                new ColumnPair[]
-                {
-                    new ColumnPair(Prilarix.Data.V3.Sem.GroupEditor.GroupId, Prilarix.Data.V3.Sem.GroupList.GroupId)
-                });
-            command.InnerJoin((Table)Prilarix.Data.V3.Sem.PlanList,
-                new ColumnPair[]
-                {
-                    new ColumnPair(Prilarix.Data.V3.Sem.PlanList.PlanId, Prilarix.Data.V3.Sem.IdeaList.PlanId)
-                });
-            command.InnerJoin((Table)Prilarix.Data.V3.Sem.PlanEditor,
-                new ColumnPair[]
-                {
-                    new ColumnPair(Prilarix.Data.V3.Sem.PlanEditor.PlanId, Prilarix.Data.V3.Sem.PlanList.PlanId)
-                });
-            // The filter comes from BTag.GetExWhere, keyed on IdeaId for the account, with
-            // optional selection details in wbDes.
-            command.WhereBuilder = BTag.GetExWhere(aAccId, Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, wbDes);
-            return command;
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static Parameters BuildParameters(Column aColumn, object aData, int aTag,
             string aLocalStatus = null, Nullable<int> aStatus = null)
         {

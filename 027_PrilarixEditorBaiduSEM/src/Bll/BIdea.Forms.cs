@@ -19,8 +19,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// </summary>
     public partial class BIdea
     {
-        // The lock the word edits report their progress under (BTag.Report), as BKeyword's v3bpfSnBR7.
-        private static readonly object XNije7uAyV = new object();
 
         /// <summary> The edit's columns and the idea columns the edits read and write back. </summary>
         private static List<SqlColumn> GetIdeaSqlColumns(List<SqlColumn> aColumns)

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
+using Prilarix.Editor.BaiduSEM.Model;
 using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
@@ -9,6 +10,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// <summary>
     /// BIdea.cs's SelectByGroup, moved here word for word: AccountExport reads a group's creatives by it while BIdea.cs is out of the build.
     /// BIdea.5.cs's FindIdeaByRepeat, moved here word for word: BBatchWorkData finds a group's creative by its repeat hash.
+    /// BIdea.5.cs's GetExJoinCommand, moved here word for word (with the IdeaList join its GroupId and PlanId joins read): BIdea.UpdataEditor selects the edited ideas by it.
     /// </summary>
     public partial class BIdea
     {
@@ -59,5 +61,41 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
             return result;
         }
+    
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Command GetExJoinCommand(List<SqlColumn> aColumnList, long aAccId, GetExSelectedModel wbDes = null)
+        {
+            var command = ((Table)Prilarix.Data.V3.Sem.IdeaEditor).Select(tkXjDo6bEM.ToArray());
+            command.InnerJoin(Prilarix.Data.V3.Sem.IdeaList, new ColumnPair(Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, Prilarix.Data.V3.Sem.IdeaList.IdeaId));
+            command.InnerJoin((Table)Prilarix.Data.V3.Sem.GroupList, new ColumnPair[]
+            {
+                new ColumnPair(Prilarix.Data.V3.Sem.GroupList.GroupId, Prilarix.Data.V3.Sem.IdeaList.GroupId)
+            });
+            command.InnerJoin((Table)Prilarix.Data.V3.Sem.GroupEditor,
+                new ColumnPair[]
+                {
+                    new ColumnPair(Prilarix.Data.V3.Sem.GroupEditor.GroupId, Prilarix.Data.V3.Sem.GroupList.GroupId)
+                });
+            command.InnerJoin((Table)Prilarix.Data.V3.Sem.PlanList,
+                new ColumnPair[]
+                {
+                    new ColumnPair(Prilarix.Data.V3.Sem.PlanList.PlanId, Prilarix.Data.V3.Sem.IdeaList.PlanId)
+                });
+            command.InnerJoin((Table)Prilarix.Data.V3.Sem.PlanEditor,
+                new ColumnPair[]
+                {
+                    new ColumnPair(Prilarix.Data.V3.Sem.PlanEditor.PlanId, Prilarix.Data.V3.Sem.PlanList.PlanId)
+                });
+            // The filter comes from BTag.GetExWhere, keyed on IdeaId for the account, with
+            // optional selection details in wbDes.
+            command.WhereBuilder = BTag.GetExWhere(aAccId, Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, wbDes);
+            return command;
+        }
+
+        /// <summary>
+        /// The columns GetExJoinCommand selects (hidden name, no file declares it): the idea's edit
+        /// columns (mAllColumn) and its parents (mParentColumn), the cells UpdataEditor sets and reads.
+        /// </summary>
+        private static List<SqlColumn> tkXjDo6bEM => mAllColumn.Concat(mParentColumn).ToList();
     }
 }

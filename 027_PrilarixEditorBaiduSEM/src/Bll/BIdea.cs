@@ -13,6 +13,8 @@ using static QuaveNor.Ellanix.V4.Account;
 using Prilarix.Editor.BaiduSEM.Valid;
 using QuaveNor.V3;
 using EPlatform = Prilarix.Common.EPlatform;
+using LocalIdeaStatus = Prilarix.Editor.BaiduSEM.ETagType;
+using IdeaCopyType = Prilarix.Editor.BaiduSEM.ETagType;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
@@ -32,7 +34,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
         private static List<SqlColumn> mRepeatColumn;
 
-        private static List<SqlColumn> mTemplateColumn;
+        // The tab column DeleteTabs clears, read with the rows it marks (a choice: no file sets it).
+        private static List<SqlColumn> mTemplateColumn = new List<SqlColumn> { Sem.IdeaEditor.Tabs };
 
         private static List<SqlColumn> mExtraColumn;
 
@@ -40,7 +43,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
         private static string groupcomparison;
 
-        private static string Taga;
+        // The progress key of the deletes and edits, its own name as XNije7uAyV's (a choice: no file sets it).
+        private static string Taga = nameof(Taga);
 
         private static string Tagc;
 
@@ -284,7 +288,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     //计划名称
                     DataReaderItem? Plan = GetSelectedItem(acc, (long)item[Sem.IdeaEditor.IdeaId]);
                     _Builder = _Builder.Append(((string)Plan.Value[Sem.IdeaList.PlanName]) + "\t");
-                    _Builder = _Builder.Append((CommonTypeManager.CopyType((IdeaCopyType)item[Sem.IdeaEditor.SetType]) ?? "") + "\t");
+                    _Builder = _Builder.Append((CommonTypeManager.CopyType((IdeaCopyType)(int)item[Sem.IdeaEditor.SetType]) ?? "") + "\t");
                     _Builder = _Builder.Append((_AccountName ?? "") + "\t" + "\r\n");
                     i++;
                     return true;
@@ -297,6 +301,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 return null;
             }
 
+        }
+
+        /// <summary> Clears the idea's tabs in the read row before it is written back (the row's Tabs cell; a row without it is passed over). </summary>
+        private static void DeleteTabs(DataReaderItem item)
+        {
+            item[Sem.IdeaEditor.Tabs] = "";
         }
 
         private static string CopyStringType(SqlColumn column, DataReaderItem item)
@@ -710,10 +720,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     {
                         return false;
                     }
-                    ite[aColumn.Name] = aValue;
+                    ite[aColumn.Name] = new DataReaderValue(aValue);
                     commands.Add(Sem.IdeaEditor.UpdateRow(ite));
                     commands.Add(Sem.IdeaList.UpdateRow(ite));
-                    _ParentIds.Add(Convert.ToInt64(ite[Sem.IdeaEditor.IdeaId]));
+                    _ParentIds.Add(Convert.ToInt64(ite[Sem.IdeaEditor.IdeaId].Value));
 
                     // For pause changes, IdeaList and Idea are updated as well, and LocalStatus is
                     // set only after the first IdeaEditor update has been queued. The second
@@ -726,8 +736,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         commands.Add(Sem.IdeaEditor.UpdateRow(ite));
                     }
                     //添加任务
-                    _plan.Add(Convert.ToInt64(ite[Sem.IdeaList.PlanId]));
-                    _group.Add(Convert.ToInt64(ite[Sem.IdeaList.GroupId]));
+                    _plan.Add(Convert.ToInt64(ite[Sem.IdeaList.PlanId].Value));
+                    _group.Add(Convert.ToInt64(ite[Sem.IdeaList.GroupId].Value));
                     _comcount += 1;
                     return true;
 

@@ -186,6 +186,9 @@ namespace Prilarix.Data.V3
             set { title = value; }
         }
 
+        /// <summary> The text shown for the column (027 BIdea's copy header), as Column.DisplayName: its title, else its name. </summary>
+        public string DisplayName => string.IsNullOrEmpty(Title) ? Name : Title;
+
         ///<summary>
         /// 获取当前 SQL 列对应的 <see cref="Column"/> 实例。
         ///</summary>
