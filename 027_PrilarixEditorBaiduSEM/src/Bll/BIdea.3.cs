@@ -279,7 +279,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         fileRequest = new EntityService();
                         fileRequest.parameter = _para;
                         // The update targets exactly this row's IdeaId.
-                        fileRequest.Where.Add(new ParameterLink(Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, rows[Prilarix.Data.V3.Sem.IdeaEditor.IdeaId] as long?));
+                        fileRequest.Where.Add(new ParameterLink(Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, rows[Prilarix.Data.V3.Sem.IdeaEditor.IdeaId].Value as long?));
                         fileRequest.EntityId = EntityServiceSql.ServiceID(EServiceType.Idea_Update);
                         DateController.Instance().Update3(fileRequest, _Index);
 
@@ -552,7 +552,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         {
                             EntityService fileRequest = new EntityService();
                             fileRequest.parameter = _para;
-                            fileRequest.Where.Add(new ParameterLink(Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, rows[Prilarix.Data.V3.Sem.IdeaEditor.IdeaId] as long?));
+                            fileRequest.Where.Add(new ParameterLink(Prilarix.Data.V3.Sem.IdeaEditor.IdeaId, rows[Prilarix.Data.V3.Sem.IdeaEditor.IdeaId].Value as long?));
                             fileRequest.EntityId = EntityServiceSql.ServiceID(EServiceType.Idea_Update);
                             DateController.Instance().Update3(fileRequest, _Index);
 

@@ -20,6 +20,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public partial class BIdea
     {
 
+        /// <summary>
+        /// The base columns of BIdea.3's GetSelectArray (hidden name, no file declares it): the cells
+        /// its word-insert and URL edits read from every row besides the edited ones.
+        /// </summary>
+        private static readonly List<SqlColumn> vt9jhFJPhv = new List<SqlColumn> { IdeaEditor.IdeaId, IdeaEditor.LocalStatus, IdeaEditor.AdGroupId };
+
         /// <summary> The edit's columns and the idea columns the edits read and write back. </summary>
         private static List<SqlColumn> GetIdeaSqlColumns(List<SqlColumn> aColumns)
         {

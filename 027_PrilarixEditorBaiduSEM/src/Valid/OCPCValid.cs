@@ -23,8 +23,8 @@ namespace Prilarix.Editor.BaiduSEM.Valid
         {
             try
             {
-                // The column name is lower-cased before it is matched against the case labels.
-                switch (aColumn.Name.ToLower())
+                // The column name is matched against the case labels, which are the column names.
+                switch (aColumn.Name)
                 {
                     case nameof(OcpcEditor.OcpcBid):
                         #region 基础出价

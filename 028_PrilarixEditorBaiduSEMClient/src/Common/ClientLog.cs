@@ -10,4 +10,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common {
         internal static ILog ErrorLog = MyLogBase.GetILog("Prilarix.Editor.BaiduSEM.Client.Common.MyLogBase", "ErrorLog");
         internal static ILog InfoLog = MyLogBase.GetILog("Prilarix.Editor.BaiduSEM.Client.Common.MyLogBase", "InfoLog");
     }
+
+    // Common.Log.Error(message, ex) (Controls/ModuleTab): the client's error log.
+    internal static class Log {
+        internal static void Error(object message, System.Exception ex) { ClientLog.ErrorLog.Error(message, ex); }
+        // Read as Log.AppLog.Logger beside it (Common/ClientShell/Program): the client's Log.AppLog.
+        internal static class AppLog { internal static ILog Logger => Client.Log.AppLog.Logger; }
+    }
 }

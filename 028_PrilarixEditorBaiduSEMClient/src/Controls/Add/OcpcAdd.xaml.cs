@@ -15,6 +15,10 @@ using System.Windows.Controls;
 using Prilarix.Editor.BaiduSEM.Bll;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Progress;
+using static Prilarix.Baidu.Feed.Client.LogExtensions;
+using EResultState = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
+using TargetPackageDataflowInfo = QuaveNor.Model.TargetPackageDataflowInfo;
+using TargetPackageBindInfo = QuaveNor.Model.TargetPackageBindInfo;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
 {

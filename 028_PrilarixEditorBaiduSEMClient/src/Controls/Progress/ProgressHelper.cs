@@ -40,8 +40,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
         internal static void ShowProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
-        // ModuleSelectorGroup's and OcpcAdd's progress.Run(title, tip, action).
-        internal static void Run(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+        // ModuleSelectorGroup's and OcpcAdd's progress.Run(title, tip, action[, owner, delayTime]).
+        internal static void Run(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
+        // RestoreManager's progress.StarProgressUI(title, tip, action): the same popup.
+        internal static void StarProgressUI(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
         // ModuleWordEdit passes a closing tip as well (empty there).
         internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, string sucessTip) =>

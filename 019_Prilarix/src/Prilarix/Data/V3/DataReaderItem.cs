@@ -107,6 +107,8 @@ namespace Prilarix.Data.V3
         /// <see cref="Get{T}(string)"/> converts the cell of the column's name.
         /// </summary>
         public T GetValue<T>(Column column) => Get<T>(column.Name);
+        // rows.Get<string>(IdeaEditor.LocalStatus) (027 BIdea.3): the same as GetValue<T>(column).
+        public T Get<T>(Column column) => Get<T>(column.Name);
 
         /// <summary>
         /// The column's raw cell (MyConvert.ToInt(a.GetValue(GroupEditor.DeliveryMode), 0)), null when
