@@ -120,6 +120,12 @@ namespace Prilarix.Editor.BaiduSEM.Client
         }
     }
 
+    // CopyManager's "".Error(ex): the exception written to the client's log under the text.
+    internal static class StringLogExtensions
+    {
+        internal static void Error(this string message, Exception ex) { LogHelper.Log.Error(message, ex); }
+    }
+
     internal static class AppLog
     {
         internal static ILog Log => LogHelper.Log;

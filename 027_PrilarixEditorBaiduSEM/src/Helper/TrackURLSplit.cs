@@ -201,6 +201,17 @@ namespace Prilarix.Editor.BaiduSEM.Helper
         }
 
         /// <summary>
+        /// A column's URL with its "@" tracking parameters taken out (BIdea's restore), as
+        /// GetDelNewUrl strips them; a URL it can't strip stays as it is. The column and the local
+        /// statuses are the call's form: every stored parameter is removed.
+        /// </summary>
+        public static string GetDelParaValue(string aValue, SqlColumn aColumn, System.Collections.Generic.List<LocalStatusModel> aStatuses)
+        {
+            URLEditResult result = GetDelNewUrl(aValue);
+            return result.Result ? result.NewValue : aValue;
+        }
+
+        /// <summary>
         /// 根据一个Url去掉所有的参数
         /// </summary>
         /// <param name="aOriUrl"></param>

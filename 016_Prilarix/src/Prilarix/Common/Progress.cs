@@ -144,6 +144,8 @@ namespace Prilarix.Common
                 this.m_notice.TotalValue = value;
             }
         }
+        /// <summary> The total under the name 027 BKeyword's restore sets it (aProgress.Length = 0): TotalValue. </summary>
+        public double Length { get => TotalValue; set => TotalValue = value; }
         /// <summary>
         /// 返回当前进度实际值。其与ProgressValue与ProgressTotal相关(即当前ProgressValue/ProgressTotal)。
         /// </summary>

@@ -474,7 +474,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                         long _id = 0;
                         // Each account gets its own Copy of the plan, so BPlan.Add, which gets the
                         // new id through ref, does not share one instance across threads.
-                        var ret = BPlan.Add(item, _Plan?.Copy(), ref _id);
+                        var ret = BPlan.Add(item, _Plan?.Copy(), out _id);
                         if (ret)
                         {
                             // New plan ids are only collected when the user chose to go on and add

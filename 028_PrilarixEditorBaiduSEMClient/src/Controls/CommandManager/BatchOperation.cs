@@ -31,5 +31,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
                 custom.Complete();
             });
         }
+
+        /// <summary>
+        /// keys.Process(key => new Progress { ... }) (CopyManager's industry-URL copy): each key's
+        /// progress run, in parallel, with no window; returns once all are done.
+        /// </summary>
+        internal static void Process<T>(this List<T> keys, Func<T, Progress> makeProgress)
+        {
+            Parallel.ForEach(keys, key => makeProgress(key).Run());
+        }
     }
 }

@@ -11,6 +11,8 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using Prilarix.Editor.BaiduSEM.Client.Common;
+using MyClipboard = Prilarix.Baidu.Feed.Client.Common.MyClipboard;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
 {

@@ -16,6 +16,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         internal void OnCompletedEvent(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         internal void FinishAndClose(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         internal void Cancel() => this.ReportExecFinished();
+        // CopyManager's p.RefreshFinish() and RestoreManager's p.CloseProgressUI(): the job is done, as Complete.
+        internal void RefreshFinish() => this.ReportExecFinished();
+        internal void CloseProgressUI() => this.ReportExecFinished();
         // One step done (ModuleSelectorGroup's customProgress.Add): the bar moves on by one.
         internal void Add() => InvokeHelper.BeginInvoke(() => this.ProgressBar_Default.Value += 1);
     }
@@ -44,8 +47,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         internal static void Run(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
         // RestoreManager's progress.StarProgressUI(title, tip, action): the same popup.
-        internal static void StarProgressUI(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
-            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        internal static void StarProgressUI(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
         // ModuleWordEdit passes a closing tip as well (empty there).
         internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, string sucessTip) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);

@@ -307,6 +307,9 @@ namespace Prilarix.Data.V3 {
         /// <param name="column"></param>
         /// <param name="value"></param>
         /// <param name="igronNull">是否不添加空值</param>
+        // Add(sqlColumn, text, false) (027 BIdea's restore loops over SqlColumns): the column it names.
+        public void Add(SqlColumn column, string value, bool igronNull = false) => Add(column.Column, value, igronNull);
+
         public void Add(Column column, string value, bool igronNull = false) {
             if (value != null) {
                 this._lists.Add(column == (Value)value);

@@ -140,6 +140,8 @@ namespace Prilarix.Data.V3
         public int GetInt32(int index) => data[index];
 
         public string GetString(int index) => data[index];
+        // e.GetString(IdeaEditor.LocalStatus) (027 BIdea's restore): the column's cell as text.
+        public string GetString(Column column) => this[column];
         /// <summary> row.Value(column): the column's cell, as 032 BGroup.2 reads its rows. </summary>
         public DataReaderValue Value(Column column) => this[column];
         /// <summary> The index-th selected column's cell as an int, null when it is empty (032 BPlan.8 reads a delivery mode so). </summary>

@@ -10,7 +10,7 @@ namespace Prilarix.Data.V3
     /// </summary>
     public class Parameters : IEnumerable<Parameter>
     {
-        private readonly Parameter[] items;
+        private Parameter[] items;
 
         public Parameters(params Parameter[] parameters)
         {
@@ -34,5 +34,16 @@ namespace Prilarix.Data.V3
 
         // One column = value as a row of its own (027 BGroup: column.Set(value) into a List<Parameters>).
         public static implicit operator Parameters(Parameter parameter) => new Parameters(parameter);
+
+        internal void AddRange(IEnumerable<Parameter> parameters) => items = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(items, parameters));
+    }
+
+    public static class ParametersRowsExtensions
+    {
+        /// <summary>
+        /// command.Parameters.AddRange(values) (027 BIdea's restore, on an Update() made with no
+        /// values): the values join the command's first row.
+        /// </summary>
+        public static void AddRange(this Parameters[] rows, IEnumerable<Parameter> parameters) => rows[0].AddRange(parameters);
     }
 }
