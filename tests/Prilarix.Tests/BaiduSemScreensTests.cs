@@ -25,5 +25,21 @@ namespace Prilarix.Tests
             Assert.Equal(99910, error.ErrorCode);
             Assert.Equal(Sem.OcpcEditor.TargetPackageName.Name, error.ColumnName);
         }
+
+        [Fact]
+        public void PlanAdd_NewPlan_ValidatedAsTheAddPopupSubmitsIt()
+        {
+            // PlanAdd.GetValue fills an MPlan (its schedule starts as the whole week, the schedule
+            // dialog's "[]") and checks it per account with PlanValid.ValidModel: a named plan with a
+            // budget and a region passes; an unnamed one stops the add.
+            var plan = new MPlan { PlanName = "春季推广", PlanBudget = 100, Region = "[1000]", Schedule = Prilarix.Editor.BaiduSEM.Common.DafaultValueConfig.ScheduleAll };
+            Assert.Null(PlanValid.ValidModel(plan, 7));
+
+            plan.PlanName = "  ";
+            var error = PlanValid.ValidModel(plan, 7);
+            Assert.NotNull(error);
+            Assert.Equal(901201, error.ErrorCode);
+            Assert.Equal(Sem.PlanEditor.PlanName.Name, error.ColumnName);
+        }
     }
 }
