@@ -8,6 +8,8 @@ namespace Prilarix.ExControl
     {
         public ExTreeMaterialItem Parent { get; set; }
         public long AccId { get; set; }
+        // The account's inner id, carried down to its plan and group nodes (028 LeftGuideControl).
+        public long InnerAccId { get; set; }
         public int Platform { get; set; }
         public long MaterialId { get; set; }
         public string Name { get; set; }

@@ -22,5 +22,10 @@ namespace Prilarix.Common
         public static void Error(string message, System.Exception ex) => publicLog.Error(message, ex);
         // 030 PlanAdd logs an exception alone: on publicLog under its message.
         public static void Error(System.Exception ex) => publicLog.Error(ex?.Message, ex);
+        // Log.Logger.Ic: 028 ModuleAddKeyword (its add-keyword form's errors).
+        public static class Logger
+        {
+            public static readonly ILog Ic = MyLogBase.GetILog(nameof(Ic));
+        }
     }
 }

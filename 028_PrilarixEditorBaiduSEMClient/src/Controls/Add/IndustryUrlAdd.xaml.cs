@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using Prilarix.Editor.BaiduSEM.Valid;
 using System;
 using System.Collections.Generic;
+using EProgressState = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
 {

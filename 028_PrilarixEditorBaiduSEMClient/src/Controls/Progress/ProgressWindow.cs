@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Prilarix.Editor.BaiduSEM.Client.Bll;
+
+namespace Prilarix.Editor.BaiduSEM.Client.Controls
+{
+    /// <summary>
+    /// ProgressWindow.OpenProgress(keys, key => new Progress { ... }), as IndustryUrlAdd saves its
+    /// URLs (no part holds it): each key's progress run in parallel in the client's progress popup;
+    /// the result is Success when every one ended in success, else Fail.
+    /// </summary>
+    internal static class ProgressWindow
+    {
+        internal static Result<object> OpenProgress<T>(List<T> keys, Func<T, Prilarix.Common.Progress> makeProgress)
+        {
+            var progress = new Prilarix.Common.Progress(string.Empty, null);
+            int failed = 0;
+            EditorHelper.ShowProgress(progress, string.Empty, string.Empty, custom =>
+            {
+                Parallel.ForEach(keys, key =>
+                {
+                    var item = makeProgress(key);
+                    item.Run(progress);
+                    if (item.State != Prilarix.Common.ProgressState.Success) Interlocked.Increment(ref failed);
+                });
+                custom.Complete();
+            });
+            var result = new Result<object>();
+            return failed == 0 ? result.Success() : result.Fail();
+        }
+    }
+}
