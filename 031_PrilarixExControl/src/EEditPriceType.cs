@@ -17,6 +17,9 @@ namespace Prilarix.ExControl
 		ChangePrice = 3, // 价格转换
 		Ladder = 4, // 移动到阶梯头
 		None = NotLimit, // 不改价: the name MEditPriceItem gives 0
+		// 065 SmartAdd's group budget popups: no limit and a set value (RULINGS 4: aliases).
+		Unlimited = NotLimit,
+		Ordinary = Price,
 		// The QianChuan bid editor (039 ModuleBid.GetValue checks each): 手动出价 is a set price; the caps,
 		// the minimum budget and the ROI range are types of their own, numbered after Ladder.
 		手动出价 = Price,

@@ -36,5 +36,15 @@ namespace Prilarix.TouTiao
         // (RULINGS 4: aliases of the click code and the operation category).
         PageClick = Click,
         ListOperate = 头条投放助手_操作,
+        // 065 SmartAdd screens track their steps under these names (RULINGS 4: aliases of the smart-create
+        // category), and their creative check, log and publish events under codes numbered after Ui.
+        SmartAdd = 头条投放助手_智能创建,
+        SmartAdd_BatchImportAccount = 头条投放助手_智能创建,
+        SmartAddAudience = 头条投放助手_智能创建,
+        SmartAdJianZhang = 头条投放助手_智能创建,
+        TouTiao_普投智能推 = 头条投放助手_智能创建,
+        CreatorV3_1 = 11,
+        AddLog = 12,
+        PublishingItem_Event = 13,
     }
 }

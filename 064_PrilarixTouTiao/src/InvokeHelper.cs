@@ -6,7 +6,7 @@ using System.Collections.Concurrent;
 
 namespace Prilarix.TouTiao
 {
-    public class InvokeHelper
+    public partial class InvokeHelper
     {
         /// <summary>
         /// Runs the action inline when already on the dispatcher's thread and checkAccess is true.

@@ -72,6 +72,14 @@ namespace Prilarix.TouTiao.Client.Controls
             ret.AbstractMaterials = new List<AbstractMaterials>(this.AbstractMaterials);
             return ret;
         }
+
+        // The form SmartAddIdeaList calls (CloneDeep): Copy, with each creative entry copied as well.
+        internal SmartCreateIdeaModel CloneDeep()
+        {
+            SmartCreateIdeaModel ret = Copy();
+            if (ret.IdeaDataList != null) ret.IdeaDataList = ret.IdeaDataList.ConvertAll(x => x.Copy());
+            return ret;
+        }
         public SmartCreateIdeaModel()
         {
             // This sets AbstractMaterials to an empty list, so a newly built model can be added to

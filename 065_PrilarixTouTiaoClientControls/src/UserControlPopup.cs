@@ -16,7 +16,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// <summary>
     /// 弹窗用户内容窗口
     /// </summary>
-    public abstract class UserControlPopup : UserControl, IUserControlPopup
+    public abstract partial class UserControlPopup : UserControl, IUserControlPopup
     {
         /// <summary>
         /// Starts true. Set false only while the async submit runs, and it blocks both closing and

@@ -34,7 +34,10 @@ namespace Prilarix.TouTiao.Client.Controls
         /// <summary>
         /// 创意
         /// </summary>
-        Idea
+        Idea,
+
+        // SmartAddImportTemplate's level for a whole project (RULINGS 4: numbered after the largest).
+        Project = 5
     }
 
     /// <summary>

@@ -49,6 +49,13 @@ namespace QuaveNor.Toutiao {
         [Prilarix.Common.AttachBinderData("日预算")]
          DayBudget = BUDGET_MODE_DAY,
         [Prilarix.Common.AttachBinderData("不限")]
-         NoBudget = BUDGET_MODE_INFINITE
+         NoBudget = BUDGET_MODE_INFINITE,
+         // 065 SmartAdd's names: no daily budget limit, a daily budget (RULINGS 4: aliases).
+        [Prilarix.Common.AttachBinderData("不限")]
+         DAILY_BUDGET_TYPE_UNLIMITED = BUDGET_MODE_INFINITE,
+        [Prilarix.Common.AttachBinderData("日预算")]
+         DAILY_BUDGET_TYPE_NORMAL = BUDGET_MODE_DAY,
+        [Prilarix.Common.AttachBinderData("日预算")]
+         DAY = BUDGET_MODE_DAY
      }
 }

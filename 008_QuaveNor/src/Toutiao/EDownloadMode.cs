@@ -22,5 +22,10 @@ namespace QuaveNor.Toutiao
         // Names 065's download-type popup uses (RULINGS 4).
         Quick = 2,
         Safe = 3,
+        // 065 PreviewDownloadTypeNew: first from the system store is DEFAULT (alias); the plain app download
+        // numbered after the largest (RULINGS 4).
+        [AttachBinderData("优先从系统应用商店下载")]
+        APP_SYSTEM = DEFAULT,
+        APP = 4,
     }
 }

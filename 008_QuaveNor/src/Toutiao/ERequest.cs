@@ -20,7 +20,10 @@ namespace QuaveNor.Toutiao
         // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
         [AttachBinderData("应用_已投放点击监测")] 应用_已投放点击监测 = 3,
         [AttachBinderData("应用_已投放应用下载")] 应用_已投放应用下载 = 4,
-        [AttachBinderData("应用_未投放")] 应用_未投放 = 5
+        [AttachBinderData("应用_未投放")] 应用_未投放 = 5,
+        // 065 SmartAdd's names for the landing-page link: a web page, and the jump of a link landing (RULINGS 4: aliases).
+        [AttachBinderData("落地页链接")] Web = EXTERNAL_URL,
+        [AttachBinderData("落地页链接")] JUMP = EXTERNAL_URL
     }
     public enum EDpaVideoTemplateType
     {

@@ -482,7 +482,9 @@ namespace QuaveNor.Toutiao
 		// material purposes numbered after the largest (RULINGS 4).
 		[AttachBinderData("链接推广")] PROMOTION_WEBSITE = 链接推广,
 		WECHAT_APPLET = 10,
-		GAME_MATERIAL = 11
+		GAME_MATERIAL = 11,
+		// 065 BatchAddGroup's default purpose (RULINGS 4: after the largest).
+		FANS = 12
 	}
 
 	public enum EMaterialSource
@@ -647,7 +649,10 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("不限定")] 不限定 = 4,
 		// 065 GroupControl's pause and resume (RULINGS 4: aliases).
 		Pause = disable,
-		NoPause = enable
+		NoPause = enable,
+		// 065 SmartAdd's names (RULINGS 4: aliases).
+		ENABLE = enable,
+		DISABLE = disable
 	}
 
 	/// <summary>

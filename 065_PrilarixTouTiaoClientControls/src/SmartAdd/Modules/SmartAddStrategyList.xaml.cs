@@ -10,7 +10,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using static Prilarix.TouTiao.Client.Controls.Tools.RealTimeData;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {

@@ -8,6 +8,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
+using MEditPriceItem = Prilarix.ExControl.MEditPriceItem;
+using EEditPriceType = Prilarix.ExControl.EEditPriceType;
+using QuaveNor.Toutiao;
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 {
     /// <summary>

@@ -8,6 +8,7 @@ using Prilarix.TouTiao.Client.Controls.Models;
 using System;
 using System.Data;
 
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 {
     using Prilarix.TouTiao.Client.Controls.Models;

@@ -8,7 +8,6 @@ using System.Windows.Controls.Primitives;
 using Prilarix.Common;
 using Prilarix.Data.V3.Toutiao;
 using Prilarix.Data.V3;
-using GetUpOnlineServer.SDKV4;
 using System.Windows.Threading;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Interface;

@@ -7,6 +7,7 @@ using Prilarix.TouTiao.Client.Controls.Target.Control.IdeaType;
 using System.Windows;
 using System.Windows.Controls;
 
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules.Policy
 {
     public partial class PolicyCreateIdea : UserControl

@@ -7,6 +7,7 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using System.Windows;
 using System.Windows.Controls;
 
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups.Preview
 {
     /// <summary>
@@ -310,7 +311,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups.Preview
         /// <param name="e"></param>
         private void JwButton_AppUrl_Click(object sender, RoutedEventArgs e)
         {
-            var contentModule = new Modules.ModuleSelectPromotion(null);
+            var contentModule = new Controls.Modules.ModuleSelectPromotion(null);
             contentModule.SetAccount(AccId);
             bool? result = ShellWindow.PopupShowDialog("免费工具", contentModule, Window.GetWindow(this));
             if (result == true)
@@ -323,7 +324,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups.Preview
 
         private void JwButton_WebUrl_Click(object sender, RoutedEventArgs e)
         {
-            var contentModule = new Modules.ModuleSelectPromotion(null);
+            var contentModule = new Controls.Modules.ModuleSelectPromotion(null);
             contentModule.SetAccount(AccId);
             bool? result = ShellWindow.PopupShowDialog("网页URL", contentModule, Window.GetWindow(this));
             if (result == true)
