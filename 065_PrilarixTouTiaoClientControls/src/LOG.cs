@@ -11,5 +11,11 @@ namespace Prilarix.TouTiao.Client.Controls
         public static LOG Instance { get; } = new LOG();
 
         public ILog Logger { get; } = LogManager.GetLogger(typeof(LOG));
+
+        // The form SmartAdd's placement module logs through (LOG.WriteLog(text, ex)): the same logger.
+        public static void WriteLog(string message, System.Exception ex)
+        {
+            Instance.Logger.Error(message, ex);
+        }
     }
 }

@@ -18,3 +18,40 @@ namespace Prilarix.TouTiao.Client.Controls
         internal static string PopularMode => "#" + nameof(PopularMode);
     }
 }
+
+namespace Prilarix.TouTiao.Client.V3.Exceptions
+{
+    // The log ModuleGroupSelect writes its conversion errors to (LogHelper.Logger.MyCommon), which no part
+    // holds: the client's TouTiao log.
+    internal static class LogHelper
+    {
+        internal static class Logger
+        {
+            internal static ILog MyCommon
+            {
+                get { return Prilarix.TouTiao.Log.Logger; }
+            }
+        }
+    }
+}
+
+namespace Prilarix.TouTiao.Client.Controls
+{
+    // The tip texts SmartAdd's placement module shows and logs (TipCodes.X, through JwTikTokEnumHelper.GetDescription),
+    // which no part holds: each is a hidden text and answers "#" and its key.
+    internal static class TipCodes
+    {
+        internal static string UnkonwErr => "#" + nameof(UnkonwErr);
+        internal static string Confirm_SelectionChangeTip => "#" + nameof(Confirm_SelectionChangeTip);
+        internal static string NotSelectAccount => "#" + nameof(NotSelectAccount);
+    }
+
+    internal static class JwTikTokEnumHelper
+    {
+        // The description of a tip: its text.
+        internal static string GetDescription(string aTip)
+        {
+            return aTip;
+        }
+    }
+}

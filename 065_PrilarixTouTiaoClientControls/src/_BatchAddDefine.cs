@@ -106,6 +106,9 @@ namespace Prilarix.TouTiao.Client.Controls
 
         // 065 ModuleCopyConvert's mini-program page landing, numbered after the largest (RULINGS 4).
         PROGRAM_PAGE = 4,
+
+        // 065 ModuleGroupSelect's Android-or-H5 landing, numbered after the largest (RULINGS 4).
+        AndroidOrH5 = 5,
     }
 
     /// <summary>

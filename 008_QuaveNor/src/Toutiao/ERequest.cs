@@ -120,6 +120,8 @@ namespace QuaveNor.Toutiao
         REWARDED_VIDEO,
         [AttachBinderData("穿山甲开屏")]
         SPLASH_VIDEO,
+        // 065 SmartAdd's placement module reports a hidden video type as this (RULINGS 4: after the largest).
+        EFlowVideoIdeaType_Undefined = 3,
     }
     public enum EFormUrlSource
     {

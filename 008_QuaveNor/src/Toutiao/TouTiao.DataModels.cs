@@ -354,7 +354,10 @@ namespace QuaveNor.Toutiao
 		// 065 ModuleCopyConvert: the link (website) promotion as LINK, and the native landing, numbered after
 		// the largest (RULINGS 4).
 		[AttachBinderData("销售线索收集")] PromotionWebsite = LINK,
-		Native = 15
+		Native = 15,
+		// 065 ModuleGroupSelect: the Android app landing as APP, the applet landing as 小程序 (RULINGS 4: aliases).
+		[AttachBinderData("应用推广")] Android = APP,
+		[AttachBinderData("小程序")] WeChatAppletsOrThirdPartyAppletsOrATweetChat = 小程序
 	}
 
 	/// <summary>
@@ -375,7 +378,10 @@ namespace QuaveNor.Toutiao
 		通投智选 = UNIVERSAL,
 		[AttachBinderData("自定义")] 自定义 = 3,
 		// 065 SmartAdd PreviewMonitorUrl names it (RULINGS 4: after the largest).
-		ListContent = 4
+		ListContent = 4,
+		// 065 SmartAdd's placement module: every placement (the default range) and the feed content (RULINGS 4: aliases).
+		[AttachBinderData("默认")] First_ALL = DEFAULT,
+		First_FeedContent = ListContent
 	}
 
 	public enum ELaunchType
@@ -484,7 +490,9 @@ namespace QuaveNor.Toutiao
 		WECHAT_APPLET = 10,
 		GAME_MATERIAL = 11,
 		// 065 BatchAddGroup's default purpose (RULINGS 4: after the largest).
-		FANS = 12
+		FANS = 12,
+		// 065 SmartAdd's placement module's default: the purpose numbered 2 (RULINGS 4: alias).
+		[AttachBinderData("品牌认知")] EMarketingPurpose_2 = ACKNOWLEDGE
 	}
 
 	public enum EMaterialSource
@@ -652,7 +660,10 @@ namespace QuaveNor.Toutiao
 		NoPause = enable,
 		// 065 SmartAdd's names (RULINGS 4: aliases).
 		ENABLE = enable,
-		DISABLE = disable
+		DISABLE = disable,
+		// 065 ModuleGroupSelect's names (RULINGS 4: aliases).
+		Start = enable,
+		Disabled = disable
 	}
 
 	/// <summary>

@@ -10,7 +10,6 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
-using Group = Prilarix.Data.V3.TouTiao.Group;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -32,11 +31,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         private  readonly static SqlColumn[] _GroupListGroupIdColumn = new SqlColumn[] {
                 GroupList.GroupId,
                 GroupList.GroupName,
-                Group.Pause,
-                Group.Budget,
-                Group.BudgetMode,
-                Group.CampaignType,
-                Group.LandingType
+                global::Prilarix.Data.V3.TouTiao.Group.Pause,
+                global::Prilarix.Data.V3.TouTiao.Group.Budget,
+                global::Prilarix.Data.V3.TouTiao.Group.BudgetMode,
+                global::Prilarix.Data.V3.TouTiao.Group.CampaignType,
+                global::Prilarix.Data.V3.TouTiao.Group.LandingType
             };
 
 
@@ -170,11 +169,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                     GroupId = MyConvert.ToLong(a[GroupList.GroupId]),
                     GroupName = a[GroupList.GroupName].ToString(),
-                    OptStatus = MyConvert.ToInt(a[Group.Pause]) == 0 ? EOptStatus.Start : EOptStatus.Disabled,
-                    Budget = MyConvert.ToDouble(a[Group.Budget]),
-                    BudgetType = (EBudgetType)MyConvert.ToInt(a[Group.BudgetMode]),
-                    GroupType = (ECampaignType)MyConvert.ToInt(a[Group.CampaignType]),
-                    LandingType = (EBatchAddLanding)MyConvert.ToInt(a[Group.LandingType])
+                    OptStatus = MyConvert.ToInt(a[global::Prilarix.Data.V3.TouTiao.Group.Pause]) == 0 ? EOptStatus.Start : EOptStatus.Disabled,
+                    Budget = MyConvert.ToDouble(a[global::Prilarix.Data.V3.TouTiao.Group.Budget]),
+                    BudgetType = (EBudgetType)MyConvert.ToInt(a[global::Prilarix.Data.V3.TouTiao.Group.BudgetMode]),
+                    GroupType = (ECampaignType)MyConvert.ToInt(a[global::Prilarix.Data.V3.TouTiao.Group.CampaignType]),
+                    LandingType = (EBatchAddLanding)MyConvert.ToInt(a[global::Prilarix.Data.V3.TouTiao.Group.LandingType])
                 };
             }
             catch (Exception ex)

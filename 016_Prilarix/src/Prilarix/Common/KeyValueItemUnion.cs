@@ -59,6 +59,11 @@ namespace Prilarix.Common
         {
         }
 
+        // A numeric key with no parent (065 ModuleGroupSelect's account entries).
+        public KeyValueUnionItem(long key, string value) : this(key.ToString(), value, null)
+        {
+        }
+
         /// <summary>
         /// 父key
         /// </summary>

@@ -7,5 +7,8 @@ namespace Prilarix.Control
     internal class Logger
     {
         internal static log4net.ILog Control => global::Logging.LogRegistry.Control;
+
+        // The form 065 BatchAddGroup logs its caught errors through (Logger.Error): the same log.
+        internal static void Error(object message, System.Exception ex) { Control.Error(message, ex); }
     }
 }
