@@ -22,7 +22,10 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("应用_已投放应用下载")] 应用_已投放应用下载 = 4,
         [AttachBinderData("应用_未投放")] 应用_未投放 = 5,
         // 065 ModuleCopyPlan names the plan without a download (RULINGS 4: after the largest).
-        NO_DOWNLOAD = 6
+        NO_DOWNLOAD = 6,
+        // 065 SmartAdd's names for the landing-page link: a web page, and the jump of a link landing (RULINGS 4: aliases).
+        [AttachBinderData("落地页链接")] Web = EXTERNAL_URL,
+        [AttachBinderData("落地页链接")] JUMP = EXTERNAL_URL
     }
     public enum EDpaVideoTemplateType
     {
@@ -119,6 +122,8 @@ namespace QuaveNor.Toutiao
         REWARDED_VIDEO,
         [AttachBinderData("穿山甲开屏")]
         SPLASH_VIDEO,
+        // 065 SmartAdd's placement module reports a hidden video type as this (RULINGS 4: after the largest).
+        EFlowVideoIdeaType_Undefined = 3,
     }
     public enum EFormUrlSource
     {

@@ -359,7 +359,10 @@ namespace QuaveNor.Toutiao
 		APP_DOWNLOAD = APP,
 		// 065 ModuleNewCopy's WeChat and live landings (RULINGS 4: after the largest).
 		WECHAT = 16,
-		LIVE = 17
+		LIVE = 17,
+		// 065 ModuleGroupSelect: the Android app landing as APP, the applet landing as 小程序 (RULINGS 4: aliases).
+		[AttachBinderData("应用推广")] Android = APP,
+		[AttachBinderData("小程序")] WeChatAppletsOrThirdPartyAppletsOrATweetChat = 小程序
 	}
 
 	/// <summary>
@@ -385,7 +388,10 @@ namespace QuaveNor.Toutiao
 		// original targeting numbered after the largest (RULINGS 4).
 		CUSTOMER = 自定义,
 		ALL = UNIVERSAL,
-		EXPLODED = 5
+		EXPLODED = 5,
+		// 065 SmartAdd's placement module: every placement (the default range) and the feed content (RULINGS 4: aliases).
+		[AttachBinderData("默认")] First_ALL = DEFAULT,
+		First_FeedContent = ListContent
 	}
 
 	public enum ELaunchType
@@ -497,7 +503,11 @@ namespace QuaveNor.Toutiao
 		// purposes numbered after the largest (RULINGS 4).
 		PRODUCTS_PROMOTION = GoodsPromotion,
 		CATALOG = 12,
-		WECHAT = 13
+		WECHAT = 13,
+		// 065 BatchAddGroup's default purpose (RULINGS 4: after the largest).
+		FANS = 14,
+		// 065 SmartAdd's placement module's default: the purpose numbered 2 (RULINGS 4: alias).
+		[AttachBinderData("品牌认知")] EMarketingPurpose_2 = ACKNOWLEDGE
 	}
 
 	public enum EMaterialSource
@@ -673,7 +683,13 @@ namespace QuaveNor.Toutiao
 		Pause = disable,
 		NoPause = enable,
 		// 065 EasyCopyHelper's name for the same state (RULINGS 4: alias).
-		OPEN = enable
+		OPEN = enable,
+		// 065 SmartAdd's names (RULINGS 4: aliases).
+		ENABLE = enable,
+		DISABLE = disable,
+		// 065 ModuleGroupSelect's names (RULINGS 4: aliases).
+		Start = enable,
+		Disabled = disable
 	}
 
 	/// <summary>

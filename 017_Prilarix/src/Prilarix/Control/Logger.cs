@@ -10,5 +10,7 @@ namespace Prilarix.Control
 
         // Logger.Err (033 SetTrackUrl): the same log.
         internal static log4net.ILog Err => Control;
+        // The form 065 BatchAddGroup logs its caught errors through (Logger.Error): the same log.
+        internal static void Error(object message, System.Exception ex) { Control.Error(message, ex); }
     }
 }
