@@ -648,7 +648,7 @@ namespace QuaveNor
         IMAGE_MODE_ATLAS = 23,
         // 065 IdeaDal's video modes: the feed video under its other name (alias) and the new video numbered
         // after the largest (RULINGS 4).
-        Video = CREATIVE_IMAGE_MODE_VIDEO,
+        [AttachBinderData("横版视频")] Video = CREATIVE_IMAGE_MODE_VIDEO,
         VideoNew = 24,
         // 065 ModuleNewCopy's plain image mode (RULINGS 4: after the largest).
         OnlyNormal = 25

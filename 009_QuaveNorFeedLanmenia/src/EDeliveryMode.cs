@@ -43,7 +43,7 @@ namespace QuaveNor.Feed.Lanmenia
 		Custom = 1048576,
 		// 033 ModuleTree's group filters: the keyword mode is the search mode, the dynamic-idea mode
 		// the dynamic one; the friends-pulse and phone-only modes show no values, the next powers of two.
-		关键词 = Search,
+		[AttachBinderData("搜索模式")] 关键词 = Search,
 		动态创意 = Dynamic,
 		朋友脉搏 = 2097152,
 		手机专享 = 4194304

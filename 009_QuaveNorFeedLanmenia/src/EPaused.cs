@@ -12,7 +12,7 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("暂停")]
 		Paused,
 		// 033 ModuleTree's plan filters: running is enabled, paused is paused.
-		投放中 = Enabled,
-		暂停中 = Paused
+		[AttachBinderData("启用")] 投放中 = Enabled,
+		[AttachBinderData("暂停")] 暂停中 = Paused
 	}
 }

@@ -42,9 +42,9 @@ namespace QuaveNor.Feed.Lanmenia
 		CanvasAndLandingPageOnly = 13,
 		// 033 ConvertEditor's track methods: path, code and web API monitoring under their names; the
 		// WeChat, SMS and shop ones show no values, numbered after the largest.
-		路径监测 = PathMonitoring,
-		代码监测 = CodeMonitoring,
-		WebAPI = WebpageApi,
+		[AttachBinderData("路径监测")] 路径监测 = PathMonitoring,
+		[AttachBinderData("代码监测")] 代码监测 = CodeMonitoring,
+		[AttachBinderData("API")] WebAPI = WebpageApi,
 		微信转化 = 14,
 		短信监测 = 15,
 		店铺监测 = 16

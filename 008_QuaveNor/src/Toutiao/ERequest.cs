@@ -471,7 +471,7 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("删除")]
         CREATIVE_STATUS_DELETE = 3,
         // 065 EasyCopyHelper's name for the enabled creative (RULINGS 4: alias).
-        Open = CREATIVE_STATUS_ENABLE,
+        [AttachBinderData("启用")] Open = CREATIVE_STATUS_ENABLE,
     }
     /// <summary>
     /// This list mirrors many of the plan statuses in EGroupPutInType, but the members are declared

@@ -356,7 +356,7 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("销售线索收集")] PromotionWebsite = LINK,
 		Native = 15,
 		// 065 ModuleCopyPlan: the app promotion under its other name (RULINGS 4: alias).
-		APP_DOWNLOAD = APP,
+		[AttachBinderData("应用推广")] APP_DOWNLOAD = APP,
 		// 065 ModuleNewCopy's WeChat and live landings (RULINGS 4: after the largest).
 		WECHAT = 16,
 		LIVE = 17,
@@ -386,8 +386,8 @@ namespace QuaveNor.Toutiao
 		ListContent = 4,
 		// 065 ModuleCopyPlan: the custom audience as 自定义, the general delivery as UNIVERSAL (通投), and the
 		// original targeting numbered after the largest (RULINGS 4).
-		CUSTOMER = 自定义,
-		ALL = UNIVERSAL,
+		[AttachBinderData("自定义")] CUSTOMER = 自定义,
+		[AttachBinderData("通投智选")] ALL = UNIVERSAL,
 		EXPLODED = 5,
 		// 065 SmartAdd's placement module: every placement (the default range) and the feed content (RULINGS 4: aliases).
 		[AttachBinderData("默认")] First_ALL = DEFAULT,
@@ -610,9 +610,9 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("图文")] ImageAndText = 图文,
 		// 065 ADComm's style sets: the vertical and large video and the group images under their other
 		// names (aliases), the image video numbered after the largest (RULINGS 4).
-		VIDEO_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
-		LARGE_IMAGE_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
-		IMAGES = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("竖版视频")] VIDEO_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		[AttachBinderData("横版视频")] LARGE_IMAGE_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("组图")] IMAGES = CREATIVE_IMAGE_MODE_GROUP,
 		IMAGE_VIDEO = 26,
 		// 065 ModuleNewCopy's union and up-down video modes (RULINGS 4: after the largest).
 		Video_Union = 27,

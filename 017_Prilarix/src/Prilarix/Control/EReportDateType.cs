@@ -54,6 +54,6 @@ public enum EReportDateType
 	LastWeek = 14,
 	// The Sogou SEM client's ReportControl names these: no range chosen (as None), and the range
 	// that slides with the day (numbered after the largest, a choice).
-	Null = None,
+	[AttachBinderData("不显示")] Null = None,
 	Slide = 15,
 }
