@@ -1,5 +1,5 @@
 // What the ControlHelper pieces .8/.17/.18/.25/.33/_-_Copy and MainWindow.ControlHelper call and no file holds, written from those calls:
-// - log (.33): the client's shared log, as LogHelper.Log;
+// - log (.33): the client's shared log, as LogHelper.Log; IsCanEdit (the senior screens): AuthorityManager's check;
 // - BuildControlConfig (.25), CombJs (MainWindow.ControlHelper): serialisers as Builders.cs's, handing on to GetCidData;
 // - TextEditer, PauseEditer (MainWindow.ControlHelper): the editors whose member names are its setting keys
 //   (nameof), with just those members; AppLogger.Logger: the client's shared log;
@@ -20,6 +20,10 @@ namespace Prilarix.HuiChuan.Client
     public partial class ControlHelper
     {
         private static ILog log => LogHelper.Log;
+
+        // The edit permission the senior screens check before a batch add (SEMSeniorAndroidDetailControl):
+        // the client's permission check, AuthorityManager, which stays closed.
+        internal static bool IsCanEdit() => Common.AuthorityManager.Ins.HasAccountRight();
 
         private static string CombJs(List<JwCModel> aModels) => GetCidData(aModels);
 

@@ -14,6 +14,12 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class AutoEdit
     {
+        // LoadData with no selection (ComponentSearchBigPic, ComponentServiceBookingControl at start): as LoadData(null).
+        public void LoadData()
+        {
+            LoadData((List<string>)null);
+        }
+
         public void SetValues(List<string> aValues)
         {
             try
