@@ -798,7 +798,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     // 创意方案
                                     var uInfo = new IdeaTitleModel();
                                     uInfo.Title = (string)titleItem[IdeaList.Title];
-                                    uInfo.WordIds = MyJson.Deserialize<List<long>>((string)titleItem[Idea.CreativeWordIds]);
+                                    uInfo.WordIds = MyJson.Deserialize<List<long>>((string)titleItem[Prilarix.Data.V3.TouTiao.Idea.CreativeWordIds]);
 
                                     var uItem = new NewCopyDataItem
                                     {
@@ -812,12 +812,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                         SourceValue = new NewCopyIdeaTitleValue
                                         {
                                             Value = uInfo,
-                                            MaterialId = (long)titleItem[Idea.IdeaId],
+                                            MaterialId = (long)titleItem[Prilarix.Data.V3.TouTiao.Idea.IdeaId],
                                         },
                                         TargetValue = new NewCopyIdeaTitleValue
                                         {
                                             Value = uInfo,
-                                            MaterialId = (long)titleItem[Idea.IdeaId],
+                                            MaterialId = (long)titleItem[Prilarix.Data.V3.TouTiao.Idea.IdeaId],
                                         },
                                         ExpandedChangedCallback = this.ExpandSubTree,
                                         IsExpanded = true,
@@ -829,7 +829,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     #region 组件匹配
                                     // Only the first component in the list is resolved and shown.
                                     // Any others are not represented in the tree.
-                                    var ComponentInfo = MyJson.Deserialize<List<ComponentMaterials>>(titleItem[Idea.ComponentInfo]);
+                                    var ComponentInfo = MyJson.Deserialize<List<ComponentMaterials>>(titleItem[Prilarix.Data.V3.TouTiao.Idea.ComponentInfo]);
                                     if (ComponentInfo != null && ComponentInfo.Count > 0)
                                     {
                                         ENewCopyMatchStatus Status = ENewCopyMatchStatus.Fail;
@@ -880,12 +880,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                             SourceValue = new NewCopyTextValue
                                             {
                                                 Value = component.Name,
-                                                MaterialId = (long)titleItem[Idea.IdeaId],
+                                                MaterialId = (long)titleItem[Prilarix.Data.V3.TouTiao.Idea.IdeaId],
                                             },
                                             TargetValue = new NewCopyComponentValue
                                             {
                                                 Value = _component,
-                                                MaterialId = (long)titleItem[Idea.IdeaId],
+                                                MaterialId = (long)titleItem[Prilarix.Data.V3.TouTiao.Idea.IdeaId],
                                             },
                                             ExpandedChangedCallback = this.ExpandSubTree,
                                             IsExpanded = false,

@@ -417,7 +417,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             var command = PlanIdea.Select();
             command.InnerJoin(PlanIdea, IdeaList, new ColumnPair(PlanIdea.PlanId, IdeaList.PlanId));
-            command.InnerJoin(IdeaList, Idea, new ColumnPair(IdeaList.IdeaId, Idea.IdeaId));
+            command.InnerJoin(IdeaList, Prilarix.Data.V3.TouTiao.Idea, new ColumnPair(IdeaList.IdeaId, Prilarix.Data.V3.TouTiao.Idea.IdeaId));
             command.WhereBuilder = PlanIdea.PlanId == aSourcePlan;
             return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId));
         }
