@@ -19,5 +19,11 @@ namespace Prilarix.TouTiao.Client.Controls
                 DeepCpaBid = DeepCpaBid,
             };
         }
+
+        // The form BatchAddPolicyGridItem copies through (CopyData): GetCopy.
+        internal ModelDeepBid CopyData()
+        {
+            return GetCopy();
+        }
     }
 }

@@ -56,6 +56,9 @@ namespace QuaveNor.Toutiao {
         [Prilarix.Common.AttachBinderData("日预算")]
          DAILY_BUDGET_TYPE_NORMAL = BUDGET_MODE_DAY,
         [Prilarix.Common.AttachBinderData("日预算")]
-         DAY = BUDGET_MODE_DAY
+         DAY = BUDGET_MODE_DAY,
+         // 065 BatchAddPolicyGridItem's name for no budget (RULINGS 4: alias).
+        [Prilarix.Common.AttachBinderData("不限")]
+         不限 = BUDGET_MODE_INFINITE
      }
 }

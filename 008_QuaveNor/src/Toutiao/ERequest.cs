@@ -353,7 +353,10 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("从现在开始一直投放")]
         Consistent = SCHEDULE_FROM_NOW,
         [AttachBinderData("选择起始时间")]
-        Custom = SCHEDULE_START_END
+        Custom = SCHEDULE_START_END,
+        // 065 BatchAddPolicyGridItem's name for the open-ended schedule (RULINGS 4: alias).
+        [AttachBinderData("从现在开始一直投放")]
+        DateLimited = SCHEDULE_FROM_NOW
     }
     public enum EGroupPutInType
     {

@@ -74,6 +74,12 @@ namespace Prilarix.TouTiao.Client.Controls.Models
 
             return value;
         }
+
+        // The form BatchAddPolicyGridItem copies through (CopyData): RebuildData.
+        internal ModuleScheduleValue CopyData()
+        {
+            return RebuildData();
+        }
     }
 
     /// <summary>

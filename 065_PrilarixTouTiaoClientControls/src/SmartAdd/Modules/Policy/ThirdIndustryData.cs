@@ -20,5 +20,11 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules.Policy
                 Desc = Desc,
             };
         }
+
+        // The form BatchAddPolicyGridItem copies through (CopyData): DeepClone.
+        internal ThirdIndustryData CopyData()
+        {
+            return DeepClone();
+        }
     }
 }
