@@ -20,6 +20,9 @@ namespace Prilarix.TouTiao.Client.Controls
         /// <summary>
         /// 服务器发布错误
         /// </summary>
-        PublishedErro
+        PublishedErro,
+
+        // SmartAddPreviewItem's name for a row that failed the local check (RULINGS 4: alias).
+        Erro = LocalErro
     }
 }

@@ -26,6 +26,8 @@ namespace Prilarix.TouTiao.Client.Controls
             Success,
             // 065 KeywordControl's name for Success.
             Succeed = Success,
+            // 065 SmartAddPlanItem's name for Success.
+            Ok = Success,
             Fail,
             PartialFail,
             Cancel

@@ -10,6 +10,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Models;
 
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 namespace Prilarix.TouTiao.Client.Controls
 {
     /// <summary>

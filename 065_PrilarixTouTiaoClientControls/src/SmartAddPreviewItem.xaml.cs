@@ -16,6 +16,13 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
+using Group = QuaveNor.Toutiao.Group;
+using Plan = QuaveNor.Toutiao.Plan;
+using Idea = QuaveNor.Toutiao.Idea;
+using GroupList = QuaveNor.Model.GroupList;
+using PlanList = QuaveNor.Model.PlanTtList;
+using IdeaList = QuaveNor.Model.IdeaTtList;
+using PlanIdeaInfo = QuaveNor.Model.IdeaTtInfo;
 namespace Prilarix.TouTiao.Client.Controls
 {
     /// <summary>
@@ -255,7 +262,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     foreach (var item in sources)
                     {
                         //判断状态
-                        if (item.Status == EPreviewItemStatus.Erro)//校验错误
+                        if (item.Status == (int)EPreviewItemStatus.Erro)//校验错误
                         {
                             // A row that failed validation only records its message on Result. It
                             // is not published, so it never counts toward publishCout.
@@ -434,8 +441,8 @@ namespace Prilarix.TouTiao.Client.Controls
                     // The account badge is judged on all of the account's rows, not only the ones
                     // sent in this pass.
                     var sourcesCounts = selectData.FindAll(x => x.AccId == acc.Key); //某个账户计划名数量
-                    var sourcesCountsSuccess = selectData.FindAll(x => x.AccId == acc.Key && x.Status == EPreviewItemStatus.Published);  //某个账户计划名数量中已发布成功数量
-                    var sourcesCountsFail = selectData.FindAll(x => x.AccId == acc.Key && x.Status != EPreviewItemStatus.Published); //某个账户计划名数量中未发布成功数量
+                    var sourcesCountsSuccess = selectData.FindAll(x => x.AccId == acc.Key && x.Status == (int)EPreviewItemStatus.Published);  //某个账户计划名数量中已发布成功数量
+                    var sourcesCountsFail = selectData.FindAll(x => x.AccId == acc.Key && x.Status != (int)EPreviewItemStatus.Published); //某个账户计划名数量中未发布成功数量
 
                     // Status codes are 2 when any row is not published, 1 when every row is, and 0
                     // otherwise. Because the first test catches every unpublished row, 0 can only

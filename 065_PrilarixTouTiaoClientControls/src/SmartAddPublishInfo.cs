@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
 
+using EMaterialType1 = QuaveNor.Toutiao.EMaterialType1;
 namespace Prilarix.TouTiao.Client.Controls
 {
     /// <summary>
@@ -18,7 +19,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// plan, strategy, audience, creative and tag data that the Generate methods turn into platform
     /// requests.
     /// </summary>
-    public class SmartAddPublishInfo : Prilarix.ExControl.ExGridLiteItem
+    public partial class SmartAddPublishInfo : Prilarix.ExControl.ExGridLiteItem
     {
         #region 属性
         /// <summary>

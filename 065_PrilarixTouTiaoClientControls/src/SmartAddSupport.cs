@@ -55,3 +55,62 @@ namespace Prilarix.TouTiao.Client.Controls
         }
     }
 }
+
+namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
+{
+    // The texts and logs the SmartAdd modules read that no part holds: the captions and messages (Lan.X,
+    // Constants.MessageBoxTitle, StringResources.Get(n)) are hidden texts and answer "#" and their key or number;
+    // AppLog.Instance.Logger is the client's TouTiao log. They stand in the modules' namespace, so they are found
+    // before the global StringResources namespace.
+    internal static class Lan
+    {
+        internal static string SmartAdd => "#" + nameof(SmartAdd);
+        internal static string PlanCount => "#" + nameof(PlanCount);
+        internal static string StrategyCount => "#" + nameof(StrategyCount);
+        internal static string TargetCount => "#" + nameof(TargetCount);
+        internal static string IdeaCount => "#" + nameof(IdeaCount);
+        internal static string SmartAddMaterialMatch14 => "#" + nameof(SmartAddMaterialMatch14);
+        internal static string SmartAddMaterialMatch15 => "#" + nameof(SmartAddMaterialMatch15);
+        internal static string PleaseSelectPlan => "#" + nameof(PleaseSelectPlan);
+        internal static string PleaseSelectStrategy => "#" + nameof(PleaseSelectStrategy);
+        internal static string PleaseSelectAudience => "#" + nameof(PleaseSelectAudience);
+        internal static string PleaseSelectIdea => "#" + nameof(PleaseSelectIdea);
+        internal static string PleaseSelectIdeaTag => "#" + nameof(PleaseSelectIdeaTag);
+    }
+
+    internal static class Constants
+    {
+        internal static string MessageBoxTitle => "#" + nameof(MessageBoxTitle);
+    }
+
+    internal static class StringResources
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
+
+    internal class AppLog
+    {
+        internal static AppLog Instance { get; } = new AppLog();
+
+        internal ILog Logger
+        {
+            get { return Prilarix.TouTiao.Log.Logger; }
+        }
+    }
+}
+
+namespace Prilarix.TouTiao.Client.Controls
+{
+    // The event names SmartAddPreviewItem tracks its edits under (nameof(ETrackCodeEvent.X)), which no part declares.
+    public enum ETrackCodeEvent
+    {
+        Transcode_Edit_ClickAll,
+        Transcode_Edit_Success,
+        Centered_Disable_Success,
+        Zone_Disable_Success,
+        Plan_Edit_Success,
+        Policy_Edit_Success,
+        Creativity_Edit_Success,
+        Tag_Edit_Success
+    }
+}

@@ -80,6 +80,11 @@ namespace Prilarix.TouTiao.Client.Controls
             if (ret.IdeaDataList != null) ret.IdeaDataList = ret.IdeaDataList.ConvertAll(x => x.Copy());
             return ret;
         }
+        // The form SmartAddMaterialMatch calls (ToCopy): Copy.
+        internal SmartCreateIdeaModel ToCopy()
+        {
+            return Copy();
+        }
         public SmartCreateIdeaModel()
         {
             // This sets AbstractMaterials to an empty list, so a newly built model can be added to

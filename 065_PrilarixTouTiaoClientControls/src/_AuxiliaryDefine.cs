@@ -145,6 +145,11 @@ namespace Prilarix.TouTiao.Client.Controls
         LIVE = 9,
         [AttachBinderData("头条文章推广")]
         ARTICAL = 10,
+
+        // 065 SmartAdd's page-open, mini-program and smart-targeting landings (RULINGS 4: after the largest).
+        OpenPage = 11,
+        XiaoChengXu = 12,
+        IntelligendOrientation = 13,
     }
 
     #region 批量复制

@@ -109,6 +109,8 @@ namespace Prilarix.TouTiao.Client.Controls
 
         // 065 ModuleGroupSelect's Android-or-H5 landing, numbered after the largest (RULINGS 4).
         AndroidOrH5 = 5,
+        // 065 BatchAddIdeaList's platform middle-page landing (RULINGS 4: after the largest).
+        平台商中间页落地Android = 6
     }
 
     /// <summary>

@@ -41,6 +41,12 @@ namespace QuaveNor.Model {
          set { this.idsValue = value; }
       }
 
+      // The name 065 SmartAddPreviewItem sets the plan ids under: the same ids.
+      public long[] Ids {
+         get { return this.ids; }
+         set { this.ids = value; }
+      }
+
       public int? page {
          [MethodImpl(MethodImplOptions.NoInlining)]
          get { return this.pageValue; }

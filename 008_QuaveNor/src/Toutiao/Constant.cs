@@ -20,7 +20,17 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("新客")] 新客 = 2,
         [AttachBinderData("直达会话")] 直达会话 = 3,
         // 065 ModuleCopyConvert's in-app (shopping cart) group type, numbered after the largest (RULINGS 4).
-        INTERNAL_PUSH = 4
+        INTERNAL_PUSH = 4,
+        // 065 SmartAdd's names: search as SEARCH (aliases); the feed group, with the regular group as its alias, and the
+        // advanced search, the v3 ad, the programmatic and the micro-promotion groups numbered after the largest (RULINGS 4).
+        [AttachBinderData("搜索广告")] Search = SEARCH,
+        [AttachBinderData("搜索广告")] 搜索 = SEARCH,
+        Feeds = 5,
+        REGULAR = Feeds,
+        SearchAdvancedCampaign = 6,
+        AD_v3 = 7,
+        PROGRAMMATIC = 8,
+        SMART_MICRO_PROMOTION = 9
     }
 
     /// <summary>

@@ -19,6 +19,8 @@ namespace QuaveNor.Toutiao {
          [Prilarix.Common.AttachBinderData("oCPM")] oCPM = 2,
          // 065 ModuleSmartBidType names these (RULINGS 4: after the largest).
          ORDER = 3,
-         ORDER_ALL = 4
+         ORDER_ALL = 4,
+         // 065 SmartAddPublishInfo's balanced bid (RULINGS 4: after the largest).
+         Balance = 5
      }
 }

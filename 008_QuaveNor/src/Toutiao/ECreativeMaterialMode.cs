@@ -26,5 +26,7 @@ namespace QuaveNor.Toutiao
         POLYMERIZE = 5,
         PUSH_PLAN = 6,
         UGC = 7,
+        // 065 BatchAddIdeaList's original mode (RULINGS 4: after the largest).
+        原创 = 8
     }
 }

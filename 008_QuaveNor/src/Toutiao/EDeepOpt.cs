@@ -83,6 +83,15 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("自动优化")] DEEP_OPTIMIZE = DEEP_BID_PACING,
         [AttachBinderData("自定义双出价")] DEEP_BID_OPT = DEEP_BID_MIN,
         [AttachBinderData("自动优化")] DEEP_OCPC = 20,
-        [AttachBinderData("自定义双出价")] DEEP_OCPM_OPTIMIZE = 21
+        [AttachBinderData("自定义双出价")] DEEP_OCPM_OPTIMIZE = 21,
+        // 065 SmartAdd's deep bid names: no deep bid and the ROI optimisation under their names (RULINGS 4: aliases); the quality, light-conversion, reach and preferred bids numbered after the largest.
+        [AttachBinderData("无深度优化")] NO_DEEP_BID = DEEP_BID_DEFAULT,
+        [AttachBinderData("无深度优化")] NULL = DEEP_BID_DEFAULT,
+        [AttachBinderData("自动优化")] ROI_OPTIMAL = ROI_PACING,
+        DEFAULT_HIGH_QUALITY = 22,
+        HIGH_QUALITY = 23,
+        LIGHT_DEEP_EXTERNAL_ACTION = 24,
+        CAN_REACH = 25,
+        PREFERRED = 26
     }
 }

@@ -27,5 +27,9 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("优先从系统应用商店下载")]
         APP_SYSTEM = DEFAULT,
         APP = 4,
+        // 065 SmartAdd's API and direct downloads (RULINGS 4: after the largest); the market download as the store delivery (alias).
+        API = 5,
+        DIRECT_DOWNLOAD = 6,
+        [AttachBinderData("仅安卓应用下载支持")] MARKET_DOWNLOAD = APP_STORE_DELIVERY
     }
 }

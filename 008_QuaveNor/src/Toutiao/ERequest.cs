@@ -23,7 +23,11 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("应用_未投放")] 应用_未投放 = 5,
         // 065 SmartAdd's names for the landing-page link: a web page, and the jump of a link landing (RULINGS 4: aliases).
         [AttachBinderData("落地页链接")] Web = EXTERNAL_URL,
-        [AttachBinderData("落地页链接")] JUMP = EXTERNAL_URL
+        [AttachBinderData("落地页链接")] JUMP = EXTERNAL_URL,
+        // 065 SmartAdd's API, app-jump and window downloads (RULINGS 4: after the largest).
+        API_DOWNLOAD = 6,
+        SKIP_APP = 7,
+        WINDOW_DOWNLOAD = 8
     }
     public enum EDpaVideoTemplateType
     {
@@ -122,6 +126,12 @@ namespace QuaveNor.Toutiao
         SPLASH_VIDEO,
         // 065 SmartAdd's placement module reports a hidden video type as this (RULINGS 4: after the largest).
         EFlowVideoIdeaType_Undefined = 3,
+        // 065 SmartAdd's channel-feed and creative-style video types (RULINGS 4: after the largest).
+        CHANNEL_FEEDS = 4,
+        Flat = 5,
+        ImageText = 6,
+        Rigid = 7,
+        VideoCover = 8
     }
     public enum EFormUrlSource
     {
@@ -331,7 +341,9 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("正常投放")] 正常投放 = 3,
         [AttachBinderData("匀速投放")] 匀速投放 = 4,
         [AttachBinderData("分时段20_匀速投放")] 分时段20_匀速投放 = 5,
-        [AttachBinderData("分时段10_匀速投放")] 分时段10_匀速投放 = 6
+        [AttachBinderData("分时段10_匀速投放")] 分时段10_匀速投放 = 6,
+        // 065 SmartAddPlanItem's default pace: the standard (smooth) flow control the request takes (RULINGS 4: alias).
+        [AttachBinderData("优先低成本（对应CPC的标准投放）")] SlowDelivery = FLOW_CONTROL_MODE_SMOOTH
     }
     /// <summary>
     /// SCHEDULE_FROM_NOW is 0, so the default value means delivery with no end time.
@@ -580,6 +592,11 @@ namespace QuaveNor.Toutiao
         Search = 6,
         EXCHANGE_VOLUME_COLLOCATION = 7,
         AD_STYLE_COLLOCATION = 8,
+        // 065 SmartAdd: every placement (universal) and chosen placements (manual) (RULINGS 4: aliases); the global and live catalogs numbered after the largest.
+        [AttachBinderData("通投智选")] ALL = UNIVERSAL,
+        [AttachBinderData("首选媒体")] ANY = MANUAL,
+        GLOBAL_INVENTORY = 9,
+        Live = 10
     }
     /// <summary>
     /// Every member has an explicit number, so members can be reordered or added without changing

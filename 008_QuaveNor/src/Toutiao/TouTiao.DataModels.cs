@@ -228,7 +228,11 @@ namespace QuaveNor.Toutiao
 		INVENTORY_APP = 34,
 		INVENTORY_MOMENT = 35,
 		INVENTORY_UNION_APP = 36,
-		INVENTORY_VIDEO = 37
+		INVENTORY_VIDEO = 37,
+		// 065 SmartAddPublishInfo's union slot and game placements (RULINGS 4: after the largest).
+		UNION_SLOT = 38,
+		INSTANT_GAME = 39,
+		GOOD_GAME = 40
 	}
 
 	/// <summary>
@@ -357,7 +361,12 @@ namespace QuaveNor.Toutiao
 		Native = 15,
 		// 065 ModuleGroupSelect: the Android app landing as APP, the applet landing as 小程序 (RULINGS 4: aliases).
 		[AttachBinderData("应用推广")] Android = APP,
-		[AttachBinderData("小程序")] WeChatAppletsOrThirdPartyAppletsOrATweetChat = 小程序
+		[AttachBinderData("小程序")] WeChatAppletsOrThirdPartyAppletsOrATweetChat = 小程序,
+		// 065 SmartAdd's live, mini-game and platform middle-page landings (RULINGS 4: after the largest).
+		LIVE = 16,
+		MICRO_GAME = 17,
+		平台商中间页落地Android = 18,
+		平台商中间页落地IOS = 19
 	}
 
 	/// <summary>
@@ -381,7 +390,10 @@ namespace QuaveNor.Toutiao
 		ListContent = 4,
 		// 065 SmartAdd's placement module: every placement (the default range) and the feed content (RULINGS 4: aliases).
 		[AttachBinderData("默认")] First_ALL = DEFAULT,
-		First_FeedContent = ListContent
+		First_FeedContent = ListContent,
+		// 065 SmartAddPublishInfo's delivery ranges (RULINGS 4: after the largest).
+		SOURCES = 5,
+		EXTENSION = 6
 	}
 
 	public enum ELaunchType
@@ -492,7 +504,16 @@ namespace QuaveNor.Toutiao
 		// 065 BatchAddGroup's default purpose (RULINGS 4: after the largest).
 		FANS = 12,
 		// 065 SmartAdd's placement module's default: the purpose numbered 2 (RULINGS 4: alias).
-		[AttachBinderData("品牌认知")] EMarketingPurpose_2 = ACKNOWLEDGE
+		[AttachBinderData("品牌认知")] EMarketingPurpose_2 = ACKNOWLEDGE,
+		// 065 SmartAddPlanItem's game-order and shop purposes (RULINGS 4: after the largest).
+		GameOrder = 13,
+		Shop = 14,
+		// 065 SmartAdd's brand, consideration, video, store and 卷外 purposes (RULINGS 4: after the largest).
+		ADV_BRAND = 15,
+		ADV_CONSIDERATION = 16,
+		ADV_VIDEO = 17,
+		STORE = 18,
+		卷外 = 19
 	}
 
 	public enum EMaterialSource
@@ -592,7 +613,26 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("大图竖图")] IMAGE_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
 		[AttachBinderData("横版视频")] VIDEO_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_VIDEO,
 		[AttachBinderData("竖版视频")] VIDEO_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
-		[AttachBinderData("图文")] ImageAndText = 图文
+		[AttachBinderData("图文")] ImageAndText = 图文,
+		// 065 SmartAdd's creative modes: the small, large, group, video and vertical modes under its names (RULINGS 4: aliases); the carousel, PSD, horizontal-only, half-vertical and native modes numbered after the largest.
+		[AttachBinderData("小图")] SmallImage = CREATIVE_IMAGE_MODE_SMALL,
+		[AttachBinderData("大图")] LargeImage = CREATIVE_IMAGE_MODE_LARGE,
+		[AttachBinderData("组图")] GroupImage = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("横版视频")] LargeVideo = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("大图竖图")] VerticalImage = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		[AttachBinderData("竖版视频")] VerticalVideo = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		[AttachBinderData("组图")] Image_Create = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("大图")] pairs_image = CREATIVE_IMAGE_MODE_LARGE,
+		[AttachBinderData("大图竖图")] Vertical_only = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		[AttachBinderData("横版视频")] pairs_video = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("竖版视频")] Vertical = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		Carousel = 26,
+		PSDV_image = 27,
+		Horizontal_only = 28,
+		Half_vertical = 29,
+		NativeIcon = 30,
+		NativeIconComment = 31,
+		NativeImage = 32
 	}
 
 	public enum EMarketSceneType

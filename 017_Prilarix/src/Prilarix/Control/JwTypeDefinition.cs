@@ -386,6 +386,8 @@ namespace Prilarix.Control {
 		// numbered after the largest (a choice).
 		M = 18,
 		Normal = 19,
+		// 065 SmartAddIdeaItem's label-placement style (RULINGS 4: after the largest).
+		LabelPlacement = 20
 	}
 
 	public enum JwTabControlSizeTag {

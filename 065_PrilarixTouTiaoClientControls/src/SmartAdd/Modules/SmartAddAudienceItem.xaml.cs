@@ -14,6 +14,7 @@ using Prilarix.TouTiao.Client.Controls.SmartAdd;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.Data.V3.Toutiao;
 
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {
     /// <summary>

@@ -154,8 +154,8 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         private void JwButton_Audience_Click(object sender, RoutedEventArgs e)
         {
             TrackingManager.ClickAsync(ETrackCode.SmartAddAudience, 1002000L, "广告组添加定向");
-            _ModuleSmartAddRule.DistributionLevel = Models.EDistributionLevel.Audience;
-            _ModuleSmartAddRule.Operation = Models.EOperation.Add;
+            _ModuleSmartAddRule.DistributionLevel = EDistributionLevel.Audience;
+            _ModuleSmartAddRule.Operation = EOperation.Add;
             _ModuleSmartAddRule.IsSubmitEdit = false;
             _ModuleSmartAddRule.DicAccounts = DicSelectedAccs;
             // The rule is filled in before this check. With no accounts, the prompt is shown,
@@ -188,10 +188,10 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         private void TreeJwBtnSaveItem_Click(object sender, RoutedEventArgs e)
         {
             var treeViewItem = (sender as JwButton).DataContext as JwTreeViewItemV2;
-            _ModuleSmartAddRule.DistributionLevel = Models.EDistributionLevel.Audience;
+            _ModuleSmartAddRule.DistributionLevel = EDistributionLevel.Audience;
             // A key that does not parse gives account id 0.
             _ModuleSmartAddRule.AccountId = MyConvert.ToLong(treeViewItem.Key, 0);
-            _ModuleSmartAddRule.Operation = Models.EOperation.Edit;
+            _ModuleSmartAddRule.Operation = EOperation.Edit;
             _ModuleSmartAddRule.IsSubmitEdit = false;
             _ModuleSmartAddRule.DicAccounts = DicSelectedAccs;
             AudienceAddChangedEvent?.Invoke(_ModuleSmartAddRule);
