@@ -23,6 +23,8 @@ namespace QuaveNor.Toutiao {
          // 065 ModuleCopy, ModuleNewCopy and EasyCopyHelper name these (RULINGS 4: after the largest).
          CPA = 5,
          OCPC = 6,
-         AutoCPC = 7
+         AutoCPC = 7,
+         // 065 SmartAddPublishInfo's balanced bid (RULINGS 4: after the largest).
+         Balance = 8
      }
 }

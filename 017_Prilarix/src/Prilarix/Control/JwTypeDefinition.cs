@@ -404,6 +404,8 @@ namespace Prilarix.Control {
 		Check = CheckBox,
 		// 065 ModuleCopy's account picker: a style no file shows (RULINGS 4).
 		Blue = 20,
+		// 065 SmartAddIdeaItem's label-placement style (RULINGS 4: after the largest).
+		LabelPlacement = 21
 	}
 
 	public enum JwTabControlSizeTag {
