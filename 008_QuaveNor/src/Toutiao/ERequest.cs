@@ -27,9 +27,9 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("落地页链接")] Web = EXTERNAL_URL,
         [AttachBinderData("落地页链接")] JUMP = EXTERNAL_URL,
         // 065 SmartAdd's API, app-jump and window downloads (RULINGS 4: after the largest).
-        API_DOWNLOAD = 6,
-        SKIP_APP = 7,
-        WINDOW_DOWNLOAD = 8
+        API_DOWNLOAD = 7,
+        SKIP_APP = 8,
+        WINDOW_DOWNLOAD = 9
     }
     public enum EDpaVideoTemplateType
     {

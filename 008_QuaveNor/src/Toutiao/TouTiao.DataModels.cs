@@ -367,11 +367,11 @@ namespace QuaveNor.Toutiao
 		// 065 ModuleGroupSelect: the Android app landing as APP, the applet landing as 小程序 (RULINGS 4: aliases).
 		[AttachBinderData("应用推广")] Android = APP,
 		[AttachBinderData("小程序")] WeChatAppletsOrThirdPartyAppletsOrATweetChat = 小程序,
-		// 065 SmartAdd's live, mini-game and platform middle-page landings (RULINGS 4: after the largest).
-		LIVE = 16,
-		MICRO_GAME = 17,
-		平台商中间页落地Android = 18,
-		平台商中间页落地IOS = 19
+		// 065 SmartAdd's mini-game and platform middle-page landings (RULINGS 4: after the largest; its
+		// live landing is LIVE above).
+		MICRO_GAME = 18,
+		平台商中间页落地Android = 19,
+		平台商中间页落地IOS = 20
 	}
 
 	/// <summary>
@@ -402,8 +402,8 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("默认")] First_ALL = DEFAULT,
 		First_FeedContent = ListContent,
 		// 065 SmartAddPublishInfo's delivery ranges (RULINGS 4: after the largest).
-		SOURCES = 5,
-		EXTENSION = 6
+		SOURCES = 6,
+		EXTENSION = 7
 	}
 
 	public enum ELaunchType
@@ -521,14 +521,14 @@ namespace QuaveNor.Toutiao
 		// 065 SmartAdd's placement module's default: the purpose numbered 2 (RULINGS 4: alias).
 		[AttachBinderData("品牌认知")] EMarketingPurpose_2 = ACKNOWLEDGE,
 		// 065 SmartAddPlanItem's game-order and shop purposes (RULINGS 4: after the largest).
-		GameOrder = 13,
-		Shop = 14,
+		GameOrder = 15,
+		Shop = 16,
 		// 065 SmartAdd's brand, consideration, video, store and 卷外 purposes (RULINGS 4: after the largest).
-		ADV_BRAND = 15,
-		ADV_CONSIDERATION = 16,
-		ADV_VIDEO = 17,
-		STORE = 18,
-		卷外 = 19
+		ADV_BRAND = 17,
+		ADV_CONSIDERATION = 18,
+		ADV_VIDEO = 19,
+		STORE = 20,
+		卷外 = 21
 	}
 
 	public enum EMaterialSource
