@@ -6,9 +6,9 @@ namespace QuaveNor.Baidu.Feed
     public class serviceBaisc
     {
         /// <summary>
-        /// The API address, read from the Config.ApiHost setting when the service is made.
+        /// The API address: the Config.ApiHost setting as it stands at each call.
         /// </summary>
-        private string baiduHost = Config.ApiHost;
+        private string baiduHost => Config.ApiHost;
 
         private string Server;
         internal serviceBaisc(string aServer = "")
