@@ -17,4 +17,15 @@ namespace Prilarix.HuiChuan.Client
     {
         internal static void ShowTopTip(string text, string icon, bool flag) => JwMessageBox.Show(text);
     }
+
+    // AlertEx.ShowAsync(text, AlertArgsType.Warning) (ImportManager's csv check): the warning in the same message box.
+    internal enum AlertArgsType
+    {
+        Warning,
+    }
+
+    internal static class AlertEx
+    {
+        internal static void ShowAsync(string text, AlertArgsType type) => JwMessageBox.Show(text);
+    }
 }

@@ -11,7 +11,7 @@ using Prilarix.HuiChuan.Bll;
 using CsvHelper.Configuration;
 using System.Windows.Documents;
 
-using ResultState = Prilarix.Login.Model.ResultState;
+using ResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;

@@ -125,6 +125,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
+        // UpdateAccount (QuickAction's batch import of accounts): the accounts selected when it opens.
+        internal void UpdateAccount(List<long> accountIds) => SetSelectedAccounts(accountIds);
+
         internal void SetSelectedAccounts(List<long> accountIds)
         {
             // A null or empty list leaves the current selection unchanged and does not clear it.

@@ -56,6 +56,8 @@ namespace QuaveNor
         Videos = Video,
         // 065 ReportMaterialControl: the picture folder (as Picture), and the folder of the video previews, no value shown: numbered after the largest.
         Photos = Image,
-        PhotosMiddle = 284
+        PhotosMiddle = 284,
+        // 033 VideoIdeaManagement: the folder of its idea video ini files; no value shown, numbered after the largest.
+        Idea = 285
     }
 }

@@ -35,6 +35,8 @@ namespace QuaveNor
         File = Local,
         Name = Identity,
         // LocalOrNet, which Type never returns: no member of that meaning, numbered after Identity.
-        LocalOrNet = 4
+        LocalOrNet = 4,
+        // 033 VideoIdeaManagement: a video held in the cloud store, uploaded by its uri; no value shown, numbered after the largest.
+        TencentCloud = 5
     }
 }

@@ -253,5 +253,7 @@ namespace Prilarix.Common
     [AttachBinderData("百度搜索")] 百度营销 = Baidu,
     // 013 PermissionLoader's plan white list of every platform: All under its other name.
     [AttachBinderData("无限制")] ALL = All,
+    // 033 VideoIdeaManagement: the local video store's platform (its material folder and local uris); no value shown, numbered after the largest.
+    Local_Video = 1011,
   }
 }

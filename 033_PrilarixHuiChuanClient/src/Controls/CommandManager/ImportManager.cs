@@ -27,6 +27,9 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
         /// <summary>
         /// 导入选中的数据，完整的操作流程
         /// </summary>
+        // v8i7ZDbxN0G: the name ImportSelect's start button calls this entry by.
+        internal static void v8i7ZDbxN0G(ImportSelectResult aData) => ImportSelect(aData);
+
         internal static void ImportSelect(ImportSelectResult aData)
         {
             try
@@ -160,7 +163,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                 Parallel.ForEach(pids, poptions, (pid) =>
                 {
                     int count = 0;
-                    var aDataPlans = Bll.BPlan.SelectByParentId(accID, pid, PlanEditor.PlanId);
+                    var aDataPlans = Bll.BPlan.SelectByParentId(accID, pid, new Prilarix.Data.V3.SqlColumn[] { PlanEditor.PlanId });
 
                     List<long> planids = new List<long>();
                     foreach (var aPlanItem in aDataPlans.Read())
@@ -170,7 +173,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
 
                     // Each entry adds its plan count plus the keyword count under those plans.
                     count = planids.Count();
-                    count += KeywordEditor.SelectCount(KeywordList.PlanId == planids.ToArray()).ExecuteCount(aIndex);
+                    count += Prilarix.Data.V3.HuiChuan.KeywordEditor.SelectCount(KeywordList.PlanId == planids.ToArray()).ExecuteCount(aIndex);
                     lock (_lock)
                     {
                         dicMax += count;
