@@ -15,6 +15,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using MessageBox = System.Windows.MessageBox;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
