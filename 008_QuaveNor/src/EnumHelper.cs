@@ -472,6 +472,8 @@ namespace QuaveNor
         [AttachBinderData("百度搜索")] baidu = Baidu,
         [AttachBinderData("百度搜索")] baidusem = Baidu,
         [AttachBinderData("小鹿")] xiaolu = XiaoLu,
+        // 033 PlanEditor/Region: the HuiChuan region table under the name it reads it by.
+        [AttachBinderData("阿里汇川")] omgs_huichuan = HuiChuan,
     }
 
     public enum ERecharge

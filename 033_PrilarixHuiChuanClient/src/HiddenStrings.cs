@@ -148,3 +148,13 @@ namespace Prilarix.HuiChuan.Client
         internal static string aubqo9krZdG(int aId) => "#" + aId;
     }
 }
+
+// ResourceHelper.GetLanguage (033 PlanEditor/Region): the control library's resource helper under the form the
+// HuiChuan screens call it; a hidden lookup like the ones above, answering "#" and the number.
+namespace Prilarix.Control
+{
+    public partial class ResourceHelper
+    {
+        public static string GetLanguage(int aId) => "#" + aId;
+    }
+}

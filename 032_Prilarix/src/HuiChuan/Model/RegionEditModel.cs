@@ -4,7 +4,7 @@ namespace Prilarix.HuiChuan.Model
     /// Bulk region edit request. replace defaults to true, so callers must set it false to avoid
     /// replacing.
     /// </summary>
-    public class RegionEditModel
+    public partial class RegionEditModel
     {
         public int rtype { get; set; }
         public int[] regions { get; set; }

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor
 {
