@@ -19,6 +19,7 @@ using QuaveNor.Ellanix;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 批量复制 模块
     /// </summary>
@@ -243,14 +244,14 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                             long sTotalCount = 0;
                             if (mShowType == ELocalMateriayType.计划)
                             {
-                                var plansearch = PlanEditor.Select(
-                                PlanEditor.PlanId,
-                                PlanEditor.PlanName,
-                                PlanEditor.Pause
+                                var plansearch = HuiChuan.PlanEditor.Select(
+                                HuiChuan.PlanEditor.PlanId,
+                                HuiChuan.PlanEditor.PlanName,
+                                HuiChuan.PlanEditor.Pause
                             );
                                 plansearch.InnerJoin(PlanList, new ColumnPair[]
                                 {
-                                    new ColumnPair(PlanEditor.PlanId, PlanList.PlanId)
+                                    new ColumnPair(HuiChuan.PlanEditor.PlanId, PlanList.PlanId)
                                 });
                                 // The reader variable `data` is reassigned to the plan query here.
                                 // The outer foreach has already taken its enumerable, so the group
@@ -269,7 +270,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                                 foreach (var edr in data.Read())
                                 {
                                     // 排除线索
-                                    if (mType == ELocalMateriayType.线索 && IdeaIdIsDesignIdea(aInItem.AccId, (long)edr[PlanEditor.PlanId]))
+                                    if (mType == ELocalMateriayType.线索 && IdeaIdIsDesignIdea(aInItem.AccId, (long)edr[HuiChuan.PlanEditor.PlanId]))
                                         continue;
 
                                     sTotalCount += 1;
@@ -278,10 +279,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                                     // level GetValue reads when plans are the target.
                                     ExTreeMaterialItem esBody = new ExTreeMaterialItem(sBody);                                    
                                     esBody.AccId = aInItem.AccId;
-                                    esBody.MaterialId = (long)edr[PlanEditor.PlanId];
+                                    esBody.MaterialId = (long)edr[HuiChuan.PlanEditor.PlanId];
                                     esBody.Platform = aInItem.Platform;
-                                    esBody.Name = (string)edr[PlanEditor.PlanName];
-                                    esBody.Pause = ((int)edr[PlanEditor.Pause]) == 1;
+                                    esBody.Name = (string)edr[HuiChuan.PlanEditor.PlanName];
+                                    esBody.Pause = ((int)edr[HuiChuan.PlanEditor.Pause]) == 1;
                                     esBody.Error = string.Empty;
                                     esBody.Tag = null;
                                     esBody.Level = 2;
@@ -712,15 +713,15 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             {
                 var groupid = ((long)datarow[GroupEditor.GroupId]);
                 var serch = GroupEditor.Select(
-                                               PlanEditor.PlanId
+                                               HuiChuan.PlanEditor.PlanId
                                             );
                 serch.InnerJoin(PlanList, new ColumnPair[]
                 {
                     new ColumnPair(GroupEditor.GroupId, PlanList.GroupId)
                 });
-                serch.InnerJoin(PlanList, PlanEditor, new ColumnPair[]
+                serch.InnerJoin(PlanList, HuiChuan.PlanEditor, new ColumnPair[]
                 {
-                    new ColumnPair(PlanList.PlanId, PlanEditor.PlanId)
+                    new ColumnPair(PlanList.PlanId, HuiChuan.PlanEditor.PlanId)
                 });
                 serch.WhereBuilder = PlanList.GroupId == (long)groupid;
 
@@ -763,24 +764,24 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         WhereBuilder GetPauseWhere(long aid, long groupId, EPause pause)
         {
             DBIndex sKey = DBKeyHelper.GetDBIndex(aid);
-            var idata = PlanEditor.Select(PlanEditor.PlanId);
+            var idata = HuiChuan.PlanEditor.Select(HuiChuan.PlanEditor.PlanId);
             idata.InnerJoin(PlanList, new ColumnPair[]
                {
-                    new ColumnPair(PlanEditor.PlanId, PlanList.PlanId)
+                    new ColumnPair(HuiChuan.PlanEditor.PlanId, PlanList.PlanId)
                });
-            idata.WhereBuilder = PlanEditor.Pause == (int)pause;
+            idata.WhereBuilder = HuiChuan.PlanEditor.Pause == (int)pause;
             idata.WhereBuilder.And(PlanList.GroupId == (long)groupId);
             var pausePlan = idata.ExecuteDataReader(sKey);
             List<long> planIDs = new List<long>();
             foreach (var datarow in pausePlan.Read())
             {
-                var Planid = (long)datarow[PlanEditor.PlanId];
+                var Planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
                 planIDs.Add(Planid);
             }
 
             // The plan ids are filtered by pause state and by group. An empty list means nothing
             // matches.
-            WhereBuilder geoFilterWhere = (PlanEditor.PlanId == planIDs.ToArray());
+            WhereBuilder geoFilterWhere = (HuiChuan.PlanEditor.PlanId == planIDs.ToArray());
             return geoFilterWhere;
         }
 
@@ -821,9 +822,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                    {
                         new ColumnPair(ProceduralIdeaEditor.PlanId, PlanList.PlanId)
                    });
-                sEarch.InnerJoin(PlanEditor, new ColumnPair[]
+                sEarch.InnerJoin(HuiChuan.PlanEditor, new ColumnPair[]
                   {
-                        new ColumnPair(PlanList.PlanId, PlanEditor.PlanId)
+                        new ColumnPair(PlanList.PlanId, HuiChuan.PlanEditor.PlanId)
                   });
                 sEarch.WhereBuilder = ProceduralIdeaEditor.PlanId == planid;
                 if (sEarch.ExecuteScalar(sKey) == null)
@@ -854,9 +855,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
              {
                     new ColumnPair(Editor["idea_id"], IdeaList.IdeaId)
              });
-            sEarch.InnerJoin(PlanEditor, new ColumnPair[]
+            sEarch.InnerJoin(HuiChuan.PlanEditor, new ColumnPair[]
              {
-                    new ColumnPair(IdeaList.PlanId, PlanEditor.PlanId)
+                    new ColumnPair(IdeaList.PlanId, HuiChuan.PlanEditor.PlanId)
              });
             sEarch.WhereBuilder = IdeaList.PlanId == planid;
             if (sEarch.ExecuteScalar(sKey) == null)
@@ -878,21 +879,21 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         WhereBuilder GetKeywordPlanWhereBuilder(long accId, long groupID)
         {
             DBIndex sKey = DBKeyHelper.GetDBIndex(accId);
-            var idata = PlanEditor.Select(PlanEditor.PlanId);
+            var idata = HuiChuan.PlanEditor.Select(HuiChuan.PlanEditor.PlanId);
             idata.InnerJoin(PlanList, new ColumnPair[]
                 {
-                    new ColumnPair(PlanEditor.PlanId, PlanList.PlanId)
+                    new ColumnPair(HuiChuan.PlanEditor.PlanId, PlanList.PlanId)
                 });
             idata.WhereBuilder = PlanList.GroupId == groupID;
             var editGroup = idata.ExecuteDataReader(sKey);
             List<long> planids = new List<long>();
             foreach (var datarow in editGroup.Read())
             {
-                var planid = (long)datarow[PlanEditor.PlanId];
-                var serch = KeywordEditor.Select(KeywordEditor.KeywordId);
+                var planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
+                var serch = HuiChuan.KeywordEditor.Select(HuiChuan.KeywordEditor.KeywordId);
                 serch.InnerJoin(KeywordList, new ColumnPair[]
                 {
-                    new ColumnPair(KeywordEditor.KeywordId, KeywordList.KeywordId)
+                    new ColumnPair(HuiChuan.KeywordEditor.KeywordId, KeywordList.KeywordId)
                 });
                 serch.WhereBuilder = KeywordList.PlanId == (long)planid;
 
@@ -903,7 +904,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 }
             }
 
-            WhereBuilder geoFilterWhere = (PlanEditor.PlanId == planids.ToArray());
+            WhereBuilder geoFilterWhere = (HuiChuan.PlanEditor.PlanId == planids.ToArray());
             return geoFilterWhere;
         }
         /// <summary>
@@ -914,21 +915,21 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         WhereBuilder GetSmartAssemblyIdeaLinkIdPlanWhereBuilder(long accId, long groupID)
         {
             DBIndex sKey = DBKeyHelper.GetDBIndex(accId);
-            var idata = PlanEditor.Select(PlanEditor.PlanId);
+            var idata = HuiChuan.PlanEditor.Select(HuiChuan.PlanEditor.PlanId);
             idata.InnerJoin(PlanList, new ColumnPair[]
                 {
-                    new ColumnPair(PlanEditor.PlanId, PlanList.PlanId)
+                    new ColumnPair(HuiChuan.PlanEditor.PlanId, PlanList.PlanId)
                 });
             idata.WhereBuilder = PlanList.GroupId == groupID;
             var editGroup = idata.ExecuteDataReader(sKey);
             List<long> planids = new List<long>();
             foreach (var datarow in editGroup.Read())
             {
-                var planid = (long)datarow[PlanEditor.PlanId];
-                var serch = SEMIdeaEditor.Select(SEMIdeaEditor.IdeaId);
+                var planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
+                var serch = HuiChuan.SEMIdeaEditor.Select(HuiChuan.SEMIdeaEditor.IdeaId);
                 serch.InnerJoin(IdeaList, new ColumnPair[]
                 {
-                    new ColumnPair(IdeaList.IdeaId, SEMIdeaEditor.IdeaId)
+                    new ColumnPair(IdeaList.IdeaId, HuiChuan.SEMIdeaEditor.IdeaId)
                 });
                 serch.WhereBuilder = IdeaList.PlanId == (long)planid;
 
@@ -939,7 +940,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 }
             }
 
-            WhereBuilder geoFilterWhere = (PlanEditor.PlanId == planids.ToArray());
+            WhereBuilder geoFilterWhere = (HuiChuan.PlanEditor.PlanId == planids.ToArray());
             return geoFilterWhere;
         }
         /// <summary>
@@ -950,17 +951,17 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         WhereBuilder GetSmartAssemblyGelocChartsLinkIdPlanWhereBuilder(long accId, long groupID)
         {
             DBIndex sKey = DBKeyHelper.GetDBIndex(accId);
-            var idata = PlanEditor.Select(PlanEditor.PlanId);
+            var idata = HuiChuan.PlanEditor.Select(HuiChuan.PlanEditor.PlanId);
             idata.InnerJoin(PlanList, new ColumnPair[]
                 {
-                    new ColumnPair(PlanEditor.PlanId, PlanList.PlanId)
+                    new ColumnPair(HuiChuan.PlanEditor.PlanId, PlanList.PlanId)
                 });
             idata.WhereBuilder = PlanList.GroupId == groupID;
             var editGroup = idata.ExecuteDataReader(sKey);
             List<long> planids = new List<long>();
             foreach (var datarow in editGroup.Read())
             {
-                var planid = (long)datarow[PlanEditor.PlanId];
+                var planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
                 // This query adds no join to IdeaList even though the condition names
                 // IdeaList.PlanId. What it returns depends on how the query builder handles a
                 // column from a table that is not joined.
@@ -973,7 +974,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 }
             }
 
-            WhereBuilder geoFilterWhere = (PlanEditor.PlanId == planids.ToArray());
+            WhereBuilder geoFilterWhere = (HuiChuan.PlanEditor.PlanId == planids.ToArray());
             return geoFilterWhere;
         }
         /// <summary>
@@ -984,17 +985,17 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         WhereBuilder GetSmartAssemblyCardMappingLinkIdPlanWhereBuilder(long accId, long groupID)
         {
             DBIndex sKey = DBKeyHelper.GetDBIndex(accId);
-            var idata = PlanEditor.Select(PlanEditor.PlanId);
+            var idata = HuiChuan.PlanEditor.Select(HuiChuan.PlanEditor.PlanId);
             idata.InnerJoin(PlanList, new ColumnPair[]
                 {
-                    new ColumnPair(PlanEditor.PlanId, PlanList.PlanId)
+                    new ColumnPair(HuiChuan.PlanEditor.PlanId, PlanList.PlanId)
                 });
             idata.WhereBuilder = PlanList.GroupId == groupID;
             var editGroup = idata.ExecuteDataReader(sKey);
             List<long> planids = new List<long>();
             foreach (var datarow in editGroup.Read())
             {
-                var planid = (long)datarow[PlanEditor.PlanId];
+                var planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
                 // The query has the same shape as above, with no join to IdeaList.
                 var serch = SEMTagAbstractEditor.Select(SEMTagAbstractEditor.IdeaId);
                 
@@ -1006,7 +1007,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 }
             }
 
-            WhereBuilder geoFilterWhere = (PlanEditor.PlanId == planids.ToArray());
+            WhereBuilder geoFilterWhere = (HuiChuan.PlanEditor.PlanId == planids.ToArray());
             return geoFilterWhere;
         }
         /// <summary>
@@ -1017,17 +1018,17 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         WhereBuilder GetSmartAssemblyCardSubChainLinkIdPlanWhereBuilder(long accId, long groupID)
         {
             DBIndex sKey = DBKeyHelper.GetDBIndex(accId);
-            var idata = PlanEditor.Select(PlanEditor.PlanId);
+            var idata = HuiChuan.PlanEditor.Select(HuiChuan.PlanEditor.PlanId);
             idata.InnerJoin(PlanList, new ColumnPair[]
                 {
-                    new ColumnPair(PlanEditor.PlanId, PlanList.PlanId)
+                    new ColumnPair(HuiChuan.PlanEditor.PlanId, PlanList.PlanId)
                 });
             idata.WhereBuilder = PlanList.GroupId == groupID;
             var editGroup = idata.ExecuteDataReader(sKey);
             List<long> planids = new List<long>();
             foreach (var datarow in editGroup.Read())
             {
-                var planid = (long)datarow[PlanEditor.PlanId];
+                var planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
                 // The query has the same shape as above, with no join to IdeaList.
                 var serch = SEMSeniorSubChainEditor.Select(SEMSeniorSubChainEditor.IdeaId);
                 
@@ -1039,7 +1040,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 }
             }
 
-            WhereBuilder geoFilterWhere = (PlanEditor.PlanId == planids.ToArray());
+            WhereBuilder geoFilterWhere = (HuiChuan.PlanEditor.PlanId == planids.ToArray());
             return geoFilterWhere;
         }
         /// <summary>
@@ -1055,9 +1056,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             // Unlike the other helpers, this one starts from PlanList and joins PlanEditor, then
             // reads PlanList.PlanId.
             var idata = PlanList.Select(PlanList.PlanId);
-            idata.InnerJoin(PlanEditor, new ColumnPair[]
+            idata.InnerJoin(HuiChuan.PlanEditor, new ColumnPair[]
                 {
-                    new ColumnPair(PlanList.PlanId, PlanEditor.PlanId)
+                    new ColumnPair(PlanList.PlanId, HuiChuan.PlanEditor.PlanId)
                 });
             idata.WhereBuilder = PlanList.GroupId == groupID;
             var editGroup = idata.ExecuteDataReader(sKey);
@@ -1078,9 +1079,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 }
             }
 
-            // The condition is built on PlanEditor.PlanId, while the caller's plan query joins
+            // The condition is built on HuiChuan.PlanEditor.PlanId, while the caller's plan query joins
             // PlanEditor to PlanList.
-            WhereBuilder geoFilterWhere = (PlanEditor.PlanId == planids.ToArray());
+            WhereBuilder geoFilterWhere = (HuiChuan.PlanEditor.PlanId == planids.ToArray());
             return geoFilterWhere;
         }
         #endregion
