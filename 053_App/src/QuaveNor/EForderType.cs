@@ -61,6 +61,8 @@ namespace QuaveNor
         PhotosMiddle = 284,
         // 013 ImageCommon: the account's local folder its resized images go to; no value shown,
         // numbered after the largest (a choice).
-        账户_本地 = 285
+        账户_本地 = 285,
+        // 033 VideoIdeaManagement: the folder of its idea video ini files; no value shown, numbered after the largest.
+        Idea = 286
     }
 }
