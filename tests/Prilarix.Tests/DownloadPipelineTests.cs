@@ -216,10 +216,6 @@ namespace Prilarix.Tests
             try
             {
                 QuaveNor.Baidu.Feed.Config.ApiHost = prefix;
-                // The download's report service is made once and keeps the host it was made with
-                // (MyDownload's table may have made it first): point that one at the stand-in too.
-                var service = typeof(QuaveNor.Baidu.Feed.Download).GetField("reportFeedService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-                service.GetType().BaseType.GetField("baiduHost", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(service, prefix);
                 QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "bf-down-" + Guid.NewGuid().ToString("N"));
                 QuaveNor.Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-2", Password = "p", Token = "t", State = QuaveNor.EAuthStatus.Normal };
                 QuaveNor.DataManager.Methods.AccountBfReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
