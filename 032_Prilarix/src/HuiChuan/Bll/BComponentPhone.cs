@@ -160,78 +160,7 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>
-        /// 新增
-        /// </summary>
-        public static bool AddNew(long accId, Dictionary<SqlColumn, object> aColumnDic)
-        {
-            try
-            {
-                // The new component ID is taken before validation so it can be inserted together
-                // with the validated local status.
-                long mComponentId = AddMaterialID.GetAddID(accId, ELocalMateriayType.ComponentIdea);
-                // Validation produces the local status value stored with the row and with the add
-                // tag, so both hold the same validation result.
-                var mLocalStatus = ComponentPhoneValid.ValidColumns(aColumnDic, accId);
 
-                var mIndex = DBKeyHelper.GetDBIndex(accId);
-                int Count = 0; int SuccessCount = 0;
-                var mParameters = BuildParameters(aColumnDic);
-                List<Parameter> cPamas = new List<Parameter>();
-                // The built parameters are copied into a list so the key, tag, status and local
-                // status columns can be appended.
-                foreach (var mPara in mParameters.ToArray()) cPamas.Add(mPara);
-
-                // With no editable column supplied nothing is inserted and the add fails.
-                if (cPamas == null || cPamas.Count == 0) return false;
-
-                cPamas.Add(ComponentPhoneEditor.ComponentID == mComponentId);
-                cPamas.Add(ComponentPhoneEditor.EditorTag == (short)1);
-                cPamas.Add(ComponentPhoneEditor.Status == 5);
-                cPamas.Add(ComponentPhoneEditor.LocalStatus == mLocalStatus);
-
-                if (ComponentPhoneEditor.Insert(
-                        cPamas.ToArray()
-                        ).ExecuteNonQuery(mIndex) < 0) return false;
-
-                // The component is also registered in the component list table; if that insert
-                // fails the editor row stays but no add tag is written.
-                if (BComponentList.Insert(mIndex, mComponentId, 103006) < 0 ) return false;
-
-                // The add succeeds only when the upload tag is written, since that tag is what
-                // later uploads the new component.
-                if (BTag.InsertTag(mIndex, mComponentId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentPhone, mLocalStatus) > 0)
-                {
-                    Interlocked.Increment(ref SuccessCount);
-                }
-                Count++;
-
-                // A single component is added, so this is true exactly when the tag insert
-                // returned a positive count.
-                return SuccessCount == Count;
-            }
-            catch (Exception ex)
-            {
-                // Any exception makes the add report failure, even if some of the inserts above
-                // already ran.
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(133498), ex);
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// Each dictionary entry is turned into a parameter through BTag.GetParameter, which may
-        /// convert the value for its column.
-        /// </summary>
-        static ParameterArray BuildParameters(Dictionary<SqlColumn, object> a)
-        {
-            ParameterArray mParameter = new ParameterArray();
-            foreach (var mItem in a)
-            {
-                BTag.GetParameter(mItem.Key.Column, mItem.Value, ref mParameter);
-            }
-            return mParameter;
-        }
 
         public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
         {
