@@ -93,5 +93,102 @@ namespace Prilarix.HuiChuan.Bll
             }
             return mParameter;
         }
+        public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
+        {
+            try
+            {
+                // Only copy and cut are handled; any other paste type does nothing.
+                switch (editType)
+                {
+                    case CopyCutPasteType.Copy:
+                        CopyComponents(aTargetAccount, indexs, progress);
+                        break;
+                    case CopyCutPasteType.Cut:
+                        CutComponents(aTargetAccount, indexs, progress);
+                        break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125400), ex);
+            }
+        }
+        static void CopyComponents(long aTargetAccount, Dictionary<long, List<long>> indexs, Progress aProgress)
+        {
+            try
+            {
+                var mTargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+
+                // The select is built once and reused by every source account and chunk, each
+                // adding its own ID filter.
+                var mSelectCommand = ComponentPhoneEditor.Select(baseColumns2.ToArray());
+
+                var mKeys = indexs.Keys;
+                // Sources are grouped by account because each account's data lives in its own
+                // database index.
+                foreach (var accountid in mKeys)
+                {
+                    var aSourceAccount = accountid;
+                    var mSourceIndex = DBKeyHelper.GetDBIndex(aSourceAccount);
+
+                    var list = ListSplitHelper<long>.SplitByCount(indexs[aSourceAccount], AppConfig.TaskCount);
+
+                    Parallel.ForEach(list, (subList) =>
+                    {
+                        var mCopyReader = mSelectCommand.Where(ComponentPhoneEditor.ComponentID == subList.ToArray()).ExecuteDataReader(mSourceIndex);
+
+                        foreach (var item in mCopyReader.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125414), ex);
+            }
+        }
+        static void CutComponents(long aTargetAccount, Dictionary<long, List<long>> indexs, Progress aProgress)
+        {
+            try
+            {
+                var mTargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+
+                var mSelectCommand = ComponentPhoneEditor.Select(baseColumns2.ToArray());
+
+                var mKeys = indexs.Keys;
+                foreach (var accountid in mKeys)
+                {
+                    var aSourceAccount = accountid;
+
+                    // Cancellation is checked once per source account before its chunks start.
+                    if (aProgress != null && aProgress.IsCancel)
+                        return;
+
+                    var mSourceIndex = DBKeyHelper.GetDBIndex(aSourceAccount);
+
+                    var list = ListSplitHelper<long>.SplitByCount(indexs[aSourceAccount], AppConfig.TaskCount);
+
+                    Parallel.ForEach(list, (subList) =>
+                    {
+                        var mCopyReader = mSelectCommand.Where(ComponentPhoneEditor.ComponentID == subList.ToArray()).ExecuteDataReader(mSourceIndex);
+
+                        foreach (var item in mCopyReader.Read())
+                        {
+                            if (aProgress != null && aProgress.IsCancel)
+                                return;
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125436), ex);
+            }
+        }
     }
 }
