@@ -13,6 +13,8 @@ namespace Prilarix.HuiChuan.Common
 
     public enum KeyWordState { ON = 8 }
 
+    public enum ELocalState { NotUpload = 8 }
+
     // BSEMSeniorNebulaBanner.AddNew writes it without a cast, so it is a constant rather than an enum member.
     public static class PromotionState
     {
