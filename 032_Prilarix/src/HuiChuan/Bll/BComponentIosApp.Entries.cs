@@ -128,5 +128,34 @@ namespace Prilarix.HuiChuan.Bll
 
             return _Parameter;
         }
+        /// <summary>
+        /// Reads only the app fields and tags for one component. Returns null when there is no row
+        /// or the query throws.
+        /// </summary>
+        public static DataReaderItem? GetIOSApps(long aAccID, long aIdeaID)
+        {
+            try
+            {
+                List<SqlColumn> _SelectedColumn = new List<SqlColumn>();
+                _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.Appid);
+                _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.Appname);
+                _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.Apppic);
+                _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.Appdownloadurl);
+                _SelectedColumn.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag);
+                _SelectedColumn.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.MaterialLibRelations);
+                var _Command = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Select(_SelectedColumn.ToArray());
+                _Command.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == aIdeaID;
+                var _Items = _Command.ExecuteDataReader(DBKeyHelper.GetDBIndex(aAccID));
+                if (_Items == null || _Items.Count == 0)
+                return null;
+                // Only the first matching row is returned if several share the ComponentID.
+                return _Items.Read().FirstOrDefault();
+            }
+            catch (Exception e)
+            {
+                Diagnostics.AppLogger.Logger.Error("获取细分化组件列表异常", e);
+                return null;
+            }
+        }
     }
 }

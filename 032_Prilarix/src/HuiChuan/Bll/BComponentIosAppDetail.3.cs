@@ -260,42 +260,6 @@ namespace Prilarix.HuiChuan.Bll
 
         #region 客户端获取物料
 
-        /// <summary>
-        /// 获取IOS   APP物料列表，ReturnType：DataReaderItem
-        /// </summary>
-        /// <param name="aAccID">账户ID</param>
-        /// <param name="aIdeaID">创意ID</param>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public static DataReaderItem? GetIOSApps(long aAccID, long aIdeaID)
-        {
-            try
-            {
-                List<SqlColumn> columns = new List<SqlColumn>
-                {
-                   ComponentIosAppDetailEditor.Appid,
-                   ComponentIosAppDetailEditor.Appname,
-                   ComponentIosAppDetailEditor.Apppic,
-                   ComponentIosAppDetailEditor.Appdownloadurl,
-                   ComponentIosAppDetailEditor.EditorTag,
-                   ComponentIosAppDetailEditor.MaterialLibRelations
-                };
-                Prilarix.Data.V3.Command selectCommand = ComponentIosAppDetailEditor.Select(columns.ToArray());
-                selectCommand.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == aIdeaID;
-                DataReader dr = selectCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(aAccID));
-                // Only the first row is returned when a component has more than one. Both an empty
-                // result and an error give null.
-                if (dr == null || dr.Count == 0)
-                {
-                    return null;
-                }
-                return dr.Read().FirstOrDefault();
-            }
-            catch (Exception ex)
-            {
-                Diagnostics.AppLogger.Logger.Error("GetIOSApps，获取APP物料出错", ex);
-            }
-            return null;
-        }
         #endregion
         #region
 
