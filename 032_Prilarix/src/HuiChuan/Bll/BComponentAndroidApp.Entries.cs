@@ -18,6 +18,7 @@ namespace Prilarix.HuiChuan.Bll
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.CompilerServices;
+    using Diagnostics;
     using System.Text;
     using System.Threading;
     using System.Threading.Tasks;
@@ -104,6 +105,55 @@ namespace Prilarix.HuiChuan.Bll
                 BTag.GetParameter(_Item.Key.Column, _Item.Value, ref _Parameters, false);
             }
             return _Parameters;
+        }
+        /// <summary>
+        /// 获取第一个应用
+        /// </summary>
+        /// <param name="aAccID"></param>
+        /// <param name="aIdeaID"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static DataReaderItem? GetAndroidApps(long aAccID, long aIdeaID)
+        {
+            try
+            {
+                List<SqlColumn> columns = new List<SqlColumn>()
+                {
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Appid,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Appname,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Apppic,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Appdownloadurl,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Appversionname,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Appdeveloper,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Apppermission,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Appprivacy,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Apppackagename,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.EditorTag,
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.MaterialLibRelations,
+                };
+
+                var _Command = Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.
+                    Select(columns.ToArray());
+                _Command.WhereBuilder =
+                    Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.ComponentID ==
+                            aIdeaID;
+                var aReader = _Command.ExecuteDataReader(DBKeyHelper.GetDBIndex(aAccID));
+                // A null reader or an empty reader both give null. Otherwise the first row is
+                // returned when ComponentID matches more than one.
+                if (aReader == null || aReader.Count <= 0)
+                {
+                    return null;
+                }
+
+
+
+                return aReader.Read().FirstOrDefault();
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(nameof(BComponentAndroidApp), ex);
+                return null;
+            }
         }
     }
 }
