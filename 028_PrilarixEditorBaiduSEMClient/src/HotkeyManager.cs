@@ -20,6 +20,11 @@ namespace Prilarix.Editor.BaiduSEM.Client {
         /// </summary>
         public static ConcurrentDictionary<string, HotkeyModel> mDicHotkey = new ConcurrentDictionary<string, HotkeyModel>();
 
+        // The names LoadMessages files these shortcuts under (no file gives them): the key texts the
+        // screens look them up by, as PlanControl's GetHotkey("{Ctrl+C}") (a choice).
+        private static class Plan { internal const string New = "{Ctrl+N}"; internal const string Copy = "{Ctrl+D}"; internal const string Revoke = "{Ctrl+Z}"; }
+        private static class EditorControl { internal const string Copy = "{Ctrl+C}"; internal const string Paste = "{Ctrl+V}"; internal const string Cut = "{Ctrl+X}"; }
+
         /// <summary>
         /// Must run before GetHotkey, or every lookup returns null.
         /// </summary>

@@ -43,7 +43,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[Account.AccountName];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
 
@@ -52,7 +52,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[PlanList.PlanName];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
     public string device
@@ -98,7 +98,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[SearchwordReportSup.PcDestinationUrl];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
 
@@ -107,7 +107,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[SearchwordReportSup.MobileDestinationUrl];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
 
@@ -116,7 +116,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[GroupList.GroupName];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
     public string description1
@@ -124,7 +124,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[IdeaList.Description1];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
     public string description2
@@ -132,7 +132,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[IdeaList.Description2];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
     public string title
@@ -140,7 +140,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[IdeaList.Title];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
     public string keyword
@@ -148,7 +148,7 @@ public class SearchWordReportDayItem : ExGridDataItem
         get
         {
             var data = this[KeywordList.Keyword];
-            return data?.ToString() ?? "";
+            return data.Value?.ToString() ?? "";
         }
     }
 
