@@ -146,7 +146,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
                                     if (Progress.IsCancel)
                                         return;
                                     List<long> _list = null;
-                                    BKeyword.DeleteParameter(Progress, acc.Index.ID, _Dic, ref _list);
+                                    BKeyword.DeleteParameter(Progress, acc.Index.ID, _Dic, out _list);
                                     // The dictionary is shared by up to four parallel workers, so
                                     // every write to it goes through this lock.
                                     lock (_Mater)
@@ -170,7 +170,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
                                     if (Progress.IsCancel)
                                         return;
                                     List<long> _list = null;
-                                    BIdea.DeleteParameter(Progress, acc.Index.ID, _Dic, ref _list);
+                                    BIdea.DeleteParameter(Progress, acc.Index.ID, _Dic, out _list);
                                     lock (_Mater)
                                     {
                                         if (!_Mater.ContainsKey(acc.Index.ID))

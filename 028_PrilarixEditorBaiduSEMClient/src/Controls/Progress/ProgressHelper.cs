@@ -19,6 +19,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         // CopyManager's p.RefreshFinish() and RestoreManager's p.CloseProgressUI(): the job is done, as Complete.
         internal void RefreshFinish() => this.ReportExecFinished();
         internal void CloseProgressUI() => this.ReportExecFinished();
+        // ParaEditManager's c._Over(): the same.
+        internal void _Over() => this.ReportExecFinished();
         // One step done (ModuleSelectorGroup's customProgress.Add): the bar moves on by one.
         internal void Add() => InvokeHelper.BeginInvoke(() => this.ProgressBar_Default.Value += 1);
     }
