@@ -45,6 +45,9 @@ namespace Prilarix.ExControl
 
     public class WordCommonEditModel
     {
+        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.3). </summary>
+        public int Status { get; set; }
+
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
         public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
 
@@ -131,6 +134,9 @@ namespace Prilarix.ExControl
 
     public class WordReplaceEditModel
     {
+        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.3). </summary>
+        public int Status { get; set; }
+
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
         public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
 
@@ -172,6 +178,9 @@ namespace Prilarix.ExControl
 
     public class WordDeleteEditModel
     {
+        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.3). </summary>
+        public int Status { get; set; }
+
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
         public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
 
@@ -218,6 +227,9 @@ namespace Prilarix.ExControl
 
     public class WordInsertEditModel
     {
+        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.3). </summary>
+        public int Status { get; set; }
+
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
         public Column Column => Columns?.Select(c => c.Column).FirstOrDefault(c => !(c is null));
 

@@ -14,6 +14,7 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using QuaveNor;
 using Bll = Prilarix.Editor.SogouSEM.Bll;
+using ENodeType = Prilarix.Editor.SogouSEM.Model.ELocalMateriayType;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {

@@ -367,6 +367,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <summary> The tag of a row copied in as new (029 BKeyword.2): Add. </summary>
         public static long TagUpdateAdd(long aTag) => (long)ETagType.Add;
 
+        /// <summary>
+        /// The tag row of a row changed in place (029 BGroup.3's word and price edits): marked Update, with the
+        /// row's local status, as ProcessExCommand writes it.
+        /// </summary>
+        public static Command InsertUpdateLocalStatus(DBIndex aIndex, long aId, string aLocalStatus, ELocalMateriayType aType)
+            => TagCommand(GetParameter(aId, 0, 0, ETagType.Update, aType, aLocalStatus));
+
         public static Command TagCommand(Parameter[] aParameter)
         {
             // One command that inserts the row or updates it if it exists, so callers need not

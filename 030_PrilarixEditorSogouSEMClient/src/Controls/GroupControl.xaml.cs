@@ -494,7 +494,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 msearchType = null;
                 switch (column.Name)
                 {
-                    case GroupEditor.IsMobileDelay_Name:
+                    case Sem.Tables.GroupEditor.IsMobileDelay_Name:
                         DataTemplate errorTemplate = null;
                         // Template resources are fetched through InvokeHelper, so this works when
                         // columns are built off the UI thread.
@@ -513,7 +513,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             CommonFilterHelper.ErrorFilter,
                             new ExGridDataFilterCustomDelegate(GroupEditor_LocalStatus_UploadFilter)), null, 30);
                         break;
-                    case GroupEditor.IsPcDelay_Name:
+                    case Sem.Tables.GroupEditor.IsPcDelay_Name:
                         DataTemplate tagTemplate = null;
                         InvokeHelper.Invoke(() =>
                         {
@@ -525,46 +525,46 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                            (SqlColumn)column, tagTemplate, false, true,
                            new ExGridDataFilter(JwDataGridFilterType.单选, CommonFilterHelper.TagFilter), null, 30);
                         break;
-                    case GroupList.RepeatTag_Name:
+                    case Sem.Tables.GroupList.RepeatTag_Name:
                         dataColumn = new ExGridDataColumn((SqlColumn)column, false, true,
                             null, new PlatformConverter());
                         break;
-                    case GroupList.MaxPrice_Name:
-                    case GroupEditor.Online_Name:
-                    case GroupEditor.Offline_Name:
+                    case Sem.Tables.GroupList.MaxPrice_Name:
+                    case Sem.Tables.GroupEditor.Online_Name:
+                    case Sem.Tables.GroupEditor.Offline_Name:
                         dataColumn = new ExGridDataColumn((SqlColumn)column, false, true,
                            new ExGridDataFilter(JwDataGridFilterType.范围,
                            null, null));
                         msearchType = new MSearchColumnType(column,
                                 Prilarix.ExControl.FilterEnum.Decimal, null, "", "", false);
                         break;
-                    case GroupEditor.Status_Name:
-                    case GroupEditor.OfflineIsMobile_Name:
-                    case GroupEditor.OfflineReason_Name:
+                    case Sem.Tables.GroupEditor.Status_Name:
+                    case Sem.Tables.GroupEditor.OfflineIsMobile_Name:
+                    case Sem.Tables.GroupEditor.OfflineReason_Name:
                         dataColumn = new ExGridDataColumn((SqlColumn)column, false, true,
                             new ExGridDataFilter(JwDataGridFilterType.范围, null, null));
                         msearchType = new MSearchColumnType(column,
                                 Prilarix.ExControl.FilterEnum.Decimal, null, "", "", false);
                         break;
-                    case GroupEditor.Pause_Name:
+                    case Sem.Tables.GroupEditor.Pause_Name:
                         dataColumn = new ExGridDataColumn((SqlColumn)column, false, true,
                             new ExGridDataFilter(JwDataGridFilterType.范围, null, null));
                         msearchType = new MSearchColumnType(column,
                                 Prilarix.ExControl.FilterEnum.Decimal, null, "", "", false);
                         break;
-                    case GroupEditor.DataUploadStatus_Name:
+                    case Sem.Tables.GroupEditor.DataUploadStatus_Name:
                         dataColumn = new ExGridDataColumn((SqlColumn)column, false, true,
                             new ExGridDataFilter(JwDataGridFilterType.范围, null, GroupEditor_IsMobileDelay_Filter));
                         msearchType = new MSearchColumnType(column,
                                 Prilarix.ExControl.FilterEnum.Decimal, null, "", "", true);
                         break;
-                    case GroupEditor.LocalStatus_Name:
+                    case Sem.Tables.GroupEditor.LocalStatus_Name:
                         dataColumn = new ExGridDataColumn((SqlColumn)column, true, true,
                             new ExGridDataFilter(JwDataGridFilterType.范围, null, null));
                         msearchType = new MSearchColumnType(column,
                                 Prilarix.ExControl.FilterEnum.Decimal, null, "", "", true);
                         break;
-                    case GroupList.Pause_Name:
+                    case Sem.Tables.GroupList.Pause_Name:
                         // Pause is shown as a yes/no single choice with 0 as no and 1 as yes. The
                         // same items feed the advanced search.
                         var filterItem = new List<MEnumFilterItem>();
@@ -583,21 +583,21 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         msearchType = new MSearchColumnType(column,
                                 Prilarix.ExControl.FilterEnum.Int, filterItem, "", "", true);
                         break;
-                    case GroupReportConvertStatis.CTR_Name:
-                    case GroupReportConvertStatis.ITR_Name:
-                    case GroupReportConvertStatis.CAR_Name:
-                    case GroupReportConvertStatis.ART_Name:
-                    case GroupReportConvertStatis.FER_Name:
-                    case GroupReportConvertStatis.ACP_Name:
-                    case GroupReportConvertStatis.Avg_Name:
-                    case GroupReportConvertStatis.WSR_Name:
+                    case Sem.Tables.GroupReportConvertStatis.CTR_Name:
+                    case Sem.Tables.GroupReportConvertStatis.ITR_Name:
+                    case Sem.Tables.GroupReportConvertStatis.CAR_Name:
+                    case Sem.Tables.GroupReportConvertStatis.ART_Name:
+                    case Sem.Tables.GroupReportConvertStatis.FER_Name:
+                    case Sem.Tables.GroupReportConvertStatis.ACP_Name:
+                    case Sem.Tables.GroupReportConvertStatis.Avg_Name:
+                    case Sem.Tables.GroupReportConvertStatis.WSR_Name:
                         dataColumn = new ExGridDataColumn((SqlColumn)column, false, true,
                             new ExGridDataFilter(JwDataGridFilterType.文本),
                             null);
                         msearchType = new MSearchColumnType(column,
                                 FilterEnum.String, null, "", "", false);
                         break;
-                    case GroupList.Status_Name:
+                    case Sem.Tables.GroupList.Status_Name:
                         var filter = CommonFilterHelper.GetFilter(EMaterialType.组);
                         if (filter == null)
                         {
@@ -795,7 +795,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 var FilterItems = new List<long>();
                 // Only the Status column is translated here. Any other column gets an empty
                 // builder back, which adds no condition.
-                if (mColumn.Name.ToLower() == GroupList.Status_Name)
+                if (mColumn.Name.ToLower() == Sem.Tables.GroupList.Status_Name)
                 {
                     for (int i = 0; i < mItem.ValueList.Count; i++)
                     {
@@ -1144,17 +1144,17 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 strColmnName = column.Name.ToLower();
                 switch (strColmnName)
                 {
-                    case GroupList.Platform_Name:
+                    case Sem.Tables.GroupList.Platform_Name:
                         // An unknown platform code is shown as "-".
                         return EnumFilterManager.PlatformName.TryGetValue(MyConvert.ToInt(value), out var outresult) ? outresult : _null;
-                    case GroupList.Status_Name:
+                    case Sem.Tables.GroupList.Status_Name:
                         {
                             var status = StatusManager.GetStatus(EPlatform.Sogou, EMaterialType.组, MyConvert.ToInt(value));
                             return status == null ? _null : status.Name;
                         }
-                    case GroupList.Pause_Name:
+                    case Sem.Tables.GroupList.Pause_Name:
                         return CommonTypeManager.GetPauseDesc(value);
-                    case GroupList.RepeatTag_Name:
+                    case Sem.Tables.GroupList.RepeatTag_Name:
                         {
                             // Only positive integers without leading zeros, optionally prefixed
                             // with "+", get the prefix. For example, "3" becomes "否3", while "0"
@@ -1166,9 +1166,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             }
                             return value.ToString();
                         }
-                    case GroupList.MaxPrice_Name:
-                    case GroupEditor.Online_Name:
-                    case GroupEditor.Offline_Name:
+                    case Sem.Tables.GroupList.MaxPrice_Name:
+                    case Sem.Tables.GroupEditor.Online_Name:
+                    case Sem.Tables.GroupEditor.Offline_Name:
                         {
                             var doubleResult = MyConvert.ToDouble(value);
                             return doubleResult == 0 ? _null : DisplayHelper.Double(doubleResult);
@@ -1499,7 +1499,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                                     List<long> PlanSelectedIds = null;
                                     List<long> GroupSelectedIds = null;
                                     BGroup.EditPrice(_Progress, item.Index.ID, fc,
-                                    itemPrice, ref PlanSelectedIds, ref GroupSelectedIds);
+                                    itemPrice, out PlanSelectedIds, out GroupSelectedIds);
                                     // Plan and group ids touched per index are collected, so the
                                     // tree can bold exactly those nodes afterwards.
                                     PlanIds.TryAdd(item.Index.ID, PlanSelectedIds);

@@ -9,7 +9,11 @@ namespace Prilarix.Data.V3
         {
             _header = header;
             this.data = data;
+            Paras = new ParameterArray();
         }
+
+        /// <summary> The values a row edit sets on this row (029 BGroup.3 passes it by ref to its row helpers, then updates with it). </summary>
+        public ParameterArray Paras;
 
         private readonly DataFields _header;
 

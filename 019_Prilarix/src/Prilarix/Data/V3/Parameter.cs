@@ -34,6 +34,9 @@ namespace Prilarix.Data.V3
         {
         }
 
+        /// <summary> new Parameter(name, value) (029 BGroup.3): the value that a "$name$" placeholder takes in Table.UpdatePart. </summary>
+        public Parameter(string name, Value value) : this(new Column(name), value) { }
+
         internal Table GetTable()
         {
             return Column.Table;

@@ -503,6 +503,20 @@ namespace Prilarix.Data.V3
         /// </summary>
         public Command Update(params Parameter[] parameters) => Update(parameters, null);
         public Command Update(Parameters parameters, WhereBuilder where) => new Command(CommandMethod.Update, this, null, null, where) { Parameters = new[] { parameters } };
+        /// <summary>
+        /// UpdatePart(sets, where, values) (029 BGroup.3): the update of the given columns where the condition holds, each
+        /// "$Name$" placeholder of the condition (column["$Name$"]) taking the value of the parameter named Name.
+        /// </summary>
+        public Command UpdatePart(Parameter[] sets, Parameter where, params Parameter[] values)
+        {
+            Value[] bound = Array.ConvertAll(where.Values, v =>
+            {
+                foreach (Parameter p in values)
+                    if (((Value)("$" + p.Name + "$")).ToString() == v.ToString()) return p.Value;
+                return v;
+            });
+            return Update(new Parameters(sets), new Parameter(where.Column, where.Oper, bound));
+        }
 
         public Command UpdateIgnoreNull(params Parameter[] parameters) => UpdateIgnoreNull(parameters, null);
         public Command UpdateIgnoreNull(Parameters parameters,WhereBuilder where = null) => new Command(CommandMethod.UpdateIgnoreNull, this, null, null, where) { Parameters = new[] { parameters } };

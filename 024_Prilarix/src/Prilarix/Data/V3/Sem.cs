@@ -1094,15 +1094,16 @@ namespace Prilarix.Data.V3
             }
             public class GroupList : Table
             {
-                // 030 GroupControl switches on column names through these *_Name constants; no file shows their values, so each is the name of its column (a choice).
+                // 030 GroupControl switches on column names through these *_Name constants; no file shows their values, so each is the name of its column
+                // in lower case, as GetColumnValue and the status filter compare them with column.Name.ToLower() (a choice).
                 public Column AccountId { get; } public Column AddTime { get; } public Column BidPrefer { get; } public Column Click { get; }
                 public Column Cost { get; } public Column Effect { get; } public Column Global { get; } public Column GroupId { get; }
                 public Column GroupName { get; } public Column Groupid { get; } public Column Groupname { get; } public Column Id { get; }
-                public Column Impression { get; } public Column Income { get; } public Column KeywordCount { get; } public const string MaxPrice_Name = "MaxPrice";
-                public Column NegativeSchemaCount { get; } public Column Online { get; } public const string Pause_Name = "Pause";
-                public Column Performance { get; } public Column PlanId { get; } public Column PlanName { get; } public const string Platform_Name = "Platform";
-                public Column Repeat { get; } public const string RepeatTag_Name = "RepeatTag"; public Column SchemaCount { get; } public Column Status { get; }
-                public const string Status_Name = "Status"; public Column The { get; } public Column UnitId { get; }
+                public Column Impression { get; } public Column Income { get; } public Column KeywordCount { get; } public const string MaxPrice_Name = "maxprice";
+                public Column NegativeSchemaCount { get; } public Column Online { get; } public const string Pause_Name = "pause";
+                public Column Performance { get; } public Column PlanId { get; } public Column PlanName { get; } public const string Platform_Name = "platform";
+                public Column Repeat { get; } public const string RepeatTag_Name = "repeattag"; public Column SchemaCount { get; } public Column Status { get; }
+                public const string Status_Name = "status"; public Column The { get; } public Column UnitId { get; }
             }
             public class GroupReport : SEM.TableReport
             {
