@@ -374,6 +374,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static Command InsertUpdateLocalStatus(DBIndex aIndex, long aId, string aLocalStatus, ELocalMateriayType aType)
             => TagCommand(GetParameter(aId, 0, 0, ETagType.Update, aType, aLocalStatus));
 
+        /// <summary> Whether a row's status value has its paused mark (the low bit, as EGroupStatus.Stop, 201), as StatusHelper's callers read it (029 BKeyword.3). </summary>
+        public static bool IsPaused(DataReaderValue aValue) => long.TryParse(aValue.ToString(), out long status) && (status & 1) == 1;
+
         public static Command TagCommand(Parameter[] aParameter)
         {
             // One command that inserts the row or updates it if it exists, so callers need not
