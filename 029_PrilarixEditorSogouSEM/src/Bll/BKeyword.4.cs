@@ -111,7 +111,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             // Keyword text is only edited on rows tagged as added unless
                             // NeedBackup is set; otherwise this column is skipped while the other
                             // selected columns are still processed.
-                            if ((ETagType)e[Sem.PlanEditor.Tag] != ETagType.Add && !wordInsertEditModel.NeedBackup)
+                            if ((ETagType)(int)e[Sem.PlanEditor.Tag] != ETagType.Add && !wordInsertEditModel.NeedBackup)
                                 continue;
                             // With IsSkipNull, an empty current value in the selected column is
                             // left empty rather than getting the inserted text.
@@ -596,7 +596,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             }
                             // Rows already tagged as added stay added, so the later upload still
                             // creates them instead of updating them.
-                            if (aSource.Tag != ETagType.Add)
+                            if (aSource.Tag != (int)ETagType.Add)
                             {
                                 _Array.Add(KeywordEditor.Tag, ETagType.Update);
                             }
@@ -613,7 +613,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 aSource.MobileVisitUrl = mo.NewValue;
                                 flag = true;
                             }
-                            if (aSource.Tag != ETagType.Add)
+                            if (aSource.Tag != (int)ETagType.Add)
                             {
                                 _Array.Add(KeywordEditor.Tag, ETagType.Update);
                             }
