@@ -25,6 +25,17 @@ namespace Prilarix.Baidu.Feed
 		Plan = 4,
 		DataGrid = 5,
 		// 013 ReportControl's report download and column-set clicks: a category no file shows, numbered after the last (RULINGS 4).
-		BaiduFeed = 6
+		BaiduFeed = 6,
+		// 013 ModuleSmartImport's template download click: a category no file shows, numbered after the last (RULINGS 4).
+		模板下载 = 7
+	}
+
+	/// <summary>
+	/// The event ids 013 ModuleSmartImport tracks under its category; no file shows their values,
+	/// so they take their position from zero (a choice).
+	/// </summary>
+	public enum ETrackSubCode
+	{
+		批量上传中影模板_模板下载
 	}
 }

@@ -25,5 +25,10 @@ namespace Prilarix.Baidu.Feed.Properties
         internal static string pnum_Product_Module_event => "{0}.{1}.{2}";
         internal static string TrackingEvent => "埋点事件失败";
         internal static string TrackingEventFont => "埋点事件失败";
+        // 013 ModuleSmartImport's texts, no file shows them (a choice): its tracking tag and its messages.
+        internal static string TrackForm_SmartImport => "批量上传";
+        internal static string NotSupportJingXuanTip => "模板文件不存在";
+        internal static string NotEmpty => "文件路径不能为空";
+        internal static string FileNotExist => "文件不存在";
     }
 }

@@ -48,7 +48,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private void HyperLink_Download_Click(object sender, RoutedEventArgs e)
         {
             //埋点
-            TrackingManager.ClickAsync(ETrackCode.模板下载, (long)ETrackSubCode.批量上传中影模板_模板下载, Resources.TrackForm_SmartImport, "");
+            TrackingManager.ClickAsync(ETrackCode.模板下载, (long)ETrackSubCode.批量上传中影模板_模板下载, Properties.Resources.TrackForm_SmartImport, "");
 
             try
             {
@@ -57,7 +57,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 string oldTemplagePath = System.IO.Path.Combine(Environment.CurrentDirectory, "Template", "新建-批量上传模板.csv");
                 if(!File.Exists(oldTemplagePath))
                 {
-                    JwMessageBox.Show(Resources.NotSupportJingXuanTip);
+                    JwMessageBox.Show(Properties.Resources.NotSupportJingXuanTip);
                     return;
                 }
 
@@ -110,9 +110,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The check order matters: an empty path gives the NotEmpty message before any disk
             // lookup.
             if (string.IsNullOrEmpty(_FilePath))
-                return Result.Fail(Resources.NotEmpty);
+                return Result.Fail(Properties.Resources.NotEmpty);
             else if (!File.Exists(_FilePath))
-                return Result.Fail(Resources.FileNotExist);
+                return Result.Fail(Properties.Resources.FileNotExist);
 
             return Result.Success(_FilePath);
         }

@@ -1,0 +1,11 @@
+namespace Prilarix.Baidu.Feed.Client
+{
+    /// <summary>
+    /// Written from its caller (ModuleSmartImport logs its failures to LogService.TextLogger): the
+    /// client's log.
+    /// </summary>
+    internal static class LogService
+    {
+        internal static log4net.ILog TextLogger => Log.Create();
+    }
+}
