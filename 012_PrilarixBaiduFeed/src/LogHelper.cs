@@ -43,6 +43,11 @@ namespace Prilarix.Baidu.Feed
         internal static ILog Log4Default => Log;
 
         /// <summary>
+        /// The same logger under the name 013 PreviewItemData uses (LogHelper.logSmartCreate.Error).
+        /// </summary>
+        internal static ILog logSmartCreate => Log;
+
+        /// <summary>
         /// Writes an error to Log; the form 013 MainControl and its screens call (LogHelper.LogError(name, ex)).
         /// </summary>
         internal static void LogError(object message, System.Exception ex)

@@ -42,6 +42,9 @@ namespace QuaveNor.Model
         /// <summary>The group's stored status, which 013's group reader (r1C0sDWh6yUKiKhEak) carries over.</summary>
         public int? Status { get; set; }
 
+        /// <summary>The delivery (device) types 013's smart create sets on the group it builds.</summary>
+        public int[] DeliveryType { get; set; }
+
         /// <summary>A shallow copy, as 013 MFastAdd.Copy takes one of its group.</summary>
         public GroupBfEdit Copy() => (GroupBfEdit)MemberwiseClone();
     }

@@ -10,5 +10,7 @@ public enum ESmartCreateMatch
 	All,
 	Order,
 	Material,
-	Title
+	Title,
+	// PreviewItemData's one-to-one matching (EMatchType.Mapping): the matching in order.
+	Mapping = Order
 }

@@ -597,6 +597,8 @@ namespace QuaveNor.Baidu.Feed.Model
 
 		// The targeting members 020 DataMethods (GroupInfo parameters) writes into MaterialAudience and Group.
 		public int? ExcludeTransFilterTime { get; set; }
+		/// <summary>The account 013's smart create builds the audience for.</summary>
+		public long? AccountId { get; set; }
 		public string[] AndroidBrands { get; set; }
 		public string[] MobilePhonePrice { get; set; }
 		public string[] Eshopcrowds { get; set; }

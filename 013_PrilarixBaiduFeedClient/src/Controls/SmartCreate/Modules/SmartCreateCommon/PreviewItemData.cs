@@ -12,6 +12,7 @@ using System.Text;
 using System.Threading;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using EMatchType = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.ESmartCreateMatch;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon
 {
