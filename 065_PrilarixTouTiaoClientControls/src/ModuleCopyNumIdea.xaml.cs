@@ -327,7 +327,7 @@ namespace Prilarix.TouTiao.Client.Controls
             var plan = BPlan.SelectByGroups(accId, groupId, new SqlColumn[] {
                 PlanList.PlanId,
                 PlanList.PlanName,
-                Plan.Pause
+                Prilarix.Data.V3.TouTiao.Plan.Pause
             });
 
             if (plan != null && plan.Count > 0)
@@ -340,7 +340,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     child.Id = MyConvert.ToLong((string)v[PlanList.PlanId], 0);
                     child.Plat = PlatType.ad;
                     child.Name = v[PlanList.PlanName].ToString();
-                    child.Pause = MyConvert.ToInt((string)v[Plan.Pause], 0);
+                    child.Pause = MyConvert.ToInt((string)v[Prilarix.Data.V3.TouTiao.Plan.Pause], 0);
                     list.Add(child);
                 }
             }

@@ -132,12 +132,12 @@ namespace Prilarix.TouTiao.Client.Controls
                             SourceValue = new NewCopyTextValue
                             {
                                 Value = pItem[PlanList.PlanName],
-                                MaterialId = (long)pItem[Plan.PlanId]
+                                MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                             },
                             TargetValue = new NewCopyTextValue
                             {
                                 Value = pItem[PlanList.PlanName],
-                                MaterialId = (long)pItem[Plan.PlanId]
+                                MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                             },
                             ExpandedChangedCallback = this.ExpandSubTree,
                             IsExpanded = true,
@@ -150,7 +150,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                         #region 推广链接
                         //构建推广链接(单选)
-                        var pDownloadUrl = pItem[Plan.DownloadUrl];
+                        var pDownloadUrl = pItem[Prilarix.Data.V3.TouTiao.Plan.DownloadUrl];
                         // An empty download URL means the plan has no app link to match. The else
                         // branch below records that case.
                         if (!string.IsNullOrEmpty(pDownloadUrl.ToString()))
@@ -163,7 +163,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                             //根据推广链接构建应用详情页2
                             var appCommand = From(MaterialAppManagement.Table).Select(MaterialAppManagement.AppName)
-                            .Where(MaterialAppManagement.DownloadUrl == pItem[Plan.DownloadUrl].ToString());
+                            .Where(MaterialAppManagement.DownloadUrl == pItem[Prilarix.Data.V3.TouTiao.Plan.DownloadUrl].ToString());
                             // The app lookup uses the source account's database index. The display
                             // name always comes from source material, even when copying elsewhere.
                             var appReader = appCommand.ExecuteDataReader(this.m_SourceAdvertiserId.GetDBIndex());
@@ -176,7 +176,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             if (string.IsNullOrEmpty(appPagesName))
                             {
                                 //应用详情页2构建失败
-                                pDownloadUrl = pItem[Plan.DownloadUrl];
+                                pDownloadUrl = pItem[Prilarix.Data.V3.TouTiao.Plan.DownloadUrl];
                                 appPagesName = pDownloadUrl.ToString();
                             }
 
@@ -184,10 +184,10 @@ namespace Prilarix.TouTiao.Client.Controls
                             // the target account.
                             var apiPage = new AppManagementItem();
                             var qqmPage = new AppManagementItem();
-                            apiPage.DownloadMode = MyConvert.ToNullableInt(pItem[Plan.DownloadMode])?.To<EDownloadMode>();
-                            apiPage.DownloadUrl = pItem[Plan.DownloadUrl].ToString();
-                            apiPage.AppType = MyConvert.ToNullableInt(pItem[Plan.AppType])?.To<EGroupAppDownloadType>();
-                            apiPage.Package = pItem[Plan.Package].ToString();
+                            apiPage.DownloadMode = MyConvert.ToNullableInt(pItem[Prilarix.Data.V3.TouTiao.Plan.DownloadMode])?.To<EDownloadMode>();
+                            apiPage.DownloadUrl = pItem[Prilarix.Data.V3.TouTiao.Plan.DownloadUrl].ToString();
+                            apiPage.AppType = MyConvert.ToNullableInt(pItem[Prilarix.Data.V3.TouTiao.Plan.AppType])?.To<EGroupAppDownloadType>();
+                            apiPage.Package = pItem[Prilarix.Data.V3.TouTiao.Plan.Package].ToString();
                             apiPage.AppName = appPagesName;
                             // For a copy within the same account, the source app is reused as is
                             // and counts as matched.
@@ -200,14 +200,14 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // DicIsDownloadUrl is keyed by plan id with Add. A plan id seen
                                 // twice in one run throws, so the dictionary must be emptied
                                 // before each load or retry.
-                                DicIsDownloadUrl.Add((long)pItem[Plan.PlanId], true);
+                                DicIsDownloadUrl.Add((long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId], true);
                             }
                             else
                             {
                                 // Across accounts, the app link starts unmatched and only its type
                                 // and download mode are carried over. The URL, package and name
                                 // are left for the user to pick through ModifyPlanDownloadUrlName.
-                                DicIsDownloadUrl.Add((long)pItem[Plan.PlanId], false);
+                                DicIsDownloadUrl.Add((long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId], false);
 
                                 qqmPage.AppType = apiPage.AppType;
                                 qqmPage.DownloadMode = apiPage.DownloadMode;  
@@ -229,12 +229,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                 SourceValue = new NewCopyTextValue
                                 {
                                     Value = appPagesName,
-                                    MaterialId = (long)pItem[Plan.PlanId]
+                                    MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                                 },
                                 TargetValue = new NewCopyAppManagementValue
                                 {
                                     Value = qqmPage,
-                                    MaterialId = (long)pItem[Plan.PlanId]
+                                    MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                                 },
                                 ExpandedChangedCallback = this.ExpandSubTree,
                                 IsExpanded = false,
@@ -245,27 +245,27 @@ namespace Prilarix.TouTiao.Client.Controls
                         else
                         {
                             //表示是 推广页类型 5
-                            DicIsDownloadUrl.Add((long)pItem[Plan.PlanId], true);
+                            DicIsDownloadUrl.Add((long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId], true);
                         }
                         #endregion
 
                         #region 行动点击
                         //条件满足继续构建行动点击
-                        if (!string.IsNullOrEmpty(pItem[Plan.ExternalAction].ToString()) 
-                            || !string.IsNullOrEmpty(pItem[Plan.ExternalActions].ToString())
-                            || !string.IsNullOrEmpty(pItem[Plan.ConvertId].ToString()))
+                        if (!string.IsNullOrEmpty(pItem[Prilarix.Data.V3.TouTiao.Plan.ExternalAction].ToString()) 
+                            || !string.IsNullOrEmpty(pItem[Prilarix.Data.V3.TouTiao.Plan.ExternalActions].ToString())
+                            || !string.IsNullOrEmpty(pItem[Prilarix.Data.V3.TouTiao.Plan.ConvertId].ToString()))
                         {
 
                             // External action takes priority over the action list, and the list
                             // takes priority over the convert id, when deciding the action type
                             // below.
-                            var x_ExternalAction = pItem[Plan.ExternalAction].ToString();
+                            var x_ExternalAction = pItem[Prilarix.Data.V3.TouTiao.Plan.ExternalAction].ToString();
                             // MyJson.Deserialize is used as the null check below. A missing or
                             // empty list leaves x_ExternalActions null, and the later branches
                             // handle that.
-                            var x_ExternalActions = MyJson.Deserialize<List<string>>(pItem[Plan.ExternalActions]);
+                            var x_ExternalActions = MyJson.Deserialize<List<string>>(pItem[Prilarix.Data.V3.TouTiao.Plan.ExternalActions]);
                         
-                            var x_ConvertId = pItem[Plan.ConvertId].ToString();
+                            var x_ConvertId = pItem[Prilarix.Data.V3.TouTiao.Plan.ConvertId].ToString();
                             var x_btnName = "落地页打开";
                             // 0 is the fallback action type when no action string is present. Its
                             // description becomes the button name whenever there is also no
@@ -279,16 +279,16 @@ namespace Prilarix.TouTiao.Client.Controls
                                 Name = x_btnName,
                                 MarketingPurpose = MyConvert.ToNullableInt(gItem[Group.MarketingPurpose]).Value.To<EMarketingPurpose>(),
                                 LandingType = MyConvert.ToNullableInt(gItem[Group.LandingType]).Value.To<ELandingType>(),
-                                DownloadType = MyConvert.ToNullableInt(pItem[Plan.DownloadType])?.To<EDownloadType>(),
-                                DownloadUrl = pItem[Plan.DownloadUrl].ToString(),
-                                AppType =  MyConvert.ToNullableInt(pItem[Plan.AppType])?.To<EGroupAppDownloadType>(),
-                                AppName = pItem[Plan.Package].ToString(),
+                                DownloadType = MyConvert.ToNullableInt(pItem[Prilarix.Data.V3.TouTiao.Plan.DownloadType])?.To<EDownloadType>(),
+                                DownloadUrl = pItem[Prilarix.Data.V3.TouTiao.Plan.DownloadUrl].ToString(),
+                                AppType =  MyConvert.ToNullableInt(pItem[Prilarix.Data.V3.TouTiao.Plan.AppType])?.To<EGroupAppDownloadType>(),
+                                AppName = pItem[Prilarix.Data.V3.TouTiao.Plan.Package].ToString(),
                                 ConvertId = MyConvert.ToNullableLong(x_ConvertId),//帐户ID转行动ID
                                 ExternalAction = x_ExternalAction,
-                                DeepExternalAction = pItem[Plan.DeepExternalAction].ToString(),
+                                DeepExternalAction = pItem[Prilarix.Data.V3.TouTiao.Plan.DeepExternalAction].ToString(),
                                 ExternalActions = x_ExternalActions,
                                 GroupType = MyConvert.ToInt((string)gItem[Group.CampaignType]).To<ECampaignType>(), // 传递广告组类型
-                                AssetIds = MyJson.Deserialize<List<long>>(pItem[Plan.AssetIds]),
+                                AssetIds = MyJson.Deserialize<List<long>>(pItem[Prilarix.Data.V3.TouTiao.Plan.AssetIds]),
                             }; 
                             ENewCopyMatchStatus Status = ENewCopyMatchStatus.Fail;
                             string ToolTip = "单选行动按钮匹配失败";
@@ -369,12 +369,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                     {
                                         Name = x_btnName
                                     },
-                                    MaterialId = (long)pItem[Plan.PlanId]
+                                    MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                                 },
                                 TargetValue = new NewCopyConvertValue
                                 {
                                     Value = ConvertInfo,
-                                    MaterialId = (long)pItem[Plan.PlanId],
+                                    MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId],
                                 },
                                 ExpandedChangedCallback = this.ExpandSubTree,
                                 IsExpanded = false,
@@ -387,7 +387,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         #region 定向包
                         // A package id of zero or one that does not parse means the plan uses no
                         // targeting package. In that case the audience blocks below run instead.
-                        string pTargetingPackageId = pItem[Plan.TargetingPackageId].ToString();
+                        string pTargetingPackageId = pItem[Prilarix.Data.V3.TouTiao.Plan.TargetingPackageId].ToString();
                         if (MyConvert.ToLong(pTargetingPackageId, 0) > 0)
                         {
                             AudienceInfo Info = new AudienceInfo();
@@ -400,8 +400,8 @@ namespace Prilarix.TouTiao.Client.Controls
 
                             // This direct cast from the column requires the value to be an int or
                             // null. Any other boxed type would throw.
-                            Info.DeliveryRange = (int?)pItem[Plan.DeliveryRange];
-                            Info.AppType = MyConvert.ToNullableInt(pItem[Plan.AppType]);
+                            Info.DeliveryRange = (int?)pItem[Prilarix.Data.V3.TouTiao.Plan.DeliveryRange];
+                            Info.AppType = MyConvert.ToNullableInt(pItem[Prilarix.Data.V3.TouTiao.Plan.AppType]);
 
                             if (this.m_TargetAdvertiserId == this.m_SourceAdvertiserId)
                             {
@@ -435,12 +435,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                 SourceValue = new NewCopyTextValue
                                 {
                                     Value = x_name,
-                                    MaterialId = (long)pItem[Plan.PlanId]
+                                    MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                                 },
                                 TargetValue = new NewCopyTargetingValue
                                 {
                                     Value = Info,
-                                    MaterialId = (long)pItem[Plan.PlanId],
+                                    MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId],
                                 },
                                 ExpandedChangedCallback = this.ExpandSubTree,
                                 IsExpanded = false,
@@ -523,12 +523,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                     SourceValue = new NewCopyTextValue
                                     {
                                         Value = pRetargetingTagsInclude,
-                                        MaterialId = (long)pItem[Plan.PlanId]
+                                        MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                                     },
                                     TargetValue = new NewCopyAudienceValue
                                     {
                                         Value = src_Info,
-                                        MaterialId = (long)pItem[Plan.PlanId],
+                                        MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId],
                                         AccountId = this.m_TargetAdvertiserId
                                     },
                                     ExpandedChangedCallback = this.ExpandSubTree,
@@ -603,12 +603,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                     SourceValue = new NewCopyTextValue
                                     {
                                         Value = pRetargetingTagsExclude,
-                                        MaterialId = (long)pItem[Plan.PlanId]
+                                        MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                                     },
                                     TargetValue = new NewCopyAudienceValue
                                     {
                                         Value = src_Info,
-                                        MaterialId = (long)pItem[Plan.PlanId],
+                                        MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId],
                                         AccountId = this.m_TargetAdvertiserId
                                     },
                                     ExpandedChangedCallback = this.ExpandSubTree,
@@ -633,9 +633,9 @@ namespace Prilarix.TouTiao.Client.Controls
                             type.ModelDeepBid = new ModelDeepBid();
                             // The deep bid type is read as a string and converted with ToInt.
                             // DeepCpabid below is cast directly and must be a double or null.
-                            type.ModelDeepBid.DeepBidType = MyConvert.ToInt((string)pItem[Plan.DeepBidType]).To<EDeepOpt>();
+                            type.ModelDeepBid.DeepBidType = MyConvert.ToInt((string)pItem[Prilarix.Data.V3.TouTiao.Plan.DeepBidType]).To<EDeepOpt>();
                             type.DeepBidTypeName = type.ModelDeepBid.DeepBidType.ToDesc();
-                            type.ModelDeepBid.DeepCpaBid = (double?)pItem[Plan.DeepCpabid];
+                            type.ModelDeepBid.DeepCpaBid = (double?)pItem[Prilarix.Data.V3.TouTiao.Plan.DeepCpabid];
 
 
 
@@ -655,12 +655,12 @@ namespace Prilarix.TouTiao.Client.Controls
                                 SourceValue = new NewCopyTextValue
                                 {
                                     Value = type.DeepBidTypeName,
-                                    MaterialId = (long)pItem[Plan.PlanId]
+                                    MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                                 },
                                 TargetValue = new NewCopyDeepBidValue
                                 {
                                     Value = type,
-                                    MaterialId = (long)pItem[Plan.PlanId]
+                                    MaterialId = (long)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]
                                 },
                                 ExpandedChangedCallback = this.ExpandSubTree,
                                 IsExpanded = true,
@@ -676,7 +676,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         #region 落地页链接
                         // Landing URLs come from the plan's first creative row only. A plan with
                         // no creative rows gets no landing nodes.
-                        var pPlanId = this.GetPlanIdeaReaderByPlan(MyConvert.ToLong((string)pItem[Plan.PlanId]));
+                        var pPlanId = this.GetPlanIdeaReaderByPlan(MyConvert.ToLong((string)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]));
                         if (pPlanId.Count > 0)
                         {
                             // Read() is called twice, once for each URL. Both calls are expected
@@ -776,7 +776,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         this.lSource_Filter.AddRange(pList);
 
                         #region 广告
-                        var iReader = this.GetIdeaReader(MyConvert.ToLong((string)pItem[Plan.PlanId]));
+                        var iReader = this.GetIdeaReader(MyConvert.ToLong((string)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId]));
 
                         // 添加广告列表节点
                         foreach (var iItem in iReader.Read())
@@ -793,7 +793,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // Title rows are read per plan, not per iItem. A plan with several
                                 // creative rows therefore adds its full title set once for each
                                 // row.
-                                foreach (var titleItem in this.GetIdeaItem(MyConvert.ToLong((string)pItem[Plan.PlanId])).Read())
+                                foreach (var titleItem in this.GetIdeaItem(MyConvert.ToLong((string)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId])).Read())
                                 {
                                     // 创意方案
                                     var uInfo = new IdeaTitleModel();
@@ -903,7 +903,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 #region 程序化
                                 // Programmatic mode assumes at least one row. First() throws when
                                 // the plan has no programmatic creative row.
-                                var iInfo = this.GetProIdeaItem(MyConvert.ToLong((string)pItem[Plan.PlanId])).Read().First();
+                                var iInfo = this.GetProIdeaItem(MyConvert.ToLong((string)pItem[Prilarix.Data.V3.TouTiao.Plan.PlanId])).Read().First();
 
                                 var uInfo = new IdeaTitleModel();
                                 uInfo.TitleList = new Dictionary<string, List<long>>();

@@ -373,10 +373,10 @@ namespace Prilarix.TouTiao.Client.Controls
         public DataReader GetPlanReaderByGroup(long aSourceGroup)
         {
             var command = PlanList.Select();
-            command.InnerJoin(Plan, new ColumnPair(PlanList.PlanId, Plan.PlanId));
+            command.InnerJoin(Prilarix.Data.V3.TouTiao.Plan, new ColumnPair(PlanList.PlanId, Prilarix.Data.V3.TouTiao.Plan.PlanId));
             // Plans are joined to their targeting by TargetMd5, so a plan without a matching
             // targeting row is left out by the inner join.
-            command.InnerJoin(Plan, MaterialTargeting, new ColumnPair(Plan.TargetMd5, MaterialTargeting.TargetMd5));
+            command.InnerJoin(Prilarix.Data.V3.TouTiao.Plan, MaterialTargeting, new ColumnPair(Prilarix.Data.V3.TouTiao.Plan.TargetMd5, MaterialTargeting.TargetMd5));
 
             command.WhereBuilder = PlanList.GroupId == aSourceGroup;
             return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(mSourceAccountId));

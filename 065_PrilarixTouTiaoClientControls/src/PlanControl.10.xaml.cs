@@ -22,7 +22,7 @@ namespace Prilarix.TouTiao.Client.Controls
     {
         #region 批量设置-依赖事件
         ///批量设置-运营商
-        private List<IProgress> SetCarrierFunc(SelectedIndex<long> item, List<ECarrier> value)
+        private List<IProgress> SetCarrierFunc(SelectedIndex<long> item, List<ECarrierType> value)
         {
             //分类Max
             int quantityLimit = OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Electric, EOperationType.ModGuide);
@@ -34,7 +34,7 @@ namespace Prilarix.TouTiao.Client.Controls
             foreach (List<long> its in itemkey)
             {
                 List<PlanEdit> planEditor = new List<PlanEdit>();
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 //填充分类对应的计划数据
                 sp.StartRunFunction = (p, parent) =>
                 {
@@ -110,7 +110,7 @@ namespace Prilarix.TouTiao.Client.Controls
             foreach (List<long> its in itemkey)
             {
                 List<PlanEdit> planEditor = new List<PlanEdit>();
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 //填充分类对应的计划数据
                 sp.StartRunFunction = (p, parent) =>
                 {
@@ -169,7 +169,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             // Unlike the other bulk edits, this one is not split by the quota. All selected plans
             // go out in one request.
-            Progress sp = new Progress();
+            Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
             List<PlanEdit> planEditor = new List<PlanEdit>();
             // Edits are resolved here, while the progress is being built, not when it runs. The
             // edit data is fixed at build time.
@@ -217,7 +217,7 @@ namespace Prilarix.TouTiao.Client.Controls
             foreach (List<long> its in itemkey)
             {
                 List<PlanEdit> planEditor = new List<PlanEdit>();
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 //填充分类对应的计划数据
                 sp.StartRunFunction = (p, parent) =>
                 {
@@ -283,7 +283,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IProgress> ipList = new List<IProgress>();
             foreach (List<long> its in itemkey)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 List<PlanEdit> planEditor = new List<PlanEdit>();
                 //填充分类对应的计划数据
                 sp.StartRunFunction = (p, parent) =>
@@ -352,7 +352,7 @@ namespace Prilarix.TouTiao.Client.Controls
             foreach (List<long> its in itemkey)
             {
                 List<PlanEdit> planEditor = new List<PlanEdit>();
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 //填充分类对应的计划数据
                 sp.StartRunFunction = (p, parent) =>
                 {
@@ -417,7 +417,7 @@ namespace Prilarix.TouTiao.Client.Controls
             foreach (List<long> its in itemkey)
             {
                 List<PlanEdit> planEditor = new List<PlanEdit>();
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 //填充分类对应的计划数据
                 sp.StartRunFunction = (p, parent) =>
                 {

@@ -38,7 +38,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // This list is created once per batch. The run function adds to it and never
                     // clears it, so each run starts from whatever earlier runs left in it.
                     List<PlanEdit> planEditor = new List<PlanEdit>();
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
                     {
                         foreach (long de in its)
@@ -115,7 +115,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (List<long> its in keys)
                 {
                     List<PlanEdit> planEditor = new List<PlanEdit>();
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
                     {
                         foreach (long de in its)
@@ -176,7 +176,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (List<long> its in keys)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
                     {
                         // A null result means no negative-word update could be built for this
@@ -244,7 +244,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (List<KeyValueItem> idList in keyValueItemListList)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
                     {
                         PlanEdit planEdit;
@@ -295,5 +295,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }));
         }
 
+        // The written view (PlanControl.xaml) connects no events from styles.
+        void IStyleConnector.Connect(int connectionId, object target) { }
     }
 }

@@ -33,9 +33,9 @@ namespace Prilarix.TouTiao.Client.Controls
         /// Builds one progress step that copies every plan in idList, one call per plan, advancing
         /// the bar after each.
         /// </summary>
-        private Progress CreatePlanCopyProgress(EPlatform plat, long accId, List<long> idList, MEasyCopyValue value)
+        private Prilarix.Common.Progress CreatePlanCopyProgress(EPlatform plat, long accId, List<long> idList, MEasyCopyValue value)
         {
-            Progress sp = new Progress();
+            Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
             // idx counts plans within this batch only; each batch gets its own Progress and its
             // own counter.
             int idx = 0;
@@ -124,7 +124,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     List<IProgress> entitys = new List<IProgress>();
                     foreach (var its in groups)
                     {
-                        var sp = new Progress();
+                        var sp = new Prilarix.Common.Progress();
                         // The list is created per batch, outside the step, so it holds only this
                         // batch's plans.
                         var planEditor = new List<PlanEdit>();
@@ -211,7 +211,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     List<IProgress> entitys = new List<IProgress>();
                     foreach (var its in groups)
                     {
-                        var sp = new Progress();
+                        var sp = new Prilarix.Common.Progress();
                         var planEditor = new List<PlanEdit>();
 
                         sp.StartRunFunction = (p, parent) =>
@@ -304,7 +304,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     // Unlike the edits above, one step per account runs all its batches in
                     // sequence, and the bar advances once per batch.
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         foreach (var keys in itemKeys)
@@ -353,7 +353,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     var itemKeys = ListSplitHelper<long>.SplitByCount(item.keys, operAmount);
 
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
                         foreach (var keys in itemKeys)
@@ -396,7 +396,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 this.GetSelectedItems,
                 (item) =>
                 {
-                    var sp = new Progress();
+                    var sp = new Prilarix.Common.Progress();
                     // Built at setup time, before the step runs, from every selected key of the
                     // account.
                     var planEditor = new List<PlanBudgetEdit>();

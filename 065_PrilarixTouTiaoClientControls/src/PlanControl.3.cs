@@ -35,7 +35,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IProgress> plist = new List<IProgress>();
             foreach (var its in taskCountList)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 // Created once per chunk outside the closure. If the same progress task runs a
                 // second time, plans from the earlier run are still in the list and are sent
                 // again.
@@ -141,7 +141,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IProgress> plist = new List<IProgress>();
             foreach (var its in taskCountList)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 List<PlanEdit> planEditor = new List<PlanEdit>();
                 sp.StartRunFunction += (p, parent) =>
                 {
@@ -225,7 +225,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IProgress> plist = new List<IProgress>();
             foreach (var its in taskCountList)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 List<PlanEdit> planEditor = new List<PlanEdit>();
                 sp.StartRunFunction += (p, parent) =>
                 {
@@ -289,7 +289,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IProgress> plist = new List<IProgress>();
             foreach (var its in taskCountList)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 List<PlanEdit> planEditor = new List<PlanEdit>();
                 sp.StartRunFunction += (p, parent) =>
                 {
@@ -352,7 +352,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IProgress> plist = new List<IProgress>();
             foreach (var its in taskCountList)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 List<PlanEdit> planEditor = new List<PlanEdit>();
                 sp.StartRunFunction += (p, parent) =>
                 {
@@ -415,7 +415,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<IProgress> plist = new List<IProgress>();
             foreach (var its in taskCountList)
             {
-                Progress sp = new Progress();
+                Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                 List<PlanEdit> planEditor = new List<PlanEdit>();
                 sp.StartRunFunction += (p, parent) =>
                 {

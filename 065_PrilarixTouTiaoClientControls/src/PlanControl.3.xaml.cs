@@ -761,7 +761,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     // Runs the bulk edit inside a progress dialog that blocks until it finishes.
                     // The result message shown is taken from the first data entry of the progress.
-                    Progress sp = CreateCopyProgress(1, value.accountId, accIds, value);
+                    Prilarix.Common.Progress sp = CreateCopyProgress(1, value.accountId, accIds, value);
                     ModuleProgress moduleProgress = new ModuleProgress();
                     moduleProgress.SetValue(sp);
                     ShellWindow.PopupShowDialog("批量修改-计划-修改中", moduleProgress, null);
@@ -802,13 +802,13 @@ namespace Prilarix.TouTiao.Client.Controls
         /// <param name="idList"></param>
         /// <param name="value"></param>
         /// <returns></returns>
-        private Progress CreateCopyProgress(int a, long accId, List<long> idList, MEasyCopyValue value)
+        private Prilarix.Common.Progress CreateCopyProgress(int a, long accId, List<long> idList, MEasyCopyValue value)
         {
             // idx is both the starting account position (1-based) and the step counter; it is
             // increased when the run ends or fails.
             int idx = 1;
 
-            Progress sp = new Progress();
+            Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
             // The run function loads every plan in each listed account, applies the chosen
             // settings to them and saves them all. It edits whole accounts, not only the selected
             // rows.

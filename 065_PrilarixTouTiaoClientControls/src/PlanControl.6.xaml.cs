@@ -46,7 +46,7 @@ namespace Prilarix.TouTiao.Client.Controls
                       BPlan.SetValues(item.accId, item.id,
                             MaterialTargeting.Activatetype, value, Site.Toutiao) == -1)
                 {
-                    listProgress.Add(new Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
+                    listProgress.Add(new Prilarix.Common.Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
                     return listProgress;
                 }
                 return listProgress;
@@ -80,7 +80,7 @@ namespace Prilarix.TouTiao.Client.Controls
                       BPlan.SetValues(item.accId, item.id,
                             MaterialTargeting.Carrier, value, Site.Toutiao) == -1)
                 {
-                    listProgress.Add(new Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
+                    listProgress.Add(new Prilarix.Common.Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
                     return listProgress;
                 }
                 return listProgress;
@@ -178,7 +178,7 @@ namespace Prilarix.TouTiao.Client.Controls
                       BPlan.SetValues(item.accId, item.id,
                             MaterialTargeting.Ac, value, Site.Toutiao) == -1)
                 {
-                    listProgress.Add(new Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
+                    listProgress.Add(new Prilarix.Common.Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
                     return listProgress;
                 }
                 return listProgress;
@@ -275,7 +275,7 @@ namespace Prilarix.TouTiao.Client.Controls
                       BPlan.SetValues(item.accId, item.id,
                             MaterialTargeting.ArticleCategory, list, Site.Toutiao) == -1)
                 {
-                    return new Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result };
+                    return new Prilarix.Common.Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result };
                 }
                 return null;
             }, "正在保存中");
@@ -360,7 +360,7 @@ namespace Prilarix.TouTiao.Client.Controls
                       BPlan.SetValues(item.accId, item.id,
                             MaterialTargeting.Platform, value, Site.Toutiao) == -1)
                 {
-                    listProgress.Add(new Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
+                    listProgress.Add(new Prilarix.Common.Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
                     return listProgress;
                 }
                 return listProgress;
@@ -478,7 +478,7 @@ namespace Prilarix.TouTiao.Client.Controls
                       BPlan.SetValues(item.accId, item.id,
                             MaterialTargeting.RetargetingTagsInclude, _Inc, MaterialTargeting.RetargetingTagsExclude, _Exc, Site.Toutiao) == -1)
                 {
-                    listProgress.Add(new Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
+                    listProgress.Add(new Prilarix.Common.Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
                     return listProgress;
                 }
                 return listProgress;
@@ -583,7 +583,7 @@ namespace Prilarix.TouTiao.Client.Controls
                       BPlan.SetValues(item.accId, item.id,
                            MaterialTargeting.Gender, value, Site.Toutiao) == -1)
                 {
-                    listProgress.Add(new Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
+                    listProgress.Add(new Prilarix.Common.Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
                     return listProgress;
                 }
                 return listProgress;

@@ -383,22 +383,7 @@ namespace Prilarix.TouTiao.Client.Controls
         #endregion
 
         #region 新增【批量复制】
-        /// <summary>
-        /// 刷新数据
-        /// </summary>
-        private void RefreshData()
-        {
-            // Refresh errors are logged, not rethrown, so a failed reload leaves the grid as it
-            // was.
-            try
-            {
-                this.JwDataGrid_Unit.FreshChontrol();
-            }
-            catch (Exception e)
-            {
-                LoggerExtensions.Logger.Error("获取计划数据时出错", e);
-            }
-        }
+        // RefreshData: another version of the override in PlanControl.2.xaml.cs, which is the one built.
         #endregion
 
         /// <summary>

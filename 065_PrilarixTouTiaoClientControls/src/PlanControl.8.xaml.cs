@@ -24,7 +24,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     BatchScope batchScope = new BatchScope();
                     batchScope.scope = scope;
-                    batchScope.sp = new Progress();
+                    batchScope.sp = new Prilarix.Common.Progress();
                     batchScope.planEditor = new List<PlanEdit>();
                     batchScope.errPlanEditor = new List<PlanEdit>();
                     ReturnArray<PlanInfo> plans = QuaveNor.Toutiao.Plan.List(scope.item.accId, new PlanList()
@@ -152,11 +152,11 @@ namespace Prilarix.TouTiao.Client.Controls
         private sealed class BatchScope
         {
             public List<PlanEdit> planEditor;
-            public Progress sp;
+            public Prilarix.Common.Progress sp;
             public List<PlanEdit> errPlanEditor;
             public SelectedItemScope scope;
 
-            internal ProgressState RunEdit(Progress p, IProgress parent)
+            internal ProgressState RunEdit(Prilarix.Common.Progress p, IProgress parent)
             {
                 ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(scope.item.accId, planEditor.ToArray(), DataOperation.Bid);
                 if (result.Status != EStatus.Success)

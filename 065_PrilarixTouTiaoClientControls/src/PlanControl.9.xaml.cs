@@ -38,7 +38,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<IProgress> progressList = new List<IProgress>();
                 foreach (List<long> its in list)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     List<PlanBidEdit> bidEditorC = new List<PlanBidEdit>();
                     List<PlanBidEdit> bidEditorOC = new List<PlanBidEdit>();
                     // Current plan data is read when the progress list is built, before any batch
@@ -380,7 +380,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 foreach (var its in items_split)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     List<PlanEdit> planEditor = new List<PlanEdit>();
 
                     // Plans are fetched only when the batch runs, so the edit starts from their

@@ -98,7 +98,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                 PlanList.PlanId,
                 PlanList.PlanName,
-                Plan.Pause,
+                Prilarix.Data.V3.TouTiao.Plan.Pause,
                 };
                 SqlColumn[] group_GroupColumn = new SqlColumn[]
                 {
@@ -148,8 +148,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         WhereBuilder whereBuilder = new WhereBuilder();
                         whereBuilder = GetWhereBuilderByPublish_List(MateriayType, a.AccId, item.MaterialId);
 
-                        Command command_list = Plan.Select(group_PlanColumn);
-                        command_list.InnerJoin(PlanList, new ColumnPair(Plan.PlanId, PlanList.PlanId));
+                        Command command_list = Prilarix.Data.V3.TouTiao.Plan.Select(group_PlanColumn);
+                        command_list.InnerJoin(PlanList, new ColumnPair(Prilarix.Data.V3.TouTiao.Plan.PlanId, PlanList.PlanId));
                         // The group condition is set first and the status filter is ANDed onto it.
                         // A null status filter leaves only the group condition.
                         command_list.WhereBuilder = (PlanList.GroupId == item.MaterialId);
@@ -171,7 +171,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                                 item1.Name = (string)dataReaderItem1_list[PlanList.PlanName];
                                 // Plans use the same stored code: a Pause value of "2" marks the
                                 // plan as paused.
-                                item1.Pause = MyConvert.ToInt((string)dataReaderItem1_list[Plan.Pause], 0) == 2;
+                                item1.Pause = MyConvert.ToInt((string)dataReaderItem1_list[Prilarix.Data.V3.TouTiao.Plan.Pause], 0) == 2;
                                 item1.Error = string.Empty;
                                 item1.Tag = null;
                                 item1.Level = (int)TreeType.Plan;
@@ -531,7 +531,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     ids.Add(planId);
                 }
             }
-            return Plan.PlanId == ids.ToArray();
+            return Prilarix.Data.V3.TouTiao.Plan.PlanId == ids.ToArray();
         }
         private static WhereBuilder GetWhereBuilderByPublish_List_ALLEnable(long accId, long materialId, EPaused Pause)
         {
@@ -539,13 +539,13 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             SqlColumn[] plan_list_Column = new SqlColumn[]
             {
                 PlanList.PlanId,
-                Plan.Pause
+                Prilarix.Data.V3.TouTiao.Plan.Pause
             };
             Command command = PlanList.Select(plan_list_Column);
-            command.InnerJoin(Plan, new ColumnPair(PlanList.PlanId, Plan.PlanId));
+            command.InnerJoin(Prilarix.Data.V3.TouTiao.Plan, new ColumnPair(PlanList.PlanId, Prilarix.Data.V3.TouTiao.Plan.PlanId));
             // Plan pause is stored as 2 for paused and 1 for enabled. EPaused.True therefore
             // selects Pause == 2, and EPaused.False selects Pause == 1.
-            command.WhereBuilder = (Plan.Pause == (Pause == EPaused.True ? 2 : 1));
+            command.WhereBuilder = (Prilarix.Data.V3.TouTiao.Plan.Pause == (Pause == EPaused.True ? 2 : 1));
             command.WhereBuilder.And(PlanList.GroupId == materialId);
             command.GetSqlText(dBIndex);
             var data = command.ExecuteDataReader(dBIndex);
@@ -554,7 +554,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             {
                 ids.Add((long)item[PlanList.PlanId]);
             }
-            return Plan.PlanId == ids.ToArray();
+            return Prilarix.Data.V3.TouTiao.Plan.PlanId == ids.ToArray();
         }
     }
 }
