@@ -481,6 +481,9 @@ namespace QuaveNor
         [AttachBinderData("百度搜索")] baidu = Baidu,
         [AttachBinderData("百度搜索")] baidusem = Baidu,
         [AttachBinderData("小鹿")] xiaolu = XiaoLu,
+        // 065 PlanControl names the TouTiao client's own platform so (the logs of its plan edits, its selected indexes).
+        [AttachBinderData("巨量信息流")] Douyin = TouTiao,
+        [AttachBinderData("巨量信息流")] IT外散 = TouTiao,
     }
 
     public enum ERecharge

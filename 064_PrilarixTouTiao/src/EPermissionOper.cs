@@ -28,5 +28,11 @@ namespace Prilarix.TouTiao
         Multi = 5,
         // 065 ReportMaterialControl's report build: numbered after Multi.
         Query = 6,
+        // 065 PlanControl's online and batch plan edits: the same operation as Editor; its conversion
+        // edits (Transform) numbered after Query.
+        编辑 = Editor,
+        Modify = Editor,
+        E投放计划编辑 = Editor,
+        Transform = 7,
     }
 }

@@ -46,5 +46,13 @@ namespace Prilarix.TouTiao
         CreatorV3_1 = 11,
         AddLog = 12,
         PublishingItem_Event = 13,
+        // 065 PlanControl tracks its list operations under 操作 and ContentOperation (aliases of the operation
+        // category), and its batch-edit, creative-list, run and title clicks under codes numbered after PublishingItem_Event.
+        操作 = 头条投放助手_操作,
+        ContentOperation = 头条投放助手_操作,
+        批量编辑信息计划设置 = 14,
+        PlanUnitCreativeList = 15,
+        Exe = 16,
+        ModuleTitle = 17,
     }
 }

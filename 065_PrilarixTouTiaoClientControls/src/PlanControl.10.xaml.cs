@@ -11,6 +11,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using JwExtensions = Prilarix.Common.Extensions;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -57,7 +60,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //执行分组批量编辑
-                    var rtn = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
+                    var rtn = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
                     var ids = new List<long>();
                     // Only plan ids the service returns in Datas are reloaded. Plans it did not
                     // return keep their cached state.
@@ -71,7 +74,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         // Skips the reload request when the service returned no plans.
                         if (ids.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
                         }
                     }
 
@@ -129,7 +132,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //执行分组批量编辑
-                    var rtn = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
+                    var rtn = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
                     var ids = new List<long>();
                     // The reload covers only the ids the service returned as edited.
                     if (rtn.Status == EStatus.Success)
@@ -141,7 +144,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                         if (ids.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
                         }
                     }
 
@@ -189,7 +192,7 @@ namespace Prilarix.TouTiao.Client.Controls
             sp.StartRunFunction = (p, parent) => {
                 // Sent with DataOperation.SetPointType rather than None. Changed plans are not
                 // reloaded afterwards, so the cached list is not refreshed by this step.
-                var rtn = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.SetPointType);
+                var rtn = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.SetPointType);
 
                 // Failures are only logged. The progress reports Success either way.
                 if (rtn.Status != EStatus.Success)
@@ -236,7 +239,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //执行分组批量编辑
-                    var rtn = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
+                    var rtn = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
                     var ids = new List<long>();
                     // Only plans the service reports as edited are reloaded.
                     if (rtn.Status == EStatus.Success)
@@ -248,7 +251,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                         if (ids.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
                         }
                     }
 
@@ -305,7 +308,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //执行分组批量编辑
-                    var rtn = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
+                    var rtn = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
                     var ids = new List<long>();
                     // Reloads only the ids the service confirmed.
                     if (rtn.Status == EStatus.Success)
@@ -317,7 +320,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                         if (ids.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
                         }
                     }
 
@@ -370,7 +373,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //执行分组批量编辑
-                    var rtn = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
+                    var rtn = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
                     var ids = new List<long>();
                     // Reload is limited to the plans the service returned as edited.
                     if (rtn.Status == EStatus.Success)
@@ -382,7 +385,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                         if (ids.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
                         }
                     }
 
@@ -436,7 +439,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     //执行分组批量编辑
-                    var rtn = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
+                    var rtn = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.None);
                     var ids = new List<long>();
                     // Only ids confirmed by the service are reloaded.
                     if (rtn.Status == EStatus.Success)
@@ -448,7 +451,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                         if (ids.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = ids.ToArray() });
                         }
                     }
 

@@ -12,6 +12,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Markup;
 using AudienceItem = global::QuaveNor.Model.AudienceItem;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using PlanInfo = global::QuaveNor.Model.PlanTtInfo;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -63,7 +67,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             planEditor.Add(planEdit);
                         }
                         // All plans in the batch go to the platform in a single call.
-                        ReturnArray<PlanInfo> returnArray = Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)0);
+                        ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)0);
                         List<long> longList = new List<long>();
                         if (((Return)returnArray).Status == (EStatus)0)
                         {
@@ -73,7 +77,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             // Reloads only the plans the platform reported back, so the client
                             // sees their new state. The call is skipped when nothing came back.
                             if (longList.Count > 0)
-                                Plan.List(item.accId, new PlanList()
+                                QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                                 {
                                     Ids = longList.ToArray()
                                 });
@@ -133,14 +137,14 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         // Only the audience package id is set on each plan. Unlike the region
                         // edit, this call passes operation 3.
-                        ReturnArray<PlanInfo> returnArray = Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)3);
+                        ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)3);
                         List<long> longList = new List<long>();
                         if (((Return)returnArray).Status == (EStatus)0)
                         {
                             foreach (PlanInfo data in returnArray.Datas)
                                 longList.Add(data.PlanId.Value);
                             if (longList.Count > 0)
-                                Plan.List(item.accId, new PlanList()
+                                QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                                 {
                                     Ids = longList.ToArray()
                                 });
@@ -259,7 +263,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         if (value != null)
                             planEdit.PlanName = idList.First<KeyValueItem>().Value;
                         // One PlanEdit is sent per call.
-                        ReturnArray<PlanInfo> returnArray = Plan.Edit(item.accId, new PlanEdit[1]
+                        ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, new PlanEdit[1]
                         {
                             planEdit
                         }, (DataOperation)0);
@@ -270,7 +274,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 longList.Add(data.PlanId.Value);
                             // Reloads the renamed plan so the list shows the new name.
                             if (longList.Count > 0)
-                                Plan.List(item.accId, new PlanList()
+                                QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                                 {
                                     Ids = longList.ToArray()
                                 });

@@ -9,6 +9,10 @@ using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using Prilarix.Common.Extensions;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using PlanInfo = global::QuaveNor.Model.PlanTtInfo;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -85,7 +89,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
-                    ReturnArray<PlanInfo> result = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
+                    ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
 
                     // Only the ids the platform returned as saved are refreshed, not every id that
                     // was in the chunk.
@@ -100,7 +104,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             // This re-fetches the saved plans so the list shows the server's
                             // values. Its return value is not used.
-                            Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
                         }
                     }
 
@@ -159,7 +163,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
-                    ReturnArray<PlanInfo> result = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.UpdateTikTokAutoExtend);
+                    ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.UpdateTikTokAutoExtend);
 
                     List<long> updatePlanIds = new List<long>();
                     if (result.Status == EStatus.Succeed)
@@ -170,7 +174,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         if (updatePlanIds.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
                         }
                     }
 
@@ -242,7 +246,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
-                    ReturnArray<PlanInfo> result = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
+                    ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
 
                     List<long> updatePlanIds = new List<long>();
                     if (result.Status == EStatus.Succeed)
@@ -253,7 +257,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         if (updatePlanIds.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
                         }
                     }
 
@@ -304,7 +308,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
-                    ReturnArray<PlanInfo> result = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
+                    ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
 
                     List<long> updatePlanIds = new List<long>();
                     if (result.Status == EStatus.Succeed)
@@ -315,7 +319,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         if (updatePlanIds.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
                         }
                     }
 
@@ -368,7 +372,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
-                    ReturnArray<PlanInfo> result = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
+                    ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
 
                     List<long> updatePlanIds = new List<long>();
                     if (result.Status == EStatus.Succeed)
@@ -379,7 +383,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         if (updatePlanIds.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
                         }
                     }
 
@@ -434,7 +438,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         plist.Add(sp);
                     }
                     //批量计划修改
-                    ReturnArray<PlanInfo> result = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
+                    ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);
 
                     List<long> updatePlanIds = new List<long>();
                     if (result.Status == EStatus.Succeed)
@@ -445,7 +449,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         if (updatePlanIds.Count > 0)
                         {
-                            Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
+                            QuaveNor.Toutiao.Plan.List(item.accId, new PlanList() { Ids = updatePlanIds.ToArray() });
                         }
                     }
 

@@ -23,6 +23,9 @@ using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
+using PlanInfo = global::QuaveNor.Model.PlanTtInfo;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

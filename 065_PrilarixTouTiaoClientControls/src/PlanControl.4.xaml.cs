@@ -24,6 +24,7 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Path = System.IO.Path;
 using Prilarix.Control.Shell;
 using QuaveNor.Toutiao;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 namespace Prilarix.TouTiao.Client.Controls
 {
     using Prilarix.TouTiao.Client.Controls.Interface;
@@ -138,12 +139,12 @@ namespace Prilarix.TouTiao.Client.Controls
                 var item = SelectAccountItem();
                 if (item != null)
                 {
-                    DataReader reader = BPlan.SelectByPlanId(item.accountid, item.planid, new SqlColumn[] { Plan.Schedule });
+                    DataReader reader = BPlan.SelectByPlanId(item.accountid, item.planid, new SqlColumn[] { QuaveNor.Toutiao.Plan.Schedule });
                     // If the plan has no stored row, the dialog is never shown.
                     if (reader != null && reader.Read().Count() <= 0)
                         return;
                     // The stored schedule is JSON and is read back as a list of PlanSchedule.
-                    schedule = MyJson.Deserialize<List<PlanSchedule>>((string)reader[Plan.Schedule]);
+                    schedule = MyJson.Deserialize<List<PlanSchedule>>((string)reader[QuaveNor.Toutiao.Plan.Schedule]);
                 }
                 ModuleScheduleSelect mes = new ModuleScheduleSelect()
                 {

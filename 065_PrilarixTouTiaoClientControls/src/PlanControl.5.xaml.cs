@@ -494,7 +494,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
 				if (row != null)
 				{
-					var reader = BPlan.SelectByPlanId(row.accountid, row.planid, MaterialTargeting.ActivateType, Plan.DeliveryRange);
+					var reader = BPlan.SelectByPlanId(row.accountid, row.planid, MaterialTargeting.ActivateType, QuaveNor.Toutiao.Plan.DeliveryRange);
 					// With no row, nothing opens, and the default Small range and empty activation
 					// list are never shown.
 					if (reader != null && reader.Read().Count() <= 0) return;
@@ -506,7 +506,7 @@ namespace Prilarix.TouTiao.Client.Controls
 						// This throws if the delivery-range column is empty, because .Value is
 						// read off the nullable int. The catch below logs the exception and no
 						// dialog is shown.
-						_deliveryrange = (ELaunchRange)temp[Plan.DeliveryRange].ToNullableInt().Value;
+						_deliveryrange = (ELaunchRange)temp[QuaveNor.Toutiao.Plan.DeliveryRange].ToNullableInt().Value;
 					}
 				}
 				ModuleActivatetype modActivatetype = new ModuleActivatetype()

@@ -398,7 +398,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 int appModelvl = -1;
                 if (planItem != null)
                 {
-                    DataReader reader = BPlan.SelectByPlanId(planItem.accountid, planItem.planid, MaterialTargeting.Platform, Plan.AppType);
+                    DataReader reader = BPlan.SelectByPlanId(planItem.accountid, planItem.planid, MaterialTargeting.Platform, QuaveNor.Toutiao.Plan.AppType);
                     //没有数据
                     if (reader != null && reader.Read().Count() <= 0)
                     {
@@ -411,7 +411,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         // An empty app-type column maps to -1, meaning no app type. Any other
                         // value is parsed as an int, and a non-numeric string would throw and end
                         // in the catch block below.
-                        appModelvl = string.IsNullOrEmpty(dataReaderItem[Plan.AppType].ToString()) ? -1 : MyJson.Deserialize<int>((string)dataReaderItem[Plan.AppType]);
+                        appModelvl = string.IsNullOrEmpty(dataReaderItem[QuaveNor.Toutiao.Plan.AppType].ToString()) ? -1 : MyJson.Deserialize<int>((string)dataReaderItem[QuaveNor.Toutiao.Plan.AppType]);
                     }
                 }
                 ModulePlatform platformInfo = new ModulePlatform() { MaxWidth = 260,MaxHeight=300 };

@@ -19,6 +19,9 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using PlanInfo = global::QuaveNor.Model.PlanTtInfo;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

@@ -6,6 +6,9 @@ using QuaveNor;
 using QuaveNor.Toutiao;
 using QuaveNor.Ellanix.V4;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using PlanInfo = global::QuaveNor.Model.PlanTtInfo;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

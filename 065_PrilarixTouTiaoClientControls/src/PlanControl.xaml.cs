@@ -22,6 +22,7 @@ using System.Windows.Documents;
 using System.Windows.Markup;
 using System.Windows.Threading;
 using static Prilarix.TouTiao.Client.Controls.DeleteItemsSelectControl;
+using Log4NetHelper = Prilarix.TouTiao.Client.Common.Log4NetHelper.Log4NetHelper;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

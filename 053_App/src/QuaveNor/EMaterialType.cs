@@ -265,5 +265,9 @@ namespace QuaveNor
         // 013 ModuleCopyGroup/ModuleCopyIdea: the unit (推广组) and the idea's link (its landing page).
         单元 = Group,
         Url = LandingPage,
+        // 065 PlanControl asks the limits of its carrier edits (Electric) and its creative adds (CreateIdea):
+        // numbered after Task (a choice).
+        Electric = 35,
+        CreateIdea = 36,
     }
 }

@@ -68,5 +68,9 @@ namespace QuaveNor
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
         Put = 8,
+        // 065 PlanControl asks the limits of its carrier (ModGuide) and smart (Intelligent) batch edits:
+        // numbered after Put (a choice).
+        ModGuide = 9,
+        Intelligent = 10,
     }
 }

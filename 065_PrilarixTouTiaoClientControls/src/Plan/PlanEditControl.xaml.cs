@@ -21,6 +21,9 @@ using Prilarix.TouTiao.Client.Controls.Target;
 using Prilarix.TouTiao.Helper;
 using AudienceItem = global::QuaveNor.Model.AudienceItem;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using Group = QuaveNor.Toutiao.Group;
+using EGroupAppDownloadType = QuaveNor.Toutiao.EGroupAppDownloadType;
+using ELaunchRange = QuaveNor.Toutiao.ELaunchRange;
 
 namespace Prilarix.TouTiao.Client.Controls.Plan
 {

@@ -127,5 +127,8 @@ namespace Prilarix.Common
     Failure = Failed,
     UIRefresh = 10,
     UserCancel = Cancel,
+    // 065 PlanControl: a batch step that threw (Faulted), one that has run to its end (End).
+    Faulted = Fail,
+    End = Success,
   }
 }

@@ -6,5 +6,7 @@ namespace Prilarix.TouTiao.Client.Common.Log4NetHelper
     internal class Log4NetHelper
     {
         internal static log4net.ILog Instance => Prilarix.TouTiao.Log.Logger;
+        // PlanControl reads the same log as log.
+        internal static log4net.ILog log => Instance;
     }
 }
