@@ -26,7 +26,10 @@ namespace Prilarix.TouTiao.Client.Controls
             Success,
             // 065 KeywordControl's name for Success.
             Succeed = Success,
+            // 065 PlanControl's names for Success and Fail.
+            成功 = Success,
             Fail,
+            Failure = Fail,
             PartialFail,
             Cancel
         }

@@ -112,6 +112,10 @@ namespace QuaveNor.Toutiao
                 }, EMaterialType.Plan,
                 EOperationType.Update);
         }
+
+        // 065 PlanControl's batch edits pass the store mode of the edited plans as well: the same edit.
+        public static ReturnArray<PlanTtInfo> Edit(long accountId, PlanTtEdit[] datas, DataOperation dType)
+            => Edit(accountId, datas);
         #endregion
 
         #region 暂停计划

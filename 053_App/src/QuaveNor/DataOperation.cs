@@ -120,6 +120,11 @@ namespace QuaveNor
         Delete = 26,
         // 065 ModuleCopy and EasyCopyHelper re-list copied creatives into local data with DataOperation.Save/Append: an insert (same meaning).
         Save = Insert,
-        Append = Insert
+        Append = Insert,
+        // 065 PlanControl's batch edits: the auto-extend edit is an update (same meaning); the bid and
+        // point-type edits have no member of that meaning, numbered after Delete.
+        UpdateTikTokAutoExtend = Update,
+        Bid = 27,
+        SetPointType = 28
     }
 }
