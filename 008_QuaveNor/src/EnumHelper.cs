@@ -483,6 +483,9 @@ namespace QuaveNor
         [AttachBinderData("小鹿")] xiaolu = XiaoLu,
         // 033 PlanEditor/Region: the HuiChuan region table under the name it reads it by.
         [AttachBinderData("阿里汇川")] omgs_huichuan = HuiChuan,
+        // 065 PlanControl names the TouTiao client's own platform so (the logs of its plan edits, its selected indexes).
+        [AttachBinderData("巨量信息流")] Douyin = TouTiao,
+        [AttachBinderData("巨量信息流")] IT外散 = TouTiao,
     }
 
     public enum ERecharge

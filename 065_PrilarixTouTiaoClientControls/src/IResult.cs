@@ -28,7 +28,10 @@ namespace Prilarix.TouTiao.Client.Controls
             Succeed = Success,
             // 065 SmartAddPlanItem's name for Success.
             Ok = Success,
+            // 065 PlanControl's names for Success and Fail.
+            成功 = Success,
             Fail,
+            Failure = Fail,
             PartialFail,
             Cancel
         }

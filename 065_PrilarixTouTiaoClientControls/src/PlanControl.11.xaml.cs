@@ -12,6 +12,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Markup;
 using AudienceItem = global::QuaveNor.Model.AudienceItem;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using PlanInfo = global::QuaveNor.Model.PlanTtInfo;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -38,7 +42,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // This list is created once per batch. The run function adds to it and never
                     // clears it, so each run starts from whatever earlier runs left in it.
                     List<PlanEdit> planEditor = new List<PlanEdit>();
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
                     {
                         foreach (long de in its)
@@ -63,7 +67,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             planEditor.Add(planEdit);
                         }
                         // All plans in the batch go to the platform in a single call.
-                        ReturnArray<PlanInfo> returnArray = Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)0);
+                        ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)0);
                         List<long> longList = new List<long>();
                         if (((Return)returnArray).Status == (EStatus)0)
                         {
@@ -73,7 +77,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             // Reloads only the plans the platform reported back, so the client
                             // sees their new state. The call is skipped when nothing came back.
                             if (longList.Count > 0)
-                                Plan.List(item.accId, new PlanList()
+                                QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                                 {
                                     Ids = longList.ToArray()
                                 });
@@ -115,7 +119,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (List<long> its in keys)
                 {
                     List<PlanEdit> planEditor = new List<PlanEdit>();
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
                     {
                         foreach (long de in its)
@@ -133,14 +137,14 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         // Only the audience package id is set on each plan. Unlike the region
                         // edit, this call passes operation 3.
-                        ReturnArray<PlanInfo> returnArray = Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)3);
+                        ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), (DataOperation)3);
                         List<long> longList = new List<long>();
                         if (((Return)returnArray).Status == (EStatus)0)
                         {
                             foreach (PlanInfo data in returnArray.Datas)
                                 longList.Add(data.PlanId.Value);
                             if (longList.Count > 0)
-                                Plan.List(item.accId, new PlanList()
+                                QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                                 {
                                     Ids = longList.ToArray()
                                 });
@@ -176,7 +180,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (List<long> its in keys)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
                     {
                         // A null result means no negative-word update could be built for this
@@ -244,7 +248,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<IProgress> progresses = new List<IProgress>();
                 foreach (List<KeyValueItem> idList in keyValueItemListList)
                 {
-                    Progress sp = new Progress();
+                    Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (ProgressRunEventHandler)((p, parent) =>
                     {
                         PlanEdit planEdit;
@@ -259,7 +263,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         if (value != null)
                             planEdit.PlanName = idList.First<KeyValueItem>().Value;
                         // One PlanEdit is sent per call.
-                        ReturnArray<PlanInfo> returnArray = Plan.Edit(item.accId, new PlanEdit[1]
+                        ReturnArray<PlanInfo> returnArray = QuaveNor.Toutiao.Plan.Edit(item.accId, new PlanEdit[1]
                         {
                             planEdit
                         }, (DataOperation)0);
@@ -270,7 +274,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 longList.Add(data.PlanId.Value);
                             // Reloads the renamed plan so the list shows the new name.
                             if (longList.Count > 0)
-                                Plan.List(item.accId, new PlanList()
+                                QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                                 {
                                     Ids = longList.ToArray()
                                 });
@@ -295,5 +299,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }));
         }
 
+        // The written view (PlanControl.xaml) connects no events from styles.
+        void IStyleConnector.Connect(int connectionId, object target) { }
     }
 }
