@@ -383,6 +383,8 @@ namespace QuaveNor
         BelnoDex = HuiChuan,
         HCYM_BAOCUN = HuiChuan,
         HcV3 = HuiChuan,
+        // The name 033 Common ImageFilterHelper reads the HuiChuan video material folder under.
+        HuiChuanV2 = HuiChuan,
         TencentSpace = HuiChuan,
         // The short codes of Report.cs (IsWifiNc, dicPlatRptType), each the value of the member it names.
         [AttachBinderData("百度搜索")]

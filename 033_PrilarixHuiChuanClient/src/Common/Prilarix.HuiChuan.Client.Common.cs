@@ -13,6 +13,8 @@ using QuaveNor.Ellanix;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Bll;
 using QuaveNor.Feed.Lanmenia.Model;
+using Config = QuaveNor.Config;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Common
 {
@@ -48,7 +50,7 @@ namespace Prilarix.HuiChuan.Client.Common
                     {
                         return null;
                     }
-                    ReturnArray<ImageFileInfo> imagesData = QuaveNor.Feed.Lanmenia.Material.ImageList(groupid, null);
+                    ReturnArray<ImageFileInfo> imagesData = QuaveNor.Feed.Lanmenia.Material.ImageList(groupid, (List<long>)null);
                     if (imagesData.Status == EStatus.OK && imagesData.Datas != null)
                     {
                         if (state != null && state.TaskCancel)
