@@ -22,6 +22,14 @@ namespace Prilarix.HuiChuan.Client.Common
 
     {
         static ILog log = LogManager.GetLogger(typeof(ImageFilterHelper));
+        // The forms the image selectors are wired with (AutoAdd, ComponentAutoAdd, the app selectors).
+        internal static List<ExImageSelectorItem> FilterImagesByAccountAndSize(List<long> ids, List<Size> sizes, int size, TaskQueueState state) => FilterImages(ids, sizes, size, state);
+        internal static List<ExImageSelectorItem> QueryMaterial(List<long> ids, List<Size> sizes, int size, TaskQueueState state) => FilterImages(ids, sizes, size, state);
+        internal static List<ExImageSelectorItem> GetVideoConvers(List<long> ids, long TaGroupId, List<Size> sizes) => FilterMedias(ids, TaGroupId, sizes);
+        internal static List<ExImageSelectorItem> QueryVideoConvers(List<long> ids, long TaGroupId, List<Size> sizes) => FilterMedias(ids, TaGroupId, sizes);
+        internal static List<MaterialName> GetMaterialNameByPlat(int imageVideoOrFlash, TaskQueueState taskState) => GetMaterialName(imageVideoOrFlash, taskState);
+        internal static bool IsImageCanShow(ExImageSelectorItem item, List<Size> sizes) => CheckImageSize(item, sizes);
+        internal static bool CheckImageCanShow(ExImageSelectorItem item, List<Size> sizes) => CheckImageSize(item, sizes);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<ExImageSelectorItem> FilterImages(List<long> ids, List<Size> sizes, int size, TaskQueueState state)
