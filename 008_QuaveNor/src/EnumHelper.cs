@@ -384,7 +384,7 @@ namespace QuaveNor
         HCYM_BAOCUN = HuiChuan,
         HcV3 = HuiChuan,
         // The name 033 Common ImageFilterHelper reads the HuiChuan video material folder under.
-        HuiChuanV2 = HuiChuan,
+        [AttachBinderData("阿里汇川")] HuiChuanV2 = HuiChuan,
         TencentSpace = HuiChuan,
         // The short codes of Report.cs (IsWifiNc, dicPlatRptType), each the value of the member it names.
         [AttachBinderData("百度搜索")]
