@@ -249,6 +249,9 @@ namespace Prilarix.ExControl
             get;set;
         }
 
+        // 027 BKeyword.3 passes the insert position to WordEditHelper.WordEditInsert under this name: Post.
+        public EWordInsertPost InsertRegex => Post;
+
         public bool NeedBackup
         {
             get;set;

@@ -12,6 +12,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+// The check result GroupValid.ValidColumn returns, under the name this file gives it.
+using ErrorEntity = Prilarix.Editor.BaiduSEM.Common.ValidResult;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {

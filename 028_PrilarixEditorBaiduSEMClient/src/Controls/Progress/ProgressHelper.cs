@@ -54,6 +54,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         // ModuleWordEdit passes a closing tip as well (empty there).
         internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, string sucessTip) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        // ModuleWordEdit's progress.RunProgress(title, tip, action, owner, delayTime).
+        internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner, int delayTime) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
     }
 }
 

@@ -309,6 +309,9 @@ namespace Prilarix.Data.V3
 
         public string Comment { get => Title; set => Title = value; }
 
+        // 027 BGroup.3's change records name the column by its title, under this name.
+        public string ChineseName { get => Title; set => Title = value; }
+
         public bool AllowDBNull { get => !NotNull; set => NotNull = !value; }
 
         public bool IsPrimaryKey { get; set; }
