@@ -249,6 +249,11 @@ namespace Prilarix.ExControl
             get;set;
         }
 
+        // 027 BKeyword.3 passes the insert position to WordEditHelper.WordEditInsert under this name: Post.
+        public EWordInsertPost InsertRegex => Post;
+        // 027 BGroup.3's change record names the inserted text so: InsertString.
+        public string InsertContent => InsertString;
+
         public bool NeedBackup
         {
             get;set;
