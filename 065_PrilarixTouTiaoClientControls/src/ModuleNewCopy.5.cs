@@ -152,12 +152,11 @@ namespace Prilarix.TouTiao.Client.Controls
 
     internal static class NewCopyAccountExtensions
     {
-        // An account's local database, and the names of its custom audiences (as the copy screens read them).
-        internal static DBIndex GetDBIndex(this long accountId) => DBKeyHelper.GetDBIndex(accountId);
-
         // A stored number as the enum member of that value.
         internal static T To<T>(this int value) where T : struct => (T)System.Enum.ToObject(typeof(T), value);
 
+        // The names of an account's custom audiences (as the copy screens read them; an account's local
+        // database is 064 DBKeyHelper.GetDBIndex).
         internal static List<string> GetNewAudienceNames(this long accountId, List<long> audienceIds)
             => global::aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.mIuPD3eSMT9(accountId, audienceIds);
 
