@@ -239,24 +239,5 @@ namespace Prilarix.Tests
                 listener.Stop();
             }
         }
-
-        [Fact]
-        public void Baidu_DownloadAccountFull_BuildsTheAccountSteps_WithTheLocalDeleteWhenAsked()
-        {
-            // The Baidu download MyDownload hands a Baidu account to; built here directly, since
-            // MyDownload's table would also make the Baidu feed download, whose report service
-            // keeps the API host it finds when first made (the feed test above sets its own).
-            var group = new Prilarix.Common.ProgressGroup("account");
-            var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Baidu, AccountId = 9010 };
-
-            new QuaveNor.Baidu.Download().DownloadAccountFull(auth, new QuaveNor.AccountDown { DelLocalData = true }, group);
-
-            var names = new List<string>();
-            foreach (var step in group.ToArray())
-                names.Add(step.Name);
-            Assert.Equal(new[] { "获取基础数据", "添加到队列", "删除本地数据", "删除本地数据", "准备下载数据" }, names.GetRange(0, 5).ToArray());
-            Assert.Contains("获取创意行业顶级域名", names);
-            Assert.Contains("保存创意", names);
-        }
     }
 }

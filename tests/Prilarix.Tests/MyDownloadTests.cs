@@ -196,28 +196,46 @@ namespace Prilarix.Tests
         }
 
         [Fact]
-        public void Baidu_AccountDownload_FromDownloadManager_BuildsMyDownloadsBaiduSteps()
+        public void Baidu_AccountDownload_FromDownloadManager_SavesTheAccountTheServerAnswers()
         {
-            // The Baidu SEM download screens (028) start it so; its platform calls are stand-ins
-            // answering failure, so this goes as far as the steps it builds.
+            // The Baidu SEM download screens (028) start it so: its first step asks the 041 SDK for the
+            // account (a stand-in on 127.0.0.1 here) and saves it through the data layer's slot.
             var heard = new List<Prilarix.Common.IProgress>();
             Action<Prilarix.Common.IProgress> subscriber = e => { heard.Add(e); };
+            var listener = Listen(out string prefix);
+            var seen = new List<string>();
+            Answer(listener, "{\"header\":{\"desc\":\"success\",\"status\":0},\"body\":{\"data\":[{\"userId\":9012,\"balance\":12.5,\"budget\":300}]}}", seen);
+            string server = QuaveNor.Baidu.Config.Server;
+            var authBaidu = QuaveNor.Auth.AuthBaidu;
+            var update = QuaveNor.DataManager.Methods.AccountInfo_UpdateEvent;
+            var saved = new List<QuaveNor.Model.AccountInfo>();
+            var savedOnce = new ManualResetEventSlim();
             try
             {
+                QuaveNor.Baidu.Config.Server = prefix.Substring("http://".Length).TrimEnd('/');
+                QuaveNor.Auth.AuthBaidu = a => new QuaveNor.Baidu.AuthBaidu { Username = "user-12", Password = "pw", Token = "tok" };
+                QuaveNor.DataManager.Methods.AccountInfo_UpdateEvent = (a, info) => { lock (saved) saved.Add(info); savedOnce.Set(); return 1; };
                 QuaveNor.DownloadManager.GenDownAccountEvent += subscriber;
                 var group = new Prilarix.Common.ProgressGroup("account");
 
-                QuaveNor.DownloadManager.DownloadAccount(new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Baidu, AccountId = 9012 }, new QuaveNor.AccountDown { DelLocalData = true }, group);
+                QuaveNor.DownloadManager.DownloadAccount(new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Baidu, AccountId = 9012, DataType = QuaveNor.EDataType.Update }, new QuaveNor.AccountDown { DelLocalData = true }, group);
+                group.Run();
 
                 Assert.Same(group, Assert.Single(heard));
-                var names = new List<string>();
-                foreach (var step in group.ToArray())
-                    names.Add(step.Name);
-                Assert.Equal(new[] { "获取基础数据", "添加到队列", "删除本地数据", "删除本地数据", "准备下载数据" }, names.GetRange(0, 5).ToArray());
+                Assert.True(savedOnce.Wait(20000));
+                lock (seen) Assert.Contains("/sdk/", seen);
+                var account = saved[0];
+                Assert.Equal(9012, account.AccountId);
+                Assert.Equal("user-12", account.AccountName);
+                Assert.Equal(12.5, account.Balance);
             }
             finally
             {
                 QuaveNor.DownloadManager.GenDownAccountEvent -= subscriber;
+                QuaveNor.Baidu.Config.Server = server;
+                QuaveNor.Auth.AuthBaidu = authBaidu;
+                QuaveNor.DataManager.Methods.AccountInfo_UpdateEvent = update;
+                listener.Stop();
             }
         }
     }

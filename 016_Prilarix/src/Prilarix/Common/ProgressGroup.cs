@@ -448,11 +448,12 @@ namespace Prilarix.Common
             SetStartRunFunction(parent => run(this, parent));
         }
         /// <summary>
-        /// The form of 008 Baidu Download ((ProgressGroup p) => text): the text becomes the group's text.
+        /// The form of 008 Baidu Download ((ProgressGroup p) => text): the group starts its first step,
+        /// as the other downloads' start functions do, and the text becomes the group's text.
         /// </summary>
         public void SetStartRunFunction(Func<ProgressGroup, string> run)
         {
-            SetStartRunFunction(parent => { _Notice.Text = run(this); });
+            SetStartRunFunction(parent => { if (progressList.Count > 0) progressList[0].GetProgress().Run(); _Notice.Text = run(this); });
         }
         /// <summary>The time the group has run (Baidu Download's p.Time).</summary>
         public TimeSpan Time
