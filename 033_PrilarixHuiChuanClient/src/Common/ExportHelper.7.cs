@@ -5,7 +5,6 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Model;
-using QuaveNor.Net;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -14,6 +14,7 @@ using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Common;
 using QuaveNor;
+using BaseReportAccount = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -17,6 +17,7 @@ using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using Prilarix.Login.V3;
+using ReportLinkQuerys = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -206,7 +207,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             Command command = GetSummryCommand();
             var searchindexs = this.GetSearchIndex(condition);
 
-            return this.LinkQuerys.GetSummryRow(
+            return this.LinkQuerys.CreateSummaryRow(
                 JwDataGrid_Report,
                 command,
                 searchindexs,

@@ -14,11 +14,11 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Windows;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using HcDb = Prilarix.Data.V3.HuiChuan;
+using ModuleBaseReportDayDataHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -652,7 +652,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             var cmd = GetSummaryColumnCommand();
 
             var adGroupIndex = this.GetIndex(condition);
-            return queryHelper.QuerySummaryByDB(this.JwDataGrid_Report, cmd, adGroupIndex, 
+            return queryHelper.CreateSummaryRow(this.JwDataGrid_Report, cmd, adGroupIndex, 
                 BGroupReport.DisplayBaseDaySummaryColumn, BGroupReport.DisplayBaseDayColumn);
         }
         #endregion

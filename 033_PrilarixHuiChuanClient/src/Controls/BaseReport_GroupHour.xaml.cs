@@ -12,11 +12,11 @@ using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
-using Prilarix.HuiChuan.Client.Windows;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
+using ReportDrillHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -124,7 +124,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             Command columnMinMaxDataELECmd = GetColumnMinMaxDataELECmd();
             SearchIndex[] conditation = GetConditation(condition);
-            return this.reportDrillHelper.GetSummaryReportData(this.JwDataGrid_Report, columnMinMaxDataELECmd, conditation, BGroupReport.DisplayBaseHourSummaryColumn, BGroupReport.DisplayBaseHourColumn);
+            return this.reportDrillHelper.CreateSummaryRow(this.JwDataGrid_Report, columnMinMaxDataELECmd, conditation, BGroupReport.DisplayBaseHourSummaryColumn, BGroupReport.DisplayBaseHourColumn);
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
+using ReportSummaryHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -171,7 +172,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             Command cmd = GetSummaryCommand();
             var indexs = GetSearchIndexHandler(condition);
-            return _SummaryHelper.GetSummaryRowDataStatic(JwDataGrid_Report, cmd, indexs, BGroupReport.DisplayBaseStaticSummaryColumn, BGroupReport.DisplayBaseStaticColumn);
+            return _SummaryHelper.CreateSummaryRow(JwDataGrid_Report, cmd, indexs, BGroupReport.DisplayBaseStaticSummaryColumn, BGroupReport.DisplayBaseStaticColumn);
         }
 
         private Command GetSummaryCommand()

@@ -14,6 +14,7 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.Common;
 using QuaveNor;
+using ReportSummaryManager = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -133,7 +134,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             var cmd = GetSummaryCommand();
             var index = GetSearchIndexs(condition);
-            return _SummaryManager.Summary(this.JwDataGrid_Report, cmd, index, Bll.BIdeaReport.DisplayBaseDaySummaryColumn, Bll.BIdeaReport.DisplayBaseDayColumn);
+            return _SummaryManager.CreateSummaryRow(this.JwDataGrid_Report, cmd, index, Bll.BIdeaReport.DisplayBaseDaySummaryColumn, Bll.BIdeaReport.DisplayBaseDayColumn);
         }
         /// <summary>
         /// The summary query selects the summary column set over the same inner joins as the detail

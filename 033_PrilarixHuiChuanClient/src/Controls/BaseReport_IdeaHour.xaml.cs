@@ -14,6 +14,7 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
+using ExecSumHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -169,7 +170,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             Command command = GetSummaryColumn();
             SearchIndex[] searchIndex = GetSearchIndex1(exGridDataCondition);
-            return SumHelper.SummaryRow(JwDataGrid_Report, command, searchIndex, BIdeaReport.DisplayBaseHourSummaryColumn, BIdeaReport.DisplayBaseHourColumn);
+            return SumHelper.CreateSummaryRow(JwDataGrid_Report, command, searchIndex, BIdeaReport.DisplayBaseHourSummaryColumn, BIdeaReport.DisplayBaseHourColumn);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal static Func<string> timeRange;
         private SearchCache cache;
         private readonly string ModuleName;
-        private Helper.ReportGridHelper gridHelper = new Helper.ReportGridHelper();
+        private Helpers.OperationHelper gridHelper = new Helpers.OperationHelper();
         static readonly List<ColumnConfigEnum> ColumnStatisConfigEnumStatisList =
             new List<ColumnConfigEnum>()
             {
@@ -138,7 +138,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             Command cmd = GameStatisSummaryStatementMake();
             Prilarix.Data.V3.SearchIndex[] search = this.GetSearchIndex(condition);
-            return gridHelper.TotalSummaryCompute(this.JwDataGrid_Report, cmd, search, BIdeaReport.DisplayBaseStaticSummaryColumn, BIdeaReport.DisplayBaseStaticColumn);
+            return gridHelper.CreateSummaryRow(this.JwDataGrid_Report, cmd, search, BIdeaReport.DisplayBaseStaticSummaryColumn, BIdeaReport.DisplayBaseStaticColumn);
         }
 
         /// <summary>

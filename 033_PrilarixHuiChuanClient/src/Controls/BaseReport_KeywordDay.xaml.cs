@@ -12,6 +12,7 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
+using SummaryRowBuilder = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -140,7 +141,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             //查询索引
             var indexs = GetSearchIndex(condition);
             //查询
-            var summaryRow = SummaryBuilder.GetSummaryRow(JwDataGrid_Report, cmd, indexs, Bll.BKeywordReport.DisplayBaseDaySummaryColumn, Bll.BKeywordReport.DisplayBaseDayColumn);
+            var summaryRow = SummaryBuilder.CreateSummaryRow(JwDataGrid_Report, cmd, indexs, Bll.BKeywordReport.DisplayBaseDaySummaryColumn, Bll.BKeywordReport.DisplayBaseDayColumn);
             return summaryRow;
         }
         /// <summary>

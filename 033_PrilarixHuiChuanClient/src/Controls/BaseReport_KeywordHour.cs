@@ -19,6 +19,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using MultipleReportHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
     /// <summary>
     /// 拓展功能-关键词分时报表
@@ -180,7 +181,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             SearchIndex[] indexes = this.JwDataGrid_Report_GetSearchIndex(condition);
             // The summary is queried again over all account indexes with the current filter, not
             // added up from the rows already loaded.
-            IJwDataGridItem item = this._MultipleReportHelper.GetSummaryItem(
+            IJwDataGridItem item = this._MultipleReportHelper.CreateSummaryRow(
                 this.JwDataGrid_Report,
                 cmd,
                 indexes,

@@ -16,6 +16,7 @@ using Prilarix.Login;
 using QuaveNor;
 using Prilarix.Control;
 using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
+using BaseProcess = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls;
 
@@ -162,7 +163,7 @@ public partial class BaseReport_KeywordStatic : MainControlContent
 
         var wbs = GetSearchIndex(condition);
 
-        var item = BaseProcess.GetSummaryRow(JwDataGrid_Report, cmd, wbs,
+        var item = BaseProcess.CreateSummaryRow(JwDataGrid_Report, cmd, wbs,
             BKeywordReport.DisplayBaseStaticSummaryColumn, BKeywordReport.DisplayBaseStaticColumn);
 
         return item;

@@ -23,6 +23,7 @@ using Prilarix.Data.V3.Huichuan;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using SummaryRowHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
     public partial class BaseReport_PlanDay : MainControlContent
     {
@@ -139,7 +140,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         private IJwDataGridItem SummaryRow_RowData(ExGridDataCondition condition, List<IJwDataGridItem> currentItems)
         {
-          return _SummaryRowHelper.GetSummaryRow(JwDataGrid_Report, getSummaryTable(), GetIndex(condition), BPlanReport.DisplayBaseDaySummaryColumn, BPlanReport.DisplayBaseDayColumn);
+          return _SummaryRowHelper.CreateSummaryRow(JwDataGrid_Report, getSummaryTable(), GetIndex(condition), BPlanReport.DisplayBaseDaySummaryColumn, BPlanReport.DisplayBaseDayColumn);
          
         }
 

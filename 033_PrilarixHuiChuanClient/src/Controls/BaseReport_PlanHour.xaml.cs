@@ -18,6 +18,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.Data.V3.Ellanix;
 using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
+using SummaryRowGetHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -390,7 +391,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // accounts, dates, device and filters.
             SearchIndex[] indexs = GetSearchIndex(condition);
 
-            IJwDataGridItem model = _SummaryRowGetHelper.Get(JwDataGrid_Report, command, indexs, BPlanReport.DisplayBaseHourSummaryColumn, BPlanReport.DisplayBaseHourColumn);
+            IJwDataGridItem model = _SummaryRowGetHelper.CreateSummaryRow(JwDataGrid_Report, command, indexs, BPlanReport.DisplayBaseHourSummaryColumn, BPlanReport.DisplayBaseHourColumn);
 
             return model;
         }

@@ -19,6 +19,7 @@ using Prilarix.Data.V3.Ellanix;
 using QuaveNor;
 using DateTimeHelper = Prilarix.Common.DateTimeHelper;
 using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
+using PlanReportService = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -144,7 +145,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             var sis = GetRequestGridData(condition);
 
 
-            return planReportService.GetSummary(JwDataGrid_Report, command, sis, BPlanReport.DisplayBaseStaticSummaryColumn, BPlanReport.DisplayBaseStaticColumn);
+            return planReportService.CreateSummaryRow(JwDataGrid_Report, command, sis, BPlanReport.DisplayBaseStaticSummaryColumn, BPlanReport.DisplayBaseStaticColumn);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         private readonly string _ModuleName;
 
         /// <summary>汇总数据处理类</summary>
-        private Prilarix.HuiChuan.Client.Common.ExportDataGrid_RegionReportFlow _ExportFlow = new Prilarix.HuiChuan.Client.Common.ExportDataGrid_RegionReportFlow();
+        private Prilarix.HuiChuan.Client.Helpers.OperationHelper _ExportFlow = new Prilarix.HuiChuan.Client.Helpers.OperationHelper();
 
         /// <summary>不需要统计配置的列</summary>
         private static readonly List<ColumnConfigEnum> _NoNeedColumnConfigs = new List<ColumnConfigEnum>()
@@ -161,7 +161,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             Command c = this.GetReportTemplate();
             var searchIndexs = GetReportSearchIndex(p);
 
-            return _ExportFlow.GetDisplaySummaryData(this.JwDataGrid_Report, c, searchIndexs, BRegionReport.DisplayAccountCityDaySummaryColumn, BRegionReport.DisplayAccountCityDayColumn);
+            return _ExportFlow.CreateSummaryRow(this.JwDataGrid_Report, c, searchIndexs, BRegionReport.DisplayAccountCityDaySummaryColumn, BRegionReport.DisplayAccountCityDayColumn);
         }
 
         /// <summary>获取统计报表计算列取数sql</summary>

@@ -15,6 +15,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using SummaryRowReader = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -186,7 +187,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             // Uses the summary column set for the aggregate query and the display column set to
             // place each total under its grid column.
-            return _ReaderExport.GetSummaryRow(JwDataGrid_Report, command, indexs, BRegionReport.DisplayAccountCityStatisSummaryColumn, BRegionReport.DisplayAccountCityStatisColumn);
+            return _ReaderExport.CreateSummaryRow(JwDataGrid_Report, command, indexs, BRegionReport.DisplayAccountCityStatisSummaryColumn, BRegionReport.DisplayAccountCityStatisColumn);
         }
 
         /// <summary>

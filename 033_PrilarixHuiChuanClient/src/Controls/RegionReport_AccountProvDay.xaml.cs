@@ -16,6 +16,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using GridDataSummary = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -135,7 +136,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             SearchIndex[] indexInfos = GetSearchIndexes(condition);
             // The summary uses the same search indexes and filters as the grid. It runs a separate
             // summary command that has no convert-table join.
-            return _GridDataSummary.GetSummaryRow(JwDataGrid_Report, summaryCommand, indexInfos, BRegionReport.DisplayAccountProvDaySummaryColumn, BRegionReport.DisplayAccountProvDayColumn);
+            return _GridDataSummary.CreateSummaryRow(JwDataGrid_Report, summaryCommand, indexInfos, BRegionReport.DisplayAccountProvDaySummaryColumn, BRegionReport.DisplayAccountProvDayColumn);
         }
 
         private Command GetSummaryCommand()

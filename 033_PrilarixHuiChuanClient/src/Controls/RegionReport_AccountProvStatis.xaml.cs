@@ -13,6 +13,7 @@ using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
+using ExportSummaryGridHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -156,7 +157,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             var com =  SummaryRow();
 
             SearchIndex[] mIndex = GetSearchIndex(pCondition);
-            return _ExportGridSummaryHelper.GetSummaryGridData(this.JwDataGrid_Report, com, mIndex, BRegionReport.DisplayAccountProvStatisSummaryColumn, BRegionReport.DisplayAccountProvStatisColumn);
+            return _ExportGridSummaryHelper.CreateSummaryRow(this.JwDataGrid_Report, com, mIndex, BRegionReport.DisplayAccountProvStatisSummaryColumn, BRegionReport.DisplayAccountProvStatisColumn);
 
         }
 

@@ -16,6 +16,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
+using RegionReportUtils = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -163,7 +164,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             Command command = GetSummaryCommand();
             SearchIndex[] index = GetSearchIndex(condition);
-            return this.mRegionReportUtils.LoadSummaryData(this.JwDataGrid_Report, command, index, BRegionReport.DisplayGroupCityDaySummaryColumn, BRegionReport.DisplayGroupCityDayColumn);
+            return this.mRegionReportUtils.CreateSummaryRow(this.JwDataGrid_Report, command, index, BRegionReport.DisplayGroupCityDaySummaryColumn, BRegionReport.DisplayGroupCityDayColumn);
         }
         private Command GetSummaryCommand()
         {

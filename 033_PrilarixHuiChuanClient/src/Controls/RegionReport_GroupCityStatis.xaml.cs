@@ -22,6 +22,7 @@ using System.Windows.Controls.Primitives;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using MultipleRowDataConverter = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
     /// <summary>
     /// RegionReport_GroupCityStatis.xaml 的交互逻辑
@@ -170,7 +171,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // The totals row reuses the same indexes and filter as the list, so the totals always
             // cover exactly the rows the filters allow.
             var si = GetSearchIndex(a);
-            return m_RowDataConverter.GetSingleSummaryColumnRow(JwDataGrid_Report, command, si, BRegionReport.DisplayGroupCityStatisSummaryColumn, BRegionReport.DisplayGroupCityStatisColumn);
+            return m_RowDataConverter.CreateSummaryRow(JwDataGrid_Report, command, si, BRegionReport.DisplayGroupCityStatisSummaryColumn, BRegionReport.DisplayGroupCityStatisColumn);
         }
 
 

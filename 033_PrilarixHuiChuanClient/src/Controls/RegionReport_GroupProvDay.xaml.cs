@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using SummaryRowHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -137,7 +138,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // totals follow the current filters.
             Command command = GetSummaryCommand();
             SearchIndex[] searchIndexs = GetSearchIndexs(condition);
-            return _SummaryRowHelper.GetSummaryRow(JwDataGrid_Report, command, searchIndexs, BRegionReport.DisplayGroupProvDaySummaryColumn, BRegionReport.DisplayGroupProvDayColumn);
+            return _SummaryRowHelper.CreateSummaryRow(JwDataGrid_Report, command, searchIndexs, BRegionReport.DisplayGroupProvDaySummaryColumn, BRegionReport.DisplayGroupProvDayColumn);
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Client.Common;
+using PositionStatisOptDetail = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -144,7 +145,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // The summary reuses the same per-account indexes as the rows, so its totals follow
             // the same filters.
             SearchIndex[] indexs = GetSearchIndex(condition);
-            return ohOptDetail.GetSummaryRow(JwDataGrid_Report, cmd, indexs, Bll.BRegionReport.DisplayGroupProvStatisSummaryColumn, Bll.BRegionReport.DisplayGroupProvStatisColumn);
+            return ohOptDetail.CreateSummaryRow(JwDataGrid_Report, cmd, indexs, Bll.BRegionReport.DisplayGroupProvStatisSummaryColumn, Bll.BRegionReport.DisplayGroupProvStatisColumn);
         }
 
         /// <summary>

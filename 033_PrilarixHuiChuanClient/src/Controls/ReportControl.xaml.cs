@@ -16,7 +16,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using UrlHelper = Prilarix.HuiChuan.Client.Common.UrlHelper;
+using DownProgressType = QuaveNor.Report.DownProgressType;
+using DownState = QuaveNor.Report.DownState;
+using DownLoadReportItem = QuaveNor.Report.DownLoadReportItem;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

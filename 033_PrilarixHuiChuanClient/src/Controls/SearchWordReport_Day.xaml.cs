@@ -10,13 +10,13 @@ using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
-using Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using BSearchWordReport_Summary = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -152,7 +152,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // GetCommand_Report, so totals cover the same rows the grid shows.
             Command command = GetCommand_Summary();
             var searchIndexs = GetSearchIndexs_Report(dataGridCondition);
-            return _BSearchWordReport_Summary.GetSummaryData(JwDataGrid_Report, command, searchIndexs, BSearchWordReport.DisplayDaySummaryColumn, BSearchWordReport.DisplayDayColumn);
+            return _BSearchWordReport_Summary.CreateSummaryRow(JwDataGrid_Report, command, searchIndexs, BSearchWordReport.DisplayDaySummaryColumn, BSearchWordReport.DisplayDayColumn);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

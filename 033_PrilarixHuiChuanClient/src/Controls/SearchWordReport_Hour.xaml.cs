@@ -25,6 +25,7 @@ using System.Data;
 using System.Collections.Concurrent;
 using System.Windows.Media.Animation;
 using Prilarix.Login.V3;
+using ReportSummaryHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -211,7 +212,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // The totals are built from the same indexes as the rows, so they follow the same
             // accounts, date range and filters. Summary columns come from
             // DisplayHourSummaryColumn, and display columns from DisplayHourColumn.
-            return this._SummaryHelper.GetSummaryItem(this.JwDataGrid_Report, _cmd, searchIndex, Bll.BSearchWordReport.DisplayHourSummaryColumn, Bll.BSearchWordReport.DisplayHourColumn);
+            return this._SummaryHelper.CreateSummaryRow(this.JwDataGrid_Report, _cmd, searchIndex, Bll.BSearchWordReport.DisplayHourSummaryColumn, Bll.BSearchWordReport.DisplayHourColumn);
         }
 
         /// <summary>

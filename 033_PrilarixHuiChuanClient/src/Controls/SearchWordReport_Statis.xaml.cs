@@ -19,6 +19,7 @@ using System.Windows.Controls;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using Summary = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
     public partial class SearchWordReport_Statis : MainControlContent
     {
@@ -120,7 +121,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             Command cmds = GetCommandSummary();
             var arrInfos = GetSearchIndexs(exGridDataCondition);
-            return _summary.GetSummaryRow(this.JwDataGrid_Report, cmds, arrInfos, BSearchWordReport.DisplayStaticSummaryColumn, BSearchWordReport.DisplayStaticColumn);
+            return _summary.CreateSummaryRow(this.JwDataGrid_Report, cmds, arrInfos, BSearchWordReport.DisplayStaticSummaryColumn, BSearchWordReport.DisplayStaticColumn);
         }
         /// <summary>
         /// Same joins as GetCommand but selecting the summary columns; the two must keep identical

@@ -16,6 +16,7 @@ using System.Windows.Threading;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls;
+using FilterOrEditExpectRateHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -356,7 +357,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // only join is the inner join to Account.
             var dataGridColumnExSummary = GetCommandSummary();
             var dbSearchIndex = GetSearchIndexs(condition);
-            return _FilterHelper.GetSummaryData(_Control_DataGrid: this.JwDataGrid_Report, _Command: dataGridColumnExSummary, _SearchIndex: dbSearchIndex, Bll.BAccountReport.DisplayBaseDaySummaryColumn, Bll.BAccountReport.DisplayBaseDayColumn);
+            return _FilterHelper.CreateSummaryRow(this.JwDataGrid_Report, dataGridColumnExSummary, dbSearchIndex, Bll.BAccountReport.DisplayBaseDaySummaryColumn, Bll.BAccountReport.DisplayBaseDayColumn);
         }
 
 

@@ -24,7 +24,9 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Ellanix;
 using HcData = Prilarix.Data.V3.HuiChuan;
-using MLog = Prilarix.Common.MLog;
+using MLog = Prilarix.HuiChuan.Client.MyLogger;
+using LIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
+using MSummaryRow = Prilarix.Editor.BaiduSEM.Client.MSummaryRow;
 using IResult = Prilarix.HuiChuan.Client.Controls.IResult;
 
 namespace Prilarix.HuiChuan.Client.Helpers

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Prilarix.LanmeNia.Client.Controls.AdvSearch;
 
 namespace Prilarix.HuiChuan.Client.Controls.AdvSearch
 {

@@ -28,37 +28,30 @@ namespace Prilarix.HuiChuan.Client.Controls.Template {
         private JwDataGridCondition _lastCondition;
 
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
         [CompilerGenerated]
         internal JwDataGrid JwDataGrid_Content;
 
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
         [CompilerGenerated]
         internal JwButtonImage Button_Add;
 
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
         [CompilerGenerated]
         internal JwButtonImage Button_Copy;
 
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
         [CompilerGenerated]
         internal JwButtonImage Button_Export;
 
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
         [CompilerGenerated]
         internal JwButtonImage Button_Delete;
 
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
         [CompilerGenerated]
         internal ReportControl Control_SeniorReport_ColumnSet;
 
         [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
         [CompilerGenerated]
         internal JwDataGridTemplateColumn Column_Template;
 

@@ -19,6 +19,10 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
+using JwComboBoxItem = Prilarix.Control.JwComboBoxItem;
+using DownProgressType = QuaveNor.Report.DownProgressType;
+using DownState = QuaveNor.Report.DownState;
+using DownLoadReportItem = QuaveNor.Report.DownLoadReportItem;
 
 namespace Prilarix.HuiChuan.Client.Controls.Template.Controls
 {
