@@ -33,6 +33,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleBatchAddRule: the link objective, a landing page
 		linktotarget = LandingPage,
 		// 033 BatchAddMode: the native feed objective; no value shown: the next free bit (a choice)
-		NativeFeed = 0x1000
+		NativeFeed = 0x1000,
+		// 033 ModuleGroupSelect: its objective before one is set; no value shown: the next free bit (a choice)
+		Msg = 0x2000
 	}
 }

@@ -13,6 +13,7 @@ using Prilarix.Data.V3.Huichuan;
 using Prilarix.ExControl;
 using MDBGroupList = Prilarix.Data.V3.Huichuan.GroupList;
 using System.ComponentModel;
+using ResultType = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -69,7 +70,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             string Fails = string.Empty;
             // Fails is filled through ref. Any non-empty text counts as failure even when a
             // template object comes back.
-            var result = ExAdvSearchTemplate_Item.GetValue(ref Fails, Prilarix.Data.V3.Ellanix.DataCache.UserId, Prilarix.Data.V3.HuiChuan.DataBase);
+            var result = ExAdvSearchTemplate_Item.GetValue(out Fails, Prilarix.Data.V3.Ellanix.DataCache.UserId, Prilarix.Data.V3.HuiChuan.DataBase);
             if (!string.IsNullOrEmpty(Fails))
             {
                 return this.Result.Fail(Fails);

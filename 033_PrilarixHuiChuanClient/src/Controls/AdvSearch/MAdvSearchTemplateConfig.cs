@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Prilarix.LanmeNia.Client.Controls.AdvSearch;
 
 namespace Prilarix.HuiChuan.Client.Controls.AdvSearch
 {

@@ -118,6 +118,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
                 Log.Error(ex);
             }
         }
+        // ExpandProgress: the form the download list (DownloadWorker) opens a lone download by.
+        internal void ExpandProgress() => ExpandedChanged();
+
         internal void ExpandedChanged()
         {
             try

@@ -109,7 +109,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
                     // Only running or stopped progresses get a row; every other state is skipped.
                     if (progress.State == ProgressState.Running || progress.State == ProgressState.Stopped)
                     {
-                        IProgress[] allItems = progress.ToArray();
+                        IEnumerable<IProgress> allItems = progress.ToArray();
                         foreach (IProgress allItem in allItems)
                         {
                             if (allItem.State != ProgressState.Success)
