@@ -114,6 +114,11 @@ namespace QuaveNor
             /// </summary>
             public long accountId { get; set; } = 0;
             /// <summary>
+            /// 重新同步前清除: the HuiChuan report screens (033 ReportControl, CreateReport) ask that the
+            /// range's stored report indexes be reset before it is downloaded again.
+            /// </summary>
+            public bool isClear { get; set; }
+            /// <summary>
             /// 开始日期
             /// </summary>
             public DateTime startDate

@@ -154,6 +154,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// Switches the picker to the column set matching the material tab the user selected;
         /// errors are logged and the previous selection stays.
         /// </summary>
+        // SetColumnType: the form the report screen (ReportControl) picks the column set by.
+        internal void SetColumnType(ELocalMateriayType? eLocalMateriayType) => LocalMaterialType_TabControlSelectionChanged(eLocalMateriayType);
+
         internal void LocalMaterialType_TabControlSelectionChanged(ELocalMateriayType? eLocalMateriayType)
         {
             try

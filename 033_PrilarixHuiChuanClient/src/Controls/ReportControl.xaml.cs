@@ -19,6 +19,10 @@ using System.Windows.Controls;
 using DownProgressType = QuaveNor.Report.DownProgressType;
 using DownState = QuaveNor.Report.DownState;
 using DownLoadReportItem = QuaveNor.Report.DownLoadReportItem;
+using MessageBoxWindow = Prilarix.Control.JwMessageBox;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
+using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -166,6 +170,46 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // The report fetch runs on a pool thread, and results come back through callEvent,
                 // which currently ignores every notification and returns 0.
                 ThreadPoolHelper.Work(ReportSearch, item);
+            }
+            catch (Exception ex)
+            {
+                log.Error("获取报表数据出错", ex);
+            }
+        }
+
+        /// <summary>
+        /// 报表查询: downloads the selected accounts' reports for the item's range as the report
+        /// template's download does (QuaveNor.ReportManager.StatisReportWithDownload, each job put in
+        /// the report download pool). With isClear the stored report indexes of the range are reset
+        /// first (every report type), so the range is downloaded again.
+        /// </summary>
+        private void ReportSearch(object obj)
+        {
+            try
+            {
+                var item = obj as DownLoadReportItem;
+                if (item == null || SelectedAccounts == null)
+                    return;
+                var accountIds = SelectedAccounts.ConvertAll(p => p.Aid);
+                if (item.isClear)
+                {
+                    foreach (var accountId in accountIds)
+                    {
+                        Prilarix.Data.V3.Huichuan.DataManager.Methods.ResetReportIndexEvent(QuaveNor.Auth.GetAuth(AppConfig.Plat, accountId, QuaveNor.DataOperation.Write, 0), item.startDate, item.endDate, null);
+                    }
+                }
+                var progresses = QuaveNor.ReportManager.StatisReportWithDownload(new QuaveNor.MStatisBuild
+                {
+                    Accounts = new Dictionary<int, List<long>> { { (int)AppConfig.Plat, accountIds } },
+                    device = item.device,
+                    isMomRatio = item.isMomRatio,
+                    startTime = item.startDate,
+                    endTime = item.endDate,
+                });
+                foreach (var progress in progresses)
+                {
+                    AppConfig.DownReportPool.Add(progress);
+                }
             }
             catch (Exception ex)
             {

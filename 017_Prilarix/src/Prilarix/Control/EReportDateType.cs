@@ -16,6 +16,9 @@ public enum EReportDateType
 	定制 = Custom,
 	/// <summary>A chosen start and end (the KuaiShou report screen's name for 自定义).</summary>
 	Range = Custom,
+	// The HuiChuan report screen (033 ReportControl) restores a saved range under this name.
+	[AttachBinderData("自定义")]
+	自定义 = Custom,
 	[AttachBinderData("今天")]
 	Today = 1,
 	/// <summary>
