@@ -30,6 +30,8 @@ namespace Prilarix.HuiChuan.Client.Common
 
     public partial class ExportHelper
     {
+        static VideoIdeaManagement _VideoMaterialModel;
+
         public static Dictionary<string, ELocalMateriayType> TableNameTypes;
 
         /// <summary>
