@@ -366,45 +366,6 @@ namespace Prilarix.HuiChuan.Client.Common
             // set and 3 videos. A three-picture set counts once whatever its length.
             addmodel.IdeaContentStr = string.Format("创意样式：单图{0}个、三图{1}个、视频{2}个", picmodes.Count, threemodes.Count, videomodes.Count);
         }
-        public static string GetNumContent(string value)
-        {
-            // A value starting with one of , + - # ! % = \ ~ @ & ` ? gets a leading "^" so a
-            // spreadsheet shows it as text instead of reading it as a formula or number. For
-            // example "=SUM(A1)" becomes "^=SUM(A1)" and "abc" stays unchanged. The pattern only
-            // checks the first character. A null value throws, because value.ToString() is called
-            // on it.
-            Regex regex = new Regex(@"^[,\+\-#!%=\\~@&`?]{1}.*");
-            if (regex.IsMatch(value.ToString()))
-                return "^" + value.ToString();
-            return value.ToString();
-        }
-        public static string FullfileNameAttachNum(string aFilePath, string aFileName, string aExt)
-        {
-            try
-            {
-                int i = 1;
-                string tmp = string.Format("{0}.{1}", aFileName, aExt);
-                string dirFull = Path.Combine(aFilePath, tmp);
-                // Tries "name.ext", then "name(1).ext", "name(2).ext" and so on until a path is
-                // free. With name.csv and name(1).csv on disk, it returns "name(2).csv". Only the
-                // file name is returned, not the combined path.
-                while (File.Exists(dirFull))
-                {
-                    tmp = string.Format("{0}({1}).{2}", aFileName, i, aExt);
-                    dirFull = Path.Combine(aFilePath, tmp);
-                    i++;
-                }
-
-                return tmp;
-            }
-            catch (Exception ex)
-            {
-                MyLogger.Logger.Error("FullfileNameAttachNum| ", ex);
-                // On any failure, such as invalid path characters, the bare name is returned
-                // without the extension, so callers get a different shape of result on error.
-                return aFileName;
-            }
-        }
 
     }
 }
