@@ -400,6 +400,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
         }
 
         /// <summary>
+        /// ModuleBatchAdd's names for the batch-add column titles of the two tabs (select: the
+        /// Select_* set; add: the Contain_* set) and for the columns of one tab.
+        /// </summary>
+        internal static List<string> GetPlanNames(ELocalMateriayType type) => GetBatchColumnComboxItemsByType(type);
+        internal static List<string> GetGroupNames(ELocalMateriayType type) => GetBatchColumnComboxItemByType(type);
+        internal static List<SqlColumn> GetColumnNames(EBatchEditSelectType state, ELocalMateriayType type) => GetBatchColumnsByType(state, type);
+
+        /// <summary>
         /// Builds display names from column titles, one per model, in order.
         /// </summary>
         private static List<string> GetName(List<BatchColumnSourceModel> aModels)

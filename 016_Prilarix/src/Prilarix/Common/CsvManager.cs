@@ -53,6 +53,15 @@ namespace Prilarix.Common
         }
 
         /// <summary>
+        /// The form 030 ModuleBatchAdd's import calls (path, separator, lines to skip, header row): the file
+        /// in the system's default encoding, as the caller counts its lines.
+        /// </summary>
+        public static CsvItems[] Read(string path, char split, int skip, bool hasHeader)
+        {
+            return Read(path, item => item, Encoding.Default, split, skip, hasHeader);
+        }
+
+        /// <summary>
         /// The short form the report downloads call (058 Model.Download, 047 Velsalix Download): a UTF-8
         /// file (a byte-order mark still tells its own encoding), no lines skipped, the first row the titles.
         /// </summary>

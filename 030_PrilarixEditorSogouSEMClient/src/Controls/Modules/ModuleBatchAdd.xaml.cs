@@ -19,6 +19,11 @@ using Prilarix.Editor.SogouSEM.Model;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
 {
+    // Prilarix.Common.Progress and this client's ResultState, named plainly (the sibling namespace Controls.Progress hides the first)
+    using Progress = Prilarix.Common.Progress;
+    using EResultState = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
+    using CsvItemValue = Prilarix.Common.CsvValue;
+
     public partial class ModuleBatchAdd : UserControlPopup, IResultFilter<BatchEditSelectInfo>
     {
         /// <summary>
@@ -62,7 +67,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
 
             BatchEdit.InitControl((int)aType,
                    aType.GetAttachBinderData(),
-                   aShowType, AppConfig.AccountList, mPlanNames, mGroupNames);
+                   aShowType, AppConfig.AccountList.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a), mPlanNames, mGroupNames);
         }
 
         /// <summary>
