@@ -21,6 +21,12 @@ namespace Prilarix.Editor.SogouSEM
         }
     }
 
+    // BCrownCommonKey's word edits' log text, by its key.
+    internal static class DNFM
+    {
+        internal static string 获取修改方式_失败 => "#获取修改方式_失败";
+    }
+
     internal static class Xb
     {
         internal static string Z(int aId) => "#" + aId;

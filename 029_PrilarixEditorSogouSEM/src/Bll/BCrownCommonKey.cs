@@ -33,7 +33,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         private static List<SqlColumn> mParentColumns;
 
-        private static List<SqlColumn> mTagColumns;
 
 
         private static List<SqlColumn> mGroupCopyColumns;
@@ -44,7 +43,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         private static string mExtensionInfoHasCaption;
 
-        private static string mTagCaption;
 
         private static string mExtensionInfoCaption;
 
@@ -639,145 +637,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return list;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WordEditCommon(Progress aProgress, long acc, GetExSelectedModel _model, WordCommonEditModel wordCommonEditModel, out List<long> oPlanIds, out List<long> oGroupIds)
-        {
-            oPlanIds = new List<long>();
-            oGroupIds = new List<long>();
-            try
-            {
-                if ((aProgress != null && aProgress.IsCancel) || (!_model.GetDic.Keys.Contains(acc) && !_model.IsExceptSelected))
-                {
-                    return;
-                }
-
-                List<long> PlanIds = new List<long>();
-                List<long> GroupIds = new List<long>();
-                List<Command> commands = new List<Command>();
-                List<SqlColumn> list = new List<SqlColumn>(mAllColumns);
-                list.AddRange(mTagColumns);
-                DBIndex _Index = DBKeyHelper.GetTableIndex(acc);
-                ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-
-                Command command = Sem.CrownCommonKeyEditor.Select(list.ToArray());
-                command.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownCommonKeyEditor.Id, _model);
-                int i = 0;
-
-                // An exception for one row is logged, and reading continues with the next row, so
-                // one bad row does not stop the batch.
-                command.ExecuteDataReader(_Index, delegate(DataReaderItem _)
-                {
-                    try
-                    {
-                        i++;
-                        long num = (long)_[Sem.CrownCommonKeyEditor.AdgroupId];
-                        long num2 = (long)_[Sem.CrownCommonKeyEditor.AccId];
-                        if (aProgress != null && aProgress.IsCancel)
-                        {
-                            return false;
-                        }
-
-                        if (!PlanIds.Contains(num2))
-                        {
-                            PlanIds.Add(num2);
-                        }
-
-                        if (!GroupIds.Contains(num))
-                        {
-                            GroupIds.Add(num);
-                        }
-
-                        ParameterArray parameterArray = new ParameterArray();
-                        // Rows where no column changed are skipped without an update, but they are
-                        // still counted in the returned plan and group ids.
-                        if (!ApplyWordEdit(num2, _, wordCommonEditModel, ref parameterArray))
-                        {
-                            return true;
-                        }
-
-                        Command updateCommand = Sem.CrownCommonKeyEditor.Update(parameterArray);
-                        // The update matches on both Id and AccId, so a row is changed only under
-                        // the account it was read from.
-                        updateCommand.WhereBuilder = (Sem.CrownCommonKeyEditor.Id == (long)_[Sem.CrownCommonKeyEditor.Id]) & (Sem.CrownCommonKeyEditor.AccId == num2);
-                        commands.Add(updateCommand);
-                        BTag.Report(aProgress, mTagCaption, ref i);
-                        if (aProgress != null && aProgress.IsCancel)
-                        {
-                            return false;
-                        }
-
-                        return true;
-                    }
-                    catch (Exception ex)
-                    {
-                        AppLog.Logger.Error("关键字批量编辑", ex);
-                    }
-
-                    return true;
-                });
-                // The id lists are handed out before the queued updates run. They still hold every
-                // visited row even if the updates later fail.
-                oGroupIds = GroupIds;
-                oPlanIds = PlanIds;
-                BTag.ExequteCommand(commands, _Index);
-                BTag.Report(aProgress, mTagCaption, ref i);
-            }
-            catch (Exception ex)
-            {
-                AppLog.Logger.Error("关键字批量编辑", ex);
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool ApplyWordEdit(long aAccId, DataReaderItem aItem, WordCommonEditModel aEditModel, ref ParameterArray aParameters)
-        {
-            bool result = true;
-            try
-            {
-                bool flag = false;
-                MCrownCommonKey aModel = GetModelFromReaderItem(aItem, Sem.CrownCommonKeyEditor.Id, "");
-                foreach (SqlColumn column in aEditModel.Columns)
-                {
-                    // With IsSkipNull set, empty or null cells keep their value and are not
-                    // edited.
-                    if (aEditModel.IsSkipNull && string.IsNullOrEmpty((string)aItem[column.Column]))
-                    {
-                        continue;
-                    }
-
-                    if (WordEditHelper.WordEditCommon((string)aItem[column.Column], aEditModel.CommonString).Result)
-                    {
-                        aParameters.Add(column.Column, aEditModel.CommonString, false);
-                        flag |= result;
-                        // The in-memory model is kept in step with the queued parameters, so
-                        // ValidModel checks the values that will be written.
-                        SetColumnValue(aModel, column.Column, aEditModel.CommonString);
-                    }
-                }
-
-                if (!flag)
-                {
-                    return flag;
-                }
-
-                // The validation result is serialized, read back as a LocalStatusModel list, and
-                // serialized again, so LocalStatus is stored in the same JSON shape as elsewhere.
-                string value = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(ValidModel(aModel, aAccId))));
-                aParameters.Add(Sem.CrownCommonKeyEditor.LocalStatus, value, false);
-
-                return flag;
-            }
-            catch (Exception ex)
-            {
-                AppLog.Logger.Error("WordEditCommonColumnAdd", ex);
-                // Any failure returns false, so the caller writes nothing for this row.
-                return false;
-            }
-        }
     }
 }
 #pragma warning restore CS8632

@@ -178,7 +178,7 @@ namespace Prilarix.Data.V3 {
     /// <summary>
     /// 参数数组
     /// </summary>
-    public class ParameterArray : IEnumerable<Parameter> {
+    public class ParameterArray : IEnumerable<Parameter>, System.IDisposable {
         /// <summary>
         /// 集合
         /// </summary>
@@ -197,6 +197,9 @@ namespace Prilarix.Data.V3 {
         public void Clear() {
             this._lists.Clear();
         }
+
+        /// <summary> The end of a using block (029 BCrownCommonKey's word edits): empties the array, as Clear. </summary>
+        public void Dispose() => Clear();
         #endregion
 
         #region 操作方法
