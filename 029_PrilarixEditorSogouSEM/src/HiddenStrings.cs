@@ -27,6 +27,31 @@ namespace Prilarix.Editor.SogouSEM
         internal static string 获取修改方式_失败 => "#获取修改方式_失败";
     }
 
+    // BIdea's word edits' log texts, by number.
+    internal static class Container
+    {
+        internal static class EditorRunings
+        {
+            internal static string ShowId(int aId) => "#" + aId;
+        }
+    }
+
+    // BCrownList's common word edit's log texts, by their keys.
+    internal static class WordEditX
+    {
+        internal static string JjFuPan => "#JjFuPan";
+    }
+
+    internal static class OperationX
+    {
+        internal static string OpXgShuXg => "#OpXgShuXg";
+    }
+
+    internal static class _Opacc_DelX
+    {
+        internal static string ShanChu => "#ShanChu";
+    }
+
     internal static class Xb
     {
         internal static string Z(int aId) => "#" + aId;

@@ -56,6 +56,9 @@ namespace Prilarix.ExControl
             get;set;
         }
 
+        /// <summary> 029 BCrownList's common word edit passes it to the row update; nothing sets it (false). </summary>
+        public bool IsSync { get; set; }
+
         public bool NeedBackup
         {
             get;set;

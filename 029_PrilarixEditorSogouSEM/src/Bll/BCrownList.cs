@@ -33,7 +33,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <summary>
         /// 特殊查询的列
         /// </summary>
-        private static List<SqlColumn> mSpecialColumns;
 
 
         /// <summary>
@@ -47,7 +46,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         private static List<Column> mSensitiveColumns;
         private static string mText1;
         private static string mText2;
-        private static string _AccObjName;
         private static string mText3;
         private static string mText4;
         private static string mText5;
@@ -732,144 +730,5 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return language;
         }
 
-        /// <summary>
-        /// 通用编辑
-        /// </summary>
-        /// <param name="aProgress"></param>
-        /// <param name="acc"></param>
-        /// <param name="_model"></param>
-        /// <param name="wordCommonEditModel"></param>
-        /// <param name="oPlanIds"></param>
-        /// <param name="oGroupIds"></param>
-        public static void WordEditCommon(Progress aProgress, long acc, GetExSelectedModel _model, ExControl.WordCommonEditModel wordCommonEditModel, out List<long> oPlanIds, out List<long> oGroupIds)
-        {
-            oPlanIds = new List<long>();
-            oGroupIds = new List<long>();
-            try
-            {
-                if ((aProgress != null && aProgress.IsCancel) || (!_model.GetDic.Keys.Contains(acc) && !_model.IsExceptSelected))
-                {
-                    return;
-                }
-                List<long> PlanIds = new List<long>();
-                List<long> GroupIds = new List<long>();
-                List<Command> commands = new List<Command>();
-                var _Where = new List<SqlColumn>();
-                _Where.AddRange(mAllColumns);
-                _Where.AddRange(mSpecialColumns);
-                var _Index = DBKeyHelper.GetTableIndex(acc);
-                ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
-                if (aProgress != null)
-                {
-                    if (aProgress.IsCancel)
-                    {
-                        return;
-                    }
-                }
-                var sqlCommand = Data.V3.Sem.CrownListEditor.Select(_Where.ToArray());
-                sqlCommand.WhereBuilder = BTag.GetExWhere(acc, Sem.CrownListEditor.Id, _model);
-                int i = 0;
-                sqlCommand.ExecuteDataReader(_Index, drr =>
-                {
-                    //如果是取消，则结束查询
-                    if (aProgress != null)
-                    {
-                        if (aProgress.IsCancel)
-                        {
-                            return false;
-                        }
-                    }
-                    var _Columns = new ParameterArray();
-                    if (ApplyCommonEdit(acc, drr, wordCommonEditModel, ref _Columns))
-                    {
-                        var recordModel = new MCrownList(drr, drr[Sem.CrownListEditor.Id]);
-
-                        // Plan and group ids are recorded only for rows that were actually
-                        // changed.
-                        GroupIds.Add(recordModel.GroupId);
-                        PlanIds.Add(recordModel.PlanId);
-                        recordModel.RepeatTextReadState(_ParentIds);
-                        //敏感词检测
-                        if (LanguageValid.IsAllowPopup)
-                        {
-                            LanguageValid.IfSensitiveValid(recordModel, BCrownListEditor.UpdateSensitiveColumns);
-                        }
-                        // The update leaves the status alone and writes only the edited columns
-                        // plus LocalStatus. IsSync is passed through.
-                        commands.Add(recordModel.CommandUpdateNoStatus(_Columns, wordCommonEditModel.IsSync));
-
-                        if (aProgress != null)
-                        {
-                            BTag.Report(aProgress, _AccObjName, ref i, 2);
-                        }
-                    }
-                    return true;
-                }, 10000, true);
-                // These lists are returned without de-duplication and may repeat ids.
-                oGroupIds = GroupIds;
-                oPlanIds = PlanIds;
-                BTag.ExequteCommand(commands, _Index);
-                BTag.Report(aProgress, _AccObjName, ref i, 0);
-            }
-            catch (Exception ex)
-            {
-                LogHelper.Error(WordEditX.JjFuPan + OperationX.OpXgShuXg, ex);
-            }
-        }
-
-        private static bool ApplyCommonEdit(long acc, DataReaderItem _Drr, ExControl.WordCommonEditModel wordCommonEditModel
-            , ref ParameterArray _Columns)
-        {
-            bool result = true;
-            try
-            {
-                bool _DrrUpdateNoStatus = false;
-
-                var _Row = basicOpUtil(_Drr, Sem.CrownListEditor.Id, "");
-                //变长值查询
-                foreach (var editColumn in wordCommonEditModel.Columns)
-                {
-                    // With IsSkipNull set, empty cells are left untouched. Otherwise an empty cell
-                    // is still passed to the edit helper.
-                    if (wordCommonEditModel.IsSkipNull && string.IsNullOrEmpty((string)_Drr[editColumn.Column]))
-                    {
-                        continue;
-                    }
-                    else
-                    {
-                        var _Result = WordEditHelper.WordEditCommon((string)_Drr[editColumn.Column]
-                                                                , wordCommonEditModel.CommonString).Result;
-                        if (_Result)
-                        {
-                            _Columns.Add(editColumn.Column, wordCommonEditModel.CommonString, false);
-                            // Once any column has been edited the flag stays true, so the row is
-                            // written and revalidated.
-                            _DrrUpdateNoStatus = _DrrUpdateNoStatus || result;
-
-                            SetModelValue(_Row, editColumn.Column, wordCommonEditModel.CommonString);
-                        }
-                    }
-                }
-                // A row where no column was changed returns false, so the caller adds no command
-                // and does not count it in the plan, group or progress totals.
-                if (!_DrrUpdateNoStatus)
-                {
-                    return _DrrUpdateNoStatus;
-                }
-                // The validation result is serialized, read back as LocalStatusModel items and
-                // serialized again while ignoring nulls. This stores it in the LocalStatusModel
-                // shape, with empty fields left out.
-                var _Report = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownListValid.ValidModel(_Row, acc))));
-                _Columns.Add(Sem.CrownListEditor.LocalStatus, _Report, false);
-                return _DrrUpdateNoStatus;
-            }
-            catch (Exception ex)
-            {
-                // An exception while editing one row returns false, so that row is skipped rather
-                // than ending the whole edit.
-                LogHelper.Error(WordEditX.JjFuPan + _Opacc_DelX.ShanChu, ex);
-                return false;
-            }
-        }
     }
 }

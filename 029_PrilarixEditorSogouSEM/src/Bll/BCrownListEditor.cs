@@ -18,6 +18,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
     /// </summary>
     public class BCrownListEditor
     {
+        /// <summary>
+        /// The write-back the sensitive-word check (Valid/LanguageValid, a stand-in) is handed by BCrownList's
+        /// common word edit; that check finds no word, so it is never given columns to write.
+        /// </summary>
+        public static void UpdateSensitiveColumns(Dictionary<string, object> aColumns, long aId)
+        {
+        }
+
         private static List<string> ignorelist = new List<string> {
             Sem.PlanEditor.PlanName.Name,
             Sem.PlanEditor.LocalStatus.Name,

@@ -4,7 +4,7 @@ namespace Prilarix.Editor.SogouSEM.Model
     /// Record for one ad list under a plan and group; every id and status is nullable, so an unset
     /// value stays null rather than zero.
     /// </summary>
-    public class MCrownList 
+    public partial class MCrownList 
     {
         private long? _crownListId;
         public long? crownListId

@@ -147,7 +147,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
         private static string Cell(string[] row, int index) => row.Length > index ? row[index].Trim() : string.Empty;
 
         /// <summary> Only the pause text (暂停) pauses; any other text, an empty cell too, is enabled. </summary>
-        public static EPause GetPause(string aValue) => aValue == EPause.pause.GetAttachBinderData() ? EPause.pause : EPause.enable;
+        private static EPause GetPause(string aValue) => aValue == EPause.pause.GetAttachBinderData() ? EPause.pause : EPause.enable;
 
         /// <summary> The match type as the keyword table stores it: its number, or the Sogou name of the choice. </summary>
         private static int GetMatchType(string aValue)

@@ -53,6 +53,17 @@ namespace Prilarix.Data.V3
         /// <summary>表</summary>
         public Table Table { get; internal set; }
 
+        /// <summary>
+        /// column.Update(value, where) as 029 BIdea's insert word edit calls it: the update of this one column
+        /// to the value in the rows of its table that the condition picks.
+        /// </summary>
+        public Command Update(string value, WhereBuilder where)
+        {
+            var values = new ParameterArray();
+            values.Add(this, value);
+            return Table.Update(new Parameters(values.ToArray()), where);
+        }
+
         /// <summary> The column's position in the row of the last select of its table that named it (Table.Select sets it). </summary>
         public int Ordinal { get; internal set; }
 

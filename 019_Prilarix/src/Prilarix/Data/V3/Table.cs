@@ -535,6 +535,8 @@ namespace Prilarix.Data.V3
         public Command InsertIgnore(DBIndex dbIndex, params Parameter[][] rows) => InsertOrIgnore(Array.ConvertAll(rows, r => new Parameters(r))).On(OwnIndex(dbIndex));
         public Command InsertIgnore(DBIndex dbIndex, IEnumerable<Parameter[]> rows) => InsertIgnore(dbIndex, new List<Parameter[]>(rows).ToArray());
         public Command Update(DBIndex dbIndex, Parameter[] parameters, WhereBuilder where) => Update(new Parameters(parameters), where).On(OwnIndex(dbIndex));
+        /// <summary> The form 029 BIdea's insert word edit calls (values, condition, database): the update above. </summary>
+        public Command Update(ParameterArray parameters, WhereBuilder where, DBIndex dbIndex) => Update(dbIndex, parameters.ToArray(), where);
         public Command Delete(DBIndex dbIndex, WhereBuilder where) => Delete(where).On(OwnIndex(dbIndex));
         public Command Select(DBIndex dbIndex, SqlColumn[] columns, WhereBuilder where = null, Sort sort = null, Limit limit = null) => new Command(CommandMethod.Select, this, columns, null, where, sort, limit).On(OwnIndex(dbIndex));
         public Command Select(DBIndex dbIndex, Column[] columns, WhereBuilder where = null, Sort sort = null, Limit limit = null) => Select(dbIndex, Array.ConvertAll(columns, c => (SqlColumn)c), where, sort, limit);
