@@ -784,7 +784,7 @@ namespace Prilarix.HuiChuan.Bll
                         _Commands.Add(BSEMSeniorPanorama.Recover(_Current));
 
                         //还原日志
-                        _Commands.Add(BTag.InsertTagCommand((long)_Current[SEMSenior.IdeaId], _Current, ETagType.Delete, ExecuteTag));
+                        _Commands.Add(CommandHost.PanoramaEditorQueries.InsertTag((long)_Current[SEMSenior.IdeaId], _Current, ETagType.Delete, ExecuteTag));
 
                         //备注记录,修改状态
                         _Commands.Add(BSEMIdeaList.InsertCommand((long)_Current[SEMSenior.IdeaId], _Current, (string)_Current[SEMSenior.EditorName]));
