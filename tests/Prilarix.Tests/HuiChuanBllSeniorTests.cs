@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using Xunit;
+using Hc = Prilarix.Data.V3.HuiChuan;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// HuiChuan Bll (part 032), the senior creative families: the word edits and per-plan jobs that the
+    /// senior screens (033) and the plan paste chain call, run through the family on the account's local
+    /// V3 store. The statements' keywords come from the hidden string table, so the store answers the
+    /// family's reads with the rows given here and keeps the statements that the family writes; their
+    /// values are checked.
+    /// </summary>
+    public class HuiChuanBllSeniorTests : IDisposable
+    {
+        private readonly GetSettingEvent setting = Config.DefaultSetting;
+        private readonly IOperation server = Operation.Server;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "hc-senior-" + Guid.NewGuid().ToString("N"));
+        private readonly Store store;
+
+        public HuiChuanBllSeniorTests()
+        {
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
+            store = new Store(server);
+            Operation.Server = store;
+        }
+
+        public void Dispose()
+        {
+            Operation.Server = server;
+            Config.DefaultSetting = setting;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary> The store: reads answer the rows given, writes are kept; the rest goes to the real server. </summary>
+        private sealed class Store : IOperation
+        {
+            private readonly IOperation real;
+            public Store(IOperation real) { this.real = real; }
+            public string[] Header = new string[0];
+            public List<DataReaderValue[]> Rows = new List<DataReaderValue[]>();
+            public readonly List<string> Written = new List<string>();
+            public DataReader ExecuteDataReader(DBIndex index, string sqlText)
+            {
+                var reader = new DataReader();
+                reader.SetHeader(Header);
+                lock (Written) Rows.ForEach(reader.Add);
+                return reader;
+            }
+            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
+            public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
+            public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
+            public object ExecuteScalar(DBIndex index, string sqlCommand) => null;
+            public bool ConnectionClose(DBIndex index) => real.ConnectionClose(index);
+            public int GetVersion(DBIndex index) => real.GetVersion(index);
+            public int SetVersion(DBIndex index, int version) => real.SetVersion(index, version);
+            public List<MTableIndex> GetTableIndexs(DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
+            public List<MColumn> GetColumns(DBIndex index, string tablename) => real.GetColumns(index, tablename);
+            public object ExecuteScalarWithNewConn(DBIndex index, string sqlCommand) => null;
+            public void OpenNewConn(DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
+        }
+
+        private static readonly string[] IdeaHeader = { "IdeaId", "PlanId", "GroupId", "Title", "Desctext", "Showurl", "Targeturl", "LocalStatus", "EditorTag", "Repeat", "RepeatTag", "TemplateId" };
+
+        private static DataReaderValue[] Idea(long ideaId, long planId, long groupId, string title, int editorTag = 0)
+            => new DataReaderValue[] { ideaId, planId, groupId, title, "", "", "http://a.example/p", "", editorTag, "", "", 10134L };
+
+        [Fact]
+        public void PanoramaWordReplace_WritesTheNewTitleOfTheRowsThatHoldTheWord_AndNothingForTheOthers()
+        {
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(501, 70, 71, "春季花展"));
+            store.Rows.Add(Idea(502, 70, 71, "秋季果园"));
+
+            // The account's store is opened (its tables set up) before the edit; only the edit's writes are looked at.
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8801);
+            store.Written.Clear();
+
+            var model = new WordReplaceEditModel { FindString = "春季", ReplaceString = "夏季", ROpt = EWordReplaceOpt.None, Columns = new List<SqlColumn> { Hc.SEMSeniorPanoramaEditor.Title } };
+            Prilarix.HuiChuan.Bll.BSEMSeniorPanorama.WordEditReplace(new Progress("WordEdit"), 8801, new List<long> { 501, 502 }, model);
+
+            // The edited creative: its editor row, its Update tag and its idea list row, with the new title.
+            Assert.Equal(3, store.Written.Count);
+            Assert.Contains(store.Written, s => s.Contains("夏季花展"));
+            Assert.All(store.Written, s => Assert.DoesNotContain("秋季", s));
+        }
+    }
+}
