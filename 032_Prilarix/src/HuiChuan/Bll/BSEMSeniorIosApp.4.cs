@@ -13,6 +13,7 @@ using Prilarix.HuiChuan.Valid;
 namespace Prilarix.HuiChuan.Bll
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using EditorTag = Prilarix.HuiChuan.ETagType;
 
     // SEM创意组件-iOS应用
     public partial class BSEMSeniorIosApp
@@ -227,7 +228,7 @@ namespace Prilarix.HuiChuan.Bll
                             (string)item[HuiChuan.SEMSeniorIosAppEditor.RepeatTag]));
                     }
 
-                    createEditors.Add(SemHelpers.IosAppIdeaQueries.BuildInsertIdeaEditorParameters(item, newMaterialID, localStatus, columnValues));
+                    createEditors.Add(SemHelpers.IosAppIdeaQueries.BuildEditorParameters(item, newMaterialID, localStatus, columnValues));
                     createIdeas.Add(BSEMIdeaList.GetParameter(newMaterialID, targetGroupId, targetPlanId, newGroupName, newLibRelations, 10127));
                     // 增加标签
                     createTags.Add(BTag.GetParameter(newMaterialID, targetGroupId, targetPlanId, ETagType.Add,

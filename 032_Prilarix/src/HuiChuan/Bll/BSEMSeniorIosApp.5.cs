@@ -61,29 +61,6 @@ namespace Prilarix.HuiChuan.Bll
                 ,HuiChuan.IdeaList.TemplateId
             };
 
-            // Columns for the report grid. These come from SEMSeniorIosApp rather than the editor
-            // source, plus IdeaList.TemplateId. Unlike the editor set, this one carries no
-            // local-only columns such as LocalStatus, EditorTag or the library relations.
-            ReportColumns = new List<SqlColumn>()
-            {
-                HuiChuan.SEMSeniorIosApp.Title
-                ,HuiChuan.SEMSeniorIosApp.Showurl
-                ,HuiChuan.SEMSeniorIosApp.Targeturl
-                ,HuiChuan.SEMSeniorIosApp.Appdesc
-                ,HuiChuan.SEMSeniorIosApp.Appid
-                ,HuiChuan.SEMSeniorIosApp.Appname
-                ,HuiChuan.SEMSeniorIosApp.Apppic
-                ,HuiChuan.SEMSeniorIosApp.Appdownloadurl
-                ,HuiChuan.SEMSeniorIosApp.MaterialLibRelations
-                ,HuiChuan.SEMSeniorIosApp.IdeaId
-                ,HuiChuan.SEMSeniorIosApp.Pause
-                ,HuiChuan.SEMSeniorIosApp.ShowMode
-                ,HuiChuan.SEMSeniorIosApp.State
-                ,HuiChuan.SEMSeniorIosApp.UpdateTime
-                ,HuiChuan.SEMSeniorIosApp.RepeatTag
-                ,HuiChuan.SEMSeniorIosApp.NegativeReason
-                ,HuiChuan.IdeaList.TemplateId
-            };
 
             // Columns read when copying ideas. GroupList.GroupId and GroupEditor.GroupName are
             // included so a copied row keeps the group it belongs to. A column added to the editor

@@ -41,5 +41,32 @@ namespace Prilarix.HuiChuan.Bll
                 ,HuiChuan.SEMSeniorIosAppEditor.Repeat
                 ,HuiChuan.SEMSeniorIosAppEditor.LocalStatus
             };
+
+        // ReportColumns and ColumnArray, moved word for word the same way (ColumnArray is set by no piece;
+        // BSEMSeniorIosApp.4's SelectedColumn reads and writes it).
+        // Columns for the report grid. These come from SEMSeniorIosApp rather than the editor
+        // source, plus IdeaList.TemplateId. Unlike the editor set, this one carries no
+        // local-only columns such as LocalStatus, EditorTag or the library relations.
+        static List<SqlColumn> ReportColumns = new List<SqlColumn>()
+            {
+                HuiChuan.SEMSeniorIosApp.Title
+                ,HuiChuan.SEMSeniorIosApp.Showurl
+                ,HuiChuan.SEMSeniorIosApp.Targeturl
+                ,HuiChuan.SEMSeniorIosApp.Appdesc
+                ,HuiChuan.SEMSeniorIosApp.Appid
+                ,HuiChuan.SEMSeniorIosApp.Appname
+                ,HuiChuan.SEMSeniorIosApp.Apppic
+                ,HuiChuan.SEMSeniorIosApp.Appdownloadurl
+                ,HuiChuan.SEMSeniorIosApp.MaterialLibRelations
+                ,HuiChuan.SEMSeniorIosApp.IdeaId
+                ,HuiChuan.SEMSeniorIosApp.Pause
+                ,HuiChuan.SEMSeniorIosApp.ShowMode
+                ,HuiChuan.SEMSeniorIosApp.State
+                ,HuiChuan.SEMSeniorIosApp.UpdateTime
+                ,HuiChuan.SEMSeniorIosApp.RepeatTag
+                ,HuiChuan.SEMSeniorIosApp.NegativeReason
+                ,HuiChuan.IdeaList.TemplateId
+            };
+        static SqlColumn[] ColumnArray;
     }
 }

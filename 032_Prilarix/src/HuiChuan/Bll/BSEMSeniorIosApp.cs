@@ -24,7 +24,6 @@ namespace Prilarix.HuiChuan.Bll
     public partial class BSEMSeniorIosApp
     {
         static List<SqlColumn> ColumnAppId;
-        static List<SqlColumn> ReportColumns;
         public static List<SqlColumn> mCopyColumn;
         static List<SqlColumn> BaseColumns;
         static string CommandTag;
@@ -33,7 +32,6 @@ namespace Prilarix.HuiChuan.Bll
         static string FallbackName;
         static string SeparatorText;
         static string SuffixText;
-        static SqlColumn[] ColumnArray;
         public static readonly Dictionary<string, SqlColumn> DisplayColumn;
         public static List<SqlColumn> ColumnsReportDetails;
         public static readonly Dictionary<string, SqlColumn> ExportColumn;

@@ -1,0 +1,18 @@
+namespace Prilarix.HuiChuan.Bll
+{
+    // The per-plan copy that the plan paste chain calls (BPlan.16 SyncSubChainIdeas, BPlan.19 CopyEntity),
+    // in the form the family holds it under another name: BSEMSubChain.4's PasteDBToSameGroup (the same
+    // job as BSEMSeniorAtlas.SaveSeniorAtlas and BSEMSeniorIosApp.SyncIdeas). CachedColumns is the field
+    // that .4's SelectedColumn reads; BSEMSubChain.cs (out) declares it with another version's columns
+    // (IdeaList.AccId, IdeaList.NoLogoWordId), which no table has.
+    public partial class BSEMSubChain
+    {
+        private static Prilarix.Data.V3.SqlColumn[] CachedColumns;
+
+        internal static void SyncSubChainIdeas(long sourceAccountId, long sourcePlanId, long sourceGroupId, long targetAccountId, long targetPlanId, long targetGroupId)
+            => PasteDBToSameGroup(sourceAccountId, sourcePlanId, sourceGroupId, targetAccountId, targetPlanId, targetGroupId);
+
+        internal static void CopyEntity(long sourceAccountId, long sourcePlanId, long sourceGroupId, long targetAccountId, long targetPlanId, long targetGroupId)
+            => PasteDBToSameGroup(sourceAccountId, sourcePlanId, sourceGroupId, targetAccountId, targetPlanId, targetGroupId);
+    }
+}
