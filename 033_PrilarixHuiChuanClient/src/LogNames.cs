@@ -153,6 +153,10 @@ namespace Prilarix.HuiChuan.Client
     internal static class JwLogger
     {
         internal static ILog jwLog => Client.Log.Logger;
+
+        // UploadSaveManager's forms (JwLogger.Error(text), JwLogger.Error(text, ex)).
+        internal static void Error(string message) => Client.Log.Logger.Error(message);
+        internal static void Error(string message, Exception ex) => Client.Log.Logger.Error(message, ex);
     }
 
     internal static class LogF

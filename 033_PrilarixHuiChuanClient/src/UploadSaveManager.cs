@@ -1067,7 +1067,7 @@ namespace Prilarix.HuiChuan.Client
             {
                 // The key column is looked up by the name IdeaId, so the table passed in must have
                 // that column.
-                var res = table.Delete(table[nameof(SDK.V3.Feed.XiaoLu.Model.V14.IdeaInfo.IdeaId)] == id.ToArray()).ExecuteNonQuery(dbIndex);
+                var res = table.Delete(table[nameof(IdeaInfo.IdeaId)] == id.ToArray()).ExecuteNonQuery(dbIndex);
                 //对应的生僻词
                 DeleteTagMaterialRelationship(dbIndex, type, id);
                 if (res != id.Count)
@@ -1102,7 +1102,7 @@ namespace Prilarix.HuiChuan.Client
                     }
                     // The EditorTag, State and IdeaId names are resolved on table, so any table
                     // passed here needs all three.
-                    commands.Add(table.Update(Parameters(nameof(IdeaInfo.EditorTag), nameof(IdeaInfo.State), state, table), table[nameof(IdeaInfo.IdeaId)] == objects[i].IdeaId.Value));
+                    commands.Add(table.Update(Parameters(nameof(HuiChuan.IdeaBigPicEditor.EditorTag), nameof(IdeaInfo.State), state, table), table[nameof(IdeaInfo.IdeaId)] == objects[i].IdeaId.Value));
                     res++;
                     idList.Add(objects[i].IdeaId.Value);
                 }
@@ -1179,7 +1179,7 @@ namespace Prilarix.HuiChuan.Client
                     // Status is read directly, so unlike the idea tables a state is always written
                     // here.
                     int state = objects[i].Status;
-                    commands.Add(table.Update(Parameters(HuiChuan.ComponentEditor.EditorTag.Name, HuiChuan.ComponentEditor.Status.Name, state, table), table[HuiChuan.Component.ComponentId.Name] == objects[i].ComponentId.Value));
+                    commands.Add(table.Update(Parameters(HuiChuan.ComponentStructDescriptionEditor.EditorTag.Name, HuiChuan.ComponentStructDescriptionEditor.Status.Name, state, table), table[HuiChuan.ComponentList.ComponentId.Name] == objects[i].ComponentId.Value));
                     idList.Add(objects[i].ComponentId.Value);
                 }
                 var res = 0;
@@ -1219,7 +1219,7 @@ namespace Prilarix.HuiChuan.Client
                 state = 1;
                 //状态
                 var com = table
-   .Update(Parameters(HuiChuan.ComponentStructDescriptionEditor.ComponentID.Name, xiaoluIdeaId, HuiChuan.ComponentStructDescriptionEditor.Status.Name, state, HuiChuan.ComponentStructDescriptionEditor.EditorTag.Name, table), table[HuiChuan.Component.ComponentId.Name] == ideaId);
+   .Update(Parameters(HuiChuan.ComponentStructDescriptionEditor.ComponentID.Name, xiaoluIdeaId, HuiChuan.ComponentStructDescriptionEditor.Status.Name, state, HuiChuan.ComponentStructDescriptionEditor.EditorTag.Name, table), table[HuiChuan.ComponentList.ComponentId.Name] == ideaId);
                 commands.Add(com);
                 idList.Add(ideaId);
                 return 1;
@@ -1238,7 +1238,7 @@ namespace Prilarix.HuiChuan.Client
         /// </summary>
         private static bool DeleteTagMaterialRelationship(DBIndex dBIndex, ELocalMateriayType materialType, List<long> idList)
         {
-            var whereBuilder = HuiChuan.Tag.Id == idList.ToArray();
+            WhereBuilder whereBuilder = HuiChuan.Tag.Id == idList.ToArray();
             whereBuilder.And(HuiChuan.Tag.DataTypes == (int)materialType);
             if (HuiChuan.Tag.Delete(whereBuilder).ExecuteNonQuery(dBIndex) != idList.Count)
             {
@@ -1254,7 +1254,7 @@ namespace Prilarix.HuiChuan.Client
         /// </summary>
         private static void DeleteTagPlanRelationship(DBIndex dBIndex, List<long> idList)
         {
-            var whereBuilder = HuiChuan.Tag.PlanID == idList.ToArray();
+            WhereBuilder whereBuilder = HuiChuan.Tag.PlanID == idList.ToArray();
             whereBuilder.And(HuiChuan.Tag.DataTypes != (int)ELocalMateriayType.KEYWORD_PLAN);
             HuiChuan.Tag.Delete(whereBuilder).ExecuteNonQuery(dBIndex);
         }
@@ -1264,7 +1264,7 @@ namespace Prilarix.HuiChuan.Client
         /// </summary>
         private static void DeleteTagGroupRelationship(DBIndex dBIndex, List<long> idList)
         {
-            var whereBuilder = HuiChuan.Tag.GroupID == idList.ToArray();
+            WhereBuilder whereBuilder = HuiChuan.Tag.GroupID == idList.ToArray();
             whereBuilder.And(HuiChuan.Tag.DataTypes != (int)ELocalMateriayType.KEYWORD_PLAN & HuiChuan.Tag.DataTypes != (int)ELocalMateriayType.GROUP);
             HuiChuan.Tag.Delete(whereBuilder).ExecuteNonQuery(dBIndex);
         }
@@ -1302,7 +1302,7 @@ namespace Prilarix.HuiChuan.Client
         {
             ParameterArray parameterArray = new ParameterArray();
             parameterArray.Add(col1, 0, true);
-            if (col2 != null && val.HasValue)
+            if (!(col2 is null) && val.HasValue)
             {
                 parameterArray.Add(col2, val.Value);
             }
@@ -1331,11 +1331,11 @@ namespace Prilarix.HuiChuan.Client
         {
             ParameterArray parameterArray = new ParameterArray();
             parameterArray.Add(col1, val1, true);
-            if (col2 != null && val2.HasValue)
+            if (!(col2 is null) && val2.HasValue)
             {
                 parameterArray.Add(col2, val2.Value);
             }
-            if (col3 != null)
+            if (!(col3 is null))
             {
                 parameterArray.Add(col3, 0, true);
             }

@@ -375,12 +375,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
-        void RefreshData()
-        {
-            // The refresh is queued on the dispatcher rather than run directly, so it can be
-            // called from dialog callbacks and worker completion paths.
-            InvokeHelper.BeginInvoke(() => this.RefreshDataRun(), null, true, System.Windows.Threading.DispatcherPriority.Normal);   // 必须要 Normal 优先级，否则回调是Unity动画回调，会卡界面；为何不是 Unity动画回调，可以看 PopupControl.PopDialogDelay
-        }
 
         private void JwDataGrid_Plan_MouseDoubleClick(object sender)
         {

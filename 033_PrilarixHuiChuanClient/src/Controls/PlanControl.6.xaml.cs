@@ -10,12 +10,10 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.EasyCopy.Models;
-using Prilarix.HuiChuan.Client.Windows;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Lanmenia.Account;
-using static QuaveNor.Lanmenia.Plan;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 
@@ -133,18 +131,6 @@ public partial class PlanControl : MainControlContent
 		catch (Exception ex)
 		{
 			Logger.Error(ModuleName + " 删除搜索模板 异常。", ex);
-		}
-	}
-
-	private void RefreshData()
-	{
-		try
-		{
-			JwDataGrid_Plan.FreshChontrol();
-		}
-		catch (Exception ex)
-		{
-			Logger.Error("刷新数据 异常。", ex);
 		}
 	}
 

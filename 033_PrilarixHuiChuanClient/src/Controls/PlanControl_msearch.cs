@@ -14,9 +14,6 @@ using System.Windows.Threading;
 using log4net;
 using Prilarix.HuiChuan;
 
-using Prilarix.Data.V3.HuiChuan.PlanManager;
-using Prilarix.Data.V3.HuiChuan.AllPlanManager;
-using Prilarix.HuiChuan.Client.Windows;
 
 using System.Windows;
 
