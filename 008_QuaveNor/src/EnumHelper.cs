@@ -386,6 +386,8 @@ namespace QuaveNor
         // The name 033 Common ImageFilterHelper reads the HuiChuan video material folder under.
         [AttachBinderData("阿里汇川")] HuiChuanV2 = HuiChuan,
         TencentSpace = HuiChuan,
+        // 033 UploadManager asks its quantity limits for this software's platform: HuiChuan.
+        Software = HuiChuan,
         // The short codes of Report.cs (IsWifiNc, dicPlatRptType), each the value of the member it names.
         [AttachBinderData("百度搜索")]
         BD_KeyWord = Baidu,

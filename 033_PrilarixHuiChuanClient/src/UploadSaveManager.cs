@@ -146,6 +146,11 @@ namespace Prilarix.HuiChuan.Client
         /// <param name="dBIndex"></param>
         /// <param name="id"></param>
         /// <returns></returns>
+        // UploadManager's names: SaveGroup swaps a group's local id for the platform's
+        // (UpdateGroupComposition), SaveGroups clears the edited groups' tags (UpdateGroupList).
+        internal static int SaveGroup(DBIndex dBIndex, long localGroupId, long groupId) => UpdateGroupComposition(dBIndex, localGroupId, groupId);
+        internal static int SaveGroups(DBIndex dBIndex, GroupInfo[] groupInfos) => UpdateGroupList(dBIndex, groupInfos);
+
         internal static int DeleteGroup(DBIndex dBIndex, List<long> id)
         {
             try

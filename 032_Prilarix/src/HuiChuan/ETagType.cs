@@ -67,5 +67,9 @@ namespace Prilarix.HuiChuan
     Tag2 = 7,
     Tag3 = 8,
     Tag4 = 9,
+    // 033 UploadManager.OnOtherStart: the material lists of an upload (images, material groups by Video, creatives), numbered after Tag4.
+    Image = 10,
+    Video = 11,
+    Creative = 12,
   }
 }

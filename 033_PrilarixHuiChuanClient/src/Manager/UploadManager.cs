@@ -9,6 +9,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia.Model;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Manager
 {
@@ -370,7 +371,7 @@ namespace Prilarix.HuiChuan.Client.Manager
 
                 // The batch size is the platform's quantity limit for adding material groups, so
                 // each Add request stays within that limit.
-                var grupsList = Common.ListSplitHelper<long>.SplitByCount(value, OperManager.GetQuantityLimit(EPlatform.Software,
+                var grupsList = Prilarix.Common.ListSplitHelper<long>.SplitByCount(value, OperManager.GetQuantityLimit(EPlatform.Software,
                     EMaterialType.MaterialGroup, EOperationType.Add));
 
 
@@ -442,7 +443,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                             // as successes. Null entries are skipped and counted neither way.
                             if (datas[i].GroupId != 0)
                             {
-                                UploadSaveManager.SaveGroup(_DBIndex, grups.Find(a => a.GroupId == datas[i].GroupId).GroupId.Value, datas[i].GroupId.Value);
+                                UploadSaveManager.SaveGroup(_DBIndex, Array.Find(grups, a => a.GroupId == datas[i].GroupId).GroupId.Value, datas[i].GroupId.Value);
                                 oldOk++;
                             }
                         }
@@ -473,7 +474,7 @@ namespace Prilarix.HuiChuan.Client.Manager
 
                 // The batch size here uses the limit for modifying material groups, because
                 // creatives are sent through Group.Edit.
-                var grupsList = Common.ListSplitHelper<long>.SplitByCount(value, OperManager.GetQuantityLimit(EPlatform.Software,
+                var grupsList = Prilarix.Common.ListSplitHelper<long>.SplitByCount(value, OperManager.GetQuantityLimit(EPlatform.Software,
                     EMaterialType.MaterialGroup, EOperationType.Modify));
                 var oldOk = _this.Value == -1 ? 0 : (int)_this.Value;
                 var oldFail = MyConvert.ToInt(_this.Tag, 0);

@@ -269,5 +269,7 @@ namespace QuaveNor
         // numbered after Task (a choice).
         Electric = 35,
         CreateIdea = 36,
+        // 033 UploadManager asks the limit of its material-group (物料组) uploads, sent through the group API: the group.
+        MaterialGroup = Group,
     }
 }

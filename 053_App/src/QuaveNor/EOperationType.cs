@@ -72,5 +72,7 @@ namespace QuaveNor
         // numbered after Put (a choice).
         ModGuide = 9,
         Intelligent = 10,
+        // 033 UploadManager.UploadCreatives (Group.Edit): the same as Update.
+        Modify = Update,
     }
 }

@@ -23,5 +23,7 @@ namespace Prilarix.Common
     // numbered after the largest (a choice).
     First = 5,
     Warn = 6,
+    // 033 UploadManager.UploadContent: the first chained step, run as the root's own work (028 sets First there).
+    Self = First,
   }
 }

@@ -26,5 +26,7 @@ namespace Prilarix.Common
     Total = Number,
     // A count of child steps (008 QH360 Download's CSV step): Number.
     ChildCount = Number,
+    // A share done, 033 UploadManager's upload steps: Percent.
+    Percentage = Percent,
   }
 }
