@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Client
 
     // MyResource.Instance.InterestConfig (the plan editor's UmInterest): the interest tree's JSON, the text
     // the smart-create UmInterest reads it from.
-    internal sealed class MyResource
+    internal sealed partial class MyResource
     {
         internal static readonly MyResource Instance = new MyResource();
 

@@ -39,7 +39,6 @@ namespace Prilarix.ExControl.Models
 		ExText = TextBox,
 		ExUrl = UrlTextBox,
 		HeapDrop = ComboBox,
-		IOS应用包名 = TextBox,
 		ImageGallery = Image,
 		ImagePicker = Image,
 		ImageUrl = Image,
@@ -92,7 +91,6 @@ namespace Prilarix.ExControl.Models
 		jwImageSelector = Image,
 		jwLabel = Label,
 		jwText = TextBox,
-		jwTextbox = TextBox,
 		label = Label,
 		select = ComboBox,
 		targetUrl = UrlTextBox,
@@ -112,7 +110,6 @@ namespace Prilarix.ExControl.Models
 		域名框 = UrlTextBox,
 		复合网址 = UrlTextBox,
 		安卓应用 = App,
-		应用包名 = TextBox,
 		按钮 = Button,
 		提示框 = Label,
 		文本 = TextBox,
@@ -138,6 +135,11 @@ namespace Prilarix.ExControl.Models
 		PauseRadioButton = 25,
 		PlanName = 26,
 		RadioButton = 27,
+		// 033 AutoAdd/ComponentAutoAdd switch on these beside TextBox/jwText, so each has its own
+		// number, after the largest.
+		jwTextbox = 28,
+		应用包名 = 29,
+		IOS应用包名 = 30,
 	}
 
 }

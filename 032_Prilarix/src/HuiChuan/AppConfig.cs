@@ -31,6 +31,9 @@ namespace Prilarix.HuiChuan
         public const EPlatform Plat = EPlatform.HuiChuan;
         public const string ProductName = "星辰超级汇川助手";
 
+        // AppConfig.Loger (033 ComponentAutoAdd): the library's log.
+        internal static log4net.ILog Loger => AppLogger.Logger;
+
         /// <summary>
         /// 0 is the default EProduct value until startup code assigns one.
         /// </summary>

@@ -41,6 +41,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         // customProgress.Complete() (KeywordAdd and the copy commands): the work is done, as ReportFinish reports it.
         internal void Complete() => ReportFinish();
 
+        // customProgress.CompleteProgress() (PasteManager): the same finish.
+        internal void CompleteProgress() => ReportFinish();
+
         internal void Cancel()
         {
             _progress?.Cancel();

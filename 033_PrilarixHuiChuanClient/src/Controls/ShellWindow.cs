@@ -69,5 +69,18 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             return InitPopup(title, control, owner).ShowDialog() == true;
         }
+
+        // ShellWindow.ProgressDialogZero (EditManager): the progress popup, as ProgressRun shows it. The
+        // fifth argument, always null in the calls, is taken as the owner window (a choice); the popup
+        // finds its own owner.
+        public static void ProgressDialogZero(Prilarix.Common.Progress progress, string title, string tip, System.Action<CustomProgress> aSubmitAction, Window owner = null, int nCloseWaitingTimer = 3)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, nCloseWaitingTimer);
+        }
+
+        public static void ProgressDialogZero(string title, string tip, System.Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(new Prilarix.Common.Progress(title), title, tip, aSubmitAction, 3);
+        }
     }
 }

@@ -22,6 +22,12 @@ namespace Prilarix.Common
         public static void Error(string message, System.Exception ex) => publicLog.Error(message, ex);
         // 030 PlanAdd logs an exception alone: on publicLog under its message.
         public static void Error(System.Exception ex) => publicLog.Error(ex?.Message, ex);
+
+        // Log.Log4Manager.LanmeNiaLogger (033 PasteManager): the public log.
+        public static class Log4Manager
+        {
+            public static ILog LanmeNiaLogger => publicLog;
+        }
         // Log.Logger.Ic: 028 ModuleAddKeyword (its add-keyword form's errors).
         public static class Logger
         {

@@ -31,6 +31,8 @@ namespace Prilarix.Common
     error = Fail,
     Init = None,
     Active = Progress,
+    // 033 RestoreManager marks a running restore so.
+    Execute = Progress,
 
     /// <summary>完成（与 Success 同值）</summary>
     Complete = Success,

@@ -148,7 +148,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                         break;
 
                     case Model.ELocalMateriayType.Feed流_竖图:
-                        foreach (var Column in Bll.BVerPic.mCopyColumn)
+                        foreach (var Column in Bll.IdeaVerPicManager.mCopyColumn)
                         {
                             _Builder.Append(Column.Column.Title);
                             _Builder.Append("\t");
@@ -212,7 +212,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                                 _ColumnBuilder = Bll.BThreePic.Copy(account, _Dic[account], _Progress);
                                 break;
                             case ELocalMateriayType.Feed流_竖图:
-                                _ColumnBuilder = Bll.BVerPic.Copy(account, _Dic[account], _Progress);
+                                _ColumnBuilder = Bll.IdeaVerPicManager.Copy(account, _Dic[account], _Progress);
                                 break;
                             case Model.ELocalMateriayType.Feed流_横版效果图:
                                 _ColumnBuilder = Bll.BIdeaHor.Copy(account, _Dic[account], _Progress);
@@ -293,7 +293,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                         break;
 
                     case Model.ELocalMateriayType.Feed流_竖图:
-                        foreach (var Column in Bll.BVerPic.mCopyColumn)
+                        foreach (var Column in Bll.IdeaVerPicManager.mCopyColumn)
                         {
                             _Builder.Append(Column.Column.Title);
                             _Builder.Append("\t");
@@ -353,7 +353,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                                 _ColumnBuilder = Bll.BThreePic.Copy(account, _Dic[account], _Progress);
                                 break;
                             case ELocalMateriayType.Feed流_竖图:
-                                _ColumnBuilder = Bll.BVerPic.Copy(account, _Dic[account], _Progress);
+                                _ColumnBuilder = Bll.IdeaVerPicManager.Copy(account, _Dic[account], _Progress);
                                 break;
                             case Model.ELocalMateriayType.Feed流_横版效果图:
                                 _ColumnBuilder = Bll.BIdeaHor.Copy(account, _Dic[account], _Progress);

@@ -18,6 +18,9 @@ using System.Windows;
 using System.Runtime.CompilerServices;
 using static Prilarix.Data.V3.HuiChuan;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using Per = QuaveNor.Ellanix.PermissionService;
 
 namespace Prilarix.HuiChuan.Client.Controls.CommandManager
 {

@@ -66,7 +66,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                                 _SuccessCount = BSmallPic.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
                                 break;
                             case ELocalMateriayType.VerPic:
-                                _SuccessCount = BVerPic.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
+                                _SuccessCount = IdeaVerPicManager.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
                                 break;
                             case ELocalMateriayType.ThreePic:
                                 _SuccessCount = BThreePic.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意

@@ -29,6 +29,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -31,6 +31,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 
 namespace Prilarix.HuiChuan.Client.Controls.Component

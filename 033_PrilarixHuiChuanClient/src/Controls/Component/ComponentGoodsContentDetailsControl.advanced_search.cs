@@ -7,6 +7,7 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using System;
 using System.Collections.Generic;
 using System.Windows.Threading;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

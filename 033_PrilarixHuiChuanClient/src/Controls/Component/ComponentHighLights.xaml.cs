@@ -34,6 +34,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Tables = Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

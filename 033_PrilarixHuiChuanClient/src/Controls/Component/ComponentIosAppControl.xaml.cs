@@ -32,6 +32,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using static Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

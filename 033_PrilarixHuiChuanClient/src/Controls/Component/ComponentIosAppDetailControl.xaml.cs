@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
     /// </summary>
     public partial class ComponentIosAppDetailControl : MainControlContent
     {
-        static private readonly List<Prilarix.HuiChuan.Client.Common.ColumnConfigEnum> _Columns = new List<Prilarix.HuiChuan.Client.Common.ColumnConfigEnum>
+        static private readonly List<Prilarix.HuiChuan.ColumnConfigEnum> _Columns = new List<Prilarix.HuiChuan.ColumnConfigEnum>
             {
                 ColumnConfigEnum.IosApp_Link,
                 ColumnConfigEnum.MaterialEdit_Tag,

@@ -32,6 +32,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using static Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -35,6 +35,7 @@ using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.ImportExport.Export;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 
 namespace Prilarix.HuiChuan.Client.Controls.Component

@@ -26,6 +26,7 @@ using Microsoft.Win32;
 using System.Linq;
 using System.Text;
 using static Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -30,6 +30,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
 using GHNq0XPexM8iHBgsEQ;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -29,6 +29,7 @@ using Prilarix.HuiChuan.Client.ImportExport.Export;
 using System.IO;
 using Prilarix.Login.V3;
 using static Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

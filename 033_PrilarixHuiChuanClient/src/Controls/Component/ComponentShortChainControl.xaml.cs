@@ -27,6 +27,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -1,3 +1,4 @@
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
     using Prilarix.LanmeNia;

@@ -30,6 +30,7 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using CsvHelper;
 using static Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
     public partial class ComponentShortlabelchainControl : MainControlContent

@@ -30,6 +30,7 @@ using Prilarix.Data.V3.Ellanix;
 using CsvHelper;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Microsoft.Win32;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

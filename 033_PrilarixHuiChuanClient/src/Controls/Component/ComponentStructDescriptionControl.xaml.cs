@@ -33,6 +33,7 @@ using QuaveNor.Ellanix;
 using CsvHelper;
 using DataSql = Prilarix.Data.V3.HuiChuan;
 using DataTable = Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -19,6 +19,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using AndroidAppSelectorModel = Prilarix.LanmeNia.Client.Controls.Edit.AndroidAppSelectorModel;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {
@@ -493,7 +494,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 // The key is the control Name reduced by ControlHelper.GetName, so it matches the
                 // column names the validation looks up. Add throws on a duplicate key; the catch
                 // logs it and the field is dropped.
-                aDic.Add(Prilarix.ExControl.ControlHelper.GetName(MyConvert.ToString(aControl.GetValue(FrameworkElement.NameProperty))), value.Value); //这样可以防止多选模式下缺少应用地址、应用名
+                aDic.Add(Prilarix.HuiChuan.Client.ControlHelper.GetName(MyConvert.ToString(aControl.GetValue(FrameworkElement.NameProperty))), value.Value); //这样可以防止多选模式下缺少应用地址、应用名
             }
             catch (Exception ex)
             {

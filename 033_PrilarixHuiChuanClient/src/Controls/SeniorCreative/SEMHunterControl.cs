@@ -32,6 +32,8 @@ using Prilarix.Common.Extensions;
 using System.Windows.Input;
 using System.Windows.Threading;
 using HuiChuanDB = Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using Logger = Prilarix.HuiChuan.Client.MyLogger;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

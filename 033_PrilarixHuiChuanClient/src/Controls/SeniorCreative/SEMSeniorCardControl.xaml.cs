@@ -26,6 +26,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using Logger = Prilarix.HuiChuan.Client.MyLogger;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

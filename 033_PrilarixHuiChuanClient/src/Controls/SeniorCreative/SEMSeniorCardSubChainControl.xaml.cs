@@ -25,6 +25,7 @@ using Prilarix.ExControl.Models;
 using System.Collections.Generic;
 using QuaveNor;
 using QuaveNor.Ellanix;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

@@ -24,6 +24,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using static Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative

@@ -24,6 +24,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative;
 

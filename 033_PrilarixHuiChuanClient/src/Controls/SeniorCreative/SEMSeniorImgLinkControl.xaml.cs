@@ -35,6 +35,7 @@ using Prilarix.HuiChuan.Client.Controls.Upload;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
     /// <summary>

@@ -27,6 +27,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using Prilarix.SDKV3.Feed;
 using DataBase = Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

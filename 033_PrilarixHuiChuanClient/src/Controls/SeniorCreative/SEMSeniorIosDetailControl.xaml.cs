@@ -32,6 +32,8 @@ using QuaveNor.Ellanix;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using Logger = Prilarix.HuiChuan.Client.MyLogger;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

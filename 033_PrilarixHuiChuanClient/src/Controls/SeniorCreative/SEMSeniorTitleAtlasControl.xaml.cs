@@ -7,7 +7,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
     /// </summary>
     public partial class SEMSeniorTitleAtlasControl : MainControlContent
     {
-        private static readonly System.Collections.Generic.List<Prilarix.HuiChuan.Client.ColumnConfigEnum> DefaultDisplayColumns = new System.Collections.Generic.List<ColumnConfigEnum>() {
+        private static readonly System.Collections.Generic.List<Prilarix.HuiChuan.ColumnConfigEnum> DefaultDisplayColumns = new System.Collections.Generic.List<ColumnConfigEnum>() {
             ColumnConfigEnum.SEM推广创意标题图集,
             ColumnConfigEnum.SEM推广创意标题图集状态,
             ColumnConfigEnum.SEM推广创意标题图集是否覆盖全部尺寸,
@@ -502,7 +502,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             try
             {
-                Prilarix.HuiChuan.Client.Common.DataGridHelper.ResetColumn(Prilarix.HuiChuan.Client.ColumnConfigEnum.SEM推广创意标题图集, this.JwDataGrid_SEMSeniorTitleAtlas.Columns);
+                Prilarix.HuiChuan.Client.Common.DataGridHelper.ResetColumn(Prilarix.HuiChuan.ColumnConfigEnum.SEM推广创意标题图集, this.JwDataGrid_SEMSeniorTitleAtlas.Columns);
             }
             catch (System.Exception ex)
             {

@@ -34,6 +34,7 @@ using System.Windows.Markup;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

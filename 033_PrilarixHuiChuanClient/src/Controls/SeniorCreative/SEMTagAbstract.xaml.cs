@@ -29,6 +29,7 @@ using Prilarix.ExControl.Models;
 using Prilarix.Common.Extensions;
 using static Prilarix.Data.V3.HuiChuan;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 #endregion
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative

@@ -7,6 +7,9 @@ using System.Windows;
 using Prilarix.Common;
 using Prilarix.LanmeNia.Model;
 using Log = Prilarix.Common.Log;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Client.Controls;
 
 namespace Prilarix.LanmeNia.Client.Controls.CommandManager
 {

@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using log4net;
+using Prilarix.Common;
+using Prilarix.Control;
+using Prilarix.HuiChuan.Client.Controls;
+
+// The names the CommandManager family (Edit/Copy/Restore/Paste managers) and the senior and
+// component screens call the client's progress popup, message box and log by, handing on to
+// what the client already has (CustomProgress.Show, JwMessageBox, Log.Logger).
+namespace Prilarix.HuiChuan.Client
+{
+    // ProgressHelper.ProgressCall (RestoreManager): the progress popup, as ProgressRun shows it.
+    internal static class ProgressHelper
+    {
+        internal static void ProgressCall(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+    }
+
+    internal static class ProgressTitle
+    {
+        // No value is shown in the code: the title the restore popup names (a choice).
+        internal const string 批量还原 = "批量还原";
+    }
+
+    // ErrorLocalDbLogger.Error (RestoreManager): the client's log.
+    internal static class ErrorLocalDbLogger
+    {
+        internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+
+    // JLogger.Instance.Log (EditManager): the client's log.
+    internal sealed class JLogger
+    {
+        internal static readonly JLogger Instance = new JLogger();
+
+        internal ILog Log => Client.Log.Logger;
+    }
+
+    // MsgBox.Info (EditManager): the client's message box.
+    internal static class MsgBox
+    {
+        internal static void Info(string text) => JwMessageBox.Show(text);
+    }
+
+    // Notify.ShowSuccess (CopyManager): the success message box.
+    internal static class Notify
+    {
+        internal static void ShowSuccess(string text) => JwMessageBox.ShowSuccess(text);
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    // CommandProgressWindow.Show (CopyManager): the progress popup.
+    internal static class CommandProgressWindow
+    {
+        internal static void Show(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Controls.CommandManager
+{
+    // The screens call the paste manager in the client's CommandManager namespace; the built one
+    // stands under the LanmeNia namespace, and this name hands on to it.
+    public class PasteManager : Prilarix.LanmeNia.Client.Controls.CommandManager.PasteManager
+    {
+    }
+}
+
+// The paste manager stands under the LanmeNia namespace and names the client's progress popup,
+// delete manager and text lookup there.
+namespace Prilarix.LanmeNia.Client
+{
+    // Language.Translate (PasteManager): the client shows its Chinese texts as written.
+    internal static class Language
+    {
+        internal static string Translate(string text) => text;
+    }
+}
+
+namespace Prilarix.LanmeNia.Client.Controls
+{
+    // ProgressDialog.Run (PasteManager): the progress popup.
+    internal static class ProgressDialog
+    {
+        internal static void Run(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+    }
+}
+
+namespace Prilarix.LanmeNia.Client.Controls.CommandManager
+{
+    // DeleteManager.Refresh (PasteManager): the client's delete manager, whose Refresh redraws the grid.
+    public class DeleteManager : Prilarix.HuiChuan.Client.Controls.CommandManager.DeleteManager
+    {
+    }
+}
+
+namespace Prilarix.HuiChuan.Client
+{
+    // The texts AutoIosappSelectior shows (hidden resource keys): each answers the project's
+    // placeholder, "#" and its key.
+    internal sealed partial class MyResource
+    {
+        internal static string ER_CreateAutoControlFail => "#" + nameof(ER_CreateAutoControlFail);
+        internal static string ER_SelectAppIosFail => "#" + nameof(ER_SelectAppIosFail);
+        internal static string ER_AppLogoEmpty => "#" + nameof(ER_AppLogoEmpty);
+        internal static string ER_AppUrlEmpty => "#" + nameof(ER_AppUrlEmpty);
+        internal static string ER_SetAutoControlValueError => "#" + nameof(ER_SetAutoControlValueError);
+        internal static string ER_GetAutoControlValueError => "#" + nameof(ER_GetAutoControlValueError);
+        internal static string AppSelection => "#" + nameof(AppSelection);
+        internal static string SelectApp => "#" + nameof(SelectApp);
+        internal static string UserSettings => "#" + nameof(UserSettings);
+        internal static string AppList => "#" + nameof(AppList);
+        internal static string CreativeText => "#" + nameof(CreativeText);
+
+        internal static string ER_DataOperteationFailByType(string aType) => "#" + nameof(ER_DataOperteationFailByType) + aType;
+    }
+
+    // VxID.k<number> (AutoAndroidappSelectior's log texts, hidden): each answers "#" and its number.
+    internal static class VxID
+    {
+        internal static string k21978 => "#21978";
+        internal static string k22006 => "#22006";
+        internal static string k22638 => "#22638";
+        internal static string k27858 => "#27858";
+        internal static string k196982 => "#196982";
+        internal static string k197044 => "#197044";
+        internal static string k197144 => "#197144";
+        internal static string k197160 => "#197160";
+    }
+
+    // TaskListProgressHepler.OpenProgress (ComponentAutoAdd): runs one task per account behind the
+    // progress popup; the run fails when no account's task succeeds.
+    internal static class TaskListProgressHepler
+    {
+        internal static IResult OpenProgress(List<long> items, Func<long, Progress> createTask, string title)
+        {
+            var progress = new Progress(title);
+            int succeeded = 0;
+            CustomProgress.Show(progress, title, title, customProgress =>
+            {
+                customProgress.ReportProgress(0, items.Count);
+                for (int i = 0; i < items.Count && !progress.IsCancel; i++)
+                {
+                    var task = createTask(items[i]);
+                    task.Run(progress);
+                    if (task.State == ProgressState.Success)
+                    {
+                        succeeded++;
+                    }
+                    customProgress.ReportProgress(i + 1, items.Count);
+                }
+            }, 3);
+            var result = new Result<object>();
+            return (items.Count > 0 && succeeded == 0) ? result.Fail(title) : result.Success();
+        }
+    }
+}
+
+// SLogHelper.SLogHelper.Ins (AutoAndroidappSelectior): the client's log.
+namespace SLogHelper
+{
+    internal sealed class SLogHelper
+    {
+        internal static readonly SLogHelper Ins = new SLogHelper();
+
+        internal void Error(string message, System.Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    internal static class ProgressSetExtensions
+    {
+        // progress.SetProgress(title, tip, action) (AutoAdd): the progress popup.
+        internal static void SetProgress(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+    }
+}
