@@ -30,5 +30,13 @@ namespace Prilarix.ExControl
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
 		AddOrUpdate = 6,
+		// 033 BatchAddManager's modes (the keyword task's fallback, and the ones that also make the
+		// parents whose names are empty); numbered after the largest.
+		AsOld = 7,
+		EmptyGroup = 8,
+		EmptyGroupNames = 9,
+		EmptyPlanNames = 10,
+		EmptyKeywodNames = 11,
+		EmptySEMIdeaNames = 12,
 	}
 }

@@ -24,5 +24,9 @@ namespace Prilarix.ExControl
 		// numbered after the largest (a choice).
 		Consistent = 3,
 		Kotashu = 4,
+		// 033 BatchAddManager: adding under the selected parents, and adding with the parents found by
+		// their names; numbered after the largest.
+		ADDINFO = 5,
+		SEARCH = 6,
 	}
 }

@@ -18,6 +18,9 @@ namespace Prilarix.ExControl
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
 		[AttachBinderData("中文逗号")] Chian = CComma,
+		// 033 BatchAddManager.GetSpltType names the two commas so.
+		[AttachBinderData("中文逗号")] ChineseComma = CComma,
+		[AttachBinderData("英文逗号")] Comma = EComma,
 		[AttachBinderData("英文逗号")] En = EComma,
 	}
 }

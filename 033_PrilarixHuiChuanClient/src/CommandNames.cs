@@ -179,6 +179,15 @@ namespace SLogHelper
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    public partial class CustomProgress
+    {
+        // CustomProgress.SmartProcess (BatchAddManager): the progress popup, as Show opens it.
+        internal static void SmartProcess(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            Show(progress, title, tip, aSubmitAction, 3);
+        }
+    }
+
     internal static class ProgressSetExtensions
     {
         // progress.SetProgress(title, tip, action) (AutoAdd): the progress popup.
