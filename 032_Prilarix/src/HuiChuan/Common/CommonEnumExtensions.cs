@@ -9,6 +9,9 @@ namespace Prilarix.HuiChuan.Common
     /// </summary>
     public static class CommonEnumExtensions
     {
+        // GetPauseDesc (033 ComponentAndroidAppDetailItem, through its using static): the pause text, as CommonTypeManager gives it.
+        public static string GetPauseDesc(object value) => QuaveNor.CommonTypeManager.GetPauseDesc(value);
+
         #region 短视频回川
 
         /// <summary>

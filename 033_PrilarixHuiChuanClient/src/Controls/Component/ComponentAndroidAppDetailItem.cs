@@ -10,6 +10,7 @@ using Prilarix.HuiChuan.Common;
 using static Prilarix.HuiChuan.Common.CommonEnumExtensions;
 using QuaveNor;
 using EPlatform = Prilarix.Common.EPlatform;
+using DataReaderValue = Prilarix.Data.V3.DataReaderValue;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -20,6 +21,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
     /// </summary>
     public class ComponentAndroidAppDetailItem : ExGridDataItem
     {
+        // Value[column] (the getters below): the row's own record, read through its indexer.
+        private Prilarix.Data.V3.SearchKey Value => this;
+
         [AObfAttribute]
         public override string GetKey()
         {

@@ -12,7 +12,7 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Auth.Sentinel;
+using SentinelClient = Prilarix.HuiChuan.Client.Common.SentinelClient;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Bll;

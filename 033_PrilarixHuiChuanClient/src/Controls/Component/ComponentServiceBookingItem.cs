@@ -7,6 +7,7 @@ using System.Text;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
+    using Control = Prilarix.Control;
     public class ComponentServiceBookingItem : ExGridDataItem
     {
         /// <summary>

@@ -33,7 +33,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using HuiChuanDB = Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
-using Logger = Prilarix.HuiChuan.Client.MyLogger;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

@@ -27,7 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
-using Logger = Prilarix.HuiChuan.Client.MyLogger;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

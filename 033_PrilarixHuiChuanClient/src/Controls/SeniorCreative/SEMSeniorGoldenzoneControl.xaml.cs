@@ -1193,9 +1193,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// pair for the inline editor; on failure it logs and returns whatever was collected so
         /// far, possibly an empty list.
         /// </summary>
-        private List<SDK.Xiaolu.SelectedIndex<long>> GetSelectedKeys()
+        private List<SDK.Ellanix.SelectedIndex<long>> GetSelectedKeys()
         {
-            List<SDK.Xiaolu.SelectedIndex<long>> indexs = new List<SDK.Xiaolu.SelectedIndex<long>>();
+            List<SDK.Ellanix.SelectedIndex<long>> indexs = new List<SDK.Ellanix.SelectedIndex<long>>();
             try
             {
                 var dic = GetSearchKey(JwDataGrid_Content.GetSelectedKeys());
@@ -1203,7 +1203,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     foreach (var acc in plat.Value)
                     {
-                        indexs.Add(new SDK.Xiaolu.SelectedIndex<long>(plat.Key, acc.Key, acc.Value));
+                        indexs.Add(new SDK.Ellanix.SelectedIndex<long>(plat.Key, acc.Key, acc.Value));
                     }
                 }
             }

@@ -33,7 +33,7 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
-using Logger = Prilarix.HuiChuan.Client.MyLogger;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
