@@ -12,7 +12,7 @@ using Prilarix.ExControl;
 using Prilarix.ExControl.Models;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix;
-using QuaveNor.Ellanix.Auth.Sentinel;
+using SentinelClient = Prilarix.HuiChuan.Client.Common.SentinelClient;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Bll;
@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
     /// </summary>
     public partial class ComponentIosAppDetailControl : MainControlContent
     {
-        static private readonly List<Prilarix.HuiChuan.Client.Common.ColumnConfigEnum> _Columns = new List<Prilarix.HuiChuan.Client.Common.ColumnConfigEnum>
+        static private readonly List<Prilarix.HuiChuan.ColumnConfigEnum> _Columns = new List<Prilarix.HuiChuan.ColumnConfigEnum>
             {
                 ColumnConfigEnum.IosApp_Link,
                 ColumnConfigEnum.MaterialEdit_Tag,
