@@ -10,5 +10,6 @@ public enum ELinkType
 	[AttachBinderData("自由落地页")]
 	Custom,
 	[AttachBinderData("基木鱼落地页")]
-	Bribevik
+	Bribevik,
+	HotBook
 }

@@ -9,7 +9,7 @@ namespace Prilarix.Data.V3.Baidufeed
     /// <summary>
     /// Baidu_Plan (列举一个用户下的所有的推广计划)
     /// </summary> 
-    [V3Table(Desc = "Baidu_Plan (列举一个用户下的所有的推广计划)", Json = "{\"desc\":\"Baidu_Plan (列举一个用户下的所有的推广计划)\",\"primary\":\"PlanId\",\"fields\":[{\"name\":\"PlanId\",\"desc\":\"推广计划的ID\",\"type\":\"xInt\"},{\"name\":\"RepeatTag\",\"desc\":\"是否重名(1重名,0不重名)\",\"type\":\"xStatus4\"},{\"name\":\"Subject\",\"desc\":\"推广计划名称\",\"type\":\"xName256\"},{\"name\":\"EshopType\",\"desc\":\"计划类型\",\"type\":\"xInt\"},{\"name\":\"Budget\",\"desc\":\"计划每日预算\",\"type\":\"xInt\"},{\"name\":\"Starttime\",\"desc\":\"开始时间\",\"type\":\"xInt\"},{\"name\":\"Endtime\",\"desc\":\"结束时间\",\"type\":\"xInt\"},{\"name\":\"Schedule\",\"desc\":\"是否分时段投放\",\"type\":\"xInt\"},{\"name\":\"Bgtctltype\",\"desc\":\"控预算类型，0提醒，1停投\",\"type\":\"xInt\"},{\"name\":\"Pause\",\"desc\":\"推广计划是否暂停推广\",\"type\":\"xInt\"},{\"name\":\"Status\",\"desc\":\"推广计划状态\",\"type\":\"xInt\"},{\"name\":\"Bstype\",\"desc\":\"推广计划状态划分类型\",\"type\":\"xInt\"},{\"name\":\"CampaignType\",\"desc\":\"计划所属场景类型，0信息流，1搜索\",\"type\":\"xInt\"},{\"name\":\"Objective\",\"desc\":\"计划优化目标\",\"type\":\"xInt\"},{\"name\":\"AppName\",\"desc\":\"应用名称\",\"type\":\"xUrl256\"},{\"name\":\"ApkName\",\"desc\":\"应用包名\",\"type\":\"xUrl256\"},{\"name\":\"AppUrl\",\"desc\":\"应用下载地址\",\"type\":\"xUrl256\"},{\"name\":\"DocId\",\"desc\":\"应用ID\",\"type\":\"xInt\"},{\"name\":\"ChannelId\",\"desc\":\"应用渠道ID\",\"type\":\"xInt\"},{\"name\":\"Openurl\",\"desc\":\"应用打开地址\",\"type\":\"xUrl256\"},{\"name\":\"UpdateTime\",\"type\":\"xDateTime\"}]}")]
+    [V3Table(Desc = "Baidu_Plan (列举一个用户下的所有的推广计划)", Json = "{\"desc\":\"Baidu_Plan (列举一个用户下的所有的推广计划)\",\"primary\":\"PlanId\",\"fields\":[{\"name\":\"PlanId\",\"desc\":\"推广计划的ID\",\"type\":\"xInt\"},{\"name\":\"RepeatTag\",\"desc\":\"是否重名(1重名,0不重名)\",\"type\":\"xStatus4\"},{\"name\":\"Subject\",\"desc\":\"推广计划名称\",\"type\":\"xName256\"},{\"name\":\"EshopType\",\"desc\":\"计划类型\",\"type\":\"xInt\"},{\"name\":\"Budget\",\"desc\":\"计划每日预算\",\"type\":\"xInt\"},{\"name\":\"Starttime\",\"desc\":\"开始时间\",\"type\":\"xInt\"},{\"name\":\"Endtime\",\"desc\":\"结束时间\",\"type\":\"xInt\"},{\"name\":\"Schedule\",\"desc\":\"是否分时段投放\",\"type\":\"xInt\"},{\"name\":\"Bgtctltype\",\"desc\":\"控预算类型，0提醒，1停投\",\"type\":\"xInt\"},{\"name\":\"Pause\",\"desc\":\"推广计划是否暂停推广\",\"type\":\"xInt\"},{\"name\":\"Status\",\"desc\":\"推广计划状态\",\"type\":\"xInt\"},{\"name\":\"Bstype\",\"desc\":\"推广计划状态划分类型\",\"type\":\"xInt\"},{\"name\":\"CampaignType\",\"desc\":\"计划所属场景类型，0信息流，1搜索\",\"type\":\"xInt\"},{\"name\":\"Objective\",\"desc\":\"计划优化目标\",\"type\":\"xInt\"},{\"name\":\"AppName\",\"desc\":\"应用名称\",\"type\":\"xUrl256\"},{\"name\":\"ApkName\",\"desc\":\"应用包名\",\"type\":\"xUrl256\"},{\"name\":\"AppUrl\",\"desc\":\"应用下载地址\",\"type\":\"xUrl256\"},{\"name\":\"DocId\",\"desc\":\"应用ID\",\"type\":\"xInt\"},{\"name\":\"ChannelId\",\"desc\":\"应用渠道ID\",\"type\":\"xInt\"},{\"name\":\"Openurl\",\"desc\":\"应用打开地址\",\"type\":\"xUrl256\"},{\"name\":\"PlaceList\",\"type\":\"xName256\"},{\"name\":\"UpdateTime\",\"type\":\"xDateTime\"}]}")]
     public class Plan : Table
     {
         /// <summary>
@@ -55,6 +55,8 @@ namespace Prilarix.Data.V3.Baidufeed
         private readonly Column _docId = new Column("DocId", DataType.Int32);
         private readonly Column _channelId = new Column("ChannelId", DataType.Int32);
         private readonly Column _openurl = new Column("Openurl", DataType.String, 256);
+        // The plan's placement list that 013 ExportHelper.6 exports (its row filler reads it).
+        private readonly Column _placeList = new Column("PlaceList", DataType.String, 256);
         /// <summary>
         /// UpdateTime is the only column not described in the schema JSON; it carries no desc.
         /// </summary>
@@ -84,6 +86,7 @@ namespace Prilarix.Data.V3.Baidufeed
         public Column DocId { [MethodImpl(MethodImplOptions.NoInlining)] get { return _docId; } }
         public Column ChannelId { [MethodImpl(MethodImplOptions.NoInlining)] get { return _channelId; } }
         public Column Openurl { [MethodImpl(MethodImplOptions.NoInlining)] get { return _openurl; } }
+        public Column PlaceList { [MethodImpl(MethodImplOptions.NoInlining)] get { return _placeList; } }
         public Column UpdateTime { [MethodImpl(MethodImplOptions.NoInlining)] get { return _updateTime; } }
     }
 }

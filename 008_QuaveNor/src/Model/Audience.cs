@@ -218,5 +218,13 @@ namespace QuaveNor.Model
 
         public string openurl { get; set; }
 
+        /// <summary> 013 ExportHelper.6 reads the app by these names: appName, channelId (0 when absent) and the channel's name. </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string AppName { get => appName; set => appName = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public long ChannelId { get => channelId ?? 0; set => channelId = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string ChannelName { get; set; }
+
     }
 }

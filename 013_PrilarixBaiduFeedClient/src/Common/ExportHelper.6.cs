@@ -19,9 +19,12 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Model;
 using Microsoft.Win32;
+using DataManager = Prilarix.Baidu.Feed.Bll.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
+    // Inside the namespace so that the table properties (Plan, PlanList) and BaiduFeedManager win over the QuaveNor types.
+    using static Prilarix.Data.V3.BaiduFeed;
     public partial class ExportHelper
     {
         /// <summary>
@@ -444,7 +447,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             string str = string.Empty;
             // A return of 1 means str already holds the schedule text. Otherwise the column is
             // parsed as a JSON list of PlanSchedule and formatted.
-            if (CommonTypeManager.GetScheduleTypeDesc(row[Plan.Schedule], ref str) == 1)
+            if (CommonTypeManager.GetScheduleTypeDesc(row[Plan.Schedule], out str) == 1)
             {
                 item.Schedule = str;
             }

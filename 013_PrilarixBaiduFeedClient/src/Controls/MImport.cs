@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -92,5 +93,20 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public string IdeaPause { get; set; }
         public string ULink { get; set; }
         public string ULinkScheme { get; set; }
+
+        // The plan fields SmartExport's row filler (ExportHelper.6) sets.
+        public string WebSite { get; set; }
+        public string PlaceList { get; set; }
+        public string PlaceNumber { get; set; }
+
+        /// <summary> The schedule as text: each day with its open hours, days joined by ";", e.g. "1:8,9,10;2:8". </summary>
+        public string BindSchedule(System.Collections.Generic.List<QuaveNor.Model.PlanSchedule> schedules)
+        {
+            if (schedules == null)
+            {
+                return string.Empty;
+            }
+            return string.Join(";", schedules.Select(day => day.Week + ":" + string.Join(",", Enumerable.Range(0, day.Hour?.Length ?? 0).Where(hour => day.Hour[hour] == 1))));
+        }
     }
 }

@@ -37,6 +37,25 @@ namespace Prilarix.Common.Extensions
                 return default(T);
             }
         }
+
+        /// <summary> The items in lists of at most size items, in order (013 ExportHelper.6 writes its rows so). </summary>
+        public static IEnumerable<List<T>> Batch<T>(this IEnumerable<T> items, int size)
+        {
+            var batch = new List<T>(size);
+            foreach (var item in items)
+            {
+                batch.Add(item);
+                if (batch.Count == size)
+                {
+                    yield return batch;
+                    batch = new List<T>(size);
+                }
+            }
+            if (batch.Count > 0)
+            {
+                yield return batch;
+            }
+        }
     }
 
 

@@ -6,6 +6,9 @@ namespace Prilarix.Common.Extensions
 
     public static class StringExtensions
     {
+        /// <summary> Whether the text holds anything but white space (013 ExportHelper.6). </summary>
+        public static bool HasValue(this string data) => !string.IsNullOrWhiteSpace(data);
+
         /// <summary>
         /// Fills the inclusive range startIndex..endIndex with newChar, keeping the length. For
         /// example, ("13812345678", 3, 6, '*') gives "138****5678".
