@@ -27,7 +27,9 @@ namespace Prilarix.Baidu.Feed
 		// 013 ReportControl's report download and column-set clicks: a category no file shows, numbered after the last (RULINGS 4).
 		BaiduFeed = 6,
 		// 013 ModuleSmartImport's template download click: a category no file shows, numbered after the last (RULINGS 4).
-		模板下载 = 7
+		模板下载 = 7,
+		// The operation category under the name 013 ReportMaterialControl tracks its export click with.
+		Click = 百度信息流_操作
 	}
 
 	/// <summary>

@@ -94,5 +94,7 @@ namespace Prilarix.ExControl
 		TextValue = Default,
 		// 013 TargetPackage's id and name columns: a template no file shows, numbered after the largest (RULINGS 4).
 		Copy = 24,
+		// 013 ReportMaterialControl's figure columns: a text cell, as TextBox.
+		InputText = TextBox,
 	}
 }

@@ -17,6 +17,8 @@ namespace Prilarix.Baidu.Feed.Model
 		開放_賬戶下_源生_修改預算 = Editor,
 		// 013 PlanControl: its edits under the Editor flag, and a view permission numbered after the last (RULINGS 4).
 		编辑 = Editor,
-		查看 = 4
+		查看 = 4,
+		// 013 ReportMaterialControl's view check.
+		Look = 查看
 	}
 }

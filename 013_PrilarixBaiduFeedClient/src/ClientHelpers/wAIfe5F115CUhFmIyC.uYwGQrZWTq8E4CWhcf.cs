@@ -35,7 +35,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace ClientHelpers
 {
-    internal class ClientHelper
+    internal partial class ClientHelper
     {
         public ClientHelper()
         {

@@ -17,6 +17,9 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using Config = QuaveNor.Config;
+using ClientHelper = ClientHelpers.ClientHelper;
+using EMessageType = Prilarix.Control.JwMessageBoxImage;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -54,7 +57,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 					{
 						// A video's thumbnail is stored as MD5 plus ".jpg" in the small report
 						// image folder. For example, MD5 "ab12" gives "ab12.jpg".
-						userMaterialPath = Config.GetUserMaterialPath(Common.EPlatform.BaiduFeed, EForderType.报表小图);
+						userMaterialPath = Config.GetUserMaterialPath(Prilarix.Common.EPlatform.BaiduFeed, EForderType.报表小图);
 						string text = Path.Combine(userMaterialPath, this.md5 + ".jpg");
 						string result;
 						if (File.Exists(text))
@@ -67,7 +70,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 						}
 						return result;
 					}
-					userMaterialPath = Config.GetUserMaterialPath(Common.EPlatform.BaiduFeed, EForderType.图片);
+					userMaterialPath = Config.GetUserMaterialPath(Prilarix.Common.EPlatform.BaiduFeed, EForderType.图片);
 					if (!string.IsNullOrEmpty(this.filename))
 					{
 						// An image file keeps its original extension after the MD5. For example,
@@ -567,7 +570,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 								this.RefreshData();
 								// The range is stored only after a build is started, so on the
 								// next load the screen reopens with the last range that was run.
-								Prilarix.Data.V3.Ellanix.DataManager.Methods.SetMaterialReportConfigEvent(new MaterialReportItem
+								Prilarix.Data.V3.Ellanix.DataManager.Methods.SetMaterialReportConfigEvent(new QuaveNor.Ellanix.V4.MaterialReportItem
 								{
 									StartDate = reportItem.StartDate,
 									EndDate = reportItem.EndDate
@@ -618,7 +621,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 						return;
 					}
 					this.loadedOnce = true;
-					MaterialReportItem materialReportConfigEvent = Prilarix.Data.V3.Ellanix.DataManager.Methods.GetMaterialReportConfigEvent();
+					QuaveNor.Ellanix.V4.MaterialReportItem materialReportConfigEvent = Prilarix.Data.V3.Ellanix.DataManager.Methods.GetMaterialReportConfigEvent();
 					// With no saved range, the default range set in the constructor stays.
 					if (materialReportConfigEvent != null)
 					{

@@ -63,6 +63,8 @@ namespace QuaveNor
         // numbered after the largest (a choice).
         账户_本地 = 285,
         // 033 VideoIdeaManagement: the folder of its idea video ini files; no value shown, numbered after the largest.
-        Idea = 286
+        Idea = 286,
+        // 013 ReportMaterialControl: the folder of the report's small video previews, as 065's (PhotosMiddle).
+        报表小图 = PhotosMiddle
     }
 }

@@ -28,6 +28,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Progress
         }
         /// <summary>The end of a run as 013 CopyManager reports it: the popup closes as RequrtMessageOk does.</summary>
         internal void Complete() => RequrtMessageOk();
+        internal void ShowExportResult(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
         internal void ExportReportFinshed(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
     }
 

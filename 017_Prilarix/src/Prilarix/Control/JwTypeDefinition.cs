@@ -237,6 +237,8 @@ namespace Prilarix.Control {
 		日期下拉框 = 37,
 		// 065 ReportMaterialControl: a range filter (as 范围).
 		Range = Digit,
+		// 013 ReportMaterialControl's figure columns: a text filter.
+		TextEdit = Text,
 	}
 
 	public enum JwDrawerShowMode {
