@@ -47,5 +47,8 @@ namespace Prilarix.Baidu.Feed.Client
     internal static class Log4NetHelper
     {
         internal static ILog Log => Client.Log.Default;
+
+        // 013 BaseReport_AccountStatic's form.
+        internal static void ErrorException(string message, System.Exception ex) => Log.Error(message, ex);
     }
 }

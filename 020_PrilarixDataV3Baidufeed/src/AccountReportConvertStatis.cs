@@ -29,6 +29,9 @@ namespace Prilarix.Data.V3.Baidufeed
             }, dBIndex);
         }
 
+        /// <summary> 013 BaseReportAccountStaticItem reads a row's day by the day column of the report the sums come from. </summary>
+        public Column Day => BaiduFeed.AccountReport.Day;
+
         public Column AccountId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -79,6 +79,15 @@ namespace Prilarix.ExControl
 		// 028's columns with no search of these kinds (GroupControl's button and tag columns) and its
 		// region/audience columns' own search (PlanControl): numbered after the largest.
 		None = 4,
+		// 013 BaseReport screens' names: a choice list (LIST, selectItem, 枚举搜索), a number (NUMBER, 数字搜索),
+		// a text search (输入搜索), and no search of its own (none).
+		LIST = EnumFilter,
+		selectItem = EnumFilter,
+		枚举搜索 = EnumFilter,
+		NUMBER = DigitFilter,
+		数字搜索 = DigitFilter,
+		输入搜索 = TextFilter,
+		none = None,
 		Custom = 5,
 	}
 }

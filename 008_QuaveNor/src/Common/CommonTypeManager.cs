@@ -25,6 +25,9 @@ namespace QuaveNor
         /// The status column's text in the report exports. No file shows the texts of these status
         /// codes, so the code itself is shown (a choice); null shows "---" as GetPauseDesc does.
         /// </summary>
+        /// <summary> 013 BaseReport_GroupStatic passes the status boxed. </summary>
+        public static string GetBdStatusDesc(object value) => GetBdStatusDesc(value as int?);
+
         public static string GetBdStatusDesc(int? value)
         {
             if (value == null)

@@ -46,6 +46,32 @@ namespace Prilarix.Baidu.Feed.Model
 		// 013 PlanControl's column sets, numbered on (a choice, RULINGS 4).
 		Branding,
 		AISelect,
-		IndustryTemplate
+		IndustryTemplate,
+		// 013 BaseReport screens' column sets, numbered on (a choice, RULINGS 4).
+		Report,
+		Convert,
+		基础统计_账户汇总,
+		基础统计_账户明细,
+		GroupReport_BaseDay,
+		GroupReport_BaseDay_1,
+		GroupReport_BaseDay_AllCvr,
+		Attribute,
+		BaseData,
+		ConvertData,
+		Rate,
+		Other,
+		基础指标,
+		基础转化,
+		原子转化,
+		过程转化,
+		客次转化,
+		报表计划维度按天,
+		报表计划维度按天转化,
+		报表计划维度按天下载,
+		报表计划维度按天转化下载,
+		PlanUnit,
+		Summary,
+		Display,
+		Click
 	}
 }

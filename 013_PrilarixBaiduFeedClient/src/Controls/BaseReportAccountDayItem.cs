@@ -9,6 +9,8 @@ using System.Runtime.CompilerServices;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+	// Inside the namespace so that the table properties win over the table types.
+	using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// One grid row for one advertiser account on one day. Each figure is read from the base item's
     /// indexer by field and turned into display text, so the grid binds to these lowercase string
@@ -58,7 +60,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			{
 				// A missing account name comes back as null and is shown as an empty cell instead
 				// of passing null to the binding.
-				string name = (string)this[Account.AccountName];
+				string name = (string)this[Prilarix.Data.V3.BaiduFeed.Account.AccountName];
 				bool flag = name != null;
 				string result;
 				if (flag)

@@ -5,6 +5,8 @@ using System;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+	// Inside the namespace so that the table properties win over the table types.
+	using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// One grid row for one account. Every display property reads a raw cell through the base
     /// indexer and formats it as text when it is read, so nothing is cached. The casts to long? and
@@ -44,7 +46,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <summary>
         /// 账户名称
         /// </summary>
-        public string accountname { get { return this[Account.AccountName].ToNotNullString("未知账户"); } }
+        public string accountname { get { return this[Prilarix.Data.V3.BaiduFeed.Account.AccountName].ToNotNullString("未知账户"); } }
  
         /// <summary>
         /// 搜索终端

@@ -9,6 +9,10 @@ using Prilarix.Control;
 using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed.Model;
 using QuaveNor.Ellanix;
+using EPlatform = QuaveNor.EPlatform;
+using Auth = QuaveNor.Auth;
+using EReportType = QuaveNor.EReportType;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -9,6 +9,8 @@ using System.Windows.Input;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+	// Inside the namespace so that the table properties win over the table types.
+	using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// Grid row for one ad group on one day. Every column is read through the base indexer and
     /// returned as display text, so bindings only ever receive strings.
@@ -49,7 +51,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // A null field becomes an empty string, so the grid never shows null. The cast to
                 // string throws if the stored value is some other type.
-                var v = (string)this[Account.AccountName];
+                var v = (string)this[Prilarix.Data.V3.BaiduFeed.Account.AccountName];
                 if (v != null) return v.ToString();else return "";
             }
         }

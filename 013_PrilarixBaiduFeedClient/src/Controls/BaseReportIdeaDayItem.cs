@@ -22,7 +22,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         public long accountid { get { return DBIndex.ID; } }
 
-        public string accountname { get { return this[Prilarix.Data.V3.BaiduFeed.Account.AccountName]?.ToString() ?? ""; } }
+        public string accountname { get { return this[Prilarix.Data.V3.BaiduFeed.Account.AccountName].ToString() ?? ""; } }
 
         /// <summary>
         /// This row is not split by device, so the column always shows the fixed "all" label.
@@ -41,7 +41,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         public long ideaid { get { return Prilarix.Common.MyConvert.ToLong((string)base.Key[2], 0L); } }
 
-        public string title { get { return this[Prilarix.Data.V3.BaiduFeed.IdeaList.Title]?.ToString() ?? ""; } }
+        public string title { get { return this[Prilarix.Data.V3.BaiduFeed.IdeaList.Title].ToString() ?? ""; } }
 
         /// <summary>
         /// This is an unboxing cast to a non-nullable long. It throws if the group field is absent
@@ -49,14 +49,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         public long groupid { get { return (long)this[Prilarix.Data.V3.BaiduFeed.GroupList.GroupId]; } }
 
-        public string groupname { get { return this[Prilarix.Data.V3.BaiduFeed.GroupList.GroupName]?.ToString() ?? ""; } }
+        public string groupname { get { return this[Prilarix.Data.V3.BaiduFeed.GroupList.GroupName].ToString() ?? ""; } }
 
         /// <summary>
         /// Same rule as groupid: the plan id must be present and boxed as a long.
         /// </summary>
         public long planid { get { return (long)this[Prilarix.Data.V3.BaiduFeed.PlanList.PlanId]; } }
 
-        public string planname { get { return this[Prilarix.Data.V3.BaiduFeed.PlanList.PlanName]?.ToString() ?? ""; } }
+        public string planname { get { return this[Prilarix.Data.V3.BaiduFeed.PlanList.PlanName].ToString() ?? ""; } }
 
         /// <summary>
         /// Counts are unboxed as long? and money or ratios as double?. A missing field gives null

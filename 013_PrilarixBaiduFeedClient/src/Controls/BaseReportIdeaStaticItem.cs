@@ -8,6 +8,8 @@ using Prilarix.Common;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+	// Inside the namespace so that the table properties win over the table types.
+	using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// Grid row for one ad creative. Every column is a read-only string or number pulled from the
     /// base row by a column descriptor, so the displayed values change only when the base row data
@@ -57,7 +59,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         public long planid { get { return (long)(base[PlanList.PlanId]); } }
         public string planname { get { return (string)(base[PlanList.PlanName]) ?? ""; } }
-        public string accountname { get { return (string)(base[Account.AccountName]) ?? ""; } }
+        public string accountname { get { return (string)(base[Prilarix.Data.V3.BaiduFeed.Account.AccountName]) ?? ""; } }
         /// <summary>
         /// This column never carries data. It always returns an empty string, whatever the row
         /// holds.

@@ -11,6 +11,8 @@ using Prilarix.ExControl;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+	// Inside the namespace so that the table properties win over the table types.
+	using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// One grid row of the plan daily report. Identity comes from DBIndex and Key, names come from
     /// the account and plan tables, and every metric is read through the indexer and returned as
@@ -52,7 +54,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // A missing account name comes back as null and is shown as an empty string so the
                 // bound cell never gets null. The cast to string throws if the stored value is
                 // some other type.
-                string value = (string)this[Account.AccountName];
+                string value = (string)this[Prilarix.Data.V3.BaiduFeed.Account.AccountName];
                 if (value != null) return value.ToString();
                 return "";
             }

@@ -16,7 +16,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // separator in that order, so two rows match only when all three parts match. Changing
             // the order or the separator changes every key, and any lookup built on the old form
             // stops matching.
-            return this.platid.ToString() + m2PHFy83bwN(10214) + this.accountid.ToString() + m2PHFy83bwN(10214) + Convert.ToString(base.Key[0]);
+            return this.platid.ToString() + m2PHFy83bwN(10214) + this.accountid.ToString() + m2PHFy83bwN(10214) + System.Convert.ToString((object)base.Key[0]);
         }
         public int platid
         {

@@ -13,6 +13,7 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -186,7 +187,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception exception)
             {
-                Prilarix.Common.Log4NetHelper.ErrorException("Button_Export_Click Exception", exception);
+                Log4NetHelper.ErrorException("Button_Export_Click Exception", exception);
             }
         }
 
@@ -387,7 +388,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception exception)
             {
-                Prilarix.Common.Log4NetHelper.ErrorException(this.Search_Unique + " VizTemplate_Click Exception", exception);
+                Log4NetHelper.ErrorException(this.Search_Unique + " VizTemplate_Click Exception", exception);
             }
         }
 
@@ -442,7 +443,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception exception)
             {
-                Prilarix.Common.Log4NetHelper.ErrorException(this.Search_Unique + " VizTemplateDel_Click Exception", exception);
+                Log4NetHelper.ErrorException(this.Search_Unique + " VizTemplateDel_Click Exception", exception);
             }
         }
 
@@ -459,7 +460,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception exception)
             {
-                Prilarix.Common.Log4NetHelper.ErrorException(this.Search_Unique + " VizTemplateAdd_Click Exception", exception);
+                Log4NetHelper.ErrorException(this.Search_Unique + " VizTemplateAdd_Click Exception", exception);
             }
         }
 
@@ -498,7 +499,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 int selectIdenity;
                 var columns = AddGridColumn(out selectIdenity);
 
-                JwDataGrid_Report.InitDataGrid(Search, columns, fixedFistColumnIdendity: selectIdenity);
+                JwDataGrid_Report.InitDataGrid(Search, columns, aFrozenColumnCount: selectIdenity);
 
                 // The advanced-search column list is built on a pool thread; until it finishes,
                 // the template editor receives the previous static list.
@@ -506,7 +507,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception exception)
             {
-                Prilarix.Common.Log4NetHelper.ErrorException("VsDataGrid_View1加载表格 Exception", exception);
+                Log4NetHelper.ErrorException("VsDataGrid_View1加载表格 Exception", exception);
             }
         }
 
@@ -577,7 +578,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception exception)
             {
-                Prilarix.Common.Log4NetHelper.ErrorException("ColumnBool. Exception", exception);
+                Log4NetHelper.ErrorException("ColumnBool. Exception", exception);
             }
         }
 
@@ -598,7 +599,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // The date column is shown but gets no advanced-search type, so it never
                     // appears as a template condition.
                     case "feeddate":
-                        gridCol = new ExGridDataColumn(col, false, true, new ExGridDataFilter(JwDataGridFilterType.DateRange, customFilter: VerifyDate));
+                        gridCol = new ExGridDataColumn(col, false, true, new ExGridDataFilter(JwDataGridFilterType.DateRange, aCustomFilterFun: VerifyDate));
                         gridCol.ColumnTitle = "日期";
                         columnType = null;
                         break;
@@ -635,7 +636,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             colTitle += "(累计)";
                         }
                         gridCol = new ExGridDataColumn(col, title: colTitle, filter: new ExGridDataFilterDigit());
-                        columnType = new MSearchColumnType(col, FilterEnum.none, UiTitle: colTitle);
+                        columnType = new MSearchColumnType(col, FilterEnum.none, aColumnTitle: colTitle);
                         break;
                 }
             }
@@ -643,7 +644,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 gridCol = null;
                 columnType = null;
-                Prilarix.Common.Log4NetHelper.ErrorException("IniColumn Exception", exception);
+                Log4NetHelper.ErrorException("IniColumn Exception", exception);
             }
         }
 
@@ -677,13 +678,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // The search columns are rebuilt in the background while the grid columns are
                 // reset and data reloaded at once on the calling thread.
                 Prilarix.Common.ThreadHelper.Pool(ColumnBool, this.Search_Unique + " GridInit");
-                JwDataGrid_Report.ResetColumn(Search, columns, fixedFistColumnIdendity: selectIdenity);
+                JwDataGrid_Report.ResetColumn(Search, columns, aFrozenColumnCount: selectIdenity);
                 JwDataGrid_Report.ToRefreshData();
 
             }
             catch (Exception exception)
             {
-                Prilarix.Common.Log4NetHelper.ErrorException("VsDataGrid_ColumnConfig_ConfigCallBackEvent Exception", exception);
+                Log4NetHelper.ErrorException("VsDataGrid_ColumnConfig_ConfigCallBackEvent Exception", exception);
             }
         }
 

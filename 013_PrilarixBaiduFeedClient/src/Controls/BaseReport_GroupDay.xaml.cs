@@ -14,6 +14,7 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -16,6 +16,7 @@ using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using Prilarix.ExControl;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -196,7 +197,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return DateTimeHelper.GetDateTimeByDay((int)readerItem[column]).ToString("yyyy/MM/dd HH:mm:ss");
                 case ColumnNameHelper.ExamineFailReason:
                 case ColumnNameHelper.ConvertRate:
-                    return DisplayHelper.DoublePercent(readerItem[column] as double?);
+                    return DisplayHelper.DoublePercent((double?)readerItem[column]);
                 default:
                     // Columns registered as rates are formatted as percentages before the generic
                     // double rule, so they never get the plain "0.00" format.
@@ -365,7 +366,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 int leftIndex;
                 var columns = GetColumn(out leftIndex);
-                JwDataGrid_Report.InitDataGrid(_SummaryCache, columns, null, leftIndex, widthDefineWidth: 120d, widthMin: 50, widthMax: 800d);
+                JwDataGrid_Report.InitDataGrid(_SummaryCache, columns, null, leftIndex, aWidth: 120d, aMinWidth: 50, aMaxWidth: 800d);
                 // Advanced-search columns are built on a pool thread so the grid can show without
                 // waiting for them.
                 ThreadHelper.Pool(InitGetSearch, _PageUUID + "_advSearch");

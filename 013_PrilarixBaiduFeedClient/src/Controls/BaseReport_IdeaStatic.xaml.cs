@@ -14,6 +14,7 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.Baidu.Feed.Model;
 using QuaveNor;
 using Prilarix.Baidu.Feed.Client.Common;
+using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>

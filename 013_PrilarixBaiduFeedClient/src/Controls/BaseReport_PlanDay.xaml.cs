@@ -16,6 +16,7 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -471,7 +472,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 					case "planreport.day":
 						// The day column has no advanced-search type, so it is filtered only
 						// through its own date filter.
-						column = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Date, customDelegate: Filter__PlanReport_Day));
+						column = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Date, aCustomFilterFun: Filter__PlanReport_Day));
 						column.ColumnTitle = "日期";
 						searchType = null;
 						break;
@@ -494,7 +495,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 						enums1.Add(new MEnumFilterItem() { Text = @"移动端", Value = 1 });
 						enums1.Add(new MEnumFilterItem() { Text = @"PC", Value = 2 });
 						column = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(enums1));
-						searchType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, enums: enums1);
+						searchType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, aEnumSource: enums1);
 						break;
 					default:
 						string title = sqlColumn.Title;

@@ -15,6 +15,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using EPlatform = Prilarix.Common.EPlatform;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

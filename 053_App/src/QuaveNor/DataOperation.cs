@@ -125,6 +125,8 @@ namespace QuaveNor
         // point-type edits have no member of that meaning, numbered after Delete.
         UpdateTikTokAutoExtend = Update,
         Bid = 27,
-        SetPointType = 28
+        SetPointType = 28,
+        // 013 BaseReportControl reads each account's auth for its report rebuild: no member of that meaning, numbered after SetPointType.
+        Report = 29
     }
 }

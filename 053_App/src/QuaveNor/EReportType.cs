@@ -685,5 +685,9 @@ namespace QuaveNor
         [AttachBinderData("推广组")] group = Group,
         [AttachBinderData("创意")] idea = Idea,
         [AttachBinderData("关键词")] keyword = Keyword,
+        // 013 BaseReportControl's names of the account, plan and unit reports.
+        accountReport = Account,
+        campaignReport = Plan,
+        unitReport = Group,
     }
 }

@@ -239,6 +239,10 @@ namespace Prilarix.Control {
 		Range = Digit,
 		// 013 ReportMaterialControl's figure columns: a text filter.
 		TextEdit = Text,
+		// 013 BaseReport screens: a multiple choice (as MultSelect) and day filters (a date picker).
+		MutiSelect = EnumString,
+		DateByPickerWhenUnitDay = Date,
+		Calendar = Date,
 	}
 
 	public enum JwDrawerShowMode {

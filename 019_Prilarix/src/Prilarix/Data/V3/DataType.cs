@@ -95,6 +95,8 @@ namespace Prilarix.Data.V3
         System_Int32 = Int32,
         System_Int64 = Int64,
         System_UInt32 = UInt32,
+        // 013 BaseReport_IdeaStatic formats its decimal columns by this name: the double, as Money above.
+        小数 = Double,
         // 039 IdeaControl's export compares a column type with DBDOUBLE: the double, as DBDouble above.
         DBDOUBLE = Double,
         // 030 AccountControl's true/false filter: the boolean, as BOOL above.
