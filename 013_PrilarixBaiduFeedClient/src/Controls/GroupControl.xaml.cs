@@ -18,7 +18,6 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
 using SystemUtil = Prilarix.Control.SystemUtil;
-using WindowsConsts = Prilarix.Control.WindowsConsts;
 using Prilarix.Control;
 using System.Windows.Media.TextFormatting;
 using System.Drawing.Imaging;

@@ -2,6 +2,7 @@ using CsvHelper;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Manager;
+using CommonSearchProvider = ClientHelpers.ClientHelper;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Controls.Progress;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
@@ -29,5 +30,35 @@ namespace ClientHelpers
         {
             ShowWorkProgress(title, string.Empty, action, owner);
         }
+    }
+}
+
+namespace ClientHelpers
+{
+    internal partial class ClientHelper
+    {
+        /// <summary> 013 IdeaControl's name for the summary row of a grid (CreateSummaryRow). </summary>
+        internal IJwDataGridItem GetSummaryResult(Prilarix.ExControl.ExGridData aGrid, Prilarix.Data.V3.Command aCommand, Prilarix.Data.V3.SearchIndex[] aSearchIndexItems, System.Collections.Generic.Dictionary<string, Prilarix.Data.V3.SqlColumn> aDicSummaryColumn, System.Collections.Generic.Dictionary<string, Prilarix.Data.V3.SqlColumn> aDicColumn)
+            => CreateSummaryRow(aGrid, aCommand, aSearchIndexItems, aDicSummaryColumn, aDicColumn);
+    }
+}
+
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    /// <summary> The edit helper 013 GroupControl holds; it calls none of its members. </summary>
+    internal class GroupEditHelper
+    {
+    }
+}
+
+namespace Prilarix.Control
+{
+    /// <summary>
+    /// 013 GroupControl's notice (SystemUtil.PopAutoClose(title, text, showCancel)): shown as the
+    /// message box with that title, the flag asking for a cancel button.
+    /// </summary>
+    public static class SystemUtil
+    {
+        public static void PopAutoClose(string title, string text, bool showCancel) => JwMessageBox.Show(text, title, showCancel);
     }
 }
