@@ -1,6 +1,8 @@
 using System;
 using Prilarix.Common;
 using Prilarix.Control.IPC;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
+using ReqGotoApp = Prilarix.IPC.ReqGotoApp;
 using static lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj;
 using static LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp;
 

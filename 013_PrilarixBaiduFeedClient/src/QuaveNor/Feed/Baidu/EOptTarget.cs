@@ -96,3 +96,9 @@ public enum EOptTarget
 	[AttachBinderData("通投推广")]
 	通投推广 = 42
 }
+
+/// <summary> 013 BatchAddRuleStrategyGridItem shows a bid type by its text (the text the member carries). </summary>
+public static class EOptTargetExtensions
+{
+	public static string ToDesc(this EOptTarget data) => Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(data);
+}
