@@ -286,6 +286,12 @@ namespace Prilarix.Control {
 		PlatformType = 46,
 		Tag = 47,
 		素材 = 48,
+		// 013 ReportMaterialControl's figure columns: a text filter.
+		TextEdit = Text,
+		// 013 BaseReport screens: a multiple choice (as MultSelect) and day filters (a date picker).
+		MutiSelect = EnumString,
+		DateByPickerWhenUnitDay = Date,
+		Calendar = Date,
 	}
 
 	public enum JwDrawerShowMode {
