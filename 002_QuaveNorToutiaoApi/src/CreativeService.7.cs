@@ -134,6 +134,19 @@ namespace QuaveNor.Toutiao.Api
             get { return component_materials?.ToArray(); }
             set { component_materials = value == null ? null : new System.Collections.Generic.List<ComponentMaterials>(value); }
         }
+        // The form 065 SmartAddPublishInfo sets: the model abstracts, handed on into abstract_materials.
+        [Newtonsoft.Json.JsonIgnore]
+        public QuaveNor.Model.AbstractMaterials[] AbstractMaterials
+        {
+            set
+            {
+                abstract_materials = value == null ? null : new List<CreativeService.AbstractMaterials>(Array.ConvertAll(value, a => new CreativeService.AbstractMaterials
+                {
+                    text_abstract_info = a.TextAbstractInfo == null ? null : new TextAbstractInfo { abstract_text = a.TextAbstractInfo.AbstractText, bidword_list = a.TextAbstractInfo.BidwordList?.ConvertAll(b => new MBidwordList { default_word = b.DefaultWord }), word_list = a.TextAbstractInfo.WordList?.ConvertAll(w => new WordList { word_id = w.WordId }) },
+                    struct_abstract_info = a.StructAbstractInfo?.ConvertAll(m => new MStructabstractinfo { abstract_label = m.AbstractLabel, abstract_text = m.AbstractText })
+                }));
+            }
+        }
     }
     public class TitleMaterial
     {

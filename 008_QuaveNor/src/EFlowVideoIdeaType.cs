@@ -14,5 +14,7 @@ namespace QuaveNor
         REWARDED_VIDEO = 1,
         [AttachBinderData("穿山甲开屏")]
         SPLASH_VIDEO = 2,
+        // The Toutiao video type (same number) that 065 SmartAddPublishInfo casts into PlanTtEdit.UnionVideoType.
+        CHANNEL_FEEDS = 4,
     }
 }

@@ -43,5 +43,9 @@ namespace QuaveNor
         // The Toutiao inventory (INVENTORY_TOMATO_NOVEL = 16) that AdapterIdea1/4/5 map into IdeaTtInfo: the next number.
         [AttachBinderData("番茄小说")]
         INVENTORY_TOMATO_NOVEL = 16,
+        // The Toutiao placements (same numbers) that 065 SmartAddPublishInfo casts into PlanTtEdit.InventoryType.
+        UNION_SLOT = 38,
+        INSTANT_GAME = 39,
+        GOOD_GAME = 40,
     }
 }

@@ -209,7 +209,10 @@ namespace QuaveNor
         SHOP,
         // The Toutiao landing type (QUICK_APP = 7) that AdapterGroup maps into GroupTtInfo: the next number.
         [AttachBinderData("快应用")]
-        QUICK_APP = 7
+        QUICK_APP = 7,
+        // The Toutiao landing types (same numbers) that 065 SmartAddPublishInfo casts into GroupTtEdit.LandingType.
+        LIVE = 17,
+        MICRO_GAME = 18
     }
 
     public enum EPutInType
@@ -982,7 +985,10 @@ namespace QuaveNor
         UNION,
 
         [AttachBinderData("通投智选")]
-        UNIVERSAL
+        UNIVERSAL,
+        // The Toutiao delivery ranges (same numbers) that 065 SmartAddPublishInfo casts into PlanTtEdit.DeliveryRange.
+        SOURCES = 6,
+        EXTENSION = 7
     }
 
     /// <summary>

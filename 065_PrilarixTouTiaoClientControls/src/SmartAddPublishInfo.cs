@@ -230,17 +230,17 @@ namespace Prilarix.TouTiao.Client.Controls
             // its default.
             if (SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.IOS || SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.Android)
             {
-                mReturn.LandingType = global::QuaveNor.Toutiao.ELandingType.APP;
+                mReturn.LandingType = (global::QuaveNor.ELandingType)global::QuaveNor.Toutiao.ELandingType.APP;
             }
             else if (SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.XiaoChengXu)
             {
-                mReturn.LandingType = global::QuaveNor.Toutiao.ELandingType.MICRO_GAME;
+                mReturn.LandingType = (global::QuaveNor.ELandingType)global::QuaveNor.Toutiao.ELandingType.MICRO_GAME;
             }
             else if (SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding == ESmartddLanding.LIVE)
             {
-                mReturn.LandingType = global::QuaveNor.Toutiao.ELandingType.LIVE;
+                mReturn.LandingType = (global::QuaveNor.ELandingType)global::QuaveNor.Toutiao.ELandingType.LIVE;
             }
-            mReturn.Pause = (global::QuaveNor.Toutiao.EOptStatus)this.GroupStatus;
+            mReturn.Pause = (global::QuaveNor.EOptStatus)this.GroupStatus;
             // The request API takes an array, so the single group is wrapped.
             return new global::QuaveNor.Model.GroupTtEdit[]{ mReturn };
         }
@@ -259,9 +259,9 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.AccountId = aAccountId;
             mReturn.GroupId = aGroupId;
             mReturn.PlanName = this.PlanName;
-            mReturn.Operation = (global::QuaveNor.Toutiao.EOptStatus)this.PlanStatus;
+            mReturn.Operation = ((global::QuaveNor.Toutiao.EOptStatus)this.PlanStatus).ToString();
             // IsIntelligent 0 maps to "OFF" and 1 maps to "ON". Any other value sends null.
-            mReturn.IntelligentFlowSwitch = mSmartAddPlanData.IsIntelligent == 0 ? "OFF" : mSmartAddPlanData.IsIntelligent == 1 ? "ON" : null; ;
+            mReturn.IntelligentFlowSwitch = mSmartAddPlanData.IsIntelligent == 0 ? global::QuaveNor.Toutiao.EIntelligentFlowSwitch.OFF : global::QuaveNor.Toutiao.EIntelligentFlowSwitch.ON; ;
             //如果为空 说明不是新版平台
             mReturn.InventoryCatalog = (mModuleSmartAddRule.SmartAddInventoryType != null && mModuleSmartAddRule.SmartAddInventoryType.Count > 0) ? global::QuaveNor.Toutiao.EInventoryCatalog.ANY : global::QuaveNor.Toutiao.EInventoryCatalog.ALL;
             //指定则不传
@@ -269,18 +269,18 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // With ALL, the universal smart inventory is sent and the explicit placement list
                 // is cleared.
-                mReturn.SmartInventory = global::QuaveNor.Toutiao.ESmartInventory.UNIVERSAL.ToString();
+                mReturn.SmartInventory = global::QuaveNor.Toutiao.ESmartInventory.UNIVERSAL;
                 mReturn.InventoryType = null;
             }
             else
             {
-                mReturn.InventoryType = mModuleSmartAddRule.SmartAddInventoryType?.ToArray();
-                mReturn.UnionVideoType = mModuleSmartAddRule.SmartAddUnionVideoType;
+                mReturn.InventoryType = mModuleSmartAddRule.SmartAddInventoryType?.Select(x => (global::QuaveNor.EInventoryType)x).ToList();
+                mReturn.UnionVideoType = (global::QuaveNor.EFlowVideoIdeaType?)mModuleSmartAddRule.SmartAddUnionVideoType;
                 // Union channel-feed video replaces whatever placements were chosen with the
                 // single UNION_SLOT placement.
-                if (mReturn.UnionVideoType == global::QuaveNor.Toutiao.EFlowVideoIdeaType.CHANNEL_FEEDS)
+                if (mReturn.UnionVideoType == global::QuaveNor.EFlowVideoIdeaType.CHANNEL_FEEDS)
                 {
-                    mReturn.InventoryType = new global::QuaveNor.Toutiao.EInventoryType[]{ global::QuaveNor.Toutiao.EInventoryType.UNION_SLOT };
+                    mReturn.InventoryType = new List<global::QuaveNor.EInventoryType>{ global::QuaveNor.EInventoryType.UNION_SLOT };
                 }
             }
 
@@ -290,7 +290,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 mReturn.SmartInventory = null;
                 mReturn.InventoryCatalog = global::QuaveNor.Toutiao.EInventoryCatalog.ANY;
-                mReturn.InventoryType = new global::QuaveNor.Toutiao.EInventoryType[] { global::QuaveNor.Toutiao.EInventoryType.INSTANT_GAME, global::QuaveNor.Toutiao.EInventoryType.GOOD_GAME };
+                mReturn.InventoryType = new List<global::QuaveNor.EInventoryType> { global::QuaveNor.EInventoryType.INSTANT_GAME, global::QuaveNor.EInventoryType.GOOD_GAME };
             }
 
             // This is evaluated after the micro-promotion override, so micro-promotion plans take
@@ -299,7 +299,7 @@ namespace Prilarix.TouTiao.Client.Controls
             if (mReturn.InventoryCatalog == global::QuaveNor.Toutiao.EInventoryCatalog.ALL)
             {
                 //集约传全部，投放范围传 SOURCES
-                mReturn.DeliveryRange = global::QuaveNor.Toutiao.ELaunchRange.SOURCES;
+                mReturn.DeliveryRange = global::QuaveNor.ELaunchRange.SOURCES;
             }
             else
             {
@@ -307,29 +307,29 @@ namespace Prilarix.TouTiao.Client.Controls
                 // here means union placements were requested.
                 if (mReturn.UnionVideoType != null)
                 {
-                    mReturn.DeliveryRange = global::QuaveNor.Toutiao.ELaunchRange.UNION;
+                    mReturn.DeliveryRange = global::QuaveNor.ELaunchRange.UNION;
                 }
                 else
                 {
-                    mReturn.DeliveryRange = global::QuaveNor.Toutiao.ELaunchRange.EXTENSION;
+                    mReturn.DeliveryRange = global::QuaveNor.ELaunchRange.EXTENSION;
                 }
             }
             //视频ID
             mReturn.AssetIds = mSmartAddStrategyData.AssetIds;
             //行动标签
-            mReturn.ExternalAction = mSmartAddStrategyData.ExternalAction;
+            mReturn.ExternalAction = mSmartAddStrategyData.ExternalAction?.Parse<EConvType>();
             mReturn.ExternalActions = mSmartAddStrategyData.ExternalActions;
-            mReturn.DeepExternalAction = mSmartAddStrategyData.DeepExternalAction;
+            mReturn.DeepExternalAction = mSmartAddStrategyData.DeepExternalAction?.Parse<EConvType>();
             mReturn.TrackUrlGroupType = mSmartAddStrategyData.TrackUrlGroupType;
 
             //应用下载平台
             if (mModuleSmartAddRule.SmartAddLanding == ESmartddLanding.IOS)
             {
-                mReturn.AppType = global::QuaveNor.Toutiao.EGroupAppDownloadType.IOS;
+                mReturn.AppType = (global::QuaveNor.EGroupAppDownloadType)global::QuaveNor.Toutiao.EGroupAppDownloadType.IOS;
             }
             else if (mModuleSmartAddRule.SmartAddLanding == ESmartddLanding.Android)
             {
-                mReturn.AppType = global::QuaveNor.Toutiao.EGroupAppDownloadType.ANDROID;
+                mReturn.AppType = (global::QuaveNor.EGroupAppDownloadType)global::QuaveNor.Toutiao.EGroupAppDownloadType.ANDROID;
             }
             else
             {
@@ -345,29 +345,29 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.District = mSmartAddAudienceData.District;
             mReturn.City = mSmartAddAudienceData.City;
             mReturn.RegionVersion = mSmartAddAudienceData.RegionVersion;
-            mReturn.LocationType = mSmartAddAudienceData.LocationType;
+            mReturn.LocationType = (global::QuaveNor.ELocationType?)mSmartAddAudienceData.LocationType;
 
             // 性别
-            mReturn.Gender = mSmartAddAudienceData.Gender;
+            mReturn.Gender = (global::QuaveNor.EGender?)mSmartAddAudienceData.Gender;
 
             // 年龄
             mReturn.Age = mSmartAddAudienceData.Age;
 
             // 网络环境
-            mReturn.Ac = mSmartAddAudienceData.Ac;
+            mReturn.Ac = mSmartAddAudienceData.Ac?.Select(x => (global::QuaveNor.ENetType)x).ToList();
 
             // 批量终端
-            mReturn.ActivateType = mSmartAddAudienceData.ActivateType;
+            mReturn.ActivateType = mSmartAddAudienceData.ActivateType?.ToList();
 
             // 手机品牌
-            mReturn.DeviceBrand = mSmartAddAudienceData.DeviceBrand;
+            mReturn.DeviceBrand = mSmartAddAudienceData.DeviceBrand?.ToList();
 
             // 媒体偏好
-            mReturn.ArticleCategory = mSmartAddAudienceData.ArticleCategory;
+            mReturn.ArticleCategory = mSmartAddAudienceData.ArticleCategory?.ToList();
 
             // 人群包
-            mReturn.RetargetingTagsInclude = mSmartAddAudienceData.RetargetingTagsInclude;
-            mReturn.RetargetingTagsExclude = mSmartAddAudienceData.RetargetingTagsExclude;
+            mReturn.RetargetingTagsInclude = mSmartAddAudienceData.RetargetingTagsInclude?.ToList();
+            mReturn.RetargetingTagsExclude = mSmartAddAudienceData.RetargetingTagsExclude?.ToList();
 
             // 动作与兴趣
             mReturn.InterestActionMode = mSmartAddAudienceData.InterestActionMode;
@@ -377,31 +377,31 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.ActionCategories = mSmartAddAudienceData.Actions.ActionCategories;
             mReturn.ActionWords = mSmartAddAudienceData.Actions.ActionWords;
             // 兴趣
-            mReturn.InterestCategories = mSmartAddAudienceData.InterestCategories;
-            mReturn.InterestWords = mSmartAddAudienceData.InterestWords;
+            mReturn.InterestCategories = mSmartAddAudienceData.InterestCategories?.ToList();
+            mReturn.InterestWords = mSmartAddAudienceData.InterestWords?.ToList();
             // 视频达人
-            mReturn.AwemeFanBehaviors = mSmartAddAudienceData.AwemeFanBehaviors;
-            mReturn.AwemeFanCategories = mSmartAddAudienceData.AwemeFanCategories;
-            mReturn.AwemeFanAccounts = mSmartAddAudienceData.AwemeFanAccounts;
+            mReturn.AwemeFanBehaviors = mSmartAddAudienceData.AwemeFanBehaviors?.ToList();
+            mReturn.AwemeFanCategories = mSmartAddAudienceData.AwemeFanCategories?.ToList();
+            mReturn.AwemeFanAccounts = mSmartAddAudienceData.AwemeFanAccounts?.ToList();
 
             // 优质流量
-            mReturn.SuperiorPopularityType = mSmartAddAudienceData.SuperiorPopularityType != null ? mSmartAddAudienceData.SuperiorPopularityType : default(global::QuaveNor.Toutiao.EMediaAudience?);
+            mReturn.SuperiorPopularityType = (global::QuaveNor.EMediaAudience?)(mSmartAddAudienceData.SuperiorPopularityType != null ? mSmartAddAudienceData.SuperiorPopularityType : default(global::QuaveNor.Toutiao.EMediaAudience?));
             // 流量包（选填）
-            mReturn.FlowPackage = mSmartAddAudienceData.FlowPackage;
+            mReturn.FlowPackage = mSmartAddAudienceData.FlowPackage?.ToList();
 
-            mReturn.ExcludeFlowPackage = mSmartAddAudienceData.ExcludeFlowPackage;
+            mReturn.ExcludeFlowPackage = mSmartAddAudienceData.ExcludeFlowPackage?.ToList();
 
             // 平台
-            mReturn.Platform = mSmartAddAudienceData.Platform;
+            mReturn.Platform = mSmartAddAudienceData.Platform?.Select(x => (global::QuaveNor.EPlatformType)x).ToList();
 
             // 操作系统最低版本(IOS)
-            mReturn.IosOsv = mSmartAddAudienceData.IosOsv;
+            mReturn.IosOsv = (global::QuaveNor.EIosVersion?)mSmartAddAudienceData.IosOsv;
 
             // 操作系统最低版本(安卓)
             mReturn.AndroidOsv = mSmartAddAudienceData.AndroidOsv;
 
             // 设备型号
-            mReturn.DeviceType = mSmartAddAudienceData.DeviceType;
+            mReturn.DeviceType = mSmartAddAudienceData.DeviceType?.ToList();
 
             // 排除已安装
             mReturn.HideIfExists = mSmartAddAudienceData.HideIfExists;
@@ -410,30 +410,30 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.HideIfConverted = mSmartAddAudienceData.HideIfConverted;
 
             // 网络运营商
-            mReturn.Carrier = mSmartAddAudienceData.Carrier;
+            mReturn.Carrier = mSmartAddAudienceData.Carrier?.ToList();
 
             // 职业
-            mReturn.Career = mSmartAddAudienceData.Career;
+            mReturn.Career = mSmartAddAudienceData.Career?.ToList();
 
             //价格
-            mReturn.LaunchPrice = mSmartAddAudienceData.LaunchPrice;
+            mReturn.LaunchPrice = mSmartAddAudienceData.LaunchPrice?.ToList();
 
             //定向拓展
             mReturn.AutoExtendEnabled = mSmartAddAudienceData.AutoExtendEnabled;
             // An empty extension-target array is sent as null, the same as no targets.
-            mReturn.AutoExtendTargets = mSmartAddAudienceData.AutoExtendTargets == null || mSmartAddAudienceData.AutoExtendTargets.Length == 0 ? null : mSmartAddAudienceData.AutoExtendTargets;
+            mReturn.AutoExtendTargets = mSmartAddAudienceData.AutoExtendTargets == null || mSmartAddAudienceData.AutoExtendTargets.Length == 0 ? null : mSmartAddAudienceData.AutoExtendTargets.ToList();
 
             //转化目标
-            mReturn.Pricing = mSmartAddStrategyData.Pricing;
+            mReturn.Pricing = (global::QuaveNor.EGroupBidType?)mSmartAddStrategyData.Pricing;
 
             // 智能投放
             mReturn.SmartBidType = mSmartAddPlanData.SmartBidType;
-            mReturn.FlowControlMode = mSmartAddPlanData.FlowControlMode;
+            mReturn.FlowControlMode = (global::QuaveNor.EGroupPutInSpeedType?)mSmartAddPlanData.FlowControlMode;
             // Balance bidding sets AdjustCpa to 1. The deep-bid remapping below depends on this,
             // so this step must stay before it.
             if (mReturn.SmartBidType == global::QuaveNor.Toutiao.EAutoBidType.Balance)
             {
-                mReturn.AdjustCpa = 1;
+                mReturn.AdjustCpa = "1";
             }
 
             // 预算
@@ -443,7 +443,7 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.StartTime = mSmartAddPlanData.StartTime;
             mReturn.EndTime = mSmartAddPlanData.EndTime;
 
-            mReturn.ScheduleType = mSmartAddPlanData.ScheduleType;
+            mReturn.ScheduleType = (global::QuaveNor.EGroupPutInTimeType?)mSmartAddPlanData.ScheduleType;
             mReturn.ScheduleTime = mSmartAddPlanData.ScheduleTime.Length == 0 ? null : mSmartAddPlanData.ScheduleTime?.ToArray();
             // 出价方式
             mReturn.Bid = mSmartAddStrategyData.Bid;
@@ -452,16 +452,16 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.DeepCpabid = mSmartAddStrategyData.DeepCpaBid;
             // With AdjustCpa set, the default high-quality deep bid is sent as HIGH_QUALITY and
             // light deep conversion is sent as CAN_REACH. Other deep bid types pass through.
-            if (mReturn.AdjustCpa == 1 && mSmartAddStrategyData.DeepBidType == global::QuaveNor.Toutiao.EDeepOpt.DEFAULT_HIGH_QUALITY)
+            if (mReturn.AdjustCpa == "1" && mSmartAddStrategyData.DeepBidType == global::QuaveNor.Toutiao.EDeepOpt.DEFAULT_HIGH_QUALITY)
             {
                 mReturn.DeepBidType = global::QuaveNor.Toutiao.EDeepOpt.HIGH_QUALITY;
             }
-            else if (mReturn.AdjustCpa == 1 && mSmartAddStrategyData.DeepBidType == global::QuaveNor.Toutiao.EDeepOpt.LIGHT_DEEP_EXTERNAL_ACTION)
+            else if (mReturn.AdjustCpa == "1" && mSmartAddStrategyData.DeepBidType == global::QuaveNor.Toutiao.EDeepOpt.LIGHT_DEEP_EXTERNAL_ACTION)
             {
                 mReturn.DeepBidType = global::QuaveNor.Toutiao.EDeepOpt.CAN_REACH;
             }
             //聚合这块选择按链接就是默认价值最大化
-            if (string.IsNullOrEmpty(mReturn.DeepExternalAction))
+            if (string.IsNullOrEmpty(mSmartAddStrategyData.DeepExternalAction))
             {
                 mReturn.DeepBidType = global::QuaveNor.Toutiao.EDeepOpt.NO_DEEP_BID;
             }
@@ -504,7 +504,7 @@ namespace Prilarix.TouTiao.Client.Controls
             mReturn.VideoPlayTrackUrl = mSmartAddStrategyData.VideoPlayTrackUrl == null || mSmartAddStrategyData.VideoPlayTrackUrl.Count == 0 ? null : mSmartAddStrategyData.VideoPlayTrackUrl;
 
             //搜索框
-            mReturn.FeedDeliverySearch = mSmartAddStrategyData.FeedDeliverySearch;
+            mReturn.FeedDeliverySearch = mSmartAddStrategyData.FeedDeliverySearch?.Parse<EFeedDeliverySearch>();
 
             // The request API takes an array, so the single plan is wrapped.
             return new global::QuaveNor.Model.PlanTtEdit[] { mReturn };
@@ -522,11 +522,11 @@ namespace Prilarix.TouTiao.Client.Controls
             // Callers must treat zero edits as failure, not as nothing to publish.
             try
             {
-                List<global::QuaveNor.Toutiao.CustomCreativeList> creativeList = new List<global::QuaveNor.Toutiao.CustomCreativeList>();
+                List<global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList> creativeList = new List<global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList>();
                 global::QuaveNor.Toutiao.CreativePro mCreative = new global::QuaveNor.Toutiao.CreativePro();
 
                 //循环创意数据 看下具体是什么素材类型
-                global::QuaveNor.Toutiao.AdData aData = new global::QuaveNor.Toutiao.AdData();
+                global::QuaveNor.Model.AdData aData = new global::QuaveNor.Model.AdData();
 
                 //图片类型
                 if (mSmartCreateIdeaModel.CreativeMaterialMode != global::QuaveNor.Toutiao.ECreativeMaterialMode.STATIC_ASSEMBLE)
@@ -537,10 +537,10 @@ namespace Prilarix.TouTiao.Client.Controls
                     int _wordid_index = 0;
                     foreach (var item in mSmartCreateIdeaModel.IdeaDataList)
                     {
-                        global::QuaveNor.Toutiao.CustomCreativeList mAnyIdea = new global::QuaveNor.Toutiao.CustomCreativeList();
+                        global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList mAnyIdea = new global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList();
                         //标题始终要上传
-                        mAnyIdea.TitleMaterial = new global::QuaveNor.Toutiao.TitleMaterial();
-                        mAnyIdea.TitleMaterial.WordList = new List<global::QuaveNor.Toutiao.WordList>();
+                        mAnyIdea.TitleMaterial = new global::QuaveNor.Toutiao.Api.CreativeService.TitleMaterial();
+                        mAnyIdea.TitleMaterial.WordList = new List<global::QuaveNor.Toutiao.Api.CreativeService.WordList>();
                         List<string> _images = new List<string>();
                         string _videoid = string.Empty;
                         string _cover = string.Empty;
@@ -643,22 +643,22 @@ namespace Prilarix.TouTiao.Client.Controls
                             // Titles are optional here. With no title list, the creative keeps the
                             // empty word list created above.
                             mAnyIdea.TitleMaterial.Title = mSmartCreateIdeaModel.TitleMaterialList[_wordid_index].title;
-                            mAnyIdea.TitleMaterial.WordList = mSmartCreateIdeaModel.TitleMaterialList[_wordid_index].creativeWordIds?.Select(wordid => new QuaveNor.Toutiao.WordList() { WordId = wordid}).ToList();
+                            mAnyIdea.TitleMaterial.WordList = mSmartCreateIdeaModel.TitleMaterialList[_wordid_index].creativeWordIds?.Select(wordid => new global::QuaveNor.Toutiao.Api.CreativeService.WordList() { WordId = wordid}).ToList();
                             _wordid_index++;
                         }
                         // This check and the next are exact complements. Video modes get a video
                         // material, and all other modes get the image list, which may be empty.
                         if (item.ImageMode != QuaveNor.Toutiao.EMaterialType1.Vertical && item.ImageMode != QuaveNor.Toutiao.EMaterialType1.pairs_video)
                         {
-                            mAnyIdea.ImageMaterials = new List<QuaveNor.Toutiao.ImageMaterials>();
-                            mAnyIdea.ImageMaterials = _images.Select(imageid => new global::QuaveNor.Toutiao.ImageMaterials() { ImageInfo = new global::QuaveNor.Toutiao.ImageInfo2() { ImageId = imageid } }).ToList();
+                            mAnyIdea.ImageMaterials = new List<global::QuaveNor.Toutiao.Api.CreativeService.ImageMaterials>();
+                            mAnyIdea.ImageMaterials = _images.Select(imageid => new global::QuaveNor.Toutiao.Api.CreativeService.ImageMaterials() { ImageInfo = new global::QuaveNor.Toutiao.Api.CreativeService.ImageInfo() { ImageId = imageid } }).ToList();
                         }
                         if (item.ImageMode == QuaveNor.Toutiao.EMaterialType1.Vertical || item.ImageMode == QuaveNor.Toutiao.EMaterialType1.pairs_video)
                         {
-                            mAnyIdea.VideoMaterial = new VideoMaterial()
+                            mAnyIdea.VideoMaterial = new global::QuaveNor.Toutiao.Api.CreativeService.VideoMaterial()
                             {
-                                ImageInfo = new ImageInfo2() { ImageId = _cover },
-                                VideoInfo = new VideoInfo() { VideoId = _videoid }
+                                ImageInfo = new global::QuaveNor.Toutiao.Api.CreativeService.ImageInfo() { ImageId = _cover },
+                                VideoInfo = new global::QuaveNor.Toutiao.Api.CreativeService.VideoInfo() { VideoId = _videoid }
                             };
                         }
 
@@ -669,8 +669,8 @@ namespace Prilarix.TouTiao.Client.Controls
                             {
                                 if (mSmartAddStrategyData.ModelIdeaComponent.ComponentId != null)
                                 {
-                                    mAnyIdea.ComponentMaterials = new ComponentMaterials[] {
-                                    new ComponentMaterials(){ComponentId=mSmartAddStrategyData.ModelIdeaComponent.ComponentId }
+                                    mAnyIdea.ComponentMaterials = new global::QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials[] {
+                                    new global::QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials(){ComponentId=mSmartAddStrategyData.ModelIdeaComponent.ComponentId }
                                     };
                                 }
                             }
@@ -686,14 +686,14 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     // Procedural mode gathers every item's material into shared lists on one
                     // creative.
-                    mCreative.ImageMaterials = new List<global::QuaveNor.Toutiao.ImageMaterials>();
-                    mCreative.VideoMaterials = new List<VideoMaterial>();
-                    mCreative.ProceduralPackage = new QuaveNor.Toutiao.ProceduralPackage();
+                    mCreative.ImageMaterials = new List<global::QuaveNor.Model.ImageMaterials>();
+                    mCreative.VideoMaterials = new List<global::QuaveNor.Model.VideoMaterial>();
+                    mCreative.ProceduralPackage = new global::QuaveNor.Model.ProceduralPackage();
                     foreach (var item in mSmartCreateIdeaModel.IdeaDataList)
                     {
-                        List<global::QuaveNor.Toutiao.ImageInfo2> _imageinfos = new List<global::QuaveNor.Toutiao.ImageInfo2>();
-                        global::QuaveNor.Toutiao.ImageMaterials _imagematerial = new global::QuaveNor.Toutiao.ImageMaterials();
-                        global::QuaveNor.Toutiao.VideoMaterial _videomaterial = new global::QuaveNor.Toutiao.VideoMaterial();
+                        List<global::QuaveNor.Model.ImageInfoItem> _imageinfos = new List<global::QuaveNor.Model.ImageInfoItem>();
+                        global::QuaveNor.Model.ImageMaterials _imagematerial = new global::QuaveNor.Model.ImageMaterials();
+                        global::QuaveNor.Model.VideoMaterial _videomaterial = new global::QuaveNor.Model.VideoMaterial();
                         List<string> _images = new List<string>();
                         string _videoid = string.Empty;
                         string _cover = string.Empty;
@@ -784,16 +784,16 @@ namespace Prilarix.TouTiao.Client.Controls
                         // item whose uploads all failed.
                         if (_images.Count > 0 && item.ImageMode != QuaveNor.Toutiao.EMaterialType1.pairs_video && item.ImageMode != QuaveNor.Toutiao.EMaterialType1.Vertical)
                         {
-                            _imageinfos = _images.Select(p => new global::QuaveNor.Toutiao.ImageInfo2 { ImageId = p }).ToList();
-                            _imagematerial.ImageMode = item.ImageMode;
+                            _imageinfos = _images.Select(p => new global::QuaveNor.Model.ImageInfoItem { ImageId = p }).ToList();
+                            _imagematerial.ImageMode = (global::QuaveNor.EMaterialType1)item.ImageMode;
                             _imagematerial.ImageInfos = _imageinfos;
                             mCreative.ImageMaterials.Add(_imagematerial);
                         }
                         else
                         {
-                            _videomaterial.ImageMode = item.ImageMode;
-                            _videomaterial.ImageInfo = new global::QuaveNor.Toutiao.ImageInfo2 { ImageId = _cover };
-                            _videomaterial.VideoInfo = new QuaveNor.Toutiao.VideoInfo() { VideoId = _videoid };
+                            _videomaterial.ImageMode = (global::QuaveNor.EMaterialType1)item.ImageMode;
+                            _videomaterial.ImageInfo = new global::QuaveNor.Model.ImageInfoItem { ImageId = _cover };
+                            _videomaterial.VideoInfo = new global::QuaveNor.Model.VideoInfoItem() { VideoId = _videoid };
                             mCreative.VideoMaterials.Add(_videomaterial);
                         }
                     }
@@ -802,18 +802,18 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         if (mSmartAddStrategyData.ModelIdeaComponent.ComponentId != null)
                         {
-                            mCreative.ComponentMaterials = new ComponentMaterials[] {
-                                    new ComponentMaterials(){ComponentId=mSmartAddStrategyData.ModelIdeaComponent.ComponentId }
+                            mCreative.ComponentMaterials = new global::QuaveNor.Model.ComponentMaterials[] {
+                                    new global::QuaveNor.Model.ComponentMaterials(){ComponentId=mSmartAddStrategyData.ModelIdeaComponent.ComponentId }
                             };
                         }
                     }
                     // In this mode every title applies to the whole creative, so titles are not
                     // matched to items. A null TitleMaterialList throws here and produces the
                     // empty result.
-                    mCreative.TitleMaterials = mSmartCreateIdeaModel.TitleMaterialList.Select(p => new global::QuaveNor.Toutiao.TitleMaterial()
+                    mCreative.TitleMaterials = mSmartCreateIdeaModel.TitleMaterialList.Select(p => new global::QuaveNor.Model.TitleMaterial()
                     {
                         Title = p.title,
-                        WordList = p.creativeWordIds?.Select(wordid => new QuaveNor.Toutiao.WordList() { WordId = wordid }).ToList()
+                        WordList = p.creativeWordIds?.Select(wordid => new global::QuaveNor.Model.WordList() { WordId = wordid }).ToList()
                     }).ToList();
 
                     mCreative.AbstractMaterials = mSmartCreateIdeaModel.AbstractMaterials?.ToArray();
@@ -821,7 +821,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 //广告主体
                 aData.ThirdIndustryId = mSmartAddIdeaTagData.ThirdIndustryId;
-                aData.AdKeywords = mSmartAddIdeaTagData.AdKeywords;
+                aData.AdKeywords = mSmartAddIdeaTagData.AdKeywords?.ToList();
 
                 //广告来源
                 aData.Source = mSmartAddIdeaTagData.Source;

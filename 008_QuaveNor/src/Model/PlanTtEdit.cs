@@ -412,6 +412,14 @@ namespace QuaveNor.Model
         /// </summary>
 
         public ActionItem Actions { get; set; }
+        // The flat form 065 SmartAddPublishInfo sets: hands on to Actions.
+        public int? ActionDays { get { return Actions?.ActionDays; } set { (Actions = Actions ?? new ActionItem()).ActionDays = value; } }
+        public List<long> ActionCategories { get { return Actions?.ActionCategories; } set { (Actions = Actions ?? new ActionItem()).ActionCategories = value; } }
+        public List<long> ActionWords { get { return Actions?.ActionWords; } set { (Actions = Actions ?? new ActionItem()).ActionWords = value; } }
+        /// <summary>
+        /// 地域版本
+        /// </summary>
+        public string RegionVersion { get; set; }
         /// <summary>
         /// 自定义兴趣类目定投 每个兴趣类目定向 必须派生兴趣词定向
         /// </summary>

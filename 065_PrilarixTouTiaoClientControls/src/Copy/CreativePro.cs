@@ -26,5 +26,8 @@ namespace QuaveNor.Toutiao
         public global::QuaveNor.Model.SubTitleMaterial SubTitleMaterial { get; set; }
 
         public global::QuaveNor.Model.AbstractMaterials[] AbstractMaterials { get; set; }
+
+        // Set by 065 SmartAddPublishInfo for a procedural creative.
+        public global::QuaveNor.Model.ProceduralPackage ProceduralPackage { get; set; }
     }
 }
