@@ -121,7 +121,7 @@ namespace Prilarix.TouTiao.Client.Controls
         void JwButton_Multiple_Click(Object sender, RoutedEventArgs e)
         {
             ImageMulitipleEdit image_Edit = new ImageMulitipleEdit(accountIds, this.ImageItem.Copy());
-            if (!Prilarix.TouTiao.Client.WindowGn.ShellWindow.PopupShowDialog("图片修改", image_Edit, Window.GetWindow(this)))
+            if (!ShellWindow.PopupShowDialog("图片修改", image_Edit, Window.GetWindow(this)))
             {
                 return;
             }
@@ -200,7 +200,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 ElementName = "this",
                 Path = new PropertyPath("ImageSource"),
-                Converter = new StringToImageReplaceText("选择" , "替换"),
+                Converter = new Prilarix.KuaiShou.Client.Converter.StringToImageReplaceText("选择" , "替换"),
             });
         }
 

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using ImageThree = Prilarix.TouTiao.Client.Controls.ImageGroup;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

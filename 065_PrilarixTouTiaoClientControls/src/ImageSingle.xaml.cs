@@ -168,7 +168,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 Image img = sender as Image;
                 // Tag is bound to Image1. It is opened only when it names an existing file, so
                 // empty values and missing paths are ignored.
-                if (img == null || img.Tag == null || !File.Exists(img.Tag.ToString()))
+                if (img == null || img.Tag == null || !System.IO.File.Exists(img.Tag.ToString()))
                 {
                     return;
                 }
@@ -178,7 +178,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                WebLogger.AppLog.Error("打开图片所在文件夹", ex);
+                Log.Error("打开图片所在文件夹", ex);
             }
         }
 
@@ -200,7 +200,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 ElementName = "ImageSingle_Default",
                 Path = new PropertyPath("ImageSource"),
-                Converter = new Converter.StringToImageReplaceText("选择图片", "替换")
+                Converter = new Prilarix.KuaiShou.Client.Converter.StringToImageReplaceText("选择图片", "替换")
             });
         }
     }

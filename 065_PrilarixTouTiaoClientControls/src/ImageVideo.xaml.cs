@@ -134,16 +134,16 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     // The md5 lookup only yields a video id. The playable address comes from the
                     // ListVideo call below.
-                    List<VideoFileInfo> fileinfos =QuaveNor.Toutiao.Material.GetVideoMd5Detail(SDK.Auth.GetAuth(Common.EPlatform.toutiao,(img2.Tag as MyUriEx).AccountId.Value),BrilaViaKeyType.md5,new object[] { (img2.Tag as MyUriEx).Uri});
+                    List<QuaveNor.Toutiao.Model.VideoFileInfo> fileinfos =QuaveNor.Toutiao.Material.GetVideoMd5Detail(SDK.Auth.GetAuth(Prilarix.Common.EPlatform.toutiao,(img2.Tag as MyUriEx).AccountId.Value),BrilaViaKeyType.md5,new object[] { (img2.Tag as MyUriEx).Uri});
                         if (fileinfos!=null&&fileinfos.Count>0)
                         {
                             var accountid = (img2.Tag as MyUriEx).AccountId.Value;
-                            var info = QuaveNor.Toutiao.Material.ListVideo(accountid, new QuaveNor.Toutiao.FileVideoGet()
+                            var info = QuaveNor.Toutiao.Material.ListVideo(accountid, new QuaveNor.Toutiao.Model.FileVideoGet()
                             {
                                 AccountId = (img2.Tag as MyUriEx).AccountId.Value,
-                                Filtering = new QuaveNor.Toutiao.FileVideoGetFilter()
+                                Filtering = new QuaveNor.Toutiao.Api.ToolsService.FileVideoGetFilter()
                                 {
-                                    video_ids=new string[] { fileinfos[0].Id}
+                                    video_ids=new string[] { fileinfos[0].Id}.ToList()
                                 }
                             });
 
@@ -189,7 +189,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 ModuleVideoSelector ctrl = new ModuleVideoSelector() { Width = 600, Height = 500 };
                 // The second argument tells the selector whether the item's style is meldafenvideo.
-                ctrl.SetAccounts(_accountIds, item._style==EMaterialType1.meldafenvideo);
+                ctrl.SetAccounts(_accountIds, item._style==QuaveNor.Toutiao.EMaterialType1.meldafenvideo);
                 ctrl.ListView_VideoList.SelectionMode = SelectionMode.Multiple;
                 var f = ShellWindow.PopupShowDialog("选择视频", ctrl, Window.GetWindow(this));
                 if (!f) return;
@@ -283,14 +283,14 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     ElementName = "ImageVideo_Default",
                     Path = new System.Windows.PropertyPath("ImageSource1"),
-                    Converter = new Converter.StringToImageReplaceText("更换视频","上传视频")
+                    Converter = new Prilarix.KuaiShou.Client.Converter.StringToImageReplaceText("更换视频","上传视频")
                 } );
             this.JwButton_Replace2.SetBinding(ContentProperty,
                 new Binding()
                 {
                     ElementName = "ImageVideo_Default",
                     Path = new System.Windows.PropertyPath("ImageSource2"),
-                    Converter = new Converter.StringToImageReplaceText("更换封面", "上传封面")
+                    Converter = new Prilarix.KuaiShou.Client.Converter.StringToImageReplaceText("更换封面", "上传封面")
                 });
         }
         #endregion

@@ -12,6 +12,12 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using static Prilarix.TouTiao.Client.Controls.Modules.ModuleIdeaContentNew;
 using Prilarix.TouTiao.Client.Converter;
+using File = QuaveNor.Toutiao.Material;
+using EPlatform = QuaveNor.EPlatform;
+using EMaterialType1 = QuaveNor.Toutiao.EMaterialType1;
+using FileVideoGet = QuaveNor.Toutiao.Model.FileVideoGet;
+using FileVideoGetFilter = QuaveNor.Toutiao.Api.ToolsService.FileVideoGetFilter;
+using StringToImageReplaceText = Prilarix.KuaiShou.Client.Converter.StringToImageReplaceText;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -127,7 +133,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 AccountId = u.AccountId.Value,
                                 Filtering = new FileVideoGetFilter()
                                 {
-                                    video_ids = new[] { list[0].Id }
+                                    video_ids = new[] { list[0].Id }.ToList()
                                 }
                             });
 
@@ -148,7 +154,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 AccountId = u.AccountId.Value,
                                 Filtering = new FileVideoGetFilter()
                                 {
-                                    video_ids = new[] { _material.videoid }
+                                    video_ids = new[] { _material.videoid }.ToList()
                                 }
                             });
 

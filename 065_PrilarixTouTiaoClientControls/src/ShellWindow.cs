@@ -6,6 +6,9 @@ namespace Prilarix.TouTiao.Client.Controls
 {
     public class ShellWindow
     {
+        // The log the 065 screens write to as ShellWindow.Logger: the common public log.
+        public static log4net.ILog Logger => Prilarix.Common.Log.publicLog;
+
         /// <summary>
         /// Builds a popup sized to its content, centred on the owner, or on screen when owner is
         /// null.

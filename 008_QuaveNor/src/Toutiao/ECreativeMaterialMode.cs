@@ -27,6 +27,8 @@ namespace QuaveNor.Toutiao
         PUSH_PLAN = 6,
         UGC = 7,
         // 065 BatchAddIdeaList's original mode (RULINGS 4: after the largest).
-        原创 = 8
+        原创 = 8,
+        // 065 ModuleIdeaContent's image-and-text mode (RULINGS 4: after the largest).
+        图文 = 9
     }
 }

@@ -232,7 +232,14 @@ namespace QuaveNor.Toutiao
 		// 065 SmartAddPublishInfo's union slot and game placements (RULINGS 4: after the largest).
 		UNION_SLOT = 38,
 		INSTANT_GAME = 39,
-		GOOD_GAME = 40
+		GOOD_GAME = 40,
+		// 065 ModuleIdeaContent's placements: smart and Pangle under the members of that meaning (RULINGS 4:
+		// aliases), the PC and app-store placements after the largest.
+		智能 = INVENTORY_UNIVERSAL,
+		穿山甲联盟 = INVENTORY_UNION_SLOT,
+		PC站内 = 41,
+		PC站外 = 42,
+		应用商店 = 43
 	}
 
 	/// <summary>
@@ -656,7 +663,36 @@ namespace QuaveNor.Toutiao
 		Half_vertical = 32,
 		NativeIcon = 33,
 		NativeIconComment = 34,
-		NativeImage = 35
+		NativeImage = 35,
+		// 065 ModuleIdeaContent's styles: the single, small, vertical large, vertical video and industry
+		// three-image modes under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		[AttachBinderData("单图")]
+		单图 = CREATIVE_IMAGE_MODE_LARGE,
+		[AttachBinderData("小图")]
+		小图 = CREATIVE_IMAGE_MODE_SMALL,
+		[AttachBinderData("竖版大图")]
+		竖版大图 = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		[AttachBinderData("竖版视频")]
+		竖版视频 = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		[AttachBinderData("行业3图")]
+		行业3图 = 三小图,
+		[AttachBinderData("横版小图")]
+		横版小图 = 36,
+		[AttachBinderData("通栏图")]
+		通栏图 = 37,
+		[AttachBinderData("皮皮虾商业广告")]
+		皮皮虾商业广告 = 38,
+		// 065 ImageSingle's and ImageVideo's material styles: the video, group, vertical video and single
+		// image under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		MATERIAL_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
+		MATERIAL_GROUP_IMG = CREATIVE_IMAGE_MODE_GROUP,
+		MATERIAL_VIDEO_VERTICAL = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		MATERIAL_SINGLE_IMG = 单图,
+		MATERIAL_HTML_CONTENT = 39,
+		MATERIAL_RIIBONVIDEO = 40,
+		meldafenvideo = 41,
+		// 065 ImageVideoNew's 640x360 video style (RULINGS 4: after the largest).
+		Text2 = 42
 	}
 
 	public enum EMarketSceneType
@@ -1038,7 +1074,11 @@ namespace QuaveNor.Toutiao
 		// 065 ModuleDeliveryType names these (RULINGS 4: after the largest).
 		First = 3,
 		Search = 4,
-		Detial = 5
+		Detial = 5,
+		// 065 ModuleIdeaContent's scenes (RULINGS 4: after the largest).
+		开屏 = 6,
+		标准视频 = 7,
+		视频插片 = 8
 	}
 
 	/// <summary>

@@ -18,6 +18,10 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
 using WordList = global::QuaveNor.Model.WordList;
+using TextAbstractInfo = global::QuaveNor.Model.TextAbstractInfo;
+using StructAbstractInfo = global::QuaveNor.Model.MStructabstractinfo;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
+using ImageThree = Prilarix.TouTiao.Client.Controls.ImageGroup;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -715,7 +719,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         case EMaterialType1.视频:
                             // Image1Path holds the value of Image1, so for videos this checks that
                             // the preview path exists on disk.
-                            if (!File.Exists(ideaContentItem.Image1Path)) return Result.Fail("视频无效");
+                            if (!System.IO.File.Exists(ideaContentItem.Image1Path)) return Result.Fail("视频无效");
                             if (string.IsNullOrEmpty(ideaContentItem.Image2Path)) return Result.Fail("没有封面图片");
                             if (this.IdeaStyle._CreativeMaterialMode != ECreativeMaterialMode.图文)
                             {
@@ -743,7 +747,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                             }
                             break;
                         case EMaterialType1.竖版视频:
-                            if (!File.Exists(ideaContentItem.Image1Path)) return Result.Fail("视频无效");
+                            if (!System.IO.File.Exists(ideaContentItem.Image1Path)) return Result.Fail("视频无效");
                             if (string.IsNullOrEmpty(ideaContentItem.Image2Path)) return Result.Fail("没有封面图片");
                             if (this.IdeaStyle._CreativeMaterialMode != ECreativeMaterialMode.图文)
                             {
@@ -772,7 +776,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                App.Logger.Error("ModuleIdeaContentNew.GetValue: ", ex);
+                Log.Error("ModuleIdeaContentNew.GetValue: ", ex);
                 return Result.Fail("GetValue报错啦或者参数没有解析");
             }
         }
@@ -951,7 +955,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         TextAbstractInfo = new TextAbstractInfo()
                         {
                             AbstractText = JwTextBox_AbstractText.Text,
-                            WordList = wordLists?.ToArray()
+                            WordList = wordLists?.ToList()
                         }
 
                     });
@@ -1011,27 +1015,27 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 
                     AbstractMaterials.Add(new AbstractMaterials()
                     {
-                        StructAbstractInfo = new StructAbstractInfo()
+                        StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo()
                         {
                             AbstractLabel = this.JwTextBox_Label1.Text,
                             AbstractText = this.JwTextBox_Text1.Text,
-                        }
+                        } }
                     });
                     AbstractMaterials.Add(new AbstractMaterials()
                     {
-                        StructAbstractInfo = new StructAbstractInfo()
+                        StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo()
                         {
                             AbstractLabel = this.JwTextBox_Label2.Text,
                             AbstractText = this.JwTextBox_Text2.Text,
-                        }
+                        } }
                     });
                     AbstractMaterials.Add(new AbstractMaterials()
                     {
-                        StructAbstractInfo = new StructAbstractInfo()
+                        StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo()
                         {
                             AbstractLabel = this.JwTextBox_Label3.Text,
                             AbstractText = this.JwTextBox_Text3.Text,
-                        }
+                        } }
                     });
                 }
             }
@@ -1079,7 +1083,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                App.Logger.Error("ModuleIdeaContentNew.StringWordList: ", ex);
+                Log.Error("ModuleIdeaContentNew.StringWordList: ", ex);
                 // Returning null here is tolerated by the caller, which skips the count check and
                 // sends no WordList.
                 return null;

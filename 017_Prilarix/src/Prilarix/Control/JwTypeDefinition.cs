@@ -405,7 +405,9 @@ namespace Prilarix.Control {
 		// 065 ModuleCopy's account picker: a style no file shows (RULINGS 4).
 		Blue = 20,
 		// 065 SmartAddIdeaItem's label-placement style (RULINGS 4: after the largest).
-		LabelPlacement = 21
+		LabelPlacement = 21,
+		// 065 ModuleIdeaContent's creative word package picker (RULINGS 4: after the largest).
+		式样二 = 22
 	}
 
 	public enum JwTabControlSizeTag {
