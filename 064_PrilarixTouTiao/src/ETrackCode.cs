@@ -43,6 +43,8 @@ namespace Prilarix.TouTiao
         SmartAddAudience = 头条投放助手_智能创建,
         SmartAdJianZhang = 头条投放助手_智能创建,
         TouTiao_普投智能推 = 头条投放助手_智能创建,
+        智能计划_投放设置 = 头条投放助手_智能创建,
+        保存定向温度 = 头条投放助手_智能创建,
         CreatorV3_1 = 11,
         AddLog = 12,
         PublishingItem_Event = 13,

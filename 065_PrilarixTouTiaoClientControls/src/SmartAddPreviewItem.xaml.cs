@@ -314,7 +314,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 {
                                     //创建搜索计划
                                     var planData = item.GetPlanData(acc.Key, groupid);
-                                    var v2 = Plan.Add(item.AccId, planData);
+                                    var v2 = QuaveNor.Toutiao.Plan.Add(item.AccId, planData);
                                     // Error code 40100 gets exactly one more attempt with the same
                                     // data. Any other failure goes straight to the error branch.
                                     if (v2.Status != EStatus.Success && v2.Code == 40100)//当遇到40100错误时重新请求一次
@@ -380,11 +380,11 @@ namespace Prilarix.TouTiao.Client.Controls
                                         //如果有自定义创意则添加自定义
                                         if (qysDataEdit[0].CreativeList.Length > 0)
                                         {
-                                            v3 = Idea.AddCustom(item.AccId, qysDataEdit);
+                                            v3 = QuaveNor.Toutiao.Idea.AddCustom(item.AccId, qysDataEdit);
                                         }
                                         else//否则添加程序化
                                         {
-                                            v3 = Idea.AddProcedural(item.AccId, qysDataEdit);
+                                            v3 = QuaveNor.Toutiao.Idea.AddProcedural(item.AccId, qysDataEdit);
                                             isPro = true;
                                         }
 
@@ -411,7 +411,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                                     foreach (var one in v3.Datas)
                                     {
-                                        Idea.ListReadV2(item.AccId, new IdeaList() { PlanId = one.PlanId }, DataOperation.None);
+                                        QuaveNor.Toutiao.Idea.ListReadV2(item.AccId, new IdeaList() { PlanId = one.PlanId }, DataOperation.None);
                                         if (one.CreativeIds != null)
                                         {
                                             newPlanIdeas.AddRange(one.CreativeIds);

@@ -312,6 +312,9 @@ namespace Prilarix.TouTiao.Client.Controls
         ANDROID,
         [AttachBinderData("IOS")]
         IOS,
+        // 065 SmartAddTarget's names (RULINGS 4: aliases).
+        Apple = IOS,
+        Android = ANDROID,
     }
 
     namespace Models

@@ -25,6 +25,7 @@ namespace QuaveNor.Toutiao
         // advanced search, the v3 ad, the programmatic and the micro-promotion groups numbered after the largest (RULINGS 4).
         [AttachBinderData("搜索广告")] Search = SEARCH,
         [AttachBinderData("搜索广告")] 搜索 = SEARCH,
+        [AttachBinderData("搜索广告")] 搜索推广 = SEARCH,
         Feeds = 5,
         REGULAR = Feeds,
         SearchAdvancedCampaign = 6,

@@ -12,5 +12,8 @@ namespace QuaveNor.Toutiao
         RECOMMEND,
         // 065 PlanItem's default (RULINGS 4: after the largest).
         RECOMMENDATION_FOR_DISINTEREST,
+        // 065 SmartAddTarget's names for the unlimited and recommended modes (RULINGS 4: aliases).
+        不限 = UNLIMITED,
+        系统推荐 = RECOMMEND,
     }
 }

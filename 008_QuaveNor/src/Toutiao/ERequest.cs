@@ -173,7 +173,10 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("男")]
         GENDER_MALE,
         [AttachBinderData("女")]
-        GENDER_FEMALE
+        GENDER_FEMALE,
+        // 065 SmartAddTarget's name for no restriction (RULINGS 4: alias).
+        [AttachBinderData("不限")]
+        不限 = NONE
     }
     public enum EGoodsBusiessType
     {
@@ -237,6 +240,8 @@ namespace QuaveNor.Toutiao
         // Names 065's download-type and copy screens use (RULINGS 4).
         [AttachBinderData("Android")] ANDROID = APP_ANDROID,
         [AttachBinderData("iOS")] IOS = APP_IOS,
+        // 065 SmartAddTarget's name (RULINGS 4: alias).
+        [AttachBinderData("Android")] Android = APP_ANDROID,
         Common = 2
     }
     /// <summary>

@@ -239,7 +239,9 @@ namespace QuaveNor.Toutiao
 		穿山甲联盟 = INVENTORY_UNION_SLOT,
 		PC站内 = 41,
 		PC站外 = 42,
-		应用商店 = 43
+		应用商店 = 43,
+		// 065 SmartAddStrategyItem's video placement (RULINGS 4: after the largest).
+		AD_SHOW_TYPE_VIDEO = 44
 	}
 
 	/// <summary>
@@ -378,7 +380,10 @@ namespace QuaveNor.Toutiao
 		// live landing is LIVE above).
 		MICRO_GAME = 18,
 		平台商中间页落地Android = 19,
-		平台商中间页落地IOS = 20
+		平台商中间页落地IOS = 20,
+		// 065 SmartAddStrategyItem's app landing pages (RULINGS 4: aliases of the platform landing pages).
+		LANDING_PAGE_APP_ANDROID = 平台商中间页落地Android,
+		LANDING_PAGE_APP_IOS = 平台商中间页落地IOS
 	}
 
 	/// <summary>
@@ -535,7 +540,9 @@ namespace QuaveNor.Toutiao
 		ADV_CONSIDERATION = 18,
 		ADV_VIDEO = 19,
 		STORE = 20,
-		卷外 = 21
+		卷外 = 21,
+		// 065 SmartAddTarget's lead-collection purpose (RULINGS 4: after the largest).
+		[AttachBinderData("线索收集")] 线索收集 = 22
 	}
 
 	public enum EMaterialSource

@@ -19,6 +19,8 @@ namespace QuaveNor.Toutiao
 
     public class AssetsInfo
     {
+        // The account a component belongs to (065 SmartAddStrategyItem).
+        public long? AccountId { get; set; }
         public long? ComponentId { get; set; }
         public string ComponentName { get; set; }
         public AssetsComponentData ComponentData { get; set; }

@@ -21,6 +21,9 @@ namespace Prilarix.Control
     /// </summary>
     public class JwSelectBox : ListBox
     {
+        // 065 SmartAddIdeaItem sets the list's selection mode through ListBox_Main: the box is the list.
+        public ListBox ListBox_Main => this;
+
         /// <summary>
         /// 设置样式
         /// </summary>

@@ -19,6 +19,8 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using System.Windows.Threading;
 using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
 using WordList = global::QuaveNor.Model.WordList;
+using TextAbstractInfo = global::QuaveNor.Model.TextAbstractInfo;
+using StructAbstractInfo = global::QuaveNor.Model.MStructabstractinfo;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {
@@ -412,7 +414,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                                     TextAbstractInfo = new TextAbstractInfo()
                                     {
                                         AbstractText = textsStr,
-                                        WordList = wordIds.Select(a => new WordList() { WordId = a }).ToArray()
+                                        WordList = wordIds.Select(a => new WordList() { WordId = a }).ToList()
                                     }
                                 });
                             }
@@ -834,15 +836,15 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                                 else
                                 {
                                     JwGroupBox_AbstractMaterials.ItemsText = "结构化摘要";
-                                    JwTextBox_Label1.Text = dataListValue.AbstractMaterials[0].StructAbstractInfo.AbstractLabel;
-                                    JwTextBox_Text1.Text = dataListValue.AbstractMaterials[0].StructAbstractInfo.AbstractText;
+                                    JwTextBox_Label1.Text = dataListValue.AbstractMaterials[0].StructAbstractInfo[0].AbstractLabel;
+                                    JwTextBox_Text1.Text = dataListValue.AbstractMaterials[0].StructAbstractInfo[0].AbstractText;
                                     // Assumes a structured summary always has three entries, as
                                     // GetAbstractMaterialsInfo builds them. A shorter list throws
                                     // here.
-                                    JwTextBox_Label2.Text = dataListValue.AbstractMaterials[1].StructAbstractInfo.AbstractLabel;
-                                    JwTextBox_Text2.Text = dataListValue.AbstractMaterials[1].StructAbstractInfo.AbstractText;
-                                    JwTextBox_Label3.Text = dataListValue.AbstractMaterials[2].StructAbstractInfo.AbstractLabel;
-                                    JwTextBox_Text3.Text = dataListValue.AbstractMaterials[2].StructAbstractInfo.AbstractText;
+                                    JwTextBox_Label2.Text = dataListValue.AbstractMaterials[1].StructAbstractInfo[0].AbstractLabel;
+                                    JwTextBox_Text2.Text = dataListValue.AbstractMaterials[1].StructAbstractInfo[0].AbstractText;
+                                    JwTextBox_Label3.Text = dataListValue.AbstractMaterials[2].StructAbstractInfo[0].AbstractLabel;
+                                    JwTextBox_Text3.Text = dataListValue.AbstractMaterials[2].StructAbstractInfo[0].AbstractText;
                                 }
                             }
                         }
@@ -888,7 +890,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             JwGroupBox_Style.GetSelectedKey<int>();
             // Loads the keyword tags for the first account only. This needs at least one account,
             // or First throws.
-            keyValueItemList = BaseDataWordConfigType.InitWordConfigType(this.ModuleSmartAddRule.DicAccounts.Keys.First());
+            keyValueItemList = WordHelper.GetCreativeWords(this.ModuleSmartAddRule.DicAccounts.Keys.First());
             GetMaterialCount();
             if (this.ModuleSmartAddRule.GroupType == ECampaignType.SearchAdvancedCampaign)//搜索进阶
             {
@@ -936,7 +938,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             catch (Exception ex)
             {
-                MyLogger.Factory.CreateLogger("New_logging").Error("idea.InitializeComponent", ex);
+                Log.Error("idea.InitializeComponent", ex);
             }
         }
         /// <summary>
@@ -966,7 +968,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             catch (Exception ex)
             {
-                MyLogger.Factory.CreateLogger("New_logging").Error("GetWordText", ex);
+                Log.Error("GetWordText", ex);
                 return null;
             }
         }
@@ -1028,7 +1030,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                     TextAbstractInfo = new TextAbstractInfo()
                     {
                         AbstractText = JwTextBox_AbstractText.Text,
-                        WordList = WordsList?.ToArray()
+                        WordList = WordsList?.ToList()
                     }
                 });
             }
@@ -1079,27 +1081,27 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 }
                 abstractMaterials.Add(new AbstractMaterials()
                 {
-                    StructAbstractInfo = new StructAbstractInfo()
+                    StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo()
                     {
                         AbstractLabel = JwTextBox_Label1.Text,
                         AbstractText = JwTextBox_Text1.Text,
-                    }
+                    } }
                 });
                 abstractMaterials.Add(new AbstractMaterials()
                 {
-                    StructAbstractInfo = new StructAbstractInfo()
+                    StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo()
                     {
                         AbstractLabel = JwTextBox_Label2.Text,
                         AbstractText = JwTextBox_Text2.Text,
-                    }
+                    } }
                 });
                 abstractMaterials.Add(new AbstractMaterials()
                 {
-                    StructAbstractInfo = new StructAbstractInfo()
+                    StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo()
                     {
                         AbstractLabel = JwTextBox_Label3.Text,
                         AbstractText = JwTextBox_Text3.Text,
-                    }
+                    } }
                 });
             }
             return abstractMaterials;
@@ -1137,7 +1139,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             catch (Exception ex)
             {
-                MyLogger.Factory.CreateLogger("New_logging").Error("GetWordText", ex);
+                Log.Error("GetWordText", ex);
                 return null;
             }
         }

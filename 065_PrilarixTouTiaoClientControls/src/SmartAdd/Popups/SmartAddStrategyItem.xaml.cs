@@ -15,6 +15,13 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using static Prilarix.Data.V3.TouTiao;
+using ToolsEventConvertOptimizedGoalInfo = QuaveNor.Toutiao.ToolsEventConvertOptimizedGoal;
+using ToolsIesAccountSearchItem = QuaveNor.Model.ToolsIesAccountSearchItem;
+using ToolsIesAccountSearch = QuaveNor.Model.ToolsIesAccountSearch;
+using ELandingType = QuaveNor.Toutiao.ELandingType;
+using EGroupAppDownloadType = QuaveNor.Toutiao.EGroupAppDownloadType;
+using EInventoryType = QuaveNor.Toutiao.EInventoryType;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
     /// <summary>
@@ -114,7 +121,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                     foreach (ToolsEventConvertOptimizedGoalInfo toolsEventConvertOptimizedGoalInfo in datas) {
                         // With several result entries, only the last entry's asset ids are kept.
                         this.AssetIds = toolsEventConvertOptimizedGoalInfo.AssetIds.ToList();
-                        foreach (QuaveNor.Toutiao.Goals goals2 in toolsEventConvertOptimizedGoalInfo.Goals) {
+                        foreach (QuaveNor.Toutiao.ToolsEventConvertGoal goals2 in toolsEventConvertOptimizedGoalInfo.Goals) {
                             this.comboBoxItems.Add(new JwComboBoxItem {
                                 Content = goals2.OptimizationName,
                                 Value = goals2.OptimizationName,
@@ -124,7 +131,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                             // convert handler looks up this dictionary by the selected key to fill
                             // the deep-conversion box.
                             if (goals2.DeepGoals != null) {
-                                foreach (QuaveNor.Toutiao.DeepGoals deepGoals in goals2.DeepGoals) {
+                                foreach (QuaveNor.Toutiao.ToolsEventConvertDeepGoal deepGoals in goals2.DeepGoals) {
                                     if (this.comboBoxItemsDic.TryGetValue(goals2.ExternalAction, out List<JwComboBoxItem> mb)) {
                                         mb.Add(new JwComboBoxItem {
                                             Content = deepGoals.OptimizationName,
@@ -806,14 +813,14 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                 if (resuls.Datas != null && resuls.Datas.Length != 0) {
                     ToolsEventConvertOptimizedGoalInfo[] datas = resuls.Datas;
                     foreach (ToolsEventConvertOptimizedGoalInfo toolsEventConvertOptimizedGoalInfo in datas) {
-                        foreach (QuaveNor.Toutiao.Goals goals in toolsEventConvertOptimizedGoalInfo.Goals) {
+                        foreach (QuaveNor.Toutiao.ToolsEventConvertGoal goals in toolsEventConvertOptimizedGoalInfo.Goals) {
                             this.comboBoxItems.Add(new JwComboBoxItem {
                                 Content = goals.OptimizationName,
                                 Value = goals.OptimizationName,
                                 Key = goals.ExternalAction
                             });
                             if (goals.DeepGoals != null) {
-                                foreach (QuaveNor.Toutiao.DeepGoals deepGoals in goals.DeepGoals) {
+                                foreach (QuaveNor.Toutiao.ToolsEventConvertDeepGoal deepGoals in goals.DeepGoals) {
                                     if (this.comboBoxItemsDic.TryGetValue(goals.ExternalAction, out List<JwComboBoxItem> mb)) {
                                         mb.Add(new JwComboBoxItem {
                                             Content = deepGoals.OptimizationName,
@@ -1155,14 +1162,14 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                     // With several result entries, the asset ids of the last entry win. A null id
                     // array sets AssetIds to null, which submit then stores as is.
                     this.AssetIds = toolsEventConvertOptimizedGoalInfo.AssetIds?.ToList();
-                    foreach (QuaveNor.Toutiao.Goals goals2 in toolsEventConvertOptimizedGoalInfo.Goals) {
+                    foreach (QuaveNor.Toutiao.ToolsEventConvertGoal goals2 in toolsEventConvertOptimizedGoalInfo.Goals) {
                         this.comboBoxItems.Add(new JwComboBoxItem {
                             Content = goals2.OptimizationName,
                             Value = goals2.OptimizationName,
                             Key = goals2.ExternalAction
                         });
                         if (goals2.DeepGoals != null) {
-                            foreach (QuaveNor.Toutiao.DeepGoals deepGoals in goals2.DeepGoals) {
+                            foreach (QuaveNor.Toutiao.ToolsEventConvertDeepGoal deepGoals in goals2.DeepGoals) {
                                 if (this.comboBoxItemsDic.TryGetValue(goals2.ExternalAction, out List<JwComboBoxItem> mb)) {
                                     mb.Add(new JwComboBoxItem {
                                         Content = deepGoals.OptimizationName,

@@ -11,6 +11,8 @@ using QuaveNor.Toutiao;
 using Prilarix.Control;
 using Prilarix.TouTiao.Client.Controls.SmartAdd;
 using Prilarix.TouTiao.Client.Controls.Interface;
+using ActionItem = global::QuaveNor.Model.ActionItem;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 {
@@ -480,7 +482,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
             }
             catch (Exception ex)
             {
-                Prilarix.Common.TextLog.Log.Error("SmartAddTarget_点击确定添加定向失败", ex);
+                Prilarix.Common.Log.Error("SmartAddTarget_点击确定添加定向失败", ex);
             }
             // The drawer closes even after an exception, which is only logged. A failed save
             // therefore leaves no error shown on the panel.
@@ -749,7 +751,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
             }
             catch (Exception ex)
             {
-                Prilarix.Common.TextLog.Log.Error("付费选择模块控件出错", ex);
+                Prilarix.Common.Log.Error("付费选择模块控件出错", ex);
             }
         }
 
