@@ -75,5 +75,62 @@ namespace Prilarix.Tests
             Assert.Equal(QuaveNor.EStatus.Success, r.Status);
             Assert.Equal(88L, r.Datas[0].GroupId);
         }
+
+        // SmartAdd publish (SmartAddPreviewItem's step for each preview row): the row's plan data,
+        // strategy and audience become a plan request (GeneratePlanEdit) that is created under the
+        // row's group; with no placement chosen the plan goes out with the smart inventory and the
+        // SOURCES delivery range, and the balance bid sets adjust_cpa.
+        [Fact]
+        public void SmartAddPublish_SendsTheRowsPlanUnderItsGroup_WithTheSmartInventoryRange()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var seen = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                string body;
+                using (var reader = new System.IO.StreamReader(ctx.Request.InputStream, Encoding.UTF8))
+                    body = reader.ReadToEnd();
+                var req = ctx.Request.Url.AbsolutePath + " " + ctx.Request.Headers["Access-Token"] + " " + body;
+                var bytes = Encoding.UTF8.GetBytes("{\"code\":0,\"message\":\"OK\",\"data\":{\"ad_id\":99}}");
+                ctx.Response.ContentLength64 = bytes.Length;
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+                return req;
+            });
+            QuaveNor.Toutiao.Config.ApiHost = "http://127.0.0.1:" + port + "/open_api/";
+            Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+            QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+            var row = new Prilarix.TouTiao.Client.Controls.SmartAddPublishInfo
+            {
+                PlanName = "Autumn",
+                mModuleSmartAddRule = new Prilarix.TouTiao.Client.Controls.ModuleSmartAddRule(),
+                mSmartAddPlanData = new Prilarix.TouTiao.Client.Controls.SmartAddPlanData
+                {
+                    IsIntelligent = 1,
+                    SmartBidType = QuaveNor.Toutiao.EAutoBidType.Balance,
+                    Budget = 300,
+                    ScheduleTime = new QuaveNor.Model.PlanTtSchedule[0]
+                },
+                mSmartAddStrategyData = new Prilarix.TouTiao.Client.Controls.SmartAddStrategyData(),
+                mSmartAddAudienceData = new Prilarix.TouTiao.Client.Controls.SmartAddTargetData { Actions = new QuaveNor.Model.ActionItem() }
+            };
+
+            var plans = row.GeneratePlanEdit(7046, 88);
+            var r = QuaveNor.Toutiao.Plan.Add(7046, plans);
+
+            var sent = seen.Result;
+            Assert.StartsWith("/open_api/2/ad/create/ tok7046 ", sent);
+            Assert.Contains("\"campaign_id\":88", sent);
+            Assert.Contains("\"name\":\"Autumn\"", sent);
+            Assert.Contains("\"delivery_range\":\"SOURCES\"", sent);
+            Assert.Contains("\"adjust_cpa\":\"1\"", sent);
+            Assert.Equal(QuaveNor.EStatus.Success, r.Status);
+        }
     }
 }
