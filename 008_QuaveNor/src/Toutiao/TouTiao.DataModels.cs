@@ -232,7 +232,16 @@ namespace QuaveNor.Toutiao
 		// 065 SmartAddPublishInfo's union slot and game placements (RULINGS 4: after the largest).
 		UNION_SLOT = 38,
 		INSTANT_GAME = 39,
-		GOOD_GAME = 40
+		GOOD_GAME = 40,
+		// 065 ModuleIdeaContent's placements: smart and Pangle under the members of that meaning (RULINGS 4:
+		// aliases), the PC and app-store placements after the largest.
+		智能 = INVENTORY_UNIVERSAL,
+		穿山甲联盟 = INVENTORY_UNION_SLOT,
+		PC站内 = 41,
+		PC站外 = 42,
+		应用商店 = 43,
+		// 065 SmartAddStrategyItem's video placement (RULINGS 4: after the largest).
+		AD_SHOW_TYPE_VIDEO = 44
 	}
 
 	/// <summary>
@@ -371,7 +380,10 @@ namespace QuaveNor.Toutiao
 		// live landing is LIVE above).
 		MICRO_GAME = 18,
 		平台商中间页落地Android = 19,
-		平台商中间页落地IOS = 20
+		平台商中间页落地IOS = 20,
+		// 065 SmartAddStrategyItem's app landing pages (RULINGS 4: aliases of the platform landing pages).
+		LANDING_PAGE_APP_ANDROID = 平台商中间页落地Android,
+		LANDING_PAGE_APP_IOS = 平台商中间页落地IOS
 	}
 
 	/// <summary>
@@ -528,7 +540,9 @@ namespace QuaveNor.Toutiao
 		ADV_CONSIDERATION = 18,
 		ADV_VIDEO = 19,
 		STORE = 20,
-		卷外 = 21
+		卷外 = 21,
+		// 065 SmartAddTarget's lead-collection purpose (RULINGS 4: after the largest).
+		[AttachBinderData("线索收集")] 线索收集 = 22
 	}
 
 	public enum EMaterialSource
@@ -656,7 +670,36 @@ namespace QuaveNor.Toutiao
 		Half_vertical = 32,
 		NativeIcon = 33,
 		NativeIconComment = 34,
-		NativeImage = 35
+		NativeImage = 35,
+		// 065 ModuleIdeaContent's styles: the single, small, vertical large, vertical video and industry
+		// three-image modes under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		[AttachBinderData("单图")]
+		单图 = CREATIVE_IMAGE_MODE_LARGE,
+		[AttachBinderData("小图")]
+		小图 = CREATIVE_IMAGE_MODE_SMALL,
+		[AttachBinderData("竖版大图")]
+		竖版大图 = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		[AttachBinderData("竖版视频")]
+		竖版视频 = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		[AttachBinderData("行业3图")]
+		行业3图 = 三小图,
+		[AttachBinderData("横版小图")]
+		横版小图 = 36,
+		[AttachBinderData("通栏图")]
+		通栏图 = 37,
+		[AttachBinderData("皮皮虾商业广告")]
+		皮皮虾商业广告 = 38,
+		// 065 ImageSingle's and ImageVideo's material styles: the video, group, vertical video and single
+		// image under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		MATERIAL_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
+		MATERIAL_GROUP_IMG = CREATIVE_IMAGE_MODE_GROUP,
+		MATERIAL_VIDEO_VERTICAL = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		MATERIAL_SINGLE_IMG = 单图,
+		MATERIAL_HTML_CONTENT = 39,
+		MATERIAL_RIIBONVIDEO = 40,
+		meldafenvideo = 41,
+		// 065 ImageVideoNew's 640x360 video style (RULINGS 4: after the largest).
+		Text2 = 42
 	}
 
 	public enum EMarketSceneType
@@ -1038,7 +1081,11 @@ namespace QuaveNor.Toutiao
 		// 065 ModuleDeliveryType names these (RULINGS 4: after the largest).
 		First = 3,
 		Search = 4,
-		Detial = 5
+		Detial = 5,
+		// 065 ModuleIdeaContent's scenes (RULINGS 4: after the largest).
+		开屏 = 6,
+		标准视频 = 7,
+		视频插片 = 8
 	}
 
 	/// <summary>
