@@ -20,5 +20,10 @@ namespace Prilarix.ExControl
 		// 029 BKeyword.6 URLEditHttp: Overwrite (覆盖URL) replaces the link, InsertParam (插入URL参数) sets a parameter.
 		Overwrite = URL,
 		InsertParam = Parameter,
+		// 028 ModuleURLEdit pre-fills the dialog from a saved model under these names.
+		URLSet = URL,
+		URLAppend = Append,
+		URLParameter = Parameter,
+		URLDelete = Delete,
 	}
 }

@@ -105,7 +105,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     // stored value already equals the new value is skipped: it gets no change
                     // record, no update command and is not counted. For example, a stored null and
                     // a new empty string count as equal.
-                    if (string.Equals(_oldValue?.ToString() ?? "", aValue?.ToString() ?? ""))
+                    if (string.Equals(_oldValue.ToString() ?? "", aValue?.ToString() ?? ""))
                     {
                         return true;
                     }

@@ -39,6 +39,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             return command;
         }
 
+        /// <summary>
+        /// The select BGroup.3's UpdataEditor reads the chosen groups with: the edited column and the
+        /// fields each row is checked and written back with (status, account, pause, URLs, stuffing).
+        /// </summary>
+        private static Command _GetGroupSelectCommand(List<SqlColumn> aColumns, long acc, GetExSelectedModel par)
+            => GetDownloadSelect(aColumns.Concat(new SqlColumn[] { Sem.GroupEditor.Status, Sem.GroupEditor.AccId, Sem.GroupEditor.Pause, Sem.GroupEditor.PcUrl, Sem.GroupEditor.PcFinalUrl, Sem.GroupEditor.MobileUrl, Sem.GroupEditor.MobileFinalUrl, Sem.GroupEditor.StuffingState }).ToList(), acc, par);
+
         // BGroup.2's paste: the group list columns of an (unrun) source select, and the group id read before mAllSource.
         internal static readonly List<SqlColumn> llgjLcwKN8 = new List<SqlColumn> { Sem.GroupList.GroupId, Sem.GroupList.PlanId, Sem.GroupList.GroupName };
         internal static readonly List<SqlColumn> cblj1y9Jfd = new List<SqlColumn> { Sem.GroupEditor.GroupId };

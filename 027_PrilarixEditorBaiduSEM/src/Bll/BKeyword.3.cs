@@ -69,7 +69,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         // A row that failed audit is set back to PhaseAudit and a paused row to
                         // Active. This status change is only kept if some edited field also lands
                         // in para, because of the count check below.
-                        string status = (string)datareader[Sem.KeywordEditor.Status];
+                        int status = datareader[Sem.KeywordEditor.Status];
                         //不合意默认为审核中，修改月实物类下的关键词状态会由待激活改为审核中。
                         if (status == KeywordStatus.NotPassAudit)
                         {
@@ -84,7 +84,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         BLogShadow.WriteAllLock(_Index, Sem.KeywordEditorLogShadow, Sem.KeywordEditor, LogShadowTypes.Word, EditorTypes.Editor, keywordid);
 
                         List<LocalStatusModel> localStatusModels = new List<LocalStatusModel>();
-                        long lStatus = (long)datareader[Sem.KeywordEditor.LocalStatus];
+                        string lStatus = datareader[Sem.KeywordEditor.LocalStatus];
                         // Earlier local status flags are cleared before the list is rebuilt, so
                         // validation results for the edited columns replace the stale ones.
                         lStatus = LocalStatuses.Clear(lStatus);
@@ -447,7 +447,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             BLogShadow.WriteAllLock(_Index, Sem.KeywordEditorLogShadow, Sem.KeywordEditor, LogShadowTypes.Word, EditorTypes.Editor, keywordid);
 
                             List<LocalStatusModel> localStatusModels = new List<LocalStatusModel>();
-                            long lStatus = (long)datareader[Sem.KeywordEditor.LocalStatus];
+                            string lStatus = datareader[Sem.KeywordEditor.LocalStatus];
                             lStatus = LocalStatuses.Clear(lStatus);
                             localStatusModels = BLocalRoleHelper.GetListLocalStatus(lStatus);
                             var isActionSave = false;
@@ -719,7 +719,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             BLogShadow.WriteAllLock(_Index, Sem.KeywordEditorLogShadow, Sem.KeywordEditor, LogShadowTypes.Word, EditorTypes.Editor, keywordid);
 
                             List<LocalStatusModel> localStatusModels = new List<LocalStatusModel>();
-                            long lStatus = (long)datareader[Sem.KeywordEditor.LocalStatus];
+                            string lStatus = datareader[Sem.KeywordEditor.LocalStatus];
                             lStatus = LocalStatuses.Clear(lStatus);
                             localStatusModels = BLocalRoleHelper.GetListLocalStatus(lStatus);
                             var isActionSave = false;
@@ -1024,7 +1024,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             BLogShadow.WriteAllLock(_Index, Sem.KeywordEditorLogShadow, Sem.KeywordEditor, LogShadowTypes.Word, EditorTypes.Editor, keywordid);
 
                             List<LocalStatusModel> localStatusModels = new List<LocalStatusModel>();
-                            long lStatus = (long)datareader[Sem.KeywordEditor.LocalStatus];
+                            string lStatus = datareader[Sem.KeywordEditor.LocalStatus];
                             lStatus = LocalStatuses.Clear(lStatus);
                             localStatusModels = BLocalRoleHelper.GetListLocalStatus(lStatus);
                             var isActionSave = false;

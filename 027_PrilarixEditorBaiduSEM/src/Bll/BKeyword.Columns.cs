@@ -124,6 +124,20 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             return Sem.KeywordEditor.Update(array, Sem.KeywordEditor.KeywordId == aItem[Sem.KeywordEditor.KeywordId]);
         }
 
+        /// <summary>
+        /// The select list of BKeyword.3's word edits: the edited columns followed by the fields each
+        /// row is read for (id, status, tag, local status, plan and campaign, the texts and URLs).
+        /// </summary>
+        private static List<SqlColumn> GetColumns(List<SqlColumn> aColumns)
+        {
+            List<SqlColumn> columns = new List<SqlColumn>(aColumns);
+            foreach (SqlColumn column in new SqlColumn[] { KeywordEditor.Id, KeywordEditor.Status, KeywordEditor.Tag, KeywordEditor.LocalStatus, KeywordEditor.PlanId, KeywordEditor.CampaignId, KeywordEditor.Keyword, KeywordEditor.PcDestinationUrl, KeywordEditor.MobileDestinationUrl, KeywordEditor.MiniProgramUrl })
+            {
+                if (!columns.Any(c => c.Name == column.Name)) columns.Add(column);
+            }
+            return columns;
+        }
+
         private static Command HgXp7DlpDj(List<SqlColumn> aColumns, long aAccId, GetExSelectedModel aSelected)
         {
             List<SqlColumn> columns = new List<SqlColumn>(aColumns);

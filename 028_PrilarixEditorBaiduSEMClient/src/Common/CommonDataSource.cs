@@ -618,6 +618,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
         // ModuleWordEdit's form of GetWordSourceEditDataSource.
         internal static List<JwComboBoxItem> WDataSource(ELocalMateriayType type) => GetWordSourceEditDataSource(type);
 
+        // ModuleURLEdit takes its URL edit source under this name, as ModuleWordEdit takes WDataSource.
+        internal static List<JwComboBoxItem> URlDataSource(ELocalMateriayType type) => GetUrlSourceEditDataSource(type);
+
         /// <summary>
         /// 获取文字编辑匹配数据源
         /// </summary>

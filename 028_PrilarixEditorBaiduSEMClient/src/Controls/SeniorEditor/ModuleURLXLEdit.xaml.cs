@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
+// The operation URLEditModel.URLOpt holds (ExControl's, the model ModuleURL gives).
+using EURLEditOpt = Prilarix.ExControl.EURLEditOpt;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor
 {

@@ -394,6 +394,14 @@ namespace Prilarix.Data.V3 {
             this._lists.Add(parameter);
         }
 
+        /// <summary>
+        /// Add(name, value) (027 BGroup.3's { "Id", groupId }, { column.Name, value }): the value under the
+        /// column's name; TableSetExtensions.Update binds the name to the updated table's column.
+        /// </summary>
+        public void Add(string name, object value) {
+            this._lists.Add(new Parameter(name, new Value(value)));
+        }
+
         public IEnumerator<Parameter> GetEnumerator() {
             return this._lists.GetEnumerator();
         }

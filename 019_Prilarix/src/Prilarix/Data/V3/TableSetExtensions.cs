@@ -28,7 +28,19 @@ namespace Prilarix.Data.V3
 
         public static Command Update(this Table table, SqlColumn set, IEnumerable<SqlColumn> sets) => table.Update(new[] { set }.Concat(sets).ToArray());
 
-        public static Command Update(this Table table, ParameterArray parameters) => table.Update(parameters.ToArray());
+        /// <summary>
+        /// The update of a ParameterArray: a parameter added by name (027 BGroup.3) takes the table's
+        /// column of that name, and the one named Id is the row the update takes (where Id = value).
+        /// The command always has a where builder, so a caller can add its row to it (027 BKeyword.3).
+        /// </summary>
+        public static Command Update(this Table table, ParameterArray parameters)
+        {
+            var named = parameters.Where(p => p.Column.Table == null).ToList();
+            var id = named.FirstOrDefault(p => p.Name == "Id");
+            var command = table.Update(parameters.Where(p => p.Column.Table != null).Concat(named.Where(p => p != id).Select(p => new Parameter(table[p.Name], p.Value))).ToArray());
+            command.WhereBuilder = id != null ? (WhereBuilder)(table["Id"] == id.Value) : new WhereBuilder();
+            return command;
+        }
 
         /// <summary>
         /// Table.Database.Update(columns) (027 BKeyword): the update of the column's table whose row the
