@@ -37,10 +37,13 @@ namespace Prilarix.Data.V3
         {
             var named = parameters.Where(p => p.Column.Table == null).ToList();
             var id = named.FirstOrDefault(p => p.Name == "Id");
-            var command = table.Update(parameters.Where(p => p.Column.Table != null).Concat(named.Where(p => p != id).Select(p => new Parameter(table[p.Name], p.Value))).ToArray());
-            command.WhereBuilder = id != null ? (WhereBuilder)(table["Id"] == id.Value) : new WhereBuilder();
+            var command = table.Update(parameters.Where(p => p.Column.Table != null).Concat(named.Where(p => p != id).Select(p => new Parameter(ColumnNamed(table, p.Name), p.Value))).ToArray());
+            command.WhereBuilder = id != null ? (WhereBuilder)(ColumnNamed(table, "Id") == id.Value) : new WhereBuilder();
             return command;
         }
+
+        /// <summary> The table's column of that name, taken on where the table class declares none (a row's Id). </summary>
+        private static Column ColumnNamed(Table table, string name) => table[name] ?? table.Create(name, "", DataType.None);
 
         /// <summary>
         /// Table.Database.Update(columns) (027 BKeyword): the update of the column's table whose row the
