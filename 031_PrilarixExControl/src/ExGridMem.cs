@@ -409,6 +409,13 @@ namespace Prilarix.ExControl {
     private void RefreshData() {
       base.FreshData();
     }
+
+    /// <summary> The selected rows as the given row type (028 DownloadMulti), as ExGridMemory.GetSelectedDataFlow gives them. </summary>
+    public IEnumerable<T> GetSelectedDataFlow<T>() {
+      foreach (var item in SelectedRows) {
+        yield return (T)item;
+      }
+    }
   }
 
 }

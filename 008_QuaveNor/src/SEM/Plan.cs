@@ -52,5 +52,12 @@ namespace QuaveNor.SEM
             if (datas == null || datas.Length == 0) return 0;
             return DeleteEditEvent?.Invoke(auth, datas) ?? 0;
         }
+
+        /// <summary>
+        /// SimpleList(auth, list) (028 DownloadMulti/DownloadSingle): the plans' short list from the
+        /// platform's plan client, as QuaveNor.Plan.SimpleList gives it.
+        /// </summary>
+        public static ReturnArray<PlanSimpleInfo> SimpleList(Auth auth, QuaveNor.SEM.Model.PlanList list)
+            => QuaveNor.Plan.SimpleList(auth, new QuaveNor.Model.PlanList { Ids = list.Ids, Page = list.Page, PageSize = list.PageSize, Fields = list.Fields });
     }
 }

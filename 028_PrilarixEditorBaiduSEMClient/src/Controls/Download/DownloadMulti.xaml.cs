@@ -20,6 +20,10 @@ using System.Windows.Threading;
 using SearchModel = Prilarix.Editor.SogouSEM.Model.SearchModel;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// The API sign-in the SEM clients build (AuthHelper.GetAuth, Auth.GetAuth): QuaveNor's.
+using Auth = QuaveNor.Auth;
+using EResultState = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
+using PlanSimpleInfo = QuaveNor.Model.PlanSimpleInfo;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 {
@@ -620,7 +624,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
                 }
                 else
                 {
-                    IEnumerable<DownloadViewModelEx> datasource = (this.DataGrid_Plan as ExGridMem).GetSelectedDataFlow<DownloadViewModelEx>();
+                    IEnumerable<DownloadViewModelEx> datasource = (this.DataGrid_Plan as Prilarix.ExControl.ExGridMem).GetSelectedDataFlow<DownloadViewModelEx>();
                     // A plan selection that is not null but empty yields no sources.
                     if (datasource != null && !datasource.Any())
                     {
