@@ -34,6 +34,8 @@ namespace Prilarix.ExControl
         public event RoutedEventHandler ItemBorderMouseDown;
         /// <summary>The template items shown in the drop-down (036 GroupControl fills them): the combo box's items.</summary>
         public ItemCollection Templates => Items;
+        /// <summary>The add button's margin in the template (028 HourReport_AccountDay's view sets it).</summary>
+        public Thickness? MarginButton { get; set; }
 
         public override void OnApplyTemplate()
         {
@@ -50,6 +52,7 @@ namespace Prilarix.ExControl
                 if (_ButtonAdd != null)
                 {
                     _ButtonAdd.Click += new RoutedEventHandler(ButtonAdd_Click);
+                    if (MarginButton.HasValue) _ButtonAdd.Margin = MarginButton.Value;
                 }
             }
           

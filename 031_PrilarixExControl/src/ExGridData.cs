@@ -27,6 +27,12 @@ namespace Prilarix.ExControl
         public delegate IJwDataGridItem[] LoadDataDelegate(ExGridDataCondition aCondition);
 
         /// <summary>
+        /// The owner's column reset (028 HourReport_AccountDay's view: ColumnResetDelegate="ResetColumns"):
+        /// the screen rebuilds the grid's columns from its column setup when this is raised.
+        /// </summary>
+        public event Action ColumnResetDelegate;
+
+        /// <summary>
         /// 默认排序
         /// </summary>
         private ExGridDataSort mDefaultColumnSort;

@@ -218,6 +218,9 @@ namespace Prilarix.ExControl
 		/// <param name="maxWidth">最大宽度</param>
 		/// <param name="templateType">使用的模板类型</param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		/// <summary> (name, title, filter, width:) (028 HourReport_PlanDay's plan name column): a plain column, as the (title, name) form builds it. </summary>
+		public ExGridDataColumn(String columnName, String title, ExGridDataFilter filter, double? width = null) : this(title, columnName, ExTemplateType.Default, false, false, filter, null, width, null, null) { }
+
 		public ExGridDataColumn(SqlColumn column, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null, ExTemplateType templateType = ExTemplateType.Default) : this(column.Name, column, column.Title, canSearch, canSort, filter, converter, width, minWidth, maxWidth, templateType)
 		{
 		}

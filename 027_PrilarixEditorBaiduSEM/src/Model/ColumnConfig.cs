@@ -177,6 +177,13 @@ namespace Prilarix.Editor.BaiduSEM.Model
         cost = 131,
         hangyeUrl = 132,
         keyword = KeyWord,
+        // 028 HourReport_* name the column sets in lower case: the same sets; hour (a choice) after the largest.
+        account = Account,
+        plan = Plan,
+        unitPlan = Group,
+        ideaTitle = Idea,
+        cvt = Convert,
+        hour = 162,
         matchType = 133,
         paycount = 134,
         pv = 135,

@@ -16,6 +16,8 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Prilarix.Editor.BaiduSEM.Model;
 using EPlatform = QuaveNor.EPlatform;
+// The API sign-in the report download builds (Auth.GetAuth(plat, id, operation)): QuaveNor's.
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

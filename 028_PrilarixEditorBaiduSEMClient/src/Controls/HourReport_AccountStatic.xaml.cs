@@ -136,7 +136,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // Each selected tree item maps to its own table index, so one SearchIndex is built
                 // per platform and account pair; an empty selection yields an empty array and no
                 // rows.
-                int tableIndex = DBKeyHelper.GetTableIndex(item.plat, item.accId);
+                var tableIndex = DBKeyHelper.GetTableIndex(item.plat, item.accId);
                 searchIndex.Index = tableIndex;
                 WhereBuilder setWhere = new WhereBuilder();
                 // A negative device value means all devices, so no device filter is added.
@@ -265,7 +265,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     }
                     Column col = column.Column;
                     bool flag;
-                    if (col == null)
+                    if (col is null)
                     {
                         flag = false;
                     }

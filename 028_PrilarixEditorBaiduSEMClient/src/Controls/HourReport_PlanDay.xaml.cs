@@ -265,7 +265,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     }
 
                     var c = column.Column;
-                    if (c != null && c.Type == DataType.DOUBLE)
+                    if (c is not null && c.Type == DataType.DOUBLE)
                     {
                         // Double columns are written with two decimals, so 3.14159 becomes "3.14".
                         return ((double)reader[column]).ToString("F2");

@@ -417,7 +417,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // Templates load on a pool thread; ItemsSource must be set through the dispatcher
             // because the combo box belongs to the UI thread.
-            Common.ThreadHelper.Pool(() =>
+            Prilarix.Common.ThreadHelper.Pool(() =>
             {
                 MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(tName_Key, User.UserId, Sem.DataBase);
                 InvokeHelper.BeginInvoke(() =>
@@ -453,7 +453,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 JwDataGrid_Report.InitDataGrid(SearchCache, dataGridColumn, null, frozenIndex, 120, 50, 800);
                 // Filter columns are built in the background, so opening advanced search early can
                 // see an empty or partial list.
-                Common.ThreadHelper.Pool(WdgJwDataGrid, tName_Key + "WdgJwDataGrid");
+                Prilarix.Common.ThreadHelper.Pool(WdgJwDataGrid, tName_Key + "WdgJwDataGrid");
             }
             catch (Exception err)
             {
@@ -470,7 +470,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // Columns are rebuilt from the current column config, then the grid refreshes so
                 // rows match the new columns.
                 List<ExGridDataColumn> dataGridColumn = GetDataGridColumns(out int frozenIndex);
-                Common.ThreadHelper.Pool(WdgJwDataGrid, tName_Key + "WdgJwDataGrid");
+                Prilarix.Common.ThreadHelper.Pool(WdgJwDataGrid, tName_Key + "WdgJwDataGrid");
                 JwDataGrid_Report.ResetColumn(SearchCache, dataGridColumn, null, frozenIndex);
                 JwDataGrid_Report.ToRefreshData();
                 return;

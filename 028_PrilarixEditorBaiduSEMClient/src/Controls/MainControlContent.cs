@@ -65,6 +65,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         public abstract void RefreshData();
 
+        /// <summary>
+        /// The permission gate a report screen asks before it builds a report (HourReportControl).
+        /// A stand-in: permission checks stay closed here, so it refuses.
+        /// </summary>
+        protected static bool Check() => false;
+
         #endregion
 
         #region 通用编辑命令

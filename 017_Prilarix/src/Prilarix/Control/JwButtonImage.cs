@@ -231,5 +231,26 @@ namespace Prilarix.Control
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(JwButtonImage), new FrameworkPropertyMetadata(typeof(JwButtonImage)));
         }
         #endregion
+
+        #region 028 report views' icon button (HourReport_AccountDay: IsShowImage, BorderBackground, ButtonType, ImagePath)
+        /// <summary> Whether the button shows its icon. </summary>
+        public bool IsShowImage { get; set; }
+
+        /// <summary> The button's background behind its border. </summary>
+        public Brush BorderBackground { get => Background; set => Background = value; }
+
+        /// <summary> The button's kind: an icon-only button. </summary>
+        public JwButtonImageType ButtonType { get; set; }
+
+        /// <summary> The path of the icon image the template shows. </summary>
+        public string ImagePath { get; set; }
+        #endregion
+    }
+
+    /// <summary> The kinds of image button (028 HourReport_AccountDay's view names Icon). </summary>
+    public enum JwButtonImageType
+    {
+        Normal,
+        Icon,
     }
 }

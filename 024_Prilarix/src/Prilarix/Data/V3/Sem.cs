@@ -1738,7 +1738,7 @@ namespace Prilarix.Data.V3
                 public Column TConv2 { get; } public Column TConv2Cost { get; } public Column TConv3 { get; } public Column TConv3Cost { get; }
                 public Column WSR { get; } public Column Week { get; } public Column Year { get; }
             }
-            public class PlanReportConvertHourStatis : Table
+            public class PlanReportConvertHourStatis : SEM.TableReportAllConvertStatis
             {
                 public Column Activity { get; } public Column ActivityCost { get; } public Column CAR { get; } public Column CPC { get; }
                 public Column CPM { get; } public Column CTR { get; } public Column Cart { get; } public Column CartCost { get; }
