@@ -390,6 +390,7 @@ namespace QuaveNor
         [AttachBinderData("阿里汇川")] HuiChuanV2 = HuiChuan,
         TencentSpace = HuiChuan,
         // 033 UploadManager asks its quantity limits for this software's platform: HuiChuan.
+        [AttachBinderData("阿里汇川")]
         Software = HuiChuan,
         // The short codes of Report.cs (IsWifiNc, dicPlatRptType), each the value of the member it names.
         [AttachBinderData("百度搜索")]

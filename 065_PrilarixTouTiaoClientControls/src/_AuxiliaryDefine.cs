@@ -313,7 +313,9 @@ namespace Prilarix.TouTiao.Client.Controls
         [AttachBinderData("IOS")]
         IOS,
         // 065 SmartAddTarget's names (RULINGS 4: aliases).
+        [AttachBinderData("IOS")]
         Apple = IOS,
+        [AttachBinderData("ANDROID")]
         Android = ANDROID,
     }
 

@@ -235,7 +235,9 @@ namespace QuaveNor.Toutiao
 		GOOD_GAME = 40,
 		// 065 ModuleIdeaContent's placements: smart and Pangle under the members of that meaning (RULINGS 4:
 		// aliases), the PC and app-store placements after the largest.
+		[AttachBinderData("通投智选（广告投放）")]
 		智能 = INVENTORY_UNIVERSAL,
+		[AttachBinderData("穿山甲（广告投放）")]
 		穿山甲联盟 = INVENTORY_UNION_SLOT,
 		PC站内 = 41,
 		PC站外 = 42,
@@ -691,9 +693,13 @@ namespace QuaveNor.Toutiao
 		皮皮虾商业广告 = 38,
 		// 065 ImageSingle's and ImageVideo's material styles: the video, group, vertical video and single
 		// image under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		[AttachBinderData("横版视频")]
 		MATERIAL_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("组图")]
 		MATERIAL_GROUP_IMG = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("竖版视频")]
 		MATERIAL_VIDEO_VERTICAL = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		[AttachBinderData("单图")]
 		MATERIAL_SINGLE_IMG = 单图,
 		MATERIAL_HTML_CONTENT = 39,
 		MATERIAL_RIIBONVIDEO = 40,

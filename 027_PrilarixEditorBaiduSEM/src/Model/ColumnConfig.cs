@@ -178,10 +178,15 @@ namespace Prilarix.Editor.BaiduSEM.Model
         hangyeUrl = 132,
         keyword = KeyWord,
         // 028 HourReport_* name the column sets in lower case: the same sets; hour (a choice) after the largest.
+        [AttachBinderData("账户属性")]
         account = Account,
+        [AttachBinderData("计划属性")]
         plan = Plan,
+        [AttachBinderData("推广组属性")]
         unitPlan = Group,
+        [AttachBinderData("创意属性")]
         ideaTitle = Idea,
+        [AttachBinderData("转化指标")]
         cvt = Convert,
         hour = 162,
         matchType = 133,

@@ -270,6 +270,7 @@ namespace QuaveNor
         Electric = 35,
         CreateIdea = 36,
         // 033 UploadManager asks the limit of its material-group (物料组) uploads, sent through the group API: the group.
+        [AttachBinderData("推广组")]
         MaterialGroup = Group,
     }
 }

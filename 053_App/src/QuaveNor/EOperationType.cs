@@ -73,6 +73,7 @@ namespace QuaveNor
         ModGuide = 9,
         Intelligent = 10,
         // 033 UploadManager.UploadCreatives (Group.Edit): the same as Update.
+        [AttachBinderData("更新")]
         Modify = Update,
     }
 }

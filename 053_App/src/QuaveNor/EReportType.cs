@@ -686,8 +686,11 @@ namespace QuaveNor
         [AttachBinderData("创意")] idea = Idea,
         [AttachBinderData("关键词")] keyword = Keyword,
         // 013 BaseReportControl's names of the account, plan and unit reports.
+        [AttachBinderData("账户")]
         accountReport = Account,
+        [AttachBinderData("推广计划")]
         campaignReport = Plan,
+        [AttachBinderData("推广组")]
         unitReport = Group,
     }
 }
