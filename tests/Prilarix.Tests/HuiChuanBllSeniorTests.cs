@@ -66,10 +66,10 @@ namespace Prilarix.Tests
             public void OpenNewConn(DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
         }
 
-        private static readonly string[] IdeaHeader = { "IdeaId", "PlanId", "GroupId", "Title", "Desctext", "Showurl", "Targeturl", "LocalStatus", "EditorTag", "Repeat", "RepeatTag", "TemplateId" };
+        private static readonly string[] IdeaHeader = { "IdeaId", "PlanId", "GroupId", "Title", "Desctext", "Showurl", "Targeturl", "LocalStatus", "EditorTag", "Repeat", "RepeatTag", "TemplateId", "title" };
 
         private static DataReaderValue[] Idea(long ideaId, long planId, long groupId, string title, int editorTag = 0)
-            => new DataReaderValue[] { ideaId, planId, groupId, title, "", "", "http://a.example/p", "", editorTag, "", "", 10134L };
+            => new DataReaderValue[] { ideaId, planId, groupId, title, "", "", "http://a.example/p", "", editorTag, "", "", 10134L, title };
 
         [Fact]
         public void PanoramaWordReplace_WritesTheNewTitleOfTheRowsThatHoldTheWord_AndNothingForTheOthers()
@@ -89,6 +89,26 @@ namespace Prilarix.Tests
             Assert.Equal(3, store.Written.Count);
             Assert.Contains(store.Written, s => s.Contains("夏季花展"));
             Assert.All(store.Written, s => Assert.DoesNotContain("秋季", s));
+        }
+
+        [Fact]
+        public void CardDeleteAddByPlan_WritesThePlansCardsAgainUnderTheTargetParents_WithNewIds()
+        {
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(611, 80, 81, "花卉卡片"));
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8802);
+            store.Written.Clear();
+
+            // The plan copy (BPlan.15/.17) moves plan 80's cards to group 91 of plan 90.
+            Prilarix.HuiChuan.Bll.BSEMSeniorCard.DeleteAddByPlan(8802, 80, 91, 90, new Progress("Paste"));
+
+            // The card again under a new id: its editor row with its title, an Add tag and an idea list row under
+            // group 91 of plan 90 with the card template; the original is then tagged for deletion.
+            var idea = store.Written.Single(s => s.Contains("10136"));
+            Assert.Contains("(-2,91,90,'花卉卡片'", idea);
+            Assert.Contains(store.Written, s => s.Contains("(-2,'花卉卡片'"));
+            Assert.Contains(store.Written, s => s.Contains("(-2,90,91,32,1,"));
+            Assert.Contains(store.Written, s => s.Contains("EditorTag=3") && s.Contains("611"));
         }
     }
 }

@@ -123,7 +123,6 @@ namespace Prilarix.HuiChuan.Bll
             // resolved once, so a later change of language does not reach these fields.
             CommandTag = StringResources.StringLookup.GetMessage(134346);
             ProgressMessage = StringResources.StringLookup.GetMessage(138650);
-            DefaultText = StringResources.StringLookup.GetMessage(138458);
             FallbackName = StringResources.StringLookup.GetMessage(138692);
             SeparatorText = StringResources.StringLookup.GetMessage(138736);
             SuffixText = StringResources.StringLookup.GetMessage(120674);

@@ -28,7 +28,6 @@ namespace Prilarix.HuiChuan.Bll
         static List<SqlColumn> BaseColumns;
         static string CommandTag;
         static string ProgressMessage;
-        static string DefaultText;
         static string FallbackName;
         static string SeparatorText;
         static string SuffixText;
