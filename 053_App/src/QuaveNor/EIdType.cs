@@ -17,6 +17,8 @@ namespace QuaveNor
         Keyword = 4,
 
         // The id type 008 Baidu/Feed Group.cs passes when it reads ad groups by their ids.
-        GroupId = Group
+        GroupId = Group,
+        // The id type 013 ModuleNewCopy passes when it reads a creative by its id.
+        创意 = Idea
     }
 }

@@ -59,5 +59,14 @@ public enum ENewCopyField
 	/// </summary>
 	Openurl = 0x186AA,
 	AppIOSLink,
-	AppIOSName
+	AppIOSName,
+	/// <summary>
+	/// ModuleNewCopy's group name and idea text fields: numbered after the largest value (MatchType,
+	/// 400004); AdGroupName is the group name under ModuleNewCopy's other name for it.
+	/// </summary>
+	GroupName = 0x61A85,
+	IdeaTitle,
+	IdeaDescription1,
+	IdeaDescription2,
+	AdGroupName = GroupName
 }

@@ -7,5 +7,8 @@ public enum ENewCopyPublishStatus
 	Unknown,
 	Success,
 	Fail,
-	Ignore
+	Ignore,
+	// ModuleNewCopy's publish states of a plan: not yet published, and created (numbered after Ignore).
+	NotLaunched,
+	CreatePlanSuccess
 }
