@@ -4,6 +4,7 @@ using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -226,7 +227,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
 				audience.Net = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.Net], 0);
 				// App is stored as a JSON object text and parsed directly, with no fallback
 				// default.
-				audience.App = MyJson.Deserialize<QuaveNor.Feed.Baidu.Model.App>((string)dataReaderItem[BaiduFeed.MaterialAudience.App]);
+				audience.App = MyJson.Deserialize<QuaveNor.Baidu.Feed.Model.App>((string)dataReaderItem[BaiduFeed.MaterialAudience.App]);
 				audience.Crowd = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Crowd], new string[0]);
 				audience.ExcludeCrowd = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeCrowd], new string[0]);
 				audience.MediaBindType = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaBindType], 0);
@@ -317,7 +318,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
 					result.Audience.Net = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.Net], 0);
 					result.Audience.ExcludeTrans = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTrans], null);
 					result.Audience.ExcludeTransFilterTime = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeTransFilterTime], null);
-					result.Audience.App = MyJson.Deserialize<QuaveNor.Feed.Baidu.Model.App>((string)dataReaderItem[BaiduFeed.MaterialAudience.App]);
+					result.Audience.App = MyJson.Deserialize<QuaveNor.Baidu.Feed.Model.App>((string)dataReaderItem[BaiduFeed.MaterialAudience.App]);
 					result.Audience.Crowd = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.Crowd], new string[0]);
 					result.Audience.ExcludeCrowd = ToStringArray((object)dataReaderItem[BaiduFeed.MaterialAudience.ExcludeCrowd], new string[0]);
 					result.Audience.MediaBindType = ToNullableInt((object)dataReaderItem[BaiduFeed.MaterialAudience.MediaBindType], 0);
