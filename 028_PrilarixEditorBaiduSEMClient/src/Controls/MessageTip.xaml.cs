@@ -29,6 +29,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
 
         /// <summary>
+        /// Show(tip, caption, isYesNo) (ReportControl): the tip in a dialog window under the caption, with
+        /// Yes and No buttons or the Ok button; returns the button clicked.
+        /// </summary>
+        public static MessageBoxResult Show(string aTip, string aCaption, bool aIsYesNo)
+        {
+            var tip = new MessageTip(aTip, aIsYesNo ? MessageBoxButton.YesNoCancel : MessageBoxButton.OKCancel);
+            new Window { Title = aCaption, Content = tip, SizeToContent = SizeToContent.WidthAndHeight, WindowStartupLocation = WindowStartupLocation.CenterOwner, Owner = Application.Current?.MainWindow }.ShowDialog();
+            return tip.Result;
+        }
+
+        /// <summary>
         /// The button handlers are attached only here, so a tip built with the parameterless
         /// constructor has buttons that do nothing.
         /// </summary>

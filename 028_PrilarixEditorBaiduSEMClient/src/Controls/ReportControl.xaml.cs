@@ -10,6 +10,8 @@ using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor;
 using static QuaveNor.Ellanix.V4.Account;
 using static QuaveNor.Ellanix.V4.Report;
+// The report settings are kept by the Ellanix data layer (DataManager.Methods.SetReportSetEvent).
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
