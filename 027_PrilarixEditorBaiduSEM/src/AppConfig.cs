@@ -65,6 +65,9 @@ namespace Prilarix.Editor.BaiduSEM
 
         public static string AppUnique { get; set; }
 
+        /// <summary> The local settings file (028 IdeaRecommendControl keeps its "don't show again" tip there): the editor's settings ini. </summary>
+        public static string IniLocalizationFilePath => Client.Common.PathConfig.EditorSettingFilePath;
+
         /// <summary>
         /// Handle of the WPF main window, or IntPtr.Zero before the application or its main window
         /// exists.

@@ -141,6 +141,8 @@ namespace Prilarix.Editor.BaiduSEM
         // numbered after the largest (a choice).
         Account = 9,
         Button = 10,
+        // 028 IdeaRecommendControl (its export clicks): a button click.
+        按钮点击 = Button,
         Click = 11,
         ClickXiaolu = 12,
         CommonHandle = 13,

@@ -20,6 +20,10 @@ using QuaveNor.Ellanix.V4;
 using QuaveNor.SEM.Model;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Add;
 using Prilarix.Data.V3;
+// The tip box with a caption (Show(tip, caption, isYesNo)) is the client's MessageTip.
+using PopupMessageBoxPlus = Prilarix.Editor.BaiduSEM.Client.Controls.MessageTip;
+using ProgressHelper = Prilarix.Editor.BaiduSEM.Client.Controls.Progress.ProgressHelper;
+using IdeaRecommendInfo = QuaveNor.Model.IdeaRecommendInfo;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -338,7 +342,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     PopupMessageBoxPlus.Show("未选中任何数据！", "操作提示", false);
                     return;
                 }
-                TrackingManager.ClickAsync(Prilarix.Login.V4.ETrackCode.按钮点击, 1012000, "触发点击-导出 IdeaRecommendControl", MenuNames.SemCreativeIdea);
+                TrackingManager.ClickAsync(ETrackCode.按钮点击, 1012000, "触发点击-导出 IdeaRecommendControl", MenuNames.SemCreativeIdea);
 
                 #region  选择保存路径
 
@@ -432,7 +436,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         }
                     }
                     progress.ReportComplete(_Error, _MaxCount - _Error, _FileName, title, "文件导出完成ITC");
-                    TrackingManager.ClickAsync(Prilarix.Login.V4.ETrackCode.按钮点击, 1012001, "导出 IdeaRecommendControl 成功", MenuNames.SemCreativeIdea);
+                    TrackingManager.ClickAsync(ETrackCode.按钮点击, 1012001, "导出 IdeaRecommendControl 成功", MenuNames.SemCreativeIdea);
                 }), null);
 
 

@@ -19,7 +19,7 @@ namespace Prilarix.Common
         /// <summary>
         /// 任务参数（通常为 object[]）
         /// </summary>
-        public object TaskParam { get; set; }
+        public object[] TaskParam { get; set; }
 
         /// <summary>
         /// 任务已被取消：执行函数须自行检查

@@ -13,6 +13,9 @@ using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor.Ellanix.V4;
 using System.Windows.Threading;
 using Prilarix.Editor.BaiduSEM.Client.Config;
+using ResultEnum = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
+// The popup's failures go to the client's log (LogHelper.Error(message, ex)).
+using ConsoleHelper = Prilarix.Editor.BaiduSEM.Client.LogHelper;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add;
 

@@ -16,6 +16,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         internal void OnCompletedEvent(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         internal void FinishAndClose(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         internal void Cancel() => this.ReportExecFinished();
+        // IdeaRecommendControl's export end: ReportComplete(failed, succeeded, file, title, tip), the same.
+        internal void ReportComplete(int failedCount, int sucessCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         // CopyManager's p.RefreshFinish() and RestoreManager's p.CloseProgressUI(): the job is done, as Complete.
         internal void RefreshFinish() => this.ReportExecFinished();
         internal void CloseProgressUI() => this.ReportExecFinished();
@@ -35,6 +37,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
             Bll.EditorHelper.ShowProgress(new Prilarix.Common.Progress(title, null), title, tip, action);
         internal static void ShowCancelableProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        // IdeaRecommendControl passes the owner window (and the delay) as well.
+        internal static void ShowProgress(string title, string tip, Action<CustomProgress> action, Window owner) =>
+            Bll.EditorHelper.ShowProgress(new Prilarix.Common.Progress(title, null), title, tip, action, owner, 0);
+        internal static void ShowCancelableProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner, int delayTime) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
         internal static void BegingShow(Prilarix.Common.Progress progress, string title, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, string.Empty, action);
     }
