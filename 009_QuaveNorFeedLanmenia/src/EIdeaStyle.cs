@@ -23,6 +23,26 @@ namespace QuaveNor.Feed.Lanmenia
 		For_SinglePic = 0x202,
 		For_Triple = 0x203,
 		For_DemandTemplate_MobileCenterTemplate = 0x204,
-		For_VideoTemplate = 0x205
+		For_VideoTemplate = 0x205,
+		// 033 ModuleIdeaContentNew (GDT-style names): big, small and three pictures are the same styles as BigPic/SmallPic/ThreePic;
+		// the others show no value and no member of the same meaning, numbered after the largest (0x205).
+		GDT_FEEDS_DRESS_STYLE_BIG_PICTURE = BigPic,
+		GDT_FEEDS_DRESS_STYLE_SMALL_PICTURE = SmallPic,
+		GDT_FEEDS_DRESS_STYLE_THREE = ThreePic,
+		GDT_FEEDS_DRESS_STYLE_ATLAS = 0x206,
+		GDT_FEEDS_DRESS_STYLE_CONCERN = 0x207,
+		GDT_FEEDS_DRESS_STYLE_LARGE_VIDEO = 0x208,
+		GDT_FEEDS_DRESS_STYLE_MINI = 0x209,
+		GDT_FEEDS_STYLE_DYNAMIC_CREATIVE = 0x20A,
+		// 033 ImageSingle/ImageVideo/ImageVideoNew: single big/small picture, portrait picture and 9:16 short video are the
+		// same styles as BigPic/SmallPic/VerticalPic/VerticalVideo; the others are numbered after the largest.
+		StyleSingleBig = BigPic,
+		StyleSingleSmall = SmallPic,
+		StylePortrait = VerticalPic,
+		StyleShortVideoV916 = VerticalVideo,
+		Style117Scene = 0x20B,
+		StyleSpecialImages = 0x20C,
+		ImageTextDouble = 0x20D,
+		SplashAds16_9 = 0x20E
 	}
 }

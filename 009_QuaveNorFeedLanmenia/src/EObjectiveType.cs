@@ -35,6 +35,10 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 BatchAddMode: the native feed objective; no value shown: the next free bit (a choice)
 		NativeFeed = 0x1000,
 		// 033 ModuleGroupSelect: its objective before one is set; no value shown: the next free bit (a choice)
-		Msg = 0x2000
+		Msg = 0x2000,
+		// 033 ModuleIdeaContentNew (GDT-style names): no value shown and no member of the same meaning, the next free bits
+		OBJECTIVE_TYPE_CLASSIC = 0x4000,
+		OBJECTIVE_TYPE_MOBILE_APPS = 0x8000,
+		OBJECTIVE_TYPE_CUSTOM = 0x10000
 	}
 }

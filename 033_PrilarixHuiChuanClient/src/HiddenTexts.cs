@@ -402,4 +402,27 @@ namespace Prilarix.HuiChuan.Client
             internal static readonly Text qjILL3JouEaLpLPaVk4yIA = new Text("qjILL3JouEaLpLPaVk4yIA");
         }
     }
+
+    // ImageVideo's property names, binding paths, captions and log texts; JiuJGzeX is its keyed lookup.
+    internal static class MyStringID
+    {
+        internal const string qGg4tay9 = "#qGg4tay9";
+        internal const string NcYdd6a4 = "#NcYdd6a4";
+        internal const string A1J0 = "#A1J0";
+        internal const string QvLXVPRa = "#QvLXVPRa";
+        internal const string hlMBwmoq = "#hlMBwmoq";
+        internal const string JiuJGzam = "#JiuJGzam";
+        internal const string JiuJGqe0 = "#JiuJGqe0";
+        internal const string JiuJGrWB = "#JiuJGrWB";
+        internal const string JiuJGsHu = "#JiuJGsHu";
+        internal const string JiuJGrVi = "#JiuJGrVi";
+        internal const string JiuJGrXy = "#JiuJGrXy";
+        internal static string JiuJGzeX(string aKey) => "#" + aKey;
+    }
+
+    // ModuleImageSelector's captions and log texts by key.
+    internal static class Languages
+    {
+        internal static string Get(string aKey) => "#" + aKey;
+    }
 }

@@ -262,7 +262,7 @@ namespace Prilarix.HuiChuan.Client
                     // example, "a/b.mp4" becomes "a/b.jpg". A path without "." makes Remove(-1)
                     // throw, which is logged below.
                     var aVideoPath2 = aVideoPath.Remove(aVideoPath.LastIndexOf(".")) + ".jpg";
-                    Write(new Dictionary<string, (string, QuaveNor.MyUriEx)>() { { aVideoPath, (aVideoPath2, new QuaveNor.MyUriEx() { Plat = EPlatform.Local_Video, Uri = aVideoPath2 }) } },
+                    Write(new Dictionary<string, (string, QuaveNor.MyUriEx)>() { { aVideoPath, (aVideoPath2, new QuaveNor.MyUriEx() { Plat = (QuaveNor.EPlatform)EPlatform.Local_Video, Uri = aVideoPath2 }) } },
                         new Dictionary<string, string>() { { aVideoPath, aVideoPath2 } },
                         new Dictionary<string, VideoSelectorItem>() { { aVideoPath, new VideoSelectorItem() { VideoUri = (QuaveNor.MyUriEx)aVideoPath2 } } });
                 }

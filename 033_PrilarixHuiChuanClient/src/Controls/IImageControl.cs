@@ -11,6 +11,6 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// The image item this control currently holds.
         /// </summary>
-        ImageItem ImageItem { get; }
+        ModuleIdeaContentNew.ImageItem ImageItem { get; }
     }
 }

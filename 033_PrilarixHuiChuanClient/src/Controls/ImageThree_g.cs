@@ -93,9 +93,9 @@ namespace Prilarix.HuiChuan.Client.Controls {
             }
         }
 
-        public ImageItem ImageItem {
+        public ModuleIdeaContentNew.ImageItem ImageItem {
             get {
-                return this.DataContext as ImageItem;
+                return this.DataContext as ModuleIdeaContentNew.ImageItem;
             }
         }
 
@@ -118,7 +118,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         /// This path wires the picker, the delete icon and the look icons, then binds everything to
         /// imageItem.
         /// </summary>
-        public ImageThree(System.Collections.Generic.List<long> accountIds, ImageItem imageItem) {
+        public ImageThree(System.Collections.Generic.List<long> accountIds, ModuleIdeaContentNew.ImageItem imageItem) {
             // Reset replaces this list with the caller's, so the empty list only stands until
             // then.
             this.accountIds = new System.Collections.Generic.List<long>();
@@ -173,7 +173,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
                 this.ReplaceEvent?.Invoke(this.No);
                 return;
             }
-            ImageItem material = this.DataContext as ImageItem;
+            ModuleIdeaContentNew.ImageItem material = this.DataContext as ModuleIdeaContentNew.ImageItem;
             if (material == null) {
                 return;
             }
@@ -234,7 +234,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
         /// The same instance can be rebound to another item. SetBinding replaces any earlier
         /// binding on each property.
         /// </summary>
-        public void Reset(System.Collections.Generic.List<long> accountIds, ImageItem material) {
+        public void Reset(System.Collections.Generic.List<long> accountIds, ModuleIdeaContentNew.ImageItem material) {
             this.accountIds = accountIds;
             this.DataContext = material;
             // These paths resolve against the DataContext just set, so the material's property

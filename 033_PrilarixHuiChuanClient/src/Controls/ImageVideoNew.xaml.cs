@@ -158,7 +158,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Log.Log.Error ("库中选择图片", ex);
+                Log.Error ("库中选择图片", ex);
             }
         }
 
@@ -226,7 +226,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Log.Log.Error ("库中选择视频", ex);
+                Log.Error ("库中选择视频", ex);
             }
         }
 
@@ -256,7 +256,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Log.Log.Error ("播放视频", ex);
+                Log.Error ("播放视频", ex);
             }
         }
         #endregion

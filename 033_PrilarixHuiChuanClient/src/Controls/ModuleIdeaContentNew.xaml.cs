@@ -20,6 +20,8 @@ using Size = QuaveNor.Thumbnail.Size;
 using System.Text;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Threading;
+using EPlatform = Prilarix.Common.EPlatform;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -55,6 +55,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public long? WordPackageId { get; set; }
 
+        // ModuleIdeaContentNew: the titles of the title list and their positive word-package ids.
+        public System.Collections.Generic.List<string> TitleList { get; set; }
+
+        public System.Collections.Generic.List<long> WordPackageIds { get; set; }
+
         public int[] Industry { get; set; }
 
         public string[] Label { get; set; }

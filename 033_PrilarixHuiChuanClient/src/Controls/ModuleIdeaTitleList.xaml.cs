@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using DataCache = Prilarix.HuiChuan.Bll.BIdea;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -78,7 +79,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 title = new KeyValueItem();
 
-                key = Prilarix.Common.StringHelper.ReplaceSpecialChar(currentLine);
+                key = StringHelper.ReplaceSpecialChar(currentLine);
                 if (string.IsNullOrEmpty(key))
                 {
                     return this.Result.Fail("标题不能为空");

@@ -19,6 +19,9 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
+using MyLIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -28,6 +28,12 @@ using MessageBox = System.Windows.MessageBox;
 using Path = System.IO.Path;
 using Size = System.Windows.Size;
 using DragEventArgs = System.Windows.DragEventArgs;
+using LIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
+using MyLIFOTaskQueue = Prilarix.ExControl.Models.ExLIFOTaskQueue;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
+using EPlatform = Prilarix.Common.EPlatform;
+using Config = QuaveNor.Config;
+using Material = QuaveNor.Feed.Lanmenia.Material;
 using System.Collections;
 using System.Runtime.CompilerServices;
 

@@ -65,6 +65,8 @@ namespace QuaveNor
         // 033 VideoIdeaManagement: the folder of its idea video ini files; no value shown, numbered after the largest.
         Idea = 286,
         // 013 ReportMaterialControl: the folder of the report's small video previews, as 065's (PhotosMiddle).
-        报表小图 = PhotosMiddle
+        报表小图 = PhotosMiddle,
+        // 033 ModuleIdeaContentNew: its recent-video folder, the video type
+        TypeVideo = Video
     }
 }

@@ -263,5 +263,10 @@ namespace Prilarix.Common
     [AttachBinderData("无限制")] ALL = All,
     // 033 VideoIdeaManagement: the local video store's platform (its material folder and local uris); no value shown, numbered after the largest.
     Local_Video = 1011,
+    // 033 ModuleIdeaContentNew and ModuleVideoSelector: the HuiChuan platform's material folders and video uris.
+    [AttachBinderData("超级汇川")] Huichuan_1 = HuiChuan,
+    [AttachBinderData("超级汇川")] HuiChuanXiaoLu = HuiChuan,
+    // 033 ModuleImageSelector: the user's own (local) image store; no value shown and no member of its meaning, numbered after the largest.
+    Custom = 1012,
   }
 }

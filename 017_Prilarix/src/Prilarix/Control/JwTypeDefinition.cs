@@ -462,7 +462,9 @@ namespace Prilarix.Control {
 		// 065 SmartAddIdeaItem's label-placement style (RULINGS 4: after the largest).
 		LabelPlacement = 21,
 		// 065 ModuleIdeaContent's creative word package picker (RULINGS 4: after the largest).
-		式样二 = 22
+		式样二 = 22,
+		// 033 ModuleIdeaTitleList's word package picker (search and items, as InputAndItems) (RULINGS 4: alias).
+		StyleContent = InputAndItems
 	}
 
 	public enum JwTabControlSizeTag {

@@ -33,6 +33,9 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         /// <param name="accountid"></param>
         /// <returns></returns>
+        // 033 ModuleIdeaTitleList's form (DataCache.GetRoyal): the account's word packages.
+        public static List<KeyValueItem> GetRoyal(long accountid) => GetWordPackageDataSource(accountid);
+
         public static List<KeyValueItem> GetWordPackageDataSource(long accountid)
         {
             List<KeyValueItem> Source = new List<KeyValueItem>();

@@ -468,35 +468,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// 获取SEMIDEA
-        /// </summary>
-        /// <param name="plat"></param>
-        /// <param name="accId"></param>
-        /// <param name="ideaId"></param>
-        /// <param name="column"></param>
-        /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static object? GetSEMIdea(int plat, long accId, long ideaId, SqlColumn column)
-        {
-            // Account id 0 gives null without touching the database.
-            if (accId==0)
-            {
-                return null;
-            }
-            DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
-            Command cmd = Table<SEMIdea>.Select(column);
-            cmd.WhereBuilder = Table<SEMIdea>.Field.IdeaId == ideaId;
-            var val= cmd.ExecuteScalar(_Index);
-            // A database null is returned as a C# null, so callers see one value for both no row
-            // and null field.
-            if (val == DBNull.Value)
-            {
-                return null;
-            }
-            return val;
-        }
-
-        /// <summary>
         /// 获取任务Item
         /// </summary>
         /// <param name="aAccId">账户Id</param>
