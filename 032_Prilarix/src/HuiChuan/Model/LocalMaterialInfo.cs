@@ -479,7 +479,9 @@ namespace Prilarix.HuiChuan.Model
         PhoneItem = 231,
         Picture = 232,
         Picture2 = 233,
-        Place = 234,
+        // 033 UploadManager: the plan step (OnPlanStart), as UploadCheckManager keys the plans.
+        [AttachBinderData("推广计划")]
+        Place = Plan,
         PlanEditor = 235,
         PlanIdeaSplit = 236,
         PlanLocal = 237,
@@ -530,7 +532,9 @@ namespace Prilarix.HuiChuan.Model
         SH_Android_Detail = 280,
         SH_IosApp = 281,
         SH_IosApp_Detail = 282,
-        SQJ = 283,
+        // 033 UploadManager: the account step ("上传账户", OnAccountStart), as UploadCheckManager keys the account.
+        [AttachBinderData("账户")]
+        SQJ = Account,
         SearchBigPic = 284,
         SearchThreePic = 285,
         SearchWordReport = 286,
