@@ -181,6 +181,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class CustomProgress
     {
+        // customprogress.EndProgress() (NewHighLightsItem, ComponentHighLightsEdit): the work is done, as ReportFinish reports it.
+        internal void EndProgress() => ReportFinish();
+
         // CustomProgress.SmartProcess (BatchAddManager): the progress popup, as Show opens it.
         internal static void SmartProcess(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
@@ -188,12 +191,37 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 
+    // C.Log (NewHighLightsItem): the client's log.
+    internal static class C
+    {
+        internal static ILog Log => Client.Log.Logger;
+    }
+
     internal static class ProgressSetExtensions
     {
+        // progress.StartNoML(title, tip, action) (NewHighLightsItem): the progress popup.
+        internal static void StartNoML(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+
         // progress.SetProgress(title, tip, action) (AutoAdd): the progress popup.
         internal static void SetProgress(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
             CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+    }
+}
+
+// Prilarix.Data.Resource.ServiceReturn.ErrorCode (NewHighLightsItem's log texts, hidden resource
+// keys): each answers the project's placeholder, "#" and its key.
+namespace Prilarix.Data.Resource
+{
+    internal static class ServiceReturn
+    {
+        internal static class ErrorCode
+        {
+            internal static string P40502_未知的错误 => "#" + nameof(P40502_未知的错误);
         }
     }
 }
