@@ -138,6 +138,14 @@ namespace Prilarix.HuiChuan.Client
         internal static string k197160 => "#197160";
     }
 
+    // JwThreadManage.RunParallel (ComponentHighLightsAddNew): the same run as TaskListProgressHepler.OpenProgress;
+    // the call gives no title, so the popup shows none.
+    internal static class JwThreadManage
+    {
+        internal static IResult RunParallel(List<long> items, Func<long, Progress> createTask)
+            => TaskListProgressHepler.OpenProgress(items, createTask, string.Empty);
+    }
+
     // TaskListProgressHepler.OpenProgress (ComponentAutoAdd): runs one task per account behind the
     // progress popup; the run fails when no account's task succeeds.
     internal static class TaskListProgressHepler
@@ -223,5 +231,14 @@ namespace Prilarix.Data.Resource
         {
             internal static string P40502_未知的错误 => "#" + nameof(P40502_未知的错误);
         }
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Controls.Component
+{
+    // Debug.Log (ComponentHighLightsAddNew): the client's log.
+    internal static class Debug
+    {
+        internal static ILog Log => Client.Log.Logger;
     }
 }
