@@ -34,6 +34,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -30,6 +30,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using HuiChuanTables = Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

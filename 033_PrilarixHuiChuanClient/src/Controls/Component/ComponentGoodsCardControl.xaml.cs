@@ -32,6 +32,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 
 namespace Prilarix.HuiChuan.Client.Controls.Component

@@ -33,6 +33,7 @@ using System.Windows.Markup;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -22,6 +22,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
 using GHNq0XPexM8iHBgsEQ;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

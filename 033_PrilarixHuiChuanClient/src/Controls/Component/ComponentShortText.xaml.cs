@@ -1,4 +1,5 @@
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
     using Prilarix.LanmeNia;

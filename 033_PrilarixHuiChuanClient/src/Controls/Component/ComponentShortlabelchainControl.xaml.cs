@@ -31,6 +31,7 @@ using Prilarix.ExControl.Models;
 using CsvHelper;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
     public partial class ComponentShortlabelchainControl : MainControlContent

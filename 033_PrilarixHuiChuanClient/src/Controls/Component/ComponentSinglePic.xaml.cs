@@ -31,6 +31,7 @@ using CsvHelper;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Microsoft.Win32;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -34,6 +34,7 @@ using CsvHelper;
 using DataSql = Prilarix.Data.V3.HuiChuan;
 using DataTable = Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

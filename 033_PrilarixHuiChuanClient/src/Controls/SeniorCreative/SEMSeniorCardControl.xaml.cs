@@ -28,6 +28,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using Logger = Prilarix.HuiChuan.Client.LogManager;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

@@ -26,6 +26,7 @@ using System.Collections.Generic;
 using QuaveNor;
 using QuaveNor.Ellanix;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

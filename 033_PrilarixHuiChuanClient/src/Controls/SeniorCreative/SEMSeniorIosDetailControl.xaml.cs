@@ -34,6 +34,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using Logger = Prilarix.HuiChuan.Client.LogManager;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

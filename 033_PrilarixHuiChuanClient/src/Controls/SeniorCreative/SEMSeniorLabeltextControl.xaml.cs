@@ -30,6 +30,7 @@ using System.Windows.Markup;
 using System.Windows.Threading;
 using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

@@ -30,6 +30,7 @@ using ClientSettings = dy5Hcmasin1tLe9nxU.ahl7GsQYSvWTqT8MFK;
 using LogSource = EAKnHDoFpCx18i0gdb.ClientLog;
 using MessagePrompt = rwh8FDL5h30Rh3Pfjk.htoK3vM2GpGB97r5bR;
 using TextResources = GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

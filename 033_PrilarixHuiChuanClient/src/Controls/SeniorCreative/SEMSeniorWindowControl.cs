@@ -35,6 +35,7 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
