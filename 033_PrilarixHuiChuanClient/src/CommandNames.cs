@@ -125,6 +125,12 @@ namespace Prilarix.HuiChuan.Client
         internal static string ER_DataOperteationFailByType(string aType) => "#" + nameof(ER_DataOperteationFailByType) + aType;
     }
 
+    // I18nSource.Get(key) (ComponentShortTextItem's cell texts, hidden keys): each answers "#" and its key.
+    internal static class I18nSource
+    {
+        internal static string Get(string aKey) => "#" + aKey;
+    }
+
     // VxID.k<number> (AutoAndroidappSelectior's log texts, hidden): each answers "#" and its number.
     internal static class VxID
     {

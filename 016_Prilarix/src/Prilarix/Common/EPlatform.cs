@@ -238,6 +238,8 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] 呼唤之星PC = HuiChuan,
     // 033 ComponentAndroidAppDetailItem (its error lookups) names the HuiChuan platform of the Android component so.
     [AttachBinderData("超级汇川")] Huichuan_Android = HuiChuan,
+    // 033 ComponentShortTextItem (its error lookups) names the HuiChuan platform so.
+    [AttachBinderData("超级汇川")] HC = HuiChuan,
     // 033 ImportSetting and SEMSeniorAtlasItem name the Ocean Engine (TouTiao) platform so, SEMSeniorServerBookItem Baidu search so.
     [AttachBinderData("巨量信息流")] 巨量引擎 = TouTiao,
     [AttachBinderData("百度搜索")] baiduseo = Baidu,
