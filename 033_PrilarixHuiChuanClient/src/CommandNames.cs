@@ -248,3 +248,27 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         internal static ILog Log => Client.Log.Logger;
     }
 }
+
+namespace Prilarix.HuiChuan.Client.Common
+{
+    // Common.Common.def (ComponentGoodsHologramItem): the cell text of a field with no value.
+    internal static class Common
+    {
+        // No value is shown in the code: an empty cell, as the sibling rows show a missing value (a choice).
+        internal const string def = "";
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Controls.Component
+{
+    // keyword.推广级别_* (ComponentGoodsHologramItem): the binding-level texts of the grid row.
+    internal static class keyword
+    {
+        // No value is shown in the code: the level's own word for an unknown level (a choice).
+        internal const string 推广级别_未知 = "未知";
+
+        // No value is shown in the code: the count of bound ids, then the level text, as
+        // ComponentHighLightsEdit describes it ("3个层级") (a choice).
+        internal const string 推广级别_格式 = "{0}个{1}";
+    }
+}
