@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Controls;
 using System.Windows.Input;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -110,7 +111,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             get
             {
-                var name = this[Account.AccountName];
+                var name = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (name.Value != null)
                     return name + "";
                 return "";
