@@ -125,6 +125,12 @@ namespace Prilarix.HuiChuan.Client
         internal static string ER_DataOperteationFailByType(string aType) => "#" + nameof(ER_DataOperteationFailByType) + aType;
     }
 
+    // I18nSource.Get(key) (ComponentShortTextItem's cell texts, hidden keys): each answers "#" and its key.
+    internal static class I18nSource
+    {
+        internal static string Get(string aKey) => "#" + aKey;
+    }
+
     // VxID.k<number> (AutoAndroidappSelectior's log texts, hidden): each answers "#" and its number.
     internal static class VxID
     {
@@ -136,6 +142,14 @@ namespace Prilarix.HuiChuan.Client
         internal static string k197044 => "#197044";
         internal static string k197144 => "#197144";
         internal static string k197160 => "#197160";
+    }
+
+    // JwThreadManage.RunParallel (ComponentHighLightsAddNew): the same run as TaskListProgressHepler.OpenProgress;
+    // the call gives no title, so the popup shows none.
+    internal static class JwThreadManage
+    {
+        internal static IResult RunParallel(List<long> items, Func<long, Progress> createTask)
+            => TaskListProgressHepler.OpenProgress(items, createTask, string.Empty);
     }
 
     // TaskListProgressHepler.OpenProgress (ComponentAutoAdd): runs one task per account behind the
@@ -181,6 +195,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class CustomProgress
     {
+        // customprogress.EndProgress() (NewHighLightsItem, ComponentHighLightsEdit): the work is done, as ReportFinish reports it.
+        internal void EndProgress() => ReportFinish();
+
         // CustomProgress.SmartProcess (BatchAddManager): the progress popup, as Show opens it.
         internal static void SmartProcess(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
@@ -188,12 +205,70 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 
+    // C.Log (NewHighLightsItem): the client's log.
+    internal static class C
+    {
+        internal static ILog Log => Client.Log.Logger;
+    }
+
     internal static class ProgressSetExtensions
     {
+        // progress.StartNoML(title, tip, action) (NewHighLightsItem): the progress popup.
+        internal static void StartNoML(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+        }
+
         // progress.SetProgress(title, tip, action) (AutoAdd): the progress popup.
         internal static void SetProgress(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
             CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
         }
+    }
+}
+
+// Prilarix.Data.Resource.ServiceReturn.ErrorCode (NewHighLightsItem's log texts, hidden resource
+// keys): each answers the project's placeholder, "#" and its key.
+namespace Prilarix.Data.Resource
+{
+    internal static class ServiceReturn
+    {
+        internal static class ErrorCode
+        {
+            internal static string P40502_未知的错误 => "#" + nameof(P40502_未知的错误);
+        }
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Controls.Component
+{
+    // Debug.Log (ComponentHighLightsAddNew): the client's log.
+    internal static class Debug
+    {
+        internal static ILog Log => Client.Log.Logger;
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Common
+{
+    // Common.Common.def (ComponentGoodsHologramItem): the cell text of a field with no value.
+    internal static class Common
+    {
+        // No value is shown in the code: an empty cell, as the sibling rows show a missing value (a choice).
+        internal const string def = "";
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Controls.Component
+{
+    // keyword.推广级别_* (ComponentGoodsHologramItem): the binding-level texts of the grid row.
+    internal static class keyword
+    {
+        // No value is shown in the code: the level's own word for an unknown level (a choice).
+        internal const string 推广级别_未知 = "未知";
+
+        // No value is shown in the code: the count of bound ids, then the level text, as
+        // ComponentHighLightsEdit describes it ("3个层级") (a choice).
+        internal const string 推广级别_格式 = "{0}个{1}";
     }
 }
