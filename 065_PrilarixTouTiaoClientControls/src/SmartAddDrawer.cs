@@ -15,6 +15,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Threading;
+using EState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -463,7 +464,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // data must be a Dictionary<long, string>. Any other type throws InvalidCastException
             // here, and null passes through as null.
             mAccounts = (Dictionary<long, string>)data;
-            OperationUserControl.SetMAccounts(mAccounts);
+            OperationUserControl.SetAccounts(mAccounts);
             // The rule current at this moment is handed over. Later changes to ModuleSmartAddRule
             // are not pushed to SmartAddMain by this method.
             OperationUserControl._ModuleSmartAddRule = ModuleSmartAddRule;
@@ -527,7 +528,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 mSmartAddAudienceItem.IsEdit = true;
             }
             mSmartAddAudienceItem.SetValue();
-            mSmartAddAudienceItem.SetAccounts(this.ModuleSmartAddRule.DicAccounts);
+            mSmartAddAudienceItem.InitData(this.ModuleSmartAddRule.DicAccounts);
             return mSmartAddAudienceItem;
         }
 
@@ -546,7 +547,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 wSmartAddStrategy.IsEdit = true;
             }
             wSmartAddStrategy.SetValue();
-            wSmartAddStrategy.SetAccounts(this.ModuleSmartAddRule.DicAccounts);
+            wSmartAddStrategy.AccountId_Lookup_SetValues(this.ModuleSmartAddRule.DicAccounts);
             return wSmartAddStrategy;
         }
 

@@ -78,7 +78,7 @@ namespace Prilarix.TouTiao.Client.Controls
             catch (Exception ex)
             {
 
-                Client.App.logger.Error("关闭抽屉失败", ex);
+                Log.Error("关闭抽屉失败", ex);
             }
         }
 

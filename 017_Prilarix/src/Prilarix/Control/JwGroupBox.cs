@@ -119,6 +119,22 @@ namespace Prilarix.Control
             set { SetValue(ItemTypeProperty, value); }
         }
 
+        // The forms 065 SmartAddIdeaItem's view sets: its caption is the title, its type the item type,
+        // and the placement of its items is kept as given.
+        public string Caption
+        {
+            get { return TitleText; }
+            set { TitleText = value; }
+        }
+
+        public JwGroupBoxItemType Type
+        {
+            get { return ItemType; }
+            set { ItemType = value; }
+        }
+
+        public System.Windows.Controls.Primitives.PlacementMode PlacementMode { get; set; }
+
         /// <summary>
         /// 数据文本
         /// </summary>

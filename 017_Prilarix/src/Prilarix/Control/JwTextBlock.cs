@@ -15,6 +15,13 @@ namespace Prilarix.Control
         {
         }
 
+        // 065 SmartAddIdeaItem's view sets its text as Title.
+        public string Title
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
         // The copy rows' views (036 ModuleCopy*) set IsEnableToolTip: the text is then its own tooltip.
         private bool _isEnableToolTip;
         public bool IsEnableToolTip

@@ -267,6 +267,8 @@ namespace Prilarix.Control {
 		CheckBox,
 		Text,
 		Button,
+		// 065 SmartAddIdeaItem's radio choice (RULINGS 4: alias).
+		RadioButtonSelect = RadioButton,
 	}
 
 	public enum JwLabelCountStyleTag {
