@@ -241,7 +241,14 @@ namespace QuaveNor.Toutiao
 		PC站外 = 42,
 		应用商店 = 43,
 		// 065 SmartAddStrategyItem's video placement (RULINGS 4: after the largest).
-		AD_SHOW_TYPE_VIDEO = 44
+		AD_SHOW_TYPE_VIDEO = 44,
+		// 065 ModuleIdeaContent (the older piece)'s smart placements: feed, Huoshan and Pangle under the
+		// members of that meaning (RULINGS 4: aliases), live and CIBUM after the largest.
+		NEWS_FEED = INVENTORY_FEED,
+		HOTSOON_BROAD = INVENTORY_HOTSOON_FEED,
+		AD_ALLIANCE = INVENTORY_UNION_SLOT,
+		ZHIBO = 45,
+		CIBUM = 46
 	}
 
 	/// <summary>
@@ -699,7 +706,18 @@ namespace QuaveNor.Toutiao
 		MATERIAL_RIIBONVIDEO = 40,
 		meldafenvideo = 41,
 		// 065 ImageVideoNew's 640x360 video style (RULINGS 4: after the largest).
-		Text2 = 42
+		Text2 = 42,
+		// 065 ModuleIdeaContent (the older piece)'s styles: single, group and video modes under the members
+		// of that meaning (RULINGS 4: aliases), the native, playable and element modes after the largest.
+		SINGLE_VERTICAL = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		SINGLE_HORIZONTAL = CREATIVE_IMAGE_MODE_LARGE,
+		GR_ATLAS = CREATIVE_IMAGE_MODE_GROUP,
+		VIDEO_VERTICAL = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		VIDEO_HORIZONTAL = CREATIVE_IMAGE_MODE_VIDEO,
+		ORIGINAL_MATERIAL_NATIVE_VERTICAL = 43,
+		ORIGINAL_MATERIAL_NATIVE_HORIZONTAL = 44,
+		PLAY_KEY = 45,
+		CREATIVE_ELEMENTS = 46
 	}
 
 	public enum EMarketSceneType
@@ -1085,7 +1103,11 @@ namespace QuaveNor.Toutiao
 		// 065 ModuleIdeaContent's scenes (RULINGS 4: after the largest).
 		开屏 = 6,
 		标准视频 = 7,
-		视频插片 = 8
+		视频插片 = 8,
+		// 065 ModuleIdeaContent (the older piece)'s scenes (RULINGS 4: after the largest).
+		TIKTOK_PRODUCT = 9,
+		NEWS_SEARCH = 10,
+		NEWS_CHANNEL = 11
 	}
 
 	/// <summary>

@@ -18,6 +18,8 @@ using Prilarix.TouTiao.Client.Common;
 using System.IO;
 using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
 using WordList = global::QuaveNor.Model.WordList;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
 using QuaveNor.Toutiao;
@@ -202,7 +204,7 @@ public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleI
         if (accountIds != null && accountIds.Count > 0)
         {
             ModuleIdeaTitle_Title.SetAccount(accountIds[0], "");
-            _SearchWords = CacheAccountService.GetList(accountIds[0]);
+            _SearchWords = WordHelper.GetCreativeWords(accountIds[0]);
 
         }
         JwGroupBox_Style.Visibility = Visibility.Visible;
@@ -1033,12 +1035,12 @@ public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleI
                                 // A structured summary is assumed to have exactly three entries.
                                 // Fewer would throw, which the catch below only logs.
                                 JwGroupBox_AbstractMaterials.ItemsText = "结构化摘要";
-                                JwTextBox_Label1.Text = data.AbstractMaterials[0].StructAbstractInfo.AbstractLabel;
-                                JwTextBox_Text1.Text = data.AbstractMaterials[0].StructAbstractInfo.AbstractText;
-                                JwTextBox_Label2.Text = data.AbstractMaterials[1].StructAbstractInfo.AbstractLabel;
-                                JwTextBox_Text2.Text = data.AbstractMaterials[1].StructAbstractInfo.AbstractText;
-                                JwTextBox_Label3.Text = data.AbstractMaterials[2].StructAbstractInfo.AbstractLabel;
-                                JwTextBox_Text3.Text = data.AbstractMaterials[2].StructAbstractInfo.AbstractText;
+                                JwTextBox_Label1.Text = data.AbstractMaterials[0].StructAbstractInfo[0].AbstractLabel;
+                                JwTextBox_Text1.Text = data.AbstractMaterials[0].StructAbstractInfo[0].AbstractText;
+                                JwTextBox_Label2.Text = data.AbstractMaterials[1].StructAbstractInfo[0].AbstractLabel;
+                                JwTextBox_Text2.Text = data.AbstractMaterials[1].StructAbstractInfo[0].AbstractText;
+                                JwTextBox_Label3.Text = data.AbstractMaterials[2].StructAbstractInfo[0].AbstractLabel;
+                                JwTextBox_Text3.Text = data.AbstractMaterials[2].StructAbstractInfo[0].AbstractText;
                             }
                         }
                     }
@@ -1148,7 +1150,7 @@ public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleI
                     TextAbstractInfo = new()
                     {
                         AbstractText = JwTextBox_AbstractText.Text,
-                        WordList = _WordList?.ToArray()
+                        WordList = _WordList?.ToList()
                     }
                 });
             }
@@ -1204,27 +1206,27 @@ public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleI
                 }
                 data.Add(new()
                 {
-                    StructAbstractInfo = new()
+                    StructAbstractInfo = new() { new()
                     {
                         AbstractLabel = JwTextBox_Label1.Text,
                         AbstractText = JwTextBox_Text1.Text
-                    }
+                    } }
                 });
                 data.Add(new()
                 {
-                    StructAbstractInfo = new()
+                    StructAbstractInfo = new() { new()
                     {
                         AbstractLabel = JwTextBox_Label2.Text,
                         AbstractText = JwTextBox_Text2.Text
-                    }
+                    } }
                 });
                 data.Add(new()
                 {
-                    StructAbstractInfo = new()
+                    StructAbstractInfo = new() { new()
                     {
                         AbstractLabel = JwTextBox_Label3.Text,
                         AbstractText = JwTextBox_Text3.Text
-                    }
+                    } }
                 });
             }
         }

@@ -21,5 +21,8 @@ namespace Prilarix.Common
 
         // 065 ModuleNewCopy's name for the same logger.
         public static ILog Default => Log;
+
+        // 065 ModuleIdeaContent logs its errors as NLogHelper.Error(message, exception): on the same logger.
+        public static void Error(string message, System.Exception ex) => Log.Error(message, ex);
     }
 }

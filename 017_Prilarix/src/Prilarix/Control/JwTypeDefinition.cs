@@ -409,7 +409,9 @@ namespace Prilarix.Control {
 		// 065 SmartAddIdeaItem's label-placement style (RULINGS 4: after the largest).
 		LabelPlacement = 21,
 		// 065 ModuleIdeaContent's creative word package picker (RULINGS 4: after the largest).
-		式样二 = 22
+		式样二 = 22,
+		// 065 ModuleIdeaContent (the older piece)'s search word picker (RULINGS 4: after the largest).
+		Normal4 = 23
 	}
 
 	public enum JwTabControlSizeTag {
