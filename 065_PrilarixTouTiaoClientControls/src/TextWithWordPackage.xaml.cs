@@ -113,7 +113,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         public void SetAccountId(long accountId)
         {
-            wps = LogicAccount.GetWordPackage(_AccountId = accountId);
+            wps = Prilarix.TouTiao.Client.Common.WordHelper.GetCreativeWords(_AccountId = accountId);
         }
 
         List<long> MatchWordPackage(string text)

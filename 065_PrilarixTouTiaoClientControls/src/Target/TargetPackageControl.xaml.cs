@@ -7,6 +7,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using AudienceItem = global::QuaveNor.Model.AudienceItem;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls.Target
 {
