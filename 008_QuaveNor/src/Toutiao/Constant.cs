@@ -6,6 +6,13 @@ namespace QuaveNor.Toutiao
     /// <summary>
     /// 推广目的
     /// </summary>
+    // 065 TargetCommonControl compares a marketing scene with the search scene; no file declares the
+    // enum (RULINGS 4: its one member from 0).
+    public enum EMarketingScene
+    {
+        搜索 = 0
+    }
+
     public enum ECampaignType
     {
         /// <summary>
@@ -31,7 +38,10 @@ namespace QuaveNor.Toutiao
         SearchAdvancedCampaign = 6,
         AD_v3 = 7,
         PROGRAMMATIC = 8,
-        SMART_MICRO_PROMOTION = 9
+        SMART_MICRO_PROMOTION = 9,
+        // 065 TargetCommonControl: the feed group under its name (alias), the video direct group after the largest (RULINGS 4).
+        信息流 = Feeds,
+        视频直推 = 10
     }
 
     /// <summary>

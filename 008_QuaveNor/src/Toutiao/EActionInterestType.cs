@@ -15,5 +15,7 @@ namespace QuaveNor.Toutiao
         // 065 SmartAddTarget's names for the unlimited and recommended modes (RULINGS 4: aliases).
         不限 = UNLIMITED,
         系统推荐 = RECOMMEND,
+        // 065 TargetCommonControl's name for the action mode (RULINGS 4: alias).
+        行为 = ACTION,
     }
 }

@@ -25,6 +25,32 @@ namespace QuaveNor.Toutiao {
          /// 视频互动-已分享用户
          /// </summary>
         [Prilarix.Common.AttachBinderData("视频互动-已分享用户")]
-         SHARED_USER = 3
+         SHARED_USER = 3,
+
+         // 065 ModuleAwemeFan's behaviour codes (RULINGS 4: after the largest).
+         CP = 4,
+         CQ = 5,
+         R = 6,
+         A = 7,
+         B = 8,
+         C = 9,
+         D = 10,
+         E = 11,
+         F = 12,
+         G = 13,
+         H = 14,
+         I = 15
      }
+
+    /// <summary>
+    /// The video time window of 065 ModuleAwemeFan's day picker (keys 0, 1, 2), which no file declares.
+    /// </summary>
+    public enum EVideoRange {
+        [Prilarix.Common.AttachBinderData("3天内")]
+        _3天内 = 0,
+        [Prilarix.Common.AttachBinderData("1周内")]
+        _1周内 = 1,
+        [Prilarix.Common.AttachBinderData("1月内")]
+        _1月内 = 2
+    }
 }

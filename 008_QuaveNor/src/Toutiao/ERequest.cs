@@ -242,6 +242,9 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("iOS")] IOS = APP_IOS,
         // 065 SmartAddTarget's name (RULINGS 4: alias).
         [AttachBinderData("Android")] Android = APP_ANDROID,
+        // 065 TargetCommonControl's names (RULINGS 4: aliases).
+        [AttachBinderData("Android")] 应用下载_android = APP_ANDROID,
+        [AttachBinderData("iOS")] 应用下载_iOS = APP_IOS,
         Common = 2
     }
     /// <summary>

@@ -390,7 +390,10 @@ namespace QuaveNor.Toutiao
 		平台商中间页落地IOS = 20,
 		// 065 SmartAddStrategyItem's app landing pages (RULINGS 4: aliases of the platform landing pages).
 		LANDING_PAGE_APP_ANDROID = 平台商中间页落地Android,
-		LANDING_PAGE_APP_IOS = 平台商中间页落地IOS
+		LANDING_PAGE_APP_IOS = 平台商中间页落地IOS,
+		// 065 TargetCommonControl's names for the link and app landings (RULINGS 4: aliases).
+		跳转落地页 = LINK,
+		应用下载 = APP
 	}
 
 	/// <summary>
@@ -885,7 +888,9 @@ namespace QuaveNor.Toutiao
 		IPAD = 3,
 
 		[AttachBinderData("wap")]
-		WAP = 4
+		WAP = 4,
+		// 065 TargetCommonControl's Xigua platform (RULINGS 4: after the largest).
+		Xigua = 5
 	}
 
 	public enum EPlatforms

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using log4net;
 using Prilarix.Common;
+using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Toutiao;
@@ -14,6 +15,9 @@ using Prilarix.TouTiao.Client.Controls.Target.Enum;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using Categories = global::QuaveNor.Model.Categories;
+using ToolsAwemeSimilarAuthorSearch = global::QuaveNor.Model.ToolsAwemeSimilarAuthorSearch;
+using ToolsAwemeAuthorInfo = global::QuaveNor.Model.ToolsAwemeAuthorInfo;
+using Author = global::QuaveNor.Model.Author;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules;
 
@@ -239,10 +243,10 @@ public partial class ModuleAwemeFan : UserControlPopup, IResultFilter<AwemeFanRe
         {
             // The category tree is fetched for _accountId, so SetAccountId must run before
             // SetValue or the lookup uses the previous account.
-            Categories = Tools.ListAwemeMultiLevelCategory(_accountId, new ToolsAwemeSimilarAuthorSearch()
+            Categories = global::QuaveNor.Toutiao.Material.ListAwemeMultiLevelCategory(_accountId, new ToolsAwemeSimilarAuthorSearch()
             {
                 AccountId = _accountId,
-                Behaviors = data.AwemeFanBehaviors.ToArray()
+                Behaviors = data.AwemeFanBehaviors.ToList()
             }).Datas;
             
             // Select is lazy, so the Labels additions below run only when items is materialised by
@@ -278,10 +282,10 @@ public partial class ModuleAwemeFan : UserControlPopup, IResultFilter<AwemeFanRe
             if (firstOrDefault != null)
             {
                 // Creator ids are requested in pages of 50.
-                var authors = OperManager.GetByPage<Author>(lIds => Tools.ListAwemeAuthorInfo(_accountId, new ToolsAwemeAuthorInfo()
+                var authors = OperManager.GetByPage<Author>(lIds => global::QuaveNor.Toutiao.Material.ListAwemeAuthorInfo(_accountId, new ToolsAwemeAuthorInfo()
                 {
                     AccountId = _accountId,
-                    LabelIds = data.TalentItems.ToArray()
+                    LabelIds = data.TalentItems.ToList()
                 }).Datas, data.TalentItems.ToArray(), 50);
                 
                 // This is also lazy; creators enter Labels[Talent] only during the ToList below.

@@ -13,6 +13,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using AudienceItem = global::QuaveNor.Model.AudienceItem;
+using ActionItem = global::QuaveNor.Model.ActionItem;
+using EResultType = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls.Target
 {
@@ -176,7 +178,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
 
             item.RegionVersion = r1.Data.RegionVersion;
 
-            item.LocationType = r1.Data.LocationType;
+            item.LocationType = (global::QuaveNor.ELocationType?)r1.Data.LocationType;
 
 
 
@@ -187,7 +189,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 return this.Result.Fail(r2.Fails[0]);
             }
-            item.Gender = r2.Data;
+            item.Gender = (global::QuaveNor.EGender?)r2.Data;
 
             var r3 = Age.GetValue();
             if (r3.State != EResultType.Success)
@@ -203,8 +205,8 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 return this.Result.Fail(r4.Fails[0]);
             }
-            item.RetargetingTagsInclude = r4.Data.CrowdIDs.ToArray();
-            item.RetargetingTagsExclude = r4.Data.ExceptIDs.ToArray();
+            item.RetargetingTagsInclude = r4.Data.CrowdIDs.ToList();
+            item.RetargetingTagsExclude = r4.Data.ExceptIDs.ToList();
 
             var r5 = InterestAction.GetValue();
             if (r5.State != EResultType.Success)
@@ -219,20 +221,20 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 item.Actions = new ActionItem
                 {
-                    ActionScene = r5.Data.Action.ActionScenes?.ToArray(),
+                    ActionScene = r5.Data.Action.ActionScenes?.ToList(),
                     ActionDays = r5.Data.Action.ActionDays,
-                    ActionCategories = r5.Data.Action.CategoryItems?.ToArray(),
-                    ActionWords = r5.Data.Action.KeywordItems?.ToArray()
+                    ActionCategories = r5.Data.Action.CategoryItems?.ToList(),
+                    ActionWords = r5.Data.Action.KeywordItems?.ToList()
                 };
 
-                item.InterestCategories = r5.Data.Interest.CategoryItems?.ToArray();
-                item.InterestWords = r5.Data.Interest.KeywordItems?.ToArray();
+                item.InterestCategories = r5.Data.Interest.CategoryItems?.ToList();
+                item.InterestWords = r5.Data.Interest.KeywordItems?.ToList();
             }
             else
             {
                 item.Actions = new ActionItem();
-                item.InterestCategories = new List<long>().ToArray();
-                item.InterestWords = new List<long>().ToArray();
+                item.InterestCategories = new List<long>();
+                item.InterestWords = new List<long>();
             }
 
             var r6 = AwemeFanSelect.GetValue();
@@ -244,9 +246,9 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             // defaults.
             if (r6.Data != null)
             {
-                item.AwemeFanBehaviors = r6.Data.AwemeFanBehaviors == null ? new EBehaviors[0] : new List<EBehaviors>(r6.Data.AwemeFanBehaviors).ToArray();
+                item.AwemeFanBehaviors = r6.Data.AwemeFanBehaviors == null ? new List<EBehaviors>() : new List<EBehaviors>(r6.Data.AwemeFanBehaviors);
                 item.AwemeFanCategories = r6.Data.CategoryItems == null ? new List<long>() : new List<long>(r6.Data.CategoryItems);
-                item.AwemeFanAccounts = r6.Data.TalentItems == null ? new long[0] : new List<long>(r6.Data.TalentItems).ToArray();
+                item.AwemeFanAccounts = r6.Data.TalentItems == null ? new List<long>() : new List<long>(r6.Data.TalentItems);
             }
 
 
@@ -255,16 +257,16 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 return this.Result.Fail(r7.Fails[0]);
             }
-            item.SuperiorPopularityType = r7.Data.SuperiorPopularityType;
-            item.FlowPackage = r7.Data.FlowPackage.ToArray();
-            item.ExcludeFlowPackage = r7.Data.ExcludeFlowPackage.ToArray();
+            item.SuperiorPopularityType = (global::QuaveNor.EMediaAudience?)r7.Data.SuperiorPopularityType;
+            item.FlowPackage = r7.Data.FlowPackage.ToList();
+            item.ExcludeFlowPackage = r7.Data.ExcludeFlowPackage.ToList();
 
             var r8 = Platform.GetValue();
             if (r8.State != EResultType.Success)
             {
                 return this.Result.Fail(r8.Fails[0]);
             }
-            item.Platform = r8.Data.ToArray();
+            item.Platform = r8.Data.Select(x => (global::QuaveNor.EPlatformType)x).ToList();
 
             var r9 = Version.GetValue();
             if (r9.State != EResultType.Success)
@@ -279,7 +281,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             }
             else if (r9.Data.DownLoadType == EGroupAppDownloadType.应用下载_iOS)
             {
-                item.IosOsv = (EIosVersion)r9.Data?.Version;
+                item.IosOsv = (global::QuaveNor.EIosVersion?)(EIosVersion)r9.Data?.Version;
             }
             else
             {
@@ -292,7 +294,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 return this.Result.Fail(r10.Fails[0]);
             }
-            item.DeviceType = r10.Data.ToArray();
+            item.DeviceType = r10.Data.ToList();
 
             var r11 = HideIfExists.GetValue();
             if (r11.State != EResultType.Success)
@@ -313,7 +315,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 return this.Result.Fail(r13.Fails[0]);
             }
-            item.Carrier = r13.Data.ToArray();
+            item.Carrier = r13.Data.ToList();
 
             var r14 = LaunchPrice.GetValue();
             if (r14.State != EResultType.Success)
@@ -328,7 +330,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             }
             else
             {
-                item.LaunchPrice = r14.Data.ToArray();
+                item.LaunchPrice = r14.Data.ToList();
             }
 
             var r15 = AutoExtend.GetValue();
@@ -337,7 +339,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
                 return this.Result.Fail(r15.Fails[0]);
             }
             item.AutoExtendEnabled = r15.Data.AutoExtendEnabled;
-            item.AutoExtendTargets = r15.Data.AutoExtendTarget == null ? new ECanOpenAudience[0] : new List<ECanOpenAudience>(r15.Data.AutoExtendTarget).ToArray();
+            item.AutoExtendTargets = r15.Data.AutoExtendTarget == null ? new List<ECanOpenAudience>() : new List<ECanOpenAudience>(r15.Data.AutoExtendTarget);
 
             var r16 = this.ArticleCategory.GetValue();
             if (r16.State != EResultType.Success)
@@ -355,14 +357,14 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 ss.AddRange(r16.Data.Select(a => (EArticleCategory)a).ToList());
             }
-            item.ArticleCategory = ss?.ToArray();
+            item.ArticleCategory = ss?.ToList();
 
             var r17 = Net.GetValue();
             if (r17.State != EResultType.Success)
             {
                 return this.Result.Fail(r17.Fails[0]);
             }
-            item.Ac = r17.Data?.ToArray();
+            item.Ac = r17.Data?.Select(x => (global::QuaveNor.ENetType)x).ToList();
 
             // ActivateType keys: 0 is old user, 1 is new user.
             var r18 = Activatetype.GetValue();//0表示为选择"老用户"，1是新用户
@@ -370,14 +372,14 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 return this.Result.Fail(r18.Fails[0]);
             }
-            item.ActivateType = r18.Data.ToArray();
+            item.ActivateType = r18.Data.ToList();
 
             var r19 = Career.GetValue();
             if (r19.State != EResultType.Success)
             {
                 return this.Result.Fail(r19.Fails[0]);
             }
-            item.Career = r19.Data.ToArray();
+            item.Career = r19.Data.ToList();
 
             var r20 = this.DeviceBrand.GetValue();
             if (r20.State != EResultType.Success)
@@ -394,7 +396,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             {
                 ssss.AddRange(r20.Data.Select(a => (EDeviceBrand)a).ToList());
             }
-            item.DeviceBrand = ssss.ToArray();
+            item.DeviceBrand = ssss.ToList();
 
             return this.Result.Success(item);
         }
@@ -413,12 +415,12 @@ namespace Prilarix.TouTiao.Client.Controls.Target
                 RegionType = Data.District,
                 Region = Data.City == null ? null : Data.City.Select(a => MyConvert.ToInt(a)).ToArray(),
                 RegionVersion = Data.RegionVersion,
-                LocationType = Data.LocationType
+                LocationType = (ELocationType?)Data.LocationType
             };
 
             Regions.SetValue(r1);
 
-            Gender.SetValue(Data.Gender.Value);
+            Gender.SetValue((EGender)Data.Gender.Value);
 
             Age.SetValue(Data.Age.ToList());
 
@@ -480,13 +482,13 @@ namespace Prilarix.TouTiao.Client.Controls.Target
 
             var r7 = new FlowPackageData
             {
-                SuperiorPopularityType = Data.SuperiorPopularityType,
+                SuperiorPopularityType = (EMediaAudience?)Data.SuperiorPopularityType,
                 FlowPackage = Data.FlowPackage.ToList(),
                 ExcludeFlowPackage = Data.ExcludeFlowPackage.ToList()
             };
             FlowPackage.SetValue(r7);
 
-            Platform.SetValue(Data.Platform.ToList());
+            Platform.SetValue(Data.Platform.Select(x => (EPlatformType)x).ToList());
 
             var list1 = new List<int>();
             // An empty saved list is passed as null, which is the unset form GetValue produces.
@@ -500,7 +502,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target
             }
             this.ArticleCategory.SetValue(list1 == null ? null : list1.ToArray());
 
-            Net.SetValue(Data.Ac.ToList());
+            Net.SetValue(Data.Ac.Select(x => (ENetType)x).ToList());
 
             Activatetype.SetValue(Data.ActivateType.ToList());
 

@@ -171,10 +171,10 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
             if (Actionsresult.Data.ActionInterestType != EActionInterestType.不限 && Actionsresult.Data.ActionInterestType != EActionInterestType.系统推荐)
             {
                 var action = new ActionItem();
-                action.ActionScene = Actionsresult.Data.Action.ActionScenes?.ToArray();
+                action.ActionScene = Actionsresult.Data.Action.ActionScenes?.ToList();
                 action.ActionDays = Actionsresult.Data.Action.ActionDays;
-                action.ActionCategories = Actionsresult.Data.Action.CategoryItems?.ToArray();
-                action.ActionWords = Actionsresult.Data.Action.KeywordItems?.ToArray();
+                action.ActionCategories = Actionsresult.Data.Action.CategoryItems?.ToList();
+                action.ActionWords = Actionsresult.Data.Action.KeywordItems?.ToList();
                 data.Actions = action;
                 data.InterestCategories = Actionsresult.Data.Interest.CategoryItems?.ToArray();
                 data.InterestWords = Actionsresult.Data.Interest.KeywordItems?.ToArray();

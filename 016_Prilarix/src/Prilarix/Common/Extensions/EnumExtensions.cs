@@ -50,6 +50,9 @@ namespace Prilarix.Common.Extensions
         /// <summary> The member's text in the form 033 ImportSelect reads it (a platform's name in its messages), as GetAttachBinderData. </summary>
         public static string GetDescription(this Enum data) => data.GetAttachBinderData();
 
+        // 065 ModuleAwemeFan reads a member's text as ToValue: as GetAttachBinderData.
+        public static string ToValue(this Enum data) => data.GetAttachBinderData();
+
         public static string GetAttachBinderData(this Enum data)
         {
             var type0 = data.GetType();
