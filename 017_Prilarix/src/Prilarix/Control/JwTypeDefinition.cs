@@ -322,6 +322,8 @@ namespace Prilarix.Control {
 		CheckBox,
 		Text,
 		Button,
+		// 065 SmartAddIdeaItem's radio choice (RULINGS 4: alias).
+		RadioButtonSelect = RadioButton,
 	}
 
 	public enum JwLabelCountStyleTag {
@@ -464,7 +466,9 @@ namespace Prilarix.Control {
 		// 065 ModuleIdeaContent's creative word package picker (RULINGS 4: after the largest).
 		式样二 = 22,
 		// 033 ModuleIdeaTitleList's word package picker (search and items, as InputAndItems) (RULINGS 4: alias).
-		StyleContent = InputAndItems
+		StyleContent = InputAndItems,
+		// 065 ModuleIdeaContent (the older piece)'s search word picker (RULINGS 4: after the largest).
+		Normal4 = 23
 	}
 
 	public enum JwTabControlSizeTag {
