@@ -246,8 +246,11 @@ namespace QuaveNor.Toutiao
 		AD_SHOW_TYPE_VIDEO = 44,
 		// 065 ModuleIdeaContent (the older piece)'s smart placements: feed, Huoshan and Pangle under the
 		// members of that meaning (RULINGS 4: aliases), live and CIBUM after the largest.
+		[AttachBinderData("头条信息流（广告投放）")]
 		NEWS_FEED = INVENTORY_FEED,
+		[AttachBinderData("火山信息流（广告投放）")]
 		HOTSOON_BROAD = INVENTORY_HOTSOON_FEED,
+		[AttachBinderData("穿山甲（广告投放）")]
 		AD_ALLIANCE = INVENTORY_UNION_SLOT,
 		ZHIBO = 45,
 		CIBUM = 46
@@ -394,7 +397,9 @@ namespace QuaveNor.Toutiao
 		LANDING_PAGE_APP_ANDROID = 平台商中间页落地Android,
 		LANDING_PAGE_APP_IOS = 平台商中间页落地IOS,
 		// 065 TargetCommonControl's names for the link and app landings (RULINGS 4: aliases).
+		[AttachBinderData("销售线索收集")]
 		跳转落地页 = LINK,
+		[AttachBinderData("应用推广")]
 		应用下载 = APP
 	}
 
@@ -718,10 +723,15 @@ namespace QuaveNor.Toutiao
 		Text2 = 42,
 		// 065 ModuleIdeaContent (the older piece)'s styles: single, group and video modes under the members
 		// of that meaning (RULINGS 4: aliases), the native, playable and element modes after the largest.
+		[AttachBinderData("大图竖图")]
 		SINGLE_VERTICAL = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		[AttachBinderData("大图")]
 		SINGLE_HORIZONTAL = CREATIVE_IMAGE_MODE_LARGE,
+		[AttachBinderData("组图")]
 		GR_ATLAS = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("竖版视频")]
 		VIDEO_VERTICAL = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		[AttachBinderData("横版视频")]
 		VIDEO_HORIZONTAL = CREATIVE_IMAGE_MODE_VIDEO,
 		ORIGINAL_MATERIAL_NATIVE_VERTICAL = 43,
 		ORIGINAL_MATERIAL_NATIVE_HORIZONTAL = 44,
