@@ -13,7 +13,7 @@ namespace Prilarix.ExControl
     /// <summary>
     /// 表格对象操作的业务逻辑辅助类
     /// </summary>
-    public class ExGridDataHelper
+    public partial class ExGridDataHelper
     {
         /// <summary>
         /// Cap passed to every ExecuteDataReader call, so each database yields at most 5000 rows

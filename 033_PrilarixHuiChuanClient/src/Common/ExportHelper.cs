@@ -24,9 +24,11 @@ using QuaveNor.Ellanix;
 
 using Microsoft.Win32;
 using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
+using Log4Ex = Prilarix.HuiChuan.Client.Log;
 
 namespace Prilarix.HuiChuan.Client.Common
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
 
     public partial class ExportHelper
     {
@@ -281,7 +283,7 @@ namespace Prilarix.HuiChuan.Client.Common
             {
                 // Hidden columns, the selection checkbox column and the editor tag and local
                 // status columns are left out, so the CSV holds only visible data columns.
-                if (_JwDataGridTemplateColumn.Visibility != Visibility.Visible || _JwDataGridTemplateColumn.ColumnName == "选择" || _JwDataGridTemplateColumn.ColumnName.Equals(SEMIdeaEditor.EditorTag.Name) || _JwDataGridTemplateColumn.ColumnName.Equals(SEMIdeaEditor.LocalStatus.Name))
+                if (_JwDataGridTemplateColumn.Visibility != Visibility.Visible || _JwDataGridTemplateColumn.ColumnName == "选择" || _JwDataGridTemplateColumn.ColumnName.Equals(HuiChuan.SEMIdeaEditor.EditorTag.Name) || _JwDataGridTemplateColumn.ColumnName.Equals(HuiChuan.SEMIdeaEditor.LocalStatus.Name))
                     continue;
                 _ColumnsList.Add(_JwDataGridTemplateColumn);
             }
@@ -401,7 +403,7 @@ namespace Prilarix.HuiChuan.Client.Common
             {
                 // Unlike the grid export, template columns have no visibility check. Only the
                 // selection, editor tag and local status columns are removed.
-                if (_JwDataGridTemplateColumn.ColumnName == "选择" || _JwDataGridTemplateColumn.ColumnName.Equals(SEMIdeaEditor.EditorTag.Name) || _JwDataGridTemplateColumn.ColumnName.Equals(SEMIdeaEditor.LocalStatus.Name))
+                if (_JwDataGridTemplateColumn.ColumnName == "选择" || _JwDataGridTemplateColumn.ColumnName.Equals(HuiChuan.SEMIdeaEditor.EditorTag.Name) || _JwDataGridTemplateColumn.ColumnName.Equals(HuiChuan.SEMIdeaEditor.LocalStatus.Name))
                     continue;
                 _ColumnsList.Add(_JwDataGridTemplateColumn);
             }
@@ -603,7 +605,7 @@ namespace Prilarix.HuiChuan.Client.Common
 
             foreach (var _JwDataGridTemplateColumn in grid)
             {
-                if (_JwDataGridTemplateColumn.Visibility != Visibility.Visible || _JwDataGridTemplateColumn.ColumnName == "选择" || _JwDataGridTemplateColumn.ColumnName.Equals(SEMIdeaEditor.EditorTag.Name) || _JwDataGridTemplateColumn.ColumnName.Equals(SEMIdeaEditor.LocalStatus.Name))
+                if (_JwDataGridTemplateColumn.Visibility != Visibility.Visible || _JwDataGridTemplateColumn.ColumnName == "选择" || _JwDataGridTemplateColumn.ColumnName.Equals(HuiChuan.SEMIdeaEditor.EditorTag.Name) || _JwDataGridTemplateColumn.ColumnName.Equals(HuiChuan.SEMIdeaEditor.LocalStatus.Name))
                     continue;
                 _ColumnsList.Add(_JwDataGridTemplateColumn);
             }
