@@ -556,6 +556,9 @@ namespace Prilarix.ExControl
         /// The form the QianChuan report screens call, with the header depth of their column
         /// configuration; this grid has one header row, so it hands on to the form above.
         /// </summary>
+        // 033 SearchWordReport_Statis's form: the default column width named defHeight.
+        public void InitDataGrid<T>(SearchCache aSearchCache, List<T> aColumnList, ExGridDataSort aDefaultColumnSort, int? aFrozenColumnCount, double defHeight) where T : ExGridDataColumn => InitDataGrid(aSearchCache, aColumnList, aDefaultColumnSort, aFrozenColumnCount, aWidth: defHeight);
+
         public void InitDataGrid<T>(SearchCache aSearchCache, List<T> aColumnList, int levelCount) where T : ExGridDataColumn
         {
             InitDataGrid(aSearchCache, aColumnList);

@@ -89,5 +89,10 @@ namespace Prilarix.ExControl
 		输入搜索 = TextFilter,
 		none = None,
 		Custom = 5,
+		// 033 report screens' names: a number (Condition, DoubleText, DigitRange, Double, EqGreatLess, 数字D, 数字框), a choice list
+		// (ComBox, DropDownList, Enums, IdEnum, OnlyOne, 枚举D, 枚举类型, 筛选), a text search (ContainsText, Contians, TextBox, 同真D, 搜索词文本框).
+		Condition = DigitFilter, DoubleText = DigitFilter, DigitRange = DigitFilter, Double = DigitFilter, EqGreatLess = DigitFilter, 数字D = DigitFilter, 数字框 = DigitFilter,
+		ComBox = EnumFilter, DropDownList = EnumFilter, Enums = EnumFilter, IdEnum = EnumFilter, OnlyOne = EnumFilter, 枚举D = EnumFilter, 枚举类型 = EnumFilter, 筛选 = EnumFilter,
+		ContainsText = TextFilter, Contians = TextFilter, TextBox = TextFilter, 同真D = TextFilter, 搜索词文本框 = TextFilter,
 	}
 }

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using UserControl = System.Windows.Controls.UserControl;
+using EReportType = QuaveNor.EReportType;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

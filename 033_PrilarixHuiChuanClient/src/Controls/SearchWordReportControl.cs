@@ -12,6 +12,11 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using EReportType = QuaveNor.EReportType;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using DataManager = Prilarix.Data.V3.Huichuan.DataManager;
+using Auth = QuaveNor.Auth;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

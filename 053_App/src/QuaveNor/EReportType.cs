@@ -692,5 +692,11 @@ namespace QuaveNor
         campaignReport = Plan,
         [AttachBinderData("推广组")]
         unitReport = Group,
+        // 033 BaseReportControl's report kinds (account … search-word data, and their hourly _分时 forms): the same reports.
+        账户数据 = Account, 账户数据_分时 = AccountHour, 计划数据 = Plan, 计划数据_分时 = PlanHour, 单元数据 = Group, 单元数据_分时 = GroupHour,
+        创意数据 = Idea, 创意数据_分时 = IdeaHour, 关键词数据 = Keyword, 关键词数据_分时 = KeywordHour, 搜索词数据_分时 = SearchwordHour,
+        // 033 RegionReportControl's and SearchWordReportControl's report kinds: no value shown and no member of plainly the same meaning, numbered after the largest.
+        mReport = 300001011, mReportArea = 300001012, keyWordReport = 300001013, keyWordReportArea = 300001014, accountDetailReport = 300001015,
+        SearchIndex_Monitor = 300001016, SearchIndex_Hour_Monitor = 300001017,
     }
 }

@@ -59,4 +59,6 @@ public enum EReportDateType
 	// that slides with the day (numbered after the largest, a choice).
 	[AttachBinderData("不显示")] Null = None,
 	Slide = 15,
+	// 033 SearchWordReportControl's range kind: no member of plainly the same meaning, numbered after the largest (a choice).
+	Day = 16,
 }

@@ -1,0 +1,34 @@
+// Names the report screens (SearchWordReport_Day, SearchWordReport_Statis) read and no part declares.
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    // The grid's custom-filter title for an advanced search (013 MStaticConfig.GeneralAdvSearch's value).
+    internal static class JwDataGridFilterCustomType
+    {
+        internal const string AdvSearch = "高级筛选";
+    }
+
+    internal static class TablbrilaViaTemplateInfo
+    {
+        // The search-template tab code of the search-word statistics report: no value shown, a choice.
+        internal const string SEARCHTEMPLATE_TABCODE_WordReportStatic = "WordReportStatic";
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Common
+{
+    internal static class GConstant
+    {
+        // The date format of the report's date range text: no value shown, a choice.
+        internal const string InternalFormatDate = "yyyy-MM-dd";
+    }
+}
+
+// Data.V3.Xiaolu.DataCache.UserId (SearchWordReport_Day, ComponentSearchThreePic): the signed-in user's id,
+// which the Ellanix data cache holds.
+namespace Prilarix.Data.V3.Xiaolu
+{
+    internal static class DataCache
+    {
+        internal static long UserId => Prilarix.Data.V3.Ellanix.DataCache.UserId;
+    }
+}
