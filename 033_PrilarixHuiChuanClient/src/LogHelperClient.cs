@@ -53,6 +53,9 @@ namespace Prilarix.HuiChuan.Client
         internal static ILog WriteLog => Logger;
         internal static ILog XLogger => Logger;
         internal static ILog LogBLLWrite => Logger;
+        // The report screens' names (EllanixLog.LocalLog, LogProvider.Message, aliases of this class there).
+        internal static ILog LocalLog => Logger;
+        internal static ILog Message => Logger;
 
         internal static void Error(ILog log, Exception ex)
         {

@@ -22,6 +22,9 @@ namespace Prilarix.HuiChuan.Client
     internal static class MyLogger
     {
         internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+
+        // RegionReport_GroupCityDay's name for the same log (MyLogger.KeyWordLogger.Error).
+        internal static ILog KeyWordLogger => Log.Logger;
     }
 
     // ex.Error(text) (SEMIdeaAddControl), popup.Error(text, ex): write the exception with the text.
@@ -174,6 +177,12 @@ namespace App
     }
 
     internal static class log
+    {
+        internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
+    }
+
+    // App.CurrentLog.Error (_BaseReport_AccountDay).
+    internal static class CurrentLog
     {
         internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
     }

@@ -19,6 +19,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// BaseReport_AccountHour.xaml 的交互逻辑
     /// </summary>
@@ -144,8 +145,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             // so a column must be added there to be queryable.
             Command command = AccountReportHour.Select(BAccountReport.DisplayBaseHourColumn.Values.ToArray());
             // The inner join drops hourly rows whose AccountId has no matching Account row.
-            command.InnerJoin(Account, new ColumnPair[] {
-                new ColumnPair(AccountReportHour.AccountId, Account.AccountId)
+            command.InnerJoin(HuiChuan.Account, new ColumnPair[] {
+                new ColumnPair(AccountReportHour.AccountId, HuiChuan.Account.AccountId)
             });
             // This is a left join on account, day and hour, so an hour with no conversion row
             // still appears, with empty conversion columns. All three keys are needed. Without
@@ -184,8 +185,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             // Unlike GetCommand, there is no conversion join here. Only the summary columns are
             // selected.
             Command command = AccountReportHour.Select(BAccountReport.DisplayBaseHourSummaryColumn.Values.ToArray());
-            command.InnerJoin(Account, new ColumnPair[] {
-                new ColumnPair(AccountReportHour.AccountId, Account.AccountId)
+            command.InnerJoin(HuiChuan.Account, new ColumnPair[] {
+                new ColumnPair(AccountReportHour.AccountId, HuiChuan.Account.AccountId)
             });
             return command;
         }

@@ -18,6 +18,7 @@ using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using Prilarix.Login.V3;
 using ReportLinkQuerys = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
+using LOG = Prilarix.HuiChuan.Client.MyLog;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

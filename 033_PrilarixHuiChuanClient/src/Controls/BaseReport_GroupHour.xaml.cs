@@ -20,6 +20,7 @@ using ReportDrillHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     public partial class BaseReport_GroupHour : MainControlContent
     {
         readonly string flagId;
@@ -109,7 +110,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             var cmd = GroupReportHour.Select(BGroupReport.DisplayBaseHourColumn.Values.ToArray());
             cmd.InnerJoin(GroupList, new ColumnPair(GroupReportHour.GroupId, GroupList.GroupId));
-            cmd.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            cmd.InnerJoin(HuiChuan.Account, new ColumnPair(GroupList.AccountId, HuiChuan.Account.AccountId));
             // All three keys are needed. Joining on the group alone would repeat each report row
             // once for every conversion hour.
             cmd.LeftJoin(GroupReportConvertHour, new ColumnPair(GroupReportHour.GroupId, GroupReportConvertHour.GroupId), new ColumnPair(GroupReportHour.Day, GroupReportConvertHour.Day), new ColumnPair(GroupReportHour.Hour, GroupReportConvertHour.Hour));
@@ -135,7 +136,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             var cmd = GroupReportHour.Select(BGroupReport.DisplayBaseHourSummaryColumn.Values.ToArray());
             cmd.InnerJoin(GroupList, new ColumnPair(GroupReportHour.GroupId, GroupList.GroupId));
-            cmd.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            cmd.InnerJoin(HuiChuan.Account, new ColumnPair(GroupList.AccountId, HuiChuan.Account.AccountId));
             return cmd;
         }
 

@@ -19,6 +19,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// BaseReport_IdeaDay.xaml 的交互逻辑
     /// </summary>
@@ -123,7 +124,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             cmd.InnerJoin(IdeaList, new ColumnPair(IdeaReport.IdeaId, IdeaList.IdeaId));
             cmd.InnerJoin(PlanList, new ColumnPair(PlanList.PlanId, IdeaList.PlanId));
             cmd.InnerJoin(GroupList, new ColumnPair(GroupList.GroupId, IdeaList.GroupId));
-            cmd.InnerJoin(Account, new ColumnPair(Account.AccountId, GroupList.AccountId));
+            cmd.InnerJoin(HuiChuan.Account, new ColumnPair(HuiChuan.Account.AccountId, GroupList.AccountId));
             // This is a left join on both idea id and day. Report rows that have no conversion row
             // for that day are kept, and each day matches only its own conversion figures.
             cmd.LeftJoin(IdeaReportConvert, new ColumnPair(IdeaReport.IdeaId, IdeaReportConvert.IdeaId), new ColumnPair(IdeaReport.Day, IdeaReportConvert.Day));
@@ -146,7 +147,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             cmd.InnerJoin(IdeaList, new ColumnPair(IdeaReport.IdeaId, IdeaList.IdeaId));
             cmd.InnerJoin(PlanList, new ColumnPair(PlanList.PlanId, IdeaList.PlanId));
             cmd.InnerJoin(GroupList, new ColumnPair(GroupList.GroupId, IdeaList.GroupId));
-            cmd.InnerJoin(Account, new ColumnPair(Account.AccountId, GroupList.AccountId));
+            cmd.InnerJoin(HuiChuan.Account, new ColumnPair(HuiChuan.Account.AccountId, GroupList.AccountId));
 
             return cmd;
         }

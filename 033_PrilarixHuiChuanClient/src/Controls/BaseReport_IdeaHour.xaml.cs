@@ -16,9 +16,11 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using ExecSumHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using static Prilarix.Data.V3.HuiChuan;
+using EllanixLog = Prilarix.HuiChuan.Client.LogHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     public partial class BaseReport_IdeaHour : MainControlContent
     {
         /// <summary>
@@ -155,9 +157,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
             new ColumnPair(PlanList.GroupId, GroupList.GroupId)
             });
-            command.InnerJoin(Account, new ColumnPair[1]
+            command.InnerJoin(HuiChuan.Account, new ColumnPair[1]
             {
-            new ColumnPair(GroupList.AccountId, Account.AccountId)
+            new ColumnPair(GroupList.AccountId, HuiChuan.Account.AccountId)
             });
             return command;
         }
@@ -192,9 +194,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
             new ColumnPair(PlanList.GroupId, GroupList.GroupId)
             });
-            command.InnerJoin(Account, new ColumnPair[1]
+            command.InnerJoin(HuiChuan.Account, new ColumnPair[1]
             {
-            new ColumnPair(GroupList.AccountId, Account.AccountId)
+            new ColumnPair(GroupList.AccountId, HuiChuan.Account.AccountId)
             });
             return command;
         }

@@ -13,6 +13,7 @@ using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using SummaryRowBuilder = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
+using MyLogManager = Prilarix.HuiChuan.Client.MyLog;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -20,6 +20,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using System.Windows;
     using System.Windows.Controls;
     using MultipleReportHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
+    using LogProvider = Prilarix.HuiChuan.Client.LogHelper;
 
     /// <summary>
     /// 拓展功能-关键词分时报表

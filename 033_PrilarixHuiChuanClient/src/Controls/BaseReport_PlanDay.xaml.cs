@@ -20,6 +20,7 @@ using QuaveNor.Feed.Lanmenia;
 using Prilarix.Data.V3.Ellanix;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3.Huichuan;
+using JwLogHelper = Prilarix.HuiChuan.Client.Log;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;

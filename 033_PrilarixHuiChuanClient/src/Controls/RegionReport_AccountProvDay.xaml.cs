@@ -21,6 +21,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     public partial class RegionReport_AccountProvDay : MainControlContent
     {
         private static readonly ILog log = LogHelper.Log;
@@ -120,7 +121,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // This property builds a fresh Command on every read, which is why it can be
                 // passed straight into the SearchCache constructor.
                 Command command = AccountReportProvRegion.Select(BRegionReport.DisplayAccountProvDayColumn.Values.ToArray());
-                command.InnerJoin(Account, new Prilarix.Data.V3.ColumnPair(AccountReportProvRegion.AccountId, Account.AccountId));
+                command.InnerJoin(HuiChuan.Account, new Prilarix.Data.V3.ColumnPair(AccountReportProvRegion.AccountId, HuiChuan.Account.AccountId));
                 // The convert table is joined on account, device, day and province together, so
                 // each report row matches at most the convert data for that same key. A left join
                 // keeps report rows that have no convert data.
@@ -142,7 +143,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         private Command GetSummaryCommand()
         {
             Command command = AccountReportProvRegion.Select(BRegionReport.DisplayAccountProvDaySummaryColumn.Values.ToArray());
-            command.InnerJoin(Account, new Prilarix.Data.V3.ColumnPair(AccountReportProvRegion.AccountId, Account.AccountId));
+            command.InnerJoin(HuiChuan.Account, new Prilarix.Data.V3.ColumnPair(AccountReportProvRegion.AccountId, HuiChuan.Account.AccountId));
             return command;
         }
 

@@ -18,6 +18,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     public partial class RegionReport_AccountProvStatis : MainControlContent
     {
         #region 私有成员...
@@ -146,7 +147,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // account name, and rows without a matching account are dropped by the inner join.
             var com = AccountReportConvertProvRegionStatis.Select(BRegionReport.DisplayAccountProvStatisColumn.Values.ToArray());
 
-            com.InnerJoin(Account, new ColumnPair(AccountReportConvertProvRegionStatis.AccountId, Account.AccountId));//增加账户名称显示
+            com.InnerJoin(HuiChuan.Account, new ColumnPair(AccountReportConvertProvRegionStatis.AccountId, HuiChuan.Account.AccountId));//增加账户名称显示
 
             return com;
         }
@@ -168,7 +169,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // count exactly the rows the grid can show.
             var com = AccountReportConvertProvRegionStatis.Select(BRegionReport.DisplayAccountProvStatisSummaryColumn.Values.ToArray());
 
-            com.InnerJoin(Account, new ColumnPair(AccountReportConvertProvRegionStatis.AccountId, Account.AccountId));//增加账户名称显示
+            com.InnerJoin(HuiChuan.Account, new ColumnPair(AccountReportConvertProvRegionStatis.AccountId, HuiChuan.Account.AccountId));//增加账户名称显示
             return com;
         }
 

@@ -21,6 +21,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     public partial class RegionReport_GroupCityDay : MainControlContent
     {
         #region 查询数据
@@ -144,8 +145,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             var command = GroupReportCityRegion
                .Select(BRegionReport.DisplayGroupCityDayColumn.Values.ToArray());
             // The inner joins drop report rows whose group or account is not in the local lists.
-            command.InnerJoin(GroupList, new ColumnPair(GroupReportCityRegion.GroupId, GroupList.GroupId));
-            command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            command.InnerJoin(HuiChuan.GroupList, new ColumnPair(GroupReportCityRegion.GroupId, HuiChuan.GroupList.GroupId));
+            command.InnerJoin(HuiChuan.Account, new ColumnPair(HuiChuan.GroupList.AccountId, HuiChuan.Account.AccountId));
             // This is a left join on all four keys (group, device, day, city), so a row with no
             // matching conversion data still appears. Leaving out a key would pair one report row
             // with several conversion rows and duplicate it.
@@ -172,8 +173,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             // the same account, device and date indexes as the detail grid.
             var command = GroupReportCityRegion.Select(BRegionReport.DisplayGroupCityDaySummaryColumn.Values.ToArray());
 
-            command.InnerJoin(GroupList, new ColumnPair(GroupReportCityRegion.GroupId, GroupList.GroupId));
-            command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            command.InnerJoin(HuiChuan.GroupList, new ColumnPair(GroupReportCityRegion.GroupId, HuiChuan.GroupList.GroupId));
+            command.InnerJoin(HuiChuan.Account, new ColumnPair(HuiChuan.GroupList.AccountId, HuiChuan.Account.AccountId));
             return command;
         }
         #endregion

@@ -19,6 +19,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     public partial class RegionReport_GroupProvDay : MainControlContent
     {
         private readonly string MODULE_PAGE_NAME;
@@ -117,8 +118,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             // Each report row needs its group and account, so both joins are inner joins. Rows
             // without a matching group or account are dropped from the grid.
             var command = GroupReportProvRegion.Select(BRegionReport.DisplayGroupProvDayColumn.Values.ToArray());
-            command.InnerJoin(GroupList, new ColumnPair[] { new ColumnPair(GroupReportProvRegion.GroupId, GroupList.GroupId) });
-            command.InnerJoin(Account, new ColumnPair[] { new ColumnPair(GroupList.AccountId, Account.AccountId) });
+            command.InnerJoin(HuiChuan.GroupList, new ColumnPair[] { new ColumnPair(GroupReportProvRegion.GroupId, HuiChuan.GroupList.GroupId) });
+            command.InnerJoin(HuiChuan.Account, new ColumnPair[] { new ColumnPair(HuiChuan.GroupList.AccountId, HuiChuan.Account.AccountId) });
             // The convert table is left-joined on all four keys (group, device, day, province).
             // That way each report row matches at most the convert data for the same slice, and
             // rows with no convert data are kept.
@@ -147,8 +148,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         private Command GetSummaryCommand()
         {
             var command = GroupReportProvRegion.Select(BRegionReport.DisplayGroupProvDaySummaryColumn.Values.ToArray());
-            command.InnerJoin(GroupList, new ColumnPair[] { new ColumnPair(GroupReportProvRegion.GroupId, GroupList.GroupId) });
-            command.InnerJoin(Account, new ColumnPair[] { new ColumnPair(GroupList.AccountId, Account.AccountId) });
+            command.InnerJoin(HuiChuan.GroupList, new ColumnPair[] { new ColumnPair(GroupReportProvRegion.GroupId, HuiChuan.GroupList.GroupId) });
+            command.InnerJoin(HuiChuan.Account, new ColumnPair[] { new ColumnPair(HuiChuan.GroupList.AccountId, HuiChuan.Account.AccountId) });
             return command;
         }
 

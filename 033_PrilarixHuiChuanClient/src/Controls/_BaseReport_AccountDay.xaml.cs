@@ -21,6 +21,7 @@ using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     public partial class BaseReport_AccountDay : MainControlContent
     {
         #region 变量
@@ -338,7 +339,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // AccountReportConvert is left-joined on both account id and day, so a report row
             // stays even when it has no matching convert row.
             var command = AccountReport.Select(Bll.BAccountReport.DisplayBaseDayColumn.Values.ToArray());
-            command.InnerJoin(Account, new ColumnPair(AccountReport.AccountId, Account.AccountId));
+            command.InnerJoin(HuiChuan.Account, new ColumnPair(AccountReport.AccountId, HuiChuan.Account.AccountId));
             command.LeftJoin(AccountReportConvert, new ColumnPair(AccountReport.AccountId, AccountReportConvert.AccountId), new ColumnPair(AccountReport.Day, AccountReportConvert.Day));
             return command;
         }
@@ -371,7 +372,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // Only the summary columns are selected. Unlike GetCommand, there is no left join to
             // AccountReportConvert here.
             var command = AccountReport.Select(Bll.BAccountReport.DisplayBaseDaySummaryColumn.Values.ToArray());
-            command.InnerJoin(Account, new ColumnPair(AccountReport.AccountId, Account.AccountId));
+            command.InnerJoin(HuiChuan.Account, new ColumnPair(AccountReport.AccountId, HuiChuan.Account.AccountId));
             return command;
         }
         #endregion
