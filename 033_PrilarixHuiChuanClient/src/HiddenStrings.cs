@@ -158,3 +158,15 @@ namespace Prilarix.Control
         public static string GetLanguage(int aId) => "#" + aId;
     }
 }
+
+// Prilarix.CrazyForWebDog.Animal.Dog.ZcDqW5MFQkU6BqcILl2(n).GJWfY62i2NGkO5yw7ty (BaseReportIdeaDayItem): the same
+// hidden-string lookup in the form of an entry whose text is read; it answers "#" and the number; nothing is decoded.
+namespace Prilarix.CrazyForWebDog.Animal
+{
+    internal sealed class Dog
+    {
+        internal string GJWfY62i2NGkO5yw7ty;
+
+        internal static Dog ZcDqW5MFQkU6BqcILl2(int aId) => new Dog { GJWfY62i2NGkO5yw7ty = "#" + aId };
+    }
+}

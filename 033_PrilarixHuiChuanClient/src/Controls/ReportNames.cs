@@ -1,10 +1,17 @@
-// Names the report screens (SearchWordReport_Day, SearchWordReport_Statis) read and no part declares.
+// Names the report screens and rows (SearchWordReport_Day, SearchWordReport_Statis, BaseReportGroupDayItem) read and no part declares.
 namespace Prilarix.HuiChuan.Client.Controls
 {
     // The grid's custom-filter title for an advanced search (013 MStaticConfig.GeneralAdvSearch's value).
     internal static class JwDataGridFilterCustomType
     {
         internal const string AdvSearch = "高级筛选";
+    }
+
+    // ExDataRow.JoinChar (BaseReportGroupDayItem): the separator of a report row's key parts; no value shown,
+    // the one the sibling day rows (BaseReportAccountDayItem, BaseReportKeywordDayItem) write (a choice).
+    internal static class ExDataRow
+    {
+        internal const string JoinChar = "-";
     }
 
     internal static class TablbrilaViaTemplateInfo
