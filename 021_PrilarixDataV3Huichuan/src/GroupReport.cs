@@ -27,6 +27,23 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// 计划ID
         /// </summary>
+        /// <summary>
+        /// The text of an objective-type code (BaseReportGroupHourItem), as the day rows (BaseReportGroupDayItem) show it.
+        /// </summary>
+        public string GetObjectiveTypeText(int type)
+        {
+            switch (type)
+            {
+                case 1: return "激活量";
+                case 2: return "转化量";
+                case 4: return "落地页打开";
+                case 8: return "落地页访问";
+                case 16: return "视频有效播放";
+                case 32: return "视频完整播放";
+                default: return "";
+            }
+        }
+
         public Column GroupId => group_id;
         /// <summary>
         /// 投放方式:[标准推广-0,智能推广-1]
