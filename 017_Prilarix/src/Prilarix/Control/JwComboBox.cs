@@ -1935,5 +1935,15 @@ namespace Prilarix.Control {
             };
             vItemsViewe.Refresh();
         }
+
+        // The settings 065's ModuleAwemeFan gives its boxes: the clear button and the search are
+        // ShowClear and ShowSearch, the tips are the tool tip; the box never edits its text.
+        public bool IsEditable { get; set; }
+        public string StringFormat { get; set; }
+        public bool ShowClearButton { get => ShowClear; set => ShowClear = value; }
+        public bool CanSearch { get => ShowSearch; set => ShowSearch = value; }
+        [System.ComponentModel.TypeConverter(typeof(LengthConverter))]
+        public double MaxDropDownWidth { get; set; } = double.NaN;
+        public string Tips { get => ToolTip as string; set => ToolTip = value; }
     }
 }

@@ -71,5 +71,8 @@ namespace Prilarix.Control
                 control.Foreground = brush;
             }
         }
+
+        // 065's ModuleAwemeFan gives the label its text as StringFormat.
+        public string StringFormat { get => Content as string; set => Content = value; }
     }
 }

@@ -2001,5 +2001,9 @@ namespace Prilarix.Control
         /// 释放
         /// </summary>
         private bool _IsInside = false;
+
+        // 065's ModuleAwemeFan gives the box its empty text as StringFormat and its tips as the tool tip.
+        public string StringFormat { get => DataEmptyTip; set => DataEmptyTip = value; }
+        public string Tips { get => ToolTip as string; set => ToolTip = value; }
     }
 }
