@@ -13,6 +13,25 @@ namespace Prilarix.Editor.SogouSEM.Valid
     /// </summary>
     public class CrownStyleValid
     {
+        /// <summary>
+        /// The edited cells of one style (029 BCrownStyle.WordEditCommon: column name and new text each), checked as
+        /// ValidModel checks them; only the results of those columns are given.
+        /// </summary>
+        public static List<ValidResult> ValidModel(List<LocalStatusModel> aChanges, long aCrownStyleId)
+        {
+            var model = new MCrownStyle { crownStyleId = aCrownStyleId };
+            var table = Prilarix.Data.V3.Sem.CrownStyleEditor;
+            var names = new[] { table.SubChain1Name, table.SubChain2Name, table.SubChain3Name, table.SubChain4Name, table.SubChain5Name };
+            var urls = new[] { table.SubChain1Url, table.SubChain2Url, table.SubChain3Url, table.SubChain4Url, table.SubChain5Url };
+            for (int i = 0; i < 5; i++)
+            {
+                model.subChains[i] = new SubChainInfo { name = aChanges.Find(c => c.ColumnName == names[i].Name)?.Message, url = aChanges.Find(c => c.ColumnName == urls[i].Name)?.Message };
+            }
+            model.picInfo.picUploadUrl = aChanges.Find(c => c.ColumnName == table.PicOnlineUrl.Name)?.Message;
+            model.picInfo.picVisitUrl = aChanges.Find(c => c.ColumnName == table.PicUrl.Name)?.Message;
+            return ValidModel(model).FindAll(r => aChanges.Exists(c => c.ColumnName == r.ColumnName));
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         /// <summary>
         /// 对个模型验证

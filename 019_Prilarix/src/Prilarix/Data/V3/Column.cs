@@ -144,6 +144,9 @@ namespace Prilarix.Data.V3
 
         #region SQL columns
         public SqlColumn As(string asName) => new SqlColumn(SqlFunction.NONE, this, null, asName);
+        /// <summary> column.Alias(tableAlias) (029 BCrownStyle's lists): the column as its table's select reads it; the
+        /// select names one table, so the table alias adds nothing (a choice). </summary>
+        public SqlColumn Alias(string tableAlias) => this;
         public SqlColumn COUNT() => new SqlColumn(SqlFunction.COUNT, this);
         public SqlColumn MAX() => new SqlColumn(SqlFunction.MAX, this);
         public SqlColumn MIN() => new SqlColumn(SqlFunction.MIN, this);

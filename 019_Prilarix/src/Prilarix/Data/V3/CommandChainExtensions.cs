@@ -20,6 +20,16 @@ namespace Prilarix.Data.V3
         /// <summary> .WhereBuilder(condition), as 032's Bll writes it: Where. </summary>
         public static Command WhereBuilder(this Command command, WhereBuilder where) => command.Where(where);
 
+        /// <summary> .Where(column, value) (029 BCrownStyle's word edits): the rows whose column holds the value. </summary>
+        public static Command Where(this Command command, Column column, long value) => command.Where(column == value);
+
+        /// <summary> update.SetParameter(parameters) (029 BCrownStyle.WordEditCommon): the update also sets these. </summary>
+        public static Command SetParameter(this Command command, ParameterArray parameters)
+        {
+            command.Parameters = new[] { new Parameters(command.SqlParameters.Concat(parameters).ToArray()) };
+            return command;
+        }
+
         /// <summary> .Limit(n) and .Top(n): the command's Limit of the first n rows. </summary>
         public static Command Limit(this Command command, int length)
         {

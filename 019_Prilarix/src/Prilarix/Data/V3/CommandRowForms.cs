@@ -116,6 +116,10 @@ namespace Prilarix.Data.V3
         public static void ExecuteDataReader(this Command aCommand, DBIndex aIndex, System.Func<DataReaderItem, bool> aReadEvent, int aPageSize, bool aIsDesc, bool aKeepOpen)
             => aCommand.ExecuteDataReader(aIndex, aReadEvent, aPageSize, aIsDesc);
 
+        /// <summary> The paged read with forceReadBLL (029 BCrownStyle.WordEditCommon), handing on to the paged read. </summary>
+        public static void ExecuteDataReader(this Command aCommand, DBIndex aIndex, System.Func<DataReaderItem, bool> aReadEvent, bool forceReadBLL)
+            => aCommand.ExecuteDataReader(aIndex, aReadEvent);
+
         private static string NameOf(string aKey, string aTableName)
             => aKey.StartsWith(aTableName) ? aKey.Substring(aTableName.Length).TrimStart('.') : aKey;
     }

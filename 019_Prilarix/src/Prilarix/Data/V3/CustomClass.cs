@@ -397,6 +397,12 @@ namespace Prilarix.Data.V3 {
             this._lists.Add(parameter);
         }
 
+        /// <summary> parameters.Parameter(column, value) (029 BCrownStyle.WordEditCommon): adds it and returns the array. </summary>
+        public ParameterArray Parameter(Column column, object value) {
+            Add(column, value);
+            return this;
+        }
+
         /// <summary>
         /// Add(name, value) (027 BGroup.3's { "Id", groupId }, { column.Name, value }): the value under the
         /// column's name; TableSetExtensions.Update binds the name to the updated table's column.

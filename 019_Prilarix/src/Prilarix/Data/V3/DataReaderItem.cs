@@ -143,6 +143,12 @@ namespace Prilarix.Data.V3
 
         public int GetInt32(int index) => data[index];
 
+        /// <summary> item.GetInt64(column.Name) and item.KeyExists(key) (029 BCrownStyle's word edits): the named cell as a
+        /// long, and whether the row holds that key. </summary>
+        public long GetInt64(string key) => this[key];
+
+        public bool KeyExists(string key) => Header.GetIndex(key) != -1;
+
         public string GetString(int index) => data[index];
         // e.GetString(IdeaEditor.LocalStatus) (027 BIdea's restore): the column's cell as text.
         public string GetString(Column column) => this[column];

@@ -245,6 +245,9 @@ namespace Prilarix.Data.V3
         /// </summary>
         /// <param name="name">名称。</param>
         /// <returns>当前对象。</returns>
+        /// <summary> SqlColumn.Text("''", "Name") (029 BCrownStyle's lists): the SQL text read under that name. </summary>
+        public static SqlColumn Text(string sqlText, string asName) => Column.To(sqlText).As(asName);
+
         public SqlColumn As(string name)
         {
             AsName = name;
