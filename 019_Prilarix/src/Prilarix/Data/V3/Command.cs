@@ -24,7 +24,8 @@ namespace Prilarix.Data.V3
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void addTable(Table table)
         {
-            if (!tables.Contains(table))
+            // A column with no table (a literal, a named column) adds none.
+            if (table != null && !tables.Contains(table))
                 tables.Add(table);
         }
 
