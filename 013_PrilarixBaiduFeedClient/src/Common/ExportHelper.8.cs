@@ -560,26 +560,6 @@ namespace Prilarix.Baidu.Feed.Client.Common
         }
 
 
-        /// <summary>
-        /// Inverse of GetSubject. Unknown codes give null.
-        /// </summary>
-        private static string GetSubjectDesc(int a)
-        {
-
-            switch (a)
-            {
-                case 1:
-                    return ESubject.Websitelinks.GetAttachBinderData();
-                case 3:
-                    return ESubject.AndroidAPP.GetAttachBinderData();
-                case 2:
-                    return ESubject.IOSAPP.GetAttachBinderData();
-                case 7:
-                    return ESubject.Ecommercestore.GetAttachBinderData();
-            }
-
-            return null;
-        }
 
         /// <summary>
         /// Exact, case-sensitive text match, where Android is 0, Windows 1 and iOS 2. Anything else
