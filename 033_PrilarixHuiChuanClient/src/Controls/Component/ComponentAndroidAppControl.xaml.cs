@@ -701,7 +701,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         foreach (var item in app.ColumnDic.Keys)
                         {
                             var column = columns.Find(a => a.Name.Equals(item));
-                            if (column == null)
+                            if (column is null)
                             {
                                 LogHelper.LogError($"editor下未找到{item}字段");
                                 continue;
@@ -778,7 +778,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             foreach (var item in values.Keys)
             {
                 var column = columns.Find(a => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     LogHelper.LogError($"editor下未找到{item}字段");
                     continue;
@@ -1264,7 +1264,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var item in configNames)
                 {
                     var find = sqlColumn.Find(a => a.Name.Equals(item));
-                    if (find != null)
+                    if (find is not null)
                     {
                         AutoEditControlColumns[item] = (SqlColumn) find;
                     }

@@ -833,7 +833,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         foreach (var item in jsonmodel.ColumnDic.Keys)
                         {
                             var sqlColumn = colums.Find(a => a.Name.Equals(item));
-                            if (sqlColumn == null)
+                            if (sqlColumn is null)
                             {
                                 LogManager.Error($"modiy column {item} notfind");
                                 continue;
@@ -896,7 +896,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             foreach (var item in columns.Keys)
             {
                 var sqlColumn = colums.Find(a => a.Name.Equals(item));
-                if (sqlColumn == null)
+                if (sqlColumn is null)
                 {
                     LogManager.Error($"modiy column {item} notfind");
                     continue;
@@ -1528,7 +1528,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var column in table)
                 {
                     var mc = colums.Find(a => a.Name.Equals(column));
-                    if (mc != null)
+                    if (mc is not null)
                     {
                         UserEditColumns[column] = mc;
                     }

@@ -1011,7 +1011,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var item in mlist)
                 {
                     var acol = columns.Find((Column a) => a.Name.Equals(item));
-                    if (acol != null)
+                    if (acol is not null)
                     {
                         this._ColumnList[item] = (SqlColumn)acol;
                     }
@@ -1393,7 +1393,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             foreach (var item in values.Keys)
             {
                 var column = columns.Find((Column a) => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     LogHelper.Error(InitHelper.AddColumnNotFoundPrefix + item + InitHelper.ColumnNotFoundSuffix);
                 }

@@ -381,7 +381,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 //获取字段信息
                 Column tFind = allColumn.Find((col) => { return col.Name.Equals(item); });
-                if (tFind == null)
+                if (tFind is null)
                 {
                     Log.Error("转化SQL字段信息" + item + "失败");
                     continue;
@@ -1498,7 +1498,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     // Editor control names must equal column names exactly. Names with no matching
                     // column are left out of the map and later logged as not found.
                     Column filterMaterialyColm = sqlColumns.Find(ff => ff.Name.Equals(item));
-                    if (filterMaterialyColm != null)
+                    if (filterMaterialyColm is not null)
                     {
                         this.dicAutoEdit[item] = (SqlColumn)filterMaterialyColm;
                     }

@@ -78,7 +78,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // Keys must equal column names exactly, including case; unknown keys are logged
                 // and dropped.
                 Prilarix.Data.V3.Column col = columns.Find(m => m.Name.Equals(item));
-                if (col == null)
+                if (col is null)
                 {
                     Log.Error(LanguageHelper.TheDataMatchIs + item + LanguageHelper.TheenableObjectCouldNotBeFound);
                     continue;

@@ -183,7 +183,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (string item in keys)
                 {
                     Prilarix.Data.V3.Column column = c.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                         _editorColumns[item] = (Prilarix.Data.V3.SqlColumn)column;
                 }
 

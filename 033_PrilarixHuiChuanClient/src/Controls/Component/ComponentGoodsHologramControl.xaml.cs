@@ -501,7 +501,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Name matching is case-sensitive.
                 var column = columns.Find(a => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     LoggerManager.Logger.Error("未找到" + item + "属性");
                 }
@@ -1279,7 +1279,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var item in editor)
                 {
                     var tempsqlcolumn = tmpdic.Find(a => a.Name.Equals(item));
-                    if (tempsqlcolumn != null)
+                    if (tempsqlcolumn is not null)
                     {
                         dicEditorColumn[item] = (SqlColumn)tempsqlcolumn;
                     }

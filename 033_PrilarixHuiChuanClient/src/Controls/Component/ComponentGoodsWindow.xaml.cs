@@ -477,7 +477,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             foreach (string key in values.Keys)
             {
                 Column column = srcColumns.Find(a => a.Name.Equals(key));
-                if (column == null)
+                if (column is null)
                 {
                     LogHelper.Error("新增时没有对应的列:" + key);
                 }
@@ -1530,7 +1530,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var item in names)
                 {
                     var ccc = srcColumns.Find(a => a.Name.Equals(item));
-                    if (ccc != null)
+                    if (ccc is not null)
                         _EditorControl[item] = (SqlColumn)ccc;
                 }
             }

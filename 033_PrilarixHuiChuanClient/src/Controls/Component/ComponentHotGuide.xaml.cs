@@ -593,7 +593,7 @@ Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.C
 
                 Column targetColum = columns.Find(x => { return x.Name.Equals(item); });
                 //如果找不到对应的属性，则报错
-                if (targetColum == null)
+                if (targetColum is null)
                 {
                     LogManager.Error("AssignValue通过反射赋值属性不存在:" + item + "为空1");
                     continue;
@@ -1708,7 +1708,7 @@ Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.C
                 {
                     Column targetColum = columns.Find(x => { return x.Name.Equals(item); });
                     //如果找不到对应的属性，则跳过
-                    if (targetColum == null)
+                    if (targetColum is null)
                     {
                         continue;
                     }

@@ -319,10 +319,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     where1 = ComponentIosAppEditor.LocalStatus != "" &
                         ComponentIosAppEditor.LocalStatus != NullString &
-                        ComponentIosAppEditor.LocalStatus != null;
+                        ComponentIosAppEditor.LocalStatus != (string)null;
                     where2 = ComponentIosAppEditor.LocalStatus == "" |
                         ComponentIosAppEditor.LocalStatus == NullString |
-                        ComponentIosAppEditor.LocalStatus == null;
+                        ComponentIosAppEditor.LocalStatus == (string)null;
 
 
                     _where = where1 | where2;
@@ -338,13 +338,13 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     _where.And(ComponentIosAppEditor.LocalStatus != "" &
                         ComponentIosAppEditor.LocalStatus != NullString &
-                        ComponentIosAppEditor.LocalStatus != null);
+                        ComponentIosAppEditor.LocalStatus != (string)null);
                 }
                 if (type == 1 && type != null)
                 {
                     _where.And(ComponentIosAppEditor.LocalStatus == "" |
                         ComponentIosAppEditor.LocalStatus == NullString |
-                        ComponentIosAppEditor.LocalStatus == null);
+                        ComponentIosAppEditor.LocalStatus == (string)null);
                 }
                 return _where;
 
@@ -914,7 +914,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                 return a.Name.Equals(item);
                             });
 
-                            if (column == null)
+                            if (column is null)
                             {
                                 EllaNixCommExceptionLog.Log.Error("应用模版:" + item + "在复制时，不存在!");
                                 continue;
@@ -983,7 +983,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     return a.Name.Equals(item);
                 });
 
-                if (column == null)
+                if (column is null)
                 {
                     EllaNixCommExceptionLog.Log.Error("应用模版:" + item + "在复制时，不存在!");
                     continue;
@@ -1789,7 +1789,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     {
                         return a.Name.Equals(item);
                     });
-                    if (_Column != null)
+                    if (_Column is not null)
                     {
                         m_EditorColumn[item] = (SqlColumn)_Column;
                     }

@@ -391,8 +391,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     // Choosing both status values ORs "has local status" with "has none", so every
                     // row matches. eum is then nulled so neither single-value branch adds a
                     // further condition.
-                    localwhere = ComponentIosAppDetailEditor.LocalStatus != "" & ComponentIosAppDetailEditor.LocalStatus != DBNull.Value & ComponentIosAppDetailEditor.LocalStatus != null;
-                    localwhere1 = ComponentIosAppDetailEditor.LocalStatus == "" | ComponentIosAppDetailEditor.LocalStatus == DBNull.Value | ComponentIosAppDetailEditor.LocalStatus == null;
+                    localwhere = ComponentIosAppDetailEditor.LocalStatus != "" & ComponentIosAppDetailEditor.LocalStatus != DBNull.Value & ComponentIosAppDetailEditor.LocalStatus != (string)null;
+                    localwhere1 = ComponentIosAppDetailEditor.LocalStatus == "" | ComponentIosAppDetailEditor.LocalStatus == DBNull.Value | ComponentIosAppDetailEditor.LocalStatus == (string)null;
                     where = localwhere | localwhere1;
                     eum = null;
                 }
@@ -412,12 +412,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // have a local status.
                 if (eum == 0)
                 {
-                    where.And(ComponentIosAppDetailEditor.LocalStatus != "" & ComponentIosAppDetailEditor.LocalStatus != DBNull.Value & ComponentIosAppDetailEditor.LocalStatus != null);
+                    where.And(ComponentIosAppDetailEditor.LocalStatus != "" & ComponentIosAppDetailEditor.LocalStatus != DBNull.Value & ComponentIosAppDetailEditor.LocalStatus != (string)null);
                 }
 
                 if (eum == 1)
                 {
-                    where.And(ComponentIosAppDetailEditor.LocalStatus == "" | ComponentIosAppDetailEditor.LocalStatus == DBNull.Value | ComponentIosAppDetailEditor.LocalStatus == null);
+                    where.And(ComponentIosAppDetailEditor.LocalStatus == "" | ComponentIosAppDetailEditor.LocalStatus == DBNull.Value | ComponentIosAppDetailEditor.LocalStatus == (string)null);
                 }
 
 
@@ -1223,7 +1223,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                             {
                                 return n.Name.Equals(item);
                             });
-                            if (col == null)
+                            if (col is null)
                             {
 
                                 Log.Error($"具体{item}没有找到对应列");
@@ -1320,7 +1320,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     return n.Name.Equals(item);
                 });
 
-                if (col == null)
+                if (col is null)
                 {
 
                     Log.Error($"具体{item}没有找到对应列");
@@ -2104,7 +2104,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         return i.Name.Equals(item);
                     });
 
-                    if (onecolumn != null)
+                    if (onecolumn is not null)
                     {
                         dic_columns[item] = onecolumn;
                     }

@@ -1279,7 +1279,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Names are matched case-sensitively against the editor's column names.
                 Column column = columns.Find(x => x.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     this.Logger().Error(CommonHelper.GetMessages(138460) + item + CommonHelper.GetMessages(138478));
                 }
@@ -1614,7 +1614,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (string item in names)
                 {
                     Column column = columns.Find(x => x.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         AutoControlColumn[item] = (SqlColumn)column;
                     }

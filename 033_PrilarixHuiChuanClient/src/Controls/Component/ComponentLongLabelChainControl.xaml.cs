@@ -718,10 +718,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     // must list the same three forms.
                     query2 = ComponentLongLabelChainEditor.LocalStatus != ""
                             & ComponentLongLabelChainEditor.LocalStatus != "(空)"
-                            & ComponentLongLabelChainEditor.LocalStatus != null;
+                            & ComponentLongLabelChainEditor.LocalStatus != (string)null;
                     query3 = ComponentLongLabelChainEditor.LocalStatus == ""
                             | ComponentLongLabelChainEditor.LocalStatus == "(空)"
-                            | ComponentLongLabelChainEditor.LocalStatus == null;
+                            | ComponentLongLabelChainEditor.LocalStatus == (string)null;
 
                     query = query2 | query3;
                     value = null;
@@ -741,7 +741,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     query.And(ComponentLongLabelChainEditor.LocalStatus != ""
                         & ComponentLongLabelChainEditor.LocalStatus != "(空)"
-                        & ComponentLongLabelChainEditor.LocalStatus != null);
+                        & ComponentLongLabelChainEditor.LocalStatus != (string)null);
                 }
 
                 //status
@@ -749,7 +749,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     query.And(ComponentLongLabelChainEditor.LocalStatus == ""
                         | ComponentLongLabelChainEditor.LocalStatus == "(空)"
-                        | ComponentLongLabelChainEditor.LocalStatus == null);
+                        | ComponentLongLabelChainEditor.LocalStatus == (string)null);
                 }
 
                 return query;
@@ -1397,7 +1397,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // Names are matched with Equals, so case must agree with the editor's column
                 // names; unknown names are logged and skipped rather than failing the add.
                 var col = cs.Find(a => { return a.Name.Equals(item); });
-                if (col == null)
+                if (col is null)
                 {
                     Log.Error("添加" + item + "列不存在");
                     continue;
@@ -1678,7 +1678,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     //列名
                     var col = cs.Find(a => { return a.Name.Equals(item); });
-                    if (col == null)
+                    if (col is null)
                     {
                         continue;
                     }

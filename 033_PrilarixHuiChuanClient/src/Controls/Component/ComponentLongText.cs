@@ -730,7 +730,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 //获取表的列信息
                 var column = columns.Find(a => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     LogManager.Instance.Error("没有找到实体中的对应列:" + item + ";已跳过");
                     continue;
@@ -1532,7 +1532,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var item in names)
                 {
                     var column = cols.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         this.UpdataColumns[item] = (SqlColumn)column;
                     }

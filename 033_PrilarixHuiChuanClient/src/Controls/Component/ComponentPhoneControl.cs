@@ -732,7 +732,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             foreach (var item in aDataItem.Keys)
             {
                 Column column = ColumnList.Find(p => (p.Name.Equals(item)));
-                if (column == null)
+                if (column is null)
                 {
                     LogHelper.Log.Error(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(138460) + item + hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(138478));
                     continue;
@@ -1120,7 +1120,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var item in itemList)
                 {
                     Column column = columns.Find(p => (p.Name.Equals(item)));
-                    if (column != null)
+                    if (column is not null)
                     {
                         _ConditionDic[item] = (SqlColumn)column;
                     }

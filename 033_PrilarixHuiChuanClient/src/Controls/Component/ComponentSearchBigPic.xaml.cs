@@ -299,7 +299,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var item in haveColumnName)
                 {
                     var c = cs.Find(a => a.Name.Equals(item));
-                    if (c == null) continue;
+                    if (c is null) continue;
                     _dicNeedColumns[item] = (Data.V3.SqlColumn)c;
                 }
             }
@@ -713,7 +713,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             foreach (var item in columnMap.Keys)
             {
                 Data.V3.Column find = columns.Find(a => a.Name.Equals(item));
-                if (find == null)
+                if (find is null)
                 {
                     CLog.Error("AddMaterial_AutoSavet" + Constant.ERROR_NO_MATCH_HcColumn + item + Constant.ERROR_IN_ADDMATERIAL);
                     continue;

@@ -549,10 +549,10 @@ ColumnConfigEnum.走词客组件状态 ,ColumnConfigEnum.浏览量 ,ColumnConfig
                 {
                     where2 = HuiChuan.ComponentSeacherThreePicEditor.LocalStatus != "" &
                          HuiChuan.ComponentSeacherThreePicEditor.LocalStatus != "未绑定" &
-                         HuiChuan.ComponentSeacherThreePicEditor.LocalStatus != null;
+                         HuiChuan.ComponentSeacherThreePicEditor.LocalStatus != (string)null;
                     where1 = HuiChuan.ComponentSeacherThreePicEditor.LocalStatus == "" |
                          HuiChuan.ComponentSeacherThreePicEditor.LocalStatus == "未绑定" |
-                         HuiChuan.ComponentSeacherThreePicEditor.LocalStatus == null;
+                         HuiChuan.ComponentSeacherThreePicEditor.LocalStatus == (string)null;
                     where = where2 | where1;
                     FilterType = null;
                 }
@@ -567,7 +567,7 @@ ColumnConfigEnum.走词客组件状态 ,ColumnConfigEnum.浏览量 ,ColumnConfig
                 {
                     where.And(HuiChuan.ComponentSeacherThreePicEditor.LocalStatus != "" &
                         HuiChuan.ComponentSeacherThreePicEditor.LocalStatus != "未绑定" &
-                        HuiChuan.ComponentSeacherThreePicEditor.LocalStatus != null);
+                        HuiChuan.ComponentSeacherThreePicEditor.LocalStatus != (string)null);
                 }
                 // Type 1 keeps only unset rows. This is the exact complement of type 0, so the two
                 // together cover every row.
@@ -575,7 +575,7 @@ ColumnConfigEnum.走词客组件状态 ,ColumnConfigEnum.浏览量 ,ColumnConfig
                 {
                     where.And(HuiChuan.ComponentSeacherThreePicEditor.LocalStatus == "" |
                         HuiChuan.ComponentSeacherThreePicEditor.LocalStatus == "未绑定" |
-                        HuiChuan.ComponentSeacherThreePicEditor.LocalStatus == null);
+                        HuiChuan.ComponentSeacherThreePicEditor.LocalStatus == (string)null);
                 }
                 return where;
             }
@@ -652,7 +652,7 @@ ColumnConfigEnum.走词客组件状态 ,ColumnConfigEnum.浏览量 ,ColumnConfig
             foreach (string key in values.Keys)
             {
                 Column column = columns.Find(a => a.Name.Equals(key));
-                if (column == null)
+                if (column is null)
                 {
                     LogHelper.Error($"新增列{key}不存在编辑配置中!");
                 }
@@ -1551,7 +1551,7 @@ ColumnConfigEnum.走词客组件状态 ,ColumnConfigEnum.浏览量 ,ColumnConfig
                     // Editor field names must equal the column names exactly. Names with no column
                     // are left out of the map.
                     var column = columns.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                         _Columns[item] = (SqlColumn)column;
                 }
             }

@@ -545,7 +545,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 //通过名称装configEdits里找到唯一跟item绑定的Column
                 var column = columns.Find(a => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     Log.Error("找不到编辑器中的列-" + item);
                     continue;
@@ -1490,7 +1490,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var item in columns)
                 {
                     Column aBidearimp = aIColumns.Find(a => a.Name.Equals(item));
-                    if (aBidearimp != null)
+                    if (aBidearimp is not null)
                     {
                         configEdits[item] = aBidearimp;
                     }

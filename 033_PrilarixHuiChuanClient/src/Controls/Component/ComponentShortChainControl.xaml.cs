@@ -1230,7 +1230,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     // Editor names must equal the table's column names exactly. Names without a
                     // match are left out of the map, and edits to them are logged as unmatched.
                     var column = columns.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         dicColumn[item] = (SqlColumn)column;
                     }
@@ -1288,7 +1288,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // Column names are matched by exact, case-sensitive equality. A key that has no
                 // matching column is logged and dropped, and the rest are still saved.
                 var column = columns.Find(a => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     LogManager.Logger.Error("未找到对应列：" + item + "。");
                 }

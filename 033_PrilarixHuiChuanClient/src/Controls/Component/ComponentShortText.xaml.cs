@@ -814,7 +814,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // Value names that do not match a ComponentShortLabelEditor column are logged and
                 // dropped rather than failing the whole add.
                 var key = keys.Find(a1 => a1.Name.Equals(item));
-                if (key == null)
+                if (key is null)
                 {
                     BaseLog.Error("未找到字段：" + item + "，添加到创意短文本");
                     continue;
@@ -1633,7 +1633,7 @@ private void JwDataGrid_Content_TrackingSortChangedEvent(object arg1)
                 foreach (var item in a)
                 {
                     var column = columns.Find(a1 => a1.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         AdvEditColumnDic[item] = (SqlColumn)column;
                     }

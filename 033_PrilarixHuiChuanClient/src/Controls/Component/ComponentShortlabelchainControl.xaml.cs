@@ -646,7 +646,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
 
                 Column showc = showen.Find(a => a.Name.Equals(item));
-                if (showc == null)
+                if (showc is null)
                 {
                     DLLog.Error("显示表不包含字段" + item + ".");
                     continue;
@@ -1758,7 +1758,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (string item in EditKeys)
                 {
                     Column showc = showens.Find(a => a.Name.Equals(item));
-                    if (showc != null)
+                    if (showc is not null)
                     {
                         dColumn[item] = (SqlColumn)showc;
                     }

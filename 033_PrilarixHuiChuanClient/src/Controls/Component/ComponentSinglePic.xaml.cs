@@ -895,7 +895,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             foreach (string item in aValues.Keys)
             {
                 Column _column = columList.Find(t => t.Name.Equals(item));
-                if (_column == null)
+                if (_column is null)
                 {
                     LogManager.Log.Error(LanguageChange.Get(@"Notes.Client.6.157") + item + LanguageChange.Get(@"NotExistWord"));
                     continue;
@@ -1755,7 +1755,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (var _Control in allControl)
                 {
                     Column _column = columList.Find(t => t.Name.Equals(_Control));
-                    if (_column != null)
+                    if (_column is not null)
                     {
                         this.displayEventColumn[_Control] = (SqlColumn)_column;
                     }

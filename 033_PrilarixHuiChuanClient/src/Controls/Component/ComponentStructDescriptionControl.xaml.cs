@@ -557,7 +557,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 Prilarix.Data.V3.Column column = list.Find((Prilarix.Data.V3.Column x) => x.Name.Equals(item));
                 // Keys that do not exactly match an editor column name (case-sensitive) are logged
                 // and dropped, not rejected.
-                if (column == null)
+                if (column is null)
                 {
                     LogHelper.log.Error(JwLanguageHelper.GetLanguage(138460) + item + JwLanguageHelper.GetLanguage(138478));
                     continue;
@@ -1400,7 +1400,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 foreach (string item in columns)
                 {
                     var mSqlColumn = mColumn.Find(x => x.Name.Equals(item));
-                    if (mSqlColumn == null)
+                    if (mSqlColumn is null)
                         continue;
 
                     mEditColumns[item] = (SqlColumn)mSqlColumn;

@@ -860,7 +860,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (var item in aValues.Keys)
             {
                 var findColumn = cols.Find(x => x.Name.Equals(item));
-                if (findColumn == null)
+                if (findColumn is null)
                 {
                     Logger.Error("column==" + item + "==找不到对应的SqlColumn");
                 }
@@ -1919,7 +1919,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in list)
                 {
                     var findColumn = cols.Find(x => x.Name.Equals(item));
-                    if (findColumn != null)
+                    if (findColumn is not null)
                     {
                         columnDic[item] = (SqlColumn)findColumn;
                     }

@@ -810,7 +810,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                         foreach (var item in model.ColumnDic.Keys)
                         {
                             var obj = columns.Find(a => a.Name.Equals(item));
-                            if (obj == null)
+                            if (obj is null)
                             {
                                 log.Error(MultiLangManager.Get(138460) + item + MultiLangManager.Get(138478));
                                 continue;
@@ -862,7 +862,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     continue;
                 }
                 var obj = columns.Find(a => a.Name.Equals(property));
-                if (obj == null)
+                if (obj is null)
                 {
                     log.Error(MultiLangManager.Get(138460) + property + MultiLangManager.Get(138478));
                     continue;
@@ -1849,7 +1849,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in names)
                 {
                     var column = columns.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         dicColumn[item] = (SqlColumn)column;
                     }

@@ -311,8 +311,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 int? freqValue = 0;
                 if (freqItem.ValueList != null && freqItem.ValueList.Count == 2)
                 {
-                    where1 = SEMSeniorArticleDetailsEditor.LocalStatus != "" & SEMSeniorArticleDetailsEditor.LocalStatus != ((string)null) & SEMSeniorArticleDetailsEditor.LocalStatus != null;
-                    where2 = SEMSeniorArticleDetailsEditor.LocalStatus == "" | SEMSeniorArticleDetailsEditor.LocalStatus == ((string)null) | SEMSeniorArticleDetailsEditor.LocalStatus == null;
+                    where1 = SEMSeniorArticleDetailsEditor.LocalStatus != "" & SEMSeniorArticleDetailsEditor.LocalStatus != ((string)null) & SEMSeniorArticleDetailsEditor.LocalStatus != (string)null;
+                    where2 = SEMSeniorArticleDetailsEditor.LocalStatus == "" | SEMSeniorArticleDetailsEditor.LocalStatus == ((string)null) | SEMSeniorArticleDetailsEditor.LocalStatus == (string)null;
                     where = where1 | where2;
                     // Setting freqValue to null here makes the 0 and 1 branches below skip, so the
                     // combined where survives.
@@ -328,12 +328,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                 if (freqValue == 0)
                 {
-                    where = SEMSeniorArticleDetailsEditor.LocalStatus != "" & SEMSeniorArticleDetailsEditor.LocalStatus != ((string)null) & SEMSeniorArticleDetailsEditor.LocalStatus != null;
+                    where = SEMSeniorArticleDetailsEditor.LocalStatus != "" & SEMSeniorArticleDetailsEditor.LocalStatus != ((string)null) & SEMSeniorArticleDetailsEditor.LocalStatus != (string)null;
                 }
 
                 if (freqValue == 1)
                 {
-                    where = SEMSeniorArticleDetailsEditor.LocalStatus == "" | SEMSeniorArticleDetailsEditor.LocalStatus == ((string)null) | SEMSeniorArticleDetailsEditor.LocalStatus == null;
+                    where = SEMSeniorArticleDetailsEditor.LocalStatus == "" | SEMSeniorArticleDetailsEditor.LocalStatus == ((string)null) | SEMSeniorArticleDetailsEditor.LocalStatus == (string)null;
                 }
 
                 return where;
@@ -792,7 +792,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (var item in columnValues.Keys)
             {
                 var column = editColumns.Find((w) => w.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     Logger.WriteLine(EExLogLevel.Error, $"本地物料编辑表中无指定字段{item}");
                     continue;
@@ -1819,7 +1819,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in attachBinderString)
                 {
                     var column = columns.Find((w) => w.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         // Only panel field names that exist in the editor table are bound; others
                         // are left out of the map.

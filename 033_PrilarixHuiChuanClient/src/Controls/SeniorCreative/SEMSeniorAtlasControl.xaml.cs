@@ -835,7 +835,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in keys)
                 {
                     var column = ss.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         _ColumnsDic[item] = (SqlColumn)column;
                     }
@@ -1100,7 +1100,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (var item in values.Keys)
             {
                 var column = columns.Find(a => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     Prilarix.Log.LogHelper.Instance.Logger.Error("新建物料找不到字段：" + item);
                 }

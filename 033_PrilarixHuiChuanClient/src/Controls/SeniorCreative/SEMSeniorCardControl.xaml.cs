@@ -943,7 +943,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // Incoming field names must match editor column names exactly. Unknown names are
                 // logged and skipped, and the rest are still added.
                 Column column = columns.Find(c => c.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     Logger.Error("未找到字段[" + item + "]");
                 }
@@ -1797,7 +1797,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // Names are matched exactly and case-sensitively against editor columns. Panel
                     // names with no matching column are left out without any log.
                     Column column = columns.Find(c => c.Name.Equals(name));
-                    if (column != null)
+                    if (column is not null)
                     {
                         mFilterColumns[name] = (SqlColumn)column;
                     }

@@ -507,7 +507,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (string item in values.Keys)
             {
                 Column column = columns.Find(x => x.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     LogHelper.Error("新增未找到字段[" + item + "]");
                 }
@@ -1204,7 +1204,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (string item in names)
                 {
                     Column column = columns.Find(x => x.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         _AutoEditColumns[item] = column;
                     }

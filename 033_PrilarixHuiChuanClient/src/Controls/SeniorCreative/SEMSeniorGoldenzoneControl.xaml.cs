@@ -642,7 +642,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                         foreach (var item in datalist.Keys)
                         {
                             Column col = cols.Find(a => a.Name.Equals(item));
-                            if (col == null)
+                            if (col is null)
                             {
                                 Prilarix.Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138460) + item + MyLocalization.GetString(138478));
                                 continue;
@@ -1654,7 +1654,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in CotrlNames)
                 {
                     Column col = cols.Find(a => a.Name.Equals(item));
-                    if (col != null)
+                    if (col is not null)
                     {
                         EditorColumnDic[item] = (SqlColumn)col;
                     }

@@ -735,7 +735,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // Keys from the add form that match no editor column are logged and skipped, not
                 // saved.
                 Column column = list.Find((Column _) => _.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     Log4Net.Error("Error 列名未找到" + item + MResources.ColumnNameNotFoundError);
                     continue;
@@ -1832,7 +1832,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                     // Panel names with no matching editor column are left out of batchInfo.
                     // Changes to those controls are later logged as "column not found".
-                    if (col != null)
+                    if (col is not null)
                     {
                         this.batchInfo[item2] = (SqlColumn)col;
                     }

@@ -957,7 +957,7 @@ public partial class SEMSeniorHotspotControl : MainControlContent
         {
             //字段
             var column = columns.Find(c => c.Name.Equals(item));
-            if (column == null)
+            if (column is null)
             {
                 LocalLog.CurrentLog.Log.Error("重复词表添加异常：" + item + "在数据库列中不存在！");
                 continue;
@@ -2177,7 +2177,7 @@ public partial class SEMSeniorHotspotControl : MainControlContent
             foreach (var item in items)
             {
                 Column findColumn = columns.Find(c => c.Name.Equals(item));
-                if (findColumn != null)
+                if (findColumn is not null)
                 {
                     this.mEditColumn[item] = (SqlColumn)findColumn;
                 }

@@ -952,7 +952,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (var key in values.Keys)
             {
                 var column = columns.Find(a => a.Name.Equals(key));
-                if (column == null)
+                if (column is null)
                 {
                     EnvDebug.LogError("无法找到列：" + key + " 的列");
                 }
@@ -1890,7 +1890,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in listColumn)
                 {
                     var column = list.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                         dicAutoEdit[item] = (SqlColumn)column;
                 }
 

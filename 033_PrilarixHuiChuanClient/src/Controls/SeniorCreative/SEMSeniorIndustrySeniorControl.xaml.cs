@@ -1598,7 +1598,7 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 				{
 					return a.Name.Equals(item);
 				});
-				if (obj != null)
+				if (obj is not null)
 				{
 					UpdataColumns[item] = (SqlColumn)obj;
 				}

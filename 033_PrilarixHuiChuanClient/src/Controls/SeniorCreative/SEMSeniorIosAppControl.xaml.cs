@@ -435,7 +435,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     return a.Name.Equals(item);
                 });
 
-                if (sc == null)
+                if (sc is null)
                 {
                     JwLogManager.LoggerTools.Error("自动获取数据是属性为空" + item + "不存在");
                     continue;
@@ -1619,7 +1619,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     {
                         return a.Name.Equals(item);
                     });
-                    if (sc != null)
+                    if (sc is not null)
                     {
                         this.mColumns[item] = (SqlColumn)sc;
                     }

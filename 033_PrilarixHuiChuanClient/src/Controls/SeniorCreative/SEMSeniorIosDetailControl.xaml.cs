@@ -381,10 +381,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // empty-string test appears twice, which makes no difference to the result.
                     statusBuilder = (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus != "" &
                     HuiChuan.SEMSeniorIosDetailEditor.LocalStatus != "") &
-                        (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus != null);
+                        (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus != (string)null);
                     emptyBuilder = (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus == "" |
                     HuiChuan.SEMSeniorIosDetailEditor.LocalStatus == "") |
-                        (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus == null);
+                        (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus == (string)null);
                     whereBuilder = statusBuilder | emptyBuilder;
                     valueIndex = null;
                 }
@@ -399,13 +399,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     whereBuilder = (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus != "" &
                     HuiChuan.SEMSeniorIosDetailEditor.LocalStatus != "") &
-                        (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus != null);
+                        (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus != (string)null);
                 }
                 if (valueIndex == 1)
                 {
                     whereBuilder = (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus == "" |
                     HuiChuan.SEMSeniorIosDetailEditor.LocalStatus == "") |
-                        (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus == null);
+                        (HuiChuan.SEMSeniorIosDetailEditor.LocalStatus == (string)null);
                 }
                 
                 return whereBuilder;
@@ -807,7 +807,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             // SEMSeniorIosDetailEditor are passed on. Unknown fields are logged
                             // and dropped.
                             Column _key = _sqlSet.Find(col => col.Name.Equals(item));
-                            if (_key == null)
+                            if (_key is null)
                             {
                                 Logger.Error(Lan.Get(43961) + item + Lan.Get(43079));
                                 continue;
@@ -2046,7 +2046,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in list)
                 {
                     Column column = columnsList.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         miscColumns[item] = column;
                     }

@@ -712,7 +712,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			foreach (string item in values.Keys)
 			{
 				Column column = list.Find((Column ele) => ele.Name.Equals(item));
-				if (column == null)
+				if (column is null)
 				{
 					LogHelper.Log.Error(StringTable.Get(138460) + item + StringTable.Get(138478));
 				}
@@ -1445,7 +1445,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				foreach (string item in listItems)
 				{
 					Column column = list.Find((Column ele) => ele.Name.Equals(item));
-					if (column != null)
+					if (column is not null)
 					{
 						editColumns[item] = (SqlColumn)column;
 					}

@@ -746,11 +746,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // with the opposite condition below.
                     NowWhere = ((HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus != ""
                         & HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus != "null"
-                        & HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus != null));
+                        & HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus != (string)null));
 
                     ChangeWhere = ((HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus == ""
                         | HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus == "null"
-                        | HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus == null));
+                        | HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus == (string)null));
 
                     WhereResult = NowWhere | ChangeWhere;
                     num = null;
@@ -769,13 +769,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     WhereResult = ((HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus != ""
                         & HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus != "null"
-                        & HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus != null));
+                        & HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus != (string)null));
                 }
                 if (num == 1 && num != null)
                 {
                     WhereResult = ((HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus == ""
                         | HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus == "null"
-                        | HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus == null));
+                        | HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus == (string)null));
                 }
                 return WhereResult;
             }
@@ -1017,7 +1017,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     foreach (var item in aEntitys.Keys)
                     {
                         var column = columns.Find(a => a.Name.Equals(item));
-                        if (column == null)
+                        if (column is null)
                         {
                             HLogger.Error("SEMSeniorCustomComponentSupremeControl error" + item + "不存在");
                             continue;
@@ -1521,7 +1521,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // AutoEdit controls with no matching editor column are skipped. Edits to them
                     // are later logged as missing and dropped.
                     var column = columns.Find(a => a.Name.Equals(item));
-                    if (column == null)
+                    if (column is null)
                     {
                         continue;
                     }

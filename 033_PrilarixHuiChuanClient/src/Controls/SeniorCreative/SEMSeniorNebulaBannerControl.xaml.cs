@@ -710,7 +710,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			{
 				string propertyName = item;
 				Column val2 = list.Find((Column a) => a.Name.Equals(propertyName));
-				if (val2 == null)
+				if (val2 is null)
 				{
 					LogSource.Logger.Error(TextResources.RCI7UiLdhuU(138460) + propertyName + TextResources.RCI7UiLdhuU(138478));
 				}
@@ -1550,7 +1550,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				{
 					string propertyName = item;
 					Column val = list2.Find((Column a) => a.Name.Equals(propertyName));
-					if (val != null)
+					if (val is not null)
 					{
 						mColumnName[propertyName] = (SqlColumn)val;
 					}

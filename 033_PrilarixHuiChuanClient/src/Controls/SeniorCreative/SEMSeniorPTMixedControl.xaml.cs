@@ -692,7 +692,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 			foreach (string key in values.Keys)
 			{
 				Column column = list.Find((Column a) => a.Name.Equals(key));
-				if (column == null)
+				if (column is null)
 				{
 					AppLog.Log.Error(StringTable.Get(138460) + key + StringTable.Get(138478));
 				}
@@ -1519,7 +1519,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				foreach (string item in list)
 				{
 					Column column = list2.Find((Column a) => a.Name.Equals(item));
-					if (column != null)
+					if (column is not null)
 					{
 						editColumns[item] = (SqlColumn)column;
 					}

@@ -543,7 +543,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (var item in values.Keys)
             {
                 var column = columns.Find(a => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     MyLog.GetLogger().Error(Globalization.CS.HH0053.T() + item + Globalization.CS.HH0048.T());
                 }
@@ -1544,7 +1544,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in editColumn)
                 {
                     var column = columns.Find(a => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         AutoEditColumnName[item] = (SqlColumn)column;
                     }

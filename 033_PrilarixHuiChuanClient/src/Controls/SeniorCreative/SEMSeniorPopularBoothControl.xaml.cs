@@ -730,7 +730,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (var item in editStr.Keys)
             {
                 Column column = data.Find(x => x.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     log4net.LogManager.GetLogger(Prilarix.HuiChuan.Model.Global.Logger2).Error(Prilarix.HuiChuan.Common.CommonConstStr.mConst_GetTag + item + Prilarix.HuiChuan.Common.CommonConstStr.mConst_MeiYouJiLu);
                     continue;
@@ -1762,7 +1762,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (string item in names)
                 {
                     Column column = columns.Find(x => x.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                     {
                         _editColumns[item] = (SqlColumn)column;
                     }

@@ -709,7 +709,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (string item in values.Keys)
             {
                 Column column = columnList.Find((a) => a.Name.Equals(item));
-                if (column == null)
+                if (column is null)
                 {
                     Log.Error($"数据表中当前列不存在！[{item}]");
                 }
@@ -1547,7 +1547,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in columns)
                 {
                     Column column = columnList.Find((a) => a.Name.Equals(item));
-                    if (column != null)
+                    if (column is not null)
                         dBEditColumnDic[item] = (SqlColumn)column;
                 }
             }

@@ -879,7 +879,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // Names are matched exactly, case included.
                 var column = list.Find((x) => x.Name.Equals(item));
 
-                if (column == null)
+                if (column is null)
                 {
                     LogHelper.LogObj.Error($"无效列 {item}");
                     continue;
@@ -2065,7 +2065,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     var column = columns.Find((x) => x.Name.Equals(item));
 
-                    if (column != null)
+                    if (column is not null)
                     {
                         this.EditorColumns[item] = (SqlColumn)column;
                     }

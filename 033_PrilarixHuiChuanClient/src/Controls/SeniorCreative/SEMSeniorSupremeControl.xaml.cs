@@ -779,7 +779,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // logged and left out, not rejected, so the add still runs with the remaining
                 // values.
                 var column = allColumns.Find(a => a.Name.Equals(item));
-                if (column != null)
+                if (column is not null)
                     values[(SqlColumn)column] = data[item];
                 else
                 {
@@ -1708,7 +1708,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // Names are matched exactly and are case-sensitive. Editor fields with no
                     // matching editor column are silently left out.
                     var column = allColumns.Find(a => a.Name.Equals(item));
-                    if (column == null)
+                    if (column is null)
                         continue;
                     EditorColumns[item] = (SqlColumn)column;
                 }

@@ -731,7 +731,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (var item in rDictionary.Keys)
             {
                 Prilarix.Data.V3.Column sqlCoulumn = sqlCoulumns.Find(a => a.Name.Equals(item));
-                if (sqlCoulumn == null)
+                if (sqlCoulumn is null)
                 {
                     LogHelper.Logger.Error(StringTable.Get(138460) + item + StringTable.Get(138478));
                     continue;
@@ -1834,7 +1834,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // editable. Other controls have no entry, and edits to them are logged and
                     // skipped.
                     Prilarix.Data.V3.Column col = sqlcolumn.Find(a => a.Name.Equals(item));
-                    if (col != null)
+                    if (col is not null)
                     {
                         this._editColumns[item] = (Prilarix.Data.V3.SqlColumn)col;
                     }

@@ -985,7 +985,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (string item in values.Keys)
             {
                 Column col = cols.Find(a => a.Name.Equals(item));
-                if (col == null)
+                if (col is null)
                 {
                     jw_do.LogError("添加时未找到列：" + item + "");
                 }
@@ -1600,7 +1600,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var item in items)
                 {
                     Column col = cols.Find(a => a.Name.Equals(item));
-                    if (col != null)
+                    if (col is not null)
                     {
                         mSqlColumns[item] = col;
                     }

@@ -864,6 +864,11 @@ namespace Prilarix.Data.V3
         private DBIndex _boundIndex;
         internal Command On(DBIndex dbIndex) { _boundIndex = dbIndex; return this; }
         internal DBIndex BoundIndex => _boundIndex;
+
+        // 032 BIdea.RestoreIdea writes new Command(index).Update(sets): the update of the sets' table
+        // on that index, as Table.Update(dbIndex, parameters, where) builds it.
+        public Command(DBIndex dbIndex) : this(CommandMethod.Update, null) { _boundIndex = dbIndex; }
+        public Command Update(params Parameter[] parameters) => parameters[0].Column.Table.Update(_boundIndex, parameters, null);
         public int ExecuteNonQuery() => ExecuteNonQuery(_boundIndex);
         public List<DataReaderItem> ExecuteDataRows() => new List<DataReaderItem>(ExecuteDataReader(_boundIndex)?.Read() ?? new DataReaderItem[0]);
         public List<DataReaderItem> ExecuteReader() => ExecuteDataRows();
