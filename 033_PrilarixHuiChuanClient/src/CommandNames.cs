@@ -61,6 +61,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
         }
+
+        // CopyManager also passes an owner window and a close delay; the popup hands on with that delay.
+        internal static void Show(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, System.Windows.Window owner, int nCloseWaitingTimer)
+        {
+            CustomProgress.Show(progress, title, tip, aSubmitAction, nCloseWaitingTimer);
+        }
     }
 }
 

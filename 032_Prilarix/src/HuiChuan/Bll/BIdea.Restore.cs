@@ -18,8 +18,8 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia;
 namespace Prilarix.HuiChuan.Bll
 {
-    // RestoreIdea (033 RestoreManager, feed ideas), moved word for word from BIdea.3, which stays
-    // out on its hidden and other-API members.
+    // RestoreIdea and Copy (033 RestoreManager and CopyManager, feed ideas), moved word for word from
+    // BIdea.3, which stays out on its hidden and other-API members.
     public partial class BIdea
     {
         /// <summary>
@@ -81,6 +81,91 @@ namespace Prilarix.HuiChuan.Bll
             {
                 AppLogger.Logger.Error(Resource.IdeaEditError.Replace("{ErrorMsg}", ex.Message), ex);
                 return _SuccessCount;
+            }
+        }
+
+        /// <summary>
+        /// 复制创意
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            var acc1 = acc;
+            StringBuilder _CopyText = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return _CopyText;
+                }
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc1);
+                Command _Command = IdeaBigPicEditor.Select(mCopyColumn.ToArray());
+                _Command.InnerJoin(IdeaList, new ColumnPair(IdeaBigPicEditor.IdeaId, IdeaList.IdeaId));
+                _Command.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
+                _Command.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
+                _Command.WhereBuilder = IdeaBigPicEditor.IdeaId == list.ToArray();
+                DataReader _DataReader = _Command.ExecuteDataReader(_Index);
+                // The account name is written first in every copied line; an unknown account
+                // leaves that cell empty.
+                string _AccName = AppConfig.AccountList.Find(item => item.Aid == acc1)?.AName;
+                foreach (DataReaderItem DR in _DataReader.Read())
+                {
+                    if (aProgress != null)
+                    {
+                        // Cancelling returns null, not partial text, so callers must handle a null
+                        // result.
+                        if (aProgress.IsCancel)
+                        {
+                            return null;
+                        }
+                        lock (CopyLock)
+                        {
+                            int i1 = MyConvert.ToInt(aProgress.Value);
+                            Interlocked.Increment(ref i1);
+                            aProgress.SetValue(i1);
+                        }
+                    }
+                    // Each row starts with a line break and every cell, including the last, is
+                    // followed by a tab, giving tab-separated text for pasting.
+                    _CopyText.AppendLine();
+                    _CopyText.Append(_AccName);
+                    _CopyText.Append("\t");
+                    foreach (var sqlColumn in mCopyColumn)
+                    {
+                        _CopyText.Append(GetColumnDisplayValue(sqlColumn, DR));
+                        _CopyText.Append("\t");
+                    }
+                }
+                return _CopyText;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(Resource.IdeaEditError.Replace("{ErrorMsg}", ex.Message), ex);
+                return _CopyText;
+            }
+        }
+
+        /// <summary>
+        /// Enum-coded columns are turned into their description text; an unparsable code falls back
+        /// to 0 before the description is taken.
+        /// </summary>
+        private static string GetColumnDisplayValue(SqlColumn column, DataReaderItem aItem)
+        {
+            switch (column.Name)
+            {
+                case MainStr.PauseType:
+                    return CommonTypeManager.GetPauseDesc(aItem[column.Name]);
+                case MainStr.ShowMode:
+                    return ((QuaveNor.Feed.Lanmenia.EShowMode)MyConvert.ToInt((string)aItem[column.Name], 0)).ToDesc();
+                case MainStr.IdeaStyle:
+                    return ((QuaveNor.Feed.Lanmenia.EIdeaStyle)MyConvert.ToInt((string)aItem[column.Name], 0)).ToDesc();
+                case MainStr.TagType:
+                    return ((ETagType)MyConvert.ToInt((string)aItem[column.Name], 0)).ToDesc();
+                default:
+                    return aItem[column.Name].ToString();
             }
         }
     }
