@@ -16,9 +16,12 @@ using System.Windows;
 using System.Windows.Input;
 using EReportType = QuaveNor.EReportType;
 using Timer = System.Threading.Timer;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using App = System.Windows.Application;
     /// <summary>
     /// BaseReportControl.xaml 的交互逻辑
     /// </summary>
