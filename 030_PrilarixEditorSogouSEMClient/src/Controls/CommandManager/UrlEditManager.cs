@@ -52,7 +52,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                                 List<long> GroupIdArr = null;
                                 // The callee fills both lists through ref. They start as null, so
                                 // whatever it leaves there is stored as is.
-                                BKeyword.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, ref PlanIdArr, ref GroupIdArr);
+                                BKeyword.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, out PlanIdArr, out GroupIdArr);
                                 // TryAdd keeps the first result for an account ID. If the same
                                 // account appears twice, the later result is dropped.
                                 PlanIds.TryAdd(acc.Index.ID, PlanIdArr);
@@ -68,7 +68,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                                     return;
                                 List<long> PlanIdArr = null;
                                 List<long> GroupIdArr = null;
-                                BIdea.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, ref PlanIdArr, ref GroupIdArr);
+                                BIdea.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, out PlanIdArr, out GroupIdArr);
                                 PlanIds.TryAdd(acc.Index.ID, PlanIdArr);
                                 GroupIds.TryAdd(acc.Index.ID, GroupIdArr);
                             });
@@ -82,7 +82,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                                     return;
                                 List<long> PlanIdArr = null;
                                 List<long> GroupIdArr = null;
-                                BCrownStyle.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, ref PlanIdArr, ref GroupIdArr);
+                                BCrownStyle.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, out PlanIdArr, out GroupIdArr);
                                 PlanIds.TryAdd(acc.Index.ID, PlanIdArr);
                                 GroupIds.TryAdd(acc.Index.ID, GroupIdArr);
                             });
@@ -96,7 +96,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                                     return;
                                 List<long> PlanIdArr = null;
                                 List<long> GroupIdArr = null;
-                                BCrownList.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, ref PlanIdArr, ref GroupIdArr);
+                                BCrownList.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, out PlanIdArr, out GroupIdArr);
                                 PlanIds.TryAdd(acc.Index.ID, PlanIdArr);
                                 GroupIds.TryAdd(acc.Index.ID, GroupIdArr);
                             });
@@ -110,7 +110,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                                     return;
                                 List<long> PlanIdArr = null;
                                 List<long> GroupIdArr = null;
-                                BCrownCommonKey.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, ref PlanIdArr, ref GroupIdArr);
+                                BCrownCommonKey.UrlEdit(aProgress, acc.Index.ID, aSelectedDic, aModel, out PlanIdArr, out GroupIdArr);
                                 PlanIds.TryAdd(acc.Index.ID, PlanIdArr);
                                 GroupIds.TryAdd(acc.Index.ID, GroupIdArr);
                             });

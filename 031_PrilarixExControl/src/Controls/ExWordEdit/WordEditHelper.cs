@@ -32,6 +32,10 @@ namespace Prilarix.ExControl.Controls.ExWordEdit
     /// </summary>
     public class WordEditHelper
     {
+        // The lower-case name of the URL column that is edited without http handling; no file shows its value, so this
+        // is a choice: "defaulturl", the column that BIdea.UrlEditColumns edits the plain way at the same step.
+        public const string sNoHttp = "defaulturl";
+
         /// <summary>
         /// Characters escaped by wrapping each in a character class, e.g. "." becomes "[.]". The
         /// list is incomplete: "{", "|" and "]" among others pass through unescaped and keep their
