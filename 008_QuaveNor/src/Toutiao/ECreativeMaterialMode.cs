@@ -29,6 +29,8 @@ namespace QuaveNor.Toutiao
         // 065 BatchAddIdeaList's original mode (RULINGS 4: after the largest).
         原创 = 8,
         // 065 ModuleIdeaContent's image-and-text mode (RULINGS 4: after the largest).
-        图文 = 9
+        图文 = 9,
+        // 065 ModuleIdeaSelect's brand creative mode (RULINGS 4: after the largest).
+        品牌创意 = 10
     }
 }

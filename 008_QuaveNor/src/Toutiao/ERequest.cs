@@ -133,7 +133,10 @@ namespace QuaveNor.Toutiao
         Flat = 5,
         ImageText = 6,
         Rigid = 7,
-        VideoCover = 8
+        VideoCover = 8,
+        // 065 ModuleIdeaSelect's vertical-video and video-image-mix types (RULINGS 4: after the largest).
+        竖版视频 = 9,
+        视频图片混加 = 10
     }
     public enum EFormUrlSource
     {

@@ -37,6 +37,15 @@ namespace QuaveNor.Toutiao
             group.Run();
         }
 
+        // 065 ModuleIdeaSelect fetches a video of the account it has no local record of: Download's video step
+        // (the account's videos, each with its file) brings it into the local records.
+        public static void DownloadVideo(long accountId, string videoId)
+        {
+            var group = new Prilarix.Common.ProgressGroup("DownloadVideo");
+            Download.DownloadVideo(accountId, group);
+            group.Run();
+        }
+
         // 065 ADComm binds a video to another account of the same company under this name.
         public static ReturnArray<Model.FileMaterial> MaterialBind(long accountId, Model.FileMaterialInfo[] datas) => AddFileMaterialBind(accountId, datas);
     }

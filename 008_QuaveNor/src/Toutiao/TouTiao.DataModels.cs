@@ -736,7 +736,9 @@ namespace QuaveNor.Toutiao
 		ORIGINAL_MATERIAL_NATIVE_VERTICAL = 43,
 		ORIGINAL_MATERIAL_NATIVE_HORIZONTAL = 44,
 		PLAY_KEY = 45,
-		CREATIVE_ELEMENTS = 46
+		CREATIVE_ELEMENTS = 46,
+		// 065 ModuleIdeaSelect's video-with-group-images mode (RULINGS 4: after the largest).
+		[AttachBinderData("视频组图")] 视频组图 = 47
 	}
 
 	public enum EMarketSceneType

@@ -11,6 +11,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using ComponentMaterials = global::QuaveNor.Model.ComponentMaterials;
+using TextAbstractInfo = global::QuaveNor.Model.TextAbstractInfo;
+using StructAbstractInfo = global::QuaveNor.Model.MStructabstractinfo;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -50,7 +54,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         }
         public Models.Result<List<ModuleIdeaContentValue>> GetValue()
         {
-            SqlColumn[] selectList = new[]
+            SqlColumn[] selectList = new SqlColumn[]
                 {
                         TouTiao.PlanIdea.CreativeMaterialMode,
                         TouTiao.Idea.ComponentInfo,
@@ -63,7 +67,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         TouTiao.Idea.Videoid,
                 };
             //品宣
-            SqlColumn[] selectListx = new[]
+            SqlColumn[] selectListx = new SqlColumn[]
                 {
                         TouTiao.PlanIdeaTitleList.Title,
                         TouTiao.PlanIdeaTitleList.CreativeWordIds,
@@ -256,7 +260,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                             {
                                 foreach (StructAbstractInfo item1 in structAbstractInfos)
                                 {
-                                    p.AbstractMaterials.Add(new AbstractMaterials() { StructAbstractInfo = item1 });
+                                    p.AbstractMaterials.Add(new AbstractMaterials() { StructAbstractInfo = new() { item1 } });
                                 }
                             }
 

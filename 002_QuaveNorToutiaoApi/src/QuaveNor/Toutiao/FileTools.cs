@@ -38,6 +38,10 @@ namespace QuaveNor.Toutiao
         public static ReturnArray<VideoInfo> ListVideo(long accountId, FileVideoGet ddata) => Material.ListVideo(accountId, ddata);
 
         public static ReturnArray<FileMaterial> MaterialBind(long accountId, FileMaterialInfo[] datas) => Material.MaterialBind(accountId, datas);
+
+        public static void DownloadImage(long accountId, string imageId) => Material.DownloadImage(accountId, imageId);
+
+        public static void DownloadVideo(long accountId, string videoId) => Material.DownloadVideo(accountId, videoId);
     }
 
     public partial class Tools
