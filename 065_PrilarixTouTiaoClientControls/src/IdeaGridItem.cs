@@ -224,6 +224,9 @@ namespace Prilarix.TouTiao.Client.Controls
             }
         }
 
+        // 065 BatchAddIdeaList carries the chosen idea's abstracts on the row (a member simply missing).
+        public System.Collections.Generic.List<QuaveNor.Model.AbstractMaterials> AbstractMaterials { get; set; }
+
         /// <summary>
         /// New rows default to an image creative until a mode is assigned.
         /// </summary>

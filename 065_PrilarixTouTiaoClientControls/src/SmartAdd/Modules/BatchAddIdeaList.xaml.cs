@@ -15,6 +15,11 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using TextAbstractInfo = global::QuaveNor.Model.TextAbstractInfo;
+using StructAbstractInfo = global::QuaveNor.Model.MStructabstractinfo;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
+using LogUtil = Prilarix.TouTiao.Log;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 {
@@ -133,7 +138,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             // not cleared here.
             JwGroupBox_IdeaType.SetSelectedByKey((int)EBatchAddIdeaType.Custom);
             Grid_IdeaCustom.ClearDataSource();
-            this.CustomIdeaTitle.Clear();
+            this.CustomIdeaTitle.TitleClear();
             JwGroupBox_IdeaProgram_IsPresentedVideo.SetSelectedByKey(0);
         }
 
@@ -646,7 +651,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 top.JwTextBox_Name.Watermark = "修改创意标题";
                 if (ShellWindow.PopupShowDialog("编辑创意标题", top, Window.GetWindow(this)))
                 {
-                    if (Common.MyConvert.ToInt(top.JwGroupBox_Type.GetSelectedKey(), 0) == 0)
+                    if (Prilarix.Common.MyConvert.ToInt(top.JwGroupBox_Type.GetSelectedKey(), 0) == 0)
                     {
                         // 一种标题
                         var title = top.Result.Data[0];
@@ -916,11 +921,11 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                             {
                                 tempAbstractLists.Add(new AbstractMaterials
                                 {
-                                    StructAbstractInfo = new StructAbstractInfo
+                                    StructAbstractInfo = new() { new StructAbstractInfo
                                     {
                                         AbstractLabel = JwTextBox_Label1.Text,
                                         AbstractText = JwTextBox_Text1.Text
-                                    }
+                                    } }
                                 });
                             }
                             else
@@ -931,11 +936,11 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                             {
                                 tempAbstractLists.Add(new AbstractMaterials
                                 {
-                                    StructAbstractInfo = new StructAbstractInfo
+                                    StructAbstractInfo = new() { new StructAbstractInfo
                                     {
                                         AbstractLabel = JwTextBox_Label2.Text,
                                         AbstractText = JwTextBox_Text2.Text
-                                    }
+                                    } }
                                 });
                             }
                             else
@@ -946,11 +951,11 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                             {
                                 tempAbstractLists.Add(new AbstractMaterials
                                 {
-                                    StructAbstractInfo = new StructAbstractInfo
+                                    StructAbstractInfo = new() { new StructAbstractInfo
                                     {
                                         AbstractLabel = JwTextBox_Label3.Text,
                                         AbstractText = JwTextBox_Text3.Text
-                                    }
+                                    } }
                                 });
                             }
                             else
