@@ -49,7 +49,7 @@ namespace QuaveNor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Return Edit(Auth auth, AccountEdit info)//指定配额修改
+        public static Return<QuaveNor.Model.AccountInfo> Edit(Auth auth, AccountEdit info)//指定配额修改
         {
             return _instances[(int)auth.Plat]?.Edit(auth, info);
         }

@@ -18,6 +18,8 @@ namespace QuaveNor.Model
         public bool? IsDynamicHotRedirect { get; set; }
         public string DynamicCreativeParam { get; set; }
         public string PlatType { get; set; }
+        // AccountControl's region edit (the account's region price factors).
+        public QuaveNor.SEM.Model.RegionPriceFactor[] RegionPriceFactor { get; set; }
 
         /// <summary>
         /// PlatId and RegionType are left out of the result. Arrays are assigned by reference, so
@@ -40,6 +42,7 @@ namespace QuaveNor.Model
                 IsDynamicHotRedirect = this.IsDynamicHotRedirect,
                 DynamicCreativeParam = this.DynamicCreativeParam,
                 PlatType= this.PlatType,
+                RegionPriceFactor = this.RegionPriceFactor == null ? null : System.Array.ConvertAll(this.RegionPriceFactor, f => new Prilarix.Editor.BaiduSEM.Model.RegionPriceFactor { regionId = f.regionId, priceFactor = f.priceFactor }),
             };
         }
     }

@@ -25,6 +25,8 @@ using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Modules;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
 using EPlatform = QuaveNor.EPlatform;
+using EResultState = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
+using PlatformConverter = Prilarix.Editor.SogouSEM.Client.Converter.PlatformConverter;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -1392,7 +1394,7 @@ fixedCount);
                             foreach (var column in _ColumnsList)
                             {
                                 var data_value = data[column.Column];
-                                if (data_value is null)
+                                if (data_value.Value is null)
                                 {
                                     csv.WriteField(string.Empty);
 

@@ -209,6 +209,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             this._getCurAaccount = callback;
         }
 
+        // AccountControl's pop.SetAccountGetter(GetSelectedAccount): the same as GetIPAccount.
+        internal void SetAccountGetter(Func<AccountItem> callback) => GetIPAccount(callback);
+
         /// <summary>
         /// 获取加载框是否显示
         /// </summary>

@@ -18,6 +18,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         internal void Cancel() => this.ReportExecFinished();
         // IdeaRecommendControl's export end: ReportComplete(failed, succeeded, file, title, tip), the same.
         internal void ReportComplete(int failedCount, int sucessCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
+        // AccountControl's export end: SetResult(succeeded, failed, file, title, tip), the same.
+        internal void SetResult(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         // CopyManager's p.RefreshFinish() and RestoreManager's p.CloseProgressUI(): the job is done, as Complete.
         internal void RefreshFinish() => this.ReportExecFinished();
         internal void CloseProgressUI() => this.ReportExecFinished();
