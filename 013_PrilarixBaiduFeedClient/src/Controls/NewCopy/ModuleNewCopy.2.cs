@@ -30,6 +30,7 @@ using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
+    using Convert = System.Convert;
     /// <summary>
     /// ModuleNewCopy.xaml 的交互逻辑
     /// </summary>

@@ -19,6 +19,7 @@ using Prilarix.Data.V3;
 
 #pragma warning disable CS1591
 
+using Table = Prilarix.Data.V3.Table;
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
     public partial class ModuleNewCopy : UserControlPopup, IResultFilter<HashSet<NewCopyDataItem>>

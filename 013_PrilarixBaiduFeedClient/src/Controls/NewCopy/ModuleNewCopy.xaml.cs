@@ -34,8 +34,11 @@ using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Cloud;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
+using DataManager = Prilarix.Data.V3.Baidufeed.DataManager;
+using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
+    using Convert = System.Convert;
     /// <summary>
     /// 左侧复制区
     /// </summary>
@@ -175,7 +178,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         return a.TargetValue;
                     }
                     Result<KeyValueItem> ass = planConvert.GetValue();
-                    if (ass.State != EStatus.Success)
+                    if (ass.State != ResultState.Success)
                     {
                         return a.TargetValue;
                     }
@@ -385,7 +388,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             moduleNewBrand.ModuleBrands.SetAccountId(new List<long> { AccountIdXiaolu });
             if (ShellWindow.PopupShowDialog("品牌推广", moduleNewBrand, System.Windows.Window.GetWindow(this)))
             {
-                if (moduleNewBrand.Result.State == EStatus.Success)
+                if (moduleNewBrand.Result.State == ResultState.Success)
                 {
                     // Only 120x120 images stored for this account are candidates. A stored image
                     // with the same Size as the chosen one is reused, and its URL replaces the

@@ -64,6 +64,11 @@ namespace Prilarix.Control
         }
 
         /// <summary>
+        /// The form 013's ModuleNewCopy calls; hands on to <see cref="SpinnerSpin"/>.
+        /// </summary>
+        public bool IsSpinning { get => SpinnerSpin; set => SpinnerSpin = value; }
+
+        /// <summary>
         /// 绑定或者设置 <see cref="SpinnerDuration"/>转一圈的时间。
         /// </summary>
         public static readonly DependencyProperty SpinnerDurationProperty =
