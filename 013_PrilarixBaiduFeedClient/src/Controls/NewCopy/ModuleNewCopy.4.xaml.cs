@@ -427,7 +427,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             }
             if (IsFinish == true)
             {
-                SetButton(ButtonType.Submit, Visibility.Visible, "导出文案(已完成推广)", null, isEnabled: true);
+                SetButton(ButtonType.Submit, Visibility.Visible, "导出文案(已完成推广)", null, IsEnabled: true);
             }
 
 
@@ -435,7 +435,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // title and disables the button even when IsFinish is true.
             if (submiditem != null)
             {
-                SetButton(ButtonType.Submit, Visibility.Visible, "导出文案", null, isEnabled: false);
+                SetButton(ButtonType.Submit, Visibility.Visible, "导出文案", null, IsEnabled: false);
 
             }
             else
@@ -444,7 +444,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 // unchanged.
                 if (IsFinish == false)
                 {
-                    SetButton(ButtonType.Submit, Visibility.Visible, "导出文案", null, isEnabled: true);
+                    SetButton(ButtonType.Submit, Visibility.Visible, "导出文案", null, IsEnabled: true);
                 }
 
             }
