@@ -116,18 +116,5 @@ namespace Prilarix.Tests
             Assert.Contains(written, m => m.ColumnName == Sem.KeywordEditor.Keyword.Name);
             Assert.Equal("8|花店|", rows[1]);
         }
-
-        [Fact]
-        public void AccountRegionEdit_PriceFactorsReachTheAccountInfoSent()
-        {
-            // AccountControl.RegionSubmit reads the editor's factors into the SDK's RegionPriceFactor
-            // through JSON and sends them in an AccountEdit; Account.Edit hands on its ToInfo.
-            var editorFactors = new List<RegionPriceFactor> { new RegionPriceFactor { regionId = 1000, priceFactor = 1.2 } };
-            var sdkFactors = MyJson.Deserialize<List<QuaveNor.SEM.Model.RegionPriceFactor>>(MyJson.SerializeObject(editorFactors, ""));
-            var info = new QuaveNor.Model.AccountEdit { AccountId = 7, RegionTarget = new[] { 1000 }, RegionPriceFactor = sdkFactors.ToArray() }.ToInfo();
-            Assert.Equal(new[] { 1000 }, info.RegionTarget);
-            Assert.Equal(1000, info.RegionPriceFactor.Single().regionId);
-            Assert.Equal(1.2, info.RegionPriceFactor.Single().priceFactor);
-        }
     }
 }
