@@ -15,5 +15,12 @@ namespace Prilarix.ExControl
 
 
 		SecondLevelPause,// 单元暂停字段
+		// 033 ModuleBatchAddAction's card/image columns; no values shown, numbered after the largest.
+		PcCard,
+		PcImageLink,
+		PcImageTitleWord,
+		MobileCard,
+		MobileImageLink,
+		MobileImageTitleWord,
 	}
 }

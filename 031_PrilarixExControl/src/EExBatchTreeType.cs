@@ -40,5 +40,9 @@ namespace Prilarix.ExControl
 		[Prilarix.Common.AttachBinderData("计划")] plan = Plan,
 		// 033 BatchTreeHelper's show mode with group filters; no value shown, numbered after the largest.
 		Canceled = 16,
+		// 033 ModuleBatchAddAction and the senior controls' show modes; no value shown, numbered after the largest.
+		KeywordPlan = 17,
+		PlanGroup = 18,
+		IdeaView = 19,
 	}
 }

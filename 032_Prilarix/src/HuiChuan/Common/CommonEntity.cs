@@ -339,6 +339,9 @@ namespace Prilarix.HuiChuan.Common
 
         // 033 BatchAddManager (the delivery mode its keyword adds pass); the next free bit
         Schedule = 32,
+
+        // 033 ModuleBatchAddAction (the mode other material types pass); the next free bit
+        Price = 64,
     }
 
     /// <summary>
@@ -455,6 +458,9 @@ namespace Prilarix.HuiChuan.Common
         COSMIC = 8192,
         // 033 CommonDataSource's iOS batch set: the same type as Ios.
         IOS = Ios,
+        // 033 SEMIdeaControl and the senior controls name these; no values shown: the next free bits.
+        Normal = 16384,
+        NineCommon = 32768,
     }
 
     /// <summary>

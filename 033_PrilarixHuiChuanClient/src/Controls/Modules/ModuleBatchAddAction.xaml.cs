@@ -145,11 +145,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     // These columns get fixed display titles, the same ones
                     // BatchEdit_ExportTemplate writes, so a downloaded template lines up with what
                     // import expects.
-                    if (item.Column == PlanEditor.Targetings)
+                    if (item.Column == HuiChuan.PlanEditor.Targetings)
                     {
                         importTitles.Add("批量作用范围");
                     }
-                    else if (item.Column == PlanEditor.ComponentFlag)
+                    else if (item.Column == HuiChuan.PlanEditor.ComponentFlag)
                     {
                         importTitles.Add("带入推广组件");
                     }
@@ -166,7 +166,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                         }
 
 
-                        else if (item.Column == SEMIdeaEditor.Showurl)
+                        else if (item.Column == HuiChuan.SEMIdeaEditor.Showurl)
                         {
                             importTitles.Add("创意展现");
                         }
@@ -517,11 +517,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     titleList.Add("APP名称");
                 }
-                else if (row.Column == PlanEditor.Targetings)
+                else if (row.Column == HuiChuan.PlanEditor.Targetings)
                 {
                     titleList.Add("批量作用范围");
                 }
-                else if (row.Column == PlanEditor.ComponentFlag)
+                else if (row.Column == HuiChuan.PlanEditor.ComponentFlag)
                 {
                     titleList.Add("带入推广组件");
                 }
@@ -529,7 +529,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     titleList.Add("批量添加设置的启动方式");
                 }
-                else if (row.Column == SEMIdeaEditor.Showurl)
+                else if (row.Column == HuiChuan.SEMIdeaEditor.Showurl)
                 {
                     titleList.Add("创意展现");
                 }
@@ -815,7 +815,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             try
             {
                 string msg = null;
-                var result = BatchEdit.GetContent(ref msg);
+                var result = BatchEdit.GetContent(out msg);
                 if (!string.IsNullOrEmpty(msg))
                 {
                     return Result.Fail(msg);
