@@ -18,8 +18,9 @@ namespace Prilarix.ExControl
 		// 030 CommonDataSource.GetBatchColumnsByType: the Select_/Contain_ column sets.
 		ForegoingColumn = Select,
 		ContainColumn = Contain,
-		// 033 CommonDataSource names it; no value shown: numbered after the largest.
-		Replace = 2,
+		// 033 CommonDataSource's name for the select mode (its Replace set fills BatchEdit's select list):
+		// the same state as Select.
+		Replace = Select,
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
 		Consistent = 3,

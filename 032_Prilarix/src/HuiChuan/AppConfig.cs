@@ -61,6 +61,12 @@ namespace Prilarix.HuiChuan
 
         public static List<AccItem> AccountList = new List<AccItem>();
 
+        // AppConfig.Logger (ModuleBatchAddAction, CreateReport): the client's shared error log.
+        public static log4net.ILog Logger => Prilarix.HuiChuan.Client.Log.Logger;
+
+        // AppConfig.Progress.Run(title, tip, action) (ModuleBatchAddAction): a new progress per run, as its other runs make one.
+        public static Prilarix.Common.Progress Progress => new Prilarix.Common.Progress(string.Empty);
+
         /// <summary>
         /// The signed-in user's name, which the screens pass to the click tracking. Sign-in sets it
         /// (its stand-in refuses, so it stays empty), as 029's AccountUser.

@@ -33,6 +33,14 @@ namespace Prilarix.HuiChuan.Client.Common
             return config;
         }
 
+        // GetConfig(true) (ModuleBatchAddAction's template writer): the flag taken as HasHeaderRecord, a choice.
+        public static CsvConfiguration GetConfig(bool hasHeaderRecord)
+        {
+            var config = GetConfig();
+            config.HasHeaderRecord = hasHeaderRecord;
+            return config;
+        }
+
         /// <summary>
         /// Returning true makes CsvHelper rethrow the exception after it is logged, so reading
         /// still stops at the failing row.

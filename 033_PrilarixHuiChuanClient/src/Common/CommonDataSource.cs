@@ -1871,6 +1871,14 @@ namespace Prilarix.HuiChuan.Client.Common
             }
         }
 
+        // ModuleBatchAddAction's names for the batch-add field lists: the column set of the chosen mode,
+        // the select titles and the contain titles, as the BatchSet forms above give them.
+        internal static List<SqlColumn> GetMaterialFields(EBatchEditSelectType aSelectType, ELocalMateriayType aModel, EPlanBatchAddType aType = EPlanBatchAddType.COSMIC, int subType = 0) => Get_BatchSet_Columns(aSelectType, aModel, aType, subType);
+
+        internal static List<string> GetTitleSource(ELocalMateriayType aMType, EPlanBatchAddType aType = EPlanBatchAddType.COSMIC, int subType = 0) => GetBatchSet_Replace(aMType, aType, subType);
+
+        internal static List<string> GetDataInStorageHeader(ELocalMateriayType aMType, EPlanBatchAddType aType = EPlanBatchAddType.COSMIC, int subType = 0) => GetBatchSet_Contains(aMType, aType, subType);
+
         /// <summary>
         /// Hidden columns (isShow false) are skipped. The label is ColumnName, or the column's
         /// Title when ColumnName is null. Required columns get a trailing "*", so a required

@@ -44,6 +44,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         // customProgress.CompleteProgress() (PasteManager): the same finish.
         internal void CompleteProgress() => ReportFinish();
 
+        // customprogress.ReportCompleted() (ModuleBatchAddAction): the same finish.
+        internal void ReportCompleted() => ReportFinish();
+
+        // progress.OpenResult(count, failed, file, title, tip) (ModuleBatchAddAction's template export): the result, as Complete hands it on.
+        internal void OpenResult(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => RequrtMessageERo(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
+
         internal void Cancel()
         {
             _progress?.Cancel();

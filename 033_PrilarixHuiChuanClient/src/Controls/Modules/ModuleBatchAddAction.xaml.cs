@@ -21,6 +21,9 @@ using System.Text;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
+using AccountExportHelper = Prilarix.HuiChuan.Client.ImportExport.Export.AccountExportHelper;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules
 {
@@ -120,9 +123,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         /// <returns></returns>
         public string GetExportTitle(SqlColumn aColumn)
         {
-            if (!ExportHelper.TableNameTypes.TryGetValue(aColumn.Column.Table.GetTableName(), out ELocalMateriayType materialType))
+            if (!AccountExportHelper.TableNameTypes.TryGetValue(aColumn.Column.Table.GetTableName(), out ELocalMateriayType materialType))
                 return null;
-            return ExportHelper.GetTitle(materialType, aColumn);
+            return AccountExportHelper.GetTitle(materialType, aColumn);
         }
 
 
@@ -145,11 +148,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     // These columns get fixed display titles, the same ones
                     // BatchEdit_ExportTemplate writes, so a downloaded template lines up with what
                     // import expects.
-                    if (item.Column == HuiChuan.PlanEditor.Targetings)
+                    if (item.Column == Prilarix.Data.V3.HuiChuan.PlanEditor.Targetings)
                     {
                         importTitles.Add("批量作用范围");
                     }
-                    else if (item.Column == HuiChuan.PlanEditor.ComponentFlag)
+                    else if (item.Column == Prilarix.Data.V3.HuiChuan.PlanEditor.ComponentFlag)
                     {
                         importTitles.Add("带入推广组件");
                     }
@@ -166,13 +169,13 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                         }
 
 
-                        else if (item.Column == HuiChuan.SEMIdeaEditor.Showurl)
+                        else if (item.Column == Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Showurl)
                         {
                             importTitles.Add("创意展现");
                         }
                         else
                         {
-                            importTitles.Add(ExportHelper.GetTitle(_LocalType, item));
+                            importTitles.Add(AccountExportHelper.GetTitle(_LocalType, item));
                         }
                     }
                 }
@@ -517,11 +520,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     titleList.Add("APP名称");
                 }
-                else if (row.Column == HuiChuan.PlanEditor.Targetings)
+                else if (row.Column == Prilarix.Data.V3.HuiChuan.PlanEditor.Targetings)
                 {
                     titleList.Add("批量作用范围");
                 }
-                else if (row.Column == HuiChuan.PlanEditor.ComponentFlag)
+                else if (row.Column == Prilarix.Data.V3.HuiChuan.PlanEditor.ComponentFlag)
                 {
                     titleList.Add("带入推广组件");
                 }
@@ -529,7 +532,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 {
                     titleList.Add("批量添加设置的启动方式");
                 }
-                else if (row.Column == HuiChuan.SEMIdeaEditor.Showurl)
+                else if (row.Column == Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Showurl)
                 {
                     titleList.Add("创意展现");
                 }
