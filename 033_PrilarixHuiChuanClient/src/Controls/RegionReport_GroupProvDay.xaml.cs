@@ -15,6 +15,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using SummaryRowHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
+using EPlatform = QuaveNor.EPlatform;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
