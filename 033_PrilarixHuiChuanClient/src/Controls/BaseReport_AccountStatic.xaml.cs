@@ -31,6 +31,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         /// <summary> 累计日期文本 </summary>
         internal static Func<string> SDateStrFunc;
+        internal static string GetDayText() => SDateStrFunc();
 
         private SearchCache searchCache;
         private readonly string ControlUnique;
