@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Client
     {
         internal static void ProgressCall(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
-            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+            progress.ProgressRun(title, tip, aSubmitAction);
         }
     }
 
@@ -59,7 +59,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     {
         internal static void Show(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
-            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+            progress.ProgressRun(title, tip, aSubmitAction);
         }
 
         // CopyManager also passes an owner window and a close delay; the popup hands on with that delay.
@@ -97,7 +97,7 @@ namespace Prilarix.LanmeNia.Client.Controls
     {
         internal static void Run(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
-            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+            progress.ProgressRun(title, tip, aSubmitAction);
         }
     }
 }
@@ -207,7 +207,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         // CustomProgress.SmartProcess (BatchAddManager): the progress popup, as Show opens it.
         internal static void SmartProcess(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
-            Show(progress, title, tip, aSubmitAction, 3);
+            progress.ProgressRun(title, tip, aSubmitAction);
         }
     }
 
@@ -222,13 +222,13 @@ namespace Prilarix.HuiChuan.Client.Controls
         // progress.StartNoML(title, tip, action) (NewHighLightsItem): the progress popup.
         internal static void StartNoML(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
-            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+            progress.ProgressRun(title, tip, aSubmitAction);
         }
 
         // progress.SetProgress(title, tip, action) (AutoAdd): the progress popup.
         internal static void SetProgress(this Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {
-            CustomProgress.Show(progress, title, tip, aSubmitAction, 3);
+            progress.ProgressRun(title, tip, aSubmitAction);
         }
     }
 }
