@@ -13,6 +13,15 @@ namespace Prilarix.Baidu.Feed
         public static DBIndex GetDBIndex(this long accId) => DBKeyHelper.GetDBIndex(accId);
     }
 
+    /// <summary>
+    /// The database kinds 013 ModuleNewCopy names; the value is a choice, the platform the other
+    /// callers pass, which GetTableIndex does not read.
+    /// </summary>
+    public enum EDBs
+    {
+        DBBaiduFeed = 9
+    }
+
     public class DBKeyHelper
     {
         /// <summary>
@@ -25,6 +34,9 @@ namespace Prilarix.Baidu.Feed
         }
 
         public static DBIndex GetTableIndex(ObjectType type, long accId) => GetTableIndex((int)type, accId);
+
+        // 013 ModuleNewCopy names the feed database it reads (EDBs.DBBaiduFeed).
+        public static DBIndex GetTableIndex(EDBs db, long accId) => GetTableIndex((int)db, accId);
 
         public static DBIndex GetTableIndex(int plat,long accId)
         {

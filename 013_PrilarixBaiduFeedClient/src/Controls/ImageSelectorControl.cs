@@ -178,6 +178,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// 帐户id
         /// </summary>
         public long AccountId { get; set; }
+        // The stored file size (013 ModuleNewCopy matches its brand image by it).
+        public long? Size { get; set; }
         /// <summary>
         /// 图片名称（带后缀）
         /// </summary>

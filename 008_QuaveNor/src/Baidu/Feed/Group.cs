@@ -20,7 +20,7 @@ public partial class Group : BasicApiBaiduFeed
         return OperManager.BatchOper<long, DeleteReturnItem>(EPlatform.BaiduFeed, accountId, datas, (a, b) => instance.DeleteGroups(a, b), EMaterialType.Group, EOperationType.Delete);
     }
 
-    public static ReturnArray<GroupBfInfo> Add(long accountId, GroupBfEdit[] datas)
+    public static ReturnArray<GroupBfInfo> Add(long accountId, params GroupBfEdit[] datas)
     {
         return OperManager.BatchOper<GroupBfEdit, GroupBfInfo>(EPlatform.BaiduFeed, accountId, datas, (a, b) => instance.AddGroups(a, b), EMaterialType.Group, EOperationType.Add);
     }

@@ -37,7 +37,7 @@ namespace QuaveNor.Baidu.Feed
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<IdeaBfInfo> Add(long accountId, IdeaBfEdit[] datas) =>
+        public static ReturnArray<IdeaBfInfo> Add(long accountId, params IdeaBfEdit[] datas) =>
             OperManager.BatchOper<IdeaBfEdit, IdeaBfInfo>(EPlatform.BaiduFeed, accountId, datas, (auth, edits) => instance.AddIdeas(auth, edits), EMaterialType.Idea, EOperationType.Add, null);
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -56,7 +56,7 @@ namespace QuaveNor.Baidu.Feed
         /// 新增计划
         /// </summary>
         /// <returns></returns>
-        public static ReturnArray<PlanBfInfo> Add(long accountId, PlanBfEdit[] datas)
+        public static ReturnArray<PlanBfInfo> Add(long accountId, params PlanBfEdit[] datas)
             => plan.AddCampaignFeed(Auth.GetAuth(EPlatform.MediaBaiduFeed, accountId), datas);
 
         /// <summary>

@@ -17,9 +17,12 @@ using System.Windows;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
+using MaterialDataLoader = Prilarix.Baidu.Feed.Bll.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
+    using Idea = QuaveNor.Baidu.Feed.Idea;
     /// <summary>
     /// ModuleNewCopy.xaml 的交互逻辑
     /// </summary>

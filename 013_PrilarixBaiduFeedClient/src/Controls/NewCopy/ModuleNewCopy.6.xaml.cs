@@ -17,6 +17,11 @@ using PlanEdit = QuaveNor.Model.PlanBfEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
+    using Plan = QuaveNor.Baidu.Feed.Plan;
+    using Group = QuaveNor.Baidu.Feed.Group;
+    using Idea = QuaveNor.Baidu.Feed.Idea;
+    using GroupInfo = QuaveNor.Model.GroupBfInfo;
+    using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
     /// <summary>
     /// ModuleNewCopy.xaml 的交互逻辑
     /// </summary>

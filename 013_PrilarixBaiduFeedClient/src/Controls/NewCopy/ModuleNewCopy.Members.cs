@@ -1,8 +1,15 @@
 using System.Collections.Generic;
+using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
+using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;
+using Prilarix.Baidu.Feed.Client.Controls.Models;
+using Prilarix.Baidu.Feed.Client.Common;
+using Prilarix.Control;
+using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using PlanSchedule = QuaveNor.Model.PlanSchedule;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
 {
@@ -38,6 +45,108 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         }
 
         private void ExpandedChanged(NewCopyDataItem dataItem) => UpdateExpandedItems(dataItem);
+
+        // The forms the pieces call, handing on to the pieces that do the work.
+        private int getPlanSubject(NewCopyDataItem dataItem) => GetPlanSusject(dataItem);
+        private PlanSchedule[] getTimeSX(object value) => DeserializeSchedule(value);
+        private SDK.Baidu.Feed.Model.Elements CropImage(SDK.Baidu.Feed.Model.Material aMaterialInfo, int materialstyle) => GetElements(aMaterialInfo, materialstyle);
+        private SDK.Baidu.Feed.Model.PictureInfo[] GetPicture(SDK.Baidu.Feed.Model.PictureInfo[] aPictures, int materialstyle) => GetPictureInfos(aPictures, materialstyle);
+        private VideoSimpleInfo GetVideoByVideoName(string aVideoName) => GetVideo(aVideoName);
+        // The video of a key, as the video formatters of the nested class read it (Url, VideoId).
+        internal VideoSimpleInfo O9CHmdeM6yk(string aVideoId) => GetVideo(aVideoId);
+
+        // The rows of one field, for the apply-to-all branches.
+        private IList<NewCopyDataItem> GetDataSourceByField(ENewCopyField aField) => CaPHmbhemxv.Where(x => x.Filed == aField).ToList();
+        private IList<NewCopyDataItem> GetDataItemsByField(ENewCopyField aField) => GetDataSourceByField(aField);
+
+        /// <summary>
+        /// Whether an app row's plan evokes its app: the plan's open-url switch row (a sibling of
+        /// the app row) is on.
+        /// </summary>
+        private bool isUpChannel(NewCopyDataItem dataItem)
+        {
+            var openUrl = CaPHmbhemxv.FirstOrDefault(x => x.Filed == ENewCopyField.Openurl && x.ParentKey == dataItem.ParentKey);
+            return openUrl != null && MyConvert.ToBool(openUrl.TargetValue?.Value, false);
+        }
+
+        /// <summary>
+        /// Upload's worker: reads the plans, groups and ideas to copy and publishes each plan with
+        /// its groups and ideas into the target account, then ends the loading state.
+        /// </summary>
+        private void H3SHmEBhO0q()
+        {
+            var publisher = new PlanPublisher
+            {
+                owner = this,
+                results = new List<Result<ModuleAccountCopyItem>>(),
+            };
+            try
+            {
+                List<PlanEdit> plans = GetPlanUploadModes();
+                publisher.groups = GetGroupUploadModes();
+                publisher.ideas = GetIdeaUploadModes();
+                publisher.allCount = plans.Count + publisher.groups.Count + publisher.ideas.Count;
+                foreach (PlanEdit plan in plans)
+                {
+                    publisher.PublishPlan(plan);
+                }
+                IsFinish = publisher.publishSuccessCount >= publisher.allCount;
+            }
+            catch (System.Exception exception)
+            {
+                LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS.Error("ModuleNewCopy.Upload", exception);
+            }
+            Loading(false);
+            ButtonLoading(false);
+            InvokeHelper.Invoke(EnableSubmit);
+        }
+    }
+
+    /// <summary>
+    /// The hidden-string lookup the upload models call for their fixed texts; like the client's other
+    /// lookups it answers "#" and the number.
+    /// </summary>
+    internal static class EntityExtTableNames
+    {
+        internal static string GetHashedName(int aId) => lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(aId);
+    }
+
+    /// <summary>
+    /// The target account's lookups PlanPublisher makes for rows copied in an earlier run: the ids
+    /// of the plans with a name, and of a plan's groups with a name, in the account's database.
+    /// </summary>
+    internal static class ModuleNewCopyAccountLookups
+    {
+        internal static Prilarix.ExControl.Result<DataReaderValue[]> FeNHkKyoW9b(this long accountId, string planName)
+        {
+            var command = BaiduFeed.PlanList.Select(BaiduFeed.PlanList.PlanId);
+            command.WhereBuilder = BaiduFeed.PlanList.PlanName == planName;
+            return Ids(command.ExecuteDataReader(Prilarix.Baidu.Feed.DBKeyHelper.GetDBIndex(accountId)), BaiduFeed.PlanList.PlanId);
+        }
+
+        internal static Prilarix.ExControl.Result<DataReaderValue[]> sEfHSlX6VnO(this long accountId, long planId, string groupName)
+        {
+            var command = BaiduFeed.GroupList.Select(BaiduFeed.GroupList.GroupId);
+            var where = new WhereBuilder();
+            where.And(BaiduFeed.GroupList.PlanId == planId);
+            where.And(BaiduFeed.GroupList.GroupName == groupName);
+            command.WhereBuilder = where;
+            return Ids(command.ExecuteDataReader(Prilarix.Baidu.Feed.DBKeyHelper.GetDBIndex(accountId)), BaiduFeed.GroupList.GroupId);
+        }
+
+        private static Prilarix.ExControl.Result<DataReaderValue[]> Ids(DataReader reader, SqlColumn column)
+        {
+            var rows = reader?.Read();
+            return new Prilarix.ExControl.Result<DataReaderValue[]>().Success(rows?.Select(r => r[column]).ToArray());
+        }
+    }
+
+    /// <summary>
+    /// The title list of a copied creative: the titles that carry text.
+    /// </summary>
+    internal static class ModuleNewCopyTitles
+    {
+        internal static string[] TransTitle(this string[] titles) => titles?.Where(t => !string.IsNullOrWhiteSpace(t)).ToArray();
     }
 }
 

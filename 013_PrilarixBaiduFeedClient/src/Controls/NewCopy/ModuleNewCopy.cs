@@ -120,7 +120,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     // null value gives an empty list instead of an error.
                     DataReaderValue? ftypes = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ))
                                     ?.Read()
-                                    ?.Select(x => x[0])
+                                    ?.Select(x => x[Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.Ftypes])
                                     .FirstOrDefault();
                     packages = MyJson.Deserialize<List<int>>(ftypes.HasValue ? (string)ftypes.Value : null, new List<int>());
                 }
@@ -163,7 +163,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                 command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.AtpFeedId == (Value)sourceValue.AtpFeedId);
                                 DataReaderValue? ftypes = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(EutHmGouDBZ))
                                     ?.Read()
-                                    ?.Select(x => x[0])
+                                    ?.Select(x => x[Prilarix.Data.V3.BaiduFeed.MaterialAudiencePackage.Ftypes])
                                     .FirstOrDefault();
                                 packages = MyJson.Deserialize<List<int>>(ftypes.HasValue ? (string)ftypes.Value : null, new List<int>());
                                 if (packages != null)

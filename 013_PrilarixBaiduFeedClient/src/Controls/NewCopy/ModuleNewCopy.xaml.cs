@@ -87,11 +87,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 a.TargetValue.Value = PlanName;
                 // After a plan rename, every group name and every idea title or description is
                 // validated again, so their statuses are refreshed along with the plan.
-                foreach (var Nitem in _DataSource.FindAll(i => ((ENewCopyField)i.TargetValue.Field == ENewCopyField.GroupName)))
+                foreach (var Nitem in _DataSource.FindAll(i => (i.Filed == ENewCopyField.GroupName)))
                 {
                     this.ValidGroupName(Nitem.TargetValue.Value.ToString(), Nitem);
-                    foreach (var g in _DataSource.FindAll(i => (i.TargetValue.Field == ENewCopyField.IdeaTitle || i.TargetValue.Field == ENewCopyField.IdeaDescription1
-                    || i.TargetValue.Field == ENewCopyField.IdeaDescription2)))
+                    foreach (var g in _DataSource.FindAll(i => (i.Filed == ENewCopyField.IdeaTitle || i.Filed == ENewCopyField.IdeaDescription1
+                    || i.Filed == ENewCopyField.IdeaDescription2)))
                     {
                         this.ValidIdeaName(g.TargetValue.Value.ToString(), g);
                     }
@@ -119,8 +119,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 this.ValidGroupName(GroupName, a);
                 ///将成功后的控件数据赋值
                 a.TargetValue.Value = GroupName;
-                foreach (var g in _DataSource.FindAll(i => (i.TargetValue.Field == ENewCopyField.IdeaTitle || i.TargetValue.Field == ENewCopyField.IdeaDescription1
-                    || i.TargetValue.Field == ENewCopyField.IdeaDescription2)))
+                foreach (var g in _DataSource.FindAll(i => (i.Filed == ENewCopyField.IdeaTitle || i.Filed == ENewCopyField.IdeaDescription1
+                    || i.Filed == ENewCopyField.IdeaDescription2)))
                 {
                     this.ValidIdeaName(g.TargetValue.Value.ToString(), g);
                 }
@@ -203,7 +203,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             // branches.
                             if (CampaignType == 4)
                                 ocpcTransFeed.oCPC =
-                                    new QuaveNor.Feed.Baidu.Model.OCPCType
+                                    new QuaveNor.Baidu.Feed.Model.OCPCType
                                     {
                                         AppTransId = ocpcTransFeed.oCPC.AppTransId,
                                         DeepTransType = Aitems.deepTransType,
@@ -217,7 +217,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                     };
                             else
                                 ocpcTransFeed.oCPC =
-                                    new QuaveNor.Feed.Baidu.Model.OCPCType
+                                    new QuaveNor.Baidu.Feed.Model.OCPCType
                                     {
                                         AppTransId = ocpcTransFeed.oCPC.AppTransId,
                                         DeepTransType = Aitems.deepTransType,
@@ -255,9 +255,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                                     int itemPL = GetPlanSusject(item);
                                     ///判断修改的资源资源ID是否存在
                                     DataReaderItem data = BGroup.GetConvDataSource(
-                                        accountId: AccountIdXiaolu, subjectType: (Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)itemPL).Read().
+                                        accountId: AccountIdXiaolu, eSubject: (Prilarix.SDKV3.Feed.Baidu.Enum.ESubjectType)itemPL).Read().
                                         Find(r =>
-                                                     Convert.ToString(r["AppSubObjId"]) ==
+                                                     (string)r["AppSubObjId"] ==
                                                      Convert.ToString(ocpcTransFeed.oCPC.AppTransId));
                                     // An item whose subject lacks the conversion keeps its old
                                     // value. A Fail or Warn status stays as it is, and any other
@@ -384,7 +384,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 brandItem = new BrandPromotion();
             var moduleNewBrand = new ModuleNewBrand();
             moduleNewBrand.ModuleBrands.JwComboBox_Brand.Width = 270;
-            moduleNewBrand.ModuleBrands.SetImageSource(AccountIdXiaolu, brandItem.BrandName, strRequestImage: brandItem.ImgUrl);
+            moduleNewBrand.ModuleBrands.SetImageSource(AccountIdXiaolu, brandItem.BrandName, aImage: brandItem.ImgUrl);
             moduleNewBrand.ModuleBrands.SetAccountId(new List<long> { AccountIdXiaolu });
             if (ShellWindow.PopupShowDialog("品牌推广", moduleNewBrand, System.Windows.Window.GetWindow(this)))
             {
@@ -410,7 +410,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     else if (brandItem.ImgUrl.Contains("file://"))
                     {
                         ///该方法图片若已上传返回图片信息，若图片未上传先上传图片再返回上传信息
-                        var spaceImage = QuaveNor.Feed.Baidu.Image.ImageListFile(AccountIdXiaolu, new string[] { brandItem.ImgUrl });
+                        var spaceImage = QuaveNor.Baidu.Feed.Image.ImageListFile(AccountIdXiaolu, new string[] { brandItem.ImgUrl });
                         brandItem.ImgUrl = spaceImage.Datas[0].Url;
                         a.TargetValue.Value = brandItem;
                         a.MatchStatus = ENewCopyMatchStatus.Success;
@@ -420,7 +420,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     {
                         // Any other URL is uploaded directly. On failure the item is marked Fail
                         // and keeps the brand data without a new URL.
-                        var item = QuaveNor.Feed.Baidu.Image.UploadImage(AccountIdXiaolu, brandItem.ImgUrl, null);
+                        var item = QuaveNor.Baidu.Feed.Image.UploadImage(AccountIdXiaolu, brandItem.ImgUrl, null);
                         if (item.Status != QuaveNor.EStatus.OK)
                         {
                             a.MatchStatus = ENewCopyMatchStatus.Fail;
@@ -505,7 +505,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         Image = System.IO.Path.Combine(imagePath, fileMd5 + "." + fileExtName),
                         ImageUrl = item[Prilarix.Data.V3.BaiduFeed.ImageManage.Url].ToString(),
                         ImageName = (string)item[Prilarix.Data.V3.BaiduFeed.ImageManage.ImageName],
-                        SourceType = (int?)item[Prilarix.Data.V3.BaiduFeed.ImageManage.SourceType]
+                        SourceType = (int?)item[Prilarix.Data.V3.BaiduFeed.ImageManage.SourceType],
+                        Size = MyConvert.ToNullableLong((string)item[Prilarix.Data.V3.BaiduFeed.ImageManage.Size])
                     };
                 images.Add(imageItem);
             }

@@ -18,6 +18,9 @@ namespace Prilarix.Common
         // Selflogger: 036 ModuleImageUpload (its upload, select and delete errors).
         public static readonly ILog Selflogger = MyLogBase.GetILog(nameof(Selflogger));
 
+        // A named log (013 ModuleNewCopy: Log.GetLogger("Prilarix.Baidu.Feed.Client")).
+        public static ILog GetLogger(string name) => MyLogBase.GetILog(name);
+
         // 036 PlanCreateControl logs its errors as Log.Error(message, exception): on publicLog.
         public static void Error(string message, System.Exception ex) => publicLog.Error(message, ex);
         // 030 PlanAdd logs an exception alone: on publicLog under its message.

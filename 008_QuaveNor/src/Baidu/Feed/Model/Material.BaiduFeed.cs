@@ -10,6 +10,9 @@ namespace QuaveNor.Baidu.Feed.Model
 
         public string HorizontalCover { get; set; }
 
+        /// <summary>The poster's id beside Poster (013 ModuleNewCopy clears it when a creative goes to another account).</summary>
+        public long? Posterid { get; set; }
+
         /// <summary>deeplink地址 (013 MFastAdd.CreateIdea: the row's ulink)</summary>
         public string UlkUrl { get; set; }
 

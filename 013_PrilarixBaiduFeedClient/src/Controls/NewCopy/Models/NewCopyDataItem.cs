@@ -10,6 +10,38 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models
     /// </summary>
     public class NewCopyDataItem : System.ComponentModel.INotifyPropertyChanged
     {
+        public NewCopyDataItem()
+        {
+        }
+
+        /// <summary>
+        /// A plan row of ModuleNewCopy.InitControl: the plan id as its source and target, with the
+        /// screen's expand callback.
+        /// </summary>
+        public NewCopyDataItem(Action<NewCopyDataItem> expandedChanged, long planId)
+        {
+            _filed = ENewCopyField.Plan;
+            _level = LevelType.计划级别;
+            _SourceValue = new NewCopyTextValue { Value = planId, MaterialId = planId };
+            TargetValue = new NewCopyTextValue { Value = planId, MaterialId = planId };
+            ExpandedChangedCallback = expandedChanged;
+        }
+
+        // The forms ModuleNewCopy's pieces read a row by: its field, the source id of its group,
+        // idea or own row, and whether its selection is open.
+        public ENewCopyField FieldType => Filed;
+        public long Id => SourceValue?.MaterialId ?? 0;
+        public long GroupId => Id;
+        public long IdeaId => Id;
+        public bool IsEnabled => SelectedEnable == true;
+        // The subject of the row's target plan, where a piece sets one.
+        public int? TargetSubjectId { get; set; }
+        // The published ids of the row's level, where a piece sets them.
+        public NewCopyLevelData PlanData { get; set; }
+        public NewCopyLevelData GroupData { get; set; }
+        public NewCopyLevelData IdeaData { get; set; }
+        public NewCopyLevelData KeywordsData { get; set; }
+
         /// <summary>
         /// Backing fields are set directly by Copy, which skips change notifications.
         /// </summary>
@@ -417,5 +449,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models
             };
             return value;
         }
+    }
+
+    /// <summary>
+    /// The ids ModuleNewCopy.EnableSubmit compares between the rows of the levels.
+    /// </summary>
+    public class NewCopyLevelData
+    {
+        public long Id { get; set; }
+        public long PlanId { get; set; }
+        public long GroupId { get; set; }
+        public long KeywordId { get; set; }
     }
 }
