@@ -55,6 +55,10 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("修改")] EditedUpdate = Update,
     // 032 BSEMSeniorIosDetail.4 DeleteIdeasByPlan (as EIdeaEditorTag): an unedited idea, skipped when its plan is cleared
     [AttachBinderData("无修改")] Remain = Default,
+    // 032 BSEMSeniorNebulaBanner.CreatIdeaSEMIntentionSeniorNebulaBannerEditor (as EIdeaEditorTag): an idea edited here
+    [AttachBinderData("修改")] HasEdit = Update,
+    // 032 BSEMSeniorSupreme.DeletePlanIdeas (as EditorTag): an idea added here
+    [AttachBinderData("新增")] Added = Add,
     // 032 BSEMSeniorIosDetail.AddNew: a creative added by the user (as createBySelf)
     [AttachBinderData("新增")] AddSelfPlan = Add,
     // 032 BComponentLongLabelChain.3 BuildEditorParameters (as EComponentEditorTag): an unedited row marked as edited

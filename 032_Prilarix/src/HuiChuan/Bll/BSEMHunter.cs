@@ -322,63 +322,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ReAddPlanIdeas(long acc, long planId, long index, long adId, Prilarix.Common.Progress aProgress)
-        {
-            try
-            {
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-                var _Index = Helper.DBKeyHelper.GetDBIndex(acc);
-                List<SqlColumn> List = new List<SqlColumn>();
-                List.AddRange(BaseColumns);
-                List.AddRange(CutExtraColumns);
-                Command _Command = HuiChuan.IdeaList.Select(List.ToArray());
-                // The inner join limits the rows to ideas in this plan that have an editor row.
-                _Command.InnerJoin(HuiChuan.SEMSeniorHunterEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorHunterEditor.IdeaId));
-                _Command.WhereBuilder = HuiChuan.IdeaList.PlanId == planId;
-                List<long> _Ids = new List<long>();
-                DataReader _DataReader = _Command.ExecuteDataReader(_Index);
-                List<Command> _Commands = new List<Command>();
-                foreach (DataReaderItem _Reader in _DataReader.Read())
-                {
-                    if (aProgress != null && aProgress.IsCancel)
-                    {
-                        return;
-                    }
-                    // Original ids are collected so they can be deleted after the copies are
-                    // written.
-                    _Ids.Add((long)_Reader[HuiChuan.SEMSeniorHunterEditor.IdeaId]);
-                    long _ID = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
-                    string _TITLE = (string)_Reader[HuiChuan.SEMSeniorHunterEditor.Title];
-                    // Each creative is re-added under the given index and adId, keeping its title.
-                    IdeaDeleteAddByParent(_Commands, _ID, index, adId, _Reader, SemIdeaQueries.CreateIdeaInsert, SemIdeaQueries.CreateTagInsert, _TITLE, 10126);
-                    if (_Commands.Count > AppConfig.LargeTaskCount)
-                    {
-                        ExCommandNoProgress(_Index, _Commands);
-                        _Commands.Clear();
-                    }
-                }
-                ExCommandNoProgress(_Index, _Commands);
-                // SetUUID runs only after all insert commands have executed.
-                AddMaterialID.SetUUID(acc);
-                // If cancellation happens here, the re-added copies stay and the originals are not
-                // deleted.
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-                // Deletion runs without progress, so it cannot be cancelled from here.
-                DeleteSeniorHunter(acc, _Ids);
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(ReportText._78140, ex);
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Prilarix.Common.Progress aProgress)
         {
             try

@@ -361,62 +361,6 @@ namespace Prilarix.HuiChuan.Bll
 			}
 		}
 
-		/// <summary>
-		/// Moves every creative of aPlanId to the target plan and group. New copies with new ids
-		/// are written first, and the originals are deleted only afterwards, so a failure or
-		/// cancellation before the delete leaves both sets rather than losing the creatives.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DeleteReAddByPlan(long acc, long aPlanId, long aTargetPlanId, long aTargetGroupId, Progress aProgress)
-		{
-			try
-			{
-				if (aProgress is not null && aProgress.IsCancel)
-				{
-					return;
-				}
-				DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
-				List<SqlColumn> _NeedColumn = new List<SqlColumn>();
-				_NeedColumn.AddRange(BaseColumns);
-				_NeedColumn.AddRange(CommonColumns);
-				var command = HuiChuan.IdeaList.Select(_NeedColumn.ToArray());
-				command.InnerJoin(HuiChuan.SEMSeniorCardSubChainEditor, new ColumnPair[]
-				{
-					new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorCardSubChainEditor.IdeaId)
-				});
-				command.WhereBuilder =
-					HuiChuan.IdeaList.PlanId == aPlanId;
-
-				// Collects the original ids so exactly these rows are deleted once the copies are
-				// written.
-				List<long> _IdeaIds = new List<long>();
-				var items = command.ExecuteDataReader(_Index).Read();
-				List<Command> commands = new List<Command>();
-				foreach (var item in items)
-				{
-					if (aProgress is not null && aProgress.IsCancel) { return; }
-					_IdeaIds.Add((long)item[HuiChuan.SEMSeniorCardSubChainEditor.IdeaId]);
-					long _NewId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
-					string title = (string)item[HuiChuan.SEMSeniorCardSubChainEditor.Title];
-					BCommandHelper.IdeaDeleteAddByParent(commands, _NewId, aTargetPlanId, aTargetGroupId, item, SemCardSync.CardSubChainQueries.InsertPage, SemCardSync.CardSubChainQueries.InsertTagRecord, title, 10148);
-					if (commands.Count > AppConfig.LargeTaskCount)
-					{
-						BCommandHelper.ExCommandNoProgress(_Index, commands);
-						commands.Clear();
-					}
-				}
-				BCommandHelper.ExCommandNoProgress(_Index, commands);
-				// Records the id counter after all new ids for this plan have been allocated.
-				AddMaterialID.SetUUID(acc);
-				// Cancelling here keeps the copies and also keeps the originals.
-				if (aProgress is not null && aProgress.IsCancel) { return; }
-				DeleteSEMSeniorCardSubChain(acc, _IdeaIds);
-			}
-			catch (Exception ex)
-			{
-				Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120594), ex);
-			}
-		}
 		#endregion
 
 		#region UpdataColumn

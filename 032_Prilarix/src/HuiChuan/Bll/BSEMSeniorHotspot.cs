@@ -216,62 +216,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DeleteHotspotsByPlan(long acc, long aPlanId, long aTempId, long aPlanTempId, Prilarix.Common.Progress aProgress)
-        {
-            try
-            {
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-                var index = Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(acc);
-                var _Column = new List<SqlColumn>();
-                _Column.AddRange(HotspotColumns);
-                _Column.AddRange(ExtraColumns);
-                var c = Prilarix.Data.V3.HuiChuan.IdeaList.Select(_Column.ToArray());
-                c.InnerJoin(Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor,
-                    new ColumnPair[] { new ColumnPair(Data.V3.HuiChuan.IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId) });
-                c.WhereBuilder = Data.V3.HuiChuan.IdeaList.PlanId == aPlanId;
-                List<long> list = new List<long>();
-                var dr = c.ExecuteDataReader(index);
-                List<Command> w = new List<Command>();
-                foreach (var temp in dr.Read())
-                {
-                    if (aProgress != null && aProgress.IsCancel)
-                    {
-                        return;
-                    }
-
-                    list.Add((long)temp[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId]);
-                    var aNewSemSeniorHotspotId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
-                    var aTitle = (string)temp[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.Title];
-                    Prilarix.HuiChuan.Common.BCommandHelper.IdeaDeleteAddByParent(w, aNewSemSeniorHotspotId, aTempId, aPlanTempId, temp,
-                        HotspotDataAccess.CreateInsertForIdea,
-                        HotspotDataAccess.InsertTag,
-                        aTitle, 10137);
-                    // This uses the same batch flushing as AddNew, but without progress reporting.
-                    if (w.Count > AppConfig.LargeTaskCount)
-                    {
-                        Prilarix.HuiChuan.Common.BCommandHelper.ExCommandNoProgress(index, w);
-                        w.Clear();
-                    }
-                }
-                Prilarix.HuiChuan.Common.BCommandHelper.ExCommandNoProgress(index, w);
-                // This is called after all new ids have been taken and the inserts executed.
-                AddMaterialID.SetUUID(acc);
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-                DeleteSEMSeniorHotspot(acc, list, null);
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120594), ex);
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static int UpdataEditor(long accId, List<long> aId, Prilarix.Data.V3.Column aColumn, Object aValue, Prilarix.Common.Progress aProgress)
         {
             try

@@ -259,59 +259,6 @@ public partial class BSEMSeniorImgLink
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal static void DeleteIdeasByPlan(long AccId, long PlanId, long AddPlanId, long AddAdGroupId, Progress aProgress)
-	{
-		try
-		{
-			if (aProgress != null && aProgress.IsCancel)
-			{
-				return;
-			}
-			DBIndex dBIndex = DBKeyHelper.GetDBIndex(AccId);
-			List<SqlColumn> list = new List<SqlColumn>();
-			list.AddRange(KeyColumns);
-			list.AddRange(LinkColumns);
-			Command command = HuiChuan.IdeaList.Select(list.ToArray());
-			// Joining IdeaList restricts the plan filter to ads that also have an editor row.
-			command.InnerJoin(HuiChuan.SEMSeniorImgLinkEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorImgLinkEditor.IdeaId));
-			command.WhereBuilder = HuiChuan.IdeaList.PlanId == PlanId;
-			List<long> list2 = new List<long>();
-			DataReader dataReader = command.ExecuteDataReader(dBIndex);
-			List<Command> list3 = new List<Command>();
-			foreach (DataReaderItem item in dataReader.Read())
-			{
-				// A cancel here returns before both the last flush and the delete step, so some
-				// copies may exist while every original is kept.
-				if (aProgress != null && aProgress.IsCancel)
-				{
-					return;
-				}
-				list2.Add((long)item[HuiChuan.SEMSeniorImgLinkEditor.IdeaId]);
-				long addID = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
-				string name = (string)item[HuiChuan.SEMSeniorImgLinkEditor.Title];
-				BCommandHelper.IdeaDeleteAddByParent(list3, addID, AddPlanId, AddAdGroupId, item, ImageLinkQueries.InsertImgLinkFromReader, ImageLinkQueries.InsertTag, name, 10012);
-				if (list3.Count > AppConfig.LargeTaskCount)
-				{
-					BCommandHelper.ExCommandNoProgress(dBIndex, list3);
-					list3.Clear();
-				}
-			}
-			BCommandHelper.ExCommandNoProgress(dBIndex, list3);
-			// SetUUID runs after all adds are executed and before the originals are deleted.
-			AddMaterialID.SetUUID(AccId);
-			if (aProgress == null || !aProgress.IsCancel)
-			{
-				// The delete runs without progress, so its per-row progress is not reported.
-				DeleteSeniorImgLink(AccId, list2);
-			}
-		}
-		catch (Exception ex)
-		{
-			AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120594), ex);
-		}
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
 	{
 		int retn = 0;

@@ -317,64 +317,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
         #region 重审
-        /// <summary>
-        /// Re-creates every creative of planId under targetPlanId/targetUnitId, using new ids and
-        /// template 10117, then deletes the originals.
-        /// </summary>
-        internal static void DeleteIdeasByPlan(long acc, long planId, long targetPlanId, long targetUnitId, Progress aProgress)
-        {
-            try
-            {
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
-                var columns = new List<SqlColumn>();
-                columns.AddRange(BaseColumns);
-                columns.AddRange(EditorColumns);
-                Command command = HuiChuan.IdeaList.Select(columns.ToArray());
-                // The inner join on IdeaId keeps only plan ideas that also have an editor row for
-                // this creative type.
-                command.InnerJoin(HuiChuan.SEMSeniorNebulaBannerEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId));
-                command.WhereBuilder = HuiChuan.IdeaList.PlanId == planId;
-                List<long> _DeleteList = new List<long>();
-                DataReader reader = command.ExecuteDataReader(_Index);
-                List<Command> _Commands = new List<Command>();
-                foreach (var item in reader.Read())
-                {
-                    // Cancelling here returns before the queued inserts are flushed. No copies are
-                    // then written, and no originals are deleted.
-                    if (aProgress != null && aProgress.IsCancel)
-                    {
-                        return;
-                    }
-                    _DeleteList.Add((long)item[HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId]);
-                    long SEMSeniorNebulaBannerId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
-                    string Name = (string)item[HuiChuan.SEMSeniorNebulaBannerEditor.Title];
-                    IdeaDeleteAddByParent(_Commands, SEMSeniorNebulaBannerId, targetPlanId, targetUnitId, item, SemBannerRepository.CreateBannerInsertById, SemBannerRepository.InsertTag, Name, 10117);
-                    if (_Commands.Count > AppConfig.LargeTaskCount)
-                    {
-                        ExCommandNoProgress(_Index, _Commands);
-                        _Commands.Clear();
-                    }
-                }
-                ExCommandNoProgress(_Index, _Commands);
-                // SetUUID runs only after all copies are inserted.
-                AddMaterialID.SetUUID(acc);
-                // The originals are deleted only after the copies exist. A cancel at this point
-                // leaves both the copies and the originals.
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return;
-                }
-                DeleteSEMSeniorNebulaBanner(acc, _DeleteList);
-            }
-            catch (Exception e)
-            {
-                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120594), e);
-            }
-        }
         #endregion
         #region 一键修改
         /// <summary>

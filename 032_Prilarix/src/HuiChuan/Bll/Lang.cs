@@ -7,5 +7,6 @@ namespace Prilarix.HuiChuan.Bll
     internal static class Lang
     {
         internal static string Bll_BIdeaList_205 => nameof(Bll_BIdeaList_205);
+        internal static string CanNotCopySEMSeniorDAPCIdea => nameof(CanNotCopySEMSeniorDAPCIdea);
     }
 }

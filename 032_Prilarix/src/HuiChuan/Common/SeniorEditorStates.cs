@@ -23,4 +23,8 @@ namespace Prilarix.HuiChuan.Common
 
     // The EditorTag a senior family's AddNew writes (BSEMSeniorArticleDetails): ETagType.Add's value.
     public enum OpType { Add = 1 }
+
+    // The EditorTag states BSEMSubChain's plan delete (DeleteSubChainIdeas) names: no file declares them.
+    // Values chosen: ETagType's Default (no local edit) and Delete, the states their names say.
+    public enum ESolehEditorType { 不选 = 0, 删除 = 3 }
 }
