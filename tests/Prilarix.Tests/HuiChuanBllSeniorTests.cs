@@ -110,5 +110,24 @@ namespace Prilarix.Tests
             Assert.Contains(store.Written, s => s.Contains("(-2,90,91,32,1,"));
             Assert.Contains(store.Written, s => s.Contains("EditorTag=3") && s.Contains("611"));
         }
+
+        [Fact]
+        public void SupremeReAddIdeasInPlan_WritesThePlansIdeasAgainUnderTheTargetParents_AndMarksTheOriginalsDeleted()
+        {
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(711, 80, 81, "优选标题"));
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8803);
+            store.Written.Clear();
+
+            // The plan copy (BPlan.15/.17) moves plan 80's optimized creatives to group 91 of plan 90.
+            Prilarix.HuiChuan.Bll.BSEMSeniorSupreme.ReAddIdeasInPlan(8803, 80, 91, 90, new Progress("Paste"));
+
+            // The creative again under a new id: an idea list row under group 91 of plan 90 with the Supreme template,
+            // its editor row with its title; the original, an unedited one, then gets EditorTag Delete.
+            var idea = store.Written.Single(s => s.Contains("10150"));
+            Assert.Contains(",91,90,'优选标题'", idea);
+            Assert.Contains(store.Written, s => s != idea && s.Contains("'优选标题'"));
+            Assert.Contains(store.Written, s => s.Contains("EditorTag=3") && s.Contains("711"));
+        }
     }
 }
