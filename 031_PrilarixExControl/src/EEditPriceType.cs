@@ -104,5 +104,7 @@ namespace Prilarix.ExControl
 		调整价格 = ChangePrice,
 		调整比例 = Proportion,
 		默认价格 = 26,
+		// 030 KeywordControl's bid edit (ModuleBid.SetShow): a set bid.
+		PriceSetting = Price,
 	}
 }

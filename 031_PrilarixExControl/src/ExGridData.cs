@@ -14,7 +14,7 @@ namespace Prilarix.ExControl
     /// <summary>
     /// 数据集合表格
     /// </summary>
-    public class ExGridData : JwDataGrid
+    public partial class ExGridData : JwDataGrid
     {
         /// <summary>
         /// 获取SearchIndex

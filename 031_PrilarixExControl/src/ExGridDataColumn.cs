@@ -13,6 +13,9 @@ namespace Prilarix.ExControl
 	/// </summary>
 	public class ExGridDataColumn : JwDataGridTemplateColumn
 	{
+		/// <summary> Whether the column is shown (030 KeywordControl's export writes the checked columns: the visible ones). </summary>
+		public bool Checked => Visibility == System.Windows.Visibility.Visible;
+
 		// 是否可以排序
 		public bool CanSort { [MethodImpl(MethodImplOptions.NoInlining)] get => _canSort; [MethodImpl(MethodImplOptions.NoInlining)] private set => _canSort = value; }         private bool _canSort;
 		// 列数据库

@@ -94,5 +94,7 @@ namespace Prilarix.ExControl
 		Condition = DigitFilter, DoubleText = DigitFilter, DigitRange = DigitFilter, Double = DigitFilter, EqGreatLess = DigitFilter, 数字D = DigitFilter, 数字框 = DigitFilter,
 		ComBox = EnumFilter, DropDownList = EnumFilter, Enums = EnumFilter, IdEnum = EnumFilter, OnlyOne = EnumFilter, 枚举D = EnumFilter, 枚举类型 = EnumFilter, 筛选 = EnumFilter,
 		ContainsText = TextFilter, Contians = TextFilter, TextBox = TextFilter, 同真D = TextFilter, 搜索词文本框 = TextFilter,
+		// 030 KeywordControl's columns with no search of these kinds, as None.
+		NotFilter = None,
 	}
 }

@@ -11,6 +11,9 @@ namespace Prilarix.ExControl
         //改价的值
         public double Value { get; set; } = 0;
 
+        /// <summary> The price the item sets, where a caller reads the item as a number (030 KeywordControl's bid edit). </summary>
+        public static implicit operator double(MEditPriceItem aItem) => aItem?.Value ?? 0;
+
         //改价原件价格
         public double OriginalValue { get; set; } = 0;
 

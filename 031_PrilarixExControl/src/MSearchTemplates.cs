@@ -12,6 +12,17 @@ namespace Prilarix.ExControl
     /// </summary>
     public class MSearchTemplates : ObservableCollection<MAdvSearchTemplateItem>
     {
+        /// <summary> The search the templates belong to (030 KeywordControl's search bar sets it). </summary>
+        public Enum SearchType { get; set; }
+
+        /// <summary> The current user's templates of a search, stored under its name in the SEM database (as GetSearchTemplates). </summary>
+        public static MSearchTemplates LoadBySearchType(Enum aSearchType)
+        {
+            var templates = AdvSearchManager.GetSearchTemplates(aSearchType.ToString(), QuaveNor.Ellanix.V4.User.UserId, Prilarix.Data.V3.Sem.DataBase);
+            templates.SearchType = aSearchType;
+            return templates;
+        }
+
         /// <summary>
         /// This hides the base Add rather than overriding it, so the defaults apply only when the
         /// call is made through an MSearchTemplates reference. A null item is ignored.
@@ -121,6 +132,18 @@ namespace Prilarix.ExControl
                 // default name.
                 return 1;
             }
+        }
+    }
+
+    /// <summary> A template entry of a search bar by its id and name (030 KeywordControl's "新建筛选" entry, id 0). </summary>
+    public class MSearchTemplate : MAdvSearchTemplateItem
+    {
+        public long ID { get; set; }
+
+        public string Name
+        {
+            get => TemplateName;
+            set => TemplateName = value;
         }
     }
 }

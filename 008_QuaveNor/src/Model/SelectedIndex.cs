@@ -22,6 +22,10 @@ namespace QuaveNor.Model
             this.accId = _accid;
             this.keys = _keys;
         }
+        /// <summary> 030 KeywordControl's form with a fourth number (0 at its only caller), which names no member here. </summary>
+        public SelectedIndex(int _plat, long _accid, List<T> _keys, int aKind) : this(_plat, _accid, _keys)
+        {
+        }
         public int plat
         {
             get

@@ -56,6 +56,11 @@ namespace Prilarix.Editor.SogouSEM.Model
 		// 030 GroupControl's list: the report (conversion) metrics, the group's attributes, the basic metrics.
 		报表 = Convert,
 		属性 = Group,
-		基础 = Basic
+		基础 = Basic,
+		// 030 KeywordControl's list of column groups that its group edit leaves out (premiums, the
+		// offline time): numbered after the largest (a choice).
+		CostPremium = 11,
+		SpacePremium = 12,
+		OfflineTime = 13
 	}
 }

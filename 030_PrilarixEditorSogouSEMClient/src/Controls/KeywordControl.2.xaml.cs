@@ -19,6 +19,8 @@ using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor.v3;
 using Prilarix.Editor.SogouSEM;
 using Prilarix.Editor.SogouSEM.Bll;
+// The grid's tracking events take Prilarix.Control's handler (ExControl holds one of the same name).
+using TrackingHandler = Prilarix.Control.TrackingHandler;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
@@ -522,7 +524,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     List<ExGridDataColumn> colList = columnsList;
                     List<PlanItem> list2 = JwDataGrid_Keyword.ExportKeyword(colList);
                     callback("正在写入csv文件", "");
-                    Report.V3.Sem.ReportFilePath reportFilePath = new Prilarix.Report.V3.Sem.ReportFilePath(fileName, list2);
+                    Report.V3.Sem.ReportFilePath reportFilePath = new Report.V3.Sem.ReportFilePath(fileName, list2);
                     // CheckRepeat is set to false on the report path before ReportCSV.CreateReport
                     // writes the file to the name chosen in the dialog.
                     reportFilePath.CheckRepeat = false;

@@ -22,6 +22,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
     using System.Windows.Controls;
     using System.Windows.Input;
     using Logger = Prilarix.Editor.SogouSEM.Logger;
+    // Prilarix.Common's platform (QuaveNor holds one of the same name).
+    using EPlatform = Prilarix.Common.EPlatform;
 
     public partial class KeywordControl : MainControlContent
     {

@@ -118,53 +118,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Button_AddParameter_Click(object sender, RoutedEventArgs e)
-        {
-            try
-            {
-                if (!WEjCKg66do())
-                {
-                    JwMessageBox.Show(GVAXKhmUFR(17846));
-                    return;
-                }
-
-                string url = GVAXKhmUFR(10286);
-                var moduleParam = new ModuleUrlParam();
-                // This starts as true. It stays true unless AddParameter clears it.
-                bool bRequireTractParams = true;
-                var result = ShellWindow.PopupShowDialog(url, moduleParam, Window.GetWindow(this));
-                if (result)
-                {
-                    ParaEditManager.AddParameter(
-                        bP1CdOlgth,
-                        WCgp9Jx7mK,
-                        ELocalMateriayType.Keyword,
-                        QN1pcc0CmC, moduleParam.Result.Data, ref bRequireTractParams);
-                    // oG0CBRIo1C runs only after parameters were actually applied. A cancelled
-                    // dialog leaves the grid untouched.
-                    oG0CBRIo1C();
-                }
-
-                // This is checked even when the dialog was cancelled. In that case AddParameter
-                // never ran and the flag is still true, so the tip only appears after a run of
-                // AddParameter that cleared it through the ref argument.
-                if (!bRequireTractParams)
-                {
-                    TrackParaTip trackParaTip = new TrackParaTip()
-                    {
-                        Owner = Application.Current.MainWindow,
-                        WindowStartupLocation = WindowStartupLocation.CenterOwner
-                    };
-                    trackParaTip.ShowDialog();
-                }
-            }
-            catch (Exception ec)
-            {
-                pXukyWOjI.Error((object)GVAXKhmUFR(10302), ec);
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Button_LinkSetting_Click(object sender, RoutedEventArgs e)
         {
             var nCount = WCgp9Jx7mK();

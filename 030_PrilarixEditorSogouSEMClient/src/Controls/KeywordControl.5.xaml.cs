@@ -40,6 +40,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 var dimension = CbCondition.Lines[0].Index;
                 switch (conditions.TargetType)
                 {
+                    case EMaterialType.Account:
                     case EMaterialType.Keyword:
                         if (!conditions.IsSameMode)
                         {
@@ -150,7 +151,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         }
 
                         break;
-                    case EMaterialType.Unit:
+                    case EMaterialType.Plan:
                         if (!conditions.IsSameMode)
                         {
                             // Unit scope counts per plan. A text repeated in two different plans

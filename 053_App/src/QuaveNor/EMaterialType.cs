@@ -272,5 +272,8 @@ namespace QuaveNor
         // 033 UploadManager asks the limit of its material-group (物料组) uploads, sent through the group API: the group.
         [AttachBinderData("推广组")]
         MaterialGroup = Group,
+        // 030 KeywordControl's reference-style column asks CommonFilterHelper its filter under this
+        // material: numbered after the largest (a choice).
+        紧箍咒 = 37,
     }
 }

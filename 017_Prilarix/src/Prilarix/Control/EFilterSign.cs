@@ -314,5 +314,14 @@ public enum EFilterSign
 	组合包含 = 164,
 	组合不包含 = 165,
 	NotExclude = 166,
-	IsNot = 167
+	IsNot = 167,
+	// 030 KeywordControl's filters: the style filter lists NotUse and IncludeRange beside Equal (the value
+	// is one of the list) and NotIncludeRange beside NotEqual; its check filter turns IsCheck/NotCheck into
+	// EqualLike/NotLike. NotUse, IsCheck and NotCheck are numbered after the largest (a choice).
+	[AttachBinderData("包含在")] IncludeRange = 包含在,
+	[AttachBinderData("不包含在")] NotIncludeRange = 不包含在,
+	[AttachBinderData("匹配")] EqualLike = Like,
+	NotUse = 169,
+	IsCheck = 170,
+	NotCheck = 171
 }

@@ -18,7 +18,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Export
 {
-    public class ExportHelper
+    public partial class ExportHelper
     {
         /// <summary>
         /// Set by the "ispc" case of GetKeywordContent and read by its "price" case; 1 means the

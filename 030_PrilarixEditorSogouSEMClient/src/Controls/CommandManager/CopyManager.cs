@@ -19,7 +19,7 @@ using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 {
-    public class CopyManager
+    public partial class CopyManager
     {
         public static void CopyPlan(Func<List<SearchKey>> aGetKey, Func<List<SearchKey>, Dictionary<long, List<long>>> aConvert, int aMaxCount, bool aName, int aDelay)
         {

@@ -11,7 +11,7 @@ using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 {
-    public class ParaEditManager
+    public partial class ParaEditManager
     {
         /// <summary>
         /// 批量添加参数

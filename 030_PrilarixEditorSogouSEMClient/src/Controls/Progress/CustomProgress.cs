@@ -94,6 +94,18 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
         public static void RunWorker(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
         public static void Run(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
 
+        /// <summary>The export result under the name KeywordControl's export calls (five arguments).</summary>
+        public void ExportResultEvent(int successCount, int failCount, string fileName, string title, string clicker)
+        {
+            ShowExportResult(successCount, failCount, fileName, title, clicker);
+        }
+
+        /// <summary>The step text of the running work (KeywordControl's export reports its steps so).</summary>
+        public void SetTip(string aText)
+        {
+            this.Dispatcher.BeginInvoke(new Action(() => _tip.Text = aText ?? ""));
+        }
+
         public bool IsFinished()
         {
             return _finished;

@@ -263,6 +263,10 @@ namespace Prilarix.Data.V3
         private static Value[] LiteralValues(SqlColumn[] values)
             => Array.ConvertAll(values, v => v.Value is Value value ? value : new Value(v.Value));
 
+        /// <summary> column == select (030 KeywordControl's repeat search): the column is one of the values the select gives, as In. </summary>
+        public static Parameter operator ==(Column column, Command command) => column.In(command);
+        public static Parameter operator !=(Column column, Command command) => column.NotIn(command);
+
         public static Parameter operator ==(Column column, Between value) => new Parameter(column, Operator.Between, new Value[] { value });
         public static Parameter operator !=(Column column, Between value) => new Parameter(column, Operator.UnBetween, new Value[] { value });
 

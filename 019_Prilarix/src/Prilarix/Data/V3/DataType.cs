@@ -111,5 +111,7 @@ namespace Prilarix.Data.V3
         Currency = 25,
         RK = 26,
         float2 = 27,
+        // 030 KeywordControl's advanced search treats a check-box column apart: numbered after the largest (a choice).
+        CHECKBOX = 28,
     }
 }
