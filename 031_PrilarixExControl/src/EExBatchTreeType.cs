@@ -44,5 +44,8 @@ namespace Prilarix.ExControl
 		KeywordPlan = 17,
 		PlanGroup = 18,
 		IdeaView = 19,
+		// 030 IdeaControl's batch keyword set names the group (单元) level Adgroup.
+		[Prilarix.Common.AttachBinderData("单元")]
+		Adgroup = SecondLevel,
 	}
 }

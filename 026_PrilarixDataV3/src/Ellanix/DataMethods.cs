@@ -444,6 +444,14 @@ namespace Prilarix.Data.V3.Ellanix
         }
 
         /// <summary>
+        /// The signed-in user's id as the tracking calls send it (DataCache.UserId, 0 when no session).
+        /// </summary>
+        public string GetUserIDEvent()
+        {
+            return DataCache.UserId.ToString();
+        }
+
+        /// <summary>
         /// 设置导出目录
         /// </summary>
         /// <param name="data"></param>

@@ -10,6 +10,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+// Convert.ToInt64/ToString of a row cell (a DataReaderValue): the data layer's MyConvert, as BIdea.WordEdit reads cells.
+using Convert = Prilarix.Common.MyConvert;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
@@ -35,7 +37,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // rows get no new value, local status or tag, and only the pause status below can
                 // be written.
                 _Valid = IdeaValid.ValidColumn(aColumn, aValue, accId);
-                int _Index = DBKeyHelper.GetTableIndex(accId);
+                var _Index = DBKeyHelper.GetTableIndex(accId);
                 if (aProgress != null && aProgress.IsCancel) return 0;//取消
 
                 // The tag, id, local status and repeat tag are always read so that each row can
@@ -78,7 +80,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     }
                     try
                     {
-                        Tag _Tag = EnumTag.GetKeywordTagObject(Convert.ToInt64(item[IdeaEditor.Tag]));
                         string _LocalStatus = Convert.ToString(item[IdeaEditor.LocalStatus]);
                         var _Parameters = new ParameterArray();
                         if (_Valid)
@@ -100,7 +101,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             {
                                 if (list != null)
                                 {
-                                    list.RemoveAll(m => m.Name == aColumn.Name);
+                                    list.RemoveAll(m => m.ColumnName == aColumn.Name);
                                 }
                             }
 
@@ -110,7 +111,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             // column always rewrites it.
                             if (aColumn.Name.ToLower().Equals(IdeaEditor.Status.Name.ToLower()))
                             {
-                                var isdel = ValidCommon.IsDelLocStatus(list, (int)IdeaEditor.Status.MaxLength);
+                                var isdel = ValidCommon.IsDelLocStatus(list, IdeaEditor.Status.Size);
                                 if (isdel)
                                 {
                                     _Parameters.Add(IdeaEditor.LocalStatus, strstatus, false);
@@ -121,18 +122,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 _Parameters.Add(IdeaEditor.LocalStatus, strstatus, false);
                             }
 
-                            // The row keeps its existing keyword tag and gains the EnumEditor and
-                            // BEditor flags, which mark it as changed by the batch editor.
-                            var _factTag = EnumTag.GetKeywordTag(_Tag);
-                            if (_factTag != Tag.None)
-                            {
-                                _factTag = _factTag | Tag.EnumEditor | Tag.BEditor;
-                            }
-                            else
-                            {
-                                _factTag |= Tag.EnumEditor | Tag.BEditor;
-                            }
-                            _Parameters.Add(IdeaEditor.Tag, (long)_factTag, false);
+                            // The row's tag is marked as changed by the batch editor (the built tag
+                            // API's BTag.TagUpdate, as BKeyword.2's one-column edit marks it).
+                            _Parameters.Add(IdeaEditor.Tag, BTag.TagUpdate(Convert.ToInt64(item[IdeaEditor.Tag])), false);
                         }
                         if (aColumn.Name.Equals(IdeaEditor.Pause.Name))
                         {
@@ -143,7 +135,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         ParentIds.Add(Convert.ToInt64(item[Idea.GroupId]));
                         if (_Parameters.Count > 0)
                         {
-                            commands.Add((_Command as UpdateCommand).BuildCommand(_Parameters));
+                            commands.Add(IdeaEditor.Update(_Parameters).Where(IdeaEditor.IdeaId == Convert.ToInt64(item[IdeaEditor.IdeaId])));
                         }
                         // Progress is reported per row through the shared counter; the final call
                         // after the commands run flushes the remainder.

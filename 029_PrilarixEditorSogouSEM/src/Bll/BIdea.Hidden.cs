@@ -20,5 +20,15 @@ namespace Prilarix.Editor.SogouSEM.Bll
             command.WhereBuilder = BTag.GetExWhere(accId, Sem.IdeaEditor.IdeaId, aModel);
             return command;
         }
+
+        /// <summary> BIdea.2's read of the selected creatives for a one-column edit: the given columns, with the
+        /// creative's list row joined for its group and plan ids. </summary>
+        private static Command GetExCommand(List<SqlColumn> aColumns, long accId, GetExSelectedModel aModel)
+        {
+            Command command = Sem.IdeaEditor.Select(aColumns.ToArray());
+            command.InnerJoin(Sem.IdeaList, new ColumnPair(Sem.IdeaEditor.IdeaId, Sem.IdeaList.IdeaId));
+            command.WhereBuilder = BTag.GetExWhere(accId, Sem.IdeaEditor.IdeaId, aModel);
+            return command;
+        }
     }
 }

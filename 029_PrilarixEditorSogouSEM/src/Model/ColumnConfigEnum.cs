@@ -44,6 +44,11 @@ namespace Prilarix.Editor.SogouSEM.Model
 		皇冠下的个性化推广样式 = CrownStyle,
 		皇冠下的榜单 = CrownList,
 		皇冠下的通用关键词推广 = CrownCommonKey,
+		// 030 IdeaControl's list, in GroupControl's order: the conversion metrics, the idea's attributes,
+		// the basic metrics (a choice).
+		customConverter = Convert,
+		customTemplates = Idea,
+		NormalCustomLocalColumn = Basic,
 		// The three-name column lists of 030 AccountControl and PlanControl: each screen reads its
 		// entity's attributes, the basic and the conversion metrics (the groups ColumnConfigHelper
 		// stores), in that order (a choice).

@@ -223,6 +223,10 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("关键词")]
 		Zone = Keyword,
 		[AttachBinderData("推广组")]
-		Cell = Group
+		Cell = Group,
+		// Chosen (RULINGS 4): 030 IdeaEdit marks the touched groups in the tree under it; no value shown,
+		// numbered after the largest (66).
+		[AttachBinderData("素材")]
+		素材 = 67
 	}
 }

@@ -639,6 +639,15 @@ namespace Prilarix.Editor.SogouSEM.Valid
         #region 错误模型
 
         /// <summary>
+        /// Whether BIdea.2's status edit may rewrite a row's local status list: when the column sets no length
+        /// (-1) or the list's JSON fits in it (a choice: no file shows the rule).
+        /// </summary>
+        public static bool IsDelLocStatus(List<LocalStatusModel> aList, int aMaxLength)
+        {
+            return aMaxLength < 0 || MyJson.SerializeObject(aList, "").Length <= aMaxLength;
+        }
+
+        /// <summary>
         /// Message text is looked up for the Sogou platform by code; the column name ties the error
         /// to a field.
         /// </summary>

@@ -33,6 +33,7 @@ using Window = System.Windows.Window;
 // The client's advanced-search popup stands under the VelsalixSEM namespace.
 using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 using EIdeaStatus = Prilarix.Editor.SogouSEM.Common.EIdeaStatus;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
@@ -462,7 +463,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                                 , new ExGridDataFilterCustomDelegate(ErrorFilterEvent));
                             // The trailing 30 is passed with both the status and tag template
                             // columns. These two columns get no advanced-search filter.
-                            reult = new ExGridDataColumn(column as SqlColumn, _template, false, true, filter, null, 30);
+                            reult = new ExGridDataColumn((SqlColumn)column, _template, false, true, filter, null, 30);
                         }
                         break;
                     case "Tag":
@@ -475,20 +476,20 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             }), null, true, DispatcherPriority.Normal);
 
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.NoWindow, Common.CommonFilterHelper.TagFilter, null);
-                            reult = new ExGridDataColumn(column as SqlColumn, _template, false, true, filter, null, 30);
+                            reult = new ExGridDataColumn((SqlColumn)column, _template, false, true, filter, null, 30);
                         }
                         break;
                     case "PlatformCode"://平台
                         {
                             reult = new ExGridDataColumn(
-                                column as SqlColumn,
+                                (SqlColumn)column,
                                 false, true, null, new PlatformConverter());
                         }
                         break;
                     case "DeletionStatus":
                         {
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.Normal, null, null);
-                            reult = new ExGridDataColumn(column as SqlColumn, false, true, filter);
+                            reult = new ExGridDataColumn((SqlColumn)column, false, true, filter);
                             // These status columns use the normal filter window. Their search
                             // entries have the last flag set to false, unlike the columns below.
                             filterColumn = new MSearchColumnType(column, FilterEnum.Normal, null, "", "", false);
@@ -500,21 +501,21 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         {
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.Normal, null, null);
 
-                            reult = new ExGridDataColumn(column as SqlColumn, false, true, filter);
+                            reult = new ExGridDataColumn((SqlColumn)column, false, true, filter);
                             filterColumn = new MSearchColumnType(column, FilterEnum.Normal, null, "", "", false);
                         }
                         break;
                     case "ValideIgnoreStatus":
                         {
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.Normal, null, null);
-                            reult = new ExGridDataColumn(column as SqlColumn, false, true, filter);
+                            reult = new ExGridDataColumn((SqlColumn)column, false, true, filter);
                             filterColumn = new MSearchColumnType(column, FilterEnum.Normal, null, "", "", true);
                         }
                         break;
                     case "LocalValideIgnoreStatus":
                         {
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.Normal, null, null);
-                            reult = new ExGridDataColumn(column as SqlColumn, true, true, filter);
+                            reult = new ExGridDataColumn((SqlColumn)column, true, true, filter);
                             filterColumn = new MSearchColumnType(column, FilterEnum.Normal, null, "", "", true);
                         }
                         break;
@@ -526,7 +527,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             showTypelist.Add(new MEnumFilterItem() { Text = "否", Value = 0L });
                             showTypelist.Add(new MEnumFilterItem() { Text = "是", Value = 1L });
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.NoWindow, showTypelist, null);
-                            reult = new ExGridDataColumn(column as SqlColumn, false, true, filter);
+                            reult = new ExGridDataColumn((SqlColumn)column, false, true, filter);
                             filterColumn = new MSearchColumnType(column, FilterEnum.Include, showTypelist, "", "", true);
                         }
                         break;
@@ -549,7 +550,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             // Status uses StatusFilterCustom so that one displayed status text can
                             // match several stored codes.
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.NoWindow, showTypelist, StatusFilterCustom);
-                            reult = new ExGridDataColumn(column as SqlColumn, _template, false, true, filter);
+                            reult = new ExGridDataColumn((SqlColumn)column, _template, false, true, filter);
 
                             filterColumn = new MSearchColumnType(column, FilterEnum.Include, showTypelist, "", "", true);
                         }
@@ -577,7 +578,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             {
                                 str = "Black";
                             }
-                            reult = new ExGridDataColumn(column as SqlColumn, title, false, true,
+                            reult = new ExGridDataColumn((SqlColumn)column, title, false, true,
                                 new ExGridDataFilter(JwDataGridFilterType.Text, null, null));
                             filterColumn = new MSearchColumnType(column, FilterEnum.Text, null, title, str, true);
                         }

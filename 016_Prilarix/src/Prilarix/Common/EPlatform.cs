@@ -270,5 +270,7 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] HuiChuanXiaoLu = HuiChuan,
     // 033 ModuleImageSelector: the user's own (local) image store; no value shown and no member of its meaning, numbered after the largest.
     Custom = 1012,
+    // 030 IdeaEdit (its error lookups) names the Xiaolu platform so.
+    [AttachBinderData("小鹿")] 小鹿 = XiaoLu,
   }
 }

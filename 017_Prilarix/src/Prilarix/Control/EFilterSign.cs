@@ -120,6 +120,9 @@ public enum EFilterSign
 	Between = BetweenAnd,
 	[AttachBinderData("不为空")]
 	IsNotNull = NotNull,
+	// 030 IdeaControl's status filter: the same sign as IsNotNull.
+	[AttachBinderData("不为空")]
+	IsNoNull = NotNull,
 	[AttachBinderData("为空")]
 	Empty = IsNull,
 	[AttachBinderData("包含在")]

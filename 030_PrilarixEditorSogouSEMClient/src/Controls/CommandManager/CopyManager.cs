@@ -41,6 +41,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             Run(aGetKey, aConvert, aMaxCount, ELocalMateriayType.Group, (acc, ids, p, name) => BGroup.Copy(acc, ids, p, name), false, aDelay, CopyCutPasteType.Cut);
         }
 
+        public static void CopyIdea(Func<List<SearchKey>> aGetKey, Func<List<SearchKey>, Dictionary<long, List<long>>> aConvert, int aMaxCount, bool aTitle, int aDelay)
+        {
+            Run(aGetKey, aConvert, aMaxCount, ELocalMateriayType.Idea, (acc, ids, p, title) => BIdea.Copy(acc, ids, p, title), aTitle, aDelay, CopyCutPasteType.Copy);
+        }
+
+        public static void CutIdea(Func<List<SearchKey>> aGetKey, Func<List<SearchKey>, Dictionary<long, List<long>>> aConvert, int aMaxCount, int aDelay)
+        {
+            Run(aGetKey, aConvert, aMaxCount, ELocalMateriayType.Idea, (acc, ids, p, title) => BIdea.Copy(acc, ids, p, title), false, aDelay, CopyCutPasteType.Cut);
+        }
+
         /// <summary>
         /// The crown screens' form: the level, its copy columns and its Bll copy are passed in (the
         /// Bll writes the title row itself when aTitle is set).

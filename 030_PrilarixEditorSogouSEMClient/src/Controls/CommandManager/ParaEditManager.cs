@@ -136,6 +136,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 
 
         /// <summary>
+        /// The clear (批量删除参数) under the name IdeaControl calls: hands on to the four-argument AddParameter below.
+        /// </summary>
+        internal static void ClearParameter(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)
+        {
+            AddParameter(GetSelectedDic, aMaxCount, aType, aRefresh);
+        }
+
+        /// <summary>
         /// 批量删除参数
         /// </summary>
         internal static void AddParameter(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)

@@ -89,7 +89,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
         public static void ShowProcess(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
         public static void Start(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
         public static void ShowWindow(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
-        public static void ShowWindow(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
+        public static void ShowWindow(string title, string successTip, Action<CustomProgress> action, Window owner = null) => Run(new Prilarix.Common.Progress(title), title, successTip, action, owner);
         public static void RunWorker(Prilarix.Common.Progress progress, string title, string successTip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) => Run(progress, title, successTip, action, owner, delayTime);
         public static void RunWorker(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);
         public static void Run(string title, string successTip, Action<CustomProgress> action) => Run(new Prilarix.Common.Progress(title), title, successTip, action);

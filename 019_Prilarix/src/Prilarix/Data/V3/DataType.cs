@@ -111,5 +111,7 @@ namespace Prilarix.Data.V3
         Currency = 25,
         RK = 26,
         float2 = 27,
+        // 030 IdeaControl's template search tests a foreign-key column: no value shown, numbered after the largest.
+        Foreign = 28,
     }
 }
