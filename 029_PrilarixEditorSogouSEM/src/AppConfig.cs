@@ -115,6 +115,11 @@ namespace Prilarix.Editor.SogouSEM
         public static double ReportZoomingSpeed = 0.2;
         public static int DelayTime = 100;
         public static int TaskCount = 20000;
+        // value chosen: the crown-style grid's column names (lower case) that BCrownStyle.DisplayColumn keys
+        // its label, second-line and promotion columns by, as CrownStyleControl looks them up.
+        public const string STR_Sys_Edit_SearchWord1 = "label";
+        public const string STR_Sys_Edit_SearchWord2 = "styletwo";
+        public const string STR_Sys_Edit_SearchWord3 = "promotext";
         /// <summary> The local status a queued keyword delete is written with (029 BKeyword.DeleteKeyword): no value shown, so the delete tag's number (a choice). </summary>
         public static short StatusReason = (short)ETagType.Delete;
 

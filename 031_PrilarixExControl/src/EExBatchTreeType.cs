@@ -44,5 +44,8 @@ namespace Prilarix.ExControl
 		KeywordPlan = 17,
 		PlanGroup = 18,
 		IdeaView = 19,
+		// 030's crown screens: the group level of their copy and add trees (aliases, a choice).
+		Adgroup = SecondLevel,
+		AccountGroup = SecondLevel,
 	}
 }

@@ -51,20 +51,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         private static string mRepeatStatusCaption;
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
-        {
-            DBIndex tableIndex = DBKeyHelper.GetTableIndex(aAccId);
-            Command command = Sem.CrownCommonKeyEditor.Select(new SqlColumn[0]);
-            command.WhereBuilder = Sem.CrownCommonKeyEditor.Id == aId;
-            IEnumerable<DataReaderItem> items = command.ExecuteDataReader(tableIndex).Read();
-            if (items != null)
-            {
-                return items.ToList().First();
-            }
-
-            return null;
-        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader SelectByGroup(long key, long group, List<SqlColumn> sqlColumns, EPlatform aType = EPlatform.Sogou)

@@ -50,26 +50,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         private static string mText4;
         private static string mText5;
 
-        /// <summary>
-        /// 根据主键ID获取记录
-        /// </summary>
-        /// <param name="aAccId">账户</param>
-        /// <param name="aId">主键ID</param>
-        /// <returns></returns>
-        public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
-        {
-            var _Index = DBKeyHelper.GetTableIndex(aAccId);
-            var sqlCommand = Data.V3.Sem.CrownListEditor.Select();
-            sqlCommand.WhereBuilder = Data.V3.Sem.CrownListEditor.Id == aId;
-            var dr = sqlCommand.ExecuteDataReader(_Index).Read();
-            if (dr != null)
-            {
-                // Only the first row is returned, because the Id filter matches at most one
-                // record.
-                return dr.ToList().First();
-            }
-            return null;
-        }
 
         /// <summary>
         /// 根据组ID查询记录

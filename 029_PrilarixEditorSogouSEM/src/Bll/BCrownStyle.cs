@@ -30,22 +30,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         private static List<SqlColumn> mShowColumns;
 
-        /// <summary>
-        /// 缓存--皇冠样式编辑页字段【用于复制粘贴，不包含主键Id，】
-        /// </summary>
-        public static List<SqlColumn> mCopyColumns = new List<SqlColumn>()
-                                {
-                                    CrownStyleEditor.Tag,CrownStyleEditor.AccountId, CrownStyleEditor.CampaignId, CrownStyleEditor.GroupId, CrownStyleEditor.Type, CrownStyleEditor.DynamicAd, CrownStyleEditor.Pause
-                                  ,  CrownStyleEditor.Creative, CrownStyleEditor.TitleMask, CrownStyleEditor.ImageId, CrownStyleEditor.Url, CrownStyleEditor.MobileUrl, CrownStyleEditor.MatchType
-                                    , CrownStyleEditor.Label, CrownStyleEditor.StyleTwo, CrownStyleEditor.Price, CrownStyleEditor.OldPrice, CrownStyleEditor.PromoText, CrownStyleEditor.CreativeSwitch
-                                  , CrownStyleEditor.KeywordSwitch, CrownStyleEditor.TitleMaskSwitch, CrownStyleEditor.PriceSwitch
-                                    , CrownStyleEditor.OldPriceSwitch, CrownStyleEditor.ScreenPause,CrownStyleEditor.PromoTextSwitch
-                                    ,CrownStyleEditor.TwoLineKeywordSwitch, CrownStyleEditor.LandingPage, CrownStyleEditor.MacroReplaceStatus
-                                    ,CrownStyleEditor.MacroFailReason, CrownStyleEditor.MacroReplaceProgress, CrownStyleEditor.MacroStart
-                                    ,CrownStyleEditor.MacroEnd, CrownStyleEditor.MacroSwitch, CrownStyleEditor.LocalStatus
-                                    ,CrownStyleEditor.PatchDesc, CrownStyleEditor.RepeatStatus, CrownStyleEditor.RebackData
-                                    ,CrownStyleEditor.Version, CrownStyleEditor.RecordTime
-                                };
 
         /// <summary>
         /// 缓存--皇冠样式编辑页限量字段
@@ -77,11 +61,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         private static string mStrText5;
 
-        /// <summary>
-        /// 缓存--皇冠样式编辑页展示页
-        /// </summary>
-        public static readonly Dictionary<string, SqlColumn> DisplayColumn = new Dictionary<string, SqlColumn>()
-        { { AppConfig.STR_Sys_Edit_SearchWord1,CrownStyleEditor.Label },{ AppConfig.STR_Sys_Edit_SearchWord2,CrownStyleEditor.StyleTwo },{ AppConfig.STR_Sys_Edit_SearchWord3,CrownStyleEditor.PromoText } };
 
         /// <summary>
         /// 修改更新状态使用的查询字段
@@ -102,32 +81,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         #region 获取、增删改操作
 
 
-        /// <summary>
-        /// 根据Id获取当前皇冠样式
-        /// </summary>
-        /// <param name="aAccId"></param>
-        /// <param name="aId"></param>
-        /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
-        {
-            // The table index is chosen per account, so every id passed to the methods below must
-            // belong to aAccId.
-            DBIndex index = DBKeyHelper.GetTableIndex(aAccId);
-
-            Command command = CrownStyleEditor.Select();
-            // Id is matched exactly, so at most the row with that id is read.
-            command.WhereBuilder = CrownStyleEditor.Id == aId;
-            IEnumerable<DataReaderItem>? dataReader = command.ExecuteDataReader(index).Read();
-
-            if (dataReader != null)
-            {
-                // Null is returned only when the reader itself is null. A non-null but empty
-                // result makes First throw, so the id is expected to exist.
-                return dataReader.ToList().First();
-            }
-            return null;
-        }
 
         /// <summary>
         /// 根据GroupId获取高级样式

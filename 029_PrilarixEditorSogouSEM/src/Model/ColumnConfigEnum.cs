@@ -56,6 +56,9 @@ namespace Prilarix.Editor.SogouSEM.Model
 		// 030 GroupControl's list: the report (conversion) metrics, the group's attributes, the basic metrics.
 		报表 = Convert,
 		属性 = Group,
-		基础 = Basic
+		基础 = Basic,
+		// 030 CrownCommonKeyControl's and CrownListControl's column lists: their crown dimensions.
+		高级人群 = CrownCommonKey,
+		mAdvancedCreative = CrownList
 	}
 }

@@ -223,6 +223,18 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("关键词")]
 		Zone = Keyword,
 		[AttachBinderData("推广组")]
-		Cell = Group
+		Cell = Group,
+		// 030's crown screens (chosen, RULINGS 4 aliases): CrownStyleAdd's level and its target tree's group level,
+		// the group and plan levels whose tree font CrownCommonKeyEdit and CrownListEdit set.
+		[AttachBinderData("计算机皇冠样式")]
+		ADTPLCAL = CrownStyle,
+		[AttachBinderData("推广组")]
+		SNRCFG = Group,
+		[AttachBinderData("推广组")]
+		Txt = Group,
+		[AttachBinderData("推广计划")]
+		CreativeGroup = Plan,
+		[AttachBinderData("推广计划")]
+		CrownListCreative = Plan
 	}
 }

@@ -1,4 +1,6 @@
 using EPlatform = Prilarix.Common.EPlatform;
+using EnumExtensions = Prilarix.Common.Extensions.EnumExtensions;
+using CustomProgress = Prilarix.Editor.SogouSEM.Client.Controls.Progress.CustomProgress;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Data.V3;
@@ -64,7 +66,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             InitializeComponent();
             InitButton();
             // The cache is keyed by account then Id. GetSelectedKeysDic depends on this order.
-            mSearchCache = new SearchCache(CreateCommond(), new Column[] { Account.AccountId, CrownCommonKeyEditor.Id });
+            mSearchCache = new SearchCache(CreateCommond(), new Column[] { Sem.Account.AccountId, CrownCommonKeyEditor.Id });
             mSearchCache.IsOpenNewConnGetCount = true;
             LoadExGridColumns();
         }
@@ -660,7 +662,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             _cmd.InnerJoin(GroupList, PlanList, new ColumnPair(GroupList.PlanId, PlanList.PlanId));
             _cmd.InnerJoin(GroupList, GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
             _cmd.InnerJoin(PlanList, PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
-            _cmd.InnerJoin(PlanList, Account, new ColumnPair(PlanList.AccountId, Account.AccountId));
+            _cmd.InnerJoin(PlanList, Sem.Account, new ColumnPair(PlanList.AccountId, Sem.Account.AccountId));
             return _cmd;
         }
 

@@ -34,6 +34,8 @@ using System.Windows.Threading;
 using CsvHelper;
 using CsvHelper.Configuration;
 using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
+using User = QuaveNor.Ellanix.V4.User;
+using CustomProgress = Prilarix.Editor.SogouSEM.Client.Controls.Progress.CustomProgress;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls
 {
@@ -401,7 +403,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             
                             Column _column = column;
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.Enum, CommonFilterHelper.ErrorFilter, FilterWhere);
-                            expageitem = new ExGridDataColumn(_column as SqlColumn, _tempalte, isCustomize: false, orderEnabled: true, filter, null, width: 30);
+                            expageitem = new ExGridDataColumn((SqlColumn)_column, _tempalte, isCustomize: false, orderEnabled: true, filter, null, width: 30);
                             break;
                         }
 
@@ -417,14 +419,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                          
                             Column _column = column;      
                             ExGridDataFilter filter = new ExGridDataFilter(JwDataGridFilterType.Enum, CommonFilterHelper.TagFilter);
-                            expageitem = new ExGridDataColumn(_column as SqlColumn, _tempalte, isCustomize: false, orderEnabled: true, filter, null, width: 30);
+                            expageitem = new ExGridDataColumn((SqlColumn)_column, _tempalte, isCustomize: false, orderEnabled: true, filter, null, width: 30);
 
                             break;
                         }
 
                     case "platform":
                         {
-                            expageitem = new ExGridDataColumn(column as SqlColumn, false, true, (ExGridDataFilter)null, new PlatformConverter());
+                            expageitem = new ExGridDataColumn((SqlColumn)column, false, true, (ExGridDataFilter)null, new PlatformConverter());
 
                             break;
                         }
@@ -434,7 +436,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     case nameof(Prilarix.Data.V3.Sem.CrownListEditor.DisplayUrl):
                     case nameof(Prilarix.Data.V3.Sem.CrownListEditor.MobileInitUrl):
                         {
-                            expageitem = new ExGridDataColumn(column as SqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.String));
+                            expageitem = new ExGridDataColumn((SqlColumn)column, false, true, new ExGridDataFilter(JwDataGridFilterType.String));
                             // Each case also builds the matching advanced-search column type.
                             // Cases that leave iio null keep that column out of advanced search.
                             iio = new MSearchColumnType(column, FilterEnum.String, null, "", "", false);
@@ -443,7 +445,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     case nameof(Prilarix.Data.V3.Sem.CrownListEditor.Cost):
                     case nameof(Prilarix.Data.V3.Sem.CrownListEditor.Bid):
                         {
-                            expageitem = new ExGridDataColumn(column as SqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.String));
+                            expageitem = new ExGridDataColumn((SqlColumn)column, false, true, new ExGridDataFilter(JwDataGridFilterType.String));
                             iio = new MSearchColumnType(column, FilterEnum.String, null, "", "", true);
                             break;
                         }
@@ -456,7 +458,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             filterItems.Add(new MEnumFilterItem() { Text = "Audit", Value = 0 });
                             filterItems.Add(new MEnumFilterItem() { Text = "Pass", Value = 1 });
 
-                            expageitem = new ExGridDataColumn(column as SqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Enum, filterItems));
+                            expageitem = new ExGridDataColumn((SqlColumn)column, false, true, new ExGridDataFilter(JwDataGridFilterType.Enum, filterItems));
                             iio = new MSearchColumnType(column, FilterEnum.List, filterItems, "", "", true);
                             break;
                         }
@@ -479,7 +481,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             mHandleType.Add(new MEnumFilterItem() { Text = "Affiliate", Value = 94 });
                             mHandleType.Add(new MEnumFilterItem() { Text = "Tuia", Value = 1000 });
                             ExGridDataFilter mReasonFilter = new ExGridDataFilter(JwDataGridFilterType.Enum, mHandleType, mBuildFilterRankWhere);
-                            expageitem = new ExGridDataColumn(_column as SqlColumn, _tempalte, isCustomize: false, orderEnabled: true, mReasonFilter, null);
+                            expageitem = new ExGridDataColumn((SqlColumn)_column, _tempalte, isCustomize: false, orderEnabled: true, mReasonFilter, null);
                             iio = new MSearchColumnType(column, FilterEnum.List, mHandleType, "", "", true);
 
                             break;
@@ -512,7 +514,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     case nameof(Prilarix.Data.V3.Sem.CrownListEditor.Word5):
                     case nameof(Prilarix.Data.V3.Sem.CrownListEditor.Word6):
                         {
-                            expageitem = new ExGridDataColumn(column as SqlColumn, true, true, new ExGridDataFilter(JwDataGridFilterType.String));
+                            expageitem = new ExGridDataColumn((SqlColumn)column, true, true, new ExGridDataFilter(JwDataGridFilterType.String));
                             iio = new MSearchColumnType(column, FilterEnum.String, null, "", "", true);
 
                             break;
@@ -541,7 +543,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             {
                                 show = "%";
                             }
-                            expageitem = new ExGridDataColumn(column as SqlColumn, mColumnTitle, false, true, new ExGridDataFilter(JwDataGridFilterType.Number), null);
+                            expageitem = new ExGridDataColumn((SqlColumn)column, mColumnTitle, false, true, new ExGridDataFilter(JwDataGridFilterType.Number), null);
                             iio = new MSearchColumnType(column, FilterEnum.Number, null, mColumnTitle,show, true);
 
                             break;
@@ -1007,7 +1009,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             int status = MyConvert.ToInt(row);
                             // The status name is always looked up for the PC device, whatever
                             // device the row is for.
-                            var item = SDK.SEM.StatusManager.GetStatus(Common.EPlatform.Sogou, EMaterialType.Creative, status, EDevice.PC);
+                            var item = SDK.SEM.StatusManager.GetStatus(Prilarix.Common.EPlatform.Sogou, EMaterialType.Creative, status, EDevice.PC);
                             if (item == null)
                             {
                                 return "";
@@ -1704,12 +1706,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 {
                     mGetSelectedKeyWord.GetDic = this.KeysToDictionary(keys);
                 }
-                mGetSelectedKeyWord.GetSelected = new List<SelectedIndex<long>>();
+                mGetSelectedKeyWord.GetSelected = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
                 foreach (var item in mGetSelectedKeyWord.GetDic.Keys)
                 {
                     // One entry per database index, carrying every creative id under it. The
                     // constant arguments are passed through to SelectedIndex as they stand.
-                    mGetSelectedKeyWord.GetSelected.Add(new SelectedIndex<long>(2, item, mGetSelectedKeyWord.GetDic[item], 0));
+                    mGetSelectedKeyWord.GetSelected.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(2, item, mGetSelectedKeyWord.GetDic[item], 0));
                 }
             }
             catch (Exception ex)

@@ -32,6 +32,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 	// The client's advanced-search popup stands under the VelsalixSEM namespace.
 	using ModuleAdvSearch = Prilarix.Editor.VelsalixSEM.Client.Controls.ModuleAdvSearch;
 	using Prilarix.Common.Extensions;
+	using CustomProgress = Prilarix.Editor.SogouSEM.Client.Controls.Progress.CustomProgress;
 
 	/// <summary>
 	/// CrownStyleControl.xaml 的交互逻辑
@@ -71,7 +72,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
 			// The cache needs the joined command and key columns before InitGrid binds it to the
 			// grid.
-			_Cache = new SearchCache(GetCommand(), Account.AccountId, CrownStyleEditor.Id);
+			_Cache = new SearchCache(GetCommand(), Sem.Account.AccountId, CrownStyleEditor.Id);
 			// IsOpenNewConnGetCount is set before InitGrid hands the cache to the grid.
 			_Cache.IsOpenNewConnGetCount = true;
 
@@ -366,7 +367,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			command.InnerJoin(GroupList, PlanList, new ColumnPair(GroupList.PlanId, PlanList.PlanId));
 			command.InnerJoin(GroupList, GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
 			command.InnerJoin(PlanList, PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
-			command.InnerJoin(PlanList, Account, new ColumnPair(PlanList.AccountId, Account.AccountId));
+			command.InnerJoin(PlanList, Sem.Account, new ColumnPair(PlanList.AccountId, Sem.Account.AccountId));
 			return command;
 		}
 

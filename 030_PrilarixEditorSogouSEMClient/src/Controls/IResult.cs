@@ -29,6 +29,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         PartialFail,
         Cancel,
         // DownloadMulti's spelling of Success.
-        Successed = Success
+        Successed = Success,
+        // The crown add screens' spellings of Success.
+        SUCCESS = Success,
+        Successful = Success,
     }
 }

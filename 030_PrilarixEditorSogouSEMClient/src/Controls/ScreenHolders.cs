@@ -145,8 +145,11 @@ namespace Prilarix.Editor.SogouSEM.Client
     // ProgressHelper.RunProgress, GroupEdit's ProgressHelper.ShowProgress, CrownStyleEdit's and
     // CrownStyleControl's ProgressWindow, PlanControl's and CrownStyleAdd's CustomProgressHelper): each runs
     // the work with the client's CustomProgress (Controls/Progress), as the command managers do.
-    internal static class ProgressHelper
+    // CrownCommonKeyAdd starts its add on an instance (new ProgressHelper().Open), so the class is not static.
+    internal class ProgressHelper
     {
+        internal void Open(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            CustomProgress.Run(progress, title, tip, action, owner, delayTime);
         internal static void RunProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
             CustomProgress.Run(progress, title, tip, action, owner, delayTime);
         internal static void ShowProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
@@ -157,10 +160,10 @@ namespace Prilarix.Editor.SogouSEM.Client
     {
         internal static void ShowProgressBar(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
             CustomProgress.Run(progress, title, tip, action, owner, delayTime);
-        internal static void Show(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
-            CustomProgress.Run(progress, title, tip, action);
-        internal static void Show(string title, string tip, Action<CustomProgress> action) =>
-            CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action);
+        internal static void Show(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null) =>
+            CustomProgress.Run(progress, title, tip, action, owner);
+        internal static void Show(string title, string tip, Action<CustomProgress> action, Window owner = null) =>
+            CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action, owner);
     }
 
     internal static class CustomProgressHelper
@@ -169,8 +172,8 @@ namespace Prilarix.Editor.SogouSEM.Client
             CustomProgress.Run(new Prilarix.Common.Progress(title), title, tip, action, owner);
         internal static void ShowWithProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null) =>
             CustomProgress.Run(progress, title, tip, action, owner);
-        internal static void Start(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
-            CustomProgress.Run(progress, title, tip, action);
+        internal static void Start(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null) =>
+            CustomProgress.Run(progress, title, tip, action, owner);
     }
 
     // IdeaAdd's save runs under ProgressControl.Excute: the same run.

@@ -37,5 +37,7 @@ namespace QuaveNor
         None = All,
         web = PC,
         桌面 = PC,
+        // 030 CrownCommonKeyControl reads the crown common words' status on the search side (the computer).
+        搜索端 = PC,
     }
 }

@@ -272,5 +272,11 @@ namespace QuaveNor
         // 033 UploadManager asks the limit of its material-group (物料组) uploads, sent through the group API: the group.
         [AttachBinderData("推广组")]
         MaterialGroup = Group,
+        // 030 CrownStyleControl filters the crown styles' status codes by AdvancedStyle (no value shown, numbered
+        // after CreateIdea, a choice); CrownCommonKeyControl reads the crown common words' status as 短语.
+        [AttachBinderData("皇冠样式")]
+        AdvancedStyle = 37,
+        [AttachBinderData("超级皇冠通用词")]
+        短语 = CrownCommonKey,
     }
 }

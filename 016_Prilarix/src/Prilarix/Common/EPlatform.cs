@@ -270,5 +270,7 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] HuiChuanXiaoLu = HuiChuan,
     // 033 ModuleImageSelector: the user's own (local) image store; no value shown and no member of its meaning, numbered after the largest.
     Custom = 1012,
+    // 030 CrownCommonKeyEdit: the crown common words' images and errors are the Sogou platform's (an alias, a choice).
+    [AttachBinderData("搜狗搜索")] Crown = Sogou,
   }
 }

@@ -66,6 +66,17 @@ public enum EFilterSign
 	左匹配 = 22,
 	[AttachBinderData("右包含")]
 	右匹配 = 23,
+	// 030's crown screens name these signs so: not containing, matching (a pattern), not matching, not beginning with.
+	[AttachBinderData("不包含")]
+	NotContains = NotContain,
+	[AttachBinderData("不包含")]
+	NoContain = NotContain,
+	[AttachBinderData("匹配")]
+	Regex = Like,
+	[AttachBinderData("不匹配")]
+	NoRegex = NotLike,
+	[AttachBinderData("开头不是")]
+	NotBeginWith = 不开始,
 
 	// Other names the ExControl filters (031) use for the members above.
 	[AttachBinderData("等于")]

@@ -202,6 +202,8 @@ namespace Prilarix.Control {
 		文本 = Text,
 		String = Text,
 		Normal = Text,
+		// 030 CrownCommonKeyControl's typed-text column filter.
+		Input = Text,
 		EnumFilter = Enum,
 		SelectList = Enum,
 		单选 = Enum,

@@ -1,3 +1,4 @@
+using EState = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {
     using System;

@@ -24,6 +24,7 @@ using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 using UserControl = System.Windows.Controls.UserControl;
 using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
+using EnumResultState = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

@@ -8,6 +8,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
+using EResultState = Prilarix.Editor.SogouSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
 {

@@ -684,6 +684,47 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             }
         }
 
+        /// <summary>
+        /// The crown screens' delete and re-add: the level's Bll (DeleteReAdd) for every selected account, in
+        /// the form of DeleReAddIdea; the plans it touched are refreshed.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void DeleReAdd(Func<GetExSelectedModel> aGetDic, Func<int> aMaxCount, ELocalMateriayType aType,
+            MyDelegate<long, GetExSelectedModel, Prilarix.Common.Progress, List<long>, int> aDeleReAdd)
+        {
+            try
+            {
+                var PlanIds = new Dictionary<long, List<long>>();
+                var title = "删除还原" + aType.GetAttachBinderData();
+                var _Progress = new Prilarix.Common.Progress(title);
+                CustomProgress.Run(_Progress, title, "正在准备数据！", progress =>
+                {
+                    progress.ReportProgress(0, aMaxCount?.Invoke() ?? 0);
+                    var _Dic = aGetDic?.Invoke();
+                    if (_Dic == null || (_Dic.GetDic.Count == 0 && !_Dic.IsExceptSelected))
+                        return;
+                    Parallel.ForEach(_Dic.mIndexs.ToList(), account =>
+                    {
+                        if (_Progress.IsCancel) return;
+                        aDeleReAdd(account.Index.ID, _Dic, out List<long> planIds, _Progress);
+                        lock (PlanIds)
+                        {
+                            PlanIds[account.Index.ID] = (planIds ?? new List<long>()).Distinct().ToList();
+                        }
+                    });
+                    if (_Progress.IsCancel) return;
+                    progress.Complete();
+                }, null);
+
+                if (_Progress.IsCancel) return;
+                RefreshMater?.Invoke(aType, PlanIds);
+            }
+            catch (Exception ex)
+            {
+                GlobalVars.Logger.Error(nameof(DeleReAdd), ex);
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowSuccessTip(string aTitle, int aSuccessCount, int aMaxCount)
         {

@@ -138,7 +138,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
         /// <summary>
         /// 批量删除参数
         /// </summary>
-        internal static void AddParameter(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)
+        internal static void DeleteParameter(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)
         {
             try
             {
@@ -240,6 +240,20 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                 log4net.LogManager.GetLogger("操作").Error("批量删除参数", ex);
             }
         }
+
+        /// <summary>
+        /// CrownListControl's batch edit and CrownCommonKeyControl's copy of the parameters: no file shows their
+        /// work; each adds the tracking parameters (DefaultValueConfig) to both URLs of the selected rows, at
+        /// their end, through AddParameter (a choice).
+        /// </summary>
+        internal static void BatchEdit(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)
+        {
+            bool result = false;
+            AddParameter(GetSelectedDic, aMaxCount, aType, aRefresh, new MUrlParam { Type = new List<int> { 0, 1 }, Position = 0 }, ref result);
+        }
+
+        internal static void CopyParameter(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh) =>
+            BatchEdit(GetSelectedDic, aMaxCount, aType, aRefresh);
 
         /// <summary>
         /// 模板追踪URL后缀

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Prilarix.Common;
+using Prilarix.Common.Extensions;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Bll;
 using Prilarix.Editor.SogouSEM.Model;
@@ -357,6 +358,49 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
 				if (!_Progress.IsCancel)
 				{
 					RefreshMater?.Invoke(ELocalMateriayType.Idea, _Mater);
+				}
+			}
+			catch (Exception e)
+			{
+				Logger.Error(nameof(RestoreManager), e);
+			}
+		}
+
+		/// <summary>
+		/// The crown screens' restore: the level's Bll restore (BCrownStyle, BCrownList, BCrownCommonKey.Restore)
+		/// for every selected account, in the form of RestoreIdea.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void Restore(GetExSelectedModel model, Func<int> aMaxCount, ELocalMateriayType aType,
+			DeleteManager.MyDelegate<long, GetExSelectedModel, Prilarix.Common.Progress, List<long>, int> aRestore)
+		{
+			try
+			{
+				Dictionary<long, List<long>> _Mater = new Dictionary<long, List<long>>();
+				string text = "恢复" + aType.GetAttachBinderData();
+				Prilarix.Common.Progress _Progress = new Prilarix.Common.Progress(text);
+				CustomProgress.Run(_Progress, text, "正在恢复{0:0}/", delegate(CustomProgress customprogress)
+				{
+					customprogress.ReportProgress(0, aMaxCount?.Invoke() ?? 0);
+					if (model == null || (model.GetDic.Count == 0 && !model.IsExceptSelected))
+					{
+						return;
+					}
+					Parallel.ForEach(model.mIndexs.ToList(), delegate(SearchIndex account)
+					{
+						if (_Progress.IsCancel) return;
+						aRestore(account.Index.ID, model, out List<long> planIds, _Progress);
+						lock (_Mater)
+						{
+							_Mater[account.Index.ID] = (planIds ?? new List<long>()).Distinct().ToList();
+						}
+					});
+					if (_Progress.IsCancel) return;
+					customprogress.Ok();
+				});
+				if (!_Progress.IsCancel)
+				{
+					RefreshMater?.Invoke(aType, _Mater);
 				}
 			}
 			catch (Exception e)

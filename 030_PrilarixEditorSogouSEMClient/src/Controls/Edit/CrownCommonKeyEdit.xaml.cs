@@ -1,4 +1,5 @@
 using EPlatform = Prilarix.Common.EPlatform;
+using EnumExtensions = Prilarix.Common.Extensions.EnumExtensions;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
@@ -1001,7 +1002,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                           List<long> GroupId = null;
                           List<long> PlanId = null;
                           var NormalCount = BCrownCommonKey.UpdataEditor(item.Index.ID,
-                                aColumn, aValue, _Progress, _Indexs, ref GroupId, ref PlanId);
+                                aColumn, aValue, _Progress, _Indexs, out GroupId, out PlanId);
 
                           // A null list returned by the update is stored as an empty list, so the
                           // tree-font call receives an entry for every processed ID.

@@ -13,6 +13,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
     using Prilarix.Editor.SogouSEM.Model;
     using Prilarix.ExControl.AutoControls;
     using QuaveNor;
+    using EPlatform = Prilarix.Common.EPlatform;
     using static QuaveNor.Ellanix.V4.Account;
     using System;
     using System.Collections.Concurrent;
@@ -729,7 +730,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                 int count = 0;
                 var _MaxCount = this.GetSelectedCount?.Invoke();
                 const string ctitle = "置顶创意";
-                var _Progress = new Prilarix.Common.Progress(progressTitle: $@"{ctitle}", runHandler: null);
+                var _Progress = new Prilarix.Common.Progress($@"{ctitle}", null);
                 GetExSelectedModel _Indexs = null;
                 ConcurrentDictionary<long, List<long>> GroupIds = new ConcurrentDictionary<long, List<long>>();
                 ConcurrentDictionary<long, List<long>> PlanIds = new ConcurrentDictionary<long, List<long>>();
@@ -768,7 +769,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                         // UpdataEditor returns how many rows it changed. Through the ref lists it
                         // also reports which group and plan IDs were affected. Those IDs decide
                         // which tree nodes get bolded afterwards.
-                        int _count = BCrownList.UpdataEditor(item.Index.ID, _Culumn, _ItemValue, _Progress, _Indexs, ref _groupIds, ref _planIds);
+                        int _count = BCrownList.UpdataEditor(item.Index.ID, _Culumn, _ItemValue, _Progress, _Indexs, out _groupIds, out _planIds);
                         // Null lists are replaced with empty ones, so SetTreeFont always receives
                         // a list for every processed record.
                         GroupIds[item.Index.ID] = _groupIds == null ? new List<long>() : _groupIds;

@@ -498,7 +498,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                         List<long> itemGroupIds = null, itemPlanIds = null;
                         // Each call fills in the unit and plan IDs it touched; a null list becomes
                         // an empty list so the font refresh can go through every entry.
-                        int count = BCrownStyle.UpdataEditor(item.Index.ID, column, itemValue, mainProgress, selected, ref itemGroupIds, ref itemPlanIds);
+                        int count = BCrownStyle.UpdataEditor(item.Index.ID, column, itemValue, mainProgress, selected, out itemGroupIds, out itemPlanIds);
                         groupIds[item.Index.ID] = itemGroupIds ?? new List<long>();
                         planIds[item.Index.ID] = itemPlanIds ?? new List<long>();
                         lock (countLock)

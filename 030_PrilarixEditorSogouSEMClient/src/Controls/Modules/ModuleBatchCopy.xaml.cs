@@ -137,6 +137,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
         /// <summary> The preset tree as the add screens give it (KeywordAdd's Init, IdeaAdd's InitComponent, GroupAdd's SetDefaultDataSource), handing on to SetTree. </summary>
         internal void Init(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
         internal void InitComponent(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
+        /// <summary> The same preset tree under the crown add screens' names (CrownCommonKeyAdd's SetIds, CrownListAdd's SetMaterial, CrownStyleAdd's SetConcurrentDictionary). </summary>
+        internal void SetIds(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
+        internal void SetMaterial(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
+        internal void SetConcurrentDictionary(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
         internal void SetDefaultDataSource(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> aTrees) => SetTree(aTrees);
 
         internal void SetTree(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> DesTrees)

@@ -175,6 +175,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Progress
         public void ReportProgressStatus() { Close(); }
         public void ReportEnd() { Close(); }
         public void ReportProgressFinish() { Close(); }
+        // CrownStyleAdd closes the popup so when its add is done.
+        public void _Close() { Close(); }
+        // The export results under the names the crown screens call (five arguments), as Output.
+        public void ReportComplete(int successCount, int failCount, string fileName, string title, string clicker) => ShowExportResult(successCount, failCount, fileName, title, clicker);
+        public void SetPromptValue(int successCount, int failCount, string fileName, string title, string clicker) => ShowExportResult(successCount, failCount, fileName, title, clicker);
+        public void CompleteExport(int successCount, int failCount, string fileName, string title, string clicker) => ShowExportResult(successCount, failCount, fileName, title, clicker);
         public void SetOnFinish() { Close(); }
 
         /// <summary>
