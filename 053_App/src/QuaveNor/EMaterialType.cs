@@ -275,5 +275,11 @@ namespace QuaveNor
         // 030 KeywordControl's reference-style column asks CommonFilterHelper its filter under this
         // material: numbered after the largest (a choice).
         紧箍咒 = 37,
+        // 030 CrownStyleControl filters the crown styles' status codes by AdvancedStyle (no value shown, numbered
+        // after CreateIdea, a choice); CrownCommonKeyControl reads the crown common words' status as 短语.
+        [AttachBinderData("皇冠样式")]
+        AdvancedStyle = 38,
+        [AttachBinderData("超级皇冠通用词")]
+        短语 = CrownCommonKey,
     }
 }
