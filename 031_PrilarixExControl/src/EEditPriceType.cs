@@ -93,6 +93,8 @@ namespace Prilarix.ExControl
 		// 013 PlanCreatecontrol's budget edit for a native-feed plan: a cap on the price per thousand
 		// shows (numbered after the last member).
 		MaxCPM = 18,
+		// 065 PlanControl's deep-bid edit: a change of the current bid by a value (RULINGS 4: alias).
+		Increment = ChangePrice,
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
 		Item = 27,

@@ -32,6 +32,9 @@ namespace Prilarix.ExControl
         public event RoutedEventHandler ButtonEditClick;
         public event RoutedEventHandler ButtonDeleteClick;
         public event RoutedEventHandler ItemBorderMouseDown;
+        // The filter events 065 PlanControl hands on to its grid: a filter (title, text, condition) and a template's condition.
+        public event Action<string, string, Prilarix.Data.V3.WhereBuilder> FilterColumnEvent;
+        public event Action<Prilarix.Data.V3.WhereBuilder> LoadFilterEvent;
         /// <summary>The template items shown in the drop-down (036 GroupControl fills them): the combo box's items.</summary>
         public ItemCollection Templates => Items;
         /// <summary>The add button's margin in the template (028 HourReport_AccountDay's view sets it).</summary>

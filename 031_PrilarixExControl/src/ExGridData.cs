@@ -675,6 +675,18 @@ namespace Prilarix.ExControl
             }
         }
 
+        // The forms 065 PlanControl calls: the rows of the given indexes from the grid's search cache,
+        // and the advanced-search filters its search box hands on (a filter, then the reload).
+        public T[] GetIndexs<T>(params SearchIndex[] aIndexs) where T : SearchKey, new() => mSearchCache?.GetIndexs<T>(aIndexs);
+
+        public void BatchSearchFilter(string aFilterTitle, string aFilterDesc, WhereBuilder aCustomWhere, bool aRefresh)
+        {
+            SetFilterAttach("QryWidgetKey", aFilterTitle, aFilterDesc, aCustomWhere);
+            if (aRefresh) ToRefreshData();
+        }
+
+        public void BatchSearchLoadFilter(WhereBuilder aCustomWhere) => BatchSearchFilter("筛选模板", "", aCustomWhere, true);
+
         /// <summary>
         /// 设置查询条件
         /// </summary>

@@ -96,5 +96,7 @@ namespace Prilarix.ExControl
 		Copy = 24,
 		// 013 ReportMaterialControl's figure columns: a text cell, as TextBox.
 		InputText = TextBox,
+		// 065 PlanControl's editable plan-name column: the editor template (RULINGS 4: alias).
+		Modify = Editor,
 	}
 }

@@ -13,6 +13,9 @@ namespace Prilarix.TouTiao.Client.Controls
             return Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(data);
         }
 
+        // The form PlanControl's batch logs call (EnumExtensions.ToDesc(EPlatform.Douyin)): the platform's display text.
+        public static string ToDesc(QuaveNor.EPlatform data) => GetAttachBinderData(data);
+
         /// <summary>
         /// Returns an empty string for any value without a case, so new enum members show a blank
         /// label until added here.

@@ -28,6 +28,7 @@ namespace Prilarix.TouTiao.Client.Controls
             Succeed = Success,
             // 065 SmartAddPlanItem's name for Success.
             Ok = Success,
+            OK = Success,
             // 065 PlanControl's names for Success and Fail.
             成功 = Success,
             Fail,

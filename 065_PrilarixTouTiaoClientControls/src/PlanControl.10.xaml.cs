@@ -55,7 +55,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         // ToArray gives each plan its own array, so a later change to one plan's
                         // carriers does not carry over to another plan.
-                        edit.Carrier = value.ToArray();
+                        edit.Carrier = value.ToList();
                         planEditor.Add(edit);
                     }
 
@@ -127,7 +127,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             return ProgressState.Error;
                         }
                         // Network type is written to the Ac field of the edit.
-                        edit.Ac = value.ToArray();
+                        edit.Ac = value.ConvertAll(x => (QuaveNor.ENetType)x);
                         planEditor.Add(edit);
                     }
 
@@ -185,7 +185,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // Callers must handle null, and nothing is sent.
                     return null;
                 }
-                edit.ArticleCategory = _list.ToArray();
+                edit.ArticleCategory = _list.ToList();
                 planEditor.Add(edit);
             }
 
@@ -234,7 +234,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             return ProgressState.Error;
                         }
                         // Each plan gets its own copy of the selected device platforms.
-                        edit.Platform = value.ToArray();
+                        edit.Platform = value.ConvertAll(x => (QuaveNor.EPlatformType)x);
                         planEditor.Add(edit);
                     }
 
@@ -302,8 +302,8 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         // Include and exclude tags are replaced together. An empty list clears
                         // that side for every plan in the batch.
-                        edit.RetargetingTagsInclude = _Inc.ToArray();
-                        edit.RetargetingTagsExclude = _Exc.ToArray();
+                        edit.RetargetingTagsInclude = _Inc.ToList();
+                        edit.RetargetingTagsExclude = _Exc.ToList();
                         planEditor.Add(edit);
                     }
 
@@ -368,7 +368,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             return ProgressState.Error;
                         }
                         // A single gender value is set on every plan in the batch.
-                        edit.Gender = value;
+                        edit.Gender = (QuaveNor.EGender)value;
                         planEditor.Add(edit);
                     }
 

@@ -63,7 +63,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             // always supply a region type.
                             planEdit.District = new QuaveNor.Toutiao.EDistrict?(value.RegionType.Value);
                             planEdit.City = value.Region;
-                            planEdit.LocationType = value.LocationType;
+                            planEdit.LocationType = (QuaveNor.ELocationType?)value.LocationType;
                             planEditor.Add(planEdit);
                         }
                         // All plans in the batch go to the platform in a single call.
@@ -236,11 +236,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // The selection is built from tdic, one entry per account, rather than from the
             // current grid selection. Each key value pair carries a plan id as text and its new
             // name.
-            this.SelectWithProgress((Func<List<SelectedIndex<KeyValueItem>>>)(() => tdic.Select(kv => new SelectedIndex<KeyValueItem>()
-            {
-                accId = kv.Key,
-                keys = kv.Value
-            }).ToList()), (Func<SelectedIndex<KeyValueItem>, List<IProgress>>)(item =>
+            this.SelectWithProgress((Func<List<SelectedIndex<KeyValueItem>>>)(() => tdic.Select(kv => new SelectedIndex<KeyValueItem>((int)EPlatform.Toutiao, kv.Key, kv.Value)).ToList()), (Func<SelectedIndex<KeyValueItem>, List<IProgress>>)(item =>
             {
                 int num = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, (EMaterialType)3, (EOperationType)2);
                 // Name pairs are split by the same quantity limit as the other plan edits.
@@ -286,7 +282,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 {
                                     ((EPlatform)6).ToDesc(),
                                     item.accId.ToString(),
-                                    fail.GetItem<long>((IList<long>)longList).ToString(),
+                                    fail.GetItem<long>(longList.ToArray()).ToString(),
                                     fail.Code.ToString(),
                                     fail.Message
                                 });

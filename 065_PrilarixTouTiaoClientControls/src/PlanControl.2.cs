@@ -21,6 +21,13 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Dict = Prilarix.Data.V3.DictionaryExtendEntityV3;
 using EPlatform = Prilarix.Common.EPlatform;
 using Prilarix.TouTiao.Client.Controls.EasyCopy.Models;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using PlanInfo = global::QuaveNor.Model.PlanTtInfo;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using PlanBidEdit = global::QuaveNor.Model.PlanTtBidEdit;
+using PlanBudgetEdit = global::QuaveNor.Model.PlanTtBudgetEdit;
+using GroupList = global::QuaveNor.Model.GroupList;
+using ResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -91,7 +98,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         // One Progress per batch, so each batch runs and reports as a separate
                         // step.
-                        entitys.Add(this.CreatePlanCopyProgress(item.plat, item.accId, group, copyValue));
+                        entitys.Add(this.CreatePlanCopyProgress((EPlatform)item.plat, item.accId, group, copyValue));
                     }
                     return entitys;
                 },
@@ -137,7 +144,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                                 // The current plan is read first so the edit resends its other
                                 // fields unchanged and only schedule type and end time differ.
-                                if (!GetEditor(item.accId, key, out pe))
+                                if (!GetPlanEditIt(item.accId, key, out pe))
                                 {
                                     JwMessageBox.Show("请求失败，您的网络开小差啦，请稍后再试！");
                                     // A single failed read stops the batch before anything is
@@ -145,13 +152,13 @@ namespace Prilarix.TouTiao.Client.Controls
                                     return ProgressState.Failed;
                                 }
 
-                                pe.ScheduleType = mpara.scheduletype;
+                                pe.ScheduleType = (QuaveNor.EGroupPutInTimeType?)mpara.scheduletype;
                                 pe.EndTime = mpara.EndDate;
 
                                 planEditor.Add(pe);
                             }
 
-                            ReturnArray<PlanInfo> pa = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Edit);
+                            ReturnArray<PlanInfo> pa = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Edit);
 
                             var searchIds = new List<long>();
                             if (pa.Status == EStatus.Success)
@@ -164,7 +171,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 {
                                     // Reloads the plans that were edited; the returned data is not
                                     // used here.
-                                    Plan.List(item.accId, new PlanList()
+                                    QuaveNor.Toutiao.Plan.List(item.accId, new PlanList()
                                     {
                                         Ids = searchIds.ToArray()
                                     });
@@ -220,7 +227,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             {
                                 PlanEdit pe;
 
-                                if (!GetEditor(item.accId, key, out pe))
+                                if (!GetPlanEditIt(item.accId, key, out pe))
                                 {
                                     JwMessageBox.Show("请求失败，您的网络开小差啦，请稍后再试！");
                                     return ProgressState.Failed;
@@ -233,7 +240,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 planEditor.Add(pe);
                             }
 
-                            ReturnArray<PlanInfo> pa = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Edit);
+                            ReturnArray<PlanInfo> pa = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Edit);
 
                             var searchIds = new List<long>();
                             if (pa.Status == EStatus.Success)
@@ -310,7 +317,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         foreach (var keys in itemKeys)
                         {
                             // The status change is sent by id alone; no plan read is needed.
-                            ReturnArray<PlanInfo> r = Plan.EditPaused(item.accId, keys.ToArray(), status);
+                            ReturnArray<PlanInfo> r = QuaveNor.Toutiao.Plan.EditPaused(item.accId, keys.ToArray(), status);
                             if (r.Status != EStatus.Success)
                             {
                                 for (int i = 0; i < r.Fails.Length; i++)
@@ -360,7 +367,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             // Each batch is a single request; a failed batch does not stop the
                             // later ones.
-                            ReturnArray<PlanInfo> r = Plan.Delete(item.accId, keys.ToArray());
+                            ReturnArray<PlanInfo> r = QuaveNor.Toutiao.Plan.Delete(item.accId, keys.ToArray());
                             if (r.Status != EStatus.Success)
                             {
                                 for (int i = 0; i < r.Fails.Length; i++)
@@ -416,7 +423,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         // All plans of the account go in one request with no split by quantity
                         // limit.
-                        var r = Plan.UpdateBudget(item.accId, planEditor.ToArray());
+                        var r = QuaveNor.Toutiao.Plan.UpdateBudget(item.accId, planEditor.ToArray());
                         foreach (var d in r.Datas)
                         {
                             // A non-null ErrorMessage marks a plan the server rejected; the others
@@ -434,7 +441,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         return ProgressState.Success;
                     };
                     // One step per account; the cast fits the single-progress overload of Execute.
-                    return (IProgress)sp;
+                    return new List<IProgress>() { sp };
                 },
                 "广告预算调价");
 

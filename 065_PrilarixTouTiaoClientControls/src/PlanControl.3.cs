@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -72,11 +73,11 @@ namespace Prilarix.TouTiao.Client.Controls
                                 pdm.ActionDays = value.Action.ActionDays;                   //行为天数
                                 // The ToArray calls take a copy of each list. Changing the
                                 // dialog's lists later does not change the plans already prepared.
-                                pdm.ActionScene = value.Action.ActionScenes.ToArray();
-                                pdm.ActionCategories = value.Action.CategoryItems.ToArray();
-                                pdm.ActionWords = value.Action.KeywordItems.ToArray();
-                                pdm.InterestCategories = value.Interest.CategoryItems.ToArray();
-                                pdm.InterestWords = value.Interest.KeywordItems.ToArray();
+                                pdm.ActionScene = value.Action.ActionScenes.ToList();
+                                pdm.ActionCategories = value.Action.CategoryItems.ToList();
+                                pdm.ActionWords = value.Action.KeywordItems.ToList();
+                                pdm.InterestCategories = value.Interest.CategoryItems.ToList();
+                                pdm.InterestWords = value.Interest.KeywordItems.ToList();
                             }
                             else
                             {
@@ -159,7 +160,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         pdm.AutoExtendEnabled = value.AutoExtendEnabled;
                         // A null target list gives null, not an empty array, when auto-extension
                         // has no targets.
-                        pdm.AutoExtendTargets = value.AutoExtendTarget?.ToArray();
+                        pdm.AutoExtendTargets = value.AutoExtendTarget?.ToList();
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
@@ -242,7 +243,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         // Each plan gets its own array, so changing one plan's array does not
                         // change another's.
-                        pdm.ActivateType = value.ToArray();
+                        pdm.ActivateType = value.ToList();
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
@@ -304,7 +305,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             JwMessageBox.Show("计划不存在！");
                             return ProgressState.Faulted;
                         }
-                        pdm.Carrier = value.ToArray();
+                        pdm.Carrier = value.ToList();
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
@@ -368,7 +369,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             return ProgressState.Faulted;
                         }
                         // The list is copied as it is, with no check on its range or order.
-                        pdm.LaunchPrice = _list.ToArray();
+                        pdm.LaunchPrice = _list.ToList();
                         planEditor.Add(pdm);
                     }
                     //批量计划修改
@@ -430,7 +431,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             JwMessageBox.Show("计划不存在！");
                             return ProgressState.Faulted;
                         }
-                        pdm.DeviceBrand = _list.ToArray();
+                        pdm.DeviceBrand = _list.ToList();
                         planEditor.Add(pdm);
                         // This runs inside the delegate, once for each plan, while the task is
                         // running. It adds the same progress task to the returned list again,

@@ -60,7 +60,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 // The columns are reset first and the data is then reloaded, so the grid does not
                 // bind rows to the old column set.
-                this.JwDataGrid_Unit.ResetColumn(Ht1VcEiPwp, columns, freezeCount: freezeCount);
+                this.JwDataGrid_Unit.ResetColumn(Ht1VcEiPwp, columns, aFrozenColumnCount: freezeCount);
                 ((Control.JwDataGrid)this.JwDataGrid_Unit).ToRefreshData();
             }
             catch (Exception e) { Logs.Error("修改列信息", e); }
@@ -290,7 +290,7 @@ namespace Prilarix.TouTiao.Client.Controls
             PlanCreateControl v3 = b as PlanCreateControl;
             if (v3 == null) { return null; }
 
-            List<PlanEdit> planEdits = v3.Result.Data;
+            List<PlanEdit> planEdits = v3.Result.Data.SelectMany(d => d.keys).ToList();
 
             IResult res = TouTiao.TableDataOperation(() =>
             {
@@ -299,14 +299,14 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     // Each new plan becomes its own entry for its account, so one failed save does
                     // not stop the plans queued for other accounts.
-                    indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
+                    indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId ?? 0, new List<PlanEdit>() { item }, 0));
                 }
 
                 return indexs;
             }, (key) =>
             {
                 //调用工作空间
-                PlanEdit adItems = key.Keys[0];
+                PlanEdit adItems = key.keys[0];
                 return QuaveNor.Toutiao.Plan.Save(key.accId, adItems);
             }, "新建计划");
 
@@ -402,21 +402,21 @@ namespace Prilarix.TouTiao.Client.Controls
             PlanEditControl v1 = b as PlanEditControl;
             if (v1 == null) { return null; }
 
-            List<PlanEdit> planEdits = v1.Result.Data;
+            List<PlanEdit> planEdits = v1.Result.Data.SelectMany(d => d.keys).ToList();
 
             IResult res = TouTiao.TableDataOperation(() =>
             {
                 List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>> indexs = new List<QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>>();
                 foreach (var item in planEdits)
                 {
-                    indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
+                    indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId ?? 0, new List<PlanEdit>() { item }, 0));
                 }
 
                 return indexs;
             }, (key) =>
             {
                 //调用工作空间
-                PlanEdit adItems = key.Keys[0];
+                PlanEdit adItems = key.keys[0];
                 return QuaveNor.Toutiao.Plan.Save(key.accId, adItems);
             }, "新建计划");
 
@@ -641,7 +641,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 #region 状态操作
                 /// 计划, 操作状态，枚举：DISABLE、ENABLE、DELETE
-                planEdit.Operation = a.OptStatus;
+                planEdit.Operation = a.OptStatus?.ToString();
                 #endregion
 
                 #region 其它
@@ -682,7 +682,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 //转化目标
                 planEdit.ExternalAction = a.ExternalAction;
                 //浅层转化目标
-                planEdit.ExternalActions = a.ExternalActions;
+                planEdit.ExternalActions = a.ExternalActions?.ConvertAll(x => x.ToString());
 
                 //优选深度转化目标
                 planEdit.DeepExternalAction = a.DeepExternalAction;
@@ -691,7 +691,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 planEdit.InventoryCatalog = a.InventoryCatalog;
 
                 //流量探索
-                planEdit.InventoryType = a.InventoryType;
+                planEdit.InventoryType = a.InventoryType?.Select(x => (QuaveNor.EInventoryType)x).ToList();
 
                 //智能投放
                 planEdit.SmartInventory = a.SmartInventory;
@@ -861,7 +861,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     foreach (var item in adItems)
                     {
                         // Each plan is saved as its own job, so a failure stays with that plan.
-                        indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId, new List<PlanEdit>() { item }, 0));
+                        indexs.Add(new QuaveNor.Ellanix.V4.SelectedIndex<PlanEdit>(3, item.AccountId ?? 0, new List<PlanEdit>() { item }, 0));
                     }
 
                     f.SetData(TouTiao.TableDataOperation(() =>
@@ -872,7 +872,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         // The tracking code depends on the operation kind: 1 gives 1001002, 2
                         // gives 1001003, anything else gives 1001004.
                         TrackingManager.ClickAsync(ETrackCode.ByAccount, a == 1 ? 1001002 : (a == 2 ? 1001003 : 1001004), "新建计划Job", "");
-                        PlanEdit adItem = key.Keys[0];
+                        PlanEdit adItem = key.keys[0];
                         return QuaveNor.Toutiao.Plan.Save(key.accId, adItem);
                     }, "计划编辑"), 3, "save");
 

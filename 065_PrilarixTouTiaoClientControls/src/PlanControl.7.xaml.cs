@@ -420,7 +420,7 @@ namespace Prilarix.TouTiao.Client.Controls
             List<SelectedIndex<long>> sourceItems = new List<SelectedIndex<long>>();
             foreach (SelectedIndex<PlanEdit> item in itemAddPlans)
             {
-                sourceItems.Add(new SelectedIndex<long>(EPlatform.IT外散, item.accId, new List<long>(), 0));
+                sourceItems.Add(new SelectedIndex<long>((int)EPlatform.IT外散, item.accId, new List<long>(), 0));
             }
             AddPlanRequested?.Invoke(sourceItems);
         }

@@ -13,6 +13,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using PlanInfo = global::QuaveNor.Model.PlanTtInfo;
+using PlanList = global::QuaveNor.Model.PlanTtList;
+using PlanBidEdit = global::QuaveNor.Model.PlanTtBidEdit;
+using PlanBudgetEdit = global::QuaveNor.Model.PlanTtBudgetEdit;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -44,7 +50,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // Current plan data is read when the progress list is built, before any batch
                     // runs. Percentage and step changes are computed from the bids as they stood
                     // at that moment.
-                    ReturnArray<PlanInfo> datas = Plan.List(item.accId, new PlanList
+                    ReturnArray<PlanInfo> datas = QuaveNor.Toutiao.Plan.List(item.accId, new PlanList
                     {
                         Ids = its.ToArray()
                     });
@@ -333,7 +339,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         // An empty list is skipped so no request is sent without edits.
                         if ((bidEditorC.ToArray()).Length != 0 && (bidEditorC.ToArray()) != null)
                         {
-                            var result = Plan.UpdateBid(item.accId, bidEditorC.ToArray());
+                            var result = QuaveNor.Toutiao.Plan.UpdateBid(item.accId, bidEditorC.ToArray());
 
                             if (result.Status != EStatus.Success)
                             {
@@ -347,7 +353,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         if ((bidEditorOC.ToArray()).Length != 0 && (bidEditorOC.ToArray()) != null)
                         {
-                            var result = Plan.UpdateBid(item.accId, bidEditorOC.ToArray());
+                            var result = QuaveNor.Toutiao.Plan.UpdateBid(item.accId, bidEditorOC.ToArray());
 
                             if (result.Status != EStatus.Success)
                             {
@@ -406,7 +412,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                         // DataOperation.All sends every field of the fetched plan with only
                         // FlowControlMode changed.
-                        ReturnArray<PlanInfo> result = Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.All);
+                        ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.All);
 
                         List<long> Ids = new List<long>();
 
@@ -418,7 +424,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             if (Ids.Count > 0)
                             {
-                                Plan.List(item.accId, new PlanList
+                                QuaveNor.Toutiao.Plan.List(item.accId, new PlanList
                                 {
                                     Ids = Ids.ToArray()
                                 });

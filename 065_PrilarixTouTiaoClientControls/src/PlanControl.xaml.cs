@@ -294,19 +294,19 @@ namespace Prilarix.TouTiao.Client.Controls
                 // DisplayColumn lookup in GetColumnConfig.
                 switch (sqlColumn.Name.ToLower())
                 {
-                    case PlanList.PlanId:
+                    case "planid":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterText(), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Text, null, "", "", true);
                             break;
                         }
-                    case PlanList.PlanName:
+                    case "planname":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, true, true, new ExGridDataFilterText(), null, null, null, null, ExTemplateType.Modify);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Text, null, "", "", true);
                             break;
                         }
-                    case PlanList.SurvivalPlanState:
+                    case "survivalplanstate":
                         {
                             DataTemplate dataTemplate = null;
                             // This may run on a worker thread through LoadSearchColumnType, and
@@ -318,73 +318,73 @@ namespace Prilarix.TouTiao.Client.Controls
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Text, null, "", "", true);
                             break;
                         }
-                    case PlanList.BudgetMode:
+                    case "budgetmode":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.PlanBudgetMode), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.PlanBudgetMode, "", "", true);
                             break;
                         }
-                    case PlanList.Pause:
+                    case "pause":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.PlanPause), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.PlanPause, "", "", true);
                             break;
                         }
-                    case PlanList.Status:
+                    case "status":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.PlanStatus), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.PlanStatus, "", "", true);
                             break;
                         }
-                    case PlanList.Pricing:
+                    case "pricing":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterText(), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Text, null, "", "", true);
                             break;
                         }
-                    case PlanList.DeliveryRange:
+                    case "deliveryrange":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.DeliveryRange), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.DeliveryRange, "", "", true);
                             break;
                         }
-                    case PlanList.DownloadType:
+                    case "downloadtype":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.DownloadType), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.DownloadType, "", "", true);
                             break;
                         }
-                    case PlanList.InventoryType:
+                    case "inventorytype":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.InventoryType), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.InventoryType, "", "", true);
                             break;
                         }
-                    case PlanList.Price:
+                    case "price":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.Pricing), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.Pricing, "", "", true);
                             break;
                         }
-                    case PlanList.FlowControlMode:
+                    case "flowcontrolmode":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.FlowControlMode), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.FlowControlMode, "", "", true);
                             break;
                         }
-                    case PlanList.SmartBidType:
+                    case "smartbidtype":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.SmartBidType), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.SmartBidType, "", "", true);
                             break;
                         }
-                    case PlanList.ScheduleType:
+                    case "scheduletype":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.ScheduleType), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, EnumFilterManager.ScheduleType, "", "", true);
                             break;
                         }
-                    case PlanList.ScheduleTime:
+                    case "scheduletime":
                         {
                             exGridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterText(), null, null, null, null);
                             columnType = new MSearchColumnType(sqlColumn, FilterEnum.Text, null, "", "", true);

@@ -585,6 +585,9 @@ namespace QuaveNor.Model
 
         public EIntelligentFlowSwitch IntelligentFlowSwitch { get; set; }
 
+        // 065 PlanControl's plan copy adds the search words of the source plan to each copy.
+        public PlanTtSearchWord SearchWord { get; set; }
+
         /// <summary>
         /// 转换为计划信息
         /// </summary>
@@ -908,11 +911,13 @@ namespace QuaveNor.Model
         }
     }
 
+    /// <summary>
+    /// A search plan's words and their match type, as 065 PlanControl's plan copy reads them.
+    /// </summary>
+    public class PlanTtSearchWord
+    {
+        public List<string> KeyWords { get; set; }
 
-
-
-
-
-
-
+        public QuaveNor.Toutiao.EMatchType MatchType { get; set; }
+    }
 }

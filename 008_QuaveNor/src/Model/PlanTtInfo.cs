@@ -9,6 +9,9 @@ namespace QuaveNor.Model;
 /// </summary>
 public class PlanTtInfo
 {
+	// 065 PlanControl's budget edit reads the platform's error text for a plan it rejected (null when accepted).
+	public string ErrorMessage { get; set; }
+
 	/// <summary>
 	/// 广告主id
 	/// </summary>

@@ -17,5 +17,13 @@ namespace QuaveNor.Toutiao
         系统推荐 = RECOMMEND,
         // 065 TargetCommonControl's name for the action mode (RULINGS 4: alias).
         行为 = ACTION,
+        // 065 PlanControl's names for the unlimited, custom, action-only and interest-only modes
+        // (RULINGS 4: aliases); its combined mode and its recent-interest mode, numbered after the largest.
+        Unlimited = UNLIMITED,
+        Customization = CUSTOM,
+        SelectAction = ACTION,
+        SelectInterest = INTEREST,
+        Combination = 6,
+        RecentHighs = 7,
     }
 }

@@ -24,6 +24,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("自定义双出价")]
         DEEP_BID_MIN = 2,
+        // 065 PlanControl's name for the custom double bid (RULINGS 4: alias).
+        DeepBidMin = DEEP_BID_MIN,
 
         /// <summary>
         /// ROI系数

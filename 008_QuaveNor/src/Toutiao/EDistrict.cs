@@ -12,6 +12,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("不限")]
         NONE = 0,
+        // 065 PlanControl's marker for no region restriction (RULINGS 4: alias).
+        All = NONE,
 
         /// <summary>
         /// 省市

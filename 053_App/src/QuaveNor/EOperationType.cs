@@ -75,5 +75,7 @@ namespace QuaveNor
         // 033 UploadManager.UploadCreatives (Group.Edit): the same as Update.
         [AttachBinderData("更新")]
         Modify = Update,
+        // 065 PlanControl asks the limit of its plan copy: no member of that meaning, numbered after Intelligent (a choice).
+        Copy = 11,
     }
 }

@@ -98,6 +98,8 @@ namespace QuaveNor
         /// </summary>
         CopyIgnore = -19,
         // Data that cannot be read (009 Material: a file GetFileInfo cannot open); no value shown, the number after CopyIgnore.
-        ERR_DataInvalid = -20
+        ERR_DataInvalid = -20,
+        // 065 PlanControl's budget edit: a plan the platform's reply does not name; no value shown, the number after ERR_DataInvalid.
+        NotReceiptOfResponse = -21
     }
 }

@@ -92,5 +92,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 		{
 			this.SetDesc("已选择：" + num.ToString() + " 个");
 		}
+
+		// The form 065 PlanControl calls with the selected plan count: hands on to SetSelectedsTotal.
+		public void SetShow(int num) => SetSelectedsTotal(num);
     }
 }

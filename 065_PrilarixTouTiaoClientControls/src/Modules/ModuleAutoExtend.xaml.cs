@@ -77,6 +77,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 this.JwGroupBox_Auto.SetSelectedByKey("1");
             }
         }
+
+        // The form 065 PlanControl calls with the selected plan count, as the part's other modules word it.
+        public void SetShow(int curNum) => this.SetDesc("已选择：" + curNum.ToString() + " 个");
     }
 
     /// <summary>

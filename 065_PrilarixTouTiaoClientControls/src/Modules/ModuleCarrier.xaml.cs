@@ -87,6 +87,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         {
             this.SetDesc("当前已上传" + curNum.ToString() + "个广告,再生成会超过100个广告数限制");
         }
+
+        // The form 065 PlanControl calls with the selected plan count: hands on to SetText.
+        public void SetShow(int curNum) => SetText(curNum);
         #endregion
     }
 }

@@ -154,5 +154,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         {
             SetDesc("共 " + totoal.ToString() + " 个");
         }
+
+        // The form 065 PlanControl calls with the selected plan count: hands on to SetDesc.
+        public void SetShow(int totoal) => SetDesc(totoal);
     }
 }

@@ -177,5 +177,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             // This only changes the description text; the selected range stays as it is.
             this.SetDesc("第一次下架时：" + price + "元");
         }
+
+        // The form 065 PlanControl calls with the selected plan count, as the part's other modules word it.
+        public void SetShow(int curNum) => this.SetDesc("已选择：" + curNum.ToString() + " 个");
     }
 }

@@ -106,6 +106,8 @@ namespace Prilarix.Data.V3
         List = 24,
         // 065 GroupControl's export formats a REAL column as a money value: the double, as DBDouble above.
         REAL = Double,
+        // 065 PlanControl's export writes a Num column with two decimals: the float, as 065 IdeaControl's export reads it.
+        Num = Float,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
         Currency = 25,

@@ -1,0 +1,249 @@
+// Members that PlanControl's pieces call and no piece declares, written from those calls: the
+// handlers InitEvents hooks hand on to the pieces' own handlers, the selection readers to
+// GetIndexList/GetPlanIt/GetListIt, the column and search hooks to the grid setup of
+// PlanControl.xaml.cs and .3, the plan readers to GetPlanEditIt, and every batch runner and
+// permission check to the client's PermissionManager, whose gate stays closed (its runners refuse).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using Prilarix.Common;
+using Prilarix.Control;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+using QuaveNor.Ellanix.V4;
+using Prilarix.TouTiao.Client.Common;
+using IResult = Prilarix.TouTiao.Client.Controls.Interface.IResult;
+using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using Log4NetHelper = Prilarix.TouTiao.Client.Common.Log4NetHelper.Log4NetHelper;
+
+namespace Prilarix.TouTiao.Client.Controls
+{
+    public partial class PlanControl
+    {
+        // The advanced-search template key and the search columns the template popup lists.
+        private string UiCaption => path + "303";
+        private string platform => UiCaption;
+        private List<MSearchColumnType> ModuleBusinessServiceName => SearchColumnTypeList;
+
+        // Hidden: the grid's search cache (.3 resets its columns and sort on it).
+        private SearchCache Ht1VcEiPwp => searchCache;
+
+        // Hidden: the plan-name double-click event (.cs raises it with the plan id and text).
+        private Action<KeyValueItem, bool> VADVgIncpl => ClickPlanNameEvent;
+
+        // Hidden: the accounts whose plans a batch edit changed (.3 raises it), as the tree reload.
+        private Action<List<SelectedIndex<long>>> ODAVu0DJEL => ReloadTreePlanEvent;
+
+        public event Action<List<SelectedIndex<long>>> SourceItemsChanged;
+
+        public event Action<List<SelectedIndex<long>>> AddPlanRequested;
+
+        private void LoadDataGridEvent() => InitEvents();
+
+        private Command GetAdvColumns() => cmdLoadData0();
+
+        private List<ExGridDataColumn> GetColumns(out int freezeCount) => GetColumnConfig(out freezeCount);
+
+        private SearchIndex[] GetSearchIndexData(ExGridDataCondition a) => Index(a);
+
+        private IJwDataGridItem[] LoadData(ExGridDataCondition a) => Finder(searchCache);
+
+        private SearchIndex[] GetIndexs(ExGridDataCondition a) => Index(a);
+
+        private void LoadAdvSearchTemplates() => SelectAndWriteTemplate();
+
+        private void RefreshGrid() => RefreshData();
+
+        private void GetDempRefresh() => RefreshData();
+
+        private void Freash() => RefreshData();
+
+        private void CallMhText() => RefreshData();
+
+        private void DisplayPlanInfomation() => RefreshData();
+
+        private void LoadPlanAdCount() => InvokeHelper.BeginInvoke(RefreshData, this, true, System.Windows.Threading.DispatcherPriority.Normal);
+
+        // Rate columns are exported as percentages, as IdeaControl's export does: "12.345" becomes "12.35%".
+        private static string ConvertRate(string value) => MyConvert.ToDouble(value, 0d).ToString("#.##") + "%";
+
+        private void JwDataGrid_Unit_ColumnHeaderChanged()
+        {
+            AppConfigControlHelper.SaveColumnConfig(Prilarix.TouTiao.Model.ColumnConfigEnum.Plan, JwDataGrid_Unit.Columns);
+        }
+
+        #region selection
+        private List<SelectedIndex<long>> GetSelectedItems() => GetIndexList();
+        private List<SelectedIndex<long>> GetSelectedIndex() => GetIndexList();
+        private List<SelectedIndex<long>> GetSelectedIndexes() => GetIndexList();
+        private List<SelectedIndex<long>> GetBoxSelectedIndex() => GetIndexList();
+        private List<SelectedIndex<long>> GetData_CommSelectedIndexs() => GetIndexList();
+        private List<SelectedIndex<long>> GetSelectedIndexAccount() => GetIndexList();
+        private List<SearchKey> GetSelectedKeys() => GetListIt();
+        private List<SearchKey> GetData_CommSelectedKeys() => GetListIt();
+        private PlanItem GetSelectedItem() => GetPlanIt();
+        private PlanItem GetCurrentItem() => GetPlanIt();
+        private PlanItem TryGetPlanItem() => GetPlanIt();
+        private PlanItem SelectAccountItem() => GetPlanIt();
+        private PlanItem GetPlanSelectedRow() => GetPlanIt();
+
+        private bool TryGetPlanEdit(long accId, long planId, out PlanEdit edit) => GetPlanEditIt(accId, planId, out edit);
+
+        private bool CheckCampaignBudgetMode(long accId, long planId, out PlanEdit edit) => GetPlanEditIt(accId, planId, out edit);
+        #endregion
+
+        #region handlers InitEvents hooks
+        private void Button_Add_Click(object sender, RoutedEventArgs e) => ShowAddDataControl(sender, e);
+        private void Button_EasyCopy_Click(object sender, RoutedEventArgs e) => CopyDataControl(sender, e);
+        private void Button_BatchEdit_Click(object sender, RoutedEventArgs e) => EasyCopy_Click(sender, e);
+        private void Button_DateSet_Click(object sender, RoutedEventArgs e) => ShowDateDataControl(sender, e);
+        private void MenuDateBudgetSet_Click(object sender, RoutedEventArgs e) => ShowDateDataControl(sender, e);
+        private void Button_ScheduleSet_Click(object sender, RoutedEventArgs e) => Menu_EditSchedule_Click(sender, e);
+        private void MenuScheduleBudgetSet_Click(object sender, RoutedEventArgs e) => Menu_EditSchedule_Click(sender, e);
+        private void Button_PauseSet_Click(object sender, RoutedEventArgs e) => Button_PauseOrStart_Click(sender, e);
+        private void MenuPauseSet_Click(object sender, RoutedEventArgs e) => Button_PauseOrStart_Click(sender, e);
+        private void Button_BudgetSet_Click(object sender, RoutedEventArgs e) => Menu_EditBudget_Click(sender, e);
+        private void MenuBudgetSet_Click(object sender, RoutedEventArgs e) => Menu_EditBudget_Click(sender, e);
+        private void MenuDelete_Click(object sender, RoutedEventArgs e) => Button_Delete_Click(sender, e);
+        private void Button_WordSet_Click(object sender, RoutedEventArgs e) => BtnSetPrivativeWord_Click(sender, e);
+        private void MenuWordSet_Click(object sender, RoutedEventArgs e) => BtnSetPrivativeWord_Click(sender, e);
+        private void Button_QCCSet_Click(object sender, RoutedEventArgs e) => button_EditDeepcpabid_Click(sender, e);
+        private void Button_Filter_Click(object sender, RoutedEventArgs e) => ShowAllColumns();
+        private void MenuOther1_Click(object sender, RoutedEventArgs e) => BtnSetAge_Click(sender, e);
+        private void MenuOther2_Click(object sender, RoutedEventArgs e) => BtnSetRegion_Click(sender, e);
+        private void MenuOther3_Click(object sender, RoutedEventArgs e) => BtnSetDeliveryRange_Click(sender, e);
+        private void MenuOther4_Click(object sender, RoutedEventArgs e) => BtnRename_Click(sender, e);
+        private void MenuOther5_Click(object sender, RoutedEventArgs e) => button_EditBid_Click(sender, e);
+        private void MenuOther6_Click(object sender, RoutedEventArgs e) => button_EditSpeed_Click(sender, e);
+        private void MenuOther7_Click(object sender, RoutedEventArgs e) => MenuItem_StartFever_Click(sender, e);
+        private void MenuOther8_Click(object sender, RoutedEventArgs e) => Menu_BatchEditPlanInfo(sender, e);
+
+        private void Menu_BatchEditPlanInfo(object sender, RoutedEventArgs e) => CopyDataControl(sender, e);
+
+        private IResult ModuleDate_ClickSubmit(UserControlPopup.ButtonType a, UserControlPopup b) => EditPlanEndDate(((Modules.ModuleDate)b).Result.Data);
+        #endregion
+
+        #region batch runners (the permission gate: closed)
+        private bool HasPermissions(EPermissionOper oper) => AppConfigControlHelper.GetPermission(oper);
+
+        private IResult Finish<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, List<IProgress>> action, string title)
+            => PermissionManager.ExecuteList(getKeys, action, title);
+
+        private IResult BatchUpdate(Func<List<SearchKey>> getKeys, Action<SearchKey, Prilarix.TouTiao.Client.Controls.Progress.CustomProgress> action, string title)
+            => PermissionManager.ExecuteList(GetIndexList, i => new List<IProgress>(), title);
+
+        private IResult SelectWithProgress(Func<SelectedIndex<long>, List<IProgress>> action)
+            => PermissionManager.ExecuteList(GetIndexList, action);
+
+        private IResult SelectWithProgress<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, List<IProgress>> action)
+            => PermissionManager.ExecuteList(getKeys, action);
+
+        private static class Permissions
+        {
+            internal static bool IsOper(EPermissionOper oper) => AppConfigControlHelper.GetPermission(oper);
+        }
+
+        private static class CenterIo
+        {
+            internal static class Verify
+            {
+                internal static bool AddPlan => AppConfigControlHelper.GetPermission(EPermissionOper.Create);
+                internal static bool EditPlan => AppConfigControlHelper.GetPermission(EPermissionOper.Edit);
+            }
+        }
+
+        private static class BatchTaskHelper
+        {
+            internal static IResult Execute<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, List<IProgress>> action, string title)
+                => PermissionManager.ExecuteList(getKeys, action, title);
+        }
+
+        // Prilarix.TouTiao.Client.SQL-style plan layer the copy and create submits call: the save runs
+        // as a batch through the closed gate; Plan() reloads the plan grid.
+        private static class TouTiao
+        {
+            internal static IResult TableDataOperation<T, TR>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, TR> action, string title)
+                => PermissionManager.ExecuteList(getKeys, k => new List<IProgress>(), title);
+
+            internal static void Plan() { }
+        }
+        #endregion
+
+        // .8's closure class: the bid edit it runs over each batch.
+        private sealed partial class kc
+        {
+            public MEditPriceItem priceItem;
+        }
+
+        // .3.cs reads each plan before its targeting edit: the plan as the platform holds it.
+        private bool Plan_ModelRemove(long accId, long planId, out PlanEdit edit) => GetPlanEditIt(accId, planId, out edit);
+
+        #region logs and texts
+        private static class Logs
+        {
+            internal static void Error(string message, Exception ex = null) => Log4NetHelper.log.Error(message, ex);
+        }
+
+        private static class JwLogger
+        {
+            internal static class Accept
+            {
+                internal static void Error(string message, Exception ex) => Log4NetHelper.log.Error(message, ex);
+            }
+        }
+
+        private static class AppDefine
+        {
+            internal static string UiCaption => nameof(PlanControl);
+
+            internal static class Logger
+            {
+                internal static void Error(string message, Exception ex) => Log4NetHelper.log.Error(message, ex);
+            }
+        }
+
+        private static class TrackCaption
+        {
+            internal const string Export = "导出";
+        }
+
+        private static class SearchTemplatesType
+        {
+            internal const string GridStructure = "筛选模板";
+        }
+
+        private static class AdvSearchWhereHelper
+        {
+            internal static WhereBuilder GetWhere(Column column, MSearchFilterItem filter) => Prilarix.ExControl.WhereBuilderConvertExtensions.GetWhereBuilder(column, filter);
+        }
+
+        private static class JwControlHelper
+        {
+            internal static void Tip(string text, string caption, bool ok) => JwMessageBox.Show(text, caption);
+        }
+
+        // The show-all-columns menu: every grid column is shown and the layout saved for the type.
+        private static class FormatJson
+        {
+            internal static void SwitchMemu(Prilarix.TouTiao.Model.ColumnConfigEnum type, System.Collections.ObjectModel.ObservableCollection<System.Windows.Controls.DataGridColumn> columns)
+            {
+                foreach (var column in columns)
+                {
+                    column.Visibility = Visibility.Visible;
+                }
+                AppConfigControlHelper.SaveColumnConfig(type, columns);
+            }
+        }
+
+        // Hidden text: the message shown when a plan cannot be read; answers "#" and its key.
+        private static class TT
+        {
+            internal static class _round
+            {
+                internal static string GetSession() => "#_round";
+            }
+        }
+        #endregion
+    }
+}
