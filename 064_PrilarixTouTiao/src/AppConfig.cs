@@ -37,6 +37,8 @@ namespace Prilarix.TouTiao
         }
 
         public static List<AccItem> AccountList = new List<AccItem>();
+        // value chosen: two decimals, as 065 PlanControl's export writes money values ("F2").
+        public const string MoneyStringFormat = "F2";
         //不支持过滤的账号类型一定要用 long.MinValue做为过滤账号
         public static Dictionary<int, List<long>> DicAccountFilter = new Dictionary<int, List<long>>();
 

@@ -1898,6 +1898,9 @@ namespace Prilarix.TouTiao.Client.Controls
 		{
 		}
 
+		// The form 065 PlanControl's new-plan button calls with the tree's accounts: fills the account list.
+		public void SetValue(List<AccItem> datas) => SetAccountItemsSource(datas);
+
 		/// <summary>
 		/// Fills the account list. A null or empty list leaves the list as it was.
 		/// </summary>

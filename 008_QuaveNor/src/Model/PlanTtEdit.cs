@@ -585,8 +585,9 @@ namespace QuaveNor.Model
 
         public EIntelligentFlowSwitch IntelligentFlowSwitch { get; set; }
 
-        // 065 PlanControl's plan copy adds the search words of the source plan to each copy.
-        public PlanTtSearchWord SearchWord { get; set; }
+        // 065 PlanControl's plan copy adds the search words of the source plan to each copy; the
+        // plan screens fill them from their search-word module.
+        public Prilarix.TouTiao.Client.Controls.Modules.SearchWordItem SearchWord { get; set; }
 
         /// <summary>
         /// 转换为计划信息
@@ -911,13 +912,11 @@ namespace QuaveNor.Model
         }
     }
 
-    /// <summary>
-    /// A search plan's words and their match type, as 065 PlanControl's plan copy reads them.
-    /// </summary>
-    public class PlanTtSearchWord
-    {
-        public List<string> KeyWords { get; set; }
 
-        public QuaveNor.Toutiao.EMatchType MatchType { get; set; }
-    }
+
+
+
+
+
+
 }

@@ -41,7 +41,9 @@ namespace QuaveNor.Toutiao
         SMART_MICRO_PROMOTION = 9,
         // 065 TargetCommonControl: the feed group under its name (alias), the video direct group after the largest (RULINGS 4).
         信息流 = Feeds,
-        视频直推 = 10
+        视频直推 = 10,
+        // 065 PlanCreateControl's creative group type (RULINGS 4: after the largest).
+        创意 = 11
     }
 
     /// <summary>

@@ -25,5 +25,7 @@ namespace QuaveNor.Toutiao
         SelectInterest = INTEREST,
         Combination = 6,
         RecentHighs = 7,
+        // 065 PlanEditControl's default mode: the action mode (RULINGS 4: alias).
+        Action = ACTION,
     }
 }

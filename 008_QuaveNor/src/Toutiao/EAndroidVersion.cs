@@ -6,6 +6,8 @@ namespace QuaveNor.Toutiao
     public enum EAndroidVersion
     {
         NONE,
+        // 065 PlanCreateControl's name for no limit (RULINGS 4: alias).
+        不限 = NONE,
         _2_0,
         _2_1,
         _2_2,

@@ -25,6 +25,10 @@ namespace QuaveNor.Toutiao {
          OCPC = 6,
          AutoCPC = 7,
          // 065 SmartAddPublishInfo's balanced bid (RULINGS 4: after the largest).
-         Balance = 8
+         Balance = 8,
+         // 065 PlanCreateControl's steady and exploring automatic bids and PlanEditControl's UCPC (RULINGS 4: after the largest).
+         自动稳投 = 9,
+         自动探索 = 10,
+         UCPC = 11
      }
 }

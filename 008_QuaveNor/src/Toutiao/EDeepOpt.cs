@@ -94,6 +94,11 @@ namespace QuaveNor.Toutiao
         HIGH_QUALITY = 23,
         LIGHT_DEEP_EXTERNAL_ACTION = 24,
         CAN_REACH = 25,
-        PREFERRED = 26
+        PREFERRED = 26,
+        // 065 PlanEditControl's deep bid types: none (DEEP_BID_DEFAULT) and the automatic optimisation
+        // (DEEP_BID_PACING) (RULINGS 4: aliases); its learning optimisation after the largest.
+        [AttachBinderData("无深度优化")] Not = DEEP_BID_DEFAULT,
+        [AttachBinderData("自动优化")] OptTarget = DEEP_BID_PACING,
+        LearnOptTarget = 27
     }
 }

@@ -30,6 +30,13 @@ namespace QuaveNor.Toutiao
         // 065 SmartAdd's API and direct downloads (RULINGS 4: after the largest); the market download as the store delivery (alias).
         API = 5,
         DIRECT_DOWNLOAD = 6,
-        [AttachBinderData("仅安卓应用下载支持")] MARKET_DOWNLOAD = APP_STORE_DELIVERY
+        [AttachBinderData("仅安卓应用下载支持")] MARKET_DOWNLOAD = APP_STORE_DELIVERY,
+        // 065 PlanEditControl: first from the system store (DEFAULT) or else only the quick app (Quick); PlanCreateControl:
+        // fall back to the local address when the system store comes first (DEFAULT), else jump to the channel
+        // stores (APP_STORE_DELIVERY) (RULINGS 4: aliases).
+        [AttachBinderData("优先从系统应用商店下载")] System = DEFAULT,
+        OnlyQuick = Quick,
+        [AttachBinderData("优先从系统应用商店下载")] 回落本地地址 = DEFAULT,
+        [AttachBinderData("仅安卓应用下载支持")] 跳转各渠道商店下载 = APP_STORE_DELIVERY
     }
 }

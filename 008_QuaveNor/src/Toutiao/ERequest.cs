@@ -29,7 +29,12 @@ namespace QuaveNor.Toutiao
         // 065 SmartAdd's API, app-jump and window downloads (RULINGS 4: after the largest).
         API_DOWNLOAD = 7,
         SKIP_APP = 8,
-        WINDOW_DOWNLOAD = 9
+        WINDOW_DOWNLOAD = 9,
+        // 065 PlanCreateControl's quick app and PlanEditControl's app download (RULINGS 4: aliases); PlanEditControl's
+        // phone type numbered after the largest.
+        [AttachBinderData("快应用+下载链接")] 快应用 = QUICK_APP_URL,
+        [AttachBinderData("下载链接")] App = DOWNLOAD_URL,
+        Tel = 10
     }
     public enum EDpaVideoTemplateType
     {
@@ -136,7 +141,9 @@ namespace QuaveNor.Toutiao
         VideoCover = 8,
         // 065 ModuleIdeaSelect's vertical-video and video-image-mix types (RULINGS 4: after the largest).
         竖版视频 = 9,
-        视频图片混加 = 10
+        视频图片混加 = 10,
+        // 065 PlanCreateControl's scattered native traffic (RULINGS 4: after the largest).
+        打散原生流量 = 11
     }
     public enum EFormUrlSource
     {
@@ -248,7 +255,10 @@ namespace QuaveNor.Toutiao
         // 065 TargetCommonControl's names (RULINGS 4: aliases).
         [AttachBinderData("Android")] 应用下载_android = APP_ANDROID,
         [AttachBinderData("iOS")] 应用下载_iOS = APP_IOS,
-        Common = 2
+        Common = 2,
+        // 065 PlanCreateControl's app types: the app store and the mini game (RULINGS 4: after the largest).
+        应用商店 = 3,
+        小游戏 = 4
     }
     /// <summary>
     /// Labels differ in form: OCPC and CPA have no "出价" suffix while the others do. Code that
@@ -356,7 +366,9 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("分时段20_匀速投放")] 分时段20_匀速投放 = 5,
         [AttachBinderData("分时段10_匀速投放")] 分时段10_匀速投放 = 6,
         // 065 SmartAddPlanItem's default pace: the standard (smooth) flow control the request takes (RULINGS 4: alias).
-        [AttachBinderData("优先低成本（对应CPC的标准投放）")] SlowDelivery = FLOW_CONTROL_MODE_SMOOTH
+        [AttachBinderData("优先低成本（对应CPC的标准投放）")] SlowDelivery = FLOW_CONTROL_MODE_SMOOTH,
+        // 065 PlanCreateControl's fast pace that takes more traffic first (RULINGS 4: alias).
+        [AttachBinderData("优先跑量（对应CPC的加速投放）")] 快速型_优先获取更多流量 = FLOW_CONTROL_MODE_FAST
     }
     /// <summary>
     /// SCHEDULE_FROM_NOW is 0, so the default value means delivery with no end time.
@@ -611,7 +623,14 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("通投智选")] ALL = UNIVERSAL,
         [AttachBinderData("首选媒体")] ANY = MANUAL,
         GLOBAL_INVENTORY = 9,
-        Live = 10
+        Live = 10,
+        // 065 PlanCreateControl's chosen media (as MANUAL, alias); its playable page and selected alliance, and
+        // PlanEditControl's native and spot placements, numbered after the largest (RULINGS 4).
+        [AttachBinderData("首选媒体")] 媒体 = MANUAL,
+        试玩互动体验页 = 11,
+        精选联盟 = 12,
+        Native = 13,
+        SpotAd = 14
     }
     /// <summary>
     /// Every member has an explicit number, so members can be reordered or added without changing

@@ -76,6 +76,9 @@ namespace QuaveNor.Toutiao
         /// <param name="datas">计划创建模型数组</param>
         /// <returns>计划编号</returns>
         /// <exception cref="QuaveNor.CsException">接口返回异常编码Status=2,如需了解具体异常信息，请捕获异常对象Jw.SDK.CsException，访问其中的FailCode和FailMessage属性</exception> 
+        // The form 065 PlanControl's create and copy submits call: one new plan, through Add.
+        public static ReturnArray<PlanTtInfo> Save(long accountId, PlanTtEdit data) => Add(accountId, new[] { data });
+
         public static ReturnArray<PlanTtInfo> Add(long accountId, PlanTtEdit[] datas)
         {
             return OperManager.BatchOper(

@@ -253,7 +253,11 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("穿山甲（广告投放）")]
 		AD_ALLIANCE = INVENTORY_UNION_SLOT,
 		ZHIBO = 45,
-		CIBUM = 46
+		CIBUM = 46,
+		// 065 PlanCreateControl's inventory choices (RULINGS 4: after the largest).
+		是视频动态封面广告 = 47,
+		是图文 = 48,
+		传统媒体 = 49
 	}
 
 	/// <summary>
@@ -264,6 +268,8 @@ namespace QuaveNor.Toutiao
 	public enum EIosVersion
 	{
 		[AttachBinderData("不限")] NONE,
+		// 065 PlanCreateControl's name for no limit (RULINGS 4: alias).
+		[AttachBinderData("不限")] 不限 = NONE,
 		[AttachBinderData("iOS 4.0及以上")] _4_0,
 		[AttachBinderData("iOS 4.1及以上")] _4_1,
 		[AttachBinderData("iOS 4.2及以上")] _4_2,
@@ -368,6 +374,9 @@ namespace QuaveNor.Toutiao
 
 		[AttachBinderData("快应用")]
 		QUICK_APP,
+		// 065 PlanCreateControl's landing types: the app and the off-site link (RULINGS 4: aliases).
+		[AttachBinderData("应用推广")] 应用 = APP,
+		[AttachBinderData("销售线索收集")] 站外 = LINK,
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
 		[AttachBinderData("应用详情页")] 应用详情页 = 8,
 		[AttachBinderData("应用落地页")] 应用落地页 = 9,
@@ -432,7 +441,13 @@ namespace QuaveNor.Toutiao
 		First_FeedContent = ListContent,
 		// 065 SmartAddPublishInfo's delivery ranges (RULINGS 4: after the largest).
 		SOURCES = 6,
-		EXTENSION = 7
+		EXTENSION = 7,
+		// 065 PlanEditControl's names for the default and the union range (RULINGS 4: aliases); PlanCreateControl's
+		// video-frame and playable-page ranges numbered after the largest.
+		Default = DEFAULT,
+		Union = UNION,
+		视频画面 = 8,
+		互动体验页 = 9
 	}
 
 	public enum ELaunchType
@@ -558,6 +573,11 @@ namespace QuaveNor.Toutiao
 		ADV_VIDEO = 19,
 		STORE = 20,
 		卷外 = 21,
+		// 065 PlanCreateControl's purposes: mobile-app leads as 应用推广, sales leads as 链接推广 and the
+		// app goods promotion as GoodsPromotion (RULINGS 4: aliases).
+		移动应用线索 = 应用推广,
+		销售线索收集 = 链接推广,
+		商品推广_应用 = GoodsPromotion,
 		// 065 SmartAddTarget's lead-collection purpose (RULINGS 4: after the largest).
 		[AttachBinderData("线索收集")] 线索收集 = 22
 	}
@@ -764,6 +784,8 @@ namespace QuaveNor.Toutiao
 		// The names 065's ModuleFlowPackage calls: Default is NONE's other name; FlowPackage is numbered after the largest.
 		Default = NONE,
 		FlowPackage = 2,
+		// 065 PlanCreateControl's name for not turned on (RULINGS 4: alias).
+		不开启 = NONE,
 	}
 
 	/// <summary>

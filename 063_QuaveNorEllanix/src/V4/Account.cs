@@ -134,6 +134,8 @@ namespace QuaveNor.Ellanix.V4
             /// <summary> Aid as a number, under the names 027's Bll finds an account by (AppConfig.AccountList.Find(x => x.AccountId == accId)). </summary>
             [Newtonsoft.Json.JsonIgnore] public long AccountId => Prilarix.Common.MyConvert.ToLong(Aid, 0L);
             [Newtonsoft.Json.JsonIgnore] public long AccId => AccountId;
+            // 065 PlanControl finds the tree's accounts by Id: the account id.
+            [Newtonsoft.Json.JsonIgnore] public long Id => AccountId;
             [Newtonsoft.Json.JsonIgnore] public long AID => AccountId;
         }
         /// <summary>

@@ -23,6 +23,10 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 
         private Prilarix.ExControl.MScheduleRange LScheduleValue = new Prilarix.ExControl.MScheduleRange();
 
+        // The shared schedule popup 065 PlanControl's schedule menu fetches, made on first use.
+        private static ModuleSchedule _instance;
+        public static ModuleSchedule Instance => _instance ?? (_instance = new ModuleSchedule());
+
         public ModuleSchedule()
         {
             this.InitializeComponent();

@@ -151,11 +151,11 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     if (Visibility.Visible == this.JwGroupBox_FeedDeliverySearch.Visibility)
                     {
                         bool b = this.JwGroupBox_FeedDeliverySearch.GetSelectedKey<int>() == 0;
-                        info.FeedDeliverySearch = b ? "不开启搜索功能" : "搜索开启并在搜索后信息流出现广告";
+                        info.FeedDeliverySearch = b ? EFeedDeliverySearch.DISABLE : EFeedDeliverySearch.HAS_OPEN;
                     }
                     // Keywords are attached only when the stored text equals the search-on string
                     // exactly. Any other value leaves SearchWord as loaded.
-                    if (info.FeedDeliverySearch == "搜索开启并在搜索后信息流出现广告")
+                    if (info.FeedDeliverySearch == EFeedDeliverySearch.HAS_OPEN)
                     {
                         info.SearchWord = this._SearchWord;
                     }
@@ -201,9 +201,9 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         // When neither an include nor an exclude flow package is set,
                         // SuperiorPopularityType is forced to Basic, overriding what the target
                         // control returned.
-                        if (info.FlowPackage == null || info.FlowPackage.Length == 0)
+                        if (info.FlowPackage == null || info.FlowPackage.Count == 0)
                         {
-                            if (info.ExcludeFlowPackage == null || info.ExcludeFlowPackage.Length == 0)
+                            if (info.ExcludeFlowPackage == null || info.ExcludeFlowPackage.Count == 0)
                             {
                                 info.SuperiorPopularityType = EMediaAudience.Basic;
                             }
@@ -234,7 +234,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         // first call's Fails are not reused.
                         return Models.Result.Fail(this.ModuleDeliveryMode.GetValue().Fails[0]);
                     }
-                    info.FlowControlMode = flowControlMode.Data;
+                    info.FlowControlMode = (QuaveNor.EGroupPutInSpeedType)flowControlMode.Data;
 
                     var budget = this.ModuleBudget.GetValue();
                     if (budget.State != ResultState.Success)
@@ -248,7 +248,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     {
                         return Models.Result.Fail(this.ModuleDeliveryDate.GetValue().Fails[0]);
                     }
-                    info.ScheduleType = date.Data.scheduletype;
+                    info.ScheduleType = (QuaveNor.EGroupPutInTimeType)date.Data.scheduletype;
                     info.StartTime = date.Data.StartDate;
                     info.EndTime = date.Data.EndDate;
 
@@ -326,7 +326,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     {
                         // Key 0 maps to "Basic" and any other key to "Premium". When the panel is
                         // hidden, the loaded value is kept.
-                        info.IntelligentFlowSwitch = this.JwGroupBox_IntelligentFlowSwitch.GetSelectedKey<int>() == 0 ? "Basic" : "Premium";
+                        info.IntelligentFlowSwitch = this.JwGroupBox_IntelligentFlowSwitch.GetSelectedKey<int>() == 0 ? EIntelligentFlowSwitch.OFF : EIntelligentFlowSwitch.ON;
                     }
 
                     Models.Result<AudienceItem> region = this.TargetControl.GetValue();
@@ -370,7 +370,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     {
                         return Models.Result.Fail(this.ModuleDeliveryMode.GetValue().Fails[0]);
                     }
-                    info.FlowControlMode = flowControlMode.Data;
+                    info.FlowControlMode = (QuaveNor.EGroupPutInSpeedType)flowControlMode.Data;
 
                     var budget = this.ModuleBudget.GetValue();
                     if (budget.State != ResultState.Success)
@@ -384,7 +384,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     {
                         return Models.Result.Fail(this.ModuleDeliveryDate.GetValue().Fails[0]);
                     }
-                    info.ScheduleType = date.Data.scheduletype;
+                    info.ScheduleType = (QuaveNor.EGroupPutInTimeType)date.Data.scheduletype;
                     info.StartTime = date.Data.StartDate;
                     info.EndTime = date.Data.EndDate;
 
@@ -426,7 +426,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
 
                         info.Bid = firstCpa;
                         info.CpaBid = secondCpa;
-                        info.Pricing = EPlanBidType.StageOffer;
+                        info.Pricing = (QuaveNor.EGroupBidType)EPlanBidType.StageOffer;
                     }
                     else
                     {
@@ -566,11 +566,11 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                 }
                 else if (this._LandingType == 1)
                 {
-                    if (_Info.AppType == EGroupAppDownloadType.Android)
+                    if (_Info.AppType == (QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.Android)
                     {
                         this.JwGroupBox_LandingType.SetSelectedByKey(new string[] { "4" });
                     }
-                    else if (_Info.AppType == EGroupAppDownloadType.IOS)
+                    else if (_Info.AppType == (QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.IOS)
                     {
                         this.JwGroupBox_LandingType.SetSelectedByKey(new string[] { "5" });
                     }
@@ -583,7 +583,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     this.StackPanel_IntelligentFlowSwitch.Visibility = Visibility.Collapsed;
                     // DeliveryRange and Pricing are read with .Value. A null in either aborts the
                     // whole load through the catch.
-                    ELaunchRange deliveryRange = _Info.DeliveryRange.Value;
+                    ELaunchRange deliveryRange = (ELaunchRange)_Info.DeliveryRange.Value;
                     this._GroupType = (int)deliveryRange;
                     int? unionVideoType = null;
                     if (_Info.UnionVideoType.HasValue)
@@ -655,7 +655,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         }
                         // This runs after the download-type branch, so for any non-Android app
                         // type it hides the system-store checkbox even if it was just shown above.
-                        if (_Info.AppType != null && _Info.AppType != EGroupAppDownloadType.Android)
+                        if (_Info.AppType != null && _Info.AppType != (QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.Android)
                         {
                             this.JwCheckBox_FirstOnSystemShop.Visibility = Visibility.Collapsed;
                         }
@@ -706,29 +706,29 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     else if (_Info.ExternalAction != null)
                     {
                         this.JwGroupBox_ConvertType.Visibility = Visibility.Collapsed;
-                        if (_Info.ExternalAction == "OPEN_URL_APP")
+                        if (_Info.ExternalAction?.ToString() == "OPEN_URL_APP")
                         {
                             this.JwComboBox_Convert.Text = "应用激活";
                         }
-                        else if (_Info.ExternalAction == "WECHAT")
+                        else if (_Info.ExternalAction?.ToString() == "WECHAT")
                         {
                             this.JwComboBox_Convert.Text = "在线咨询";
                         }
-                        else if (_Info.ExternalAction == "MARKETING_PAGE")
+                        else if (_Info.ExternalAction?.ToString() == "MARKETING_PAGE")
                         {
                             this.JwComboBox_Convert.Text = "行动营销页";
                         }
-                        else if (_Info.ExternalAction == "XPATH")
+                        else if (_Info.ExternalAction?.ToString() == "XPATH")
                         {
                             this.JwComboBox_Convert.Text = "电话拨打";
                         }
-                        else if (_Info.ExternalAction == "OPEN_URL_FORM")
+                        else if (_Info.ExternalAction?.ToString() == "OPEN_URL_FORM")
                         {
                             this.JwGroupBox_ConvertType.Visibility = Visibility.Visible;
                             this.JwComboBox_ConvertType.Text = "其他";
                             this.JwComboBox_Convert.Text = "落地页表单";
                         }
-                        else if (_Info.ExternalAction == "ENTERPRISECHAT")
+                        else if (_Info.ExternalAction?.ToString() == "ENTERPRISECHAT")
                         {
                             this.JwGroupBox_ConvertType.Visibility = Visibility.Visible;
                             this.JwComboBox_Convert.Text = "企业号";
@@ -738,19 +738,19 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         {
                             // Any ExternalAction not handled above is parsed as an EConvType. The
                             // convert box shows the enum's attached text.
-                            EConvType convType = EnumHelper.Parse<EConvType>(_Info.ExternalAction);
-                            this.JwGroupBox_ConvertType.Visibility = (_Info.AppType == EGroupAppDownloadType.Android || _Info.AppType == EGroupAppDownloadType.IOS) ?
+                            EConvType convType = EnumHelper.Parse<EConvType>(_Info.ExternalAction?.ToString());
+                            this.JwGroupBox_ConvertType.Visibility = (_Info.AppType == (QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.Android || _Info.AppType == (QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.IOS) ?
                                 Visibility.Collapsed : Visibility.Visible;
                             this.JwComboBox_Convert.Text = convType.GetAttachBinderData();
                             this.JwComboBox_ConvertType.Text = "其他";
                             // The deep convert target is shown only when DeepExternalAction is
                             // present and either the app type is Android or iOS, or the convert
                             // text is phone call or landing-page form.
-                            if (((_Info.AppType == EGroupAppDownloadType.Android || _Info.AppType == EGroupAppDownloadType.IOS) ||
+                            if (((_Info.AppType == (QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.Android || _Info.AppType == (QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.IOS) ||
                                 (this.JwComboBox_Convert.Text == "电话拨打" || this.JwComboBox_Convert.Text == "落地页表单")) && _Info.DeepExternalAction != null)
                             {
                                 this.JwGroupBox_DeepConvertName.Visibility = Visibility.Visible;
-                                convType = EnumHelper.Parse<EConvType>(_Info.DeepExternalAction);
+                                convType = EnumHelper.Parse<EConvType>(_Info.DeepExternalAction?.ToString());
                                 this.JwComboBox_DeepConvert.Text = convType.GetAttachBinderData();
                             }
                         }
@@ -813,7 +813,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         // type is selected by its enum value.
                         foreach (EInventoryType type in _Info.InventoryType)
                         {
-                            if (_Info.InventoryType.Length == 1 && type == EInventoryType.NEWSFEED_VIDEO)
+                            if (_Info.InventoryType.Count == 1 && type == EInventoryType.NEWSFEED_VIDEO)
                             {
                                 this.JwGroupBox_Media.SetSelectedByKey<int>(new int[] { 5 });
                             }
@@ -836,7 +836,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         }
                         else
                         {
-                            if (_Info.FeedDeliverySearch == "搜索开启并在搜索后信息流出现广告")
+                            if (_Info.FeedDeliverySearch == EFeedDeliverySearch.HAS_OPEN)
                             {
                                 this.JwGroupBox_FeedDeliverySearch.SetSelectedByKey<int>(new int[] { 1 });
                                 this.StackPanel_SearchWord.Visibility = Visibility.Visible;
@@ -875,7 +875,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                             this.JwGroupBox_Position.SetSelectedByKey<int>(new int[] { 0 });
                         }
                         this.JwGroupBox_Media.Visibility = Visibility.Collapsed;
-                        if (_Info.FeedDeliverySearch == "搜索开启并在搜索后信息流出现广告")
+                        if (_Info.FeedDeliverySearch == EFeedDeliverySearch.HAS_OPEN)
                         {
                             this.JwGroupBox_FeedDeliverySearch.SetSelectedByKey<int>(new int[] { 1 });
                             this.StackPanel_SearchWord.Visibility = Visibility.Visible;
@@ -925,7 +925,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     {
                         if (JwGroupBox_LandingType.GetSelectedKey<int>() == 2)
                         {
-                            if (_Info.Platform == new EPlatformType[1] || _Info.Platform == new EPlatformType[0])
+                            if (_Info.Platform?.ToArray() == new EPlatformType[1] || _Info.Platform?.ToArray() == new EPlatformType[0])
                             {
 
                                 this.TargetControl.Control_TargetCommon.JwGroupBox_DeviceBrand.Visibility = Visibility.Collapsed;
@@ -966,7 +966,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     {
                         this.JwGroupBox_FlowControlMode.Visibility = Visibility.Collapsed;
                     }
-                    this.ModuleDeliveryMode.SetValue(_Info.FlowControlMode.Value);
+                    this.ModuleDeliveryMode.SetValue((QuaveNor.Toutiao.EGroupPutInSpeedType)_Info.FlowControlMode.Value);
 
                     var conf = new ModelBudgetType();
                     conf.Budget = (double)_Info.Budget.Value;
@@ -979,7 +979,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     var date = new ModelDeliveryDate();
                     date.StartDate = _Info.StartTime;
                     date.EndDate = _Info.EndTime;
-                    date.scheduletype = _Info.ScheduleType.Value;
+                    date.scheduletype = (QuaveNor.Toutiao.EGroupPutInTimeType)_Info.ScheduleType.Value;
                     this.ModuleDeliveryDate.SetValue(date);
 
                     var sd=new ModuleScheduleValue();
@@ -1025,7 +1025,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                 {
                     this.JwGroupBox_GroupType.SetSelectedByKey<int>(new int[] { 1 });
 
-                    ELaunchRange deliveryRange = _Info.DeliveryRange.Value;
+                    ELaunchRange deliveryRange = (ELaunchRange)_Info.DeliveryRange.Value;
                     this._GroupType = (int)deliveryRange;
                     // In this layout pay types 2 and 4 are also recognised. Type 4 switches to the
                     // staged-bid boxes.
@@ -1097,7 +1097,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         }
                         this.JwTextBox_OpenUrlText.Text = _Info.OpenUrl;
                     }
-                    if (_Info.AppType != null && _Info.AppType != EGroupAppDownloadType.Android)
+                    if (_Info.AppType != null && _Info.AppType != (QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.Android)
                     {
                         this.JwCheckBox_FirstOnSystemShop.Visibility = Visibility.Collapsed;
                     }
@@ -1141,29 +1141,29 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     else if (_Info.ExternalAction != null)
                     {
                         this.JwGroupBox_ConvertType.Visibility = Visibility.Collapsed;
-                        if (_Info.ExternalAction == "OPEN_URL_APP")
+                        if (_Info.ExternalAction?.ToString() == "OPEN_URL_APP")
                         {
                             this.JwComboBox_Convert.Text = "应用激活";
                         }
-                        else if (_Info.ExternalAction == "WECHAT")
+                        else if (_Info.ExternalAction?.ToString() == "WECHAT")
                         {
                             this.JwComboBox_Convert.Text = "在线咨询";
                         }
-                        else if (_Info.ExternalAction == "MARKETING_PAGE")
+                        else if (_Info.ExternalAction?.ToString() == "MARKETING_PAGE")
                         {
                             this.JwComboBox_Convert.Text = "行动营销页";
                         }
-                        else if (_Info.ExternalAction == "XPATH")
+                        else if (_Info.ExternalAction?.ToString() == "XPATH")
                         {
                             this.JwComboBox_Convert.Text = "电话拨打";
                         }
-                        else if (_Info.ExternalAction == "OPEN_URL_FORM")
+                        else if (_Info.ExternalAction?.ToString() == "OPEN_URL_FORM")
                         {
                             this.JwGroupBox_ConvertType.Visibility = Visibility.Visible;
                             this.JwComboBox_ConvertType.Text = "其他";
                             this.JwComboBox_Convert.Text = "落地页表单";
                         }
-                        else if (_Info.ExternalAction == "ENTERPRISECHAT")
+                        else if (_Info.ExternalAction?.ToString() == "ENTERPRISECHAT")
                         {
                             this.JwGroupBox_ConvertType.Visibility = Visibility.Visible;
                             this.JwComboBox_Convert.Text = "企业号";
@@ -1171,14 +1171,14 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         }
                         else
                         {
-                            EConvType convType = EnumHelper.Parse<EConvType>(_Info.ExternalAction);
+                            EConvType convType = EnumHelper.Parse<EConvType>(_Info.ExternalAction?.ToString());
                             this.JwGroupBox_ConvertType.Visibility = Visibility.Visible;
                             this.JwComboBox_Convert.Text = convType.GetAttachBinderData();
                             this.JwComboBox_ConvertType.Text = "其他";
                             if ((this.JwComboBox_Convert.Text == "电话拨打" || this.JwComboBox_Convert.Text == "落地页表单") && _Info.DeepExternalAction != null)
                             {
                                 this.JwGroupBox_DeepConvertName.Visibility = Visibility.Visible;
-                                convType = EnumHelper.Parse<EConvType>(_Info.DeepExternalAction);
+                                convType = EnumHelper.Parse<EConvType>(_Info.DeepExternalAction?.ToString());
                                 this.JwComboBox_DeepConvert.Text = convType.GetAttachBinderData();
                             }
                         }
@@ -1242,7 +1242,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     else
                     {
                         this.StackPanel_IntelligentFlowSwitch.Visibility = Visibility.Visible;
-                        if (_Info.IntelligentFlowSwitch == "Premium")
+                        if (_Info.IntelligentFlowSwitch == EIntelligentFlowSwitch.ON)
                         {
                             this.JwGroupBox_IntelligentFlowSwitch.SetSelectedByKey<int>(new int[] { 1 });
                         }
@@ -1277,7 +1277,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     {
                         if (JwGroupBox_LandingType.GetSelectedKey<int>() == 2)
                         {
-                            if (_Info.Platform == new EPlatformType[1] || _Info.Platform == new EPlatformType[0])
+                            if (_Info.Platform?.ToArray() == new EPlatformType[1] || _Info.Platform?.ToArray() == new EPlatformType[0])
                             {
 
                                 this.TargetControl.Control_TargetCommon.JwGroupBox_DeviceBrand.Visibility = Visibility.Collapsed;
@@ -1315,7 +1315,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     {
                         this.ModuleDeliveryMode.JwGroup_DeliveryMode.ItemsText = "匀速：通过控制投放速度预算周期内匀速扶持创意曝光获取距离目标量最近的转化量";
                     }
-                    this.ModuleDeliveryMode.SetValue(_Info.FlowControlMode.Value);
+                    this.ModuleDeliveryMode.SetValue((QuaveNor.Toutiao.EGroupPutInSpeedType)_Info.FlowControlMode.Value);
                     var budget = new ModelBudgetType();
                     budget.Budget = (double)_Info.Budget.Value;
                     budget.BudgetType = _Info.BudgetMode.Value;
@@ -1325,7 +1325,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     var date = new ModelDeliveryDate();
                     date.StartDate = _Info.StartTime;
                     date.EndDate = _Info.EndTime;
-                    date.scheduletype = _Info.ScheduleType.Value;
+                    date.scheduletype = (QuaveNor.Toutiao.EGroupPutInTimeType)_Info.ScheduleType.Value;
                     this.ModuleDeliveryDate.SetValue(date);
                     var sd = new ModuleScheduleValue();
                     sd.Schedule = _Info.ScheduleTime.ToList();

@@ -468,7 +468,10 @@ namespace Prilarix.Control {
 		// 033 ModuleIdeaTitleList's word package picker (search and items, as InputAndItems) (RULINGS 4: alias).
 		StyleContent = InputAndItems,
 		// 065 ModuleIdeaContent (the older piece)'s search word picker (RULINGS 4: after the largest).
-		Normal4 = 23
+		Normal4 = 23,
+		// 065 PlanCreateControl's tag list (as Selected) and multi-select list (as CheckBox) (RULINGS 4: aliases).
+		标签列表 = Selected,
+		多选列表 = CheckBox
 	}
 
 	public enum JwTabControlSizeTag {
