@@ -585,6 +585,10 @@ namespace QuaveNor.Model
 
         public EIntelligentFlowSwitch IntelligentFlowSwitch { get; set; }
 
+        // 065 PlanControl's plan copy adds the search words of the source plan to each copy; the
+        // plan screens fill them from their search-word module.
+        public Prilarix.TouTiao.Client.Controls.Modules.SearchWordItem SearchWord { get; set; }
+
         /// <summary>
         /// 转换为计划信息
         /// </summary>
