@@ -124,6 +124,9 @@ namespace Prilarix.Editor.BaiduSEM.Client
     internal static class StringLogExtensions
     {
         internal static void Error(this string message, Exception ex) { LogHelper.Log.Error(message, ex); }
+
+        // PlanControl's ex.Error(): the exception written under its message.
+        internal static void Error(this Exception ex) { LogHelper.Log.Error(ex.Message, ex); }
     }
 
     internal static class AppLog

@@ -45,4 +45,26 @@ namespace Prilarix.Editor.BaiduSEM.Client
     {
         internal static MessageBoxResult ShowClewInfo(string text, string title, bool autoClose) => JwMessageBox.Show(text, title);
     }
+
+    // PlanControl's notice `new WindowMsg(text, title, false).Show()`: the text in the message box
+    // (the flag, whether it closes by itself, has no counterpart in JwMessageBox, as MessagePopup).
+    internal sealed class WindowMsg
+    {
+        private readonly string _text;
+        private readonly string _title;
+
+        internal WindowMsg(string text, string title, bool autoClose)
+        {
+            _text = text;
+            _title = title;
+        }
+
+        internal MessageBoxResult Show() => JwMessageBox.Show(_text, _title);
+    }
+
+    // PlanControl's check before an upload: whether the machine has a network connection.
+    internal static class NetCheckHelper
+    {
+        internal static bool IsNetAvailable() => System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+    }
 }

@@ -975,5 +975,34 @@ namespace Prilarix.ExControl
             mSearchCache = aSearchCache;
         }
         #endregion
+
+        /// <summary>
+        /// Where the grid stands on screen, for the tracking calls (028 PlanControl's export): the names
+        /// of the grid and of its named parents, outermost first, joined by "/".
+        /// </summary>
+        public string CallerPath
+        {
+            get
+            {
+                var names = new List<string>();
+                for (System.Windows.DependencyObject d = this; d != null; d = System.Windows.Media.VisualTreeHelper.GetParent(d) ?? (d as System.Windows.FrameworkElement)?.Parent)
+                {
+                    var name = (d as System.Windows.FrameworkElement)?.Name;
+                    if (!string.IsNullOrEmpty(name)) names.Insert(0, name);
+                }
+                return string.Join("/", names);
+            }
+        }
+
+        /// <summary> The selected rows, in row order (028 PlanControl's bid popup). </summary>
+        public List<IJwDataGridItem> GetSelectedDatas() => GetSelectedDataFlow<IJwDataGridItem>().ToList();
+
+        /// <summary>
+        /// The row highlight definitions by level (028 PlanControl): the conditions a row meets to be
+        /// shown at that level. A later call for the same level replaces the earlier one.
+        /// </summary>
+        public System.Collections.Concurrent.ConcurrentDictionary<LightValue, List<FilterCondtion>> RowDefs { get; } = new System.Collections.Concurrent.ConcurrentDictionary<LightValue, List<FilterCondtion>>();
+
+        public void UpdateRowDef(LightValue aLevel, List<FilterCondtion> aConditions) => RowDefs[aLevel] = aConditions;
     }
 }

@@ -52,6 +52,15 @@ namespace Prilarix.ExControl
         }
 
         /// <summary>
+        /// 028 PlanControl's form: a choice column with its title, named isallexport (whether the column
+        /// goes into every export; nothing reads it here), which leaves the other settings as above.
+        /// </summary>
+        public MSearchColumnType(Column aColumn, FilterEnum aFilterEnum, List<MEnumFilterItem> aEnumSource, string aColumnTitle, bool isallexport)
+            : this(aColumn, aFilterEnum, aEnumSource, aColumnTitle)
+        {
+        }
+
+        /// <summary>
         /// 028 BaseReport_AccountDay's form: a number column with its title only (named columnTitle).
         /// </summary>
         public MSearchColumnType(SqlColumn aColumn, string columnTitle)

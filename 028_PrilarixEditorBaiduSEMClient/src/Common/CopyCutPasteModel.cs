@@ -38,5 +38,27 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
         /// 存储数据的时间戳
         /// </summary>
         public long TimeStamp { get; set; }
+
+        /// <summary>
+        /// PlanControl's batch paste: the copied or cut plans (aSource, plan ids by account) pasted into
+        /// each account the batch-copy popup gives (aTarget's keys), under the progress popup, as
+        /// CopyManager runs its copies.
+        /// </summary>
+        public void PlanCopy(Dictionary<long, List<long>> aSource, Dictionary<long, Dictionary<long, List<long>>> aTarget)
+        {
+            var progress = new Prilarix.Common.Progress("粘贴");
+            App.Funcs.RunProgress(progress, "粘贴", "正在粘贴...", p =>
+            {
+                p.ReportProgress(0, aTarget.Count);
+                int done = 0;
+                foreach (var account in aTarget.Keys)
+                {
+                    if (progress.IsCancel) return;
+                    Prilarix.Editor.BaiduSEM.Bll.BPlan.Paste(progress, account, EditType, aSource);
+                    p.ReportProgress(++done, aTarget.Count);
+                }
+                p.RefreshFinish();
+            });
+        }
     }
 }

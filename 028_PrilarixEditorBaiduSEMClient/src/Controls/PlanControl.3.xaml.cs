@@ -292,9 +292,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<QuaveNor.Model.SelectedIndex<long>> GetSelectedIndexes()
+        private List<QuaveNor.Ellanix.V4.SelectedIndex<long>> GetSelectedIndexes()
         {
-            List<QuaveNor.Model.SelectedIndex<long>> result = new List<QuaveNor.Model.SelectedIndex<long>>();
+            List<QuaveNor.Ellanix.V4.SelectedIndex<long>> result = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
             try
             {
                 // If the grouping fails and returns null, the loop throws. The catch then returns
@@ -305,7 +305,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     {
                         // One entry for each platform and account pair, carrying that account's
                         // plan ids.
-                        result.Add(new QuaveNor.Model.SelectedIndex<long>(platform.Key, account.Key, account.Value, 0L));
+                        result.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(platform.Key, account.Key, account.Value, 0L));
                     }
                 }
             }

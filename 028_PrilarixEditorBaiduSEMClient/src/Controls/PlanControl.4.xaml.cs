@@ -18,6 +18,7 @@ using Prilarix.Data.V3.Ellanix;
 using System.Linq;
 using System.Windows.Controls;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
+using CopyDic = System.Collections.Generic.Dictionary<long, System.Collections.Generic.Dictionary<long, System.Collections.Generic.List<long>>>;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -291,7 +292,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 List<ExGridDataColumn> listTableColumn = Colunms(out int columnIndex);
                 // Columns are rebuilt before refreshing, so the data refresh uses the new column
                 // layout.
-                JwDataGrid_Plan.ResetColumn(VRLEJTTkap, listTableColumn, columnIndex: columnIndex);
+                JwDataGrid_Plan.ResetColumn(VRLEJTTkap, listTableColumn, aFrozenColumnCount: columnIndex);
                 JwDataGrid_Plan.ToRefreshData();
             }
             catch (Exception r)

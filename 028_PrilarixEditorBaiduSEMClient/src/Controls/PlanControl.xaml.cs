@@ -12,6 +12,7 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using PlatformConverter = Prilarix.Editor.SogouSEM.Client.Converter.PlatformConverter;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -2178,5 +2178,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     return "";
             }
         }
+
+        /// <summary>
+        /// The bid last given to this row in PlanControl's bid popup (kept on the row; the plan's
+        /// stored values are shown by the properties above).
+        /// </summary>
+        public Prilarix.ExControl.MEditPriceItem PlanMaxPrice { get; set; }
     }
 }

@@ -788,9 +788,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     }
                     string r1 = null;
                     string r2 = null;
-                    CommonTypeManager.GetScheduleTypeDesc(_Item[PlanEditor.Schedule], ref r1);
+                    CommonTypeManager.GetScheduleTypeDesc(_Item[PlanEditor.Schedule], out r1);
                     Button_Schedule.Content = r1;
-                    CommonTypeManager.GetRegionTypeDesc(_Item[PlanEditor.RegionType], ref r2);
+                    CommonTypeManager.GetRegionTypeDesc(_Item[PlanEditor.RegionType], out r2);
                     // An empty JSON object or array counts as "no regions", so the button shows
                     // the prompt instead of the region type text.
                     if ((string)_Item[PlanEditor.RegionTarget] == "{}"

@@ -22,6 +22,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         internal void SetResult(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         // CopyManager's p.RefreshFinish() and RestoreManager's p.CloseProgressUI(): the job is done, as Complete.
         internal void RefreshFinish() => this.ReportExecFinished();
+        // PlanEdit's customprogress.Finish(): the same.
+        internal void Finish() => this.ReportExecFinished();
         internal void CloseProgressUI() => this.ReportExecFinished();
         // ParaEditManager's c._Over(): the same.
         internal void _Over() => this.ReportExecFinished();
@@ -35,6 +37,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
             Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
         internal static void ShowProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        // PlanEdit passes the owner window and the delay as well.
+        internal static void ShowProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner, int delayTime) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
         internal static void ShowProgress(string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(new Prilarix.Common.Progress(title, null), title, tip, action);
         internal static void ShowCancelableProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
