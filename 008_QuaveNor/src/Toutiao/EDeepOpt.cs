@@ -25,6 +25,7 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("自定义双出价")]
         DEEP_BID_MIN = 2,
         // 065 PlanControl's name for the custom double bid (RULINGS 4: alias).
+        [AttachBinderData("自定义双出价")]
         DeepBidMin = DEEP_BID_MIN,
 
         /// <summary>

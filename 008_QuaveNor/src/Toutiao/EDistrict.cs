@@ -13,6 +13,7 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("不限")]
         NONE = 0,
         // 065 PlanControl's marker for no region restriction (RULINGS 4: alias).
+        [AttachBinderData("不限")]
         All = NONE,
 
         /// <summary>

@@ -444,7 +444,9 @@ namespace QuaveNor.Toutiao
 		EXTENSION = 7,
 		// 065 PlanEditControl's names for the default and the union range (RULINGS 4: aliases); PlanCreateControl's
 		// video-frame and playable-page ranges numbered after the largest.
+		[AttachBinderData("默认类型")]
 		Default = DEFAULT,
+		[AttachBinderData("只投放到资讯联盟（穿山甲）")]
 		Union = UNION,
 		视频画面 = 8,
 		互动体验页 = 9
@@ -785,6 +787,7 @@ namespace QuaveNor.Toutiao
 		Default = NONE,
 		FlowPackage = 2,
 		// 065 PlanCreateControl's name for not turned on (RULINGS 4: alias).
+		[AttachBinderData("不限")]
 		不开启 = NONE,
 	}
 

@@ -46,8 +46,11 @@ namespace Prilarix.Editor.SogouSEM.Model
 		皇冠下的通用关键词推广 = CrownCommonKey,
 		// 030 IdeaControl's list, in GroupControl's order: the conversion metrics, the idea's attributes,
 		// the basic metrics (a choice).
+		[AttachBinderData("转化指标")]
 		customConverter = Convert,
+		[AttachBinderData("创意属性")]
 		customTemplates = Idea,
+		[AttachBinderData("基础指标")]
 		NormalCustomLocalColumn = Basic,
 		// The three-name column lists of 030 AccountControl and PlanControl: each screen reads its
 		// entity's attributes, the basic and the conversion metrics (the groups ColumnConfigHelper
@@ -61,6 +64,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 		// 030 GroupControl's list: the report (conversion) metrics, the group's attributes, the basic metrics.
 		报表 = Convert,
 		属性 = Group,
+		[AttachBinderData("基础指标")]
 		基础 = Basic,
 		// 030 KeywordControl's list of column groups that its group edit leaves out (premiums, the
 		// offline time): numbered after the largest (a choice).
@@ -68,7 +72,9 @@ namespace Prilarix.Editor.SogouSEM.Model
 		SpacePremium = 12,
 		OfflineTime = 13,
 		// 030 CrownCommonKeyControl's and CrownListControl's column lists: their crown dimensions.
+		[AttachBinderData("皇冠通用词")]
 		高级人群 = CrownCommonKey,
+		[AttachBinderData("皇冠列表")]
 		mAdvancedCreative = CrownList
 	}
 }

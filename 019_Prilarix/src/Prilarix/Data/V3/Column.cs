@@ -260,16 +260,13 @@ namespace Prilarix.Data.V3
         public static Parameter operator ==(Column column, long[] values) => column.In(Array.ConvertAll(values, v => (Value)v));
         public static Parameter operator !=(Column column, long[] values) => column.NotIn(Array.ConvertAll(values, v => (Value)v));
 
-        /// <summary> column == select (028 PlanControl's Sem.Tag.Select(...)): the column is in the sub-query's rows, IN (SELECT ...); != as NOT IN. </summary>
+        /// <summary> column == select (028 PlanControl's Sem.Tag.Select(...), 030 KeywordControl's repeat search): the column is in the sub-query's rows, IN (SELECT ...); != as NOT IN. </summary>
         public static Parameter operator ==(Column column, Command command) => new Parameter(column, Operator.In, command);
         public static Parameter operator !=(Column column, Command command) => new Parameter(column, Operator.NotIn, command);
 
         private static Value[] LiteralValues(SqlColumn[] values)
             => Array.ConvertAll(values, v => v.Value is Value value ? value : new Value(v.Value));
 
-        /// <summary> column == select (030 KeywordControl's repeat search): the column is one of the values the select gives, as In. </summary>
-        public static Parameter operator ==(Column column, Command command) => column.In(command);
-        public static Parameter operator !=(Column column, Command command) => column.NotIn(command);
 
         public static Parameter operator ==(Column column, Between value) => new Parameter(column, Operator.Between, new Value[] { value });
         public static Parameter operator !=(Column column, Between value) => new Parameter(column, Operator.UnBetween, new Value[] { value });
