@@ -1,7 +1,7 @@
-// The URL edit popup (修改URL) that the Sogou tab screens open (KeywordControl, IdeaControl, the crown
-// screens): no part held it for this client, so it is written from their calls in the form of the Baidu SEM
-// client's ModuleURLEdit (part 028), on this client's URL edit source (CommonDataSource.URlDataSource) and
-// UrlEditManager, as ModuleWordEdit beside it.
+// The URL edit popup (批量修改URL) that the Sogou tab screens open: no part held it for this client, so it is
+// written from their calls in the form of this client's ModuleWordEdit and the HuiChuan client's
+// ModuleURLEdit (part 033), on this client's URL edit source (CommonDataSource.GetURLEditSourceByType) and
+// UrlEditManager.
 using Prilarix.Editor.SogouSEM.Client.Common;
 using Prilarix.Editor.SogouSEM.Client.Controls.CommandManager;
 using Prilarix.Editor.SogouSEM.Client.Controls.Progress;
@@ -20,33 +20,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
         public Result<URLEditModel> Result { get; private set; } = new Result<URLEditModel>();
 
-        public ModuleURLEdit(ELocalMateriayType aType, Func<GetExSelectedModel> aGetSelectedKey, Action aRefresh, Func<int> aGetCount, URLEditModel aURLEditModel = null)
+        public ModuleURLEdit(ELocalMateriayType aType, Func<GetExSelectedModel> aGetSelectedKey, Action mRefresh, Func<int> _Count, URLEditModel aURLEditModel = null)
         {
             InitializeComponent();
             _MaterialType = aType;
             GetSelectedKey = aGetSelectedKey;
-            RefreshGrid = aRefresh;
-            _countFunc = aGetCount;
-            URLEdit.InitControl(CommonDataSource.GetURLEditSourceByType(aType), null);
-            // The last edit fills its own input again.
-            if (aURLEditModel != null)
-            {
-                switch (aURLEditModel.URLOpt)
-                {
-                    case EURLEditOpt.URLSet:
-                        URLEdit.TextBoxURL(aURLEditModel.Str, aURLEditModel.IsSkipNull, aURLEditModel.Key);
-                        break;
-                    case EURLEditOpt.URLAppend:
-                        URLEdit.TextBoxAppend(aURLEditModel.Str, aURLEditModel.IsSkipNull, aURLEditModel.Key);
-                        break;
-                    case EURLEditOpt.URLParameter:
-                        URLEdit.TextBoxParameter(aURLEditModel.Str, aURLEditModel.IsSkipNull, aURLEditModel.Key);
-                        break;
-                    case EURLEditOpt.URLDelete:
-                        URLEdit.RadioButtonDelete(aURLEditModel.IsSkipNull, aURLEditModel.Key);
-                        break;
-                }
-            }
+            RefreshGrid = mRefresh;
+            _countFunc = _Count;
+            URLEdit.InitControl(CommonDataSource.GetURLEditSourceByType(aType), aURLEditModel);
             ClickSubmit += ButtonSubmit_Click;
         }
 
@@ -57,8 +38,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 URLEditModel _Model = URLEdit.GetDataModel();
                 ThreadPoolHelper.Work(() =>
                 {
-                    Prilarix.Common.Progress progress = new Prilarix.Common.Progress("素材编辑", null);
-                    CustomProgress.Run(progress, "素材编辑", "素材编辑", customProgress =>
+                    Prilarix.Common.Progress progress = new Prilarix.Common.Progress("URL编辑", null);
+                    CustomProgress.Run(progress, "URL编辑", "URL编辑", customProgress =>
                     {
                         GetExSelectedModel keyValues = GetSelectedKey?.Invoke();
                         if (keyValues == null || (keyValues.GetDic.Count == 0 && !keyValues.IsExceptSelected))
@@ -79,7 +60,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             }
             catch (Exception excep)
             {
-                LogHelper.Log.Error("素材编辑错误", excep);
+                LogHelper.Log.Error("URL编辑错误", excep);
             }
             return Result;
         }

@@ -273,7 +273,7 @@ namespace QuaveNor
         [AttachBinderData("推广组")]
         MaterialGroup = Group,
         // 030 KeywordControl's reference-style column asks CommonFilterHelper its filter under this
-        // material: numbered after the largest (a choice).
-        紧箍咒 = 37,
+        // material: numbered after the largest, leaving room for the other screens' additions (a choice).
+        紧箍咒 = 40,
     }
 }

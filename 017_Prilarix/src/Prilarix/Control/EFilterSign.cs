@@ -317,11 +317,11 @@ public enum EFilterSign
 	IsNot = 167,
 	// 030 KeywordControl's filters: the style filter lists NotUse and IncludeRange beside Equal (the value
 	// is one of the list) and NotIncludeRange beside NotEqual; its check filter turns IsCheck/NotCheck into
-	// EqualLike/NotLike. NotUse, IsCheck and NotCheck are numbered after the largest (a choice).
+	// EqualLike/NotLike. NotUse, IsCheck and NotCheck are numbered after the largest, leaving room for the other screens' additions (a choice).
 	[AttachBinderData("包含在")] IncludeRange = 包含在,
 	[AttachBinderData("不包含在")] NotIncludeRange = 不包含在,
 	[AttachBinderData("匹配")] EqualLike = Like,
-	NotUse = 169,
-	IsCheck = 170,
-	NotCheck = 171
+	NotUse = 175,
+	IsCheck = 176,
+	NotCheck = 177
 }
