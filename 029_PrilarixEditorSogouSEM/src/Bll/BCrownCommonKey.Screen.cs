@@ -11,6 +11,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using static Prilarix.Data.V3.Sem;
+using CommonTypeManager = QuaveNor.CommonTypeManager;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
@@ -171,6 +172,20 @@ namespace Prilarix.Editor.SogouSEM.Bll
             {
                 log4net.LogManager.GetLogger("BCrownCommonKey").Error("BCrownCommonKey 添加参数异常", ex);
             }
+        }
+
+        // Moved word for word from BCrownCommonKey.cs (stays out): the copy text BCrownCommonKey.5's PasteFromGrid reads.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string GetColumnText(SqlColumn aColumn, DataReaderItem aItem)
+        {
+            string name = aColumn.Name;
+            if (name == Sem.CrownCommonKeyEditor.PauseStatus.Name)
+            {
+                // Pause status is exported as its display description rather than the stored
+                // number, unlike the other columns.
+                return CommonTypeManager.GetPauseDesc(aItem[aColumn.Name]);
+            }
+            return aItem[aColumn.Name].ToString();
         }
 
         /// <summary> The crown screens' rows of this table (written; see CrownScreenRows). </summary>

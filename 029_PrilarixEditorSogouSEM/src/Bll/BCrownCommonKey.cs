@@ -164,18 +164,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string GetColumnText(SqlColumn aColumn, DataReaderItem aItem)
-        {
-            string name = aColumn.Name;
-            if (name == Sem.CrownCommonKeyEditor.PauseStatus.Name)
-            {
-                // Pause status is exported as its display description rather than the stored
-                // number, unlike the other columns.
-                return CommonTypeManager.GetPauseDesc(aItem[aColumn.Name]);
-            }
-            return aItem[aColumn.Name].ToString();
-        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int Delete(long acc, List<long> list, Progress aProgress = null, bool isBatch = false)

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using static Prilarix.Data.V3.Sem;
+using CommonTypeManager = QuaveNor.CommonTypeManager;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
@@ -186,6 +187,21 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
         }
 
+        // Moved word for word from BCrownList.cs (stays out): the copy text BCrownList.6's PasteFromGrid reads.
+        private static string GetColumnValue(SqlColumn column, DataReaderItem drr)
+        {
+            switch (column.Name)
+            {
+                case SearchStringX.Pause:
+                    // The Pause column is shown through its description text instead of the raw
+                    // stored number.
+                    return CommonTypeManager.GetPauseDesc(drr[column.Name]);
+
+                default:
+                    return drr[column.Name].ToString();
+            }
+        }
+
         /// <summary> The crown screens' rows of this table (written; see CrownScreenRows). </summary>
         private static readonly CrownTable ScreenRows = new CrownTable
         {
@@ -216,5 +232,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static void DeleteParameter(Progress aProgress, long aAcc, GetExSelectedModel _model, out List<long> oGroupIds, out List<long> oPlanIds)
             => CrownScreenRows.DeleteParameter(ScreenRows, aProgress, aAcc, _model, out oGroupIds, out oPlanIds);
 
+    }
+
+    /// <summary>
+    /// The crown-list Bll's hidden column-name texts (SearchStringX): no part holds them; each answers the
+    /// placeholder the hidden-string lookups answer ("#" and its name).
+    /// </summary>
+    internal static class SearchStringX
+    {
+        internal const string Pause = "#" + nameof(Pause);
     }
 }

@@ -161,19 +161,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
         }
 
-        private static string GetColumnValue(SqlColumn column, DataReaderItem drr)
-        {
-            switch (column.Name)
-            {
-                case SearchStringX.Pause:
-                    // The Pause column is shown through its description text instead of the raw
-                    // stored number.
-                    return CommonTypeManager.GetPauseDesc(drr[column.Name]);
-
-                default:
-                    return drr[column.Name].ToString();
-            }
-        }
 
         /// <summary>
         /// 简易删除

@@ -25,6 +25,9 @@ namespace Prilarix.Editor.SogouSEM.Common
 		LivingMark = Tobereviewed,
 		// 030 CrownCommonKeyItem: a deleted creative, numbered after Tobereviewed (a choice).
 		[AttachBinderData("已删除")]
-		Deleted = 1001
+		Deleted = 1001,
+		// BCrownCommonKeyEditor.GetEditorInsertParameter: a fresh common-word row not yet opened, numbered after Deleted (a choice).
+		[AttachBinderData("未开启")]
+		NoOpen = 1002
 	}
 }
