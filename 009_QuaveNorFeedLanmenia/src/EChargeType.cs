@@ -9,6 +9,9 @@ namespace QuaveNor.Feed.Lanmenia
 		CPM = 2,
 		CPA = 4,
 		// 033 BatchAddRuleStrategyGridItem's name for cost per click
-		CHARGETYPE_CPC = CPC
+		CHARGETYPE_CPC = CPC,
+		// 033 BatchAddManager's names: charged per click, and charged by the conversion target (cost per action)
+		Click = CPC,
+		OptTarget = CPA
 	}
 }

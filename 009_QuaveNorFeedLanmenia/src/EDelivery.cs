@@ -20,6 +20,12 @@ namespace QuaveNor.Feed.Lanmenia
 		// The name the HuiChuan client's plan editor (033 ModulePlanEditItem) starts a plan at: the standard, uniform delivery.
 		Standard = Uniform,
 		// 032 CsvImportHelperHuiChuan.TryParseDelivery: its default, the feeds list page placement
-		FeedsListPage = 5
+		FeedsListPage = 5,
+		// 033 BatchAddManager's time slots (HuiChuan EPlanDelivery's names, which its conversion carries
+		// over); no values shown: numbered after the largest, in the HuiChuan order (Open above Ext and Limitless).
+		Ext = 6,
+		Limitless = 7,
+		Open = 8,
+		Free = 9
 	}
 }

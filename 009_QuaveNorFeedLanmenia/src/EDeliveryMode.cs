@@ -46,6 +46,12 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("搜索模式")] 关键词 = Search,
 		动态创意 = Dynamic,
 		朋友脉搏 = 2097152,
-		手机专享 = 4194304
+		手机专享 = 4194304,
+		// 033 BatchAddManager's group delivery modes (real-time, next-day and timed publishing) and the
+		// HuiChuan plan mode Price that its conversions carry over: no values shown, the next powers of two.
+		NonMobile = 8388608,
+		Latest = 16777216,
+		Schedule = 33554432,
+		Price = 67108864
 	}
 }

@@ -10,7 +10,7 @@ internal static class ShellWnd
     internal static bool? ShowMessage(string content, string title, bool showCancel) => MessageHelper.ShowConfirm(content, title, showCancel);
 }
 
-internal class MessageHelper
+internal partial class MessageHelper
 {
     /// <summary>
     /// Always returns true or false, never null, and showCancel is not read, so the box shown

@@ -44,5 +44,12 @@ namespace Prilarix.ExControl
 		KeywordPlan = 17,
 		PlanGroup = 18,
 		IdeaView = 19,
+		// 033 SEMSeniorPanoramaControl's unit level: the group level (单元).
+		[Prilarix.Common.AttachBinderData("单元")]
+		Unit = SecondLevel,
+		// 033 ComponentStructDescriptionControl's standard batch-create mode; no value shown, numbered after the largest.
+		批量创建_标准 = 20,
+		// 033 SEMSeniorAtlasControl's batch add over several picked levels; no value shown, numbered after the largest.
+		MultiSelect = 21,
 	}
 }

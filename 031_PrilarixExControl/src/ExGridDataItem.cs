@@ -124,6 +124,12 @@ namespace Prilarix.ExControl
         protected ExGridDataItem()
         {
         }
+
+        // Initialization() (033 ComponentStructDescriptionItem's constructor): the base row's start, which, as the
+        // constructor above, sets nothing.
+        protected void Initialization()
+        {
+        }
         #endregion
 
     }

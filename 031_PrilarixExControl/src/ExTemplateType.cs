@@ -53,6 +53,8 @@ namespace Prilarix.ExControl
 		Numeber = 6,
 		// 039 TAction's keyword column: numbered after Numeber; the cell factory shows it as its default text cell.
 		TextBox = 7,
+		// 033 SEMSeniorCardControl's text-box cell.
+		DataGridTextBox2 = TextBox,
 		// 039 Target/Control/Audiences' id and name columns: a plain data cell, as DataText.
 		DataTemplate = Default,
 		// 039 Target/Control/Audiences' coverage column: numbered after TextBox; the cell factory shows it as its default text cell.
@@ -96,5 +98,15 @@ namespace Prilarix.ExControl
 		Copy = 24,
 		// 013 ReportMaterialControl's figure columns: a text cell, as TextBox.
 		InputText = TextBox,
+		// 033 ComponentStructDescriptionControl's attachment column: a template no file shows, numbered after the largest (RULINGS 4).
+		Attach = 25,
+		// 033 SEMSeniorTitleAtlasControl's track-url column: a url cell, as Link.
+		ElementSelectorTrackUrl = Link,
+		// 033 SEMSeniorAtlasControl's tick column: the selection cell, as CheckBox.
+		Check = Selection,
+		// 033 SEMSeniorNavigationSupremeControl's second text template: a template no file shows, numbered after the largest (RULINGS 4).
+		Template2 = 26,
+		// 033 SEMSeniorGoodsHologram's tag column: a template no file shows, numbered after the largest (RULINGS 4).
+		Tag = 27,
 	}
 }

@@ -94,5 +94,11 @@ namespace Prilarix.ExControl
 		Condition = DigitFilter, DoubleText = DigitFilter, DigitRange = DigitFilter, Double = DigitFilter, EqGreatLess = DigitFilter, 数字D = DigitFilter, 数字框 = DigitFilter,
 		ComBox = EnumFilter, DropDownList = EnumFilter, Enums = EnumFilter, IdEnum = EnumFilter, OnlyOne = EnumFilter, 枚举D = EnumFilter, 枚举类型 = EnumFilter, 筛选 = EnumFilter,
 		ContainsText = TextFilter, Contians = TextFilter, TextBox = TextFilter, 同真D = TextFilter, 搜索词文本框 = TextFilter,
+		// 033 senior-creative and component screens' names: a number (Digits, Integral, MNumric, MSearchDigit, Numeric, number),
+		// a choice list (Choice, Enum12, Level, MEnmu, MSearchEnum, Pause, SingleDrop, SingleEnum, combox), a text search
+		// (ApproveResult, Error, Other and the text columns' MInputString, TextCustom, TextEx, TextList, string, 字符).
+		Digits = DigitFilter, Integral = DigitFilter, MNumric = DigitFilter, MSearchDigit = DigitFilter, Numeric = DigitFilter, number = DigitFilter,
+		Choice = EnumFilter, Enum12 = EnumFilter, Level = EnumFilter, MEnmu = EnumFilter, MSearchEnum = EnumFilter, Pause = EnumFilter, SingleDrop = EnumFilter, SingleEnum = EnumFilter, combox = EnumFilter,
+		ApproveResult = TextFilter, Error = TextFilter, Other = TextFilter, MInputString = TextFilter, TextCustom = TextFilter, TextEx = TextFilter, TextList = TextFilter, @string = TextFilter, 字符 = TextFilter,
 	}
 }

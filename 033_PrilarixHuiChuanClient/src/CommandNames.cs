@@ -209,6 +209,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             progress.ProgressRun(title, tip, aSubmitAction);
         }
+
+        // The same, with the owner window BatchAddManager passes (null: the main window, as ProgressRun shows it).
+        internal static void SmartProcess(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction, System.Windows.Window owner) => SmartProcess(progress, title, tip, aSubmitAction);
     }
 
     // C.Log (NewHighLightsItem): the client's log.

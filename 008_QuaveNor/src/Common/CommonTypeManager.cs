@@ -4,6 +4,10 @@ namespace QuaveNor
 {
     public class CommonTypeManager
     {
+        // GetScenarioType(engine type) (033 SEMSeniorGoodsHologram): the key its saved combined searches go under;
+        // no value is shown in the code: the engine type's number, as text (a choice).
+        public static string GetScenarioType(int editorEngineType) => "Scenario" + editorEngineType;
+
         /// <summary>
         /// 获取启用、暂停描述
         /// </summary>

@@ -1877,6 +1877,12 @@ namespace Prilarix.HuiChuan.Client.Common
 
         internal static List<string> GetTitleSource(ELocalMateriayType aMType, EPlanBatchAddType aType = EPlanBatchAddType.COSMIC, int subType = 0) => GetBatchSet_Replace(aMType, aType, subType);
 
+        // BatchAddManager's log heads: adding under the selected parents takes the select titles, a line that names
+        // its parents the contain titles.
+        internal static List<string> BatchAddHead(ELocalMateriayType aMType, EPlanBatchAddType aType = EPlanBatchAddType.COSMIC, int subType = 0) => GetBatchSet_Replace(aMType, aType, subType);
+
+        internal static List<string> BatchAddSearchHead(ELocalMateriayType aMType, EPlanBatchAddType aType = EPlanBatchAddType.COSMIC, int subType = 0) => GetBatchSet_Contains(aMType, aType, subType);
+
         internal static List<string> GetDataInStorageHeader(ELocalMateriayType aMType, EPlanBatchAddType aType = EPlanBatchAddType.COSMIC, int subType = 0) => GetBatchSet_Contains(aMType, aType, subType);
 
         /// <summary>

@@ -47,6 +47,14 @@ namespace Prilarix.HuiChuan.Client.Controls
         // customprogress.ReportCompleted() (ModuleBatchAddAction): the same finish.
         internal void ReportCompleted() => ReportFinish();
 
+        // customprogress.RequestUserComfirm() / (counts, log path, ...) (BatchAddManager): the finish, and the result as Complete hands it on.
+        internal void RequestUserComfirm() => ReportFinish();
+
+        internal void RequestUserComfirm(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, bool aShow, string lookerrorTip, string tip, bool isOpenLogPath) => Complete(sucessCount, failedCount, openFolder, markInfoForTrack, aShow, lookerrorTip, tip, isOpenLogPath);
+
+        // progress.ShowResult(count, failed, file, title, tip) (ComponentStructDescriptionControl's export): the result, as OpenResult shows it.
+        internal void ShowResult(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => RequrtMessageERo(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
+
         // progress.OpenResult(count, failed, file, title, tip) (ModuleBatchAddAction's template export): the result, as Complete hands it on.
         internal void OpenResult(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => RequrtMessageERo(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
 

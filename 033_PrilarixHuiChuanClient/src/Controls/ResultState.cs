@@ -23,6 +23,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         Cancel,
         // KeywordAdd's EResultType.OK: success under that name.
-        OK = Success
+        OK = Success,
+        // The senior/component screens' name for success.
+        Succeed = Success
     }
 }

@@ -314,5 +314,9 @@ public enum EFilterSign
 	组合包含 = 164,
 	组合不包含 = 165,
 	NotExclude = 166,
-	IsNot = 167
+	IsNot = 167,
+	// 033 ComponentStructDescriptionControl's saved-search rewrite: no setting (None), and a not-like-any sign
+	// that no member above stands for (numbered after the largest, a choice).
+	[AttachBinderData("无设置")] NoFilter = None,
+	NotLikeOr = 169
 }

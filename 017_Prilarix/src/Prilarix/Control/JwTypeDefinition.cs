@@ -351,6 +351,9 @@ namespace Prilarix.Control {
 		// numbered after the largest (a choice).
 		OkCancel = OKCancel,
 		YesAndNo = 5,
+		// 033 senior/component screens' spellings of YesNo.
+		Yes_No = YesNo,
+		YESNO = YesNo,
 	}
 
 	/// <summary>

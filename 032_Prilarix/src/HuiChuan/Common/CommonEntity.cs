@@ -461,6 +461,8 @@ namespace Prilarix.HuiChuan.Common
         // 033 SEMIdeaControl and the senior controls name these; no values shown: the next free bits.
         Normal = 16384,
         NineCommon = 32768,
+        // 033 SEMSeniorGoodsHologram's batch add (web QR-code promotion); no value shown: the next free bit.
+        WebQrcode = 65536,
     }
 
     /// <summary>

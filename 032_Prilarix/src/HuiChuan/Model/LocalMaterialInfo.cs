@@ -293,6 +293,9 @@ namespace Prilarix.HuiChuan.Model
         [AttachBinderData("标题图集")] SEMSenior_TitleAtlas = SEMSeniorTitleAtlas,
         [AttachBinderData("商品橱窗")] SEMSenior_Window = SEMSeniorWindow,
         [AttachBinderData("全景大图")] xinhuichuanSEMSearchResultPanorama = SEMSeniorPanorama,
+        // 033 SEMSeniorTitleAtlasControl's names for the title atlas and the SEM idea.
+        [AttachBinderData("标题图集")] SEM推广创意标题图集 = SEMSeniorTitleAtlas,
+        [AttachBinderData("普通创意")] SEM推广创意 = SEMIdea,
         [AttachBinderData("小图")] Feed流_小图 = IdeaSmallPic,
         [AttachBinderData("三图")] Feed流_三图 = IdeaThreePic,
         [AttachBinderData("竖图")] Feed流_竖图 = IdeaVerPic,

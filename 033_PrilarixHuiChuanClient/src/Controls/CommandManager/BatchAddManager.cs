@@ -1170,7 +1170,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                         AccountId = accid,
                         Budget = -1,
                         GroupName = batchdata[1],
-                        ObjectiveType = e,
+                        ObjectiveType = e.ToObjType(),
                         Pause = 0,
                         DeliveryMode = MyConvert.ToInt(_PlanObj?.PlanDeliveryMode, 0)
                     });
@@ -1231,7 +1231,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
             a++;
             if (b.Length > a)
             {
-                _Auto.Delivery = GetDelivery(b[a]);
+                _Auto.Delivery = GetDelivery(b[a]).ToLanmenia();
             }
 
             a++;
@@ -1534,7 +1534,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                 }
             }
 
-            _Auto.OptTarget = _PlanObj.PlanoptTarget;
+            _Auto.OptTarget = _PlanObj.PlanoptTarget.ToLanmenia();
             // A Visit target raises any delivery below Open to Open. This relies on the declared
             // order of EDelivery.
             if (_Auto.OptTarget == EOptTarget.Visit && _Auto.Delivery < EDelivery.Open)
@@ -1542,7 +1542,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                 _Auto.Delivery = EDelivery.Open;
             }
 
-            _Auto.DeliveryMode = _PlanObj.PlanDeliveryMode;
+            _Auto.DeliveryMode = _PlanObj.PlanDeliveryMode.ToLanmenia();
             // Convert targets are charged by target. Every other target is charged per click.
             _Auto.ChargeType = _Auto.OptTarget == EOptTarget.Convert ? EChargeType.OptTarget : EChargeType.Click;
             // SkipFirstStage must be set before the default bid lookup, because the defaults
@@ -1568,7 +1568,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                     new QuaveNor.Model.PlanSchedule{Week=7,Hour=new int[]{1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1 } },
                 }
             };
-            _Auto.Type = d;
+            _Auto.Type = d.ToObjType();
             // Every plan gets these fixed values, and the line text cannot change them.
             _Auto.TrackArgs = "2";
             _Auto.EnableAnxt = false;

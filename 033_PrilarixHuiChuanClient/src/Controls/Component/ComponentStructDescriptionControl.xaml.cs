@@ -152,7 +152,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // Default order is EditorTag descending, so edited rows sort ahead of untouched
                 // ones until the user picks another sort.
                 var sortFilter = new ExGridDataSort(DataSql.ComponentStructDescriptionEditor.EditorTag, ListSortDirection.Descending);
-                JwDataGrid_Content.InitDataGrid(this.m_SearchCache, columns, orders: sortFilter, leftLockCount: nFixedCount, columnWidth: 100, columnMinWidth: 50, columnMaxWidth: 2000);
+                JwDataGrid_Content.InitDataGrid(this.m_SearchCache, columns, aDefaultColumnSort: sortFilter, aFrozenColumnCount: nFixedCount, aWidth: 100, aMinWidth: 50, aMaxWidth: 2000);
             }
             catch (Exception ex)
             {
@@ -315,7 +315,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         {
                             // The second argument is true here and for componentlevel and the key
                             // text columns, while the other specific cases pass false.
-                            gridColumn = new ExGridDataColumn(sqlColumn, true, true, new ExGridDataFilterText(null), createTemplate: ExTemplateType.Attach);
+                            gridColumn = new ExGridDataColumn(sqlColumn, true, true, new ExGridDataFilterText(null), templateType: ExTemplateType.Attach);
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.Digit);
                             break;
                         }

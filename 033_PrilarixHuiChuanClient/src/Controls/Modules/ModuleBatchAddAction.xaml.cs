@@ -60,6 +60,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             InitializeComponent();
             this.ClickSubmit += ModuleBatchAddAction_ClickSubmit;
         }
+        // SetType(type) (the component screens): the default tree, as ComponentLongChainControl passes it.
+        public void SetType(ELocalMateriayType aType) => SetType(aType, default(EExBatchTreeType));
+
         /// <summary>
         /// 设置批量操作类型
         /// </summary>

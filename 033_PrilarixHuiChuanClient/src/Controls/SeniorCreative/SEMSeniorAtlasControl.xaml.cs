@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("初始化表格失败", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("初始化表格失败", ex);
             }
 
         }
@@ -289,7 +289,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 gColumn = null;
                 ecolumn = null;
-                Prilarix.Log.LogHelper.Instance.Logger.Error("构建搜索", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("构建搜索", ex);
             }
 
 
@@ -340,7 +340,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("创建搜索Where异常", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("创建搜索Where异常", ex);
                 // On failure the partly built where is returned rather than null, so the grid
                 // still gets a usable builder.
                 return w;
@@ -481,7 +481,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error(ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error(ex);
             }
         }
 
@@ -496,7 +496,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("获取尺寸异常", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("获取尺寸异常", ex);
                 return null;
             }
         }
@@ -510,7 +510,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("保存列配置异常", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("保存列配置异常", ex);
             }
         }
 
@@ -616,7 +616,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error(_AdvType + "删除搜索", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error(_AdvType + "删除搜索", ex);
             }
         }
 
@@ -631,7 +631,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error(_AdvType + "添加高级搜索", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error(_AdvType + "添加高级搜索", ex);
             }
         }
         private void JwComboBoxSearch_AdvSearch_ButtonEditClick(object sender, RoutedEventArgs e)
@@ -653,7 +653,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error($"{_AdvType}编辑高级搜索", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error($"{_AdvType}编辑高级搜索", ex);
             }
         }
 
@@ -696,7 +696,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("SetAdvIndex队列处理异常", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("SetAdvIndex队列处理异常", ex);
             }
         }
 
@@ -765,7 +765,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("DW暂存表设置赋值异常:", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("DW暂存表设置赋值异常:", ex);
             }
         }
         private void OnControlDicValueChanged(string key, Dictionary<long, string> dicValues)
@@ -777,14 +777,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 string KeyName = ControlHelper.GetName(key);
                 if (!_ColumnsDic.TryGetValue(KeyName, out var column))
                 {
-                    Prilarix.Log.LogHelper.Instance.Logger.Error("DW暂存表找不到字段：" + KeyName);
+                    Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("DW暂存表找不到字段：" + KeyName);
                     return;
                 }
                 CommandManager.EditManager.EditBatchMethod(column.Column, dicValues, GetSelectedCount, GetSelectedIndexs, FreshAndReloadEdit, Prilarix.HuiChuan.Bll.BSEMSeniorAtlas.UpdataEditor, JwDataGrid_SEMSeniorAtlas.GetSelectedKeys);
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("DW暂存表字段不支持批量赋值:", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("DW暂存表字段不支持批量赋值:", ex);
             }
         }
         private void OnControlChanged(string key, JwReturnData value)
@@ -808,7 +808,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 string KeyName = ControlHelper.GetName(key);
                 if (!_ColumnsDic.TryGetValue(KeyName, out var column))
                 {
-                    Prilarix.Log.LogHelper.Instance.Logger.Error("DW暂存表找不到字段：" + KeyName);
+                    Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("DW暂存表找不到字段：" + KeyName);
                     return;
                 }
                 CommandManager.EditManager.EditorMethod(column.Column, value.Value, GetSelectedCount, GetSelectedIndexs, FreshAndReloadEdit, Prilarix.HuiChuan.Bll.BSEMSeniorAtlas.UpdataEditor, JwDataGrid_SEMSeniorAtlas.GetSelectedKeys);
@@ -816,7 +816,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("DW暂存表修改赋值异常:", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("DW暂存表修改赋值异常:", ex);
             }
         }
 
@@ -843,7 +843,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("DW暂存表CreateColumnDic异常", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("DW暂存表CreateColumnDic异常", ex);
             }
 
         }
@@ -938,7 +938,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("获取搜索条件失败", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("获取搜索条件失败", ex);
                 return null;
             }
         }
@@ -970,7 +970,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("获取选中的行", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("获取选中的行", ex);
             }
             return indexs;
         }
@@ -1017,7 +1017,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("初始化表格失败", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("初始化表格失败", ex);
             }
 
         }
@@ -1085,7 +1085,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("新建物料失败", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("新建物料失败", ex);
             }
         }
 
@@ -1102,7 +1102,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 var column = columns.Find(a => a.Name.Equals(item));
                 if (column is null)
                 {
-                    Prilarix.Log.LogHelper.Instance.Logger.Error("新建物料找不到字段：" + item);
+                    Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("新建物料找不到字段：" + item);
                 }
                 else
                 {
@@ -1132,7 +1132,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("批量新建物料失败", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("批量新建物料失败", ex);
             }
         }
         #endregion
@@ -1156,7 +1156,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("上传素材", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("上传素材", ex);
             }
         }
         #endregion
@@ -1184,7 +1184,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("复制", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("复制", ex);
             }
         }
 
@@ -1217,7 +1217,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("创意复制", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("创意复制", ex);
             }
         }
 
@@ -1292,7 +1292,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("文字编辑", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("文字编辑", ex);
             }
         }
         #endregion
@@ -1322,7 +1322,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("URL编辑", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("URL编辑", ex);
             }
         }
         #endregion
@@ -1359,7 +1359,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("追踪宏设置：", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("追踪宏设置：", ex);
             }
         }
 
@@ -1400,7 +1400,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("删除指定创意", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("删除指定创意", ex);
             }
         }
 
@@ -1426,7 +1426,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("删除重建", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("删除重建", ex);
             }
         }
 
@@ -1460,7 +1460,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("把数据导出到Excle表", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("把数据导出到Excle表", ex);
             }
         }
 
@@ -1524,7 +1524,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.LogHelper.Instance.Logger.Error("导出数据转换异常", ex);
+                Prilarix.Common.LogCore.LogHelper.Instance.Logger.Error("导出数据转换异常", ex);
                 // A conversion failure writes 0 into the cell instead of stopping the export.
                 return 0;
             }

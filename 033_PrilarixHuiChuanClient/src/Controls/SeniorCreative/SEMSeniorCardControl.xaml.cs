@@ -27,6 +27,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
 using Logger = Prilarix.HuiChuan.Client.LogManager;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
@@ -325,7 +326,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // The default sort is by editor tag, descending.
                 ExGridDataSort sort = new ExGridDataSort(HuiChuan.SEMSeniorCardEditor.EditorTag, System.ComponentModel.ListSortDirection.Descending);
 
-                this.JwDataGrid_SEMSeniorCard.InitDataGrid(this.mSearchCache, list, sort: sort, frozenColNum: fixedColumnCount, minWidth: 120, minHeight: 50, maxWidth: 2000);
+                this.JwDataGrid_SEMSeniorCard.InitDataGrid(this.mSearchCache, list, aDefaultColumnSort: sort, aFrozenColumnCount: fixedColumnCount, aMinWidth: 120, aMaxWidth: 2000);
             }
             catch (Exception ex)
             {
@@ -451,7 +452,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                     case "word_left_1_sp":
                         //此处不用挂载筛选列表text搜索
-                        aGridColumn = new ExGridDataColumn(aColumn, true, true, new ExGridDataFilterText(), dataTemplate: ExTemplateType.DataGridTextBox2);
+                        aGridColumn = new ExGridDataColumn(aColumn, true, true, new ExGridDataFilterText(), templateType: ExTemplateType.DataGridTextBox2);
                         aSearchParam = new MSearchColumnType(aColumn, FilterEnum.Text);
                         break;
                     case "pause":
@@ -1423,7 +1424,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                 // Columns are rebuilt from config, which also rebuilds the shared mSearchFilters,
                 // and then the data is reloaded to fill them.
-                this.JwDataGrid_SEMSeniorCard.ResetColumn(this.mSearchCache, list, frozenColNum: fixedColumnCount);
+                this.JwDataGrid_SEMSeniorCard.ResetColumn(this.mSearchCache, list, fixedColumnCount);
                 this.RefreshData();
             }
             catch (Exception ex)

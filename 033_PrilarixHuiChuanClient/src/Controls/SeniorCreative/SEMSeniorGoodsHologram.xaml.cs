@@ -331,7 +331,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             // scenarioType keys the saved combined-search templates. It is set first because
             // RelateEvent, called below, already loads those templates.
-            scenarioType = QuaveNor.Ellanix.CommonTypeManager.GetScenarioType((int)EEditorEngineType.SEMSeniorGoodsHologram);
+            scenarioType = QuaveNor.CommonTypeManager.GetScenarioType((int)EEditorEngineType.SEMSeniorGoodsHologram);
             InitializeComponent();
             // The search cache pairs the full join query from Command() with IdeaId as the row key
             // and AccountId as the account key.
@@ -634,7 +634,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             command.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
             command.InnerJoin(GroupList, new ColumnPair(PlanList.GroupId, GroupList.GroupId));
             command.InnerJoin(GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
-            command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            command.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new ColumnPair(GroupList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId));
             command.LeftJoin(IdeaList, IdeaReportStatis, new ColumnPair(IdeaList.IdeaId, IdeaReportStatis.IdeaId));
 
             return command;

@@ -1266,7 +1266,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 BatchCopy.ClickSubmit += BatchCopy_ClickSubmit;
                 if (ShellWindow.PopupShowDialog("SEM高级战略导航-批量粘贴", BatchCopy, Window.GetWindow(this)))
                 {
-                    if (BatchCopy.Result.State == EXEResultType.Success)
+                    if (BatchCopy.Result.State == ResultState.Success)
                     {
                         TrackingManager.ClickAsync(ETrackCode.ButtonClick, 1008001, "确定", Prilarix.HuiChuan.Client.Controls.Modules.Module_Type.Section_SEMSeniorNavigationSupreme);
                     }
@@ -1390,7 +1390,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // The selection count is read again after the dialog closes, in case the
                     // selection changed while it was open.
                     EditManager.AddPara(GetSelectedCount(), GetSelectedIds, RefreshAndReload, control.Result.Data, Bll.BSEMSeniorNavigationSupreme.AddPara);
-                    if (control.Result.State == EXEResultType.Success)
+                    if (control.Result.State == ResultState.Success)
                     {
                         TrackingManager.ClickAsync(ETrackCode.ButtonClick, 1012002, "添加", Prilarix.HuiChuan.Client.Controls.Modules.Module_Type.Section_SEMSeniorNavigationSupreme);
                     }

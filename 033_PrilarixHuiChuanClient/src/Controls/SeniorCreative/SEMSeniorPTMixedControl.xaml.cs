@@ -895,7 +895,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				moduleBatchCopy.ClickSubmit += BatchCopy_ClickSubmit;
 				if (ShellWindow.PopupShowDialog(StringTable.Get(147830), moduleBatchCopy, Window.GetWindow(this)))
 				{
-					if (moduleBatchCopy.Result.State == UserControlPopup.ButtonType.OK)
+					if (moduleBatchCopy.Result.State == ResultState.Success)
 					{
 						TrackingManager.ClickAsync(ETrackCode.PageBtnClick, 1008001L, StringTable.Get(120588), StringTable.Get(119206));
 					}
@@ -1004,7 +1004,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				if (ShellWindow.PopupShowDialog(message, moduleUrlParam, Window.GetWindow(this)))
 				{
 					EditManager.AddPara(GetSelectedCount(), GetSelectedIds, RefreshAfterEdit, moduleUrlParam.Result.Data, BSEMSeniorPTMixed.AddPara);
-					if (moduleUrlParam.Result.State == UserControlPopup.ButtonType.OK)
+					if (moduleUrlParam.Result.State == ResultState.Success)
 					{
 						TrackingManager.ClickAsync(ETrackCode.PageBtnClick, 1012002L, StringTable.Get(66350), StringTable.Get(119206));
 					}

@@ -26,6 +26,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -791,7 +792,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                 if (ShellWindow.PopupShowDialog(Globalization.CS.CopyConfirm.T(), dialog, Window.GetWindow(this)))
                 {
-                    if (dialog.Result.State == IResult.ResultState.Succeed)
+                    if (dialog.Result.State == ResultState.Success)
                     {
                         TrackingManager.ClickAsync(ETrackCode.Button, 1008001, Globalization.CS.DetailCopyConfirm.T(), MenuInfo.SEMSeniorCreative.MenuName);
                     }
@@ -942,7 +943,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 if (ShellWindow.PopupShowDialog(title, module, Window.GetWindow(this)))
                 {
                     CommandManager.EditManager.AddPara(this.GetSelectedCount(), this.GetIndexs, RefreshAfterEdit, module.Result.Data, BSEMSeniorPanorama.AddPara);
-                    if (module.Result.State == IResult.ResultState.Succeed)
+                    if (module.Result.State == ResultState.Success)
                     {
                         TrackingManager.ClickAsync(ETrackCode.Button, 1012002, Globalization.CS.SetTrackUrlSubmit.T(), MenuInfo.SEMSeniorCreative.MenuName);
                     }

@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 StringBuilder sb = new StringBuilder();
                 // The LocalStatus column holds a JSON array of status entries as a string. The
                 // entries are rebuilt from that JSON on every read of this property.
-                List<Common.LocalStatusModel> list = MyJson.Deserialize<List<Common.LocalStatusModel>>((string)this[Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.LocalStatus]);
+                List<Prilarix.HuiChuan.Common.LocalStatusModel> list = MyJson.Deserialize<List<Prilarix.HuiChuan.Common.LocalStatusModel>>((string)this[Data.V3.HuiChuan.SEMSeniorProductDetailsEditor.LocalStatus]);
                 // A null result or an empty list adds no error lines. The repeat tag below is
                 // still checked either way.
                 if (list != null && list.Count > 0)
@@ -99,17 +99,17 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         /// <summary>账户ID</summary>
         public long accountid => DBIndex.ID;
         /// <summary>账户名称</summary>
-        public string accountname => this[HuiChuan.Account.AccountName] is null ? "" : this[HuiChuan.Account.AccountName].ToString();
+        public string accountname => this[HuiChuan.Account.AccountName].Value is null ? "" : this[HuiChuan.Account.AccountName].ToString();
 
         /// <summary>推广计划ID</summary>
-        public long planid => this[HuiChuan.PlanList.PlanId] is null ? 0 : MyConvert.ToLong(this[HuiChuan.PlanList.PlanId]);
+        public long planid => this[HuiChuan.PlanList.PlanId].Value is null ? 0 : MyConvert.ToLong(this[HuiChuan.PlanList.PlanId]);
         /// <summary>推广计划名称</summary>
-        public string planname => this[HuiChuan.PlanEditor.PlanName] is null ? "" : this[HuiChuan.PlanEditor.PlanName].ToString();
+        public string planname => this[HuiChuan.PlanEditor.PlanName].Value is null ? "" : this[HuiChuan.PlanEditor.PlanName].ToString();
 
         /// <summary>推广组ID</summary>
-        public long groupid => this[HuiChuan.GroupList.GroupId] is null ? 0 : MyConvert.ToLong(this[HuiChuan.GroupList.GroupId]);
+        public long groupid => this[HuiChuan.GroupList.GroupId].Value is null ? 0 : MyConvert.ToLong(this[HuiChuan.GroupList.GroupId]);
         /// <summary>推广组名称</summary>
-        public string groupname => this[HuiChuan.GroupEditor.GroupName] is null ? "" : this[HuiChuan.GroupEditor.GroupName].ToString();
+        public string groupname => this[HuiChuan.GroupEditor.GroupName].Value is null ? "" : this[HuiChuan.GroupEditor.GroupName].ToString();
 
         /// <summary>创意ID</summary>
         public long ideaid => MyConvert.ToLong(Key[0]);

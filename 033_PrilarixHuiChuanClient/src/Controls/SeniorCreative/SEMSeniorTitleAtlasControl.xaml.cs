@@ -1,4 +1,6 @@
 using System.Linq;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -1004,7 +1006,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 module.ClickSubmit += new Prilarix.HuiChuan.Client.Controls.UserControlPopup.ButtonClickEventHandler(this.PasteSubmit);
                 if (ShellWindow.PopupShowDialog(StringTable.Get(146172), module, System.Windows.Window.GetWindow(this)))
                 {
-                    if (module.Result.State == Prilarix.Control.ModuleState.OK)
+                    if (module.Result.State == Prilarix.HuiChuan.Client.Controls.ResultState.Success)
                     {
                         Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.SEM推广创意控件, 1008001L, StringTable.Get(120588), StringTable.Get(119322));
                     }
@@ -1149,7 +1151,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     Prilarix.HuiChuan.Client.Controls.CommandManager.EditManager.AddPara(this.GetSelectedCount(), this.GetSelectedIds, this.RefreshEditControl, module.Result.Data, Prilarix.HuiChuan.Bll.BSEMSeniorTitleAtlas.AddPara);
                     // Parameters are applied whenever the dialog returns true. The OK state only
                     // controls the success tracking.
-                    if (module.Result.State == Prilarix.Control.ModuleState.OK)
+                    if (module.Result.State == Prilarix.HuiChuan.Client.Controls.ResultState.Success)
                     {
                         Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.SEM推广创意控件, 1012002L, StringTable.Get(66350), StringTable.Get(119322));
                     }
@@ -1765,7 +1767,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 }
                 // The panel's key is mapped to a real control name first, because the column map
                 // is keyed by control name.
-                string realControlName = Prilarix.HuiChuan.Client.Controls.ControlHelper.GetName(key);
+                string realControlName = Prilarix.HuiChuan.Client.ControlHelper.GetName(key);
                 if (!this._editColumns.TryGetValue(realControlName, out var column))
                 {
                     LogHelper.Logger.Error(StringTable.Get(138670) + realControlName + StringTable.Get(138478));
@@ -1801,7 +1803,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     return;
                 }
-                string realControlName = Prilarix.HuiChuan.Client.Controls.ControlHelper.GetName(key);
+                string realControlName = Prilarix.HuiChuan.Client.ControlHelper.GetName(key);
                 if (!this._editColumns.TryGetValue(realControlName, out var column))
                 {
                     LogHelper.Logger.Error(StringTable.Get(138670) + realControlName + StringTable.Get(138478));
