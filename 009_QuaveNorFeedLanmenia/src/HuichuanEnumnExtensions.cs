@@ -9,6 +9,10 @@ namespace QuaveNor.Feed.Lanmenia
     /// </summary>
     public static class HuichuanEnumnExtensions
     {
+        // 033 ComponentHighLightsEdit's log texts: no text is shown in the code; the code's name, as the 032
+        // ErrorCode log writes its member's name (a choice).
+        public static string ToDesc(this HuichuanErrorCode data) => data.ToString();
+
 
         /// <summary>
         /// Pause-state label. The enabled label carries a trailing dash, so it differs from "计划正常"
@@ -821,5 +825,15 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return "-";
         }
+    }
+
+    // The codes 033 ComponentHighLightsEdit logs its failures under; no values shown (a choice: in the order it names them).
+    public enum HuichuanErrorCode
+    {
+        ComboxSelection,
+        UpdateFailure,
+        EntityLoadFailure,
+        EntityNetLoadFailure,
+        BindFragmentChekItemFailure
     }
 }

@@ -7,6 +7,13 @@ namespace Prilarix.Data.V3.Huichuan
     
 	public class ComponentHighlightsEditor : ComponentEditorTable
 	{
+		// 033 ComponentHighLightsEdit reads the component's state under this name: the Status column.
+		public Column ComponentStatus => Status;
+
+		// 033 ComponentHighLightsEdit reads the bound count under this name; no select of this table names it, so a
+		// row answers Null for it (the screen then shows no binding text).
+		public Column ComponentBindingsCount { get; } = Column.Define(typeof(ComponentHighlightsEditor), "ComponentBindingsCount");
+
 		/// <summary>
         /// 图片url
         /// </summary>

@@ -22,6 +22,9 @@ namespace Prilarix.Data.V3.Huichuan
 
         public Column AttachCreative_formCtrRate { get; }
 
+        // 033 SEMSeniorWindowItem reads this; no select of the report names it, so a row answers Null for it.
+        public Column SevenDayDeepConversionState { get; } = Column.Define(typeof(IdeaReportStatis), "SevenDayDeepConversionState");
+
         /// <summary>
         /// Sets SelectDate for one device and day range, then runs the summary select on the
         /// IdeaReport table.

@@ -51,5 +51,7 @@ namespace Prilarix.ExControl
 		批量创建_标准 = 20,
 		// 033 SEMSeniorAtlasControl's batch add over several picked levels; no value shown, numbered after the largest.
 		MultiSelect = 21,
+		// 033 ComponentLongText's tree type 4: the member numbered 4 (Not).
+		ExTreeType4 = Not,
 	}
 }

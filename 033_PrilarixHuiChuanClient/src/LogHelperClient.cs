@@ -70,6 +70,9 @@ namespace Prilarix.HuiChuan.Client
             internal ILog Logger => LogHelper.Logger;
 
             internal void Error(string message, Exception ex) => LogHelper.Logger.Error(message, ex);
+
+            // LogManager.Instance.Error(text) (ComponentLongText).
+            internal void Error(string message) => LogHelper.Logger.Error(message);
         }
 
         // A hidden log text looked up by its key: it answers the same placeholder as the client's

@@ -274,3 +274,35 @@ namespace Prilarix.HuiChuan.Client.Common
         }
     }
 }
+
+namespace Prilarix.HuiChuan.Client.Common
+{
+    // Sign-in stand-in (RULINGS 6): LoginButtonClick.ToLogin() (ComponentLongText) asks the user to sign in before an
+    // action; no part holds the client's sign-in, so this refuses.
+    internal static class LoginButtonClick
+    {
+        internal static bool ToLogin() => false;
+    }
+
+    // TrackingDefine.Content_Localmaterial (ComponentLongText): the module name its tracking clicks go under.
+    internal static class TrackingDefine
+    {
+        // No value is shown in the code: the screen's own name, 本地素材 as its download title reads (a choice).
+        internal const string Content_Localmaterial = "本地素材";
+    }
+
+    // CommonManager.SimpleOpearing(title, tip, action) (ComponentLongText): the progress popup.
+    internal static class CommonManager
+    {
+        internal static void SimpleOpearing(string title, string tip, Action<CustomProgress> action) => new Progress(title).ProgressRun(title, tip, action);
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Common
+{
+    // CustomProgressWindow.ShowProgress(progress, title, tip, action) (ComponentHighLightsEdit): the progress popup.
+    internal static class CustomProgressWindow
+    {
+        internal static void ShowProgress(Progress progress, string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => progress.ProgressRun(title, tip, action);
+    }
+}

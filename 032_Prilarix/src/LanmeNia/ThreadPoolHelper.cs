@@ -7,6 +7,11 @@ namespace Prilarix.LanmeNia
 {
     public class ThreadPoolHelper
     {
+        // ThreadPoolHelper.WaitForAll(items, createTask, title) (033 ComponentLongText's paste): one task per item
+        // behind the progress popup, as the client's TaskListProgressHepler.OpenProgress runs them.
+        internal static Prilarix.HuiChuan.Client.Controls.IResult WaitForAll(System.Collections.Generic.List<long> items, Func<long, Prilarix.Common.Progress> createTask, string title)
+            => Prilarix.HuiChuan.Client.TaskListProgressHepler.OpenProgress(items, createTask, title);
+
         /// <summary>
         /// Runs Fun on the thread pool and logs instead of rethrowing, since an unhandled exception
         /// on a pool thread would end the process.

@@ -52,6 +52,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         internal void RequestUserComfirm(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, bool aShow, string lookerrorTip, string tip, bool isOpenLogPath) => Complete(sucessCount, failedCount, openFolder, markInfoForTrack, aShow, lookerrorTip, tip, isOpenLogPath);
 
+        // progress.CompleteProgress(count, failed, file, title, tip) (ComponentLongText's export): the result, as OpenResult shows it.
+        internal void CompleteProgress(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => RequrtMessageERo(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
+
         // progress.ShowResult(count, failed, file, title, tip) (ComponentStructDescriptionControl's export): the result, as OpenResult shows it.
         internal void ShowResult(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => RequrtMessageERo(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
 

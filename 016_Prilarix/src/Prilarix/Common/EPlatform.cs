@@ -47,8 +47,8 @@ namespace Prilarix.Common
     [AttachBinderData("点睛搜索")] Qihu = Qh360,
     [AttachBinderData("点睛搜索")] Dianjing = Qh360,
     [AttachBinderData("巨量信息流")] Toutiao = TouTiao,
-    /// <summary>GDT (广点通, Tencent's ad platform under its earlier name): 033 SEMSeniorProductDetailsItem's error table.</summary>
-    [AttachBinderData("腾讯广告")] GDT = Tencent,
+    /// <summary>GDT (广点通): 033 SEMSeniorProductDetailsItem's error table, the same platform as Guangdiantong.</summary>
+    [AttachBinderData("广点通")] GDT = Guangdiantong,
     [AttachBinderData("快手广告")] Kuaishou = KuaiShou,
     [AttachBinderData("巨量千川")] Qianchuan = QianChuan,
     [AttachBinderData("无限制")] All = NotLimit,
@@ -228,6 +228,7 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] XiaoluShowCenter = HuiChuan,
     [AttachBinderData("超级汇川")] MarketingMaterial = HuiChuan,
     [AttachBinderData("超级汇川")] IOSApp = HuiChuan,
+    [AttachBinderData("超级汇川")] IosApp = HuiChuan,
     [AttachBinderData("超级汇川")] ComponentHighlights = HuiChuan,
     [AttachBinderData("超级汇川")] qygzh = HuiChuan,
     [AttachBinderData("超级汇川")] QuanZhi = HuiChuan,

@@ -318,5 +318,11 @@ public enum EFilterSign
 	// 033 ComponentStructDescriptionControl's saved-search rewrite: no setting (None), and a not-like-any sign
 	// that no member above stands for (numbered after the largest, a choice).
 	[AttachBinderData("无设置")] NoFilter = None,
-	NotLikeOr = 169
+	NotLikeOr = 169,
+	// 033 ComponentLongText's time-column signs (start/end time set, start time from, end time up to): numbered
+	// after the largest (a choice).
+	StartTimeNotNull = 170,
+	EndTimeNotNull = 171,
+	StartTimeIge = 172,
+	EndTimeIle = 173
 }

@@ -7,5 +7,10 @@ namespace Prilarix.Control {
         public static MessageBoxResult Warning(string aText, string aTitle, bool aShowCancel) {
             return ShowDialog(null, aText, aTitle, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK, string.Empty, JwMessageBoxImage.Warning);
         }
+
+        // 033 ComponentLongText's form (JwMessageBox.ShowWarning(text)): the warning box with no title of its own.
+        public static MessageBoxResult ShowWarning(string aText) {
+            return Warning(aText, string.Empty, false);
+        }
     }
 }

@@ -10,5 +10,7 @@ namespace Prilarix.HuiChuan.Common
         SqlDBError = 0,
         Default10090 = 10090,
         Default10091 = 10091,
+        // 033 ComponentHighLightsEdit's save tip; no value shown, numbered after the largest.
+        UpdateFailure = 10092,
     }
 }

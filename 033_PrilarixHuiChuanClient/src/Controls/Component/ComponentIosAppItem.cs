@@ -187,7 +187,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // A null level shows "-" before any enum cast is tried. The bindings are only read
                 // after this check.
-                object temp = this[ComponentTable.ComponentLevel];
+                object temp = this[ComponentIosAppEditor.ComponentLevel];
                 if (temp == null)
                 {
                     return "-";
@@ -227,7 +227,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // A null bindings column gives "-". componentlevel parses this text, and "-" is
                 // not a JSON array, so that parse uses its empty-list fallback.
-                object temp = this[ComponentTable.ComponentBindings];
+                object temp = this[ComponentIosAppEditor.ComponentBindings];
                 if (temp != null)
                 {
                     return temp.ToString();
@@ -241,7 +241,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 int? _status = null;
-                DataReaderValue oValue = this[ComponentTable.Status];
+                DataReaderValue oValue = this[ComponentIosAppEditor.Status];
 
 
                 // Both a missing value and a database null must be ruled out before converting.
@@ -270,7 +270,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Pause text is fully decided by the shared helper, so every grid that uses it
                 // shows pause the same way.
-                return CommonTypeManager.GetPauseDesc(this[ComponentTable.Pause]);
+                return CommonTypeManager.GetPauseDesc(this[ComponentIosAppEditor.Pause]);
             }
         }
         public string display
@@ -280,7 +280,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Counts such as impressions and clicks are formatted as whole numbers, while
                 // money and per-unit figures use the double formatter.
-                return DisplayHelper.Long(this[TableReportStatis.Display]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Display]);
             }
         }
         public string click
@@ -288,7 +288,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Click]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Click]);
             }
         }
         public string cost
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 // Spend uses the double formatter, so fractional currency amounts are kept.
-                return DisplayHelper.Double(this[TableReportStatis.Cost]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Cost]);
             }
         }
         public string ctr
@@ -307,7 +307,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Click-through rate goes through the percent formatter. The stored value is
                 // passed unchanged, so any scaling to a percentage happens in that helper.
-                return DisplayHelper.DoublePercent(this[TableReportStatis.CTR]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.CTR]);
             }
         }
         public string cpc
@@ -315,7 +315,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.CPC]);
+                return DisplayHelper.Double(this[ComponentReportStatis.CPC]);
             }
         }
         public string cpm
@@ -323,7 +323,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.CPM]);
+                return DisplayHelper.Double(this[ComponentReportStatis.CPM]);
             }
         }
         public string deepbindingconversion
@@ -331,7 +331,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.DeepBindingConversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.DeepBindingConversion]);
             }
         }
         public string bindingconversion
@@ -339,7 +339,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.BindingConversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.BindingConversion]);
             }
         }
 
@@ -348,7 +348,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.DownloadCreate_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.DownloadCreate_conversion]);
             }
         }
         public string downloaded_conversion
@@ -356,7 +356,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Downloaded_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Downloaded_conversion]);
             }
         }
         public string activate_conversion
@@ -364,7 +364,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Activate_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Activate_conversion]);
             }
         }
         public string completeregistrationapi_conversion
@@ -372,7 +372,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.CompleteRegistrationApi_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.CompleteRegistrationApi_conversion]);
             }
         }
         public string addtocartapi_conversion
@@ -380,7 +380,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.AddToCartApi_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.AddToCartApi_conversion]);
             }
         }
         public string purchaseapi_conversion
@@ -388,7 +388,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.PurchaseApi_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.PurchaseApi_conversion]);
             }
         }
         public string retained_conversion
@@ -396,7 +396,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Retained_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Retained_conversion]);
             }
         }
         public string viewcontent_conversion
@@ -404,7 +404,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.ViewContent_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.ViewContent_conversion]);
             }
         }
         public string search_conversion
@@ -412,7 +412,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Search_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Search_conversion]);
             }
         }
 
@@ -421,7 +421,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.FormSubmit_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.FormSubmit_conversion]);
             }
         }
         public string phone_conversion
@@ -429,7 +429,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Phone_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Phone_conversion]);
             }
         }
         public string download_conversion
@@ -437,7 +437,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Download_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Download_conversion]);
             }
         }
         public string addtocart_conversion
@@ -445,7 +445,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.AddToCart_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.AddToCart_conversion]);
             }
         }
         public string addtowishlist_conversion
@@ -453,7 +453,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.AddToWishlist_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.AddToWishlist_conversion]);
             }
         }
         public string initiatecheckout_conversion
@@ -461,7 +461,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.InitiateCheckout_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.InitiateCheckout_conversion]);
             }
         }
         public string purchase_conversion
@@ -469,7 +469,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Purchase_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Purchase_conversion]);
             }
         }
         public string completeregistration_conversion
@@ -477,7 +477,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.CompleteRegistration_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.CompleteRegistration_conversion]);
             }
         }
         public string consult_conversion
@@ -485,7 +485,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Consult_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Consult_conversion]);
             }
         }
         public string other_conversion
@@ -493,7 +493,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Other_conversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Other_conversion]);
             }
         }
         public string scheme_schemenum
@@ -502,7 +502,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 // The scheme count is shown as a whole number, like the other conversion counts.
-                return DisplayHelper.Long(this[TableReportStatis.Scheme_schemeNum]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Scheme_schemeNum]);
             }
         }
         public string attachcreative_phoneclick
@@ -510,7 +510,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.AttachCreative_phoneClick]);
+                return DisplayHelper.Long(this[ComponentReportStatis.AttachCreative_phoneClick]);
             }
         }
         public string attachcreative_formsubmit
@@ -518,7 +518,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.AttachCreative_formSubmit]);
+                return DisplayHelper.Long(this[ComponentReportStatis.AttachCreative_formSubmit]);
             }
         }
         public string sevendayconsume
@@ -528,7 +528,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Seven-day spend is formatted as a whole number here, unlike the daily cost
                 // column, which keeps decimals.
-                return DisplayHelper.Long(this[TableReportStatis.SevenDayConsume]);
+                return DisplayHelper.Long(this[ComponentReportStatis.SevenDayConsume]);
             }
         }
         public string sevendayconversion
@@ -536,7 +536,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.SevenDayConversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.SevenDayConversion]);
             }
         }
         public string sevendaycoststate
@@ -545,7 +545,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 // The state columns are shown as their raw number, not as a description.
-                return DisplayHelper.Long(this[TableReportStatis.SevenDayCostState]);
+                return DisplayHelper.Long(this[ComponentReportStatis.SevenDayCostState]);
             }
         }
         public string sevendaydeepconversion
@@ -553,7 +553,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.SevenDayDeepConversion]);
+                return DisplayHelper.Long(this[ComponentReportStatis.SevenDayDeepConversion]);
             }
         }
         public string daycoststate
@@ -561,7 +561,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.DayCostState]);
+                return DisplayHelper.Long(this[ComponentReportStatis.DayCostState]);
             }
         }
         public string acceptamount
@@ -570,7 +570,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             get
             {
                 // Amount-type columns keep decimals through the double formatter.
-                return DisplayHelper.Double(this[TableReportStatis.AcceptAmount]);
+                return DisplayHelper.Double(this[ComponentReportStatis.AcceptAmount]);
             }
         }
         public string paidstate
@@ -578,7 +578,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.PaidState]);
+                return DisplayHelper.Long(this[ComponentReportStatis.PaidState]);
             }
         }
         public string amount
@@ -586,7 +586,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Amount]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Amount]);
             }
         }
         public string paidrate
@@ -596,7 +596,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // The paid rate is formatted as a plain double, not a percentage like the cvr
                 // columns, so it shows the stored ratio as is.
-                return DisplayHelper.Double(this[TableReportStatis.PaidRate]);
+                return DisplayHelper.Double(this[ComponentReportStatis.PaidRate]);
             }
         }
         public string video_playnum
@@ -606,7 +606,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Video play counts are whole numbers. The p25 to p100 columns each count plays
                 // that reached that share of the video.
-                return DisplayHelper.Long(this[TableReportStatis.Video_playNum]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Video_playNum]);
             }
         }
         public string video_effectplaynum
@@ -614,7 +614,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Video_effectPlayNum]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Video_effectPlayNum]);
             }
         }
         public string video_p25playnum
@@ -622,7 +622,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Video_p25PlayNum]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Video_p25PlayNum]);
             }
         }
         public string video_p50playnum
@@ -630,7 +630,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Video_p50PlayNum]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Video_p50PlayNum]);
             }
         }
         public string video_p75playnum
@@ -638,7 +638,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Video_p75PlayNum]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Video_p75PlayNum]);
             }
         }
         public string video_p90playnum
@@ -646,7 +646,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Video_p90PlayNum]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Video_p90PlayNum]);
             }
         }
         public string video_p100playnum
@@ -654,7 +654,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Long(this[TableReportStatis.Video_p100PlayNum]);
+                return DisplayHelper.Long(this[ComponentReportStatis.Video_p100PlayNum]);
             }
         }
         public string video_viewtimecvr
@@ -664,7 +664,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Rates ending in cvr or ctr share the percent formatter, so all of them scale the
                 // same way.
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Video_viewTimeCvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Video_viewTimeCvr]);
             }
         }
         public string bindingcvr
@@ -672,7 +672,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.BindingCvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.BindingCvr]);
             }
         }
         public string bindingcpa
@@ -682,7 +682,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Cost per action columns are money per conversion and use the double formatter,
                 // unlike the cvr column beside them.
-                return DisplayHelper.Double(this[TableReportStatis.BindingCpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.BindingCpa]);
             }
         }
         public string deepbindingcvr
@@ -690,7 +690,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.DeepBindingCvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.DeepBindingCvr]);
             }
         }
         public string deepbindingcpa
@@ -698,7 +698,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.DeepBindingCpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.DeepBindingCpa]);
             }
         }
 
@@ -707,7 +707,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.DownloadCreate_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.DownloadCreate_cvr]);
             }
         }
         public string downloadcreate_cpa
@@ -715,7 +715,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.DownloadCreate_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.DownloadCreate_cpa]);
             }
         }
         public string downloaded_cvr
@@ -723,7 +723,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Downloaded_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Downloaded_cvr]);
             }
         }
         public string downloaded_cpa
@@ -731,7 +731,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Downloaded_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Downloaded_cpa]);
             }
         }
 
@@ -740,7 +740,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Activate_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Activate_cvr]);
             }
         }
         public string activate_cpa
@@ -748,7 +748,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Activate_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Activate_cpa]);
             }
         }
         public string completeregistrationapi_cvr
@@ -756,7 +756,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.CompleteRegistrationApi_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.CompleteRegistrationApi_cvr]);
             }
         }
         public string completeregistrationapi_cpa
@@ -764,7 +764,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.CompleteRegistrationApi_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.CompleteRegistrationApi_cpa]);
             }
         }
         public string addtocartapi_cvr
@@ -772,7 +772,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.AddToCartApi_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.AddToCartApi_cvr]);
             }
         }
         public string addtocartapi_cpa
@@ -780,7 +780,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.AddToCartApi_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.AddToCartApi_cpa]);
             }
         }
         public string purchaseapi_cvr
@@ -788,7 +788,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.PurchaseApi_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.PurchaseApi_cvr]);
             }
         }
         public string purchaseapi_cpa
@@ -796,7 +796,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.PurchaseApi_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.PurchaseApi_cpa]);
             }
         }
         public string retained_cvr
@@ -804,7 +804,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Retained_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Retained_cvr]);
             }
         }
         public string retained_cpa
@@ -812,7 +812,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Retained_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Retained_cpa]);
             }
         }
         public string viewcontent_cvr
@@ -820,7 +820,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.ViewContent_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.ViewContent_cvr]);
             }
         }
         public string viewcontent_cpa
@@ -828,7 +828,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.ViewContent_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.ViewContent_cpa]);
             }
         }
         public string search_cvr
@@ -836,7 +836,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Search_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Search_cvr]);
             }
         }
         public string search_cpa
@@ -844,7 +844,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Search_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Search_cpa]);
             }
         }
 
@@ -854,7 +854,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.FormSubmit_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.FormSubmit_cvr]);
             }
         }
         public string formsubmit_cpa
@@ -862,7 +862,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.FormSubmit_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.FormSubmit_cpa]);
             }
         }
         public string phone_cvr
@@ -870,7 +870,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Phone_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Phone_cvr]);
             }
         }
         public string phone_cpa
@@ -878,7 +878,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Phone_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Phone_cpa]);
             }
         }
         public string download_cvr
@@ -886,7 +886,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Download_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Download_cvr]);
             }
         }
         public string download_cpa
@@ -894,7 +894,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Download_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Download_cpa]);
             }
         }
         public string addtocart_cvr
@@ -902,7 +902,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.AddToCart_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.AddToCart_cvr]);
             }
         }
         public string addtocart_cpa
@@ -910,7 +910,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.AddToCart_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.AddToCart_cpa]);
             }
         }
         public string addtowishlist_cvr
@@ -918,7 +918,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.AddToWishlist_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.AddToWishlist_cvr]);
             }
         }
         public string addtowishlist_cpa
@@ -926,7 +926,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.AddToWishlist_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.AddToWishlist_cpa]);
             }
         }
         public string initiatecheckout_cvr
@@ -934,7 +934,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.InitiateCheckout_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.InitiateCheckout_cvr]);
             }
         }
         public string initiatecheckout_cpa
@@ -942,7 +942,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.InitiateCheckout_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.InitiateCheckout_cpa]);
             }
         }
         public string purchase_cvr
@@ -950,7 +950,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Purchase_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Purchase_cvr]);
             }
         }
         public string purchase_cpa
@@ -958,7 +958,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Purchase_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Purchase_cpa]);
             }
         }
         public string completeregistration_cvr
@@ -966,7 +966,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.CompleteRegistration_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.CompleteRegistration_cvr]);
             }
         }
         public string completeregistration_cpa
@@ -974,7 +974,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.CompleteRegistration_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.CompleteRegistration_cpa]);
             }
         }
         public string consult_cvr
@@ -982,7 +982,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Consult_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Consult_cvr]);
             }
         }
         public string consult_cpa
@@ -990,7 +990,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Consult_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Consult_cpa]);
             }
         }
         public string other_cvr
@@ -998,7 +998,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Other_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Other_cvr]);
             }
         }
         public string other_cpa
@@ -1006,7 +1006,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Other_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Other_cpa]);
             }
         }
         public string scheme_cvr
@@ -1014,7 +1014,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Scheme_cvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Scheme_cvr]);
             }
         }
         public string scheme_cpa
@@ -1022,7 +1022,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Scheme_cpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Scheme_cpa]);
             }
         }
         public string sevendaycvr
@@ -1032,7 +1032,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Seven-day rates follow the same pairing as the other conversion columns: a
                 // percent for cvr and a double for cpa.
-                return DisplayHelper.DoublePercent(this[TableReportStatis.SevenDayCvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.SevenDayCvr]);
             }
         }
         public string sevendaycpa
@@ -1040,7 +1040,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.SevenDayCpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.SevenDayCpa]);
             }
         }
         public string sevendaydeepcvr
@@ -1048,7 +1048,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.SevenDayDeepCvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.SevenDayDeepCvr]);
             }
         }
         public string sevendaydeepcpa
@@ -1056,7 +1056,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.SevenDayDeepCpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.SevenDayDeepCpa]);
             }
         }
         public string video_effectplaycvr
@@ -1066,7 +1066,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // Video effective-play and finish rates use the percent formatter. The matching
                 // cpa columns are money per play.
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Video_effectPlayCvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Video_effectPlayCvr]);
             }
         }
         public string video_effectplaycpa
@@ -1074,7 +1074,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Video_effectPlayCpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Video_effectPlayCpa]);
             }
         }
         public string video_finishplaycvr
@@ -1082,7 +1082,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.Video_finishPlayCvr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.Video_finishPlayCvr]);
             }
         }
         public string video_finishplaycpa
@@ -1090,7 +1090,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.Double(this[TableReportStatis.Video_finishPlayCpa]);
+                return DisplayHelper.Double(this[ComponentReportStatis.Video_finishPlayCpa]);
             }
         }
         public string attachcreative_phonectr
@@ -1100,7 +1100,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 // The attached creative phone rate is a click-through rate and is shown as a
                 // percentage.
-                return DisplayHelper.DoublePercent(this[TableReportStatis.AttachCreative_phoneCtr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.AttachCreative_phoneCtr]);
             }
         }
         public string attachcreative_formctr
@@ -1108,7 +1108,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return DisplayHelper.DoublePercent(this[TableReportStatis.AttachCreative_formCtr]);
+                return DisplayHelper.DoublePercent(this[ComponentReportStatis.AttachCreative_formCtr]);
             }
         }
 

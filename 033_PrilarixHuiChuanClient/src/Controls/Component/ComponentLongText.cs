@@ -320,7 +320,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             InitializeComponent();
 
             //SearchCache
-            this.SearchCache = new Data.V3.SearchCache(GetCommand(), ComponentLongLabelEditor.ComponentID, Account.AccountId);
+            this.SearchCache = new Data.V3.SearchCache(GetCommand(), ComponentLongLabelEditor.ComponentID, Data.V3.HuiChuan.Account.AccountId);
             IniEvent();
         }
         void IniEvent()
@@ -342,9 +342,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             JwDataGrid_Content.SearchWatermark = "请输入标题";
             JwDataGrid_Content.SearchUnique = "ComponentIdea" + 307.ToString();
             JwDataGrid_Content.SelectedKeysChanged += JwDataGrid_Content_SelectedKeysChanged;
-            JwDataGrid_Content.TrackingFilterEvent += new Control.TrackingHandler(JwDataGrid_Content_TrackingFilterEvent);
-            JwDataGrid_Content.TrackingSortChangedEvent += new Control.TrackingHandler(JwDataGrid_Content_TrackingSortChangedEvent);
-            JwDataGrid_Content.TrackingTextSearchEvent += new Control.TrackingHandler(JwDataGrid_Content_TrackingTextSearchEvent);
+            JwDataGrid_Content.TrackingFilterEvent += new Prilarix.Control.TrackingHandler(JwDataGrid_Content_TrackingFilterEvent);
+            JwDataGrid_Content.TrackingSortChangedEvent += new Prilarix.Control.TrackingHandler(JwDataGrid_Content_TrackingSortChangedEvent);
+            JwDataGrid_Content.TrackingTextSearchEvent += new Prilarix.Control.TrackingHandler(JwDataGrid_Content_TrackingTextSearchEvent);
 
             JwComboBoxSearch_AdvSearch.SelectedValuePath = "TemplateName";
             JwComboBoxSearch_AdvSearch.DisplayMemberPath = "TemplateName";
@@ -374,7 +374,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             var tab = ComponentLongLabelEditor.Select(BComponentLongLabel.DisplayColumn.Values.ToArray());
             tab.InnerJoin(ComponentList, new ColumnPair(ComponentLongLabelEditor.ComponentID, ComponentList.ComponentId));
             // The inner joins drop editor rows whose component or account is missing.
-            tab.InnerJoin(Account, new ColumnPair(ComponentList.AccountId, Account.AccountId));
+            tab.InnerJoin(Data.V3.HuiChuan.Account, new ColumnPair(ComponentList.AccountId, Data.V3.HuiChuan.Account.AccountId));
             tab.LeftJoin(ComponentReportStatis, new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId));
             var cd = tab.GetSqlText(DBKeyHelper.GetDBIndex(210812805));
             return tab;
@@ -577,7 +577,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     return ProgressState.Success;
                 }
             }, title);
-            if (result.State != ResultEnum.Success)
+            if (result.State != ResultState.Success)
             {
                 return result;
             }

@@ -105,7 +105,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(HuichuanErrorCode.ComboxSelection), ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(HuichuanErrorCode.ComboxSelection), ex);
             }
         }
 
@@ -141,7 +141,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(HuichuanErrorCode.ComboxSelection), ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(HuichuanErrorCode.ComboxSelection), ex);
             }
         }
 
@@ -228,7 +228,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(HuichuanErrorCode.UpdateFailure.ToString(), ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(HuichuanErrorCode.UpdateFailure.ToString(), ex);
             }
         }
 
@@ -247,7 +247,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(ex);
                 return false;
             }
         }
@@ -466,7 +466,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(HuichuanErrorCode.EntityLoadFailure, ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(HuichuanErrorCode.EntityLoadFailure, ex);
             }
         }
 
@@ -496,7 +496,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(HuichuanErrorCode.EntityNetLoadFailure, ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(HuichuanErrorCode.EntityNetLoadFailure, ex);
             }
         }
 
@@ -538,7 +538,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(HuichuanErrorCode.BindFragmentChekItemFailure), ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(HuichuanErrorCode.BindFragmentChekItemFailure), ex);
             }
         }
 
@@ -588,7 +588,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(HuichuanErrorCode.BindFragmentChekItemFailure), ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(QuaveNor.Feed.Lanmenia.HuichuanEnumnExtensions.ToDesc(HuichuanErrorCode.BindFragmentChekItemFailure), ex);
             }
         }
 
@@ -615,7 +615,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(ex);
             }
         }
 
@@ -639,7 +639,7 @@ namespace  Prilarix.HuiChuan.Client.Controls.Edit
             }
             catch (System.Exception ex)
             {
-                QuaveNor.Log.log.Error(ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error(ex);
             }
         }
 

@@ -184,7 +184,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             {
                 // Unboxed as int, then cast to EShowMode for its display text. A null value throws
                 // here, while the raw showMode property below shows the same column unconverted.
-                return Common.CommonEnumExtensions.ToDesc((EShowMode)(int)(base[SEMSeniorWindowEditor.ShowMode]));
+                return Prilarix.HuiChuan.Common.CommonEnumExtensions.ToDesc((EShowMode)(int)(base[SEMSeniorWindowEditor.ShowMode]));
             }
         }
         /// <summary>
@@ -203,7 +203,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 }
                 if (nullable.HasValue)
                 {
-                    return Common.CommonEnumExtensions.ToDesc((EIdeaStatus)nullable.Value);
+                    return Prilarix.HuiChuan.Common.CommonEnumExtensions.ToDesc((EIdeaStatus)nullable.Value);
                 }
                 return "";
             }

@@ -71,6 +71,8 @@ namespace Prilarix.Data.V3
         DOUBLE = Double,
         BYTE = Byte,
         TIME = Datetime,
+        // 033 ComponentLongText's name for its start/end time columns.
+        Time = Datetime,
         DATE = Date,
         UNKNOWN = None,
         STRING = String,
