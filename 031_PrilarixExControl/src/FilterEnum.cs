@@ -96,5 +96,11 @@ namespace Prilarix.ExControl
 		ContainsText = TextFilter, Contians = TextFilter, TextBox = TextFilter, 同真D = TextFilter, 搜索词文本框 = TextFilter,
 		// 030 KeywordControl's columns with no search of these kinds, as None.
 		NotFilter = None,
+		// 033 senior-creative and component screens' names: a number (Digits, Integral, MNumric, MSearchDigit, Numeric, number),
+		// a choice list (Choice, Enum12, Level, MEnmu, MSearchEnum, Pause, SingleDrop, SingleEnum, combox), a text search
+		// (ApproveResult, Error, Other and the text columns' MInputString, TextCustom, TextEx, TextList, string, 字符).
+		Digits = DigitFilter, Integral = DigitFilter, MNumric = DigitFilter, MSearchDigit = DigitFilter, Numeric = DigitFilter, number = DigitFilter,
+		Choice = EnumFilter, Enum12 = EnumFilter, Level = EnumFilter, MEnmu = EnumFilter, MSearchEnum = EnumFilter, Pause = EnumFilter, SingleDrop = EnumFilter, SingleEnum = EnumFilter, combox = EnumFilter,
+		ApproveResult = TextFilter, Error = TextFilter, Other = TextFilter, MInputString = TextFilter, TextCustom = TextFilter, TextEx = TextFilter, TextList = TextFilter, @string = TextFilter, 字符 = TextFilter,
 	}
 }
