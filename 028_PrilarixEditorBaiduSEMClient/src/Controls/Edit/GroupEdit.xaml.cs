@@ -83,14 +83,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
             this.TextBox_LastVisitUrl.LostFocus += this.TextBox_LastVisitUrl_LostFocus;
             this.TextBox_LastVisitUrl.KeyDown += this.TextBox_LastVisitUrl_KeyDown;
 
-            this.TextBox_LastVisitUrl.GetDBKey += this.GetDBKey2;
+            this.TextBox_LastVisitUrl.GetDBKey += this.GetDBKey2Items;
             this.TextBox_LastVisitUrl.GetDomains += DomainHelper.GetDomainByAcc;
             this.TextBox_LastVisitUrl.ValueChanged += this.OnUrlChanged_LastVisitUrl;
 
 
             this.TextBox_MobileLastVisitUrl.LostFocus += this.TextBox_MobileLastVisitUrl_LostFocus;
             this.TextBox_MobileLastVisitUrl.KeyDown += this.TextBox_MobileLastVisitUrl_KeyDown;
-            this.TextBox_MobileLastVisitUrl.GetDBKey += GetDBKey2;
+            this.TextBox_MobileLastVisitUrl.GetDBKey += GetDBKey2Items;
             this.TextBox_MobileLastVisitUrl.GetDomains += DomainHelper.GetDomainByAcc;
             this.TextBox_MobileLastVisitUrl.ValueChanged += OnUrlChanged_MobileLastVisitUrl;
 
@@ -383,7 +383,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 {
                     // A null result means the dialog gave no explicit instruction, and it is
                     // refused. An empty string is a valid value that clears the negative words.
-                    string strNewValue = pop.Result.Data; // pop.Result.Data = "";是清空否定关键词
+                    var strNewValue = pop.Result.Data; // pop.Result.Data = "";是清空否定关键词
                     if (strNewValue == null)
                     {
                         Msg.Info("指令有误，清空否词需要明确指定。");

@@ -22,8 +22,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         internal void SetResult(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         // CopyManager's p.RefreshFinish() and RestoreManager's p.CloseProgressUI(): the job is done, as Complete.
         internal void RefreshFinish() => this.ReportExecFinished();
-        // PlanEdit's customprogress.Finish(): the same.
+        // GroupEdit's CustomProgress.Run(progress, title, tip, action): the job in the client's progress popup.
+        internal static void Run(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        // PlanEdit's customprogress.Finish() and GroupEdit's ReportFinish(): the same.
         internal void Finish() => this.ReportExecFinished();
+        internal void ReportFinish() => this.ReportExecFinished();
         internal void CloseProgressUI() => this.ReportExecFinished();
         // ParaEditManager's c._Over(): the same.
         internal void _Over() => this.ReportExecFinished();
