@@ -249,19 +249,19 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             }
         }
 
+        /// <summary> CrownListControl's batch edit: the client's batch popup (ModuleBatchAdd, whose editor is BatchEdit), as KeywordControl's. </summary>
+        internal static void BatchEdit(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh) =>
+            Xbs9o0T9OX(GetSelectedDic, aMaxCount, aType, aRefresh);
+
         /// <summary>
-        /// CrownListControl's batch edit and CrownCommonKeyControl's copy of the parameters: no file shows their
-        /// work; each adds the tracking parameters (DefaultValueConfig) to both URLs of the selected rows, at
-        /// their end, through AddParameter (a choice).
+        /// CrownCommonKeyControl's copy of the parameters (复制参数): no file shows its work; it adds the tracking
+        /// parameters (DefaultValueConfig) to both URLs of the selected rows, at their end, through AddParameter (a choice).
         /// </summary>
-        internal static void BatchEdit(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)
+        internal static void CopyParameter(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh)
         {
             bool result = false;
             AddParameter(GetSelectedDic, aMaxCount, aType, aRefresh, new MUrlParam { Type = new List<int> { 0, 1 }, Position = 0 }, ref result);
         }
-
-        internal static void CopyParameter(Func<GetExSelectedModel> GetSelectedDic, Func<int> aMaxCount, ELocalMateriayType aType, Action aRefresh) =>
-            BatchEdit(GetSelectedDic, aMaxCount, aType, aRefresh);
 
         /// <summary>
         /// 模板追踪URL后缀
