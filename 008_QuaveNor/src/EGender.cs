@@ -14,5 +14,8 @@ namespace QuaveNor
         GENDER_MALE = 1,
         [AttachBinderData("女")]
         GENDER_FEMALE = 2,
+        // 065 PlanEditControl's default: no gender restriction (RULINGS 4: alias).
+        [AttachBinderData("不限")]
+        All = NONE,
     }
 }

@@ -47,5 +47,8 @@ namespace QuaveNor
         UNION_SLOT = 38,
         INSTANT_GAME = 39,
         GOOD_GAME = 40,
+        // 065 PlanEditControl's feed-video and channel-video placements (RULINGS 4: after the largest).
+        NEWSFEED_VIDEO = 41,
+        CHANNEL_VIDEO = 42,
     }
 }

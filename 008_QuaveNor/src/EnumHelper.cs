@@ -137,6 +137,9 @@ namespace QuaveNor
 
         [AttachBinderData("正在该地区的用户")]
         CURRENT = 3,
+        // 065 PlanEditControl's default: every user in the area (RULINGS 4: alias).
+        [AttachBinderData("该地区内的所有用户")]
+        Any = ALL,
     }
 
     public enum ETrackUrlSendType
@@ -230,7 +233,10 @@ namespace QuaveNor
         NONE = 0,
 
         [AttachBinderData("游戏优质媒体")]
-        GAME = 1
+        GAME = 1,
+        // 065 PlanEditControl's default: the basic (unlimited) audience (RULINGS 4: alias).
+        [AttachBinderData("不限")]
+        Basic = NONE
     }
 
     /// <summary>

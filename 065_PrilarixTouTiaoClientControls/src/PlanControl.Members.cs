@@ -179,6 +179,74 @@ namespace Prilarix.TouTiao.Client.Controls
         // .3.cs reads each plan before its targeting edit: the plan as the platform holds it.
         private bool Plan_ModelRemove(long accId, long planId, out PlanEdit edit) => GetPlanEditIt(accId, planId, out edit);
 
+        #region .5's forms: its selection type, its updates handed on to .3's batch workers
+        private PlanControl UpdateOperates => this;
+
+        // The level the batch updates apply to: plans.
+        private QuaveNor.EMaterialType GetSelectedType() => QuaveNor.EMaterialType.Plan;
+
+        private List<IProgress> UpdatePlanInterestAction(QuaveNor.EMaterialType type, SelectedIndex<long> index, Prilarix.TouTiao.Client.Controls.Target.Models.Data.ActionInterestReturnData value)
+            => StartBatchEnableIsV4(index, value);
+
+        private List<IProgress> UpdatePlanAutoScaleAudience(QuaveNor.EMaterialType type, SelectedIndex<long> index, Modules.CanOpenAudience value)
+            => StartBatchEnableIsTikTok(index, value);
+
+        private List<IProgress> UpdatePlanLaunchPrice(QuaveNor.EMaterialType type, SelectedIndex<long> index, List<int> value)
+            => StartBatchPhone(index, value);
+
+        private List<IProgress> UpdatePlanDeviceBrand(QuaveNor.EMaterialType type, SelectedIndex<long> index, List<QuaveNor.Toutiao.EDeviceBrand> value)
+            => StartBatchDeviceBrand(index, value);
+
+        // The activation-type popup's submit, as .5's other submits: .3's activation worker over the selection.
+        private IResult ModActivatetype_ClickSubmit(UserControlPopup.ButtonType type, object obj)
+        {
+            var module = (Modules.ModuleActivatetype)obj;
+            var result = AccountRole.ExecuteUpdates<long>(GetBoxSelectedIndex, index => StartBatchFirstActive(index, module.Result.Data), JwDataGrid_Text.Information10);
+            return result.State == EEntityState.Success ? module.Result : result;
+        }
+
+        private static class AccountRole
+        {
+            internal static bool HasPermission(EPermissionOper oper) => AppConfigControlHelper.GetPermission(oper);
+
+            internal static IResult ExecuteUpdate<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, IProgress> action, string title)
+                => PermissionManager.ExecuteList(getKeys, k => new List<IProgress> { action(k) }, title);
+
+            internal static IResult ExecuteUpdates<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, List<IProgress>> action, string title)
+                => PermissionManager.ExecuteList(getKeys, action, title);
+        }
+
+        private static class EEntityState
+        {
+            internal const Models.ResultState Success = Models.ResultState.Success;
+        }
+
+        private static class SdkCore
+        {
+            internal static class Logs
+            {
+                internal static class Log
+                {
+                    internal static void Error(string message, Exception ex) => Log4NetHelper.log.Error(message, ex);
+                }
+            }
+        }
+
+        // Hidden texts of .5 (its prompts, log and tracking captions): each answers "#" and its key.
+        private static class JwDataGrid_Text
+        {
+            internal static string Information8 => "#Information8";
+            internal static string Information9 => "#Information9";
+            internal static string Information10 => "#Information10";
+            internal static string Information12 => "#Information12";
+            internal static string Information13 => "#Information13";
+            internal static string Information14 => "#Information14";
+            internal static string Information15 => "#Information15";
+            internal static string Information16 => "#Information16";
+            internal static string Information17 => "#Information17";
+        }
+        #endregion
+
         #region logs and texts
         private static class Logs
         {

@@ -21,6 +21,11 @@ using System.Windows.Controls;
 using DbTouTiao = Prilarix.Data.V3.TouTiao;
 using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
+using ToolsEventConvertOptimizedGoalInfo = QuaveNor.Toutiao.ToolsEventConvertOptimizedGoal;
+using Goals = QuaveNor.Toutiao.ToolsEventConvertGoal;
+using DeepGoals = QuaveNor.Toutiao.ToolsEventConvertDeepGoal;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -337,7 +342,7 @@ namespace Prilarix.TouTiao.Client.Controls
 						foreach (ToolsEventConvertOptimizedGoalInfo toolsEventConvertOptimizedGoalInfo in datas)
 						{
 							AssetIds = toolsEventConvertOptimizedGoalInfo.AssetIds?.ToList();
-							Goals[] goals = toolsEventConvertOptimizedGoalInfo.Goals;
+							Goals[] goals = toolsEventConvertOptimizedGoalInfo.Goals?.ToArray();
 							foreach (Goals goals2 in goals)
 							{
 								jwComboBoxItems_Promotion.Add(new JwComboBoxItem
@@ -350,7 +355,7 @@ namespace Prilarix.TouTiao.Client.Controls
 								{
 									continue;
 								}
-								DeepGoals[] deepGoals = goals2.DeepGoals;
+								DeepGoals[] deepGoals = goals2.DeepGoals?.ToArray();
 								foreach (DeepGoals deepGoals2 in deepGoals)
 								{
 									// Deep goals from goals with the same ExternalAction are
@@ -1153,7 +1158,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				foreach (ToolsEventConvertOptimizedGoalInfo toolsEventConvertOptimizedGoalInfo in datas)
 				{
 					AssetIds = toolsEventConvertOptimizedGoalInfo.AssetIds?.ToList();
-					Goals[] goals = toolsEventConvertOptimizedGoalInfo.Goals;
+					Goals[] goals = toolsEventConvertOptimizedGoalInfo.Goals?.ToArray();
 					foreach (Goals goals2 in goals)
 					{
 						jwComboBoxItems_Promotion.Add(new JwComboBoxItem
@@ -1166,7 +1171,7 @@ namespace Prilarix.TouTiao.Client.Controls
 						{
 							continue;
 						}
-						DeepGoals[] deepGoals = goals2.DeepGoals;
+						DeepGoals[] deepGoals = goals2.DeepGoals?.ToArray();
 						foreach (DeepGoals deepGoals2 in deepGoals)
 						{
 							if (jwComboBoxItems_DeepList.TryGetValue(goals2.ExternalAction, out var value2))
@@ -1298,7 +1303,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					{
 						planEdit.OpenUrl = JwTextBox_SkipAppLink.Text;
 					}
-					planEdit.AppType = ((JwGroupBox_Type.GetSelectedKey<int>() == 0) ? EGroupAppDownloadType.应用商店 : EGroupAppDownloadType.小游戏);
+					planEdit.AppType = (QuaveNor.EGroupAppDownloadType)((JwGroupBox_Type.GetSelectedKey<int>() == 0) ? EGroupAppDownloadType.应用商店 : EGroupAppDownloadType.小游戏);
 					if (JwGroupBox_Type.GetSelectedKey<int>() == 1)
 					{
 						planEdit.DownloadMode = ((JwCheckBox_FirstOnSystemShop.IsChecked == true) ? EDownloadMode.回落本地地址 : EDownloadMode.跳转各渠道商店下载);
@@ -1311,23 +1316,23 @@ namespace Prilarix.TouTiao.Client.Controls
 						if (JwGroupBox_DataInterconnectionMode.GetSelectedKey<int>() == 1)
 						{
 							planEdit.AssetIds = AssetIds;
-							planEdit.ExternalAction = JwComboBox_Convert.GetSelectedKey<string>();
+							planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_Convert.GetSelectedKey<string>());
 							if (!string.IsNullOrEmpty(JwComboBox_DeepConvert.GetSelectedKey<string>()) && JwGroupBox_DeepConvertName.Visibility == Visibility.Visible)
 							{
-								planEdit.DeepExternalAction = JwComboBox_DeepConvert.GetSelectedKey<string>();
+								planEdit.DeepExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_DeepConvert.GetSelectedKey<string>());
 							}
 						}
 					}
 					else
 					{
-						planEdit.ExternalAction = JwComboBox_Convert.GetSelectedKey<string>();
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_Convert.GetSelectedKey<string>());
 						if (JwGroupBox_DataInterconnectionMode.GetSelectedKey<int>() == 1 && JwGroupBox_YXLL.GetSelectedKey<int>() == 1)
 						{
 							planEdit.AssetIds = AssetIds;
-							planEdit.ExternalAction = JwComboBox_Convert.GetSelectedKey<string>();
+							planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_Convert.GetSelectedKey<string>());
 							if (!string.IsNullOrEmpty(JwComboBox_DeepConvert.GetSelectedKey<string>()) && JwGroupBox_DeepConvertName.Visibility == Visibility.Visible)
 							{
-								planEdit.DeepExternalAction = JwComboBox_DeepConvert.GetSelectedKey<string>();
+								planEdit.DeepExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_DeepConvert.GetSelectedKey<string>());
 							}
 						}
 					}
@@ -1350,28 +1355,28 @@ namespace Prilarix.TouTiao.Client.Controls
 							return Result.Fail("应用包名不能为空");
 						}
 						planEdit.AssetIds = AssetIds;
-						planEdit.ExternalAction = JwComboBox_Convert.GetSelectedKey<string>();
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_Convert.GetSelectedKey<string>());
 						if (!string.IsNullOrEmpty(JwComboBox_DeepConvert.GetSelectedKey<string>()) && JwGroupBox_DeepConvertName.Visibility == Visibility.Visible)
 						{
-							planEdit.DeepExternalAction = JwComboBox_DeepConvert.GetSelectedKey<string>();
+							planEdit.DeepExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_DeepConvert.GetSelectedKey<string>());
 						}
 						planEdit.TrackUrlGroupType = "CONVERT";
 					}
 					else if (JwComboBox_Convert.GetSelectedValue() == "应用-下载-安卓应用下载-普通")
 					{
-						planEdit.ExternalAction = "AD_CONVERT_TYPE_DOWNLOAD_APP_ANDROID";
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>("AD_CONVERT_TYPE_DOWNLOAD_APP_ANDROID");
 					}
 					else if (JwComboBox_Convert.GetSelectedValue() == "应用-下载-外部渠道-普通")
 					{
-						planEdit.ExternalAction = "AD_CONVERT_TYPE_DOWNLOAD_URL";
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>("AD_CONVERT_TYPE_DOWNLOAD_URL");
 					}
 					else if (JwComboBox_Convert.GetSelectedValue() == "应用-下载-三方转化-建议安装-次留")
 					{
-						planEdit.ExternalAction = "DEEPLINK_THIRD_CONVERT_OUTSIDE_INSTALL_30D";
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>("DEEPLINK_THIRD_CONVERT_OUTSIDE_INSTALL_30D");
 					}
 					else if (JwComboBox_Convert.GetSelectedValue() == "应用-下载-三方转化-关键行为-激活")
 					{
-						planEdit.ExternalAction = "AD_CONVERT_TYPE_EVENT_V3";
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>("AD_CONVERT_TYPE_EVENT_V3");
 					}
 					planEdit.DownloadUrl = JwTextBox_AppDownloadLink.Text;
 					planEdit.Package = JwTextBox_AppPackageName.Text;
@@ -1381,17 +1386,17 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					planEdit.OpenUrl = ((string.IsNullOrEmpty(JwTextBox_SkipAppLink.Text) ? null : JwTextBox_SkipAppLink.Text.Trim()));
 				}
-				planEdit.AppType = AppType;
-				planEdit.DeliveryRange = mLaunchType;
+				planEdit.AppType = (QuaveNor.EGroupAppDownloadType?)AppType;
+				planEdit.DeliveryRange = (QuaveNor.ELaunchRange)mLaunchType;
 				int selectedKey = JwGroupBox_FeedDeliverySearch.GetSelectedKey<int>();
 				// Placement 0 is the universal smart inventory, 1 is the chosen media, and 2 is
 				// the interactive page.
 				if (JwGroupBox_Position.GetSelectedKey<int>() == 0)
 				{
 					planEdit.InventoryCatalog = EInventoryCatalog.精选联盟;
-					planEdit.SmartInventory = ESmartInventory.UNIVERSAL.ToString();
-					planEdit.FeedDeliverySearch = ((selectedKey == 0) ? "OPEN_OFFCHANNEL_NO" : "OPEN_OFFCHANNEL_WORD");
-					if (planEdit.FeedDeliverySearch == "OPEN_OFFCHANNEL_WORD")
+					planEdit.SmartInventory = ESmartInventory.UNIVERSAL;
+					planEdit.FeedDeliverySearch = ((selectedKey == 0) ? EFeedDeliverySearch.DISABLE : EFeedDeliverySearch.HAS_OPEN);
+					if (planEdit.FeedDeliverySearch == EFeedDeliverySearch.HAS_OPEN)
 					{
 						planEdit.SearchWord = SearchWord;
 					}
@@ -1400,34 +1405,34 @@ namespace Prilarix.TouTiao.Client.Controls
 				{
 					planEdit.InventoryCatalog = EInventoryCatalog.媒体;
 					planEdit.InventoryType = (from a in JwGroupBox_Media.GetSelectedKeys<int>()
-						select (EInventoryType)a).ToArray();
+						select (QuaveNor.EInventoryType)a).ToList();
 					// A hidden search quick delivery box means media 5 alone is chosen. The plan
 					// then takes the video type instead, and its delivery range is overridden.
 					if (JwGroupBox_FeedDeliverySearch.Visibility == Visibility.Visible)
 					{
-						planEdit.FeedDeliverySearch = ((selectedKey == 0) ? "OPEN_OFFCHANNEL_NO" : "OPEN_OFFCHANNEL_WORD");
-						if (planEdit.FeedDeliverySearch == "OPEN_OFFCHANNEL_WORD")
+						planEdit.FeedDeliverySearch = ((selectedKey == 0) ? EFeedDeliverySearch.DISABLE : EFeedDeliverySearch.HAS_OPEN);
+						if (planEdit.FeedDeliverySearch == EFeedDeliverySearch.HAS_OPEN)
 						{
 							planEdit.SearchWord = SearchWord;
 						}
 					}
 					else
 					{
-						planEdit.UnionVideoType = (EFlowVideoIdeaType)JwGroupBox_UnionVideoType.GetSelectedKey<int>();
-						planEdit.DeliveryRange = ELaunchRange.视频画面;
-						if (planEdit.UnionVideoType == EFlowVideoIdeaType.打散原生流量)
+						planEdit.UnionVideoType = (QuaveNor.EFlowVideoIdeaType)JwGroupBox_UnionVideoType.GetSelectedKey<int>();
+						planEdit.DeliveryRange = (QuaveNor.ELaunchRange)ELaunchRange.视频画面;
+						if (planEdit.UnionVideoType == (QuaveNor.EFlowVideoIdeaType)EFlowVideoIdeaType.打散原生流量)
 						{
-							planEdit.InventoryType = new EInventoryType[1] { EInventoryType.传统媒体 };
+							planEdit.InventoryType = new EInventoryType[1] { EInventoryType.传统媒体 }.Select(x => (QuaveNor.EInventoryType)x).ToList();
 						}
 					}
 				}
 				else if (JwGroupBox_Position.GetSelectedKey<int>() == 2)
 				{
-					planEdit.DeliveryRange = ELaunchRange.互动体验页;
+					planEdit.DeliveryRange = (QuaveNor.ELaunchRange)ELaunchRange.互动体验页;
 					planEdit.InventoryCatalog = EInventoryCatalog.试玩互动体验页;
-					planEdit.SmartInventory = ESmartInventory.SMART.ToString();
-					planEdit.FeedDeliverySearch = ((selectedKey == 0) ? "OPEN_OFFCHANNEL_NO" : "OPEN_OFFCHANNEL_WORD");
-					if (planEdit.FeedDeliverySearch == "OPEN_OFFCHANNEL_WORD")
+					planEdit.SmartInventory = ESmartInventory.SMART;
+					planEdit.FeedDeliverySearch = ((selectedKey == 0) ? EFeedDeliverySearch.DISABLE : EFeedDeliverySearch.HAS_OPEN);
+					if (planEdit.FeedDeliverySearch == EFeedDeliverySearch.HAS_OPEN)
 					{
 						planEdit.SearchWord = SearchWord;
 					}
@@ -1465,13 +1470,13 @@ namespace Prilarix.TouTiao.Client.Controls
 					planEdit.ExcludeFlowPackage = value.Data.ExcludeFlowPackage;
 					// Superior popularity is turned off when no flow package is included or
 					// excluded.
-					if ((planEdit.FlowPackage == null || planEdit.FlowPackage.Length == 0) && (planEdit.ExcludeFlowPackage == null || planEdit.ExcludeFlowPackage.Length == 0))
+					if ((planEdit.FlowPackage == null || planEdit.FlowPackage.Count == 0) && (planEdit.ExcludeFlowPackage == null || planEdit.ExcludeFlowPackage.Count == 0))
 					{
-						planEdit.SuperiorPopularityType = EMediaAudience.不开启;
+						planEdit.SuperiorPopularityType = (QuaveNor.EMediaAudience)EMediaAudience.不开启;
 					}
 					planEdit.Platform = value.Data.Platform;
 					// A missing OS version means no limit.
-					planEdit.IosOsv = (value.Data.IosOsv.HasValue ? value.Data.IosOsv : EIosVersion.不限);
+					planEdit.IosOsv = (value.Data.IosOsv.HasValue ? value.Data.IosOsv : (QuaveNor.EIosVersion?)EIosVersion.不限);
 					planEdit.AndroidOsv = (value.Data.AndroidOsv.HasValue ? value.Data.AndroidOsv : EAndroidVersion.不限);
 					planEdit.DeviceType = value.Data.DeviceType;
 					planEdit.HideIfExists = value.Data.HideIfExists;
@@ -1498,11 +1503,11 @@ namespace Prilarix.TouTiao.Client.Controls
 					{
 						return Result.Fail(value2.Fails[0]);
 					}
-					planEdit.FlowControlMode = value2.Data;
+					planEdit.FlowControlMode = (QuaveNor.EGroupPutInSpeedType)value2.Data;
 				}
 				else
 				{
-					planEdit.FlowControlMode = EGroupPutInSpeedType.快速型_优先获取更多流量;
+					planEdit.FlowControlMode = (QuaveNor.EGroupPutInSpeedType)EGroupPutInSpeedType.快速型_优先获取更多流量;
 				}
 				Models.Result<ModelBudgetType> value3 = ModuleBudget.GetValue();
 				if (value3.State != 0)
@@ -1518,7 +1523,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				}
 				planEdit.StartTime = value4.Data.StartDate;
 				planEdit.EndTime = value4.Data.EndDate;
-				planEdit.ScheduleType = value4.Data.scheduletype;
+				planEdit.ScheduleType = (QuaveNor.EGroupPutInTimeType)value4.Data.scheduletype;
 				Models.Result<ModuleScheduleValue> value5 = ModuleScheduleSelect.GetValue();
 				if (value5.State != 0)
 				{
@@ -1529,7 +1534,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				{
 					// Stable scenario plans are flagged with AdjustCpa, which makes the 0.1 to
 					// 10000 range apply to the OCPM bid.
-					planEdit.AdjustCpa = 1;
+					planEdit.AdjustCpa = "1";
 				}
 				if (!double.TryParse(JwTextBox_ConvBid.Text, out var result))
 				{
@@ -1539,7 +1544,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				// The entered bid goes to CpaBid for the OCPM mode. For the cost modes it moves to
 				// Bid and CpaBid becomes 0. Example: mode 0 with 1.5 gives Bid 1.5 and CpaBid 0,
 				// and mode 3 with 20 gives Bid 0 and CpaBid 20.
-				if (_PayMode == 3 && planEdit.AdjustCpa != 0)
+				if (_PayMode == 3 && planEdit.AdjustCpa != "0")
 				{
 					if (result < 0.1 || result > 10000.0)
 					{
@@ -1566,9 +1571,9 @@ namespace Prilarix.TouTiao.Client.Controls
 				}
 				planEdit.Bid = result2;
 				planEdit.CpaBid = result;
-				planEdit.Pricing = ((_PayMode == 0) ? EPlanBidType.APP下载优化 : ((_PayMode == 1) ? EPlanBidType.电商线索优化 : EPlanBidType.应用商店优化));
+				planEdit.Pricing = (QuaveNor.EGroupBidType)(((_PayMode == 0) ? EPlanBidType.APP下载优化 : ((_PayMode == 1) ? EPlanBidType.电商线索优化 : EPlanBidType.应用商店优化)));
 				// Stable scenario forces deep bid type 1 before the deep bid is read.
-				if (planEdit.AdjustCpa == 1)
+				if (planEdit.AdjustCpa == "1")
 				{
 					ModuleDeepBidType.SetType(1);
 				}
@@ -1590,13 +1595,13 @@ namespace Prilarix.TouTiao.Client.Controls
 			{
 				// Group type 1 plans always use intelligent placement on the two media types
 				// below. No placement or media choice is read.
-				planEdit.DeliveryRange = ELaunchRange.通投智选;
+				planEdit.DeliveryRange = (QuaveNor.ELaunchRange)ELaunchRange.通投智选;
 				planEdit.InventoryCatalog = EInventoryCatalog.媒体;
 				planEdit.InventoryType = new EInventoryType[2]
 				{
 					EInventoryType.是视频动态封面广告,
 					EInventoryType.是图文
-				};
+				}.Select(x => (QuaveNor.EInventoryType)x).ToList();
 				if (JwGroupBox_Type.GetSelectedKey<int>() == 0 || JwGroupBox_Type.GetSelectedKey<int>() == 1)
 				{
 					planEdit.DownloadType = (EDownloadType)JwGroupBox_DownloadType.GetSelectedKey<int>();
@@ -1610,7 +1615,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					{
 						planEdit.DownloadMode = EDownloadMode.跳转各渠道商店下载;
 					}
-					planEdit.AppType = ((JwGroupBox_Type.GetSelectedKey<int>() == 0) ? EGroupAppDownloadType.应用商店 : EGroupAppDownloadType.小游戏);
+					planEdit.AppType = (QuaveNor.EGroupAppDownloadType)((JwGroupBox_Type.GetSelectedKey<int>() == 0) ? EGroupAppDownloadType.应用商店 : EGroupAppDownloadType.小游戏);
 				}
 				if (JwGroupBox_Type.GetSelectedKey<int>() == 2)
 				{
@@ -1619,23 +1624,23 @@ namespace Prilarix.TouTiao.Client.Controls
 						if (JwGroupBox_DataInterconnectionMode.GetSelectedKey<int>() == 1)
 						{
 							planEdit.AssetIds = AssetIds;
-							planEdit.ExternalAction = JwComboBox_Convert.GetSelectedKey<string>();
+							planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_Convert.GetSelectedKey<string>());
 							if (!string.IsNullOrEmpty(JwComboBox_DeepConvert.GetSelectedKey<string>()) && JwGroupBox_DeepConvertName.Visibility == Visibility.Visible)
 							{
-								planEdit.DeepExternalAction = JwComboBox_DeepConvert.GetSelectedKey<string>();
+								planEdit.DeepExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_DeepConvert.GetSelectedKey<string>());
 							}
 						}
 					}
 					else
 					{
-						planEdit.ExternalAction = JwComboBox_Convert.GetSelectedKey<string>();
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_Convert.GetSelectedKey<string>());
 						if (JwGroupBox_DataInterconnectionMode.GetSelectedKey<int>() == 1 && JwGroupBox_YXLL.GetSelectedKey<int>() == 1)
 						{
 							planEdit.AssetIds = AssetIds;
-							planEdit.ExternalAction = JwComboBox_Convert.GetSelectedKey<string>();
+							planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_Convert.GetSelectedKey<string>());
 							if (!string.IsNullOrEmpty(JwComboBox_DeepConvert.GetSelectedKey<string>()) && JwGroupBox_DeepConvertName.Visibility == Visibility.Visible)
 							{
-								planEdit.DeepExternalAction = JwComboBox_DeepConvert.GetSelectedKey<string>();
+								planEdit.DeepExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_DeepConvert.GetSelectedKey<string>());
 							}
 						}
 					}
@@ -1656,28 +1661,28 @@ namespace Prilarix.TouTiao.Client.Controls
 							return Result.Fail("应用包名不能为空");
 						}
 						planEdit.AssetIds = AssetIds;
-						planEdit.ExternalAction = JwComboBox_Convert.GetSelectedKey<string>();
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_Convert.GetSelectedKey<string>());
 						if (!string.IsNullOrEmpty(JwComboBox_DeepConvert.GetSelectedKey<string>()) && JwGroupBox_DeepConvertName.Visibility == Visibility.Visible)
 						{
-							planEdit.DeepExternalAction = JwComboBox_DeepConvert.GetSelectedKey<string>();
+							planEdit.DeepExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>(JwComboBox_DeepConvert.GetSelectedKey<string>());
 						}
 						planEdit.TrackUrlGroupType = "CONVERT";
 					}
 					else if (JwComboBox_Convert.GetSelectedValue() == "应用-下载-安卓应用下载-普通")
 					{
-						planEdit.ExternalAction = "AD_CONVERT_TYPE_DOWNLOAD_APP_ANDROID";
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>("AD_CONVERT_TYPE_DOWNLOAD_APP_ANDROID");
 					}
 					else if (JwComboBox_Convert.GetSelectedValue() == "应用-下载-外部渠道-普通")
 					{
-						planEdit.ExternalAction = "AD_CONVERT_TYPE_DOWNLOAD_URL";
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>("AD_CONVERT_TYPE_DOWNLOAD_URL");
 					}
 					else if (JwComboBox_Convert.GetSelectedValue() == "应用-下载-三方转化-建议安装-次留")
 					{
-						planEdit.ExternalAction = "DEEPLINK_THIRD_CONVERT_OUTSIDE_INSTALL_30D";
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>("DEEPLINK_THIRD_CONVERT_OUTSIDE_INSTALL_30D");
 					}
 					else if (JwComboBox_Convert.GetSelectedValue() == "应用-下载-三方转化-关键行为-激活")
 					{
-						planEdit.ExternalAction = "AD_CONVERT_TYPE_EVENT_V3";
+						planEdit.ExternalAction = QuaveNor.Common.EnumHelper.Parse<EConvType>("AD_CONVERT_TYPE_EVENT_V3");
 					}
 					planEdit.DownloadUrl = JwTextBox_AppDownloadLink.Text;
 					planEdit.Package = JwTextBox_AppPackageName.Text;
@@ -1687,18 +1692,18 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					planEdit.OpenUrl = ((string.IsNullOrEmpty(JwTextBox_SkipAppLink.Text) ? null : JwTextBox_SkipAppLink.Text.Trim()));
 				}
-				planEdit.AppType = AppType;
+				planEdit.AppType = (QuaveNor.EGroupAppDownloadType?)AppType;
 				if (StackPanel_IntelligentFlowSwitch.Visibility == Visibility.Visible)
 				{
 					// The third-party next-day retention goal always turns intelligent flow off,
 					// whatever the switch says.
-					if (planEdit.ExternalAction == "DEEPLINK_THIRD_CONVERT_OUTSIDE_INSTALL_30D")
+					if (planEdit.ExternalAction?.ToString() == "DEEPLINK_THIRD_CONVERT_OUTSIDE_INSTALL_30D")
 					{
-						planEdit.IntelligentFlowSwitch = "DISABLE";
+						planEdit.IntelligentFlowSwitch = EIntelligentFlowSwitch.OFF;
 					}
 					else
 					{
-						planEdit.IntelligentFlowSwitch = ((JwGroupBox_IntelligentFlowSwitch.GetSelectedKey<int>() == 0) ? "DISABLE" : "ENABLE");
+						planEdit.IntelligentFlowSwitch = ((JwGroupBox_IntelligentFlowSwitch.GetSelectedKey<int>() == 0) ? EIntelligentFlowSwitch.OFF : EIntelligentFlowSwitch.ON);
 					}
 				}
 				Models.Result<AudienceItem> value7 = TargetControl.GetValue();
@@ -1727,7 +1732,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					planEdit.AwemeFanCategories = value7.Data.AwemeFanCategories;
 					planEdit.AwemeFanAccounts = value7.Data.AwemeFanAccounts;
 					planEdit.Platform = value7.Data.Platform;
-					planEdit.IosOsv = (value7.Data.IosOsv.HasValue ? value7.Data.IosOsv : EIosVersion.不限);
+					planEdit.IosOsv = (value7.Data.IosOsv.HasValue ? value7.Data.IosOsv : (QuaveNor.EIosVersion?)EIosVersion.不限);
 					planEdit.AndroidOsv = (value7.Data.AndroidOsv.HasValue ? value7.Data.AndroidOsv : EAndroidVersion.不限);
 					planEdit.HideIfExists = value7.Data.HideIfExists;
 					planEdit.HideIfConverted = value7.Data.HideIfConverted;
@@ -1748,11 +1753,11 @@ namespace Prilarix.TouTiao.Client.Controls
 					{
 						return Result.Fail(value8.Fails[0]);
 					}
-					planEdit.FlowControlMode = value8.Data;
+					planEdit.FlowControlMode = (QuaveNor.EGroupPutInSpeedType)value8.Data;
 				}
 				else
 				{
-					planEdit.FlowControlMode = EGroupPutInSpeedType.快速型_优先获取更多流量;
+					planEdit.FlowControlMode = (QuaveNor.EGroupPutInSpeedType)EGroupPutInSpeedType.快速型_优先获取更多流量;
 				}
 				Models.Result<ModelBudgetType> value9 = ModuleBudget.GetValue();
 				if (value9.State != 0)
@@ -1768,7 +1773,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				}
 				planEdit.StartTime = value10.Data.StartDate;
 				planEdit.EndTime = value10.Data.EndDate;
-				planEdit.ScheduleType = value10.Data.scheduletype;
+				planEdit.ScheduleType = (QuaveNor.EGroupPutInTimeType)value10.Data.scheduletype;
 				Models.Result<ModuleScheduleValue> value11 = ModuleScheduleSelect.GetValue();
 				if (value11.State != 0)
 				{
@@ -1777,7 +1782,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				planEdit.ScheduleTime = value11.Data?.Schedule?.ToArray();
 				if (JwGroupBox_LaunchScenario.GetSelectedKey<int>() == 1)
 				{
-					planEdit.AdjustCpa = 1;
+					planEdit.AdjustCpa = "1";
 				}
 				// Pay mode 4 takes two bids: the first stage from 0.1 to 999, which goes in Bid,
 				// and the second from 0.1 to 10000, which goes in CpaBid.
@@ -1801,7 +1806,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					planEdit.Bid = result;
 					planEdit.CpaBid = result2;
-					planEdit.Pricing = EPlanBidType.APP联盟优化;
+					planEdit.Pricing = (QuaveNor.EGroupBidType)(EPlanBidType.APP联盟优化);
 				}
 				else
 				{
@@ -1840,17 +1845,17 @@ namespace Prilarix.TouTiao.Client.Controls
 					planEdit.CpaBid = result3;
 					// The pricing comes from _PayMode first. Pay mode keys 4 and 3 in the box then
 					// override it.
-					planEdit.Pricing = ((_PayMode == 0) ? EPlanBidType.APP下载优化 : ((_PayMode == 1) ? EPlanBidType.电商线索优化 : EPlanBidType.应用商店优化));
+					planEdit.Pricing = (QuaveNor.EGroupBidType)(((_PayMode == 0) ? EPlanBidType.APP下载优化 : ((_PayMode == 1) ? EPlanBidType.电商线索优化 : EPlanBidType.应用商店优化)));
 					if (selectedKey2 == 4)
 					{
-						planEdit.Pricing = EPlanBidType.联盟转化优化;
+						planEdit.Pricing = (QuaveNor.EGroupBidType)(EPlanBidType.联盟转化优化);
 					}
 					if (selectedKey2 == 3)
 					{
-						planEdit.Pricing = EPlanBidType.应用商店优化;
+						planEdit.Pricing = (QuaveNor.EGroupBidType)(EPlanBidType.应用商店优化);
 					}
 				}
-				if (planEdit.AdjustCpa == 1)
+				if (planEdit.AdjustCpa == "1")
 				{
 					ModuleDeepBidType.SetType(1);
 				}

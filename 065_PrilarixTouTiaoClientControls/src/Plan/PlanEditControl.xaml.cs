@@ -24,6 +24,13 @@ using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
 using Group = QuaveNor.Toutiao.Group;
 using EGroupAppDownloadType = QuaveNor.Toutiao.EGroupAppDownloadType;
 using ELaunchRange = QuaveNor.Toutiao.ELaunchRange;
+using EMediaAudience = QuaveNor.EMediaAudience;
+using EInventoryType = QuaveNor.EInventoryType;
+using EPlatformType = QuaveNor.EPlatformType;
+using EGender = QuaveNor.EGender;
+using ELocationType = QuaveNor.ELocationType;
+using KeywordInfo = QuaveNor.Toutiao.Model.KeywordInfo;
+using ActionItem = QuaveNor.Model.ActionItem;
 
 namespace Prilarix.TouTiao.Client.Controls.Plan
 {
@@ -502,7 +509,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
             }
             catch (Exception ex)
             {
-                MyLog.Error("GetValue", ex);
+                MyLog.Log.Error("GetValue", ex);
                 return Models.Result.Fail("Result 转换错误");
             }
         }
@@ -536,26 +543,26 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                 JwTextBox_PlanName.Text = info.PlanName;
                 // The plan query returns the group id, name, landing type, marketing purpose and
                 // campaign type. Each value below is taken from the first row returned.
-                DataReader dr = BPlan.Select(this._Aid, this._PlanId, Group.GroupId, GroupList.GroupName, Group.LandingType, Group.MarketingPurpose, Group.CampaignType);
+                DataReader dr = BPlan.Select(this._Aid, this._PlanId, Prilarix.Data.V3.TouTiao.Group.GroupId, GroupList.GroupName, Prilarix.Data.V3.TouTiao.Group.LandingType, Prilarix.Data.V3.TouTiao.Group.MarketingPurpose, Prilarix.Data.V3.TouTiao.Group.CampaignType);
                 if (dr == null || dr.Read().Count() == 0)
                 {
                     return;
                 }
                 DataReaderItem it = dr.Read().First();
-                _GroupId = MyConvert.ToLong((string)it[Group.GroupId], 0);
+                _GroupId = MyConvert.ToLong((string)it[Prilarix.Data.V3.TouTiao.Group.GroupId], 0);
 
                 it = dr.Read().First();
                 DataReaderValue drValue = it[GroupList.GroupName];
                 _GroupName = drValue.ToString();
 
                 it = dr.Read().First();
-                _LandingType = MyConvert.ToInt((string)it[Group.LandingType], 0);
+                _LandingType = MyConvert.ToInt((string)it[Prilarix.Data.V3.TouTiao.Group.LandingType], 0);
 
                 it = dr.Read().First();
-                _MarketingPurpose = MyConvert.ToInt((string)it[Group.MarketingPurpose], 0);
+                _MarketingPurpose = MyConvert.ToInt((string)it[Prilarix.Data.V3.TouTiao.Group.MarketingPurpose], 0);
 
                 it = dr.Read().First();
-                _CampaignType = MyConvert.ToInt((string)it[Group.CampaignType], 0);
+                _CampaignType = MyConvert.ToInt((string)it[Prilarix.Data.V3.TouTiao.Group.CampaignType], 0);
 
                 this.JwTextBox_Group.Text = this._GroupId.ToString() + "(" + this._GroupName + ")";
                 // Landing type 0 selects key "0". Landing type 1 selects "4" for Android or "5"
@@ -906,7 +913,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     int landingType = MyConvert.ToInt(this.JwGroupBox_LandingType.GetSelectedKey(), 0);
                     // SetControls runs before TargetControl.SetValue below. The edit layout passes
                     // FlowLimit 0 and the search layout passes 1.
-                    this.TargetControl.Control_TargetCommon.SetControls(this._GroupType, landingType, this._PayType, _Info.AppType, downloaded, FlowLimit:0, IsYxTG:this.JwGroupBox_YXLL.GetSelectedKey<int>());
+                    this.TargetControl.Control_TargetCommon.SetControls(this._GroupType, landingType, this._PayType, (EGroupAppDownloadType?)_Info.AppType, downloaded, grouptype: 0, marp:this.JwGroupBox_YXLL.GetSelectedKey<int>());
 
                     // Marketing purpose key 2 hides the hide-if-converted option.
                     if (this.JwGroupBox_YXLL.GetSelectedKey<int>() == 2)
@@ -1254,7 +1261,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                     int downloaded = Convert.ToInt32(this.JwGroupBox_DownloadType.GetSelectedKey());
                     this.TargetControl.Control_TargetCommon.SetAccountId(_Aid);
                     int landingType = MyConvert.ToInt(this.JwGroupBox_LandingType.GetSelectedKey(), 0);
-                    this.TargetControl.Control_TargetCommon.SetControls(this._GroupType, landingType, this._PayType, _Info.AppType, downloaded, FlowLimit: 1, IsYxTG: this.JwGroupBox_YXLL.GetSelectedKey<int>());
+                    this.TargetControl.Control_TargetCommon.SetControls(this._GroupType, landingType, this._PayType, (EGroupAppDownloadType?)_Info.AppType, downloaded, grouptype: 1, marp: this.JwGroupBox_YXLL.GetSelectedKey<int>());
                     this.JwGroupBox_Position.ItemsText = "广告位";
                     this.TargetControl.Control_TargetCommon.InterestAction.JwGroupBox_InterestAction.ItemsText = "兴趣行为";
                     this.TargetControl.Control_TargetCommon.JwGroupBox_FlowPackage.Visibility = Visibility.Collapsed;
@@ -1393,7 +1400,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
             }
             catch (Exception ex)
             {
-                MyLog.Error("SetValue", ex);
+                MyLog.Log.Error("SetValue", ex);
             }
         }
 
@@ -1465,7 +1472,7 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
             }
             catch (Exception ex)
             {
-                MyLog.Error("_ConversionInfoNew", ex);
+                MyLog.Log.Error("_ConversionInfoNew", ex);
             }
             return AudienceItem;
         }
