@@ -76,11 +76,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
             // LoadData attaches the submit and negative-word handlers, so the constructor must
             // call it exactly once, or the handlers would fire twice.
             LoadData(ids);
-            TextBox_LastVisitURL.GetDBKey += GetAccount;
+            TextBox_LastVisitURL.GetDBKey += GetAccountItems;
             TextBox_LastVisitURL.ValueChanged += TextBox_LastVisitURL_ValueChanged;
             TextBox_LastVisitURL.GetDomains += DomainHelper.GetDomainByAcc;
 
-            TextBox_MobileLastVisitURL.GetDBKey += GetAccount;
+            TextBox_MobileLastVisitURL.GetDBKey += GetAccountItems;
             TextBox_MobileLastVisitURL.ValueChanged += TextBox_MobileLastVisitURL_ValueChanged;
             TextBox_MobileLastVisitURL.GetDomains += DomainHelper.GetDomainByAcc;
 
@@ -332,7 +332,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                             p.PlanId = items;
                             list.Add(p);
                         }
-                        BGroup.Add(item, list, _Progress, ref successlist, ref faillist);
+                        BGroup.Add(item, list, _Progress, out successlist, out faillist);
                         if (button == ButtonType.Extend1)
                         {
                             List<long> sNameList = new List<long>();

@@ -66,6 +66,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         // ModuleSelectorGroup's and OcpcAdd's progress.Run(title, tip, action[, owner, delayTime]).
         internal static void Run(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
+        // GroupAdd's progress.Task(title, tip, action, owner, delayTime): the same popup.
+        internal static void Task(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
         // RestoreManager's progress.StarProgressUI(title, tip, action): the same popup.
         internal static void StarProgressUI(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
