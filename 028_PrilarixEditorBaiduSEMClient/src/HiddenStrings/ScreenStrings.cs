@@ -104,4 +104,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         internal const string Error2314 = nameof(Error2314);
         internal const string TxtSetTrackUrlToolTip12 = nameof(TxtSetTrackUrlToolTip12);
     }
+
+    // KeywordAdd's Language.Get(n) (the screen's Language, a System.Windows.Markup.XmlLanguage): a
+    // hidden-string lookup, answering "#" and the number as the lookups above.
+    internal static class XmlLanguageStrings
+    {
+        internal static string Get(this System.Windows.Markup.XmlLanguage language, int aId) => "#" + aId;
+    }
 }

@@ -34,10 +34,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
             InitView(ids);
             // Both URL boxes ask this dialog for the chosen accounts and domains, and report
             // per-account link maps back through the ValueChanged handlers.
-            TextBox_VisitUrl.GetDBKey += GetAllAccounts;
+            TextBox_VisitUrl.GetDBKey += GetAllAccountItems;
             TextBox_VisitUrl.ValueChanged += OnValueChanged;
             TextBox_VisitUrl.GetDomains += DomainHelper.GetDomainByAcc;
-            TextBox_MobileVisitUrl.GetDBKey += GetAllAccounts;
+            TextBox_MobileVisitUrl.GetDBKey += GetAllAccountItems;
             TextBox_MobileVisitUrl.ValueChanged += OnValueChanged2;
             TextBox_MobileVisitUrl.GetDomains += DomainHelper.GetDomainByAcc;
 
@@ -159,12 +159,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                 Planids = new ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>>();
                 // Result is filled by ResultFilter/GetValue before this handler runs; if
                 // validation failed there, that failure is returned and nothing is added.
-                if (this.Result.State != Prilarix.Common.EState.Success)
+                if (this.Result.State != ResultState.Success)
                 {
                     return this.Result;
                 }
                 Result<Dictionary<long, Dictionary<long, List<long>>>> result = MyTreeMaterial.GetValue();
-                if (result.State != Prilarix.Common.EState.Success || result.Data == null)
+                if (result.State != ResultState.Success || result.Data == null)
                 {
                     return this.Result.Fail(result.Fails);
                 }

@@ -69,6 +69,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         // GroupAdd's progress.Task(title, tip, action, owner, delayTime): the same popup.
         internal static void Task(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
+        // KeywordAdd's progress.Execute(title, tip, action, owner, delayTime): the same popup.
+        internal static void Execute(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
         // RestoreManager's progress.StarProgressUI(title, tip, action): the same popup.
         internal static void StarProgressUI(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
