@@ -246,7 +246,9 @@ namespace QuaveNor
 		DeepTransType = OcpcDeepTransType,
 		OCPC转化标识 = OcpcTransType,
 		// 013 TargetPackage: the qualification types of a targeting package, numbered after the last (a choice).
-		AudiencePackageFtype = 45
+		AudiencePackageFtype = 45,
+		// 013 BatchAddStrategy: the strategy's optimization target table, numbered after the last (a choice).
+		OptTarget = 46
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

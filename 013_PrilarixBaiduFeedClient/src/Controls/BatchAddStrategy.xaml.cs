@@ -8,7 +8,9 @@ using System.Windows.Input;
 using Prilarix.Baidu.Feed.Client.Controls.Common.AddName;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Common;
-using Result = Prilarix.UI.Result;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

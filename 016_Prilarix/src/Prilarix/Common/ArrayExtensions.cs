@@ -4,5 +4,7 @@ namespace Prilarix.Common
     public static class ArrayExtensions
     {
         public static T[] Copy<T>(this T[] items) => items == null ? null : (T[])items.Clone();
+        // 013 BatchAddStrategy's name for the same copy.
+        public static T[] ListDeepCopy<T>(this T[] items) => Copy(items);
     }
 }

@@ -176,6 +176,8 @@ namespace Prilarix.Common
     // 030 GroupEdit's spelling.
     [AttachBinderData("搜狗搜索")] SogouSem = Sogou,
     [AttachBinderData("百度信息流")] baidufeed = BaiduFeed,
+    // 013 SmartCreateRule: the same platform under its spelling (alias).
+    [AttachBinderData("百度信息流")] baidu_feed = BaiduFeed,
     [AttachBinderData("巨量千川")] 巨量千川 = QianChuan,
     [AttachBinderData("巨量千川")] 媒体账号_巨量千川 = QianChuan,
     // 039 ImageVideoNew passes 千川 to Auth.GetAuth: an alias, as the two above.

@@ -128,6 +128,11 @@ namespace Prilarix.Control {
 		Full = Reset,
 		// 013 UploadMaterialToAcc sets its whole upload list under this name (as Full).
 		Arithmetic = Reset,
+		// 013 SmartCreate/BatchAdd lists set a whole new list under these names (a fresh set, as Reset).
+		Reload = Reset,
+		Change = Reset,
+		CONDITION_NEW_DATA = Reset,
+		FilterAndSort = Reset,
 	}
 
 	/// <summary>
@@ -468,7 +473,9 @@ namespace Prilarix.Control {
 		// 033 ModuleIdeaTitleList's word package picker (search and items, as InputAndItems) (RULINGS 4: alias).
 		StyleContent = InputAndItems,
 		// 065 ModuleIdeaContent (the older piece)'s search word picker (RULINGS 4: after the largest).
-		Normal4 = 23
+		Normal4 = 23,
+		// 013 ModuleIdeaTitleRich's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		只读白底灰字右下角红色三级联动水平 = Custom
 	}
 
 	public enum JwTabControlSizeTag {

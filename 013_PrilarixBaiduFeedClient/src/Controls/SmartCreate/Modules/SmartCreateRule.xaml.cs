@@ -14,6 +14,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using ESubjectType = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum.EType.ESubjectType;
+using Auth = QuaveNor.Auth;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
 {

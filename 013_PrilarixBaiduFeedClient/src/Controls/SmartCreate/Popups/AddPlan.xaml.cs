@@ -4,7 +4,6 @@ using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using System.Windows;
 using System.Windows.Controls;
 
-using Account = QuaveNor.v3.entity.account.Account;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups
 {

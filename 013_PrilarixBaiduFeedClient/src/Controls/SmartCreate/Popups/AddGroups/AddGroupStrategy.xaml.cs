@@ -21,11 +21,9 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.Common;
-using ModuleSite = QuaveNor.Feed.Baidu.Model.ModuleSite;
 using SmartCreateCommon = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using System.Resources;
 using Prilarix.Baidu.Client;
-using GroupOptMode = Prilarix.SDKV3.Feed.Baidu.GroupOptMode;
 using log4net;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups

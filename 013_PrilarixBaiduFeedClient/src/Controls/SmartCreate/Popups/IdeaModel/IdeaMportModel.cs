@@ -2,6 +2,7 @@ using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.Ellanix.DataManager;
+using Prilarix.Data.V3.Ellanix;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -75,7 +75,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
         private bool isLog = false;
 
         IdeaContent ideaContent = new IdeaContent();
-        public Jw.Common.FIFOTaskQueue fIFOTaskQueue;
+        public Prilarix.Common.FIFOTaskQueue fIFOTaskQueue;
         #endregion
 
         #region 方法
@@ -87,7 +87,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             draftName.TextChanged += DraftName_TextChanged1;
             JwButton_WordPackage.Click += JwButton_WordPackage_Click;
             this.JwButton_PaperWork.Click += JwButton_PaperWork_Click;
-            fIFOTaskQueue = new Jw.Common.FIFOTaskQueue(FIFOTaskQueue_TaskAction);
+            fIFOTaskQueue = new Prilarix.Common.FIFOTaskQueue(FIFOTaskQueue_TaskAction);
 
         }
         /// <summary>
@@ -134,7 +134,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                 Height = 400,
             };
             win.SelectBox.Title = "词包管理";
-            win.SelectBox.SetStyle = Jw.Control.JwSelectBoxStyleTag.Jw;
+            win.SelectBox.SetStyle = Prilarix.Control.JwSelectBoxStyleTag.Jw;
             win.SelectBox.ShowCount = true;
             win.SelectBox.ShowSearch = true;
             win.SelectBox.SelectionMode = SelectionMode.Multiple;
@@ -283,7 +283,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
         {
             var param = a.TaskParam as object[];
             ImageVideo imageVideo = param[0] as ImageVideo;
-            _img_item_temp = Jw.Baidu.Feed.Client.Common.ExportHelper.GetExtractImages(imageVideo._dateSetVideo);
+            _img_item_temp = Prilarix.Baidu.Feed.Client.Common.ExportHelper.GetExtractImages(imageVideo._dateSetVideo);
             imageVideo.Reset(imageVideo._accuntId, _img_item_temp);//数据刷新
             imageVideo.res(_img_item_temp);
             List<ImageItem> _imageCache_Temp;
@@ -405,7 +405,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                     Width = 727,
                     Height = 500,
                 };
-                win.SetAccounts(listAccId, null, Jw.Baidu.Feed.Client.Common.MaterialStyleHelper.GetMaterialSize(3, 0, true, true, true, 0));
+                win.SetAccounts(listAccId, null, Prilarix.Baidu.Feed.Client.Common.MaterialStyleHelper.GetMaterialSize(3, 0, true, true, true, 0));
                 win.ListView_VideoList.SelectionMode = SelectionMode.Multiple;
                 win.ListView_VideoItems.SelectionMode = SelectionMode.Multiple;
                 win.ListView_RecentVideoList.SelectionMode = SelectionMode.Multiple;
@@ -899,7 +899,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             if (r.Fails == null)
             {
                 localPath = System.IO.Path.Combine(QuaveNor.Config.GetDownMaterialFilePath("feedimage"), name + "." + typePath);
-                var progressState = MyRequest.GetDown(new Jw.Common.Progress("图片下载" + r.Data.Url), r.Data.Url, System.Text.Encoding.UTF8, localPath);
+                var progressState = MyRequest.GetDown(new Prilarix.Common.Progress("图片下载" + r.Data.Url), r.Data.Url, System.Text.Encoding.UTF8, localPath);
                 // An existing file at the path is also taken as success, even if the download
                 // reported another state.
                 if (progressState == ProgressState.Success || File.Exists(localPath))
