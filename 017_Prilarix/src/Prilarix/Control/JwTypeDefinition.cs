@@ -128,6 +128,11 @@ namespace Prilarix.Control {
 		Full = Reset,
 		// 013 UploadMaterialToAcc sets its whole upload list under this name (as Full).
 		Arithmetic = Reset,
+		// 013 SmartCreate/BatchAdd lists set a whole new list under these names (a fresh set, as Reset).
+		Reload = Reset,
+		Change = Reset,
+		CONDITION_NEW_DATA = Reset,
+		FilterAndSort = Reset,
 	}
 
 	/// <summary>
@@ -476,7 +481,9 @@ namespace Prilarix.Control {
 		Normal4 = 23,
 		// 065 PlanCreateControl's tag list (as Selected) and multi-select list (as CheckBox) (RULINGS 4: aliases).
 		标签列表 = Selected,
-		多选列表 = CheckBox
+		多选列表 = CheckBox,
+		// 013 ModuleIdeaTitleRich's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		只读白底灰字右下角红色三级联动水平 = Custom
 	}
 
 	public enum JwTabControlSizeTag {
