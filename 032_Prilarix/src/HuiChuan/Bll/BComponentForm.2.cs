@@ -615,46 +615,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
 
-        /// <summary>
-        /// 批量修改落地页绑定信息
-        /// </summary>
-        /// <param name="aBindLevel"></param>
-        /// <param name="aId"></param>
-        /// <returns></returns>
-        public static int UpdateBindType(long accId, List<long> aId, EComponentBindLevel aBindLevel, string aBindIDs, Progress aProgress)
-        {
-            try
-            {
-                if (aProgress != null && aProgress.IsCancel)
-                { return 0; }
-                var _Index = DBKeyHelper.GetDBIndex(accId);
-                var filelist = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
-                int _SuccessCount = 0;
-                Parallel.ForEach(filelist, (imgsIds) =>
-                {
-                    foreach (var item in imgsIds)
-                    {
-                        // Cancelling breaks out of the current chunk only. Other chunks stop at
-                        // their next id check.
-                        if (aProgress != null && aProgress.IsCancel)
-                        { break; }
-                        // A row counts as a success only when exactly one row was affected.
-                        if (ComponentFormEditor.UpDateBindInfo(_Index, (string)aBindIDs, (WordType)aBindLevel, item) == 1)
-                        {
-                            Interlocked.Add(ref _SuccessCount, 1);
-                        }
-                    }
-                });
-                if (aProgress != null && aProgress.IsCancel)
-                { return 0; }
-                return _SuccessCount;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(126100), ex);
-                return 0;
-            }
-        }
         #endregion
 
         static bool HasEditorTag(DBIndex aIndex, DataReaderItem aItem)
