@@ -290,6 +290,7 @@ namespace Prilarix.HuiChuan.Bll
                     // and all of this happens before the deletes below.
                     if (_UpdateId.Count > 0)
                     {
+                        // EditorTagType stands in no part: 3 is the cut tag BSEMSeniorCard writes (a choice).
                         var _UpdateCommand = SEMSeniorWindowEditor.Update(SEMSeniorWindowEditor.EditorTag == 3);
                         _UpdateCommand.WhereBuilder = SEMSeniorWindowEditor.IdeaId == _UpdateId.ToArray();
                         _UpdateCommand.ExecuteNonQuery(_SourceIndex);
