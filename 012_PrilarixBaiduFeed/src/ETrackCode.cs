@@ -29,7 +29,10 @@ namespace Prilarix.Baidu.Feed
 		// 013 ModuleSmartImport's template download click: a category no file shows, numbered after the last (RULINGS 4).
 		模板下载 = 7,
 		// The operation category under the name 013 ReportMaterialControl tracks its export click with.
-		Click = 百度信息流_操作
+		Click = 百度信息流_操作,
+		// 013 MainControl's column-set clicks and its report/page switches: categories no file shows, numbered after the last (RULINGS 4).
+		列操作 = 8,
+		报表或页面切换 = 9
 	}
 
 	/// <summary>

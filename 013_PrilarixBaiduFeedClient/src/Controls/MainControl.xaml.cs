@@ -27,6 +27,13 @@ using static QuaveNor.Ellanix.Account;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
 using log4net;
+// MainControl's load queue, organisation filter hook and current organisation are the QianChuan client's (039).
+using TaskQueue = Prilarix.QianChuan.Client.Controls.LoadTaskQueue;
+using OrgFilterManager = Prilarix.QianChuan.Client.Controls.OrgFilterNotifier;
+using OrgHelper = Prilarix.QianChuan.Client.Controls.OrgHelper;
+// The auth-fail popup is ExControl's; the account platform is Prilarix.Common's (as on QuaveNor.Ellanix.Account.AccItem).
+using AuthFailManager = Prilarix.ExControl.AuthFailManager;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -221,14 +228,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // collapsed and nothing is loaded.
                 if (Prilarix.Data.V3.Ellanix.DataCache.GroupId <= 0)
                     return;
-                List<JwTreeViewItemV2> list = MemberBll.GetOrgTree();
+                List<JwTreeViewItemV2> list = LoginService.GetScopeList();
                 // The tree is fetched on the queue thread and only the control updates are
                 // marshalled to the UI thread.
                 InvokeHelper.BeginInvoke(() =>
                 {
                     JwComboBoxOrg_Organization.Visibility = System.Windows.Visibility.Visible;
                     JwComboBoxOrg_Organization.ItemsSource = list;
-                    string groupName = GroupManager.GetGroup(false)?.GName;
+                    string groupName = OrgHelper.GetDefaultOrg(false)?.Name;
                     JwComboBoxOrg_Organization.OrgName = groupName ?? "";
                     JwComboBoxOrg_Organization.Watermark = groupName;
                     List<long> selOrgIds = Prilarix.Data.V3.Ellanix.DataManager.Methods.GetSelOrgSetEvent();
@@ -767,7 +774,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         }
                     }
                 }
-                var users = MemberBll.GetMemberList(accIds);
+                var users = LoginService.GetAccList(accIds);
                 // When no member matches, one placeholder account with Aid -1 and no platform is
                 // added, so the left tree filters down to nothing instead of showing every
                 // account.
@@ -951,7 +958,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return;
             // The organization filter callback is registered and the data is loaded only on the
             // first Loaded event; the control can raise Loaded again when it is re-parented.
-            OrgFilterManager.RefreshOrgFilter = JwComboBoxOrg_Organization_SelectedChanged;
+            OrgFilterManager.ApplyOrgFilter = JwComboBoxOrg_Organization_SelectedChanged;
             LoadData();
             isLoaded = true;
         }

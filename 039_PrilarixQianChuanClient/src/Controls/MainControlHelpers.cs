@@ -129,6 +129,28 @@ namespace Prilarix.QianChuan.Client.Controls
             }
         }
 
+        /// <summary>
+        /// The queue's add form that 013's MainControl calls: the step is queued as Enqueue does, with the
+        /// arguments handed to it as its state.
+        /// </summary>
+        internal static void Add(Action<object> action, object[] args)
+        {
+            Enqueue(state => action?.Invoke(args));
+        }
+
+        /// <summary>
+        /// A barrier: the steps queued after it start once every step queued before it has finished.
+        /// </summary>
+        internal static void Wait()
+        {
+            lock (sync)
+            {
+                if (parallel == null) return;
+                tail = Task.WhenAll(parallel.Concat(new[] { tail }).ToArray());
+                parallel = new List<Task>();
+            }
+        }
+
         internal static void BeginParallel()
         {
             lock (sync) parallel = new List<Task>();

@@ -134,5 +134,8 @@ namespace Prilarix.Common
     // 065 PlanControl: a batch step that threw (Faulted), one that has run to its end (End).
     Faulted = Fail,
     End = Success,
+    // 013 MainControl counts the report downloads still to finish: a running one (executing), one not started (unexecute).
+    executing = Progress,
+    unexecute = None,
   }
 }
