@@ -13,7 +13,6 @@ using Prilarix.Common;
 using System.Threading;
 using QuaveNor;
 using QuaveNor.SEM;
-using static QuaveNor.Entity;
 using QuaveNor.SEM.Model;
 using System.Xaml;
 using GroupEdit = QuaveNor.Model.GroupEdit;

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using Prilarix.Data.V3;
+
+namespace Prilarix.Editor.BaiduSEM.Client.Manager
+{
+    /// <summary>
+    /// The fields that the UploadManager pieces (.2-.6, _new_) read and no piece declares, typed from
+    /// their callers: the static column arrays that the static constructor (.6) fills, the lists
+    /// that the constructor starts, the database index the selects and updates run on, the account
+    /// the requests are made for, and the plans and ad groups whose upload failed.
+    /// </summary>
+    public partial class UploadManager
+    {
+        private static SqlColumn[] _baiduColumn;
+        private static SqlColumn[] _allBaiduColumn;
+        private static SqlColumn[] _groupColumn;
+        private static SqlColumn[] _allgroupColumn;
+        private static SqlColumn[] _keywordColumn;
+        private static SqlColumn[] _allkeywordColumn;
+        private static SqlColumn[] _ideaColumn;
+        private static SqlColumn[] _allIdeaColumn;
+        private static SqlColumn[] _industryColumn;
+        private static SqlColumn[] _ocpcColumn;
+        private static SqlColumn[] _allOcpcColumn;
+
+        private List<long> _list_clean;
+        private List<long> _list_clean2;
+
+        /// <summary>The database index that .6 writes the uploaded image segments to.</summary>
+        private DBIndex _db;
+
+        /// <summary>The database index the selects, updates and deletes of .2-.5 and _new_ run on.</summary>
+        private DBIndex nbdwTPtLZ6;
+
+        /// <summary>The account id that AuthHelper.GetAuth is asked for.</summary>
+        private long jtTw9VlAhk;
+
+        /// <summary>Ad groups whose upload failed: their keywords and ideas are left out of the request.</summary>
+        private List<long> tVUwHHeSRh = new List<long>();
+
+        /// <summary>Plans whose upload failed: their ad groups and keywords are left out of the request.</summary>
+        private List<long> a50wpbrIN6 = new List<long>();
+    }
+}
