@@ -315,6 +315,13 @@ public class JwButtonBoxItem : INotifyPropertyChanged
     }
 
     public string Content { get { return this.Value; } set { this.Value = value; } }
+
+    // 030 IdeaControl's view sets these on its items: the icon's pack URI, the caption (the item's value, as
+    // Content), its tooltip and its visibility.
+    public string ImageSource { get; set; }
+    public string Text { get { return this.Value; } set { this.Value = value; } }
+    public string ToolTip { get; set; }
+    public Visibility Visibility { get; set; }
     public event RoutedEventHandler Click;
 
     [MethodImpl(MethodImplOptions.NoInlining)]

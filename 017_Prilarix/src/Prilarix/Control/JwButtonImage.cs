@@ -244,6 +244,9 @@ namespace Prilarix.Control
 
         /// <summary> The path of the icon image the template shows. </summary>
         public string ImagePath { get; set; }
+
+        /// <summary> The icon's pack URI as 030 IdeaControl's view gives it: the icon path above. </summary>
+        public string ImageSource { get => ImagePath; set => ImagePath = value; }
         #endregion
     }
 
