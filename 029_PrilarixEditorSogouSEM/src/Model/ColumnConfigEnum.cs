@@ -64,6 +64,11 @@ namespace Prilarix.Editor.SogouSEM.Model
 		基础 = Basic,
 		// 030 CrownCommonKeyControl's and CrownListControl's column lists: their crown dimensions.
 		高级人群 = CrownCommonKey,
-		mAdvancedCreative = CrownList
+		mAdvancedCreative = CrownList,
+		// 030 KeywordControl's list of column groups that its group edit leaves out (premiums, the
+		// offline time): numbered after the largest (a choice).
+		CostPremium = 11,
+		SpacePremium = 12,
+		OfflineTime = 13
 	}
 }

@@ -278,5 +278,8 @@ namespace QuaveNor
         AdvancedStyle = 37,
         [AttachBinderData("超级皇冠通用词")]
         短语 = CrownCommonKey,
+        // 030 KeywordControl's reference-style column asks CommonFilterHelper its filter under this
+        // material: numbered after the largest, leaving room for the other screens' additions (a choice).
+        紧箍咒 = 40,
     }
 }

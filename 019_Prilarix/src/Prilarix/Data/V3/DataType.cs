@@ -111,7 +111,9 @@ namespace Prilarix.Data.V3
         Currency = 25,
         RK = 26,
         float2 = 27,
+        // 030 KeywordControl's advanced search treats a check-box column apart: numbered after the largest (a choice).
+        CHECKBOX = 28,
         // 030 IdeaControl's template search tests a foreign-key column: no value shown, numbered after the largest.
-        Foreign = 28,
+        Foreign = 29,
     }
 }
