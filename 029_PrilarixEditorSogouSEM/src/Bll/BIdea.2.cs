@@ -36,7 +36,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // Validated once with the account id before any row is read; when this is false,
                 // rows get no new value, local status or tag, and only the pause status below can
                 // be written.
-                _Valid = IdeaValid.ValidColumn(aColumn, aValue, accId);
+                // The validator returns no result (null) for a value that passes.
+                _Valid = IdeaValid.ValidColumn(aColumn, aValue, accId)?.IsValid ?? true;
                 var _Index = DBKeyHelper.GetTableIndex(accId);
                 if (aProgress != null && aProgress.IsCancel) return 0;//取消
 

@@ -21,10 +21,6 @@ namespace Prilarix.Editor.SogouSEM.Common
         /// <summary> A result that passed (not an error), as BGroup.2's one-column edit asks. </summary>
         public bool IsValid => !IsError;
 
-        /// <summary> The passed/failed form BIdea.2's one-column edit reads: a column passes when the validator
-        /// returns no result (null) or a result that is not an error. </summary>
-        public static implicit operator bool(ValidResult aResult) => ReferenceEquals(aResult, null) || aResult.IsValid;
-
         public long ErrorCode { get; set; }
         public string Message { get; set; }
     }
