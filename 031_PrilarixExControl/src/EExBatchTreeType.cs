@@ -47,5 +47,14 @@ namespace Prilarix.ExControl
 		// 030's crown screens: the group level of their copy and add trees (aliases, a choice).
 		Adgroup = SecondLevel,
 		AccountGroup = SecondLevel,
+		// 033 SEMSeniorPanoramaControl's unit level: the group level (单元).
+		[Prilarix.Common.AttachBinderData("单元")]
+		Unit = SecondLevel,
+		// 033 ComponentStructDescriptionControl's standard batch-create mode; no value shown, numbered after the largest.
+		批量创建_标准 = 20,
+		// 033 SEMSeniorAtlasControl's batch add over several picked levels; no value shown, numbered after the largest.
+		MultiSelect = 21,
+		// 033 ComponentLongText's tree type 4: the member numbered 4 (Not).
+		ExTreeType4 = Not,
 	}
 }

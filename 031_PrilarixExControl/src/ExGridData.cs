@@ -675,6 +675,18 @@ namespace Prilarix.ExControl
             }
         }
 
+        // The forms 065 PlanControl calls: the rows of the given indexes from the grid's search cache,
+        // and the advanced-search filters its search box hands on (a filter, then the reload).
+        public T[] GetIndexs<T>(params SearchIndex[] aIndexs) where T : SearchKey, new() => mSearchCache?.GetIndexs<T>(aIndexs);
+
+        public void BatchSearchFilter(string aFilterTitle, string aFilterDesc, WhereBuilder aCustomWhere, bool aRefresh)
+        {
+            SetFilterAttach("QryWidgetKey", aFilterTitle, aFilterDesc, aCustomWhere);
+            if (aRefresh) ToRefreshData();
+        }
+
+        public void BatchSearchLoadFilter(WhereBuilder aCustomWhere) => BatchSearchFilter("筛选模板", "", aCustomWhere, true);
+
         /// <summary>
         /// 设置查询条件
         /// </summary>
@@ -975,5 +987,34 @@ namespace Prilarix.ExControl
             mSearchCache = aSearchCache;
         }
         #endregion
+
+        /// <summary>
+        /// Where the grid stands on screen, for the tracking calls (028 PlanControl's export): the names
+        /// of the grid and of its named parents, outermost first, joined by "/".
+        /// </summary>
+        public string CallerPath
+        {
+            get
+            {
+                var names = new List<string>();
+                for (System.Windows.DependencyObject d = this; d != null; d = System.Windows.Media.VisualTreeHelper.GetParent(d) ?? (d as System.Windows.FrameworkElement)?.Parent)
+                {
+                    var name = (d as System.Windows.FrameworkElement)?.Name;
+                    if (!string.IsNullOrEmpty(name)) names.Insert(0, name);
+                }
+                return string.Join("/", names);
+            }
+        }
+
+        /// <summary> The selected rows, in row order (028 PlanControl's bid popup). </summary>
+        public List<IJwDataGridItem> GetSelectedDatas() => GetSelectedDataFlow<IJwDataGridItem>().ToList();
+
+        /// <summary>
+        /// The row highlight definitions by level (028 PlanControl): the conditions a row meets to be
+        /// shown at that level. A later call for the same level replaces the earlier one.
+        /// </summary>
+        public System.Collections.Concurrent.ConcurrentDictionary<LightValue, List<FilterCondtion>> RowDefs { get; } = new System.Collections.Concurrent.ConcurrentDictionary<LightValue, List<FilterCondtion>>();
+
+        public void UpdateRowDef(LightValue aLevel, List<FilterCondtion> aConditions) => RowDefs[aLevel] = aConditions;
     }
 }

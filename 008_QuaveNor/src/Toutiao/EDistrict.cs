@@ -12,6 +12,9 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("不限")]
         NONE = 0,
+        // 065 PlanControl's marker for no region restriction (RULINGS 4: alias).
+        [AttachBinderData("不限")]
+        All = NONE,
 
         /// <summary>
         /// 省市

@@ -71,6 +71,8 @@ namespace Prilarix.Data.V3
         DOUBLE = Double,
         BYTE = Byte,
         TIME = Datetime,
+        // 033 ComponentLongText's name for its start/end time columns.
+        Time = Datetime,
         DATE = Date,
         UNKNOWN = None,
         STRING = String,
@@ -106,6 +108,8 @@ namespace Prilarix.Data.V3
         List = 24,
         // 065 GroupControl's export formats a REAL column as a money value: the double, as DBDouble above.
         REAL = Double,
+        // 065 PlanControl's export writes a Num column with two decimals: the float, as 065 IdeaControl's export reads it.
+        Num = Float,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
         Currency = 25,
