@@ -4,7 +4,7 @@ namespace QuaveNor
     /// Stored values that QuaveNor.DataMethods writes into report columns (Constant.Device.PC, ...).
     /// Written from its callers: the device column holds the number of QuaveNor.EDevice.
     /// </summary>
-    public static class Constant
+    public static partial class Constant
     {
         public static class Device
         {

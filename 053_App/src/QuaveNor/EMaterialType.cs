@@ -231,6 +231,9 @@ namespace QuaveNor
         group = Group,
         [AttachBinderData("关键词")]
         word = Keyword,
+        // 029 BaiduCsvImport's spelling (BTag.GetEffectStatus of a new keyword).
+        [AttachBinderData("关键词")]
+        Word = Keyword,
         [AttachBinderData("创意")]
         creative = Idea,
         // 027 SogouCsvImport names them so too.

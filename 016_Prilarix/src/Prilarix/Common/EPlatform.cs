@@ -277,5 +277,9 @@ namespace Prilarix.Common
     [AttachBinderData("搜狗搜索")] Crown = Sogou,
     // 030 IdeaEdit (its error lookups) names the Xiaolu platform so.
     [AttachBinderData("小鹿")] 小鹿 = XiaoLu,
+    // 029 BaiduCsvImport passes its region parse the Baidu (union) platform; 360 CsvImport passes PCMobile, no value shown and no
+    // member of its meaning: numbered after the largest.
+    [AttachBinderData("百度搜索")] UnionBaidu = Baidu,
+    PCMobile = 1013,
   }
 }

@@ -18,6 +18,7 @@ using System.Text;
 using System.Threading;
 using static Prilarix.Data.V3.Sem;
 using EPlatform = Prilarix.Common.EPlatform;
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {

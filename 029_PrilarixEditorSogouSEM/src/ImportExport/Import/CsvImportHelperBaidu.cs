@@ -19,7 +19,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
     /// per input text, so a repeated value is parsed only once per helper instance. Cached entries
     /// are never evicted.
     /// </summary>
-    public class CsvImportHelperBaidu
+    public partial class CsvImportHelperBaidu
     {
         protected readonly char mScheduleSplitCharWeek;
         protected readonly char mScheduleSplitCharHour;

@@ -12,7 +12,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {
-    public class CsvImportHelperHuiChuan
+    public partial class CsvImportHelperHuiChuan
     {
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(CsvImportHelperHuiChuan));
 

@@ -13,7 +13,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {
-    public class CsvImportHelperQH360
+    public partial class CsvImportHelperQH360
     {
         protected readonly char mSplitChar;
         public CsvImportHelperQH360()

@@ -10,7 +10,7 @@ using Prilarix.Common;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {
-    public class CsvImportHelperVelsalix
+    public partial class CsvImportHelperVelsalix
     {
         #region csv匯入 解析
         /// <summary>

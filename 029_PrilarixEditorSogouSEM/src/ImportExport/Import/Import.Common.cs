@@ -19,7 +19,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
     /// This class holds shared import state: the column sets for each entity level, and caches that
     /// make repeated region or schedule texts in one import reuse their first result.
     /// </summary>
-    public class CsvImportHelperCommon
+    public partial class CsvImportHelperCommon
     {
         /// <summary>
         /// 拼接schedule数据时的分隔符）

@@ -21,6 +21,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using EPlatform = Prilarix.Common.EPlatform;
+using NoDesc2Operat = Prilarix.Editor.SogouSEM.Model.Import.Desc2Operat;
 
 namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 {

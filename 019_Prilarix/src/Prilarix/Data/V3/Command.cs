@@ -865,6 +865,8 @@ namespace Prilarix.Data.V3
         private DBIndex _boundIndex;
         internal Command On(DBIndex dbIndex) { _boundIndex = dbIndex; return this; }
         internal DBIndex BoundIndex => _boundIndex;
+        // 029 BaiduCsvImport checks a built save command with Ok < 0 before queuing it: a choice, -1 for a command with no table to act on, else 0.
+        public int Ok => baseTable == null ? -1 : 0;
 
         // 032 BIdea.RestoreIdea writes new Command(index).Update(sets): the update of the sets' table
         // on that index, as Table.Update(dbIndex, parameters, where) builds it.
