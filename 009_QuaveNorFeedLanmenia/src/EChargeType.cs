@@ -12,7 +12,7 @@ namespace QuaveNor.Feed.Lanmenia
 		CHARGETYPE_CPC = CPC,
 		// 033 BatchAddManager's names: charged per click, and charged by the conversion target (cost per action)
 		Click = CPC,
-		OptTarget = CPA		,
+		OptTarget = CPA,
 		// 029 CsvImportHelperHuiChuan.TryParseChargeType: its default; no value shown, numbered after the largest.
 		s = 5
 	}

@@ -26,7 +26,7 @@ namespace QuaveNor.Feed.Lanmenia
 		Ext = 6,
 		Limitless = 7,
 		Open = 8,
-		Free = 9		,
+		Free = 9,
 		// 029 CsvImportHelperHuiChuan.TryParseDelivery: its default; no value shown, numbered after the largest.
 		auto = 10
 	}

@@ -52,7 +52,7 @@ namespace QuaveNor.Feed.Lanmenia
 		NonMobile = 8388608,
 		Latest = 16777216,
 		Schedule = 33554432,
-		Price = 67108864		,
+		Price = 67108864,
 		// 029 CsvImportHelperHuiChuan.TryParseDeliveryMode: its default; no value shown, the next power of two.
 		Wide = 134217728
 	}

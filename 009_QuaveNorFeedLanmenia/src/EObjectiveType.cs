@@ -39,7 +39,7 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleIdeaContentNew (GDT-style names): no value shown and no member of the same meaning, the next free bits
 		OBJECTIVE_TYPE_CLASSIC = 0x4000,
 		OBJECTIVE_TYPE_MOBILE_APPS = 0x8000,
-		OBJECTIVE_TYPE_CUSTOM = 0x10000		,
+		OBJECTIVE_TYPE_CUSTOM = 0x10000,
 		// 029 CsvImportHelperHuiChuan.TryParseObjectiveType: its default; no value shown, the next free bit.
 		brand = 0x20000
 	}

@@ -83,7 +83,7 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 CommonDataSource's plan targets (create, create with group, group): numbered after the largest (a choice).
 		Create = 182,
 		CreateAndGroup = 183,
-		Group = 184		,
+		Group = 184,
 		// 029 CsvImportHelperHuiChuan.TryParseOptTarget: its default when no description matches; no value shown, numbered after the largest.
 		Url = 185
 	}

@@ -10,7 +10,7 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("优选")]
 		Preferred = 1,
 		[AttachBinderData("轮选")]
-		Rotation		,
+		Rotation,
 		// 029 CsvImportHelperHuiChuan.TryParseShowMode: its default; no value shown, numbered after the largest.
 		Smart = 3
 	}

@@ -28,7 +28,7 @@ namespace Prilarix.Editor.SogouSEM.Common
 		[AttachBinderData("启用")]
 		Open = enable,
 		[AttachBinderData("启用")]
-		Normal = enable		,
+		Normal = enable,
 		// VelsalixCsvImport: a new plan/group without a pause cell runs (enabled).
 		[AttachBinderData("启用")]
 		run = enable

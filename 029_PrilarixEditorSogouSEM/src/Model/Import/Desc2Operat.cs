@@ -12,7 +12,7 @@ namespace Prilarix.Editor.SogouSEM.Model.Import
 		/// <summary>
 		/// 忽略
 		/// </summary>
-		Ignore		,
+		Ignore,
 		// The Baidu (Clear), Velsalix/HuiChuan (Yes) and 360 (Import) CSV imports take description 2 from the file under
 		// these options, as SogouCsvImport does under Reserve: the same state.
 		Yes = Reserve,
