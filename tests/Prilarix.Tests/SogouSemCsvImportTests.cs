@@ -40,5 +40,18 @@ namespace Prilarix.Tests
             File.WriteAllText(other, "推广计划名称,出价\r\n计划一,1\r\n", new UTF8Encoding(true));
             Assert.Equal("导入格式为其他平台", CsvImportHelper.Check(other, EPlatform.SogouPc));
         }
+
+        /// <summary> The Baidu sheet import (ImportManager: new CsvImport(progress, selection).Import()): a target
+        /// account that no loaded account list holds fails the run; a selection without accounts succeeds. </summary>
+        [Fact]
+        public void CsvImport_BaiduSheet_UnknownTargetAccountFails_NoAccountsSucceeds()
+        {
+            var sheet = Path.Combine(Path.GetTempPath(), "baidu-csv-" + System.Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(sheet, "推广计划名称,推广单元名称,关键词\r\n计划一,组一,鲜花\r\n", new UTF8Encoding(true));
+            var failed = new Prilarix.Editor.SogouSEM.ImportExport.Import.CsvImport(null, new ImportSelectResult { CsvPath = sheet, PlatformType = EPlatform.Baidu, TargetAccs = new System.Collections.Generic.List<long> { 987654321L } }).Import();
+            Assert.False(failed.Result);
+            var empty = new Prilarix.Editor.SogouSEM.ImportExport.Import.CsvImport(null, new ImportSelectResult { CsvPath = sheet, PlatformType = EPlatform.Baidu, TargetAccs = new System.Collections.Generic.List<long>() }).Import();
+            Assert.True(empty.Result);
+        }
     }
 }
