@@ -14,6 +14,7 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using QuaveNor.Ellanix.V4;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
+using Site = QuaveNor.EPlatform;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -44,7 +45,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 List<IProgress> listProgress = new List<IProgress>();
                 if (
                       BPlan.SetValues(item.accId, item.id,
-                            MaterialTargeting.Activatetype, value, Site.Toutiao) == -1)
+                            MaterialTargeting.ActivateType, value, Site.Toutiao) == -1)
                 {
                     listProgress.Add(new Prilarix.Common.Progress() { ID = item.id, ResultCode = ResultCode.SaveFile, Info = result });
                     return listProgress;

@@ -35,6 +35,13 @@ namespace Prilarix.TouTiao.Client.Controls
         // Hidden: the accounts whose plans a batch edit changed (.3 raises it), as the tree reload.
         private Action<List<SelectedIndex<long>>> ODAVu0DJEL => ReloadTreePlanEvent;
 
+        // .6's save outcomes: a plan whose save failed ends its progress in Error; the popup's own result counts on Success.
+        private static class ResultCode
+        {
+            public const ProgressState SaveFile = ProgressState.Error;
+            public const Models.ResultState Success = Models.ResultState.Success;
+        }
+
         public event Action<List<SelectedIndex<long>>> SourceItemsChanged;
 
         public event Action<List<SelectedIndex<long>>> AddPlanRequested;
@@ -96,7 +103,24 @@ namespace Prilarix.TouTiao.Client.Controls
         #region handlers InitEvents hooks
         private void Button_Add_Click(object sender, RoutedEventArgs e) => ShowAddDataControl(sender, e);
         private void Button_EasyCopy_Click(object sender, RoutedEventArgs e) => CopyDataControl(sender, e);
-        private void Button_BatchEdit_Click(object sender, RoutedEventArgs e) => EasyCopy_Click(sender, e);
+        // The batch-edit button opens the plan copy popup, whose submit is .2.cs's OnPlanCopyCompleting
+        // (EasyCopy_Click, .3's other version of it, stays out in PlanControl.3.EasyCopy.cs).
+        private void Button_BatchEdit_Click(object sender, RoutedEventArgs e)
+        {
+            List<SelectedIndex<long>> indexs = GetIndexList();
+            if (indexs.Count == 0)
+            {
+                JwMessageBox.Show("请点击选择记录");
+                return;
+            }
+            ModuleCopyNumPlan copy = new ModuleCopyNumPlan(indexs.Select(i => i.accId).ToList(), indexs[0].keys) { Width = 450, Height = 280 };
+            copy.ClickSubmit += OnPlanCopyCompleting;
+            copy.SetShow(JwDataGrid_Unit.SelectedCount);
+            if (ShellWindow.PopupShowDialog("批量修改-计划", copy, Window.GetWindow(this)))
+            {
+                RefreshData();
+            }
+        }
         private void Button_DateSet_Click(object sender, RoutedEventArgs e) => ShowDateDataControl(sender, e);
         private void MenuDateBudgetSet_Click(object sender, RoutedEventArgs e) => ShowDateDataControl(sender, e);
         private void Button_ScheduleSet_Click(object sender, RoutedEventArgs e) => Menu_EditSchedule_Click(sender, e);
@@ -129,6 +153,10 @@ namespace Prilarix.TouTiao.Client.Controls
 
         private IResult Finish<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, List<IProgress>> action, string title)
             => PermissionManager.ExecuteList(getKeys, action, title);
+
+        // .6's form whose step gives one progress for a failed plan and null for a saved one.
+        private IResult Finish<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, IProgress> action, string title)
+            => PermissionManager.ExecuteList(getKeys, k => { IProgress p = action(k); return p == null ? new List<IProgress>() : new List<IProgress> { p }; }, title);
 
         private IResult BatchUpdate(Func<List<SearchKey>> getKeys, Action<SearchKey, Prilarix.TouTiao.Client.Controls.Progress.CustomProgress> action, string title)
             => PermissionManager.ExecuteList(GetIndexList, i => new List<IProgress>(), title);

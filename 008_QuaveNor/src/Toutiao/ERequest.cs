@@ -186,7 +186,9 @@ namespace QuaveNor.Toutiao
         GENDER_FEMALE,
         // 065 SmartAddTarget's name for no restriction (RULINGS 4: alias).
         [AttachBinderData("不限")]
-        不限 = NONE
+        不限 = NONE,
+        // 065 PlanControl.6's name for no restriction (RULINGS 4: alias).
+        None = NONE
     }
     public enum EGoodsBusiessType
     {

@@ -449,7 +449,10 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("只投放到资讯联盟（穿山甲）")]
 		Union = UNION,
 		视频画面 = 8,
-		互动体验页 = 9
+		互动体验页 = 9,
+		// 065 PlanControl.5: the chosen (custom) range as 自定义 (RULINGS 4: alias), its default Small range after the largest.
+		SelectRange = 自定义,
+		Small = 10
 	}
 
 	public enum ELaunchType

@@ -20,6 +20,9 @@ namespace QuaveNor.Ellanix.V4
 
 		public List<T> Id => keys;
 
+		// 065 PlanControl.6's name for the single plan id an entry carries.
+		public long id => innerId;
+
 		/// <summary>
 		/// innerId defaults to zero when not given.
 		/// </summary>

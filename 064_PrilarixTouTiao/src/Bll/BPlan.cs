@@ -164,6 +164,33 @@ namespace Prilarix.TouTiao.Bll
             return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
 
+        // 065 PlanControl.6 saves one targeting setting of a plan: the MaterialTargeting row the plan's
+        // TargetMd5 names gets the value (text as it is, anything else as its JSON); -1 when the write fails.
+        public static int SetValues(long accId, long planId, Prilarix.Data.V3.Column column, object value, QuaveNor.EPlatform site)
+            => SetValues(accId, planId, site, new Parameter[] { column == (value as string ?? MyJson.Serialize(value)) });
+
+        // .6's form with two settings written in one save (the include and exclude tags).
+        public static int SetValues(long accId, long planId, Prilarix.Data.V3.Column column, object value, Prilarix.Data.V3.Column column2, object value2, QuaveNor.EPlatform site)
+            => SetValues(accId, planId, site, new Parameter[] { column == (value as string ?? MyJson.Serialize(value)), column2 == (value2 as string ?? MyJson.Serialize(value2)) });
+
+        private static int SetValues(long accId, long planId, QuaveNor.EPlatform site, Parameter[] values)
+        {
+            try
+            {
+                Command md5 = Tables.Plan.Select(Tables.Plan.TargetMd5);
+                md5.WhereBuilder = new WhereBuilder();
+                md5.WhereBuilder.And(Tables.Plan.PlanId == planId);
+                WhereBuilder where = new WhereBuilder();
+                where.And(Tables.MaterialTargeting.TargetMd5 == md5);
+                return Operation.ExecuteNonQuery(DBKeyHelper.GetDBIndex(accId), Tables.MaterialTargeting.Update(new Parameters(values), where));
+            }
+            catch (Exception ex)
+            {
+                PubGlobal.Log.Error(typeof(BPlan).ToString() + ".SetValues", ex);
+                return -1;
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader SelectByPlanId(long accId, long planId, params SqlColumn[] columns)
         {
