@@ -103,7 +103,7 @@ namespace Prilarix.HuiChuan.Client
         internal static string xEncode(string aKey) => "#" + aKey;
     }
 
-    internal static class CommonHelper
+    internal static partial class CommonHelper
     {
         internal static string GetMessages(int aId) => "#" + aId;
     }

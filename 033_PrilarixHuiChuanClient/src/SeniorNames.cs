@@ -64,6 +64,9 @@ namespace Prilarix.HuiChuan.Client.Common
 
         // ColumnConfigHelper.SaveDataGridColumsConfig(type, columns) (SEMSeniorGoodsHologram): the same save.
         internal static void SaveDataGridColumsConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => OperationHelper.SaveColumnConfigDelayed(configType, columns);
+
+        // ColumnConfigHelper.SetColumnConfig(type, columns) (SEMSeniorWindowControl): the same save.
+        internal static void SetColumnConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => OperationHelper.SaveColumnConfigDelayed(configType, columns);
     }
 
     // MenuInfo.SEMSeniorCreative (SEMSeniorPanoramaControl): the menu's name its tracking and saved searches go under.
@@ -304,5 +307,16 @@ namespace Prilarix.HuiChuan.Client.Common
     internal static class CustomProgressWindow
     {
         internal static void ShowProgress(Progress progress, string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => progress.ProgressRun(title, tip, action);
+    }
+}
+
+namespace Prilarix.HuiChuan.Client
+{
+    // CommonHelper.HasAdvLimit() (SEMSeniorWindowControl, named there under Prilarix.ExControl.Common, a namespace no
+    // part holds and that would hide Prilarix.Common in 031): the advertiser-limit check before a batch add or a
+    // parameter add; a licence limit stays closed (RULINGS 6), so this answers the refusing side.
+    internal static partial class CommonHelper
+    {
+        internal static bool HasAdvLimit() => false;
     }
 }

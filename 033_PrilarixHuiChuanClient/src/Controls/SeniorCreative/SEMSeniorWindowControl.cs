@@ -36,6 +36,7 @@ using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using JwDialogResultType = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
@@ -703,7 +704,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             try
             {
-                if (!Prilarix.ExControl.Common.CommonHelper.HasAdvLimit())
+                if (!CommonHelper.HasAdvLimit())
                 {
                     return;
                 }
@@ -1132,7 +1133,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             try
             {
                 // Parameter add is blocked entirely when HasAdvLimit returns false.
-                if (!Prilarix.ExControl.Common.CommonHelper.HasAdvLimit())
+                if (!CommonHelper.HasAdvLimit())
                 {
                     return;
                 }

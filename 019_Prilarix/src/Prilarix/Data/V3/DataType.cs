@@ -119,5 +119,7 @@ namespace Prilarix.Data.V3
         CHECKBOX = 28,
         // 030 IdeaControl's template search tests a foreign-key column: no value shown, numbered after the largest.
         Foreign = 29,
+        // 033 SEMSeniorWindowControl's export blanks a false Boolean_Int cell: the boolean (stored as 0/1), as BOOL above.
+        Boolean_Int = Boolean,
     }
 }
