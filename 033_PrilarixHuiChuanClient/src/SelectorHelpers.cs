@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Client
 
     // VideoIdeaManagement.SameSubjectSharVideo: whether a video picked in one account has to be shared to
     // another to get its id there (a known video of a different account).
-    internal static class ClientHelper
+    internal static partial class ClientHelper
     {
         internal static class LocalVideoHelper
         {

@@ -320,3 +320,15 @@ namespace Prilarix.HuiChuan.Client
         internal static bool HasAdvLimit() => false;
     }
 }
+
+namespace Prilarix.HuiChuan.Client
+{
+    // ClientHelper.CanEdit() and ClientHelper.SaveColumnConfig(type, columns) (SEMSeniorLabeltextControl): the editor
+    // permission check and the grid's delayed column save.
+    internal static partial class ClientHelper
+    {
+        internal static bool CanEdit() => Common.EditorPermission.Check();
+
+        internal static void SaveColumnConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => Common.ColumnConfigHelper.SaveColumnConfig(configType, columns);
+    }
+}

@@ -57,9 +57,9 @@ namespace Prilarix.HuiChuan.Bll
                     // Headlines, description and target URL go through the HTTP-aware variant;
                     // every other column uses the plain text edit, with the comparison done
                     // case-insensitively on the column name.
-                    if (name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Description.Name.ToLower() ||
-                        name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Headline1.Name.ToLower() ||
-                        name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Headline2.Name.ToLower() ||
+                    if (name.ToLower() == "description" ||
+                        name.ToLower() == "headline1" ||
+                        name.ToLower() == "headline2" ||
                         name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Targeturl.Name.ToLower())
                     {
                         // With IsSkipNull set, empty cells are left untouched instead of receiving
@@ -202,9 +202,9 @@ namespace Prilarix.HuiChuan.Bll
                     var column = sqlColumn.Column;
                     var name = column.Name;
 
-                    if (name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Description.Name.ToLower() ||
-                        name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Headline1.Name.ToLower() ||
-                        name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Headline2.Name.ToLower() ||
+                    if (name.ToLower() == "description" ||
+                        name.ToLower() == "headline1" ||
+                        name.ToLower() == "headline2" ||
                         name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Targeturl.Name.ToLower())
                     {
                         var mReplaceResult = WordEditHelper.WordEditReplaceHttp((string)aReader[name], aModel.ReplaceString, aReg);
@@ -273,9 +273,9 @@ namespace Prilarix.HuiChuan.Bll
                     var column = sqlColumn.Column;
                     var name = column.Name;
 
-                    if (name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Description.Name.ToLower() ||
-                        name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Headline1.Name.ToLower() ||
-                        name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Headline2.Name.ToLower() ||
+                    if (name.ToLower() == "description" ||
+                        name.ToLower() == "headline1" ||
+                        name.ToLower() == "headline2" ||
                         name.ToLower() == HuiChuan.SEMSenitorLabeltextEditor.Targeturl.Name.ToLower())
                     {
                         // Empty cells are skipped only when IsSkipNull is set; otherwise the
@@ -433,7 +433,7 @@ namespace Prilarix.HuiChuan.Bll
             // When MobileDestinationUrl is already staged in the parameter array, the staged value
             // overrides the batch value passed in, so a later step sees the edit made earlier in
             // the same batch.
-            var mParameter = aParameterArray.ToArray().Find(item => item.Name == HuiChuan.SEMSenitorLabeltextEditor.MobileDestinationUrl.Name);
+            var mParameter = aParameterArray.ToArray().Find(item => item.Name == "MobileDestinationUrl");
             if (mParameter != null)
             {
                 mAutoBatchValue = mParameter.Values[0].ToString();
@@ -504,7 +504,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // Parameters are matched by Index, not Name; staged edits take precedence and
                 // copied parameters only fill indexes the edit did not set.
-                if (mList.Find(value => value.Index == item.Index) == null)
+                if (mList.Find(value => value.Column.Name == item.Column.Name) == null)
                 {
                     mList.Add(item);
                 }
@@ -535,7 +535,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // Same merge rule as the direct insert: edited values keep their Index and copied
                 // reader values only fill the gaps.
-                if (mList.Find(value => value.Index == item.Index) == null)
+                if (mList.Find(value => value.Column.Name == item.Column.Name) == null)
                 {
                     mList.Add(item);
                 }
@@ -564,7 +564,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // When the data link for the cloud platform is not open, the method returns the
                 // full ID count without touching any row.
-                if (!SDK.Ellanix.Per.IsOpenDataLink(EPlatform.EllanixCloud, aAccID)) return aIDs.Count;
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Huichuan, aAccID)) return aIDs.Count;
 
                 // IDs are processed in chunks of AppConfig.TaskCount; each chunk is read with a
                 // single editor query.
@@ -655,7 +655,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                if (!SDK.Ellanix.Per.IsOpenDataLink(EPlatform.EllanixCloud, aAccID)) return aIDs.Count;
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Huichuan, aAccID)) return aIDs.Count;
 
                 var mIDss = ListSplitHelper<long>.SplitByCount(aIDs, AppConfig.TaskCount);
 

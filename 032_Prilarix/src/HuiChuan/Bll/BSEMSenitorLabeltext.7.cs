@@ -58,7 +58,7 @@ namespace Prilarix.HuiChuan.Bll
 							// modification. Rows with any other tag keep their tag.
 							if ((int)item[SEMSenitorLabeltextEditor.EditorTag] == 0)
 							{
-								para.Add(SEMSenitorLabeltextEditor.EditorTag, 2, isWhere: false);
+								para.Add(SEMSenitorLabeltextEditor.EditorTag, 2, false);
 								eTagType = ETagType.Update;
 							}
 							string name = (string)item[SEMSenitorLabeltextEditor.Title];
@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.Bll
 						ETagType eTagType = (ETagType)(int)item[SEMSenitorLabeltextEditor.EditorTag];
 						if ((int)item[SEMSenitorLabeltextEditor.EditorTag] == 0)
 						{
-							para.Add(SEMSenitorLabeltextEditor.EditorTag, 2, isWhere: false);
+							para.Add(SEMSenitorLabeltextEditor.EditorTag, 2, false);
 							eTagType = ETagType.Update;
 						}
 						BCommandHelper.IdeaUrlEdit(commands, (long)item[SEMSenitorLabeltextEditor.IdeaId], item, para, eTagType, editStatus, IdeaQueryBuilder.CreateIdeaUpdate, IdeaQueryBuilder.InsertTagForPlan);
@@ -264,7 +264,7 @@ namespace Prilarix.HuiChuan.Bll
 				}
 				// The tags are removed last, after the local rows have been deleted or restored. A
 				// cancel returns before this line, which leaves the tags in place.
-				BTag.DeleteTag(_Index, ids, ELocalMateriayType.SEMSeniorLabeltext, isSetTagSuccess: true);
+				BTag.DeleteTag(_Index, ids, ELocalMateriayType.SEMSeniorLabeltext, true);
 			}
 		}
 
