@@ -188,6 +188,7 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("不限")]
         不限 = NONE,
         // 065 PlanControl.6's name for no restriction (RULINGS 4: alias).
+        [AttachBinderData("不限")]
         None = NONE
     }
     public enum EGoodsBusiessType
