@@ -330,7 +330,7 @@ namespace Prilarix.HuiChuan.Bll
         static string GetParameterValue(string aNewValue, ParameterArray aParameterArray)
         {
             string newValue = aNewValue;
-            var parameter = aParameterArray.ToArray().Find(x => x.Columns[0].Equals(SEMSeniorCardSubChainEditor.Prefix));
+            var parameter = aParameterArray.ToArray().Find(x => x.Name == "Prefix");
             if (parameter != null)
                 newValue = parameter.Values[0].ToString();
             // Either of these two lookup messages is stored as an empty string rather than as
@@ -366,7 +366,7 @@ namespace Prilarix.HuiChuan.Bll
         static string GetColumnValue(string aNewValue, ParameterArray aParameterArray, Column aColumn)
         {
             string newValue = aNewValue;
-            var parameter = aParameterArray.ToArray().Find(x => x.Columns[0].Equals(aColumn));
+            var parameter = aParameterArray.ToArray().Find(x => x.Name == aColumn.Name);
             if (parameter != null)
                 newValue = parameter.Values[0].ToString();
             return newValue;
@@ -438,7 +438,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                if (!Per.IsOpenDataLink(Prilarix.Common.EPlatform.SEM, aAccID))
+                if (!Per.IsOpenDataLink(Prilarix.Common.EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
                 }
@@ -518,7 +518,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                if (!Per.IsOpenDataLink(Prilarix.Common.EPlatform.SEM, aAccID))
+                if (!Per.IsOpenDataLink(Prilarix.Common.EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
                 }

@@ -6,13 +6,13 @@ namespace Prilarix.HuiChuan.Bll
     // The static fields that BSEMSeniorCardSubChain.5's static constructor sets and that no built piece
     // declares (BSEMSeniorCardSubChain.cs, out, declares three of them with another version's columns:
     // ParentState, PauseReason, HuiChuanCreativeId, EditorPlanHuiChuan, which no table has).
-    // DisplayColumn is public: 033's SEMSeniorCardSubChainControl reads it.
+    // DisplayColumn and mCopyColumn are public: 033's SEMSeniorCardSubChainControl reads them.
     public partial class BSEMSeniorCardSubChain
     {
         private static List<SqlColumn> BaseColumns;
         private static List<SqlColumn> DetailColumns;
         private static List<SqlColumn> CommonColumns;
-        private static List<SqlColumn> mCopyColumn;
+        public static List<SqlColumn> mCopyColumn;
         private static List<SqlColumn> DefaultColumns;
         private static List<SqlColumn> ColumnsReportDetails;
         private static SqlColumn[] ColumnArray;
