@@ -56,5 +56,8 @@ namespace Prilarix.ExControl
 		MultiSelect = 21,
 		// 033 ComponentLongText's tree type 4: the member numbered 4 (Not).
 		ExTreeType4 = Not,
+		// 033 SEMSeniorServerBookControl's batch add that picks the groups: the group level (单元).
+		[Prilarix.Common.AttachBinderData("单元")]
+		GroupSelect = SecondLevel,
 	}
 }

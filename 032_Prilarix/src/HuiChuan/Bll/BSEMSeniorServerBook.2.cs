@@ -324,10 +324,10 @@ namespace Prilarix.HuiChuan.Bll
                     var it = i.Columns[j];
                     // These four columns hold links, so they are compared case-insensitively by
                     // name and handled by the HTTP variant of the edit.
-                    if (it.Column.Name.ToLower().Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl.Column.Name.ToLower())
-                        || it.Column.Name.ToLower().Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.MobileDestinationUrl.Column.Name.ToLower())
-                        || it.Column.Name.ToLower().Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.ThirdpartyclickTrackingUrl.Column.Name.ToLower())
-                        || it.Column.Name.ToLower().Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.MobileLinkDeepLink.Column.Name.ToLower()))
+                    if (it.Column.Name.ToLower().Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl.Name.ToLower())
+                        || it.Column.Name.ToLower().Equals("mobiledestinationurl")
+                        || it.Column.Name.ToLower().Equals("thirdpartyclicktrackingurl")
+                        || it.Column.Name.ToLower().Equals("mobilelinkdeeplink"))
                     {
                         if (i.IsSkipNull && string.IsNullOrEmpty((string)e[it.Column.Name]))
                         {
@@ -392,10 +392,10 @@ namespace Prilarix.HuiChuan.Bll
                     var it = i.Columns[j];
                     var column = it.Column.Name;
                     var txt = column.ToLower();
-                    if (txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl.Column.Name.ToLower())
-                        || txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.MobileDestinationUrl.Column.Name.ToLower())
-                        || txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.ThirdpartyclickTrackingUrl.Column.Name.ToLower())
-                        || txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.MobileLinkDeepLink.Column.Name.ToLower()))
+                    if (txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl.Name.ToLower())
+                        || txt.Equals("mobiledestinationurl")
+                        || txt.Equals("thirdpartyclicktrackingurl")
+                        || txt.Equals("mobilelinkdeeplink"))
                     {
                         var result1 = WordEditHelper.WordEditReplaceHttp((string)e[column], i.ReplaceString, o);
 
@@ -454,10 +454,10 @@ namespace Prilarix.HuiChuan.Bll
                     var it = i.Columns[j];
                     var column = it.Column.Name;
                     var txt = column.ToLower();
-                    if (txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl.Column.Name.ToLower())
-                        || txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.MobileDestinationUrl.Column.Name.ToLower())
-                        || txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.ThirdpartyclickTrackingUrl.Column.Name.ToLower())
-                        || txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.MobileLinkDeepLink.Column.Name.ToLower()))
+                    if (txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl.Name.ToLower())
+                        || txt.Equals("mobiledestinationurl")
+                        || txt.Equals("thirdpartyclicktrackingurl")
+                        || txt.Equals("mobilelinkdeeplink"))
                     {
                         if (i.IsSkipNull && string.IsNullOrEmpty((string)e[column]))
                         {
@@ -524,7 +524,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     var column = it.Column.Name;
                     var txt = column.ToLower();
-                    if (txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl.Column.Name.ToLower()))
+                    if (txt.Equals(Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl.Name.ToLower()))
                     {
                         if (i.IsSkipNull && string.IsNullOrEmpty((string)e[column]))
                         {
@@ -583,7 +583,7 @@ namespace Prilarix.HuiChuan.Bll
             var str = path;
             var Source = item.ToArray().Find(it => it.Column.Name
             ==
-            Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.SemLinkType.Column.Name);
+            "SemLinkType");
             if (Source != null)
             {
                 // Only the first value of the parameter is used.

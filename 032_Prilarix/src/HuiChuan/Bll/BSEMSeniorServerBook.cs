@@ -110,69 +110,12 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// 获取选中的创意的字段信息 复制到剪贴板
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static System.Text.StringBuilder
-            Copy(long acc,
-            List<long> list,
-            Progress aProgress)
-        {
-            var stringBuilder = new System.Text.StringBuilder();
-            try
-            {
-                // A cancel before the query returns an empty builder. A cancel during the loop
-                // returns null, so callers must handle both.
-                if (aProgress?.IsCancel == true) return stringBuilder;
-
-                var dBIndex = DBKeyHelper.GetDBIndex(acc);
-                var command = HuiChuan.SEMSeniorServerBookEditor.Select(mCopyColumn.ToArray());
-                command.WhereBuilder = (HuiChuan.SEMSeniorServerBookEditor.IdeaId == list.ToArray());
-                var dataReader = command.ExecuteDataReader(dBIndex);
-                // The account name is null if the account is not in AccountList. Appending null
-                // adds nothing, and the line then starts with a tab.
-                string accName = AppConfig.AccountList.Find(_ => _.Xiao1Acc == acc)?.AName;
-
-                foreach (var dataReaderItem in dataReader.Read())
-                {
-                    if (aProgress?.IsCancel == true) return null;
-                    BCommandHelper.ReportProgress(aProgress, 1, CopyProgressText);
-                    // Each row starts with a line break, so the text begins with an empty line. A
-                    // row reads as the account name, a tab, then each copy column followed by a
-                    // tab, for example "Acc\t12\t34\t1\t".
-                    stringBuilder.AppendLine();
-                    stringBuilder.Append(accName);
-                    stringBuilder.Append("\t");
-                    foreach (var item in mCopyColumn)
-                    {
-                        stringBuilder.Append(FormatColumnValue(item, dataReaderItem));
-                        stringBuilder.Append("\t");
-                    }
-                }
-
-                return stringBuilder;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(113490), ex);
-                return stringBuilder;
-            }
-        }
         #endregion
 
         #region 对单条信息进行格式化
         /// <summary>
         /// 对单条信息进行格式化
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static String FormatColumnValue(SqlColumn column, DataReaderItem item)
-        {
-            // Matching is case-insensitive. Only a column named pausedesc is turned into its
-            // description, and every other value uses ToString.
-            if (column.Name.ToLower() == "pausedesc")
-            {
-                return CommonTypeManager.GetPauseDesc(item[column.Name]);
-            }
-            return item[column.Name].ToString();
-        }
         #endregion
         #endregion
 
