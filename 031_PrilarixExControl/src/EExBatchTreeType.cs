@@ -56,5 +56,7 @@ namespace Prilarix.ExControl
 		MultiSelect = 21,
 		// 033 ComponentLongText's tree type 4: the member numbered 4 (Not).
 		ExTreeType4 = Not,
+		// 033 SEMHunterControl's batch-add tree; no value shown, numbered after the largest.
+		SEMSeniorHunterTree = 22,
 	}
 }

@@ -110,5 +110,7 @@ namespace Prilarix.ExControl
 		Template2 = 26,
 		// 033 SEMSeniorGoodsHologram's tag column: a template no file shows, numbered after the largest (RULINGS 4).
 		Tag = 27,
+		// 033 SEMHunterControl's editable k_senior column: a text cell, as TextBox.
+		TextColumn = TextBox,
 	}
 }

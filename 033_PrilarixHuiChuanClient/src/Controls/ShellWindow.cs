@@ -10,7 +10,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// <summary>
     /// Shows an IUserControlPopup inside a JwWindowPopup that sizes itself to its content.
     /// </summary>
-    public class ShellWindow
+    public partial class ShellWindow
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static JwWindowPopup InitPopup(string title, IUserControlPopup control, Window owner)

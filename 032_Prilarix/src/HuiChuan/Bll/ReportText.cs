@@ -7,6 +7,8 @@ namespace Prilarix.HuiChuan.Bll
     {
         internal static string _78120 => "#78120";
         internal static string _78140 => "#78140";
+        internal static string _78142 => "#78142";
+        internal static string _78145 => "#78145";
     }
 
     // The log text of BSEMSeniorNebulaBanner's plan copy (StringResource.CreatSEMIntentionSeniorNebulaBanner), a hidden
