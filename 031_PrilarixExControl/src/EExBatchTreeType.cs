@@ -59,5 +59,7 @@ namespace Prilarix.ExControl
 		// 033 SEMSeniorServerBookControl's batch add that picks the groups: the group level (单元).
 		[Prilarix.Common.AttachBinderData("单元")]
 		GroupSelect = SecondLevel,
+		// 033 SEMHunterControl's batch-add tree; no value shown, numbered after the largest.
+		SEMSeniorHunterTree = 22,
 	}
 }
