@@ -500,6 +500,8 @@ namespace QuaveNor
         // 065 PlanControl names the TouTiao client's own platform so (the logs of its plan edits, its selected indexes).
         [AttachBinderData("巨量信息流")] Douyin = TouTiao,
         [AttachBinderData("巨量信息流")] IT外散 = TouTiao,
+        // 065 PlanControl logs its delivery-mode edits under this name (the TouTiao client's own platform).
+        [AttachBinderData("巨量信息流")] CSJ = TouTiao,
     }
 
     public enum ERecharge

@@ -45,11 +45,11 @@ namespace Prilarix.TouTiao.Client.Controls
 				string header = "投放方式";
 
 				PlanItem row = this.GetPlanSelectedRow();
-				var mode = EDeliveryMode.SmoothMandatory;
+				ELaunchRange? mode = null;
 				// SmoothMandatory is the fallback when no row is focused or the row has no
 				// delivery range.
 				if (row != null && row.vdeliveryrange!=null)
-					mode = row.vdeliveryrange.Value;
+					mode = row.vdeliveryrange;
 
 				ModuleDeliveryMode modeTime = new ModuleDeliveryMode()
 				{
@@ -83,12 +83,12 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		private IResult ModeTime_ClickSubmit(UserControlPopup.ButtonType type, object obj)
 		{
-			ModuleAutoExtend moduleAutoExtend = (ModuleAutoExtend)obj;
+			ModuleDeliveryMode moduleAutoExtend = (ModuleDeliveryMode)obj;
 
 			var value = moduleAutoExtend.Result.Data;
 
 			//保存
-			var result = AccountRole.ExecuteUpdate<long>(this.GetBoxSelectedIndex, UpdatePlanDeliveryMode, JwDataGrid_Text.Information10);
+			var result = AccountRole.ExecuteUpdates<long>(this.GetBoxSelectedIndex, index => UpdatePlanDeliveryMode(index, value), JwDataGrid_Text.Information10);
 			if (result.State == EEntityState.Success) return moduleAutoExtend.Result;
 
 			return result;

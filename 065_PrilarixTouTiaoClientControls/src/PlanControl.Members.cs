@@ -233,6 +233,25 @@ namespace Prilarix.TouTiao.Client.Controls
             return result.State == EEntityState.Success ? module.Result : result;
         }
 
+        // .5's delivery-mode submit: .9's speed worker over one account's selected plans.
+        private List<IProgress> UpdatePlanDeliveryMode(SelectedIndex<long> index, QuaveNor.Toutiao.EGroupPutInSpeedType value)
+        {
+            opKeys = new List<SelectedIndex<long>> { index };
+            try { return Update_Plan_SpeedType(value); } finally { opKeys = null; }
+        }
+
+        // .9's batch forms: the worker over each account's selected plans (or the one .5 hands on).
+        private List<SelectedIndex<long>> opKeys;
+        private List<IProgress> Op(Func<SelectedIndex<long>, List<IProgress>> each) => (opKeys ?? GetBoxSelectedIndex()).SelectMany(each).ToList();
+        private List<IProgress> MEditPrice(Func<SelectedIndex<long>, List<IProgress>> each) => Op(each);
+        private bool PlanOperQuery(long accId, long planId, out PlanEdit edit) => GetPlanEditIt(accId, planId, out edit);
+
+        // The moved speed worker's message when a plan cannot be read (a hidden-string placeholder).
+        private static class CMessageText
+        {
+            internal static string GetErrorDataAndTry => "#GetErrorDataAndTry";
+        }
+
         private static class AccountRole
         {
             internal static bool HasPermission(EPermissionOper oper) => AppConfigControlHelper.GetPermission(oper);

@@ -127,6 +127,8 @@ namespace QuaveNor
         Bid = 27,
         SetPointType = 28,
         // 013 BaseReportControl reads each account's auth for its report rebuild: no member of that meaning, numbered after SetPointType.
-        Report = 29
+        Report = 29,
+        // 065 PlanControl's delivery-mode edit sends the whole fetched plan with DataOperation.All: no member of that meaning, numbered after Report.
+        All = 30
     }
 }
