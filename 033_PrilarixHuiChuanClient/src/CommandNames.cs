@@ -11,7 +11,7 @@ using Prilarix.HuiChuan.Client.Controls;
 namespace Prilarix.HuiChuan.Client
 {
     // ProgressHelper.ProgressCall (RestoreManager): the progress popup, as ProgressRun shows it.
-    internal static class ProgressHelper
+    internal static partial class ProgressHelper
     {
         internal static void ProgressCall(Progress progress, string title, string tip, Action<CustomProgress> aSubmitAction)
         {

@@ -338,6 +338,10 @@ public enum EFilterSign
 	NotUse = 175,
 	IsCheck = 176,
 	NotCheck = 177,
+	// 033 ComponentFormControl's text filters (not containing several values, and the or-empty forms): numbered after the largest (a choice).
+	NotContainsMulit = 178,
+	NotContainsOrNull = 179,
+	NotContainsMulitOrNull = 180,
 	// 033 ComponentStructDescriptionControl's saved-search rewrite: no setting (None), and a not-like-any sign
 	// that no member above stands for (numbered after the largest, a choice).
 	[AttachBinderData("无设置")] NoFilter = None,

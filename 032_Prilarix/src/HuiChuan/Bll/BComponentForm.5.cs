@@ -126,7 +126,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal Parameter[] BuildTagParameters()
             {
-                return ComponentFormQueries.BuildTagParameters(_NewComponentID, ETagType.Add, (string)item[ComponentFormEditor.LocalStatus]);
+                return ComponentFormQueries.BuildNewTagParameters(_NewComponentID, ETagType.Add, (string)item[ComponentFormEditor.LocalStatus]);
             }
         }
 
@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
                     else
                     {
                         ct.Add((long)item[ComponentFormEditor.ComponentID]);
-                        _Parameters.Add(ComponentFormQueries.BuildTagParameters((long)item[ComponentFormEditor.ComponentID], ETagType.Delete, (string)item[ComponentFormEditor.LocalStatus]));
+                        _Parameters.Add(ComponentFormQueries.BuildNewTagParameters((long)item[ComponentFormEditor.ComponentID], ETagType.Delete, (string)item[ComponentFormEditor.LocalStatus]));
                     }
 
                     _List.Add(BCommandHelper.GetInsertCommand(ComponentFormEditor, _Row.BuildComponentParameters));
@@ -237,7 +237,7 @@ namespace Prilarix.HuiChuan.Bll
 
             internal Parameter[] BuildTagParameters()
             {
-                return ComponentFormQueries.BuildTagParameters(_NewComponentID, ETagType.Add, (string)item[ComponentFormEditor.LocalStatus]);
+                return ComponentFormQueries.BuildNewTagParameters(_NewComponentID, ETagType.Add, (string)item[ComponentFormEditor.LocalStatus]);
             }
         }
 
@@ -301,7 +301,7 @@ namespace Prilarix.HuiChuan.Bll
                         else
                         {
                             _OtherIds.Add((long)dr[ComponentFormEditor.ComponentID]);
-                            _Parameters.Add(ComponentFormQueries.BuildTagParameters((long)dr[ComponentFormEditor.ComponentID], ETagType.Delete, (string)dr[ComponentFormEditor.LocalStatus]));
+                            _Parameters.Add(ComponentFormQueries.BuildNewTagParameters((long)dr[ComponentFormEditor.ComponentID], ETagType.Delete, (string)dr[ComponentFormEditor.LocalStatus]));
                         }
                     }
                     if (_AddedIds != null && _AddedIds.Count > 0)
@@ -451,7 +451,7 @@ namespace Prilarix.HuiChuan.Bll
                             // already carries.
                             if (BComponentForm.HasNoEditorTag(_Index, dr1))
                             {
-                                BTag.InsertTag(_Index, ComponentFormQueries.BuildTagParameters((long)dr1[ComponentFormEditor.ComponentID], ETagType.Update, _MID));
+                                BTag.InsertTag(_Index, ComponentFormQueries.BuildNewTagParameters((long)dr1[ComponentFormEditor.ComponentID], ETagType.Update, _MID));
                             }
                             else
                             {
