@@ -25,6 +25,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         // KeywordAdd's EResultType.OK: success under that name.
         OK = Success,
         // The senior/component screens' name for success.
-        Succeed = Success
+        Succeed = Success,
+        // ModuleComponentPhoneAdd's name for the state a fresh result holds (and a tree selection answers when it
+        // succeeds): the default, Success (RULINGS 4: alias).
+        Unknown = Success
     }
 }

@@ -112,12 +112,8 @@ namespace Prilarix.HuiChuan.Bll
             DeleteState _State = new DeleteState { aProgress = aProgress, list = list, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = deleteLockTag };
             try
             {
-                foreach (List<long> ids in ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount))
-                {
-                    // DeleteState selects by its whole list, so one pass covers every chunk.
-                    _State.ProcessStatusChanges(ids);
-                    break;
-                }
+                // DeleteState selects by its whole list, so one pass covers every chunk.
+                _State.ProcessStatusChanges(list);
             }
             catch (Exception ex)
             {
