@@ -347,5 +347,9 @@ public enum EFilterSign
 	StartTimeNotNull = 170,
 	EndTimeNotNull = 171,
 	StartTimeIge = 172,
-	EndTimeIle = 173
+	EndTimeIle = 173,
+	// 033 ComponentSinglePic's text filters (includes or empty, not includes or not empty): numbered after the
+	// largest (a choice).
+	IncludeAndNull = 178,
+	NotIncludeOrNotNull = 179
 }

@@ -465,6 +465,8 @@ namespace Prilarix.HuiChuan.Common
         WebQrcode = 65536,
         // 033 SEMSeniorLabeltextControl's batch add: the senior controls' plain batch add, as Normal above.
         Batch = Normal,
+        // 033 ComponentSinglePic's batch add; no value shown: the next free bit.
+        KeywordPackage = 131072,
     }
 
     /// <summary>

@@ -484,9 +484,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         private Prilarix.Data.V3.Command GetSelect()
         {
             Prilarix.Data.V3.Command getSelectCommand = Data.V3.HuiChuan.ComponentSinglePicEditor.Select(Bll.BComponentSinglePic.DisplayColumn.Values.ToArray());
-            getSelectCommand.InnerJoin(Data.V3.HuiChuan.ComponentList, Data.V3.HuiChuan.ComponentSinglePicEditor.ComponentID == Data.V3.HuiChuan.ComponentList.ComponentId);
-            getSelectCommand.InnerJoin(Data.V3.HuiChuan.Account, Data.V3.HuiChuan.ComponentList.AccountId == Data.V3.HuiChuan.Account.AccountId);
-            getSelectCommand.LeftJoin(Data.V3.HuiChuan.ComponentReportStatis, Data.V3.HuiChuan.ComponentList.ComponentId == Data.V3.HuiChuan.ComponentReportStatis.ComponentId);
+            getSelectCommand.InnerJoin(Data.V3.HuiChuan.ComponentList, new ColumnPair(Data.V3.HuiChuan.ComponentSinglePicEditor.ComponentID, Data.V3.HuiChuan.ComponentList.ComponentId));
+            getSelectCommand.InnerJoin(Data.V3.HuiChuan.Account, new ColumnPair(Data.V3.HuiChuan.ComponentList.AccountId, Data.V3.HuiChuan.Account.AccountId));
+            getSelectCommand.LeftJoin(Data.V3.HuiChuan.ComponentReportStatis, new ColumnPair(Data.V3.HuiChuan.ComponentList.ComponentId, Data.V3.HuiChuan.ComponentReportStatis.ComponentId));
             getSelectCommand.GetSqlText(DBKeyHelper.GetDBIndex(210812805L));
             return getSelectCommand;
         }
