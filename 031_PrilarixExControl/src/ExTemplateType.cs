@@ -112,5 +112,7 @@ namespace Prilarix.ExControl
 		Tag = 27,
 		// 033 SEMHunterControl's editable k_senior column: a text cell, as TextBox.
 		TextColumn = TextBox,
+		// 033 ComponentHighLights' multi-line text column: the multi-line cell, as Multi.
+		MultiLine = Multi,
 	}
 }

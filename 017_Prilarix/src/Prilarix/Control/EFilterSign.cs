@@ -351,5 +351,11 @@ public enum EFilterSign
 	// 033 ComponentSinglePic's text filters (includes or empty, not includes or not empty): numbered after the
 	// largest (a choice).
 	IncludeAndNull = 178,
-	NotIncludeOrNotNull = 179
+	NotIncludeOrNotNull = 179,
+	// 033 ComponentHighLights' date filters (equal/not equal, and their empty-date rewrites): numbered after the
+	// largest (a choice).
+	AgeEqual = 180,
+	AgeUnEqual = 181,
+	AgeEqualNull = 182,
+	AgeUnEqualNull = 183
 }

@@ -30,5 +30,8 @@ namespace Prilarix.HuiChuan.Bll
         {
             return Texts.TryGetValue(module + "." + key, out string text) ? text : key;
         }
+
+        // LanguageHelper.StringReplace(text, value) (033 ComponentHighLights' search watermark): the text with its {0} set to the value.
+        public static string StringReplace(string text, string value) => text.Replace("{0}", value);
     }
 }

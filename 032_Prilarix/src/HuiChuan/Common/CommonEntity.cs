@@ -467,6 +467,8 @@ namespace Prilarix.HuiChuan.Common
         Batch = Normal,
         // 033 ComponentSinglePic's batch add; no value shown: the next free bit.
         KeywordPackage = 131072,
+        // 033 ComponentHighLights' batch add; no value shown: the next free bit.
+        OneToMore = 262144,
     }
 
     /// <summary>

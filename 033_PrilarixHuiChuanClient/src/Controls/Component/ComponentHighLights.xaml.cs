@@ -17,6 +17,7 @@ using Prilarix.HuiChuan.Client.Controls.Edit;
 using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using Prilarix.HuiChuan.Client.Controls.Upload;
+using Prilarix.HuiChuan.Client.Helpers;
 using Prilarix.HuiChuan.Client.ImportExport.Export;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
@@ -722,7 +723,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             foreach (var key in arg3.Keys)
             {
                 Column c = columns.Find(x => x.Name.Equals(key));
-                if (c == null)
+                if (c is null)
                 {
                     AppLog.Log.Error("没有在DisplayColumn找到" + key);
                     continue;

@@ -58,6 +58,8 @@ namespace Prilarix.Data.V3
         NVarChar = String,
         Money = Double,
         DateTime = Datetime,
+        // 033 ComponentHighLights' date columns: the date type.
+        MDate = Date,
         // The names 031 ExGridDataHelper casts a key value by (DefinitionDataTypeValue), each the member of the
         // same CLR type: unsigned int and long are the auto-increment key columns (int and long ids).
         INTEGER = Int32,
