@@ -64,5 +64,7 @@ namespace Prilarix.ExControl
 		// 033 ComponentHighLights' batch add over the unit tree: the group level (单元).
 		[Prilarix.Common.AttachBinderData("单元")]
 		UnitTree = SecondLevel,
+		// 033 ComponentShortText's batch-add tree; no value shown, numbered after the largest.
+		Component = 23,
 	}
 }

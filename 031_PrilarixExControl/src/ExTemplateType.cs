@@ -114,5 +114,7 @@ namespace Prilarix.ExControl
 		TextColumn = TextBox,
 		// 033 ComponentHighLights' multi-line text column: the multi-line cell, as Multi.
 		MultiLine = Multi,
+		// 033 ComponentShortText's wrapping text column: a template no file shows, numbered after the largest (RULINGS 4).
+		WrapTextBox = 28,
 	}
 }

@@ -357,5 +357,10 @@ public enum EFilterSign
 	AgeEqual = 180,
 	AgeUnEqual = 181,
 	AgeEqualNull = 182,
-	AgeUnEqualNull = 183
+	AgeUnEqualNull = 183,
+	// 033 ComponentShortText's date filters (empty/not empty date, and the not-empty sign they become): numbered
+	// after the largest (a choice).
+	EmptyDate = 184,
+	NotEmptyDate = 185,
+	NotEmpty = 186
 }

@@ -469,6 +469,8 @@ namespace Prilarix.HuiChuan.Common
         KeywordPackage = 131072,
         // 033 ComponentHighLights' batch add; no value shown: the next free bit.
         OneToMore = 262144,
+        // 033 ComponentShortText's batch add; no value shown: the next free bit.
+        BatchGenerateIdea = 524288,
     }
 
     /// <summary>

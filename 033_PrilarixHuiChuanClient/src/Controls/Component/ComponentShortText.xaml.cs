@@ -34,6 +34,13 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
     using EditManager = Controls.CommandManager.EditManager;
     using System.Windows.Input;
     using static Prilarix.Data.V3.HuiChuan;
+    using InvokeHelper = Prilarix.Control.InvokeHelper;
+    using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+    using ShellWindow = Prilarix.HuiChuan.Client.Controls.ShellWindow;
+    using IResult = Prilarix.HuiChuan.Client.Controls.IResult;
+    using UserControlPopup = Prilarix.HuiChuan.Client.Controls.UserControlPopup;
+    using ColumnConfigEnum = Prilarix.HuiChuan.ColumnConfigEnum;
+    using Common = Prilarix.HuiChuan.Client.Common;
 
     /// <summary>
     /// ComponentShortText.xaml 的交互逻辑
@@ -389,7 +396,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
             // The cache identifies rows by component ID plus account ID. Components from different
             // accounts with equal IDs therefore stay distinct.
-            this.mShortCache = new SearchCache(this.initSqlComponents(), new Column[] { ComponentShortLabelEditor.ComponentID, Account.AccountId });
+            this.mShortCache = new SearchCache(this.initSqlComponents(), new Column[] { ComponentShortLabelEditor.ComponentID, Prilarix.Data.V3.HuiChuan.Account.AccountId });
 
             InitEvent();
         }
@@ -469,7 +476,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             var nsql = ComponentShortLabelEditor.Select(BComponentShortLabel.DisplayColumn.Values.ToArray());
             nsql.InnerJoin(ComponentList, new ColumnPair(ComponentShortLabelEditor.ComponentID, ComponentList.ComponentId));
-            nsql.InnerJoin(Account, new ColumnPair(ComponentList.AccountId, Account.AccountId));
+            nsql.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new ColumnPair(ComponentList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId));
             nsql.LeftJoin(ComponentReportStatis, new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId));
             var sqlString = nsql.GetSqlText(DBKeyHelper.GetDBIndex(210812805));
 
