@@ -61,5 +61,10 @@ namespace Prilarix.ExControl
 		GroupSelect = SecondLevel,
 		// 033 SEMHunterControl's batch-add tree; no value shown, numbered after the largest.
 		SEMSeniorHunterTree = 22,
+		// 033 ComponentHighLights' batch add over the unit tree: the group level (单元).
+		[Prilarix.Common.AttachBinderData("单元")]
+		UnitTree = SecondLevel,
+		// 033 ComponentShortText's batch-add tree; no value shown, numbered after the largest.
+		Component = 23,
 	}
 }

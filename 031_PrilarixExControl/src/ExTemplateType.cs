@@ -114,5 +114,9 @@ namespace Prilarix.ExControl
 		TextColumn = TextBox,
 		// 033 ComponentFormControl's join-plan column: a template no file shows, numbered after the largest (RULINGS 4).
 		加入计划 = 28,
+		// 033 ComponentHighLights' multi-line text column: the multi-line cell, as Multi.
+		MultiLine = Multi,
+		// 033 ComponentShortText's wrapping text column: a template no file shows, numbered after the largest (RULINGS 4).
+		WrapTextBox = 29,
 	}
 }

@@ -339,9 +339,9 @@ public enum EFilterSign
 	IsCheck = 176,
 	NotCheck = 177,
 	// 033 ComponentFormControl's text filters (not containing several values, and the or-empty forms): numbered after the largest (a choice).
-	NotContainsMulit = 178,
-	NotContainsOrNull = 179,
-	NotContainsMulitOrNull = 180,
+	NotContainsMulit = 187,
+	NotContainsOrNull = 188,
+	NotContainsMulitOrNull = 189,
 	// 033 ComponentStructDescriptionControl's saved-search rewrite: no setting (None), and a not-like-any sign
 	// that no member above stands for (numbered after the largest, a choice).
 	[AttachBinderData("无设置")] NoFilter = None,
@@ -351,5 +351,20 @@ public enum EFilterSign
 	StartTimeNotNull = 170,
 	EndTimeNotNull = 171,
 	StartTimeIge = 172,
-	EndTimeIle = 173
+	EndTimeIle = 173,
+	// 033 ComponentSinglePic's text filters (includes or empty, not includes or not empty): numbered after the
+	// largest (a choice).
+	IncludeAndNull = 178,
+	NotIncludeOrNotNull = 179,
+	// 033 ComponentHighLights' date filters (equal/not equal, and their empty-date rewrites): numbered after the
+	// largest (a choice).
+	AgeEqual = 180,
+	AgeUnEqual = 181,
+	AgeEqualNull = 182,
+	AgeUnEqualNull = 183,
+	// 033 ComponentShortText's date filters (empty/not empty date, and the not-empty sign they become): numbered
+	// after the largest (a choice).
+	EmptyDate = 184,
+	NotEmptyDate = 185,
+	NotEmpty = 186
 }
