@@ -108,5 +108,11 @@ namespace Prilarix.ExControl
 		默认价格 = 26,
 		// 030 KeywordControl's bid edit (ModuleBid.SetShow): a set bid.
 		PriceSetting = Price,
+		// 065 PlanControl's bid edit (.9 Update_Plan_Bid): a set bid, a proportion of the current bid, a
+		// step added to it, and bids spread evenly from Value to MaxValue (RULINGS 4: aliases).
+		SingleChange = Price,
+		PercentageChange = Proportion,
+		StepSharing = ChangePrice,
+		EquallyStep = GradientDecline,
 	}
 }

@@ -25,6 +25,7 @@ using Path = System.IO.Path;
 using Prilarix.Control.Shell;
 using QuaveNor.Toutiao;
 using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
+using PlanSchedule = global::QuaveNor.Model.PlanTtSchedule;
 namespace Prilarix.TouTiao.Client.Controls
 {
     using Prilarix.TouTiao.Client.Controls.Interface;
@@ -33,87 +34,6 @@ namespace Prilarix.TouTiao.Client.Controls
     /// </summary>
     public partial class PlanControl : MainControlContent
     {
-        /// <summary>
-        /// 投放设置 *
-        /// </summary>
-        /// <param name="a"></param>
-        /// <param name="b"></param>
-        private IResult Menu_BatchEditPlanInfo_Click(UserControlPopup.ButtonType a, object b)
-        {
-            ModuleDate cyx = (ModuleDate)b;
-            var mpara = cyx.Result.Data;
-            IResult r = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
-            {
-                List<IProgress> il = new List<IProgress>();
-                // Only plans that are available (avalid 1) and have a non-blank plan id are sent;
-                // the others in the selection are silently left out.
-                List<PlanItem> vil = pt.Where(p => p.Type == ESDKType.等于Channel
-                                              && p.avalid == 1           //必须是可用的
-                                              && (!string.IsNullOrWhiteSpace(((PlanItem)p).planid))).Cast<PlanItem>().ToList();
-                IResult rit = new Result();
-                // Channels the user has no SDK rights for drop out here, so their plans are
-                // neither sent nor counted.
-                List<EAPITYPE> sdk = Cache.User_AllSDKRight.Intersect(pt.Select(p => (EAPITYPE)p.channel).Distinct()).ToList();
-                foreach (EAPITYPE eAPITYPE in sdk)
-                {
-                    // Plans are grouped by channel and then by advertiser, because each ORDERPLAN
-                    // call is made for one advertiser id.
-                    List<PlanItem> ptc = vil.Where(p => p.Channel == eAPITYPE).Cast<PlanItem>().ToList();
-                    List<long> pl2 = ptc.Select(p => p.advertiserid).Distinct().ToList();
-                    foreach (var advertiserid in pl2)
-                    {
-                        List<string> ptucc = ptc.Where(p => p.advertiserid == advertiserid).Select(p => p.planid).Distinct().ToList();
-                        var planids = ptucc;
-                        IApi ipa = OrderHelper.ApiFactory(eAPITYPE);
-                        if (ipa == null)
-                        {
-                            log.Info("未找到能修改投放设置的" + eAPITYPE.ToDescription() + "类型接口");
-                            continue;
-                        }
-                        // One PlanSchedule carries the schedule and priority for every plan of
-                        // this advertiser.
-                        var rpess = ipa.ORDERPLAN(new PlanSchedule[] {
-                                new PlanSchedule()
-                                {
-                                    Schedule= mpara.Schedule,
-                                    Priority=mpara.Priority,Totalnum=planids.Count,
-                                    CurrentTimeIndex = planids.Count - ptucc.Where(p=>p!=null).Count()+1
-                                }}, advertiserid, (s) => BPlan.ReplaceValue(s, eAPITYPE));
-                        if (rpess != null && rpess.State == EResultState.成功)
-                            if (ptc != null && ptc.Count > 0) il.Add(BPlan.ReplaceValue(ptc.Select(p => p.planid).Distinct().ToList(), eAPITYPE,
-                                                    (sq) => rpess.Data.Item1.DeepCopyToModel<PlanUpdateInfo>(new { planid = sq                     //修改推广计划关键参数
-                                                    },
-                                                    new string[]
-                         {   nameof(PlanUpdateInfo.planid),
-                             nameof(PlanUpdateInfo.pricingtype)
-                         })));
-                        rit.SetFail(rpess.Message);
-                    }
-                }
-                // An empty filtered list still counts as success, but no refresh is queued and the
-                // user is told no plan could be changed.
-                if (vil.Count == 0)
-                {
-                    rit.SetSuccess();
-                    rit.Message = "未找到可修改投放设置的计划";
-                    return il;
-                }
-
-                // The local rows get the new schedule types before the detail refresh, so the grid
-                // can show them even before it finishes.
-                foreach (PlanItem si in vil)
-                { si.vdesigntype = mpara.Schedule.Select(p => p.Type).ToList(); }
-                // PlanDetail is re-read for every advertiser in the filtered list once the updates
-                // above are queued.
-                il.Add(RePlan(vil, vil.Select(d => d.advertiserid).ToList(),
-                        QuaveNor.Toutiao.EPlanFieldList.PlanDetail, "正在刷新计划设置详情"));
-
-                return il;
-            }, "修改成功！");
-            // On failure the popup gets the operation's result so it can show the error; on
-            // success it gets the module's own result back.
-            return !(r.State == EResultState.成功) ? r : (IResult)cyx.Result;
-        }
 
         /// <summary>
         /// 设置当前计划投放时段
@@ -175,63 +95,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             ModuleScheduleSelect cyx = (ModuleScheduleSelect)b;
             var mpara = cyx.Result.Data;
-            IResult r = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
-            {
-                List<IProgress> il = new List<IProgress>();
-                List<PlanItem> vil = pt.Where(p => p.Type == ESDKType.等于Channel
-                                              && p.avalid == 1           //必须是可用的
-                                              && (!string.IsNullOrWhiteSpace(((PlanItem)p).planid))).Cast<PlanItem>().ToList();
-                IResult rit = new Result();
-                List<EAPITYPE> sdk = Cache.User_AllSDKRight.Intersect(pt.Select(p => (EAPITYPE)p.channel).Distinct()).ToList();
-                foreach (EAPITYPE eAPITYPE in sdk)
-                {
-                    List<PlanItem> ptc = vil.Where(p => p.Channel == eAPITYPE).Cast<PlanItem>().ToList();
-                    List<long> pl2 = ptc.Select(p => p.advertiserid).Distinct().ToList();
-                    foreach (var advertiserid in pl2)
-                    {
-                        List<string> ptucc = ptc.Where(p => p.advertiserid == advertiserid).Select(p => p.planid).Distinct().ToList();
-                        var planids = ptucc;
-                        IApi ipa = OrderHelper.ApiFactory(eAPITYPE);
-                        if (ipa == null)
-                        {
-                            log.Info("未找到能修改投放设置的" + eAPITYPE.ToDescription() + "类型接口");
-                            continue;
-                        }
-                        var rpess = ipa.ORDERPLAN(new PlanSchedule[] {
-                                new PlanSchedule()
-                                {
-                                    Schedule= mpara,
-                                    CurrentTimeIndex = planids.Count - ptucc.Count+1
-                                }}, advertiserid, (s) => BPlan.ReplaceValue(s, eAPITYPE));
-                        if (rpess != null && rpess.State == EResultState.成功)
-                            if (ptc != null && ptc.Count > 0) il.Add(BPlan.ReplaceValue(ptc.Select(p => p.planid).Distinct().ToList(), eAPITYPE,
-                                                    (sq) => rpess.Data.Item1.DeepCopyToModel<PlanUpdateInfo>(new { planid = sq                     //修改推广计划关键参数
-                                                    },
-                                                    new string[]
-                         {   nameof(PlanUpdateInfo.planid),
-                             nameof(PlanUpdateInfo.pricingtype)
-                         })));
-                        rit.SetFail(rpess.Message);
-                    }
-
-                }
-                if (vil.Count == 0)
-                {
-                    rit.SetSuccess();
-                    rit.Message = "未找到可修改投放设置的计划";
-                    return il;
-                }
-
-                foreach (PlanItem si in vil)
-                {
-                    // The types come straight from the submitted schedule list.
-                    si.vdesigntype = mpara.Select(p => p.Type).ToList();
-                }
-                il.Add(RePlan(vil, vil.Select(d => d.advertiserid).ToList(),
-                    EPlanFieldList.PlanDetail, "正在刷新计划设置详情"));
-
-                return il;
-            }, "修改成功！");
+            IResult r = EditPlanSchedule(mpara);
             return !(r.State == EResultState.成功) ? r : (IResult)cyx.Result;
         }
 
@@ -292,50 +156,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 status = EOptStatus.DISABLE;
             else
                 status = EOptStatus.ENABLE;
-            IResult r = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
-            {
-                List<IProgress> il = new List<IProgress>();
-                List<PlanItem> vil = pt.Where(p => p.Type == ESDKType.等于Channel
-                                              && p.avalid == 1           //必须是可用的
-                                              && (!string.IsNullOrWhiteSpace(((PlanItem)p).planid))).Cast<PlanItem>().ToList();
-
-                IResult rit = new Result();//0表示成功 非0表示失败  
-                //修改推广计划关键参数
-                List<EAPITYPE> sdk = Cache.User_AllSDKRight.Intersect(pt.Select(p => (EAPITYPE)p.channel).Distinct()).ToList();
-                foreach (EAPITYPE eAPITYPE in sdk)
-                {
-                    List<PlanItem> ptc = vil.Where(p => p.Channel == eAPITYPE).Cast<PlanItem>().ToList();
-                    List<long> pl2 = ptc.Select(p => p.advertiserid).Distinct().ToList();
-                    foreach (var advertiserid in pl2)
-                    {
-                        List<string> ptucc = ptc.Where(p => p.advertiserid == advertiserid).Select(p => p.planid).Distinct().ToList();
-                        IApi ipa = OrderHelper.ApiFactory(eAPITYPE);
-                        if (ipa == null)
-                        {
-                            log.Info("未找到能修改" + eAPITYPE.ToDescription() + "状态暂停的接口");
-                            continue;
-                        }
-
-
-                        var priceitem = ipa.ORDERPLAN(new PlanIsPause[] { new PlanIsPause()
-                        {
-                            PauseStatus=status,
-                            CurrentTimeIndex=idx
-
-                        } }, advertiserid, (s) => BPlan.ReplaceValue(s, eAPITYPE));
-                        if (priceitem != null && priceitem.State == EResultState.成功)
-                            if (ptucc != null && ptucc.Count > 0) il.Add(BPlan.ReplaceValue(ptucc, eAPITYPE,
-                                                    (sq) => priceitem.Data.Item1.DeepCopyToModel<PlanUpdateInfo>(new { planid = sq                     //修改推广计划关键参数
-                                                    },
-                                                    new string[]
-                             {   nameof(PlanUpdateInfo.planid),
-                             nameof(PlanUpdateInfo.pricingtype)
-                             })));
-                        rit.SetFail(priceitem.Message);
-                    }
-                }
-                return il;
-            }, "修改成功！");
+            IResult r = EditPlanStatus(status);
             return !(r.State == EResultState.成功) ? r : cyx2.Result;
         }
 
@@ -357,14 +178,8 @@ namespace Prilarix.TouTiao.Client.Controls
                     JwMessageBoxButton.OKCancel) == MessageBoxResult.OK)
                 {
                     TrackingManager.ClickAsync(ETrackCode.操作, 1008000, "11668", "11669");
-                    IResult r = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
-                    {
-                        return BPlan.Delete(pt, ESDKType.等于Channel);
-                    }, "删除成功！");
-                    // The grid is reloaded on the UI thread first; BPlan.DeleteAll for the app
-                    // then runs in the background.
+                    IResult r = DeletePlans();
                     RefreshData();
-                    ThreadPoolHelper.Work(() => BPlan.DeleteAll(Cache.SelfApp.AppId), "");
                     
                 }
 
@@ -485,16 +300,8 @@ namespace Prilarix.TouTiao.Client.Controls
             ModuleBid cyx2 = (ModuleBid)cyx;
             var priceItem = cyx2.Result.Data;
 
-            IResult r1 = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
-            {
-                // Range checks are done by the dialog's min and max; BatchEditBudget gets the
-                // entered value for every selected plan.
-                return BPlan.BatchEditBudget(pt, priceItem, ESDKType.等于Channel);
-            }, "修改成功！");
+            IResult r1 = EditPlanBudget(priceItem);
             return !(r1.State == EResultState.成功) ? r1 : cyx2.Result;
-
-
-
         }
 
         /// <summary>
@@ -548,12 +355,9 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             ModuleBid cyx2 = (ModuleBid)cyx;
             var priceItem = cyx2.Result.Data;
-            IResult r = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
-            {
-                return BPlan.BatchEditDeepcpabid(pt, priceItem, ESDKType.等于Channel);
-            }, "修改成功！");
+            var deep = new kc { priceItem = priceItem };
+            IResult r = Finish<long>(GetData_CommSelectedIndexs, k => deep.azp(k), "修改成功！");
             return !(r.State == EResultState.成功) ? r : cyx2.Result;
-
         }
 
         /// <summary>
@@ -682,10 +486,7 @@ namespace Prilarix.TouTiao.Client.Controls
             ModuleBid cyx2 = (ModuleBid)cyx;
             var priceItem = cyx2.Result.Data;
 
-            IResult r2 = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
-            {
-                return BPlan.BatchEditBid(pt, priceItem, ESDKType.等于Channel);
-            }, "修改成功！");
+            IResult r2 = RunEach(() => Update_Plan_Bid(priceItem), "修改成功！");
 
             return !(r2.State == EResultState.成功) ? r2 : cyx2.Result;
         }
@@ -743,10 +544,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             ModuleDeliveryMode cyx2 = (ModuleDeliveryMode)cyx;
             var value = cyx2.Result.Data;
-            IResult r3 = Cache.SelfApp.OrderOperation<long>(GetData_CommSelectedIndexs, (pt) =>
-            {
-                return BPlan.BatchEditSpeed(pt, value, ESDKType.等于Channel);
-            }, "修改成功！");
+            IResult r3 = RunEach(() => Update_Plan_SpeedType(value), "修改成功！");
             return !(r3.State == EResultState.成功) ? r3 : (IResult)cyx2.Result; ;
         }
     }

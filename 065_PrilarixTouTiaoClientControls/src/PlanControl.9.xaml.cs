@@ -71,16 +71,16 @@ namespace Prilarix.TouTiao.Client.Controls
                                     // from Cpa and ActiveRule plans. Each group is sent in its own
                                     // UpdateBid call. Plans of any other pricing type are left out
                                     // of both lists.
-                                    if (datas.Datas[i].Pricing == EPlanBidType.Standard || datas.Datas[i].Pricing == EPlanBidType.Self || datas.Datas[i].Pricing == EPlanBidType.Promotion)
+                                    if (BidKind(datas.Datas[i].Pricing) == EPlanBidType.Standard || BidKind(datas.Datas[i].Pricing) == EPlanBidType.Self || BidKind(datas.Datas[i].Pricing) == EPlanBidType.Promotion)
                                     {
                                         bidEditor.Bid = priceItem.Value;
-                                        bidEditor.Pricing = (EPlanBidType)datas.Datas[i].Pricing;
+                                        bidEditor.Pricing = (EPlanBidType)BidKind(datas.Datas[i].Pricing);
                                         bidEditorC.Add(bidEditor);
                                     }
-                                    if (datas.Datas[i].Pricing == EPlanBidType.Cpa || datas.Datas[i].Pricing == EPlanBidType.ActiveRule)
+                                    if (BidKind(datas.Datas[i].Pricing) == EPlanBidType.Cpa || BidKind(datas.Datas[i].Pricing) == EPlanBidType.ActiveRule)
                                     {
                                         bidEditor.Bid = priceItem.Value;
-                                        bidEditor.Pricing = (EPlanBidType)datas.Datas[i].Pricing;
+                                        bidEditor.Pricing = (EPlanBidType)BidKind(datas.Datas[i].Pricing);
                                         bidEditorOC.Add(bidEditor);
                                     }
                                 }
@@ -93,7 +93,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     PlanBidEdit bidEditor = new PlanBidEdit();
                                     bidEditor.AccountId = item.accId;
                                     bidEditor.PlanId = datas.Datas[i].PlanId;
-                                    if (datas.Datas[i].Pricing == EPlanBidType.Standard || datas.Datas[i].Pricing == EPlanBidType.Self || datas.Datas[i].Pricing == EPlanBidType.Promotion)
+                                    if (BidKind(datas.Datas[i].Pricing) == EPlanBidType.Standard || BidKind(datas.Datas[i].Pricing) == EPlanBidType.Self || BidKind(datas.Datas[i].Pricing) == EPlanBidType.Promotion)
                                     {
                                         // Value is a multiplier on the current bid. Above 1,
                                         // MaxValue caps the result: bid 2, Value 1.5 and MaxValue
@@ -124,10 +124,10 @@ namespace Prilarix.TouTiao.Client.Controls
                                                 bidEditor.Bid = priceItem.MaxValue;
                                             }
                                         }
-                                        bidEditor.Pricing = (EPlanBidType)datas.Datas[i].Pricing;
+                                        bidEditor.Pricing = (EPlanBidType)BidKind(datas.Datas[i].Pricing);
                                         bidEditorC.Add(bidEditor);
                                     }
-                                    else if (datas.Datas[i].Pricing == EPlanBidType.Cpa || datas.Datas[i].Pricing == EPlanBidType.ActiveRule)
+                                    else if (BidKind(datas.Datas[i].Pricing) == EPlanBidType.Cpa || BidKind(datas.Datas[i].Pricing) == EPlanBidType.ActiveRule)
                                     {
                                         // The CPA-type bids scale CpaBid rather than Bid, but the
                                         // new value is still written to the Bid field of the edit.
@@ -158,7 +158,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                             }
                                         }
 
-                                        bidEditor.Pricing = (EPlanBidType)datas.Datas[i].Pricing;
+                                        bidEditor.Pricing = (EPlanBidType)BidKind(datas.Datas[i].Pricing);
                                         bidEditorOC.Add(bidEditor);
                                     }
                                 }
@@ -171,7 +171,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     PlanBidEdit bidEditor = new PlanBidEdit();
                                     bidEditor.AccountId = item.accId;
                                     bidEditor.PlanId = datas.Datas[i].PlanId;
-                                    if (datas.Datas[i].Pricing == EPlanBidType.Standard || datas.Datas[i].Pricing == EPlanBidType.Self || datas.Datas[i].Pricing == EPlanBidType.Promotion)
+                                    if (BidKind(datas.Datas[i].Pricing) == EPlanBidType.Standard || BidKind(datas.Datas[i].Pricing) == EPlanBidType.Self || BidKind(datas.Datas[i].Pricing) == EPlanBidType.Promotion)
                                     {
                                         // Step mode adds Value to the current bid. For a positive
                                         // step, MaxValue is a ceiling: bid 3, step 1 and MaxValue
@@ -224,10 +224,10 @@ namespace Prilarix.TouTiao.Client.Controls
                                                 }
                                             }
                                         }
-                                        bidEditor.Pricing = (EPlanBidType)datas.Datas[i].Pricing;
+                                        bidEditor.Pricing = (EPlanBidType)BidKind(datas.Datas[i].Pricing);
                                         bidEditorC.Add(bidEditor);
                                     }
-                                    else if (datas.Datas[i].Pricing == EPlanBidType.Cpa || datas.Datas[i].Pricing == EPlanBidType.ActiveRule)
+                                    else if (BidKind(datas.Datas[i].Pricing) == EPlanBidType.Cpa || BidKind(datas.Datas[i].Pricing) == EPlanBidType.ActiveRule)
                                     {
                                         if (priceItem.Value > 0)
                                         {
@@ -277,7 +277,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                                 }
                                             }
                                         }
-                                        bidEditor.Pricing = (EPlanBidType)datas.Datas[i].Pricing;
+                                        bidEditor.Pricing = (EPlanBidType)BidKind(datas.Datas[i].Pricing);
                                         bidEditorOC.Add(bidEditor);
                                     }
                                 }
@@ -320,7 +320,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     {
                                         if (data.PlanId == item.keys[i])
                                         {
-                                            bidEditor.Pricing = (EPlanBidType)data.Pricing;
+                                            bidEditor.Pricing = (EPlanBidType)BidKind(data.Pricing);
                                         }
                                     }
                                     // Every evenly spread edit goes into the standard list,

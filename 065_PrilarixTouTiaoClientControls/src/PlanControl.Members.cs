@@ -87,7 +87,8 @@ namespace Prilarix.TouTiao.Client.Controls
         private List<SelectedIndex<long>> GetBoxSelectedIndex() => GetIndexList();
         private List<SelectedIndex<long>> GetData_CommSelectedIndexs() => GetIndexList();
         private List<SelectedIndex<long>> GetSelectedIndexAccount() => GetIndexList();
-        private List<SearchKey> GetSelectedKeys() => GetListIt();
+        // .cs reads the selection per account (accId, SetAccount) through this name.
+        private List<SelectedIndex<long>> GetSelectedKeys() => GetIndexList();
         private List<SearchKey> GetData_CommSelectedKeys() => GetListIt();
         private PlanItem GetSelectedItem() => GetPlanIt();
         private PlanItem GetCurrentItem() => GetPlanIt();
@@ -158,8 +159,44 @@ namespace Prilarix.TouTiao.Client.Controls
         private IResult Finish<T>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, IProgress> action, string title)
             => PermissionManager.ExecuteList(getKeys, k => { IProgress p = action(k); return p == null ? new List<IProgress>() : new List<IProgress> { p }; }, title);
 
-        private IResult BatchUpdate(Func<List<SearchKey>> getKeys, Action<SearchKey, Prilarix.TouTiao.Client.Controls.Progress.CustomProgress> action, string title)
-            => PermissionManager.ExecuteList(GetIndexList, i => new List<IProgress>(), title);
+        // .4's bid and speed submits: .9's workers over each account's selected plans, one account at a time.
+        private IResult RunEach(Func<List<IProgress>> worker, string title)
+            => PermissionManager.ExecuteList(GetIndexList, k =>
+            {
+                opKeys = new List<SelectedIndex<long>> { k };
+                try { return worker(); } finally { opKeys = null; }
+            }, title);
+
+        // .4's permission checks in another form: the client's permission manager (closed gate).
+        private static class Cache
+        {
+            internal static class SelfApp
+            {
+                internal static bool HavePermission(EPermissionOper oper) => AppConfigControlHelper.GetPermission(oper);
+            }
+        }
+
+        // .4's refresh after a pause/start: the plans whose status changed are handed to SourceItemsChanged.
+        private void PlanStatusSet(List<SelectedIndex<long>> sourceItems) => CreateSourceItemsNotifier(sourceItems)();
+
+        // .9 reads each plan's pricing as its bid kinds (a choice, no file shows the mapping): CPC, CPM and
+        // CPV plans bid on Bid (Standard), OCPC, OCPM and CPA plans on CpaBid (Cpa).
+        private static QuaveNor.Toutiao.EPlanBidType? BidKind(global::QuaveNor.EGroupBidType? pricing)
+        {
+            switch (pricing)
+            {
+                case global::QuaveNor.EGroupBidType.PRICING_CPC:
+                case global::QuaveNor.EGroupBidType.PRICING_CPM:
+                case global::QuaveNor.EGroupBidType.PRICING_CPV:
+                    return QuaveNor.Toutiao.EPlanBidType.Standard;
+                case global::QuaveNor.EGroupBidType.PRICING_OCPC:
+                case global::QuaveNor.EGroupBidType.PRICING_OCPM:
+                case global::QuaveNor.EGroupBidType.PRICING_CPA:
+                    return QuaveNor.Toutiao.EPlanBidType.Cpa;
+                default:
+                    return null;
+            }
+        }
 
         private IResult SelectWithProgress(Func<SelectedIndex<long>, List<IProgress>> action)
             => PermissionManager.ExecuteList(GetIndexList, action);

@@ -87,86 +87,8 @@ namespace Prilarix.TouTiao.Client.Controls
             var m = (ModuleAge)s;
             var value = m.Result.Data;
             //执行设置
-            var result = this.BatchUpdate(this.GetSelectedKeys,
-                (k, i) =>
-                {
-                    // SelectedIndex is the row position in m_planS, so the plan list must still
-                    // match the grid order while the batch runs.
-                    var plan = m_planS[k.SelectedIndex];
-                    if (plan == null || plan.planid <= 0 || plan.accountid <= 0)
-                    {
-                        i.ReportProgress(k.SelectedIndex, "设置年龄失败,获取计划数据失败。",
-                            ResultState.Fail);
-                        return;
-                    }
-
-                    int result;
-                    List<EAge> age;
-                    // An empty choice, or a choice of only Unlimited, clears the age targeting
-                    // rather than writing a list, and the row is then shown and logged as
-                    // Unlimited.
-                    if (value.Count == 0 || value.Count == 1 && value[0] == EAge.Unlimited)
-                    {
-                        result = BPlan.SetAgeWhereAdNull(plan.accountid, new PlanItem
-                        {
-                            planid = plan.planid
-                        });
-                        age = new List<EAge> { EAge.Unlimited };
-                    }
-                    else
-                    {
-                        // When specific ages are chosen alongside Unlimited, Unlimited is dropped
-                        // so only the concrete ranges are written.
-                        age = value.Where(d => d != EAge.Unlimited).ToList();
-                        var temp = new PlanItem
-                        {
-                            planid = plan.planid
-                        };
-                        // A freshly built PlanItem whose age holds a JSON object is given an empty
-                        // array so UpdateAge starts from a typed list.
-                        if (temp.age is JObject)
-                        {
-                            temp.age = new EAge[] { };
-                        }
-
-                        result = BPlan.UpdateAge(plan.accountid, temp,
-                            age.ToList());
-                    }
-
-                    if (result >= 0)
-                    {
-                        var operationDesc = $"计划名称:{plan.name},批量设置年龄:{string.Join(",", age)}为成功";
-                        UserOperation.Record(Functions.Plan, Operation.Set, plan.accountid,
-                            plan.planid, 0, 0, 0, 0, operationDesc);
-
-                        i.ReportProgress(k.SelectedIndex, "设置计划年龄成功", ResultState.Success);
-                        // Grid updates must run on the UI thread because this callback runs inside
-                        // the batch worker.
-                        InvokeHelper.Invoke(delegate
-                        {
-                            // The grid cell sorts by the largest age code in the list, for example
-                            // ages with codes 2 and 4 sort as "4", while the list itself is kept
-                            // as the display value.
-                            JwDataGrid_Unit.UpdateValue(
-                                new KeyValueItem(Functions.Plan, plan.key, PlanViewModel.FoAge,
-                                    age.Max(d => (int)d).ToString(), age));
-
-                            InvokeHelper.BeginInvoke(DisplayPlanInfomation, null, true,
-                                System.Windows.Threading.DispatcherPriority.Normal);
-                        });
-                    }
-                    else
-                    {
-                        i.ReportProgress(k.SelectedIndex, "设置计划年龄失败", ResultState.Fail);
-                        LogContent.Write($"计划设置年龄失败,计划id：{plan.planid}",
-                            EPermissionCode.TencentPlanSetAge);
-                    }
-                },
-                "设置计划年龄");
-            // The popup's own result is handed back only when every selected plan succeeded; on a
-            // partial or total failure the batch result is returned instead, carrying the per-row
-            // states.
-            return result.State == (int)EBatchResultState.All ? m.Result : result;
+            var result = this.Finish(this.GetSelectedIndex, k => SetAgeFunc(k, value), "设置计划年龄");
+            return result.State == Models.ResultState.Success ? m.Result : result;
         }
         #endregion
 
@@ -259,35 +181,8 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             var m = (ModuleRegions)s;
             var value = m.Result.Data;
-            var result = this.BatchUpdate(this.GetSelectedKeys,
-                (k, i) =>
-                {
-                    var plan = m_planS[k.SelectedIndex];
-                    if (plan == null || plan.planid <= 0 || plan.accountid <= 0)
-                    {
-                        i.ReportProgress(k.SelectedIndex, "设置地域失败,获取计划数据失败。",
-                            ResultState.Fail);
-                        return;
-                    }
-
-                    var result = BPlan.UpdateUpdateCityWithDistrictCustomDirection(plan.accountid, plan.planid,
-                        value.Region, value.RegionVersion, value.RegionType, value.LocationType);
-
-                    if (result >= 0)
-                    {
-                        var operationDesc = $"计划名称:{plan.name},批量设置地域:{string.Join(",", value.Region)}为成功";
-                        UserOperation.Record(Functions.Plan, Operation.Set, plan.accountid, plan.planid,
-                            0, 0, 0, 0, operationDesc);
-
-                        i.ReportProgress(k.SelectedIndex, "设置地域成功", ResultState.Success);
-                    }
-                    else
-                    {
-                        i.ReportProgress(k.SelectedIndex, "设置地域失败", ResultState.Fail);
-                        LogContent.Write($"计划设置地域失败,计划id：{plan.planid}", EPermissionCode.TencentPlanSetRegion);
-                    }
-                }, "设置计划地址");
-            return result.State == (int)EBatchResultState.All ? m.Result : result;
+            BatchSetRegion(value);
+            return m.Result;
         }
 
 
@@ -360,43 +255,8 @@ namespace Prilarix.TouTiao.Client.Controls
             var value = m.Result.Data;
 
             //执行设置
-            var result = this.BatchUpdate(this.GetSelectedKeys,
-                (k, i) =>
-                {
-                    var plan = m_planS[k.SelectedIndex];
-                    if (plan == null || plan.planid <= 0 || plan.accountid <= 0)
-                    {
-                        i.ReportProgress(k.SelectedIndex, "设置推广范围失败,获取计划数据失败。",
-                            ResultState.Fail);
-                        return;
-                    }
-                    bool result;
-                    // A custom package is applied by its id alone; otherwise the whole
-                    // self-defined targeting is sent.
-                    if (value.IsCustom)
-                    {
-                        result = APlanStep3.UpdateCustom(plan.accountid, plan.planid, value.CustomId);
-                    }
-                    else
-                    {
-                        result = APlanStep3.UpdateSelf(plan.accountid, plan.planid, value);
-                    }
-
-                    if (result)
-                    {
-                        var operationDesc = $"计划名称:{plan.name},批量设置定向包:{value.Name}为成功";
-                        UserOperation.Record(Functions.Plan, Operation.Set, plan.accountid, plan.planid,
-                            0, 0, 0, 0, operationDesc);
-
-                        i.ReportProgress(k.SelectedIndex, "设置推广范围成功", ResultState.Success);
-                    }
-                    else
-                    {
-                        i.ReportProgress(k.SelectedIndex, "设置推广范围失败", ResultState.Fail);
-                        LogContent.Write($"计划设置推广范围失败,计划id：{plan.planid},{value.Name}", EPermissionCode.TencentPlanSetCrowd);
-                    }
-                }, "设置推广范围");
-            return result.State == (int)EBatchResultState.All ? m.Result : result;
+            BatchSetAudience(value);
+            return m.Result;
         }
 
         #endregion
@@ -441,36 +301,8 @@ namespace Prilarix.TouTiao.Client.Controls
             var m = (ModulePrivativeWord)s;
             var value = m.Result.Data;
             //执行设置
-            var result = this.BatchUpdate(this.GetSelectedKeys,
-                (k, i) =>
-                {
-                    var plan = m_planS[k.SelectedIndex];
-                    var dic = ADictionary.Select(ESubject.Plan);
-                    // With an empty plan dictionary every selected plan is reported as failed and
-                    // nothing is sent.
-                    if (dic.Count == 0)
-                    {
-                        i.ReportProgress(k.SelectedIndex, $"未找到计划名称{GetSelectedItem().name}的id,请联系客服处理", ResultState.Fail);
-                        return;
-                    }
-
-                    var result = APlan.SetPrivativeWord(plan.accountid, plan.planid, value.PW.ToArray(), value.IsEffect,
-                        out _);
-
-                    // Success here requires a positive count, whereas the age and region steps
-                    // accept zero.
-                    if (result > 0)
-                    {
-                        i.ReportProgress(k.SelectedIndex, "设置否定词成功", ResultState.Success);
-                    }
-                    else
-                    {
-                        i.ReportProgress(k.SelectedIndex, $"设置否定词失败", ResultState.Fail);
-                        LogContent.Write($"计划设置否定词失败,计划id：{plan.planid}、{value.FindString}", EPermissionCode.TencentPlanEdit);
-                    }
-
-                }, "设置否定词");
-            return result.State == (int)EBatchResultState.All ? m.Result : result;
+            BatchSetPlanPrivateWord(value);
+            return m.Result;
         }
 
         #endregion
@@ -484,7 +316,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             // The selection is read before the permission check so the same list feeds both the
             // empty check and the popup.
-            var plans = JwDataGrid_Unit.GetSelectedKeys()?.Select(c => (PlanItem)c.Tag)?.ToList();//计划列表
+            var plans = JwDataGrid_Unit.GetSelectedKeys()?.Select(c => (PlanItem)c)?.ToList();//计划列表
             try
             {
                 if (!Permissions.IsOper(EPermissionOper.Transform))
@@ -531,7 +363,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             var value = m.Result.Data;
             var selectedIndex = JwDataGrid_Unit.GetSelectedKeys();
-            var plans = selectedIndex?.Select(c => (PlanItem)c.Tag)?.Select(c => new KeyValueItem(c.key, c.name, c)).ToArray();
+            var plans = selectedIndex?.Select(c => (PlanItem)c)?.Select(c => new KeyValueItem(c.planid, c.planname, c)).ToArray();
             try
             {
 
@@ -586,58 +418,8 @@ namespace Prilarix.TouTiao.Client.Controls
             }
 
             //重新拼接选中索引
-            var result = this.BatchUpdate(() =>
-               {
-                   // The batch rereads the selection and keeps only plans whose id is present in
-                   // the plan dictionary; plans outside it are never attempted.
-                   var acc = this.GetSelectedKeys() ?? new List<SearchKey>();
-                   var pldic = ADictionary.Select(ESubject.Plan);
-                   acc = acc.Where(x => pldic.Keys.ToList().Contains(((PlanItem)x.Tag).planid)).ToList();
-                   return acc;
-               },
-                (k, i) =>
-                {
-                    var plan = m_planS[k.SelectedIndex];
-                    if (plan == null || plan.planid <= 0 || plan.accountid <= 0)
-                    {
-                        i.ReportProgress(k.SelectedIndex, "计划修改名称失败,获取计划数据失败。",
-                            ResultState.Fail);
-                        return;
-                    }
-
-                    //修改广告名称时的判断处理
-                    if (tdic[plan.accountid].Where(c => c.Key == plan.planid.ToString()).ToList().Count == 0)
-                    {
-                        return;
-                    }
-                    var value2 = tdic[plan.accountid].Where(c => c.Key == plan.planid.ToString()).ToList()[0].Value;
-                    // A blank or whitespace result is rejected before anything is sent.
-                    if (string.IsNullOrWhiteSpace(value2))
-                    {
-                        i.ReportProgress(k.SelectedIndex, "计划名称不能为空", ResultState.Fail);
-                        return;
-                    }
-
-                    if (!APlanStep1.UpdateBase(plan.accountid, plan.planid, null, value2, null, null, null))
-                    {
-                        i.ReportProgress(k.SelectedIndex, "计划修改名称失败", ResultState.Fail);
-                        LogContent.Write($"修改计划名称失败,计划id：{plan.planid}，计划名称{plan.name},修改结果{value2}", EPermissionCode.TencentPlanEdit);
-                    }
-                    else
-                    {
-                        var operationDesc = $"计划名称:{plan.name},批量修改名称为:{value2}";
-                        UserOperation.Record(Functions.Plan, Operation.Set, plan.accountid, plan.planid,
-                            0, 0, 0, 0, operationDesc);
-
-                        // Local plan and ad records take the new name only after the remote update
-                        // succeeds, so the list matches the platform on refresh.
-                        Bplan.UpdateName(plan.planid, value2);
-                        Bads.UpdatePlanName(plan.accountid, plan.planid, value2);
-
-                        i.ReportProgress(k.SelectedIndex, "计划修改名称成功", ResultState.Success);
-                    }
-                }, "批量修改计划名称");
-            return result.State == (int)EBatchResultState.All ? m.Result : result;
+            BatchRename(tdic, value);
+            return m.Result;
         }
         #endregion
 

@@ -19,6 +19,10 @@ namespace QuaveNor.Model
         /// </summary>
         public double? Bid { get; set; }
         /// <summary>
+        /// 出价方式 (065 PlanControl's bid edit sets it from the plan's pricing).
+        /// </summary>
+        public EPlanBidType? Pricing { get; set; }
+        /// <summary>
         /// 转换为信息类
         /// </summary>
         /// <returns></returns>

@@ -55,6 +55,11 @@ namespace QuaveNor.Toutiao {
          /// 应用下载-IOS
          /// </summary>
         [Prilarix.Common.AttachBinderData("应用下载-IOS")]
-         APP_IOS = 8
+         APP_IOS = 8,
+
+         // 065 PlanControl's delivery-range edit: the personal and the customized package lists
+         // (RULINGS 4: after the largest).
+         Personal = 9,
+         Customized = 10
      }
 }

@@ -59,6 +59,11 @@ namespace QuaveNor.Toutiao {
          DAY = BUDGET_MODE_DAY,
          // 065 BatchAddPolicyGridItem's name for no budget (RULINGS 4: alias).
         [Prilarix.Common.AttachBinderData("不限")]
-         不限 = BUDGET_MODE_INFINITE
+         不限 = BUDGET_MODE_INFINITE,
+         // 065 PlanControl's budget edit: the total and daily modes (RULINGS 4: aliases).
+        [Prilarix.Common.AttachBinderData("总预算")]
+         TOTAL = BUDGET_MODE_TOTAL,
+        [Prilarix.Common.AttachBinderData("日预算")]
+         DAILY = BUDGET_MODE_DAY
      }
 }

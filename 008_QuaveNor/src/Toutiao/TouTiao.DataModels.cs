@@ -527,7 +527,11 @@ namespace QuaveNor.Toutiao
 		ALL,
 
 		[AttachBinderData("正在该地区的用户")]
-		CURRENT
+		CURRENT,
+		// 065 PlanControl's region edit: the type a plan without one is read as, every user in the area as
+		// PlanEditControl's default (RULINGS 4: alias).
+		[AttachBinderData("该地区内的所有用户")]
+		Default = ALL
 	}
 
 	/// <summary>
@@ -584,7 +588,9 @@ namespace QuaveNor.Toutiao
 		销售线索收集 = 链接推广,
 		商品推广_应用 = GoodsPromotion,
 		// 065 SmartAddTarget's lead-collection purpose (RULINGS 4: after the largest).
-		[AttachBinderData("线索收集")] 线索收集 = 22
+		[AttachBinderData("线索收集")] 线索收集 = 22,
+		// 065 PlanControl's budget edit: the marketing purpose its floors are set for (RULINGS 4: after the largest).
+		Marketing = 23
 	}
 
 	public enum EMaterialSource
