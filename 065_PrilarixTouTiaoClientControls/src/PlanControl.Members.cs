@@ -48,6 +48,12 @@ namespace Prilarix.TouTiao.Client.Controls
 
         private void LoadDataGridEvent() => InitEvents();
 
+        // MainControl's forms: a group-name double click filters the plans to that group (PlanControl.cs
+        // BtnToPrivativeWord_Click reads the group id from Tag); the column setup reloads the grid columns.
+        internal void RefreshByGroup(KeyValueItem group) => BtnToPrivativeWord_Click(group);
+
+        internal void RefreshColumCurrentGrid() => RefreshColumn();
+
         private Command GetAdvColumns() => cmdLoadData0();
 
         private List<ExGridDataColumn> GetColumns(out int freezeCount) => GetColumnConfig(out freezeCount);
