@@ -407,7 +407,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // When the data link is not open for this account, every ID counts as failed, and
                 // nothing is read or written.
-                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Qq, aAccID))
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
                 }
@@ -494,7 +494,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // When the data link is closed, all requested IDs are reported as failed without
                 // touching the database.
-                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Qq, aAccID))
+                if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
                 }

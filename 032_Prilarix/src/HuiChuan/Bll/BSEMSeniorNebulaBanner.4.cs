@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Prilarix.Data.V3.HuiChuan;
+using EIdeaEditorTag = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {

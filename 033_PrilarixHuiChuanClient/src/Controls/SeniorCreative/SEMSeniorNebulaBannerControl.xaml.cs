@@ -31,6 +31,8 @@ using LogSource = EAKnHDoFpCx18i0gdb.ClientLog;
 using MessagePrompt = rwh8FDL5h30Rh3Pfjk.htoK3vM2GpGB97r5bR;
 using TextResources = GHNq0XPexM8iHBgsEQ.hBqFLmVfI5TebCC8nI;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
