@@ -114,5 +114,7 @@ namespace Prilarix.ExControl
 		TextColumn = TextBox,
 		// 033 SEMSeniorNebulaBannerControl's bold title column: a template no file shows, numbered after the largest (RULINGS 4).
 		GridDataColumnBold = 28,
+		// 033 SEMSeniorProductDetailsControl's local-state columns: a template no file shows, numbered after the largest (RULINGS 4).
+		FilterItemManage = 29,
 	}
 }

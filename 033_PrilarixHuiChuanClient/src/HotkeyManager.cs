@@ -7,7 +7,7 @@ namespace Prilarix.HuiChuan.Client
     /// <summary>
     /// A process-wide hotkey table keyed by action name.
     /// </summary>
-    public class HotkeyManager
+    public partial class HotkeyManager
     {
         public static ConcurrentDictionary<string, HotkeyModel> mDicHotkey = new ConcurrentDictionary<string, HotkeyModel>();
         /// <summary>

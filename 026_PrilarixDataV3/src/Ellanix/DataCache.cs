@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Prilarix.Data.V3.Ellanix
 {
-    public class DataCache
+    public partial class DataCache
     {
         static MUserSessionItem _UserSession = null;
         public static MUserSessionItem UserCache { 

@@ -378,7 +378,7 @@ namespace Prilarix.HuiChuan.Bll
       string value = defaultValue;
       // Parameter targets are matched to the column name ignoring case. Only the first value of
       // the first match is returned.
-      Parameter parameter = QuaveNor.Extensions.Find<Parameter>(parameters.ToArray(), (Parameter candidate) => candidate.Target.ToLower().Equals(aColumn.Name.ToLower()));
+      Parameter parameter = QuaveNor.Extensions.Find<Parameter>(parameters.ToArray(), (Parameter candidate) => candidate.Column.Name.ToLower().Equals(aColumn.Name.ToLower()));
       if (parameter != null)
       {
         value = parameter.Values[0].ToString();
@@ -400,7 +400,7 @@ namespace Prilarix.HuiChuan.Bll
         Parameter item = array[i];
         // Parameters supplied by the caller take precedence. A built parameter is added only when
         // no caller parameter has the same target, ignoring case.
-        if (list.Find((Parameter existing) => existing.Target.ToLower().Equals(item.Target.ToLower())) == null)
+        if (list.Find((Parameter existing) => existing.Column.Name.ToLower().Equals(item.Column.Name.ToLower())) == null)
         {
           list.Add(item);
         }
@@ -423,7 +423,7 @@ namespace Prilarix.HuiChuan.Bll
       for (int i = 0; i < array.Length; i++)
       {
         Parameter item = array[i];
-        if (list.Find((Parameter existing) => existing.Target.ToLower().Equals(item.Target.ToLower())) == null)
+        if (list.Find((Parameter existing) => existing.Column.Name.ToLower().Equals(item.Column.Name.ToLower())) == null)
         {
           list.Add(item);
         }

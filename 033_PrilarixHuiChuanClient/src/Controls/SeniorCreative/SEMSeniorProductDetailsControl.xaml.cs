@@ -24,6 +24,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using static Prilarix.Data.V3.HuiChuan;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {

@@ -181,6 +181,7 @@ namespace QuaveNor.Ellanix
             [Newtonsoft.Json.JsonIgnore] public long AId => Aid;
             [Newtonsoft.Json.JsonIgnore] public long AccId => Aid;
             [Newtonsoft.Json.JsonIgnore] public long AID => Aid;
+            [Newtonsoft.Json.JsonIgnore] public long Acc => Aid;
             public string AName { get; set; }
             public Prilarix.Common.EPlatform Plat { get; set; } = Prilarix.Common.EPlatform.Baidu;
             public string ANote { get; set; }
