@@ -118,5 +118,9 @@ namespace Prilarix.ExControl
 		MultiLine = Multi,
 		// 033 ComponentShortText's wrapping text column: a template no file shows, numbered after the largest (RULINGS 4).
 		WrapTextBox = 29,
+		// 033 SEMSeniorNebulaBannerControl's bold title column: a template no file shows, numbered after the largest (RULINGS 4).
+		GridDataColumnBold = 30,
+		// 033 SEMSeniorProductDetailsControl's local-state columns: a template no file shows, numbered after the largest (RULINGS 4).
+		FilterItemManage = 31,
 	}
 }
