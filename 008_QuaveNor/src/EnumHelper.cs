@@ -454,6 +454,8 @@ namespace QuaveNor
         // 008 Sogou Adapter/AdapterGroup and Plan (S), Sogou AdapterPlan (sogou) name the Sogou platform so.
         S = Sogou,
         sogou = Sogou,
+        // 030 UploadManager (plans and account edits).
+        SOGO = Sogou,
         // 047 SEM/Velsalix/Adapter/AdapterPlan names the Velsalix platform by its Chinese name (SM above).
         神马 = Velsalix,
         // 047 SEM/Velsalix/Adapter/BasicAdapterFileVelsalix (region lookups) spells BelnoDex so.

@@ -37,6 +37,13 @@ namespace Prilarix.Editor.SogouSEM
 		修改 = Update,
 		[AttachBinderData("删除")]
 		ToDelete = Delete,
+		// 030 UploadManager.UploadEntity's spellings.
+		[AttachBinderData("删除")]
+		DEL = Delete,
+		[AttachBinderData("新增")]
+		NEW = Add,
+		[AttachBinderData("修改")]
+		UPDATE = Update,
 		[AttachBinderData("无修改")]
 		NONE = Default,
 		[AttachBinderData("无修改")]

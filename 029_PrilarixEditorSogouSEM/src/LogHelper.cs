@@ -19,6 +19,8 @@ namespace Prilarix.Editor.SogouSEM
         public static ILog logger { get { return Log; } }
         public static ILog log { get { return Log; } }
         public static ILog Current { get { return Log; } }
+        // 030 UploadManager's group and keyword steps.
+        public static ILog WriteLog { get { return Log; } }
 
         public static readonly ILog SearchEngineLog = LogManager.GetLogger("Editor.SogouSEM.SearchEngine");
         public static readonly ILog SogouRunafterLogger = LogManager.GetLogger("Editor.SogouSEM.SogouRunafter");

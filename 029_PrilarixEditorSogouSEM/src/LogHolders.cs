@@ -23,6 +23,15 @@ namespace Prilarix.Editor.SogouSEM
     internal static class AppLogger
     {
         internal static ILog Log => LogHelper.Log;
+        // 030 UploadManager names it so.
+        internal static ILog DefaultLog => LogHelper.Log;
+    }
+
+    // 030 UploadSaveManager logs its failures through JWLogger.Error.
+    internal static class JWLogger
+    {
+        internal static void Error(object message) { LogHelper.Log.Error(message); }
+        internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
     }
 
     internal static class ExceptionLog

@@ -9,12 +9,16 @@ using Prilarix.Control;
 using Prilarix.Common.Extensions;
 using Prilarix.ExControl;
 using QuaveNor.Sogou;
+using KeywordInfo = QuaveNor.Model.KeywordInfo;
+using IdeaInfo = QuaveNor.Model.IdeaInfo;
+using PlanInfo = QuaveNor.Model.PlanInfo;
+using GroupInfo = QuaveNor.Model.GroupInfo;
 namespace Prilarix.Editor.SogouSEM.Client
 {
     /// <summary>
     /// 上传下载都会用到本部分代码
     /// </summary>
-    public class UploadSaveManager
+    public partial class UploadSaveManager
     {
         /// <summary>
         /// 保存账户
@@ -972,15 +976,15 @@ namespace Prilarix.Editor.SogouSEM.Client
             // The third argument is passed as true here and in the other overload, and in both
             // places it is used for the column whose value must always be written.
             aPs.Add(colOrg, 0, true);
-            if (colTag != null && valTag.HasValue)
+            if ((object)colTag != null && valTag.HasValue)
             {
                 aPs.Add(colTag, valTag.Value);
             }
-            if (colTag != null && valTag.HasValue)
+            if ((object)colTag != null && valTag.HasValue)
             {
                 aPs.Add(colTag, valTag.Value);
             }
-            if (colStatus != null && valStatus.HasValue)
+            if ((object)colStatus != null && valStatus.HasValue)
             {
                 aPs.Add(colStatus, valStatus.Value);
             }
@@ -997,15 +1001,15 @@ namespace Prilarix.Editor.SogouSEM.Client
         {
             ParameterArray aPs = new ParameterArray();
             aPs.Add(newValCol, newVal, true);
-            if (colStatus != null && valStatus.HasValue)
+            if ((object)colStatus != null && valStatus.HasValue)
             {
                 aPs.Add(colStatus, valStatus.Value);
             }
-            if (colTag != null)
+            if ((object)colTag != null)
             {
                 aPs.Add(colTag, 0, true);
             }
-            if (colExtra != null && valExtra.HasValue)
+            if ((object)colExtra != null && valExtra.HasValue)
             {
                 aPs.Add(colExtra, valExtra.Value);
             }

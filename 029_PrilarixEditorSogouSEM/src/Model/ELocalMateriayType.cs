@@ -239,6 +239,15 @@ namespace Prilarix.Editor.SogouSEM.Model
 		// Chosen (RULINGS 4): 030 IdeaEdit marks the touched groups in the tree under it; no value shown,
 		// numbered after the largest (66).
 		[AttachBinderData("素材")]
-		素材 = 67
+		素材 = 67,
+		// 030 UploadSaveManager: the tag data types of each level, as the built tag deletes write them ((int)ELocalMateriayType.Plan).
+		CpcaccountTag = Account,
+		CpcplanTag = Plan,
+		CpcgroupTag = Group,
+		CpckeywordTag = Keyword,
+		CpcideaTag = Idea,
+		CpcCrownstyleTag = CrownStyle,
+		CpcCrownListTag = CrownList,
+		CpcCrownCommonKeyTag = CrownCommonKey
 	}
 }

@@ -12,6 +12,9 @@ using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
 using log4net;
+using KeywordEdit = QuaveNor.Model.KeywordEdit;
+using KeywordInfo = QuaveNor.Model.KeywordInfo;
+using IdeaEdit = QuaveNor.Model.IdeaEdit;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
@@ -159,16 +162,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         /// <param name="fails">不合格的keyword</param>
         /// <param name="useCheck">使用状态检查</param>
         /// <returns></returns>
-        private QuaveNor.SEM.Model.KeywordEdit[] GetuploadKeyWords(List<long> ids, List<KeywordEdit> fails = null, bool useCheck = true)
+        private QuaveNor.Model.KeywordEdit[] GetuploadKeyWords(List<long> ids, List<KeywordEdit> fails = null, bool useCheck = true)
         {
             var command = Sem.KeywordEditor.Select(bOSymk9Kxd);
             command.InnerJoin(Sem.KeywordList, new ColumnPair(Sem.KeywordEditor.KeywordId, Sem.KeywordList.KeywordId));
             command.WhereBuilder = (Sem.KeywordEditor.KeywordId == ids.ToArray());
             DataReader datareader = command.ExecuteDataReader(DLvyE68pUU);
-            List<QuaveNor.SEM.Model.KeywordEdit> items = new List<QuaveNor.SEM.Model.KeywordEdit>();
+            List<QuaveNor.Model.KeywordEdit> items = new List<QuaveNor.Model.KeywordEdit>();
             foreach (var row in datareader.Read())
             {
-                var add = new QuaveNor.SEM.Model.KeywordEdit();
+                var add = new QuaveNor.Model.KeywordEdit();
                 // Platform id 2 is stamped on every keyword built for this upload.
                 add.PlatId = 2;
                 add.GroupId = (long?)row[Sem.KeywordList.GroupId];
@@ -397,7 +400,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     }
                     // Updates pass null for fails, so rows are not filtered here and every row is
                     // sent.
-                    QuaveNor.SEM.Model.IdeaEdit[] ideas = GenerateIdeaEdits(ids, null);
+                    QuaveNor.Model.IdeaEdit[] ideas = GenerateIdeaEdits(ids, null);
                     if (ideas == null)
                     {
                         foreach (var item in ids)
@@ -414,7 +417,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     // Edit results are saved by the save manager, which reports how many were
                     // saved and fills effectIds for the tag update.
                     var datas = QuaveNor.SEM.Idea.Edit(auth, ideas);
-                    var rollbackIdeas = new List<QuaveNor.SEM.Model.IdeaInfo>();
+                    var rollbackIdeas = new List<QuaveNor.Model.IdeaInfo>();
                     //错误提示
                     if (datas.Fails != null)
                     {
@@ -443,7 +446,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         }
                     }
                     //在请求之后修改
-                    QuaveNor.SEM.Model.IdeaInfo[] ideaInfos = datas.Datas;
+                    QuaveNor.Model.IdeaInfo[] ideaInfos = datas.Datas;
                     List<Prilarix.Data.V3.Command> commands = new List<Prilarix.Data.V3.Command>();
                     List<long> effectIds = new List<long>();
                     var count = 0;
@@ -496,7 +499,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         return;
                     }
                     var fails = new List<IdeaEdit>();
-                    QuaveNor.SEM.Model.IdeaEdit[] ideas = GenerateIdeaEdits(ids, fails);
+                    QuaveNor.Model.IdeaEdit[] ideas = GenerateIdeaEdits(ids, fails);
                     if (ideas == null)
                     {
                         foreach (var item in ids)
@@ -543,7 +546,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             Interlocked.Increment(ref tag);
                         }
                     }
-                    QuaveNor.SEM.Model.IdeaInfo[] ideaInfos = datas.Datas;
+                    QuaveNor.Model.IdeaInfo[] ideaInfos = datas.Datas;
                     List<Prilarix.Data.V3.Command> commands = new List<Prilarix.Data.V3.Command>();
                     List<long> effectIds = new List<long>();
                     if (ideaInfos != null && ideaInfos.Length > 0)
@@ -579,11 +582,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         /// <summary>
         ///根据创意生成回滚信息
         ///  </summary>
-        private QuaveNor.SEM.Model.IdeaInfo GenerateRollbackIdea(QuaveNor.SEM.Model.IdeaEdit edit)
+        private QuaveNor.Model.IdeaInfo GenerateRollbackIdea(QuaveNor.Model.IdeaEdit edit)
         {
             // The rollback record holds only the id and the effect status; every other field stays
             // at its default.
-            return new QuaveNor.SEM.Model.IdeaInfo
+            return new QuaveNor.Model.IdeaInfo
             {
                 IdeaId = edit.IdeaId,
                 Status = Bll.BTag.GetEffectStatus(EMaterialType.Idea)

@@ -12,6 +12,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using EPlatform = Prilarix.Common.EPlatform;
+using IdeaEdit = QuaveNor.Model.IdeaEdit;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager
 {

@@ -14,6 +14,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using CrownListType = QuaveNor.SEM.Model.CrownListType;
+using CrownListRowType = QuaveNor.SEM.Model.CrownListRowType;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
@@ -289,7 +291,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 				List<long> failIds = new List<long>();
 				foreach (List<long> num3 in list)
 				{
-					ReturnArray<QuaveNor.SEM.Model.DeleteReturnItem> returnArray = QuaveNor.SEM.Sogou.CrownList.Delete(auth, num3.ToArray());
+					ReturnArray<QuaveNor.Model.DeleteReturnItem> returnArray = QuaveNor.SEM.Sogou.CrownList.Delete(auth, num3.ToArray());
 					Dictionary<long, string> names = this.GetUploadPlanInfo(num3);
 					if (returnArray.Fails != null)
 					{
@@ -316,7 +318,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 							}
 						}
 					}
-					QuaveNor.SEM.Model.DeleteReturnItem[] datas = returnArray.Datas;
+					QuaveNor.Model.DeleteReturnItem[] datas = returnArray.Datas;
 					int num4 = 0;
 					List<long> list2 = num3.Except(failIds).ToList();
 					// Local rows are removed only when the response carries data; with no data the

@@ -277,7 +277,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 List<long> failids = new List<long>();
                 foreach (List<long> item in batches)
                 {
-                    ReturnArray<QuaveNor.SEM.Model.DeleteReturnItem> ret = QuaveNor.SEM.Sogou.CrownCommonKey.Delete(auth, item.ToArray());
+                    ReturnArray<QuaveNor.Model.DeleteReturnItem> ret = QuaveNor.SEM.Sogou.CrownCommonKey.Delete(auth, item.ToArray());
 
                     // Names are looked up only to label log entries for rejected deletes.
                     Dictionary<long, string> idNameDicts = this.GetIdNameDict(item);
@@ -301,7 +301,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         }
                     }
 
-                    QuaveNor.SEM.Model.DeleteReturnItem[] datas = ret.Datas;
+                    QuaveNor.Model.DeleteReturnItem[] datas = ret.Datas;
                     int deletecount = 0;
                     // Except also removes duplicates, so a batch that holds an id twice counts it
                     // once as deleted and once more as failed.

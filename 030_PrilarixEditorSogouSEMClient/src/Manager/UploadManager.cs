@@ -11,6 +11,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using PlanEdit = QuaveNor.Model.PlanEdit;
+using AccountEdit = QuaveNor.Model.AccountEdit;
+using EPlatform = QuaveNor.EPlatform;
+using Plan = QuaveNor.SEM.Plan;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
@@ -27,7 +31,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         /// <summary>
         /// 店铺的数据库编号
         /// </summary>
-        private DBIndex DBIndex = 0;
+        private DBIndex DBIndex = null;
         /// <summary>
         /// 计划 - 已删除
         /// </summary>
@@ -56,7 +60,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 // DBIndex is derived from the key and must be set before any stage runs, because
                 // every query below uses it.
                 this.DBIndex = DBKeyHelper.GetTableIndex(this._Key);
-                Progress _AccountProgress = null, _PlanProgress = null, _GroupProgress = null;
+                this._Value = value;
+                _AccountProgress = null; _PlanProgress = null; _GroupProgress = null;
                 #region 账户/计划/组/创意/关键词
                 // The account stage is not added with AddChild. It is reached only through the
                 // chain set up on _Progress.
@@ -205,7 +210,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
             try
             {
                 DataReader dr = Sem.AccountEditor.Select().ExecuteDataReader(DBIndex);
-                SDK.SEM.Model.AccountEdit accountEdit = new SDK.SEM.Model.AccountEdit();
+                SDK.Model.AccountEdit accountEdit = new SDK.Model.AccountEdit();
                 accountEdit.AccountId = _Key;
                 // If there are several rows, the last one wins. If there are none, only AccountId
                 // is set and the edit is still uploaded.
@@ -431,7 +436,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                     // nothing here creates it.
                                     Plan_Del_List.Add((long)models[item1.Postion].PlanId);
                                 }
-                                _Progress.WriteLog(EMaterialType.PLAN.GetAttachBinderData(), item1.Id?.ToString() ?? "", name, item1.Code.ToString(), item1.Message);
+                                _Progress.WriteLog(EMaterialType.PLAN.GetAttachBinderData(), item1.Id.ToString(), name, item1.Code.ToString(), item1.Message);
                                 Interlocked.Increment(ref _tag_);
                             }
                         }
@@ -529,7 +534,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             {
                                 name = models[item1.Postion].PlanName;
                             }
-                            _Progress.WriteLog(EMaterialType.PLAN.GetAttachBinderData(), item1.Id?.ToString() ?? "", name, item1.Code.ToString(), item1.Message);
+                            _Progress.WriteLog(EMaterialType.PLAN.GetAttachBinderData(), item1.Id.ToString(), name, item1.Code.ToString(), item1.Message);
                             Interlocked.Increment(ref _tag_);
                         }
                     }
@@ -614,7 +619,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     }
                     plan.RegionType = item[Sem.PlanEditor.RegionType];
                     plan.Schedule = ((string)item[Sem.PlanEditor.Schedule]).Deserialize<SDK.Model.PlanSchedule[]>();
-                    plan.JoinUnion = (int)item[Sem.PlanEditor.JoinUnion] == 1;
+                    plan.JoinUnion = (int)item[Sem.PlanEditor.JoinUnion] == 1 ? "1" : "0";
                     pe.Add(plan);
                 }
                 // Rows are returned in reader order, not in the order of ids. The NEW pass pairs

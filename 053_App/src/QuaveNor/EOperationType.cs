@@ -77,5 +77,10 @@ namespace QuaveNor
         Modify = Update,
         // 065 PlanControl asks the limit of its plan copy: no member of that meaning, numbered after Intelligent (a choice).
         Copy = 11,
+        // 030 UploadManager names the limits of its deletes and adds so.
+        [AttachBinderData("删除")]
+        删除 = Delete,
+        [AttachBinderData("添加")]
+        添加 = Add,
     }
 }

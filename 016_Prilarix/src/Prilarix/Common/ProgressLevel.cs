@@ -25,5 +25,6 @@ namespace Prilarix.Common
     Warn = 6,
     // 033 UploadManager.UploadContent: the first chained step, run as the root's own work (028 sets First there).
     Self = First,
+    Level1 = First,
   }
 }

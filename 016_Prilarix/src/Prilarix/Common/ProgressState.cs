@@ -137,5 +137,11 @@ namespace Prilarix.Common
     // 013 MainControl counts the report downloads still to finish: a running one (executing), one not started (unexecute).
     executing = Progress,
     unexecute = None,
+    // 030 UploadManager's pieces name these states so.
+    canceled = Cancel,
+    CANCEL = Cancel,
+    FAIL = Fail,
+    Break = Cancel,
+    Sucess = Success,
   }
 }

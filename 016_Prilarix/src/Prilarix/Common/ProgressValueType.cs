@@ -28,5 +28,8 @@ namespace Prilarix.Common
     ChildCount = Number,
     // A share done, 033 UploadManager's upload steps: Percent.
     Percentage = Percent,
+    // 030 UploadManager's stages (numbered after the largest value).
+    AnimateMode = 7,
+    CUSTOM = 8,
   }
 }

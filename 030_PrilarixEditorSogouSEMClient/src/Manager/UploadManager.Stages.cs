@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.Editor.SogouSEM.Model;
+using PlanInfo = QuaveNor.Model.PlanInfo;
+
+namespace Prilarix.Editor.SogouSEM.Client.Manager
+{
+    /// <summary>
+    /// The stages UploadContent chains and starts (A_LoadPlanValue, A_LoadGroupValue, RunProgress1-4) and
+    /// the members the other pieces name for UploadContent's values; no part held them (RULINGS 2.3),
+    /// written from UploadContent: the plan stage uploads the plans through UploadEntity, the group stage
+    /// the groups through StepWork_Group, and RunProgressN starts the first stage UploadContent chained.
+    /// </summary>
+    public partial class UploadManager
+    {
+        /// <summary>UploadContent's materials (material → tag → local ids).</summary>
+        private Dictionary<ELocalMateriayType, Dictionary<ETagType, List<long>>> _Value;
+        private Progress _AccountProgress, _PlanProgress, _GroupProgress;
+
+        // The names the group piece and the column sets (UploadManager.6.cs) give UploadContent's values.
+        private long accountId => _Key;
+        private DBIndex db => DBIndex;
+        private ProgressGroup progressSum => _Progress;
+        private List<long> failPlanIds => Plan_Del_List ?? (Plan_Del_List = new List<long>());
+        private List<long> failGroupIds { get; } = new List<long>();
+        private static SqlColumn[] Xtlyh5dn75 { get => PlanEditorColumns; set => PlanEditorColumns = value; }
+        private static SqlColumn[] YGlyfLg9Lx { get => EditorColumns2; set => EditorColumns2 = value; }
+        private static SqlColumn[] fieldsForGroupEdits => EditorColumns2;
+        private static SqlColumn[] bOSymk9Kxd { get => EditorColumns3; set => EditorColumns3 = value; }
+        private static SqlColumn[] TIkyPlLUa3 { get => EditorColumns4; set => EditorColumns4 = value; }
+        private static SqlColumn[] NFdytZ9ear { get => EditorColumns5; set => EditorColumns5 = value; }
+        private static SqlColumn[] yggy3H5Nlr { get => EditorColumns6; set => EditorColumns6 = value; }
+        private static SqlColumn[] XYwyOPiLuZ { get => EditorColumns7; set => EditorColumns7 = value; }
+
+        /// <summary>The plan stage: UploadContent's plans through UploadEntity (deletes, adds, edits).</summary>
+        private ProgressState A_LoadPlanValue(Progress self, IProgress value)
+        {
+            if (Plan_Del_List == null) Plan_Del_List = new List<long>();
+            if (Plan_Res_List == null) Plan_Res_List = new List<long>();
+            return UploadEntity(self, value, _Value != null && _Value.TryGetValue(ELocalMateriayType.计划, out var plans) ? plans : null);
+        }
+
+        /// <summary>The group stage: UploadContent's groups through StepWork_Group.</summary>
+        private ProgressState A_LoadGroupValue(Progress self, IProgress value)
+            => StepWork_Group(self, value, _Value != null && _Value.TryGetValue(ELocalMateriayType.组, out var groups) ? groups : null);
+
+        // The first stage of the chain UploadContent built: account, plan, group, or the materials alone.
+        private void RunProgress1(IProgress parent = null) => _AccountProgress?.Run(_Progress);
+        private void RunProgress2(IProgress parent = null) => _PlanProgress?.Run(_Progress);
+        private void RunProgress3(IProgress parent = null) => _GroupProgress?.Run(_Progress);
+        private void RunProgress4(IProgress parent = null)
+        {
+            foreach (var child in _Progress.ToArray())
+            {
+                (child as Progress)?.Run(_Progress);
+            }
+        }
+
+        private static bool _ToBool(int value) => value == 1;
+        private static bool IntToBool(int value) => value == 1;
+    }
+
+    /// <summary>
+    /// The plans an edit returned, as UploadManager saves them: each stamped with the account it was
+    /// uploaded for (the edit results carry the plan, not its account).
+    /// </summary>
+    internal static class PlanInfoHelper
+    {
+        internal static PlanInfo[] LoadPlanInfos(long accountId, PlanInfo[] plans)
+        {
+            foreach (var plan in plans)
+            {
+                if (plan != null && plan.AccountId == null) plan.AccountId = accountId;
+            }
+            return plans;
+        }
+    }
+}
