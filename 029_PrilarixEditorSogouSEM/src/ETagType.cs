@@ -44,6 +44,13 @@ namespace Prilarix.Editor.SogouSEM
 		NEW = Add,
 		[AttachBinderData("修改")]
 		UPDATE = Update,
+		// 030 UploadManager.2's keyword/idea task (Do).
+		[AttachBinderData("删除")]
+		DeleteKeywordEditorUpload = Delete,
+		[AttachBinderData("新增")]
+		AddKeywordEditorUpload = Add,
+		[AttachBinderData("修改")]
+		UpdateKeywordEditorUpload = Update,
 		[AttachBinderData("无修改")]
 		NONE = Default,
 		[AttachBinderData("无修改")]

@@ -12,6 +12,7 @@ using QuaveNor;
 using QuaveNor.SEM;
 using QuaveNor.SEM.Model;
 using log4net;
+using EPlatform = QuaveNor.EPlatform;
 using KeywordEdit = QuaveNor.Model.KeywordEdit;
 using KeywordInfo = QuaveNor.Model.KeywordInfo;
 using IdeaEdit = QuaveNor.Model.IdeaEdit;

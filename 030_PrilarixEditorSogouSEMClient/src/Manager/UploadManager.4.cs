@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using EPlatform = QuaveNor.EPlatform;
 using CrownListType = QuaveNor.SEM.Model.CrownListType;
 using CrownListRowType = QuaveNor.SEM.Model.CrownListRowType;
 
@@ -92,7 +93,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 										// and first-row title are taken from it; an out-of-range
 										// position keeps the id from the response and logs "0" as
 										// the name.
-										fail.Id = array[fail.Postion].crownListId;
+										fail.Id = array[fail.Postion].crownListId.GetValueOrDefault();
 										text = array[fail.Postion].crownListRowList[0].col1Name;
 									}
 									this.yS9yZ5LcVa.WriteLog(new string[]

@@ -14,6 +14,7 @@ using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
 using QuaveNor.SEM.Model;
 using log4net;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
@@ -89,7 +90,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             }
                             else
                             {
-                                f.Id = items[f.Postion].crownCommonKeyId;
+                                f.Id = items[f.Postion].crownCommonKeyId.GetValueOrDefault();
                                 string title = SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(4306);
                                 if (f.Postion >= 0 && items.Length > f.Postion)
                                 {

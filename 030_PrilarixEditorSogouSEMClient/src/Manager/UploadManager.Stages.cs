@@ -23,7 +23,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         private DBIndex db => DBIndex;
         private ProgressGroup progressSum => _Progress;
         private List<long> failPlanIds => Plan_Del_List ?? (Plan_Del_List = new List<long>());
-        private List<long> failGroupIds { get; } = new List<long>();
+        private List<long> failGroupIds => WiNyLgVuGI ?? (WiNyLgVuGI = new List<long>());
+        // The same values under the hidden names the keyword, idea and crown pieces (.2, .4, .5) use:
+        // the task's progress, account, database, and the plans and groups whose upload failed.
+        private ProgressGroup yS9yZ5LcVa => _Progress;
+        private long YlUyVsqP69 => _Key;
+        private DBIndex DLvyE68pUU => DBIndex;
+        private List<long> XZRyWrDdu9 { get => failPlanIds; set => Plan_Del_List = value; }
+        private List<long> WiNyLgVuGI;
         private static SqlColumn[] Xtlyh5dn75 { get => PlanEditorColumns; set => PlanEditorColumns = value; }
         private static SqlColumn[] YGlyfLg9Lx { get => EditorColumns2; set => EditorColumns2 = value; }
         private static SqlColumn[] fieldsForGroupEdits => EditorColumns2;
@@ -59,6 +66,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 
         private static bool _ToBool(int value) => value == 1;
         private static bool IntToBool(int value) => value == 1;
+        private static bool ConvertToBoolean(int value) => value == 1;
+
+        /// <summary>The ideas' edits as UploadManager.2's idea tasks ask for them (GetIdeas, moved from .3).</summary>
+        private QuaveNor.Model.IdeaEdit[] GenerateIdeaEdits(List<long> ids, List<QuaveNor.Model.IdeaEdit> fails) => GetIdeas(ids, fails);
     }
 
     /// <summary>
