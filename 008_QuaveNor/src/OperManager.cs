@@ -305,6 +305,8 @@ public class OperManager
     /// <returns></returns>
     // The form 065 PlanControl calls with a selection's platform number: hands on to the form below.
     public static int GetQuantityLimit(int plat, EMaterialType dataType, EOperationType oType) => GetQuantityLimit((EPlatform)plat, dataType, oType);
+    // 030 UploadManager.3 asks with the platform of Prilarix.Common (the same numbers).
+    public static int GetQuantityLimit(Prilarix.Common.EPlatform plat, EMaterialType dataType, EOperationType oType) => GetQuantityLimit((int)plat, dataType, oType);
 
     public static int GetQuantityLimit(EPlatform plat, EMaterialType dataType, EOperationType oType)
     {

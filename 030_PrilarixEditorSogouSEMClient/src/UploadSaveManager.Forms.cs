@@ -38,5 +38,10 @@ namespace Prilarix.Editor.SogouSEM.Client
         internal static int nQIepX1GyG(CrownCommonKeyType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_COMMONKEYS(items, command, ids);
         internal static int CcSeCpi8YC(long oldId, long newId, CrownCommonKeyType item, int? status, List<Command> command) => UPDATE_CROWNCOMMONKEYID(oldId, newId, item, status, command);
         internal static int ah2eTIJ5TV(DBIndex aIndex, List<long> ids) => DELETE_CROWN_COMMONKEYS(aIndex, ids);
+
+        // Crown styles (UploadManager.3.cs): edited, added (local id to platform id), deleted.
+        internal static int ModifyUploadCrown(CpcExtraIdeaType[] items, List<Command> command, List<long> ids) => INSERT_CROWN_STYLES(items, command, ids);
+        internal static int AddUploadCrown(long oldId, long newId, CpcExtraIdeaType item, int? subChainStatus, int? picStatus, List<Command> command) => UPDATE_CROWNID(oldId, newId, item, subChainStatus, picStatus, command);
+        internal static int DeleteUpload(DBIndex aIndex, List<long> ids) => DELETE_CROWN_STYLES(aIndex, ids);
     }
 }

@@ -248,6 +248,9 @@ namespace Prilarix.Editor.SogouSEM.Model
 		CpcideaTag = Idea,
 		CpcCrownstyleTag = CrownStyle,
 		CpcCrownListTag = CrownList,
-		CpcCrownCommonKeyTag = CrownCommonKey
+		CpcCrownCommonKeyTag = CrownCommonKey,
+		// 030 UploadManager.3 names the crown styles so.
+		[AttachBinderData("计算机皇冠样式")]
+		SuperDynamic = CrownStyle
 	}
 }

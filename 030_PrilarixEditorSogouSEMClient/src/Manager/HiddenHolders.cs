@@ -13,6 +13,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         }
     }
 
+    // UploadManager.3's lookup of its texts by key.
+    internal static class TextManager
+    {
+        internal static string Get(string key) => "#" + key;
+    }
+
     internal static class SddgIi0c6XpxN7suH0
     {
         internal static class eF1gNkfIgrDGqMmU0u

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Threading;
 using EPlatform = Prilarix.Common.EPlatform;
 using IdeaEdit = QuaveNor.Model.IdeaEdit;
+using Config = QuaveNor.Config;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
@@ -287,7 +288,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 idea1.Add(CloneCpcExtraIdeaType(ideaType[fail.Postion]));
                             else
                             {
-                                fail.Id = ideaType[fail.Postion].cpcExtraIdeaId;
+                                fail.Id = ideaType[fail.Postion].cpcExtraIdeaId.GetValueOrDefault();
                                 string title = TextManager.Get("DetailMissing");
                                 if (fail.Postion >= 0 && ideaType.Length > fail.Postion)
                                 {
