@@ -37,6 +37,20 @@ namespace Prilarix.Editor.SogouSEM
 		修改 = Update,
 		[AttachBinderData("删除")]
 		ToDelete = Delete,
+		// 030 UploadManager.UploadEntity's spellings.
+		[AttachBinderData("删除")]
+		DEL = Delete,
+		[AttachBinderData("新增")]
+		NEW = Add,
+		[AttachBinderData("修改")]
+		UPDATE = Update,
+		// 030 UploadManager.2's keyword/idea task (Do).
+		[AttachBinderData("删除")]
+		DeleteKeywordEditorUpload = Delete,
+		[AttachBinderData("新增")]
+		AddKeywordEditorUpload = Add,
+		[AttachBinderData("修改")]
+		UpdateKeywordEditorUpload = Update,
 		[AttachBinderData("无修改")]
 		NONE = Default,
 		[AttachBinderData("无修改")]

@@ -14,6 +14,7 @@ using Prilarix.Editor.SogouSEM.Model;
 using QuaveNor;
 using QuaveNor.SEM.Model;
 using log4net;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
@@ -89,7 +90,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             }
                             else
                             {
-                                f.Id = items[f.Postion].crownCommonKeyId;
+                                f.Id = items[f.Postion].crownCommonKeyId.GetValueOrDefault();
                                 string title = SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(4306);
                                 if (f.Postion >= 0 && items.Length > f.Postion)
                                 {
@@ -277,7 +278,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                 List<long> failids = new List<long>();
                 foreach (List<long> item in batches)
                 {
-                    ReturnArray<QuaveNor.SEM.Model.DeleteReturnItem> ret = QuaveNor.SEM.Sogou.CrownCommonKey.Delete(auth, item.ToArray());
+                    ReturnArray<QuaveNor.Model.DeleteReturnItem> ret = QuaveNor.SEM.Sogou.CrownCommonKey.Delete(auth, item.ToArray());
 
                     // Names are looked up only to label log entries for rejected deletes.
                     Dictionary<long, string> idNameDicts = this.GetIdNameDict(item);
@@ -301,7 +302,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         }
                     }
 
-                    QuaveNor.SEM.Model.DeleteReturnItem[] datas = ret.Datas;
+                    QuaveNor.Model.DeleteReturnItem[] datas = ret.Datas;
                     int deletecount = 0;
                     // Except also removes duplicates, so a batch that holds an id twice counts it
                     // once as deleted and once more as failed.
