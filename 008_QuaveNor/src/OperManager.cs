@@ -306,6 +306,9 @@ public class OperManager
     // The form 065 PlanControl calls with a selection's platform number: hands on to the form below.
     public static int GetQuantityLimit(int plat, EMaterialType dataType, EOperationType oType) => GetQuantityLimit((EPlatform)plat, dataType, oType);
 
+    // The form 028 UploadManager calls with Prilarix.Common.EPlatform: hands on to the form below.
+    public static int GetQuantityLimit(Prilarix.Common.EPlatform plat, EMaterialType dataType, EOperationType oType) => GetQuantityLimit((EPlatform)plat, dataType, oType);
+
     public static int GetQuantityLimit(EPlatform plat, EMaterialType dataType, EOperationType oType)
     {
         // Huichuan always gets 100, whatever the material or operation, so the Huichuan entries in

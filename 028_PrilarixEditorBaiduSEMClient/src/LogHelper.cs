@@ -18,6 +18,8 @@ namespace Prilarix.Editor.BaiduSEM.Client
         public static ILog log => _log;
         // ModuleImageSelector reads it as LogHelper.Ic.
         public static ILog Ic => _log;
+        // UploadManager reads it as LogHelper.Or.
+        public static ILog Or => _log;
         // CommonFilterHelper reads it as LogHelper.GetLogger().
         public static ILog GetLogger() => _log;
         // ImageAssetsControl reads it as LogHelper.Instance.Log.

@@ -15,6 +15,12 @@ namespace Prilarix.Editor.BaiduSEM.Client
     /// </summary>
     public class UploadSaveManager
     {
+        // The forms 028 UploadManager calls after a plan delete, add and edit: they hand on to SavePlan,
+        // SaveNewIdPlan and UpdatePlan below.
+        internal static int Delete_StateZero(DBIndex index, List<long> aPrimaryId) => SavePlan(index, aPrimaryId);
+        internal static int Save_Status0(DBIndex index, long aOldId, long aNewId, string aTagFlag) => SaveNewIdPlan(index, aOldId, aNewId, aTagFlag);
+        internal static int UpdateBaiduOk(DBIndex index, List<long> aPrimaryId) => UpdatePlan(index, aPrimaryId);
+
         #region 保存结构到本地数据
         /// <summary>
         /// 保存账户

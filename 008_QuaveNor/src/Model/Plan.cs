@@ -31,6 +31,8 @@ namespace QuaveNor.Model
         /// 投放地域类型 1 目标地域 2 排除地域
         /// </summary>
         public int? RegionType { get; set; }
+        /// <summary>地域出价系数, as 028 UploadManager fills it from the plan editor.</summary>
+        public QuaveNor.SEM.Model.RegionPriceFactor[] regionPriceFactor { get; set; }
 
         /// <summary>
         /// 地域设置 -10所有区域 -20海外

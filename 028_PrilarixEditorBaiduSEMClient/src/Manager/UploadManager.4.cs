@@ -8,6 +8,7 @@ using Prilarix.Data.V3;
 using QuaveNor;
 using QuaveNor.SEM.Model;
 using KeywordEdit = QuaveNor.Model.KeywordEdit;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {
@@ -190,7 +191,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 if (progress == null || editIds == null) { return; }
                 if (progress.IsCancel) { return; }
 
-                var lst = Common.ListSplitHelper<long>.SplitByCount(editIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Update));
+                var lst = ListSplitHelper<long>.SplitByCount(editIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Update));
 
                 SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(jtTw9VlAhk);
                 // Count and error resume from the shared progress, so delete, add and edit keep
@@ -267,7 +268,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 if (progress == null || addIds == null) { return; }
                 if (progress.IsCancel) { return; }
 
-                var lst = Common.ListSplitHelper<long>.SplitByCount(addIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Add));
+                var lst = ListSplitHelper<long>.SplitByCount(addIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Add));
 
                 SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(jtTw9VlAhk);
                 int count = (int)(progress.Value == -1 ? 0 : progress.Value);
@@ -362,7 +363,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 if (progress.IsCancel) { return; }
 
 
-                var lst = Common.ListSplitHelper<long>.SplitByCount(deleteIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Delete));
+                var lst = ListSplitHelper<long>.SplitByCount(deleteIds, OperManager.GetQuantityLimit(EPlatform.Baidu, SDK.EMaterialType.Idea, SDK.EOperationType.Delete));
 
                 SDK.Auth auth = SDK.SEM.AuthHelper.GetAuth(jtTw9VlAhk);
                 int count = (int)(progress.Value == -1 ? 0 : progress.Value);

@@ -39,7 +39,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
         /// <summary>
         /// 上传失败的计划Id
         /// </summary>
-        private List<long> _Errors;
+        private List<long> _Errors = new List<long>();
 
         /// <summary>
         /// Not used by the methods in this file.
@@ -144,26 +144,26 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 if (_AccountProgress != null)
                 {
                     _AccountProgress.Level = ProgressLevel.First;
-                    _Progress.StartRunFunction = (cProgress, noans) =>
+                    _Progress.SetStartRunFunction((cProgress, noans) =>
                     {
                         return _AccountProgress.Execute(cProgress);
-                    };
+                    });
                 }
                 else if (_PlanProgress != null)
                 {
                     _PlanProgress.Level = ProgressLevel.First;
-                    _Progress.StartRunFunction = (cProgress, noans) =>
+                    _Progress.SetStartRunFunction((cProgress, noans) =>
                     {
                         return _PlanProgress.Execute(cProgress);
-                    };
+                    });
                 }
                 else if (_GroupProgress != null)
                 {
                     _GroupProgress.Level = ProgressLevel.First;
-                    _Progress.StartRunFunction = (cProgress, noans) =>
+                    _Progress.SetStartRunFunction((cProgress, noans) =>
                     {
                         return _GroupProgress.Execute(cProgress);
-                    };
+                    });
                 }
 
                 // The "new item" steps are attached after the last step in the chain, so they
@@ -182,14 +182,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 }
                 else if (_Children != null)
                 {
-                    _Progress.StartRunFunction = (cProgress, noans) =>
+                    _Progress.SetStartRunFunction((cProgress, noans) =>
                     {
                         foreach (var item in _Children)
                         {
                             item.Execute(cProgress);
                         }
                         return ProgressState.Completed;
-                    };
+                    });
                 }
 
                 _Progress.RunAsync();
@@ -227,7 +227,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                 // The local record is saved only after the platform reports Success. The step
                 // succeeds only when both the remote edit and the local save succeed.
-                if (Prilarix.Data.V3.Sem.Account.Edit(this._AccountId.GetAuth(), value).Status == EStatus.Success &&
+                if (QuaveNor.SEM.Account.Edit(this._AccountId.GetAuth(), value).Status == EStatus.Success &&
                     UploadSaveManager.SaveAccount(_DBIndex))
                 {
                     _Progress.InvokeProgressEvent(new ProgressNotice { Text = BaiduSemNamespace.UploadManager_UploadAccount_账户_已修改 });
@@ -368,7 +368,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     {
                         return;
                     }
-                    var result1 = Prilarix.Data.V3.Sem.Plan.Delete(auth,new QuaveNor.SEM.Model.PlanDelete() { PlanIds = item.ToArray() });
+                    var result1 = QuaveNor.SEM.Plan.Delete(auth,new QuaveNor.SEM.Model.PlanDelete() { PlanIds = item.ToArray() });
                     // Looks up text for each id in the batch. The failure log below uses it to
                     // show a readable entry.
                     var Lisss = QueryValue(item);
@@ -461,7 +461,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         _Progress.SetText(string.Format(BaiduSemNamespace.UploadManager_UploadDelete__0___1___错误__2__, value_, Error));
                         return;
                     }
-                    var result1 = Prilarix.Data.V3.Sem.Plan.Add(this._AccountId.GetAuth(), EditContent);
+                    var result1 = QuaveNor.SEM.Plan.Add(this._AccountId.GetAuth(), EditContent);
                     var item2 = result1.Datas;
                     if (result1.Fails != null)
                     {
@@ -550,7 +550,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         _Progress.SetText(string.Format(BaiduSemNamespace.UploadManager_UploadDelete__0___1___错误__2__, value_, Error));
                         return;
                     }
-                    var result1 = Prilarix.Data.V3.Sem.Plan.Edit(this._AccountId.GetAuth(), EditContent);
+                    var result1 = QuaveNor.SEM.Plan.Edit(this._AccountId.GetAuth(), EditContent);
 
                     if (result1.Fails != null)
                     {

@@ -566,6 +566,15 @@ namespace Prilarix.Common
             Run(null);
         }
         /// <summary>
+        /// Runs the step here and answers its state: the form 028 UploadManager.UploadContent starts its first step with.
+        /// </summary>
+        public ProgressState Execute(IProgress parent)
+        {
+            Run(parent);
+            return State;
+        }
+
+        /// <summary>
         /// 开始任务运行
         /// </summary>
         /// <param name="parent">父级进度。如果此值为空，表示它位于最上层。</param>

@@ -448,6 +448,13 @@ namespace Prilarix.Common
             SetStartRunFunction(parent => run(this, parent));
         }
         /// <summary>
+        /// The form 028 UploadManager.UploadContent gives ((group, parent) => state); the state is not kept, as the forms above keep none.
+        /// </summary>
+        public void SetStartRunFunction(Func<IProgress, IProgress, ProgressState> run)
+        {
+            SetStartRunFunction(parent => { run(this, parent); });
+        }
+        /// <summary>
         /// The form of 008 Baidu Download ((ProgressGroup p) => text): the group starts its first step,
         /// as the other downloads' start functions do, and the text becomes the group's text.
         /// </summary>
