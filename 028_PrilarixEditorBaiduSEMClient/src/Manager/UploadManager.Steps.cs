@@ -202,9 +202,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
         /// <summary>
         /// 新建 step of one material type (keywords, creatives, URLs, oCPC): its ids are the task detail
-        /// UploadWindow.SetProgress set on the task. The pieces that upload them (.3 keywords, .4
-        /// creatives, .5 oCPC) are left out of the build, so every id is written to the task log as not
-        /// uploaded and the step fails.
+        /// UploadWindow.SetProgress set on the task. Creatives hand on to .4's UploadIdea; the pieces that
+        /// upload the others (.3 keywords, .5 oCPC) are left out of the build, so their ids are written to
+        /// the task log as not uploaded and the step fails.
         /// </summary>
         private ProgressState UploadItem(Progress progress, IProgress parent, EMaterialType type)
         {
@@ -218,6 +218,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             if (detail == null || !detail.TryGetValue(local, out var tags) || tags == null || tags.Count == 0)
             {
                 return ProgressState.Completed;
+            }
+            // The pieces below read the account and its database under their own fields.
+            this.jtTw9VlAhk = this._AccountId;
+            this.nbdwTPtLZ6 = this._DBIndex;
+            if (local == ELocalMateriayType.Idea)
+            {
+                return UploadIdea(progress, parent, tags);
             }
             int error = 0;
             foreach (var pair in tags)

@@ -28,5 +28,7 @@ namespace Prilarix.Common
     ChildCount = Number,
     // A share done, 033 UploadManager's upload steps: Percent.
     Percentage = Percent,
+    // Text shown as set, 028 UploadManager.4's creative upload ("强制显示文字"): Text.
+    Custom = Text,
   }
 }
