@@ -116,7 +116,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         var datas = result?.Datas ?? new QuaveNor.Model.GroupInfo[0];
                         for (int i = 0, j = 0; i < rows.Length && j < datas.Length; i++)
                         {
-                            if (failed.Contains(i)) continue;
+                            if (failed.Contains(i))
+                        {
+                            // Its keywords and creatives are then held back (tVUwHHeSRh).
+                            tVUwHHeSRh.Add(rows[i].GroupId.Value);
+                            continue;
+                        }
                             UploadSaveManager.SaveNewIdGroup(_DBIndex, rows[i].GroupId.Value, datas[j].GroupId.Value);
                             done++;
                             j++;
@@ -222,6 +227,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             // The pieces below read the account and its database under their own fields.
             this.jtTw9VlAhk = this._AccountId;
             this.nbdwTPtLZ6 = this._DBIndex;
+            // Plans whose add failed in the plan step: their creatives are held back (a50wpbrIN6).
+            this.a50wpbrIN6.AddRange(this._Errors);
             if (local == ELocalMateriayType.Idea)
             {
                 return UploadIdea(progress, parent, tags);
