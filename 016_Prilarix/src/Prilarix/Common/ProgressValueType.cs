@@ -31,5 +31,7 @@ namespace Prilarix.Common
     // 030 UploadManager's stages (numbered after the largest value).
     AnimateMode = 7,
     CUSTOM = 8,
+    // Text shown as set, 028 UploadManager.4's creative upload ("强制显示文字"): Text.
+    Custom = Text,
   }
 }
