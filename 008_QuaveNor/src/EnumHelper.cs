@@ -375,6 +375,11 @@ namespace QuaveNor
         // The name 008 Baidu/Feed Image.cs and 013 ShareHelper use.
         [AttachBinderData("百度信息流")]
         Baidu_Feed = BaiduFeed,
+        // The spellings 013 GroupControl's batch edits log and convert under.
+        [AttachBinderData("百度信息流")]
+        BAIDUFEEDS = BaiduFeed,
+        [AttachBinderData("百度信息流")]
+        BAIDUFEED = BaiduFeed,
         [AttachBinderData("百度搜索")]
         百度推广 = Baidu,
         [AttachBinderData("巨量信息流")]

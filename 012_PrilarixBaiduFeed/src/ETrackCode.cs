@@ -32,7 +32,16 @@ namespace Prilarix.Baidu.Feed
 		Click = 百度信息流_操作,
 		// 013 MainControl's column-set clicks and its report/page switches: categories no file shows, numbered after the last (RULINGS 4).
 		列操作 = 8,
-		报表或页面切换 = 9
+		报表或页面切换 = 9,
+		// 013 GroupControl's pieces: categories no file shows, numbered after the last (RULINGS 4).
+		OperationRecord = 10,
+		PageClick = 11,
+		Menu = 12,
+		操作计划在线 = 13,
+		Force = 14,
+		功能区域 = 15,
+		FeedTool_Stopping = 16,
+		PageMainMenu = 17
 	}
 
 	/// <summary>

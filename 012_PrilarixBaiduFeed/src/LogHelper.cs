@@ -38,6 +38,11 @@ namespace Prilarix.Baidu.Feed
         internal static ILog Logger => Log;
 
         /// <summary>
+        /// The same logger under the name 013 GroupControl uses (LogHelper.DefaultLogHelper.Error).
+        /// </summary>
+        internal static ILog DefaultLogHelper => Log;
+
+        /// <summary>
         /// The same logger under the name 013 ModuleIdeaTitle uses (LogHelper.Log4Default.Error).
         /// </summary>
         internal static ILog Log4Default => Log;

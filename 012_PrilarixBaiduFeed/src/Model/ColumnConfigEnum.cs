@@ -72,6 +72,12 @@ namespace Prilarix.Baidu.Feed.Model
 		PlanUnit,
 		Summary,
 		Display,
-		Click
+		Click,
+		// 013 GroupControl's grid and its advanced search's drop lists, numbered on (a choice, RULINGS 4).
+		Group_Main,
+		DropList_Plan,
+		DropList_Unit,
+		DropList_Group,
+		SearchFilter_State
 	}
 }

@@ -19,6 +19,17 @@ namespace Prilarix.Baidu.Feed.Model
 		编辑 = Editor,
 		查看 = 4,
 		// 013 ReportMaterialControl's view check.
-		Look = 查看
+		Look = 查看,
+		// 013 GroupControl's pieces: their edits (save, batch edit, operate) under the Editor flag;
+		// L2 and Add (a create) no file shows, numbered after the last (RULINGS 4).
+		Save = Editor,
+		SaveInfo = Editor,
+		Edit = Editor,
+		GroupEdit = Editor,
+		操作 = Editor,
+		批量操作 = Editor,
+		L2 = 5,
+		Add = 6,
+		创建推广 = Add
 	}
 }

@@ -15,6 +15,7 @@ using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 using System.Windows.Input;
 using Prilarix.SDKV3.Ellanix;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls
@@ -59,7 +60,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
-                        var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
+                        var r = QuaveNor.Baidu.Feed.Group.Edit(item.accId,
                             subitem.Select(key =>
                             {
                                 AudienceType type = AudienceTypeHelper.ConvertAudienceType(EPlatform.BAIDUFEED, item.accId, key).Audience;
@@ -124,7 +125,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
-                        var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
+                        var r = QuaveNor.Baidu.Feed.Group.Edit(item.accId,
                             subitem.Select(key =>
                             {
                                 AudienceType type = AudienceTypeHelper.ConvertAudienceType(EPlatform.BAIDUFEED, item.accId, key).Audience;
@@ -183,7 +184,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
-                        var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
+                        var r = QuaveNor.Baidu.Feed.Group.Edit(item.accId,
                             subitem.Select(key =>
                             {
                                 AudienceType type = AudienceTypeHelper.ConvertAudienceType(EPlatform.BAIDUFEED, item.accId, key).Audience;
@@ -241,7 +242,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
-                        var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
+                        var r = QuaveNor.Baidu.Feed.Group.Edit(item.accId,
                             subitem.Select(key =>
                             {
                                 // The group's current audience is loaded one key at a time, so
@@ -345,7 +346,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction = (p, parent) =>
                     {
-                        var r = QuaveNor.Feed.Baidu.Group.Edit(item.accId,
+                        var r = QuaveNor.Baidu.Feed.Group.Edit(item.accId,
                             subitem.Select(value =>
                             {
                                 // A key that does not parse becomes 0 here and in the GroupId

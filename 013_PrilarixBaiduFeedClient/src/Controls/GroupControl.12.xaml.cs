@@ -196,7 +196,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // The returned limit is discarded here; the call is kept before each
                             // lookup.
                             OperManager.GetQuantityLimit(item.plat, EMaterialType.Group, EOperationType.Update);
-                            var holder = QuaveNor.Feed.Baidu.Group.List(item.accId, new long[] { item.keys[i] }, null);
+                            var holder = QuaveNor.Baidu.Feed.Group.List(item.accId, new long[] { item.keys[i] }, null);
                             if (!(holder.Data is null))
                             {
                                 foreach (GroupInfo groupInfo in holder.Data)
@@ -437,7 +437,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 // call before each lookup is kept.
                                 OperManager.GetQuantityLimit(item.plat, EMaterialType.Group, EOperationType.Update);
                                  //按接口读取组当前的定向设置
-                                var holder = QuaveNor.Feed.Baidu.Group.List(item.accId, new long[] { item.keys[i] });
+                                var holder = QuaveNor.Baidu.Feed.Group.List(item.accId, new long[] { item.keys[i] });
                                 if (holder.Data != null)
                                 {
                                     foreach (var group in holder.Data)

@@ -16,6 +16,8 @@ using System;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using EPlatform = QuaveNor.EPlatform;
+using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -48,7 +50,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // this function, and each batch is sent as one Edit call.
                     sp.StartRunFunction += (p, parent) =>
                     {
-                        var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
+                        var result = QuaveNor.Baidu.Feed.Group.Edit(item.accId, idList.Select(a =>
                         {
                             // Reads the group's current audience so the edit sends the whole
                             // targeting back with only the chosen field changed; every other
@@ -112,7 +114,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
-                        var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
+                        var result = QuaveNor.Baidu.Feed.Group.Edit(item.accId, idList.Select(a =>
                         {
                             var alet = Group.AudienceTypeHelper.ConvertAudienceType((int)EPlatform.BAIDUFEEDS, item.accId, a);
                             AudienceType caudt = alet.Audience;
@@ -159,7 +161,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         // ToArray runs the conversion for every id in the batch before the single
                         // Edit call is made.
-                        var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
+                        var result = QuaveNor.Baidu.Feed.Group.Edit(item.accId, idList.Select(a =>
                          {
                              var alet = Group.AudienceTypeHelper.ConvertAudienceType((int)EPlatform.BAIDUFEEDS, item.accId, a);
                              AudienceType caudt = alet.Audience;
@@ -207,7 +209,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
-                        var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
+                        var result = QuaveNor.Baidu.Feed.Group.Edit(item.accId, idList.Select(a =>
                         {
                             var alet = Group.AudienceTypeHelper.ConvertAudienceType((int)EPlatform.BAIDUFEEDS, item.accId, a);
                             AudienceType caudt = alet.Audience;
@@ -251,7 +253,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
-                        var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
+                        var result = QuaveNor.Baidu.Feed.Group.Edit(item.accId, idList.Select(a =>
                         {
                             var alet = Group.AudienceTypeHelper.ConvertAudienceType((int)EPlatform.BAIDUFEEDS, item.accId, a);
                             AudienceType caudt = alet.Audience;
@@ -295,7 +297,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var sp = new Prilarix.Common.Progress();
                     sp.StartRunFunction += (p, parent) =>
                     {
-                        var result = QuaveNor.Feed.Baidu.Group.Edit(item.accId, idList.Select(a =>
+                        var result = QuaveNor.Baidu.Feed.Group.Edit(item.accId, idList.Select(a =>
                         {
                             var alet = Group.AudienceTypeHelper.ConvertAudienceType((int)EPlatform.BAIDUFEEDS, item.accId, a);
                             AudienceType caudt = alet.Audience;

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FeedGroup = QuaveNor.Baidu.Feed.Group;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

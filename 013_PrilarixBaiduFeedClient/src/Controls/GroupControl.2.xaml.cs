@@ -19,6 +19,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     using QuaveNor.Feed.Baidu;
     using QuaveNor.Feed.Baidu.Model;
     using QuaveNor.Ellanix;
+    using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
 
     /// <summary>
     /// GroupControl.xaml 的交互逻辑

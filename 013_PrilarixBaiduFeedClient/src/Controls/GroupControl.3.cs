@@ -21,6 +21,7 @@ using Prilarix.SDKV3.Ellanix;
 using System.Drawing;
 using Prilarix.Data.V3.Ellanix;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

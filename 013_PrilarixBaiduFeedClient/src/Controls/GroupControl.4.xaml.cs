@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using EPlatform = QuaveNor.EPlatform;
 
 #pragma warning disable CS1591
 

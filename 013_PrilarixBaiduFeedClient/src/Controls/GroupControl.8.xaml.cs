@@ -21,6 +21,7 @@ using ListType = System.Collections.Generic.List<Prilarix.ExControl.MSearchColum
 using static Prilarix.ExControl.MSearchColumnType;
 using QuaveNor.Ellanix;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls
@@ -79,7 +80,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 //弹框确定修改
                 string title = "修改话题";
                 //重新获取话题的定向信息
-                var groupInfo = QuaveNor.Feed.Baidu.Group.List(list.accId, EIdType.GroupId, new long[] { list.keys[0].GroupId.Value });
+                var groupInfo = QuaveNor.Baidu.Feed.Group.List(list.accId, EIdType.GroupId, new long[] { list.keys[0].GroupId.Value });
                 if (groupInfo.Status == QuaveNor.EStatus.Success)
                 {
                     list.keys[0].Audience = groupInfo.Datas[0].Audience;
@@ -208,7 +209,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             itemEdit = null;
             try
             {
-                var result = QuaveNor.Feed.Baidu.Group.List(accountId, EIdType.GroupId, new long[] { groupId });
+                var result = QuaveNor.Baidu.Feed.Group.List(accountId, EIdType.GroupId, new long[] { groupId });
                 // A failed status, a null data array and an empty data array are all treated as
                 // failure, and the whole response is logged for diagnosis.
                 if (result.Status != QuaveNor.EStatus.Success || result.Datas == null || result.Datas.Length == 0)

@@ -137,5 +137,8 @@ namespace Prilarix.Common
     // 013 MainControl counts the report downloads still to finish: a running one (executing), one not started (unexecute).
     executing = Progress,
     unexecute = None,
+    // 013 GroupControl's batch edits: a batch that has run to its end (its rejections only logged).
+    On = Success,
+    成功 = Success,
   }
 }

@@ -347,5 +347,8 @@ public enum EFilterSign
 	StartTimeNotNull = 170,
 	EndTimeNotNull = 171,
 	StartTimeIge = 172,
-	EndTimeIle = 173
+	EndTimeIle = 173,
+	// 013 GroupControl's filters: matching a pattern and not matching one (Regex, NoRegex).
+	正则匹配 = Regex,
+	不正则匹配 = NoRegex
 }

@@ -1,0 +1,25 @@
+// Hidden members of 013 GroupControl that its pieces (.8, .9) name and no file declares, written
+// from their callers (RULINGS 1): the advanced search's template key (a hidden text, answering "#"
+// and its name), the drop-list column sets and searchable columns, and the grid's search cache.
+using System.Collections.Generic;
+using Prilarix.Baidu.Feed.Model;
+using Prilarix.Data.V3;
+using Prilarix.ExControl;
+
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    public partial class GroupControl
+    {
+        /// <summary>The advanced search's template key (.8, .9).</summary>
+        static readonly string I9rVuINk9D = "#I9rVuINk9D";
+
+        /// <summary>The column sets of the advanced search's drop lists, filled by .9's static constructor.</summary>
+        static List<ColumnConfigEnum> DPWV1HdlZt;
+
+        /// <summary>The advanced search's custom columns, filled by .9's static constructor.</summary>
+        static List<MSearchColumnType> FJEVa75pun;
+
+        /// <summary>The grid's search cache (.8 stores the grid's sort on it, .9 reads its rows): the one the constructor builds.</summary>
+        SearchCache xWCVLZkftL => m_SearchCache;
+    }
+}
