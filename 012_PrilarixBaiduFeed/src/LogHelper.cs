@@ -43,6 +43,11 @@ namespace Prilarix.Baidu.Feed
         internal static ILog DefaultLogHelper => Log;
 
         /// <summary>
+        /// A named logger, the form 013 GroupControl calls (LogHelper.GetLogger(name).Error).
+        /// </summary>
+        internal static ILog GetLogger(string name) => LogManager.GetLogger(name);
+
+        /// <summary>
         /// The same logger under the name 013 ModuleIdeaTitle uses (LogHelper.Log4Default.Error).
         /// </summary>
         internal static ILog Log4Default => Log;

@@ -22,6 +22,7 @@ using static Prilarix.ExControl.MSearchColumnType;
 using QuaveNor.Ellanix;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
+using EIdType = QuaveNor.EIdType;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -21,5 +21,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         /// <summary>The grid's search cache (.8 stores the grid's sort on it, .9 reads its rows): the one the constructor builds.</summary>
         SearchCache xWCVLZkftL => m_SearchCache;
+
+        /// <summary>The grid's search indexes for a condition (.9), under the name .9 calls: .8's OnGetGridWhereHandler builds them.</summary>
+        SearchIndex[] GetSearchIndex(ExGridDataCondition condition) => OnGetGridWhereHandler(condition);
     }
 }
