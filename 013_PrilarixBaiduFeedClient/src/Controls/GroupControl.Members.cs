@@ -24,5 +24,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         /// <summary>The grid's search indexes for a condition (.9), under the name .9 calls: .8's OnGetGridWhereHandler builds them.</summary>
         SearchIndex[] GetSearchIndex(ExGridDataCondition condition) => OnGetGridWhereHandler(condition);
+
+        /// <summary>MainControl's column-set refresh (Control_Group.RefreshColumns): the grid's ResetColumns does it.</summary>
+        internal void RefreshColumns() => ResetColumns();
     }
 }
