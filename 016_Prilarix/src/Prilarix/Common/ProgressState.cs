@@ -143,5 +143,8 @@ namespace Prilarix.Common
     FAIL = Fail,
     Break = Cancel,
     Sucess = Success,
+    // 013 GroupControl's batch edits: a batch that has run to its end (its rejections only logged).
+    On = Success,
+    成功 = Success,
   }
 }

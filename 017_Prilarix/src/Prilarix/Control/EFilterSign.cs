@@ -366,5 +366,8 @@ public enum EFilterSign
 	// after the largest (a choice).
 	EmptyDate = 184,
 	NotEmptyDate = 185,
-	NotEmpty = 186
+	NotEmpty = 186,
+	// 013 GroupControl's filters: matching a pattern and not matching one (Regex, NoRegex).
+	正则匹配 = Regex,
+	不正则匹配 = NoRegex
 }
