@@ -460,6 +460,7 @@ namespace QuaveNor
         S = Sogou,
         sogou = Sogou,
         // 030 UploadManager (plans and account edits).
+        [AttachBinderData("搜狗搜索")]
         SOGO = Sogou,
         // 047 SEM/Velsalix/Adapter/AdapterPlan names the Velsalix platform by its Chinese name (SM above).
         神马 = Velsalix,

@@ -241,13 +241,21 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("素材")]
 		素材 = 67,
 		// 030 UploadSaveManager: the tag data types of each level, as the built tag deletes write them ((int)ELocalMateriayType.Plan).
+		[AttachBinderData("账户")]
 		CpcaccountTag = Account,
+		[AttachBinderData("推广计划")]
 		CpcplanTag = Plan,
+		[AttachBinderData("推广组")]
 		CpcgroupTag = Group,
+		[AttachBinderData("关键词")]
 		CpckeywordTag = Keyword,
+		[AttachBinderData("创意")]
 		CpcideaTag = Idea,
+		[AttachBinderData("计算机皇冠样式")]
 		CpcCrownstyleTag = CrownStyle,
+		[AttachBinderData("计算机皇冠列表")]
 		CpcCrownListTag = CrownList,
+		[AttachBinderData("计算机皇冠通用词")]
 		CpcCrownCommonKeyTag = CrownCommonKey,
 		// 030 UploadManager.3 names the crown styles so.
 		[AttachBinderData("计算机皇冠样式")]

@@ -283,6 +283,7 @@ namespace QuaveNor
         [AttachBinderData("皇冠样式")]
         AdvancedStyle = 38,
         // 030 UploadManager.3 names the crown styles (the advanced styles) so.
+        [AttachBinderData("皇冠样式")]
         SuperDynamic = AdvancedStyle,
         [AttachBinderData("超级皇冠通用词")]
         短语 = CrownCommonKey,

@@ -368,6 +368,8 @@ public enum EFilterSign
 	NotEmptyDate = 185,
 	NotEmpty = 186,
 	// 013 GroupControl's filters: matching a pattern and not matching one (Regex, NoRegex).
+	[AttachBinderData("匹配")]
 	正则匹配 = Regex,
+	[AttachBinderData("不匹配")]
 	不正则匹配 = NoRegex
 }
