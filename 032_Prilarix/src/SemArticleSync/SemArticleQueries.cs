@@ -232,5 +232,17 @@ namespace SemArticleSync
         {
             return SEMSeniorArticleDetailsEditor.Insert(BuildArticleParameters(item, ideaId, localStatus, overrides));
         }
+
+        // BuildTagCommand (BSEMSeniorArticleDetails.7's word and URL edits) and the hidden VpGeocoKt0 (.2's AddPara,
+        // DeletePara and insert commands): the tag row of an idea, as BuildTagInsertFromIdea writes it.
+        public static Prilarix.Data.V3.Command BuildTagCommand(long id, Prilarix.Data.V3.DataReaderItem item, Prilarix.HuiChuan.ETagType tagType, string localStatus)
+            => BuildTagInsertFromIdea(id, item, tagType, localStatus);
+
+        public static Prilarix.Data.V3.Command VpGeocoKt0(long id, Prilarix.Data.V3.DataReaderItem item, Prilarix.HuiChuan.ETagType tagType, string localStatus)
+            => BuildTagInsertFromIdea(id, item, tagType, localStatus);
+
+        // The hidden o63erkasY1 (.2's BuildInsertCommands): the new row's parameters, as BuildArticleParameters builds them.
+        public static Prilarix.Data.V3.Parameter[] o63erkasY1(Prilarix.Data.V3.DataReaderItem item, long ideaId, string localStatus, Dictionary<SqlColumn, object> overrides)
+            => BuildArticleParameters(item, ideaId, localStatus, overrides);
     }
 }

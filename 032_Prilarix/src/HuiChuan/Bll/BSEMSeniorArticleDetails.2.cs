@@ -56,9 +56,9 @@ namespace Prilarix.HuiChuan.Bll
                     // The three creative text columns take the value computed by the Http variant.
                     // Every other column is given the edit string itself, and WordEditCommon is
                     // used only to decide whether that column is written.
-                    if (name.ToLower() == SEMSeniorArticleDetailsEditor.Creative1.Name.ToLower()
-                        || name.ToLower() == SEMSeniorArticleDetailsEditor.Creative2.Name.ToLower()
-                        || name.ToLower() == SEMSeniorArticleDetailsEditor.Creative3.Name.ToLower())
+                    if (name.ToLower() == "creative1"
+                        || name.ToLower() == "creative2"
+                        || name.ToLower() == "creative3")
                     {
                         // With IsSkipNull set, a null or empty field is left empty. Without it,
                         // the edit is applied to empty fields as well.
@@ -207,9 +207,9 @@ namespace Prilarix.HuiChuan.Bll
                     var aColumn = aReplaceEdit.Columns[j].Column;
                     var name = aColumn.Name;
                     var templateKey = name.ToLower();
-                    if (templateKey == SEMSeniorArticleDetailsEditor.Creative1.Name.ToLower()
-                            || templateKey == SEMSeniorArticleDetailsEditor.Creative2.Name.ToLower()
-                            || templateKey == SEMSeniorArticleDetailsEditor.Creative3.Name.ToLower())
+                    if (templateKey == "creative1"
+                            || templateKey == "creative2"
+                            || templateKey == "creative3")
                     {
                         WordEditResult aResult = WordEditHelper.WordEditReplaceHttp((string)aDataIem[name], aReplaceEdit.ReplaceString, aRegex);
                         if (!aResult.Result)
@@ -278,9 +278,9 @@ namespace Prilarix.HuiChuan.Bll
                     var aColumn = aInsertEdit.Columns[j].Column;
                     var name = aColumn.Name;
                     var templateKey = name.ToLower();
-                    if (templateKey == SEMSeniorArticleDetailsEditor.Creative1.Name.ToLower()
-                            || templateKey == SEMSeniorArticleDetailsEditor.Creative2.Name.ToLower()
-                            || templateKey == SEMSeniorArticleDetailsEditor.Creative3.Name.ToLower())
+                    if (templateKey == "creative1"
+                            || templateKey == "creative2"
+                            || templateKey == "creative3")
                     {
                         if (aInsertEdit.IsSkipNull && string.IsNullOrEmpty((string)aDataIem[name]))
                         {
@@ -611,7 +611,7 @@ namespace Prilarix.HuiChuan.Bll
             // falls back to aDefValue. The not-started status and All.EMPTY are both returned as
             // an empty string, so callers see a single "no status" value.
             string Return = aDefValue;
-            var aColumnParameter = aArray.ToArray().Find(p => p.Column == SEMSeniorArticleDetailsEditor.LocalStatus.Name);
+            var aColumnParameter = aArray.ToArray().Find(p => p.Column.Name == SEMSeniorArticleDetailsEditor.LocalStatus.Name);
             if (aColumnParameter != null)
             {
                 Return = aColumnParameter.Values[0].ToString();
@@ -636,7 +636,7 @@ namespace Prilarix.HuiChuan.Bll
             Return.AddRange(BaseColumns);
             foreach (var item in anOtherSqlColumn)
             {
-                if (Return.Find(index => index.SqlExpression == item.SqlExpression) == null)
+                if (Return.Find(index => index.Column.Name == item.Column.Name) == null)
                 {
                     Return.Add(item);
                 }
@@ -658,7 +658,7 @@ namespace Prilarix.HuiChuan.Bll
             // Returns the first value set for aColumn in aArray, or aDefValue if that column has
             // no parameter.
             string Return = aDefValue;
-            var aColumnParameter = aArray.ToArray().Find(p => p.Column == aColumn.Name);
+            var aColumnParameter = aArray.ToArray().Find(p => p.Column.Name == aColumn.Name);
             if (aColumnParameter != null)
             {
                 Return = aColumnParameter.Values[0].ToString();
