@@ -61,5 +61,7 @@ namespace Prilarix.ExControl
 		GroupSelect = SecondLevel,
 		// 033 SEMHunterControl's batch-add tree; no value shown, numbered after the largest.
 		SEMSeniorHunterTree = 22,
+		// 033 SEMSeniorArticleDetailsControl's batch add over plans only (仅计划): the plan level.
+		仅计划 = FirstLevel,
 	}
 }

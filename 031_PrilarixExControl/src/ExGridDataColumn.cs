@@ -286,6 +286,16 @@ namespace Prilarix.ExControl
 		{
 		}
 
+		// 033 SEMSeniorArticleDetailsControl's form (isUseHederHelper:, icParsitism:, exGridDataFilter:, MinWidth:), handing on
+		// to the form above; the two flags are taken as its search and sort flags, in their order (a choice).
+		public ExGridDataColumn(String columnName, SqlColumn column, DataTemplate template, ExGridDataFilter exGridDataFilter, Boolean isUseHederHelper, Boolean icParsitism, double? MinWidth = null) : this(columnName, column, template, isUseHederHelper, icParsitism, exGridDataFilter, null, null, MinWidth, null)
+		{
+		}
+
+		public ExGridDataColumn(SqlColumn column, DataTemplate template, ExGridDataFilter exGridDataFilter, Boolean isUseHederHelper, Boolean icParsitism) : this(column.Name, column, template, isUseHederHelper, icParsitism, exGridDataFilter, null, null, null, null)
+		{
+		}
+
 		/// <summary>
 		/// 列构造函数
 		/// </summary>

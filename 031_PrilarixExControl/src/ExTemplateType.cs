@@ -112,5 +112,7 @@ namespace Prilarix.ExControl
 		Tag = 27,
 		// 033 SEMHunterControl's editable k_senior column: a text cell, as TextBox.
 		TextColumn = TextBox,
+		// 033 SEMSeniorArticleDetailsControl's upload-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		HistoryUploadStatus = 28,
 	}
 }

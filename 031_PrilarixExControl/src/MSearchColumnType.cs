@@ -26,6 +26,12 @@ namespace Prilarix.ExControl
             IsShowNull = aIsShowNull;
         }
 
+        // 033 SEMSeniorArticleDetailsControl's form (AllowFilterModify:): the column and filter, as the form below takes
+        // them; no member keeps the flag.
+        public MSearchColumnType(SqlColumn aColumn, FilterEnum aFilterEnum, bool AllowFilterModify) : this(aColumn, aFilterEnum)
+        {
+        }
+
         /// <summary>
         /// Same as the Column overload, but takes the column out of the SqlColumn.
         /// </summary>

@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Client
     }
 
     // MsgBox.Info (EditManager): the client's message box.
-    internal static class MsgBox
+    internal static partial class MsgBox
     {
         internal static void Info(string text) => JwMessageBox.Show(text);
     }

@@ -86,7 +86,7 @@ namespace Prilarix.HuiChuan.Client
     // LogManager: the name many screens give the client's log (LogManager.Error, LogManager.Logger,
     // LogManager.Worker, LogManager.Instance.Error). It stands in the client's namespace, so the
     // screens' log4net calls (LogManager.GetLogger) come here too and hand on to log4net.
-    internal static class LogManager
+    internal static partial class LogManager
     {
         internal static ILog Log => HuiChuan.Client.Log.Logger;
         internal static ILog Logger => HuiChuan.Client.Log.Logger;

@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Client
 
 namespace Prilarix.HuiChuan.Client.Common
 {
-    internal static class CommonConst
+    internal static partial class CommonConst
     {
         // The prefix of the download grids' key for stored search settings (DownloadMulti adds its
         // product number): a choice.

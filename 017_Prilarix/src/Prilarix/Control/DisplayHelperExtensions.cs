@@ -9,5 +9,10 @@ namespace Prilarix.Control
         public static string Double(this double? aValue) => DisplayHelper.Double(aValue);
 
         public static string DoublePercent(this double? aValue) => DisplayHelper.DoublePercent(aValue);
+
+        // 033 SEMSeniorArticleDetailsControl calls them on a double.
+        public static string Double(this double aValue) => DisplayHelper.Double(aValue);
+
+        public static string DoublePercent(this double aValue) => DisplayHelper.DoublePercent(aValue);
     }
 }

@@ -465,6 +465,8 @@ namespace Prilarix.HuiChuan.Common
         WebQrcode = 65536,
         // 033 SEMSeniorLabeltextControl's batch add: the senior controls' plain batch add, as Normal above.
         Batch = Normal,
+        // 033 SEMSeniorArticleDetailsControl's batch add, at the step where the sibling senior screens pass Batch: the same type.
+        打工 = Normal,
     }
 
     /// <summary>

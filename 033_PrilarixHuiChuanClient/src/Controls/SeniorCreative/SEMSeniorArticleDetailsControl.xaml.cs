@@ -1,3 +1,5 @@
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
@@ -31,6 +33,7 @@ using Logger = Prilarix.HuiChuan.Client.LogManager;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// 以效果图为单位
     /// </summary>
@@ -90,7 +93,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 int ColumnCount;
                 List<ExGridDataColumn> lstExGridDataColumns = GetColumns(out ColumnCount);
                 var sort = new ExGridDataSort(SEMSeniorArticleDetailsEditor.EditorTag, ListSortDirection.Descending);
-                JwDataGrid_SEMSeniorArticleDetails.InitDataGrid(mSearchCache, lstExGridDataColumns, sort, frozenColumnCount: ColumnCount);
+                JwDataGrid_SEMSeniorArticleDetails.InitDataGrid(mSearchCache, lstExGridDataColumns, sort, aFrozenColumnCount: ColumnCount);
             }
             catch (Exception ex)
             {
@@ -214,7 +217,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                         break;
 
                     case "localstatus":
-                        exGridDataColumn = new ExGridDataColumn(info, true, true, new ExGridDataFilterText(), TemplateType: ExTemplateType.HistoryUploadStatus);
+                        exGridDataColumn = new ExGridDataColumn(info, true, true, new ExGridDataFilterText(), templateType: ExTemplateType.HistoryUploadStatus);
                         colType = new MSearchColumnType(info, FilterEnum.文本, AllowFilterModify: true);
                         break;
 
@@ -357,7 +360,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             // selection helpers later read back as Key[0] and DBIndex.ID.
             this.mSearchCache = new SearchCache(CreateCommand(), new Column[]
             {
-                 SEMSeniorArticleDetailsEditor.IdeaId, Account.AccountId
+                 SEMSeniorArticleDetailsEditor.IdeaId, HuiChuan.Account.AccountId
             });
 
             // Initial must run after InitializeComponent, since it wires events on the named XAML
@@ -672,7 +675,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             command.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
             command.InnerJoin(GroupList, new ColumnPair(PlanList.GroupId, GroupList.GroupId));
             command.InnerJoin(GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
-            command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            command.InnerJoin(HuiChuan.Account, new ColumnPair(GroupList.AccountId, HuiChuan.Account.AccountId));
             command.LeftJoin(IdeaList, IdeaReportStatis, new ColumnPair(IdeaList.IdeaId, IdeaReportStatis.IdeaId));
             return command;
         }
