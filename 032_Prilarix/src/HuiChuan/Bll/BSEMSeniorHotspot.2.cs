@@ -47,8 +47,8 @@ namespace Prilarix.HuiChuan.Bll
                     // PC and mobile label columns go through the Http variant of the edit helper,
                     // and every other column uses the plain variant. The condition lists each
                     // label twice, but that changes nothing.
-                    if (colNameLower == SEMSeniorHotspotEditor.PCLabel.ToLower() || colNameLower == SEMSeniorHotspotEditor.MobileLabel.ToLower() ||
-                        colNameLower == SEMSeniorHotspotEditor.PCLabel.ToLower() || colNameLower == SEMSeniorHotspotEditor.MobileLabel.ToLower()
+                    if (colNameLower == "pclabel" || colNameLower == "mobilelabel" ||
+                        colNameLower == "pclabel" || colNameLower == "mobilelabel"
                         )
                     {
                         // With IsSkipNull set, empty cells keep their value and get no status
@@ -89,7 +89,7 @@ namespace Prilarix.HuiChuan.Bll
                 var localStatusString = MyJson.SerializeObject(localStatusValues);
                 // LocalStatus is written only after every column has been handled, so it carries
                 // the statuses of all columns edited in this call.
-                para.Add(SEMSeniorEditorTable.LocalStatus, localStatusString);
+                para.Add(SEMSeniorHotspotEditor.LocalStatus, localStatusString);
                 return modified;
             }
             catch (Exception e)
@@ -133,7 +133,7 @@ namespace Prilarix.HuiChuan.Bll
                     return modified;
 
                 var localStatusString = MyJson.SerializeObject(localStatusValues);
-                para.Add(SEMSeniorEditorTable.LocalStatus, localStatusString);
+                para.Add(SEMSeniorHotspotEditor.LocalStatus, localStatusString);
                 return modified;
             }
             catch (Exception e)
@@ -166,10 +166,10 @@ namespace Prilarix.HuiChuan.Bll
                     var column = commonModel.Columns[i].Column;
                     var colName = column.Name;
                     var colNameLower = colName.ToLower();
-                    if (colNameLower == SEMSeniorHotspotEditor.PCLabel.ToLower() ||
-                        colNameLower == SEMSeniorHotspotEditor.MobileLabel.ToLower() ||
-                        colNameLower == SEMSeniorHotspotEditor.PCLabel.ToLower() ||
-                        colNameLower == SEMSeniorHotspotEditor.MobileLabel.ToLower())
+                    if (colNameLower == "pclabel" ||
+                        colNameLower == "mobilelabel" ||
+                        colNameLower == "pclabel" ||
+                        colNameLower == "mobilelabel")
                     {
                         var content = WordEditHelper.WordEditReplaceHttp((string)item[colName], commonModel.ReplaceString, regex);
                         if (!content.Result)
@@ -193,7 +193,7 @@ namespace Prilarix.HuiChuan.Bll
                     return modified;
 
                 var localStatusString = MyJson.SerializeObject(localStatusValues);
-                para.Add(SEMSeniorEditorTable.LocalStatus, localStatusString);
+                para.Add(SEMSeniorHotspotEditor.LocalStatus, localStatusString);
                 return modified;
             }
             catch (Exception e)
@@ -223,10 +223,10 @@ namespace Prilarix.HuiChuan.Bll
                     var column = commonModel.Columns[i].Column;
                     var colName = column.Name;
                     var colNameLower = colName.ToLower();
-                    if (colNameLower == SEMSeniorHotspotEditor.PCLabel.ToLower() ||
-                        colNameLower == SEMSeniorHotspotEditor.MobileLabel.ToLower() ||
-                        colNameLower == SEMSeniorHotspotEditor.PCLabel.ToLower() ||
-                        colNameLower == SEMSeniorHotspotEditor.MobileLabel.ToLower())
+                    if (colNameLower == "pclabel" ||
+                        colNameLower == "mobilelabel" ||
+                        colNameLower == "pclabel" ||
+                        colNameLower == "mobilelabel")
                     {
                         if (commonModel.IsSkipNull && string.IsNullOrEmpty((string)item[colName]))
                             continue;
@@ -259,7 +259,7 @@ namespace Prilarix.HuiChuan.Bll
                     return modified;
 
                 var localStatusString = MyJson.SerializeObject(localStatusValues);
-                para.Add(SEMSeniorEditorTable.LocalStatus, localStatusString);
+                para.Add(SEMSeniorHotspotEditor.LocalStatus, localStatusString);
                 return modified;
             }
             catch (Exception e)
@@ -292,7 +292,7 @@ namespace Prilarix.HuiChuan.Bll
                     var colName = column.Name;
                     // Only the target URL column uses the plain URLEdit; every other URL column
                     // uses the Http variant.
-                    if (colName.ToLower() == SEMSeniorHotspotEditor.Targeturl.ToLower())
+                    if (colName.ToLower() == SEMSeniorHotspotEditor.Targeturl.Name.ToLower())
                     {
                         if (commonModel.IsSkipNull && string.IsNullOrEmpty((string)item[colName]))
                             continue;
@@ -323,7 +323,7 @@ namespace Prilarix.HuiChuan.Bll
                     return modified;
 
                 localStatusString = MyJson.SerializeObject(localStatusValues);
-                para.Add(SEMSeniorEditorTable.LocalStatus, localStatusString);
+                para.Add(SEMSeniorHotspotEditor.LocalStatus, localStatusString);
                 return modified;
             }
             catch (Exception e)
@@ -343,7 +343,7 @@ namespace Prilarix.HuiChuan.Bll
             var filedVal = filedName;
             // When para already holds a LocalStatus entry, its first value replaces filedName.
             // Otherwise the passed-in name itself is used as the value.
-            var col = para.ToArray().Find(IsLocalStatusColumn);
+            var col = para.ToArray().Find(FilterCache.Instance.IsLocalStatusColumn);
             if (col != null)
             {
                 filedVal = col.Values[0].ToString();
@@ -372,7 +372,7 @@ namespace Prilarix.HuiChuan.Bll
             foreach (var t in aBlueColumns)
             {
                 var item = t;
-                if (bkeys.Find(i => i.Column.ID.Equals(item.Column.ID)) == null)
+                if (bkeys.Find(i => i.Column.Name.Equals(item.Column.Name)) == null)
                 {
                     bkeys.Add(item);
                 }
@@ -425,7 +425,7 @@ namespace Prilarix.HuiChuan.Bll
             foreach (var i in key)
             {
                 var item = i;
-                if (col.Find(pa => pa.Column.ID.Equals(item.Column.ID)) == null)
+                if (col.Find(pa => pa.Column.Name.Equals(item.Column.Name)) == null)
                 {
                     col.Add(item);
                 }
@@ -459,7 +459,7 @@ namespace Prilarix.HuiChuan.Bll
             foreach (var i in key)
             {
                 var item1 = i;
-                if (col.Find(pa => pa.Column.ID.Equals(item1.Column.ID)) == null)
+                if (col.Find(pa => pa.Column.Name.Equals(item1.Column.Name)) == null)
                 {
                     col.Add(item1);
                 }
@@ -521,7 +521,7 @@ namespace Prilarix.HuiChuan.Bll
                             localTargetUrl = BTag.AddUrlParam(urlParam.Position, (string)item[Data.V3.HuiChuan.SEMSeniorHotspotEditor.Targeturl], defaultTgUrl);
                         }
 
-                        var tag = (int)item[SEMSeniorEditorTable.EditorTag];
+                        var tag = (int)item[SEMSeniorHotspotEditor.EditorTag];
                         // An editor tag of 0 is changed to 2 before it is written, and that same
                         // value is passed on as the ETagType for the tag record. A row that
                         // already carries a non-zero tag keeps it.
@@ -531,14 +531,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         var cmd = Data.V3.HuiChuan.SEMSeniorHotspotEditor.Update(
                         Data.V3.HuiChuan.SEMSeniorHotspotEditor.Targeturl == localTargetUrl,
-                        SEMSeniorEditorTable.EditorTag == tag);
+                        SEMSeniorHotspotEditor.EditorTag == tag);
 
 
                         // The update is limited to this idea's ID. The same field is read as a
                         // string here and as a long on the next line.
-                        cmd.WhereBuilder = SEMSeniorEditorTable.IdeaId == (string)item[SEMSeniorEditorTable.IdeaId];
-                        var materialID = (long)item[SEMSeniorEditorTable.IdeaId];
-                        var localStatus = (string)item[SEMSeniorEditorTable.LocalStatus];
+                        cmd.WhereBuilder = SEMSeniorHotspotEditor.IdeaId == (string)item[SEMSeniorHotspotEditor.IdeaId];
+                        var materialID = (long)item[SEMSeniorHotspotEditor.IdeaId];
+                        var localStatus = (string)item[SEMSeniorHotspotEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commandList, cmd, materialID, item, (ETagType)tag, localStatus, HotspotDataAccess.InsertTagForIdea);
 
                         // Once the pending list grows past LargeTaskCount it is run and cleared,
@@ -606,17 +606,17 @@ namespace Prilarix.HuiChuan.Bll
                             continue;
                         }
 
-                        var tag = (int)item[SEMSeniorEditorTable.EditorTag];
+                        var tag = (int)item[SEMSeniorHotspotEditor.EditorTag];
                         if (tag == 0)
                         {
                             tag = 2;
                         }
                         var cmd = Data.V3.HuiChuan.SEMSeniorHotspotEditor.Update(
                         Data.V3.HuiChuan.SEMSeniorHotspotEditor.Targeturl == localTargetUrl,
-                        SEMSeniorEditorTable.EditorTag == tag);
-                        cmd.WhereBuilder = SEMSeniorEditorTable.IdeaId == (string)item[SEMSeniorEditorTable.IdeaId];
-                        var materialID = (long)item[SEMSeniorEditorTable.IdeaId];
-                        var localStatus = (string)item[SEMSeniorEditorTable.LocalStatus];
+                        SEMSeniorHotspotEditor.EditorTag == tag);
+                        cmd.WhereBuilder = SEMSeniorHotspotEditor.IdeaId == (string)item[SEMSeniorHotspotEditor.IdeaId];
+                        var materialID = (long)item[SEMSeniorHotspotEditor.IdeaId];
+                        var localStatus = (string)item[SEMSeniorHotspotEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commandList, cmd, materialID, item, (ETagType)tag, localStatus, HotspotDataAccess.InsertTagForIdea);
 
                         // As in AddPara, commands are flushed once the list passes LargeTaskCount,

@@ -70,7 +70,7 @@ namespace Prilarix.HuiChuan.Bll
                         Prilarix.HuiChuan.Common.BCommandHelper.ReportProgress(aProgress, 1, BSEMSeniorHotspot.DefaultText);
                         // An unparsable or empty tag converts to 0, so such rows fall through to
                         // the re-tag path below rather than the Add path.
-                        var tag = (Prilarix.HuiChuan.Bll.ETagType)Prilarix.Common.MyConvert.ToInt((string)dr[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag], 0);
+                        var tag = (Prilarix.HuiChuan.ETagType)Prilarix.Common.MyConvert.ToInt((string)dr[((Prilarix.Data.V3.Huichuan.SEMSeniorEditorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor).EditorTag], 0);
                         // Rows already tagged Delete need no further work but still count toward
                         // _Count, so the total reflects every requested id that ends up deleted.
                         if(tag == ETagType.Delete)
@@ -243,7 +243,7 @@ namespace Prilarix.HuiChuan.Bll
                     var oldidvalue = item[aColumn];
                     // The write is skipped only when both values are non-null and CheckValue
                     // reports them equal. A null on either side always leads to an update.
-                    if (oldidvalue is not null && aValue is not null && Prilarix.HuiChuan.Bll.BTag.CheckValue(aColumn, oldidvalue, aValue))
+                    if (oldidvalue.Value is not null && aValue is not null && Prilarix.HuiChuan.Bll.BTag.CheckValue(aColumn, oldidvalue, aValue))
                     {
                         Prilarix.HuiChuan.Common.BCommandHelper.ReportProgress(aProgress, 1, Prilarix.HuiChuan.Bll.BSEMSeniorHotspot.CommandTag);
                         continue;
