@@ -66,5 +66,7 @@ namespace Prilarix.ExControl
 		UnitTree = SecondLevel,
 		// 033 ComponentShortText's batch-add tree; no value shown, numbered after the largest.
 		Component = 23,
+		// 033 SEMSeniorArticleDetailsControl's batch add over plans only (仅计划): the plan level.
+		仅计划 = FirstLevel,
 	}
 }

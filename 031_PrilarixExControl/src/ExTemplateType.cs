@@ -122,5 +122,7 @@ namespace Prilarix.ExControl
 		GridDataColumnBold = 30,
 		// 033 SEMSeniorProductDetailsControl's local-state columns: a template no file shows, numbered after the largest (RULINGS 4).
 		FilterItemManage = 31,
+		// 033 SEMSeniorArticleDetailsControl's upload-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		HistoryUploadStatus = 32,
 	}
 }

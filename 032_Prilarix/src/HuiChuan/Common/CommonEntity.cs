@@ -471,6 +471,8 @@ namespace Prilarix.HuiChuan.Common
         OneToMore = 262144,
         // 033 ComponentShortText's batch add; no value shown: the next free bit.
         BatchGenerateIdea = 524288,
+        // 033 SEMSeniorArticleDetailsControl's batch add, at the step where the sibling senior screens pass Batch: the same type.
+        打工 = Normal,
     }
 
     /// <summary>
