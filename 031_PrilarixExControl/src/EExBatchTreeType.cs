@@ -67,6 +67,7 @@ namespace Prilarix.ExControl
 		// 033 ComponentShortText's batch-add tree; no value shown, numbered after the largest.
 		Component = 23,
 		// 033 SEMSeniorArticleDetailsControl's batch add over plans only (仅计划): the plan level.
+		[Prilarix.Common.AttachBinderData("计划")]
 		仅计划 = FirstLevel,
 	}
 }
