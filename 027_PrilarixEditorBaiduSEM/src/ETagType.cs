@@ -88,7 +88,10 @@ namespace Prilarix.Editor.BaiduSEM
         // numbered after the largest (a choice).
         All = 224,
         Custom = 225,
-        Del = 226,
+        // 028 UploadManager/UploadManager.Steps read the deletes of the task detail under Del: the stored
+        // tag 删除 (Delete), as UploadCheckManager fills it (was numbered apart, so deletes never matched).
+        [AttachBinderData("删除")]
+        Del = Delete,
         Error = 227,
         HasTag = 228,
         Keyword = 229,
@@ -103,6 +106,13 @@ namespace Prilarix.Editor.BaiduSEM
         Unit = 238,
         删除 = 239,
         无 = 240,
+        // 028 UploadManager.3 (keyword upload) names the task detail's ids so: the added, edited and deleted rows.
+        [AttachBinderData("修改")]
+        修改ID = Update,
+        [AttachBinderData("新增")]
+        新增ID = Add,
+        [AttachBinderData("删除")]
+        删除ID = Delete,
     }
 
     /// <summary>

@@ -24,6 +24,10 @@ namespace Prilarix.Editor.BaiduSEM.Client
         internal static int SaveIdeaUploadResult(DBIndex index, List<long> aPrimaryId) => UpdateIdea(index, aPrimaryId);
         internal static int SaveIdeaUploadAddResult(DBIndex index, long aOldId, long aNewId) => SaveNewIdIdea(index, aOldId, aNewId);
         internal static int DeleteIdeaUploadResult(DBIndex index, List<long> aPrimaryId) => SaveIdea(index, aPrimaryId);
+        // The forms UploadManager.3 calls after a keyword edit, add and delete: UpdateKeyword, SaveNewIdKeyword, SaveKeyword.
+        internal static int RsyncUploadOnlyEditId(DBIndex index, List<long> aPrimaryId) => UpdateKeyword(index, aPrimaryId);
+        internal static int RsyncUploadAddId(DBIndex index, long aOldId, long aNewId) => SaveNewIdKeyword(index, aOldId, aNewId);
+        internal static int RsyncUploadOnlyDelId(DBIndex index, List<long> aPrimaryId) => SaveKeyword(index, aPrimaryId);
         /// <summary>The stored marker of a cleared URL, sent as ""; the marker UploadManager.3 compares the URLs with.</summary>
         internal const string DESTINATION_URL_NONE = "K99999";
 

@@ -355,6 +355,18 @@ public class GroupEdit
 		}
 	}
 
+	// The unit's URLs, tracking parameters and segment recommendation, which 028 UploadManager.3
+	// (RetrieveGroup) fills from GroupEditor; not passed on by ToInfo.
+	public string PcFinalUrl { get; set; }
+
+	public string MobileFinalUrl { get; set; }
+
+	public string PcTrackParam { get; set; }
+
+	public string MobileTrackParam { get; set; }
+
+	public int? SegmentRecommendStatus { get; set; }
+
 	/// <summary>
 	/// Copies only the group-level settings into a GroupInfo; PlatId, AccountId and Status are not
 	/// carried over, so they never reach the update through this path. Arrays are passed by

@@ -5,10 +5,12 @@ namespace QuaveNor.SEM
 {
     public partial class Keyword
     {
-        public static ReturnArray<QuaveNor.Model.KeywordInfo> Add(Auth auth, QuaveNor.Model.KeywordEdit[] datas) => QuaveNor.Keyword.Add(auth, datas);
-        public static ReturnArray<QuaveNor.Model.KeywordInfo> Edit(Auth auth, QuaveNor.Model.KeywordEdit[] datas) => QuaveNor.Keyword.Edit(auth, datas);
-        public static ReturnArray<QuaveNor.Model.DeleteReturnItem> Delete(Auth auth, QuaveNor.SEM.Model.KeywordDelete data)
-            => QuaveNor.Keyword.Delete(auth, new QuaveNor.Model.KeywordDelete { KeywordIds = data.KeywordIds });
+        // Answered in the form of the plan and idea requests (UploadReturn, Plan.Upload.cs): 028 UploadManager.3
+        // reads the deleted items by Id; 030 UploadManager.2 reads Fails and Datas as before.
+        public static UploadReturn<QuaveNor.Model.KeywordInfo> Add(Auth auth, QuaveNor.Model.KeywordEdit[] datas) => UploadReturn<QuaveNor.Model.KeywordInfo>.From(QuaveNor.Keyword.Add(auth, datas), a => a);
+        public static UploadReturn<QuaveNor.Model.KeywordInfo> Edit(Auth auth, QuaveNor.Model.KeywordEdit[] datas) => UploadReturn<QuaveNor.Model.KeywordInfo>.From(QuaveNor.Keyword.Edit(auth, datas), a => a);
+        public static UploadReturn<UploadDeleted> Delete(Auth auth, QuaveNor.SEM.Model.KeywordDelete data)
+            => UploadReturn<UploadDeleted>.From(QuaveNor.Keyword.Delete(auth, new QuaveNor.Model.KeywordDelete { KeywordIds = data?.KeywordIds }), a => new UploadDeleted { Id = a.id });
     }
 
     public partial class Group

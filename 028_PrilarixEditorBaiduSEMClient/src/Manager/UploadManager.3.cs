@@ -34,6 +34,7 @@ using System.Threading;
 using System.Windows;
 using GroupEdit = QuaveNor.Model.GroupEdit;
 using KeywordEdit = QuaveNor.Model.KeywordEdit;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Manager
 {

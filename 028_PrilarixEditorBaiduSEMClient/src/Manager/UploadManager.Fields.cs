@@ -40,5 +40,18 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
         /// <summary>Plans whose upload failed: their ad groups and keywords are left out of the request.</summary>
         private List<long> a50wpbrIN6 = new List<long>();
+
+        /// <summary>The keyword columns RetrieveKeword (.3) reads: the client's keyword column list that .6 fills.</summary>
+        private static SqlColumn[] EohwDUhWgj => _keywordColumn;
+
+        /// <summary>The group columns RetrieveGroup (.3) reads: the edited values and the listed ones it compares them with.</summary>
+        private static readonly SqlColumn[] mb2w7h41Yl =
+        {
+            Sem.GroupList.PlanId, Sem.GroupEditor.GroupId, Sem.GroupEditor.GroupName, Sem.GroupEditor.PcFinalUrl,
+            Sem.GroupEditor.MobileFinalUrl, Sem.GroupEditor.PcTrackParam, Sem.GroupEditor.MobileTrackParam,
+            Sem.GroupEditor.SegmentRecommendStatus, Sem.GroupEditor.ExactNegativeWords, Sem.GroupEditor.MaxPrice,
+            Sem.GroupEditor.NegativeWords, Sem.GroupEditor.Pause, Sem.GroupList.ExactNegativeWords, Sem.GroupList.MaxPrice,
+            Sem.GroupList.NegativeWords, Sem.GroupList.Pause,
+        };
     }
 }

@@ -68,6 +68,15 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             return pause == 1;
         }
 
+        /// <summary>The stored pause flag as .3 reads it: GetBool.</summary>
+        private static bool PauseToBool(int pause) => GetBool(pause);
+
+        /// <summary>The plan step as .3's RunProgress starts it: UpdatePlan.</summary>
+        private ProgressState RunProgressPlan(Progress progress, IProgress parent, Dictionary<ETagType, List<long>> value) => UpdatePlan(progress, parent, value);
+
+        /// <summary>The unit (ad group) step as .3's RunProgress starts it: UpdateGroup.</summary>
+        private ProgressState RunProgressFlow(Progress progress, IProgress parent, Dictionary<ETagType, List<long>> value) => UpdateGroup(progress, parent, value);
+
         /// <summary>
         /// 单元修改: deletes, then adds, then edits, on one progress, counted as the plan step counts
         /// (Value the uploaded rows, Tag the errors).
@@ -207,9 +216,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
         /// <summary>
         /// 新建 step of one material type (keywords, creatives, URLs, oCPC): its ids are the task detail
-        /// UploadWindow.SetProgress set on the task. Creatives hand on to .4's UploadIdea; the pieces that
-        /// upload the others (.3 keywords, .5 oCPC) are left out of the build, so their ids are written to
-        /// the task log as not uploaded and the step fails.
+        /// UploadWindow.SetProgress set on the task. Creatives hand on to .4's UploadIdea, keywords to .3's
+        /// RunProgress; the piece that uploads oCPC (.5) is left out of the build, so the ids of the others
+        /// are written to the task log as not uploaded and the step fails.
         /// </summary>
         private ProgressState UploadItem(Progress progress, IProgress parent, EMaterialType type)
         {
@@ -233,6 +242,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             {
                 return UploadIdea(progress, parent, tags);
             }
+            if (local == ELocalMateriayType.Keyword)
+            {
+                return RunProgress(progress, parent, local, tags);
+            }
             int error = 0;
             foreach (var pair in tags)
             {
@@ -242,7 +255,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     this._Progress.WriteLog(local.GetAttachBinderData(), id.ToString(), "", "", "");
                 }
             }
-            LogHelper.Or.Error("UploadItem: the upload of " + local + " is not in the build (UploadManager.3/.4/.5)");
+            LogHelper.Or.Error("UploadItem: the upload of " + local + " is not in the build (UploadManager.5)");
             progress.Tag = error;
             return ProgressState.Failure;
         }

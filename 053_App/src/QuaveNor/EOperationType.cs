@@ -82,5 +82,8 @@ namespace QuaveNor
         删除 = Delete,
         [AttachBinderData("添加")]
         添加 = Add,
+        // 028 UploadManager.3 asks the limit of its keyword edits so.
+        [AttachBinderData("更新")]
+        修改 = Update,
     }
 }

@@ -146,5 +146,7 @@ namespace Prilarix.Common
     // 013 GroupControl's batch edits: a batch that has run to its end (its rejections only logged).
     On = Success,
     成功 = Success,
+    // 028 UploadManager.3: a keyword upload with errors.
+    失败 = Fail,
   }
 }

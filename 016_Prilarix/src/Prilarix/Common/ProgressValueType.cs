@@ -33,5 +33,7 @@ namespace Prilarix.Common
     CUSTOM = 8,
     // Text shown as set, 028 UploadManager.4's creative upload ("强制显示文字"): Text.
     Custom = Text,
+    // A time shown in seconds, 028 UploadManager.3's keyword upload: Time.
+    秒 = Time,
   }
 }

@@ -30,6 +30,16 @@ namespace QuaveNor.SEM.Model
     }
 
     /// <summary>
+    /// 图片创意编辑项：图片ID与描述（028 UploadManager.3 fills it from ImageSegmentEditor; the stored
+    /// segment of the list is QuaveNor.SEM.Baidu.ImageSegmentInfo）。
+    /// </summary>
+    public class ImageSegmentInfo
+    {
+        public long SegmentId { get; set; }
+        public string[] Desc { get; set; }
+    }
+
+    /// <summary>
     /// 百度搜索推广目标包（OCPC）新增/编辑请求。Written from its caller (028 UploadManager.5): the
     /// fields it fills from OcpcEditor/OcpcList.
     /// </summary>
