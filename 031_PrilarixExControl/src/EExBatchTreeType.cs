@@ -69,5 +69,9 @@ namespace Prilarix.ExControl
 		// 033 SEMSeniorArticleDetailsControl's batch add over plans only (仅计划): the plan level.
 		[Prilarix.Common.AttachBinderData("计划")]
 		仅计划 = FirstLevel,
+		// 033 SEMSeniorHotspotControl's batch-add tree; no value shown, numbered after the largest.
+		TrueOrFalse = 24,
+		// 033 SEMSeniorImgLinkControl's preferred-idea add over shared groups; no value shown, numbered after the largest.
+		共享推广组_准备好的创意 = 25,
 	}
 }

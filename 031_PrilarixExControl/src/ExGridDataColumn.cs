@@ -244,6 +244,14 @@ namespace Prilarix.ExControl
 		public ExGridDataColumn(SqlColumn column, Boolean canSearch, Boolean isShow, ExGridDataFilter filter, IValueConverter converter) : this(column.Name, column, column.Title, canSearch, isShow, filter, converter, null, null, null, ExTemplateType.Default)
 		{
 		}
+		// 033 SEMSeniorHotspotControl's form (type: named) and SEMSeniorImgLinkControl's (template: named): the template type
+		// under those names; they hand on to the form above with the type.
+		public ExGridDataColumn(SqlColumn column, Boolean canSearch, Boolean canSort, ExGridDataFilter filter, IValueConverter converter, ExTemplateType type) : this(column.Name, column, column.Title, canSearch, canSort, filter, converter, null, null, null, type)
+		{
+		}
+		public ExGridDataColumn(SqlColumn column, Boolean canSearch, Boolean canSort, ExGridDataFilter filter, ExTemplateType template) : this(column.Name, column, column.Title, canSearch, canSort, filter, null, null, null, null, template)
+		{
+		}
 		public ExGridDataColumn(SqlColumn column, String title, Boolean canSearch, Boolean isShow, ExGridDataFilter filter) : this(column.Name, column, title, canSearch, isShow, filter, null, null, null, null, ExTemplateType.Default)
 		{
 		}

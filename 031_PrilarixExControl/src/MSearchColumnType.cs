@@ -83,6 +83,15 @@ namespace Prilarix.ExControl
         }
 
         /// <summary>
+        /// 033 SEMSeniorHotspotControl's and ComponentPhoneControl's form: the title under the name title (with the unit,
+        /// left empty, so that it is not the moreTips form above).
+        /// </summary>
+        public MSearchColumnType(SqlColumn aColumn, FilterEnum aFilterEnum, string title, string aUnit = "")
+            : this(aColumn, aFilterEnum, null, title, aUnit)
+        {
+        }
+
+        /// <summary>
         /// 字段名
         /// </summary>
         public Column Column { get; private set ; }

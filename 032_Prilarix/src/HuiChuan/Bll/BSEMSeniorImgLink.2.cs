@@ -399,7 +399,7 @@ namespace Prilarix.HuiChuan.Bll
             // A pending DestinationUrl parameter in parameterArray takes precedence over the value
             // passed in.
             var str = someStirng;
-            var parameter = parameterArray.ToArray().Find(a => a.Column.Name == ColumnName.DestinationUrl);
+            var parameter = parameterArray.ToArray().Find(ParamLookup.Instance.MatchesLocalStatus);
             if (parameter != null)
                 str = parameter.Values[0].ToString();
             // The two placeholder texts for "no URL" are turned into an empty string, so they are
@@ -721,29 +721,11 @@ namespace Prilarix.HuiChuan.Bll
                     return _SuccessCount;
                 }
                 var _Index = DBKeyHelper.GetDBIndex(acc);
-                // Chunks run in parallel, and within each chunk every database in the index is
-                // updated in parallel.
+                // Each chunk is restored as the other senior creatives restore (SEMSeniorRestore.RestoreTags on the
+                // editor table; the Exist flag and per-database ExecSql this restore set stand on another version's API).
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), item =>
                 {
-                    // Restoring sets Exist back to Yes for every idea id in the chunk.
-                    var command_ImgLinkUpdae = Prilarix.Data.V3.HuiChuan.SEMSeniorImgLinkEditor.Update(
-                            new Parameter(Prilarix.Data.V3.HuiChuan.SEMSeniorImgLinkEditor.Exist, (int)EYesOrNo.Yes)
-                            );
-                    var wheresqlBuilder = new WhereBuilder();
-                    wheresqlBuilder.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorImgLinkEditor.IdeaId, EOperate.In, item);
-                    command_ImgLinkUpdae.WhereBuilder = wheresqlBuilder;
-                    Parallel.ForEach(_Index, db =>
-                    {
-                        var count = 0;
-                        count = db.ExecSql((Command)command_ImgLinkUpdae);
-                        // Databases with no affected rows add nothing to the count and are not
-                        // queried for restored items.
-                        if (count == 0) return;
-                        // Interlocked keeps the shared count consistent across parallel workers.
-                        // Each worker adds half of its affected row count.
-                        Interlocked.Add(ref _SuccessCount, count / 2);
-                        select(item, db, count);//找出恢复成功的选词
-                    });
+                    SEMSeniorRestore.RestoreTags(_Index, Prilarix.Data.V3.HuiChuan.SEMSeniorImgLinkEditor, ELocalMateriayType.SEMSeniorImgLink, item, aProgress, ref _SuccessCount);
                 });
                 return _SuccessCount;
             }

@@ -10,7 +10,9 @@ using SEMSeniorTable = Prilarix.Data.V3.Huichuan.SEMSeniorTable;
 
 namespace Prilarix.HuiChuan.Bll
 {
-    // The account import's paste (CopyForDesignThrough), moved word for word from BSEMSeniorImgLink.3.cs, which stays out (README).
+    // The account import's paste (CopyForDesignThrough) and the screen paste's per-row copy (BuildCopyCommands, for BSEMSeniorImgLink.Screen), moved word for word from BSEMSeniorImgLink.3.cs, which stays out (README); BuildCopyCommands' calls of
+    // BSEMIdeaList.InsertCommand, BTag.InsertTagCommand and BCommandHelper.ExCommand pass in order what .3 passed by another
+    // version's parameter names (plan then unit, as the sibling pastes pass group then plan).
     public partial class BSEMSeniorImgLink
     {
         /// <summary>
@@ -98,6 +100,71 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception ex)
             {
                 Diagnostics.AppLogger.Logger.Error(nameof(BSEMSeniorImgLink) + "." + nameof(CopyForDesignThrough), ex);
+            }
+        }
+
+        // Moved word for word from BSEMSeniorImgLink.3.cs (out): the paste of one source row under the target groups.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void BuildCopyCommands(long aTargetAcc, long aSourceAcc, DataReaderItem sItem, Dictionary<long, List<long>> targetPlans, List<Command> allInsertCommands, Prilarix.Common.Progress aProgress)
+        {
+            string title = (string)sItem[SEMSeniorImgLinkEditor.Title], desc = (string)sItem[SEMSeniorImgLinkEditor.Desc];
+            var imagePath = (string)sItem[SEMSeniorImgLinkEditor.Image];
+            // Image paths are rewritten only when crossing accounts, because the path depends on
+            // the account that owns it.
+            if (aTargetAcc != aSourceAcc)
+                imagePath = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, (string)sItem[SEMSeniorImgLinkEditor.Image]);
+            var dicColum = new Dictionary<SqlColumn, object>();
+            dicColum.Add(SEMSeniorImgLinkEditor.Title, sItem[SEMSeniorImgLinkEditor.Title]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Desc, sItem[SEMSeniorImgLinkEditor.Desc]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Image, imagePath);
+            dicColum.Add(SEMSeniorImgLinkEditor.Targeturl, sItem[SEMSeniorImgLinkEditor.Targeturl]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Showurl, sItem[SEMSeniorImgLinkEditor.Showurl]);
+            dicColum.Add(SEMSeniorImgLinkEditor.SubChain1, sItem[SEMSeniorImgLinkEditor.SubChain1]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Targeturl1, sItem[SEMSeniorImgLinkEditor.Targeturl1]);
+            dicColum.Add(SEMSeniorImgLinkEditor.SubChain2, sItem[SEMSeniorImgLinkEditor.SubChain2]);
+            dicColum.Add(SEMSeniorImgLinkEditor.Targeturl2, sItem[SEMSeniorImgLinkEditor.Targeturl2]);
+            // Validation runs once per source ad against the target account, and its result is
+            // shared by every unit that ad is pasted into.
+            string valDicColum = Valid.SEMImgLinkValid.ValidColumns(dicColum, aTargetAcc);
+            try
+            {
+                var tIndex = Helper.DBKeyHelper.GetDBIndex(aTargetAcc);
+                foreach (var tPlanid in targetPlans.Keys)
+                {
+                    if (aProgress != null && aProgress.IsCancel) return;
+                    // A plan with a null or empty unit list is skipped without error.
+                    if (targetPlans[tPlanid] == null || targetPlans[tPlanid].Count == 0) continue;
+                    foreach (var tIdea in targetPlans[tPlanid])
+                    {
+                        if (aProgress != null && aProgress.IsCancel) return;
+                        // Every target unit gets a fresh id from the target account, so pasting
+                        // one source ad into N units yields N independent ads that all share the
+                        // source's fields.
+                        var addId = Common.AddMaterialID.GetAddID(aTargetAcc, Model.ELocalMateriayType.Idea);
+                        allInsertCommands.Add(SemImgLinkEditor.ImageLinkQueries.InsertImgLinkEditor(sItem, addId, valDicColum, dicColum));
+                        allInsertCommands.Add(BSEMIdeaList.InsertCommand(addId, tPlanid, tIdea, title, desc, 10012));
+                        // Three commands are queued per pasted ad (editor row, idea row, tag row),
+                        // so nSkipCount of Count / 3 gives the number of ads in the batch; keep
+                        // the three Adds together or that ratio breaks.
+                        allInsertCommands.Add(BTag.InsertTagCommand(addId, tIdea, tPlanid, ETagType.Add, Model.ELocalMateriayType.SEMSeniorImgLink, valDicColum, (string)sItem[((SEMSeniorTable)SEMSeniorImgLinkEditor).RepeatTag]));
+                        // Sends the batch once it passes LargeTaskCount and clears it, so the list
+                        // handed in by CopyPlans only ever holds the remainder. With
+                        // LargeTaskCount at 300, the flush happens at 303 commands, which is 101
+                        // ads.
+                        if (allInsertCommands.Count > AppConfig.LargeTaskCount)//每多少条SQL分一次任务
+                        {
+                            Common.BCommandHelper.ExCommand(
+                                tIndex, allInsertCommands,
+                                aProgress, TitleName,
+                                 allInsertCommands.Count / 3);
+                            allInsertCommands.Clear();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(nameof(BSEMSeniorImgLink) + "." + nameof(BuildCopyCommands), ex);
             }
         }
     }

@@ -473,6 +473,8 @@ namespace Prilarix.HuiChuan.Common
         BatchGenerateIdea = 524288,
         // 033 SEMSeniorArticleDetailsControl's batch add, at the step where the sibling senior screens pass Batch: the same type.
         打工 = Normal,
+        // 033 SEMSeniorImgLinkControl's preferred-idea add (优选创意); no value shown: the next free bit.
+        优选 = 1048576,
     }
 
     /// <summary>

@@ -62,6 +62,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         }
         // SetType(type) (the component screens): the default tree, as ComponentLongChainControl passes it.
         public void SetType(ELocalMateriayType aType) => SetType(aType, default(EExBatchTreeType));
+        // SetType(type, tree, isCreate:) (SEMSeniorHotspotControl's batch add of new ideas): the default plan type, isCreate in
+        // the place of showExportTemplate (its caller passes true, that flag's default).
+        public void SetType(ELocalMateriayType aType, EExBatchTreeType aShowType, bool isCreate) => SetType(aType, aShowType, EPlanBatchAddType.Plan, isCreate);
 
         /// <summary>
         /// 设置批量操作类型

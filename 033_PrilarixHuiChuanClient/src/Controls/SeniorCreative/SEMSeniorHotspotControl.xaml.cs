@@ -460,7 +460,7 @@ public partial class SEMSeniorHotspotControl : MainControlContent
         mSearchCache = new SearchCache(GetSEMGroupReportCommand(), new Column[]
                                                                     {
                                                                       SEMSeniorHotspotEditor.IdeaId,
-                                                                      Account.AccountId
+                                                                      Prilarix.Data.V3.HuiChuan.Account.AccountId
                                                                     });
         RegisterControlEvent();
     }
@@ -812,7 +812,7 @@ public partial class SEMSeniorHotspotControl : MainControlContent
         command.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
         command.InnerJoin(GroupList, new ColumnPair(PlanList.GroupId, GroupList.GroupId));
         command.InnerJoin(GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
-        command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+        command.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new ColumnPair(GroupList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId));
         // Report statistics are left-joined, so ideas without stats still appear with empty
         // figures.
         command.LeftJoin(IdeaList, IdeaReportStatis, new ColumnPair(IdeaList.IdeaId, IdeaReportStatis.IdeaId));

@@ -36,6 +36,7 @@ using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
     /// <summary>
@@ -511,7 +512,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
             // The cache is keyed by IdeaId within AccountId, and every query runs through the
             // joined command built below.
-            Cache = new SearchCache(GetCommand(), SEMSeniorImgLinkEditor.IdeaId, Account.AccountId);
+            Cache = new SearchCache(GetCommand(), SEMSeniorImgLinkEditor.IdeaId, Prilarix.Data.V3.HuiChuan.Account.AccountId);
 
             BindEvent();
 
@@ -530,7 +531,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             command.InnerJoin(PlanEditor, new[] { new ColumnPair(PlanList.PlanId, PlanEditor.PlanId) });
             command.InnerJoin(GroupList, new[] { new ColumnPair(PlanList.GroupId, GroupList.GroupId) });
             command.InnerJoin(GroupEditor, new[] { new ColumnPair(GroupList.GroupId, GroupEditor.GroupId) });
-            command.InnerJoin(Account, new[] { new ColumnPair(GroupList.AccountId, Account.AccountId) });
+            command.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new[] { new ColumnPair(GroupList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId) });
             command.LeftJoin(IdeaList, IdeaReportStatis, new[] { new ColumnPair(IdeaList.IdeaId, IdeaReportStatis.IdeaId) });
             return command;
         }
