@@ -399,7 +399,7 @@ namespace Prilarix.HuiChuan.Bll
             // A pending DestinationUrl parameter in parameterArray takes precedence over the value
             // passed in.
             var str = someStirng;
-            var parameter = parameterArray.ToArray().Find(ParamLookup.Instance.MatchesLocalStatus);
+            var parameter = parameterArray.ToArray().Find(a => a.Column.Name == ColumnName.DestinationUrl);
             if (parameter != null)
                 str = parameter.Values[0].ToString();
             // The two placeholder texts for "no URL" are turned into an empty string, so they are
