@@ -45,5 +45,29 @@ namespace Prilarix.Tests
             Assert.Equal(0, rows);
             Assert.Equal(1, Prilarix.Common.MyConvert.ToInt(progress.Tag, 0));
         }
+
+        [Fact]
+        public void KeywordAdd_NewKeyword_ValidatedAsTheAddPopupSubmitsIt()
+        {
+            // KeywordAdd.GetValue fills an MKeyword (one word per line of the word box) and hands it to
+            // KeywordValid.ValidModel: a word with a bid, a match type and an http address passes; an
+            // empty word line stops the add under the editor's keyword column.
+            var keyword = new MKeyword
+            {
+                Words = new List<string> { "鲜花速递" },
+                Price = 1.5,
+                PriceType = QuaveNor.SEM.EPriceType.Price,
+                MatchType = 1,
+                VisitUrl = "http://www.example.com/",
+                MobileVisitUrl = "",
+            };
+            Assert.Null(Prilarix.Editor.SogouSEM.Valid.KeywordValid.ValidModel(keyword));
+
+            keyword.Words = new List<string> { "" };
+            var error = Prilarix.Editor.SogouSEM.Valid.KeywordValid.ValidModel(keyword);
+            Assert.NotNull(error);
+            Assert.Equal(901633, error.ErrorCode);
+            Assert.Equal(Prilarix.Data.V3.Sem.KeywordEditor.Keyword.Name, error.ColumnName);
+        }
     }
 }

@@ -41,6 +41,8 @@ namespace Prilarix.Editor.SogouSEM.Valid
                 // wins.
                 switch (aColumn.Name)
                 {
+                    // Every caller passes the editor's column (KeywordEditor.Keyword), named apart from Keyword.Word.
+                    case nameof(KeywordEditor.Keyword):
                     case nameof(Keyword.Word):
                         string word = aValue?.ToString();
                         // Null and "" are rejected. A whitespace-only word is not trimmed here, so
