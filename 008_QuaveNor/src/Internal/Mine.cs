@@ -248,7 +248,12 @@ namespace QuaveNor
 		// 013 TargetPackage: the qualification types of a targeting package, numbered after the last (a choice).
 		AudiencePackageFtype = 45,
 		// 013 BatchAddStrategy: the strategy's optimization target table, numbered after the last (a choice).
-		OptTarget = 46
+		OptTarget = 46,
+		// 013 GroupControl's columns: the flow type table above, and the product type and region tables
+		// numbered after the last (a choice).
+		Ftype = FTypes,
+		ProductType = 47,
+		Region
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

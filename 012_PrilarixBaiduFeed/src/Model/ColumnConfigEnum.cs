@@ -78,6 +78,8 @@ namespace Prilarix.Baidu.Feed.Model
 		DropList_Plan,
 		DropList_Unit,
 		DropList_Group,
-		SearchFilter_State
+		SearchFilter_State,
+		// 013 GroupControl.8 saves the grid's columns under the grid's name: its column set above.
+		JwDataGrid_Group = Group_Main
 	}
 }

@@ -23,6 +23,7 @@ using QuaveNor.Ellanix;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
 using EIdType = QuaveNor.EIdType;
+using EState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls

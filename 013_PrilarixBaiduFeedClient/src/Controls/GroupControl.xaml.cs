@@ -25,6 +25,8 @@ using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3;
 using System.Collections.Concurrent;
 using System.Security.Policy;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -304,7 +306,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 int fixedCount;
                 List<ExGridDataColumn> columns = GetGridColumns(out fixedCount);
                 // The default order is by GroupId descending, with the newest IDs first.
-                ExGridDataSort sort = new ExGridDataSort(GroupList.GroupId, ListSortDirection.Descending);
+                ExGridDataSort sort = new ExGridDataSort(BaiduFeed.GroupList.GroupId, ListSortDirection.Descending);
                 this.JwDataGrid_Group.InitDataGrid(m_SearchCache, columns, sort, fixedCount, 120, 50, 800);
                 // Searchable columns are built on a pool thread after the grid is initialised.
                 // SearchColumnTypes is static and replaced wholesale, so readers can see a partly

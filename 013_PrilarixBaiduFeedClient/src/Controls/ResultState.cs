@@ -14,5 +14,7 @@ public enum ResultState
 	// PlanCreatecontrol's name for a popup's good result: the same state as Success.
 	Ok = Success,
 	// UploadMaterialToLibrary's name for a good upload: the same state as Success.
-	Succeed = Success
+	Succeed = Success,
+	// GroupControl.8's name for a good edit (as EState): the same state as Success.
+	Successful = Success
 }

@@ -68,6 +68,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
 		#endregion
 
+		/// <summary>A message (GroupControl's "choose a row" tips), with a cancel button beside OK when asked; shows it through JwMessageBox and answers whether OK was chosen.</summary>
+		public static bool ShowMessage(string text, string title, bool show_cacel = true)
+		{
+			return JwMessageBox.Show(text, title, show_cacel) == MessageBoxResult.OK;
+		}
+
 		/// <summary>A message with one button (AccountControl's "choose a row" tips); shows it through JwMessageBox.</summary>
 		public static void PopupShowAlert(string title, string text)
 		{
