@@ -19,6 +19,9 @@ namespace QuaveNor.Feed.Lanmenia
 		NotPassed = AuditReject,
 		Normal = 7,
 		UnAudited = 8,
-		HasRefused = 9
+		HasRefused = 9,
+		// 033 BaseReport_KeywordDay's names: passed (审核通过) and in audit (审核中).
+		Pass = Audited,
+		Audit = Auditing
 	}
 }

@@ -41,6 +41,14 @@ namespace QuaveNor.Feed.Lanmenia
 		OBJECTIVE_TYPE_MOBILE_APPS = 0x8000,
 		OBJECTIVE_TYPE_CUSTOM = 0x10000,
 		// 029 CsvImportHelperHuiChuan.TryParseObjectiveType: its default; no value shown, the next free bit.
-		brand = 0x20000
+		brand = 0x20000,
+		// 033 BaseReportPlanStaticItem's objective codes: sites links a landing page, application promotion an app (as App);
+		// the others no member of the same meaning, the next free bits
+		SitesLinks = LandingPage,
+		ApplicationPromotion = IOSApp,
+		CommodityBroadcasting = 0x40000,
+		StoreVisits = 0x80000,
+		PotentialApplication = 0x100000,
+		WeChatPotentialApplications = 0x200000
 	}
 }

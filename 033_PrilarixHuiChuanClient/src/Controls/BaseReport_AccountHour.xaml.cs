@@ -658,7 +658,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         {
                             // The day column gets a date range filter through GetDayWhere, and no
                             // search entry.
-                            dc = new ExGridDataColumn(sqlColumn, showFilter: false, dataFilter: new ExGridDataFilter(JwDataGridFilterType.Date, null, GetDayWhere)){
+                            dc = new ExGridDataColumn(sqlColumn, canSearch: false, filter: new ExGridDataFilter(JwDataGridFilterType.Date, null, GetDayWhere)){
                                 ColumnTitle = "搜索"
                             };
                             sc = null;
@@ -667,7 +667,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     case "accountname":
                     case "accountid":
                         {
-                            dc = new ExGridDataColumn(sqlColumn, showFilter: true, dataFilter: new ExGridDataFilterText(null));
+                            dc = new ExGridDataColumn(sqlColumn, canSearch: true, filter: new ExGridDataFilterText(null));
                             // Account name and id get text filters. The hourly log column and
                             // every other column are handled below.
                             sc = new MSearchColumnType(sqlColumn, FilterEnum.Text, null, "", "");
@@ -693,7 +693,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             });
                             // Log state filter values 0, 1 and 2 are the codes stored in the data.
                             // Only 1 and 2 have labels in the export.
-                            dc = new ExGridDataColumn(sqlColumn, showFilter: false, dataFilter: new ExGridDataFilterEnum(list, null));
+                            dc = new ExGridDataColumn(sqlColumn, canSearch: false, filter: new ExGridDataFilterEnum(list, null));
                             sc = new MSearchColumnType(sqlColumn, FilterEnum.Enum, list, "", "");
                             break;
                         }
@@ -714,7 +714,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             }
                             // Any column not matched above is treated as numeric, with a digit
                             // filter and a digit search entry.
-                            dc = new ExGridDataColumn(sqlColumn, columnTitle, showFilter: false, dataFilter: new ExGridDataFilterDigit(null));
+                            dc = new ExGridDataColumn(sqlColumn, columnTitle, canSearch: false, filter: new ExGridDataFilterDigit(null));
                             sc = new MSearchColumnType(sqlColumn, FilterEnum.Digit, null, columnTitle, "");
                             break;
                         }

@@ -537,7 +537,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 switch (sqlColumn.Name.ToLower())
                 {
                 case "day":
-                    exGridDataColumn = new ExGridDataColumn(sqlColumn, isCount: false, canFilter: true, new ExGridDataFilter(JwDataGridFilterType.Date, null, FilterDayRange))
+                    exGridDataColumn = new ExGridDataColumn(sqlColumn, canSearch: false, isShow: true, new ExGridDataFilter(JwDataGridFilterType.Date, null, FilterDayRange))
                     {
                         ColumnTitle = "日期"
                     };
@@ -546,13 +546,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                 case "planname":
                 case "groupname":
                 case "ideatitle":
-                    exGridDataColumn = new ExGridDataColumn(sqlColumn, isCount: false, canFilter: true, new ExGridDataFilterText(null));
+                    exGridDataColumn = new ExGridDataColumn(sqlColumn, canSearch: false, isShow: true, new ExGridDataFilterText(null));
                     searchColumnType = new MSearchColumnType(sqlColumn, FilterEnum.ContainsText, null, "");
                     break;
                 case "iscampaign":
                 case "useradvance":
                 case "isreachpublicpraise":
-                    exGridDataColumn = new ExGridDataColumn(sqlColumn, isCount: true, canFilter: true, new ExGridDataFilterText(null));
+                    exGridDataColumn = new ExGridDataColumn(sqlColumn, canSearch: true, isShow: true, new ExGridDataFilterText(null));
                     searchColumnType = new MSearchColumnType(sqlColumn, FilterEnum.ContainsText, null, "");
                     break;
                 case "device":
@@ -577,7 +577,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             Value = 2L
                         }
                     };
-                    exGridDataColumn = new ExGridDataColumn(sqlColumn, isCount: false, canFilter: true, new ExGridDataFilterEnum(list));
+                    exGridDataColumn = new ExGridDataColumn(sqlColumn, canSearch: false, isShow: true, new ExGridDataFilterEnum(list));
                     searchColumnType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, list, "");
                     break;
                 }
@@ -599,7 +599,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         title += "";
                     }
-                    exGridDataColumn = new ExGridDataColumn(sqlColumn, title, isUserColumn: false, canFilter: true, new ExGridDataFilterDigit(null));
+                    exGridDataColumn = new ExGridDataColumn(sqlColumn, title, canSearch: false, isShow: true, new ExGridDataFilterDigit(null));
                     searchColumnType = new MSearchColumnType(sqlColumn, FilterEnum.Digit, null, title);
                     break;
                 }

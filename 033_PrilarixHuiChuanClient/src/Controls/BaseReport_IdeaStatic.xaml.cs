@@ -28,6 +28,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// for every instance; the constructor reassigns it each time.
         /// </summary>
         internal static Func<string> timeRange;
+        internal static string GetSelectedDay() => timeRange();
         private SearchCache cache;
         private readonly string ModuleName;
         private Helpers.OperationHelper gridHelper = new Helpers.OperationHelper();

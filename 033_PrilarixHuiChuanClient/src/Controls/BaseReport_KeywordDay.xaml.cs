@@ -14,6 +14,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using SummaryRowBuilder = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
 using MyLogManager = Prilarix.HuiChuan.Client.MyLog;
+using AuditStatus = QuaveNor.Feed.Lanmenia.EAuditStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

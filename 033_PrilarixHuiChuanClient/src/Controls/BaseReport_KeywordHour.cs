@@ -21,6 +21,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     using System.Windows.Controls;
     using MultipleReportHelper = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
     using LogProvider = Prilarix.HuiChuan.Client.LogHelper;
+    using ColumnConfigEnum = Prilarix.HuiChuan.ColumnConfigEnum;
 
     /// <summary>
     /// 拓展功能-关键词分时报表

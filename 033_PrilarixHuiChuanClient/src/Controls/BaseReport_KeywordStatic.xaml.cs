@@ -32,6 +32,7 @@ public partial class BaseReport_KeywordStatic : MainControlContent
     /// the date-range text for the "searchcondition" export column.
     /// </summary>
     internal static Func<string> SearchConditionFunc;
+    internal static string dayDay() => SearchConditionFunc();
 
     private SearchCache SearchCache;
 

@@ -20,6 +20,7 @@ using QuaveNor;
 using DateTimeHelper = Prilarix.Common.DateTimeHelper;
 using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
 using PlanReportService = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
+using _log = Prilarix.HuiChuan.Client.MyLogger;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -51,6 +52,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         private SearchCache _searchCache;//搜索缓存
 
         internal static Func<string> DateRangeText;
+        internal static string GetDayText() => DateRangeText();
 
         #endregion
 

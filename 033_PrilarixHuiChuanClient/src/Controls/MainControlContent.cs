@@ -21,6 +21,10 @@ namespace Prilarix.HuiChuan.Client.Controls
        
         protected int _Device;
 
+        // base.AccountLevel (BaseReport_IdeaHour's search key suffix): no value shown, the suffix the sibling
+        // report screens write at the same step ("_" + 307) (a choice).
+        protected string AccountLevel => "_" + 307;
+
         public abstract void RefreshData();
 
         public void RefreshData(List<MLeftTreeFilter> treeItems)

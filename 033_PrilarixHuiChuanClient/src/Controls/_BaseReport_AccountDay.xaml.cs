@@ -381,8 +381,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                ExportHelper.ExportByFlow(this.JwDataGrid_Report, fileName: DictionaryExtensionTranslation.MyAccount_Analysis,
-                    propertySelector: delegate (DataReaderItem row, SqlColumn column)
+                ExportHelper.ExportByFlow(this.JwDataGrid_Report, _title: DictionaryExtensionTranslation.MyAccount_Analysis,
+                    getExportConvertValue: delegate (DataReaderItem row, SqlColumn column)
                 {
                     var value = (string)row[column];
                     // Null or empty cell values are exported as the default placeholder text,

@@ -361,6 +361,8 @@ namespace Prilarix.Control {
 		// 033 senior/component screens' spellings of YesNo.
 		Yes_No = YesNo,
 		YESNO = YesNo,
+		// 033 BaseReport_PlanStatic's spelling of YesNo.
+		FormYesNO = YesNo,
 	}
 
 	/// <summary>

@@ -57,6 +57,8 @@ namespace Prilarix.Data.V3
         Long = Int64,
         NVarChar = String,
         Money = Double,
+        // 033 BaseReport_KeywordHour's export spelling of Double.
+        Double1 = Double,
         DateTime = Datetime,
         // 033 ComponentHighLights' date columns: the date type.
         MDate = Date,
