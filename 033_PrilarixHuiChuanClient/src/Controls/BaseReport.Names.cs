@@ -31,15 +31,15 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal const string Business = "Business";
     }
 
-    // HuichuanCommon (BaseReport_GroupHour's bid-type column, codes 1-32): no file shows these texts (a choice each).
+    // HuichuanCommon (BaseReport_GroupHour's bid-type column, codes 1-32): no file shows these texts: each is its own name (a choice).
     internal static class HuichuanCommon
     {
-        internal const string DescriptionOfOwnBidType = "自主出价";
-        internal const string DescriptionOfCompetitiveBidType = "竞价";
-        internal const string DescriptionOfCostType = "成本出价";
-        internal const string DescriptionOfSmartCPCType = "智能CPC";
-        internal const string DescriptionOfTargetROIType = "目标ROI";
-        internal const string DescriptionOfSmartCPCSingleRoiControl = "智能CPC单ROI控制";
+        internal const string DescriptionOfOwnBidType = nameof(DescriptionOfOwnBidType);
+        internal const string DescriptionOfCompetitiveBidType = nameof(DescriptionOfCompetitiveBidType);
+        internal const string DescriptionOfCostType = nameof(DescriptionOfCostType);
+        internal const string DescriptionOfSmartCPCType = nameof(DescriptionOfSmartCPCType);
+        internal const string DescriptionOfTargetROIType = nameof(DescriptionOfTargetROIType);
+        internal const string DescriptionOfSmartCPCSingleRoiControl = nameof(DescriptionOfSmartCPCSingleRoiControl);
     }
 
     // BaseWaterMark (BaseReport_KeywordDay): its search watermark, and the lower-cased names of the columns its
