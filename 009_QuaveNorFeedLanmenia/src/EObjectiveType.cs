@@ -41,6 +41,12 @@ namespace QuaveNor.Feed.Lanmenia
 		OBJECTIVE_TYPE_MOBILE_APPS = 0x8000,
 		OBJECTIVE_TYPE_CUSTOM = 0x10000,
 		// 029 CsvImportHelperHuiChuan.TryParseObjectiveType: its default; no value shown, the next free bit.
-		brand = 0x20000
+		brand = 0x20000,
+		// 033 ModuleAndroidIOSApp's two branches: LINK the Android app and link panels, MOBILE_APPS the iOS app panel
+		// (its callers ModuleNewCopy.5 pass AndroidApp and IOSApp for these), aliases (RULINGS 4).
+		LINK = AndroidApp,
+		MOBILE_APPS = IOSApp,
+		// 033 SEMSeniorIosDetailControl's app picker: the iOS app's download, the iOS branch (alias).
+		ST_APP_DOWNURL = IOSApp
 	}
 }

@@ -124,5 +124,7 @@ namespace Prilarix.ExControl
 		FilterItemManage = 31,
 		// 033 SEMSeniorArticleDetailsControl's upload-status column: a template no file shows, numbered after the largest (RULINGS 4).
 		HistoryUploadStatus = 32,
+		// 033 SEMSeniorIosDetailControl's local-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		Json = 33,
 	}
 }

@@ -19,4 +19,13 @@ namespace QuaveNor.Feed.Lanmenia.Model
     {
         App = MaterialLibRelationType.AdvApp
     }
+
+    /// <summary>
+    /// The same library types under the name 033 SEMSeniorIosDetailControl reads the iOS app relation of a senior
+    /// iOS creative by: IOS is the iOS app library.
+    /// </summary>
+    public enum MaterialLibExternalType
+    {
+        IOS = MaterialLibRelationType.AdvIosApp
+    }
 }

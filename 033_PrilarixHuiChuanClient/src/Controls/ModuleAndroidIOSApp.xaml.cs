@@ -10,6 +10,7 @@ using Prilarix.Common;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.Models;
 using System.Linq;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

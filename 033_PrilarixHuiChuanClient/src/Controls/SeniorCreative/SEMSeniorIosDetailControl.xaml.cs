@@ -35,6 +35,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using Logger = Prilarix.HuiChuan.Client.LogManager;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using LocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
