@@ -49,6 +49,12 @@ namespace QuaveNor.Feed.Lanmenia
 		CommodityBroadcasting = 0x40000,
 		StoreVisits = 0x80000,
 		PotentialApplication = 0x100000,
-		WeChatPotentialApplications = 0x200000
+		WeChatPotentialApplications = 0x200000,
+		// 033 ModuleAndroidIOSApp's two branches: LINK the Android app and link panels, MOBILE_APPS the iOS app panel
+		// (its callers ModuleNewCopy.5 pass AndroidApp and IOSApp for these), aliases (RULINGS 4).
+		LINK = AndroidApp,
+		MOBILE_APPS = IOSApp,
+		// 033 SEMSeniorIosDetailControl's app picker: the iOS app's download, the iOS branch (alias).
+		ST_APP_DOWNURL = IOSApp
 	}
 }

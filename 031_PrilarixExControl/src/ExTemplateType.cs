@@ -126,5 +126,7 @@ namespace Prilarix.ExControl
 		HistoryUploadStatus = 32,
 		// 033 SEMSeniorHotspotControl's copy-tag column: a template no file shows, numbered after the largest (RULINGS 4).
 		SpecialChar = 33,
+		// 033 SEMSeniorIosDetailControl's local-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		Json = 34,
 	}
 }
