@@ -56,5 +56,12 @@ namespace Prilarix.TouTiao
         PlanUnitCreativeList = 15,
         Exe = 16,
         ModuleTitle = 17,
+        // 065 MainControl tracks its home page (batch create), page-tab and report-export clicks under these codes,
+        // and 065 VideoControl its material-management clicks: numbered after ModuleTitle.
+        HomePage = 18,
+        PlacementCreation = 19,
+        ReportExport = 20,
+        素材管理 = 21,
+        左侧菜单_素材管理的子半圆菜单项 = 22,
     }
 }

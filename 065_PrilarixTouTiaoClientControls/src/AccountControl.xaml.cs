@@ -831,6 +831,9 @@ namespace Prilarix.TouTiao.Client.Controls
         /// <summary>
         /// 重新初始化表头数据
         /// </summary>
+        // The form MainControl calls after the column setup closes: hands on to the header rebuild below.
+        internal void RefreshColumCurrentGrid() => InitDataGridReinitByHeaderConfig();
+
         internal void InitDataGridReinitByHeaderConfig()
         {
             try

@@ -138,6 +138,9 @@ namespace Prilarix.TouTiao.Client.Controls
 		{
 		}
 
+		// The form MainControl calls before it opens the column setup: hands on to SetCurrentType.
+		public void SetData(ELocalMateriayType type) => SetCurrentType(type);
+
 		/// <summary>
 		/// Tab页切换
 		/// </summary>

@@ -1887,6 +1887,9 @@ namespace Prilarix.TouTiao.Client.Controls
         #endregion
 
         #region 刷新
+        // The form MainControl calls after the column setup closes: hands on to the column reset below.
+        internal void RefreshColumCurrentGrid() => Refresh_DataGrid_Campaign();
+
         /// <summary>
         /// 刷新所有
         /// </summary>

@@ -554,6 +554,12 @@ namespace Prilarix.TouTiao.Client.Controls
 			JwDataGrid_Creative.ToRefreshData();
 		}
 
+		// The forms MainControl calls (a plan name clicked; the column setup closed): hand on to FilterByPlan and
+		// RefreshDataHead.
+		internal void ControlRefreshByPlanId(KeyValueItem item) => FilterByPlan(item);
+
+		internal void RefreshColumCurrentGrid() => RefreshDataHead();
+
 		/// <summary>
 		/// 按计划筛选
 		/// </summary>

@@ -881,6 +881,9 @@ namespace Prilarix.TouTiao.Client.Controls
             }, null);
         }
 
+        // The form MainControl calls after the column setup closes: hands on to the column reset below.
+        internal void RefreshColumCurrentGrid() => SetGirdColumn();
+
         internal void SetGirdColumn()
         {
             try

@@ -18,6 +18,10 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
+// EPlatform: the account's platform (Prilarix.Common, as AccItem.Plat); EProductType: the start modes of
+// AppConfig.StartProductType (Prilarix.Common.EProduct, as 036's MainControl).
+using EPlatform = Prilarix.Common.EPlatform;
+using EProductType = Prilarix.Common.EProduct;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -589,7 +593,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 };
                 Grid grid2 = new Grid();
                 border1.Child = grid2;
-                grid2.Children.Add(new Prilarix.TouTiao.Client.Controls.Download.HistoryTaskWorker());
+                grid2.Children.Add(new Prilarix.KuaiShou.Client.Controls.Download.HistoryTaskWorker());
                 grid.Children.Add(border1);
                 Grid.SetRow(border1, 1);
 

@@ -536,6 +536,12 @@ namespace Prilarix.TouTiao.Client.Controls
 			this.JwDataGrid_ProCreative.ToRefreshData();
 		}
 
+		// The forms MainControl calls (a template plan's name clicked; the column setup closed): hand on to
+		// Refresh and ToResetColumn.
+		internal void ReloadIdeaByPlanId(KeyValueItem item) => Refresh(item);
+
+		internal void RefreshColumCurrentGrid() => ToResetColumn();
+
 		/// <summary>
 		/// 刷新计划
 		/// </summary>

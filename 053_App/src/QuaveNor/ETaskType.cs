@@ -67,5 +67,7 @@ namespace QuaveNor
         MaterialDownload = 10,
         // 033 UploadWindow: uploading materials is the data upload.
         上传素材 = Upload,
+        // 065 MainControl: a column upload task (it refreshes no tree after it); numbered after the largest.
+        ColumnUpload = 11,
     }
 }

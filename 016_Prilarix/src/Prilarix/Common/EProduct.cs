@@ -140,6 +140,8 @@ namespace Prilarix.Common
     SevenMedia = 1011,
     // 036 MainControl (EProductType.移动端, its drawer without a top margin): a start mode no file sets; numbered after SevenMedia.
     移动端 = 1012,
+    // 065 MainControl (EProductType.Excel, its task drawer without a top margin): a start mode no file sets; numbered after 移动端.
+    Excel = 1013,
     // 013 PermissionLoader: the Baidu feed editor's product and the data scope (the same products).
     百度信息流 = XL_Edit_BaiduFeed,
     数据权限 = XL_DataScope,

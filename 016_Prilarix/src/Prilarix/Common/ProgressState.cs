@@ -146,5 +146,7 @@ namespace Prilarix.Common
     // 013 GroupControl's batch edits: a batch that has run to its end (its rejections only logged).
     On = Success,
     成功 = Success,
+    // 065 MainControl counts the report downloads still gathering their data (running) beside the waiting ones.
+    Gathering = Progress,
   }
 }

@@ -54,6 +54,18 @@ namespace Prilarix.TouTiao.Client.Common
         }
 
         /// <summary>
+        /// MainControl's report tab switch: the saved report date range (as LiveRoomReportControl reads it when it
+        /// opens) is set on the page's date picker; with none saved the picker keeps its range.
+        /// </summary>
+        public static void SetValuePicker_JwCalendarFrame_SelectRange(Prilarix.Control.JwCalendarFrame picker)
+        {
+            var dates = Prilarix.Data.V3.Ellanix.DataManager.Methods.GetBReportSetEvent();
+            if (picker == null || dates == null) return;
+            picker.SelectedStartDate = dates.startDate;
+            picker.SelectedEndDate = dates.endDate;
+        }
+
+        /// <summary>
         /// Writes each column's width and display position into the stored setup of the type and
         /// saves it, as the other clients' column savers do.
         /// </summary>
