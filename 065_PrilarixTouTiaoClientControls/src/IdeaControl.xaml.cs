@@ -26,6 +26,9 @@ using Prilarix.TouTiao.Model;
 using Prilarix.Data.V3;
 using Action = System.Action;
 using EMaterialType = QuaveNor.EMaterialType;
+// Logger: the client log (Prilarix.TouTiao.Log); User: the V4 user whose id keys the saved searches.
+using Logger = Prilarix.TouTiao.Log;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.TouTiao.Client.Controls
 {

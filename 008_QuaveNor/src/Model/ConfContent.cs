@@ -145,6 +145,9 @@ namespace QuaveNor.Model
     public class DeleteStringIdReturnItem
     {
         public string id { get; set; } // 已删除的人群ID
+        // The form 065 VideoControl reads a deleted video's id in: the same id.
+        [Newtonsoft.Json.JsonIgnore]
+        public string Id => id;
     }
 
     public class DeleteReturnItem

@@ -40,5 +40,8 @@ namespace QuaveNor
         // 039 VideoControl's format filter: MP4 as Mp4 above; MOV has no member and no value shown, so the number after ThreeGp.
         MP4 = Mp4,
         MOV = 7,
+        // 065 VideoControl's format filter: the H264 and H265 codings; no value shown, so numbered after MOV.
+        H264 = 8,
+        H265 = 9,
     }
 }

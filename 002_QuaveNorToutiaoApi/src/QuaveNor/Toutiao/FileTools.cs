@@ -2,6 +2,7 @@
 // on to the built Toutiao Material class (008), which holds these material and tools calls under its
 // own name and makes them through this part's ToolsService/AdvertiserService endpoints.
 using System.Collections.Generic;
+using System.Linq;
 using QuaveNor.Toutiao.Api;
 using QuaveNor.Model;
 using QuaveNor.Toutiao.Model;
@@ -42,6 +43,12 @@ namespace QuaveNor.Toutiao
         public static void DownloadImage(long accountId, string imageId) => Material.DownloadImage(accountId, imageId);
 
         public static void DownloadVideo(long accountId, string videoId) => Material.DownloadVideo(accountId, videoId);
+
+        // The forms 065 VideoControl deletes a video in (by account id, then by the account's auth): hand on to
+        // Material.FileVideoDelete; the answer is the first item it returns, or an empty one (no Id) when none.
+        public static DeleteStringIdReturnItem DeleteVideo(long accountId, string videoId) => Material.FileVideoDelete(accountId, videoId)?.Datas?.FirstOrDefault() ?? new DeleteStringIdReturnItem();
+
+        public static DeleteStringIdReturnItem DeleteVideo(global::QuaveNor.Auth auth, string videoId) => DeleteVideo(auth.AccountID, videoId);
     }
 
     public partial class Tools

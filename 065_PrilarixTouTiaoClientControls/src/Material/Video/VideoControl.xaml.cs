@@ -19,6 +19,17 @@ using Prilarix.TouTiao.Helper;
 using Prilarix.TouTiao.Model;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// TextLog: the client log (Prilarix.TouTiao.Log); Auth: the platform auth (QuaveNor, as the screens' GetAuth calls);
+// the video list models of the Toutiao file calls (QuaveNor.Toutiao.Model; its filter is ToolsService's).
+using TextLog = Prilarix.TouTiao.Log;
+// Channel.Toutiao.ToValue(): the enum value reader of Prilarix.Common.Extensions.
+using static Prilarix.Common.Extensions.EnumExtensions;
+using Auth = QuaveNor.Auth;
+using VideoInfo = QuaveNor.Toutiao.Model.VideoInfo;
+using FileVideoGet = QuaveNor.Toutiao.Model.FileVideoGet;
+using FileVideoGetFilter = QuaveNor.Toutiao.Api.ToolsService.FileVideoGetFilter;
+// EModuleResultState: the state of the account picker's result (this client's ResultState; Succeed = Success).
+using EModuleResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls.Material.Video
 {
@@ -249,7 +260,7 @@ namespace Prilarix.TouTiao.Client.Controls.Material.Video
                 AccountId = mVideoGridItem.AccId,
                 Filtering = new FileVideoGetFilter
                 {
-                    video_ids = new string[] { mVideoGridItem.Id },
+                    video_ids = new string[] { mVideoGridItem.Id }.ToList(),
                 }
             });
 
@@ -421,7 +432,7 @@ namespace Prilarix.TouTiao.Client.Controls.Material.Video
                 AccountId = nrs[0].AccId,
                 Filtering = new FileVideoGetFilter
                 {
-                    video_ids = new string[] { nrs[0].Id },
+                    video_ids = new string[] { nrs[0].Id }.ToList(),
                 }
             });
 
