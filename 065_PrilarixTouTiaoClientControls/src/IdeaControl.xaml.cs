@@ -26,6 +26,9 @@ using Prilarix.TouTiao.Model;
 using Prilarix.Data.V3;
 using Action = System.Action;
 using EMaterialType = QuaveNor.EMaterialType;
+// Logger: the client log (Prilarix.TouTiao.Log); User: the V4 user whose id keys the saved searches.
+using Logger = Prilarix.TouTiao.Log;
+using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -553,6 +556,12 @@ namespace Prilarix.TouTiao.Client.Controls
 		{
 			JwDataGrid_Creative.ToRefreshData();
 		}
+
+		// The forms MainControl calls (a plan name clicked; the column setup closed): hand on to FilterByPlan and
+		// RefreshDataHead.
+		internal void ControlRefreshByPlanId(KeyValueItem item) => FilterByPlan(item);
+
+		internal void RefreshColumCurrentGrid() => RefreshDataHead();
 
 		/// <summary>
 		/// 按计划筛选

@@ -148,5 +148,7 @@ namespace Prilarix.Common
     成功 = Success,
     // 028 UploadManager.3: a keyword upload with errors.
     失败 = Fail,
+    // 065 MainControl counts the report downloads still gathering their data (running) beside the waiting ones.
+    Gathering = Progress,
   }
 }
