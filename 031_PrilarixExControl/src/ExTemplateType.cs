@@ -124,5 +124,7 @@ namespace Prilarix.ExControl
 		FilterItemManage = 31,
 		// 033 SEMSeniorArticleDetailsControl's upload-status column: a template no file shows, numbered after the largest (RULINGS 4).
 		HistoryUploadStatus = 32,
+		// 033 ComponentServiceBookingControl's opened column: a template no file shows, numbered after the largest (RULINGS 4).
+		TemplateOpened = 33,
 	}
 }

@@ -35,13 +35,14 @@ namespace Prilarix.ExControl
         /// <summary>
         /// Same as the Column overload, but takes the column out of the SqlColumn.
         /// </summary>
+        // cname: (033 ComponentServiceBookingControl's form) the title, as aColumnTitle.
         public MSearchColumnType(SqlColumn aColumn,FilterEnum aFilterEnum = FilterEnum.DigitFilter, 
              List<MEnumFilterItem> aEnumSource = null,
-             string aColumnTitle="",string aUnit="",bool aIsShowNull = true)
+             string aColumnTitle="",string aUnit="",bool aIsShowNull = true, string cname = null)
         {
             ColumnTitle = string.Empty;
             Column = aColumn.Column;
-            ColumnTitle = aColumnTitle;
+            ColumnTitle = cname ?? aColumnTitle;
             this.FilterEnum = aFilterEnum;
             EnumSource = aEnumSource;
             Unit = aUnit;

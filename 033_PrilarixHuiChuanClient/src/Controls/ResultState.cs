@@ -26,6 +26,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         OK = Success,
         // The senior/component screens' name for success.
         Succeed = Success,
+        // ComponentServiceBookingControl's paste: success under that spelling.
+        Sucess = Success,
         // ModuleComponentPhoneAdd's name for the state a fresh result holds (and a tree selection answers when it
         // succeeds): the default, Success (RULINGS 4: alias).
         Unknown = Success

@@ -8,6 +8,7 @@ using static Prilarix.Data.V3.HuiChuan;
 using ComponentBookingOps;
 using Diagnostics;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using EditorTag = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -29,7 +30,7 @@ namespace Prilarix.HuiChuan.Bll
                     return;
                 }
 
-                var aCommand = Table.ComponentServiceBookingEditor.Select(new SqlColumn[]
+                var aCommand = ComponentServiceBookingEditor.Select(new SqlColumn[]
                 {
                     ComponentServiceBookingEditor.ComponentID,
                     ComponentServiceBookingEditor.EditorTag
@@ -44,8 +45,8 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Reads the list details joined with the server copy. Only rows from the third
                 // branch below are fetched with it.
-                var aDeleteCommand = Table.ComponentList.Select(detailColumns.ToArray());
-                aDeleteCommand.LeftJoin(Table.ComponentServiceBooking, new ColumnPair(ComponentList.ComponentId, ComponentServiceBooking.ComponentID));
+                var aDeleteCommand = ComponentList.Select(detailColumns.ToArray());
+                aDeleteCommand.LeftJoin(ComponentServiceBooking, new ColumnPair(ComponentList.ComponentId, ComponentServiceBooking.ComponentID));
 
                 List<long> aMarkList = new List<long>();
                 List<long> aDeleteList = new List<long>();

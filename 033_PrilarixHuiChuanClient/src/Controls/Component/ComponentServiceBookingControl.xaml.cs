@@ -29,6 +29,10 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+// nameof(PlanControl) only gives the grid's search key its text; 033 PlanControl is still out of the build (its own
+// type, in Prilarix.HuiChuan.Client.Controls, is found before this alias once it is built).
+using PlanControl = Prilarix.HuiChuan.Client.Controls.MainControlContent;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
