@@ -128,5 +128,7 @@ namespace Prilarix.ExControl
 		SpecialChar = 33,
 		// 033 SEMSeniorIosDetailControl's local-status column: a template no file shows, numbered after the largest (RULINGS 4).
 		Json = 34,
+		// 033 ComponentServiceBookingControl's opened column: a template no file shows, numbered after the largest (RULINGS 4).
+		TemplateOpened = 35,
 	}
 }
