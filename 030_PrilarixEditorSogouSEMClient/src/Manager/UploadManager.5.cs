@@ -15,6 +15,7 @@ using QuaveNor;
 using QuaveNor.SEM.Model;
 using log4net;
 using EPlatform = QuaveNor.EPlatform;
+using CrownCommonKeyRowType = Prilarix.Editor.SogouSEM.Model.CrownCommonKeyRowInfo;
 
 namespace Prilarix.Editor.SogouSEM.Client.Manager
 {

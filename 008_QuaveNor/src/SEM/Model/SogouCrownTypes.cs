@@ -74,39 +74,6 @@ namespace QuaveNor.SEM.Model
         public int deviceType { get; set; }
         public int? status { get; set; }
         public string refuseReason { get; set; }
-        public CrownCommonKeyRowType[] crownCommonKeyRowList { get; set; }
-    }
-
-    public class CrownCommonKeyRowType
-    {
-        public string title { get; set; }
-        public long? picId { get; set; }
-        public string picUrl { get; set; }
-        public string picVisitUrl { get; set; }
-        public byte[] picBytes { get; set; }
-        public long? col1Id { get; set; }
-        public string col1Name { get; set; }
-        public string col1Url { get; set; }
-        public long? col2Id { get; set; }
-        public string col2Name { get; set; }
-        public string col2Url { get; set; }
-        public long? col3Id { get; set; }
-        public string col3Name { get; set; }
-        public string col3Url { get; set; }
-        public long? col4Id { get; set; }
-        public string col4Name { get; set; }
-        public string col4Url { get; set; }
-        public long? col5Id { get; set; }
-        public string col5Name { get; set; }
-        public string col5Url { get; set; }
-        public long? col6Id { get; set; }
-        public string col6Name { get; set; }
-        public string col6Url { get; set; }
-        public long? col7Id { get; set; }
-        public string col7Name { get; set; }
-        public string col7Url { get; set; }
-        public long? col8Id { get; set; }
-        public string col8Name { get; set; }
-        public string col8Url { get; set; }
+        public Prilarix.Editor.SogouSEM.Model.CrownCommonKeyRowInfo[] crownCommonKeyRowList { get; set; }
     }
 }

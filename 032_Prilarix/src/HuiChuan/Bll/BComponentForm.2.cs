@@ -82,64 +82,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static bool ApplyWordEditInsert(long sqlParameter, string aLocalStatus, Prilarix.Data.V3.DataReaderItem e, Prilarix.ExControl.WordInsertEditModel Model, ref Prilarix.Data.V3.ParameterArray param)
-        {
-            try
-            {
-                // The status list is read once per row. Each changed column replaces its own
-                // entry, and the list is written back once at the end.
-                var _LocalStatus = MyJson.Deserialize<List<Prilarix.HuiChuan.Common.LocalStatusModel>>(aLocalStatus);
-                var bResult = false;
-                foreach (var sqlColumn in Model.Columns)
-                {
-                    var column = sqlColumn.Column;
-                    var columnname = column.Name;
-                    // One column, whose name comes from the string lookup, is compared in lower
-                    // case and goes through the HTTP variant of the insert. Every other column
-                    // uses the plain insert.
-                    if (columnname.ToLower() == StringResources.StringLookup.GetMessage(3716))
-                    {
-                        // With IsSkipNull set, null or empty values are left as they are and not
-                        // validated.
-                        if (Model.IsSkipNull && string.IsNullOrEmpty((string)e[columnname]))
-                        { continue; }
-                        var newdata = WordEditHelper.WordEditInsertHttp((string)e[columnname], Model.InsertString, Model.Post);
-                        // A failed insert skips only this column. The other columns are still
-                        // processed.
-                        if (newdata.Result == false)
-                            continue;
-                        param.Add(column, newdata.NewValue);
-                        // The new value is validated per column, and the result is stored under
-                        // that column's name in the status list.
-                        _LocalStatus = ValidCommon.GetLocalStatusModel(Prilarix.HuiChuan.Valid.ComponentFormValid.ValidColumn(column, newdata.NewValue), _LocalStatus, columnname);
-                        bResult = true;
-                        continue;
-                    }
-                    if (Model.IsSkipNull && string.IsNullOrEmpty((string)e[columnname]))
-                    { continue; }
-                    var nresult = WordEditHelper.WordEditInsert((string)e[columnname], Model.InsertString, Model.Post);
-                    if (nresult.Result == false)
-                        continue;
-                    param.Add(column, nresult.NewValue);
-                    _LocalStatus = ValidCommon.GetLocalStatusModel(Prilarix.HuiChuan.Valid.ComponentFormValid.ValidColumn(column, nresult.NewValue), _LocalStatus, columnname);
-                    bResult = true;
-                }
-                // When nothing changed, no LocalStatus parameter is added, so the caller skips
-                // both the update and the tag.
-                if (!bResult) return bResult;
-                var jsonString = MyJson.SerializeObject(_LocalStatus);
-                param.Add(ComponentFormEditor.LocalStatus, jsonString);
-                return bResult;
-            }
-            catch (Exception ex)
-            {
-                // Any exception in a row, including bad status JSON, makes the row count as
-                // unchanged.
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125858), ex);
-                return false;
-            }
-        }
         #endregion
 
         #region URL修改
@@ -251,40 +193,7 @@ namespace Prilarix.HuiChuan.Bll
         #endregion
 
 
-        static string GetParameterValue(string aKey, ParameterArray aParam)
-        {
-            string _label = aKey;
-            // The LabelUrl parameter, when present, always wins over aKey. aKey is used only when
-            // that parameter is absent.
-            var para = aParam.ToArray().Find(oo => oo.Column.Name == nameof(TableReport.LabelUrl).ToString());
-            if (para != null)
-            {
-                _label = para.Values[0].ToString();
-            }
-            // Either of the two looked-up values is turned into an empty string, so those labels
-            // are never returned as such.
-            if (_label.Equals(StringResources.StringLookup.GetMessage(125974)) || _label.Equals(StringResources.StringLookup.GetMessage(125986)))
-            {
-                _label = string.Empty;
-            }
-            return _label;
-        }
 
-        static List<SqlColumn> MergeColumns(List<SqlColumn> aColumns)
-        {
-            List<SqlColumn> listColumns = new List<SqlColumn>();
-            listColumns.AddRange(defaultColumns);
-            foreach (var item in aColumns)
-            {
-                // Names are matched, not instances, so a chosen column that has the same name as a
-                // default one is dropped and the default one kept.
-                if (listColumns.Find(o => o.Column.Name == item.Column.Name) == null)
-                {
-                    listColumns.Add(item);
-                }
-            }
-            return listColumns.Distinct().ToList();
-        }
 
 
         static string GetColumnParameterValue(string aKey, ParameterArray aParam, Column aColumn)
@@ -301,27 +210,6 @@ namespace Prilarix.HuiChuan.Bll
             return key;
         }
 
-        static void InsertParameters(DBIndex aInde, ParameterArray aParam, long aUid, string aColumn)
-        {
-            // A new local id is taken for the inserted row before its parameters are fetched.
-            long idea = AddMaterialID.GetAddID(aInde.ID, ELocalMateriayType.ComponentIdea);
-            var result = ComponentFormQueries.GetComponentParameters(aInde, aUid, idea);
-            var sqlPara = aParam.ToArray().ToList();
-            foreach (var para in result)
-            {
-                // Values given by the caller take precedence. Fetched parameters only fill columns
-                // the caller did not set.
-                if (sqlPara.Find(o => o.Column.Name == para.Column.Name) == null)
-                {
-                    sqlPara.Add(para);
-                }
-            }
-            // The insert, the Add tag and the list entry run in this order, so the tag and list
-            // refer to a row that already exists.
-            ComponentFormEditor.Insert(sqlPara.ToArray()).ExecuteNonQuery(aInde);
-            BTag.InsertTag(aInde, idea, 0, 0, ETagType.Add, ELocalMateriayType.ComponentForm, aColumn, StringResources.StringLookup.GetMessage(25322));
-            BComponentList.Insert(aInde, idea, 105007);
-        }
 
 
 
@@ -627,13 +515,5 @@ namespace Prilarix.HuiChuan.Bll
             return false;
         }
 
-        static bool HasNoEditorTag(DBIndex aIndex, DataReaderItem aItem)
-        {
-            if ((int)aItem[ComponentFormEditor.EditorTag] == 0)
-            {
-                return true;
-            }
-            return false;
-        }
     }
 }
