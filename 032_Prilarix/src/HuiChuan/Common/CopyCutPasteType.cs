@@ -16,5 +16,7 @@ namespace Prilarix.HuiChuan.Common
     [AttachBinderData("复制")] 复制 = Copy,
     [AttachBinderData("剪切")] cut = Cut,
     [AttachBinderData("剪切")] 剪切 = Cut,
+    // 033 SEMSeniorAndroidDetailControl copies under this name, where the sibling screens pass Copy: the same action.
+    [AttachBinderData("复制")] ContinueCopyPaste = Copy,
   }
 }

@@ -36,6 +36,8 @@ using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
+using AndroidAppSelectorModel = Prilarix.LanmeNia.Client.Controls.Edit.AndroidAppSelectorModel;
 
 #endregion
 
@@ -426,7 +428,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             SelectTreeItems = new List<MLeftTreeFilter>();
             InitializeComponent();
-            searchCache = new SearchCache(GetSelectCommand(), SEMSeniorAndroidDetailEditor.IdeaId, Account.AccountId);
+            searchCache = new SearchCache(GetSelectCommand(), SEMSeniorAndroidDetailEditor.IdeaId, HuiChuanDb.Account.AccountId);
 
             this.InitEvents();
         }
@@ -710,13 +712,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         private Command GetSelectCommand()
         {
             Command command = SEMSeniorAndroidDetailEditor.Select(BSEMSeniorAndroidDetail.DisplayColumn.Values.ToArray());
-            command.InnerJoin(IdeaList, new ColumnPair(SEMSeniorAndroidDetailEditor.IdeaId, IdeaList.IdeaId));
-            command.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
-            command.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
-            command.InnerJoin(GroupList, new ColumnPair(PlanList.GroupId, GroupList.GroupId));
-            command.InnerJoin(GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
-            command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
-            command.LeftJoin(IdeaList, IdeaReportStatis, new ColumnPair(IdeaList.IdeaId, IdeaReportStatis.IdeaId));
+            command.InnerJoin(HuiChuanDb.IdeaList, new ColumnPair(SEMSeniorAndroidDetailEditor.IdeaId, HuiChuanDb.IdeaList.IdeaId));
+            command.InnerJoin(HuiChuanDb.PlanList, new ColumnPair(HuiChuanDb.IdeaList.PlanId, HuiChuanDb.PlanList.PlanId));
+            command.InnerJoin(PlanEditor, new ColumnPair(HuiChuanDb.PlanList.PlanId, PlanEditor.PlanId));
+            command.InnerJoin(HuiChuanDb.GroupList, new ColumnPair(HuiChuanDb.PlanList.GroupId, HuiChuanDb.GroupList.GroupId));
+            command.InnerJoin(GroupEditor, new ColumnPair(HuiChuanDb.GroupList.GroupId, GroupEditor.GroupId));
+            command.InnerJoin(HuiChuanDb.Account, new ColumnPair(HuiChuanDb.GroupList.AccountId, HuiChuanDb.Account.AccountId));
+            command.LeftJoin(HuiChuanDb.IdeaList, IdeaReportStatis, new ColumnPair(HuiChuanDb.IdeaList.IdeaId, IdeaReportStatis.IdeaId));
             return command;
         }
 
@@ -1253,19 +1255,19 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     index.Index = DBKeyHelper.GetDBIndex(item.accId);
                     if (item.Ids != null && item.Ids.Count > 0)
                     {
-                        index.Where = IdeaList.PlanId == item.Ids.ToArray();
+                        index.Where = HuiChuanDb.IdeaList.PlanId == item.Ids.ToArray();
                     }
                     if (item.FirstLevelIds != null && item.FirstLevelIds.Count > 0)
                     {
                         if (index.Where == null)
                         {
-                            index.Where = IdeaList.GroupId == item.FirstLevelIds.ToArray();
+                            index.Where = HuiChuanDb.IdeaList.GroupId == item.FirstLevelIds.ToArray();
                         }
                         else
                         {
                             // Or and And change index.Where in place. Each index gets a fresh
                             // builder, so one account's condition never leaks into another's.
-                            index.Where.Or(IdeaList.GroupId == item.FirstLevelIds.ToArray());
+                            index.Where.Or(HuiChuanDb.IdeaList.GroupId == item.FirstLevelIds.ToArray());
                         }
                     }
                     if (filterItem != null && filterItem.Where != null)
@@ -1659,7 +1661,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 }
                 string key = obj.Key;
                 WhereBuilder where = new WhereBuilder();
-                where.And(PlanList.PlanId == selectedId);
+                where.And(HuiChuanDb.PlanList.PlanId == selectedId);
 
                 // The filter key is fixed per module, so choosing another plan replaces the
                 // earlier plan filter instead of stacking a new one.
