@@ -579,8 +579,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 int defaultFixedCount;
                 List<ExGridDataColumn> columns = CreateDataGridWidthColumn(out defaultFixedCount);
-                JwDataGrid_Report.InitDataGrid<ExGridDataColumn>(_dataCache, columns, columnWidth: 120, columnDefaultWidth: 50
-                    , minWidth: 800, defaultFixedCount: defaultFixedCount);
+                JwDataGrid_Report.InitDataGrid<ExGridDataColumn>(_dataCache, columns, aWidth: 120, aMinWidth: 50
+                    , aMaxWidth: 800, aFrozenColumnCount: defaultFixedCount);
                 // The advanced-search column list is rebuilt on a pool thread, so until that
                 // finishes the dialogs may still see the previous or an empty list.
                 ThreadHelper.Pool(SetAdvSearchColumnConfig, _ContentName + "_UpdAdvSearchColumnDB");
@@ -622,7 +622,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             // The date column is always inserted at position 0, after the configured columns are
             // built, so it stays first whatever the column configuration says.
-            columns.Insert(0, new ExGridDataColumn(nameof(TableReportConvertStatis.Date), ColumnEnum.日期.ToString(), null, columnWidth: 173));
+            columns.Insert(0, new ExGridDataColumn(nameof(TableReportConvertStatis.Date), ColumnEnum.日期.ToString(), null, width: 173));
             return columns;
         }
 
@@ -776,7 +776,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // The advanced-search configuration is refreshed alongside the new columns, so
                 // that templates and grid columns come from the same column map.
                 ThreadHelper.Pool(SetAdvSearchColumnConfig, _ContentName + "_UpdAdvSearchColumnDB");
-                JwDataGrid_Report.ResetColumn(_dataCache, columns, defaultFixedCount: defaultFixedCount);
+                JwDataGrid_Report.ResetColumn(_dataCache, columns, aFrozenColumnCount: defaultFixedCount);
                 JwDataGrid_Report.ToRefreshData();
             }
             catch (Exception exc)

@@ -58,6 +58,12 @@ namespace Prilarix.Control
             Run(aControl, aAction, checkAccess, false, "", aPriority);
         }
 
+        // The form that says whether to wait (033 BaseReport_GroupStatic): waitSync runs it as Invoke does.
+        public static void BeginInvoke(Action aAction, bool waitSync)
+        {
+            Run(null, aAction, true, waitSync, "");
+        }
+
         private static void Run(DispatcherObject aControl, Action aAction, bool checkAccess, bool blocking, string aMethodName, DispatcherPriority aPriority = DispatcherPriority.Normal)
         {
             try

@@ -7,6 +7,8 @@ namespace Prilarix.HuiChuan.Bll
 {
     public class BGroupReport
     {
+        // Handicap: the name of the handicap column the group statistics screen matches (by nameof); no built table has it.
+        public const string Handicap = nameof(Handicap);
 
         /// <summary>
         /// 统计小时报表表头
