@@ -7,6 +7,8 @@ using Prilarix.Data.V3.Ellanix;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
+    using Common = Prilarix.Common;
+
     /// <summary>
     /// One grid row of the account report grouped by device, day and city. Every column is exposed
     /// as a display string; missing values show as "--".

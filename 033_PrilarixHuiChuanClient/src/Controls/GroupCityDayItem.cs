@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // underscores. Key[0] and Key[3] must be strings and Key[2] must be set, or the cast
             // or the concatenation fails. Example: plat 3, account 100 and key ("1", 19000, 55,
             // "110") give "3_100_1_19000_55_110". Two rows with equal parts collapse to one key.
-            return platid.ToString() + "_" + accountid.ToString() + "_" + (string)Key[0] + "_" + Convert.ToString(Key[1]) + "_" + Convert.ToString(Key[2]) + "_" + (string)Key[3];
+            return platid.ToString() + "_" + accountid.ToString() + "_" + (string)Key[0] + "_" + Convert.ToString((object)Key[1]) + "_" + Convert.ToString((object)Key[2]) + "_" + (string)Key[3];
         }
 
         public int platid

@@ -17,6 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using GridDataSummary = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
+using EPlatform = Prilarix.Common.EPlatform;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -511,13 +512,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                 switch (column.Name.ToLower())
                 {
                     case "day":
-                        gridColumn = new ExGridDataColumn(column, isTruncated: false, showInSearchMenu: true, new ExGridDataFilter(JwDataGridFilterType.PlatformType, null, DayRangeFilter));
+                        gridColumn = new ExGridDataColumn(column, canSearch: false, isShow: true, new ExGridDataFilter(JwDataGridFilterType.PlatformType, null, DayRangeFilter));
                         ((JwDataGridTemplateColumn)gridColumn).ColumnTitle = "状态";
                         searchColumn = null;
                         return;
                     case "city":
                     case "prov":
-                        gridColumn = new ExGridDataColumn(column, isTruncated: false, showInSearchMenu: true, new ExGridDataFilterText());
+                        gridColumn = new ExGridDataColumn(column, canSearch: false, isShow: true, new ExGridDataFilterText());
                         searchColumn = new MSearchColumnType(column, FilterEnum.String);
                         return;
                     case "device":
@@ -540,7 +541,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             });
                             // The same option list feeds both the grid's enum filter and the
                             // advanced-search column type, so both offer the same values.
-                            gridColumn = new ExGridDataColumn(column, isTruncated: false, showInSearchMenu: true, new ExGridDataFilterEnum(list, null));
+                            gridColumn = new ExGridDataColumn(column, canSearch: false, isShow: true, new ExGridDataFilterEnum(list, null));
                             searchColumn = new MSearchColumnType(column, FilterEnum.EnumFilter, list);
                             return;
                         }
@@ -562,7 +563,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     text += "(费用)";
                 }
 
-                gridColumn = new ExGridDataColumn(column, text, isTruncated: false, showInSearchMenu: true, new ExGridDataFilterDigit());
+                gridColumn = new ExGridDataColumn(column, text, canSearch: false, isShow: true, new ExGridDataFilterDigit());
                 searchColumn = new MSearchColumnType(column, FilterEnum.DigitRange, null, text);
             }
             catch (Exception ex)

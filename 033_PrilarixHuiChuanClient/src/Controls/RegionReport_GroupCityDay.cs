@@ -17,6 +17,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using RegionReportUtils = Prilarix.HuiChuan.Client.Helpers.OperationHelper;
+using EPlatform = Prilarix.Common.EPlatform;
 using static Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls

@@ -283,5 +283,7 @@ namespace Prilarix.Common
     // member of its meaning: numbered after the largest.
     [AttachBinderData("百度搜索")] UnionBaidu = Baidu,
     PCMobile = 1013,
+    // 033 RegionReport_AccountProvDay looks its region codes up under the Baidu advertising platform so.
+    [AttachBinderData("百度搜索")] BaiduAdv = Baidu,
   }
 }
