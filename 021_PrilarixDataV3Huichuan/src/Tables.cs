@@ -170,6 +170,8 @@ namespace Prilarix.Data.V3.Huichuan
 	public Column ComponentID { [MethodImpl(MethodImplOptions.NoInlining)] get => _componentId; }
 	public Column Text { [MethodImpl(MethodImplOptions.NoInlining)] get => _text; }
 	public Column Click_url { [MethodImpl(MethodImplOptions.NoInlining)] get => _clickUrl; }
+	// 032 BComponentShortChain's name for the short chain's link (its word and link edits): Click_url.
+	public Column ChainHttp { [MethodImpl(MethodImplOptions.NoInlining)] get => _clickUrl; }
     }
 
     /// <summary>

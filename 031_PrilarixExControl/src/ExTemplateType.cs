@@ -130,5 +130,7 @@ namespace Prilarix.ExControl
 		Json = 34,
 		// 033 ComponentServiceBookingControl's opened column: a template no file shows, numbered after the largest (RULINGS 4).
 		TemplateOpened = 35,
+		// 033 ComponentShortChainControl's account-name column: plain text.
+		USERNAME = Default,
 	}
 }

@@ -30,6 +30,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         Sucess = Success,
         // ModuleComponentPhoneAdd's name for the state a fresh result holds (and a tree selection answers when it
         // succeeds): the default, Success (RULINGS 4: alias).
-        Unknown = Success
+        Unknown = Success,
+        // ComponentShortChainControl's paste: success under that name.
+        Successful = Success
     }
 }

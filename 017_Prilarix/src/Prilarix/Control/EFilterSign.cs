@@ -115,6 +115,11 @@ public enum EFilterSign
 	LeftLike = 左匹配,
 	[AttachBinderData("右包含")]
 	RightLike = 右匹配,
+	// 033 ComponentShortChainControl's names for the empty tests.
+	[AttachBinderData("为空")]
+	等于空 = IsNull,
+	[AttachBinderData("不为空")]
+	不等于空 = NotNull,
 	[AttachBinderData("大于")]
 	GreaterThan = Greater,
 	[AttachBinderData("小于")]

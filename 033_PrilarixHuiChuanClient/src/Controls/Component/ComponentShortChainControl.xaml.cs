@@ -28,6 +28,7 @@ using System.Text;
 using System.Windows;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -632,7 +633,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         #endregion
                         // The edit-flag column has no MSearchColumnType, so it cannot be chosen in
                         // advanced search. It is filtered only through TrackingFilterEnumText.
-                        exColumn = new ExGridDataColumn(column.Name, column, dataTemplate, isReadOnly: false, isVisibility: true, new ExGridDataFilter(JwDataGridFilterType.EnumSelectSearch, CommonFilterHelper.ErrorFilter, TrackingFilterEnumText
+                        exColumn = new ExGridDataColumn(column.Name, column, dataTemplate, false, true, new ExGridDataFilter(JwDataGridFilterType.EnumSelectSearch, CommonFilterHelper.ErrorFilter, TrackingFilterEnumText
                             ), null, 30);
                         break;
                     case "tag": // 编辑备注
@@ -643,7 +644,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                             dataTemplate2 = ((System.Windows.Controls.DataGridTemplateColumn)Resources["TagSearchTemplate"]).CellTemplate;
                         }));
                         #endregion
-                        exColumn = new ExGridDataColumn(column.Name, column, dataTemplate2, isReadOnly: false, isVisibility: true, new ExGridDataFilter(JwDataGridFilterType.EnumSelectSearch, CommonFilterHelper.TagFilter
+                        exColumn = new ExGridDataColumn(column.Name, column, dataTemplate2, false, true, new ExGridDataFilter(JwDataGridFilterType.EnumSelectSearch, CommonFilterHelper.TagFilter
                             ), null, 30);
                         break;
                     #endregion
@@ -653,25 +654,25 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     case "sensitivedomain":
                     case "componentid":
                     case "planname":
-                        exColumn = new ExGridDataColumn(column, isReadOnly: false, isVisibility: true, new ExGridDataFilterText());
+                        exColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterText());
                         exSearchColumnType = new MSearchColumnType(column, FilterEnum.String);
                         break;
                     case "accountname":
-                        exColumn = new ExGridDataColumn(column, isReadOnly: true, isVisibility: true, new ExGridDataFilterText(), null, null, null, null, ExTemplateType.USERNAME);
+                        exColumn = new ExGridDataColumn(column, true, true, new ExGridDataFilterText(), null, null, null, null, ExTemplateType.USERNAME);
                         exSearchColumnType = new MSearchColumnType(column, FilterEnum.String);
                         break;
                     case "bindlevel":
-                        exColumn = new ExGridDataColumn(column, isReadOnly: true, isVisibility: true, new ExGridDataFilterEnum(EnumFilterManager.BindLevel()
+                        exColumn = new ExGridDataColumn(column, true, true, new ExGridDataFilterEnum(EnumFilterManager.BindLevel()
                             ), null);
                         exSearchColumnType = new MSearchColumnType(column, FilterEnum.Enum, EnumFilterManager.BindLevel());
                         break;
                     case "pause":
-                        exColumn = new ExGridDataColumn(column, isReadOnly: false, isVisibility: true, new ExGridDataFilterEnum(EnumFilterManager.Pause
+                        exColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterEnum(EnumFilterManager.Pause
                             ), null);
                         exSearchColumnType = new MSearchColumnType(column, FilterEnum.Enum, EnumFilterManager.Pause);
                         break;
                     case "status":
-                        exColumn = new ExGridDataColumn(column, isReadOnly: false, isVisibility: true, new ExGridDataFilterEnum(EnumFilterManager.ComponentStatus()
+                        exColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterEnum(EnumFilterManager.ComponentStatus()
                             ), null);
                         exSearchColumnType = new MSearchColumnType(column, FilterEnum.Enum, EnumFilterManager.ComponentStatus());
                         break;
@@ -698,7 +699,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                             }
                             // Any column that is not listed in the switch is treated as numeric
                             // for both the grid filter and advanced search.
-                            exColumn = new ExGridDataColumn(column, columnTitle, isReadOnly: false, isVisibility: true, new ExGridDataFilterDigit());
+                            exColumn = new ExGridDataColumn(column, columnTitle, false, true, new ExGridDataFilterDigit());
                             exSearchColumnType = new MSearchColumnType(column, FilterEnum.Digit, null, columnTitle);
                             break;
                         }
@@ -926,7 +927,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     return;
                 }
 
-                if (Control.JwMessageBox.Show("是否确认删除".ToString() + templateItem.TemplateName + "?", "", JwMessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                if (Prilarix.Control.JwMessageBox.Show("是否确认删除".ToString() + templateItem.TemplateName + "?", "", JwMessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
                     // The stored list is reloaded and the item is matched by UUID rather than by
                     // reference, because the combo box item is a different object. If no UUID
@@ -1171,7 +1172,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
                 // The batch edit receives the id lookups as delegates, so the selection is read
                 // when the edit runs rather than now.
-                EditManager.EditBatchMethod(column.Column, group, GetCount, GetComponentIds, RefreshEdit, BComponentShortChain.UpdataEditor, callback: null);
+                EditManager.EditBatchMethod(column.Column, group, GetCount, GetComponentIds, RefreshEdit, BComponentShortChain.UpdataEditor);
             }
             catch (Exception ex)
             {
@@ -1208,7 +1209,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     LogManager.Logger.Error("数据类型无法对应请检查：" + sings + "。");
                     return;
                 }
-                EditManager.EditorMethod(column.Column, liveValue.Value, GetCount, GetComponentIds, RefreshEdit, BComponentShortChain.UpdataEditor, callback: null);
+                EditManager.EditorMethod(column.Column, liveValue.Value, GetCount, GetComponentIds, RefreshEdit, BComponentShortChain.UpdataEditor);
             }
             catch (Exception ex)
             {

@@ -60,6 +60,8 @@ namespace Prilarix.Data.V3
         // 033 BaseReport_KeywordHour's export spelling of Double.
         Double1 = Double,
         DateTime = Datetime,
+        // 033 ComponentShortChainControl's name for the date-time type.
+        日期时间类型 = Datetime,
         // 033 ComponentHighLights' date columns: the date type.
         MDate = Date,
         // The names 031 ExGridDataHelper casts a key value by (DefinitionDataTypeValue), each the member of the
