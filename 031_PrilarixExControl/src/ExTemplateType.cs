@@ -132,5 +132,7 @@ namespace Prilarix.ExControl
 		TemplateOpened = 35,
 		// 033 SEMSeniorPopularBoothControl's figure columns: a template no file shows, numbered after the largest (RULINGS 4).
 		Number = 36,
+		// 033 ComponentShortChainControl's account-name column: plain text.
+		USERNAME = Default,
 	}
 }
