@@ -29,43 +29,6 @@ namespace Prilarix.HuiChuan.Bll
     {
         #region   常规编辑
 
-        /// <summary>
-        ///     使用替换编辑方式 更改对象的值
-        /// </summary>
-        static bool WordEditReplaceRow(long id, string localStatus, DataReaderItem dItem, WordReplaceEditModel wordReplace, Regex aRegex, ref ParameterArray _Para)
-        {
-            try
-            {
-                var li = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
-                bool IsModify = false;
-                for (int i = 0; i < wordReplace.Columns.Count; i++)
-                {
-                    var column = wordReplace.Columns[i].Column;
-                    var ColumnName = column.Name;
-                    var result = WordEditHelper.WordEditReplace(dItem[ColumnName] as string, wordReplace.ReplaceString, aRegex);
-                    if (result.Result)
-                    {
-                        _Para.Add(column, result.NewValue);
-                        li = ValidCommon.GetLocalStatusModel(ComponentShortChainValid.ValidColumn(column, result.NewValue), li, ColumnName);
-                        IsModify = true;
-                    }
-                }
-                // Nothing matched, so nothing is added for LocalStatus. The caller's tag and time
-                // parameters are then discarded because it skips the update.
-                if (!IsModify)
-                {
-                    return IsModify;
-                }
-                var outLS = MyJson.SerializeObject(li);
-                _Para.Add(Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus, outLS);
-                return IsModify;
-            }
-            catch (Exception er)
-            {
-                AppLogger.Logger.Error("出错了", er);
-                return false;
-            }
-        }
 
         /// <summary>
         ///     使用通常的编辑方式 更改对象的值
@@ -155,70 +118,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
 
-        /// <summary>
-        ///     使用通常的编辑方式 更改对象的值
-        /// </summary>
-        static bool WordInsertRow(long id, string localStatus, DataReaderItem dItem, WordInsertEditModel wordInsert, ref ParameterArray _Para)
-        {
-            try
-            {
-                var li = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
-                bool IsModify = false;
-                for (int i = 0; i < wordInsert.Columns.Count; i++)
-                {
-                    var column = wordInsert.Columns[i].Column;
-                    var ColumnFirstName = column.Name;
-                    // The column name is lowered before the ChainHttp comparison, so a differently
-                    // cased name still takes the URL branch. The comparison is case-sensitive on
-                    // the ChainHttp side.
-                    if (ColumnFirstName.ToLower() == HuiChuan.ComponentShortChainEditor.ChainHttp.Name)
-                    {
-                        // With IsSkipNull set, a null or empty cell is left untouched rather than
-                        // receiving the inserted text alone.
-                        if (wordInsert.IsSkipNull && string.IsNullOrEmpty(dItem[ColumnFirstName] as string))
-                        {
-                            continue;
-                        }
-                        var result = WordEditHelper.WordEditInsertHttp(dItem[ColumnFirstName] as string, wordInsert.InsertString, wordInsert.Post);
-                        if (result.Result)
-                        {
-                            _Para.Add(column, result.NewValue);
-                            li = ValidCommon.GetLocalStatusModel(ComponentShortChainValid.ValidColumn(column, result.NewValue), li, ColumnFirstName);
-                            IsModify = true;
-                        }
-                        // ChainHttp is handled entirely above, so it must not fall through to the
-                        // plain text insert as well.
-                        continue;
-                    }
-                    if (wordInsert.IsSkipNull && string.IsNullOrEmpty(dItem[ColumnFirstName] as string))
-                    {
-                        continue;
-                    }
-                    var outstr = WordEditHelper.WordEditInsert(dItem[ColumnFirstName] as string, wordInsert.InsertString, wordInsert.Post);
-                    if (outstr.Result)
-                    {
-                        _Para.Add(column, outstr.NewValue);
-                        li = ValidCommon.GetLocalStatusModel(ComponentShortChainValid.ValidColumn(column, outstr.NewValue), li, ColumnFirstName);
-                        IsModify = true;
-                    }
-                }
-                if (!IsModify)
-                {
-                    return IsModify;
-                }
-                // LocalStatus is written only when something changed, so untouched rows keep their
-                // stored validation state.
-                var outLS = MyJson.SerializeObject(li);
-                _Para.Add(Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus, outLS);
-                return IsModify;
-            }
-            catch (Exception er)
-            {
-                AppLogger.Logger.Error("出错了", er);
-                return false;
-            }
-
-        }
         #endregion
 
 
@@ -298,111 +197,11 @@ namespace Prilarix.HuiChuan.Bll
         }
 
 
-        /// <summary>
-        ///     使用地址编辑方式 更改对象的值
-        /// </summary>
-        static bool UrlEditRow(long id, string localStatus, DataReaderItem dItem, URLEditModel UrlEdit, ref ParameterArray _Para)
-        {
-            try
-            {
-                var IsModify = false;
-                var li = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
-                var ColumnName = string.Empty;
-                foreach (var item in UrlEdit.Columns)
-                {
-                    var column = item.Column;
-                    ColumnName = column.Name;
-                    if (ColumnName.ToLower() == HuiChuan.ComponentShortChainEditor.ChainHttp.Name)
-                    {
-                        if (UrlEdit.IsSkipNull && string.IsNullOrEmpty(dItem[ColumnName] as string))
-                        {
-                            continue;
-                        }
-                        var result = URLEditHelper.URLEdit(dItem[ColumnName] as string, UrlEdit);
-                        // When the result flag is set, NewValue must be non-null, or the Equals
-                        // call throws and the row is reported unchanged.
-                        if (!result.Result || (result.NewValue.Equals(dItem[ColumnName] as string)))
-                        {
-                            continue;
-                        }
-                        IsModify = true;
-                        _Para.Add(column, result.NewValue);
-                        li = ValidCommon.GetLocalStatusModel(ComponentShortChainValid.ValidColumn(column, result.NewValue), li, ColumnName);
-                        continue;
-                    }
-
-                    if (UrlEdit.IsSkipNull && string.IsNullOrEmpty(dItem[ColumnName] as string))
-                    {
-                        continue;
-                    }
-                    var outstr = URLEditHelper.URLEditHttp(dItem[ColumnName] as string, UrlEdit);
-                    if (!outstr.Result || (outstr.NewValue.Equals(dItem[ColumnName] as string)))
-                    {
-                        continue;
-                    }
-
-                    IsModify = true;
-                    _Para.Add(column, outstr.NewValue);
-                    li = ValidCommon.GetLocalStatusModel(ComponentShortChainValid.ValidColumn(column, outstr.NewValue), li, ColumnName);
-                }
-                if (!IsModify)
-                {
-                    return IsModify;
-                }
-                var outLS = MyJson.SerializeObject(li);
-                _Para.Add(Data.V3.HuiChuan.ComponentShortChainEditor.LocalStatus, outLS);
-                return IsModify;
-            }
-            catch (Exception er)
-            {
-                AppLogger.Logger.Error("出错了", er);
-                return false;
-            }
-
-        }
         #endregion
 
         #region 
 
-        /// <summary>
-        /// Returns the pending ChainHttp value from _Para if one was set, else InValue. Either of
-        /// two looked-up placeholder messages is then turned into an empty string. InValue must not
-        /// be null when no ChainHttp parameter is present.
-        /// </summary>
-        static string GetParameterValue(string InValue, ParameterArray _Para)
-        {
-            string longurl = InValue;
-            var para = _Para.ToArray().Find(o => o.Column == HuiChuan.ComponentShortChainEditor.ChainHttp);
-            if (para != null)
-            {
-                longurl = para.Values[0].ToString();
-            }
-            if (longurl.Equals(StringResources.StringLookup.GetMessage(125974)) || longurl.Equals(StringResources.StringLookup.GetMessage(125986)))
-            {
-                longurl = string.Empty;
-            }
-            return longurl;
-        }
 
-        /// <summary>
-        /// Builds the fixed AcOTcxRawm columns followed by the requested columns, without
-        /// duplicates, keeping first-seen order. For example, fixed columns A and B plus requested
-        /// B and C give A, B, C.
-        /// </summary>
-        private static List<SqlColumn> MergeColumns(List<SqlColumn> aSqlColumns)
-        {
-            var des = new List<SqlColumn>();
-            des.AddRange(AcOTcxRawm);
-
-            foreach (var item in aSqlColumns)
-            {
-                if (des.Find((o) => { return o == item; }) == null)
-                {
-                    des.Add(item);
-                }
-            }
-            return des.Distinct().ToList();
-        }
 
         /// <summary>
         /// Prefers the value already staged in _Para for aColumn over the value read from the
@@ -419,27 +218,6 @@ namespace Prilarix.HuiChuan.Bll
             return result;
         }
 
-        /// <summary>
-        /// Inserts a new editor row under a freshly allocated ID. Values staged in _Para win, and
-        /// the defaults copied from row aId fill only columns not already staged. It then adds an
-        /// Add tag and a component-list entry for the new ID.
-        /// </summary>
-        static void InsertParameters(DBIndex aIndex, ParameterArray _Para, long aId, string aName)
-        {
-            var newId = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentIdea);
-            var defaults = ComponentShortChainData.ComponentShortChainQueries.BuildEditorParametersById(aIndex, aId, newId);
-            var paras = _Para.ToArray().ToList();
-            foreach (var para in defaults)
-            {
-                if (paras.Find(o => o.Column == para.Column) == null)
-                {
-                    paras.Add(para);
-                }
-            }
-            HuiChuan.ComponentShortChainEditor.Insert(paras.ToArray()).ExecuteNonQuery(aIndex);
-            BTag.InsertTag(aIndex, newId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentShortChain, aName, StringResources.StringLookup.GetMessage(25322));
-            BComponentList.Insert(aIndex, newId, 102002);
-        }
         #endregion
 
         #region 粘贴的地址编辑
@@ -594,27 +372,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
 
-        /// <summary>
-        /// The ID, LocalStatus and EditorTag columns are always added. With a null or empty aIds
-        /// there is no filter, so every editor row is selected.
-        /// </summary>
-        private static Data.V3.Command BuildEditorSelect(List<long> aIds, params Column[] aColumn)
-        {
-            var colums = new List<SqlColumn>();
-            foreach (var item in aColumn)
-            {
-                colums.Add(item);
-            }
-            colums.Add(HuiChuan.ComponentShortChainEditor.ComponentID);
-            colums.Add(HuiChuan.ComponentShortChainEditor.LocalStatus);
-            colums.Add(HuiChuan.ComponentShortChainEditor.EditorTag);
-            var cmd = HuiChuan.ComponentShortChainEditor.Select(colums.ToArray());
-            if (aIds != null && aIds.Count > 0)
-            {
-                cmd.WhereBuilder = HuiChuan.ComponentShortChainEditor.ComponentID == aIds.ToArray();
-            }
-            return cmd;
-        }
 
         /// <summary>
         ///  所有短链接都没有修改过。

@@ -76,71 +76,9 @@ namespace Prilarix.HuiChuan.Bll
             set { DefaultColumnArray = value; }
         }
 
-        private static Boolean IsEditorTagSet(DBIndex aDBIndex, DataReaderItem aItem)
-        {
-            Int32 _EditorTag = (Int32)aItem[ComponentShortChainEditor.EditorTag]; //强制转换
-            // Any non-zero tag means the row has local edits not yet sent.
-            if (_EditorTag != 0)
-            {
-                return true;
-            }
-            return false;
-        }
 
-        private static Boolean IsEditorTagClear(DBIndex aDBIndex, DataReaderItem aItem)
-        {
-            Int32 _EditorTag = (Int32)aItem[ComponentShortChainEditor.EditorTag]; //强制转换
-            
-            if (_EditorTag == 0)
-            {
-                return true;
-            }
-            return false;
-        }
 
-        private static string BuildLocalStatusJson(ValidResult result, List<LocalStatusModel> list, string ValidColumn)
-        {
-            if (result != null)
-            {
-                // Each column keeps at most one entry: the old one is removed before the new error
-                // code is added.
-                if (list == null) list = new List<LocalStatusModel>();
-                else list.RemoveAll(m => m.ColumnName == ValidColumn);
-                list.Add(new LocalStatusModel() { ColumnName = ValidColumn, ErrorCode = result.ErrorCode });
-            }
-            else if (list != null) list.RemoveAll(m => m.ColumnName == ValidColumn);
-            // With no errors left, an empty string is stored instead of "[]".
-            if (list == null || list.Count == 0) return "";
-            else return MyJson.SerializeObject(list);
-        }
 
-        /// <param name="aModifiedStatus">需要设置为EditorTag.None,因为刚刚拉下来的数据需要马上修改EditorTag为有修改的状态</param>
-        private static Parameters BuildEditorParameters(Column key, object item, Int32 aModifiedStatus, string LocalStatus = null)
-        {
-            ParameterArray parameters = new ParameterArray();
-            BTag.GetParameter(key, item, ref parameters, true);
 
-            // Only a row whose tag is still 0 is flagged with EditorTag 2, so freshly pulled data
-            // shows as edited. A non-zero tag is left as it is.
-            if (aModifiedStatus == 0) parameters.Add(ComponentShortChainEditor.EditorTag, 2);
-            parameters.Add(ComponentShortChainEditor.LocalStatus, LocalStatus);
-
-            return parameters;
-        }
-
-        public static DataReaderItem? GetSelectedItem(long aAccId,long aComponentID)
-        {
-            var db = DBKeyHelper.GetDBIndex(aAccId);
-            var cmd = ComponentShortChainEditor.Select();
-            cmd.WhereBuilder = ComponentShortChainEditor.ComponentID == aComponentID;
-            var reader = cmd.ExecuteDataReader(db);
-            var data = reader.Read();
-            if (data != null)
-            {
-                // Only the first matching row is returned.
-                return data.ToList().First();
-            }
-            return null;
-        }
     }
 }
