@@ -37,6 +37,13 @@ namespace Prilarix.ExControl
         /// 绑定属性名
         /// </summary>
         public string PropertyName { get; set; }
+
+        // The names the Sogou client's ColumnConfigHelper.MergeOriganizeExGridConfigModels (030) reads and
+        // writes, handed on to the built ones: shown, custom indicator column, its title and its data column.
+        public bool Visible { get => IsShow; set => IsShow = value; }
+        public bool custom { get => IsSelf; set => IsSelf = value; }
+        public string title { get => Name; set => Name = value; }
+        public string field { get => Column; set => Column = value; }
     }
 
     /// <summary>
