@@ -39,11 +39,12 @@ namespace Prilarix.ExControl
         public string PropertyName { get; set; }
 
         // The names the Sogou client's ColumnConfigHelper.MergeOriganizeExGridConfigModels (030) reads and
-        // writes, handed on to the built ones: shown, custom indicator column, its title and its data column.
-        public bool Visible { get => IsShow; set => IsShow = value; }
-        public bool custom { get => IsSelf; set => IsSelf = value; }
-        public string title { get => Name; set => Name = value; }
-        public string field { get => Column; set => Column = value; }
+        // writes, handed on to the built ones: shown, custom indicator column, its title and its data column
+        // (not saved twice in the column config).
+        [Newtonsoft.Json.JsonIgnore] public bool Visible { get => IsShow; set => IsShow = value; }
+        [Newtonsoft.Json.JsonIgnore] public bool custom { get => IsSelf; set => IsSelf = value; }
+        [Newtonsoft.Json.JsonIgnore] public string title { get => Name; set => Name = value; }
+        [Newtonsoft.Json.JsonIgnore] public string field { get => Column; set => Column = value; }
     }
 
     /// <summary>
