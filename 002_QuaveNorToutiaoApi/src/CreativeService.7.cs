@@ -128,6 +128,13 @@ namespace QuaveNor.Toutiao.Api
         public System.Collections.Generic.List<ImageMaterials> ImageMaterials { get { return image_materials; } set { image_materials = value; } }
         [Newtonsoft.Json.JsonIgnore]
         public VideoMaterial VideoMaterial { get { return video_material; } set { video_material = value; } }
+        // 065 IdeaControl, IdeaEditControl and IdeaCreateControl set these by their model names too.
+        [Newtonsoft.Json.JsonIgnore]
+        public SubTitleMaterial SubTitleMaterial { get { return sub_title_material; } set { sub_title_material = value; } }
+        [Newtonsoft.Json.JsonIgnore]
+        public Nullable<int> DerivePosterCid { get { return derive_poster_cid; } set { derive_poster_cid = value; } }
+        [Newtonsoft.Json.JsonIgnore]
+        public string ThirdPartyId { get { return third_party_id; } set { third_party_id = value; } }
         [Newtonsoft.Json.JsonIgnore]
         public ComponentMaterials[] ComponentMaterials
         {

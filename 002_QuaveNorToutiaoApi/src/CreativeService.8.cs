@@ -62,6 +62,9 @@ namespace QuaveNor.Toutiao.Api
     public class SubTitleMaterial
     {
     public string sub_title { get; set; }
+    // The form 065's idea screens set.
+    [Newtonsoft.Json.JsonIgnore]
+    public string SubTitle { get { return sub_title; } set { sub_title = value; } }
     }
     public class PlayableMaterial
     {

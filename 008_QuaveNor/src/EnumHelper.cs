@@ -384,6 +384,9 @@ namespace QuaveNor
         百度推广 = Baidu,
         [AttachBinderData("巨量信息流")]
         ToutiaoAd = TouTiao,
+        // 065 IdeaEditControl reads the edited account's videos under this name: the account is a Toutiao ad
+        // account (RULINGS 4: alias).
+        ToutiaoSearch = TouTiao,
         [AttachBinderData("腾讯广告")]
         TencentAd = Tencent,
         // The name 008 Tencent BasicAdapterFileTencent reads its region codes under.

@@ -34,5 +34,9 @@ namespace Prilarix.TouTiao
         Modify = Editor,
         E投放计划编辑 = Editor,
         Transform = 7,
+        // 065 IdeaControl's creative edits, adds and deletes (修改) and its one-to-many copy (复制): the same
+        // operations as Editor and Copy (RULINGS 4: aliases).
+        修改 = Editor,
+        复制 = Copy,
     }
 }

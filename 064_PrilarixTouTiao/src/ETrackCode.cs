@@ -63,5 +63,9 @@ namespace Prilarix.TouTiao
         ReportExport = 20,
         素材管理 = 21,
         左侧菜单_素材管理的子半圆菜单项 = 22,
+        // 065 IdeaControl tracks its grid searches (_911) and its creative list operations (_913) under these
+        // hidden codes: numbered after the largest (RULINGS 1, 4).
+        _911 = 23,
+        _913 = 24,
     }
 }

@@ -29,10 +29,22 @@ using EMaterialType = QuaveNor.EMaterialType;
 // Logger: the client log (Prilarix.TouTiao.Log); User: the V4 user whose id keys the saved searches.
 using Logger = Prilarix.TouTiao.Log;
 using User = QuaveNor.Ellanix.V4.User;
+// The names this screen shares with QuaveNor's other enums: the Toutiao creative ones, QuaveNor's platform.
+using EPlatform = QuaveNor.EPlatform;
+using EOptStatus = QuaveNor.Toutiao.EOptStatus;
+using EIdeaStatus = QuaveNor.Toutiao.EIdeaStatus;
+using EIdeaOperateStatus = QuaveNor.Toutiao.EIdeaOperateStatus;
+using EMaterialType1 = QuaveNor.Toutiao.EMaterialType1;
+using IdeaList = global::QuaveNor.Model.IdeaTtList;
+using PlanIdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
+using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
+using CustomCreativeList = QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
 	using TouTiao = Prilarix.Data.V3.TouTiao;
+	// The client's result state (ExControl's state shares the name).
+	using ResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 	public partial class IdeaControl : MainControlContent
 	{
@@ -866,7 +878,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		private void JwDataGrid_Creative_ColumnHeaderChanged()
 		{
-			ColumnConfigHelper.SaveColumnConfig(ColumnConfigEnum.Campaign_5, JwDataGrid_Creative.Columns);
+			PermissionManager.SaveColumnConfig(ColumnConfigEnum.Campaign_5, JwDataGrid_Creative.Columns);
 		}
 		/// <summary>
 		/// 修改广告和创意
@@ -915,9 +927,9 @@ namespace Prilarix.TouTiao.Client.Controls
 						_CreativeMaterialMode = ideaEdit.CreativeMaterialMode != null ? ECreativeMaterialMode.自定义 : null,
 						_DeliveryType = new ModelDeliveryType()
 						{
-							InventoryType = ideaEdit.InventoryType.ToList(),
+							InventoryType = ideaEdit.InventoryType?.Select(a => (QuaveNor.Toutiao.EInventoryType)a).ToList(),
 							SmartInventory = ideaEdit.SmartInventory,
-							SceneInventory = ideaEdit.SceneInventory
+							SceneInventory = (QuaveNor.Toutiao.ESceneInventory?)ideaEdit.SceneInventory
 						}
 					}
 				};
@@ -995,7 +1007,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				{
 					ReturnArray<PlanIdeaInfo> resultSDK = new();
 					Return<PlanIdeaInfo> resultIdeaList = new();
-					var sp = new Progress();
+					var sp = new Prilarix.Common.Progress();
 					sp.StartRunFunction = (p, parent) =>
 					{
 						// Only the first key's mode is checked. A value of 1 selects the custom
@@ -1080,7 +1092,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					};
 					return sp;
 				}, _FunctionName);
-			if (result.State == EStatus.Success)
+			if (result.State == ResultState.Success)
 			{
 				return planIdeaEdit.Result;
 			}
@@ -1107,7 +1119,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				var result = QuaveNor.Toutiao.Idea.ListReadV2(accountId, new IdeaList() { PlanId = planId });
 				if (result.Status != EStatus.Success || result.Data == null)
 				{
-					Logger.Error("获取广告失败，广告不存在、已删除或您无权限访问" + ideaId.ToString() + " " + MyJson.SerializeObject(result));
+					Logger.m.Error("获取广告失败，广告不存在、已删除或您无权限访问" + ideaId.ToString() + " " + MyJson.SerializeObject(result));
 					return false;
 				}
 				// This refreshes the plan's idea list; its result is ignored.
@@ -1177,21 +1189,21 @@ namespace Prilarix.TouTiao.Client.Controls
 			var ideas = new List<QuaveNor.Model.IdeaTtEdit>();
 			foreach (var idea in ideaEdits)
 			{
-				var imageItems = new List<QuaveNor.Toutiao.CustomCreativeList>();
+				var imageItems = new List<CustomCreativeList>();
 				foreach (var ideaInfo in idea.Creatives)
 				{
-					var imageItem = new QuaveNor.Toutiao.CustomCreativeList();
+					var imageItem = new CustomCreativeList();
 					imageItem.CreativeId = ideaInfo.CreativeId;
-					imageItem.ImageMode = ideaInfo.ImageMode;
+					imageItem.ImageMode = (EMaterialType1)ideaInfo.ImageMode;
 					var ids = new List<QuaveNor.Model.AbstractMaterials>();
 					// 文案融合
-					if (ideaInfo.StructAbstractInfo != null && ideaInfo.StructAbstractInfo.Length > 0)
+					if (ideaInfo.StructAbstractInfo != null && ideaInfo.StructAbstractInfo.Count > 0)
 					{
 						foreach (var ideaStructAbstractInfo in ideaInfo.StructAbstractInfo)
 						{
 							ids.Add(new QuaveNor.Model.AbstractMaterials()
 							{
-								StructAbstractInfo = ideaStructAbstractInfo
+								StructAbstractInfo = new List<QuaveNor.Model.MStructabstractinfo> { ideaStructAbstractInfo }
 							});
 						}
 					}
@@ -1204,22 +1216,22 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					imageItem.AbstractMaterials = ids?.ToArray();
 
-					imageItem.TitleMaterial = new QuaveNor.Toutiao.TitleMaterial()
+					imageItem.TitleMaterial = new QuaveNor.Toutiao.Api.CreativeService.TitleMaterial()
 					{
 						Title = ideaInfo.Title,
-						WordList = ideaInfo.CreativeWordIds?.Select(a => new QuaveNor.Toutiao.WordList()
+						WordList = ideaInfo.CreativeWordIds?.Select(a => new QuaveNor.Toutiao.Api.CreativeService.WordList()
 						{
 							WordId = a
 						}).ToList()
 					};
-					imageItem.ComponentMaterials = idea.ComponentInfo == null || idea.ComponentInfo.Count == 0 ? null : new QuaveNor.Toutiao.ComponentMaterials[]
+					imageItem.ComponentMaterials = idea.ComponentInfo == null || idea.ComponentInfo.Count == 0 ? null : new QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials[]
 					{
-						new QuaveNor.Toutiao.ComponentMaterials()
+						new QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials()
 						{
-							ComponentId = idea.ComponentInfo[0].ComponentId
+							ComponentId = idea.ComponentInfo[0].ComponentId.ToNullableLong()
 						}
 					};
-					imageItem.SubTitleMaterial = idea.SubTitle != null ? new QuaveNor.Toutiao.SubTitleMaterial()
+					imageItem.SubTitleMaterial = idea.SubTitle != null ? new QuaveNor.Toutiao.Api.CreativeService.SubTitleMaterial()
 					{
 						SubTitle = idea.SubTitle
 					} : null;
@@ -1227,15 +1239,15 @@ namespace Prilarix.TouTiao.Client.Controls
 					imageItem.ThirdPartyId = ideaInfo.ThirdPartyId;
 					// Video modes send a video material only when a VideoId is present; every
 					// other mode sends its image IDs.
-					if (ideaInfo.ImageMode == EMaterialType1.视频 || ideaInfo.ImageMode == EMaterialType1.视频优先)
+					if (imageItem.ImageMode == EMaterialType1.视频 || imageItem.ImageMode == EMaterialType1.视频优先)
 					{
-						imageItem.VideoMaterial = !string.IsNullOrEmpty(ideaInfo.VideoId) ? new QuaveNor.Toutiao.VideoMaterial()
+						imageItem.VideoMaterial = !string.IsNullOrEmpty(ideaInfo.VideoId) ? new QuaveNor.Toutiao.Api.CreativeService.VideoMaterial()
 						{
-							ImageInfo = new QuaveNor.Toutiao.ImageInfo2()
+							ImageInfo = new QuaveNor.Toutiao.Api.CreativeService.ImageInfo()
 							{
 								ImageId = ideaInfo.ImageId
 							},
-							VideoInfo = new QuaveNor.Toutiao.VideoInfo
+							VideoInfo = new QuaveNor.Toutiao.Api.CreativeService.VideoInfo
 							{
 								VideoId = ideaInfo.VideoId
 							}
@@ -1243,9 +1255,9 @@ namespace Prilarix.TouTiao.Client.Controls
 					}
 					else
 					{
-						imageItem.ImageMaterials = ideaInfo.ImageIds?.ToList().Select(a => new QuaveNor.Toutiao.ImageMaterials()
+						imageItem.ImageMaterials = ideaInfo.ImageIds?.ToList().Select(a => new QuaveNor.Toutiao.Api.CreativeService.ImageMaterials()
 						{
-							ImageInfo = new QuaveNor.Toutiao.ImageInfo2()
+							ImageInfo = new QuaveNor.Toutiao.Api.CreativeService.ImageInfo()
 							{
 								ImageId = a
 							}
@@ -1258,14 +1270,14 @@ namespace Prilarix.TouTiao.Client.Controls
 					AccountId = idea.AccountId,
 					PlanId = idea.PlanId,
 					CreativeList = imageItems?.ToArray(),
-					AdData = new QuaveNor.Toutiao.AdData()
+					AdData = new QuaveNor.Model.AdData()
 					{
 						ThirdIndustryId = idea.ThirdIndustryId,
 						AdKeywords = idea.AdKeywords != null ? idea.AdKeywords : null,
 						Source = idea.Source,
 						IesCoreUserId = idea.IesCoreUserId,
 						PlayableUrl = idea.PlayableUrl,
-						IsFeedAndFavSee = idea.IsFeedAndFavSee,
+						IsFeedAndFavSee = idea.IsFeedAndFavSee ?? 0,
 						CreativeAutoGenerateSwitch = idea.CreativeAutoGenerateSwitch,
 						AppName = idea.AppName,
 						WebUrl = idea.WebUrl,
@@ -1347,7 +1359,7 @@ namespace Prilarix.TouTiao.Client.Controls
 			var itemAdd = u.Result.Data;
 			Prilarix.TouTiao.Client.Controls.Interface.IResult result = BatchOpera.Normal(() => itemAdd, (item) =>
 				{
-					var sp = new Progress();
+					var sp = new Prilarix.Common.Progress();
 					sp.StartRunFunction = (p, parent) =>
 					{
 						List<long> ideaids = new List<long>();
@@ -1378,7 +1390,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					};
 					return sp;
 				}, _FunctionName);
-			if (result.State == EStatus.Success)
+			if (result.State == ResultState.Success)
 			{
 				return u.Result;
 			}
@@ -1452,7 +1464,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				var itemKeys = Prilarix.Common.ListSplitHelper<long>.SplitByCount(item.keys, smallNum);
 
 				// 使用进度，进行网络请求操作
-				Progress sp = new Progress();
+				Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
 				sp.StartRunFunction = (p, parent) =>
 				{
 					// 分步复制
@@ -1470,7 +1482,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				};
 				return new List<Prilarix.Common.IProgress>() { sp };
 			}, _FunctionName + "一镜多投");
-			if (result.State == EStatus.Success)
+			if (result.State == ResultState.Success)
 			{
 				return module.Result;
 			}
@@ -1543,7 +1555,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				// limit.
 				foreach (var its in itemKeys)
 				{
-					Progress sp = new Progress();
+					Prilarix.Common.Progress sp = new Prilarix.Common.Progress();
 					sp.StartRunFunction = (p, parent) =>
 					{
 						var resultSDK = QuaveNor.Toutiao.Idea.UpdateStatus(item.accId, its.ToArray(), status);
@@ -1567,7 +1579,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				}
 				return ips;
 			}, _FunctionName);
-			if (result.State == EStatus.Success)
+			if (result.State == ResultState.Success)
 			{
 				return a.Result;
 			}
@@ -1638,7 +1650,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		private Prilarix.Common.IProgress DeleteCreatives(SelectedIndex<long> item)
 		{
-			var sp = new Progress();
+			var sp = new Prilarix.Common.Progress();
 			var ideaEditor = new List<QuaveNor.Model.IdeaTtEdit>();
 			long? planid = 0;
 			var keyValues = new Dictionary<long, QuaveNor.Model.IdeaTtEdit>();
@@ -1671,7 +1683,7 @@ namespace Prilarix.TouTiao.Client.Controls
 				{
 					foreach (var its in item.keys)
 					{
-						edit.Creatives = edit.Creatives.Where(a => a.CreativeId != its).ToArray();
+						edit.Creatives = edit.Creatives.Where(a => a.CreativeId != its).ToList();
 					}
 				}
 

@@ -23,6 +23,26 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Common;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using PromotionCard = global::QuaveNor.Model.PromotionCard;
+// The names this screen shares with QuaveNor's other enums and the API models it builds its request from.
+using EMaterialType1 = QuaveNor.Toutiao.EMaterialType1;
+using ELandingType = QuaveNor.Toutiao.ELandingType;
+using EPlatform = QuaveNor.EPlatform;
+using Auth = QuaveNor.Auth;
+using Tools = QuaveNor.Toutiao.Tools;
+using File = QuaveNor.Toutiao.Material;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
+using ToolsIesAccountSearch = global::QuaveNor.Model.ToolsIesAccountSearch;
+using ToolsIesAccountSearchItem = global::QuaveNor.Model.ToolsIesAccountSearchItem;
+using AdData = global::QuaveNor.Model.AdData;
+using CustomCreativeList = QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
+using TitleMaterial = QuaveNor.Toutiao.Api.CreativeService.TitleMaterial;
+using WordList = QuaveNor.Toutiao.Api.CreativeService.WordList;
+using ImageMaterials = QuaveNor.Toutiao.Api.CreativeService.ImageMaterials;
+using ImageInfo2 = QuaveNor.Toutiao.Api.CreativeService.ImageInfo;
+using VideoMaterial = QuaveNor.Toutiao.Api.CreativeService.VideoMaterial;
+using VideoInfo = QuaveNor.Toutiao.Api.CreativeService.VideoInfo;
+using ComponentMaterials = QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials;
+using SubTitleMaterial = QuaveNor.Toutiao.Api.CreativeService.SubTitleMaterial;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -384,7 +404,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // of selling points.
                     CurrentValue._PromotionCard = new PromotionCard
                     {
-                        ProductSellingPoints = a.ProductSellingPoints.ToArray(),
+                        ProductSellingPoints = a.ProductSellingPoints?.ToList(),
                         ProductDescription = a.ProductDescription,
                         CallToAction = a.CallToAction,
                         EnablePersonalAction = a.EnablePersonalAction,
@@ -1333,7 +1353,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
 
                     adData.ThirdIndustryId = CurrentValue.ThirdIndustryId;
-                    adData.AdKeywords = result2.Data?.ToArray();
+                    adData.AdKeywords = result2.Data?.ToList();
                     adData.Source = text2;
                     adData.IesCoreUserId = awemeId;
                     adData.PlayableUrl = playableUrl;

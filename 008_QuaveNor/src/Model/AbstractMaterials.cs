@@ -20,6 +20,18 @@ namespace QuaveNor.Model
         /// </summary>
         public List<MBidwordList> BidwordList { get; set; }
         public List<WordList> WordList { get; set; }
+
+        // 065 IdeaControl and IdeaEditControl send a creative's read text abstract (MTextabstractinfo) as
+        // the edit's abstract: its text and default words.
+        public static implicit operator TextAbstractInfo(MTextabstractinfo info)
+        {
+            if (info == null) return null;
+            return new TextAbstractInfo
+            {
+                AbstractText = info.AbstractText,
+                BidwordList = info.BidwordList?.ConvertAll(a => new MBidwordList { DefaultWord = a.DefaultWord })
+            };
+        }
     }
     public class MBidwordList
     { 

@@ -49,6 +49,12 @@ namespace QuaveNor.Model
                 this.errorMessage = value;
             }
         }
+
+        // 065 IdeaControl logs a creative's error in the form of a call's fails: its text is ErrorMessage; the
+        // platform gives a creative's error no code, so Code stays 0 unless the caller sets one.
+        public string Message => ErrorMessage;
+
+        public int Code { get; set; }
     }
     
     /// <summary>

@@ -31,6 +31,8 @@ namespace QuaveNor.Toutiao
         // 065 ModuleIdeaContent's image-and-text mode (RULINGS 4: after the largest).
         图文 = 9,
         // 065 ModuleIdeaSelect's brand creative mode (RULINGS 4: after the largest).
-        品牌创意 = 10
+        品牌创意 = 10,
+        // 065 IdeaControl's custom creatives, by the mode's caption (RULINGS 4: alias).
+        自定义 = CUSTOM
     }
 }

@@ -18,5 +18,10 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("轮播")]
         CREATIVE_DISPLAY_MODE_RANDOM = 1,
+
+        // 065 IdeaCreateControl's and IdeaEditControl's custom-creative display mode, under the two names the
+        // screens give it (RULINGS 4: after the largest, and an alias).
+        NATIVE_BANNER_PICTURE = 2,
+        Free = NATIVE_BANNER_PICTURE,
     }
 }

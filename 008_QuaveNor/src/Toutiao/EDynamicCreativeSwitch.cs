@@ -9,6 +9,11 @@ namespace QuaveNor.Toutiao
     {
         Idea,
 
-        AbstractMaterial
+        AbstractMaterial,
+
+        // 065 IdeaCreateControl's and IdeaEditControl's head-title switch, under the two names the screens
+        // give it (RULINGS 4: after the largest, and an alias).
+        AD_SWITCH_CREATIVE_TO_HEAD_TITLE,
+        Using = AD_SWITCH_CREATIVE_TO_HEAD_TITLE
     }
 }

@@ -257,7 +257,10 @@ namespace QuaveNor.Toutiao
 		// 065 PlanCreateControl's inventory choices (RULINGS 4: after the largest).
 		是视频动态封面广告 = 47,
 		是图文 = 48,
-		传统媒体 = 49
+		传统媒体 = 49,
+		// 065 IdeaEditControl's WeChat placements (RULINGS 4: after the largest).
+		WeChatChannel = 50,
+		WeChatCircleOfFriends = 51
 	}
 
 	/// <summary>
@@ -590,7 +593,10 @@ namespace QuaveNor.Toutiao
 		// 065 SmartAddTarget's lead-collection purpose (RULINGS 4: after the largest).
 		[AttachBinderData("线索收集")] 线索收集 = 22,
 		// 065 PlanControl's budget edit: the marketing purpose its floors are set for (RULINGS 4: after the largest).
-		Marketing = 23
+		Marketing = 23,
+		// 065 IdeaCreateControl's "all purposes" start value, under which its campaign picker lists every
+		// purpose (RULINGS 4: after the largest).
+		全部 = 24
 	}
 
 	public enum EMaterialSource
@@ -769,7 +775,30 @@ namespace QuaveNor.Toutiao
 		PLAY_KEY = 45,
 		CREATIVE_ELEMENTS = 46,
 		// 065 ModuleIdeaSelect's video-with-group-images mode (RULINGS 4: after the largest).
-		[AttachBinderData("视频组图")] 视频组图 = 47
+		[AttachBinderData("视频组图")] 视频组图 = 47,
+		// 065 IdeaControl's video-first creatives (RULINGS 4: after the largest).
+		[AttachBinderData("视频优先")] 视频优先 = 48,
+		// 065 IdeaEditControl's styles: the three-image, single-image and video modes under the members of that
+		// meaning (aliases), the common, carousel and old-position modes after the largest (RULINGS 4).
+		ThreeImage = 三小图,
+		SingleImage = 单图,
+		Video = 视频,
+		Common = 49,
+		Carousel1 = 50,
+		Carousel2 = 51,
+		OldPositionHorizontal = 52,
+		OldPositionVertical = 53,
+		OldPositionSquare = 54,
+		// 065 IdeaCreateControl's styles: the vertical image and video under the members of that meaning
+		// (aliases), the poster and customized modes after the largest (RULINGS 4).
+		VERTICAL_IMAGE = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		VIDEO = 视频,
+		IMG_POSTERS_AUTHORITY = 55,
+		SEARCH_POSTER = 56,
+		CUSTOMIZED_CREAT = 57,
+		SPLICE_POSTERS = 58,
+		SMALL_POSTER = 59,
+		IMG_POSTER = 60
 	}
 
 	public enum EMarketSceneType
@@ -845,7 +874,10 @@ namespace QuaveNor.Toutiao
 		DISABLE = disable,
 		// 065 ModuleGroupSelect's names (RULINGS 4: aliases).
 		Start = enable,
-		Disabled = disable
+		Disabled = disable,
+		// 065 IdeaControl's names (RULINGS 4: aliases).
+		Enable = enable,
+		Disable = disable
 	}
 
 	/// <summary>

@@ -192,5 +192,12 @@ namespace Prilarix.TouTiao.Model
         BudgetSet,
         IsPauseSet,
         WordSet,
+        // 065 IdeaControl's creative-grid column sets (the grid saves its layout under Campaign_5): numbered
+        // after the largest (RULINGS 4).
+        Campaign_5,
+        Campaign_9,
+        Campaign_10,
+        Campaign_11,
+        Campaign_14,
     }
 }

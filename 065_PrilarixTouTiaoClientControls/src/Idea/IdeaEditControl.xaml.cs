@@ -19,7 +19,29 @@ using System.Windows;
 using System.Windows.Controls;
 using File = QuaveNor.Toutiao.Material;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
-using IdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
+// The creatives the edit lists are the read creative's items (QuaveNor.Model.CreativeItem).
+using IdeaInfo = global::QuaveNor.Model.CreativeItem;
+// The names this screen shares with QuaveNor's other enums and the API models it builds its request from.
+using EMaterialType1 = QuaveNor.Toutiao.EMaterialType1;
+using EInventoryType = QuaveNor.Toutiao.EInventoryType;
+using EPlatform = QuaveNor.EPlatform;
+using Auth = QuaveNor.Auth;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
+using AdData = global::QuaveNor.Model.AdData;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using CustomCreativeList = QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
+using TitleMaterial = QuaveNor.Toutiao.Api.CreativeService.TitleMaterial;
+using WordList = QuaveNor.Toutiao.Api.CreativeService.WordList;
+using ImageMaterials = QuaveNor.Toutiao.Api.CreativeService.ImageMaterials;
+using ImageInfo2 = QuaveNor.Toutiao.Api.CreativeService.ImageInfo;
+using VideoMaterial = QuaveNor.Toutiao.Api.CreativeService.VideoMaterial;
+using VideoInfo = QuaveNor.Toutiao.Api.CreativeService.VideoInfo;
+using ComponentMaterials = QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials;
+using SubTitleMaterial = QuaveNor.Toutiao.Api.CreativeService.SubTitleMaterial;
+using FileImageGet = QuaveNor.Toutiao.Model.FileImageGet;
+using FileImageGetFilter = QuaveNor.Toutiao.Api.ToolsService.FileImageGetFilter;
+using ToolsIesAccountSearch = global::QuaveNor.Model.ToolsIesAccountSearch;
+using Tools = QuaveNor.Toutiao.Tools;
 using PromotionCard = global::QuaveNor.Model.PromotionCard;
 
 namespace Prilarix.TouTiao.Client.Controls.Idea
@@ -179,7 +201,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     ideaContent.JwGroupBox_Style.ItemsText = "大图样式";
                 }
                 // IF TRUE
-                if (m_Value._InventoryCatalog == 0 && m_Value._InventoryType != null && !m_Value._InventoryType.Contains(EInventoryType.WeChatChannel))
+                if (m_Value._InventoryCatalog == 0 && m_Value._InventoryType != null && !m_Value._InventoryType.Contains((int)EInventoryType.WeChatChannel))
                 {
                     // ASSIGN VARIABLE
                     ideaContent.IsShowComponent = false;
@@ -370,7 +392,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             if (_IdeaEdit == null)
             {
                 // RETURN
-                return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("请添加创意组");
+                return Models.Result.Fail("请添加创意组");
             }
             // ASSIGN VALUE
             var IdeaInfo = _IdeaEdit.Creatives.ToList();
@@ -378,7 +400,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             if (IdeaInfo == null || IdeaInfo.Count <= 0)
             {
                 // RETURN
-                return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("请添加创意");
+                return Models.Result.Fail("请添加创意");
             }
             // GET VALUE
             JwGroupBox_Type.GetSelectedKey<int>();
@@ -405,13 +427,13 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 if (string.IsNullOrEmpty(appname))
                 {
                     // RETURN
-                    return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("下载类型为应用下载时，必填");
+                    return Models.Result.Fail("下载类型为应用下载时，必填");
                 }
                 // IF TRUE
                 if (Encoding.Default.GetByteCount(appname) < 1 || Encoding.Default.GetByteCount(appname) > 40)
                 {
                     // RETURN
-                    return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("应用名称必须在20个中文字符以内");
+                    return Models.Result.Fail("应用名称必须在20个中文字符以内");
                 }
             }
             // ASSIGN VALUE
@@ -438,7 +460,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             if (m_Value._LandingType == 1 && m_Value._AppType == 0 && string.IsNullOrEmpty(weburl))
             {
                 // RETURN
-                return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("下载类型为应用下载需填写微信小程序跳转链接");
+                return Models.Result.Fail("下载类型为应用下载需填写微信小程序跳转链接");
             }
             // ASSIGN VALUE -> TRIM
             var ssi = JwTextBox_ExternalUrl.Text.Trim();
@@ -464,7 +486,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     if (data.Fails[0].Message != "请至少输入1个标签")
                     {
                         // RETURN
-                        return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail(data.Fails[0].Message);
+                        return Models.Result.Fail(data.Fails[0].Message);
                     }
                 }
             }
@@ -510,7 +532,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         // ASSIGN VALUE
                         var name = Path.GetFileNameWithoutExtension(item.Image1Path);
                         // RETURN
-                        return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("上传图片【" + name + "】失败，" + ret.Message);
+                        return Models.Result.Fail("上传图片【" + name + "】失败，" + ret.Message);
                     }
                 }
                 // IF TRUE
@@ -530,7 +552,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         // ASSIGN VARIABLE
                         var name = Path.GetFileNameWithoutExtension(item.Image2Path);
                         // RETURN
-                        return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("上传图片【" + name + "】失败，" + ret.Message);
+                        return Models.Result.Fail("上传图片【" + name + "】失败，" + ret.Message);
                     }
                 }
                 // IF TRUE
@@ -550,7 +572,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         // ASSIGN VARIABLE
                         var name = Path.GetFileNameWithoutExtension(item.Image3Path);
                         // RETURN
-                        return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("上传图片【" + name + "】失败，" + ret.Message);
+                        return Models.Result.Fail("上传图片【" + name + "】失败，" + ret.Message);
                     }
                 }
                 // IF TRUE
@@ -590,7 +612,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                                 // Returning here leaves any image ids already uploaded for earlier
                                 // rows stored on their grid items. A later retry therefore skips
                                 // those uploads.
-                                return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("clipboard://?unspecificdomain=Inventory");
+                                return Models.Result.Fail("clipboard://?unspecificdomain=Inventory");
                             }
                             // UPLOAD
                             var video = QuaveNor.Toutiao.Material.UploadVideo(_IdeaEdit.AccountId!.Value, item.VideoUri.Uri, "");
@@ -608,7 +630,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     if (string.IsNullOrEmpty(_VI))
                     {
                         // RETURN
-                        return Models.Result<List<SelectedIndex<IdeaEdit>>>.Fail("暂无视频素材，创意【" + item.Title + "】视频素材报错，请重新选择视频素材");
+                        return Models.Result.Fail("暂无视频素材，创意【" + item.Title + "】视频素材报错，请重新选择视频素材");
                     }
                     // ASSIGN VALUE
                     image2 = item.Image2Id;
@@ -654,7 +676,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         creative.VideoMaterial = new VideoMaterial() { ImageInfo = new ImageInfo2() { ImageId = image2 }, VideoInfo = new VideoInfo() { VideoId = _VI } };
                     }
                     // IF TRUE
-                    if (m_Value.CampaignType == 1 || m_Value._InventoryType == null || (m_Value._InventoryType != null && m_Value._InventoryType.Count > 0 && m_Value._InventoryType.Contains(EInventoryType.WeChatChannel)))
+                    if (m_Value.CampaignType == 1 || m_Value._InventoryType == null || (m_Value._InventoryType != null && m_Value._InventoryType.Count > 0 && m_Value._InventoryType.Contains((int)EInventoryType.WeChatChannel)))
                     {
                         // The component is attached only for video or Carousel2 creatives. When
                         // the edited row already carries a ComponentId, that id is used as it is.
@@ -683,7 +705,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                                 if (IdeaInfos != null && IdeaInfos.Count() == 1 && IdeaInfos.First().ComponentInfo != null)
                                 {
                                     // ASSIGN VARIABLE
-                                    creative.ComponentMaterials = new ComponentMaterials[] { new ComponentMaterials() { ComponentId = IdeaInfos.First().ComponentInfo.First()!.ComponentId } };
+                                    creative.ComponentMaterials = new ComponentMaterials[] { new ComponentMaterials() { ComponentId = IdeaInfos.First().ComponentInfo.First()!.ComponentId.ToNullableLong() } };
                                 }
                             }
                         }
@@ -717,7 +739,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             // ASSIGN VALUE
             _AdData.ThirdIndustryId = _ThirdIndustryId == null ? null : _ThirdIndustryId;
             // ASSIGN VALUE
-            _AdData.AdKeywords = key?.ToArray();
+            _AdData.AdKeywords = key?.ToList();
             // ASSIGN VALUE
             _AdData.Source = faceuri;
             // ASSIGN VALUE -> NULL
@@ -761,7 +783,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             // INIT OBJECT
             var __que = new SelectedIndex<IdeaEdit>(6, _AccountID, new List<IdeaEdit>() { _IdeaEdit });
             // RETURN
-            return Models.Result<List<SelectedIndex<IdeaEdit>>>.Success(new List<SelectedIndex<IdeaEdit>>() { __que });
+            return Models.Result.Success(new List<SelectedIndex<IdeaEdit>>() { __que });
         }
         // SET VALUE
         public void SetValue(List<SelectedIndex<IdeaEdit>> data)
@@ -890,8 +912,8 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             // INIT OBJECT
             ModelDeliveryType ddd = new ModelDeliveryType()
             {
-                InventoryType = _Idea.InventoryType.ToList(),
-                SceneInventory = _Idea.SceneInventory
+                InventoryType = _Idea.InventoryType?.Select(a => (QuaveNor.Toutiao.EInventoryType)a).ToList(),
+                SceneInventory = (QuaveNor.Toutiao.ESceneInventory?)_Idea.SceneInventory
             };
             // ASSIGN VARIABLE
             ddd.SmartInventory = _Idea.SmartInventory != null && _Idea.SmartInventory != 0 ? 1 : 0;
@@ -909,7 +931,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 TitleList __Title = new TitleList()
                 {
                     title = title.Title,
-                    creativeWordIds = title.CreativeWordIds?.ToList()
+                    creativeWordIds = title.CreativeWordIds?.Select(a => a.ToLong()).ToList()
                 };
                 // ADD TO LIST
                 titles.Add(__Title);
@@ -925,7 +947,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             }
             // Components are hidden when the plan targets inventory that includes neither WeChat
             // channel nor WeChat moments. A null or empty inventory list keeps them shown.
-            if (m_Value._InventoryType != null && m_Value._InventoryType.Count > 0 && !m_Value._InventoryType.Contains(EInventoryType.WeChatChannel) && !m_Value._InventoryType.Contains(EInventoryType.WeChatCircleOfFriends))
+            if (m_Value._InventoryType != null && m_Value._InventoryType.Count > 0 && !m_Value._InventoryType.Contains((int)EInventoryType.WeChatChannel) && !m_Value._InventoryType.Contains((int)EInventoryType.WeChatCircleOfFriends))
             {
                 IdeaList_Content.IsShowComponent = false;
             }
@@ -1086,17 +1108,17 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         CreativeId = creat.CreativeId,
                         Title = creat.Title,
                         CreativeWordIds = creat.CreativeWordIds?.ToList(),
-                        ImageMode = creat.ImageMode,
+                        ImageMode = (EMaterialType1)creat.ImageMode,
                         DerivePosterCid = creat.DerivePosterCid,
-                        status = creat.Status,
-                        optstatus = creat.OptStatus,
+                        status = (QuaveNor.Toutiao.EIdeaStatus?)creat.Status,
+                        optstatus = (QuaveNor.Toutiao.EIdeaOperateStatus?)creat.OptStatus,
                         DpaDictIds = creat.DpaDictIds?.ToList(),
-                        ComponentId = creat.ComponentInfo?.FirstOrDefault()?.ComponentId,
+                        ComponentId = creat.ComponentInfo?.FirstOrDefault()?.ComponentId.ToNullableLong(),
                     };
                     // ASSIGN VARIABLE
                     var abstractMaterials = new List<AbstractMaterials>();
                     // IF FALSE
-                    if (creat.StructAbstractInfo != null && creat.StructAbstractInfo.Length > 0)
+                    if (creat.StructAbstractInfo != null && creat.StructAbstractInfo.Count > 0)
                     {
                         // LOOP OBJECT
                         foreach (var item in creat.StructAbstractInfo)
@@ -1104,7 +1126,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                             // ADD TO LIST
                             abstractMaterials.Add(new AbstractMaterials()
                             {
-                                StructAbstractInfo = item
+                                StructAbstractInfo = new List<QuaveNor.Model.MStructabstractinfo> { item }
                             });
                         }
                     }
@@ -1123,7 +1145,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     IdeaGridItem grid = new IdeaGridItem()
                     {
                         Title = creat.Title,
-                        ImageMode = creat.ImageMode,
+                        ImageMode = (EMaterialType1)creat.ImageMode,
                         IdeaContent = __id
                     };
                     // INIT OBJECT
@@ -1148,7 +1170,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         image3 = creat.ImageIds[2];
                     }
                     // IF TRUE
-                    else if (creat.ImageMode.ToString() == "SingleImage" || creat.ImageMode.ToString() == "Common" || creat.ImageMode.ToString() == "OldPositionHorizontal" || creat.ImageMode.ToString() == "OldPositionVertical" || creat.ImageMode == EMaterialType1.OldPositionVertical || creat.ImageMode == EMaterialType1.OldPositionSquare)
+                    else if (creat.ImageMode.ToString() == "SingleImage" || creat.ImageMode.ToString() == "Common" || creat.ImageMode.ToString() == "OldPositionHorizontal" || creat.ImageMode.ToString() == "OldPositionVertical" || (EMaterialType1)creat.ImageMode == EMaterialType1.OldPositionVertical || (EMaterialType1)creat.ImageMode == EMaterialType1.OldPositionSquare)
                     {
                         // ASSIGN VALUE
                         image1 = creat.ImageIds[0];
@@ -1266,7 +1288,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         if (image_data.Datas.Length == 0)
                         {
                             // LIST IMAGE
-                            File.ListImage(_AccountID, new FileImageGet() { AccountId = _AccountID, Filtering = new FileImageGetFilter() { image_ids = new string[] { image2 } } });
+                            File.ListImage(_AccountID, new FileImageGet() { AccountId = _AccountID, Filtering = new FileImageGetFilter() { image_ids = new List<string> { image2 } } });
                             // LOOP UP LIST BY FILTER
                             image_data = File.ImageListByImageId(_AccountID, new List<string>() { image2 });
                         }
@@ -1296,7 +1318,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         if (image_data.Datas.Length == 0)
                         {
                             // LIST IMAGE
-                            File.ListImage(_AccountID, new FileImageGet() { AccountId = _AccountID, Filtering = new FileImageGetFilter() { image_ids = new string[] { image3 } } });
+                            File.ListImage(_AccountID, new FileImageGet() { AccountId = _AccountID, Filtering = new FileImageGetFilter() { image_ids = new List<string> { image3 } } });
                             // LOOP UP LIST BY FILTER
                             image_data = File.ImageListByImageId(_AccountID, new List<string>() { image3 });
                         }

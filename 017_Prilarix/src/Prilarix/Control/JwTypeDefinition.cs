@@ -445,6 +445,8 @@ namespace Prilarix.Control {
 		Checkbox = CheckBox,
 		WordPanel = OnlyItems,
 		CheckItems = InputAndItems,
+		// 065 ModuleIdeaCard's recommended selling-point picker: the enum's default item style (RULINGS 4: alias).
+		Default = CheckBox,
 		// 036 IdeaCreateControl and AdvProgramIdeaCreateControl: styles no file shows (RULINGS 4).
 		Tag = 13,
 		Style1 = 14,
@@ -485,7 +487,11 @@ namespace Prilarix.Control {
 		标签列表 = Selected,
 		多选列表 = CheckBox,
 		// 013 ModuleIdeaTitleRich's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
-		只读白底灰字右下角红色三级联动水平 = Custom
+		只读白底灰字右下角红色三级联动水平 = Custom,
+		// 065 IdeaCreateControl's required plan and creative fields (after the largest) and its plan picker with
+		// search (as InputAndItems) (RULINGS 4).
+		设置必填 = 24,
+		支持搜索 = InputAndItems
 	}
 
 	public enum JwTabControlSizeTag {

@@ -1,0 +1,31 @@
+// ModuleIdeaCard's card helper (BLLEC), which no part holds, written from its three calls: the selling
+// points hand on to the client's promotion-card text reader (qR13RY7To7It9cT0iQ.VGfPDOZm18N), the
+// call-to-action choices are the ECommerceCardButtonType buttons with their captions (FormatClass's list,
+// the caption as the key the card sends), and an image id finds its local file in the account's library.
+using System.Collections.Generic;
+using System.Linq;
+using Prilarix.Common;
+using QuaveNor;
+using QuaveNor.Toutiao;
+
+namespace Prilarix.TouTiao.Client.Controls.Modules
+{
+    public partial class ModuleIdeaCard
+    {
+        private static class BLLEC
+        {
+            internal static List<KeyValueItem> GetTags(List<long> accountIds, ETextType type)
+                => aoGqDw3VdjG9LwSif7.qR13RY7To7It9cT0iQ.VGfPDOZm18N(accountIds, type);
+
+            internal static List<KeyValueItem> GetCallToAction()
+                => SmartAdd.Modules.FormatClass.GetFormatList().Select(a => new KeyValueItem(a.Value?.ToString(), a.Value?.ToString())).ToList();
+
+            internal static string GetImagePath(long accountId, string imageId)
+            {
+                var images = QuaveNor.Toutiao.Material.ImageList(accountId, (List<long>)null);
+                if (images.Status != EStatus.Success || images.Datas == null) return null;
+                return images.Datas.FirstOrDefault(a => a.Id == imageId)?.FullFile;
+            }
+        }
+    }
+}
