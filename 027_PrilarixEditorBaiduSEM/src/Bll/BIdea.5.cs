@@ -295,54 +295,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void PasteFromGrid(Progress aProgress, Dictionary<long, List<long>> aDic,
-            List<SqlColumn> sqlColumns,
-            char spltChar, ref StringBuilder _Builder)
-        {
-            try
-            {
-                var list = aDic.Keys.ToList();
-                var count = 0;
-                foreach (var planId in list)
-                {
-                    var _Index = DBKeyHelper.GetTableIndex(0, planId);
-                    var _idGroupId = aDic[planId];
-                    var command = ((Table)Prilarix.Data.V3.Sem.IdeaList).Select(sqlColumns.ToArray());
-                    command.WhereBuilder = (Prilarix.Data.V3.Sem.IdeaList.IdeaId == _idGroupId.ToArray());
-                    var item = command.ExecuteDataReader(_Index).Read();
-                    foreach (var dataReaderItem in item)
-                    {
-                        if (aProgress!=null)
-                        {
-                            if (aProgress.IsCancel)
-                            {
-                                return;
-                            }
-                            count++;
-                            // Progress counts rows across all keys, not keys.
-                            aProgress.SetValue(count);
-                        }
-
-                        foreach (var sqlColumn in sqlColumns)
-                        {
-                            _Builder.Append(GetColumnText(sqlColumn, dataReaderItem));
-                            _Builder.Append(spltChar);
-                        }
-
-                        _Builder.AppendLine();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.Log.Error("Paste from grid failed", ex);
-            }
-        }
-
-
-
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Prilarix.Data.V3.JoinTable[] GetIdeaJoins(DBIndex dBIndex)
         {
             JoinTable[] array = new JoinTable[]

@@ -439,53 +439,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             BTag.ExequteCommand(commands, Index);
         }
 
-        /// <summary>
-        /// Each plan becomes one line. Every column value is followed by spltChar, including the
-        /// last one, and then a line break. Accounts are read one after another and their lines are
-        /// appended to the same builder.
-        /// </summary>
-        public static void PasteFromGrid(Prilarix.Common.Progress aProgress, Dictionary<long, List<long>> aDic, List<SqlColumn> sqlColumns, char spltChar, ref StringBuilder _Builder)
-        {
-            try
-            {
-                var i = 0;
-                foreach (long accId in aDic.Keys.ToList())
-                {
-                    DBIndex Index = DBKeyHelper.GetTableIndex(0, accId);
-                    List<long> planIds = aDic[accId];
-                    var command = Prilarix.Data.V3.Sem.PlanEditor.Select(sqlColumns.ToArray());
-                    command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.Sem.PlanEditor.PlanId == planIds.ToArray());
-
-                    var r = command.ExecuteDataReader(Index);
-                    // Progress counts rows across all accounts. A cancel returns straight away and
-                    // leaves in _Builder whatever has already been appended.
-                    foreach (var item in r.Read())
-                    {
-                        if (aProgress != null)
-                        {
-                            if (aProgress.IsCancel)
-                            {
-                                return;
-                            }
-                            Interlocked.Increment(ref i);
-                            aProgress.SetValue(i);
-                        }
-                        foreach (var columnName in sqlColumns)
-                        {
-                            _Builder.Append(GetSpreadString(columnName, item));
-                            _Builder.Append(spltChar);
-                        }
-                        _Builder.AppendLine();
-                    }
-                }
-
-            }
-            catch (Exception e)
-            {
-                LogHelper.Info.Error(DateTime.Now + "\r\n", e);
-                return;
-            }
-        }
         #endregion
 
         #region 编辑地区系数

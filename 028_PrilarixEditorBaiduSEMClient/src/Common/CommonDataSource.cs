@@ -18,7 +18,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
     /// <summary>
     /// 绑定数据源
     /// </summary>
-    public class CommonDataSource
+    public partial class CommonDataSource
     {
         /// <summary>
         /// 获取账户数据源

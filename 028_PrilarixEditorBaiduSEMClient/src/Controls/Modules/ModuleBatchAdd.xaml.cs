@@ -99,7 +99,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
             // worked out once per SetType call and handed to the grid.
             List<string> aboutItemSource = CommonDataSource.GetAboutItemSource(aType);
             List<string> aboutFormatSource = CommonDataSource.GetAboutFormatSource(aType);
-            this.BatchEdit.InitControl((int)aType, aType.GetAttachBinderData(), aShowType, AppConfig.AccountList, aboutItemSource, aboutFormatSource, null, null);
+            this.BatchEdit.InitControl((int)aType, aType.GetAttachBinderData(), aShowType, AppConfig.AccountList.ConvertAll<QuaveNor.Ellanix.Account.AccItem>(a => a), aboutItemSource, aboutFormatSource, null, null);
         }
 
         /// <summary>
@@ -581,7 +581,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
             {
                 // GetContent reports validation problems through text. Any non-empty message fails
                 // the result, even when content was also returned.
-                BatchEditSelectInfo batchEditSelectInfo = this.BatchEdit.GetContent(ref text);
+                BatchEditSelectInfo batchEditSelectInfo = this.BatchEdit.GetContent(out text);
                 if (!string.IsNullOrEmpty(text))
                 {
                     return this.Result.Fail(text);

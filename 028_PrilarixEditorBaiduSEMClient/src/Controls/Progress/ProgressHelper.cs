@@ -28,6 +28,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         // PlanEdit's customprogress.Finish() and GroupEdit's ReportFinish(): the same.
         internal void Finish() => this.ReportExecFinished();
         internal void ReportFinish() => this.ReportExecFinished();
+        // BatchAddManager's CustomProgress.ShowProgress(progress, title, tip, action): the job in the client's progress popup.
+        internal static void ShowProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        // BatchAddManager's end: CloseWindow() when nothing was added, as Done; Complete(failed, succeeded, log, title, show, tips) as CompletedUI.
+        internal void CloseWindow() => this.ReportExecFinished();
+        internal void Complete(int failedCount, int sucessCount, string openFolder, string markInfoForTrack, bool aShow, string lookerrorTip, string tip) =>
+            this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, aShow, lookerrorTip, tip);
+        // ModuleBatchAdd's customprogress.Close() once its read is done: the same.
+        internal void Close() => this.ReportExecFinished();
+        // ModuleBatchAdd's template export end: ReportProgress(succeeded, failed, file, title, tip), as SetResult.
+        internal void ReportProgress(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => this.ReportExecFinished(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
         internal void CloseProgressUI() => this.ReportExecFinished();
         // ParaEditManager's c._Over(): the same.
         internal void _Over() => this.ReportExecFinished();
@@ -61,8 +72,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
     {
         internal static void RunProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
-        internal static void ShowProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
-            Bll.EditorHelper.ShowProgress(progress, title, tip, action);
+        // ModuleBatchAdd passes the owner window and the delay as well.
+        internal static void ShowProgress(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
+            Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
         // ModuleSelectorGroup's and OcpcAdd's progress.Run(title, tip, action[, owner, delayTime]).
         internal static void Run(this Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner = null, int delayTime = 0) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action, owner, delayTime);
