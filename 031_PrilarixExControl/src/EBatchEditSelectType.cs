@@ -21,10 +21,10 @@ namespace Prilarix.ExControl
 		// 033 CommonDataSource's name for the select mode (its Replace set fills BatchEdit's select list):
 		// the same state as Select.
 		Replace = Select,
-		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
-		// numbered after the largest (a choice).
-		Consistent = 3,
-		Kotashu = 4,
+		// The Baidu SEM client (027/028) names these: the same members under its names (its
+		// BatchAddManager adds under the selected tree, SelectParent, for Consistent: the Select tab).
+		Consistent = Select,
+		Kotashu = Contain,
 		// 033 BatchAddManager: adding under the selected parents, and adding with the parents found by
 		// their names; numbered after the largest.
 		ADDINFO = 5,

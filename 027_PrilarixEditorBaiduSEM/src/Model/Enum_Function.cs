@@ -110,7 +110,8 @@ namespace Prilarix.Editor.BaiduSEM.Model
         OcpcEditor = Ocpc,
         PackagePlanEditor = 22,
         Phrase = 23,
-        PlanMTI = 24,
+        // 028 BatchAddManager's plan batch add, which PlanControl opens with Plan: the same state.
+        [AttachBinderData("推广计划")] PlanMTI = Plan,
         PlanWithIdeaAndKeyword = 25,
         Team = 26,
         Title = 27,
