@@ -89,7 +89,7 @@ namespace QuaveNor.Toutiao.Api
         public System.Collections.Generic.List<ErrorsV2> errors { get; set; }
     }
 
-    public class CustomCreativeList
+    public partial class CustomCreativeList
     {
         public string image_mode { get; set; }
         public TitleMaterial title_material { get; set; }

@@ -59,7 +59,7 @@ namespace QuaveNor.Toutiao.Api
     [Newtonsoft.Json.JsonIgnore]
     public string VideoId { get { return video_id; } set { video_id = value; } }
     }
-    public class SubTitleMaterial
+    public partial class SubTitleMaterial
     {
     public string sub_title { get; set; }
     }

@@ -24,6 +24,10 @@ namespace Prilarix.TouTiao
         Report = 5,
         // 065 AccountControl/KeywordControl track their searches and filters under this code.
         Search = 6,
+        // 065 ProceduralIdeaControl tracks its searches and its list operations under these names
+        // (RULINGS 4: aliases of the search code and the operation category).
+        TrackingUserDataHandlesSearch = Search,
+        TrackingOperationMachine = 头条投放助手_操作,
         // 065 KeywordControl tracks its button clicks under this code: numbered after Search.
         Click = 7,
         // 065 ModuleSystemSet tracks its folder buttons under this code: numbered after Click.

@@ -32,6 +32,26 @@ namespace Prilarix.TouTiao.Client.Controls
 {
 	using TouTiao = Prilarix.Data.V3.TouTiao;
 	using Prilarix.TouTiao.Client.Controls.Interface;
+	using User = QuaveNor.Ellanix.V4.User;
+	using EPlatform = QuaveNor.EPlatform;
+	using Auth = QuaveNor.Auth;
+	using EOptStatus = QuaveNor.Toutiao.EOptStatus;
+	using EIdeaStatus = QuaveNor.Toutiao.EIdeaStatus;
+	using EIdeaOperateStatus = QuaveNor.Toutiao.EIdeaOperateStatus;
+	using EMaterialType1 = QuaveNor.Toutiao.EMaterialType1;
+	using IdeaList = QuaveNor.Model.IdeaTtList;
+	using PlanIdeaInfo = QuaveNor.Model.IdeaTtInfo;
+	using IdeaInfo = QuaveNor.Model.CreativeItem;
+	using ResultStateEnum = Prilarix.TouTiao.Client.Controls.Models.ResultState;
+	using CustomCreativeList = QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
+	using TitleMaterial = QuaveNor.Toutiao.Api.CreativeService.TitleMaterial;
+	using WordList = QuaveNor.Toutiao.Api.CreativeService.WordList;
+	using ImageMaterials = QuaveNor.Toutiao.Api.CreativeService.ImageMaterials;
+	using ImageInfo2 = QuaveNor.Toutiao.Api.CreativeService.ImageInfo;
+	using VideoMaterial = QuaveNor.Toutiao.Api.CreativeService.VideoMaterial;
+	using VideoInfo = QuaveNor.Toutiao.Api.CreativeService.VideoInfo;
+	using SubTitleMaterial = QuaveNor.Toutiao.Api.CreativeService.SubTitleMaterial;
+	using AdData = QuaveNor.Model.AdData;
 
 	/// <summary>
 	/// ProceduralIdeaControl.xaml 的交互逻辑
@@ -828,9 +848,9 @@ namespace Prilarix.TouTiao.Client.Controls
 				ECreativeMaterialMode? modeCreative = ECreativeMaterialMode.Procedural;
 				ModelDeliveryType _mdel = new ModelDeliveryType()
 				{
-					InventoryType = ideaEdit.InventoryType.ToList(),
+					InventoryType = ideaEdit.InventoryType.Select(t => (QuaveNor.Toutiao.EInventoryType)t).ToList(),
 					SmartInventory = ideaEdit.SmartInventory,
-					SceneInventory = ideaEdit.SceneInventory,
+					SceneInventory = (QuaveNor.Toutiao.ESceneInventory?)ideaEdit.SceneInventory,
 				};
 				// The edit dialog gets the procedural mode only when the loaded idea has a mode
 				// value. Otherwise the mode is left null.
@@ -852,7 +872,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					modelIdeaStyle = _modelIdeaStyle
 				};
 				_templates.ClickSubmit += IdeaEditForm_ClickSubmit;
-				_templates.SetAccountItems(_selectAccountItems, ideaIt.ideaid);
+				_templates.SeAccount(_selectAccountItems, ideaIt.ideaid);
 				_templates.SetValue(new List<SelectedIndex<IdeaEdit>> { value });
 				if (PopupShowDialog(title, _templates, Window.GetWindow(this)))
 				{
@@ -1482,7 +1502,7 @@ namespace Prilarix.TouTiao.Client.Controls
 								ideaID.Add(key);
 							}
 						}
-						ideaEdit.Creatives = keepCreatives.ToArray();
+						ideaEdit.Creatives = keepCreatives;
 						ideaEditor.Add(ideaEdit);
 					}
 				}
@@ -1540,7 +1560,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					var creative = new CustomCreativeList()
 					{
 						CreativeId = info.CreativeId,
-						ImageMode = info.ImageMode
+						ImageMode = (QuaveNor.Toutiao.EMaterialType1)info.ImageMode
 					};
 					creative.TitleMaterial = new TitleMaterial()
 					{
@@ -1579,14 +1599,14 @@ namespace Prilarix.TouTiao.Client.Controls
 						Source = edit.Source,
 						IesCoreUserId = edit.IesCoreUserId,
 						PlayableUrl = edit.PlayableUrl,
-						IsFeedAndFavSee = edit.IsFeedAndFavSee,
+						IsFeedAndFavSee = edit.IsFeedAndFavSee ?? 0,
 						CreativeAutoGenerateSwitch = edit.CreativeAutoGenerateSwitch,
 						AppName = edit.AppName,
 						WebUrl = edit.WebUrl,
 						ExternalUrl = edit.ExternalUrl,
 						IsCommentDisable = edit.IsCommentDisable,
 						AdDownloadStatus = edit.AdDownloadStatus,
-						CreativeDisplayMode = edit.CreativeDisplayMode,
+						CreativeDisplayMode = (QuaveNor.Toutiao.EDisplayMode?)edit.CreativeDisplayMode,
 						Supplements = null
 					}
 				});

@@ -29,6 +29,21 @@ using Prilarix.Data.V3.Ellanix;
 using System.IO;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using WordList = global::QuaveNor.Model.WordList;
+using TitleMaterial = global::QuaveNor.Model.TitleMaterial;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using TextAbstractInfo = global::QuaveNor.Model.TextAbstractInfo;
+using StructAbstractInfo = global::QuaveNor.Model.MStructabstractinfo;
+using ImageMaterials = global::QuaveNor.Model.ImageMaterials;
+using ImageInfo2 = global::QuaveNor.Model.ImageInfoItem;
+using VideoMaterial = global::QuaveNor.Model.VideoMaterial;
+using VideoInfo = global::QuaveNor.Model.VideoInfoItem;
+using SubTitleMaterial = global::QuaveNor.Model.SubTitleMaterial;
+using ComponentMaterials = global::QuaveNor.Model.ComponentMaterials;
+using AdData = global::QuaveNor.Model.AdData;
+using ToolsIesAccountSearch = global::QuaveNor.Model.ToolsIesAccountSearch;
+using ToolsIesAccountSearchItem = global::QuaveNor.Model.ToolsIesAccountSearchItem;
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
+using Api = global::QuaveNor.Toutiao.Api.CreativeService;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -664,7 +679,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     _value._PromotionCard = new QuaveNor.Model.PromotionCard()
                     {
-                        ProductSellingPoints = card.ProductSellingPoints.ToArray(),
+                        ProductSellingPoints = card.ProductSellingPoints,
                         ProductDescription = card.ProductDescription,
                         CallToAction = card.CallToAction,
                         EnablePersonalAction = card.EnablePersonalAction,
@@ -1214,7 +1229,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             {
                                 return Result.Fail($"[第{v + 1}条镶嵌文案 ]最多2个{{WORD}}");
                             }
-                            deAbstractMaterials.Add(new AbstractMaterials() { TextAbstractInfo = new TextAbstractInfo { AbstractText = text, WordList = word?.ToArray() } });
+                            deAbstractMaterials.Add(new AbstractMaterials() { TextAbstractInfo = new TextAbstractInfo { AbstractText = text, WordList = word } });
                         }
                         else
                         {
@@ -1240,7 +1255,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 int JwTextBox_PromotionCardLabel3_Length = (Encoding.Default.GetByteCount(this.JwTextBox_Label3.Text) + 1) / 2;
                 if (JwTextBox_PromotionCardLabel1_Length >= 2 && JwTextBox_PromotionCardLabel1_Length <= 4)
                 {
-                    deAbstractMaterials.Add(new AbstractMaterials() { StructAbstractInfo = new StructAbstractInfo { AbstractLabel = this.JwTextBox_Label1.Text, AbstractText = this.JwTextBox_Text1.Text } });
+                    deAbstractMaterials.Add(new AbstractMaterials() { StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo { AbstractLabel = this.JwTextBox_Label1.Text, AbstractText = this.JwTextBox_Text1.Text } } });
                 }
                 else
                 {
@@ -1248,7 +1263,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 if (JwTextBox_PromotionCardLabel2_Length >= 2 && JwTextBox_PromotionCardLabel2_Length <= 4)
                 {
-                    deAbstractMaterials.Add(new AbstractMaterials() { StructAbstractInfo = new StructAbstractInfo { AbstractLabel = this.JwTextBox_Label2.Text, AbstractText = this.JwTextBox_Text2.Text } });
+                    deAbstractMaterials.Add(new AbstractMaterials() { StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo { AbstractLabel = this.JwTextBox_Label2.Text, AbstractText = this.JwTextBox_Text2.Text } } });
                 }
                 else
                 {
@@ -1256,7 +1271,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 if (JwTextBox_PromotionCardLabel3_Length >= 2 && JwTextBox_PromotionCardLabel3_Length <= 4)
                 {
-                    deAbstractMaterials.Add(new AbstractMaterials() { StructAbstractInfo = new StructAbstractInfo { AbstractLabel = this.JwTextBox_Label3.Text, AbstractText = this.JwTextBox_Text3.Text } });
+                    deAbstractMaterials.Add(new AbstractMaterials() { StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo { AbstractLabel = this.JwTextBox_Label3.Text, AbstractText = this.JwTextBox_Text3.Text } } });
                 }
                 else
                 {
@@ -1316,8 +1331,8 @@ namespace Prilarix.TouTiao.Client.Controls
 
 
                         CustomCreativeList customCreativeList = new CustomCreativeList();
-                        customCreativeList.TitleMaterial = new TitleMaterial();
-                        customCreativeList.TitleMaterial.WordList = new List<WordList>();
+                        customCreativeList.TitleMaterial = new Api.TitleMaterial();
+                        customCreativeList.TitleMaterial.WordList = new List<Api.WordList>();
                         List<string> ids = new List<string>();
                         string VideoId = string.Empty;
                         string ImageId = string.Empty;
@@ -1400,20 +1415,20 @@ namespace Prilarix.TouTiao.Client.Controls
                         #region
                         customCreativeList.ImageMode = ideaGridItem.ImageMode;
                         customCreativeList.TitleMaterial.Title = ideaGridItem.Title;
-                        customCreativeList.TitleMaterial.WordList = ideaGridItem.IdeaContent.CreativeWordIds.Select(a => new WordList { WordId = a }).ToList();
+                        customCreativeList.TitleMaterial.WordList = ideaGridItem.IdeaContent.CreativeWordIds.Select(a => new Api.WordList { WordId = a }).ToList();
 
                         if (!(ideaGridItem.ImageMode == EMaterialType1.VIDEO || ideaGridItem.ImageMode == EMaterialType1.SEARCH_VIDEO))
                         {
-                            customCreativeList.ImageMaterials = new List<ImageMaterials>();
-                            customCreativeList.ImageMaterials = ids.Select(a => new ImageMaterials() { ImageInfo = new ImageInfo2() { ImageId = a } }).ToList();
+                            customCreativeList.ImageMaterials = new List<Api.ImageMaterials>();
+                            customCreativeList.ImageMaterials = ids.Select(a => new Api.ImageMaterials() { ImageInfo = new Api.ImageInfo() { ImageId = a } }).ToList();
                         }
                         if (ideaGridItem.ImageMode == EMaterialType1.VIDEO || ideaGridItem.ImageMode == EMaterialType1.SEARCH_VIDEO)
                         {
-                            customCreativeList.VideoMaterial = new VideoMaterial() { ImageInfo = new ImageInfo2() { ImageId = ImageId }, VideoInfo = new VideoInfo() { VideoId = VideoId } };
+                            customCreativeList.VideoMaterial = new Api.VideoMaterial() { ImageInfo = new Api.ImageInfo() { ImageId = ImageId }, VideoInfo = new Api.VideoInfo() { VideoId = VideoId } };
                         }
                         if (!string.IsNullOrEmpty(AppHalfTitle))
                         {
-                            customCreativeList.SubTitleMaterial = new SubTitleMaterial() { SubTitle = AppHalfTitle };
+                            customCreativeList.SubTitleMaterial = new Api.SubTitleMaterial() { SubTitle = AppHalfTitle };
                         }
                         customCreativeList.DerivePosterCid = ideaGridItem.IdeaContent.DerivePosterCid;
                         miscs.Add(customCreativeList);
@@ -1424,7 +1439,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     temp = new AdData()
                     {
                         ThirdIndustryId = _value.ThirdIndustryId,
-                        AdKeywords = IdeaTag.Data?.ToArray(),
+                        AdKeywords = IdeaTag.Data,
                         Source = JwTextBox_Source,
                         IesCoreUserId = IesCoreUserId,
                         PlayableUrl=playableUrl,
@@ -1450,8 +1465,8 @@ namespace Prilarix.TouTiao.Client.Controls
                     #region 程序化创意
                     CreativePro temp_CreativePro = new CreativePro();
                     temp_CreativePro.ImageMaterials = new List<ImageMaterials>();
-                    temp_CreativePro.VideoMaterials = new List<QuaveNor.Toutiao.VideoMaterial>();
-                    temp_CreativePro.ProceduralPackage = new QuaveNor.Toutiao.ProceduralPackage()
+                    temp_CreativePro.VideoMaterials = new List<QuaveNor.Model.VideoMaterial>();
+                    temp_CreativePro.ProceduralPackage = new QuaveNor.Model.ProceduralPackage()
                     {
                        
                     };
@@ -1460,8 +1475,8 @@ namespace Prilarix.TouTiao.Client.Controls
 
 
                         List<ImageInfo2> imageInfo2s = new List<ImageInfo2>();
-                        QuaveNor.Toutiao.ImageMaterials imageMaterials = new QuaveNor.Toutiao.ImageMaterials();
-                        QuaveNor.Toutiao.VideoMaterial videoMaterial = new QuaveNor.Toutiao.VideoMaterial();
+                        QuaveNor.Model.ImageMaterials imageMaterials = new QuaveNor.Model.ImageMaterials();
+                        QuaveNor.Model.VideoMaterial videoMaterial = new QuaveNor.Model.VideoMaterial();
                         videoMaterial.ImageInfo = new ImageInfo2();
                         videoMaterial.VideoInfo = new VideoInfo();
                         List<string> ids = new List<string>();
@@ -1599,13 +1614,13 @@ namespace Prilarix.TouTiao.Client.Controls
 
                             imageInfo2s = ids.Select(a => new ImageInfo2() { ImageId = a }).ToList();
 
-                            imageMaterials.ImageMode = ideaGridItem.ImageMode;
+                            imageMaterials.ImageMode = (QuaveNor.EMaterialType1)ideaGridItem.ImageMode;
                             imageMaterials.ImageInfos = imageInfo2s;
                             temp_CreativePro.ImageMaterials.Add(imageMaterials);
                         }
                         else
                         {
-                            videoMaterial.ImageMode = ideaGridItem.ImageMode;
+                            videoMaterial.ImageMode = (QuaveNor.EMaterialType1)ideaGridItem.ImageMode;
                             videoMaterial.ImageInfo.ImageId = ImageId;
                             videoMaterial.VideoInfo.VideoId = VideoId;
                             temp_CreativePro.VideoMaterials.Add(videoMaterial);
@@ -1653,7 +1668,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                     }
                     #endregion
-                    temp_CreativePro.TitleMaterials = titleMaterials.Select(a => new QuaveNor.Toutiao.TitleMaterial() { Title = a.Title, WordList = a.WordList }).ToList();
+                    temp_CreativePro.TitleMaterials = titleMaterials.Select(a => new QuaveNor.Model.TitleMaterial() { Title = a.Title, WordList = a.WordList }).ToList();
 
                     if (!string.IsNullOrEmpty(AppHalfTitle))
                     {
@@ -1677,7 +1692,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     temp = new AdData()
                     {
                         ThirdIndustryId = _value.ThirdIndustryId,
-                        AdKeywords = IdeaTag.Data?.ToArray(),
+                        AdKeywords = IdeaTag.Data,
                         Source = JwTextBox_Source,
                         IesCoreUserId = IesCoreUserId,
                         PlayableUrl= playableUrl,

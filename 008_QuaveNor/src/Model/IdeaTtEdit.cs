@@ -9,7 +9,7 @@ namespace QuaveNor.Model
     /// CreativeItem and PromotionCard, to be serializable, or it fails at run time.
     /// </summary>
     [Serializable]
-    public class IdeaTtEdit
+    public partial class IdeaTtEdit
     {
         /// <summary>
         /// Unlike most members this one is not nullable, so an edit that never sets it holds 0.

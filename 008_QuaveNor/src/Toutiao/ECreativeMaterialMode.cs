@@ -31,6 +31,8 @@ namespace QuaveNor.Toutiao
         // 065 ModuleIdeaContent's image-and-text mode (RULINGS 4: after the largest).
         图文 = 9,
         // 065 ModuleIdeaSelect's brand creative mode (RULINGS 4: after the largest).
-        品牌创意 = 10
+        品牌创意 = 10,
+        // 065 ProceduralIdeaEditControl's name for the procedural mode (its caption; RULINGS 4: alias).
+        程序化创意 = STATIC_ASSEMBLE
     }
 }

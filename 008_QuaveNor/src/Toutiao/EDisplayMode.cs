@@ -18,5 +18,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("轮播")]
         CREATIVE_DISPLAY_MODE_RANDOM = 1,
+        // 065 ProceduralIdeaEditControl and ProceduralIdeaCreateControl name these (RULINGS 4: after the largest).
+        信息流卡片内贴片 = 2,
+        NORMAL = 3,
     }
 }

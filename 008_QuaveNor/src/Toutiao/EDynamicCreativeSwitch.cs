@@ -9,6 +9,8 @@ namespace QuaveNor.Toutiao
     {
         Idea,
 
-        AbstractMaterial
+        AbstractMaterial,
+        // 065 ProceduralIdeaEditControl names it (RULINGS 4: after the largest).
+        动态文本推荐 = 2
     }
 }

@@ -633,7 +633,9 @@ namespace QuaveNor.Toutiao
         试玩互动体验页 = 11,
         精选联盟 = 12,
         Native = 13,
-        SpotAd = 14
+        SpotAd = 14,
+        // 065 ProceduralIdeaEditControl's feed catalog (RULINGS 4: after the largest).
+        信息流 = 15
     }
     /// <summary>
     /// Every member has an explicit number, so members can be reordered or added without changing

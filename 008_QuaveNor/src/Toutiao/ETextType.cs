@@ -22,6 +22,8 @@ namespace QuaveNor.Toutiao
         /// 行动号召
         /// </summary>
         [AttachBinderDataAttribute("行动号召")]
-        CALL_TO_ACTION = 2
+        CALL_TO_ACTION = 2,
+        // 065 ModuleIdeaCard's name for the selling points (RULINGS 4: alias).
+        Point = PROMOTION
     };
 }

@@ -590,7 +590,9 @@ namespace QuaveNor.Toutiao
 		// 065 SmartAddTarget's lead-collection purpose (RULINGS 4: after the largest).
 		[AttachBinderData("线索收集")] 线索收集 = 22,
 		// 065 PlanControl's budget edit: the marketing purpose its floors are set for (RULINGS 4: after the largest).
-		Marketing = 23
+		Marketing = 23,
+		// 065 ProceduralIdeaCreateControl's default purpose (RULINGS 4: after the largest).
+		PRODUCT = 24
 	}
 
 	public enum EMaterialSource
@@ -769,7 +771,27 @@ namespace QuaveNor.Toutiao
 		PLAY_KEY = 45,
 		CREATIVE_ELEMENTS = 46,
 		// 065 ModuleIdeaSelect's video-with-group-images mode (RULINGS 4: after the largest).
-		[AttachBinderData("视频组图")] 视频组图 = 47
+		[AttachBinderData("视频组图")] 视频组图 = 47,
+		// 065 ProceduralIdeaCreateControl's and ProceduralIdeaEditControl's material modes: the video, group and
+		// single image under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		[AttachBinderData("横版视频")] VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("组图")] GROUP_GRAPH = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("单图")] SINGLE_GRAPH = 单图,
+		[AttachBinderData("横版视频")] 素材视频 = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("组图")] 素材组图 = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("单图")] 单图素材 = 单图,
+		SEARCH_VIDEO = 48,
+		SEARCH_SINGLE_GRAPH = 49,
+		DEFAULT = 50,
+		HOT_SEARCH = 51,
+		HOTLIST_VIDEO = 52,
+		HOTLIST_GRAPH = 53,
+		基础组图 = 54,
+		竖版视频创意无虚化 = 55,
+		图文组合 = 56,
+		自动匹配组图与视频 = 57,
+		视创意合一组件卡片 = 58,
+		视频创意合一基础创意 = 59
 	}
 
 	public enum EMarketSceneType
@@ -838,6 +860,9 @@ namespace QuaveNor.Toutiao
 		// 065 GroupControl's pause and resume (RULINGS 4: aliases).
 		Pause = disable,
 		NoPause = enable,
+		// 065 ProceduralIdeaControl's status edit (RULINGS 4: aliases).
+		Update = enable,
+		Disable = disable,
 		// 065 EasyCopyHelper's name for the same state (RULINGS 4: alias).
 		OPEN = enable,
 		// 065 SmartAdd's names (RULINGS 4: aliases).
@@ -1184,6 +1209,8 @@ namespace QuaveNor.Toutiao
 		// The names 065's material lookups (ADComm, ImageVideo, IdeaEditControl) pass to Material.GetImageMd5Detail/GetVideoMd5Detail.
 		MD5 = Md5,
 		md5 = Md5,
+		// 065 ProceduralIdeaCreateControl's name for the video MD5 key (RULINGS 4: alias).
+		视频MD5 = Md5,
 		FileId = Id,
 		// The names 039's QianChuan material lookups (File.GetImageMd5Detail/GetVideoMd5Detail) key by.
 		ImageId = Id,

@@ -37,6 +37,8 @@ namespace QuaveNor
         // LocalOrNet, which Type never returns: no member of that meaning, numbered after Identity.
         LocalOrNet = 4,
         // 033 VideoIdeaManagement: a video held in the cloud store, uploaded by its uri; no value shown, numbered after the largest.
-        TencentCloud = 5
+        TencentCloud = 5,
+        // 065 ProceduralIdeaEditControl: a local file under its caption (RULINGS 4: alias of Local).
+        本地文件 = Local
     }
 }

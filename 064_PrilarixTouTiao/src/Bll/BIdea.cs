@@ -20,7 +20,7 @@ namespace Prilarix.TouTiao.Bll
 {
     using TouTiao = global::Prilarix.Data.V3.TouTiao;
 
-    public class BIdea
+    public partial class BIdea
     {
 
         /// <summary>

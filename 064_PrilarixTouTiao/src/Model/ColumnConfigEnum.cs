@@ -192,5 +192,11 @@ namespace Prilarix.TouTiao.Model
         BudgetSet,
         IsPauseSet,
         WordSet,
+        // 065 ProceduralIdeaControl's column groups (RULINGS 4: after the last).
+        ColumnLeftAdvPlanIdea,
+        ColumnRightPlanIdea,
+        ColumnOtherPlanIdea,
+        ColumnMatrialPlanIdea,
+        ColumnSolutionPlanIdea,
     }
 }

@@ -29,5 +29,8 @@ namespace QuaveNor.Toutiao
 
         // Set by 065 SmartAddPublishInfo for a procedural creative.
         public global::QuaveNor.Model.ProceduralPackage ProceduralPackage { get; set; }
+
+        // Set by 065 ProceduralIdeaCreateControl for a search procedural creative.
+        public EDynamicCreativeSwitch[] DynamicCreativeSwitch { get; set; }
     }
 }

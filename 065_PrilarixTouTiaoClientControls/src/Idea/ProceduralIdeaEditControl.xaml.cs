@@ -22,7 +22,30 @@ using Prilarix.TouTiao.Bll;
 using System.Text.RegularExpressions;
 using File = QuaveNor.Toutiao.Material;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
-using IdeaInfo = global::QuaveNor.Model.IdeaTtInfo;
+using IdeaInfo = global::QuaveNor.Model.CreativeItem;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
+using ToolsIesAccountSearch = global::QuaveNor.Model.ToolsIesAccountSearch;
+using ToolsIesAccountSearchItem = global::QuaveNor.Model.ToolsIesAccountSearchItem;
+using Auth = global::QuaveNor.Auth;
+using EPlatform = global::QuaveNor.EPlatform;
+using EMaterialType1 = global::QuaveNor.Toutiao.EMaterialType1;
+using MFileInfo = global::QuaveNor.Ellanix.Cloud.MFileInfo;
+using VideoMaterial = global::QuaveNor.Model.VideoMaterial;
+using ImageMaterials = global::QuaveNor.Model.ImageMaterials;
+using AdData = global::QuaveNor.Model.AdData;
+using ImageInfo2 = global::QuaveNor.Model.ImageInfoItem;
+using SubTitleMaterial = global::QuaveNor.Model.SubTitleMaterial;
+using ComponentMaterials = global::QuaveNor.Model.ComponentMaterials;
+using AbstractMaterials = global::QuaveNor.Model.AbstractMaterials;
+using TextAbstractInfo = global::QuaveNor.Model.TextAbstractInfo;
+using StructAbstractInfo = global::QuaveNor.Model.MStructabstractinfo;
+using AbstractList = global::QuaveNor.Model.AbstractList;
+using VideoInfo = global::QuaveNor.Model.VideoInfoItem;
+using TitleMaterial = global::QuaveNor.Model.TitleMaterial;
+using TitleItem = global::QuaveNor.Model.TitleItem;
+using ImageItem = global::QuaveNor.Model.ImageItem;
+using ImageFileInfo = global::QuaveNor.Toutiao.Model.ImageFileInfo;
+using VideoFileInfo = global::QuaveNor.Toutiao.Model.VideoFileInfo;
 using PromotionCard = global::QuaveNor.Model.PromotionCard;
 using WordList = global::QuaveNor.Model.WordList;
 
@@ -458,7 +481,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 return Result.Fail("请选择创意！");
             }
             int type = JwGroupBox_Type.GetSelectedKey<int>();
-            List<TitleMaterial> TitleMaterial = new List<TitleMaterial>();
+            List<TitleMaterial> titleMaterials = new List<TitleMaterial>();
             // Title materials are collected only for procedural creatives; other modes submit an
             // empty title list.
             if (_Idea.CreativeMaterialMode == QuaveNor.Toutiao.ECreativeMaterialMode.程序化创意)
@@ -478,7 +501,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     TitleMaterial titleMaterial=new TitleMaterial();
                     titleMaterial.Title= item.title;
                     titleMaterial.WordList=item.creativeWordIds?.Select(a => new WordList { WordId = a })?.ToList();
-                    TitleMaterial.Add(titleMaterial);
+                    titleMaterials.Add(titleMaterial);
                 }
             }
             // Empty optional text fields become null rather than empty strings, so they are sent
@@ -559,7 +582,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             {
                 VideoMaterials = new List<VideoMaterial>(),
                 ImageMaterials = new List<ImageMaterials>(),
-                TitleMaterials = TitleMaterial,
+                TitleMaterials = titleMaterials,
             };
 
 
@@ -699,7 +722,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                                                 ImageId = item2
                                             }
                                         },
-                                ImageMode = item.ImageMode
+                                ImageMode = (QuaveNor.EMaterialType1)item.ImageMode
                             });
                         }
                     }
@@ -707,7 +730,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     {
                         Creative.VideoMaterials.Add(new VideoMaterial
                         {
-                            ImageMode = item.ImageMode,
+                            ImageMode = (QuaveNor.EMaterialType1)item.ImageMode,
                             ImageInfo = new ImageInfo2
                             {
                                 ImageId = text3
@@ -775,7 +798,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
 
             _Idea.Creative = Creative;
             adData.ThirdIndustryId = _ThirdIndustryId;
-            adData.AdKeywords = CustomInput_IdeaTagResult.Data?.ToArray();
+            adData.AdKeywords = CustomInput_IdeaTagResult.Data;
             adData.Source = text;
             adData.IesCoreUserId = null;
             adData.PlayableUrl = PlayableUrl;
@@ -833,7 +856,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                             TextAbstractInfo = new TextAbstractInfo
                             {
                                 AbstractText = list,
-                                WordList = WordLists?.ToArray()
+                                WordList = WordLists
                             }
                         });
                     }
@@ -858,11 +881,11 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 {
                     list3.Add(new AbstractMaterials
                     {
-                        StructAbstractInfo = new StructAbstractInfo
+                        StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo
                         {
                             AbstractLabel = JwTextBox_Label1.Text,
                             AbstractText = JwTextBox_Text1.Text
-                        }
+                        } }
                     });
                 }
                 else
@@ -873,11 +896,11 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 {
                     list3.Add(new AbstractMaterials
                     {
-                        StructAbstractInfo = new StructAbstractInfo
+                        StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo
                         {
                             AbstractLabel = JwTextBox_Label2.Text,
                             AbstractText = JwTextBox_Text2.Text
-                        }
+                        } }
                     });
                 }
                 else
@@ -888,11 +911,11 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 {
                     list3.Add(new AbstractMaterials
                     {
-                        StructAbstractInfo = new StructAbstractInfo
+                        StructAbstractInfo = new List<StructAbstractInfo> { new StructAbstractInfo
                         {
                             AbstractLabel = JwTextBox_Label3.Text,
                             AbstractText = JwTextBox_Text3.Text
-                        }
+                        } }
                     });
                 }
                 else
@@ -1045,8 +1068,8 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             JwGroupBox_IdeaType.SetSelectedByKey(new int[] { tabIndex });
             ModelDeliveryType deliveryType = new ModelDeliveryType
             {
-                InventoryType = item.InventoryType.ToList(),
-                SceneInventory = item.SceneInventory,
+                InventoryType = item.InventoryType.Select(t => (QuaveNor.Toutiao.EInventoryType)t).ToList(),
+                SceneInventory = (QuaveNor.Toutiao.ESceneInventory?)item.SceneInventory,
                 SmartInventory = (item.SmartInventory.HasValue && item.SmartInventory != 0) ? 1 : 0
             };
             modelIdeaStyle._DeliveryType = deliveryType;
@@ -1054,26 +1077,26 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             List<TitleList> holder = new List<TitleList>();
             // Length is never negative, so this branch runs only for a null list, and the loop
             // below would then throw.
-            if (item.TitleList == null || item.TitleList.Length < 0)
+            if (item.TitleList == null || item.TitleList.Count < 0)
             {
                 CustomIdeaTitle.SetValue(holder);
             }
-            TitleItem[] titleList = item.TitleList;
+            List<TitleItem> titleList = item.TitleList;
             foreach (TitleItem  TitleItem in titleList)
             {
                 
                 TitleList titleList2 = new TitleList();
                     titleList2.title = TitleItem.Title;
-                    titleList2.creativeWordIds = TitleItem.CreativeWordIds?.ToList();
+                    titleList2.creativeWordIds = TitleItem.CreativeWordIds?.Select(w => MyConvert.ToLong(w, 0L)).ToList();
                 holder.Add(titleList2);
             }
             CustomIdeaTitle.SetValue(holder);
             List<IdeaInfo> initList = new List<IdeaInfo>();
             // Rows are shown only for procedural creatives that have images; other modes load an
             // empty grid.
-            if (item.CreativeMaterialMode == QuaveNor.Toutiao.ECreativeMaterialMode.程序化创意 && item.ImageList != null && item.ImageList.Length != 0)
+            if (item.CreativeMaterialMode == QuaveNor.Toutiao.ECreativeMaterialMode.程序化创意 && item.ImageList != null && item.ImageList.Count != 0)
             {
-                ImageItem[] imageList = item.ImageList;
+                List<ImageItem> imageList = item.ImageList;
                 foreach (ImageItem ImageItem in imageList)
                 {
                     
@@ -1089,10 +1112,10 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             IdeaList_Content.IdeaStatusOptMenu.Visibility = Visibility.Collapsed;
             bool isHaveVideo = false;
             // This loop has no null check on ImageList, unlike the one above.
-            ImageItem[] imageList2 = item.ImageList;
+            List<ImageItem> imageList2 = item.ImageList;
             foreach (ImageItem ImageItem2 in imageList2)
             {
-                if (ImageItem2.ImageMode == EMaterialType1.素材视频 || ImageItem2.ImageMode == EMaterialType1.自动匹配组图与视频)
+                if ((EMaterialType1)ImageItem2.ImageMode == EMaterialType1.素材视频 || (EMaterialType1)ImageItem2.ImageMode == EMaterialType1.自动匹配组图与视频)
                 {
                     isHaveVideo = true;
                 }
@@ -1117,7 +1140,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     {
                         ComponentTypes = new[] { "DPA_SMALL_IMAGE_VIDEO" },
                         Status = new[] { "CAN_RELATE", "SYSTEM_RELATED" },
-                        Id = item.ComponentInfo[0].ComponentId
+                        Id = MyConvert.ToLong(item.ComponentInfo[0].ComponentId, 0L)
                     };
                     AssetsInfo[] GraphicCardsIdLists = QuaveNor.Toutiao.Assets.List(item.AccountId.Value, assetsList).Datas;
                     for (int i = 0; i < GraphicCardsIdLists.Length; i++)
@@ -1153,7 +1176,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 JwGroupBox_GroupType.SetSelectedByKey(new int[] { 1 });
                 JwGroupBox_IesCore.Visibility = Visibility.Collapsed;
                 JwGroupBox_TextAbstract.Visibility = Visibility.Visible;
-                if (item.AbstractList != null && item.AbstractList.Length != 0)
+                if (item.AbstractList != null && item.AbstractList.Count != 0)
                 {
                     // Stored line breaks are "<br/>"; they are turned back into CRLF for editing,
                     // and GetValue reverses this.
@@ -1162,7 +1185,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         string abstractText = abstractList.TextAbstractInfo.AbstractText.Replace("<br/>", "\r\n");
                         JwTextBoxRich_TextAbstract.AppendText(abstractText + "\r\n");
                     }
-                    AbstractList[] list = item.AbstractList;
+                    List<AbstractList> list = item.AbstractList;
                     // Structured abstracts fill the first empty of the three label slots in order;
                     // any beyond three are dropped.
                     foreach (AbstractList abstractList2 in list.FindAll((AbstractList a) => a.StructAbstractInfo != null))
@@ -1280,7 +1303,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
             {
                 JwGroupBox_IsCommentDisable.SetSelectedByKey(new int[] { 1 });
             }
-            int? obj2 = item.ThirdIndustryId;
+            int? obj2 = (int?)item.ThirdIndustryId;
             long? thirdIndustry = obj2;
             if (thirdIndustry.HasValue)
             {
@@ -1372,10 +1395,10 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         CreativeId = item.CreativeId,
                         Title = item.Title,
                         CreativeWordIds = item.CreativeWordIds?.ToList(),
-                        ImageMode = item.ImageMode,
+                        ImageMode = (EMaterialType1)item.ImageMode,
                         DerivePosterCid = item.DerivePosterCid,
-                        status = item.Status,
-                        optstatus = item.OptStatus,
+                        status = (QuaveNor.Toutiao.EIdeaStatus?)item.Status,
+                        optstatus = (QuaveNor.Toutiao.EIdeaOperateStatus?)item.OptStatus,
                         DpaDictIds = item.DpaDictIds?.ToList(),
                         VideoId = item.VideoId,
                         Image1 = item.ImageId
@@ -1383,7 +1406,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     IdeaGridItem IdeaGridItem = new IdeaGridItem()
                     {
                         Title = item.Title,
-                        ImageMode = item.ImageMode,
+                        ImageMode = (EMaterialType1)item.ImageMode,
                         IdeaContent = IdeaContent
                     };
                     string fileId = string.Empty;
@@ -1400,7 +1423,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                         fileId3 = item.ImageIds[2];
                     }
                     else if (item.ImageMode.ToString() == "单图素材" || item.ImageMode.ToString() == "基础组图" || item.ImageMode.ToString() == "竖版视频创意无虚化" || 
-                        item.ImageMode.ToString() == "图文组合" || item.ImageMode==EMaterialType1.视创意合一组件卡片 || item.ImageMode==EMaterialType1.视频创意合一基础创意)
+                        item.ImageMode.ToString() == "图文组合" || (EMaterialType1)item.ImageMode==EMaterialType1.视创意合一组件卡片 || (EMaterialType1)item.ImageMode==EMaterialType1.视频创意合一基础创意)
                     {
                         fileId = item.ImageIds[0];
                     }
@@ -1526,7 +1549,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                 CreativeId = a.CreativeId,
                 Title = a.Title,
                 CreativeWordIds = a.CreativeWordIds.ToList(),
-                ImageMode = a.ImageMode,
+                ImageMode = (EMaterialType1)a.ImageMode,
                 DerivePosterCid = a.DerivePosterCid,
                 DpaDictIds = a.DpaDictIds.ToList()
             };

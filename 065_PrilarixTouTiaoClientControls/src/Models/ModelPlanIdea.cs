@@ -4,7 +4,7 @@ namespace Prilarix.TouTiao.Client.Controls.Models
     /// 计划下的创意设置. Written from its callers: ProceduralIdeaCreateControl sets UnionVideoType from
     /// its union video group (null when that group is hidden), ModuleIdeaList reads it for each idea.
     /// </summary>
-    public class ModelPlanIdea
+    public partial class ModelPlanIdea
     {
         /// <summary>
         /// 穿山甲视频类型

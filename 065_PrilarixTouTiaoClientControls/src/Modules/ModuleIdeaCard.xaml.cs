@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
 using Prilarix.TouTiao.Client.Controls.Interface;
 using PromotionCard = global::QuaveNor.Model.PromotionCard;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -291,7 +292,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     return Result.Fail("创意卡片-下方卖点控件中最多添加10个卖点");
                 }
 
-                _PromotionCard.ProductSellingPoints = JwSelectBox_Point.GetItemsValues().ToArray();
+                _PromotionCard.ProductSellingPoints = JwSelectBox_Point.GetItemsValues().ToList();
                 // Only key 1 turns personal action on; any other key, including none, becomes
                 // false.
                 _PromotionCard.EnablePersonalAction = JwGroupBox_EnablePersonalAction.GetSelectedKey<int>() == 1;

@@ -73,6 +73,8 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] Baidu_Feed = BaiduFeed,
     [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
     [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
+    // 065 ProceduralIdeaCreateControl's name for the Toutiao platform (RULINGS 4: alias).
+    [AttachBinderData("巨量信息流")] 抖音头条 = TouTiao,
     // The name 008 Toutiao Material.3 passes to Auth.GetAuth.
     [AttachBinderData("巨量信息流")] 头条信息流 = TouTiao,
     [AttachBinderData("百度搜索")] Baidu_Group = Baidu,

@@ -485,7 +485,11 @@ namespace Prilarix.Control {
 		标签列表 = Selected,
 		多选列表 = CheckBox,
 		// 013 ModuleIdeaTitleRich's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
-		只读白底灰字右下角红色三级联动水平 = Custom
+		只读白底灰字右下角红色三级联动水平 = Custom,
+		// 065 ProceduralIdeaEditControl's word-package picker: a style no file shows (RULINGS 4: after the largest).
+		Badge = 24,
+		// 065 ModuleIdeaCard's selling-point picker: the default (first) style (RULINGS 4: alias).
+		Default = CheckBox
 	}
 
 	public enum JwTabControlSizeTag {
