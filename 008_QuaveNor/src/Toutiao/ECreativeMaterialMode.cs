@@ -33,6 +33,8 @@ namespace QuaveNor.Toutiao
         // 065 ModuleIdeaSelect's brand creative mode (RULINGS 4: after the largest).
         品牌创意 = 10,
         // 065 IdeaControl's custom creatives, by the mode's caption (RULINGS 4: alias).
-        自定义 = CUSTOM
+        自定义 = CUSTOM,
+        // 065 ProceduralIdeaEditControl's name for the procedural mode (its caption; RULINGS 4: alias).
+        程序化创意 = STATIC_ASSEMBLE
     }
 }

@@ -23,5 +23,8 @@ namespace QuaveNor.Toutiao
         // screens give it (RULINGS 4: after the largest, and an alias).
         NATIVE_BANNER_PICTURE = 2,
         Free = NATIVE_BANNER_PICTURE,
+        // 065 ProceduralIdeaEditControl and ProceduralIdeaCreateControl name these (RULINGS 4: after the largest).
+        信息流卡片内贴片 = 3,
+        NORMAL = 4,
     }
 }

@@ -596,7 +596,9 @@ namespace QuaveNor.Toutiao
 		Marketing = 23,
 		// 065 IdeaCreateControl's "all purposes" start value, under which its campaign picker lists every
 		// purpose (RULINGS 4: after the largest).
-		全部 = 24
+		全部 = 24,
+		// 065 ProceduralIdeaCreateControl's default purpose (RULINGS 4: after the largest).
+		PRODUCT = 25
 	}
 
 	public enum EMaterialSource
@@ -789,16 +791,35 @@ namespace QuaveNor.Toutiao
 		OldPositionHorizontal = 52,
 		OldPositionVertical = 53,
 		OldPositionSquare = 54,
-		// 065 IdeaCreateControl's styles: the vertical image and video under the members of that meaning
-		// (aliases), the poster and customized modes after the largest (RULINGS 4).
+		// 065 IdeaCreateControl's styles: the vertical image under the member of that meaning (alias; its video is
+		// the VIDEO below), the poster and customized modes after the largest (RULINGS 4).
 		VERTICAL_IMAGE = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
-		VIDEO = 视频,
 		IMG_POSTERS_AUTHORITY = 55,
 		SEARCH_POSTER = 56,
 		CUSTOMIZED_CREAT = 57,
 		SPLICE_POSTERS = 58,
 		SMALL_POSTER = 59,
-		IMG_POSTER = 60
+		IMG_POSTER = 60,
+		// 065 ProceduralIdeaCreateControl's and ProceduralIdeaEditControl's material modes: the video, group and
+		// single image under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		[AttachBinderData("横版视频")] VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("组图")] GROUP_GRAPH = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("单图")] SINGLE_GRAPH = 单图,
+		[AttachBinderData("横版视频")] 素材视频 = CREATIVE_IMAGE_MODE_VIDEO,
+		[AttachBinderData("组图")] 素材组图 = CREATIVE_IMAGE_MODE_GROUP,
+		[AttachBinderData("单图")] 单图素材 = 单图,
+		SEARCH_VIDEO = 61,
+		SEARCH_SINGLE_GRAPH = 62,
+		DEFAULT = 63,
+		HOT_SEARCH = 64,
+		HOTLIST_VIDEO = 65,
+		HOTLIST_GRAPH = 66,
+		基础组图 = 67,
+		竖版视频创意无虚化 = 68,
+		图文组合 = 69,
+		自动匹配组图与视频 = 70,
+		视创意合一组件卡片 = 71,
+		视频创意合一基础创意 = 72
 	}
 
 	public enum EMarketSceneType
@@ -867,6 +888,9 @@ namespace QuaveNor.Toutiao
 		// 065 GroupControl's pause and resume (RULINGS 4: aliases).
 		Pause = disable,
 		NoPause = enable,
+		// 065 ProceduralIdeaControl's status edit (RULINGS 4: aliases).
+		Update = enable,
+		Disable = disable,
 		// 065 EasyCopyHelper's name for the same state (RULINGS 4: alias).
 		OPEN = enable,
 		// 065 SmartAdd's names (RULINGS 4: aliases).
@@ -1216,6 +1240,8 @@ namespace QuaveNor.Toutiao
 		// The names 065's material lookups (ADComm, ImageVideo, IdeaEditControl) pass to Material.GetImageMd5Detail/GetVideoMd5Detail.
 		MD5 = Md5,
 		md5 = Md5,
+		// 065 ProceduralIdeaCreateControl's name for the video MD5 key (RULINGS 4: alias).
+		视频MD5 = Md5,
 		FileId = Id,
 		// The names 039's QianChuan material lookups (File.GetImageMd5Detail/GetVideoMd5Detail) key by.
 		ImageId = Id,

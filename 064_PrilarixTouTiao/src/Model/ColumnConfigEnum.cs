@@ -199,5 +199,11 @@ namespace Prilarix.TouTiao.Model
         Campaign_10,
         Campaign_11,
         Campaign_14,
+        // 065 ProceduralIdeaControl's column groups (RULINGS 4: after the last).
+        ColumnLeftAdvPlanIdea,
+        ColumnRightPlanIdea,
+        ColumnOtherPlanIdea,
+        ColumnMatrialPlanIdea,
+        ColumnSolutionPlanIdea,
     }
 }

@@ -1,7 +1,7 @@
 // ModuleIdeaCard's card helper (BLLEC), which no part holds, written from its three calls: the selling
 // points hand on to the client's promotion-card text reader (qR13RY7To7It9cT0iQ.VGfPDOZm18N), the
 // call-to-action choices are the ECommerceCardButtonType buttons with their captions (FormatClass's list,
-// the caption as the key the card sends), and an image id finds its local file in the account's library.
+// the caption as the key the card sends), and an image id finds its stored local file (Material.ImageListByImageId, as ModuleIdeaComonent reads it).
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Common;
@@ -22,9 +22,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 
             internal static string GetImagePath(long accountId, string imageId)
             {
-                var images = QuaveNor.Toutiao.Material.ImageList(accountId, (List<long>)null);
-                if (images.Status != EStatus.Success || images.Datas == null) return null;
-                return images.Datas.FirstOrDefault(a => a.Id == imageId)?.FullFile;
+                var files = global::QuaveNor.Toutiao.Material.ImageListByImageId(accountId, new List<string> { imageId });
+                return files?.Datas != null && files.Datas.Length > 0 ? files.Datas[0].FullFile : null;
             }
         }
     }

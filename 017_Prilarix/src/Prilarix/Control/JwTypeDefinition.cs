@@ -491,7 +491,11 @@ namespace Prilarix.Control {
 		// 065 IdeaCreateControl's required plan and creative fields (after the largest) and its plan picker with
 		// search (as InputAndItems) (RULINGS 4).
 		设置必填 = 24,
-		支持搜索 = InputAndItems
+		支持搜索 = InputAndItems,
+		// 065 ProceduralIdeaEditControl's word-package picker: a style no file shows (RULINGS 4: after the largest).
+		Badge = 25,
+		// 065 ModuleIdeaCard's selling-point picker: the default (first) style (RULINGS 4: alias).
+		Default = CheckBox
 	}
 
 	public enum JwTabControlSizeTag {
