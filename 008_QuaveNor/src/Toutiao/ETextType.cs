@@ -25,7 +25,5 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderDataAttribute("行动号召")]
         CALL_TO_ACTION = 2,
-        // 065 ModuleIdeaCard's name for the selling points (RULINGS 4: alias).
-        Point = PROMOTION
     };
 }

@@ -900,8 +900,7 @@ namespace QuaveNor.Toutiao
 		Start = enable,
 		Disabled = disable,
 		// 065 IdeaControl's names (RULINGS 4: aliases).
-		Enable = enable,
-		Disable = disable
+		Enable = enable
 	}
 
 	/// <summary>

@@ -493,9 +493,7 @@ namespace Prilarix.Control {
 		设置必填 = 24,
 		支持搜索 = InputAndItems,
 		// 065 ProceduralIdeaEditControl's word-package picker: a style no file shows (RULINGS 4: after the largest).
-		Badge = 25,
-		// 065 ModuleIdeaCard's selling-point picker: the default (first) style (RULINGS 4: alias).
-		Default = CheckBox
+		Badge = 25
 	}
 
 	public enum JwTabControlSizeTag {
