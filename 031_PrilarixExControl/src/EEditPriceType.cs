@@ -114,5 +114,7 @@ namespace Prilarix.ExControl
 		PercentageChange = Proportion,
 		StepSharing = ChangePrice,
 		EquallyStep = GradientDecline,
+		FixedBid = Price,
+		OcpcBid = 28,
 	}
 }

@@ -12,6 +12,8 @@ namespace Prilarix.Baidu.Feed.Model
         /// </summary>
         public int plat { get; set; } = 0;
         public long accId { get; set; } = 0;
+        /// <summary>The account id under the name 013 GroupControl reads.</summary>
+        public long AccID => accId;
         /// <summary>
         /// Starts as an empty list rather than null, so callers can add ids without a check.
         /// </summary>

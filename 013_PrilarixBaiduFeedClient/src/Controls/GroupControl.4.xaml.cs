@@ -74,7 +74,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         {
                             // A null value is added to the same pattern array, so empty rows match
                             // together with the chosen codes.
-                            values.Add(null);
+                            values.Add(Value.Null);
                         }
                         where.And(column.Column * values.ToArray());
                         break;
@@ -327,7 +327,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // array.
                 if (intValues.Contains(0))
                 {
-                    where.Or(column.Column * new Value[] { null });
+                    where.Or(column.Column * new Value[] { Value.Null });
                 }
                 return where;
 
@@ -381,11 +381,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // null. Picking both ORs the two, which matches every row.
                     if (intValue == 0)
                     {
-                        where.Or(column.Column * new Value[] { null });
+                        where.Or(column.Column * new Value[] { Value.Null });
                     }
                     if (intValue == 1)
                     {
-                        where.Or(column.Column ^ new Value[] { null });
+                        where.Or(column.Column ^ new Value[] { Value.Null });
                     }
                 }
                 return where;
@@ -631,7 +631,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             try
             {
                 TrackingManager.ClickAsync(ETrackCode.功能区域, 1013000L, "单元格-头部菜单【新建推广】", "");
-                if (!Login.V3.User.CheckPermission(EPermissionOper.创建推广)) return;
+                if (!global::ClientHelpers.ClientHelper.HasPermission(EPermissionOper.创建推广)) return;
 
                 List<AccItem> accList = new List<AccItem>();
                 // Only tree items whose account is still in the loaded account list are kept. The

@@ -280,7 +280,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             try
             {
                 ModulePause modulePlanSet = (ModulePause)data;
-                string value = modulePlanSet.Result.Data;
+                bool value = modulePlanSet.Result.Data;
                 // The 1 passed to PauseProgress is kept from the call as given; value is the pause
                 // or enable choice returned by the dialog.
                 IResult execResult = ExecuteMulti<long>(GetSelectedGroupKeys, (x) => PauseProgress(x, value, 1), "暂停/启用单元");

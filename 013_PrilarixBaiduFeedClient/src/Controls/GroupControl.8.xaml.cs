@@ -237,7 +237,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Ocpc = info.Ocpc,
                     AutoOpt = info.AutoOpt,
                     AtpFeedId = info.AtpFeedId,
-                    DeliveryType = info.DeliveryType
+                    DeliveryType = info.DeliveryType.HasValue ? new[] { info.DeliveryType.Value } : null
                 };
                 return true;
             }
@@ -426,11 +426,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         // Product name and app name are matched as text, and app id as a long
                         // number. Every other column uses the generic value filter.
-                        case nameof(RctProductType.ProductName)://百度统计的产品名称字段
-                        case nameof(GroupReportConvertStatis.AppName)://应用名称
+                        case "ProductName"://百度统计的产品名称字段
+                        case "AppName"://应用名称
                             builder = FilterStrWhere(item.Column, new Prilarix.Control.MSearchFilter() { FilterItem = item.Filter });
                             break;
-                        case nameof(GroupReportConvertStatis.AppID):
+                        case "AppID":
                             builder = FilterLong(item.Column, new Prilarix.Control.MSearchFilter() { FilterItem = item.Filter });
                             break;
                         default:

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.Common;
-using LogHelper = Prilarix.Common.LogHelper;
+using LogHelper = Prilarix.Baidu.Feed.LogHelper;
 using Prilarix.Baidu.Feed.Client.Common;
 using System.Windows.Controls.Primitives;
 using QuaveNor.Ellanix;

@@ -61,4 +61,12 @@ namespace Prilarix.Control
     {
         public static void PopAutoClose(string title, string text, bool showCancel) => JwMessageBox.Show(text, title, showCancel);
     }
+
+    /// <summary>
+    /// 013 GroupControl.4's notice (TipPopWindow.PopupShow(text, title, showCancel)): SystemUtil's notice.
+    /// </summary>
+    public static class TipPopWindow
+    {
+        public static void PopupShow(string text, string title, bool showCancel) => SystemUtil.PopAutoClose(title, text, showCancel);
+    }
 }

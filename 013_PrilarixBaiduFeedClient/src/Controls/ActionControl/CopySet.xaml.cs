@@ -1,4 +1,5 @@
 using Prilarix.Baidu.Feed.Bll;
+using Log4netHelper = Prilarix.Baidu.Feed.LogHelper;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.AccountSelector;
 using Prilarix.Data.V3;
@@ -201,7 +202,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.ActionControl
             try
             {
                 // Only the plan ID and name are read from each row below.
-                var _AccList = BPlan.Select(BSession.SelectA, aAccountID, PlanList.PlanId, PlanList.PlanName, Plan.Pause);
+                var _AccList = BPlan.Select(BSession.SelectA, aAccountID, BaiduFeed.PlanList.PlanId, BaiduFeed.PlanList.PlanName, BaiduFeed.Plan.Pause);
 
                 //整理数据
                 List<SelectAcc> _Result = new List<SelectAcc>();
@@ -212,8 +213,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.ActionControl
                     foreach (DataReaderItem _Plan in _AccList)
                     {
                         SelectAcc _PItem = new SelectAcc();
-                        _PItem.ID = (long)_Plan[Plan.PlanId];
-                        _PItem.Name = (string)_Plan[PlanList.PlanName];
+                        _PItem.ID = (long)_Plan[BaiduFeed.Plan.PlanId];
+                        _PItem.Name = (string)_Plan[BaiduFeed.PlanList.PlanName];
                         _PItem.IsSelected = false;
                         _Result.Add(_PItem);
                     }

@@ -180,6 +180,7 @@ namespace QuaveNor.Ellanix
             /// </summary>
             [Newtonsoft.Json.JsonIgnore] public long AId => Aid;
             [Newtonsoft.Json.JsonIgnore] public long AccId => Aid;
+            [Newtonsoft.Json.JsonIgnore] public long AccID => Aid;
             [Newtonsoft.Json.JsonIgnore] public long AID => Aid;
             [Newtonsoft.Json.JsonIgnore] public long Acc => Aid;
             public string AName { get; set; }
