@@ -14,4 +14,10 @@ namespace Prilarix.Baidu.Feed.Bll
 
         internal static void SavbrilaViaColumnList(ColumnConfigEnum type, ObservableCollection<DataGridColumn> columns) => ColumnConfigHelper.SaveConfig(type, columns);
     }
+
+    /// <summary>The session's platform that 013 CopySet reads plans under (BPlan.Select(plat, ...)): the feed's.</summary>
+    internal static class BSession
+    {
+        internal static int SelectA => (int)Prilarix.Common.EPlatform.BaiduFeed;
+    }
 }
