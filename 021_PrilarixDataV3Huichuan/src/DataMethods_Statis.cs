@@ -7,7 +7,7 @@ using QuaveNor.Feed.Lanmenia;
 namespace Prilarix.Data.V3.Huichuan
 {
     //推广计划分地域星期统计
-    public class AccountReportCityRegion : TableReport
+    public partial class AccountReportCityRegion : TableReport
     {
         /// <summary>
         /// The constructor body is empty, so the column fields are left for the TableReport base or

@@ -35,6 +35,9 @@ namespace Prilarix.HuiChuan.Client
             Logger.Error(message, ex);
         }
 
+        // RegionReport_AccountProvStatis's name for the same call (Log.WriteError).
+        internal static void WriteError(string message, Exception ex) => Logger.Error(message, ex);
+
         internal static void Error(Exception ex)
         {
             Logger.Error(ex);

@@ -13,6 +13,8 @@ using System.Windows;
 using System.Windows.Controls;
 using UserControl = System.Windows.Controls.UserControl;
 using EReportType = QuaveNor.EReportType;
+using EPlatform = QuaveNor.EPlatform;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -307,7 +309,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         foreach (var accId in platItem.Value)
                         {
-                            Prilarix.Data.V3.Huichuan.DataManager.Methods.ResetReportIndexEvent(Auth.GetAuth((EPlatform)platItem.Key, accId), _Build.startTime, _Build.endTime, _Build.rType?.ToArray());
+                            Prilarix.Data.V3.Huichuan.DataManager.Methods.ResetReportIndexEvent(QuaveNor.Auth.GetAuth((EPlatform)platItem.Key, accId), _Build.startTime, _Build.endTime, _Build.rType?.ToArray());
                         }
                     }
                 }

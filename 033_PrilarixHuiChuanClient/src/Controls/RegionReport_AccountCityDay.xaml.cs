@@ -9,6 +9,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Model;
 using System;
+using EPlatform = Prilarix.Common.EPlatform;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -138,7 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         private Command GetDBCommand()
         {
             var cmd = AccountReportCityRegion.Select(BRegionReport.DisplayAccountCityDayColumn.Values.ToArray());
-            cmd.InnerJoin(Account, new[] { new ColumnPair(AccountReportCityRegion.AccountId, Account.AccountId) });
+            cmd.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new[] { new ColumnPair(AccountReportCityRegion.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId) });
             // This is a left join on account, device, day and city, so a city-day row with no
             // conversion record still appears. The conversion columns in such a row come back
             // empty.
@@ -169,7 +170,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             //sql处理
             var cmd = AccountReportCityRegion.Select(BRegionReport.DisplayAccountCityDaySummaryColumn.Values.ToArray());
-            cmd.InnerJoin(Account, new[] { new ColumnPair(AccountReportCityRegion.AccountId, Account.AccountId) });
+            cmd.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new[] { new ColumnPair(AccountReportCityRegion.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId) });
 
             return cmd;
         }
@@ -209,18 +210,18 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             switch (columnName)
             {
-                case AccountReportCityRegion.Platform_Field:
+                case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.Platform_Field:
                     string platformName;
                     if (Prilarix.HuiChuan.Client.Common.FilterManager.PlatformName.TryGetValue(Prilarix.Common.MyConvert.ToInt(val), out platformName))
                     {
                         return platformName;
                     }
                     return "未知";
-                case AccountReportCityRegion.BdStatus_Field:
+                case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.BdStatus_Field:
                     return CommonTypeManager.GetBdStatusDesc(Prilarix.Common.MyConvert.ToInt(val));
-                case AccountReportCityRegion.PauseDeviceStatus_Field:
+                case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.PauseDeviceStatus_Field:
                     return CommonTypeManager.GetPauseDesc(val);
-                case AccountReportCityRegion.CityStatus_Field:
+                case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.CityStatus_Field:
                     // The status is read again as an int. A value of 2 is opened, 1 is pending,
                     // and any other value counts as not delivered.
                     var cityStatusObj = (int)item[column];
@@ -230,12 +231,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                         case 1: return "待申请";
                         default: return "未投放";
                     }
-                case AccountReportCityRegion.Day_Field:
+                case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.Day_Field:
                     // The stored day is an integer day key. It is converted back to a date for
                     // export, for example as "2024-01-05".
                     var dateByDay = DateTimeHelper.GetDateTimeByDay((int)item[column]);
                     return dateByDay.ToString("yyyy-MM-dd");
-                case AccountReportCityRegion.Hour_Field:
+                case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.Hour_Field:
                     var hour = (int)item[column];
                     var thour = Prilarix.Common.MyConvert.ToString(hour);
                     // Hours below 10 are padded with a zero. For example, hour 7 exports as "07:00
@@ -245,8 +246,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                         thour = "0" + hour.ToString();
                     }
                     return thour + ":00 - " + thour + ":59";
-                case AccountReportCityRegion.RegionFirst_Field:
-                case AccountReportCityRegion.City_Field:
+                case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.RegionFirst_Field:
+                case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.City_Field:
                     var regionFirst = (int)item[column];
                     // Both the region and city columns hold a region id. That id is looked up in
                     // the same region table.
@@ -567,8 +568,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             ExGridDataColumn cityStatusCol, dayCol;
             MSearchColumnType cityStatusSearchCol, dateColSearchCol;
             // Day and city status are always added, whatever the user configuration says.
-            UseSqlColumnToUIColumn(BRegionReport.DisplayAccountCityDayColumn[AccountReportCityRegion.CityStatus_Field], out cityStatusCol, out cityStatusSearchCol);
-            UseSqlColumnToUIColumn(BRegionReport.DisplayAccountCityDayColumn[AccountReportCityRegion.Day_Field], out dayCol, out dateColSearchCol);
+            UseSqlColumnToUIColumn(BRegionReport.DisplayAccountCityDayColumn[Prilarix.Data.V3.Huichuan.AccountReportCityRegion.CityStatus_Field], out cityStatusCol, out cityStatusSearchCol);
+            UseSqlColumnToUIColumn(BRegionReport.DisplayAccountCityDayColumn[Prilarix.Data.V3.Huichuan.AccountReportCityRegion.Day_Field], out dayCol, out dateColSearchCol);
             // Day is inserted at index 0 after city status, so the final order is Day, CityStatus,
             // and then the user columns.
             columns.Insert(0, cityStatusCol);
@@ -614,29 +615,29 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // mapping.
                 switch (column.Name.ToLower())
                 {
-                    case AccountReportCityRegion.Day_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.Day_Field:
                         //日期 不允许取消勾选 过滤方式 单双日期范围
                         newCol = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.日期单日期范围, null, FilterDateRange), null);
                         newCol.ColumnTitle = "日期";
                         advColType = null;
                         break;
-                    case AccountReportCityRegion.AccountId_Field:
-                    case AccountReportCityRegion.AccountName_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.AccountId_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.AccountName_Field:
                         newCol = new ExGridDataColumn(column, false, true, new ExGridDataFilterText(null), null);
                         advColType = new MSearchColumnType(column, FilterEnum.String);
                         break;
-                    case AccountReportCityRegion.StatuCode_Field:
-                    case AccountReportCityRegion.Source_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.StatuCode_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.Source_Field:
                         newCol = new ExGridDataColumn(column, true, true, new ExGridDataFilterText(null), null);
                         advColType = new MSearchColumnType(column, FilterEnum.String);
                         break;
-                    case AccountReportCityRegion.City_Field:
-                    case AccountReportCityRegion.RegionFirst_Field:
-                    case AccountReportCityRegion.Device_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.City_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.RegionFirst_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.Device_Field:
                         newCol = new ExGridDataColumn(column, true, true, new ExGridDataFilterText(null), null);
                         advColType = new MSearchColumnType(column, FilterEnum.String);
                         break;
-                    case AccountReportCityRegion.CityStatus_Field:
+                    case Prilarix.Data.V3.Huichuan.AccountReportCityRegion.CityStatus_Field:
                         List<MEnumFilterItem> enums = new List<MEnumFilterItem>();
                         // These enum values match the export mapping: 2 is opened, 1 is pending,
                         // and 0 covers everything else.

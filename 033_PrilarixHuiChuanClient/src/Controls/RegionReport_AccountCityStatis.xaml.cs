@@ -10,6 +10,7 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Model;
 using System;
+using EPlatform = Prilarix.Common.EPlatform;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

@@ -1,4 +1,5 @@
 using System;
+using EPlatform = Prilarix.Common.EPlatform;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -374,7 +375,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.HuiChuan.Client.Common.Log.WriteError(_TemplateType + "|Exception", ex);
+                Log.WriteError(_TemplateType + "|Exception", ex);
             }
         }
 
@@ -415,7 +416,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.HuiChuan.Client.Common.Log.WriteError(_TemplateType + "|Exception", ex);
+                Log.WriteError(_TemplateType + "|Exception", ex);
             }
         }
 
@@ -430,7 +431,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.HuiChuan.Client.Common.Log.WriteError(_TemplateType + "|Exception", ex);
+                Log.WriteError(_TemplateType + "|Exception", ex);
             }
         }
 
@@ -625,7 +626,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 c1 = null;
                 c2 = null;
-                Prilarix.HuiChuan.Client.Common.Log.WriteError("GetSearchColumnCascade", ex);
+                Log.WriteError("GetSearchColumnCascade", ex);
             }
         }
 

@@ -285,5 +285,9 @@ namespace Prilarix.Common
     PCMobile = 1013,
     // 033 RegionReport_AccountProvDay looks its region codes up under the Baidu advertising platform so.
     [AttachBinderData("百度搜索")] BaiduAdv = Baidu,
+    // 033 RegionReport_AccountCityDay looks its region codes up under the Xiaolu (V3) platform so.
+    [AttachBinderData("小鹿")] XiaolutuiguangV3 = XiaoLu,
+    // 033 RegionReport_AccountCityStatis looks its region codes up under JD: no member of its meaning, numbered after the largest.
+    Jd = 1014,
   }
 }

@@ -51,6 +51,8 @@ public enum EReportDateType
 	Default = Custom,
 	// 039 BaseReportControl's default range.
 	[AttachBinderData("昨天")] Yesterday = Yestoday,
+	// 033 RegionReportControl's default range.
+	[AttachBinderData("昨天")] _Yesterday = Yestoday,
 	// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 	// numbered after the largest (a choice).
 	Fixed = 13,

@@ -23,6 +23,14 @@ namespace Prilarix.HuiChuan.Helper
         }
 
         /// <summary>
+        /// A module key (DBKey.EHuiChuanModule_*) as the text a screen keys its templates and search by.
+        /// </summary>
+        public static string GetDBIndex(DBKey moduleKey)
+        {
+            return moduleKey.ToString();
+        }
+
+        /// <summary>
         /// The report index passes the fixed 8L in the account position instead of a real account
         /// id, so it depends only on the current user and group.
         /// </summary>

@@ -13,6 +13,12 @@ namespace Prilarix.Data.V3
       /// </summary>
       public static readonly DBKey Repeat = new DBKey(-1);
 
+      /// <summary>
+      /// The key of the HuiChuan region report's group province screen (033 RegionReport_GroupProvStatis), its
+      /// template and search key. The code shows no number for it, so it takes -2, which no platform database uses.
+      /// </summary>
+      public static readonly DBKey EHuiChuanModule_RegionReport_ProvStatis = new DBKey(-2);
+
       public DBKey(int key)
       {
          this.key = key;
