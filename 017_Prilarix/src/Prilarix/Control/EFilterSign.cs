@@ -120,6 +120,16 @@ public enum EFilterSign
 	等于空 = IsNull,
 	[AttachBinderData("不为空")]
 	不等于空 = NotNull,
+	// 033 ComponentLongChainControl's names: the signs its text filter rewrites (its comments: 不等于, 不包含) and those it
+	// rewrites them to.
+	[AttachBinderData("不等于")]
+	NOTIS = UnEqual,
+	[AttachBinderData("不包含")]
+	ISNOTCONTAIN = NotContain,
+	[AttachBinderData("等于")]
+	EQUAL = Equal,
+	[AttachBinderData("不等于")]
+	NOTEQUAL = UnEqual,
 	[AttachBinderData("大于")]
 	GreaterThan = Greater,
 	[AttachBinderData("小于")]

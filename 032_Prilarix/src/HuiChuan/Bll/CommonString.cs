@@ -19,5 +19,7 @@ namespace Prilarix.HuiChuan.Bll
         public const string ShowMode = "ShowMode";
         public const string LogoId = "LogoId";
         public const string Copy = "Copy";
+        // BComponentLongChain.Copy ends every copied field with it.
+        public const string TabSeparator = "\t";
     }
 }

@@ -453,7 +453,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             // grid asks for data.
             SelectTreeItems = new List<MLeftTreeFilter>();
             InitializeComponent();
-            cache = new SearchCache(GetIndexCommand(), new Column[] { ComponentLongChainEditor.ComponentID, Account.AccountId });
+            cache = new SearchCache(GetIndexCommand(), new Column[] { ComponentLongChainEditor.ComponentID, Data.V3.HuiChuan.Account.AccountId });
             RegisterViewEvent();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -513,7 +513,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             Command query = ComponentLongChainEditor.Select(BComponentLongChain.DisplayColumn.Values.ToArray());
             query.InnerJoin(ComponentList, new ColumnPair(ComponentLongChainEditor.ComponentID, ComponentList.ComponentId));
-            query.InnerJoin(Account, new ColumnPair(ComponentList.AccountId, Account.AccountId));
+            query.InnerJoin(Data.V3.HuiChuan.Account, new ColumnPair(ComponentList.AccountId, Data.V3.HuiChuan.Account.AccountId));
             query.LeftJoin(ComponentReportStatis, new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId));
             return query;
         }
