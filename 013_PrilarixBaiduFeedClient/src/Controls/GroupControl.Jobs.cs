@@ -21,32 +21,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 {
     public partial class GroupControl
     {
-        // The core's menu items (wired under the SEM client's names) hand on, by the menu region the core
-        // files them under, to the unit jobs of the pieces: copy (.5 BtnCopy_Click, CopySet chooses the
-        // target), bid (.5 BtnSetBid_Click), pause (.5 BtnPause_Click), export (.5 BtnSmartExport_Click)
-        // and the unit edit (.8 queryFlowAddPlan_Click); no part holds other logic for them.
-        void CopyItem_CopyToAccount_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_CopyCurrent_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_Copy_SameWindow_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void Button_EasyCopy_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_WriteList_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_Import_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_Theme_KeywordPlan_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_Theme_Industry_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_WriteToList_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_EditPrefix_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_EditSuffix_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
-        void CopyItem_Rational_Click(object sender, RoutedEventArgs e) => BtnSetBid_Click(sender, e);
-        void CopyItem_CreateScheme_SmartCPCSetting_Click(object sender, RoutedEventArgs e) => BtnSetBid_Click(sender, e);
-        void CopyItem_NightPause_Click(object sender, RoutedEventArgs e) => BtnPause_Click(sender, e);
-        void CopyItem_ExportToolBox_Click(object sender, RoutedEventArgs e) => BtnSmartExport_Click(sender, e);
-        void CopyItem_Tag_Click(object sender, RoutedEventArgs e) => queryFlowAddPlan_Click(sender, e);
-        void CopyItem_Location_Click(object sender, RoutedEventArgs e) => queryFlowAddPlan_Click(sender, e);
-        void CopyItem_MatchScheme_Click(object sender, RoutedEventArgs e) => queryFlowAddPlan_Click(sender, e);
-        void CopyItem_ExamineStatus_Click(object sender, RoutedEventArgs e) => queryFlowAddPlan_Click(sender, e);
-        void CopyItem_BatchEdit_Click(object sender, RoutedEventArgs e) => queryFlowAddPlan_Click(sender, e);
-        void CopyItem_BatchReplace_Click(object sender, RoutedEventArgs e) => queryFlowAddPlan_Click(sender, e);
-
         /// <summary>.8's edit popup's subject (GetSubject): the edited unit's subject, as .8 reads it for the same popup (BPlan.GetSubjectByGroupId).</summary>
         int? m5bVTLeD2X
         {
