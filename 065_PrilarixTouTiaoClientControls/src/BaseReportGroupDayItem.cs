@@ -53,7 +53,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The cast throws if the stored value is not a string. A missing name comes back
                 // as null, which is handled below.
-                string text = (string)base[Account.AccountName];
+                string text = (string)base[Prilarix.Data.V3.TouTiao.Account.AccountName];
                 bool flag = text != null;
                 if (flag)
                 {

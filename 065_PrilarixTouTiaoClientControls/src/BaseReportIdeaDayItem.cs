@@ -39,7 +39,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         public string accountname
         {
-            get { return (string)this[Account.AccountName] ?? ""; }
+            get { return (string)this[Prilarix.Data.V3.TouTiao.Account.AccountName] ?? ""; }
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Name columns such as account, plan, group and keyword give null when absent. The
                 // grid then shows an empty cell instead of the text "null".
-                var value = this[Account.AccountName];
+                var value = this[Prilarix.Data.V3.TouTiao.Account.AccountName];
                 if (value != null)
                 {
                     return value.ToString();
@@ -58,7 +58,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // The plan ID comes from slot 3 of Key, and the word ID comes from slot 2, so the
                 // two are read in reverse order of their slots. A value that cannot be converted
                 // becomes 0.
-                return Common.MyConvert.ToLong(this.Key[3], 0);
+                return Prilarix.Common.MyConvert.ToLong(this.Key[3], 0);
             }
         }
 
@@ -72,7 +72,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 var value = this[KeywordList.GroupId];
                 if (value != null)
                 {
-                    return Common.MyConvert.ToLong(value, 0);
+                    return Prilarix.Common.MyConvert.ToLong(value, 0);
                 }
                 return 0;
             }
@@ -96,7 +96,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // Key[0] holds the day as a number that DateTimeHelper turns into a date. If Key
                 // stores boxed objects, this cast needs a boxed int, and a boxed long would throw
                 // InvalidCastException. The "yyyy-MM-dd" output also feeds GetKey.
-                return Common.DateTimeHelper.GetDateTimeByDay((int)this.Key[0]).ToString("yyyy-MM-dd");
+                return Prilarix.Common.DateTimeHelper.GetDateTimeByDay((int)this.Key[0]).ToString("yyyy-MM-dd");
             }
         }
 
@@ -105,19 +105,19 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var value = this[Keyword.Pause];
+                var value = this[Prilarix.Data.V3.TouTiao.Keyword.Pause];
                 if (value != null)
                 {
                     // Status 0 is shown as the fixed text "有效" instead of going through the enum's
                     // binder data. A stored value that cannot be parsed also converts to 0, so it
                     // shows as "有效" as well.
-                    if (Common.MyConvert.ToInt(value, 0) == 0)
+                    if (Prilarix.Common.MyConvert.ToInt(value, 0) == 0)
                     {
                         return "有效";
                     }
                     // Any nonzero code is cast straight to EKeywordPause. A code with no matching
                     // enum member still goes to GetAttachBinderData.
-                    return ((EKeywordPause)Common.MyConvert.ToInt(value, 0)).GetAttachBinderData();
+                    return ((EKeywordPause)Prilarix.Common.MyConvert.ToInt(value, 0)).GetAttachBinderData();
                 }
                 // A missing value gives null here, but pauseid gives 0 for the same row. Code that
                 // reads pauseid cannot tell a missing status from the "有效" status.
@@ -130,12 +130,12 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var value = this[Keyword.Pause];
+                var value = this[Prilarix.Data.V3.TouTiao.Keyword.Pause];
                 if (value != null)
                 {
                     // This is the numeric form of the same column that pause reads, so it can be
                     // sorted or compared without parsing the label text.
-                    return Common.MyConvert.ToInt(value, 0);
+                    return Prilarix.Common.MyConvert.ToInt(value, 0);
                 }
                 return 0;
             }
@@ -145,12 +145,12 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var value = this[Keyword.MatchType];
+                var value = this[Prilarix.Data.V3.TouTiao.Keyword.MatchType];
                 if (value != null)
                 {
                     // A value that cannot be parsed becomes 0 before the cast to EMatchType. The
                     // label shown is then whatever the enum attaches to 0.
-                    return ((EMatchType)Common.MyConvert.ToInt(value, 0)).GetAttachBinderData();
+                    return ((EMatchType)Prilarix.Common.MyConvert.ToInt(value, 0)).GetAttachBinderData();
                 }
                 return null;
             }
@@ -160,12 +160,12 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var value = this[Keyword.MatchType];
+                var value = this[Prilarix.Data.V3.TouTiao.Keyword.MatchType];
                 if (value != null)
                 {
                     // This gives the numeric match type, with the same 0 fallback as matchtype. A
                     // missing column also gives 0 here, while matchtype gives null.
-                    return Common.MyConvert.ToInt(value, 0);
+                    return Prilarix.Common.MyConvert.ToInt(value, 0);
                 }
                 return 0;
             }
@@ -175,12 +175,12 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var value = this[Keyword.BidType];
+                var value = this[Prilarix.Data.V3.TouTiao.Keyword.BidType];
                 if (value != null)
                 {
                     // This uses the same cast rule as matchtype, but with EKeywordBidType. A value
                     // that cannot be parsed becomes 0.
-                    return ((EKeywordBidType)Common.MyConvert.ToInt(value, 0)).GetAttachBinderData();
+                    return ((EKeywordBidType)Prilarix.Common.MyConvert.ToInt(value, 0)).GetAttachBinderData();
                 }
                 return null;
             }
@@ -190,10 +190,10 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var value = this[Keyword.Bid];
+                var value = this[Prilarix.Data.V3.TouTiao.Keyword.Bid];
                 // Only a bid greater than zero is shown. A zero, negative or unparseable bid
                 // leaves the cell blank (null).
-                if (value != null && Common.MyConvert.ToDouble(value, 0) > 0)
+                if (value != null && Prilarix.Common.MyConvert.ToDouble(value, 0) > 0)
                 {
                     // The raw stored value is returned with no DisplayHelper formatting, so the
                     // decimal places shown follow the stored value, unlike the cost columns.
@@ -209,7 +209,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // The word ID comes from Key slot 2. A value that cannot be converted becomes 0,
                 // which can then show up in GetKey.
-                return Common.MyConvert.ToLong(this.Key[2], 0);
+                return Prilarix.Common.MyConvert.ToLong(this.Key[2], 0);
             }
         }
         //关键词

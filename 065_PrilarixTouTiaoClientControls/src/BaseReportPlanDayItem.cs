@@ -50,7 +50,7 @@ namespace Prilarix.TouTiao.Client.Controls
             get
             {
                 // A missing or null cell shows as an empty string instead of throwing.
-                return this[Data.V3.TouTiao.Account.AccountName]?.ToString() ?? "";
+                return this[Data.V3.TouTiao.Account.AccountName].ToString() ?? "";
             }
         }
 
@@ -70,7 +70,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // Key[0] must be a boxed int; a boxed long throws here. GetKey formats the same
                 // element with ToString, so both must stay consistent with whatever type fills
                 // Key[0].
-                return Common.DateTimeHelper.GetDateTimeByDay((int)Key[0]).ToString("yyyy-MM-dd");
+                return Prilarix.Common.DateTimeHelper.GetDateTimeByDay((int)Key[0]).ToString("yyyy-MM-dd");
             }
         }
 
@@ -89,7 +89,7 @@ namespace Prilarix.TouTiao.Client.Controls
             get
             {
                 // Same empty-string fallback as accountname.
-                return this[Prilarix.Data.V3.TouTiao.GroupList.GroupName]?.ToString() ?? "";
+                return this[Prilarix.Data.V3.TouTiao.GroupList.GroupName].ToString() ?? "";
             }
         }
 
@@ -99,7 +99,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 // Key[2] is held as a string, so the cast throws if it is a number. ToLong is
                 // given 0 as its second argument.
-                return Common.MyConvert.ToLong((string)Key[2], 0);
+                return Prilarix.Common.MyConvert.ToLong((string)Key[2], 0);
             }
         }
 
@@ -108,7 +108,7 @@ namespace Prilarix.TouTiao.Client.Controls
             get
             {
                 // Same empty-string fallback as accountname.
-                return this[Prilarix.Data.V3.TouTiao.PlanList.PlanName]?.ToString() ?? "";
+                return this[Prilarix.Data.V3.TouTiao.PlanList.PlanName].ToString() ?? "";
             }
         }
 

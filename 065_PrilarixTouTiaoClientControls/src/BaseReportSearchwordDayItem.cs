@@ -32,7 +32,7 @@ public long accountid  {
              {
                  // The account name comes from the Account field. A missing value shows as "",
                  // never null, so bindings can show it directly.
-                 var fv = this[ Account.AccountName];
+                 var fv = this[ Prilarix.Data.V3.TouTiao.Account.AccountName];
                  return fv == null ? "" : fv.ToString();
              }
          }

@@ -37,7 +37,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             catch (Exception ex)
             {
-                V3.TouTiao.Log.Error("Button_Contact_Click:", ex);
+                Prilarix.TouTiao.Log.Error("Button_Contact_Click:", ex);
             }
         }
 
