@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using Prilarix.ExControl;
 using Prilarix.Control;
 using static Prilarix.Data.V3.TouTiao;
-using Prilarix.Data.V3.Toutiao;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -45,7 +44,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // This is a direct cast, not an "as" conversion. A null stored value passes
                 // through as null, but a stored value of any non-string type throws
                 // InvalidCastException here.
-                string name = (string)this[Account.AccountName];
+                string name = (string)this[Prilarix.Data.V3.TouTiao.Account.AccountName];
                 // A missing name shows as an empty cell instead of null. Calling ToString on a
                 // string returns the same text.
                 return name == null ? "" : name.ToString();

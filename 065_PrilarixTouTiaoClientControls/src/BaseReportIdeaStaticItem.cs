@@ -1,6 +1,5 @@
 using System;
 using static Prilarix.Data.V3.TouTiao;
-using Prilarix.Data.V3.Toutiao;
 using Prilarix.Common;
 using Prilarix.Control;
 
@@ -127,7 +126,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             get
             {
-                var o = this[Account.AccountName];
+                var o = this[Prilarix.Data.V3.TouTiao.Account.AccountName];
                 if ( o != null )
                     return o.ToString( );
                 else

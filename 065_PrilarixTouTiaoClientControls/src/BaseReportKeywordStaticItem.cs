@@ -2,7 +2,6 @@ using Prilarix.Common;
 using Prilarix.Common.Extensions;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.Toutiao;
 using static Prilarix.Data.V3.TouTiao;
 using Prilarix.ExControl;
 using QuaveNor.Toutiao;
@@ -38,17 +37,17 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		public string accountname
 		{
-			// The account name comes from the row's Account.AccountName cell. If that cell is
+			// The account name comes from the row's Prilarix.Data.V3.TouTiao.Account.AccountName cell. If that cell is
 			// missing, the grid shows an empty string, never null.
 			get
 			{
 				// The indexer is read twice, once for the null test and once for the value. Both
 				// reads must hit the same cell.
-				if (this[Account.AccountName] != null)
+				if (this[Prilarix.Data.V3.TouTiao.Account.AccountName] != null)
 				{
 					// ToString is called on the stored object as is, so the text is whatever that
 					// type prints. No trimming or formatting is applied.
-					return this[Account.AccountName].ToString();
+					return this[Prilarix.Data.V3.TouTiao.Account.AccountName].ToString();
 				}
 				// A missing name gives "" so sorting and binding in the grid never see null.
 				return "";
@@ -103,18 +102,18 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		public string pause
 		{
-			// The status text is built from the same Keyword.Pause cell that pauseid reads. Both
+			// The status text is built from the same Prilarix.Data.V3.TouTiao.Keyword.Pause cell that pauseid reads. Both
 			// must follow the same rules to stay in step.
 			get
 			{
 				// A missing cell gives "" here, while pauseid gives 0 for the same case. The text
 				// and the code therefore disagree on null.
-				if (this[Keyword.Pause] != null)
+				if (this[Prilarix.Data.V3.TouTiao.Keyword.Pause] != null)
 				{
 					// A value of 0, including one that could not be converted, is handled before
 					// the enum lookup. So 0 always shows the fixed text below and never the binder
 					// data of enum value 0.
-					if (MyConvert.ToInt(this[Keyword.Pause], 0) == 0)
+					if (MyConvert.ToInt(this[Prilarix.Data.V3.TouTiao.Keyword.Pause], 0) == 0)
 					{
 						// This literal is the only status text that does not come from
 						// EKeywordPause.
@@ -124,7 +123,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					// Any nonzero int is cast to EKeywordPause, even one the enum does not name.
 					// C# allows that cast, and the text then depends on what GetAttachBinderData
 					// returns for it.
-					return ((EKeywordPause)MyConvert.ToInt(this[Keyword.Pause], 0)).GetAttachBinderData();
+					return ((EKeywordPause)MyConvert.ToInt(this[Prilarix.Data.V3.TouTiao.Keyword.Pause], 0)).GetAttachBinderData();
 				}
 				// A null cell gives an empty status, not the 0 text, so rows with no status stay
 				// blank.
@@ -142,10 +141,10 @@ namespace Prilarix.TouTiao.Client.Controls
 			{
 				// The null test keeps a missing cell apart from a conversion call, but both cases
 				// end at 0.
-				if (this[Keyword.Pause] != null)
+				if (this[Prilarix.Data.V3.TouTiao.Keyword.Pause] != null)
 				{
 					// An unparsable value falls back to 0, the same code as the "计划投放" text.
-					return MyConvert.ToInt(this[Keyword.Pause], 0);
+					return MyConvert.ToInt(this[Prilarix.Data.V3.TouTiao.Keyword.Pause], 0);
 				}
 				// Missing status is reported as 0, which is the same as the explicit 0 case.
 				return 0;
@@ -156,16 +155,16 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		public string matchtype
 		{
-			// The match type text reads Keyword.MatchType. Unlike pause, value 0 is not
+			// The match type text reads Prilarix.Data.V3.TouTiao.Keyword.MatchType. Unlike pause, value 0 is not
 			// special-cased.
 			get
 			{
 				// A null cell gives "" instead of the binder text for 0.
-				if (this[Keyword.MatchType] != null)
+				if (this[Prilarix.Data.V3.TouTiao.Keyword.MatchType] != null)
 				{
 					// An unparsable value becomes 0 and is then looked up as EMatchType 0, so it
 					// shows that member's text rather than a blank.
-					return ((EMatchType)MyConvert.ToInt(this[Keyword.MatchType], 0)).GetAttachBinderData();
+					return ((EMatchType)MyConvert.ToInt(this[Prilarix.Data.V3.TouTiao.Keyword.MatchType], 0)).GetAttachBinderData();
 				}
 				// An empty string here marks a missing match type only, not an invalid one.
 				return "";
@@ -180,10 +179,10 @@ namespace Prilarix.TouTiao.Client.Controls
 			get
 			{
 				// The null check mirrors matchtype so both columns treat a missing cell alike.
-				if (this[Keyword.MatchType] != null)
+				if (this[Prilarix.Data.V3.TouTiao.Keyword.MatchType] != null)
 				{
 					// 0 is both the fallback and a possible real value.
-					return MyConvert.ToInt(this[Keyword.MatchType], 0);
+					return MyConvert.ToInt(this[Prilarix.Data.V3.TouTiao.Keyword.MatchType], 0);
 				}
 				// A missing match type also reports 0, so the id alone cannot tell missing from
 				// value 0.
@@ -195,16 +194,16 @@ namespace Prilarix.TouTiao.Client.Controls
 		/// </summary>
 		public string bidtype
 		{
-			// The bid type text reads Keyword.BidType through EKeywordBidType. There is no special
+			// The bid type text reads Prilarix.Data.V3.TouTiao.Keyword.BidType through EKeywordBidType. There is no special
 			// case for 0.
 			get
 			{
 				// A null cell is the only case that yields "".
-				if (this[Keyword.BidType] != null)
+				if (this[Prilarix.Data.V3.TouTiao.Keyword.BidType] != null)
 				{
 					// A value that cannot be converted becomes 0 and shows the binder text of
 					// member 0.
-					return ((EKeywordBidType)MyConvert.ToInt(this[Keyword.BidType], 0)).GetAttachBinderData();
+					return ((EKeywordBidType)MyConvert.ToInt(this[Prilarix.Data.V3.TouTiao.Keyword.BidType], 0)).GetAttachBinderData();
 				}
 				// A blank means the cell was absent.
 				return "";
@@ -220,15 +219,15 @@ namespace Prilarix.TouTiao.Client.Controls
 			{
 				// A null cell and a non-positive bid both end in "", so the grid cannot tell them
 				// apart.
-				if (this[Keyword.Bid] != null)
+				if (this[Prilarix.Data.V3.TouTiao.Keyword.Bid] != null)
 				{
 					// Only values above 0 are shown. 0, negatives and unparsable text, which
 					// convert to the fallback 0, all stay blank.
-					if (MyConvert.ToDouble(this[Keyword.Bid], 0) > 0)
+					if (MyConvert.ToDouble(this[Prilarix.Data.V3.TouTiao.Keyword.Bid], 0) > 0)
 					{
 						// The original cell text is returned, not the converted double, so "1.50"
 						// stays "1.50" and is not reformatted.
-						return this[Keyword.Bid].ToString();
+						return this[Prilarix.Data.V3.TouTiao.Keyword.Bid].ToString();
 					}
 					// A non-positive bid is hidden here.
 					return "";

@@ -1,7 +1,6 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.TouTiao;
-using Prilarix.Data.V3.Toutiao;
 using Prilarix.ExControl;
 
 namespace Prilarix.TouTiao.Client.Controls
@@ -31,7 +30,7 @@ namespace Prilarix.TouTiao.Client.Controls
 		{
 			get
 			{
-				object value = base[Account.AccountName];
+				object value = base[Prilarix.Data.V3.TouTiao.Account.AccountName];
 				if (value != null)
 				{
 					return value.ToString();
