@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using QuaveNor.Common;
 using DepartmentInfo = QuaveNor.Ellanix.V4.Department.DepartmentInfo;
 using AccItem = QuaveNor.Ellanix.V4.Account.AccItem;
+using LoggerService = Prilarix.TouTiao.Log;
 
 namespace Prilarix.TouTiao.Client
 {
