@@ -12,6 +12,10 @@ namespace Prilarix.LanmeNia
         internal static Prilarix.HuiChuan.Client.Controls.IResult WaitForAll(System.Collections.Generic.List<long> items, Func<long, Prilarix.Common.Progress> createTask, string title)
             => Prilarix.HuiChuan.Client.TaskListProgressHepler.OpenProgress(items, createTask, title);
 
+        // ThreadPoolHelper.Work(items, createTask, title, tip) (033 ComponentPhoneControl's paste): the same, as WaitForAll.
+        internal static Prilarix.HuiChuan.Client.Controls.IResult Work(System.Collections.Generic.List<long> items, Func<long, Prilarix.Common.Progress> createTask, string title, string tip)
+            => WaitForAll(items, createTask, title);
+
         /// <summary>
         /// Runs Fun on the thread pool and logs instead of rethrowing, since an unhandled exception
         /// on a pool thread would end the process.

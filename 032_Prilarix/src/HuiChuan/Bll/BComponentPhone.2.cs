@@ -559,28 +559,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         #endregion
-        static Command BuildEditorQuery(List<long> aId, params Column[] aColumn)
-        {
-
-            List<SqlColumn> sqlColumns = new List<SqlColumn>();
-
-            foreach (Column item in aColumn)
-            {
-                sqlColumns.Add(item);
-            }
-            // The id, status and editor tag columns are always appended so any result can be
-            // matched, validated and flag-checked.
-            sqlColumns.Add(HuiChuan.ComponentPhoneEditor.ComponentID);
-            sqlColumns.Add(HuiChuan.ComponentPhoneEditor.LocalStatus);
-            sqlColumns.Add(HuiChuan.ComponentPhoneEditor.EditorTag);
-            Command command = HuiChuan.ComponentPhoneEditor.Select(sqlColumns.ToArray());
-            // With a null or empty id list, no filter is set and the command covers every row.
-            if (aId != null && aId.Count > 0)
-            {
-                command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == aId.ToArray();
-            }
-            return command;
-        }
 
         #region 校验状态主要是定时任务使用的
         public static bool GetComponentPhoneObj(Dictionary<long, List<long>> _ids)
@@ -768,15 +746,6 @@ namespace Prilarix.HuiChuan.Bll
 
 
 
-        static bool IsEditorTagZero(DBIndex aDBIndex, DataReaderItem dataItem)
-        {
-            // A zero tag marks a row edited locally and not yet settled.
-            if ((int)dataItem[HuiChuan.ComponentPhoneEditor.EditorTag] == 0)
-            {
-                return true;
-            }
-            return false;
-        }
         static bool HasEditorTag(DBIndex aDBIndex, DataReaderItem dataItem)
         {
             if ((int)dataItem[HuiChuan.ComponentPhoneEditor.EditorTag] != 0)

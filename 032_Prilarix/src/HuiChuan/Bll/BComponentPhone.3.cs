@@ -12,53 +12,6 @@ namespace Prilarix.HuiChuan.Bll
 {
     public partial class BComponentPhone
     {
-        /// <summary>
-        /// Keeps at most one status entry per column: any old entry for validColumn is replaced on
-        /// error and dropped on success, and the list passed in is changed in place. An empty
-        /// result returns "" rather than "[]".
-        /// </summary>
-        static string UpdateLocalStatusJson(ValidResult result, List<LocalStatusModel> statusArray, string validColumn)
-        {
-            if (result != null)
-            {
-                if (statusArray == null)
-                    statusArray = new List<LocalStatusModel>();
-                else
-                    statusArray.RemoveAll(m => m.ColumnName == validColumn);
-
-                statusArray.Add(new LocalStatusModel() { ColumnName = validColumn, ErrorCode = result.ErrorCode });
-            }
-            else
-            {
-                if (statusArray != null)
-                {
-                    statusArray.RemoveAll(m => m.ColumnName == validColumn);
-                }
-            }
-
-            if (statusArray == null || statusArray.Count == 0)
-                return "";
-            else
-                return MyJson.SerializeObject(statusArray, "");
-        }
-
-        static Parameters BuildEditorParameters(Column column, object value, int needEditorTag, string errorMessage = null)
-        {
-            var m = new ParameterArray();
-            BTag.GetParameter(column, value, ref m, true);
-
-            // Only a needEditorTag of 0 sets EditorTag to 2; any other value leaves EditorTag out
-            // of the update.
-            if (needEditorTag == 0)
-            {
-                m.Add(ComponentPhoneEditor.EditorTag, (int?)2, false);
-            }
-
-            // LocalStatus is always written, so a null errorMessage also goes into the update.
-            m.Add(ComponentPhoneEditor.LocalStatus, errorMessage, false);
-
-            return (Parameters)m;
-        }
 
 
         public static Prilarix.Data.V3.SqlColumn[] SelectedColumn

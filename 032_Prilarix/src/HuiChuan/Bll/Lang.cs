@@ -8,5 +8,7 @@ namespace Prilarix.HuiChuan.Bll
     {
         internal static string Bll_BIdeaList_205 => nameof(Bll_BIdeaList_205);
         internal static string CanNotCopySEMSeniorDAPCIdea => nameof(CanNotCopySEMSeniorDAPCIdea);
+        // The LanmeNia BComponentPhone delete batch's log text.
+        internal static string Info108368 => nameof(Info108368);
     }
 }

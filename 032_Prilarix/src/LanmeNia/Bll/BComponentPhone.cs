@@ -7,6 +7,8 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.LanmeNia.Model;
 using Prilarix.HuiChuan.Common;
+using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 
 namespace Prilarix.HuiChuan.Bll

@@ -31,6 +31,7 @@ using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
 using GHNq0XPexM8iHBgsEQ;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using EResultType = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {

@@ -51,7 +51,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             SelectTreeItems = new List<MLeftTreeFilter>();
             InitializeComponent();
-            _SearchCache = new SearchCache(GetSearchCommand(), new Column[] { ComponentPhoneEditor.ComponentID, Account.AccountId });
+            _SearchCache = new SearchCache(GetSearchCommand(), new Column[] { ComponentPhoneEditor.ComponentID, Data.V3.HuiChuan.Account.AccountId });
             InitEvents();
         }
 
@@ -100,7 +100,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             Command command = ComponentPhoneEditor.Select(BComponentPhone.DisplayColumn.Values.ToArray());
             command.InnerJoin(ComponentList, new ColumnPair[] { new ColumnPair(ComponentPhoneEditor.ComponentID, ComponentList.ComponentId) });
-            command.InnerJoin(Account, new ColumnPair[] { new ColumnPair(ComponentList.AccountId, Account.AccountId) });
+            command.InnerJoin(Data.V3.HuiChuan.Account, new ColumnPair[] { new ColumnPair(ComponentList.AccountId, Data.V3.HuiChuan.Account.AccountId) });
             command.LeftJoin(ComponentReportStatis, new ColumnPair[] { new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId) });
             return command;
         }
