@@ -27,57 +27,6 @@ namespace Prilarix.HuiChuan.Bll
     public partial class BComponentLongLabelChain
     {
         /// <summary>
-        /// Applies one find-and-replace to each selected column of a row, adding the changed values
-        /// to par; returns true when at least one column changed. Any exception is logged and the
-        /// row is treated as unchanged.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static bool ReplaceWordInRow(long accId, string localStatus, DataReaderItem item, WordReplaceEditModel edit, Regex regex, ref ParameterArray par)
-        {
-            const bool acc = true;
-            try
-            {
-                var statusStr = string.Empty;
-                var localstatusList = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
-                bool isUpdate=false;
-                for (int i = 0; i < edit.Columns.Count; i++)
-                {
-                    var column = edit.Columns[i].Column;
-                    var columnName = column.Name;
-                    columnName.ToLower();
-                    // Replacement uses the caller's compiled regex, so the pattern is built once
-                    // for the whole batch rather than once per cell.
-                    var newResult = WordEditHelper.WordEditReplace((string)item[columnName], edit.ReplaceString, regex);
-                    // Cells whose text has no match are left out of the update and their local
-                    // status is not touched.
-                    if (newResult.Result == false)
-                    {
-                        continue;
-                    }
-                    par.Add(column, newResult.NewValue, false);
-                    // Each changed column is validated and its result merged into the row's local
-                    // status list under that column's name.
-                    localstatusList = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(column, newResult.NewValue), localstatusList, columnName);
-                    isUpdate |= acc;
-                }
-                // Rows where no column changed return false, so no update and no status rewrite
-                // are queued.
-                if (!isUpdate)
-                {
-                    return isUpdate;
-                }
-                //添加标记
-                statusStr = MyJson.SerializeObject(localstatusList);
-                par.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.LocalStatus, statusStr);
-                return isUpdate;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("批量修改长标签链修改失败", ex);
-                return false;
-            }
-        }
-        /// <summary>
         /// 长标签 批量查词更新
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -146,69 +95,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Inserts text into each selected column of a row; the url column uses the http-aware
-        /// insert, all others the plain insert. Returns true when at least one column changed.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static bool InsertWordFields(long accId, string localStatus, DataReaderItem item, WordInsertEditModel edit, ref ParameterArray par)
-        {
-            var isUpdate = false;
-            try
-            {
-                var statusStr = string.Empty;
-                var localstatusList = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
-
-                for (int i = 0; i < edit.Columns.Count; i++)
-                {
-                    var column = edit.Columns[i].Column;
-                    var columnName = column.Name;
-                    if (columnName.ToLower() == "url")
-                    {
-                        // With IsSkipNull set, empty or null cells are left as they are instead of
-                        // receiving the inserted text.
-                        if (edit.IsSkipNull && string.IsNullOrEmpty((string)item[columnName]))
-                        {
-                            continue;
-                        }
-                        var newResult = WordEditHelper.WordEditInsertHttp((string)item[columnName], edit.InsertString, edit.Post);
-                        if (newResult.Result)
-                        {
-                            par.Add(column, newResult.NewValue);
-                            localstatusList = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(column, newResult.NewValue), localstatusList, columnName);
-                            isUpdate = true;
-                        }
-                    }
-                    else
-                    {
-                        if (edit.IsSkipNull && string.IsNullOrEmpty((string)item[columnName]))
-                        {
-                            continue;
-                        }
-                        var newResult = WordEditHelper.WordEditInsert((string)item[columnName], edit.InsertString, edit.Post);
-                        if (newResult.Result)
-                        {
-                            par.Add(column, newResult.NewValue);
-                            localstatusList = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(column, newResult.NewValue), localstatusList, columnName);
-                            isUpdate = true;
-                        }
-                    }
-                }
-                if (!isUpdate)
-                {
-                    return isUpdate;
-                }
-                //添加标记
-                statusStr = MyJson.SerializeObject(localstatusList);
-                par.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.LocalStatus, statusStr);
-                return isUpdate;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("批量修改长标签修改失败", ex);
-                return false;
-            }
-        }
-        /// <summary>
         /// Applies a link edit to the selected columns of every listed component, in parallel
         /// chunks as in WordEditInsert.
         /// </summary>
@@ -269,113 +155,8 @@ namespace Prilarix.HuiChuan.Bll
             }
 
         }
-        /// <summary>
-        /// Applies the link edit to one row and returns true only if some column got a new value
-        /// that differs from the stored one.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static bool ApplyUrlEditToRow(long accId, string localStatus, DataReaderItem item, URLEditModel edit, ref ParameterArray par)
-        {
-            const bool acc = true;
-            try
-            {
-                bool isUpdate = false;
-                var localstatusList = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
-                string statusStr = null;
-                foreach (var sqlCol in edit.Columns)
-                {
-                    var column = sqlCol.Column;
-                    var columnName = column.Name;
-                    if (columnName.ToLower() == "url")
-                    {
-                        if (edit.IsSkipNull && string.IsNullOrEmpty((string)item[columnName]))
-                        {
-                            continue;
-                        }
-                        var newResult = URLEditHelper.URLEdit((string)item[columnName], edit);
-                        // A result equal to the stored text is skipped, so unchanged rows never
-                        // get an update or a status rewrite.
-                        if (!newResult.Result || newResult.NewValue.Equals((string)item[columnName]))
-                        {
-                            continue;
-                        }
-                        isUpdate |= acc;
-                        par.Add(column, newResult.NewValue, false);
-                        localstatusList = ValidCommon.GetLocalStatusModel(Valid.ComponentLongLabelChainValid.ValidColumn(column, newResult.NewValue), localstatusList, columnName);
-                    }
-                    else
-                    {
-                        if (edit.IsSkipNull && string.IsNullOrEmpty((string)item[columnName]))
-                        {
-                            continue;
-                        }
-                        // Columns other than url are edited with the http-aware helper, the url
-                        // column with the plain one.
-                        var newResult = URLEditHelper.URLEditHttp((string)item[columnName], edit);
-                        if (!newResult.Result || newResult.NewValue.Equals((string)item[columnName]))
-                        {
-                            continue;
-                        }
-                        isUpdate |= acc;
-                        par.Add(column, newResult.NewValue, false);
-                        localstatusList = ValidCommon.GetLocalStatusModel(Valid.ComponentLongLabelChainValid.ValidColumn(column, newResult.NewValue), localstatusList, columnName);
-                    }
-                }
-                if (!isUpdate)
-                {
-                    return isUpdate;
-                }
-                //添加标记
-                statusStr = MyJson.SerializeObject(localstatusList);
-                par.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.LocalStatus, statusStr);
-                return isUpdate;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("长标签URL批量编辑修改失败", ex);
-                return false;
-            }
-        }
 
 
-        /// <summary>
-        /// Returns the LongTitle value staged in par if there is one, otherwise statName; the
-        /// placeholder entries for no limit become an empty string.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static string GetParameterValue(string statName, ParameterArray par_0)
-        {
-            var returnName = statName;
-            var para = par_0.ToArray().Find(p => p.Column.Name == Data.V3.HuiChuan.ComponentLongLabelChainEditor.LongTitle.Name);
-            if (para != null)
-            {
-                returnName = para.Values[0].ToString();
-            }
-            if (returnName.Equals("不限") || returnName.Equals("--不限--"))
-            {
-                returnName = string.Empty;
-            }
-            return returnName;
-        }
-        /// <summary>
-        /// Builds the select list from ReplaceSelectColumns first, then adds the requested columns
-        /// whose name is not already there, so a name appears once even when two column objects
-        /// share it.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static List<SqlColumn> DistinctColumns(List<SqlColumn> SqlColumn)
-        {
-            var coulist = new List<SqlColumn>();
-            coulist.AddRange(ReplaceSelectColumns);
-            foreach (var item in SqlColumn)
-            {
-                if (coulist.Find(p => p.Column.Name == item.Column.Name) == null)
-                {
-                    coulist.Add(item);
-                }
-            }
-            return coulist.Distinct().ToList();
-        }
         /// <summary>
         /// Returns the first staged value for aColumn from par, or beforeStr when par holds no
         /// value for that column.
@@ -390,30 +171,6 @@ namespace Prilarix.HuiChuan.Bll
                 returnStr = para.Values[0].ToString();
             }
             return returnStr;
-        }
-        /// <summary>
-        /// Inserts a new component with a newly issued local id, filling any column not given in
-        /// dic with the defaults loaded for cid, then tags it as added and registers it in the
-        /// component list.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static void SaveParametersAndTag(DBIndex acc, ParameterArray dic, long cid, string name)
-        {
-            var mid = AddMaterialID.GetAddID(acc.ID, ELocalMateriayType.ComponentIdea);
-            var paras = ComponentChainQueries.LoadInsertParameters(acc, cid, mid);
-            var paraList = dic.ToArray().ToList();
-            // Values in dic win over the loaded defaults; a default is added only when its column
-            // name is missing.
-            foreach (var para in paras)
-            {
-                if (paraList.Find(p => p.Column.Name == para.Column.Name) == null)
-                {
-                    paraList.Add(para);
-                }
-            }
-            (Data.V3.HuiChuan.ComponentLongLabelChainEditor.Insert(paraList.ToArray())).ExecuteNonQuery(acc);
-            BTag.InsertTag(acc, mid, 0, 0, ETagType.Add, ELocalMateriayType.ComponentLongLabelChain, name, StringResources.StringLookup.GetMessage(25322));
-            BComponentList.Insert(acc, mid, 105019);
         }
 
         /// <summary>
@@ -561,24 +318,6 @@ namespace Prilarix.HuiChuan.Bll
             var cmd = Data.V3.HuiChuan.ComponentList.Select(columns);
             cmd.WhereBuilder = Data.V3.HuiChuan.ComponentList.ComponentId == list.ToArray() & Data.V3.HuiChuan.ComponentReport.Day >= beginDay & Data.V3.HuiChuan.ComponentReport.Day <= endDay;
             return cmd.ExecuteDataReader(HuiChuan.Helper.DBKeyHelper.GetDBIndex(searchKey.accId));
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static Command BuildSelectCommand(List<long> queryIds, params Column[] aColumn)
-        {
-            List<SqlColumn> selList = new List<SqlColumn>();
-            foreach (var item in aColumn)
-            {
-                selList.Add(item);
-            }
-            selList.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.ComponentID);
-            selList.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.LocalStatus);
-            selList.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.EditorTag);
-            var cmd = Data.V3.HuiChuan.ComponentLongLabelChainEditor.Select(selList.ToArray());
-            if (queryIds != null && queryIds.Count > 0)
-            {
-                cmd.WhereBuilder = Data.V3.HuiChuan.ComponentLongLabelChainEditor.ComponentID == queryIds.ToArray();
-            }
-            return cmd;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -505,82 +505,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>
-        /// 海外组件明细的批量修改------添加常用语------辅助方法
-        /// </summary>
-        /// <param name="acc"></param>
-        /// <param name="changeValue"></param>
-        /// <param name="item"></param>
-        /// <param name="wordCommonEditModel"></param>
-        /// <param name="aParameterArray"></param>
-        /// <returns></returns>
-        static bool WordEditCommonColumns(long acc, string changeValue, DataReaderItem item, WordCommonEditModel wordCommonEditModel, ref ParameterArray aParameterArray)
-        {
-            bool aAffectedRows = true;
-            try
-            {
-                string aReturnValue = default;
-                var aValidResult1 = MyJson.Deserialize<List<LocalStatusModel>>(changeValue);
-                bool aIsChange = false;
-                for (int i = 0; i < wordCommonEditModel.Columns.Count; i++)
-                {
-                    Column aColumn = wordCommonEditModel.Columns[i].Column;
-                    string aColumnName = aColumn.Name;
-                    switch (aColumnName.ToLower())
-                    {
-                        case nameof(ComponentLongLabelChainEditor.ProductDescription):
-                        case nameof(ComponentLongLabelChainEditor.SearchTerms):
-                        case nameof(ComponentLongLabelChainEditor.HighLights):
-                            {
-                                // With IsSkipNull set, empty fields are left untouched and are not
-                                // re-validated.
-                                if (wordCommonEditModel.IsSkipNull == true && string.IsNullOrEmpty((string)item[aColumnName])) { continue; }
-                                var aWordMethordParam = WordEditHelper.WordEditCommonHttp((string)item[aColumnName], wordCommonEditModel.CommonString);
-                                aReturnValue = aWordMethordParam.NewValue;
-                                if (aWordMethordParam.Result)
-                                {
-                                    // The stored value is NewValue from the helper, not
-                                    // CommonString, because the helper composes the final text
-                                    // from the old value and the phrase.
-                                    aParameterArray.Add(aColumn, aReturnValue, false);
-                                    aValidResult1 = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(aColumn, aReturnValue), aValidResult1, aColumnName);
-                                    aIsChange |= aAffectedRows;
-                                }
-                            }
-                            break;
-                        default:
-                            {
-                                if (wordCommonEditModel.IsSkipNull == true && string.IsNullOrEmpty((string)item[aColumnName])) { continue; }
-                                if (WordEditHelper.WordEditCommon((string)item[aColumnName], wordCommonEditModel.CommonString).Result == true)
-                                {
-                                    // Columns outside the listed cases are written with the phrase
-                                    // itself, replacing the old value, once the helper reports a
-                                    // change.
-                                    aParameterArray.Add(aColumn, wordCommonEditModel.CommonString, false);
-                                    aValidResult1 = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(aColumn, wordCommonEditModel.CommonString), aValidResult1, aColumnName);
-                                    aIsChange |= aAffectedRows;
-                                }
-                            }
-                            break;
-                    }
-                }
-                // When no column changed, LocalStatus is not rewritten, and the caller skips the
-                // update.
-                if (aIsChange == false) { return aIsChange; }
-                string aUpdateLocalStatusStr = MyJson.SerializeObject(aValidResult1);
-                // LocalStatus is appended last, after all column values, and carries the merged
-                // validation results for every changed column.
-                aParameterArray.Add(ComponentLongLabelChainEditor.LocalStatus, aUpdateLocalStatusStr, false);
-                return aIsChange;
-            }
-            catch (Exception ex)
-            {
-                // Any failure for a row is logged and reported as "no change", so that row is
-                // skipped while the other rows continue.
-                AppLogger.Logger.Error(HTErrorCode.WordEditComponentLongLabelChainList, ex);
-                return false;
-            }
-        }
 
         /// <summary>
         /// 海外组件明细的批量修改------删除
@@ -618,51 +542,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>
-        /// 海外组件明细的批量修改------字符删除------辅助方法
-        /// </summary>
-        /// <param name="changeValue"></param>
-        /// <param name="item"></param>
-        /// <param name="wordDeleteEditModel"></param>
-        /// <param name="aParameterArray"></param>
-        /// <returns></returns>
-        static bool WordDeleteColumns(string changeValue, DataReaderItem item, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray aParameterArray)
-        {
-            bool aAffectedRows = true;
-            try
-            {
-                var aValidResult1 = MyJson.Deserialize<List<LocalStatusModel>>(changeValue);
-                bool aIsChange = false;
-                for (int i = 0; i < wordDeleteEditModel.Columns.Count; i++)
-                {
-                    Column aColumn = wordDeleteEditModel.Columns[i].Column;
-                    string aColumnName = aColumn.Name;
-
-                    switch (aColumnName.ToLower())
-                    {
-                        default:
-                            {
-                                // Fields that are already empty are skipped. A row whose selected
-                                // fields are all empty produces no update.
-                                if (string.IsNullOrEmpty((string)item[aColumnName])) { continue; }
-                                aParameterArray.Add(aColumn, "", false);
-                                aValidResult1 = ValidCommon.GetLocalStatusModel(ComponentLongLabelChainValid.ValidColumn(aColumn, ""), aValidResult1, aColumnName);
-                                aIsChange |= aAffectedRows;
-                            }
-                            break;
-                    }
-                }
-                if (aIsChange == false) { return aIsChange; }
-                string aUpdateLocalStatusStr = MyJson.SerializeObject(aValidResult1);
-                aParameterArray.Add(ComponentLongLabelChainEditor.LocalStatus, aUpdateLocalStatusStr, false);
-                return aIsChange;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(HTErrorCode.WordEditComponentLongLabelChainList, ex);
-                return false;
-            }
-        }
 
         /// <summary>
         /// 海外组件明细的批量修改------字符替换
