@@ -73,5 +73,7 @@ namespace Prilarix.ExControl
 		TrueOrFalse = 24,
 		// 033 SEMSeniorImgLinkControl's preferred-idea add over shared groups; no value shown, numbered after the largest.
 		共享推广组_准备好的创意 = 25,
+		// 033 ComponentLongLabelChainControl's batch-add tree; no value shown, numbered after the largest.
+		BatchLongLabelChain = 26,
 	}
 }

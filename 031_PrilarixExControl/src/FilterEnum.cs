@@ -58,6 +58,8 @@ namespace Prilarix.ExControl
 		日期 = DateFilter,
 		// 028 KeywordControl/PlanControl searches: a chosen enum, a keyword text, a date range.
 		SelectEnum = EnumFilter,
+		// 033 ComponentLongLabelChainControl's other (numeric report) columns: the digit filter, as their grid column's.
+		Default = DigitFilter,
 		Keyword = TextFilter,
 		InputDateRange = DateFilter,
 		// 030 tab screens' searches: a number or money (Long, Number1, Money), a choice list (Gender,

@@ -5,5 +5,7 @@ namespace Prilarix.HuiChuan.Bll
     internal static class HTErrorCode
     {
         internal const string WordEditComponentLongLabelChainList = "#WordEditComponentLongLabelChainList";
+        internal const string UpdateComponentLongLabelChainList = "#UpdateComponentLongLabelChainList";
+        internal const string ComponentCopyComponent = "#ComponentCopyComponent";
     }
 }

@@ -20,6 +20,7 @@ using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using static QuaveNor.Ellanix.Account;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using EditorTag = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -328,6 +329,157 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
+
+        // Moved word for word from BComponentLongLabelChain.cs (out): AddNew and Copy, which the screen calls.
+        public static bool AddNew(long accId, Dictionary<SqlColumn, Object> aColumnDic)
+        {
+            try
+            {
+                // The new ID is taken before validation and the parameter checks. It is consumed
+                // even when the method later returns false because no parameters were built.
+                var intComponentID = AddMaterialID.GetAddID(accId, ELocalMateriayType.ComponentIdea);
+                var aValidStr = ComponentLongLabelChainValid.ValidColumns(aColumnDic);
+                DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
+                int aTotalCount = 0, aSuccessCount = 0;
+                var aParameter = BuildParameters(aColumnDic);
+                var lstParameter = new List<Parameter>();
+                foreach (var aInsertParam in aParameter.ToArray())
+                {
+                    lstParameter.Add(aInsertParam);
+                }
+                // An empty column dictionary yields no parameters, so nothing is inserted and
+                // false is returned.
+                if (lstParameter == null || lstParameter.Count == 0)
+                {
+                    return false;
+                }
+                lstParameter.Add(ComponentLongLabelChainEditor.ComponentID == intComponentID);
+                lstParameter.Add(ComponentLongLabelChainEditor.EditorTag == EditorTag.C);
+                // New records are stored with editor tag C and create status. LocalStatus holds
+                // the validation string computed from the supplied columns.
+                lstParameter.Add(ComponentLongLabelChainEditor.Status == EComponentStatus.CreateStatus);
+                lstParameter.Add(ComponentLongLabelChainEditor.LocalStatus == aValidStr);
+                // The steps run in order: detail row, component list row, then tag. Each failing
+                // step returns false at once. When the tag insert fails, the earlier two inserts
+                // have already executed.
+                if (ComponentLongLabelChainEditor.Insert(lstParameter.ToArray()).ExecuteNonQuery(dbIndex) < 0) { return false; }
+                if (BComponentList.Insert(dbIndex, intComponentID, (int)ELocalMateriayType.ComponentLongLabelChain) < 0) { return false; }
+                if (BTag.InsertTag(dbIndex, intComponentID, 0, 0, ETagType.Add,
+                    ELocalMateriayType.ComponentLongLabelChain, aValidStr) > 0)
+                {
+                    Interlocked.Increment(ref aSuccessCount);
+                }
+                aTotalCount++;
+                // aTotalCount is always 1 here, so the result is true only when the tag insert
+                // reported more than zero rows.
+                return (aSuccessCount == aTotalCount);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.UpdateComponentLongLabelChainList, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Turns each column/value pair into insert parameters through BTag.GetParameter. The array
+        /// is passed by ref, so one array accumulates all entries.
+        /// </summary>
+        private static ParameterArray BuildParameters(Dictionary<SqlColumn, Object> aColumnDic)
+        {
+            var aParameterArray = new ParameterArray();
+            foreach (var aItem in aColumnDic)
+            {
+                BTag.GetParameter(aItem.Key.Column, aItem.Value, ref aParameterArray);
+            }
+            return aParameterArray;
+        }
+
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            StringBuilder builder = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) { return builder; }
+                DBIndex aIndex = DBKeyHelper.GetDBIndex(acc);
+                Command aCommand = ComponentLongLabelChainEditor.Select(mCopyColumn.ToArray());
+                // Only rows whose ComponentID is in the list are read. Output order follows the
+                // reader, not the order of the list.
+                aCommand.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == list.ToArray();
+                DataReader reader = aCommand.ExecuteDataReader(aIndex);
+                // The account name is looked up once, since every copied row comes from the same
+                // account.
+                string name = AppConfig.AccountList.Find((x) => { return x.AccId == acc; })?.AName;
+                int aProgressCount = 0;
+                foreach (DataReaderItem item in reader.Read())
+                {
+                    if (aProgress != null)
+                    {
+                        if (aProgress.IsCancel) { return builder; }
+                        Interlocked.Increment(ref aProgressCount);
+                        if (aProgressCount >= AppConfig.LargeTaskCount)
+                        {
+                            // This uses the same chunked progress flush as Restore. Progress moves
+                            // only in steps of LargeTaskCount, so a trailing remainder smaller
+                            // than that is never added.
+                            lock (ProgressLock)
+                            {
+                                int ap = MyConvert.ToInt(aProgress.Value);
+                                ap += aProgressCount;
+                                aProgress.SetValue(ap);
+                                aProgressCount = 0;
+                            }
+                        }
+                    }
+                    // AppendLine comes before each row rather than after it. The text therefore
+                    // starts with a newline, and every row ends with a trailing tab. For example,
+                    // two rows give "\nname\tv1\t…\t\nname\tv2\t…\t".
+                    builder.AppendLine();
+                    // Every row begins with the source account name. If the account is not in
+                    // AccountList the name is null, and the row begins with just a tab.
+                    builder.Append(name + "\t");
+                    foreach (var column in mCopyColumn)
+                    {
+                        builder.Append(FormatColumnValue(column, item));
+                        builder.Append("\t");
+                    }
+                }
+                return builder;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(HTErrorCode.ComponentCopyComponent, ex);
+                return builder;
+            }
+        }
+
+        /// <summary>
+        /// Converts one reader value to the text written into the copy buffer. Lookup-coded columns
+        /// are translated to their descriptions so the pasted text is readable.
+        /// </summary>
+        private static string FormatColumnValue(SqlColumn column, DataReaderItem item)
+        {
+            var aItemName = column.Name;
+            // The status column maps to one of three messages. Any value matching neither known
+            // message falls back to the third.
+            if (aItemName == StringResources.StringLookup.GetMessage(25850))
+            {
+                var aValue = item[column.Name].ToString();
+                if (aValue == StringResources.StringLookup.GetMessage(125388)) return StringResources.StringLookup.GetMessage(248);
+                if (aValue == StringResources.StringLookup.GetMessage(125394)) return StringResources.StringLookup.GetMessage(262);
+                return StringResources.StringLookup.GetMessage(240);
+            }
+            switch (aItemName)
+            {
+                // The pause column is copied as its description (the editor holds no BpLength/DomesticStatus/RedactionTag).
+                case var aPauseName when aPauseName == ComponentLongLabelChainEditor.Pause.Name:
+                    return CommonTypeManager.GetPauseDesc(item[column.Name]);
+                default:
+                    return item[column.Name].ToString();
+            }
+            
+           
+        }
 
         // Moved word for word from BComponentLongLabelChain.cs (out): the row edits of the common and delete word edits.
         /// <summary>

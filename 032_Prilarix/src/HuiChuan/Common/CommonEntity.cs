@@ -475,6 +475,8 @@ namespace Prilarix.HuiChuan.Common
         打工 = Normal,
         // 033 SEMSeniorImgLinkControl's preferred-idea add (优选创意); no value shown: the next free bit.
         优选 = 1048576,
+        // 033 ComponentLongLabelChainControl's batch add; no value shown: the next free bit.
+        ComponentLongLabelChain = 2097152,
     }
 
     /// <summary>

@@ -13,5 +13,7 @@ namespace Prilarix.HuiChuan.Common
     [AttachBinderData("不宜推广")] Unextension = 2,
     [AttachBinderData("暂停推广")] Pause = 0,
     [AttachBinderData("审核中")] Auditing = 1,
+    // 032 BComponentLongLabelChain.AddNew: the status of a row created locally; no value shown, numbered after the largest.
+    CreateStatus = 6,
   }
 }

@@ -91,7 +91,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             // loading to it.
             this.mCache = new SearchCache(CreateCommand(),
                 ComponentLongLabelChainEditor.ComponentID,
-                Account.AccountId);
+                Data.V3.HuiChuan.Account.AccountId);
 
             Initialize();
         }
@@ -154,7 +154,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             Command command = ComponentLongLabelChainEditor.Select(Prilarix.HuiChuan.Bll.BComponentLongLabelChain.DisplayColumn.Values.ToArray());
             command.InnerJoin(ComponentList, new ColumnPair(ComponentLongLabelChainEditor.ComponentID, ComponentList.ComponentId));
-            command.InnerJoin(Account, new ColumnPair(ComponentList.AccountId, Account.AccountId));
+            command.InnerJoin(Data.V3.HuiChuan.Account, new ColumnPair(ComponentList.AccountId, Data.V3.HuiChuan.Account.AccountId));
 
             command.LeftJoin(
                 ComponentReportStatis,
@@ -659,7 +659,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
                         //高级搜索
                         searchtype = new MSearchColumnType(column,
-                            FilterEnum.Default, null, name);
+                            FilterEnum.Default, (List<MEnumFilterItem>)null, name);
                         #endregion
                         break;
                 }

@@ -5,7 +5,7 @@ namespace Prilarix.Control
     /// names its grid switch compares (lowercase, as the switch lowers column.Name), the id of
     /// its advanced-search filter, and the title of its batch tasks.
     /// </summary>
-    public static class Message
+    public static partial class Message
     {
         // Choice: the lowercase names of Keyword.Word, GroupList.GroupName and PlanList.PlanName.
         public const string KeywordText = "word";
