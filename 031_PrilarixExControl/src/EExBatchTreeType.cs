@@ -75,5 +75,7 @@ namespace Prilarix.ExControl
 		共享推广组_准备好的创意 = 25,
 		// 033 ComponentPhoneControl's batch add over one level; no value shown, numbered after the largest.
 		One = 26,
+		// 033 ComponentLongLabelChainControl's batch-add tree; no value shown, numbered after the largest.
+		BatchLongLabelChain = 27,
 	}
 }
