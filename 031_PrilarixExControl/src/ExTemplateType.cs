@@ -134,5 +134,6 @@ namespace Prilarix.ExControl
 		Number = 36,
 		// 033 ComponentShortChainControl's account-name column: plain text.
 		USERNAME = Default,
+		ExGridDataType_Status = Status,
 	}
 }

@@ -382,6 +382,9 @@ public enum EFilterSign
 	EmptyDate = 184,
 	NotEmptyDate = 185,
 	NotEmpty = 186,
+	// 033 ComponentShortlabelchain's names for the same two date filters (it turns them into IsNull/IsNotNull).
+	IsRangeDateYestoday = EmptyDate,
+	IsRangeDateNo = NotEmptyDate,
 	// 013 GroupControl's filters: matching a pattern and not matching one (Regex, NoRegex).
 	[AttachBinderData("匹配")]
 	正则匹配 = Regex,

@@ -26,58 +26,6 @@ namespace Prilarix.HuiChuan.Bll;
 
    public partial class BComponentShortlabelchain
    {
-      [MethodImpl(MethodImplOptions.NoInlining)] private static bool ReplaceWordsInRow(long groupid, string aEdLocal, DataReaderItem item, WordReplaceEditModel wordReplaceEditModel, Regex reg, ref ParameterArray para)
-      {
-         try
-         {
-            string _aEdLocal = null ;
-
-            // The stored local status arrives as JSON in the second selected column; it is rebuilt
-            // here so per-column validation results can be merged into it.
-            List<LocalStatusModel> aArrList = MyJson.Deserialize<List<LocalStatusModel>>(aEdLocal) ;
-
-            bool _Flag = false ;
-
-            for (int i = 0 ; i < wordReplaceEditModel.Columns.Count ; i++)
-            {
-               Column item2       = wordReplaceEditModel.Columns[i].Column ;
-               string item2Value = item2.Name ;
-               // The regex is matched against the current cell text, and a column is staged only
-               // when WordEditReplace reports a change, so untouched columns keep their stored
-               // value and validation state.
-               WordEditResult wordEditResult = WordEditHelper.WordEditReplace((string) item[item2Value], wordReplaceEditModel.ReplaceString, reg) ;
-               if (wordEditResult.Result)
-               {
-                  para.Add(item2, wordEditResult.NewValue, false) ;
-
-                  // Each edited column revalidates its new value and merges the result into the
-                  // row's local status list under that column's name, replacing the prior entry
-                  // for the column rather than appending a duplicate.
-                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
-                  _Flag    |= true ;
-
-               }
-            }
-
-            // When no column changed, nothing is staged for the local status either, so the caller
-            // skips the update and the row's progress count.
-            if (!_Flag) return _Flag ;
-
-            _aEdLocal = MyJson.SerializeObject(aArrList) ;
-            // Local status is written back as JSON in the same parameter set, so the column values
-            // and their validation state land in one update.
-            para.Add(ComponentShortlabelchainEditor.LocalStatus, _aEdLocal, false) ;
-
-            return _Flag ;
-         }
-         catch (Exception ex)
-         {
-            // Any failure in one row is logged and reported as "not changed", so a bad row never
-            // stops the parallel batch.
-            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125768), ex) ;
-            return false ;
-         }
-      }
 
       /// <summary>
       /// 词组插入
@@ -143,73 +91,6 @@ namespace Prilarix.HuiChuan.Bll;
       }
 
 
-      [MethodImpl(MethodImplOptions.NoInlining)] private static bool InsertWordsInRow(long groupid, string aEdLocal, DataReaderItem item, WordInsertEditModel wordInsertEditModel, ref ParameterArray para)
-      {
-         try
-         {
-            string _aEdLocal = null ;
-
-            List<LocalStatusModel> aArrList = MyJson.Deserialize<List<LocalStatusModel>>(aEdLocal) ;
-
-            bool _Flag = false ;
-
-            for (int i = 0 ; i < wordInsertEditModel.Columns.Count ; i++)
-            {
-               Column item2       = wordInsertEditModel.Columns[i].Column ;
-               string item2Value = item2.Name ;
-
-               WordEditResult wordEditResult ;
-
-               // The column matching this looked-up name is treated as a link and uses the
-               // HTTP-aware insert; every other column gets plain word insertion.
-               if (item2Value.ToLower() != StringResources.StringLookup.GetMessage(3716))
-               {
-                  // With skip-empty set, null or empty cells are left as they are instead of
-                  // gaining only the inserted text.
-                  if (wordInsertEditModel.IsSkipNull)
-                  {
-                     if (string.IsNullOrEmpty((string) item[item2Value])) continue ;
-                  }
-
-                  wordEditResult = WordEditHelper.WordEditInsert((string) item[item2Value], wordInsertEditModel.InsertString, wordInsertEditModel.Post) ;
-                  // A column that the insert does not change is skipped, so it is neither written
-                  // nor revalidated.
-                  if (!wordEditResult.Result) continue ;
-
-                  para.Add(item2, wordEditResult.NewValue, false) ;
-                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
-                  _Flag = true ;
-               }
-               else
-               {
-                  if (wordInsertEditModel.IsSkipNull)
-                  {
-                     if (string.IsNullOrEmpty((string) item[item2Value])) continue ;
-                  }
-
-                  wordEditResult = WordEditHelper.WordEditInsertHttp((string) item[item2Value], wordInsertEditModel.InsertString, wordInsertEditModel.Post) ;
-                  if (!wordEditResult.Result) continue ;
-
-                  para.Add(item2, wordEditResult.NewValue, false) ;
-                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
-                  _Flag = true ;
-               }
-
-            }
-
-            if (!_Flag) return _Flag ;
-
-            _aEdLocal = MyJson.SerializeObject(aArrList) ;
-            para.Add(ComponentShortlabelchainEditor.LocalStatus, _aEdLocal, false) ;
-
-            return _Flag ;
-         }
-         catch (Exception ex)
-         {
-            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125858), ex) ;
-            return false ;
-         }
-      }
 
 
 
@@ -265,99 +146,7 @@ namespace Prilarix.HuiChuan.Bll;
       }
 
 
-      [MethodImpl(MethodImplOptions.NoInlining)] private static bool EditUrlsInRow(long groupid, string aEdLocal, DataReaderItem item, URLEditModel wordInsertEditModel, ref ParameterArray para)
-      {
-         try
-         {
-            string _aEdLocal = null ;
 
-            List<LocalStatusModel> aArrList = MyJson.Deserialize<List<LocalStatusModel>>(aEdLocal) ;
-
-            bool _Flag = false ;
-            for (int i = 0 ; i<wordInsertEditModel.Columns.Count ; i++)
-            {
-               #region 编辑网址
-               Column item2        = wordInsertEditModel.Columns[i].Column ;
-               string  item2Value = item2.Name ;
-               // Only the column matching this looked-up name goes through plain link editing;
-               // every other selected column uses the HTTP-aware edit.
-               if (item2Value.ToLower() == StringResources.StringLookup.GetMessage(4506))
-               {
-                  if (wordInsertEditModel.IsSkipNull)
-                  {
-                     if (string.IsNullOrEmpty((string) item[item2Value])) continue ;
-                  }
-
-                  //编辑网址
-                  URLEditResult wordEditResult = URLEditHelper.URLEdit((string) item[item2Value], wordInsertEditModel) ;
-                  if (!wordEditResult.Result) continue ;
-
-                  // A result equal to the current cell counts as no change, so rows whose links
-                  // already match are neither rewritten nor counted.
-                  if (wordEditResult.NewValue.Equals((string) item[item2Value])) continue ;
-
-                  _Flag = true ;
-
-                  para.Add(item2, wordEditResult.NewValue, false) ;
-                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
-               }
-               else
-               {
-                  if (wordInsertEditModel.IsSkipNull)
-                  {
-                     if (string.IsNullOrEmpty((string) item[item2Value])) continue ;
-                  }
-
-                  // Non-matching columns are edited with the HTTP variant and follow the same
-                  // skip-empty and no-change rules as the branch above.
-                  URLEditResult wordEditResult = URLEditHelper.URLEditHttp((string) item[item2Value], wordInsertEditModel) ;
-                  if (!wordEditResult.Result) continue ;
-
-                  if (wordEditResult.NewValue.Equals((string) item[item2Value])) continue ;
-
-                  _Flag = true ;
-
-                  para.Add(item2, wordEditResult.NewValue, false) ;
-                  aArrList = ValidCommon.GetLocalStatusModel(ComponentShortlabelchainValid.ValidColumn(item2, wordEditResult.NewValue), aArrList, item2Value) ;
-               }
-
-               #endregion
-
-            }
-
-            if (!_Flag) return _Flag ;
-
-            _aEdLocal = MyJson.SerializeObject(aArrList) ;
-            para.Add(ComponentShortlabelchainEditor.LocalStatus, _aEdLocal, false) ;
-
-            return _Flag ;
-         }
-         catch (Exception ex)
-         {
-            AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125932), ex) ;
-            return false ;
-         }
-      }
-
-      [MethodImpl(MethodImplOptions.NoInlining)] private static string ResolveParameterValue(string aValue, ParameterArray aParas)
-      {
-         string _Value = aValue ;
-         // When a new local status has already been staged, that pending value wins over the one
-         // passed in, so callers see the state about to be saved.
-         Parameter para = QuaveNor.Extensions.Find(aParas.ToArray(), p => p.Name == ComponentShortlabelchainEditor.LocalStatus.Name) ;
-         if (para != null)
-         {
-            _Value = para.Values[0].ToString() ;
-         }
-
-         // Either of these two looked-up marker values is normalised to an empty string.
-         if (_Value.Equals(StringResources.StringLookup.GetMessage(125974)) || _Value.Equals(StringResources.StringLookup.GetMessage(125986)))
-         {
-            _Value = string.Empty ;
-         }
-
-         return _Value ;
-      }
 
       [MethodImpl(MethodImplOptions.NoInlining)] private static List<SqlColumn> DistinctColumns(List<SqlColumn> aColumns)
       {
@@ -390,28 +179,6 @@ namespace Prilarix.HuiChuan.Bll;
          return _Value ;
       }
 
-      [MethodImpl(MethodImplOptions.NoInlining)] private static void InsertParameters(DBIndex aIndex, ParameterArray aParas, long aParentId, string aName)
-      {
-         // A new local id is taken first because the default parameters, the tag and the component
-         // list entry all have to share it.
-         long addId = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentIdea) ;
-         Parameter[] defaultParas = ComponentQueries.GetComponentParameters(aIndex, aParentId, addId) ;
-         List<Parameter> paraList = aParas.ToArray().ToList() ;
-         // Caller-supplied parameters take precedence, and defaults only fill in the names the
-         // caller left out.
-         foreach (Parameter para in defaultParas)
-         {
-            if (paraList.Find(p => p.Name == para.Name) == null)
-            {
-               paraList.Add(para) ;
-            }
-         }
-
-         // The row is inserted before its tag and list entry, which both refer to the new id.
-         ComponentShortlabelchainEditor.Insert(paraList.ToArray()).ExecuteNonQuery(aIndex) ;
-         BTag.InsertTag(aIndex, addId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentShortlabelchain, aName, StringResources.StringLookup.GetMessage(25322)) ;
-         BComponentList.Insert(aIndex, addId, 105003) ;
-      }
 
       /// <summary>
       /// 拷贝

@@ -443,7 +443,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             InitializeComponent();
             // The cache key is the component ID and the account ID, so rows from different
             // accounts with equal component IDs stay apart.
-            searchCache = new SearchCache(GetCommand(), ComponentShortlabelchainEditor.ComponentID, Account.AccountId);
+            searchCache = new SearchCache(GetCommand(), ComponentShortlabelchainEditor.ComponentID, Data.V3.HuiChuan.Account.AccountId);
             BindEvents();
         }
 
@@ -511,7 +511,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             Command command = ComponentShortlabelchainEditor.Select(BComponentShortlabelchain.DisplayColumn.Values.ToArray());
             // Inner joins drop any component whose list entry or account is missing.
             command.InnerJoin(ComponentList, new ColumnPair(ComponentShortlabelchainEditor.ComponentID, ComponentList.ComponentId));
-            command.InnerJoin(Account, new ColumnPair(ComponentList.AccountId, Account.AccountId));
+            command.InnerJoin(Data.V3.HuiChuan.Account, new ColumnPair(ComponentList.AccountId, Data.V3.HuiChuan.Account.AccountId));
             // Left join keeps components that have no report statistics. Their report columns come
             // back null.
             command.LeftJoin(ComponentReportStatis, new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId));
