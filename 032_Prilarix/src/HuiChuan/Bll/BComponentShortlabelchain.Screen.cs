@@ -70,8 +70,8 @@ namespace Prilarix.HuiChuan.Bll
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
                 // The workers rebuild each row from mCopyColumn's values (ComponentTemplateId among them), read with
-                // the component list joined.
-                Command _SelectCommand = ComponentQueries.SelectComponentsJoined(mCopyColumn);
+                // the component list joined; a cut also reads the editor tag (SyncBatchState).
+                Command _SelectCommand = ComponentQueries.SelectComponentsJoined(new List<SqlColumn>(mCopyColumn) { ComponentShortlabelchainEditor.EditorTag });
                 foreach (long fromID in indexs.Keys)
                 {
                     if (progress != null && progress.IsCancel)
