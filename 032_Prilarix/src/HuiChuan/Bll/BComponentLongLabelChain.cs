@@ -108,35 +108,6 @@ namespace Prilarix.HuiChuan.Bll
         #endregion
 
         #region Paste
-        /// <summary>
-        /// 粘贴，传入的为组件列表的所有信息
-        /// </summary>
-        /// <param name="aTargetAccount"></param>
-        /// <param name="editType"></param>
-        /// <param name="indexs"></param>
-        /// <param name="progress"></param>
-        /// <returns></returns>
-        public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
-        {
-            // Only Copy and Cut are handled. Any other edit type does nothing, and exceptions are
-            // logged rather than rethrown to the caller.
-            try
-            {
-                switch (editType)
-                {
-                    case CopyCutPasteType.Copy:
-                        CopyToAccount(aTargetAccount, indexs, progress);
-                        break;
-                    case CopyCutPasteType.Cut:
-                        CutToAccount(aTargetAccount, indexs, progress);
-                        break;
-                }
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(HTErrorCode.ComponentPasteComponent, ex);
-            }
-        }
         #endregion
 
         #region CopyPaste
