@@ -718,32 +718,6 @@ namespace Prilarix.HuiChuan.Bll
 
         #region 计划组导出
 
-        [System.Runtime.CompilerServices.MethodImpl(
-            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static Command BuildEditorSelect(List<long> aIds, params Column[] aColumn)
-        {
-            var columns = new List<SqlColumn>();
-
-            foreach (var item in aColumn)
-            {
-                columns.Add(item);
-            }
-
-            // ComponentID, LocalStatus and EditorTag are always appended for the edit loop; with
-            // null or empty aIds no filter is set and every row is selected.
-            columns.Add(ComponentGoodsWindowEditor.ComponentID);
-            columns.Add(ComponentGoodsWindowEditor.LocalStatus);
-            columns.Add(ComponentGoodsWindowEditor.EditorTag);
-
-            var cmd = ComponentGoodsWindowEditor.Select(columns.ToArray());
-
-            if (aIds != null && aIds.Count > 0)
-            {
-                cmd.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == aIds.ToArray());
-            }
-
-            return cmd;
-        }
         #endregion
 
 

@@ -109,13 +109,6 @@ namespace Prilarix.HuiChuan.Bll
             return false;
         }
 
-        private static bool HasNoEditorTag(DBIndex db, DataReaderItem item)
-        {
-            if ((int)item[ComponentGoodsWindowEditor.EditorTag] == (int)Prilarix.HuiChuan.ETagType.Default)
-                return true;
-            return false;
-        }
-
         /// <summary>
         /// Replaces the entry for aValidColumn (matched case-insensitively) with the new error, or
         /// removes it when aResult is null. Returns an empty string when no entries remain,

@@ -300,9 +300,7 @@ namespace Prilarix.HuiChuan.Bll
                         HuiChuan.ComponentGoodsWindowEditor.EditorTag,
                         HuiChuan.ComponentGoodsWindowEditor.ComponentID,
                         HuiChuan.ComponentGoodsWindowEditor.LocalStatus);
-                    // The filter uses the list field, not the ids parameter, so each call selects
-                    // the same rows whatever batch it is handed.
-                    command.WhereBuilder = HuiChuan.ComponentGoodsWindowEditor.ComponentID == list.ToArray();
+                    command.WhereBuilder = HuiChuan.ComponentGoodsWindowEditor.ComponentID == ids.ToArray();
                     DataReader reader = command.ExecuteDataReader(_Index);
                     List<long> addedIDs = new List<long>();
                     List<long> editedIDs = new List<long>();

@@ -10,6 +10,7 @@ using Prilarix.HuiChuan.Model;
 using Diagnostics;
 using System.Threading;
 using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+using EDataEditorTag = Prilarix.HuiChuan.ETagType;
 
 namespace Prilarix.HuiChuan.Bll
 {
@@ -70,7 +71,7 @@ namespace Prilarix.HuiChuan.Bll
                 // reports as affected are added to the success count.
                 if (updateCommands.Count > 0)
                 {
-                    var r = _Index.ExecuteNonQuery(updateCommands.ToArray());
+                    var r = Operation.ExecuteNonQuery(_Index, updateCommands.ToArray());
                     lock (CopyStatusText)
                     {
                         _SuccessCount += r;
@@ -78,7 +79,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 if (tagCommands.Count > 0)
                 {
-                    _Index.ExecuteNonQuery(tagCommands.ToArray());
+                    Operation.ExecuteNonQuery(_Index, tagCommands.ToArray());
                 }
 
                 lock (CopyStatusText)
@@ -192,7 +193,7 @@ namespace Prilarix.HuiChuan.Bll
                     //2.执行删除
                     if (updateCommands.Count > 0)
                     {
-                        count2 = _Index.ExecuteNonQuery(updateCommands.ToArray());
+                        count2 = Operation.ExecuteNonQuery(_Index, updateCommands.ToArray());
                         _SuccessCount += count2;
                     }
 
