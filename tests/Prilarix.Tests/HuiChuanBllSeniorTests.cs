@@ -45,12 +45,13 @@ namespace Prilarix.Tests
             public Store(IOperation real) { this.real = real; }
             public string[] Header = new string[0];
             public List<DataReaderValue[]> Rows = new List<DataReaderValue[]>();
+            public Func<string, DataReaderValue[], bool> Keep = (sql, row) => true;
             public readonly List<string> Written = new List<string>();
             public DataReader ExecuteDataReader(DBIndex index, string sqlText)
             {
                 var reader = new DataReader();
                 reader.SetHeader(Header);
-                lock (Written) Rows.ForEach(reader.Add);
+                lock (Written) Rows.Where(row => Keep(sqlText, row)).ToList().ForEach(reader.Add);
                 return reader;
             }
             public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
@@ -128,6 +129,54 @@ namespace Prilarix.Tests
             Assert.Contains(",91,90,'优选标题'", idea);
             Assert.Contains(store.Written, s => s != idea && s.Contains("'优选标题'"));
             Assert.Contains(store.Written, s => s.Contains("EditorTag=3") && s.Contains("711"));
+        }
+
+        [Fact]
+        public void ShortChainUpdataEditor_WritesAndTagsAChangedRow_AndLeavesARowThatHoldsTheValue()
+        {
+            var t = Hc.ComponentShortChainEditor;
+            store.Header = new[] { t.Text.Name, t.ComponentID.Name, t.LocalStatus.Name, t.EditorTag.Name };
+            store.Rows.Add(new DataReaderValue[] { "旧短链", 900101L, "", 0 });
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8804);
+            store.Written.Clear();
+
+            // The short-chain screen's column edit: the row takes the new text, EditorTag 2 and an Update tag.
+            Assert.Equal(1, Prilarix.HuiChuan.Bll.BComponentShortChain.UpdataEditor(8804, new List<long> { 900101 }, t.Text, "新短链", new Progress("Edit")));
+            Assert.Contains(store.Written, s => s.Contains("新短链") && s.Contains("900101"));
+            Assert.True(store.Written.Count >= 2);
+
+            // Edited again with the value it now holds: it counts, but nothing is written or tagged again.
+            store.Rows[0] = new DataReaderValue[] { "新短链", 900101L, "", 2 };
+            store.Written.Clear();
+            Assert.Equal(1, Prilarix.HuiChuan.Bll.BComponentShortChain.UpdataEditor(8804, new List<long> { 900101 }, t.Text, "新短链", new Progress("Edit")));
+            Assert.Empty(store.Written);
+        }
+
+        [Fact]
+        public void PhoneDelete_OverSeveralChunks_TagsExactlyTheChosenRows_OnceEach()
+        {
+            var t = Hc.ComponentPhoneEditor;
+            store.Header = new[] { t.EditorTag.Name, t.ComponentID.Name, t.LocalStatus.Name };
+            foreach (long id in new long[] { 900201, 900202, 900203 })
+                store.Rows.Add(new DataReaderValue[] { 0, id, "" });
+            // Each read answers only the rows whose id it names.
+            store.Keep = (sql, row) => sql.Contains(row[1].Value.ToString());
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8805);
+            store.Written.Clear();
+
+            int taskCount = Prilarix.HuiChuan.AppConfig.TaskCount;
+            Prilarix.HuiChuan.AppConfig.TaskCount = 1;
+            try
+            {
+                Prilarix.HuiChuan.Bll.BComponentPhone.Delete(8805, new List<long> { 900201, 900202 }, new Progress("Delete"));
+            }
+            finally { Prilarix.HuiChuan.AppConfig.TaskCount = taskCount; }
+
+            // One chunk per row: each chosen row gets its delete mark and its Delete tag once; the third is left.
+            Assert.DoesNotContain(store.Written, s => s.Contains("900203"));
+            Assert.DoesNotContain(store.Written, s => s.Contains("900201") && s.Contains("900202"));
+            Assert.Equal(2, store.Written.Count(s => s.Contains("900201")));
+            Assert.Equal(2, store.Written.Count(s => s.Contains("900202")));
         }
     }
 }
