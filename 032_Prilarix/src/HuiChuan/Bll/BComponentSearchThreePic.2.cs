@@ -425,32 +425,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// 统一的方法插入值
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void InsertParameters(DBIndex aIndex, ParameterArray tParameterArray, long aId, string aVideoId)
-        {
-            // A new local material id is taken first so the insert, tag and list entry all share
-            // it.
-            long materialId = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentIdea);
-            var parms = ComponentSearchData2.ComponentSearchRepository.BuildParametersFromComponent(aIndex, aId, materialId);
-            List<Parameter> _Parameters = tParameterArray.ToArray().ToList();
-            foreach (Parameter para in parms)
-            {
-                // Values already set by the caller take priority; built parameters only fill in
-                // names not yet present.
-                if (_Parameters.Find(x => x.Name == para.Name) == null)
-                {
-                    _Parameters.Add(para);
-                }
-            }
-            Command commandUp = HuiChuan.ComponentSeacherThreePicEditor.Insert(_Parameters.ToArray());
-            commandUp.ExecuteNonQuery(aIndex);
-            BTag.InsertTag(aIndex, materialId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentSearchThreePic, aVideoId, StringResources.StringLookup.GetMessage(25322));
-            BComponentList.Insert(aIndex, materialId, 105051);
-        }
-
-        /// <summary>
         /// 按列拼接选中行的文本，列之间以分隔符隔开
         /// </summary>
         /// <param name="sqlColumns"></param>
@@ -871,19 +845,5 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         #endregion
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool HasEditorTag(DBIndex aDBIndex, DataReaderItem e)
-        {
-            // Any nonzero tag counts as tagged; the index argument is not used.
-            return ((int)e[((ComponentEditorTable)HuiChuan.ComponentSeacherThreePicEditor).EditorTag] != 0) ? true : false;
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool HasNoEditorTag(DBIndex aDBIndex, DataReaderItem e)
-        {
-            // Exactly the opposite of HasEditorTag: only tag zero counts as untagged.
-            return ((int)e[((ComponentEditorTable)HuiChuan.ComponentSeacherThreePicEditor).EditorTag] == 0) ? true : false;
-        }
     }
 }
