@@ -55,6 +55,38 @@ namespace Prilarix.HuiChuan.Bll
             return _Worker._Count;
         }
 
+        /// <summary>Pastes copied or cut rows into the target account (.4 CopyBatch / CutSourceContext per chunk).</summary>
+        public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
+        {
+            try
+            {
+                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
+                Command _SelectCommand = ComponentSeacherThreePicEditor.Select(CutPasteSelectColumns.ToArray());
+                foreach (long _Acc in indexs.Keys)
+                {
+                    if (progress != null && progress.IsCancel)
+                    { return; }
+                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(_Acc);
+                    // The chunks share one select command, so they run one after another.
+                    foreach (List<long> ids in ListSplitHelper<long>.SplitByCount(indexs[_Acc], AppConfig.TaskCount))
+                    {
+                        if (editType == CopyCutPasteType.Copy)
+                        {
+                            new CopyBatch { _SourceIndex = _SourceIndex, Context = new CopyContext { aTargetAccount = aTargetAccount, aProgress = progress, _SelectCommand = _SelectCommand, _TargetIndex = _TargetIndex } }.CopyComponents(ids);
+                        }
+                        else if (editType == CopyCutPasteType.Cut)
+                        {
+                            new CutSourceContext { _SourceIndex = _SourceIndex, Context = new CutRecordsContext { aProgress = progress, aTargetAccount = aTargetAccount, _SelectCommand = _SelectCommand, _TargetIndex = _TargetIndex } }.SyncComponents(ids);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("查询管理组件粘贴出错", ex);
+            }
+        }
+
         /// <summary>Re-adds the rows under new ids and deletes the originals (.4 DeleteReAddContext per chunk).</summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {

@@ -245,30 +245,6 @@ namespace Prilarix.HuiChuan.Bll
 
 
         /// <summary>
-        /// Copy keeps the source records. Cut moves them when source and target are the same
-        /// account. Any other editType does nothing.
-        /// </summary>
-        public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
-        {
-            try
-            {
-                switch (editType)
-                {
-                    case CopyCutPasteType.Copy:
-                        CopyRecords(aTargetAccount, indexs, progress);
-                        break;
-                    case CopyCutPasteType.Cut:
-                        CutRecords(aTargetAccount, indexs, progress);
-                        break;
-                }
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("查询管理组件粘贴出错", ex);
-            }
-        }
-
-        /// <summary>
         /// Maps a display header to a column. Headers must be unique, because a duplicate key makes
         /// the static initializer throw.
         /// </summary>
