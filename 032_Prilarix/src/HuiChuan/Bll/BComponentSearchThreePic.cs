@@ -245,6 +245,30 @@ namespace Prilarix.HuiChuan.Bll
 
 
         /// <summary>
+        /// Copy keeps the source records. Cut moves them when source and target are the same
+        /// account. Any other editType does nothing.
+        /// </summary>
+        public static void Paste(long aTargetAccount, CopyCutPasteType editType, Dictionary<long, List<long>> indexs, Progress progress)
+        {
+            try
+            {
+                switch (editType)
+                {
+                    case CopyCutPasteType.Copy:
+                        CopyRecords(aTargetAccount, indexs, progress);
+                        break;
+                    case CopyCutPasteType.Cut:
+                        CutRecords(aTargetAccount, indexs, progress);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("查询管理组件粘贴出错", ex);
+            }
+        }
+
+        /// <summary>
         /// Maps a display header to a column. Headers must be unique, because a duplicate key makes
         /// the static initializer throw.
         /// </summary>
@@ -489,6 +513,137 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error("查询管理组件剪切出错", ex);
             }
         }
+
+        /// <summary>
+        /// 删除组件
+        /// </summary>
+        /// <param name="list">组件Id</param>
+        /// <param name="aProgress">进度条</param>
+        /// <returns></returns>
+        public static int Delete(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _Count = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                    return 0;
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                List<List<long>> ListNew = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                string _Lock = "";
+                Parallel.ForEach(ListNew, (_Item) =>
+                {
+                    foreach (var _Id in _Item)
+                    {
+                        if (ComponentSeacherThreePicEditor.Delete().Where(ComponentSeacherThreePicEditor.ComponentID == _Id).ExecuteNonQuery(_Index) >= 0)
+                        {
+                            System.Threading.Interlocked.Increment(ref _Count);
+                            // Tag inserts are done one at a time across the parallel workers,
+                            // because they all lock the same string instance.
+                            lock (_Lock)
+                            {
+                                BTag.InsertTag(_Index, _Id, 0, 0, ETagType.Delete, ELocalMateriayType.ComponentSearchThreePic);
+                            }
+                        }
+                    }
+
+                });
+                // A cancel that arrives during the run returns 0, even though the deletes already
+                // done stay done.
+                if (aProgress != null && aProgress.IsCancel)
+                    return 0;
+                return _Count;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("查询管理组件删除出错", ex);
+                return _Count;
+            }
+        }
+
+        /// <summary>
+        /// Re-adds each id through AddMaterialID. SetUUID is called for the account only when the
+        /// run was not cancelled and finished without an exception.
+        /// </summary>
+        public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _SuccessCount = 0;
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                    return 0;
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (_Item) =>
+                {
+                    foreach (var _Id in _Item)
+                    {
+                        if (AddMaterialID.ReAddIDData(ELocalMateriayType.ComponentSearchThreePic, _Id) == true)
+                        {
+                            System.Threading.Interlocked.Increment(ref _SuccessCount);
+                        }
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                    return 0;
+                AddMaterialID.SetUUID(acc);
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("查询管理组件删除重新新建出错", ex);
+                return _SuccessCount;
+            }
+        }
+
+        /// <summary>
+        /// 通用编辑
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="Ids">修改的组件</param>
+        /// <param name="aEditMode">编辑模型</param>
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                WordCommonEditModel wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                    return;
+                // The selected columns must include LocalStatus, because each row's LocalStatus is
+                // read below.
+                List<Column> _Columns = DistinctColumns(wordCommonEditModel.Columns);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+                // The outer loop runs at most 4 chunks at once. Each id's rows are then handled by
+                // a nested Parallel.ForEach.
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions { MaxDegreeOfParallelism = 4 }, (_Item) =>
+                {
+                    foreach (var _Id in _Item)
+                    {
+                        Command _SelectCommand = ComponentSeacherThreePicEditor.Select(_Columns);
+                        _SelectCommand.WhereBuilder = ComponentSeacherThreePicEditor.ComponentID == _Id;
+                        IEnumerable<DataReaderItem> reader = _SelectCommand.ExecuteDataReader(_Index).Read();
+
+                        Parallel.ForEach(reader, (_Data) =>
+                        {
+                            string localStatus = _Data[ComponentSeacherThreePicEditor.LocalStatus].ToString();
+                            ParameterArray _ParameterArray = new ParameterArray();
+                            // Rows for which the helper returns false get no update and no
+                            // progress step.
+                            if (WordEditCommonRow(_Id, localStatus, _Data, wordCommonEditModel, ref _ParameterArray))
+                            {
+                                if (ComponentSeacherThreePicEditor.Update(_ParameterArray.ToArray()).Where(ComponentSeacherThreePicEditor.ComponentID == _Id).ExecuteNonQuery(_Index) >= 0)
+                                {
+                                    if (aProgress != null)
+                                        aProgress.AddValue();
+                                }
+                            }
+                        });
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("查询管理组件WordEditCommon出错", ex);
+            }
+        }
+
 
         /// <summary>
         /// 批量删除
