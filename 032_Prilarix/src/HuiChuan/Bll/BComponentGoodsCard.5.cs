@@ -475,7 +475,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     var bindItems = new ParameterArray();
                     string localStatus = (string)item[tb.LocalStatus];
-                    if (ApplyWordEdit(acc, localStatus, item, wordCommonEditModel, ref bindItems))
+                    if (WordEditCommon(acc, localStatus, item, wordCommonEditModel, ref bindItems))
                     {
                         string cardUrl = ResolveParameterValue(localStatus, bindItems);
                         // In backup mode the edited values are stored through
