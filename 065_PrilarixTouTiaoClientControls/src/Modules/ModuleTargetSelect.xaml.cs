@@ -1,6 +1,5 @@
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
-    using BollsLibs;
     using Prilarix.Common;
     using Prilarix.Control;
     using Prilarix.Data.V3;
