@@ -77,5 +77,7 @@ namespace Prilarix.ExControl
 		One = 26,
 		// 033 ComponentLongLabelChainControl's batch-add tree; no value shown, numbered after the largest.
 		BatchLongLabelChain = 27,
+		// 033 ComponentGoodsCardControl's batch-add tree; no value shown, numbered after the largest.
+		DataTree = 28,
 	}
 }

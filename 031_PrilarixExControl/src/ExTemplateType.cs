@@ -135,5 +135,7 @@ namespace Prilarix.ExControl
 		// 033 ComponentShortChainControl's account-name column: plain text.
 		USERNAME = Default,
 		ExGridDataType_Status = Status,
+		// 033 ComponentGoodsCardControl's in-use column: a template no file shows, numbered after the largest (RULINGS 4).
+		IsUsed = 37,
 	}
 }

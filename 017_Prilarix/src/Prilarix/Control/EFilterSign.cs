@@ -389,5 +389,10 @@ public enum EFilterSign
 	[AttachBinderData("匹配")]
 	正则匹配 = Regex,
 	[AttachBinderData("不匹配")]
-	不正则匹配 = NoRegex
+	不正则匹配 = NoRegex,
+	// 033 ComponentGoodsCardControl's month filters on a date column (numbered after the largest, a choice) and its
+	// name for the not-equal sign.
+	MonthEqual = 190,
+	MonthNotEquals = 191,
+	[AttachBinderData("不等于")] EqualNot = UnEqual
 }

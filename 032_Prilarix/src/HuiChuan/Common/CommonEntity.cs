@@ -477,6 +477,8 @@ namespace Prilarix.HuiChuan.Common
         优选 = 1048576,
         // 033 ComponentLongLabelChainControl's batch add; no value shown: the next free bit.
         ComponentLongLabelChain = 2097152,
+        // 033 ComponentGoodsCardControl's batch add; no value shown: the next free bit.
+        Promotion = 4194304,
     }
 
     /// <summary>

@@ -1260,7 +1260,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
                         // Every column not named above is treated as numeric for both the grid
                         // filter and advanced search.
-                        aGridColumn = new ExGridDataColumn(aColumn, tTitle, false, true, new ExGridDataFilterDigit(), null, ExTemplateType.Text);
+                        aGridColumn = new ExGridDataColumn(aColumn, tTitle, false, true, new ExGridDataFilterDigit(), null, templateType: ExTemplateType.Text);
                         aSearchType = new MSearchColumnType(aColumn, FilterEnum.MNumric, null, tTitle, "");
                         break;
                 }
