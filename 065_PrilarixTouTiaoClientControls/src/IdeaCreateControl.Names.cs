@@ -41,29 +41,10 @@ namespace Prilarix.TouTiao.Client.Controls
                     .Select(r => new KeyValueItem((string)r[TouTiao.GroupList.GroupId], (string)r[TouTiao.GroupList.GroupName])).ToList();
             }
 
+            // The group's plans for the chosen download, union-video and placement types: the same list the procedural
+            // create screen reads (Select.GetPlanListObj).
             internal static List<KeyValueItem> GetPlanList(long accountId, long groupId, int type, int downloadType, int unionVideoType, List<int> inventoryTypes)
-            {
-                var command = TouTiao.PlanList.Select(TouTiao.PlanList.PlanId, TouTiao.PlanList.PlanName, TouTiao.Plan.InventoryType);
-                command.InnerJoin(TouTiao.PlanList, TouTiao.Plan, new ColumnPair(TouTiao.PlanList.PlanId, TouTiao.Plan.PlanId));
-                WhereBuilder where = TouTiao.PlanList.GroupId == groupId;
-                if (downloadType >= 0)
-                    where.And(TouTiao.Plan.DownloadType == downloadType);
-                if (unionVideoType >= 0)
-                    where.And(TouTiao.Plan.UnionVideoType == unionVideoType);
-                command.WhereBuilder = where;
-                var list = new List<KeyValueItem>();
-                foreach (var r in command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId)).Read())
-                {
-                    if (inventoryTypes != null)
-                    {
-                        var planTypes = ((string)r[TouTiao.Plan.InventoryType]).Deserialize<List<int>>() ?? new List<int>();
-                        planTypes.Sort();
-                        if (!planTypes.SequenceEqual(inventoryTypes)) continue;
-                    }
-                    list.Add(new KeyValueItem((string)r[TouTiao.PlanList.PlanId], (string)r[TouTiao.PlanList.PlanName]));
-                }
-                return list;
-            }
+                => Target.Control.Select.Select.GetPlanListObj(accountId, groupId, type, downloadType, unionVideoType, inventoryTypes);
         }
     }
 }
