@@ -61,6 +61,8 @@ namespace Prilarix.ExControl
 		GroupSelect = SecondLevel,
 		// 033 SEMHunterControl's batch-add tree; no value shown, numbered after the largest.
 		SEMSeniorHunterTree = 22,
+		// 033 SEMSeniorSupremeControl's batch-add tree; no value shown, numbered after the largest (a choice).
+		Left = 29,
 		// 033 ComponentHighLights' batch add over the unit tree: the group level (单元).
 		[Prilarix.Common.AttachBinderData("单元")]
 		UnitTree = SecondLevel,

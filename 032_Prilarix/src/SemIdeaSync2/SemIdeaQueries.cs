@@ -10,7 +10,7 @@ using Prilarix.HuiChuan.Model;
 
 namespace SemIdeaSync2
 {
-	internal class SemIdeaQueries
+	internal partial class SemIdeaQueries
 	{
 		/// <summary>
 		/// Builds a change-tag record for the idea in the current row. The row has to come from the

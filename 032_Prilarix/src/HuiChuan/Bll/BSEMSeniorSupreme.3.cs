@@ -98,101 +98,6 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(120464), aex);
             }
         }
-        /// <summary>
-        /// Appends the insert commands for one source creative, once for every plan in targetPlans,
-        /// whose keys are target accounts. Some batches are executed here; whatever is left is
-        /// executed by the caller.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static void BuildInsertCommands(long aTargetAcc, long aSourceAcc, DataReaderItem drItem, Dictionary<long, List<long>> targetPlans, List<Command> execSql, Progress aProgress)
-        {
-            string titleValue = (string)drItem[SEMSeniorSupremeEditor.Title];
-            string desctextValue = (string)drItem[SEMSeniorSupremeEditor.Desctext];
-            string Pic1imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic1img];
-            string Pic2imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic2img];
-            string Pic3imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic3img];
-            string Pic4imgValue = (string)drItem[SEMSeniorSupremeEditor.Pic4img];
-            // Image paths are rewritten only when the creative moves to another account. Within
-            // the same account the stored paths are reused as they are.
-            if (aTargetAcc != aSourceAcc)
-            {
-                Pic1imgValue = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Pic1imgValue);
-                Pic2imgValue = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Pic2imgValue);
-                Pic3imgValue = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Pic3imgValue);
-                Pic4imgValue = BTag.ConvertImagePath(aTargetAcc, aSourceAcc, Pic4imgValue);
-            }
-            //增加单元
-            Dictionary<SqlColumn, Object> colValues = new Dictionary<SqlColumn, Object>();
-            colValues.Add(SEMSeniorSupremeEditor.Title, drItem[SEMSeniorSupremeEditor.Title]);
-            colValues.Add(SEMSeniorSupremeEditor.Desctext, drItem[SEMSeniorSupremeEditor.Desctext]);
-            colValues.Add(SEMSeniorSupremeEditor.Showurl, drItem[SEMSeniorSupremeEditor.Showurl]);
-            colValues.Add(SEMSeniorSupremeEditor.Targeturl, drItem[SEMSeniorSupremeEditor.Targeturl]);
-            colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_1, drItem[SEMSeniorSupremeEditor.Subtitleh1_1]);
-            colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_2, drItem[SEMSeniorSupremeEditor.Subtitleh1_2]);
-            colValues.Add(SEMSeniorSupremeEditor.Subtitleh1_3, drItem[SEMSeniorSupremeEditor.Subtitleh1_3]);
-
-            colValues.Add(SEMSeniorSupremeEditor.Producttitleh1_1, drItem[SEMSeniorSupremeEditor.Producttitleh1_1]);
-            colValues.Add(SEMSeniorSupremeEditor.Productpriceh1_1, drItem[SEMSeniorSupremeEditor.Productpriceh1_1]);
-            colValues.Add(SEMSeniorSupremeEditor.Producturl_1, drItem[SEMSeniorSupremeEditor.Producturl_1]);
-
-            colValues.Add(SEMSeniorSupremeEditor.Producttitleh1_2, drItem[SEMSeniorSupremeEditor.Producttitleh1_2]);
-            colValues.Add(SEMSeniorSupremeEditor.Productpriceh1_2, drItem[SEMSeniorSupremeEditor.Productpriceh1_2]);
-            colValues.Add(SEMSeniorSupremeEditor.Producturl_2, drItem[SEMSeniorSupremeEditor.Producturl_2]);
-
-            colValues.Add(SEMSeniorSupremeEditor.Subpathh1_3, drItem[SEMSeniorSupremeEditor.Subpathh1_3]);
-            colValues.Add(SEMSeniorSupremeEditor.Pic1img, Pic1imgValue);
-            colValues.Add(SEMSeniorSupremeEditor.Pic2img, Pic2imgValue);
-            colValues.Add(SEMSeniorSupremeEditor.Pic3img, Pic3imgValue);
-            colValues.Add(SEMSeniorSupremeEditor.Pic4img, Pic4imgValue);
-
-            // The repeat tag is worked out once per source creative and shared by every copy made
-            // into the target plans.
-            string repeattag = SEMSeniorSupremeValid.ValidColumns(colValues, aTargetAcc);
-            try
-            {
-                DBIndex dbIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
-                foreach (long item in targetPlans.Keys)
-                {
-                    if (null != aProgress && aProgress.IsCancel)
-                    {
-                        // This returns only to the caller, which checks cancellation again before
-                        // it reads the next row.
-                        return;
-                    }
-
-                    // A target account with a null or empty plan list is skipped.
-                    if (targetPlans[item] == null || targetPlans[item].Count == 0)
-                        continue;
-
-                    foreach (long planid in targetPlans[item])
-                    {
-                        if (null != aProgress && aProgress.IsCancel)
-                        {
-                            return;
-                        }
-
-                        // Each target plan gets a fresh local id, so copying one creative into
-                        // three plans gives three separate creatives.
-                        long newAddId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
-                        execSql.Add(SemIdeaQueries.BuildInsertCommand(drItem, newAddId, repeattag, colValues));
-                        execSql.Add(BSEMIdeaList.InsertCommand(newAddId, item, planid, titleValue, desctextValue, 10150));
-                        execSql.Add(BTag.InsertTagCommand(newAddId, planid, item, ETagType.Add, ELocalMateriayType.SEMSeniorSupreme, repeattag, (string)drItem[(SEMSeniorSupremeEditor as SEMSeniorTable).RepeatTag]));
-                        // Once the list grows past AppConfig.LargeTaskCount it is executed and
-                        // cleared. This keeps memory bounded and stops those commands from running
-                        // a second time at line 81.
-                        if (execSql.Count > AppConfig.LargeTaskCount)
-                        {
-                            BCommandHelper.ExCommand(dbIndex, execSql, aProgress, SourceTextFour, execSql.Count / 3);
-                            execSql.Clear();
-                        }
-                    }
-                }
-            }
-            catch (Exception aex)
-            {
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142504), aex);
-            }
-        }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void CutPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {
@@ -355,5 +260,72 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
+
+        /// <summary>
+        /// Restores creatives in parallel over batches of TaskCount ids. Each batch runs its
+        /// account-level restore commands in one transaction and then adds its count with
+        /// Interlocked, because batches finish on different threads. On an exception the count
+        /// accumulated so far is returned, not zero.
+        /// </summary>
+        public static int ResotreSEMSeniorSupreme(long acc, List<long> list, Progress aProgress = null)
+        {
+            int _SuccessCount = 0;
+
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) return _SuccessCount;
+
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                var listIDs = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
+                System.Threading.Tasks.Parallel.ForEach(listIDs, ids =>
+                {
+                    // Cancellation skips the remaining batches. Inside a batch, returning before
+                    // the transaction discards that batch's queued commands and adds none of its
+                    // count.
+                    if (aProgress != null && aProgress.IsCancel) return;
+
+                    List<Command> coms_RestoreAccountEditor = new List<Command>();
+                    var reader =
+                        BuildRepeatTagSelect(ids)
+                            .ExecuteDataReader(_Index);
+
+                    // OnDispose is called before the rows are read, so Read runs afterwards on the
+                    // same reader object.
+                    reader.OnDispose();
+
+                    int sus = 0;
+                    foreach (var row in reader.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel) return;
+
+                        // The column list is rebuilt for every row although it depends only on
+                        // _Index.
+                        var items = ColumnAuxiliaryModel.GetList(_Index, BSEMSeniorSupremeEditorPara.GetRowColumns())
+                            .ToArray();
+
+                        int id = (int) row[SEMSeniorSupremeEditor.SEMSeniorSupremeEditorId]; 
+
+                        BEditorHelper.RestoreIdeaEditor(_Index, acc, id, items);
+
+                        BEditorHelper.RestoreAccountEditor(ref sus, coms_RestoreAccountEditor,
+                            DefaultValueConfig.GetRestoreIdea(), id);
+                    }
+
+                    // An empty batch opens no transaction and adds no count.
+                    if (coms_RestoreAccountEditor.Count > 0)
+                    {
+                        _Index.DoTransaction(coms_RestoreAccountEditor);
+                        Interlocked.Add(ref _SuccessCount, sus);
+                    }
+                });
+
+                return _SuccessCount;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(142454), e);
+                return _SuccessCount;
+            }
+        }
     }
 }

@@ -463,6 +463,8 @@ namespace Prilarix.HuiChuan.Common
         NineCommon = 32768,
         // 033 SEMSeniorGoodsHologram's batch add (web QR-code promotion); no value shown: the next free bit.
         WebQrcode = 65536,
+        // 033 SEMSeniorSupremeControl's batch add of all-new creatives; no value shown: the next free bit after Promotion (a choice).
+        CreateAllNew = 8388608,
         // 033 SEMSeniorLabeltextControl's batch add: the senior controls' plain batch add, as Normal above.
         Batch = Normal,
         // 033 ComponentSinglePic's batch add; no value shown: the next free bit.

@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Common
     /// Sends click and view tracking events, and can echo each event in a message box when a
     /// TrackingManager.txt file sits next to the executable.
     /// </summary>
-    public class TrackingManager
+    public partial class TrackingManager
     {
         /// <summary>
         /// Null until the first Response call, then true if TrackingManager.txt existed and false

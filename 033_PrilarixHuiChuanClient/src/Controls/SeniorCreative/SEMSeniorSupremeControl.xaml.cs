@@ -983,7 +983,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 page.ClickSubmit += Page_ClickSubmit;
                 if (ShellWindow.PopupShowDialog("Ws3PX4Ttnuw=", page, Window.GetWindow(this)))
                 {
-                    if (page.Result.State == ExResultState.Successed)
+                    if (page.Result.State == ResultState.Success)
                         Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.AoneClick, 1008001, Prilarix.HuiChuan.Common.TrackingManager.ElementIds.div粘贴成功_click, "Ws3PX4Ttnuw=");
                     // After a confirmed paste the grid reloads whether or not the paste succeeded.
                     RefreshData();
@@ -1108,7 +1108,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     // The parameters are applied only when the dialog returns true. The success
                     // tracking depends separately on the result state.
                     CommandManager.EditManager.AddPara(count, GetSelectedAndParentDic, RefreshtoEditor, page.Result.Data, BSEMSeniorSupreme.AddPara);
-                    if (page.Result.State == ExResultState.Successed)
+                    if (page.Result.State == ResultState.Success)
                         Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.AoneClick, 1012002, Prilarix.HuiChuan.Common.TrackingManager.ElementIds.div添加跟踪链接成功_click, "Ws3PX4Ttnuw=");
                     FreshChontrol();
                 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Prilarix.Data.V3
 {
-    public class Table : TableSelf
+    public partial class Table : TableSelf
     {
         private readonly Dictionary<string, Column> mColumns = new Dictionary<string, Column>();
         // Columns made for Column fields still null when Table() runs, with their field: a
