@@ -55,6 +55,8 @@ namespace QuaveNor.Feed.Lanmenia
 		LINK = AndroidApp,
 		MOBILE_APPS = IOSApp,
 		// 033 SEMSeniorIosDetailControl's app picker: the iOS app's download, the iOS branch (alias).
-		ST_APP_DOWNURL = IOSApp
+		ST_APP_DOWNURL = IOSApp,
+		// 033 ComponentAndroidAppControl's app picker: the Android app's download (应用下载), the Android branch (alias).
+		应用下载 = AndroidApp
 	}
 }

@@ -79,5 +79,7 @@ namespace Prilarix.ExControl
 		BatchLongLabelChain = 27,
 		// 033 ComponentGoodsCardControl's batch-add tree; no value shown, numbered after the largest.
 		DataTree = 28,
+		// 033 ComponentAndroidAppControl's batch-operation tree (批量操作); no value shown, numbered after the largest.
+		批量操作 = 29,
 	}
 }

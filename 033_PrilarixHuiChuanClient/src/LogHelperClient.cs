@@ -32,6 +32,8 @@ namespace Prilarix.HuiChuan.Client
             Logger.Error(message, ex);
         }
 
+        internal static void LogError(string message) => Logger.Error(message);
+
         // The other names the screens give the same log (LogHelper.LogObj.Error, LogHelper.HC.Error, ...).
         internal static ILog LogObj => Logger;
         internal static ILog log => Logger;

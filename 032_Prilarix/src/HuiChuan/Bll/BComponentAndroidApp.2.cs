@@ -830,30 +830,6 @@ namespace Prilarix.HuiChuan.Bll
 
         #region 获得列信息
 
-        private static Command BuildEditorSelect(List<long> aId, params Column[] aColumn)
-        {
-            List<SqlColumn> list = new List<SqlColumn>();
-            foreach (Column item in aColumn)
-            {
-                list.Add(item);
-            }
-            // ComponentID, LocalStatus and EditorTag are always appended after the requested
-            // columns.
-            list.Add(HuiChuan.ComponentAndroidAppEditor.ComponentID);
-
-            //新增两列
-            list.Add(HuiChuan.ComponentAndroidAppEditor.LocalStatus);
-            list.Add(HuiChuan.ComponentAndroidAppEditor.EditorTag);
-
-            Command cmd = HuiChuan.ComponentAndroidAppEditor.Select(list.ToArray());
-            // With a null or empty id list no filter is set, so the command selects every row.
-            if (aId != null && aId.Count > 0)
-            {
-                cmd.WhereBuilder = HuiChuan.ComponentAndroidAppEditor.ComponentID == aId.ToArray();
-            }
-            return cmd;
-        }
-
         #endregion 
 
         [MethodImpl(MethodImplOptions.NoInlining)]

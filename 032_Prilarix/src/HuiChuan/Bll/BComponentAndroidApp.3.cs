@@ -744,19 +744,6 @@ namespace Prilarix.HuiChuan.Bll
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool LacksEditorTag(Prilarix.Data.V3.DBIndex _Index, DataReaderItem a)
-        {
-            // This is the exact negation of RuleHasValue. It is true only when EditorTag is 0.
-            if ((int)a[Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.EditorTag] == 0)
-            {
-                return true;
-            }
-
-
-            return false;
-        }
-
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -848,36 +835,6 @@ namespace Prilarix.HuiChuan.Bll
         /// <param name="strLocalStatus"></param>
         /// <param name="materialLibRelations"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static Parameters BuildUpdateParameters(ParameterArray _paramter, int aEditorTag, string strLocalStatus = null, string materialLibRelations = null)
-        {
-
-
-            // This changes the array it is given and returns it. The caller's cast back to
-            // ParameterArray depends on that.
-            if (aEditorTag == 0)
-            {
-                _paramter.Add(
-                       Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.EditorTag,
-                       2, false);
-            }
-
-            if (materialLibRelations != null)
-            {
-                _paramter.Add(Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.MaterialLibRelations, materialLibRelations, false);
-            }
-
-            // A null status leaves the column untouched, while "" clears it.
-            if (strLocalStatus != null)
-            {
-                _paramter.Add(
-                  Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.LocalStatus,
-                  strLocalStatus, false);
-            }
-
-
-            return _paramter;
-        }
 
 
 

@@ -18,6 +18,7 @@ using System.Threading;
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
     public partial class BComponentAndroidApp
     {
         #region 导出到账户
@@ -33,7 +34,7 @@ namespace Prilarix.HuiChuan.Bll
             // When the source and target accounts are the same, the target index is reused instead
             // of being looked up a second time.
             DBIndex _SourceIndex = aSourceAccount == aTargetAccount ? _TargetIndex : DBKeyHelper.GetDBIndex(aSourceAccount);
-            aSourceIDs.ForEach(delegate (List<long> ids)
+            ListSplitHelper<long>.SplitByCount(aSourceIDs, AppConfig.TaskCount).ForEach(delegate (List<long> ids)
             {
                 if (aProgress != null)
                 {
@@ -105,7 +106,7 @@ namespace Prilarix.HuiChuan.Bll
             }
             Command _SelectCommand = ComponentAndroidAppEditor.Select();
             DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAccount);
-            aSourceIDs.ForEach(delegate (List<long> ids)
+            ListSplitHelper<long>.SplitByCount(aSourceIDs, AppConfig.TaskCount).ForEach(delegate (List<long> ids)
             {
                 if (aProgress != null)
                 {
@@ -201,7 +202,7 @@ namespace Prilarix.HuiChuan.Bll
             // This lock object is a fresh string for each call. It serialises updates to _Count
             // only among the batches of that one call.
             string _Lock = Guid.NewGuid().ToString();
-            list.ForEach(delegate (List<long> ids)
+            ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount).ForEach(delegate (List<long> ids)
             {
                 try
                 {
@@ -290,7 +291,7 @@ namespace Prilarix.HuiChuan.Bll
             // This count is incremented even when the insert above it reports failure. It is never
             // returned.
             int _SuccessCount = 0;
-            aids.ForEach(delegate (List<long> ids)
+            ListSplitHelper<long>.SplitByCount(aids, AppConfig.TaskCount).ForEach(delegate (List<long> ids)
             {
                 try
                 {

@@ -326,7 +326,7 @@ namespace Prilarix.HuiChuan.Bll
 				}
 				// Tags and editor data are always removed for the whole id list at the end, unless
 				// the run was cancelled earlier.
-				BTag.DeleteTag(_Index, ids, ELocalMateriayType.ComponentAndroidApp, aDeleteEditor: true);
+				BTag.DeleteTag(_Index, ids, ELocalMateriayType.ComponentAndroidApp, true);
 			}
 		}
 	}

@@ -479,6 +479,8 @@ namespace Prilarix.HuiChuan.Common
         ComponentLongLabelChain = 2097152,
         // 033 ComponentGoodsCardControl's batch add; no value shown: the next free bit.
         Promotion = 4194304,
+        // 033 ComponentAndroidAppControl's basic batch add-and-deliver (基础批量追投); no value shown: the next free bit.
+        基础批量追投 = 8388608,
     }
 
     /// <summary>

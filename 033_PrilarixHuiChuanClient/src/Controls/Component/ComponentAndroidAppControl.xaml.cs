@@ -35,6 +35,8 @@ using QuaveNor.Ellanix;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
+using AndroidAppSelectorModel = Prilarix.LanmeNia.Client.Controls.Edit.AndroidAppSelectorModel;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -98,7 +100,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             InitializeComponent();
             SelectTreeItems = new List<MLeftTreeFilter>();
             // The search cache keys its rows by component id and account id.
-            mSearchCache = new SearchCache(CreateCommand(), ComponentAndroidAppEditor.ComponentID, Account.AccountId);
+            mSearchCache = new SearchCache(CreateCommand(), ComponentAndroidAppEditor.ComponentID, HuiChuanDb.Account.AccountId);
 
             FeedBackConfigInit();
         }
@@ -980,12 +982,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         private Command CreateCommand()
         {
             var commandModel = ComponentAndroidAppEditor.Select(BComponentAndroidApp.DisplayColumn.Values.ToArray());
-            commandModel.InnerJoin(ComponentList,
-                new ColumnPair(ComponentAndroidAppEditor.ComponentID, ComponentList.ComponentId));
-            commandModel.InnerJoin(Account,
-                new ColumnPair(ComponentList.AccountId, Account.AccountId));
+            commandModel.InnerJoin(HuiChuanDb.ComponentList,
+                new ColumnPair(ComponentAndroidAppEditor.ComponentID, HuiChuanDb.ComponentList.ComponentId));
+            commandModel.InnerJoin(HuiChuanDb.Account,
+                new ColumnPair(HuiChuanDb.ComponentList.AccountId, HuiChuanDb.Account.AccountId));
             commandModel.LeftJoin(ComponentReportStatis,
-                new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId));
+                new ColumnPair(HuiChuanDb.ComponentList.ComponentId, ComponentReportStatis.ComponentId));
             return commandModel;
         }
 
@@ -1935,7 +1937,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     var key = item.Key;
                     var planListFilter = new WhereBuilder();
-                    planListFilter.And(PlanList.PlanId == planID);
+                    planListFilter.And(HuiChuanDb.PlanList.PlanId == planID);
                     JwDataGrid_Content.SetFilterAttach(AdvColumnsUnique + "_plan",
                         "PlanList", key, planListFilter);
                 }
