@@ -30,5 +30,21 @@ namespace QuaveNor.Feed.Lanmenia.Model
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
         public EMaterialLibType LibRelationType { get { return (EMaterialLibType)LibType; } set { LibType = (int)value; } }
+        /// <summary>
+        /// The material's use in the creative, as the stored relation list gives it (032 BComponentIosApp's value
+        /// update keeps a materials list only when it holds a screenshot). Not written when unset, so the relations
+        /// sent to the platform stay as they were.
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty(NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public EUsageType? usageType { get; set; }
+    }
+
+    /// <summary>
+    /// A material's use in a creative (MaterialLibRelationVo.usageType).
+    /// </summary>
+    public enum EUsageType
+    {
+        // No value shown: the first value (a choice).
+        ScreenShot = 1,
     }
 }

@@ -721,31 +721,6 @@ namespace Prilarix.HuiChuan.Bll
             return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(searchKey.accId));
         }
 
-        /// <summary>
-        /// ComponentID, LocalStatus and EditorTag are always added to the requested columns; a null
-        /// or empty ID list adds no filter, so every row is selected.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static Command BuildSelectCommand(List<long> a, params Data.V3.Column[] aColumn)
-        {
-            List<SqlColumn> l = new List<SqlColumn>();
-            foreach (Column col in aColumn)
-            {
-                l.Add(col);
-            }
-
-            l.Add(Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID);
-            l.Add(Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus);
-            l.Add(Data.V3.HuiChuan.ComponentIosAppEditor.EditorTag);
-
-            var cmd = Data.V3.HuiChuan.ComponentIosAppEditor.Select(l.ToArray());
-            if (a != null && a.Count > 0)
-            {
-                cmd.WhereBuilder = Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == a.ToArray();
-            }
-
-            return cmd;
-        }
 
         /// <summary>
         /// 检查广告是否标记为已修改

@@ -96,67 +96,7 @@ namespace Prilarix.HuiChuan.Bll
             return false;
         }
 
-        private static bool HasZeroEditorTag(DBIndex aIndex, DataReaderItem aItem)
-        {
-            if ((int)aItem[((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag] == 0)
-            {
-                return true;
-            }
-            return false;
-        }
-        /// <summary>
-        /// Keeps at most one error entry per column. A non-null result replaces that column's
-        /// entry, and a null result clears it. Returns "" when no entries remain, otherwise the
-        /// list as JSON.
-        /// </summary>
-        private static string UpdateLocalStatus(ValidResult aResult, List<LocalStatusModel> aStatusList, string aColumnName)
-        {
-            string _ValidColumn = aColumnName;
-            if (aResult != null)
-            {
-                // A list created here is local, so a caller that passed null still holds null and
-                // only receives the JSON string.
-                if (aStatusList == null) aStatusList = new List<LocalStatusModel>();
-                else aStatusList.RemoveAll(x => x.ColumnName == _ValidColumn);
-                aStatusList.Add(new LocalStatusModel() { ColumnName = _ValidColumn, ErrorCode = aResult.ErrorCode });
-            }
-            else if (aStatusList != null)
-            {
-                aStatusList.RemoveAll(x => x.ColumnName == _ValidColumn);
-            }
-            if (aStatusList == null || aStatusList.Count == 0) return "";
-            return MyJson.SerializeObject(aStatusList, "");
-        }
-        private static Parameters BuildUpdateParameters(Column aColumn, object aValue, int aState, string aLocalStatus = null)
-        {
-            ParameterArray _ParameterArray = new ParameterArray();
-            BTag.GetParameter(aColumn, aValue, ref _ParameterArray, true);
-            // Writing MaterialLibRelations also resets Appid to 0 in the same update.
-            if (aColumn.Name == Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.MaterialLibRelations.Name)
-            {
-                _ParameterArray.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.Appid, 0, false);
-            }
 
-            // Only state 0 sets EditorTag to 2; any other state leaves the tag unchanged.
-            if (aState == 0)
-            {
-                _ParameterArray.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag, 2, false);
-            }
-            // LocalStatus is always written here, even when null, which overwrites any stored
-            // status. AddEditorParameters, by contrast, skips it when null.
-            _ParameterArray.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus, aLocalStatus, false);
-            return _ParameterArray;
-        }
-
-        private static Parameters AddEditorParameters(ParameterArray aParameters, int aState, string aLocalStatus = null, string aMaterialLibRelations = null)
-        {
-            // Same EditorTag rule as BuildUpdateParameters: set to 2 only when the state is 0.
-            if (aState == 0) aParameters.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).EditorTag, 2, false);
-            // Null means leave the column untouched; an empty string is still written.
-            if (aMaterialLibRelations != null) aParameters.Add(Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.MaterialLibRelations, aMaterialLibRelations, false);
-            if (aLocalStatus != null) aParameters.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus, aLocalStatus, false);
-            return aParameters;
-        }
        
         /// <summary>
         /// Selects every column and has no catch, so database errors reach the caller. Returns null

@@ -357,64 +357,6 @@ namespace Prilarix.HuiChuan.Bll
 
         #region 素材删除  
 
-        /// <summary>
-        /// 创意批量删除接口
-        /// </summary>
-        /// <param name="acc">账户ID</param>
-        /// <param name="list">需要删除的ID序列</param>
-        /// <param name="aProgress">进度条</param>
-        /// <returns>返回删除的记录数</returns>
-        public static int Delete(long acc, List<long> list, Progress aProgress = null)
-        {
-            // Soft delete: rows are kept and their Status is set to Deleted. The return value is
-            // the number of rows updated.
-            int _Count = 0;
-            try
-            {
-                // A cancel before start updates nothing.
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return 0;
-                }
-                var _Index = DBKeyHelper.GetDBIndex(acc);
-                var List = ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount);
-                string strLock = "组件：IoSApp：Delete";
-                //并发处理
-                Parallel.ForEach(List, (items) =>
-                {
-                    if (items == null || items.Count == 0)
-                    {
-                        return;
-                    }
-                    //素材状态，删除
-                    ParameterArray _ParameterArray = new ParameterArray();
-                    _ParameterArray.Add(((ComponentTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Status, ((int)EMateriayStatus.Deleted));
-                    //更新SQL语句
-                    Prilarix.Data.V3.Command cmdUpdate = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Update(_ParameterArray.ToArray());
-                    cmdUpdate.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == items.ToArray();
-                    //执行SQL语句
-                    lock (strLock)
-                    {
-                        var iRes = cmdUpdate.ExecuteNonQuery(_Index);
-                        _Count += iRes;
-                    }
-                });
-
-                // If a cancel arrives during the run, 0 is returned even though the updates
-                // already made are kept.
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return 0;
-                }
-                return _Count;
-            }
-            catch (Exception error)
-            {
-                // Errors are logged, and the count reached so far is returned.
-                AppLogger.Logger.Error("素材删除接口出错", error);
-                return _Count;
-            }
-        }
 
         /// <summary>
         /// //根据组素材ID查询组素材的A列表进行判断
