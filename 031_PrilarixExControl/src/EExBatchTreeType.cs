@@ -82,6 +82,6 @@ namespace Prilarix.ExControl
 		// 033 ComponentGoodsCardControl's batch-add tree; no value shown, numbered after the largest.
 		DataTree = 28,
 		// 033 ComponentAndroidAppControl's batch-operation tree (批量操作); no value shown, numbered after the largest.
-		批量操作 = 29,
+		批量操作 = 30,
 	}
 }

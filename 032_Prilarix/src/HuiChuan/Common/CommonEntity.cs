@@ -482,7 +482,7 @@ namespace Prilarix.HuiChuan.Common
         // 033 ComponentGoodsCardControl's batch add; no value shown: the next free bit.
         Promotion = 4194304,
         // 033 ComponentAndroidAppControl's basic batch add-and-deliver (基础批量追投); no value shown: the next free bit.
-        基础批量追投 = 8388608,
+        基础批量追投 = 16777216,
     }
 
     /// <summary>
