@@ -43,6 +43,16 @@ namespace QuaveNor.Feed.Lanmenia
 		Style117Scene = 0x20B,
 		StyleSpecialImages = 0x20C,
 		ImageTextDouble = 0x20D,
-		SplashAds16_9 = 0x20E
+		SplashAds16_9 = 0x20E,
+		// 033 ModuleIdeaContent's cover styles (its switches give each its own branch): no value shown and no member
+		// of the same meaning, numbered after the largest.
+		ImageCoverOutside = 0x20F,
+		ImageCoverInlay = 0x210,
+		ImageCoverGraphic = 0x211,
+		ImageCoverMulti = 0x212,
+		ImageCoverText = 0x213,
+		TextCover = 0x214,
+		VideoCover = 0x215,
+		VideoCoverList = 0x216
 	}
 }

@@ -55,6 +55,8 @@ namespace QuaveNor.Feed.Lanmenia
 		LINK = AndroidApp,
 		MOBILE_APPS = IOSApp,
 		// 033 SEMSeniorIosDetailControl's app picker: the iOS app's download, the iOS branch (alias).
-		ST_APP_DOWNURL = IOSApp
+		ST_APP_DOWNURL = IOSApp,
+		// 033 GroupCreateControl's starting objective, the link to a marketing target: a landing page (alias, as linktotarget).
+		MARKETING_TARGET_LINK = LandingPage
 	}
 }

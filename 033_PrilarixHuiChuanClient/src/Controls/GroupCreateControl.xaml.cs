@@ -15,6 +15,7 @@ using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Model;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 #endregion
 

@@ -10,6 +10,7 @@ using Prilarix.HuiChuan.Client.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.Control;
+using ImageState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

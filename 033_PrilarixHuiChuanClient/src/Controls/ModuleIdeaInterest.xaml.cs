@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Logger = Prilarix.HuiChuan.Client.Controls.IdeaInterestLogger;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

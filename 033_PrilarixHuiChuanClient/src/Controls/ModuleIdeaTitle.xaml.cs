@@ -11,6 +11,7 @@ using Prilarix.Data.V3;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Client;
 using Prilarix.HuiChuan.Helper;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -32,6 +32,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         // succeeds): the default, Success (RULINGS 4: alias).
         Unknown = Success,
         // ComponentShortChainControl's paste: success under that name.
-        Successful = Success
+        Successful = Success,
+        // ModuleIdeaContent's title check: success under that spelling.
+        Ok = Success
     }
 }

@@ -12,5 +12,7 @@ namespace Prilarix.HuiChuan.Common
         Default10091 = 10091,
         // 033 ComponentHighLightsEdit's save tip; no value shown, numbered after the largest.
         UpdateFailure = 10092,
+        // 033 ModuleIdeaInterest's load failures; no value shown, numbered after the largest.
+        HcError = 10093,
     }
 }
