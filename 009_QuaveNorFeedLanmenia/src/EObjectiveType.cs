@@ -57,6 +57,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 SEMSeniorIosDetailControl's app picker: the iOS app's download, the iOS branch (alias).
 		ST_APP_DOWNURL = IOSApp,
 		// 033 ComponentAndroidAppControl's app picker: the Android app's download (应用下载), the Android branch (alias).
-		应用下载 = AndroidApp
+		应用下载 = AndroidApp,
+		// 033 GroupCreateControl's starting objective, the link to a marketing target: a landing page (alias, as linktotarget).
+		MARKETING_TARGET_LINK = LandingPage
 	}
 }
