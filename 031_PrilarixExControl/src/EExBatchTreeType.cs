@@ -79,5 +79,7 @@ namespace Prilarix.ExControl
 		BatchLongLabelChain = 27,
 		// 033 ComponentGoodsCardControl's batch-add tree; no value shown, numbered after the largest.
 		DataTree = 28,
+		// 033 SEMSeniorIndustrySeniorControl's batch-add tree; no value shown, numbered after the largest.
+		Check = 29,
 	}
 }

@@ -137,5 +137,7 @@ namespace Prilarix.ExControl
 		ExGridDataType_Status = Status,
 		// 033 ComponentGoodsCardControl's in-use column: a template no file shows, numbered after the largest (RULINGS 4).
 		IsUsed = 37,
+		// 033 SEMSeniorIndustrySeniorControl's creative-state column: the state cell, as Status.
+		IdeaStatus = Status,
 	}
 }

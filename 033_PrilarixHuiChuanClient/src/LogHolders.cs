@@ -6,7 +6,7 @@ using log4net;
 
 namespace Prilarix.HuiChuan.Client
 {
-    internal static class Log
+    internal static partial class Log
     {
         internal static ILog Logger => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 

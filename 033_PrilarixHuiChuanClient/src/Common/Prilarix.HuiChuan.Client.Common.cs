@@ -27,6 +27,9 @@ namespace Prilarix.HuiChuan.Client.Common
         internal static List<ExImageSelectorItem> QueryMaterial(List<long> ids, List<Size> sizes, int size, TaskQueueState state) => FilterImages(ids, sizes, size, state);
         internal static List<ExImageSelectorItem> GetVideoConvers(List<long> ids, long TaGroupId, List<Size> sizes) => FilterMedias(ids, TaGroupId, sizes);
         internal static List<ExImageSelectorItem> QueryVideoConvers(List<long> ids, long TaGroupId, List<Size> sizes) => FilterMedias(ids, TaGroupId, sizes);
+        // ModuleSeniorCreativePhoneAdd's names for the two filters above.
+        internal static List<ExImageSelectorItem> GetImageListHandle(List<long> ids, List<Size> sizes, int size, TaskQueueState state) => FilterImages(ids, sizes, size, state);
+        internal static List<ExImageSelectorItem> GetDialogListHandle(List<long> ids, long TaGroupId, List<Size> sizes) => FilterMedias(ids, TaGroupId, sizes);
         internal static List<MaterialName> GetMaterialNameByPlat(int imageVideoOrFlash, TaskQueueState taskState) => GetMaterialName(imageVideoOrFlash, taskState);
         internal static bool IsImageCanShow(ExImageSelectorItem item, List<Size> sizes) => CheckImageSize(item, sizes);
         internal static bool CheckImageCanShow(ExImageSelectorItem item, List<Size> sizes) => CheckImageSize(item, sizes);

@@ -22,6 +22,13 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
+// The account row and phone box of the popup are the component phone popup's (same members, same binding).
+using SeniorCreativePhoneModel = Prilarix.HuiChuan.Client.Controls.ComponentPhoneModel;
+using SeniorCreativePhoneBoxItem = Prilarix.HuiChuan.Client.Controls.ComponentPhoneBoxItem;
+// Its log is the client's (Logger is named by two imported namespaces), its result states the client's, its tree type the tree module's.
+using Logger = Prilarix.HuiChuan.Client.LogHelper;
+using EventState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using TreeType = Prilarix.HuiChuan.Client.Controls.Modules.TreeType;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -68,26 +68,6 @@ namespace Prilarix.HuiChuan.Bll
 
 
         /// <summary>
-        /// Only Copy and Cut do anything. Any other edit type returns without touching the
-        /// database.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void Paste(long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType,
-            Dictionary<long, List<long>> sourceDic, Progress aProgress)
-        {
-            switch (editType)
-            {
-                case CopyCutPasteType.Copy:
-                    CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
-                    break;
-                case CopyCutPasteType.Cut:
-                    CutPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
-                    break;
-            }
-        }
-
-
-        /// <summary>
         /// Copies every source creative into every target ad group. Sources are read from their own
         /// account's database and written to the target account's database.
         /// </summary>

@@ -479,6 +479,8 @@ namespace Prilarix.HuiChuan.Common
         ComponentLongLabelChain = 2097152,
         // 033 ComponentGoodsCardControl's batch add; no value shown: the next free bit.
         Promotion = 4194304,
+        // 033 SEMSeniorIndustrySeniorControl's batch add of creatives (批量添加创意): the senior controls' plain batch add, as Normal.
+        批量添加创意 = Normal,
     }
 
     /// <summary>

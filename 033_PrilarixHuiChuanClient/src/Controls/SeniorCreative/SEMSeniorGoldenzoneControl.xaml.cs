@@ -23,6 +23,9 @@ using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 
 namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 {
+    // ThreadPoolHelper is the LanmeNia one.
+    using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
+
     /// <summary>
     /// Interaction logic for SEMSeniorGoldenzoneControl.xaml
     /// </summary>
@@ -478,7 +481,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         private void Batch_Executed(object a, ExecutedRoutedEventArgs b)
@@ -489,7 +492,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         private void ReAdd_Executed(object a, ExecutedRoutedEventArgs b)
@@ -500,7 +503,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         private void Paste_Executed(object a, ExecutedRoutedEventArgs b)
@@ -511,7 +514,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         private void Copy_Executed(object a, ExecutedRoutedEventArgs b)
@@ -522,7 +525,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         private void Cut_Executed(object a, ExecutedRoutedEventArgs b)
@@ -533,7 +536,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         private void Delete_Executed(object a, ExecutedRoutedEventArgs b)
@@ -544,7 +547,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         private void Restore_Executed(object a, ExecutedRoutedEventArgs b)
@@ -555,7 +558,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         private void ctrlA_Executed(object a, ExecutedRoutedEventArgs b)
@@ -566,7 +569,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (System.Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(ex);
+                Log.HuiChuanLog.LogDebug.Error(ex);
             }
         }
         #endregion Key
@@ -644,10 +647,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                             Column col = cols.Find(a => a.Name.Equals(item));
                             if (col is null)
                             {
-                                Prilarix.Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138460) + item + MyLocalization.GetString(138478));
+                                Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138460) + item + MyLocalization.GetString(138478));
                                 continue;
                             }
-                            datas[col as SqlColumn] = datalist[item];
+                            datas[(SqlColumn)col] = datalist[item];
 
                         }
                         return BSEMSeniorGoldenzone.AddNew(aid, dic, datas, progress);
@@ -1580,10 +1583,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     return;
                 }
-                var name = Prilarix.HuiChuan.Bll.ControlHelper.GetName(Column);
+                var name = Prilarix.HuiChuan.Client.ControlHelper.GetName(Column);
                 if (!EditorColumnDic.TryGetValue(name, out var _Column))
                 {
-                    Prilarix.Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138670) + name + MyLocalization.GetString(138478));
+                    Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138670) + name + MyLocalization.GetString(138478));
 
 
                     return;
@@ -1593,7 +1596,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138700), ex);
+                Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138700), ex);
             }
         }
         /// <summary>
@@ -1626,10 +1629,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 // Editor control names are mapped back to table column names through
                 // ControlHelper.GetName; a name with no matching column is logged and the edit is
                 // dropped.
-                var name = Prilarix.HuiChuan.Bll.ControlHelper.GetName(Column);
+                var name = Prilarix.HuiChuan.Client.ControlHelper.GetName(Column);
                 if (!EditorColumnDic.TryGetValue(name, out var _Column))
                 {
-                    Prilarix.Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138670) + name + MyLocalization.GetString(138478));
+                    Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(138670) + name + MyLocalization.GetString(138478));
                     return;
                 }
 
@@ -1637,7 +1640,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             }
             catch (Exception ex)
             {
-                Prilarix.Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(22006), ex);
+                Log.HuiChuanLog.LogDebug.Error(MyLocalization.GetString(22006), ex);
             }
         }
 

@@ -164,7 +164,7 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 				{
 					_tempalte = (Resources["localStatus"] as DataGridTemplateColumn).CellTemplate;
 				});
-				dataGridColumn = new ExGridDataColumn(column.Name, column, _tempalte, isSelectedColumn: false, isCanGroup: true, new ExGridDataFilter(JwDataGridFilterType.ENum, CommonFilterHelper.ErrorFilter, ErrorFilter), null, 30.0);
+				dataGridColumn = new ExGridDataColumn(column.Name, column, _tempalte, false, true, new ExGridDataFilter(JwDataGridFilterType.ENum, CommonFilterHelper.ErrorFilter, ErrorFilter), null, 30.0);
 				break;
 			}
 			case "tagid":
@@ -174,7 +174,7 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 				{
 					_tempalte = (Resources["UnitName"] as DataGridTemplateColumn).CellTemplate;
 				});
-				dataGridColumn = new ExGridDataColumn(column.Name, column, _tempalte, isSelectedColumn: false, isCanGroup: true, new ExGridDataFilter(JwDataGridFilterType.ENum, CommonFilterHelper.TagFilter, null), null, 30.0);
+				dataGridColumn = new ExGridDataColumn(column.Name, column, _tempalte, false, true, new ExGridDataFilter(JwDataGridFilterType.ENum, CommonFilterHelper.TagFilter, null), null, 30.0);
 				break;
 			}
 			case "accountname":
@@ -184,16 +184,16 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 			case "isoffline":
 			case "localtag":
 			case "groupname":
-				dataGridColumn = new ExGridDataColumn(column, isSortColumn: false, isCanGroup: true, new ExGridDataFilterText());
-				advSearchColumn = new MSearchColumnType(column, FilterEnum.Text, null, "", "", filter: true);
+				dataGridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterText());
+				advSearchColumn = new MSearchColumnType(column, FilterEnum.Text, null, "", "", true);
 				break;
 			case "ipro1":
-				dataGridColumn = new ExGridDataColumn(column, isSortColumn: true, isCanGroup: true, new ExGridDataFilterText(), null, null, null, null, ExTemplateType.IdeaStatus);
-				advSearchColumn = new MSearchColumnType(column, FilterEnum.Text, null, "", "", filter: true);
+				dataGridColumn = new ExGridDataColumn(column, true, true, new ExGridDataFilterText(), null, null, null, null, ExTemplateType.IdeaStatus);
+				advSearchColumn = new MSearchColumnType(column, FilterEnum.Text, null, "", "", true);
 				break;
 			case "addstatus":
-				dataGridColumn = new ExGridDataColumn(column, isSortColumn: false, isCanGroup: true, new ExGridDataFilterEnum(EnumFilterManager.Pause));
-				advSearchColumn = new MSearchColumnType(column, FilterEnum.Enum, EnumFilterManager.Pause, "", "", filter: true);
+				dataGridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterEnum(EnumFilterManager.Pause));
+				advSearchColumn = new MSearchColumnType(column, FilterEnum.Enum, EnumFilterManager.Pause, "", "", true);
 				break;
 			case "showmode":
 			{
@@ -208,17 +208,17 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 					Text = "轮播",
 					Value = 2L
 				});
-				dataGridColumn = new ExGridDataColumn(column, isSortColumn: false, isCanGroup: true, new ExGridDataFilter(JwDataGridFilterType.ENum, list, null));
-				advSearchColumn = new MSearchColumnType(column, FilterEnum.Enum, list, "", "", filter: true);
+				dataGridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.ENum, list, null));
+				advSearchColumn = new MSearchColumnType(column, FilterEnum.Enum, list, "", "", true);
 				break;
 			}
 			case "ideastatus":
-				dataGridColumn = new ExGridDataColumn(column, isSortColumn: false, isCanGroup: true, new ExGridDataFilterEnum(EnumFilterManager.IdeaStatus()));
-				advSearchColumn = new MSearchColumnType(column, FilterEnum.Enum, EnumFilterManager.IdeaStatus(), "", "", filter: true);
+				dataGridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterEnum(EnumFilterManager.IdeaStatus()));
+				advSearchColumn = new MSearchColumnType(column, FilterEnum.Enum, EnumFilterManager.IdeaStatus(), "", "", true);
 				break;
 			case "ipro":
-				dataGridColumn = new ExGridDataColumn(column, isSortColumn: true, isCanGroup: true, new ExGridDataFilterText());
-				advSearchColumn = new MSearchColumnType(column, FilterEnum.Text, null, "", "", filter: true);
+				dataGridColumn = new ExGridDataColumn(column, true, true, new ExGridDataFilterText());
+				advSearchColumn = new MSearchColumnType(column, FilterEnum.Text, null, "", "", true);
 				break;
 			case "destination_url":
 			{
@@ -227,7 +227,7 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 				{
 					dataTemplate = (Resources["destination_url"] as DataGridTemplateColumn).CellTemplate;
 				}, this);
-				dataGridColumn = new ExGridDataColumn(column, dataTemplate, isSortColumn: false, isCanGroup: true, null);
+				dataGridColumn = new ExGridDataColumn(column, dataTemplate, false, true, null);
 				advSearchColumn = null;
 				break;
 			}
@@ -237,8 +237,8 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 			case "campaignname":
 			case "combination":
 			case "remark":
-				dataGridColumn = new ExGridDataColumn(column, isSortColumn: false, isCanGroup: true, new ExGridDataFilterText());
-				advSearchColumn = new MSearchColumnType(column, FilterEnum.Text, null, "", "", filter: true);
+				dataGridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterText());
+				advSearchColumn = new MSearchColumnType(column, FilterEnum.Text, null, "", "", true);
 				break;
 			default:
 			{
@@ -258,8 +258,8 @@ public partial class SEMSeniorIndustrySeniorControl : MainControlContent
 				{
 					title += "(全部)";
 				}
-				dataGridColumn = new ExGridDataColumn(column, title, isSortColumn: false, isCanGroup: true, new ExGridDataFilterDigit());
-				advSearchColumn = new MSearchColumnType(column, FilterEnum.Digit, null, title, "", filter: true);
+				dataGridColumn = new ExGridDataColumn(column, title, false, true, new ExGridDataFilterDigit());
+				advSearchColumn = new MSearchColumnType(column, FilterEnum.Digit, null, title, "", true);
 				break;
 			}
 			}

@@ -67,6 +67,8 @@ namespace Prilarix.Data.V3
         // The names 031 ExGridDataHelper casts a key value by (DefinitionDataTypeValue), each the member of the
         // same CLR type: unsigned int and long are the auto-increment key columns (int and long ids).
         INTEGER = Int32,
+        // 033 SEMSeniorGoldenzoneControl's spelling of the same.
+        Integer = Int32,
         UINTEGER = AutoIncrement,
         LONG = Int64,
         ULONG = AutoIncrementBig,
