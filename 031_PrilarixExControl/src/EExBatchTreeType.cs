@@ -83,5 +83,7 @@ namespace Prilarix.ExControl
 		DataTree = 28,
 		// 033 ComponentAndroidAppControl's batch-operation tree (批量操作); no value shown, numbered after the largest.
 		批量操作 = 30,
+		// 033 SEMSeniorIndustrySeniorControl's batch-add tree; no value shown, numbered after the largest.
+		Check = 31,
 	}
 }

@@ -483,6 +483,8 @@ namespace Prilarix.HuiChuan.Common
         Promotion = 4194304,
         // 033 ComponentAndroidAppControl's basic batch add-and-deliver (基础批量追投); no value shown: the next free bit.
         基础批量追投 = 16777216,
+        // 033 SEMSeniorIndustrySeniorControl's batch add of creatives (批量添加创意): the senior controls' plain batch add, as Normal.
+        批量添加创意 = Normal,
     }
 
     /// <summary>
