@@ -19,7 +19,7 @@ namespace Prilarix.HuiChuan.Client
     }
 
     // MyLogger.Error (ModuleTree).
-    internal static class MyLogger
+    internal static partial class MyLogger
     {
         internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
 

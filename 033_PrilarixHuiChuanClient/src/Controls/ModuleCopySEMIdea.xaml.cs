@@ -17,6 +17,7 @@ using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common.Extensions;
 using Prilarix.Common;
 using System.Windows.Threading;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -203,7 +204,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             message = string.Empty;
             // The description and show mode are checked without an account. The two URLs are
             // checked against TarAccountId.
-            var validResult = SEMIdeaValid.ValidColumn(SEMIdeaEditor.Desctext, targetIdea.Content.Desctext, null);
+            var validResult = SEMIdeaValid.ValidColumn(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Desctext, targetIdea.Content.Desctext, null);
             if (validResult != null)
             {
                 state = ECopyLocalStatus.Falied;
@@ -215,7 +216,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             SetLocalState(Image_State_Desc, state, message);
             message = string.Empty;
-            validResult = SEMIdeaValid.ValidColumn(SEMIdeaEditor.Showurl, targetIdea.Content.ShowUrl, this.TarAccountId);
+            validResult = SEMIdeaValid.ValidColumn(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Showurl, targetIdea.Content.ShowUrl, this.TarAccountId);
             if (validResult != null)
             {
                 state = ECopyLocalStatus.Falied;
@@ -227,7 +228,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             SetLocalState(Image_State_ShowUrl, state, message);
             message = string.Empty;
-            validResult = SEMIdeaValid.ValidColumn(SEMIdeaEditor.Targeturl, targetIdea.Content.TargetUrl, this.TarAccountId);
+            validResult = SEMIdeaValid.ValidColumn(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Targeturl, targetIdea.Content.TargetUrl, this.TarAccountId);
             if (validResult != null)
             {
                 state = ECopyLocalStatus.Falied;
@@ -239,7 +240,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             SetLocalState(Image_State_TargetUrl, state, message);
             message = string.Empty;
-            validResult = SEMIdeaValid.ValidColumn(SEMIdeaEditor.ShowMode, targetIdea.ShowMode, null);
+            validResult = SEMIdeaValid.ValidColumn(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.ShowMode, targetIdea.ShowMode, null);
             if (validResult != null)
             {
                 state = ECopyLocalStatus.Falied;

@@ -21,9 +21,11 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
     /// <summary>
     /// SEMIdeaEdit.xaml 的交互逻辑
     /// </summary>
@@ -79,9 +81,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 // stored value stops that from being written back as a change.
                 if (_SelectedModel.HasValue)
                 {
-                    if(bkeyString== (string)_SelectedModel.Value[SEMIdeaEditor.Pause])return;
+                    if(bkeyString== (string)_SelectedModel.Value[HuiChuan.SEMIdeaEditor.Pause])return;
                 }
-                DoSet(SEMIdeaEditor.Pause,bkeyString);
+                DoSet(HuiChuan.SEMIdeaEditor.Pause,bkeyString);
             }
             catch (Exception ex)
             {
@@ -98,9 +100,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 if (string.IsNullOrEmpty(bkeyString)) return;
                 if (_SelectedModel.HasValue)
                 {
-                    if(bkeyString== (string)_SelectedModel.Value[SEMIdeaEditor.ShowMode])return;
+                    if(bkeyString== (string)_SelectedModel.Value[HuiChuan.SEMIdeaEditor.ShowMode])return;
                 }
-                DoSet(SEMIdeaEditor.ShowMode,bkeyString);
+                DoSet(HuiChuan.SEMIdeaEditor.ShowMode,bkeyString);
             }
             catch (Exception ex)
             {
@@ -118,14 +120,14 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 // creative, so moving focus without editing writes nothing.
                 if (_SelectedModel.HasValue)
                 {
-                    if(backString.Equals((string)_SelectedModel.Value[SEMIdeaEditor.Title]))return;
+                    if(backString.Equals((string)_SelectedModel.Value[HuiChuan.SEMIdeaEditor.Title]))return;
                 }
                 // With several creatives selected the box starts empty under the shared watermark,
                 // so an empty value means "leave unchanged" and nothing is written. With one
                 // creative selected an empty value is written.
                 if (SelectedUniqueID is not null && SelectedUniqueID.Count>1)
                     if (string.IsNullOrEmpty(backString)) return;
-                DoSet(SEMIdeaEditor.Title,backString);
+                DoSet(HuiChuan.SEMIdeaEditor.Title,backString);
             }
             catch (Exception ex)
             {
@@ -142,11 +144,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 string backString = TextBox_Desc1.Text;
                 if (_SelectedModel.HasValue)
                 {
-                    if(backString.Equals((string)_SelectedModel.Value[SEMIdeaEditor.Desctext]))return;
+                    if(backString.Equals((string)_SelectedModel.Value[HuiChuan.SEMIdeaEditor.Desctext]))return;
                 }
                 if (SelectedUniqueID is not null && SelectedUniqueID.Count>1)
                     if (string.IsNullOrEmpty(backString)) return;
-                DoSet(SEMIdeaEditor.Desctext,backString);
+                DoSet(HuiChuan.SEMIdeaEditor.Desctext,backString);
             }
             catch (Exception ex)
             {
@@ -163,7 +165,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 string backString = TextBox_VisitUrl.Text;
                 if (_SelectedModel.HasValue)
                 {
-                    if(backString.Equals((string)_SelectedModel.Value[SEMIdeaEditor.Targeturl]))return;
+                    if(backString.Equals((string)_SelectedModel.Value[HuiChuan.SEMIdeaEditor.Targeturl]))return;
                 }
                 if (SelectedUniqueID is not null && SelectedUniqueID.Count>1)
                     if (string.IsNullOrEmpty(backString)) return;
@@ -171,7 +173,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 // prefix added; an empty value is passed on as it is.
                 if(!backString.Equals(string.Empty)&&!backString.StartsWith("__uz(sd.cuLNy8qOY:23606)".__nz())&&!backString.StartsWith("__uz(sd.cuLNy8qOY:25583)".__nz()))
                     backString="__uz(sd.cuLNy8qOY:23606)".__nz()+backString;
-                DoSet(SEMIdeaEditor.Targeturl,backString);
+                DoSet(HuiChuan.SEMIdeaEditor.Targeturl,backString);
             }
             catch (Exception ex)
             {
@@ -187,11 +189,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 string backString = TextBox_ShowUrl.Text;
                 if (_SelectedModel.HasValue)
                 {
-                    if(backString.Equals((string)_SelectedModel.Value[SEMIdeaEditor.Showurl]))return;
+                    if(backString.Equals((string)_SelectedModel.Value[HuiChuan.SEMIdeaEditor.Showurl]))return;
                 }
                 if (SelectedUniqueID is not null && SelectedUniqueID.Count>1)
                     if (string.IsNullOrEmpty(backString)) return;
-                DoSet(SEMIdeaEditor.Showurl,backString);
+                DoSet(HuiChuan.SEMIdeaEditor.Showurl,backString);
             }
             catch (Exception ex)
             {
@@ -407,19 +409,19 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                                       TextBox_Desc1.Watermark="";
                                       TextBox_ShowUrl.Watermark="";
                                       TextBox_VisitUrl.Watermark="";
-                                      TextBox_Title.Text=(string)aItem[SEMIdeaEditor.Title];
-                                      TextBox_Desc1.Text=(string)aItem[SEMIdeaEditor.Desctext];
-                                      TextBox_VisitUrl.Text=(string)aItem[SEMIdeaEditor.Targeturl];
-                                      TextBox_ShowUrl.Text=(string)aItem[SEMIdeaEditor.Showurl];
+                                      TextBox_Title.Text=(string)aItem[HuiChuan.SEMIdeaEditor.Title];
+                                      TextBox_Desc1.Text=(string)aItem[HuiChuan.SEMIdeaEditor.Desctext];
+                                      TextBox_VisitUrl.Text=(string)aItem[HuiChuan.SEMIdeaEditor.Targeturl];
+                                      TextBox_ShowUrl.Text=(string)aItem[HuiChuan.SEMIdeaEditor.Showurl];
                                       // Pause and display mode are stored as integers, and the
                                       // combo boxes are keyed by their string form.
-                                      int bpause = (int)aItem[SEMIdeaEditor.Pause];
+                                      int bpause = (int)aItem[HuiChuan.SEMIdeaEditor.Pause];
                                       ComboBox_Pause.SetSelectedByKey(bpause.ToString());
-                                      int bshowmode = (int)aItem[SEMIdeaEditor.ShowMode];
+                                      int bshowmode = (int)aItem[HuiChuan.SEMIdeaEditor.ShowMode];
                                       ComboBox_ShowModel.SetSelectedByKey(bshowmode.ToString());
 
                                       int? nullableInt =null;
-                                      DataReaderValue bvalue = aItem[SEMIdeaEditor.State];
+                                      DataReaderValue bvalue = aItem[HuiChuan.SEMIdeaEditor.State];
                                       // A state of DBNull leaves the status label empty. Otherwise
                                       // the text is turned into an int, with 0 when it does not
                                       // convert, and shown as the status description.
@@ -455,13 +457,13 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 List<string> errors=new();
                 // A non-zero repeat tag is itself an error code and is shown beside the local
                 // status errors.
-                if ((int)item[SEMIdeaEditor.RepeatTag] != 0 )
+                if ((int)item[HuiChuan.SEMIdeaEditor.RepeatTag] != 0 )
                 {
-                    errors.Add(ErrorManager.GetErrorMessage(EPlatform.HuiChuan, (long)item[SEMIdeaEditor.RepeatTag], ""));
+                    errors.Add(ErrorManager.GetErrorMessage(EPlatform.HuiChuan, (long)item[HuiChuan.SEMIdeaEditor.RepeatTag], ""));
                 }
                 // Local status is a JSON list, and every entry adds the message for its error
                 // code. A null or empty list adds nothing.
-                List<LocalStatusModel> localstatus = MyJson.Deserialize<List<LocalStatusModel>>((string)item[SEMIdeaEditor.LocalStatus]);
+                List<LocalStatusModel> localstatus = MyJson.Deserialize<List<LocalStatusModel>>((string)item[HuiChuan.SEMIdeaEditor.LocalStatus]);
                 if (localstatus != null && localstatus.Count > 0) 
                 {
                     foreach (var statusitem in localstatus) 
