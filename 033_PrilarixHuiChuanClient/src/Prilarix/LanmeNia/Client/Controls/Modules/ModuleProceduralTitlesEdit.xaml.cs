@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.HuiChuan.Client.Controls;
+using Prilarix.HuiChuan.Client;
 
 namespace Prilarix.LanmeNia.Client.Controls.Modules;
 
