@@ -2,21 +2,34 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
+using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Prilarix.HuiChuan.Bll
 {
     using static Prilarix.Data.V3.HuiChuan;
+    using BComponentList = Prilarix.LanmeNia.Bll.BComponentList;
+    using ComponentGoodsQueries = ComponentGoodsWindowData.ComponentGoodsQueries;
 
     // The entry points that start the family's .5/.7 workers per chunk (nothing created them; BComponentGoodsWindow.cs/.2/.3
     // hold another version's API and stay out), in the form of BComponentShortChain.Screen; and the row helpers those
-    // workers call, moved word for word from .2 (BuildEditorSelect) and .3 (HasNoEditorTag).
+    // workers call, moved word for word from .2 (BuildEditorSelect) and .3 (HasNoEditorTag). Restore starts .7's
+    // ComponentRemover per chunk (tag 0 left, added rows deleted, edited rows written back from ComponentGoodsWindow,
+    // tags cleared). Moved word for word: Copy and FormatColumnValue from .cs (its floor and finance-state cases, columns
+    // the editor lacks, dropped; the pause and status cases by the built column names), WordEditInsert, UrlEdit,
+    // UpdataEditor and their row helpers from .2. .cs's WordEditCommon/Delete/Replace stay there (UpdateSuccessRecord,
+    // ValidRepeat, Table.Select on another data API).
     public partial class BComponentGoodsWindow
     {
         private sealed partial class BindContext
@@ -53,6 +66,23 @@ namespace Prilarix.HuiChuan.Bll
             {
                 AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125400), ex);
             }
+        }
+
+        /// <summary>Restores the rows (.7 ComponentRemover per chunk).</summary>
+        public static int Restore(long acc, List<long> list, Progress aProgress)
+        {
+            ComponentRemover _Worker = new ComponentRemover { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc) };
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                { return 0; }
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), _Worker.RemoveComponents);
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(128432), ex);
+            }
+            return _Worker._SuccessCount;
         }
 
         /// <summary>Deletes the rows (.5 DeleteState per chunk); returns the rows deleted.</summary>
@@ -142,5 +172,579 @@ namespace Prilarix.HuiChuan.Bll
                 return true;
             return false;
         }
+
+        // From BComponentGoodsWindow.cs:
+        /// <summary>
+        /// 复制
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="list"></param>
+        /// <param name="aProgress"></param>
+        /// <returns></returns>
+        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
+        {
+            // On cancel or error the text built so far is returned, so a caller may receive a
+            // partial copy.
+            StringBuilder copyText = new StringBuilder();
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return copyText;
+                }
+                DBIndex dBIndex = DBKeyHelper.GetDBIndex(acc);
+                var cmd = ComponentGoodsWindowEditor.Select(mCopyColumn.ToArray());
+                cmd.WhereBuilder = ComponentGoodsWindowEditor.ComponentID == list.ToArray();
+                var reader = cmd.ExecuteDataReader(dBIndex);
+                // Null when the account is not in AppConfig.AccountList, and then an empty name
+                // goes in front of each row.
+                string name = AppConfig.AccountList.Find(x => x.Aid == acc)?.AName;
+                int Count = 0;
+                foreach (var item in reader.Read())
+                {
+                    if (aProgress != null)
+                    {
+                        if (aProgress.IsCancel)
+                        {
+                            return copyText;
+                        }
+                        // Progress is only moved in batches. For example, with LargeTaskCount 500,
+                        // rows 1 to 499 add nothing and row 500 adds 500. Rows left over after the
+                        // last full batch are never reported.
+                        Interlocked.Increment(ref Count);
+                        if (Count >= AppConfig.LargeTaskCount)
+                        {
+                            // The read-modify-write of aProgress.Value is done under the shared
+                            // progressLock so that concurrent copy jobs do not lose each other's
+                            // increments.
+                            lock (progressLock)
+                            {
+                                int mCount = MyConvert.ToInt(aProgress.Value);
+                                mCount += Count;
+                                aProgress.SetValue(mCount);
+                                Count = 0;
+                            }
+
+                        }
+                    }
+                    // Each row starts with a line break, so the text begins with an empty line.
+                    // The fields are: account name, then the columns of mCopyColumn in list order,
+                    // each followed by a tab, including the last one.
+                    copyText.AppendLine();
+                    copyText.Append(name);
+                    copyText.Append("\t");
+                    foreach (var it in mCopyColumn)
+                    {
+                        copyText.Append(FormatColumnValue(it, item));
+                        copyText.Append("\t");
+                    }
+                }
+                return copyText;
+            }
+            catch (System.Exception Ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(113490), Ex);
+                return copyText;
+            }
+        }
+
+        /// <summary>
+        /// 获取组件窗口复制的值
+        /// </summary>
+        /// <param name="column">列</param>
+        /// <param name="item">一行值</param>
+        /// <returns></returns>
+        static string FormatColumnValue(SqlColumn column, DataReaderItem item)
+        {
+            // Columns named after the view members of BComponentList get display text. Any other
+            // column is copied as its raw value.
+            switch (column.Name)
+            {
+                case nameof(ComponentGoodsWindowEditor.Pause):
+                    return SDK.CommonTypeManager.GetPauseDesc(item[column.Name]);
+                case nameof(ComponentGoodsWindowEditor.LocalStatus):
+                    GetCommonType.GetFinanceStateDesc(item[column.Name], out string actDesc2);
+                    return actDesc2;
+                default:
+                    return item[column.Name].ToString();
+            }
+        }
+
+        // From BComponentGoodsWindow.2.cs:
+        #region 文本插入       
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                WordInsertEditModel wordInsertEditModel = aEditMode as WordInsertEditModel;
+
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+
+                // The cut-select columns are merged in so ComponentID, LocalStatus and EditorTag,
+                // which the loop reads by name, are present in the reader.
+                var _Columns = DistinctColumns(wordInsertEditModel.Columns);
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+
+                // Ids are cut into lists sized by AppConfig.TaskCount so each SELECT uses a
+                // bounded IN list.
+                var TaskArray = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+
+                ParallelOptions ops = new ParallelOptions();
+                // At most four chunks hit the same DBIndex at once; each chunk builds its own
+                // Command and ParameterArray, so no query state is shared between threads.
+                ops.MaxDegreeOfParallelism = 4;
+
+                Parallel.ForEach(TaskArray, ops, (subList) =>
+                {
+                    Command command = ComponentGoodsWindowEditor.Select(_Columns.ToArray());
+                    command.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == subList.ToArray());
+
+                    var dataReader = command.ExecuteDataReader(_Index);
+
+                    ParameterArray editArray = new ParameterArray();
+
+                    //修改子列表
+                    List<long> _Ids = new List<long>();
+
+                    long lastItemId = 0;
+
+                    foreach (var item in dataReader.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            // Cancelling returns only from this chunk's lambda; other chunks keep
+                            // running until they check the flag, and rows already updated in this
+                            // chunk stay updated but get no tag.
+                            return;
+                        }
+
+                        //修改编辑器
+                        // Each row's edits go under its own ComponentID.
+                        {
+                            lastItemId = (long)item[ComponentGoodsWindowEditor.ComponentID];
+                        }
+
+                        var locaStatus = (string)item[ComponentGoodsWindowEditor.LocalStatus];
+
+                        // ApplyWordInsert appends into editArray through ref, and editArray is
+                        // replaced with a fresh ParameterArray after every row so values never
+                        // leak into the next UPDATE.
+                        if (ApplyWordInsert(acc, locaStatus, item, wordInsertEditModel, ref editArray))
+                        {
+                            _Ids.Add(lastItemId);
+                        }
+
+                        // EditorTag stays 1 when it was already 1; any other value becomes 5,
+                        // marking the row as edited even when ApplyWordInsert added no column
+                        // values.
+                        var result = ((int)item["EditorTag"]) == 1 ? 1 : 5;
+                        editArray.Add("EditorTag", result);
+
+                        //更新
+                        Command updateCommand = ComponentGoodsWindowEditor.Update(editArray.ToArray());
+                        updateCommand.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == lastItemId);
+                        updateCommand.ExecuteNonQuery(_Index);
+
+                        lastItemId = (long)item[ComponentGoodsWindowEditor.ComponentID];
+                        editArray = new ParameterArray();
+                    }
+                    if (_Ids.Count > 0)
+                    {
+                        // Tags are written once per chunk after its loop, and only when at least
+                        // one row reported a change.
+                        _Ids.ForEach(_Id => BTag.InsertTag(_Index, _Id, 0, 0, ETagType.Update, ELocalMateriayType.ComponentGoodsWindow, "文本插入修改"));
+                    }
+                });
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("WordEditInsert", e);
+            }
+        }
+
+        //-->文本批量插入
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static bool ApplyWordInsert(long accId, string aLocalStatusOld, DataReaderItem itemreader, WordInsertEditModel aModel, ref ParameterArray _Para)
+        {
+            try
+            {
+                string _Result = null;
+                List<LocalStatusModel> _LocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatusOld);
+
+                var _ReuslValue = false;
+
+                for (int i = 0; i < aModel.Columns.Count; i++)
+                {
+
+                    var iColumn = aModel.Columns[i].Column;
+
+                    string iColumnName = iColumn.Name;
+
+                    // GoodsUrl is matched by lowercasing the column name against GoodsUrl.Name, so
+                    // this branch is taken only if that Name is itself lowercase.
+                    if (iColumnName.ToLower().StartsWith("url_link"))
+                    {
+                        // With IsSkipNull, null or empty cells are left alone rather than
+                        // receiving the inserted text.
+                        if (aModel.IsSkipNull && string.IsNullOrEmpty((string)itemreader[iColumnName]))
+                        {
+                            _ReuslValue |= false; continue;
+                        }
+                        // Link columns go through the HTTP-aware insert; all other columns use
+                        // plain text insertion.
+                        var iResult = WordEditHelper.WordEditInsertHttp((string)itemreader[iColumnName], aModel.InsertString, aModel.Post);
+
+                        if (iResult.Result)
+                        {
+                            _Para.Add(iColumn, iResult.NewValue);
+
+                            var validLocalStatus = ComponentGoodsWindowValid.ValidColumn(iColumn, iResult.NewValue);
+                            _LocalStatus = ValidCommon.GetLocalStatusModel(validLocalStatus, _LocalStatus, iColumnName);
+
+                            _ReuslValue |= true;
+                        }
+                    }
+                    else
+                    {
+                        if (aModel.IsSkipNull && string.IsNullOrEmpty((string)itemreader[iColumnName]))
+                        {
+                            _ReuslValue |= false; continue;
+                        }
+
+                        var iResult = WordEditHelper.WordEditInsert((string)itemreader[iColumnName], aModel.InsertString, aModel.Post);
+
+                        if (iResult.Result)
+                        {
+                            _Para.Add(iColumn, iResult.NewValue);
+
+                            var validLocalStatus = ComponentGoodsWindowValid.ValidColumn(iColumn, iResult.NewValue);
+                            _LocalStatus = ValidCommon.GetLocalStatusModel(validLocalStatus, _LocalStatus, iColumnName);
+                            _ReuslValue |= true;
+                        }
+                    }
+                }
+
+                if (!_ReuslValue)
+                {
+                    return _ReuslValue;
+                }
+
+                _Result = MyJson.SerializeObject(_LocalStatus);
+                _Para.Add(ComponentGoodsWindowEditor.LocalStatus, _Result);
+                return _ReuslValue;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("_WordInsert", e);
+                return false;
+            }
+        }
+        #endregion
+
+        #region URL替换
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void UrlEdit(Progress aProgress, long acc, List<long> Ids, URLEditModel aModel)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+
+                var _Columns = DistinctColumns(aModel.Columns);
+
+                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
+
+                List<List<long>> TaskArray = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+
+                ParallelOptions ops = new ParallelOptions();
+                ops.MaxDegreeOfParallelism = 4;
+
+                Parallel.ForEach(TaskArray, ops, (subList) =>
+                {
+                    Command command = ComponentGoodsWindowEditor.Select(_Columns.ToArray());
+                    command.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == subList.ToArray());
+
+                    var dataReader = command.ExecuteDataReader(_Index);
+
+                    ParameterArray _Para = new ParameterArray();
+
+                    //修改子列表
+                    List<long> _Ids = new List<long>();
+
+                    long lastItemId = 0;
+                    foreach (var item in dataReader.Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
+
+                        //修改编辑器
+                        // Each row's edits go under its own ComponentID, as in WordEditInsert.
+                        {
+                            lastItemId = (long)item[ComponentGoodsWindowEditor.ComponentID];
+                        }
+
+                        var locaStatus = (string)item[ComponentGoodsWindowEditor.LocalStatus];
+
+                        if (ApplyUrlEdit(acc, locaStatus, item, aModel, ref _Para))
+                        {
+                            _Ids.Add(lastItemId);
+                        }
+
+                        // EditorTag 1 is kept, anything else becomes 5, and it is written for
+                        // every row whether or not a URL changed.
+                        var result = ((int)item["EditorTag"]) == 1 ? 1 : 5;
+                        _Para.Add("EditorTag", result);
+
+                        //更新
+                        Command updateCommand = ComponentGoodsWindowEditor.Update(_Para.ToArray());
+                        updateCommand.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == lastItemId);
+
+                        updateCommand.ExecuteNonQuery(_Index);
+
+                        // _Para is reset for the next row.
+                        lastItemId = (long)item[ComponentGoodsWindowEditor.ComponentID];
+                        _Para = new ParameterArray();
+                    }
+                    if (_Ids.Count > 0)
+                    {
+                        _Ids.ForEach(_Id => BTag.InsertTag(_Index, _Id, 0, 0, ETagType.Update, ELocalMateriayType.ComponentGoodsWindow, "URL修改"));
+                    }
+                });
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("UrlEdit", e);
+            }
+
+        }
+
+        //-->链接
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static bool ApplyUrlEdit(long accId, string aLocalStatusOld, DataReaderItem itemreader, URLEditModel aModel, ref ParameterArray _Para)
+        {
+            try
+            {
+                var _ReuslValue = false; string _Result = null;
+                List<LocalStatusModel> _LocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatusOld);
+
+                foreach (var i in aModel.Columns)
+                {
+                    var iColumn = i.Column;
+                    string iColumnName = iColumn.Name;
+
+                    // GoodsUrl takes URLEdit, every other column takes URLEditHttp; the split
+                    // mirrors ApplyWordInsert with the helpers chosen the other way round.
+                    if (iColumnName.ToLower().StartsWith("url_link"))
+                    {
+                        if (aModel.IsSkipNull && string.IsNullOrEmpty((string)itemreader[iColumnName]))
+                        {
+                            _ReuslValue |= false; continue;
+                        }
+
+                        var iResult = URLEditHelper.URLEdit((string)itemreader[iColumnName], aModel);
+
+                        // A result equal to the current value is not counted as a change, so no
+                        // parameter or status is written for it.
+                        if (!iResult.Result || iResult.NewValue.Equals((string)itemreader[iColumnName]))
+                        {
+                            _ReuslValue |= false; continue;
+                        }
+
+                        _ReuslValue |= true;
+
+                        _Para.Add(iColumn, iResult.NewValue);
+
+                        var validLocalStatus = ComponentGoodsWindowValid.ValidColumn(iColumn, iResult.NewValue);
+                        _LocalStatus = ValidCommon.GetLocalStatusModel(validLocalStatus, _LocalStatus, iColumnName);
+                    }
+                    else
+                    {
+                        if (aModel.IsSkipNull && string.IsNullOrEmpty((string)itemreader[iColumnName]))
+                        {
+                            _ReuslValue |= false; continue;
+                        }
+
+                        var iResult = URLEditHelper.URLEditHttp((string)itemreader[iColumnName], aModel);
+
+                        if (!iResult.Result || iResult.NewValue.Equals((string)itemreader[iColumnName]))
+                        {
+                            _ReuslValue |= false; continue;
+                        }
+
+                        _ReuslValue |= true;
+
+                        _Para.Add(iColumn, iResult.NewValue);
+
+                        var validLocalStatus = ComponentGoodsWindowValid.ValidColumn(iColumn, iResult.NewValue);
+                        _LocalStatus = ValidCommon.GetLocalStatusModel(validLocalStatus, _LocalStatus, iColumnName);
+                    }
+                }
+
+                if (!_ReuslValue)
+                {
+                    return _ReuslValue;
+                }
+                _Result = MyJson.SerializeObject(_LocalStatus);
+                _Para.Add(ComponentGoodsWindowEditor.LocalStatus, _Result);
+                return _ReuslValue;
+
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("_URLEdit", e);
+                return false;
+            }
+        }
+
+        #endregion
+
+        #region 工具类
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static string GetParameterValue(string newValue, ParameterArray _Paras)
+        {
+            string result = newValue;
+            // Only a LocalStatus parameter already in _Paras replaces newValue; its first value is
+            // taken.
+            var find = SDK.Extensions.Find(_Paras.ToArray(), e => e.Column == ComponentGoodsWindowEditor.LocalStatus);
+            if (find != null)
+            {
+                result = find.Values[0].ToString();
+            }
+            // A value that is only a line break, "\r\n" or "\n", is stored as an empty string.
+            if (result.Equals("\r\n") || result.Equals("\n"))
+            {
+                result = string.Empty;
+            }
+
+            return result;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static string GetColumnParameterValue(string aDefault, ParameterArray aProvalue, Column aColumn)
+        {
+            string result = aDefault;
+            // Returns the first value queued for aColumn, or aDefault when that column has no
+            // parameter.
+            var find = SDK.Extensions.Find(aProvalue.ToArray(), e => e.Column == aColumn);
+            if (find != null)
+            {
+                result = find.Values[0].ToString();
+            }
+            return result;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void InsertEditorParameters(DBIndex aIndex, ParameterArray aParas, long aComponentId, string aTagName)
+        {
+            // A new id is allocated for the copy; the existing row's values are loaded under that
+            // id.
+            long newId = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentIdea);
+
+            Parameter[] componentValues = ComponentGoodsQueries.LoadComponentValues(aIndex, aComponentId, newId);
+
+            List<Parameter> paras = aParas.ToArray().ToList();
+
+            foreach (var para in componentValues)
+            {
+                // Values already present in aParas win; loaded values fill only columns not
+                // supplied, matched by column name.
+                if (paras.Find(e => e.Column.Name == para.Column.Name) == null)
+                {
+                    paras.Add(para);
+                }
+            }
+
+            ComponentGoodsWindowEditor.Insert(paras.ToArray()).ExecuteNonQuery(aIndex);
+
+            BTag.InsertTag(aIndex, newId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentGoodsWindow, aTagName, StringResources.StringLookup.GetMessage(25322));
+
+            // The new row is also registered in the component list so it appears alongside
+            // existing components.
+            BComponentList.Insert(aIndex, newId, 105008);
+        }
+
+        #endregion
+
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static List<SqlColumn> DistinctColumns(List<SqlColumn> aNewValue)
+        {
+            List<SqlColumn> _Columns = new List<SqlColumn>();
+
+            // CutSelectColumns come first, then each requested column whose name differs ignoring
+            // case, so a requested column never duplicates a base column.
+            _Columns.AddRange(CutSelectColumns);
+
+            foreach (var item in aNewValue)
+            {
+                if (_Columns.Find(e => e.Name.ToLower() == item.Name.ToLower()) == null)
+                {
+                    _Columns.Add(item);
+                }
+            }
+
+            return _Columns.Distinct().ToList();
+        }
+
+        #region 编辑器列修改
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Prilarix.Common.Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+
+                // Validation runs once on the single value and the result is stored with it on
+                // every targeted row.
+                string Valid = ComponentGoodsWindowValid.ValidColumns(new Dictionary<SqlColumn, object> { { aColumn, aValue } }, accId);
+
+                DBIndex Index = DBKeyHelper.GetDBIndex(accId);
+
+                var TaskArray = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
+                int _SuccessCount = 0;
+                Parallel.ForEach(TaskArray, (en)=>
+                {
+                    Command command = ComponentGoodsWindowEditor.Update(new Parameter(aColumn, new Value(aValue)), new Parameter(ComponentGoodsWindowEditor.LocalStatus, Valid));
+                    command.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == en.ToArray());
+                    int result = command.ExecuteNonQuery(Index);
+                    // Affected-row counts from each chunk are summed with Interlocked because the
+                    // chunks run in parallel.
+                    Interlocked.Add(ref _SuccessCount, result);
+                });
+
+                // A cancel seen after the chunks finish still returns 0 even though the rows were
+                // already updated.
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+
+                return _SuccessCount;
+            }
+            catch (Exception e)
+            {
+                AppLogger.Logger.Error("UpdataEditor", e);
+                return 0;
+            }
+        }
+        #endregion
     }
 }
