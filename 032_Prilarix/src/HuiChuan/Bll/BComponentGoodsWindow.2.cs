@@ -28,62 +28,6 @@ namespace Prilarix.HuiChuan.Bll
     {
         #region 文本替换
 
-        //-->文本批量替换
-        [System.Runtime.CompilerServices.MethodImpl(
-            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static bool ApplyWordReplace(long accId, string aLocalStatusOld, DataReaderItem itemreader, WordReplaceEditModel aModel, Regex aRegexOld, ref ParameterArray _Para)
-        {
-
-            try
-            {
-                var _ReuslValue = false; string _Result = null;
-                List<LocalStatusModel> _LocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatusOld);
-
-                //遍历修改列
-                for (int i = 0; i < aModel.Columns.Count; i++)
-                {
-                    var iColumn = aModel.Columns[i].Column;
-                    string iColumnName = iColumn.Name;
-
-                    var iWordEditResult = WordEditHelper.WordEditReplace((string)itemreader[iColumnName], aModel.ReplaceString, aRegexOld);
-
-                    if (!iWordEditResult.Result)
-                    {
-                        // OR-ing false leaves the flag as is; the row counts as changed when at
-                        // least one column was replaced.
-                        _ReuslValue |= false; continue;
-                    }
-
-                    _Para.Add(iColumn, iWordEditResult.NewValue);
-
-                    // Each changed column is validated on its new value and its status merged into
-                    // the row's status list under the column name.
-                    var validLocalStatus = ComponentGoodsWindowValid.ValidColumn(iColumn, iWordEditResult.NewValue);
-                    _LocalStatus = ValidCommon.GetLocalStatusModel(validLocalStatus, _LocalStatus, iColumnName);
-
-                    _ReuslValue |= true;
-                }
-
-                // When no column changed, LocalStatus is not added to _Para, so the stored status
-                // JSON stays untouched.
-                if (!_ReuslValue)
-                {
-                    return _ReuslValue;
-                }
-
-                _Result = MyJson.SerializeObject(_LocalStatus);
-                _Para.Add(ComponentGoodsWindowEditor.LocalStatus, _Result);
-
-                return _ReuslValue;
-            }
-            catch (Exception e)
-            {
-                // Any exception, including a bad cast of a column value to string, is logged and
-                // reported as no change, so the caller still writes EditorTag for that row.
-                AppLogger.Logger.Error("_WordEdit", e);
-                return false;
-            }
-        }
 
         #endregion
 

@@ -28,8 +28,9 @@ namespace Prilarix.HuiChuan.Bll
     // ComponentRemover per chunk (tag 0 left, added rows deleted, edited rows written back from ComponentGoodsWindow,
     // tags cleared). Moved word for word: Copy and FormatColumnValue from .cs (its floor and finance-state cases, columns
     // the editor lacks, dropped; the pause and status cases by the built column names), WordEditInsert, UrlEdit,
-    // UpdataEditor and their row helpers from .2. .cs's WordEditCommon/Delete/Replace stay there (UpdateSuccessRecord,
-    // ValidRepeat, Table.Select on another data API).
+    // UpdataEditor and their row helpers from .2; WordEditCommon/Delete/Replace and their row edits from .cs with
+    // ApplyWordReplace from .2, on the built table (their UpdateSuccessRecord written below as WordEditInsert writes a
+    // row; the delete's 已删除 status filter read as the Delete editor tag; ValidRepeat, which no part holds, dropped).
     public partial class BComponentGoodsWindow
     {
         private sealed partial class BindContext
@@ -746,5 +747,365 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
         #endregion
+
+        // From BComponentGoodsWindow.cs (the word edits) and .2 (ApplyWordReplace):
+
+        // The row write of .cs's word edits (UpdateSuccessRecord, on another data API), as WordEditInsert writes a row:
+        // the values and EditorTag (1 kept, else 5) under the row's ComponentID, then an Update tag under the edit's name.
+        static void UpdateSuccessRecord(DBIndex aIndex, string aTagName, DataReaderItem aItem, ParameterArray aParas)
+        {
+            long _Id = (long)aItem[ComponentGoodsWindowEditor.ComponentID];
+            aParas.Add("EditorTag", ((int)aItem["EditorTag"]) == 1 ? 1 : 5);
+            Command updateCommand = ComponentGoodsWindowEditor.Update(aParas.ToArray());
+            updateCommand.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == _Id);
+            updateCommand.ExecuteNonQuery(aIndex);
+            BTag.InsertTag(aIndex, _Id, 0, 0, ETagType.Update, ELocalMateriayType.ComponentGoodsWindow, aTagName);
+        }
+        /// <summary>
+        /// 批量编辑的公共模式，该种方式需自己写具体的实现，会循环调用实现方法
+        /// </summary>
+        /// <param name="aProgress"></param>
+        /// <param name="acc">账户编号</param>
+        /// <param name="Ids">需要处理的编号</param>
+        /// <param name="aEditMode"></param>
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                // A model of another type gives null here, and the access to Columns below then
+                // throws and is logged.
+                var wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                // Repeated columns are removed before the select, so each column is read only
+                // once.
+                var Columns = DistinctColumns(wordCommonEditModel.Columns);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                var splitIds = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                // At most four chunks run at once, to limit concurrent database work during bulk
+                // edits.
+                Parallel.ForEach(splitIds, new ParallelOptions { MaxDegreeOfParallelism = 4 }, item =>
+                {
+                    // Runs for each chunk before its rows are read, so the chunk's repeat check is
+                    // in place before the edits.
+                    // MaxCount caps how many rows a single chunk reads at
+                    // AppConfig.LargeTaskCount.
+                    var dataReader = ComponentGoodsWindowEditor.Select(Columns.ToArray()).Where(ComponentGoodsWindowEditor.ComponentID == item.ToArray()).ExecuteDataReader(Index);
+                    foreach (var detailItem in dataReader.Read())
+                    {
+                        // The row's current LocalStatus JSON is passed in so that only the edited
+                        // columns' entries are replaced.
+                        string updateValue = MyConvert.ToString(detailItem[ComponentGoodsWindowEditor.LocalStatus]);
+                        ParameterArray valueArray = new ParameterArray();
+                        bool IsUpdate = ApplyCommonWordEdit(acc, updateValue, detailItem, wordCommonEditModel, ref valueArray);
+                        if (IsUpdate == false)
+                        {
+                            // Rows where no column changed are not written and not logged.
+                            continue;
+                        }
+
+                        UpdateSuccessRecord(Index, "ComponentIdea_General", detailItem, valueArray);
+                    }
+                });
+            }
+            catch (System.Exception Ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), Ex);
+            }
+        }
+
+        /// <summary>
+        /// 对单条记录执行通用批量编辑
+        /// </summary>
+        /// <param name="acc"></param>
+        /// <param name="updateValue"></param>
+        /// <param name="detailItem"></param>
+        /// <param name="wordCommonEditModel"></param>
+        /// <param name="valueArray"></param>
+        /// <returns>是否更新了数据</returns>
+        static bool ApplyCommonWordEdit(long acc, string updateValue, DataReaderItem detailItem, WordCommonEditModel wordCommonEditModel, ref ParameterArray valueArray)
+        {
+            try
+            {
+                string relaStr = default;
+                // LocalStatus holds a JSON list of per-column status entries. Each edited column's
+                // entry is recomputed below, and the list is written back whole.
+                List<LocalStatusModel> localStatusModels = MyJson.Deserialize<List<LocalStatusModel>>(updateValue);
+                bool IsEnableWord = false;
+                for (int i = 0; i < wordCommonEditModel.Columns.Count; i++)
+
+                {
+                    var Column = wordCommonEditModel.Columns[i].Column;
+                    string ColumnName = Column.Name;
+                    switch (ColumnName.ToLower())
+                    {
+                        // Title, floor and floor description keep the value worked out by the edit
+                        // helper. Every other column is set to CommonString itself.
+                        case "title":
+                        case "floor":
+                        case "floordesc":
+                            {
+                                // With IsSkipNull, empty fields are left empty instead of being
+                                // filled.
+                                if (wordCommonEditModel.IsSkipNull && System.String.IsNullOrEmpty(MyConvert.ToString(detailItem[ColumnName])))
+                                {
+                                    break;
+                                }
+
+                                var wordEditResult = WordEditHelper.WordEditCommonHttp(MyConvert.ToString(detailItem[ColumnName]), wordCommonEditModel.CommonString);
+                                string newValue = wordEditResult.NewValue;
+                                if (wordEditResult.Result)
+                                {
+                                    valueArray.Add(Column, newValue);
+                                    // The new value is validated at once, so the stored status
+                                    // matches what will be written.
+                                    localStatusModels = ValidCommon.GetLocalStatusModel(ComponentGoodsWindowValid.ValidColumn(Column, newValue), localStatusModels, ColumnName);
+                                    bool retIsUpdate = true;
+                                    IsEnableWord = IsEnableWord || retIsUpdate;
+                                }
+                            }
+                            break;
+                        default:
+                            {
+                                if (wordCommonEditModel.IsSkipNull && System.String.IsNullOrEmpty(MyConvert.ToString(detailItem[ColumnName])))
+                                {
+                                    break;
+                                }
+
+                                if (WordEditHelper.WordEditCommon(MyConvert.ToString(detailItem[ColumnName]), wordCommonEditModel.CommonString).Result)
+                                {
+                                    valueArray.Add(Column, wordCommonEditModel.CommonString);
+                                    localStatusModels = ValidCommon.GetLocalStatusModel(ComponentGoodsWindowValid.ValidColumn(Column, wordCommonEditModel.CommonString), localStatusModels, ColumnName);
+                                    bool retIsUpdate = true;
+                                    IsEnableWord = IsEnableWord || retIsUpdate;
+                                }
+                                break;
+                            }
+
+                    }
+                }
+                // When nothing changed, no LocalStatus is added, and the caller skips the row.
+                if (IsEnableWord == false)
+                {
+                    return IsEnableWord;
+                }
+                relaStr = MyJson.SerializeObject(localStatusModels, "");
+                valueArray.Add(ComponentGoodsWindowEditor.LocalStatus, relaStr);
+                return IsEnableWord;
+            }
+            catch (System.Exception ex)
+            {
+                // Any failure for one row counts as "not updated", so the caller skips that row
+                // and the rest of the batch goes on.
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 批量编辑的公共模式，该种方式需自己写具体的实现，会循环调用实现方法
+        /// </summary>
+        /// <param name="aProgress"></param>
+        /// <param name="acc">账户编号</param>
+        /// <param name="Ids">需要处理的编号</param>
+        /// <param name="aEditMode"></param>
+        public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var Columns = DistinctColumns(wordDeleteEditModel.Columns);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                var splitIds = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                Parallel.ForEach(splitIds, new ParallelOptions { MaxDegreeOfParallelism = 4 }, item =>
+                {
+                    // Rows whose Status is 已删除 are not read, so they are never cleared.
+                    var dataReader = ComponentGoodsWindowEditor.Select(Columns.ToArray()).Where(ComponentGoodsWindowEditor.ComponentID == item.ToArray() & ComponentGoodsWindowEditor.EditorTag != (int)ETagType.Delete).ExecuteDataReader(Index);
+                    foreach (var detailItem in dataReader.Read())
+                    {
+                        string updateValue = MyConvert.ToString(detailItem[ComponentGoodsWindowEditor.LocalStatus]);
+                        ParameterArray valueArray = new ParameterArray();
+                        bool IsUpdate = ApplyDeleteWordEdit(updateValue, detailItem, wordDeleteEditModel, ref valueArray);
+                        // 返回值来判断是否可以进行刷新
+                        if (IsUpdate == false)
+                            continue;
+
+                        UpdateSuccessRecord(Index, "ComponentIdea_ClearMarking", detailItem, valueArray);
+                    }
+                });
+            }
+            catch (System.Exception Ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), Ex);
+            }
+        }
+
+        /// <summary>
+        /// 对单条记录执行清空编辑
+        /// </summary>
+        /// <param name="updateValue"></param>
+        /// <param name="detailItem"></param>
+        /// <param name="wordDeleteEditModel"></param>
+        /// <param name="valueArray"></param>
+        /// <returns>是否更新了数据</returns>
+        static bool ApplyDeleteWordEdit(string updateValue, DataReaderItem detailItem, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray valueArray)
+        {
+            try
+            {
+                string relaStr = default;
+                // Same LocalStatus handling as the general edit: the entries of cleared columns
+                // are revalidated against an empty value.
+                List<LocalStatusModel> localStatusModels = MyJson.Deserialize<List<LocalStatusModel>>(updateValue);
+                bool IsEnableWord = false;
+                for (int i = 0; i < wordDeleteEditModel.Columns.Count; i++)
+
+                {
+                    var Column = wordDeleteEditModel.Columns[i].Column;
+                    string ColumnName = Column.Name;
+                    switch (ColumnName.ToLower())
+                    {
+                        default:
+                            {
+                                // Fields already empty are skipped, so they neither count as a
+                                // change nor revalidate their entry.
+                                if (System.String.IsNullOrEmpty(MyConvert.ToString(detailItem[ColumnName])))
+                                {
+                                    break;
+                                }
+                                valueArray.Add(Column, "");
+                                localStatusModels = ValidCommon.GetLocalStatusModel(ComponentGoodsWindowValid.ValidColumn(Column, ""), localStatusModels, ColumnName);
+                                bool retIsUpdate = true;
+                                IsEnableWord = IsEnableWord || retIsUpdate;
+                                break;
+                            }
+
+                    }
+                }
+                if (IsEnableWord == false)
+                {
+                    return IsEnableWord;
+                }
+                relaStr = MyJson.SerializeObject(localStatusModels, "");
+                valueArray.Add(ComponentGoodsWindowEditor.LocalStatus, relaStr);
+                return IsEnableWord;
+            }
+            catch (System.Exception ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125678), ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 批量编辑的公共模式，该种方式需自己写具体的实现，会循环调用实现方法
+        /// </summary>
+        /// <param name="aProgress"></param>
+        /// <param name="acc">账户编号</param>
+        /// <param name="Ids">需要处理的编号</param>
+        /// <param name="aEditMode"></param>
+        public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return;
+                }
+                var Columns = DistinctColumns(wordReplaceEditModel.Columns);
+                // The regex is built once from FindString and ROpt and shared by all chunks, not
+                // rebuilt for each row.
+                var Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                var Index = DBKeyHelper.GetDBIndex(acc);
+                var splitIds = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
+                Parallel.ForEach(splitIds, new ParallelOptions { MaxDegreeOfParallelism = 4 }, item =>
+                {
+                    // Unlike the clear edit, this read does not filter out rows whose Status is
+                    // 已删除.
+                    var dataReader = ComponentGoodsWindowEditor.Select(Columns.ToArray()).Where(ComponentGoodsWindowEditor.ComponentID == item.ToArray()).ExecuteDataReader(Index);
+                    foreach (var detailItem in dataReader.Read())
+                    {
+                        string updateValue = MyConvert.ToString(detailItem[ComponentGoodsWindowEditor.LocalStatus]);
+                        ParameterArray valueArray = new ParameterArray();
+                        bool IsUpdate = ApplyWordReplace(acc, updateValue,
+                            detailItem, wordReplaceEditModel, Regex, ref valueArray);
+                        // 返回值来判断是否可以进行刷新
+                        if (IsUpdate == false)
+                        {
+                            continue;
+                        }
+
+                        UpdateSuccessRecord(Index, "ComponentIdea_Repalce", detailItem, valueArray);
+                    }
+                });
+            }
+            catch (System.Exception Ex)
+            {
+                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), Ex);
+            }
+        }
+
+        //-->文本批量替换
+        [System.Runtime.CompilerServices.MethodImpl(
+            System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static bool ApplyWordReplace(long accId, string aLocalStatusOld, DataReaderItem itemreader, WordReplaceEditModel aModel, Regex aRegexOld, ref ParameterArray _Para)
+        {
+
+            try
+            {
+                var _ReuslValue = false; string _Result = null;
+                List<LocalStatusModel> _LocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatusOld);
+
+                //遍历修改列
+                for (int i = 0; i < aModel.Columns.Count; i++)
+                {
+                    var iColumn = aModel.Columns[i].Column;
+                    string iColumnName = iColumn.Name;
+
+                    var iWordEditResult = WordEditHelper.WordEditReplace((string)itemreader[iColumnName], aModel.ReplaceString, aRegexOld);
+
+                    if (!iWordEditResult.Result)
+                    {
+                        // OR-ing false leaves the flag as is; the row counts as changed when at
+                        // least one column was replaced.
+                        _ReuslValue |= false; continue;
+                    }
+
+                    _Para.Add(iColumn, iWordEditResult.NewValue);
+
+                    // Each changed column is validated on its new value and its status merged into
+                    // the row's status list under the column name.
+                    var validLocalStatus = ComponentGoodsWindowValid.ValidColumn(iColumn, iWordEditResult.NewValue);
+                    _LocalStatus = ValidCommon.GetLocalStatusModel(validLocalStatus, _LocalStatus, iColumnName);
+
+                    _ReuslValue |= true;
+                }
+
+                // When no column changed, LocalStatus is not added to _Para, so the stored status
+                // JSON stays untouched.
+                if (!_ReuslValue)
+                {
+                    return _ReuslValue;
+                }
+
+                _Result = MyJson.SerializeObject(_LocalStatus);
+                _Para.Add(ComponentGoodsWindowEditor.LocalStatus, _Result);
+
+                return _ReuslValue;
+            }
+            catch (Exception e)
+            {
+                // Any exception, including a bad cast of a column value to string, is logged and
+                // reported as no change, so the caller still writes EditorTag for that row.
+                AppLogger.Logger.Error("_WordEdit", e);
+                return false;
+            }
+        }
     }
 }

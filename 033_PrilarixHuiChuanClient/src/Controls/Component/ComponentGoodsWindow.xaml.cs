@@ -30,6 +30,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
