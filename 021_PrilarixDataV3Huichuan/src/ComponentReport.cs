@@ -4,7 +4,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// 微页数据报表
     /// </summary>
-    public class ComponentReport : TableReport
+    public partial class ComponentReport : TableReport
 	{
 		/// <summary>
         /// 微页ID

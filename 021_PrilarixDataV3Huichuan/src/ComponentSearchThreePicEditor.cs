@@ -7,7 +7,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// Layout for a three-picture search component. Each of the three slots has its own image URL,
     /// image ID, title, description and link, numbered 1 to 3.
     /// </summary>
-    public class ComponentSearchThreePicEditor : global::Prilarix.Data.V3.Huichuan.ComponentEditorTable
+    public partial class ComponentSearchThreePicEditor : global::Prilarix.Data.V3.Huichuan.ComponentEditorTable
     {
         /// <summary>
         /// The suffix ties the columns together. ImageUrl1, Image1ID, Title1, Describe1 and Url1

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Bll
     // The entry points that start the family's .4 workers per chunk (nothing created them; BComponentSearchThreePic.cs/.2/.3
     // hold another version's API and stay out), in the form of BComponentShortChain.Screen; and the fields and row helpers
     // those workers call, moved word for word from .cs/.2. The fields are set by Component.SearchThreePic.cs's static
-    // constructor, which stays out of the build (it names ComponentReport/editor *Txt columns that no table declares).
+    // constructor (its *Txt captions in 021 ComponentReport.SearchThreePic.cs).
     public partial class BComponentSearchThreePic
     {
         /// <summary>
@@ -43,6 +43,9 @@ namespace Prilarix.HuiChuan.Bll
         private static string EmptyValueKey;
         private static Column[] ExportColumnArray;
         public static List<SqlColumn> ColumnsReportDetails;
+        public static List<SqlColumn> mCopyColumn;
+        public static Dictionary<string, SqlColumn> DisplayColumn;
+        public static Dictionary<string, SqlColumn> ExportColumn;
 
         /// <summary>Deletes the rows (.4 DeleteContext).</summary>
         public static int Delete(long acc, List<long> list, Progress aProgress = null)
