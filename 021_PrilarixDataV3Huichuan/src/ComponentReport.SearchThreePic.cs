@@ -1,8 +1,8 @@
 namespace Prilarix.Data.V3.Huichuan
 {
     // The keys 032 Component.SearchThreePic.cs gives its display and export maps: each its column's Name, which is
-    // unique in the table (titles are not: DayCostState/PaidState); the *_conversion_num keys are those of Display,
-    // Click and Cost, the columns they map to.
+    // unique in the table (titles are not: DayCostState/PaidState; lower-cased names are not: CPC "ug"/Purchase_conversion
+    // "Ug"); the *_conversion_num keys are those of Display, Click and Cost, the columns they map to.
     public partial class ComponentReport
     {
         public string Display_conversion_numTxt => Display.Name;

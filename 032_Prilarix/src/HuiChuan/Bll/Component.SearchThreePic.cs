@@ -229,7 +229,7 @@ namespace Prilarix.HuiChuan.Bll
 
             DisplayColumn = new Dictionary<string, SqlColumn>{
                 { HuiChuan.ComponentSeacherThreePicEditor.LocalStatusTxt, HuiChuan.ComponentSeacherThreePicEditor.LocalStatus },
-                { HuiChuan.ComponentSeacherThreePicEditor.EditorTag.Name, HuiChuan.ComponentSeacherThreePicEditor.EditorTag },
+                { HuiChuan.ComponentSeacherThreePicEditor.EditorTag, HuiChuan.ComponentSeacherThreePicEditor.EditorTag },
                 { "账户ID", HuiChuan.Account.AccountId },
                 { "账户名称", HuiChuan.Account.AccountName },
                 { HuiChuan.ComponentSeacherThreePicEditor.PauseTxt, HuiChuan.ComponentSeacherThreePicEditor.Pause },

@@ -183,6 +183,7 @@ namespace QuaveNor.Ellanix
             [Newtonsoft.Json.JsonIgnore] public long AccID => Aid;
             [Newtonsoft.Json.JsonIgnore] public long AID => Aid;
             [Newtonsoft.Json.JsonIgnore] public long Acc => Aid;
+            [Newtonsoft.Json.JsonIgnore] public long AccOpenId1 => Aid;
             public string AName { get; set; }
             public Prilarix.Common.EPlatform Plat { get; set; } = Prilarix.Common.EPlatform.Baidu;
             public string ANote { get; set; }
