@@ -62,6 +62,9 @@ namespace Prilarix.Data.V3.Huichuan
         
         private readonly global::Prilarix.Data.V3.Column url3;
         
+        // The creative summary, which 032 BComponentSearchThreePic's insert word edit (ProcessWordEditRow) reads and writes.
+        private readonly global::Prilarix.Data.V3.Column componentCreativeSummary;
+        
         /// <summary>
         /// Each accessor only returns its backing field. The order of the properties mirrors the
         /// field declarations and does not affect the stored layout.
@@ -217,6 +220,15 @@ namespace Prilarix.Data.V3.Huichuan
             get
             {
                 return this.url3;
+            }
+        }
+        
+        public global::Prilarix.Data.V3.Column ComponentCreativeSummary
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.componentCreativeSummary;
             }
         }
     }

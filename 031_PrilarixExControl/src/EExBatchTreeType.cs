@@ -79,5 +79,7 @@ namespace Prilarix.ExControl
 		BatchLongLabelChain = 27,
 		// 033 ComponentGoodsCardControl's batch-add tree; no value shown, numbered after the largest.
 		DataTree = 28,
+		// 033 ComponentSearchThreePicControl's batch-add tree; no value shown, numbered after the largest.
+		匹配模式 = 29,
 	}
 }

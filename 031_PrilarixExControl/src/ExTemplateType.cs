@@ -137,5 +137,7 @@ namespace Prilarix.ExControl
 		ExGridDataType_Status = Status,
 		// 033 ComponentGoodsCardControl's in-use column: a template no file shows, numbered after the largest (RULINGS 4).
 		IsUsed = 37,
+		// 033 ComponentSearchThreePicControl's business-name column (添加链接列): a template no file shows, numbered after the largest (RULINGS 4).
+		添加链接列 = 38,
 	}
 }

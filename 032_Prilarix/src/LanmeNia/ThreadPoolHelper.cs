@@ -5,7 +5,7 @@ using System.Threading;
 
 namespace Prilarix.LanmeNia
 {
-    public class ThreadPoolHelper
+    public partial class ThreadPoolHelper
     {
         // ThreadPoolHelper.WaitForAll(items, createTask, title) (033 ComponentLongText's paste): one task per item
         // behind the progress popup, as the client's TaskListProgressHepler.OpenProgress runs them.

@@ -32,6 +32,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         // succeeds): the default, Success (RULINGS 4: alias).
         Unknown = Success,
         // ComponentShortChainControl's paste: success under that name.
-        Successful = Success
+        Successful = Success,
+        // ComponentSearchThreePicControl's paste: success under that name.
+        成功 = Success
     }
 }

@@ -394,5 +394,8 @@ public enum EFilterSign
 	// name for the not-equal sign.
 	MonthEqual = 190,
 	MonthNotEquals = 191,
-	[AttachBinderData("不等于")] EqualNot = UnEqual
+	[AttachBinderData("不等于")] EqualNot = UnEqual,
+	// 033 ComponentSearchThreePicControl's names for the empty and not-empty signs.
+	[AttachBinderData("为空")] 为空 = IsNull,
+	[AttachBinderData("不为空")] 不为空 = NotNull
 }

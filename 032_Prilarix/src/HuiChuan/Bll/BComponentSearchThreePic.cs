@@ -565,53 +565,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>批量删除</summary>
-        private static bool WordEditDeleteRow(string a, DataReaderItem b, WordDeleteEditModel e, ref ParameterArray i)
-        {
-            bool _DoCommit = true;
-            try
-            {
-                string localStatus = null;
-                List<LocalStatusModel> _Models = MyJson.Deserialize<List<LocalStatusModel>>(a);
-
-                bool any_change = false;
-                for (int j = 0; j < e.Columns.Count; j++)
-                {
-                    Column column = e.Columns[j].Column;
-                    string name = column.Name;
-                    switch (name.ToLower())
-                    {
-
-                    }
-                    // Only non-empty columns are set to "". An already empty column counts as no
-                    // change.
-                    if (!string.IsNullOrEmpty((string)b[name]))
-                    {
-                        i.Add(column, "");
-                        // Each cleared column is validated with an empty string, so a required
-                        // column would be marked invalid in LocalStatus.
-                        _Models = ValidCommon.GetLocalStatusModel(ComponentSearchThreePicValid.ValidColumn(column, ""), _Models, name);
-                        any_change |= _DoCommit;
-                    }
-                    else
-                    {
-                        continue;
-                    }
-                }
-                if (!any_change)
-                {
-                    return any_change;
-                }
-                localStatus = MyJson.SerializeObject(_Models, "");
-                i.Add(ComponentSeacherThreePicEditor.LocalStatus, localStatus);
-                return any_change;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("查询管理组件WordEditDelete出错", ex);
-                return false;
-            }
-        }
 
         /// <summary>批量替换</summary>
         public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
@@ -655,52 +608,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>批量替换</summary>
-        private static bool WordEditReplaceRow(long a, string b, DataReaderItem e, WordReplaceEditModel i, Regex o, ref ParameterArray p)
-        {
-            bool _DoCommit = true;
-            try
-            {
-                string localStatus = null;
-                List<LocalStatusModel> _Models = MyJson.Deserialize<List<LocalStatusModel>>(b);
-
-                bool any_change = false;
-                for (int j = 0; j < i.Columns.Count; j++)
-                {
-                    Column column = i.Columns[j].Column;
-                    string name = column.Name;
-                    switch (name.ToLower())
-                    {
-
-                    }
-                    // The same Regex instance is used by parallel workers. Regex matching methods
-                    // are thread-safe in .NET.
-                    var result = WordEditHelper.WordEditReplace((string)e[name], i.ReplaceString, o);
-                    if (result.Result)
-                    {
-                        p.Add(column, result.NewValue);
-                        _Models = ValidCommon.GetLocalStatusModel(ComponentSearchThreePicValid.ValidColumn(column, result.NewValue), _Models, name);
-                        any_change |= _DoCommit;
-                    }
-                    else
-                    {
-                        continue;
-                    }
-                }
-                if (!any_change)
-                {
-                    return any_change;
-                }
-                localStatus = MyJson.SerializeObject(_Models, "");
-                p.Add(ComponentSeacherThreePicEditor.LocalStatus, localStatus);
-                return any_change;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("查询管理组件WordEditReplace出错", ex);
-                return false;
-            }
-        }
 
         /// <summary>
         /// Maps an export header to a column. Like DisplayColumn, headers must be unique. It adds

@@ -479,6 +479,8 @@ namespace Prilarix.HuiChuan.Common
         ComponentLongLabelChain = 2097152,
         // 033 ComponentGoodsCardControl's batch add; no value shown: the next free bit.
         Promotion = 4194304,
+        // 033 ComponentSearchThreePicControl's batch upload-edit; no value shown: the next free bit.
+        批量上传修改 = 8388608,
     }
 
     /// <summary>

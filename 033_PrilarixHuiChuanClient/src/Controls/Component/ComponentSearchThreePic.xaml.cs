@@ -32,6 +32,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using ResultType = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -165,19 +166,10 @@ ColumnConfigEnum.走词客组件状态 ,ColumnConfigEnum.浏览量 ,ColumnConfig
         private Command GetCommand()
         {
             var columns = BComponentSearchThreePic.DisplayColumn.Values.ToArray();
-            Command command = new Command(HuiChuan.ComponentSeacherThreePicEditor.Select(columns));
-            command.InnerJoin(HuiChuan.ComponentList, new ColumnPair
-              {
-                  { HuiChuan.ComponentSeacherThreePicEditor.ComponentID, HuiChuan.ComponentList.ComponentId }
-              });
-            command.InnerJoin(HuiChuan.Account, new ColumnPair
-              {
-                  { HuiChuan.ComponentList.AccountId, HuiChuan.Account.AccountId }
-              });
-            command.LeftJoin(HuiChuan.ComponentReportStatis, new ColumnPair
-              {
-                  { HuiChuan.ComponentList.ComponentId, HuiChuan.ComponentReportStatis.ComponentId }
-              });
+            Command command = HuiChuan.ComponentSeacherThreePicEditor.Select(columns);
+            command.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentSeacherThreePicEditor.ComponentID, HuiChuan.ComponentList.ComponentId));
+            command.InnerJoin(HuiChuan.Account, new ColumnPair(HuiChuan.ComponentList.AccountId, HuiChuan.Account.AccountId));
+            command.LeftJoin(HuiChuan.ComponentReportStatis, new ColumnPair(HuiChuan.ComponentList.ComponentId, HuiChuan.ComponentReportStatis.ComponentId));
             command.GetSqlText(DBKeyHelper.GetDBIndex(210812805));
             return command;
         }

@@ -242,7 +242,7 @@ namespace Prilarix.Data.V3
             => value.GetIsNull() ? new Parameter(column, Operator.IsNull, new[] { value }) : new Parameter(column, Operator.Equal, new[] { value });
 
         /// <summary> column.Assign(value) (032 BComponentSearchThreePic.UpdateBindType): the value the column takes in an Update, as column == value. </summary>
-        public Parameter Assign(object value) => this == Value.New(value);
+        public Parameter Assign(object value) => this == Prilarix.Data.V3.Value.New(value);
 
         public static Parameter operator !=(Column column, Value value)
             => value.GetIsNull() ? new Parameter(column, Operator.IsNotNull, new[] { value }) : new Parameter(column, Operator.UnEqual, new[] { value });
