@@ -7,7 +7,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// Layout for a three-picture search component. Each of the three slots has its own image URL,
     /// image ID, title, description and link, numbered 1 to 3.
     /// </summary>
-    public class ComponentSearchThreePicEditor : global::Prilarix.Data.V3.Huichuan.ComponentEditorTable
+    public partial class ComponentSearchThreePicEditor : global::Prilarix.Data.V3.Huichuan.ComponentEditorTable
     {
         /// <summary>
         /// The suffix ties the columns together. ImageUrl1, Image1ID, Title1, Describe1 and Url1
@@ -61,6 +61,9 @@ namespace Prilarix.Data.V3.Huichuan
         private readonly global::Prilarix.Data.V3.Column url2;
         
         private readonly global::Prilarix.Data.V3.Column url3;
+        
+        // The creative summary, which 032 BComponentSearchThreePic's insert word edit (ProcessWordEditRow) reads and writes.
+        private readonly global::Prilarix.Data.V3.Column componentCreativeSummary;
         
         /// <summary>
         /// Each accessor only returns its backing field. The order of the properties mirrors the
@@ -217,6 +220,15 @@ namespace Prilarix.Data.V3.Huichuan
             get
             {
                 return this.url3;
+            }
+        }
+        
+        public global::Prilarix.Data.V3.Column ComponentCreativeSummary
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.componentCreativeSummary;
             }
         }
     }

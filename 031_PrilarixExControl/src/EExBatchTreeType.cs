@@ -85,5 +85,7 @@ namespace Prilarix.ExControl
 		批量操作 = 30,
 		// 033 SEMSeniorIndustrySeniorControl's batch-add tree; no value shown, numbered after the largest.
 		Check = 31,
+		// 033 ComponentSearchThreePicControl's batch-add tree; no value shown, numbered after the largest.
+		匹配模式 = 32,
 	}
 }

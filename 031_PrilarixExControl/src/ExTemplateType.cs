@@ -139,5 +139,7 @@ namespace Prilarix.ExControl
 		IsUsed = 37,
 		// 033 SEMSeniorIndustrySeniorControl's creative-state column: the state cell, as Status.
 		IdeaStatus = Status,
+		// 033 ComponentSearchThreePicControl's business-name column (添加链接列): a template no file shows, numbered after the largest (RULINGS 4).
+		添加链接列 = 38,
 	}
 }

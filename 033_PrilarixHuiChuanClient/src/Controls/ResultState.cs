@@ -34,6 +34,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         // ComponentShortChainControl's paste: success under that name.
         Successful = Success,
         // ModuleIdeaContent's title check: success under that spelling.
-        Ok = Success
+        Ok = Success,
+        // ComponentSearchThreePicControl's paste: success under that name.
+        成功 = Success
     }
 }

@@ -485,6 +485,8 @@ namespace Prilarix.HuiChuan.Common
         基础批量追投 = 16777216,
         // 033 SEMSeniorIndustrySeniorControl's batch add of creatives (批量添加创意): the senior controls' plain batch add, as Normal.
         批量添加创意 = Normal,
+        // 033 ComponentSearchThreePicControl's batch upload-edit; no value shown: the next free bit.
+        批量上传修改 = 33554432,
     }
 
     /// <summary>
