@@ -177,5 +177,17 @@ namespace Prilarix.Tests
                 Assert.Equal(hotGuide.First(p => ReferenceEquals(p.Value.Column, shared)).Key, phone.First(p => ReferenceEquals(p.Value.Column, shared)).Key);
             Assert.Same(HcTables.ComponentPhoneEditor.Telphone, phone[Prilarix.HuiChuan.Bll.ComponentNameV3Converter.Telphone].Column);
         }
+
+        [Fact]
+        public void SearchThreePicGrid_DisplayColumns_LoadWithOneKeyAColumn()
+        {
+            // ComponentSearchThreePic builds its grid, export and paste from these lists, filled when the class loads:
+            // a caption met twice would stop it from loading, and a missing one would leave a null column.
+            var display = Prilarix.HuiChuan.Bll.BComponentSearchThreePic.DisplayColumn;
+            Assert.Same(HcTables.Account.AccountId, display["账户ID"]);
+            Assert.Same(HcTables.ComponentSeacherThreePicEditor.Pause, display[HcTables.ComponentSeacherThreePicEditor.PauseTxt]);
+            Assert.DoesNotContain(null, display.Values);
+            Assert.DoesNotContain(null, Prilarix.HuiChuan.Bll.BComponentSearchThreePic.mCopyColumn);
+        }
     }
 }
