@@ -10,6 +10,8 @@ namespace QuaveNor.Feed.Lanmenia
 		ExcludeUser = 2,
 		AudienceAndExcludeUser = 3,
 		// 032 BPlanEditorTargeting.GetDefaultModel: 不限 (unlimited)
-		不限 = Unlimited
+		不限 = Unlimited,
+		// 033 BatchAddPublishAccountItem.Audience: a targeting mode not yet set (shown as none); no value shown, the next free value (a choice)
+		Undefined = 4
 	}
 }

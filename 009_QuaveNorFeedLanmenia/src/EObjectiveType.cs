@@ -59,6 +59,11 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ComponentAndroidAppControl's app picker: the Android app's download (应用下载), the Android branch (alias).
 		应用下载 = AndroidApp,
 		// 033 GroupCreateControl's starting objective, the link to a marketing target: a landing page (alias, as linktotarget).
-		MARKETING_TARGET_LINK = LandingPage
+		MARKETING_TARGET_LINK = LandingPage,
+		// 033 BatchAddGroup's and BatchAddGroupList's starting objectives before one is set: no value shown, the next free bits (a choice)
+		X1 = 0x400000,
+		AD = 0x800000,
+		// 033 BatchAddPublishAccountItem: the overall-promotion (整体推广) app channel; no value shown, the next free bit (a choice)
+		Module_AndroidIOSApp = 0x1000000
 	}
 }

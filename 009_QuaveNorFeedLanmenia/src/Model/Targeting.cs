@@ -229,6 +229,8 @@ namespace QuaveNor.Feed.Lanmenia.Model
         /// 选中方式，1表示包含，2表示排除
         /// </summary>
         public int? Mode { get; set; }
+        // 033 BatchAddPublishAccountItem.Audience: the exclude mode (Mode 2, 排除).
+        public const int TypeDong = 2;
 
         /// <summary>
         /// Field-by-field copy. The nullable long and int are values and the string is immutable,

@@ -239,7 +239,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Common.Logger.Error("自动计划命名规则数量输入框变更事件", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("自动计划命名规则数量输入框变更事件", ex);
             }
         }
     }
