@@ -22,6 +22,8 @@ namespace QuaveNor.Feed.Lanmenia
 		HasRefused = 9,
 		// 033 BaseReport_KeywordDay's names: passed (审核通过) and in audit (审核中).
 		Pass = Audited,
-		Audit = Auditing
+		Audit = Auditing,
+		// 032 BSEMSeniorIosApp.AddNew: a new creative not yet audited, the 8 the sibling families' AddNew write (alias).
+		NotAudited = UnAudited
 	}
 }

@@ -59,6 +59,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ComponentAndroidAppControl's app picker: the Android app's download (应用下载), the Android branch (alias).
 		应用下载 = AndroidApp,
 		// 033 GroupCreateControl's starting objective, the link to a marketing target: a landing page (alias, as linktotarget).
-		MARKETING_TARGET_LINK = LandingPage
+		MARKETING_TARGET_LINK = LandingPage,
+		// 033 SEMSeniorIosAppControl's app picker (its app type fixed to the App Store): the iOS app, the iOS branch (alias).
+		SEMApplication = IOSApp
 	}
 }

@@ -295,7 +295,7 @@ namespace Prilarix.HuiChuan.Client.Common
     }
 
     // CommonManager.SimpleOpearing(title, tip, action) (ComponentLongText): the progress popup.
-    internal static class CommonManager
+    internal static partial class CommonManager
     {
         internal static void SimpleOpearing(string title, string tip, Action<CustomProgress> action) => new Progress(title).ProgressRun(title, tip, action);
     }

@@ -12,6 +12,7 @@ using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using Prilarix.HuiChuan.Valid;
 using QuaveNor.Feed.Lanmenia.Model;
+using Per = QuaveNor.Ellanix.PermissionService; // IsOpenDataLink stands in PermissionService, on the family's platform (as the sibling families' AddPara)
 
 
 namespace Prilarix.HuiChuan.Bll
@@ -28,7 +29,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // When the data link is not open for this account, the method returns the full
                 // input count without touching the database, so callers treat every ID as handled.
-                if (!SDK.Xiaolu.Per.IsOpenDataLink(EPlatform.Xiaolu, aAccID)) { return aIDs.Count; }
+                if (!Per.IsOpenDataLink(Prilarix.Common.EPlatform.Business, aAccID)) { return aIDs.Count; }
                 var groups = ListSplitHelper<long>.SplitByCount(aIDs, AppConfig.TaskCount);
                 int successCount = 0;
                 var dbIndex = DBKeyHelper.GetDBIndex(aAccID);
@@ -97,7 +98,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // When the data link is not open for this account, nothing is changed and every
                 // requested ID is reported as handled, so callers see full success.
-                if (!SDK.Xiaolu.Per.IsOpenDataLink(EPlatform.Xiaolu, aAccID)) { return aIDs.Count; }
+                if (!Per.IsOpenDataLink(Prilarix.Common.EPlatform.Business, aAccID)) { return aIDs.Count; }
                 var groups = ListSplitHelper<long>.SplitByCount(aIDs, AppConfig.TaskCount);
                 int successCount = 0;
                 var dbIndex = DBKeyHelper.GetDBIndex(aAccID);

@@ -68,5 +68,72 @@ namespace Prilarix.HuiChuan.Bll
                 ,HuiChuan.IdeaList.TemplateId
             };
         static SqlColumn[] ColumnArray;
+
+        // mCopyColumn, BaseColumns and the progress/log texts, moved word for word the same way (declarations from
+        // BSEMSeniorIosApp.cs, values from BSEMSeniorIosApp.5.cs's static constructor).
+        // Columns read when copying ideas. GroupList.GroupId and GroupEditor.GroupName are
+        // included so a copied row keeps the group it belongs to. A column added to the editor
+        // set that should survive a copy must be added here too.
+        public static List<SqlColumn> mCopyColumn = new List<SqlColumn>()
+        {
+            HuiChuan.IdeaList.Title
+            ,HuiChuan.GroupList.GroupId
+            ,HuiChuan.GroupEditor.GroupName
+            ,HuiChuan.IdeaList.IdeaId
+            ,HuiChuan.SEMSeniorIosAppEditor.State
+            ,HuiChuan.SEMSeniorIosAppEditor.Title
+            ,HuiChuan.SEMSeniorIosAppEditor.Showurl
+            ,HuiChuan.SEMSeniorIosAppEditor.Targeturl
+            ,HuiChuan.SEMSeniorIosAppEditor.Appdesc
+            ,HuiChuan.SEMSeniorIosAppEditor.Appid
+            ,HuiChuan.SEMSeniorIosAppEditor.Appname
+            ,HuiChuan.SEMSeniorIosAppEditor.Apppic
+            ,HuiChuan.SEMSeniorIosAppEditor.Appdownloadurl
+            ,HuiChuan.SEMSeniorIosAppEditor.MaterialLibRelations
+            ,HuiChuan.SEMSeniorIosAppEditor.Pause
+            ,HuiChuan.SEMSeniorIosAppEditor.ShowMode
+            ,HuiChuan.SEMSeniorIosAppEditor.UpdateTime
+            ,HuiChuan.SEMSeniorIosAppEditor.RepeatTag
+            ,HuiChuan.SEMSeniorIosAppEditor.ImageLibRelations
+            ,HuiChuan.SEMSeniorIosAppEditor.AppLibRelations
+            ,HuiChuan.SEMSeniorIosAppEditor.PhoneLibRelation
+            ,HuiChuan.SEMSeniorIosAppEditor.NegativeReason
+            ,HuiChuan.SEMSeniorIosAppEditor.LocalStatus
+            ,HuiChuan.SEMSeniorIosAppEditor.Repeat
+            ,HuiChuan.SEMSeniorIosAppEditor.RepeatTag
+            ,HuiChuan.IdeaList.TemplateId
+        };
+
+        // Smallest set for listing: identity (IdeaId, PlanId, GroupId), local markers
+        // (EditorTag, LocalStatus, RepeatTag) and the creative content fields.
+        static List<SqlColumn> BaseColumns = new List<SqlColumn>()
+        {
+            HuiChuan.IdeaList.Title
+            ,HuiChuan.SEMSeniorIosAppEditor.EditorTag
+            ,HuiChuan.SEMSeniorIosAppEditor.IdeaId
+            ,HuiChuan.IdeaList.PlanId
+            ,HuiChuan.IdeaList.GroupId
+            ,HuiChuan.SEMSeniorIosAppEditor.LocalStatus
+            ,HuiChuan.SEMSeniorIosAppEditor.RepeatTag
+            ,HuiChuan.SEMSeniorIosAppEditor.IdeaId
+            ,HuiChuan.SEMSeniorIosAppEditor.Title
+            ,HuiChuan.SEMSeniorIosAppEditor.Showurl
+            ,HuiChuan.SEMSeniorIosAppEditor.Targeturl
+            ,HuiChuan.SEMSeniorIosAppEditor.Appdesc
+            ,HuiChuan.SEMSeniorIosAppEditor.Appid
+            ,HuiChuan.SEMSeniorIosAppEditor.Appname
+            ,HuiChuan.SEMSeniorIosAppEditor.Apppic
+            ,HuiChuan.SEMSeniorIosAppEditor.Appdownloadurl
+            ,HuiChuan.SEMSeniorIosAppEditor.MaterialLibRelations
+            ,HuiChuan.IdeaList.TemplateId
+        };
+
+        // The texts below are looked up by numeric message id at type initialisation. They are
+        // resolved once, so a later change of language does not reach these fields.
+        static string CommandTag = StringResources.StringLookup.GetMessage(134346);
+        static string ProgressMessage = StringResources.StringLookup.GetMessage(138650);
+        static string FallbackName = StringResources.StringLookup.GetMessage(138692);
+        static string SeparatorText = StringResources.StringLookup.GetMessage(138736);
+        static string SuffixText = StringResources.StringLookup.GetMessage(120674);
     }
 }

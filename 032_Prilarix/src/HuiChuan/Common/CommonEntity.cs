@@ -483,6 +483,8 @@ namespace Prilarix.HuiChuan.Common
         Promotion = 4194304,
         // 033 ComponentAndroidAppControl's basic batch add-and-deliver (基础批量追投); no value shown: the next free bit.
         基础批量追投 = 16777216,
+        // 033 SEMSeniorIosAppControl's batch add, at the step where the sibling senior screens pass Batch/Normal: the same type (alias).
+        AddType = Normal,
     }
 
     /// <summary>

@@ -369,7 +369,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             try
             {
                 // 权限检查
-                if (!HuiChuan.CommonManager.CheckPermission()) { return; }
+                if (!CommonManager.CheckPermission()) { return; }
                 TrackingManager.ClickAsync(ETrackCode.Click, 1004000, "sem_keyword", EnumExtensions.GetAttachBinderData(ELocalMateriayType.SEMSeniorIosApp) ?? "");
 
                 ModuleBatchAddAction module = new();
@@ -784,7 +784,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             try
             {
-                if (!HuiChuan.CommonManager.CheckPermission())
+                if (!CommonManager.CheckPermission())
                 {
                     return;
                 }
@@ -1181,7 +1181,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
         {
             try
             {
-                HuiChuan.CommonManager.ChangedColumn(ColumnConfigEnum.profession_id, this.JwDataGrid_SEMSeniorIosApp.Columns);
+                CommonManager.ChangedColumn(ColumnConfigEnum.profession_id, this.JwDataGrid_SEMSeniorIosApp.Columns);
             }
             catch (Exception ex)
             {
@@ -1398,7 +1398,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 }
                 var _Title = "批量保存";
 
-                HuiChuan.CommonManager.LoadingProgressData(_Title, "", new Action<CustomProgress>(customprogress =>
+                CommonManager.LoadingProgressData(_Title, "", new Action<CustomProgress>(customprogress =>
                 {
                     customprogress.ReportProgress(0, key.Count);
 
@@ -1662,7 +1662,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                     var src = HuiChuan.Bll.BSEMSeniorAndroidDetail.GetIOSApps(item.accId, item.keys[0]);
                     if (src == null) continue;
 
-                    ModuleAndroidIOSApp module = new Modules.ModuleAndroidIOSApp();
+                    ModuleAndroidIOSApp module = new ModuleAndroidIOSApp();
                     module.JwGroupBox_Link.Visibility = Visibility.Collapsed;
                     module.SetAccId(item.accId, QuaveNor.Feed.Lanmenia.EObjectiveType.SEMApplication);
                     // EditorTag equal to 1 is passed as the second flag. A missing or unparsable
@@ -1724,7 +1724,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var accountId in accountIds)
                 {
                     string accountname = BAccount.GetAccountName(accountId, true);
-                    ModuleAndroidIOSApp module = new Modules.ModuleAndroidIOSApp();
+                    ModuleAndroidIOSApp module = new ModuleAndroidIOSApp();
                     module.JwGroupBox_Link.Visibility = Visibility.Collapsed;
                     // This overload selects "App Store" with a space, while the one above uses
                     // "AppStore". SetSelectedByKey only matches the key its control defines.

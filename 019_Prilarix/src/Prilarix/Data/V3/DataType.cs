@@ -127,5 +127,7 @@ namespace Prilarix.Data.V3
         Foreign = 29,
         // 033 SEMSeniorWindowControl's export blanks a false Boolean_Int cell: the boolean (stored as 0/1), as BOOL above.
         Boolean_Int = Boolean,
+        // 033 SEMSeniorIosAppControl's export blanks a zero INT cell: the 32-bit int, as Int above.
+        INT = Int32,
     }
 }

@@ -68,6 +68,8 @@ namespace Prilarix.Data.V3
         public string Name => Column?.Name;
         /// <summary> The same name under the spelling the HuiChuan import uses. </summary>
         public string ColumnName => Column?.Name;
+        // parameter.Order (032 BSEMSeniorIosApp's GetParameterValue): the position of its column in the table.
+        public int Order => Column?.Ordinal ?? -1;
         public Value[] Values { get; set; }
         private Command Command { get; }
         private Column Column2 { get; }
