@@ -64,6 +64,8 @@ namespace QuaveNor.Feed.Lanmenia
 		X1 = 0x400000,
 		AD = 0x800000,
 		// 033 BatchAddPublishAccountItem: the overall-promotion (整体推广) app channel; no value shown, the next free bit (a choice)
-		Module_AndroidIOSApp = 0x1000000
+		Module_AndroidIOSApp = 0x1000000,
+		// 033 SEMSeniorIosAppControl's app picker (its app type fixed to the App Store): the iOS app, the iOS branch (alias).
+		SEMApplication = IOSApp
 	}
 }
