@@ -194,37 +194,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         /// <summary>
-        /// 根据否定关键词设置，计算计划新的否定关键词和精确否定关键词
-        /// </summary>
-        /// <param name="accId"></param>
-        /// <param name="planid"></param>
-        /// <param name="aModel"></param>
-        private static PlanEdit GetNegativeExWords(long accId, long planid, MNegativeWords aModel)
-        {
-            try
-            {
-                PlanEdit result = new PlanEdit { AccountId = accId, PlanId = planid };
-
-                // A missing or unreadable stored list deserializes to an empty list, so a plan
-                // with no negative words is merged as if it had none.
-                List<string> tValue = MyJson.Deserialize(GetPlanEdit(0, accId, planid, Prilarix.Data.V3.Sem.PlanEditor.NegativeWords), new List<string>());
-                result.NegativeWords = BTag.GetNegative(tValue, aModel.IsNegativeWordReplace, aModel.NegativeIntersection, aModel.NegativeWords, 0, aModel);
-
-                tValue = MyJson.Deserialize(GetPlanEdit(0, accId, planid, Prilarix.Data.V3.Sem.PlanEditor.ExactNegativeWords), new List<string>());
-                // The trailing 0 or 1 tells GetNegative whether the ordinary or the exact negative
-                // list is being built.
-                result.ExactNegativeWords = BTag.GetNegative(tValue, aModel.IsExactNegativeWordReplace, aModel.ExNegativeIntersection, aModel.ExactNegativeWords, 1, aModel);
-                return result;
-            }
-            catch (Exception e)
-            {
-                LogHelper.Info.Error(DateTime.Now + "\r\n", e);
-                // Returns null on failure. The caller adds that null to its edit list as it is.
-                return null;
-            }
-        }
-
-        /// <summary>
         /// 编辑市场需求量比例
         /// </summary>
         /// <param name="acc"></param>

@@ -186,6 +186,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         private void Menu_Cut_Click(object sender, RoutedEventArgs e) => Cut_Click(sender, e);
 
+        /// <summary> The plan grid's export (its other version, on another data layer, is PlanControl.Export.cs): the client's grid export with the plan screen's column texts. </summary>
+        private void Button_Export_Click(object sender, RoutedEventArgs e) => Common.ExportHelpers.Export(JwDataGrid_Plan, "计划", (row, column) => LookupName((Column)column, row[column].Value, 0));
+
         /// <summary> Paste: the copied plans into the accounts chosen in the batch-copy popup. </summary>
         private void PasteParameter_Click(object sender, RoutedEventArgs e) => BtnBatchCopy_Click(sender, e);
 
