@@ -125,7 +125,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     }
                     var planId = (long)r[Sem.PlanEditor.PlanId];
                     var t_status = MyJson.Deserialize<List<LocalStatusModel>>((string)r[Sem.PlanEditor.LocalStatus]);
-                    var status = ValidCommon.GetLocalStatus(_Valid, t_status, aColumn.Name);
+                    var status = ValidCommon.GetLocalStatus(_Valid.Result ? null : _Valid, t_status, aColumn.Name);
                     var _para = new ParameterArray();
                     if (_Valid.Result)
                     {
