@@ -253,7 +253,17 @@ namespace QuaveNor
 		// numbered after the last (a choice).
 		Ftype = FTypes,
 		ProductType = 47,
-		Region
+		Region,
+		// 013 targeting modules: the age, sex, network, system version and exclude-conversion tables above
+		// under the names they give them.
+		ModuleAge = Age,
+		Gender = Sex,
+		性别 = Sex,
+		DeviceCrowd = Net,
+		网络情况 = Net,
+		SUPPORTED_VERSION_SYS = AndroidVersion,
+		IOS_VERSION_SYS = IosVersion,
+		BIND_PIXEL_TYPE = ExcludeTrans
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

@@ -11,6 +11,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -2,6 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

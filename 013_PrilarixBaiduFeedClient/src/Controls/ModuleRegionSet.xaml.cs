@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

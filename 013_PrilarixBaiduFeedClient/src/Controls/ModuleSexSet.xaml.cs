@@ -6,6 +6,8 @@ using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Baidu.Feed;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Bll;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls {
     /// <summary>

@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

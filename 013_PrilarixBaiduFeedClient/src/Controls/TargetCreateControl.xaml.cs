@@ -127,7 +127,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// 设置地域、年龄、性别、人生阶段..
         /// </summary>
         /// <param name="data"></param>
-        public void SetValue(Models.AudienceContent data)
+        public void SetValue(AudienceContent data)
         {
             // A null content or audience leaves every editor as it is. Nothing is reset.
             if (data == null || data.Audience == null) return;

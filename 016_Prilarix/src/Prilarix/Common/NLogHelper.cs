@@ -22,6 +22,9 @@ namespace Prilarix.Common
         // 065 ModuleNewCopy's name for the same logger.
         public static ILog Default => Log;
 
+        // 013 ModuleVersion logs to NLogHelper.Logger: the same logger.
+        public static ILog Logger => Log;
+
         // 065 ModuleIdeaContent logs its errors as NLogHelper.Error(message, exception): on the same logger.
         public static void Error(string message, System.Exception ex) => Log.Error(message, ex);
     }

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using QuaveNor.Region;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Target.Control
 {
