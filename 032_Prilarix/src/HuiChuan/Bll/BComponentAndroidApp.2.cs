@@ -27,58 +27,6 @@ namespace Prilarix.HuiChuan.Bll
 
     public partial class BComponentAndroidApp
     {
-        private static bool ReplaceEditColumns(long id, string localStatus, DataReaderItem item, WordReplaceEditModel model, Regex aReg, ref ParameterArray array)
-        {
-            bool ret = true;
-            try
-            {
-                string tempLocalStatus = null;
-                // LocalStatus is stored as JSON; a malformed value throws and the catch returns
-                // false, so no columns are written for that row.
-                List<Common.LocalStatusModel> list = MyJson.Deserialize<List<Common.LocalStatusModel>>(localStatus);
-                bool result = false;
-                // Every column is replaced with the same regex and string; only columns whose
-                // replace reports success are written and revalidated.
-                for (int i = 0; i < model.Columns.Count; i++)
-                {
-                    Column column = model.Columns[i].Column;
-                    string name = column.Name;
-                    WordEditResult wordEditResult = WordEditHelper.WordEditReplace((string)item[name], model.ReplaceString, aReg);
-                    if (!wordEditResult.Result)
-                    {
-                        // A failed replace leaves the flag unchanged, so one success among the
-                        // columns still marks the row as edited.
-                        result = result;
-                    }
-                    else
-                    {
-                        array.Add(column, wordEditResult.NewValue);
-                        // Each changed column's validation result is merged into the status list
-                        // under that column's name.
-                        list = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(column, wordEditResult.NewValue), list, name);
-                        result = result | ret;
-                    }
-
-                }
-
-                // LocalStatus is serialized and added only when at least one column changed, so an
-                // unchanged row leaves the array untouched.
-                if (!result)
-                {
-                    return result;
-                }
-
-                tempLocalStatus = MyJson.SerializeObject(list);
-                array.Add(HuiChuan.ComponentAndroidAppEditor.LocalStatus, tempLocalStatus);
-
-                return result;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("BComponentAndroidApp.SetValue() :", ex);
-                return false;
-            }
-        }
 
         #region 编辑       
 
@@ -266,82 +214,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        private static bool InsertEditColumns(long id, string localStatus, DataReaderItem item, WordInsertEditModel model, ref ParameterArray array)
-        {
-            try
-            {
-                string tempLocalStatus = null;
-                List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
-                bool result = false;
-
-                for (int i = 0; i < model.Columns.Count; i++)
-                {
-                    Column column = model.Columns[i].Column;
-                    string name = column.Name;
-
-
-                    // Only the MobileUrl column uses the HTTP-aware insert here; every other
-                    // column, Url included, uses the plain text insert.
-                    if (name.ToLower() == MobileUrl)
-                    {
-                        if (model.IsSkipNull && string.IsNullOrEmpty((string)item[name]))
-                        {
-
-                        }
-                        else
-                        {
-                            WordEditResult result2 = WordEditHelper.WordEditInsertHttp((string)item[name], model.InsertString, model.Post);
-                            if (result2.Result)
-                            {
-                                array.Add(column, result2.NewValue);
-
-                                list = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(column, result2.NewValue), list, name);
-
-                                result = true;
-                            }
-                        }
-                    }
-                    else
-                    {
-                        if (model.IsSkipNull && string.IsNullOrEmpty((string)item[name]))
-                        {
-
-                        }
-                        else
-                        {
-                            WordEditResult result2 = WordEditHelper.WordEditInsert((string)item[name], model.InsertString, model.Post);
-                            if (result2.Result)
-                            {
-                                array.Add(column, result2.NewValue);
-
-                                list = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(column, result2.NewValue), list, name);
-
-                                result = true;
-                            }
-                        }
-                    }
-
-                }
-
-                // Same rule as the replace path: LocalStatus is added only if some column was
-                // edited.
-                if (!result)
-                {
-                    return result;
-                }
-
-                tempLocalStatus = MyJson.SerializeObject(list);
-                array.Add(HuiChuan.ComponentAndroidAppEditor.LocalStatus, tempLocalStatus);
-
-                return result;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("BComponentAndroidApp.SetValue() :", ex);
-                return false;
-            }
-
-        }
 
         /// <summary>
         /// URL编辑
@@ -582,23 +454,6 @@ namespace Prilarix.HuiChuan.Bll
             return result;
         }
 
-        private static List<SqlColumn> DistinctColumns(List<SqlColumn> aColumns)
-        {
-            List<SqlColumn> columns = new List<SqlColumn>();
-            // Report columns come first, and each requested column is added only if no column of
-            // the same name is already there, so duplicates by name are dropped.
-            columns.AddRange(ReportColumnCache);
-
-            foreach (SqlColumn item in aColumns)
-            {
-                if (columns.Find(x => x.Column.Name == item.Column.Name) == null)
-                {
-                    columns.Add(item);
-                }
-            }
-
-            return columns.Distinct().ToList();
-        }
 
         /// <summary>
         /// 我们是直接修改列 并不入库 

@@ -2,15 +2,19 @@ using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Huichuan;
+using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
+using Prilarix.HuiChuan.Valid;
 using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -23,6 +27,11 @@ namespace Prilarix.HuiChuan.Bll
     // family's .5/.7 worker (nothing called them; BComponentAndroidApp.cs/.2/.3 hold another version's API and stay
     // out), in the form of BComponentShortChain.Screen; and the row helpers those workers call, moved word for word:
     // Copy and FormatColumnValue from .cs, BuildEditorSelect from .2, LacksEditorTag and BuildUpdateParameters from .3.
+    // The word edits: WordEditCommon/Delete/Replace and their row edits moved from .cs (per row on the built table, the
+    // row's EditorTag set by BuildUpdateParameters; ListHelper.RemoveStretchList, which no part holds, dropped; the
+    // replace's EditReplaceTitleOrDesc call named as .2's ReplaceEditColumns), ReplaceEditColumns, InsertEditColumns and
+    // DistinctColumns moved from .2 (its MobileUrl link column read as the table's Appdownloadurl); WordEditInsert and
+    // UpdataEditor written in that form (.2's are on columns and helpers no table or part holds).
     public partial class BComponentAndroidApp
     {
         // The app the .7 AndroidAppSyncState writes into each row (AppChanged hands it on).
@@ -299,6 +308,508 @@ namespace Prilarix.HuiChuan.Bll
 
 
             return _paramter;
+        }
+
+        // From BComponentAndroidApp.cs (the word edits):
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditCommon(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordCommonEditModel = aEditMode as WordCommonEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+                // The select reads only the distinct chosen columns. The local status must be
+                // among them, because it is read from each row.
+                var _Columns = DistinctColumns(wordCommonEditModel.Columns);
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        if (aProgress != null && aProgress.IsCancel == true)
+                        {
+                            return;
+                        }
+                        var _Select = ComponentAndroidAppEditor.Select(_Columns.ToArray());
+                        _Select.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Item = _Select.ExecuteDataReader(_Index).Read().FirstOrDefault();
+                        var _Parameters = new ParameterArray();
+                        // Returns false when no column changed. In that case no update is issued
+                        // and progress does not move for that id.
+                        if (!ApplyCommonWordEdit(_ID, (string)_Item[ComponentAndroidAppEditor.LocalStatus], _Item, wordCommonEditModel, ref _Parameters))
+                        {
+                            continue;
+                        }
+                        BuildUpdateParameters(_Parameters, (int)_Item[ComponentAndroidAppEditor.EditorTag]);
+                        var _Update = ComponentAndroidAppEditor.Update(_Parameters.ToArray());
+                        _Update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        _Update.ExecuteNonQuery(_Index);
+                        if (aProgress != null)
+                        {
+                            lock (progressLock)
+                            {
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+                        }
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125558), ex);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool ApplyCommonWordEdit(long aId, string aLocalStatus, Prilarix.Data.V3.DataReaderItem aItem, WordCommonEditModel aWordCommonEdit, ref ParameterArray aParameters)
+        {
+            bool _Result = true;
+            try
+            {
+                string _SStatus = null;
+                var _LocalStatusModel = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
+                var _ChangeLock = false;
+                for (int i = 0; i < aWordCommonEdit.Columns.Count; i++)
+                {
+                    var _Column = aWordCommonEdit.Columns[i].Column;
+                    var _ColumnName = _Column.Name;
+                    switch (_ColumnName.ToLower())
+                    {
+                        case "name":
+                        case "description":
+                        case "appname":
+                            // With IsSkipNull set, empty fields are left alone and not
+                            // revalidated.
+                            if (aWordCommonEdit.IsSkipNull && string.IsNullOrEmpty(MyConvert.ToString(aItem[_ColumnName])))
+                            {
+                                continue;
+                            }
+                            var wordEditResult = WordEditHelper.WordEditCommonHttp(MyConvert.ToString(aItem[_ColumnName]), aWordCommonEdit.CommonString);
+                            var _ReplaceValue = wordEditResult.NewValue;
+                            if (wordEditResult.Result)
+                            {
+                                aParameters.Add(_Column, _ReplaceValue);
+                                _LocalStatusModel = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(_Column, _ReplaceValue), _LocalStatusModel, _ColumnName);
+                                // _Result is always true here, so any changed column makes
+                                // _ChangeLock true.
+                                _ChangeLock |= _Result;
+                            }
+                            break;
+                        default:
+                            if (aWordCommonEdit.IsSkipNull && string.IsNullOrEmpty(MyConvert.ToString(aItem[_ColumnName])))
+                            {
+                                continue;
+                            }
+                            if (WordEditHelper.WordEditCommon(MyConvert.ToString(aItem[_ColumnName]), aWordCommonEdit.CommonString).Result)
+                            {
+                                aParameters.Add(_Column, aWordCommonEdit.CommonString);
+                                _LocalStatusModel = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(_Column, aWordCommonEdit.CommonString), _LocalStatusModel, _ColumnName);
+                                _ChangeLock |= _Result;
+                            }
+                            break;
+                    }
+                }
+                // Without a change, the local status is not rewritten and the caller skips the
+                // update.
+                if (!_ChangeLock)
+                {
+                    return _ChangeLock;
+                }
+                // The status JSON is added once, after all columns, so it reflects every edit made
+                // to this row.
+                _SStatus = MyJson.SerializeObject(_LocalStatusModel);
+                aParameters.Add(ComponentAndroidAppEditor.LocalStatus, _SStatus);
+                return _ChangeLock;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), ex);
+                return false;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditDelete(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordDeleteEditModel = aEditMode as WordDeleteEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+                var _Columns = DistinctColumns(wordDeleteEditModel.Columns);
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        if (aProgress != null && aProgress.IsCancel == true)
+                        {
+                            return;
+                        }
+                        var _Select = ComponentAndroidAppEditor.Select(_Columns.ToArray());
+                        _Select.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Item = _Select.ExecuteDataReader(_Index).Read().FirstOrDefault();
+                        var _Parameters = new ParameterArray();
+                        if (!ApplyDeleteWordEdit((string)_Item[ComponentAndroidAppEditor.LocalStatus], _Item, wordDeleteEditModel, ref _Parameters))
+                        {
+                            continue;
+                        }
+                        BuildUpdateParameters(_Parameters, (int)_Item[ComponentAndroidAppEditor.EditorTag]);
+                        var _Update = ComponentAndroidAppEditor.Update(_Parameters.ToArray());
+                        _Update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        _Update.ExecuteNonQuery(_Index);
+                        if (aProgress != null)
+                        {
+                            lock (progressLock)
+                            {
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+                        }
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125646), ex);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool ApplyDeleteWordEdit(string aLocalStatusText, Prilarix.Data.V3.DataReaderItem aItem, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray aParameters)
+        {
+            bool _Result = true;
+            try
+            {
+                string _SStatus = null;
+                var _LocalStatusModel = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatusText);
+                var _ChangeLock = false;
+                for (int i = 0; i < wordDeleteEditModel.Columns.Count; i++)
+                {
+                    var _Column = wordDeleteEditModel.Columns[i].Column;
+                    var _ColumnName = _Column.Name;
+                    var _ColumnNameLower = _ColumnName.ToLower();
+                    if (string.IsNullOrEmpty(MyConvert.ToString(aItem[_ColumnName])))
+                    {
+                        continue;
+                    }
+
+                    aParameters.Add(_Column, "");
+                    _LocalStatusModel = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(_Column, ""), _LocalStatusModel, _ColumnName);
+                    _ChangeLock |= _Result;
+                }
+                if (!_ChangeLock)
+                {
+                    return _ChangeLock;
+                }
+                _SStatus = MyJson.SerializeObject(_LocalStatusModel);
+                aParameters.Add(ComponentAndroidAppEditor.LocalStatus, _SStatus);
+                return _ChangeLock;
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125678), ex);
+                return false;
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditReplace(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordReplaceEditModel = aEditMode as WordReplaceEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+                var _Columns = DistinctColumns(wordReplaceEditModel.Columns);
+                var _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        if (aProgress != null && aProgress.IsCancel == true)
+                        {
+                            return;
+                        }
+                        var _Select = ComponentAndroidAppEditor.Select(_Columns.ToArray());
+                        _Select.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Item = _Select.ExecuteDataReader(_Index).Read().FirstOrDefault();
+                        var _Parameters = new ParameterArray();
+                        // A false result means nothing matched or the edit failed. The row is then
+                        // not updated and progress does not count it.
+                        if (!ReplaceEditColumns(_ID, (string)_Item[ComponentAndroidAppEditor.LocalStatus], _Item, wordReplaceEditModel, _Regex, ref _Parameters))
+                        {
+                            continue;
+                        }
+                        BuildUpdateParameters(_Parameters, (int)_Item[ComponentAndroidAppEditor.EditorTag]);
+                        var _Update = ComponentAndroidAppEditor.Update(_Parameters.ToArray());
+                        _Update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        _Update.ExecuteNonQuery(_Index);
+                        if (aProgress != null)
+                        {
+                            lock (progressLock)
+                            {
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+                        }
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125734), ex);
+            }
+        }
+
+        // The insert in the word edits' form above (.2's WordEditInsert is on columns and helpers no table or part holds),
+        // its row edit .2's InsertEditColumns.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WordEditInsert(Progress aProgress, long acc, List<long> Ids, object aEditMode)
+        {
+            try
+            {
+                var wordInsertEditModel = aEditMode as WordInsertEditModel;
+                if (aProgress?.IsCancel == true)
+                {
+                    return;
+                }
+                var _Columns = DistinctColumns(wordInsertEditModel.Columns);
+                var _Index = DBKeyHelper.GetDBIndex(acc);
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount), new ParallelOptions() { MaxDegreeOfParallelism = 4 }, _List =>
+                {
+                    foreach (var _ID in _List)
+                    {
+                        if (aProgress != null && aProgress.IsCancel == true)
+                        {
+                            return;
+                        }
+                        var _Select = ComponentAndroidAppEditor.Select(_Columns.ToArray());
+                        _Select.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        var _Item = _Select.ExecuteDataReader(_Index).Read().FirstOrDefault();
+                        var _Parameters = new ParameterArray();
+                        if (!InsertEditColumns(_ID, (string)_Item[ComponentAndroidAppEditor.LocalStatus], _Item, wordInsertEditModel, ref _Parameters))
+                        {
+                            continue;
+                        }
+                        BuildUpdateParameters(_Parameters, (int)_Item[ComponentAndroidAppEditor.EditorTag]);
+                        var _Update = ComponentAndroidAppEditor.Update(_Parameters.ToArray());
+                        _Update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == _ID;
+                        _Update.ExecuteNonQuery(_Index);
+                        if (aProgress != null)
+                        {
+                            lock (progressLock)
+                            {
+                                var _Value = aProgress.Value.ToInt(0);
+                                _Value++;
+                                aProgress.SetValue(_Value);
+                            }
+                        }
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125826), ex);
+            }
+        }
+
+        /// <summary>Sets one column of the rows (the form of BComponentAndroidAppDetail's; .2's reads a RealComponentId
+        /// column no table has and helpers no part holds): the value and its validation, EditorTag 2 on untouched rows.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int UpdataEditor(long accId, List<long> aId, Column aColumn, object aValue, Progress aProgress)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                string _Valid = ComponentAndroidAppValid.ValidColumns(new Dictionary<SqlColumn, object> { { aColumn, aValue } }, accId);
+                DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
+                int _SuccessCount = 0;
+                Parallel.ForEach(ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount), ids =>
+                {
+                    foreach (DataReaderItem _Item in BuildEditorSelect(ids).ExecuteDataReader(_Index).Read())
+                    {
+                        if (aProgress != null && aProgress.IsCancel)
+                        { return; }
+                        ParameterArray _Parameters = new ParameterArray();
+                        BTag.GetParameter(aColumn, aValue, ref _Parameters, true);
+                        BuildUpdateParameters(_Parameters, (int)_Item[ComponentAndroidAppEditor.EditorTag], _Valid);
+                        Command _Update = ComponentAndroidAppEditor.Update(_Parameters.ToArray());
+                        _Update.WhereBuilder = ComponentAndroidAppEditor.ComponentID == (long)_Item[ComponentAndroidAppEditor.ComponentID];
+                        Interlocked.Add(ref _SuccessCount, _Update.ExecuteNonQuery(_Index));
+                    }
+                });
+                if (aProgress != null && aProgress.IsCancel)
+                {
+                    return 0;
+                }
+                return _SuccessCount;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("UpdataEditor", ex);
+                return 0;
+            }
+        }
+
+        // From BComponentAndroidApp.2.cs (the replace and insert row edits, DistinctColumns):
+        private static bool ReplaceEditColumns(long id, string localStatus, DataReaderItem item, WordReplaceEditModel model, Regex aReg, ref ParameterArray array)
+        {
+            bool ret = true;
+            try
+            {
+                string tempLocalStatus = null;
+                // LocalStatus is stored as JSON; a malformed value throws and the catch returns
+                // false, so no columns are written for that row.
+                List<Common.LocalStatusModel> list = MyJson.Deserialize<List<Common.LocalStatusModel>>(localStatus);
+                bool result = false;
+                // Every column is replaced with the same regex and string; only columns whose
+                // replace reports success are written and revalidated.
+                for (int i = 0; i < model.Columns.Count; i++)
+                {
+                    Column column = model.Columns[i].Column;
+                    string name = column.Name;
+                    WordEditResult wordEditResult = WordEditHelper.WordEditReplace((string)item[name], model.ReplaceString, aReg);
+                    if (!wordEditResult.Result)
+                    {
+                        // A failed replace leaves the flag unchanged, so one success among the
+                        // columns still marks the row as edited.
+                        result = result;
+                    }
+                    else
+                    {
+                        array.Add(column, wordEditResult.NewValue);
+                        // Each changed column's validation result is merged into the status list
+                        // under that column's name.
+                        list = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(column, wordEditResult.NewValue), list, name);
+                        result = result | ret;
+                    }
+
+                }
+
+                // LocalStatus is serialized and added only when at least one column changed, so an
+                // unchanged row leaves the array untouched.
+                if (!result)
+                {
+                    return result;
+                }
+
+                tempLocalStatus = MyJson.SerializeObject(list);
+                array.Add(HuiChuan.ComponentAndroidAppEditor.LocalStatus, tempLocalStatus);
+
+                return result;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("BComponentAndroidApp.SetValue() :", ex);
+                return false;
+            }
+        }
+
+        private static bool InsertEditColumns(long id, string localStatus, DataReaderItem item, WordInsertEditModel model, ref ParameterArray array)
+        {
+            try
+            {
+                string tempLocalStatus = null;
+                List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
+                bool result = false;
+
+                for (int i = 0; i < model.Columns.Count; i++)
+                {
+                    Column column = model.Columns[i].Column;
+                    string name = column.Name;
+
+
+                    // Only the MobileUrl column uses the HTTP-aware insert here; every other
+                    // column, Url included, uses the plain text insert.
+                    if (name.ToLower() == HuiChuan.ComponentAndroidAppEditor.Appdownloadurl.Name.ToLower())
+                    {
+                        if (model.IsSkipNull && string.IsNullOrEmpty((string)item[name]))
+                        {
+
+                        }
+                        else
+                        {
+                            WordEditResult result2 = WordEditHelper.WordEditInsertHttp((string)item[name], model.InsertString, model.Post);
+                            if (result2.Result)
+                            {
+                                array.Add(column, result2.NewValue);
+
+                                list = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(column, result2.NewValue), list, name);
+
+                                result = true;
+                            }
+                        }
+                    }
+                    else
+                    {
+                        if (model.IsSkipNull && string.IsNullOrEmpty((string)item[name]))
+                        {
+
+                        }
+                        else
+                        {
+                            WordEditResult result2 = WordEditHelper.WordEditInsert((string)item[name], model.InsertString, model.Post);
+                            if (result2.Result)
+                            {
+                                array.Add(column, result2.NewValue);
+
+                                list = ValidCommon.GetLocalStatusModel(ComponentAndroidAppValid.ValidColumn(column, result2.NewValue), list, name);
+
+                                result = true;
+                            }
+                        }
+                    }
+
+                }
+
+                // Same rule as the replace path: LocalStatus is added only if some column was
+                // edited.
+                if (!result)
+                {
+                    return result;
+                }
+
+                tempLocalStatus = MyJson.SerializeObject(list);
+                array.Add(HuiChuan.ComponentAndroidAppEditor.LocalStatus, tempLocalStatus);
+
+                return result;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("BComponentAndroidApp.SetValue() :", ex);
+                return false;
+            }
+
+        }
+
+        private static List<SqlColumn> DistinctColumns(List<SqlColumn> aColumns)
+        {
+            List<SqlColumn> columns = new List<SqlColumn>();
+            // Report columns come first, and each requested column is added only if no column of
+            // the same name is already there, so duplicates by name are dropped.
+            columns.AddRange(ReportColumnCache);
+
+            foreach (SqlColumn item in aColumns)
+            {
+                if (columns.Find(x => x.Column.Name == item.Column.Name) == null)
+                {
+                    columns.Add(item);
+                }
+            }
+
+            return columns.Distinct().ToList();
         }
     }
 }
