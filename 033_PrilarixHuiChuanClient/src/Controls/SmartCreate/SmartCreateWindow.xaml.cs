@@ -2,6 +2,7 @@ using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia;
 using System.Windows;
 using System.Windows.Controls;
+using SmartCreateRadioButton = Prilarix.QianChuan.Client.Controls.SmartCreateRadioButton;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {
