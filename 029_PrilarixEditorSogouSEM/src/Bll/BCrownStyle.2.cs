@@ -117,7 +117,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 if (aProgress != null && aProgress.IsCancel) { return; }
                 if (!_model.GetDic.Keys.Contains(aAcc) && !_model.IsExceptSelected) { return; }
 
-                long _Index = DBKeyHelper.GetTableIndex(aAcc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(aAcc);
 
                 bool result = BConvertReport.IsConv(aAcc);
 

@@ -37,6 +37,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
         private static class MoreTable
         {
             internal const string AliasA = "A";
+            /// <summary> A column's title in a copied header line (BCrownStyle.Copy): no rename table stands, so its name. </summary>
+            internal static string ReName(string name) => name;
             internal static readonly Column Display = new Column(nameof(Display)), ParentId = new Column(nameof(ParentId)), IsMainId = new Column(nameof(IsMainId)),
                 DisplayTag = new Column(nameof(DisplayTag)), MatchTag = new Column(nameof(MatchTag)), StatusKey = new Column(nameof(StatusKey)), Operater = new Column(nameof(Operater));
         }

@@ -343,7 +343,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     // This is a direct delete of the editor row, not a local-delete marker, and
                     // the Display text labels it as a physical deletion.
-                    Command command = (Command)CrownStyleEditor.Delete
+                    Command command = (Command)CrownStyleEditor.Delete()
                                 .WhereBuilder
                                 (
                                 CrownStyleEditor.Id == (long)dataReaderItem[CrownStyleEditor.Id]
@@ -482,8 +482,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     // Each moved item gets its own RightLock row, and SetParameter attaches it to
                     // the update. OprType, WordType and DataStatus are the values this class uses
                     // for moves.
-                    Command rightLockInsertCommand = RightLock.Insert.Parameter(RightLock.SourceId, dataReaderItem[CrownStyleEditor.Id]).Parameter(RightLock.OprType, 3).Parameter(RightLock.WordType, 5).Parameter(RightLock.DataStatus, 1);
-                    Command command = (Command)CrownStyleEditor.Update
+                    var rightLockInsertCommand = RightLock.Insert.Parameter(RightLock.SourceId, dataReaderItem[CrownStyleEditor.Id]).Parameter(RightLock.OprType, 3).Parameter(RightLock.WordType, 5).Parameter(RightLock.DataStatus, 1);
+                    Command command = (Command)CrownStyleEditor.Update()
                         .Parameter(CrownStyleEditor.AccountId, acc)
                         .Parameter(CrownStyleEditor.CampaignId, aNewPlanId)
                         .Parameter(CrownStyleEditor.GroupId, aNewGroupId)
@@ -589,7 +589,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     // The same aValue is written to every selected row, and each update carries a
                     // RightLock insert with DataStatus 5, unlike the move, which uses DataStatus
                     // 1.
-                    commands.Add((Command)CrownStyleEditor.Update
+                    commands.Add((Command)CrownStyleEditor.Update()
                     .Parameter(aColumn, aValue)
                     .WhereBuilder(CrownStyleEditor.Id == dataReaderItem[CrownStyleEditor.Id]).SetParameter(
                         RightLock.Insert

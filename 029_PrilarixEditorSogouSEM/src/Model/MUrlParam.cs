@@ -6,7 +6,7 @@ namespace Prilarix.Editor.SogouSEM.Model
     /// <summary>
     /// A URL parameter's type codes and the position it takes.
     /// </summary>
-    public class MUrlParam
+    public partial class MUrlParam
     {
         /// <summary>
         /// Never created here, so it may be null.

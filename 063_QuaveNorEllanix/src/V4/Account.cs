@@ -137,6 +137,7 @@ namespace QuaveNor.Ellanix.V4
             // 065 PlanControl finds the tree's accounts by Id: the account id.
             [Newtonsoft.Json.JsonIgnore] public long Id => AccountId;
             [Newtonsoft.Json.JsonIgnore] public long AID => AccountId;
+            [Newtonsoft.Json.JsonIgnore] public long AId => AccountId;
         }
         /// <summary>
         /// One user an account belongs to (AccItem.BelongUsers).

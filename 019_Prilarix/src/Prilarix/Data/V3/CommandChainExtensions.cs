@@ -30,6 +30,17 @@ namespace Prilarix.Data.V3
             return command;
         }
 
+        /// <summary>
+        /// command.Parameter(column, value[, ignoreNull]) (029 BCrownStyle's delete and move): the command's row also sets
+        /// the column, as ParameterArray.Add does.
+        /// </summary>
+        public static Command Parameter(this Command command, Column column, object value, bool ignoreNull = false)
+        {
+            var row = new ParameterArray();
+            row.Add(column, value, ignoreNull);
+            return command.SetParameter(row);
+        }
+
         /// <summary> .Limit(n) and .Top(n): the command's Limit of the first n rows. </summary>
         public static Command Limit(this Command command, int length)
         {
