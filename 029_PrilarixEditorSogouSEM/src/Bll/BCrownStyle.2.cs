@@ -117,7 +117,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 if (aProgress != null && aProgress.IsCancel) { return; }
                 if (!_model.GetDic.Keys.Contains(aAcc) && !_model.IsExceptSelected) { return; }
 
-                long _Index = DBKeyHelper.GetTableIndex(aAcc);
+                DBIndex _Index = DBKeyHelper.GetTableIndex(aAcc);
 
                 bool result = BConvertReport.IsConv(aAcc);
 
@@ -256,7 +256,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                     return true;
                 }, 10000, true);
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, I1XiAI6aOo, ref i);
 
                 oGroupIds = groupIds.Distinct().ToList();
