@@ -38,5 +38,15 @@ namespace Prilarix.Data.V3.Huichuan
         public Column ComponentStyle {get { return componentStyle ; }}
 		private readonly  Column componentStyle = Column.Define (typeof(ComponentList), "ComponentStyle"); 
 
+		// The component grids' bind-state, pause, status and deleted columns (033 ComponentHotGuideControl's filters).
+		public Column ComponentState {get { return componentState ; }}
+		private readonly  Column componentState = Column.Define (typeof(ComponentList), "ComponentState"); 
+		public Column ComponentPause {get { return componentPause ; }}
+		private readonly  Column componentPause = Column.Define (typeof(ComponentList), "ComponentPause"); 
+		public Column ComponentStatus {get { return componentStatus ; }}
+		private readonly  Column componentStatus = Column.Define (typeof(ComponentList), "ComponentStatus"); 
+		public Column ComponentDeleted {get { return componentDeleted ; }}
+		private readonly  Column componentDeleted = Column.Define (typeof(ComponentList), "ComponentDeleted"); 
+
 	}
 }

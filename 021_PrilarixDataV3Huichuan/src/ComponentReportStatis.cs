@@ -14,6 +14,10 @@ namespace Prilarix.Data.V3.Huichuan
 
         public Column ComponentId => componentId;
         public Column AttachCreative_formCtrRate => attachCreativeFormCtrRate;
+        // 033 ComponentHotGuideControl's names for the report's clicks and conversions: the Click column and the
+        // target (binding) conversions column.
+        public Column ReportClickCount => Click;
+        public Column ReportConversionsNum => BindingConversion;
 
         /// <summary>
         /// Both dates are converted to day numbers before the range is stored in SelectDate.

@@ -166,6 +166,13 @@ namespace Prilarix.Data.V3.Huichuan
                 return this.m_DeliveryMode;
             }
         }
+        // The account's agent, closed and deleted columns (033 ComponentHotGuideControl's grid).
+        private readonly Column m_Agent = Column.Define(typeof(Account), "Agent");
+        private readonly Column m_IsClosed = Column.Define(typeof(Account), "IsClosed");
+        private readonly Column m_IsDeleted = Column.Define(typeof(Account), "IsDeleted");
+        public Column Agent { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.m_Agent; } }
+        public Column IsClosed { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.m_IsClosed; } }
+        public Column IsDeleted { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.m_IsDeleted; } }
     }
     /// <summary>
     /// This is the account-edit table: an account id with a budget, a local status, an editor tag,

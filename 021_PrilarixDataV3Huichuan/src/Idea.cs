@@ -185,6 +185,14 @@ namespace Prilarix.Data.V3.Huichuan
         }
 
 
+        // 库名: the name of the database the creative stands in (033 ComponentHotGuideControl's grid column).
+        private readonly Column databaseName = Column.Define(typeof(Idea), "DatabaseName");
+        public Column DatabaseName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get { return this.databaseName; }
+        }
+
+
     }
 }
 #pragma warning restore IDE1006 // 命名样式

@@ -218,6 +218,11 @@ namespace Prilarix.Data.V3.Huichuan
 	public Column Text_text_11 { [MethodImpl(MethodImplOptions.NoInlining)] get => _textText11; }
 	public Column Text_text_12 { [MethodImpl(MethodImplOptions.NoInlining)] get => _textText12; }
 	public Column Url_link_3 { [MethodImpl(MethodImplOptions.NoInlining)] get => _urlLink3; }
+	// The component's name and its place tag (推广位) (033 ComponentHotGuideControl's grid and editor).
+	private readonly Column _name = new Column("feed_construction_component_json_hot_guide_editor_json_Name", DataType.String);
+	private readonly Column _placeTag = new Column("feed_construction_component_json_hot_guide_editor_json_PlaceTag", DataType.String);
+	public Column Name { [MethodImpl(MethodImplOptions.NoInlining)] get => _name; }
+	public Column PlaceTag { [MethodImpl(MethodImplOptions.NoInlining)] get => _placeTag; }
     }
 
     /// <summary>

@@ -141,5 +141,9 @@ namespace Prilarix.ExControl
 		IdeaStatus = Status,
 		// 033 ComponentSearchThreePicControl's business-name column (添加链接列): a template no file shows, numbered after the largest (RULINGS 4).
 		添加链接列 = 38,
+		// 033 ComponentHotGuideControl's editable place-tag and component-id columns: a template no file shows, numbered after the largest (RULINGS 4).
+		Editable = 39,
+		// 033 ComponentSearchBigPic's component-id column: a template no file shows, numbered after the largest (RULINGS 4).
+		BindingBool = 40,
 	}
 }

@@ -397,5 +397,8 @@ public enum EFilterSign
 	[AttachBinderData("不等于")] EqualNot = UnEqual,
 	// 033 ComponentSearchThreePicControl's names for the empty and not-empty signs.
 	[AttachBinderData("为空")] 为空 = IsNull,
-	[AttachBinderData("不为空")] 不为空 = NotNull
+	[AttachBinderData("不为空")] 不为空 = NotNull,
+	// 033 ComponentHotGuideControl's names for the same signs on its text columns.
+	[AttachBinderData("为空")] MustNoText = IsNull,
+	[AttachBinderData("不为空")] MustText = NotNull
 }

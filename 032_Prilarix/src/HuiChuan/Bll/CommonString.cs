@@ -21,5 +21,7 @@ namespace Prilarix.HuiChuan.Bll
         public const string Copy = "Copy";
         // BComponentLongChain.Copy ends every copied field with it.
         public const string TabSeparator = "\t";
+        // 033 ComponentHotGuideControl's export delimiter (CSVConfig.GetConfig): no value shown, the comma the sibling exports write (a choice).
+        public const string ColumnenclosedStr = ",";
     }
 }

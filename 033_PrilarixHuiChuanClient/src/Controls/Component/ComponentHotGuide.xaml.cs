@@ -736,7 +736,7 @@ Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.C
 
                         csv.NextRecord();
 
-                        List<DataReaderItem> rows = JwDataGrid_Content.GetDataRow(JwDataGrid_Content.GetSelectedKeys().ToArray());
+                        List<DataReaderItem> rows = JwDataGrid_Content.GetDataRow(JwDataGrid_Content.GetSelectedKeys().ToArray()).ToList();
                         foreach (DataReaderItem row in rows)
                         {
 
@@ -1349,17 +1349,17 @@ Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.C
                     // On text columns, "must be empty" becomes equals "" and "must have text"
                     // becomes not-equals "". This rewrites the template's condition objects in
                     // place.
-                    if (advSearchItem.Filter.FilterSign == Control.EFilterSign.MustNoText || advSearchItem.Filter.FilterSign == Control.EFilterSign.MustText)
+                    if (advSearchItem.Filter.FilterSign == global::Prilarix.Control.EFilterSign.MustNoText || advSearchItem.Filter.FilterSign == global::Prilarix.Control.EFilterSign.MustText)
                     {
-                        if (advSearchItem.Filter.FilterSign == Control.EFilterSign.MustNoText)
+                        if (advSearchItem.Filter.FilterSign == global::Prilarix.Control.EFilterSign.MustNoText)
                         {
-                            advSearchItem.Filter.FilterSign = Control.EFilterSign.Equal;
+                            advSearchItem.Filter.FilterSign = global::Prilarix.Control.EFilterSign.Equal;
                             advSearchItem.Filter.TextList = new List<string> { "" };
                             advSearchItem.Filter.ValueList = new List<object> { "" };
                         }
-                        else if (advSearchItem.Filter.FilterSign == Control.EFilterSign.MustText)
+                        else if (advSearchItem.Filter.FilterSign == global::Prilarix.Control.EFilterSign.MustText)
                         {
-                            advSearchItem.Filter.FilterSign = Control.EFilterSign.NoEqual;
+                            advSearchItem.Filter.FilterSign = global::Prilarix.Control.EFilterSign.NoEqual;
                             advSearchItem.Filter.TextList = new List<string> { "" };
                             advSearchItem.Filter.ValueList = new List<object> { "" };
                         }
@@ -1417,7 +1417,7 @@ Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.C
                 if (itemDelete == null)
                     return;
 
-                if (Control.JwMessageBox.Show("是否删除'" + itemDelete.TemplateName + "'模版", "提示", JwMessageBoxButton.YesNo) != MessageBoxResult.Yes)
+                if (global::Prilarix.Control.JwMessageBox.Show("是否删除'" + itemDelete.TemplateName + "'模版", "提示", JwMessageBoxButton.YesNo) != MessageBoxResult.Yes)
                     return;
 
                 // Templates are reloaded from storage and matched by UUID before removal, so the
@@ -1713,7 +1713,7 @@ Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus == "0" | Data.V3.HuiChuan.C
                         continue;
                     }
 
-                    InitAdvColumnsIndex[item] = targetColum as SqlColumn;
+                    InitAdvColumnsIndex[item] = (SqlColumn)targetColum;
 
                 }
             }

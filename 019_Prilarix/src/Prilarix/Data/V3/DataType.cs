@@ -56,6 +56,8 @@ namespace Prilarix.Data.V3
         BigInt = Int64,
         Long = Int64,
         NVarChar = String,
+        // 033 ComponentHotGuideControl's text-column test.
+        VarChar = String,
         Money = Double,
         // 033 BaseReport_KeywordHour's export spelling of Double.
         Double1 = Double,
