@@ -87,5 +87,7 @@ namespace Prilarix.ExControl
 		Check = 31,
 		// 033 ComponentSearchThreePicControl's batch-add tree; no value shown, numbered after the largest.
 		匹配模式 = 32,
+		// 033 ComponentSearchBigPic's dispatch tree (account and group); no value shown, numbered after the largest.
+		SelectAccountGroup = 33,
 	}
 }

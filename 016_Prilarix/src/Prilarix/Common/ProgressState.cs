@@ -38,6 +38,8 @@ namespace Prilarix.Common
 
     /// <summary>完成（与 Success 同值）</summary>
     Complete = Success,
+    // 033 ComponentSearchBigPic's paste answers Over for a step that finished: as Complete.
+    Over = Success,
 
     /// <summary>完成（与 Success 同值）</summary>
     Completed = Success,

@@ -487,6 +487,8 @@ namespace Prilarix.HuiChuan.Common
         批量添加创意 = Normal,
         // 033 ComponentSearchThreePicControl's batch upload-edit; no value shown: the next free bit.
         批量上传修改 = 33554432,
+        // 033 ComponentSearchBigPic's dispatch of components; no value shown: the next free bit.
+        组件 = 67108864,
     }
 
     /// <summary>

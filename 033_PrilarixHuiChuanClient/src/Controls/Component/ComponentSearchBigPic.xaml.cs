@@ -31,6 +31,10 @@ using Prilarix.Login.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
+using EHcMsgBoxButton = Prilarix.Control.JwMessageBoxButton;
+using EHcMsgBoxImage = Prilarix.Control.JwMessageBoxImage;
+using ResultCodeState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using Constant = QuaveNor.Constant;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
@@ -52,7 +56,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             // because InitButtonEvent hands GetData to the grid and GetData reads _searchCache.
             // The two key columns, component id then account id, make up each row key; Convert
             // later reads Key[0] as the component id.
-            _searchCache = new SearchCache(GetCommand(), new Column[] { ComponentSearchBigPicEditor.ComponentID, Account.AccountId });
+            _searchCache = new SearchCache(GetCommand(), new Column[] { ComponentSearchBigPicEditor.ComponentID, global::Prilarix.Data.V3.HuiChuan.Account.AccountId });
             InitButtonEvent();
         }
 
@@ -154,7 +158,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             var cmd = ComponentSearchBigPicEditor.Select(BComponentSearchBigPic.DisplayColumn.Values.ToArray());
             cmd.InnerJoin(ComponentList, new ColumnPair[] { new ColumnPair(ComponentSearchBigPicEditor.ComponentID, ComponentList.ComponentId) });
-            cmd.InnerJoin(Account, new ColumnPair[] { new ColumnPair(ComponentList.AccountId, Account.AccountId) });
+            cmd.InnerJoin(global::Prilarix.Data.V3.HuiChuan.Account, new ColumnPair[] { new ColumnPair(ComponentList.AccountId, global::Prilarix.Data.V3.HuiChuan.Account.AccountId) });
             cmd.LeftJoin(ComponentReportStatis, new ColumnPair[] { new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId) });
             cmd.GetSqlText(DBKeyHelper.GetDBIndex(210812805));
             return cmd;
