@@ -489,6 +489,8 @@ namespace Prilarix.HuiChuan.Common
         批量上传修改 = 33554432,
         // 033 SEMSeniorIosAppControl's batch add, at the step where the sibling senior screens pass Batch/Normal: the same type (alias).
         AddType = Normal,
+        // 033 ComponentSearchBigPic's dispatch of components; no value shown: the next free bit.
+        组件 = 67108864,
     }
 
     /// <summary>
