@@ -141,5 +141,7 @@ namespace Prilarix.ExControl
 		IdeaStatus = Status,
 		// 033 ComponentSearchThreePicControl's business-name column (添加链接列): a template no file shows, numbered after the largest (RULINGS 4).
 		添加链接列 = 38,
+		// 033 ComponentAndroidAppDetailControl's component-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		Color = 39,
 	}
 }

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Log
 namespace Prilarix.HuiChuan.Client.Common
 {
     // UIHelper.<name> (SEMSeniorIndustrySeniorControl): its prompt, box title and upload popup title.
-    internal static class UIHelper
+    internal static partial class UIHelper
     {
         internal const string MESSAGE_SELECTIDEA = "#MESSAGE_SELECTIDEA";
         internal const string SUBMIT = "#SUBMIT";

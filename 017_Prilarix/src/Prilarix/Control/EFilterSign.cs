@@ -397,5 +397,10 @@ public enum EFilterSign
 	[AttachBinderData("不等于")] EqualNot = UnEqual,
 	// 033 ComponentSearchThreePicControl's names for the empty and not-empty signs.
 	[AttachBinderData("为空")] 为空 = IsNull,
-	[AttachBinderData("不为空")] 不为空 = NotNull
+	[AttachBinderData("不为空")] 不为空 = NotNull,
+	// 033 ComponentAndroidAppDetailControl's text filters: includes / not includes the default (empty) value, numbered
+	// after the largest (a choice), which it rewrites to Include / NoInclude of an empty string (NoInclude: Include's opposite, Exclude).
+	IncludeDefault = 192,
+	NoIncludeDefault = 193,
+	[AttachBinderData("不包含")] NoInclude = Exclude
 }

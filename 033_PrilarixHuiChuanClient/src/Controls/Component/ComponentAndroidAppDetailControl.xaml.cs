@@ -38,6 +38,9 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
+using AndroidAppSelectorModel = Prilarix.LanmeNia.Client.Controls.Edit.AndroidAppSelectorModel;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
@@ -388,7 +391,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
             SearchCache = new SearchCache(GetCommand(),
                ComponentAndroidAppDetailEditor.ComponentID,
-               Account.AccountId);
+               HuiChuanDb.Account.AccountId);
             InitEvent();
         }
 
@@ -457,12 +460,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         private Command GetCommand()
         {
             var cmd = ComponentAndroidAppDetailEditor.Select(Bll.BComponentAndroidAppDetail.DisplayColumn.Values.ToArray());
-            cmd.InnerJoin(ComponentList
-                , new ColumnPair(ComponentAndroidAppDetailEditor.ComponentID, ComponentList.ComponentId));
-            cmd.InnerJoin(Account
-                , new ColumnPair(ComponentList.AccountId, Account.AccountId));
+            cmd.InnerJoin(HuiChuanDb.ComponentList
+                , new ColumnPair(ComponentAndroidAppDetailEditor.ComponentID, HuiChuanDb.ComponentList.ComponentId));
+            cmd.InnerJoin(HuiChuanDb.Account
+                , new ColumnPair(HuiChuanDb.ComponentList.AccountId, HuiChuanDb.Account.AccountId));
             cmd.LeftJoin(ComponentReportStatis
-                , new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId));
+                , new ColumnPair(HuiChuanDb.ComponentList.ComponentId, ComponentReportStatis.ComponentId));
       
             return cmd;
         }
@@ -1448,7 +1451,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     var planName = kvItem.Key;
                     var where = new WhereBuilder();
-                    where.And(PlanList.PlanId == planId);
+                    where.And(HuiChuanDb.PlanList.PlanId == planId);
                     JwDataGrid_Content.SetFilterAttach(templateModuleName + HuaweiLocalize.CN.Keys.计划筛选, TrackingRemark.NullParameter, planName, where);
                 }
             }

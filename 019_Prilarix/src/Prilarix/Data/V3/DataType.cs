@@ -129,5 +129,7 @@ namespace Prilarix.Data.V3
         Foreign = 29,
         // 033 SEMSeniorWindowControl's export blanks a false Boolean_Int cell: the boolean (stored as 0/1), as BOOL above.
         Boolean_Int = Boolean,
+        // 033 ComponentAndroidAppDetailControl's default-value text filter: the default type, as None above.
+        Default = None,
     }
 }
