@@ -145,5 +145,7 @@ namespace Prilarix.ExControl
 		Editable = 39,
 		// 033 ComponentSearchBigPic's component-id column: a template no file shows, numbered after the largest (RULINGS 4).
 		BindingBool = 40,
+		// 033 ComponentAndroidAppDetailControl's component-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		Color = 41,
 	}
 }

@@ -400,5 +400,10 @@ public enum EFilterSign
 	[AttachBinderData("不为空")] 不为空 = NotNull,
 	// 033 ComponentHotGuideControl's names for the same signs on its text columns.
 	[AttachBinderData("为空")] MustNoText = IsNull,
-	[AttachBinderData("不为空")] MustText = NotNull
+	[AttachBinderData("不为空")] MustText = NotNull,
+	// 033 ComponentAndroidAppDetailControl's text filters: includes / not includes the default (empty) value, numbered
+	// after the largest (a choice), which it rewrites to Include / NoInclude of an empty string (NoInclude: Include's opposite, Exclude).
+	IncludeDefault = 192,
+	NoIncludeDefault = 193,
+	[AttachBinderData("不包含")] NoInclude = Exclude
 }

@@ -133,5 +133,7 @@ namespace Prilarix.Data.V3
         Boolean_Int = Boolean,
         // 033 SEMSeniorIosAppControl's export blanks a zero INT cell: the 32-bit int, as Int above.
         INT = Int32,
+        // 033 ComponentAndroidAppDetailControl's default-value text filter: the default type, as None above.
+        Default = None,
     }
 }
