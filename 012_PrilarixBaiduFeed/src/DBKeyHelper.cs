@@ -22,8 +22,19 @@ namespace Prilarix.Baidu.Feed
         DBBaiduFeed = 9
     }
 
+    /// <summary>
+    /// The feed material tables 013 ModuleExcludeCrowdPackage names; the value is a choice, the platform the
+    /// other callers pass, which GetTableIndex does not read.
+    /// </summary>
+    public enum DB_FeedMateris
+    {
+        扩展包推广组人群包信息 = 9
+    }
+
     public class DBKeyHelper
     {
+        public static DBIndex GetTableIndex(DB_FeedMateris db, long accId) => GetTableIndex((int)db, accId);
+
         /// <summary>
         /// 013 ModuleCopyIdea names the table kind it reads (DBKeyHelper.ObjectType.Video); the
         /// value is a choice, the platform the other callers pass, which GetTableIndex does not read.

@@ -10,6 +10,9 @@ namespace Prilarix.Data.V3.Baidufeed
     /// </summary>
     public class MaterialExtAudiencePackage : Table
     {
+        // 013 ModuleExcludeCrowdPackage selects through the table by this name: the BaiduFeed table instance.
+        public static MaterialExtAudiencePackage _ => BaiduFeed.MaterialExtAudiencePackage;
+
 		/// <summary>
 		/// Each property below reads and writes its own backing field. Replacing a field changes
 		/// which column later readers of that property see.

@@ -247,6 +247,8 @@ namespace QuaveNor
 		OCPC转化标识 = OcpcTransType,
 		// 013 TargetPackage: the qualification types of a targeting package, numbered after the last (a choice).
 		AudiencePackageFtype = 45,
+		// 013 ModuleTargetPackage decodes the same package Ftypes column under this name.
+		EFtypes = AudiencePackageFtype,
 		// 013 BatchAddStrategy: the strategy's optimization target table, numbered after the last (a choice).
 		OptTarget = 46,
 		// 013 GroupControl's columns: the flow type table above, and the product type and region tables

@@ -14,6 +14,8 @@ using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    // Inside the namespace so that the table properties (MaterialAudiencePackage, MaterialExtAudiencePackage) win over the table types.
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// ModuleExcludeCrowdPackage.xaml 的交互逻辑
     /// </summary>

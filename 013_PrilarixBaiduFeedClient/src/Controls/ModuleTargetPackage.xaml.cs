@@ -8,9 +8,13 @@ using Prilarix.Data.V3;
 using System.Windows.Controls;
 using System.Windows;
 using Prilarix.Control;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    // Inside the namespace so that the table properties (MaterialAudiencePackage, MaterialExtAudiencePackage) win over the table types.
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// ModuleTargetPackage.xaml 的交互逻辑
     /// </summary>
