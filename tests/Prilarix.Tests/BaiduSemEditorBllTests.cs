@@ -1,9 +1,12 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.IO;
 using System.Linq;
+using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Bll;
+using Prilarix.Editor.BaiduSEM.Model;
 using SqliteAccess2;
 using Xunit;
 
@@ -62,6 +65,82 @@ namespace Prilarix.Tests
                 "SELECT IdeaId, GroupId, PlanId, Title, Description1, Description2, TemplateId FROM IdeaList ORDER BY IdeaId",
                 $"DELETE FROM IdeaList{delete}",
                 "SELECT COUNT(*) FROM IdeaList"));
+        }
+
+        /// <summary> The store the plan edits run on (as in HuiChuanBllSeniorTests): reads answer the rows given, writes are kept. </summary>
+        private sealed class Store : IOperation
+        {
+            private readonly IOperation real;
+            public Store(IOperation real) { this.real = real; }
+            public string[] Header = new string[0];
+            public List<DataReaderValue[]> Rows = new List<DataReaderValue[]>();
+            public readonly List<string> Written = new List<string>();
+            public DataReader ExecuteDataReader(DBIndex index, string sqlText)
+            {
+                var reader = new DataReader();
+                reader.SetHeader(Header);
+                Rows.ForEach(reader.Add);
+                return reader;
+            }
+            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
+            public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
+            public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
+            // The row count the paged read asks for (a plan's stored word list reads as this too, i.e. none).
+            public object ExecuteScalar(DBIndex index, string sqlCommand) => Rows.Count.ToString();
+            public bool ConnectionClose(DBIndex index) => real.ConnectionClose(index);
+            public int GetVersion(DBIndex index) => real.GetVersion(index);
+            public int SetVersion(DBIndex index, int version) => real.SetVersion(index, version);
+            public List<MTableIndex> GetTableIndexs(DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
+            public List<MColumn> GetColumns(DBIndex index, string tablename) => real.GetColumns(index, tablename);
+            public object ExecuteScalarWithNewConn(DBIndex index, string sqlCommand) => ExecuteScalar(index, sqlCommand);
+            public void OpenNewConn(DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
+        }
+
+        [Fact]
+        public void PlanEdit_NegativeWordsAndRegionTarget_WrittenToThePlanEditorRow_TaggedAndErrorCleared()
+        {
+            // 028 PlanEdit.DoEditor: the chosen plan (301 of account 9301) gets its negative words and then a
+            // region target; its row carries an earlier region target error in its local status.
+            var setting = Config.DefaultSetting;
+            var server = Operation.Server;
+            string folder = Path.Combine(Path.GetTempPath(), "bsem-planedit-" + Guid.NewGuid().ToString("N"));
+            var store = new Store(server);
+            try
+            {
+                Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
+                Operation.Server = store;
+                var p = Sem.PlanEditor;
+                store.Header = new[] { p.NegativeWords.Name, p.ExactNegativeWords.Name, p.RegionTarget.Name, p.RegionType.Name, p.PlanId.Name, p.PlanName.Name, p.LocalStatus.Name, p.Tag.Name };
+                store.Rows.Add(new DataReaderValue[] { "[]", "[]", "[]", 0, 301L, "鲜花计划", "[{\"ColumnName\":\"RegionTarget\",\"ErrorCode\":901243}]", 0 });
+                Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9301);   // the account's store is set up first
+                store.Written.Clear();
+                var chosen = new GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 9301L, new List<long> { 301L } } } };
+
+                var words = new MNegativeWords();
+                words.NegativeWords.NegativeWords.AddRange(new[] { "便宜", "免费" });
+                Assert.Equal(1, BPlan.EditNegativeWords(9301, chosen, words, null, out List<long> negativeIds));
+                Assert.Equal(new[] { 301L }, negativeIds);
+                // The editor row's update with the words, tagged as edited, and its tag row (Update).
+                int upd = (int)Prilarix.Editor.BaiduSEM.ETagType.Upd;
+                Assert.Equal(2, store.Written.Count);
+                Assert.Contains(store.Written, s => s.Contains("NegativeWords='[\"便宜\",\"免费\"]'") && s.Contains($"Tag={upd} where PlanId=301"));
+                Assert.Contains(store.Written, s => s.Contains($",{upd},NULL,NULL,0,301)"));
+
+                store.Written.Clear();
+                var region = new Prilarix.Editor.BaiduSEM.Model.RegionEditModel { rtype = 1, regions = new[] { 1000, 2000 } };
+                Assert.Equal(1, BPlan.EditRegionTarget(9301, chosen, p.RegionTarget, region, null, out List<long> regionIds));
+                Assert.Equal(new[] { 301L }, regionIds);
+                Assert.Equal(2, store.Written.Count);
+                // The passing target is written, the row's old RegionTarget error is gone and the row is tagged as edited.
+                Assert.Contains(store.Written, s => s.Contains("RegionTarget='[1000,2000]'") && s.Contains($"LocalStatus='',Tag={upd} where PlanId=301"));
+                Assert.Contains(store.Written, s => s.Contains($",{upd},NULL,NULL,0,301)"));
+            }
+            finally
+            {
+                Operation.Server = server;
+                Config.DefaultSetting = setting;
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
         }
 
         [Fact]

@@ -342,7 +342,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// empties the list; false when nothing ran or the run failed (logged under aLogTitle
         /// when one is given).
         /// </summary>
-        public static bool ExequteCommand(List<Command> aCommands, DBIndex aIndex, int aMax = 10000, string aLogTitle = null)
+        public static bool ExequteCommand(List<Command> aCommands, DBIndex aIndex, int aMax = 0, string aLogTitle = null)
         {
             try
             {

@@ -21,6 +21,7 @@ namespace Prilarix.Common
         {
             d = 0;
             if (value is bool b) { d = b ? 1 : 0; return true; }
+            if (value is Enum e) { d = Convert.ToDecimal(e); return true; }
             var s = Text(value);
             return s != null && (decimal.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out d)
                 || decimal.TryParse(s, NumberStyles.Any, CultureInfo.CurrentCulture, out d));
