@@ -1,8 +1,8 @@
 namespace Prilarix.Data.V3.Huichuan
 {
-    // The keys 032 Component.SearchThreePic.cs gives its display and export maps: each its column's Name, which is
-    // unique in the table (titles are not: DayCostState/PaidState; lower-cased names are not: CPC "ug"/Purchase_conversion
-    // "Ug"); the *_conversion_num keys are those of Display, Click and Cost, the columns they map to.
+    // The keys 032 Component.SearchThreePic.cs gives its display and export maps: each its column's Name (titles clash:
+    // DayCostState/PaidState), but Purchase_conversion's own member name: its "Ug" is created as CPC's "ug" column, so
+    // its Name is CPC's; the *_conversion_num keys are those of Display, Click and Cost, the columns they map to.
     public partial class ComponentReport
     {
         public string Display_conversion_numTxt => Display.Name;
@@ -70,7 +70,7 @@ namespace Prilarix.Data.V3.Huichuan
         public string PurchaseApi_conversionTxt => PurchaseApi_conversion.Name;
         public string PurchaseApi_cpaTxt => PurchaseApi_cpa.Name;
         public string PurchaseApi_cvrTxt => PurchaseApi_cvr.Name;
-        public string Purchase_conversionTxt => Purchase_conversion.Name;
+        public string Purchase_conversionTxt => nameof(Purchase_conversion);
         public string Purchase_cpaTxt => Purchase_cpa.Name;
         public string Purchase_cvrTxt => Purchase_cvr.Name;
         public string Retained_conversionTxt => Retained_conversion.Name;
