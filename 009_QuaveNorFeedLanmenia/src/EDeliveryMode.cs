@@ -54,6 +54,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Schedule = 33554432,
 		Price = 67108864,
 		// 029 CsvImportHelperHuiChuan.TryParseDeliveryMode: its default; no value shown, the next power of two.
-		Wide = 134217728
+		Wide = 134217728,
+		// 033 GroupEdit: the scheduled delivery mode, as Schedule (alias).
+		SCHEDULE = Schedule
 	}
 }

@@ -66,6 +66,11 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 BatchAddPublishAccountItem: the overall-promotion (整体推广) app channel; no value shown, the next free bit (a choice)
 		Module_AndroidIOSApp = 0x1000000,
 		// 033 SEMSeniorIosAppControl's app picker (its app type fixed to the App Store): the iOS app, the iOS branch (alias).
-		SEMApplication = IOSApp
+		SEMApplication = IOSApp,
+		// 033 GroupEdit's objectives left out of its target list: the store (store visits) and the app download (as AndroidAppDownload), aliases;
+		// IM shows no value and no member of the same meaning, the next free bit (a choice)
+		STORE = StoreVisits,
+		APP_DOWNLOAD = AndroidAppDownload,
+		IM = 0x2000000
 	}
 }

@@ -26,6 +26,9 @@ using QuaveNor.Model;
 using QuaveNor.Ellanix;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
+using ModuleScheduleNew = Prilarix.LanmeNia.Client.Controls.ModuleScheduleNew;
+using Region = Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor.Region;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {
@@ -166,7 +169,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
         /// account. Returns null when there is no selection, the unit is not found, or reading
         /// fails.
         /// </summary>
-        ModuleScheduleValue GetScheduleData(List<QuaveNor.Ellanix.SelectedIndex<long>> indexs)
+        ModuleScheduleValue GetScheduleData(List<QuaveNor.Model.SelectedIndex<long>> indexs)
         {
             try
             {
@@ -220,7 +223,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
         /// Returns null when the stored region JSON does not deserialize, so the dialog opens
         /// without preset regions.
         /// </summary>
-        RegionEditModel GetRegionData(List<QuaveNor.Ellanix.SelectedIndex<long>> indexs)
+        RegionEditModel GetRegionData(List<QuaveNor.Model.SelectedIndex<long>> indexs)
         {
             try
             {
