@@ -1,8 +1,9 @@
 namespace Prilarix.Data.V3.Huichuan
 {
     // The keys 032 Component.SearchThreePic.cs gives its display and export maps: each its column's Name (titles clash:
-    // DayCostState/PaidState), but Purchase_conversion's own member name: its "Ug" is created as CPC's "ug" column, so
-    // its Name is CPC's; the *_conversion_num keys are those of Display, Click and Cost, the columns they map to.
+    // DayCostState/PaidState), but the member's own name for Purchase_conversion (its "Ug" is created as CPC's "ug"
+    // column, so its Name is CPC's) and LocalStatus (the editor's EditorTag, LocalStatus and Repeat are all created with
+    // the name "", the key EditorTag already takes); the *_conversion_num keys are those of Display, Click and Cost.
     public partial class ComponentReport
     {
         public string Display_conversion_numTxt => Display.Name;
@@ -110,7 +111,7 @@ namespace Prilarix.Data.V3.Huichuan
     // The editor keys of the same maps: each column's Name.
     public partial class ComponentSearchThreePicEditor
     {
-        public string LocalStatusTxt => LocalStatus.Name;
+        public string LocalStatusTxt => nameof(LocalStatus);
         public string PauseTxt => Pause.Name;
         public string StatusTxt => Status.Name;
         public string ComponentLevelTxt => ComponentLevel.Name;

@@ -184,8 +184,8 @@ namespace Prilarix.Tests
             // ComponentSearchThreePic builds its grid, export and paste from these lists, filled when the class loads:
             // a caption met twice would stop it from loading, and a missing one would leave a null column.
             var display = Prilarix.HuiChuan.Bll.BComponentSearchThreePic.DisplayColumn;
-            Assert.Same(HcTables.Account.AccountId, display["账户ID"]);
-            Assert.Same(HcTables.ComponentSeacherThreePicEditor.Pause, display[HcTables.ComponentSeacherThreePicEditor.PauseTxt]);
+            Assert.Same(HcTables.Account.AccountId, display["账户ID"].Column);
+            Assert.Same(HcTables.ComponentSeacherThreePicEditor.Pause, display[HcTables.ComponentSeacherThreePicEditor.PauseTxt].Column);
             Assert.DoesNotContain(null, display.Values);
             Assert.DoesNotContain(null, Prilarix.HuiChuan.Bll.BComponentSearchThreePic.mCopyColumn);
         }
