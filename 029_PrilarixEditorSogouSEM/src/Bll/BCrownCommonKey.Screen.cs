@@ -1,5 +1,5 @@
 // The crown common-word screen's members: GetSelectedItem moved word for word from BCrownCommonKey.cs, Add
-// from BCrownCommonKey.2.cs (both stay out); the rest written on CrownScreenRows.
+// from BCrownCommonKey.2.cs (which stays out); Restore, Paste, DeleteParameter and AddParameter written on CrownScreenRows.
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
@@ -197,20 +197,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
             Type = ELocalMateriayType.CrownCommonKey,
         };
 
-        // Written: the screens' members whose bodies in the pieces still out are fragments.
-        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress, bool Title = false) => CrownScreenRows.Copy(ScreenRows, acc, list, mCopyColumns, aProgress, Title);
-
-        public static int Delete(long acc, GetExSelectedModel list, Progress aProgress = null) => CrownScreenRows.Delete(ScreenRows, acc, list, aProgress);
-
-        public static int DeleteReAdd(long acc, GetExSelectedModel list, out List<long> oPlanIds, Progress aProgress = null) => CrownScreenRows.DeleteReAdd(ScreenRows, acc, list, out oPlanIds, aProgress);
-
+        // Written: the screens' members whose first-commit bodies stand in BCrownCommonKey.2.cs (still out).
         public static int Restore(long acc, GetExSelectedModel list, out List<long> oPlanIds, Progress aProgress) => CrownScreenRows.Restore(ScreenRows, acc, list, out oPlanIds, aProgress);
 
         public static void Paste(Progress _Progress, long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic)
             => CrownScreenRows.Paste(ScreenRows, _Progress, aTargetAcc, targetPlans, editType, sourceDic);
-
-        public static int UpdataEditor(long accId, Column aColumn, object aValue, Progress aProgress, GetExSelectedModel isExselect, out List<long> oGroupIds, out List<long> oPlanIds)
-            => CrownScreenRows.Edit(ScreenRows, accId, aColumn, aValue, isExselect, aProgress, out oGroupIds, out oPlanIds);
 
         public static void AddParameter(Progress aProgress, long aAcc, GetExSelectedModel _model, int _count, MUrlParam urlParam, ref bool _result, out List<long> oGroupIds, out List<long> oPlanIds)
             => CrownScreenRows.AddParameter(ScreenRows, aProgress, aAcc, _model, urlParam, ref _result, out oGroupIds, out oPlanIds);

@@ -29,7 +29,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		private static string GetNewValue(string localPara, Prilarix.Data.V3.ParameterArray parameters)
 		{
 			string item = localPara;
-			Prilarix.Data.V3.Parameter parameter = parameters.ToArray().Find((Prilarix.Data.V3.Parameter p) => (p.Column as XColumn).Column.OriginalName != null);
+			Prilarix.Data.V3.Parameter parameter = parameters.ToArray().Find((Prilarix.Data.V3.Parameter p) => p.Column.OriginalName != null);
 			if (parameter != null)
 			{
 				item = parameter.Values[0].ToString().Trim(new char[] { '\'' });

@@ -211,7 +211,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             Type = ELocalMateriayType.CrownList,
         };
 
-        // Written: the screens' members whose bodies in the pieces still out are fragments.
+        // Written: the screens' members whose first-commit bodies stand in pieces still out (BCrownList.cs, .3).
         public static StringBuilder Copy(long acc, List<long> list, Progress aProgress, bool Title = false) => CrownScreenRows.Copy(ScreenRows, acc, list, mCopyColumns, aProgress, Title);
 
         public static int Delete(long acc, GetExSelectedModel list, Progress aProgress = null) => CrownScreenRows.Delete(ScreenRows, acc, list, aProgress);
@@ -225,9 +225,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         public static int UpdataEditor(long accId, Column aColumn, object aValue, Progress aProgress, GetExSelectedModel isExselect, out List<long> oGroupIds, out List<long> oPlanIds)
             => CrownScreenRows.Edit(ScreenRows, accId, aColumn, aValue, isExselect, aProgress, out oGroupIds, out oPlanIds);
-
-        public static void AddParameter(Progress aProgress, long aAcc, GetExSelectedModel _model, int _count, MUrlParam urlParam, ref bool _result, out List<long> oGroupIds, out List<long> oPlanIds)
-            => CrownScreenRows.AddParameter(ScreenRows, aProgress, aAcc, _model, urlParam, ref _result, out oGroupIds, out oPlanIds);
 
         public static void DeleteParameter(Progress aProgress, long aAcc, GetExSelectedModel _model, out List<long> oGroupIds, out List<long> oPlanIds)
             => CrownScreenRows.DeleteParameter(ScreenRows, aProgress, aAcc, _model, out oGroupIds, out oPlanIds);

@@ -106,6 +106,9 @@ namespace Prilarix.Data.V3
         /// </summary>
         public string FullName => Name;
 
+        /// <summary> The column's name as 029's crown list names it. </summary>
+        public string OriginalName => Name;
+
         /// <summary>
         /// The caption of the column in a display map: its title, or its name when it has none.
         /// </summary>

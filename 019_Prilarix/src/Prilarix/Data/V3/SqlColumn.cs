@@ -189,6 +189,9 @@ namespace Prilarix.Data.V3
         /// <summary> The text shown for the column (027 BIdea's copy header), as Column.DisplayName: its title, else its name. </summary>
         public string DisplayName => string.IsNullOrEmpty(Title) ? Name : Title;
 
+        /// <summary> The column's title as 029's crown copy header names it (Column.Caption is its Title too). </summary>
+        public string Caption => Title;
+
         ///<summary>
         /// 获取当前 SQL 列对应的 <see cref="Column"/> 实例。
         ///</summary>

@@ -571,8 +571,8 @@ namespace Prilarix.Data.V3
                 public Column MobilePageUrlStatus { get; } public Column NegativeExtensionInfo { get; } public Column PCDestinationUrl { get; }
                 public Column Path { get; } public Column Pause { get; } public Column PauseStatus { get; } public Column PhonePage { get; }
                 public Column PhonePageType { get; } public Column PicOnlineUrl { get; } public Column PicUrl { get; } public Column PlanId { get; }
-                public Column RealTableName { get; } public Column Repeat { get; } public Column Repeat0Caption { get; }
-                public Column Repeat1Caption { get; } public Column RepeatStatus { get; } public Column Row1Name { get; } public Column Row1_1Text { get; }
+                public Column RealTableName { get; } public Column Repeat { get; } public string Repeat0Caption { get; } = "#" + nameof(Repeat0Caption);
+                public string Repeat1Caption { get; } = "#" + nameof(Repeat1Caption); public Column RepeatStatus { get; } public Column Row1Name { get; } public Column Row1_1Text { get; }
                 public Column Row1_1Url { get; } public Column Row1_2Text { get; } public Column Row1_2Url { get; } public Column Row1_3Text { get; }
                 public Column Row1_3Url { get; } public Column Row1_4Text { get; } public Column Row1_4Url { get; } public Column Row1_5Text { get; }
                 public Column Row1_5Url { get; } public Column Row1_6Text { get; } public Column Row1_6Url { get; } public Column Row1_7Text { get; }
