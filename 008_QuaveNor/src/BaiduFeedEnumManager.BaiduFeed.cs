@@ -21,6 +21,15 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// A list of codes, as 013 GroupOcpcControl asks for the deep goals: the first code's item that the
+        /// type's table holds; null when none does.
+        /// </summary>
+        public static BaiduFeedEnumModel GetItemByCode(BaiduFeedEnum aType, int[] Codes)
+        {
+            return Codes?.Select(c => GetItemByCode(aType, c)).FirstOrDefault(m => m != null);
+        }
+
+        /// <summary>
         /// A list of codes, as the 013 grid rows call it: their descriptions joined by the
         /// separator; no list gives an empty string.
         /// </summary>

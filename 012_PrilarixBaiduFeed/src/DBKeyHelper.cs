@@ -31,8 +31,19 @@ namespace Prilarix.Baidu.Feed
         扩展包推广组人群包信息 = 9
     }
 
+    /// <summary>
+    /// The table kinds 013 GroupOcpcControl names; the value is a choice, the platform the other
+    /// callers pass, which GetTableIndex does not read.
+    /// </summary>
+    public enum BaiduFeedTypeKey
+    {
+        Account = 9
+    }
+
     public class DBKeyHelper
     {
+        public static DBIndex GetTableIndex(BaiduFeedTypeKey key, long accId) => GetTableIndex((int)key, accId);
+
         public static DBIndex GetTableIndex(DB_FeedMateris db, long accId) => GetTableIndex((int)db, accId);
 
         /// <summary>

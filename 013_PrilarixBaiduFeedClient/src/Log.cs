@@ -34,6 +34,27 @@ namespace Prilarix.Baidu.Feed.Client
     }
 
     /// <summary>
+    /// 013 ModuleSitePage's name for the same log (MyLog.logger.Error(...)).
+    /// </summary>
+    internal static class MyLog
+    {
+        internal static ILog logger => Client.Log.Default;
+    }
+
+    /// <summary>
+    /// 013 GroupOcpcControl's form (glog.Error(LogAction.FeedGroup, ex)): the same log, under the action's name.
+    /// </summary>
+    internal static class glog
+    {
+        internal static void Error(LogAction action, Exception ex) => Client.Log.Error(action.ToString(), ex);
+    }
+
+    internal enum LogAction
+    {
+        FeedGroup
+    }
+
+    /// <summary>
     /// 013 PermissionLoader's name for the same log (MeLogger.Instance.Error(...)).
     /// </summary>
     internal static class MeLogger

@@ -7,5 +7,8 @@ namespace Prilarix.Baidu.Feed.Client
     internal static class LogService
     {
         internal static log4net.ILog TextLogger => Log.Create();
+
+        // ModuleObjectLink's form.
+        internal static void Error(string message, System.Exception ex) => Log.Error(message, ex);
     }
 }

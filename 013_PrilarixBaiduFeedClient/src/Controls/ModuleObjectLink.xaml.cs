@@ -11,6 +11,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

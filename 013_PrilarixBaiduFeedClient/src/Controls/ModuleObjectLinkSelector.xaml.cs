@@ -11,8 +11,6 @@ using static lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
-    // The client's Controls.TextBox namespace hides the WPF TextBox here: the text boxes are WPF's.
-    using TextBox = System.Windows.Controls.TextBox;
     /// <summary>
     /// 对象链接弹窗界面
     /// </summary>
@@ -107,7 +105,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The single-account overload wraps the id in a list so AccId has the same shape for
             // both overloads.
             AccId = new List<long> { accountId };
-            (JwTextBox_OjbectLink.JwTextBox_Name as TextBox).Text = value as string;
+            (JwTextBox_OjbectLink.JwTextBox_Name as System.Windows.Controls.TextBox).Text = value as string;
             // The subject is pushed to the page grid before its value is set, so the grid loads
             // with the current scenario.
             ModuleSitePage_Selector.SetSubject(_subject);
@@ -186,7 +184,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // SelectType 1 marks a single typed link and 2 a batch; it stays 0 only on the
                     // early return.
                     SelectType = 1;
-                    value.Value = (JwTextBox_OjbectLink.JwTextBox_Name as TextBox).Text;
+                    value.Value = (JwTextBox_OjbectLink.JwTextBox_Name as System.Windows.Controls.TextBox).Text;
                     if (string.IsNullOrEmpty(value.Value))
                     {
                         state = ResultState.Fail;

@@ -7,6 +7,7 @@ using System.Data;
 using System.Linq;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.ExControl;
+using MaterialSubject = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum.EType.ESubjectType;
 
 namespace Prilarix.Baidu.Feed.Client.Controls {
 

@@ -47,6 +47,34 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common
         // A choice: the time stamp format the plan budget popup names its log file with.
         internal const string DateDayTimeString = "yyyyMMddHHmmss";
     }
+
+    // ModuleObjectLinkSelector.2 logs its failures under this text.
+    internal static class Err
+    {
+        internal static string RequestError => "#" + nameof(RequestError);
+    }
+}
+
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    // ModuleObjectLinkSelector.2's message for an empty link.
+    internal static class TextLibrary
+    {
+        internal static class CENTER
+        {
+            internal static string C7057 => "#" + nameof(C7057);
+        }
+    }
+
+    /// <summary>
+    /// The option keys the group OCPC popup's boxes use (GroupOcpcControl): a choice, the keys its
+    /// own checks read ("0" is the first option: existing page, no deep goal, default delivery; "1" the second).
+    /// </summary>
+    internal static class KeyDefine
+    {
+        internal const string Key_NULL = "0";
+        internal const string Key_One = "1";
+    }
 }
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Plan

@@ -15,9 +15,14 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using SystemRetStatus = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Group
 {
+    // GroupOcpcPackage is read as the BaiduFeed table instance, as ModuleTargetPackage does.
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// GroupOcpcControl.xaml 的交互逻辑
     /// </summary>

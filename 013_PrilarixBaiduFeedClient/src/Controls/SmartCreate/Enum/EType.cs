@@ -17,6 +17,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum
             IOS,
             Android,
             Shop = 7,
+            // 013 ModuleSitePage's name (as MaterialSubject) for the shop subject whose pages it lists.
+            TemplateShop = Shop,
         }
 
         /// <summary>
