@@ -55,6 +55,9 @@ namespace Prilarix.ExControl
 		加 = 11,
 		减 = 12,
 		随机 = 13,
+		// 033 AccountControl's budget edit (ModuleBid.SetShow): one budget for all (统一), or no change (RULINGS 4: aliases).
+		Unified = Price,
+		NotModified = NotLimit,
 		// 065 GroupEditControl's budget edit: budget mode 0 and any other mode (numbered after the last).
 		One = 14,
 		Two = 15,

@@ -64,6 +64,12 @@ namespace Prilarix.HuiChuan
         // AppConfig.Logger (ModuleBatchAddAction, CreateReport): the client's shared error log.
         public static log4net.ILog Logger => Prilarix.HuiChuan.Client.Log.Logger;
 
+        // AppConfig.LogHC (033 AccountControl): the same log.
+        public static log4net.ILog LogHC => Logger;
+
+        // AppConfig.AppName (033 AccountControl's click tracking): no value is shown; the product's name (a choice).
+        public const string AppName = ProductName;
+
         // AppConfig.Progress.Run(title, tip, action) (ModuleBatchAddAction): a new progress per run, as its other runs make one.
         public static Prilarix.Common.Progress Progress => new Prilarix.Common.Progress(string.Empty);
 

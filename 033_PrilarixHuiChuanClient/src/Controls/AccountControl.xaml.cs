@@ -22,6 +22,9 @@ namespace Prilarix.HuiChuan.Client.Controls
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using ColumnConfigEnum = Prilarix.HuiChuan.ColumnConfigEnum;
+    using InvokeHelper = Prilarix.Control.InvokeHelper;
+    using IResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
     public partial class AccountControl : MainControlContent
     {

@@ -19,6 +19,10 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// </summary>
     public class AccountItem : ExGridDataItem
     {
+        // AccountItem.AccountIDKeyString (AccountControl's search watermark "按…搜"): no value is shown; the account
+        // id column's name (a choice).
+        public const string AccountIDKeyString = "账户ID";
+
         /// <summary>
         /// Every accessor in this row has the same NoInlining attribute, and new members should
         /// carry it too so they match the rest.

@@ -1,7 +1,7 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Prilarix.Data.V3.HuiChuan.Enum;
+using Prilarix.Data.V3.Huichuan;
 using QuaveNor.Feed.Lanmenia.Model;
 using System;
 using System.Collections.Generic;

@@ -12,6 +12,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Prilarix.HuiChuan.Bll;
 using static QuaveNor.Ellanix.Cloud;
+using MFileItem = Prilarix.LanmeNia.MFileItem;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -15,7 +15,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Prilarix.HuiChuan.Client.Controls.Models;
 using Prilarix.HuiChuan.Client.Common;
-using Result = QuaveNor.Result;
+using Result = QuaveNor.Ellanix.Result;
 using log4net;
 using Prilarix.Data.V3;
 
