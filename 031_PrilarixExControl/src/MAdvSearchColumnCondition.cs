@@ -27,5 +27,8 @@ namespace Prilarix.ExControl
             get { return this.filter; }
             set { this.filter = value; }
         }
+
+        /// <summary> The condition's searched value (its filter's first value), as IdeaControl's title search reads it. </summary>
+        public string Value => this.filter?.ValueList?.Count > 0 ? this.filter.ValueList[0]?.ToString() : null;
     }
 }

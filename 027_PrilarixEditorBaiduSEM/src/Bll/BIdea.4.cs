@@ -60,7 +60,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     {
                         // Each creative gets its own update of the single edited column, keyed by
                         // its id.
-                        object valueId = e[Prilarix.Data.V3.Sem.Idea.IdeaId];
+                        long valueId = e[Prilarix.Data.V3.Sem.Idea.IdeaId];
                         Command UpdateCommand = IdeaEditor.Update();
                         UpdateCommand.Parameters.Add((SqlColumn)aColumn, aValue, false);
                         UpdateCommand.WhereBuilder = IdeaEditor.IdeaId == valueId;

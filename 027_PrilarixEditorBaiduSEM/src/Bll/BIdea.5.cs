@@ -243,41 +243,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static string BuildLocalStatusList(List<ValidResult> aRet)
-        {
-            List<LocalStatusModel> list = new List<LocalStatusModel>();
-            string result;
-            if (aRet == null)
-            {
-                result = string.Empty;
-            }
-            else
-            {
-                foreach (ValidResult validResult in aRet)
-                {
-                    if (validResult != null)
-                    {
-                        list.Add(new LocalStatusModel()
-                        {
-                            ColumnName = validResult.ColumnName,
-                            ErrorCode = validResult.ErrorCode
-                        });
-                    }
-                }
-                if (list == null || list.Count == 0)
-                {
-                    result = string.Empty;
-                }
-                else
-                {
-                    result = MyJson.SerializeObject(list, "");
-                }
-            }
-            return result;
-        }
-
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static Parameters BuildParameters(Column aColumn, object aData, int aTag,
             string aLocalStatus = null, Nullable<int> aStatus = null)
         {

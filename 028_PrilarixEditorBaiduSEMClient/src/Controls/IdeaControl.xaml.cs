@@ -38,6 +38,9 @@ using SEM = Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Controls.Add;
 using EPlatform = QuaveNor.EPlatform;
 using User = QuaveNor.Ellanix.V4.User;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
+using EditorHelper = Prilarix.Editor.BaiduSEM.Client.Bll.EditorHelper;
+using PlatformConverter = Prilarix.Editor.SogouSEM.Client.Converter.PlatformConverter;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -225,7 +228,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                                             false,
                                                             true,
                                                             new ExGridDataFilter(JwDataGridFilterType.Multiple, CommonFilterHelper.TagFilter, null),
-                                                            columnWidth: 30);
+                                                            width: 30);
                         advSearchColumn = null;
                         break;
                     case "localstatus":
@@ -240,7 +243,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                                             false,
                                                             true,
                                                             new ExGridDataFilter(JwDataGridFilterType.Multiple, CommonFilterHelper.ErrorFilter, (obj, item) => ErrorFilterHandle(obj, item)),
-                                                            columnWidth: 30);
+                                                            width: 30);
                         advSearchColumn = null;
                         break;
                     case "style":
@@ -980,7 +983,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     }
                 }
                 string title = "创意";
-                EditorHelper.ShowProgress(title, "正在导出...", progress => ExportIdea(progress, fileName, columnsList, title), null);
+                EditorHelper.ShowCustomProgress(title, "正在导出...", progress => ExportIdea(progress, fileName, columnsList, title), null);
             }
             catch (Exception ex)
             {
@@ -1192,7 +1195,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     JwMessageBox.Show(Display.Sem.IdeaControl_Id_0006, Display.Sem.Global_Title_0005);
                     return;
                 }
-                ParaEditManager.ClearParameter(GetExSelectedKey, GetSelectedCount(), ELocalMateriayType.Idea, RefreshGrid, null);
+                ParaEditManager.DeleteParameter(GetExSelectedKey, GetSelectedCount(), ELocalMateriayType.Idea, RefreshGrid, null);
             }
             catch (Exception ex)
             {
@@ -1783,7 +1786,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                         Child = new System.Windows.Shapes.Path
                                         {
                                             Fill = (Brush)converter.ConvertFromString((string)item[SEM.Sem.TabsEditor.tabColor]),
-                                            Data = Geometry.Parse("M0,0 H10 V10 H0 Z")
+                                            Data = System.Windows.Media.Geometry.Parse("M0,0 H10 V10 H0 Z")
                                         }
                                     }
                                 }).ToList();
@@ -1930,7 +1933,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         void HandleDisplayColumns()
         {
-            EditorHelper.SaveColumnConfig(ColumnConfigEnum.IdeaManage_All, JwDataGrid_Idea.Columns);
+            EditorHelper.ConfigColumn(ColumnConfigEnum.IdeaManage_All, JwDataGrid_Idea.Columns);
         }
 
         void JwDataGrid_Idea_TrackingTextSearchEvent(object obj)

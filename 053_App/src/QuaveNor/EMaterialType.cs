@@ -290,5 +290,9 @@ namespace QuaveNor
         SuperDynamic = AdvancedStyle,
         [AttachBinderData("超级皇冠通用词")]
         短语 = CrownCommonKey,
+        // 028 IdeaControl filters its creatives' style tabs (Tab) and layers (Layer) by these
+        // materials' status codes: numbered after the largest (a choice).
+        Tab = 39,
+        Layer = 40,
     }
 }

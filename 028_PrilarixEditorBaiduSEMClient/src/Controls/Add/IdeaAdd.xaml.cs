@@ -16,6 +16,7 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using Prilarix.Editor.BaiduSEM.Client.Config;
+using EnumResult = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
 {
@@ -40,10 +41,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
             Result = new Result<MIdea>();
             InitializeComponent();
             Init(ids);
-            TextBox_VisitUrl.GetDBKey += GetAccs;
+            TextBox_VisitUrl.GetDBKey += GetAccountItems;
             TextBox_VisitUrl.ValueChanged += SetUrl;
             TextBox_VisitUrl.GetDomains += DomainHelper.GetDomainByAcc;
-            TextBox_MobileVisitURL.GetDBKey += GetAccs;
+            TextBox_MobileVisitURL.GetDBKey += GetAccountItems;
             TextBox_MobileVisitURL.ValueChanged += SetMobileUrl;
             TextBox_MobileVisitURL.GetDomains += DomainHelper.GetDomainByAcc;
         }
@@ -196,7 +197,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                             model.ShowUrl = "http://" + model.ShowUrl;
                         }
                         List<long> FailedIds = null, OkIds = null;
-                        Bll.BIdea.Add(item, GetCarts(_Datas[item], model), _Progress, ref FailedIds, ref OkIds);
+                        Prilarix.Editor.BaiduSEM.Bll.BIdea.Add(item, GetCarts(_Datas[item], model), _Progress, out FailedIds, out OkIds);
                         // Dictionary is not thread-safe, so writes from the parallel iterations
                         // are serialised. Each account maps to the failed ids that BIdea.Add
                         // returned for it, and this map is later used to refresh the main view.

@@ -25,6 +25,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
     using System.Collections.Concurrent;
     using System.Threading.Tasks;
     using LogHelper = Prilarix.Editor.BaiduSEM.Client.LogHelper;
+    using TabEditModel = Prilarix.Editor.SogouSEM.Model.TabEditModel;
+    using ProgressHelper = Prilarix.Editor.BaiduSEM.Client.Controls.Progress.ProgressHelper;
 
     /// <summary>
     /// IdeaEdit.xaml 的交互逻辑
@@ -115,7 +117,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
             this.TextBox_VisitUrl.KeyDown += TextBox_VisitUrl_KeyDown;
 
-            this.TextBox_VisitUrl.GetDBKey += TextBox_VisitUrl_GetDBKey;
+            this.TextBox_VisitUrl.GetDBKey += TextBox_VisitUrl_GetDBKeyItems;
 
             this.TextBox_VisitUrl.GetDomains += DomainHelper.GetDomainByAcc;
 
@@ -126,7 +128,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
             this.TextBox_MobileVisitUrl.KeyDown += TextBox_MobileVisitUrl_KeyDown;
 
             this.TextBox_MobileVisitUrl.Changed += TextBox_ChangeText;
-            this.TextBox_MobileVisitUrl.GetDBKey += TextBox_VisitUrl_GetDBKey;
+            this.TextBox_MobileVisitUrl.GetDBKey += TextBox_VisitUrl_GetDBKeyItems;
 
             this.TextBox_MobileVisitUrl.GetDomains += DomainHelper.GetDomainByAcc;
 
@@ -1755,7 +1757,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
                         // Every account returned by the account provider needs an entry in aDic.
                         // Each account gets its own value from aDic.
-                        var count = Prilarix.Editor.BaiduSEM.Bll.BIdea.UpdataEditor(accId, aColumn, aDic[accId], _Progress, _Indexs, ref successIds, ref allIds);
+                        var count = Prilarix.Editor.BaiduSEM.Bll.BIdea.UpdataEditor(accId, aColumn, aDic[accId], _Progress, _Indexs, out successIds, out allIds);
 
                         // Counts from the parallel per-account updates are summed under a lock.
                         lock (_lock)
@@ -2275,14 +2277,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                         // UpdataTabsEditor, and every other column goes through UpdataEditor.
                         if (aColumn.Name == "tabIds")
                         {
-                            Prilarix.Editor.BaiduSEM.Bll.BIdea.UpdataTabsEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, ref successIds, ref allIds);
+                            Prilarix.Editor.BaiduSEM.Bll.BIdea.UpdataTabsEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, out successIds, out allIds);
 
                             pids.AddRange(successIds);
                             allpids.AddRange(allIds);
                         }
                         else
                         {
-                            Prilarix.Editor.BaiduSEM.Bll.BIdea.UpdataEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, ref successIds, ref allIds);
+                            Prilarix.Editor.BaiduSEM.Bll.BIdea.UpdataEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, out successIds, out allIds);
 
                             pids.AddRange(successIds);
                             allpids.AddRange(allIds);
