@@ -216,9 +216,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
 
                         List<long> wIdsout = null;
                         List<long> gIdsout = null;
-                        // wIdsout and gIdsout come back through ref from the add call and hold the
+                        // wIdsout and gIdsout come back through out from the add call and hold the
                         // new keyword ids and their group ids.
-                        BKeyword.Add(item, AddWords(_Datas[item], obj), progress, ref wIdsout, ref gIdsout);
+                        BKeyword.Add(item, AddWords(_Datas[item], obj), progress, out wIdsout, out gIdsout);
 
                         //创建并关闭时，记录关键词和计划的映射
                         if (button == ButtonType.Extend1)

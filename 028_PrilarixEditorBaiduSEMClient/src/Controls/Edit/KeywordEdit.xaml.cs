@@ -33,6 +33,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager;
+using TabEditModel = Prilarix.Editor.SogouSEM.Model.TabEditModel;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 {
@@ -141,7 +142,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
             //获取编辑框-访问网页失焦berfore回车事件
             this.TextBox_VisitUrl.LostFocus += TextBox_VisitUrl_MyLostFocus;
-            this.TextBox_VisitUrl.GetDBKey += SelectAccountMetod;
+            this.TextBox_VisitUrl.GetDBKey += SelectAccountItems;
             this.TextBox_VisitUrl.KeyDown += new KeyEventHandler(VisityPCDown);//回车事件
             //获取批量编辑返回的值-无左侧访问页面
             this.TextBox_VisitUrl.ValueChanged += (key, dic) =>
@@ -164,7 +165,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 return DomainHelper.GetDomainByAcc(accId);
             };
             //获取编辑框-搜索入口失焦berfore回车事件
-            this.TextBox_MobileVisitUrl.GetDBKey += SelectAccountMetod;
+            this.TextBox_MobileVisitUrl.GetDBKey += SelectAccountItems;
             this.TextBox_MobileVisitUrl.KeyDown += new KeyEventHandler(VisityMobileDown);
             //获取批量编辑返回的值-无左侧访问页面
             this.TextBox_MobileVisitUrl.ValueChanged += (key, dic) =>
@@ -828,11 +829,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                         // TabEditModel or a per-account dictionary rather than a plain scalar.
                         if (aColumn.Name.ToLower() == "tabs")
                         {
-                            BKeyword.UpdataTabsEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, ref _KeywordIds, ref _Pids);
+                            BKeyword.UpdataTabsEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, out _KeywordIds, out _Pids);
                         }
                         else
                         {
-                            BKeyword.UpdataEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, ref _KeywordIds, ref _Pids);
+                            BKeyword.UpdataEditor(item.Index.ID, aColumn, aValue, _Progress, _Indexs, out _KeywordIds, out _Pids);
                         }
                         lock (_EditPid)
                         {
@@ -892,7 +893,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                             return;
                         }
                         if (_Progress.IsCancel) return;
-                        BKeyword.UpdataEditor(item.Index.ID, aColumn, aDic[item.Index.ID], _Progress, _Indexs, ref _KeywordIds, ref _Pids);
+                        BKeyword.UpdataEditor(item.Index.ID, aColumn, aDic[item.Index.ID], _Progress, _Indexs, out _KeywordIds, out _Pids);
                         lock (_EditPid)
                         {
                             _EditPid[item.Index.ID] = _Pids;

@@ -28,6 +28,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
         // PlanEdit's customprogress.Finish() and GroupEdit's ReportFinish(): the same.
         internal void Finish() => this.ReportExecFinished();
         internal void ReportFinish() => this.ReportExecFinished();
+        // KeywordEdit's customprogress.SucReport() once its edit is done: the same.
+        internal void SucReport() => this.ReportExecFinished();
         // BatchAddManager's CustomProgress.ShowProgress(progress, title, tip, action): the job in the client's progress popup.
         internal static void ShowProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action) =>
             Bll.EditorHelper.ShowProgress(progress, title, tip, action);
