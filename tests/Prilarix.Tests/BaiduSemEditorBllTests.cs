@@ -144,6 +144,36 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void KeywordAdd_NewKeyword_EditorListAndTagRowsWritten_PlanAndGroupReturned()
+        {
+            // 028 KeywordAdd's create: a keyword for group 401 of plan 301 in account 9302 (BKeyword.Add, BKeyword.5).
+            var setting = Config.DefaultSetting;
+            var server = Operation.Server;
+            string folder = Path.Combine(Path.GetTempPath(), "bsem-kwadd-" + Guid.NewGuid().ToString("N"));
+            var store = new Store(server);
+            try
+            {
+                Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
+                Operation.Server = store;
+                Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9302);
+                store.Written.Clear();
+                var word = new MKeyword { Keyword = "鲜花速递", Price = 1.5, MatchType = 1, PlanId = 301L, GroupId = 401L };
+                Assert.True(BKeyword.Add(9302, new[] { word }, null, out List<long> planIds, out List<long> groupIds));
+                Assert.Equal(new[] { 301L }, planIds);
+                Assert.Equal(new[] { 401L }, groupIds);
+                Assert.Contains(store.Written, s => s.Contains("KeywordEditor") && s.Contains("'鲜花速递'"));
+                Assert.Contains(store.Written, s => s.Contains("KeywordList") && s.Contains("'鲜花速递'") && s.Contains("401"));
+                Assert.Contains(store.Written, s => s.Contains("Tag") && s.Contains("401") && s.Contains("301"));
+            }
+            finally
+            {
+                Operation.Server = server;
+                Config.DefaultSetting = setting;
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
+        [Fact]
         public void TrackingParameter_AddedBeforeTheFragment_StrippedAgain()
         {
             // The URL edit of the editor's keywords and creatives: the "@" tracking parameter goes in

@@ -60,8 +60,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         /// <summary>
-        /// One cut row: its copies into the target groups, and the source keyword marked deleted,
-        /// flushed to the source account as the list fills (Cut flushes the rest).
+        /// One cut row ("save every time"): its copies into the target groups, and the source keyword
+        /// marked deleted, written to the source account at once.
         /// </summary>
         private static void CutsaveEveryTime(long aSourceAcc, long aTargetAcc, DataReaderItem item, string LocalStatus, Dictionary<long, List<long>> targetPlans, List<Command> commands)
         {
