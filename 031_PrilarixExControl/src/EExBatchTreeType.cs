@@ -89,5 +89,7 @@ namespace Prilarix.ExControl
 		匹配模式 = 32,
 		// 033 ComponentSearchBigPic's dispatch tree (account and group); no value shown, numbered after the largest.
 		SelectAccountGroup = 33,
+		// 033 KeywordControl's keyword batch add: the keyword tree ModuleBatchAddAction names KeywordPlan.
+		KEYWORD = KeywordPlan,
 	}
 }

@@ -8,6 +8,11 @@ namespace Prilarix.ExControl
 		Case,
 		MatchWord,
 		Both,
-		None
+		None,
+		// 033 ModuleSeniorReplace's names: part (any match) or whole-word replace, each also case-sensitive (Lower).
+		ReplacePart = None,
+		ReplaceAll = MatchWord,
+		ReplacePartLower = Case,
+		ReplaceAllLower = Both
 	}
 }

@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Client.Common
     /// call. The phone list is cached, and FeedOptTarget and SearchOptTarget are shared static
     /// lists.
     /// </summary>
-    public class CommonDataSource
+    public partial class CommonDataSource
     {
         private static List<JwComboBoxItem> _GetTelPhoneDataSource;
 

@@ -36,6 +36,11 @@ namespace Prilarix.HuiChuan.Client.Controls
     using System.Windows.Controls;
     using System.Windows.Input;
     using static Prilarix.Data.V3.HuiChuan;
+    using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using Log = Prilarix.Common.Log;
+    using InvokeHelper = Prilarix.Control.InvokeHelper;
+    using ColumnConfigEnum = Prilarix.HuiChuan.ColumnConfigEnum;
+    using ModuleSeniorUpdate = Prilarix.LanmeNia.Client.Controls.Modules.ModuleSeniorUpdate;
 
     /// <summary>
     /// 关键词控件
@@ -97,8 +102,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         private static List<string> HighlightColumns = new List<string>()
         {
-            KeywordEditor.EditorTag.Name,
-            KeywordEditor.LocalStatus.Name
+            HuiChuan.KeywordEditor.EditorTag.Name,
+            HuiChuan.KeywordEditor.LocalStatus.Name
         };
 
         /// <summary>
@@ -127,7 +132,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             // Rows are keyed by KeywordId and then AccountId. Convert reads Key[0] as the keyword
             // id and DBIndex.ID as the account id, so the key order must stay as it is.
-            DataView = new SearchCache(CreatbrilaViaCommand(), new Column[] { KeywordEditor.KeywordId, Account.AccountId });
+            DataView = new SearchCache(CreatbrilaViaCommand(), new Column[] { HuiChuan.KeywordEditor.KeywordId, HuiChuan.Account.AccountId });
             InitDataGrid();
             BindEvents();
         }
@@ -140,7 +145,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 List<ExGridDataColumn> columns = GetColumns(out int displayIndex);
-                ExGridDataSort sort = new ExGridDataSort(KeywordEditor.EditorTag, ListSortDirection.Descending);
+                ExGridDataSort sort = new ExGridDataSort(HuiChuan.KeywordEditor.EditorTag, ListSortDirection.Descending);
                 // Rows start sorted by EditorTag in descending order.
                 JwDataGrid_Keyword.InitDataGrid<ExGridDataColumn>(DataView, columns, sort, displayIndex, 120, 50, 2000);
             }
@@ -165,7 +170,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             // The local-status column goes first and the tag column second. Neither creates a
             // search field, so neither appears in advanced search.
-            CreateColumn(KeywordEditor.LocalStatus, out ExGridDataColumn statusColumn, out MSearchColumnType statusSearch);
+            CreateColumn(HuiChuan.KeywordEditor.LocalStatus, out ExGridDataColumn statusColumn, out MSearchColumnType statusSearch);
             if (statusColumn != null)
             {
                 columns.Insert(0, statusColumn);
@@ -175,7 +180,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 BSearchFilter.Add(statusSearch);
             }
 
-            CreateColumn(KeywordEditor.EditorTag, out ExGridDataColumn tagColumn, out MSearchColumnType tagSearch);
+            CreateColumn(HuiChuan.KeywordEditor.EditorTag, out ExGridDataColumn tagColumn, out MSearchColumnType tagSearch);
             if (tagColumn != null)
             {
                 columns.Insert(1, tagColumn);
@@ -362,13 +367,13 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 if (value == 0)
                 {
-                    where.And(KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != "正常" & KeywordEditor.LocalStatus != new Value((object)null));
-                    where.Or(KeywordEditor.RepeatTag != (Value)0 & KeywordEditor.RepeatTag != new Value((object)null));
+                    where.And(HuiChuan.KeywordEditor.LocalStatus != "" & HuiChuan.KeywordEditor.LocalStatus != "正常" & HuiChuan.KeywordEditor.LocalStatus != new Value((object)null));
+                    where.Or(HuiChuan.KeywordEditor.RepeatTag != (Value)0 & HuiChuan.KeywordEditor.RepeatTag != new Value((object)null));
                 }
                 else
                 {
-                    where.And(KeywordEditor.LocalStatus == "" | KeywordEditor.LocalStatus == "正常" | KeywordEditor.LocalStatus == new Value((object)null));
-                    where.And(KeywordEditor.RepeatTag == (Value)0 | KeywordEditor.RepeatTag == new Value((object)null));
+                    where.And(HuiChuan.KeywordEditor.LocalStatus == "" | HuiChuan.KeywordEditor.LocalStatus == "正常" | HuiChuan.KeywordEditor.LocalStatus == new Value((object)null));
+                    where.And(HuiChuan.KeywordEditor.RepeatTag == (Value)0 | HuiChuan.KeywordEditor.RepeatTag == new Value((object)null));
                 }
                 return where;
             }
@@ -1570,7 +1575,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 SqlColumnSort item2 = condition.Sort.Items.Find(p => p.SqlColumn.Name == "RepeatTag");
                 if (item2 != null)
                 {
-                    this.DataView.Sort.AddValue(new SqlColumnSort(KeywordEditor.RepeatTag, item2.Sort));
+                    this.DataView.Sort.AddValue(new SqlColumnSort(HuiChuan.KeywordEditor.RepeatTag, item2.Sort));
                 }
 
                 return lIndex.ToArray();
@@ -1672,8 +1677,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     //导出时不需要导出标签和状态
                     if (col.Visibility == Visibility.Visible
-                        && !col.Column.Name.ToLower().Equals(KeywordEditor.EditorTag.Name.ToLower())
-                        && !col.Column.Name.ToLower().Equals(KeywordEditor.LocalStatus.Name.ToLower()))
+                        && !col.Column.Name.ToLower().Equals(HuiChuan.KeywordEditor.EditorTag.Name.ToLower())
+                        && !col.Column.Name.ToLower().Equals(HuiChuan.KeywordEditor.LocalStatus.Name.ToLower()))
                     {
                         _ColumnsList.Add(col);
                     }
@@ -1728,7 +1733,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 else
                                 {
                                     if (col.Column.Column.Name.ToString().Equals("price")
-                                        && MyConvert.ToDouble((string)reader[KeywordEditor.Price], 0) == 0)
+                                        && MyConvert.ToDouble((string)reader[HuiChuan.KeywordEditor.Price], 0) == 0)
                                     {
                                         value = reader[PlanEditorBidType.Bid].ToString();
                                     }
@@ -1776,10 +1781,10 @@ namespace Prilarix.HuiChuan.Client.Controls
             // or bid-type row. Only the report statistics are left-joined, so keywords without
             // stats still appear.
             Command command = KeywordList.Select(BKeyword.DisplayColumn.Values.ToArray());
-            command.InnerJoin(KeywordEditor, new ColumnPair[] { new ColumnPair(KeywordList.KeywordId, KeywordEditor.KeywordId) });
+            command.InnerJoin(HuiChuan.KeywordEditor, new ColumnPair[] { new ColumnPair(KeywordList.KeywordId, HuiChuan.KeywordEditor.KeywordId) });
             command.InnerJoin(KeywordList, PlanList, new ColumnPair[] { new ColumnPair(KeywordList.PlanId, PlanList.PlanId) });
             command.InnerJoin(PlanList, GroupList, new ColumnPair[] { new ColumnPair(PlanList.GroupId, GroupList.GroupId) });
-            command.InnerJoin(GroupList, Account, new ColumnPair[] { new ColumnPair(GroupList.AccountId, Account.AccountId) });
+            command.InnerJoin(GroupList, HuiChuan.Account, new ColumnPair[] { new ColumnPair(GroupList.AccountId, HuiChuan.Account.AccountId) });
             command.InnerJoin(PlanList, PlanEditor, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanEditor.PlanId) });
             command.InnerJoin(PlanList, PlanEditorBidType, new ColumnPair[] { new ColumnPair(PlanList.PlanId, PlanEditorBidType.PlanId) });
             command.InnerJoin(PlanList, GroupEditor, new ColumnPair[] { new ColumnPair(PlanList.GroupId, GroupEditor.GroupId) });

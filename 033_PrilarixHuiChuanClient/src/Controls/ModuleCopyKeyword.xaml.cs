@@ -15,6 +15,9 @@ using System.Windows.Media;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+// The copy check's state icons: ModuleCopy's (which stays out), as ModuleCopySEMIdea keeps them.
+using ModuleCopy = Prilarix.HuiChuan.Client.Controls.ModuleCopySEMIdea;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

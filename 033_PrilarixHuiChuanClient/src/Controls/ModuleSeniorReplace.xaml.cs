@@ -16,6 +16,7 @@ using Prilarix.HuiChuan.Model;
 using System.Windows.Input;
 using System.Windows.Controls;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using EWordReplaceOpt = Prilarix.ExControl.EWordReplaceOpt;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

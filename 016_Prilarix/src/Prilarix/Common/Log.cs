@@ -25,6 +25,8 @@ namespace Prilarix.Common
         public static void Error(string message, System.Exception ex) => publicLog.Error(message, ex);
         // 030 PlanAdd logs an exception alone: on publicLog under its message.
         public static void Error(System.Exception ex) => publicLog.Error(ex?.Message, ex);
+        // 033 KeywordControl logs a CSV read error's message alone: on publicLog.
+        public static void Error(string message) => publicLog.Error(message);
 
         // Log.Log4Manager.LanmeNiaLogger (033 PasteManager): the public log.
         public static class Log4Manager

@@ -405,5 +405,10 @@ public enum EFilterSign
 	// after the largest (a choice), which it rewrites to Include / NoInclude of an empty string (NoInclude: Include's opposite, Exclude).
 	IncludeDefault = 192,
 	NoIncludeDefault = 193,
-	[AttachBinderData("不包含")] NoInclude = Exclude
+	[AttachBinderData("不包含")] NoInclude = Exclude,
+	// 033 KeywordControl's saved-search signs: the range (区间范围); multi-select and filter-unknown, which it rewrites
+	// to equal / not equal an empty text, numbered after the largest (a choice).
+	[AttachBinderData("区间范围")] 范围 = BetweenAnd,
+	多选 = 194,
+	过滤未知 = 195
 }

@@ -690,6 +690,11 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
             }
         }
 
+        // SetTrackUrl (033 KeywordControl's 监控URL button): the tracking-parameter edit above, under the name the screen calls.
+        internal static void SetTrackUrl(Func<ExGridData, SearchIndex[], GetExSelectedModel> GetSelectedDic, ExGridData exGridData,
+            SearchIndex[] searchIndices, int aMaxCount, ELocalMateriayType aType, MConditionTemplate aTemplate, Action action)
+            => EditTrackParameter(GetSelectedDic, exGridData, searchIndices, aMaxCount, aType, aTemplate, action);
+
         /// <summary>
         /// 编辑追踪参数
         /// </summary>

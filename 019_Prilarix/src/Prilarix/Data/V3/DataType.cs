@@ -135,5 +135,7 @@ namespace Prilarix.Data.V3
         INT = Int32,
         // 033 ComponentAndroidAppDetailControl's default-value text filter: the default type, as None above.
         Default = None,
+        // 033 KeywordControl's saved search treats URL columns apart: no value shown, numbered after the largest (a choice).
+        Url = 30,
     }
 }

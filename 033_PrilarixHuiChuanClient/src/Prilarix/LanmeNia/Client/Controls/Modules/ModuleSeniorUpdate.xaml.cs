@@ -6,6 +6,12 @@ using Prilarix.Common;
 using Prilarix.Control;
 using System.IO;
 using System.Text;
+using Prilarix.HuiChuan.Client;
+using Prilarix.HuiChuan.Client.Controls;
+using Prilarix.HuiChuan.Model;
+using E_ResultType = Prilarix.HuiChuan.Client.Controls.ResultState;
+using Prilarix.HuiChuan.ImportExport.Import;
+using Log = Prilarix.Common.Log;
 
 namespace Prilarix.LanmeNia.Client.Controls.Modules;
 

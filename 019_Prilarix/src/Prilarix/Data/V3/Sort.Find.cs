@@ -1,0 +1,13 @@
+using System;
+
+namespace Prilarix.Data.V3
+{
+    /// <summary>
+    /// sort.Items.Find(match) (033 KeywordControl, GroupControl, PlanControl.3): the first sort item that matches, as
+    /// List.Find gives it, on the array Sort keeps its items in.
+    /// </summary>
+    public static class SortItemsExtensions
+    {
+        public static SqlColumnSort Find(this SqlColumnSort[] items, Predicate<SqlColumnSort> match) => Array.Find(items, match);
+    }
+}
