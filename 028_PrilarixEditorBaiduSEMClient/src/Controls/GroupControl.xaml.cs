@@ -13,6 +13,7 @@ using Prilarix.Data.V3;
 using Prilarix.Editor.BaiduSEM.Client.Common;
 using Prilarix.ExControl;
 using QuaveNor;
+using PlatformConverter = Prilarix.Editor.SogouSEM.Client.Converter.PlatformConverter;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -249,7 +250,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             WhereBuilder whereBuilder = new WhereBuilder();
             try
             {
-                string column2 = column.Column;
+                string column2 = column.Name;
                 MSearchFilterItem filterItem = filter.FilterItem;
                 int num = 0;
                 // With both choices ticked, the two conditions together cover every row, so null
