@@ -200,40 +200,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
 
         /// <summary>
-        /// 添加单元
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public void Button_Add_Click(object sender, RoutedEventArgs e)
-        {
-            try
-            {
-                // Sender is expected to carry the target ID map; when it is another type, the cast
-                // yields null and GroupAdd receives null.
-                GroupAdd view = new GroupAdd(sender as ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> );
-                // Groups added through the dialog are forwarded to AKeyWordAdd, so keyword
-                // addition can follow group creation.
-                view.AKeywordAdd += GroupMain;
-                ShellWindow.PopupShowDialog("添加单元", view, Window.GetWindow(this));
-            }
-            catch (Exception ex)
-            {
-                Log.Error("添加单元发生", ex);
-            }
-        }
-
-        /// <summary>
-        /// 通知添加关键词
-        /// </summary>
-        /// <param name="ids"></param>
-        public void GroupMain(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> ids)
-        {
-            // The null-conditional call makes this a no-op when nothing has subscribed.
-            AKeyWordAdd?.Invoke(ids);
-        }
-
-
-        /// <summary>
         /// 添加本地图片
         /// </summary>
         /// <param name="sender"></param>

@@ -3,7 +3,7 @@
 // advanced-search key, the hotkey commands, the grid's search cache, the group-name click handlers),
 // the three cell-template closures and the four custom filter delegates of the column map, handing
 // on to the filters of GroupControl.2.xaml.cs; the constructor's InitData/GetSearchQuery/Init steps
-// (the grid on the command and search indexes of GroupControl.Grid.cs, then InitDataGrid); and the
+// (GroupControl.2.cs's wiring, the grid's command of GroupControl.Grid.cs, then InitDataGrid); and the
 // names the advanced-search piece (.5) reads.
 using System;
 using System.Collections.Generic;
@@ -88,22 +88,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             public void abf() => _tempalte = abe.CellTemplate("GroupTemplateColumn");
         }
 
-        /// <summary> The step before the cache: the grid loads through GetSearchIndexs. </summary>
-        private void InitData()
-        {
-            JwDataGrid_Group.GetSearchIndex = GetSearchIndexs;
-            GroupEdit.IsEnabled = false;
-        }
+        /// <summary> The step before the cache: the screen's events, grid delegates and hotkeys wired (GroupControl.2.cs). </summary>
+        private void InitData() => AfterInitializeComponent();
 
         /// <summary> The grid's query (GroupControl.Grid.cs). </summary>
         private Command GetSearchQuery() => CreateCommand();
 
-        /// <summary> The step after the cache: the grid set up on it, and the saved templates read. </summary>
+        /// <summary> The step after the cache: the grid set up on it. </summary>
         private void Init()
         {
             tableCache = vFGtAdedtw;
             InitDataGrid();
-            UpdateAdvSearchTempateListBox();
         }
 
         /// <summary> The saved templates, shown in the advanced-search box (as PlanControl). </summary>
