@@ -59,6 +59,22 @@ namespace QuaveNor
         }
 
         /// <summary>
+        /// A classify tree as 013's targeting modules read it (id to item): the article, app and interest
+        /// tables that BaiduFeedClassifyManager holds; a classify with no table gives an empty tree.
+        /// </summary>
+        public static Dictionary<int, ClassifyItem> GetSource(BaiduFeedClassifyEnum aType)
+        {
+            Dictionary<int, ClassifyItem> table = null;
+            switch (aType)
+            {
+                case BaiduFeedClassifyEnum.ArticleCategoryV1: table = BaiduFeedClassifyManager.AllArticle; break;
+                case BaiduFeedClassifyEnum.AppType: table = BaiduFeedClassifyManager.AllAppClassify; break;
+                case BaiduFeedClassifyEnum.Interest: table = BaiduFeedClassifyManager.AllNewInterests; break;
+            }
+            return table ?? new Dictionary<int, ClassifyItem>();
+        }
+
+        /// <summary>
         /// GetSource for the audience tables that BaiduFeedClassifyManager holds; any other gives null.
         /// </summary>
         private static List<BaiduFeedEnumModel> ClassifySource(BaiduFeedEnum aType)

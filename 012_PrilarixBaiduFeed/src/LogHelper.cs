@@ -43,6 +43,16 @@ namespace Prilarix.Baidu.Feed
         internal static ILog DefaultLogHelper => Log;
 
         /// <summary>
+        /// Writes an error to Log; the name 013 Control/Recommend calls.
+        /// </summary>
+        internal static void Logger_Error(object message, System.Exception ex = null) => Error(message, ex);
+
+        /// <summary>
+        /// The same logger under the name 013 ModuleAppNew uses (LogHelper.Default.Error).
+        /// </summary>
+        internal static ILog Default => Log;
+
+        /// <summary>
         /// A named logger, the form 013 GroupControl calls (LogHelper.GetLogger(name).Error).
         /// </summary>
         internal static ILog GetLogger(string name) => LogManager.GetLogger(name);

@@ -19,6 +19,9 @@ namespace Prilarix.ExControl
 		// 039 AccountControl's account-name column.
 		Name = Default,
 		TextBlock = Default,
+		// 013 Control/Recommend's package, keyword and estimate columns: plain text cells.
+		tTextBlock = Default,
+		sTextBlock = Default,
 		Txt = Default,
 		Str = Default,
 		String = Default,

@@ -265,7 +265,9 @@ namespace QuaveNor
 		网络情况 = Net,
 		SUPPORTED_VERSION_SYS = AndroidVersion,
 		IOS_VERSION_SYS = IosVersion,
-		BIND_PIXEL_TYPE = ExcludeTrans
+		BIND_PIXEL_TYPE = ExcludeTrans,
+		// 013 TargetPackageControl: the exclude-conversion table under the name it gives it.
+		对商品近期有转化的人群 = ExcludeTrans
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file
@@ -274,7 +276,18 @@ namespace QuaveNor
 	public enum BaiduFeedClassifyEnum
 	{
 		ArticleCategoryV1,
-		MediaIdsBindType
+		MediaIdsBindType,
+		// 013 targeting modules: the group's article category under the names its picker (ArticleType) and
+		// ModuleArticleType's labels give it; the app category tree (ModuleApp, ModuleAppNew, AppCategory) and
+		// the interest tree (ModuleInterest, Interest, ModuleNewInterKeys) numbered after the last (a choice).
+		ArticleType = ArticleCategoryV1,
+		Classify_ProductType = ArticleCategoryV1,
+		AppType = 2,
+		AppIndustry = AppType,
+		Category = AppType,
+		Interest = 3,
+		INTEREST = Interest,
+		ProfTag = Interest
 	}
 	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
 	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);

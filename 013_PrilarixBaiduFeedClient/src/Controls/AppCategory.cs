@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
+using ClassifyItem = QuaveNor.ClassifyItem;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedClassifyEnum = QuaveNor.BaiduFeedClassifyEnum;
 using System.Windows.Controls;
 using System.Windows;
 

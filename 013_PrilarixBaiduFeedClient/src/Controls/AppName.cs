@@ -7,6 +7,8 @@ using System.Windows.Documents;
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using Search = QuaveNor.Baidu.Feed.Search;
+using SearchAppInfo = QuaveNor.Model.SearchAppInfo;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

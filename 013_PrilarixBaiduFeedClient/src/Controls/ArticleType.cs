@@ -1,5 +1,7 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedClassifyEnum = QuaveNor.BaiduFeedClassifyEnum;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

@@ -1,5 +1,6 @@
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu.Model;
+using RecmWordPackageInfo = QuaveNor.Model.RecmWordPackage;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

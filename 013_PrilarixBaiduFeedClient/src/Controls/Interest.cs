@@ -1,5 +1,8 @@
 using Prilarix.Common;
 using QuaveNor.Feed.Baidu;
+using ClassifyItem = QuaveNor.ClassifyItem;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedClassifyEnum = QuaveNor.BaiduFeedClassifyEnum;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,6 +1,9 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu;
+using ClassifyItem = QuaveNor.ClassifyItem;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedClassifyEnum = QuaveNor.BaiduFeedClassifyEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

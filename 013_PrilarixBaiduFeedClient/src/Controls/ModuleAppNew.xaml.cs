@@ -10,6 +10,9 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedClassifyEnum = QuaveNor.BaiduFeedClassifyEnum;
+using SearchAppInfo = QuaveNor.Model.SearchAppInfo;
 using log4net;
 
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -92,7 +92,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             List<KeyValueUnionItem> lstKv = new List<KeyValueUnionItem>();
 
-            foreach (var item in QuaveNor.Feed.Baidu.BaiduFeedEnumManager.GetSource(BaiduFeedClassifyEnum.Classify_ProductType))
+            foreach (var item in QuaveNor.BaiduFeedEnumManager.GetSource(QuaveNor.BaiduFeedClassifyEnum.Classify_ProductType))
             {
                 KeyValueUnionItem kv = new KeyValueUnionItem()
                 {

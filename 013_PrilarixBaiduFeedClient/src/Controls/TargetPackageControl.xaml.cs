@@ -5,6 +5,10 @@ using Prilarix.Control;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
+using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -98,7 +98,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Control
             saveFileDialog.InitialDirectory = _FileFolderPath;
             // Builds the suggested name from the timestamped default, using the desktop folder, so
             // a save does not overwrite an earlier export.
-            saveFileDialog.FileName = FileHelper.FileAttachNum_FileName(_FileFolderPath, _FileName, ".csv");
+            saveFileDialog.FileName = Prilarix.Common.FileHelper.FileAttachNum_FileName(_FileFolderPath, _FileName, ".csv");
             saveFileDialog.DefaultExt = ".csv";
             saveFileDialog.Filter = "文档文件(*.csv)|*.csv";
             saveFileDialog.RestoreDirectory = true;
@@ -252,7 +252,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Control
         {
             try
             {
-                QuaveNor.ReturnArray<QuaveNor.Feed.Baidu.Model.RecmWordPackageInfo> ReturnData = null;
+                QuaveNor.ReturnArray<QuaveNor.Model.RecmWordPackage> ReturnData = null;
 
                 // The shared list is emptied on the worker thread before the grid is refreshed;
                 // LoadDataRefrsh reads it only after the finally block marshals back to the UI
@@ -263,10 +263,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Control
                 {
                     // One request per keyword, run in sequence, so 2000 keywords mean 2000 calls.
                     // A non-Ok status or an empty result is skipped without a message.
-                    ReturnData = QuaveNor.Feed.Baidu.Search.GetRecmWordPackage(AccId, str, null, null);
+                    ReturnData = QuaveNor.Baidu.Feed.Search.GetRecmWordPackage(AccId, str, null, null);
                     if (ReturnData.Status == QuaveNor.EStatus.Ok && ReturnData.Datas != null && ReturnData.Datas.Length > 0)
                     {
-                        foreach (QuaveNor.Feed.Baidu.Model.RecmWordPackageInfo Item in ReturnData.Datas)
+                        foreach (QuaveNor.Model.RecmWordPackage Item in ReturnData.Datas)
                         {
                             GridRecmWordItem obj = new GridRecmWordItem(Item);
 

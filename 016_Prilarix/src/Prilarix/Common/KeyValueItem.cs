@@ -40,6 +40,12 @@ namespace Prilarix.Common
         {
         }
         /// <summary>
+        /// A key alone (an id, as 013 ModuleApp lists the chosen app categories), with no value.
+        /// </summary>
+        public KeyValueItem(string aKey) : this(aKey, null)
+        {
+        }
+        /// <summary>
         /// A long key (an id, as 029 BPlan's word edits name a plan), kept as its text.
         /// </summary>
         public KeyValueItem(long aKey, string aValue, object aTag = null) : this(aKey.ToString(), aValue, aTag)
