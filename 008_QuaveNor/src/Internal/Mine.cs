@@ -282,6 +282,7 @@ namespace QuaveNor
 		// the interest tree (ModuleInterest, Interest, ModuleNewInterKeys) numbered after the last (a choice).
 		ArticleType = ArticleCategoryV1,
 		Classify_ProductType = ArticleCategoryV1,
+		主题 = ArticleCategoryV1,
 		AppType = 2,
 		AppIndustry = AppType,
 		Category = AppType,
