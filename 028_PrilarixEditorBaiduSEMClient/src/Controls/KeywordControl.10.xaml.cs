@@ -122,7 +122,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // Parallel.ForEach blocks until every plan has finished, so the progress is closed
                 // and the queues are refreshed only after all edits are done.
                 customProgress.Cancel();
-                base.RefreshAfterEdit();
+                RefreshAfterEdit();
                 //编辑出价按加入素材规则刷新素材队列 2020-09-27
                 DeleteManager.RefreshMater(ELocalMateriayType.Keyword, _Mater);
             }, null, 100);

@@ -57,7 +57,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             // only and set no search column, so they never appear in the search
                             // panel.
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, CommonFilterHelper.ErrorFilter, NcOFdakyww);
-                            gridColumn = new ExGridDataColumn(column, _tempalte, isClip: false, isUseBindingGroup: true, eGridDataFilter, null, num);
+                            gridColumn = new ExGridDataColumn(column, _tempalte, false, true, eGridDataFilter, null, num);
                             searchColumn = null;
                             break;
                         }
@@ -68,7 +68,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             var column2 = sqlColumn;
                             double? num = 30.0;
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, CommonFilterHelper.TagFilter);
-                            gridColumn = new ExGridDataColumn(column2, _tempalte3, isClip: false, isUseBindingGroup: true, eGridDataFilter, null, num);
+                            gridColumn = new ExGridDataColumn(column2, _tempalte3, false, true, eGridDataFilter, null, num);
                             searchColumn = null;
                             break;
                         }
@@ -80,7 +80,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             var column3 = sqlColumn;
                             string text2 = j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(15892);
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, null, fUdFUmrqeo);
-                            gridColumn = new ExGridDataColumn(bindingPropertyName, column3, text2, _tempalte4, isClip: false, isUseBindingGroup: true, eGridDataFilter);
+                            gridColumn = new ExGridDataColumn(bindingPropertyName, column3, text2, _tempalte4, false, true, eGridDataFilter);
                             searchColumn = null;
                             break;
                         }
@@ -101,7 +101,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             var column4 = sqlColumn;
                             string text3 = j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(15960);
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, i6vFcUuUgH);
-                            gridColumn = new ExGridDataColumn(bindingPropertyName2, column4, text3, _tempalte5, isClip: false, isUseBindingGroup: true, eGridDataFilter);
+                            gridColumn = new ExGridDataColumn(bindingPropertyName2, column4, text3, _tempalte5, false, true, eGridDataFilter);
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.List, filter, "", "", true);
                             break;
                         }
@@ -121,7 +121,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             var column5 = sqlColumn;
                             string text4 = j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(16034);
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, i6vFcUuUgH);
-                            gridColumn = new ExGridDataColumn(bindingPropertyName3, column5, text4, _tempalte6, isClip: false, isUseBindingGroup: true, eGridDataFilter);
+                            gridColumn = new ExGridDataColumn(bindingPropertyName3, column5, text4, _tempalte6, false, true, eGridDataFilter);
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.List, filter, "", "", true);
                             break;
                         }
@@ -146,7 +146,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 // same list object as it grows. When the loop ends both hold the
                                 // full list, but if AllMatchTypes is empty they are never set and
                                 // both outputs remain null.
-                                gridColumn = new ExGridDataColumn(sqlColumn, value: false, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.List, list));
+                                gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.List, list));
                                 searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.List, list, "", "", true);
                             }
                             break;
@@ -158,24 +158,24 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(11790):
                         // Plain text columns get a keyword filter. This group passes false as the
                         // last search-column argument, while the groups below pass true.
-                        gridColumn = new ExGridDataColumn(sqlColumn, value: false, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.Keyword));
+                        gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Keyword));
                         searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.Keyword, null, "", "", false);
                         break;
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(11824):
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(12082):
-                        gridColumn = new ExGridDataColumn(sqlColumn, value: false, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.Keyword));
+                        gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Keyword));
                         searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.Keyword, null, "", "", true);
                         break;
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(15730):
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(15774):
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(15860):
                         // Same keyword filter as above, but with a fixed width of 200.
-                        gridColumn = new ExGridDataColumn(sqlColumn, value: false, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.Keyword), null, 200.0);
+                        gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Keyword), null, 200.0);
                         searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.Keyword, null, "", "", true);
                         break;
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(14284):
                         // Differs from the keyword group above only in passing true for value.
-                        gridColumn = new ExGridDataColumn(sqlColumn, value: true, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.Keyword));
+                        gridColumn = new ExGridDataColumn(sqlColumn, true, true, new ExGridDataFilter(JwDataGridFilterType.Keyword));
                         searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.Keyword, null, "", "", true);
                         break;
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(12104):
@@ -193,7 +193,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 Text = j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(12304),
                                 Value = 1L
                             });
-                            gridColumn = new ExGridDataColumn(sqlColumn, value: false, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.List, list));
+                            gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.List, list));
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.List, list, "", "", true);
                             break;
                         }
@@ -212,19 +212,19 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             InvokeHelper.Invoke(new Action(() => _tempalte7 = SOR4A9D8r()), null, blocking: true);
                             var column6 = sqlColumn;
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.List, filter, i6vFcUuUgH);
-                            gridColumn = new ExGridDataColumn(column6, _tempalte7, isClip: false, isUseBindingGroup: true, eGridDataFilter);
+                            gridColumn = new ExGridDataColumn(column6, _tempalte7, false, true, eGridDataFilter);
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.List, filter, "", "", true);
                             break;
                         }
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(21212):
                         // Multi-template column with no filter type but with a handler attached;
                         // its search column uses FilterEnum.None.
-                        gridColumn = new ExGridDataColumn(sqlColumn, value: false, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.None, null, cjjFuT6Yhp), null, null, null, null, ExTemplateType.Multi);
+                        gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.None, null, cjjFuT6Yhp), null, null, null, null, ExTemplateType.Multi);
                         searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.None, null, "", "", true);
                         break;
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(21226):
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(21252):
-                        gridColumn = new ExGridDataColumn(sqlColumn, value: false, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.None), null, null, null, null, ExTemplateType.Multi);
+                        gridColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.None), null, null, null, null, ExTemplateType.Multi);
                         searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.None, null, "", "", true);
                         break;
                     case string _ when text == j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(21284):
@@ -234,7 +234,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             InvokeHelper.Invoke(new Action(() => _tempalte8 = gaBKPbVaH()), null, blocking: true);
                             var column7 = sqlColumn;
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.None);
-                            gridColumn = new ExGridDataColumn(column7, _tempalte8, isClip: false, isUseBindingGroup: true, eGridDataFilter);
+                            gridColumn = new ExGridDataColumn(column7, _tempalte8, false, true, eGridDataFilter);
                             searchColumn = null;
                             break;
                         }
@@ -244,7 +244,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             InvokeHelper.Invoke(new Action(() => _tempalte9 = IIRK6t0aA()), null, blocking: true);
                             var column9 = sqlColumn;
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.None);
-                            gridColumn = new ExGridDataColumn(column9, _tempalte9, isClip: false, isUseBindingGroup: true, eGridDataFilter);
+                            gridColumn = new ExGridDataColumn(column9, _tempalte9, false, true, eGridDataFilter);
                             searchColumn = null;
                             break;
                         }
@@ -256,7 +256,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             ExGridDataFilter eGridDataFilter = new ExGridDataFilter(JwDataGridFilterType.None);
                             // Binds by the column's own key with an explicit second binding path,
                             // and sets no search column.
-                            gridColumn = new ExGridDataColumn(bindingPropertyName6, column8, text6, value: true, isUseBindingGroup: true, eGridDataFilter);
+                            gridColumn = new ExGridDataColumn(bindingPropertyName6, column8, text6, true, true, eGridDataFilter);
                             searchColumn = null;
                             break;
                         }
@@ -288,7 +288,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             }
                             // The adjusted title is passed to both the grid column and the search
                             // column, so the two always show the same header.
-                            gridColumn = new ExGridDataColumn(sqlColumn, text7, value: false, isUseBindingGroup: true, new ExGridDataFilter(JwDataGridFilterType.None));
+                            gridColumn = new ExGridDataColumn(sqlColumn, text7, false, true, new ExGridDataFilter(JwDataGridFilterType.None));
                             searchColumn = new MSearchColumnType(sqlColumn, FilterEnum.None, null, text7, searchTagCol, false);
                             break;
                         }

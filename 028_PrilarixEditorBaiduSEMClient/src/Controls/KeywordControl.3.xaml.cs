@@ -218,7 +218,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // One display text can map to several codes, and all of them are added. Only
                     // when no mapping exists does the raw value go in, with unparsable values
                     // becoming 0.
-                    var data = CommonFilterHelper.GetCode(EMaterialType.Keyword, text);
+                    var data = CommonFilterHelper.GetCode(QuaveNor.EMaterialType.Keyword, text);
                     if (data != null)
                     {
                         list.AddRange(data);

@@ -32,13 +32,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					selected = this.JwDataGrid_Keyword.GetSelectedKeys();
 					// Both branches take the same index list. Only the key source and the
 					// IsExceptSelected flag depend on the mode.
-					model.mIndexs = this.iRde9mLtNW.GetIndexList().ToList();
+					model.mIndexs = GetSearchIndex(this.iRde9mLtNW).ToList();
 				}
 				else
 				{
 					model.IsExceptSelected = true;
 					selected = this.JwDataGrid_Keyword.GetExceptSelectedKeys();
-					model.mIndexs = this.iRde9mLtNW.GetIndexList().ToList();
+					model.mIndexs = GetSearchIndex(this.iRde9mLtNW).ToList();
 				}
 				// An empty or null selection leaves GetDic as the empty dictionary created above,
 				// so GetSelected below ends up empty rather than null.
@@ -268,7 +268,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             var state = new global::Prilarix.Editor.BaiduSEM.Client.Controls.KeywordControl.BidWorkState();
             state.Owner = this;
-            var form = (global::Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ModuleBid)item;
+            var form = (global::Prilarix.Editor.BaiduSEM.Client.Controls.ModuleBid)item;
             try
             {
                 state.itemPrice = form.Result.Data;

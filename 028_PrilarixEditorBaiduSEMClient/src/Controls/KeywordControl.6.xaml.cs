@@ -72,39 +72,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
         }
         /// <summary>
-        /// 设置监控参数命名
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void Button_SetMonitor_OnClick(object sender, RoutedEventArgs e)
-        {
-            try
-            {
-                if (!IsSelected())
-                {
-                    JwMessageBox.Show("请选择账户节点");
-                    return;
-                }
-                var url = "ModuleSetTrackUrl";
-                var urlParm = new SetTrackUrl(ELocalMateriayType.chuc_super_link, _trackTemplate);
-                if (ShellWindow.PopupShowDialog(url, urlParm, Window.GetWindow(this)))
-                {
-                    // The host-parameter call gets 0 as its second argument, where AddParameter is
-                    // given the selected account id.
-                    CommandManager.ParaEditManager.AddOrModifyHostParameter(GetExeSelectedModel, 0, ELocalMateriayType.chuc_super_link, urlParm.Result.Data, RefreshAfterEdit, null);
-                    // The template is kept only after a confirmed dialog, so the next open of the
-                    // monitor dialog starts from the last applied template; it is held per control
-                    // instance and not saved.
-                    _trackTemplate = urlParm.Result.Data;
-                    ReloadData();
-                }
-            }
-            catch (Exception ex)
-            {
-                LogHelper.Logger.Error("设置监控参数命名", ex);
-            }
-        }
-        /// <summary>
         /// 编辑计划链接样式
         /// </summary>
         /// <param name="sender"></param>

@@ -8,6 +8,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     using Prilarix.Data.V3;
     using Prilarix.ExControl;
     using QuaveNor;
+    using LogHelper = Prilarix.Editor.BaiduSEM.Client.LogHelper;
     /// <summary>
     /// KeywordControl.xaml 的交互逻辑
     /// </summary>

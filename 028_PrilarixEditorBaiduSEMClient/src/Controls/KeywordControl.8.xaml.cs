@@ -39,8 +39,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             // Rows with a non-empty local status are ANDed in, then rows with a
                             // non-zero repeat tag are ORed onto that, so either kind of row
                             // matches.
-                            result.And(KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != DBNull.Value & KeywordEditor.LocalStatus != null);
-                            result.Or(KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != null);
+                            result.And(KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != new Value(DBNull.Value) & KeywordEditor.LocalStatus != new Value((object)null));
+                            result.Or(KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != new Value((object)null));
                             break;
                         case "重复关键词":
                             // Counts keywords per Repeat value; any Repeat that occurs more than
@@ -59,7 +59,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             // Tag 3 marks keywords that failed the first review; they are left out
                             // so they are never reported as duplicates.
                             result.And(KeywordEditor.Tag != 3);//忽略一审未通过的数据
-                            result.And(KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != null);
+                            result.And(KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != new Value((object)null));
                             break;
                         case "重复关键词[旧]":
                             var dbrepeaKeyword1 = KeywordEditor.Select(KeywordEditor.Keyword, KeywordEditor.KeywordId, KeywordEditor.Repeat, KeywordEditor.Tag,

@@ -200,7 +200,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			});
 			// Saved templates are read per user and database, then appended after the built-in
 			// ones.
-			foreach (MAdvSearchTemplateItem item in AdvSearchManager.GetSearchTemplates(base.XJ3eQvCYPp, User.UserId, Sem.DataBase))
+			foreach (MAdvSearchTemplateItem item in AdvSearchManager.GetSearchTemplates(this.XJ3eQvCYPp, User.UserId, Sem.DataBase))
 			{
 				templates.Add(item);
 			}
@@ -253,7 +253,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					Child = new System.Windows.Shapes.Path()
 					{
 						Fill = (Brush)converter.ConvertFromString((string)item[Sem.TabsEditor.tabColor]),
-						Data = Geometry.Parse(PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(94462))
+						Data = System.Windows.Media.Geometry.Parse(PysCD2ned5p5o9KX8a.j8ZEAYDqqcLikGC0w8.zdDjDlYZd2(94462))
 					}
 				}
 			}).ToList();
@@ -317,7 +317,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					csvWriter.WriteField(header);
 				}
 				csvWriter.NextRecord();
-				MSearchCondition searchCondition = p3cF6ZokZg();
+				GetExSelectedModel searchCondition = p3cF6ZokZg();
 				SearchIndex index = new SearchIndex();
 				// With a selection that is not inverted, only the selected rows are written.
 				// Otherwise every account index is queried in full.

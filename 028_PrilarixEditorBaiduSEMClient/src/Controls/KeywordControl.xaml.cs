@@ -155,7 +155,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // 0.
                     Columns.Insert(0, gridCol);
                 }
-                if (Bll.BKeyword.DisplayColumn.TryGetValue(Prilarix.Data.V3.Sem.KeywordEditor.Name, out var name))
+                if (Prilarix.Editor.BaiduSEM.Bll.BKeyword.DisplayColumn.TryGetValue(Prilarix.Data.V3.Sem.KeywordEditor.Keyword.Name, out var name))
                 {
                     this.HhVFvLWHew(name, out var nameCol, out var searchCol);
                     if (nameCol != null)
@@ -174,7 +174,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // Saved names are lowercased before the lookup. Names missing from
                     // DisplayColumn are skipped entirely: no grid column, no search column, no
                     // pinned count.
-                    if (Bll.BKeyword.DisplayColumn.TryGetValue(config.ColumnName.ToLower(), out var sqlColumn))
+                    if (Prilarix.Editor.BaiduSEM.Bll.BKeyword.DisplayColumn.TryGetValue(config.ColumnName.ToLower(), out var sqlColumn))
                     {
                         this.HhVFvLWHew(sqlColumn, out var exGridDataColumn, out var searchCol);
                         if (exGridDataColumn != null)

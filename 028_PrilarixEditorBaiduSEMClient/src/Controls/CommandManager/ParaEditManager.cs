@@ -273,5 +273,20 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
         }
 
         #endregion
+    
+        /// <summary>
+        /// 编辑URL参数: KeywordControl's form, the URL-parameter popup and then AddParameter on the
+        /// selection with what it returns.
+        /// </summary>
+        public static void EditPara(Func<GetExSelectedModel> GetSelectedDic, int aMaxCount, ELocalMateriayType aType, Action aRefresh, Func<int> GetCount = null)
+        {
+            var urlParam = new ModuleUrlParam();
+            if (!ShellWindow.PopupShowDialog("批量修改URL参数", urlParam, Application.Current.MainWindow))
+            {
+                return;
+            }
+            bool result = false;
+            AddParameter(GetSelectedDic, aMaxCount, aType, aRefresh, urlParam.Result.Data, ref result, GetCount);
+        }
     }
 }

@@ -10,6 +10,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
     public partial class KeywordEdit
     {
         private List<QuaveNor.Ellanix.Account.AccItem> SelectAccountItems() => SelectAccountMetod()?.Select(a => (QuaveNor.Ellanix.Account.AccItem)a).ToList();
+
+        /// <summary> KeywordControl's clearing form (nothing selected): LoadData with no multi-select state. </summary>
+        public void LoadData(List<string> obj) => LoadData(obj, null);
     }
 
     internal static class BaiduSEMResource
