@@ -147,5 +147,7 @@ namespace Prilarix.ExControl
 		BindingBool = 40,
 		// 033 ComponentAndroidAppDetailControl's component-status column: a template no file shows, numbered after the largest (RULINGS 4).
 		Color = 41,
+		// 033 SEMIdeaControl's title column: a template no file shows, numbered after the largest (RULINGS 4).
+		Title = 42,
 	}
 }

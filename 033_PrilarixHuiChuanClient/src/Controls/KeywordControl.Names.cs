@@ -15,6 +15,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Keyword
     {
         internal static bool CheckCenterOutRang() => EditorPermission.Check();
 
+        // CheckOperate (SEMIdeaControl, through its GlobalConfigManager alias): the same check.
+        internal static bool CheckOperate() => CheckCenterOutRang();
+
         internal static void RunProgress(Progress progress, string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => progress.ProgressRun(title, tip, action);
 
         internal static void RunProgress(string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => new Progress(title).ProgressRun(title, tip, action);

@@ -32,6 +32,9 @@ using CsvHelper;
 using System.Linq;
 using static Prilarix.Data.V3.HuiChuan;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using CommonTypeManager = QuaveNor.CommonTypeManager;
+using GlobalConfigManager = Prilarix.HuiChuan.Client.Controls.Keyword.AcResultHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -519,13 +522,13 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         Command iniCommand()
         {
-            Command command = SEMIdeaEditor.Select(BSEMIdea.DisplayColumn.Values.ToArray());
-            command.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+            Command command = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Select(BSEMIdea.DisplayColumn.Values.ToArray());
+            command.InnerJoin(IdeaList, new ColumnPair(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
             command.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
             command.InnerJoin(PlanEditor, new ColumnPair(PlanList.PlanId, PlanEditor.PlanId));
             command.InnerJoin(GroupList, new ColumnPair(PlanList.GroupId, GroupList.GroupId));
             command.InnerJoin(GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
-            command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            command.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new ColumnPair(GroupList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId));
             command.LeftJoin(IdeaList, IdeaReportConvertStatis, new ColumnPair(IdeaList.IdeaId, IdeaReportConvertStatis.IdeaId));
             return command;
         }
@@ -538,7 +541,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 List<ExGridDataColumn> columns = CreateColumns(out int splitNum);
-                ExGridDataSort sort = new ExGridDataSort(SEMIdeaEditor.EditorTag, System.ComponentModel.ListSortDirection.Descending);
+                ExGridDataSort sort = new ExGridDataSort(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag, System.ComponentModel.ListSortDirection.Descending);
                 JwDataGrid_SEMIdea.InitDataGrid(SearchCache, columns, sort, splitNum, 100, 50, 2000);
             }
             catch (Exception e)
@@ -1011,8 +1014,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // Visible columns are exported, except the tag and status columns, which are
                     // compared case-insensitively.
                     if (column.Visibility == Visibility.Visible
-                        && !column.Column.Name.ToLower().Equals(SEMIdeaEditor.EditorTag.Name.ToLower())
-                        && !column.Column.Name.ToLower().Equals(SEMIdeaEditor.LocalStatus.Name.ToLower()))
+                        && !column.Column.Name.ToLower().Equals(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag.Name.ToLower())
+                        && !column.Column.Name.ToLower().Equals(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus.Name.ToLower()))
                     {
                         _ColumnsList.Add(column);
                     }
@@ -1245,11 +1248,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // condition exists.
                     if (index.Where == null)
                     {
-                        index.Where = SEMIdeaEditor.Style == 10000;
+                        index.Where = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Style == 10000;
                     }
                     else
                     {
-                        index.Where.And(SEMIdeaEditor.Style == 10000);
+                        index.Where.And(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Style == 10000);
                     }
                     indexs.Add(index);
                     // This registers the report statistics for the database this index reads, so
@@ -1623,13 +1626,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         if (conditionItem.Filter.FilterSign == Prilarix.Control.EFilterSign.NotContain)
                         {
-                            conditionItem.Filter.FilterSign = Control.EFilterSign.Contain;
+                            conditionItem.Filter.FilterSign = Prilarix.Control.EFilterSign.Contain;
                             conditionItem.Filter.TextList = new List<string> { "" };
                             conditionItem.Filter.ValueList = new List<object> { "" };
                         }
                         if (conditionItem.Filter.FilterSign == Prilarix.Control.EFilterSign.NotEqual)
                         {
-                            conditionItem.Filter.FilterSign = Control.EFilterSign.Equal;
+                            conditionItem.Filter.FilterSign = Prilarix.Control.EFilterSign.Equal;
                             conditionItem.Filter.TextList = new List<string> { "" };
                             conditionItem.Filter.ValueList = new List<object> { "" };
                         }
@@ -1820,7 +1823,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             Data.V3.WhereBuilder filter = new Data.V3.WhereBuilder();
             Data.V3.WhereBuilder wb = new Data.V3.WhereBuilder();
             Data.V3.WhereBuilder WB1 = new Data.V3.WhereBuilder();
-            var valueStatus = SEMIdeaEditor.LocalStatus;
+            var valueStatus = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus;
             try
             {
                 // filter2 starts at 0, so a null or empty ValueList is handled like a single
@@ -1846,14 +1849,14 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (filter2 == 0)
                 {
                     filter.And(valueStatus != "" & valueStatus != "NULL" & valueStatus != new Data.V3.Value(null));
-                    filter.Or(SEMIdeaEditor.RepeatTag != 0 & SEMIdeaEditor.RepeatTag != new Data.V3.Value(null));
+                    filter.Or(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag != 0 & Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag != new Data.V3.Value(null));
                 }
                 // Value 1 is the complement of value 0: LocalStatus is empty, "NULL" or null, and
                 // RepeatTag is 0 or null.
                 if (filter2 == 1)
                 {
                     filter.And(valueStatus == "" | valueStatus == "NULL" | valueStatus == new Data.V3.Value(null));
-                    filter.And(SEMIdeaEditor.RepeatTag == 0 | SEMIdeaEditor.RepeatTag == new Data.V3.Value(null));
+                    filter.And(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag == 0 | Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.RepeatTag == new Data.V3.Value(null));
                 }
                 return filter;
             }
@@ -1882,7 +1885,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             ExGridDataColumn statusColumn;
             MSearchColumnType statusSearchType;
-            SetColumnFilter(SEMIdeaEditor.LocalStatus, out statusColumn, out statusSearchType);
+            SetColumnFilter(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus, out statusColumn, out statusSearchType);
             if (statusColumn != null)
             {
                 // The status column is placed at index 0 and the tag column at index 1, so both
@@ -1895,7 +1898,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             ExGridDataColumn tagColumn;
             MSearchColumnType tagSearchType;
-            SetColumnFilter(SEMIdeaEditor.EditorTag, out tagColumn, out tagSearchType);
+            SetColumnFilter(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag, out tagColumn, out tagSearchType);
             if (tagColumn != null)
             {
                 jwColumns.Insert(1, tagColumn);

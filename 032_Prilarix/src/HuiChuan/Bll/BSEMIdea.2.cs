@@ -75,13 +75,13 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         aProgress.SetValue(_count++);
                     }
-                    if (rdr.String(SEMIdeaEditor.EditorTag) != null && (ETagType)MyConvert.ToInt(rdr.String(SEMIdeaEditor.EditorTag)) == ETagType.Delete)
+                    if ((string)rdr[SEMIdeaEditor.EditorTag] != null && (ETagType)MyConvert.ToInt((string)rdr[SEMIdeaEditor.EditorTag]) == ETagType.Delete)
                     {
-                        NeedRestoreIds.Add(rdr.Long(SEMIdeaEditor.IdeaId));
+                        NeedRestoreIds.Add((long)rdr[SEMIdeaEditor.IdeaId]);
                     }
                     else
                     {
-                        NeedDeleteIds.Add(rdr.Long(SEMIdeaEditor.IdeaId));
+                        NeedDeleteIds.Add((long)rdr[SEMIdeaEditor.IdeaId]);
                     }
                     // Returning false tells the reader to keep going. A true return stops the read
                     // early, as the cancel paths elsewhere in this file do.
@@ -134,71 +134,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void CopyIdeas(long aTargetAcc, Dictionary<long, List<long>> targetPlans, Dictionary<long, List<long>> sourceDic, Progress _Progress)
-        {
-            // Exceptions are logged and swallowed, so the caller cannot tell whether a partial
-            // copy happened.
-            try
-            {
-                DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
-                foreach (var key in sourceDic.Keys)
-                {
-                    if (_Progress != null && _Progress.IsCancel)
-                    {
-                        return;
-                    }
-                    DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(key);
-                    var ids = sourceDic[key];
-                    // Source IDs are split into chunks of AppConfig.TaskCount, and the chunks run
-                    // in parallel. Cancellation is checked per source account and per chunk, not
-                    // per idea.
-                    var partitionedIds = ListSplitHelper<long>.SplitByCount(ids, AppConfig.TaskCount);
-                    Parallel.ForEach(partitionedIds, (list) =>
-                    {
-                        if (_Progress != null && _Progress.IsCancel)
-                        {
-                            return;
-                        }
-                        // The command batch is built once per chunk and then run once for every
-                        // source idea, with the IDs bound as parameters at each execution.
-                        var _Parameter = new Parameter[] { SEMIdeaEditor.Title == Parameter.Default, SEMIdeaEditor.Desctext == Parameter.Default };
-                        var updateCmd1 = BAccountBase.BACHUpdate(aTargetAcc, nameof(SEMIdeaEditor), SEMIdeaEditor.IdeaId, _Parameter, 0);
-                        var updateCmd2 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.Desctext, SEMIdeaEditor.Desctext, 0);
-                        // Every copied row gets the same fixed Style and State values used when an
-                        // idea is added.
-                        var updateCmd3 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.Style, 10000, 0);
-                        var updateCmd4 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.State, ((short)8), 0);
-                        // Copies start with empty status, reason and refusal fields, so values
-                        // from the source idea are not carried over.
-                        var updateCmd5 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.RunTerminal, "", 0);
-                        var updateCmd6 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.Reason, "", 0);
-                        var updateCmd7 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.DeleteTableName, "", 0);
-                        var updateCmd8 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.StopType, "", 0);
-                        var updateCmd9 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.RefuseReason, "", 0);
-                        var updateCmd10 = BAccountBase.BAUpdate(aTargetAcc, typeof(SEMIdeaEditor), SEMIdeaEditor.ReasonType, "", 0);
-                        var tagCmd = BAccountBase.BATInsertSameForeignKeyTags(aTargetAcc, ELocalMateriayType.SEMIdea, SEMIdeaEditor.Title.Name, SEMIdeaEditor.Desctext.Name);
-                        var cmds = BCommandHelper.Combine(true, updateCmd1, updateCmd2, updateCmd3, updateCmd4, updateCmd5, updateCmd6,updateCmd7,updateCmd8,updateCmd9,updateCmd10, tagCmd);
-                        for (int i = 0; i < list.Count; i++)
-                        {
-                            long _SourceIdeaId = list[i];
-                            // Each source idea gets a new ID in the target account.
-                            long _TargetIdeaId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
-                            Operation.OperationOfDataBase.ExecuteCommand(_TargetIndex, cmds, System.Data.CommandBehavior.Default, 0, parameters => {
-                                parameters.Add(BAccountBase.AccountIdName, aTargetAcc);
-                                parameters.Add(SEMIdeaEditor.IdeaId.Name, _TargetIdeaId);
-                                parameters[SEMIdeaEditor.AccountId.Name] = aTargetAcc;
-                                parameters[SEMIdeaEditor.IdeaId.Name] = _SourceIdeaId;
-                            });
-                        }
-                    });
-                }
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(nameof(BSEMIdea) + ":" + $"{nameof(CopyIdeas)}粘贴想法-复制", ex);
-            }
-        }
         /// <summary>
         /// 粘贴想法-剪切
         /// </summary>
@@ -243,7 +178,7 @@ namespace Prilarix.HuiChuan.Bll
                         // An idea tagged Add exists only locally, so cutting it removes it
                         // outright. Any other idea must stay until upload, so it is marked Delete
                         // and gets a tag record.
-                        if ((ETagType)rdrItem[SEMIdeaEditor.EditorTag] == ETagType.Add)
+                        if ((ETagType)(int)rdrItem[SEMIdeaEditor.EditorTag] == ETagType.Add)
                         {
                             DeleteKeys.Add((long)rdrItem[SEMIdeaEditor.IdeaId]);
                         }
@@ -429,7 +364,7 @@ namespace Prilarix.HuiChuan.Bll
                 // Edited columns are merged into the shared column set before the query is built,
                 // so every column the edit touches is read.
                 MergeDistinctColumns(wordCommonEditModel.Columns);
-                var _Index = acc.GetDBIndex();
+                var _Index = DBKeyHelper.GetDBIndex(acc);
                 var _ParentIds = new ConcurrentBag<long>();
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(mAllColumn);
@@ -448,7 +383,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     // A new parameter array is made per row. A row produces an update only when at
                     // least one of its columns changed.
-                    var editor = new ParameterArray(Parameter.Default);
+                    var editor = new ParameterArray();
                     if (ApplyWordEdits(acc, rdr[SEMIdeaEditor.LocalStatus].ToString(), rdr, wordCommonEditModel, ref editor))
                     {
                         var updateCmd = SEMIdeaEditor.Update(editor.ToArray());

@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Bll
 				{
 					return;
 				}
-				byte _Index = DBKeyHelper.GetDBIndex(acc);
+				DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
 				ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
 				List<SqlColumn> list = new List<SqlColumn>();
 				list.AddRange(mAllColumn);
@@ -71,9 +71,9 @@ namespace Prilarix.HuiChuan.Bll
 						// under its lock.
 						lock (_Commands)
 						{
-							_Commands.Add(HuiChuan.SEMIdeaEditor.Update(parameterArray).Where(HuiChuan.SEMIdeaEditor.IdeaId.Equals(r[HuiChuan.SEMIdeaEditor.IdeaId])));
+							_Commands.Add(HuiChuan.SEMIdeaEditor.Update(parameterArray).Where(HuiChuan.SEMIdeaEditor.IdeaId == r[HuiChuan.SEMIdeaEditor.IdeaId]));
 						}
-						_ParentIds.Add((long)r[HuiChuan.SEMIdeaEditor.AdgroupId]);
+						_ParentIds.Add((long)r[HuiChuan.IdeaList.GroupId]);
 						progressCount++;
 						// Progress moves one step per 100 queued rows. For example, 250 rows give
 						// 2 steps here, and the final count goes to the last ExCommand.
@@ -85,7 +85,7 @@ namespace Prilarix.HuiChuan.Bll
 						// long reads. A failed flush returns false to the reader.
 						if (_Commands.Count >= 10000)
 						{
-							if (!BCommandHelper.ExCommand(_Index, _Commands, aProgress, ExportTemplate))
+							if (BCommandHelper.ExCommand(_Index, _Commands, aProgress, ExportTemplate) < 0)
 							{
 								return false;
 							}
@@ -202,7 +202,7 @@ namespace Prilarix.HuiChuan.Bll
 				// The regex is built once for all rows, not once per row.
 				MergeDistinctColumns(wordReplaceEditModel.Columns);
 				Regex _Regex = WordEditHelper.GetWordEditRegex(wordReplaceEditModel.FindString, wordReplaceEditModel.ROpt);
-				byte _Index = DBKeyHelper.GetDBIndex(acc);
+				DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
 				ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
 				List<SqlColumn> list = new List<SqlColumn>();
 				list.AddRange(mAllColumn);
@@ -225,9 +225,9 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						lock (_Commands)
 						{
-							_Commands.Add(HuiChuan.SEMIdeaEditor.Update(parameterArray).Where(HuiChuan.SEMIdeaEditor.IdeaId.Equals(r[HuiChuan.SEMIdeaEditor.IdeaId])));
+							_Commands.Add(HuiChuan.SEMIdeaEditor.Update(parameterArray).Where(HuiChuan.SEMIdeaEditor.IdeaId == r[HuiChuan.SEMIdeaEditor.IdeaId]));
 						}
-						_ParentIds.Add((long)r[HuiChuan.SEMIdeaEditor.AdgroupId]);
+						_ParentIds.Add((long)r[HuiChuan.IdeaList.GroupId]);
 						progressCount++;
 						if (progressCount % 100 == 0 && aProgress != null)
 						{
@@ -235,7 +235,7 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						if (_Commands.Count >= 10000)
 						{
-							if (!BCommandHelper.ExCommand(_Index, _Commands, aProgress, ExportTemplate))
+							if (BCommandHelper.ExCommand(_Index, _Commands, aProgress, ExportTemplate) < 0)
 							{
 								return false;
 							}
@@ -350,7 +350,7 @@ namespace Prilarix.HuiChuan.Bll
 					return;
 				}
 				MergeDistinctColumns(wordInsertEditModel.Columns);
-				byte _Index = DBKeyHelper.GetDBIndex(acc);
+				DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
 				ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
 				List<SqlColumn> list = new List<SqlColumn>();
 				list.AddRange(mAllColumn);
@@ -373,9 +373,9 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						lock (_Commands)
 						{
-							_Commands.Add(HuiChuan.SEMIdeaEditor.Update(parameterArray).Where(HuiChuan.SEMIdeaEditor.IdeaId.Equals(r[HuiChuan.SEMIdeaEditor.IdeaId])));
+							_Commands.Add(HuiChuan.SEMIdeaEditor.Update(parameterArray).Where(HuiChuan.SEMIdeaEditor.IdeaId == r[HuiChuan.SEMIdeaEditor.IdeaId]));
 						}
-						_ParentIds.Add((long)r[HuiChuan.SEMIdeaEditor.AdgroupId]);
+						_ParentIds.Add((long)r[HuiChuan.IdeaList.GroupId]);
 						progressCount++;
 						if (progressCount % 100 == 0 && aProgress != null)
 						{
@@ -383,7 +383,7 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						if (_Commands.Count >= 10000)
 						{
-							if (!BCommandHelper.ExCommand(_Index, _Commands, aProgress, ExportTemplate))
+							if (BCommandHelper.ExCommand(_Index, _Commands, aProgress, ExportTemplate) < 0)
 							{
 								return false;
 							}
@@ -516,7 +516,7 @@ namespace Prilarix.HuiChuan.Bll
 					return;
 				}
 				List<SqlColumn> columns = MergeDistinctColumns(aModel.Columns);
-				byte _Index = DBKeyHelper.GetDBIndex(acc);
+				DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
 				ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
 				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(columns.ToArray());
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
@@ -535,9 +535,9 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						lock (_Commands)
 						{
-							_Commands.Add(HuiChuan.SEMIdeaEditor.Update(parameterArray).Where(HuiChuan.SEMIdeaEditor.IdeaId.Equals(r[HuiChuan.SEMIdeaEditor.IdeaId])));
+							_Commands.Add(HuiChuan.SEMIdeaEditor.Update(parameterArray).Where(HuiChuan.SEMIdeaEditor.IdeaId == r[HuiChuan.SEMIdeaEditor.IdeaId]));
 						}
-						_ParentIds.Add((long)r[HuiChuan.SEMIdeaEditor.AdgroupId]);
+						_ParentIds.Add((long)r[HuiChuan.IdeaList.GroupId]);
 						progressCount++;
 						if (progressCount % 100 == 0 && aProgress != null)
 						{
@@ -545,7 +545,7 @@ namespace Prilarix.HuiChuan.Bll
 						}
 						if (_Commands.Count >= 10000)
 						{
-							if (!BCommandHelper.ExCommand(_Index, _Commands, aProgress, ExportTemplate))
+							if (BCommandHelper.ExCommand(_Index, _Commands, aProgress, ExportTemplate) < 0)
 							{
 								return false;
 							}
