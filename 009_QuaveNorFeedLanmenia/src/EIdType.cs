@@ -12,6 +12,9 @@ namespace QuaveNor.Feed.Lanmenia
 		Component,
 		// The names 058 Model.Download passes to Plan.List (推广组 the ad group, 计划 the plan).
 		推广组 = Group,
-		计划 = Plan
+		计划 = Plan,
+		// 033 ModuleCopyPlan's and ModuleCopyIdea's names for the (feed) idea ids they list (aliases).
+		IDEA_ID = Idea,
+		Feed = Idea
 	}
 }

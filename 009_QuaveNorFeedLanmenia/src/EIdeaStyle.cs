@@ -53,6 +53,16 @@ namespace QuaveNor.Feed.Lanmenia
 		ImageCoverText = 0x213,
 		TextCover = 0x214,
 		VideoCover = 0x215,
-		VideoCoverList = 0x216
+		VideoCoverList = 0x216,
+		// 033 ModuleCopyIdea's styles (its switch gives each its own branch): no value shown and no member of the same
+		// meaning, numbered after the largest.
+		None = 0x217,
+		SplashScreen = 0x218,
+		MaterialImage = 0x219,
+		FeedImage = 0x21A,
+		BannerImage = 0x21B,
+		FeedVideo = 0x21C,
+		TextFeedVideo = 0x21D,
+		BannerVideo = 0x21E
 	}
 }

@@ -71,6 +71,11 @@ namespace QuaveNor.Feed.Lanmenia
 		// IM shows no value and no member of the same meaning, the next free bit (a choice)
 		STORE = StoreVisits,
 		APP_DOWNLOAD = AndroidAppDownload,
-		IM = 0x2000000
+		IM = 0x2000000,
+		// 033 ModuleCopyPlan: the Android and iOS app objectives under their upper-case names (aliases); ReadAdvPromote
+		// shows no value and no member of the same meaning, the next free bit (a choice).
+		ANDROID_APP = AndroidApp,
+		IOS_APP = IOSApp,
+		ReadAdvPromote = 0x4000000
 	}
 }

@@ -85,6 +85,8 @@ namespace QuaveNor.Feed.Lanmenia
 		CreateAndGroup = 183,
 		Group = 184,
 		// 029 CsvImportHelperHuiChuan.TryParseOptTarget: its default when no description matches; no value shown, numbered after the largest.
-		Url = 185
+		Url = 185,
+		// 033 ModuleCopyPlan: the deep-conversion target (its default when none is stored); no value shown, numbered after the largest.
+		DeepConvert = 186
 	}
 }

@@ -147,5 +147,8 @@ namespace Prilarix.ExControl
 		BindingBool = 40,
 		// 033 ComponentAndroidAppDetailControl's component-status column: a template no file shows, numbered after the largest (RULINGS 4).
 		Color = 41,
+		// 033 ModuleSitePage's id/name and domain columns: plain text cells.
+		ColumnType_TreeDataGrid = Default,
+		ColumnType_TextBlock = Default,
 	}
 }

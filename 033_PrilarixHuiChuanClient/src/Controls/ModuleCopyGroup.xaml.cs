@@ -12,6 +12,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Threading;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
+using UIMessageBox = Prilarix.HuiChuan.Client.Controls.MessageBoxPlus;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -13,6 +13,9 @@ using System.Windows.Media.Imaging;
 using Prilarix.HuiChuan.Bll;
 using static QuaveNor.Ellanix.Cloud;
 using MFileItem = Prilarix.LanmeNia.MFileItem;
+using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
+using MFileInfo = QuaveNor.MFileInfo;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -196,7 +199,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
 
                     this.JwTextBlock_Target_Video.Tag = t_Video.Id;
-                    this.Image_Target_Video.Source = Helper.To<BitmapImage>(item.ThumbnailImagePath);
+                    this.Image_Target_Video.Source = ImageHelper.GetBitmapImage(item.ThumbnailImagePath);
                     this.Image_Target_Video.DataContext = item;
                     this.Image_Target_Video.ToolTip = item.VideoName;
                     SetPublishStateVisib(this.Image_State_Video, ECopyLocalStatus.Sucessed);
@@ -230,7 +233,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // The first selected image becomes the cover. Its path in the `Tag` is what `GetValue`
             // uploads.
             JwTextBlock_Target_Pic1.Tag = t_FItem[0].Image;
-            Image_Target_Pic1.Source = Helper.To<BitmapImage>(t_FItem[0].Image);
+            Image_Target_Pic1.Source = ImageHelper.GetBitmapImage(t_FItem[0].Image);
             Image_Target_Pic1.DataContext = t_FItem;
             SetPublishStateVisib(this.Image_State_Pic1, ECopyLocalStatus.Sucessed);
         }
@@ -322,12 +325,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (SourceVideoId > 0)
                 {
                     var t_mpItem = Bll.BIdea.GetImageFileItem(SourceAccountId, TarPic1Url);
-                    if (t_mpItem != null) t_VideoFaceImg = Helper.To<BitmapImage>(t_mpItem.FileFullFile);
+                    if (t_mpItem != null) t_VideoFaceImg = ImageHelper.GetBitmapImage(t_mpItem.FileFullFile);
                     var t_VItem = BIdea.GetVideoFileItem(SourceAccountId, SourceVideoId);
                     if (t_VItem != null)
                     {
                         SourceVideoName = t_VItem.Name;
-                        t_VideoImg = Helper.To<BitmapImage>(t_VItem.ThumbnailImagePath);
+                        t_VideoImg = ImageHelper.GetBitmapImage(t_VItem.ThumbnailImagePath);
                     }
                 }
 
@@ -364,6 +367,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// 拷贝
         /// </summary>
         /// <param name="planId"></param>
+        // ModuleCopyPlan's call when its target plan changes (hidden name): as CopyPlan.
+        internal void sy0WDZGhpLk(long planId) => CopyPlan(planId);
+
         internal void CopyPlan(long planId)
         {
             // The edit buttons are shown only once a target plan is being copied into. `SetValue`
@@ -437,7 +443,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 t_State = ECopyLocalStatus.Sucessed;
                 this.JwTextBlock_Target_Video.Tag = tarVideoInfo.Id;
-                this.Image_Target_Video.Source = Helper.To<BitmapImage>(tarVideoInfo.ThumbnailImagePath);
+                this.Image_Target_Video.Source = ImageHelper.GetBitmapImage(tarVideoInfo.ThumbnailImagePath);
                 this.Image_Target_Video.ToolTip = tarVideoInfo.Name;
             }
             else
@@ -459,7 +465,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             if (sourceVideoFaceImage != null)
             {
                 t_State = ECopyLocalStatus.Sucessed;
-                this.Image_Target_Pic1.Source = Helper.To<BitmapImage>(sourceVideoFaceImage.FileFullFile);
+                this.Image_Target_Pic1.Source = ImageHelper.GetBitmapImage(sourceVideoFaceImage.FileFullFile);
                 // The local file path is stored in the `Tag`. `GetValue` reads it back and uploads
                 // that file as the cover.
                 this.JwTextBlock_Target_Pic1.Tag = sourceVideoFaceImage.FileFullFile;
@@ -653,7 +659,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // The state comes from the `Tag` that `SetPublishStateVisib` stores. An unset
                 // `Tag` converts to 0 and fails the check below, so a row that was never marked
                 // blocks the copy.
-                var t_State = (ECopyLocalStatus)Common.MyConvert.ToInt(Image_State_IdeaTitle.Tag, 0);
+                var t_State = (ECopyLocalStatus)Prilarix.Common.MyConvert.ToInt(Image_State_IdeaTitle.Tag, 0);
                 // Warn also passes here, so a row marked with a warning can still be copied.
                 if (!(ECopyLocalStatus.Sucessed == t_State || ECopyLocalStatus.Warn == t_State))
                 {
@@ -669,20 +675,20 @@ namespace Prilarix.HuiChuan.Client.Controls
                     )
                     {
                         //---------logic  检查目标创意视频状态
-                        t_State = (ECopyLocalStatus)Common.MyConvert.ToInt(Image_State_Video.Tag, 0);
+                        t_State = (ECopyLocalStatus)Prilarix.Common.MyConvert.ToInt(Image_State_Video.Tag, 0);
                         if (!(ECopyLocalStatus.Sucessed == t_State || ECopyLocalStatus.Warn == t_State))
                         {
                             erroMsg = "复制【" + ideaTitleName + "】，" + this.JwTextBlock_Header_Video.Text + "出错，错误信息：" + this.Image_State_Video.ToolTip?.ToString();
                             return;
                         }
 
-                        t_State = (ECopyLocalStatus)Common.MyConvert.ToInt(Image_State_Pic1.Tag, 0);
+                        t_State = (ECopyLocalStatus)Prilarix.Common.MyConvert.ToInt(Image_State_Pic1.Tag, 0);
                         if (!(ECopyLocalStatus.Sucessed == t_State || ECopyLocalStatus.Warn == t_State))
                         {
                             erroMsg = "复制【" + ideaTitleName + "】，" + this.JwTextBlock_Header_Pic1.Text + "出错，错误信息：" + this.Image_State_Pic1.ToolTip?.ToString();
                             return;
                         }
-                        tarvideoId = Common.MyConvert.ToLong(this.JwTextBlock_Target_Video.Tag, 0);
+                        tarvideoId = Prilarix.Common.MyConvert.ToLong(this.JwTextBlock_Target_Video.Tag, 0);
                         if (this.JwTextBlock_Target_Pic1.Tag != null)
                         {
                             videoImagePath = this.JwTextBlock_Target_Pic1.Tag.ToString();
@@ -700,7 +706,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // The title's `Tag` holds the wildcard id. It comes from `data.Wildcards` in
                 // `SetValue`, or from the `Key` the title editor returns. A value of 0 or one that
                 // can't be read becomes null in the copied idea.
-                packwordId = Common.MyConvert.ToLong(this.JwTextBlock_Target_IdeaTitle.Tag, 0);
+                packwordId = Prilarix.Common.MyConvert.ToLong(this.JwTextBlock_Target_IdeaTitle.Tag, 0);
             }, this.JwTextBlock_Target_IdeaTitle);
 
             if (!string.IsNullOrEmpty(erroMsg))
@@ -726,7 +732,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             else
             {
                 var t_UploadImageRet = UploadImage(SourceAccountId, SourceIdeaId);
-                if (t_UploadImageRet.State != SDK.EStatus.Success)
+                if (t_UploadImageRet.State != ResultState.Success)
                 {
                     return t_UploadImageRet;
                 }

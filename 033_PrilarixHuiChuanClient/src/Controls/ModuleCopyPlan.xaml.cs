@@ -16,6 +16,8 @@ using System.Windows.Threading;
 using Prilarix.HuiChuan.Client.Controls.Models;
 using Prilarix.HuiChuan.Client.Common;
 using Result = QuaveNor.Ellanix.Result;
+using ModuleSitePage = Prilarix.LanmeNia.Client.Controls.ModuleSitePage;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using log4net;
 using Prilarix.Data.V3;
 
@@ -370,7 +372,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     var modulePlanConvertDeepResult = modulePlanConvertDeep.GetValue();
                     // The "apply to others" choice is kept even when the result is then rejected.
                     this.ischecked = modulePlanConvertDeepResult.Data.IsChecked;
-                    if (modulePlanConvertDeepResult.State != Prilarix.Common.EResultState.Success) return;
+                    if (modulePlanConvertDeepResult.State != ResultState.Success) return;
                     var lConvItem = modulePlanConvertDeepResult.Data;
                     if (!String.IsNullOrEmpty(lConvItem.Conv.Key))
                     {
@@ -447,7 +449,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Prilarix.Common.LogHelper.Error("palan", ex);
+                LogHelper.Error("palan", ex);
             }
         }
 
@@ -1329,6 +1331,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// Marshalled because it may be called from outside the UI thread.
         /// </summary>
+        // ModuleCopy's call once every creative of this plan is published: the creative edit buttons are no longer needed.
+        internal void OnAllIdeasPublished() => HideIdeaEditButtons();
+
+        // ModuleCopyGroup's call when its target group is set: rematch this plan in the target group.
+        internal void SetTextPlanIdState(Int64 groupId) => ChangeTargetGroup(groupId);
+
         internal void HideIdeaEditButtons()
         {
             InvokeHelper.Invoke(delegate ()

@@ -10,5 +10,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         public static ImageSource ImageFinishBrush = new BitmapImage(new Uri(@"../Resources/Images/Copy/icon_200.png", UriKind.RelativeOrAbsolute));
         public static ImageSource ImageErroBrush = new BitmapImage(new Uri(@"../Resources/Images/Copy/icon_500.png", UriKind.RelativeOrAbsolute));
         public static ImageSource ImageWarnBrush = new BitmapImage(new Uri(@"../Resources/Images/Copy/icon_501.png", UriKind.RelativeOrAbsolute));
+
+        // ModuleCopyPlan's call when its target plan changes (hidden name): as SetTarPlanId.
+        internal void HwBxQ8VE0c(long planId) => SetTarPlanId(planId);
     }
 }

@@ -41,7 +41,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 foreach (ImageFileInfo item in getList.Datas)
                 {
                     ModuleLogoItem gridItem = new ModuleLogoItem();
-                    gridItem.Image = item.FullFile;
+                    gridItem.Image = ImageHelper.GetBitmapImage(item.FullFile);
                     // The Id is cast to long here; an Id that is null would throw, and the catch
                     // below would log it.
                     gridItem.LogoId = (long)item.Id;

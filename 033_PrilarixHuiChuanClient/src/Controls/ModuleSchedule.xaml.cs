@@ -1,6 +1,8 @@
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Model;
+using MScheduleRange = Prilarix.ExControl.MScheduleRange;
+using MScheduleValue = Prilarix.ExControl.MScheduleValue;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
@@ -172,8 +174,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 else
                 {
                     this.JwGroupBox_ScheduleType.SetSelectedByKey("2");
-                    this.DatePicker_BeginDate.SelectedDate = entity.BeginDate;
-                    this.DatePicker_EndDate.SelectedDate = entity.EndDate;
+                    this.DatePicker_BeginDate.SelectedDate = (DateTime)entity.BeginDate;
+                    this.DatePicker_EndDate.SelectedDate = (DateTime)entity.EndDate;
                 }
 
                 MScheduleValue[,] weekSchedules = new MScheduleValue[7, 24];

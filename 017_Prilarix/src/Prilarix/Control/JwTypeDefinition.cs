@@ -416,6 +416,8 @@ namespace Prilarix.Control {
 		input_multi_Step = OnlyItems,
 		// 039 PlanRule: its group picker dialog, set up as GroupCreateControl's InputAndItems dialog.
 		table = InputAndItems,
+		// 033 ModuleCopy's single-choice account picker: the one-choice (radio) style.
+		Single = RadioButton,
 		// 065 Target/Control/Custom and the procedural idea screens: styles no file shows (RULINGS 4).
 		单复 = 6,
 		Tree = 7,

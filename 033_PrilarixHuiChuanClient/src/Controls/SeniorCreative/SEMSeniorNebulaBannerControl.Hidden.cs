@@ -10,6 +10,9 @@ namespace dy5Hcmasin1tLe9nxU
 
         // The guard before batch add and add-parameter: the permission check, which stays closed.
         internal static bool w1o7CaPYBp() => Prilarix.HuiChuan.Client.Common.SentinelClient.ValidatePermission();
+
+        // ModuleCopyPlan's load of a logo image from its local file, as the built ImageHelper loads it.
+        internal static System.Windows.Media.Imaging.BitmapImage KZt7RLG9g9(string imageFile) => Prilarix.Control.ImageHelper.GetBitmapImage(imageFile);
     }
 }
 

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using Prilarix.Control;
-using Prilarix.LanmeNia.Client.Common;
+using Prilarix.HuiChuan.Client.Common;
 using Prilarix.SDKV3.Ellanix;
 using Prilarix.Login.V3;
 using Prilarix.Common;
@@ -15,6 +15,8 @@ using Prilarix.Data.V3;
 
 namespace Prilarix.LanmeNia.Client.Controls
 {
+    using Prilarix.HuiChuan.Client.Controls;
+
     /// <summary>
     /// ModuleSitePage.xaml 的交互逻辑
     /// </summary>
