@@ -20,6 +20,8 @@ namespace Prilarix.Editor.BaiduSEM.Client
         public static ILog Ic => _log;
         // UploadManager reads it as LogHelper.Or.
         public static ILog Or => _log;
+        // BaseReportControl reads it as LogHelper.Default.
+        public static ILog Default => _log;
         // CommonFilterHelper reads it as LogHelper.GetLogger().
         public static ILog GetLogger() => _log;
         // ImageAssetsControl reads it as LogHelper.Instance.Log.

@@ -4,6 +4,9 @@ namespace QuaveNor
 {
     public class CommonTypeManager
     {
+        // The text of the running inner status (028 BaseReport_IdeaStatic's status filter); no file shows it (a choice).
+        public const string STATUS_INNER_RUNNION_DESC = "正常";
+
         // GetScenarioType(engine type) (033 SEMSeniorGoodsHologram): the key its saved combined searches go under;
         // no value is shown in the code: the engine type's number, as text (a choice).
         public static string GetScenarioType(int editorEngineType) => "Scenario" + editorEngineType;

@@ -9,7 +9,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// sets. Callers pick columns by key, so every key must be spelled exactly as the caller asks
     /// for it.
     /// </summary>
-    public class BIdeaReport
+    public partial class BIdeaReport
     {
         /// <summary>
         /// 基础日报列

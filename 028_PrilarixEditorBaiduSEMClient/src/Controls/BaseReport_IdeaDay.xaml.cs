@@ -8,6 +8,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using QuaveNor.Ellanix.V4;
 using log4net;
+using CommonTypeManager = QuaveNor.CommonTypeManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;

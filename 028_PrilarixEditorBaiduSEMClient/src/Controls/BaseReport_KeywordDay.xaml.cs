@@ -111,7 +111,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             // The summary uses the same search indexes as the rows, so the totals follow the same
             // filters as the table.
-            return reportBll.CreateSummaryRow(JwDataGrid_Report, cm, indexs, Bll.BKeywordReport.BaseDaySummaryColumn, Bll.BKeywordReport.DisplayBaseDayColumn);
+            return reportBll.CreateSummaryRow(JwDataGrid_Report, cm, indexs, BKeywordReport.BaseDaySummaryColumn, BKeywordReport.DisplayBaseDayColumn);
 
         }
 
@@ -123,7 +123,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // This has the same joins as GetCommand2 but selects the summary columns, so the
             // summary row aggregates what the grid lists. Keep the joins of both commands in step.
-            var cm = Sem.KeywordReport.Select(Bll.BKeywordReport.BaseDaySummaryColumn.Values.ToArray());
+            var cm = Sem.KeywordReport.Select(BKeywordReport.BaseDaySummaryColumn.Values.ToArray());
             cm.InnerJoin(Sem.KeywordList, new[] { new ColumnPair(Sem.KeywordReport.KeywordId, Sem.KeywordList.KeywordId) });
             cm.InnerJoin(Sem.GroupList, new[] { new ColumnPair(Sem.GroupList.GroupId, Sem.KeywordList.GroupId) });
             cm.InnerJoin(Sem.PlanList, new[] { new ColumnPair(Sem.PlanList.PlanId, Sem.GroupList.PlanId) });
@@ -210,7 +210,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <returns></returns>
         private Command GetCommand2()
         {
-            var cm = Sem.KeywordReport.Select(Bll.BKeywordReport.DisplayBaseDayColumn.Values.ToArray());
+            var cm = Sem.KeywordReport.Select(BKeywordReport.DisplayBaseDayColumn.Values.ToArray());
             cm.InnerJoin(Sem.KeywordList, new[] { new ColumnPair(Sem.KeywordReport.KeywordId, Sem.KeywordList.KeywordId) });
             cm.InnerJoin(Sem.GroupList, new[] { new ColumnPair(Sem.GroupList.GroupId, Sem.KeywordList.GroupId) });
             cm.InnerJoin(Sem.PlanList, new[] { new ColumnPair(Sem.PlanList.PlanId, Sem.GroupList.PlanId) });
@@ -562,7 +562,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 // The list is static, so the rebuild is shared by every instance of this control.
                 advSearchColumnTypes = new List<MSearchColumnType>();
-                foreach (var item in Bll.BKeywordReport.DisplayBaseDayColumn)
+                foreach (var item in BKeywordReport.DisplayBaseDayColumn)
                 {
                     GetGridDataColumn(item.Value, out var gridDataColumn, out var columnType);
                     // Columns that return no search type, such as the URL column, are left out of

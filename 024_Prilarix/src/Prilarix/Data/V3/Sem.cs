@@ -8,7 +8,7 @@ namespace Prilarix.Data.V3
     /// with the columns they read, written from the callers. Table() creates each column under its
     /// property's name (see Table.CreateUnassignedColumns). ReportTables and SEM.SEM name the same tables.
     /// </summary>
-    public class Sem : Database
+    public partial class Sem : Database
     {
         public const string db_name = "sem";
 
@@ -223,7 +223,7 @@ namespace Prilarix.Data.V3
         public static Tables.UUID UUID { get; } = AddTable(new Tables.UUID());
 
         /// <summary> The table classes; each takes its class's name as its table name. </summary>
-        public static class Tables
+        public static partial class Tables
         {
             public class Account : Table
             {
@@ -269,7 +269,7 @@ namespace Prilarix.Data.V3
                 public Column AccountId { get; } public Column City { get; } public Column PlatId { get; } public Column Prov { get; }
                 public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
-            public class AccountReportAllConvertStatis : SEM.TableReportAllConvertStatis
+            public partial class AccountReportAllConvertStatis : SEM.TableReportAllConvertStatis
             {
                 public Column AccountId { get; }
             }

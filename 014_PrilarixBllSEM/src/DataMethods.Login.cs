@@ -1,0 +1,11 @@
+namespace Prilarix.BllSEM
+{
+    public partial class DataMethods
+    {
+        /// <summary>
+        /// Sign-in stand-in (RULINGS 6): BaseReportControl asks whether the user is signed in before it builds a
+        /// report. No sign-in service is held here, so it refuses.
+        /// </summary>
+        public bool IsLogin() => false;
+    }
+}
