@@ -62,6 +62,13 @@ namespace Prilarix.Editor.BaiduSEM
 
         }
         /// <summary>
+        /// 地域报告统计 (the region statistics tables, RegionReport_*Static)
+        /// </summary>
+        public static void ReportStatis(Table regionStatis, DBIndex dbindex, DateTime begindate, DateTime enddate, int device)
+        {
+            RegionReportStatis.ExecuteSelect(regionStatis, device, begindate, enddate, dbindex);
+        }
+        /// <summary>
         /// 报告统计
         /// </summary>
         /// <param name="reportStatis"></param>

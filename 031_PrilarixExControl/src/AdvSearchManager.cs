@@ -14,6 +14,9 @@ namespace Prilarix.ExControl
     public  class AdvSearchManager
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(AdvSearchManager));
+        // The template fields a search box shows and selects by (028 RegionReport_PlanProvDay).
+        public const string Field_UUID = nameof(MAdvSearchTemplateItem.UUID);
+        public const string Field_TemplateName = nameof(MAdvSearchTemplateItem.TemplateName);
 
         /// <summary>
         /// Never returns null; when there is nothing to filter on, the WhereBuilder is empty. Any

@@ -12,6 +12,9 @@ namespace Prilarix.ExControl
     /// </summary>
     public class MAdvSearchTemplateItem : INotifyPropertyChanged
     {
+        // The names of its key and title, as a search box's value and display paths (028 RegionReport_PlanProvStatic).
+        public const string Static_UUID = nameof(UUID);
+        public const string Static_TemplateName = nameof(TemplateName);
         private string uuid;
         private string templateName;
         private List<MAdvSearchColumnCondition> conditions;

@@ -35,7 +35,7 @@ namespace Prilarix.Data.V3.SEM
     internal static class ReportStatisSelect
     {
         /// <summary> The level keys a statistics row is grouped by, where its tables have them. </summary>
-        private static readonly string[] KeyNames = { "AccountId", "PlanId", "GroupId", "IdeaId", "KeywordId", "Searchword", "MatchType" };
+        private static readonly string[] KeyNames = { "AccountId", "PlanId", "GroupId", "IdeaId", "KeywordId", "Searchword", "MatchType", "Prov", "City" };
         /// <summary> Columns that are no sums: the date parts and the figures derived below. </summary>
         private static readonly string[] NoSum = { "Day", "Week", "Month", "Year", "Device", "CTR", "CPC", "CPM", "ITR", "CAR", "WSR" };
 
@@ -44,8 +44,16 @@ namespace Prilarix.Data.V3.SEM
             var name = statis.GetType().Name;
             if (!name.EndsWith(suffix)) return SelectState.Cancel;
             var level = name.Substring(0, name.Length - suffix.Length);
-            var report = Sem.DataBase[level + "Report"];
-            var convert = Sem.DataBase[level + "ReportConvert"];
+            return Execute(statis, Sem.DataBase[level + "Report"], Sem.DataBase[level + "ReportConvert"], device, dtStartDate, dtEndDate, dbIndex, ref updateKey);
+        }
+
+        /// <summary>
+        /// The same rebuild from a named report table and its conversion table (the region statistics, whose
+        /// report and conversion tables are named apart: XReportConvertCityRegionStatis from XReportCityRegion
+        /// and XReportConvertCityRegion, grouped also by province and city).
+        /// </summary>
+        internal static SelectState Execute(Table statis, Table report, Table convert, int device, DateTime dtStartDate, DateTime dtEndDate, DBIndex dbIndex, ref string updateKey)
+        {
             if (report is null || report["Day"] is null) return SelectState.Cancel;
             int dayStart = Tools.GetDay(dtStartDate), dayEnd = Tools.GetDay(dtEndDate);
             // Rebuilt only when the report rows or the chosen range/device changed since the last run.
