@@ -188,6 +188,8 @@ namespace QuaveNor.Ellanix
         [Serializable]
         public class MFileInfo : QuaveNor.MFileInfo
         {
+            // MFileInfo.GetFileInfo(path) (033 SelectMaterial): the form its callers use, handing on to Cloud.GetFileInfo.
+            public static MFileInfo GetFileInfo(string fileName) => Cloud.GetFileInfo(fileName);
         }
 
         /// <summary>

@@ -1,7 +1,4 @@
-using Account = QuaveNor.Feed.Lanmenia.Account;
 using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
-using Group = QuaveNor.Feed.Lanmenia.Group;
-using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.HuiChuan;
@@ -40,7 +37,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 		}
 		public string accountname { 
 			get {
-				var val= this[Account.AccountName];
+				var val= this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
 				return val.Value==null?"":val.ToString();
 			} 
 		}
@@ -64,20 +61,20 @@ namespace Prilarix.HuiChuan.Client.Controls
 				// string, and a value that converts to 0, which is still passed to the enum and
 				// shown through ToDesc.
 				int? val = null;
-				var temp= this[Group.ObjectiveType];
+				var temp= this[Prilarix.Data.V3.HuiChuan.Group.ObjectiveType];
 				if (temp.Value != null) { val = MyConvert.ToInt(temp, 0); }
 				return val == null ? "" : ((EObjectiveType)val).ToDesc();
 			} 
 		}
 		public long groupid { 
 			get {
-				var val= this[Group.GroupId];
+				var val= this[Prilarix.Data.V3.HuiChuan.Group.GroupId];
 				return val.Value == null ? 0 : MyConvert.ToLong(val,0);
 			} 
 		}
 		public string subtitle { 
 			get {
-				var val= this[Idea.SubTitle];
+				var val= this[Prilarix.Data.V3.HuiChuan.Idea.SubTitle];
 				return val.Value == null ? "" : val.ToString();
 			} 
 		}
@@ -218,7 +215,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 		public bool vpause { 
 			get {
-				var val= this[Group.Pause];
+				var val= this[Prilarix.Data.V3.HuiChuan.Group.Pause];
 				// The creative is treated as paused only when the group's Pause column converts to
 				// exactly 1. Null or anything that cannot be parsed counts as not paused.
 				return MyConvert.ToInt(val,0)==1;

@@ -1,7 +1,4 @@
-using Account = QuaveNor.Feed.Lanmenia.Account;
 using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
-using Group = QuaveNor.Feed.Lanmenia.Group;
-using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Common;
 using Prilarix.Control;
 using static Prilarix.Data.V3.HuiChuan;
@@ -37,7 +34,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                object o = this[Account.AccountName];
+                object o = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (o != null)
                 {
                     return o.ToString();
@@ -81,7 +78,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 int? t = null;
-                object o = this[Group.ObjectiveType];
+                object o = this[Prilarix.Data.V3.HuiChuan.Group.ObjectiveType];
                 if (o != null)
                 {
                     t = MyConvert.ToInt(o);
@@ -100,7 +97,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                object o = this[Group.GroupId];
+                object o = this[Prilarix.Data.V3.HuiChuan.Group.GroupId];
                 if (o != null)
                 {
                     return MyConvert.ToLong(o);
@@ -112,7 +109,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                object o = this[Idea.SubTitle];
+                object o = this[Prilarix.Data.V3.HuiChuan.Idea.SubTitle];
                 if (o != null)
                 {
                     return o.ToString();
@@ -342,7 +339,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return MyConvert.ToInt(this[Group.Pause]) == 1;
+                return MyConvert.ToInt(this[Prilarix.Data.V3.HuiChuan.Group.Pause]) == 1;
             }
         }
         /// <summary>

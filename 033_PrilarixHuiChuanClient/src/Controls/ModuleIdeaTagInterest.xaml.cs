@@ -1,3 +1,4 @@
+using StateEnum = Prilarix.HuiChuan.Client.Controls.ResultState;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
@@ -9,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Data;
 using System.Security.Cryptography;
-using Prilarix.HuiChuan.Client.Windows;
 using Prilarix.Data.V3;
 using QuaveNor.Ellanix;
 using System.Windows.Documents;

@@ -324,7 +324,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(error);
+                ShellWindow.LogControl.Error(error);
             }
         }
 
@@ -341,7 +341,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(error);
+                ShellWindow.LogControl.Error(error);
             }
         }
 
@@ -356,7 +356,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(error);
+                ShellWindow.LogControl.Error(error);
             }
         }
 
@@ -371,7 +371,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(error);
+                ShellWindow.LogControl.Error(error);
             }
         }
 
@@ -386,7 +386,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(error);
+                ShellWindow.LogControl.Error(error);
             }
         }
 
@@ -401,7 +401,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(error);
+                ShellWindow.LogControl.Error(error);
             }
         }
 
@@ -416,7 +416,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(error);
+                ShellWindow.LogControl.Error(error);
             }
         }
 
@@ -431,7 +431,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(error);
+                ShellWindow.LogControl.Error(error);
             }
         }
         #endregion
@@ -505,7 +505,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Prilarix.HuiChuan.Client.ShellWindow.LogControl.Error(Prilarix.HuiChuan.Client.LangModule.GlobalTag.GetIndexError, error);
+                ShellWindow.LogControl.Error(Prilarix.HuiChuan.Client.LangModule.GlobalTag.GetIndexError, error);
                 // On failure this returns null instead of an empty array.
                 return default;
             }
@@ -678,7 +678,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("导出失败", error);
+                ShellWindow.LogControl.Error("导出失败", error);
             }
         }
 
@@ -695,7 +695,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("导出智能推广失败", error);
+                ShellWindow.LogControl.Error("导出智能推广失败", error);
             }
         }
         #endregion
@@ -714,7 +714,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("创建智能推广失败", error);
+                ShellWindow.LogControl.Error("创建智能推广失败", error);
             }
         }
         #endregion
@@ -734,7 +734,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(Prilarix.HuiChuan.Client.LangModule.GlobalTag.GetIndexError, error);
+                ShellWindow.LogControl.Error(Prilarix.HuiChuan.Client.LangModule.GlobalTag.GetIndexError, error);
             }
         }
 
@@ -957,7 +957,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // entry.
                 mColumn = null;
                 mSearch = null;
-                Client.ShellWindow.LogControl.Error("初始化表格列失败", error);
+                ShellWindow.LogControl.Error("初始化表格列失败", error);
             }
         }
         /// <summary>
@@ -1021,7 +1021,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("替换搜索字段", error);
+                ShellWindow.LogControl.Error("替换搜索字段", error);
                 return Where;
             }
         }
@@ -1064,7 +1064,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("ProceduralIdea_GetKeyLongArray", error);
+                ShellWindow.LogControl.Error("ProceduralIdea_GetKeyLongArray", error);
             }
             // On error the keys gathered so far are returned, or an empty list.
             return keys;
@@ -1124,7 +1124,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("刷新表格内容", error);
+                ShellWindow.LogControl.Error("刷新表格内容", error);
             }
         }
 
@@ -1149,7 +1149,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("保存列配置失败", error);
+                ShellWindow.LogControl.Error("保存列配置失败", error);
             }
         }
 
@@ -1175,7 +1175,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("按项目筛选失败", error);
+                ShellWindow.LogControl.Error("按项目筛选失败", error);
             }
         }
 
@@ -1240,7 +1240,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("删除失败", error);
+                ShellWindow.LogControl.Error("删除失败", error);
             }
         }
 
@@ -1268,7 +1268,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("删除后重新添加失败", error);
+                ShellWindow.LogControl.Error("删除后重新添加失败", error);
             }
         }
 
@@ -1297,7 +1297,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("剪切失败", error);
+                ShellWindow.LogControl.Error("剪切失败", error);
             }
         }
 
@@ -1319,11 +1319,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // The upload window reads the selection through the callback, grouped as account
                 // to idea ids.
                 UploadWindow UploadWindow = new UploadWindow(() => GetIdeaDictionary(), ELocalMateriayType.ProceduralIdea, false);
-                Prilarix.HuiChuan.Client.ShellWindow.PopupShowDialog("上传创意", UploadWindow, Window.GetWindow(this));
+                ShellWindow.PopupShowDialog("上传创意", UploadWindow, Window.GetWindow(this));
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("上传失败", error);
+                ShellWindow.LogControl.Error("上传失败", error);
             }
         }
 
@@ -1367,7 +1367,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Pastes ideas into plans chosen in the dialog.
                 ModuleBatchCopy.SetType(ELocalMateriayType.ProceduralIdea, ELocalMateriayType.Plan);
                 ModuleBatchCopy.ClickSubmit += ModuleBatchCopy_ClickSubmit;
-                bool? isShow = Prilarix.HuiChuan.Client.ShellWindow.PopupShowDialog("智能推广", ModuleBatchCopy, Window.GetWindow(this));
+                bool? isShow = ShellWindow.PopupShowDialog("智能推广", ModuleBatchCopy, Window.GetWindow(this));
                 // Only a confirmed dialog refreshes the list.
                 if (isShow == true)
                 {
@@ -1376,7 +1376,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("粘贴失败", error);
+                ShellWindow.LogControl.Error("粘贴失败", error);
             }
         }
 
@@ -1386,7 +1386,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <param name="buttonType"></param>
         /// <param name="popup"></param>
         /// <returns></returns>
-        private IResult ModuleBatchCopy_ClickSubmit(HuiChuan.Client.GlobalTag.UserControlPopup.ButtonType buttonType, HuiChuan.Client.GlobalTag.UserControlPopup popup)
+        private IResult ModuleBatchCopy_ClickSubmit(UserControlPopup.ButtonType buttonType, UserControlPopup popup)
         {
             var mControl = (ModuleBatchCopy)popup;
 
@@ -1425,7 +1425,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("复制失败", error);
+                ShellWindow.LogControl.Error("复制失败", error);
             }
         }
         /// <summary>
@@ -1524,7 +1524,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error("SelectedKeysChanged", error);
+                ShellWindow.LogControl.Error("SelectedKeysChanged", error);
             }
         }
 
@@ -1635,7 +1635,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(_SearchModuleId + "高级筛选编辑回调", error);
+                ShellWindow.LogControl.Error(_SearchModuleId + "高级筛选编辑回调", error);
             }
         }
 
@@ -1690,7 +1690,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(_SearchModuleId + "高级筛选删除回调", error);
+                ShellWindow.LogControl.Error(_SearchModuleId + "高级筛选删除回调", error);
             }
         }
 
@@ -1710,7 +1710,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception error)
             {
-                Client.ShellWindow.LogControl.Error(_SearchModuleId + "高级筛选添加回调", error);
+                ShellWindow.LogControl.Error(_SearchModuleId + "高级筛选添加回调", error);
             }
         }
 

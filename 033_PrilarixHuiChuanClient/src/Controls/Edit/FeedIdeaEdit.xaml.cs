@@ -1,3 +1,8 @@
+using Material = QuaveNor.Feed.Lanmenia.Material;
+using MFileItem = Prilarix.LanmeNia.MFileItem;
+using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.HuiChuan.Bll;
