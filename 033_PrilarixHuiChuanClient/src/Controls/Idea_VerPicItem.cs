@@ -1,6 +1,4 @@
-using Account = QuaveNor.Feed.Lanmenia.Account;
-using Group = QuaveNor.Feed.Lanmenia.Group;
-using Idea = QuaveNor.Feed.Lanmenia.Idea;
+using MFileItem = Prilarix.LanmeNia.MFileItem;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -73,7 +71,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // An absent account name column shows "-" instead of an empty cell. The other name
                 // and title getters follow the same placeholder rule.
-                object value = this[Account.AccountName];
+                object value = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 if (value != null)
                 {
                     return value.ToString();
@@ -126,7 +124,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // then cast to EObjectiveType and described like any other member, rather than
                 // showing "-".
                 int? value = null;
-                object _value = this[Group.ObjectiveType];
+                object _value = this[Prilarix.Data.V3.HuiChuan.Group.ObjectiveType];
                 if (_value != null)
                 {
                     value = _value.ToInt(0);
@@ -147,7 +145,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // Like planid, this returns 0 both when the group id column is missing and when it
                 // cannot be parsed.
-                object value = this[Group.GroupId];
+                object value = this[Prilarix.Data.V3.HuiChuan.Group.GroupId];
                 if (value != null)
                 {
                     return value.ToLong(0);
@@ -162,7 +160,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                object value = this[Idea.SubTitle];
+                object value = this[Prilarix.Data.V3.HuiChuan.Idea.SubTitle];
                 if (value != null)
                 {
                     return value.ToString();
@@ -384,7 +382,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // This is true only when the group pause value reads as exactly 1. A missing
                 // value, an unparsable value, or any other number gives false.
-                return this[Group.Pause].ToInt(0) == 1 ? true : false;
+                return this[Prilarix.Data.V3.HuiChuan.Group.Pause].ToInt(0) == 1 ? true : false;
             }
         }
         /// <summary>
