@@ -16,7 +16,7 @@ namespace Prilarix.Control {
     /// <summary>
     /// 一个经过美化的ListBox控件
     /// </summary>
-    public class JwComboBox : ListBox, IFollowScrollPopup {
+    public partial class JwComboBox : ListBox, IFollowScrollPopup {
         #region 属性等定义
 
         #region IsDropDownOpen,是否下拉，依赖属性

@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 
 namespace Prilarix.Control
 {
-    public class JwGroupBox : ListBox
+    public partial class JwGroupBox : ListBox
     {
         public static readonly DependencyProperty ContentControlProperty = DependencyProperty.Register("ContentControl", typeof(FrameworkElement), typeof(JwGroupBox), new PropertyMetadata(null));
         public static readonly DependencyProperty TitleTextProperty = DependencyProperty.Register("TitleText", typeof(string), typeof(JwGroupBox), new PropertyMetadata(string.Empty));

@@ -9,7 +9,7 @@ using Prilarix.Common;
 
 namespace Prilarix.Control
 {
-    public class JwTextBoxNumberDecimal : JwNumberInput<decimal>
+    public partial class JwTextBoxNumberDecimal : JwNumberInput<decimal>
     {
         /// <summary>
         /// The validate callback rejects zero and negative steps, so SetValue throws

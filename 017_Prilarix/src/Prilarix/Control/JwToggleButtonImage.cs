@@ -7,7 +7,7 @@ namespace Prilarix.Control
     /// <summary>
     /// 图片按钮（切换按钮）
     /// </summary>
-    public class JwToggleButtonImage : ToggleButton
+    public partial class JwToggleButtonImage : ToggleButton
     {
         #region 图标
         /// <summary>  

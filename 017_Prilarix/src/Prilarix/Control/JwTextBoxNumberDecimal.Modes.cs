@@ -1,0 +1,23 @@
+using System.Windows.Media.Imaging;
+
+namespace Prilarix.Control
+{
+    // JwTextBoxNumberDecimal's number modes (033 GroupEdit's view: NumberDecimalMode="NumberDecimal").
+    public enum ENumberDecimalMode
+    {
+        NumberDecimal
+    }
+
+    public partial class JwTextBoxNumberDecimal
+    {
+        public ENumberDecimalMode NumberDecimalMode { get; set; }
+
+        // Whether the number takes decimals, and how many.
+        public bool HasDecimal { get; set; }
+
+        public int DecimalDigits { get; set; }
+
+        // The icon shown beside the watermark.
+        public BitmapImage WatermarkIcon { get; set; }
+    }
+}
