@@ -102,6 +102,7 @@ namespace QuaveNor
                 case BaiduFeedEnum.Intention: table = BaiduFeedClassifyManager.IntentIntensionIdToDesc; break;
                 case BaiduFeedEnum.KeywordExt: table = BaiduFeedClassifyManager.KeywordsExtendIdToDesc; break;
                 case BaiduFeedEnum.UserActionType: table = BaiduFeedClassifyManager.UserActionTypeIdToDesc; break;
+                case BaiduFeedEnum.IndustryCategory: table = BaiduFeedClassifyManager.AllMedia?.ToDictionary(kv => kv.Key, kv => kv.Value.desc); break;
             }
             return table?.Select(kv => new BaiduFeedEnumModel { code = kv.Key, name = kv.Value }).ToList();
         }

@@ -40,8 +40,30 @@ namespace Prilarix.Baidu.Feed
         Account = 9
     }
 
+    /// <summary>
+    /// The account kinds 013 ModuleCrowdPackage names; the value is a choice, the platform the other
+    /// callers pass, which GetTableIndex does not read.
+    /// </summary>
+    public enum DbUserType
+    {
+        BaiduUser = 9
+    }
+
+    /// <summary>
+    /// The database kinds 013 ModuleCrowdPackageNew names; the value is a choice, the platform the other
+    /// callers pass, which GetTableIndex does not read.
+    /// </summary>
+    public enum DBKeyType
+    {
+        营销工程 = 9
+    }
+
     public class DBKeyHelper
     {
+        public static DBIndex GetTableIndex(DbUserType type, long accId) => GetTableIndex((int)type, accId);
+
+        public static DBIndex GetTableIndex(DBKeyType type, long accId) => GetTableIndex((int)type, accId);
+
         public static DBIndex GetTableIndex(BaiduFeedTypeKey key, long accId) => GetTableIndex((int)key, accId);
 
         public static DBIndex GetTableIndex(DB_FeedMateris db, long accId) => GetTableIndex((int)db, accId);

@@ -24,5 +24,7 @@ public enum ESubject
 	Game,
 	App,
 	Keyword,
-	Effect
+	Effect,
+	// 013 ModuleCrowdPackageNew's name for the e-commerce store subject.
+	电商店铺 = Ecommercestore
 }

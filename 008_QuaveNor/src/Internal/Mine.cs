@@ -267,7 +267,13 @@ namespace QuaveNor
 		IOS_VERSION_SYS = IosVersion,
 		BIND_PIXEL_TYPE = ExcludeTrans,
 		// 013 TargetPackageControl: the exclude-conversion table under the name it gives it.
-		对商品近期有转化的人群 = ExcludeTrans
+		对商品近期有转化的人群 = ExcludeTrans,
+		// 013 TargetCreateControl: the exclude-conversion table under the name it gives it.
+		排除电商用户 = ExcludeTrans,
+		// 013 ModuleMedia/TargetCreateControl: the media category table (the audience's MediaCategories),
+		// numbered after the last (a choice).
+		IndustryCategory = 49,
+		媒体类型 = IndustryCategory
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

@@ -11,9 +11,12 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    // Inside the namespace so that the table property (MaterialExtAudiencePackage) wins over the table type.
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// ModuleCrowdPackage.xaml 的交互逻辑
     /// </summary>

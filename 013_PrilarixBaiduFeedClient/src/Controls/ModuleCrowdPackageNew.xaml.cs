@@ -13,8 +13,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls;
+
+// After the namespace so that the table property (MaterialExtAudiencePackage) wins over the table type.
+using static Prilarix.Data.V3.BaiduFeed;
 
 /// <summary>
 /// 人群包

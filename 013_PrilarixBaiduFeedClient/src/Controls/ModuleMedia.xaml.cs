@@ -8,6 +8,9 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using Search = QuaveNor.Baidu.Feed.Search;
+using CustomMP = QuaveNor.Baidu.Feed.CustomMP;
+using EMpType = QuaveNor.Baidu.Feed.EMpType;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -18,6 +18,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     using System.Windows.Documents;
     using System.Windows.Input;
     using System.Windows.Media.Media3D;
+    using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
+    using MediaPackagesInfo = QuaveNor.Baidu.Feed.Model.MediaPackagesInfo;
+    using CustomMPInfo = QuaveNor.Baidu.Feed.Model.CustomMPInfo;
+    using EMpType = QuaveNor.Baidu.Feed.EMpType;
 
     /// <summary>
     /// TargetCreateControl.xaml 的交互逻辑
@@ -177,7 +181,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     this.Media.DirectionalLogic_Content.Visibility = Visibility.Visible;
                     // This is a synchronous service call on the UI thread, made every time a saved
                     // preferred-package setting is loaded.
-                    var Result_MediaPackage = QuaveNor.Feed.Baidu.Search.GetMediaPackages(this.mAccid, false);
+                    var Result_MediaPackage = QuaveNor.Baidu.Feed.Search.GetMediaPackages(this.mAccid, false);
                     // Check-all is hidden when the account has more than 10 packages.
                     if (Result_MediaPackage.Datas.Length > 10)
                     {
@@ -241,7 +245,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // packages. Only packages whose MpType matches the bind type are kept.
                     long[] ids = new long[] { };
 
-                    var Result_source = QuaveNor.Feed.Baidu.CustomMP.List(this.mAccid, ids);
+                    var Result_source = QuaveNor.Baidu.Feed.CustomMP.List(this.mAccid, ids);
                     List<KeyValueItem> dataSource = new List<KeyValueItem>();
                     foreach (CustomMPInfo item in Result_source.Datas)
                     {
@@ -277,7 +281,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     this.Media.JwGroupBox_DirectionalLogic.Visibility = Visibility.Visible;
                     this.Media.DirectionalLogic_Content.Visibility = Visibility.Visible;
                     //全部媒体
-                    Dictionary<int, string> dataSource = BaiduFeedEnumManager.GetSource(BaiduFeedEnum.媒体类型);
+                    var dataSource = BaiduFeedEnumManager.GetSource(BaiduFeedEnum.媒体类型);
                     this.Media.Run_Count.Text = dataSource.Count.ToString();
                     List<KeyValueItem> vaild = new List<KeyValueItem>();
                     foreach (var item in dataSource)
@@ -697,13 +701,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // behavior.
                 if (__rta.Data == null || __rta.Data.Type.Equals("default"))
                 {
-                    audience.App = new App { Type = "default" };
+                    audience.App = new QuaveNor.Baidu.Feed.Model.App { Type = "default" };
                 }
                 else
                 {
-                    audience.App = new App();
+                    audience.App = new QuaveNor.Baidu.Feed.Model.App();
                     audience.App.Type = __rta.Data.Type;
-                    audience.App.List = __rta.Data.IDList.Select(a => new AppItem { Id = a.Key }).ToArray();
+                    audience.App.List = __rta.Data.IDList.Select(a => new QuaveNor.Baidu.Feed.Model.AppItem { Id = a.Key }).ToArray();
                     audience.App.Behavior = __rta.Data.Behavior;
                 }
                 #endregion 
@@ -882,7 +886,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 #endregion
 
-                return Result.Success(new Models.AudienceContent { Audience = audience });
+                return Result.Success(new AudienceContent { Audience = audience });
             }
             catch (Exception ex)
             {

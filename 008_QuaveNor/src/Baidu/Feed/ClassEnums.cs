@@ -12,6 +12,14 @@ namespace QuaveNor.Baidu.Feed
         /// </summary>
         Target = 0,//定向
         Shield = 1,//屏蔽
+        // 013 ModuleMedia/TargetCreateControl/NewTargetCreateControl: the custom package of the targeting
+        // (bind type 1) and shielding (bind type 2) logic under the names they give it.
+        媒体媒体包 = Target,
+        DtList = Target,
+        白名单定向包 = Target,
+        版位媒体包 = Shield,
+        UaList = Shield,
+        黑名单定向包 = Shield,
     }
 
     /// <summary>

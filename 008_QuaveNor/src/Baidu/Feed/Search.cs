@@ -25,6 +25,26 @@ namespace QuaveNor.Baidu.Feed
             return instance.QueryRecmWordPackage(Auth.GetAuth(Prilarix.Common.EPlatform.Baidu, accountId, 0), query, planid, groupid);
         }
         /// <summary>
+        /// 获取媒体包信息
+        /// </summary>
+        public static ReturnArray<QuaveNor.Baidu.Feed.Model.MediaPackagesInfo> GetMediaPackages(long accountId, bool includeUnavailable)
+        {
+            return instance.QueryMediaPackages(Auth.GetAuth(Prilarix.Common.EPlatform.Baidu, accountId, 0), includeUnavailable);
+        }
+        /// <summary>
+        /// 获取媒体包信息
+        /// </summary>
+        internal ReturnArray<QuaveNor.Baidu.Feed.Model.MediaPackagesInfo> QueryMediaPackages(QuaveNor.Auth a, bool includeUnavailable)
+        {
+            return Results(a, e => searchFeedService.getMediaPackages(e, includeUnavailable), x =>
+                {
+                    if (x == null)
+                        return null;
+                    return new AdapterSearchMediaPackages(x).ToModel();
+                }
+            );
+        }
+        /// <summary>
         /// 搜索App应用的名称和ID，建议开发者优先使用该接口，包名是App的标识，获取精确值，并且该包名具有唯一性
         /// </summary>
         internal ReturnArray<SearchAppInfo> QueryAppInfo(QuaveNor.Auth a, string query, int osType = 0)
