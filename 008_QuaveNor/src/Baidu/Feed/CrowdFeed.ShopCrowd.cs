@@ -1,3 +1,4 @@
+// Stand-in for an ad-platform call: the shop-crowd list endpoint is not known, so ListShopCrowd answers failure with no data.
 namespace QuaveNor.Baidu.Feed
 {
     public partial class CrowdFeed
