@@ -1,3 +1,4 @@
+// Sign-in stand-in: IsLogin always answers not signed in.
 namespace Prilarix.BllSEM
 {
     public partial class DataMethods
