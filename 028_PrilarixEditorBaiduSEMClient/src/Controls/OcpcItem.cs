@@ -1,4 +1,5 @@
 using Prilarix.Common;
+using Prilarix.Common.Extensions;
 using static Prilarix.Data.V3.Sem;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;

@@ -7,7 +7,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     /// <summary>
     /// 帮助类
     /// </summary>
-    public class ShellWindow
+    public partial class ShellWindow
     {
         /// <summary>
         /// Wraps a popup control in a modal window sized to its content, with a minimum width of

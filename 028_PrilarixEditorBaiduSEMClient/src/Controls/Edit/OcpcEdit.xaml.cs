@@ -288,12 +288,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 }
 
                 //修改流程
-                var _TargetPackageModels = new List<SDK.SEM.Model.TargetPackageDataflowInfo>();
+                var _TargetPackageModels = new List<SDK.Model.TargetPackageDataflowInfo>();
                 // Every scene gets the same full type array. For example, scenes [a, b] with types
                 // [1] give two entries, each with TransType [1].
                 foreach (var item in _dataflow)
                 {
-                    SDK.SEM.Model.TargetPackageDataflowInfo _model = new()
+                    SDK.Model.TargetPackageDataflowInfo _model = new()
                     {
                         DataFlow = item,
                         TransType = _transtype.ToArray(),
@@ -382,10 +382,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 }
 
                 //修改流程
-                var _TargetPackageModels = new List<QuaveNor.SEM.Model.TargetPackageDataflowInfo>();
+                var _TargetPackageModels = new List<QuaveNor.Model.TargetPackageDataflowInfo>();
                 foreach (var item in _Item.ToList())
                 {
-                    QuaveNor.SEM.Model.TargetPackageDataflowInfo _model = new()
+                    QuaveNor.Model.TargetPackageDataflowInfo _model = new()
                     {
                         DataFlow = item,
                         TransType = new int[0],
@@ -429,7 +429,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     _moduleList.SelectBox.SelectionMode = SelectionMode.Multiple;
 
                     List<KeyValueItem> _DefaultPlanids = [];
-                    var _binds = MyJson.Deserialize<List<QuaveNor.SEM.Model.TargetPackageBindInfo>>((string)_Item.Value[Prilarix.Data.V3.Sem.OcpcEditor.Scope]);
+                    var _binds = MyJson.Deserialize<List<QuaveNor.Model.TargetPackageBindInfo>>((string)_Item.Value[Prilarix.Data.V3.Sem.OcpcEditor.Scope]);
                     if (_binds is not null)
                     {
                         foreach (var item in _binds)
@@ -439,7 +439,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                             if (item.LevelId is not null)
                             {
                                 k.Key = item.LevelId.ToString();
-                                k.Value = $"{item.LevelId}:{Bll.BOcpc.GetplanName(_AccountKey, item.LevelId.Value)}";
+                                k.Value = $"{item.LevelId}:{Editor.BaiduSEM.Bll.BOcpc.GetplanName(_AccountKey, item.LevelId.Value)}";
                             }
 
                             _DefaultPlanids.Add(k);
@@ -491,7 +491,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 _moduleList.SelectBox.SelectionMode = SelectionMode.Multiple;
 
                 // Plans are filtered by the currently selected device type.
-                _moduleList.SetItemsSource(Bll.BOcpc.GetEditorPlan(_AccountKey, MyConvert.ToInt(JwGroupBox_EquipmentType.GetSelectedKey())));
+                _moduleList.SetItemsSource(Editor.BaiduSEM.Bll.BOcpc.GetEditorPlan(_AccountKey, MyConvert.ToInt(JwGroupBox_EquipmentType.GetSelectedKey())));
 
 
                 if (ShellWindow.PopupShowDialog(Helpers.EncryptionHelper.DecOld("U0720A02052EC0F3B04F56H80000160"), _moduleList, Window.GetWindow(this)))
@@ -680,7 +680,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                         }
 
                         int count = 0;
-                        count = Bll.BOcpc.UpdataEditor(item.accId, item.keys, column, value, progress, null);
+                        count = Editor.BaiduSEM.Bll.BOcpc.UpdataEditor(item.accId, item.keys, column, value, progress, null);
 
                         // Counts from parallel groups are summed under a lock because += is not
                         // atomic.
@@ -857,7 +857,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
             try
             {
                 SetDataReader();
-                _Item = Bll.BOcpc.GetSelectedItem(accountKey, kdid);//查询数据
+                _Item = Editor.BaiduSEM.Bll.BOcpc.GetSelectedItem(accountKey, kdid);//查询数据
                 if (_Item is null)
                 {
                     SetDataReader();
@@ -895,7 +895,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
                     // Scope must hold a JSON list here. The button shows the number of linked
                     // plans.
-                    var _Count = MyJson.Deserialize<List<QuaveNor.SEM.Model.TargetPackageBindInfo>>((string)_[Prilarix.Data.V3.Sem.OcpcEditor.Scope]).Count;
+                    var _Count = MyJson.Deserialize<List<QuaveNor.Model.TargetPackageBindInfo>>((string)_[Prilarix.Data.V3.Sem.OcpcEditor.Scope]).Count;
                     Button_SelectPlan.Content = _Count + Helpers.EncryptionHelper.DecOld("U01C05BD97C7EC731579CCCF26C97F842");
 
                     #region 单选
@@ -911,7 +911,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     var dataflow = (string)_[Prilarix.Data.V3.Sem.OcpcEditor.DataFlowData];
                     List<string> transtype_str = [];
                     List<string> dataflow_str = [];
-                    var _list = MyJson.Deserialize<List<QuaveNor.SEM.Model.TargetPackageDataflowInfo>>(dataflow);
+                    var _list = MyJson.Deserialize<List<QuaveNor.Model.TargetPackageDataflowInfo>>(dataflow);
                     if (_list is not null)
                     {
                         foreach (var item in _list)

@@ -123,7 +123,7 @@ namespace QuaveNor.Model
     public class TargetPackageBindInfo
     {
         public int Level { get; set; }
-        public long LevelId { get; set; }
+        public long? LevelId { get; set; }
     }
 
     /// <summary>
