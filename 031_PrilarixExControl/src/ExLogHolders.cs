@@ -149,6 +149,8 @@ namespace Prilarix.ExControl
         {
             ExLogger.Log.Error(message, ex);
         }
+        // OcpcControl's _Log.Error(err): the exception alone, under its own message.
+        internal static void Error(Exception ex) => ExLogger.Log.Error(ex?.Message, ex);
     }
 
     internal static class MLogger

@@ -30,6 +30,7 @@ using Prilarix.Editor.BaiduSEM.Client.Controls.Report;
 using QuaveNor;
 using Prilarix.Login.V4;
 using EPlatform = QuaveNor.EPlatform;
+using MReportConfig = QuaveNor.Ellanix.V4.Report.MReportConfig;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -548,14 +549,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                List<Prilarix.Data.V3.Sem.Account.AccItem> accs = new List<Prilarix.Data.V3.Sem.Account.AccItem>();
+                List<QuaveNor.Ellanix.V4.Account.AccItem> accs = new List<QuaveNor.Ellanix.V4.Account.AccItem>();
                 foreach (var item in SelectTreeItems)
                 {
                     // Accounts are matched by comparing Aid, converted to a long with 0 as the
                     // fallback, against the tree item's account id. A tree item with no matching
                     // account is skipped, so the dialog may receive fewer accounts than are
                     // selected.
-                    Prilarix.Data.V3.Sem.Account.AccItem curr = AppConfig.AccountList.Find(acc => Prilarix.Common.MyConvert.ToLong(acc.Aid, 0) == item.accId);
+                    QuaveNor.Ellanix.V4.Account.AccItem curr = AppConfig.AccountList.Find(acc => Prilarix.Common.MyConvert.ToLong(acc.Aid, 0) == item.accId);
                     if (curr != null)
                     {
                         accs.Add(curr);

@@ -35,7 +35,7 @@ namespace Prilarix.Data.V3.SEM
     internal static class ReportStatisSelect
     {
         /// <summary> The level keys a statistics row is grouped by, where its tables have them. </summary>
-        private static readonly string[] KeyNames = { "AccountId", "PlanId", "GroupId", "IdeaId", "KeywordId", "Searchword", "MatchType" };
+        private static readonly string[] KeyNames = { "AccountId", "PlanId", "GroupId", "IdeaId", "KeywordId", "Searchword", "MatchType", "TargetPackageId" };
         /// <summary> Columns that are no sums: the date parts and the figures derived below. </summary>
         private static readonly string[] NoSum = { "Day", "Week", "Month", "Year", "Device", "CTR", "CPC", "CPM", "ITR", "CAR", "WSR" };
 
