@@ -631,6 +631,16 @@ namespace Prilarix.ExControl
         /// 获取数据对应的key
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// The form 028's MainControl calls with the account id as text (AccItem.Aid); ids that are no number become 0.
+        /// </summary>
+        public string GetKey(int aPlatform, string aAccId, int aLevel, string aMaterialId)
+        {
+            long.TryParse(aAccId, out long accId);
+            long.TryParse(aMaterialId, out long materialId);
+            return GetKey(aPlatform, accId, aLevel, materialId);
+        }
+
         public string GetKey(int aPlatform, long aAccId, int aLevel, long aMaterialId)
         {
             string primaryKey = BuildPrimaryKey(aPlatform, aAccId, aLevel, aMaterialId);

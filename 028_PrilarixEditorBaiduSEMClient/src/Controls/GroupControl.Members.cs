@@ -113,6 +113,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     }
 
     /// <summary> GroupControl's `this.Log()`: the client's log. </summary>
+    public partial class GroupControl
+    {
+        /// <summary>MainControl's re-fill after the column settings change (Init_VisibleColumns).</summary>
+        public void RefreshColumn() => Init_VisibleColumns();
+    }
+
     internal static class GroupControlLog
     {
         internal static ILog Log(this GroupControl control) => LogHelper.Log;

@@ -13,6 +13,15 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     /// </summary>
     internal static class ProgressWindow
     {
+        /// <summary>QuickAction's ProgressWindow.Instance.Show() before the paste dialog: the client's task list.</summary>
+        internal static readonly TaskListWindow Instance = new TaskListWindow();
+
+        internal sealed class TaskListWindow
+        {
+            /// <summary>Opens the task list, as DownloadMulti does (the hook MainControl sets).</summary>
+            internal void Show() => QuaveNor.Ellanix.V4.HistoryTask.OpenHistoryTasks?.Invoke();
+        }
+
         internal static Result<object> OpenProgress<T>(List<T> keys, Func<T, Prilarix.Common.Progress> makeProgress)
         {
             var progress = new Prilarix.Common.Progress(string.Empty, null);
