@@ -218,6 +218,9 @@ namespace Prilarix.HuiChuan.Client.Controls
     internal static class C
     {
         internal static ILog Log => Client.Log.Logger;
+
+        // C.Error(text, caption, showCancel) (ModuleCopyPlan): the message box the copy popups show.
+        internal static bool? Error(string content, string title, bool showCancel) => MessageBoxPlus.Show(content, title, showCancel);
     }
 
     internal static class ProgressSetExtensions
