@@ -126,5 +126,35 @@ namespace Prilarix.Data.V3.Huichuan
         public Column MaterialLibRelations {get { return materialLibRelations ; }}
 		private readonly  Column materialLibRelations = Column.Define (typeof(ComponentIosAppDetailEditor), "MaterialLibRelations"); 
 
+		/// <summary>
+        /// 落地页 (ComponentIosAppDetailControl grid column)
+        /// </summary>
+        public Column LandingPage {get { return landingPage ; }}
+		private readonly  Column landingPage = Column.Define (typeof(ComponentIosAppDetailEditor), "LandingPage"); 
+
+		/// <summary>
+        /// Deeplink (ComponentIosAppDetailControl grid column)
+        /// </summary>
+        public Column Deeplink {get { return deeplink ; }}
+		private readonly  Column deeplink = Column.Define (typeof(ComponentIosAppDetailEditor), "Deeplink"); 
+
+		/// <summary>
+        /// 点击安装引导链接 (ComponentIosAppDetailControl grid column)
+        /// </summary>
+        public Column ClickInstallGuideUrl {get { return clickInstallGuideUrl ; }}
+		private readonly  Column clickInstallGuideUrl = Column.Define (typeof(ComponentIosAppDetailEditor), "ClickInstallGuideUrl"); 
+
+		/// <summary>
+        /// iOS Deeplink (ComponentIosAppDetailControl grid column)
+        /// </summary>
+        public Column IosDeeplink {get { return iosDeeplink ; }}
+		private readonly  Column iosDeeplink = Column.Define (typeof(ComponentIosAppDetailEditor), "IosDeeplink"); 
+
+		/// <summary>
+        /// 审核原因 (ComponentIosAppDetailControl grid column, filtered by component status)
+        /// </summary>
+        public Column Reason {get { return reason ; }}
+		private readonly  Column reason = Column.Define (typeof(ComponentIosAppDetailEditor), "Reason"); 
+
 	}
 }

@@ -73,5 +73,17 @@ namespace Prilarix.Data.V3.Huichuan
 		/// </summary>
 		private readonly  Column materialLibRelations = Column.Define (typeof(ComponentIosAppEditor), "MaterialLibRelations"); 
 
+		/// <summary>
+        /// App Store 链接 (BComponentIosApp.2 edits it through URLEdit)
+        /// </summary>
+        public Column AppStoreHttpUrl {get { return appStoreHttpUrl ; }}
+		private readonly  Column appStoreHttpUrl = Column.Define (typeof(ComponentIosAppEditor), "AppStoreHttpUrl"); 
+
+		/// <summary>
+        /// 通用链接 (BComponentIosApp.2 word edits write it)
+        /// </summary>
+        public Column AppSchemeUniversal {get { return appSchemeUniversal ; }}
+		private readonly  Column appSchemeUniversal = Column.Define (typeof(ComponentIosAppEditor), "AppSchemeUniversal"); 
+
 	}
 }
