@@ -223,6 +223,8 @@ namespace Prilarix.ExControl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		/// <summary> (name, title, filter, width:) (028 HourReport_PlanDay's plan name column): a plain column, as the (title, name) form builds it. </summary>
 		public ExGridDataColumn(String columnName, String title, ExGridDataFilter filter, double? width = null) : this(title, columnName, ExTemplateType.Default, false, false, filter, null, width, null, null) { }
+		// A column with no SqlColumn, given its width by name (028 RegionReport_AccountProvStatic's province and date columns).
+		public ExGridDataColumn(String title, String columnName, double? width) : this(title, columnName, (IValueConverter)null, width) { }
 
 		public ExGridDataColumn(SqlColumn column, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null, ExTemplateType templateType = ExTemplateType.Default) : this(column.Name, column, column.Title, canSearch, canSort, filter, converter, width, minWidth, maxWidth, templateType)
 		{
