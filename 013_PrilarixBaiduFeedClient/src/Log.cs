@@ -39,6 +39,8 @@ namespace Prilarix.Baidu.Feed.Client
     internal static class MyLog
     {
         internal static ILog logger => Client.Log.Default;
+        // 013 GroupCreateControl's form (MyLog.LogHelper.Error(...)).
+        internal static ILog LogHelper => Client.Log.Default;
     }
 
     /// <summary>

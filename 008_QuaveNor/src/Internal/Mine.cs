@@ -199,6 +199,8 @@ namespace QuaveNor
 		Campaigntype = PlanType,
 		FlowType = FTypes,
 		Subject = PlanSubject,
+		// 013 GroupCreateControl: the plan subject's name as the default unit name (alias).
+		Plan = PlanSubject,
 		OcpcGroupTransForm = OcpcTransForm,
 		OcpcGroupTransType = OcpcTransType,
 		OcpcGroupDeepTransType = OcpcDeepTransType,

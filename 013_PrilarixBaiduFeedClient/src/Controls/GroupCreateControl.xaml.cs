@@ -14,6 +14,9 @@ using Prilarix.Baidu.Feed.Client.Controls.Common.AddName;
 using Prilarix.Baidu.Feed.Client.Controls.Target;
 using Prilarix.Baidu.Feed.Client.Common;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using Manager = FeedHelpers.FeedDataHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -151,7 +154,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 try
                 {
-                    var subject = Convert.ToInt32(this.JwGroupBox_Type.GetSelectedKey<int>());
+                    var subject = System.Convert.ToInt32(this.JwGroupBox_Type.GetSelectedKey<int>());
                     // Reselecting the current page type does nothing, so the confirm prompt's
                     // overwrite only happens on a real change.
                     if (subject == this.Subject)
@@ -432,7 +435,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var adGroupPepType = (int)this.JwGroupBox_ampaignType.GetSelectedKey<int>();
                 box.SetItemsSource(Manager.GetPlanList(this.accountId, (int)this.Subject, (int)this.JwGroupBox_ampaignType.GetSelectedKey<int>()), true);
                 var container = Window.GetWindow(this);
-                bool? result = ShellWindow.PopupShowDialog("选择推广计划", box, App.Current.MainWindow);
+                bool? result = ShellWindow.PopupShowDialog("选择推广计划", box, System.Windows.Application.Current.MainWindow);
                 if (result == true)
                 {
                     return box.Result.Data;
@@ -489,7 +492,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var kv = node.Tag as KeyValueItem;
                     if (kv != null)
                     {
-                        this.accountId = Convert.ToInt64(kv.Key);
+                        this.accountId = System.Convert.ToInt64(kv.Key);
                         this.GroupOcpcControl.Setsubject(this.accountId, this.Subject);
                         this.TargetControl_Target.GetTargetNeedShow(this.accountId, (int)this._PageType, (int)this.Subject, this.GetFlowTypes());
                         this.TargetControl_Target.getAccountId(this.accountId);
@@ -549,7 +552,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 long count = this.TextBox_Number.Value;
                 //单元明称
-                int NameType = Convert.ToInt32(this.JwGroupBox_NameType.GetSelectedKey());
+                int NameType = System.Convert.ToInt32(this.JwGroupBox_NameType.GetSelectedKey());
                 var Names = new Dictionary<long, List<string>>();
                 if (NameType == 1)
                 {
@@ -564,7 +567,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     TextResult = TextResult.Replace(Common.AddName.AddNameDynamic.DefaultTime, DateTime.Now.ToString("HHmmss"));
                     foreach (var item in this.JwSelectBox_Plan.ItemsSource)
                     {
-                        long Cid = Convert.ToInt64(item.Key);
+                        long Cid = System.Convert.ToInt64(item.Key);
                         if (!Names.ContainsKey(Cid))
                         {
                             Names[Cid] = new List<string>();
@@ -601,7 +604,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var dic = this.AddNameCustom_PlanName.GetText();
                     foreach (var item in dic)
                     {
-                        long Cid = Convert.ToInt64(item.Key);
+                        long Cid = System.Convert.ToInt64(item.Key);
                         if (!Names.ContainsKey(Cid))
                         {
                             Names[Cid] = new List<string>();
@@ -687,7 +690,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         foreach (KeyValuePair<object, List<string>> items in this.GroupOcpcControl.AddNameCustom_ObjectLink.GetText())
                         {
-                            long cid = Convert.ToInt64(items.Key);
+                            long cid = System.Convert.ToInt64(items.Key);
                             if (!OcpcMonitorURL.ContainsKey(cid))
                             {
                                 OcpcMonitorURL[cid] = new List<string>();
@@ -726,7 +729,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // first call's result only.
                         foreach (var item in this.GroupOcpcControl.AddItemCustom_JfLink.GetValue().Data)
                         {
-                            long cid = Convert.ToInt64(item.Key);
+                            long cid = System.Convert.ToInt64(item.Key);
                             if (!OcpcMonitorURL.ContainsKey(cid))
                             {
                                 OcpcMonitorURL[cid] = new List<string>();

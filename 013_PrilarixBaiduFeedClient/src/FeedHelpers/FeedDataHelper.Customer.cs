@@ -10,5 +10,10 @@ namespace FeedHelpers
 		/// of its tree, as GetPlans lists them; accountType is GetPlans' type filter (3 keeps every type).
 		/// </summary>
 		internal static List<KeyValueItem> GetCustomerName(long accountId, int accountType) => GetPlans(accountId, null, accountType);
+
+		/// <summary>
+		/// 013 GroupCreateControl's form (Manager.GetPlanList): the account's plans of one subject and campaign type, as GetPlans lists them.
+		/// </summary>
+		internal static List<KeyValueItem> GetPlanList(long accountId, int subject, int campaignType) => GetPlans(accountId, subject, campaignType);
 	}
 }

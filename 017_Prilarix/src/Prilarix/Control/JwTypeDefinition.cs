@@ -432,6 +432,9 @@ namespace Prilarix.Control {
 		// GroupCreateControl's plan picker dialog (as 039's InputAndItems dialog).
 		L3 = OnlyItems,
 		L0 = InputAndItems,
+		// 013 GroupCreateControl: its plan field and plan picker dialog (RULINGS 4: aliases).
+		Content = OnlyItems,
+		Dropdown = InputAndItems,
 		Available = InputAndItems,
 		// 036 ModuleBusinessInterest's and ModuleFans's tag picker dialogs (search and items).
 		AllSelecton = InputAndItems,
