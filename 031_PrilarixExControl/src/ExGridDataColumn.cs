@@ -231,6 +231,9 @@ namespace Prilarix.ExControl
 		/// The form the QianChuan report screens call, with searchVisibleType and filter named; it
 		/// hands on to the form above, searchVisibleType in the place of canSort (all callers pass true, its default).
 		/// </summary>
+		// 028 SearchWordReport_Day's form (filter:, MinWidth:, TemplateType:), handed on to the form above.
+		public ExGridDataColumn(SqlColumn column, ExGridDataFilter filter, double? MinWidth, ExTemplateType TemplateType) : this(column, true, true, filter, null, null, MinWidth, null, TemplateType) { }
+
 		public ExGridDataColumn(SqlColumn column, Boolean canSearch, ExGridDataFilter filter, Boolean searchVisibleType) : this(column, canSearch, searchVisibleType, filter)
 		{
 		}

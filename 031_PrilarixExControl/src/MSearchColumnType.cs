@@ -93,6 +93,15 @@ namespace Prilarix.ExControl
         }
 
         /// <summary>
+        /// 028 SearchWordReport_Day's form: a title and an alignment (named align, which nothing here keeps), handed
+        /// on to the title form above; alignForm only keeps it apart from that form.
+        /// </summary>
+        public MSearchColumnType(SqlColumn aColumn, FilterEnum aFilterEnum, string title, string align, bool alignForm = true)
+            : this(aColumn, aFilterEnum, null, title)
+        {
+        }
+
+        /// <summary>
         /// 字段名
         /// </summary>
         public Column Column { get; private set ; }

@@ -11,6 +11,7 @@ using Prilarix.Control;
 using Prilarix.Editor.BaiduSEM.Model;
 using QuaveNor.Ellanix.V4;
 using EPlatform = QuaveNor.EPlatform;
+using Auth = QuaveNor.Auth;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

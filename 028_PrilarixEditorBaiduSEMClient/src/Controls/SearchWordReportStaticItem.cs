@@ -53,8 +53,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// A missing account name becomes an empty string rather than null, so the grid cell and
         /// anything that joins names never meets null.
         /// </summary>
-        public string accountname => this[Account.AccountName]?.ToString() ?? "";
-        public string planname => this[PlanList.PlanName]?.ToString() ?? "";
+        public string accountname => this[Account.AccountName].Value?.ToString() ?? "";
+        public string planname => this[PlanList.PlanName].Value?.ToString() ?? "";
         /// <summary>
         /// Device text comes from the first key entry: 1 is mobile and 2 is tablet. Every other
         /// value, including 0 or anything ToInt turns into a number other than 1 or 2, shows as
@@ -106,13 +106,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary>
         /// A missing URL shows as an empty string rather than null, the same as the name columns.
         /// </summary>
-        public string pcdestinationurl => this[Keyword.PcDestinationUrl]?.ToString() ?? "";
-        public string mobiledestinationurl => this[Keyword.MobileDestinationUrl]?.ToString() ?? "";
-        public string groupname => this[GroupList.GroupName]?.ToString() ?? "";
-        public string description1 => this[IdeaList.Description1]?.ToString() ?? "";
-        public string description2 => this[IdeaList.Description2]?.ToString() ?? "";
-        public string title => this[IdeaList.Title]?.ToString() ?? "";
-        public string keyword => this[KeywordList.Keyword]?.ToString() ?? "";
+        public string pcdestinationurl => this[Keyword.PcDestinationUrl].Value?.ToString() ?? "";
+        public string mobiledestinationurl => this[Keyword.MobileDestinationUrl].Value?.ToString() ?? "";
+        public string groupname => this[GroupList.GroupName].Value?.ToString() ?? "";
+        public string description1 => this[IdeaList.Description1].Value?.ToString() ?? "";
+        public string description2 => this[IdeaList.Description2].Value?.ToString() ?? "";
+        public string title => this[IdeaList.Title].Value?.ToString() ?? "";
+        public string keyword => this[KeywordList.Keyword].Value?.ToString() ?? "";
         #endregion
 
         #region 统计属性

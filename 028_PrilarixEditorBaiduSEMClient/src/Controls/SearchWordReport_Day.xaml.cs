@@ -22,6 +22,9 @@ using Prilarix.Editor.BaiduSEM.Common;
 using System.Windows;
 using System.Windows.Threading;
 using EPlatform = QuaveNor.EPlatform;
+using Auth = QuaveNor.Auth;
+using Device = QuaveNor.EDevice;
+using EResult = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
 using User = QuaveNor.Ellanix.V4.User;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
@@ -280,7 +283,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             title += "(可转化)";
                         }
                         col = new ExGridDataColumn(column, title, false, true, new ExGridDataFilterDigit());
-                        colSearch = new MSearchColumnType(column, title: title);
+                        colSearch = new MSearchColumnType(column, columnTitle: title);
                         break;
                 }
             }
@@ -591,7 +594,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         // Keywords are added one ad group at a time. A failed group is logged with
                         // its platform, account and group name, and the loop goes on to the next
                         // group.
-                        if (!BKeyword.Add(accId, list, sp, ref keywordIdList, ref failuresList))
+                        if (!BKeyword.Add(accId, list, sp, out keywordIdList, out failuresList))
                         {
                             failureCount++;
                             var plateName = Bll.EditorHelper.GetAccountName((EPlatform)plat, accId);
@@ -696,7 +699,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 else
                     editData = Bll.EditorHelper.GetPlanNegativeWordsEdit(item.plat, item.accId, id, new MNegativeword { NegativeWordsType = (int)Device.Total, NegativeWords = AddNegativeWordsData.SearchWords }, out _);
 
-                editData.Tag = (int?)dt2[Sem.PlanEditor.Tag];
+                editData.Tag = (int?)dt2[Sem.PlanEditor.Tag] ?? 0;
                 editData.PlanId = id;
                 editList.Add(editData);
             }

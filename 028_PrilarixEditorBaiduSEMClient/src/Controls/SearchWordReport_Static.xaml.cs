@@ -20,6 +20,14 @@ using PlanEdit = QuaveNor.Model.PlanEdit;
 using GroupEdit = QuaveNor.Model.GroupEdit;
 using QuaveNor.V3;
 using QuaveNor.Ellanix.V4;
+using Auth = QuaveNor.Auth;
+using IStateResult = Prilarix.Editor.BaiduSEM.Client.Controls.ResultState;
+using PlanInfo = QuaveNor.Model.PlanInfo;
+using GroupInfo = QuaveNor.Model.GroupInfo;
+using OperManager = QuaveNor.OperManager;
+using EMaterialType = QuaveNor.EMaterialType;
+using EOperationType = QuaveNor.EOperationType;
+using CommonTypeManager = QuaveNor.CommonTypeManager;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -489,7 +497,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
                         // Counts one failure per group whose add call reports failure, not one per
                         // keyword.
-                        if (!Editor.BaiduSEM.Bll.BKeyword.Add(accId, kws, sp, ref sucessedIdList, ref failedIdList))
+                        if (!Editor.BaiduSEM.Bll.BKeyword.Add(accId, kws, sp, out sucessedIdList, out failedIdList))
                         {
                             failedCount++;
 
@@ -671,7 +679,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 list.Add(editItem);
             }
             // One call per account, using that account's credentials.
-            QuaveNor.ReturnArray<PlanInfo> edit = Plan.Edit(Auth.GetAuth((EPlatform)item.plat, item.accId), list.ToArray());
+            QuaveNor.ReturnArray<PlanInfo> edit = QuaveNor.Plan.Edit(Auth.GetAuth((EPlatform)item.plat, item.accId), list.ToArray());
             KeywordManagerManager.ChangeBind(item.plat, item.accId, item.keys, edit, p, OperKeywordEnum.Null, keyvalue, false);
 
             // Partial success counts as success, so the caller treats the account as done.

@@ -30,6 +30,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
         // numbered after the largest (a choice).
         OK = Success,
+        // 028 SearchWordReport_Day names the finished run so.
+        Successed = Success,
     }
 
     /// <summary>

@@ -39,5 +39,7 @@ namespace QuaveNor
         桌面 = PC,
         // 030 CrownCommonKeyControl reads the crown common words' status on the search side (the computer).
         搜索端 = PC,
+        // 028 SearchWordReport_Day sets the negative words for all devices so.
+        Total = All,
     }
 }
