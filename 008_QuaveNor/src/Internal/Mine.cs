@@ -275,7 +275,9 @@ namespace QuaveNor
 		// 013 ModuleMedia/TargetCreateControl: the media category table (the audience's MediaCategories),
 		// numbered after the last (a choice).
 		IndustryCategory = 49,
-		媒体类型 = IndustryCategory
+		媒体类型 = IndustryCategory,
+		// 013 Group/GroupOcpcEditControl: the deep conversion targets, the deep trans type table above.
+		AppConversion = OcpcDeepTransType
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

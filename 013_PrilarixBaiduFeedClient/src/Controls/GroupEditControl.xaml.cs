@@ -18,6 +18,8 @@ using Prilarix.Baidu.Feed.Bll;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+using ResultType = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -348,12 +350,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 JwTextBox_Plan.Tag = group.PlanId;
                 // The plan's subject drives the bid list, the targeting package and the crowd
                 // types below, so it is read before any of them is set.
-                var dr = BPlan.SelectPlan(9, m_AccountId, MyConvert.ToLong(group.PlanId, 0), new Prilarix.Data.V3.SqlColumn[] { Plan.Subject }).FirstOrDefault();
+                var dr = BPlan.SelectPlan(9, m_AccountId, MyConvert.ToLong(group.PlanId, 0), new Prilarix.Data.V3.SqlColumn[] { Prilarix.Data.V3.BaiduFeed.Plan.Subject }).FirstOrDefault();
                 // FirstOrDefault may give no row; when Data is null the subject stays at its
                 // previous value, 1 on a fresh control.
                 if (dr.Data != null)
                 {
-                    m_SubjectId = (int)dr[Plan.Subject];
+                    m_SubjectId = (int)dr[Prilarix.Data.V3.BaiduFeed.Plan.Subject];
                 }
                 this.JwGroupBox_CustomFlowType.GetSelectedKeys<int>();
 
@@ -366,7 +368,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 //设置人群信息
                 TargetControl_Target.Control_TargetCreate.Crowd.SetTypeBySub(m_SubjectId);
 
-                var plan = QuaveNor.Feed.Baidu.Plan.List(m_accId: m_AccountId, planIds: new long[] { MyConvert.ToLong(group.PlanId, 0) });
+                var plan = QuaveNor.Baidu.Feed.Plan.List(m_AccountId, new long[] { MyConvert.ToLong(group.PlanId, 0) });
                 if (plan.Datas != null)
                 {
                     m_CampaginType = MyConvert.ToInt(plan.Datas[0].CampaignType, 0);

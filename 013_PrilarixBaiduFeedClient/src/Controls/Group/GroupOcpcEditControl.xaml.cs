@@ -8,6 +8,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using LogManager = Prilarix.Baidu.Feed.Client.Log;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Group
 {
