@@ -46,6 +46,12 @@ namespace Prilarix.Editor.BaiduSEM.Client
             }
         }
 
+        // The control-first form RegionReportControl.EnableItem calls: waits for the action on aControl's dispatcher.
+        public static void Invoke(DispatcherObject aControl, Action aAction)
+        {
+            Invoke(aAction, aControl);
+        }
+
         /// <summary>
         /// Runs aAction on aControl's dispatcher (the application's when null): inline on the owning
         /// thread, else waits for it; with blocking false it is queued and this returns at once.

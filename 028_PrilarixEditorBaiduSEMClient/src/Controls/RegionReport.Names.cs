@@ -1,4 +1,4 @@
-// Names the region report screens (RegionReport_PlanCityStatic, RegionReport_PlanProvDay, RegionReport_PlanProvStatic)
+// Names the region report screens (RegionReport_PlanCityStatic, RegionReport_PlanProvDay, RegionReport_PlanProvStatic, RegionReport_PlanCityDay)
 // read and no part declares, written from those calls: the template fields of their search boxes, their grid search
 // key, log and date texts, and the advanced-search titles.
 using Prilarix.ExControl;
@@ -42,5 +42,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
     internal static class PromptControlTempValue
     {
         internal const string UserCenter_AdvSearch = "高级搜索";
+    }
+
+    /// <summary> RegionReport_PlanCityDay's device filter: the text of its no-limit item (value 0), as the sibling screens write it (a choice). </summary>
+    internal static class SearchFilter
+    {
+        internal const string ValueUnlimited = "全部";
+    }
+
+    /// <summary> RegionReport_PlanCityDay's key of the advanced-search filter on its grid; no value shown: the first (a choice). </summary>
+    internal enum JwSearchTypes
+    {
+        UserTemplatesUnique = 0,
     }
 }

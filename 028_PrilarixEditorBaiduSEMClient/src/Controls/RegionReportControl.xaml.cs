@@ -129,7 +129,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                AppConfig.Ins.Error("DownLoadReport", ex);
+                LogHelper.Error("DownLoadReport", ex);
             }
         }
 
@@ -145,7 +145,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // All selector and calendar values are read on the UI thread and copied into locals,
             // because RefreshData is also called from the background download and its completion
             // callback.
-            YunYingCeng.Util.InvokeHelper.Invoke(() =>
+            InvokeHelper.Invoke(() =>
             {
                 _Type = JwCalendarFrame_SelectRange.SelectedDateType;
                 device = JwGroupBox_Device.GetSelectedKey<int>();
@@ -270,7 +270,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 varBuild.isSM = true;
                 bool isClear = false;
                 // The checkbox is read on the UI thread because this method runs on a pool thread.
-                YunYingCeng.Util.InvokeHelper.Invoke(() => { isClear = JwCheckBox_Clear.IsChecked == true; });
+                InvokeHelper.Invoke(() => { isClear = JwCheckBox_Clear.IsChecked == true; });
                 if (isClear)
                 {
                     // When clearing is checked, the local report index is reset for every selected
@@ -310,7 +310,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                AppConfig.Ins.Error("DownLoadReport", ex);
+                LogHelper.Error("DownLoadReport", ex);
                 EnableItem(true);
             }
         }
@@ -326,7 +326,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                AppConfig.Ins.Error("VarPG_CompleteCallback", ex);
+                LogHelper.Error("VarPG_CompleteCallback", ex);
             }
         }
 
@@ -338,7 +338,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                AppConfig.Ins.Error("VarPG_ProgressCallback", ex);
+                LogHelper.Error("VarPG_ProgressCallback", ex);
             }
         }
         /// <summary>
@@ -349,7 +349,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             double pvalue = a;
             try
             {
-                YunYingCeng.Util.InvokeHelper.Invoke(() =>
+                InvokeHelper.Invoke(() =>
                 {
                     // The progress is shown with one decimal place, for example 42.5 becomes
                     // "下载数据:42.5%". Because the label is set through Invoke, each progress notice
@@ -359,7 +359,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                AppConfig.Ins.Error("UpdateProgressValue", ex);
+                LogHelper.Error("UpdateProgressValue", ex);
             }
         }
         /// <summary>
@@ -387,7 +387,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             catch (Exception ex)
             {
-                AppConfig.Ins.Error("EnableItem", ex);
+                LogHelper.Error("EnableItem", ex);
             }
         }
         /// <summary>

@@ -16,6 +16,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Prilarix.Control;
 using System.Windows.Threading;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -636,7 +637,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     case "time":
                         // Time is filterable only as a range and is not offered to advanced
                         // search, since queryColumn is null.
-                        gridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Number_Between, filterCustomDelegate: GetDateFilterCustom));
+                        gridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.Number_Between, aCustomFilterFun: GetDateFilterCustom));
                         gridDataColumn.ColumnTitle = "日期";
                         queryColumn = null;
                         return;
@@ -646,12 +647,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         queryColumn = new MSearchColumnType(sqlColumn, FilterEnum.Text);
                         return;
                     case "cityid":
-                        gridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.String_Include, filterCustomDelegate: GetCityIdFilterCustom));
+                        gridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.String_Include, aCustomFilterFun: GetCityIdFilterCustom));
                         gridDataColumn.ColumnTitle = "城市Id";
                         queryColumn = null;
                         return;
                     case "regionid":
-                        gridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.String_Include, filterCustomDelegate: GetCityNameFilterCustom));
+                        gridDataColumn = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilter(JwDataGridFilterType.String_Include, aCustomFilterFun: GetCityNameFilterCustom));
                         gridDataColumn.ColumnTitle = "地域Id";
                         queryColumn = null;
                         return;

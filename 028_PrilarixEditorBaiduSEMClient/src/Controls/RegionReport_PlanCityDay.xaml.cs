@@ -212,35 +212,33 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					// The date column returns early with no advanced-search type, so dates can
 					// only be filtered through the grid's date filter, not through saved
 					// templates.
-					case Columns.Sem.PlanReportCityRegion.Day.Name://日期
+					case string n when n == Columns.Sem.PlanReportCityRegion.Day.Name.ToLower()://日期
 					//日期控件
-					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.DateYMD, customDelegate: DateFilter));
+					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.DateYMD, aCustomFilterFun: DateFilter));
 					(gridColumn as JwDataGridTemplateColumn).ColumnTitle = "日期";
 					advSearchType = null;
 					return;
-					// City is matched by both its name and its alias, so a column selected under
-					// its alias still gets a text filter.
-					case Columns.Sem.PlanReportCityRegion.City.Name:
-					case Columns.Sem.PlanReportCityRegion.City.AsName://地域
+					// The labels are the column names lower-cased, as the switch value is. City is
+					// matched by its name (a table column carries no alias).
+					case string n when n == Columns.Sem.PlanReportCityRegion.City.Name.ToLower()://地域
 					gridColumn = new ExGridDataColumn(column, true, true, new ExGridDataFilterText());
 					advSearchType = new MSearchColumnType(column, FilterEnum.Text);
 					break;
-					case Columns.Sem.PlanReportCityRegion.PlanId.Name://计划ID
-					case Columns.Sem.PlanList.PlanName.Name:
+					case string n when n == Columns.Sem.PlanReportCityRegion.PlanId.Name.ToLower() || n == Columns.Sem.PlanList.PlanName.Name.ToLower()://计划ID
 					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilterText());
 					advSearchType = new MSearchColumnType(column, FilterEnum.Text);
 					break;
-					case Columns.Sem.PlanReportCityRegion.Region.Name:
-					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.TextPopup, customDelegate: RegionFilter));
+					case string n when n == Columns.Sem.PlanReportCityRegion.Region.Name.ToLower():
+					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.TextPopup, aCustomFilterFun: RegionFilter));
 					(gridColumn as JwDataGridTemplateColumn).ColumnTitle = "地域";
 					advSearchType = null;
 					break;
-					case Columns.Sem.Account.AccountName.Name://账户
-					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.TextPopup, customDelegate: AccountRegionFilter));
+					case string n when n == Columns.Sem.Account.AccountName.Name.ToLower()://账户
+					gridColumn = new ExGridDataColumn(column, false, true, new ExGridDataFilter(JwDataGridFilterType.TextPopup, aCustomFilterFun: AccountRegionFilter));
 					(gridColumn as JwDataGridTemplateColumn).ColumnTitle = "账户";
 					advSearchType = null;
 					break;
-					case Columns.Sem.PlanReportCityRegion.Device.Name://设备
+					case string n when n == Columns.Sem.PlanReportCityRegion.Device.Name.ToLower()://设备
 					List<MEnumFilterItem> list = new List<MEnumFilterItem>();
 					list.Add(new MEnumFilterItem { Text = SearchFilter.ValueUnlimited, Value = 0 });
 					list.Add(new MEnumFilterItem { Text = "电脑", Value = 1 });
@@ -654,7 +652,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 		private object ExportValueFormat(DataReaderItem item, SqlColumn column)
 		{
 			//指定字段由状态修改成文本
-			string strValue = item[column] as string;
+			string strValue = item[column].Value as string;
 			// Values that are not strings fail the cast and are exported as "-".
 			if (strValue == null || string.IsNullOrEmpty(strValue) == true)
 			{
@@ -668,8 +666,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			switch (name)
 			{
-				case Columns.Sem.PlanReportCityRegion.Region.Name:
-				case Columns.Sem.Account.AccountName.Name:
+				case string n when n == Columns.Sem.PlanReportCityRegion.Region.Name.ToLower() || n == Columns.Sem.Account.AccountName.Name.ToLower():
 				int regionValue = MyConvert.ToInt(strValue, 0);
 				var region = RegionManager.GetRegion(EPlatform.Sem, regionValue);
 				if (region == null)
@@ -677,9 +674,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					return null;
 				}
 				return region.Name;
-				case Columns.Sem.PlanReportCityRegion.PauseDesc.Name:
+				case string n when n == Columns.Sem.PlanReportCityRegion.PauseDesc.Name.ToLower():
 				return CommonTypeManager.GetPauseDesc(strValue);
-				case Columns.Sem.PlanReportCityRegion.Device.Name:
+				case string n when n == Columns.Sem.PlanReportCityRegion.Device.Name.ToLower():
 				// This cast assumes the stored device value is an int; any other type throws, and
 				// the export is logged as failed.
 				int deviceValue = (int)item[column];
@@ -691,7 +688,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 					return "电脑";
 				}
 				return "-";
-				case Columns.Sem.PlanReportCityRegion.Day.Name:
+				case string n when n == Columns.Sem.PlanReportCityRegion.Day.Name.ToLower():
 				// Days are stored as integers and converted back to a date for export.
 				return DateTimeHelper.GetDateTimeByDay((int)item[column]).ToString("yyyy-MM-dd");
 				default:

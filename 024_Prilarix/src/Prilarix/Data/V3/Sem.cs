@@ -273,7 +273,7 @@ namespace Prilarix.Data.V3
             {
                 public Column AccountId { get; }
             }
-            public class AccountReportCityRegionStatis : Table
+            public class AccountReportCityRegionStatis : SEM.TableReportStatis
             {
                 public Column Prov { get; }
             }
@@ -1658,8 +1658,8 @@ namespace Prilarix.Data.V3
             }
             public class PlanReportCityRegion : SEM.TableReport
             {
-                public Column City { get; } public Column PlanId { get; } public Column Prov { get; } public Column The { get; }
-                public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
+                public Column City { get; } public Column PauseDesc { get; } public Column PlanId { get; } public Column Prov { get; }
+                public Column Region { get; } public Column The { get; } public Column ZxArticleClicks { get; } public Column ZxSiteClicks { get; }
             }
             public class PlanReportConvert : SEM.TableReportConvert
             {
