@@ -278,6 +278,10 @@ namespace Prilarix.ExControl
 		public ExGridDataColumn(SqlColumn column, DataTemplate template, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null) : this(column.Name, column, column.Title, template, canSearch, canSort, filter, converter, width, minWidth, maxWidth)
 		{
 		}
+		// 028 ImageAssetsControl's form (a title with a custom template), handing on to the form above with the column's name.
+		public ExGridDataColumn(SqlColumn column, String title, DataTemplate template, Boolean canSearch = true, Boolean canSort = true, ExGridDataFilter filter = null, IValueConverter converter = null, double? width = null, double? minWidth = null, double? maxWidth = null) : this(column.Name, column, title, template, canSearch, canSort, filter, converter, width, minWidth, maxWidth)
+		{
+		}
 		/// <summary>
 		/// The forms 030 CrownListControl calls, with isCustomize and orderEnabled named in the places of
 		/// canSearch and canSort; they hand on to the form above.

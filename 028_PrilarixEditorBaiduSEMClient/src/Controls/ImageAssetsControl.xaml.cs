@@ -14,6 +14,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using ImageInfo = QuaveNor.SEM.Baidu.ImageInfo;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -226,7 +227,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 List<SearchKey> keys = JwDataGrid_ImageAssets.GetSelectedKeys();
                 if (keys == null || keys.Count == 0)
                 {
-                    Prilarix.MsgBox.Instance.Show("请选择一个图片。", "提示", false);
+                    Prilarix.Control.JwMessageBox.Show("请选择一个图片。", "提示", false);
                     return;
                 }
                 // The button switches to its loading state before the background work starts, so

@@ -106,4 +106,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         internal static Func<List<Account.AccItem>, List<JwTreeViewItemV2>> GetSelectAccount { get; set; }
     }
+
+    public partial class MainControl
+    {
+        /// <summary>The accounts last chosen in the left tree (UploadImageToAcc selects them in advance).</summary>
+        internal List<Prilarix.Editor.BaiduSEM.Model.MLeftTreeFilter> LeftTreeFilters => currentTreeFilters;
+    }
 }

@@ -16,6 +16,7 @@ using static QuaveNor.Ellanix.V4.Account;
 using QuaveNor;
 using SEM = QuaveNor.SEM;
 using EPlatform = QuaveNor.EPlatform;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
@@ -183,7 +184,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 				// uploads start, because this handler is hooked to the asynchronous submit event.
 				InvokeHelper.Invoke(new Action(() =>
 				{
-					this.SetButton(ButtonType.Submit, Visibility.Visible, "", enabled: false);
+					this.SetButton(ButtonType.Submit, Visibility.Visible, "", IsEnabled: false);
 					this.Grid_Select.Visibility = Visibility.Collapsed;
 					this.Grid_Upload.Visibility = Visibility.Visible;
 				}), this, true, DispatcherPriority.Normal);
