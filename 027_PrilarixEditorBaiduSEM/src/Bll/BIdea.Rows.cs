@@ -35,7 +35,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 Column column = table[names[i]];
                 if (column is null || string.Equals(names[i], key, StringComparison.OrdinalIgnoreCase)) continue;
                 if (ignoreTag && string.Equals(names[i], "Tag", StringComparison.OrdinalIgnoreCase)) continue;
-                set.Add(column, item.Data[i].Value, !writeNull);
+                set.Add(column, item.Data[i], !writeNull);
             }
             return table.Update(set, table[key].EqualValue(item[key]));
         }

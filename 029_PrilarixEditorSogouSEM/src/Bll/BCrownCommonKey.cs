@@ -555,7 +555,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     commands.Add(command);
                     return true;
                 });
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, mTagCaption, ref crownCommonKeyCounter);
                 oGroupIds = groupIds.Distinct().ToList();
                 oPlanIds = planIds.Distinct().ToList();
