@@ -170,6 +170,12 @@ namespace QuaveNor
         public static RegionItem GetRegionContainAreaName(string areaName, EPlatform plat)
             => GetRegionContainAreaName(-1, areaName, (Prilarix.Common.EPlatform)plat);
 
+        // 033 GroupControl's region filter names the platform as Prilarix.Common.EPlatform (the same numbers).
+        public static RegionItem GetRegionContainAreaName(string areaName, Prilarix.Common.EPlatform plat)
+            => GetRegionContainAreaName(-1, areaName, plat);
+
+        public static int[] GetCodeArray(Prilarix.Common.EPlatform plat, int[] codes) => GetCodeArray((EPlatform)plat, codes);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int[] ToCodeArray(string[] desc)
         {

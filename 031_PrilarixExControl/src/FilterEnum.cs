@@ -104,5 +104,7 @@ namespace Prilarix.ExControl
 		Digits = DigitFilter, Integral = DigitFilter, MNumric = DigitFilter, MSearchDigit = DigitFilter, Numeric = DigitFilter, number = DigitFilter,
 		Choice = EnumFilter, Enum12 = EnumFilter, Level = EnumFilter, MEnmu = EnumFilter, MSearchEnum = EnumFilter, Pause = EnumFilter, SingleDrop = EnumFilter, SingleEnum = EnumFilter, combox = EnumFilter,
 		ApproveResult = TextFilter, Error = TextFilter, Other = TextFilter, MInputString = TextFilter, TextCustom = TextFilter, TextEx = TextFilter, TextList = TextFilter, @string = TextFilter, 字符 = TextFilter,
+		// 033 GroupControl's name for the choice-list search (pause, delivery mode, objective type).
+		Emun = EnumFilter,
 	}
 }

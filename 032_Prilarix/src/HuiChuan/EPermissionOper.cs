@@ -10,5 +10,7 @@ namespace Prilarix.HuiChuan
     Copy = 1,
     Editor = 2,
     AddIntelligence = 3,
+    // 033 GroupControl's name for the copy permission.
+    COPY = Copy,
   }
 }

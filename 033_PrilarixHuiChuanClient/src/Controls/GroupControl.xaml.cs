@@ -31,6 +31,10 @@ using QuaveNor.Feed.Lanmenia;
 using Prilarix.HuiChuan.Helper;
 using static Prilarix.Data.V3.HuiChuan;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using HcDb = Prilarix.Data.V3.HuiChuan;
+using EPlatform = Prilarix.Common.EPlatform;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
+using ModuleSeniorUpdate = Prilarix.LanmeNia.Client.Controls.Modules.ModuleSeniorUpdate;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -135,7 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             // The cache needs the joined command from GetCommand. It is created after
             // InitializeComponent and before InitStatic, which hands it to the grid.
-            _SC = new SearchCache(GetCommand(), GroupEditor.GroupId, Account.AccountId);
+            _SC = new SearchCache(GetCommand(), GroupEditor.GroupId, HcDb.Account.AccountId);
 
             // Columns are set up before InitEvent. InitEvent assigns the grid's data callbacks and
             // then starts loading search templates.
@@ -1377,9 +1381,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             // All display columns of the list table, inner-joined to the editor table on group id.
             // Only groups that have an editor row are listed. Report statistics are left-joined,
             // so groups without statistics still appear.
-            Command command = GroupList.Select(Prilarix.HuiChuan.Bll.BGroup.DisplayColumn.Values.ToArray());
-            command.InnerJoin(GroupEditor, new ColumnPair(GroupList.GroupId, GroupEditor.GroupId));
-            command.LeftJoin(GroupList, GroupReportConvertStatis, new ColumnPair(GroupList.GroupId, GroupReportConvertStatis.GroupId));
+            Command command = HcDb.GroupList.Select(Prilarix.HuiChuan.Bll.BGroup.DisplayColumn.Values.ToArray());
+            command.InnerJoin(GroupEditor, new ColumnPair(HcDb.GroupList.GroupId, GroupEditor.GroupId));
+            command.LeftJoin(HcDb.GroupList, GroupReportConvertStatis, new ColumnPair(HcDb.GroupList.GroupId, GroupReportConvertStatis.GroupId));
             return command;
         }
 
@@ -1806,8 +1810,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public int GetPlanCountByGroupId(long accId, List<long> groupIds)
         {
-            Command command = PlanList.Select();
-            command.WhereBuilder = PlanList.GroupId == groupIds.ToArray();
+            Command command = HcDb.PlanList.Select();
+            command.WhereBuilder = HcDb.PlanList.GroupId == groupIds.ToArray();
             return command.ExecuteCount(DBKeyHelper.GetDBIndex(accId));
         }
 
@@ -2479,7 +2483,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     if (levelids != null && levelids.Count > 0)
                     {
-                        aIndex.Where = GroupList.GroupId == levelids.ToArray();
+                        aIndex.Where = HcDb.GroupList.GroupId == levelids.ToArray();
                     }
                     if (aIndex.Where == null)
                     {

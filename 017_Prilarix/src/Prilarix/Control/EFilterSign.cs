@@ -410,5 +410,8 @@ public enum EFilterSign
 	// to equal / not equal an empty text, numbered after the largest (a choice).
 	[AttachBinderData("区间范围")] 范围 = BetweenAnd,
 	多选 = 194,
-	过滤未知 = 195
+	过滤未知 = 195,
+	// 033 GroupControl's region filter: matching any of the regions (模糊并地域) and its opposite, numbered after the largest (a choice).
+	ApproAndIn = 196,
+	ApproAndNotIn = 197
 }
