@@ -56,6 +56,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 029 CsvImportHelperHuiChuan.TryParseDeliveryMode: its default; no value shown, the next power of two.
 		Wide = 134217728,
 		// 033 GroupEdit: the scheduled delivery mode, as Schedule (alias).
-		SCHEDULE = Schedule
+		SCHEDULE = Schedule,
+		// 033 EasyCopyHelper: the plans whose search (SEM) creatives and keywords it copies, the search mode (alias).
+		[AttachBinderData("搜索模式")] SEM = Search
 	}
 }

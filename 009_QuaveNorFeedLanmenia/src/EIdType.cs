@@ -15,6 +15,8 @@ namespace QuaveNor.Feed.Lanmenia
 		计划 = Plan,
 		// 033 ModuleCopyPlan's and ModuleCopyIdea's names for the (feed) idea ids they list (aliases).
 		IDEA_ID = Idea,
-		Feed = Idea
+		Feed = Idea,
+		// 033 EasyCopyHelper's name for the idea ids it lists (alias).
+		创意ID = Idea
 	}
 }

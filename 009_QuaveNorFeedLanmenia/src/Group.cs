@@ -87,6 +87,9 @@ namespace QuaveNor.Feed.Lanmenia
             return results;
         }
 
+        // 033 EasyCopyHelper adds one GroupEdit at a time: the batch add of that one.
+        public static ReturnArray<GroupInfo> Add(long accountId, GroupEdit data) => Add(accountId, new GroupEdit[] { data });
+
         public static ReturnArray<GroupInfo> Add(long accountId, GroupEdit[] datas)
         {
             // Each edit is stamped with its position so results can be traced back to the input.

@@ -266,6 +266,9 @@ namespace QuaveNor.Feed.Lanmenia
 
         #region 创建
 
+        // 033 EasyCopyHelper adds one IdeaEdit at a time: the batch add of that one.
+        public static ReturnArray<IdeaInfo> Add(long accountId, IdeaEdit data) => Add(accountId, new IdeaEdit[] { data });
+
         /// <summary>
         /// 创建创意（按创意编辑）
         /// </summary>

@@ -61,6 +61,9 @@ namespace QuaveNor.Feed.Lanmenia
             return res;
         }
 
+        // 033 EasyCopyHelper adds one KeywordEdit at a time: the batch add of that one.
+        public static ReturnArray<KeywordInfo> Add(long accountId, KeywordEdit data) => Add(accountId, new KeywordEdit[] { data });
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<KeywordInfo> Add(long accountId, KeywordEdit[] datas)
         {

@@ -238,6 +238,9 @@ namespace QuaveNor.Feed.Lanmenia
             Delete(Auth.GetAuth(EPlatform.HUICHUAN, accountId), planIds);
             return result;
         }
+        // 033 EasyCopyHelper adds one PlanEdit at a time: the batch add of that one.
+        public static ReturnArray<PlanInfo> Add(long accountId, PlanEdit data) => Add(accountId, new PlanEdit[] { data });
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<PlanInfo> Add(long accountId, PlanEdit[] datas)
         {

@@ -3,6 +3,8 @@ using Group = QuaveNor.Feed.Lanmenia.Group;
 using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Keyword = QuaveNor.Feed.Lanmenia.Keyword;
 using Plan = QuaveNor.Feed.Lanmenia.Plan;
+using EPlatform = QuaveNor.EPlatform;
+using HcDb = Prilarix.Data.V3.HuiChuan;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
@@ -413,7 +415,7 @@ public class EasyCopyHelper
 						DataReaderItem? dataReaderItem = BPlan.SelectGroupId(accId, destPlanId);
 						if (dataReaderItem.HasValue)
 						{
-							list2.Add(dataReaderItem.Value[PlanList.GroupId].ToLong(0L));
+							list2.Add(dataReaderItem.Value[HcDb.PlanList.GroupId].ToLong(0L));
 						}
 					}
 				}
@@ -492,7 +494,7 @@ public class EasyCopyHelper
 						DataReaderItem? dataReaderItem = BPlan.SelectGroupId(accId, destPlanId);
 						if (dataReaderItem.HasValue)
 						{
-							list.Add(dataReaderItem.Value[PlanList.GroupId].ToLong(0L));
+							list.Add(dataReaderItem.Value[HcDb.PlanList.GroupId].ToLong(0L));
 						}
 					}
 				}
