@@ -22,7 +22,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 ReturnArray<PlanInfo> rApi = null;
-                rApi = Plan.Edit(accountId, datas);
+                rApi = QuaveNor.Feed.Lanmenia.Plan.Edit(accountId, datas);
                 EStatus ss = rApi.Status;
                 return rApi;
             }
@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 ReturnArray<PlanInfo> rApi = null;
-                rApi = Plan.Add(accountId, datas);
+                rApi = QuaveNor.Feed.Lanmenia.Plan.Add(accountId, datas);
                 EStatus ss = rApi.Status;
                 return rApi;
             }

@@ -16,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using EPlatform = Prilarix.Common.EPlatform;
+using PlanType = QuaveNor.Feed.Lanmenia.EOptTarget;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -59,7 +60,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                object account = this[Account.AccountName];
+                object account = this[Prilarix.Data.V3.HuiChuan.Account.AccountName];
                 // A missing account name shows "--". The same fallback applies to the plan and
                 // group names.
                 return account == null ? "--" : account.ToString();
@@ -137,11 +138,11 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // The stored OptTarget value is unboxed straight to PlanType, so the cell must
                 // hold a boxed value of that enum's underlying type.
-                if ((PlanType)this[PlanEditor.OptTarget] == PlanType.Convert)
+                if ((PlanType)(int)this[PlanEditor.OptTarget] == PlanType.Convert)
                 {
                     // Non-whitelisted accounts keep the single delivery enum even when the plan is
                     // a conversion plan, so the chain JSON is never parsed for them.
-                    if (!AppConfig.GetAccountWhiteList(Convert.ToInt64(this[GroupList.AccountId])))
+                    if (!AppConfig.GetAccountWhiteList(Convert.ToInt64(this[GroupList.AccountId].Value)))
                     {
                         return EnumExtensions.GetAttachBinderData((EDelivery)(int)this[PlanEditor.Delivery]);
                     }
@@ -211,7 +212,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // True only when the stored pause value converts to exactly 1. Any other value,
                 // including a missing one, counts as running.
-                return MyConvert.ToInt(this[Plan.Pause]) == 1;
+                return MyConvert.ToInt(this[Prilarix.Data.V3.HuiChuan.Plan.Pause]) == 1;
             }
         }
 
@@ -269,7 +270,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // The sort helper reads Plan.Budget, not PlanEditor.Budget as the display column
                 // does. A missing value maps to -1, so it sorts together with unlimited budgets.
-                object value = this[Plan.Budget];
+                object value = this[Prilarix.Data.V3.HuiChuan.Plan.Budget];
                 if (value == null)
                 {
                     return -1d;
@@ -364,7 +365,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 // Conversion-goal plans show "--" for CPC bid whatever value is stored.
-                if ((PlanType)this[PlanEditor.OptTarget] == PlanType.Convert)
+                if ((PlanType)(int)this[PlanEditor.OptTarget] == PlanType.Convert)
                 {
                     return "--";
                 }
@@ -576,7 +577,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // Negative words and their counts are shown as stored. A missing value gives null,
                 // not "--".
-                return this[PlanEditor.ExactNegativeWords]?.ToString();
+                return this[PlanEditor.ExactNegativeWords].ToString();
             }
         }
 
@@ -587,7 +588,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return this[PlanEditor.NegativeWords]?.ToString();
+                return this[PlanEditor.NegativeWords].ToString();
             }
         }
 
@@ -598,7 +599,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return this[PlanEditor.ExactNegativeWordsCount]?.ToString();
+                return this[PlanEditor.ExactNegativeWordsCount].ToString();
             }
         }
 
@@ -609,7 +610,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                return this[PlanEditor.NegativeWordsCount]?.ToString();
+                return this[PlanEditor.NegativeWordsCount].ToString();
             }
         }
 
