@@ -27,6 +27,7 @@ using System.Windows;
 using System.Windows.Controls;
 using EPlanStatus = QuaveNor.Feed.Lanmenia.EPlanStatus;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using ModuleScheduleNew = Prilarix.LanmeNia.Client.Controls.ModuleScheduleNew;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -17,6 +17,8 @@ using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+using Logger = Prilarix.HuiChuan.Client.Controls.IdeaInterestLogger;
+using jwMsgBox = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

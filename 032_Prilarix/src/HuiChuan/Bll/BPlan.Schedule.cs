@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using Diagnostics;
+using Prilarix.Common;
+using Prilarix.Data.V3;
+using Prilarix.HuiChuan.Common;
+using Prilarix.HuiChuan.Helper;
+using Prilarix.HuiChuan.Valid;
+using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
+
+namespace Prilarix.HuiChuan.Bll
+{
+    using static Prilarix.Data.V3.HuiChuan;
+
+    // The schedule edit 033's PlanEditNew calls (BPlan.UpdataScheduleEditor), in BPlan.Entries' form on the
+    // built data layer: BPlan.9's version reads an index as a long and takes the plan ids as out. As in .9,
+    // the start and end dates are validated and only the edited column is written; plans of groups in
+    // delivery mode 1 are left as they are.
+    public partial class BPlan
+    {
+        /// <summary>Writes a schedule to each selected plan (ScheduleUpdateContext); the result is 0, as .9's.</summary>
+        public static int UpdataScheduleEditor(long accId, GetExSelectedModel aId, Column aColumn, object aValue, DateTime aBeginTime, DateTime aEndTime, Progress aProgress, ref List<long> aPlanIds)
+        {
+            try
+            {
+                if (aProgress != null && aProgress.IsCancel) return 0;
+                PlanValid.ValidColumn(PlanEditor.StartDate, aBeginTime, accId);
+                PlanValid.ValidColumn(PlanEditor.EndDate, aEndTime, accId);
+                ScheduleUpdateContext _Worker = new ScheduleUpdateContext { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Valid = PlanValid.ValidColumn(aColumn, aValue, accId), commands = new List<Command>(), _Index = DBKeyHelper.GetDBIndex(accId), _PlanIds = new ConcurrentBag<long>() };
+                SelectPlansForEdit(accId, aId, true, aColumn, PlanList.GroupId, PlanList.PlanId, PlanEditor.PlanId, PlanEditor.LocalStatus, GroupEditor.DeliveryMode, PlanEditor.EditorTag, PlanEditor.RepeatTag)
+                    .ExecuteDataReader(_Worker._Index, _Worker.ProcessScheduleItem, 10000, true);
+                BCommandHelper.ExCommand(_Worker._Index, _Worker.commands, aProgress, CommandTagPrimary, _Worker.progressCount);
+                aPlanIds.AddRange(_Worker._PlanIds);
+                if (aProgress != null && aProgress.IsCancel) return 0;
+                BPlanEditor.UpdateTagRepeat(_Worker._Index, _Worker._PlanIds.ToList());
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                AppLogger.Logger.Error("UpdataScheduleEditor", ex);
+                return 0;
+            }
+        }
+
+        private sealed class ScheduleUpdateContext
+        {
+            public Progress aProgress;
+            public Column aColumn;
+            public object aValue;
+            public ValidResult _Valid;
+            public List<Command> commands;
+            public DBIndex _Index;
+            public int progressCount;
+            public ConcurrentBag<long> _PlanIds;
+
+            internal bool ProcessScheduleItem(DataReaderItem item)
+            {
+                if (aProgress != null && aProgress.IsCancel) return false;
+                progressCount++;
+                long planId = item.GetValue(PlanList.PlanId, 0L);
+                if (planId == 0 || MyConvert.ToInt((string)item[GroupEditor.DeliveryMode], 0) == 1)
+                {
+                    return true;
+                }
+                List<LocalStatusModel> models = MyJson.Deserialize<List<LocalStatusModel>>((string)item[PlanEditor.LocalStatus]);
+                string str = UpdateLocalStatus(_Valid, models, aColumn.Name);
+                int gridEditorTag = MyConvert.ToInt((string)item[PlanEditor.EditorTag], 0);
+                var para = new ParameterArray();
+                para.Add(aColumn, MyConvert.ToString(aValue), true);
+                para.Add(PlanEditor.EditorTag, gridEditorTag == 0 ? 2 : gridEditorTag, false);
+                para.Add(PlanEditor.LocalStatus, str, true);
+                commands.Add(BCommandHelper.GetUpdataCommand(PlanEditor, para, PlanEditor.PlanId == planId));
+                if (!HasEditorTag(_Index, item))
+                {
+                    commands.Add(BPlanEditor.InsertTagCommand(planId, (long)item[PlanList.GroupId], ETagType.Update, str, (string)item[PlanEditor.RepeatTag]));
+                }
+                else
+                {
+                    commands.Add(BPlanEditor.UpdateTagCommand(planId, (ETagType)MyConvert.ToInt((string)item[PlanEditor.EditorTag], 0), str, (string)item[PlanEditor.RepeatTag]));
+                }
+                _PlanIds.Add(planId);
+                return true;
+            }
+        }
+    }
+}
