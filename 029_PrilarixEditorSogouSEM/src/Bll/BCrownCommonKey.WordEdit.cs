@@ -351,7 +351,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // visited row even if the updates later fail.
                 oGroupIds = GroupIds;
                 oPlanIds = PlanIds;
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, mTagCaption, ref i);
             }
             catch (Exception ex)

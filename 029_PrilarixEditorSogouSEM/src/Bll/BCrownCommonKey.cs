@@ -270,7 +270,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     return true;
                 });
 
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, mTagCaption, ref i);
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -333,7 +333,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     BTag.Report(aProgress, mTagCaption, ref i);
                     return true;
                 });
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, mTagCaption, ref i);
                 if (aProgress != null && aProgress.IsCancel)
                 {
@@ -448,7 +448,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                      return true;
                                  }, 10000, true);
 
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, mTagCaption, ref i);
                 AddMaterialID.SetUUID(aAccId);
                 // If cancelled after the inserts, the copies stay and the originals are not

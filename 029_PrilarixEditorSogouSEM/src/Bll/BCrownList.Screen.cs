@@ -179,7 +179,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 // This reports the final count and then writes whatever is still queued.
                 BTag.Report(progress, QSsim42dZd, ref i);
-                BTag.ExequteCommand(commands, mIndex);
+                BTag.ExequteCommand(commands, mIndex, 0);
             }
             catch (Exception ex)
             {

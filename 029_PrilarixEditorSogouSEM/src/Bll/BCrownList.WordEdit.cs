@@ -108,7 +108,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // These lists are returned without de-duplication and may repeat ids.
                 oGroupIds = GroupIds;
                 oPlanIds = PlanIds;
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, _AccObjName, ref i, 0);
             }
             catch (Exception ex)

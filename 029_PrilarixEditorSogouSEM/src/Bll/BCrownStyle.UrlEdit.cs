@@ -67,7 +67,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     return true;
                 }, 10000, true);
 
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, I1XiAI6aOo, ref i);
 
                 // De-duplicated so that each plan and group is reported only once.

@@ -76,7 +76,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // empty lists from it.
                 oGroupIds = GroupIds;
                 oPlanIds = PlanIds;
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, I1XiAI6aOo, ref i);
             }
             catch (Exception ex)
@@ -183,7 +183,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 oGroupIds = GroupIds;
                 oPlanIds = PlanIds;
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, I1XiAI6aOo, ref i);
             }
             catch (Exception ex)
@@ -282,7 +282,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 oGroupIds = GroupIds;
                 oPlanIds = PlanIds;
 
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, I1XiAI6aOo, ref i);
             }
             catch (Exception ex)

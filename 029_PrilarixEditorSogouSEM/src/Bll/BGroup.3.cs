@@ -93,7 +93,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 oNames = Names;
                 // Writes happen only after the reader has finished, so no updates are issued while
                 // rows are still being read.
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, o8dj3RUooj, ref i);
                 // Duplicate markers are refreshed last, after the new names are stored, so the
                 // refresh sees the edited values.
@@ -227,7 +227,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 oPlanIds = PlanIds.Distinct().ToList();
                 oGroupIds = GroupIds;
                 oNames = Names;
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, o8dj3RUooj, ref i);
                 BGroupEditor.UpdateTagRepeat(_Index, _ParentIds.Distinct().ToList());
             }
@@ -331,7 +331,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 oPlanIds = PlanIds.Distinct().ToList();
                 oGroupIds = GroupIds;
                 oNames = Names;
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, o8dj3RUooj, ref i);
                 BGroupEditor.UpdateTagRepeat(_Index, _ParentIds.Distinct().ToList());
             }
@@ -443,7 +443,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 oPlanIds = PlanIds.Distinct().ToList();
                 oGroupIds = GroupIds;
                 oNames = Names;
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, o8dj3RUooj, ref i);
                 BGroupEditor.UpdateTagRepeat(_Index, _ParentIds.Distinct().ToList());
             }
@@ -565,7 +565,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // ToList returns a copy, so later changes to the local list do not reach the
                 // caller.
                 oGroupIds = GroupIds.ToList();
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, o8dj3RUooj, ref i);
             }
             catch (Exception ex)

@@ -402,7 +402,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     }, 10000, true);
 
                     // Queued commands run together after the read, not inside the reader callback.
-                    BTag.ExequteCommand(Lstcommands, aIndex);
+                    BTag.ExequteCommand(Lstcommands, aIndex, 0);
                     BTag.Report(aProgress, _GroupSuccess, ref i);
                 }
                 catch (Exception ex)
@@ -470,7 +470,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     return true;
                 }, 10000, true);
 
-                BTag.ExequteCommand(Lstcommands, aIndex);
+                BTag.ExequteCommand(Lstcommands, aIndex, 0);
                 if (aProgress != null)
                 {
                     if (aProgress.IsCancel == true)
@@ -556,7 +556,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     }
                 }, 10000, true);
 
-                BTag.ExequteCommand(_Command, aIndex);
+                BTag.ExequteCommand(_Command, aIndex, 0);
                 BTag.Report(aProgress, _GroupSuccess, ref i);
                 // Resets the material id generator for the account after restored groups are
                 // written.

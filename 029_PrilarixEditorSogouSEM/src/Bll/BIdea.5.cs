@@ -208,7 +208,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         CutDataRow(sourceAcc, dr, targetPlans);
                         return true;
                     }, 10000, true);
-                    BTag.ExequteCommand(commands, _SourceIndex);
+                    BTag.ExequteCommand(commands, _SourceIndex, 0);
                     BTag.Report(_Progress, WEw0gYHpbt, ref i);
                 }
             }
@@ -251,11 +251,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             commands.Add(BIdeaList.InsertCommand(_NewId, plan, targetAcc, (string)dr[IdeaEditor.Title], (string)dr[IdeaEditor.Description1], (string)dr[IdeaEditor.Description2], 0));
                             commands.Add(BTag.InsertTagCommand(_NewId, plan, targetAcc, ETagType.Add, ELocalMateriayType.Idea, fromsource, (string)dr[IdeaEditor.RepeatTag]));
                             // The limit of 10000 is passed here inside the loop, and after the
-                            // loop the call is made without it so the remaining commands are
+                            // loop the call is made with 0 so the remaining commands are
                             // flushed.
                             BTag.ExequteCommand(commands, _TargetIndex, 10000);
                         }
-                        BTag.ExequteCommand(commands, _TargetIndex);
+                        BTag.ExequteCommand(commands, _TargetIndex, 0);
                     }
                 }
             }
@@ -369,7 +369,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 return true;
             }, 10000, true);
-            BTag.ExequteCommand(commands, _Index);
+            BTag.ExequteCommand(commands, _Index, 0);
             BTag.Report(aProgress, e870D233Ms, ref i);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -401,7 +401,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     MoveDataRow(aNewAcc, aNewGroupId, aNewPlanId, aAcc, dr);
                     return true;
                 }, 10000, true);
-                BTag.ExequteCommand(commands, _TargetIndex);
+                BTag.ExequteCommand(commands, _TargetIndex, 0);
                 BTag.Report(aProgress, e870D233Ms, ref i);
             }
             catch (Exception ex)
@@ -439,8 +439,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     return true;
                 }, 10000, true);
                 // The source is flushed before the target.
-                BTag.ExequteCommand(_sourcecommands, _SourceIndex);
-                BTag.ExequteCommand(_targetcommands, _TargetIndex);
+                BTag.ExequteCommand(_sourcecommands, _SourceIndex, 0);
+                BTag.ExequteCommand(_targetcommands, _TargetIndex, 0);
                 BTag.Report(aProgress, GrK0sjcWeZ, ref i);
             }
             catch (Exception ex)

@@ -105,7 +105,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 // Commands run before the id counter is advanced, so if execution throws, the
                 // reserved id is not consumed.
-                BTag.ExequteCommand(lstcommandStart, index);
+                BTag.ExequteCommand(lstcommandStart, index, 0);
                 // Advancing the local id counter only after a successful insert lets a failed add
                 // reuse the same id.
                 AddMaterialID.SetUUID(item);
@@ -170,7 +170,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             string.Empty,
                             repeatTag.ToString()));
 
-                BTag.ExequteCommand(lstcommandStart, index);
+                BTag.ExequteCommand(lstcommandStart, index, 0);
                 AddMaterialID.SetUUID(accId);
                 return planId;
             }
@@ -320,7 +320,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 // Final flush for the remainder below 10000 rows; it runs even when cancelled, so
                 // partial edits persist.
-                BTag.ExequteCommand(commands, index);
+                BTag.ExequteCommand(commands, index, 0);
                 BTag.Report(aProgress, Tnl3TnXapm, ref i, 0);
 
                 if (aProgress != null && aProgress.IsCancel)
@@ -420,7 +420,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         return true;
                     }, 1000 * 10, true);
 
-                BTag.ExequteCommand(commands, index);
+                BTag.ExequteCommand(commands, index, 0);
                 BTag.Report(aProgress, Tnl3TnXapm, ref i, 0);
 
 
@@ -561,7 +561,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         }
                         return true;
                     }, 1000 * 10, true);
-                BTag.ExequteCommand(commands, index);
+                BTag.ExequteCommand(commands, index, 0);
                 BTag.Report(aProgress, Tnl3TnXapm, ref i, 0);
 
                 BPlanEditor.UpdateTagRepeat(index);
@@ -697,7 +697,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         return true;
                     }, 1000 * 10, true);
 
-                BTag.ExequteCommand(commands, index);
+                BTag.ExequteCommand(commands, index, 0);
                 BTag.Report(aProgress, Tnl3TnXapm, ref i, 0);
 
 

@@ -65,7 +65,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }, 10000);
                 // Updates are collected during the read and run only after the reader has
                 // finished.
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, o_progress, ref i, 0);
                 // Runs after the batch so it sees the Repeat values written for the new names.
                 BPlanEditor.UpdateTagRepeat(_Index);
@@ -159,7 +159,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }, 10000);
                 oPlanIds = PlanIds;
 
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, o_progress, ref i, 0);
             }
             catch (Exception ex)
@@ -315,7 +315,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     return true;
                 }, 10000);
-                BTag.ExequteCommand(commands, _Index);
+                BTag.ExequteCommand(commands, _Index, 0);
                 BTag.Report(aProgress, o_progress, ref i1, 0);
                 oPlanIds.AddRange(planIds);
                 if (aProgress != null && aProgress.IsCancel) { return 0; }
@@ -375,7 +375,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     return true;
                 }, 10000);
-                BTag.ExequteCommand(commands1, _Index);
+                BTag.ExequteCommand(commands1, _Index, 0);
                 BTag.Report(aProgress, o_progress, ref i1, 0);
                 if (aProgress != null && aProgress.IsCancel) { return 0; }
 
