@@ -347,7 +347,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         // so they run in the same batch and in that order.
                         commands.AddRange(_Insertcmds);
                         _Insertcmds.Clear();
-                        BTag.ExequteCommand(commands, _TargetIndex, 10000);
+                        BTag.ExequteCommand(commands, _TargetIndex, 0);
 
                         List<Prilarix.Data.V3.Command> repeatCmd = new List<Prilarix.Data.V3.Command>();
 
@@ -490,7 +490,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         // The structural inserts (editor and list rows) run before the tag and
                         // status commands, which depend on those rows existing.
                         targetCommands.ExequteCommand(_TargetIndex);
-                        BTag.ExequteCommand(commands, _TargetIndex, 10000);
+                        BTag.ExequteCommand(commands, _TargetIndex, 0);
                         targetPlans.Clear();
 
                         List<Prilarix.Data.V3.Command> repeatCmd = new List<Prilarix.Data.V3.Command>();

@@ -203,13 +203,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                     commands.Add(Tag.Insert(BPlanEditor.GetEditorTagParameter(item, ETagType.Update, (long)item[PlanEditor.PlanId])));
                 }
-                // Passes no threshold here, and there is no final flush after the reader, so the
-                // leftover batch relies on this call's default behaviour.
+                // Passes no threshold here; the leftover batch is flushed after the reader.
                 BTag.ExequteCommand(commands, _Index);
 
                 return true;
             });
-
+            BTag.ExequteCommand(commands, _Index, 0);
         }
         /// <summary>
         /// Reverts every tagged plan. Added plans (tag 1) are deleted; the rest are restored from
