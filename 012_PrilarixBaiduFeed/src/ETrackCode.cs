@@ -41,7 +41,10 @@ namespace Prilarix.Baidu.Feed
 		Force = 14,
 		功能区域 = 15,
 		FeedTool_Stopping = 16,
-		PageMainMenu = 17
+		PageMainMenu = 17,
+		// 013 IdeaControl's grid clicks and its create popup: categories no file shows, numbered after the last (RULINGS 4).
+		Opt = 18,
+		EditRight = 19
 	}
 
 	/// <summary>

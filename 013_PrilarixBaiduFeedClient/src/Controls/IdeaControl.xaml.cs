@@ -1,7 +1,6 @@
 using CsvHelper;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
-using Prilarix.Baidu.Feed.Client.Manager;
 using CommonSearchProvider = ClientHelpers.ClientHelper;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
@@ -22,6 +21,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using EResult = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -433,7 +433,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // An account must match on both AccountId and DataRight. Tree items with no
                     // loaded account are silently dropped.
-                    var acc = AppConfig.AccountList.Find(x => x.AccountId == item.KeyId && x.DataRight == item.DataRight);
+                    var acc = AppConfig.AccountList.Find(x => x.Aid == item.accId);
                     if (acc != null)
                         accItems.Add(acc);
                 }
@@ -479,7 +479,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     TrackingManager.ClickAsync(ETrackCode.EditRight, 1013001, "新建提交", UpdatePanel.TrackModule.PageName.Idea);
                     // On success, the popup's own Result is returned instead of the save result. A
                     // failed save result is passed back to the popup. An exception returns null.
-                    return ucpopup.Result;
+                    return uc.Result;
                 }
                 return result;
             }
