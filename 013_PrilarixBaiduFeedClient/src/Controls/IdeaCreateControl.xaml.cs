@@ -19,6 +19,10 @@ using QuaveNor.Feed.Baidu;
 using Prilarix.Baidu.Feed.Bll;
 using QuaveNor.Thumbnail;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using Material = QuaveNor.Baidu.Feed.Model.Material;
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
+using Elements = QuaveNor.Baidu.Feed.Model.Elements;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -271,7 +275,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
 					if (kv != null)
 					{
-						MyValue.PlanId = Convert.ToInt64(kv.Key);
+						MyValue.PlanId = System.Convert.ToInt64(kv.Key);
 
 						// Groups belong to a plan, so changing the plan drops the selected groups.
 						this.JwSelectBox_Group.SelectBox.ItemsSource = null;
@@ -491,7 +495,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 							// change.
 							this.Msubject = type;
 
-							this.MyValue.AccountId = Convert.ToInt64(kv.Key);
+							this.MyValue.AccountId = System.Convert.ToInt64(kv.Key);
 
 							this.GetPlanAndAddGroup(MyValue.AccountId);
 
@@ -549,7 +553,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		{
 			try
 			{
-				int type = Convert.ToInt32(selected.Key);
+				int type = System.Convert.ToInt32(selected.Key);
 
 				// Reselecting the same type returns early, so the groups and items are not
 				// cleared.
@@ -1544,7 +1548,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		{
 			try
 			{
-				Material m = new QuaveNor.Feed.Baidu.Model.Material()
+				Material m = new Material()
 				{
 					Title = i.Title,
 					Pictures = i.Pictures,
