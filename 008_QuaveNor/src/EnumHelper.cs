@@ -396,6 +396,8 @@ namespace QuaveNor
         // account and region calls.
         HUICHUAN = HuiChuan,
         huichuan = HuiChuan,
+        // 033 IdeaEditControl's video uri: the HuiChuan platform under its Ellanix name (alias).
+        EllanixHC = HuiChuan,
         HuiChuang = HuiChuan,
         BelnoDex = HuiChuan,
         HCYM_BAOCUN = HuiChuan,

@@ -15,6 +15,10 @@ namespace QuaveNor.Feed.Lanmenia
 		计划 = Plan,
 		// 033 ModuleCopyPlan's and ModuleCopyIdea's names for the (feed) idea ids they list (aliases).
 		IDEA_ID = Idea,
-		Feed = Idea
+		Feed = Idea,
+		// 033 IdeaControl's lookup of one idea by its own id (alias).
+		Id = Idea,
+		// 033 EasyCopyHelper.IdeaCopy's lookup of one idea by its id (alias).
+		创意ID = Idea
 	}
 }

@@ -63,6 +63,17 @@ namespace QuaveNor.Feed.Lanmenia
 		BannerImage = 0x21B,
 		FeedVideo = 0x21C,
 		TextFeedVideo = 0x21D,
-		BannerVideo = 0x21E
+		BannerVideo = 0x21E,
+		// 033 IdeaEditControl's and IdeaCreateControl's video styles: the horizontal (960x400) and vertical (720x960)
+		// videos (aliases); VideoWithName and OperationHelper's banner and B1 styles show no value and no member of the
+		// same meaning, numbered after the largest.
+		Video = HorizontalVideo,
+		VIDEO_960x400 = HorizontalVideo,
+		VIDEO_720x960 = VerticalVideo,
+		VideoWithName = 0x21F,
+		BannerThreeMap = 0x220,
+		BannerLargeMap = 0x221,
+		PdpInspirationB1 = 0x222,
+		BannerTwoR1 = 0x223
 	}
 }

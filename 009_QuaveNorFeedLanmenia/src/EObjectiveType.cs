@@ -76,6 +76,10 @@ namespace QuaveNor.Feed.Lanmenia
 		// shows no value and no member of the same meaning, the next free bit (a choice).
 		ANDROID_APP = AndroidApp,
 		IOS_APP = IOSApp,
-		ReadAdvPromote = 0x4000000
+		ReadAdvPromote = 0x4000000,
+		// 033 IdeaCreateControl's starting objective (SALES) and IdeaEditControl's objective for the add target
+		// (PreciseAudience): no value shown and no member of the same meaning, the next free bits (a choice).
+		SALES = 0x8000000,
+		PreciseAudience = 0x10000000
 	}
 }

@@ -87,6 +87,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 029 CsvImportHelperHuiChuan.TryParseOptTarget: its default when no description matches; no value shown, numbered after the largest.
 		Url = 185,
 		// 033 ModuleCopyPlan: the deep-conversion target (its default when none is stored); no value shown, numbered after the largest.
-		DeepConvert = 186
+		DeepConvert = 186,
+		// 033 IdeaCreateControl: the idea-add target, as IdeaEditControl names it at the same step (alias).
+		IDEA = IdeaAdd
 	}
 }

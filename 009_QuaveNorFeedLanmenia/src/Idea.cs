@@ -272,6 +272,9 @@ namespace QuaveNor.Feed.Lanmenia
         /// <param name="accountId">账户Id</param>
         /// <param name="datas">创意设置列表</param>
         /// <returns></returns>
+        // Idea.Add(accountId, edit) (033 EasyCopyHelper.IdeaCopy): one idea, as the list form adds it.
+        public static ReturnArray<IdeaInfo> Add(Int64 accountId, IdeaEdit data) => Add(accountId, new[] { data });
+
         public static ReturnArray<IdeaInfo> Add(Int64 accountId, IdeaEdit[] datas)
         {
             // The index callback stamps each edit with its position in the original request, so

@@ -152,6 +152,8 @@ namespace Prilarix.ExControl
 		Color = 41,
 		// 033 SEMIdeaControl's title column: a template no file shows, numbered after the largest (RULINGS 4).
 		Title = 42,
+		// 033 IdeaControl's edit-status column (趋势, a trend cell): a template no file shows, numbered after the largest (RULINGS 4).
+		趋势 = 43,
 		// 033 ModuleSitePage's id/name and domain columns: plain text cells.
 		ColumnType_TreeDataGrid = Default,
 		ColumnType_TextBlock = Default,

@@ -1,4 +1,7 @@
 using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
+using EPlatform = QuaveNor.EPlatform;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 using Prilarix.LanmeNia;
 using Prilarix.Common.Extensions;

@@ -17,6 +17,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.HuiChuan.Common;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -154,7 +155,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     Value = "临时推荐图片"
                                 }
                             });
-                            var logoLst = QuaveNor.Feed.Lanmenia.Material.LogoList(AccountId, null);
+                            var logoLst = QuaveNor.Feed.Lanmenia.Material.LogoList(AccountId, (List<long>)null);
                             if (logoLst.Status == 0 && logoLst.Datas != null)
                             {
                                 foreach (var logo in logoLst.Datas)
@@ -485,7 +486,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             Style = (int)content.Style,
                             VideoId = videoId,
                             Wildcards = content.WordPackageId.ToString(),
-                            Content = ImageHelper.GetContent(AccountId, content, out message),
+                            Content = BitmapLoader.ToIdeaContent(AccountId, content, out message),
                             ExposureMonitorUrl = exposureMonitorUrl
                         };
                         if (!string.IsNullOrEmpty(message))

@@ -21,6 +21,8 @@ namespace Prilarix.HuiChuan.Client.Controls
     using static QuaveNor.Ellanix.Account;
     using QuaveNor.Feed.Lanmenia;
     using QuaveNor.Feed.Lanmenia.Model;
+    using EPlatform = QuaveNor.EPlatform;
+    using MFileItem = Prilarix.LanmeNia.MFileItem;
 
     public partial class IdeaEditControl : UserControlPopup, IResultFilter<List<SelectedIndex<IdeaEdit>>>
     {
@@ -197,7 +199,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
 
                 var resultContent = JwSelectBox_Content.GetValue();
-                if (resultContent.State != EStatus.Success)
+                if (resultContent.State != ResultState.Success)
                 {
                     return this.Result.Fail(resultContent.Fails);
                 }

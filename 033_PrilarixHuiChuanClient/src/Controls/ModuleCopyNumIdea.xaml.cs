@@ -226,7 +226,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         private List<JwTreeViewItemData> GetPlan(long AccId, long GroupId)
         {
             List<JwTreeViewItemData> accModels = new List<JwTreeViewItemData>();
-            DataReader plus = BPlan.SelectByGroups(AccId, GroupId, PlanList.PlanId, PlanList.PlanName, Plan.Pause);
+            DataReader plus = BPlan.SelectByGroups(AccId, GroupId, PlanList.PlanId, PlanList.PlanName, Prilarix.Data.V3.HuiChuan.Plan.Pause);
             if (plus != null && plus.Count > 0)
             {
                 var drPlans = plus.Read();
@@ -238,7 +238,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         Id = MyConvert.ToLong(drPlan[PlanList.PlanId], 0L),
                         Plat = 9,
                         Name = MyConvert.ToString(drPlan[PlanList.PlanName]),
-                        Pause = MyConvert.ToInt(drPlan[Plan.Pause], 0),
+                        Pause = MyConvert.ToInt(drPlan[Prilarix.Data.V3.HuiChuan.Plan.Pause], 0),
                     };
                     accModels.Add(planModel);
                 }

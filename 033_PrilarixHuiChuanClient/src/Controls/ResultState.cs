@@ -36,6 +36,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         // ModuleIdeaContent's title check: success under that spelling.
         Ok = Success,
         // ComponentSearchThreePicControl's paste: success under that name.
-        成功 = Success
+        成功 = Success,
+        // 033 IdeaControl's and IdeaCreateControl's names for the success state (through their EResultState alias).
+        Complete = Success,
+        SUCCESS = Success
     }
 }

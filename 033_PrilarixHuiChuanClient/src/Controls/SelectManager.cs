@@ -5,6 +5,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
+using HcData = Prilarix.Data.V3.HuiChuan;
 using Prilarix.HuiChuan.Helper;
 using log4net;
 using System.Reflection;
@@ -35,7 +36,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
                 Command command = PlanEditor.Select(PlanList.PlanId, PlanList.PlanName, PlanEditor.Pause);
                 command.InnerJoin(PlanList,new ColumnPair(PlanEditor.PlanId, PlanList.PlanId));
-                command.InnerJoin(GroupEditor,new ColumnPair(Plan.PlanId, PlanList.PlanId));
+                command.InnerJoin(GroupEditor,new ColumnPair(HcData.Plan.PlanId, PlanList.PlanId));
                 // The assignment replaces any earlier condition, so it must come before the And
                 // call; reversing them would drop the delivery-mode filter.
                 command.WhereBuilder = PlanList.GroupId==groupId;
@@ -83,13 +84,13 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 foreach (DataReaderItem row in data.Read())
                 {
-                    Command command = Plan.Select(mPlanColumn.ToArray());
+                    Command command = HcData.Plan.Select(mPlanColumn.ToArray());
 
 
-                    command.InnerJoin(PlanList, new ColumnPair(Plan.PlanId, PlanList.PlanId));
-                    command.InnerJoin(Group, new ColumnPair(PlanList.GroupId, Group.GroupId));
-                    command.WhereBuilder = Plan.PlanId == MyConvert.ToLong((string)row[PlanList.PlanId], 0L);
-                    command.WhereBuilder.And(Group.DeliveryMode == 2);
+                    command.InnerJoin(PlanList, new ColumnPair(HcData.Plan.PlanId, PlanList.PlanId));
+                    command.InnerJoin(HcData.Group, new ColumnPair(PlanList.GroupId, HcData.Group.GroupId));
+                    command.WhereBuilder = HcData.Plan.PlanId == MyConvert.ToLong((string)row[PlanList.PlanId], 0L);
+                    command.WhereBuilder.And(HcData.Group.DeliveryMode == 2);
 
                     command.GetSqlText(dbIndex);
                     // A null scalar means no matching row, so the plan is left out.
@@ -124,12 +125,12 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 foreach (DataReaderItem row in data.Read())
                 {
-                    Command command = Plan.Select(mPlanColumn.ToArray());
+                    Command command = HcData.Plan.Select(mPlanColumn.ToArray());
 
 
-                    command.InnerJoin(Plan,IdeaList, new ColumnPair(Plan.PlanId, IdeaList.PlanId));
-                    command.WhereBuilder = Plan.PlanId == MyConvert.ToLong((string)row[PlanList.PlanId], 0L);
-                    command.WhereBuilder.And(Group.DeliveryMode == 2);
+                    command.InnerJoin(HcData.Plan,IdeaList, new ColumnPair(HcData.Plan.PlanId, IdeaList.PlanId));
+                    command.WhereBuilder = HcData.Plan.PlanId == MyConvert.ToLong((string)row[PlanList.PlanId], 0L);
+                    command.WhereBuilder.And(HcData.Group.DeliveryMode == 2);
 
                     command.GetSqlText(dbIndex);
                     object result = command.ExecuteScalar(dbIndex);
@@ -159,10 +160,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                 List<KeyValueUnionItem> accList = new List<KeyValueUnionItem>();
                 foreach (object[] row in data)
                 {
-                    Command command = Group.Select(mGroupColumn.ToArray());
+                    Command command = HcData.Group.Select(mGroupColumn.ToArray());
 
-                    command.WhereBuilder = Group.GroupId == MyConvert.ToLong(row[0], 0L);
-                    command.WhereBuilder.And(Group.DeliveryMode == 2);
+                    command.WhereBuilder = HcData.Group.GroupId == MyConvert.ToLong(row[0], 0L);
+                    command.WhereBuilder.And(HcData.Group.DeliveryMode == 2);
                     command.GetSqlText(dbIndex);
                     // Only the count matters here: one or more delivery-mode-2 rows keeps the
                     // group.
@@ -195,11 +196,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 List<KeyValueUnionItem> accList = new List<KeyValueUnionItem>();
                 foreach (DataReaderItem row in data.Read())
                 {
-                    Command command = Group.Select(mGroupColumn.ToArray());
+                    Command command = HcData.Group.Select(mGroupColumn.ToArray());
 
-                    command.InnerJoin(PlanList, new ColumnPair(Group.GroupId, PlanList.GroupId));
-                    command.WhereBuilder = Group.GroupId == MyConvert.ToLong((string)row[GroupList.GroupId], 0L);
-                    command.WhereBuilder.And(Plan.OptTarget == (int)eOpt);
+                    command.InnerJoin(PlanList, new ColumnPair(HcData.Group.GroupId, PlanList.GroupId));
+                    command.WhereBuilder = HcData.Group.GroupId == MyConvert.ToLong((string)row[GroupList.GroupId], 0L);
+                    command.WhereBuilder.And(HcData.Plan.OptTarget == (int)eOpt);
                     command.GetSqlText(dbIndex);
                     int count = command.ExecuteCount(dbIndex);
                     if (count > 0)
@@ -230,11 +231,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 List<KeyValueItem> accList = new List<KeyValueItem>();
                 foreach (KeyValueItem row in data)
                 {
-                    Command command = Group.Select(mGroupColumn.ToArray());
+                    Command command = HcData.Group.Select(mGroupColumn.ToArray());
 
-                    command.InnerJoin(PlanList, new ColumnPair(Group.GroupId, PlanList.GroupId));
-                    command.WhereBuilder = Group.GroupId == MyConvert.ToLong(row.Key, 0L);
-                    command.WhereBuilder.And(Group.DeliveryMode == 1);
+                    command.InnerJoin(PlanList, new ColumnPair(HcData.Group.GroupId, PlanList.GroupId));
+                    command.WhereBuilder = HcData.Group.GroupId == MyConvert.ToLong(row.Key, 0L);
+                    command.WhereBuilder.And(HcData.Group.DeliveryMode == 1);
                     command.GetSqlText(dbIndex);
                     int count = command.ExecuteCount(dbIndex);
                     if (count > 0)
@@ -270,8 +271,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         static SelectManager()
         {
-            mGroupColumn = new List<SqlColumn> { Group.DeliveryMode, Plan.OptTarget, GroupList.GroupName, GroupList.GroupId };
-            mPlanColumn = new List<SqlColumn> { Group.DeliveryMode, PlanList.PlanId, PlanList.PlanName, PlanList.GroupId };
+            mGroupColumn = new List<SqlColumn> { HcData.Group.DeliveryMode, HcData.Plan.OptTarget, GroupList.GroupName, GroupList.GroupId };
+            mPlanColumn = new List<SqlColumn> { HcData.Group.DeliveryMode, PlanList.PlanId, PlanList.PlanName, PlanList.GroupId };
         }
     }
 }

@@ -498,7 +498,11 @@ namespace Prilarix.Control {
 		设置必填 = 24,
 		支持搜索 = InputAndItems,
 		// 065 ProceduralIdeaEditControl's word-package picker: a style no file shows (RULINGS 4: after the largest).
-		Badge = 25
+		Badge = 25,
+		// 033 IdeaCreateControl's group field, group picker and plan picker: styles no file shows (RULINGS 4: after the largest).
+		VERTICAL = 26,
+		LINE = 27,
+		JOIN = 28
 	}
 
 	public enum JwTabControlSizeTag {

@@ -6,7 +6,7 @@ namespace QuaveNor.Ellanix
     /// Selected keys of one account on one platform, as the V3 screens and Bll pass them
     /// (the V4 form stands in QuaveNor.Ellanix.V4.SelectedIndex).
     /// </summary>
-    public struct SelectedIndex<T>
+    public partial struct SelectedIndex<T>
     {
         public SelectedIndex(int _plat, long _accid, List<T> _keys) : this()
         {
