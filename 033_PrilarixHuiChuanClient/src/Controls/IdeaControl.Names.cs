@@ -136,3 +136,24 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 }
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    // CommandManagerHuichuan (ProceduralIdeaControl): the progress popup, as AcResultHelper.RunProgress opens it; the
+    // grid's delayed column save; the edit permission its batch jobs ask first, which stays closed (RULINGS 6).
+    internal static class CommandManagerHuichuan
+    {
+        internal static void StartProgress(string title, string tip, Action<CustomProgress> action) => new Progress(title).ProgressRun(title, tip, action);
+
+        internal static void SaveColumnConfig(ColumnConfigEnum configType, System.Collections.ObjectModel.ObservableCollection<System.Windows.Controls.DataGridColumn> columns) => Prilarix.HuiChuan.Client.Common.ColumnConfigHelper.SaveColumnConfig(configType, columns);
+
+        internal static bool CheckCanOperate() => Prilarix.HuiChuan.Client.Common.EditorPermission.Check();
+    }
+
+    // ConstStatusDesc.SucessDesc (ProceduralIdeaControl's error filter): the local status of a row published without
+    // error. Value chosen: "0", the text the sibling idea screens (Idea_VerPicControl) compare LocalStatus with.
+    internal static class ConstStatusDesc
+    {
+        internal const string SucessDesc = "0";
+    }
+}
