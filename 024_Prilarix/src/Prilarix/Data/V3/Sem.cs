@@ -306,7 +306,11 @@ namespace Prilarix.Data.V3
             }
             public class AccountReportConvertCityRegionStatis : SEM.TableReportAllConvertStatis
             {
-                public Column AccountId { get; }
+                public Column AccountId { get; } public Column City { get; } public Column Prov { get; }
+
+                /// <summary> A region statistics table (DBKeyHelper.ReportStatis takes it by this type): rebuilt per province and city as RegionReportStatis does. </summary>
+                public override SelectState ExecuteSelect(int device, System.DateTime dtStartDate, System.DateTime dtEndDate, DBIndex dBIndex)
+                    => SelectState = SEM.RegionReportStatis.ExecuteSelect(this, device, dtStartDate, dtEndDate, dBIndex);
             }
             public class AccountReportConvertHour : Table
             {
