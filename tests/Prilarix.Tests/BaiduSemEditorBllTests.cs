@@ -68,7 +68,7 @@ namespace Prilarix.Tests
         }
 
         /// <summary> The store the plan edits run on (as in HuiChuanBllSeniorTests): reads answer the rows given, writes are kept. </summary>
-        private sealed class Store : IOperation
+        internal sealed class Store : IOperation
         {
             private readonly IOperation real;
             public Store(IOperation real) { this.real = real; }
