@@ -42,6 +42,8 @@ namespace Prilarix.ExControl
 		ReadOnly = Default,
 		TextBoxReadOnly = Default,
 		Word = Default,
+		// 033 ComponentGoodsContentDetailsControl's statis column: a plain text cell.
+		DynamicPropertyDataGridTextBlock = Default,
 
 		// A cell shown as a link (the clients' url, operator and batch columns: 028 OcpcControl, 033/036/039 screens).
 		Link = 4,

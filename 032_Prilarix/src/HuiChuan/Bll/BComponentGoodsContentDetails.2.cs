@@ -29,128 +29,6 @@ namespace Prilarix.HuiChuan.Bll
     {
         #region 本地状态
         /// <summary>
-        /// 单元内容URL批量修改
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool ApplyUrlEditToLocalStatus(long acc,string aLocalStatus,DataReaderItem readerItem,URLEditModel urlEditModel,ref ParameterArray _Parameters)
-        {
-            try
-            {
-                bool _ResultBool = false;
-                List<LocalStatusModel> _localStatusModels = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
-                foreach (var item in urlEditModel.Columns)
-                {
-                    var _p = item.Column;
-                    var _name = _p.Name;
-                    // One column, picked by lowercase name, goes through URLEdit. Every other
-                    // selected column goes through URLEditHttp, so the two kinds of URL columns
-                    // are rewritten by different rules.
-                    if (_name.ToLower() == StringResources.StringLookup.GetMessage(4506))
-                    {
-                        // With IsSkipNull set, null or empty cells keep their empty value and
-                        // contribute nothing to the update.
-                        if (urlEditModel.IsSkipNull && string.IsNullOrEmpty((string)readerItem[_name]))
-                        {
-                            continue;
-                        }
-                        URLEditResult _Result = URLEditHelper.URLEdit((string)readerItem[_name], urlEditModel);
-                        // Unchanged values are skipped so a no-op rewrite neither adds a parameter
-                        // nor marks the column in the local status.
-                        if (_Result.Result && !_Result.NewValue.Equals((string)readerItem[_name]))
-                        {
-                            // This is only reached when the edit succeeded and actually changed
-                            // the text. _ResultBool therefore becomes true only when at least one
-                            // column really differs from the stored value.
-                            _ResultBool = _Result.Result || _ResultBool;
-                            _Parameters.Add(_p, _Result.NewValue);
-                            _localStatusModels = ValidCommon.GetLocalStatusModel(ComponentGoodsContentDetailsValid.ValidColumn(_p, _Result.NewValue), _localStatusModels, _name);
-                        }
-                    } else
-                    {
-                        if (urlEditModel.IsSkipNull && string.IsNullOrEmpty((string)readerItem[_name]))
-                        {
-                            continue;
-                        }
-                        URLEditResult _Result = URLEditHelper.URLEditHttp((string)readerItem[_name], urlEditModel);
-                        if (_Result.Result && !_Result.NewValue.Equals((string)readerItem[_name]))
-                        {
-                            _ResultBool = _Result.Result || _ResultBool;
-                            _Parameters.Add(_p, _Result.NewValue);
-                            _localStatusModels = ValidCommon.GetLocalStatusModel(ComponentGoodsContentDetailsValid.ValidColumn(_p, _Result.NewValue), _localStatusModels, _name);
-                        }
-                    }
-                }
-                // When no column changed, nothing is added for LocalStatus. The caller then issues
-                // no UPDATE for this row.
-                if (!_ResultBool)
-                {
-                    return _ResultBool;
-                }
-                // The status list is serialised once, after all columns have been folded in. Each
-                // GetLocalStatusModel call returns the list carried into the next column.
-                string _LocalStatus = MyJson.SerializeObject(_localStatusModels);
-                _Parameters.Add(HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus, _LocalStatus);
-                return _ResultBool;
-            }
-            catch (Exception ex)
-            {
-                // Any failure for this row is logged and reported as "no change". The caller then
-                // skips the update, and one bad row does not stop the batch.
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125932), ex);
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// 单元内容批量替换
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool ReplaceWordsInLocalStatus(long acc, string aLocalStatus, DataReaderItem readerItem, WordReplaceEditModel aModel, Regex aReg, ref ParameterArray _Parameters)
-        {
-            bool _ResultBool = true;
-            try
-            {
-                string _LocalStatus = null;
-                List<LocalStatusModel> _localStatusModels = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
-                bool _Valid = false;
-                for (int i = 0; i < aModel.Columns.Count; i++)
-                {
-                    var _p = aModel.Columns[i].Column;
-                    var _name = _p.Name;
-                    // The switch has only a default branch, so every selected column is replaced
-                    // with the same regex and replacement string.
-                    switch (_name.ToLower())
-                    {
-                        default:
-                            WordEditResult _Result = WordEditHelper.WordEditReplace((string)readerItem[_name], aModel.ReplaceString, aReg);
-                            // A column whose replacement reports no match is left out of both the
-                            // update and the local status.
-                            if (!_Result.Result)
-                                continue;
-                            _Parameters.Add(_p, _Result.NewValue);
-                            _localStatusModels = ValidCommon.GetLocalStatusModel(ComponentGoodsContentDetailsValid.ValidColumn(_p, _Result.NewValue), _localStatusModels, (_name));
-                            // _ResultBool is fixed at true here. _Valid therefore turns true as
-                            // soon as one column's replacement succeeds, and stays true.
-                            _Valid |= _ResultBool;
-                            break;
-                    }
-                }
-                if (!_Valid)
-                {
-                    return _Valid;
-                }
-                _LocalStatus = MyJson.SerializeObject(_localStatusModels);
-                _Parameters.Add(HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus, _LocalStatus);
-                return _Valid;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125768), ex);
-                return false;
-            }
-        }
-
-        /// <summary>
         /// 单元内容批量插入
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -224,67 +102,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// 单元内容批量插入
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool InsertWordsInLocalStatus(long acc, string aLocalStatus, DataReaderItem readerItem, WordInsertEditModel WordEditModel, ref ParameterArray _Parameters)
-        {
-            try
-            {
-                string _LocalStatus = null;
-                List<LocalStatusModel> _localStatusModels = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
-                bool _ResultBool = false;
-                for (int i = 0; i < WordEditModel.Columns.Count; i++)
-                {
-                    var _p = WordEditModel.Columns[i].Column;
-                    var _name = _p.Name;
-                    // The column whose lowercase name matches this message uses the HTTP-aware
-                    // insert. All other columns use the plain insert, and both use the same
-                    // InsertString and Post.
-                    if (_name.ToLower().Equals(StringResources.StringLookup.GetMessage(3716)))
-                    {
-                        if (WordEditModel.IsSkipNull && string.IsNullOrEmpty((string)readerItem[_name]))
-                        {
-                            continue;
-                        }
-                        WordEditResult _Result = WordEditHelper.WordEditInsertHttp((string)readerItem[_name], WordEditModel.InsertString, WordEditModel.Post);
-                        if (!_Result.Result)
-                            continue;
-                        _Parameters.Add(_p, _Result.NewValue);
-                        _localStatusModels = ValidCommon.GetLocalStatusModel(ComponentGoodsContentDetailsValid.ValidColumn(_p, _Result.NewValue), _localStatusModels, (_name));
-                        // The flag is set per changed column. The LocalStatus parameter is
-                        // appended only when at least one column was modified.
-                        _ResultBool = true;
-                    }
-                    else
-                    {
-                        if(WordEditModel.IsSkipNull && string.IsNullOrEmpty((string)readerItem[_name])){
-                            continue;
-                        }
-                        WordEditResult _Result = WordEditHelper.WordEditInsert((string)readerItem[_name], WordEditModel.InsertString, WordEditModel.Post);
-                        if (!_Result.Result)
-                            continue;
-                        _Parameters.Add(_p, _Result.NewValue);
-                        _localStatusModels = ValidCommon.GetLocalStatusModel(ComponentGoodsContentDetailsValid.ValidColumn(_p, _Result.NewValue), _localStatusModels, (_name));
-                        _ResultBool = true;
-                    }
-                }
-                if (!_ResultBool)
-                {
-                    return _ResultBool;
-                }
-                _LocalStatus = MyJson.SerializeObject(_localStatusModels);
-                _Parameters.Add(HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus, _LocalStatus);
-                return _ResultBool;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125858), ex);
-                return false;
-            }
-        }
-
-        /// <summary>
         /// 单元内容URL批量修改,通过Ids进行筛选
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -344,45 +161,6 @@ namespace Prilarix.HuiChuan.Bll
         #endregion
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string GetParameterValueOrEmpty(string aValue, ParameterArray aParameters)
-        {
-            string _Value = aValue;
-            // The pending LocalStatus parameter takes precedence over the passed-in value, so
-            // callers see the status about to be written.
-            Parameter _Parameter = aParameters.ToArray().Find(t => t.Column.Name == HuiChuan.ComponentGoodsContentDetailsEditor.LocalStatus.Name);
-            if (_Parameter != null)
-            {
-                // Only the first value of the matching parameter is used.
-                _Value = _Parameter.Values[0].ToString();
-            }
-            // Two sentinel status strings are normalised to empty.
-            if (_Value.Equals(StringResources.StringLookup.GetMessage(125974)) || _Value.Equals(StringResources.StringLookup.GetMessage(125986)))
-            {
-                _Value = string.Empty;
-            }
-            return _Value;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static List<SqlColumn> DistinctColumns(List<SqlColumn> aColumns)
-        {
-            List<SqlColumn> _Columns = new List<SqlColumn>();
-            // BaseColumns come first and win on a name clash. A requested column with the same
-            // name as a base column is dropped.
-            _Columns.AddRange(BaseColumns);
-            foreach (var item in aColumns)
-            {
-                // Duplicates are matched by column name, not by reference. Distinct below then
-                // only removes identical objects left over.
-                if (_Columns.Find(t => t.Column.Name == item.Column.Name) == null)
-                {
-                    _Columns.Add(item);
-                }
-            }
-            return _Columns.Distinct().ToList();
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetParameterValueForColumn(string aValue, ParameterArray aParameters, Column aColumn)
         {
             string _Value = aValue;
@@ -394,29 +172,6 @@ namespace Prilarix.HuiChuan.Bll
                 _Value = _Parameter.Values[0].ToString();
             }
             return _Value;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void InsertParametersAndTags(DBIndex aIndex, ParameterArray aParameters, long aId, string aName)
-        {
-            // A new local id is taken for the inserted record. The same id keys the row, its Add
-            // tag and its ComponentList entry.
-            long _AddId = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentIdea);
-            Parameter[] _IdParameters = ComponentGoodsContentDataAccess.BuildParametersFromId(aIndex, aId, _AddId);
-            List<Parameter> _Parameters = aParameters.ToArray().ToList();
-            foreach (var para in _IdParameters)
-            {
-                // Caller-supplied parameters win. Id parameters are only added for columns the
-                // caller did not set.
-                if (_Parameters.Find(t => t.Column.Name == para.Column.Name) == null)
-                {
-                    _Parameters.Add(para);
-                }
-            }
-            // The row is inserted before its tag and list entry.
-            HuiChuan.ComponentGoodsContentDetailsEditor.Insert(_Parameters.ToArray()).ExecuteNonQuery(aIndex);
-            BTag.InsertTag(aIndex, _AddId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentGoodsContentDetails, aName, StringResources.StringLookup.GetMessage(25322));
-            BComponentList.Insert(aIndex, _AddId, 105009);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -577,26 +332,6 @@ namespace Prilarix.HuiChuan.Bll
             return reader;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static Command BuildSelectCommand(List<long> Ids, params Column[] aColumn)
-        {
-            List<SqlColumn> _Columns = new List<SqlColumn>();
-            foreach (var item in aColumn)
-            {
-                _Columns.Add(item);
-            }
-            // ComponentID, LocalStatus and EditorTag are always appended after the requested
-            // columns, so callers can rely on them being present.
-            _Columns.Add(HuiChuan.ComponentGoodsContentDetailsEditor.ComponentID);
-            _Columns.Add(((ComponentEditorTable)HuiChuan.ComponentGoodsContentDetailsEditor).LocalStatus);
-            _Columns.Add(((ComponentEditorTable)HuiChuan.ComponentGoodsContentDetailsEditor).EditorTag);
-            var command = HuiChuan.ComponentGoodsContentDetailsEditor.Select(_Columns.ToArray());
-            // With a null or empty id list no filter is set, and every row in the table is
-            // selected.
-            if (Ids != null && Ids.Count > 0)
-                command.WhereBuilder = HuiChuan.ComponentGoodsContentDetailsEditor.ComponentID == Ids.ToArray();
-            return command;
-        }
 
         /// <summary>
         /// 获取修改状态

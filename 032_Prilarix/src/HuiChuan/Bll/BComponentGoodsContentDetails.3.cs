@@ -88,69 +88,6 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// 判断数据的编辑标记是否为零
-        /// </summary>
-        private static bool IsUnbound(DBIndex aIndex, DataReaderItem aItem)
-        {
-            if ((int)aItem[ComponentGoodsContentDetailsEditor.EditorTag] == 0)
-                return true;
-            return false;
-        }
-
-        /// <summary>
-        /// 修改LocalStatus的值
-        /// </summary>
-        /// <param name="aaValidResult">需要添加或移除的验证结果。如果是null代表是移除。</param>
-        /// <param name="aStatusModelList">原始的LocalStatus的值</param>
-        /// <param name="aValidColumn">需要添加的列名</param>
-        private static string UpdateLocalStatus(ValidResult aaValidResult, List<LocalStatusModel> aStatusModelList, string aValidColumn)
-        {
-            if (aaValidResult != null)
-            {
-                // The old entry for this column is removed before the new one is added, so each
-                // column keeps at most one error code.
-                if (aStatusModelList == null)
-                {
-                    aStatusModelList = new List<LocalStatusModel>();
-                }
-                else
-                {
-                    //清除指定的本地验证
-                    aStatusModelList.RemoveAll(item => item.ColumnName == aValidColumn);
-                }
-                aStatusModelList.Add(new LocalStatusModel { ColumnName = aValidColumn, ErrorCode = aaValidResult.ErrorCode });
-            }
-            else
-            {
-                //清除指定的本地验证
-                if (aStatusModelList != null)
-                    aStatusModelList.RemoveAll(item => item.ColumnName == aValidColumn);
-            }
-
-            // An empty or null list is stored as an empty string, not as an empty JSON array.
-            if (aStatusModelList == null || aStatusModelList.Count == 0)
-            {
-                return "";
-            }
-            return MyJson.SerializeObject(aStatusModelList);
-        }
-
-        private static Parameters BuildUpdateParameters(Column aColumn, object aaValue, int aEditorTag, string aLocalStatus = null)
-        {
-            ParameterArray tParameter = new ParameterArray();
-            BTag.GetParameter(aColumn, aaValue, ref tParameter, true);
-            // The tag is set to 2 only when it is currently 0, so an existing non-zero editor tag
-            // is kept.
-            if (aEditorTag == 0)
-            {
-                tParameter.Add(ComponentGoodsContentDetailsEditor.EditorTag, 2);
-            }
-            // LocalStatus is always written, so a null argument overwrites any stored value.
-            tParameter.Add(ComponentGoodsContentDetailsEditor.LocalStatus, aLocalStatus);
-            return tParameter;
-        }
-
-        /// <summary>
         /// 通过 ComponentId 获取具体信息
         /// </summary>
         public static DataReaderItem? GetSelectedItem(Int64 aAccId, Int64 aComponentID)

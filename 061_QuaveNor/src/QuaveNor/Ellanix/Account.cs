@@ -184,6 +184,7 @@ namespace QuaveNor.Ellanix
             [Newtonsoft.Json.JsonIgnore] public long AID => Aid;
             [Newtonsoft.Json.JsonIgnore] public long Acc => Aid;
             [Newtonsoft.Json.JsonIgnore] public long AccOpenId1 => Aid;
+            [Newtonsoft.Json.JsonIgnore] public long AccountGUID => Aid;
             public string AName { get; set; }
             public Prilarix.Common.EPlatform Plat { get; set; } = Prilarix.Common.EPlatform.Baidu;
             public string ANote { get; set; }

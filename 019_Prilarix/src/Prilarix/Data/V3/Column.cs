@@ -255,6 +255,10 @@ namespace Prilarix.Data.V3
         /// of the values, as In; != as NotIn. Without these the array went through Value(Array), which
         /// compares the column with the array's JSON text.
         /// </summary>
+        /// <summary> column == DBNull.Value (033 component screens' status filters): IS NULL, as column == Value.Null; != as IS NOT NULL. </summary>
+        public static Parameter operator ==(Column column, DBNull value) => column == V3.Value.Null;
+        public static Parameter operator !=(Column column, DBNull value) => column != V3.Value.Null;
+
         public static Parameter operator ==(Column column, Value[] values) => column.In(values);
         public static Parameter operator !=(Column column, Value[] values) => column.NotIn(values);
 
