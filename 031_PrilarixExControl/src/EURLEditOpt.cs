@@ -25,5 +25,8 @@ namespace Prilarix.ExControl
 		URLAppend = Append,
 		URLParameter = Parameter,
 		URLDelete = Delete,
+		// 028 SetTrackUrl: 替换URL replaces the link, 追加URL appends to it.
+		替换URL = URL,
+		追加URL = Append,
 	}
 }

@@ -289,10 +289,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// <summary> The tracking parameters: the URL-parameter edit of the selection (.5). </summary>
         private void Button_SetTrackUrl_Click(object sender, RoutedEventArgs e) => Button_ParaEdit_Click(sender, e);
 
-        // The option menu's six items: .6's handlers in their order (the monitor naming, whose handler
-        // is out with SetTrackUrl, gives its place to .5's URL edit).
+        // The option menu's six items: .6's handlers in their order (the monitor naming in KeywordControl.TrackUrl.cs).
         private void MenuItem_Option1_Click(object sender, RoutedEventArgs e) => Button_SetTrackName_OnClick(sender, e);
-        private void MenuItem_Option2_Click(object sender, RoutedEventArgs e) => Button_EditUrl_Click(sender, e);
+        private void MenuItem_Option2_Click(object sender, RoutedEventArgs e) => Button_SetMonitor_OnClick(sender, e);
         private void MenuItem_Option3_Click(object sender, RoutedEventArgs e) => BaiduSem_EditPlanLinkStyle_OnClick(sender, e);
         private void MenuItem_Option4_Click(object sender, RoutedEventArgs e) => BaiduSem_EditUnitLinkStyle_OnClick(sender, e);
         private void MenuItem_Option5_Click(object sender, RoutedEventArgs e) => Button_ClearRepeatKeyword_OnClick(sender, e);

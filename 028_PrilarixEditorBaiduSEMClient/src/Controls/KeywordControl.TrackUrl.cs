@@ -1,5 +1,5 @@
-// KeywordControl.6's Button_SetMonitor_OnClick, moved word for word: it waits on the SetTrackUrl popup (out of
-// the build) and ParaEditManager.AddOrModifyHostParameter (no Bll form in 027). Left out in Prilarix.csproj.
+// KeywordControl.6's Button_SetMonitor_OnClick, moved word for word (the option menu's second item): the SetTrackUrl
+// popup, then ParaEditManager.AddOrModifyHostParameter with its template.
 using System;
 using System.Windows;
 using System.Windows.Controls;

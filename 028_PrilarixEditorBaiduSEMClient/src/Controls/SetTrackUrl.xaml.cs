@@ -22,6 +22,7 @@ using System.Data;
 using System.Text.RegularExpressions;
 using System.Text;
 using System.IO;
+using EURLEditOpt = Prilarix.ExControl.EURLEditOpt;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using Prilarix.Control;
 using IResult = Prilarix.Editor.BaiduSEM.Client.Controls.IResult;
 using ButtonAdd = Prilarix.Editor.BaiduSEM.Client.Common.ButtonAdd;
 using UserControl = System.Windows.Controls.UserControl;

@@ -288,5 +288,15 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
             bool result = false;
             AddParameter(GetSelectedDic, aMaxCount, aType, aRefresh, urlParam.Result.Data, ref result, GetCount);
         }
+
+        /// <summary>
+        /// 监控参数: KeywordControl's monitor (chuc_super_link, its keywords' links) with the SetTrackUrl
+        /// template, as the keyword tracking-URL edit.
+        /// </summary>
+        internal static void AddOrModifyHostParameter(Func<GetExSelectedModel> GetSelectedDic, int aMaxCount, ELocalMateriayType aType,
+            MConditionTemplate aTemplate, Action aRefresh, Func<int> GetCount = null)
+        {
+            TrackURL(GetSelectedDic, aMaxCount, aType == ELocalMateriayType.chuc_super_link ? ELocalMateriayType.Keyword : aType, aTemplate, aRefresh, GetCount);
+        }
     }
 }
