@@ -426,3 +426,20 @@ namespace Prilarix.HuiChuan.Client
         internal static string Get(string aKey) => "#" + aKey;
     }
 }
+
+namespace Prilarix.HuiChuan.Client
+{
+    // ModuleNewCopy's button caption and sample-row texts.
+    internal static class HuiChuan_Client_Controls_ModuleNewCopy
+    {
+        internal const string Key_1296 = "#Key_1296";
+        internal const string Key_100014 = "#Key_100014";
+        internal const string Key_100015 = "#Key_100015";
+        internal const string Key_100016 = "#Key_100016";
+        internal const string Key_100026 = "#Key_100026";
+        internal const string Key_100028 = "#Key_100028";
+        internal const string Key_100030 = "#Key_100030";
+        internal const string Key_100040 = "#Key_100040";
+        internal const string Key_100042 = "#Key_100042";
+    }
+}
