@@ -74,6 +74,18 @@ namespace QuaveNor.Feed.Lanmenia
 		BannerThreeMap = 0x220,
 		BannerLargeMap = 0x221,
 		PdpInspirationB1 = 0x222,
-		BannerTwoR1 = 0x223
+		BannerTwoR1 = 0x223,
+		// 033 ModuleProceduralIdeaEditor's and ProceduralIdeaAdd's styles: no value shown and no member of the same meaning; the
+		// next free bits, so that the editor's size table (which ORs two of them) keeps each key apart (a choice).
+		h16_9_1280 = 0x400,
+		h40_71_800 = 0x800,
+		h16_9_1280_to_h40_71_800 = 0x1000,
+		坐视指引大图 = 0x2000,
+		坐视指引行动 = 0x4000,
+		坐视指引行动背景图 = 0x8000,
+		h40_71_800游戏 = 0x10000,
+		坐视视频推广 = 0x20000,
+		SSJZ = 0x40000,
+		HGSLJZ = 0x80000
 	}
 }

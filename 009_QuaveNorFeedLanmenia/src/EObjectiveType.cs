@@ -80,6 +80,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 IdeaCreateControl's starting objective (SALES) and IdeaEditControl's objective for the add target
 		// (PreciseAudience): no value shown and no member of the same meaning, the next free bits (a choice).
 		SALES = 0x8000000,
-		PreciseAudience = 0x10000000
+		PreciseAudience = 0x10000000,
+		// 033 ProceduralIdeaControl's objective (the search promotion it lists): no value shown and no member of the same
+		// meaning, the next free bit (a choice).
+		Search = 0x20000000
 	}
 }

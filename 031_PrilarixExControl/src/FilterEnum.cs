@@ -106,5 +106,7 @@ namespace Prilarix.ExControl
 		ApproveResult = TextFilter, Error = TextFilter, Other = TextFilter, MInputString = TextFilter, TextCustom = TextFilter, TextEx = TextFilter, TextList = TextFilter, @string = TextFilter, 字符 = TextFilter,
 		// 033 GroupControl's name for the choice-list search (pause, delivery mode, objective type).
 		Emun = EnumFilter,
+		// 033 ProceduralIdeaControl's names: its count columns a number, its pause/status columns a choice list.
+		digit = DigitFilter, enums = EnumFilter,
 	}
 }

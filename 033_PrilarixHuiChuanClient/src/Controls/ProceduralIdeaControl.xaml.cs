@@ -1,3 +1,4 @@
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Client.Controls.Edit;
 using Prilarix.HuiChuan.Client.Controls.Modules;
@@ -624,7 +625,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                                 {
                                                     if (keyValuePairs.TryGetValue(item.ColumnName, out SqlColumn s))
                                                     {
-                                                        csv.WriteField(AccountExportHelper.GetTitle(ELocalMateriayType.ProceduralIdea, s, isSelect: true));
+                                                        csv.WriteField(AccountExportHelper.GetTitle(ELocalMateriayType.ProceduralIdea, s, aIsCheck: true));
                                                     }
                                                     else
                                                     {
@@ -1492,7 +1493,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     mKD[aKeys[i].DBIndex.ID] = new List<long>();
                 }
-                mKD[aKeys[i].DBIndex.ID].Add(System.Convert.ToInt64(aKeys[i].Key[0]));
+                mKD[aKeys[i].DBIndex.ID].Add(System.Convert.ToInt64((long)aKeys[i].Key[0]));
             }
             return mKD;
         }

@@ -875,7 +875,13 @@ namespace Prilarix.HuiChuan.Model
         ThreePic = 2,
 
         [AttachBinderData("标题")]
-        Titles = 3
+        Titles = 3,
+
+        // 033's procedural-idea screens' names (aliases): the single-picture carousel, the three-picture group and
+        // the video group (ProceduralIdeaEdit, ModuleProceduralIdeaEditor, ProceduralIdeaAdd).
+        pic = Pic, SingeImage = Pic, 自编辑轮播图 = Pic,
+        threepic = ThreePic, ThreeImage = ThreePic, 自编辑混合信息组 = ThreePic,
+        video = Video, ImageVideo = Video, 自编辑视频组 = Video
     }
 
     /// <summary>
@@ -1141,5 +1147,9 @@ namespace Prilarix.HuiChuan.Model
 
         [AttachBinderData("推广来源")]
         CommonSource = 105084,
+
+        // 033 ModuleProceduralIdeaEditor's names for the 16:9 and 9:16 videos (aliases).
+        h16_9 = HorVideo,
+        h40_71 = VerticVideo,
     }
 }

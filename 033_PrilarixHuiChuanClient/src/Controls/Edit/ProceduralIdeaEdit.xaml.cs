@@ -1,3 +1,5 @@
+using EPlatform = Prilarix.Common.EPlatform;
+using EIdeaStatus = QuaveNor.Feed.Lanmenia.EIdeaStatus;
 using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Data.V3;

@@ -1,3 +1,4 @@
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -1,3 +1,4 @@
+using EState = Prilarix.HuiChuan.Client.Controls.ResultState;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -208,7 +209,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ProceduralIdea
                 if (this.EditType == EMaterialEditType.SingeImage || this.EditType == EMaterialEditType.ThreeImage)
                 {
                     ModuleImageSelector oImageSelector = new ModuleImageSelector() { Width = 600, Height = 500 };
-                    oImageSelector.SetAccounts(AccIdList, Prilarix.HuiChuan.Client.Bll.BMaterialImage.dEditType2EMaterialTypes[EditType]);
+                    oImageSelector.SetAccounts(AccIdList, Prilarix.HuiChuan.Bll.BMaterialImage.dEditType2EMaterialTypes[EditType]);
 
                     oImageSelector.SmartCovers.Visibility = Visibility.Collapsed;
 
@@ -234,7 +235,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ProceduralIdea
 
                     ModuleVideoSelector oVideoSelector = new ModuleVideoSelector() { Width = 600, Height = 500 };
 
-                    oVideoSelector.SetAccounts(AccIdList, null, Prilarix.HuiChuan.Client.Bll.BMaterialImage.GetVideoMaterialTypes(Prilarix.HuiChuan.Client.Bll.BMaterialImage.dEditType2EMaterialTypes[EditType]), false);
+                    oVideoSelector.SetAccounts(AccIdList, null, Prilarix.HuiChuan.Bll.BMaterialImage.GetVideoMaterialTypes(Prilarix.HuiChuan.Bll.BMaterialImage.dEditType2EMaterialTypes[EditType]), false);
 
                     oVideoSelector.ListView_VideoList.SelectionMode = SelectionMode.Multiple;
 
@@ -639,7 +640,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ProceduralIdea
                             Id = i + index
                         });
 
-                        vk.SetSizes(Prilarix.HuiChuan.Client.Bll.BMaterialImage.dEditType2EMaterialTypes[EMaterialEditType.SingeImage]);
+                        vk.SetSizes(Prilarix.HuiChuan.Bll.BMaterialImage.dEditType2EMaterialTypes[EMaterialEditType.SingeImage]);
                         vk.Tag = selectitem[i];
 
                         vk.DeleteEvent += Vk_DeleteEvent;
@@ -784,7 +785,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ProceduralIdea
                         Style = item.Width > item.Height?EIdeaStyle.SSJZ : EIdeaStyle.HGSLJZ,
                     };
 
-                    ImageVideoNew vk = new ImageVideoNew(AccIdList, oItem, Prilarix.HuiChuan.Client.Bll.BMaterialImage.GetVideoMaterialTypes(Prilarix.HuiChuan.Client.Bll.BMaterialImage.dEditType2EMaterialTypes[EditType]), false);
+                    ImageVideoNew vk = new ImageVideoNew(AccIdList, oItem, Prilarix.HuiChuan.Bll.BMaterialImage.GetVideoMaterialTypes(Prilarix.HuiChuan.Bll.BMaterialImage.dEditType2EMaterialTypes[EditType]), false);
                     vk.Tag = item;
                     vk.JwButton_Replace1.Content = Prilarix.HuiChuan.Client.Language.ELsbV08Si.RCI7UiLdhuU(25754);
                     

@@ -7,7 +7,7 @@ namespace Prilarix.Data.V3
     /// <summary>
     /// 回传数据库
     /// </summary>
-    public class HuiChuan : Database
+    public partial class HuiChuan : Database
     {
         /// <summary>
         /// 回传库名称
