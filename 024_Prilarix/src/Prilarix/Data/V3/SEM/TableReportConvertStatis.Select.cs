@@ -101,6 +101,8 @@ namespace Prilarix.Data.V3.SEM
                 columns.Add(statis[target]);
             }
             bool Has(string t) => targets.Contains(t);
+            // Each row stands for the device the range was rebuilt for (0: every device), which the screens filter on.
+            Derived("Device", Column.ToValue((Value)device));
             if (Has("Click") && Has("Display")) Derived("CTR", Column.To(Column.ToRound(sum["Click"]) * Column.ToValue((Value)100) / (SqlColumn)sum["Display"]));
             if (Has("Cost") && Has("Click")) Derived("CPC", Column.To(Column.ToRound(sum["Cost"]) / (SqlColumn)sum["Click"]));
             if (Has("Cost") && Has("Display")) Derived("CPM", Column.To(Column.ToRound(sum["Cost"]) / (SqlColumn)sum["Display"] * Column.ToValue((Value)1000)));
