@@ -40,6 +40,8 @@ namespace Prilarix.Tests
             Assert.Contains(". City = ", insert);
             Assert.Contains($"Day BETWEEN {Tools.GetDay(first)} AND {Tools.GetDay(last)}", insert);
             Assert.Contains("group by", insert);
+            // Each row carries the device the range was rebuilt for (0: every device), which the screens filter on.
+            Assert.Contains(",Device,", insert);
         }
     }
 }
