@@ -187,6 +187,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 sb.Append("|");
                 sb.Append(Repeat);
                 _OriSource.SetDic(sb.ToString(), key);
+                AddBasePhash(display + "", id, sb.ToString(), _PhrashDic.GetOrAdd(sb.ToString(), _ => new List<long>()), _PhrashKeyDic, isMin);
                 return true;
             }, 10000, true);
             if (isMin)
