@@ -160,7 +160,7 @@ namespace Prilarix.Editor.SogouSEM.Bll {
         string key = phrash;
         // The value is passed as text; AnalystKeyWord compares it as a string first and as a
         // number second.
-        AnalystKeyWord(value + "", idq, key, _ZAddKeyId, _PhrashKeyDic, isMin);
+        AnalystKeyWord(value + "", idq, key, _PhrashDic.GetOrAdd(key, _ => new List<long>()), _PhrashKeyDic, isMin);
         #endregion
         return true;
       }, 10000, true);
