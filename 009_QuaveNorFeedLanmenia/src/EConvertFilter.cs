@@ -10,6 +10,12 @@ namespace QuaveNor.Feed.Lanmenia
 		/// Value 4 is unused; Com is 5 and App follows as 6.
 		/// </summary>
 		Com = 5,
-		App
+		App,
+		// 033 ModuleConvertFilter's conversion filter: off is None (alias); the four filter types show no values, numbered on.
+		默认不启用 = None,
+		设备排除 = 7,
+		IP排除 = 8,
+		省份排除 = 9,
+		设备仅包含 = 10
 	}
 }

@@ -12,6 +12,9 @@ namespace Prilarix.HuiChuan.Client
 
         internal static ILog Instance_Error => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 
+        // Log.Instance.Error (ModuleTargetPackage).
+        internal static readonly LogHelper.LogInstance Instance = new LogHelper.LogInstance();
+
         // SeniorEditor/ModuleURLEdit's name for the same log (Log.Grasp.Error).
         internal static ILog Grasp => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 

@@ -1,5 +1,5 @@
 // More names the HuiChuan client's screens give their error log (MyLog, Log4netUtil, AppLog, SystemLog,
-// LoggerDef, FileLogger, LogOut, Program.Log, App.Log, ClientLogging.Log), written from those calls,
+// LoggerDef, FileLogger, FileLoggerHelper, LogOut, Program.Log, App.Log, ClientLogging.Log), written from those calls,
 // in the form of Log in LogHolders.cs: every member writes to the client's shared logger.
 using System;
 using log4net;
@@ -135,6 +135,14 @@ namespace Prilarix.HuiChuan.Client
     internal static class FileLogger
     {
         internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+
+    // FileLoggerHelper.Instance.FileLogger.Error (PlanEditBase).
+    internal sealed class FileLoggerHelper
+    {
+        internal static readonly FileLoggerHelper Instance = new FileLoggerHelper();
+
+        internal ILog FileLogger => Log.Logger;
     }
 
     internal static class LogOut

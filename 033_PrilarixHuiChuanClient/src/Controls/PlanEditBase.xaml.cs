@@ -28,6 +28,7 @@ using System.Windows.Controls;
 using EPlanStatus = QuaveNor.Feed.Lanmenia.EPlanStatus;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 using ModuleScheduleNew = Prilarix.LanmeNia.Client.Controls.ModuleScheduleNew;
+using CommonRetState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -319,7 +320,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     this.Button_Convert.IsEnabled = true;
                 }
-                else if (AppConfig.GetAccountWhiteList((long)values[GroupList.AccountId]))
+                else if (AppConfig.GetAccountWhiteList((long)values[Prilarix.Data.V3.HuiChuan.GroupList.AccountId]))
                 {
                     this.Button_Convert.IsEnabled = true;
                 }
@@ -332,7 +333,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 string convertName = (string)values["__convertName"];
                 // Whitelisted accounts show the CPC bid on the button unless the opt target is 3,
                 // in which case the V3 conversion info is decoded and named.
-                if (AppConfig.GetAccountWhiteList((long)values[GroupList.AccountId]))
+                if (AppConfig.GetAccountWhiteList((long)values[Prilarix.Data.V3.HuiChuan.GroupList.AccountId]))
                 {
                     if (((int)values[PlanEditor.OptTarget]) != 3)
                     {
@@ -346,7 +347,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     else
                     {
-                        SetConvertButtonV3((long)values[GroupList.AccountId], MyJson.Deserialize<PlanConvertInfoType>((string)values[PlanEditor.ConvertInfoType]));
+                        SetConvertButtonV3((long)values[Prilarix.Data.V3.HuiChuan.GroupList.AccountId], MyJson.Deserialize<PlanConvertInfoType>((string)values[PlanEditor.ConvertInfoType]));
                     }
                 }
                 else
@@ -407,8 +408,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // Track args are kept as a four-character 0/1 flag string. Only the combinations
                 // listed below get a caption, and any other string shows "无".
-                var trackArgs = values[PlanEditor.TrackArgs];
-                switch (trackArgs as string)
+                string trackArgs = values[PlanEditor.TrackArgs];
+                switch (trackArgs)
                 {
                     case "1110":
                         this.Button_TrackArgs.Content = "选中展现";
@@ -831,7 +832,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     {
                                         // GetPlanConvertInfo fills optTarget through ref, and that
                                         // value is then passed to the view.
-                                        view.SetValue(BPlan.GetPlanConvertInfo(item.accId, item.keys[0], ref optTarget), optTarget, false);
+                                        view.SetValue(BPlan.GetPlanConvertInfo(item.accId, item.keys[0], out optTarget), optTarget, false);
                                     }
                                     else
                                     {

@@ -74,7 +74,7 @@ namespace Prilarix.Common
         /// <summary>
         /// "true"/"false" in any case, or a number (non-zero is true).
         /// </summary>
-        public static bool ToBool(object value, bool defaultValue = false) => ToNullableBool(value) ?? defaultValue;
+        public static bool ToBool(this object value, bool defaultValue = false) => ToNullableBool(value) ?? defaultValue;
         public static bool ToBoolean(object value, bool defaultValue = false) => ToBool(value, defaultValue);
         public static bool? ToNullableBool(object value)
         {
@@ -87,6 +87,8 @@ namespace Prilarix.Common
         }
 
         public static string ToString(object value, string defaultValue = "") => value == null || value is DBNull ? defaultValue : value.ToString();
+        // x.ToStringOrEmpty() (033 PlanEditBase): the text of a cell or value, empty for none.
+        public static string ToStringOrEmpty(this object value) => ToString(value);
 
         public static string ConvertStr(object value, object defaultValue = null) => value == null || value is DBNull ? defaultValue?.ToString() ?? string.Empty : value.ToString();
 

@@ -11,6 +11,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using ModuleSitePage = Prilarix.LanmeNia.Client.Controls.ModuleSitePage;
 
 namespace Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor
 {
