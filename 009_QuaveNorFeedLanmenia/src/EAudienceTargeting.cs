@@ -12,6 +12,16 @@ namespace QuaveNor.Feed.Lanmenia
 		// 032 BPlanEditorTargeting.GetDefaultModel: 不限 (unlimited)
 		不限 = Unlimited,
 		// 033 BatchAddPublishAccountItem.Audience: a targeting mode not yet set (shown as none); no value shown, the next free value (a choice)
-		Undefined = 4
+		Undefined = 4,
+		// 033 ModuleAudiences/ModuleAudiencesItem's names for the same modes: nothing picked (the 不限 key) is
+		// unlimited, include is the audience users, exclude the excluded ones, both the two together (aliases).
+		NotSet = Unlimited,
+		OptTarget_None = Unlimited,
+		Include = AudienceUser,
+		OptTarget_Include = AudienceUser,
+		Exclude = ExcludeUser,
+		OptTarget_Exclude = ExcludeUser,
+		IncludeAndExclude = AudienceAndExcludeUser,
+		OptTarget_Include_And_Exclude = AudienceAndExcludeUser
 	}
 }

@@ -145,6 +145,12 @@ namespace Prilarix.HuiChuan.Client
         internal ILog FileLogger => Log.Logger;
     }
 
+    // Log4netHelper._log.Error (ModuleAudiencesItem).
+    internal static class Log4netHelper
+    {
+        internal static ILog _log => Log.Logger;
+    }
+
     internal static class LogOut
     {
         internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);

@@ -164,9 +164,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // Id and PackageType are cast to string before conversion, so these columns must
                 // be stored as text.
-                model.AudienceId = Common.MyConvert.ToInt((string)dataReader[Prilarix.Data.V3.HuiChuan.MaterialAudience.Id]);
+                model.AudienceId = Prilarix.Common.MyConvert.ToInt((string)dataReader[Prilarix.Data.V3.HuiChuan.MaterialAudience.Id]);
 
-                int _PackageType = Common.MyConvert.ToInt((string)dataReader[Prilarix.Data.V3.HuiChuan.MaterialAudience.PackageType]);
+                int _PackageType = Prilarix.Common.MyConvert.ToInt((string)dataReader[Prilarix.Data.V3.HuiChuan.MaterialAudience.PackageType]);
 
                 // AudienceType holds the display text of the package type, not the number.
                 model.AudienceType = ((EAudiencePackageType)_PackageType).ToDesc();
@@ -198,7 +198,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             // Single mode sends one flat list of audiences shared by every ad, so _IsUnifiedUpdate
             // is 0; batch mode below sets it to 1 and sends one list per ad.
-            if (Common.MyConvert.ToInt(JwGroupBox_EditType.GetSelectedKey()) == (int)EAudienceDisplayType.Single)
+            if (Prilarix.Common.MyConvert.ToInt(JwGroupBox_EditType.GetSelectedKey()) == (int)EAudienceDisplayType.Single)
             {
 
                 value._IsUnifiedUpdate = 0;
@@ -217,7 +217,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 foreach (var item in includeItem)
                 {
-                    AudiencesT.Add(new AudienceType() { Audience = Common.MyConvert.ToLong(item.Key), Mode = (int)EAudienceOperationType.Include });
+                    AudiencesT.Add(new AudienceType() { Audience = Prilarix.Common.MyConvert.ToLong(item.Key), Mode = (int)EAudienceOperationType.Include });
                 }
 
                 // Includes are added first so that each exclude can be checked against them; an id
@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         return Result.Fail("不能同时指定包含人群和排除人群,错误原因:" + item.Value);
                     }
 
-                    AudiencesT.Add(new AudienceType() { Audience = Common.MyConvert.ToLong(item.Key), Mode = (int)EAudienceOperationType.Exclude });
+                    AudiencesT.Add(new AudienceType() { Audience = Prilarix.Common.MyConvert.ToLong(item.Key), Mode = (int)EAudienceOperationType.Exclude });
                 }
                 value.Audiences = AudiencesT.ToArray();
 
