@@ -84,5 +84,8 @@ namespace Prilarix.Common
         internal static readonly LogUnity Instands = new LogUnity();
 
         internal void LogErrorEx(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
+
+        // LogUnity.Async.Error(text, ex) (013 ModuleIdeaSelect): the Baidu feed client's error log.
+        internal static log4net.ILog Async => Prilarix.Baidu.Feed.Client.Log.Create();
     }
 }

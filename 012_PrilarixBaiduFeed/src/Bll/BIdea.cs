@@ -331,7 +331,7 @@ namespace Prilarix.Baidu.Feed.Bll
         /// Lists the ideas in one group. The join to IdeaList is needed because the group id lives
         /// there, not on Idea.
         /// </summary>
-        public static IEnumerable<DataReaderItem> SelectList(int plat, long accId, long groupId, SqlColumn[] SqlColumns)
+        public static IEnumerable<DataReaderItem> SelectList(int plat, long accId, long groupId, params SqlColumn[] SqlColumns)
         {
             var cmd = BaiduFeed.Idea.Select(SqlColumns);
             // The filter uses IdeaList.GroupId, which resolves only through the join on the next

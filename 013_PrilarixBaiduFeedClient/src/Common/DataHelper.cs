@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
-    public class DataHelper
+    public partial class DataHelper
     {
         /// <summary>
         /// 013 ModuleLink: the site page whose online link is the given link; null when none.

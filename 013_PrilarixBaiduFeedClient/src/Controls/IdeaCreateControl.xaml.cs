@@ -1700,7 +1700,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 				// is looked up by that code.
 				b.IdeaTypeInt = Prilarix.Common.MyConvert.ToInt(a.Materialstyle.Value,0);
 
-				b.IdeaType = QuaveNor.Feed.Baidu.BaiduFeedEnumManager.GetDescByCode(QuaveNor.Feed.Baidu.BaiduFeedEnum.创意样式类型,b.IdeaTypeInt);
+				b.IdeaType = QuaveNor.BaiduFeedEnumManager.GetDescByCode(QuaveNor.BaiduFeedEnum.创意样式类型,b.IdeaTypeInt);
 
 				if (a.Material.Pictures != null)
 				{

@@ -7,6 +7,7 @@ using Prilarix.Control;
 using Prilarix.Common;
 using Prilarix.Baidu.Feed.Client.Common;
 using log4net;
+using WPSMessageBox = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -10,6 +10,14 @@ using Prilarix.Baidu.Feed.Bll;
 using QuaveNor.Feed.Baidu.Model;
 using System;
 using System.Windows;
+using Image = QuaveNor.Baidu.Feed.Image;
+using Video = QuaveNor.Baidu.Feed.Video;
+using ImageFileInfoBase = QuaveNor.Baidu.Feed.Model.ImageFileInfo;
+using Material = QuaveNor.Baidu.Feed.Model.Material;
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
+using Elements = QuaveNor.Baidu.Feed.Model.Elements;
+using EPlatform = QuaveNor.EPlatform;
+using PopMsgBox = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -95,7 +103,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 								string[] parts = horizontalVideo.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 								imageUrls = GetImageUrls(accountId, parts[2]);
 								string videoIdText = parts[1];
-								ReturnArray<QuaveNor.Feed.Baidu.Model.VideoFileInfo> videoResult = Video.VideoList(accountId, EGetMaterialColumnType.Video, new List<object> { MyConvert.ToLong(videoIdText) });
+								ReturnArray<QuaveNor.Baidu.Feed.Model.VideoFileInfo> videoResult = Video.VideoList(accountId, EGetMaterialColumnType.Video, new List<object> { MyConvert.ToLong(videoIdText) });
 								// One failed video lookup aborts the whole load, and the entries
 								// gathered so far are not returned.
 								if (videoResult == null || videoResult.Status != 0 || videoResult.Datas == null || videoResult.Datas.Length == 0)
@@ -141,7 +149,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 									secondImageUrls = GetImageUrls(accountId, imageGroups[1]);
 								}
 								string videoIdText = parts[1];
-								ReturnArray<QuaveNor.Feed.Baidu.Model.VideoFileInfo> videoResult = Video.VideoList(accountId, EGetMaterialColumnType.Video, new List<object> { MyConvert.ToLong(videoIdText) });
+								ReturnArray<QuaveNor.Baidu.Feed.Model.VideoFileInfo> videoResult = Video.VideoList(accountId, EGetMaterialColumnType.Video, new List<object> { MyConvert.ToLong(videoIdText) });
 								if (videoResult == null || videoResult.Status != 0 || videoResult.Datas == null || videoResult.Datas.Length == 0)
 								{
 									return Result.Fail("视频查询失败！");
@@ -252,7 +260,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 								Material material = MyJson.Deserialize<Material>((string)item[BaiduFeed.Idea.Material]);
 								// Within this loop, Image1 and Image2 are overwritten for each
 								// picture, so only the last picture's values remain.
-								QuaveNor.Feed.Baidu.Model.VideoFileInfo videoFileInfo = Video.VideoList(accountId, EGetMaterialColumnType.Video, new List<object> { MyConvert.ToLong(material.Videoid, 0L) })?.Datas?.FirstOrDefault();
+								QuaveNor.Baidu.Feed.Model.VideoFileInfo videoFileInfo = Video.VideoList(accountId, EGetMaterialColumnType.Video, new List<object> { MyConvert.ToLong(material.Videoid, 0L) })?.Datas?.FirstOrDefault();
 								if (videoFileInfo == null)
 								{
 									PopMsgBox.ShowModal("精彩回顾", "网络较差，视频加载不成功，请稍后再试！", wrongIcon: false);

@@ -142,7 +142,7 @@ namespace QuaveNor.Baidu.Feed
         }
 
         // 013 ModuleBrand/ModuleEditIdea: the local files of the named images, as ImageList gives them.
-        public static ReturnArray<ImageFileInfo> ImageListFile(long accountId, string[] imageIds) => ImageList(accountId, imageIds?.ToList());
+        public static ReturnArray<ImageFileInfo> ImageListFile(long accountId, params string[] imageIds) => ImageList(accountId, imageIds?.ToList());
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<ImageFileInfo> ImageListByMd5(long accountId, List<string> imageMd5)

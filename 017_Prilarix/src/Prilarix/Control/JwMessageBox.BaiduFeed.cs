@@ -6,5 +6,10 @@ namespace Prilarix.Control {
         public static MessageBoxResult Warn(string aText, string aTitle, bool aShowCancel) {
             return Warning(aText, aTitle, aShowCancel);
         }
+
+        // 013 ModuleIdeaSelect (PopMsgBox.ShowModal(title, text, wrongIcon)): a modal box, the error icon when wrongIcon.
+        public static MessageBoxResult ShowModal(string aTitle, string aText, bool wrongIcon) {
+            return Show(aText, aTitle, JwMessageBoxButton.OK, wrongIcon ? JwMessageBoxImage.Error : JwMessageBoxImage.Warning);
+        }
     }
 }

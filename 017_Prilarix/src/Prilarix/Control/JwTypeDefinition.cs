@@ -502,7 +502,11 @@ namespace Prilarix.Control {
 		// 033 IdeaCreateControl's group field, group picker and plan picker: styles no file shows (RULINGS 4: after the largest).
 		VERTICAL = 26,
 		LINE = 27,
-		JOIN = 28
+		JOIN = 28,
+		// 013 IdeaCreateControl's group field (showing the chosen groups, as OnlyItems) and its word package
+		// picker (as ModuleIdeaTitle's, Custom) (RULINGS 4: aliases).
+		Simple = OnlyItems,
+		NetworkMultiLevel = Custom
 	}
 
 	public enum JwTabControlSizeTag {

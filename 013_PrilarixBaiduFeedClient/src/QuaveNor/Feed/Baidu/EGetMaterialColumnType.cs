@@ -11,5 +11,7 @@ public enum EGetMaterialColumnType
 	Url,
 	// 013 MaterialStyleHelper's names: Md5 the MD5 column, VideoId the id column.
 	Md5 = MD5,
-	VideoId = ID
+	VideoId = ID,
+	// 013 ModuleIdeaSelect looks videos up by id under this name.
+	Video = ID
 }
