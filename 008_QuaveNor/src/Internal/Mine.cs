@@ -190,6 +190,10 @@ namespace QuaveNor
 		材料样式 = IdeaStype,
 		// 013 IdeaItem.ideatype: the creative style type, IdeaType.
 		创意样式类型 = IdeaType,
+		// 013 ModuleIdeaContent, ModuleIdeaContentNew and ModuleProceduralIdeaNew: the creative style names (101 …), IdeaType.
+		material_style = IdeaType,
+		CreateIdeaType = IdeaType,
+		创意类型 = IdeaType,
 		// 013 PlanItem.campaigntype: the campaign (plan) type table, PlanType.
 		campaign_type = PlanType,
 		// 013 Group/PriceSet: the group's pay (bid) type, GroupBidType.

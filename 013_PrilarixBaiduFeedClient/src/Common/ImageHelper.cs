@@ -8,7 +8,7 @@ using System.Windows.Media.Imaging;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
-    internal class ImageHelper
+    internal partial class ImageHelper
     {
         /// <summary>
         /// Images are cached by the caller's key, not by file path, so two keys pointing at the

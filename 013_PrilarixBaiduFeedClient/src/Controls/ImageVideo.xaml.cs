@@ -69,7 +69,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         bool isVideo = false;
         ImageItem imageItem;
         bool _isV;
-        public ImageVideo(List<long> accountIds, ImageItem imageItem, int delivery, bool isM = false, bool isShowAdd = false, bool isVideoCov = false, int isideatype = 0, DateSetVideo dateSetVideo = null, bool isv = false)
+        public ImageVideo(List<long> accountIds, ImageItem imageItem, int delivery, bool isM = false, bool isShowAdd = false, bool isVideoCov = false, int isideatype = 0, ModuleProceduralIdeaNew.DateSetVideo dateSetVideo = null, bool isv = false)
         {
             InitializeComponent();
             _accuntId = accountIds;

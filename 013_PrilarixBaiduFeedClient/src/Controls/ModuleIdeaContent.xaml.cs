@@ -13,6 +13,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+using ImageHelper = Prilarix.Baidu.Feed.Client.Common.ImageHelper;
+using ImageInfo = QuaveNor.Baidu.Feed.Model.ImageInfo;
+using ImageCropEdit = QuaveNor.Baidu.Feed.Model.ImageCropEdit;
+using Config = QuaveNor.Config;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -119,7 +124,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 return;
             }
-            var index = Convert.ToInt32(selectedValue);
+            var index = System.Convert.ToInt32(selectedValue);
             // When editing a loaded creative, any other choice is reverted to the loaded style and
             // nothing else changes.
             if (_oldStyle != 0)
@@ -351,7 +356,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // and ImageName reuse it. For example, ".../a.b.png" gives "png".
             string[] array = source.ImageUrl.Split('.');
             string extension = array[array.Length - 1];
-            Return<ImageInfo> addResult = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit
+            Return<ImageInfo> addResult = QuaveNor.Baidu.Feed.Image.Add(accountId, new ImageCropEdit
             {
                 SrcUrl = source.ImageUrl,
                 Width = width,
