@@ -7,8 +7,8 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Helpers
 {
-    // The idea content upload, moved word for word from OperationHelper.cs (which stays
-    // out) so that the idea popups (IdeaEditControl, IdeaCreateControl) can use it.
+    // The idea content upload, moved from OperationHelper.cs (which stays out) so that the idea popups
+    // (IdeaEditControl, IdeaCreateControl) can use it; its upload results are named as UploadImageByFile returns them.
     internal partial class OperationHelper
     {
         /// <summary>
