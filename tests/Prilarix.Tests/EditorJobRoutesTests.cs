@@ -19,12 +19,12 @@ namespace Prilarix.Tests
         private readonly GetSettingEvent setting = Config.DefaultSetting;
         private readonly IOperation server = Operation.Server;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "job-routes-" + Guid.NewGuid().ToString("N"));
-        private readonly Store store;
+        private readonly BaiduSemEditorBllTests.Store store;
 
         public EditorJobRoutesTests()
         {
             Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
-            store = new Store(server);
+            store = new BaiduSemEditorBllTests.Store(server);
             Operation.Server = store;
         }
 
@@ -33,34 +33,6 @@ namespace Prilarix.Tests
             Operation.Server = server;
             Config.DefaultSetting = setting;
             try { Directory.Delete(folder, true); } catch (IOException) { }
-        }
-
-        /// <summary> The store: reads answer the rows given (the paged read's count is theirs), writes are kept. </summary>
-        private sealed class Store : IOperation
-        {
-            private readonly IOperation real;
-            public Store(IOperation real) { this.real = real; }
-            public string[] Header = new string[0];
-            public List<DataReaderValue[]> Rows = new List<DataReaderValue[]>();
-            public readonly List<string> Written = new List<string>();
-            public DataReader ExecuteDataReader(DBIndex index, string sqlText)
-            {
-                var reader = new DataReader();
-                reader.SetHeader(Header);
-                Rows.ForEach(reader.Add);
-                return reader;
-            }
-            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
-            public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
-            public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
-            public object ExecuteScalar(DBIndex index, string sqlCommand) => Rows.Count.ToString();
-            public bool ConnectionClose(DBIndex index) => real.ConnectionClose(index);
-            public int GetVersion(DBIndex index) => real.GetVersion(index);
-            public int SetVersion(DBIndex index, int version) => real.SetVersion(index, version);
-            public List<MTableIndex> GetTableIndexs(DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
-            public List<MColumn> GetColumns(DBIndex index, string tablename) => real.GetColumns(index, tablename);
-            public object ExecuteScalarWithNewConn(DBIndex index, string sqlCommand) => ExecuteScalar(index, sqlCommand);
-            public void OpenNewConn(DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
         }
 
         [Fact]
