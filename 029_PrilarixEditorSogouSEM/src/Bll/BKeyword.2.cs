@@ -124,7 +124,6 @@ namespace Prilarix.Editor.SogouSEM.Bll {
       });
       // Only keywords whose ids are in the given list are read.
       commandC.WhereBuilder = Sem.KeywordEditor.KeywordId == ids.ToArray();
-      List<long> _ZAddKeyId = new List<long>();
       Dictionary<string, List<MSimpleKeyword>> _OriSource = new Dictionary<string, List<MSimpleKeyword>>();
       commandC.ExecuteDataReader(_Index, item => {
         // Text is trimmed so copies that differ only by surrounding spaces fall into the same

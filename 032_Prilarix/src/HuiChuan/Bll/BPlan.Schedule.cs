@@ -16,7 +16,7 @@ namespace Prilarix.HuiChuan.Bll
 
     // The schedule edit 033's PlanEditNew calls (BPlan.UpdataScheduleEditor), in BPlan.Entries' form on the
     // built data layer: BPlan.9's version reads an index as a long and takes the plan ids as out. As in .9,
-    // the start and end dates are validated and only the edited column is written; plans of groups in
+    // only the edited column is written (not the start and end dates, whose checks .9 also discards); plans of groups in
     // delivery mode 1 are left as they are.
     public partial class BPlan
     {
@@ -26,8 +26,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 if (aProgress != null && aProgress.IsCancel) return 0;
-                PlanValid.ValidColumn(PlanEditor.StartDate, aBeginTime, accId);
-                PlanValid.ValidColumn(PlanEditor.EndDate, aEndTime, accId);
                 ScheduleUpdateContext _Worker = new ScheduleUpdateContext { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Valid = PlanValid.ValidColumn(aColumn, aValue, accId), commands = new List<Command>(), _Index = DBKeyHelper.GetDBIndex(accId), _PlanIds = new ConcurrentBag<long>() };
                 SelectPlansForEdit(accId, aId, true, aColumn, PlanList.GroupId, PlanList.PlanId, PlanEditor.PlanId, PlanEditor.LocalStatus, GroupEditor.DeliveryMode, PlanEditor.EditorTag, PlanEditor.RepeatTag)
                     .ExecuteDataReader(_Worker._Index, _Worker.ProcessScheduleItem, 10000, true);
@@ -72,13 +70,13 @@ namespace Prilarix.HuiChuan.Bll
                 para.Add(PlanEditor.EditorTag, gridEditorTag == 0 ? 2 : gridEditorTag, false);
                 para.Add(PlanEditor.LocalStatus, str, true);
                 commands.Add(BCommandHelper.GetUpdataCommand(PlanEditor, para, PlanEditor.PlanId == planId));
-                if (!HasEditorTag(_Index, item))
+                if (gridEditorTag == 0)
                 {
                     commands.Add(BPlanEditor.InsertTagCommand(planId, (long)item[PlanList.GroupId], ETagType.Update, str, (string)item[PlanEditor.RepeatTag]));
                 }
                 else
                 {
-                    commands.Add(BPlanEditor.UpdateTagCommand(planId, (ETagType)MyConvert.ToInt((string)item[PlanEditor.EditorTag], 0), str, (string)item[PlanEditor.RepeatTag]));
+                    commands.Add(BPlanEditor.UpdateTagCommand(planId, (ETagType)gridEditorTag, str, (string)item[PlanEditor.RepeatTag]));
                 }
                 _PlanIds.Add(planId);
                 return true;

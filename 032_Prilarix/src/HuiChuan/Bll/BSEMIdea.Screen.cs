@@ -287,6 +287,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(mAllColumn);
                 columns.AddRange(extraColumns);
+                var query = BSEMIdeaEditor.GetJoinSelectCommand(columns);
                 foreach (var key in sourceDic.Keys)
                 {
                     if (_Progress != null && _Progress.IsCancel)
@@ -296,7 +297,6 @@ namespace Prilarix.HuiChuan.Bll
                     DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(key);
                     foreach (var list in ListSplitHelper<long>.SplitByCount(sourceDic[key], AppConfig.TaskCount))
                     {
-                        var query = BSEMIdeaEditor.GetJoinSelectCommand(columns);
                         query.WhereBuilder = SEMIdeaEditor.IdeaId == list.ToArray();
                         List<Command> targetCommands = new List<Command>();
                         foreach (var rdrItem in query.ExecuteDataReader(_SourceIndex).Read())
