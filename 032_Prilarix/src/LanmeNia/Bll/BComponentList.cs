@@ -58,6 +58,9 @@ namespace Prilarix.LanmeNia.Bll
 			// return value is the affected row count.
 			return ComponentList.Instance.Delete(ComponentList.ComponentId == aid.ToArray()).ExecuteNonQuery(aIndex);
 		}
+
+		// One id, the form BComponentGoodsHologram.Delete calls it in.
+		public static int Delete(DBIndex aIndex, long aid) => Delete(aIndex, new List<long> { aid });
 		#endregion
 
 	}
