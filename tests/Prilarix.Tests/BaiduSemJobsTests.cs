@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Prilarix.Data.V3;
+using Prilarix.Editor.BaiduSEM.Bll;
+using Prilarix.Editor.BaiduSEM.Model;
+using Prilarix.ExControl;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// Jobs of the Baidu SEM editor (issue 31, 028 over 027) that had no test, through the call each screen's
+    /// handler makes: the account's local store answers reads with the rows given and keeps what is written (the
+    /// store of BaiduSemEditorBllTests); the platform calls go to a stand-in on 127.0.0.1 (QuaveNor.Baidu.Config.Server).
+    /// </summary>
+    public class BaiduSemJobsTests : IDisposable
+    {
+        private readonly GetSettingEvent setting = Config.DefaultSetting;
+        private readonly IOperation server = Operation.Server;
+        private readonly string baiduServer = QuaveNor.Baidu.Config.Server;
+        private readonly QuaveNor.Auth.AuthBaiduEvent authBaidu = QuaveNor.Auth.AuthBaidu;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "bsem-jobs-" + Guid.NewGuid().ToString("N"));
+        private readonly BaiduSemEditorBllTests.Store store;
+
+        public BaiduSemJobsTests()
+        {
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
+            store = new BaiduSemEditorBllTests.Store(server);
+            Operation.Server = store;
+            QuaveNor.Auth.AuthBaidu = a => new QuaveNor.Baidu.AuthBaidu { Username = "user-1", Password = "pw", Token = "tok" };
+        }
+
+        public void Dispose()
+        {
+            QuaveNor.Auth.AuthBaidu = authBaidu;
+            QuaveNor.Baidu.Config.Server = baiduServer;
+            Operation.Server = server;
+            Config.DefaultSetting = setting;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        private static QuaveNor.Auth BaiduAccount() => new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Baidu, AccountId = 42 };
+
+        [Fact]
+        public void AccountSettings_RegionEdit_PostedToUpdateAccountInfo_ARefusalIsNoSuccess()
+        {
+            // AccountControl's region setting: QuaveNor.SEM.Account.Edit(auth, AccountEdit { AccountId, RegionType, RegionTarget, RegionPriceFactor });
+            // any status but Success makes the screen log the account as failed.
+            using (var platform = new StandIn(seen => "{\"header\":{\"desc\":\"failed\",\"failures\":[{\"code\":901,\"message\":\"bad region\",\"position\":\"regionTarget\"}]}}"))
+            {
+                QuaveNor.Baidu.Config.Server = platform.Url.Substring("http://".Length).TrimEnd('/');
+                var result = QuaveNor.SEM.Account.Edit(BaiduAccount(), new QuaveNor.Model.AccountEdit
+                {
+                    AccountId = 42,
+                    RegionType = 1,
+                    RegionTarget = new[] { 1000, 2000 },
+                    RegionPriceFactor = new QuaveNor.SEM.Model.RegionPriceFactor[0],
+                });
+
+                var request = Assert.Single(platform.Requests);
+                Assert.Contains("AccountService/updateAccountInfo", request.PathAndQuery);
+                Assert.Contains("\"username\":\"user-1\"", request.Body);
+                Assert.Contains("\"userId\":42", request.Body);
+                Assert.Contains("\"regionTarget\"", request.Body);
+                Assert.NotEqual(QuaveNor.EStatus.Success, result.Status);
+            }
+        }
+
+        [Fact]
+        public void DownloadAccount_EditorDownloadOfABaiduAccount_AsksThePlatformForTheAccountFirst()
+        {
+            // DownloadMulti.GetValue: DownloadManager.DownloadAccount(auth, AccountDown { Ids, IsEditor = true, ... }, group), the group
+            // then run by the download pool.
+            using (var platform = new StandIn(seen => "{\"header\":{\"desc\":\"success\",\"status\":0},\"body\":{\"data\":[]}}"))
+            {
+                QuaveNor.Baidu.Config.Server = platform.Url.Substring("http://".Length).TrimEnd('/');
+                var group = new Prilarix.Common.ProgressGroup("acc-42");
+                QuaveNor.DownloadManager.DownloadAccount(BaiduAccount(), new QuaveNor.AccountDown { Ids = new long[0], IsEditor = true }, group);
+                Assert.Equal(QuaveNor.ETaskType.Account, ((QuaveNor.TaskTag)group.TaskTag).TaskType);
+                Assert.True(Task.Run(() => group.Run()).Wait(60000));
+
+                lock (platform.Requests)
+                {
+                    Assert.NotEmpty(platform.Requests);
+                    Assert.Contains("AccountService/getAccountInfo", platform.Requests[0].PathAndQuery);
+                    Assert.Contains("\"username\":\"user-1\"", platform.Requests[0].Body);
+                }
+            }
+        }
+
+        [Fact]
+        public void Upload_LocalAccountEditIsSentFromTheEditorRow_NotSavedWhenThePlatformRefuses()
+        {
+            // UploadWindow.SetProgress: new UploadManager().UploadContent(group, acc, { material: { tag: ids } }); the account step sends
+            // the account's AccountEditor row (budget, regions) and saves it locally only after the platform's success.
+            var a = Sem.AccountEditor;
+            store.Header = new[] { a.Budget.Name, a.RegionTarget.Name, a.ExcludeIp.Name, a.BudgetType.Name };
+            store.Rows.Add(new DataReaderValue[] { (DataReaderValue)300.0, "[1000,2000]", "[]", 1 });
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9335);
+            store.Written.Clear();
+            using (var platform = new StandIn(seen => "{\"header\":{\"desc\":\"failed\",\"failures\":[{\"code\":901,\"message\":\"refused\"}]}}"))
+            {
+                QuaveNor.Baidu.Config.Server = platform.Url.Substring("http://".Length).TrimEnd('/');
+                var group = new Prilarix.Common.ProgressGroup("upload-9335");
+                new Prilarix.Editor.BaiduSEM.Client.Manager.UploadManager().UploadContent(group, 9335,
+                    new Dictionary<ELocalMateriayType, Dictionary<Prilarix.Editor.BaiduSEM.ETagType, List<long>>> { { ELocalMateriayType.Account, new Dictionary<Prilarix.Editor.BaiduSEM.ETagType, List<long>>() } });
+
+                for (int i = 0; i < 300; i++) { lock (platform.Requests) if (platform.Requests.Count > 0) break; System.Threading.Thread.Sleep(100); }
+                lock (platform.Requests)
+                {
+                    var request = platform.Requests.First();
+                    Assert.Contains("AccountService/updateAccountInfo", request.PathAndQuery);
+                    Assert.Contains("\"userId\":9335", request.Body);
+                    Assert.Contains("\"budget\":300", request.Body);
+                }
+                System.Threading.Thread.Sleep(500);
+                Assert.DoesNotContain(store.Written, s => s.Contains("AccountEditor"));
+            }
+        }
+
+        [Fact]
+        public void WordReplace_KeywordTextReplacedInItsRow_PlanReturned()
+        {
+            // WordEditManager's 替换 on keywords: BKeyword.WordEditReplace(progress, acc, selection, WordReplaceEditModel, out plans),
+            // keyword 601 of plan 301 in account 9331 ("鲜花速递": 鲜花 → 玫瑰).
+            var k = Sem.KeywordEditor;
+            store.Header = new[] { k.Id.Name, k.KeywordId.Name, k.Keyword.Name, k.Tag.Name, k.LocalStatus.Name, k.PlanId.Name, k.CampaignId.Name };
+            store.Rows.Add(new DataReaderValue[] { 601L, 601L, "鲜花速递", 0L, "", 301L, 401L });
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9331);
+            store.Written.Clear();
+            var chosen = new GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 9331L, new List<long> { 601L } } } };
+            var model = new WordReplaceEditModel { FindString = "鲜花", ReplaceString = "玫瑰", ROpt = Prilarix.ExControl.EWordReplaceOpt.None, Columns = new List<SqlColumn> { k.Keyword } };
+
+            BKeyword.WordEditReplace(null, 9331, chosen, model, out List<long> plans);
+            Assert.Equal(new[] { 301L }, plans);
+            Assert.Contains(store.Written, s => s.Contains("KeywordEditor") && s.Contains("Keyword='玫瑰速递'") && s.Contains("601"));
+        }
+
+        [Fact]
+        public void IdeaRecommendAdd_StoredRecommendationBecomesAnAddedIdeaUnderItsGroup()
+        {
+            // IdeaRecommendControl's add: BIdeaRecommend.Add(progress, acc, creative md5s); recommendation "m1" was made for group 402 of plan 302.
+            var m = Sem.IdeaRecommendMateria;
+            store.Header = new[] { m.CreativeMd5.Name, m.Title.Name, m.Description1.Name, m.Description2.Name, m.DevicePreference.Name, m.PcDestinationUrl.Name,
+                m.PcDisplayUrl.Name, m.MobileDestinationUrl.Name, m.MobileDisplayUrl.Name, Sem.IdeaRecommendMateriaList.GroupId.Name, Sem.IdeaRecommendMateriaList.PlanId.Name };
+            store.Rows.Add(new DataReaderValue[] { "m1", "春季鲜花", "d1", "d2", "0", "http://a.com", "a.com", "http://m.a.com", "m.a.com", 402L, 302L });
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9332);
+            store.Written.Clear();
+
+            BIdeaRecommend.Add(null, 9332, new List<string> { "m1" });
+            int add = (int)Prilarix.Editor.BaiduSEM.ETagType.Add;
+            Assert.Contains(store.Written, s => s.StartsWith("IdeaEditor") && s.Contains("'春季鲜花'") && s.Contains("'d1'") && s.Contains($",{add},"));
+            Assert.Contains(store.Written, s => s.StartsWith("IdeaList") && s.Contains("402") && s.Contains("302") && s.Contains("'春季鲜花'"));
+            Assert.Contains(store.Written, s => s.StartsWith("Tag") && s.Contains("402") && s.Contains("302"));
+        }
+
+        [Fact]
+        public void ImageReplace_TheIdeasOldImageBindingIsDropped()
+        {
+            // ModuleIdeaImage's replace: BImage.ReplaceImage(acc, the shown image's BindID, the chosen ImageItem); the old binding 77 is marked 3.
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9336);
+            store.Written.Clear();
+
+            BImage.ReplaceImage(9336, 77L, new ImageItem { IdeaId = new List<long> { 501L }, Md5 = "md5x", Desc = "鲜花" });
+            Assert.Contains(store.Written, s => s.Contains("ImageSegmentList") && s.Contains("Tag=3") && s.Contains("BindId=77"));
+        }
+
+        [Fact]
+        public void TreeBrowse_APlanNodeReloadsItsRowThenItsGroups()
+        {
+            // LeftGuideControl's plan node: BPlan.Select(acc, planId, columns), then per plan BGroup.SelectByPlanId(acc, planId, columns).
+            var p = Sem.PlanEditor;
+            store.Header = new[] { p.PlanId.Name, p.PlanName.Name, p.Pause.Name, p.Tag.Name };
+            store.Rows.Add(new DataReaderValue[] { 301L, "鲜花计划", 0, 2 });
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9333);
+            store.Read.Clear();
+
+            var plan = Assert.Single(BPlan.Select(9333, 301L, p.PlanId, p.PlanName, p.Pause, p.Tag));
+            Assert.Equal("鲜花计划", (string)plan[p.PlanName]);
+            Assert.NotNull(BGroup.SelectByPlanId(9333, 301L, new SqlColumn[] { Sem.GroupEditor.GroupId, Sem.GroupEditor.GroupName }));
+            Assert.Equal(2, store.Read.Count);
+            Assert.Contains("PlanEditor", store.Read[0]);
+            Assert.Contains("PlanId=301", store.Read[0]);
+            Assert.Contains("GroupEditor", store.Read[1]);
+            Assert.Contains("PlanId=301", store.Read[1]);
+        }
+
+        [Fact]
+        public void ImportTemplate_PlanTemplateWrittenAsTheScreenDoes_ReadBackByTheImportsHeaderReader()
+        {
+            // ImportCsv's template download: the headers of ImportColumnSource.BaiduColumn of the chosen type, written with
+            // CSVConfig.GetConfig(","); the CSV import then reads a file's columns with CsvImportHelper.Header.
+            var names = Prilarix.Editor.BaiduSEM.ImportExport.Import.ImportColumnSource.BaiduColumn
+                .Where(c => c.Value.DataType == ELocalMateriayType.Plan).Select(c => c.Key).Distinct().ToList();
+            string path = Path.Combine(Path.GetTempPath(), "bsem-template-" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                using (var w = new StreamWriter(new FileStream(path, FileMode.Create), System.Text.Encoding.Default))
+                using (var csv = new CsvHelper.CsvWriter(w, Prilarix.Editor.BaiduSEM.Client.Config.CSVConfig.GetConfig(",")))
+                {
+                    names.ForEach(csv.WriteField);
+                    csv.NextRecord();
+                }
+                Assert.Contains("推广计划名称", names);
+                Assert.Equal(names, Prilarix.Editor.BaiduSEM.ImportExport.Import.CsvImportHelper.Header(path));
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void AccountImport_TargetNotAmongTheLoadedAccounts_FailsWithItsMessage()
+        {
+            // ImportManager's account and JBK imports: new AccountImport(progress, selection).Import(type); the target must be a loaded account.
+            var result = new Prilarix.Editor.BaiduSEM.ImportExport.Import.AccountImport(null, new Prilarix.Editor.BaiduSEM.ImportExport.Import.ImportSelectResult
+            {
+                TargetAccs = new List<long> { 987654321L },
+                PlatformType = Prilarix.Common.EPlatform.Baidu,
+                ImportType = Prilarix.Editor.BaiduSEM.Model.Import.EImportType.Jbk,
+                PlanSelect = new Prilarix.Editor.BaiduSEM.ImportExport.Import.ImportPlanSelectModel { AccID = 9334L },
+            }).Import(Prilarix.Editor.BaiduSEM.Model.Import.EImportType.Jbk);
+            Assert.False(result.Result);
+            Assert.False(string.IsNullOrEmpty(result.Message));
+        }
+    }
+}
