@@ -14,7 +14,7 @@ namespace Prilarix.Baidu.Feed.Bll
 {
 
 
-	public class BGroup
+	public partial class BGroup
 	{
         /// <summary>
         /// One value of a group (the group pause popup reads the current state with it); null when

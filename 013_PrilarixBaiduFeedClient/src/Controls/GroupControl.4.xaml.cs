@@ -676,66 +676,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // isn't a create dialog.
                 if (jw == null) return null;
 
-                var itemAddPlans = jw.Result.Data;
-
-                var result = ProgressHelper.RunBatch<GroupEdit>(() =>
-                {
-                    var csvPlanData = itemAddPlans;//　添加后的计划
-                    List<QuaveNor.Model.SelectedIndex<GroupEdit>> groupEditIndexes = new List<QuaveNor.Model.SelectedIndex<GroupEdit>>();
-                    // The selection is read inside the batch builder, so it is the grid selection
-                    // at the moment of submit.
-                    foreach (var selectedIndex in this.GetSelectedIndexes())
-                    {
-                        List<GroupEdit> groupEdits = new List<GroupEdit>();
-                        foreach (var groupId in selectedIndex.Data)
-                        {
-                            List<PlanItem> planItems = new List<PlanItem>();
-
-                            foreach (var planText in csvPlanData.PlanList)
-                            {
-                                // Each selected group gets its own copy of every plan from the
-                                // dialog. Two groups and three plans give six new plans.
-                                PlanItem plan = planText.CreateNew();
-                                // Every created plan has multi-group alignment on and an empty
-                                // auto-opt label list ("[]").
-                                plan.align_multi_grp_settings = EBooleanState.是.GetHashCode();
-                                plan.auto_opt_disable_label_ids = "[]";
-                                planItems.Add(plan);
-                            }
-
-                            groupEdits.Add(new GroupEdit
-                            {
-                                groupid = groupId,
-                                PlanList = planItems,
-                                SourceType = ESourceType.批量
-                            });
-                        }
-                        groupEditIndexes.Add(new QuaveNor.Model.SelectedIndex<GroupEdit>(selectedIndex.Plat, selectedIndex.ID, groupEdits));
-                    }
-                    return groupEditIndexes;
-
-                }, (item) =>
-                {
-                    // The account is looked up by the index ID from the selection. If nothing
-                    // matches, accItem is null and is passed on as is.
-                    var accItem = AppConfig.AccountList.Find(_ => { return _.AccID == item.ID; });
-
-                    List<IProgress> ps = new List<IProgress>();
-
-                    Progress_BatchAddGroup p = new Progress_BatchAddGroup();
-                    ps.Add(p);
-                    p.Data.Account = accItem;
-                    p.Data.GroupEdits = item.Data;
-
-                    // After the add step, the automation step runs for the same group IDs,
-                    // followed by the operation log.
-                    p.AddAfterWork(new Progress_BatchGroupAutomation1(accItem, ESourceType.批量, item.Data.Select(_ => _.groupid).ToList()));
-                    Progress_SendLog progress_SendLog = new Progress_SendLog();
-                    progress_SendLog.AddData(new Tuple<string, ETitle>("百度-功能操作-新建推广", ETitle.全部));
-                    p.AddAfterWork(progress_SendLog);
-                    return ps;
-
-                }, LangHelper.LangI("RefreshData"));
+                // The built popup gives the units to create grouped by account; each account's units are
+                // added in chunks (AddProgress), as PlanControl adds plans.
+                var itemAddGroups = jw.Result.Data;
+                var result = ProgressHelper.RunBatch<GroupEdit>(() => itemAddGroups.Select(k => new QuaveNor.Model.SelectedIndex<GroupEdit>(k.plat, k.accId, k.keys)).ToList(), AddProgress, LangHelper.LangI("RefreshData"));
 
                 // On success the dialog's own result is returned. Otherwise the batch result goes
                 // back to the dialog.

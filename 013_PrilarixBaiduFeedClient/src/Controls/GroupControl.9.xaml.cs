@@ -12,6 +12,7 @@ using QuaveNor.Ellanix;
 using Prilarix.Data.V3;
 using SG = QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using DataCache = Prilarix.Data.V3.Ellanix.DataCache;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.Baidu.Feed.Client.Common;
+using Prilarix.Baidu.Feed.Client.Controls.EasyCopy.Models;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.Common;
 using Prilarix.Control;
@@ -80,6 +81,113 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         void Button_Export_Click(object sender, RoutedEventArgs e) => BtnExport_Click(sender, e);
 
+        // The core's copy menu: the three copy targets (to accounts, to the current account, to the same
+        // account) are the unit copy popup (CopySet picks the target accounts), the export tool box the
+        // piece's smart export, batch edit the unit edit popup (.8).
+        void CopyItem_CopyToAccount_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
+
+        void CopyItem_CopyCurrent_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
+
+        void CopyItem_Copy_SameWindow_Click(object sender, RoutedEventArgs e) => BtnCopy_Click(sender, e);
+
+        void CopyItem_ExportToolBox_Click(object sender, RoutedEventArgs e) => BtnSmartExport_Click(sender, e);
+
+        void CopyItem_BatchEdit_Click(object sender, RoutedEventArgs e) => queryFlowAddPlan_Click(sender, e);
+
+        // The core's SEM menu items (tag, location match, rational price, batch write, examine state,
+        // import of copied fields, night pause, smart CPC and match schemes, title themes, word list,
+        // prefix/suffix, batch replace): no part holds a feed-unit job for them, so they do nothing.
+        void CopyItem_Tag_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_Location_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_Rational_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_WriteList_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_ExamineStatus_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_Import_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_NightPause_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_CreateScheme_SmartCPCSetting_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_MatchScheme_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_Theme_KeywordPlan_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_Theme_Industry_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_WriteToList_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_EditPrefix_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_EditSuffix_Click(object sender, RoutedEventArgs e) { }
+
+        void CopyItem_BatchReplace_Click(object sender, RoutedEventArgs e) { }
+
+        /// <summary>
+        /// 高级复制: each selected unit copied Num times into the picked plans (or its own plan), in
+        /// PlanControl's form (JwButtonBoxItem_CopyNum_Click/CopyNum_ClickSubmit) on EasyCopyHelper.GroupCopy,
+        /// with the popup the other version .12 opens (ModuleCopyNumGroup).
+        /// </summary>
+        void Button_EasyCopy_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (!CheckAccountPermission(EPermissionOper.操作))
+                    return;
+                List<QuaveNor.Model.SelectedIndex<long>> keys = GetSelectedGroupKeys();
+                if (keys == null || keys.Count == 0)
+                {
+                    ShellWindow.ShowMessage("请先选择要操作的单元", "提示", show_cacel: false);
+                    return;
+                }
+                ModuleCopyNumGroup content = new ModuleCopyNumGroup(keys.Select(k => k.accId).Distinct().ToList());
+                content.SetShow(JwDataGrid_Group.SelectedCount);
+                content.ClickSubmit += EasyCopy_ClickSubmit;
+                if (ShellWindow.PopupShowDialog("复制", content, Window.GetWindow(this)))
+                    ReloadGroups();
+            }
+            catch (Exception ex)
+            {
+                LogContext.Error("Button_EasyCopy_Click处理出现异常。", ex);
+            }
+        }
+
+        IResult EasyCopy_ClickSubmit(UserControlPopup.ButtonType type, object sender)
+        {
+            try
+            {
+                ModuleCopyNumGroup content = (ModuleCopyNumGroup)sender;
+                MEasyCopyValue copyValue = content.Result.Data;
+                int idx = 1;
+                var n = SelectedIndex.Execute(GetSelectedGroupKeys, (item) =>
+                {
+                    var sp = new Prilarix.Common.Progress();
+                    sp.StartRunFunction = (p, parent) =>
+                    {
+                        foreach (long id in item.keys)
+                        {
+                            EasyCopyHelper.GroupCopy(item.accId, id, copyValue.Ids, copyValue.Num, sp);
+                            p.SetValue(idx++);
+                        }
+                        return ProgressState.Completed;
+                    };
+                    return sp;
+                }, "执行");
+                if (n.State == ResultState.Success)
+                    return content.Result;
+                return n;
+            }
+            catch (Exception ex)
+            {
+                LogContext.Error("EasyCopy_ClickSubmit处理出现异常。", ex);
+                return null;
+            }
+        }
+
         private void TrackingFilterEventHandle(object columnObject)
         {
             try
@@ -150,5 +258,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     static class ExAdvSearchGroupForms
     {
         internal static void InitSearchTemplates(this ExAdvSearch search, MSearchTemplates templates, List<ColumnConfigEnum> dropLists) => search.ItemsSource = templates;
+
+        /// <summary>GroupControl.9's custom columns for the platform: the built box keeps no column list; the search popup takes them from the screen (.8's IniAdvSearch).</summary>
+        internal static void InitCustomColumns(this ExAdvSearch search, int platform, List<MSearchColumnType> columns) { }
     }
 }

@@ -192,9 +192,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             this.JwDataGrid_Group.GetSearchIndex = SearchIndexHandler;
             this.JwDataGrid_Group.LoadData = LoadDataHandler;
             this.JwDataGrid_Group.SearchWatermark = "搜索 单元名称、ID";
-            // The search key combines the BillingGroup database name with the suffix "304" so that
+            // The search key combines the group table's database name with the suffix "304" so that
             // this grid gets its own search-history scope.
-            this.JwDataGrid_Group.SearchUnique = typeof(BillingGroup).DatabaseIndex().Database.Name.ToString() + 304.ToString();
+            this.JwDataGrid_Group.SearchUnique = Prilarix.Data.V3.BaiduFeed.Group.GetDatabaseName() + 304.ToString();
             this.JwDataGrid_Group.TrackingTextSearchEvent += tracking_TextSearchEventHandler;
             this.JwDataGrid_Group.TrackingSortChangedEvent += TrackingSortChangedHandler;
             this.JwDataGrid_Group.TrackingFilterEvent += TrackingFilterEventHandle;

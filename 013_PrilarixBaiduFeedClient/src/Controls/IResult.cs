@@ -8,4 +8,10 @@ public interface IResult
 	ResultState State { get; set; }
 
 	ResultFail[] Fails { get; }
+
+	/// <summary>GroupControl.4's name for the result states (IResult.EState.执行成功): the client's ResultState.</summary>
+	public static class EState
+	{
+		public const ResultState 执行成功 = ResultState.Success;
+	}
 }
