@@ -75,8 +75,10 @@ namespace Prilarix.Tests
             public string[] Header = new string[0];
             public List<DataReaderValue[]> Rows = new List<DataReaderValue[]>();
             public readonly List<string> Written = new List<string>();
+            public readonly List<string> Read = new List<string>();
             public DataReader ExecuteDataReader(DBIndex index, string sqlText)
             {
+                lock (Read) Read.Add(sqlText);
                 var reader = new DataReader();
                 reader.SetHeader(Header);
                 Rows.ForEach(reader.Add);

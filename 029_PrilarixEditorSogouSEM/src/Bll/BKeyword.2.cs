@@ -34,7 +34,6 @@ namespace Prilarix.Editor.SogouSEM.Bll {
           return 0;
         }
         DBIndex _Index = DBKeyHelper.GetTableIndex(acc);
-        List<long> keyid = new List<long>();
         // Adds the per-account condition from the selection model, if one exists, on top of the
         // caller's filter.
         var listIndex = list.mIndexs.Find(m => m.Key == acc && m.Where != null);
@@ -48,8 +47,8 @@ namespace Prilarix.Editor.SogouSEM.Bll {
         result = commandC.ExecuteCount(_Index);
         List<long> _ParentIds = new List<long>();
         ConcurrentBag<long> _blag = new ConcurrentBag<long>();
-        // Collects every matching keyword id so repeat flags can be refreshed for exactly these
-        // keywords at the end.
+        // Collects every matching keyword id: GetRepeat reads exactly these keywords, and their
+        // repeat flags are refreshed at the end.
         commandC.ExecuteDataReader(_Index, item => {
           _blag.Add(Prilarix.Common.MyConvert.ToLong(item[Sem.KeywordEditor.KeywordId], 0));
           return true;
@@ -66,17 +65,17 @@ namespace Prilarix.Editor.SogouSEM.Bll {
             // The Delete*Min cases use GetRepeat's default isMin = true; the Save*Max cases pass
             // false so the highest value per phrase is the one kept.
             switch (_type) {
-              case EDelRepeatKeywordType.DeletePcQualityMin: GetRepeat(_Index, Sem.KeywordEditor.PcQuality, keyid, isSave, aSeting); break;
-              case EDelRepeatKeywordType.SavePcQualityMax: GetRepeat(_Index, Sem.KeywordEditor.PcQuality, keyid, isSave, aSeting, false); break;
-              case EDelRepeatKeywordType.DeleteMobileQualityMin: GetRepeat(_Index, Sem.KeywordEditor.MobileQuality, keyid, isSave, aSeting); break;
-              case EDelRepeatKeywordType.SaveMobileQualityMax: GetRepeat(_Index, Sem.KeywordEditor.MobileQuality, keyid, isSave, aSeting, false); break;
-              case EDelRepeatKeywordType.DeletePriceMin: GetRepeat(_Index, Sem.KeywordEditor.Price, keyid, isSave, aSeting); break;
-              case EDelRepeatKeywordType.SavePriceMax: GetRepeat(_Index, Sem.KeywordEditor.Price, keyid, isSave, aSeting, false); break;
-              case EDelRepeatKeywordType.DeleteDisplayMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.Display, keyid, isSave, aSeting); break;
-              case EDelRepeatKeywordType.DeleteClickMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.Click, keyid, isSave, aSeting); break;
-              case EDelRepeatKeywordType.DeleteCostMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.Cost, keyid, isSave, aSeting); break;
-              case EDelRepeatKeywordType.DeleteCtrMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.CTR, keyid, isSave, aSeting); break;
-              case EDelRepeatKeywordType.DeleteCpcMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.CPC, keyid, isSave, aSeting); break;
+              case EDelRepeatKeywordType.DeletePcQualityMin: GetRepeat(_Index, Sem.KeywordEditor.PcQuality, _ParentIds, isSave, aSeting); break;
+              case EDelRepeatKeywordType.SavePcQualityMax: GetRepeat(_Index, Sem.KeywordEditor.PcQuality, _ParentIds, isSave, aSeting, false); break;
+              case EDelRepeatKeywordType.DeleteMobileQualityMin: GetRepeat(_Index, Sem.KeywordEditor.MobileQuality, _ParentIds, isSave, aSeting); break;
+              case EDelRepeatKeywordType.SaveMobileQualityMax: GetRepeat(_Index, Sem.KeywordEditor.MobileQuality, _ParentIds, isSave, aSeting, false); break;
+              case EDelRepeatKeywordType.DeletePriceMin: GetRepeat(_Index, Sem.KeywordEditor.Price, _ParentIds, isSave, aSeting); break;
+              case EDelRepeatKeywordType.SavePriceMax: GetRepeat(_Index, Sem.KeywordEditor.Price, _ParentIds, isSave, aSeting, false); break;
+              case EDelRepeatKeywordType.DeleteDisplayMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.Display, _ParentIds, isSave, aSeting); break;
+              case EDelRepeatKeywordType.DeleteClickMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.Click, _ParentIds, isSave, aSeting); break;
+              case EDelRepeatKeywordType.DeleteCostMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.Cost, _ParentIds, isSave, aSeting); break;
+              case EDelRepeatKeywordType.DeleteCtrMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.CTR, _ParentIds, isSave, aSeting); break;
+              case EDelRepeatKeywordType.DeleteCpcMin: GetRepeat(_Index, Sem.KeywordReportConvertStatis.CPC, _ParentIds, isSave, aSeting); break;
             }
           } catch (Exception ae) {
             PSApplication.Logger.Error("去重异常", ae);

@@ -114,11 +114,10 @@ namespace Prilarix.Editor.SogouSEM.Bll {
                     GroupIds.Add(data[Sem.KeywordEditor.GroupId].toLong());
                     var param = new ParameterArray();
                     // This builds the new column values and the local status for one row.
-                    // Returning false stops the whole read, not just this row.
                     bool bResult = SetCommonParam(acc, (string)data[Sem.KeywordEditor.LocalStatus], data, wordCommonEditModel, ref param);
-                    // A row with nothing to change ends the read here. Rows after it get no
-                    // command, yet their plan and group ids are already recorded.
-                    if (!bResult) return bResult;
+                    // A row with nothing to change gets no command; the read goes on (as BIdea's
+                    // and BGroup's word edits do), and its plan and group ids stay recorded.
+                    if (!bResult) return true;
                     commands.Add(Data.V3.Sem.KeywordEditor.UpdateAll(
                         BBase.StructureXType(param, Common.LocalStatusModel.xType.Upd, _Index, Id, data[Sem.KeywordEditor.LocalStatus]))
                         .ByKey(acc, Id));
@@ -258,10 +257,9 @@ namespace Prilarix.Editor.SogouSEM.Bll {
                     PlanIds.Add(data[Sem.KeywordEditor.PlanId].toLong());
                     GroupIds.Add(data[Sem.KeywordEditor.GroupId].toLong());
                     var param = new ParameterArray();
-                    // As in WordEditCommon, a row with nothing to clear returns false and stops
-                    // the read for the remaining rows.
+                    // As in WordEditCommon, a row with nothing to clear gets no command.
                     bool bResult = SetDeleteParam((string)data[Sem.KeywordEditor.LocalStatus], data, wordDeleteEditModel, ref param);
-                    if (!bResult) return bResult;
+                    if (!bResult) return true;
                     commands.Add(Data.V3.Sem.KeywordEditor.UpdateAll(
                             BBase.StructureXType(param, Common.LocalStatusModel.xType.Upd, _Index, Id, data[Sem.KeywordEditor.LocalStatus]))
                         .ByKey(acc, Id));
@@ -380,7 +378,7 @@ namespace Prilarix.Editor.SogouSEM.Bll {
                     GroupIds.Add(data[Sem.KeywordEditor.GroupId].toLong());
                     var param = new ParameterArray();
                     bool bResult = SetReplaceParam(acc, (string)data[Sem.KeywordEditor.LocalStatus], data, wordReplaceEditModel, _regex, ref param);
-                    if (!bResult) return bResult;
+                    if (!bResult) return true;
                     commands.Add(Data.V3.Sem.KeywordEditor.UpdateAll(
                         BBase.StructureXType(param, Common.LocalStatusModel.xType.Upd, _Index, Id, data[Sem.KeywordEditor.LocalStatus]))
                         .ByKey(acc, Id));

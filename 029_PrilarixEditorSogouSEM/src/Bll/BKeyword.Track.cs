@@ -16,8 +16,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
     /// </summary>
     public partial class BKeyword
     {
-        /// <summary> The columns EditPrice reads besides the price (the word-edit base columns). </summary>
-        private static readonly SqlColumn[] _SelectColumns = WordEditColumns;
+        /// <summary> The columns EditPrice reads besides the price (the word-edit base columns); read when used, as
+        /// WordEditColumns stands in another piece whose initialiser may run after this one's. </summary>
+        private static SqlColumn[] _SelectColumns => WordEditColumns;
 
         private static Command GetSelectColumn(List<SqlColumn> aColumns, long accId, GetExSelectedModel aModel) => GetSelectCommand(aColumns, accId, aModel);
 
