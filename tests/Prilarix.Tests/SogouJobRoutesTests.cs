@@ -116,6 +116,21 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void UrlEdit_AppendsToTheChosenKeywordsPcUrl_AndHandsBackItsPlanAndGroup()
+        {
+            // ModuleURLEdit → UrlEditManager.UrlEdit → BKeyword.UrlEdit on the PC URL column (电脑推广URL), appending a query.
+            store.Header = new[] { K.KeywordId.Name, K.AdGroupId.Name, K.PlanId.Name, K.GroupId.Name, K.Keyword.Name, K.Tag.Name, K.LocalStatus.Name, K.PcDestinationUrl.Name, K.ParentId.Name };
+            store.Rows.Add(new DataReaderValue[] { 5001L, 500L, 50L, 500L, "鲜花", 0, "", "http://a.com/p", 0L });
+
+            var url = new Prilarix.ExControl.URLEditModel { URLOpt = Prilarix.ExControl.EURLEditOpt.Append, Str = "?from=sg", Columns = new List<SqlColumn> { K.PcDestinationUrl } };
+            BKeyword.UrlEdit(null, Acc, Chosen(5001), url, out List<long> plans, out List<long> groups);
+
+            Assert.Equal(new[] { 50L }, plans);
+            Assert.Equal(new[] { 500L }, groups);
+            Assert.Contains(store.Written, s => s.Contains("http://a.com/p?from=sg") && s.Contains("5001"));
+        }
+
+        [Fact]
         public void AccountDescription_SavedOnTheAccountsExtendRow()
         {
             // AccountControl's description popup (DescTextClickSubmit): after the platform patch, BAccount.SaveDesc

@@ -134,7 +134,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             }
 
                             break;
-                        case "url":
+                        case "pcdestinationurl":
                             if (wordInsertEditModel.IsSkipNull && string.IsNullOrEmpty((string)e[wordInsertEditModel.Columns[i]]))
                                 continue;
                             // Link columns go through the Http variant of the insert helper, and
@@ -150,7 +150,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 isNeed = true;
                             }
                             break;
-                        case "mobileurl":
+                        case "mobiledestinationurl":
                             if (wordInsertEditModel.IsSkipNull && string.IsNullOrEmpty((string)e[wordInsertEditModel.Columns[i]]))
                                 continue;
                             WordEditResult wordEditResult2 = WordEditHelper.WordEditInsertHttp((string)e[KeywordEditor.MobileDestinationUrl],
@@ -375,7 +375,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     string columnName = item.Column.Name.ToLower();
                     switch (columnName)
                     {
-                        case "url":
+                        case "pcdestinationurl":
                             // IsSkipNull tests the stored link column itself, so empty links are
                             // left as they are.
                             if (aModel.IsSkipNull && string.IsNullOrEmpty((string)e[KeywordEditor.PcDestinationUrl]))
@@ -392,7 +392,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                         uRLEditResult.NewValue, sourceId), localStatusModels, KeywordEditor.PcDestinationUrl.Name);
                             }
                             break;
-                        case "mobileurl":
+                        case "mobiledestinationurl":
                             if (aModel.IsSkipNull && string.IsNullOrEmpty((string)e[KeywordEditor.MobileDestinationUrl]))
                                 continue;
                             URLEditResult uRLEditResult1 = URLEditHelper.URLEditHttp((string)e[KeywordEditor.MobileDestinationUrl], aModel);
@@ -584,7 +584,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     string columnName = item.Name.ToLower();
                     switch (columnName)
                     {
-                        case "url":
+                        case "pcdestinationurl":
                             // The tag and the link are added even when the edit fails; in that
                             // case the link parameter holds the helper's NewValue while aSource
                             // keeps its old link.
@@ -606,7 +606,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             }
                             _Array.Add(KeywordEditor.PcDestinationUrl, pc.NewValue);
                             break;
-                        case "mobileurl":
+                        case "mobiledestinationurl":
                             URLEditResult mo = URLEditHttp(aSource.MobileVisitUrl, aModel);
                             if (mo.Result)
                             {
