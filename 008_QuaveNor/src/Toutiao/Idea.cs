@@ -337,9 +337,8 @@ namespace QuaveNor.Toutiao
             for (int i = 0; i < datas.Length; i++)
             {
                 var ideaEdit = AdapterIdea.ToCustomCreateReq(datas[i]);
-                // The request can yield several creative ids, and they are folded into one value
-                // with ToLong. A response without creative_ids gives null data for that item.
-                var re = Result<CreativeCustomCreateV2Rsp, IdeaTtInfo>(auth, (head) => Services.custom_creative_create(head, ideaEdit), (data) => { if (data.creative_ids != null) return new IdeaTtInfo { IdeaId = data.creative_ids.Select(a => a).ToLong(), PlanId = datas[i].PlanId }; return null; });
+                // The request can yield several creative ids; the first is kept as the new id. A response without creative_ids gives null data for that item.
+                var re = Result<CreativeCustomCreateV2Rsp, IdeaTtInfo>(auth, (head) => Services.custom_creative_create(head, ideaEdit), (data) => { if (data.creative_ids != null) return new IdeaTtInfo { IdeaId = data.creative_ids.FirstOrDefault(), PlanId = datas[i].PlanId }; return null; });
                 if (re.Status == EStatus.Success)
                     lists.Add(re.Data);
                 else
@@ -365,7 +364,7 @@ namespace QuaveNor.Toutiao
                 // The stored record is built from the caller's edit, with the id taken from the
                 // response, so the local row reflects what was sent rather than what the platform
                 // now holds.
-                var re = Result<CreativeCustomCreateV2Rsp, IdeaTtInfo>(auth, (head) => Services.custom_creative_update(head, ideaEdit), (data) => { if (data.creative_ids != null) { var ett = datas[i].ToInfo(); ett.IdeaId = data.creative_ids.Select(a => a).ToLong(); return ett; } return null; });
+                var re = Result<CreativeCustomCreateV2Rsp, IdeaTtInfo>(auth, (head) => Services.custom_creative_update(head, ideaEdit), (data) => { if (data.creative_ids != null) { var ett = datas[i].ToInfo(); ett.IdeaId = data.creative_ids.FirstOrDefault(); return ett; } return null; });
                 if (re.Status == EStatus.Success)
                     lists.Add(re.Data);
                 else

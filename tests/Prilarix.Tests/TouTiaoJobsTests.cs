@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// TouTiao client (065, issue 29): the jobs that TouTiaoClientTests, TouTiaoScreensTests and the
+    /// Toutiao* tests leave without a test, run through the calls the screens make: the account
+    /// refresh, creative create, delete, videos, export, advanced search and the
+    /// trial gate. The Toutiao API host points at a stand-in on 127.0.0.1 and the account's local
+    /// database is a file of the test's own.
+    /// </summary>
+    public class TouTiaoJobsTests : IDisposable
+    {
+        private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
+        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
+        private readonly Prilarix.Data.V3.GetSettingEvent setting = Prilarix.Data.V3.Config.DefaultSetting;
+        private readonly string dbFile = Path.Combine(Path.GetTempPath(), "tt-jobs-" + Guid.NewGuid().ToString("N") + ".db");
+        private StandIn server;
+
+        public void Dispose()
+        {
+            server?.Dispose();
+            QuaveNor.Toutiao.Config.ApiHost = host;
+            QuaveNor.Auth.AuthToutiao = hook;
+            Prilarix.Data.V3.Config.DefaultSetting = setting;
+            try { File.Delete(dbFile); } catch (IOException) { }
+        }
+
+        private void Serve(Func<StandIn.Seen, string> answer)
+        {
+            server = new StandIn(answer);
+            QuaveNor.Toutiao.Config.ApiHost = server.Url + "open_api/";
+            Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+            QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+        }
+
+        private static string Ok(string data) => "{\"code\":0,\"message\":\"OK\",\"data\":" + data + "}";
+
+        // Account refresh (AccountControl's 刷新账户: one Account.Info per account): the budget, the
+        // fund and the public info are asked under the account's token and make one account row.
+        [Fact]
+        public void AccountRefresh_AsksBudgetFundAndInfo_AndAnswersTheAccount()
+        {
+            Serve(s => s.PathAndQuery.Contains("/budget/") ? Ok("{\"list\":[{\"advertiser_id\":7063,\"budget\":300,\"budget_mode\":\"BUDGET_MODE_DAY\"}]}")
+                     : s.PathAndQuery.Contains("/fund/") ? Ok("{\"balance\":88.5}")
+                     : Ok("[{\"id\":7063,\"name\":\"Acme\"}]"));
+
+            var r = QuaveNor.Toutiao.Account.Info(7063);
+
+            Assert.Equal(3, server.Requests.Count);
+            Assert.All(server.Requests, s => Assert.Equal("tok7063", s.Headers["Access-Token"]));
+            Assert.Equal(QuaveNor.EStatus.Success, r.Status);
+            Assert.Equal(300d, r.Data.Budget);
+            Assert.Equal(88.5, r.Data.Balance);
+        }
+
+        // Creative create (IdeaControl's add: Idea.AddCustom per account, then the new creatives'
+        // ids are read again): the creative goes out under its plan and the new id comes back.
+        [Fact]
+        public void CreateCreative_SendsItUnderItsPlan_AndAnswersTheNewId()
+        {
+            Serve(s => Ok("{\"creative_ids\":[501]}"));
+            var edit = new QuaveNor.Model.IdeaTtEdit
+            {
+                AccountId = 7065,
+                PlanId = 9,
+                Creatives = new List<QuaveNor.Model.CreativeItem> { new QuaveNor.Model.CreativeItem { ImageMode = QuaveNor.EMaterialType1.CREATIVE_IMAGE_MODE_SMALL } },
+                AdData = new QuaveNor.Model.AdData { ThirdIndustryId = 1901, Source = "demo" }
+            };
+
+            var r = QuaveNor.Toutiao.Idea.AddCustom(7065, new[] { edit });
+
+            var sent = Assert.Single(server.Requests);
+            Assert.Contains("creative", sent.PathAndQuery);
+            Assert.Equal("tok7065", sent.Headers["Access-Token"]);
+            Assert.Contains("\"ad_id\":9", sent.Body);
+            Assert.Contains("1901", sent.Body);
+            Assert.Equal(QuaveNor.EStatus.Success, r.Status);
+            Assert.Equal(new[] { 501L }, r.Datas[0].CreativeIds);
+        }
+
+        // Delete (PlanControl's 删除: Plan.Delete per account): the plan goes out with the delete
+        // status under the account's token.
+        [Fact]
+        public void DeletePlan_SendsTheDeleteStatusForThePlan()
+        {
+            Serve(s => Ok("{\"ad_ids\":[9]}"));
+
+            var r = QuaveNor.Toutiao.Plan.Delete(7066, 9);
+
+            var sent = Assert.Single(server.Requests);
+            Assert.Equal("tok7066", sent.Headers["Access-Token"]);
+            Assert.Contains("\"ad_ids\":[9]", sent.Body);
+            Assert.Contains("delete", sent.Body.ToLowerInvariant());
+            Assert.Equal(QuaveNor.EStatus.Success, r.Status);
+        }
+
+        // Videos (VideoControl's double click: File.ListVideo for the chosen video): the video id
+        // goes out in the filter and the video's address comes back.
+        [Fact]
+        public void Videos_ListVideoAsksTheChosenVideo_AndAnswersItsAddress()
+        {
+            Serve(s => Ok("{\"list\":[{\"id\":\"v-1\",\"url\":\"http://127.0.0.1/v-1.mp4\",\"width\":1280,\"height\":720}],\"page_info\":{\"page\":1,\"total_page\":1}}"));
+
+            var r = QuaveNor.Toutiao.File.ListVideo(7067, new QuaveNor.Toutiao.Model.FileVideoGet
+            {
+                AccountId = 7067,
+                Filtering = new QuaveNor.Toutiao.Api.ToolsService.FileVideoGetFilter { video_ids = new List<string> { "v-1" } }
+            });
+
+            var sent = Assert.Single(server.Requests);
+            Assert.Contains("video", Uri.UnescapeDataString(sent.PathAndQuery));
+            Assert.Contains("v-1", Uri.UnescapeDataString(sent.PathAndQuery + sent.Body));
+            Assert.Equal(QuaveNor.EStatus.Success, r.Status);
+            Assert.Equal("http://127.0.0.1/v-1.mp4", r.Datas[0].VideoUrl);
+        }
+
+        // Export (the screens' 导出): each file is written under the title's name in the chosen
+        // folder; a name already taken gets the next number.
+        [Fact]
+        public void Export_NamesTheFileAfterTheTitle_ATakenNameGetsTheNextNumber()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "tt-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Assert.Equal("计划.csv", Prilarix.TouTiao.Client.Common.ExportHelper.FullfileNameAttachNum(folder, "计划", ".csv"));
+                File.WriteAllText(Path.Combine(folder, "计划.csv"), "");
+
+                Assert.Equal("计划(1).csv", Prilarix.TouTiao.Client.Common.ExportHelper.FullfileNameAttachNum(folder, "计划", ".csv"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        // Advanced search (GroupControl's template submit, SetTemplateItem): a condition with values
+        // becomes one where; one with no values gives an empty where, which the screen drops.
+        [Fact]
+        public void AdvancedSearch_AConditionWithValuesGivesAWhere_AnEmptyOneNone()
+        {
+            var inNames = new Prilarix.Control.MSearchFilterItem { FilterSign = Prilarix.Control.EFilterSign.包含在, ValueList = new List<object> { "Spring", "Autumn" } };
+            var where = Prilarix.ExControl.WhereBuilderConvertExtensions.GetWhereBuilder(Prilarix.Data.V3.TouTiao.GroupList.GroupName, inNames);
+            Assert.Equal(1, where.WhereCount);
+
+            var empty = new Prilarix.Control.MSearchFilterItem { FilterSign = Prilarix.Control.EFilterSign.包含在 };
+            Assert.Equal(0, Prilarix.ExControl.WhereBuilderConvertExtensions.GetWhereBuilder(Prilarix.Data.V3.TouTiao.GroupList.GroupName, empty).WhereCount);
+        }
+
+        // Trial gate (MainControl.RefreshMainUI opens the trial request unless the user may edit;
+        // the batch add and the copy/edit/add steps ask PermissionManager first): it stays closed.
+        [Fact]
+        public void TrialGate_StaysClosed()
+        {
+            var rights = Prilarix.TouTiao.AppConfig.PerDetail;
+            Assert.False(rights.iseditor || rights.isadds || rights.iscopy);
+            Assert.False(Prilarix.TouTiao.Client.Common.PermissionManager.ProcessOperation(Prilarix.TouTiao.EPermissionOper.Create));
+        }
+    }
+}
