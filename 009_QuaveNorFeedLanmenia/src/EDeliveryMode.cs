@@ -60,6 +60,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 EasyCopyHelper: the plans whose search (SEM) creatives and keywords it copies, the search mode (alias).
 		[AttachBinderData("搜索模式")] SEM = Search,
 		// 033 PlanEditBase: the plans delivered through the API (no schedule to edit); no value shown, the next power of two.
-		DeliveryByApi = 268435456
+		DeliveryByApi = 268435456,
+		// 033 PlanEditTargeting: the intelligent delivery mode, as Smart (alias).
+		Intelligent = Smart
 	}
 }

@@ -11,6 +11,10 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 Recommend: RecommendWord, RecommendUrl and RecommendApp name their kinds so
 		推荐词包 = word,
 		智能拓词包 = url,
-		应用推荐词包 = app
+		应用推荐词包 = app,
+		// 033 Recommend's seed-word, industry-category and related-keyword kinds: no values shown, numbered after url.
+		种子词 = 3,
+		行业类目 = 4,
+		关键词 = 5
 	}
 }

@@ -8,6 +8,8 @@ namespace QuaveNor.Feed.Lanmenia
 	public enum ERegionPeople
 	{
 		All,
-		Resident
+		Resident,
+		// 033 ModuleRegions' name for the resident population (alias).
+		常驻人口 = Resident
 	}
 }

@@ -14,6 +14,10 @@ namespace QuaveNor.Feed.Lanmenia
 		// 032 BPlan.8 Add_auto: the default targeting of a new draft plan
 		PreciseLocation = 4,
 		// 033 SmartCreate Regions (the "指定区域" radio item); no value shown: numbered after PreciseLocation (a choice).
-		All = 5
+		All = 5,
+		// 033 ModuleRegions' names for the unlimited, province and county types (aliases).
+		不限 = Unlimited,
+		省级 = ProvAndCity,
+		区县 = Country
 	}
 }

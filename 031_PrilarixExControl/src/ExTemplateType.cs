@@ -159,5 +159,7 @@ namespace Prilarix.ExControl
 		// 033 ModuleSitePage's id/name and domain columns: plain text cells.
 		ColumnType_TreeDataGrid = Default,
 		ColumnType_TextBlock = Default,
+		// 033 Recommend's Uv/Pv columns: a number cell that may be empty, as 039's search-volume column (alias).
+		NumberNull = Numeber,
 	}
 }

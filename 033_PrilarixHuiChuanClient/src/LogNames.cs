@@ -102,6 +102,12 @@ namespace Prilarix.HuiChuan.Client
         internal static ILog GetLogger(string repository, Type type) => log4net.LogManager.GetLogger(repository, type);
     }
 
+    // AdxLoader.WebLog.Error (Recommend's web requests).
+    internal static class AdxLoader
+    {
+        internal static ILog WebLog => HuiChuan.Client.Log.Logger;
+    }
+
     // ConfigHelper.ProgramName: the logger name ModulePause and ReportControl take their log under.
     internal static class ConfigHelper
     {

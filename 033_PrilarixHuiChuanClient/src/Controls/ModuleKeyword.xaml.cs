@@ -18,6 +18,11 @@ namespace Prilarix.HuiChuan.Client.Controls
             InitializeComponent();
         }
 
+        public ModuleKeyword(long aAccId) : this()
+        {
+            mAccId = aAccId;
+        }
+
         public void SetAccid(long aAccId)
         {
             mAccId = aAccId;

@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public Func<SqlColumn, object, bool> SingleSame;
         public Action<Data.V3.Column, object> EditorMethod;
         public Func<SqlColumn, object> GetSingleValue;
-        public Func<List<SelectedIndex<long>>> GetIndex;
+        public Func<List<QuaveNor.Model.SelectedIndex<long>>> GetIndex;
         public Func<GetExSelectedModel> GetExSelectedModelEvent;
         public int mSelectedCount;
         private bool mInitialized;
@@ -1488,7 +1488,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         }
         //获取年龄赋值
-        List<int> TargetingAge(List<SelectedIndex<long>> indexs = null)
+        List<int> TargetingAge(List<QuaveNor.Model.SelectedIndex<long>> indexs = null)
         {
             try
             {

@@ -20,6 +20,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using InvokeHelper = Prilarix.LanmeNia.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -63,7 +63,8 @@ namespace Prilarix.Control
             }
         }
 
-        public List<string> GetLinesText(bool aRemoveEmpty = true)
+        // adjustWhiteSpaceCharacter (033 Recommend): each line is trimmed of surrounding white space.
+        public List<string> GetLinesText(bool aRemoveEmpty = true, bool adjustWhiteSpaceCharacter = false)
         {
             try
             {
@@ -83,6 +84,7 @@ namespace Prilarix.Control
                     // Line length excludes the line delimiter; whitespace-only lines count as
                     // non-empty and are kept.
                     string text = this.Document.GetText(line.Offset, line.Length);
+                    if (adjustWhiteSpaceCharacter) text = text.Trim();
                     if (!aRemoveEmpty || !string.IsNullOrEmpty(text))
                     {
                         result.Add(text);

@@ -21,6 +21,7 @@ using QuaveNor.Model;
 using QuaveNor.Ellanix;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 using LIFOTaskTimer = Prilarix.Editor.SogouSEM.Helper.LIFOTaskTimer;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls.Edit
 {
@@ -474,22 +475,22 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                             {
                                 case "hjbqf":
                                 case "slxjiafala":
-                                    count = BPlan.UpdataEditor(item.Index.ID, _Indexs, aColumn, aValue, _Progress, ref Key, _EditDic);
+                                    count = BPlan.UpdataEditor(item.Index.ID, _Indexs, aColumn, aValue, _Progress, out Key, _EditDic);
                                     break;
                                 case "matchfactor":
                                     count = BPlan.UpdataMatchFactorEditor(item.Index.ID, _Indexs, aColumn, aValue, _Progress, ref Key);
                                     break;
                                 case "dytdwtfpcl":
                                 case "wzngdt_51svv":
-                                    count = BPlan.EditNegativeWords(item.Index.ID, _Indexs, aValue, _Progress, ref Key);
+                                    count = BPlan.EditNegativeWords(item.Index.ID, _Indexs, aValue, _Progress, out Key);
                                     break;
                                 case "planschedule":
                                 case "keywordschedule":
                                     {
                                         ModuleScheduleValue scheduleValue = aValue as ModuleScheduleValue;
                                         PlanSchedule[] schedules = scheduleValue.Schedules;
-                                        DateTime beginDate = scheduleValue.BeginDate;
-                                        DateTime endDate = scheduleValue.EndDate;
+                                        DateTime beginDate = scheduleValue.BeginDate.GetValueOrDefault();
+                                        DateTime endDate = scheduleValue.EndDate.GetValueOrDefault();
                                         string aScheduleValue = MyJson.SerializeObject(schedules);
                                         count = BPlan.UpdataScheduleEditor(item.Index.ID, _Indexs, aColumn, aScheduleValue, beginDate, endDate, _Progress, ref Key);
                                         break;
@@ -533,7 +534,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                                     count = BPlan.TargetingChange(item.Index.ID, _Indexs, aColumn, aValue, _Progress, ref Key);
                                     break;
                                 default:
-                                    count = BPlan.UpdataEditor(item.Index.ID, _Indexs, aColumn, aValue, _Progress, ref Key, _EditDic);
+                                    count = BPlan.UpdataEditor(item.Index.ID, _Indexs, aColumn, aValue, _Progress, out Key, _EditDic);
                                     break;
                             }
                             // TryAdd keeps the first key list stored for an account ID. If an ID
