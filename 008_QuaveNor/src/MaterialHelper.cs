@@ -143,5 +143,19 @@ namespace QuaveNor
         {
             return material == null ? null : Prilarix.Common.MyJson.DeserializeObject<QuaveNor.Baidu.Feed.Model.Material>(Prilarix.Common.MyJson.SerializeObject(material));
         }
+
+        /// <summary>
+        /// The Windows shell's detail column of a file, as Explorer shows it (013 ModuleVideoSelector reads
+        /// column 27, a video's length "hh:mm:ss", and column 1, its size "12.5 MB").
+        /// </summary>
+        public static string GetDetailsOf(string path, int column)
+        {
+            System.Type shellType = System.Type.GetTypeFromProgID("Shell.Application");
+            object shell = System.Activator.CreateInstance(shellType);
+            const System.Reflection.BindingFlags call = System.Reflection.BindingFlags.InvokeMethod;
+            object folder = shellType.InvokeMember("NameSpace", call, null, shell, new object[] { System.IO.Path.GetDirectoryName(path) });
+            object item = folder.GetType().InvokeMember("ParseName", call, null, folder, new object[] { System.IO.Path.GetFileName(path) });
+            return (string)folder.GetType().InvokeMember("GetDetailsOf", call, null, folder, new object[] { item, column });
+        }
     }
 }

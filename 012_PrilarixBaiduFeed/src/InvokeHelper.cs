@@ -11,7 +11,7 @@ namespace Prilarix.Baidu.Feed
     /// <summary>
     /// 线程回调 帮助类
     /// </summary>
-    public class InvokeHelper
+    public partial class InvokeHelper
     {
         /// <summary>
         /// Keyed by managed thread id; the value is only a presence marker. An entry exists while

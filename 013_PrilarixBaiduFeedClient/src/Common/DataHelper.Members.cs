@@ -47,5 +47,12 @@ namespace Prilarix.Baidu.Feed.Client.Common
             var rows = cmd.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, accountId))?.Read();
             return rows?.Select(r => new KeyValueItem { Key = r[BaiduFeed.Video.VideoId].ToString(), Value = r[BaiduFeed.Video.VideoName].ToString() }).ToList() ?? new List<KeyValueItem>();
         }
+
+        // The groups' pin (双链库) settings: no table of the feed database and no call of the 042 adgroup
+        // service holds them, so the groups have no pin state and no pin roles; IdeaCreateControl then shows
+        // the exposure-monitoring box and takes its default delivery role ("投放角色").
+        public static bool GetGroupPinState(long accountId, List<long> groupIds) => false;
+
+        public static List<string> GetPinInfoUrl(long accountId, List<long> groupIds) => null;
     }
 }

@@ -22,6 +22,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
 {
 	public partial class ExportHelper
 	{
+		private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(ExportHelper));
+
 		/// <summary>
 		/// Builds the image set for one video from its Style 1 and Style 2 poster images, which are
 		/// treated here as vertical and horizontal. Any failure is logged and the caller's own
@@ -50,7 +52,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         dateSet.VideoId = list2[0].VideoId;
                     }
                 }
-                List<PosterImageType> posterImages = VideoManageModel.GetPosterImages(dateSet.AccId, dateSet.VideoId);
+                List<PosterImageType> posterImages = MaterialStyleHelper.GetVideoExtractImage(dateSet.AccId, dateSet.VideoId, dateSet.VideoHCover);
                 List<PosterImageType> list3 = (from c in posterImages
                                                where c.Style == 1 && c.IsValidExportImage == 1
                                                select c).ToList<PosterImageType>();
@@ -68,8 +70,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     Return<GetVideoExtracImageData> manageExtractImage = ImageManagement.GetVideoExtracImage(dateSet.AccId, new GetVideoExtracImageModel
                     {
                         VideoId = dateSet.VideoId,
-                        PageNo = new int?(1),
-                        PageSize = new int?(100)
+                        PageNo = 1,
+                        PageSize = 100
                     });
                     // The results are written to the account's database before the status checks
                     // below run, so a successful fetch is cached even if image selection later
@@ -81,17 +83,17 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         foreach (PosterImageType posterImageType in manageExtractImage.Data.ListData)
                         {
                             ParameterArray parameterArray = new ParameterArray();
-                            parameterArray.Add(ExtractImageManage.VideoId, new long?(dateSet.VideoId), false);
-                            parameterArray.Add(ExtractImageManage.PosterId, posterImageType.PosterId, false);
-                            parameterArray.Add(ExtractImageManage.Url, posterImageType.Url, false);
-                            parameterArray.Add(ExtractImageManage.Height, new int?(posterImageType.Height), false);
-                            parameterArray.Add(ExtractImageManage.Width, new int?(posterImageType.Width), false);
-                            parameterArray.Add(ExtractImageManage.MD5, posterImageType.Signature, false);
+                            parameterArray.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.VideoId, new long?(dateSet.VideoId), false);
+                            parameterArray.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.PosterId, posterImageType.PosterId, false);
+                            parameterArray.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Url, posterImageType.Url, false);
+                            parameterArray.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Height, new int?(posterImageType.Height), false);
+                            parameterArray.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Width, new int?(posterImageType.Width), false);
+                            parameterArray.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.MD5, posterImageType.Signature, false);
                             list5.Add(parameterArray);
                         }
                         // Rows are inserted without a duplicate check in this method. Running the
                         // fetch again for the same video inserts the same rows again.
-                        ExtractImageManage.Insert(list5.ToArray()).ExecuteNonQuery(DBKeyHelper.GetDBIndex(dateSet.AccId));
+                        Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Insert(list5.ToArray()).ExecuteNonQuery(DBKeyHelper.GetDBIndex(dateSet.AccId));
                     }
                     // The null test comes after Status was already read above, so a null result
                     // would have thrown first and ended in the catch block.
@@ -245,7 +247,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         private static List<VideoSelectorItem> LoadMaterialNew(long accId)
         {
             List<VideoSelectorItem> rslt = new List<VideoSelectorItem>();
-            var v_ret = QuaveNor.Feed.Baidu.Video.VideoList(accId, EGetMaterialColumnType.Complete, null);
+            var v_ret = QuaveNor.Baidu.Feed.Video.VideoList(accId, EGetMaterialColumnType.Complete, null);
             if (v_ret.Status != QuaveNor.EStatus.Success || v_ret.Datas == null)
             {
                 return rslt;
@@ -255,7 +257,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 VideoSelectorItem videoSelectorItem = new VideoSelectorItem()
                 {
                     VideoId = rw.VideoId,
-                    VideoUri = new MyUriEx(EPlatform.Baidu, accId, rw.Url),
+                    VideoUri = new MyUriEx(QuaveNor.EPlatform.Baidu, accId, rw.Url),
                     ThumbnailImagePath = rw.ThumbnailImagePath,
                     Height = rw.Height,
                     Md5 = rw.Md5,
@@ -263,7 +265,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     Width = rw.Width,
                     Image = rw.ThumbnailImagePath,
                     Duration = rw.Duration,
-                    Capacity = rw.Capacity,
+                    Capacity = rw.Capacity.ToDouble(),
 
                 };
                 rslt.Add(videoSelectorItem);
@@ -299,7 +301,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static ImageFileInfo GetFullFileByUrl(PosterImageType poster)
         {
-            ImageFileInfo imageFileInfo = Download.DownloadImageByUrl(poster.Url);
+            ImageFileInfo imageFileInfo = QuaveNor.Baidu.Feed.Download.DownloadImageByUrl(poster.Url);
             bool flag = imageFileInfo == null;
             ImageFileInfo result;
             if (flag)
@@ -335,7 +337,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     // The cache file name is built from the poster's Signature and Extension,
                     // placed in the user's image material folder. For example, Signature "abc"
                     // with Extension "jpg" gives abc.jpg.
-                    string fullFile = Path.Combine(QuaveNor.Config.GetUserMaterialPath(EPlatform.Baidu, EForderType.Image), poster.Signature + "." + poster.Extension);
+                    string fullFile = Path.Combine(QuaveNor.Config.GetUserMaterialPath(QuaveNor.EPlatform.Baidu, EForderType.Image), poster.Signature + "." + poster.Extension);
                     bool flag2 = File.Exists(fullFile);
                     if (flag2)
                     {
@@ -356,14 +358,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     // can use the disk cache. If the download returns null, reading result.Md5
                     // throws, the catch logs it, and null is returned.
                     result = ExportHelper.GetFullFileByUrl(poster);
-                    WhereBuilder where = ExtractImageManage.VideoId == videoId;
-                    where.And(ExtractImageManage.Url == poster.Url);
+                    WhereBuilder where = Prilarix.Data.V3.BaiduFeed.ExtractImageManage.VideoId == videoId;
+                    where.And(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Url == poster.Url);
                     ParameterArray pra = new ParameterArray();
-                    pra.Add(ExtractImageManage.MD5, result.Md5, false);
-                    pra.Add(ExtractImageManage.Extension, result.Extension, false);
+                    pra.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.MD5, result.Md5, false);
+                    pra.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Extension, result.Extension, false);
                     // UpdateIgnoreNull is used so that a null MD5 or extension does not overwrite
                     // the stored value.
-                    ExtractImageManage.UpdateIgnoreNull(pra, where).ExecuteNonQuery(DBKeyHelper.GetDBIndex(accountId));
+                    Prilarix.Data.V3.BaiduFeed.ExtractImageManage.UpdateIgnoreNull(pra, where).ExecuteNonQuery(DBKeyHelper.GetDBIndex(accountId));
                 }
             }
             catch (Exception e)

@@ -433,7 +433,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // An account must match on both AccountId and DataRight. Tree items with no
                     // loaded account are silently dropped.
-                    var acc = AppConfig.AccountList.Find(x => x.AccountId == item.KeyId && x.DataRight == item.DataRight);
+                    var acc = AppConfig.AccountList.Find(x => x.Aid == item.accId && (int)x.Plat == item.plat);
                     if (acc != null)
                         accItems.Add(acc);
                 }

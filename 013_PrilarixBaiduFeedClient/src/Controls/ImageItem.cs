@@ -532,6 +532,19 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
         }
 
+        private int _no = 1;
+
+        /// <summary>The slot number the image controls (ImageSingle, ImageVideo) show and bind as "No".</summary>
+        public int No
+        {
+            get { return _no; }
+            set
+            {
+                _no = value;
+                NotifyPropertyChanged("No");
+            }
+        }
+
 
         /// <summary>
         /// 添加一张图片
@@ -832,6 +845,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return string.IsNullOrEmpty(_image2) || !File.Exists(_image2) ? _image8 : _image2; }
         }
+
+        /// <summary>The slots as ImageMulitipleEdit reads them: index n is slot n+1 (GetSubItems).</summary>
+        internal ImageSubItem[] Images => GetSubItems();
 
         /// <summary>
         /// 得到

@@ -144,7 +144,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 {
                                     // Images picked locally have no URL yet, so they are uploaded
                                     // first. The remote crop needs a source URL.
-                                    kt.ImageUrl = QuaveNor.Feed.Baidu.Image.UploadImage(accountId, kt.Image, null).Data.FileUrl;
+                                    kt.ImageUrl = QuaveNor.Baidu.Feed.Image.UploadImage(accountId, kt.Image, null).Data.FileUrl;
                                 }
 
 
@@ -210,7 +210,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The extension is the text after the last dot in the URL. It is reused for the
             // downloaded file name and for ImageName.
             string suffix = (imageSelectorItem.ImageUrl.Split('.')[imageSelectorItem.ImageUrl.Split('.').Length - 1]);
-            var reasult = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit() { SrcUrl = imageSelectorItem.ImageUrl, Width = Width, Height = Height, Desc = newName });
+            var reasult = QuaveNor.Baidu.Feed.Image.Add(accountId, new QuaveNor.Baidu.Feed.Model.ImageCropEdit() { SrcUrl = imageSelectorItem.ImageUrl, Width = Width, Height = Height, Desc = newName });
             if (reasult.Fails == null)
             {
                 fullName = Path.Combine(Config.GetDownMaterialFilePath("picture"), newName + "." + suffix);
@@ -221,8 +221,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     item = new ImageSelectorItem()
                     {
-                        Height = reasult.Data.Height.Value,
-                        Width = reasult.Data.Width.Value,
+                        Height = reasult.Data.Height,
+                        Width = reasult.Data.Width,
                         Image = fullName,
                         ImageName = reasult.Data.ImageName + "." + suffix,
                         ImageUrl = reasult.Data.Url,

@@ -14,6 +14,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     using System.Windows.Input;
     using System.Windows.Media;
     using Common;
+    using MaterialStyleHelper = Prilarix.Baidu.Feed.Client.Common.MaterialStyleHelper;
     using Converter;
     using Prilarix.Common;
     using SDK;
@@ -208,9 +209,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // Only the selected images wider or taller than the target size go through the crop
             // step. If every selected image already fits, the loop never runs and image1 stays as
             // datas[0], unchanged.
-            UIThread.BusyInvoke(() => new System.Collections.Generic.List<SelectedIndex<ImageSelectorItem>>()
+            UIThread.BusyInvoke(() => new System.Collections.Generic.List<QuaveNor.Ellanix.SelectedIndex<ImageSelectorItem>>()
                     {
-                        new SelectedIndex<ImageSelectorItem>(9, accountId, datas.FindAll(a=>a.Width > size.Width || a.Height > size.Height))
+                        new QuaveNor.Ellanix.SelectedIndex<ImageSelectorItem>(9, accountId, datas.FindAll(a=>a.Width > size.Width || a.Height > size.Height))
                     }, selected => new Prilarix.Common.Progress
                     {
                         StartRunFunction = (p, parent) =>
@@ -219,7 +220,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             foreach (var key in selected.keys)
                             {
                                 if (key.ImageUrl == null)
-                                    key.ImageUrl = QuaveNor.Feed.Baidu.Image.UploadImage(accountId, key.Image, null).Data.FileUrl; //现在都是缩略图上传百度账户了，单图要缩略图和原图，所以加一个上传
+                                    key.ImageUrl = QuaveNor.Baidu.Feed.Image.UploadImage(accountId, key.Image, null).Data.FileUrl; //现在都是缩略图上传百度账户了，单图要缩略图和原图，所以加一个上传
                                 var result = GetImage(accountId, size.Width, size.Height, key);
                                 // image1 is overwritten on every pass, so only the last processed
                                 // image is kept. A failed crop leaves it null, and the slot is
@@ -333,7 +334,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The extension is taken from the text after the last dot in ImageUrl. For example,
             // ".../a.b.jpg" gives "jpg", which is reused for the local file name and ImageName.
             string names = item.ImageUrl.Split('.')[item.ImageUrl.Split('.').Length - 1];
-            var info = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit
+            var info = QuaveNor.Baidu.Feed.Image.Add(accountId, new QuaveNor.Baidu.Feed.Model.ImageCropEdit
             {
                 SrcUrl = item.ImageUrl == null ? item.Image : item.ImageUrl,
                 Width = width,
@@ -342,7 +343,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             });
             if (info.Fails == null)
             {
-                path = System.IO.Path.Combine(Config.GetDownMaterialFilePath(SDKV3.Feed.Baidu.Image.BGuid), $"{desc}.{names}");
+                path = System.IO.Path.Combine(Config.GetDownMaterialFilePath("img") /* the cropped images' folder: a choice, as Helper.cs names it */, $"{desc}.{names}");
                 // A file already at the path also counts as success, even if the download itself
                 // failed.
                 if (MyRequest.GetDown(new Prilarix.Common.Progress("百度-图片【" + info.Data.Url, null), info.Data.Url, Encoding.UTF8, path, null) == ProgressState.Success
@@ -350,8 +351,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     res = new ImageSelectorItem
                     {
-                        Height = info.Data.Height.Value,
-                        Width = info.Data.Width.Value,
+                        Height = info.Data.Height,
+                        Width = info.Data.Width,
                         Image = path,
                         ImageName = info.Data.ImageName + "." + names,
                         ImageUrl = info.Data.Url,
@@ -403,7 +404,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             catch (Exception err)
             {
-                LogManager.GetCurrentClassLogger().Error("替换图片", err);
+                log4net.LogManager.GetLogger(typeof(ImageSingle)).Error("替换图片", err);
             }
         }
 

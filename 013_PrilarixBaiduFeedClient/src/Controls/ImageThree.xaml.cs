@@ -198,7 +198,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             module.SetImageSize(imageItem.Style, -1);
             // The picker is limited to the sizes allowed for this style and delivery target.
             module.SetAccounts(_accountIds,MaterialStyleHelper.GetMaterialSize(imageItem.Style, _delivery,
-                            true, true, true, SDK.SearchType.None));
+                            true, true, true, 0));
             // Single selection means datas[0] below is the only pick.
             module.ListView_SyncImageList.SelectionMode = SelectionMode.Single;
             module.JwTabControlItem_Recommended.Visibility = Visibility.Collapsed;
@@ -219,7 +219,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // With no selected accounts this yields 0, and that 0 is passed to the upload calls.
             var accountId = _accountIds.FirstOrDefault();
             //裁剪尺寸
-            var size = MaterialStyleHelper.GetMaterialSize(imageItem.Style, 0, false, true, true, SDK.SearchType.None).FirstOrDefault();
+            var size = MaterialStyleHelper.GetMaterialSize(imageItem.Style, 0, false, true, true, 0).FirstOrDefault();
 
             var image = default(ImageSelectorItem);
             //开始上传物料
@@ -349,7 +349,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             string[] arr = image.ImageUrl.Split('.');
 
             //尺寸不符合需要先上传剪裁图片
-            var result = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit()
+            var result = QuaveNor.Baidu.Feed.Image.Add(accountId, new QuaveNor.Baidu.Feed.Model.ImageCropEdit()
             {
                 SrcUrl = image.ImageUrl,
                 Width = width,
@@ -368,8 +368,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     info = new ImageSelectorItem()
                     {
-                        Height = result.Data.Height.Value,
-                        Width = result.Data.Width.Value,
+                        Height = result.Data.Height,
+                        Width = result.Data.Width,
                         Image = imagePath,
                         ImageName = result.Data.ImageName + "." + arr[arr.Length - 1],
                         ImageUrl = result.Data.Url,

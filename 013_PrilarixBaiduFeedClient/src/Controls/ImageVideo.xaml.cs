@@ -169,7 +169,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
         private void JwButton_Replace_Click(object sender, RoutedEventArgs e)
         {
-            var jb = sender as Control.JwButton;
+            var jb = sender as Prilarix.Control.JwButton;
             if (jb == null || jb.Tag == null) { return; }
             string tag = jb.Tag.ToString();
             // When an owner handles ReplaceEvent it receives this slot's No and the built-in
@@ -264,7 +264,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         foreach (var v in item.keys)
                         {
                             if (v.ImageUrl == null)
-                                v.ImageUrl = QuaveNor.Feed.Baidu.Image.UploadImage(accountId, v.Image).Data.FileUrl;
+                                v.ImageUrl = QuaveNor.Baidu.Feed.Image.UploadImage(accountId, v.Image).Data.FileUrl;
                             var result1 = AddImageCropEdit(accountId, size.Width, size.Height, v);
                             // Overwritten on every crop, so with several oversized images the last
                             // result wins.
@@ -321,7 +321,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // dot yields the whole URL.
             var arry1 = image.ImageUrl.Split('.');
             string oldSuffix = arry1[arry1.Length - 1];
-            var result = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit { SrcUrl = image.ImageUrl, Width = width, Height = height, Desc = desc });
+            var result = QuaveNor.Baidu.Feed.Image.Add(accountId, new QuaveNor.Baidu.Feed.Model.ImageCropEdit { SrcUrl = image.ImageUrl, Width = width, Height = height, Desc = desc });
 
             // A null Fails list is treated as success; otherwise only the first failure's code is
             // passed on.

@@ -244,7 +244,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return two;
                 }, item =>
                 {
-                    return new Progress
+                    return new Prilarix.Common.Progress
                     {
                         StartRunFunction = (p, parent) =>
                         {
@@ -378,8 +378,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 result = new ImageSelectorItem
                 {
-                    Height = addResult.Data.Height.Value,
-                    Width = addResult.Data.Width.Value,
+                    Height = addResult.Data.Height,
+                    Width = addResult.Data.Width,
                     Image = filePath,
                     ImageName = addResult.Data.ImageName + "." + extension,
                     ImageUrl = addResult.Data.Url,

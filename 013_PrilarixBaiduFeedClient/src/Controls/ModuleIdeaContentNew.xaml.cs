@@ -807,7 +807,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         .Replace("[创建时间]", DateTime.Now.ToString("yyyyMMddHHmmssffff"))
                         .Replace("[序号:{d3}]", j + "");
                     _contents[j].Name = ideaName;
-                    images_pci = Encoding.Default.GetByteCount(_contents[j].Name);
+                    int images_pci = Encoding.Default.GetByteCount(_contents[j].Name);
                     switch (_contents[j].IdeaTypeInt)
                     {
                         case 401:
@@ -1031,7 +1031,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return rtlist;
             }, c =>
             {
-                Prilarix.Common.Progress progress = new Progress
+                Prilarix.Common.Progress progress = new Prilarix.Common.Progress
                 {
                     StartRunFunction = (p, parent) =>
                     {
@@ -1173,7 +1173,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The extension is the text after the last '.' in the URL. A URL with no dot gives the
             // whole URL.
             string exName = item.ImageUrl.Split('.')[item.ImageUrl.Split('.').Length - 1];
-            var cutResult = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit { SrcUrl = item.ImageUrl, Width = width, Height = height, Desc = name });
+            var cutResult = QuaveNor.Baidu.Feed.Image.Add(accountId, new QuaveNor.Baidu.Feed.Model.ImageCropEdit { SrcUrl = item.ImageUrl, Width = width, Height = height, Desc = name });
             if (cutResult.Fails == null)
             {
                 var path = Path.Combine(Config.GetDownMaterialFilePath("img"), $"{name}.{exName}");//远程地址下载到本地、返回文件名

@@ -50,7 +50,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // The task parameter is taken as an object array whose first element is the
                 // ImageVideo control queued in ChoiceIsFrameVideo.
                 ImageVideo imgvideo = (item.TaskParam as object[])[0] as ImageVideo;
-                this.coverImage = Common.ExportHelper.GetExtractImages(imgvideo._dateSetVideo);
+                this.coverImage = Prilarix.Baidu.Feed.Client.Common.ExportHelper.GetExtractImages(imgvideo._dateSetVideo);
                 // The control is reset with the extracted cover before res is called, and only
                 // then is the cover registered, so the list never holds a cover the control has
                 // not received.
@@ -737,7 +737,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 new SelectedIndex<ImageSelectorItem>(9, account, tlist)
             }, item =>
             {
-                Prilarix.Common.Progress tprogress = new Progress
+                Prilarix.Common.Progress tprogress = new Prilarix.Common.Progress
                 {
                     StartRunFunction = (p, parent) =>
                     {
@@ -749,7 +749,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // it is null. This keeps clist one-to-one with tlist so the refill
                             // loop stays aligned. A null slot is skipped by every later loop.
                             clist.Add(result.Data);
-                            if (result.State != Prilarix.Common.ResultState.Success)
+                            if (result.State != ResultState.Success)
                             {
                                 p.WriteLog(null, account.ToString(), null, result.Fails[0].Code.ToString(), result.Fails[0].Message);
                             }
@@ -897,8 +897,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // "x/pic.v2.jpg" gives "jpg". It is reused for both the saved file and the display
             // name.
             string urlLast = items.ImageUrl.Split('.')[items.ImageUrl.Split('.').Length - 1];
-            var ret = QuaveNor.Feed.Baidu.Image.Add(accountID,
-                new ImageCropEdit
+            var ret = QuaveNor.Baidu.Feed.Image.Add(accountID,
+                new QuaveNor.Baidu.Feed.Model.ImageCropEdit
                 {
                     SrcUrl = items.ImageUrl,
                     Width = width,
@@ -919,10 +919,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         Image1Name = ret.Data.ImageName + "." + urlLast,
                         Style = _nowstyle,
                         ImageUrl = ret.Data.Url,
-                        Hieght = ret.Data.Height.Value,
-                        width = ret.Data.Width.Value
+                        Hieght = ret.Data.Height,
+                        width = ret.Data.Width
                     };
-                    return new Result<ImageItem> { State = Prilarix.Common.ResultState.Success, Data = imageItem };
+                    return new Result<ImageItem> { State = ResultState.Success, Data = imageItem };
                 }
                 else
                 {

@@ -202,7 +202,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                string openPath = DataManager.Methods.GetOpenPathEvent(0);
+                string openPath = Prilarix.Data.V3.Ellanix.DataManager.Methods.GetOpenPathEvent(0);
                 System.Windows.Forms.OpenFileDialog openFileDialog1 = new System.Windows.Forms.OpenFileDialog()
                 {
                     InitialDirectory = Directory.Exists(openPath) ? openPath : Environment.GetFolderPath(Environment.SpecialFolder.Desktop),
@@ -212,7 +212,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     if (openFileDialog1.FileNames.Length != 0)
-                        DataManager.Methods.SetOpenPathEvent(Path.GetDirectoryName(openFileDialog1.FileNames[0]), 0);
+                        Prilarix.Data.V3.Ellanix.DataManager.Methods.SetOpenPathEvent(Path.GetDirectoryName(openFileDialog1.FileNames[0]), 0);
                     foreach (string fileName in openFileDialog1.FileNames)
                         AddVideoToMyControl(fileName);
                 }
@@ -269,7 +269,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // MD5 is already present.
                 if (!File.Exists(str))
                     break;
-                MFileInfo fileInfo = GetFileInfo(str);
+                var fileInfo = GetFileInfo(str);
                 if (this.dicMd5.ContainsKey(fileInfo.MD5))
                     break;
                 // Only .mp4 files are added when dropped. The file dialog relies on its filter
@@ -294,7 +294,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 moduleSetValue.JwCheckBox_url.Visibility = Visibility.Collapsed;
                 moduleSetValue.SetTipName(LanguageHelper.Language["page_image_DialogModuleSetValue_TipName_Edit"], 50, false);
                 moduleSetValue.SetValue(tag.VideoNameWithoutExtension);
-                if (ShellWindow.PopupShowDialog(LanguageHelper.Language["page_image_JwButtonEdit_Title"], (object)moduleSetValue, Window.GetWindow((DependencyObject)this))) {
+                if (ShellWindow.PopupShowDialog(LanguageHelper.Language["page_image_JwButtonEdit_Title"], moduleSetValue, Window.GetWindow((DependencyObject)this))) {
                    // Only the base name is editable. The extension is always kept, and the cached
                    // name follows the change.
                    tag.VideoName = moduleSetValue.GetValue().Data+ "." + tag.Extension;
@@ -310,12 +310,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddVideoToMyControl(string filepath)
         {
-            MFileInfo fileInfo = GetFileInfo(filepath);
+            var fileInfo = GetFileInfo(filepath);
             if (fileInfo == null || this.dicMd5.ContainsKey(fileInfo.MD5))
                 return;
             // The copy is named by the file's MD5, so the same content is stored once in the
             // material folder and is not copied again.
-            string path = System.IO.Path.Combine(QuaveNor.Config.GetUserMaterialPath(EPlatform.Feed_Baidu, EForderType.Video), fileInfo.MD5 + fileInfo.Extension);
+            string path = System.IO.Path.Combine(QuaveNor.Config.GetUserMaterialPath(Prilarix.Common.EPlatform.Feed_Baidu, EForderType.Video), fileInfo.MD5 + fileInfo.Extension);
             if (!File.Exists(path))
                 File.Copy(fileInfo.FilePath, path);
             using (Bitmap thumbnail = MaterialHelper.GetThumbnail(path))
@@ -398,7 +398,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReloadVideoFromAccount(TaskQueueState TaskQueueState)
         {
-            string path = QuaveNor.Config.GetUserMaterialPath(EPlatform.Feed_Baidu, EForderType.Video);
+            string path = QuaveNor.Config.GetUserMaterialPath(Prilarix.Common.EPlatform.Feed_Baidu, EForderType.Video);
             if (!Directory.Exists(path))
                 return;
             // listAll is bound before scanning. Each accepted item is added later on the UI
@@ -532,11 +532,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 }
                                 else
                                 {
-                                    if (Convert.ToInt32(Duration[2]) < 3)
+                                    if (System.Convert.ToInt32(Duration[2]) < 3)
                                     {
                                         break;
                                     }
-                                    if (Convert.ToInt32(Duration[2]) > 5)
+                                    if (System.Convert.ToInt32(Duration[2]) > 5)
                                     {
                                         break;
                                     }
@@ -544,7 +544,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 // Only the text before the last 'M' is parsed. For example, "12.5
                                 // MB" gives 12.5, which passes, and "21 MB" is rejected. Text with
                                 // no 'M' makes Substring throw.
-                                if (Convert.ToDouble(videoDetail[1].Substring(0, videoDetail[1].LastIndexOf("M"))) > 20)
+                                if (System.Convert.ToDouble(videoDetail[1].Substring(0, videoDetail[1].LastIndexOf("M"))) > 20)
                                 {
                                     break;
                                 }
@@ -579,15 +579,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // nothing and does not stop the others.
             foreach (long acc_id in this.selectAccount.GetSelectedKeys<long>())
             {
-                ReturnArray<VideoFileInfo> source = QuaveNor.Feed.Baidu.Video.VideoList(acc_id, QuaveNor.Feed.Baidu.EGetMaterialColumnType.vid, null);
+                var source = QuaveNor.Baidu.Feed.Video.VideoList(acc_id, QuaveNor.Feed.Baidu.EGetMaterialColumnType.vid, null);
                 if (source.Status == EStatus.Success && source.Datas != null)
                 {
-                    foreach (VideoFileInfo obj in source.Datas)
+                    foreach (var obj in source.Datas)
                     {
                         VideoSelectorItem _v = new VideoSelectorItem()
                         {
                             VideoId = obj.VideoId,
-                            VideoUri = new MyUriEx(EPlatform.Feed_Baidu, acc_id, obj.Url),
+                            VideoUri = new MyUriEx(Prilarix.Common.EPlatform.Feed_Baidu, acc_id, obj.Url),
                             ThumbnailImagePath = obj.ThumbnailImagePath,
                             Height = obj.Height,
                             Md5 = obj.Md5,
@@ -595,7 +595,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             Width = obj.Width,
                             Image = obj.ThumbnailImagePath,
                             Duration = obj.Duration,
-                            Capacity = obj.Capacity,
+                            Capacity = obj.Capacity.ToDouble(),
                             ModTime = obj.ModTime
                         };
                         if (ItemFilter(_v))
@@ -744,9 +744,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     videoDetail.Add(MaterialHelper.GetDetailsOf(((MyUri)myItem.VideoUri).Uri, 27));
                                     videoDetail.Add(MaterialHelper.GetDetailsOf(((MyUri)myItem.VideoUri).Uri, 1));
                                     string[] Duration = videoDetail[0].Split(':');
-                                    if (Duration[0] + Duration[1] != "00:00" || Convert.ToInt32(Duration[2]) < 3 || Convert.ToInt32(Duration[2]) > 5)
+                                    if (Duration[0] + Duration[1] != "00:00" || System.Convert.ToInt32(Duration[2]) < 3 || System.Convert.ToInt32(Duration[2]) > 5)
                                         return this.Result.Fail(LanguageHelper.Language["page_Shuangmei_MaterialTime"]);
-                                    if (Convert.ToDouble(videoDetail[1].Substring(0, videoDetail[1].LastIndexOf("M"))) > 20)
+                                    if (System.Convert.ToDouble(videoDetail[1].Substring(0, videoDetail[1].LastIndexOf("M"))) > 20)
                                         return this.Result.Fail(LanguageHelper.Language["page_Shuangmei_MaterialCapacity"]);
                                 }
                             }

@@ -116,5 +116,7 @@ namespace QuaveNor
         // numbered after the largest (a choice).
         ExceptionError = 16,
         PartSucc = 17,
+        Unauthorized = AuthFail,
+        NetworkError = WebFail,
     }
 }

@@ -16,6 +16,21 @@ namespace Prilarix.Control
             set { SetValue(WatermarkProperty, value); }
         }
 
+        // The placeholder under the name the 013 idea content screen sets: the watermark.
+        public string Placeholder
+        {
+            get { return Watermark; }
+            set { Watermark = value; }
+        }
+
+        // The caption the 013 idea content screen gives each box; like the watermark, stored for the style.
+        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(string), typeof(JwTextBox), new PropertyMetadata(null));
+        public string Header
+        {
+            get { return (string)GetValue(HeaderProperty); }
+            set { SetValue(HeaderProperty, value); }
+        }
+
         public static readonly DependencyProperty HasErrorProperty = DependencyProperty.Register("HasError", typeof(bool), typeof(JwTextBox), new PropertyMetadata(false));
         public bool HasError
         {

@@ -38,6 +38,11 @@ namespace QuaveNor.Baidu.Feed.Model
         public string Format { get; set; }
 
         /// <summary>
+        /// 图片名称 (the name the 013 idea screens give the cropped image's local copy)
+        /// </summary>
+        public string ImageName { get; set; }
+
+        /// <summary>
         /// 日期
         /// </summary>
         public string Date { get; set; }

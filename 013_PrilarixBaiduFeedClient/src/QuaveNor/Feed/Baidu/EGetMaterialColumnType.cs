@@ -13,5 +13,9 @@ public enum EGetMaterialColumnType
 	Md5 = MD5,
 	VideoId = ID,
 	// 013 ModuleIdeaSelect looks videos up by id under this name.
-	Video = ID
+	Video = ID,
+	// 013 ExportHelper.GetExtractImages lists the account's complete video list (no values: every id);
+	// ModuleVideoSelector looks videos up by id as "vid".
+	Complete = ID,
+	vid = ID
 }
