@@ -16,6 +16,17 @@ namespace QuaveNor.Feed.Lanmenia
 		VerticalVideo = 0x20,
 		VerticalPic = 0x40,
 		TopViewVerticalVideo = 0x200,
+		// 033 FeedIdeaControl's short names for the same styles (its Idea_VerPic/HorVideo/VerVideo/TopViewVerVideo screens).
+		VerPic = VerticalPic,
+		HorVideo = HorizontalVideo,
+		VerVideo = VerticalVideo,
+		VerticalVerVideo = TopViewVerticalVideo,
+		// 033 IdeaAddControl's names for the same styles (each branch opens the matching Idea_* screen).
+		BigImageTextBelow = BigPic,
+		SmallImageTextBelow = SmallPic,
+		ThreePicTextBelow = ThreePic,
+		VerImageTextBelow = VerticalPic,
+		TopViewVerVideo = TopViewVerticalVideo,
 		// 032 BMaterialReport's styles: For_Mutiple is the style that reads Pic2/Pic3 (ThreePic); the others show no value
 		// and no member of the same meaning, numbered after the largest (0x200).
 		For_Mutiple = ThreePic,

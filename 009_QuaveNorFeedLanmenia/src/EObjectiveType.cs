@@ -83,6 +83,15 @@ namespace QuaveNor.Feed.Lanmenia
 		PreciseAudience = 0x10000000,
 		// 033 ProceduralIdeaControl's objective (the search promotion it lists): no value shown and no member of the same
 		// meaning, the next free bit (a choice).
-		Search = 0x20000000
+		Search = 0x20000000,
+		// 033 FeedIdeaControl's style screens (Idea_BigPic/HorVideo/SmallPic/ThreePic/TopViewVerVideo/VerPic/VerVideo): each one's
+		// starting objective; no value shown and no member of the same meaning, numbered after the largest (a choice).
+		CarInfo = 0x20000001,
+		Title = 0x20000002,
+		Keyword = 0x20000003,
+		ImageSign = 0x20000004,
+		视频号 = 0x20000005,
+		UnifiedPlan = 0x20000006,
+		热点借势 = 0x20000007
 	}
 }

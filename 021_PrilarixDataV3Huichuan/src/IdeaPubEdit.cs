@@ -16,5 +16,7 @@ namespace Prilarix.Data.V3.Huichuan
         public Column Industry { get; }
         public Column LogoId { get; }
         public Column CommonSource { get; }
+        // FeedIdeaEdit's title check reads the shared edit's Title.
+        public Column Title { get; }
     }
 }

@@ -156,6 +156,8 @@ namespace Prilarix.ExControl
 		Title = 42,
 		// 033 IdeaControl's edit-status column (趋势, a trend cell): a template no file shows, numbered after the largest (RULINGS 4).
 		趋势 = 43,
+		// 033 Idea_BigPicControl's multimedia column: a template no file shows, numbered after the largest (RULINGS 4).
+		Multimedia = 44,
 		// 033 ModuleSitePage's id/name and domain columns: plain text cells.
 		ColumnType_TreeDataGrid = Default,
 		ColumnType_TextBlock = Default,

@@ -75,6 +75,9 @@ namespace Prilarix.HuiChuan.Client
 
             // LogManager.Instance.Error(text) (ComponentLongText).
             internal void Error(string message) => LogHelper.Logger.Error(message);
+
+            // LogService.Instance.Error(ex), Logger.Instance.Error(ex) (the FeedIdeaControl style screens).
+            internal void Error(Exception ex) => LogHelper.Logger.Error(ex);
         }
 
         // A hidden log text looked up by its key: it answers the same placeholder as the client's

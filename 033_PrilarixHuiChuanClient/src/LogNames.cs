@@ -52,6 +52,12 @@ namespace Prilarix.HuiChuan.Client
         internal static readonly AppContext Instance = new AppContext();
 
         internal ILog Logger => Log.Logger;
+
+        // AppContext.Method.IsConnectionNetwork() (Idea_ThreePicControl): each action goes on only while a network is available.
+        internal static class Method
+        {
+            internal static bool IsConnectionNetwork() => System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+        }
     }
 
     // Cw.Log (KeywordAdd).
@@ -81,6 +87,10 @@ namespace Prilarix.HuiChuan.Client
 
         // AppLog.Default.Logger (ShellNotifyMessage).
         internal static readonly LogHelper.LogInstance Default = new LogHelper.LogInstance();
+
+        // AppLog.Error(text, ex) / AppLog.Error(ex) (Idea_VerPicControl).
+        internal static void Error(string message, Exception ex) => HuiChuan.Client.Log.Logger.Error(message, ex);
+        internal static void Error(Exception ex) => HuiChuan.Client.Log.Logger.Error(ex);
     }
 
     // LogManager: the name many screens give the client's log (LogManager.Error, LogManager.Logger,
@@ -120,6 +130,9 @@ namespace Prilarix.HuiChuan.Client
     internal static class LogService
     {
         internal static ILog log => Log.Logger;
+
+        // LogService.Instance.Error (033 FeedIdeaControl's style screens).
+        internal static readonly LogHelper.LogInstance Instance = new LogHelper.LogInstance();
     }
 
     internal static class LoggerDef

@@ -35,6 +35,9 @@ namespace Prilarix.HuiChuan.Client.Common
     internal static class MessageBoxHelper
     {
         internal static bool? Show(string content, string title, bool showCancel) => MessageHelper.ShowConfirm(content, title, showCancel);
+
+        // MessageBoxHelper.ShowEx (Idea_SmallPicControl, Idea_TopViewVerVideoControl): the same box.
+        internal static bool? ShowEx(string content, string title, bool showCancel) => MessageHelper.ShowConfirm(content, title, showCancel);
     }
 
     // PersonalSetHelper (SEMSeniorIndustrySeniorControl): the permission check before batch add and add-parameter,

@@ -11,5 +11,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             Log.Logger.Info($"{module} {title}: {sucessCount} / {failCount} -> {fileName}");
         }
+
+        // The same closing line under the names FeedIdeaControl's style screens give it (Idea_BigPic/SmallPic/ThreePic).
+        public void SendOperatSuccessLogMsg(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
+
+        public void AddMessageAsyn(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
+
+        public void FinishedText(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
     }
 }

@@ -1,3 +1,4 @@
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
@@ -529,7 +530,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             // through the tag filter, with FilterCustomWhere producing the
                             // condition.
                             ExGridDataFilter lFilter = new ExGridDataFilter(JwDataGridFilterType.Tag, CommonFilterHelper.ErrorFilter, FilterCustomWhere);
-                            aColumn = new ExGridDataColumn(aSqlColumn.Name, aSqlColumn, lTemplate, isVisibility: false, isAllowPropertyChange: true, lFilter, aWidth: 30);
+                            aColumn = new ExGridDataColumn(aSqlColumn.Name, aSqlColumn, lTemplate, false, true, lFilter, width: 30);
                         }
                         break;
                     case "ishide"://标签
@@ -537,7 +538,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             DataTemplate lTemplate = null;
                             InvokeHelper.Invoke(() => { lTemplate = (Resources["TagList"] as DataGridTemplateColumn).CellTemplate; });
                             ExGridDataFilter lFilter = new ExGridDataFilter(JwDataGridFilterType.Tag, CommonFilterHelper.TagFilter, null);
-                            aColumn = new ExGridDataColumn(aSqlColumn.Name, aSqlColumn, lTemplate, isVisibility: false, isAllowPropertyChange: true, lFilter, aWidth: 30);
+                            aColumn = new ExGridDataColumn(aSqlColumn.Name, aSqlColumn, lTemplate, false, true, lFilter, width: 30);
                         }
                         break;
                     
@@ -545,7 +546,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         {
                             DataTemplate lTemplate = null;
                             InvokeHelper.Invoke(() => { lTemplate = (Resources["TagList"] as DataGridTemplateColumn).CellTemplate; }, this);
-                            aColumn = new ExGridDataColumn(aSqlColumn, lTemplate, isVisibility: false, isAllowPropertyChange: true);
+                            aColumn = new ExGridDataColumn(aSqlColumn, lTemplate, false, true);
                             aSearchColumn = null;
                         }
                         break;
@@ -558,43 +559,43 @@ namespace Prilarix.HuiChuan.Client.Controls
                     case "viddeliveryurl":
                     case "viddeliveryurllist":
                         {
-                            aColumn = new ExGridDataColumn(aSqlColumn, isVisibility: false, isAllowPropertyChange: true, new ExGridDataFilterText());
+                            aColumn = new ExGridDataColumn(aSqlColumn, false, true, new ExGridDataFilterText());
                             aSearchColumn = new MSearchColumnType(aSqlColumn, FilterEnum.Text);
                         }
                         break;
                     case "ideaid":
                         {
-                            aColumn = new ExGridDataColumn(aSqlColumn, isVisibility: true, isAllowPropertyChange: true, new ExGridDataFilterText(), aTemplateType: ExTemplateType.TextBlock);
+                            aColumn = new ExGridDataColumn(aSqlColumn, true, true, new ExGridDataFilterText(), templateType: ExTemplateType.TextBlock);
                             aSearchColumn = new MSearchColumnType(aSqlColumn, FilterEnum.Text);
                         }
                         break;
                     case "isquickpolltemplate":
                         {
-                            aColumn = new ExGridDataColumn(aSqlColumn, isVisibility: true, isAllowPropertyChange: true, new ExGridDataFilterText());
+                            aColumn = new ExGridDataColumn(aSqlColumn, true, true, new ExGridDataFilterText());
                             aSearchColumn = new MSearchColumnType(aSqlColumn, FilterEnum.Text);
                         }
                         break;
                     case "optstatus":
                         {
-                            aColumn = new ExGridDataColumn(aSqlColumn, isVisibility: false, isAllowPropertyChange: true, new ExGridDataFilterEnum(EnumFilterManager.Pause));
+                            aColumn = new ExGridDataColumn(aSqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.Pause));
                             aSearchColumn = new MSearchColumnType(aSqlColumn, FilterEnum.Enum, EnumFilterManager.Pause);
                         }
                         break;
                     case "creativestyle":
                         {
-                            aColumn = new ExGridDataColumn(aSqlColumn, isVisibility: false, isAllowPropertyChange: true, new ExGridDataFilterEnum(EnumFilterManager.CreativeStyle));
+                            aColumn = new ExGridDataColumn(aSqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.CreativeStyle));
                             aSearchColumn = new MSearchColumnType(aSqlColumn, FilterEnum.Enum, EnumFilterManager.CreativeStyle);
                         }
                         break;
                     case "feedstatus":
                         {
-                            aColumn = new ExGridDataColumn(aSqlColumn, isVisibility: false, isAllowPropertyChange: true, new ExGridDataFilterEnum(EnumFilterManager.CreativeStates));
+                            aColumn = new ExGridDataColumn(aSqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.CreativeStates));
                             aSearchColumn = new MSearchColumnType(aSqlColumn, FilterEnum.Enum, EnumFilterManager.CreativeStates);
                         }
                         break;
                     case "promotetype":
                         {
-                            aColumn = new ExGridDataColumn(aSqlColumn, isVisibility: false, isAllowPropertyChange: true, new ExGridDataFilterEnum(EnumFilterManager.ObjectiveType));
+                            aColumn = new ExGridDataColumn(aSqlColumn, false, true, new ExGridDataFilterEnum(EnumFilterManager.ObjectiveType));
                             aSearchColumn = new MSearchColumnType(aSqlColumn, FilterEnum.Enum, EnumFilterManager.ObjectiveType);
                         }
                         break;
@@ -618,7 +619,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 lTitle += "(27-30天)";
                             }
 
-                            aColumn = new ExGridDataColumn(aSqlColumn, lTitle, isVisibility: false, isAllowPropertyChange: true, new ExGridDataFilterDigit());
+                            aColumn = new ExGridDataColumn(aSqlColumn, lTitle, false, true, new ExGridDataFilterDigit());
                             aSearchColumn = new MSearchColumnType(aSqlColumn, FilterEnum.Digit, null, lTitle);
                         }
                         break;
@@ -666,7 +667,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     // A single selected value is parsed as the flag. A value that cannot be parsed
                     // falls back to 0, which means "flagged".
-                    flag = MyConvert.ToInt(aFilterItem.ValueList[0], aDefaultValue: 0);
+                    flag = MyConvert.ToInt(aFilterItem.ValueList[0], defaultValue: 0);
                 }
                 // flag 0 matches rows that have a local status that is not empty, not the literal
                 // "NULL" and not null, or rows whose RepeatTag is set and non-zero.

@@ -12,6 +12,7 @@ using CsvHelper.Configuration;
 using System.Windows.Documents;
 
 using ResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using EShowMode = Prilarix.HuiChuan.Common.EShowMode;
 using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;

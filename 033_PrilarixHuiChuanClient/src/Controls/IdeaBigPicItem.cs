@@ -1,7 +1,4 @@
-using Account = QuaveNor.Feed.Lanmenia.Account;
 using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
-using Group = QuaveNor.Feed.Lanmenia.Group;
-using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Control;
 using Prilarix.Common;
 using static Prilarix.Data.V3.HuiChuan;
@@ -42,7 +39,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public string accountname
         {
-            get { return base[Account.AccountName] == null ? "" : base[Account.AccountName].ToString(); }
+            get { return base[Prilarix.Data.V3.HuiChuan.Account.AccountName] == null ? "" : base[Prilarix.Data.V3.HuiChuan.Account.AccountName].ToString(); }
         }
 
         public long planid
@@ -60,9 +57,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             get
             {
                 int? iObjectiveType = null;
-                if (base[Group.ObjectiveType] != null)
+                if (base[Prilarix.Data.V3.HuiChuan.Group.ObjectiveType] != null)
                 {
-                    iObjectiveType = MyConvert.ToInt(base[Group.ObjectiveType], 0);
+                    iObjectiveType = MyConvert.ToInt(base[Prilarix.Data.V3.HuiChuan.Group.ObjectiveType], 0);
                 }
                 // Any value that converts to an int is cast to EObjectiveType, including numbers
                 // with no named member; a null column gives an empty string, while an
@@ -73,12 +70,12 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public long groupid
         {
-            get { return base[Group.GroupId] == null ? 0 : MyConvert.ToLong(base[Group.GroupId], 0); }
+            get { return base[Prilarix.Data.V3.HuiChuan.Group.GroupId] == null ? 0 : MyConvert.ToLong(base[Prilarix.Data.V3.HuiChuan.Group.GroupId], 0); }
         }
 
         public string subtitle
         {
-            get { return base[Idea.SubTitle] == null ? "" : base[Idea.SubTitle].ToString(); }
+            get { return base[Prilarix.Data.V3.HuiChuan.Idea.SubTitle] == null ? "" : base[Prilarix.Data.V3.HuiChuan.Idea.SubTitle].ToString(); }
         }
 
         public string source
@@ -111,7 +108,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     for (int i = 0; i < list.Count; i++)
                     {
-                        sb.AppendLine(ErrorManager.GetErrorMessage(EPlatform.huichuan, list[i].ErrorCode, ""));
+                        sb.AppendLine(ErrorManager.GetErrorMessage(EPlatform.HuiChuan, list[i].ErrorCode, ""));
                     }
                 }
                 // The repeat-tag message always comes after the error lines, so the duplicate
@@ -129,7 +126,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // a boxed value can only be unboxed to its exact type, so both casts can only succeed
             // together if the stored type matches each of them, and any change to how this column
             // is filled must be checked against both.
-            get { return (int)base[IdeaBigPicEditor.RepeatTag] == 0 ? null : ErrorManager.GetErrorMessage(EPlatform.huichuan, (long)base[IdeaBigPicEditor.RepeatTag], ""); }
+            get { return (int)base[IdeaBigPicEditor.RepeatTag] == 0 ? null : ErrorManager.GetErrorMessage(EPlatform.HuiChuan, (long)base[IdeaBigPicEditor.RepeatTag], ""); }
         }
 
         public string groupname
@@ -219,7 +216,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // This reads the ad group's Pause column, not the idea's own Pause shown in the pause
             // property; a missing or unconvertible value counts as not paused, and only exactly 1
             // counts as paused.
-            get { return MyConvert.ToInt(base[Group.Pause], 0) == 1; }
+            get { return MyConvert.ToInt(base[Prilarix.Data.V3.HuiChuan.Group.Pause], 0) == 1; }
         }
 
         /// <summary>

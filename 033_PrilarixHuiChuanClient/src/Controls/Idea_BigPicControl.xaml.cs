@@ -1,3 +1,5 @@
+using MessageBoxWindow = Prilarix.Control.JwMessageBox;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -99,7 +101,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             _searchCache = new SearchCache(BuildCommand(), new Column[]
             {
                IdeaBigPicEditor.IdeaId,
-               Account.AccountId
+               Prilarix.Data.V3.HuiChuan.Account.AccountId
             });
             InitDataGrid();
             InitEvents();
@@ -979,9 +981,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 new ColumnPair(IdeaList.PlanId, PlanList.PlanId)
             });
-            command.InnerJoin(Account, new ColumnPair[]
+            command.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new ColumnPair[]
             {
-                new ColumnPair(GroupList.AccountId, Account.AccountId)
+                new ColumnPair(GroupList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId)
             });
             // This is a left join, so ideas without report statistics still appear, with null
             // report fields.

@@ -1,3 +1,4 @@
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;

@@ -1,3 +1,4 @@
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using CsvHelper;
 using Prilarix.Common;
 using Prilarix.Control;

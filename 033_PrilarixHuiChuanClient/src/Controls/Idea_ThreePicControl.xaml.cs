@@ -1,3 +1,5 @@
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;

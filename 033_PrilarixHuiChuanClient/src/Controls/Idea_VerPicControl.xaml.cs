@@ -1,3 +1,4 @@
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -47,6 +47,8 @@ namespace Prilarix.Common
     [AttachBinderData("点睛搜索")] Qihu = Qh360,
     [AttachBinderData("点睛搜索")] Dianjing = Qh360,
     [AttachBinderData("巨量信息流")] Toutiao = TouTiao,
+    // Jrrtt (今日头条): 033 IdeaAddControl's material path, the same platform as TouTiao.
+    [AttachBinderData("巨量信息流")] Jrrtt = TouTiao,
     /// <summary>GDT (广点通): 033 SEMSeniorProductDetailsItem's error table, the same platform as Guangdiantong.</summary>
     [AttachBinderData("广点通")] GDT = Guangdiantong,
     [AttachBinderData("快手广告")] Kuaishou = KuaiShou,
