@@ -158,6 +158,10 @@ namespace Prilarix.ExControl
 		趋势 = 43,
 		// 033 Idea_BigPicControl's multimedia column: a template no file shows, numbered after the largest (RULINGS 4).
 		Multimedia = 44,
+		// 033 Idea_TopViewVerVideoControl's remark column and Idea_VerPicControl's property column: templates no file
+		// shows, numbered after the largest (RULINGS 4).
+		NotNullTemplate = 45,
+		HProerty = 46,
 		// 033 ModuleSitePage's id/name and domain columns: plain text cells.
 		ColumnType_TreeDataGrid = Default,
 		ColumnType_TextBlock = Default,

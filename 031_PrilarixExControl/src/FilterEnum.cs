@@ -24,6 +24,13 @@ namespace Prilarix.ExControl
 		数值 = DigitFilter,
 		数值条件 = DigitFilter,
 		Enum = EnumFilter,
+		// 033 FeedIdeaControl's style screens (Idea_VerPic/VerVideo/TopViewVerVideo): filter box and enum-value search
+		// over choice lists, text and custom (free text) search over text columns, number search over figures.
+		筛选框 = EnumFilter,
+		枚举值筛选 = EnumFilter,
+		文本筛选 = TextFilter,
+		自定义 = TextFilter,
+		数字筛选 = DigitFilter,
 		ENUM = EnumFilter,
 		Dropdown = EnumFilter,
 		SearchDropDown = EnumFilter,

@@ -35,6 +35,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal void ShowProgress(string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => OperationHelper.ShowCustomProgress(new Progress(title), title, tip, action, owner, delayTime);
     }
 
+    // JwMessageBox_Success.MsgInfo(text, caption, showCancel) (Idea_HorVideoControl): the message box.
+    internal static class JwMessageBox_Success
+    {
+        internal static void MsgInfo(string text, string caption, bool showCancel) => Prilarix.Control.JwMessageBox.Show(text, caption, showCancel);
+    }
+
     // ColumnDisplayManager.SaveDisplayColumn (Idea_ThreePicControl): the same column save.
     internal static class ColumnDisplayManager
     {

@@ -1,3 +1,4 @@
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 using Logger = Prilarix.HuiChuan.Client.LogManager;
 using Account = QuaveNor.Feed.Lanmenia.Account;
 using Prilarix.LanmeNia;

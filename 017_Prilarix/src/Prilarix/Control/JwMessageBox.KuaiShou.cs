@@ -12,5 +12,10 @@ namespace Prilarix.Control {
         public static MessageBoxResult ShowWarning(string aText) {
             return Warning(aText, string.Empty, false);
         }
+
+        // 033 Idea_VerVideoControl's form (JwMessageBox.ShowExclamation(text, title)): the warning box with OK only.
+        public static MessageBoxResult ShowExclamation(string aText, string aTitle) {
+            return Warning(aText, aTitle, false);
+        }
     }
 }
