@@ -1,3 +1,5 @@
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
 using Account = QuaveNor.Feed.Lanmenia.Account;
 using Prilarix.LanmeNia;
 using System;
