@@ -219,6 +219,20 @@ namespace Prilarix.Editor.BaiduSEM.Model
         转化指标 = 159,
         转化效果指标 = 160,
         转化数 = 161,
+        // 028 ColumnConfigHelper.mColumnDict names the default lists per page: numbered after the largest (a choice).
+        AccPageColumn = 163,
+        PlanPageColumn = 164,
+        GroupPageColumn = 165,
+        KeywordPageColumn = 166,
+        IdeaPageColumn = 167,
+        OcpcPage = 168,
+        IdeaRecommendPage = 169,
+        ImageAssetPage = 170,
+        SearchWordPage = 171,
+        BasicPage = 172,
+        ConvertPage = 173,
+        BaiduConvertPage = 174,
+        LandingPageConvertPage = 175,
     }
 
     /// <summary>

@@ -15,96 +15,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
     {
         private static string LINE = "\r\n";
 
-        public static List<int> mReportTypes = null;
-
-        public static bool IsReport = false;
-
-        #region 账户
-        /// <summary>
-        /// 账户层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mAccColumn = null;
-        #endregion
-
-        #region 推广计划
-        /// <summary>
-        /// 推广计划层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mPlanColumn = null;
-        #endregion
-
-        #region 推广组
-        /// <summary>
-        /// 推广组层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mGroupColumn = null;
-        #endregion
-
-        #region 关键词
-        /// <summary>
-        /// 关键词层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mKeywordColumn = null;
-        #endregion
-
-        #region 创意
-        /// <summary>
-        /// 创意层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mIdeaColumn = null;
-        #endregion
-
-        #region Ocpc
-        /// <summary>
-        /// ocpc层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mOcpcColumn = null;
-        #endregion
-
-        #region 创意推荐,仅UI使用中文
-        /// <summary>
-        /// 创意推荐层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mIdeaRecommendColumn = null;
-        #endregion
-
-        #region 图片素材
-        /// <summary>
-        /// 图片素材层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mImageAssetsColumn = null;
-        #endregion
-
-        #region 搜索词
-        /// <summary>
-        /// 搜索词层级默认列
-        /// </summary>
-        public static List<ExColumnConfigModel> mSearchWord = null;
-        #endregion
-
-        #region 基本属性
-        public static List<ExColumnConfigModel> mBasicColumn = null;
-        #endregion
-
-        #region 转化数据
-        public static List<ExColumnConfigModel> mConvertColumn = null;
-        #endregion
-
-        #region 落地页转化数据
-        public static List<ExColumnConfigModel> mLandingPageConvertColumn = null;
-        #endregion
-
-        #region 转化数据(百川)
-        public static List<ExColumnConfigModel> mBaiduConvertColumn = null;
-        #endregion
-
         #region 其他
 
         /// <summary>
         /// 所有默认配置
         /// Key值请使用ColumnConfigEnum
         /// </summary>
-        private static Dictionary<ColumnConfigEnum, List<ExColumnConfigModel>> mConfigValueDicOld = new Dictionary<ColumnConfigEnum, List<ExColumnConfigModel>>()
+        private static Dictionary<ColumnConfigEnum, List<ExColumnConfigModel>> mConfigValueDicOld => new Dictionary<ColumnConfigEnum, List<ExColumnConfigModel>>()
         {
             {ColumnConfigEnum.Account, mAccColumn},
             {ColumnConfigEnum.Plan, mPlanColumn},
