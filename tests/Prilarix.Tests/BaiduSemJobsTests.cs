@@ -211,6 +211,20 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void ColumnSetup_NoSavedLayout_TheKeywordGridGetsItsShownDefaults_AndTheDefaultsAreSaved()
+        {
+            // ReportControl/MainControl's column button opens ColumnConfig on ColumnConfigHelper.GetColumnConfig(); the grids read their
+            // level's shown columns through GetColumnConfig(levels, out fixed). With no saved layout (the store answers no JSON) the
+            // defaults are built (InitColumn) and saved (SaveColumnConfig).
+            Assert.Equal(23, Prilarix.Editor.BaiduSEM.Client.Common.ColumnConfigHelper.GetColumnConfig()[(int)ColumnConfigEnum.Keyword].Count);
+            var columns = Prilarix.Editor.BaiduSEM.Client.Common.ColumnConfigHelper.GetColumnConfig(new List<ColumnConfigEnum> { ColumnConfigEnum.Keyword }, out int fixedCount);
+            Assert.Equal(1, fixedCount);
+            Assert.Equal("Keywordid", columns[0].ColumnName);
+            Assert.Equal(12, columns.Count);
+            Assert.Contains(store.Written, s => s.Contains("Keywordconversiondatadeepchain"));
+        }
+
+        [Fact]
         public void AccountImport_TargetNotAmongTheLoadedAccounts_FailsWithItsMessage()
         {
             // ImportManager's account and JBK imports: new AccountImport(progress, selection).Import(type); the target must be a loaded account.
