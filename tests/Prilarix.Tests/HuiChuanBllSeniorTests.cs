@@ -178,5 +178,33 @@ namespace Prilarix.Tests
             Assert.Equal(2, store.Written.Count(s => s.Contains("900201")));
             Assert.Equal(2, store.Written.Count(s => s.Contains("900202")));
         }
+
+        [Fact]
+        public void GoodsHologramCopy_WritesALinePerComponent_WithItsCopyColumnsTabbed()
+        {
+            var names = Prilarix.HuiChuan.Bll.BComponentGoodsHologram.mCopyColumn.Select(c => c.Name).Distinct().ToArray();
+            store.Header = names;
+            store.Rows.Add(names.Select(n => (DataReaderValue)(n == Hc.ComponentGoodsHologramEditor.Text_text_1.Name ? "全息标题" : "v")).ToArray());
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8806);
+
+            // The goods-hologram screen's copy: a line per row, each copy column followed by a tab.
+            string text = Prilarix.HuiChuan.Bll.BComponentGoodsHologram.Copy(8806, new List<long> { 900301 }, new Progress("Copy")).ToString();
+            Assert.Single(text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+            Assert.Contains("\t全息标题\t", text);
+        }
+
+        [Fact]
+        public void GoodsHologramRestore_RemovesAnAddedComponentWithItsListEntryAndTags()
+        {
+            var t = Hc.ComponentGoodsHologramEditor;
+            store.Header = new[] { t.ComponentID.Name, t.EditorTag.Name };
+            store.Rows.Add(new DataReaderValue[] { 900302L, (int)Prilarix.HuiChuan.ETagType.Add });
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8807);
+            store.Written.Clear();
+
+            // The restore of a row added here and never uploaded deletes it: editor row, list entry and its tags.
+            Assert.Equal(1, Prilarix.HuiChuan.Bll.BComponentGoodsHologram.Restore(8807, new List<long> { 900302 }, new Progress("Restore")));
+            Assert.True(store.Written.Count(s => s.Contains("900302")) >= 2);
+        }
     }
 }

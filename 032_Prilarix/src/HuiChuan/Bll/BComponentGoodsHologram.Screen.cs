@@ -126,7 +126,7 @@ namespace Prilarix.HuiChuan.Bll
     // The goods-hologram screen's other entry points, in the form of the sibling families' BComponentX.Screen on the
     // built editor table (BComponentGoodsHologram.cs/.2 hold another version's API: a row cache, Log.WriteLog, an
     // AccountID editor column, tag kinds no part holds, and stay out). Copy and GetColumnText moved word for word from
-    // .cs (the account found by Aid, as AccItem names it); Paste's copy and cut are .4's CopyFalseing and
+    // .cs (the account found by Aid, as AccItem names it; the Coefficient case, a column the editor lacks, dropped); Paste's copy and cut are .4's CopyFalseing and
     // CopyComponentHologram per chunk; the word, URL and column edits run one row loop (EditRows) with .2's per-column
     // rules (URL links by the Http forms) and the update and tag of BComponentGoodsWindow.Screen's UpdateSuccessRecord.
     public partial class BComponentGoodsHologram
@@ -275,6 +275,7 @@ namespace Prilarix.HuiChuan.Bll
                         BComponentList.Delete(_Index, added);
                     }
                     var t = ComponentGoodsHologram;
+                    if (edited.Count > 0)
                     foreach (DataReaderItem d in t.Select(t.ComponentID, t.Image_url_picture_1, t.Image_id_picture_1, t.Text_text_1, t.Text_text_2, t.Text_text_3, t.Text_text_4, t.Text_text_5, t.Url_link_1)
                         .Where(t.ComponentID == edited.ToArray()).ExecuteDataReader(_Index).Read())
                     {
