@@ -152,6 +152,21 @@ namespace Prilarix.Tests
             Assert.Equal(0, Prilarix.ExControl.WhereBuilderConvertExtensions.GetWhereBuilder(Prilarix.Data.V3.TouTiao.GroupList.GroupName, empty).WhereCount);
         }
 
+        // Column setup (GroupControl asks ColumnConfigHelper.GetColumnConfig for its grid's key, which
+        // ColumnConfig edits): with nothing saved the defaults are saved and the group key answers the
+        // group view's column, pinned; read again from the saved text it answers the same.
+        [Fact]
+        public void ColumnSetup_TheGroupKeyAnswersTheDefaultColumns()
+        {
+            Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+            var keys = new List<Prilarix.TouTiao.Model.ColumnConfigEnum> { Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroup };
+
+            var columns = Prilarix.TouTiao.Client.Common.ColumnConfigHelper.GetColumnConfig(keys, out int fixedCount);
+            Assert.Equal("组名称", Assert.Single(columns).ColumnName);
+            Assert.Equal(1, fixedCount);
+            Assert.Equal("组名称", Assert.Single(Prilarix.TouTiao.Client.Common.ColumnConfigHelper.GetColumnConfig(keys, out _)).ColumnName);
+        }
+
         // Trial gate (MainControl.RefreshMainUI opens the trial request unless the user may edit;
         // the batch add and the copy/edit/add steps ask PermissionManager first): it stays closed.
         [Fact]
