@@ -46,6 +46,8 @@ namespace Prilarix.Tests
             public string[] Header = new string[0];
             public List<DataReaderValue[]> Rows = new List<DataReaderValue[]>();
             public Func<string, DataReaderValue[], bool> Keep = (sql, row) => true;
+            /// <summary> The answer to a scalar read: a paged read (isDesc) first asks the row count this way. </summary>
+            public object Scalar;
             public readonly List<string> Written = new List<string>();
             public DataReader ExecuteDataReader(DBIndex index, string sqlText)
             {
@@ -57,7 +59,7 @@ namespace Prilarix.Tests
             public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
             public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
             public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
-            public object ExecuteScalar(DBIndex index, string sqlCommand) => null;
+            public object ExecuteScalar(DBIndex index, string sqlCommand) => Scalar;
             public bool ConnectionClose(DBIndex index) => real.ConnectionClose(index);
             public int GetVersion(DBIndex index) => real.GetVersion(index);
             public int SetVersion(DBIndex index, int version) => real.SetVersion(index, version);
@@ -205,6 +207,25 @@ namespace Prilarix.Tests
             // The restore of a row added here and never uploaded deletes it: editor row, list entry and its tags.
             Assert.Equal(1, Prilarix.HuiChuan.Bll.BComponentGoodsHologram.Restore(8807, new List<long> { 900302 }, new Progress("Restore")));
             Assert.True(store.Written.Count(s => s.Contains("900302")) >= 2);
+        }
+
+        [Fact]
+        public void PlanObjectiveEdit_WritesTheValueOnThePlansEditorRow_WithEditorTagUpdate_AndAnUpdateTag()
+        {
+            var p = Hc.PlanEditor;
+            store.Header = new[] { p.Objectives.Name, Hc.PlanList.GroupId.Name, p.PlanId.Name, p.LocalStatus.Name, Hc.GroupEditor.DeliveryMode.Name, p.EditorTag.Name, p.RepeatTag.Name };
+            store.Rows.Add(new DataReaderValue[] { "", 92L, 920101L, "", "0", 0, "" });
+            store.Scalar = "1"; // the paged read (isDesc) reads as many pages as this count gives
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8808);
+            store.Written.Clear();
+
+            // PlanEditNew's objective edit on one unedited plan: its editor row takes the value and EditorTag 2, and an Update tag is inserted.
+            var chosen = new Prilarix.Editor.SogouSEM.Model.GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 8808L, new List<long> { 920101L } } } };
+            var ids = new List<long>();
+            Assert.Equal(1, Prilarix.HuiChuan.Bll.BPlan.ObjectiveUpdataEditorNew(8808, chosen, p.Objectives, "[3]", new Progress("Edit"), ref ids));
+            Assert.Equal(new List<long> { 920101L }, ids);
+            Assert.Contains(store.Written, s => s.Contains("'[3]'") && s.Contains("EditorTag=2") && s.Contains("920101"));
+            Assert.Contains(store.Written, s => s.Contains("(920101,") && s.Contains(",92,"));
         }
     }
 }
