@@ -57,7 +57,8 @@ namespace Prilarix.Tests
             public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
             public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
             public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
-            public object ExecuteScalar(DBIndex index, string sqlCommand) => null;
+            public object Scalar;
+            public object ExecuteScalar(DBIndex index, string sqlCommand) => Scalar;
             public bool ConnectionClose(DBIndex index) => real.ConnectionClose(index);
             public int GetVersion(DBIndex index) => real.GetVersion(index);
             public int SetVersion(DBIndex index, int version) => real.SetVersion(index, version);
@@ -206,5 +207,29 @@ namespace Prilarix.Tests
             Assert.Equal(1, Prilarix.HuiChuan.Bll.BComponentGoodsHologram.Restore(8807, new List<long> { 900302 }, new Progress("Restore")));
             Assert.True(store.Written.Count(s => s.Contains("900302")) >= 2);
         }
-    }
+
+        [Fact]
+        public void PlanBudgetEdit_WritesAGoodBudgetClean_AndMarksABudgetUnderTenWithItsError()
+        {
+            // The plan edit screen's budget box (033 PlanEditBase → PlanEditNew.EditorMethod → BPlan.UpdataEditor) on plan 901.
+            var p = Hc.PlanEditor;
+            store.Header = new[] { p.Budget.Name, Hc.PlanList.GroupId.Name, Hc.PlanList.PlanId.Name, p.LocalStatus.Name, Hc.GroupEditor.DeliveryMode.Name,
+                p.EditorTag.Name, p.OptTarget.Name, "EnableAnxt", p.PlanName.Name, p.RepeatTag.Name };
+            store.Rows.Add(new DataReaderValue[] { (DataReaderValue)200.0, 71L, 901L, "", 0, 0, 0, 0, "计划一", 0L });
+            store.Scalar = 1L; // the row count the paged read asks first
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8808);
+            var chosen = new Prilarix.Editor.SogouSEM.Model.GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 8808L, new List<long> { 901 } } } };
+
+            store.Written.Clear();
+            Prilarix.HuiChuan.Bll.BPlan.UpdataEditor(8808, chosen, p.Budget, 500.0, new Progress("Edit"), out List<long> planIds);
+            Assert.Equal(new long[] { 901 }, planIds.ToArray());
+            Assert.Contains(store.Written, s => s.Contains("500") && s.Contains("901"));
+            Assert.DoesNotContain(store.Written, s => s.Contains("9014007"));
+
+            // A budget of 5 (under 10, not -1 or 0) is refused by PlanValid: the row is written with that error in its local status.
+            store.Written.Clear();
+            Prilarix.HuiChuan.Bll.BPlan.UpdataEditor(8808, chosen, p.Budget, 5.0, new Progress("Edit"), out planIds);
+            Assert.Contains(store.Written, s => s.Contains("9014007") && s.Contains("901"));
+        }
+}
 }
