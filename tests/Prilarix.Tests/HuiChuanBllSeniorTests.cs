@@ -231,5 +231,19 @@ namespace Prilarix.Tests
             Prilarix.HuiChuan.Bll.BPlan.UpdataEditor(8808, chosen, p.Budget, 5.0, new Progress("Edit"), out planIds);
             Assert.Contains(store.Written, s => s.Contains("9014007") && s.Contains("901"));
         }
+
+        [Fact]
+        public void KeywordBatchAdd_Append_InsertsTheNewKeywordUnderThePlan()
+        {
+            // The batch add screen (033 ModuleBatchAddAction → BatchAddManager.KeywordBatchAdd_Auto) for plan 911 of group 72:
+            // the store holds no keyword with that repeat tag, so "Append" inserts it.
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8809);
+            store.Written.Clear();
+            var models = new[] { new Prilarix.HuiChuan.Model.KeywordBatchAddModel { AccountId = 8809, PlanId = 911, GroupId = 72, Keyword = "春季鲜花" } };
+
+            Prilarix.HuiChuan.BatchWork.BBatchWorkData.KeywordBatchAdd(new Progress("批量添加中"), 8809, 911, 72, models, AddType.Append);
+
+            Assert.Contains(store.Written, s => s.Contains("春季鲜花") && s.Contains("911"));
+        }
 }
 }
