@@ -227,5 +227,43 @@ namespace Prilarix.Tests
             Assert.Contains(store.Written, s => s.Contains("'[3]'") && s.Contains("EditorTag=2") && s.Contains("920101"));
             Assert.Contains(store.Written, s => s.Contains("(920101,") && s.Contains(",92,"));
         }
+
+        [Fact]
+        public void PlanBudgetEdit_WritesAGoodBudgetClean_AndMarksABudgetUnderTenWithItsError()
+        {
+            // The plan edit screen's budget box (033 PlanEditBase → PlanEditNew.EditorMethod → BPlan.UpdataEditor) on plan 901.
+            var p = Hc.PlanEditor;
+            store.Header = new[] { p.Budget.Name, Hc.PlanList.GroupId.Name, Hc.PlanList.PlanId.Name, p.LocalStatus.Name, Hc.GroupEditor.DeliveryMode.Name,
+                p.EditorTag.Name, p.OptTarget.Name, "EnableAnxt", p.PlanName.Name, p.RepeatTag.Name };
+            store.Rows.Add(new DataReaderValue[] { (DataReaderValue)200.0, 71L, 901L, "", 0, 0, 0, 0, "计划一", 0L });
+            store.Scalar = 1L; // the row count the paged read asks first
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8808);
+            var chosen = new Prilarix.Editor.SogouSEM.Model.GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 8808L, new List<long> { 901 } } } };
+
+            store.Written.Clear();
+            Prilarix.HuiChuan.Bll.BPlan.UpdataEditor(8808, chosen, p.Budget, 500.0, new Progress("Edit"), out List<long> planIds);
+            Assert.Equal(new long[] { 901 }, planIds.ToArray());
+            Assert.Contains(store.Written, s => s.Contains("500") && s.Contains("901"));
+            Assert.DoesNotContain(store.Written, s => s.Contains("9014007"));
+
+            // A budget of 5 (under 10, not -1 or 0) is refused by PlanValid: the row is written with that error in its local status.
+            store.Written.Clear();
+            Prilarix.HuiChuan.Bll.BPlan.UpdataEditor(8808, chosen, p.Budget, 5.0, new Progress("Edit"), out planIds);
+            Assert.Contains(store.Written, s => s.Contains("9014007") && s.Contains("901"));
+        }
+
+        [Fact]
+        public void KeywordBatchAdd_Append_InsertsTheNewKeywordUnderThePlan()
+        {
+            // The batch add screen (033 ModuleBatchAddAction → BatchAddManager.KeywordBatchAdd_Auto) for plan 911 of group 72:
+            // the store holds no keyword with that repeat tag, so "Append" inserts it.
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8809);
+            store.Written.Clear();
+            var models = new[] { new Prilarix.HuiChuan.Model.KeywordBatchAddModel { AccountId = 8809, PlanId = 911, GroupId = 72, Keyword = "春季鲜花" } };
+
+            Prilarix.HuiChuan.BatchWork.BBatchWorkData.KeywordBatchAdd(new Progress("批量添加中"), 8809, 911, 72, models, AddType.Append);
+
+            Assert.Contains(store.Written, s => s.Contains("春季鲜花") && s.Contains("911"));
+        }
     }
 }
