@@ -105,20 +105,18 @@ namespace QuaveNor
             set { _type = value; }
         }
 
-        private long _uid;
-
+        // The user and organisation under the names QuaveNor.DataMethods keys the account's database by:
+        // the UserId and GroupId that Auth.GetAuth fills and the clients' DBKeyHelper read by.
         public long UMainid
         {
-            get { return _uid; }
-            set { _uid = value; }
+            get { return UserId; }
+            set { UserId = value; }
         }
-
-        private long _userid;
 
         public long Userid
         {
-            get { return _userid; }
-            set { _userid = value; }
+            get { return GroupId; }
+            set { GroupId = value; }
         }
 
         internal IAuth GetAuth()
