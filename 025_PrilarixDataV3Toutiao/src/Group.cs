@@ -7,6 +7,9 @@ namespace Prilarix.Data.V3.Toutiao
     /// </summary>
     public class Group : Table
     {
+        // The group id is the row key: GroupControl's cache names no key columns and reads Key[0] as the group id.
+        public Group() { SetPrimaryKey(new ColumnSort(_GroupId)); }
+
         /// <summary>
         /// Every column field is readonly, so it can be assigned only in a field initializer or a
         /// Group constructor. Once built, each column stays the same for the life of the table.

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Prilarix.Data.V3;
+using Xunit;
+using TouTiaoDb = Prilarix.Data.V3.TouTiao;
+using V4User = QuaveNor.Ellanix.V4.User;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// TouTiao client (065) browse: the groups that 008 Group.List gets from a stand-in on 127.0.0.1 are saved
+    /// as the download saves them, and the group grid's LoadData (GroupControl.LoadCampaignData: its SearchCache
+    /// over the group command, one SearchIndex per tree account at DBKeyHelper's database) lists them for the
+    /// signed-in user. The ORM's SQL keywords stand in the hidden string table, so the account's store is a
+    /// test store: it keeps each database's writes and answers a read of a database that was written.
+    /// </summary>
+    public class TouTiaoBrowseTests : IDisposable
+    {
+        private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
+        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
+        private readonly GetSettingEvent setting = Config.DefaultSetting;
+        private readonly IOperation real = Operation.Server;
+        private readonly Func<long> userId = QuaveNor.ConfigEvents.GetUserId, orgId = QuaveNor.ConfigEvents.GetOrgId;
+        private readonly V4User.GetUserData user = V4User.CurrentUser ?? new V4User.GetUserData();
+        private readonly string dbFile = Path.Combine(Path.GetTempPath(), "tt-browse-" + Guid.NewGuid().ToString("N") + ".db");
+
+        public void Dispose()
+        {
+            QuaveNor.Toutiao.Config.ApiHost = host;
+            QuaveNor.Auth.AuthToutiao = hook;
+            Config.DefaultSetting = setting;
+            Operation.Server = real;
+            QuaveNor.ConfigEvents.GetUserId = userId;
+            QuaveNor.ConfigEvents.GetOrgId = orgId;
+            user.UmId = 0;
+            user.OrgId = 0;
+            try { File.Delete(dbFile); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void Browse_GroupsListedAndSaved_AreLoadedByTheGroupGridAtTheSignedInUsersDatabase()
+        {
+            using (var server = new StandIn(s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"id\":501,\"name\":\"Spring\",\"budget\":300,\"budget_mode\":\"BUDGET_MODE_DAY\",\"status\":\"CAMPAIGN_STATUS_ENABLE\"}],\"page_info\":{\"page\":1,\"total_page\":1}}}"))
+            {
+                QuaveNor.Toutiao.Config.ApiHost = server.Url + "open_api/";
+                QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+                Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
+                var store = new Store(real);
+                Operation.Server = store;
+                // Signed in (063 Auth hands the user and organisation to the SDK's ConfigEvents).
+                user.UmId = 9151;
+                user.OrgId = 31;
+                V4User.CurrentUser = user;
+                QuaveNor.ConfigEvents.GetUserId = () => V4User.UserId;
+                QuaveNor.ConfigEvents.GetOrgId = () => V4User.OrgId;
+
+                var listed = QuaveNor.Toutiao.Group.List(7071, new QuaveNor.Model.GroupList { Page = 1, PageSize = 100 });
+                Assert.Equal(QuaveNor.EStatus.Success, listed.Status);
+
+                // GroupControl.CreateCommand and InitColumns' cache, then LoadCampaignData for the tree's account.
+                var command = TouTiaoDb.Group.Select(Prilarix.TouTiao.Bll.BGroup.DisplayColumn.Values.ToArray());
+                command.LeftJoin(TouTiaoDb.Group, TouTiaoDb.GroupReportStatis, new[] { new ColumnPair(TouTiaoDb.Group.GroupId, TouTiaoDb.GroupReportStatis.GroupId) });
+                command.LeftJoin(TouTiaoDb.Group, TouTiaoDb.GroupPrivativeWord, new[] { new ColumnPair(TouTiaoDb.Group.GroupId, TouTiaoDb.GroupPrivativeWord.GroupId) });
+                var cache = new SearchCache(command, new Column[0]);
+                var index = Prilarix.TouTiao.Helper.DBKeyHelper.GetDBIndex(7071);
+                var rows = cache.GetIndexs<Prilarix.TouTiao.Client.Controls.GroupItem>(new SearchIndex { Index = index });
+
+                Assert.Contains(store.Written[index], sql => sql.Contains("'Spring'"));
+                var row = Assert.Single(rows);
+                Assert.Equal(501L, row.groupid);
+                Assert.Equal(7071L, row.accountid);
+            }
+        }
+
+        /// <summary> The account's store: keeps each database's writes; a read of a written database answers its group. </summary>
+        private sealed class Store : IOperation
+        {
+            private readonly IOperation real;
+            public Store(IOperation real) { this.real = real; }
+            public readonly Dictionary<DBIndex, List<string>> Written = new Dictionary<DBIndex, List<string>>();
+            public DataReader ExecuteDataReader(DBIndex index, string sqlText)
+            {
+                var reader = new DataReader();
+                reader.SetHeader(new[] { "GroupId" });
+                if (Written.ContainsKey(index)) reader.Add(new DataReaderValue[] { 501L });
+                return reader;
+            }
+            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts)
+            {
+                lock (Written) { if (!Written.ContainsKey(index)) Written[index] = new List<string>(); Written[index].AddRange(sqlTexts); }
+                return sqlTexts.Length;
+            }
+            public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
+            public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
+            public object ExecuteScalar(DBIndex index, string sqlCommand) => null;
+            public bool ConnectionClose(DBIndex index) => real.ConnectionClose(index);
+            public int GetVersion(DBIndex index) => real.GetVersion(index);
+            public int SetVersion(DBIndex index, int version) => real.SetVersion(index, version);
+            public List<MTableIndex> GetTableIndexs(DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
+            public List<MColumn> GetColumns(DBIndex index, string tablename) => real.GetColumns(index, tablename);
+            public object ExecuteScalarWithNewConn(DBIndex index, string sqlCommand) => null;
+            public void OpenNewConn(DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
+        }
+    }
+}
