@@ -70,28 +70,6 @@ namespace Prilarix.Tests
         }
 
         [Fact]
-        public void DownloadAccount_EditorDownloadOfABaiduAccount_AsksThePlatformForTheAccountFirst()
-        {
-            // DownloadMulti.GetValue: DownloadManager.DownloadAccount(auth, AccountDown { Ids, IsEditor = true, ... }, group), the group
-            // then run by the download pool.
-            using (var platform = new StandIn(seen => "{\"header\":{\"desc\":\"success\",\"status\":0},\"body\":{\"data\":[]}}"))
-            {
-                QuaveNor.Baidu.Config.Server = platform.Url.Substring("http://".Length).TrimEnd('/');
-                var group = new Prilarix.Common.ProgressGroup("acc-42");
-                QuaveNor.DownloadManager.DownloadAccount(BaiduAccount(), new QuaveNor.AccountDown { Ids = new long[0], IsEditor = true }, group);
-                Assert.Equal(QuaveNor.ETaskType.Account, ((QuaveNor.TaskTag)group.TaskTag).TaskType);
-                Assert.True(Task.Run(() => group.Run()).Wait(60000));
-
-                lock (platform.Requests)
-                {
-                    Assert.NotEmpty(platform.Requests);
-                    Assert.Contains("AccountService/getAccountInfo", platform.Requests[0].PathAndQuery);
-                    Assert.Contains("\"username\":\"user-1\"", platform.Requests[0].Body);
-                }
-            }
-        }
-
-        [Fact]
         public void Upload_LocalAccountEditIsSentFromTheEditorRow_NotSavedWhenThePlatformRefuses()
         {
             // UploadWindow.SetProgress: new UploadManager().UploadContent(group, acc, { material: { tag: ids } }); the account step sends

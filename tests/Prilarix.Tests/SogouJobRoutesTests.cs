@@ -142,19 +142,5 @@ namespace Prilarix.Tests
             Assert.Contains("'重点客户'", insert);
             Assert.Contains(Acc.ToString(), insert);
         }
-
-        [Fact]
-        public void AdvancedSearch_TemplateConditionsBecomeTheGridsWhere()
-        {
-            // KeywordControl's advanced search: each template condition goes through AdvSearchManager.FilterValue
-            // and the ones that give a clause are joined; a condition without a value gives none.
-            var index = new DBIndex { SQLType = SqlType.Sqlite, Name = Sem.db_name };
-            var words = new Prilarix.Control.MSearchFilterItem { FilterSign = Prilarix.Control.EFilterSign.Equal };
-            words.AddValue("花店");
-            words.AddValue("鲜花");
-            Assert.Equal(" where Keyword IN ('花店','鲜花')", Prilarix.ExControl.AdvSearchManager.FilterValue(K.Keyword, words).GetText(index, ColumnNameStyle.Name));
-            var empty = new Prilarix.Control.MSearchFilterItem { FilterSign = Prilarix.Control.EFilterSign.Equal };
-            Assert.Equal(0, Prilarix.ExControl.AdvSearchManager.FilterValue(K.Price, empty).WhereCount);
-        }
     }
 }

@@ -289,8 +289,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
             {
                 aDics[typeInt] = new List<ExColumnConfigModel>();
             }
-            // aModels must not be null. A default field left null makes this throw, and that
-            // exception reaches the caller of InitColumn.
+            // aModels must not be null.
             foreach (var item in aModels)
             {
                 if (aDics[typeInt].Find(config => config.Name == item.Name) == null)
