@@ -20,7 +20,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public ModuleKeyword(long aAccId) : this()
         {
-            mAccId = aAccId;
+            SetAccid(aAccId);
         }
 
         public void SetAccid(long aAccId)

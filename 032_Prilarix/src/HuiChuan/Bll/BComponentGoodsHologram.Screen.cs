@@ -128,7 +128,7 @@ namespace Prilarix.HuiChuan.Bll
     // AccountID editor column, tag kinds no part holds, and stay out). Copy and GetColumnText moved word for word from
     // .cs (the account found by Aid, as AccItem names it; the Coefficient case, a column the editor lacks, dropped); Paste's copy and cut are .4's CopyFalseing and
     // CopyComponentHologram per chunk; the word, URL and column edits run one row loop (EditRows) with .2's per-column
-    // rules (URL links by the Http forms) and the update and tag of BComponentGoodsWindow.Screen's UpdateSuccessRecord.
+    // rules (the URL insert by the Http form) and the update and tag of BComponentGoodsWindow.Screen's UpdateSuccessRecord.
     public partial class BComponentGoodsHologram
     {
         /// <summary>Copies the rows as tab text: a line per row, the account name, then the copy columns.</summary>
