@@ -431,7 +431,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<QuaveNor.Ellanix.Account.AccItem> accItems = new List<QuaveNor.Ellanix.Account.AccItem>();
                 foreach (var item in SelectTreeItems)
                 {
-                    // An account must match on both AccountId and DataRight. Tree items with no
+                    // An account must match on both Aid and Plat. Tree items with no
                     // loaded account are silently dropped.
                     var acc = AppConfig.AccountList.Find(x => x.Aid == item.accId && (int)x.Plat == item.plat);
                     if (acc != null)

@@ -82,7 +82,7 @@ namespace Prilarix.Control
                 {
                     var line = lines[i];
                     // Line length excludes the line delimiter; whitespace-only lines count as
-                    // non-empty and are kept.
+                    // non-empty and are kept, unless adjustWhiteSpaceCharacter trims them to empty.
                     string text = this.Document.GetText(line.Offset, line.Length);
                     if (adjustWhiteSpaceCharacter) text = text.Trim();
                     if (!aRemoveEmpty || !string.IsNullOrEmpty(text))

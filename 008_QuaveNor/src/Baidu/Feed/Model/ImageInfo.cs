@@ -38,9 +38,9 @@ namespace QuaveNor.Baidu.Feed.Model
         public string Format { get; set; }
 
         /// <summary>
-        /// 图片名称 (the name the 013 idea screens give the cropped image's local copy)
+        /// 图片名称 (the name the 013 idea screens give the cropped image's local copy: its description)
         /// </summary>
-        public string ImageName { get; set; }
+        public string ImageName { get => Desc; set => Desc = value; }
 
         /// <summary>
         /// 日期
