@@ -52,7 +52,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         dateSet.VideoId = list2[0].VideoId;
                     }
                 }
-                List<PosterImageType> posterImages = CustomDal.GetPosterImages(dateSet.AccId, dateSet.VideoId);
+                List<PosterImageType> posterImages = MaterialStyleHelper.GetVideoExtractImage(dateSet.AccId, dateSet.VideoId, dateSet.VideoHCover);
                 List<PosterImageType> list3 = (from c in posterImages
                                                where c.Style == 1 && c.IsValidExportImage == 1
                                                select c).ToList<PosterImageType>();

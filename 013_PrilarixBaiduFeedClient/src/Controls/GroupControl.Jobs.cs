@@ -132,35 +132,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         /// <summary>The units the create popup gives for one account (.4's GroupCreateControl_Clicked), added in chunks of the platform's limit, as PlanControl's PlanCreateControl_ClickSubmit adds plans.</summary>
         static List<IProgress> AddProgress(QuaveNor.Model.SelectedIndex<GroupEdit> item)
-        {
-            var quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Group, EOperationType.Add);
-            var spList = new List<IProgress>();
-            foreach (var edits in ListSplitHelper<GroupEdit>.SplitByCount(item.keys, quantityLimit))
-            {
-                var sp = new Prilarix.Common.Progress();
-                sp.StartRunFunction = (p, parent) =>
-                {
-                    var rdata = FeedGroup.Add(item.accId, edits.ToArray());
-                    if (rdata.Status != EStatus.Success && rdata.Fails != null)
-                    {
-                        foreach (var fail in rdata.Fails)
-                        {
-                            sp.WriteLog(EPlatform.百度.ToDesc(), item.accId.ToString(), fail.GetItem(edits).GroupName, fail.Code.ToString(), fail.Message);
-                        }
-                    }
-                    return ProgressState.Completed;
-                };
-                spList.Add(sp);
-            }
-            return spList;
-        }
+            => Chunks(item, EOperationType.Add, edits => FeedGroup.Add(item.accId, edits.ToArray()), edit => edit?.GroupName);
 
         /// <summary>One progress per chunk of the platform's limit; a failed call writes its fails to the progress log, as PlanControl's do.</summary>
-        static List<IProgress> Chunks(QuaveNor.Model.SelectedIndex<long> item, EOperationType operation, System.Func<List<long>, Return> call)
+        static List<IProgress> Chunks<T>(QuaveNor.Model.SelectedIndex<T> item, EOperationType operation, System.Func<List<T>, Return> call, System.Func<T, string> name = null)
         {
             var quantityLimit = QuaveNor.OperManager.GetQuantityLimit((EPlatform)item.plat, EMaterialType.Group, operation);
             var spList = new List<IProgress>();
-            foreach (var idList in ListSplitHelper<long>.SplitByCount(item.keys, quantityLimit))
+            foreach (var idList in ListSplitHelper<T>.SplitByCount(item.keys, quantityLimit))
             {
                 var sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
@@ -170,7 +149,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         foreach (var fail in rdata.Fails)
                         {
-                            sp.WriteLog(EPlatform.百度.ToDesc(), item.accId.ToString(), fail.GetItem(idList).ToString(), fail.Code.ToString(), fail.Message);
+                            sp.WriteLog(EPlatform.百度.ToDesc(), item.accId.ToString(), (name != null ? name(fail.GetItem(idList)) : fail.GetItem(idList).ToString()), fail.Code.ToString(), fail.Message);
                         }
                     }
                     return ProgressState.Completed;
