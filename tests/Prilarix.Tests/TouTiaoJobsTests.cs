@@ -152,9 +152,9 @@ namespace Prilarix.Tests
             Assert.Equal(0, Prilarix.ExControl.WhereBuilderConvertExtensions.GetWhereBuilder(Prilarix.Data.V3.TouTiao.GroupList.GroupName, empty).WhereCount);
         }
 
-        // Column setup (GroupControl asks ColumnConfigHelper.GetColumnConfig for its grid's key, which
-        // ColumnConfig edits): with nothing saved the defaults are saved and the group key answers the
-        // group view's column, pinned; read again from the saved text it answers the same.
+        // Column setup (the column-set screen ColumnConfig edits the lists saved under the grids' keys; the group
+        // grid's are saved under ToutiaoGroup): with nothing saved the defaults are saved and the group key answers
+        // the group view's column, pinned; read again from the saved text it answers the same.
         [Fact]
         public void ColumnSetup_TheGroupKeyAnswersTheDefaultColumns()
         {
