@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Bll
             return UpdatePlanColumn("ObjectiveUpdataEditorNew", accId, aId, aColumn, aValue, aProgress, aPlanIds);
         }
 
-        private static int UpdatePlanColumn(string aName, long accId, GetExSelectedModel aId, Column aColumn, object aValue, Progress aProgress, List<long> aPlanIds)
+        private static int UpdatePlanColumn(string aName, long accId, GetExSelectedModel aId, Column aColumn, object aValue, Progress aProgress, List<long> aPlanIds, bool aTagRepeat = false)
         {
             try
             {
@@ -44,8 +44,9 @@ namespace Prilarix.HuiChuan.Bll
                 SelectPlansForEdit(accId, aId, true, aColumn, PlanList.GroupId, PlanList.PlanId, PlanEditor.PlanId, PlanEditor.LocalStatus, GroupEditor.DeliveryMode, PlanEditor.EditorTag, PlanEditor.RepeatTag)
                     .ExecuteDataReader(_Worker._Index, _Worker.ProcessScheduleItem, 10000, true);
                 BCommandHelper.ExCommand(_Worker._Index, _Worker.commands, aProgress, CommandTagPrimary, _Worker.progressCount);
-                aPlanIds?.AddRange(_Worker._PlanIds);
+                aPlanIds.AddRange(_Worker._PlanIds);
                 if (aProgress != null && aProgress.IsCancel) return 0;
+                if (aTagRepeat) BPlanEditor.UpdateTagRepeat(_Worker._Index, _Worker._PlanIds.ToList());
                 return _Worker._PlanIds.Count;
             }
             catch (Exception ex)

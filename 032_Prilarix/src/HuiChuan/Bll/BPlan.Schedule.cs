@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Linq;
 using Diagnostics;
 using Prilarix.Common;
 using Prilarix.Data.V3;
@@ -23,23 +22,8 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>Writes a schedule to each selected plan (ScheduleUpdateContext); the result is 0, as .9's.</summary>
         public static int UpdataScheduleEditor(long accId, GetExSelectedModel aId, Column aColumn, object aValue, DateTime aBeginTime, DateTime aEndTime, Progress aProgress, ref List<long> aPlanIds)
         {
-            try
-            {
-                if (aProgress != null && aProgress.IsCancel) return 0;
-                ScheduleUpdateContext _Worker = new ScheduleUpdateContext { aProgress = aProgress, aColumn = aColumn, aValue = aValue, _Valid = PlanValid.ValidColumn(aColumn, aValue, accId), commands = new List<Command>(), _Index = DBKeyHelper.GetDBIndex(accId), _PlanIds = new ConcurrentBag<long>() };
-                SelectPlansForEdit(accId, aId, true, aColumn, PlanList.GroupId, PlanList.PlanId, PlanEditor.PlanId, PlanEditor.LocalStatus, GroupEditor.DeliveryMode, PlanEditor.EditorTag, PlanEditor.RepeatTag)
-                    .ExecuteDataReader(_Worker._Index, _Worker.ProcessScheduleItem, 10000, true);
-                BCommandHelper.ExCommand(_Worker._Index, _Worker.commands, aProgress, CommandTagPrimary, _Worker.progressCount);
-                aPlanIds.AddRange(_Worker._PlanIds);
-                if (aProgress != null && aProgress.IsCancel) return 0;
-                BPlanEditor.UpdateTagRepeat(_Worker._Index, _Worker._PlanIds.ToList());
-                return 0;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("UpdataScheduleEditor", ex);
-                return 0;
-            }
+            UpdatePlanColumn("UpdataScheduleEditor", accId, aId, aColumn, aValue, aProgress, aPlanIds, true);
+            return 0;
         }
 
         private sealed class ScheduleUpdateContext
