@@ -25,7 +25,7 @@ namespace Prilarix.HuiChuan.Client.Common;
 /// Each method copies one kind of item a number of times. Failures are written through
 /// Progress.WriteLog, and after a failure no further rounds start.
 /// </summary>
-public partial class EasyCopyHelper
+public class EasyCopyHelper
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void GroupCopy(long accId, long groupId, int copyNum, Progress sp)
@@ -371,6 +371,95 @@ public partial class EasyCopyHelper
 								BKeywordList.Insert(accId, returnArray5.Datas[0]);
 							}
 						}
+					}
+				}
+			}
+		}
+		catch (Exception arg)
+		{
+			LogHelper.Logger.Error("[复制失败] " + arg);
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void IdeaCopy(long accId, long ideaId, List<long> destPlanIds, int copyNum, Progress sp)
+	{
+		try
+		{
+			List<long> list = new List<long> { ideaId };
+			bool flag = false;
+			ReturnArray<IdeaInfo> returnArray = Idea.List(accId, list.ToArray(), EIdType.创意ID);
+			if (((Return)returnArray).Status != EStatus.Success || returnArray.Datas == null || returnArray.Datas.Length == 0)
+			{
+				return;
+			}
+			IdeaInfo[] datas = returnArray.Datas;
+			foreach (IdeaInfo ideaInfo in datas)
+			{
+				List<long> list2 = new List<long>();
+				// With no targets, the idea is copied back into its own plan. That assignment also
+				// applies to the ideas that follow in the loop.
+				if (destPlanIds == null || destPlanIds.Count == 0)
+				{
+					destPlanIds = new List<long>
+					{
+						ideaInfo.PlanId.GetValueOrDefault()
+					};
+				}
+				else
+				{
+					foreach (long destPlanId in destPlanIds)
+					{
+						// The group id for each target plan is taken from local storage. Plans
+						// that are not found add no entry.
+						DataReaderItem? dataReaderItem = BPlan.SelectGroupId(accId, destPlanId);
+						if (dataReaderItem.HasValue)
+						{
+							list2.Add(dataReaderItem.Value[HcDb.PlanList.GroupId].ToLong(0L));
+						}
+					}
+				}
+				for (int j = 1; j <= copyNum; j++)
+				{
+					if (flag)
+					{
+						break;
+					}
+					int num = 0;
+					foreach (long item in destPlanIds)
+					{
+						// Group ids are matched to target plans by position through num. When
+						// list2 is empty, the GroupId from the source idea is kept.
+						if (list2 != null && list2.Count > 0)
+						{
+							ideaInfo.GroupId = list2[num];
+						}
+						ideaInfo.PlanId = item;
+						ReturnArray<IdeaInfo> returnArray2 = Idea.Add(accId, ideaInfo.ToEdit());
+						if (((Return)returnArray2).Status != EStatus.Success)
+						{
+							flag = true;
+							sp.WriteLog(EPlatform.慧川.ToString(), accId.ToString(), ideaInfo.IdeaId.ToString(), ((Return)returnArray2).Code.ToString(), ((Return)returnArray2).Message);
+						}
+						else
+						{
+							bool? paused = ideaInfo.Paused;
+							bool flag2 = false;
+							// The copy is paused unless the source idea is explicitly unpaused.
+							if (!(paused.GetValueOrDefault() == flag2 && paused.HasValue))
+							{
+								long accountId = accId;
+								HcPauseEdit ps = new HcPauseEdit
+								{
+									Ids = new long[1] { returnArray2.Datas[0].IdeaId.GetValueOrDefault() },
+									Pause = true
+								};
+								Idea.EditPaused(accountId, ps);
+							}
+						}
+						// num counts positions within a single round and is reset to 0 at the
+						// start of each round.
+						num++;
 					}
 				}
 			}
