@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     /// <summary>
     /// The app category picker ModuleApp opens: the account's app categories (MaterialAppCategory,
-    /// read as ModuleApp reads them); its result is the items ticked on every level.
+    /// read by ModuleApp.GetAppCategoryMainCategory); its result is the items ticked on every level.
     /// </summary>
     public partial class AppCategory : UserControlPopup, IResultFilter<List<KeyValueUnionItem>>
     {
@@ -18,14 +18,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public AppCategory(long aAccId)
         {
             InitializeComponent();
-            List<KeyValueUnionItem> list = new List<KeyValueUnionItem>();
-            var rows = MaterialAppCategory.Select(MaterialAppCategory.Id, MaterialAppCategory.Name, MaterialAppCategory.ParentId)
-                .ExecuteDataReader(DBKeyHelper.GetDBIndex(aAccId)).Read();
-            foreach (var reader in rows)
-            {
-                list.Add(new KeyValueUnionItem { Key = reader[MaterialAppCategory.Id].ToString(), Value = reader[MaterialAppCategory.Name].ToString(), Parent = reader[MaterialAppCategory.ParentId].ToString() });
-            }
-            MyJwUnionBox.SetDataSource(list);
+            MyJwUnionBox.SetDataSource(ModuleApp.GetAppCategoryMainCategory(aAccId));
         }
 
         public Result<List<KeyValueUnionItem>> GetValue()

@@ -122,14 +122,14 @@ namespace Prilarix.HuiChuan.Client.Controls
                 StackPanel_App.Visibility = Visibility.Visible;
             }
         }
-        private List<KeyValueUnionItem> GetAppCategoryMainCategory()
+        internal static List<KeyValueUnionItem> GetAppCategoryMainCategory(long accId)
         {
             List<KeyValueUnionItem> list = new List<KeyValueUnionItem>();
             var rows = MaterialAppCategory.Select(
                                     MaterialAppCategory.Id,
                                     MaterialAppCategory.Name,
                                     MaterialAppCategory.ParentId
-                                    ).ExecuteDataReader(DBKeyHelper.GetDBIndex(_accid)).Read();
+                                    ).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId)).Read();
             foreach (var reader in rows)
             {
                 KeyValueUnionItem _item = new KeyValueUnionItem();
@@ -202,7 +202,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // The whole category table is read once from the account's database and shared by
                 // all saved category ids below.
-                var res = GetAppCategoryMainCategory();
+                var res = GetAppCategoryMainCategory(_accid);
 
                 if (data.Appcategory != null)
                 {
