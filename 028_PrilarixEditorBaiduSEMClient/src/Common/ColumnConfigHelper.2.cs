@@ -383,6 +383,27 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
         };
 
         /// <summary>
+        /// 所有默认配置
+        /// Key值请使用ColumnConfigEnum (below the lists it holds, as mColumnDict)
+        /// </summary>
+        private static Dictionary<ColumnConfigEnum, List<ExColumnConfigModel>> mConfigValueDicOld = new Dictionary<ColumnConfigEnum, List<ExColumnConfigModel>>()
+        {
+            {ColumnConfigEnum.Account, mAccColumn},
+            {ColumnConfigEnum.Plan, mPlanColumn},
+            {ColumnConfigEnum.Group, mGroupColumn},
+            {ColumnConfigEnum.KeyWord,mKeywordColumn },
+            {ColumnConfigEnum.Idea, mIdeaColumn },
+            {ColumnConfigEnum.OCPC, mOcpcColumn },
+            {ColumnConfigEnum.IdeaRecommend , mIdeaRecommendColumn},
+            {ColumnConfigEnum.ImageAssets ,mImageAssetsColumn },
+            {ColumnConfigEnum.SearchWord ,mSearchWord },
+            {ColumnConfigEnum.Basic ,mBasicColumn },
+            {ColumnConfigEnum.Convert,mConvertColumn },
+            {ColumnConfigEnum.LandingPageConvert,mLandingPageConvertColumn },
+            {ColumnConfigEnum.BaiduConvert ,mBaiduConvertColumn },
+        };
+
+        /// <summary>
         /// 报表类型
         /// </summary>
         public static List<int> mReportTypes = new List<int>() { 9, 10 };

@@ -19,27 +19,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
 
         /// <summary>
         /// 所有默认配置
-        /// Key值请使用ColumnConfigEnum
-        /// </summary>
-        private static Dictionary<ColumnConfigEnum, List<ExColumnConfigModel>> mConfigValueDicOld => new Dictionary<ColumnConfigEnum, List<ExColumnConfigModel>>()
-        {
-            {ColumnConfigEnum.Account, mAccColumn},
-            {ColumnConfigEnum.Plan, mPlanColumn},
-            {ColumnConfigEnum.Group, mGroupColumn},
-            {ColumnConfigEnum.KeyWord,mKeywordColumn },
-            {ColumnConfigEnum.Idea, mIdeaColumn },
-            {ColumnConfigEnum.OCPC, mOcpcColumn },
-            {ColumnConfigEnum.IdeaRecommend , mIdeaRecommendColumn},
-            {ColumnConfigEnum.ImageAssets ,mImageAssetsColumn },
-            {ColumnConfigEnum.SearchWord ,mSearchWord },
-            {ColumnConfigEnum.Basic ,mBasicColumn },
-            {ColumnConfigEnum.Convert,mConvertColumn },
-            {ColumnConfigEnum.LandingPageConvert,mLandingPageConvertColumn },
-            {ColumnConfigEnum.BaiduConvert ,mBaiduConvertColumn },
-        };
-
-        /// <summary>
-        /// 所有默认配置
         /// Key值为ColumnConfigEnum的整数值
         /// </summary>
         private static Dictionary<int, List<ExColumnConfigModel>> mConfigValueDic = null;
