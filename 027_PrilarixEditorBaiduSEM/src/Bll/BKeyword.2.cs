@@ -186,8 +186,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 sb.Append(groupid);
                 sb.Append("|");
                 sb.Append(Repeat);
-                _OriSource.SetDic(sb.ToString(), key);
-                AddBasePhash(display + "", id, sb.ToString(), _PhrashDic.GetOrAdd(sb.ToString(), _ => new List<long>()), _PhrashKeyDic, isMin);
+                string phrase = sb.ToString();
+                _OriSource.SetDic(phrase, key);
+                AddBasePhash(display + "", id, phrase, _PhrashDic.GetOrAdd(phrase, _ => new List<long>()), _PhrashKeyDic, isMin);
                 return true;
             }, 10000, true);
             if (isMin)
