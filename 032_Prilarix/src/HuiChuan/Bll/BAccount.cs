@@ -16,7 +16,7 @@ namespace Prilarix.HuiChuan.Bll
 	/// <summary>
 	/// 账户
 	/// </summary>
-	public class BAccount
+	public partial class BAccount
 	{
 		#region 静态缓存
 		/// <summary>

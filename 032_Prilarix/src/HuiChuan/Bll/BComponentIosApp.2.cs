@@ -34,52 +34,6 @@ namespace Prilarix.HuiChuan.Bll
     /// </summary>
     public partial class BComponentIosApp
     {
-        /// <summary>
-        /// Returns true only when at least one selected column was actually replaced; the new
-        /// values and the refreshed LocalStatus JSON are added to the caller's update array.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool ApplyWordReplace(long accId, string json, DataReaderItem item, WordReplaceEditModel model, Regex reg, ref ParameterArray update)
-        {
-            bool IsContinue = true;
-            try
-            {
-                string updateStr = null;
-                // LocalStatus holds per-column validation states as JSON; each changed column's
-                // fresh result is merged into this list under the column name.
-                List<LocalStatusModel> localStatusModels = json.Deserialize<List<LocalStatusModel>>();
-                bool _result = false;
-                for (int index = 0; index < model.Columns.Count; index++)
-                {
-                    var column = model.Columns[index].Column;
-                    var key = column.Name;
-                    var res = WordEditHelper.WordEditReplace((string)item[key], model.ReplaceString, reg);
-                    if (!res.Result)
-                    {
-                        // A column whose replace reports no result is left out of the update and
-                        // keeps its previous validation state.
-                        continue;
-                    }
-                    update.Add(column, res.NewValue);
-                    localStatusModels = ValidCommon.GetLocalStatusModel(ComponentIosAppValid.ValidColumn(column, res.NewValue), localStatusModels, key);
-                    _result |= IsContinue;
-                }
-                // When no column changed, LocalStatus is not added either, so the caller skips the
-                // row with no write and no log.
-                if (!_result)
-                {
-                    return _result;
-                }
-                updateStr = MyJson.SerializeObject(localStatusModels);
-                update.Add(Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus, updateStr);
-                return _result;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(ErrorType.LogicErrorCode.CatchException, ex);
-                return false;
-            }
-        }
 
         /// <summary>
         /// 批量文本编辑插入
@@ -192,75 +146,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>
-        /// Same contract as ApplyWordReplace: true only when some column gained inserted text, and
-        /// only then is LocalStatus added to the update.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool ApplyWordInsert(long accId, string json, DataReaderItem item, WordInsertEditModel model, ref ParameterArray update)
-        {
-            try
-            {
-                string updateStr = null;
-                List<LocalStatusModel> localStatusModels = json.Deserialize<List<LocalStatusModel>>();
-                bool _result = false;
-                for (int index = 0; index < model.Columns.Count; index++)
-                {
-                    var column = model.Columns[index].Column;
-                    var key = column.Name;
-                    // The lowercased column name is compared with the AppStoreHttpUrl column name,
-                    // and that column takes the HTTP-aware insert; every other column takes the
-                    // plain insert.
-                    if (key.ToLower() == Data.V3.HuiChuan.ComponentIosAppEditor.AppStoreHttpUrl.Name)
-                    {
-                        // With IsSkipNull set, an empty or null cell is left as it is; OR-ing
-                        // false keeps whatever earlier columns already set.
-                        if (model.IsSkipNull && string.IsNullOrEmpty((string)item[key]))
-                        {
-                            _result |= false;
-                            continue;
-                        }
-                        // model.Post is passed on to the helper together with the insert string.
-                        var res = WordEditHelper.WordEditInsertHttp((string)item[key], model.InsertString, model.Post);
-                        if (!res.Result)
-                        {
-                            continue;
-                        }
-                        update.Add(column, res.NewValue);
-                        localStatusModels = ValidCommon.GetLocalStatusModel(ComponentIosAppValid.ValidColumn(column, res.NewValue), localStatusModels, key);
-                        _result |= true;
-                    }
-                    else
-                    {
-                        if (model.IsSkipNull && string.IsNullOrEmpty((string)item[key]))
-                        {
-                            _result |= false;
-                            continue;
-                        }
-                        var res = WordEditHelper.WordEditInsert((string)item[key], model.InsertString, model.Post);
-                        if (!res.Result)
-                        {
-                            continue;
-                        }
-                        update.Add(column, res.NewValue);
-                        localStatusModels = ValidCommon.GetLocalStatusModel(ComponentIosAppValid.ValidColumn(column, res.NewValue), localStatusModels, key);
-                        _result |= true;
-                    }
-                }
-                if (!_result)
-                {
-                    return _result;
-                }
-                updateStr = MyJson.SerializeObject(localStatusModels);
-                update.Add(Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus, updateStr);
-                return _result;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(ErrorType.LogicErrorCode.CatchException, ex);
-                return false;
-            }
-        }
 
         /// <summary>
         /// URL修改
@@ -364,75 +249,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
 
-        /// <summary>
-        /// Returns true only when some URL column ended up with a value different from its stored
-        /// one; LocalStatus is then added to the update.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool ApplyUrlEdit(long accId, string json, DataReaderItem item, URLEditModel model, ref ParameterArray update)
-        {
-            bool IsContinue = true;
-            try
-            {
-                bool _result = false;
-                List<LocalStatusModel> localStatusModels = json.Deserialize<List<LocalStatusModel>>();
-                string updateStr = null;
-
-                foreach (SqlColumn aColumn in model.Columns)
-                {
-                    Column column = aColumn.Column;
-                    string key = column.Name;
-                    // The AppStoreHttpUrl column goes through URLEdit and every other column
-                    // through URLEditHttp.
-                    if (key.ToLower() == Data.V3.HuiChuan.ComponentIosAppEditor.AppStoreHttpUrl.Name)
-                    {
-                        if (model.IsSkipNull && string.IsNullOrEmpty((string)item[key]))
-                        {
-                            _result |= false;
-                            continue;
-                        }
-                        URLEditResult res = URLEditHelper.URLEdit((string)item[key], model);
-                        // An edit that succeeds but yields the stored value again is not counted,
-                        // so unchanged rows are not rewritten or logged.
-                        if (res.Result && !res.NewValue.Equals((string)item[key]))
-                        {
-                            _result |= IsContinue;
-                            update.Add(column, res.NewValue);
-                            localStatusModels = ValidCommon.GetLocalStatusModel(ComponentIosAppValid.ValidColumn(column, res.NewValue), localStatusModels, key);
-                        }
-
-                    }
-                    else
-                    {
-                        if (model.IsSkipNull && string.IsNullOrEmpty((string)item[key]))
-                        {
-                            _result |= false;
-                            continue;
-                        }
-                        URLEditResult res = URLEditHelper.URLEditHttp((string)item[key], model);
-                        if (res.Result && !res.NewValue.Equals((string)item[key]))
-                        {
-                            _result |= IsContinue;
-                            update.Add(column, res.NewValue);
-                            localStatusModels = ValidCommon.GetLocalStatusModel(ComponentIosAppValid.ValidColumn(column, res.NewValue), localStatusModels, key);
-                        }
-                    }
-
-                }
-                if (!_result)
-                {
-                    return _result;
-                }
-                updateStr = MyJson.SerializeObject(localStatusModels);
-                update.Add(Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus, updateStr);
-                return _result;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error(ErrorType.LogicErrorCode.CatchException, ex);
-                return false;
-            }
-        }
 
         #region 私有方法
         /// <summary>
@@ -455,24 +271,6 @@ namespace Prilarix.HuiChuan.Bll
             return outString;
         }
 
-        /// <summary>
-        /// Example: base columns {ID, ComponentID} with a request of {ComponentID, Title} give {ID,
-        /// ComponentID, Title}; matching is by name.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static List<SqlColumn> DistinceSqlColumnList(List<SqlColumn> aColumnlst)
-        {
-            List<SqlColumn> columns = new List<SqlColumn>();
-            columns.AddRange(BaseColumns);
-            foreach (var item in aColumnlst)
-            {
-                if (columns.Find(e => e.Name == item.Name) == null)
-                {
-                    columns.Add(item);
-                }
-            }
-            return columns.Distinct().ToList();
-        }
 
         /// <summary>
         /// Returns the first pending value of aColumn, or s when the update does not touch that
@@ -490,26 +288,6 @@ namespace Prilarix.HuiChuan.Bll
             return outString;
         }
 
-        /// <summary>
-        /// A new idea ID is taken and default parameters are built from the existing record ID; the
-        /// caller's parameters win over defaults with the same column name.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void InsertComponentParameters(DBIndex aIndex, ParameterArray _Parameter, long ID, string aLogContent)
-        {
-            long idea = AddMaterialID.GetAddID(aIndex.ID, ELocalMateriayType.ComponentIdea);
-            Parameter[] nativeParameter = ComponentData.ComponentQueries.BuildParametersFromRecord(aIndex, ID, idea);
-
-            List<Parameter> _Lst = _Parameter.ToArray().ToList();
-            //排重处理，当修改中存在已经设置的属性列时，则不再使用默认值
-            _Lst.AddRange(nativeParameter.Where(e => _Lst.Find(x => x.Column.Name == e.Column.Name) == null));
-
-            // The row is inserted first, then the tag entry, then the component list entry under
-            // the new idea ID.
-            Data.V3.HuiChuan.ComponentIosAppEditor.Insert(_Lst.ToArray()).ExecuteNonQuery(aIndex);
-            BTag.InsertTag(aIndex, idea, 0, 0, ETagType.Add, ELocalMateriayType.ComponentIosApp, aLogContent);
-            BComponentList.Insert(aIndex, idea, 105052);
-        }
 
         /// <summary>
         /// 从设置表格中获取参数

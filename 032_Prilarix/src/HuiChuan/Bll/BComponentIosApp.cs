@@ -89,78 +89,6 @@ namespace Prilarix.HuiChuan.Bll
 
         #region 素材拷贝 
 
-        /// <summary>
-        /// 编辑复制--获取
-        /// </summary>
-        /// <param name="acc"></param>
-        /// <param name="list"></param>
-        /// <param name="aProgress"></param>
-        /// <returns></returns>
-        public static StringBuilder Copy(long acc, List<long> list, Progress aProgress)
-        {
-            // Builds tab-separated text for the clipboard, one line per material. Each line starts
-            // with a line break, so the text begins with an empty line. The account name is the
-            // first cell, and every cell, including the last, is followed by a tab.
-            StringBuilder strbCopy = new StringBuilder();
-            try
-            {
-                // A cancel before start returns an empty builder.
-                if (aProgress != null && aProgress.IsCancel)
-                {
-                    return strbCopy;
-                }
-                DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
-                Prilarix.Data.V3.Command cmdSelect = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Select(mCopyColumn.ToArray());
-                cmdSelect.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == list.ToArray();
-                DataReader dataReader = cmdSelect.ExecuteDataReader(_Index);
-                // If the account is not in AccountList, the name is null and the first cell is
-                // empty.
-                string aAccName = AppConfig.AccountList.Find(account => account.AId == acc)?.AName;
-                int lNum = 0;
-                foreach (DataReaderItem item in dataReader.Read())
-                {
-                    // Progress is advanced in steps of AppConfig.LargeTaskCount rows. For example,
-                    // with a step of 100 and 250 rows, the bar advances twice by 100, and the last
-                    // 50 rows are never added.
-                    if (aProgress != null)
-                    {
-                        if (aProgress.IsCancel)
-                        {
-                            // A cancel in the middle returns the lines built so far.
-                            return strbCopy;
-                        }
-                        Interlocked.Increment(ref lNum);
-                        if (lNum >= AppConfig.LargeTaskCount)
-                        {
-                            lock (ProgressLock)
-                            {
-                                var value = MyConvert.ToInt(aProgress.Value, 0);
-                                value += lNum;
-                                aProgress.SetValue(value);
-                                lNum = 0;
-                            }
-                        }
-                    }
-                    strbCopy.AppendLine();
-                    strbCopy.Append(aAccName);
-                    strbCopy.Append("\t");
-                    // Cells follow the order of mCopyColumn, so the paste side has to read them in
-                    // the same order.
-                    foreach (var column in mCopyColumn)
-                    {
-                        strbCopy.Append(FormatCellValue(column, item));
-                        strbCopy.Append("\t");
-                    }
-                }
-                return strbCopy;
-            }
-            catch (Exception error)
-            {
-                // Errors are logged, and the partial text is still returned.
-                AppLogger.Logger.Error("复制异常", error);
-                return strbCopy;
-            }
-        }
 
         /// <summary>
         /// 获得值
@@ -479,78 +407,6 @@ namespace Prilarix.HuiChuan.Bll
             }
         }
         /// <summary>
-        /// Fills _ParameterArray with the new column values and the recalculated local status. It
-        /// returns true if any column changed and false if none did or if an error occurred.
-        /// </summary>
-        private static bool ApplyWordEditValues(long acc, string aLocalStatus, DataReaderItem _item, WordCommonEditModel wordCommonEditModel, ref ParameterArray _ParameterArray)
-        {
-            bool result = true;
-            try
-            {
-                string _LocalStatus = null;
-                List<LocalStatusModel> _LocalStatuslList = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
-                bool boolResult = false;
-                for (int columnsIndex = 0; columnsIndex < wordCommonEditModel.Columns.Count; columnsIndex++)
-                {
-                    var _Column = wordCommonEditModel.Columns[columnsIndex].Column;
-                    string columnName = _Column.Name;
-
-                    // URL columns go through the HTTP-aware edit and store its NewValue. All other
-                    // columns store the whole CommonString when the edit reports success.
-                    switch (columnName.ToLower())
-                    {
-                        case "landing_page_url":
-                        case "acceleratorurl":
-                        case "deeplinkushanghaidurl":
-                            // With IsSkipNull set, columns that are null or empty keep their
-                            // value.
-                            if (wordCommonEditModel.IsSkipNull && string.IsNullOrEmpty((string)_item[columnName]))
-                            {
-                                break;
-                            }
-                            var _WordEditResult = WordEditHelper.WordEditCommonHttp((string)_item[columnName], wordCommonEditModel.CommonString);
-                            var newStr = _WordEditResult.NewValue;
-                            if (_WordEditResult.Result == true)
-                            {
-                                _ParameterArray.Add(_Column, newStr, false);
-                                // Each changed column is validated again, and its entry in the
-                                // local status list is replaced, so the status matches the new
-                                // value.
-                                _LocalStatuslList = ValidCommon.GetLocalStatusModel(ComponentIosAppValid.ValidColumn(_Column, newStr), _LocalStatuslList, columnName);
-                                boolResult = boolResult || result;
-                            }
-                            break;
-                        default:
-                            if (wordCommonEditModel.IsSkipNull && string.IsNullOrEmpty((string)_item[columnName]))
-                            {
-                                break;
-                            }
-                            if (WordEditHelper.WordEditCommon((string)_item[columnName], wordCommonEditModel.CommonString).Result == true)
-                            {
-                                _ParameterArray.Add(_Column, wordCommonEditModel.CommonString, false);
-                                _LocalStatuslList = ValidCommon.GetLocalStatusModel(ComponentIosAppValid.ValidColumn(_Column, wordCommonEditModel.CommonString), _LocalStatuslList, columnName);
-                                boolResult = boolResult || result;
-                            }
-                            break;
-                    }
-                }
-
-                // If no column changed, no local status is written and the row is skipped.
-                if (!boolResult)
-                {
-                    return boolResult;
-                }
-                _LocalStatus = MyJson.SerializeObject(_LocalStatuslList);
-                _ParameterArray.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus, _LocalStatus, false);
-                return boolResult;
-            }
-            catch (Exception e)
-            {
-                AppLogger.Logger.Error("组件-IOSApp-素材批量编辑-常用处理", e);
-                return false;
-            }
-        }
-        /// <summary>
         /// 编辑删除主入口
         /// </summary>
         /// <param name="aProgress"></param>
@@ -609,48 +465,6 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception error)
             {
                 AppLogger.Logger.Error(Constan.OperateUpdateError, error);
-            }
-        }
-        /// <summary>
-        /// Sets each non-empty chosen column to "" and validates it again, because an empty value
-        /// can change the row's local status.
-        /// </summary>
-        private static bool ApplyWordDeleteValues(string aLocalStatus, DataReaderItem _item, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray _ParameterArray)
-        {
-            bool result = true;
-            try
-            {
-                string _LocalStatus = null;
-                List<LocalStatusModel> _LocalStatuslList = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
-                bool boolResult = false;
-                for (int columnsIndex = 0; columnsIndex < wordDeleteEditModel.Columns.Count; columnsIndex++)
-                {
-                    var _Column = wordDeleteEditModel.Columns[columnsIndex].Column;
-                    string columnName = _Column.Name;
-
-                    // Columns that are already null or empty are left alone and are not validated
-                    // again.
-                    if (string.IsNullOrEmpty((string)_item[columnName]))
-                    {
-                        continue;
-                    }
-                    _ParameterArray.Add(_Column, "", false);
-                    _LocalStatuslList = ValidCommon.GetLocalStatusModel(ComponentIosAppValid.ValidColumn(_Column, ""), _LocalStatuslList, columnName);
-                    boolResult = boolResult || result;
-                }
-
-                if (!boolResult)
-                {
-                    return boolResult;
-                }
-                _LocalStatus = MyJson.SerializeObject(_LocalStatuslList);
-                _ParameterArray.Add(((ComponentEditorTable)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).LocalStatus, _LocalStatus, false);
-                return boolResult;
-            }
-            catch (Exception e)
-            {
-                AppLogger.Logger.Error("Huichuan-单元组-组素材-批量编辑删除-判断组件", e);
-                return false;
             }
         }
 

@@ -181,11 +181,6 @@ namespace Prilarix.HuiChuan.Bll
             return (int)aItem[ComponentIosAppDetailEditor.EditorTag] != 0;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private static bool HasNoEditorTag(DBIndex aIndex, DataReaderItem aItem)
-        {
-            return (int)aItem[ComponentIosAppDetailEditor.EditorTag] == 0;
-        }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private static string BuildLocalStatusJson(ValidResult valid, List<LocalStatusModel> aList, string ValidColumn)

@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Bll
 					BComponentIosAppDetail.Delete(AccountId, ids, null);
 					if (aProgress != null)
 					{
-						lock (BComponentIosAppDetail.ResourceKeyE())
+						lock (BComponentIosAppDetail.ResourceKeyE)
 						{
 							// Reading, adding and writing back happen under one lock, so parallel
 							// batches don't lose each other's increments. For example, a value of
@@ -164,7 +164,7 @@ namespace Prilarix.HuiChuan.Bll
 				}
 				if (aProgress != null)
 				{
-					lock (BComponentIosAppDetail.ResourceKeyF())
+					lock (BComponentIosAppDetail.ResourceKeyF)
 					{
 						// Progress moves by the full list size even when some rows weren't
 						// changed, so it tracks rows processed. A cancel returns before this
@@ -233,7 +233,7 @@ namespace Prilarix.HuiChuan.Bll
 				}
 				if (aProgress != null)
 				{
-					lock (BComponentIosAppDetail.ResourceKeyF())
+					lock (BComponentIosAppDetail.ResourceKeyF)
 					{
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;
@@ -306,7 +306,7 @@ namespace Prilarix.HuiChuan.Bll
 				}
 				if (aProgress != null)
 				{
-					lock (BComponentIosAppDetail.ResourceKeyF())
+					lock (BComponentIosAppDetail.ResourceKeyF)
 					{
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;
@@ -375,7 +375,7 @@ namespace Prilarix.HuiChuan.Bll
 				}
 				if (aProgress != null)
 				{
-					lock (BComponentIosAppDetail.ResourceKeyF())
+					lock (BComponentIosAppDetail.ResourceKeyF)
 					{
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;
@@ -438,7 +438,7 @@ namespace Prilarix.HuiChuan.Bll
 				}
 				if (aProgress != null)
 				{
-					lock (BComponentIosAppDetail.ResourceKeyF())
+					lock (BComponentIosAppDetail.ResourceKeyF)
 					{
 						int num = MyConvert.ToInt(aProgress.Value, 0);
 						num += list.Count;

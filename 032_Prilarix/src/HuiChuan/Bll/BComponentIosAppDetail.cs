@@ -666,79 +666,6 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error("Prilarix.HuiChuan.Bll.BComponentIosAppDetail.WordEditCommon", ex);
             }
         }
-        /// <summary>
-        /// 批量编辑创意
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool ApplyCommonWordEdit(long acc, string aLocalStatus, DataReaderItem readItem, WordCommonEditModel wordCommonEditModel, ref ParameterArray eParameterArray)
-        {
-            var mIsRetState = true;
-            try
-            {
-                string localStatus = null;
-                // The stored local status JSON is updated one column at a time, so the result for
-                // fields that were not edited is kept.
-                List<LocalStatusModel> allLocalStatusModelList = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
-                var hasUpdate = false;
-                for (int i = 0; i < wordCommonEditModel.Columns.Count; i++)
-                {
-                    Prilarix.Data.V3.Column clo = wordCommonEditModel.Columns[i].Column;
-                    string key = clo.Name;
-                    switch (key.ToLower())
-                    {
-                        // These three id columns go through the HTTP edit, and the value it
-                        // returns is stored. Every other column stores CommonString as it is.
-                        case ("photo_id"):
-                        case ("search_word_id"):
-                        case ("build_id"):
-                            // With IsSkipNull set, an empty field is left empty instead of being
-                            // filled in.
-                            if (wordCommonEditModel.IsSkipNull && string.IsNullOrEmpty(readItem[key]))
-                            {
-                                continue;
-                            }
-                            WordEditResult des = WordEditHelper.WordEditCommonHttp(readItem[key], wordCommonEditModel.CommonString);
-                            string value = des.NewValue;
-                            if (des.Result)
-                            {
-                                eParameterArray.Add(clo, value);
-                                allLocalStatusModelList = ValidCommon.GetLocalStatusModel(ComponentIosAppDetailValid.ValidColumn(clo, des.NewValue), allLocalStatusModelList, key);
-                                hasUpdate |= mIsRetState;
-                            }
-                            break;
-                        default:
-                            if (wordCommonEditModel.IsSkipNull && string.IsNullOrEmpty(readItem[key]))
-                            {
-                                continue;
-                            }
-                            if (WordEditHelper.WordEditCommon(readItem[key], wordCommonEditModel.CommonString).Result)
-                            {
-                                eParameterArray.Add(clo, wordCommonEditModel.CommonString);
-                                allLocalStatusModelList = ValidCommon.GetLocalStatusModel(ComponentIosAppDetailValid.ValidColumn(clo, wordCommonEditModel.CommonString), allLocalStatusModelList, key);
-                                hasUpdate |= mIsRetState;
-                            }
-                            break;
-                    }
-                }
-                // LocalStatus is written only when at least one column changed; otherwise the
-                // parameters are not used.
-                if (!hasUpdate)
-                {
-                    return hasUpdate;
-                }
-                localStatus = MyJson.SerializeObject(allLocalStatusModelList);
-                eParameterArray.Add(ComponentIosAppDetailEditor.LocalStatus, localStatus);
-
-                return hasUpdate;
-            }
-            catch (Exception ex)
-            {
-                // On an exception the row is reported as unchanged, so no partial parameters are
-                // written.
-                AppLogger.Logger.Error("Prilarix.HuiChuan.Bll.BComponentIosAppDetail.EditWordCommon", ex);
-                return false;
-            }
-        }
 
 
 
@@ -797,56 +724,6 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception ex)
             {
                 AppLogger.Logger.Error("Prilarix.HuiChuan.Bll.BComponentIosAppDetail.WordEditDelete", ex);
-            }
-        }
-        /// <summary>
-        /// 批量清空创意字段
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool ApplyDeleteWordEdit(string aLocalStatus, DataReaderItem readItem, WordDeleteEditModel wordDeleteEditModel, ref ParameterArray eParameterArray)
-        {
-            var mIsRetState = true;
-            try
-            {
-                string localStatus = null;
-                List<LocalStatusModel> allLocalStatusModelList = MyJson.Deserialize<List<LocalStatusModel>>(aLocalStatus);
-                var hasUpdate = false;
-                for (int i = 0; i < wordDeleteEditModel.Columns.Count; i++)
-                {
-                    Prilarix.Data.V3.Column clo = wordDeleteEditModel.Columns[i].Column;
-                    string key = clo.Name;
-                    switch (key.ToLower())
-                    {
-                        default:
-                            // Fields that are already empty are skipped, so a row whose selected
-                            // fields are all empty is not updated.
-                            if (string.IsNullOrEmpty(readItem[key]))
-                            {
-                                continue;
-                            }
-
-                            // A cleared field is stored as an empty string and validated as empty,
-                            // which may mark it invalid in the local status.
-                            eParameterArray.Add(clo, "");
-                            allLocalStatusModelList = ValidCommon.GetLocalStatusModel(ComponentIosAppDetailValid.ValidColumn(clo, ""), allLocalStatusModelList, key);
-                            hasUpdate |= mIsRetState;
-
-                            break;
-                    }
-                }
-                if (!hasUpdate)
-                {
-                    return hasUpdate;
-                }
-                localStatus = MyJson.SerializeObject(allLocalStatusModelList);
-                eParameterArray.Add(ComponentIosAppDetailEditor.LocalStatus, localStatus);
-
-                return hasUpdate;
-            }
-            catch (Exception ex)
-            {
-                AppLogger.Logger.Error("Prilarix.HuiChuan.Bll.BComponentIosAppDetail.DeleteWordCommon", ex);
-                return false;
             }
         }
 

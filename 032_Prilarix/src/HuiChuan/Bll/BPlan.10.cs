@@ -100,66 +100,6 @@ namespace Prilarix.HuiChuan.Bll
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static bool ApplyCommonEdit(string text, DataReaderItem dataReader, WordCommonEditModel wordCommon, ref ParameterArray param)
-		{
-			bool result;
-			try
-			{
-				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(text);
-				bool flag2 = false;
-				// Only the planname column is handled; other chosen columns are selected from the
-				// database but never changed.
-				for (int i = 0; i < wordCommon.Columns.Count; i++)
-				{
-					bool flag3 = wordCommon.Columns[i].Name.ToLower() == "planname";
-					if (flag3)
-					{
-						// With IsSkipNull set, plans that have no name are left alone, not given
-						// the common string.
-						bool flag4 = wordCommon.IsSkipNull && string.IsNullOrEmpty(dataReader[PlanEditor.PlanName]);
-						if (!flag4)
-						{
-							WordEditResult wordEditResult = global::Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.WordEditCommon(dataReader[PlanEditor.PlanName], wordCommon.CommonString);
-							bool result2 = wordEditResult.Result;
-							if (result2)
-							{
-								// The name is set to the whole of CommonString; WordEditCommon
-								// only decides whether the row takes part, and its NewValue is not
-								// used.
-								param.Add(PlanEditor.PlanName, wordCommon.CommonString, false);
-								param.Add(PlanEditor.Repeat, BTag.ComputeRepeatTag(wordCommon.CommonString), false);
-								// The name is validated again and that result is merged into the
-								// row's local status. A name that fails validation is still saved,
-								// and the failure is kept in the status.
-								list = ValidCommon.GetLocalStatusModel(global::Prilarix.HuiChuan.Valid.PlanValid.ValidColumn(PlanEditor.PlanName, wordCommon.CommonString, null, null), list, PlanEditor.PlanName.Name);
-								flag2 = true;
-							}
-						}
-					}
-				}
-				bool flag5 = !flag2;
-				if (flag5)
-				{
-					result = flag2;
-				}
-				else
-				{
-					// The local status is written only when some column changed. A status that
-					// does not parse makes the whole row fail through the catch and stay
-					// unchanged.
-					text = MyJson.SerializeObject(list, "");
-					param.Add(PlanEditor.LocalStatus, text, false);
-					result = flag2;
-				}
-			}
-			catch (Exception ex)
-			{
-				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), ex);
-				result = false;
-			}
-			return result;
-		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void WordEditDelete(Prilarix.Common.Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
@@ -229,46 +169,6 @@ namespace Prilarix.HuiChuan.Bll
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static bool ApplyDeleteEdit(string text, DataReaderItem dataReader, WordDeleteEditModel wordDelete, ref ParameterArray param)
-		{
-			bool result;
-			try
-			{
-				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(text);
-				bool flag2 = false;
-				for (int i = 0; i < wordDelete.Columns.Count; i++)
-				{
-					// Only names that are not empty are cleared, so a plan whose name is already
-					// empty gets no update and its modify time stays as it is.
-					bool flag3 = wordDelete.Columns[i].Name.ToLower() == "planname" && !string.IsNullOrEmpty(dataReader[PlanEditor.PlanName]);
-					if (flag3)
-					{
-						param.Add(PlanEditor.PlanName, "", false);
-						param.Add(PlanEditor.Repeat, BTag.ComputeRepeatTag(""), false);
-						list = ValidCommon.GetLocalStatusModel(global::Prilarix.HuiChuan.Valid.PlanValid.ValidColumn(PlanEditor.PlanName, "", null, null), list, PlanEditor.PlanName.Name);
-						flag2 = true;
-					}
-				}
-				bool flag4 = !flag2;
-				if (flag4)
-				{
-					result = flag2;
-				}
-				else
-				{
-					text = MyJson.SerializeObject(list, "");
-					param.Add(PlanEditor.LocalStatus, text, false);
-					result = flag2;
-				}
-			}
-			catch (Exception ex)
-			{
-				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125590), ex);
-				result = false;
-			}
-			return result;
-		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void WordEditReplace(Prilarix.Common.Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
@@ -341,51 +241,6 @@ namespace Prilarix.HuiChuan.Bll
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static bool ApplyReplaceEdit(string text, DataReaderItem dataReader, WordReplaceEditModel wordReplace, Regex regex, ref ParameterArray param)
-		{
-			bool result;
-			try
-			{
-				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(text);
-				bool flag2 = false;
-				for (int i = 0; i < wordReplace.Columns.Count; i++)
-				{
-					bool flag3 = wordReplace.Columns[i].Name.ToLower() == "planname";
-					if (flag3)
-					{
-						// No empty-name skip is made here, so whether an empty name changes
-						// depends only on whether the regex matches.
-						WordEditResult wordEditResult = global::Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.WordEditReplace(dataReader[PlanEditor.PlanName], wordReplace.ReplaceString, regex);
-						bool result2 = wordEditResult.Result;
-						if (result2)
-						{
-							param.Add(PlanEditor.PlanName, wordEditResult.NewValue, false);
-							param.Add(PlanEditor.Repeat, BTag.ComputeRepeatTag(wordEditResult.NewValue), false);
-							list = ValidCommon.GetLocalStatusModel(global::Prilarix.HuiChuan.Valid.PlanValid.ValidColumn(PlanEditor.PlanName, wordEditResult.NewValue, null, null), list, PlanEditor.PlanName.Name);
-							flag2 = true;
-						}
-					}
-				}
-				bool flag4 = !flag2;
-				if (flag4)
-				{
-					result = flag2;
-				}
-				else
-				{
-					text = MyJson.SerializeObject(list, "");
-					param.Add(PlanEditor.LocalStatus, text, false);
-					result = flag2;
-				}
-			}
-			catch (Exception ex)
-			{
-				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125768), ex);
-				result = false;
-			}
-			return result;
-		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void WordEditInsert(Prilarix.Common.Progress aProgress, long acc, GetExSelectedModel Ids, object aEditMode)
@@ -455,98 +310,7 @@ namespace Prilarix.HuiChuan.Bll
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static bool ApplyInsertEdit(string text, DataReaderItem dataReader, WordInsertEditModel wordInsert, ref ParameterArray param)
-		{
-			bool result;
-			try
-			{
-				List<LocalStatusModel> list = MyJson.Deserialize<List<LocalStatusModel>>(text);
-				bool flag2 = false;
-				for (int i = 0; i < wordInsert.Columns.Count; i++)
-				{
-					string name = wordInsert.Columns[i].Name;
-					bool flag3 = name.ToLower() == "planname";
-					if (flag3)
-					{
-						// Unlike the other edits, this looks up the name through the column model
-						// of the list entry; the edit itself still reads PlanName.
-						bool flag4 = wordInsert.IsSkipNull && string.IsNullOrEmpty(dataReader[wordInsert.Columns[i]]);
-						if (flag4)
-						{
-							continue;
-						}
-						WordEditResult wordEditResult = global::Prilarix.ExControl.Controls.ExWordEdit.WordEditHelper.WordEditInsert(dataReader[PlanEditor.PlanName], wordInsert.InsertString, wordInsert.Post);
-						bool result2 = wordEditResult.Result;
-						if (result2)
-						{
-							param.Add(PlanEditor.PlanName, wordEditResult.NewValue, false);
-							param.Add(PlanEditor.Repeat, BTag.ComputeRepeatTag(wordEditResult.NewValue), false);
-							// Validation here uses the chosen column and its name, not PlanName
-							// directly; that only matches while the check above limits it to the
-							// planname column.
-							list = ValidCommon.GetLocalStatusModel(global::Prilarix.HuiChuan.Valid.PlanValid.ValidColumn(wordInsert.Columns[i].Column, wordEditResult.NewValue, null, null), list, name);
-							flag2 = true;
-						}
-					}
-				}
-				bool flag5 = !flag2;
-				if (flag5)
-				{
-					result = flag2;
-				}
-				else
-				{
-					text = MyJson.SerializeObject(list, "");
-					param.Add(PlanEditor.LocalStatus, text, false);
-					result = flag2;
-				}
-			}
-			catch (Exception ex)
-			{
-				AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125768), ex);
-				result = false;
-			}
-			return result;
-		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static string GetParameterText(string defaultValue, ParameterArray param)
-		{
-			string result = defaultValue;
-			Parameter parameter = param.ToArray().Find((Parameter x) => x.Column == PlanEditor.LocalStatus.Name);
-			bool flag = parameter != null;
-			if (flag)
-			{
-				result = parameter.Values[0].ToString();
-			}
-			// An empty JSON array or object is turned into an empty string, so a status with no
-			// entries is stored as empty.
-			bool flag2 = result.Equals("[]") || result.Equals("{}");
-			if (flag2)
-			{
-				result = string.Empty;
-			}
-			return result;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static List<SqlColumn> DistinctColumns(List<SqlColumn> Columns)
-		{
-			List<SqlColumn> list = new List<SqlColumn>();
-			list.AddRange(BPlan.defaultColumns);
-			foreach (SqlColumn item in Columns)
-			{
-				bool flag2 = list.Find((SqlColumn x) => x == item) == null;
-				if (flag2)
-				{
-					list.Add(item);
-				}
-			}
-			// Distinct is a second guard on top of the Find check; the default columns always stay
-			// at the front of the list.
-			return list.Distinct<SqlColumn>().ToList<SqlColumn>();
-		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string GetParameterValueOrDefault(string defaultValue, ParameterArray param)
