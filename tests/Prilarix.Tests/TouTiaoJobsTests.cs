@@ -152,19 +152,25 @@ namespace Prilarix.Tests
             Assert.Equal(0, Prilarix.ExControl.WhereBuilderConvertExtensions.GetWhereBuilder(Prilarix.Data.V3.TouTiao.GroupList.GroupName, empty).WhereCount);
         }
 
-        // Column setup (the column-set screen ColumnConfig edits the lists saved under the grids' keys; the group
-        // grid's are saved under ToutiaoGroup): with nothing saved the defaults are saved and the group key answers
-        // the group view's column, pinned; read again from the saved text it answers the same.
+        // Column setup (GroupControl.GetColumnConfigGridColumns asks ColumnConfigHelper.GetColumnConfig with its key
+        // list and builds a cell for each answered column its BGroup.DisplayColumn names): with nothing saved the
+        // defaults are saved and the keys answer the group grid's columns, the pinned name first; read again from
+        // the saved text they answer the same.
         [Fact]
-        public void ColumnSetup_TheGroupKeyAnswersTheDefaultColumns()
+        public void ColumnSetup_TheGroupGridsKeysAnswerItsColumns()
         {
             Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
-            var keys = new List<Prilarix.TouTiao.Model.ColumnConfigEnum> { Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroup };
+            // GroupControl._columnConfigEnums
+            var keys = new List<Prilarix.TouTiao.Model.ColumnConfigEnum> {
+                Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroup, Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroupName,
+                Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoIndexAmountTotal, Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroupBudget,
+                Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroupBudgetMode };
 
             var columns = Prilarix.TouTiao.Client.Common.ColumnConfigHelper.GetColumnConfig(keys, out int fixedCount);
-            Assert.Equal("组名称", Assert.Single(columns).ColumnName);
+            Assert.Equal(new[] { "组名称", "状态", "预算", "预算模式" }, columns.Select(c => c.ColumnName));
             Assert.Equal(1, fixedCount);
-            Assert.Equal("组名称", Assert.Single(Prilarix.TouTiao.Client.Common.ColumnConfigHelper.GetColumnConfig(keys, out _)).ColumnName);
+            Assert.All(columns, c => Assert.True(Prilarix.TouTiao.Bll.BGroup.DisplayColumn.ContainsKey(c.ColumnName.ToLower())));
+            Assert.Equal(columns.Select(c => c.ColumnName), Prilarix.TouTiao.Client.Common.ColumnConfigHelper.GetColumnConfig(keys, out _).Select(c => c.ColumnName));
         }
 
         // Trial gate (MainControl.RefreshMainUI opens the trial request unless the user may edit;

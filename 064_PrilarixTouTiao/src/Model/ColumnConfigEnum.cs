@@ -51,9 +51,8 @@ namespace Prilarix.TouTiao.Model
         日预算,
         广告主Id,
         账户备注,
-        // 065 KeywordControl: KeywordParagraph is the keyword table's key (its column layout is saved
-        // under it); the other three are numbered after 账户备注.
-        KeywordParagraph = Keyword,
+        // 065 KeywordControl: KeywordList/KeyPrice/KeywordMatchType are numbered after 账户备注;
+        // KeywordParagraph (the grid's keyword cell, its layout key) is below, after the last.
         KeywordList = 23,
         KeyPrice,
         KeywordMatchType,
@@ -205,5 +204,7 @@ namespace Prilarix.TouTiao.Model
         ColumnOtherPlanIdea,
         ColumnMatrialPlanIdea,
         ColumnSolutionPlanIdea,
+        // 065 KeywordControl asks for KeywordParagraph and Keyword both: its own key (RULINGS 4: after the last).
+        KeywordParagraph,
     }
 }

@@ -268,6 +268,10 @@ namespace Prilarix.TouTiao.Client.Common
             Update(ColumnConfigEnum.KeywordReport, mKeywordReportColumn, mTableColumns);
             Update(ColumnConfigEnum.RegionReport, mRegionReportColumn, mTableColumns);
             Update(ColumnConfigEnum.LiveRoomReport, mLiveRoomReportColumn, mTableColumns);
+            foreach (var item in mKeyColumns)
+            {
+                Update(item.Key, item.Value, mTableColumns);
+            }
 
             return mTableColumns;
         }
@@ -344,7 +348,7 @@ namespace Prilarix.TouTiao.Client.Common
                         return ToValue(mLiveRoomReportColumn);
                     // A table type without a column list gives null, not an empty list.
                     default:
-                        return null;
+                        return mKeyColumns.ContainsKey(aEnum) ? ToValue(mKeyColumns[aEnum]) : null;
                 }
             }
             catch (Exception ex)
