@@ -169,9 +169,10 @@ namespace Prilarix.Editor.SogouSEM.Model
 		/// <summary>030 ParaEditManager: the plan level whose tree font it sets.</summary>
 		[AttachBinderData("推广计划")]
 		PlanPc = Plan,
-		// Chosen (RULINGS 4): no file shows these values; numbered after the largest (51), Creative as the idea's other name.
-		[AttachBinderData("皇冠")]
-		Crown = 52,
+		// Chosen (RULINGS 4): no file shows these values; numbered after the largest (51), Creative as the idea's other name,
+		// Crown the crown list's (030 ParaEditManager's 皇冠 case runs BCrownList).
+		[AttachBinderData("计算机皇冠列表")]
+		Crown = CrownList,
 		[AttachBinderData("创意与关键词")]
 		创意与关键词 = 53,
 		[AttachBinderData("媒体")]

@@ -28,7 +28,8 @@ namespace Prilarix.Editor.SogouSEM.Model
 					Content = "电脑和移动推广URL同时替换",
 					Column = new List<SqlColumn>
 					{
-						KeywordEditor.PcDestinationUrl
+						KeywordEditor.PcDestinationUrl,
+						KeywordEditor.MobileDestinationUrl
 					}
 				}
 			},
@@ -39,7 +40,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 					Content = "仅电脑推广URL替换",
 					Column = new List<SqlColumn>
 					{
-						KeywordEditor.MobileDestinationUrl
+						KeywordEditor.PcDestinationUrl
 					}
 				}
 			},
@@ -50,7 +51,6 @@ namespace Prilarix.Editor.SogouSEM.Model
 					Content = "仅移动推广URL替换",
 					Column = new List<SqlColumn>
 					{
-						KeywordEditor.PcDestinationUrl,
 						KeywordEditor.MobileDestinationUrl
 					}
 				}

@@ -12,10 +12,11 @@ namespace Prilarix.Editor.SogouSEM.Client
     internal static class WorkPanel
     {
         /// <summary>
-        /// A payment finished in the shell: the editor keeps nothing of it.
+        /// A payment finished in the shell: 029 PermissionHelper.PayComplete asks the server again for the editor's right.
         /// </summary>
         internal static void _IpcClient_PayComplete(IpcReqHead aHead, ReqPayComplete aReq)
         {
+            Prilarix.Editor.SogouSEM.Helper.PermissionHelper.PayComplete(aHead, aReq);
         }
     }
 

@@ -1189,7 +1189,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     return;
                 }
 
-                Controls.CommandManager.ParaEditManager.BatchEdit(GetExSelectedKey, GetSelectedCount, ELocalMateriayType.Creative, RefreshGrid);
+                Controls.CommandManager.ParaEditManager.BatchEdit(GetExSelectedKey, GetSelectedCount, ELocalMateriayType.CrownList, RefreshGrid);
             }
             catch (Exception ex)
             {
@@ -1221,7 +1221,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     Controls.CommandManager.ParaEditManager.AddParameter(
                         GetExSelectedKey,
                         GetSelectedCount,
-                        ELocalMateriayType.Creative,
+                        ELocalMateriayType.CrownList,
                         RefreshGrid, mModuleParameter.Result.Data, ref result);
                     this.RefreshOtherEdit();
                 }
@@ -1253,7 +1253,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             try
             {
                 ModuleBatchAdd add = new ModuleBatchAdd();
-                add.SetType(ELocalMateriayType.Creative, EExBatchTreeType.Group);
+                add.SetType(ELocalMateriayType.CrownList, EExBatchTreeType.Group);
                 ShellWindow.PopupShowDialog("推广创意___添加创意", add, Window.GetWindow(this));
             }
             catch (Exception ex)
@@ -1277,8 +1277,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
-                ModuleWordEdit edit = new ModuleWordEdit(ELocalMateriayType.Creative, GetExSelectedKey, RefreshGrid, GetSelectedCount, mParameterModel);
-                ShellWindow.PopupShowDialog(ELocalMateriayType.Creative.GetAttachBinderData() + "___批量添加段落", edit, Window.GetWindow(this));
+                ModuleWordEdit edit = new ModuleWordEdit(ELocalMateriayType.CrownList, GetExSelectedKey, RefreshGrid, GetSelectedCount, mParameterModel);
+                ShellWindow.PopupShowDialog(ELocalMateriayType.CrownList.GetAttachBinderData() + "___批量添加段落", edit, Window.GetWindow(this));
                 if (edit.GetValue().Data != null) mParameterModel = edit.GetValue().Data;
             }
             catch (Exception ex)
@@ -1301,7 +1301,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     Dialogs.MessageHelper.ShowMessage("请先选择账户", "请确认", false);
                     return;
                 }
-                ModuleURLEdit edit = new ModuleURLEdit(ELocalMateriayType.Creative, GetExSelectedKey, RefreshGrid, GetSelectedCount, mTrackUrlModel);
+                ModuleURLEdit edit = new ModuleURLEdit(ELocalMateriayType.CrownList, GetExSelectedKey, RefreshGrid, GetSelectedCount, mTrackUrlModel);
                 ShellWindow.PopupShowDialog("推广创意___添加统计地址", edit, Window.GetWindow(this));
                 if (edit.GetValue().Data != null) mTrackUrlModel = edit.GetValue().Data;
             }
@@ -1342,7 +1342,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         GetSelectedKeys,
                         KeysToDictionary,
                         mSelectCount,
-                        ELocalMateriayType.Creative,
+                        ELocalMateriayType.CrownList,
                         BCrownList.mCopyColumns,
                         BCrownList.Copy,
                         100);
@@ -1353,7 +1353,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         GetSelectedKeys,
                         KeysToDictionary,
                         mSelectCount,
-                        ELocalMateriayType.Creative,
+                        ELocalMateriayType.CrownList,
                         BCrownList.mCopyColumns,
                         BCrownList.Copy,
                         0);
@@ -1375,15 +1375,15 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             try
             {
-                // Pasting is allowed only when the clipboard holds creatives. Anything else is
+                // Pasting is allowed only when the clipboard holds crown list rows. Anything else is
                 // ignored without a message.
-                if (CopyCutPasteHelper.GetModel().DataType != ELocalMateriayType.Creative)
+                if (CopyCutPasteHelper.GetModel().DataType != ELocalMateriayType.CrownList)
                 {
                     return;
                 }
 
                 ModuleBatchCopy module = new ModuleBatchCopy();
-                module.SetType(ELocalMateriayType.Creative, ELocalMateriayType.Group);
+                module.SetType(ELocalMateriayType.CrownList, ELocalMateriayType.Group);
                 module.ClickSubmit += PasteSubmit;
                 if (ShellWindow.PopupShowDialog("推广创意__左上角含有搜索框的这行后面的__粘贴2", module, Window.GetWindow(this)))
                 {
@@ -1465,7 +1465,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     // thread and the refresh handlers touch controls.
                     Application.Current?.Dispatcher.Invoke((Action)(() =>
                     {
-                       CommandManager.DeleteManager.Refresh?.Invoke(ELocalMateriayType.Creative, _TargetParent.Keys.ToList());
+                       CommandManager.DeleteManager.Refresh?.Invoke(ELocalMateriayType.CrownList, _TargetParent.Keys.ToList());
                     }),
                 DispatcherPriority.Normal, null);
                 }
@@ -1516,7 +1516,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         GetSelectedKeys,
                         KeysToDictionary,
                         mSelectCount,
-                        ELocalMateriayType.Creative,
+                        ELocalMateriayType.CrownList,
                         BCrownList.mCopyColumns,
                         BCrownList.Copy,
                         false,
@@ -1528,7 +1528,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         GetSelectedKeys,
                         KeysToDictionary,
                         mSelectCount,
-                        ELocalMateriayType.Creative,
+                        ELocalMateriayType.CrownList,
                         BCrownList.mCopyColumns,
                         BCrownList.Copy,
                         false,
@@ -1559,7 +1559,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
                 if (JwMessageBox.Show("如果创意审核原因被修改，重新在网盟后台进行审核，此操作不会修改创意信息。该项操作将不可逆，确定要重选审核？", "请确定操作", JwMessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    CommandManager.RestoreManager.Restore(GetExSelectedKey(), GetSelectedCount, ELocalMateriayType.Creative, BCrownList.Restore);
+                    CommandManager.RestoreManager.Restore(GetExSelectedKey(), GetSelectedCount, ELocalMateriayType.CrownList, BCrownList.Restore);
                 }
             }
             catch (Exception ex)
@@ -1583,7 +1583,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     return;
                 }
 
-                CommandManager.DeleteManager.DeleReAdd(GetExSelectedKey, GetSelectedCount, ELocalMateriayType.Creative, BCrownList.DeleteReAdd);
+                CommandManager.DeleteManager.DeleReAdd(GetExSelectedKey, GetSelectedCount, ELocalMateriayType.CrownList, BCrownList.DeleteReAdd);
             }
             catch (Exception ex)
             {
@@ -1609,7 +1609,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
                 if (JwMessageBox.Show("确定要删除选中项么？", "请确认", JwMessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    CommandManager.DeleteManager.Delete(GetExSelectedKey, GetSelectedCount(), ELocalMateriayType.Creative, BCrownList.Delete);
+                    CommandManager.DeleteManager.Delete(GetExSelectedKey, GetSelectedCount(), ELocalMateriayType.CrownList, BCrownList.Delete);
                 }
             }
             catch (Exception ex)
@@ -1628,7 +1628,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             try
             {
                 CrownListAdd add = new CrownListAdd(null);
-                if (ShellWindow.PopupShowDialog(ELocalMateriayType.Creative.GetAttachBinderData() + "___添加", add, Window.GetWindow(this)))
+                if (ShellWindow.PopupShowDialog(ELocalMateriayType.CrownList.GetAttachBinderData() + "___添加", add, Window.GetWindow(this)))
                 {
                     this.RefreshOtherEdit();
                 }
@@ -1653,7 +1653,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     Dialogs.MessageHelper.ShowMessage("请先选中相应项", "请确认", false);
                     return;
                 }
-                UploadWindow upload = new UploadWindow(GetSelectedDictionary, ELocalMateriayType.Creative, false);
+                UploadWindow upload = new UploadWindow(GetSelectedDictionary, ELocalMateriayType.CrownList, false);
                 ShellWindow.PopupShowDialog("上传", upload, Window.GetWindow(this));
             }
             catch (Exception ex)

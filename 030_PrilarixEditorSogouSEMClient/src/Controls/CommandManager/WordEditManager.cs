@@ -140,12 +140,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                     case ELocalMateriayType.Keyword:
                         GetByKeywordId(aProgress, aSelectedDic, aModel, out sPlanIds, out sGroupIds);
                         break;
-                    case ELocalMateriayType.CrownStyle:
+                    case ELocalMateriayType.CrownList:
                         GetByCrownStyleId(aProgress, aSelectedDic, aModel, out sPlanIds, out sGroupIds);
                         break;
                     case ELocalMateriayType.Idea:
                         GetByIdeaId(aProgress, aSelectedDic, aModel, out sPlanIds, out sGroupIds);
                         break;
+                    case ELocalMateriayType.CrownStyle:
                     case ELocalMateriayType.CommonWord:
                         // CommonWord is routed through GetByWordId.
                         GetByWordId(aProgress, aSelectedDic, aModel, out sPlanIds, out sGroupIds);
