@@ -44,7 +44,13 @@ namespace Prilarix.Baidu.Feed
 		PageMainMenu = 17,
 		// 013 IdeaControl's grid clicks and its create popup: categories no file shows, numbered after the last (RULINGS 4).
 		Opt = 18,
-		EditRight = 19
+		EditRight = 19,
+		// 013 ImageControl's grid search/filter/sort clicks (VideoControl's Filter) are the grid category; its upload and
+		// delete clicks (VideoControl's ClickBtn, the same event ids) a category no file shows, numbered after the last (RULINGS 4).
+		列表操作 = DataGrid,
+		Filter = DataGrid,
+		上传素材 = 20,
+		ClickBtn = 上传素材
 	}
 
 	/// <summary>

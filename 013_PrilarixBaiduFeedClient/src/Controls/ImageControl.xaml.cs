@@ -15,6 +15,9 @@ using System.Windows;
 using System.Windows.Controls;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// The tag tables are the main database's (as ModuleTagEdit names them).
+using EllaNix = Prilarix.Data.V3.MainDatabase;
+using ImageEdit = QuaveNor.Baidu.Feed.Model.ImageEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -30,7 +33,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // Registers this instance as the shared ImageControl before the components are built,
             // so other code that reaches it through ControlManager finds it even while
             // construction is still under way.
-            Common.ControlManager.ImageControl = this;
+            Client.Common.ControlManager.ImageControl = this;
             // Starts as an empty list rather than null, so the grid loader returns an empty array
             // until accounts are chosen instead of returning null.
             this.SelectTreeItems = new List<Model.MLeftTreeFilter>();
@@ -80,7 +83,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // delegate.
             this.MTagsColumn.CustomFilterDelegate = (param, s) =>
             {
-                var s1 = param as List<MTag>;
+                var s1 = param as List<Materials.Image.Models.MTag>;
 
                 var falg = false;
                 //如果是等于的话,如果都不包含，则改为Exist
@@ -274,12 +277,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     item.Name = module.GetValue().Data;
                     // The returned status is not checked. The grid is refreshed afterwards, so it
                     // shows whatever name the server now holds.
-                    QuaveNor.Feed.Baidu.Image.Edit(item.AccId, new QuaveNor.Feed.Baidu.Model.ImageEdit[]
+                    QuaveNor.Baidu.Feed.Image.Edit(item.AccId, new QuaveNor.Baidu.Feed.Model.ImageEdit[]
                     {
-                        new QuaveNor.Feed.Baidu.Model.ImageEdit
+                        new QuaveNor.Baidu.Feed.Model.ImageEdit
                         {
                             ImageName = item.Name,
-                            ImageId = item.Id,
+                            ImageId = item.Id.ToString(),
                         }
                     });
                     RefreshData();
@@ -387,10 +390,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                      var writeLog = new string[] { EPlatform.百度.ToDesc(), image.Key.ToString(), string.Empty };
                                      var editList = lists.Select(o => new ImageEdit
                                      {
-                                         ImageId = MyConvert.ToLong(o.Key, 0),
+                                         ImageId = MyConvert.ToLong(o.Key, 0).ToString(),
                                          ImageName = o.Value
                                      }).ToList();
-                                     var edit = QuaveNor.Feed.Baidu.Image.Edit(image.Key, editList.ToArray());
+                                     var edit = QuaveNor.Baidu.Feed.Image.Edit(image.Key, editList.ToArray());
                                      if (edit.Status != SDK.EStatus.成功)
                                      {
                                          // A failed chunk is only written to the progress log. The
@@ -431,7 +434,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<MImageGridItem> images = new List<MImageGridItem>();
             foreach (var _TreeItem in this.SelectTreeItems)
             {
-                var accnt = QuaveNor.Feed.Baidu.Image.ImageListFile(_TreeItem.accId, new List<long> { });
+                var accnt = QuaveNor.Baidu.Feed.Image.ImageListFile(_TreeItem.accId, new List<long> { });
                 if (accnt != null && accnt.Status == SDK.EStatus.成功 && accnt.Datas != null && accnt.Datas.Length > 0)
                 {
                     //获取图片标签
@@ -446,28 +449,28 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         var itemImage = new MImageGridItem();
                         itemImage.AccId = _TreeItem.accId;
                         itemImage.AccName = _Name;
-                        itemImage.Id = _ImageItem.ImageId;
+                        itemImage.Id = MyConvert.ToLong(_ImageItem.ImageId, 0);
                         itemImage.Name = _ImageItem.ImageName == null ? string.Empty : _ImageItem.ImageName;
                         itemImage.WidthHeight = string.Format("{0}×{1}", _ImageItem.Width, _ImageItem.Height);
                         itemImage.FilePath = _ImageItem.FullFile;
                         //设置显示的图片来源
-                        if (_ImageItem.SourceType.Value == 0 || _ImageItem.SourceType.Value == 1)//网络图片
+                        if (_ImageItem.SourceType == 0 || _ImageItem.SourceType == 1)//网络图片
                         {
                             itemImage.SourceType = "网络图片";
                         }
-                        else if (_ImageItem.SourceType.Value == 3 || _ImageItem.SourceType.Value == 4 || _ImageItem.SourceType.Value == 5 || _ImageItem.SourceType.Value == 6 || _ImageItem.SourceType.Value == 7 || _ImageItem.SourceType.Value == 8 || _ImageItem.SourceType.Value == 14 || _ImageItem.SourceType.Value == 16)//本地上传
+                        else if (_ImageItem.SourceType == 3 || _ImageItem.SourceType == 4 || _ImageItem.SourceType == 5 || _ImageItem.SourceType == 6 || _ImageItem.SourceType == 7 || _ImageItem.SourceType == 8 || _ImageItem.SourceType == 14 || _ImageItem.SourceType == 16)//本地上传
                         {
                             itemImage.SourceType = "本地上传";
                         }
-                        else if (_ImageItem.SourceType.Value == 9)//批量上传
+                        else if (_ImageItem.SourceType == 9)//批量上传
                         {
                             itemImage.SourceType = "全部附件库上传扣费";
                         }
-                        else if (_ImageItem.SourceType.Value == 10)//营销闭环
+                        else if (_ImageItem.SourceType == 10)//营销闭环
                         {
                             itemImage.SourceType = "营销闭环";
                         }
-                        else if (_ImageItem.SourceType.Value == 11)//回圈
+                        else if (_ImageItem.SourceType == 11)//回圈
                         {
                             itemImage.SourceType = "回圈工具";
                         }
@@ -476,15 +479,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             itemImage.SourceType = string.Empty;
                         }
 
-                        itemImage.sourceTypeId = _ImageItem.SourceType.Value;
+                        itemImage.sourceTypeId = _ImageItem.SourceType;
                         //查询图片标签
-                        if (imgtags.ContainsKey(_ImageItem.ImageId))
+                        if (imgtags.ContainsKey(MyConvert.ToLong(_ImageItem.ImageId, 0)))
                         {
-                            var tags = TagCacheHelper.GetTags(0).FindAll(p => imgtags[_ImageItem.ImageId].Contains(p.TagId));
-                            var imgTags = new List<MTag>();
+                            var tags = TagCacheHelper.GetTags(0).FindAll(p => imgtags[MyConvert.ToLong(_ImageItem.ImageId, 0)].Contains(p.TagId));
+                            var imgTags = new List<Materials.Image.Models.MTag>();
                             foreach (var tag in tags)
                             {
-                                imgTags.Add(new MTag
+                                imgTags.Add(new Materials.Image.Models.MTag
                                 {
                                     TagId = tag.TagId,
                                     TagColor = tag.TagColor,
@@ -803,7 +806,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var state = false;
                     foreach (var item in this.JwDataGrid_Image.GetSelectedDataFlow<MImageGridItem>())
                     {
-                        QuaveNor.Feed.Baidu.Image.Delete(item.AccId, new long[] { item.Id });
+                        QuaveNor.Baidu.Feed.Image.Delete(item.AccId, new long[] { item.Id });
                         state = true;
                     }
                     //删除日志
@@ -863,7 +866,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 pm.CompleteCallback += Sp_CompleteCallback;
                 // DownloadImage fills the empty group with its tasks before RunAsync starts them.
                 // Reversing these two calls would run an empty group.
-                QuaveNor.Feed.Baidu.Download.DownloadImage(imgAllIds.ToArray(), pm);
+                QuaveNor.Baidu.Feed.Download.DownloadImage(imgAllIds.ToArray(), pm);
                 pm.RunAsync();
             }
             catch (Exception ex) { LogHelper.Log.Error("下载图片异常", ex); }

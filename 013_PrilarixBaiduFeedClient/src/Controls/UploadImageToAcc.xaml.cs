@@ -18,6 +18,8 @@ using static QuaveNor.Ellanix.Cloud;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Data.V3.Baidufeed;
 using MFileInfo = QuaveNor.Ellanix.Cloud.MFileInfo;
+// The open-path store is the main database's (as UploadImageToLibrary names it).
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -45,7 +47,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 this.ClickSubmitAsyn += new UserControlPopup.ButtonClickEventHandler(UserControlPopup_ClickSubmitAsyn);
 
                 //账户搜索
-                JwComboBox_AccList.ItemsSource = DataManager.MAccountProvider.GetAccListByIds(true)?.Select(x => new JwComboBoxItem(x));
+                JwComboBox_AccList.ItemsSource = FeedHelpers.FeedDataHelper.GetAccountItems(true)?.Select(x => new JwComboBoxItem(x));
 
                 // Accounts already filtered in the main window's left tree are preselected,
                 // matched by account id as a string.
@@ -79,7 +81,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // Failures are returned as a failed result rather than thrown, so the upload view
                 // can report each pair on its own.
-                var ret = QuaveNor.Feed.Baidu.Image.UploadImage(uploadMaterial.AccItem.Aid, uploadMaterial.MaterialItem.MaterialFile, uploadMaterial.MaterialName);
+                var ret = QuaveNor.Baidu.Feed.Image.UploadImage(uploadMaterial.AccItem.Aid, uploadMaterial.MaterialItem.MaterialFile, uploadMaterial.MaterialName);
                 if (ret.Status != EStatus.Success)
                 {
                     return new Result<object>().Fail(ret.Message);

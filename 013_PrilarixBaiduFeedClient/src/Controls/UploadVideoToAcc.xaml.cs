@@ -14,6 +14,9 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
+// The open-path store is the main database's (as UploadImageToLibrary names it); the video calls are 008's (as ShareHelper names them).
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using Video = QuaveNor.Baidu.Feed.Video;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -42,10 +45,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // The popup opens with only the start button. Cancel stays hidden for the whole
                 // lifetime of the popup.
-                SetButton(ButtonType.Submit, Caption: "开始");
+                SetButton(ButtonType.Submit, text: "开始");
                 SetButton(ButtonType.Cancel, Visibility.Collapsed);
                 this.ClickSubmitAsyn += new ButtonClickEventHandler(ClickSubmitAsynV2);
-                JwComboBox_AccList.ItemsSource = Common.Methods.GetFeedComboxItem(true)?.Select(c => new Prilarix.Control.JwComboBoxItem(c, null));
+                JwComboBox_AccList.ItemsSource = FeedHelpers.FeedDataHelper.GetAccountItems(true)?.Select(c => new Prilarix.Control.JwComboBoxItem(c, null));
                 // Accounts already selected in the main window are pre-selected here, matched by
                 // accId as a string key.
                 if (ControlManager.MainControl.SelectedLoginInfo != null && ControlManager.MainControl.SelectedLoginInfo.Count > 0)
@@ -83,7 +86,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     using var img = MaterialHelper.GetThumbnail(a.FilePath);
                     // The thumbnail is named after the file's MD5, so the same video always maps
                     // to the same PNG and a later save goes to the same path.
-                    var thunmbnailpath = System.IO.Path.Combine(Config.GetUserMaterialPath(), $"{a.MD5}.png");
+                    var thunmbnailpath = System.IO.Path.Combine(QuaveNor.Config.GetUserMaterialPath(Prilarix.Common.EPlatform.BaiduFeed), $"{a.MD5}.png");
                     MaterialHelper.SaveBitmap(img, thunmbnailpath, System.Drawing.Imaging.ImageFormat.Png);
                     return thunmbnailpath;
                 };
@@ -265,7 +268,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // state to ControlManager: 1 while any item is still waiting, 2 when every item
                 // succeeded, otherwise 3. For example, 3 items with 2 successes and none waiting
                 // gives 3.
-                ClickExtend3 += new Prilarix.Control.UserControlPopup.ButtonClickEventHandler((a, b) =>
+                ClickExtend3 += new UserControlPopup.ButtonClickEventHandler((a, b) =>
                 {
                     Window.GetWindow(this).Visibility = Visibility.Collapsed;
 
@@ -318,7 +321,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
 
                     SetButton(ButtonType.Cancel, Visibility.Collapsed);
-                    SetButton(ButtonType.Extend3, Visibility.Visible, Caption: "完成", Check: true);
+                    SetButton(ButtonType.Extend3, Visibility.Visible, text: "完成", IsEnabled: true);
 
                     Grid_Select.Visibility = Visibility.Collapsed;
                     Grid_Upload.Visibility = Visibility.Visible;
@@ -347,7 +350,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     SetButton(ButtonType.Cancel, Visibility.Collapsed);
                     SetButton(ButtonType.Submit, Visibility.Collapsed);
 
-                    SetButton(ButtonType.Extend3, Visibility.Visible, "关闭", Check: true);
+                    SetButton(ButtonType.Extend3, Visibility.Visible, "关闭", IsEnabled: true);
 
                     var isShow = ControlManager.UploadVideoIsShow();
 

@@ -18,9 +18,17 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Prilarix.ExControl;
+// EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
+using EPlatform = Prilarix.Common.EPlatform;
+// The tag calls answer the V4 result.
+using ResutStatus = QuaveNor.Ellanix.V4.ResutStatus;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    // The screen's results are the client's (ResultState); its file calls are the common FileHelper's.
+    using IResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
+    using FileHelper = Prilarix.Common.FileHelper;
+
     /// <summary>
     /// VideoControl.xaml 的交互逻辑
     /// </summary>
@@ -37,7 +45,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // Registers this instance globally so other parts of the client can reach the video
             // page.
-            Common.ControlManager.VideoControl = this;
+            Client.Common.ControlManager.VideoControl = this;
             //构造函数中不可以进行耗时操作
             SelectTreeItems = new List<MLeftTreeFilter>();
             InitializeComponent();
@@ -64,7 +72,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // One request per account. An account whose call fails or returns no data is
                     // skipped silently.
-                    ReturnArray<QuaveNor.Feed.Baidu.Model.VideoFileInfo> _FileList = QuaveNor.Feed.Baidu.Video.VideoList(_TreeItem.accId, QuaveNor.Feed.Baidu.EGetMaterialColumnType.id, null);
+                    ReturnArray<QuaveNor.Baidu.Feed.Model.VideoFileInfo> _FileList = QuaveNor.Baidu.Feed.Video.VideoList(_TreeItem.accId, QuaveNor.Feed.Baidu.EGetMaterialColumnType.id, null);
                     if (_FileList != null && _FileList.Status == EStatus.Success && _FileList.Datas != null && _FileList.Datas.Length > 0)
                     {
                         // This is a map from video id to its tag ids. It is read again for every
@@ -105,10 +113,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 // Only tag types that still exist are shown. Tag ids in the map
                                 // with no matching type are dropped.
                                 var tagTypes = TagHelper.GetTagTypes(0).FindAll(t => imgtags[_VideoItem.VideoId].Contains(t.TagId));
-                                List<MTag> tagList = new List<MTag>();
+                                List<Materials.Video.Models.MTag> tagList = new List<Materials.Video.Models.MTag>();
                                 foreach (var tagType in tagTypes)
                                 {
-                                    tagList.Add(new MTag() { TagId = tagType.TagId, TagColor = tagType.TagColor, TagName = tagType.TagName });
+                                    tagList.Add(new Materials.Video.Models.MTag() { TagId = tagType.TagId, TagColor = tagType.TagColor, TagName = tagType.TagName });
                                 }
                                 _video.MTags = tagList;
                             }
@@ -141,7 +149,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // sign and the texts. Each branch returns whether the row is kept.
             grid_tag.CustomFilterDelegate = (param, s) =>
             {
-                List<MTag> listTag = param as List<MTag>;
+                List<Materials.Video.Models.MTag> listTag = param as List<Materials.Video.Models.MTag>;
                 bool result = false;
                 // Keeps a row only when it has at least one tag and every tag name is one of the
                 // filter texts. Example: tags {A,B} with texts {A,B,C} is kept, tags {A,D} is not,
@@ -415,7 +423,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (ShellWindow.PopupShowDialog("上传视频", module, Window.GetWindow(this)))
                 {
                     item.Name = module.GetValue().Data;
-                    QuaveNor.Feed.Baidu.Video.UploadVideo(item.AccId, path, item.Name);
+                    QuaveNor.Baidu.Feed.Video.UploadVideo(item.AccId, path, item.Name);
                     RefreshData();
                 }
             }
@@ -431,13 +439,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public HashSet<long> GetVideoTag(long[] ids)
         {
             HashSet<long> tagIds = new HashSet<long>();
-            Prilarix.Data.V3.Command command = Prilarix.Data.V3.EllaNix.TagValue.Select(new Prilarix.Data.V3.SqlColumn[] { Prilarix.Data.V3.EllaNix.TagValue.TagId });
+            Prilarix.Data.V3.Command command = Prilarix.Data.V3.MainDatabase.TagValue.Select(new Prilarix.Data.V3.SqlColumn[] { Prilarix.Data.V3.MainDatabase.TagValue.TagId });
             // Tag values are matched against the given ids and restricted to this tag type. The
             // result holds each distinct tag id once.
-            command.WhereBuilder = Prilarix.Data.V3.EllaNix.TagValue.CTagValue == ids & Prilarix.Data.V3.EllaNix.TagValue.TagType == (Prilarix.Data.V3.Value)3;
-            foreach (Prilarix.Data.V3.DataReaderItem reader in command.ExecuteDataReader(Prilarix.Data.V3.EllaNix.GetDBIndex()).Read())
+            command.WhereBuilder = Prilarix.Data.V3.MainDatabase.TagValue.CTagValue == ids & Prilarix.Data.V3.MainDatabase.TagValue.TagType == (Prilarix.Data.V3.Value)3;
+            foreach (Prilarix.Data.V3.DataReaderItem reader in command.ExecuteDataReader(Prilarix.Data.V3.MainDatabase.GetDBIndex()).Read())
             {
-                tagIds.Add((long)reader[Prilarix.Data.V3.EllaNix.TagValue.TagId]);
+                tagIds.Add((long)reader[Prilarix.Data.V3.MainDatabase.TagValue.TagId]);
             }
             return tagIds;
         }
@@ -500,7 +508,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                        var sp = new Prilarix.Common.Progress();
                        sp.StartRunFunction = (p, parent) =>
                        {
-                           var outList = idList.Select(c => new QuaveNor.Feed.Baidu.Model.AssetShareFeedItem()
+                           var outList = idList.Select(c => new QuaveNor.Feed.Baidu.AssetShareFeedItem()
                            {
                                Type = 0,
                                SrcAssetId = c.Value,
@@ -673,7 +681,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
                 };
                 // Download work is queued into the group first, and only then is the group run.
-                QuaveNor.Feed.Baidu.Download.DownloadVideo(aids.ToArray(), progressGroup);
+                QuaveNor.Baidu.Feed.Download.DownloadVideo(aids.ToArray(), progressGroup);
                 progressGroup.RunAsync();
             }
             catch (Exception ex)
@@ -739,7 +747,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var sp = new Prilarix.Common.Progress();
                 sp.StartRunFunction = (p, parent) =>
                 {
-                    var result = QuaveNor.Feed.Baidu.Video.Delete(item.accId, idList.ToArray());
+                    var result = QuaveNor.Baidu.Feed.Video.Delete(item.accId, idList.ToArray());
                     if (result.Status != EStatus.Success)
                     {
                         foreach (var fail in result.Fails)

@@ -294,5 +294,8 @@ namespace QuaveNor
         // materials' status codes: numbered after the largest (a choice).
         Tab = 39,
         Layer = 40,
+        // 013 VideoControl asks the limit of its asset (video) shares under this name: the share (分享).
+        [AttachBinderData("分享")]
+        AssetShare = Share,
     }
 }

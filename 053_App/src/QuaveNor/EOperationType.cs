@@ -85,5 +85,7 @@ namespace QuaveNor
         // 028 UploadManager.3 asks the limit of its keyword edits so.
         [AttachBinderData("更新")]
         修改 = Update,
+        // 013 VideoControl asks the limit of its video shares: no member of that meaning, numbered after Copy (a choice).
+        Share = 12,
     }
 }

@@ -43,5 +43,7 @@ namespace QuaveNor
         // 065 VideoControl's format filter: the H264 and H265 codings; no value shown, so numbered after MOV.
         H264 = 8,
         H265 = 9,
+        // 013 VideoControl's format filter: FLV has no member and no value shown, so the number after H265.
+        FLV = 10,
     }
 }

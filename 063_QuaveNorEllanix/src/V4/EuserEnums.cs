@@ -34,7 +34,11 @@ namespace QuaveNor.Ellanix.V4
         _360 = 6,
         smb = 7,
         // 013 ArticleCreateControl: the articles' (text) tag group, numbered after the largest (a choice).
-        Txt = 8
+        Txt = 8,
+        // 013 ImageControl/UploadImageToAcc and VideoControl/UploadVideoToAcc: the image and video tag groups are material (素材) groups.
+        Image = Material,
+        ImageGroup = Material,
+        Video = Material
     }
     /// <summary>
     /// 查询模式
@@ -90,7 +94,9 @@ namespace QuaveNor.Ellanix.V4
         // 013 AccountControl and ModuleSetTags: cover (替换) replaces the tags, 共存 keeps them beside the new ones.
         Cover = Replacement,
         替换 = Replacement,
-        共存 = Append
+        共存 = Append,
+        // 013 VideoControl's name for the same replace.
+        Replace = Replacement
     }
     /// <summary>
     /// 标签类型
@@ -115,7 +121,9 @@ namespace QuaveNor.Ellanix.V4
         BaiduFeedText = 4,
         // 013 UploadMaterialToAcc's names for the Baidu feed image and video tags.
         Image = BaiduFeedImage,
-        Video = BaiduFeedVideo
+        Video = BaiduFeedVideo,
+        // 013 ImageControl's name for its images' tags (tag type 2, as its GetImageTag reads them).
+        衍生创意 = BaiduFeedImage
     }
     /// <summary>
     /// 微热点的广告位类型

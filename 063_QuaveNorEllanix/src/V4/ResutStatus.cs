@@ -15,6 +15,8 @@ namespace QuaveNor.Ellanix.V4
         Succeed = Success,
         OK = Success,
         Ok = Success,
+        // 013 ImageControl's name for the same state.
+        请求成功 = Success,
 
         /// <summary>
         /// 处理成功，但有失败项

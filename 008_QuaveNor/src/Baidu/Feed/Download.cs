@@ -32,6 +32,15 @@ namespace QuaveNor.Baidu.Feed
             download.DownImage(auth, progressGroup);
         }
 
+        // 013 ImageControl: the images of each chosen account, into the one progress group.
+        public static void DownloadImage(long[] accountIds, ProgressGroup progressGroup)
+        {
+            foreach (var accountId in accountIds)
+            {
+                DownloadImage(accountId, progressGroup);
+            }
+        }
+
         /// <summary>
         /// 下载单个图片
         /// </summary>
@@ -49,6 +58,15 @@ namespace QuaveNor.Baidu.Feed
         {
             var auth = SDK.Auth.GetAuth(EPlatform.BaiduFeed, accountId);
             download.DownVideo(auth, progressGroup);
+        }
+
+        // 013 VideoControl: the videos of each chosen account, into the one progress group.
+        public static void DownloadVideo(long[] accountIds, ProgressGroup progressGroup)
+        {
+            foreach (var accountId in accountIds)
+            {
+                DownloadVideo(accountId, progressGroup);
+            }
         }
 
         /// <summary>

@@ -144,6 +144,12 @@ namespace QuaveNor.Baidu.Feed
         // 013 ModuleBrand/ModuleEditIdea: the local files of the named images, as ImageList gives them.
         public static ReturnArray<ImageFileInfo> ImageListFile(long accountId, params string[] imageIds) => ImageList(accountId, imageIds?.ToList());
 
+        // 013 ImageControl: the same, by numeric image ids (an empty list reads all, as ImageList does).
+        public static ReturnArray<ImageFileInfo> ImageListFile(long accountId, List<long> imageIds) => ImageList(accountId, imageIds?.Select(id => id.ToString()).ToList());
+
+        // 013 ImageControl: Delete by numeric image ids.
+        public static ReturnArray<ImageInfo> Delete(long accountId, long[] imageIds) => Delete(accountId, imageIds.Select(id => id.ToString()).ToArray());
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ReturnArray<ImageFileInfo> ImageListByMd5(long accountId, List<string> imageMd5)
         {

@@ -413,5 +413,9 @@ public enum EFilterSign
 	过滤未知 = 195,
 	// 033 GroupControl's region filter: matching any of the regions (模糊并地域) and its opposite, numbered after the largest (a choice).
 	ApproAndIn = 196,
-	ApproAndNotIn = 197
+	ApproAndNotIn = 197,
+	// 013 VideoControl's tag filter: not containing (its comment: 不含), not beginning with, not ending with.
+	[AttachBinderData("不包含")] Not = NotContain,
+	[AttachBinderData("开头不是")] NotStartsWith = 不开始,
+	[AttachBinderData("不以...结尾")] NotEndsWith = 不结尾
 }

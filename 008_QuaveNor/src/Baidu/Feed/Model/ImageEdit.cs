@@ -21,5 +21,9 @@ namespace QuaveNor.Baidu.Feed.Model
         /// 图片id
         /// </summary>
         public string ImageId { get; set; }
+
+        // 013 ImageControl's name for the image's name, which the platform keeps as its desc (UpdateImages sends it).
+        [JsonIgnore]
+        public string ImageName { get => Desc; set => Desc = value; }
     }
 }

@@ -17,5 +17,9 @@ public enum EGetMaterialColumnType
 	// 013 ExportHelper.GetExtractImages lists the account's complete video list (no values: every id);
 	// ModuleVideoSelector looks videos up by id as "vid".
 	Complete = ID,
-	vid = ID
+	vid = ID,
+	// 013 VideoControl lists an account's videos under this name (no values: every id).
+	id = ID,
+	// 013 UploadVideoToAcc looks an account's video up by its MD5 under this name.
+	MaterialMd5 = MD5
 }

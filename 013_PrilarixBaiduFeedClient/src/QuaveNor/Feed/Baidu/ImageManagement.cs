@@ -50,5 +50,11 @@ namespace QuaveNor.Feed.Baidu
         {
             return new ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> { Status = EStatus.Fail };
         }
+
+        // 013 VideoControl shares a batch of videos in one call: answered the same way.
+        public static ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> AddAssetShareFeed(long accountId, AssetShareFeedItem[] items)
+        {
+            return new ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> { Status = EStatus.Fail };
+        }
     }
 }
