@@ -62,6 +62,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 PlanEditBase: the plans delivered through the API (no schedule to edit); no value shown, the next power of two.
 		DeliveryByApi = 268435456,
 		// 033 PlanEditTargeting: the intelligent delivery mode, as Smart (alias).
-		Intelligent = Smart
+		Intelligent = Smart,
+		// 033 PlanControl's mode for a plan with none stored: the even (standard) pacing, as Standard (alias).
+		EVEN = Standard
 	}
 }

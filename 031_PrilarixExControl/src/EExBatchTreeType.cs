@@ -91,5 +91,7 @@ namespace Prilarix.ExControl
 		SelectAccountGroup = 33,
 		// 033 KeywordControl's keyword batch add: the keyword tree ModuleBatchAddAction names KeywordPlan.
 		KEYWORD = KeywordPlan,
+		// 033 PlanControl's batch adds (one pick in the tree); no value shown, numbered after the largest.
+		RADIO = 34,
 	}
 }

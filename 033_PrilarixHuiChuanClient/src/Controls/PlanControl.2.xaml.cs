@@ -20,6 +20,8 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using SearchCache = Prilarix.Data.V3.SearchCache;
+using RuntimeInitializer = Prilarix.ExControl.Internal.RuntimeInitializer;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -52,7 +54,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
-        public event Action<List<SelectedIndex<long>>> ReloadTreePlanEvent;
+        public event Action<List<QuaveNor.Model.SelectedIndex<long>>> ReloadTreePlanEvent;
 
         public event Action<long, string, EDeliveryMode> DoubleClickEvent;
 
@@ -109,24 +111,24 @@ namespace Prilarix.HuiChuan.Client.Controls
             Button_BatchAddKeyword.Click += BatchAddKeyword_Click;
             // The grid pulls its search index and its rows through these delegates, so they must
             // be set before the grid first asks for data.
-            base.JwDataGrid_Plan.GetSearchIndex = GetSearchIndex;
-            base.JwDataGrid_Plan.LoadData = LoadGridData;
-            base.JwDataGrid_Plan.SearchWatermark = StringTable.Get(121638);
+            JwDataGrid_Plan.GetSearchIndex = GetSearchIndex;
+            JwDataGrid_Plan.LoadData = LoadGridData;
+            JwDataGrid_Plan.SearchWatermark = StringTable.Get(121638);
             // The numeric suffix is appended to the looked-up string to form the grid's search
             // key; changing it separates this grid's saved search state from what was stored under
             // the old key.
-            base.JwDataGrid_Plan.SearchUnique = StringTable.Get(121660) + 307;
-            base.JwDataGrid_Plan.ColumnHeaderChanged += OnColumnHeaderChanged;
-            base.JwDataGrid_Plan.SelectedKeysChanged += OnSelectedKeysChanged;
+            JwDataGrid_Plan.SearchUnique = StringTable.Get(121660) + 307;
+            JwDataGrid_Plan.ColumnHeaderChanged += OnColumnHeaderChanged;
+            JwDataGrid_Plan.SelectedKeysChanged += OnSelectedKeysChanged;
             PlanEdit.GetSelectedKey += GetSelectedKeys;
             PlanEdit.GetExSelectedModelEvent += getExSelectedModel;
             PlanEdit.GetSelectedGroupIds += GetSelectedGroupIds;
             PlanEdit.GetSelectedCount += GetSelectedCount;
             PlanEdit.RefreshGridEditor += RefreshGridEditor;
             PlanEdit.RefreshGrid += RefreshGrid;
-            base.JwDataGrid_Plan.TrackingFilterEvent += OnTrackingFilter;
-            base.JwDataGrid_Plan.TrackingSortChangedEvent += OnTrackingSortChanged;
-            base.JwDataGrid_Plan.TrackingTextSearchEvent += OnTrackingTextSearch;
+            JwDataGrid_Plan.TrackingFilterEvent += OnTrackingFilter;
+            JwDataGrid_Plan.TrackingSortChangedEvent += OnTrackingSortChanged;
+            JwDataGrid_Plan.TrackingTextSearchEvent += OnTrackingTextSearch;
             JwComboBoxSearch_AdvSearch.SelectedValuePath = StringTable.Get(20006);
             JwComboBoxSearch_AdvSearch.DisplayMemberPath = StringTable.Get(20018);
             JwComboBoxSearch_AdvSearch.ItemBorderMouseDown += AdvSearch_ItemBorderMouseDown;
@@ -134,7 +136,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             JwComboBoxSearch_AdvSearch.ButtonDeleteClick += AdvSearch_DeleteClick;
             JwComboBoxSearch_AdvSearch.ButtonEditClick += AdvSearch_EditClick;
             LoadAdvSearchItems();
-            base.JwDataGrid_Plan.SelectedCountChanged += OnSelectedCountChanged;
+            JwDataGrid_Plan.SelectedCountChanged += OnSelectedCountChanged;
             // Each hotkey is bound only when the manager returns a definition for its name; an
             // undefined hotkey leaves its key binding without a command, so that key does nothing
             // on this screen.
@@ -228,7 +230,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             Menu_CopyName.Click += CopyName_Click;
             // Double-click is hooked on the whole grid, which is why the handler re-reads the
             // current selection rather than trusting the click target.
-            base.JwDataGrid_Plan.MouseDoubleClick += JwDataGrid_Plan_MouseDoubleClick;
+            JwDataGrid_Plan.MouseDoubleClick += JwDataGrid_Plan_MouseDoubleClick;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -238,7 +240,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // Any column header change is persisted at once; a failure is only logged, so the
                 // on-screen layout may differ from what is saved.
-                Client.Common.CacheColumnManager.Instance.Save(ColumnConfigEnum.Plan, base.JwDataGrid_Plan.Columns);
+                Client.Common.CacheColumnManager.Instance.Save(ColumnConfigEnum.Plan, JwDataGrid_Plan.Columns);
             }
             catch (Exception ex)
             {
@@ -251,7 +253,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-				PlanItem planItem = base.JwDataGrid_Plan.GetSelectedData() as PlanItem;
+				PlanItem planItem = JwDataGrid_Plan.GetSelectedData() as PlanItem;
 				// Double-clicking a header, an empty area or a row that is not a PlanItem yields
 				// no selection, and nothing is raised.
 				if (planItem == null)
@@ -310,7 +312,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
 				// The selected keys are gathered by the progress runner through GetSelectedKeys,
 				// so the selection is taken when it runs rather than when the button was wired.
-				UtilWindow.RunSelectedProgress<long>(new Func<List<SelectedIndex<long>>>(GetSelectedKeys), CreateEnableChengxtProgress, StringTable.Get(121870));
+				UtilWindow.RunSelectedProgress<long>(new Func<List<QuaveNor.Model.SelectedIndex<long>>>(GetSelectedKeys), CreateEnableChengxtProgress, StringTable.Get(121870));
             }
             catch (Exception ex)
             {

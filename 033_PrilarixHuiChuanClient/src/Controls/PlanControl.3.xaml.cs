@@ -112,100 +112,6 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         /// <summary>
-        /// 刷新数据
-        /// </summary>
-        public override void RefreshData()
-        {
-            this.JwDataGrid_Plan.ToRefreshData();
-        }
-
-        /// <summary>
-        /// 连接库
-        /// </summary>
-        /// <param name="Condition">条件</param>
-        /// <returns>连接库</returns>
-        private SearchIndex[] PlanMultiLinkDb(ExGridDataCondition Condition)
-        {
-            try
-            {
-                // The last condition is kept so getExSelectedModel and the advanced replace dialog
-                // can rebuild the same per-account query later without a fresh grid request.
-                riMW296ByvD = Condition;
-
-                var links = new List<SearchIndex>();
-
-                foreach (var item in SelectTreeItems)
-                {
-                    // Each selected account gets its own search index, because plans are stored
-                    // per account database and the grid query spans all of them.
-                    var idx = new SearchIndex
-                    {
-                        Index = DBKeyHelper.GetDBIndex(item.accId),
-                    };
-                    if (riMW296ByvD != null && riMW296ByvD.Where != null)
-                    {
-                        idx.Where = riMW296ByvD.Where.Copy();
-                    }
-                    WhereBuilder wi = null;
-                    // A tree item with plan ids and group ids matches a plan when either its plan
-                    // id or its group id is listed; the group filter is OR-ed onto the plan
-                    // filter, not AND-ed.
-                    if (item.Ids != null && item.Ids.Count > 0)
-                    {
-                        wi = Data.V3.HuiChuan.PlanList.PlanId == item.Ids.ToArray();
-                    }
-                    if (item.FirstLevelIds != null && item.FirstLevelIds.Count > 0)
-                    {
-                        if (wi == null)
-                        {
-                            wi = Data.V3.HuiChuan.PlanList.GroupId == item.FirstLevelIds.ToArray();
-                        }
-                        else
-                        {
-                            wi.Or(Data.V3.HuiChuan.PlanList.GroupId == item.FirstLevelIds.ToArray());
-                        }
-                    }
-
-                    if (idx.Where == null)
-                    {
-                        idx.Where = wi;
-                    }
-                    else
-                    {
-                        // Both this and the branch above keep the caller's condition and the plan
-                        // or group filter together, so the account index is narrowed by the grid's
-                        // own filter as well as by the picked plans or groups.
-                        idx.Where.And(wi);
-                    }
-                    links.Add(idx);
-
-                    // Conversion statistics are registered for each account index, which matches
-                    // the left join on PlanReportConvertStatis in SelectKeys_.
-                    DBKeyHelper.ReportStatis(Data.V3.HuiChuan.PlanReportConvertStatis, idx.Index);
-                }
-
-                // The sort is applied to a shared object, not returned, so every refresh replaces
-                // any extra sort added by an earlier call.
-                bxcW2t0x5lY.Sort = Condition.Sort;
-                // When the user sorts by plan name, RepeatTag is added as a second sort key in the
-                // same direction, so plans that share a name stay in a stable order.
-                var nameSort = Condition.Sort.Items.Find((c) => c.Value == Data.V3.HuiChuan.PlanList.Name);
-                if (nameSort != null)
-                {
-                    //1.一级推广计划名称加个排序
-                    bxcW2t0x5lY.Sort.AddValue(new SqlColumnSort(Data.V3.HuiChuan.PlanEditor.RepeatTag, nameSort.Sort));
-                }
-
-                return links.ToArray();
-            }
-            catch (Exception e)
-            {
-                LogHelper.Error("连接库方法-推广计划页面出错", e);
-                return null;
-            }
-        }
-
-        /// <summary>
         /// 查询数据
         /// </summary>
         /// <param name="cash">搜索缓存</param>
@@ -496,27 +402,6 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         /// <summary>
-        /// 选中动态ids
-        /// </summary>
-        /// <returns></returns>
-        private Command SelectKeys_()
-        {
-            // Inner joins drop any plan that lacks a matching group, account, group editor,
-            // objective or bid type row; the conversion statistics join is left so plans with no
-            // statistics still appear.
-            var cmd = Data.V3.HuiChuan.PlanEditor.Select(Prilarix.HuiChuan.Bll.BPlan.DisplayColumn.Values.ToArray());
-            cmd.InnerJoin(Data.V3.HuiChuan.PlanEditor, Data.V3.HuiChuan.PlanList, new Data.V3.ColumnPair(Data.V3.HuiChuan.PlanEditor.PlanId, Data.V3.HuiChuan.PlanList.PlanId));
-            cmd.InnerJoin(Data.V3.HuiChuan.PlanList, Data.V3.HuiChuan.GroupList, new Data.V3.ColumnPair(Data.V3.HuiChuan.PlanList.GroupId, Data.V3.HuiChuan.GroupList.GroupId));
-            cmd.InnerJoin(Data.V3.HuiChuan.GroupList, Data.V3.HuiChuan.Account, new Data.V3.ColumnPair(Data.V3.HuiChuan.GroupList.AccountId, Data.V3.HuiChuan.Account.AccountId));
-            cmd.InnerJoin(Data.V3.HuiChuan.PlanList, Data.V3.HuiChuan.GroupEditor, new Data.V3.ColumnPair(Data.V3.HuiChuan.PlanList.GroupId, Data.V3.HuiChuan.GroupEditor.GroupId));
-            cmd.InnerJoin(Data.V3.HuiChuan.PlanList, Data.V3.HuiChuan.PlanEditorObjective, new Data.V3.ColumnPair(Data.V3.HuiChuan.PlanList.PlanId, Data.V3.HuiChuan.PlanEditorObjective.PlanId));
-            cmd.InnerJoin(Data.V3.HuiChuan.PlanList, Data.V3.HuiChuan.PlanEditorBidType, new Data.V3.ColumnPair(Data.V3.HuiChuan.PlanList.PlanId, Data.V3.HuiChuan.PlanEditorBidType.PlanId));
-            cmd.LeftJoin(Data.V3.HuiChuan.PlanList, Data.V3.HuiChuan.PlanReportConvertStatis, new Data.V3.ColumnPair(Data.V3.HuiChuan.PlanList.PlanId, Data.V3.HuiChuan.PlanReportConvertStatis.PlanId));
-
-            return cmd;
-        }
-
-        /// <summary>
         /// 选中状态时显示编辑按钮
         /// </summary>
         /// <param name="arg1"></param>
@@ -565,84 +450,6 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         /// <summary>
-        /// 选中的key
-        /// </summary>
-        List<SelectedIndex<long>> SelectedKeys()
-        {
-            var selectKeys = new List<SelectedIndex<long>>();
-
-            try
-            {
-                // Keys are grouped per account database id, giving one entry per account with all
-                // selected plan ids, each tagged with the type 8.
-                foreach (var indexKey in Convert(this.JwDataGrid_Plan.GetSelectedKeys()))
-                {
-                    selectKeys.Add(new SelectedIndex<long>(8, indexKey.Key, indexKey.Value));
-                }
-            }
-            catch (Exception ex)
-            {
-                LogHelper.Error("选中的key", ex);
-            }
-
-            return selectKeys;
-        }
-
-        /// <summary>
-        /// 选中推广组ids
-        /// </summary>
-        /// <returns>选中的推广组ids</returns>
-        private ConcurrentDictionary<long, List<long>> CollectGroupIds()
-        {
-            var dict = new ConcurrentDictionary<long, List<long>>();
-            try
-            {
-                var keys = this.JwDataGrid_Plan.GetSelectedKeys();
-                Dictionary<long, HashSet<long>> dictGroupId = new Dictionary<long, HashSet<long>>();
-
-                if (keys == null || keys.Count == 0)
-                {
-                    return dict;
-                }
-
-                // Group ids are gathered in a set per account, so several selected plans in one
-                // group give that group id only once.
-                for (int i = 0; i < keys.Count; i++)
-                {
-                    if (!dictGroupId.ContainsKey(keys[i].DBIndex.ID))
-                    {
-                        dictGroupId[keys[i].DBIndex.ID] = new HashSet<long>();
-                    }
-                    // The group id is read from the GroupEditor column of the selected row; the
-                    // row must carry that column.
-                    dictGroupId[keys[i].DBIndex.ID].Add((long)keys[i][Prilarix.Data.V3.HuiChuan.GroupEditor.GroupId]);
-                }
-
-                foreach (var item in dictGroupId)
-                {
-                    dict.TryAdd(item.Key, item.Value.ToList());
-                }
-            }
-            catch (Exception ex)
-            {
-                LogHelper.Error("CollectGroupIds推广计划出错", ex);
-            }
-
-            return dict;
-        }
-
-        /// <summary>
-        /// 获取选中的ExKeys
-        /// </summary>
-        /// <returns></returns>
-        public GetExSelectedModel getExSelectedModel()
-        {
-            // Reuses the condition from the last grid query so the selection is resolved against
-            // the same filter the user sees.
-            return GetSelectKeyHelper.getExSelectedKeys(this.JwDataGrid_Plan, this.PlanMultiLinkDb(riMW296ByvD));
-        }
-
-        /// <summary>
         /// 获取选中的ids
         /// </summary>
         /// <returns>账户id-推广组id</returns>
@@ -656,24 +463,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             });
 
             return Convert(_Keys);
-        }
-
-        private Dictionary<long, List<long>> Convert(List<Data.V3.SearchKey> aKeys)
-        {
-            var dict = new Dictionary<long, List<long>>();
-            // The list must not be null; each key's first value is cast to long as the plan id, in
-            // selection order, and duplicates are kept.
-            for (int i = 0; i < aKeys.Count; i++)
-            {
-                if (!dict.ContainsKey(aKeys[i].DBIndex.ID))
-                {
-                    dict[aKeys[i].DBIndex.ID] = new List<long>();
-                }
-
-                dict[aKeys[i].DBIndex.ID].Add((long)aKeys[i].Key[0]);
-            }
-
-            return dict;
         }
 
         /// <summary>

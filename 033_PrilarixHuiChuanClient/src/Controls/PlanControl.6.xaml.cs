@@ -16,6 +16,7 @@ using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.Lanmenia.Account;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls;
 
@@ -50,7 +51,7 @@ public partial class PlanControl : MainControlContent
 
 	private IJwDataGridItem[] loadIndexsAction(ExGridDataCondition condition)
 	{
-		return DataBase.GetIndexs<PlanItem>(GetAccountSelected(condition));
+		return searchCache.GetIndexs<PlanItem>(GetAccountSelected(condition));
 	}
 
 	private void IniAdvSearch()
@@ -145,7 +146,7 @@ public partial class PlanControl : MainControlContent
 			{
 				var key = mge.Key;
 				WhereBuilder whereBuilder = new WhereBuilder();
-				whereBuilder.And(GroupList.GroupId == num);
+				whereBuilder.And(Prilarix.Data.V3.HuiChuan.GroupList.GroupId == num);
 				// The filter key joins ModuleName and smGroup, so choosing another group replaces
 				// the earlier group filter for this module.
 				JwDataGrid_Plan.SetFilterAttach(ModuleName + smGroup, smSearchGroup, key, whereBuilder);

@@ -109,7 +109,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
             MSearchColumnType localStatusColumSearchName;
             // The local status column is placed first but never added to the searchable list, so
             // it cannot be searched.
-            SetColumnConfig(PlanEditor.LocalStatus, out localStatusColumn, out localStatusColumSearchName);
+            CreateColumn(PlanEditor.LocalStatus, out localStatusColumn, out localStatusColumSearchName);
             if (localStatusColumn != null) {
                 columns.Insert(0, localStatusColumn);
             }
@@ -117,7 +117,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
             ExGridDataColumn editorColumn;
             MSearchColumnType editorColumSearchName;
             // The editor column goes directly after the local status column and is searchable.
-            SetColumnConfig(PlanEditor.EditorTag, out editorColumn, out editorColumSearchName);
+            CreateColumn(PlanEditor.EditorTag, out editorColumn, out editorColumSearchName);
             if (editorColumn != null) {
                 columns.Insert(1, editorColumn);
             }
@@ -140,7 +140,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
 
                 ExGridDataColumn column;
                 MSearchColumnType columSearchName;
-                SetColumnConfig(sqlColumn, out column, out columSearchName);
+                CreateColumn(sqlColumn, out column, out columSearchName);
                 if (column != null) {
                     // The saved width replaces whatever width SetColumnConfig gave, but only for
                     // configured columns. The two leading columns keep their own widths.

@@ -491,6 +491,10 @@ namespace Prilarix.HuiChuan.Common
         AddType = Normal,
         // 033 ComponentSearchBigPic's dispatch of components; no value shown: the next free bit.
         组件 = 67108864,
+        // 033 PlanControl's batch adds of existing material, copied plans and keywords; no values shown: the next free bits.
+        EXIST = 134217728,
+        EXIST_COPY_PLAN = 268435456,
+        KEYWORD = 536870912,
     }
 
     /// <summary>
