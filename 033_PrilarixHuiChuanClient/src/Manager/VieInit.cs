@@ -3,6 +3,7 @@ using Prilarix.HuiChuan.Bll;
 using Prilarix.LanmeNia;
 // The permission models and the plan allow-list (Per.*) stand in QuaveNor.Ellanix.PermissionService.
 using Per = QuaveNor.Ellanix.PermissionService;
+using Soft = QuaveNor.Soft;
 using QuaveNor.Ellanix;
 using System;
 using System.Collections.Generic;
@@ -15,7 +16,7 @@ namespace Prilarix.HuiChuan.Client.Manager
     /// All startup loaders share one static FIFO queue, so their jobs run in the order the Init
     /// methods were called.
     /// </summary>
-    class VieInit
+    partial class VieInit
     {
         /// <summary>
         /// 单个队列
@@ -119,7 +120,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                     {
                         // Tokens are registered one at a time, before the parallel insert, so they
                         // do not depend on the insert succeeding.
-                        QuaveNor.Ellanix.V4.Auth.SetTokenData(EPlatform.HuiChuan, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData()
+                        QuaveNor.Ellanix.V4.Auth.SetTokenData(QuaveNor.EPlatform.HuiChuan, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData()
                         {
                             UnionId = item.Aid.ToString(),
                             Name = item.AName,

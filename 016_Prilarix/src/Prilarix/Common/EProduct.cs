@@ -145,5 +145,9 @@ namespace Prilarix.Common
     // 013 PermissionLoader: the Baidu feed editor's product and the data scope (the same products).
     百度信息流 = XL_Edit_BaiduFeed,
     数据权限 = XL_DataScope,
+    // 033 VieInit: the account list at start (the Xiaolu platform product 013 FeedBootstrap asks at the same step, 199)
+    // and the data scope (the same product as 数据权限).
+    XiaoLuV3 = XL_Platform_Pro,
+    DataPermission = XL_DataScope,
   }
 }
