@@ -61,15 +61,18 @@ namespace QuaveNor.Toutiao
             {
                 advertiser_id = a.AccountId,
                 budget = a.Budget,
-                budget_mode = a.BudgetMode.ToString(),
+                budget_mode = ApiName(a.BudgetMode),
                 campaign_name = a.GroupName,
                 landing_type = a.LandingType.ToString(),
-                operation = a.Pause.ToString()
+                operation = ApiName(a.Pause)
             };
             r.delivery_related_num = a.DeliveryRelatedNum == null ? null : a.DeliveryRelatedNum.ToString();
             r.marketing_purpose = a.MarketingPurpose == null ? null : a.MarketingPurpose.ToString();
             return r;
         }
+        // A value's first declared name, the one the platform takes: ToString may answer any alias of the value
+        // (EBudgetType.DAY, EOptStatus.NoPause, ...).
+        private static string ApiName(System.Enum e) => e == null ? "" : Array.Find(e.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.GetValue(null).Equals(e)).Name;
         /// <summary>
         /// Builds an update request carrying only the id, name, budget mode and budget.
         /// </summary>

@@ -28,8 +28,10 @@ namespace Prilarix.TouTiao.Client.Common
         internal static List<PlanEdit> SelectWithNoConditionGroups(long accId, long groupId)
             => ToEdits(QuaveNor.Toutiao.Plan.List(accId, new QuaveNor.Model.PlanTtList { groupId = groupId }));
 
+        // Each edit keeps the plan's behaviour targeting as the local reader gave it (an ActionItem, which the
+        // plan create reads); ToEdit leaves it out.
         private static List<PlanEdit> ToEdits(QuaveNor.ReturnArray<QuaveNor.Model.PlanTtInfo> plans)
-            => plans?.Datas?.Where(p => p != null).Select(p => p.ToEdit()).ToList() ?? new List<PlanEdit>();
+            => plans?.Datas?.Where(p => p != null).Select(p => { var e = p.ToEdit(); e.Actions = p.Actions ?? new QuaveNor.Model.ActionItem(); return e; }).ToList() ?? new List<PlanEdit>();
 
         /// <summary>Re-keys the local group (isGroup) or plan row from oldId to newId.</summary>
         internal static void UpdateGroupId(long accId, long? oldId, long targetAccId, long? newId, bool isGroup)
