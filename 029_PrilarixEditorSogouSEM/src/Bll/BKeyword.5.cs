@@ -361,7 +361,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             BTag.ExequteCommand(commands, index,10000);
                         }
                         // Runs whatever the in-loop calls left for this plan.
-                        BTag.ExequteCommand(commands, index);
+                        BTag.ExequteCommand(commands, index, 0);
                     }
                 }
             }

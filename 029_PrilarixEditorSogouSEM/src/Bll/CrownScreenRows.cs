@@ -129,7 +129,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     foreach (var column in t.Online.GetColumns())
                     {
                         if (column.Name != t.Id.Name && editorNames.Contains(column.Name.ToLower()))
-                            values.Add(t.Editor[column.Name], row[column.Name].Value);
+                            values.Add(t.Editor[column.Name], row[column.Name]);
                     }
                 }
                 values.Add(t.Tag, (int)ETagType.Default);
@@ -238,12 +238,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <summary> The row copied under a new id into the plan and group, with its styles-list row and an add tag. </summary>
         private static List<Command> Insert(CrownTable t, long acc, DataReaderItem item, long planId, long groupId)
         {
-            long id = AddMaterialID.GetAddID(acc, t.Type);
+            long id = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);   // the crown rows take the creatives' ids, as Add does
             var values = new ParameterArray();
             foreach (var column in t.Editor.GetColumns())
             {
                 if (column.Name == t.Id.Name || column.Name == t.Tag.Name || column.Name == t.PlanId.Name || column.Name == t.GroupId.Name) continue;
-                values.Add(column, item[column.Name].Value);
+                values.Add(column, item[column.Name]);
             }
             values.Add(t.Id, id);
             values.Add(t.Tag, (int)ETagType.Add);
