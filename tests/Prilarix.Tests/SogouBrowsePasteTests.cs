@@ -126,6 +126,20 @@ namespace Prilarix.Tests
             Assert.Contains($"CrownListEditorTag={(int)ETagType.Delete} where Id=7001", store.Written);
         }
 
+        [Fact]
+        public void CrownListUrlEdit_TheTypedUrlWrittenAsItIs_RowTaggedAsEdited()
+        {
+            // CrownListEdit's column edit (one URL for the chosen cards) → BCrownList.UpdataEditor(acc, FinallyUrl, url, …): card 7002 of group 510, plan 51.
+            Account(8834);
+            var c = Sem.CrownListEditor;
+            store.Put("CrownListEditor", "7002", new[] { c.Id.Name, c.PlanId.Name, c.GroupId.Name, c.Tag.Name, c.FinallyUrl.Name }, 7002L, 51L, 510L, 0, "http://a.com/");
+
+            Assert.Equal(1, BCrownList.UpdataEditor(8834, c.FinallyUrl, "http://b.com/", null, Chosen(8834, 7002), out List<long> groups, out List<long> plans));
+
+            Assert.Equal(new[] { 510L }, groups);
+            Assert.Contains($"CrownListEditorFinallyUrl='http://b.com/',Tag={(int)ETagType.Update} where Id=7002", store.Written);
+        }
+
         /// <summary>
         /// The account's store: a read answers the rows put under a table its statement names and a text it holds
         /// (the parent or the id a where picks), a count answers their number; writes are kept.

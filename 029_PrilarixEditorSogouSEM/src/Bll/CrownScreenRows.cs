@@ -146,7 +146,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             int result = Each(t, acc, selected, progress, (item, index) =>
             {
                 var values = new ParameterArray();
-                values.Add(t.Editor[column.Name], value);
+                values.Add(t.Editor[column.Name], new DataReaderValue(value));
                 if ((int)item[t.Tag] != (int)ETagType.Add)
                     values.Add(t.Tag, (int)ETagType.Update);
                 return new List<Command> { Update(t, item, values) };
