@@ -14,27 +14,8 @@ namespace Prilarix.Tests
     /// RestoreManager.RestoreKeyword → BKeyword.RestoreKeyword) on the account's store, which answers the reads
     /// with the rows given and keeps the statements written (the store of BaiduSemEditorBllTests).
     /// </summary>
-    public class BaiduSemDeleteRestoreTests : IDisposable
+    public class BaiduSemDeleteRestoreTests : StoreTests
     {
-        private readonly GetSettingEvent setting = Config.DefaultSetting;
-        private readonly IOperation server = Operation.Server;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "bsem-delrestore-" + Guid.NewGuid().ToString("N"));
-        private readonly BaiduSemEditorBllTests.Store store;
-
-        public BaiduSemDeleteRestoreTests()
-        {
-            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
-            store = new BaiduSemEditorBllTests.Store(server);
-            Operation.Server = store;
-        }
-
-        public void Dispose()
-        {
-            Operation.Server = server;
-            Config.DefaultSetting = setting;
-            try { Directory.Delete(folder, true); } catch (IOException) { }
-        }
-
         [Fact]
         public void KeywordDeleteThenRestore_MarkedDeleted_ThenWrittenBackAsEditedWithItsTagRow()
         {

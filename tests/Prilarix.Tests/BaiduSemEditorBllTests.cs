@@ -212,4 +212,27 @@ namespace Prilarix.Tests
             Assert.Equal("a.com", Prilarix.Editor.BaiduSEM.Helper.TrackURLSplit.GetDelNewUrl("a.com?@x").NewValue);
         }
     }
+
+    /// <summary> A test class on the store: the account databases go to a fresh folder and every statement to a Store; both are put back after each test. </summary>
+    public abstract class StoreTests : IDisposable
+    {
+        private readonly GetSettingEvent setting = Config.DefaultSetting;
+        private readonly IOperation server = Operation.Server;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "store-" + Guid.NewGuid().ToString("N"));
+        internal readonly BaiduSemEditorBllTests.Store store;
+
+        protected StoreTests()
+        {
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
+            store = new BaiduSemEditorBllTests.Store(server);
+            Operation.Server = store;
+        }
+
+        public virtual void Dispose()
+        {
+            Operation.Server = server;
+            Config.DefaultSetting = setting;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+    }
 }

@@ -16,30 +16,21 @@ namespace Prilarix.Tests
     /// handler makes: the account's local store answers reads with the rows given and keeps what is written (the
     /// store of BaiduSemEditorBllTests); the platform calls go to a stand-in on 127.0.0.1 (QuaveNor.Baidu.Config.Server).
     /// </summary>
-    public class BaiduSemJobsTests : IDisposable
+    public class BaiduSemJobsTests : StoreTests
     {
-        private readonly GetSettingEvent setting = Config.DefaultSetting;
-        private readonly IOperation server = Operation.Server;
         private readonly string baiduServer = QuaveNor.Baidu.Config.Server;
         private readonly QuaveNor.Auth.AuthBaiduEvent authBaidu = QuaveNor.Auth.AuthBaidu;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "bsem-jobs-" + Guid.NewGuid().ToString("N"));
-        private readonly BaiduSemEditorBllTests.Store store;
 
         public BaiduSemJobsTests()
         {
-            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
-            store = new BaiduSemEditorBllTests.Store(server);
-            Operation.Server = store;
             QuaveNor.Auth.AuthBaidu = a => new QuaveNor.Baidu.AuthBaidu { Username = "user-1", Password = "pw", Token = "tok" };
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             QuaveNor.Auth.AuthBaidu = authBaidu;
             QuaveNor.Baidu.Config.Server = baiduServer;
-            Operation.Server = server;
-            Config.DefaultSetting = setting;
-            try { Directory.Delete(folder, true); } catch (IOException) { }
+            base.Dispose();
         }
 
         private static QuaveNor.Auth BaiduAccount() => new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Baidu, AccountId = 42 };

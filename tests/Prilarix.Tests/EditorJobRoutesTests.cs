@@ -14,27 +14,8 @@ namespace Prilarix.Tests
     /// the job's reads with the rows given here and keeps the statements the job writes (as HuiChuanBllSeniorTests
     /// and BaiduSemEditorBllTests do); their values are checked.
     /// </summary>
-    public class EditorJobRoutesTests : IDisposable
+    public class EditorJobRoutesTests : StoreTests
     {
-        private readonly GetSettingEvent setting = Config.DefaultSetting;
-        private readonly IOperation server = Operation.Server;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "job-routes-" + Guid.NewGuid().ToString("N"));
-        private readonly BaiduSemEditorBllTests.Store store;
-
-        public EditorJobRoutesTests()
-        {
-            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
-            store = new BaiduSemEditorBllTests.Store(server);
-            Operation.Server = store;
-        }
-
-        public void Dispose()
-        {
-            Operation.Server = server;
-            Config.DefaultSetting = setting;
-            try { Directory.Delete(folder, true); } catch (IOException) { }
-        }
-
         [Fact]
         public void HuiChuanIdeaDelete_AddedIdeaRemoved_ServerIdeaMarkedDeletedAndTagged()
         {

@@ -15,30 +15,16 @@ namespace Prilarix.Tests
     /// first 029 Bll call, on the account's local store (the statements' keywords are hidden texts, so the
     /// store answers each read with the rows given here and keeps what the job writes, as EditorJobRoutesTests).
     /// </summary>
-    public class SogouJobRoutesTests : IDisposable
+    public class SogouJobRoutesTests : StoreTests
     {
         private const long Acc = 8813;
-        private readonly GetSettingEvent setting = Config.DefaultSetting;
-        private readonly IOperation server = Operation.Server;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "sogou-routes-" + Guid.NewGuid().ToString("N"));
-        private readonly BaiduSemEditorBllTests.Store store;
         private static readonly Sem.Tables.KeywordEditor K = Sem.KeywordEditor;
 
         public SogouJobRoutesTests()
         {
-            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
-            store = new BaiduSemEditorBllTests.Store(server);
-            Operation.Server = store;
             DBKeyHelper.GetTableIndex(Acc);   // the account's store is set up first
             store.Written.Clear();
             store.Read.Clear();
-        }
-
-        public void Dispose()
-        {
-            Operation.Server = server;
-            Config.DefaultSetting = setting;
-            try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
         private static GetExSelectedModel Chosen(params long[] ids) => new GetExSelectedModel

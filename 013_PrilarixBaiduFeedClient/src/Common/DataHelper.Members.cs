@@ -40,13 +40,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
         }
 
         // The stored video of this id: Key its id, Value its name (the idea's video title).
-        public static List<KeyValueItem> GetVideoValue(long accountId, long? videoId)
-        {
-            var cmd = BaiduFeed.Video.Select(BaiduFeed.Video.VideoId, BaiduFeed.Video.VideoName);
-            cmd.WhereBuilder = (WhereBuilder)(BaiduFeed.Video.VideoId == videoId);
-            var rows = cmd.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, accountId))?.Read();
-            return rows?.Select(r => new KeyValueItem { Key = r[BaiduFeed.Video.VideoId].ToString(), Value = r[BaiduFeed.Video.VideoName].ToString() }).ToList() ?? new List<KeyValueItem>();
-        }
+        public static List<KeyValueItem> GetVideoValue(long accountId, long? videoId) =>
+            new List<KeyValueItem> { new KeyValueItem { Key = videoId.ToString(), Value = r1C0sDWh6yUKiKhEak.GetVideoName(accountId, videoId ?? 0) } };
 
         // The groups' pin (双链库) settings: no table of the feed database and no call of the 042 adgroup
         // service holds them, so the groups have no pin state and no pin roles; IdeaCreateControl then shows
