@@ -207,5 +207,27 @@ namespace Prilarix.Tests
             Assert.False(result.Result);
             Assert.False(string.IsNullOrEmpty(result.Message));
         }
+
+        [Fact]
+        public void KeywordUrlEdit_AppendedQueryWrittenToThePcUrlOfTheChosenKeyword_TaggedAsEdited_PlanReturned()
+        {
+            // UrlEditManager.UrlEdit(Keyword, …) → BKeyword.UrlEdit(progress, acc, selection, URLEditModel, out plans):
+            // keyword 611 of plan 311 in account 9341, its PC URL http://a.com/p appended with ?src=sem.
+            var k = Sem.KeywordEditor;
+            store.Header = new[] { k.KeywordId.Name, k.PlanId.Name, k.GroupId.Name, k.Tag.Name, k.LocalStatus.Name, k.RepeatTag.Name, k.Repeat.Name, k.PcDestinationUrl.Name };
+            store.Rows.Add(new DataReaderValue[] { 611L, 311L, 411L, 0, "", 0, 0, "http://a.com/p" });
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9341);   // the account's store is set up first
+            store.Written.Clear();
+            var chosen = new GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 9341L, new List<long> { 611L } } } };
+            var url = new URLEditModel { URLOpt = Prilarix.ExControl.EURLEditOpt.Append, Str = "?src=sem", Columns = new List<SqlColumn> { k.PcDestinationUrl } };
+
+            BKeyword.UrlEdit(null, 9341, chosen, url, out List<long> plans);
+
+            Assert.Equal(new[] { 311L }, plans);
+            // The keyword's row: the new URL, tagged as edited (it was not a local add), by its id.
+            int upd = (int)Prilarix.Editor.BaiduSEM.ETagType.Update;
+            Assert.True(store.Written.Exists(s => s.Contains("KeywordEditor") && s.Contains("PcDestinationUrl='http://a.com/p?src=sem'") && s.Contains("Tag=" + upd) && s.Contains("611")),
+                string.Join(Environment.NewLine, store.Written));
+        }
     }
 }
