@@ -44,7 +44,10 @@ namespace Prilarix.Baidu.Feed
 		PageMainMenu = 17,
 		// 013 IdeaControl's grid clicks and its create popup: categories no file shows, numbered after the last (RULINGS 4).
 		Opt = 18,
-		EditRight = 19
+		EditRight = 19,
+		// 013 ConvControl's grid search/sort/filter and copy clicks, and its add/edit/copy-link clicks: categories no file shows, numbered after the last (RULINGS 4).
+		SearchClick = 20,
+		DataMarketFilter = 21
 	}
 
 	/// <summary>

@@ -11,6 +11,11 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
+// The team, member and account responses are QuaveNor.Ellanix.Organization's, the scope levels
+// PermissionService's, and the cached responses TeamDataCache's (under the name SdkManager).
+using static QuaveNor.Ellanix.Organization;
+using static QuaveNor.Ellanix.PermissionService;
+using SdkManager = Prilarix.Baidu.Feed.Client.Teams.TeamDataCache;
 
 namespace Prilarix.Baidu.Feed.Client
 {
@@ -58,12 +63,12 @@ namespace Prilarix.Baidu.Feed.Client
             // platform.
             if (DataCache.GroupId <= 0)
             {
-                var accList = SDK.Xiaolu.Account.GetAccList(EProduct.SaasBaidu, EPlatform.BaiduFeed);
+                var accList = QuaveNor.Ellanix.Account.GetAccList(EProduct.SaasBaidu, EPlatform.BaiduFeed);
                 if (accList != null)
                 {
                     foreach (var item in accList)
                     {
-                        SDK.Xiaolu.V4.Auth.SetTokenData(item.Plat, new SDK.Xiaolu.V4.OAuth.Token.TokenData()
+                        QuaveNor.Ellanix.V4.Auth.SetTokenData(item.Plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData()
                         {
                             UnionId = item.Aid.ToString(),
                             Name = item.AName,
@@ -113,12 +118,12 @@ namespace Prilarix.Baidu.Feed.Client
             }
 
             {
-                var accList = SDK.Xiaolu.Account.GetAccList(EProduct.SaasBaidu, EPlatform.BaiduFeed);
+                var accList = QuaveNor.Ellanix.Account.GetAccList(EProduct.SaasBaidu, EPlatform.BaiduFeed);
                 if (accList != null)
                 {
                     foreach (var item in accList)
                     {
-                        SDK.Xiaolu.V4.Auth.SetTokenData(item.Plat, new SDK.Xiaolu.V4.OAuth.Token.TokenData()
+                        QuaveNor.Ellanix.V4.Auth.SetTokenData(item.Plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData()
                         {
                             UnionId = item.Aid.ToString(),
                             Name = item.AName,
@@ -206,7 +211,7 @@ namespace Prilarix.Baidu.Feed.Client
                 var resultList = new List<JwTreeViewItemV2>();
                 var model = new JwTreeViewItemV2(new KeyValueUnionItem()
                 {
-                    Key = data.Tid,
+                    Key = data.Tid.ToString(),
                     Name = data.TName,
                     ParentKey = parent?.Key,
                 }) { Level = parent?.Level + 1 ?? 0, Tag = "Team" };
@@ -232,7 +237,7 @@ namespace Prilarix.Baidu.Feed.Client
                         {
                             resultList.Add(new JwTreeViewItemV2(new KeyValueUnionItem()
                             {
-                                Key = item.UId,
+                                Key = item.UId.ToString(),
                                 Name = item.UName,
                                 ParentKey = model?.Key,
                             })
@@ -268,7 +273,7 @@ namespace Prilarix.Baidu.Feed.Client
                 {
                     var model = new JwTreeViewItemV2(new KeyValueUnionItem()
                     {
-                        Key = item.TId,
+                        Key = item.TId.ToString(),
                         Name = item.TName,
                         ParentKey = item.ParTId.ToString(),
                     })
@@ -288,7 +293,7 @@ namespace Prilarix.Baidu.Feed.Client
                             {
                                 resultList.Add(new JwTreeViewItemV2(new KeyValueUnionItem()
                                 {
-                                    Key = item2.UId,
+                                    Key = item2.UId.ToString(),
                                     Name = item2.UName,
                                     ParentKey = model?.Key,
                                 })
@@ -325,7 +330,7 @@ namespace Prilarix.Baidu.Feed.Client
                     {
                         resultList.Add(new JwTreeViewItemV2(new KeyValueUnionItem()
                         {
-                            Key = item.UId,
+                            Key = item.UId.ToString(),
                             Name = item.UName,
                             ParentKey = string.Empty,
                         })

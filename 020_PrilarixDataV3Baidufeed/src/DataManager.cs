@@ -75,6 +75,7 @@ namespace Prilarix.Data.V3.Baidufeed {
 			Image.GetDeletedImageByUrlEvent+=methods.GetDeletedImageByUrlEvent;
 			Image.ListDeleteImageEvent+=methods.ListEvent;
 			Ocpc.ListEvent+=methods.ListEvent;
+			Ocpc.DeleteEvent+=methods.DeleteOcpcEvent;
 			FeedSdk.Plan.ListEvent+=methods.ListEvent;
 			FeedSdk.Plan.EditEvent+=methods.EditEvent;
 			FeedSdk.Plan.DeleteEvent+=methods.DeletePlanEvent;

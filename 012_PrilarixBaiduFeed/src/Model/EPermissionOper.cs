@@ -30,6 +30,8 @@ namespace Prilarix.Baidu.Feed.Model
 		批量操作 = Editor,
 		L2 = 5,
 		Add = 6,
-		创建推广 = Add
+		创建推广 = Add,
+		// 013 ConvControl's conversion-link edit: an edit, tested under the Editor flag.
+		EditMaterials = Editor
 	}
 }

@@ -34,6 +34,9 @@ using OrgHelper = Prilarix.QianChuan.Client.Controls.OrgHelper;
 // The auth-fail popup is ExControl's; the account platform is Prilarix.Common's (as on QuaveNor.Ellanix.Account.AccItem).
 using AuthFailManager = Prilarix.ExControl.AuthFailManager;
 using EPlatform = Prilarix.Common.EPlatform;
+// The task history is QuaveNor.Ellanix.V4's (as in 033 MainControl); the start product type is AppConfig's EProduct.
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using EStartProductType = Prilarix.Common.EProduct;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -16,5 +16,7 @@ public enum ResultState
 	// UploadMaterialToLibrary's name for a good upload: the same state as Success.
 	Succeed = Success,
 	// GroupControl.8's name for a good edit (as EState): the same state as Success.
-	Successful = Success
+	Successful = Success,
+	// ConvControl's name for a good result (as EExecState.OK): the same state as Success.
+	OK = Success
 }

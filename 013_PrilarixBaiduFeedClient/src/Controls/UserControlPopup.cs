@@ -313,6 +313,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         /// <summary>
+        /// The form 013 CreateConv calls (SetButton(ButtonType.Submit)): the button shown, its text left as it is.
+        /// </summary>
+        public void SetButton(ButtonType button) => SetButton(button, Visibility.Visible);
+
+        /// <summary>
         /// 设置按钮静态扩展
         /// </summary>
         /// <param name="button"></param>

@@ -7,7 +7,7 @@ namespace Prilarix.Baidu.Feed.Client.Teams
     /// Static cache shared by the whole process; each Get method loads lazily on first use and
     /// keeps the result until a refresh or RefreshAll.
     /// </summary>
-    class TeamDataCache
+    partial class TeamDataCache
     {
         private static QuaveNor.Ellanix.Organization.InfoResponse OrganizationInfo { get; set; }
         private static QuaveNor.Ellanix.Organization.TeamTreeItemResponse TeamTreeRoot { get; set; }

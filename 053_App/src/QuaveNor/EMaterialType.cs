@@ -294,5 +294,7 @@ namespace QuaveNor
         // materials' status codes: numbered after the largest (a choice).
         Tab = 39,
         Layer = 40,
+        // 013 ConvControl asks the push limit of its conversion links (the OCPC conversions) so.
+        OcpcMaterial = Ocpc,
     }
 }

@@ -379,6 +379,9 @@ namespace QuaveNor.Ellanix.V4
         /// <summary>
         /// 设置对应的授权信息到本地
         /// </summary>
+        // 013 LoginService and TeamDataCache hand the platform of Prilarix.Common (the same numbers).
+        public static void SetTokenData(Prilarix.Common.EPlatform plat, OAuth.Token.TokenData data) => SetTokenData((EPlatform)(int)plat, data);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetTokenData(EPlatform plat, OAuth.Token.TokenData data)
         {

@@ -8,7 +8,7 @@ using Prilarix.Common.Extensions;
 
 namespace QuaveNor.Ellanix.V4
 {
-    public class HistoryTask
+    public partial class HistoryTask
     {
         public class HistoryTaskItem : INotifyPropertyChanged
         {

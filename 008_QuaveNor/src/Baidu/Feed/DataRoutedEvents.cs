@@ -75,6 +75,14 @@ namespace QuaveNor.Baidu.Feed
     public partial class Ocpc
     {
         public static event DataRoutedEventHandler<OcpcTransFeedInfo> ListEvent;
+        public static event DataRoutedEventHandler<long> DeleteEvent;
+
+        /// <summary>
+        /// 013 ConvControl's local saves and removals of conversion links (Ocpc.List(auth, infos),
+        /// Ocpc.Delete(auth, id)): handed to the data store that hooks the events; 0 without one.
+        /// </summary>
+        public static int List(Auth auth, params OcpcTransFeedInfo[] datas) => ListEvent?.Invoke(auth, datas) ?? 0;
+        public static int Delete(Auth auth, params long[] ids) => DeleteEvent?.Invoke(auth, ids) ?? 0;
     }
 
     public partial class Plan

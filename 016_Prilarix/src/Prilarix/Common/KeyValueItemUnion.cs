@@ -68,5 +68,9 @@ namespace Prilarix.Common
         /// 父key
         /// </summary>
         public string Parent { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set; }
+
+        // 013 LoginService's names for the entry's text and its parent key: Value and Parent.
+        public string Name { get => Value; set => Value = value; }
+        public string ParentKey { get => Parent; set => Parent = value; }
     }
 }

@@ -51,7 +51,25 @@ namespace QuaveNor.Ellanix
             public long GId { get; set; }
         }
 
-        [Serializable] public class InfoResponse { }
+        [Serializable]
+        public class InfoResponse
+        {
+            /// <summary>
+            /// 当前成员所在团队 (013 LoginService)
+            /// </summary>
+            public List<TeamInfo> Teams { get; set; }
+        }
+
+        /// <summary>
+        /// 团队 (013 LoginService: a team the member is in, and a member's teams)
+        /// </summary>
+        [Serializable]
+        public class TeamInfo
+        {
+            public long TId { get; set; }
+            public string TName { get; set; }
+            public long ParTId { get; set; }
+        }
         #endregion
 
         #region 团队
@@ -67,7 +85,16 @@ namespace QuaveNor.Ellanix
             public long GId { get; set; }
         }
 
-        [Serializable] public class TeamTreeItemResponse { }
+        [Serializable]
+        public class TeamTreeItemResponse
+        {
+            public long Tid { get; set; }
+            public string TName { get; set; }
+            /// <summary>
+            /// 下级团队
+            /// </summary>
+            public List<TeamTreeItemResponse> Items { get; set; }
+        }
         [Serializable] public class TeamListRequest { }
         [Serializable] public class TeamAddRequest { }
         [Serializable] public class TeamAddResponse { }
@@ -96,7 +123,16 @@ namespace QuaveNor.Ellanix
             public List<long> TIds { get; set; }
         }
 
-        [Serializable] public class TeamUserItemResponse { }
+        [Serializable]
+        public class TeamUserItemResponse
+        {
+            public long UId { get; set; }
+            public string UName { get; set; }
+            /// <summary>
+            /// 成员所在团队
+            /// </summary>
+            public List<TeamInfo> Tls { get; set; }
+        }
 
         [Serializable]
         public class TeamUserAccountListRequest
@@ -110,10 +146,22 @@ namespace QuaveNor.Ellanix
         [Serializable]
         public class GroupTeamUserAccountItemResponse
         {
-            public EPlatform Plat { get; set; }
+            // The platform of Prilarix.Common, as the clients compare it (013 LoginService, AccountActions).
+            public Prilarix.Common.EPlatform Plat { get; set; }
             public long AccId { get; set; }
             public string AccName { get; set; }
             public string TokenOpenId { get; set; }
+            public string AccNote { get; set; }
+            /// <summary>
+            /// 账户所属成员 (013 LoginService, AccountActions)
+            /// </summary>
+            public List<AccBelongUserItem> BUsers { get; set; }
+        }
+
+        [Serializable]
+        public class AccBelongUserItem
+        {
+            public long UId { get; set; }
         }
 
         [Serializable] public class TeamUserAccountListSimpleRequest { }

@@ -497,6 +497,10 @@ namespace QuaveNor.Ellanix
           Company,
           Department,
           Oneself,
+          // 013 LoginService's names: Dept is the department level; Self, the level its widest listing
+          // (every group account, the whole team tree) runs under, no file shows: numbered after the last (RULINGS 4).
+          Dept = Department,
+          Self = 4,
         }
 
         /// <summary>

@@ -19,6 +19,13 @@ using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 // EPlatform is in Prilarix.Common and in QuaveNor: the screens name the Prilarix.Common one.
 using EPlatform = Prilarix.Common.EPlatform;
+// The conversion links and their SDK calls are QuaveNor.Baidu.Feed's (its Model's OcpcTransFeedInfo, Ocpc
+// and QuaveNor.Auth); the result states are the client's ResultState.
+using OcpcTransFeedInfo = QuaveNor.Baidu.Feed.Model.OcpcTransFeedInfo;
+using OcpcTransFeedEdit = QuaveNor.Baidu.Feed.Model.OcpcTransFeedEdit;
+using Ocpc = QuaveNor.Baidu.Feed.Ocpc;
+using Auth = QuaveNor.Auth;
+using EExecState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 {
@@ -300,7 +307,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
             {
                 TrackingManager.ClickAsync(ETrackCode.DataMarketFilter, 1013000, $"新建转化链接按钮-{PageCode}", "");
                 CreateConvs dialog = new CreateConvs();
-                dialog.ClickSubmit += delegate (UserControlPopup.ButtonType bt, object obj)
+                dialog.ClickSubmit += delegate (UserControlPopup.ButtonType bt, UserControlPopup obj)
                 {
                     CreateConvs module = (CreateConvs)obj;
                     List<SelectedIndex<OcpcTransFeedEdit>> itemAdd = module.Result.Data;
@@ -375,7 +382,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                 }
                 CreateConv dialog = new CreateConv();
 
-                dialog.ClickSubmit += delegate (UserControlPopup.ButtonType bt, object obj)
+                dialog.ClickSubmit += delegate (UserControlPopup.ButtonType bt, UserControlPopup obj)
                 {
                     CreateConv module = (CreateConv)obj;
                     List<SelectedIndex<OcpcTransFeedEdit>> itemAdd = module.Result.Data;
@@ -471,7 +478,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                 module.SetTitle("复制转化链接");
                 module.SetAccList(aAccIdList);
                 module.SetDesc("已选【" + itemListSelect.Count.ToString() + "】个转化，请选择要复制到的账户");
-                module.ClickSubmit += delegate (UserControlPopup.ButtonType bt, object obj)
+                module.ClickSubmit += delegate (UserControlPopup.ButtonType bt, UserControlPopup obj)
                 {
                     ModuleSelectAccount asSlectAccouts = (ModuleSelectAccount)obj;
                     List<AccItem> aSlectAccoutList = asSlectAccouts.Result.Data;
@@ -526,7 +533,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                                     // Type is fixed at 3 for every item. Each pair supplies the
                                     // target as ToUserId and the link id as SrcAssetId.
                                     var res = AssetShareFeed.AddAssetShareFeed(item.accId, idList.Select(
-                                        kv => new AssetShareFeedItem { Type = 3, SrcAssetId = kv.Value, ToUserId = kv.Key })
+                                        kv => new AssetShareFeedItem { Type = (EShareType)3, SrcAssetId = kv.Value, ToUserId = kv.Key })
                                         .ToArray());
                                     // A nonzero Status is treated as failure. Each failed item's
                                     // link id is logged, with its message passed through HisMess.

@@ -267,7 +267,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 				// 5 (S2S).
 				int conv_type = Convert.ToInt32(JwGroupBox_PostbackType.GetSelectedKey());
 				// Empty rows are skipped, so a blank trailing line does not count as an entry.
-				List<string> textlines = JwRichBox_Conv.GetLinesText(ignoreEmptyRow: true);
+				List<string> textlines = JwRichBox_Conv.GetLinesText(aRemoveEmpty: true);
 				List<JwComboBoxItem> Accountlist = JwComboBox_Account.GetSelectedItems();
 				var info = new List<OcpcTransFeedEdit>();
 				var ss = new List<SelectedIndex<OcpcTransFeedEdit>>();

@@ -14,5 +14,7 @@ public enum EAppType
 	[AttachBinderData("iOS")]
 	iOS = 1,
 	[AttachBinderData("电商店铺")]
-	Shop = 7
+	Shop = 7,
+	// ConvControl's channel promotion (渠道推广): its AppType filter gives it 3, Web's value.
+	Channel = Web
 }

@@ -12,5 +12,7 @@ public enum ETransStatus
 	[AttachBinderData("已激活")]
 	已激活 = 1,
 	[AttachBinderData("未激活")]
-	未激活 = 2
+	未激活 = 2,
+	// ConvControl's name for a link not yet activated (its filter's "未完成"): the same state as 未激活.
+	unfinished = 未激活
 }

@@ -50,5 +50,11 @@ namespace QuaveNor.Feed.Baidu
         {
             return new ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> { Status = EStatus.Fail };
         }
+
+        // 013 ConvControl shares a batch of conversion links at once: the same answer.
+        public static ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> AddAssetShareFeed(long accountId, AssetShareFeedItem[] items)
+        {
+            return new ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> { Status = EStatus.Fail };
+        }
     }
 }
