@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Prilarix.Baidu.Feed.Model;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
@@ -9,5 +10,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
         internal List<MLeftTreeFilter> FilterLeftTree => _treeTypes;
         internal List<MLeftTreeFilter> LeftTreeFilters => _treeTypes;
+
+        // PlanControl.ReloadTreePlanEvent hands its accounts as QuaveNor.Model selected indexes: each is
+        // carried across as it is to the handler, which takes the QuaveNor.Ellanix form.
+        private void Control_Plan_ReloadTreePlanEvent(List<QuaveNor.Model.SelectedIndex<long>> accItems)
+            => Control_Plan_ReloadTreePlanEvent(accItems?.Select(a => new QuaveNor.Ellanix.SelectedIndex<long>(a.plat, a.accId, a.keys)).ToList());
     }
 }

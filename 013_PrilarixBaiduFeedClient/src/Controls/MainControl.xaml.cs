@@ -153,7 +153,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // key.Tag must hold a boxed long plan id, otherwise the unboxing cast throws. Index 2
             // is the ad group tab in XAML order.
-            Control_Group.JwDataGrid_Group.SetFilterCustomWhere("计划", key.Key, (WhereBuilder)(PlanList.PlanId == (long)key.Tag));
+            Control_Group.JwDataGrid_Group.SetFilterCustomWhere("计划", key.Key, (WhereBuilder)(BaiduFeed.PlanList.PlanId == (long)key.Tag));
             TabControl_Main.SelectedIndex = 2; //跳转到单元标签
         }
 
@@ -164,7 +164,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private void Control_Group_ClickGroupNameEvent(KeyValueItem key)
         {
             // key.Tag must hold a boxed long group id. Index 3 is the creative tab.
-            Control_Idea.JwDataGrid_Idea.SetFilterCustomWhere("单元", key.Key, (WhereBuilder)(GroupList.GroupId == (long)key.Tag));
+            Control_Idea.JwDataGrid_Idea.SetFilterCustomWhere("单元", key.Key, (WhereBuilder)(BaiduFeed.GroupList.GroupId == (long)key.Tag));
             TabControl_Main.SelectedIndex = 3; //跳转到创意标签
         }
 
