@@ -50,7 +50,10 @@ namespace Prilarix.Baidu.Feed
 		列表操作 = DataGrid,
 		Filter = DataGrid,
 		上传素材 = 20,
-		ClickBtn = 上传素材
+		ClickBtn = 上传素材,
+		// 013 ConvControl's grid search/sort/filter and copy clicks, and its add/edit/copy-link clicks: categories no file shows, numbered after the last (RULINGS 4).
+		SearchClick = 21,
+		DataMarketFilter = 22
 	}
 
 	/// <summary>

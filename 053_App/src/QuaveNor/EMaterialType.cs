@@ -297,5 +297,7 @@ namespace QuaveNor
         // 013 VideoControl asks the limit of its asset (video) shares under this name: the share (分享).
         [AttachBinderData("分享")]
         AssetShare = Share,
+        // 013 ConvControl asks the push limit of its conversion links (the OCPC conversions) so.
+        OcpcMaterial = Ocpc,
     }
 }

@@ -51,7 +51,11 @@ namespace QuaveNor.Feed.Baidu
             return new ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> { Status = EStatus.Fail };
         }
 
+<<<<<<< HEAD
         // 013 VideoControl shares a batch of videos in one call: answered the same way.
+=======
+        // 013 ConvControl shares a batch of conversion links at once: the same answer.
+>>>>>>> w-99h
         public static ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> AddAssetShareFeed(long accountId, AssetShareFeedItem[] items)
         {
             return new ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> { Status = EStatus.Fail };
