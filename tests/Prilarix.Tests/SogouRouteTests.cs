@@ -60,6 +60,24 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void IdeaUrlEdit_PcChoiceRewritesOnlyThePcLink()
+        {
+            // ModuleURLEdit's range choice "电脑推广URL" for ideas (UrlEditSource.IdeaEditSource) → UrlEditManager →
+            // BIdea.UrlEdit: the PC link gets the query, the mobile link is left.
+            var i = Sem.IdeaEditor;
+            store.Header = new[] { i.IdeaId.Name, i.GroupId.Name, i.AdgroupId.Name, i.PlanId.Name, i.LocalStatus.Name, i.SystemStatus.Name,
+                i.PcDestinationUrl.Name, i.MobileDestinationUrl.Name };
+            store.Rows.Add(new DataReaderValue[] { 6001L, 600L, 600L, 60L, "", 0, "http://a.com/i", "http://m.a.com/i" });
+            var chosen = new GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { Acc, new List<long> { 6001 } } }, mIndexs = new List<SearchIndex>() };
+
+            var url = new URLEditModel { URLOpt = EURLEditOpt.Append, Str = "?from=sg", Columns = UrlEditSource.IdeaEditSource["电脑推广URL"].Column };
+            BIdea.UrlEdit(null, Acc, chosen, url, out List<long> plans, out List<long> groups);
+
+            Assert.Contains(store.Written, s => s.Contains("http://a.com/i?from=sg"));
+            Assert.DoesNotContain(store.Written, s => s.Contains("http://m.a.com/i?from=sg"));
+        }
+
+        [Fact]
         public void PaymentNotice_AsksTheServerAgainForTheEditorsRight()
         {
             // AppInitializer's IpcClient.RecvEvent.Soft.PayComplete → WorkPanel._IpcClient_PayComplete → 029

@@ -71,7 +71,10 @@ namespace Prilarix.Editor.SogouSEM.Model
 					Content = "电脑和移动推广URL同时替换",
 					Column = new List<SqlColumn>
 					{
-						IdeaEditor.PcDestinationUrl
+						IdeaEditor.PcDisplayUrl,
+						IdeaEditor.PcDestinationUrl,
+						IdeaEditor.MobileDisplayUrl,
+						IdeaEditor.MobileDestinationUrl
 					}
 				}
 			},
@@ -105,7 +108,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 					Content = "仅电脑推广URL替换",
 					Column = new List<SqlColumn>
 					{
-						IdeaEditor.MobileDestinationUrl
+						IdeaEditor.PcDestinationUrl
 					}
 				}
 			},
@@ -163,9 +166,6 @@ namespace Prilarix.Editor.SogouSEM.Model
 					Content = "仅移动推广URL替换",
 					Column = new List<SqlColumn>
 					{
-						IdeaEditor.PcDisplayUrl,
-						IdeaEditor.PcDestinationUrl,
-						IdeaEditor.MobileDisplayUrl,
 						IdeaEditor.MobileDestinationUrl
 					}
 				}
