@@ -16,29 +16,15 @@ namespace Prilarix.Tests
     /// Sogou SEM editor (issue 25): routes from the 030 screens into 029, on the account's local store
     /// (SogouJobRoutesTests' fixture), and the shell's payment notice into the editor's permission query.
     /// </summary>
-    public class SogouRouteTests : IDisposable
+    public class SogouRouteTests : StoreTests
     {
         private const long Acc = 8814;
-        private readonly GetSettingEvent setting = Config.DefaultSetting;
-        private readonly IOperation server = Operation.Server;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "sogou-route-" + Guid.NewGuid().ToString("N"));
-        private readonly BaiduSemEditorBllTests.Store store;
 
         public SogouRouteTests()
         {
-            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
-            store = new BaiduSemEditorBllTests.Store(server);
-            Operation.Server = store;
             DBKeyHelper.GetTableIndex(Acc);   // the account's store is set up first
             store.Written.Clear();
             store.Read.Clear();
-        }
-
-        public void Dispose()
-        {
-            Operation.Server = server;
-            Config.DefaultSetting = setting;
-            try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
         [Fact]
