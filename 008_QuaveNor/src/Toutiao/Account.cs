@@ -162,7 +162,7 @@ namespace QuaveNor.Toutiao
                 {
                     advertiser_id = _auth.accountId,
                     budget = editinfo.Budget,
-                    budget_mode = editinfo.BudgetMode.ToString()
+                    budget_mode = editinfo.BudgetMode.ApiName()
                 });
             }, (data) =>
             {

@@ -61,18 +61,15 @@ namespace QuaveNor.Toutiao
             {
                 advertiser_id = a.AccountId,
                 budget = a.Budget,
-                budget_mode = ApiName(a.BudgetMode),
+                budget_mode = a.BudgetMode.ApiName(),
                 campaign_name = a.GroupName,
                 landing_type = a.LandingType.ToString(),
-                operation = ApiName(a.Pause)
+                operation = a.Pause.ApiName()
             };
             r.delivery_related_num = a.DeliveryRelatedNum == null ? null : a.DeliveryRelatedNum.ToString();
-            r.marketing_purpose = a.MarketingPurpose == null ? null : a.MarketingPurpose.ToString();
+            r.marketing_purpose = a.MarketingPurpose == null ? null : a.MarketingPurpose.ApiName();
             return r;
         }
-        // A value's first declared name, the one the platform takes: ToString may answer any alias of the value
-        // (EBudgetType.DAY, EOptStatus.NoPause, ...).
-        private static string ApiName(System.Enum e) => e == null ? "" : Array.Find(e.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.GetValue(null).Equals(e)).Name;
         /// <summary>
         /// Builds an update request carrying only the id, name, budget mode and budget.
         /// </summary>
@@ -85,7 +82,7 @@ namespace QuaveNor.Toutiao
             // A missing GroupId is sent as campaign id 0.
             r.campaign_id = a.GroupId == null ? 0 : a.GroupId.Value;
             r.campaign_name = a.GroupName;
-            r.budget_mode = a.BudgetMode == null ? null : a.BudgetMode.Value.ToString();
+            r.budget_mode = a.BudgetMode == null ? null : a.BudgetMode.Value.ApiName();
             r.budget = a.Budget;
             return r;
         }

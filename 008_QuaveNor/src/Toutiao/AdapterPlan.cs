@@ -182,7 +182,7 @@ namespace QuaveNor.Toutiao
 			{
 				advertiser_id = edit.AccountId,
 				budget = edit.Budget,
-				budget_mode = edit.BudgetMode.ToString(),
+				budget_mode = edit.BudgetMode.ApiName(),
 				campaign_name = edit.PlanName,
 				landing_type = edit.LandingType.ToString()
 			};
@@ -206,7 +206,7 @@ namespace QuaveNor.Toutiao
 				campaign_id = (edit.PlanId ?? 0),
 				campaign_name = edit.PlanName,
 				modify_time = edit.ModifyTime,
-				budget_mode = ((!edit.BudgetMode.HasValue) ? null : edit.BudgetMode.Value.ToString()),
+				budget_mode = ((!edit.BudgetMode.HasValue) ? null : edit.BudgetMode.Value.ApiName()),
 				budget = edit.Budget
 			};
 		}

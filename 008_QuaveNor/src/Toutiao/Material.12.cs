@@ -451,7 +451,7 @@ namespace QuaveNor.Toutiao
                     delivery_range = ddata.DeliveryRange.ToString(),
                     flow_control_mode = ddata.FlowControlMode.ToString(),
                     external_action = ddata.DeepExternalAction == null ? null : ddata.ExternalAction.ToString(),
-                    smart_bid_type = ddata.SmartBidType.ToString()
+                    smart_bid_type = ddata.SmartBidType.ApiName()
                 })
             );
         }

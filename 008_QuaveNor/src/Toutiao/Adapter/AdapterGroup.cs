@@ -608,7 +608,7 @@ namespace QuaveNor.Toutiao.Adapter
                 operation = item.Operation,
                 delivery_range = item.DeliveryRange.ToString(),
                 union_video_type = item.UnionVideoType.ToString(),
-                budget_mode = item.BudgetMode.ToString(),
+                budget_mode = item.BudgetMode.ApiName(),
                 budget = item.Budget,
                 start_time = item.StartTime,
                 end_time = item.EndTime,

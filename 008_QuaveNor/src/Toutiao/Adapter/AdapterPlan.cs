@@ -231,7 +231,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
             union_video_type =
                 entity.UnionVideoType == null ? null : entity.UnionVideoType.ToString(),
             budget_mode =
-                entity.BudgetMode == null ? null : entity.BudgetMode.ToString(),
+                entity.BudgetMode == null ? null : entity.BudgetMode.ApiName(),
             budget = entity.Budget,
             start_time = entity.StartTime == null
                 ? null
@@ -246,13 +246,13 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
             cpa_bid = entity.CpaBid,
             flow_control_mode = entity.FlowControlMode.ToString(),
             convert_id = entity.ConvertId,
-            deep_bid_type = entity.DeepBidType == null ? null : entity.DeepBidType.Value.ToString(),
+            deep_bid_type = entity.DeepBidType == null ? null : entity.DeepBidType.Value.ApiName(),
             deep_cpabid = entity.DeepCpabid,
             hide_if_converted = entity.HideIfConverted == null
                 ? null
                 : entity.HideIfConverted.Value.ToString(),
             hide_if_exists = entity.HideIfExists,
-            smart_bid_type = entity.SmartBidType.ToString(),
+            smart_bid_type = entity.SmartBidType.ApiName(),
             adjust_cpa = entity.AdjustCpa,
             unique_fk = entity.UniqueFk,
             roi_goal = entity.RoiGoal,
@@ -264,13 +264,13 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
             aweme_fan_behaviors = entity.AwemeFanBehaviors == null
                 ? null
                 : entity.AwemeFanBehaviors.Select(t => t.ToString()).ToList(),
-            download_type = entity.DownloadType == null ? null : entity.DownloadType.ToString(),
+            download_type = entity.DownloadType == null ? null : entity.DownloadType.ApiName(),
             download_url = entity.DownloadUrl == "" ? null : entity.DownloadUrl,
             app_type = entity.AppType == null ? null : entity.AppType.ToString(),
             package = entity.Package,
             android_osv = entity.AndroidOsv == null
                 ? null
-                : entity.AndroidOsv.ToString().TrimStart('_').Replace('_', '.'),
+                : entity.AndroidOsv.ApiName().TrimStart('_').Replace('_', '.'),
             ios_osv = entity.IosOsv == null
                 ? null
                 : entity.IosOsv.Value.ToString().TrimStart('_').Replace('_', '.'),
@@ -280,7 +280,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
                 : entity.AppBehaviorTarget.Value.ToString(),
             app_category = entity.AppCategory,
             app_ids = entity.AppIds,
-            download_mode = entity.DownloadMode == null ? null : entity.DownloadMode.Value.ToString(),
+            download_mode = entity.DownloadMode == null ? null : entity.DownloadMode.Value.ApiName(),
             product_platform_id = entity.ProductPlatformId,
             category_type = entity.CategoryType == null ? null : entity.CategoryType.ToString(),
             dpa_categories = entity.DpaCategories == null ? null : entity.DpaCategories,
@@ -319,7 +319,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
             retargeting_tags_exclude = entity.RetargetingTagsExclude == null
                 ? null
                 : entity.RetargetingTagsExclude,
-            gender = entity.Gender == null ? null : entity.Gender.ToString(),
+            gender = entity.Gender == null ? null : entity.Gender.ApiName(),
             age = entity.Age == null ? null : entity.Age.Select(t => t.ToString()).ToList(),
             carrier = entity.Carrier == null ? null : entity.Carrier.Select(t => t.ToString()).ToList(),
             ac = entity.Ac == null
@@ -327,22 +327,22 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
                 : entity.Ac.Select(t => t.ToString().TrimStart('_').Replace('_', '.')).ToList(),
             device_brand = entity.DeviceBrand == null
                 ? null
-                : entity.DeviceBrand.Select(t => t.ToString()).ToList(),
+                : entity.DeviceBrand.Select(t => t.ApiName()).ToList(),
             article_category = entity.ArticleCategory == null
                 ? null
                 : entity.ArticleCategory.Select(t => t.ToString()).ToList(),
             activate_type = entity.ActivateType == null
                 ? null
                 : entity.ActivateType.Select(t => t.ToString()).ToList(),
-            district = entity.District.ToString() == "" ? null : entity.District.ToString(),
+            district = entity.District.ApiName() == "" ? null : entity.District.ApiName(),
             city = entity.City == null ? null : entity.City.Select(t => MyConvert.ToLong(t, 0)).ToList(),
             business_ids = entity.BusinessIds == null ? null : entity.BusinessIds,
-            location_type = entity.LocationType == null ? null : entity.LocationType.ToString(),
+            location_type = entity.LocationType == null ? null : entity.LocationType.ApiName(),
             ad_tag = entity.AdTagS,
             interest_tags = entity.InterestTags,
             superior_popularity_type = entity.SuperiorPopularityType == null
                 ? null
-                : entity.SuperiorPopularityType.Value.ToString(),
+                : entity.SuperiorPopularityType.Value.ApiName(),
             flow_package = entity.FlowPackage,
             exclude_flow_package = entity.ExcludeFlowPackage,
             device_type = entity.DeviceType == null
@@ -354,7 +354,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
                 : entity.AutoExtendTargets.Select(t => t.ToString()).ToList(),
             launch_price = entity.LaunchPrice,
             interest_action_mode =
-                entity.InterestActionMode == null ? null : entity.InterestActionMode.Value.ToString(),
+                entity.InterestActionMode == null ? null : entity.InterestActionMode.Value.ApiName(),
             action_scene = ConvertActionScene(entity.Actions.ActionScene),
             action_days = entity.Actions.ActionDays,
             action_categories = entity.Actions.ActionCategories == null ? null : entity.Actions.ActionCategories,
@@ -416,7 +416,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
             // Unlike the create path, a missing convert id is sent as 0 instead of being left
             // null.
             item.convert_id = entity.ConvertId == null ? 0 : entity.ConvertId.Value;
-            item.deep_bid_type = entity.DeepBidType == null ? null : entity.DeepBidType.Value.ToString();
+            item.deep_bid_type = entity.DeepBidType == null ? null : entity.DeepBidType.Value.ApiName();
             // A missing deep bid is likewise sent as 0 rather than omitted.
             item.deep_cpabid = entity.DeepCpabid == null ? 0 : entity.DeepCpabid.Value;
             item.hide_if_converted =
@@ -451,7 +451,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
             // below go through the same mapping.
             item.android_osv = entity.AndroidOsv == null
                 ? null
-                : entity.AndroidOsv.ToString().TrimStart('_').Replace('_', '.');
+                : entity.AndroidOsv.ApiName().TrimStart('_').Replace('_', '.');
             item.ios_osv = entity.IosOsv == null
                 ? null
                 : entity.IosOsv.Value.ToString().TrimStart('_').Replace('_', '.');
@@ -462,8 +462,8 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
                 entity.AppBehaviorTarget == null ? null : entity.AppBehaviorTarget.Value.ToString();
             item.app_category = entity.AppCategory;
             item.app_ids = entity.AppIds;
-            item.download_mode = entity.DownloadMode == null ? null : entity.DownloadMode.Value.ToString();
-            item.download_type = entity.DownloadType == null ? null : entity.DownloadType.Value.ToString();
+            item.download_mode = entity.DownloadMode == null ? null : entity.DownloadMode.Value.ApiName();
+            item.download_type = entity.DownloadType == null ? null : entity.DownloadType.Value.ApiName();
             item.category_type = entity.CategoryType == null ? null : entity.CategoryType.Value.ToString();
             item.dpa_categories = entity.DpaCategories;
             item.dpa_products = entity.DpaProducts;
@@ -488,7 +488,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
 
             item.retargeting_tags_include = entity.RetargetingTagsInclude;
             item.retargeting_tags_exclude = entity.RetargetingTagsExclude;
-            item.gender = entity.Gender == null ? null : entity.Gender.Value.ToString();
+            item.gender = entity.Gender == null ? null : entity.Gender.Value.ApiName();
             item.age = entity.Age == null ? null : entity.Age.Select(t => t.ToString()).ToList();
             item.carrier = entity.Carrier == null ? null : entity.Carrier.Select(t => t.ToString()).ToList();
             // Network types are mapped like OS versions: the leading underscore is trimmed and
@@ -496,7 +496,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
             item.ac = entity.Ac == null ? null : entity.Ac.Select(t => t.ToString().TrimStart('_').Replace('_', '.')).ToList();
             item.device_brand = entity.DeviceBrand == null
                 ? null
-                : entity.DeviceBrand.Select(t => t.ToString()).ToList();
+                : entity.DeviceBrand.Select(t => t.ApiName()).ToList();
             item.article_category = entity.ArticleCategory == null
                 ? null
                 : entity.ArticleCategory.Select(t => t.ToString()).ToList();
@@ -504,17 +504,17 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
                 ? null
                 : entity.ActivateType.Select(t => t.ToString()).ToList();
             // District is always converted with ToString, and an empty result is sent as null.
-            item.district = entity.District.ToString() == "" ? null : entity.District.ToString();
+            item.district = entity.District.ApiName() == "" ? null : entity.District.ApiName();
             // City values that cannot be parsed become 0 through the default argument, not an
             // error.
             item.city = entity.City == null ? null : entity.City.Select(t => MyConvert.ToLong(t, 0)).ToList();
             item.business_ids = entity.BusinessIds;
-            item.location_type = entity.LocationType == null ? null : entity.LocationType.ToString();
+            item.location_type = entity.LocationType == null ? null : entity.LocationType.ApiName();
             item.ad_tag = entity.AdTagS;
             item.interest_tags = entity.InterestTags;
             item.superior_popularity_type = entity.SuperiorPopularityType == null
                 ? null
-                : entity.SuperiorPopularityType.Value.ToString();
+                : entity.SuperiorPopularityType.Value.ApiName();
             item.flow_package = entity.FlowPackage;
             item.exclude_flow_package = entity.ExcludeFlowPackage;
             item.device_type = entity.DeviceType == null
@@ -526,7 +526,7 @@ public class AdapterPlan : BasicAdapterToutiao<AdItem>
                 : entity.AutoExtendTargets.Select(t => t.ToString()).ToList();
             item.launch_price = entity.LaunchPrice;
             item.interest_action_mode =
-                entity.InterestActionMode == null ? null : entity.InterestActionMode.Value.ToString();
+                entity.InterestActionMode == null ? null : entity.InterestActionMode.Value.ApiName();
             // When there are no actions, empty lists are sent for the scene, category and word
             // fields, but action_days is left null. The create path reads entity.Actions with no
             // such check.

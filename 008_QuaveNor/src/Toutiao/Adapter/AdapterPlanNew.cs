@@ -347,14 +347,14 @@ namespace QuaveNor.Toutiao.Adapter
             ds.campaign_id = a.GroupId.Value;
             ds.name = a.PlanName;
             ds.operation = a.Operation;
-            ds.download_type = (a.DownloadType == null ? null : a.DownloadType.ToString());
+            ds.download_type = (a.DownloadType == null ? null : a.DownloadType.ApiName());
             ds.download_url = a.DownloadUrl;
             ds.package = a.Package;
             ds.app_type = (a.AppType == null ? null : a.AppType.ToString());
-            ds.download_mode = (a.DownloadMode == null ? null : a.DownloadMode.ToString());
+            ds.download_mode = (a.DownloadMode == null ? null : a.DownloadMode.ApiName());
             ds.open_url = a.OpenUrl;
             ds.delivery_range = (a.DeliveryRange == null ? null : a.DeliveryRange.ToString());
-            ds.inventory_catalog = (a.InventoryCatalog == null ? null : a.InventoryCatalog.ToString());
+            ds.inventory_catalog = (a.InventoryCatalog == null ? null : a.InventoryCatalog.ApiName());
             ds.inventory_type = a.InventoryType != null
                 ? (from item in a.InventoryType select item.ToString()).ToList()
                 : null;
@@ -380,19 +380,19 @@ namespace QuaveNor.Toutiao.Adapter
             ds.audience_package_id = a.AudiencePackageId;
             // ToString on a nullable with no value returns an empty string. This maps a missing
             // District to null instead of sending "".
-            ds.district = a.District.ToString() == "" ? null : a.District.ToString();
+            ds.district = a.District.ApiName() == "" ? null : a.District.ApiName();
             // Each city entry is parsed to long, and an entry that cannot be parsed becomes 0
             // rather than throwing.
             ds.city = a.City == null ? null : (from item in a.City select MyConvert.ToLong(item, 0L)).ToList();
             ds.business_ids = a.BusinessIds == null ? null : a.BusinessIds;
             ds.geolocation = a.Geolocation == null ? null : GetGeoLocationItem(a.Geolocation);
-            ds.location_type = a.LocationType == null ? null : a.LocationType.ToString();
-            ds.gender = a.Gender == null ? null : a.Gender.ToString();
+            ds.location_type = a.LocationType == null ? null : a.LocationType.ApiName();
+            ds.gender = a.Gender == null ? null : a.Gender.ApiName();
             ds.age = a.Age != null ? (from item in a.Age select item.ToString()).ToList() : null;
             ds.career = a.Career == null ? null : (from item in a.Career select item.ToString()).ToList();
             ds.retargeting_tags_include = a.RetargetingTagsInclude == null ? null : a.RetargetingTagsInclude;
             ds.retargeting_tags_exclude = a.RetargetingTagsExclude == null ? null : a.RetargetingTagsExclude;
-            ds.interest_action_mode = a.InterestActionMode == null ? null : a.InterestActionMode.Value.ToString();
+            ds.interest_action_mode = a.InterestActionMode == null ? null : a.InterestActionMode.Value.ApiName();
             ds.action_scene = a.ActionScene != null
                 ? (from item in a.ActionScene select item.ToString()).ToList()
                 : null;
@@ -418,7 +418,7 @@ namespace QuaveNor.Toutiao.Adapter
             ds.filter_own_aweme_fans = a.FilterOwnAwemeFans == null ? null : a.FilterOwnAwemeFans;
             ds.superior_popularity_type = a.SuperiorPopularityType == null
                 ? null
-                : a.SuperiorPopularityType.Value.ToString();
+                : a.SuperiorPopularityType.Value.ApiName();
             ds.flow_package = a.FlowPackage;
             ds.exclude_flow_package = a.ExcludeFlowPackage;
             ds.platform = a.Platform != null
@@ -429,7 +429,7 @@ namespace QuaveNor.Toutiao.Adapter
             // different pattern changes the value that is sent.
             ds.android_osv = a.AndroidOsv == null
                 ? null
-                : a.AndroidOsv.ToString().TrimStart('_').Replace('_', '.');
+                : a.AndroidOsv.ApiName().TrimStart('_').Replace('_', '.');
             ds.ios_osv = a.IosOsv == null ? null : a.IosOsv.Value.ToString().TrimStart('_').Replace('_', '.');
             ds.device_type = a.DeviceType != null
                 ? (from item in a.DeviceType select item.ToString()).ToList()
@@ -454,19 +454,19 @@ namespace QuaveNor.Toutiao.Adapter
                 ? (from item in a.ArticleCategory select item.ToString()).ToList()
                 : null;
             ds.device_brand = a.DeviceBrand != null
-                ? (from item in a.DeviceBrand select item.ToString()).ToList()
+                ? (from item in a.DeviceBrand select item.ApiName()).ToList()
                 : null;
             ds.launch_price = a.LaunchPrice == null ? null : a.LaunchPrice;
             ds.auto_extend_enabled = a.AutoExtendEnabled;
             ds.auto_extend_targets = a.AutoExtendTargets != null
                 ? (from item in a.AutoExtendTargets select item.ToString()).ToList()
                 : null;
-            ds.smart_bid_type = a.SmartBidType == null ? null : a.SmartBidType.ToString();
+            ds.smart_bid_type = a.SmartBidType == null ? null : a.SmartBidType.ApiName();
             ds.adjust_cpa = a.AdjustCpa;
             // FlowControlMode and Pricing are converted without a null check, so they are always
             // sent.
             ds.flow_control_mode = a.FlowControlMode.ToString();
-            ds.budget_mode = a.BudgetMode == null ? null : a.BudgetMode.ToString();
+            ds.budget_mode = a.BudgetMode == null ? null : a.BudgetMode.ApiName();
             ds.budget = a.Budget;
             // Times are sent in the fixed "yyyy-MM-dd HH:mm:ss" pattern with a 24-hour clock. For
             // example, 3 PM on the first day of a month becomes "…-01 15:00:00". Any time zone in
@@ -482,7 +482,7 @@ namespace QuaveNor.Toutiao.Adapter
             ds.pricing = a.Pricing.ToString();
             ds.bid = a.Bid;
             ds.cpa_bid = a.CpaBid;
-            ds.deep_bid_type = a.DeepBidType == null ? null : a.DeepBidType.Value.ToString();
+            ds.deep_bid_type = a.DeepBidType == null ? null : a.DeepBidType.Value.ApiName();
             ds.deep_cpabid = a.DeepCpabid;
             ds.luban_roi_goal = a.LubanRoiGoal;
             ds.roi_goal = a.RoiGoal;
@@ -519,14 +519,14 @@ namespace QuaveNor.Toutiao.Adapter
                     : a.FeedDeliverySearch.ToString();
                 result.audience_package_id = a.AudiencePackageId;
                 // A District with no value has an empty ToString result, so it is sent as null.
-                result.district = a.District.ToString() == "" ? null : a.District.ToString();
+                result.district = a.District.ApiName() == "" ? null : a.District.ApiName();
                 result.city = a.City == null
                     ? null
                     : (from item in a.City select MyConvert.ToLong(item, 0L)).ToList();
                 result.business_ids = a.BusinessIds == null ? null : a.BusinessIds;
                 result.geolocation = a.Geolocation == null ? null : GetGeoLocationItem(a.Geolocation);
-                result.location_type = a.LocationType == null ? null : a.LocationType.ToString();
-                result.gender = a.Gender == null ? null : a.Gender.ToString();
+                result.location_type = a.LocationType == null ? null : a.LocationType.ApiName();
+                result.gender = a.Gender == null ? null : a.Gender.ApiName();
                 result.age = a.Age != null
                     ? (from item in a.Age select item.ToString()).ToList()
                     : null;
@@ -534,7 +534,7 @@ namespace QuaveNor.Toutiao.Adapter
                 result.retargeting_tags_include = a.RetargetingTagsInclude == null ? null : a.RetargetingTagsInclude;
                 result.retargeting_tags_exclude = a.RetargetingTagsExclude == null ? null : a.RetargetingTagsExclude;
                 result.interest_action_mode =
-                    a.InterestActionMode == null ? null : a.InterestActionMode.Value.ToString();
+                    a.InterestActionMode == null ? null : a.InterestActionMode.Value.ApiName();
                 // When Actions is set, ActionScene is enumerated without a null check. A null
                 // ActionScene in that case throws, and the catch below ends the mapping.
                 if (a.Actions != null)
@@ -585,7 +585,7 @@ namespace QuaveNor.Toutiao.Adapter
                 result.filter_own_aweme_fans = a.FilterOwnAwemeFans == null ? null : a.FilterOwnAwemeFans;
                 result.superior_popularity_type = a.SuperiorPopularityType == null
                     ? null
-                    : a.SuperiorPopularityType.Value.ToString();
+                    : a.SuperiorPopularityType.Value.ApiName();
                 result.flow_package = a.FlowPackage;
                 result.exclude_flow_package = a.ExcludeFlowPackage;
                 result.platform = a.Platform != null
@@ -593,7 +593,7 @@ namespace QuaveNor.Toutiao.Adapter
                     : null;
                 result.android_osv = a.AndroidOsv == null
                     ? null
-                    : a.AndroidOsv.ToString().TrimStart('_').Replace('_', '.');
+                    : a.AndroidOsv.ApiName().TrimStart('_').Replace('_', '.');
                 result.ios_osv = a.IosOsv == null ? null : a.IosOsv.Value.ToString().TrimStart('_').Replace('_', '.');
                 result.device_type = a.DeviceType != null
                     ? (from item in a.DeviceType select item.ToString()).ToList()
@@ -618,7 +618,7 @@ namespace QuaveNor.Toutiao.Adapter
                     ? (from item in a.ArticleCategory select item.ToString()).ToList()
                     : null;
                 result.device_brand = a.DeviceBrand != null
-                    ? (from item in a.DeviceBrand select item.ToString()).ToList()
+                    ? (from item in a.DeviceBrand select item.ApiName()).ToList()
                     : null;
                 result.launch_price = a.LaunchPrice == null ? null : a.LaunchPrice;
                 result.auto_extend_enabled = a.AutoExtendEnabled;
@@ -640,7 +640,7 @@ namespace QuaveNor.Toutiao.Adapter
                 result.cpa_bid = a.CpaBid;
                 result.deep_bid_type = a.DeepBidType == null
                     ? null
-                    : a.DeepBidType.Value.ToString();
+                    : a.DeepBidType.Value.ApiName();
                 // A missing deep bid is sent as 0.0, not left out, so an update always carries a
                 // value for this field.
                 result.deep_cpabid = a.DeepCpabid.HasValue ? a.DeepCpabid.Value : 0.0;
