@@ -310,7 +310,7 @@ namespace QuaveNor.Toutiao
                 // materials together with the third-party id and derived poster id.
                 items.Add(new Api.CreativeService.CustomCreativeList()
                 {
-                    image_mode = item.ImageMode.ToString(),
+                    image_mode = item.ImageMode.ApiName(),
                     derive_poster_cid = item.DerivePosterCid,
                     title_material = GetTitleMaterial(item.TitleMaterial),
                     image_materials = GetImageMaterials(item.ImageMaterials),
@@ -345,7 +345,7 @@ namespace QuaveNor.Toutiao
                 // request type as GetCreativeCustom.
                 items.Add(new Api.CreativeService.CustomCreativeList()
                 {
-                    image_mode = item.ImageMode.ToString(),
+                    image_mode = item.ImageMode.ApiName(),
                     title_materials = GetTitleMaterials(item.TitleMaterials),
                     image_materials = GetImageMaterials(item.ImageMaterials), video_materials = GetVideoMaterials(item.VideoMaterials),
                     sub_title_material = GetSubTitleMaterial(item.SubTitleMaterial),
@@ -398,7 +398,7 @@ namespace QuaveNor.Toutiao
                 external_url = data.ExternalUrl,
                 is_comment_disable = data.IsCommentDisable,
                 ad_download_status = data.AdDownloadStatus,
-                creative_display_mode = data.CreativeDisplayMode.ToString(),
+                creative_display_mode = data.CreativeDisplayMode.ApiName(),
                 is_presented_video = data.IsPresentedVideo,
                 generate_derived_ad = data.GenerateDerivedAd
             };
@@ -613,7 +613,7 @@ namespace QuaveNor.Toutiao
             {
                 items.Add(new Api.CreativeService.ImageMaterials()
                 {
-                    image_mode = item.ImageMode.ToString(),
+                    image_mode = item.ImageMode.ApiName(),
                     image_info = GetImageInfo(item.ImageInfo),
                     template_image = GetTemplateImage(item.TemplateImage)
                 });
@@ -856,7 +856,7 @@ namespace QuaveNor.Toutiao
             {
                 items.Add(new Api.CreativeService.ImageItem()
                 {
-                    image_mode = item.ImageMode.ToString(),
+                    image_mode = item.ImageMode.ApiName(),
                     image_id = item.ImageId,
                     video_id = item.VideoId,
                     image_ids = item.ImageIds,
@@ -885,7 +885,7 @@ namespace QuaveNor.Toutiao
                     creative_id = item.CreativeId,
                     title = "" == item.Title ? null : item.Title,
                     creative_word_ids = item.CreativeWordIds,
-                    image_mode = item.ImageMode.ToString(),
+                    image_mode = item.ImageMode.ApiName(),
                     image_ids = item.ImageIds,
                     image_id = "" == item.ImageId ? null : item.ImageId,
                     video_id = "" == item.VideoId ? null : item.VideoId,

@@ -353,7 +353,7 @@ namespace QuaveNor.Toutiao
                 {
                     advertiser_id = auth.AccountId,
                     campaign_ids = datas.ToList(),
-                    opt_status = status.ToString()
+                    opt_status = status.ApiName()
                 });
             }, data =>
             {

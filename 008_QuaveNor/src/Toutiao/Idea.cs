@@ -152,7 +152,7 @@ namespace QuaveNor.Toutiao
             { 
                 advertiser_id = auth.AccountId, 
                 creative_ids = new List<long>(datas), 
-                opt_status = status.ToString()
+                opt_status = status.ApiName()
             }), (data) => data?.creative_ids?.Select(a => new IdeaTtInfo
             {
                 IdeaId = a,
@@ -182,7 +182,7 @@ namespace QuaveNor.Toutiao
             {
                 advertiser_id = auth.AccountId,
                 creative_ids = new List<long>(datas),
-                opt_status = status.ToString()
+                opt_status = status.ApiName()
             }), (data) =>
             {
                 // The V2 status call reports accepted ids under "success", so only those are

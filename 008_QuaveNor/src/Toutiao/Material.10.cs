@@ -95,7 +95,7 @@ namespace QuaveNor.Toutiao
                 return toolsService.tools_promotion_card_recommend_title_get(head, new Data.ToolsPromotionCardReq
                 {
                     advertiser_id = auth.AccountId,
-                    text_type = ddata.TextType?.ToString(),
+                    text_type = ddata.TextType?.ApiName(),
                     ad_id = ddata.PlanId,
                     industry_id = ddata.IndustryId,
                     content_type = ddata.ContentType?.ToString(),

@@ -63,7 +63,7 @@ namespace QuaveNor.Toutiao
                 advertiser_id = auth.AccountId,
                 landing_type = ddata.LandingType.ToString(),
                 promotion_content = ddata.PromotionContent == null ? null : ddata.PromotionContent.ToString(),
-                marketing_purpose = ddata.MarketingPurpose.ToString(),
+                marketing_purpose = ddata.MarketingPurpose.ApiName(),
                 external_url = ddata.ExternalUrl,
                 app_type = ddata.AppType == null ? null : ddata.AppType.ToString(),
                 package_name = ddata.PackageName,

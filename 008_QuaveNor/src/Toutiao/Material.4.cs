@@ -66,7 +66,7 @@ namespace QuaveNor.Toutiao
         internal Return<ToolsPromotionCard> GetPromotionCards(Auth auth, ToolsPromotionCardList data)
         {
             // A single wrapper is returned here, even though the response field is named List.
-            return base.Result<ToolsPromotionCardRsp, ToolsPromotionCard>(auth, a => new ToolsService().tools_promotion_card_recommend_title_get(a, new ToolsPromotionCardReq { advertiser_id = a.accountId, text_type = data.TextType?.ToString(), ad_id = data.PlanId, industry_id = data.IndustryId, external_url = data.ExternalUrl, content_type = data.ContentType?.ToString() }), a => new ToolsPromotionCard { list = a.list });
+            return base.Result<ToolsPromotionCardRsp, ToolsPromotionCard>(auth, a => new ToolsService().tools_promotion_card_recommend_title_get(a, new ToolsPromotionCardReq { advertiser_id = a.accountId, text_type = data.TextType?.ApiName(), ad_id = data.PlanId, industry_id = data.IndustryId, external_url = data.ExternalUrl, content_type = data.ContentType?.ToString() }), a => new ToolsPromotionCard { list = a.list });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

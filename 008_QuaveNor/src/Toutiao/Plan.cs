@@ -396,7 +396,7 @@ namespace QuaveNor.Toutiao
                 {
                     advertiser_id = Auth.AccountId,
                     ad_ids = new List<long>(datas),
-                    opt_status = status.ToString()
+                    opt_status = status.ApiName()
                 });
             }, data =>
             {

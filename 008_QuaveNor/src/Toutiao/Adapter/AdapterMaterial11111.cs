@@ -402,15 +402,15 @@ namespace QuaveNor.Toutiao.Adapter
                 // request takes them from model.Audience.
                 reval.retargeting_tags = model.RetargetingTags == null ? null : model.RetargetingTags;
                 reval.retargeting_tags_exclude = model.RetargetingTagsExclude == null ? null : model.RetargetingTagsExclude;
-                reval.gender = model.Audience.Gender == null ? null : model.Audience.Gender.ToString();
+                reval.gender = model.Audience.Gender == null ? null : model.Audience.Gender.ApiName();
                 reval.age = model.Audience.Age == null ? null : model.Audience.Age.Select(a => a.ToString()).ToList();
                 // OS version enums are turned into version strings: the leading underscores are
                 // cut and the rest become dots, so a member named _4_4 is sent as "4.4".
-                reval.android_osv = model.Audience.AndroidOsv == null ? null : model.Audience.AndroidOsv.Value.ToString().TrimStart('_').Replace('_', '.');
+                reval.android_osv = model.Audience.AndroidOsv == null ? null : model.Audience.AndroidOsv.Value.ApiName().TrimStart('_').Replace('_', '.');
                 reval.ios_osv = model.Audience.IosOsv == null ? null : model.Audience.IosOsv.Value.ToString().TrimStart('_').Replace('_', '.');
                 reval.carrier = model.Audience.Carrier == null ? null : model.Audience.Carrier.Select(a => a.ToString()).ToList();
                 reval.ac = model.Audience.Ac == null ? null : model.Audience.Ac.Select(a => a.ToString()).ToList();
-                reval.device_brand = model.Audience.DeviceBrand == null ? null : model.Audience.DeviceBrand.Select(a => a.ToString()).ToList();
+                reval.device_brand = model.Audience.DeviceBrand == null ? null : model.Audience.DeviceBrand.Select(a => a.ApiName()).ToList();
                 reval.article_category = model.Audience.ArticleCategory == null ? null : model.Audience.ArticleCategory.Select(a => a.ToString()).ToList();
                 reval.activate_type = model.Audience.ActivateType == null ? null : model.Audience.ActivateType.Select(a => a.ToString()).ToList();
                 reval.platform = model.Audience.Platform == null ? null : model.Audience.Platform.Select(a => a.ToString()).ToList();
@@ -419,7 +419,7 @@ namespace QuaveNor.Toutiao.Adapter
                 reval.launch_price = model.Audience.LaunchPrice == null ? null : model.Audience.LaunchPrice.Select(a => (long)a).ToList();
                 // Sent with no null test, so an unset value is sent as whatever ToString gives for
                 // it.
-                reval.interest_action_mode = model.Audience.InterestActionMode.ToString();
+                reval.interest_action_mode = model.Audience.InterestActionMode.ApiName();
                 reval.action_scene = model.Audience.ActionScene == null ? null : model.Audience.ActionScene.Select(a => a.ToString()).ToList();
                 reval.action_days = model.Audience.ActionDays == null ? 0 : model.Audience.ActionDays;
                 reval.action_categories = model.Audience.ActionCategories == null ? null : model.Audience.ActionCategories;
@@ -431,8 +431,8 @@ namespace QuaveNor.Toutiao.Adapter
                 reval.city = model.Audience.City == null ? null : GetRegionTarget(model.Audience.District, model.Audience.City.Select(a => (int)a).ToArray()).Select(a => (long)a).ToList();
                 reval.business_ids = model.Audience.BusinessIds == null ? null : model.Audience.BusinessIds;
                 // District and location type are sent as names with no null test.
-                reval.district = model.Audience.District.ToString();
-                reval.location_type = model.Audience.LocationType.ToString();
+                reval.district = model.Audience.District.ApiName();
+                reval.location_type = model.Audience.LocationType.ApiName();
                 reval.geolocation = model.Audience.Geolocation == null ? null : BasicAdapterToutiao<Api.ToolsService.AudiencePackageItem>.GetGeoLocationItem(model.Audience.Geolocation);
                 reval.aweme_fans_numbers = model.Audience.AwemeFansNumbers == null ? null : model.Audience.AwemeFansNumbers;
                 reval.filter_aweme_abnormal_active = model.Audience.FilterAwemeAbnormalActive == null ? null : model.Audience.FilterAwemeAbnormalActive;
@@ -463,20 +463,20 @@ namespace QuaveNor.Toutiao.Adapter
                 reval.retargeting_tags_exclude = model.Audience.RetargetingTagsExclude == null ? null : model.Audience.RetargetingTagsExclude;
                 // Gender is sent through ToString with no null check here, unlike the create
                 // request.
-                reval.gender = model.Audience.Gender.ToString();
+                reval.gender = model.Audience.Gender.ApiName();
                 reval.age = model.Audience.Age == null ? null : model.Audience.Age.Select(a => a.ToString()).ToList();
-                reval.android_osv = model.Audience.AndroidOsv == null ? null : model.Audience.AndroidOsv.Value.ToString().TrimStart('_').Replace('_', '.');
+                reval.android_osv = model.Audience.AndroidOsv == null ? null : model.Audience.AndroidOsv.Value.ApiName().TrimStart('_').Replace('_', '.');
                 reval.ios_osv = model.Audience.IosOsv == null ? null : model.Audience.IosOsv.Value.ToString().TrimStart('_').Replace('_', '.');
                 reval.carrier = model.Audience.Carrier == null ? null : model.Audience.Carrier.Select(a => a.ToString()).ToList();
                 reval.ac = model.Audience.Ac == null ? null : model.Audience.Ac.Select(a => a.ToString()).ToList();
-                reval.device_brand = model.Audience.DeviceBrand == null ? null : model.Audience.DeviceBrand.Select(a => a.ToString()).ToList();
+                reval.device_brand = model.Audience.DeviceBrand == null ? null : model.Audience.DeviceBrand.Select(a => a.ApiName()).ToList();
                 reval.article_category = model.Audience.ArticleCategory == null ? null : model.Audience.ArticleCategory.Select(a => a.ToString()).ToList();
                 reval.activate_type = model.Audience.ActivateType == null ? null : model.Audience.ActivateType.Select(a => a.ToString()).ToList();
                 reval.platform = model.Audience.Platform == null ? null : model.Audience.Platform.Select(a => a.ToString()).ToList();
                 reval.auto_extend_enabled = model.Audience.AutoExtendEnabled == null ? 0 : model.Audience.AutoExtendEnabled;
                 reval.auto_extend_targets = model.Audience.AutoExtendTargets == null ? null : model.Audience.AutoExtendTargets;
                 reval.launch_price = model.Audience.LaunchPrice == null ? null : model.Audience.LaunchPrice.Select(a => (long)a).ToList();
-                reval.interest_action_mode = model.Audience.InterestActionMode.ToString();
+                reval.interest_action_mode = model.Audience.InterestActionMode.ApiName();
                 reval.action_scene = model.Audience.ActionScene == null ? null : model.Audience.ActionScene.Select(a => a.ToString()).ToList();
                 reval.action_days = model.Audience.ActionDays == null ? 0 : model.Audience.ActionDays.Value;
                 reval.action_categories = model.Audience.ActionCategories == null ? null : model.Audience.ActionCategories;
@@ -485,8 +485,8 @@ namespace QuaveNor.Toutiao.Adapter
                 reval.interest_words = model.Audience.InterestWords == null ? null : model.Audience.InterestWords;
                 reval.city = model.Audience.City == null ? null : GetRegionTarget(model.Audience.District, model.Audience.City.Select(a => (int)a).ToArray()).Select(a => (long)a).ToList();
                 reval.business_ids = model.Audience.BusinessIds == null ? null : model.Audience.BusinessIds;
-                reval.district = model.Audience.District.ToString();
-                reval.location_type = model.Audience.LocationType.ToString();
+                reval.district = model.Audience.District.ApiName();
+                reval.location_type = model.Audience.LocationType.ApiName();
                 reval.geolocation = model.Audience.Geolocation == null ? null : BasicAdapterToutiao<Api.ToolsService.AudiencePackageItem>.GetGeoLocationItem(model.Audience.Geolocation);
                 reval.aweme_fans_numbers = model.Audience.AwemeFansNumbers == null ? null : model.Audience.AwemeFansNumbers;
                 // An unset filter is sent as 0, where the create request would send null.
