@@ -93,5 +93,8 @@ namespace Prilarix.ExControl
 		KEYWORD = KeywordPlan,
 		// 033 PlanControl's batch adds (one pick in the tree); no value shown, numbered after the largest.
 		RADIO = 34,
+		// 033 ComponentGoodsHologramControl's batch add over the account tree (账户树): the account level.
+		[Prilarix.Common.AttachBinderData("账户")]
+		账户树 = Account,
 	}
 }

@@ -152,5 +152,7 @@ namespace Prilarix.Common
     失败 = Fail,
     // 065 MainControl counts the report downloads still gathering their data (running) beside the waiting ones.
     Gathering = Progress,
+    // 033 ComponentGoodsHologramControl's paste: a target step that succeeded.
+    State_Success = Success,
   }
 }

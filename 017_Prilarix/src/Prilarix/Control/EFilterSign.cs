@@ -417,5 +417,8 @@ public enum EFilterSign
 	// 013 VideoControl's tag filter: not containing (its comment: 不含), not beginning with, not ending with.
 	[AttachBinderData("不包含")] Not = NotContain,
 	[AttachBinderData("开头不是")] NotStartsWith = 不开始,
-	[AttachBinderData("不以...结尾")] NotEndsWith = 不结尾
+	[AttachBinderData("不以...结尾")] NotEndsWith = 不结尾,
+	// 033 ComponentGoodsHologramControl's empty-text search: not null, and the not-equal it rewrites that to.
+	[AttachBinderData("不为空")] Not_Null = NotNull,
+	[AttachBinderData("不等于")] Not_Equal = UnEqual
 }

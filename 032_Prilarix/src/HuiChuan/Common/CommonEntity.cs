@@ -495,6 +495,8 @@ namespace Prilarix.HuiChuan.Common
         EXIST = 134217728,
         EXIST_COPY_PLAN = 268435456,
         KEYWORD = 536870912,
+        // 033 ComponentGoodsHologramControl's batch make of other material (批量制作其他物料): the same type as Other.
+        批量制作其他物料 = Other,
     }
 
     /// <summary>

@@ -91,6 +91,9 @@ namespace Prilarix.Data.V3
             return new Value(value);
         }
 
+        // Value.String(text) (033 ComponentGoodsHologramControl's status search): a text value, as New gives it.
+        public static Value String(string value) => New(value);
+
         // + 연산자
         public static string operator +(string value, Value value2)
         {
