@@ -37,6 +37,38 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 DisplayCityStaticColumn[pair.Key] = pair.Value;
             foreach (var pair in CityColumnSets.Summary(DisplayCityStaticColumn, s.Cost))
                 CityStaticSummaryColumn[pair.Key] = pair.Value;
+            // The account/province statistics sets: the columns AccountProvStaticItem reads, on the table
+            // RegionReport_AccountProvStatic selects.
+            var a = Sem.AccountReportConvertProvRegionStatis;
+            foreach (var pair in CityColumnSets.Display(new Column[] {
+                a.Device, a.AccountId, Sem.Account.AccountName, a.Activity, a.ActivityCost, a.CAR, a.CPC, a.CPM, a.CTR,
+                a.Cart, a.CartCost, a.Click, a.ClickBtnWx, a.ClickBtnWxCost, a.ClickWx, a.ClickWxCost, a.Conv,
+                a.ConvCost, a.CopyWx, a.CopyWxCost, a.Cost, a.DeepConv, a.DeepConvCost, a.Dialogue, a.DialogueCost,
+                a.DialogueZx, a.DialogueZxCost, a.Display, a.Download, a.DownloadCost, a.Fleave, a.FleaveCost, a.Guest,
+                a.GuestCost, a.ITR, a.InvalidConv, a.KfConv1, a.KfConv1Cost, a.KfConv2, a.KfConv2Cost, a.KfConv3,
+                a.KfConv3Cost, a.KfConv4, a.KfConv4Cost, a.KfConv5, a.KfConv5Cost, a.KfConv6, a.KfConv6Cost, a.Login,
+                a.LoginCost, a.OcpcAppConversionsDetail99, a.OcpcConversionsDetail1, a.OcpcConversionsDetail10,
+                a.OcpcConversionsDetail12, a.OcpcConversionsDetail14, a.OcpcConversionsDetail15,
+                a.OcpcConversionsDetail16, a.OcpcConversionsDetail17, a.OcpcConversionsDetail17Cost,
+                a.OcpcConversionsDetail18, a.OcpcConversionsDetail19, a.OcpcConversionsDetail19Cost,
+                a.OcpcConversionsDetail2, a.OcpcConversionsDetail20, a.OcpcConversionsDetail25,
+                a.OcpcConversionsDetail26, a.OcpcConversionsDetail27, a.OcpcConversionsDetail28,
+                a.OcpcConversionsDetail3, a.OcpcConversionsDetail30, a.OcpcConversionsDetail31,
+                a.OcpcConversionsDetail32, a.OcpcConversionsDetail33, a.OcpcConversionsDetail34,
+                a.OcpcConversionsDetail35, a.OcpcConversionsDetail36, a.OcpcConversionsDetail3Cost,
+                a.OcpcConversionsDetail4, a.OcpcConversionsDetail40, a.OcpcConversionsDetail41,
+                a.OcpcConversionsDetail42, a.OcpcConversionsDetail43, a.OcpcConversionsDetail46,
+                a.OcpcConversionsDetail49, a.OcpcConversionsDetail5, a.OcpcConversionsDetail50,
+                a.OcpcConversionsDetail51, a.OcpcConversionsDetail52, a.OcpcConversionsDetail57,
+                a.OcpcConversionsDetail6, a.OcpcConversionsDetail61, a.OcpcConversionsDetail67,
+                a.OcpcConversionsDetail68, a.OcpcConversionsDetail7, a.OcpcConversionsDetail78,
+                a.OcpcConversionsDetail8, a.OcpcConversionsDetail9, a.OcpcLandingPageConversionsDetail99, a.OpenWx,
+                a.OpenWxCost, a.Order, a.OrderCost, a.Payment, a.PaymentCost, a.Phone, a.PhoneCost, a.Register,
+                a.RegisterCost, a.ScanWx, a.ScanWxCost, a.Signup, a.SignupCost, a.Submit, a.SubmitCost, a.TConv1,
+                a.TConv1Cost, a.TConv2, a.TConv2Cost, a.TConv3, a.TConv3Cost, a.WSR }))
+                DisplayProvStaticColumn[pair.Key] = pair.Value;
+            foreach (var pair in CityColumnSets.Summary(DisplayProvStaticColumn, a.Cost))
+                ProvStaticSummaryColumn[pair.Key] = pair.Value;
         }
     }
 }
