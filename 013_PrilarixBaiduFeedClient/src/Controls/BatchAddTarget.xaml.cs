@@ -7,6 +7,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models;
 using QuaveNor.Feed.Baidu;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
