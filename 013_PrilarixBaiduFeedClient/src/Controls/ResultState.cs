@@ -20,5 +20,7 @@ public enum ResultState
 	// ImageControl's name for a popup's good result: the same state as Success.
 	成功 = Success,
 	// ConvControl's name for a good result (as EExecState.OK): the same state as Success.
-	OK = Success
+	OK = Success,
+	// BatchAddTarget's name for a good result: the same state as Success.
+	SUCCESS = Success
 }
