@@ -53,7 +53,9 @@ namespace Prilarix.Baidu.Feed
 		ClickBtn = 上传素材,
 		// 013 ConvControl's grid search/sort/filter and copy clicks, and its add/edit/copy-link clicks: categories no file shows, numbered after the last (RULINGS 4).
 		SearchClick = 21,
-		DataMarketFilter = 22
+		DataMarketFilter = 22,
+		// 013 ArticleControl's template download click: a category no file shows, numbered after the last (RULINGS 4).
+		Article = 23
 	}
 
 	/// <summary>

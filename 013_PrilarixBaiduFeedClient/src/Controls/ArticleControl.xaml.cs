@@ -14,6 +14,8 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using Prilarix.ExControl.Controls.ExWordEdit;
 using System.Windows.Threading;
+using T_Article = Prilarix.Data.V3.Ellanix.Article;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -38,7 +38,9 @@ namespace QuaveNor.Ellanix.V4
         // 013 ImageControl/UploadImageToAcc and VideoControl/UploadVideoToAcc: the image and video tag groups are material (素材) groups.
         Image = Material,
         ImageGroup = Material,
-        Video = Material
+        Video = Material,
+        // 013 ArticleControl's tag popup: the articles' (text) tag group, ArticleCreateControl's Txt.
+        Article = Txt
     }
     /// <summary>
     /// 查询模式
@@ -123,7 +125,9 @@ namespace QuaveNor.Ellanix.V4
         Image = BaiduFeedImage,
         Video = BaiduFeedVideo,
         // 013 ImageControl's name for its images' tags (tag type 2, as its GetImageTag reads them).
-        衍生创意 = BaiduFeedImage
+        衍生创意 = BaiduFeedImage,
+        // 013 ArticleControl's name for its articles' (text) tags.
+        Article = BaiduFeedText
     }
     /// <summary>
     /// 微热点的广告位类型

@@ -417,5 +417,8 @@ public enum EFilterSign
 	// 013 VideoControl's tag filter: not containing (its comment: 不含), not beginning with, not ending with.
 	[AttachBinderData("不包含")] Not = NotContain,
 	[AttachBinderData("开头不是")] NotStartsWith = 不开始,
-	[AttachBinderData("不以...结尾")] NotEndsWith = 不结尾
+	[AttachBinderData("不以...结尾")] NotEndsWith = 不结尾,
+	// 013 ArticleControl's tag filter (the same test as ImageControl's Equal and NotContain).
+	[AttachBinderData("等于")] EqualsNumber = Equal,
+	[AttachBinderData("不包含")] NoContains = NotContain
 }

@@ -533,6 +533,9 @@ namespace QuaveNor.Ellanix
             /// 百duFeed视频
             /// </summary>
             BaiduFeedVideo = 3,
+
+            // 013 ArticleControl's name for the text library's tags.
+            Article = Text,
         }
 
         /// <summary>

@@ -17,7 +17,9 @@ namespace QuaveNor.Ellanix
         WebFailure,
         UserCancel,
         // 013 ApplyForATrial: the success its trial request checks for.
-        ok = Success
+        ok = Success,
+        // 013 ArticleControl's spelling of the same success.
+        Ok = Success
     }
 
     /// <summary>
