@@ -420,5 +420,8 @@ public enum EFilterSign
 	[AttachBinderData("不以...结尾")] NotEndsWith = 不结尾,
 	// 033 ComponentGoodsHologramControl's empty-text search: not null, and the not-equal it rewrites that to.
 	[AttachBinderData("不为空")] Not_Null = NotNull,
-	[AttachBinderData("不等于")] Not_Equal = UnEqual
+	[AttachBinderData("不等于")] Not_Equal = UnEqual,
+	// 013 ArticleControl's tag filter (the same test as ImageControl's Equal and NotContain).
+	[AttachBinderData("等于")] EqualsNumber = Equal,
+	[AttachBinderData("不包含")] NoContains = NotContain
 }
