@@ -58,6 +58,8 @@ namespace QuaveNor.Feed.Lanmenia
 		ST_APP_DOWNURL = IOSApp,
 		// 033 ComponentAndroidAppControl's app picker: the Android app's download (应用下载), the Android branch (alias).
 		应用下载 = AndroidApp,
+		// 033 SEMSeniorAndroidControl's app picker: the Android app's download link (下载链接), the Android branch (alias).
+		下载链接 = AndroidApp,
 		// 033 GroupCreateControl's starting objective, the link to a marketing target: a landing page (alias, as linktotarget).
 		MARKETING_TARGET_LINK = LandingPage,
 		// 033 BatchAddGroup's and BatchAddGroupList's starting objectives before one is set: no value shown, the next free bits (a choice)

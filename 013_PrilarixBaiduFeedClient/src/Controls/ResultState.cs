@@ -17,11 +17,8 @@ public enum ResultState
 	Succeed = Success,
 	// GroupControl.8's name for a good edit (as EState): the same state as Success.
 	Successful = Success,
-<<<<<<< HEAD
 	// ImageControl's name for a popup's good result: the same state as Success.
-	成功 = Success
-=======
+	成功 = Success,
 	// ConvControl's name for a good result (as EExecState.OK): the same state as Success.
 	OK = Success
->>>>>>> w-99h
 }

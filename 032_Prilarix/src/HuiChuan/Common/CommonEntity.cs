@@ -467,6 +467,8 @@ namespace Prilarix.HuiChuan.Common
         CreateAllNew = 8388608,
         // 033 SEMSeniorLabeltextControl's batch add: the senior controls' plain batch add, as Normal above.
         Batch = Normal,
+        // 033 SEMSeniorAndroidControl's batch add (批量创建): the senior controls' plain batch add, as Normal above.
+        批量创建 = Normal,
         // 033 ComponentSinglePic's batch add; no value shown: the next free bit.
         KeywordPackage = 131072,
         // 033 ComponentHighLights' batch add; no value shown: the next free bit.

@@ -45,7 +45,6 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
     using Prilarix.Common.Extensions;
     using Prilarix.Control;
     using Prilarix.Data.V3;
-    using Prilarix.Data.V3.Huichuan;
     using Prilarix.Data.V3.Ellanix;
     using Prilarix.ExControl;
     using Prilarix.HuiChuan.Bll;
@@ -58,6 +57,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
     using QuaveNor.Ellanix;
     using HuiChuan = global::Prilarix.Data.V3.HuiChuan;
     using static global::Prilarix.Data.V3.HuiChuan;
+    using ColumnConfigEnum = global::Prilarix.HuiChuan.ColumnConfigEnum;
+    using ShellWindow = global::Prilarix.HuiChuan.Client.Controls.ShellWindow;
+    using UserControlPopup = global::Prilarix.HuiChuan.Client.Controls.UserControlPopup;
+    using IResult = global::Prilarix.HuiChuan.Client.Controls.IResult;
+    using AndroidAppSelectorModel = global::Prilarix.LanmeNia.Client.Controls.Edit.AndroidAppSelectorModel;
 
     /// <summary>
     /// SEMSeniorAndroidControl.xaml 的交互逻辑
@@ -864,7 +868,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                         foreach (var item in model.ColumnDic.Keys)
                         {
                             var sqlColumn = columns.Find(a => a.Name.Equals(item));
-                            if (sqlColumn == null)
+                            if (sqlColumn is null)
                             {
                                 // Unknown column names are logged and skipped rather than failing
                                 // the whole add.
@@ -913,7 +917,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 if (!item.Equals(SEMSeniorAndroidEditor.Appid.Name))
                 {
                     var sqlColumn = columns.Find(a => a.Name.Equals(item));
-                    if (sqlColumn == null)
+                    if (sqlColumn is null)
                     {
                         Logger.Error($"未找到列：{item},请确保数据库字段与intro字段一致!");
                         continue;
@@ -938,7 +942,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             foreach (var item in columnValueMap.Keys)
             {
                 var sqlColumn = columns.Find(a => a.Name.Equals(item));
-                if (sqlColumn == null)
+                if (sqlColumn is null)
                 {
                     Logger.Error($"未找到列：{item},请确保数据库字段与intro字段一致!");
                     continue;
@@ -2012,7 +2016,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 foreach (var col in cols)
                 {
                     var _columns = columns.Find(a => a.Name.Equals(col));
-                    if (_columns != null)
+                    if (_columns is not null)
                     {
                         ColumnName[col] = _columns;
                     }

@@ -51,11 +51,7 @@ namespace QuaveNor.Feed.Baidu
             return new ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> { Status = EStatus.Fail };
         }
 
-<<<<<<< HEAD
-        // 013 VideoControl shares a batch of videos in one call: answered the same way.
-=======
-        // 013 ConvControl shares a batch of conversion links at once: the same answer.
->>>>>>> w-99h
+        // 013 VideoControl shares a batch of videos, and ConvControl of conversion links, in one call: answered the same way.
         public static ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> AddAssetShareFeed(long accountId, AssetShareFeedItem[] items)
         {
             return new ReturnArray<QuaveNor.Feed.Lanmenia.Model.AssetShareFeedInfo> { Status = EStatus.Fail };

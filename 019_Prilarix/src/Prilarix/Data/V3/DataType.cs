@@ -137,5 +137,7 @@ namespace Prilarix.Data.V3
         Default = None,
         // 033 KeywordControl's saved search treats URL columns apart: no value shown, numbered after the largest (a choice).
         Url = 30,
+        // 033 SEMSeniorAndroidControl's export blanks a zero Bit cell: the boolean (stored as 0/1), as BOOL above.
+        Bit = Boolean,
     }
 }
