@@ -14,6 +14,21 @@ namespace QuaveNor.Toutiao
 
         // A value's first declared name, the one the platform takes: ToString may answer any alias of the value
         // (EBudgetType.DAY, EOptStatus.NoPause, ...); a value no member names keeps its ToString text.
-        public static string ApiName(this System.Enum e) => e == null ? "" : System.Array.Find(e.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.GetValue(null).Equals(e))?.Name ?? e.ToString();
+        public static string ApiName(this System.Enum e) => e == null ? "" : FirstNames.GetOrAdd(e.GetType(), NamesInOrder).TryGetValue(e, out string name) ? name : e.ToString();
+
+        // Each enum type's value → first declared name, read once per type.
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<System.Type, Dictionary<System.Enum, string>> FirstNames =
+            new System.Collections.Concurrent.ConcurrentDictionary<System.Type, Dictionary<System.Enum, string>>();
+
+        private static Dictionary<System.Enum, string> NamesInOrder(System.Type type)
+        {
+            var names = new Dictionary<System.Enum, string>();
+            foreach (var f in type.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                var value = (System.Enum)f.GetValue(null);
+                if (!names.ContainsKey(value)) names.Add(value, f.Name);
+            }
+            return names;
+        }
     }
 }
