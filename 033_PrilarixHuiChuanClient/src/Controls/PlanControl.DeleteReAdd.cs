@@ -13,23 +13,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                if (!DialogHelper.JudgeEdit())
+                if (!BeginSelectedAction(sender, "删除并重新添加", 1005001, out int count))
                 {
                     return;
-                }
-                var count = GetSelectedCount();
-                if (count == 0)
-                {
-                    PopupNotice.Show("请选择要操作的数据", "提示", false);
-                    return;
-                }
-                if (sender is MenuItem)
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1014000, "右键菜单", "删除并重新添加");
-                }
-                else
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1005001, "删除并重新添加", "点击");
                 }
                 CommandManager.DeleteManager.DeleReAdd_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(riMW296ByvD), count, ELocalMateriayType.Plan, Prilarix.HuiChuan.Bll.BPlan.DeleteReAddPlan);
             }

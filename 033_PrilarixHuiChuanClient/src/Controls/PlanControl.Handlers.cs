@@ -125,6 +125,32 @@ namespace Prilarix.HuiChuan.Client.Controls
             return JwDataGrid_Plan.SelectedCount;
         }
 
+        // The start that every action on the chosen plans shares: the edit gate, the notice when no row is chosen,
+        // and the click tracked as the context menu's or as the button's.
+        private bool BeginSelectedAction(object sender, string action, int buttonCode, out int count, string buttonAction = "点击")
+        {
+            count = 0;
+            if (!DialogHelper.JudgeEdit())
+            {
+                return false;
+            }
+            count = GetSelectedCount();
+            if (count == 0)
+            {
+                PopupNotice.Show("请选择要操作的数据", "提示", false);
+                return false;
+            }
+            if (sender is MenuItem)
+            {
+                TrackingManager.ClickAsync(ETrackCode.TA, 1014000, "右键菜单", action);
+            }
+            else
+            {
+                TrackingManager.ClickAsync(ETrackCode.TA, buttonCode, action, buttonAction);
+            }
+            return true;
+        }
+
         private List<SearchKey> GetSelectedSearchKeys()
         {
             return JwDataGrid_Plan.GetSelectedKeys();
@@ -149,11 +175,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
-        private void RefreshGrid()
-        {
-            RefreshControl();
-            PlanEdit.LoadData(JwDataGrid_Plan.GetSelectedKeysList());
-        }
+        private void RefreshGrid() => RefreshGridEditor(true);
 
         private void RefreshControl()
         {
@@ -206,23 +228,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                if (!DialogHelper.JudgeEdit())
+                if (!BeginSelectedAction(sender, "删除", 1005000, out int count))
                 {
                     return;
-                }
-                var count = GetSelectedCount();
-                if (count == 0)
-                {
-                    PopupNotice.Show("请选择要操作的数据", "提示", false);
-                    return;
-                }
-                if (sender is MenuItem)
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1014000, "右键菜单", "删除");
-                }
-                else
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1005000, "删除", "点击");
                 }
                 CommandManager.DeleteManager.Delete_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(riMW296ByvD), count, ELocalMateriayType.Plan, BPlan.DeletePlan);
             }
@@ -236,23 +244,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                if (!DialogHelper.JudgeEdit())
+                if (!BeginSelectedAction(sender, "恢复", 1009000, out int count))
                 {
                     return;
-                }
-                int count = GetSelectedCount();
-                if (count == 0)
-                {
-                    PopupNotice.Show("请选择要操作的数据", "提示", false);
-                    return;
-                }
-                if (sender is MenuItem)
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1014000, "右键菜单", "恢复");
-                }
-                else
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1009000, "恢复", "点击");
                 }
                 CommandManager.RestoreManager.Restore_New(GetSelectKeyHelper.getExSelectedKeys, JwDataGrid_Plan, PlanMultiLinkDb(riMW296ByvD), count, ELocalMateriayType.Plan, BPlan.RestorePlan);
             }
@@ -279,24 +273,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                if (!DialogHelper.JudgeEdit())
+                if (!BeginSelectedAction(sender, type == CopyCutPasteType.Cut ? "剪切" : "复制", type == CopyCutPasteType.Cut ? 1007000 : 1006000, out int count))
                 {
                     return;
-                }
-                var count = GetSelectedCount();
-                if (count == 0)
-                {
-                    PopupNotice.Show("请选择要操作的数据", "提示", false);
-                    return;
-                }
-                string name = type == CopyCutPasteType.Cut ? "剪切" : "复制";
-                if (sender is MenuItem)
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1014000, "右键菜单", name);
-                }
-                else
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, type == CopyCutPasteType.Cut ? 1007000 : 1006000, name, "点击");
                 }
                 CommandManager.CopyManager.CopyMateriay(GetSelectedSearchKeys, Convert, count, BPlan.mCopyColumn, ELocalMateriayType.Plan, type, BPlan.Copy);
             }
@@ -382,22 +361,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                if (!DialogHelper.JudgeEdit())
+                if (!BeginSelectedAction(sender, "上传", 1001000, out _, "上传按钮"))
                 {
                     return;
-                }
-                if (JwDataGrid_Plan.SelectedCount == 0)
-                {
-                    PopupNotice.Show("请选择要操作的数据", "提示", false);
-                    return;
-                }
-                if (sender is MenuItem)
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1014000, "右键菜单", "上传");
-                }
-                else
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1001000, "上传", "上传按钮");
                 }
                 var model = new UploadWindow(GetSelectedDic, ELocalMateriayType.Plan, false);
                 ShellWindow.PopupShowDialog("上传", model, Window.GetWindow(this));
@@ -483,23 +449,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                if (!DialogHelper.JudgeEdit())
+                if (!BeginSelectedAction(sender, "导出", 1002000, out _Count))
                 {
                     return;
-                }
-                _Count = GetSelectedCount();
-                if (_Count == 0)
-                {
-                    PopupNotice.Show("请选择要操作的数据", "提示", false);
-                    return;
-                }
-                if (sender is MenuItem)
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1014000, "右键菜单", "导出");
-                }
-                else
-                {
-                    TrackingManager.ClickAsync(ETrackCode.TA, 1002000, "导出", "点击");
                 }
                 string filePath = AppConfig.Method.GetExportPathEvent();
                 _FileName = string.Empty;
