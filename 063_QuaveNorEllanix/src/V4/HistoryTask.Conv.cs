@@ -16,15 +16,16 @@ namespace QuaveNor.Ellanix.V4
             {
                 if (taskNotify == null)
                 {
-                    AddTaskEvent += OnTaskChanged;
-                    DeleteTaskEvent += OnTaskChanged;
+                    AddTaskEvent += OnTaskAdded;
+                    DeleteTaskEvent += task => NotifyRunning();
                 }
                 taskNotify += value;
             }
             remove { taskNotify -= value; }
         }
 
-        static void OnTaskChanged(HistoryTaskItem task)
+        // An added task tells again when it ends.
+        static void OnTaskAdded(HistoryTaskItem task)
         {
             if (task?.Progress != null)
                 task.Progress.CompleteCallback += c => NotifyRunning();
