@@ -265,5 +265,28 @@ namespace Prilarix.Tests
 
             Assert.Contains(store.Written, s => s.Contains("春季鲜花") && s.Contains("911"));
         }
+
+        [Fact]
+        public void IosAppWordReplace_WritesAndTagsTheRowThatHoldsTheWord_AndNothingForTheOther()
+        {
+            var t = Hc.ComponentIosAppEditor;
+            store.Header = new[] { t.ComponentID.Name, t.Appname.Name, t.LocalStatus.Name, t.EditorTag.Name, t.Repeat.Name };
+            store.Rows.Add(new DataReaderValue[] { 901L, "春季应用", "", 0, 0L });
+            store.Rows.Add(new DataReaderValue[] { 902L, "秋季应用", "", 0, 0L });
+
+            // The account's store is opened (its tables set up) before the edit; only the edit's writes are looked at.
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8811);
+            store.Written.Clear();
+
+            // As the iOS-app component screen's word edit calls it (EWordEditType.替换 → BComponentIosApp.WordEditReplace).
+            var model = new WordReplaceEditModel { FindString = "春季", ReplaceString = "夏季", ROpt = EWordReplaceOpt.None, Columns = new List<SqlColumn> { t.Appname } };
+            Prilarix.HuiChuan.Bll.BComponentIosApp.WordEditReplace(new Progress("WordEdit"), 8811, new List<long> { 901, 902 }, model);
+
+            // The edited row with its new name, then an Update tag for it (its EditorTag was 0); nothing for 902.
+            Assert.Equal(2, store.Written.Count);
+            Assert.Contains("夏季应用", store.Written[0]);
+            Assert.Contains("901", store.Written[1]);
+            Assert.All(store.Written, s => Assert.DoesNotContain("902", s));
+        }
     }
 }
