@@ -22,6 +22,11 @@ namespace QuaveNor.Feed.Lanmenia
 		Exclude = ExcludeUser,
 		OptTarget_Exclude = ExcludeUser,
 		IncludeAndExclude = AudienceAndExcludeUser,
-		OptTarget_Include_And_Exclude = AudienceAndExcludeUser
+		OptTarget_Include_And_Exclude = AudienceAndExcludeUser,
+		// 033 BatchAddPublishItem's names: no audience (DISCARD), include, exclude and both (aliases).
+		DISCARD = Unlimited,
+		INCLUDE = AudienceUser,
+		EXCLUDE = ExcludeUser,
+		BOTH = AudienceAndExcludeUser
 	}
 }

@@ -14,6 +14,9 @@ namespace QuaveNor.Feed.Lanmenia
 		Click = CPC,
 		OptTarget = CPA,
 		// 029 CsvImportHelperHuiChuan.TryParseChargeType: its default; no value shown, numbered after the largest.
-		s = 5
+		s = 5,
+		// 033 ModuleStrategySelect's charge types for the web-page (Traffic, Normal) and form targets, both per click (aliases).
+		CpcOrder = CPC,
+		CpcForm = CPC
 	}
 }

@@ -97,6 +97,19 @@ namespace QuaveNor.Feed.Lanmenia
 		h40_71_800游戏 = 0x10000,
 		坐视视频推广 = 0x20000,
 		SSJZ = 0x40000,
-		HGSLJZ = 0x80000
+		HGSLJZ = 0x80000,
+		// 033 BatchAddIdeaList's style counts and BatchAddPublishItem's video check (native video, new picture-text 5,
+		// standard 5, icon, official account, self-media, live, the KS/KA videos): no value shown and no member of the
+		// same meaning, the next free bits (a choice).
+		原生视频 = 0x100000,
+		图文5新 = 0x200000,
+		标准5 = 0x400000,
+		图标 = 0x800000,
+		公众号 = 0x1000000,
+		自媒体 = 0x2000000,
+		直播 = 0x4000000,
+		VIDEO_KS = 0x8000000,
+		VIDEO_KS_SQUARE = 0x10000000,
+		VIDEO_KA = 0x20000000
 	}
 }

@@ -94,6 +94,32 @@ namespace QuaveNor.Feed.Lanmenia
 		ImageSign = 0x20000004,
 		视频号 = 0x20000005,
 		UnifiedPlan = 0x20000006,
-		热点借势 = 0x20000007
+		热点借势 = 0x20000007,
+		// 033 batch-add drawer family (BatchAddMain, BatchAddPublish, BatchAddStrategy, BatchAddTarget, the BatchAdd lists,
+		// BatchAddRule, ModulePlatform): the landing-page, site and app names are aliases; 信息流 the native feed, 应用推广/
+		// AppInstall (APP推广) the app promotion, MarketProducts the product objective; the starting objectives 常规投放,
+		// MpDistribution and DEFAULT, the shop site, the official account and lead generation (线索推广) show no value and
+		// no member of the same meaning, numbered after the largest (a choice).
+		SITE = LandingPage,
+		WEB_SITE = LandingPage,
+		WEBSITE = LandingPage,
+		LANDING_PAGE = LandingPage,
+		IOS_APP_DOWN = IOSApp,
+		ANDROID_APP_DOWN = AndroidApp,
+		信息流 = NativeFeed,
+		应用推广 = ApplicationPromotion,
+		AppInstall = ApplicationPromotion,
+		MarketProducts = Product,
+		常规投放 = 0x20000008,
+		MpDistribution = 0x20000009,
+		DEFAULT = 0x2000000A,
+		SITE_VSHOP = 0x2000000B,
+		公众号 = 0x2000000C,
+		LeadGeneration = 0x2000000D,
+		// 033 ModuleTargetSelect's web objective, a landing page (alias); ModuleStrategySelect's (CpcObjective) and
+		// ModuleIdeaSelect's (一般场景) starting objectives show no value and no member of the same meaning (a choice).
+		WEB = LandingPage,
+		CpcObjective = 0x2000000E,
+		一般场景 = 0x2000000F
 	}
 }

@@ -89,6 +89,14 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleCopyPlan: the deep-conversion target (its default when none is stored); no value shown, numbered after the largest.
 		DeepConvert = 186,
 		// 033 IdeaCreateControl: the idea-add target, as IdeaEditControl names it at the same step (alias).
-		IDEA = IdeaAdd
+		IDEA = IdeaAdd,
+		// 033 BatchAddStrategy/BatchAddMain/BatchAddTarget: click, smart and deep conversion under upper-case names
+		// (aliases); page views (浏览量) and store traffic show no value and no member of the same meaning, numbered after
+		// the largest (a choice).
+		CLICK = Click,
+		SMARTTARGET = Smart,
+		DEEPCONVERSION = DeepConvert,
+		浏览量 = 187,
+		StoreTraffic = 188
 	}
 }

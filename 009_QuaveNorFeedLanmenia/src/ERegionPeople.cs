@@ -10,6 +10,9 @@ namespace QuaveNor.Feed.Lanmenia
 		All,
 		Resident,
 		// 033 ModuleRegions' name for the resident population (alias).
-		常驻人口 = Resident
+		常驻人口 = Resident,
+		// 033 TargetCreateControl's names: "0" all people (Common), otherwise the residents (aliases).
+		Common = All,
+		Residence = Resident
 	}
 }

@@ -18,6 +18,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleRegions' names for the unlimited, province and county types (aliases).
 		不限 = Unlimited,
 		省级 = ProvAndCity,
-		区县 = Country
+		区县 = Country,
+		// 033 ModuleTargetSelect: a package with no regions targets every region, unlimited (alias).
+		ALL = Unlimited
 	}
 }

@@ -47,6 +47,10 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("API")] WebAPI = WebpageApi,
 		微信转化 = 14,
 		短信监测 = 15,
-		店铺监测 = 16
+		店铺监测 = 16,
+		// 033 BatchAddPublishItem: manual optimisation and no optimisation (手动优化/不预优化), which keep the stored
+		// convert id; no value shown, numbered after the largest (a choice).
+		MANUAL_OPTIMIZATION = 17,
+		NO_OPTIMIZATION = 18
 	}
 }

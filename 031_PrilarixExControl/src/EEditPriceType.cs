@@ -41,6 +41,12 @@ namespace Prilarix.ExControl
 		加价 = ChangePrice,
 		百分比 = Proportion,
 		无 = NotLimit,
+		// 033 BatchAddStrategy's and ModuleStrategySelect's budget: an automatic budget or none (no limit, stored as -1)
+		// and a custom or assigned amount (a set value).
+		Auto = NotLimit,
+		NoNumber = NotLimit,
+		Custom = Price,
+		Assign = Price,
 		// 036 ClientHelper.CalculateBids: a set price, a ratio, and prices spread evenly from Value to MaxValue.
 		Fixed = Price,
 		// 013 AccountControl's budget edit (ModuleBid.SetShow): a set budget, or a change of it.

@@ -12,6 +12,9 @@ namespace Prilarix.HuiChuan.Client
 
         internal static ILog Logger => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
 
+        // LogHelper.Default (BatchAddStrategy): the same log under that name.
+        internal static ILog Default => EAKnHDoFpCx18i0gdb.ClientLog.Logger;
+
         internal static void Error(string message)
         {
             Logger.Error(message);

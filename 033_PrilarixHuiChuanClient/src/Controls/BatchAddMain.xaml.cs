@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using Prilarix.HuiChuan.Client.Controls.BatchAdd;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.v3;
+using ESate = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -99,7 +100,7 @@ namespace Prilarix.HuiChuan.Client.Controls
       }
       catch (Exception ex)
       {
-        Prilarix.HuiChuan.Client.Helper.LogHelper.Log.Error(28817.UITransRuntime(), ex);
+        Prilarix.HuiChuan.Client.LogHelper.Log.Error(28817.UITransRuntime(), ex);
       }
     }
     /// <summary>
@@ -243,7 +244,7 @@ namespace Prilarix.HuiChuan.Client.Controls
       }
       catch (Exception ex)
       {
-        Prilarix.HuiChuan.Client.Helper.LogHelper.Log.Error(28817.UITransRuntime(), ex);
+        Prilarix.HuiChuan.Client.LogHelper.Log.Error(28817.UITransRuntime(), ex);
       }
       // Reached only after an exception has been logged. The fail carries no message.
       return Result.Fail("");
@@ -377,7 +378,7 @@ namespace Prilarix.HuiChuan.Client.Controls
       }
       catch (Exception ex)
       {
-        Prilarix.HuiChuan.Client.Helper.LogHelper.Log.Error(28859.UITransRuntime(), ex);
+        Prilarix.HuiChuan.Client.LogHelper.Log.Error(28859.UITransRuntime(), ex);
         return null;
       }
     }

@@ -20,6 +20,10 @@ using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using FeatureType = QuaveNor.BelnoDex.Account.GetFeatureMap.FeatureType;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
+using EPlatform = QuaveNor.EPlatform;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using EInclude = Prilarix.HuiChuan.Client.Controls.EAudienceOperationType;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

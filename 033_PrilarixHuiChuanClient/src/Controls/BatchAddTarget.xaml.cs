@@ -4,6 +4,7 @@ using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

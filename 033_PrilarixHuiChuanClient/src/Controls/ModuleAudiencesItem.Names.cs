@@ -12,6 +12,9 @@ namespace Prilarix.HuiChuan.Client.Controls
     public enum EAudienceOperationType
     {
         Include = 1,
-        Exclude = 2
+        Exclude = 2,
+        // 033 BatchAddPublishItem's names for the same modes (through its EInclude alias).
+        INCLUDED = Include,
+        EXCLUDED = Exclude
     }
 }

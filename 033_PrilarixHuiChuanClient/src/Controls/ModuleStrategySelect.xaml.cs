@@ -16,6 +16,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using HcDb = Prilarix.Data.V3.HuiChuan;
+using ResultStateType = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -96,38 +98,38 @@ namespace Prilarix.HuiChuan.Client.Controls
             var planId = MyConvert.ToLong(itemP.Key, 0L);
             //获取计划
             var drItem = BPlan.Select(accountId, planId, new SqlColumn[] {
-                PlanList.GroupId, PlanList.PlanId, PlanList.PlanName, Plan.OptTarget, Plan.Delivery, Plan.TrackArgs,
-                PlanObjective.SchemeUrl, Plan.AnxtStatus, Plan.Budget, Plan.EndDate, Plan.StartDate, Plan.Schedule,
-                Plan.ChargeType, PlanBidType.SkipFirstStage, PlanBidType.Bid, PlanObjective.TargetUrl, PlanObjective.SiteId,
-                Plan.Pause, Plan.State, Plan.Type, PlanBidType.SkipFirstStage, PlanBidType.OptBid, PlanBidType.SlotBidding });
+                HcDb.PlanList.GroupId, HcDb.PlanList.PlanId, HcDb.PlanList.PlanName, HcDb.Plan.OptTarget, HcDb.Plan.Delivery, HcDb.Plan.TrackArgs,
+                HcDb.PlanObjective.SchemeUrl, HcDb.Plan.AnxtStatus, HcDb.Plan.Budget, HcDb.Plan.EndDate, HcDb.Plan.StartDate, HcDb.Plan.Schedule,
+                HcDb.Plan.ChargeType, HcDb.PlanBidType.SkipFirstStage, HcDb.PlanBidType.Bid, HcDb.PlanObjective.TargetUrl, HcDb.PlanObjective.SiteId,
+                HcDb.Plan.Pause, HcDb.Plan.State, HcDb.Plan.Type, HcDb.PlanBidType.SkipFirstStage, HcDb.PlanBidType.OptBid, HcDb.PlanBidType.SlotBidding });
             if (drItem == null) return;
             var dr = drItem.Value;
             //流量方式
-            JwGroupBox_OptimizeTarget.SetSelectedByKey(dr[Plan.OptTarget]);
+            JwGroupBox_OptimizeTarget.SetSelectedByKey(dr[HcDb.Plan.OptTarget]);
             //Feed流订阅
-            JwGroupBox_Delivery.SetSelectedByKey(dr[Plan.Delivery]);
+            JwGroupBox_Delivery.SetSelectedByKey(dr[HcDb.Plan.Delivery]);
             // SetSelectedByKey does not raise the Selected event here, so the panels for the
             // plan's optimize target are switched by calling OptTargetChange directly. This must
             // run before the bid fields below, so that the fixed-bid minimum is already set for
             // that target.
-            OptTargetChange(new KeyValueItem() { Key = dr[Plan.OptTarget].ToString() });
+            OptTargetChange(new KeyValueItem() { Key = dr[HcDb.Plan.OptTarget].ToString() });
             //跟踪参数
-            JwGroupBox_TrackParameters.SetBinaryText(dr[Plan.TrackArgs].ToString());
+            JwGroupBox_TrackParameters.SetBinaryText(dr[HcDb.Plan.TrackArgs].ToString());
             //动态修改
-            JwButtonSwitch_EnableAnxt.IsChecked = MyConvert.ToBool(dr[Plan.AnxtStatus]);
+            JwButtonSwitch_EnableAnxt.IsChecked = MyConvert.ToBool(dr[HcDb.Plan.AnxtStatus]);
             //计划链接类型
             var targetUrl = new KeyValueItem()
             {
-                Key = dr[PlanList.PlanId].ToString(),
-                Value = dr[PlanList.PlanName].ToString(),
-                Tag = dr[PlanObjective.TargetUrl]
+                Key = dr[HcDb.PlanList.PlanId].ToString(),
+                Value = dr[HcDb.PlanList.PlanName].ToString(),
+                Tag = dr[HcDb.PlanObjective.TargetUrl]
             };
             //制作素材
-            if (MyConvert.ToBool(dr[PlanObjective.SiteId]))
+            if (MyConvert.ToBool(dr[HcDb.PlanObjective.SiteId]))
             {
                 // When the plan uses a built site, the first page of that site replaces the stored
                 // target URL as the link shown. With no pages, the stored URL is kept.
-                var pages = DataHelper.GetSitePages(accountId, dr[PlanObjective.SiteId]);
+                var pages = DataHelper.GetSitePages(accountId, dr[HcDb.PlanObjective.SiteId]);
                 if (pages.Count > 0)
                 {
                     targetUrl.Tag = pages[0];
@@ -137,7 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // as above.
             ModuleObjectLink.SetValue(new Models.ModuleObjectLinkItem()
             {
-                LinkType = MyConvert.ToBool(dr[PlanObjective.SiteId]) ? 1 : 0,
+                LinkType = MyConvert.ToBool(dr[HcDb.PlanObjective.SiteId]) ? 1 : 0,
                 Value = new List<KeyValueItem>() { targetUrl }
             });
             // The link module needs the account to look up site pages. It is set after the value,
@@ -160,19 +162,19 @@ namespace Prilarix.HuiChuan.Client.Controls
             //推广时段
             var setSchedules = new ModuleScheduleValue()
             {
-                BeginDate = MyConvert.ToDateTime(dr[Plan.StartDate]),
-                EndDate = MyConvert.ToDateTime(dr[Plan.EndDate]),
-                Schedules = MyJson.Deserialize<List<PlanSchedule>>(dr[Plan.Schedule]).ToArray()
+                BeginDate = MyConvert.ToDateTime(dr[HcDb.Plan.StartDate]),
+                EndDate = MyConvert.ToDateTime(dr[HcDb.Plan.EndDate]),
+                Schedules = MyJson.Deserialize<List<PlanSchedule>>(dr[HcDb.Plan.Schedule]).ToArray()
             };
             // Schedules are parsed from the stored JSON. ToArray assumes the deserialized list is
             // not null.
             this.UpdateSchedules_Schedule.SetValue(setSchedules);
             //出价类型
-            JwButtonSwitch_SkipFirstStage.IsChecked = 1 == dr[PlanBidType.SkipFirstStage];
-            JwTextBoxNumberDecimal_Bid.Value = MyConvert.ToDecimal(dr[PlanBidType.Bid]);
-            JwTextBoxNumberDecimal_BidOpt.Value = MyConvert.ToDecimal(dr[PlanBidType.OptBid]);
-            JwButtonSwitch_MaxGet.IsChecked = 1 == dr[PlanBidType.SlotBidding];
-            JwTextBoxNumberDecimal_BidFix.Value = MyConvert.ToDecimal(dr[PlanBidType.Bid]);
+            JwButtonSwitch_SkipFirstStage.IsChecked = 1 == dr[HcDb.PlanBidType.SkipFirstStage];
+            JwTextBoxNumberDecimal_Bid.Value = MyConvert.ToDecimal(dr[HcDb.PlanBidType.Bid]);
+            JwTextBoxNumberDecimal_BidOpt.Value = MyConvert.ToDecimal(dr[HcDb.PlanBidType.OptBid]);
+            JwButtonSwitch_MaxGet.IsChecked = 1 == dr[HcDb.PlanBidType.SlotBidding];
+            JwTextBoxNumberDecimal_BidFix.Value = MyConvert.ToDecimal(dr[HcDb.PlanBidType.Bid]);
         }
 
         public ModuleStrategySelect()
@@ -260,11 +262,11 @@ namespace Prilarix.HuiChuan.Client.Controls
             var itemG = JwUnionBoxList_2.SelectedItem as JwUnionBoxItem;
             var groupId = MyConvert.ToLong(itemG?.Key, 0L);
             var drItem = BPlan.Select(accountId, groupId, new SqlColumn[] {
-                PlanList.GroupId, PlanList.PlanId, PlanList.PlanName, Plan.OptTarget, Plan.Delivery, Plan.TrackArgs,
-                PlanObjective.SchemeUrl, Plan.AnxtStatus, Plan.Budget, Plan.EndDate, Plan.StartDate, Plan.Schedule,
-                Plan.ChargeType, PlanBidType.SkipFirstStage, PlanBidType.Bid, PlanObjective.TargetUrl, PlanObjective.SiteId,
-                Plan.Pause, Plan.State, Plan.Type, PlanBidType.SkipFirstStage, PlanBidType.OptBid, PlanBidType.SlotBidding,
-                Plan.EnableAnxt });
+                HcDb.PlanList.GroupId, HcDb.PlanList.PlanId, HcDb.PlanList.PlanName, HcDb.Plan.OptTarget, HcDb.Plan.Delivery, HcDb.Plan.TrackArgs,
+                HcDb.PlanObjective.SchemeUrl, HcDb.Plan.AnxtStatus, HcDb.Plan.Budget, HcDb.Plan.EndDate, HcDb.Plan.StartDate, HcDb.Plan.Schedule,
+                HcDb.Plan.ChargeType, HcDb.PlanBidType.SkipFirstStage, HcDb.PlanBidType.Bid, HcDb.PlanObjective.TargetUrl, HcDb.PlanObjective.SiteId,
+                HcDb.Plan.Pause, HcDb.Plan.State, HcDb.Plan.Type, HcDb.PlanBidType.SkipFirstStage, HcDb.PlanBidType.OptBid, HcDb.PlanBidType.SlotBidding,
+                HcDb.Plan.EnableAnxt });
             // A missing plan row stops the whole result. The target URL and scheme URL below come
             // from that row, not from the form.
             if (drItem == null) return this.Result.Fail("未选择计划");
@@ -371,7 +373,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             addItem.BidType = bidType;
             //字段
 
-            var targetUrl = (string)dr[PlanObjective.TargetUrl];
+            var targetUrl = (string)dr[HcDb.PlanObjective.TargetUrl];
             var targetUrls = new List<string>();
             if (string.IsNullOrEmpty(targetUrl))
             {
@@ -417,7 +419,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     TrackArgs = addItem.TrackArgs,
                     Link = targetUrls[i],
                     GroupTargetUrl = addItem.GroupTargetUrl,
-                    SchemeUrl = (string)dr[PlanObjective.SchemeUrl]
+                    SchemeUrl = (string)dr[HcDb.PlanObjective.SchemeUrl]
                 };
                 add.Add(item);
             }
@@ -441,7 +443,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // Groups are loaded per account for the given objective type. Accounts with no
                 // groups add no group entries.
-                var drGroupTotal = BGroup.SelectNotNullGroup(kv.Key, objType, GroupList.GroupId, GroupList.GroupName);
+                var drGroupTotal = BGroup.SelectNotNullGroup(kv.Key, objType, HcDb.GroupList.GroupId, HcDb.GroupList.GroupName);
                 if (drGroupTotal.Count > 0)
                 {
                     var kitemGroup = SelectManager.SelectGroup1(kv.Key, drGroupTotal, this.OptTarget);
@@ -449,8 +451,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
 
                 // Plans are filtered by account, objective type and optimize target.
-                var drPlanTotal = BPlan.SelectList1(kv.Key, objType, eOpt, new SqlColumn[] { PlanList.GroupId,
-                    PlanList.PlanId, PlanList.PlanName, Group.DeliveryMode });
+                var drPlanTotal = BPlan.SelectList1(kv.Key, objType, eOpt, new SqlColumn[] { HcDb.PlanList.GroupId,
+                    HcDb.PlanList.PlanId, HcDb.PlanList.PlanName, HcDb.Group.DeliveryMode });
                 if (drPlanTotal.Count > 0)
                 {
                     var kitemPlan = SelectManager.SelectPlan1(kv.Key, drPlanTotal);
@@ -471,30 +473,30 @@ namespace Prilarix.HuiChuan.Client.Controls
             var planId = MyConvert.ToLong(itemP?.Key, 0L);
             //获取计划
             var drItem = BPlan.Select(accountId, planId, new SqlColumn[] {
-                PlanList.GroupId, PlanList.PlanId, PlanList.PlanName, Plan.OptTarget, Plan.Delivery, Plan.TrackArgs,
-                PlanObjective.SchemeUrl, Plan.AnxtStatus, Plan.Budget, Plan.EndDate, Plan.StartDate, Plan.Schedule,
-                Plan.ChargeType, PlanBidType.SkipFirstStage, PlanBidType.Bid, PlanObjective.TargetUrl, PlanObjective.SiteId,
-                Plan.Pause, Plan.State, Plan.Type, PlanBidType.SkipFirstStage, PlanBidType.OptBid, PlanBidType.SlotBidding });
+                HcDb.PlanList.GroupId, HcDb.PlanList.PlanId, HcDb.PlanList.PlanName, HcDb.Plan.OptTarget, HcDb.Plan.Delivery, HcDb.Plan.TrackArgs,
+                HcDb.PlanObjective.SchemeUrl, HcDb.Plan.AnxtStatus, HcDb.Plan.Budget, HcDb.Plan.EndDate, HcDb.Plan.StartDate, HcDb.Plan.Schedule,
+                HcDb.Plan.ChargeType, HcDb.PlanBidType.SkipFirstStage, HcDb.PlanBidType.Bid, HcDb.PlanObjective.TargetUrl, HcDb.PlanObjective.SiteId,
+                HcDb.Plan.Pause, HcDb.Plan.State, HcDb.Plan.Type, HcDb.PlanBidType.SkipFirstStage, HcDb.PlanBidType.OptBid, HcDb.PlanBidType.SlotBidding });
             if (drItem == null) return;
             var dr = drItem.Value;
             //流量方式
-            JwGroupBox_OptimizeTarget.SetSelectedByKey(dr[Plan.OptTarget]);
+            JwGroupBox_OptimizeTarget.SetSelectedByKey(dr[HcDb.Plan.OptTarget]);
             //Feed流订阅
-            JwGroupBox_Delivery.SetSelectedByKey(dr[Plan.Delivery]);
+            JwGroupBox_Delivery.SetSelectedByKey(dr[HcDb.Plan.Delivery]);
             // Called directly for the same reason as in OnSelected, so the layout matches the
             // loaded plan's target.
-            OptTargetChange(new KeyValueItem() { Key = dr[Plan.OptTarget].ToString() });
+            OptTargetChange(new KeyValueItem() { Key = dr[HcDb.Plan.OptTarget].ToString() });
             //计划链接类型
             var targetUrl = new KeyValueItem()
             {
-                Key = dr[PlanList.PlanId].ToString(),
-                Value = dr[PlanList.PlanName].ToString(),
-                Tag = dr[PlanObjective.TargetUrl]
+                Key = dr[HcDb.PlanList.PlanId].ToString(),
+                Value = dr[HcDb.PlanList.PlanName].ToString(),
+                Tag = dr[HcDb.PlanObjective.TargetUrl]
             };
             //制作素材
-            if (MyConvert.ToBool(dr[PlanObjective.SiteId]))
+            if (MyConvert.ToBool(dr[HcDb.PlanObjective.SiteId]))
             {
-                var pages = DataHelper.GetSitePages(accountId, dr[PlanObjective.SiteId]);
+                var pages = DataHelper.GetSitePages(accountId, dr[HcDb.PlanObjective.SiteId]);
                 if (pages.Count > 0)
                 {
                     targetUrl.Tag = pages[0];
@@ -502,14 +504,14 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             ModuleObjectLink.SetValue(new Models.ModuleObjectLinkItem()
             {
-                LinkType = MyConvert.ToBool(dr[PlanObjective.SiteId]) ? 1 : 0,
+                LinkType = MyConvert.ToBool(dr[HcDb.PlanObjective.SiteId]) ? 1 : 0,
                 Value = new List<KeyValueItem>() { targetUrl }
             });
             ModuleObjectLink.SetAccountId(accountId);
             //跟踪参数
-            JwGroupBox_TrackParameters.SetBinaryText(dr[Plan.TrackArgs].ToString());
+            JwGroupBox_TrackParameters.SetBinaryText(dr[HcDb.Plan.TrackArgs].ToString());
             //动态修改
-            JwButtonSwitch_EnableAnxt.IsChecked = MyConvert.ToBool(dr[Plan.AnxtStatus]);
+            JwButtonSwitch_EnableAnxt.IsChecked = MyConvert.ToBool(dr[HcDb.Plan.AnxtStatus]);
             //出价方式
             var editType = EEditPriceType.NoNumber;
             if (MyConvert.ToInt(dr, 0) > 0)
@@ -525,18 +527,18 @@ namespace Prilarix.HuiChuan.Client.Controls
             //推广时段
             var setSchedules = new ModuleScheduleValue()
             {
-                BeginDate = MyConvert.ToDateTime(dr[Plan.StartDate]),
-                EndDate = MyConvert.ToDateTime(dr[Plan.EndDate]),
+                BeginDate = MyConvert.ToDateTime(dr[HcDb.Plan.StartDate]),
+                EndDate = MyConvert.ToDateTime(dr[HcDb.Plan.EndDate]),
             };
             // Only the dates are loaded here. The schedule slots are left unset, unlike in
             // OnSelected.
             this.UpdateSchedules_Schedule.SetValue(setSchedules);
             //出价类型
-            JwButtonSwitch_SkipFirstStage.IsChecked = 1 == dr[PlanBidType.SkipFirstStage];
-            JwTextBoxNumberDecimal_Bid.Value = MyConvert.ToDecimal(dr[PlanBidType.Bid]);
-            JwTextBoxNumberDecimal_BidOpt.Value = MyConvert.ToDecimal(dr[PlanBidType.OptBid]);
-            JwButtonSwitch_MaxGet.IsChecked = 1 == dr[PlanBidType.SlotBidding];
-            JwTextBoxNumberDecimal_BidFix.Value = MyConvert.ToDecimal(dr[PlanBidType.Bid]);
+            JwButtonSwitch_SkipFirstStage.IsChecked = 1 == dr[HcDb.PlanBidType.SkipFirstStage];
+            JwTextBoxNumberDecimal_Bid.Value = MyConvert.ToDecimal(dr[HcDb.PlanBidType.Bid]);
+            JwTextBoxNumberDecimal_BidOpt.Value = MyConvert.ToDecimal(dr[HcDb.PlanBidType.OptBid]);
+            JwButtonSwitch_MaxGet.IsChecked = 1 == dr[HcDb.PlanBidType.SlotBidding];
+            JwTextBoxNumberDecimal_BidFix.Value = MyConvert.ToDecimal(dr[HcDb.PlanBidType.Bid]);
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using HcDb = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -100,7 +101,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         MaterialTargeting.OptTarget, MaterialTargeting.Platform,
                         MaterialTargeting.Region, MaterialTargeting.Url,
                         MaterialTargeting.Word, MaterialTargeting.Audiences,
-                        MaterialTargetingPackage.PackageId, PlanList.PlanName,
+                        MaterialTargetingPackage.PackageId, HcDb.PlanList.PlanName,
                         MaterialTargetingPackage.Name, MaterialTargetingPackage.TargetMd5, PlanTargeting.PackageId,
                         MaterialTargeting.AudienceTargeting).Read().FirstOrDefault();
                     data.Age = dt[MaterialTargeting.Age].ToString();
@@ -239,7 +240,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             _right.AddRange(accDic.Select(m => new KeyValueUnionItem(m.Key, m.Value)));
             foreach (var accid in accDic)
             {
-                var groupDR = BGroup.SelectNotNullGroup(accid.Key, objType, GroupList.GroupId, GroupList.GroupName);
+                var groupDR = BGroup.SelectNotNullGroup(accid.Key, objType, HcDb.GroupList.GroupId, HcDb.GroupList.GroupName);
                 // Groups and plans are added only when the query returns rows, so an account with
                 // none still appears in the first list with nothing under it.
                 if (groupDR.Count > 0)
@@ -248,7 +249,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     _right.AddRange(groupKVList);
                 }
 
-                var dtListDR = BPlan.SelectList1(accid.Key, objType, eOpt, PlanList.GroupId, PlanList.PlanId, PlanList.PlanName, Group.DeliveryMode);
+                var dtListDR = BPlan.SelectList1(accid.Key, objType, eOpt, HcDb.PlanList.GroupId, HcDb.PlanList.PlanId, HcDb.PlanList.PlanName, HcDb.Group.DeliveryMode);
                 if (dtListDR.Count > 0)
                 {
                     var dtListKVList = SelectManager.SelectPlan1(accid.Key, dtListDR);

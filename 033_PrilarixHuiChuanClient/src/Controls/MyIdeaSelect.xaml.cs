@@ -1,5 +1,3 @@
-using Group = QuaveNor.Feed.Lanmenia.Group;
-using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +10,8 @@ using Prilarix.HuiChuan.Bll;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
+using HcDb = Prilarix.Data.V3.HuiChuan;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -47,8 +47,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             var ideaid = MyConvert.ToLong(itemi?.Key);
             // The group id comes from the first list and the creative id from the third; a missing
             // group selection converts to whatever MyConvert.ToLong returns for null.
-            var dr = BIdea.SelectList(groupid, ideaid, IdeaList.PlanId, IdeaList.Title, IdeaList.IdeaId, Idea.Industry, Idea.Pic1Img, Idea.Pic2Img, Idea.Pic3Img, Idea.Source, Idea.SubTitle, Idea.VideoId, Idea.Wildcards,
-                Idea.AttachCreative, Idea.ClickMonitorUrl, Idea.ExposureMonitorUrl, Idea.Description, Idea.Label, Idea.LogoId, Idea.Pause, Idea.Style, Idea.Wildcards, Idea.SubTitle);
+            var dr = BIdea.SelectList(groupid, ideaid, HcDb.IdeaList.PlanId, HcDb.IdeaList.Title, HcDb.IdeaList.IdeaId, HcDb.Idea.Industry, HcDb.Idea.Pic1Img, HcDb.Idea.Pic2Img, HcDb.Idea.Pic3Img, HcDb.Idea.Source, HcDb.Idea.SubTitle, HcDb.Idea.VideoId, HcDb.Idea.Wildcards,
+                HcDb.Idea.AttachCreative, HcDb.Idea.ClickMonitorUrl, HcDb.Idea.ExposureMonitorUrl, HcDb.Idea.Description, HcDb.Idea.Label, HcDb.Idea.LogoId, HcDb.Idea.Pause, HcDb.Idea.Style, HcDb.Idea.Wildcards, HcDb.Idea.SubTitle);
             if (dr is null || dr.Count <= 0)
             {
                 return Result.Fail("未读取到原创素材");
@@ -58,12 +58,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             foreach (var item in dr.Read())
             {
                 data = new ModuleIdeaContentValue();
-                data.Title = item[IdeaList.Title].ToString();
-                data.WordPackageId = MyConvert.ToNullableLong(item[Idea.Wildcards]);
+                data.Title = item[HcDb.IdeaList.Title].ToString();
+                data.WordPackageId = MyConvert.ToNullableLong(item[HcDb.Idea.Wildcards]);
 
                 //视频标题存在，首位显示视频封面
-                var uri = BIdea.GetVideoFileItem(groupid, MyConvert.ToLong((string)item[Idea.VideoId]));
-                var readImgUrl = BIdea.GetImageFileItem(groupid, item[Idea.Pic1Img].ToString());
+                var uri = BIdea.GetVideoFileItem(groupid, MyConvert.ToLong((string)item[HcDb.Idea.VideoId]));
+                var readImgUrl = BIdea.GetImageFileItem(groupid, item[HcDb.Idea.Pic1Img].ToString());
                 if (uri != null && uri.Url != null)
                 {
                     data.VideoName = uri.Name;
@@ -84,13 +84,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                     data.Image1Name = readImgUrl.FileHcName;
                     data.Image1 = readImgUrl.FileFullFile;
                 }
-                readImgUrl = BIdea.GetImageFileItem(groupid, item[Idea.Pic2Img].ToString());
+                readImgUrl = BIdea.GetImageFileItem(groupid, item[HcDb.Idea.Pic2Img].ToString());
                 if (readImgUrl != null && File.Exists(readImgUrl.FileFullFile))
                 {
                     data.Image2Name = readImgUrl.FileHcName;
                     data.Image2 = readImgUrl.FileFullFile;
                 }
-                readImgUrl = BIdea.GetImageFileItem(groupid, item[Idea.Pic3Img].ToString());
+                readImgUrl = BIdea.GetImageFileItem(groupid, item[HcDb.Idea.Pic3Img].ToString());
                 if (readImgUrl != null && File.Exists(readImgUrl.FileFullFile))
                 {
                     data.Image3Name = readImgUrl.FileHcName;
@@ -99,10 +99,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // Throws if the stored style is null or not a boxed int; the cast does not check
                 // that the value is a defined EIdeaStyle member.
-                data.Style = (EIdeaStyle)(int)item[Idea.Style];
-                data.Source = item[Idea.Source].ToString();
-                data.Description = item[Idea.Description].ToString();
-                data.HalfTitle= item[Idea.SubTitle].ToString();
+                data.Style = (EIdeaStyle)(int)item[HcDb.Idea.Style];
+                data.Source = item[HcDb.Idea.Source].ToString();
+                data.Description = item[HcDb.Idea.Description].ToString();
+                data.HalfTitle= item[HcDb.Idea.SubTitle].ToString();
 
                 value.Add(data);
             }
@@ -120,14 +120,14 @@ namespace Prilarix.HuiChuan.Client.Controls
             listData.AddRange(accDic.Select(item => new KeyValueUnionItem(item.Key, item.Value)));
             foreach (var item in accDic)
             {
-                var drGroup = BGroup.SelectNotNullGroup(item.Key, objType, GroupList.GroupId, GroupList.GroupName);
+                var drGroup = BGroup.SelectNotNullGroup(item.Key, objType, HcDb.GroupList.GroupId, HcDb.GroupList.GroupName);
                 // Accounts with no groups or plans still appear, just with nothing beneath them.
                 if (drGroup.Count > 0)
                 {
                     var list = SelectManager.SelectGroup1(item.Key, drGroup, OptTarget);
                     listData.AddRange(list);
                 }
-                var drPlan = BPlan.SelectList(item.Key, objType, eOpt, PlanList.GroupId, PlanList.PlanId, PlanList.PlanName, Group.DeliveryMode);
+                var drPlan = BPlan.SelectList(item.Key, objType, eOpt, HcDb.PlanList.GroupId, HcDb.PlanList.PlanId, HcDb.PlanList.PlanName, HcDb.Group.DeliveryMode);
                 if (drPlan.Count > 0)
                 {
                     var list = SelectManager.SelectPlan(item.Key, drPlan);

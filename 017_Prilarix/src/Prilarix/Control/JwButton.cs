@@ -13,6 +13,9 @@ namespace Prilarix.Control
         // 039 BatchEditPromotionCard's view gives IgnoreSize; nothing reads it.
         public Size IgnoreSize { get; set; }
 
+        // 033 BatchAddPublishItem's grid header buttons give SubType (BusinessHeader); nothing reads it.
+        public string SubType { get; set; }
+
         #region 按钮样式
         /// <summary>  
         /// 按钮样式  

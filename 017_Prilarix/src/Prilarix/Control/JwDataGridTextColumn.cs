@@ -13,6 +13,14 @@ namespace Prilarix.Control
     /// </summary>
     public class JwDataGridTextColumn : DataGridTextColumn, IJwDataGridColumn
     {
+        // CellTemplate (033 BatchAddPublishItem's text columns with a button in each cell): when set, the cell shows its
+        // row through this template, as a template column does; otherwise the text cell as before.
+        public static readonly DependencyProperty CellTemplateProperty = DependencyProperty.Register(nameof(CellTemplate), typeof(DataTemplate), typeof(JwDataGridTextColumn), new PropertyMetadata(null));
+        public DataTemplate CellTemplate { get { return (DataTemplate)GetValue(CellTemplateProperty); } set => SetValue(CellTemplateProperty, value); }
+
+        protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
+            => CellTemplate != null ? new ContentPresenter { Content = dataItem, ContentTemplate = CellTemplate } : base.GenerateElement(cell, dataItem);
+
         #region ColumnTitle 自定义标题
         /// <summary>
         /// 列标题

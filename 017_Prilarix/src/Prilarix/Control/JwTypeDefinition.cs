@@ -133,6 +133,11 @@ namespace Prilarix.Control {
 		Change = Reset,
 		CONDITION_NEW_DATA = Reset,
 		FilterAndSort = Reset,
+		// 033 BatchAddTargetList and BatchAddPublishItem set a whole new list under these names (a fresh set, as Reset).
+		NextPageDesc = Reset,
+		Add = Reset,
+		// 033 ModuleTargetSelect's text search over the shown columns (a filter, as Search).
+		Like = Filter,
 	}
 
 	/// <summary>
@@ -428,6 +433,8 @@ namespace Prilarix.Control {
 		None = 10,
 		ButtonWithContent = 11,
 		SearchButton = 12,
+		// 033 BatchAddPublishItem's strategy picker dialog (title, count and search): the picker dialog (alias).
+		PopUpWindow = InputAndItems,
 		// 036 ModuleCopyNumGroup: its plan field (as 039's OnlyItems field) and its plan picker dialog;
 		// GroupCreateControl's plan picker dialog (as 039's InputAndItems dialog).
 		L3 = OnlyItems,

@@ -199,7 +199,7 @@ namespace Prilarix.HuiChuan.Bll
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader SelectTarget(long accId, long planId,
-            SqlColumn[] columns
+            params SqlColumn[] columns
         )
         {
             Command cmdSelect = HuiChuan.MaterialTargeting.Select(columns);
@@ -259,7 +259,7 @@ namespace Prilarix.HuiChuan.Bll
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader SelectTargets(long accId, long targetId,
-            SqlColumn[] columns
+            params SqlColumn[] columns
         )
         {
             Command cmdSelect = HuiChuan.MaterialTargeting.Select(columns);

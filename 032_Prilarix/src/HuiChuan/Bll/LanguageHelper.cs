@@ -33,5 +33,8 @@ namespace Prilarix.HuiChuan.Bll
 
         // LanguageHelper.StringReplace(text, value) (033 ComponentHighLights' search watermark): the text with its {0} set to the value.
         public static string StringReplace(string text, string value) => text.Replace("{0}", value);
+
+        // LanguageHelper.AddNewProductItemFailed (033 BatchAddPublishItem's publish failure): a hidden text, the placeholder "#" and its key.
+        public static string AddNewProductItemFailed => "#" + nameof(AddNewProductItemFailed);
     }
 }

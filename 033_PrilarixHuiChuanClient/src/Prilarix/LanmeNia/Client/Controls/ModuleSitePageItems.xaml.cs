@@ -1,14 +1,17 @@
 using Prilarix.Common;
 using Prilarix.ExControl;
-using Prilarix.LanmeNia.Client.Common;
+using Prilarix.HuiChuan.Client.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using MyLogger = Prilarix.HuiChuan.Client.MyLogger;
 
 namespace Prilarix.LanmeNia.Client.Controls
 {
+    using Prilarix.HuiChuan.Client.Controls;
+
     /// <summary>
     /// ModuleSitePageItems.xaml 的交互逻辑
     /// </summary>
