@@ -28,6 +28,10 @@ namespace QuaveNor.Feed.Lanmenia
 		Open = 8,
 		Free = 9,
 		// 029 CsvImportHelperHuiChuan.TryParseDelivery: its default; no value shown, numbered after the largest.
-		auto = 10
+		auto = 10,
+		// 033 MFastAdd.Valid: the search and recommendation (推荐) deliveries; no value shown and no member of the same
+		// meaning, numbered after the largest (a choice).
+		Search = 11,
+		Lit = 12
 	}
 }

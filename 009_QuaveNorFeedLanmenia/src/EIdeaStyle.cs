@@ -110,6 +110,11 @@ namespace QuaveNor.Feed.Lanmenia
 		直播 = 0x4000000,
 		VIDEO_KS = 0x8000000,
 		VIDEO_KS_SQUARE = 0x10000000,
-		VIDEO_KA = 0x20000000
+		VIDEO_KA = 0x20000000,
+		// 033 MFastAdd: three pictures and the splash screen under short names (aliases); the in-screen style shows no
+		// value and no member of the same meaning, the next free bit (a choice).
+		Three = ThreePic,
+		Screen = SplashScreen,
+		InScreen = 0x40000000
 	}
 }

@@ -51,6 +51,10 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 BatchAddPublishItem: manual optimisation and no optimisation (手动优化/不预优化), which keep the stored
 		// convert id; no value shown, numbered after the largest (a choice).
 		MANUAL_OPTIMIZATION = 17,
-		NO_OPTIMIZATION = 18
+		NO_OPTIMIZATION = 18,
+		// 033 MFastAdd.Valid: the two track modes that need no convert id (NoWxQ reads the convert type instead); no
+		// value shown, numbered after the largest (a choice).
+		NoWxQ = 19,
+		NoXcx = 20
 	}
 }

@@ -19,6 +19,9 @@ namespace Prilarix.HuiChuan.Common
 
         [AttachBinderData("程序化创意")]
         Procedural = 1,
+
+        // 033 MFastAdd: the ordinary (custom) creative, as against the procedural one (alias).
+        Common = Custom,
     }
 
     /// <summary>
