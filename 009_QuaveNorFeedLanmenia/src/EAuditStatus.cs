@@ -17,6 +17,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 032 EnumFilterManager's audit filter names these: NotPassed the rejected state (alias); Normal, UnAudited and HasRefused
 		// show no value, numbered after the largest (6).
 		NotPassed = AuditReject,
+		// 033 ModuleFastIdeaLogo leaves out the rejected logos (alias).
+		Refuse = AuditReject,
 		Normal = 7,
 		UnAudited = 8,
 		HasRefused = 9,

@@ -207,6 +207,9 @@ namespace App
     internal static class Log
     {
         internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
+
+        // App.Log.Logger (ModuleFastIdeaLogo): the same log.
+        internal static log4net.ILog Logger => Prilarix.HuiChuan.Client.Log.Logger;
     }
 
     internal static class log

@@ -138,6 +138,8 @@ namespace Prilarix.Control {
 		Add = Reset,
 		// 033 ModuleTargetSelect's text search over the shown columns (a filter, as Search).
 		Like = Filter,
+		// 033 ModuleFastIdeaLogo sets its whole logo list under this name (a fresh set, as Reset).
+		Single = Reset,
 	}
 
 	/// <summary>
