@@ -115,6 +115,17 @@ namespace QuaveNor.Feed.Lanmenia
 		// value and no member of the same meaning, the next free bit (a choice).
 		Three = ThreePic,
 		Screen = SplashScreen,
-		InScreen = 0x40000000
+		InScreen = 0x40000000,
+		// 033 ModuleFastIdeaContent's style counts: picture, picture group and video are the big picture, three pictures
+		// and the horizontal video (aliases); the pop-up, pop-up picture, sidebar, advertised video and WeChat channel video
+		// show no value and no member of the same meaning, numbered after BannerTwoR1 (0x223), clear of the flag bits (a choice).
+		图片 = BigPic,
+		组图 = ThreePic,
+		视频 = HorizontalVideo,
+		弹窗 = 0x224,
+		弹窗图片 = 0x225,
+		侧边栏 = 0x226,
+		广告化视频 = 0x227,
+		微信视频号 = 0x228
 	}
 }

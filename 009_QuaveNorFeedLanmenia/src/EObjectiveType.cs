@@ -120,6 +120,11 @@ namespace QuaveNor.Feed.Lanmenia
 		// ModuleIdeaSelect's (一般场景) starting objectives show no value and no member of the same meaning (a choice).
 		WEB = LandingPage,
 		CpcObjective = 0x2000000E,
-		一般场景 = 0x2000000F
+		一般场景 = 0x2000000F,
+		// 033 ModuleFastIdeaContent's starting objective (travel promotion) and its WeChat-ad and smart-mall branches: no
+		// value shown and no member of the same meaning, numbered after the largest (a choice).
+		旅游推广 = 0x20000010,
+		微信广告 = 0x20000011,
+		智慧商城 = 0x20000012
 	}
 }

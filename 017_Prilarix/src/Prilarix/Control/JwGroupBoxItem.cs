@@ -138,6 +138,8 @@ namespace Prilarix.Control
                     return string.Empty;
                 }
             }
+            // 033 ModuleFastIdeaContent's view gives its items Value="…": the text shown, the item's Content.
+            set { Content = value; }
         }
 
         /// <summary>
