@@ -1,4 +1,3 @@
-using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
@@ -7,7 +6,7 @@ using HC = Prilarix.Data.V3.HuiChuan;
 namespace Prilarix.HuiChuan.Bll
 {
     // GetObject (033 ComponentIosAppControl presets the app type from the account's industry): the account row of the
-    // account's own store, read as GetAccountBudget reads it.
+    // account's own store, through GetAccountReader.
     public partial class BAccount
     {
         /// <summary>The account fields the screens read.</summary>
@@ -21,7 +20,7 @@ namespace Prilarix.HuiChuan.Bll
         public static AccountObject GetObject(long accId)
         {
             // The first-level industry stands for the account's industry (a choice: the screen reads one id).
-            DataReaderItem? item = HC.Account.Select(HC.Account.Industry1).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId)).Read().Select(x => (DataReaderItem?)x).FirstOrDefault();
+            DataReaderItem? item = GetAccountReader(accId, HC.Account.Industry1);
             return new AccountObject { AccountId = accId, IndustryId = item == null ? 0 : MyConvert.ToLong(item.Value[HC.Account.Industry1].Value, 0) };
         }
     }

@@ -263,9 +263,9 @@ namespace Prilarix.HuiChuan.Bll
 			// or no row.
 			DBIndex indexDb = DBKeyHelper.GetDBIndex(accId);
 			var reader = HC.Account.Select(aColumn).ExecuteDataReader(indexDb);
-			if (reader == null || reader.Read() == null)
+			if (reader == null)
 				return null;
-			return reader.Read().ToList()[0];
+			return reader.Read().Select(x => (DataReaderItem?)x).FirstOrDefault();
 		}
 		#region 获取投放方式
 		[MethodImpl(MethodImplOptions.NoInlining)]
