@@ -288,5 +288,15 @@ namespace Prilarix.Tests
             Assert.Contains("901", store.Written[1]);
             Assert.All(store.Written, s => Assert.DoesNotContain("902", s));
         }
+
+        [Fact]
+        public void AccountIndustry_AnAccountWithNoRowGivesZero_AndARowGivesItsIndustry()
+        {
+            // As the iOS-app component screen presets its app type (BAccount.GetObject through GetAccountReader).
+            store.Header = new[] { Hc.Account.Industry1.Name };
+            Assert.Equal(0, Prilarix.HuiChuan.Bll.BAccount.GetObject(8812).IndustryId);
+            store.Rows.Add(new DataReaderValue[] { 30L });
+            Assert.Equal(30, Prilarix.HuiChuan.Bll.BAccount.GetObject(8812).IndustryId);
+        }
     }
 }
