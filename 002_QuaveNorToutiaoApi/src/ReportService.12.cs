@@ -192,6 +192,8 @@ namespace QuaveNor.Toutiao.Api
         public class ReportIntegratedGetRsp
         {
             public List<ReportIntegratedGetRspItem> list { get; set; }
+            // The paging of the answer, as the other report answers carry it (008 Download's region reports read it).
+            public PageInfo page_info { get; set; }
 
         }
         /// <summary>

@@ -57,6 +57,12 @@ namespace QuaveNor.Toutiao.Api
                 m.AccountType = accountType;
                 return m;
             }
+
+            /// <summary>A row of the region report (GetRegion), as the region report events store it.</summary>
+            public QuaveNor.Toutiao.Model.RegionReport ToRegionModel(long accountId)
+            {
+                return new AdapterRegionReport((ReportIntegratedGetRspItem)Item) { AccountId = accountId }.ToModel();
+            }
         }
 
         static AuthHeader Header(Auth auth) => auth.GetAuth()?.GetAuth() as AuthHeader;
@@ -95,6 +101,28 @@ namespace QuaveNor.Toutiao.Api
                 Status = "E" + code,
                 Report = (list ?? Enumerable.Empty<object>()).Select(i => new ReportRow { Item = i }).ToList(),
                 PageInfo = new TtDownload.PageInfo { Page = info?.page ?? page, TotalPage = info?.total_page ?? page }
+            };
+        }
+
+        /// <summary>
+        /// One page (of up to 1000 rows) of the region report of the level that the grouping names:
+        /// the integrated report grouped by that level, the day and the city, for the days from
+        /// start to end; null when the account has no token.
+        /// </summary>
+        public ReportPage GetRegion(Auth auth, EGroupCondition gcondition, DateTime start, DateTime end, int page = 1)
+        {
+            var header = Header(auth);
+            if (header == null) return null;
+            var r = integrated_get(header, new ReportIntegratedGetReq
+            {
+                advertiser_id = auth.AccountId, start_date = start, end_date = end, page = page, page_size = 1000,
+                group_by = new List<string> { gcondition.ToString(), ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_FIELD_STAT_TIME, ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_CITY_NAME }
+            });
+            return new ReportPage
+            {
+                Status = "E" + r.code,
+                Report = (r.data?.list ?? new List<ReportIntegratedGetRspItem>()).Select(i => new ReportRow { Item = i }).ToList(),
+                PageInfo = new TtDownload.PageInfo { Page = r.data?.page_info?.page ?? page, TotalPage = r.data?.page_info?.total_page ?? page }
             };
         }
 

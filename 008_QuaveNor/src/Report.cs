@@ -868,7 +868,9 @@ namespace QuaveNor
             },
              {
                  EPlatform.TT,new HashSet<EReportType>(new EReportType[]{
-                    EReportType.Account,EReportType.Plan,EReportType.Group,EReportType.Idea,EReportType.AdvProgramIdea
+                    EReportType.Account,EReportType.Plan,EReportType.Group,EReportType.Idea,EReportType.AdvProgramIdea,
+                    // The region reports whose downloads Toutiao.Download builds (the 065 region screen asks them).
+                    EReportType.AccountRegion,EReportType.PlanRegion
                    })
             },
             {

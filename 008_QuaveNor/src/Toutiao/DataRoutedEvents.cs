@@ -11,7 +11,8 @@ namespace QuaveNor.Toutiao
     // Dmp and AudiencePackage no part holds, and they carry only the events 025 names. The SDK's calls save
     // what they get through QuaveNor.DataManager.Methods, whose Toutiao handlers (QuaveNor.DataMethods over
     // FeedToutiao) write the same V3 TouTiao tables as the 025 handlers: the calls do not raise the save
-    // events as well, so no row is written twice. Raised: the report time-stamp reset (SdkManager.Init).
+    // events as well, so no row is written twice. Raised: the report time-stamp reset (SdkManager.Init) and the
+    // region report events (Download's region reports: no DataManager.Methods slot writes their rows to the TouTiao tables).
 
     public partial class Account
     {
@@ -138,6 +139,16 @@ namespace QuaveNor.Toutiao
         public static void OnResetUpdateTimeStamp(Auth auth, EReportType rType)
         {
             ResetUpdateTimeStampEvent?.Invoke(auth, rType);
+        }
+
+        /// <summary>
+        /// Raises the region report event of the level (AccountRegion, PlanRegion or GroupRegion) with the
+        /// rows that Download's region reports fetched; the rows written, 0 when nothing listens.
+        /// </summary>
+        public static int OnRegionReport(EReportType level, Auth auth, TtModels.RegionReport[] rows)
+        {
+            var e = level == EReportType.PlanRegion ? PlanRegionEvent : level == EReportType.GroupRegion ? GroupRegionEvent : AccountRegionEvent;
+            return e?.Invoke(auth, rows) ?? 0;
         }
     }
 }

@@ -1456,19 +1456,23 @@ namespace QuaveNor.Toutiao
         {
         }
 
+        // The region reports (Download.Region.cs): the account, plan (ad) and group (campaign) level.
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DownloadAccountRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
         {
+            DownloadTtRegionReport(auth, down, progressGroup, EGroupCondition.STAT_GROUP_BY_ADVERTISER_ID, EReportType.AccountRegion);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DownloadPlanRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
         {
+            DownloadTtRegionReport(auth, down, progressGroup, EGroupCondition.STAT_GROUP_BY_AD_ID, EReportType.PlanRegion);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DownloadGroupRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
         {
+            DownloadTtRegionReport(auth, down, progressGroup, EGroupCondition.STAT_GROUP_BY_CAMPAIGN_ID, EReportType.GroupRegion);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
