@@ -94,6 +94,10 @@ namespace QuaveNor.Feed.Lanmenia
 		ImageSign = 0x20000004,
 		视频号 = 0x20000005,
 		UnifiedPlan = 0x20000006,
-		热点借势 = 0x20000007
+		热点借势 = 0x20000007,
+		// 033 ComponentIosAppControl's (APP下载) and ComponentIosAppDetailControl's (APP_IOS) app pickers: the iOS app's
+		// download, the iOS branch (aliases, as ST_APP_DOWNURL).
+		APP下载 = IOSApp,
+		APP_IOS = IOSApp
 	}
 }

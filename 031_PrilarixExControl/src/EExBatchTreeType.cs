@@ -96,5 +96,9 @@ namespace Prilarix.ExControl
 		// 033 ComponentGoodsHologramControl's batch add over the account tree (账户树): the account level.
 		[Prilarix.Common.AttachBinderData("账户")]
 		账户树 = Account,
+		// 033 ComponentIosAppControl's (全部正常) and ComponentIosAppDetailControl's (下拉表选项) batch adds: no value shown,
+		// numbered after the largest (RULINGS 4).
+		全部正常 = 35,
+		下拉表选项 = 36,
 	}
 }

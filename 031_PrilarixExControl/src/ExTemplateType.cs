@@ -167,5 +167,7 @@ namespace Prilarix.ExControl
 		ColumnType_TextBlock = Default,
 		// 033 Recommend's Uv/Pv columns: a number cell that may be empty, as 039's search-volume column (alias).
 		NumberNull = Numeber,
+		// 033 ComponentIosAppDetailControl's app-language column: a template no file shows, numbered after the largest (RULINGS 4).
+		AppLanguge = 47,
 	}
 }

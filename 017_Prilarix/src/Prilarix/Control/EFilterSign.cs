@@ -423,5 +423,13 @@ public enum EFilterSign
 	[AttachBinderData("不等于")] Not_Equal = UnEqual,
 	// 013 ArticleControl's tag filter (the same test as ImageControl's Equal and NotContain).
 	[AttachBinderData("等于")] EqualsNumber = Equal,
-	[AttachBinderData("不包含")] NoContains = NotContain
+	[AttachBinderData("不包含")] NoContains = NotContain,
+	// 033 ComponentIosAppControl's int-column signs and ComponentIosAppDetailControl's enum/bitmap signs that its advanced
+	// search rewrites: no value shown, numbered after the largest (RULINGS 4).
+	等于数字 = 198,
+	不等于数字 = 199,
+	EnumEmpty = 200,
+	EnumEqual = 201,
+	BitmapEmpty = 202,
+	BitmapIn = 203
 }

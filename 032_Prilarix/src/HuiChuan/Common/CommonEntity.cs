@@ -499,6 +499,10 @@ namespace Prilarix.HuiChuan.Common
         KEYWORD = 536870912,
         // 033 ComponentGoodsHologramControl's batch make of other material (批量制作其他物料): the same type as Other.
         批量制作其他物料 = Other,
+        // 033 ComponentIosAppControl's (选择账户) and ComponentIosAppDetailControl's (文字) batch adds; no values shown: numbered
+        // after the largest (RULINGS 4).
+        选择账户 = 536870913,
+        文字 = 536870914,
     }
 
     /// <summary>

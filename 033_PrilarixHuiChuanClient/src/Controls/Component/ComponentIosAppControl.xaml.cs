@@ -33,6 +33,10 @@ using System.Windows.Markup;
 using Prilarix.HuiChuan.Client.Controls.SeniorEditor;
 using static Prilarix.Data.V3.HuiChuan;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using TrackingHandler = Prilarix.Control.TrackingHandler;
+using ShellMessageBox = global::MessageHelper;
+using HuiChuanDb = Prilarix.Data.V3.HuiChuan;
+using Prilarix.Common.Extensions;
 using MLeftTreeFilter = Prilarix.HuiChuan.Model.MLeftTreeFilter;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
@@ -199,7 +203,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         {
                             _tempalte = (this.Resources[LibraryConfiguration.CellTemplateBindType] as DataGridTemplateColumn).CellTemplate;
                         });
-                        jwcolumn = new ExGridDataColumn(column.Name, column, _tempalte, false, true, new ExGridDataFilter(JwDataGridFilterType.自定义枚举, CommonFilterHelper.ErrorFilter, ErrorFilterData), Width: 30);
+                        jwcolumn = new ExGridDataColumn(column.Name, column, _tempalte, false, true, new ExGridDataFilter(JwDataGridFilterType.自定义枚举, CommonFilterHelper.ErrorFilter, ErrorFilterData), width: 30);
                         break;
                     case "signals":
                         DataTemplate _tempalte2 = null;
@@ -207,7 +211,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         {
                             _tempalte2 = (this.Resources[LibraryConfiguration.CellTemplateSignal] as DataGridTemplateColumn).CellTemplate;
                         });
-                        jwcolumn = new ExGridDataColumn(column.Name, column, _tempalte2, false, true, new ExGridDataFilter(JwDataGridFilterType.自定义枚举, CommonFilterHelper.TagFilter), Width: 30);
+                        jwcolumn = new ExGridDataColumn(column.Name, column, _tempalte2, false, true, new ExGridDataFilter(JwDataGridFilterType.自定义枚举, CommonFilterHelper.TagFilter), width: 30);
                         break;
                     case "componentid":
                     case "id":
@@ -242,7 +246,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         type = new MSearchColumnType(column, FilterEnum.Text);
                         break;
                     case "accountname":
-                        jwcolumn = new ExGridDataColumn(column, true, true, new ExGridDataFilterText(), TemplateTypeType: ExTemplateType.Text);
+                        jwcolumn = new ExGridDataColumn(column, true, true, new ExGridDataFilterText(), templateType: ExTemplateType.Text);
                         type = new MSearchColumnType(column, FilterEnum.Text);
                         break;
                     case "bindlevel":
@@ -367,7 +371,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             this.SelectTreeItems = new List<MLeftTreeFilter>();
             InitializeComponent();
             // 生成查询
-            m_search = new SearchCache(DefaultCommand(), new SqlColumn[] { ComponentIosAppEditor.ComponentID, Account.AccountId });
+            m_search = new SearchCache(DefaultCommand(), new Column[] { ComponentIosAppEditor.ComponentID, HuiChuanDb.Account.AccountId });
 
             this.AddEvent();
         }
@@ -474,9 +478,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         private Command DefaultCommand()
         {
             var command = ComponentIosAppEditor.Select(BComponentIosApp.DisplayColumn.Values.ToArray());
-            command.InnerJoin(ComponentList, new ColumnPair(ComponentIosAppEditor.ComponentID, ComponentList.ComponentId));
-            command.InnerJoin(Account, new ColumnPair(ComponentList.AccountId, Account.AccountId));
-            command.LeftJoin(ComponentReportStatis, new ColumnPair(ComponentList.ComponentId, ComponentReportStatis.ComponentId));
+            command.InnerJoin(HuiChuanDb.ComponentList, new ColumnPair(ComponentIosAppEditor.ComponentID, HuiChuanDb.ComponentList.ComponentId));
+            command.InnerJoin(HuiChuanDb.Account, new ColumnPair(HuiChuanDb.ComponentList.AccountId, HuiChuanDb.Account.AccountId));
+            command.LeftJoin(ComponentReportStatis, new ColumnPair(HuiChuanDb.ComponentList.ComponentId, ComponentReportStatis.ComponentId));
             return command;
         }
 
@@ -504,7 +508,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             try
             {
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1001000L, LibraryConfiguration.IosApp, this._localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1001000L, LibraryConfiguration.IosApp, this._localMateriayType.GetAttachBinderData());
                 // Every toolbar action checks authority first, and all of them except add and
                 // paste need at least one selected row.
                 if (!UserInfoHelper.CheckAuthority())
@@ -534,7 +538,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1004000L, LibraryConfiguration.ComponentLibilary, this._localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1004000L, LibraryConfiguration.ComponentLibilary, this._localMateriayType.GetAttachBinderData());
 
                 if (!UserInfoHelper.CheckAuthority())
                 {
@@ -558,7 +562,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1010000L, LibraryConfiguration.IosApp, "批量面板" + _localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1010000L, LibraryConfiguration.IosApp, "批量面板" + _localMateriayType.GetAttachBinderData());
                 if (!UserInfoHelper.CheckAuthority())
                 {
                     return;
@@ -594,7 +598,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1007000L, LibraryConfiguration.IosApp, this._localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1007000L, LibraryConfiguration.IosApp, this._localMateriayType.GetAttachBinderData());
 
                 if (!UserInfoHelper.CheckAuthority())
                 {
@@ -622,7 +626,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1008000L, LibraryConfiguration.IosApp, this._localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1008000L, LibraryConfiguration.IosApp, this._localMateriayType.GetAttachBinderData());
                 if (!UserInfoHelper.CheckAuthority())
                 {
                     return;
@@ -677,7 +681,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 if (ShellWindow.PopupShowDialog(LibraryConfiguration.ModuleBatchCopy, aBatchCopy, Window.GetWindow(this)))
                 {
                     this.RefreshData();
-                    TrackingManager.ClickAsync(ETrackCode.批量面板, 1008001L, LibraryConfiguration.IosApp, this._localMateriayType.AttachEnumToDictionary());
+                    TrackingManager.ClickAsync(ETrackCode.批量面板, 1008001L, LibraryConfiguration.IosApp, this._localMateriayType.GetAttachBinderData());
                 }
             }
             catch (Exception error)
@@ -694,7 +698,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1006000L, LibraryConfiguration.IosApp, this._localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1006000L, LibraryConfiguration.IosApp, this._localMateriayType.GetAttachBinderData());
 
                 if (!UserInfoHelper.CheckAuthority())
                 {
@@ -723,7 +727,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1009000L, LibraryConfiguration.IosApp, this._localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1009000L, LibraryConfiguration.IosApp, this._localMateriayType.GetAttachBinderData());
 
                 if (!UserInfoHelper.CheckAuthority())
                 {
@@ -752,7 +756,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1005001L, LibraryConfiguration.IosApp, _localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1005001L, LibraryConfiguration.IosApp, _localMateriayType.GetAttachBinderData());
                 if (!UserInfoHelper.CheckAuthority())
                 {
                     return;
@@ -780,7 +784,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1005000L, LibraryConfiguration.IosApp, this._localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1005000L, LibraryConfiguration.IosApp, this._localMateriayType.GetAttachBinderData());
 
                 if (!UserInfoHelper.CheckAuthority())
                 {
@@ -808,7 +812,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             try
             {
                 // 埋点
-                TrackingManager.ClickAsync(ETrackCode.批量面板, 1003000L, LibraryConfiguration.IosApp, this._localMateriayType.AttachEnumToDictionary());
+                TrackingManager.ClickAsync(ETrackCode.批量面板, 1003000L, LibraryConfiguration.IosApp, this._localMateriayType.GetAttachBinderData());
                 if (!UserInfoHelper.CheckAuthority())
                 {
                     return;
@@ -817,7 +821,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 aComponentAutoAdd.GetSize += new Func<double, double, List<Size>>(SiteID_GetSize);
                 aComponentAutoAdd.GetApp += new Func<List<long>, Dictionary<long, Dictionary<string, object>>>(ComponentAutoAdd_GetApp);
                 aComponentAutoAdd.SetSelecteApps += new Action<Dictionary<long, ModuleAndroidIOSAppItem>>(ComponentAutoAdd_SetSelecteApps);
-                if (ShellWindow.PopupShowDialog(_localMateriayType.AttachEnumToDictionary() + "新增", aComponentAutoAdd, Window.GetWindow(this)))
+                if (ShellWindow.PopupShowDialog(_localMateriayType.GetAttachBinderData() + "新增", aComponentAutoAdd, Window.GetWindow(this)))
                 {
                     this.FreshControl();
                 }
@@ -869,7 +873,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     aModuleAndroidIOSApp.SetValue(aModuleAndroidIOSAppItem, true);
                     keyValuePairs[item] = new Dictionary<string, object>()
                     {
-                        {_AccName+NullString+item.ToString()+NullString1, aModuleAndroidIOSApp }
+                        {_AccName+"("+item.ToString()+")", aModuleAndroidIOSApp }
                     };
                 }
                 return keyValuePairs;
@@ -1111,7 +1115,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     {
                         using (StreamWriter sw = new StreamWriter(fs, Encoding.Default))
                         {
-                            using (var csvWriter = new CsvHelper.CsvWriter(sw, CSVConfig.GetConfig(LibraryConfiguration.IosApp)))
+                            using (var csvWriter = new CsvHelper.CsvWriter(sw, CSVConfig.GetConfig(",")))
                             {
                                 #region 写列头
 
@@ -1578,7 +1582,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 {
                     string name = item.Key;
                     WhereBuilder where = new WhereBuilder();
-                    where.And(PlanList.PlanId == id);
+                    where.And(HuiChuanDb.PlanList.PlanId == id);
                     JwDataGrid_Content.SetFilterAttach(Template_advSearch + "组件", LibraryConfiguration.Plan, name, where);
                 }
             }
@@ -1649,7 +1653,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     {
                         var _aValue = _Item[item1.Column];
                         // A null status shows the loading tip text instead of a status name.
-                        _Values.Add(_aValue.Value == null ? LoadingUI.Tips原生.Text : ((EComponentStatus)MyConvert.ToInt(_aValue, 0)).AttachEnumToDictionary());
+                        _Values.Add(_aValue.Value == null ? LoadingUI.Tips原生.Text : ((EComponentStatus)MyConvert.ToInt(_aValue, 0)).GetAttachBinderData());
                     }
                     else if (item1.Column.Name.Equals(ComponentIosAppEditor.ComponentLevel.Name))
                     {
@@ -1663,7 +1667,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         }
                         else if (aValue == 1)
                         {
-                            _Values.Add(EComponentBindLevel.账户.AttachEnumToDictionary());
+                            _Values.Add(EComponentBindLevel.账户.GetAttachBinderData());
                         }
                         else
                         {
@@ -1673,7 +1677,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                                 _Values.Add("当前账户");
                             }
                             else
-                                _Values.Add(string.Format("{0}个{1}", model.Count, ((EComponentBindLevel)aValue).AttachEnumToDictionary()));
+                                _Values.Add(string.Format("{0}个{1}", model.Count, ((EComponentBindLevel)aValue).GetAttachBinderData()));
                         }
 
                     }
@@ -1837,7 +1841,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         aModuleAndroidIOSApp.JwGroupBox_AppType.IsEnabled = false;
                         keyValuePairs[item.accId] = new Dictionary<string, object>()
                         {
-                            {name+NullString+item.accId.ToString()+NullString1, aModuleAndroidIOSApp }
+                            {name+"("+item.accId.ToString()+")", aModuleAndroidIOSApp }
                         };
                     }
 

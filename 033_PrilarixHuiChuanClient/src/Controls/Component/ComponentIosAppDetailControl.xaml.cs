@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("ComponentIosAppList-InitGridColoumn-初始化", e);
+                LogHelper.Error("ComponentIosAppList-InitGridColoumn-初始化", e);
             }
         }
 
@@ -177,7 +177,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                             DataTemplate _template = null;
                             // Cell templates are read from resources on the UI thread, since
                             // column building may run elsewhere.
-                            App.Current.Dispatcher.Invoke(() =>
+                            System.Windows.Application.Current.Dispatcher.Invoke(() =>
                             {
                                 _template = (this.Resources["DataTemplate_LocalStatus"] as System.Windows.Controls.DataGridTemplateColumn).CellTemplate;
                             }); 
@@ -188,7 +188,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     case nameof(ComponentIosAppDetailEditor.EditorTag):
                         {
                             DataTemplate _template = null;
-                            App.Current.Dispatcher.Invoke(() =>
+                            System.Windows.Application.Current.Dispatcher.Invoke(() =>
                             {
                                 _template = (this.Resources["DataTemplate_Tag"] as System.Windows.Controls.DataGridTemplateColumn).CellTemplate;
                             });
@@ -300,22 +300,22 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                         }
                     case nameof(ComponentIosAppDetailEditor.ComponentLevel):
                         {
-                            column1 = new ExGridDataColumn(column, true, true, new Prilarix.ExControl.ExGridDataFilterEnum(Common.EnumFilterManager.BindLevel()), null);
-                            type = new Prilarix.ExControl.MSearchColumnType(column, FilterEnum.Enum, Common.EnumFilterManager.BindLevel());
+                            column1 = new ExGridDataColumn(column, true, true, new Prilarix.ExControl.ExGridDataFilterEnum(Prilarix.HuiChuan.EnumFilterManager.BindLevel()), null);
+                            type = new Prilarix.ExControl.MSearchColumnType(column, FilterEnum.Enum, Prilarix.HuiChuan.EnumFilterManager.BindLevel());
                             break;
                         }
                     case nameof(ComponentIosAppDetailEditor.Pause):
                         {
-                            column1 = new ExGridDataColumn(column, false, true, new Prilarix.ExControl.ExGridDataFilterEnum(Common.EnumFilterManager.Pause), null);
-                            type = new Prilarix.ExControl.MSearchColumnType(column, FilterEnum.Enum, Common.EnumFilterManager.Pause);
+                            column1 = new ExGridDataColumn(column, false, true, new Prilarix.ExControl.ExGridDataFilterEnum(Prilarix.HuiChuan.EnumFilterManager.Pause), null);
+                            type = new Prilarix.ExControl.MSearchColumnType(column, FilterEnum.Enum, Prilarix.HuiChuan.EnumFilterManager.Pause);
 
 
                             break;
                         }
                     case nameof(ComponentIosAppDetailEditor.Reason):
                         {
-                            column1 = new ExGridDataColumn(column, false, true, new Prilarix.ExControl.ExGridDataFilterEnum(Common.EnumFilterManager.ComponentStatus()), null);
-                            type = new Prilarix.ExControl.MSearchColumnType(column, FilterEnum.Enum, Common.EnumFilterManager.ComponentStatus());
+                            column1 = new ExGridDataColumn(column, false, true, new Prilarix.ExControl.ExGridDataFilterEnum(Prilarix.HuiChuan.EnumFilterManager.ComponentStatus()), null);
+                            type = new Prilarix.ExControl.MSearchColumnType(column, FilterEnum.Enum, Prilarix.HuiChuan.EnumFilterManager.ComponentStatus());
 
 
 
@@ -353,7 +353,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 // broken one.
                 column1 = null;
                 type = null;
-                Prilarix.Log.Error("ComponentIosAppDetail-AddColumn-初始化", e);
+                LogHelper.Error("ComponentIosAppDetail-AddColumn-初始化", e);
             }
         }
 
@@ -429,7 +429,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("SearchWhere_Error", e);
+                LogHelper.Error("SearchWhere_Error", e);
                 return where;
             }
 
@@ -457,7 +457,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("ComponentIosAppDetail-InitColumn-初始化", e);
+                LogHelper.Error("ComponentIosAppDetail-InitColumn-初始化", e);
             }
         }
 
@@ -497,7 +497,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("ComponentIosAppDetail-GetIndex", e);
+                LogHelper.Error("ComponentIosAppDetail-GetIndex", e);
                 return null;
             }
         }
@@ -519,7 +519,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
         private void InitAdvSearch()
         {
-            ThreadPoolHelper.Work(() =>
+            Prilarix.LanmeNia.ThreadPoolHelper.Work(() =>
             {
                 // Templates load off the UI thread and are assigned back on the dispatcher.
                 Prilarix.ExControl.MSearchTemplates templates = Prilarix.ExControl.AdvSearchManager.GetSearchTemplates(TemplateType, Prilarix.Data.V3.Ellanix.DataCache.UserId, Prilarix.Data.V3.HuiChuan.DataBase);
@@ -561,7 +561,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("ComponentIosAppDetail-ResetColumns", e);
+                LogHelper.Error("ComponentIosAppDetail-ResetColumns", e);
             }
         }
 
@@ -583,7 +583,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("ComponentIosAppDetail-GetSearchKeys", e);
+                LogHelper.Error("ComponentIosAppDetail-GetSearchKeys", e);
             }
             return _list;
         }
@@ -769,7 +769,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("设置绑定层级出错", e);
+                LogHelper.Error("设置绑定层级出错", e);
             }
         }
 
@@ -796,12 +796,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
 
                 Prilarix.HuiChuan.Client.Controls.Upload.UploadWindow up = new Controls.Upload.UploadWindow(GetSelectedKeys, _Type, false);
-                Prilarix.HuiChuan.Client.Common.ShellWindow.PopupShowDialog("导入", up, System.Windows.Window.GetWindow(this));
+                ShellWindow.PopupShowDialog("导入", up, System.Windows.Window.GetWindow(this));
 
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击导入文件", ex);
+                LogHelper.Error("点击导入文件", ex);
             }
         }
 
@@ -820,12 +820,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 Prilarix.HuiChuan.Client.Controls.Modules.ModuleBatchAddAction mba = new Controls.Modules.ModuleBatchAddAction();
                 mba.SetType(_Type, Prilarix.ExControl.EExBatchTreeType.下拉表选项, Prilarix.HuiChuan.Common.EPlanBatchAddType.文字, true);
 
-                Prilarix.HuiChuan.Client.Common.ShellWindow.PopupShowDialog("批量创建", mba, System.Windows.Window.GetWindow(this));
+                ShellWindow.PopupShowDialog("批量创建", mba, System.Windows.Window.GetWindow(this));
 
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击批量增加命令", ex);
+                LogHelper.Error("点击批量增加命令", ex);
             }
         }
 
@@ -863,12 +863,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 _Type, _Count, this.GetSelectedKeys, _actions, this.RefreshEditData, null);
 
 
-                Prilarix.HuiChuan.Client.Common.ShellWindow.PopupShowDialog("创意编辑", _this, System.Windows.Window.GetWindow(this));
+                ShellWindow.PopupShowDialog("创意编辑", _this, System.Windows.Window.GetWindow(this));
 
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击复制命令", ex);
+                LogHelper.Error("点击复制命令", ex);
             }
         }
 
@@ -900,7 +900,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击复制命令", ex);
+                LogHelper.Error("点击复制命令", ex);
             }
         }
 
@@ -930,7 +930,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 mba.ClickSubmit += Mba_ClickSubmit;
 
 
-                if (Prilarix.HuiChuan.Client.Common.ShellWindow.PopupShowDialog("粘贴", mba, System.Windows.Window.GetWindow(this)))
+                if (ShellWindow.PopupShowDialog("粘贴", mba, System.Windows.Window.GetWindow(this)))
                 {
                     RefreshData();
                     Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.表格按钮, 1008001, "粘贴完成,提示刷新数据", _Type.GetAttachBinderData());
@@ -940,7 +940,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击复制命令", ex);
+                LogHelper.Error("点击复制命令", ex);
             }
         }
 
@@ -981,7 +981,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
             // On success the dialog's own result is returned so the caller sees the popup as
             // confirmed. Any other state hands back the parallel run's result instead.
-            if (results.State == ProgressState.Success)
+            if (results.State == ResultState.Success)
             {
                 return _this.Result;
             }
@@ -1012,7 +1012,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击剪切命令", ex);
+                LogHelper.Error("点击剪切命令", ex);
             }
         }
 
@@ -1038,7 +1038,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击还原回收站内容", ex);
+                LogHelper.Error("点击还原回收站内容", ex);
             }
         }
 
@@ -1068,7 +1068,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击删除后复制", ex);
+                LogHelper.Error("点击删除后复制", ex);
             }
         }
 
@@ -1096,7 +1096,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击删除项目", ex);
+                LogHelper.Error("点击删除项目", ex);
             }
         }
 
@@ -1119,7 +1119,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 component.GetApp += Component_GetApp;
                 component.SetSelecteApps += Component_SetSelecteApps;
 
-                if (Prilarix.HuiChuan.Client.Common.ShellWindow.PopupShowDialog($"{this._Type.GetAttachBinderData()}自动创建", component, System.Windows.Window.GetWindow(this)))
+                if (ShellWindow.PopupShowDialog($"{this._Type.GetAttachBinderData()}自动创建", component, System.Windows.Window.GetWindow(this)))
                 {
                     RefreshSearchIndex();
                 }
@@ -1131,7 +1131,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("点击增加项目", ex);
+                LogHelper.Error("点击增加项目", ex);
             }
 
         }
@@ -1162,7 +1162,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                     string _accountName = BAccount.GetAccountName(item, true);
 
                     //构造控件出来
-                    Controls.MaterialsEdit.ModuleAndroidIOSApp moduleApp = new Controls.MaterialsEdit.ModuleAndroidIOSApp();
+                    Controls.ModuleAndroidIOSApp moduleApp = new Controls.ModuleAndroidIOSApp();
                     moduleApp.JwGroupBox_Link.Visibility = Visibility.Collapsed;
                     moduleApp.JwGroupBox_AppType.SetSelectedByKey(new string[] { "IOS" });
                     moduleApp.JwGroupBox_AppType.IsEnabled = false; //IOS的应用不能修改
@@ -1187,7 +1187,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("获取App出现错误", e);
+                LogHelper.Error("获取App出现错误", e);
                 return null;
             }
         }
@@ -1403,7 +1403,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
                 Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.表格按钮_导出,
                     1012000, "导出",
-                                                Controls.ComponentEnumHelper.GetIndentity(this._Type));
+                                                this._Type.GetAttachBinderData());
 
                 string _pathDirectory = AppConfig.Method.GetExportPathEvent();
                 string _FileName = String.Empty;
@@ -1529,10 +1529,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                             }
                         }
                     }
-                    p.ShowResult(_exportCount, _allCount - _exportCount, _FileName, _title, "("+this._Type.GetComponentAttachBinderData()+")");
+                    p.ShowResult(_exportCount, _allCount - _exportCount, _FileName, _title, "("+this._Type.GetAttachBinderData()+")");
                     Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.表格按钮_导出,
                    1012001, "导出",
-                                               Controls.ComponentEnumHelper.GetIndentity(this._Type));
+                                               this._Type.GetAttachBinderData());
                 }, null, 0);
 
 
@@ -1542,7 +1542,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception ex)
             {
-                Prilarix.Log.Error("导出素材", ex);
+                LogHelper.Error("导出素材", ex);
             }
 
         }
@@ -1580,7 +1580,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.表格按钮,
                 2001001, "全文检索",
-                                            Controls.ComponentEnumHelper.GetIndentity(this._Type));
+                                            this._Type.GetAttachBinderData());
         }
 
         void JwDataGrid_Content_TrackingSortChangedEvent(object arg)
@@ -1594,7 +1594,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
             Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.表格按钮,
                 2003001, "列排序" + content,
-                                            Controls.ComponentEnumHelper.GetIndentity(this._Type));
+                                            this._Type.GetAttachBinderData());
         }
 
         void JwDataGrid_Content_TrackingFilterEvent(object arg)
@@ -1604,7 +1604,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(Prilarix.HuiChuan.Common.ETrackCode.表格按钮,
                2002001, "列过滤" + item.ColumnName,
-                                           Controls.ComponentEnumHelper.GetIndentity(this._Type));
+                                           this._Type.GetAttachBinderData());
             }
 
         }
@@ -1722,7 +1722,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 ModuleAdvSearch advSearch = new ModuleAdvSearch();
                 advSearch.IniAdvSearch(TemplateType, ColumnTypes, TrackingAdvSearch, item);
 
-                Prilarix.HuiChuan.Client.Common.ShellWindow.PopupShowDialog("高级搜索", advSearch, Window.GetWindow(this));
+                ShellWindow.PopupShowDialog("高级搜索", advSearch, Window.GetWindow(this));
             }
             catch (Exception exc)
             {
@@ -1796,7 +1796,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 ModuleAdvSearch advSearch = new ModuleAdvSearch();
                 advSearch.IniAdvSearch(TemplateType, ColumnTypes, TrackingAdvSearch, null);
 
-                Prilarix.HuiChuan.Client.Common.ShellWindow.PopupShowDialog("高级搜索", advSearch, Window.GetWindow(this));
+                ShellWindow.PopupShowDialog("高级搜索", advSearch, Window.GetWindow(this));
             }
             catch (Exception exc)
             {
@@ -2011,7 +2011,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("通过id获取应用出现错误", e);
+                LogHelper.Error("通过id获取应用出现错误", e);
             }
         }
 
@@ -2031,7 +2031,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 string _columnName = ControlHelper.GetName(arg1);
                 if (!this.dic_columns.TryGetValue(_columnName, out Prilarix.Data.V3.SqlColumn column))
                 {
-                    Prilarix.Log.Error($"没有找到对应控件{_columnName}映射的列");
+                    LogHelper.Error($"没有找到对应控件{_columnName}映射的列");
                     return;
                 }
 
@@ -2040,7 +2040,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("批量编辑时出错", e);
+                LogHelper.Error("批量编辑时出错", e);
             }
         }
 
@@ -2070,7 +2070,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 string _columnName = ControlHelper.GetName(arg1);
                 if (!this.dic_columns.TryGetValue(_columnName, out Prilarix.Data.V3.SqlColumn column))
                 {
-                    Prilarix.Log.Error($"没有找到对应控件{_columnName}映射的列");
+                    LogHelper.Error($"没有找到对应控件{_columnName}映射的列");
                     return;
                 }
 
@@ -2082,7 +2082,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("多于编辑数据刷新时出错", e);
+                LogHelper.Error("多于编辑数据刷新时出错", e);
             }
         }
 
@@ -2113,7 +2113,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             }
             catch (Exception e)
             {
-                Prilarix.Log.Error("获取组件列出现错误", e);
+                LogHelper.Error("获取组件列出现错误", e);
             }
 
         }
@@ -2155,7 +2155,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
 
 
-                    Controls.MaterialsEdit.ModuleAndroidIOSApp moduleApp = new Controls.MaterialsEdit.ModuleAndroidIOSApp();
+                    Controls.ModuleAndroidIOSApp moduleApp = new Controls.ModuleAndroidIOSApp();
 
                     moduleApp.JwGroupBox_Link.Visibility = Visibility.Collapsed;
 
