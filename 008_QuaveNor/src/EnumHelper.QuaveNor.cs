@@ -8,6 +8,19 @@ namespace QuaveNor
     public class EnumHelper : QuaveNor.Common.EnumHelper
     {
         /// <summary>
+        /// The value as a binary text of the given width, left-padded with zeros (033 SmartCreate AddPlan writes its
+        /// track-argument flags so, and reads position 0 as the highest bit); reversed when asked.
+        /// </summary>
+        public static string OctToBin(int value, int length, bool reverse)
+        {
+            string text = System.Convert.ToString(value, 2).PadLeft(length, '0');
+            if (!reverse) return text;
+            char[] chars = text.ToCharArray();
+            System.Array.Reverse(chars);
+            return new string(chars);
+        }
+
+        /// <summary>
         /// The member whose display text (AttachBinderData) is the given text, as 013 MFastAdd reads
         /// an imported cell; default(T) where none is.
         /// </summary>

@@ -22,6 +22,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Exclude = ExcludeUser,
 		OptTarget_Exclude = ExcludeUser,
 		IncludeAndExclude = AudienceAndExcludeUser,
-		OptTarget_Include_And_Exclude = AudienceAndExcludeUser
+		OptTarget_Include_And_Exclude = AudienceAndExcludeUser,
+		// 033 SmartCreate AddTargeting: no audience targeting set (as NotSet, alias).
+		none = Unlimited
 	}
 }

@@ -16,6 +16,13 @@ namespace QuaveNor.Feed.Lanmenia
 		设备排除 = 7,
 		IP排除 = 8,
 		省份排除 = 9,
-		设备仅包含 = 10
+		设备仅包含 = 10,
+		// 033 SmartCreate ConvertFilter's filter kinds: unknown is None (alias); the device kinds show no values, numbered after the largest.
+		未知 = None,
+		IPhone = 11,
+		Ipad = 12,
+		ipod = 13,
+		Android = 14,
+		Android_Misc = 15
 	}
 }

@@ -28,6 +28,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Open = 8,
 		Free = 9,
 		// 029 CsvImportHelperHuiChuan.TryParseDelivery: its default; no value shown, numbered after the largest.
-		auto = 10
+		auto = 10,
+		// 033 SmartCreateMaterialMatch: the WeChat mini-program landing page; no value shown, numbered after the largest.
+		微信小程序落地页 = 11
 	}
 }

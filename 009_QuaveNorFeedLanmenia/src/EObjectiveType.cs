@@ -94,6 +94,12 @@ namespace QuaveNor.Feed.Lanmenia
 		ImageSign = 0x20000004,
 		视频号 = 0x20000005,
 		UnifiedPlan = 0x20000006,
-		热点借势 = 0x20000007
+		热点借势 = 0x20000007,
+		// 033 SmartCreate AddObjective/SmartCreateObjectiveDetails: web-page, iOS and app promotion are LandingPage, IOSApp
+		// and AndroidApp (aliases); the mini-program objective shows no value, numbered after the largest.
+		推广网页 = LandingPage,
+		IOS推广 = IOSApp,
+		应用推广 = AndroidApp,
+		小程序唤起 = 0x20000008
 	}
 }

@@ -89,6 +89,10 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleCopyPlan: the deep-conversion target (its default when none is stored); no value shown, numbered after the largest.
 		DeepConvert = 186,
 		// 033 IdeaCreateControl: the idea-add target, as IdeaEditControl names it at the same step (alias).
-		IDEA = IdeaAdd
+		IDEA = IdeaAdd,
+		// 033 SmartCreate: OptConvert is the conversion target (alias); the others show no values, numbered after the largest.
+		OptConvert = Conv,
+		ConvertMax = 187,
+		销售线索收集 = 188
 	}
 }

@@ -12,6 +12,9 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("轮选")]
 		Rotation,
 		// 029 CsvImportHelperHuiChuan.TryParseShowMode: its default; no value shown, numbered after the largest.
-		Smart = 3
+		Smart = 3,
+		// 033 SmartCreate LabelSetting's show modes: no values shown, numbered after the largest.
+		Normal = 4,
+		DeepExplore = 5
 	}
 }

@@ -47,6 +47,14 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("API")] WebAPI = WebpageApi,
 		微信转化 = 14,
 		短信监测 = 15,
-		店铺监测 = 16
+		店铺监测 = 16,
+		// 033 SmartCreateObjectiveDetails' track methods: activation API, app SDK, JS SDK (code), web API and path are the
+		// modes above (aliases); the computed one shows no value, numbered after the largest.
+		激活API = ActiveApi,
+		APPSDK对接 = AppDownloadSDK,
+		JSSDK对接 = CodeMonitoring,
+		webapi对接 = WebpageApi,
+		路径判断 = PathMonitoring,
+		计算判断 = 17
 	}
 }

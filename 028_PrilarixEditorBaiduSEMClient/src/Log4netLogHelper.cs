@@ -10,5 +10,8 @@ namespace log4net
 
         internal static void Error(object message) => Log.Error(message);
         internal static void Error(object message, System.Exception ex) => Log.Error(message, ex);
+
+        // 033 SmartCreate GroupIdeaPopup's name for the same logger (log4net.LogHelper.WSLogger.Error).
+        internal static ILog WSLogger => Log;
     }
 }

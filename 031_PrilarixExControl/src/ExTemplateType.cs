@@ -167,5 +167,10 @@ namespace Prilarix.ExControl
 		ColumnType_TextBlock = Default,
 		// 033 Recommend's Uv/Pv columns: a number cell that may be empty, as 039's search-volume column (alias).
 		NumberNull = Numeber,
+		// 033 SmartCreate AppTarget's number columns and InterestKeyword's word column: the number and text-box cells
+		// (aliases); UrlTarget's uv/pv level column shows no template, numbered after the largest (RULINGS 4).
+		NumberBox = Numeber,
+		Input = TextBox,
+		Progress = 47
 	}
 }

@@ -54,6 +54,9 @@ namespace Prilarix.HuiChuan.Client
         {
             Log.Error(message, ex);
         }
+
+        // SmartCreateMain's one-argument form (GlobalLog.Error(ex)).
+        internal static void Error(Exception ex) => Log.Error(ex);
     }
 
     // Closeding: the type ModuleGender and ModuleNetwork name their log by (typeof(Closeding)); no part declares it.

@@ -39,6 +39,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         成功 = Success,
         // 033 IdeaControl's and IdeaCreateControl's names for the success state (through their EResultState alias).
         Complete = Success,
-        SUCCESS = Success
+        SUCCESS = Success,
+        // 033 SmartCreateMain's spelling of success.
+        Succeess = Success
     }
 }

@@ -17,6 +17,7 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using System.Windows.Media.Imaging;
 using Prilarix.Data.V3.Huichuan;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

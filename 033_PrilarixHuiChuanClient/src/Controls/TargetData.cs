@@ -80,6 +80,11 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public int Pv { get; set; }
 
+        // SmartCreate UrlTarget's uv/pv level columns: the same counts.
+        public int UvPrint => Uv;
+
+        public int PvPrint => Pv;
+
         public GridRecommendItem()
         {
         }

@@ -133,6 +133,11 @@ namespace Prilarix.Control {
 		Change = Reset,
 		CONDITION_NEW_DATA = Reset,
 		FilterAndSort = Reset,
+		// 033 SmartCreate AppTarget/InterestKeyword/UrlTarget/SmartCreateImportControl set a whole new list under these names (as Reset).
+		NoCheck = Reset,
+		AndOR = Reset,
+		None = Reset,
+		NONE = Reset
 	}
 
 	/// <summary>
@@ -506,7 +511,9 @@ namespace Prilarix.Control {
 		// 013 IdeaCreateControl's group field (showing the chosen groups, as OnlyItems) and its word package
 		// picker (as ModuleIdeaTitle's, Custom) (RULINGS 4: aliases).
 		Simple = OnlyItems,
-		NetworkMultiLevel = Custom
+		NetworkMultiLevel = Custom,
+		// 033 SmartCreate IdeaContent's wildcard picker: a style no file shows, numbered after the largest (RULINGS 4).
+		FourLayer = 29
 	}
 
 	public enum JwTabControlSizeTag {

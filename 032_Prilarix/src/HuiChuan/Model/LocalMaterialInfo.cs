@@ -881,7 +881,10 @@ namespace Prilarix.HuiChuan.Model
         // the video group (ProceduralIdeaEdit, ModuleProceduralIdeaEditor, ProceduralIdeaAdd).
         pic = Pic, SingeImage = Pic, 自编辑轮播图 = Pic,
         threepic = ThreePic, ThreeImage = ThreePic, 自编辑混合信息组 = ThreePic,
-        video = Video, ImageVideo = Video, 自编辑视频组 = Video
+        video = Video, ImageVideo = Video, 自编辑视频组 = Video,
+        // 033 SmartCreate ProceduralIdeaContent's names (aliases): the single picture, the short-title picture group and the
+        // titles (super creative tool) kinds.
+        SingleImage = Pic, ShortTitleImageGroup = ThreePic, TitlesAndSuperTool = Titles
     }
 
     /// <summary>

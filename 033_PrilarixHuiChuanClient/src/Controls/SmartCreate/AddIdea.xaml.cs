@@ -45,7 +45,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         private int IdeaCount = 0;
         private string draftNID = "";
         public int selStyleIndex = 0;
-        private Prilarix.HuiChuan.Bll.VideoIdeaManagement _VideoIdea = new Prilarix.HuiChuan.Bll.VideoIdeaManagement();
+        private VideoIdeaManagement _VideoIdea = new VideoIdeaManagement();
         /// <summary>
         /// 构造
         /// </summary>

@@ -9,6 +9,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Logger = Prilarix.Control.Logger;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {

@@ -1,3 +1,4 @@
+using EResult = Prilarix.HuiChuan.Client.Controls.ResultState;
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {
     using Prilarix.Common;

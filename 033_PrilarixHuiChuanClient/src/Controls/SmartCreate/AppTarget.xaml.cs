@@ -15,11 +15,11 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
-using Prilarix.HuiChuan.Client.Windows;
 using Prilarix.HuiChuan.Helper;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {
@@ -466,13 +466,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         #region 接口
 
 
-        public Prilarix.ExControl.Core.Result<SmartCreateAppTargetModel> Result { get; } = new Prilarix.ExControl.Core.Result<SmartCreateAppTargetModel>();
-        public override Prilarix.ExControl.Core.IResult ResultFilter()
+        public Result<SmartCreateAppTargetModel> Result { get; } = new Result<SmartCreateAppTargetModel>();
+        public override IResult ResultFilter()
         {
             return GetValue();
         }
 
-        public Prilarix.ExControl.Core.Result<SmartCreateAppTargetModel> GetValue()
+        public Result<SmartCreateAppTargetModel> GetValue()
         {
             int tabSel = this.JwGroupBox_AppTarget.GetSelectedKey<int>();
             SmartCreateAppTargetModel resultModel = new SmartCreateAppTargetModel();

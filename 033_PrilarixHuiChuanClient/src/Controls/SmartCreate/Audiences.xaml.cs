@@ -462,7 +462,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 Prilarix.Data.V3.HuiChuan.MaterialAudience.Id,
                 Prilarix.Data.V3.HuiChuan.MaterialAudience.PackageType,
                 Prilarix.Data.V3.HuiChuan.MaterialAudience.Name,
-                Prilarix.Data.V3.HuiChuan.MaterialAudience.CoverageSize.Cast(CastType.Int),
+                Prilarix.Data.V3.HuiChuan.MaterialAudience.CoverageSize.CAST(CastType.Int),
                 Prilarix.Data.V3.HuiChuan.MaterialAudience.CreateTime
                 );
 

@@ -81,6 +81,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// </summary>
         [AttachBinderData("定向包")]
         TargetingPackage,
+        // TargetingSelect's name (ESmartCreateTempType.Common) for the common, level-bound templates kept locally (alias).
+        Common = LocalTemp,
     }
     /// <summary>
     /// 单元框样式

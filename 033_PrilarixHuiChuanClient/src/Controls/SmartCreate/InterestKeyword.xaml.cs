@@ -17,6 +17,7 @@ using System.Text;
 using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {
@@ -88,21 +89,17 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             // later does not rebuild the columns.
             if (RecommendType == ERecType.关键字)
             {
-                var aExGridMemColumn1 = new ExGridMemColumn(name: "推词", propertyName: "Name", showType: ExTemplateType.Input, visible: true,
-                    exGridMemSort: new ExGridMemSortText(), exGridMemFilter: null);
+                var aExGridMemColumn1 = new ExGridMemColumn("推词", "Name", ExTemplateType.Input, true, new ExGridMemSortText(), null);
                 gridMemColumns.Add(aExGridMemColumn1);
                 ExGrid_Recommend.InitDataGrid(gridMemColumns, new JwDataGridColumnSort("Name", System.ComponentModel.ListSortDirection.Descending));
             }
             else
             {
-                var aExGridMemColumn1 = new ExGridMemColumn(name: "标题", propertyName: "Name", showType: ExTemplateType.Input, visible: true,
-                    exGridMemSort: new ExGridMemSortText(), exGridMemFilter: null);
+                var aExGridMemColumn1 = new ExGridMemColumn("标题", "Name", ExTemplateType.Input, true, new ExGridMemSortText(), null);
                 gridMemColumns.Add(aExGridMemColumn1);
-                var aExGridMemColumn2 = new ExGridMemColumn(name: "推广效果均值", propertyName: "Pv", showType: ExTemplateType.Text, visible: true,
-                          exGridMemSort: new ExGridMemSortText(), exGridMemFilter: null);
+                var aExGridMemColumn2 = new ExGridMemColumn("推广效果均值", "Pv", ExTemplateType.Text, true, new ExGridMemSortText(), null);
                 gridMemColumns.Add(aExGridMemColumn2);
-                var aExGridMemColumn3 = new ExGridMemColumn(name: "优质受众均值", propertyName: "Uv", showType: ExTemplateType.Text, visible: true,
-                          exGridMemSort: new ExGridMemSortText(), exGridMemFilter: null);
+                var aExGridMemColumn3 = new ExGridMemColumn("优质受众均值", "Uv", ExTemplateType.Text, true, new ExGridMemSortText(), null);
                 gridMemColumns.Add(aExGridMemColumn3);
                 ExGrid_Recommend.InitDataGrid(gridMemColumns, new JwDataGridColumnSort("Pv", System.ComponentModel.ListSortDirection.Descending));
             }

@@ -676,6 +676,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             }
         }
 
+        // SmartCreateDrawer's and SmartCreateMaterialMatch's names for building the preview and counting its rows.
+        internal static Dictionary<Int64, List<SmartCreatePreviewItemModel>> CompletePreviewData(Models.SmartCreateRuleModel rule, ModelLevel modelLevel) => BuildPreviewItems(rule, modelLevel);
+        internal static int GetResultCount(Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules.ESmartCreateMatch rule, Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules.ESmartCreateIdeaMatch idea) => GetPreviewItemCount(rule, idea);
+
         /// <summary>
         /// 获取数据总数
         /// </summary>

@@ -31,7 +31,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             private set;
         }
 
-        public override Interfaces.IResult ResultFilter()
+        public override IResult ResultFilter()
         {
             return GetValue();
         }

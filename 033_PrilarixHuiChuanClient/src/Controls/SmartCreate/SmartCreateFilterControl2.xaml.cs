@@ -189,7 +189,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         }
 
 
-        public override Interfaces.IResult ResultFilter()
+        public override IResult ResultFilter()
         {
             return GetValue();
         }

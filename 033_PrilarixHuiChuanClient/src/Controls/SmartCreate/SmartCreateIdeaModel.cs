@@ -30,6 +30,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// Builds a new model whose lists can be changed without touching this one's lists; the
         /// IdeaGridItem objects inside are shared, not cloned.
         /// </summary>
+        // AddIdea's (Clone) and PreviewItemData's (CopyIdea) names for the same copy.
+        internal SmartCreateIdeaModel Clone() => Copy();
+        internal SmartCreateIdeaModel CopyIdea() => Copy();
+
         internal SmartCreateIdeaModel Copy()
         {
             SmartCreateIdeaModel model = new SmartCreateIdeaModel();

@@ -257,8 +257,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// <returns></returns>
         public static List<SmartCreateTemp> LoadSmartCreateTargetingPackages(long Accid,ModelLevel ModelLevel)
         {
-            var cmd =  MaterialTargetingPackage._Table.Select();
-            cmd.InnerJoin(MaterialTargetingPackage._Table, MaterialTargeting._Table, new ColumnPair(MaterialTargetingPackage.TargetMd5, MaterialTargeting.TargetMd5));
+            var cmd =  MaterialTargetingPackage.Select();
+            cmd.InnerJoin(MaterialTargetingPackage, MaterialTargeting, new ColumnPair(MaterialTargetingPackage.TargetMd5, MaterialTargeting.TargetMd5));
             // Only targetings whose optimisation and objective types match the given ModelLevel
             // are returned.
             cmd.WhereBuilder = MaterialTargeting.OptTarget == (int)ModelLevel.OptType;
@@ -317,7 +317,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// </summary>
         public static List<string> GetTargetingPackageNames(long Accid)
         {
-            var cmd = MaterialTargetingPackage._Table.Select(MaterialTargetingPackage.Name);
+            var cmd = MaterialTargetingPackage.Select(MaterialTargetingPackage.Name);
             var reader = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(Accid));
             List<string> List = new List<string>();
             foreach (var model in reader.Read())

@@ -19,6 +19,8 @@ using Prilarix.HuiChuan.Valid;
 using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
+using EPlatform = Prilarix.Common.EPlatform;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {
@@ -393,7 +395,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     new Prilarix.Data.V3.ColumnPair(Prilarix.Data.V3.HuiChuan.MaterialAdConvert.ConvertChainId,Prilarix.Data.V3.HuiChuan.MaterialRecommendConvert.ConvertChainId));
                 // Reads from the local table. JwComboBox_Account_Selected rebuilds the same cache
                 // from the remote service.
-                DataReaderItem[] dataReaderItem = cmd2.ExecuteDataReader(db2).Read();
+                DataReaderItem[] dataReaderItem = cmd2.ExecuteDataReader(db2).Read().ToArray();
                 foreach(var itemread in dataReaderItem)
                 {
                     MyPlanConvert item = new MyPlanConvert()
@@ -813,10 +815,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 // Only children whose Tag parses as an int are bound to the matching cache bucket.
                 foreach (var control in this.Convert_White_StackPanel.Children)
                 {
-                    if ((control as Control).Tag != null)
+                    if ((control as System.Windows.Controls.Control).Tag != null)
                     {
                         int ret;
-                        if (!int.TryParse((control as Control).Tag.ToString(), out ret))
+                        if (!int.TryParse((control as System.Windows.Controls.Control).Tag.ToString(), out ret))
                         {
                             continue;
                         }

@@ -89,6 +89,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             };
         }
 
+        // PreviewItemData's name for writing the objective into the plan.
+        internal PlanEdit ApplyToPlan(PlanEdit planEdit, EOptTarget eOptTarget) => ApplyObjective(planEdit, eOptTarget);
+
         /// <summary>
         /// Replaces the plan's objectives with exactly one: this model's own Objective instance,
         /// not a copy. The writes below therefore also change this model's Objective, and later

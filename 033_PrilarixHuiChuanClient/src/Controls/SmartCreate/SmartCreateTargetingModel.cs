@@ -186,6 +186,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// </summary>
         public long[] Uminterest { get; set; }
 
+        // PreviewItemData's names for the deep copy and for writing this targeting into the request's targeting.
+        internal SmartCreateTargetingModel CopyTargeting() => Clone();
+        internal void ApplyToTargeting(QuaveNor.Feed.Lanmenia.Model.Targeting target) => CopyTo(target);
+
         /// <summary>
         /// 将当前定向写入定向对象
         /// </summary>

@@ -10,6 +10,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules;
+using Prilarix.Common.Extensions;
+using ESmartCreateTempType = Prilarix.HuiChuan.Client.Controls.SmartCreate.ETempType;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 {

@@ -30,6 +30,9 @@ namespace Prilarix.HuiChuan.Model.AddModel
         /// </summary>
         public string TargetCpa { get; set; }
 
+        // 033 SmartCreateObjectiveDetails' and PreviewItemData's name for the pass-through bid (as the SDK's ConvertChainType.TCpa).
+        public string TCpa { get => TargetCpa; set => TargetCpa = value; }
+
         /// <summary>
         /// 期望成本占比
         /// </summary>

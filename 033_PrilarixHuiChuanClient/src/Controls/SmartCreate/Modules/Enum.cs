@@ -91,6 +91,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
         Order,
         // SmartCreateRuleModel (the rule's match before one is chosen); after the larger set's Title = 3.
         None = 4,
+        // PreviewItemData's cross matching is matching all (alias); SmartCreateMaterialMatch's dynamic and static idea
+        // modes show no values, numbered after the largest.
+        Cross = All,
+        DynamicIdea = 5,
+        StaticIdea = 6
     }
     /// <summary>
     /// It has the same shape as ESmartCreateIdeaMatch but is a separate type, so converting between
@@ -102,6 +107,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
         Order,
         // SmartCreateRuleModel (the rule's match before one is chosen).
         None = 2,
+        // PreviewItemData's cross matching is matching all (alias).
+        Cross = All
     }
   
 }

@@ -19,6 +19,8 @@ using System;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
 {
+    using ImageItem = Prilarix.HuiChuan.Client.Controls.ModuleIdeaContentNew.ImageItem;
+
     /// <summary>
     /// IdeaContent.xaml 的交互逻辑
     /// </summary>

@@ -11,6 +11,8 @@ using System.Windows;
 
 namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
 {
+    using ResultFail = Prilarix.ExControl.ResultFail;
+
     /// <summary>
     /// 硬广创意内容
     /// </summary>
