@@ -98,6 +98,12 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ComponentIosAppControl's (APP下载) and ComponentIosAppDetailControl's (APP_IOS) app pickers: the iOS app's
 		// download, the iOS branch (aliases, as ST_APP_DOWNURL).
 		APP下载 = IOSApp,
-		APP_IOS = IOSApp
+		APP_IOS = IOSApp,
+		// 033 SmartCreate AddObjective/SmartCreateObjectiveDetails: web-page, iOS and app promotion are LandingPage, IOSApp
+		// and AndroidApp (aliases); the mini-program objective shows no value, numbered after the largest.
+		推广网页 = LandingPage,
+		IOS推广 = IOSApp,
+		应用推广 = AndroidApp,
+		小程序唤起 = 0x20000008
 	}
 }

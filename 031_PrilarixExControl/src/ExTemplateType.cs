@@ -169,5 +169,10 @@ namespace Prilarix.ExControl
 		NumberNull = Numeber,
 		// 033 ComponentIosAppDetailControl's app-language column: a template no file shows, numbered after the largest (RULINGS 4).
 		AppLanguge = 47,
+		// 033 SmartCreate AppTarget's number columns and InterestKeyword's word column: the number and text-box cells
+		// (aliases); UrlTarget's uv/pv level column shows no template, numbered after the largest (RULINGS 4).
+		NumberBox = Numeber,
+		Input = TextBox,
+		Progress = 48
 	}
 }
