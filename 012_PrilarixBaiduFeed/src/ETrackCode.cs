@@ -55,7 +55,9 @@ namespace Prilarix.Baidu.Feed
 		SearchClick = 21,
 		DataMarketFilter = 22,
 		// 013 ArticleControl's template download click: a category no file shows, numbered after the last (RULINGS 4).
-		Article = 23
+		Article = 23,
+		// 013 ExportHelper.SmartImport's import click: a category no file shows, numbered after the last (RULINGS 4).
+		XLSX_Import = 24
 	}
 
 	/// <summary>

@@ -6,6 +6,8 @@ namespace Prilarix.Baidu.Feed.Client
     /// </summary>
     public enum EBidType
     {
-        oCPC = 3
+        oCPC = 3,
+        // 013 ExportHelper.SmartImport's name of the same bid type.
+        OCPC = oCPC
     }
 }

@@ -26,5 +26,8 @@ public enum ESubject
 	Keyword,
 	Effect,
 	// 013 ModuleCrowdPackageNew's name for the e-commerce store subject.
-	电商店铺 = Ecommercestore
+	电商店铺 = Ecommercestore,
+	// 013 ExportHelper.SmartImport's names of the web and Android subjects (ExportHelper.GetToPlan's same branch tests 1 and 3).
+	Milktea = Websitelinks,
+	Gamebox = AndroidAPP
 }

@@ -41,6 +41,14 @@ namespace Prilarix.Baidu.Feed.Client
         internal static ILog logger => Client.Log.Default;
         // 013 GroupCreateControl's form (MyLog.LogHelper.Error(...)).
         internal static ILog LogHelper => Client.Log.Default;
+        // 013 ExportHelper.SmartImport's form (MyLog.Current.Error(where, ex or message)).
+        internal static MyLogWriter Current { get; } = new MyLogWriter();
+
+        internal sealed class MyLogWriter
+        {
+            internal void Error(string where, Exception ex) => Client.Log.Error(where, ex);
+            internal void Error(string where, string message) => Client.Log.Error(where + " " + message);
+        }
     }
 
     /// <summary>

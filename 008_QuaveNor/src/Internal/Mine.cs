@@ -281,7 +281,11 @@ namespace QuaveNor
 		IndustryCategory = 49,
 		媒体类型 = IndustryCategory,
 		// 013 Group/GroupOcpcEditControl: the deep conversion targets, the deep trans type table above.
-		AppConversion = OcpcDeepTransType
+		AppConversion = OcpcDeepTransType,
+		// 013 ExportHelper.SmartImport: the conversion and deep conversion tables above, and the shop property table numbered after the last (a choice).
+		OCPC_API_TYPE = OcpcTransType,
+		OCPC_DEEP_TRANS_TYPE = OcpcDeepTransType,
+		SHOP_PROPERTIES_NEW = 50
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file
@@ -302,7 +306,9 @@ namespace QuaveNor
 		Category = AppType,
 		Interest = 3,
 		INTEREST = Interest,
-		ProfTag = Interest
+		ProfTag = Interest,
+		// 013 ExportHelper.GetApp's behaviour-interest tree: the interest tree above.
+		KS_USER_INTEREST = Interest
 	}
 	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
 	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);

@@ -26,10 +26,14 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using IO = System.IO;
-using BaiduFeedEnumManager = QuaveNor.Feed.Baidu.BaiduFeedEnumManager;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 using BApi = QuaveNor.Feed.Baidu.BaseApi;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
+using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
+using ImageCropEdit = QuaveNor.Baidu.Feed.Model.ImageCropEdit;
+using OCPCType = QuaveNor.Baidu.Feed.Model.OCPCType;
 
 namespace Prilarix.Baidu.Feed.Client.Common
 {
@@ -49,7 +53,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             // The text after the last '.' becomes the local file's extension. For "a/b/c.jpg" this
             // gives "jpg". With no dot, the whole URL is used.
             string type = oShortUrl.Split('.')[oShortUrl.Split('.').Length - 1];
-            var resReturn = QuaveNor.Feed.Baidu.Image.Add(aAccountId,
+            var resReturn = QuaveNor.Baidu.Feed.Image.Add(aAccountId,
                 new ImageCropEdit()
                 {
                     SrcUrl = oShortUrl,
@@ -176,14 +180,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         // ToGroupEdit returns null when the row has no group name. The later
                         // all.group.PlanId or GroupId check would then throw, and the row would
                         // end up recorded as a failure in the catch.
-                        item.group = ToGroupEdit(item.AccountId, item.campaign, item, Prilarix.Baidu.Feed.Client.Config.Settings.ModuleSitePageItem);
+                        item.group = ToGroupEdit(item.AccountId, item.campaign, item, SettingManager.ModuleSitePageItem);
 
                         // When the row names a known host and carries both credentials, the shared
                         // BApi.Current is replaced. Every later row then uses that connection
                         // until another row replaces it again.
                         if (!string.IsNullOrWhiteSpace(item.feedhostname) && !string.IsNullOrWhiteSpace(item.session) && !string.IsNullOrWhiteSpace(item.bduss))
                         {
-                            var host = Prilarix.Baidu.Feed.Client.Config.Settings.BaiduFeedHosts.FirstOrDefault(m => m.Name.Equals(item.feedhostname));
+                            var host = SettingManager.BaiduFeedHosts.FirstOrDefault(m => m.Name.Equals(item.feedhostname));
                             if (host != null)
                             {
                                 BApi.Current = new BApi(host);
@@ -516,7 +520,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                             }
 
                             // Status is set even when the background tasks above later fail.
-                            item.Status = true;
+                            item.Status = (int)EBachAddState.Published;
                         }
                         catch (Exception extEx)
                         {
@@ -697,7 +701,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 {
                     ret.Ocpc.LpUrl = item.lplink;
                 }
-                ret.Ocpc.TransType = QuaveNor.Feed.Baidu.BaiduFeedEnumManager.GetCodeByDesc(QuaveNor.Feed.Baidu.BaiduFeedEnum.OCPC_API_TYPE, item.targetconvert);
+                ret.Ocpc.TransType = BaiduFeedEnumManager.GetCodeByDesc(QuaveNor.BaiduFeedEnum.OCPC_API_TYPE, item.targetconvert);
                 var drs = FeedLookupHelper.GetOcpcTransItems(a, ret.Ocpc.TransType.GetValueOrDefault());
                 // The conversion item is matched by productType against the item key. Its nested
                 // Tag supplies TransFrom, which defaults to 0.
@@ -717,7 +721,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 ret.Ocpc.OptimizeDeepTrans = ParseOptimizeDeepTrans(item.optimizedeeptrans);
                 if (ret.Ocpc.OptimizeDeepTrans == true)
                 {
-                    ret.Ocpc.DeepTransType = BaiduFeedEnumManager.GetCodeByDesc(QuaveNor.Feed.Baidu.BaiduFeedEnum.OCPC_DEEP_TRANS_TYPE, item.deeptranstype);
+                    ret.Ocpc.DeepTransType = BaiduFeedEnumManager.GetCodeByDesc(QuaveNor.BaiduFeedEnum.OCPC_DEEP_TRANS_TYPE, item.deeptranstype);
                     ret.Ocpc.DeepOcpcBid = Prilarix.Common.MyConvert.ToNullableDouble(item.deepocpcbid);
                 }
             }
@@ -800,7 +804,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         foreach (var itemstr in ShopStrNew)
                         {
                             string item2 = itemstr;
-                            eshopList.Add(BaiduFeedEnumManager.GetCodeByDesc(QuaveNor.Feed.Baidu.BaiduFeedEnum.SHOP_PROPERTIES_NEW, item2).ToString());
+                            eshopList.Add(BaiduFeedEnumManager.GetCodeByDesc(QuaveNor.BaiduFeedEnum.SHOP_PROPERTIES_NEW, item2).ToString());
                         }
                         ret.Audience.Eshopcrowds = eshopList.ToArray();
                     }

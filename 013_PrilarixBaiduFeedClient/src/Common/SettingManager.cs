@@ -6,6 +6,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
 {
     public class SettingManager
     {
+        /// <summary>
+        /// The Baidu feed web hosts a smart-import row may name (ExportHelper.SmartImport), and the
+        /// site pages by page id it reads a Bribevik link's online URL from: no file shows where
+        /// the client fills them, so both start empty (a choice).
+        /// </summary>
+        internal static readonly System.Collections.Generic.List<QuaveNor.Feed.Baidu.BaiduFeedHost> BaiduFeedHosts = new System.Collections.Generic.List<QuaveNor.Feed.Baidu.BaiduFeedHost>();
+        internal static readonly System.Collections.Generic.Dictionary<long, ModuleSitePageItem> ModuleSitePageItem = new System.Collections.Generic.Dictionary<long, ModuleSitePageItem>();
+
         #region 集中计划批量添加临时记录
         /// <summary>
         /// Returns the caller's tmp when the path is empty, nothing is stored, or reading or JSON

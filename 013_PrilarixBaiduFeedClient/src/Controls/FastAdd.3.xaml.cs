@@ -13,7 +13,6 @@ using Prilarix.Control;
 using Microsoft.Win32;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using Size = Prilarix.ExControl.Size;
 using QuaveNor.Enum;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Data.V3.Baidufeed;

@@ -13,7 +13,6 @@ using QuaveNor;
 using FsPlanAdd = QuaveNor.Baidu.Feed.Plan;
 using FsGroupAdd = QuaveNor.Baidu.Feed.Group;
 using FsIdeaAdd = QuaveNor.Baidu.Feed.Idea;
-using FsMaterialAdd = QuaveNor.Feed.Baidu.Material;
 using System.IO;
 using Prilarix.Baidu.Feed.Client.Common;
 using QuaveNor.Feed.Baidu;

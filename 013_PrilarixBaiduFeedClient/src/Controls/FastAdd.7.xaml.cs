@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows;
-using Prilarix.Baidu.Feed.Client.Manager;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3.Baidufeed;

@@ -11,6 +11,7 @@ using Prilarix.Login.V3;
 using System.Linq.Expressions;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using ImageFileInfoBase = QuaveNor.Baidu.Feed.Model.ImageFileInfo;
 using QuaveNor.Ellanix;
 using Prilarix.Common;
 using System.Text.RegularExpressions;

@@ -28,6 +28,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Progress
         }
         /// <summary>The end of a run as 013 CopyManager reports it: the popup closes as RequrtMessageOk does.</summary>
         internal void Complete() => RequrtMessageOk();
+        /// <summary>The step text 013 ExportHelper.SmartImport shows (AProgress): in the tip line.</summary>
+        internal string LabelContent { set { this.BeginInvoke(() => { this.TextBlock_Tip.Text = value; }); } }
         internal void ShowExportResult(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
         internal void ExportReportFinshed(int success, int fail, string path, string title, string tip = "", string other = "") => Complete(success, fail, path, title, tip);
     }
@@ -42,5 +44,24 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Progress
         {
             global::ClientHelpers.ClientHelper.ShowProgress(progress, title, sucessTip, action);
         }
+    }
+}
+
+namespace Prilarix.Baidu.Feed.Client.Controls.Progress
+{
+    /// <summary>
+    /// The busy popup 013 ExportHelper.SmartImport runs its rows in (AProgress.ShowAnimation(kind,
+    /// title, progress => ..., owner)): hands on to CustomProgressBar.Run, the progress popup the
+    /// exports use; the animation kind has one member.
+    /// </summary>
+    internal static class AProgress
+    {
+        internal static class ShowAnimations
+        {
+            internal enum ShowAnimationArgs { GEOMETRYANIMATION }
+        }
+
+        internal static void ShowAnimation(ShowAnimations.ShowAnimationArgs kind, string title, System.Action<CustomProgress> action, System.Windows.Window owner)
+            => Prilarix.Baidu.Feed.Client.Controls.Custom.CustomProgressBar.Run(title, string.Empty, action);
     }
 }

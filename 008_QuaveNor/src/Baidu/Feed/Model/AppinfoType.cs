@@ -33,6 +33,10 @@ namespace QuaveNor.Baidu.Feed.Model
         /// 拉起按钮外链openurl
         /// </summary>
         public string Openurl { get; set; }
+        // 013 ExportHelper.SmartImport: the app's sid, its package name and its open-tail source.
+        public string Appsid { get; set; }
+        public string PackageName { get; set; }
+        public string OpentailSource { get; set; }
 
         /// <summary> The app's status and channel package as the local App table keeps them (012 BApp reads them). </summary>
         public int AppStatus { get; set; }
