@@ -55,7 +55,13 @@ namespace Prilarix.Baidu.Feed
 		SearchClick = 21,
 		DataMarketFilter = 22,
 		// 013 ArticleControl's template download click: a category no file shows, numbered after the last (RULINGS 4).
-		Article = 23
+		Article = 23,
+		// 013 batch add (NewBatchAddDrawer chain): its creative list, idea adds, publish and account-item
+		// clicks: categories no file shows, numbered after the last (RULINGS 4).
+		MODULE_FEED_CREATIVE_BATCH_ADD = 24,
+		新建创意 = 25,
+		Module_BatchAdd_Confirm = 26,
+		Baidu_Feed_03_2016角色标识 = 27
 	}
 
 	/// <summary>

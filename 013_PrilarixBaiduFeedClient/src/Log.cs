@@ -74,4 +74,20 @@ namespace Prilarix.Baidu.Feed.Client
         // 013 BaseReport_AccountStatic's form.
         internal static void ErrorException(string message, System.Exception ex) => Log.Error(message, ex);
     }
+
+    /// <summary>
+    /// 013 BatchAddPlan's and BatchAddPublish's name for the same log (CLog.Logger.Error(...)).
+    /// </summary>
+    internal static class CLog
+    {
+        internal static ILog Logger => Client.Log.Default;
+    }
+
+    /// <summary>
+    /// 013 BatchAddIdeaList's name for the same log (Log4Neter.Error(text, ex)).
+    /// </summary>
+    internal static class Log4Neter
+    {
+        internal static void Error(object message, System.Exception ex) => Client.Log.Error(message, ex);
+    }
 }

@@ -68,6 +68,9 @@ namespace Prilarix.ExControl
 		固定增涨 = ChangePrice,
 		不出价 = NotLimit,
 		跟随蒙牛 = 16,
+		// 013 BatchAddPlan's budget: an automatic one (sent as budget 0, no limit) or a set value (aliases).
+		Auto = NotLimit,
+		Custom = Price,
 		// 039 PlanControl.SetBidItems: a set bid, a proportion of the current bid, a change of it, and bids
 		// spread evenly from Value to MaxValue.
 		自定义 = Price,

@@ -281,7 +281,13 @@ namespace QuaveNor
 		IndustryCategory = 49,
 		媒体类型 = IndustryCategory,
 		// 013 Group/GroupOcpcEditControl: the deep conversion targets, the deep trans type table above.
-		AppConversion = OcpcDeepTransType
+		AppConversion = OcpcDeepTransType,
+		// 013 BatchAddPlan/BatchAddPublishItem: the plan type (marketing subject) table above, under the names
+		// their plan-name templates give it.
+		TradeType安卓 = PlanSubject,
+		Feed_ObjectiveType = PlanSubject,
+		// 013 ModuleIdeaappContent: the creative style table above, under the name its app creatives give it.
+		AppCrea_Style = IdeaStype
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

@@ -1274,7 +1274,7 @@ namespace Prilarix.Baidu.Feed.Bll
 			return command.ExecuteDataReader(DBKeyHelper.GetTableIndex(plat, accId)).Read() ?? new DataReaderItem[0];
 		}
 	
-		public static IEnumerable<DataReaderItem> SelectTargets(int plat, long accId, long targetId, SqlColumn[] columns)
+		public static IEnumerable<DataReaderItem> SelectTargets(int plat, long accId, long targetId, params SqlColumn[] columns)
 		{
 			Command command = MaterialAudiencePackage.Table.Select(columns);
 			command.WhereBuilder = MaterialAudiencePackage.AtpFeedId == targetId;
@@ -1283,7 +1283,7 @@ namespace Prilarix.Baidu.Feed.Bll
 			return command.ExecuteDataReader(DBKeyHelper.GetTableIndex(plat, accId))?.Read() ?? new DataReaderItem[0];
 		}
 
-		public static IEnumerable<DataReaderItem> SelectTarget(int plat, long accId, long groupId, SqlColumn[] columns)
+		public static IEnumerable<DataReaderItem> SelectTarget(int plat, long accId, long groupId, params SqlColumn[] columns)
 		{
 			Command command = GroupTargeting.Table.Select(columns);
 			command.WhereBuilder = GroupTargeting.GroupId == groupId;

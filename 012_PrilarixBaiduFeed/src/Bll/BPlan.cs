@@ -325,7 +325,7 @@ namespace Prilarix.Baidu.Feed.Bll
         /// <param name="planId"></param>
         /// <param name="SqlColumns"></param>
         /// <returns></returns>
-        public static IEnumerable<DataReaderItem> SelectPlan(int plat, long accId, long planId, SqlColumn[] SqlColumns)
+        public static IEnumerable<DataReaderItem> SelectPlan(int plat, long accId, long planId, params SqlColumn[] SqlColumns)
         {
             var cmd = BaiduFeed.Plan.Select(SqlColumns);
             cmd.WhereBuilder = (BaiduFeed.Plan.PlanId == planId);

@@ -10,6 +10,10 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Control;
+using QuaveNor;
+using EAddNameType = Prilarix.Baidu.Feed.Client.Controls.Common.AddName.AddNameTag;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -70,25 +70,25 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
             var dtGroupList = BGroup.SelectGroup(
                         9, liPlanId, liGroupIds.ToArray(),
                         new SqlColumn[] {
-                            GroupList.GroupId,
-                            GroupList.PlanId,
-                            GroupList.GroupName,
-                            Group.AutoOpt,//优化开关
-                            Group.AutoOptStrategies,//优化策略列表
-                            Group.Bid,//出价价格
-                            Group.Bidtype,//出价方式
-                            Group.Ftypes,//定向类型
-                            Group.Producttypes,//优选推广单元类型
-                            Group.Status,//推广组状态
-                            Group.UpdateTime,
-                            Group.RepeatTag,//更新标签
-                            Group.Pause,//暂停
-                            Group.AutoOptMaxBid,//出价上限
-                            GroupOcpcSetting.OcpcBid,//OCPC目标转化价格
-                            GroupOcpcSetting.LpUrl,//OCPC落地页URL
-                            GroupOcpcSetting.OcpcLevel,//转化层级
-                            GroupOcpcSetting.IsSkipStageOne,//是否跳过系统冷启动阶段
-                            GroupOcpcSetting.PayMode,//结算方式
+                            BaiduFeed.GroupList.GroupId,
+                            BaiduFeed.GroupList.PlanId,
+                            BaiduFeed.GroupList.GroupName,
+                            BaiduFeed.Group.AutoOpt,//优化开关
+                            BaiduFeed.Group.AutoOptStrategies,//优化策略列表
+                            BaiduFeed.Group.Bid,//出价价格
+                            BaiduFeed.Group.Bidtype,//出价方式
+                            BaiduFeed.Group.Ftypes,//定向类型
+                            BaiduFeed.Group.Producttypes,//优选推广单元类型
+                            BaiduFeed.Group.Status,//推广组状态
+                            BaiduFeed.Group.UpdateTime,
+                            BaiduFeed.Group.RepeatTag,//更新标签
+                            BaiduFeed.Group.Pause,//暂停
+                            BaiduFeed.Group.AutoOptMaxBid,//出价上限
+                            BaiduFeed.GroupOcpcSetting.OcpcBid,//OCPC目标转化价格
+                            BaiduFeed.GroupOcpcSetting.LpUrl,//OCPC落地页URL
+                            BaiduFeed.GroupOcpcSetting.OcpcLevel,//转化层级
+                            BaiduFeed.GroupOcpcSetting.IsSkipStageOne,//是否跳过系统冷启动阶段
+                            BaiduFeed.GroupOcpcSetting.PayMode,//结算方式
                         }
                         );
             // A null result and an empty result fail with different messages, so the caller can
@@ -103,25 +103,25 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
 
             foreach (var kv in dtGroupList) {
                 BatchAddRuleStrategyGridItem row = new BatchAddRuleStrategyGridItem() {};
-                row.GroupStrategyName = (string)kv[GroupList.GroupName];//推广组名称
+                row.GroupStrategyName = (string)kv[BaiduFeed.GroupList.GroupName];//推广组名称
                 // Direct casts assume these columns are never null and hold exactly these types; a
                 // null or differently boxed value throws here.
-                row.Bid = (double)kv[Group.Bid];//出价价格
-                row.OcpcBid = (double?)kv[GroupOcpcSetting.OcpcBid];//OCPC目标转化价格
+                row.Bid = (double)kv[BaiduFeed.Group.Bid];//出价价格
+                row.OcpcBid = (double?)kv[BaiduFeed.GroupOcpcSetting.OcpcBid];//OCPC目标转化价格
                 // ToString is called on the value, so a null landing page URL throws rather than
                 // producing an empty string.
-                row.LpUrl = kv[GroupOcpcSetting.LpUrl].ToString();
-                row.OcpcLevel = (int?)kv[GroupOcpcSetting.OcpcLevel];//转化层级
-                row.IsSkipStageOne = (bool?)kv[GroupOcpcSetting.IsSkipStageOne];//是否跳过系统冷启动阶段
-                row.PayMode = (int?)kv[GroupOcpcSetting.PayMode];//结算方式
+                row.LpUrl = kv[BaiduFeed.GroupOcpcSetting.LpUrl].ToString();
+                row.OcpcLevel = (int?)kv[BaiduFeed.GroupOcpcSetting.OcpcLevel];//转化层级
+                row.IsSkipStageOne = (bool?)kv[BaiduFeed.GroupOcpcSetting.IsSkipStageOne];//是否跳过系统冷启动阶段
+                row.PayMode = (int?)kv[BaiduFeed.GroupOcpcSetting.PayMode];//结算方式
                 // The stored bid type is read as an int and taken directly as the optimisation
                 // target enum, so both have to use the same numbering.
-                row.OptTarget = (QuaveNor.Feed.Baidu.EOptTarget)(int)kv[Group.Bidtype];//推广计划优化目标
+                row.OptTarget = (QuaveNor.Feed.Baidu.EOptTarget)(int)kv[BaiduFeed.Group.Bidtype];//推广计划优化目标
                 // Strategy and targeting lists are stored as JSON integer arrays; a null column
                 // fails at the cast before deserialising.
-                row.AutoOptStrategies = MyJson.Deserialize<int[]>((string)kv[Group.AutoOptStrategies]);//优化策略列表
-                row.AutoOptPrice = (double?)kv[Group.AutoOptMaxBid];//自动优化出价上限
-                row.Ftypes = MyJson.Deserialize<int[]>((string)kv[Group.Ftypes]);//定向类型
+                row.AutoOptStrategies = MyJson.Deserialize<int[]>((string)kv[BaiduFeed.Group.AutoOptStrategies]);//优化策略列表
+                row.AutoOptPrice = (double?)kv[BaiduFeed.Group.AutoOptMaxBid];//自动优化出价上限
+                row.Ftypes = MyJson.Deserialize<int[]>((string)kv[BaiduFeed.Group.Ftypes]);//定向类型
                 lresult.Add(row);
 
             }
@@ -145,17 +145,17 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
                 // rows; this set adds each plan only once per account.
                 var sdict = new HashSet<long>();
                 foreach (var dr in BGroup.SelectListGroupPlan(9, kv.Key, objType)) {
-                    long liPlanId = (long)dr[PlanList.PlanId];
+                    long liPlanId = (long)dr[BaiduFeed.PlanList.PlanId];
                     if (!sdict.Contains(liPlanId)) {
                         sdict.Add(liPlanId);
                         this.lData.Add(new KeyValueUnionItem(
-                            liPlanId, (string)dr[PlanList.PlanName], kv.Key.ToString(), this.Tag = kv
+                            liPlanId, (string)dr[BaiduFeed.PlanList.PlanName], kv.Key.ToString(), this.Tag = kv
                             ));
                     }
                     // Group rows are added unconditionally, one for each returned row, with the
                     // plan id as their parent key.
                     this.lData.Add(new KeyValueUnionItem(
-                        dr[GroupList.GroupId].ToString(), dr[GroupList.GroupName].ToString(), liPlanId.ToString(), null
+                        dr[BaiduFeed.GroupList.GroupId].ToString(), dr[BaiduFeed.GroupList.GroupName].ToString(), liPlanId.ToString(), null
                         ));
                 }
 

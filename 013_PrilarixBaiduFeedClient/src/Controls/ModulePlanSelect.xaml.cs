@@ -63,43 +63,43 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 _gridItem.PlanName = item.Value;
                 // If the query returns no row, nothing is added for this plan; if it returns
                 // several rows, each row adds the same object again.
-                foreach (var planListItem in BPlan.SelectPlan(9, agcId, planId, PlanList.AccountId, PlanList.PlanName, Plan.PlanId,
-                        Plan.Budget, Plan.Bgtctltype, Plan.Bstype, Plan.ChannelId, Plan.Endtime, Plan.Objective,
-                        Plan.Openurl, Plan.Pause, Plan.RepeatTag, Plan.Schedule, Plan.Starttime, Plan.Status,
-                        Plan.Subject, Plan.UpdateTime, Plan.ApkName, Plan.AppName, Plan.AppUrl, Plan.DocId,
-                        Plan.CampaignType))
+                foreach (var planListItem in BPlan.SelectPlan(9, agcId, planId, BaiduFeed.PlanList.AccountId, BaiduFeed.PlanList.PlanName, BaiduFeed.Plan.PlanId,
+                        BaiduFeed.Plan.Budget, BaiduFeed.Plan.Bgtctltype, BaiduFeed.Plan.Bstype, BaiduFeed.Plan.ChannelId, BaiduFeed.Plan.Endtime, BaiduFeed.Plan.Objective,
+                        BaiduFeed.Plan.Openurl, BaiduFeed.Plan.Pause, BaiduFeed.Plan.RepeatTag, BaiduFeed.Plan.Schedule, BaiduFeed.Plan.Starttime, BaiduFeed.Plan.Status,
+                        BaiduFeed.Plan.Subject, BaiduFeed.Plan.UpdateTime, BaiduFeed.Plan.ApkName, BaiduFeed.Plan.AppName, BaiduFeed.Plan.AppUrl, BaiduFeed.Plan.DocId,
+                        BaiduFeed.Plan.CampaignType))
                 {
-                    _gridItem.AccountId = planListItem[PlanList.AccountId];
-                    _gridItem.PlanName = planListItem[PlanList.PlanName];
-                    _gridItem.CampaignType = planListItem[Plan.CampaignType];
-                    _gridItem.PlanId = planListItem[Plan.PlanId];
-                    _gridItem.Budget = planListItem[Plan.Budget];
+                    _gridItem.AccountId = planListItem[BaiduFeed.PlanList.AccountId];
+                    _gridItem.PlanName = planListItem[BaiduFeed.PlanList.PlanName];
+                    _gridItem.CampaignType = planListItem[BaiduFeed.Plan.CampaignType];
+                    _gridItem.PlanId = planListItem[BaiduFeed.Plan.PlanId];
+                    _gridItem.Budget = planListItem[BaiduFeed.Plan.Budget];
                     // The start time is always reset to now rather than copied from the stored
                     // plan.
                     _gridItem.StartTime = System.DateTime.Now;
-                    if (!string.IsNullOrEmpty(planListItem[Plan.Endtime]))
-                        _gridItem.EndTime = MyConvert.ToDateTime(planListItem[Plan.Endtime]);
+                    if (!string.IsNullOrEmpty(planListItem[BaiduFeed.Plan.Endtime]))
+                        _gridItem.EndTime = MyConvert.ToDateTime(planListItem[BaiduFeed.Plan.Endtime]);
                     // A stored "{}" means no schedule and gives an empty model; any other text is
                     // parsed as a schedule array.
-                    if (planListItem[Plan.Schedule] == "{}")
+                    if (planListItem[BaiduFeed.Plan.Schedule] == "{}")
                     {
                         _gridItem.Schedule = new ScheduleModel();
                     }
                     else
                     {
                         _schedule = new ScheduleModel();
-                        _schedule.Schedules = MyJson.Deserialize<PlanSchedule[]>(planListItem[Plan.Schedule]);
+                        _schedule.Schedules = MyJson.Deserialize<PlanSchedule[]>(planListItem[BaiduFeed.Plan.Schedule]);
                         _gridItem.Schedule = _schedule;
                     }
-                    _gridItem.BgtctlType = MyConvert.ToInt(planListItem[Plan.Bgtctltype]);
+                    _gridItem.BgtctlType = MyConvert.ToInt(planListItem[BaiduFeed.Plan.Bgtctltype]);
                     _gridItem.AccountName = agcName;
-                    _gridItem.Appinfo = new AppinfoType
+                    _gridItem.Appinfo = new QuaveNor.Baidu.Feed.Model.AppinfoType
                     {
-                        ApkName = planListItem[Plan.ApkName].ToString(),
-                        AppName = planListItem[Plan.AppName].ToString(),
-                        AppUrl = planListItem[Plan.AppUrl].ToString(),
-                        DocId = (long?)MyConvert.ToLong(planListItem[Plan.DocId]),
-                        ChannelId = (long?)MyConvert.ToLong(planListItem[Plan.ChannelId]),
+                        ApkName = planListItem[BaiduFeed.Plan.ApkName].ToString(),
+                        AppName = planListItem[BaiduFeed.Plan.AppName].ToString(),
+                        AppUrl = planListItem[BaiduFeed.Plan.AppUrl].ToString(),
+                        DocId = (long?)MyConvert.ToLong(planListItem[BaiduFeed.Plan.DocId]),
+                        ChannelId = (long?)MyConvert.ToLong(planListItem[BaiduFeed.Plan.ChannelId]),
                     };
                     // _gridItems is a field that is never cleared, so calling GetValue a second
                     // time adds the selection again.
@@ -119,21 +119,21 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             _unionItems.AddRange(accDic.Select(m => new KeyValueUnionItem(m.Key, m.Value)));
             foreach (var f in accDic)
             {
-                var planList = BPlan.SelectList(9, f.Key, objType, PlanList.PlanId,
-                    PlanList.PlanName, Plan.CampaignType);
+                var planList = BPlan.SelectList(9, f.Key, objType, BaiduFeed.PlanList.PlanId,
+                    BaiduFeed.PlanList.PlanName, BaiduFeed.Plan.CampaignType);
                 foreach (var planListItem in planList)
                 {
                     // EOptTarget.All keeps every plan; any other target leaves out plans whose
                     // campaign type is 4.
                     if (_optTarget == EOptTarget.All)
                     {
-                        _unionItems.Add(new KeyValueUnionItem(planListItem[PlanList.PlanId].ToString(),
-                            planListItem[PlanList.PlanName].ToString(), f.Key.ToString(),this.Tag = f.Value));
+                        _unionItems.Add(new KeyValueUnionItem(planListItem[BaiduFeed.PlanList.PlanId].ToString(),
+                            planListItem[BaiduFeed.PlanList.PlanName].ToString(), f.Key.ToString(),this.Tag = f.Value));
                     }
-                    else if ((int)planListItem[Plan.CampaignType] != 4)
+                    else if ((int)planListItem[BaiduFeed.Plan.CampaignType] != 4)
                     {
-                        _unionItems.Add(new KeyValueUnionItem(planListItem[PlanList.PlanId].ToString(),
-                            planListItem[PlanList.PlanName].ToString(), f.Key.ToString(), this.Tag = f.Value));
+                        _unionItems.Add(new KeyValueUnionItem(planListItem[BaiduFeed.PlanList.PlanId].ToString(),
+                            planListItem[BaiduFeed.PlanList.PlanName].ToString(), f.Key.ToString(), this.Tag = f.Value));
 
                     }
 

@@ -25,6 +25,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             return ClientHelpers.ClientHelper.RunProgressQueued(() => Carry(funcGetKeys(), map), k => action(map[k]), title);
         }
 
+        // 013 ModuleIdeaappContent's form (SelectedIndex.ForEach(keys, index => progress, title)): its indexes are
+        // ClientHelper's own, so the run hands straight on to it.
+        internal static IResult ForEach<T>(Func<List<QuaveNor.Ellanix.SelectedIndex<T>>> funcGetKeys, Func<QuaveNor.Ellanix.SelectedIndex<T>, IProgress> action, string title = "发布数据")
+        {
+            return ClientHelpers.ClientHelper.RunProgress(funcGetKeys, action, title);
+        }
+
         static List<QuaveNor.Ellanix.SelectedIndex<T>> Carry<T>(List<QuaveNor.Model.SelectedIndex<T>> keys, Dictionary<QuaveNor.Ellanix.SelectedIndex<T>, QuaveNor.Model.SelectedIndex<T>> map)
         {
             return keys.Select(k =>

@@ -160,7 +160,10 @@ namespace QuaveNor.Baidu.Feed
         /// <summary>
         /// Android原生应用
         /// </summary>
-        AndroidApp=3
+        AndroidApp=3,
+        // 013 BatchAddStrategyList's lead subject (the one whose link groups it shows): the web-link
+        // subject that lead pages run under (an alias, a choice).
+        EObjectiveTypeLead=Net
     }
 
     /// <summary>

@@ -17,6 +17,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
     using Prilarix.ExControl;
     using Prilarix.Data.V3.Baidufeed;
     using Prilarix.Data.V3;
+    using ShellWindow = Prilarix.Baidu.Feed.Client.Controls.ShellWindow;
     /// <summary>
     /// 批量创意处理控件
     /// </summary>

@@ -46,7 +46,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
                 return this.Result.Fail(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(93578));
             }
 
-            return this.Result.Success<List<BatchAddPlanGridItem>>(mDatas);
+            return this.Result.Success(mDatas);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
                 // DicSelectedAccs.
                 accs.Add(new BatchAddRulePlanItem { AccountId = kv.Key.ToLong(), AccountName = kv.Value });
             }
-            var control = new Controls.BatchAdd.BatchAddPlan(mOptTarget);
+            var control = new Controls.BatchAddPlan(mOptTarget);
             control.ObjectiveType = mObjectiveType;
             // The submit handler's return value decides the outcome of the popup's submit. A
             // failed result carries the message for the user, and a successful one means the rows

@@ -10,6 +10,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Baidu.Feed.Client.Common;
+using EObjectiveType = QuaveNor.Baidu.Feed.EObjectiveType;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
 {

@@ -12,6 +12,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using AtpFeedInfo = QuaveNor.Baidu.Feed.Model.AtpFeedInfo;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
 {
     /// <summary>

@@ -506,7 +506,9 @@ namespace Prilarix.Control {
 		// 013 IdeaCreateControl's group field (showing the chosen groups, as OnlyItems) and its word package
 		// picker (as ModuleIdeaTitle's, Custom) (RULINGS 4: aliases).
 		Simple = OnlyItems,
-		NetworkMultiLevel = Custom
+		NetworkMultiLevel = Custom,
+		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		KeyValue = Custom
 	}
 
 	public enum JwTabControlSizeTag {
