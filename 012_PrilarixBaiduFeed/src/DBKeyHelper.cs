@@ -62,6 +62,8 @@ namespace Prilarix.Baidu.Feed
     {
         public static DBIndex GetTableIndex(DbUserType type, long accId) => GetTableIndex((int)type, accId);
 
+        public static DBIndex GetTableIndex(Prilarix.Data.TableType type, long accId) => GetTableIndex((int)type, accId);
+
         public static DBIndex GetTableIndex(DBKeyType type, long accId) => GetTableIndex((int)type, accId);
 
         public static DBIndex GetTableIndex(BaiduFeedTypeKey key, long accId) => GetTableIndex((int)key, accId);

@@ -37,6 +37,9 @@ namespace Prilarix.Baidu.Feed
         /// </summary>
         internal static ILog Logger => Log;
 
+        // 013 ModuleConvertNew's form (LogHelper.logHelper.Error(...)).
+        internal static ILog logHelper => Log;
+
         /// <summary>
         /// The same logger under the name 013 GroupControl uses (LogHelper.DefaultLogHelper.Error).
         /// </summary>

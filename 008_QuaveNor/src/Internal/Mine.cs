@@ -287,7 +287,11 @@ namespace QuaveNor
 		TradeType安卓 = PlanSubject,
 		Feed_ObjectiveType = PlanSubject,
 		// 013 ModuleIdeaappContent: the creative style table above, under the name its app creatives give it.
-		AppCrea_Style = IdeaStype
+		AppCrea_Style = IdeaStype,
+		// 013 BatchAddPublishItem: the media category table above, under the name its exclusive-media edit gives it.
+		ExclusiveMediaCategory = IndustryCategory,
+		// 013 ModuleConvertNew: the conversion target table above, under the name it gives it.
+		Trans = OcpcTransType
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

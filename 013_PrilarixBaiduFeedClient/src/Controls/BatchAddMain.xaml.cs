@@ -14,6 +14,7 @@ using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu;
 
 using System;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -137,7 +138,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // Match settings for creatives do not apply to image-text creatives, so that panel
                 // is hidden while that type is selected.
-                BatchAddMatch.StackPanel_IdeaMatch.Visibility = a.Key == (int)Prilarix.SDKV3.Feed.Baidu.EIdeaStyle.文本图片创意 ? Visibility.Collapsed : Visibility.Visible;
+                BatchAddMatch.StackPanel_IdeaMatch.Visibility = a.Key == ((int)Prilarix.SDKV3.Feed.Baidu.EIdeaStyle.文本图片创意).ToString() ? Visibility.Collapsed : Visibility.Visible;
 
             };
             BatchAddIdeaList.Button_IdeaAdd.Click += Button_IdeaAdd_Click;
@@ -274,7 +275,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return this.Result.Fail(r4.Fails);
                 }
                 var r5 = BatchAddIdeaList.GetValue();
-                if (r5.State != EResultState.Success)
+                if (r5.State != Prilarix.ExControl.ResultState.Success)
                 {
                     return this.Result.Fail(r5.Fails);
                 }
@@ -357,8 +358,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     DicGroupStrategys = strategys,
                     DicTargetTemplates = targets,
                     ObjectiveType = r1.Data.ObjectiveType,
-                    FTypes = r1.Data.FTypes.ToInts(),
-                    DeliveryType = r1.Data.DeliveryType.ToInts(),
+                    FTypes = r1.Data.FTypes.Copy(),
+                    DeliveryType = r1.Data.DeliveryType.Copy(),
 
                     OptTarget = OptTarget,
 
@@ -497,7 +498,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
 
                 Dictionary<string, BatchAddRuleIdeaGridItem> ideas = new Dictionary<string, BatchAddRuleIdeaGridItem>();
-                if (r5.State == EResultState.Success)
+                if (r5.State == Prilarix.ExControl.ResultState.Success)
                 {
                     foreach (var idea in r5.Data)
                     {
@@ -533,7 +534,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     DicGroupStrategys = strategys,
                     DicTargetTemplates = targets,
                     ObjectiveType = r1.Data.ObjectiveType,
-                    FTypes = r1.Data.FTypes.ToInts(),
+                    FTypes = r1.Data.FTypes.Copy(),
                     OptTarget = OptTarget,
                     Brand = Brand,
                     UserPortrait = UserPortrait,

@@ -103,3 +103,79 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             Prilarix.Baidu.Feed.Client.Common.ImageHelper.GetImageInfo(accountId, videoId);
     }
 }
+
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    /// <summary>013 BatchAddPublishItem's form of the creative grid's key selection.</summary>
+    public partial class ModuleIdeaList
+    {
+        internal void SetSelectedKeys(string[] keys) => DataGrid_Idea.SetSelectedKeys(keys);
+    }
+
+    /// <summary>
+    /// 013 BatchAddPublishItem's material upload of a creative (IdeaMaterialHelper.UploadMaterials): the
+    /// material the client builds from an IdeaContent (ClientHelper.CreateMaterial); null and the reason on failure.
+    /// </summary>
+    internal static class IdeaMaterialHelper
+    {
+        internal static QuaveNor.Baidu.Feed.Model.Material UploadMaterials(long accountId, IdeaContent idea, string url, out string error) =>
+            ClientHelpers.ClientHelper.CreateMaterial(accountId, idea, url, out error);
+    }
+}
+
+namespace Prilarix.Baidu.Feed.Client.Controls.Target
+{
+    /// <summary>
+    /// 013 BatchAddPublishItem's video upload of a creative (ActionPageCreativeControl.UploadVideo(account, file)):
+    /// the client's upload of a local video (FeedDataHelper.UploadVideo); Key the video id, null on failure.
+    /// </summary>
+    internal static class ActionPageCreativeControl
+    {
+        internal static Prilarix.Common.KeyValueItem UploadVideo(long accountId, string videoPath) =>
+            FeedHelpers.FeedDataHelper.UploadVideo(accountId, videoPath, out _);
+
+        // Its picture crop to a creative style (ActionPageCreativeControl.CropImage(account, file, style)): the
+        // client's crop of a picture for that style (MaterialStyleHelper.SmartCropImage).
+        internal static string CropImage(long accountId, string imagePath, int style) =>
+            Prilarix.Baidu.Feed.Client.Common.MaterialStyleHelper.SmartCropImage(accountId, imagePath, style);
+    }
+}
+
+namespace Prilarix.Client
+{
+    /// <summary>013 BatchAddMain's name for the client's log (Prilarix.Client.AppClientLog.Log4net.Error(...)).</summary>
+    internal static class AppClientLog
+    {
+        internal static log4net.ILog Log4net => Prilarix.Baidu.Feed.Client.Log.Default;
+    }
+}
+
+namespace Prilarix.SDKV3.Feed.Baidu
+{
+    /// <summary>
+    /// 013 BatchAddMain's creative kinds: the key of BatchAddIdeaList's type choice for the image-text creatives,
+    /// whose styles it caps at six each. Key 0, where each creative keeps its own text and pictures (a choice).
+    /// </summary>
+    public enum EIdeaStyle
+    {
+        文本图片创意 = 0
+    }
+}
+
+namespace Prilarix.Data
+{
+    /// <summary>013 ModuleConvertNew's database of the OCPC packages: the Baidu feed database (9), as DBKeyHelper's other kinds.</summary>
+    public enum TableType
+    {
+        百度OCPC = 9
+    }
+}
+
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    /// <summary>The e-commerce shop type 013 BatchAddPublishAccountItem sends as the plan's EshopType (by its name).</summary>
+    internal enum EShopType
+    {
+        MARKETING
+    }
+}

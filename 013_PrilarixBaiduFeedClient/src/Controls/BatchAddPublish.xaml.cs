@@ -1,4 +1,5 @@
 using System;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 using System.Collections.Generic;
 using System.Linq;
 using Prilarix.Baidu.Feed.Client.Common;

@@ -283,7 +283,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
 				info.Appinfo = PlanInfo.Appinfo;
 				// EshopType is set only for the e-commerce subject and left null for every other
 				// subject.
-				info.EshopType = subject == (int)SDK.Xiaolu.Model.ESubject.ECOMMERCE ? SDK.Xiaolu.Model.EShopType.MARKETING.ToString() : null;
+				info.EshopType = subject == (int)ESubject.Ecommercestore ? EShopType.MARKETING.ToString() : null;
 			}
 			return info;
 
@@ -299,7 +299,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
 			GroupEdit info = new GroupEdit() {
 				PlanId = planId,
 				GroupName = GroupName,
-				Ftypes = ftype.CopyArray(),
+				Ftypes = ftype.Copy(),
 				Bidtype = (int)bidType,
 				Ocpc = GetOcpcType( Strategy ),
 				Producttypes = new int[0],
@@ -344,7 +344,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
 			if(Strategy != null) {
 				info.Bid = Strategy.Bid;
 				info.AutoOpt = new AutoOptType() {
-					AutoOptStrategies = Strategy.AutoOptStrategies.CopyArray(),
+					AutoOptStrategies = Strategy.AutoOptStrategies.Copy(),
 					AutoOptMaxBid = Strategy.AutoOptPrice,
 				};
 				if(Strategy.AutoOptPrice.HasValue) {
@@ -403,7 +403,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
 			if(rule == null) {
 				return null;
 			}
-			return new SDK.Feed.Baidu.Model.OCPCType() {
+			return new QuaveNor.Baidu.Feed.Model.OCPCType() {
 				AppTransId = AppTransId,
 				TransFrom = TransFrom,
 				OcpcBid = rule.OcpcBid,
@@ -453,7 +453,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
 
 			// The click monitor URL is dropped for the e-commerce subject. The exposure URL is
 			// always passed through.
-			data.Material.MonitorUrl = type == (int)SDK.Xiaolu.Model.ESubject.ECOMMERCE ? null : ClickMonitorUrl ;
+			data.Material.MonitorUrl = type == (int)ESubject.Ecommercestore ? null : ClickMonitorUrl ;
             data.Material.ExposureUrl = DisplayExposureUrl;
 			return  data;
 		}

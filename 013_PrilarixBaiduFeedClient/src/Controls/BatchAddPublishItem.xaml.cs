@@ -16,6 +16,14 @@ using System.Windows.Threading;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using QuaveNor.Baidu.Feed.Model;
+using Search = QuaveNor.Baidu.Feed.Search;
+using CustomMP = QuaveNor.Baidu.Feed.CustomMP;
+using EMpType = QuaveNor.Baidu.Feed.EMpType;
+using PlanInfo = QuaveNor.Model.PlanBfInfo;
+using GroupInfo = QuaveNor.Model.GroupBfInfo;
+using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -566,7 +574,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // row decides what is shown.
                 if (selectedItems[0].mediaindex != null)
                 {
-                    updateControl.JwGroupBox_Media.SelectedIndex = Convert.ToInt32(selectedItems[0].mediaindex);
+                    updateControl.JwGroupBox_Media.SelectedIndex = System.Convert.ToInt32(selectedItems[0].mediaindex);
 
                     if (selectedItems[0].mediaindex == "all" && selectedItems[0].mediaPackage != null && selectedItems[0].mediaCategories.Length == 0 && selectedItems[0].mediaCategoriesBindType == 0 && selectedItems[0].mediaidsBindType == 0 && selectedItems[0].customMediaPackage.Length == 0)
                     {
@@ -646,7 +654,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         #region 媒体类型
                         updateControl.JwGroupBox_DirectionalLogic.SelectedIndex = selectedItems[0].mediaCategoriesBindType - 1;
-                        Dictionary<int, string> keyValuePairs = BaiduFeedEnumManager.GetSource(BaiduFeedEnum.ExclusiveMediaCategory);
+                        Dictionary<int, string> keyValuePairs = BaiduFeedEnumManager.GetSource(BaiduFeedEnum.ExclusiveMediaCategory).ToDictionary(m => m.Key, m => m.Value);
                         updateControl.Run_Count.Text = keyValuePairs.Count.ToString();
                         List<KeyValueItem> keyValueItems = new List<KeyValueItem>();
                         foreach (var item in keyValuePairs)
@@ -839,7 +847,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             List<PlanEdit> _list = new List<PlanEdit>();
 
-            ModuleAndriodIOSApps win = new ModuleAndriodIOSApps(isEdit: true);
+            ModuleAndriodIOSApps win = new ModuleAndriodIOSApps(showOpenUrl: true);
 
 
             // Type 2 edits app and URL details. Type 3 edits options, which need the account id.
@@ -1198,7 +1206,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 // The dialog options depend on the first row's campaign type, even when several
                 // rows are selected.
-                updateControl.SetValue(AccountId, moduleBatchAdd.ObjectiveType, selectedItems[0].PlanInfo.CampaignType);
+                updateControl.Init(AccountId, moduleBatchAdd.ObjectiveType, selectedItems[0].PlanInfo.CampaignType);
                 if (selectedItems != null && selectedItems.Count == 1)
                 {
                     KeyValueItem keyValueItem = new KeyValueItem();
@@ -1840,7 +1848,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             foreach (var oItem in list)
             {
-                BatchAddPublishAccountItem batchAddPublishAccountItem = oItem.Copy();
+                BatchAddPublishAccountItem batchAddPublishAccountItem = oItem.CopyItem();
                 List<string> copyNames = new List<string>();
                 // Name collisions are checked against all current rows, including copies added
                 // earlier in this loop.
@@ -1906,8 +1914,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 else
                 {
-                    PlanEdit planEdit = item.ToPlanEdit(moduleBatchAdd.ObjectiveType);
-                    ReturnArray<PlanInfo> result = Plan.Add(AccountId, new PlanEdit[] { planEdit });
+                    PlanEdit planEdit = item.GetPlanData(moduleBatchAdd.ObjectiveType);
+                    ReturnArray<PlanInfo> result = QuaveNor.Baidu.Feed.Plan.Add(AccountId, new PlanEdit[] { planEdit });
                     if (result.Status != EStatus.Success)
                     {
                         string error = result.Message;
@@ -1941,7 +1949,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 else
                 {
-                    GroupEdit groupEdit = item.ToGroupEdit(planId, moduleBatchAdd.FTypes, moduleBatchAdd.DeliveryType, moduleBatchAdd.OptTarget);
+                    GroupEdit groupEdit = item.GetGroupData(planId, moduleBatchAdd.FTypes, moduleBatchAdd.DeliveryType, moduleBatchAdd.OptTarget);
                     // For campaign type 4 the Ocpc block is rebuilt from only the fields listed
                     // here, so OcpcBid, DeepOcpcBid and IsSkipStageOne are not sent. MonitorURL
                     // carries the click monitor URL only when ObjectiveType is 7.
@@ -1986,7 +1994,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         foreach (GroupInfo groupInfo in result.Datas)
                         {
-                            Group.List(AccountId, EIdType.GroupId, new long[] { groupInfo.GroupId.Value });
+                            QuaveNor.Baidu.Feed.Group.List(AccountId, EIdType.GroupId, new long[] { groupInfo.GroupId.Value });
                         }
                     }
 
@@ -2055,7 +2063,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 continue;
                             }
                         }
-                        QuaveNor.Feed.Baidu.Model.Material mm = IdeaMaterialHelper.UploadMaterials(AccountId, ideaItem.IdeaContent, item.Url, out string MsgError);
+                        QuaveNor.Baidu.Feed.Model.Material mm = IdeaMaterialHelper.UploadMaterials(AccountId, ideaItem.IdeaContent, item.Url, out string MsgError);
                         if (!string.IsNullOrEmpty(MsgError))
                         {
                             string str = "prTitle:";
@@ -2067,7 +2075,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         }
                         else
                         {
-                            idea = item.ToIdeaEdit(planId, groupId, videoResult, mm, ideaItem, moduleBatchAdd.ObjectiveType);
+                            idea = item.GetIdeaItemData(planId, groupId, videoResult, mm, ideaItem, moduleBatchAdd.ObjectiveType);
 
                             #region 素材 按组织结构放入不同的数组
                             // Each style appends to its own list, and the elements array is
@@ -2234,7 +2242,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             }
                         }
 
-                        QuaveNor.Feed.Baidu.Model.Material mm = IdeaMaterialHelper.UploadMaterials(AccountId, ideaItem.IdeaContent, item.Url, out string MsgError);
+                        QuaveNor.Baidu.Feed.Model.Material mm = IdeaMaterialHelper.UploadMaterials(AccountId, ideaItem.IdeaContent, item.Url, out string MsgError);
 
                         if (!string.IsNullOrEmpty(MsgError))
                         {
@@ -2246,7 +2254,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         }
                         else
                         {
-                            idea = item.ToIdeaEdit(planId, groupId, videoResult, mm, ideaItem, moduleBatchAdd.ObjectiveType);
+                            idea = item.GetIdeaItemData(planId, groupId, videoResult, mm, ideaItem, moduleBatchAdd.ObjectiveType);
 
                             // One API call is made per creative. Ideas already created for this
                             // row stay on the platform even if a later creative fails.

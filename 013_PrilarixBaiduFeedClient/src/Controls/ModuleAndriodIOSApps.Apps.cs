@@ -6,5 +6,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         internal void SetAndroidIosApps(long accountId) => LoadApps(accountId);
         /// <summary> ModuleNewCopy's form of it. </summary>
         internal void Initialize(long accountId) => LoadApps(accountId);
+        /// <summary> BatchAddPublishItem's form of it. </summary>
+        internal void SetAccid(long accountId) => LoadApps(accountId);
     }
 }

@@ -4,6 +4,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu;
+using QuaveNor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -262,11 +263,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (this.JwTextBox_Cover.Visibility == Visibility.Collapsed)
             {
                 var where = new WhereBuilder();
-                where.And(GroupOcpcPackage.TransName == selectinfos[0]);
-                var cmd = GroupOcpcPackage.Select(GroupOcpcPackage.AppTransId, GroupOcpcPackage.TransFrom,
-                    GroupOcpcPackage.DeepTransTypes, GroupOcpcPackage.TransName);
+                where.And(BaiduFeed.GroupOcpcPackage.TransName == selectinfos[0]);
+                var cmd = BaiduFeed.GroupOcpcPackage.Select(BaiduFeed.GroupOcpcPackage.AppTransId, BaiduFeed.GroupOcpcPackage.TransFrom,
+                    BaiduFeed.GroupOcpcPackage.DeepTransTypes, BaiduFeed.GroupOcpcPackage.TransName);
                 cmd.WhereBuilder = where;
-                var dbReader = cmd.ExecuteDataReader(cusId: DBKeyHelper.GetTableIndex(Prilarix.Data.TableType.百度OCPC, _cusId));
+                var dbReader = cmd.ExecuteDataReader(dbIndex: DBKeyHelper.GetTableIndex(Prilarix.Data.TableType.百度OCPC, _cusId));
                 // Only the first row whose TransName matches is used. A default row with null Data
                 // means no package matched.
                 var device = dbReader?.Read()?.FirstOrDefault() ?? default;
@@ -284,9 +285,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var convertTarget = this.JwComboBox_ConvertTarget.GetSelectedKey<int>();
                 var obj = new ConvertItemModel()
                 {
-                    AppTransID = (long?)device[GroupOcpcPackage.AppTransId],
+                    AppTransID = (long?)device[BaiduFeed.GroupOcpcPackage.AppTransId],
                     TransType = convertTarget,
-                    TransForm = (int)device[GroupOcpcPackage.TransFrom]
+                    TransForm = (int)device[BaiduFeed.GroupOcpcPackage.TransFrom]
                 };
                 // Deep settings are read only when the optimise box is visible, which happens only
                 // when the package lists deep conversion types.
@@ -301,11 +302,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         obj.deepOcpcBid = this.JwTextBoxNumberDecimal_DeepBid.Text.ToDouble(0);
                     }
                 }
-                selectedType.Key = device[GroupOcpcPackage.AppTransId].ToString();
+                selectedType.Key = device[BaiduFeed.GroupOcpcPackage.AppTransId].ToString();
                 selectedType.Tag = obj;
                 // Value reads as "name(target description" and is what the caller displays for the
                 // choice.
-                selectedType.Value = device[GroupOcpcPackage.TransName].ToString() + "(" +
+                selectedType.Value = device[BaiduFeed.GroupOcpcPackage.TransName].ToString() + "(" +
                                      BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.Trans, convertTarget);
                 result.Add(selectedType);
             }
@@ -325,12 +326,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // "name,3,true,5,12.50". The name is matched against TransName, and the target
                     // and deep type are numeric codes.
                     var readyModify = item.Split(',');
-                    where.And(GroupOcpcPackage.TransName == readyModify[0]);
-                    var cmd = GroupOcpcPackage.Select(GroupOcpcPackage.AppTransId, GroupOcpcPackage.TransFrom,
-                        GroupOcpcPackage.DeepTransTypes, GroupOcpcPackage.TransName);
+                    where.And(BaiduFeed.GroupOcpcPackage.TransName == readyModify[0]);
+                    var cmd = BaiduFeed.GroupOcpcPackage.Select(BaiduFeed.GroupOcpcPackage.AppTransId, BaiduFeed.GroupOcpcPackage.TransFrom,
+                        BaiduFeed.GroupOcpcPackage.DeepTransTypes, BaiduFeed.GroupOcpcPackage.TransName);
                     cmd.WhereBuilder = where;
                     var dbReader =
-                        cmd.ExecuteDataReader(cusId: DBKeyHelper.GetTableIndex(Prilarix.Data.TableType.百度OCPC, _cusId));
+                        cmd.ExecuteDataReader(dbIndex: DBKeyHelper.GetTableIndex(Prilarix.Data.TableType.百度OCPC, _cusId));
                     var device = dbReader?.Read()?.FirstOrDefault() ?? default;
                     if (device.Data == null)
                     {
@@ -345,9 +346,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     var obj = new ConvertItemModel()
                     {
-                        AppTransID = (long?)device[GroupOcpcPackage.AppTransId],
+                        AppTransID = (long?)device[BaiduFeed.GroupOcpcPackage.AppTransId],
                         TransType = temp,
-                        TransForm = (int)device[GroupOcpcPackage.TransFrom]
+                        TransForm = (int)device[BaiduFeed.GroupOcpcPackage.TransFrom]
                     };
                     // Only the exact lowercase text "true" turns on deep optimisation. When it
                     // does, fields 3 and 4 are read as the deep type and the bid.
@@ -358,9 +359,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         obj.deepOcpcBid = readyModify[4].ToDouble(0);
                     }
 
-                    selectedType.Key = device[GroupOcpcPackage.AppTransId].ToString();
+                    selectedType.Key = device[BaiduFeed.GroupOcpcPackage.AppTransId].ToString();
                     selectedType.Tag = obj;
-                    selectedType.Value = device[GroupOcpcPackage.TransName] + "(" +
+                    selectedType.Value = device[BaiduFeed.GroupOcpcPackage.TransName] + "(" +
                                          BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.Trans,temp);
                     result.Add(selectedType);
                 }
@@ -458,12 +459,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             foreach (var item2 in dserGroup.Read())
             {
                 var kv = new KeyValueItem();
-                kv.Key = item2[GroupOcpcPackage.AppTransId].ToString();
-                kv.Value = item2[GroupOcpcPackage.TransName].ToString();
+                kv.Key = item2[BaiduFeed.GroupOcpcPackage.AppTransId].ToString();
+                kv.Value = item2[BaiduFeed.GroupOcpcPackage.TransName].ToString();
                 kv.Tag = new KeyValueItem()
                 {
-                    Key = item2[GroupOcpcPackage.TransTypes].ToString(),
-                    Value = item2[GroupOcpcPackage.DeepTransTypes].ToString()
+                    Key = item2[BaiduFeed.GroupOcpcPackage.TransTypes].ToString(),
+                    Value = item2[BaiduFeed.GroupOcpcPackage.DeepTransTypes].ToString()
                 };
                 trans.Add(kv);
             }

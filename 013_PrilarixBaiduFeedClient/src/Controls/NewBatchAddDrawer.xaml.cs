@@ -343,7 +343,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         public void SetValue(object data)
         {
-            this.mBatchAddMain.InitTempData((Dictionary<long, string>)data);
+            this.mBatchAddMain.SetAccounts((Dictionary<long, string>)data);
         }
 
     }

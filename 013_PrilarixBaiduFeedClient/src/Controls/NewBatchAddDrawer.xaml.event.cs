@@ -95,7 +95,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     t.draftName = draftName.Text;
                 }
-                t.Data = this.mBatchAddMain.GetTempData();
+                t.Data = this.mBatchAddMain.TestValue();
                 var tempInfo = GetTemp();
                 if (tempInfo != null)
                 {

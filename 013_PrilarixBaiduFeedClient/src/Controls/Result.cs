@@ -49,6 +49,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             return this;
         }
 
+        // 013 BatchAddMain's form: the failures of a step whose popup is ExControl's (BatchAddIdeaList).
+        public Result<T> Fail( Prilarix.ExControl.ResultFail[] fails )
+        {
+            return Fail( System.Linq.Enumerable.ToArray( System.Linq.Enumerable.Select( fails , f => new ResultFail( f.Code , f.Message ) ) ) );
+        }
+
         public Result<T> Success( )
         {
             return Success( default( T ) );

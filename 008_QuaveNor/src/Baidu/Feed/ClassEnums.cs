@@ -20,6 +20,8 @@ namespace QuaveNor.Baidu.Feed
         版位媒体包 = Shield,
         UaList = Shield,
         黑名单定向包 = Shield,
+        // 013 BatchAddPublishItem's library packages (the ones it offers for the targeting logic) (alias, a choice).
+        MpTypeLib = Target,
     }
 
     /// <summary>

@@ -257,9 +257,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
             }
         }
 
-        private void Button_copy_Click(object sender, RoutedEventArgs e)
+        private void Button_delete_Click(object sender, RoutedEventArgs e)
         {
-            TrackingManager.ClickAsync(ETrackCode.Click, 2012001, "复制定向", "Nothing");
+            TrackingManager.ClickAsync(ETrackCode.Click, 2011001, "删除定向", "Nothing");
 
             var bt = sender as JwButton;
             if (bt == null) return;
@@ -271,11 +271,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
            
         }
 
-        private void Button_delete_Click(object sender, RoutedEventArgs e)
+        private void Button_copy_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                TrackingManager.ClickAsync(ETrackCode.Click, 2011001, "删除定向", "Nothing");
+                TrackingManager.ClickAsync(ETrackCode.Click, 2012001, "复制定向", "Nothing");
 
                 var bt = sender as JwButton;
                 if (bt == null) return;

@@ -6,6 +6,13 @@ namespace QuaveNor.Baidu.Feed.Model
     /// </summary>
     public partial class Material
     {
+        /// <summary>
+        /// 013 BatchAddPublishAccountItem's copy of a material for each creative it sends (CopyMaterial()):
+        /// a deep copy made through the material's own JSON form, so the copy's changes leave this one as it is.
+        /// </summary>
+        public Material CopyMaterial() =>
+            Newtonsoft.Json.JsonConvert.DeserializeObject<Material>(Newtonsoft.Json.JsonConvert.SerializeObject(this));
+
         public long? HorizontalCoverId { get; set; }
 
         public string HorizontalCover { get; set; }
