@@ -57,7 +57,13 @@ namespace Prilarix.Baidu.Feed
 		// 013 ArticleControl's template download click: a category no file shows, numbered after the last (RULINGS 4).
 		Article = 23,
 		// 013 ExportHelper.SmartImport's import click: a category no file shows, numbered after the last (RULINGS 4).
-		XLSX_Import = 24
+		XLSX_Import = 24,
+		// 013 batch add (NewBatchAddDrawer chain): its creative list, idea adds, publish and account-item
+		// clicks: categories no file shows, numbered after the last (RULINGS 4).
+		MODULE_FEED_CREATIVE_BATCH_ADD = 25,
+		新建创意 = 26,
+		Module_BatchAdd_Confirm = 27,
+		Baidu_Feed_03_2016角色标识 = 28
 	}
 
 	/// <summary>

@@ -20,6 +20,8 @@ namespace QuaveNor.Baidu.Feed
         版位媒体包 = Shield,
         UaList = Shield,
         黑名单定向包 = Shield,
+        // 013 BatchAddPublishItem's library packages (the ones it offers for the targeting logic) (alias, a choice).
+        MpTypeLib = Target,
     }
 
     /// <summary>
@@ -160,7 +162,10 @@ namespace QuaveNor.Baidu.Feed
         /// <summary>
         /// Android原生应用
         /// </summary>
-        AndroidApp=3
+        AndroidApp=3,
+        // 013 BatchAddStrategyList's lead subject (the one whose link groups it shows): the web-link
+        // subject that lead pages run under (an alias, a choice).
+        EObjectiveTypeLead=Net
     }
 
     /// <summary>

@@ -513,7 +513,9 @@ namespace Prilarix.Control {
 		Simple = OnlyItems,
 		NetworkMultiLevel = Custom,
 		// 033 SmartCreate IdeaContent's wildcard picker: a style no file shows, numbered after the largest (RULINGS 4).
-		FourLayer = 29
+		FourLayer = 29,
+		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		KeyValue = Custom
 	}
 
 	public enum JwTabControlSizeTag {
