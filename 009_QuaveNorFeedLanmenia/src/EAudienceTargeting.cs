@@ -22,6 +22,11 @@ namespace QuaveNor.Feed.Lanmenia
 		Exclude = ExcludeUser,
 		OptTarget_Exclude = ExcludeUser,
 		IncludeAndExclude = AudienceAndExcludeUser,
-		OptTarget_Include_And_Exclude = AudienceAndExcludeUser
+		OptTarget_Include_And_Exclude = AudienceAndExcludeUser,
+		// 033 ModuleNewCopy.3's names for the same modes: none, include only, exclude only, both (aliases).
+		none_activate = Unlimited,
+		audience = AudienceUser,
+		audienceExceptOnly = ExcludeUser,
+		audieneAndExcept = AudienceAndExcludeUser
 	}
 }

@@ -89,6 +89,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleCopyPlan: the deep-conversion target (its default when none is stored); no value shown, numbered after the largest.
 		DeepConvert = 186,
 		// 033 IdeaCreateControl: the idea-add target, as IdeaEditControl names it at the same step (alias).
-		IDEA = IdeaAdd
+		IDEA = IdeaAdd,
+		// 033 ModuleNewCopy.3 GetPlanUploadModes: the leads mini-app target (the plan keeps its stored bid and convert
+		// info for it); no value shown, numbered after the largest.
+		leadsMiniApp = 187
 	}
 }

@@ -433,6 +433,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         ShowMode = 500005,
 
         #endregion
+
+        // ModuleNewCopy.3/.4: the unit row (plans hang under it) and the activity-account row; numbered after the
+        // largest.
+        Unit = 500006,
+        HuoDongAccount = 500007,
     }
     /// <summary>
     /// 快速复制匹配状态

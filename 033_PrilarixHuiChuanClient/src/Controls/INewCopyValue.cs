@@ -33,6 +33,13 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         long MaterialId { get; set; }
         /// <summary>
+        /// The keys of the row this value belongs to and of its group and plan rows, which the copy's child rows
+        /// name as their ParentKey (ModuleNewCopy.3/.4 read them).
+        /// </summary>
+        string Key { get; set; }
+        string GroupId { get; set; }
+        string PlanId { get; set; }
+        /// <summary>
         /// 值修改
         /// </summary>
         event Action<INewCopyValue> ValueChanged;

@@ -25,13 +25,12 @@ using Grid = System.Windows.Controls.Grid;
 using TextBox = System.Windows.Controls.TextBox;
 using ContextMenu = System.Windows.Controls.ContextMenu;
 using MenuItem = System.Windows.Controls.MenuItem;
-using SDKHelper = QuaveNor.Feed.Lanmenia.Helper.SDKHelper;
 using CheckBox = System.Windows.Controls.CheckBox;
 using Canvas = System.Windows.Controls.Canvas;
 using System.Windows.Documents.DocumentStructures;
-using Prilarix.Data.V3.HuiChuan.Exts;
-using HcPlatformEntity = QuaveNor.Feed.Lanmenia.Model.V3.PlatformsType;
 using GroupEdit = QuaveNor.Feed.Lanmenia.Model.GroupEdit;
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -40,10 +39,12 @@ namespace Prilarix.HuiChuan.Client.Controls
 
     public partial class ModuleNewCopy : UserControlPopup,IResultFilter<HashSet<NewCopyDataItem>>
     {
-        private long _sourceAccountId;
-        private long _targetAccountId;
-        private DataReader _planReader;
-        private HashSet<NewCopyDataItem> _fields;
+        // This piece's names for the accounts, the source groups' reader and the copy rows that the main piece
+        // holds (they were fields that nothing set).
+        private long _sourceAccountId => SourceAccountId;
+        private long _targetAccountId => TargetAccountId;
+        private DataReader _planReader => DataReaderGroup;
+        private HashSet<NewCopyDataItem> _fields => AllDataItem;
 
         public DataReader GetPlanReaderById(long aPlanId)
         {

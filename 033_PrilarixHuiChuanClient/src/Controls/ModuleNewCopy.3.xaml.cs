@@ -13,7 +13,6 @@ using Targeting = QuaveNor.Feed.Lanmenia.Model.Targeting;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
-using Prilarix.HuiChuan.Client.Windows;
 using Prilarix.HuiChuan.Model.AddModel;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
@@ -28,6 +27,7 @@ using System.Windows;
 using System.Windows.Controls;
 using IdeaEdit = QuaveNor.Feed.Lanmenia.Model.IdeaEdit;
 using PlanEdit = QuaveNor.Feed.Lanmenia.Model.PlanEdit;
+using MFileInfo = QuaveNor.MFileInfo;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -93,9 +93,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 #endregion
                 
                 var planReaderItem = planReader.Read().Find((DataReaderItem item) => { return MyConvert.ToLong(item[PlanEditor.PlanId]) == planId; });
-                // A plan's components are the copy items whose ParentKey equals the reader row's
-                // key, not the unit's key.
-                List<NewCopyDataItem> planDataItems = DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == planReaderItem.Key; }).ToList();
+                // A plan's components are the copy items whose ParentKey equals the plan's key (its
+                // plan id, as InitControl keys plan rows), not the unit's key.
+                List<NewCopyDataItem> planDataItems = DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == planId.ToString(); }).ToList();
                 #region 遍历计划中所有的组件
                 foreach (var planDataItem in planDataItems)
                 {
@@ -455,9 +455,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 long vidId = 0;
 
                 #region 遍历组件
-                // Each idea's components are the items whose ParentKey equals its reader row's
-                // key. The reader is read again for every idea.
-                foreach (var ideaDataItem in DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == ideaReader.Read().Find((DataReaderItem row) => { return MyConvert.ToLong(row[Idea.IdeaId]) == ideaId; }).Key; }).ToList())
+                // Each idea's components are the items whose ParentKey equals its key (its idea
+                // id).
+                foreach (var ideaDataItem in DkPWTfy8s3c.FindAll((NewCopyDataItem item) => { return item.ParentKey == ideaId.ToString(); }).ToList())
                 {
                     switch (ideaDataItem.Filed)
                     {
@@ -554,7 +554,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                 }
                 #endregion
-                var ideaReaderItem = ideaReader.Read().Find((DataReaderItem item) => { return MyConvert.ToLong(item[Idea.IdeaId]) == ideaId; });
+                var ideaReaderItem = ideaReader.Read().Find((DataReaderItem item) => { return MyConvert.ToLong(item[Prilarix.Data.V3.HuiChuan.Idea.IdeaId]) == ideaId; });
                 IdeaContent content = new IdeaContent
                 {
                     Source = source,
@@ -574,9 +574,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                     Industry = dR3WTBP50te[planId].Industry,
                     Label = dR3WTBP50te[planId].Label,
                     CommonSource = vgJWTcViTcL[planId],
-                    Paused = (bool?)ideaReaderItem[Idea.Pause],
-                    ShowMode = (int?)ideaReaderItem[Idea.ShowMode],
-                    Style = (int?)ideaReaderItem[Idea.Style],
+                    Paused = (bool?)ideaReaderItem[Prilarix.Data.V3.HuiChuan.Idea.Pause],
+                    ShowMode = (int?)ideaReaderItem[Prilarix.Data.V3.HuiChuan.Idea.ShowMode],
+                    Style = (int?)ideaReaderItem[Prilarix.Data.V3.HuiChuan.Idea.Style],
                     VideoId = vidId,
                     Wildcards = wordsId
                 };

@@ -65,7 +65,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 IdeaEdit ideaEdit = new IdeaEdit();
                 long planId = 0;
                 // When several SEM idea items share this parent key, the last one found wins.
-                foreach (var item in DkPWTfy8s3c.FindAll(_ => _.ParentKey == semIdeaId).ToList())
+                foreach (var item in DkPWTfy8s3c.FindAll(_ => _.ParentKey == semIdeaId.ToString()).ToList())
                 {
                     if (item.Filed == ENewCopyField.SEMIdea)
                     {
@@ -129,7 +129,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 KeywordEdit keywordEdit = new KeywordEdit();
                 long planId = 0;
-                foreach (var item in DkPWTfy8s3c.FindAll(_ => _.ParentKey == keywordId).ToList())
+                foreach (var item in DkPWTfy8s3c.FindAll(_ => _.ParentKey == keywordId.ToString()).ToList())
                 {
                     if (item.Filed == ENewCopyField.Keyword)
                     {
@@ -218,7 +218,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             InvokeHelper.Invoke(() =>
             {
-                SetButton(ButtonType.Submit, Visibility.Visible, title, enabled: isEnabled);
+                SetButton(ButtonType.Submit, Visibility.Visible, title, IsEnabled: isEnabled);
             }, null, true);
         }
         public void EnableSubmit()
@@ -277,7 +277,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var idea in creatives)
                 {
-                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == idea.TargetValue.MaterialId);
+                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == idea.TargetValue.MaterialId.ToString());
                     if (item != null)
                         break;
                 }
@@ -287,7 +287,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var semidea in sideas)
                 {
-                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == semidea.TargetValue.MaterialId);
+                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == semidea.TargetValue.MaterialId.ToString());
                     if (item != null)
                         break;
                 }
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (var keyword in keywords)
                 {
-                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == keyword.TargetValue.MaterialId);
+                    item = DkPWTfy8s3c.Find(_ => _.ParentKey == keyword.TargetValue.MaterialId.ToString());
                     if (item != null)
                         break;
                 }
@@ -332,19 +332,19 @@ namespace Prilarix.HuiChuan.Client.Controls
             this.IsFinish = isFinish;
             if (IsFinish)
             {
-                SetButton(ButtonType.Submit, Visibility.Visible, "确定", enabled: true);
+                SetButton(ButtonType.Submit, Visibility.Visible, "确定", IsEnabled: true);
             }
             if (item != null)
             {
                 this.JwButtonImage_MatchStatus_Error.Visibility = Visibility.Visible;
-                SetButton(ButtonType.Submit, Visibility.Visible, "开始复制", enabled: false);
+                SetButton(ButtonType.Submit, Visibility.Visible, "开始复制", IsEnabled: false);
 
             }
             else
             {
                 if (!IsFinish)
                 {
-                    SetButton(ButtonType.Submit, Visibility.Visible, "开始复制", enabled: true);
+                    SetButton(ButtonType.Submit, Visibility.Visible, "开始复制", IsEnabled: true);
                 }
             }
             // Before the first submit, the finished state is always reset and the button goes back
@@ -416,7 +416,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // sourceData comes from s2uWTVicNGB. If no row matches this group id, sourceData
                 // is null and the indexer below throws.
-                DataReaderItem sourceData = s2uWTVicNGB.Read().Find(_ => MyConvert.ToLong(_[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupId], 0) == dataItem.TargetValue.GroupId);
+                DataReaderItem sourceData = s2uWTVicNGB.Read().Find(_ => MyConvert.ToLong(_[Prilarix.Data.V3.HuiChuan.GroupEditor.GroupId], 0) == MyConvert.ToLong(dataItem.TargetValue.GroupId, 0));
                 // A same-name group counts as a warning only when its objective type matches the
                 // source group's. A different type fails the paste.
                 if (MyConvert.ToInt(dataReader.Read().First()[Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType], 0) == MyConvert.ToInt(sourceData[Prilarix.Data.V3.HuiChuan.GroupEditor.ObjectiveType], 0))
@@ -472,7 +472,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             string[] groupIndex = dataItem.ParentKey.Split('_');
             long groupId = MyConvert.ToLong(groupIndex[2], 0);
 
-            var groupItem = DkPWTfy8s3c.Find(_ => _.TargetValue.GroupId == groupId);
+            var groupItem = DkPWTfy8s3c.Find(_ => _.TargetValue.GroupId == groupId.ToString());
             // A plan whose group is not among the items is left with its current match status.
             if (groupItem == null)
                 return;

@@ -4,7 +4,6 @@ using Prilarix.Control;
 using QuaveNor;
 using static QuaveNor.Extensions;
 using QuaveNor.Feed.Lanmenia.Model;
-using QuaveNor.Net;
 using Prilarix.SDKV3;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -17,6 +16,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Threading;
+using ResultMarkType = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -46,10 +46,10 @@ namespace Prilarix.HuiChuan.Client.Controls
             Parallel.ForEach(groups, (group, state) =>
             { //分组发布
                 {
-                    string accountId = group.AccountID;
+                    string accountId = group.AccountId.ToString();
                     string groupName = string.Empty;
                     var result = CopyAccountGroup(group); //发布分组
-                    if (result.ResultType == ResultMarkType.Success)
+                    if (result.State == ResultMarkType.Success)
                     {
                         publishSuccessCount++;
                     }

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls.Primitives;
 using QuaveNor;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -193,7 +194,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // Cancel returns success with a null set, so callers have to tell a cancelled copy
             // apart from an empty result by the null.
             ClickCancel += (a, c) => { return Result.Success((HashSet<NewCopyDataItem>)null); };
-            CloseCancle += () =>
+            CloseCancel += () =>
             {
                 return;
             };
@@ -206,7 +207,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // SetAccount and SetGroups; with SourceGroups null, ToArray throws on this worker
                 // thread.
                 GetPlanReaderByGroups();
-                while (DataReaderPlan.Read())
+                foreach (var planRow in DataReaderPlan.Read())
                 {
                     var plan = new NewCopyDataItem()
                     {
@@ -217,12 +218,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                         PublishStatus = ENewCopyPublishStatus.Unknown,
                         SourceValue = new NewCopyTextValue()
                         {
-                            Value = DataReaderPlan.GetString(HuiChuan.PlanList.PlanName),
+                            Value = planRow.GetString(HuiChuan.PlanList.PlanName),
                             MaterialId = (int)ENewCopyMaterialId.Plan
                         },
                         TargetValue = new NewCopyTextValue()
                         {
-                            Value = DataReaderPlan.GetString(HuiChuan.PlanList.PlanName),
+                            Value = planRow.GetString(HuiChuan.PlanList.PlanName),
                             MaterialId = (int)ENewCopyMaterialId.Plan
                         },
                         ExpandedChangedCallback = JwNewCopyToggleButton_Checked1,
@@ -231,7 +232,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // The key is set after the item has been added to the hash set; if
                     // NewCopyDataItem hashes on Key, the stored hash no longer matches and later
                     // lookups in AllDataItem can miss this item.
-                    plan.Key = DataReaderPlan.GetInt64(HuiChuan.PlanList.PlanId).ToString();
+                    plan.Key = planRow.GetInt64(HuiChuan.PlanList.PlanId).ToString();
                     #region Idea表头1
                     // A header row for creatives is created under every plan; its MatchStatus
                     // starts as Fail until matching fills in the target side.

@@ -18,6 +18,9 @@ namespace Prilarix.HuiChuan.Client.Controls
     {
         private static readonly ILog Log = LogManager.GetLogger(typeof(MyDataHelper));
 
+        // New(number): the hidden texts (prefixes, folder, log texts), answered as the client's hidden-string lookups do.
+        private static string New(int key) => "#" + key;
+
         /// <summary>
         /// Maps a logo URL to its local path for the whole process lifetime; it is shared by both
         /// logo lookups, never evicted, and a plain Dictionary, so concurrent callers can corrupt
@@ -335,7 +338,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                     }
                     // Reached when the file info is null or no stored URL matches by MD5.
-                    QuaveNor.Return<QuaveNor.Ellanix.Cloud.MFileInfo> imageByFile = QuaveNor.Feed.Lanmenia.Material.UploadImageByFile(aAccountID, aUrl);
+                    QuaveNor.Return<QuaveNor.MFileInfo> imageByFile = QuaveNor.Feed.Lanmenia.Material.UploadImageByFile(aAccountID, aUrl);
                     if (imageByFile == null || imageByFile.Data == null)
                     {
                         // On a failed upload the original path is returned, so callers cannot tell

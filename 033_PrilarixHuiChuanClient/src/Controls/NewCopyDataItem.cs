@@ -118,7 +118,14 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// Key text is field number, source id, target id, e.g. field 3, ids 11 and 22 give
         /// "3-11-22".
         /// </summary>
-        public string Key => ToString();
+        // A key set by the caller (ModuleNewCopy.InitControl keys a plan row by its plan id) stands in place of the
+        // computed one.
+        string Key_;
+        public string Key { get => Key_ ?? ToString(); set => Key_ = value; }
+
+        // Source and MaterialId (ModuleNewCopy.2 GetGroupUploadModes): the row's source value and its target material id.
+        public INewCopyValue Source => SourceValue;
+        public long MaterialId => TargetValue.MaterialId;
 
         string ParentKey_;
         public string ParentKey { get => ParentKey_; set => ParentKey_ = value; }

@@ -7,7 +7,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object GetValueView()
         {
-            SDK.Feed.Lanmenia.Model.UmInterestModel data = Value as SDK.Feed.Lanmenia.Model.UmInterestModel;
+            UmInterestModel data = Value as UmInterestModel;
             // Both a missing model and an empty interest array show "无".
             if (data != null && data.UmInterest != null)
             {

@@ -20,6 +20,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// Part of a row's key, so changing it alters the row's equality and hash.
         /// </summary>
         public long MaterialId { get => MaterialId_; set => MaterialId_ = value; }
+        public string Key { get; set; }
+        public string GroupId { get; set; }
+        public string PlanId { get; set; }
         public event Action<INewCopyValue> ValueChanged;
         public abstract object GetValueView();
     }

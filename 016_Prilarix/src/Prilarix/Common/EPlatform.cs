@@ -209,6 +209,8 @@ namespace Prilarix.Common
     [AttachBinderData("无")] EMPTY = None,
     [AttachBinderData("无")] 无 = None,
     [AttachBinderData("无")] 未知 = None,
+    // 033 ModuleNewCopy's sample conversion row: no platform (alias).
+    [AttachBinderData("无")] Default = None,
     [AttachBinderData("无限制")] AD = NotLimit,
     // 003 Lp.ListPage (the Kuaishou feed client) names the Kuaishou ads platform so.
     [AttachBinderData("快手广告")] 快手 = KuaiShou,
