@@ -12,6 +12,7 @@ using Prilarix.Common;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Runtime.CompilerServices;
+using Logger = QuaveNor.Logger;
 
 namespace Prilarix.HuiChuan.Client.Controls {
     /// <summary>
