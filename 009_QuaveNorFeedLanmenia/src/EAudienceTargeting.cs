@@ -24,6 +24,11 @@ namespace QuaveNor.Feed.Lanmenia
 		IncludeAndExclude = AudienceAndExcludeUser,
 		OptTarget_Include_And_Exclude = AudienceAndExcludeUser,
 		// 033 SmartCreate AddTargeting: no audience targeting set (as NotSet, alias).
-		none = Unlimited
+		none = Unlimited,
+		// 033 ModuleNewCopy.3's names for the same modes: none, include only, exclude only, both (aliases).
+		none_activate = Unlimited,
+		audience = AudienceUser,
+		audienceExceptOnly = ExcludeUser,
+		audieneAndExcept = AudienceAndExcludeUser
 	}
 }

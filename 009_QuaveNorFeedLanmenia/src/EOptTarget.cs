@@ -93,6 +93,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 SmartCreate: OptConvert is the conversion target (alias); the others show no values, numbered after the largest.
 		OptConvert = Conv,
 		ConvertMax = 187,
-		销售线索收集 = 188
+		销售线索收集 = 188,
+		// 033 ModuleNewCopy.3 GetPlanUploadModes: the leads mini-app target (the plan keeps its stored bid and convert
+		// info for it); no value shown, numbered after the largest.
+		leadsMiniApp = 189
 	}
 }
