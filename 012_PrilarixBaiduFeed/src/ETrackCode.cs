@@ -55,7 +55,10 @@ namespace Prilarix.Baidu.Feed
 		SearchClick = 21,
 		DataMarketFilter = 22,
 		// 013 ArticleControl's template download click: a category no file shows, numbered after the last (RULINGS 4).
-		Article = 23
+		Article = 23,
+		// 013 SmartCreateDrawer's and SmartCreatePreviewContent's categories: numbered after the last (RULINGS 4).
+		XiaoluSmartCreate = 24,
+		BD_JXR_SINGLE_BTN = 25
 	}
 
 	/// <summary>

@@ -19,6 +19,8 @@ namespace Prilarix.ExControl
 		None = NotLimit, // 不改价: the name MEditPriceItem gives 0
 		// 065 SmartAdd's group budget popups: no limit and a set value (RULINGS 4: aliases).
 		Unlimited = NotLimit,
+		// 013 PlanCreat's budget editor: no budget of the plan's own, stored as 0.
+		Defalut = NotLimit,
 		Ordinary = Price,
 		// The QianChuan bid editor (039 ModuleBid.GetValue checks each): 手动出价 is a set price; the caps,
 		// the minimum budget and the ROI range are types of their own, numbered after Ladder.

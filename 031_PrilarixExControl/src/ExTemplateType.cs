@@ -19,6 +19,8 @@ namespace Prilarix.ExControl
 		// 039 AccountControl's account-name column.
 		Name = Default,
 		TextBlock = Default,
+		// 013 PlanModel's plan-template columns: plain text cells.
+		Cascade = Default,
 		// 013 Control/Recommend's package, keyword and estimate columns: plain text cells.
 		tTextBlock = Default,
 		sTextBlock = Default,

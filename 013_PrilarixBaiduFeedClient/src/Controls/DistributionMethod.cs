@@ -6,5 +6,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls;
 public enum DistributionMethod
 {
 	All,
-	Order
+	Order,
+	// SmartCreateMain's name for the every-combination mode (All).
+	Cross = All
 }

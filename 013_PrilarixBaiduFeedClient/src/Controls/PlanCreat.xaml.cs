@@ -15,6 +15,8 @@ using Prilarix.Baidu.Client.Controls;
 using Prilarix.ExControl;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

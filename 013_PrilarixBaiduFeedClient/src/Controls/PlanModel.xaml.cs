@@ -11,6 +11,8 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using System.Windows;
 using static Prilarix.Data.V3.Ellanix.DataManager;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using SmartCreateCommon = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

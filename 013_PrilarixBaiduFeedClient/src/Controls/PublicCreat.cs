@@ -11,6 +11,7 @@ using Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules;
+using SmartCreateCommon = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

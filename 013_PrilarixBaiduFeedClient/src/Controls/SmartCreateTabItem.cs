@@ -69,6 +69,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// Returns true when there is no content to check. Otherwise it shows the dialog and
         /// reports true only if the flag reads "1" afterwards.
         /// </summary>
+        internal bool IsSucceed()
+        {
+            return ShowDialogByContent();
+        }
+
         internal bool ShowDialogByContent()
         {
             try

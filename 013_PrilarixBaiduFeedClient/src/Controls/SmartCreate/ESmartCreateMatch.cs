@@ -12,5 +12,8 @@ public enum ESmartCreateMatch
 	Material,
 	Title,
 	// PreviewItemData's one-to-one matching (EMatchType.Mapping): the matching in order.
-	Mapping = Order
+	Mapping = Order,
+	// SmartCreateMain's names for the two distribution modes: in order, and every combination (All).
+	OrderMatch = Order,
+	CrossMatch = All
 }

@@ -14,6 +14,7 @@ using Prilarix.Data.V3.Baidufeed;
 using Prilarix.Data.V3.Ellanix;
 using log4net;
 using Prilarix.Baidu.Client.Controls.SmartCreate.Model;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
 {

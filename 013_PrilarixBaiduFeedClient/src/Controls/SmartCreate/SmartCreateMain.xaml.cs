@@ -13,6 +13,8 @@ using Prilarix.Baidu.Client.Controls.SmartCreate.Model;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using SmartCreateCommon = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
+using AppinfoType = QuaveNor.Baidu.Feed.Model.AppinfoType;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
 {

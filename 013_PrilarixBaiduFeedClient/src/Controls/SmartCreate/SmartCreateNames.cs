@@ -11,6 +11,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
         internal static readonly LogManager Instance = new LogManager();
 
         internal ILog Logger => Prilarix.Baidu.Feed.Client.Log.Default;
+
+        // 013 AddGroup's form (LogManager.GetLogger(name)): log4net's named logger.
+        internal static ILog GetLogger(string name) => log4net.LogManager.GetLogger(name);
     }
 }
 

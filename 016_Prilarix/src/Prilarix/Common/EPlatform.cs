@@ -77,6 +77,8 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] Baidu_Feed = BaiduFeed,
     // The name 013 ModuleVideoSelector files its videos under.
     [AttachBinderData("百度信息流")] Feed_Baidu = BaiduFeed,
+    // The name 013 SmartCreateMain finds its accounts under.
+    [AttachBinderData("百度信息流")] baiduFeed = BaiduFeed,
     [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
     [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
     // 065 ProceduralIdeaCreateControl's name for the Toutiao platform (RULINGS 4: alias).

@@ -231,6 +231,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
         #endregion
 
         /// <summary>
+        /// The preview rows SmartCreateDrawer's next step shows (PreviewItemData.GetPreview): the
+        /// rows Upd_SmartCreatePreview builds.
+        /// </summary>
+        internal static Dictionary<long, List<SmartCreatePreviewItemModel>> GetPreview(SmartCreateRuleModel ruleModel, ModelLevel modelLevel)
+        {
+            return Upd_SmartCreatePreview(ruleModel, modelLevel);
+        }
+
+        /// <summary>
         /// 刷新预览详情面板
         /// </summary>
         internal static Dictionary<long, List<SmartCreatePreviewItemModel>> Upd_SmartCreatePreview(SmartCreateRuleModel ruleModel, ModelLevel modelLevel)

@@ -25,6 +25,7 @@ using SmartCreateCommon = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Module
 using System.Resources;
 using Prilarix.Baidu.Client;
 using log4net;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 {

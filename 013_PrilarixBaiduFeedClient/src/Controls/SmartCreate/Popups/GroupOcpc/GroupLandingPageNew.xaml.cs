@@ -7,6 +7,7 @@ using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Common;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.GroupOcpc
 {

@@ -18,6 +18,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using ESubjectType = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum.EType.ESubjectType;
+using ImageCropEdit = QuaveNor.Baidu.Feed.Model.ImageCropEdit;
+using Config = QuaveNor.Config;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
 {
@@ -892,7 +894,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             // is kept for the cropped copy's file and display name.
             string[] parts = item.ImageUrl.Split('.');
             string ext = parts[parts.Length - 1];
-            var ret = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit() { SrcUrl = item.ImageUrl, Width = width, Height = height, Desc = desc });
+            var ret = QuaveNor.Baidu.Feed.Image.Add(accountId, new ImageCropEdit() { SrcUrl = item.ImageUrl, Width = width, Height = height, Desc = desc });
             if (ret.Fails == null)
             {
                 string path = Path.Combine(Config.GetDownMaterialFilePath("Image"), desc + "." + ext);
@@ -907,8 +909,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                         Image1Name = ret.Data.ImageName + "." + ext,
                         Style = style,
                         ImageUrl = ret.Data.Url,
-                        Hieght = ret.Data.Height.Value,
-                        width = ret.Data.Width.Value,
+                        Hieght = ret.Data.Height,
+                        width = ret.Data.Width,
                     };
                     return new Result<ImageItem>() { State = ResultState.Success, Data = image };
                 }

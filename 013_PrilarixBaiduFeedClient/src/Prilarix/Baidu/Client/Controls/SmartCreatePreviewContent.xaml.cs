@@ -2,7 +2,6 @@ using Prilarix.Baidu.Feed;
 using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls;
-using static Prilarix.Baidu.Feed.Client.Controls.BatchAddPublishItem;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
@@ -29,6 +28,16 @@ using System.Windows.Threading;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
 using PlanEdit = QuaveNor.Model.PlanBfEdit;
+using EBachAddState = Prilarix.Baidu.Feed.Client.Controls.EBachAddState;
+using ShellWindow = Prilarix.Baidu.Feed.Client.Controls.ShellWindow;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using EPlatform = QuaveNor.EPlatform;
+using Plan = QuaveNor.Baidu.Feed.Plan;
+using Group = QuaveNor.Baidu.Feed.Group;
+using Idea = QuaveNor.Baidu.Feed.Idea;
+using PlanInfo = QuaveNor.Model.PlanBfInfo;
+using GroupInfo = QuaveNor.Model.GroupBfInfo;
+using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
 
 namespace Prilarix.Baidu.Client.Controls
 {
