@@ -63,7 +63,10 @@ namespace Prilarix.Baidu.Feed
 		MODULE_FEED_CREATIVE_BATCH_ADD = 25,
 		新建创意 = 26,
 		Module_BatchAdd_Confirm = 27,
-		Baidu_Feed_03_2016角色标识 = 28
+		Baidu_Feed_03_2016角色标识 = 28,
+		// 013 SmartCreateDrawer's and SmartCreatePreviewContent's categories: numbered after the last (RULINGS 4).
+		XiaoluSmartCreate = 29,
+		BD_JXR_SINGLE_BTN = 30
 	}
 
 	/// <summary>
