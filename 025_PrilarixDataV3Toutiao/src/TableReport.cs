@@ -6,8 +6,7 @@ namespace Prilarix.Data.V3.Toutiao
 {
     /// <summary>
     /// Report table whose grouping columns (device, day, week, month, year) are created in the
-    /// constructor, while every metric column is created only when InitializeAttribute runs. Until
-    /// that call, all metric properties stay null.
+    /// constructor, followed by every metric column (InitializeAttribute).
     /// </summary>
     public class TableReport : Table
     {
@@ -193,12 +192,14 @@ namespace Prilarix.Data.V3.Toutiao
 			Week = Create(StringTable.StringTable.Get(882), StringTable.StringTable.Get(894), DataType.Int32);
 			Month = Create(StringTable.StringTable.Get(900), StringTable.StringTable.Get(914), DataType.Int32);
 			Year = Create(StringTable.StringTable.Get(920), StringTable.StringTable.Get(932), DataType.Int32);
+			// The metric columns follow the grouping columns, as TableLiveRoomReport's constructor
+			// creates them (the report tables derived from this one declare no constructor).
+			InitializeAttribute();
         }
 
 		/// <summary>
-		/// Creates every metric column. This runs separately from the constructor, so a caller must
-		/// invoke it once before reading any metric property. Calling it again calls Create again
-		/// for every column, and whether that adds duplicates depends on Table.Create.
+		/// Creates every metric column; the constructor calls it once. Calling it again calls Create
+		/// again for every column, and whether that adds duplicates depends on Table.Create.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void InitializeAttribute()

@@ -185,6 +185,54 @@ namespace Prilarix.Tests
             Assert.False(Prilarix.TouTiao.Client.Common.PermissionManager.ProcessOperation(Prilarix.TouTiao.EPermissionOper.Create));
         }
 
+        // Region report (RegionReportControl's 查看报表: ReportManager.StatisReportWithDownload with the area report
+        // types): the account's region download asks the integrated report by day and city, and hands the city row
+        // to Report.AccountRegionEvent, the event whose 025 handler (DataMethods.AccountRegionEvent) writes the account
+        // region table the 账户地域分日 view reads. (That table's column names are hidden strings, empty here, so
+        // the row is taken at the event.)
+        [Fact]
+        public void RegionReport_HandsTheCityRowToTheAccountRegionEvent()
+        {
+            Serve(s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"dimensions\":{\"stat_datetime\":\"2024-03-01 00:00:00\","
+                + "\"province_name\":\"广东\",\"city_name\":\"深圳\"},\"metrics\":{\"show\":\"100\",\"click\":\"5\",\"cost\":\"2.5\"}}]}"));
+            var indexGet = QuaveNor.DataManager.Methods.ReportIndex_GetEvent;
+            var indexAdd = QuaveNor.DataManager.Methods.ReportIndex_AddEvent;
+            var saved = new List<QuaveNor.Toutiao.Model.RegionReport>();
+            var savedOnce = new System.Threading.ManualResetEventSlim();
+            QuaveNor.DataRoutedEventHandler<QuaveNor.Toutiao.Model.RegionReport> store = (a, rows) => { saved.AddRange(rows); savedOnce.Set(); return rows.Length; };
+            try
+            {
+                // No report index kept yet, as for a new account.
+                QuaveNor.DataManager.Methods.ReportIndex_GetEvent = (a, t) => null;
+                QuaveNor.DataManager.Methods.ReportIndex_AddEvent = (a, d) => 1;
+                QuaveNor.Toutiao.Report.AccountRegionEvent += store;
+
+                var node = Assert.Single(QuaveNor.ReportManager.StatisReportWithDownload(new QuaveNor.MStatisBuild
+                {
+                    startTime = new DateTime(2024, 3, 1), endTime = new DateTime(2024, 3, 1),
+                    Accounts = new Dictionary<int, List<long>> { { (int)QuaveNor.EPlatform.TouTiao, new List<long> { 7094 } } },
+                    rType = new List<QuaveNor.EReportType> { QuaveNor.EReportType.Account_SummaryByArea }
+                }));
+                node.Run();
+
+                Assert.True(savedOnce.Wait(10000));
+                Assert.Contains("/open_api/2/report/integrated/get/", server.Requests.Select(r => r.PathAndQuery.Split('?')[0]));
+                var row = Assert.Single(saved);
+                Assert.Equal(7094L, row.AccountId);
+                Assert.Equal(new DateTime(2024, 3, 1), row.Date);
+                Assert.Equal("广东", row.ProvinceName);
+                Assert.Equal("深圳", row.CityName);
+                Assert.Equal(100, row.Display);
+                Assert.Equal(2.5, row.Cost);
+            }
+            finally
+            {
+                QuaveNor.Toutiao.Report.AccountRegionEvent -= store;
+                QuaveNor.DataManager.Methods.ReportIndex_GetEvent = indexGet;
+                QuaveNor.DataManager.Methods.ReportIndex_AddEvent = indexAdd;
+            }
+        }
+
         private const string Refused = "{\"code\":40002,\"message\":\"refused\",\"data\":{}}";
 
         // Edit online (PlanControl's 快捷设置 end date, EditPlanEndDate: the plan read again, its end time set,
