@@ -27,6 +27,13 @@ namespace QuaveNor.Feed.Lanmenia
 		DISCARD = Unlimited,
 		INCLUDE = AudienceUser,
 		EXCLUDE = ExcludeUser,
-		BOTH = AudienceAndExcludeUser
+		BOTH = AudienceAndExcludeUser,
+		// 033 SmartCreate AddTargeting: no audience targeting set (as NotSet, alias).
+		none = Unlimited,
+		// 033 ModuleNewCopy.3's names for the same modes: none, include only, exclude only, both (aliases).
+		none_activate = Unlimited,
+		audience = AudienceUser,
+		audienceExceptOnly = ExcludeUser,
+		audieneAndExcept = AudienceAndExcludeUser
 	}
 }

@@ -125,6 +125,15 @@ namespace QuaveNor.Feed.Lanmenia
 		// value shown and no member of the same meaning, numbered after the largest (a choice).
 		旅游推广 = 0x20000010,
 		微信广告 = 0x20000011,
-		智慧商城 = 0x20000012
+		智慧商城 = 0x20000012,
+		// 033 ComponentIosAppControl's (APP下载) and ComponentIosAppDetailControl's (APP_IOS) app pickers: the iOS app's
+		// download, the iOS branch (aliases, as ST_APP_DOWNURL).
+		APP下载 = IOSApp,
+		APP_IOS = IOSApp,
+		// 033 SmartCreate AddObjective/SmartCreateObjectiveDetails: web-page and iOS promotion are LandingPage and IOSApp
+		// (aliases; app promotion is 应用推广 above); the mini-program objective shows no value, numbered after the largest.
+		推广网页 = LandingPage,
+		IOS推广 = IOSApp,
+		小程序唤起 = 0x20000013
 	}
 }

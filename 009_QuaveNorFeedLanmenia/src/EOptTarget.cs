@@ -96,7 +96,14 @@ namespace QuaveNor.Feed.Lanmenia
 		CLICK = Click,
 		SMARTTARGET = Smart,
 		DEEPCONVERSION = DeepConvert,
-		浏览量 = 187,
-		StoreTraffic = 188
+		浏览量 = 190,
+		StoreTraffic = 191,
+		// 033 SmartCreate: OptConvert is the conversion target (alias); the others show no values, numbered after the largest.
+		OptConvert = Conv,
+		ConvertMax = 187,
+		销售线索收集 = 188,
+		// 033 ModuleNewCopy.3 GetPlanUploadModes: the leads mini-app target (the plan keeps its stored bid and convert
+		// info for it); no value shown, numbered after the largest.
+		leadsMiniApp = 189
 	}
 }

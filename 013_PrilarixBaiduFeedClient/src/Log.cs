@@ -41,6 +41,14 @@ namespace Prilarix.Baidu.Feed.Client
         internal static ILog logger => Client.Log.Default;
         // 013 GroupCreateControl's form (MyLog.LogHelper.Error(...)).
         internal static ILog LogHelper => Client.Log.Default;
+        // 013 ExportHelper.SmartImport's form (MyLog.Current.Error(where, ex or message)).
+        internal static MyLogWriter Current { get; } = new MyLogWriter();
+
+        internal sealed class MyLogWriter
+        {
+            internal void Error(string where, Exception ex) => Client.Log.Error(where, ex);
+            internal void Error(string where, string message) => Client.Log.Error(where + " " + message);
+        }
     }
 
     /// <summary>
@@ -73,5 +81,21 @@ namespace Prilarix.Baidu.Feed.Client
 
         // 013 BaseReport_AccountStatic's form.
         internal static void ErrorException(string message, System.Exception ex) => Log.Error(message, ex);
+    }
+
+    /// <summary>
+    /// 013 BatchAddPlan's and BatchAddPublish's name for the same log (CLog.Logger.Error(...)).
+    /// </summary>
+    internal static class CLog
+    {
+        internal static ILog Logger => Client.Log.Default;
+    }
+
+    /// <summary>
+    /// 013 BatchAddIdeaList's name for the same log (Log4Neter.Error(text, ex)).
+    /// </summary>
+    internal static class Log4Neter
+    {
+        internal static void Error(object message, System.Exception ex) => Client.Log.Error(message, ex);
     }
 }

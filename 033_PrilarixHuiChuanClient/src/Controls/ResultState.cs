@@ -41,6 +41,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         Complete = Success,
         SUCCESS = Success,
         // 033 BatchAddMain's name for success (through its ESate alias).
-        Susses = Success
+        Susses = Success,
+        // 033 SmartCreateMain's spelling of success.
+        Succeess = Success
     }
 }

@@ -140,6 +140,11 @@ namespace Prilarix.Control {
 		Like = Filter,
 		// 033 ModuleFastIdeaLogo sets its whole logo list under this name (a fresh set, as Reset).
 		Single = Reset,
+		// 033 SmartCreate AppTarget/InterestKeyword/UrlTarget/SmartCreateImportControl set a whole new list under these names (as Reset).
+		NoCheck = Reset,
+		AndOR = Reset,
+		None = Reset,
+		NONE = Reset
 	}
 
 	/// <summary>
@@ -515,7 +520,11 @@ namespace Prilarix.Control {
 		// 013 IdeaCreateControl's group field (showing the chosen groups, as OnlyItems) and its word package
 		// picker (as ModuleIdeaTitle's, Custom) (RULINGS 4: aliases).
 		Simple = OnlyItems,
-		NetworkMultiLevel = Custom
+		NetworkMultiLevel = Custom,
+		// 033 SmartCreate IdeaContent's wildcard picker: a style no file shows, numbered after the largest (RULINGS 4).
+		FourLayer = 29,
+		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		KeyValue = Custom
 	}
 
 	public enum JwTabControlSizeTag {
