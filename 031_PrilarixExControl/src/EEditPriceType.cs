@@ -44,7 +44,7 @@ namespace Prilarix.ExControl
 		百分比 = Proportion,
 		无 = NotLimit,
 		// 033 BatchAddStrategy's and ModuleStrategySelect's budget: an automatic budget or none (no limit, stored as -1)
-		// and a custom or assigned amount (a set value).
+		// and a custom or assigned amount (a set value); 013 BatchAddPlan's budget names the same two.
 		Auto = NotLimit,
 		NoNumber = NotLimit,
 		Custom = Price,
@@ -76,9 +76,6 @@ namespace Prilarix.ExControl
 		固定增涨 = ChangePrice,
 		不出价 = NotLimit,
 		跟随蒙牛 = 16,
-		// 013 BatchAddPlan's budget: an automatic one (sent as budget 0, no limit) or a set value (aliases).
-		Auto = NotLimit,
-		Custom = Price,
 		// 039 PlanControl.SetBidItems: a set bid, a proportion of the current bid, a change of it, and bids
 		// spread evenly from Value to MaxValue.
 		自定义 = Price,
