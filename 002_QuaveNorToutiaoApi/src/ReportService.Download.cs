@@ -106,17 +106,18 @@ namespace QuaveNor.Toutiao.Api
 
         /// <summary>
         /// One page (of up to 1000 rows) of the region report of the level that the grouping names:
-        /// the integrated report grouped by that level, the day and the city, for the days from
-        /// start to end; null when the account has no token.
+        /// the integrated report grouped by that level, the day and the area (the city, or the
+        /// province for the province reports), for the days from start to end; null when the
+        /// account has no token.
         /// </summary>
-        public ReportPage GetRegion(Auth auth, EGroupCondition gcondition, DateTime start, DateTime end, int page = 1)
+        public ReportPage GetRegion(Auth auth, EGroupCondition gcondition, DateTime start, DateTime end, int page = 1, string area = ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_CITY_NAME)
         {
             var header = Header(auth);
             if (header == null) return null;
             var r = integrated_get(header, new ReportIntegratedGetReq
             {
                 advertiser_id = auth.AccountId, start_date = start, end_date = end, page = page, page_size = 1000,
-                group_by = new List<string> { gcondition.ToString(), ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_FIELD_STAT_TIME, ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_CITY_NAME }
+                group_by = new List<string> { gcondition.ToString(), ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_FIELD_STAT_TIME, area }
             });
             return new ReportPage
             {

@@ -940,6 +940,48 @@ namespace QuaveNor
                 }
             }
 
+            // Toutiao's province region and live-room reports (the 065 region and live-room screens ask them),
+            // joined as the region reports are; their step records the range only, as the OCPC steps do (no
+            // statistics call stands for them).
+            if (a.Plat == EPlatform.Toutiao)
+            {
+                var tt = PlatDownloads[(int) a.Plat] as Toutiao.Download;
+                var ttReports = new Dictionary<EReportType, Action<Auth, DownReport, ProgressGroup>>
+                {
+                    { EReportType.AccountProvRegion, tt.DownloadAccountProvRegionReport },
+                    { EReportType.PlanProvRegion, tt.DownloadPlanProvRegionReport },
+                    { EReportType.GroupProvRegion, tt.DownloadGroupProvRegionReport },
+                    { EReportType.LiveRoomAnalysis, tt.DownloadLiveRoomReport },
+                    { EReportType.LiveRoomFlowCategory, tt.DownloadLiveRoomFlowCategoryReport },
+                };
+                foreach (var kv in ttReports)
+                {
+                    var rType = kv.Key;
+                    if (!b.Compare(rType)) continue;
+                    var dGroup = Report.BuildDownReportGroup(a, b.Copy(), rType, c);
+                    List<IProgress> downs = Report.RouDowmReport(a, dGroup, rType, kv.Value);
+                    if (downs.Count <= 0) continue;
+                    var tIndex = new Progress(rType.ToDesc(), null);
+                    tIndex.StartRunFunction = delegate
+                    {
+                        Report.UpdateReportIndex(a, rType, dGroup.MinDate, dGroup.MaxDate, dGroup.CreateDate);
+                        return ProgressState.Finished;
+                    };
+                    var node = new ProgressGroup(rType.ToDesc(), downs.ToArray());
+                    node.StartRunFunction = delegate
+                    {
+                        foreach (var down in downs)
+                        {
+                            down.RunAsync();
+                        }
+                    };
+                    ProgressGroup.Group(downs.ToArray()).SetNext(tIndex);
+                    node.AddChild(tIndex);
+                    node.Tag = new KeyValuePair<int, long>((int) a.Plat, a.AccountId);
+                    p.Add(node);
+                }
+            }
+
             // An empty result becomes null so callers can skip the account with one null check.
             return p.Count <= 0 ? null : p;
         }

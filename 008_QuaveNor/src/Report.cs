@@ -870,7 +870,10 @@ namespace QuaveNor
                  EPlatform.TT,new HashSet<EReportType>(new EReportType[]{
                     EReportType.Account,EReportType.Plan,EReportType.Group,EReportType.Idea,EReportType.AdvProgramIdea,
                     // The region reports whose downloads Toutiao.Download builds (the 065 region screen asks them).
-                    EReportType.AccountRegion,EReportType.PlanRegion
+                    EReportType.AccountRegion,EReportType.PlanRegion,
+                    // Its province region and live-room reports (MyDownload's Toutiao branch; the 065 region and live-room screens).
+                    EReportType.AccountProvRegion,EReportType.PlanProvRegion,EReportType.GroupProvRegion,
+                    EReportType.LiveRoomAnalysis,EReportType.LiveRoomFlowCategory
                    })
             },
             {

@@ -233,6 +233,74 @@ namespace Prilarix.Tests
             }
         }
 
+        // Province report (RegionReportControl's 查看报表 with Account_StatByArea): the account's province download asks the
+        // integrated report by day and province and hands the row to Report.AccountProvRegionEvent (025 DataMethods.AccountProvRegionEvent).
+        [Fact]
+        public void ProvinceReport_HandsTheProvinceRowToTheAccountProvRegionEvent()
+        {
+            Serve(s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"dimensions\":{\"stat_datetime\":\"2024-03-01 00:00:00\","
+                + "\"province_name\":\"广东\"},\"metrics\":{\"show\":\"100\",\"cost\":\"2.5\"}}]}"));
+            var saved = StoreReportRun<QuaveNor.Toutiao.Model.RegionReport>(QuaveNor.EReportType.Account_StatByArea,
+                h => QuaveNor.Toutiao.Report.AccountProvRegionEvent += h, h => QuaveNor.Toutiao.Report.AccountProvRegionEvent -= h);
+
+            Assert.Contains(server.Requests, r => r.PathAndQuery.Contains("/report/integrated/get/") && r.PathAndQuery.Contains("STAT_GROUP_BY_PROVINCE_NAME"));
+            var row = Assert.Single(saved);
+            Assert.Equal(7094L, row.AccountId);
+            Assert.Equal("广东", row.ProvinceName);
+            Assert.Equal(100, row.Display);
+        }
+
+        // Live-room report (LiveRoomReportControl's DoReportSubmit with LiveRoom_AnalysisTime): the account's live-room download
+        // asks the day's room report and hands the room row to Report.LiveRoomEvent (025 DataMethods.LiveRoomEvent).
+        [Fact]
+        public void LiveRoomReport_HandsTheRoomRowToTheLiveRoomEvent()
+        {
+            Serve(s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"room_id\":88,\"room_title\":\"Spring\","
+                + "\"live_watch_count\":120,\"pay_order_count\":3,\"live_orders_count\":4}]}"));
+            var saved = StoreReportRun<QuaveNor.Toutiao.Model.LiveRoomReport>(QuaveNor.EReportType.LiveRoom_AnalysisTime,
+                h => QuaveNor.Toutiao.Report.LiveRoomEvent += h, h => QuaveNor.Toutiao.Report.LiveRoomEvent -= h);
+
+            Assert.Contains("/open_api/2/report/live_room/attribute/get/", server.Requests.Select(r => r.PathAndQuery.Split('?')[0]));
+            var row = Assert.Single(saved);
+            Assert.Equal(7094L, row.AccountId);
+            Assert.Equal(new DateTime(2024, 3, 1), row.Date);
+            Assert.Equal(88L, row.RoomId);
+            Assert.Equal("Spring", row.RoomTitle);
+            Assert.Equal(120L, row.LiveWatchCount);
+        }
+
+        // Runs the report screens' download of one report type for account 7094 on 2024-03-01 (no report index kept
+        // yet) and answers the rows the report's event was raised with.
+        private static List<T> StoreReportRun<T>(QuaveNor.EReportType rType, Action<QuaveNor.DataRoutedEventHandler<T>> add, Action<QuaveNor.DataRoutedEventHandler<T>> remove)
+        {
+            var indexGet = QuaveNor.DataManager.Methods.ReportIndex_GetEvent;
+            var indexAdd = QuaveNor.DataManager.Methods.ReportIndex_AddEvent;
+            var saved = new List<T>();
+            var savedOnce = new System.Threading.ManualResetEventSlim();
+            QuaveNor.DataRoutedEventHandler<T> store = (a, rows) => { saved.AddRange(rows); savedOnce.Set(); return rows.Length; };
+            try
+            {
+                QuaveNor.DataManager.Methods.ReportIndex_GetEvent = (a, t) => null;
+                QuaveNor.DataManager.Methods.ReportIndex_AddEvent = (a, d) => 1;
+                add(store);
+                var node = Assert.Single(QuaveNor.ReportManager.StatisReportWithDownload(new QuaveNor.MStatisBuild
+                {
+                    startTime = new DateTime(2024, 3, 1), endTime = new DateTime(2024, 3, 1),
+                    Accounts = new Dictionary<int, List<long>> { { (int)QuaveNor.EPlatform.TouTiao, new List<long> { 7094 } } },
+                    rType = new List<QuaveNor.EReportType> { rType }
+                }));
+                node.Run();
+                Assert.True(savedOnce.Wait(10000));
+                return saved;
+            }
+            finally
+            {
+                remove(store);
+                QuaveNor.DataManager.Methods.ReportIndex_GetEvent = indexGet;
+                QuaveNor.DataManager.Methods.ReportIndex_AddEvent = indexAdd;
+            }
+        }
+
         private const string Refused = "{\"code\":40002,\"message\":\"refused\",\"data\":{}}";
 
         // Edit online (PlanControl's 快捷设置 end date, EditPlanEndDate: the plan read again, its end time set,

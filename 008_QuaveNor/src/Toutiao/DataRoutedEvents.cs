@@ -11,8 +11,9 @@ namespace QuaveNor.Toutiao
     // Dmp and AudiencePackage no part holds, and they carry only the events 025 names. The SDK's calls save
     // what they get through QuaveNor.DataManager.Methods, whose Toutiao handlers (QuaveNor.DataMethods over
     // FeedToutiao) write the same V3 TouTiao tables as the 025 handlers: the calls do not raise the save
-    // events as well, so no row is written twice. Raised: the report time-stamp reset (SdkManager.Init) and the
-    // region report events (Download's region reports: no DataManager.Methods slot writes their rows to the TouTiao tables).
+    // events as well, so no row is written twice. Raised: the report time-stamp reset (SdkManager.Init), the
+    // region and province region report events and the analysis and flow-category live-room events (Download's region
+    // and live-room reports: no DataManager.Methods slot writes their rows to the TouTiao tables).
 
     public partial class Account
     {
@@ -142,12 +143,25 @@ namespace QuaveNor.Toutiao
         }
 
         /// <summary>
-        /// Raises the region report event of the level (AccountRegion, PlanRegion or GroupRegion) with the
-        /// rows that Download's region reports fetched; the rows written, 0 when nothing listens.
+        /// Raises the region report event of the level (AccountRegion, PlanRegion or GroupRegion, or their
+        /// province forms AccountProvRegion, PlanProvRegion, GroupProvRegion) with the rows that Download's
+        /// region reports fetched; the rows written, 0 when nothing listens.
         /// </summary>
         public static int OnRegionReport(EReportType level, Auth auth, TtModels.RegionReport[] rows)
         {
-            var e = level == EReportType.PlanRegion ? PlanRegionEvent : level == EReportType.GroupRegion ? GroupRegionEvent : AccountRegionEvent;
+            var e = level == EReportType.PlanRegion ? PlanRegionEvent : level == EReportType.GroupRegion ? GroupRegionEvent
+                : level == EReportType.AccountProvRegion ? AccountProvRegionEvent : level == EReportType.PlanProvRegion ? PlanProvRegionEvent
+                : level == EReportType.GroupProvRegion ? GroupProvRegionEvent : AccountRegionEvent;
+            return e?.Invoke(auth, rows) ?? 0;
+        }
+
+        /// <summary>
+        /// Raises the live-room report event (LiveRoomAnalysis: LiveRoomEvent; LiveRoomFlowCategory:
+        /// LiveRoomFlowCategoryEvent) with the rows Download's live-room reports fetched; 0 when nothing listens.
+        /// </summary>
+        public static int OnLiveRoomReport(EReportType rType, Auth auth, TtModels.LiveRoomReport[] rows)
+        {
+            var e = rType == EReportType.LiveRoomFlowCategory ? LiveRoomFlowCategoryEvent : LiveRoomEvent;
             return e?.Invoke(auth, rows) ?? 0;
         }
     }

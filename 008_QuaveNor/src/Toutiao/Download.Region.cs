@@ -9,6 +9,26 @@ namespace QuaveNor.Toutiao
 {
     public partial class Download
     {
+        // The province region reports (the 065 region screen's X_StatByArea): the region report of each
+        // level grouped by province instead of city; MyDownload's Toutiao branch starts them.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadAccountProvRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+            DownloadTtRegionReport(auth, down, progressGroup, EGroupCondition.STAT_GROUP_BY_ADVERTISER_ID, EReportType.AccountProvRegion, ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_PROVINCE_NAME);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadPlanProvRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+            DownloadTtRegionReport(auth, down, progressGroup, EGroupCondition.STAT_GROUP_BY_AD_ID, EReportType.PlanProvRegion, ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_PROVINCE_NAME);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DownloadGroupProvRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup)
+        {
+            DownloadTtRegionReport(auth, down, progressGroup, EGroupCondition.STAT_GROUP_BY_CAMPAIGN_ID, EReportType.GroupProvRegion, ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_PROVINCE_NAME);
+        }
+
         /// <summary>
         /// The region report of one level, in the form of the day reports (DownloadTtAccountReport):
         /// getReport keeps the lazy sequence of GetRegionReports, saveReport enumerates it (which
@@ -16,7 +36,7 @@ namespace QuaveNor.Toutiao
         /// (Report.OnRegionReport), whose 025 handler writes the table the region screens read.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DownloadTtRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup, EGroupCondition level, EReportType rType)
+        private void DownloadTtRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup, EGroupCondition level, EReportType rType, string area = ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_CITY_NAME)
         {
             var getReport = new Progress(GetLang("GetData"));
             var saveReport = new Progress(GetLang("save") + rType + GetLang("report"));
@@ -28,7 +48,7 @@ namespace QuaveNor.Toutiao
 
             getReport.StartRunFunction = (prg) =>
             {
-                prg.Result = GetRegionReports(auth, down, level, prg);
+                prg.Result = GetRegionReports(auth, down, level, prg, area);
             };
 
             saveReport.StartRunFunction = (prg) =>
@@ -45,7 +65,7 @@ namespace QuaveNor.Toutiao
         /// the level the grouping names.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private IEnumerable<RegionReport> GetRegionReports(Auth auth, DownReport down, EGroupCondition level, Progress prg)
+        private IEnumerable<RegionReport> GetRegionReports(Auth auth, DownReport down, EGroupCondition level, Progress prg, string area)
         {
             var s_days = from day in down.Days
                          group day by new { start = day.Start, end = day.End } into gd
@@ -53,7 +73,7 @@ namespace QuaveNor.Toutiao
 
             foreach (var d in s_days)
             {
-                var result = s_report.GetRegion(auth, level, d.Key.start, d.Key.end);
+                var result = s_report.GetRegion(auth, level, d.Key.start, d.Key.end, 1, area);
                 if (result == null || result.Status != EErrorMessage.E0.ToString()) continue;
 
                 foreach (var r in result.Report)
@@ -65,7 +85,7 @@ namespace QuaveNor.Toutiao
 
                 while (page <= totalPage)
                 {
-                    result = s_report.GetRegion(auth, level, d.Key.start, d.Key.end, page);
+                    result = s_report.GetRegion(auth, level, d.Key.start, d.Key.end, page, area);
                     foreach (var r in result.Report)
                         yield return r.ToRegionModel(auth.AccountID);
 
