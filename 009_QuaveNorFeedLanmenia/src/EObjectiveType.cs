@@ -96,8 +96,8 @@ namespace QuaveNor.Feed.Lanmenia
 		UnifiedPlan = 0x20000006,
 		热点借势 = 0x20000007,
 		// 033 batch-add drawer family (BatchAddMain, BatchAddPublish, BatchAddStrategy, BatchAddTarget, the BatchAdd lists,
-		// BatchAddRule, ModulePlatform): the landing-page, site and app names are aliases; 信息流 the native feed, 应用推广/
-		// AppInstall (APP推广) the app promotion, MarketProducts the product objective; the starting objectives 常规投放,
+		// BatchAddRule, ModulePlatform): the landing-page, site and app names are aliases; 信息流 the native feed, 应用推广
+		// the Android app (SmartCreate's Android branch), AppInstall (APP推广) the app promotion, MarketProducts the product objective; the starting objectives 常规投放,
 		// MpDistribution and DEFAULT, the shop site, the official account and lead generation (线索推广) show no value and
 		// no member of the same meaning, numbered after the largest (a choice).
 		SITE = LandingPage,
@@ -107,7 +107,7 @@ namespace QuaveNor.Feed.Lanmenia
 		IOS_APP_DOWN = IOSApp,
 		ANDROID_APP_DOWN = AndroidApp,
 		信息流 = NativeFeed,
-		应用推广 = ApplicationPromotion,
+		应用推广 = AndroidApp,
 		AppInstall = ApplicationPromotion,
 		MarketProducts = Product,
 		常规投放 = 0x20000008,
