@@ -9,7 +9,7 @@ namespace QuaveNor
     /// uploads call. Written from its callers (the Toutiao and Baidu feed video models, the Huichuan
     /// material code): only the members they call.
     /// </summary>
-    public static class MaterialHelper
+    public static partial class MaterialHelper
     {
         /// <summary>
         /// 16:9 (1280*720, 1920*1080) or 9:16 (720*1280, 1080*1920) when the size has exactly that

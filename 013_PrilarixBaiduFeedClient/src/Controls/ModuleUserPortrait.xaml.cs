@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Control;
+using MaterialHelper = QuaveNor.MaterialHelper;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>
