@@ -50,6 +50,11 @@ namespace QuaveNor {
             return Path.Combine(TempFilePath, "MaterialDown", plat);
         }
 
+        // 013 ModuleIdeaappContent names no kind: the material download folder itself.
+        public static string GetDownMaterialFilePath() {
+            return Path.Combine(TempFilePath, "MaterialDown");
+        }
+
         // 013 ImageCommon names the kind of material: the folder of that name.
         public static string GetDownMaterialFilePath(EFileType fileType) {
             return GetDownMaterialFilePath(fileType.ToString());

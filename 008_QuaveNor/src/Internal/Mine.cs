@@ -192,6 +192,8 @@ namespace QuaveNor
 		创意样式类型 = IdeaType,
 		// 013 ModuleIdeaContent, ModuleIdeaContentNew and ModuleProceduralIdeaNew: the creative style names (101 …), IdeaType.
 		material_style = IdeaType,
+		// 013 ModuleIdeaappContent: the app creative's style names, IdeaType.
+		AppCrea_Style = IdeaType,
 		CreateIdeaType = IdeaType,
 		创意类型 = IdeaType,
 		// 013 PlanItem.campaigntype: the campaign (plan) type table, PlanType.

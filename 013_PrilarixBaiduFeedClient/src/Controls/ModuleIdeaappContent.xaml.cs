@@ -16,6 +16,11 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using Size = QuaveNor.Thumbnail.Size;
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+using ImgConvert = Prilarix.Baidu.Feed.Client.Common.ImageHelper;
+using ImageInfo = QuaveNor.Baidu.Feed.Model.ImageInfo;
+using ImageCropEdit = QuaveNor.Baidu.Feed.Model.ImageCropEdit;
+using Config = QuaveNor.Config;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -91,7 +96,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 return;
             }
-            int ideatypeint = Convert.ToInt32(key);
+            int ideatypeint = System.Convert.ToInt32(key);
 
             // A non-zero UpdateModeType means an existing creative was loaded through SetValue,
             // and its style is locked. Picking another style puts the selection back, and the
@@ -318,7 +323,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             // The server crops the source URL to widht x height. The fresh GUID goes in Desc and
             // also becomes the local file name.
-            Return<ImageInfo> getPic = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit() { SrcUrl = pic.ImageUrl, Width = widht, Height = height, Desc = NewGuid });
+            Return<ImageInfo> getPic = QuaveNor.Baidu.Feed.Image.Add(accountId, new ImageCropEdit() { SrcUrl = pic.ImageUrl, Width = widht, Height = height, Desc = NewGuid });
 
             // A null Fails is treated as success. Fails[0] is read only on the other path.
             if (getPic.Fails == null)
@@ -331,8 +336,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     image = new ImageSelectorItem()
                     {
-                        Height = getPic.Data.Height.Value,
-                        Width = getPic.Data.Width.Value,
+                        Height = getPic.Data.Height,
+                        Width = getPic.Data.Width,
                         Image = getImagepath,
                         ImageName = getPic.Data.ImageName + '.' + Ext,
                         ImageUrl = getPic.Data.Url,
