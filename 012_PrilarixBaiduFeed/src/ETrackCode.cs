@@ -57,7 +57,11 @@ namespace Prilarix.Baidu.Feed
 		// 013 ArticleControl's template download click: a category no file shows, numbered after the last (RULINGS 4).
 		Article = 23,
 		// 013 ExportHelper.SmartImport's import click: a category no file shows, numbered after the last (RULINGS 4).
-		XLSX_Import = 24
+		XLSX_Import = 24,
+		// 013 FastAddDrawer's publish clicks, FastAdd.2's module clicks and FastAdd's column-set clicks: categories no file shows, numbered after the last (RULINGS 4).
+		XLCreativeAdd = 25,
+		FeedModule = 26,
+		xg_btn_mr = 27
 	}
 
 	/// <summary>

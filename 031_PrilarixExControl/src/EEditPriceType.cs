@@ -52,6 +52,10 @@ namespace Prilarix.ExControl
 		// of its bid editor, numbered after the last member.
 		输入 = Price,
 		不设置 = None,
+		// 013 FastAdd's budget edit: no budget set (Auto), and a set budget (Maunal, which FastAdd.10 reads as Custom) (RULINGS 4: aliases).
+		Auto = NotLimit,
+		Maunal = Price,
+		Custom = Price,
 		加 = 11,
 		减 = 12,
 		随机 = 13,

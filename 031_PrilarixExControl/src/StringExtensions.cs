@@ -2,7 +2,7 @@ using System;
 using System.Windows.Media;
 namespace Prilarix.ExControl
 {
-    public static class StringExtensions
+    public static partial class StringExtensions
     {
         public static Color ToColorRGB(this string value)
         {
