@@ -10,6 +10,10 @@ namespace Prilarix.Baidu.Feed.Client.Common
     /// </summary>
     public partial class ExportHelper
     {
+        /// <summary> 013 FastAdd's names: a plan's Bgtctltype label (GetBgtctltypeDesc), and a group ftype code as its EFtype (the members carry the codes). </summary>
+        internal static string Get_Bgtctltype_Name(int bgtctltype) => GetBgtctltypeDesc(bgtctltype);
+        internal static EFtype Get_Ftype_Enum(int ftype) => (EFtype)ftype;
+
         /// <summary>
         /// 分时折扣: 标准 0, 平衡投放 1, 展现优先 2 (in the order of the Bgtctltype description
         /// 0 不控制, 1 均匀投放, 2 提前下线); an empty cell is 标准 (a choice: the plan needs a value);

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using CsvHelper;
+
+namespace Prilarix.Baidu.Feed.Client.Controls
+{
+    public partial class MFastAdd
+    {
+        /// <summary>
+        /// 013 FastAdd.3's check after a row's account is repaired: the row's own plan subject and
+        /// group bid type, as FastAdd's other callers pass them.
+        /// </summary>
+        public bool Verify() => Verify(Plan.Subject.Value, Group.Bidtype.Value);
+
+        /// <summary>
+        /// 013 FastAdd.2's import of a fast-add CSV file: the rows read as ExportHelper.4 reads
+        /// them (system code page, header row, one MFastAdd per row); start is called once the
+        /// file is open, progress with the percentage of rows read.
+        /// </summary>
+        public static List<MFastAdd> GetList(string aFilePath, Action start, Action<int> progress)
+        {
+            var items = new List<MFastAdd>();
+            int total = Math.Max(File.ReadAllLines(aFilePath, Encoding.Default).Length - 1, 1);
+            using (var sr = new StreamReader(aFilePath, Encoding.Default))
+            using (var csv = new CsvReader(sr, CultureInfo.InvariantCulture, false))
+            {
+                start?.Invoke();
+                csv.Read();
+                csv.ReadHeader();
+                while (csv.Read())
+                {
+                    items.Add(new MFastAdd(csv));
+                    progress?.Invoke(Math.Min(100, items.Count * 100 / total));
+                }
+            }
+            return items;
+        }
+    }
+}
