@@ -27,6 +27,9 @@ namespace Prilarix.Baidu.Feed
         /// </summary>
         internal static ILog stLog => Log;
 
+        // 013 FastAdd.2 logs through LogHelper.Instance: the same log.
+        internal static ILog Instance => Log;
+
         /// <summary>
         /// The same logger under the name 013 MaterialStyleHelper uses (LogHelper.Current.Error).
         /// </summary>
