@@ -71,10 +71,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 if (Add(data))
                 {
-                    // The flag is true when at least one row in the whole list has not reached
-                    // Published, so despite its name a true value means not every row succeeded.
-                    // It checks every row, not only the submitted subset.
-                    var isAllSucceed = j4gv0U6Mh1.Any(x => x.Status != (int)EBachAddState.Published);
+                    // True when every row in the whole list has reached Published. It checks
+                    // every row, not only the submitted subset.
+                    var isAllSucceed = !j4gv0U6Mh1.Any(x => x.Status != (int)EBachAddState.Published);
                     mFastAddInfo.IsAllSucceed = isAllSucceed;
                     return this.Result.Success(this.mFastAddInfo);
                 }

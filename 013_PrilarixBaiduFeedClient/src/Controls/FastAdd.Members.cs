@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     public partial class FastAdd
@@ -28,5 +30,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             return false;
         }
+
+        /// <summary>
+        /// GetValue's submit of the rows: the upload FastAdd.6 runs (plans, groups, then ideas
+        /// through the 008/012 feed APIs).
+        /// </summary>
+        private bool Add(List<MFastAdd> adds) => FastBatchAdd(adds);
     }
 }
