@@ -50,7 +50,7 @@ namespace QuaveNor {
             return Path.Combine(TempFilePath, "MaterialDown", plat);
         }
 
-        // 013 ModuleIdeaappContent names no kind: the material download folder itself.
+        // 013 ModuleIdeaappContent names no platform: the download folder itself.
         public static string GetDownMaterialFilePath() {
             return Path.Combine(TempFilePath, "MaterialDown");
         }

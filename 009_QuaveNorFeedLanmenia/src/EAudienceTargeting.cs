@@ -22,6 +22,18 @@ namespace QuaveNor.Feed.Lanmenia
 		Exclude = ExcludeUser,
 		OptTarget_Exclude = ExcludeUser,
 		IncludeAndExclude = AudienceAndExcludeUser,
-		OptTarget_Include_And_Exclude = AudienceAndExcludeUser
+		OptTarget_Include_And_Exclude = AudienceAndExcludeUser,
+		// 033 BatchAddPublishItem's names: no audience (DISCARD), include, exclude and both (aliases).
+		DISCARD = Unlimited,
+		INCLUDE = AudienceUser,
+		EXCLUDE = ExcludeUser,
+		BOTH = AudienceAndExcludeUser,
+		// 033 SmartCreate AddTargeting: no audience targeting set (as NotSet, alias).
+		none = Unlimited,
+		// 033 ModuleNewCopy.3's names for the same modes: none, include only, exclude only, both (aliases).
+		none_activate = Unlimited,
+		audience = AudienceUser,
+		audienceExceptOnly = ExcludeUser,
+		audieneAndExcept = AudienceAndExcludeUser
 	}
 }

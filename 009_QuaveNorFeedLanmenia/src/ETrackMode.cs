@@ -47,6 +47,22 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("API")] WebAPI = WebpageApi,
 		微信转化 = 14,
 		短信监测 = 15,
-		店铺监测 = 16
+		店铺监测 = 16,
+		// 033 BatchAddPublishItem: manual optimisation and no optimisation (手动优化/不预优化), which keep the stored
+		// convert id; no value shown, numbered after the largest (a choice).
+		MANUAL_OPTIMIZATION = 17,
+		NO_OPTIMIZATION = 18,
+		// 033 MFastAdd.Valid: the two track modes that need no convert id (NoWxQ reads the convert type instead); no
+		// value shown, numbered after the largest (a choice).
+		NoWxQ = 19,
+		NoXcx = 20,
+		// 033 SmartCreateObjectiveDetails' track methods: activation API, app SDK, JS SDK (code), web API and path are the
+		// modes above (aliases); the computed one shows no value, numbered after the largest.
+		激活API = ActiveApi,
+		APPSDK对接 = AppDownloadSDK,
+		JSSDK对接 = CodeMonitoring,
+		webapi对接 = WebpageApi,
+		路径判断 = PathMonitoring,
+		计算判断 = 21
 	}
 }

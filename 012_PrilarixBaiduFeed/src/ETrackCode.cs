@@ -58,10 +58,19 @@ namespace Prilarix.Baidu.Feed
 		Article = 23,
 		// 013 ExportHelper.SmartImport's import click: a category no file shows, numbered after the last (RULINGS 4).
 		XLSX_Import = 24,
+		// 013 batch add (NewBatchAddDrawer chain): its creative list, idea adds, publish and account-item
+		// clicks: categories no file shows, numbered after the last (RULINGS 4).
+		MODULE_FEED_CREATIVE_BATCH_ADD = 25,
+		新建创意 = 26,
+		Module_BatchAdd_Confirm = 27,
+		Baidu_Feed_03_2016角色标识 = 28,
+		// 013 SmartCreateDrawer's and SmartCreatePreviewContent's categories: numbered after the last (RULINGS 4).
+		XiaoluSmartCreate = 29,
+		BD_JXR_SINGLE_BTN = 30,
 		// 013 FastAddDrawer's publish clicks, FastAdd.2's module clicks and FastAdd's column-set clicks: categories no file shows, numbered after the last (RULINGS 4).
-		XLCreativeAdd = 25,
-		FeedModule = 26,
-		xg_btn_mr = 27
+		XLCreativeAdd = 31,
+		FeedModule = 32,
+		xg_btn_mr = 33
 	}
 
 	/// <summary>

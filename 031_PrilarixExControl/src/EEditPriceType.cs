@@ -19,6 +19,8 @@ namespace Prilarix.ExControl
 		None = NotLimit, // 不改价: the name MEditPriceItem gives 0
 		// 065 SmartAdd's group budget popups: no limit and a set value (RULINGS 4: aliases).
 		Unlimited = NotLimit,
+		// 013 PlanCreat's budget editor: no budget of the plan's own, stored as 0.
+		Defalut = NotLimit,
 		Ordinary = Price,
 		// The QianChuan bid editor (039 ModuleBid.GetValue checks each): 手动出价 is a set price; the caps,
 		// the minimum budget and the ROI range are types of their own, numbered after Ladder.
@@ -41,6 +43,12 @@ namespace Prilarix.ExControl
 		加价 = ChangePrice,
 		百分比 = Proportion,
 		无 = NotLimit,
+		// 033 BatchAddStrategy's and ModuleStrategySelect's budget: an automatic budget or none (no limit, stored as -1)
+		// and a custom or assigned amount (a set value); 013 BatchAddPlan's budget names the same two.
+		Auto = NotLimit,
+		NoNumber = NotLimit,
+		Custom = Price,
+		Assign = Price,
 		// 036 ClientHelper.CalculateBids: a set price, a ratio, and prices spread evenly from Value to MaxValue.
 		Fixed = Price,
 		// 013 AccountControl's budget edit (ModuleBid.SetShow): a set budget, or a change of it.
@@ -52,10 +60,8 @@ namespace Prilarix.ExControl
 		// of its bid editor, numbered after the last member.
 		输入 = Price,
 		不设置 = None,
-		// 013 FastAdd's budget edit: no budget set (Auto), and a set budget (Maunal, which FastAdd.10 reads as Custom) (RULINGS 4: aliases).
-		Auto = NotLimit,
+		// 013 FastAdd's budget edit: a set budget (Maunal; its no-budget Auto and FastAdd.10's Custom are above) (RULINGS 4: alias).
 		Maunal = Price,
-		Custom = Price,
 		加 = 11,
 		减 = 12,
 		随机 = 13,

@@ -19,6 +19,8 @@ namespace Prilarix.ExControl
 		// 039 AccountControl's account-name column.
 		Name = Default,
 		TextBlock = Default,
+		// 013 PlanModel's plan-template columns: plain text cells.
+		Cascade = Default,
 		// 013 Control/Recommend's package, keyword and estimate columns: plain text cells.
 		tTextBlock = Default,
 		sTextBlock = Default,
@@ -167,5 +169,12 @@ namespace Prilarix.ExControl
 		ColumnType_TextBlock = Default,
 		// 033 Recommend's Uv/Pv columns: a number cell that may be empty, as 039's search-volume column (alias).
 		NumberNull = Numeber,
+		// 033 ComponentIosAppDetailControl's app-language column: a template no file shows, numbered after the largest (RULINGS 4).
+		AppLanguge = 47,
+		// 033 SmartCreate AppTarget's number columns and InterestKeyword's word column: the number and text-box cells
+		// (aliases); UrlTarget's uv/pv level column shows no template, numbered after the largest (RULINGS 4).
+		NumberBox = Numeber,
+		Input = TextBox,
+		Progress = 48
 	}
 }

@@ -17,7 +17,6 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using Size = QuaveNor.Thumbnail.Size;
 using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
-using ImgConvert = Prilarix.Baidu.Feed.Client.Common.ImageHelper;
 using ImageInfo = QuaveNor.Baidu.Feed.Model.ImageInfo;
 using ImageCropEdit = QuaveNor.Baidu.Feed.Model.ImageCropEdit;
 using Config = QuaveNor.Config;

@@ -133,6 +133,18 @@ namespace Prilarix.Control {
 		Change = Reset,
 		CONDITION_NEW_DATA = Reset,
 		FilterAndSort = Reset,
+		// 033 BatchAddTargetList and BatchAddPublishItem set a whole new list under these names (a fresh set, as Reset).
+		NextPageDesc = Reset,
+		Add = Reset,
+		// 033 ModuleTargetSelect's text search over the shown columns (a filter, as Search).
+		Like = Filter,
+		// 033 ModuleFastIdeaLogo sets its whole logo list under this name (a fresh set, as Reset).
+		Single = Reset,
+		// 033 SmartCreate AppTarget/InterestKeyword/UrlTarget/SmartCreateImportControl set a whole new list under these names (as Reset).
+		NoCheck = Reset,
+		AndOR = Reset,
+		None = Reset,
+		NONE = Reset
 	}
 
 	/// <summary>
@@ -428,6 +440,8 @@ namespace Prilarix.Control {
 		None = 10,
 		ButtonWithContent = 11,
 		SearchButton = 12,
+		// 033 BatchAddPublishItem's strategy picker dialog (title, count and search): the picker dialog (alias).
+		PopUpWindow = InputAndItems,
 		// 036 ModuleCopyNumGroup: its plan field (as 039's OnlyItems field) and its plan picker dialog;
 		// GroupCreateControl's plan picker dialog (as 039's InputAndItems dialog).
 		L3 = OnlyItems,
@@ -506,7 +520,11 @@ namespace Prilarix.Control {
 		// 013 IdeaCreateControl's group field (showing the chosen groups, as OnlyItems) and its word package
 		// picker (as ModuleIdeaTitle's, Custom) (RULINGS 4: aliases).
 		Simple = OnlyItems,
-		NetworkMultiLevel = Custom
+		NetworkMultiLevel = Custom,
+		// 033 SmartCreate IdeaContent's wildcard picker: a style no file shows, numbered after the largest (RULINGS 4).
+		FourLayer = 29,
+		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		KeyValue = Custom
 	}
 
 	public enum JwTabControlSizeTag {
