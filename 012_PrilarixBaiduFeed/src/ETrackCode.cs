@@ -66,7 +66,11 @@ namespace Prilarix.Baidu.Feed
 		Baidu_Feed_03_2016角色标识 = 28,
 		// 013 SmartCreateDrawer's and SmartCreatePreviewContent's categories: numbered after the last (RULINGS 4).
 		XiaoluSmartCreate = 29,
-		BD_JXR_SINGLE_BTN = 30
+		BD_JXR_SINGLE_BTN = 30,
+		// 013 FastAddDrawer's publish clicks, FastAdd.2's module clicks and FastAdd's column-set clicks: categories no file shows, numbered after the last (RULINGS 4).
+		XLCreativeAdd = 31,
+		FeedModule = 32,
+		xg_btn_mr = 33
 	}
 
 	/// <summary>

@@ -60,6 +60,8 @@ namespace Prilarix.ExControl
 		// of its bid editor, numbered after the last member.
 		输入 = Price,
 		不设置 = None,
+		// 013 FastAdd's budget edit: a set budget (Maunal; its no-budget Auto and FastAdd.10's Custom are above) (RULINGS 4: alias).
+		Maunal = Price,
 		加 = 11,
 		减 = 12,
 		随机 = 13,

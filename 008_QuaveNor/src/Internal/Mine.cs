@@ -192,6 +192,8 @@ namespace QuaveNor
 		创意样式类型 = IdeaType,
 		// 013 ModuleIdeaContent, ModuleIdeaContentNew and ModuleProceduralIdeaNew: the creative style names (101 …), IdeaType.
 		material_style = IdeaType,
+		// 013 ModuleIdeaappContent: the app creative's style names, IdeaType.
+		AppCrea_Style = IdeaType,
 		CreateIdeaType = IdeaType,
 		创意类型 = IdeaType,
 		// 013 PlanItem.campaigntype: the campaign (plan) type table, PlanType.
@@ -290,8 +292,6 @@ namespace QuaveNor
 		// their plan-name templates give it.
 		TradeType安卓 = PlanSubject,
 		Feed_ObjectiveType = PlanSubject,
-		// 013 ModuleIdeaappContent: the creative style table above, under the name its app creatives give it.
-		AppCrea_Style = IdeaStype,
 		// 013 BatchAddPublishItem: the media category table above, under the name its exclusive-media edit gives it.
 		ExclusiveMediaCategory = IndustryCategory,
 		// 013 ModuleConvertNew: the conversion target table above, under the name it gives it.
