@@ -199,6 +199,17 @@ namespace Prilarix.HuiChuan.Client
     {
         internal static void Error(string message, Exception ex) => Client.Log.Logger.Error(message, ex);
     }
+
+    // ImageControl's TraceLogger.ConsoleWorker and LogoControl's CacheGlobal.Log.
+    internal static class TraceLogger
+    {
+        internal static ILog ConsoleWorker => Client.Log.Logger;
+    }
+
+    internal static class CacheGlobal
+    {
+        internal static ILog Log => Client.Log.Logger;
+    }
 }
 
 // App.Log / App.log: the screens name the client App's log, which in the library is the namespace App.

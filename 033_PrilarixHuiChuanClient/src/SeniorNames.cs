@@ -129,6 +129,10 @@ namespace Prilarix.HuiChuan.Client.Common
     {
         internal static bool WarnIfOffline() => false;
 
+        // PermissionHelper.CheckOperationPermission() (MainControl, before the batch add drawer): the add permission
+        // the sign-in gave; it stays closed (RULINGS 6).
+        internal static bool CheckOperationPermission() => global::Prilarix.HuiChuan.AppConfig.PerDetail.isadds;
+
         // PermissionHelper.SaveColumnConfig(type, columns) (the same screen): the grid's delayed column save.
         internal static void SaveColumnConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => ColumnConfigHelper.SaveColumnConfig(configType, columns);
     }

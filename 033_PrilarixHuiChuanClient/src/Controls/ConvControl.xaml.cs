@@ -14,6 +14,9 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
+using Auth = QuaveNor.Auth;
+using EPlatform = Prilarix.Common.EPlatform;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

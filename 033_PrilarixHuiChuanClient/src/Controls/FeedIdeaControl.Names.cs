@@ -46,4 +46,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         internal void ChangeEditAreaData() => isShow();
     }
+
+    public partial class FeedIdeaControl
+    {
+        // MainControl.ReloadAllColumns, after the column setup changed: the screen's column set again.
+        internal void RefreshColumns() => InitColumn();
+    }
 }

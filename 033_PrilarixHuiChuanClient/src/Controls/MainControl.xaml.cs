@@ -33,6 +33,7 @@ using AuthFailManager = Prilarix.ExControl.AuthFailManager;
 using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
 using LogManager = Prilarix.HuiChuan.Client.Log;
 using VieInit = Prilarix.HuiChuan.Client.Manager.VieInit;
+using ApplyForATrial = Prilarix.QianChuan.Client.Controls.ApplyForATrial;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -620,7 +621,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             this.Button_SmartImport.IsEnabled = true;
         }
 
-        private void ReloadTree(List<SelectedIndex<long>> selectedIndexes)
+        private void ReloadTree(List<QuaveNor.Model.SelectedIndex<long>> selectedIndexes)
         {
             try
             {
@@ -628,7 +629,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     return;
                 }
-                foreach (SelectedIndex<long> selectedIndex in selectedIndexes)
+                foreach (QuaveNor.Model.SelectedIndex<long> selectedIndex in selectedIndexes)
                 {
                     this.Control_LeftGuide.RefreshNode(selectedIndex.plat, selectedIndex.accId);
                 }

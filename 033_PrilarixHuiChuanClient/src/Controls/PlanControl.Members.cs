@@ -75,6 +75,14 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         /// <summary>
+        /// InitGridColumns() (MainControl.ReloadAllColumns, after the column setup changed): the columns again.
+        /// </summary>
+        internal void InitGridColumns()
+        {
+            InitColumns();
+        }
+
+        /// <summary>
         /// Maps one plan column to its grid column and its advanced-search type, as GroupControl.CreateColumn.
         /// </summary>
         private void CreateColumn(SqlColumn aColumn, out ExGridDataColumn ec, out MSearchColumnType aType)

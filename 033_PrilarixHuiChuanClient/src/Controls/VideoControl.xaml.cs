@@ -20,6 +20,9 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
+using Auth = QuaveNor.Auth;
+using EPlatform = Prilarix.Common.EPlatform;
+using Material = QuaveNor.Feed.Lanmenia.Material;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -118,5 +118,7 @@ namespace QuaveNor
         PartSucc = 17,
         Unauthorized = AuthFail,
         NetworkError = WebFail,
+        // 033 MainControl: an account info reply refused for want of permission, the authorisation failure.
+        NoPermission = AuthFail,
     }
 }

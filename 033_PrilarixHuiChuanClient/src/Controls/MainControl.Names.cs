@@ -1,0 +1,11 @@
+// MainControl.aFilter (UploadLogoToAcc, to preselect the accounts): the main window's current tree filter.
+using System.Collections.Generic;
+using Prilarix.HuiChuan.Model;
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    public partial class MainControl
+    {
+        internal List<MLeftTreeFilter> aFilter => this.treeFilters;
+    }
+}
