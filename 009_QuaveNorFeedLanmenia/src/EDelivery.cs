@@ -29,6 +29,10 @@ namespace QuaveNor.Feed.Lanmenia
 		Free = 9,
 		// 029 CsvImportHelperHuiChuan.TryParseDelivery: its default; no value shown, numbered after the largest.
 		auto = 10,
+		// 033 MFastAdd.Valid: the search and recommendation (推荐) deliveries; no value shown and no member of the same
+		// meaning, numbered after the largest (a choice).
+		Search = 12,
+		Lit = 13,
 		// 033 SmartCreateMaterialMatch: the WeChat mini-program landing page; no value shown, numbered after the largest.
 		微信小程序落地页 = 11
 	}

@@ -98,6 +98,34 @@ namespace QuaveNor.Feed.Lanmenia
 		坐视视频推广 = 0x20000,
 		SSJZ = 0x40000,
 		HGSLJZ = 0x80000,
+		// 033 BatchAddIdeaList's style counts and BatchAddPublishItem's video check (native video, new picture-text 5,
+		// standard 5, icon, official account, self-media, live, the KS/KA videos): no value shown and no member of the
+		// same meaning, the next free bits (a choice).
+		原生视频 = 0x100000,
+		图文5新 = 0x200000,
+		标准5 = 0x400000,
+		图标 = 0x800000,
+		公众号 = 0x1000000,
+		自媒体 = 0x2000000,
+		直播 = 0x4000000,
+		VIDEO_KS = 0x8000000,
+		VIDEO_KS_SQUARE = 0x10000000,
+		VIDEO_KA = 0x20000000,
+		// 033 MFastAdd: three pictures and the splash screen under short names (aliases); the in-screen style shows no
+		// value and no member of the same meaning, the next free bit (a choice).
+		Three = ThreePic,
+		Screen = SplashScreen,
+		InScreen = 0x40000000,
+		// 033 ModuleFastIdeaContent's style counts: picture, picture group and video are the big picture, three pictures
+		// and the horizontal video (aliases); the pop-up, pop-up picture, sidebar, advertised video and WeChat channel video
+		// show no value and no member of the same meaning, numbered after BannerTwoR1 (0x223), clear of the flag bits (a choice).
+		图片 = BigPic,
+		组图 = ThreePic,
+		弹窗 = 0x224,
+		弹窗图片 = 0x225,
+		侧边栏 = 0x226,
+		广告化视频 = 0x227,
+		微信视频号 = 0x228,
 		// 033 SmartCreate's styles: big, small, three, vertical pictures, GIF and the two videos under its names (aliases);
 		// the others show no value and no member of the same meaning, numbered after the largest.
 		大图 = BigPic,

@@ -95,15 +95,45 @@ namespace QuaveNor.Feed.Lanmenia
 		视频号 = 0x20000005,
 		UnifiedPlan = 0x20000006,
 		热点借势 = 0x20000007,
+		// 033 batch-add drawer family (BatchAddMain, BatchAddPublish, BatchAddStrategy, BatchAddTarget, the BatchAdd lists,
+		// BatchAddRule, ModulePlatform): the landing-page, site and app names are aliases; 信息流 the native feed, 应用推广
+		// the Android app (SmartCreate's Android branch), AppInstall (APP推广) the app promotion, MarketProducts the product objective; the starting objectives 常规投放,
+		// MpDistribution and DEFAULT, the shop site, the official account and lead generation (线索推广) show no value and
+		// no member of the same meaning, numbered after the largest (a choice).
+		SITE = LandingPage,
+		WEB_SITE = LandingPage,
+		WEBSITE = LandingPage,
+		LANDING_PAGE = LandingPage,
+		IOS_APP_DOWN = IOSApp,
+		ANDROID_APP_DOWN = AndroidApp,
+		信息流 = NativeFeed,
+		应用推广 = AndroidApp,
+		AppInstall = ApplicationPromotion,
+		MarketProducts = Product,
+		常规投放 = 0x20000008,
+		MpDistribution = 0x20000009,
+		DEFAULT = 0x2000000A,
+		SITE_VSHOP = 0x2000000B,
+		公众号 = 0x2000000C,
+		LeadGeneration = 0x2000000D,
+		// 033 ModuleTargetSelect's web objective, a landing page (alias); ModuleStrategySelect's (CpcObjective) and
+		// ModuleIdeaSelect's (一般场景) starting objectives show no value and no member of the same meaning (a choice).
+		WEB = LandingPage,
+		CpcObjective = 0x2000000E,
+		一般场景 = 0x2000000F,
+		// 033 ModuleFastIdeaContent's starting objective (travel promotion) and its WeChat-ad and smart-mall branches: no
+		// value shown and no member of the same meaning, numbered after the largest (a choice).
+		旅游推广 = 0x20000010,
+		微信广告 = 0x20000011,
+		智慧商城 = 0x20000012,
 		// 033 ComponentIosAppControl's (APP下载) and ComponentIosAppDetailControl's (APP_IOS) app pickers: the iOS app's
 		// download, the iOS branch (aliases, as ST_APP_DOWNURL).
 		APP下载 = IOSApp,
 		APP_IOS = IOSApp,
-		// 033 SmartCreate AddObjective/SmartCreateObjectiveDetails: web-page, iOS and app promotion are LandingPage, IOSApp
-		// and AndroidApp (aliases); the mini-program objective shows no value, numbered after the largest.
+		// 033 SmartCreate AddObjective/SmartCreateObjectiveDetails: web-page and iOS promotion are LandingPage and IOSApp
+		// (aliases; app promotion is 应用推广 above); the mini-program objective shows no value, numbered after the largest.
 		推广网页 = LandingPage,
 		IOS推广 = IOSApp,
-		应用推广 = AndroidApp,
-		小程序唤起 = 0x20000008
+		小程序唤起 = 0x20000013
 	}
 }

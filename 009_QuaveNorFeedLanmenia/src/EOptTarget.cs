@@ -90,6 +90,14 @@ namespace QuaveNor.Feed.Lanmenia
 		DeepConvert = 186,
 		// 033 IdeaCreateControl: the idea-add target, as IdeaEditControl names it at the same step (alias).
 		IDEA = IdeaAdd,
+		// 033 BatchAddStrategy/BatchAddMain/BatchAddTarget: click, smart and deep conversion under upper-case names
+		// (aliases); page views (浏览量) and store traffic show no value and no member of the same meaning, numbered after
+		// the largest (a choice).
+		CLICK = Click,
+		SMARTTARGET = Smart,
+		DEEPCONVERSION = DeepConvert,
+		浏览量 = 190,
+		StoreTraffic = 191,
 		// 033 SmartCreate: OptConvert is the conversion target (alias); the others show no values, numbered after the largest.
 		OptConvert = Conv,
 		ConvertMax = 187,

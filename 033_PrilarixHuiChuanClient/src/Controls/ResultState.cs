@@ -40,6 +40,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         // 033 IdeaControl's and IdeaCreateControl's names for the success state (through their EResultState alias).
         Complete = Success,
         SUCCESS = Success,
+        // 033 BatchAddMain's name for success (through its ESate alias).
+        Susses = Success,
         // 033 SmartCreateMain's spelling of success.
         Succeess = Success
     }
