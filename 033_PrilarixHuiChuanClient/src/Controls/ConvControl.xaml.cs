@@ -198,7 +198,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             ShellWindow.PopupShowDialog("选择账户", module, System.Windows.Window.GetWindow(this));
 
             // Syncs only after the dialog reports success and at least one account was chosen.
-            if (module.Result.State == EStatus.Success && module.Result.Data != null &&
+            if (module.Result.State == ResultState.Success && module.Result.Data != null &&
                 module.Result.Data != null && module.Result.Data.Count > 0)
             {
                 List<long> _values = new List<long>();

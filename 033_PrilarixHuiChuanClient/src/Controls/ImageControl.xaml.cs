@@ -96,7 +96,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             ShellWindow.PopupShowDialog("下载图片", _SelectAccount, Window.GetWindow(this));
 
             //
-            if (_SelectAccount.Result.State == EStatus.OK && _SelectAccount.Result.Data != null && _SelectAccount.Result.Data.Count > 0)
+            if (_SelectAccount.Result.State == ResultState.Success && _SelectAccount.Result.Data != null && _SelectAccount.Result.Data.Count > 0)
             {
                 List<long> _Aids = new List<long>();
                 // The selected items are AccItem objects; only their Aid values are passed on to

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+using EShellStatus = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -335,7 +336,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // One LogoList request per selected account, made one after another, so load time
                 // grows with the number of accounts.
-                QuaveNor.ReturnArray<QuaveNor.Feed.Lanmenia.Model.ImageFileInfo> resultFileList = QuaveNor.Feed.Lanmenia.Material.LogoList(_TreeItem.accId, null);
+                QuaveNor.ReturnArray<QuaveNor.Feed.Lanmenia.Model.ImageFileInfo> resultFileList = QuaveNor.Feed.Lanmenia.Material.LogoList(_TreeItem.accId);
 
                 // Accounts whose request fails or returns no files add no rows.
                 if (resultFileList != null && resultFileList.Status == QuaveNor.EStatus.Success && resultFileList.Datas != null && resultFileList.Datas.Length > 0)
