@@ -14,6 +14,9 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
+using Auth = QuaveNor.Auth;
+using EPlatform = Prilarix.Common.EPlatform;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -195,7 +198,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             ShellWindow.PopupShowDialog("选择账户", module, System.Windows.Window.GetWindow(this));
 
             // Syncs only after the dialog reports success and at least one account was chosen.
-            if (module.Result.State == EStatus.Success && module.Result.Data != null &&
+            if (module.Result.State == ResultState.Success && module.Result.Data != null &&
                 module.Result.Data != null && module.Result.Data.Count > 0)
             {
                 List<long> _values = new List<long>();
