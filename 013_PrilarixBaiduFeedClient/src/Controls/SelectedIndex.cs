@@ -11,7 +11,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     /// then one progress or a queue of progresses per index) on its own selected index, so each
     /// index is carried across as it is (as BackGroundRun does for the V4 indexes).
     /// </summary>
-    internal static partial class SelectedIndex
+    internal static class SelectedIndex
     {
         internal static IResult Execute<T>(Func<List<QuaveNor.Model.SelectedIndex<T>>> funcGetKeys, Func<QuaveNor.Model.SelectedIndex<T>, IProgress> action, string title = "发布数据")
         {
