@@ -31,33 +31,11 @@ namespace QuaveNor.Toutiao
             DownloadTtLiveRoomReport(auth, down, progressGroup, EReportType.LiveRoomFlowCategory);
         }
 
-        /// <summary>
-        /// In the form of the region reports (DownloadTtRegionReport): getReport keeps the lazy rows of
-        /// each day of the range, saveReport hands them to the live-room event (Report.OnLiveRoomReport).
-        /// </summary>
+        /// <summary>In the form of the region reports (SetTtReportSteps), handing the rows to Report.OnLiveRoomReport.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DownloadTtLiveRoomReport(Auth auth, DownReport down, ProgressGroup progressGroup, EReportType rType)
         {
-            var getReport = new Progress(GetLang("GetData"));
-            var saveReport = new Progress(GetLang("save") + rType + GetLang("report"));
-
-            getReport.SetNext(saveReport);
-
-            progressGroup.SetChild(getReport, saveReport);
-            progressGroup.StartRunFunction = (prg) => prg.SetChild(getReport);
-
-            getReport.StartRunFunction = (prg) =>
-            {
-                prg.Result = GetLiveRoomReports(auth, down, rType == EReportType.LiveRoomFlowCategory);
-            };
-
-            saveReport.StartRunFunction = (prg) =>
-            {
-                var localinfos = ((IEnumerable<LiveRoomReport>)getReport.Result).ToArray();
-
-                prg.Total += localinfos.Length;
-                prg.Result = Report.OnLiveRoomReport(rType, auth, localinfos);
-            };
+            SetTtReportSteps(progressGroup, rType, prg => GetLiveRoomReports(auth, down, rType == EReportType.LiveRoomFlowCategory), rows => Report.OnLiveRoomReport(rType, auth, rows));
         }
 
         /// <summary>Every page of each day's live-room report, as the local rows of that day.</summary>

@@ -30,13 +30,21 @@ namespace QuaveNor.Toutiao
         }
 
         /// <summary>
-        /// The region report of one level, in the form of the day reports (DownloadTtAccountReport):
-        /// getReport keeps the lazy sequence of GetRegionReports, saveReport enumerates it (which
-        /// makes the API calls) and hands the rows to the level's region report event
-        /// (Report.OnRegionReport), whose 025 handler writes the table the region screens read.
+        /// The region report of one level, in the form of the day reports (DownloadTtAccountReport).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DownloadTtRegionReport(Auth auth, DownReport down, ProgressGroup progressGroup, EGroupCondition level, EReportType rType, string area = ETouTiao.Report.STAT_GROUP_BY.STAT_GROUP_BY_CITY_NAME)
+        {
+            SetTtReportSteps(progressGroup, rType, prg => GetRegionReports(auth, down, level, prg, area), rows => Report.OnRegionReport(rType, auth, rows));
+        }
+
+        /// <summary>
+        /// The two steps of a region or live-room report: getReport keeps the lazy rows, saveReport
+        /// enumerates them (which makes the API calls) and hands them to the report's event, whose 025
+        /// handler writes the table the screen reads.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetTtReportSteps<T>(ProgressGroup progressGroup, EReportType rType, Func<Progress, IEnumerable<T>> getRows, Func<T[], int> save)
         {
             var getReport = new Progress(GetLang("GetData"));
             var saveReport = new Progress(GetLang("save") + rType + GetLang("report"));
@@ -48,15 +56,15 @@ namespace QuaveNor.Toutiao
 
             getReport.StartRunFunction = (prg) =>
             {
-                prg.Result = GetRegionReports(auth, down, level, prg, area);
+                prg.Result = getRows(prg);
             };
 
             saveReport.StartRunFunction = (prg) =>
             {
-                var localinfos = ((IEnumerable<RegionReport>)getReport.Result).ToArray();
+                var localinfos = ((IEnumerable<T>)getReport.Result).ToArray();
 
                 prg.Total += localinfos.Length;
-                prg.Result = Report.OnRegionReport(rType, auth, localinfos);
+                prg.Result = save(localinfos);
             };
         }
 

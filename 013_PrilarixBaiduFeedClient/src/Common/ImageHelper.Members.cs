@@ -12,9 +12,5 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
         // 013 ModuleIdeaContent: the video's thumbnails (Value the thumbnail), as FeedDataHelper lists them.
         internal static List<KeyValueItem> GetImageInfo(long accountId, long? videoId) => FeedDataHelper.GetVideoThumbnails(accountId, videoId);
-
-        // 013 ModuleIdeaappContent's names (as ImgConvert) for the two above.
-        internal static BitmapImage GetImageSourceByLocalPath(string filePath) => LoadBitmapImage(filePath);
-        internal static List<KeyValueItem> GetvideoPath(long accountId, long? videoId) => GetImageInfo(accountId, videoId);
     }
 }
