@@ -18,7 +18,7 @@ namespace Prilarix.Baidu.Feed
         /// </summary>
         /// <param name="accountId"></param>
         /// <param name="datas"></param>
-        public static ReturnArray<IdeaInfo> Add(long accountId, IdeaEdit[] datas)
+        public static ReturnArray<IdeaInfo> Add(long accountId, params IdeaEdit[] datas)
         {
             // This passes straight through to the SDK, so the result, including any per-item
             // failures, comes back as the SDK returns it.

@@ -39,6 +39,9 @@ namespace Prilarix.Baidu.Feed.Client
     internal static class MyLog
     {
         internal static ILog logger => Client.Log.Default;
+        // 013 FastAdd.6's form (MyLog.Error(message) and MyLog.Error(message, ex)).
+        internal static void Error(string message) => Client.Log.Error(message);
+        internal static void Error(string message, Exception ex) => Client.Log.Error(message, ex);
         // 013 GroupCreateControl's form (MyLog.LogHelper.Error(...)).
         internal static ILog LogHelper => Client.Log.Default;
         // 013 ExportHelper.SmartImport's form (MyLog.Current.Error(where, ex or message)).

@@ -13,6 +13,11 @@ namespace Prilarix.ExControl
 		ReplacePart = None,
 		ReplaceAll = MatchWord,
 		ReplacePartLower = Case,
-		ReplaceAllLower = Both
+		ReplaceAllLower = Both,
+		// 013 FastAdd's find-and-replace names: substring or whole word, case-insensitive or not.
+		SearchCaseInsensitiveSubString = None,
+		SearchCaseSensitiveSubString = Case,
+		SearchCaseInsensitiveWholeWord = MatchWord,
+		SearchCaseSensitiveWholeWord = Both
 	}
 }

@@ -295,7 +295,9 @@ namespace QuaveNor
 		// 013 BatchAddPublishItem: the media category table above, under the name its exclusive-media edit gives it.
 		ExclusiveMediaCategory = IndustryCategory,
 		// 013 ModuleConvertNew: the conversion target table above, under the name it gives it.
-		Trans = OcpcTransType
+		Trans = OcpcTransType,
+		// 013 FastAdd.7: the creative style names of a row's ideas (IdeaTypeInt), IdeaType.
+		欲植入灵犀创意列表样式 = IdeaType
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

@@ -13,7 +13,7 @@ using log4net;
 
 namespace Prilarix.Baidu.Feed.Bll
 {
-    public class BIdea
+    public partial class BIdea
     {
         /// <summary>
         /// One value of an idea (the idea pause popup reads the current state with it); null when

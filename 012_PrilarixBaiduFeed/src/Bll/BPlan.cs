@@ -11,7 +11,7 @@ using System.Threading;
 
 namespace Prilarix.Baidu.Feed.Bll
 {
-    public class BPlan
+    public partial class BPlan
     {
         /// <summary>
         /// One value of a plan (the online edit popups read the current budget, pause or schedule

@@ -30,5 +30,10 @@ namespace Prilarix.Baidu.Feed.Properties
         internal static string NotSupportJingXuanTip => "模板文件不存在";
         internal static string NotEmpty => "文件路径不能为空";
         internal static string FileNotExist => "文件不存在";
+        // 013 FastAdd's status filter keys: no file shows them, each answers "#" and its key.
+        internal static string FilterItem1 => "#" + nameof(FilterItem1);
+        internal static string FilterItem2 => "#" + nameof(FilterItem2);
+        internal static string FilterItem3 => "#" + nameof(FilterItem3);
+        internal static string FilterItem4 => "#" + nameof(FilterItem4);
     }
 }

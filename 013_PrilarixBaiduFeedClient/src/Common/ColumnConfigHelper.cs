@@ -340,5 +340,9 @@ namespace Prilarix.Baidu.Feed.Client.Common
         {
             global::ClientHelpers.ClientHelper.DelaySaveColumnConfig(type, columns);
         }
+
+        // 013 FastAdd's form (its grid's header changed): the widths saved with the layout.
+        public static void SaveColumnWidth(ColumnConfigEnum type, System.Collections.ObjectModel.ObservableCollection<System.Windows.Controls.DataGridColumn> columns)
+            => SaveConfig(type, columns);
     }
 }

@@ -15,6 +15,7 @@ using Prilarix.Baidu.Feed.Client.Common;
 using System.Security.Policy;
 using log4net.Util;
 using Prilarix.Login.V3;
+using JwMessageBoxResult = System.Windows.MessageBoxResult;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -220,7 +221,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                Prilarix.Baidu.Feed.Client.Common.TrackingManager.ClickAsync(ETrackCode.FeedModule, 3001005, "闪电落地页_导出数据");
+                TrackingManager.ClickAsync(ETrackCode.FeedModule, 3001005, "闪电落地页_导出数据");
 
                 var _FilePath = "";
                 var dialog = new Microsoft.Win32.OpenFileDialog
@@ -274,7 +275,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnFastAllAddGetTemple_Click(object sender, RoutedEventArgs e)
         {
-            Prilarix.Baidu.Feed.Client.Common.TrackingManager.ClickAsync(ETrackCode.FeedModule, 3001004, "闪电落地页_修改模板");
+            TrackingManager.ClickAsync(ETrackCode.FeedModule, 3001004, "闪电落地页_修改模板");
             try
             {
                 // The blank template is looked up under the working directory rather than the
@@ -333,7 +334,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         planList.Add(newPlan.planname);
                     }
-                    newItem.Plan.PlanName = newItem.planname = Common.StringHelper.NameAttachNum(planList, newItem.planname);
+                    newItem.Plan.PlanName = newItem.planname = Prilarix.Baidu.Feed.Client.Common.StringHelper.NameAttachNum(planList, newItem.planname);
                     j4gv0U6Mh1.Add(newItem);
                     DataGrid_Import.SetDataSource(j4gv0U6Mh1);
                     // The copy is checked again at once, so its Status shows its own verification

@@ -69,25 +69,24 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             updateControl.SetDesc("使用当前账号修复该行计划信息或者重新选择账号修复；谨慎使用");
                             updateControl.ClickSubmit += (a1, data1) =>
                             {
-                                var model = (data1.Data as List<KeyValueItem>)[0];
+                                var model = updateControl.AccKeyValues[0];
                                 //验证新账号是否有效
-                                var plan = BPlan.SelectByName(MyConvert.ToLong(model.Value), model.Key);
+                                var plan = BPlan.SelectByName(MyConvert.ToLong(model.Key), item.planname);
                                 if (plan == null || plan.AccountId <= 0)
                                 {
                                     JwMessageBox.Show("无法修复。站外原因。百度账户未同步。");
-                                    return;
+                                    return updateControl.Result;
                                 }
                                 item.AccountId = plan.AccountId;
                                 item.planname = plan.PlanName;
                                 item.Plan.PlanId = plan.PlanId;
-                                // The group is looked up with the same name that found the plan.
-                                item.Group = BGroup.SelectByName(plan.AccountId, plan.PlanId, model.Key);
+                                item.Group = BGroup.SelectByName(plan.AccountId, plan.PlanId, item.groupname);
                                 if (item.Group == null)
                                 {
                                     JwMessageBox.Show("无法修复。站外原因。百度账户未同步。");
                                     // If the group lookup fails, the plan fields above have
                                     // already been overwritten on the row.
-                                    return;
+                                    return updateControl.Result;
                                 }
                                 item.groupname = item.Group.GroupName;
                                 // Page index 1 with page size int.MaxValue fetches every idea of
@@ -101,6 +100,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 }
                                 item.Verify();
                                 JwMessageBox.Show("保存完成");
+                                return updateControl.Result;
                             };
                             updateControl.SetValue(null);
                             updateControl.JwComboBox_Input.SetStyle = JwComboBoxStyleTag.Default;
@@ -281,7 +281,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 updateControl.SetDesc(string.Empty);
                 updateControl.ClickSubmit += (a1, data1) =>
                   {
-                      var accList = updateControl.Result.Data as List<KeyValueItem>;
+                      var accList = updateControl.AccKeyValues;
                       var accItem = accList[0];
                       item.AccountId = MyConvert.ToLong(accItem.Key, 0);
                       item.accountname = accItem.Value;
@@ -297,6 +297,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                               idea.IdeaId = Prilarix.Baidu.Feed.Bll.BIdea.SelectIdByName(MyConvert.ToLong(accItem.Key, 0), (long)item.Group.GroupId, idea.IdeaName);
                           }
                       }
+                      return updateControl.Result;
                   };
                 // Preselects the row's current account in the list.
                 updateControl.SetAccList(new List<string>() { MyConvert.ToString(item.AccountId) });
@@ -396,6 +397,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                       // The plan id follows the new name under the row's current account, and is
                       // whatever id the lookup returns for that name.
                       item.Plan.PlanId = Prilarix.Baidu.Feed.Bll.BPlan.SelectIdByName(MyConvert.ToLong(item.AccountId, 0), item.planname);
+                      return updateControl.Result;
                   };
                 updateControl.SetValue(item.planname);
                 ShellWindow.PopupShowDialog("单条计划名", updateControl, Window.GetWindow(this));
@@ -506,6 +508,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // current plan id.
                     item.Group.GroupId = Prilarix.Baidu.Feed.Bll.BGroup.SelectIdByName(MyConvert.ToLong(item.AccountId, 0), item.Plan.PlanId, item.groupname);
                     item.Verify(item.Plan.Subject.Value, item.Group.Bidtype.Value);
+                    return updateControl.Result;
                 };
                 updateControl.SetValue(item.groupname);
                 ShellWindow.PopupShowDialog("单条计划名", updateControl, Window.GetWindow(this));

@@ -24,6 +24,16 @@ using Prilarix.Data.V3;
 using System.Drawing.Imaging;
 using GroupEdit = QuaveNor.Model.GroupBfEdit;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+using PlanInfo = QuaveNor.Model.PlanBfInfo;
+using GroupInfo = QuaveNor.Model.GroupBfInfo;
+using IdeaInfo = QuaveNor.Model.IdeaBfInfo;
+using Config = QuaveNor.Config;
+using Thumbnail = QuaveNor.Thumbnail;
+using OCPCType = QuaveNor.Baidu.Feed.Model.OCPCType;
+using Elements = QuaveNor.Baidu.Feed.Model.Elements;
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
+using ImageInfo = QuaveNor.Baidu.Feed.Model.ImageInfo;
+using ImageEdit = QuaveNor.Baidu.Feed.Model.ImageEdit;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -322,17 +332,17 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                         if (posterVideoId > 0)
                                         {
                                             //查找截取图片记录表
-                                            Prilarix.Data.V3.Command cmdSelect = ExtractImageManage.Select(ExtractImageManage.Url, ExtractImageManage.PosterId, ExtractImageManage.VideoId, ExtractImageManage.Height, ExtractImageManage.Width);
-                                            cmdSelect.WhereBuilder = (ExtractImageManage.VideoId == posterVideoId);
+                                            Prilarix.Data.V3.Command cmdSelect = Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Select(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Url, Prilarix.Data.V3.BaiduFeed.ExtractImageManage.PosterId, Prilarix.Data.V3.BaiduFeed.ExtractImageManage.VideoId, Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Height, Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Width);
+                                            cmdSelect.WhereBuilder = (Prilarix.Data.V3.BaiduFeed.ExtractImageManage.VideoId == posterVideoId);
                                             var select = cmdSelect.ExecuteDataReader(DBKeyHelper.GetDBIndex(accountId)).Read();
                                             List<PosterImageType> lsPics = new List<PosterImageType>();
                                             foreach (var item in select)
                                             {
                                                 PosterImageType info = new PosterImageType();
-                                                info.Width = (int)item[ExtractImageManage.Width];
-                                                info.PosterId = (string)item[ExtractImageManage.PosterId];
-                                                info.Height = (int)item[ExtractImageManage.Height];
-                                                info.Url = (string)item[ExtractImageManage.Url];
+                                                info.Width = (int)item[Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Width];
+                                                info.PosterId = (string)item[Prilarix.Data.V3.BaiduFeed.ExtractImageManage.PosterId];
+                                                info.Height = (int)item[Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Height];
+                                                info.Url = (string)item[Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Url];
                                                 lsPics.Add(info);
                                             }
                                             if (lsPics.Count > 0)
@@ -358,7 +368,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                                                             string url = Path.Combine(Config.TempFilePath, $@"{MyGuid.NewGuid()}.jpg");
                                                             img.Save(url, ImageFormat.Jpeg);
-                                                            ReturnArray<ImageInfo> rest2 = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageEdit(url)
+                                                            ReturnArray<ImageInfo> rest2 = QuaveNor.Baidu.Feed.Image.Add(accountId, new ImageEdit(url)
                                                             {
                                                                 ImageName = $@"{strNewFile}.{strExtend}"
                                                             });
@@ -378,7 +388,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                                                             string url = Path.Combine(Config.TempFilePath, $@"{MyGuid.NewGuid()}.jpg");
                                                             img.Save(url, ImageFormat.Jpeg);
-                                                            ReturnArray<ImageInfo> rest2 = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageEdit(url)
+                                                            ReturnArray<ImageInfo> rest2 = QuaveNor.Baidu.Feed.Image.Add(accountId, new ImageEdit(url)
                                                             {
                                                                 ImageName = $@"{strNewFile}.{strExtend}"
                                                             });
@@ -394,22 +404,22 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                                 //重新缓存图片到表
                                                 if (blsave)
                                                 {
-                                                    Prilarix.Data.V3.Command cmdDelete = ExtractImageManage.Delete();
-                                                    cmdDelete.WhereBuilder = ExtractImageManage.VideoId == posterVideoId;
+                                                    Prilarix.Data.V3.Command cmdDelete = Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Delete();
+                                                    cmdDelete.WhereBuilder = Prilarix.Data.V3.BaiduFeed.ExtractImageManage.VideoId == posterVideoId;
                                                     cmdDelete.ExecuteNonQuery(DBKeyHelper.GetDBIndex(accountId));
 
                                                     List<Parameters> lps = new List<Parameters>();
                                                     foreach (var item in lsPics)
                                                     {
                                                         ParameterArray parameter = new ParameterArray();
-                                                        parameter.Add(ExtractImageManage.VideoId, posterVideoId);
-                                                        parameter.Add(ExtractImageManage.PosterId, item.PosterId);
-                                                        parameter.Add(ExtractImageManage.Url, item.Url);
-                                                        parameter.Add(ExtractImageManage.Height, item.Height);
-                                                        parameter.Add(ExtractImageManage.Width, item.Width);
+                                                        parameter.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.VideoId, posterVideoId);
+                                                        parameter.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.PosterId, item.PosterId);
+                                                        parameter.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Url, item.Url);
+                                                        parameter.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Height, item.Height);
+                                                        parameter.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Width, item.Width);
                                                         lps.Add(parameter);
                                                     }
-                                                    ExtractImageManage.Insert(lps.ToArray()).ExecuteNonQuery(DBKeyHelper.GetDBIndex(accountId));
+                                                    Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Insert(lps.ToArray()).ExecuteNonQuery(DBKeyHelper.GetDBIndex(accountId));
                                                 }
 
                                                 var sVideo = new List<PosterImageType>();

@@ -11,6 +11,9 @@ using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using static System.String;
+using EPlatform = QuaveNor.EPlatform;
+using Elements = QuaveNor.Baidu.Feed.Model.Elements;
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -87,7 +90,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 return null;
             }
-            return QuaveNor.Feed.Baidu.Account.GetImageFile(accId,image, style);
+            return QuaveNor.Baidu.Feed.Account.GetImageFile(accId,image, style);
         }
         /// <summary>
         /// 获取图片路径 将件视频处理成1-12个list
@@ -288,7 +291,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                         image1 = this.GetImagePaths(accid, strArray[2]);
                                         //视频id
                                         var strArray2 = strArray[1];
-                                        var infos = QuaveNor.Feed.Baidu.Video.VideoList(aModel.AccountId.ToLong(),
+                                        var infos = QuaveNor.Baidu.Feed.Video.VideoList(aModel.AccountId.ToLong(),
                                             EGetMaterialColumnType.VideoName, new List<object>()
                                                 {strArray2.ToLong()});
                                         // A video id that the lookup does not return produces no
@@ -346,7 +349,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                         }
                                         //视频id
                                         var strArray3 = strArray[1];
-                                        var info1 = QuaveNor.Feed.Baidu.Video.VideoList(aModel.AccountId.ToLong(),
+                                        var info1 = QuaveNor.Baidu.Feed.Video.VideoList(aModel.AccountId.ToLong(),
                                                 EGetMaterialColumnType.VideoName, new List<object>() { strArray3.ToLong() });
                                         if (info1
 
@@ -404,7 +407,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                         if (image != null)
                                         {
                                             // Only the first file returned for the name is used.
-                                            string[] imagepath = QuaveNor.Feed.Baidu.Image.ImageListFile(accid,new string[] {image}).Datas.Select(z => z.FullFile)
+                                            string[] imagepath = QuaveNor.Baidu.Feed.Image.ImageListFile(accid,new string[] {image}).Datas.Select(z => z.FullFile)
                                                 .ToArray();
                                             ideacontent.Image1 = (imagepath[0]);
                                             ideacontent.Image1Path = imagepath[0];
@@ -427,7 +430,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                         ideacontent.IdeaTitle = (elements.Titles.SerializeObjectIgnoreNull());
                                         if (image != null)
                                         {
-                                            string[] imagepath = QuaveNor.Feed.Baidu.Image.ImageListFile(accid,new string[] { image }).Datas.Select(z => z.FullFile)
+                                            string[] imagepath = QuaveNor.Baidu.Feed.Image.ImageListFile(accid,new string[] { image }).Datas.Select(z => z.FullFile)
                                                 .ToArray();
 
                                             ideacontent.Image1 = (imagepath[0]);
@@ -456,7 +459,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                         var schars = image.Split(' ');
                                         if (schars[0].ToString() != string.Empty)
                                         {
-                                            imagepath = QuaveNor.Feed.Baidu.Image.ImageListFile(accid,new string[] { schars[0] }).Datas.Select(z => z.FullFile)
+                                            imagepath = QuaveNor.Baidu.Feed.Image.ImageListFile(accid,new string[] { schars[0] }).Datas.Select(z => z.FullFile)
                                                .ToArray();
 
                                             ideacontent.Image1Url = schars[0];
@@ -467,7 +470,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                                         if (schars[1].ToString() != string.Empty)
                                         {
-                                            imagepath = QuaveNor.Feed.Baidu.Image.ImageListFile(accid,new string[] { schars[1] }).Datas.Select(z => z.FullFile)
+                                            imagepath = QuaveNor.Baidu.Feed.Image.ImageListFile(accid,new string[] { schars[1] }).Datas.Select(z => z.FullFile)
                                                .ToArray();
                                             ideacontent.Image2Url = schars[1];
                                             ideacontent.Image2Visiable = true;
@@ -477,7 +480,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                                         if (schars[2].ToString() != string.Empty)
                                         {
-                                            imagepath = QuaveNor.Feed.Baidu.Image.ImageListFile(accid,new string[] { schars[2] }).Datas.Select(z => z.FullFile)
+                                            imagepath = QuaveNor.Baidu.Feed.Image.ImageListFile(accid,new string[] { schars[2] }).Datas.Select(z => z.FullFile)
                                                .ToArray();
                                             ideacontent.Image3Url = schars[2];
                                             ideacontent.Image3Visiable = true;
@@ -518,7 +521,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // pictures move to Image2 and Image3.
                             if (idea.Material?.Videoid != null && idea.Material?.Videoid > 0)
                             {
-                                var infos = QuaveNor.Feed.Baidu.Video.VideoList(aModel.AccountId.ToLong(),
+                                var infos = QuaveNor.Baidu.Feed.Video.VideoList(aModel.AccountId.ToLong(),
                                     EGetMaterialColumnType.VideoName, new List<object>()
                                         {idea.Material.Videoid.ToLong()});
                                 var info1 = infos?.Datas?.FirstOrDefault();
@@ -528,20 +531,20 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 ideacontent.VideoID = (idea.Material?.Videoid);
                                 if (Pictures.Length > 0)
                                 {
-                                    ideacontent.Image2Path = (QuaveNor.Feed.Baidu.Image
+                                    ideacontent.Image2Path = (QuaveNor.Baidu.Feed.Image
                                         .ImageListFile(accid,new string[] { Pictures[0].Image })?.Datas?
                                         .FirstOrDefault()?.FullFile);
-                                    ideacontent.Image2 = (QuaveNor.Feed.Baidu.Image
+                                    ideacontent.Image2 = (QuaveNor.Baidu.Feed.Image
                                         .ImageListFile(accid,new string[] { Pictures[0].Image })?.Datas?
                                         .FirstOrDefault()?.FullFile);
                                 }
 
                                 if (Pictures.Length > 1)
                                 {
-                                    ideacontent.Image3Path = (QuaveNor.Feed.Baidu.Image
+                                    ideacontent.Image3Path = (QuaveNor.Baidu.Feed.Image
                                         .ImageListFile(accid,new string[] { Pictures[1].Image })?.Datas?
                                         .FirstOrDefault()?.FullFile);
-                                    ideacontent.Image3 = (QuaveNor.Feed.Baidu.Image
+                                    ideacontent.Image3 = (QuaveNor.Baidu.Feed.Image
                                         .ImageListFile(accid,new string[] { Pictures[1].Image })?.Datas?
                                         .FirstOrDefault()?.FullFile);
                                 }
@@ -555,8 +558,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 // pictures are ignored.
                                 foreach (var item in Pictures)
                                 {
-                                    var igp = QuaveNor.Feed.Baidu.Image.ImageGetPathName(accid, item.Image);
-                                    var imagepath = QuaveNor.Feed.Baidu.Image.ImageListFile(accid,new string[] { item.Image })
+                                    var igp = QuaveNor.Baidu.Feed.Image.ImageGetPathName(accid, item.Image);
+                                    var imagepath = QuaveNor.Baidu.Feed.Image.ImageListFile(accid,new string[] { item.Image })
                                         .Datas
                                         .Select(z => z.FullFile)
                                         .ToArray();
@@ -702,7 +705,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // order the lookup returns the files, and the remaining slots stay null.
             var strArray2 = b.Split(new[] { '|' });
             var image1 = new string[12];
-            var infos = QuaveNor.Feed.Baidu.Image.ImageListFile(a, strArray2);
+            var infos = QuaveNor.Baidu.Feed.Image.ImageListFile(a, strArray2);
             // Returns null when the lookup finds no files, not an empty array.
             if (infos.Datas==null||infos.Datas.Length ==0)
             { return null;}

@@ -89,12 +89,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // The handler writes to the rows only when the dialog is submitted, so cancelling
                 // leaves every row unchanged. All selected rows get the same value, including an
                 // empty one.
-                win.ClickSubmit += delegate (object s, RoutedEventArgs args)
+                win.ClickSubmit += (s, args) =>
                 {
                     foreach (var item in selectedItems)
                     {
                         item.ulink = win.ValueString;
                     }
+                    return win.Result;
                 };
                 ShellWindow.PopupShowDialog("输入落地页链接", win, Window.GetWindow(this));
             }
@@ -140,12 +141,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     win.SetValue(selectedItems2[0].ulinkscheme);
                 }
 
-                win.ClickSubmit += delegate (object s, RoutedEventArgs args)
+                win.ClickSubmit += (s, args) =>
                 {
                     foreach (var item in selectedItems2)
                     {
                         item.ulinkscheme = win.ValueString;
                     }
+                    return win.Result;
                 };
                 ShellWindow.PopupShowDialog("输入ScHema链接", win, Window.GetWindow(this));
             }

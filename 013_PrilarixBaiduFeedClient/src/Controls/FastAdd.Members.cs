@@ -1,4 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Prilarix.Common;
+using Prilarix.Control;
+using Prilarix.Baidu.Feed.Model;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -36,5 +42,149 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// through the 008/012 feed APIs).
         /// </summary>
         private bool Add(List<MFastAdd> adds) => FastBatchAdd(adds);
+
+        /// <summary>The imported rows (the list the grid, the filters and the upload read).</summary>
+        private List<MFastAdd> j4gv0U6Mh1 = new List<MFastAdd>();
+
+        /// <summary>FastBatchAdd's count check: the rows of this import.</summary>
+        private List<MFastAdd> list_import => j4gv0U6Mh1;
+
+        // The batch's subject and bid-type modes (Verify's arguments; .7 clears app and
+        // conversion data in mode 3). Nothing in these sources sets them: 0 is a choice.
+        private int GyRMAAv1LJ;
+        private int pGTMHy6NTb;
+
+        /// <summary>The status column (set in the static constructor).</summary>
+        private static List<ColumnConfigEnum> iPSv3niVs0;
+
+        /// <summary>The characters escaped in a name search (set in the static constructor).</summary>
+        private static List<char> ydNMRHigio;
+
+        /// <summary>Shows or hides the operation area (the subject filter and the column set).</summary>
+        private void VisibilityControl(bool aVisible)
+        {
+            StackPanel_Operate.Visibility = aVisible ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        /// <summary>The template download: FastAdd.2's copy of the blank template.</summary>
+        private void JwButton_DownloadTemplate_Click(object sender, RoutedEventArgs e)
+            => btnFastAllAddGetTemple_Click(sender, e);
+
+        /// <summary>The import: FastAdd.2's read of the chosen file.</summary>
+        private void JwButton_Import_Click(object sender, RoutedEventArgs e)
+            => btnExportTemple_Click(sender, e);
+
+        /// <summary>The grid's loader: the imported rows.</summary>
+        private IJwDataGridItem[] LoadImportData(JwDataGridCondition aCondition)
+            => j4gv0U6Mh1.ToArray();
+
+        /// <summary>Takes rows read from an import file into the list and the grid.</summary>
+        private void LoadImportData(List<MFastAdd> aRows)
+        {
+            if (aRows == null)
+                return;
+            j4gv0U6Mh1 = aRows;
+            InvokeHelper.Invoke(() =>
+            {
+                DataGrid_Import.SetDataSource(j4gv0U6Mh1);
+                VisibilityControl(j4gv0U6Mh1.Count > 0);
+            }, this);
+        }
+
+        private void FastAdd_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (DataGrid_Import.ItemsSource != null)
+                UpdateSubjectCount();
+        }
+
+        /// <summary>The subject filter: FastAdd.2's condition and view handlers.</summary>
+        private bool JwGroupBox_Subject_Selecting(List<KeyValueItem> newValue, List<KeyValueItem> oldValue)
+            => OnConditionChange(newValue, oldValue);
+
+        private void JwGroupBox_Subject_Selected(KeyValueItem item) => OnItemViewChange(item);
+
+        /// <summary>The import-type column's help icon, as the Id column's (ColumnheaderClick).</summary>
+        private void Publishcolumnheader_Click(object sender, RoutedEventArgs e)
+            => ColumnheaderClick("导入方式")(sender, e);
+
+        /// <summary>The serial column's cell: the row's import index.</summary>
+        private DataTemplate GetColumnBinding(string aColumnName)
+        {
+            var text = new FrameworkElementFactory(typeof(TextBlock));
+            text.SetBinding(TextBlock.TextProperty, new System.Windows.Data.Binding(nameof(MFastAdd.Idx)));
+            return new DataTemplate { VisualTree = text };
+        }
+
+        /// <summary>Turns the import and template buttons off while a file is read, and on again.</summary>
+        private void EnableBtnsOnCuttingBoard(bool aEnabled)
+        {
+            JwButton_Import.IsEnabled = aEnabled;
+            JwButton_DownloadTemplate.IsEnabled = aEnabled;
+        }
+
+        /// <summary>Redraws the rows after the list changed.</summary>
+        private void RefreshDataItem()
+        {
+            DataGrid_Import.Items.Refresh();
+        }
+
+        /// <summary>The checked rows (FastAdd.7's TryGetSelectedData), under the names the pieces use.</summary>
+        private bool TryGetSelectedItems(out List<MFastAdd> aItems) => TryGetSelectedData(out aItems);
+
+        private bool GetChecked(out List<MFastAdd> aItems) => TryGetSelectedData(out aItems);
+
+        /// <summary>
+        /// An edit cell's button (FastAdd.8's template): the cell's row, in the editor of the
+        /// column the cell shows (the scheme link or the link).
+        /// </summary>
+        private void OnEditClick(object sender, RoutedEventArgs e)
+        {
+            var cell = e.Source as ModuleGeneralEditorCellTemplateControl;
+            if (!(cell?.Tag is MFastAdd row))
+                return;
+            var path = System.Windows.Data.BindingOperations.GetBinding(cell, ModuleGeneralEditorCellTemplateControl.TextProperty)?.Path?.Path;
+            if (path == nameof(MFastAdd.ulinkscheme))
+                EditUlinkScheme(new List<MFastAdd> { row });
+            else
+                EditUlink(new List<MFastAdd> { row });
+        }
+
+        /// <summary>Shows a repaired row's new account, plan and group values.</summary>
+        private void UpdateSeroInfo(MFastAdd aRow)
+        {
+            aRow.NotifyPropertyChanged(string.Empty);
+        }
+
+        /// <summary>The whole list's group rename (FastAdd.3's Modify_BatchGroupName on every row).</summary>
+        private void ModifyBatchGroupName()
+        {
+            Modify_BatchGroupName(DataGrid_Import.GetAllDataList<MFastAdd>());
+        }
+
+        /// <summary>Closes the floating operation area.</summary>
+        private void CloseFloatingLayer()
+        {
+            VisibilityControl(false);
+        }
+
+        /// <summary>Checks the rows again against their own subject and bid type.</summary>
+        private void Validate(List<MFastAdd> aItems)
+        {
+            foreach (var item in aItems)
+            {
+                item.Verify();
+            }
+            RefreshDataItem();
+        }
+
+        /// <summary>
+        /// The local files of a video's poster frames ("id,id,…" of the account's images), as
+        /// FastAdd.7's GetImagePaths reads image files.
+        /// </summary>
+        private string[] GetPosterImage(long accountId, string aPosterIds)
+        {
+            var infos = QuaveNor.Baidu.Feed.Image.ImageListFile(accountId, aPosterIds.Split(','));
+            return infos?.Datas?.Select(z => z.FullFile).ToArray() ?? new string[0];
+        }
     }
 }

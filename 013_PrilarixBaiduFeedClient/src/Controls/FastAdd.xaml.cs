@@ -281,7 +281,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 // The sort name falls back to an empty string when the argument is not a
                 // JwDataGridColumnSort, so the click is still recorded.
-                _ = TrackingManager.ClickAsync(ETrackCode.xg_btn_mr, 2003001L, "列名(英文)" + sortName, "");
+                TrackingManager.ClickAsync(ETrackCode.xg_btn_mr, 2003001L, "列名(英文)" + sortName, "");
             }
             catch (Exception ex)
             {
@@ -341,9 +341,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             column.SetDataShow(Controls.Models.ELocalMateriayType.Import);
             // The confirm click is recorded only when the settings dialog returns true; the open
             // click at the start is always recorded.
-            if (ShellWindow.PopupShowDialog("资源列表设置", column, Window.GetWindow(this))) //打开列设置窗口
+            if (Prilarix.ExControl.ShellWindow.PopupShowDialog("资源列表设置", column, Window.GetWindow(this))) //打开列设置窗口
             {
-                _ = TrackingManager.ClickAsync(ETrackCode.xg_btn_mr, 2006001L, "", "");
+                TrackingManager.ClickAsync(ETrackCode.xg_btn_mr, 2006001L, "", "");
             }
         }
 

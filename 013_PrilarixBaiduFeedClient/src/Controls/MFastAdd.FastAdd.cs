@@ -15,6 +15,19 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         public bool Verify() => Verify(Plan.Subject.Value, Group.Bidtype.Value);
 
+        /// <summary>The row's place in its import file (FastAdd keeps rows in this order).</summary>
+        public int Idx { get; set; }
+
+        /// <summary>FastAdd.6's creative of a row's idea item: CreateIdea, as the batch add builds it.</summary>
+        internal QuaveNor.Model.IdeaBfEdit ToIdeaEdit(long planId, long groupId, Prilarix.Common.KeyValueItem videoItem, QuaveNor.Baidu.Feed.Model.Material material, BatchAddRuleIdeaGridItem gridItem)
+            => CreateIdea(planId, groupId, videoItem, material, gridItem);
+
+        /// <summary>FastAdd.2's mark on a row whose ideas a match replaces.</summary>
+        public bool changeIdea { get; set; }
+
+        /// <summary>FastAdd.8's edit-cell visibility: the row's edit visibility.</summary>
+        public System.Windows.Visibility FastAdd_State => EditVisibility;
+
         /// <summary>
         /// 013 FastAdd.2's import of a fast-add CSV file: the rows read as ExportHelper.4 reads
         /// them (system code page, header row, one MFastAdd per row); start is called once the
@@ -32,7 +45,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 csv.ReadHeader();
                 while (csv.Read())
                 {
-                    items.Add(new MFastAdd(csv));
+                    items.Add(new MFastAdd(csv) { Idx = items.Count + 1 });
                     progress?.Invoke(Math.Min(100, items.Count * 100 / total));
                 }
             }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Prilarix.Common;
 using Prilarix.Control;
+using ResultCode = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     /// <summary>
@@ -33,7 +34,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             SelectAccount.SetTitle(string.Empty);
             SelectAccount.SetDesc(string.Empty);
-            SelectAccount.JwComboBox_AccList.SetStyle = Control.JwComboBoxStyleTag.Normal;
+            SelectAccount.JwComboBox_AccList.SetStyle = JwComboBoxStyleTag.Normal;
             // Single selection matters because GetValue in the type 0 branch reads only Data[0].
             SelectAccount.JwComboBox_AccList.SelectionMode = System.Windows.Controls.SelectionMode.Single;
 

@@ -41,7 +41,7 @@ namespace QuaveNor.Baidu.Feed
             OperManager.BatchOper<IdeaBfEdit, IdeaBfInfo>(EPlatform.BaiduFeed, accountId, datas, (auth, edits) => instance.AddIdeas(auth, edits), EMaterialType.Idea, EOperationType.Add, null);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<IdeaBfInfo> Edit(long accountId, IdeaBfEdit[] datas) =>
+        public static ReturnArray<IdeaBfInfo> Edit(long accountId, params IdeaBfEdit[] datas) =>
             OperManager.BatchOper<IdeaBfEdit, IdeaBfInfo>(EPlatform.BaiduFeed, accountId, datas, (auth, edits) => instance.UpdateIdeas(auth, edits), EMaterialType.Idea, EOperationType.Update, null);
 
         [MethodImpl(MethodImplOptions.NoInlining)]

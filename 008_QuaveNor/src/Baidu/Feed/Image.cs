@@ -92,7 +92,7 @@ namespace QuaveNor.Baidu.Feed
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ReturnArray<ImageInfo> Add(long accountId, ImageEdit[] datas)
+        public static ReturnArray<ImageInfo> Add(long accountId, params ImageEdit[] datas)
         {
             // The lambda ignores the auth that BatchOper supplies and builds its own for the same
             // account.

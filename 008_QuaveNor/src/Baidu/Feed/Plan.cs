@@ -63,7 +63,7 @@ namespace QuaveNor.Baidu.Feed
         /// 编辑计划
         /// </summary>
         /// <returns></returns>
-        public static ReturnArray<PlanBfInfo> Edit(long accountId, PlanBfEdit[] datas)
+        public static ReturnArray<PlanBfInfo> Edit(long accountId, params PlanBfEdit[] datas)
             => plan.UpdateCampaignFeed(Auth.GetAuth(EPlatform.MediaBaiduFeed, accountId), datas);
 
         #region Methods

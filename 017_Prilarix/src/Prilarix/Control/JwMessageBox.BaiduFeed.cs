@@ -11,5 +11,10 @@ namespace Prilarix.Control {
         public static MessageBoxResult ShowModal(string aTitle, string aText, bool wrongIcon) {
             return Show(aText, aTitle, JwMessageBoxButton.OK, wrongIcon ? JwMessageBoxImage.Error : JwMessageBoxImage.Warning);
         }
+
+        // 013 FastAdd's confirmation (text and buttons, no title).
+        public static MessageBoxResult Show(string aText, JwMessageBoxButton aButtonType) {
+            return Show(aText, string.Empty, aButtonType);
+        }
     }
 }

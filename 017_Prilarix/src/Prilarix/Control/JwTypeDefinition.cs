@@ -88,6 +88,9 @@ namespace Prilarix.Control {
 		CheckBox,
 		RadioButton,
 		TextTwoContent,
+		// 013 ModuleSelectAccountBatch / FastAdd name the plain single-choice style so: aliases of Text.
+		Normal = Text,
+		Default = Text,
 	}
 
 	public enum JwContentControlTransitioningStyleTag {
@@ -120,6 +123,8 @@ namespace Prilarix.Control {
 		Page = Reset,
 		// 033 ImportPlan binds its plan/group list with this name; no value shown: numbered after ArrayValue.
 		ProductStandardCard = 7,
+		// 013 FastAdd binds its whole import list again under this name (a fresh set, as Reset).
+		Extra_InputData = Reset,
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
 		ByAction = 8,

@@ -7,6 +7,16 @@ namespace QuaveNor.Baidu.Feed.Model
     /// </summary>
     public class ImageEdit
     {
+        public ImageEdit()
+        {
+        }
+
+        /// <summary>013's form: the image of a local file, its content base64-encoded.</summary>
+        public ImageEdit(string aFilePath)
+        {
+            Content = System.Convert.ToBase64String(System.IO.File.ReadAllBytes(aFilePath));
+        }
+
         /// <summary>
         /// 图片内容（base64编码）
         /// </summary>

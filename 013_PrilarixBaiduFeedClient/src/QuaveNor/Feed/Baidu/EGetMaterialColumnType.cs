@@ -21,5 +21,7 @@ public enum EGetMaterialColumnType
 	// 013 VideoControl lists an account's videos under this name (no values: every id).
 	id = ID,
 	// 013 UploadVideoToAcc looks an account's video up by its MD5 under this name.
-	MaterialMd5 = MD5
+	MaterialMd5 = MD5,
+	// 013 FastAdd looks a row's video up by its id under this name.
+	VideoName = ID
 }

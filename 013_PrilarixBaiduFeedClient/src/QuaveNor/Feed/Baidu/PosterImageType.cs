@@ -8,7 +8,7 @@ namespace QuaveNor.Feed.Baidu;
 /// </summary>
 public class PosterImageType
 {
-	public long PosterId { get; set; }
+	public string PosterId { get; set; }
 
 	public string Url { get; set; }
 
