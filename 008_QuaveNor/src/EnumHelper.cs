@@ -375,6 +375,10 @@ namespace QuaveNor
         // The name 008 Baidu/Feed Image.cs and 013 ShareHelper use.
         [AttachBinderData("百度信息流")]
         Baidu_Feed = BaiduFeed,
+        // The name 013 SmartCreatePreviewContent authenticates its feed publish and refreshes the
+        // left tree under (its sibling publish steps pass 9).
+        [AttachBinderData("百度信息流")]
+        TX = BaiduFeed,
         // The spellings 013 GroupControl's batch edits log and convert under.
         [AttachBinderData("百度信息流")]
         BAIDUFEEDS = BaiduFeed,

@@ -3,7 +3,7 @@ namespace QuaveNor.Baidu.Feed.Model
     /// <summary>
     /// 高阶转化深度优化
     /// </summary>
-    public class OCPCType
+    public partial class OCPCType
     {
         /// <summary>
         /// appTransId 高阶深度

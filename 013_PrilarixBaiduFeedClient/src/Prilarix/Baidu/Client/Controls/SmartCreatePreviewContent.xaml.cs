@@ -14,6 +14,7 @@ using Prilarix.ExControl;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
+using QuaveNor.Baidu.Feed.Model;
 using Prilarix.SDKV3.Ellanix;
 using System;
 using System.Collections.Generic;
@@ -251,7 +252,7 @@ namespace Prilarix.Baidu.Client.Controls
 
                 updateControl.ClickSubmit += (a, data) =>
                 {
-                    Result<string> result = updateControl.Result;
+                    Prilarix.Baidu.Feed.Client.Controls.Result<string> result = updateControl.Result;
                     string planName = result.Data.ToLower().Trim();
                     foreach (var item in this.Models)
                     {
@@ -340,7 +341,7 @@ namespace Prilarix.Baidu.Client.Controls
                 updateControl.SetPlanId(smartCreatePreviewItemModel.Group.GroupId);
                 updateControl.ClickSubmit += (a, data) =>
                 {
-                    Result<string> result = updateControl.Result;
+                    Prilarix.Baidu.Feed.Client.Controls.Result<string> result = updateControl.Result;
                     string planName = result.Data.ToLower().Trim();
                     foreach (var item in this.Models)
                     {
@@ -743,7 +744,7 @@ namespace Prilarix.Baidu.Client.Controls
 
                 var model = models[0];
                 SmartCreatePublicModel Model = model.PublicTemplate;
-                DynamicLabel brand = model.PublicTemplate.Model.Brand;
+                string brand = model.PublicTemplate.Model.Brand;
 
                 PublicCreat updateControl = new PublicCreat();
                 updateControl.accids = new List<long> { model.Accid };
@@ -1433,7 +1434,7 @@ namespace Prilarix.Baidu.Client.Controls
                 // refresh only once.
                 foreach (var item in accids.Distinct())
                 {
-                    PreviewItemData.RefreshLeftTree?.Invoke(EPlatform.TX, item);
+                    PreviewItemData.RefreshLeftTree?.Invoke((int)EPlatform.TX, item);
                 }
 
                 CheckStateHeaderRight();

@@ -318,6 +318,18 @@ namespace Prilarix.Baidu.Client.Controls
             }
             return string.Empty;
         }
+
+        // The forms SmartCreatePreviewContent's publish calls the builders below by: the plan, the
+        // group (targeting industries and delivery types, bid target) and each creative, the
+        // subject standing as the idea's url type (7 sends no click monitor url, as the group's).
+        internal PlanEdit GetPlan(int subject) => CreatePlanItem(subject);
+
+        internal GroupEdit GetGroupEditForModel(long planId, int[] ftypes, int[] deliveryType, EOptTarget bidtype) =>
+            CreateGroupItem(planId, ftypes, deliveryType, bidtype);
+
+        internal IdeaEdit GetIdeaEditForModel(long planId, long groupId, KeyValueItem video, Material material, IdeaContent content, int subject) =>
+            CreateIdeaItem(planId, groupId, video, material, content, subject);
+
         /// <summary>
         /// Builds one idea request from a single IdeaContent; returns null when Item is null. imgs
         /// must not be null, because its Elements and the Material fields are set on it directly.
