@@ -12,6 +12,8 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using EPlatform = Prilarix.Common.EPlatform;
 using InvokeHelper = Prilarix.Control.InvokeHelper;
+// The upload-to-account popup stands in this client as ModuleImageUpload (Lanmenia Material.UploadImage).
+using UploadImageToAcc = Prilarix.HuiChuan.Client.Controls.ModuleImageUpload;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

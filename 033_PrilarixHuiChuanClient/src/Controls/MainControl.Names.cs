@@ -7,5 +7,8 @@ namespace Prilarix.HuiChuan.Client.Controls
     public partial class MainControl
     {
         internal List<MLeftTreeFilter> aFilter => this.treeFilters;
+
+        // pVKWOIr2mUB (ModuleImageUpload, to preselect its account): the same tree filter under its hidden name.
+        internal List<MLeftTreeFilter> pVKWOIr2mUB => this.treeFilters;
     }
 }
