@@ -168,6 +168,9 @@ namespace QuaveNor.Feed.Lanmenia
 		MicroInformationStream = 0x80017,
 		Rich = 0x80018,
 		LandingPageVideo = 0x80019,
-		IFrameImg = 0x8001A
+		IFrameImg = 0x8001A,
+		// 033 Idea_TopViewVerVideoControl's export (its tracking remark): no value shown and no member of the same meaning,
+		// numbered after the largest of this run.
+		自动样式 = 0x8001B
 	}
 }

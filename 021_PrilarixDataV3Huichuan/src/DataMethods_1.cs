@@ -10,7 +10,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// This is the account table. Each property exposes one column and never changes after
     /// construction.
     /// </summary>
-    public class Account : Table
+    public partial class Account : Table
     {
         /// <summary>
         /// The fields are readonly, so the Column objects are fixed once the instance exists and

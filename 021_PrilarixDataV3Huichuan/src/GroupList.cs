@@ -5,7 +5,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// 账户数据  
     /// </summary>
-    public class GroupList : Table
+    public partial class GroupList : Table
     {
         /// <summary>
         /// Only the account, plan ID and name are listed, enough to link a plan to its account.

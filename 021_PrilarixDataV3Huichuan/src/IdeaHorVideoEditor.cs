@@ -7,7 +7,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// coding, and RepeatTag codes the extra component as 0 to 6, from title to video. Repeat holds
     /// the repeated creative content as JSON.
     /// </summary>
-    public class IdeaHorVideoEditor : Table
+    public partial class IdeaHorVideoEditor : Table
     {
         /// <summary>
         /// IdeaId

@@ -3,7 +3,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// Lists creatives with their group, plan, title, description and template.
     /// </summary>
-    public class IdeaList : Table
+    public partial class IdeaList : Table
     {
         public Column GroupId { get; }
         public Column PlanId { get; }

@@ -5,7 +5,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// 数据库全景广告表.
     /// </summary>
-    public class PlanList : Table
+    public partial class PlanList : Table
     {
         /// <summary>
         /// One plan row links a plan to its unit through GroupId and carries its display name.

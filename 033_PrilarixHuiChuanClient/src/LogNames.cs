@@ -88,8 +88,9 @@ namespace Prilarix.HuiChuan.Client
         // AppLog.Default.Logger (ShellNotifyMessage).
         internal static readonly LogHelper.LogInstance Default = new LogHelper.LogInstance();
 
-        // AppLog.Error(text, ex) / AppLog.Error(ex) (Idea_VerPicControl).
+        // AppLog.Error(text, ex) / AppLog.Error(ex) / AppLog.Error(text) (Idea_VerPicControl).
         internal static void Error(string message, Exception ex) => HuiChuan.Client.Log.Logger.Error(message, ex);
+        internal static void Error(string message) => HuiChuan.Client.Log.Logger.Error(message);
         internal static void Error(Exception ex) => HuiChuan.Client.Log.Logger.Error(ex);
     }
 

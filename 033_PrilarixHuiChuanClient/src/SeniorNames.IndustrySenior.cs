@@ -38,6 +38,9 @@ namespace Prilarix.HuiChuan.Client.Common
 
         // MessageBoxHelper.ShowEx (Idea_SmallPicControl, Idea_TopViewVerVideoControl): the same box.
         internal static bool? ShowEx(string content, string title, bool showCancel) => MessageHelper.ShowConfirm(content, title, showCancel);
+
+        // MessageBoxHelper.ShowErrorMessage(text, title, showCancel) (Idea_TopViewVerVideoControl): the same box.
+        internal static bool? ShowErrorMessage(string content, string title, bool showCancel) => MessageHelper.ShowConfirm(content, title, showCancel);
     }
 
     // PersonalSetHelper (SEMSeniorIndustrySeniorControl): the permission check before batch add and add-parameter,

@@ -26,6 +26,9 @@ namespace Prilarix.HuiChuan.Client.Common
         internal static bool CheckOperate() => EditorPermission.Check();
 
         internal static void SaveViewGridColumns(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => SaveColumnConfig(configType, columns);
+
+        // ExcuteColumnOption(type, columns) (Idea_TopViewVerVideoControl): the same save.
+        internal static void ExcuteColumnOption(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => SaveColumnConfig(configType, columns);
     }
 }
 

@@ -25,7 +25,7 @@ namespace Prilarix.HuiChuan
     /// <summary>
     /// Process-wide static settings and shared state for the assistant.
     /// </summary>
-    public class AppConfig
+    public partial class AppConfig
     {
         public const EProduct ProductType = EProduct.XL_Edit_AliHuiChuanFeed;
         public const EPlatform Plat = EPlatform.HuiChuan;
@@ -94,12 +94,12 @@ namespace Prilarix.HuiChuan
             try
             {
                 rstr = Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.HuiChuan, fType) + "recent.jwtol";
-                if (!File.Exists(rstr))
+                if (!System.IO.File.Exists(rstr))
                 {
                     System.IO.Directory.CreateDirectory(Path.GetDirectoryName(rstr));
                     // The using block only closes the handle File.Create opens, so the file is not
                     // left locked.
-                    using (File.Create(rstr))
+                    using (System.IO.File.Create(rstr))
                     {
 
                     }

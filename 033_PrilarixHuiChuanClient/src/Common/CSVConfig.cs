@@ -34,6 +34,11 @@ namespace Prilarix.HuiChuan.Client.Common
         }
 
         // GetConfig(true) (ModuleBatchAddAction's template writer): the flag taken as HasHeaderRecord, a choice.
+        /// <summary>
+        /// GetConfig(maxRow) (Idea_TopViewVerVideoControl's export): the default layout; the row limit is the exporter's.
+        /// </summary>
+        public static CsvConfiguration GetConfig(int maxRow) => GetConfig();
+
         public static CsvConfiguration GetConfig(bool hasHeaderRecord)
         {
             var config = GetConfig();

@@ -12,11 +12,17 @@ namespace Prilarix.HuiChuan.Client.Controls
             Log.Logger.Info($"{module} {title}: {sucessCount} / {failCount} -> {fileName}");
         }
 
-        // The same closing line under the names FeedIdeaControl's style screens give it (Idea_BigPic/SmallPic/ThreePic).
+        // The same closing line under the names FeedIdeaControl's style screens give it (Idea_BigPic/SmallPic/ThreePic/VerPic/VerVideo/TopViewVerVideo).
         public void SendOperatSuccessLogMsg(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
 
         public void AddMessageAsyn(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
 
         public void FinishedText(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
+
+        public void OnCompleted(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
+
+        public void ReportCompleted(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
+
+        public void Report(int sucessCount, int failCount, string fileName, string title, string module) => WriteExportCsvLog(sucessCount, failCount, fileName, title, module);
     }
 }

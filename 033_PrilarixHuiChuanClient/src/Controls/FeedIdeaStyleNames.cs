@@ -59,10 +59,58 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal static void Schedule(string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => OperationHelper.ShowCustomProgress(new Progress(title), title, tip, action, owner, delayTime);
     }
 
+    // LoginHelper.CheckDeletedByLogedUser() (Idea_VerPicControl, before cut and delete-re-add): the edit permission
+    // check, which stays closed (RULINGS 6); EventProperties.ExportSource_BatchExport: the page its export is tracked
+    // under, value chosen (the code shows none): its own name; CustomProgressModel.Execute and
+    // DataGridDisplayHelper.ColumnSetting: the export progress and the column save.
+    internal static class LoginHelper
+    {
+        internal static bool CheckDeletedByLogedUser() => EditorPermission.Check();
+    }
+
+    internal static class EventProperties
+    {
+        internal const string ExportSource_BatchExport = nameof(ExportSource_BatchExport);
+    }
+
+    internal static class CustomProgressModel
+    {
+        internal static void Execute(string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => OperationHelper.ShowCustomProgress(new Progress(title), title, tip, action, owner, delayTime);
+    }
+
+    internal static class DataGridDisplayHelper
+    {
+        internal static void ColumnSetting(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => ColumnConfigHelper.SaveColumnConfig(configType, columns);
+    }
+
     // ids.Countinue(createTask, title) (IdeaAddControl): one task per account behind the progress popup, as
     // TaskListProgressHepler.OpenProgress runs them.
     internal static class ProgressListExtensions
     {
         internal static IResult Countinue(this List<long> items, Func<long, Progress> createTask, string title) => TaskListProgressHepler.OpenProgress(items, createTask, title);
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.Local
+{
+    // CustomProgressManager (Idea_VerVideoControl): the column save, the permission check before its destructive
+    // actions (it stays closed, RULINGS 6) and the export progress, as the other style screens have them.
+    internal static class CustomProgressManager
+    {
+        internal static void SaveColumnConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => ColumnConfigHelper.SaveColumnConfig(configType, columns);
+
+        internal static bool CanExecute() => EditorPermission.Check();
+
+        internal static void ExecuteBackups(string title, string tip, Action<Prilarix.HuiChuan.Client.Controls.CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => OperationHelper.ShowCustomProgress(new Progress(title), title, tip, action, owner, delayTime);
+    }
+}
+
+namespace Prilarix.HuiChuan.Common
+{
+    public partial class TrackingManager
+    {
+        // TrackingManager.NullProjectId / NnullIdeaId (Idea_VerVideoControl): the page its clicks are tracked under when no
+        // plan or idea is named; value chosen (the code shows none): their own names.
+        public const string NullProjectId = nameof(NullProjectId), NnullIdeaId = nameof(NnullIdeaId);
     }
 }

@@ -634,10 +634,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     // LocalStatus gets neither a grid column nor a search type. It is only used
                     // inside the tag filter conditions.
-                    case DataModel.HuiChuan.IdeaHorVideoEditor.Column_LocalStatus:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_LocalStatus:
                         break;
 
-                    case DataModel.HuiChuan.CommonEditorTag.Column_EditorTag:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_CommonEditorTag:
                         DataTemplate _tempalte = null;
                         // Resources belong to the UI thread. The lookup is marshalled there
                         // because GridDataInit also calls AddColumn from a worker thread.
@@ -657,7 +657,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             , null, 30, null, null);
                         break;
 
-                    case DataModel.HuiChuan.Editor.Column_EditorTag:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_EditorTag:
                         // 这是个模板
                         DataTemplate _tempalte2 = null;
                         InvokeHelper.Invoke(() =>
@@ -673,7 +673,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             , null, 30, null, null);
                         break;
 
-                    case DataModel.HuiChuan.IdeaHorVideoEditor.Column_RepeatTag:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_RepeatTag:
                         // 这是个模板
                         DataTemplate _tempalte3 = null;
                         InvokeHelper.Invoke(() =>
@@ -705,55 +705,55 @@ namespace Prilarix.HuiChuan.Client.Controls
                         mct = null;
                         break;
 
-                    case DataModel.HuiChuan.IdeaList.Column_Style:
+                    case DataModel.Huichuan.IdeaList.Column_Style:
                         dgc = new ExGridDataColumn(sender, false, true, null, null);
                         break;
 
-                    case DataModel.HuiChuan.Account.Column_Status:
-                    case DataModel.HuiChuan.Account.Column_AccountName:
-                    case DataModel.HuiChuan.PlanList.Column_PlanName:
-                    case DataModel.HuiChuan.GroupList.Column_GroupName:
-                    case DataModel.HuiChuan.IdeaList.Column_IdeaName:
-                    case DataModel.HuiChuan.IdeaHorVideoEditor.Column_Title:
-                    case DataModel.HuiChuan.IdeaHorVideoEditor.Column_SubTitle:
-                    case DataModel.HuiChuan.IdeaHorVideoEditor.Column_Source:
-                    case DataModel.HuiChuan.IdeaHorVideoEditor.Column_VideoName:
-                    case DataModel.HuiChuan.IdeaHorVideoEditor.Column_CoverName:
+                    case DataModel.Huichuan.Account.Column_Status:
+                    case DataModel.Huichuan.Account.Column_AccountName:
+                    case DataModel.Huichuan.PlanList.Column_PlanName:
+                    case DataModel.Huichuan.GroupList.Column_GroupName:
+                    case DataModel.Huichuan.IdeaList.Column_IdeaName:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_Title:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_SubTitle:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_Source:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_VideoName:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_CoverName:
                         dgc = new ExGridDataColumn(sender, false, true,
                             new ExGridDataFilterText(),
                         null);
                         mct = new MSearchColumnType(sender, FilterEnum.Text);
                         break;
 
-                    case DataModel.HuiChuan.IdeaHorVideoEditor.Column_VideoUrl:
+                    case DataModel.Huichuan.IdeaHorVideoEditor.Column_VideoUrl:
                         dgc = new ExGridDataColumn(sender, true, true,
                             new ExGridDataFilterText(),
                         null, null, null, null, ExTemplateType.Link);
                         mct = new MSearchColumnType(sender, FilterEnum.Text);
                         break;
 
-                    case DataModel.HuiChuan.Account.Column_SpeedType:
+                    case DataModel.Huichuan.Account.Column_SpeedType:
                         dgc = new ExGridDataColumn(sender, true, true,
                             new ExGridDataFilterText(),
                         null);
                         mct = new MSearchColumnType(sender, FilterEnum.Text);
                         break;
 
-                    case DataModel.HuiChuan.Account.Column_Pause:
+                    case DataModel.Huichuan.Account.Column_Pause:
                         dgc = new ExGridDataColumn(sender, false, true,
                             new ExGridDataFilterEnum(EnumFilterManager.Pause, null),
                         null);
                         mct = new MSearchColumnType(sender, FilterEnum.Enum, EnumFilterManager.Pause);
                         break;
 
-                    case DataModel.HuiChuan.IdeaList.Column_Status:
+                    case DataModel.Huichuan.IdeaList.Column_Status:
                         dgc = new ExGridDataColumn(sender, false, true,
                             new ExGridDataFilterEnum(EnumFilterManager.IdeaStatus(), null),
                         null);
                         mct = new MSearchColumnType(sender, FilterEnum.Enum, EnumFilterManager.IdeaStatus());
                         break;
 
-                    case DataModel.HuiChuan.IdeaList.Column_ObjectiveType:
+                    case DataModel.Huichuan.IdeaList.Column_ObjectiveType:
                         dgc = new ExGridDataColumn(sender, false, true,
                             new ExGridDataFilterEnum(EnumFilterManager.ObjectiveType, null),
                         null);

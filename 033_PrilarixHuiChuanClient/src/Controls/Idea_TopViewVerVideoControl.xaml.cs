@@ -24,6 +24,8 @@ using Prilarix.HuiChuan.Client.Controls.CommandManager;
 using Prilarix.HuiChuan.Model;
 using System.Windows.Input;
 using static Prilarix.Data.V3.HuiChuan;
+using DBField = Prilarix.Data.V3.Column;
+using EIdeaStatus = Prilarix.HuiChuan.Common.EIdeaStatus;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -109,7 +111,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             // The search cache is keyed on the editor's idea id and the account id and built from
             // the joined command. It must exist before InitColumns, which passes it to the grid.
-            mSearchCache = new SearchCache(CreateCommand(), IdeaTopViewVerVideoEditor.IdeaId, Account.AccountId);
+            mSearchCache = new SearchCache(CreateCommand(), IdeaTopViewVerVideoEditor.IdeaId, Prilarix.Data.V3.HuiChuan.Account.AccountId);
             InitColumns();
             Load();
         }
@@ -1089,7 +1091,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             command.InnerJoin(IdeaList, new ColumnPair(IdeaTopViewVerVideoEditor.IdeaId, IdeaList.IdeaId));
             command.InnerJoin(GroupList, new ColumnPair(IdeaList.GroupId, GroupList.GroupId));
             command.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
-            command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            command.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new ColumnPair(GroupList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId));
             command.LeftJoin(IdeaReportConvertStatis, new ColumnPair(IdeaTopViewVerVideoEditor.IdeaId, IdeaReportConvertStatis.IdeaId));
             command.GetSqlText(index);
             return command;
@@ -1567,7 +1569,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         {
                             _tempalte1 = (this.Resources["LocalStatusViewTemplateSDK"] as DataGridTemplateColumn).CellTemplate;
                         });
-                        ExGridDataColumn ExColumn1 = new ExGridDataColumn(column.Name, column, _tempalte1, false, true, new ExGridDataFilter(Control.JwDataGridFilterType.是非, CommonFilterHelper.ErrorFilter, FilterValue), null, 30);
+                        ExGridDataColumn ExColumn1 = new ExGridDataColumn(column.Name, column, _tempalte1, false, true, new ExGridDataFilter(Prilarix.Control.JwDataGridFilterType.是非, CommonFilterHelper.ErrorFilter, FilterValue), null, 30);
                         resultColumn = ExColumn1;
                         break;
                     case "tag":
@@ -1576,7 +1578,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         {
                             _tempalte2 = (this.Resources["TagTemplateSDK"] as DataGridTemplateColumn).CellTemplate;
                         });
-                        ExGridDataColumn ExColumn2 = new ExGridDataColumn(column.Name, column, _tempalte2, false, true, new ExGridDataFilter(Control.JwDataGridFilterType.是非, CommonFilterHelper.TagFilter), null, 30);
+                        ExGridDataColumn ExColumn2 = new ExGridDataColumn(column.Name, column, _tempalte2, false, true, new ExGridDataFilter(Prilarix.Control.JwDataGridFilterType.是非, CommonFilterHelper.TagFilter), null, 30);
 
                         resultColumn = ExColumn2;
                         break;
@@ -1586,7 +1588,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         {
                             _tempalte3 = (this.Resources["EditTagTemplateSDK"] as DataGridTemplateColumn).CellTemplate;
                         });
-                        ExGridDataColumn ExColumn3 = new ExGridDataColumn(column.Name, column, _tempalte3, false, true, new ExGridDataFilter(Control.JwDataGridFilterType.是非, CommonFilterHelper.TagFilter), null, 30);
+                        ExGridDataColumn ExColumn3 = new ExGridDataColumn(column.Name, column, _tempalte3, false, true, new ExGridDataFilter(Prilarix.Control.JwDataGridFilterType.是非, CommonFilterHelper.TagFilter), null, 30);
 
                         resultColumn = ExColumn3;
                         break;

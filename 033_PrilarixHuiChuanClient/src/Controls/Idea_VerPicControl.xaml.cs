@@ -181,7 +181,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             IdeaEdit.GetSelectedCount += GetSelectedCount;
             // The side editor is told it is editing vertical-image creatives, and its saves go
             // through the vertical-image business methods.
-            IdeaEdit.GetIdeaStyle += () => { return (int)EIdeaStyleFlag.EIdeaStyle_VerPic; };
+            IdeaEdit.GetIdeaStyle += () => { return (int)EIdeaStyle.VerPic; };
             IdeaEdit.RefreshGrid += Reload;
             IdeaEdit.mEditMethod += BVerPic.UpdataEditor;
             IdeaEdit.mPubEditMethod += BVerPic.UpdataPubEditor;
@@ -821,7 +821,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             var result = control.Result.Data;
             var model = CopyCutPasteHelper.GetModel();
             var tSTargetIndexs = Convert(model.Indexs);
-            PasteManager.PasteIdea(Prilarix.Data.V3.HuiChuan.IdeaVerPicEditor.TableName, tSTargetIndexs, result, model, BVerPic.Paste);
+            PasteManager.PasteIdea(Prilarix.Data.V3.HuiChuan.IdeaVerPicEditor.GetTableName(), tSTargetIndexs, result, model, BVerPic.Paste);
             return control.Result;
         }
 

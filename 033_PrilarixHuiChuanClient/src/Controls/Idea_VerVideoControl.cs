@@ -1,6 +1,5 @@
 using InvokeHelper = Prilarix.Control.InvokeHelper;
 using Logger = Prilarix.HuiChuan.Client.LogManager;
-using Account = QuaveNor.Feed.Lanmenia.Account;
 using Prilarix.LanmeNia;
 using System;
 using System.Collections.Generic;
@@ -61,7 +60,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             indexCache = new SearchCache(CreateInitCommand(),
               IdeaVerVideoEditor.IdeaId,
-              Account.AccountId);
+              Prilarix.Data.V3.HuiChuan.Account.AccountId);
 
             MakeGridControl();
             MakeEvent();
@@ -960,7 +959,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             command.InnerJoin(IdeaList, new ColumnPair(IdeaVerVideoEditor.IdeaId, IdeaList.IdeaId));
             command.InnerJoin(GroupList, new ColumnPair(IdeaList.GroupId, GroupList.GroupId));
             command.InnerJoin(PlanList, new ColumnPair(IdeaList.PlanId, PlanList.PlanId));
-            command.InnerJoin(Account, new ColumnPair(GroupList.AccountId, Account.AccountId));
+            command.InnerJoin(Prilarix.Data.V3.HuiChuan.Account, new ColumnPair(GroupList.AccountId, Prilarix.Data.V3.HuiChuan.Account.AccountId));
             command.LeftJoin(IdeaReportConvertStatis, new ColumnPair(IdeaVerVideoEditor.IdeaId, IdeaReportConvertStatis.IdeaId));
             command.GetSqlText(dbIndex);
             return command;
@@ -1185,11 +1184,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     var where1 = IdeaVerVideoEditor.LocalStatus != "" &
                                  IdeaVerVideoEditor.LocalStatus != "-1" & 
-                                 IdeaVerVideoEditor.LocalStatus != null;
+                                 IdeaVerVideoEditor.LocalStatus != DBNull.Value;
 
                     orWhere = IdeaVerVideoEditor.LocalStatus == "" |
                               IdeaVerVideoEditor.LocalStatus == "-1" | 
-                              IdeaVerVideoEditor.LocalStatus == null ;
+                              IdeaVerVideoEditor.LocalStatus == DBNull.Value ;
 
                     where = where1 | orWhere;
                     status = null;
@@ -1204,15 +1203,15 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // RepeatTag is nonzero.
                 if( status == 0 )
                 {
-                    where.And((IdeaVerVideoEditor.LocalStatus != "") & (IdeaVerVideoEditor.LocalStatus != "-1") & (IdeaVerVideoEditor.LocalStatus != null));
-                    where.Or(IdeaVerVideoEditor.RepeatTag != 0 & IdeaVerVideoEditor.RepeatTag != null);
+                    where.And((IdeaVerVideoEditor.LocalStatus != "") & (IdeaVerVideoEditor.LocalStatus != "-1") & (IdeaVerVideoEditor.LocalStatus != DBNull.Value));
+                    where.Or(IdeaVerVideoEditor.RepeatTag != 0 & IdeaVerVideoEditor.RepeatTag != DBNull.Value);
                 }
                 // State 1 is the complement: LocalStatus is unset and RepeatTag is 0 or null, so
                 // the two states split the rows with no overlap.
                 if( status == 1 )
                 {
-                    where.And(IdeaVerVideoEditor.LocalStatus == "" | IdeaVerVideoEditor.LocalStatus == "-1" | IdeaVerVideoEditor.LocalStatus == null);
-                    where.And(IdeaVerVideoEditor.RepeatTag == 0 | IdeaVerVideoEditor.RepeatTag == null);
+                    where.And(IdeaVerVideoEditor.LocalStatus == "" | IdeaVerVideoEditor.LocalStatus == "-1" | IdeaVerVideoEditor.LocalStatus == DBNull.Value);
+                    where.And(IdeaVerVideoEditor.RepeatTag == 0 | IdeaVerVideoEditor.RepeatTag == DBNull.Value);
                 }
 
                 return where;

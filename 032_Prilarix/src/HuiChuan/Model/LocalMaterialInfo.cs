@@ -1115,6 +1115,8 @@ namespace Prilarix.HuiChuan.Model
         senitor_unipage_article_detail = SEMSeniorArticleDetails,
         senitor_unipage_ornament = SEMSeniorHotspot,
         industry_bound = SEMSeniorServerBook,
+        // 033 Idea_VerPicControl (its grid-search key): no value shown and no member of the same meaning, numbered after the largest.
+        Idea_VerPic = 105103,
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ namespace Prilarix.Data.V3
     /// the parameters (conditions and assignments) and SQL columns that commands take.
     /// Written from its callers in Table, SqlColumn, Parameter, ParameterArray and the managers.
     /// </summary>
-    public class Column
+    public partial class Column
     {
         private readonly DBKey[] keys;
 
