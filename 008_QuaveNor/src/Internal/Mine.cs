@@ -295,7 +295,13 @@ namespace QuaveNor
 		// 013 BatchAddPublishItem: the media category table above, under the name its exclusive-media edit gives it.
 		ExclusiveMediaCategory = IndustryCategory,
 		// 013 ModuleConvertNew: the conversion target table above, under the name it gives it.
-		Trans = OcpcTransType
+		Trans = OcpcTransType,
+		// 013 SmartCreate ProgrammedIdea: the programmed creative's style names (0 small, 1 big, 2 three
+		// images, 3 video), numbered after the last (a choice).
+		ProceduralIdeaType = 51,
+		// 013 SmartCreate GroupOcpcControlNew: the conversion target and deep target tables above.
+		转化目标 = OcpcTransType,
+		深度转化目标 = OcpcDeepTransType
 	}
 	/// <summary>
 	/// The Baidu feed classify tables (013 GroupItem, exports, app and crowd popups); no file

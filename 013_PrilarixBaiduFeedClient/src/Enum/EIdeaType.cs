@@ -8,5 +8,8 @@ namespace Prilarix.Baidu.Feed.Client.Enum;
 public enum EIdeaType
 {
 	Custom,
-	Program
+	Program,
+	// 013 SmartCreate AddIdea: the creative type box's keys under its names (0 custom, 1 programmed).
+	CustomIdeas = Custom,
+	ProgrammedIdea = Program
 }

@@ -10,5 +10,7 @@ public enum EDistributionLevel
 	Targeting,
 	Idea,
 	IdeaCommon,
-	Public
+	Public,
+	// 013 SmartCreate AddGroupStrategy: the strategy (unit) level under the name its edits give it.
+	StrategyType = Strategy
 }

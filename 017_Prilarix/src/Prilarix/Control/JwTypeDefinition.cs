@@ -524,7 +524,9 @@ namespace Prilarix.Control {
 		// 033 SmartCreate IdeaContent's wildcard picker: a style no file shows, numbered after the largest (RULINGS 4).
 		FourLayer = 29,
 		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
-		KeyValue = Custom
+		KeyValue = Custom,
+		// 013 SmartCreate ProgrammedIdea's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		Jw = Custom
 	}
 
 	public enum JwTabControlSizeTag {

@@ -31,6 +31,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum
             /// Values are 1 and 4, not consecutive.
             /// </summary>
             BulkMode = 4,
+            // 013 SmartCreate GroupOcpcControlNew: the two modes under its names (a choice: ordinary
+            // delivery, the default 1 its setters take, as 导流; bulk delivery as 推广).
+            导流 = DefaultMode,
+            推广 = BulkMode,
         }
 
         public enum EIdeaStyle
@@ -43,6 +47,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum
             ThreePic,
             HorizontalVideo,
             TopViewVerticalVideo,
+            // 013 SmartCreate AddIdea: the style box key 99 (更新日志) that CustomIdeas and ProgrammedIdea
+            // select for their list mode, where the shared submit row shows (a choice: the key its callers need).
+            Virtual = 99,
         }
     }
 }

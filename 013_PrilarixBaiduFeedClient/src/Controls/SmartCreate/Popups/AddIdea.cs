@@ -11,6 +11,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using EIdeaStyle = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum.EType.EIdeaStyle;
+using EIdeaType = Prilarix.Baidu.Feed.Client.Enum.EIdeaType;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups
 {
@@ -57,10 +58,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups
 			ProgrammedIdeaName.ErrorStringEvent += ShowErrorLayer;
 
 			JwButton_Submit.Click += StartCommitIdea;
-			JwButtonCustom_Submit.Click += CustomIdeasName.SubmitIdeaContent;
-			JwButtonCustom_Cancle.Click += CustomIdeasName.CancelModify;
-			JwButtonProgramming_Submit.Click += ProgrammedIdeaName.SubmitIdeaContent;
-			JwButtonProgramming_Cancle.Click += ProgrammedIdeaName.CancelModify;
+			JwButtonCustom_Submit.Click += CustomIdeasName.AddIdeas_Click;
+			JwButtonCustom_Cancle.Click += CustomIdeasName.ResetToDefaultStyle;
+			JwButtonProgramming_Submit.Click += ProgrammedIdeaName.SaveIdea_Click;
+			JwButtonProgramming_Cancle.Click += ProgrammedIdeaName.UpdateLog_Click;
 		}
 
 		public void SetEditRefresh()

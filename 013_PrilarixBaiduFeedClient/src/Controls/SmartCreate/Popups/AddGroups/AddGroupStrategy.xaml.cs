@@ -26,9 +26,13 @@ using System.Resources;
 using Prilarix.Baidu.Client;
 using log4net;
 using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using EOptTarget = QuaveNor.Feed.Baidu.EOptTarget;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 {
+	// GroupOcpcPackage is read as the BaiduFeed table instance, as Group/GroupOcpcControl does.
+	using static Prilarix.Data.V3.BaiduFeed;
 	/// <summary>
 	/// AddGroupStrategy.xaml 的交互逻辑
 	/// </summary>
@@ -356,7 +360,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 
 						case 3:
 							data.DeliveryModeType = GroupOcpcControl.JwGroupBox_DeliveryMode.GetSelectedKey<int>();
-							bid = GroupOcpcControl.GetOcpcBid();
+							bid = GroupOcpcControl.GetBidOpt();
 							d = GroupOcpcControl.GetOcpcType(out aoeType);
 							if (d != null)
 							{
@@ -926,7 +930,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 		/// </summary>
 		public void SetOcpc(OCPCType aType, long aAccID, int subject, int campaignType = 1,int ocpc =1)
 		{
-			GroupOcpcControl.SetData(aType, aAccID, subject, campaignType, ocpc);
+			GroupOcpcControl.SetOcpcType(aType, aAccID, subject, campaignType, ocpc);
 		}
 
 		/// <summary>
@@ -1117,7 +1121,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 				// 优化深度转化量
 				case 3:
 					data.DeliveryModeType = GroupOcpcControl.JwGroupBox_DeliveryMode.GetSelectedKey<int>();
-					bid = GroupOcpcControl.GetOcpcBid();
+					bid = GroupOcpcControl.GetBidOpt();
 					d = GroupOcpcControl.GetOcpcType(out string aoeType);
 					if (d != null)
 					{

@@ -9,6 +9,7 @@ using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Baidu.Feed.Model;
 using Prilarix.SDKV3.Feed.Baidu;
+using Prilarix.SDKV3.Feed.Baidu.Enum;
 using System;
 using System.Collections.Generic;
 
@@ -16,10 +17,15 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using ECampaignType = Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum.EType.ECampaignType;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.GroupOcpc
 {
+    // GroupOcpcPackage is read as the BaiduFeed table instance, as Group/GroupOcpcControl does.
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// GroupOcpcControlNew.xaml 的交互逻辑
     /// </summary>

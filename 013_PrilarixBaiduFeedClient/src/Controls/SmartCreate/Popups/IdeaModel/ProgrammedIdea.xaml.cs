@@ -97,7 +97,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
         /// <param name="e"></param>
         private void JwButton_PaperWork_Click(object sender, RoutedEventArgs e)
         {
-            var win = new Controls.SmartCreate.MyIdeaCreate.ModulePaperWork(DataGridSelectionMode.Extended);
+            var win = new Controls.ModulePaperWork(DataGridSelectionMode.Extended);
             var bol = ShellWindow.PopupShowDialog("素材库", win, Window.GetWindow(this));
             if (bol == false)
             {
@@ -128,7 +128,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
         /// <param name="e"></param>
         private void JwButton_WordPackage_Click(object sender, RoutedEventArgs e)
         {
-            var win = new Controls.Models.ModuleSelectBox()
+            var win = new Controls.ModuleSelectBox()
             {
                 Width = 360,
                 Height = 400,
@@ -368,7 +368,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
         /// <param name="sizes"></param>
         private void SystemManage(List<QuaveNor.Thumbnail.Size> sizes)
         {
-            var win = new Controls.Models.ModuleImageSelector()
+            var win = new Controls.ModuleImageSelector()
             {
                 Width = 727,
                 Height = 500
@@ -886,8 +886,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             string name = MyGuid.NewGuid();
             // The file extension is taken as the text after the last dot in the source URL. A
             // query string or a URL without a dot carries through into the local file name.
-            string typePath = item.ImageUrl.Split(Convert.ToChar(".")).LastOrDefault();
-            var r = QuaveNor.Feed.Baidu.Image.Add(accountId, new ImageCropEdit
+            string typePath = item.ImageUrl.Split(System.Convert.ToChar(".")).LastOrDefault();
+            var r = QuaveNor.Baidu.Feed.Image.Add(accountId, new QuaveNor.Baidu.Feed.Model.ImageCropEdit
             {
                 SrcUrl = item.ImageUrl,
                 Width = width,
@@ -911,8 +911,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                         Image1Name = r.Data.ImageName + "." + typePath,
                         Style = imgSilze,
                         ImageUrl = r.Data.Url,
-                        Hieght = r.Data.Height.Value,
-                        width = r.Data.Width.Value
+                        Hieght = r.Data.Height,
+                        width = r.Data.Width
                     };
                     return new Result<ImageItem>() { State = ResultState.Success, Data = img };
                 }
