@@ -21,6 +21,8 @@ namespace QuaveNor
         /// targeting every region stays so.
         /// </summary>
         public const string MainlandRegions = "[10009999]";
+        // 013 AudienceltemAdd: the format of a saved targeting draft's time stamp (a choice: date and time to the second).
+        public const string ConstDateFormater = "yyyy-MM-dd HH:mm:ss";
         // 028 Target Region's region lists (JSON code lists); no value shown, so a choice: all regions is the all-regions
         // code 10009999 as MainlandRegions; the provinces and municipalities behind the synthetic keys -1/-2 are not in the sources (empty).
         public const string RegionAlls = "[10009999]";

@@ -10,6 +10,7 @@ using Prilarix.Data.V3.Ellanix;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using System.Text;
 using Prilarix.Baidu.Client.Controls;
+using Constant = QuaveNor.Constant;
 
 
 

@@ -11,5 +11,11 @@ namespace Prilarix.Control {
         public static MessageBoxResult ShowModal(string aTitle, string aText, bool wrongIcon) {
             return Show(aText, aTitle, JwMessageBoxButton.OK, wrongIcon ? JwMessageBoxImage.Error : JwMessageBoxImage.Warning);
         }
+
+        // 013 AudienceltemAdd (JwMessageBox.Popup(textKey, titleKey, wrongIcon)): the modal box with the text resources
+        // of the two keys (a key no resource holds shows as itself).
+        public static MessageBoxResult Popup(string aTextKey, string aTitleKey, bool wrongIcon) {
+            return ShowModal(ResourceHelper.GetString(aTitleKey) ?? aTitleKey, ResourceHelper.GetString(aTextKey) ?? aTextKey, wrongIcon);
+        }
     }
 }

@@ -16,6 +16,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using EPlatform = QuaveNor.EPlatform;
+using DataManager = Prilarix.Data.V3.Ellanix.DataManager;
+using Video = QuaveNor.Baidu.Feed.Video;
+using VideoFileInfo = QuaveNor.Baidu.Feed.Model.VideoFileInfo;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
 {
@@ -1461,7 +1465,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                     Width = item.Width,
                     Image = item.ThumbnailImagePath,
                     Duration = item.Duration,
-                    Capacity = item.Capacity                                      
+                    Capacity = MyConvert.ToDouble(item.Capacity, 0)                                     
                 };
                 datas.Add(item1);
             }
