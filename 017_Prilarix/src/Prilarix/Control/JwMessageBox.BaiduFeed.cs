@@ -16,5 +16,11 @@ namespace Prilarix.Control {
         public static MessageBoxResult Show(string aText, JwMessageBoxButton aButtonType) {
             return Show(aText, string.Empty, aButtonType);
         }
+
+        // 013 AudienceltemAdd (JwMessageBox.Popup(textKey, titleKey, wrongIcon)): the modal box with the text resources
+        // of the two keys (a key no resource holds shows as itself).
+        public static MessageBoxResult Popup(string aTextKey, string aTitleKey, bool wrongIcon) {
+            return ShowModal(ResourceHelper.GetString(aTitleKey) ?? aTitleKey, ResourceHelper.GetString(aTextKey) ?? aTextKey, wrongIcon);
+        }
     }
 }
