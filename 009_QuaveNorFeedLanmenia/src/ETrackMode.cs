@@ -63,6 +63,16 @@ namespace QuaveNor.Feed.Lanmenia
 		JSSDK对接 = CodeMonitoring,
 		webapi对接 = WebpageApi,
 		路径判断 = PathMonitoring,
-		计算判断 = 21
+		计算判断 = 21,
+		// 033 ConvControl syncs the account's conversions of these track modes (oCPC, widget, HTTP GET/POST, oCPA, PX game) and
+		// CreateConv posts back by APP download link or landing-page open: no values shown, numbered after the largest (a choice).
+		oCPC = 22,
+		Widget = 23,
+		HTTP_GET = 24,
+		HTTP_POST = 25,
+		oCPA = 26,
+		PXGame = 27,
+		跟踪APP下载链接 = 28,
+		跟踪落地页打开 = 29
 	}
 }

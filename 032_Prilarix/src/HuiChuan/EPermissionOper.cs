@@ -12,5 +12,7 @@ namespace Prilarix.HuiChuan
     AddIntelligence = 3,
     // 033 GroupControl's name for the copy permission.
     COPY = Copy,
+    // 033 ConvControl's name for the edit permission before it edits a conversion.
+    ConvEdit = Editor,
   }
 }

@@ -23,6 +23,9 @@ using static QuaveNor.Ellanix.Account;
 using Auth = QuaveNor.Auth;
 using EPlatform = Prilarix.Common.EPlatform;
 using Material = QuaveNor.Feed.Lanmenia.Material;
+using EState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using DelegateCommand = Prilarix.Control.Tools.DelegateCommand;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -405,7 +408,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 ProgressGroup group = new ProgressGroup("批量下载组");
                 group.ProgressCallback += Group_ProgressCallback;
                 group.CompleteCallback += Group_CompleteCallback;
-                Download.DownloadVideo(list.ToArray(), group);
+                QuaveNor.Feed.Lanmenia.Download.DownloadVideo(list.ToArray(), group);
                 group.RunAsync();
             }
             catch (Exception ex)
@@ -422,7 +425,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 this.JwButtonBox_DownloadSourceFile.Content = "下载中";
                 ProgressGroup group = new ProgressGroup("批量下载组");
                 group.CompleteCallback += Group_CompleteCallback_2;
-                Download.DownloadVideoSourceFile(list.ToArray(), group, savepath);
+                QuaveNor.Feed.Lanmenia.Download.DownloadVideoSourceFile(list.ToArray(), group, savepath);
                 group.RunAsync();
             }
             catch (Exception ex)

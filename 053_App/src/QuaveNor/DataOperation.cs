@@ -129,6 +129,10 @@ namespace QuaveNor
         // 013 BaseReportControl reads each account's auth for its report rebuild: no member of that meaning, numbered after SetPointType.
         Report = 29,
         // 065 PlanControl's delivery-mode edit sends the whole fetched plan with DataOperation.All: no member of that meaning, numbered after Report.
-        All = 30
+        All = 30,
+        // 033 ConvControl re-lists an account's conversions with DataOperation.Modify (an update) and VideoControl reads a
+        // video's account with DataOperation.查看 (a read): the members of the same meaning.
+        Modify = Update,
+        查看 = Read
     }
 }

@@ -299,5 +299,8 @@ namespace QuaveNor
         AssetShare = Share,
         // 013 ConvControl asks the push limit of its conversion links (the OCPC conversions) so.
         OcpcMaterial = Ocpc,
+        // 033 VideoControl asks the limit of its video shares under the material 视频: the video.
+        [AttachBinderData("视频")]
+        视频 = Video,
     }
 }

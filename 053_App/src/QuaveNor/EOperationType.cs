@@ -87,5 +87,7 @@ namespace QuaveNor
         修改 = Update,
         // 013 VideoControl asks the limit of its video shares: no member of that meaning, numbered after Copy (a choice).
         Share = 12,
+        // 033 VideoControl's name for the share (共享).
+        共享 = Share,
     }
 }
