@@ -379,6 +379,9 @@ namespace QuaveNor
         // left tree under (its sibling publish steps pass 9).
         [AttachBinderData("百度信息流")]
         TX = BaiduFeed,
+        // The name 013 NewModuleRegionSet looks its region codes up under (platform 9).
+        [AttachBinderData("百度信息流")]
+        Baidu9 = BaiduFeed,
         // The spellings 013 GroupControl's batch edits log and convert under.
         [AttachBinderData("百度信息流")]
         BAIDUFEEDS = BaiduFeed,

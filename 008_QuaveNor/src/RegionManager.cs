@@ -226,6 +226,16 @@ namespace QuaveNor
         public static RegionItem GetRegion(Prilarix.Common.EPlatform plat, int? code) => GetRegion((EPlatform)(int)plat, code);
 
         /// <summary>
+        /// The platform's own region item for one of its own (media) codes (null where unknown).
+        /// </summary>
+        public static RegionItem ToMediaRegion(EPlatform plat, int code)
+        {
+            IRegion region = GetRegion(plat);
+            int index = region?.GetIndex(code) ?? -1;
+            return index == -1 ? null : region.GetItem(index);
+        }
+
+        /// <summary>
         /// The region table of a platform (null where the platform has none).
         /// </summary>
         public static IRegion GetRegion(EPlatform plat)

@@ -175,6 +175,8 @@ namespace Prilarix.ExControl
 		// (aliases); UrlTarget's uv/pv level column shows no template, numbered after the largest (RULINGS 4).
 		NumberBox = Numeber,
 		Input = TextBox,
-		Progress = 48
+		Progress = 48,
+		// 013 ModuleNewExcludePackage's id and type columns: the selection cell, as CheckBox (alias).
+		CheckBox_Label = Selection
 	}
 }

@@ -13,10 +13,13 @@ using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 using Prilarix.Baidu.Feed.Client.Controls.Target.Models.Data;
 using Prilarix.Data.V3.Baidufeed;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 using System.Windows.Controls.Primitives;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    // Inside the namespace so that the table property (MaterialExtAudiencePackage) wins over the table type.
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// ModuleNewCrowdPackage.xaml 的交互逻辑
     /// </summary>
@@ -334,7 +337,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     GridAudienceItem vData = new GridAudienceItem();
                     // GroupId is read as a string and converted to long. The grid, select box and
                     // GetValue all work with the numeric ID turned back into text.
-                    vData.AudienceId = (item[MaterialExtAudiencePackage.GroupId] as string).ToLong();
+                    vData.AudienceId = ((string)item[MaterialExtAudiencePackage.GroupId]).ToLong();
                     vData.AudienceType = item[MaterialExtAudiencePackage.GroupTypeDesc].ToString();
                     vData.AudienceName = (item[MaterialExtAudiencePackage.GroupName].ToString());
                     // Normalises CreateTime to "yyyy-MM-dd HH:mm:ss" text for display. The column

@@ -10,6 +10,8 @@ using System.Linq;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    // Inside the namespace so that the table property (MaterialExtAudiencePackage) wins over the table type.
+    using static Prilarix.Data.V3.BaiduFeed;
     public partial class ModuleNewExcludePackage : UserControlPopup, IResultFilter<TargetCrowdPackage>
     {
         #region 参数
@@ -154,7 +156,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             command.WhereBuilder = where;
             // The table index is derived from AccId, so AccId must be set before any query reads
             // the right account's table.
-            int tableIndex = DBKeyHelper.GetTableIndex(9, this.AccId);
+            DBIndex tableIndex = DBKeyHelper.GetTableIndex(9, this.AccId);
             var reader = command.ExecuteDataReader(tableIndex);
             // A null reader or a null result gives an empty list instead of an exception.
             var readerData = reader?.Read();

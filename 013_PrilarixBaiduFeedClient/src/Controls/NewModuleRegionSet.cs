@@ -9,6 +9,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor;
 using QuaveNor.Feed.Baidu;
+using QuaveNor.Region;
+using EPlatform = QuaveNor.EPlatform;
 
 
 namespace Prilarix.Baidu.Feed.Client.Controls

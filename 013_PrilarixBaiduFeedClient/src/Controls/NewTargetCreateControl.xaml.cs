@@ -9,6 +9,12 @@ using Prilarix.Control;
 using QuaveNor.Feed.Baidu;
 using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon;
 using QuaveNor.Feed.Baidu.Model;
+using AudienceType = QuaveNor.Baidu.Feed.Model.AudienceType;
+using EResultState = Prilarix.Baidu.Feed.Client.Controls.ResultState;
+using EMpType = QuaveNor.Baidu.Feed.EMpType;
+using CustomMP = QuaveNor.Baidu.Feed.CustomMP;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -272,18 +278,18 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // behavior.
                     if (app.Data == null || app.Data.Type.Equals("NONE"))
                     {
-                        AudientObject.App = new QuaveNor.Feed.Baidu.Model.App()
+                        AudientObject.App = new QuaveNor.Baidu.Feed.Model.App()
                         {
                             Type = "NONE"
                         };
                     }
                     else
                     {
-                        AudientObject.App = new QuaveNor.Feed.Baidu.Model.App();
+                        AudientObject.App = new QuaveNor.Baidu.Feed.Model.App();
                         AudientObject.App.Type = app.Data.Type;
                         // Each selected app key/value pair becomes an AppItem, with the key as Id
                         // and the value as Name.
-                        AudientObject.App.List = app.Data.IDList.Select(A => new QuaveNor.Feed.Baidu.Model.AppItem() { Id = A.Key, Name = A.Value }).ToArray();
+                        AudientObject.App.List = app.Data.IDList.Select(A => new QuaveNor.Baidu.Feed.Model.AppItem() { Id = A.Key, Name = A.Value }).ToArray();
                         AudientObject.App.Behavior = app.Data.Behavior;
                     }
                 }
@@ -492,7 +498,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // A failure in any module, for example a null Data being split, ends up here as a
                 // failed result carrying the exception message.
-                LogHelper.Info.Error("Exception:NewTargetCreateControl.GetValue", eEX);
+                log4net.LogHelper.Error("Exception:NewTargetCreateControl.GetValue", eEX);
                 lAR = Result.Fail(eEX.Message);
                 goto EndProcess;
             }
@@ -539,7 +545,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 return;
             }
-            QuaveNor.Feed.Baidu.Model.AudienceType aVO = data.Audience;
+            QuaveNor.Baidu.Feed.Model.AudienceType aVO = data.Audience;
             this.JwTextBox_Name.Text = data.AudienceName;
             // Media placement is restored only when the first ad type is 小程序. For other ad types
             // the media controls keep their current state.
@@ -566,7 +572,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     Media.JwGroupBox_DirectionalLogic.Visibility = System.Windows.Visibility.Collapsed;
                     Media.DirectionalLogic_Content.Visibility = System.Windows.Visibility.Visible;
-                    var result = QuaveNor.Feed.Baidu.Search.GetMediaPackages(mAccid, false);
+                    var result = QuaveNor.Baidu.Feed.Search.GetMediaPackages(mAccid, false);
                     // "Check all" is offered only when there are 10 packages or fewer. For
                     // example, 11 packages hide the button.
                     if (result.Datas.Length > 10)
@@ -651,7 +657,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Media.JwGroupBox_Media.SelectedIndex = (int)EMp.自定义分类;
                     Media.JwGroupBox_DirectionalLogic.Visibility = System.Windows.Visibility.Visible;
                     Media.DirectionalLogic_Content.Visibility = System.Windows.Visibility.Visible;
-                    var AContent = QuaveNor.Feed.Baidu.BaiduFeedEnumManager.GetSource(BaiduFeedEnum.EAllMediaCategoryApp);
+                    var AContent = BaiduFeedEnumManager.GetSource(BaiduFeedEnum.媒体类型);
                     Media.Run_Count.Text = AContent.Count.ToString();
                     List<KeyValueItem> lKV = new List<KeyValueItem>();
                     foreach (var item in AContent)
@@ -747,14 +753,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 tmpSign = aVO.Sex.Value;
             }
-            Gender.SetValue(BaiduFeedEnumManager.GetDescByCode(QuaveNor.Feed.Baidu.BaiduFeedEnum.ESex, tmpSign));
+            Gender.SetValue(BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.性别, tmpSign));
 
             var tmp = 0;
             if (aVO.ExcludeTrans != null)
             {
                 tmp = aVO.ExcludeTrans.Value;
             }
-            this.ExcludeTrans.SetValue(BaiduFeedEnumManager.GetDescByCode(QuaveNor.Feed.Baidu.BaiduFeedEnum.EExcludeTrans, tmp));
+            this.ExcludeTrans.SetValue(BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.排除电商用户, tmp));
             // The filter time is restored only for the two "last three months" choices. When it is
             // unset, it defaults to 2.
             if (tmp == (int)QuaveNor.Feed.Baidu.EExcludeTrans.已激活该产品最近三个月
@@ -833,7 +839,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // A null Net leaves the network module unchanged.
             if (aVO.Net != null)
             {
-                this.Network.SetValue(BaiduFeedEnumManager.GetDescByCode(QuaveNor.Feed.Baidu.BaiduFeedEnum.ENetTypeNew, aVO.Net.Value));
+                this.Network.SetValue(BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.网络情况, aVO.Net.Value));
             }
 
             // Any value other than 开启, including null, turns the switch off.
