@@ -12,9 +12,13 @@ using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
 using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Baidu.Feed.Model;
+using BaiduFeedEnum = QuaveNor.BaiduFeedEnum;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
+    // Inside the namespace so that the table property (GroupOcpcPackage) wins over the table type.
+    using static Prilarix.Data.V3.BaiduFeed;
     /// <summary>
     /// ModuleBidConvert.xaml 的交互逻辑
     /// </summary>

@@ -9,6 +9,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         internal static ILog m_log => Prilarix.Baidu.Feed.Client.Log.Create();
     }
 
+    // ModuleBidConvert: MLLog.Log.
+    internal static class MLLog
+    {
+        internal static ILog Log => Prilarix.Baidu.Feed.Client.Log.Create();
+    }
+
     internal static class MainTabControl
     {
         internal static ILog MyLog => Prilarix.Baidu.Feed.Client.Log.Create();
