@@ -326,7 +326,9 @@ namespace QuaveNor
 		INTEREST = Interest,
 		ProfTag = Interest,
 		// 013 ExportHelper.GetApp's behaviour-interest tree: the interest tree above.
-		KS_USER_INTEREST = Interest
+		KS_USER_INTEREST = Interest,
+		// 013 Eldscrowds' common-content table, numbered after the last (no part holds it: its tree is empty).
+		百度预估与品类通用内容 = 4
 	}
 	public delegate int BehaviorInfo_AddArrayEvent(Auth auth, Kuaishou.Model.BehaviorInterestItem[] infoArray);
 	public delegate int BehaviorInfo_DeleteArrayEvent(Auth auth);

@@ -17,6 +17,10 @@ namespace Prilarix.Baidu.Feed.Model
 		[AttachBinderData("创意属性")]
 		Idea,
 		[AttachBinderData("物料属性")]
-		Import = 5
+		Import = 5,
+		// 013 NewColumnConfig's sets it never offers, numbered after the last (a choice).
+		CR,
+		Crs,
+		Crt
 	}
 }

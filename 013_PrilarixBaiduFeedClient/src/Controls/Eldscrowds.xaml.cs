@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using Prilarix.Common;
+using QuaveNor;
 using QuaveNor.Feed.Baidu;
 using QuaveNor.Feed.Baidu.Model;
 

@@ -6,6 +6,7 @@ using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Baidu.Feed.Client.Controls.Models;
 using Prilarix.Baidu.Feed.Model;
 using Prilarix.ExControl;
+using Logger = Prilarix.Baidu.Feed.Client.Controls.Common.Logger;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -34,7 +35,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             Dictionary<int, string> mColumnShow = new Dictionary<int, string>();
             var t = typeof(NewColumnConfigEnum);
-            foreach (var item in Enum.GetValues(typeof(NewColumnConfigEnum)))
+            foreach (var item in System.Enum.GetValues(typeof(NewColumnConfigEnum)))
             {
                 // The aggregate "All" value and the CR, Crs and Crt members are never offered as
                 // selectable column sets.
@@ -69,7 +70,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                return (NewColumnConfigEnum)Enum.Parse(b, a);
+                return (NewColumnConfigEnum)System.Enum.Parse(b, a);
             }
             catch (Exception ex)
             {

@@ -1,8 +1,9 @@
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;
-using Enum = Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
 
 namespace Prilarix.Baidu.Feed.Client.Selector
 {
+    // Inside the namespace: the client's own Enum namespace would hide an alias at the top.
+    using Enum = Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
     /// <summary>
     /// Picks a source-side cell template by the item's EditType. Text, logo and switch cells share
     /// resource keys with the target selector; picture, GIF, video and cover cells use the

@@ -1,8 +1,9 @@
 using Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models;
-using Enum = Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
 
 namespace Prilarix.Baidu.Feed.Client.Selector
 {
+    // Inside the namespace: the client's own Enum namespace would hide an alias at the top.
+    using Enum = Prilarix.Baidu.Feed.Client.Controls.NewCopy.Enum;
     /// <summary>
     /// Target-side counterpart of the source selector: the same EditType cases, but media cells use
     /// the DataTarget resource keys.
