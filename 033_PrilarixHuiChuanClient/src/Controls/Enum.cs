@@ -499,7 +499,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 遇见改写模式
         /// </summary>
-        Muilty
+        Muilty,
+        /// <summary>
+        /// 覆盖 (ModuleLandingUrl's name for the common mode)
+        /// </summary>
+        Reset = Common
     }
     /// <summary>
     /// 落地页类型
@@ -513,6 +517,10 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 锦帆代投落地页
         /// </summary>
-        Jinfan
+        Jinfan,
+        /// <summary>
+        /// 自定义网址 (ModuleLandingUrl's name for Custom)
+        /// </summary>
+        CommonUrl = Custom
     }
 }

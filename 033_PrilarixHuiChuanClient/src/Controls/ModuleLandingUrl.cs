@@ -7,6 +7,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using EComplate = Prilarix.HuiChuan.Client.Controls.ResultState;
+using ModuleSitePage = Prilarix.LanmeNia.Client.Controls.ModuleSitePage;
+using UCAddPlan = Prilarix.HuiChuan.Client.Control.UCAddPlan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -318,7 +321,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     foreach (var g in obj.GroupTargetUrl)
                     {
-                        string name = WebFilter.GetSitePage(acc, g.siteId.Value);
+                        string name = UCAddPlan.GetSitePageName(acc, g.siteId.Value);
                         var item = new ModuleSitePageItem() { Id = g.siteId.Value, Name = name, PublicUrl = g.targetUrl };
                         jfs.Add(new Prilarix.Common.KeyValueItem() { Key = g.siteId.Value.ToString(), Value = name, Tag = item });
                     }
@@ -348,7 +351,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             else if (obj.GroupTargetUrl == null && (obj.SiteId ?? 0) > 0 && obj.TargetUrl != "")
             {
                 // A single site id with a URL is shown as one selected site page instead.
-                string name = WebFilter.GetSitePage(acc, MyConvert.ToLong(obj.SiteId));
+                string name = UCAddPlan.GetSitePageName(acc, MyConvert.ToLong(obj.SiteId));
                 var item = new ModuleSitePageItem() { Id = MyConvert.ToLong(obj.SiteId), Name = name, PublicUrl = obj.TargetUrl };
                 jfs.Add(new Prilarix.Common.KeyValueItem() { Key = (MyConvert.ToLong(obj.SiteId)).ToString(), Value = name, Tag = item });
                 if (jfs.Count > 0)//已选站点
