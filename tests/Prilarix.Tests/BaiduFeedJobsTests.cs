@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using QuaveNor;
+using Xunit;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// The Baidu feed client's jobs (013) through the API calls its screens make, against a stand-in
+    /// server on 127.0.0.1 that QuaveNor.Baidu.Feed.Config.ApiHost points at, with the account's local
+    /// database in a file of the test's own.
+    /// </summary>
+    public class BaiduFeedJobsTests
+    {
+        // Runs the call against a stand-in that answers once with the given body; returns "path body" of the request.
+        private static string Serve(string answer, Action call)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            string host = QuaveNor.Baidu.Feed.Config.ApiHost;
+            string dbFile = Path.Combine(Path.GetTempPath(), "bf-jobs-" + port + ".db");
+            var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            try
+            {
+                var served = Task.Run(() =>
+                {
+                    var ctx = listener.GetContext();
+                    string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                    var bytes = Encoding.UTF8.GetBytes(answer);
+                    ctx.Response.ContentLength64 = bytes.Length;
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                    return ctx.Request.Url.AbsolutePath + " " + body;
+                });
+                QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/json/feed/v1/";
+                Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+                Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-" + a.AccountId, Password = "p", Token = "t" };
+                call();
+                Assert.True(served.Wait(20000), "the stand-in got no request");
+                return served.Result;
+            }
+            finally
+            {
+                Auth.AuthBaiduFeed = null;
+                QuaveNor.Baidu.Feed.Config.ApiHost = host;
+                listener.Stop();
+                Prilarix.Data.V3.Config.DefaultSetting = setting;
+                try { File.Delete(dbFile); } catch (IOException) { }
+            }
+        }
+
+        // Batch add / fast add (BatchAddPublishItem.PostData, FastAdd FastBatchAdd): after the plan, the
+        // group goes through 012 GroupHelper.Add → 008 Group.Add → addAdgroupFeed; the new id is read back.
+        [Fact]
+        public void BatchAdd_GroupHelperAdd_SendsTheGroup_AndReadsTheNewGroupId()
+        {
+            QuaveNor.ReturnArray<QuaveNor.Model.GroupBfInfo> result = null;
+            string request = Serve("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"adgroupFeedId\":7201,\"campaignFeedId\":6101,\"adgroupFeedName\":\"new group\"}]}}",
+                () => result = Prilarix.Baidu.Feed.Helper.GroupHelper.Add(8, new[] { new QuaveNor.Model.GroupBfEdit { PlanId = 6101, GroupName = "new group" } }, true));
+
+            Assert.StartsWith("/json/feed/v1/AdgroupFeedService/addAdgroupFeed ", request);
+            Assert.Contains("\"username\":\"u-8\"", request);
+            Assert.Contains("\"adgroupFeedName\":\"new group\"", request);
+            Assert.Contains("\"campaignFeedId\":6101", request);
+            Assert.Equal(EStatus.Success, result.Status);
+            Assert.Equal(7201, result.Datas[0].GroupId);
+        }
+
+        // Delete (PlanControl's delete → 008 QuaveNor.Baidu.Feed.Plan.Delete → deleteCampaignFeed).
+        [Fact]
+        public void Delete_PlanDelete_SendsTheIds_AndReadsTheDeletedId()
+        {
+            QuaveNor.ReturnArray<QuaveNor.Model.DeleteReturnItem> result = null;
+            string request = Serve("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"campaignFeedId\":6101}]}}",
+                () => result = QuaveNor.Baidu.Feed.Plan.Delete(8, 6101));
+
+            Assert.StartsWith("/json/feed/v1/CampaignFeedService/deleteCampaignFeed ", request);
+            Assert.Contains("6101", request.Substring(request.IndexOf("\"body\"", StringComparison.Ordinal)));
+            Assert.Equal(EStatus.Success, result.Status);
+            Assert.Equal(6101, result.Datas[0].id);
+        }
+
+        // Images (ImageControl's delete → 008 QuaveNor.Baidu.Feed.Image.Delete → ImageService deleteImage).
+        [Fact]
+        public void Images_ImageDelete_SendsTheImageIds_AndReadsTheDeletedImage()
+        {
+            QuaveNor.ReturnArray<QuaveNor.Baidu.Feed.Model.ImageInfo> result = null;
+            string request = Serve("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"imageId\":\"9001\"}]}}",
+                () => result = QuaveNor.Baidu.Feed.Image.Delete(8, new long[] { 9001 }));
+
+            // The image service posts to the feed host itself (BaseUrl.BaseUrlInterfaceFengche = Config.ApiHost).
+            Assert.StartsWith("/json/feed/v1/ {", request);
+            Assert.Contains("\"imageIds\":[\"9001\"]", request);
+            Assert.Equal(EStatus.Success, result.Status);
+            Assert.Equal("9001", result.Datas[0].ImageId);
+        }
+
+        // Conversions (ConvControl's refresh → 008 QuaveNor.Baidu.Feed.Ocpc.List → 042 SearchFeedService getOcpcTransFeed).
+        [Fact]
+        public void Conversions_OcpcList_AsksForTheTargets_AndReadsThem()
+        {
+            QuaveNor.ReturnArray<QuaveNor.Baidu.Feed.Model.OcpcTransFeedInfo> result = null;
+            string request = Serve("{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"appTransId\":31,\"transFrom\":1,\"transName\":\"sign-up\"}]}}",
+                () => result = QuaveNor.Baidu.Feed.Ocpc.List(8, 0));
+
+            Assert.StartsWith("/json/feed/v1/SearchFeedService/getOcpcTransFeed ", request);
+            Assert.Contains("\"transFrom\":0", request);
+            Assert.Equal(EStatus.Success, result.Status);
+            Assert.Equal(31, result.Datas[0].AppTransId);
+            Assert.Equal("sign-up", result.Datas[0].TransName);
+        }
+    }
+}
