@@ -168,6 +168,11 @@ namespace QuaveNor.Feed.Lanmenia
 		MicroInformationStream = 0x80017,
 		Rich = 0x80018,
 		LandingPageVideo = 0x80019,
-		IFrameImg = 0x8001A
+		IFrameImg = 0x8001A,
+		// 033 FastAddSaveManager's names for the picture styles (its switch picks each style's editor table).
+		BigImg = BigPic,
+		SmallImg = SmallPic,
+		ThreeImg = ThreePic,
+		VerImg = VerticalPic
 	}
 }

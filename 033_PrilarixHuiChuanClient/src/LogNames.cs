@@ -251,6 +251,15 @@ namespace AppLogging
     }
 }
 
+// Prilarix.HuiChuan.Client.Logging.Logger.Log (FastAdd): the client's log under that name.
+namespace Prilarix.HuiChuan.Client.Logging
+{
+    internal static class Logger
+    {
+        internal static ILog Log => Prilarix.HuiChuan.Client.Log.Logger;
+    }
+}
+
 namespace Prilarix.Common.LogCore
 {
     internal sealed class LogHelper

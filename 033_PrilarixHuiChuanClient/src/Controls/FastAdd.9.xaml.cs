@@ -33,7 +33,7 @@ using log4net;
 
 namespace Prilarix.HuiChuan.Client.Controls;
 
-public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>, IComponentConnector, IStyleConnector
+public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 {
 	private class IdeaGridItemComparer : IEqualityComparer<IdeaGridItem>
 	{
@@ -297,72 +297,6 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>, IC
 	public void SetButtonEnabled(bool aIsEnabled)
 	{
 		((UIElement)(object)JwButton_Import).IsEnabled = aIsEnabled;
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	[DebuggerNonUserCode]
-	public void InitializeComponent()
-	{
-		if (!IRx5N4RL3N)
-		{
-			IRx5N4RL3N = true;
-			Uri resourceLocator = new Uri("/Prilarix.HuiChuan.Client;component/controls/bachadd/fastadd.xaml", UriKind.Relative);
-			Application.LoadComponent((object)this, resourceLocator);
-		}
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	[DebuggerNonUserCode]
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	void IComponentConnector.Connect(int connectionId, object target)
-	{
-		switch (connectionId)
-		{
-		case 2:
-			JwGroupBox_Objective = (JwGroupBox)target;
-			break;
-		case 3:
-			JwGroupBox_Mode = (JwGroupBox)target;
-			break;
-		case 4:
-			JwTextBlock_AccountName = (JwTextBlock)target;
-			break;
-		case 5:
-			DataGrid_Import = (ExGridMem)target;
-			break;
-		case 6:
-			JwButton_Import = (JwButton)target;
-			break;
-		case 7:
-			JwButton_Copy = (JwButton)target;
-			((ButtonBase)JwButton_Copy).Click += new RoutedEventHandler(JwButton_Copy_Click);
-			break;
-		case 8:
-			JwButton_Del = (JwButton)target;
-			((ButtonBase)JwButton_Del).Click += new RoutedEventHandler(JwButton_Del_Click);
-			break;
-		case 9:
-			JwImageAwesome_Publish_Loading = (JwLoadingSpinner)target;
-			break;
-		default:
-			IRx5N4RL3N = true;
-			break;
-		}
-	}
-
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	[DebuggerNonUserCode]
-	void IStyleConnector.Connect(int connectionId, object target)
-	{
-		if (connectionId == 1)
-		{
-			JwButtonImage obj = (JwButtonImage)target;
-			((ButtonBase)obj).Click += new RoutedEventHandler(AddAccount_Click);
-		}
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,6 +7,7 @@ using System.Linq;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Helper;
 using System.Runtime.CompilerServices;
+using HuichuanBidStageEnum = QuaveNor.Feed.Lanmenia.EBidStage;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -50,7 +51,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // kinds with an equal id survive.
                     Command command = Data.V3.HuiChuan.Tag.Delete();
                     command.WhereBuilder = Data.V3.HuiChuan.Tag.Id == _OldId;
-                    command.WhereBuilder.And(Data.V3.HuiChuan.Tag.DataTypes == (int)HuiChuan.Enum.DataTypesEnum.GroupItemData);
+                    command.WhereBuilder.And(Data.V3.HuiChuan.Tag.DataTypes == (int)HuiChuan.Model.ELocalMateriayType.Group);
                     commands.Add(command);
                     // This cleanup batch runs on its own, before the insert. If the insert later
                     // fails, the re-keying and deletes stay applied.
@@ -128,7 +129,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // creative tag that happens to share the same numeric id is left untouched.
                     Command command = Data.V3.HuiChuan.Tag.Delete();
                     command.WhereBuilder = Data.V3.HuiChuan.Tag.Id == _OldId;
-                    command.WhereBuilder.And(Data.V3.HuiChuan.Tag.DataTypes == (int)HuiChuan.Enum.DataTypesEnum.PlanItemData);
+                    command.WhereBuilder.And(Data.V3.HuiChuan.Tag.DataTypes == (int)HuiChuan.Model.ELocalMateriayType.Plan);
                     commands.Add(command);
                     Operation.ExecuteNonQuery(dBIndex, commands.ToArray());
                 }

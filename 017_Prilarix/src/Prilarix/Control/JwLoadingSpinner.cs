@@ -13,7 +13,7 @@ namespace Prilarix.Control
     /// Visibility, SpinnerSpin and Content are driven by Show, Hide, DelayShow and EndShow, and
     /// every change of shown state clears Content.
     /// </summary>
-    public class JwLoadingSpinner : System.Windows.Controls.Control
+    public partial class JwLoadingSpinner : System.Windows.Controls.Control
     {
         /// <summary>
         /// 加载状态的时候是否遮住底下的控件，无法进行交互操作,默认为不遮罩

@@ -14,7 +14,7 @@ namespace Prilarix.Control
     /// <summary>
     /// 标签控件
     /// </summary>
-    public class JwTag : System.Windows.Controls.Control
+    public partial class JwTag : System.Windows.Controls.Control
     {
         /// <summary>
         /// 可以删除属性依赖
