@@ -17,7 +17,6 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Client;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Windows;
 
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;

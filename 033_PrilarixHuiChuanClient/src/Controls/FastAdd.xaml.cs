@@ -1,16 +1,15 @@
 using Prilarix.HuiChuan.Client.Logging;
+using Logger = Prilarix.HuiChuan.Client.Logging.Logger;
+using ThreadPoolHelper = Prilarix.Baidu.Feed.ThreadPoolHelper;
 using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.ExControl;
-using Prilarix.Huichuan.AppTypeExt;
 using Prilarix.HuiChuan;
 using Prilarix.HuiChuan.Client.Common;
 using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Model;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
-using QuaveNor.V3.Huichuan.Model.BasicResource.TargetObject;
-using QuaveNor.V3.Huichuan.Model.MaterialLibrary;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

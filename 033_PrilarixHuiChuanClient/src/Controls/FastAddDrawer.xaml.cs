@@ -9,6 +9,7 @@ using Prilarix.Control;
 using Prilarix.Data.V3.Huichuan;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Common;
+using EnumResult = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -282,7 +283,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // null and throw here.
             foreach (var item in FastAdd.DataGrid_Import.Items.SourceCollection)
             {
-                if ((item as QuaveNor.V3.BelnoDex.MFastAdd).Status == 1)
+                if ((item as MFastAdd).Status == 1)
                 {
                     importPublish++;
                 }
