@@ -1,4 +1,6 @@
 // Names FastAdd.xaml.cs calls and no part holds, written from its calls.
+using System.Collections.Generic;
+
 namespace Prilarix.HuiChuan.Client.Controls
 {
     // CLanguage.* (FastAdd's prompts and log texts): the hidden-string placeholder ("#" and the key), as SeniorNames' texts.
@@ -12,5 +14,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal const string 获取值执行失败 = "#获取值执行失败";
         internal const string 通过执行失败 = "#通过执行失败";
         internal const string 通过执行成功 = "#通过执行成功";
+    }
+
+    public partial class FastAdd
+    {
+        // AllowSubmit (GetValue, on publish): the rows' publish, InitiateRequests (FastAdd.7), under the name
+        // GetValue calls; true when every row went out (its "是否全部成功").
+        private bool AllowSubmit(List<MFastAdd> aList) => InitiateRequests(aList);
     }
 }
