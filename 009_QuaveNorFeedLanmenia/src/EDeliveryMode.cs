@@ -64,6 +64,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 PlanEditTargeting: the intelligent delivery mode, as Smart (alias).
 		Intelligent = Smart,
 		// 033 PlanControl's mode for a plan with none stored: the even (standard) pacing, as Standard (alias).
-		EVEN = Standard
+		EVEN = Standard,
+		// 033 FastAdd.7: the explore delivery mode; no value shown, the next power of two.
+		EXPLORE = 536870912
 	}
 }

@@ -173,6 +173,14 @@ namespace QuaveNor.Feed.Lanmenia
 		BigImg = BigPic,
 		SmallImg = SmallPic,
 		ThreeImg = ThreePic,
-		VerImg = VerticalPic
+		VerImg = VerticalPic,
+		// 033 FastAdd.8's names: one picture (big) and three pictures (aliases); the 1080 picture, the 30s and 1080
+		// videos and FastAdd.7's app-download association style show no value, numbered after the largest.
+		Pic = BigPic,
+		Pic3 = ThreePic,
+		Pic1080 = 0x40000001,
+		Video30 = 0x40000002,
+		Video1080 = 0x40000003,
+		DOWNLOAD_APP_ASSOCIATION_AD = 0x40000004
 	}
 }

@@ -134,6 +134,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// (aliases; app promotion is 应用推广 above); the mini-program objective shows no value, numbered after the largest.
 		推广网页 = LandingPage,
 		IOS推广 = IOSApp,
-		小程序唤起 = 0x20000013
+		小程序唤起 = 0x20000013,
+		// 033 FastAdd.7: the marketing objectives its publish checks (no value shown, numbered after the largest).
+		MARKETING = 0x20000014,
+		MARKETINGDETAIL = 0x20000015
 	}
 }

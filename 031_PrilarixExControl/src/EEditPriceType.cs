@@ -129,5 +129,7 @@ namespace Prilarix.ExControl
 		EquallyStep = GradientDecline,
 		FixedBid = Price,
 		OcpcBid = 28,
+		// 033 FastAdd.6: no limit, as NotLimit (alias).
+		无限额 = NotLimit
 	}
 }

@@ -285,3 +285,21 @@ namespace ClientLogging
         internal static ILog Logger => Prilarix.HuiChuan.Client.Log.Logger;
     }
 }
+
+namespace Prilarix.HuiChuan.Client
+{
+    // Log4NetHelper.Error(name, ex) (FastAdd.6): the same log under that name.
+    internal static class Log4NetHelper
+    {
+        internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.MyLoger
+{
+    // MyLoger.MyLoger.ErrorLog (FastAdd.9): the same log under that name.
+    internal static class MyLoger
+    {
+        internal static ILog ErrorLog => HuiChuan.Client.Log.Logger;
+    }
+}

@@ -1,0 +1,114 @@
+// Members FastAdd.xaml.cs, its view and its pieces (.2-.9) call and no file holds, written from their callers.
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using Prilarix.Common;
+using Prilarix.Control;
+using Prilarix.ExControl;
+using Prilarix.HuiChuan.Model;
+using QuaveNor.Feed.Lanmenia;
+using QuaveNor.Feed.Lanmenia.Model;
+using GetFeatureMap = QuaveNor.BelnoDex.Account.GetFeatureMap;
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    public partial class FastAdd
+    {
+        // CPG5xgKgWp: every imported row (the pieces count, copy, filter and remove on it; MdataSoure drops it).
+        private List<MFastAdd> CPG5xgKgWp = new List<MFastAdd>();
+        // qUt5yE13YG: the rows shown under the chosen objective, the grid's DataSource (FilterDataGrid fills it).
+        private ObservableCollectionHelper<MFastAdd> qUt5yE13YG => DataSource;
+        // BwT5enMJ9i: the objective chosen in JwGroupBox_Objective (null: all).
+        private EObjectiveType? BwT5enMJ9i { get => mSelectedObjective; set => mSelectedObjective = value; }
+        // HZO5gFOYGI: each account's key values, read once per account on publish.
+        private readonly Dictionary<long, List<KeyValueItem>> HZO5gFOYGI = new Dictionary<long, List<KeyValueItem>>();
+        // QkR5ZERGFS: the rows checked in the grid, that the batch edits change.
+        private List<MFastAdd> QkR5ZERGFS => DataGrid_Import.GetSelectedDataList<MFastAdd>();
+        // Ph655rc7cW: the uploaded videos' ids.
+        private VideoIdeaManagement Ph655rc7cW => mVManagement;
+
+        // The import grid's columns from their configs (FastAdd.9's CreateColumn).
+        private ExGridMemColumn GetExColumnByCode(ExColumnConfigModel aModel) => CreateColumn(aModel);
+
+        // The rows shown again under the chosen objective.
+        private void LoadData(bool aRefresh) => FilterDataGrid();
+        private void RefreshGrid() => FilterDataGrid();
+
+        private void JwGroupBox_Objective_Selected(KeyValueItem aItem) => OptTargetChecked(aItem);
+
+        // The rows an import left in mDelayImport join the row list, and the grid and buttons follow.
+        private void ImportResource()
+        {
+            if (CPG5xgKgWp == null) CPG5xgKgWp = new List<MFastAdd>();
+            CPG5xgKgWp.AddRange(mDelayImport);
+            mDelayImport.Clear();
+            RefreshImportList();
+            UpdatebtnBachAddfd();
+            EnableImportButton();
+        }
+
+        // The batch buttons and a row's button: the edit named by the button's tag (FastAdd.2's Fast).
+        private void OpenBatchAddBtn(string aTag, List<MFastAdd> aItems) => Fast(aTag, aItems);
+
+        // The toolbar and panels as the rows stand: data shown when rows exist, publish and retry when they can run.
+        private void UpdatebtnBachAddfd()
+        {
+            bool hasRows = CPG5xgKgWp != null && CPG5xgKgWp.Count > 0;
+            Grid_Import_HasData.Visibility = hasRows ? Visibility.Visible : Visibility.Collapsed;
+            Grid_Import_NoData.Visibility = hasRows ? Visibility.Collapsed : Visibility.Visible;
+            JwButton_Update.Enabled = btn_Publish.Enabled = btn_showCreativeList.Enabled = hasRows;
+            btn_RetryError.Enabled = hasRows && CPG5xgKgWp.Any(o => (EBachAddState)o.Status == EBachAddState.PublishedErro);
+        }
+
+        // FastAdd.7 calls FastAdd.8's steps under these names.
+        private void CheckPlanTypesChange(MFastAdd aItem, List<GetFeatureMap.FeatureType> aFeatures) => FeatureFilter(aItem, aFeatures);
+        private string EditProceduralIdeaInfo(long aAccountId, MFastAdd aItem, out ProceduralIdeaEdit aEdit) => CreateConfigJson(aAccountId, aItem, out aEdit);
+        private string TranformIdeaInfo(IdeaGridItem aIdea, MFastAdd aItem, int aIndex, long aAccountId, List<KeyValueItem> aWildcards, ref IdeaEdit aEdit)
+            => CreateIdea(aIdea, aItem, aIndex, aAccountId, aWildcards, ref aEdit);
+
+        // The edit bar over the grid: each button's edit on the checked rows.
+        private void btUpdateTitle_Click(object sender, RoutedEventArgs e) => IdeaClick(QkR5ZERGFS);
+        private void btUpdateSchemeUrl_Click(object sender, RoutedEventArgs e) => BatchModify_LandingUrl(QkR5ZERGFS);
+        private void btUpdateCreativeWord_Click(object sender, RoutedEventArgs e) => IndustryAndLabelClick(QkR5ZERGFS);
+        private void btUpdatePrice_Click(object sender, RoutedEventArgs e) => Fast("改单元预算", QkR5ZERGFS);
+        private void btnUpdateIdea_Click(object sender, RoutedEventArgs e) => Fast("新增创意(多图)", QkR5ZERGFS);
+        private void btnImportIdea_Click(object sender, RoutedEventArgs e) => JwButton_Import_Click(sender, e);
+        private void btnDownloadIdea_Click(object sender, RoutedEventArgs e) => JwButton_Template_Click(sender, e);
+
+        // The toolbar: pack (the publish run's first step, the checked rows), publish all, retry the failed, show the ideas, clear, template.
+        private void JwButton_Update_Click(object sender, RoutedEventArgs e) => AllowSubmit(QkR5ZERGFS);
+        private void btn_Publish_Click(object sender, RoutedEventArgs e) => AllowSubmit(CPG5xgKgWp.ToList());
+        private void RetryFailItem(object sender, RoutedEventArgs e)
+        {
+            var failed = CPG5xgKgWp.Where(o => (EBachAddState)o.Status == EBachAddState.PublishedErro).ToList();
+            failed.ForEach(o => o.Status = (int)EBachAddState.Loading);
+            AllowSubmit(failed);
+        }
+        private void showIdeasList(object sender, RoutedEventArgs e) => IdeaClick(QkR5ZERGFS, true);
+        private void JwButton_Clear_Click(object sender, RoutedEventArgs e)
+        {
+            CPG5xgKgWp.Clear();
+            FilterDataGrid();
+            UpdatebtnBachAddfd();
+            SetButtonEnabled(true);
+        }
+        // The template button brings the templates' download panel (ImportPlansDownload) into view.
+        private void JwButton_Template_Click(object sender, RoutedEventArgs e) => ImportPlansDownload.BringIntoView();
+
+        // The log tabs show what they hold; nothing to do on a switch.
+        private void tabLogTypes_SelectionChanged(object sender, SelectionChangedEventArgs e) => e.Handled = true;
+        // A click in the data area ends a cell edit.
+        private void Grid_Import_HasData_MouseDown(object sender, MouseButtonEventArgs e) => DataGrid_Import.CommitEdit();
+
+        // The window's title buttons.
+        private void MinWin(object sender, RoutedEventArgs e) => Window.GetWindow(this).WindowState = WindowState.Minimized;
+        private void MaxWin(object sender, RoutedEventArgs e)
+        {
+            var w = Window.GetWindow(this);
+            w.WindowState = w.WindowState == WindowState.Maximized ? WindowState.Normal : WindowState.Maximized;
+        }
+        private void CloseWin(object sender, RoutedEventArgs e) => Window.GetWindow(this).Close();
+    }
+}
