@@ -16,6 +16,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleCopyPlan's and ModuleCopyIdea's names for the (feed) idea ids they list (aliases).
 		IDEA_ID = Idea,
 		Feed = Idea,
+		// 033 FastAdd.7's names for the plan and idea ids it lists (aliases).
+		PlanId = Plan,
+		IdeaId = Idea,
 		// 033 IdeaControl's lookup of one idea by its own id (alias).
 		Id = Idea,
 		// 033 EasyCopyHelper.IdeaCopy's lookup of one idea by its id (alias).

@@ -181,6 +181,13 @@ namespace QuaveNor.Feed.Lanmenia
 		Pic1080 = 0x40000001,
 		Video30 = 0x40000002,
 		Video1080 = 0x40000003,
-		DOWNLOAD_APP_ASSOCIATION_AD = 0x40000004
+		DOWNLOAD_APP_ASSOCIATION_AD = 0x40000004,
+		// 033 HcMaterialHelper's cover styles: the horizontal and vertical video covers (aliases); the 1080x1920 picture
+		// and the 640x300 and 300x400 banners show no value, numbered after the largest.
+		Horizontal = HorizontalVideo,
+		Vertical = VerticalVideo,
+		IMAGE_1080_1920 = 0x40000005,
+		IMAGE_BANNER_640_300 = 0x40000006,
+		IMAGE_BANNER_300_400 = 0x40000007
 	}
 }

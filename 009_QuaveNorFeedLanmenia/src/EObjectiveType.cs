@@ -137,6 +137,10 @@ namespace QuaveNor.Feed.Lanmenia
 		小程序唤起 = 0x20000013,
 		// 033 FastAdd.7: the marketing objectives its publish checks (no value shown, numbered after the largest).
 		MARKETING = 0x20000014,
-		MARKETINGDETAIL = 0x20000015
+		MARKETINGDETAIL = 0x20000015,
+		// 033 FastAdd.9's objective counts: leads, visits and orders; no values shown, numbered after the largest.
+		Leads = 0x20000016,
+		Visited = 0x20000017,
+		SalesOrder = 0x20000018
 	}
 }

@@ -14,6 +14,8 @@ using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia;
 using Prilarix.HuiChuan.Helper;
 using static Prilarix.Data.V3.HuiChuan;
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client
 {
@@ -34,7 +36,7 @@ namespace Prilarix.HuiChuan.Client
                 // value acts as the default.
                 result = (T)Enum.Parse(typeof(T), strValue);
             }
-            catch (Exception e) { AppLogging.AppLog.Logger.Error(AppStrings.StringPool.Get(7980), e); }
+            catch (Exception e) { AppLog.Logger.Error(AppStrings.StringPool.Get(7980), e); }
         }
 
         /// <summary>
@@ -294,7 +296,7 @@ namespace Prilarix.HuiChuan.Client
             {
                 // Every failure, including hashing or file access, is logged and turned into a
                 // null result.
-                AppLogging.AppLog.Logger.Error(AppStrings.StringPool.Get(8030), ex);
+                AppLog.Logger.Error(AppStrings.StringPool.Get(8030), ex);
                 return null;
             }
         }
@@ -448,7 +450,7 @@ namespace Prilarix.HuiChuan.Client
             }
             catch (Exception ex)
             {
-                AppLogging.AppLog.Logger.Error(AppStrings.StringPool.Get(8072), ex);
+                AppLog.Logger.Error(AppStrings.StringPool.Get(8072), ex);
                 return null;
             }
         }
@@ -555,7 +557,7 @@ namespace Prilarix.HuiChuan.Client
             catch (Exception ex)
             {
                 // A failure part way through returns the items already added before the error.
-                AppLogging.AppLog.Logger.Error(AppStrings.StringPool.Get(7716), ex);
+                AppLog.Logger.Error(AppStrings.StringPool.Get(7716), ex);
             }
             return result;
         }
@@ -650,7 +652,7 @@ namespace Prilarix.HuiChuan.Client
             }
             catch (Exception ex)
             {
-                AppLogging.AppLog.Logger.Error(AppStrings.StringPool.Get(8202), ex);
+                AppLog.Logger.Error(AppStrings.StringPool.Get(8202), ex);
                 // Any failure, such as a missing or unreadable file, falls back to the landscape
                 // banner style.
                 return EIdeaStyle.IMAGE_BANNER_640_300;

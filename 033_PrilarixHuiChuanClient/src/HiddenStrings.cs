@@ -170,3 +170,15 @@ namespace Prilarix.CrazyForWebDog.Animal
         internal static Dog ZcDqW5MFQkU6BqcILl2(int aId) => new Dog { GJWfY62i2NGkO5yw7ty = "#" + aId };
     }
 }
+
+namespace Prilarix.HuiChuan.Client
+{
+    // AppStrings.StringPool.Get (HcMaterialHelper): the same lookup under that name.
+    internal static class AppStrings
+    {
+        internal static class StringPool
+        {
+            internal static string Get(int aId) => "#" + aId;
+        }
+    }
+}

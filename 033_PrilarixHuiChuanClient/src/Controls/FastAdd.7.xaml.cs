@@ -23,6 +23,11 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using GetFeatureMap = QuaveNor.BelnoDex.Account.GetFeatureMap;
 using QuaveNor.BelnoDex;
+using Group = QuaveNor.Feed.Lanmenia.Group;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
+using Plan = QuaveNor.Feed.Lanmenia.Plan;
+using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

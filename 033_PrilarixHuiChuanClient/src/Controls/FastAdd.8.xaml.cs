@@ -9,6 +9,7 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using static QuaveNor.BelnoDex.Account.GetFeatureMap;
 using static QuaveNor.Ellanix.Cloud;
+using MFileInfo = QuaveNor.MFileInfo;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.HuiChuan.Bll;

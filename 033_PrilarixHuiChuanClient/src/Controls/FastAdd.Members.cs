@@ -68,12 +68,31 @@ namespace Prilarix.HuiChuan.Client.Controls
         private string TranformIdeaInfo(IdeaGridItem aIdea, MFastAdd aItem, int aIndex, long aAccountId, List<KeyValueItem> aWildcards, ref IdeaEdit aEdit)
             => CreateIdea(aIdea, aItem, aIndex, aAccountId, aWildcards, ref aEdit);
 
-        // The edit bar over the grid: each button's edit on the checked rows.
-        private void btUpdateTitle_Click(object sender, RoutedEventArgs e) => IdeaClick(QkR5ZERGFS);
-        private void btUpdateSchemeUrl_Click(object sender, RoutedEventArgs e) => BatchModify_LandingUrl(QkR5ZERGFS);
-        private void btUpdateCreativeWord_Click(object sender, RoutedEventArgs e) => IndustryAndLabelClick(QkR5ZERGFS);
-        private void btUpdatePrice_Click(object sender, RoutedEventArgs e) => Fast("改单元预算", QkR5ZERGFS);
-        private void btnUpdateIdea_Click(object sender, RoutedEventArgs e) => Fast("新增创意(多图)", QkR5ZERGFS);
+        // The edit bar over the grid, on the checked rows: the ideas' titles, words and new ideas in the idea-content
+        // dialog, the address and the bid in theirs (FastAdd.10's callbacks write the result to the rows).
+        private void btUpdateTitle_Click(object sender, RoutedEventArgs e) => OpenIdeaContent("创意标题改写", true);
+        private void btUpdateCreativeWord_Click(object sender, RoutedEventArgs e) => OpenIdeaContent("创意词改写", true);
+        private void btnUpdateIdea_Click(object sender, RoutedEventArgs e) => OpenIdeaContent("创意添加", false);
+        private void btUpdateSchemeUrl_Click(object sender, RoutedEventArgs e)
+        {
+            var module = new ModuleName();
+            module.ClickSubmit += UpdateUrlCommad;
+            ShellWindow.PopupShowDialog("地址改写", module, Window.GetWindow(this));
+        }
+        private void btUpdatePrice_Click(object sender, RoutedEventArgs e)
+        {
+            var rows = QkR5ZERGFS;
+            var module = new ModuleBid();
+            module.ClickSubmit += (a, d) => UpdatePrice(a, d, rows, ChangeGroupBudget);
+            ShellWindow.PopupShowDialog("出价改写", module, Window.GetWindow(this));
+        }
+        private void OpenIdeaContent(string aTitle, bool aDefaultSelect)
+        {
+            var rows = QkR5ZERGFS;
+            var module = new ModuleFastIdeaContent();
+            module.ClickSubmit += (a, d) => UpdateIdeaContentAction(a, d, rows, aDefaultSelect);
+            ShellWindow.PopupShowDialog(aTitle, module, Window.GetWindow(this));
+        }
         private void btnImportIdea_Click(object sender, RoutedEventArgs e) => JwButton_Import_Click(sender, e);
         private void btnDownloadIdea_Click(object sender, RoutedEventArgs e) => JwButton_Template_Click(sender, e);
 
@@ -86,7 +105,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             failed.ForEach(o => o.Status = (int)EBachAddState.Loading);
             AllowSubmit(failed);
         }
-        private void showIdeasList(object sender, RoutedEventArgs e) => IdeaClick(QkR5ZERGFS, true);
+        // The ideas' publish results: the publish panel on its idea tab.
+        private void showIdeasList(object sender, RoutedEventArgs e)
+        {
+            Canvas_Publish_Panel.Visibility = Visibility.Visible;
+            VerTabLog.SelectedIndex = 1;
+        }
         private void JwButton_Clear_Click(object sender, RoutedEventArgs e)
         {
             CPG5xgKgWp.Clear();

@@ -16,6 +16,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal const string 通过执行成功 = "#通过执行成功";
     }
 
+    // ExStrings.btnPublishing (FastAdd.7, a row's status while it goes out): the hidden-string placeholder.
+    internal static class ExStrings
+    {
+        internal const string btnPublishing = "#btnPublishing";
+    }
+
     public partial class FastAdd
     {
         // AllowSubmit (GetValue, on publish): the rows' publish, InitiateRequests (FastAdd.7), under the name
