@@ -25,7 +25,6 @@ using GetFeatureMap = QuaveNor.BelnoDex.Account.GetFeatureMap;
 using QuaveNor.BelnoDex;
 using Group = QuaveNor.Feed.Lanmenia.Group;
 using Idea = QuaveNor.Feed.Lanmenia.Idea;
-using Plan = QuaveNor.Feed.Lanmenia.Plan;
 using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
 using EPlatform = Prilarix.Common.EPlatform;
 
@@ -275,7 +274,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             {
                                 item.Plan.PlanId = (long)plan.PlanId;
 
-                                var planDataRes = Plan.List(accountId, new long[] { (long)plan.PlanId }, EIdType.PlanId);
+                                var planDataRes = QuaveNor.Feed.Lanmenia.Plan.List(accountId, new long[] { (long)plan.PlanId }, EIdType.PlanId);
                                 var planDat = plan;
                                 // The plan as listed by the platform is saved when it can be read
                                 // back. Otherwise the save falls back to the plan returned by the

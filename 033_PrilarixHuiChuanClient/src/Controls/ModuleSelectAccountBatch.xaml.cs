@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             this.SelectAccount.SetTitle(string.Empty);
             this.SelectAccount.SetDesc(string.Empty);
-            this.SelectAccount.JwComboBox_AccList.SetStyle = Control.JwComboBoxStyleTag.Single;
+            this.SelectAccount.JwComboBox_AccList.SetStyle = Prilarix.Control.JwComboBoxStyleTag.Single;
             this.SelectAccount.JwComboBox_AccList.SelectionMode = System.Windows.Controls.SelectionMode.Single;
             this.JwLabelCount_NameBatch.Total = this.mBatchCount;
             this.JwTextBox_NameBatch.TextChanged += this.TextBox_TextChanged;
@@ -91,7 +91,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             if (rData.Type == 0)
             {
                 var rAid = this.SelectAccount.GetValue();
-                if (rAid.State != EStatus.Success)
+                if (rAid.State != ResultState.Success)
                 {
                     // A failed single pick returns its own fail messages unchanged; only Data[0]
                     // is used when it succeeds.

@@ -88,6 +88,8 @@ namespace Prilarix.Control {
 		CheckBox,
 		RadioButton,
 		TextTwoContent,
+		// 033 ModuleSelectAccountBatch's one-account picker: the single-choice style, as RadioButton (alias).
+		Single = RadioButton,
 	}
 
 	public enum JwContentControlTransitioningStyleTag {
