@@ -303,3 +303,13 @@ namespace Prilarix.HuiChuan.Client.MyLoger
         internal static ILog ErrorLog => HuiChuan.Client.Log.Logger;
     }
 }
+
+namespace Prilarix.HuiChuan.Client
+{
+    // Log.Info(GetType(), text) and Log.Error(GetType(), text, ex) (FastAdd.10): the text on the client's log.
+    internal static partial class Log
+    {
+        internal static void Info(Type aType, string message) => Logger.Info(message);
+        internal static void Error(Type aType, string message, Exception ex) => Logger.Error(message, ex);
+    }
+}
