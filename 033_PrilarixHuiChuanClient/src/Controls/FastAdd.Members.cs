@@ -29,14 +29,18 @@ namespace Prilarix.HuiChuan.Client.Controls
         // Ph655rc7cW: the uploaded videos' ids.
         private VideoIdeaManagement Ph655rc7cW => mVManagement;
 
-        // The import grid's columns from their configs (FastAdd.9's CreateColumn).
-        private ExGridMemColumn GetExColumnByCode(ExColumnConfigModel aModel) => CreateColumn(aModel);
+        // The import grid's columns from their configs: the plain text column, as FastAdd.9's CreateColumn writes its
+        // "viewpage" columns (CreateColumn's templated columns wait on FastAdd.9, out of the build).
+        private ExGridMemColumn GetExColumnByCode(ExColumnConfigModel aModel)
+            => new ExGridMemColumn(aModel.Name, (string)aModel.ColumnName, default(ExTemplateType), true, null, null, null, 150.0, null, null);
 
         // The rows shown again under the chosen objective.
         private void LoadData(bool aRefresh) => FilterDataGrid();
         private void RefreshGrid() => FilterDataGrid();
 
         private void JwGroupBox_Objective_Selected(KeyValueItem aItem) => OptTargetChecked(aItem);
+        // RebindAccountList (FastAdd.6, after the row list changes): the objective group's counts over the rows again.
+        private void RebindAccountList() => UpdateObjectiveCount();
 
         // The rows an import left in mDelayImport join the row list, and the grid and buttons follow.
         private void ImportResource()
@@ -49,8 +53,11 @@ namespace Prilarix.HuiChuan.Client.Controls
             EnableImportButton();
         }
 
-        // The batch buttons and a row's button: the edit named by the button's tag (FastAdd.2's Fast).
-        private void OpenBatchAddBtn(string aTag, List<MFastAdd> aItems) => Fast(aTag, aItems);
+
+
+        // The batch buttons and a row's button (wired by FastAdd.9's column templates): the edit named by the tag is
+        // FastAdd.2's Fast, out of the build; until it comes in the rows stay as they are.
+        private void OpenBatchAddBtn(string aTag, List<MFastAdd> aItems) { }
 
         // The toolbar and panels as the rows stand: data shown when rows exist, publish and retry when they can run.
         private void UpdatebtnBachAddfd()
@@ -61,12 +68,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             JwButton_Update.Enabled = btn_Publish.Enabled = btn_showCreativeList.Enabled = hasRows;
             btn_RetryError.Enabled = hasRows && CPG5xgKgWp.Any(o => (EBachAddState)o.Status == EBachAddState.PublishedErro);
         }
-
-        // FastAdd.7 calls FastAdd.8's steps under these names.
-        private void CheckPlanTypesChange(MFastAdd aItem, List<GetFeatureMap.FeatureType> aFeatures) => FeatureFilter(aItem, aFeatures);
-        private string EditProceduralIdeaInfo(long aAccountId, MFastAdd aItem, out ProceduralIdeaEdit aEdit) => CreateConfigJson(aAccountId, aItem, out aEdit);
-        private string TranformIdeaInfo(IdeaGridItem aIdea, MFastAdd aItem, int aIndex, long aAccountId, List<KeyValueItem> aWildcards, ref IdeaEdit aEdit)
-            => CreateIdea(aIdea, aItem, aIndex, aAccountId, aWildcards, ref aEdit);
 
         // The edit bar over the grid, on the checked rows: the ideas' titles, words and new ideas in the idea-content
         // dialog, the address and the bid in theirs (FastAdd.10's callbacks write the result to the rows).
@@ -90,7 +91,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             var rows = QkR5ZERGFS;
             var module = new ModuleFastIdeaContent();
-            module.ClickSubmit += (a, d) => UpdateIdeaContentAction(a, d, rows, aDefaultSelect);
+            // The write-back to the rows, UpdateIdeaContentAction, is FastAdd.10's (out of the build): the dialog shows, the rows stay.
             ShellWindow.PopupShowDialog(aTitle, module, Window.GetWindow(this));
         }
         private void btnImportIdea_Click(object sender, RoutedEventArgs e) => JwButton_Import_Click(sender, e);

@@ -22,10 +22,16 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal const string btnPublishing = "#btnPublishing";
     }
 
+    // TrackingConst.MODULE_FRAME_FASTADDEDUI (the edit callbacks' tracking label): the hidden-string placeholder.
+    internal static class TrackingConst
+    {
+        internal const string MODULE_FRAME_FASTADDEDUI = "#MODULE_FRAME_FASTADDEDUI";
+    }
+
     public partial class FastAdd
     {
-        // AllowSubmit (GetValue, on publish): the rows' publish, InitiateRequests (FastAdd.7), under the name
-        // GetValue calls; true when every row went out (its "是否全部成功").
-        private bool AllowSubmit(List<MFastAdd> aList) => InitiateRequests(aList);
+        // AllowSubmit (GetValue, on publish): the rows' publish is FastAdd.7's InitiateRequests (true when every row went
+        // out), out of the build (another BelnoDex SDK version); until it comes in no row goes out and GetValue fails.
+        private bool AllowSubmit(List<MFastAdd> aList) => false;
     }
 }
