@@ -171,6 +171,26 @@ namespace QuaveNor.Feed.Lanmenia
 		IFrameImg = 0x8001A,
 		// 033 Idea_TopViewVerVideoControl's export (its tracking remark): no value shown and no member of the same meaning,
 		// numbered after the largest of this run.
-		自动样式 = 0x8001B
+		自动样式 = 0x8001B,
+		// 033 FastAddSaveManager's names for the picture styles (its switch picks each style's editor table).
+		BigImg = BigPic,
+		SmallImg = SmallPic,
+		ThreeImg = ThreePic,
+		VerImg = VerticalPic,
+		// 033 FastAdd.8's names: one picture (big) and three pictures (aliases); the 1080 picture, the 30s and 1080
+		// videos and FastAdd.7's app-download association style show no value, numbered after the largest.
+		Pic = BigPic,
+		Pic3 = ThreePic,
+		Pic1080 = 0x40000001,
+		Video30 = 0x40000002,
+		Video1080 = 0x40000003,
+		DOWNLOAD_APP_ASSOCIATION_AD = 0x40000004,
+		// 033 HcMaterialHelper's cover styles: the horizontal and vertical video covers (aliases); the 1080x1920 picture
+		// and the 640x300 and 300x400 banners show no value, numbered after the largest.
+		Horizontal = HorizontalVideo,
+		Vertical = VerticalVideo,
+		IMAGE_1080_1920 = 0x40000005,
+		IMAGE_BANNER_640_300 = 0x40000006,
+		IMAGE_BANNER_300_400 = 0x40000007
 	}
 }

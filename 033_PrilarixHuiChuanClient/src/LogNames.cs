@@ -252,6 +252,15 @@ namespace AppLogging
     }
 }
 
+// Prilarix.HuiChuan.Client.Logging.Logger.Log (FastAdd): the client's log under that name.
+namespace Prilarix.HuiChuan.Client.Logging
+{
+    internal static class Logger
+    {
+        internal static ILog Log => Prilarix.HuiChuan.Client.Log.Logger;
+    }
+}
+
 namespace Prilarix.Common.LogCore
 {
     internal sealed class LogHelper
@@ -275,5 +284,33 @@ namespace ClientLogging
     internal static class Log
     {
         internal static ILog Logger => Prilarix.HuiChuan.Client.Log.Logger;
+    }
+}
+
+namespace Prilarix.HuiChuan.Client
+{
+    // Log4NetHelper.Error(name, ex) (FastAdd.6): the same log under that name.
+    internal static class Log4NetHelper
+    {
+        internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
+    }
+}
+
+namespace Prilarix.HuiChuan.Client.MyLoger
+{
+    // MyLoger.MyLoger.ErrorLog (FastAdd.9): the same log under that name.
+    internal static class MyLoger
+    {
+        internal static ILog ErrorLog => HuiChuan.Client.Log.Logger;
+    }
+}
+
+namespace Prilarix.HuiChuan.Client
+{
+    // Log.Info(GetType(), text) and Log.Error(GetType(), text, ex) (FastAdd.10): the text on the client's log.
+    internal static partial class Log
+    {
+        internal static void Info(Type aType, string message) => Logger.Info(message);
+        internal static void Error(Type aType, string message, Exception ex) => Logger.Error(message, ex);
     }
 }

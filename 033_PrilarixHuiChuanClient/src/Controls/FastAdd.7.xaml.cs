@@ -17,13 +17,16 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Client;
 using Prilarix.HuiChuan.Client.Controls;
-using Prilarix.HuiChuan.Client.Windows;
 
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using GetFeatureMap = QuaveNor.BelnoDex.Account.GetFeatureMap;
 using QuaveNor.BelnoDex;
+using Group = QuaveNor.Feed.Lanmenia.Group;
+using Idea = QuaveNor.Feed.Lanmenia.Idea;
+using EIdType = QuaveNor.Feed.Lanmenia.EIdType;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -271,7 +274,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             {
                                 item.Plan.PlanId = (long)plan.PlanId;
 
-                                var planDataRes = Plan.List(accountId, new long[] { (long)plan.PlanId }, EIdType.PlanId);
+                                var planDataRes = QuaveNor.Feed.Lanmenia.Plan.List(accountId, new long[] { (long)plan.PlanId }, EIdType.PlanId);
                                 var planDat = plan;
                                 // The plan as listed by the platform is saved when it can be read
                                 // back. Otherwise the save falls back to the plan returned by the

@@ -91,6 +91,8 @@ namespace Prilarix.Control {
 		// 013 ModuleSelectAccountBatch / FastAdd name the plain single-choice style so: aliases of Text.
 		Normal = Text,
 		Default = Text,
+		// 033 ModuleSelectAccountBatch's one-account picker: the single-choice style, as RadioButton (alias).
+		Single = RadioButton,
 	}
 
 	public enum JwContentControlTransitioningStyleTag {
