@@ -34,6 +34,8 @@ namespace QuaveNor.Feed.Lanmenia
 		none_activate = Unlimited,
 		audience = AudienceUser,
 		audienceExceptOnly = ExcludeUser,
-		audieneAndExcept = AudienceAndExcludeUser
+		audieneAndExcept = AudienceAndExcludeUser,
+		// 033 TargetingAdd's default targeting: no audience, as none (alias).
+		None = Unlimited
 	}
 }

@@ -66,6 +66,10 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 PlanControl's mode for a plan with none stored: the even (standard) pacing, as Standard (alias).
 		EVEN = Standard,
 		// 033 FastAdd.7: the explore delivery mode; no value shown, the next power of two.
-		EXPLORE = 536870912
+		EXPLORE = 536870912,
+		// 033 TargetingAdd/FastAdd.3: the feed (Moment) mode opens the feed targeting editor, as Feed; the keyword-auto
+		// mode FastAdd.3 fixes opens the keyword (search) editor, as 关键词 (aliases).
+		Moment = Feed,
+		关键词自动 = Search
 	}
 }

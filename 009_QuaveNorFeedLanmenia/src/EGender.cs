@@ -9,6 +9,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Man = 1,
 		Woman = 0,
 		// 032 BPlanEditorTargeting.GetDefaultModel: 不限 (unlimited)
-		不限 = Unlimited
+		不限 = Unlimited,
+		// 033 TargetingAdd's default targeting: every gender, as 不限 (alias).
+		All = Unlimited
 	}
 }

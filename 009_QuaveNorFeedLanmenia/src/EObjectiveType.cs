@@ -141,6 +141,16 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 FastAdd.9's objective counts: leads, visits and orders; no values shown, numbered after the largest.
 		Leads = 0x20000016,
 		Visited = 0x20000017,
-		SalesOrder = 0x20000018
+		SalesOrder = 0x20000018,
+		// 033 FastAdd.3's app edit: the iOS and Android app-download objectives (its iOS and Android branches), aliases;
+		// the discovery objective (no app details) shows no value, numbered after the largest (a choice).
+		期望APP下载_IOS = IOSApp,
+		期望APP下载_安卓 = AndroidApp,
+		期望发现 = 0x20000019,
+		// 033 TargetingAdd: the message objective it starts on (as Msg, alias); live marketing and shopping show no
+		// value and no member of the same meaning, numbered after the largest (a choice).
+		UserMessage = Msg,
+		LiveMarketing = 0x2000001A,
+		Shopping = 0x2000001B
 	}
 }

@@ -108,6 +108,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 FastAdd.6/.7: the standard target (no value shown, numbered after the largest) and the form-component
 		// target, the form target (alias).
 		STD = 192,
-		表单组件 = 表单
+		表单组件 = 表单,
+		// 033 TargetingAdd's starting target (ad-group level data): no value shown, numbered after the largest (a choice).
+		AdGroupLevelData = 193
 	}
 }

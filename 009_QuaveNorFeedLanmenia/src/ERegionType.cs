@@ -20,6 +20,8 @@ namespace QuaveNor.Feed.Lanmenia
 		省级 = ProvAndCity,
 		区县 = Country,
 		// 033 ModuleTargetSelect: a package with no regions targets every region, unlimited (alias).
-		ALL = Unlimited
+		ALL = Unlimited,
+		// 033 TargetPackageControl: a package with no region list targets every region, unlimited (alias, as ALL).
+		AllRegion = Unlimited
 	}
 }

@@ -73,6 +73,8 @@ namespace QuaveNor.Feed.Lanmenia
 		oCPA = 26,
 		PXGame = 27,
 		跟踪APP下载链接 = 28,
-		跟踪落地页打开 = 29
+		跟踪落地页打开 = 29,
+		// 033 FastAdd.4: the track mode of a cleared conversion goal, not set (as None, alias).
+		Unknow = None
 	}
 }

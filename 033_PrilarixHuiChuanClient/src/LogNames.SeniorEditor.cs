@@ -22,6 +22,12 @@ namespace Prilarix.HuiChuan.Client
             {
                 internal const string Web_URLEdit_ExecuteError = "#Web_URLEdit_ExecuteError";
             }
+
+            // Target/TargetControl's tab-switch error text.
+            internal static class BaseModule
+            {
+                internal const string Base_Control_CtaeteShowerError = "#Base_Control_CtaeteShowerError";
+            }
         }
     }
 }

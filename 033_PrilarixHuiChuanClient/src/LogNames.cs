@@ -16,6 +16,9 @@ namespace Prilarix.HuiChuan.Client
         // MyLog.Instance.Logger / MyLog.Instance.Error, MyLog.output.Logger.
         internal static readonly LogHelper.LogInstance Instance = new LogHelper.LogInstance();
         internal static readonly LogHelper.LogInstance output = Instance;
+
+        // LOG.WriteLog(text, ex) (SearTaegetCreateControl, through its LOG alias): the error with the text.
+        internal static void WriteLog(string message, Exception ex) => Logger.Error(message, ex);
     }
 
     // MyLogger.Error (ModuleTree).

@@ -9,6 +9,7 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Common;
 using QuaveNor.Feed.Lanmenia;
 using static QuaveNor.Ellanix.Account;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -20,6 +20,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public T Data { get; set; }
 
+        // SearTaegetCreateControl's check: any state but success is a failure (as 039's Result.IsFail).
+        public bool IsFail() => State != ResultState.Success;
+
         public Result<T> Fail(string message)
         {
             return Fail(0, message);

@@ -11,6 +11,7 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Model;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
+using LOG = Prilarix.HuiChuan.Client.MyLog;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -67,7 +68,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // replaces them, Delete removes matches.
             switch (dlg.Result.Data.NegativeWords.vType)
             {
-                case EEditType.Add:
+                case Prilarix.HuiChuan.Model.EEditType.Add:
                     if (dlg.Result.Data.NegativeWords.words != null && dlg.Result.Data.NegativeWords.words.Count > 0)
                     {
                         foreach (var data in dlg.Result.Data.NegativeWords.words)
@@ -82,12 +83,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                     }
                     break;
-                case EEditType.Edit:
+                case Prilarix.HuiChuan.Model.EEditType.Edit:
                     // Edit takes the dialog's list as is, so a null or empty list clears the words
                     // and the count below becomes zero.
                     mNegativeWord.NegativeWords.words = dlg.Result.Data.NegativeWords.words;
                     break;
-                case EEditType.Delete:
+                case Prilarix.HuiChuan.Model.EEditType.Delete:
                     if (dlg.Result.Data.NegativeWords.words != null && dlg.Result.Data.NegativeWords.words.Count > 0)
                     {
                         // Deleting from a list that was never loaded does nothing.
@@ -109,7 +110,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             #region 精确否词
             switch (dlg.Result.Data.ExactNegativeWords.vType)
             {
-                case EEditType.Add:
+                case Prilarix.HuiChuan.Model.EEditType.Add:
                     if (dlg.Result.Data.ExactNegativeWords.words != null && dlg.Result.Data.ExactNegativeWords.words.Count > 0)
                     {
                         foreach (var data in dlg.Result.Data.ExactNegativeWords.words)
@@ -124,10 +125,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                     }
                     break;
-                case EEditType.Edit:
+                case Prilarix.HuiChuan.Model.EEditType.Edit:
                     mNegativeWord.ExactNegativeWords.words = dlg.Result.Data.ExactNegativeWords.words;
                     break;
-                case EEditType.Delete:
+                case Prilarix.HuiChuan.Model.EEditType.Delete:
                     if (dlg.Result.Data.ExactNegativeWords.words != null && dlg.Result.Data.ExactNegativeWords.words.Count > 0)
                     {
                         foreach (var data in dlg.Result.Data.ExactNegativeWords.words)

@@ -193,5 +193,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 				Logger.Log.Error("创建广告目标可控制组件显示成本优化发生错误！", ex);
 			}
 		}
+
+		// Target/TargetControl's name for the same switch (true shows the filter, as TargetPackageControl's).
+		public void CollpasedConvertFilter(bool aValue) => ShowConvertFilter(aValue);
 	}
 }

@@ -7,6 +7,7 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

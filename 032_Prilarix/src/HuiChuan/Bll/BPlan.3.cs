@@ -234,7 +234,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectTarPackage(long accId, long packageId, SqlColumn[] columns)
+        public static DataReader SelectTarPackage(long accId, long packageId, params SqlColumn[] columns)
         {
             // The package is turned into its targeting hash first, and the rows are then matched
             // by that hash. This costs two queries per call.

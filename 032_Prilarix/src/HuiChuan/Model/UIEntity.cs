@@ -21,6 +21,8 @@ namespace Prilarix.HuiChuan.Model
         Add,//新增
         Replace,//替换
         Delete,//删除
+        // 033 SearTaegetCreateControl's negative-word edit: Edit takes the dialog's list in place of the words, as Replace (alias).
+        Edit = Replace,
     }
 
     /// <summary>

@@ -1,0 +1,64 @@
+// The names FastAdd.3 (the batch delivery/app/package/template-mode edits) and FastAdd.4 (the batch conversion
+// goal, track and filter edits) call that no built file holds, handing on to what the client already does.
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using log4net;
+using Prilarix.Common;
+using Prilarix.Control;
+using Prilarix.HuiChuan.Model.AddModel;
+using QuaveNor.Feed.Lanmenia;
+using QuaveNor.Feed.Lanmenia.Model;
+
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    public partial class FastAdd
+    {
+        // .3's template-mode edit hands each account's result on as .4's goal edit does: the whitelisted accounts'
+        // conversion info to BatchModifyConvertInfo, the others' chosen goal to BatchModifyTransfromGoal.
+        private void BatchModify_TemplateMode(List<MFastAdd> rows, PlanConvertInfoType value) => BatchModifyConvertInfo(rows, value);
+
+        private void SelectTemplateMode(List<MFastAdd> rows, KeyValueItem value) => BatchModifyTransfromGoal(rows, value);
+
+        // .3's prefill of an account's box with its one selected row: the row's current goal, as .4 prefills ModuleConvert.
+        private void SetPreValueBox(ModuleAccVideo box, MFastAdd row)
+        {
+            var goal = GetConvertGoalItem(row);
+            if (goal != null)
+                box.SetValue(goal);
+        }
+    }
+
+    // FastAdd.3's error box (text, title, cancel button): JwMessageBox with the error image.
+    internal static class JwxMessageBox
+    {
+        internal static MessageBoxResult ShowError(string aText, string aTitle, bool aShowCancel)
+            => JwMessageBox.Show(aText, aTitle, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK, JwMessageBoxImage.Error);
+    }
+
+    // FastAdd.3: the objective's default targeting when the rows of an account hold different packages; the built
+    // default model (BPlanEditorTargeting.GetDefaultModel), which sets no objective-dependent field.
+    internal static class EObjectiveTypeTargetingExtensions
+    {
+        internal static Targeting GetTargeting(this EObjectiveType objectiveType) => Prilarix.HuiChuan.Bll.BPlanEditorTargeting.GetDefaultModel();
+    }
+}
+
+namespace Prilarix.HuiChuan.Client
+{
+    // __ZLog.Log (FastAdd.4): the client's shared logger.
+    internal static class __ZLog
+    {
+        internal static ILog Log => HuiChuan.Client.Log.Logger;
+    }
+}
+
+namespace Prilarix.HuiChuan.Model
+{
+    internal static partial class Global
+    {
+        // Global.AppMessageBox(text, caption, cancel) (FastAdd.4's failure messages): a JwMessageBox with that caption.
+        internal static MessageBoxResult AppMessageBox(string aText, string aCaption, bool aShowCancel)
+            => JwMessageBox.Show(aText, aCaption, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK);
+    }
+}
