@@ -69,7 +69,7 @@ namespace QuaveNor.Feed.Lanmenia
 		EXPLORE = 536870912,
 		// 033 TargetingAdd/FastAdd.3: the feed (Moment) mode opens the feed targeting editor, as Feed; the keyword-auto
 		// mode FastAdd.3 fixes opens the keyword (search) editor, as 关键词 (aliases).
-		Moment = Feed,
-		关键词自动 = Search
+		[AttachBinderData("信息流模式")] Moment = Feed,
+		[AttachBinderData("搜索模式")] 关键词自动 = Search
 	}
 }

@@ -75,6 +75,6 @@ namespace QuaveNor.Feed.Lanmenia
 		跟踪APP下载链接 = 28,
 		跟踪落地页打开 = 29,
 		// 033 FastAdd.4: the track mode of a cleared conversion goal, not set (as None, alias).
-		Unknow = None
+		[AttachBinderData("未设置")] Unknow = None
 	}
 }
