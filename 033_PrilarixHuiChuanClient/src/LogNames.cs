@@ -294,6 +294,12 @@ namespace Prilarix.HuiChuan.Client
     {
         internal static void Error(string message, Exception ex) => Log.Logger.Error(message, ex);
     }
+
+    // ApplicationLogo.JwLog (FastAdd.8): the same log under that name.
+    internal static class ApplicationLogo
+    {
+        internal static ILog JwLog => Log.Logger;
+    }
 }
 
 namespace Prilarix.HuiChuan.Client.MyLoger

@@ -619,6 +619,8 @@ namespace Prilarix.HuiChuan.Client
                 return 0;
             }
         }
+        // FastAdd.7's name for UpdateProcedural (the published procedural creatives' local rows).
+        internal static int SavePlan(DBIndex dBIndex, ProceduralIdeaInfo[] objects) => UpdateProcedural(dBIndex, objects);
         /// <summary>
         /// 更新大智投稿，并且返回是否更新成功
         /// </summary>
@@ -1088,6 +1090,11 @@ namespace Prilarix.HuiChuan.Client
             }
         }
 
+        // UploadTemplateManager's names for the view-type creatives' local saves: the edited, the added and the deleted.
+        internal static int SaveModifySembotIdea(DBIndex dBIndex, IdeaInfo[] objects, Table table, ELocalMateriayType type) => UpdateViewTypeMaterial(dBIndex, objects, table, type);
+        internal static int SaveAddSembotIdea(List<long> idList, List<Command> commands, DBIndex dBIndex, long ideaId, long xiaoluIdeaId, int? state, Table table, ELocalMateriayType type)
+            => UpdateViewTypeMaterial2Oper(idList, commands, dBIndex, ideaId, xiaoluIdeaId, state, table, type);
+        internal static int DelSembotIdea(DBIndex dbIndex, List<long> id, Table table, ELocalMateriayType type) => DeleteViewTypeMaterial(dbIndex, id, table, type);
         /// <summary>
         /// 更新类型创意模式
         /// </summary>

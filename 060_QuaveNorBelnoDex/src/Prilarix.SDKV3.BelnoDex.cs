@@ -260,6 +260,11 @@ namespace QuaveNor.BelnoDex
                 public long featureId { get; set; }
                 public string featureName { get; set;}
                 public bool include { get; set; }
+                // 033 FastAdd's name for featureId.
+                public long featureType => featureId;
+                // 033 FastAdd's feature (its app-download association style needs it); no part shows its ID: 50088, after
+                // the largest ID FastAdd's filter reads (50087), is a choice.
+                public enum EMappingType { DOWNLOAD_APP_ASSOCIATION_AD = 50088 }
             }
         }
         public class UpdateBudget

@@ -91,5 +91,9 @@ namespace Prilarix.HuiChuan
     // 032 BSEMSeniorIosApp.3 CutPlans: a cut source creative that exists on the server, deleted there once pasted (the
     // sibling families' cut marks it Delete, and .9 writes its tag row as Delete): alias.
     [AttachBinderData("删除")] Move = Delete,
+    // 033 UploadTemplateManager's names for 新增, 修改 and 删除.
+    [AttachBinderData("新增")] EAdd = Add,
+    [AttachBinderData("修改")] EModify = Update,
+    [AttachBinderData("删除")] EDelete = Delete,
   }
 }

@@ -88,7 +88,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // the same account.
                     if (!FeatureTypesData.TryGetValue(accountId, out List<GetFeatureMap.FeatureType> featureTypes))
                     {
-                        Result<GetFeatureMap.Data> FeatureMapData = GetFeatureMap.Post(
+                        QuaveNor.BelnoDex.Result<GetFeatureMap.Data> FeatureMapData = GetFeatureMap.Post(
                             Auth.GetAuth(EPlatform.BelnoDex, accountId),
                             DefaultValueConfig.mPermissionTypes
                             );
@@ -387,7 +387,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     // the item is marked as failed.
                                     if (cre.Style == EIdeaStyle.DOWNLOAD_APP_ASSOCIATION_AD)
                                     {
-                                        var featureTypeForAds = featureTypes.Find(p => p.FeatureType == (long)GetFeatureMap.FeatureType.EMappingType.DOWNLOAD_APP_ASSOCIATION_AD);
+                                        var featureTypeForAds = featureTypes.Find(p => p.featureType == (long)GetFeatureMap.FeatureType.EMappingType.DOWNLOAD_APP_ASSOCIATION_AD);
                                         if (featureTypeForAds != null && !featureTypeForAds.include)
                                         {
                                             LogHelper.Error(string.Format("{0}：推广需要应用下载自定义提醒落地页授权，目前该功能没有授权，创意将不会发布。{1},{2},{3}",

@@ -154,7 +154,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 // A null Industry passes null on, and a null result leaves Industry null rather
                 // than an empty array.
-                index_ProceduralIdeaEdit.Industry = HuiChuan.GetIndustryArray(accountId, fastAdd.Industry?.Split(';'))?.ToArray();
+                index_ProceduralIdeaEdit.Industry = HcMaterialHelper.GetIndustryIds(accountId, fastAdd.Industry?.Split(';'))?.ToArray();
                 index_ProceduralIdeaEdit.LogoId = fastAdd.IdeaLogoId;
                 index_ProceduralIdeaEdit.ComponentTypes = components.ToArray();
                 return "";
@@ -324,7 +324,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     // After a successful upload the id is read back by local path,
                                     // and a missing result keeps the id at 0 so the check below
                                     // fails the row.
-                                    var v = HuiChuan.GetVideoId2(accountId, idea.VideoUri.Uri);
+                                    var v = HcMaterialHelper.GetVideoInfoByFile(accountId, idea.VideoUri.Uri);
                                     if (v != null)
                                     {
                                         idea2.VideoId = MyConvert.ToLong(v.Key,0);
@@ -341,7 +341,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         // is uploaded like any other file below.
                         if (string.IsNullOrEmpty(idea.Image2))
                         {
-                            idea.Image2 = HuiChuan.GetVideoImageUrl(accountId, idea2.VideoId);
+                            idea.Image2 = HcMaterialHelper.GetVideoCoverPath(accountId, idea2.VideoId);
                         }
                         Return<MFileInfo> mr = QuaveNor.Feed.Lanmenia.Material.UploadImageByFile(accountId, idea.Image2);
                         if (mr.Status != EStatus.Success || mr.Data == null || string.IsNullOrEmpty(mr.Data.FileUrl))

@@ -30,8 +30,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
     public partial class FastAdd
     {
-        // AllowSubmit (GetValue, on publish): the rows' publish is FastAdd.7's InitiateRequests (true when every row went
-        // out), out of the build (another BelnoDex SDK version); until it comes in no row goes out and GetValue fails.
-        private bool AllowSubmit(List<MFastAdd> aList) => false;
+        // AllowSubmit (GetValue, on publish): the rows' publish, FastAdd.7's InitiateRequests (true when every row went out).
+        private bool AllowSubmit(List<MFastAdd> aList) => InitiateRequests(aList);
     }
 }

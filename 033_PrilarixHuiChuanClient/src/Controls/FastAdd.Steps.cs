@@ -1,4 +1,4 @@
-// FastAdd.7's calls into FastAdd.8's steps under the names .7 uses; out of the build with .7 and .8 (they come in together).
+// FastAdd.7's calls into FastAdd.8's steps under the names .7 uses.
 using System.Collections.Generic;
 using Prilarix.Common;
 using QuaveNor.Feed.Lanmenia;
@@ -14,10 +14,5 @@ namespace Prilarix.HuiChuan.Client.Controls
         private string EditProceduralIdeaInfo(long aAccountId, MFastAdd aItem, out ProceduralIdeaEdit aEdit) => CreateConfigJson(aAccountId, aItem, out aEdit);
         private string TranformIdeaInfo(IdeaGridItem aIdea, MFastAdd aItem, int aIndex, long aAccountId, List<KeyValueItem> aWildcards, ref IdeaEdit aEdit)
             => CreateIdea(aIdea, aItem, aIndex, aAccountId, aWildcards, ref aEdit);
-
-        // The batch buttons' edit, FastAdd.2's Fast, and the publish, FastAdd.7's InitiateRequests, as OpenBatchAddBtn
-        // and AllowSubmit hand on to them once those pieces are in.
-        private void OpenBatchAddBtnPieces(string aTag, List<MFastAdd> aItems) => Fast(aTag, aItems);
-        private bool AllowSubmitPieces(List<MFastAdd> aList) => InitiateRequests(aList);
     }
 }

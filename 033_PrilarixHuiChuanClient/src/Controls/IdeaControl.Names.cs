@@ -104,8 +104,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal static string MethodName() => new StackFrame(1).GetMethod().Name;
     }
 
-    // PlanBll.GetIdsByAccId(accId) (IdeaControl's title edit): the account's plans, Key the plan id and Tag its name,
-    // which the edit matches against the word in the title's angle brackets.
+    // PlanBll.GetIdsByAccId(accId) (IdeaControl's title edit; FastAdd's KeyValueBll.GetKeyValues): the account's plans,
+    // Key the plan id and Tag (and Value) its name, which the edit matches against the word in the title's angle brackets.
     internal static class PlanBll
     {
         internal static List<KeyValueItem> GetIdsByAccId(long accId)
@@ -117,7 +117,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 foreach (DataReaderItem row in reader.Read())
                 {
-                    items.Add(new KeyValueItem { Key = MyConvert.ToString(row[HcData.PlanList.PlanId]), Tag = MyConvert.ToString(row[HcData.PlanList.PlanName]) });
+                    items.Add(new KeyValueItem { Key = MyConvert.ToString(row[HcData.PlanList.PlanId]), Value = MyConvert.ToString(row[HcData.PlanList.PlanName]), Tag = MyConvert.ToString(row[HcData.PlanList.PlanName]) });
                 }
             }
             return items;

@@ -20,6 +20,9 @@ using System.Net;
 using System.Threading;
 using Prilarix.ExControl.Controls.ExSelector;
 using static Prilarix.Data.V3.HuiChuan;
+using Prilarix.Common.Extensions;
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Manager
 {
@@ -397,7 +400,7 @@ namespace Prilarix.HuiChuan.Client.Manager
 
                 Log.Error("原图片：");
 
-                Return<Cloud.MFileInfo> imageInfo = null;
+                Return<QuaveNor.MFileInfo> imageInfo = null;
                 var info = Prilarix.Data.V3.Ellanix.DataCache.UserId;
                 imageInfo = Material.UploadImageByFile(aAccountID, aUrl);
                 Log.Error("服务器1：");
@@ -456,7 +459,7 @@ namespace Prilarix.HuiChuan.Client.Manager
 
                 Log.Error("原图片：");
 
-                Return<Cloud.MFileInfo> imageInfo = null;
+                Return<QuaveNor.MFileInfo> imageInfo = null;
                 var path1 = ImageSelector.getConfigIniPath(Prilarix.Data.V3.Ellanix.DataCache.UserId);
                 // The MD5-to-name map is read from the user's ini file; fileName falls back to the
                 // file's own name when the map has no entry.

@@ -67,6 +67,8 @@ namespace QuaveNor
         // 013 ReportMaterialControl: the folder of the report's small video previews, as 065's (PhotosMiddle).
         报表小图 = PhotosMiddle,
         // 033 ModuleIdeaContentNew: its recent-video folder, the video type
-        TypeVideo = Video
+        TypeVideo = Video,
+        // 033 UploadTemplateManager: the folder of the day's downloaded app pictures; no value shown, numbered after the largest.
+        EToday = 287
     }
 }

@@ -302,5 +302,8 @@ namespace QuaveNor
         // 033 VideoControl asks the limit of its video shares under the material 视频: the video.
         [AttachBinderData("视频")]
         视频 = Video,
+        // 033 UploadTemplateManager's name for the creative.
+        [AttachBinderData("创意")]
+        EIdea = Idea,
     }
 }

@@ -89,5 +89,12 @@ namespace QuaveNor
         Share = 12,
         // 033 VideoControl's name for the share (共享).
         共享 = Share,
+        // 033 UploadTemplateManager's names for the add, update and delete limits.
+        [AttachBinderData("添加")]
+        EAdd = Add,
+        [AttachBinderData("更新")]
+        EModify = Update,
+        [AttachBinderData("删除")]
+        EDelete = Delete,
     }
 }

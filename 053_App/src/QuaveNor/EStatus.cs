@@ -120,5 +120,7 @@ namespace QuaveNor
         NetworkError = WebFail,
         // 033 MainControl: an account info reply refused for want of permission, the authorisation failure.
         NoPermission = AuthFail,
+        // 033 UploadTemplateManager's name for Success.
+        EOk = Success,
     }
 }

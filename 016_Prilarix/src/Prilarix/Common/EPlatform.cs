@@ -105,6 +105,8 @@ namespace Prilarix.Common
     [AttachBinderData("百度搜索")] 百度 = Baidu,
     [AttachBinderData("超级汇川")] 慧聪 = HuiChuan,
     [AttachBinderData("超级汇川")] Hc = HuiChuan,
+    // 033 UploadTemplateManager's name for HuiChuan.
+    [AttachBinderData("超级汇川")] EtHuiChuan = HuiChuan,
     // Names 024 (SEM DataMethods) uses, each the platform its name plainly says: BD/BaiDu Baidu, velsalix Velsalix,
     // SheMa (神马) Velsalix, Soaguo Sogou, Douyin the Douyin platform (DouYinFeed).
     [AttachBinderData("百度搜索")] BD = Baidu,
