@@ -130,6 +130,9 @@ namespace Prilarix.ExControl
 		FixedBid = Price,
 		OcpcBid = 28,
 		// 033 FastAdd.6: no limit, as NotLimit (alias).
-		无限额 = NotLimit
+		无限额 = NotLimit,
+		// 033 FastAdd.2's budget edit: a change of the value, and a fixed value (RULINGS 4: aliases).
+		变 = ChangePrice,
+		定值 = Price
 	}
 }

@@ -183,11 +183,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                         items[i].AccountId = acc.Key;
                         items[i].AccName = acc.Value;
 
-                        items[i].Group.GroupId = BGroup.SelectIdValueByName(l_acc_id, items[i].PlanName);
+                        items[i].Group.GroupId = BGroup.SelectIdValueByName(l_acc_id, items[i].GroupName);
 
                         if (items[i].Plan != null)
                         {
-                            items[i].Plan.PlanId = BPlan.SelectedIDValueByName(l_acc_id, items[i].Group.GroupId, items[i].GroupName);
+                            items[i].Plan.PlanId = BPlan.SelectedIDValueByName(l_acc_id, items[i].Group.GroupId, items[i].PlanName);
                             if (items[i].Plan.Targetings != null && items[i].Plan.Targetings[0] != null)
                             {
                                 // A package id of zero means no saved targeting package is linked,
@@ -235,7 +235,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 ModuleName dialog = new ModuleName();
                 // The value is written only when the dialog submits; closing it leaves the row
                 // unchanged, and Verify is not called on this path.
-                dialog.ClickSubmit += (s, e) => fun(dialog.GetValue(), selected);
+                dialog.ClickSubmit += (s, e) => { var r = dialog.GetValue(); fun(r.Data, selected); return r; };
                 dialog.SetValue(header);
                 ShellWindow.PopupShowDialog(title, dialog, Window.GetWindow(this));
             }
@@ -296,7 +296,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 // Unlike the switch and batch-text editors, this applies the value on submit and
                 // does not call Verify on the rows.
-                dialog.ClickSubmit += (s, e) => selected.ForEach(item => fun(dialog.GetValue(), item));
+                dialog.ClickSubmit += (s, e) => { var r = dialog.GetValue(); selected.ForEach(item => fun(r.Data, item)); return r; };
                 dialog.SetValue(price);
                 ShellWindow.PopupShowDialog(title, dialog, Window.GetWindow(this));
             }
@@ -359,7 +359,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     // A dialog can close with true yet carry a failed or empty result, so this is
                     // checked before any row is changed.
-                    if (win.Result == null || win.Result.State != Common.Model.EApiResultState.成功 || win.Result.Data == null)
+                    if (win.Result == null || win.Result.State != ResultState.成功 || win.Result.Data == null)
                     {
                         JwMessageBox.Show("未选中有效的修改配置");
                         return;

@@ -16,6 +16,11 @@ using Prilarix.Data.V3.Huichuan;
 using QuaveNor.Model;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate;
 using Newtonsoft.Json.Linq;
+// The row's plan and schedule (MFastAdd.Plan), the client's show modes (Default, Accuracy) and the schedule popup.
+using PlanEdit = QuaveNor.Feed.Lanmenia.Model.PlanEdit;
+using ScheduleType = QuaveNor.Feed.Lanmenia.Model.ScheduleType;
+using EShowMode = Prilarix.HuiChuan.Common.EShowMode;
+using ModuleScheduleNew = Prilarix.LanmeNia.Client.Controls.ModuleScheduleNew;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -112,11 +117,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                         return;
                     }
                     var mv = module.Result.Data;
-                    var date = mv.BeginDate.ToString("yyyy-MM-dd") + " 至 " + mv.EndDate.ToString("yyyy-MM-dd");
+                    var date = mv.BeginDate?.ToString("yyyy-MM-dd") + " 至 " + mv.EndDate?.ToString("yyyy-MM-dd");
                     // 2099-01-01 is the sentinel for an open-ended plan. The multi-row default
                     // uses the same date, so saving it untouched shows "长期投放" instead of a date
                     // range.
-                    if (mv.EndDate.Date == new DateTime(2099, 1, 1)) { date = "长期投放"; }
+                    if (mv.EndDate?.Date == new DateTime(2099, 1, 1)) { date = "长期投放"; }
                     var planTime = MyJson.SerializeObject(mv.Schedules);
                     var time = "自定义投放";
                     // The serialized schedule is compared as exact text against known shapes. Any
@@ -241,7 +246,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     // Returning on a missing, unsuccessful or empty result leaves rows untouched
                     // even after the dialog closed with true.
-                    if (module.Result == null || module.Result.State != Result.ResultState.Success || module.Result.Data == null)
+                    if (module.Result == null || module.Result.State != ResultState.Success || module.Result.Data == null)
                     {
                         return;
                     }
@@ -302,15 +307,15 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // dialog opens.
                 if (aSelectedItems[0].IdeaType == EIdeaType.ProceduralIdea)
                 {
-                    var win = new ProceduralIdeaContent() { Width = 820, Height = 400 };
-                    win.GetAccIdsFunc += () => { return ListSelectedItems?.Select(f => f.AccountId).ToList(); };
+                    var pwin = new ProceduralIdeaContent() { Width = 820, Height = 400 };
+                    pwin.GetAccIdsFunc += () => { return ListSelectedItems?.Select(f => MyConvert.ToLong(f.AccountId)).ToList(); };
                     if (aSelectedItems.Count == 1)
                     {
-                        win.SetValue(aSelectedItems[0].ProceduralIdeaItem);
+                        pwin.SetValue(aSelectedItems[0].ProceduralIdeaItem);
                     }
-                    if (ShellWindow.PopupShowDialog("维护创意内容", win, GetWindow(this)))
+                    if (ShellWindow.PopupShowDialog("维护创意内容", pwin, GetWindow(this)))
                     {
-                        var result = win.Result;
+                        var result = pwin.Result;
                         if (result == null || result.Data == null) { return; }
                         AssignmentIdeaProperties(aSelectedItems, result.Data);
                     }
@@ -402,7 +407,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 return null;
             }
-            return v.Select(f => f.AccountId).ToList();
+            return v.Select(f => MyConvert.ToLong(f.AccountId)).ToList();
         }
         private void IdeaLogoClick(List<MFastAdd> aSelectedItems)
         {
@@ -412,7 +417,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 var module = new ModuleFastIdeaLogo();
                 // Duplicate accounts are removed so that logos are looked up once per account.
-                List<long> alist = aSelectedItems.Select(v => v.AccountId).Distinct().ToList();
+                List<long> alist = aSelectedItems.Select(v => MyConvert.ToLong(v.AccountId)).Distinct().ToList();
                 if (aSelectedItems.Count == 1)
                 {
                     module.SetValue(aSelectedItems[0].IdeaLogoId);

@@ -55,9 +55,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
 
 
-        // The batch buttons and a row's button (wired by FastAdd.9's column templates): the edit named by the tag is
-        // FastAdd.2's Fast, out of the build; until it comes in the rows stay as they are.
-        private void OpenBatchAddBtn(string aTag, List<MFastAdd> aItems) { }
+        // The batch buttons and a row's button (wired by FastAdd.9's column templates): the edit named by the tag,
+        // FastAdd.2's Fast.
+        private void OpenBatchAddBtn(string aTag, List<MFastAdd> aItems) => Fast(aTag, aItems);
 
         // The toolbar and panels as the rows stand: data shown when rows exist, publish and retry when they can run.
         private void UpdatebtnBachAddfd()

@@ -181,6 +181,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// list.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        // ClonesTo<T>() (FastAdd.5's IdeaClick): the copy under the name and form it calls.
+        public T ClonesTo<T>() where T : IdeaGridItem => (T)Copy();
+
         public IdeaGridItem Copy()
         {
             return new IdeaGridItem()

@@ -2418,6 +2418,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 this.ideaTypeVal = value;
             }
         }
+
+        // VCustomType (FastAdd.5's IdeaClick: rows of one kind of custom idea are edited together): the numeric idea type.
+        public int? VCustomType => this.ideaTypeVal;
         private string source;
         /// <summary>
         /// 素材来源

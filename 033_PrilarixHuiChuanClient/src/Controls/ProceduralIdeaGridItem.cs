@@ -16,6 +16,16 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// A copy with lists of its own holding the same rows and titles; a null list stays null.
         /// </summary>
+        // Clone() (FastAdd.5's AssignmentIdeaProperties): the copy under the name it calls.
+        public ProceduralIdeaGridItem Clone() => CopyGrid();
+
+        // IdeaContentStr (FastAdd.5, the row's idea summary): its materials by kind, in the form the import writes it
+        // (ExportHelper.6), counted as MFastAdd.Verify tells the kinds apart (video styles, three pictures, the rest single).
+        public string IdeaContentStr => string.Format("创意样式：单图{0}个、三图{1}个、视频{2}个",
+            IdeaSource?.Count(s => s.Style != QuaveNor.Feed.Lanmenia.EIdeaStyle.Three && s.Style != QuaveNor.Feed.Lanmenia.EIdeaStyle.Screen && s.Style != QuaveNor.Feed.Lanmenia.EIdeaStyle.InScreen) ?? 0,
+            IdeaSource?.Count(s => s.Style == QuaveNor.Feed.Lanmenia.EIdeaStyle.Three) ?? 0,
+            IdeaSource?.Count(s => s.Style == QuaveNor.Feed.Lanmenia.EIdeaStyle.Screen || s.Style == QuaveNor.Feed.Lanmenia.EIdeaStyle.InScreen) ?? 0);
+
         public ProceduralIdeaGridItem CopyGrid()
         {
             return new ProceduralIdeaGridItem()

@@ -22,6 +22,8 @@ namespace Prilarix.HuiChuan.Common
 
         // 033 MFastAdd: the ordinary (custom) creative, as against the procedural one (alias).
         Common = Custom,
+        // 033 FastAdd.5's IdeaClick: the procedural creative under that name (alias).
+        ProceduralIdea = Procedural,
     }
 
     /// <summary>
@@ -411,6 +413,8 @@ namespace Prilarix.HuiChuan.Common
         DoubleColumn = 7,
         Mix = 8,
         Default = 9,
+        // FastAdd.5's RegionClick stores this text in the row and reads "精准" back as Accuracy.
+        [AttachBinderData("精准")]
         Accuracy = 10,
         Normal = 11,
         DeepExplore = 12,
