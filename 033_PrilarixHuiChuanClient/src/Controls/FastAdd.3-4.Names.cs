@@ -36,11 +36,11 @@ namespace Prilarix.HuiChuan.Client.Controls
             => JwMessageBox.Show(aText, aTitle, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK, JwMessageBoxImage.Error);
     }
 
-    // FastAdd.3: the objective's default targeting when the rows of an account hold different packages; the built
-    // default model (BPlanEditorTargeting.GetDefaultModel), which sets no objective-dependent field.
+    // FastAdd.3: the objective's default targeting when the rows of an account hold different packages (FastAdd.2's
+    // BLocalTargetingTemplate.GetDefaultTargeting, on BPlan).
     internal static class EObjectiveTypeTargetingExtensions
     {
-        internal static Targeting GetTargeting(this EObjectiveType objectiveType) => Prilarix.HuiChuan.Bll.BPlanEditorTargeting.GetDefaultModel();
+        internal static Targeting GetTargeting(this EObjectiveType objectiveType) => Prilarix.HuiChuan.Bll.BPlan.GetDefaultTargeting(objectiveType);
     }
 }
 
