@@ -191,6 +191,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Vertical = VerticalVideo,
 		IMAGE_1080_1920 = 0x40000005,
 		IMAGE_BANNER_640_300 = 0x40000006,
-		IMAGE_BANNER_300_400 = 0x40000007
+		IMAGE_BANNER_300_400 = 0x40000007,
+		// 033 FastAdd.10's strengthened banner idea (强化推广创意, pictures 2 and 3 required): no value shows, numbered after the largest.
+		BannerStrongPlus = 0x40000008
 	}
 }

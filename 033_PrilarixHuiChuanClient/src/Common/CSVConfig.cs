@@ -39,6 +39,18 @@ namespace Prilarix.HuiChuan.Client.Common
         /// </summary>
         public static CsvConfiguration GetConfig(int maxRow) => GetConfig();
 
+        // GetConfig(out hasHeader) (FastAdd.9's header read): the default layout, and whether it takes the first row as the header.
+        public static CsvConfiguration GetConfig(out bool hasHeaderRecord)
+        {
+            var config = GetConfig();
+            hasHeaderRecord = config.HasHeaderRecord;
+            return config;
+        }
+
+        // SetWrite(file, headers) (FastAdd.9's CSV import): the header row read from a file, kept under the file's name.
+        internal static readonly System.Collections.Generic.Dictionary<string, string[]> WriteHeaders = new System.Collections.Generic.Dictionary<string, string[]>();
+        public static void SetWrite(string fileName, string[] headers) => WriteHeaders[fileName] = headers;
+
         public static CsvConfiguration GetConfig(bool hasHeaderRecord)
         {
             var config = GetConfig();

@@ -23,6 +23,7 @@ using System.Linq.Expressions;
 using System.Threading;
 using System.Windows;
 using Newtonsoft.Json;
+using EIdeaStyle = QuaveNor.Feed.Lanmenia.EIdeaStyle;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -172,6 +173,53 @@ namespace Prilarix.HuiChuan.Client.Controls
         #endregion
 
         #region 命令
+        private IResult UpdateUrlCommad(UserControlPopup.ButtonType a, UserControlPopup data)
+        {
+            var updateControl = (ModuleName)data;
+            var result = updateControl.Result;
+            // The URL is lower-cased and trimmed before being written to every selected row.
+            string text = result.Data.ToLower().Trim();
+            List<MFastAdd> aSelected = ((JwDataGrid)DataGrid_Import).GetSelectedDataList<MFastAdd>();
+
+            foreach (var item in aSelected)
+            {
+                item.SchemeUrl = text;
+
+                // Only the first objective receives the URL, and Verify runs only when that
+                // objective exists; rows without a plan keep their old validation state.
+                if (item.Plan != null && item.Plan.Objectives != null && item.Plan.Objectives[0] != null)
+                {
+                    item.Plan.Objectives[0].SchemeUrl = text;
+                    item.Verify();
+                }
+            }
+
+            TrackingManager.ClickAsync(ETrackCode.Work, 3002001L, TrackingConst.MODULE_FRAME_FASTADDEDUI, "");
+
+            return result;
+        }
+
+        /// <summary>
+        /// aAction applies the bid change to each row, then Verify revalidates that row.
+        /// </summary>
+        private IResult UpdatePrice(UserControlPopup.ButtonType a, UserControlPopup data, List<MFastAdd> aSelectedItems, Action<MEditPriceItem, MFastAdd> aAction)
+        {
+            var win = (ModuleBid)data;
+            var result = win.Result;
+            foreach (var item in aSelectedItems)
+            {
+                aAction?.Invoke(result.Data, item);
+                item.Verify();
+            }
+
+
+            TrackingManager.ClickAsync(ETrackCode.Work,
+                3002001L,
+                TrackingConst.MODULE_FRAME_FASTADDEDUI, "");
+
+
+            return result;
+        }
 
         /// <summary>
         /// With aDefaultSelect the dialog's whole result list is applied; otherwise only the ideas

@@ -125,6 +125,29 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
+        /// <summary>
+        ///     修改推广单元预算
+        /// </summary>
+        /// <param name="value"></param>
+        /// <param name="item"></param>
+        void ChangeGroupBudget(MEditPriceItem value, MFastAdd item)
+        {
+            try
+            {
+                if (item.Group == null) item.Group = new GroupEdit();
+                // The unlimited budget type is stored as -1 in the edit model and shown as "无限额"
+                // in the grid; any other value is shown with two decimals, for example 100 becomes
+                // "100.00".
+                item.Group.Budget = value.Type == EEditPriceType.无限额 ? -1 : value.Value;
+                item.GroupBudget = value.Type == EEditPriceType.无限额
+                    ? "无限额"
+                    : value.Value.ToString("F");
+            }
+            catch (Exception ex)
+            {
+                Log4NetHelper.Error("ChangeGroupBudget", ex);
+            }
+        }
 
         /// <summary>
         ///     修改推广单元状态
@@ -281,6 +304,33 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
+        /// <summary>
+        ///     推广目标
+        /// </summary>
+        /// <param name="value"></param>
+        void OptTargetChecked(KeyValueItem value)
+        {
+            try
+            {
+                int objectiveInt = JwGroupBox_Objective.GetSelectedKey<int>();
+
+                // A key of -1 means the "all objectives" option; the publish button is visible
+                // only in that view.
+                VisiblePublishButton?.Invoke(objectiveInt == -1);
+
+                if (objectiveInt == -1)
+                    BwT5enMJ9i = null;
+                else
+                    BwT5enMJ9i = (EObjectiveType) objectiveInt;
+
+                FilterDataGrid();
+                RebindAccountList();
+            }
+            catch (Exception ex)
+            {
+                Log4NetHelper.Error("OptTargetChecked", ex);
+            }
+        }
 
         /// <summary>
         ///     设置转化目标
@@ -412,6 +462,61 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
+        /// <summary>
+        ///     过滤 DataGrid 数据
+        /// </summary>
+        void FilterDataGrid()
+        {
+            try
+            {
+                int objectiveInt = JwGroupBox_Objective.GetSelectedKey<int>();
 
+                // The view list is rebuilt from the full list each time; -1 shows every row, and
+                // any other key shows only rows whose objective matches it.
+                qUt5yE13YG.Clear();
+                foreach (MFastAdd fastAdd in CPG5xgKgWp)
+                    if (objectiveInt == -1 || (int) fastAdd.VObjective == objectiveInt)
+                        qUt5yE13YG.Add(fastAdd);
+                DataGrid_Import.ToRefreshData();
+            }
+            catch (Exception ex)
+            {
+                Log4NetHelper.Error("FilterDataGrid", ex);
+            }
+        }
+
+        #region IResultFilter<MFastAddInfo> 成员
+
+        /// <summary>
+        ///     导入数据源
+        /// </summary>
+        public bool MdataSoure(bool fs, int booInt = 0) 
+        {
+            // With fs false and booInt 0, this reports whether rows exist. fs true turns the
+            // data-source mode on and returns true. fs false with booInt 1 drops the row list and
+            // returns false.
+            if (!fs && booInt==0)
+            {
+                 tsmDataSour = false;
+                  
+                if (CPG5xgKgWp != null && CPG5xgKgWp.Count > 0)
+                return true;
+            }
+            else
+            {
+                if (fs) 
+                {
+                    tsmDataSour = true;
+                    return true;
+                }
+                else if (!fs && booInt == 1) 
+                {
+                    CPG5xgKgWp = null;
+                    tsmDataSour = false;
+                }
+            }
+            return false;
+        }
+        #endregion
     }
 }

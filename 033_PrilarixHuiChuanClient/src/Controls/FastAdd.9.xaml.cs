@@ -269,4 +269,46 @@ public partial class FastAdd : UserControlPopup, IResultFilter<MFastAddInfo>
 		return list;
 	}
 
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void UpdateObjectiveCount()
+	{
+		int num = 0;
+		int num2 = 0;
+		int num3 = 0;
+		foreach (IGrouping<EObjectiveType, MFastAdd> group in CPG5xgKgWp.GroupBy((MFastAdd o) => o.VObjective))
+		{
+			switch (group.Key)
+			{
+			case EObjectiveType.Leads:
+				num3 = group.Count();
+				break;
+			case EObjectiveType.Visited:
+				num2 = group.Count();
+				break;
+			case EObjectiveType.SalesOrder:
+				num = group.Count();
+				break;
+			}
+		}
+		JwGroupBox_Objective.ItemsText = $"全部：{CPG5xgKgWp.Count}个，转化线索：{num3}个，访问：{num2}个，下单：{num}个";
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void SetButtonEnabled(bool aIsEnabled)
+	{
+		((UIElement)(object)JwButton_Import).IsEnabled = aIsEnabled;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void RefreshImportList()
+	{
+		RefreshGrid();
+		UpdateObjectiveCount();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void EnableImportButton()
+	{
+		SetButtonEnabled(aIsEnabled: true);
+	}
 }

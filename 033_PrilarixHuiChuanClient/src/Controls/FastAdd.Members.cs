@@ -29,10 +29,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         // Ph655rc7cW: the uploaded videos' ids.
         private VideoIdeaManagement Ph655rc7cW => mVManagement;
 
-        // The import grid's columns from their configs: the plain text column, as FastAdd.9's CreateColumn writes its
-        // "viewpage" columns (CreateColumn's templated columns wait on FastAdd.9, out of the build).
-        private ExGridMemColumn GetExColumnByCode(ExColumnConfigModel aModel)
-            => new ExGridMemColumn(aModel.Name, (string)aModel.ColumnName, default(ExTemplateType), true, null, null, null, 150.0, null, null);
+        // The import grid's columns from their configs: FastAdd.9's CreateColumn (the state filter, the templated columns
+        // with their row and header buttons, the plain "viewpage" columns).
+        private ExGridMemColumn GetExColumnByCode(ExColumnConfigModel aModel) => CreateColumn(aModel);
 
         // The rows shown again under the chosen objective.
         private void LoadData(bool aRefresh) => FilterDataGrid();
@@ -91,7 +90,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             var rows = QkR5ZERGFS;
             var module = new ModuleFastIdeaContent();
-            // The write-back to the rows, UpdateIdeaContentAction, is FastAdd.10's (out of the build): the dialog shows, the rows stay.
+            // The dialog's submit writes the ideas back to the checked rows (FastAdd.10's UpdateIdeaContentAction).
+            module.ClickSubmit += (a, d) => UpdateIdeaContentAction(a, d, rows, aDefaultSelect);
             ShellWindow.PopupShowDialog(aTitle, module, Window.GetWindow(this));
         }
         private void btnImportIdea_Click(object sender, RoutedEventArgs e) => JwButton_Import_Click(sender, e);
