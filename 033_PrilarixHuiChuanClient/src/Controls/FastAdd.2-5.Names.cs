@@ -27,14 +27,16 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         // Win_ClickSubmit as the popups' submit calls it (FastAdd.5's IdeaClick and UpdateVideoClick): the link popup writes its
         // address to the checked rows as the address edit does (UpdateUrlCommad); the idea dialog's write-back to the rows is
-        // FastAdd.10's UpdateIdeaContentAction (out of the build), until then its checked result closes it.
+        // FastAdd.10's UpdateIdeaContentAction (OpenIdeaContent hooks it); here its checked result closes it.
         private IResult Win_ClickSubmit(UserControlPopup.ButtonType a, UserControlPopup data) => data is ModuleName ? UpdateUrlCommad(a, data) : data.ResultFilter();
 
-        // Fast's edits whose work stands in pieces out of this build (FastAdd.6's SetOptTarget: FastAdd.2-5.Pieces.cs, which
-        // comes in with FastAdd.6); a partial method with no body yet is a call that does nothing.
-        partial void FeedBatch(List<MFastAdd> aItems, EOptTarget aOptTarget, EDelivery aDelivery);
-        // RefreshIds (after an account change, before Verify) and EditAddCpc (成本撬动): no piece holds them yet.
-        partial void RefreshIds(MFastAdd aItem);
+        // FeedBatch (Fast's 修改投放配置): the chosen optimisation target and delivery on the rows, FastAdd.6's SetOptTarget.
+        private void FeedBatch(List<MFastAdd> aItems, EOptTarget aOptTarget, EDelivery aDelivery) => SetOptTarget(aItems, aOptTarget, aDelivery);
+        // RefreshIds (after an account change, before Verify): the row's account-bound values (conversion, link, app and
+        // the account's idea logo) taken again for the new account, FastAdd.6's ChangeIdeaLinkUrl, which nothing else calls.
+        private void RefreshIds(MFastAdd aItem) => ChangeIdeaLinkUrl(aItem);
+        // EditAddCpc (成本撬动): no piece holds this edit and no button or column passes that title; a partial method
+        // with no body is a call that does nothing.
         partial void EditAddCpc(List<MFastAdd> aItems);
     }
 
