@@ -191,6 +191,22 @@ namespace QuaveNor.Feed.Lanmenia
 		Vertical = VerticalVideo,
 		IMAGE_1080_1920 = 0x40000005,
 		IMAGE_BANNER_640_300 = 0x40000006,
-		IMAGE_BANNER_300_400 = 0x40000007
+		IMAGE_BANNER_300_400 = 0x40000007,
+		// 033 ExportHelper.6's names (pinyin): big, three and small pictures, horizontal, vertical and TopView videos, the
+		// vertical picture (aliases, by the fast-add cell each fills: BigPic, ThreePic, SmallPic, HorVideo, VerVideo, TopviewVideo, ShuPic).
+		DaTu = BigPic,
+		SanTu = ThreePic,
+		XiaoTu = SmallPic,
+		HengShiPin = HorizontalVideo,
+		ShuShiPin = VerticalVideo,
+		TopView = TopViewVerticalVideo,
+		ShuPic = VerticalPic,
+		// 033 ExportHelper.4's names for the same styles (aliases, by the same cells: 组图 is ThreePic above).
+		万能卡片 = BigPic,
+		大图文 = SmallPic,
+		大视频 = HorizontalVideo,
+		短视频 = VerticalVideo,
+		沉浸式视频 = TopViewVerticalVideo,
+		小图文 = VerticalPic
 	}
 }

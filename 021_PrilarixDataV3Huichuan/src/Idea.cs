@@ -9,7 +9,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// and it adds Content, Description, AttachCreative and a third image that the editor versions
     /// lack.
     /// </summary>
-    public class Idea : Table
+    public partial class Idea : Table
     {
         private readonly Column ideaId;
         public Column IdeaId

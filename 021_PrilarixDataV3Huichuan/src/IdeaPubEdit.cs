@@ -5,7 +5,7 @@ namespace Prilarix.Data.V3.Huichuan
     /// <summary>
     /// Column set for editing shared creative settings; its columns match IdeaPub one for one.
     /// </summary>
-    public class IdeaPubEdit : Table
+    public partial class IdeaPubEdit : Table
     {
         public Column PlanId { get; }
         public Column EditorTag { get; }

@@ -348,7 +348,7 @@ namespace Prilarix.HuiChuan.Client.Common
                                 var ideaId = (long)item[HuiChuan.IdeaList.IdeaId];
                                 var groupData = BGroup.Select(accId, groupId);
                                 var planData = BPlan.FeedSelect(accId, groupId, planId);
-                                var ideaData = BIdea.Select(accId, ideaId, null);
+                                var ideaData = BIdea.Select(accId, (long?)ideaId, null);
                                 // If the creative cannot be reloaded, the grid row itself is
                                 // formatted as the creative.
                                 DataReaderItem frontIdea = item;

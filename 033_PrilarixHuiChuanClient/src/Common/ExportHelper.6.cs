@@ -1,7 +1,5 @@
-using Idea = QuaveNor.Feed.Lanmenia.Idea;
 using Prilarix.Common;
 using Prilarix.Data.V3;
-using static Prilarix.Data.V3.HuiChuan;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Model;
@@ -15,9 +13,13 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Path = System.IO.Path;
 using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
+using MFileItem = Prilarix.LanmeNia.MFileItem;
+using EPlatform = QuaveNor.EPlatform;
 
 namespace Prilarix.HuiChuan.Client.Common
 {
+    using static Prilarix.Data.V3.HuiChuan;
+
     /// <summary>
     /// 导出到CSV
     /// </summary>
@@ -39,7 +41,7 @@ namespace Prilarix.HuiChuan.Client.Common
                 DeliveryMode = (EDeliveryMode)(int)dataReader2[PlanEditor.DeliveryMode],
                 OptTarget = (EOptTarget)(int)dataReader2[PlanEditor.OptTarget],
                 Delivery = (EDelivery)(int)dataReader2[PlanEditor.Delivery],
-                groupTargetUrl = Prilarix.Common.MyJson.Deserialize<List<SDK.Feed.Lanmenia.Model.UrlType>>((string)dataReader2[PlanEditorObjective.GroupTargetUrl]),
+                groupTargetUrl = Prilarix.Common.MyJson.Deserialize<List<QuaveNor.Feed.Lanmenia.Model.UrlType>>((string)dataReader2[PlanEditorObjective.GroupTargetUrl]),
                 Bids = new[]{new BidType
                 {
                     // Bid is taken as is, with no zero-to-null mapping, unlike the optional bids

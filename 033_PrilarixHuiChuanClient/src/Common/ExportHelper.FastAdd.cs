@@ -1,6 +1,6 @@
-// ExportHelper.GetFastAdd in the two forms FastAdd.xaml.cs calls: the rows of the local grid's checked items
-// (their accounts) and the rows of a fast-add CSV file (MFastAdd's CsvReader form, read as
-// 013's MFastAdd.GetList reads its template: system code page, header row, one row per line).
+// ExportHelper.GetFastAdd(fileName), the form FastAdd.xaml.cs calls beside ExportHelper.6's grid form: the rows of a
+// fast-add CSV file (MFastAdd's CsvReader form, read as 013's MFastAdd.GetList reads its template: system code page,
+// header row, one row per line).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -16,16 +16,6 @@ namespace Prilarix.HuiChuan.Client.Common
 
     public partial class ExportHelper
     {
-        // The checked rows' accounts, as formatListFromGroupData (ExportHelper.4, out: another SDK version's Idea) starts
-        // each row; its plan and idea columns come with that piece.
-        public static List<MFastAdd> GetFastAdd(ELocalMateriayType type, ExGridData datagrid)
-        {
-            var list = new List<MFastAdd>();
-            foreach (var item in datagrid.GetDataRow(datagrid.GetSelectedKeys().ToArray()))
-                list.Add(new MFastAdd { AccountId = ((long)item[HuiChuan.Account.AccountId]).ToString(), AccName = (string)item[HuiChuan.Account.AccountName] });
-            return list;
-        }
-
         public static List<MFastAdd> GetFastAdd(string fileName)
         {
             var items = new List<MFastAdd>();

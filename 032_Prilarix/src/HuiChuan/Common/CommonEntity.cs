@@ -22,6 +22,10 @@ namespace Prilarix.HuiChuan.Common
 
         // 033 MFastAdd: the ordinary (custom) creative, as against the procedural one (alias).
         Common = Custom,
+
+        // 033 ExportHelper.4: the procedural creative, and the ordinary creative of an idea row (aliases).
+        程序化创意 = Procedural,
+        通投 = Custom,
     }
 
     /// <summary>
