@@ -3,17 +3,12 @@
 // header row, one row per line).
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 using CsvHelper;
-using Prilarix.ExControl;
 using Prilarix.HuiChuan.Client.Controls;
-using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 
 namespace Prilarix.HuiChuan.Client.Common
 {
-    using HuiChuan = Prilarix.Data.V3.HuiChuan;
-
     public partial class ExportHelper
     {
         public static List<MFastAdd> GetFastAdd(string fileName)

@@ -9,8 +9,8 @@ namespace Prilarix.HuiChuan.Client.Common
     // Prilarix.HuiChuan.Client.MyLogger).
     using MyLogger = Prilarix.HuiChuan.Client.MyLog;
 
-    // GetNumContent and FullfileNameAttachNum, moved word for word from ExportHelper.6.cs (which stays out) so that
-    // the grids' exports can use them.
+    // GetNumContent and FullfileNameAttachNum, moved word for word from ExportHelper.6.cs so that the grids' exports
+    // can use them.
     public partial class ExportHelper
     {
         public static string GetNumContent(string value)

@@ -19,7 +19,8 @@ namespace Prilarix.HuiChuan.Client.Common
 
     public partial class ExportHelper
     {
-        static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(ExportHelper));
+        // .4's log: the client's log.
+        static log4net.ILog log => global::Prilarix.HuiChuan.Client.Log.Logger;
 
         // GetFastAdd's grid form: the checked rows of the local grid, as formatListFromGroupData reads them.
         static List<MFastAdd> LoadFastAdd(ELocalMateriayType type, ExGridData datagrid) => formatListFromGroupData(type, datagrid);
@@ -31,7 +32,6 @@ namespace Prilarix.HuiChuan.Client.Common
             fa.PlanBudget = (string)item[HuiChuan.PlanEditor.Budget];
             fa.PlanPause = (int)item[HuiChuan.PlanEditor.Pause] == 1 ? "暂停" : "投放";
             fa.Plan = GetPlanEdit(item, fa);
-            fa.Plan.PlanId = planId;
         }
 
         // An idea of the row (a BIdea.Select row) and a procedural idea (BProceduralIdea's row), as .6 adds them to an MFastAdd.
