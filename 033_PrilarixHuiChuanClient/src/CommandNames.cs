@@ -159,7 +159,8 @@ namespace Prilarix.HuiChuan.Client
     }
 
     // TaskListProgressHepler.OpenProgress (ComponentAutoAdd): runs one task per account behind the
-    // progress popup; the run fails when no account's task succeeds.
+    // progress popup; the run fails when every account's task fails (a task that ends in another state has run:
+    // ConvControl's tasks end in Normal whatever the platform answered, and log the failures themselves).
     internal static class TaskListProgressHepler
     {
         internal static IResult OpenProgress(List<long> items, Func<long, Progress> createTask, string title)
@@ -173,7 +174,7 @@ namespace Prilarix.HuiChuan.Client
                 {
                     var task = createTask(items[i]);
                     task.Run(progress);
-                    if (task.State == ProgressState.Success)
+                    if (task.State != ProgressState.Fail)
                     {
                         succeeded++;
                     }

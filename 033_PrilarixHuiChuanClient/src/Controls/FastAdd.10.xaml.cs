@@ -28,6 +28,23 @@ using EIdeaStyle = QuaveNor.Feed.Lanmenia.EIdeaStyle;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     #region 转换器
+    public class UrlTypeComparer : IEqualityComparer<UrlType>
+    {
+        public bool Equals(UrlType x, UrlType y)
+        {
+            if (x.targetUrl == y.targetUrl && x.siteId == y.siteId)
+                return true;
+            return false;
+        }
+
+        public int GetHashCode(UrlType obj)
+        {
+            // Hash must agree with Equals: a null targetUrl hashes as 0 and is combined with
+            // siteId, so equal pairs always hash alike.
+            return (obj.targetUrl == null ? 0 : obj.targetUrl.GetHashCode()) ^ obj.siteId.GetHashCode();
+        }
+
+    }
     public class Int2VisibilityConverter : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
