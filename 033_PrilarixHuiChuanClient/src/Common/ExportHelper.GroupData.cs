@@ -2,7 +2,6 @@
 // file holds, written from their callers on the built data layer (021 HuiChuan tables, 032 Bll, HcMaterialHelper).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Prilarix.Common;
 using Prilarix.Data.V3;
@@ -150,11 +149,11 @@ namespace Prilarix.HuiChuan.Client.Common
             public static EIdeaStyle GetVideoStyle(string cover, long accId) =>
                 IsVertical(cover) ? EIdeaStyle.VerticalVideo : EIdeaStyle.HorizontalVideo;
 
+            // QuaveNor.MaterialHelper.GetImageSize answers 0 x 0 for a missing or unreadable file (not vertical).
             static bool IsVertical(string file)
             {
-                if (string.IsNullOrEmpty(file) || !File.Exists(file)) return false;
-                using (var image = System.Drawing.Image.FromFile(file))
-                    return image.Height > image.Width;
+                var size = QuaveNor.MaterialHelper.GetImageSize(file);
+                return size.Height > size.Width;
             }
         }
     }

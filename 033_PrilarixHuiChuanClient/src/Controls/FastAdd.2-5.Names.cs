@@ -52,8 +52,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     // CustomMessageBox.ShowInfo(text, caption, showCancel) (FastAdd.5's schedule check): the information box.
     internal static class CustomMessageBox
     {
-        internal static void ShowInfo(string aText, string aCaption, bool aShowCancel) =>
-            JwMessageBox.Show(aText, aCaption, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK);
+        internal static void ShowInfo(string aText, string aCaption, bool aShowCancel) => JwMessageBox.Show(aText, aCaption, aShowCancel);
     }
 
     // TrackingClickName.Add.FastAdd.DataGridClick.* (FastAdd.5's tracking labels and the video popup's title): the

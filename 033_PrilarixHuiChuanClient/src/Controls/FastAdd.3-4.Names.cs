@@ -29,11 +29,10 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
     }
 
-    // FastAdd.3's error box (text, title, cancel button): JwMessageBox with the error image.
+    // FastAdd.3's error box (text, title, cancel button): 017's JwMessageBox.ShowError(title, text, cancel).
     internal static class JwxMessageBox
     {
-        internal static MessageBoxResult ShowError(string aText, string aTitle, bool aShowCancel)
-            => JwMessageBox.Show(aText, aTitle, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK, JwMessageBoxImage.Error);
+        internal static MessageBoxResult ShowError(string aText, string aTitle, bool aShowCancel) => JwMessageBox.ShowError(aTitle, aText, aShowCancel);
     }
 
     // FastAdd.3: the objective's default targeting when the rows of an account hold different packages (FastAdd.2's
@@ -57,8 +56,7 @@ namespace Prilarix.HuiChuan.Model
 {
     internal static partial class Global
     {
-        // Global.AppMessageBox(text, caption, cancel) (FastAdd.4's failure messages): a JwMessageBox with that caption.
-        internal static MessageBoxResult AppMessageBox(string aText, string aCaption, bool aShowCancel)
-            => JwMessageBox.Show(aText, aCaption, aShowCancel ? JwMessageBoxButton.OKCancel : JwMessageBoxButton.OK);
+        // Global.AppMessageBox(text, caption, cancel) (FastAdd.4's failure messages): JwMessageBox.Show(text, caption, cancel).
+        internal static MessageBoxResult AppMessageBox(string aText, string aCaption, bool aShowCancel) => JwMessageBox.Show(aText, aCaption, aShowCancel);
     }
 }

@@ -174,6 +174,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public string GroupName { get => cgroup_name; set => cgroup_name = value; }
 
+        // ClonesTo<T>() (FastAdd.5's IdeaClick): the copy under the name and form it calls.
+        public T ClonesTo<T>() where T : IdeaGridItem => (T)Copy();
+
         /// <summary>
         /// Keeps PgGuid (the grid key) and takes a new Guid. IdeaID and PlanName are not carried
         /// over and stay 0 and null. IdeaContent, Industry, Label and VideoUri are shared
@@ -181,9 +184,6 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// list.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        // ClonesTo<T>() (FastAdd.5's IdeaClick): the copy under the name and form it calls.
-        public T ClonesTo<T>() where T : IdeaGridItem => (T)Copy();
-
         public IdeaGridItem Copy()
         {
             return new IdeaGridItem()

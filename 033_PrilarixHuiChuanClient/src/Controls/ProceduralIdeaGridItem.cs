@@ -13,9 +13,6 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public List<string> TitlesContent { get; set; }
 
-        /// <summary>
-        /// A copy with lists of its own holding the same rows and titles; a null list stays null.
-        /// </summary>
         // Clone() (FastAdd.5's AssignmentIdeaProperties): the copy under the name it calls.
         public ProceduralIdeaGridItem Clone() => CopyGrid();
 
@@ -26,6 +23,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             IdeaSource?.Count(s => s.Style == QuaveNor.Feed.Lanmenia.EIdeaStyle.Three) ?? 0,
             IdeaSource?.Count(s => s.Style == QuaveNor.Feed.Lanmenia.EIdeaStyle.Screen || s.Style == QuaveNor.Feed.Lanmenia.EIdeaStyle.InScreen) ?? 0);
 
+        /// <summary>
+        /// A copy with lists of its own holding the same rows and titles; a null list stays null.
+        /// </summary>
         public ProceduralIdeaGridItem CopyGrid()
         {
             return new ProceduralIdeaGridItem()
