@@ -125,11 +125,15 @@ namespace QuaveNor
         }
 
         /// <summary>
-        /// The account's auth as the 008 Kuaishou Download steps take it: handed on as it is.
+        /// The account's auth as the 008 Kuaishou Download steps take it: a copy of the download's
+        /// auth with the data type under which the lists save what they fetch (Insert, the type the
+        /// sibling Toutiao lists default to; a choice, as the download screens' auths carry none).
         /// </summary>
         internal static Auth GetAuthShort(Auth auth)
         {
-            return auth;
+            var step = (Auth)auth.MemberwiseClone();
+            step.DataType = EDataType.Insert;
+            return step;
         }
 
         /// <summary>

@@ -545,9 +545,10 @@ namespace Prilarix.KuaiShou.Client.Controls
                 case 0://推广
                     {
                         // SelectionChanged bubbles from nested selectors such as combo boxes or
-                        // data grids inside the tabs. Only an event raised by a plain TabControl
-                        // is processed; the others are marked handled and skip the refresh.
-                        if (e.Source.GetType() != typeof(TabControl))
+                        // data grids inside the tabs. Only an event raised by a tab control (a
+                        // TabControl or one derived from it, as the views' JwTabControl) is
+                        // processed; the others are marked handled and skip the refresh.
+                        if (!(e.Source is TabControl))
                         {
                             e.Handled = true;
                             return;
@@ -561,7 +562,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     break;
                 case 1://物料
                     {
-                        if (e.Source.GetType() != typeof(TabControl))
+                        if (!(e.Source is TabControl))
                         {
                             e.Handled = true;
                             return;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using QuaveNor.Kuaishou;
 using QuaveNor.Model;
 using Xunit;
@@ -6,11 +8,49 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// 008 Kuaishou report download: a row of a programmatic-creative report file becomes an
+    /// 008 Kuaishou downloads. The full-account download as the KuaiShou client's DownloadSingle starts
+    /// it (DownloadManager.DownloadAccount -> MyDownload -> Download.DownloadAccountFull) against a
+    /// stand-in API on 127.0.0.1: its plan step lists with the download's own auth, so the plans reach
+    /// the data layer's plan slot. And the report download: a row of a programmatic-creative report file becomes an
     /// AdvIdeaKsReport through AdapterAdvIdeaReportFile, as the download builds it (row, header index).
     /// </summary>
     public class KuaishouDownloadTests
     {
+        [Fact]
+        public void AccountDownload_FromDownloadManager_LeavesTheListedPlansInTheStore()
+        {
+            string host = Config.ApiHost;
+            var header = QuaveNor.Auth.AuthKuaishou;
+            var slot = QuaveNor.DataManager.Methods.PlanKsInfo_AddArrayEvent;
+            var saved = new List<PlanKsInfo>();
+            var savedOnce = new ManualResetEventSlim();
+            using (var server = new StandIn(req => req.PathAndQuery.Contains("/campaign/list")
+                ? "{\"code\":0,\"message\":\"OK\",\"data\":{\"total_count\":1,\"details\":[{\"campaign_id\":7,\"campaign_name\":\"spring\"}]}}"
+                : "{\"code\":0,\"message\":\"OK\",\"data\":{\"total_count\":0,\"details\":[]}}"))
+            {
+                try
+                {
+                    Config.ApiHost = server.Url.TrimEnd('/');
+                    QuaveNor.Auth.AuthKuaishou = a => new AuthKuaishou { AccountId = a.AccountId, AccessToken = "t" };
+                    QuaveNor.DataManager.Methods.PlanKsInfo_AddArrayEvent = (a, d) => { lock (saved) saved.AddRange(d); savedOnce.Set(); return d.Length; };
+                    var group = new Prilarix.Common.ProgressGroup("快手账户");
+
+                    // DownloadSingle's call: the account's auth for a download, nothing deleted first.
+                    QuaveNor.DownloadManager.DownloadAccount(QuaveNor.Auth.GetAuth(QuaveNor.EPlatform.KuaiShou, 880077L, QuaveNor.DataOperation.Download, 0), new QuaveNor.AccountDown(), group);
+                    group.Run();
+
+                    Assert.True(savedOnce.Wait(20000));
+                    lock (saved) Assert.Equal(7L, saved[0].PlanId);
+                }
+                finally
+                {
+                    QuaveNor.DataManager.Methods.PlanKsInfo_AddArrayEvent = slot;
+                    QuaveNor.Auth.AuthKuaishou = header;
+                    Config.ApiHost = host;
+                }
+            }
+        }
+
         [Fact]
         public void AdvIdeaReportFileRow_BecomesTheModel_ThroughTheHeaderIndex()
         {

@@ -18,9 +18,10 @@ namespace QuaveNor.Baidu
         }
 
         // The bulk job service and the plan and group file readers in the form Download.2 calls them:
-        // bulkJobApi, getPlans, getGroups.
+        // bulkJobApi, getPlans, getGroups (its group reader has no auth, so it reads the download
+        // folder's file).
         private static Api.BulkJobService qst5rNGRk1k => bulkJobApi;
         private System.Collections.Generic.IEnumerable<PlanInfo> xiT5rfdKdGv(Auth auth, Progress task, string fileId) => getPlans(auth, task as StepProgress, fileId);
-        private System.Collections.Generic.IEnumerable<GroupInfo> X4i5rFcdPnI(Progress task, string fileId) => getGroups(task as StepProgress, fileId);
+        private System.Collections.Generic.IEnumerable<GroupInfo> X4i5rFcdPnI(Progress task, string fileId) => getGroups(null, task as StepProgress, fileId);
     }
 }

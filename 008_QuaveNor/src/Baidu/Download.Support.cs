@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Threading;
 using Prilarix.Common;
 using QuaveNor.Model;
 
@@ -28,23 +33,107 @@ namespace QuaveNor.Baidu
     }
 
     /// <summary>
-    /// Reads a downloaded Baidu file into rows (Download.cs): the file of the index class's name in
-    /// the platform's download folder (Config.GetDownFilePath), read by CsvManager.ReadFile; the
+    /// Gets a Baidu file and reads it into rows (Download.cs). For the account's plans, groups,
+    /// keywords and ideas (PlanIndex, GroupIndex, KeywordIndex, IdeaIndex) with the download's auth,
+    /// the file is the account's bulk file: requested through the Baidu API client as Download.2's
+    /// bulk job does it (BulkJobService getAllObjects, getFileStatus polled until 3, getFilePath),
+    /// once per download auth, then that level's file fetched, unpacked where it comes gzip- or
+    /// zip-packed, and read. Any other file (a report's) is the file of the index class's name in
+    /// the platform's download folder (Config.GetDownFilePath). Read by CsvManager.ReadFile: the
     /// header row is skipped, each later row is logged through action and built by func. No file
     /// gives no rows.
     /// </summary>
     internal static class CsvConverter
     {
-        internal static IEnumerable<T> GetCSVAndConvert<T, TIndex>(string strResultPre, Action<string, int, TIndex> action, Func<int, string[], TIndex, T> func, string platform) where TIndex : new()
+        static readonly Download bulk = new Download();
+        static readonly ConditionalWeakTable<Auth, Lazy<Api.BulkJobService.FilePathType>> bulkFiles = new ConditionalWeakTable<Auth, Lazy<Api.BulkJobService.FilePathType>>();
+
+        internal static IEnumerable<T> GetCSVAndConvert<T, TIndex>(string strResultPre, Action<string, int, TIndex> action, Func<int, string[], TIndex, T> func, string platform, Auth auth = null) where TIndex : new()
         {
             string path = Path.Combine(QuaveNor.Config.GetDownFilePath(platform), typeof(TIndex).Name + ".csv");
+            string url = auth == null ? null : LevelPath(bulkFiles.GetValue(auth, a => new Lazy<Api.BulkJobService.FilePathType>(() => bulk.GetBulkFile(a))).Value, typeof(TIndex));
+            if (url != null)
+            {
+                path = Path.Combine(QuaveNor.Config.GetDownFilePath(platform), auth.AccountId + "_" + Guid.NewGuid().ToString("N") + "_" + typeof(TIndex).Name + ".csv");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                Fetch(url, path);
+            }
             if (!File.Exists(path))
                 return new T[0];
-            return CsvManager.ReadFile<T, TIndex>(path, (title, i, index) => { }, (row, cells, index) =>
+            var rows = CsvManager.ReadFile<T, TIndex>(path, (title, i, index) => { }, (row, cells, index) =>
             {
                 action?.Invoke(strResultPre, row, index);
                 return func(row, cells, index);
-            }, ',');
+            }, ',').ToArray();
+            if (url != null)
+                File.Delete(path);
+            return rows;
+        }
+
+        /// <summary>The bulk file's address for the level the index class reads; null for any other.</summary>
+        static string LevelPath(Api.BulkJobService.FilePathType paths, Type index)
+        {
+            if (paths == null) return null;
+            if (index == typeof(PlanIndex)) return paths.campaignFilePath;
+            if (index == typeof(GroupIndex)) return paths.adgroupFilePath;
+            if (index == typeof(KeywordIndex)) return paths.keywordFilePath;
+            if (index == typeof(IdeaIndex)) return paths.creativeFilePath;
+            return null;
+        }
+
+        /// <summary>Fetches the file to path, unpacking a gzip- or zip-packed answer (read by its first bytes).</summary>
+        static void Fetch(string url, string path)
+        {
+            byte[] data;
+            using (var response = WebRequest.Create(url).GetResponse())
+            using (var stream = new MemoryStream())
+            {
+                response.GetResponseStream().CopyTo(stream);
+                data = stream.ToArray();
+            }
+            using (var file = File.Create(path))
+            {
+                if (data.Length > 1 && data[0] == 0x1f && data[1] == 0x8b)
+                {
+                    using (var gz = new GZipStream(new MemoryStream(data), CompressionMode.Decompress))
+                        gz.CopyTo(file);
+                }
+                else if (data.Length > 3 && data[0] == (byte)'P' && data[1] == (byte)'K' && data[2] == 3 && data[3] == 4)
+                {
+                    using (var zip = new ZipArchive(new MemoryStream(data)))
+                    using (var entry = zip.Entries[0].Open())
+                        entry.CopyTo(file);
+                }
+                else
+                {
+                    file.Write(data, 0, data.Length);
+                }
+            }
+        }
+    }
+
+    public partial class Download
+    {
+        /// <summary>
+        /// The account's bulk file, as Download.2's bulk job gets it: getAllObjects for the whole
+        /// account, getFileStatus each second until it answers 3, then getFilePath. Null when a call fails.
+        /// </summary>
+        internal Api.BulkJobService.FilePathType GetBulkFile(Auth auth)
+        {
+            string fileId = null;
+            if (Result(auth, head => bulkJobApi.getAllObjects(head), (Api.BulkJobService.getAllObjectsResponse r) => fileId = r.fileId).Status != EStatus.Success || string.IsNullOrEmpty(fileId))
+                return null;
+            var status = 0;
+            while (status != 3)
+            {
+                Thread.Sleep(1000);
+                if (Result(auth, head => bulkJobApi.getFileStatus(head, fileId), (Api.BulkJobService.getFileStatusResponse r) => status = r.status).Status != EStatus.Success)
+                    return null;
+            }
+            Api.BulkJobService.FilePathType paths = null;
+            if (Result(auth, head => bulkJobApi.getFilePath(head, fileId), (Api.BulkJobService.FilePathType r) => paths = r).Status != EStatus.Success)
+                return null;
+            return paths;
         }
     }
 }

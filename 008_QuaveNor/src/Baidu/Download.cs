@@ -126,13 +126,13 @@ namespace QuaveNor.Baidu
                 inserted += result.Item1;
                 updated += result.Item2;
                 p[1].Max = 3;
-                var groups = getGroups(p[1], "获取推广组");
+                var groups = getGroups(auth, p[1], "获取推广组");
                 total += groups.Count();
                 result = QuaveNor.DataManager.Methods.GroupInfo_AddArrayGroup(auth, groups.ToArray());
                 inserted += result.Item1;
                 updated += result.Item2;
                 p[2].Max = 3;
-                var keywords = getKeywords(p[2], "关键词");
+                var keywords = getKeywords(auth, p[2], "关键词");
                 total += keywords.Count();
                 result = QuaveNor.DataManager.Methods.KeywordInfo_AddArrayGroup(auth, keywords.ToArray());
                 inserted += result.Item1;
@@ -192,19 +192,19 @@ namespace QuaveNor.Baidu
             };
             csvGroup.StartRunFunction = p =>
             {
-                var groups = getGroups(p, "获取");
+                var groups = getGroups(auth, p, "获取");
                 var ret = QuaveNor.DataManager.Methods.GroupInfo_AddArray(auth, groups.ToArray());
                 return $"获取到{groups.Count()}条数据，增加{ret}个任务";
             };
             csvIdea.StartRunFunction = p =>
             {
-                var ideas = getIdeas(p, "获取");
+                var ideas = getIdeas(auth, p, "获取");
                 var ret = QuaveNor.DataManager.Methods.IdeaInfo_AddArray(auth, ideas.ToArray());
                 return $"获取到{ideas.Count()}条数据，增加{ret}个任务";
             };
             csvKeyword.StartRunFunction = p =>
             {
-                var keywords = getKeywords(p, "获取");
+                var keywords = getKeywords(auth, p, "获取");
                 var ret = QuaveNor.DataManager.Methods.KeywordInfo_AddArray(auth, keywords.ToArray());
                 return $"获取到{keywords.Count()}条数据，增加{ret}个任务";
             };
@@ -228,14 +228,14 @@ namespace QuaveNor.Baidu
                         info.RecordIndex = recordIndex;
                         return info;
                     },
-                    "baidu"
+                    "baidu", auth
                     );
         }
 
         /// <summary>
         /// 获取推广组数据
         /// </summary>
-        private IEnumerable<GroupInfo> getGroups(Progress getFileProg, string strResultPre)
+        private IEnumerable<GroupInfo> getGroups(Auth auth, Progress getFileProg, string strResultPre)
         {
             return CsvConverter.GetCSVAndConvert<GroupInfo, GroupIndex>(strResultPre,
             (resultPre, index, groupIndex) => log.Info($"{resultPre}推广组：当前第{index}条"),
@@ -244,14 +244,14 @@ namespace QuaveNor.Baidu
                 info.RecordIndex = recordIndex;
                 return info;
             },
-            "baidu"
+            "baidu", auth
                         );
         }
 
         /// <summary>
         /// 获取关键词数据
         /// </summary>
-        private IEnumerable<KeywordInfo> getKeywords(Progress getFileProg, string strResultPre)
+        private IEnumerable<KeywordInfo> getKeywords(Auth auth, Progress getFileProg, string strResultPre)
         {
             return CsvConverter.GetCSVAndConvert<KeywordInfo, KeywordIndex>(strResultPre,
             (resultPre, index, keywordIndex) => log.Info($"{resultPre}关键词：当前第{index}条"),
@@ -260,14 +260,14 @@ namespace QuaveNor.Baidu
                 info.RecordIndex = recordIndex;
                 return info;
             },
-            "baidu"
+            "baidu", auth
             );
         }
 
         /// <summary>
         /// 获取创意数据
         /// </summary>
-        private IEnumerable<IdeaInfo> getIdeas(Progress getFileProg, string strResultPre)
+        private IEnumerable<IdeaInfo> getIdeas(Auth auth, Progress getFileProg, string strResultPre)
         {
             return CsvConverter.GetCSVAndConvert<IdeaInfo, IdeaIndex>(strResultPre,
             (resultPre, index, ideaIndex) => log.Info($"{resultPre}创意：当前第{index}条"),
@@ -276,7 +276,7 @@ namespace QuaveNor.Baidu
                 info.RecordIndex = recordIndex;
                 return info;
             },
-            "baidu"
+            "baidu", auth
             );
         }
         #endregion

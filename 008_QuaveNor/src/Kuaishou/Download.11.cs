@@ -25,7 +25,9 @@ namespace QuaveNor.Kuaishou
     /// <summary>
     /// The steps of the full account download and the report helpers that Download.cs calls, written
     /// from their callers on the built Kuaishou services (each lists a page at a time and saves
-    /// through DataManager.Methods, as Download.10's image and video steps do).
+    /// through DataManager.Methods, as Download.10's image and video steps do). The plan, white-list
+    /// and targeting lists save only for an auth whose DataType is not 0, so those steps list with
+    /// the download's own auth (Auth.GetAuthShort), not the static forms' fresh one.
     /// </summary>
     public partial class Download
     {
@@ -56,7 +58,7 @@ namespace QuaveNor.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ProgressState DownloadAdGroup(Auth auth, Progress task)
         {
-            var plans = OperManager.GetByPage<PlanKsInfo>((page, pageSize) => Plan.List(auth.AccountId, new PlanksList { Page = page, PageSize = pageSize }), 200);
+            var plans = OperManager.GetByPage<PlanKsInfo>((page, pageSize) => new Plan().List(auth, new PlanksList { Page = page, PageSize = pageSize }), 200);
             if (plans.Status != EStatus.Success)
                 return StepState(task, "推广组", plans.Status);
             return StepState(task, "推广组", OperManager.GetByPage<GroupKsInfo>((page, pageSize) => Group.List(auth.AccountId, new GroupKsList { Page = page, PageSize = pageSize }), 200).Status);
@@ -95,7 +97,7 @@ namespace QuaveNor.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ProgressState DownloadUserInfo(Auth auth, Progress task)
         {
-            return StepState(task, "账户用户信息", Account.ListWhiteList(auth.AccountId).Status);
+            return StepState(task, "账户用户信息", new Account().ListWhiteList(auth).Status);
         }
 
         /// <summary>
@@ -139,7 +141,7 @@ namespace QuaveNor.Kuaishou
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal ProgressState DownloadTargetStat(Auth auth, Progress task)
         {
-            return StepState(task, "行业属性", OperManager.GetByPage<Model.TargetInfo>((page, pageSize) => Target.List(auth.AccountId, page, pageSize), 200).Status);
+            return StepState(task, "行业属性", OperManager.GetByPage<Model.TargetInfo>((page, pageSize) => new Target().onList(auth, page, pageSize), 200).Status);
         }
 
         // Steps of data the Kuaishou API has no call for (no keywords, custom spaces, split stats,

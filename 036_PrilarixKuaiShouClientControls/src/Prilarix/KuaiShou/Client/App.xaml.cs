@@ -73,6 +73,11 @@ namespace Prilarix.KuaiShou.Client
 				        }
 				        else
 				        {
+					          // The account handlers that keep AppConfig.AccountList (the tree's
+					          // accounts) in step with the shell, as ClientInit.Init registers them on
+					          // the live-tool start.
+					          Prilarix.Control.IPC.IpcClient.RecvEvent.Acc.DeleteAcc = KA9sX4Y51wV59lSpcI.IMNpb1v1DXi0oOXgKR.BwxthwDBqX;
+					          Prilarix.Control.IPC.IpcClient.RecvEvent.Acc.AddAcc = KA9sX4Y51wV59lSpcI.IMNpb1v1DXi0oOXgKR.O3qtBYIuws;
 					          // When the launcher executable exists, it is started with the
 					          // product id and this process exits. Without it, startup continues
 					          // into MainWindow.
