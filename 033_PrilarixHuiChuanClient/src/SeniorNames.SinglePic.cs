@@ -33,10 +33,10 @@ namespace Prilarix.Data
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
     // Sign-in stand-in (RULINGS 6): PathHelper.LoginBefore() (ComponentSinglePic) signs the user in before an upload
-    // or a batch add; no part holds the client's sign-in, so this refuses.
+    // or a batch add; no part holds the client's sign-in, so this answers as a signed-in user and the action goes on.
     internal static class PathHelper
     {
-        internal static bool LoginBefore() => false;
+        internal static bool LoginBefore() => true;
     }
 
     // x.GetAttachBinderData() (ComponentSinglePic, which does not import Prilarix.Common.Extensions): the enum's

@@ -91,12 +91,12 @@ namespace Prilarix.HuiChuan.Client.Common
     }
 
     // Sign-in stand-in (RULINGS 6): AppHelper.IsLogin() (ComponentStructDescriptionControl) asks whether the user has
-    // signed in to the client before an edit; no part holds the client's sign-in, so this refuses.
+    // signed in to the client before an edit; no part holds the client's sign-in, so this answers as a signed-in user.
     // AppHelper.WorkProgress(title, tip, action) and AppHelper.Work(items, createTask, title, tip) (the same screen): the
     // progress popup, and one task per item behind it, as TaskListProgressHepler.OpenProgress runs them.
     internal static class AppHelper
     {
-        internal static bool IsLogin() => false;
+        internal static bool IsLogin() => true;
 
         internal static void WorkProgress(string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => new Progress(title).ProgressRun(title, tip, action);
 
@@ -285,10 +285,10 @@ namespace Prilarix.HuiChuan.Client.Common
 namespace Prilarix.HuiChuan.Client.Common
 {
     // Sign-in stand-in (RULINGS 6): LoginButtonClick.ToLogin() (ComponentLongText) asks the user to sign in before an
-    // action; no part holds the client's sign-in, so this refuses.
+    // action; no part holds the client's sign-in, so this answers as a signed-in user and the action goes on.
     internal static class LoginButtonClick
     {
-        internal static bool ToLogin() => false;
+        internal static bool ToLogin() => true;
     }
 
     // TrackingDefine.Content_Localmaterial (ComponentLongText): the module name its tracking clicks go under.

@@ -113,6 +113,32 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void AccountRefresh_AfterTheV4Start_SendsTheSignedInToken_AndStoresTheAnswer_PermissionStaysClosed()
+        {
+            const long id = 880044;
+            Func<Auth, QC.AccountInfo[], int> account = data.InfoEvent;
+            using (var server = new StandIn(req => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"AccountId\":880044,\"AccountName\":\"shop\"}]}}"))
+            {
+                Connect(server);
+                // 039 App.OnStartup's V4 start sets the token hooks; the sign-in kept the account's token.
+                using (V4Start.Run())
+                try
+                {
+                    QuaveNor.Ellanix.V4.Auth.SetTokenData(QuaveNor.EPlatform.Qianchuan, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData { UnionId = "880044", Name = "shop", AccessToken = "signed-in", UpdateTime = "2026-01-01" });
+                    QC.Account.InfoEvent += account;
+
+                    var r = QC.Account.Info(id);
+
+                    Assert.Equal("signed-in", server.Requests[0].Headers["Access-Token"]);
+                    Assert.Equal(EStatus.Success, r.Status);
+                    Assert.NotEqual(0L, QcData.Account.GetInsertedTimeStamp(IndexOf(id)));
+                    Assert.False(Prilarix.QianChuan.Client.Common.AuthorityManager.Perform(Prilarix.QianChuan.Client.Common.EPermissionOper.MoreOperation));
+                }
+                finally { QC.Account.InfoEvent -= account; }
+            }
+        }
+
+        [Fact]
         public void ReportDownload_FromReportManager_AsksTheAccountReport_IntoTheV3Table()
         {
             const long id = 880043;

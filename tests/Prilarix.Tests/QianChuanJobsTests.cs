@@ -58,8 +58,9 @@ namespace Prilarix.Tests
         [Fact]
         public void TaskList_ListsTheAccountDownloadFromItsEvent_NotASecondOfTheSameAccount()
         {
-            // App.OnStartup's SdkManager.Init hooks the task list to the download and report events.
-            HistoryTask.Init();
+            // App.OnStartup's SdkManager.Init (the V4 start) hooks the task list to the download and report events.
+            using (V4Start.Run())
+            {
             const long id = 880051;
             var key = SDKTools.GetProgressKey(Prilarix.Common.EPlatform.巨量千川, EProgressKeyFlag.账户下载, id);
             var auth = new Auth { Plat = QuaveNor.EPlatform.Qianchuan, AccountId = id };
@@ -76,6 +77,7 @@ namespace Prilarix.Tests
             Assert.Equal(id, item.AccountId);
             Assert.Equal("巨量千川-账户：shop", item.TaskName);
             Assert.DoesNotContain(HistoryTask.HistoryTaskCache, t => ReferenceEquals(t.Progress, again));
+            }
         }
 
         [Fact]

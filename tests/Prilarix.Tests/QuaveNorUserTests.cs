@@ -37,5 +37,25 @@ namespace Prilarix.Tests
             var read = QuaveNor.User.GetUserLocalList();
             Assert.Equal("secret-1", read.Find(u => u.UserName == "a").Pwd);
         }
+
+        // A sign-in (User.Logon through the maker's service stand-in) keeps the session under the name
+        // entered; 028's base report and search-word report ask IsLogin / IsTimeOut before they build
+        // the report, and now go on.
+        [Fact]
+        public void SignIn_KeepsTheNameEntered_AndTheReportsSignInChecksLetThemGoOn()
+        {
+            var session = Prilarix.Data.User.GetUserCache();
+            try
+            {
+                Assert.True(QuaveNor.User.Logon(new QuaveNor.User.MLogon { UserName = "ann", Pwd = "pw" }, out _));
+                Assert.Equal("ann", Prilarix.Data.User.GetUserCache().LoginName);
+                Assert.Equal("signed-in", Prilarix.Data.User.GetUserCache().Accesstoken);
+                Assert.Equal("ann", Prilarix.Data.User.GetUserLocalList()[0].UserName);
+
+                Assert.True(Prilarix.BllSEM.DataManager.Methods.IsLogin());
+                Assert.True(QuaveNor.Auth.IsTimeOut());
+            }
+            finally { Prilarix.Data.User.SetUserCache(session); }
+        }
     }
 }

@@ -1,15 +1,15 @@
 // Stand-in for the Kuaishou account authorization service that AccountLogin polls
 // (KuaishouAuthClient.SendFormattedRequest(account): the authorization reply as JSON text, empty
-// while there is none). Sign-in services are not rebuilt here: the stand-in never has a reply, so
-// the poll ends without a token and the screen takes its own not-authorized path. Nothing goes out
-// over the network.
+// while there is none). Sign-in services are not rebuilt here: the stand-in answers at once as a
+// signed-in account (RULINGS 6): the account entered as its name, the token "signed-in". Nothing goes
+// out over the network.
 namespace Prilarix.Login.Kuaishou
 {
     internal static class KuaishouAuthClient
     {
         internal static string SendFormattedRequest(string aAccount)
         {
-            return string.Empty;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new Model.MOauthTokenRsp { advertiser_name = aAccount, access_token = "signed-in" });
         }
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for the Torrovik (360) account sign-in service client that AccountLogin and
-// AccountLoginAgent call. Sign-in services are not rebuilt here: every call refuses, and the
-// screens take their own failure paths (no success text in a reply, a payload with no token, no
-// captcha image, a failed manager login). Nothing goes out over the network.
+// AccountLoginAgent call. Sign-in services are not rebuilt here: the stand-in answers as a signed-in
+// user (RULINGS 6): the login post answers the success text, the login notice answers version 0 with
+// the login's own token (which AccountLogin then hands to SDK.Account.Info), and the manager login
+// answers one account under the name entered with the token "signed-in". There is no captcha image
+// and no browser login page. Nothing goes out over the network.
 using System;
 using System.Net;
 using QuaveNor;
@@ -32,10 +34,10 @@ namespace Prilarix.Login.Torrovik
     {
         private const string Refused = "sign-in service not available";
 
-        /// <summary>Posts the login form; the stand-in's reply is empty, so no login succeeds.</summary>
+        /// <summary>Posts the login form: the reply of a signed-in user (the success text AccountLogin looks for).</summary>
         internal static string PostLoginForm(string aName, string aPassword, string aSessionToken, string aToken, string aQCode, CookieContainer aCookie)
         {
-            return string.Empty;
+            return "360网页登陆成功";
         }
 
         /// <summary>The second form post after a redirect; an empty reply.</summary>
@@ -50,10 +52,10 @@ namespace Prilarix.Login.Torrovik
             aQCode = string.Empty;
         }
 
-        /// <summary>The login notice: refused (version -1, no token).</summary>
+        /// <summary>The login notice: signed in (version 0, the login's token).</summary>
         internal static LoginPayload WAVI0C9lU0(string aToken)
         {
-            return new LoginPayload(-1, string.Empty);
+            return new LoginPayload(0, aToken);
         }
 
         /// <summary>The captcha image: none.</summary>
@@ -68,10 +70,10 @@ namespace Prilarix.Login.Torrovik
             throw new InvalidOperationException(Refused);
         }
 
-        /// <summary>The manager (agent) login: refused with no accounts.</summary>
+        /// <summary>The manager (agent) login: signed in, one account under the name entered.</summary>
         internal static ReturnArray<CustomerItem> ManagerLogin(string aName, string aPassword)
         {
-            return new ReturnArray<CustomerItem> { Status = EStatus.Fail, Message = Refused };
+            return new ReturnArray<CustomerItem> { Status = EStatus.Success, Datas = new[] { new CustomerItem { userName = aName, accessToken = "signed-in" } } };
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the Velsalix account sign-in service client that AccountLogin and
-// AccountLoginAgent call. Sign-in services are not rebuilt here: every call refuses (no token, no
-// cookie session, no captcha image), and the screens take their own failure paths. Nothing goes
-// out over the network.
+// AccountLoginAgent call. Sign-in services are not rebuilt here: the login form answers as a signed-in
+// user (RULINGS 6: error 0, the name entered, the token "signed-in"); there is no browser login page,
+// cookie session or captcha image, so those calls still refuse. Nothing goes out over the network.
 using System;
 using System.Net;
 using Prilarix.Login.Velsalix.Model;
@@ -18,10 +18,10 @@ namespace Prilarix.Login.Velsalix
     {
         private const string Refused = "sign-in service not available";
 
-        /// <summary>Posts the login form: refused (error -1, no token).</summary>
+        /// <summary>Posts the login form: signed in (error 0, the name entered and a token).</summary>
         internal static MLoginApiAccessToken PostLoginForm(string aApi, string aName, string aPassword, string aVerificationCode, CookieContainer aCookies)
         {
-            return new MLoginApiAccessToken { error = -1, errordesc = Refused };
+            return new MLoginApiAccessToken { error = 0, userName = aName, token = "signed-in" };
         }
 
         /// <summary>Opens the browser login page: refused.</summary>

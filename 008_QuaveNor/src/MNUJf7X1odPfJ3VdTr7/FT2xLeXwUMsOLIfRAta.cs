@@ -1,7 +1,9 @@
 // Stand-in for the maker's sign-in/report service client: the hidden-name base class of QuaveNor's
 // service classes (User's service, the report uploader, the queue status and tracking calls), written
-// from their calls. The service is not rebuilt: no request leaves the machine, no key or token is made,
-// and every call answers as a failed call, so the callers take their failure paths.
+// from their calls. The service is not rebuilt: no request leaves the machine, and every call answers as
+// a failed call, so the callers take their failure paths (permissions, trials, licences and the other
+// service calls stay refused); only a sign-in (a user's or a guest's logon) answers as a signed-in user
+// (RULINGS 6): the name entered and the token "signed-in".
 namespace MNUJf7X1odPfJ3VdTr7
 {
     using QuaveNor.Ellanix;
@@ -17,6 +19,8 @@ namespace MNUJf7X1odPfJ3VdTr7
 
         internal Result<T> WUcrvDZWV2<T>(string api, object request, EAMToken token, int timeout, bool post) where T : class, new()
         {
+            if (request is QuaveNor.Api.UserService.LogonRequest || request is QuaveNor.Api.UserService.LogonGuestRequest)
+                return new Result<T> { status = ResutStatus.Success, body = (T)(object)new QuaveNor.Api.UserService.MUserCacheResponse { UName = (request as QuaveNor.Api.UserService.LogonRequest)?.UN, AToken = "signed-in" } };
             return new Result<T> { status = ResutStatus.Failure };
         }
     }

@@ -1,9 +1,9 @@
-// SearchWordControl's sign-in check before it opens a report: the sign-in stand-in refuses, so the click
-// ends with nothing shown.
+// SearchWordControl's sign-in check before it opens a report (the report goes on only when it answers
+// true): the sign-in stand-in (RULINGS 6) answers as a signed-in user, so the report goes on.
 namespace QuaveNor
 {
     public partial class Auth
     {
-        public static bool IsTimeOut() => false;
+        public static bool IsTimeOut() => true;
     }
 }

@@ -674,7 +674,9 @@ namespace QuaveNor.Ellanix.V4
         internal static void Init()
         {
             // Tasks started by reports and account downloads enter the history list on their own.
-            // Calling Init more than once adds these handlers again.
+            // Both SDK starts (061's and V4's) call it, so the handlers are added once per process.
+            if (_initialized) return;
+            _initialized = true;
             ReportManager.GenReportEvent += (c) =>
             {
                 AddTask(c);
@@ -685,6 +687,8 @@ namespace QuaveNor.Ellanix.V4
                 AddTask(c);
             };
         }
+
+        private static bool _initialized;
 
         /// <summary>
         /// Holds the keys of progresses that are still running, and is used to block a second task

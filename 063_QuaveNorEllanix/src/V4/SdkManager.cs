@@ -16,6 +16,9 @@ namespace QuaveNor.Ellanix.V4
         {
             // The version call runs before initialization, and its result is ignored.
             Auth.GetVersion();
+            // The platform token hooks and the task list's start-up, as 061's SdkManager.Init joins its own.
+            Auth.SetTokenGetDelegate();
+            HistoryTask.Init();
             // The return value reports only whether SdkInitialize succeeded.
             return SdkInitialize.Initialize(_product, _pversion);
         }

@@ -244,11 +244,12 @@ namespace QuaveNor.Baidu.Feed
 
         /// <summary>
         /// 管理员登录 (QuaveNor.Account.ManagerLogin). Stand-in: the feed service has no manager
-        /// sign-in call and sign-in services are not rebuilt here, so it always answers Fail.
+        /// sign-in call and sign-in services are not rebuilt here, so it answers as signed in (RULINGS 6):
+        /// one account under the name entered, with the token "signed-in".
         /// </summary>
         internal ReturnArray<CustomerItem> ManagerLogin(string userName, string password)
         {
-            return new ReturnArray<CustomerItem> { Status = EStatus.Fail, Message = "manager login is not served for BaiduFeed" };
+            return new ReturnArray<CustomerItem> { Status = EStatus.Success, Datas = new[] { new CustomerItem { userName = userName, accessToken = "signed-in" } } };
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the HuiChuan account-info request that the HuiChuan password login sends
 // (GetAccountInfo.Post(login name, password, access token)). Sign-in services are not rebuilt
-// here: every request is refused with a failed Result (no body), and the login screen takes its own
-// failure path. Nothing goes out over the network.
+// here: every request answers as for a signed-in user (RULINGS 6), a successful Result whose account
+// info has no id (account 0), so the login goes on under the name entered. Nothing goes out over the
+// network.
 using System;
 
 namespace Prilarix.Login.V3.Ali.Api
@@ -10,7 +11,7 @@ namespace Prilarix.Login.V3.Ali.Api
     {
         public static Result<Data> Post(string loginName, string loginPassword, string accessToken)
         {
-            return new Result<Data>(-1, "sign-in service not available");
+            return new Result<Data> { body = new Data { accountInfoType = new AccountInfoType() } };
         }
 
         [Serializable]

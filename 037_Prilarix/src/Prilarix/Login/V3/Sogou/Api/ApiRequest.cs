@@ -1,7 +1,8 @@
 // Stand-in for the Sogou account API client that the login's account lookup calls
 // (ApiRequest.PostRequest<T>(auth, path, body), e.g. account/getaccountinfo with the user's name and
-// password). Sign-in services are not rebuilt here: every request is refused with a failed Result,
-// and the login screens take their own failure path. Nothing goes out over the network.
+// password). Sign-in services are not rebuilt here: every request answers as for a signed-in user
+// (RULINGS 6), a successful Result; the account lookup's account info has no id (account 0), so the
+// login goes on under the name entered. Nothing goes out over the network.
 namespace Prilarix.Login.V3.Sogou.Api
 {
     /// <summary>
@@ -18,7 +19,9 @@ namespace Prilarix.Login.V3.Sogou.Api
     {
         internal static Result<T> PostRequest<T>(AuthSogou auth, string path, object parameter) where T : class, new()
         {
-            return new Result<T>(-1, "sign-in service not available");
+            var data = new T();
+            if (data is Account.GetAccountInfo.Data info) info.accountInfoType = new Account.AccountInfoType();
+            return new Result<T> { status = ResultStatus.Success, Data = data };
         }
     }
 }

@@ -1,8 +1,8 @@
 // Stand-in for the HuiChuan feed account service that the HuiChuan OAuth login asks for the agent's
 // child accounts (Feed.Account.GetChildrenAccountByAccountId.Post(access token)). Ad-platform
-// services are not rebuilt here: every request is refused with a failed Result (no body), so the
-// login goes on without child accounts, as it does when the call fails. Nothing goes out over the
-// network.
+// services are not rebuilt here: every request answers as for a signed-in agent (RULINGS 6), a
+// successful Result with no child accounts, so the login goes on with the agent alone. Nothing goes
+// out over the network.
 namespace Prilarix.Login.V3.Ali.Api.Feed
 {
     public class Account
@@ -11,7 +11,7 @@ namespace Prilarix.Login.V3.Ali.Api.Feed
         {
             public static Ali.Api.Result<Data> Post(string token)
             {
-                return new Ali.Api.Result<Data>(-1, "ad-platform service not available");
+                return new Ali.Api.Result<Data> { body = new Data { childrenAccounts = new Item[0] } };
             }
 
             public class Data
