@@ -55,7 +55,11 @@ namespace Prilarix.Tests
                 Assert.True(Prilarix.BllSEM.DataManager.Methods.IsLogin());
                 Assert.True(QuaveNor.Auth.IsTimeOut());
             }
-            finally { Prilarix.Data.User.SetUserCache(session); }
+            finally
+            {
+                // The session setter refuses null, so the session before the test is put back in its field.
+                typeof(Prilarix.Data.V3.Ellanix.DataCache).GetField("_UserSession", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, session);
+            }
         }
     }
 }
