@@ -16,7 +16,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using static Prilarix.TouTiao.Client.Common.Appreciation202308;
 
 
 namespace Prilarix.TouTiao.Client.Controls

@@ -8,7 +8,6 @@ using Prilarix.TouTiao.Bll;
 using Prilarix.TouTiao.Client.Common;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Target.Control.Custom;
-using IxteTor;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -60,6 +60,8 @@ namespace QuaveNor.Toutiao {
          // 065 PlanControl's delivery-range edit: the personal and the customized package lists
          // (RULINGS 4: after the largest).
          Personal = 9,
-         Customized = 10
+         Customized = 10,
+         // 065 BatchAddTarget's package type for the link landing (RULINGS 4: after the largest).
+         LINK = 11
      }
 }

@@ -17,6 +17,9 @@ namespace QuaveNor.Toutiao
         /// 关键词
         /// </summary>
         [AttachBinderDataAttribute("关键词")]
-        KEYWORD = 1
+        KEYWORD = 1,
+        // 065 ModuleInterestNew's keyword tag as KEYWORD (RULINGS 4: alias); ModuleActionNew's creative-word tag after the largest.
+        Word = KEYWORD,
+        CreativeWord = 2
     };
 }

@@ -16,6 +16,9 @@ namespace QuaveNor.Toutiao
         /// 兴趣
         /// </summary>
         [AttachBinderDataAttribute("兴趣")]
-        INTEREST = 1
+        INTEREST = 1,
+        // 065 ModuleInterestNew's interest targeting as INTEREST (RULINGS 4: alias); ModuleActionNew's custom targeting after the largest.
+        Interest = INTEREST,
+        Custom = 2
     };
 }

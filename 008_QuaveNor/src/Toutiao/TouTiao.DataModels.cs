@@ -598,7 +598,9 @@ namespace QuaveNor.Toutiao
 		// purpose (RULINGS 4: after the largest).
 		全部 = 24,
 		// 065 ProceduralIdeaCreateControl's default purpose (RULINGS 4: after the largest).
-		PRODUCT = 25
+		PRODUCT = 25,
+		// 065 BatchAddPolicyList's default purpose (RULINGS 4: after the largest).
+		Commodity = 26
 	}
 
 	public enum EMaterialSource

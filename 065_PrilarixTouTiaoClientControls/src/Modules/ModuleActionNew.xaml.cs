@@ -16,6 +16,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
+using ToolsInterestActionInterestCategory = global::QuaveNor.Model.ToolsInterestActionInterestCategory;
+using ToolsInterestActionActionKeyword = global::QuaveNor.Model.ToolsInterestActionActionKeyword;
+using ToolsInterestActionInterestKeyword = global::QuaveNor.Model.ToolsInterestActionInterestKeyword;
+using ToolsInterestActionId2word = global::QuaveNor.Model.ToolsInterestActionId2word;
+using ToolsInterestActionId2wordInfo = global::QuaveNor.Model.ToolsInterestActionId2wordInfo;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -261,7 +266,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 		/// </summary>
 		public Result<ActionInterestReturnItem> GetValue()
 		{
-			return Result<ActionInterestReturnItem>.Success(new ActionInterestReturnItem
+			return new Result<ActionInterestReturnItem>().Success(new ActionInterestReturnItem
 			{
 				ActionDays = this.JwComboBox_Day.GetSelectedKey<int>(),
 				ActionScenes = (from _ in this.JwComboBox_Action.GetSelectedKeys<int>()
@@ -306,7 +311,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 					AccountId = _accountId,
 					ActionDays = this.JwComboBox_Day.GetSelectedKey<int>(),
 					ActionScene = (from _ in this.JwComboBox_Action.GetSelectedKeys<int>()
-					select (EActionScene)_).ToArray<EActionScene>()
+					select (EActionScene)_).ToList()
 				}).Datas;
 			}
 			InvokeHelper.Invoke(delegate
@@ -332,12 +337,12 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 			{
 				return null;
 			}
-			ReturnArray<global::QuaveNor.Toutiao.Keyword> array = Tools.ListInterestActionActionKeyword(this._accountId, new ToolsInterestActionActionKeyword
+			ReturnArray<global::QuaveNor.Model.Keywrod> array = Tools.ListInterestActionActionKeyword(this._accountId, new ToolsInterestActionActionKeyword
 			{
 				AccountId = this._accountId,
 				ActionDays = this.JwComboBox_Day.GetSelectedKey<int>(),
 				ActionScene = (from _ in this.JwComboBox_Action.GetSelectedKeys<int>()
-				select (EActionScene)_).ToArray<EActionScene>(),
+				select (EActionScene)_).ToList(),
 				QueryWords = this.QueryWords
 			});
 			if (array.Datas != null)
@@ -387,7 +392,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 						AccountId = this._accountId,
 						ActionDays = this.JwComboBox_Day.GetSelectedKey<int>(),
 						ActionScene = (from _ in this.JwComboBox_Action.GetSelectedKeys<int>()
-						select (EActionScene)_).ToArray<EActionScene>()
+						select (EActionScene)_).ToList()
 					}).Datas;
 					this.JwUnionBox_Add_Category.SetDataSource(this.ToUnionItems(this.CategoryItemsTree, null));
 				}
@@ -411,11 +416,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 				Return<ToolsInterestActionId2wordInfo> returnItem = Tools.ListInterestActionId2word(this._accountId, new ToolsInterestActionId2word
 				{
 					AccountId = this._accountId,
-					Ids = data.KeywordItems?.ToArray(),
+					Ids = data.KeywordItems?.ToList(),
 					TagType = ETagType.CreativeWord,
 					TargetingType = ETargetingType.Custom,
 					ActionDays = new int?(data.ActionDays),
-					ActionScene = data.ActionScenes.ToArray()
+					ActionScene = data.ActionScenes.ToList()
 				});
 				this.WordItems[EActionInterestWordType.Keyword] = returnItem.Data.Keywords?.Select(_ => new KeyValueItem
 				{

@@ -21,6 +21,11 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using MessageBox = Prilarix.Control.JwMessageBox;
 using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
+using ToolsInterestActionInterestCategory = global::QuaveNor.Model.ToolsInterestActionInterestCategory;
+using ToolsInterestActionActionKeyword = global::QuaveNor.Model.ToolsInterestActionActionKeyword;
+using ToolsInterestActionInterestKeyword = global::QuaveNor.Model.ToolsInterestActionInterestKeyword;
+using ToolsInterestActionId2word = global::QuaveNor.Model.ToolsInterestActionId2word;
+using ToolsInterestActionId2wordInfo = global::QuaveNor.Model.ToolsInterestActionId2wordInfo;
 
 #endregion
 
@@ -242,7 +247,7 @@ public partial class ModuleInterestNew : UserControlPopup, IResultFilter<ActionI
             _interestWords[EActionInterestWordType.Keyword].Clear();
             // Both sets are cleared before the tree is unticked, so no SelectionChanged raised by
             // unticking can put old categories back.
-            JwUnionBox_Add_Category.SetLevelUnSelected();
+            JwUnionBox_Add_Category.SetLevelUnSelected(0);
             JwSelectBox_Interest.ClearDataSource();
             RefreshCount();
         };
@@ -417,11 +422,11 @@ public partial class ModuleInterestNew : UserControlPopup, IResultFilter<ActionI
                 var result = Tools.ListInterestActionId2word(_accountId, new ToolsInterestActionId2word
                 {
                     AccountId = _accountId,
-                    Ids = data.KeywordItems?.ToArray(),
+                    Ids = data.KeywordItems?.ToList(),
                     TagType = ETagType.Word,
                     TargetingType = ETargetingType.Interest,
                     ActionDays = data.ActionDays,
-                    ActionScene = data.ActionScenes.ToArray()
+                    ActionScene = data.ActionScenes.ToList()
                 });
 
                 // A null keyword list from the service leaves an empty set, so the keyword part is

@@ -5,6 +5,8 @@ using Prilarix.TouTiao.Client.Controls.Interface;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Client.Controls.Modules;
 using System;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
+using Prilarix.Common.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 

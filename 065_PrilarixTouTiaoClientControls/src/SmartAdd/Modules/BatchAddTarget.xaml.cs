@@ -6,6 +6,7 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.SmartAdd.Popups;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
 using System;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

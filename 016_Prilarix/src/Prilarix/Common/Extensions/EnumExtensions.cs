@@ -53,6 +53,9 @@ namespace Prilarix.Common.Extensions
         // 065 ModuleAwemeFan reads a member's text as ToValue: as GetAttachBinderData.
         public static string ToValue(this Enum data) => data.GetAttachBinderData();
 
+        // The form 065 BatchAddPolicyList logs its group type with: the description.
+        public static string GetDesc(this Enum data) => data.GetAttachBinderData();
+
         public static string GetAttachBinderData(this Enum data)
         {
             var type0 = data.GetType();

@@ -3,8 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Prilarix.TouTiao.Client.Controls.FilterWindows;
-using Prilarix.Common.Extentions;
 using System.Text.RegularExpressions;
 using System.Text;
 

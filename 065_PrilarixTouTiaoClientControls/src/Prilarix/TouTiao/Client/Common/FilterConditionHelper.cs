@@ -1,6 +1,5 @@
 using Prilarix.Control;
 using Prilarix.Data.V3;
-using Script.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
