@@ -16,6 +16,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using AddNameCustom = Prilarix.QianChuan.Client.Controls.Common.AddName.AddNameCustom;
+using AddNameDynamic = Prilarix.QianChuan.Client.Controls.Common.AddName.AddNameDynamic;
+using ResultType = Prilarix.TouTiao.Client.Controls.Models.ResultState;
+using StringHelper = Prilarix.TouTiao.Client.Common.StringHelper;
 
 
 namespace Prilarix.TouTiao.Client.Controls
@@ -73,7 +77,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 catch (Exception ex)
                 {
-                    Logger.Log.Error("TextBox_Number ValueChanged", ex);
+                    logger.Error("TextBox_Number ValueChanged", ex);
                 }
             };
 

@@ -43,7 +43,10 @@ namespace QuaveNor.Toutiao
         信息流 = Feeds,
         视频直推 = 10,
         // 065 PlanCreateControl's creative group type (RULINGS 4: after the largest).
-        创意 = 11
+        创意 = 11,
+        // 065 BatchAddPolicy's programmatic-account and regular group types (RULINGS 4: after the largest).
+        ADVANCED_CREATIVE = 12,
+        NORMAL = 13
     }
 
     /// <summary>

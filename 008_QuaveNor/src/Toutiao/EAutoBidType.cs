@@ -29,6 +29,9 @@ namespace QuaveNor.Toutiao {
          // 065 PlanCreateControl's steady and exploring automatic bids and PlanEditControl's UCPC (RULINGS 4: after the largest).
          自动稳投 = 9,
          自动探索 = 10,
-         UCPC = 11
+         UCPC = 11,
+         // 065 BatchAddPolicy's bid choices: the regular bid as 常规出价 (RULINGS 4: alias), the conversion bid after the largest.
+         常规竞价 = 常规出价,
+         OCPX = 12
      }
 }

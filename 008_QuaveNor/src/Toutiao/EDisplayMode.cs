@@ -26,5 +26,7 @@ namespace QuaveNor.Toutiao
         // 065 ProceduralIdeaEditControl and ProceduralIdeaCreateControl name these (RULINGS 4: after the largest).
         信息流卡片内贴片 = 3,
         NORMAL = 4,
+        // 065 BatchAddPolicy's display mode with its dynamic creative switched off (RULINGS 4: after the largest).
+        关闭 = 5,
     }
 }

@@ -371,7 +371,9 @@ namespace QuaveNor.Toutiao
         // 065 SmartAddPlanItem's default pace: the standard (smooth) flow control the request takes (RULINGS 4: alias).
         [AttachBinderData("优先低成本（对应CPC的标准投放）")] SlowDelivery = FLOW_CONTROL_MODE_SMOOTH,
         // 065 PlanCreateControl's fast pace that takes more traffic first (RULINGS 4: alias).
-        [AttachBinderData("优先跑量（对应CPC的加速投放）")] 快速型_优先获取更多流量 = FLOW_CONTROL_MODE_FAST
+        [AttachBinderData("优先跑量（对应CPC的加速投放）")] 快速型_优先获取更多流量 = FLOW_CONTROL_MODE_FAST,
+        // 065 BatchAddPolicy's pace when its accelerate box is left unticked (RULINGS 4: after the largest).
+        不勾选 = 7
     }
     /// <summary>
     /// SCHEDULE_FROM_NOW is 0, so the default value means delivery with no end time.

@@ -600,7 +600,9 @@ namespace QuaveNor.Toutiao
 		// 065 ProceduralIdeaCreateControl's default purpose (RULINGS 4: after the largest).
 		PRODUCT = 25,
 		// 065 BatchAddPolicyList's default purpose (RULINGS 4: after the largest).
-		Commodity = 26
+		Commodity = 26,
+		// 065 BatchAddPolicy's default purpose (RULINGS 4: after the largest).
+		保量成本 = 27
 	}
 
 	public enum EMaterialSource
