@@ -12,6 +12,14 @@ namespace QuaveNor.Feed.Lanmenia
 		Age,
 		RegionAndAge,
 		GenderAndAge,
-		RegionAndGenderAndAge
+		RegionAndGenderAndAge,
+		// 033 ModuleIntelli's names for the same sums (地域 region, 性别 gender, 年龄 age).
+		地域 = Region,
+		性别 = Gender,
+		地域性别 = RegionAndGender,
+		年龄 = Age,
+		地域年龄 = RegionAndAge,
+		性别年龄 = GenderAndAge,
+		地域性别年龄 = RegionAndGenderAndAge
 	}
 }

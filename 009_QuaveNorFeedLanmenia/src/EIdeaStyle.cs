@@ -209,6 +209,14 @@ namespace QuaveNor.Feed.Lanmenia
 		大视频 = HorizontalVideo,
 		短视频 = VerticalVideo,
 		沉浸式视频 = TopViewVerticalVideo,
-		小图文 = VerticalPic
+		小图文 = VerticalPic,
+		// 033 ModuleIdeaImage's idea-library styles: big, small and triple pictures are BigPic/SmallPic/ThreePic (aliases);
+		// the middle image, the single banner and the icon-word show no value, numbered after the largest.
+		EIdeaLib_BigImage = BigPic,
+		EIdeaLib_SmallImage = SmallPic,
+		EIdeaLib_GYT_Pic_Triple_SX = ThreePic,
+		EIdeaLib_MiddleImage = 0x40000009,
+		EIdeaLib_GYT_Pic_Single_Banner = 0x4000000A,
+		EIdeaLib_GYT_IconWord = 0x4000000B
 	}
 }

@@ -9,6 +9,9 @@ namespace QuaveNor.Feed.Lanmenia
 		Open = 500,
 		// The names 033 TargetIntelli gives the two states.
 		DoNotUse = Close,
-		Enable = Open
+		Enable = Open,
+		// 033 ModuleIntelli's names: its switch off is offline (离线智投), on is real-time (实时智投).
+		离线智投 = Close,
+		实时智投 = Open
 	}
 }

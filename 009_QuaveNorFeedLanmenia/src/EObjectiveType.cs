@@ -151,6 +151,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// value and no member of the same meaning, numbered after the largest (a choice).
 		UserMessage = Msg,
 		LiveMarketing = 0x2000001A,
-		Shopping = 0x2000001B
+		Shopping = 0x2000001B,
+		// 033 TargetingEditor's starting objective, the web (a landing page, as WEB; alias).
+		Web = LandingPage
 	}
 }

@@ -110,6 +110,8 @@ namespace QuaveNor.Feed.Lanmenia
 		STD = 192,
 		表单组件 = 表单,
 		// 033 TargetingAdd's starting target (ad-group level data): no value shown, numbered after the largest (a choice).
-		AdGroupLevelData = 193
+		AdGroupLevelData = 193,
+		// 033 TargetingEditor's starting target (show or click): no value shown, numbered after the largest (a choice).
+		showORclick = 194
 	}
 }

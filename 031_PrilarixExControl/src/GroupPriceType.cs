@@ -8,6 +8,11 @@ namespace Prilarix.ExControl
         NotLimit,
         Price,
         Proportion,
-        ChangePrice
+        ChangePrice,
+        // PER, TDCPM, TCPA, Custom (033 UpdateBid): the HuiChuan bid kinds its check names, after the last value.
+        PER,
+        TDCPM,
+        TCPA,
+        Custom
     }
 }

@@ -265,7 +265,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 namespace Prilarix.HuiChuan.Client.Common
 {
     // Common.Common.def (ComponentGoodsHologramItem): the cell text of a field with no value.
-    internal static class Common
+    internal static partial class Common
     {
         // No value is shown in the code: an empty cell, as the sibling rows show a missing value (a choice).
         internal const string def = "";

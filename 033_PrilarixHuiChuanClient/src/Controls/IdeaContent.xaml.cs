@@ -11,7 +11,6 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Lanmenia;
 using QuaveNor.Model;
-using QuaveNor.Service;
 using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls

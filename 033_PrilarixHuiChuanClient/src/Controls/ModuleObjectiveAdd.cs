@@ -26,7 +26,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public ModuleObjectiveAdd()
         {
-            Result = new Common.Result<ObjectAddModel>();
+            Result = new Result<ObjectAddModel>();
             InitializeComponent();
             // Forwards the chosen conversion target to the bid control so its bid options follow
             // the target.
@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         #region IResultFilter<ObjectAddModel>
 
-        public Common.Result<ObjectAddModel> Result { get; private set; }
+        public Result<ObjectAddModel> Result { get; private set; }
 
         /// <summary>
         /// 实现IResultFilter接口

@@ -14,7 +14,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using MessageBox = MetroWindow.MessageBox;
+using MessageBox = Prilarix.Control.JwMessageBox;
 using EAKnHDoFpCx18i0gdb;
 using GHNq0XPexM8iHBgsEQ;
 

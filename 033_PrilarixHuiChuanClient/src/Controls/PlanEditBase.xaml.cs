@@ -528,13 +528,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     accName = BAccount.GetAccountName(item.accId, true);
                                     dD[item.accId] = accName;
                                 }
-                                TargetUrl view = null;
+                                Modules.PlanEditor.TargetUrl view = null;
 
                                 // Several plans in one account start from an empty URL list. A
                                 // single plan is loaded with its stored URLs.
                                 if (item.keys.Count > 1)
                                 {
-                                    view = new TargetUrl(item.accId, "编辑");
+                                    view = new Modules.PlanEditor.TargetUrl(item.accId, "编辑");
 
                                     view.SetValue(new List<UrlType>());
                                 }
@@ -549,7 +549,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     }
 
                                     var k = (string)value.Value[PlanEditor.PlanName];
-                                    view = new TargetUrl(item.accId, k);
+                                    view = new Modules.PlanEditor.TargetUrl(item.accId, k);
 
                                     var schedule = MyJson.Deserialize<List<UrlType>>((string)value.Value[PlanEditorObjective.GroupTargetUrl]);
                                     // When no URL list is stored, a one-entry list is built from

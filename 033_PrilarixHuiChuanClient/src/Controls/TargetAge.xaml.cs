@@ -1,12 +1,13 @@
 using System.Windows;
 using System.Windows.Controls;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
     /// <summary>
     /// TargetAge.xaml 的交互逻辑
     /// </summary>
-    public partial class TargetAge : UserControl, IValue
+    public partial class TargetAge : UserControl, IEditor
     {
         /// <summary>
         /// Passes GetValue and SetValue straight through to the inner control, which holds the age
@@ -17,7 +18,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             InitializeComponent();
         }
 
-        public SDK.Result GetValue()
+        public Result GetValue()
         {
             return this.MyControl.GetValue();
         }

@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using Prilarix.HuiChuan.Client.Controls;
 using QuaveNor.Lanmenia;
 using Prilarix.Control;
+using Column = Prilarix.Data.V3.Column;
 using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
@@ -98,7 +99,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <param name="optId"></param>
         /// <param name="optTarget"></param>
         /// <param name="objectiveType"></param>
-        void UpdateBrand(long optId, EOptTarget optTarget, EObjectiveType objectiveType)
+        void UpdateBrand(long optId, QuaveNor.Feed.Lanmenia.EOptTarget optTarget, QuaveNor.Feed.Lanmenia.EObjectiveType objectiveType)
         {
             this.CurrentOptId = optId;
             // The list is rebuilt from the database on every targeting change, so categories

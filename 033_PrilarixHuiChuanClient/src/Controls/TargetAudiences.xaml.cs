@@ -16,7 +16,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// <summary>
     /// 定向-受众
     /// </summary>
-    public partial class TargetAudiences : UserControl, ITarget
+    public partial class TargetAudiences : UserControl, IEditor
     {
         /// <summary>
         /// 广告主索引

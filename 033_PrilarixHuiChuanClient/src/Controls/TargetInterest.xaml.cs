@@ -10,13 +10,16 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Login;
 using QuaveNor.Lanmenia;
+using Column = Prilarix.Data.V3.Column;
+using DataRow = Prilarix.Data.V3.DataReaderItem;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
     /// <summary>
     /// TargetInterest.xaml 的交互逻辑
     /// </summary>
-    public partial class TargetInterest : UserControl,IValue
+    public partial class TargetInterest : UserControl, IEditor
     {
         /// <summary>
         /// Builds the interest tree from the database each time the campaign conditions change, and
@@ -98,7 +101,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <summary>
         /// 条件改变事件的处理，重新读取数据，展示对应群
         /// </summary>
-        void TargetEvent_ConditionChangedEvent(long duId, EOptTarget arg2, EObjectiveType arg3)
+        void TargetEvent_ConditionChangedEvent(long duId, QuaveNor.Feed.Lanmenia.EOptTarget arg2, QuaveNor.Feed.Lanmenia.EObjectiveType arg3)
         {
             // The id is kept so it selects the database for this load.
             this.TargetId = duId;
@@ -111,14 +114,14 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
         #endregion
 
-        public SDK.Result GetValue()
+        public Result GetValue()
         {
             // The selected interest ids are returned even when "Not specified" is chosen and the
             // list is hidden.
             int[] selects = this.MyUnionSelectListTwo.GetSelectedInt().ToArray();
-            return new SDK.Result
+            return new Result
             {
-                State = SDK.ResultState.Success,
+                State = ResultState.Success,
                 Data = selects
             };
         }

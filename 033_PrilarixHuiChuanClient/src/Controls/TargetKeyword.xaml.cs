@@ -10,13 +10,14 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Login;
 using QuaveNor.Lanmenia;
+using Result = Prilarix.LanmeNia.Client.Controls.Result;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
     /// <summary>
     /// TargetKeyword.xaml 的交互逻辑
     /// </summary>
-    public partial class TargetKeyword : UserControl,IValue
+    public partial class TargetKeyword : UserControl, IEditor
     {
         /// <summary>
         /// Shows or hides the keyword panels from the two radio groups, and returns the chosen
@@ -64,16 +65,16 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
 
-        public SDK.Result GetValue()
+        public Result GetValue()
         {
             int key = this.MyGroupBox.GetSelectedKey<int>();
             // "Not specified" succeeds with an empty array rather than null, so callers can treat
             // it as "no keyword limit".
             if (key == (int)TargetMode.Popularity)       //不指定
             {
-                return new SDK.Result
+                return new Result
                 {
-                    State = SDK.ResultState.Success,
+                    State = ResultState.Success,
                     Data = new string[] { }
                 };
             }
@@ -93,9 +94,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 list = this.Control_Recommend.GetRecommendList();
             }
 
-            return new SDK.Result
+            return new Result
             {
-                State = SDK.ResultState.Success,
+                State = ResultState.Success,
                 Data = list.ToArray()
             };
         }

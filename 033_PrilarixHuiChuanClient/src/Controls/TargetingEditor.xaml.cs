@@ -161,7 +161,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 // A validation failure from either targeting control is passed through unchanged,
                 // and no PlanEdit is built.
-                if (result1.State != ResultStates.Success)
+                if (result1.State != ResultState.Success)
                 {
                     result = this.Result.Fail(result1.Fails);
                     return result;
@@ -204,7 +204,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4netManager.Instance.Logger.Error("获取推广类别参数", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("获取推广类别参数", ex);
                 result = this.Result.Fail("获取推广类别参数失败");
             }
             return result;
@@ -268,7 +268,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Log4netManager.Instance.Logger.Error("设置推广类别参数", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("设置推广类别参数", ex);
             }
         }
 

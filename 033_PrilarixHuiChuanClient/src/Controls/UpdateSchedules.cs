@@ -4,6 +4,9 @@ namespace Prilarix.HuiChuan.Client.Controls
     using Prilarix.Common;
     using Prilarix.Control;
     using Prilarix.HuiChuan.Model;
+    // The range grids feed ScheduleSelector_Schedule (ExControl schedule cells), so they are the ExControl range and cell.
+    using MScheduleRange = Prilarix.ExControl.MScheduleRange;
+    using MScheduleValue = Prilarix.ExControl.MScheduleValue;
     using log4net;
     using System;
     using System.Collections.Generic;
@@ -141,7 +144,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                LogHelper.Output.Error("UpdateSchedules.GetValue()", ex);
+                Prilarix.HuiChuan.Client.LogHelper.Output.Error("UpdateSchedules.GetValue()", ex);
                 return this.ResultFail("失败！");
             }
         }

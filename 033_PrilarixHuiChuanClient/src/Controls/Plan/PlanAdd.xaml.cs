@@ -20,7 +20,6 @@ using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
-using QuaveNor.Ellanix.Account.Model;
 using themexception = System.Exception;
 
 namespace Prilarix.HuiChuan.Client.Controls.Plan

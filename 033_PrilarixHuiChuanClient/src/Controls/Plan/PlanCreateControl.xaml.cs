@@ -11,6 +11,7 @@ using Prilarix.HuiChuan.Common;
 using QuaveNor;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
+using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using Prilarix.SDKV3.Ellanix;
 using log4net;

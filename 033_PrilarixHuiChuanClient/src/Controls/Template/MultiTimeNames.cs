@@ -3,7 +3,7 @@
 // resource table under its keys: like the hidden-string lookups, each key answers "#" and the key.
 namespace Prilarix.HuiChuan.Client.Common
 {
-    internal static class Common
+    internal static partial class Common
     {
         internal static class Log
         {

@@ -3,6 +3,7 @@ using Prilarix.Data;
 using Prilarix.ExControl;
 using System.Windows;
 using System.Windows.Controls;
+using SearchKey = Prilarix.Data.V3.SearchKey;
 using UserControlPopup = Prilarix.HuiChuan.Client.Controls.UserControlPopup;
 
 namespace Prilarix.LanmeNia.Client.Controls
