@@ -70,6 +70,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 TargetingAdd/FastAdd.3: the feed (Moment) mode opens the feed targeting editor, as Feed; the keyword-auto
 		// mode FastAdd.3 fixes opens the keyword (search) editor, as 关键词 (aliases).
 		[AttachBinderData("信息流模式")] Moment = Feed,
-		[AttachBinderData("搜索模式")] 关键词自动 = Search
+		[AttachBinderData("搜索模式")] 关键词自动 = Search,
+		// 033 DeepBidEditor: the accelerated and the uniform (even) delivery, as ACCELERATED and Standard (aliases).
+		Accelerate = ACCELERATED,
+		Uniform = Standard
 	}
 }

@@ -153,6 +153,8 @@ namespace QuaveNor.Feed.Lanmenia
 		LiveMarketing = 0x2000001A,
 		Shopping = 0x2000001B,
 		// 033 TargetingEditor's starting objective, the web (a landing page, as WEB; alias).
-		Web = LandingPage
+		Web = LandingPage,
+		// 033 DeepBidEditor's starting objective before one is set: no value shown, numbered after the largest (a choice).
+		Base = 0x2000001C
 	}
 }

@@ -194,7 +194,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // "shuju错误" failure.
                 Convert.ToInt32(JwGroupBox_Type.GetSelectedKey());
                 var b = GetBid(out ModulePlanEditItem item);
-                if (b.State != EState.Success) return b;
+                if (b.State != ResultState.Success) return b;
                 var t = new PlanEdit
                 {
                     Bids = new BidType[] { item.BidType },
@@ -206,7 +206,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Logs.Log.Error("shuju", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("shuju", ex);
                 return Result.Fail("shuju错误");
             }
         }
@@ -281,7 +281,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Logs.Log.Error("数据设置错误", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("数据设置错误", ex);
             }
         }
 
@@ -367,7 +367,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             catch (Exception ex)
             {
-                Logs.Log.Error("获取数据错误", ex);
+                Prilarix.HuiChuan.Client.Log.Logger.Error("获取数据错误", ex);
                 return Result.Fail("获取数据错误");
             }
         }
