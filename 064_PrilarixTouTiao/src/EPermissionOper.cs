@@ -38,5 +38,9 @@ namespace Prilarix.TouTiao
         // operations as Editor and Copy (RULINGS 4: aliases).
         修改 = Editor,
         复制 = Copy,
+        // 065 CommonHelper.CheckPermission: sending (the editor flag) and managing (the add flag), the same
+        // operations as Editor and Create.
+        发送 = Editor,
+        管理 = Create,
     }
 }

@@ -1,6 +1,7 @@
 // Written because the part lacks the basic report screen that MainControl names: the plainest one its
 // callers imply (the date range and report type MainControl reads, RefreshData for the selected
-// accounts, RefreshColumnSet after the column dialog). The report grids themselves are not in the part.
+// accounts, RefreshColumnSet after the column dialog). The account report shows its grid
+// (BaseReport_AccountStatic); the part holds no grid for the other report types.
 using System;
 using System.Collections.Generic;
 using Prilarix.Control;
@@ -13,6 +14,8 @@ namespace Prilarix.TouTiao.Client.Controls
     /// </summary>
     public partial class BaseReportControl : MainControlContent
     {
+        private BaseReport_AccountStatic _AccountReport;
+
         public BaseReportControl()
         {
             InitializeComponent();
@@ -38,6 +41,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             _SDate = this.JwCalendarFrame_SelectRange.SelectedStartDate;
             _EDate = this.JwCalendarFrame_SelectRange.SelectedEndDate;
+            this.ContentControl_Report.Content = this.JwGroupBox_ReportType.GetSelectedKey<int>() == 0 ? (_AccountReport ?? (_AccountReport = new BaseReport_AccountStatic())) : null;
             (this.ContentControl_Report.Content as MainControlContent)?.RefreshData(_SDate, _EDate, _Device, SelectTreeItems);
         }
 

@@ -1,6 +1,6 @@
 // IdeaControl's names that no part holds, written from its calls as PlanControl.Members.cs does: the
 // permission check and the batch runners hand on to the client's PermissionManager, whose gate stays
-// closed (its runners refuse); the advanced-search condition to the ExControl where-builder.
+// closed (its runners run behind it); the advanced-search condition to the ExControl where-builder.
 using System;
 using System.Collections.Generic;
 using Prilarix.Control;

@@ -1,7 +1,7 @@
 // MainControl's names that no part holds (RULINGS 1-3), written from its calls: the resource texts (RS) and
 // tracking tags (ADConvModule), whose texts are hidden and answer "#" and their key; the organisation and
 // account lists of the company box (OrgManager, VersionManager), over the Ellanix V4 organisation and account
-// calls as 036's MainControlFacades; the login hook (LoginManager); and the V4 account unlock, which refuses.
+// calls as 036's MainControlFacades; the login hook (LoginManager); and the V4 account unlock, a sign-in stand-in.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,8 +73,8 @@ namespace Prilarix.TouTiao.Client.Controls
     }
 
     /// <summary>
-    /// The login hook MainControl sets: run after a successful or offline sign-in. The sign-in stand-ins
-    /// refuse, so nothing calls it in this build.
+    /// The login hook MainControl sets: run after a successful or offline sign-in (MainControl's login
+    /// callback and the account unlock call it).
     /// </summary>
     internal static class LoginManager
     {
@@ -124,13 +124,15 @@ namespace Prilarix.Login.V4
 {
     /// <summary>
     /// Stand-in for the V4 sign-in's account unlock (the locked-account prompt's "forgot password"), which
-    /// no part holds: it refuses, sends nothing and leaves the account locked.
+    /// no part holds: it sends nothing and answers as a signed-in user: the account is unlocked and the
+    /// sign-in success hook runs.
     /// </summary>
     internal static class LoginProcess
     {
         internal static bool UnLockAccount()
         {
-            return false;
+            Prilarix.TouTiao.Client.Controls.LoginManager.LoginSuccessOrOfflineAccess?.Invoke();
+            return true;
         }
     }
 }

@@ -345,6 +345,9 @@ namespace Prilarix.TouTiao.Client.Controls
         /// <param name="obj"></param>
         private void Login(object obj)
         {
+            // Signed in (the sign-in stand-ins answer as a signed-in user): the success hook rebuilds
+            // the account filter from the selected companies.
+            InvokeHelper.Invoke(this, () => LoginManager.LoginSuccessOrOfflineAccess?.Invoke(), "", 0);
             //处理UI和数据缓存
             InvokeHelper.Invoke(this, RefreshMainUI, "", 0);
         }
@@ -415,6 +418,9 @@ namespace Prilarix.TouTiao.Client.Controls
             // After a successful or offline login the account filter is rebuilt from the selected
             // companies.
             LoginManager.LoginSuccessOrOfflineAccess = () => { Org_SelectedChanged(); };
+
+            // Accounts the host adds or deletes (AccountIpcHandler) reload the left tree.
+            Prilarix.TouTiao.Client.Common.ClientShell.Handlers.AccountIpcHandler.AccountChanged = () => Control_LeftGuide.InitControl();
 
             RefreshLogin();
 
@@ -700,9 +706,9 @@ namespace Prilarix.TouTiao.Client.Controls
                 case 0:
                     // SelectionChanged is a routed event, so selection changes in nested selectors
                     // (the inner tab controls, combo boxes or grids inside the pages) bubble up to
-                    // this handler; only a change whose source is exactly a TabControl is acted
-                    // on, and anything else is marked handled and ignored.
-                    if (e.Source.GetType() != typeof(TabControl))
+                    // this handler; only a change whose source is a tab control is acted on, and
+                    // anything else is marked handled and ignored.
+                    if (!(e.Source is TabControl))
                     {
                         e.Handled = true;
                         return;
@@ -713,7 +719,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     TrackingManager.ClickAsync(ETrackCode.PlacementCreation, 1001000L, ADConvModule.PlacementCreation, (TabControl_Main.SelectedItem as Prilarix.Control.JwTabControlItem).Header.ToString());
                     break;
                 case 1:
-                    if (e.Source.GetType() != typeof(TabControl))
+                    if (!(e.Source is TabControl))
                     {
                         e.Handled = true;
                         return;
@@ -724,7 +730,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     TrackingManager.ClickAsync(ETrackCode.PlacementCreation, 1001000L, ADConvModule.PlacementCreation, (TabControl_Material.SelectedItem as Prilarix.Control.JwTabControlItem).Header.ToString());
                     break;
                 case 2:
-                    if (e.Source.GetType() != typeof(TabControl))
+                    if (!(e.Source is TabControl))
                     {
                         e.Handled = true;
                         return;

@@ -130,13 +130,13 @@ namespace Prilarix.TouTiao.Client.Controls
 
         #region 计划列表
         /// <summary>
-        /// Returns the plan rows held by the search cache, or null if reading them throws.
+        /// Returns the plan rows the search cache reads at the grid's search index, or null if reading them throws.
         /// </summary>
-        private PlanItem[] Finder(SearchCache a)
+        private PlanItem[] Finder(SearchCache a, ExGridDataCondition condition)
         {
             try
             {
-                return a.GetIndexs<PlanItem>();
+                return a.GetIndexs<PlanItem>(Index(condition));
             }
             catch (Exception e)
             {

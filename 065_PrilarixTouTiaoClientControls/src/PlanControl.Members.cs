@@ -2,7 +2,7 @@
 // handlers InitEvents hooks hand on to the pieces' own handlers, the selection readers to
 // GetIndexList/GetPlanIt/GetListIt, the column and search hooks to the grid setup of
 // PlanControl.xaml.cs and .3, the plan readers to GetPlanEditIt, and every batch runner and
-// permission check to the client's PermissionManager, whose gate stays closed (its runners refuse).
+// permission check to the client's PermissionManager, whose gate stays closed (its runners run behind it).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,7 +60,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
         private SearchIndex[] GetSearchIndexData(ExGridDataCondition a) => Index(a);
 
-        private IJwDataGridItem[] LoadData(ExGridDataCondition a) => Finder(searchCache);
+        private IJwDataGridItem[] LoadData(ExGridDataCondition a) => Finder(searchCache, a);
 
         private SearchIndex[] GetIndexs(ExGridDataCondition a) => Index(a);
 
@@ -230,14 +230,18 @@ namespace Prilarix.TouTiao.Client.Controls
                 => PermissionManager.ExecuteList(getKeys, action, title);
         }
 
-        // Prilarix.TouTiao.Client.SQL-style plan layer the copy and create submits call: the save runs
-        // as a batch through the closed gate; Plan() reloads the plan grid.
+        // Prilarix.TouTiao.Client.SQL-style plan layer the copy and create submits call (behind their
+        // CenterIo.Verify gate): each key's save runs as a step of the batch runner; Plan() reloads the plan grid.
         private static class TouTiao
         {
             internal static IResult TableDataOperation<T, TR>(Func<List<SelectedIndex<T>>> getKeys, Func<SelectedIndex<T>, TR> action, string title)
-                => PermissionManager.ExecuteList(getKeys, k => new List<IProgress>(), title);
+                => PermissionManager.ExecuteList(getKeys, k => PermissionManager.AnswerSteps(k, action, title), title);
 
-            internal static void Plan() { }
+            internal static void Plan()
+            {
+                PlanControl plans = ControlManager.MainControl?.Control_Plan;
+                if (plans != null) InvokeHelper.BeginInvoke(plans.RefreshData, plans, true, System.Windows.Threading.DispatcherPriority.Normal);
+            }
         }
         #endregion
 

@@ -69,5 +69,7 @@ namespace QuaveNor
         上传素材 = Upload,
         // 065 MainControl: a column upload task (it refreshes no tree after it); numbered after the largest.
         ColumnUpload = 11,
+        // 065 CommonHelper.DownloadMaterialVideo: an account's video download task; numbered after the largest.
+        子账户 = 12,
     }
 }

@@ -49,6 +49,9 @@ namespace Prilarix.TouTiao.Client
                     ClientLog.Default.Error("v" + AppConfig.ProgramVersion.ToString());
                 }, "");
                 SdkManager.Init(Prilarix.Common.EProduct.Toutiao, AppConfig.ProgramVersion.ToString());
+                // The host's account adds and deletes reach AppConfig.AccountList through the IPC client's handlers.
+                Prilarix.Control.IPC.IpcClient.RecvEvent.Acc.AddAcc = Prilarix.TouTiao.Client.Common.ClientShell.Handlers.AccountIpcHandler.OnAddAccount;
+                Prilarix.Control.IPC.IpcClient.RecvEvent.Acc.DeleteAcc = Prilarix.TouTiao.Client.Common.ClientShell.Handlers.AccountIpcHandler.OnDeleteAccount;
                 AppConfig.DownAccountPool.StartAutoRun(10);
                 AppConfig.DownReportPool.StartAutoRun(10);
                 AppConfig.DownMaterialImagePool.StartAutoRun(5);

@@ -84,7 +84,7 @@ namespace Prilarix.TouTiao.Client.Common
                 }
                 catch (Exception ex)
                 {
-                    QuaveNor.Util.util.Log.Error("获取账号key失败", ex);
+                    Prilarix.TouTiao.Log.Logger.Error("获取账号key失败", ex);
 
                     return Prilarix.Common.ProgressState.Failed;
                 }
@@ -153,7 +153,7 @@ namespace Prilarix.TouTiao.Client.Common
             // until the dialog is closed.
             group.RunAsync();
 
-            Controls.ShellWindow.PopupShowDialog(title, taskp, App.Current.MainWindow);
+            Controls.ShellWindow.PopupShowDialog(title, taskp, Application.Current.MainWindow);
 
             return taskp.Result;
         }
@@ -169,12 +169,32 @@ namespace Prilarix.TouTiao.Client.Common
                                                                              Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, 
                                                                              string title = "发布数据")
         {
-            var group = new Prilarix.Common.ProgressGroup(title);
-
             // This is declared before the lambdas that capture it and is only assigned just before
             // the group runs; the null-conditional call covers any callback that fires while it is
             // still null.
             Controls.Custom.TaskProgress itemResult = null;
+
+            var group = PublishProgressListGroup(funcGetKeys, action, title, tip => itemResult?.ReportValue(tip.Sucessed, tip.Failed));
+
+            itemResult = new Prilarix.TouTiao.Client.Controls.Custom.TaskProgress(group, title);
+
+            group.RunAsync();
+
+            Controls.ShellWindow.PopupShowDialog(title, itemResult, Application.Current.MainWindow);
+
+            return itemResult.Result;
+        }
+
+        /// <summary>
+        /// ShowPublishProgressList's group: its steps, with each finished child's counts handed to report.
+        /// </summary>
+        static internal Prilarix.Common.ProgressGroup PublishProgressListGroup<T>(
+                                                                             Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> funcGetKeys,
+                                                                             Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<Prilarix.Common.IProgress>> action,
+                                                                             string title,
+                                                                             Action<Controls.MTaskProgressTip> report)
+        {
+            var group = new Prilarix.Common.ProgressGroup(title);
 
             #region 从工具获取选中的任务key
             Prilarix.Common.Progress selectKey = new Prilarix.Common.Progress("xl0KkQA1Oc", null)
@@ -200,7 +220,7 @@ namespace Prilarix.TouTiao.Client.Common
                 }
                 catch (Exception ex)
                 {
-                    QuaveNor.Util.util.Log.Error("获取账号key失败", ex);
+                    Prilarix.TouTiao.Log.Logger.Error("获取账号key失败", ex);
 
                     return Prilarix.Common.ProgressState.Failed;
                 }
@@ -244,7 +264,7 @@ namespace Prilarix.TouTiao.Client.Common
 
                                 if (tip != null)
                                 {
-                                    itemResult?.ReportValue(tip.Sucessed, tip.Failed);
+                                    report?.Invoke(tip);
                                 }
                             };
                         }
@@ -324,13 +344,7 @@ namespace Prilarix.TouTiao.Client.Common
                 selectKey.RunAsync();
             };
 
-            itemResult = new Prilarix.TouTiao.Client.Controls.Custom.TaskProgress(group, title);
-
-            group.RunAsync();
-
-            Controls.ShellWindow.PopupShowDialog(title, itemResult, App.Current.MainWindow);
-
-            return itemResult.Result;
+            return group;
         }
 
         /// <summary>
@@ -370,7 +384,7 @@ namespace Prilarix.TouTiao.Client.Common
                 }
                 catch (Exception ex)
                 {
-                    QuaveNor.Util.util.Log.Error("获取账号key失败", ex);
+                    Prilarix.TouTiao.Log.Logger.Error("获取账号key失败", ex);
 
                     return Prilarix.Common.ProgressState.Failed;
                 }
@@ -430,7 +444,7 @@ namespace Prilarix.TouTiao.Client.Common
 
             group.RunAsync();
 
-            Controls.ShellWindow.PopupShowDialog(title, taskp, App.Current.MainWindow);
+            Controls.ShellWindow.PopupShowDialog(title, taskp, Application.Current.MainWindow);
 
             return taskp.Result;
         }
@@ -452,7 +466,7 @@ namespace Prilarix.TouTiao.Client.Common
                     action?.Invoke(cprogress);
                 });
 
-                Prilarix.TouTiao.Client.Controls.ShellWindow.PopupShowDialog(title, cprogress, App.Current.MainWindow);
+                Prilarix.TouTiao.Client.Controls.ShellWindow.PopupShowDialog(title, cprogress, Application.Current.MainWindow);
             });
         }
 
@@ -491,7 +505,7 @@ namespace Prilarix.TouTiao.Client.Common
             }
             catch (Exception ex)
             {
-                QuaveNor.Util.util.Log.Error("加载图片，转化bitmap失败", ex);
+                Prilarix.TouTiao.Log.Logger.Error("加载图片，转化bitmap失败", ex);
 
                 return null;
             }
@@ -567,7 +581,7 @@ namespace Prilarix.TouTiao.Client.Common
             group.TaskTag = new QuaveNor.TaskTag()
             {
                 TaskType = QuaveNor.ETaskType.子账户,
-                Plat = Prilarix.Common.EPlatform.Toutiao,
+                Plat = QuaveNor.EPlatform.TouTiao,
                 AccountId = fans,
                 TaskTypeDesc = "下载头条账号视频"
             };
@@ -599,7 +613,7 @@ namespace Prilarix.TouTiao.Client.Common
 
                 new Prilarix.TouTiao.Client.Controls.ApplyForATrial()
                 {
-                    Owner = App.Current.MainWindow,
+                    Owner = Application.Current.MainWindow,
                     WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner
                 }.ShowDialog();
 
@@ -607,7 +621,7 @@ namespace Prilarix.TouTiao.Client.Common
             }
             catch (Exception ex)
             {
-                QuaveNor.Util.util.Log.Error("检查用户账户，否具备权限错误", ex);
+                Prilarix.TouTiao.Log.Logger.Error("检查用户账户，否具备权限错误", ex);
 
                 return false;
             }
@@ -650,7 +664,7 @@ namespace Prilarix.TouTiao.Client.Common
             }
             catch (Exception ex)
             {
-                QuaveNor.Util.util.Log.Error("初始化datagrid列表的顺序", ex);
+                Prilarix.TouTiao.Log.Logger.Error("初始化datagrid列表的顺序", ex);
             }
         }
 
@@ -854,7 +868,7 @@ namespace Prilarix.TouTiao.Client.Common
             }
             catch (Exception ex)
             {
-                QuaveNor.Util.util.Log.Error("保存datagrid的索引异常", ex);
+                Prilarix.TouTiao.Log.Logger.Error("保存datagrid的索引异常", ex);
             }
         }
     }

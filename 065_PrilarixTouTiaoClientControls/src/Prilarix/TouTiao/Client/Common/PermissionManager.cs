@@ -14,8 +14,9 @@ namespace Prilarix.TouTiao.Client.Common
 {
     /// <summary>
     /// Stand-in for the permission service, which no part holds (as 036's PermissionManager): it
-    /// answers "no permission" to every operation, so the guarded edits, adds and batch tasks stop
-    /// before they change anything. The column layout is saved through ColumnConfigHelper.
+    /// answers "no permission" to every operation, so the screens' guarded edits, adds and batch tasks
+    /// stop at the gate. The batch runners behind the gate hand on to CommonHelper's progress runners;
+    /// the column layout is saved through ColumnConfigHelper.
     /// </summary>
     public static class PermissionManager
     {
@@ -30,16 +31,16 @@ namespace Prilarix.TouTiao.Client.Common
         }
 
         /// <summary>
-        /// Runs one progress per selected index once the update is permitted: never, in this build.
+        /// Runs one progress per selected index (CommonHelper.ShowPublishProgress).
         /// </summary>
         public static IResult RunSelectedTask(Func<List<SelectedIndex>> getKeys, Func<SelectedIndex, Progress> action, string title)
         {
-            return new Result<object>() { State = IsAccessible(EPermissionOper.Update) ? ResultState.Success : ResultState.Fail };
+            return CommonHelper.ShowPublishProgress(getKeys, k => action(k), title);
         }
 
-        public static IResult RunSelectedTasks(Func<List<SelectedIndex>> getKeys, Func<SelectedIndex, List<Prilarix.Common.IProgress>> action, string title = null)
+        public static IResult RunSelectedTasks(Func<List<SelectedIndex>> getKeys, Func<SelectedIndex, List<Prilarix.Common.IProgress>> action, string title = "发布数据")
         {
-            return new Result<object>() { State = IsAccessible(EPermissionOper.Update) ? ResultState.Success : ResultState.Fail };
+            return CommonHelper.ShowPublishProgressList(getKeys, action, title);
         }
 
         // The forms 065 KeywordControl calls (as BaseClientControl): handing on to the gate above.
@@ -48,9 +49,27 @@ namespace Prilarix.TouTiao.Client.Common
             return ProcessOperation(oper);
         }
 
-        public static IResult ExecuteList<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = null)
+        public static IResult ExecuteList<T>(Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> getKeys, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, string title = "发布数据")
         {
-            return new Result<object>() { State = IsAccessible(EPermissionOper.Update) ? ResultState.Success : ResultState.Fail };
+            return CommonHelper.ShowPublishProgressList(getKeys, action, title);
+        }
+
+        /// <summary>
+        /// PlanControl's create and copy submits (TouTiao.TableDataOperation) give an answer per key, not a
+        /// progress: the key's step runs the action and ends in the answer's state (a QuaveNor answer's status;
+        /// any other answer succeeds when there is one).
+        /// </summary>
+        internal static List<Prilarix.Common.IProgress> AnswerSteps<T, TR>(QuaveNor.Ellanix.V4.SelectedIndex<T> key, Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, TR> action, string title)
+        {
+            Progress step = new Progress(title);
+            step.StartRunFunction = (p, parent) =>
+            {
+                TR answer = action(key);
+                QuaveNor.Return ret = answer as QuaveNor.Return;
+                bool ok = ret != null ? ret.Status == QuaveNor.EStatus.Success : answer != null;
+                return ok ? Prilarix.Common.ProgressState.Success : Prilarix.Common.ProgressState.Fail;
+            };
+            return new List<Prilarix.Common.IProgress> { step };
         }
 
         /// <summary>
