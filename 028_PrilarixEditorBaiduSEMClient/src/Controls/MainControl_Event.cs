@@ -29,9 +29,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
                 case 0: {
 
                     // Selection changes bubbling up from nested tab controls or grids also reach
-                    // this handler; only events raised by a TabControl go on, others are marked
-                    // handled and ignored.
-                    if (e.Source.GetType() != typeof(TabControl)) {
+                    // this handler; only events raised by a TabControl (JwTabControl included) go
+                    // on, others (grids, combo boxes) are marked handled and ignored.
+                    if (!(e.Source is TabControl)) {
                         e.Handled = true;
                         return;
                     }
@@ -43,7 +43,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
                 }
                 case 1: {
 
-                    if (e.Source.GetType() != typeof(TabControl)) {
+                    if (!(e.Source is TabControl)) {
                         e.Handled = true;
                         return;
                     }
@@ -55,7 +55,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
                 }
                 case 2: {
 
-                    if (e.Source.GetType() != typeof(TabControl)) {
+                    if (!(e.Source is TabControl)) {
                         e.Handled = true;
                         return;
                     }
@@ -68,7 +68,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
                 }
                 case 3: {
 
-                    if (e.Source.GetType() != typeof(TabControl)) {
+                    if (!(e.Source is TabControl)) {
                         e.Handled = true;
                         return;
                     }

@@ -598,9 +598,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             switch (_lastSel1)
             {
                 case 0:
-                    // Events raised by non-TabControl sources, such as a DataGrid selection, are
-                    // marked handled and stop here with no refresh.
-                    if (e.Source.GetType() != typeof(TabControl)) { e.Handled = true; return; }
+                    // Events raised by sources that are no TabControl (JwTabControl is one), such
+                    // as a DataGrid selection, are marked handled and stop here with no refresh.
+                    if (!(e.Source is TabControl)) { e.Handled = true; return; }
                     _lastSel2 = TabControl_Main.SelectedIndex;
                     // Assumes TabControl_Main always has a selected item; a null selection would
                     // throw out of this handler.
