@@ -88,7 +88,7 @@ internal class AccountActions
 			{
 				body.Platform = 0;
 			}
-			List<long> myDeptIds = WK488ELaV3w0LTfE71.pSyCY9s547u3nFertf.jjyQY7KHh(null);
+			List<long> myDeptIds = Prilarix.Editor.BaiduSEM.Client.Common.XiaoluHelper.GetDepartmentUserIds(null);
 			// FindAll returns a separate list, which lets the loop remove items from
 			// AllAccountList without breaking enumeration.
 			foreach (AccItem acc in AppConfig.AllAccountList.FindAll((AccItem a) => (int)a.Plat == body.Platform && body.AccIDs.Contains(MyConvert.ToLong(a.Aid))))

@@ -1,5 +1,3 @@
-using PysCD2ned5p5o9KX8a = global::PysCD2ned5p5o9KX8a;
-using jRwjNyQjfa2xmIZvfl = global::jRwjNyQjfa2xmIZvfl;
 using System.ComponentModel;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common {

@@ -10,6 +10,18 @@ namespace PysCD2ned5p5o9KX8a
     internal static class j8ZEAYDqqcLikGC0w8
     {
         internal static string zdDjDlYZd2(int aId) => "#" + aId;
+        // The form CommonControlItem calls (a long number): the same placeholder.
+        internal static string zdDjDlYZd2(long aId) => "#" + aId;
+    }
+}
+
+// The type-token lookup CommonControlItem calls: reads the token from this assembly's own metadata,
+// handing on to QuaveNor.v3.Common.MetadataTokenResolver (as 001's kbGG0eAxvabaEvgg3N).
+namespace jRwjNyQjfa2xmIZvfl
+{
+    internal static class ejPiQD2UuCTx3uDGHt
+    {
+        internal static System.RuntimeTypeHandle ht7xaqXZVhDaV(long token) => QuaveNor.v3.Common.MetadataTokenResolver.GetTypeHandle((int)token);
     }
 }
 

@@ -303,5 +303,8 @@ namespace Prilarix.Common
     [AttachBinderData("小鹿")] XiaolutuiguangV3 = XiaoLu,
     // 033 RegionReport_AccountCityStatis looks its region codes up under JD: no member of its meaning, numbered after the largest.
     Jd = 1014,
+    // 028 AccountActions maps this Baidu SEM platform of the shell's accounts onto BaiduSem: no value shown,
+    // numbered after the largest (a choice).
+    BaiduSemXrt = 1015,
   }
 }

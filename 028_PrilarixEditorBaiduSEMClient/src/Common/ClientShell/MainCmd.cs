@@ -6,6 +6,8 @@ using Prilarix.Control.Shell;
 using Prilarix.Control.IPC;
 using QuaveNor.Ellanix.V4;
 using Prilarix.Editor.BaiduSEM;
+using ResGetStartParam = Prilarix.IPC.ResGetStartParam;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Common.ClientShell
 {
@@ -29,10 +31,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.ClientShell
                 IpcClient.ConnectedEvent    = OnIpcClientConnected;
                 IpcClient.DisconnectedEvent = OnIpcClientDisconnected;
                 
-                IpcClient.RecvEvent.Soft.PayComplete = IOEV.Soft.Recv_PayComplete;
-                IpcClient.RecvEvent.Acc.DeleteAcc    = IOEV.Acc.Recv_DeleteAcc;
-                IpcClient.RecvEvent.Acc.AddAcc       = IOEV.Acc.Recv_AddAcc;
-                IpcClient.RecvEvent.Acc.AccIsBusy    = IOEV.Acc.Recv_AccIsBusy;
+                IpcClient.RecvEvent.Soft.PayComplete = SessionHandlers.ShellActions.OnPayComplete;
+                IpcClient.RecvEvent.Acc.DeleteAcc    = AccountHandlers.AccountActions.OnDeleteAcc;
+                IpcClient.RecvEvent.Acc.AddAcc       = AccountHandlers.AccountActions.OnAddAcc;
+                IpcClient.RecvEvent.Acc.AccIsBusy    = AccountHandlers.AccountActions.OnAccIsBusy;
                 
                 // The final argument is a timeout in milliseconds: 300000 is five minutes.
                 if(!IpcClient.Init("Prilarix.Editor.BaiduSEM.Client.Common.ClientShell", true, true, 300000))

@@ -17,6 +17,10 @@ using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 {
+    // Its texts (Prilarix.Language) stand in DownloadSingle.Texts.cs: a class Prilarix.Language would hide the
+    // other parts' Language classes inside namespace Prilarix, so the name is aliased here.
+    using Prilarix = global::Prilarix.Editor.BaiduSEM.Client.Controls.Download.DownloadSingleTexts;
+
     /// <summary>
     /// DownloadSingle.xaml 的交互逻辑
     /// </summary>

@@ -1,0 +1,50 @@
+using Prilarix.Common;
+using Prilarix.IPC;
+using Xunit;
+using EPlatform = Prilarix.Common.EPlatform;
+using AppConfig = Prilarix.Editor.BaiduSEM.AppConfig;
+using ResAccList = Prilarix.Editor.BaiduSEM.Client.Common.ClientShell.Actions.ResAccList;
+
+namespace Prilarix.Tests
+{
+    /// <summary>
+    /// The Baidu SEM client's (028) account IPC handler, as MainCmd registers it on the shell's AddAcc.
+    /// </summary>
+    public class BaiduSemShellTests
+    {
+        [Fact]
+        public void AddAcc_ShellAccountJoinsTheAccountListsOnce_OtherPlatformsStayOut()
+        {
+            lock (AppConfig.AllAccountList)
+            {
+                var savedList = AppConfig.AccountList;
+                var savedAll = AppConfig.AllAccountList.ToArray();
+                try
+                {
+                    AppConfig.AccountList = null;
+                    AppConfig.AllAccountList.Clear();
+                    // The shell's other Baidu SEM platform is stored as Baidu; a Sogou account is not this client's.
+                    string xrt = MyJson.SerializeObjectIgnoreNull(new ResAccList { Plat = EPlatform.BaiduSemXrt, Aid = 51, AName = "bd", ANote = "a" }, "");
+                    string again = MyJson.SerializeObjectIgnoreNull(new ResAccList { Plat = EPlatform.Baidu, Aid = 51, AName = "bd", ANote = "b" }, "");
+                    string sogou = MyJson.SerializeObjectIgnoreNull(new ResAccList { Plat = EPlatform.Sogou, Aid = 52, AName = "sg" }, "");
+
+                    AccountHandlers.AccountActions.OnAddAcc(new IpcReqHead(), new ReqAddAcc { Acc = xrt });
+                    AccountHandlers.AccountActions.OnAddAcc(new IpcReqHead(), new ReqAddAcc { Acc = again });
+                    AccountHandlers.AccountActions.OnAddAcc(new IpcReqHead(), new ReqAddAcc { Acc = sogou });
+
+                    var added = Assert.Single(AppConfig.AccountList);
+                    Assert.Same(added, Assert.Single(AppConfig.AllAccountList));
+                    Assert.Equal("51", added.Aid);
+                    Assert.Equal(EPlatform.Baidu, added.Plat);
+                    Assert.Equal("b", added.ANote);
+                }
+                finally
+                {
+                    AppConfig.AccountList = savedList;
+                    AppConfig.AllAccountList.Clear();
+                    AppConfig.AllAccountList.AddRange(savedAll);
+                }
+            }
+        }
+    }
+}
