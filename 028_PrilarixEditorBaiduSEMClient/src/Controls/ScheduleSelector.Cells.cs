@@ -15,5 +15,15 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     if (values[i, j] != null) _Scheduleds[i, j].Value = values[i, j].Value;
             UpdateWeekAll();
         }
+
+        // The form ModulePlanSchedule reads and resets the grid in: its cells, and a reset that loads the
+        // given cells (none: the grid is cleared).
+        internal Scheduled[,] GetSelecteds() => _Scheduleds;
+
+        internal void ReSetViewState(Scheduled[,] values)
+        {
+            Reset();
+            if (values != null) SetValues(values);
+        }
     }
 }

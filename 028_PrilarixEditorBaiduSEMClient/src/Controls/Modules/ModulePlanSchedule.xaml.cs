@@ -5,7 +5,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using QuaveNor.Model;
-using static Prilarix.Editor.BaiduSEM.Client.Controls.Modules.ScheduleSelector;
+// The grid's cell (CellSelectedInfo) is the client's Scheduled: its Week, Hour and Value.
+using CellSelectedInfo = Prilarix.Editor.BaiduSEM.Client.Controls.Scheduled;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
 {

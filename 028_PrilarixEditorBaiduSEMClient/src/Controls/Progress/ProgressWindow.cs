@@ -22,6 +22,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             internal void Show() => QuaveNor.Ellanix.V4.HistoryTask.OpenHistoryTasks?.Invoke();
         }
 
+        // AccountDayReport's export: Work(title, tip, action), the job in the client's progress popup.
+        internal static void Work(string title, string tip, Action<Progress.CustomProgress> action) =>
+            Progress.ProgressHelper.ShowProgress(title, tip, action);
+
         internal static Result<object> OpenProgress<T>(List<T> keys, Func<T, Prilarix.Common.Progress> makeProgress)
         {
             var progress = new Prilarix.Common.Progress(string.Empty, null);
