@@ -70,7 +70,12 @@ namespace Prilarix.Baidu.Feed
 		// 013 FastAddDrawer's publish clicks, FastAdd.2's module clicks and FastAdd's column-set clicks: categories no file shows, numbered after the last (RULINGS 4).
 		XLCreativeAdd = 31,
 		FeedModule = 32,
-		xg_btn_mr = 33
+		xg_btn_mr = 33,
+		// 013 ModuleImageUpload's and ModuleVideoUpload's upload clicks and DownloadWorker's popup clicks: categories no
+		// file shows, numbered after the last (RULINGS 4).
+		主功能模块 = 34,
+		BaiduFeedUpload = 35,
+		PopUpClick = 36
 	}
 
 	/// <summary>

@@ -11,6 +11,11 @@ using System.Windows;
 using IpcReqHead = Prilarix.IPC.IpcReqHead;
 using ReqAddAcc = Prilarix.IPC.ReqAddAcc;
 using ReqDeleteAcc = Prilarix.IPC.ReqDeleteAcc;
+// SDK.Xiaolu is QuaveNor.Ellanix (the account, organisation and V4 auth layer); the received group
+// accounts are the team cache's group account list; LogV2.Log is the feed's LogHelper.Log.
+using User = QuaveNor.Ellanix.User;
+using EPlatform = Prilarix.Common.EPlatform;
+using LogV2 = Prilarix.Baidu.Feed.LogHelper;
 
 
 
@@ -45,13 +50,13 @@ namespace Prilarix.Baidu.Feed.Client
                 List<long> accIds = new List<long>(aRequestData.AccIDs);
                 // When a group ID is set, the current user is removed from each account's owners.
                 // An account left with no owners is removed from the list.
-                if (SDK.Xiaolu.User.GroupId != 0)
+                if (QuaveNor.Ellanix.User.GroupId != 0)
                 {
                     accIds.Clear();
                     foreach (var item in aRequestData.AccIDs)
                     {
                         // The lookup matches on both platform and account ID.
-                        var info = User.receiveAccInfo.Find(p => p.Plat == (EPlatform)aRequestData.Platform && p.AccId == item);
+                        var info = Teams.TeamDataCache.GroupAccountListResponse().Find(p => p.Plat == (EPlatform)aRequestData.Platform && p.AccId == item);
                         var bu = info.BUsers.Find(p => p.UId == User.TempUserId);
                         if (bu != null)
                         {
@@ -60,7 +65,7 @@ namespace Prilarix.Baidu.Feed.Client
                         }
                         if (info.BUsers.Count <= 0)
                         {
-                            User.receiveAccInfo.Remove(info);
+                            Teams.TeamDataCache.GroupAccountListResponse().Remove(info);
                         }
                     }
                 }                
@@ -81,23 +86,23 @@ namespace Prilarix.Baidu.Feed.Client
                     return;
                 }
 
-                var accRsp = MyJson.Deserialize<SDK.Xiaolu.User.ResAccListResponse>(aRequestData.Acc);
+                var accRsp = MyJson.Deserialize<QuaveNor.Ellanix.User.ResAccListResponse>(aRequestData.Acc);
                 // Messages that fail to parse or are for other platforms are ignored.
                 if (accRsp == null || accRsp.Plat != Prilarix.Common.EPlatform.Baidu) return;
 
                 // An existing entry only gains the current user as an owner. Repeated
                 // authorisations therefore add no duplicate entries or owners.
-                var info = User.receiveAccInfo.Find(p => p.Plat == accRsp.Plat && p.AccId == accRsp.Aid);
+                var info = Teams.TeamDataCache.GroupAccountListResponse().Find(p => p.Plat == accRsp.Plat && p.AccId == accRsp.Aid);
                 if (info == null)
                 {
-                    User.receiveAccInfo.Add(new SDK.Xiaolu.Organization.GroupTeamUserAccountItemResponse()
+                    Teams.TeamDataCache.GroupAccountListResponse().Add(new QuaveNor.Ellanix.Organization.GroupTeamUserAccountItemResponse()
                     {
                         Plat = EPlatform.Baidu,
                         AccId = accRsp.Aid,
                         AccName = accRsp.AName,
-                        BUsers = new List<SDK.Xiaolu.Organization.AccBelongUserItem>()
+                        BUsers = new List<QuaveNor.Ellanix.Organization.AccBelongUserItem>()
                         {
-                            new SDK.Xiaolu.Organization.AccBelongUserItem(){ UId = User.TempUserId}
+                            new QuaveNor.Ellanix.Organization.AccBelongUserItem(){ UId = User.TempUserId}
                         }
                     });
                 }
@@ -109,15 +114,15 @@ namespace Prilarix.Baidu.Feed.Client
                         // 更新组内账户的人员关系
                         if (!info.BUsers.Exist(p => p.UId == User.TempUserId))
                         {
-                            info.BUsers.Add(new SDK.Xiaolu.Organization.AccBelongUserItem() { UId = User.TempUserId }); 
+                            info.BUsers.Add(new QuaveNor.Ellanix.Organization.AccBelongUserItem() { UId = User.TempUserId }); 
                         }
                     }
                 }
                 // The token is written both to the account token store and to the V4 auth data, so
                 // both places see the new token.
-                User.SetAccountToken(new List<SDK.Xiaolu.Model.MAccountTokenItem>()
+                User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem>()
                 {
-                  new SDK.Xiaolu.Model.MAccountTokenItem()
+                  new QuaveNor.Ellanix.Model.MAccountTokenItem()
                       {
                             AccId = accRsp.Aid,
                             AccName = accRsp.LName,
@@ -133,7 +138,7 @@ namespace Prilarix.Baidu.Feed.Client
                 });
 
                 // 将最新的token写到V4接口里面
-                SDK.Xiaolu.V4.Auth.SetTokenData(accRsp.Plat, new SDK.Xiaolu.V4.OAuth.Token.TokenData()
+                QuaveNor.Ellanix.V4.Auth.SetTokenData(accRsp.Plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData()
                 {
                     UnionId = accRsp.Aid.ToString( ),
                     Name = accRsp.AName,

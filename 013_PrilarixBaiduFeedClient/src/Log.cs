@@ -11,7 +11,8 @@ namespace Prilarix.Baidu.Feed.Client
     /// </summary>
     internal static class Log
     {
-        private static readonly ILog Logger = LogManager.GetLogger("Prilarix.Baidu.Feed.Client");
+        // 013 ModuleImageUpload writes to it as Log.Logger.
+        internal static readonly ILog Logger = LogManager.GetLogger("Prilarix.Baidu.Feed.Client");
 
         // 013 UploadMaterialToAcc: Log.Create().Error(...).
         internal static ILog Create()

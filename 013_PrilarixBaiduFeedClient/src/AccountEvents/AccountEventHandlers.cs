@@ -3,7 +3,7 @@ using Prilarix.Baidu.Feed.Bll;
 using Prilarix.Common;
 using static Prilarix.Control.JwTreeView;
 using Prilarix.Data;
-using static QuaveNor.Account;
+using static QuaveNor.Ellanix.Account;
 using Logging;
 using System;
 using System.Collections.Generic;
@@ -11,6 +11,9 @@ using System.Linq;
 using IpcReqHead = Prilarix.IPC.IpcReqHead;
 using ReqAddAcc = Prilarix.IPC.ReqAddAcc;
 using ReqDeleteAcc = Prilarix.IPC.ReqDeleteAcc;
+// The tree item that listeners receive is the built JwTreeViewItemData (same Id, Plat, Name, Status).
+using ItemData = Prilarix.Control.JwTreeViewItemData;
+using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 
 namespace AccountEvents
 {
@@ -71,7 +74,7 @@ namespace AccountEvents
                 {
                     return;
                 }
-                var acc = MyJson.Deserialize<QuaveNor.User.ResAccListResponse>(request.Acc);
+                var acc = MyJson.Deserialize<QuaveNor.Ellanix.User.ResAccListResponse>(request.Acc);
                 if (acc == null) { return; }
                 // A missing list is created, so an add can arrive before any account list was
                 // loaded.

@@ -7,6 +7,12 @@ using QuaveNor.Ellanix;
 using QuaveNor.Ellanix.Model;
 using System;
 using System.Windows;
+// The client IPC with the Acc handlers is Prilarix.Control.IPC (as CommonUi.ApiStart); MLog is the
+// feed's LogHelper.
+using IpcClient = Prilarix.Control.IPC.IpcClient;
+using EIpcStatus = Prilarix.Control.IPC.EIpcStatus;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
+using MLog = Prilarix.Baidu.Feed.LogHelper;
 
 namespace ClientBootstrap
 {
@@ -27,8 +33,8 @@ namespace ClientBootstrap
                 IpcClient.ConnectedEvent = OnIpcConnected;
                 IpcClient.DisconnectedEvent = OnIpcDisconnected;
                 IpcClient.RecvEvent.Soft.PayComplete = IpcHandlers.IpcEventHandlers.OnPayComplete;
-                IpcClient.RecvEvent.Acc.DeleteAcc = AccountHandling.AccountEventHandlers.OnDeleteAcc;
-                IpcClient.RecvEvent.Acc.AddAcc = AccountHandling.AccountEventHandlers.OnAddAcc;
+                IpcClient.RecvEvent.Acc.DeleteAcc = AccountEvents.AccountEventHandlers.DeleteAccount;
+                IpcClient.RecvEvent.Acc.AddAcc = AccountEvents.AccountEventHandlers.AddAccount;
 
                 // The last argument is a timeout of 300000, which is five minutes if it is in
                 // milliseconds.

@@ -14,6 +14,11 @@ using IpcReqHead = Prilarix.IPC.IpcReqHead;
 using ReqAddAcc = Prilarix.IPC.ReqAddAcc;
 using ReqDeleteAcc = Prilarix.IPC.ReqDeleteAcc;
 using ReqPayComplete = Prilarix.IPC.ReqPayComplete;
+// The shell IPC and shell helpers are the built Prilarix.Control.IPC and Prilarix.ClientShell.V3.
+using Prilarix.ClientShell.V3;
+using IpcClient = Prilarix.Control.IPC.IpcClient;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
+using MUserSessionItem = QuaveNor.Ellanix.Model.MUserSessionItem;
 
 namespace ClientStartup
 {
@@ -36,21 +41,21 @@ namespace ClientStartup
                 { ExportLog.ErrorLog.Error("无法连接到启动器"); return false; }
                 // Handlers are assigned before Init so that notifications arriving as soon as the
                 // link opens are not missed.
-                Privonex.IPC.SDK.IpcClient.ConnectedEvent = new Action(Ipc_ConnectedEnvet);
-                Privonex.IPC.SDK.IpcClient.DisconnectedEvent = new Action(Ipc_DisconnectedEvnet);
-                Privonex.IPC.SDK.IpcClient.RecvEvent.Soft.PayComplete = new Action<IpcReqHead, ReqPayComplete>(PaymentSessionHandlers.HandlePayComplete);//支付回调
-                Privonex.IPC.SDK.IpcClient.RecvEvent.Acc.DeleteAcc = new Action<IpcReqHead, ReqDeleteAcc>(AccountEventHandlers.DeleteAccount);//账户删除
-                Privonex.IPC.SDK.IpcClient.RecvEvent.Acc.AddAcc = new Action<IpcReqHead, ReqAddAcc>(AccountEventHandlers.AddAccount);//账户新增
+                IpcClient.ConnectedEvent = new Action(Ipc_ConnectedEnvet);
+                IpcClient.DisconnectedEvent = new Action(Ipc_DisconnectedEvnet);
+                IpcClient.RecvEvent.Soft.PayComplete = new Action<IpcReqHead, ReqPayComplete>(PaymentSessionHandlers.HandlePayComplete);//支付回调
+                IpcClient.RecvEvent.Acc.DeleteAcc = new Action<IpcReqHead, ReqDeleteAcc>(AccountEventHandlers.DeleteAccount);//账户删除
+                IpcClient.RecvEvent.Acc.AddAcc = new Action<IpcReqHead, ReqAddAcc>(AccountEventHandlers.AddAccount);//账户新增
                 // The last argument is five minutes in milliseconds: 1000 * 60 * 5 = 300000.
-                if (!Privonex.IPC.SDK.IpcClient.Init("6ed629c0-6c0b-4de7-80a5-32a30ef65188", true, true, 1000 * 60 * 5))
+                if (!IpcClient.Init("6ed629c0-6c0b-4de7-80a5-32a30ef65188", true, true, 1000 * 60 * 5))
                 { ExportLog.ErrorLog.Error("初始化ipc失败"); return false; }
                 // Only an explicit Fail status reports a failed load to the launcher; the null
                 // body check below returns false without that report.
-                var resp = Privonex.IPC.SDK.IpcClient.Request.Soft.GetStartParam(0);
-                if (resp.Status == Privonex.IPC.Core.Enums.EIpcStatus.Fail)
+                var resp = IpcClient.Request.Soft.GetStartParam(0);
+                if (resp.Status == Prilarix.Control.IPC.EIpcStatus.Fail)
                 {
                     ExportLog.ErrorLog.Error("获取启动器输入参数失败：" + resp.Status);
-                    Privonex.IPC.SDK.IpcClient.Request.Soft.AppLoadComplete(new ReqAppLoadComplete() { Result = false });
+                    IpcClient.Request.Soft.AppLoadComplete(new ReqAppLoadComplete() { Result = false });
                     return false;
                 }
                 if (resp.Body == null) { ExportLog.ErrorLog.Error("获取启动器输入参数失败"); return false; }
@@ -87,7 +92,7 @@ namespace ClientStartup
                     if (dic.ContainsKey("client_user"))//启动器登陆输入参数
                     {
                         var mchche = MyJson.Deserialize<MUserCache>(dic["client_user"]);
-                        var pwd = Privonex.IPC.SDK.IpcClient.Request.Soft.GetLoginInfo(0);
+                        var pwd = IpcClient.Request.Soft.GetLoginInfo(0);
                         Prilarix.Data.User.SetUserCache(new MUserSessionItem()
                         {
                             LoginPwd = pwd.Body.Pwd,
@@ -116,7 +121,7 @@ namespace ClientStartup
         {
             try
             {
-                ShellExitManager.ToExit(Privonex.ClientShell.V2.Manager.ExitCode.ShellClose);
+                ShellExitManager.ToExit(ExitCode.ShellClose);
             }
             catch (Exception ex)
             { ExportLog.ErrorLog.Error("启动器断开连接", ex); }

@@ -9,6 +9,9 @@ using Prilarix.Data.V3.Ellanix;
 using QuaveNor.Ellanix.Model;
 using static lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj;
 using static LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp;
+using ResGetStartParam = Prilarix.IPC.ResGetStartParam;
+using ResGetLoginInfo = Prilarix.IPC.ResGetLoginInfo;
+using ReqAppLoadComplete = Prilarix.IPC.ReqAppLoadComplete;
 
 namespace Prilarix.Baidu.Feed.Client.CommonUi
 {

@@ -80,6 +80,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         private List<MLeftTreeFilter> _treeTypes = new List<MLeftTreeFilter>();
 
+        /// <summary>The tree filter last chosen in the left guide, under the names the upload popups read it by (ModuleImageUpload, ModuleVideoUpload).</summary>
+        internal List<MLeftTreeFilter> accounts => _treeTypes;
+        internal List<MLeftTreeFilter> SelectedFilters => _treeTypes;
+
         /// <summary>
         /// 构造函数
         /// </summary>
@@ -118,7 +122,42 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             Control_Group.ClickGroupNameEvent += Control_Group_ClickGroupNameEvent;
             Control_Plan.ClickPlanNameEvent += Control_Plan_ClickPlanNameEvent;
             Button_AuthFail.Click += Button_AuthFail_Click;
+            AccountEvents.AccountEventHandlers.AccountAdded += AccountEventHandlers_AccountAdded;
+            AccountEvents.AccountEventHandlers.AccountRemoved += AccountEventHandlers_AccountRemoved;
             SetLoading(false);
+        }
+
+        /// <summary>
+        /// An account the shell added (AccountEventHandlers.AddAccount) gets its tree node and is
+        /// downloaded.
+        /// </summary>
+        private void AccountEventHandlers_AccountAdded(List<JwTreeViewItemData> items)
+        {
+            Control_LeftGuide.NewAccountDownLoad(ToAccItems(items));
+        }
+
+        /// <summary>
+        /// An account the shell deleted (AccountEventHandlers.DeleteAccount) leaves the tree.
+        /// </summary>
+        private void AccountEventHandlers_AccountRemoved(List<JwTreeViewItemData> items)
+        {
+            Control_LeftGuide.DeleteAccountDownLoad(ToAccItems(items));
+        }
+
+        /// <summary>
+        /// The handlers send each account as platform plus account id (BAccount.PlatAccId).
+        /// </summary>
+        private static List<AccItem> ToAccItems(List<JwTreeViewItemData> items)
+        {
+            var accs = new List<AccItem>();
+            foreach (var item in items)
+            {
+                if (Prilarix.Baidu.Feed.Bll.BAccount.PlatAccIdPrase(item.Id, out int plat, out long accId))
+                {
+                    accs.Add(new AccItem() { Aid = accId, Plat = (EPlatform)plat, AName = item.Name });
+                }
+            }
+            return accs;
         }
 
         private void HistoryTask_Notify(int count)
@@ -543,10 +582,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 case 0:
                     // The main, material and report tabs are nested TabControls whose
-                    // SelectionChanged bubbles up to this handler; only events whose source is
-                    // exactly a TabControl are acted on, and the rest are marked handled and
-                    // skipped without refreshing the grid.
-                    if (e.Source.GetType() != typeof(TabControl))
+                    // SelectionChanged bubbles up to this handler; only events whose source is a
+                    // TabControl (the views' JwTabControl included) are acted on, and the rest
+                    // (grids, combo boxes) are marked handled and skipped without refreshing the grid.
+                    if (!(e.Source is TabControl))
                     {
                         e.Handled = true;
                         return;
@@ -561,7 +600,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     break;
 
                 case 1:
-                    if (e.Source.GetType() != typeof(TabControl))
+                    if (!(e.Source is TabControl))
                     {
                         e.Handled = true;
                         return;
@@ -571,7 +610,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     break;
 
                 case 2:
-                    if (e.Source.GetType() != typeof(TabControl))
+                    if (!(e.Source is TabControl))
                     {
                         e.Handled = true;
                         return;

@@ -2,6 +2,8 @@ using Prilarix.Baidu.Feed.Client.Common;
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using QuaveNor;
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -19,7 +19,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     /// <summary>
     /// ModuleEditIdea.xaml 的交互逻辑
     /// </summary>
-    public partial class ModuleEditIdea : Prilarix.Control.UserControlPopup, IResultFilter<IdeaContent>
+    public partial class ModuleEditIdea : UserControlPopup, IResultFilter<IdeaContent>
     {
         public ModuleEditIdea()
         {

@@ -16,6 +16,9 @@ using QuaveNor;
 using QuaveNor.Ellanix;
 using QuaveNor.Feed.Baidu;
 using static QuaveNor.Ellanix.Cloud;
+// The feed's image upload (QuaveNor.Baidu.Feed.Image) and the client's image helper.
+using Image = QuaveNor.Baidu.Feed.Image;
+using ImageHelper = Prilarix.Baidu.Feed.Client.Common.ImageHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

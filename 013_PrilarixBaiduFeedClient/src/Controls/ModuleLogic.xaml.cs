@@ -5,7 +5,7 @@ using Prilarix.Common;
 using Prilarix.ExControl;
 using Prilarix.SDKV3.Feed.Baidu;
 using Prilarix.SDKV3.Ellanix;
-using LogType = Prilarix.Data.V3.BaiduFeed.LogType;
+using LogType = Prilarix.Baidu.Feed.Client.Controls.LogType;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -25,5 +25,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         #endregion
+
+        /// <summary>
+        /// The picker holds no value of its own (its trees are filled in the XAML only), so submit
+        /// always passes.
+        /// </summary>
+        public override IResult ResultFilter()
+        {
+            return new Result<object>().Success();
+        }
     }
 }

@@ -10,6 +10,8 @@ using System.Windows.Input;
 using Prilarix.ExControl;
 using Prilarix.Baidu.Feed.Client.Common;
 using QuaveNor.Feed.Baidu;
+using BaiduFeedEnumManager = QuaveNor.BaiduFeedEnumManager;
+using BaiduFeedClassifyEnum = QuaveNor.BaiduFeedClassifyEnum;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

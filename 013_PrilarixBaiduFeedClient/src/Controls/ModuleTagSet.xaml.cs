@@ -5,7 +5,7 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Baidu;
 using System;
-using LogHelper = Prilarix.Common.LogHelper;
+using LogHelper = Prilarix.Baidu.Feed.LogHelper;
 using Material = QuaveNor.Ellanix.Material;
 using ResutStatus = QuaveNor.Ellanix.ResutStatus;
 namespace Prilarix.Baidu.Feed.Client.Controls

@@ -8,6 +8,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.Data.V3.Baidufeed;
+// The screen's log (Plugin.Log) is the feed's LogHelper.Log.
+using Plugin = Prilarix.Baidu.Feed.LogHelper;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -120,15 +122,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private List<GridAudienceItem> queryTargeteAudiencePackageList()
         {
             var selectColums = new SqlColumn[]{
-                 MaterialExtAudiencePackage.GroupId,//人群包ID int
-                 MaterialExtAudiencePackage.GroupName,//人群包名称 string
-                 MaterialExtAudiencePackage.CreateTime,//创建时间 DateTime
-                 MaterialExtAudiencePackage.GroupTypeDesc,//人群包类型 string
+                 BaiduFeed.MaterialExtAudiencePackage.GroupId,//人群包ID int
+                 BaiduFeed.MaterialExtAudiencePackage.GroupName,//人群包名称 string
+                 BaiduFeed.MaterialExtAudiencePackage.CreateTime,//创建时间 DateTime
+                 BaiduFeed.MaterialExtAudiencePackage.GroupTypeDesc,//人群包类型 string
             };
             var where = new WhereBuilder();
-            where.And(MaterialExtAudiencePackage.GroupStatus == 3);
+            where.And(BaiduFeed.MaterialExtAudiencePackage.GroupStatus == 3);
 
-            var command = MaterialExtAudiencePackage.Select(selectColums);
+            var command = BaiduFeed.MaterialExtAudiencePackage.Select(selectColums);
             command.WhereBuilder = where;
             // The table index is derived from the account ID. A null reader yields an empty list,
             // not null.
@@ -140,11 +142,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 GridAudienceItem audiencePackage = new GridAudienceItem();
                 // GroupId is read as a string; a value that cannot be parsed becomes ID 0.
-                audiencePackage.AudienceId = MyConvert.ToLong((string)dataItem[MaterialExtAudiencePackage.GroupId], 0);
-                audiencePackage.AudienceType = dataItem[MaterialExtAudiencePackage.GroupTypeDesc].ToString();
-                audiencePackage.AudienceName = dataItem[MaterialExtAudiencePackage.GroupName].ToString();
+                audiencePackage.AudienceId = MyConvert.ToLong((string)dataItem[BaiduFeed.MaterialExtAudiencePackage.GroupId], 0);
+                audiencePackage.AudienceType = dataItem[BaiduFeed.MaterialExtAudiencePackage.GroupTypeDesc].ToString();
+                audiencePackage.AudienceName = dataItem[BaiduFeed.MaterialExtAudiencePackage.GroupName].ToString();
                 // The creation time is normalised to "yyyy-MM-dd HH:mm:ss" for display.
-                audiencePackage.CreateTime = MyConvert.ToDateTime((string)dataItem[MaterialExtAudiencePackage.CreateTime]).ToString("yyyy-MM-dd HH:mm:ss");
+                audiencePackage.CreateTime = MyConvert.ToDateTime((string)dataItem[BaiduFeed.MaterialExtAudiencePackage.CreateTime]).ToString("yyyy-MM-dd HH:mm:ss");
                 audiencePackages.Add(audiencePackage);
             }
             return audiencePackages;

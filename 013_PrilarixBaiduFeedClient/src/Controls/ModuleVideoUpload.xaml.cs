@@ -113,10 +113,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     item.Status = 0;
                 }
             };
-            var accountTtems = new List<Control.JwComboBoxItem>();
+            var accountTtems = new List<Prilarix.Control.JwComboBoxItem>();
             foreach (var account in AppConfig.AccountList)
             {
-                var jwComboBoxItem = new Control.JwComboBoxItem
+                var jwComboBoxItem = new Prilarix.Control.JwComboBoxItem
                 {
                     Key = account.Aid.ToString(),
                     Value = account.AName,
@@ -264,7 +264,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // E.g. OK then failure shows -1 with the error message.
                     foreach (var acc in accs)
                     {
-                        var _Result = QuaveNor.Feed.Baidu.Video.UploadVideo(acc.Aid, item.FilePath, item.Name);
+                        var _Result = QuaveNor.Baidu.Feed.Video.UploadVideo(acc.Aid, item.FilePath, item.Name);
                         TrackingManager.ClickAsync(ETrackCode.BaiduFeedUpload, 1015001, "上传视频", "用户ID(未登录则记0):");
                         if (_Result.Status != EStatus.OK)
                         {

@@ -28,6 +28,8 @@ namespace QuaveNor
         video = Video,
         IMAGE = Image,
         image = Image,
+        // 013 ModuleVideoUpload's name for the picture folder (its video covers).
+        My_Image = Image,
         /// <summary>
         /// 新版创意图片: the folder of the creative images HuiChuan's BTag saves (no value shown: the next free number).
         /// </summary>

@@ -19,7 +19,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.ClientShell
         public string AgName { get; set; }
 
         //账户组认证状态
-        public SDK.Xiaolu.Organization.EVStatus VStatus { get; set; }
+        public QuaveNor.Ellanix.User.EGroupVStatus VStatus { get; set; }
 
         // 是否为账户组管理员
         public bool IsGAdmin { get; set; }
@@ -34,7 +34,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.ClientShell
         public string UName { get; set; }
 
         // 用户角色
-        public SDK.Xiaolu.User.UserRole Role { get; set; }
+        public QuaveNor.Ellanix.User.UserRole Role { get; set; }
 
         // 访问权限
         public string AToken { get; set; }
@@ -82,9 +82,9 @@ namespace Prilarix.Baidu.Feed.Client.Common.ClientShell
         //账户组名称
         public string AgName { get; set; }
         //账户权限
-        public SDK.Xiaolu.User.UserRole Role { get; set; }
+        public QuaveNor.Ellanix.User.UserRole Role { get; set; }
         //账户组认证状态
-        public SDK.Xiaolu.Organization.EVStatus VStatus { get; set; }
+        public QuaveNor.Ellanix.User.EGroupVStatus VStatus { get; set; }
         // 是否为账户组管理员
         public bool IsGAdmin { get; set; }
 

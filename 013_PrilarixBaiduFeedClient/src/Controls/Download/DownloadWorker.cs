@@ -8,6 +8,10 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+// The account download row is the Baidu SEM client's (same constructor, callbacks and account id).
+using DownloadDetail = Prilarix.Editor.BaiduSEM.Client.Controls.Download.DownloadDetail;
+using EPlatform = Prilarix.Common.EPlatform;
+using ETrackCode = Prilarix.Baidu.Feed.ETrackCode;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download
 {

@@ -333,9 +333,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
                 List<JwTreeViewItemData> _list = new List<JwTreeViewItemData>();
                 // 遍历
                 IEnumerable<DataReaderItem> planItems = BPlan.Select(selectPlat, aid
-                        , Plan.PlanId
-                        , PlanList.PlanName
-                        , Plan.Pause);
+                        , BaiduFeed.Plan.PlanId
+                        , BaiduFeed.PlanList.PlanName
+                        , BaiduFeed.Plan.Pause);
                 // No plans yields an empty list, not null. Null is returned only when an exception
                 // was caught, and productData treats both as "show nothing". Count enumerates the
                 // query once before the foreach enumerates it again.
@@ -351,11 +351,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
                     // Plan nodes get no Id, only Plat, Name, Pause and their children. Pause is
                     // cast straight to int here, while group rows parse it from a string.
                     _planNode.Plat = selectPlat;
-                    _planNode.Name = (string)v[PlanList.PlanName];
-                    _planNode.Pause = (int)v[Plan.Pause];
+                    _planNode.Name = (string)v[BaiduFeed.PlanList.PlanName];
+                    _planNode.Pause = (int)v[BaiduFeed.Plan.Pause];
 
                     // 添加组节点
-                    _planNode.SetChild(CreateGroupData(selectPlat, aid, (long)v[Plan.PlanId]));
+                    _planNode.SetChild(CreateGroupData(selectPlat, aid, (long)v[BaiduFeed.Plan.PlanId]));
                     _list.Add(_planNode);
                 }
                 return _list;
@@ -385,9 +385,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
 
                 //遍历
                 IEnumerable<DataReaderItem> items = BGroup.SelectByPlan(selectPlat, aid, pid
-                    , Group.GroupId
-                    , GroupList.GroupName
-                    , Group.Pause);
+                    , BaiduFeed.Group.GroupId
+                    , BaiduFeed.GroupList.GroupName
+                    , BaiduFeed.Group.Pause);
                 // Plans with no groups get an empty child list.
                 if (items != null && Enumerable.Count(items) > 0)
                 {
@@ -397,10 +397,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
                         var groupNode = new JwTreeViewItemData();
                         // An unparsable group id becomes 0 and an unparsable pause becomes 0, so a
                         // bad row still produces a node instead of aborting the plan.
-                        groupNode.Id = MyConvert.ToLong((string)i[Group.GroupId], 0L);
+                        groupNode.Id = MyConvert.ToLong((string)i[BaiduFeed.Group.GroupId], 0L);
                         groupNode.Plat = selectPlat;
-                        groupNode.Name = (string)i[GroupList.GroupName];
-                        groupNode.Pause = MyConvert.ToInt((string)i[Group.Pause], 0);
+                        groupNode.Name = (string)i[BaiduFeed.GroupList.GroupName];
+                        groupNode.Pause = MyConvert.ToInt((string)i[BaiduFeed.Group.Pause], 0);
                         _list.Add(groupNode);
                     }
                 }

@@ -6,7 +6,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Windows
     /// <summary>
     /// SetWindow.xaml 的交互逻辑
     /// </summary>
-    public partial class SetWindow : ShellPopupNoMenuWindow
+    public partial class SetWindow : Prilarix.Control.JwWindowBase
     {
         public SetWindow()
         {

@@ -79,6 +79,8 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] Feed_Baidu = BaiduFeed,
     // The name 013 SmartCreateMain finds its accounts under.
     [AttachBinderData("百度信息流")] baiduFeed = BaiduFeed,
+    // The name 013 ModuleVideoUpload files its video covers under.
+    [AttachBinderData("百度信息流")] Platform_03 = BaiduFeed,
     [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
     [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
     // 065 ProceduralIdeaCreateControl's name for the Toutiao platform (RULINGS 4: alias).

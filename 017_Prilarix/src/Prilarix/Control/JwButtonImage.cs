@@ -84,6 +84,20 @@ namespace Prilarix.Control
             get => Image;
             set => Image = value as BitmapImage ?? (value as ImageBrush)?.ImageSource as BitmapImage;
         }
+
+        // 013 ModuleCopyMaterial's view gives the normal and mouse-over pictures by address as
+        // NormalImage and MouseOverImage: the Image and the ImageHover.
+        public System.Uri NormalImage
+        {
+            get => Image?.UriSource;
+            set => Image = value == null ? null : new BitmapImage(value);
+        }
+
+        public System.Uri MouseOverImage
+        {
+            get => ImageHover?.UriSource;
+            set => ImageHover = value == null ? null : new BitmapImage(value);
+        }
         #endregion
 
         #region 按钮类别、浮动动图

@@ -101,6 +101,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
 			}, null, checkAccess: true);
 		}
 
+		/// <summary>013 DownloadWorker's name for it (the single row shown expanded).</summary>
+		internal void Detail_StateChanged() => SetSplitMode();
+
 		internal void SetSplitMode()
 		{
 			try

@@ -19,7 +19,9 @@ namespace QuaveNor.Ellanix
         // 013 ApplyForATrial: the success its trial request checks for.
         ok = Success,
         // 013 ArticleControl's spelling of the same success.
-        Ok = Success
+        Ok = Success,
+        // 013 ModuleTagSet's name for the same success.
+        成功 = Success
     }
 
     /// <summary>

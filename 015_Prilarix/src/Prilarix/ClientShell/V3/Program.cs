@@ -12,6 +12,9 @@ namespace Prilarix.ClientShell.V3
         Closed = 1,
         InitFail = 2,
         IpcDisconnected = 3,
-        LauncherNotExists = 4
+        LauncherNotExists = 4,
+        // 013 ClientBootstrap and ClientStartup: the shell connection is lost.
+        IpcDisconnect = IpcDisconnected,
+        ShellClose = IpcDisconnected
     }
 }

@@ -26,6 +26,10 @@ namespace Prilarix.Control.IPC {
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
 		OK = Success,
+		// 013 CommonUi.ApiStart/ClientBootstrap: a timed-out request (numbered after the largest, a
+		// choice) and the failure under its lower-case name.
+		ErrorOutTime = 2,
+		fail = Failure,
 	}
 
 	public enum EPipeProtocol {

@@ -34,5 +34,7 @@ namespace Prilarix.Control.Shell {
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
 		ByUnknown = 7,
+		// 013 CommonUi.ApiStart: the host (parent) connection is lost.
+		ParentDied = IpcDisconnected,
 	}
 }
