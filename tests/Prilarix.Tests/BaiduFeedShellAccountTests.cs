@@ -4,6 +4,7 @@ using Prilarix.Control;
 using Prilarix.IPC;
 using QuaveNor;
 using Xunit;
+using EPlatform = Prilarix.Common.EPlatform;
 
 namespace Prilarix.Tests
 {
