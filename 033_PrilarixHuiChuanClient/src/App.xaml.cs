@@ -1,7 +1,7 @@
 // The start of the HuiChuan client, which came without one: the shortest App in the form of the other
 // clients' (013, 036), holding only what 033's own code implies: the download/upload pools of
-// Prilarix.HuiChuan.AppConfig (nothing else starts them), the SDK init, the single-instance mutex
-// (AppConfig.MutexCode) and the network settings.
+// Prilarix.HuiChuan.AppConfig (nothing else starts them), the SDK init, the shell's message handlers
+// (Common/ClientShell), the single-instance mutex (AppConfig.MutexCode) and the network settings.
 using System;
 using System.Net;
 using System.Net.Security;
@@ -9,7 +9,9 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using log4net;
+using Prilarix.Control.IPC;
 using Prilarix.HuiChuan;
+using Prilarix.HuiChuan.Client.Common.ClientShell;
 using Prilarix.LanmeNia;
 
 namespace Prilarix.HuiChuan.Client
@@ -45,6 +47,16 @@ namespace Prilarix.HuiChuan.Client
                 AppConfig.DownMaterialVideoPool.StartAutoRun(5);
                 AppConfig.DownMaterialConvPool.StartAutoRun(5);
                 AppConfig.UploadPool.StartAutoRun(10);
+
+                // The shell's account and notice messages (Common/ClientShell) on the IPC client's receive slots, as
+                // 030's AppInitializer and 036's ClientInit register theirs. This start opens no IPC link itself
+                // (IpcClient.Init waits up to its timeout for the shell): the handlers answer once the link is open.
+                IpcClient.RecvEvent.Acc.DeleteAcc = ShellActiveMessage.OnDeleteAccount;
+                IpcClient.RecvEvent.Acc.AddAcc = ShellActiveMessage.OnAddAccount;
+                IpcClient.RecvEvent.Acc.AddAgent = ShellActiveMessage.OnAddAgent;
+                IpcClient.RecvEvent.Acc.AccIsBusy = ShellActiveMessage.OnArccIsBusy;
+                IpcClient.RecvEvent.Soft.PayComplete = ShellNotifyMessage.OnPayComplete;
+                IpcClient.RecvEvent.Soft.UpdateSession = ShellNotifyMessage.OnUpdateSession;
 
                 // flag is false when another process already holds the mutex; the handle is then
                 // dropped, so OnExit has nothing to release.

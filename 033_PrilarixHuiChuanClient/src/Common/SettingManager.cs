@@ -1,4 +1,5 @@
 using Prilarix.Common;
+using Prilarix.Control;
 using Prilarix.HuiChuan.Client.Controls;
 using QuaveNor;
 using static QuaveNor.BelnoDex.Dict;

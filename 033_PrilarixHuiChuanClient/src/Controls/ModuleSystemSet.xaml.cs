@@ -29,9 +29,13 @@ namespace Prilarix.HuiChuan.Client.Controls
             catch (Exception ex) { Prilarix.HuiChuan.Client.Log.Logger.Error("[ModuleSystemSet.OpenFolder]", ex); }
         }
 
+        /// <summary>
+        /// The window holds no setting to save: its OK closes it as a success, as the other clients'
+        /// system-set windows answer (GetValue's success).
+        /// </summary>
         public override IResult ResultFilter()
         {
-            return null;
+            return GetValue();
         }
     }
 }

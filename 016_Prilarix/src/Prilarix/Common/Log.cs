@@ -18,6 +18,9 @@ namespace Prilarix.Common
         // Selflogger: 036 ModuleImageUpload (its upload, select and delete errors).
         public static readonly ILog Selflogger = MyLogBase.GetILog(nameof(Selflogger));
 
+        // Log.WriteLogAdv() (033 MainManager.AccountIsBusy): the public log.
+        public static ILog WriteLogAdv() => publicLog;
+
         // A named log (013 ModuleNewCopy: Log.GetLogger("Prilarix.Baidu.Feed.Client")).
         public static ILog GetLogger(string name) => MyLogBase.GetILog(name);
 

@@ -33,6 +33,8 @@ namespace Prilarix.Common
     Active = Progress,
     // 033 RestoreManager marks a running restore so.
     Execute = Progress,
+    // 033 MainManager.AccountIsBusy finds a running download or upload so.
+    Tasking = Progress,
     // 033 ComponentHighLightsAddNew answers Ok for a step that succeeded.
     Ok = Success,
 

@@ -235,17 +235,19 @@ namespace Prilarix.HuiChuan.Model
         [AttachBinderData("无效")]
         None = NONE,
 
-        // 033 CommandManager/DeleteManager.DeleteIdea's names, each the type whose business class its case calls:
-        // WebIdea BIdea, SXDM BSmallPic, SXDM_SX the vertical picture (IdeaVerPicManager), SXDM_SP BThreePic,
-        // SXDM_Banner BIdeaHor (horizontal video), SXDM_FC BIdeaVer (vertical video), SXDM_BF BIdeaTopViewVerVideo,
-        // ProceduraIdea BProceduralIdea.
-        [AttachBinderData("创意")] WebIdea = Idea,
-        [AttachBinderData("小图")] SXDM = IdeaSmallPic,
-        [AttachBinderData("竖图")] SXDM_SX = IdeaVerPic,
-        [AttachBinderData("三图")] SXDM_SP = IdeaThreePic,
-        [AttachBinderData("横版视频")] SXDM_Banner = IdeaHorVideo,
-        [AttachBinderData("竖版视频")] SXDM_FC = IdeaVerVideo,
-        [AttachBinderData("TopView竖版视频")] SXDM_BF = IdeaTopViewVerVideo,
+        // 033 CommandManager/DeleteManager.DeleteIdea's names, each the type that the screen whose business class its
+        // case calls passes to it: WebIdea BIdea (Idea_BigPicControl: HuiChuan), SXDM BSmallPic (Idea_SmallPicControl:
+        // 智能修饰先导图), SXDM_SX IdeaVerPicManager (Idea_VerPicControl, BVerPic: Feed垂直图), SXDM_SP BThreePic
+        // (Idea_ThreePicControl: ThreePicIdea), SXDM_Banner BIdeaHor (Idea_HorVideoControl: Idea_HorizonalVideo),
+        // SXDM_FC BIdeaVer (Idea_VerVideoControl: 创意视频), SXDM_BF BIdeaTopViewVerVideo (Idea_TopViewVerVideoControl:
+        // 竖版视频创意), ProceduraIdea BProceduralIdea (ProceduralIdeaControl: ProceduralIdea).
+        [AttachBinderData("创意")] WebIdea = HuiChuan,
+        [AttachBinderData("小图")] SXDM = 智能修饰先导图,
+        [AttachBinderData("竖图")] SXDM_SX = Feed垂直图,
+        [AttachBinderData("三图")] SXDM_SP = ThreePicIdea,
+        [AttachBinderData("横版视频")] SXDM_Banner = Idea_HorizonalVideo,
+        [AttachBinderData("竖版视频")] SXDM_FC = 创意视频,
+        [AttachBinderData("TopView竖版视频")] SXDM_BF = 竖版视频创意,
         [AttachBinderData("程序化创意")] ProceduraIdea = ProceduralIdea,
         // The same switch's two cases that call nothing: no meaning shown, numbered after ProceduralIdea.
         ZJZS = 102,
@@ -424,7 +426,8 @@ namespace Prilarix.HuiChuan.Model
         D类型计划报告复制计划带单元和词和创意表格 = 173,
         D类型计划报告复制计划带单元和词表格 = 174,
         D类型计划报告复制计划带单元表格 = 175,
-        FeedIdea = 176,
+        // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
+        FeedIdea = HuiChuan,
         Feed垂直图 = 177,
         Form = 178,
         GeneralChannel = 179,
@@ -437,7 +440,8 @@ namespace Prilarix.HuiChuan.Model
         GoodsWindow = 186,
         HMAo = 187,
         Highlights = 188,
-        HorVideo = 189,
+        // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
+        HorVideo = Idea_HorizonalVideo,
         Hot_Guide = 190,
         Hotspot = 191,
         HuiChuan = 192,
@@ -493,7 +497,8 @@ namespace Prilarix.HuiChuan.Model
         PopularBooth = 240,
         PosterX = 241,
         ProIdea = 242,
-        ProceduralCreativityIdea = 243,
+        // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
+        ProceduralCreativityIdea = ProceduralIdea,
         Product = 244,
         ProductDetails = 245,
         Report = 246,
@@ -653,7 +658,8 @@ namespace Prilarix.HuiChuan.Model
         SinglePic = 396,
         SiteLinkIdea = 397,
         SmallFigure = 398,
-        SmallPic = 399,
+        // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
+        SmallPic = 智能修饰先导图,
         SmallPictureAltas = 400,
         Smart2 = 401,
         StructDescription = 402,
@@ -664,15 +670,19 @@ namespace Prilarix.HuiChuan.Model
         TextExtension = 407,
         TextLinkIdea = 408,
         ThreeFigure = 409,
-        ThreePic = 410,
+        // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
+        ThreePic = ThreePicIdea,
         ThreePicIdea = 411,
         TitleAtlas = 412,
-        TopViewVerVideo = 413,
+        // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
+        TopViewVerVideo = 竖版视频创意,
         UNIT = 414,
         UnKnown = 415,
         VerFigure = 416,
-        VerPic = 417,
-        VerVideo = 418,
+        // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
+        VerPic = Feed垂直图,
+        // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
+        VerVideo = 创意视频,
         VerticalIdeaAdvancedAtlas = 419,
         Video = 420,
         Video2 = 421,

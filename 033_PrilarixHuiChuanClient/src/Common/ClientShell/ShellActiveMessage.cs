@@ -12,6 +12,8 @@ using MAccountTokenItem = QuaveNor.Ellanix.Model.MAccountTokenItem;
 namespace Prilarix.HuiChuan.Client.Common.ClientShell
 {
     using Prilarix.IPC;
+    // The busy answer is the IPC client's result form (Prilarix.Control.IPC), the one its AccIsBusy slot takes.
+    using EIpcStatus = global::Prilarix.Control.IPC.EIpcStatus;
     /// <summary>
     /// Handlers for account messages sent by the host shell. Every handler catches and logs its own
     /// exceptions, so a bad message never escapes to the IPC layer.
@@ -61,13 +63,13 @@ namespace Prilarix.HuiChuan.Client.Common.ClientShell
         /// The default busy check never inspects the platform, so it always answers Busy = false
         /// with status Ok. It reports Error only when the header or body is missing.
         /// </summary>
-        static internal IpcResult<ResAccIsBusy> OnArccIsBusyDefault(IpcReqHead head, ReqAccIsBusy data)
+        static internal global::Prilarix.Control.IPC.IpcResult<ResAccIsBusy> OnArccIsBusyDefault(IpcReqHead head, ReqAccIsBusy data)
         {
             try
             {
                 if (head == null || data == null)
                 {
-                    return new IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Error, };
+                    return new global::Prilarix.Control.IPC.IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Error, };
                 }
 
                 bool isBusy = false;
@@ -77,12 +79,12 @@ namespace Prilarix.HuiChuan.Client.Common.ClientShell
                 }
                 ResAccIsBusy result = new ResAccIsBusy();
                 result.Busy = isBusy;
-                return new IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Ok, Body = result };
+                return new global::Prilarix.Control.IPC.IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Ok, Body = result };
             }
             catch (Exception ex)
             {
                 AppLog.Default.Logger.Error(StringTable.Get(461898), ex);
-                return new IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Error, };
+                return new global::Prilarix.Control.IPC.IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Error, };
             }
         }
 
@@ -223,13 +225,13 @@ namespace Prilarix.HuiChuan.Client.Common.ClientShell
         /// Unlike the default check, this one asks MainManager for Xiaolu accounts; every other
         /// platform reports not busy.
         /// </summary>
-        public static IpcResult<ResAccIsBusy> OnArccIsBusy(IpcReqHead head, ReqAccIsBusy data)
+        public static global::Prilarix.Control.IPC.IpcResult<ResAccIsBusy> OnArccIsBusy(IpcReqHead head, ReqAccIsBusy data)
         {
             try
             {
                 if (head == null || data == null)
                 {
-                    return new IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Error, };
+                    return new global::Prilarix.Control.IPC.IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Error, };
                 }
 
                 bool isBusy = false;
@@ -237,18 +239,18 @@ namespace Prilarix.HuiChuan.Client.Common.ClientShell
                 {
                     case (int)EPlatform.Xiaolu:
                         //用户账户切换功能才会用到
-                        isBusy = Manager.MainManager.AccountIsBusy(data.AccID);
+                        isBusy = MainManager.AccountIsBusy(data.AccID);
                         break;
                     default: break;
                 }
                 ResAccIsBusy result = new ResAccIsBusy();
                 result.Busy = isBusy;//有获客和接待任务在跑则认为账户是忙碌状态
-                return new IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Ok, Body = result };
+                return new global::Prilarix.Control.IPC.IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Ok, Body = result };
             }
             catch (Exception ex)
             {
                 AppLog.Default.Logger.Error(StringTable.Get(461938), ex);
-                return new IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Error, };
+                return new global::Prilarix.Control.IPC.IpcResult<ResAccIsBusy>() { Status = EIpcStatus.Error, };
             }
         }
     }

@@ -26,6 +26,9 @@ namespace Prilarix.Control.IPC {
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
 		OK = Success,
+		// 033 ShellActiveMessage (the shell's busy check) answers Ok and Error: the same members.
+		Ok = Success,
+		Error = Failure,
 	}
 
 	public enum EPipeProtocol {
