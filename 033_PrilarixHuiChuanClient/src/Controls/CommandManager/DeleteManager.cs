@@ -174,42 +174,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
 
                         // A plain int works here because every branch assigns an int; unlike the
                         // delegate variants there is no nullable cast that can throw.
-                        var _SuccessCount = 0;
-                        //账号操作
-                        switch (materiayType)
-                        {
-                            // Each material type goes to its own business class; ZJZS, SPZS and
-                            // any unlisted type leave the count at 0 for that account, although
-                            // the account is still refreshed.
-                            case ELocalMateriayType.WebIdea:
-                                _SuccessCount = BIdea.DeleteIdea(account, _Dic[account], _Progress);
-                                break;
-                            case ELocalMateriayType.SXDM:
-                                _SuccessCount = BSmallPic.DeleteIdea(account, _Dic[account], _Progress);
-                                break;
-                            case ELocalMateriayType.SXDM_SX:
-                                _SuccessCount = IdeaVerPicManager.DeleteIdea(account, _Dic[account], _Progress);
-                                break;
-                            case ELocalMateriayType.SXDM_SP:
-                                _SuccessCount = BThreePic.DeleteIdea(account, _Dic[account], _Progress);
-                                break;
-                            case ELocalMateriayType.SXDM_Banner:
-                                _SuccessCount = BIdeaHor.DeleteIdea(account, _Dic[account], _Progress);
-                                break;
-                            case ELocalMateriayType.SXDM_FC:
-                                _SuccessCount = BIdeaVer.DeleteIdea(account, _Dic[account], _Progress);
-                                break;
-                            case ELocalMateriayType.SXDM_BF:
-                                _SuccessCount = BIdeaTopViewVerVideo.DeleteIdea(account, _Dic[account], _Progress);
-                                break;
-                            case ELocalMateriayType.ProceduraIdea:
-                                _SuccessCount = BProceduralIdea.DeleteIdea(account, _Dic[account], _Progress);
-                                break;
-                            case ELocalMateriayType.ZJZS:
-                                break;
-                            case ELocalMateriayType.SPZS:
-                                break;
-                        }
+                        var _SuccessCount = PerAccount.DeleteIdea(account, _Dic[account], _Progress, materiayType);
 
                         lock (_lock)
                         {
@@ -242,6 +207,54 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
             }
         }
 
+
+        /// <summary>
+        /// One account's share of DeleteIdea: the type the idea screen passes picks the business class that
+        /// deletes the ids on the account's store. (A class of its own: it needs none of the screen events above.)
+        /// </summary>
+        internal static class PerAccount
+        {
+            internal static int DeleteIdea(long account, List<long> ids, Progress _Progress, ELocalMateriayType materiayType)
+            {
+                var _SuccessCount = 0;
+                //账号操作
+                switch (materiayType)
+                {
+                    // Each material type goes to its own business class; ZJZS, SPZS and
+                    // any unlisted type leave the count at 0 for that account, although
+                    // the account is still refreshed.
+                    case ELocalMateriayType.WebIdea:
+                        _SuccessCount = BIdea.DeleteIdea(account, ids, _Progress);
+                        break;
+                    case ELocalMateriayType.SXDM:
+                        _SuccessCount = BSmallPic.DeleteIdea(account, ids, _Progress);
+                        break;
+                    case ELocalMateriayType.SXDM_SX:
+                        _SuccessCount = IdeaVerPicManager.DeleteIdea(account, ids, _Progress);
+                        break;
+                    case ELocalMateriayType.SXDM_SP:
+                        _SuccessCount = BThreePic.DeleteIdea(account, ids, _Progress);
+                        break;
+                    case ELocalMateriayType.SXDM_Banner:
+                        _SuccessCount = BIdeaHor.DeleteIdea(account, ids, _Progress);
+                        break;
+                    case ELocalMateriayType.SXDM_FC:
+                        _SuccessCount = BIdeaVer.DeleteIdea(account, ids, _Progress);
+                        break;
+                    case ELocalMateriayType.SXDM_BF:
+                        _SuccessCount = BIdeaTopViewVerVideo.DeleteIdea(account, ids, _Progress);
+                        break;
+                    case ELocalMateriayType.ProceduraIdea:
+                        _SuccessCount = BProceduralIdea.DeleteIdea(account, ids, _Progress);
+                        break;
+                    case ELocalMateriayType.ZJZS:
+                        break;
+                    case ELocalMateriayType.SPZS:
+                        break;
+                }
+                return _SuccessCount;
+            }
+        }
 
         /// <summary>
         /// （删除再添加）（包括创意）

@@ -54,36 +54,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                         // finishes its own restore.
                         if (_Progress.IsCancel)
                             return;
-                        int _SuccessCount = 0;
-                        // Any type not listed leaves _SuccessCount at 0, so that account adds
-                        // nothing to the total.
-                        switch (materiayType)
-                        {
-                            case ELocalMateriayType.FeedIdea:
-                                _SuccessCount = BIdea.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
-                                break;
-                            case ELocalMateriayType.SmallPic:
-                                _SuccessCount = BSmallPic.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
-                                break;
-                            case ELocalMateriayType.VerPic:
-                                _SuccessCount = IdeaVerPicManager.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
-                                break;
-                            case ELocalMateriayType.ThreePic:
-                                _SuccessCount = BThreePic.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
-                                break;
-                            case ELocalMateriayType.HorVideo:
-                                _SuccessCount = BIdeaHor.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
-                                break;
-                            case ELocalMateriayType.VerVideo:
-                                _SuccessCount = BIdeaVer.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
-                                break;
-                            case ELocalMateriayType.TopViewVerVideo:
-                                _SuccessCount = BIdeaTopViewVerVideo.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
-                                break;
-                            case ELocalMateriayType.ProceduralCreativityIdea:
-                                _SuccessCount = BProceduralIdea.RestoreIdea(account, _Dic[account], _Progress);//按账户还原创意
-                                break;
-                        }
+                        int _SuccessCount = RestoreFeedIdea(account, _Dic[account], _Progress, materiayType);
                         // Several workers may finish at once, so the shared total is updated under
                         // _lock.
                         lock (_lock)
@@ -112,6 +83,45 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                 ErrorLocalDbLogger.Error("RestoreIdea", ex);
             }
             #endregion
+        }
+
+        /// <summary>
+        /// One account's share of RestoreFeedIdea: the type the idea screen passes picks the business class
+        /// that restores the ids on the account's store.
+        /// </summary>
+        internal static int RestoreFeedIdea(long account, List<long> ids, Progress _Progress, ELocalMateriayType materiayType)
+        {
+            int _SuccessCount = 0;
+            // Any type not listed leaves _SuccessCount at 0, so that account adds
+            // nothing to the total.
+            switch (materiayType)
+            {
+                case ELocalMateriayType.FeedIdea:
+                    _SuccessCount = BIdea.RestoreIdea(account, ids, _Progress);//按账户还原创意
+                    break;
+                case ELocalMateriayType.SmallPic:
+                    _SuccessCount = BSmallPic.RestoreIdea(account, ids, _Progress);//按账户还原创意
+                    break;
+                case ELocalMateriayType.VerPic:
+                    _SuccessCount = IdeaVerPicManager.RestoreIdea(account, ids, _Progress);//按账户还原创意
+                    break;
+                case ELocalMateriayType.ThreePic:
+                    _SuccessCount = BThreePic.RestoreIdea(account, ids, _Progress);//按账户还原创意
+                    break;
+                case ELocalMateriayType.HorVideo:
+                    _SuccessCount = BIdeaHor.RestoreIdea(account, ids, _Progress);//按账户还原创意
+                    break;
+                case ELocalMateriayType.VerVideo:
+                    _SuccessCount = BIdeaVer.RestoreIdea(account, ids, _Progress);//按账户还原创意
+                    break;
+                case ELocalMateriayType.TopViewVerVideo:
+                    _SuccessCount = BIdeaTopViewVerVideo.RestoreIdea(account, ids, _Progress);//按账户还原创意
+                    break;
+                case ELocalMateriayType.ProceduralCreativityIdea:
+                    _SuccessCount = BProceduralIdea.RestoreIdea(account, ids, _Progress);//按账户还原创意
+                    break;
+            }
+            return _SuccessCount;
         }
 
         #endregion
