@@ -496,7 +496,9 @@ namespace Prilarix.HuiChuan.Model
         PlanSplit = 239,
         PopularBooth = 240,
         PosterX = 241,
-        ProIdea = 242,
+        // 033 MainControl's name for the procedural idea screen (its grid, and the refresh after a delete or restore): the type
+        // that screen passes (ProceduralIdea).
+        ProIdea = ProceduralIdea,
         // 033 CommandManager/RestoreManager.RestoreFeedIdea's name for the type the screen of its case's business class passes (as WebIdea..ProceduraIdea above).
         ProceduralCreativityIdea = ProceduralIdea,
         Product = 244,
