@@ -35,6 +35,8 @@ namespace Prilarix.Common
     Execute = Progress,
     // 013 DownloadWorker lists the entries still running so.
     Executing = Progress,
+    // 033 MainManager.AccountIsBusy finds a running download or upload so.
+    Tasking = Progress,
     // 033 ComponentHighLightsAddNew answers Ok for a step that succeeded.
     Ok = Success,
 

@@ -30,6 +30,9 @@ namespace Prilarix.Control.IPC {
 		// choice) and the failure under its lower-case name.
 		ErrorOutTime = 2,
 		fail = Failure,
+		// 033 ShellActiveMessage (the shell's busy check) answers Ok and Error: the same members.
+		Ok = Success,
+		Error = Failure,
 	}
 
 	public enum EPipeProtocol {
