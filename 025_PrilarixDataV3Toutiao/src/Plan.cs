@@ -7,6 +7,9 @@ namespace Prilarix.Data.V3.Toutiao
     /// </summary>
     public class Plan : Table
     {
+        // The plan id is the row key: PlanControl's cache names no key columns and reads Key[0] as the plan id.
+        public Plan() { SetPrimaryKey(new ColumnSort(PlanId)); }
+
         /// <summary>
         ///计划ID
         ///</summary>

@@ -74,17 +74,47 @@ namespace Prilarix.Tests
             }
         }
 
-        /// <summary> The account's store: keeps each database's writes; a read of a written database answers its group. </summary>
+        [Fact]
+        public void Browse_PlansListedAndSaved_AreFoundByThePlanGridsFinderAtTheAccountsDatabase()
+        {
+            using (var server = new StandIn(s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"id\":601,\"advertiser_id\":7072,\"campaign_id\":501,\"name\":\"Summer\",\"budget\":300,\"inventory_type\":[\"INVENTORY_FEED\"]}],\"page_info\":{\"page\":1,\"total_page\":1}}}"))
+            {
+                QuaveNor.Toutiao.Config.ApiHost = server.Url + "open_api/";
+                QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+                Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
+                var store = new Store(real, "PlanId", 601L);
+                Operation.Server = store;
+
+                var listed = QuaveNor.Toutiao.Plan.List(7072, new QuaveNor.Model.PlanTtList { page = 1, pageSize = 100 });
+                Assert.Equal(QuaveNor.EStatus.Success, listed.Status);
+
+                // PlanControl.cmdLoadData0's command and cache; Finder reads GetIndexs<PlanItem> at the tree account's search index.
+                var command = TouTiaoDb.Plan.Select(Prilarix.TouTiao.Bll.BPlan.DisplayColumn.Values.ToArray());
+                command.InnerJoin(TouTiaoDb.PlanList, new ColumnPair(TouTiaoDb.Plan.PlanId, TouTiaoDb.PlanList.PlanId));
+                var cache = new SearchCache(command, new Column[0]);
+                var index = Prilarix.TouTiao.Helper.DBKeyHelper.GetDBIndex(7072);
+                var rows = cache.GetIndexs<Prilarix.TouTiao.Client.Controls.PlanItem>(new SearchIndex { Index = index });
+
+                Assert.Contains(store.Written[index], sql => sql.Contains("'Summer'"));
+                var row = Assert.Single(rows);
+                Assert.Equal(601L, row.planid);
+                Assert.Equal(7072L, row.accountid);
+            }
+        }
+
+        /// <summary> The account's store: keeps each database's writes; a read of a written database answers its row. </summary>
         private sealed class Store : IOperation
         {
             private readonly IOperation real;
-            public Store(IOperation real) { this.real = real; }
+            private readonly string key;
+            private readonly long id;
+            public Store(IOperation real, string key = "GroupId", long id = 501L) { this.real = real; this.key = key; this.id = id; }
             public readonly Dictionary<DBIndex, List<string>> Written = new Dictionary<DBIndex, List<string>>();
             public DataReader ExecuteDataReader(DBIndex index, string sqlText)
             {
                 var reader = new DataReader();
-                reader.SetHeader(new[] { "GroupId" });
-                if (Written.ContainsKey(index)) reader.Add(new DataReaderValue[] { 501L });
+                reader.SetHeader(new[] { key });
+                if (Written.ContainsKey(index)) reader.Add(new DataReaderValue[] { id });
                 return reader;
             }
             public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts)
