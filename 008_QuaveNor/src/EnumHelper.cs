@@ -1282,6 +1282,9 @@ namespace QuaveNor
         WxCache = 1001,
         WxZs = 1002,
         Hamal = 1003,
-        TnZs = 1004
+        TnZs = 1004,
+        // 033 LeftGuideTree (EStartProductType.极客, the start mode whose add-account button opens the authorisation):
+        // a start mode no file sets; numbered after the largest.
+        极客 = 1005
     }
 }

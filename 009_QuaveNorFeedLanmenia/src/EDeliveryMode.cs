@@ -73,6 +73,8 @@ namespace QuaveNor.Feed.Lanmenia
 		[AttachBinderData("搜索模式")] 关键词自动 = Search,
 		// 033 DeepBidEditor: the accelerated and the uniform (even) delivery, as ACCELERATED and Standard (aliases).
 		Accelerate = ACCELERATED,
-		Uniform = Standard
+		Uniform = Standard,
+		// 033 ModuleSetPrice: the automatic bid mode beside Manual; no value shown, the next power of two.
+		Auto = 1073741824
 	}
 }

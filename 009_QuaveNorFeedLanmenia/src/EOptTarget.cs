@@ -112,6 +112,10 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 TargetingAdd's starting target (ad-group level data): no value shown, numbered after the largest (a choice).
 		AdGroupLevelData = 193,
 		// 033 TargetingEditor's starting target (show or click): no value shown, numbered after the largest (a choice).
-		showORclick = 194
+		showORclick = 194,
+		// 033 ModuleSetPrice: CONV is the conversion target (alias); ACT (its interaction-rate cost, priced per
+		// thousand impressions) shows no value and no member of the same meaning, numbered after the largest (a choice).
+		CONV = Conv,
+		ACT = 195
 	}
 }

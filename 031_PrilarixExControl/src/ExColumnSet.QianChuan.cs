@@ -12,5 +12,14 @@ namespace Prilarix.ExControl
         {
             SetSource(aTypeSource, aReportType, 0, false);
         }
+
+        /// <summary>
+        /// The one-argument form (033 ReportTempColumnConfig): no report types and no customer type, as 013
+        /// ColumnConfig passes them.
+        /// </summary>
+        public void SetSource(Dictionary<int, string> aTypeSource)
+        {
+            SetSource(aTypeSource, new List<int>(), 0, false);
+        }
     }
 }

@@ -55,6 +55,20 @@ namespace Prilarix.ExControl
         private Action _finishLoadAccData;
         #endregion
 
+        #region 033 LeftGuideTree's view: the search box's names there, handing on to the tree's own
+        /// <summary> The search box's placeholder: SearchWatermark. </summary>
+        public string SearchPlaceholderText { get => SearchWatermark; set => SearchWatermark = value; }
+
+        /// <summary> Whether searches are recorded: SearchRecord. </summary>
+        public bool EnableEarchRecord { get => SearchRecord; set => SearchRecord = value; }
+
+        /// <summary> The tree level the search runs on: SearchLevel. </summary>
+        public string SearchTreeLevel { get => SearchLevel; set => SearchLevel = value; }
+
+        /// <summary> Whether the wheel at the bottom of the list moves on: the view sets it; the tree has no such behaviour to hand it to. </summary>
+        public bool BottomMouseWheelChange { get; set; }
+        #endregion
+
         public ExTreeMaterial()
         {
             caches = new Dictionary<string, string>();

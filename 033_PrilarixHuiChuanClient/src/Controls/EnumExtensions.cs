@@ -105,6 +105,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         // finds this class first: hand on to the library's lookup.
         public static string GetAttachBinderData(Enum data) => Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(data);
 
+        // x.GetAttachDescDataStr() (ModuleSetPrice's ROI choice): the member's text, as GetDescription reads it.
+        public static string GetAttachDescDataStr(this Enum data) => Prilarix.Common.Extensions.EnumExtensions.GetAttachBinderData(data);
+
         /// <summary>
         /// 按名称解析枚举 (ColumnConfig maps a material type to the column of the same name): on success
         /// sets value and returns true, else leaves value as it was.

@@ -113,7 +113,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             };
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                List<Common.IProgress> progress = new List<Common.IProgress>();
+                List<Prilarix.Common.IProgress> progress = new List<Prilarix.Common.IProgress>();
                 foreach (String file in dialog.FileNames)
                 {
                     var mFileInfo = Cloud.GetFileInfo(file);
@@ -134,7 +134,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         foreach (var _item in SelectTreeItems)
                         {
 
-                            Common.Progress pg = new Common.Progress("上传【素材库】图片", (task, parent) =>
+                            Prilarix.Common.Progress pg = new Prilarix.Common.Progress("上传【素材库】图片", (task, parent) =>
                             {
                                 Data.V3.DBIndex db = DBKeyHelper.GetDBIndex(_item.accId);
                                 // An account that already holds a record with this MD5 is treated
@@ -142,7 +142,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 if (Convert.ToInt32(Prilarix.Data.V3.HuiChuan.ImagesMd5.SelectCount(Prilarix.Data.V3.HuiChuan.ImagesMd5.MD5 == mFileInfo.MD5).ExecuteScalar(db)) > 0) { return ProgressState.Complete; }
                                 // The binary goes to cloud storage first; the ad platform then
                                 // imports it by the returned URL.
-                                QuaveNor.Ellanix.Result<Cloud.ResultFileInfo> rUploadToHCYun = SDK.Xiaolu.Cloud.UploadImage(mFileInfo);
+                                QuaveNor.Ellanix.Result<Cloud.ResultFileInfo> rUploadToHCYun = SDK.Ellanix.Cloud.UploadImage(mFileInfo);
 
                                 task.SetText("上传二进制到服务器");
                                 if (rUploadToHCYun.status == ResutStatus.Success)
@@ -194,7 +194,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
 
                 // The list is refreshed only after every task in the group has finished.
-                new Common.ProgressGroup("批量上传图片到素材", progress.ToArray()).CompleteCallback += (a) =>
+                new Prilarix.Common.ProgressGroup("批量上传图片到素材", progress.ToArray()).CompleteCallback += (a) =>
                 {
                     this.RefreshData();
                 };

@@ -19,6 +19,8 @@ using Prilarix.HuiChuan.Common;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Model;
 using static QuaveNor.Ellanix.Account;
+// EStartProductType: the start modes of AppConfig.StartProductType (its type, QuaveNor.EProduct).
+using EStartProductType = QuaveNor.EProduct;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -700,7 +702,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         int plat = 0;
                         // Tree account ids are parsed back into a platform and a raw id before
                         // matching, because AppConfig.AccountList stores those two parts apart.
-                        if (BAccount.PlatAccIdPrase(accId, ref plat, ref aid))
+                        if (BAccount.PlatAccIdPrase(accId, out plat, out aid))
                         {
                             var query = AppConfig.AccountList.Find(j => j.Aid == aid && (int)j.Plat == plat);
                             if (query != null)

@@ -7,5 +7,8 @@ namespace Prilarix.HuiChuan.Client.Controls
     internal static class AccItemJsonExtensions
     {
         internal static string Serialize(this AccItem item) => Prilarix.Common.MyJson.SerializeObject(item);
+
+        // value.Serialize<T>() (ReportTempColumnConfig's template and its column and account lists): the same JSON.
+        internal static string Serialize<T>(this T value) => Prilarix.Common.MyJson.SerializeObject(value);
     }
 }

@@ -33,6 +33,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             return Fail(new ResultFail(code, message));
         }
 
+        // Fail(ErrorCode.X) (ModuleSetPrice): the code's number, and its name as the message (as ErrorCode's logger writes it).
+        public Result<T> Fail(Prilarix.HuiChuan.Common.ErrorCode code)
+        {
+            return Fail((int)code, code.ToString());
+        }
+
         /// <summary>
         /// Replaces any earlier failures.
         /// </summary>

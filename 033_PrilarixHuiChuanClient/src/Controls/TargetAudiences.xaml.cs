@@ -2,7 +2,7 @@ using Prilarix.Common;
 using Prilarix.Data;
 using Prilarix.ExControl;
 using Prilarix.HuiChuan.Helper;
-using QuaveNor.Lanmenia;
+using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Model;
 using System;
 using System.Collections.Generic;
@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Result = Prilarix.LanmeNia.Client.Controls.Result;
+using Column = Prilarix.Data.V3.Column;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -46,22 +47,22 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             //绘制表格
             List<ExGridMemoryColumn> lstColumn = new List<ExGridMemoryColumn>();
-            lstColumn.Add(new ExGridMemoryColumn(Res.SerialNumber, Res.Column_ID, sort: new ExGridSortDigit()));
-            lstColumn.Add(new ExGridMemoryColumn(Res.RecWord_Name, Res.Column_Name, sort: new ExGridSortText()));
-            lstColumn.Add(new ExGridMemoryColumn(Res.RecWord_Type, Res.Column_Type, sort: new ExGridSortText(), templateType: ExTemplateType.String));
-            lstColumn.Add(new ExGridMemoryColumn(Res.RecWord_CreateTime, Res.Column_CreateTime, sort: new ExGridSortText(), templateType: ExTemplateType.String));
-            ExGrid_Include.InitDataGrid(lstColumn, sort: new Control.JwColumnSort(Res.Column_Name, System.ComponentModel.ListSortDirection.Descending));
+            lstColumn.Add(new ExGridMemoryColumn(Res.SerialNumber, Res.Column_ID, aSort: new ExGridSortDigit()));
+            lstColumn.Add(new ExGridMemoryColumn(Res.RecWord_Name, Res.Column_Name, aSort: new ExGridSortText()));
+            lstColumn.Add(new ExGridMemoryColumn(Res.RecWord_Type, Res.Column_Type, aSort: new ExGridSortText(), aTemplateType: ExTemplateType.String));
+            lstColumn.Add(new ExGridMemoryColumn(Res.RecWord_CreateTime, Res.Column_CreateTime, aSort: new ExGridSortText(), aTemplateType: ExTemplateType.String));
+            ExGrid_Include.InitDataGrid(lstColumn, aDefaultColumnSort: new Prilarix.Control.JwColumnSort(Res.Column_Name, System.ComponentModel.ListSortDirection.Descending));
             // Both grids share one loader, so include and exclude always offer identical rows and
             // the user can pick one package in both.
             ExGrid_Include.LoadDataSource = () => GetAudienceData().ToArray();
             ExGrid_Include.ToRefreshData();
 
             List<ExGridMemoryColumn> lstColumn2 = new List<ExGridMemoryColumn>();
-            lstColumn2.Add(new ExGridMemoryColumn(Res.SerialNumber, Res.Column_ID, sort: new ExGridSortDigit()));
-            lstColumn2.Add(new ExGridMemoryColumn(Res.RecWord_Name, Res.Column_Name, sort: new ExGridSortText()));
-            lstColumn2.Add(new ExGridMemoryColumn(Res.RecWord_Type, Res.Column_Type, sort: new ExGridSortText(), templateType: ExTemplateType.String));
-            lstColumn2.Add(new ExGridMemoryColumn(Res.RecWord_CreateTime, Res.Column_CreateTime, sort: new ExGridSortText(), templateType: ExTemplateType.String));
-            ExGrid_Exclude.InitDataGrid(lstColumn2, sort: new Control.JwColumnSort(Res.Column_Name, System.ComponentModel.ListSortDirection.Descending));
+            lstColumn2.Add(new ExGridMemoryColumn(Res.SerialNumber, Res.Column_ID, aSort: new ExGridSortDigit()));
+            lstColumn2.Add(new ExGridMemoryColumn(Res.RecWord_Name, Res.Column_Name, aSort: new ExGridSortText()));
+            lstColumn2.Add(new ExGridMemoryColumn(Res.RecWord_Type, Res.Column_Type, aSort: new ExGridSortText(), aTemplateType: ExTemplateType.String));
+            lstColumn2.Add(new ExGridMemoryColumn(Res.RecWord_CreateTime, Res.Column_CreateTime, aSort: new ExGridSortText(), aTemplateType: ExTemplateType.String));
+            ExGrid_Exclude.InitDataGrid(lstColumn2, aDefaultColumnSort: new Prilarix.Control.JwColumnSort(Res.Column_Name, System.ComponentModel.ListSortDirection.Descending));
             ExGrid_Exclude.LoadDataSource = () => GetAudienceData().ToArray();
             ExGrid_Exclude.ToRefreshData();
         }
@@ -100,7 +101,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // Every row for the account's database is loaded with no filter, so both grids show
             // the same full list.
             var data = FeedHuiChuan.Material_Audience.Select(DBKeyHelper.GetDBIndex(_adverIndex), columns).ExecuteDataRows();
-            foreach (DataRow item in data)
+            foreach (Prilarix.Data.V3.DataReaderItem item in data)
             {
                 GridAudienceItem model = new GridAudienceItem();
                 model.AudienceId = item[FeedHuiChuan.Material_Audience.Id].ToInt();

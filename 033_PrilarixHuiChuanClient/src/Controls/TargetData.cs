@@ -30,8 +30,11 @@ namespace Prilarix.HuiChuan.Client.Controls
     /// <summary>
     /// 受众包列表行
     /// </summary>
-    public class GridAudienceItem : ExGridMemItem
+    public class GridAudienceItem : ExGridMemItem, IExGridItem
     {
+        // The row as ExGridMemory takes it (TargetAudiences' grids): the mouse-over mark is RowIsMouseOver.
+        public bool ProRowIsMouseOver { get => RowIsMouseOver; set => RowIsMouseOver = value; }
+
         public int AudienceId { get; set; }
 
         public string AudienceName { get; set; }

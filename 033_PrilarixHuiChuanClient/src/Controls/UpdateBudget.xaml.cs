@@ -16,6 +16,9 @@ namespace Prilarix.HuiChuan.Client.Controls
     using Prilarix.HuiChuan.Model;
     using QuaveNor.Models;
     using System.Windows.Threading;
+    using InvokeHelper = Prilarix.LanmeNia.InvokeHelper;
+    // The client's log (log4net's namespace holds another LogHelper, the 028 editor's).
+    using LogHelper = Prilarix.HuiChuan.Client.LogHelper;
 
     /// <summary>
     /// 余额上限

@@ -248,6 +248,18 @@ namespace Prilarix.Control
         /// <summary> The icon's pack URI as 030 IdeaControl's view gives it: the icon path above. </summary>
         public string ImageSource { get => ImagePath; set => ImagePath = value; }
         #endregion
+
+        #region 033 LeftGuideTree's view (PathNormal, PathHover, PathDown, PathDisable: the pictures' pack URIs per state)
+        /// <summary> The normal-state picture's path: the icon path above. </summary>
+        public string PathNormal { get => ImagePath; set => ImagePath = value; }
+
+        /// <summary> The pictures' paths for the hover, pressed and disabled states. </summary>
+        public string PathHover { get; set; }
+
+        public string PathDown { get; set; }
+
+        public string PathDisable { get; set; }
+        #endregion
     }
 
     /// <summary> The kinds of image button (028 HourReport_AccountDay's view names Icon). </summary>

@@ -19,5 +19,8 @@ namespace Prilarix.Control
 
         // The icon shown beside the watermark.
         public BitmapImage WatermarkIcon { get; set; }
+
+        // The unit shown with the number (033 ModuleSetPrice: "元", "元/千次").
+        public string Unit { get; set; }
     }
 }

@@ -99,6 +99,16 @@ namespace Prilarix.HuiChuan.Bll
 		}
 		#endregion
 
+		// GetAccount(id, column, ...) (033 UpdateBudget): the named columns of the account's row, in
+		// the order given, read as GetAccount reads the row; null when the store has no row.
+		public static object[] GetAccount(long accId, params Prilarix.Data.V3.Column[] columns)
+		{
+			var reader = HC.Account.Select(Array.ConvertAll(columns, c => (SqlColumn)c)).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
+			if (reader == null || reader.Count == 0)
+				return null;
+			return columns.Select(c => reader[c].Value).ToArray();
+		}
+
 		#region 账户整月预算
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetAccountBudget(long aAccId)

@@ -14,5 +14,7 @@ namespace Prilarix.HuiChuan.Common
         UpdateFailure = 10092,
         // 033 ModuleIdeaInterest's load failures; no value shown, numbered after the largest.
         HcError = 10093,
+        // 033 ModuleSetPrice's failed read of the bid form; no value shown, numbered after the largest.
+        NullParameters = 10094,
     }
 }
