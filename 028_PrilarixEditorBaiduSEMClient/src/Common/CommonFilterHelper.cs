@@ -54,6 +54,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
         };
 
         /// <summary>
+        /// The status texts IndustryUrlControl's status filter offers (0, 1 and 4), as its rows show them:
+        /// 0 推广, 1 删除, any other value 暂停.
+        /// </summary>
+        public static readonly Dictionary<int, string> EnumStatus = new Dictionary<int, string>()
+        {
+            { 0, "推广" },
+            { 1, "删除" },
+            { 4, "暂停" },
+        };
+
+        /// <summary>
         /// 同步计划类型
         /// </summary>
         public static readonly List<MEnumFilterItem> PlanSyncType = new List<MEnumFilterItem>()

@@ -521,7 +521,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             this.JwDataGrid_IndustryUrl.TrackingTextSearchEvent += JwDataGrid_IndustryUrl_TrackingTextSearchEvent;
             // The edit panel pulls the selection through these callbacks instead of holding its
             // own copy, so it always sees the grid's current selection.
-            this.IndustryUrlEdit.GetSelectedKey += new Func<List<SelectedIndex<long>>>(IndustryUrlEdit_GetSelectedKey);
+            this.IndustryUrlEdit.GetSelectedKey += new Func<List<QuaveNor.Ellanix.V4.SelectedIndex<long>>>(IndustryUrlEdit_GetSelectedKey);
             this.IndustryUrlEdit.GetSelectedCount += new Func<int>(GetSelectedCount);
             this.IndustryUrlEdit.RefreshGrid += new Action(RefreshDetailManagement);
             JwComboBoxSearch_AdvSearch.SelectedValuePath = "UUID";
@@ -663,7 +663,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             // Only the first selected row's account is checked for an open data link. If it is not
             // linked, a tip dialog is shown instead and no row is changed.
-            if (QuaveNor.Ellanix.Per.IsOpenDataLink(EPlatform.Baidu, keys[0].DBIndex.ID) == true)
+            if (QuaveNor.Ellanix.PermissionService.IsOpenDataLink(Prilarix.Common.EPlatform.Baidu, keys[0].DBIndex.ID) == true)
             {
                 BIndustryUrl.Addper(keys);
                 RefreshDetailManagement();
@@ -1472,11 +1472,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             return this.JwDataGrid_IndustryUrl.SelectedCount;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<SelectedIndex<long>> IndustryUrlEdit_GetSelectedKey()
+        private List<QuaveNor.Ellanix.V4.SelectedIndex<long>> IndustryUrlEdit_GetSelectedKey()
         {
             Stopwatch s = new Stopwatch();
             s.Start();
-            List<SelectedIndex<long>> select = new List<SelectedIndex<long>>();
+            List<QuaveNor.Ellanix.V4.SelectedIndex<long>> select = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>();
             try
             {
                 Dictionary<int, Dictionary<long, List<long>>> dic = GroupingKeys(JwDataGrid_IndustryUrl.GetSelectedKeys());
@@ -1484,7 +1484,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     foreach (var itemG in item.Value)
                     {
-                        select.Add(new SelectedIndex<long>(item.Key, itemG.Key, itemG.Value));
+                        select.Add(new QuaveNor.Ellanix.V4.SelectedIndex<long>(item.Key, itemG.Key, itemG.Value));
                     }
                 }
             }
@@ -1922,7 +1922,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // depends on the machine that writes it.
                     using (StreamWriter writer = new StreamWriter(fs, Encoding.Default))
                     {
-                        using (CsvHelper.CsvWriter cSVHelper_mini = new CsvHelper.CsvWriter(writer))
+                        using (CsvHelper.CsvWriter cSVHelper_mini = new CsvHelper.CsvWriter(writer, System.Globalization.CultureInfo.InvariantCulture))
                         {
                             // With no columns, the file is left empty and no result is shown.
                             if (_ColumnsList == null || _ColumnsList.Count == 0)

@@ -473,6 +473,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
         }
 
+        /// <summary> ModuleRegion's form: the plans given by their ids in the one account. </summary>
+        public static RegionEditModel GetSameRegion(long accId, List<long> keys) =>
+            GetSameRegion(accId, keys, new GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { accId, keys } } });
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RegionEditModel GetSameRegion(long accId, List<long> keys, GetExSelectedModel list) {
             try {

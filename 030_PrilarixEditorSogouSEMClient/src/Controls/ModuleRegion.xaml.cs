@@ -1,4 +1,4 @@
-using EPlatform = Prilarix.Common.EPlatform;
+using EPlatform = QuaveNor.EPlatform;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,6 +6,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 using Prilarix.ExControl;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
@@ -61,6 +62,20 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.SeniorEditor
             _URLEditModel = uRLEditModel;
             this.CallDataSource();
         }
+        /// <summary>
+        /// IndustryUrlControl's form: the grid's selected rows (account id, the row's own id as the last key
+        /// column) as the selection model, and their count read at submit time.
+        /// </summary>
+        public ModuleURLEdit(ELocalMateriayType aType, Func<List<Prilarix.Data.V3.SearchKey>> aGetSearchKeys, Action aRefrsh)
+            : this(aType, () => new GetExSelectedModel
+            {
+                GetDic = (aGetSearchKeys?.Invoke() ?? new List<Prilarix.Data.V3.SearchKey>())
+                    .GroupBy(k => k.DBIndex.ID)
+                    .ToDictionary(g => g.Key, g => g.Select(k => (long)k.Key[k.Key.Length - 1]).ToList())
+            }, aRefrsh, () => aGetSearchKeys?.Invoke()?.Count ?? 0, null)
+        {
+        }
+
         private void CallDataSource()
         {
             URLEdit.InitControl(CommonDataSource.URlDataSource(_MaterialType), null);
