@@ -24,6 +24,8 @@ namespace Prilarix.TouTiao.Client.Controls
         public enum ResultState
         {
             Success,
+            // 065 BatchAddTargetCreate's name for Success.
+            SUCCESS = Success,
             // 065 KeywordControl's name for Success.
             Succeed = Success,
             // 065 SmartAddPlanItem's name for Success.

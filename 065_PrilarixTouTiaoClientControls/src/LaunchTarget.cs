@@ -1,4 +1,5 @@
 using ToolsAdConvertCreateInfo = global::QuaveNor.Model.ToolsAdConvertCreateInfo;
+using ToolsAdConvert = global::QuaveNor.Model.ToolsAdConvert;
 #pragma warning disable
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -53,7 +54,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 var aConvRes = Tools.ListAdvConvert(accountId, new ToolsAdConvert() { AccountId = accountId });
                 foreach (var m in aConvRes.Datas)
                 {
-                    if (m.Status == EConvToolConvStatus.Active)
+                    if (m.Status == nameof(EConvToolConvStatus.AD_CONVERT_STATUS_ACTIVE))
                     {
                         continue;
                     }

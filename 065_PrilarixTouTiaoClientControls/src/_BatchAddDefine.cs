@@ -110,7 +110,13 @@ namespace Prilarix.TouTiao.Client.Controls
         // 065 ModuleGroupSelect's Android-or-H5 landing, numbered after the largest (RULINGS 4).
         AndroidOrH5 = 5,
         // 065 BatchAddIdeaList's platform middle-page landing (RULINGS 4: after the largest).
-        平台商中间页落地Android = 6
+        平台商中间页落地Android = 6,
+        // 065 ModuleTargetSelect's unrestricted landing (RULINGS 4: after the largest).
+        不限 = 7,
+        // 065 ModuleConvert's Android-and-iOS landing (RULINGS 4: after the largest).
+        Both = 8,
+        // 065 ModuleConvertBid's Android-and-iOS landing, as Both (RULINGS 4: alias).
+        AndIOS = Both
     }
 
     /// <summary>

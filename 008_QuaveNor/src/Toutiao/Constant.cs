@@ -46,7 +46,9 @@ namespace QuaveNor.Toutiao
         创意 = 11,
         // 065 BatchAddPolicy's programmatic-account and regular group types (RULINGS 4: after the largest).
         ADVANCED_CREATIVE = 12,
-        NORMAL = 13
+        NORMAL = 13,
+        // 065 BatchAddTargetCreate's group type that shows the flow package (RULINGS 4: after the largest).
+        BYTE = 14
     }
 
     /// <summary>
@@ -676,7 +678,47 @@ namespace QuaveNor.Toutiao
         /// 落地页API(支持特卖)
         /// </summary>
         [AttachBinderData("落地页API(支持特卖)")]
-        AD_CONVERT_SOURCE_TYPE_APP_API_TEMAI = 11
+        AD_CONVERT_SOURCE_TYPE_APP_API_TEMAI = 11,
+        // 065 ModuleConvert's tools (RULINGS 4: after the largest).
+        点击表单 = 12,
+        直接去商店 = 13,
+        唤起 = 14,
+        咨询 = 15,
+        点击拨打电话 = 16,
+        有效线索提交 = 17,
+        微信预约 = 18,
+        微信支付 = 19,
+        付费咨询 = 20,
+        在线预约 = 21,
+        地图导航 = 22,
+        深度优化 = 23,
+        // 065 ModuleConvertBid's tool sources (RULINGS 4: after the largest).
+        DPA = 24,
+        OCPMSTORE = 25,
+        OCPMREDIRECT = 26,
+        OCPMNATIVE = 27,
+        OPTIMIZED = 28,
+        DPA_PLUS = 29,
+        GROUP = 30,
+        FEED_ECOMMERCE = 31,
+        GROUP_ADVANCED = 32,
+        STORE_ARCHITECTURE = 33,
+        LEAD_GENERATION = 34,
+        OTHER = 35,
+        // 065 ModuleAdConvert's tool sources (RULINGS 4: after the largest).
+        IntelAdao = 36,
+        HuluWeComAPI = 37,
+        HuluPhoneAPI = 38,
+        HuluSearchAPI = 39,
+        ByteZKAPI = 40,
+        HuluNativeAPI = 41,
+        ATLJGJAPI = 42,
+        GDTAPI = 43,
+        KSAPI = 44,
+        JW1 = 45,
+        JW2 = 46,
+        JW3 = 47,
+        OneElevenAPI = 48
     }
 
 }

@@ -27,5 +27,13 @@ namespace QuaveNor.Toutiao
         RecentHighs = 7,
         // 065 PlanEditControl's default mode: the action mode (RULINGS 4: alias).
         Action = ACTION,
+        // 065 BatchAddTargetEdit's no-interest mode as UNLIMITED (alias); BatchAddTargetCreate's auto-include
+        // and paid-only modes numbered after the largest (RULINGS 4).
+        ACTION_INTEREST_NONE = UNLIMITED,
+        AUTO_INCLUDE = 8,
+        HIDE_ONLY_PAID = 9,
+        // 065 ModuleTargetSelect's interest-only intersection and union modes (RULINGS 4: after the largest).
+        AND兴趣交集 = 10,
+        OR兴趣并集 = 11,
     }
 }

@@ -62,6 +62,8 @@ namespace QuaveNor.Toutiao {
          Personal = 9,
          Customized = 10,
          // 065 BatchAddTarget's package type for the link landing (RULINGS 4: after the largest).
-         LINK = 11
+         LINK = 11,
+         // 065 BatchAddTargetCreate's package type without an OS version (RULINGS 4: after the largest).
+         OCULUS = 12
      }
 }

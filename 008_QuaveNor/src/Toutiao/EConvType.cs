@@ -794,5 +794,19 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("游戏站下载 - DOU +")]
         AD_CONVERT_TYPE_GAMESTATION_DOWNLOAD_DOUPLUS = 253,
+        // 065 ModuleAdConvert's conversion targets (RULINGS 4: after the largest).
+        FormSubmit = 254,
+        PreviousForm = 255,
+        ResidentialForm = 256,
+        EmailSubmit = 257,
+        EnterpriseWeChat = 258,
+        WeChatOfficialAccounts = 259,
+        TelephoneConsulting = 260,
+        ActiveReg = 261,
+        ActivePay = 262,
+        MarketingEntryVisit = 263,
+        AppClickFormStart = 264,
+        ActiveAppOpen = 265,
+        OtherEvents = 266,
     }
 }

@@ -72,5 +72,15 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("落地页API(支持特卖)")]
         AD_CONVERT_SOURCE_TYPE_APP_API_TEMAI = 10,
+
+        // 065 LaunchTarget's source types: the app download as AD_CONVERT_SOURCE_TYPE_APP_DOWNLOAD (alias), the
+        // web, form, phone, consult, download-link and quick-app sources numbered after the largest (RULINGS 4).
+        APP = AD_CONVERT_SOURCE_TYPE_APP_DOWNLOAD,
+        WEB = 11,
+        FORM = 12,
+        PHONE = 13,
+        CONSULT = 14,
+        DEP_DOWNLOAD_LINK = 15,
+        QUICK_APP = 16,
     }
 }

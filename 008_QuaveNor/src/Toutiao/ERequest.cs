@@ -34,7 +34,15 @@ namespace QuaveNor.Toutiao
         // phone type numbered after the largest.
         [AttachBinderData("快应用+下载链接")] 快应用 = QUICK_APP_URL,
         [AttachBinderData("下载链接")] App = DOWNLOAD_URL,
-        Tel = 10
+        // 065 ModuleConvert's app download and link jump (RULINGS 4: aliases).
+        AppDownload = DOWNLOAD_URL,
+        LinkJump = EXTERNAL_URL,
+        Tel = 10,
+        // 065 ModuleConvertBid's download type (RULINGS 4: after the largest).
+        M_AND_D = 11,
+        // 065 ModuleAdConvert's app (download link) and website (landing page) downloads (RULINGS 4: aliases).
+        AppOnline = DOWNLOAD_URL,
+        Website = EXTERNAL_URL
     }
     public enum EDpaVideoTemplateType
     {
@@ -258,10 +266,21 @@ namespace QuaveNor.Toutiao
         // 065 TargetCommonControl's names (RULINGS 4: aliases).
         [AttachBinderData("Android")] 应用下载_android = APP_ANDROID,
         [AttachBinderData("iOS")] 应用下载_iOS = APP_IOS,
+        // 065 BatchAddTargetEdit's names (RULINGS 4: aliases).
+        EGroupAndroid = APP_ANDROID,
+        EGroupIOS = APP_IOS,
         Common = 2,
         // 065 PlanCreateControl's app types: the app store and the mini game (RULINGS 4: after the largest).
         应用商店 = 3,
-        小游戏 = 4
+        小游戏 = 4,
+        // 065 ModuleConvert's store download (as 应用商店) and Android download (as APP_ANDROID) (RULINGS 4: aliases).
+        AppStoreDownload = 应用商店,
+        AppDownload = APP_ANDROID,
+        // 065 ModuleConvertBid's Android-and-iOS download (RULINGS 4: after the largest).
+        ANDROID_AND_IOS = 5,
+        // 065 ModuleAdConvert's iOS and Android store types (RULINGS 4: aliases).
+        IosStore = APP_IOS,
+        AndroidStore = APP_ANDROID
     }
     /// <summary>
     /// Labels differ in form: OCPC and CPA have no "出价" suffix while the others do. Code that
@@ -670,7 +689,13 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("门店")]
         STORE = 11,
         [AttachBinderData("活动")]
-        STORE_ACTIVITY = 12
+        STORE_ACTIVITY = 12,
+        // 065 ModuleConvert's app download (by download link) and site (landing page) contents (RULINGS 4: aliases).
+        NativeAppDownload = DOWNLOAD_URL,
+        Site = EXTERNAL_URL,
+        // 065 ModuleAdConvert's names for the same contents (RULINGS 4: aliases).
+        App = DOWNLOAD_URL,
+        WebSite = EXTERNAL_URL
     }
     /// <summary>
     /// DAILY is 0, so default(EInventoryMajorBidType) is the daily budget mode.

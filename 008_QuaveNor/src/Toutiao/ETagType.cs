@@ -20,6 +20,9 @@ namespace QuaveNor.Toutiao
         KEYWORD = 1,
         // 065 ModuleInterestNew's keyword tag as KEYWORD (RULINGS 4: alias); ModuleActionNew's creative-word tag after the largest.
         Word = KEYWORD,
-        CreativeWord = 2
+        CreativeWord = 2,
+        // 065 ModuleAction's common tag and ModuleInterest's tag-breakthrough tag (RULINGS 4: after the largest).
+        COMMON = 3,
+        标签突破 = 4
     };
 }

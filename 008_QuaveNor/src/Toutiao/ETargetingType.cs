@@ -19,6 +19,9 @@ namespace QuaveNor.Toutiao
         INTEREST = 1,
         // 065 ModuleInterestNew's interest targeting as INTEREST (RULINGS 4: alias); ModuleActionNew's custom targeting after the largest.
         Interest = INTEREST,
-        Custom = 2
+        Custom = 2,
+        // 065 ModuleAction's normal targeting and ModuleInterest's tag-dimension interest (RULINGS 4: after the largest).
+        NORMAL = 3,
+        标签维度兴趣 = 4
     };
 }

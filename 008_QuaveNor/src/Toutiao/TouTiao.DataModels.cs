@@ -412,7 +412,21 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("销售线索收集")]
 		跳转落地页 = LINK,
 		[AttachBinderData("应用推广")]
-		应用下载 = APP
+		应用下载 = APP,
+		// 065 LaunchTarget's default (link) and application landings (RULINGS 4: aliases).
+		Default = LINK,
+		Application = APP,
+		// 065 ModuleTargetSelect's iOS landing (RULINGS 4: after the largest; its Android landing is Android above).
+		IOS = 21,
+		// 065 ModuleConvert's ad link as LINK (alias); its app landing numbered after the largest (RULINGS 4).
+		AdLink = LINK,
+		Landing = 22,
+		// 065 ModuleAdConvert's website and app landings (RULINGS 4: aliases).
+		WebSite = LINK,
+		App = APP,
+		// 065 ModuleConvertBidNew's resource-link and direct landings (RULINGS 4: after the largest).
+		RESOURCE_URL = 23,
+		DIRECT = 24
 	}
 
 	/// <summary>
@@ -455,7 +469,15 @@ namespace QuaveNor.Toutiao
 		互动体验页 = 9,
 		// 065 PlanControl.5: the chosen (custom) range as 自定义 (RULINGS 4: alias), its default Small range after the largest.
 		SelectRange = 自定义,
-		Small = 10
+		Small = 10,
+		// 065 BatchAddTargetCreate's extended range as EXTENSION (alias); BatchAddTargetEdit's retargeting range
+		// numbered after the largest (RULINGS 4).
+		EXTENDED = EXTENSION,
+		RETARGET = 11,
+		// 065 ModuleConvert's default delivery range (RULINGS 4: after the largest).
+		Enable = 12,
+		// 065 ModuleAdConvert's default delivery range (RULINGS 4: after the largest).
+		_ = 13
 	}
 
 	public enum ELaunchType
@@ -602,7 +624,22 @@ namespace QuaveNor.Toutiao
 		// 065 BatchAddPolicyList's default purpose (RULINGS 4: after the largest).
 		Commodity = 26,
 		// 065 BatchAddPolicy's default purpose (RULINGS 4: after the largest).
-		保量成本 = 27
+		保量成本 = 27,
+		// 065 BatchAddTargetEdit's app download as 应用推广 (alias); BatchAddTargetCreate's default purpose
+		// numbered after the largest (RULINGS 4).
+		APP_DOWNLOAD = 应用推广,
+		Engage = 28,
+		// 065 ModuleTargetSelect's default purpose, the product purpose PRODUCT (RULINGS 4: alias).
+		产品 = PRODUCT,
+		// 065 ModuleConvertBid's app promotion as 应用推广 (alias); its game and video promotions numbered after
+		// the largest (RULINGS 4).
+		APP_PROMOTION = 应用推广,
+		GAME = 29,
+		VIDEO_PROMOTION = 30,
+		// 065 ModuleConvertBidNew's customer-demand purpose, and its video purpose as VIDEO_PROMOTION
+		// (RULINGS 4: after the largest; alias).
+		CUSTOMER_DEMAND = 31,
+		VIDEO = VIDEO_PROMOTION
 	}
 
 	public enum EMaterialSource
@@ -1001,7 +1038,12 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("wap")]
 		WAP = 4,
 		// 065 TargetCommonControl's Xigua platform (RULINGS 4: after the largest).
-		Xigua = 5
+		Xigua = 5,
+		// 065 BatchAddTargetCreate's platform types: the computer as PC, the Android system under its other
+		// name (aliases); the mobile type numbered after the largest (RULINGS 4).
+		COMPUTER = PC,
+		Android = ANDROID,
+		Mobile = 6
 	}
 
 	public enum EPlatforms

@@ -90,7 +90,7 @@ namespace Prilarix.TouTiao.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectPlanTargetList(long accId, long planId, SqlColumn[] columns)
+        public static DataReader SelectPlanTargetList(long accId, long planId, params SqlColumn[] columns)
         {
             Command command = Tables.PlanList.Select(columns);
             command.InnerJoin(Tables.PlanList, Tables.Plan, new ColumnPair(Tables.PlanList.PlanId, Tables.Plan.PlanId));
@@ -156,7 +156,7 @@ namespace Prilarix.TouTiao.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectTarget(long accId, long tarId, SqlColumn[] columns)
+        public static DataReader SelectTarget(long accId, long tarId, params SqlColumn[] columns)
         {
             Command command = Tables.MaterialTargeting.Select(columns);
             command.InnerJoin(Tables.MaterialTargeting, Tables.MaterialTargetingPackage, new ColumnPair(Tables.MaterialTargeting.TargetMd5, Tables.MaterialTargetingPackage.TargetMd5));

@@ -13,6 +13,8 @@ using System.Windows.Input;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
 using Prilarix.Common;
 using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
+using ToolsInterestActionInterestCategory = global::QuaveNor.Model.ToolsInterestActionInterestCategory;
+using ToolsInterestActionId2word = global::QuaveNor.Model.ToolsInterestActionId2word;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -231,7 +233,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                     AccountId = this.AccountId,
                     ActionDays = data.ActionDays,
-                    ActionScene = data.ActionScenes.ToArray()
+                    ActionScene = data.ActionScenes.ToList()
                 }).Datas;
             }
             if (data != null)
@@ -263,11 +265,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     var actionInterestInfo = Tools.ListInterestActionId2word(this.AccountId, new ToolsInterestActionId2word
                     {
                         AccountId = AccountId,
-                        Ids = data.KeywordItems?.ToArray(),
+                        Ids = data.KeywordItems?.ToList(),
                         TagType = ETagType.COMMON,
                         TargetingType = ETargetingType.NORMAL,
                         ActionDays = data.ActionDays,
-                        ActionScene = data.ActionScenes.ToArray()
+                        ActionScene = data.ActionScenes.ToList()
                     });
                     // This replaces the whole keyword set with what the platform returns.
                     this.KvDatas[Target.Enum.EActionInterestWordType.Keyword] = actionInterestInfo.Data.Keywords?.Select(x => new KeyValueItem()

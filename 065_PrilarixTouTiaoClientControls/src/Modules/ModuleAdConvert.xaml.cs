@@ -13,6 +13,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
+using ToolsAdConvertQuery = global::QuaveNor.Model.ToolsAdConvertQuery;
+using ToolsAdConvertQueryList = global::QuaveNor.Model.ToolsAdConvertQueryList;
+using ToolsAdConvertGetList = global::QuaveNor.Model.ToolsAdConvertGetList;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -310,13 +313,13 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 // When ConvertTarget is 2 the query is for an app landing page with no promotion
                 // content or app type. Otherwise ConvertTarget is cast to the app download type
                 // and AppType to the promotion content.
-                ReturnArray<ToolsAdConvertQueryList> result = Tools.AdConvertOptimizedTarget(accid, new ToolsAdConvertQuery
+                ReturnArray<ToolsAdConvertGetList> result = Tools.AdConvertOptimizedTarget(accid, new ToolsAdConvertQuery
                 {
-                    LandingType = ConvertTarget == 2 ? ELandingType.App : ELandingType.WebSite,
+                    LandingType = (global::QuaveNor.ELandingType)(ConvertTarget == 2 ? ELandingType.App : ELandingType.WebSite),
                     MarketingPurpose = marketingPurpose,
-                    PromotionContent = ConvertTarget == 2 ? (EInventoryContent?)null : (EInventoryContent?)AppType.Value,
+                    PromotionContent = ConvertTarget == 2 ? (global::QuaveNor.EInventoryContent?)null : (global::QuaveNor.EInventoryContent?)AppType.Value,
                     ExternalUrl = (string)null,
-                    AppType = ConvertTarget == 2 ? (EGroupAppDownloadType?)null : (EGroupAppDownloadType?)ConvertTarget,
+                    AppType = ConvertTarget == 2 ? (global::QuaveNor.EGroupAppDownloadType?)null : (global::QuaveNor.EGroupAppDownloadType?)ConvertTarget,
                     PackageName = string.IsNullOrEmpty(android) ? null : android,
                     ItunesUrl = string.IsNullOrEmpty(ios) ? null : ios,
                 });
@@ -332,9 +335,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 StringBuilder c = new StringBuilder();
 
                 EConvToolSource convertToolSourceType = EConvToolSource.IntelAdao;
-                foreach (ToolsAdConvertQueryList list in result.Datas)
+                foreach (ToolsAdConvertGetList list in result.Datas)
                 {
-                    foreach (Converts item in list.Converts)
+                    foreach (ToolsAdConvertQueryList item in list.Converts)
                     {
 
                         // The response's ConvertType string is parsed into the tool source, so

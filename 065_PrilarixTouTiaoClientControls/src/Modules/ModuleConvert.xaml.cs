@@ -11,6 +11,8 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
+using ToolsAdConvertQuery = global::QuaveNor.Model.ToolsAdConvertQuery;
+using ToolsAdConvertQueryList = global::QuaveNor.Model.ToolsAdConvertQueryList;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -147,11 +149,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 ReturnArray<ToolsAdConvertQueryList> rr = Tools.AdConvertQuery(a, new ToolsAdConvertQuery
                 {
                     AccountId = _Accid,
-                    LandingType = landingType,
-                    PromotionContent = _PromotionContent,
-                    DeliveryRange = _DeliveryRange,
+                    LandingType = (global::QuaveNor.ELandingType)landingType,
+                    PromotionContent = (global::QuaveNor.EInventoryContent)_PromotionContent,
+                    DeliveryRange = (global::QuaveNor.ELaunchRange?)_DeliveryRange,
                     ExternalUrl = _ExternalUrl,
-                    AppType = _AppType,
+                    AppType = (global::QuaveNor.EGroupAppDownloadType?)_AppType,
                     PackageName = _PackageName,
                     ItunesUrl = _ItunesUrl
                 });
@@ -169,7 +171,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                     // Entries with no external actions add neither a tool label nor a dictionary
                     // entry, so a tool is listed only if it has at least one target.
-                    if (item.ExternalActions.Length <= 0) continue;
+                    if (item.ExternalActions.Count <= 0) continue;
 
                     tool = EnumHelper.Parse<EConvToolSource>(item.ConvertType);
                     // The same convert type can come back in several entries. Their actions are
@@ -242,7 +244,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             catch (Exception ex)
             {
-                Log4Helper.LogException.Error("Prilarix.TouTiao.Client.Controls.Modules.ModuleConvert.xaml.cs.Initialize", ex);
+                Prilarix.TouTiao.Client.LogHelper.Error("Prilarix.TouTiao.Client.Controls.Modules.ModuleConvert.xaml.cs.Initialize", ex);
             }
         }
 

@@ -13,6 +13,8 @@ using QuaveNor.Toutiao;
 using Prilarix.TouTiao.Client.Controls.Models;
 using Prilarix.TouTiao.Helper;
 using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
+using ToolsAdConvertQuery = global::QuaveNor.Model.ToolsAdConvertQuery;
+using Tools = QuaveNor.Toutiao.Tools;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -216,11 +218,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     var res = Tools.AdConvertOptimizedTarget(accid, new ToolsAdConvertQuery()
                     {
                         AccountId = id,
-                        LandingType = ap == EBatchAddLanding.LINK ? ELandingType.LINK : ELandingType.APP,
+                        LandingType = (global::QuaveNor.ELandingType)(ap == EBatchAddLanding.LINK ? ELandingType.LINK : ELandingType.APP),
                         MarketingPurpose = Mp,
-                        PromotionContent = ap != EBatchAddLanding.LINK ? (EInventoryContent?)this._PromotionContent : null,
+                        PromotionContent = ap != EBatchAddLanding.LINK ? (global::QuaveNor.EInventoryContent?)this._PromotionContent : null,
                         ExternalUrl = null,
-                        AppType = ap == EBatchAddLanding.LINK ? null : this._AppType,
+                        AppType = ap == EBatchAddLanding.LINK ? null : (global::QuaveNor.EGroupAppDownloadType?)this._AppType,
                         PackageName = string.IsNullOrEmpty(this._PackageName) ? null : this._PackageName,
                         ItunesUrl = string.IsNullOrEmpty(this._ItunesUrl) ? null : this._ItunesUrl,
                     });
@@ -564,7 +566,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
             var res = ModuleDeepBidType.GetValue();
             // Only the first failure message from the deep-bid control is passed on.
-            if (res.State != Controls.Models.EResult.Success)
+            if (res.State != Controls.Models.ResultState.Success)
             {
                 return Result.Fail(res.Fails[0]);
             }

@@ -15,6 +15,9 @@ using Prilarix.Data.V3;
 using static Prilarix.Data.V3.TouTiao;
 using Prilarix.TouTiao.Helper;
 using ActiveConvert = global::QuaveNor.Model.ActiveConvert;
+using ToolsEventConvertOptimizedGoalInfo = global::QuaveNor.Toutiao.ToolsEventConvertOptimizedGoal;
+using Goals = global::QuaveNor.Toutiao.ToolsEventConvertGoal;
+using DeepGoals = global::QuaveNor.Toutiao.ToolsEventConvertDeepGoal;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {

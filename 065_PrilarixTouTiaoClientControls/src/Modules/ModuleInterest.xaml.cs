@@ -14,6 +14,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using ToolsInterestActionCategory = global::QuaveNor.Model.ToolsInterestActionCategory;
+using ToolsInterestActionInterestCategory = global::QuaveNor.Model.ToolsInterestActionInterestCategory;
+using ToolsInterestActionId2word = global::QuaveNor.Model.ToolsInterestActionId2word;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -172,11 +174,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     var actionInterestId2word = Tools.ListInterestActionId2word(_accountId, new ToolsInterestActionId2word
                     {
                         AccountId = _accountId,
-                        Ids = data.KeywordItems?.ToArray(),
+                        Ids = data.KeywordItems?.ToList(),
                         TagType = ETagType.标签突破,
                         TargetingType = ETargetingType.标签维度兴趣,
                         ActionDays = data.ActionDays,
-                        ActionScene = data.ActionScenes.ToArray(),
+                        ActionScene = data.ActionScenes.ToList(),
                     });
 
                     // If the lookup returns no keywords this becomes null, and the Union and Count

@@ -17,6 +17,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using AudienceItem = global::QuaveNor.Model.AudienceItem;
+    using ActionItem = global::QuaveNor.Model.ActionItem;
+    using LogHelper = Prilarix.TouTiao.Client.LogHelper;
 
     public partial class ModuleTargetSelect : Prilarix.TouTiao.Client.Controls.UserControlPopup, Prilarix.TouTiao.Client.Controls.Interface.IResultFilter<List<BatchAddTargetGridItem>>
     {
@@ -205,7 +208,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         {
             // The columns asked for here must include every column that ConvertPlanTargetRows
             // reads from the reader.
-            DataReader tab = Bll.BPlan.SelectPlanTargetList(accid,planid, PlanList.PlanName, Plan.TargetMd5, MaterialTargeting.District, MaterialTargeting.City,MaterialTargeting.RegionVersion, MaterialTargeting.BusinessIds, MaterialTargeting.LocationType, MaterialTargeting.Gender, MaterialTargeting.Age,
+            DataReader tab = Bll.BPlan.SelectPlanTargetList(accid,planid, PlanList.PlanName, Prilarix.Data.V3.TouTiao.Plan.TargetMd5, MaterialTargeting.District, MaterialTargeting.City,MaterialTargeting.RegionVersion, MaterialTargeting.BusinessIds, MaterialTargeting.LocationType, MaterialTargeting.Gender, MaterialTargeting.Age,
                     MaterialTargeting.AndroidOsv, MaterialTargeting.IosOsv, MaterialTargeting.Platform,
                     MaterialTargeting.InterestActionMode, MaterialTargeting.ActionCategories, MaterialTargeting.ActionDays, MaterialTargeting.ActionScene, MaterialTargeting.ActionWords, MaterialTargeting.InterestCategories, MaterialTargeting.InterestWords,
                     MaterialTargeting.Carrier, MaterialTargeting.Career, MaterialTargeting.Ac, MaterialTargeting.DeviceBrand, MaterialTargeting.ArticleCategory, MaterialTargeting.ActivateType, MaterialTargeting.SuperiorPopularityType, MaterialTargeting.DeviceType, MaterialTargeting.LaunchPrice,
@@ -231,10 +234,10 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     item.TargetName = tab[PlanList.PlanName].ToString();
                     item.Target.District = (EDistrict)MyConvert.ToInt(tab[MaterialTargeting.District], 0);
                     // City is stored as a JSON array of ints. Deserialize is given the stored
-                    // value directly, unlike the list fields that are converted with ?.ToArray().
+                    // value directly, as the list fields are.
                     item.Target.City = MyJson.Deserialize<int[]>(tab[MaterialTargeting.City]);
                     item.Target.RegionVersion = tab[MaterialTargeting.RegionVersion];
-                    item.Target.BusinessIds = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.BusinessIds])?.ToArray();
+                    item.Target.BusinessIds = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.BusinessIds]);
                     // An empty LocationType stays null instead of becoming the enum value for 0,
                     // so "not set" can be told apart from a real type.
                     if (string.IsNullOrEmpty(tab[MaterialTargeting.LocationType].ToString()))
@@ -243,38 +246,38 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     }
                     else
                     {
-                        item.Target.LocationType = (ELocationType)MyConvert.ToInt(tab[MaterialTargeting.LocationType], 0);
+                        item.Target.LocationType = (global::QuaveNor.ELocationType)MyConvert.ToInt(tab[MaterialTargeting.LocationType], 0);
                     }
                     item.Target.AndroidOsv = (EAndroidVersion)MyConvert.ToInt(tab[MaterialTargeting.AndroidOsv], 0);
-                    item.Target.IosOsv = (EIosVersion)MyConvert.ToInt(tab[MaterialTargeting.IosOsv], 0);
+                    item.Target.IosOsv = (global::QuaveNor.EIosVersion)MyConvert.ToInt(tab[MaterialTargeting.IosOsv], 0);
                     // Stored as a JSON int list and cast element by element to the enum, for
                     // example [1,2] gives two EPlatformType values. A null column leaves the field
                     // null because of ?.
-                    item.Target.Platform = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Platform])?.Select(s => (EPlatformType)s).ToArray();
-                    item.Target.Gender = (EGender)MyConvert.ToInt(tab[MaterialTargeting.Gender], 0);
+                    item.Target.Platform = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Platform])?.Select(s => (global::QuaveNor.EPlatformType)s).ToList();
+                    item.Target.Gender = (global::QuaveNor.EGender)MyConvert.ToInt(tab[MaterialTargeting.Gender], 0);
                     item.Target.Age = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Age])?.Select(s => (EAge)s).ToList();
-                    item.Target.Carrier = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Carrier])?.Select(s => (ECarrierType)s).ToArray();
-                    item.Target.Career = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Career])?.Select(s => (ECareer)s).ToArray();
-                    item.Target.Ac = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Ac])?.Select(s => (ENetType)s).ToArray();
-                    item.Target.DeviceBrand = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.DeviceBrand])?.Select(s => (EDeviceBrand)s).ToArray();
-                    item.Target.ArticleCategory = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.ArticleCategory])?.Select(s => (EArticleCategory)s).ToArray();
-                    item.Target.ActivateType = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.ActivateType])?.Select(s => (EFirstActive)s).ToArray();
+                    item.Target.Carrier = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Carrier])?.Select(s => (ECarrierType)s).ToList();
+                    item.Target.Career = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Career])?.Select(s => (ECareer)s).ToList();
+                    item.Target.Ac = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.Ac])?.Select(s => (global::QuaveNor.ENetType)s).ToList();
+                    item.Target.DeviceBrand = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.DeviceBrand])?.Select(s => (EDeviceBrand)s).ToList();
+                    item.Target.ArticleCategory = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.ArticleCategory])?.Select(s => (EArticleCategory)s).ToList();
+                    item.Target.ActivateType = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.ActivateType])?.Select(s => (EFirstActive)s).ToList();
                     // The int is converted before the nullable cast, so this is never null. A
                     // missing value becomes 0.
-                    item.Target.SuperiorPopularityType = (EMediaAudience?)MyConvert.ToInt(tab[MaterialTargeting.SuperiorPopularityType], 0);
-                    item.Target.DeviceType = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.DeviceType])?.Select(s => (EDeviceType)s).ToArray();
-                    item.Target.LaunchPrice = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.LaunchPrice])?.ToArray();
+                    item.Target.SuperiorPopularityType = (global::QuaveNor.EMediaAudience?)MyConvert.ToInt(tab[MaterialTargeting.SuperiorPopularityType], 0);
+                    item.Target.DeviceType = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.DeviceType])?.Select(s => (EDeviceType)s).ToList();
+                    item.Target.LaunchPrice = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.LaunchPrice]);
 
 
 
                     item.Target.InterestActionMode = (EActionInterestType)MyConvert.ToInt(tab[MaterialTargeting.InterestActionMode], 0);
-                    item.Target.Actions.ActionCategories = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.ActionCategories])?.ToArray();
+                    item.Target.Actions.ActionCategories = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.ActionCategories]);
                     // ActionDays defaults to 0 when the column is empty or not numeric.
                     item.Target.Actions.ActionDays = MyConvert.ToInt(tab[MaterialTargeting.ActionDays], 0);
-                    item.Target.Actions.ActionScene = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.ActionScene])?.Select(s => (EActionScene)s).ToArray();
-                    item.Target.Actions.ActionWords = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.ActionWords])?.ToArray();
-                    item.Target.InterestCategories = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.InterestCategories])?.ToArray();
-                    item.Target.InterestWords = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.InterestWords])?.ToArray();
+                    item.Target.Actions.ActionScene = MyJson.Deserialize<List<int>>(tab[MaterialTargeting.ActionScene])?.Select(s => (EActionScene)s).ToList();
+                    item.Target.Actions.ActionWords = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.ActionWords]);
+                    item.Target.InterestCategories = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.InterestCategories]);
+                    item.Target.InterestWords = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.InterestWords]);
 
                     // In the interest-only AND/OR modes, the behaviour fields read above are
                     // replaced with an empty ActionItem, so only interest categories and words
@@ -284,8 +287,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     {
                         item.Target.Actions = new ActionItem();
                     }
-                    item.Target.AwemeFanBehaviors = MyJson.Deserialize<List<EBehaviors>>(tab[MaterialTargeting.AwemeFanBehaviors])?.ToArray();
-                    item.Target.AwemeFanAccounts = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.AwemeFanAccounts])?.ToArray();
+                    item.Target.AwemeFanBehaviors = MyJson.Deserialize<List<EBehaviors>>(tab[MaterialTargeting.AwemeFanBehaviors]);
+                    item.Target.AwemeFanAccounts = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.AwemeFanAccounts]);
                     item.Target.AwemeFanCategories = MyJson.Deserialize<List<long>>(tab[MaterialTargeting.AwemeFanCategories]);
                     // 0 is used when the column can't be read as an int.
                     item.Target.AutoExtendEnabled = MyConvert.ToInt(tab[MaterialTargeting.AutoExtendEnabled], 0);
@@ -334,38 +337,38 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     item.TargetName = row[MaterialTargetingPackage.Name].ToString();
                     item.Target.District = (EDistrict)MyConvert.ToInt(row[MaterialTargeting.District], 0);
                     item.Target.City = MyJson.Deserialize<int[]>(row[MaterialTargeting.City]);
-                    item.Target.BusinessIds = MyJson.Deserialize<List<long>>(row[MaterialTargeting.BusinessIds])?.ToArray();
+                    item.Target.BusinessIds = MyJson.Deserialize<List<long>>(row[MaterialTargeting.BusinessIds]);
                     if (string.IsNullOrEmpty(row[MaterialTargeting.LocationType].ToString()))
                     {
                         item.Target.LocationType = null;
                     }
                     else
                     {
-                        item.Target.LocationType = (ELocationType)MyConvert.ToInt(row[MaterialTargeting.LocationType], 0);
+                        item.Target.LocationType = (global::QuaveNor.ELocationType)MyConvert.ToInt(row[MaterialTargeting.LocationType], 0);
                     }
                     item.Target.AndroidOsv = (EAndroidVersion)MyConvert.ToInt(row[MaterialTargeting.AndroidOsv], 0);
-                    item.Target.IosOsv = (EIosVersion)MyConvert.ToInt(row[MaterialTargeting.IosOsv], 0);
-                    item.Target.Platform = MyJson.Deserialize<List<int>>(row[MaterialTargeting.Platform])?.Select(s => (EPlatformType)s).ToArray();
-                    item.Target.Gender = (EGender)MyConvert.ToInt(row[MaterialTargeting.Gender], 0);
+                    item.Target.IosOsv = (global::QuaveNor.EIosVersion)MyConvert.ToInt(row[MaterialTargeting.IosOsv], 0);
+                    item.Target.Platform = MyJson.Deserialize<List<int>>(row[MaterialTargeting.Platform])?.Select(s => (global::QuaveNor.EPlatformType)s).ToList();
+                    item.Target.Gender = (global::QuaveNor.EGender)MyConvert.ToInt(row[MaterialTargeting.Gender], 0);
                     item.Target.Age = MyJson.Deserialize<List<int>>(row[MaterialTargeting.Age])?.Select(s => (EAge)s).ToList();
-                    item.Target.Carrier = MyJson.Deserialize<List<int>>(row[MaterialTargeting.Carrier])?.Select(s => (ECarrierType)s).ToArray();
-                    item.Target.Ac = MyJson.Deserialize<List<int>>(row[MaterialTargeting.Ac])?.Select(s => (ENetType)s).ToArray();
-                    item.Target.DeviceBrand = MyJson.Deserialize<List<int>>(row[MaterialTargeting.DeviceBrand])?.Select(s => (EDeviceBrand)s).ToArray();
-                    item.Target.ArticleCategory = MyJson.Deserialize<List<int>>(row[MaterialTargeting.ArticleCategory])?.Select(s => (EArticleCategory)s).ToArray();
-                    item.Target.ActivateType = MyJson.Deserialize<List<int>>(row[MaterialTargeting.ActivateType])?.Select(s => (EFirstActive)s).ToArray();
-                    item.Target.SuperiorPopularityType = (EMediaAudience?)MyConvert.ToInt(row[MaterialTargeting.SuperiorPopularityType], 0);
-                    item.Target.DeviceType = MyJson.Deserialize<List<int>>(row[MaterialTargeting.DeviceType])?.Select(s => (EDeviceType)s).ToArray();
-                    item.Target.LaunchPrice = MyJson.Deserialize<List<int>>(row[MaterialTargeting.LaunchPrice])?.ToArray();
+                    item.Target.Carrier = MyJson.Deserialize<List<int>>(row[MaterialTargeting.Carrier])?.Select(s => (ECarrierType)s).ToList();
+                    item.Target.Ac = MyJson.Deserialize<List<int>>(row[MaterialTargeting.Ac])?.Select(s => (global::QuaveNor.ENetType)s).ToList();
+                    item.Target.DeviceBrand = MyJson.Deserialize<List<int>>(row[MaterialTargeting.DeviceBrand])?.Select(s => (EDeviceBrand)s).ToList();
+                    item.Target.ArticleCategory = MyJson.Deserialize<List<int>>(row[MaterialTargeting.ArticleCategory])?.Select(s => (EArticleCategory)s).ToList();
+                    item.Target.ActivateType = MyJson.Deserialize<List<int>>(row[MaterialTargeting.ActivateType])?.Select(s => (EFirstActive)s).ToList();
+                    item.Target.SuperiorPopularityType = (global::QuaveNor.EMediaAudience?)MyConvert.ToInt(row[MaterialTargeting.SuperiorPopularityType], 0);
+                    item.Target.DeviceType = MyJson.Deserialize<List<int>>(row[MaterialTargeting.DeviceType])?.Select(s => (EDeviceType)s).ToList();
+                    item.Target.LaunchPrice = MyJson.Deserialize<List<int>>(row[MaterialTargeting.LaunchPrice]);
 
 
 
                     item.Target.InterestActionMode = (EActionInterestType)MyConvert.ToInt(row[MaterialTargeting.InterestActionMode], 0);
-                    item.Target.Actions.ActionCategories = MyJson.Deserialize<List<long>>(row[MaterialTargeting.ActionCategories])?.ToArray();
+                    item.Target.Actions.ActionCategories = MyJson.Deserialize<List<long>>(row[MaterialTargeting.ActionCategories]);
                     item.Target.Actions.ActionDays = MyConvert.ToInt(row[MaterialTargeting.ActionDays], 0);
-                    item.Target.Actions.ActionScene = MyJson.Deserialize<List<int>>(row[MaterialTargeting.ActionScene])?.Select(s => (EActionScene)s).ToArray();
-                    item.Target.Actions.ActionWords = MyJson.Deserialize<List<long>>(row[MaterialTargeting.ActionWords])?.ToArray();
-                    item.Target.InterestCategories = MyJson.Deserialize<List<long>>(row[MaterialTargeting.InterestCategories])?.ToArray();
-                    item.Target.InterestWords = MyJson.Deserialize<List<long>>(row[MaterialTargeting.InterestWords])?.ToArray();
+                    item.Target.Actions.ActionScene = MyJson.Deserialize<List<int>>(row[MaterialTargeting.ActionScene])?.Select(s => (EActionScene)s).ToList();
+                    item.Target.Actions.ActionWords = MyJson.Deserialize<List<long>>(row[MaterialTargeting.ActionWords]);
+                    item.Target.InterestCategories = MyJson.Deserialize<List<long>>(row[MaterialTargeting.InterestCategories]);
+                    item.Target.InterestWords = MyJson.Deserialize<List<long>>(row[MaterialTargeting.InterestWords]);
 
                     if (item.Target.InterestActionMode == EActionInterestType.AND兴趣交集 ||
                         item.Target.InterestActionMode == EActionInterestType.OR兴趣并集)

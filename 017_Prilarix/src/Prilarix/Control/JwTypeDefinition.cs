@@ -133,6 +133,8 @@ namespace Prilarix.Control {
 		移除全部选中项 = 9,
 		// 013 UploadMaterialToLibrary sets a whole new list under this name (a fresh set, as Reset).
 		Full = Reset,
+		// 065 ModuleTargetSelect sets its whole in-memory package list under this name (a fresh set, as Reset).
+		Local = Reset,
 		// 013 UploadMaterialToAcc sets its whole upload list under this name (as Full).
 		Arithmetic = Reset,
 		// 013 SmartCreate/BatchAdd lists set a whole new list under these names (a fresh set, as Reset).

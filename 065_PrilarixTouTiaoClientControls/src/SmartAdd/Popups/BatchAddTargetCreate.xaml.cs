@@ -9,6 +9,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
+using ActionItem = global::QuaveNor.Model.ActionItem;
+using EEquipmentSystem = global::QuaveNor.Toutiao.EPlatformType;
+using Sys_Log = global::Prilarix.TouTiao.Client.Log;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 {
@@ -250,7 +254,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 
             // Special characters are stripped before the checks. A name made only of such
             // characters therefore fails as empty.
-            string name = StringHelper.ReplaceSpecialChar(JwTextBox_Name.Text);
+            string name = Common.StringHelper.ReplaceSpecialChar(JwTextBox_Name.Text);
             if (String.IsNullOrEmpty(name)) { return Result.Fail("批量定向 - 定向名称 不能为空"); }
             // The limit counts bytes in the system ANSI code page, not characters. Under a
             // double-byte code page, 25 Chinese characters make 50 bytes and pass, while 26 fail.
@@ -278,13 +282,13 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
             audience.City = resultRegions.Data.Region;
             //省市区定向兼容分省市、分区县
             audience.RegionVersion = resultRegions.Data.RegionVersion;
-            audience.LocationType = resultRegions.Data.LocationType;
+            audience.LocationType = (global::QuaveNor.ELocationType?)resultRegions.Data.LocationType;
 
             //性别模块
             var resultGender = Gender.GetValue();
             if (resultGender.State != ResultState.SUCCESS)
             { return Result.Fail(resultGender.Fails[0]); }
-            audience.Gender = resultGender.Data;
+            audience.Gender = (global::QuaveNor.EGender?)resultGender.Data;
 
             //年龄模块
             var resultAge = Age.GetValue();
@@ -299,54 +303,54 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
             audience.InterestActionMode = resultInterestAction.Data.ActionInterestType;
 
             // For AUTO_INCLUDE and HIDE_ONLY_PAID, any chosen action or interest items are
-            // dropped. They are sent as empty arrays rather than null.
+            // dropped. They are sent as empty lists rather than null.
             if (resultInterestAction.Data.ActionInterestType == EActionInterestType.AUTO_INCLUDE ||
                 resultInterestAction.Data.ActionInterestType == EActionInterestType.HIDE_ONLY_PAID)
             { 
                 audience.Actions = new ActionItem
                 {
-                    ActionCategories = new List<Int64>().ToArray(),
+                    ActionCategories = new List<Int64>(),
                     ActionDays = null,
-                    ActionScene = new List<EActionScene>().ToArray(),
-                    ActionWords = new List<Int64>().ToArray()
+                    ActionScene = new List<EActionScene>(),
+                    ActionWords = new List<Int64>()
                 };
-                audience.InterestCategories = new List<Int64>().ToArray();
-                audience.InterestWords = new List<Int64>().ToArray();
+                audience.InterestCategories = new List<Int64>();
+                audience.InterestWords = new List<Int64>();
             }
             else
             { 
-                // A missing action or interest section becomes empty arrays. If a section is
+                // A missing action or interest section becomes empty lists. If a section is
                 // present but its lists are null, those fields stay null because of the ?.
                 // operator.
                 if (resultInterestAction.Data.Action != null)
                 {
                     audience.Actions = new ActionItem
                     {
-                        ActionScene = resultInterestAction.Data.Action.ActionScenes?.ToArray(),
+                        ActionScene = resultInterestAction.Data.Action.ActionScenes?.ToList(),
                         ActionDays = resultInterestAction.Data.Action.ActionDays,
-                        ActionCategories = resultInterestAction.Data.Action.CategoryItems?.ToArray(),
-                        ActionWords = resultInterestAction.Data.Action.KeywordItems?.ToArray()
+                        ActionCategories = resultInterestAction.Data.Action.CategoryItems?.ToList(),
+                        ActionWords = resultInterestAction.Data.Action.KeywordItems?.ToList()
                     };
                 }
                 else
                 {
                     audience.Actions = new ActionItem
                     {
-                        ActionScene = new List<EActionScene>().ToArray(),
+                        ActionScene = new List<EActionScene>(),
                         ActionDays = null,
-                        ActionCategories = new List<Int64>().ToArray(),
-                        ActionWords = new List<Int64>().ToArray()
+                        ActionCategories = new List<Int64>(),
+                        ActionWords = new List<Int64>()
                     };
                 }
                 if (resultInterestAction.Data.Interest != null)
                 {
-                    audience.InterestCategories = resultInterestAction.Data.Interest.CategoryItems?.ToArray();
-                    audience.InterestWords = resultInterestAction.Data.Interest.KeywordItems?.ToArray();
+                    audience.InterestCategories = resultInterestAction.Data.Interest.CategoryItems?.ToList();
+                    audience.InterestWords = resultInterestAction.Data.Interest.KeywordItems?.ToList();
                 }
                 else
                 {
-                    audience.InterestCategories = new List<Int64>().ToArray();
-                    audience.InterestWords = new List<Int64>().ToArray();
+                    audience.InterestCategories = new List<Int64>();
+                    audience.InterestWords = new List<Int64>();
                 }
 
             }
@@ -360,9 +364,9 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 // A successful result with no data also leaves the fan fields at their defaults.
                 if (resultAwemeFanSelect.Data != null)
                 {
-                    audience.AwemeFanBehaviors = resultAwemeFanSelect.Data.AwemeFanBehaviors?.ToArray();
+                    audience.AwemeFanBehaviors = resultAwemeFanSelect.Data.AwemeFanBehaviors?.ToList();
                     audience.AwemeFanCategories = resultAwemeFanSelect.Data.CategoryItems?.ToList();
-                    audience.AwemeFanAccounts = resultAwemeFanSelect.Data.TalentItems?.ToArray();
+                    audience.AwemeFanAccounts = resultAwemeFanSelect.Data.TalentItems?.ToList();
                 }
             }
 
@@ -370,18 +374,18 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
             var flowPackageResult = FlowPackage.GetValue();
             if (flowPackageResult.State != ResultState.SUCCESS)
             { return Result.Fail(flowPackageResult.Fails[0]); }
-            audience.SuperiorPopularityType = flowPackageResult.Data.SuperiorPopularityType;
+            audience.SuperiorPopularityType = (global::QuaveNor.EMediaAudience?)flowPackageResult.Data.SuperiorPopularityType;
             // The ?. operator keeps a null package list null instead of turning it into an empty
-            // array.
-            audience.FlowPackage = flowPackageResult.Data.FlowPackage?.ToArray();
+            // list.
+            audience.FlowPackage = flowPackageResult.Data.FlowPackage?.ToList();
             //兼容流量包排除
-            audience.ExcludeFlowPackage = flowPackageResult.Data.ExcludeFlowPackage?.ToArray();
+            audience.ExcludeFlowPackage = flowPackageResult.Data.ExcludeFlowPackage?.ToList();
 
             //平台
             var platform = Platform.GetValue();
             if (platform.State != ResultState.SUCCESS)
             { return Result.Fail(platform.Fails[0]); }
-            audience.Platform = platform.Data?.ToArray();
+            audience.Platform = platform.Data?.Select(o => (global::QuaveNor.EPlatformType)o).ToList();
             //过滤版本
             if (_modelData.AudPackageType != EAudiencePackageType.OCULUS)
             {
@@ -391,14 +395,14 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 if (version.Data.DownLoadType == EGroupAppDownloadType.ANDROID)
                 { audience.AndroidOsv = (EAndroidVersion)version.Data?.Version; }
                 else if (version.Data.DownLoadType == EGroupAppDownloadType.IOS)
-                { audience.IosOsv = (EIosVersion)version.Data?.Version; }
+                { audience.IosOsv = (global::QuaveNor.EIosVersion?)version.Data?.Version; }
             }
 
             //设备类型
             var resultDeviceType = DeviceType.GetValue();
             if (resultDeviceType.State != ResultState.SUCCESS)
             { return Result.Fail(resultDeviceType.Fails[0]); }
-            audience.DeviceType = resultDeviceType.Data?.ToArray();
+            audience.DeviceType = resultDeviceType.Data?.ToList();
 
             //App过滤
             var resultHideIfExists = HideIfExists.GetValue();
@@ -420,7 +424,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 {
                     listNet.Add(item);
                 }
-                audience.Ac = listNet.ToArray();
+                audience.Ac = listNet.Select(o => (global::QuaveNor.ENetType)o).ToList();
             }
             
 
@@ -435,7 +439,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 var resultCarrier = Carrier.GetValue();
                 if (resultCarrier.State != ResultState.SUCCESS)
                 { return Result.Fail(resultCarrier.Fails[0]); }
-                audience.Carrier = resultCarrier.Data?.ToArray();
+                audience.Carrier = resultCarrier.Data?.ToList();
             }
             //转化目标
             if (mDeliveryRange != ELaunchRange.EXTENDED)
@@ -443,15 +447,15 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 var resultActivatetype = Activatetype.GetValue();
                 if (resultActivatetype.State != ResultState.SUCCESS)
                 { return Result.Fail(resultActivatetype.Fails[0]); }
-                audience.ActivateType = resultActivatetype.Data?.ToArray();
+                audience.ActivateType = resultActivatetype.Data?.ToList();
             }
             //设备品牌
             var resultDeviceBrand = DeviceBrand.GetValue();
             if (resultDeviceBrand.State != ResultState.SUCCESS)
             { return Result.Fail(resultDeviceBrand.Fails[0]); }
-            // Device brand defaults to an empty array, so it is never null even when the module
+            // Device brand defaults to an empty list, so it is never null even when the module
             // returns no data.
-            audience.DeviceBrand = new List<EDeviceBrand>().ToArray();
+            audience.DeviceBrand = new List<EDeviceBrand>();
             if (resultDeviceBrand.Data != null)
             {
                 List<EDeviceBrand> listBrand = new List<EDeviceBrand>();
@@ -461,21 +465,21 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 {
                     listBrand.Add((EDeviceBrand)i);
                 }
-                audience.DeviceBrand = listBrand.ToArray();
+                audience.DeviceBrand = listBrand.ToList();
             }
 
             //设备价格
             var launchPrice = LaunchPrice.GetValue();
             if (launchPrice.State != ResultState.SUCCESS)
             { return Result.Fail(launchPrice.Fails[0]); }
-            audience.LaunchPrice = launchPrice.Data;
+            audience.LaunchPrice = launchPrice.Data?.ToList();
 
             //职业
             var Career = this.Career.GetValue();
             if (Career.State != ResultState.SUCCESS)
             { return Result.Fail(Career.Fails[0]); }
             // Unlike the other lists, career data is not null-guarded here.
-            audience.Career = Career.Data.ToArray();
+            audience.Career = Career.Data.ToList();
 
 
             Item.Target = audience;

@@ -14,6 +14,8 @@ using Prilarix.TouTiao.Client.Controls.Modules;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Common;
 using Prilarix.TouTiao.Client.Controls.Target.Models.Data;
 using Newtonsoft.Json;
+using AudienceItem = global::QuaveNor.Model.AudienceItem;
+using ActionItem = global::QuaveNor.Model.ActionItem;
 
 namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 {
@@ -114,7 +116,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 audienceItem.City = regionResult.Data.Region;
                 //地域包版本
                 audienceItem.RegionVersion = regionResult.Data.RegionVersion;
-                audienceItem.LocationType = regionResult.Data.LocationType;
+                audienceItem.LocationType = (global::QuaveNor.ELocationType?)regionResult.Data.LocationType;
 
                 //gender
                 var genderResult = Gender.GetValue();
@@ -122,7 +124,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 {
                     return Result.Fail(genderResult.Fails[0]);
                 }
-                audienceItem.Gender = genderResult.Data;
+                audienceItem.Gender = (global::QuaveNor.EGender?)genderResult.Data;
 
                 //age
                 var ageResult = Age.GetValue();
@@ -145,25 +147,25 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 if (actionResult.Data.ActionInterestType != EActionInterestType.ACTION_INTEREST_NONE)
                 {
                     // Action and interest parts are each optional. The ?. copies leave a field
-                    // null when the module has no list, rather than an empty array.
+                    // null when the module has no list, rather than an empty list.
                     if (actionResult.Data.Action != null)
                     {
                         audienceItem.Actions.ActionScene =
-                            actionResult.Data.Action.ActionScenes?.ToArray();
+                            actionResult.Data.Action.ActionScenes?.ToList();
                         audienceItem.Actions.ActionDays =
                             actionResult.Data.Action.ActionDays;
                         audienceItem.Actions.ActionCategories =
-                            actionResult.Data.Action.CategoryItems?.ToArray();
+                            actionResult.Data.Action.CategoryItems?.ToList();
                         audienceItem.Actions.ActionWords =
-                            actionResult.Data.Action.KeywordItems?.ToArray();
+                            actionResult.Data.Action.KeywordItems?.ToList();
                     }
 
                     if (actionResult.Data.Interest != null)
                     {
                         audienceItem.InterestCategories =
-                            actionResult.Data.Interest.CategoryItems?.ToArray();
+                            actionResult.Data.Interest.CategoryItems?.ToList();
                         audienceItem.InterestWords =
-                            actionResult.Data.Interest.KeywordItems?.ToArray();
+                            actionResult.Data.Interest.KeywordItems?.ToList();
                     }
                 }
 
@@ -178,9 +180,9 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 
                     if (r.Data != null)
                     {
-                        audienceItem.AwemeFanBehaviors = r.Data.AwemeFanBehaviors?.ToArray();
+                        audienceItem.AwemeFanBehaviors = r.Data.AwemeFanBehaviors?.ToList();
                         audienceItem.AwemeFanCategories = r.Data.CategoryItems;
-                        audienceItem.AwemeFanAccounts = r.Data.TalentItems?.ToArray();
+                        audienceItem.AwemeFanAccounts = r.Data.TalentItems?.ToList();
                     }
                 }
 
@@ -191,9 +193,9 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                     return Result.Fail(flowResult.Fails[0]);
                 }
                 audienceItem.SuperiorPopularityType =
-                    flowResult.Data.SuperiorPopularityType;
-                audienceItem.FlowPackage = flowResult.Data.FlowPackage?.ToArray();
-                audienceItem.ExcludeFlowPackage = flowResult.Data.ExcludeFlowPackage?.ToArray();
+                    (global::QuaveNor.EMediaAudience?)flowResult.Data.SuperiorPopularityType;
+                audienceItem.FlowPackage = flowResult.Data.FlowPackage?.ToList();
+                audienceItem.ExcludeFlowPackage = flowResult.Data.ExcludeFlowPackage?.ToList();
 
                 //平台
                 var platformResult = Platform.GetValue();
@@ -201,7 +203,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 {
                     return Result.Fail(platformResult.Fails[0]);
                 }
-                audienceItem.Platform = platformResult.Data?.ToArray();
+                audienceItem.Platform = platformResult.Data?.Select(o => (global::QuaveNor.EPlatformType)o).ToList();
 
                 //version
                 if (mLandingType != EBatchAddLanding.LINK)
@@ -220,7 +222,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                     }
                     else if (versionResult.Data.DownLoadType == EGroupAppDownloadType.EGroupIOS)
                     {
-                        audienceItem.IosOsv = (EIosVersion)versionResult.Data?.Version;
+                        audienceItem.IosOsv = (global::QuaveNor.EIosVersion?)versionResult.Data?.Version;
                     }
                 }
 
@@ -230,7 +232,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 {
                     return Result.Fail(deviceTypeResult.Fails[0]);
                 }
-                audienceItem.DeviceType = deviceTypeResult.Data?.ToArray();
+                audienceItem.DeviceType = deviceTypeResult.Data?.ToList();
 
                 //HideIfExists
                 var hideIfExistsResult = HideIfExists.GetValue();
@@ -241,7 +243,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 audienceItem.HideIfExists = hideIfExistsResult.Data;
 
                 // Media source applies only outside retargeting. In that case a null module result
-                // gives an empty array, not null.
+                // gives an empty list, not null.
                 if (mDeliveryRange != ELaunchRange.RETARGET)
                 {
                     //媒体来源
@@ -261,7 +263,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                             articleCategories.Add((EArticleCategory)item);
                         }
                     }
-                    audienceItem.ArticleCategory = articleCategories.ToArray();
+                    audienceItem.ArticleCategory = articleCategories.ToList();
                 }
                 //net
                 var netResult = Net.GetValue();
@@ -270,7 +272,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                     return Result.Fail(netResult.Fails[0]);
                 }
 
-                // Network types are copied into a fresh list, so Ac is an empty array, never null,
+                // Network types are copied into a fresh list, so Ac is an empty list, never null,
                 // when the module returns no data.
                 List<ENetType> aEMarketingPurposes_Back = new List<ENetType>();
 
@@ -281,7 +283,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                         aEMarketingPurposes_Back.Add(item);
                     }
                 }
-                audienceItem.Ac = aEMarketingPurposes_Back?.ToArray();
+                audienceItem.Ac = aEMarketingPurposes_Back?.Select(o => (global::QuaveNor.ENetType)o).ToList();
 
                 //HideIfConverted
                 var hideIfConvertedResult = HideIfConverted.GetValue();
@@ -299,7 +301,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                     {
                         return Result.Fail(carrierResult.Fails[0]);
                     }
-                    audienceItem.Carrier = carrierResult.Data?.ToArray();
+                    audienceItem.Carrier = carrierResult.Data?.ToList();
                 }
 
                 //激活方式
@@ -310,7 +312,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                     {
                         return Result.Fail(activatetypeResult.Fails[0]);
                     }
-                    audienceItem.ActivateType = activatetypeResult.Data?.ToArray();
+                    audienceItem.ActivateType = activatetypeResult.Data?.ToList();
                 }
 
                 //手机品牌
@@ -321,7 +323,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 
                 }
                 // Brands are cast to EDeviceBrand one by one. A null module result gives an empty
-                // array.
+                // list.
                 List<EDeviceBrand> deviceBrands = new List<EDeviceBrand>();
                 if (deviceBrandResult.Data != null)
                 {
@@ -330,7 +332,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                         deviceBrands.Add((EDeviceBrand)item);
                     }
                 }
-                audienceItem.DeviceBrand = deviceBrands.ToArray();
+                audienceItem.DeviceBrand = deviceBrands.ToList();
 
                 //价位
                 var launchPriceResult = LaunchPrice.GetValue();
@@ -338,7 +340,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 {
                     return Result.Fail(launchPriceResult.Fails[0]);
                 }
-                audienceItem.LaunchPrice = launchPriceResult.Data;
+                audienceItem.LaunchPrice = launchPriceResult.Data?.ToList();
 
                 //职业类别
                 var careerResult = Career.GetValue();
@@ -349,7 +351,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 }
                 // Unlike the other criteria, this ToArray has no null check, so a null career list
                 // goes to the catch block and is reported as INPUT_WRONG.
-                audienceItem.Career = careerResult.Data.ToArray();
+                audienceItem.Career = careerResult.Data.ToList();
 
                 aItem.Target = audienceItem;
 
@@ -365,6 +367,23 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
 
         public void SetValue(BatchAddTargetGridItem data)
         {
+        }
+
+        // The constructor's setup step, as BatchAddTargetCreate's EventHandlerBind does it: the modules
+        // that load per account get the account, and the name box shows the edited row's name.
+        private void Init()
+        {
+            if (_targetEventArg != null)
+            {
+                Regions.AccId = _targetEventArg.AccountId;
+                InterestAction.SetAccountId(_targetEventArg.AccountId);
+                AwemeFanSelect.SetAccountId(_targetEventArg.AccountId);
+                FlowPackage.SetAccountId(_targetEventArg.AccountId);
+            }
+            if (_targetData != null)
+            {
+                JwTextBox_Name.Text = _targetData.TargetName;
+            }
         }
     }
 }
