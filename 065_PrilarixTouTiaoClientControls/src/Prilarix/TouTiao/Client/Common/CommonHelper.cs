@@ -169,32 +169,12 @@ namespace Prilarix.TouTiao.Client.Common
                                                                              Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<Prilarix.Common.IProgress>> action, 
                                                                              string title = "发布数据")
         {
+            var group = new Prilarix.Common.ProgressGroup(title);
+
             // This is declared before the lambdas that capture it and is only assigned just before
             // the group runs; the null-conditional call covers any callback that fires while it is
             // still null.
             Controls.Custom.TaskProgress itemResult = null;
-
-            var group = PublishProgressListGroup(funcGetKeys, action, title, tip => itemResult?.ReportValue(tip.Sucessed, tip.Failed));
-
-            itemResult = new Prilarix.TouTiao.Client.Controls.Custom.TaskProgress(group, title);
-
-            group.RunAsync();
-
-            Controls.ShellWindow.PopupShowDialog(title, itemResult, Application.Current.MainWindow);
-
-            return itemResult.Result;
-        }
-
-        /// <summary>
-        /// ShowPublishProgressList's group: its steps, with each finished child's counts handed to report.
-        /// </summary>
-        static internal Prilarix.Common.ProgressGroup PublishProgressListGroup<T>(
-                                                                             Func<List<QuaveNor.Ellanix.V4.SelectedIndex<T>>> funcGetKeys,
-                                                                             Func<QuaveNor.Ellanix.V4.SelectedIndex<T>, List<Prilarix.Common.IProgress>> action,
-                                                                             string title,
-                                                                             Action<Controls.MTaskProgressTip> report)
-        {
-            var group = new Prilarix.Common.ProgressGroup(title);
 
             #region 从工具获取选中的任务key
             Prilarix.Common.Progress selectKey = new Prilarix.Common.Progress("xl0KkQA1Oc", null)
@@ -264,7 +244,7 @@ namespace Prilarix.TouTiao.Client.Common
 
                                 if (tip != null)
                                 {
-                                    report?.Invoke(tip);
+                                    itemResult?.ReportValue(tip.Sucessed, tip.Failed);
                                 }
                             };
                         }
@@ -344,7 +324,13 @@ namespace Prilarix.TouTiao.Client.Common
                 selectKey.RunAsync();
             };
 
-            return group;
+            itemResult = new Prilarix.TouTiao.Client.Controls.Custom.TaskProgress(group, title);
+
+            group.RunAsync();
+
+            Controls.ShellWindow.PopupShowDialog(title, itemResult, Application.Current.MainWindow);
+
+            return itemResult.Result;
         }
 
         /// <summary>
