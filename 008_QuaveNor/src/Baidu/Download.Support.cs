@@ -82,6 +82,7 @@ namespace QuaveNor.Baidu
         }
 
         /// <summary>Fetches the file to path, unpacking a gzip- or zip-packed answer (read by its first bytes).</summary>
+        // Not CommonHttp.DownloadFile: its request method and headers are hidden texts, which answer placeholders here.
         static void Fetch(string url, string path)
         {
             byte[] data;
