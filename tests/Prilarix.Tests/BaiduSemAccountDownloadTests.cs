@@ -36,6 +36,9 @@ namespace Prilarix.Tests
             var keywords = new List<KeywordInfo>();
             var ideas = new List<IdeaInfo>();
             var ideasSaved = new ManualResetEventSlim();
+            // The download's later steps still call the stand-in after the ideas are saved: the test waits
+            // for the whole download before it puts the SDK's settings back and closes the stand-in.
+            var downloadDone = new ManualResetEventSlim();
             using (var stand = new StandIn(answer))
             {
                 try
@@ -48,6 +51,7 @@ namespace Prilarix.Tests
                     methods.KeywordInfo_AddArrayEvent = (a, d) => { lock (keywords) keywords.AddRange(d); return d.Length; };
                     methods.IdeaInfo_AddArrayEvent = (a, d) => { lock (ideas) ideas.AddRange(d); ideasSaved.Set(); return d.Length; };
                     var group = new Prilarix.Common.ProgressGroup("account");
+                    group.CompleteCallback += _ => downloadDone.Set();
 
                     QuaveNor.DownloadManager.DownloadAccount(new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Baidu, AccountId = 9013 }, new QuaveNor.AccountDown(), group);
                     group.Run();
@@ -65,6 +69,7 @@ namespace Prilarix.Tests
                 }
                 finally
                 {
+                    downloadDone.Wait(60000);
                     methods.PlanInfo_AddArrayEvent = slots.Item1;
                     methods.GroupInfo_AddArrayEvent = slots.Item2;
                     methods.KeywordInfo_AddArrayEvent = slots.Item3;
