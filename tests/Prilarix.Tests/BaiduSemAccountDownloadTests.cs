@@ -23,7 +23,7 @@ namespace Prilarix.Tests
             // One answer for every SDK call (its routes are hidden texts here, so all go to one address):
             // the account, the bulk job's file id, its status (3, done) and the level files' addresses.
             Func<StandIn.Seen, string> answer = req =>
-                req.PathAndQuery.StartsWith("/files/") ? "Id,Name\r\n7,spring\r\n8,summer\r\n"
+                req.PathAndQuery.StartsWith("/files/") ? "PlanId,PlanName,groupid,groupname,Keyword\r\n7,spring,70,g-spring,shoes\r\n8,summer,80,g-summer,boots\r\n"
                 : "{\"header\":{\"desc\":\"success\",\"status\":0},\"body\":{\"data\":[{\"userId\":9013,\"fileId\":\"f1\",\"isGenerated\":3,"
                   + "\"campaignFilePath\":\"" + files + "plan.csv\",\"adgroupFilePath\":\"" + files + "group.csv\","
                   + "\"keywordFilePath\":\"" + files + "keyword.csv\",\"creativeFilePath\":\"" + files + "idea.csv\"}]}}";
@@ -63,9 +63,10 @@ namespace Prilarix.Tests
                         Assert.Contains(stand.Requests, r => r.PathAndQuery == "/files/idea.csv");
                     }
                     lock (ideas) Assert.Equal(2, ideas.Count);
-                    lock (plans) Assert.NotEmpty(plans);
-                    lock (groups) Assert.NotEmpty(groups);
-                    lock (keywords) Assert.NotEmpty(keywords);
+                    // Each header title gives its column to the index field of that name.
+                    lock (plans) Assert.Contains(plans, p => p.PlanId == 7 && p.PlanName == "spring");
+                    lock (groups) Assert.Contains(groups, g => g.GroupId == 80 && g.GroupName == "g-summer");
+                    lock (keywords) Assert.Contains(keywords, k => k.Keyword == "shoes");
                 }
                 finally
                 {

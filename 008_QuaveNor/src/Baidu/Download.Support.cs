@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Prilarix.Common;
@@ -39,9 +40,10 @@ namespace QuaveNor.Baidu
     /// bulk job does it (BulkJobService getAllObjects, getFileStatus polled until 3, getFilePath),
     /// once per download auth, then that level's file fetched, unpacked where it comes gzip- or
     /// zip-packed, and read. Any other file (a report's) is the file of the index class's name in
-    /// the platform's download folder (Config.GetDownFilePath). Read by CsvManager.ReadFile: the
-    /// header row is skipped, each later row is logged through action and built by func. No file
-    /// gives no rows.
+    /// the platform's download folder (Config.GetDownFilePath). Read by CsvManager.ReadFile: each
+    /// header title gives its position to the index field of that name (the field the adapters
+    /// read; a title that names no field is passed over), each later row is logged through action
+    /// and built by func. No file gives no rows.
     /// </summary>
     internal static class CsvConverter
     {
@@ -60,7 +62,7 @@ namespace QuaveNor.Baidu
             }
             if (!File.Exists(path))
                 return new T[0];
-            var rows = CsvManager.ReadFile<T, TIndex>(path, (title, i, index) => { }, (row, cells, index) =>
+            var rows = CsvManager.ReadFile<T, TIndex>(path, (title, i, index) => typeof(TIndex).GetField(title, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.SetValue(index, i), (row, cells, index) =>
             {
                 action?.Invoke(strResultPre, row, index);
                 return func(row, cells, index);
