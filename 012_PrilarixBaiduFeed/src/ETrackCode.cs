@@ -75,7 +75,11 @@ namespace Prilarix.Baidu.Feed
 		// file shows, numbered after the last (RULINGS 4).
 		主功能模块 = 34,
 		BaiduFeedUpload = 35,
-		PopUpClick = 36
+		PopUpClick = 36,
+		// 013 LeftGuideControl's clicks: the category the built LeftGuideTree tracks the same events (1001000, 1007000) with.
+		LeftClick = DownClick,
+		// 013 BatchAddDrawer's clicks: the category NewBatchAddDrawer tracks the same events (2002000 … 2018001) with.
+		Feed = Click
 	}
 
 	/// <summary>

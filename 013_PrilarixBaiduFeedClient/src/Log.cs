@@ -96,6 +96,14 @@ namespace Prilarix.Baidu.Feed.Client
     }
 
     /// <summary>
+    /// 013 BatchAddDrawer's name for the same log (DLog.SetLog(text, ex)).
+    /// </summary>
+    internal static class DLog
+    {
+        internal static void SetLog(string message, System.Exception ex) => Client.Log.Error(message, ex);
+    }
+
+    /// <summary>
     /// 013 BatchAddIdeaList's name for the same log (Log4Neter.Error(text, ex)).
     /// </summary>
     internal static class Log4Neter

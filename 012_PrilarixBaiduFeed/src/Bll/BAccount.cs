@@ -25,6 +25,12 @@ namespace Prilarix.Baidu.Feed.Bll
 
         private static MyDictionary<string> _dictionary = new MyDictionary<string>();
 
+        /// <summary>
+        /// The account's stored name (013 LeftGuideControl's search matches it); null when the account has no row.
+        /// The row is read each time, whatever isCache says.
+        /// </summary>
+        public static string GetAccountName(int plat, long accId, bool isCache = true) => GetAccount(plat, accId, BaiduFeed.Account.AccountName)?.ToString();
+
         // The account log under the name 013 Download/DownloadMulti writes its task errors to (BAccount.Log.Error): the Bll's shared logger.
         internal static log4net.ILog Log => LogHelper.Log;
 

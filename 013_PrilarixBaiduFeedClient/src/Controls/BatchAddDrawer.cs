@@ -16,6 +16,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Prilarix.Data.V3;
 using log4net.Repository.Hierarchy;
+using ResultType = Prilarix.Baidu.Feed.Client.Controls.ResultState;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

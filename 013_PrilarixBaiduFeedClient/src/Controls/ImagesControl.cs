@@ -131,7 +131,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // The hash check runs per account inside the task, so a file already
                             // recorded for one account is still uploaded to the others; a match
                             // ends the task as complete without any upload.
-                            if ((Convert.ToInt32(BaiduFeed.ImagesMd5.SelectCount(BaiduFeed.ImagesMd5.MD5 == fileInfo.MD5).ExecuteScalar(dbIndex))) > 0)
+                            if ((System.Convert.ToInt32(BaiduFeed.ImagesMd5.SelectCount(BaiduFeed.ImagesMd5.MD5 == fileInfo.MD5).ExecuteScalar(dbIndex))) > 0)
                             {
                                return ProgressState.Complete;
                             }
@@ -140,7 +140,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             if(ret.status == ResutStatus.success)
                             {
                                 Cloud.ResultFileInfo result = ret.body;
-                                var ret2 = QuaveNor.Feed.Baidu.Image.UploadImage(item.accId, result.FileUrl);
+                                var ret2 = QuaveNor.Baidu.Feed.Image.UploadImage(item.accId, result.FileUrl);
                                 if (ret2.Status == QuaveNor.EStatus.Success)
                                 {
                                     long id = ret2.Data.FolderId;
@@ -155,7 +155,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             return ProgressState.Complete;
                         });
                         progresss.Add(progress);
-                        App.Progresses.Add(progress);
+                        AppConfig.DownMaterialPool.Add(progress);
                     } 
                 }
                 var progressGroup = new ProgressGroup("上传广告图片", progresss.ToArray());
@@ -186,7 +186,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			{
 				ids.Add(item.accId);
 			}
-			var allImages = ImageDatabaseConroller.FindList(ids.ToArray());
+			var allImages = QvXvoY5kiIaT2wwdIN.r1C0sDWh6yUKiKhEak.GetImageInfos(ids.ToArray());
 			ListView_Images.ItemsSource = (allImages);
 
 		}

@@ -6,6 +6,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using Prilarix.Data;
 using static QuaveNor.Account;
+using AccItem = QuaveNor.Ellanix.Account.AccItem;
+using LogManager = Prilarix.Baidu.Feed.Client.Log4NetHelper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -104,7 +106,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                Common.TrackingManager.ClickAsync(ETrackCode.LeftClick, 1001000L, "", "single");
+                TrackingManager.ClickAsync(ETrackCode.LeftClick, 1001000L, "", "single");
                 // item.Id is the tree node id, which for an account node is the combined
                 // platform+account id.
                 DownloadSingle tSingle = new DownloadSingle(item.Id);
@@ -152,7 +154,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                Common.TrackingManager.ClickAsync(ETrackCode.LeftClick, 1007000L, "top", "");
+                TrackingManager.ClickAsync(ETrackCode.LeftClick, 1007000L, "top", "");
                 if (this.LeftTree.Items != null && this.LeftTree.Items.Count > 0)
                     this.LeftTree.ScrollIntoView(this.LeftTree.Items[0]);
             }
@@ -247,7 +249,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                Common.TrackingManager.ClickAsync(ETrackCode.LeftClick, 2001001L, "search", "");
+                TrackingManager.ClickAsync(ETrackCode.LeftClick, 2001001L, "search", "");
                 string nameCondition = this.TextBox_SearchAccountPlan.Text.Trim();
                 // The trimmed text becomes a fresh filter. The current selection is then rebuilt
                 // under this filter, and the debounce stamp is set.
@@ -343,14 +345,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (tIds != null && tIds.Count == 1)
                 {
                     //点击统计
-                    Common.TrackingManager.ClickAsync(ETrackCode.LeftClick, 1001000L, "", "single");
+                    TrackingManager.ClickAsync(ETrackCode.LeftClick, 1001000L, "", "single");
                     DownloadSingle tSingle = new DownloadSingle(tIds[0]);
                     ShellWindow.PopupShowDialog("创意报表下载", tSingle, Application.Current.MainWindow);
                 }
                 else
                 {
                     //点击统计
-                    Common.TrackingManager.ClickAsync(ETrackCode.LeftClick, 1001000L, "", "download");
+                    TrackingManager.ClickAsync(ETrackCode.LeftClick, 1001000L, "", "download");
                     DownloadMulti tMulti = new DownloadMulti(tIds);
                     ShellWindow.PopupShowDialog("批量下载", tMulti, Application.Current.MainWindow);
                 }
@@ -512,7 +514,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             List<JwTreeViewItemData> tAccountPlans = new List<JwTreeViewItemData>();
 
             //经过搜索出计划 
-            List<object[]> tPlans = BPlan.Select(aPlat, aAccID, FeedBaiduFeed.PlanList.PlanId, FeedBaiduFeed.PlanList.PlanName, FeedBaiduFeed.Plan.Pause);
+            List<object[]> tPlans = BPlan.Select(aPlat, aAccID, FeedBaiduFeed.PlanList.PlanId, FeedBaiduFeed.PlanList.PlanName, FeedBaiduFeed.Plan.Pause).Select(row => row.Data.Select(value => value.Value).ToArray()).ToList();
             //计划列表
             if (tPlans != null && tPlans.Count > 0)
             {

@@ -7,6 +7,7 @@ using static QuaveNor.Ellanix.Material;
 using QuaveNor.Feed.Baidu;
 using System.Linq;
 using QuaveNor.Ellanix;
+using XiaoLu = Prilarix.Data.V3.MainDatabase;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {

@@ -5,7 +5,7 @@ using static QuaveNor.Ellanix.Account;
 namespace QvXvoY5kiIaT2wwdIN
 {
     /// <summary>
-    /// Hidden members that the .2 piece calls and no piece declares (RULINGS 1), written from
+    /// Hidden members that the .2 piece and the first piece call and no piece declares (RULINGS 1), written from
     /// their callers.
     /// </summary>
     internal partial class r1C0sDWh6yUKiKhEak
@@ -25,6 +25,17 @@ namespace QvXvoY5kiIaT2wwdIN
             public long accountId;
 
             internal bool dvw(AccItem item) => item.Aid == accountId;
+        }
+
+        /// <summary> SmartCropCache's store: CropImage takes a source out of it, so it starts empty. </summary>
+        private static System.Collections.Concurrent.ConcurrentDictionary<string, string> pRGHS2hwMHI = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
+
+        /// <summary> GetImageInfos's duplicate check: a row is the same image when its MD5 (its local file) is. </summary>
+        internal sealed class agg
+        {
+            public Prilarix.Baidu.Feed.Client.Controls.BfImageInfo info;
+
+            internal bool dvv(Prilarix.Baidu.Feed.Client.Controls.BfImageInfo other) => other.Md5 == info.Md5;
         }
     }
 }

@@ -13,6 +13,7 @@ using Prilarix.Baidu.Feed.Client.Controls;
 
 namespace QvXvoY5kiIaT2wwdIN
 {
+    using static Prilarix.Data.V3.BaiduFeed;
     internal partial class r1C0sDWh6yUKiKhEak
     {
         /// <summary>
@@ -351,12 +352,12 @@ namespace QvXvoY5kiIaT2wwdIN
         {
             // A non-empty url from the lookup is reused, so the platform upload only runs when
             // none is found.
-            string url = HJGHkEiFOLb(userId, filePath);
+            string url = GetImageUrlByFile(userId, filePath);
             if (!string.IsNullOrEmpty(url))
             {
                 return url;
             }
-            Return<QuaveNor.Ellanix.Cloud.MFileInfo> upload = QuaveNor.Feed.Baidu.Image.UploadImage(userId, filePath, null);
+            Return<QuaveNor.Ellanix.Cloud.MFileInfo> upload = QuaveNor.Baidu.Feed.Image.UploadImage(userId, filePath, null);
             if (upload.Status == EStatus.Success)
             {
                 return upload.Data.FileUrl;
@@ -407,26 +408,25 @@ namespace QvXvoY5kiIaT2wwdIN
 
         public static Return<QuaveNor.Baidu.Feed.Model.ImageFileInfo> AddCroppedImage(long userId, string srcUrl, int? width, int? height)
         {
-            Return<QuaveNor.Feed.Baidu.Model.ImageInfo> added = QuaveNor.Feed.Baidu.Image.Add(userId, new QuaveNor.Feed.Baidu.Model.ImageCropEdit
+            Return<QuaveNor.Baidu.Feed.Model.ImageInfo> added = QuaveNor.Baidu.Feed.Image.Add(userId, new QuaveNor.Baidu.Feed.Model.ImageCropEdit
             {
                 SrcUrl = srcUrl,
-                Height = height,
-                Width = width,
+                Height = height.GetValueOrDefault(),
+                Width = width.GetValueOrDefault(),
                 Desc = lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(150566),
             });
             QuaveNor.Baidu.Feed.Model.ImageFileInfo fileInfo = null;
-            QuaveNor.Feed.Baidu.Model.ImageInfo image = added.Data;
+            QuaveNor.Baidu.Feed.Model.ImageInfo image = added.Data;
             // A downloaded file is built only when the add succeeds and returns a url. Otherwise
             // Data is null while status, code, fails and message still pass through.
             if (added.Status == EStatus.Success && !string.IsNullOrEmpty(image.Url))
             {
-                fileInfo = QuaveNor.Feed.Baidu.Download.DownloadImageByUrl(added.Data.Url);
-                // Missing id, width or height from the platform become 0.
-                fileInfo.ImageId = image.ImageId.GetValueOrDefault();
+                fileInfo = QuaveNor.Baidu.Feed.Download.DownloadImageByUrl(added.Data.Url);
+                fileInfo.ImageId = image.ImageId;
                 fileInfo.ImageName = image.ImageName;
-                ((QuaveNor.Feed.Baidu.Model.ImageFileInfoBase)fileInfo).Url = image.Url;
-                fileInfo.Width = image.Width.GetValueOrDefault();
-                fileInfo.Height = image.Height.GetValueOrDefault();
+                fileInfo.Url = image.Url;
+                fileInfo.Width = image.Width;
+                fileInfo.Height = image.Height;
             }
             return new Return<QuaveNor.Baidu.Feed.Model.ImageFileInfo>
             {

@@ -536,6 +536,9 @@ namespace QuaveNor.Ellanix
 
             // 013 ArticleControl's name for the text library's tags.
             Article = Text,
+            // 013 TagsAdd's names for the feed client's image and video tags.
+            Image = BaiduFeedImage,
+            Video = BaiduFeedVideo,
         }
 
         /// <summary>

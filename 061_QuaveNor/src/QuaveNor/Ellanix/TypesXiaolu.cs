@@ -21,7 +21,9 @@ namespace QuaveNor.Ellanix
         // 013 ArticleControl's spelling of the same success.
         Ok = Success,
         // 013 ModuleTagSet's name for the same success.
-        成功 = Success
+        成功 = Success,
+        // 013 ImagesControl's spelling of the same success.
+        success = Success
     }
 
     /// <summary>
