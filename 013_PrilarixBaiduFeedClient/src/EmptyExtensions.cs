@@ -21,5 +21,11 @@ namespace Prilarix.Baidu.Feed.Client
         {
             return value == null;
         }
+
+        // 013 ModuleEditProcedural: a list is empty when it is null or has no items.
+        internal static bool IsNullOrEmptyC<T>(this System.Collections.Generic.IEnumerable<T> list)
+        {
+            return Prilarix.Common.EnumerableForms.IsNullOrEmpty(list);
+        }
     }
 }

@@ -34,6 +34,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
     {
         internal static string Get(int aId) => "#" + aId;
     }
+
+    /// <summary>The lookup ModuleProceduralIdea calls (Get); like the ones above it answers "#" and the number.</summary>
+    internal static class ResourceStrings
+    {
+        internal static string Get(int aId) => "#" + aId;
+    }
 }
 
 namespace Prilarix.Baidu.Feed.Client.Common

@@ -194,6 +194,8 @@ namespace QuaveNor
 		material_style = IdeaType,
 		// 013 ModuleIdeaappContent: the app creative's style names, IdeaType.
 		AppCrea_Style = IdeaType,
+		// 013 ModuleEditIdea: the creative style names, IdeaType (as CustomIdeas names them at the same step).
+		Idea = IdeaType,
 		CreateIdeaType = IdeaType,
 		创意类型 = IdeaType,
 		// 013 PlanItem.campaigntype: the campaign (plan) type table, PlanType.

@@ -35,5 +35,10 @@ namespace Prilarix.Baidu.Feed.Model
         /// 根据账户获取计划、单元和创意前，先删除所有本地已存在数据
         /// </summary>
         public bool DelLocalData { get; set; } = false;
+        /// <summary>
+        /// 013 DownloadSelector/DownloadPlanSelector's form: the plan ids and the clear flag as one item, which
+        /// DownloadWorker.GetInstance takes for ItemIds and DelLocalData.
+        /// </summary>
+        public QuaveNor.Model.DownLoadItem DownloadItem { get; set; }
     }
 }

@@ -13,6 +13,12 @@ using QuaveNor.Ellanix;
 using Prilarix.Control;
 using Prilarix.Baidu.Feed.Client.Common;
 using System.IO;
+// The feed SDK's image and video models and calls stand in QuaveNor.Baidu.Feed (008).
+using ImageInfo = QuaveNor.Baidu.Feed.Model.ImageInfo;
+using ImageCropEdit = QuaveNor.Baidu.Feed.Model.ImageCropEdit;
+using VideoFileInfo = QuaveNor.Baidu.Feed.Model.VideoFileInfo;
+// Config is in QuaveNor and Prilarix.Control: the material download folder is QuaveNor's.
+using Config = QuaveNor.Config;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -185,7 +191,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // Previews are cleared whenever the style changes, because earlier picks may not fit
             // the new style's size rules.
             ClearImages();
-            _IdeaContent.IdeaTypeInt = Convert.ToInt32(key);
+            _IdeaContent.IdeaTypeInt = System.Convert.ToInt32(key);
             // The subtitle row is shown only for styles that define a subtitle length limit.
             this.panel_HalfTitle.Visibility = MaterialStyleHelper.GetHalfTitleLenLimit(_IdeaContent.IdeaTypeInt) == null ? Visibility.Collapsed : Visibility.Visible;
             SetTitleVisibility(_IdeaContent.IdeaTypeInt);
@@ -219,7 +225,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // whole URL becomes the extension.
             string ext = aItem.ImageUrl.Split('.')[aItem.ImageUrl.Split('.').Length - 1];
 
-            Return<ImageInfo> result = QuaveNor.Feed.Baidu.Image.Add(aAccOd, new ImageCropEdit()
+            Return<ImageInfo> result = QuaveNor.Baidu.Feed.Image.Add(aAccOd, new ImageCropEdit()
             {
                 SrcUrl = aItem.ImageUrl,
                 Width = aWidth,
@@ -240,8 +246,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     item = new ImageSelectorItem()
                     {
-                        Height = result.Data.Height.Value,
-                        Width = result.Data.Width.Value,
+                        Height = result.Data.Height,
+                        Width = result.Data.Width,
                         Image = destinationFile,
                         ImageName = result.Data.ImageName + "." + ext,
                         ImageUrl = result.Data.Url,
@@ -320,7 +326,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 // because the crop call below needs a source URL. Only items
                                 // larger than the target size reach this loop, since the
                                 // selector's FindAll filters on Width or Height above size.
-                                image.ImageUrl = QuaveNor.Feed.Baidu.Image.UploadImage(this._AccId, image.Image, null).Data.FileUrl;
+                                image.ImageUrl = QuaveNor.Baidu.Feed.Image.UploadImage(this._AccId, image.Image, null).Data.FileUrl;
                             }
                             // Style 402 skips cropping only when the image is exactly 800 wide and
                             // 120 high. Every other combination is sent through AddImage to be
@@ -378,7 +384,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     _IdeaContent.Image1Path = item?.Image;
                     _IdeaContent.Image1Url = item?.ImageUrl;
 
-                    Image1.Source = item?.Image.ToBitmapImage();
+                    Image1.Source = item?.Image.LoadImageFile();
                     Image1.ToolTip = item?.ImageName;
                     itemImage.Image1 = item?.Image;
                     itemImage.Image1 = _IdeaContent.Image1Path;
@@ -395,7 +401,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         _IdeaContent.Image2Path = item?.Image;
                         _IdeaContent.Image2Url = item?.ImageUrl;
                         _IdeaContent.Image2 = item?.Image;
-                        Image2.Source = item?.Image.ToBitmapImage();
+                        Image2.Source = item?.Image.LoadImageFile();
                         Image2.ToolTip = item?.ImageName;
 
                         itemImage.Image2 = item?.Image;
@@ -407,7 +413,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     _IdeaContent.Image2Path = item?.Image;
                     _IdeaContent.Image2Url = item?.ImageUrl;
                     _IdeaContent.Image2 = item?.Image;
-                    Image2.Source = item?.Image.ToBitmapImage();
+                    Image2.Source = item?.Image.LoadImageFile();
                     Image2.ToolTip = item?.ImageName;
 
                     itemImage.Image2 = item?.Image;
@@ -418,7 +424,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {   
                     _IdeaContent.Image3Path = item?.Image;
                     _IdeaContent.Image3Url = item?.ImageUrl;
-                    Image3.Source = item?.Image.ToBitmapImage();
+                    Image3.Source = item?.Image.LoadImageFile();
                     Image3.ToolTip = item?.ImageName;
                     itemImage.Image3 = _IdeaContent.Image3Path;
                     itemImage.Image3Name = item?.ImageName;
@@ -445,7 +451,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // last one wins.
             foreach (VideoSelectorItem item in module.Result.Data)
             {
-                Image1.Source = item.ThumbnailImagePath.ToBitmapImage();
+                Image1.Source = item.ThumbnailImagePath.LoadImageFile();
                 Image1.ToolTip = item.VideoName;
                 itemImage.Image1 = item.Image;
                 itemImage.Image1 = item.ThumbnailImagePath;
@@ -767,18 +773,18 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
                     // An empty id is converted to 0 through MyConvert.ToLong and used for the
                     // query.
-                    ReturnArray<VideoFileInfo> data = QuaveNor.Feed.Baidu.Video.VideoList(_AccId, EGetMaterialColumnType.Id, new List<object>() { MyConvert.ToLong(id, 0L) });
+                    ReturnArray<VideoFileInfo> data = QuaveNor.Baidu.Feed.Video.VideoList(_AccId, EGetMaterialColumnType.Id, new List<object>() { MyConvert.ToLong(id, 0L) });
                     if (data.Datas.Length != 0)
                     {
                         _IdeaContent.VideoUri = data.Datas[0].FullFile;
                     }
                     if (!string.IsNullOrEmpty(_IdeaContent.Image2))
                     {
-                        var pathImage = QuaveNor.Feed.Baidu.Image.ImageListFile(_AccId, new string[] { _IdeaContent.Image2 }
+                        var pathImage = QuaveNor.Baidu.Feed.Image.ImageListFile(_AccId, new string[] { _IdeaContent.Image2 }
                         ).Datas.Select(x => x.FullFile).ToArray();
                         if (pathImage.Length > 0)
                         {
-                            Image2.Source = pathImage[0].ToBitmapImage();
+                            Image2.Source = pathImage[0].LoadImageFile();
                         }
 
                     }
@@ -810,19 +816,19 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                         if (string.IsNullOrWhiteSpace(_IdeaContent.HorizontalCover) == false )
                         {
-                           var pathImage = QuaveNor.Feed.Baidu.Image.ImageListFile(_AccId, new string[] { _IdeaContent.HorizontalCover }
+                           var pathImage = QuaveNor.Baidu.Feed.Image.ImageListFile(_AccId, new string[] { _IdeaContent.HorizontalCover }
                                 ).Datas.Select(x => x.FullFile).ToArray();
 
                             if (pathImage.Length> 0)
                             {
-                                Image3.Source = pathImage[0].ToBitmapImage();
+                                Image3.Source = pathImage[0].LoadImageFile();
                             }
                             
                         }
                     }
                     // For video creatives, Image1 is shown directly, without resolving it through
                     // ImageListFile first.
-                    Image1.Source = _IdeaContent.Image1.ToBitmapImage();
+                    Image1.Source = _IdeaContent.Image1.LoadImageFile();
                     panel_Img2.Visibility = Visibility.Visible;
                 }
             }
@@ -830,35 +836,35 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 if (_IdeaContent.Image1 != null)
                 {
-                    var pathImage = QuaveNor.Feed.Baidu.Image.ImageListFile(_AccId, new string[] { _IdeaContent.Image1 }
+                    var pathImage = QuaveNor.Baidu.Feed.Image.ImageListFile(_AccId, new string[] { _IdeaContent.Image1 }
                     ).Datas.Select(x => x.FullFile).ToArray();
                     // Stored image keys are swapped for local full-file paths, and an image is
                     // expected to be found for each key. An empty result makes [0] throw.
                     _IdeaContent.Image1 = pathImage[0];
 
-                    Image1.Source = _IdeaContent.Image1.ToBitmapImage();
+                    Image1.Source = _IdeaContent.Image1.LoadImageFile();
 
                     panel_Img1.Visibility = Visibility.Visible;
 
                 }
                 if (_IdeaContent.Image2 != null)
                 {
-                    var pathImage = QuaveNor.Feed.Baidu.Image.ImageListFile(_AccId, new string[] { _IdeaContent.Image2 }
+                    var pathImage = QuaveNor.Baidu.Feed.Image.ImageListFile(_AccId, new string[] { _IdeaContent.Image2 }
                     ).Datas.Select(x => x.FullFile).ToArray();
                     _IdeaContent.Image2 = pathImage[0];
 
-                    Image2.Source = _IdeaContent.Image2.ToBitmapImage();
+                    Image2.Source = _IdeaContent.Image2.LoadImageFile();
 
                     panel_Img2.Visibility = Visibility.Visible;
 
                 }
                 if (_IdeaContent.Image3 != null)
                 {
-                    var pathImage = QuaveNor.Feed.Baidu.Image.ImageListFile(_AccId, new string[] { _IdeaContent.Image3 }
+                    var pathImage = QuaveNor.Baidu.Feed.Image.ImageListFile(_AccId, new string[] { _IdeaContent.Image3 }
                     ).Datas.Select(x => x.FullFile).ToArray();
                     _IdeaContent.Image3 = pathImage[0];
 
-                    Image3.Source = _IdeaContent.Image3.ToBitmapImage();
+                    Image3.Source = _IdeaContent.Image3.LoadImageFile();
 
                     panel_Img3.Visibility = Visibility.Visible;
 

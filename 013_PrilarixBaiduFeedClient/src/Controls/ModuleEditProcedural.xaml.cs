@@ -18,6 +18,8 @@ using QuaveNor.Feed.Baidu.Model;
 using QuaveNor.Thumbnail;
 using Prilarix.Data.V3.Baidufeed;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+// The feed SDK's video calls stand in QuaveNor.Baidu.Feed (008), not the Data.V3 table of that name.
+using Video = QuaveNor.Baidu.Feed.Video;
 
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
@@ -355,8 +357,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             #endregion
             #region 创意
             this.mDataSource.IdeaName = strName;
-            var matertial = new SDK.Feed.Baidu.Model.Material();
-            matertial.Elements = new SDK.Feed.Baidu.Model.Elements();
+            var matertial = new SDK.Baidu.Feed.Model.Material();
+            matertial.Elements = new SDK.Baidu.Feed.Model.Elements();
             // Titles go both onto the current Elements and onto the new Elements. The new Elements
             // object replaces the current one as a whole near the end of this method, so it has to
             // carry the titles too.
@@ -602,7 +604,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         // If the lookup returns several files, the last FullFile ends up as
                         // Image1.
-                        var dd = SDK.Feed.Baidu.Image.ImageListFile(this.accountId, new string[] { ImageFile }).Datas.Select(o => o.FullFile).ToList();
+                        var dd = SDK.Baidu.Feed.Image.ImageListFile(this.accountId, new string[] { ImageFile }).Datas.Select(o => o.FullFile).ToList();
                         IdeaContent ic = new IdeaContent();
                         ic.Image1Url = ImageFile;
                         ic.Image1Visiable = true;
@@ -625,7 +627,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     foreach (var ImageFile in data.Material.Elements.LargePic)
                     {
-                        var dd = SDK.Feed.Baidu.Image.ImageListFile(this.accountId, new string[] { ImageFile }).Datas.Select(o => o.FullFile).ToArray();
+                        var dd = SDK.Baidu.Feed.Image.ImageListFile(this.accountId, new string[] { ImageFile }).Datas.Select(o => o.FullFile).ToArray();
                         IdeaContent ic = new IdeaContent();
                         ic.Image1Url = ImageFile;
                         ic.Image1Visiable = true;
@@ -646,9 +648,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // Stored three-image entries are split on spaces into exactly three ids.
                         // Positions 0, 1 and 2 each need a file match, since [0] is read directly.
                         var array = ImageFile.Split(' ');
-                        var dd1 = SDK.Feed.Baidu.Image.ImageListFile(this.accountId, new string[] { array[0] }).Datas.Select(o => o.FullFile).ToArray();
-                        var dd2 = SDK.Feed.Baidu.Image.ImageListFile(this.accountId, new string[] { array[1] }).Datas.Select(o => o.FullFile).ToArray();
-                        var dd3 = SDK.Feed.Baidu.Image.ImageListFile(this.accountId, new string[] { array[2] }).Datas.Select(o => o.FullFile).ToArray();
+                        var dd1 = SDK.Baidu.Feed.Image.ImageListFile(this.accountId, new string[] { array[0] }).Datas.Select(o => o.FullFile).ToArray();
+                        var dd2 = SDK.Baidu.Feed.Image.ImageListFile(this.accountId, new string[] { array[1] }).Datas.Select(o => o.FullFile).ToArray();
+                        var dd3 = SDK.Baidu.Feed.Image.ImageListFile(this.accountId, new string[] { array[2] }).Datas.Select(o => o.FullFile).ToArray();
                         IdeaContent ic = new IdeaContent();
                         ic.Image1Url = array[0];
                         ic.Image1Visiable = true;
@@ -683,7 +685,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         List<string> lss = new List<string>();
                         foreach (var im in images)
                         {
-                            var imgs = SDK.Feed.Baidu.Image.ImageListFile(this.accountId, new string[] { im });
+                            var imgs = SDK.Baidu.Feed.Image.ImageListFile(this.accountId, new string[] { im });
                             lss.AddRange(imgs.Datas.Select(o => o.FullFile).ToArray());
                         }
                         // Horizontal covers fill Image2 to Image7 in order, without loading the
@@ -727,7 +729,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             // Empty pieces, for example from "a||b", are skipped. GIF files are
                             // left out of vertical covers.
                             if (im == "") { continue; }
-                            var imgs = SDK.Feed.Baidu.Image.ImageListFile(this.accountId, new string[] { im });
+                            var imgs = SDK.Baidu.Feed.Image.ImageListFile(this.accountId, new string[] { im });
                             lss.AddRange(imgs.Datas.FindAll(o => !o.Extension.Contains("gif")).Select(o => o.FullFile).ToArray());
                         }
                         // Vertical covers are opened from disk to sort them by shape. A null

@@ -66,7 +66,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         /// <param name="_isHorizontal">传null就是全部</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetAccounts(List<long> _accsIds, bool? _isHorizontal, List<Size> sizes = null)
+        public void SetAccounts(List<long> _accsIds, bool? _isHorizontal = null, List<Size> sizes = null)
         {
             isHorizontal = _isHorizontal;
             // Account IDs are appended, so repeated calls add to the earlier ones.

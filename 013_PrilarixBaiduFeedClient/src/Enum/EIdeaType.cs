@@ -11,5 +11,7 @@ public enum EIdeaType
 	Program,
 	// 013 SmartCreate AddIdea: the creative type box's keys under its names (0 custom, 1 programmed).
 	CustomIdeas = Custom,
-	ProgrammedIdea = Program
+	ProgrammedIdea = Program,
+	// 013 IdeaEditControl edits the custom creative under this name.
+	warp = Custom
 }

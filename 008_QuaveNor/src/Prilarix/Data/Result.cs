@@ -22,10 +22,20 @@ namespace Prilarix.Data
         }
     }
 
+    /// <summary>
+    /// 013 DownloadPlanSelector's result of a list call (Plan.SimpleInfo): its status; the list itself
+    /// comes back through the call's out argument.
+    /// </summary>
+    public class ResultModel<T> : Result
+    {
+    }
+
     /// <summary> fail is 0, so a result that was never set reads as failed. </summary>
     public enum Status
     {
         fail = 0,
+        // 013 DownloadPlanSelector's name for a failed call (alias).
+        失败 = fail,
         success = 1,
         部分成功 = 2,
         // The names 008 Toutiao Base.EvaluateStatus answers with.

@@ -37,6 +37,12 @@ namespace Prilarix.Data
 
         public static void ClearAccountToken() => cache.ClearAccountTokenEvent();
 
+        // 013 DownloadSelector/DownloadPlanSelector: the saved "clear local data before download" choice, as the
+        // download dialogs keep it (DataManager.Methods).
+        public static bool GetDownDataClearFlag() => global::Prilarix.Data.V3.Ellanix.DataManager.Methods.GetDownDataClearFlagEvent();
+
+        public static void SetDownDataClearFlag(bool aValue) => global::Prilarix.Data.V3.Ellanix.DataManager.Methods.SetDownDataClearFlagEvent(aValue);
+
         /// <summary>The stored sign-ins, most recent first; an empty list when none is stored.</summary>
         public static List<MLocalItem> GetUserLocalList()
         {

@@ -7,6 +7,17 @@ using Prilarix.Control;
 using Prilarix.Data;
 using QuaveNor;
 using static QuaveNor.Account;
+// User is in Prilarix.Data and QuaveNor: the download clear flag is asked of Prilarix.Data's.
+using User = Prilarix.Data.User;
+// EPlatform is in Prilarix.Common and in QuaveNor: the accounts' platform is Prilarix.Common's.
+using EPlatform = Prilarix.Common.EPlatform;
+// The client's accounts (AppConfig.AccountList) are QuaveNor.Ellanix's.
+using AccItem = QuaveNor.Ellanix.Account.AccItem;
+using DownLoadItem = QuaveNor.Model.DownLoadItem;
+using PlanSimpleInfo = QuaveNor.Model.PlanSimpleInfo;
+// The message box and the data permission the screen asks are the built ones.
+using MessageNotifier = Prilarix.Control.JwMessageBox;
+using DataStatementManager = QuaveNor.Ellanix.DataStatementManager;
 using Logging;
 using System;
 using System.Collections.Generic;
@@ -20,6 +31,9 @@ using System.Windows.Data;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download
 {
+    // The feed SDK's plan calls (008), not the Controls.Plan namespace.
+    using Plan = QuaveNor.Baidu.Feed.Plan;
+
     /// <summary>
     /// DownloadPlanSelector.xaml 的交互逻辑
     /// </summary>
@@ -231,7 +245,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
         /// </summary>
         void GetAccPlanInfos(object o)
         {
-            Plan.MSimpleInfo[] sArr = null;
+            PlanSimpleInfo[] sArr = null;
             try
             {
                 this.SetLoadingValue(true);
@@ -239,7 +253,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                 // InvokeHelper.BeginInvoke. _Items is filled here before ItemsSource is assigned
                 // on the UI thread, which is why adding to it off the UI thread does not touch a
                 // bound view.
-                ResultModel<Plan.MSimpleInfo[]> r = Plan.SimpleInfo((int)_AccItem.Plat, _AccItem.Aid, out sArr);
+                ResultModel<PlanSimpleInfo[]> r = Plan.SimpleInfo((int)_AccItem.Plat, _AccItem.Aid, out sArr);
                 if (r.status != Data.Status.失败 && sArr != null && sArr.Length > 0)
                 {
                     // Counts all returned plans, including ones CanRead rejects; the download
@@ -247,7 +261,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                     _PlanCount = sArr.Length;
                     for (int i = 0; i < sArr.Length; i++)
                     {
-                        if (DataStatementManager.CanRead(this._AccItem.Plat, this._AccItem.Aid, sArr[i].planId))
+                        if (DataStatementManager.CanRead((QuaveNor.EPlatform)this._AccItem.Plat, this._AccItem.Aid, sArr[i].planId))
                         {
                             DownloadViewModel downModel = new DownloadViewModel();
                             downModel.ID = sArr[i].planId;
@@ -262,7 +276,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                             }
                             // Every readable plan starts selected.
                             downModel.ProSelected = true;
-                            downModel.Pause = sArr[i].pause;
+                            downModel.Pause = sArr[i].pause != false;
                             _Selected.Add(downModel);
                             _Items.Add(downModel);
                         }
@@ -403,7 +417,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
         {
             this.DataGrid_Plan.ItemsSource = this._Items;
             // Ticks are already set to true on each model; this also selects the rows in the grid.
-            DataGrid_Plan.SelectedAll();
+            DataGrid_Plan.SetSelectedAll();
             this.SetLoadingValue(false);
         }
         /// <summary>
@@ -414,7 +428,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
             DownloadViewModel model = obj as DownloadViewModel;
             // A paused plan is hidden only while the 有效 filter is on. Name matching is
             // case-sensitive and uses the trimmed search text.
-            if (this._SearchM.IsSearchEnable && model.Pause)
+            if (this._SearchM.IsSearchEnable == true && model.Pause)
             {
                 return false;
             }
@@ -434,7 +448,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                 {
                     return false;
                 }
-                if (this._SearchM.IsSearchEnable && model.Pause)
+                if (this._SearchM.IsSearchEnable == true && model.Pause)
                 {
                     return false;
                 }
@@ -485,7 +499,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                 DownloadPara downPara = new DownloadPara();
                 downPara.AccID = _AccItem.Aid;
                 downPara.AccName = _AccItem.AName;
-                downPara.Platform = (int)_AccItem.Plat;
+                // DownloadPara.Platform is the feed download's own: the account's platform is not set.
                 downPara.DownloadItem = new DownLoadItem();
                 //获取选中的计划ID
                 List<DownloadViewModel> selectedPlans = this._Items.ToList().FindAll(m => m.ProSelected);
@@ -547,7 +561,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                 DownloadPara downPara = new DownloadPara();
                 downPara.AccID = _AccItem.Aid;
                 downPara.AccName = _AccItem.AName;
-                downPara.Platform = (int)_AccItem.Plat;
+                // DownloadPara.Platform is the feed download's own: the account's platform is not set.
                 downPara.DownloadItem = new DownLoadItem();
                 //获取选中的计划ID
                 List<DownloadViewModel> selectedPlans = this._Items.ToList().FindAll(m => m.ProSelected);

@@ -12,6 +12,11 @@ using System.Windows.Data;
 using System.Windows.Media.Animation;
 using QuaveNor;
 using static QuaveNor.Account;
+// User is in Prilarix.Data and QuaveNor: the download clear flag is asked of Prilarix.Data's.
+using User = Prilarix.Data.User;
+// EPlatform is in Prilarix.Common and in QuaveNor: the search model's platform is Prilarix.Common's.
+using EPlatform = Prilarix.Common.EPlatform;
+using DownLoadItem = QuaveNor.Model.DownLoadItem;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Download
 {
@@ -205,7 +210,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                     // The result of Find is not null-checked, so an id with no entry in
                     // AppConfig.AccountList throws on dbAdv.AName and stops the whole loop; only
                     // the accounts added before that point are shown.
-                    if (BAccount.PlatAccIdPrase(AccountIds[i], ref plat, ref _AccID))
+                    if (BAccount.PlatAccIdPrase(AccountIds[i], out plat, out _AccID))
                     {
                         var dbAdv = AppConfig.AccountList.Find(acc => acc.Aid == _AccID && (int)acc.Plat == plat);
 
@@ -229,7 +234,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                 InvokeHelper.BeginInvoke(() =>
                 {
                     this.DataGrid_Account.ItemsSource = this._accountObservableCollection;
-                    this.DataGrid_Account.SelectedAll();
+                    this.DataGrid_Account.SetSelectedAll();
                     this.SetLoadStatus(false);
                 });
             }
@@ -379,7 +384,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                             {
                                 AccID = modelAccount.ID,
                                 AccName = modelAccount.Name,
-                                Platform = modelAccount.Platform,
+                                // DownloadPara.Platform is the feed download's own: the row's platform is not set.
 
                             };
 
@@ -426,7 +431,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                             {
                                 AccID = modelAccount.ID,
                                 AccName = modelAccount.Name,
-                                Platform = modelAccount.Platform,
+                                // DownloadPara.Platform is the feed download's own: the row's platform is not set.
 
                             };
 

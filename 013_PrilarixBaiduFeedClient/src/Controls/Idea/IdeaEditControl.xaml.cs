@@ -16,6 +16,13 @@ using QuaveNor;
 using System.Windows.Markup;
 using Prilarix.Baidu.Feed.Client.Controls.Idea;
 using IdeaEdit = QuaveNor.Model.IdeaBfEdit;
+// The feed SDK's picture and video models and calls stand in QuaveNor.Baidu.Feed (008).
+using PictureInfo = QuaveNor.Baidu.Feed.Model.PictureInfo;
+using VideoFileInfo = QuaveNor.Baidu.Feed.Model.VideoFileInfo;
+// StringHelper is in Prilarix.Control and the client's Common: IsHttpHeader is the client's.
+using StringHelper = Prilarix.Baidu.Feed.Client.Common.StringHelper;
+// The idea types under the screen's name (warp: the custom creative).
+using EnumIdeaType = Prilarix.Baidu.Feed.Client.Enum.EIdeaType;
 
 namespace Prilarix.Baidu.Feed.Client.Controls.Idea
 {
@@ -72,7 +79,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
             bool isUnified = IsUnification(new List<long> { i.GroupId.Value });
 
             editIdea = i;
-            int v = i.IdeaType ?? 0;
+            int v = i.IdeaType;
             JwGroupBox_IdeaType.SetSelectedByKey(v);
             ModuleBrand.SetImageSource(accountId, i.Material.Brand, i.Material.UserPortrait);
             ModuleBrand.SetAccountId(new List<long> { accountId });
@@ -470,7 +477,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
                     {
                         videoId = "" + idea.Material.Videoid;
                     }
-                    ReturnArray<VideoFileInfo> vvList = QuaveNor.Feed.Baidu.Video.VideoList(accountId, EGetMaterialColumnType.ID
+                    ReturnArray<VideoFileInfo> vvList = QuaveNor.Baidu.Feed.Video.VideoList(accountId, EGetMaterialColumnType.ID
                         , new List<object> { MyConvert.ToLong(videoId) });
                     string[] Poster = vvList.Datas.Select(a => a.ThumbnailImagePath).ToArray();
                     string[] FullFile = vvList.Datas.Select(a => a.FullFile).ToArray();

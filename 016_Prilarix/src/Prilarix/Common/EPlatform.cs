@@ -308,5 +308,17 @@ namespace Prilarix.Common
     // 028 AccountActions maps this Baidu SEM platform of the shell's accounts onto BaiduSem: no value shown,
     // numbered after the largest (a choice).
     BaiduSemXrt = 1015,
+    // 013 DownloadSelector's and DownloadPlanSelector's names (written for the SEM platforms): the search platforms,
+    // 全部 the no-platform filter (as Download_Single's 全部 radio sets Unknown) and 腾讯 Tencent (aliases); PlatSm,
+    // whose case in DownloadSelector.GetPlName must differ from PlatVelsalix's, and Google: no member of their
+    // meaning, numbered after the largest (a choice).
+    [AttachBinderData("百度搜索")] PlatBaidu = Baidu,
+    [AttachBinderData("点睛搜索")] PlatSearch360 = Qh360,
+    [AttachBinderData("搜狗搜索")] PlatSougou = Sogou,
+    [AttachBinderData("神马搜索")] PlatVelsalix = Velsalix,
+    [AttachBinderData("无")] 全部 = None,
+    [AttachBinderData("腾讯广告")] 腾讯 = Tencent,
+    PlatSm = 1016,
+    Google = 1017,
   }
 }

@@ -23,5 +23,8 @@ public enum EGetMaterialColumnType
 	// 013 UploadVideoToAcc looks an account's video up by its MD5 under this name.
 	MaterialMd5 = MD5,
 	// 013 FastAdd looks a row's video up by its id under this name.
-	VideoName = ID
+	VideoName = ID,
+	// 013 ModuleEditIdea and ModuleEditProcedural look a video up by its id under these names.
+	Id = ID,
+	ByVideoId = ID
 }
