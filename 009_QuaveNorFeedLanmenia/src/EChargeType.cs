@@ -21,6 +21,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 FastAdd.6/.8: the eCPM, procedural-CPC and conversion-cost charge types; no values shown, numbered after the largest.
 		ECPM = 6,
 		ProcedureCPC = 7,
-		ConversionCost = 8
+		ConversionCost = 8,
+		// 033 Plan/PlanAdd: cost per click and per thousand shows under their other spellings (aliases).
+		Cpc = CPC,
+		Cpm = CPM
 	}
 }

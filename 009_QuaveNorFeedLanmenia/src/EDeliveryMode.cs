@@ -75,6 +75,19 @@ namespace QuaveNor.Feed.Lanmenia
 		Accelerate = ACCELERATED,
 		Uniform = Standard,
 		// 033 ModuleSetPrice: the automatic bid mode beside Manual; no value shown, the next power of two.
-		Auto = 1073741824
+		Auto = 1073741824,
+		// 033 Plan/PlanEditControl: the targeting (feed) mode beside Search, as Feed (alias). Plan/NewPlanAdd's, PlanAdd's
+		// and PlanCreateControl's account and plan modes show no values; past the last power of two, numbered after the
+		// largest (a choice).
+		[AttachBinderData("信息流模式")] Target = Feed,
+		Compaign = 1073741825,
+		IntentRecommend = 1073741826,
+		ProductRecommend = 1073741827,
+		XiaoLu = 1073741828,
+		Convert = 1073741829,
+		Story = 1073741830,
+		Xiaolv = 1073741831,
+		Template = 1073741832,
+		RsaMode = 1073741833
 	}
 }

@@ -155,6 +155,18 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 TargetingEditor's starting objective, the web (a landing page, as WEB; alias).
 		Web = LandingPage,
 		// 033 DeepBidEditor's starting objective before one is set: no value shown, numbered after the largest (a choice).
-		Base = 0x2000001C
+		Base = 0x2000001C,
+		// 033 Plan/PlanAdd, PlanCreateControl and PlanEditControl: the landing-page (Mobile, VisWebSite, SiteDelivery: the
+		// link branch), Android (Android, MAdr; Application, the APK-tracked app branch) and iOS (Ios, MIos) objectives under
+		// their names (aliases); SiteConsult shows no value and no member of the same meaning, numbered after the largest (a choice).
+		Mobile = LandingPage,
+		Android = AndroidApp,
+		Ios = IOSApp,
+		VisWebSite = LandingPage,
+		MAdr = AndroidApp,
+		MIos = IOSApp,
+		SiteDelivery = LandingPage,
+		Application = AndroidApp,
+		SiteConsult = 0x2000001D
 	}
 }

@@ -116,6 +116,17 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleSetPrice: CONV is the conversion target (alias); ACT (its interaction-rate cost, priced per
 		// thousand impressions) shows no value and no member of the same meaning, numbered after the largest (a choice).
 		CONV = Conv,
-		ACT = 195
+		ACT = 195,
+		// 033 Plan/NewPlanAdd, PlanAdd, PlanCreateControl and PlanEditControl: the CPM-billed show target (CPM, Hits), the
+		// click target (WebDisplayUv, 提升点击), the conversion target (WebSendCnvCount, 提升转化) and the form target
+		// (FormSubmit) under their names (aliases); WebBuyCnvCount and PageLink show no value and no member of the same
+		// meaning, numbered after the largest (a choice).
+		CPM = Show,
+		Hits = Show,
+		WebDisplayUv = Click,
+		WebSendCnvCount = Conv,
+		FormSubmit = 表单,
+		WebBuyCnvCount = 196,
+		PageLink = 197
 	}
 }

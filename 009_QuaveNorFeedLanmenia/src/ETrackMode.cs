@@ -75,6 +75,19 @@ namespace QuaveNor.Feed.Lanmenia
 		跟踪APP下载链接 = 28,
 		跟踪落地页打开 = 29,
 		// 033 FastAdd.4: the track mode of a cleared conversion goal, not set (as None, alias).
-		[AttachBinderData("未设置")] Unknow = None
+		[AttachBinderData("未设置")] Unknow = None,
+		// 033 Plan/PlanEditControl's default conversion groups: APK and web tracking are the groups PlanCreateControl picks
+		// at the same step (4 the activation API, 3 the web API), the deep-unused site group its site-page group (-2,
+		// JfSite) (aliases). The analysis and deep-site modes, and the modes whose conversion id PlanAdd (Optimize,
+		// LearnAdjust) and PlanCreateControl (Auto, NotUse) leave off, show no values, numbered after the largest (a choice).
+		[AttachBinderData("API")] APKTrack = ActiveApi,
+		[AttachBinderData("API")] WebTrack = WebpageApi,
+		[AttachBinderData("锦帆建站")] DeepUnUsed = JfSite,
+		Analysis = 30,
+		DeepSiteUsed = 31,
+		Optimize = 32,
+		LearnAdjust = 33,
+		Auto = 34,
+		NotUse = 35
 	}
 }

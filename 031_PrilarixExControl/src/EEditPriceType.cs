@@ -133,6 +133,9 @@ namespace Prilarix.ExControl
 		无限额 = NotLimit,
 		// 033 FastAdd.2's budget edit: a change of the value, and a fixed value (RULINGS 4: aliases).
 		变 = ChangePrice,
-		定值 = Price
+		定值 = Price,
+		// 033 Plan/PlanEditControl's budget: no budget (stored as -1) and a set budget (RULINGS 4: aliases).
+		NoBudget = NotLimit,
+		Normal = Price
 	}
 }

@@ -535,7 +535,9 @@ namespace Prilarix.Control {
 		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
 		KeyValue = Custom,
 		// 013 SmartCreate ProgrammedIdea's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
-		Jw = Custom
+		Jw = Custom,
+		// 033 Plan/PlanCreateControl's group field (showing the chosen groups, as OnlyItems) (RULINGS 4: alias).
+		JFTag = OnlyItems
 	}
 
 	public enum JwTabControlSizeTag {

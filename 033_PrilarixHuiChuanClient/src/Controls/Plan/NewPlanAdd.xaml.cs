@@ -19,6 +19,7 @@ using Newtonsoft.Json;
 using Prilarix.HuiChuan.Bll;
 using Prilarix.HuiChuan.Common;
 using System.Data;
+using EResult = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.Plan;
 
@@ -159,12 +160,12 @@ public partial class NewPlanAdd : UserControlPopup, IResultFilter<List<SelectedI
         HashSet<EDeliveryMode> deliveryMode = new HashSet<EDeliveryMode>();
         foreach (var item in items)
         {
-            var reader = BAccount.GetAccountReader(item.Aid, Account.DeliveryMode);
+            var reader = BAccount.GetAccountReader(item.Aid, Prilarix.Data.V3.HuiChuan.Account.DeliveryMode);
             // Accounts without a stored delivery mode contribute nothing to the set.
             if (reader.HasValue)
             {
                 var r = reader.Value;
-                var value = r[Account.DeliveryMode];
+                var value = r[Prilarix.Data.V3.HuiChuan.Account.DeliveryMode];
                 // The stored value is a JSON list of ints. An unparseable value falls back to an
                 // empty list, adding no modes.
                 var dataDelivery = MyJson.Deserialize<List<int>>(value.ToString(), new List<int>());

@@ -21,6 +21,8 @@ using QuaveNor.Feed.Lanmenia.Model;
 using QuaveNor.Ellanix;
 using static QuaveNor.Ellanix.Account;
 using themexception = System.Exception;
+using ResultType = Prilarix.HuiChuan.Client.Controls.ResultState;
+using Account = QuaveNor.Feed.Lanmenia.Account;
 
 namespace Prilarix.HuiChuan.Client.Controls.Plan
 {
@@ -643,9 +645,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                     //直投
                     if (ModuleObjectLink.Data.LinkType == 0)
                     {
-                        foreach (var item in ModuleObjectLink.Data.LinkDic)
+                        foreach (var link in ModuleObjectLink.Data.LinkDic)
                         {
-                            foreach (var item1 in item.Value)
+                            foreach (var item1 in link.Value)
                             {
                                 if (string.IsNullOrEmpty(item1))
                                 {
@@ -667,9 +669,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                     //站内落地页投放
                     else
                     {
-                        foreach (var item in ModuleObjectLink.Data.JfSiteDic)
+                        foreach (var site in ModuleObjectLink.Data.JfSiteDic)
                         {
-                            foreach (var item1 in item.Value)
+                            foreach (var item1 in site.Value)
                             {
                                 ModuleSitePageItem valueItem1 = item1.Tag as ModuleSitePageItem;
                                 if (valueItem1 == null)
@@ -855,7 +857,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
             }
             catch (Exception e)
             {
-                Prilarix.HuiChuan.Common.Log.Error("", e);
+                Log.Error("", e);
                 return Result.Fail("价格处理失败");
             }
         }

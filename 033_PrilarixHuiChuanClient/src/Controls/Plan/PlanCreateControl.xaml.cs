@@ -21,6 +21,8 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using ResultTag = Prilarix.HuiChuan.Client.Controls.ResultState;
+using ConstJwGroupBoxBaseItemss = Prilarix.HuiChuan.Client.Controls.AccountInfoHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Plan
 {

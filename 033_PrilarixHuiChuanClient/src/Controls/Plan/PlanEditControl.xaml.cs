@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Controls;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.Plan
 {
@@ -411,7 +412,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
             }
             catch (Exception e)
             {
-                Prilarix.HuiChuan.Client.Common.LogHelper.Log.Error("计划创建错误", e);
+                LogHelper.Log.Error("计划创建错误", e);
                 return Result.Fail("计划创建取回错误");
             }
         }
@@ -663,7 +664,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
             }
             catch (Exception e)
             {
-                Prilarix.HuiChuan.Client.Common.LogHelper.Log.Error("编辑对比数据错误", e);
+                LogHelper.Log.Error("编辑对比数据错误", e);
 
             }
 
@@ -951,7 +952,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
             }
             catch (Exception e)
             {
-                Prilarix.HuiChuan.Client.Common.LogHelper.Log.Error("计划创建数据错误", e);
+                LogHelper.Log.Error("计划创建数据错误", e);
                 return Result.Fail("数据验证错误");
             }
 
