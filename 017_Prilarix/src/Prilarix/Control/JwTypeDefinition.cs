@@ -537,7 +537,9 @@ namespace Prilarix.Control {
 		// 013 SmartCreate ProgrammedIdea's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
 		Jw = Custom,
 		// 013 ModuleEditProcedural's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
-		check = Custom
+		check = Custom,
+		// 033 Plan/PlanCreateControl's group field (showing the chosen groups, as OnlyItems) (RULINGS 4: alias).
+		JFTag = OnlyItems
 	}
 
 	public enum JwTabControlSizeTag {
