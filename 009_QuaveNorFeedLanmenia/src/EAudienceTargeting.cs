@@ -36,6 +36,8 @@ namespace QuaveNor.Feed.Lanmenia
 		audienceExceptOnly = ExcludeUser,
 		audieneAndExcept = AudienceAndExcludeUser,
 		// 033 TargetingAdd's default targeting: no audience, as none (alias).
-		None = Unlimited
+		None = Unlimited,
+		// 033 DataHelper's default targetings: all audiences (全部定向), unlimited (alias).
+		全部定向 = Unlimited
 	}
 }

@@ -75,6 +75,18 @@ namespace QuaveNor.Feed.Lanmenia
 		Accelerate = ACCELERATED,
 		Uniform = Standard,
 		// 033 ModuleSetPrice: the automatic bid mode beside Manual; no value shown, the next power of two.
-		Auto = 1073741824
+		Auto = 1073741824,
+		// 033 objective/targeting editors: smart and keyword targeting are Smart and 关键词 (aliases); the site and fan
+		// delivery (ModuleObjective), specified and region targeting (NewTargetingEditor, DataHelper) and the delayed and
+		// real-time play (ObjectiveEditor) show no values; the powers of two that fit an int are used up, so they are
+		// numbered after the largest (a choice).
+		智能定向 = Smart,
+		[AttachBinderData("搜索模式")] 关键词定向 = 关键词,
+		Site = 1073741825,
+		Fan = 1073741826,
+		指定定向 = 1073741827,
+		地域定向 = 1073741828,
+		DelayPlay = 1073741829,
+		RealTime = 1073741830
 	}
 }

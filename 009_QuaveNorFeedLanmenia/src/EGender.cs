@@ -11,6 +11,8 @@ namespace QuaveNor.Feed.Lanmenia
 		// 032 BPlanEditorTargeting.GetDefaultModel: 不限 (unlimited)
 		不限 = Unlimited,
 		// 033 TargetingAdd's default targeting: every gender, as 不限 (alias).
-		All = Unlimited
+		All = Unlimited,
+		// 033 DataHelper's default targetings: every gender (全部定向), unlimited (alias).
+		全部定向 = Unlimited
 	}
 }

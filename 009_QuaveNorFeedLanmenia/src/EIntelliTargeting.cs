@@ -12,6 +12,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Enable = Open,
 		// 033 ModuleIntelli's names: its switch off is offline (离线智投), on is real-time (实时智投).
 		离线智投 = Close,
-		实时智投 = Open
+		实时智投 = Open,
+		// 033 DataHelper's multi-plan default targeting: smart targeting off (关闭), Close (alias).
+		关闭 = Close
 	}
 }

@@ -155,6 +155,24 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 TargetingEditor's starting objective, the web (a landing page, as WEB; alias).
 		Web = LandingPage,
 		// 033 DeepBidEditor's starting objective before one is set: no value shown, numbered after the largest (a choice).
-		Base = 0x2000001C
+		Base = 0x2000001C,
+		// 033 objective editors (ModuleObjective, ObjectiveAdd, ObjectiveEditor, NewTargetingEditor, DataHelper): the link
+		// objective, direct visit and link promotion are the landing page; SDK (app id) and API (package name) apps the iOS
+		// and Android app; app download and app promotion the Android app; leads and live-room promotion as Leads and
+		// LiveMarketing (aliases). Traffic-and-conversion, performance delivery (效果投放) and the app deep link (AppURL)
+		// show no value and no member of the same meaning, numbered after the largest (a choice).
+		Link = LandingPage,
+		DirectVisit = LandingPage,
+		链接推广目标 = LandingPage,
+		SDKApp = IOSApp,
+		APIApp = AndroidApp,
+		AppDownload = AndroidApp,
+		应用推广目标 = 应用推广,
+		Lead = Leads,
+		销售线索 = Leads,
+		直播间推广 = LiveMarketing,
+		TrafficAndConversion = 0x2000001D,
+		效果投放 = 0x2000001E,
+		AppURL = 0x2000001F
 	}
 }

@@ -116,6 +116,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleSetPrice: CONV is the conversion target (alias); ACT (its interaction-rate cost, priced per
 		// thousand impressions) shows no value and no member of the same meaning, numbered after the largest (a choice).
 		CONV = Conv,
-		ACT = 195
+		ACT = 195,
+		// 033 ModuleObjective/NewTargetingEditor: visiting the website and the consult cost are Visit and Consult (aliases).
+		VisitWebsite = Visit,
+		咨询成本 = Consult
 	}
 }

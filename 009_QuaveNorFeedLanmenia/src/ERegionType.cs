@@ -22,6 +22,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleTargetSelect: a package with no regions targets every region, unlimited (alias).
 		ALL = Unlimited,
 		// 033 TargetPackageControl: a package with no region list targets every region, unlimited (alias, as ALL).
-		AllRegion = Unlimited
+		AllRegion = Unlimited,
+		// 033 DataHelper's default targetings: every region (全部) is All, the whole country (全国) ALLChina (aliases).
+		全部 = All,
+		全国 = ALLChina
 	}
 }

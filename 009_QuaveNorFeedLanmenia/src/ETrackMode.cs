@@ -75,6 +75,18 @@ namespace QuaveNor.Feed.Lanmenia
 		跟踪APP下载链接 = 28,
 		跟踪落地页打开 = 29,
 		// 033 FastAdd.4: the track mode of a cleared conversion goal, not set (as None, alias).
-		[AttachBinderData("未设置")] Unknow = None
+		[AttachBinderData("未设置")] Unknow = None,
+		// 033 ModuleObjective/ObjectiveEditor: a site conversion is the JF site's (锦帆建站), JS code the code monitoring,
+		// the webhook the web-page API, the promotion path the path monitoring, none not set (aliases); the system preset
+		// plan, easy monitoring, experience and none_max show no values, numbered after the largest (a choice).
+		SiteConvert = JfSite,
+		[AttachBinderData("代码监测")] JS代码 = CodeMonitoring,
+		[AttachBinderData("API")] Webhook监测 = WebpageApi,
+		[AttachBinderData("路径监测")] 推广路径 = PathMonitoring,
+		[AttachBinderData("未设置")] none = None,
+		系统预置方案 = 30,
+		EasyMonitor = 31,
+		Experience = 32,
+		none_max = 33
 	}
 }

@@ -41,6 +41,9 @@ namespace Prilarix.HuiChuan.Client.Common
 
         // MessageBoxHelper.ShowErrorMessage(text, title, showCancel) (Idea_TopViewVerVideoControl): the same box.
         internal static bool? ShowErrorMessage(string content, string title, bool showCancel) => MessageHelper.ShowConfirm(content, title, showCancel);
+
+        // MessageBoxHelper.ShowErrorTip(text, title, showCancel) (NewTargetingEditor): the same box.
+        internal static bool? ShowErrorTip(string content, string title, bool showCancel) => MessageHelper.ShowConfirm(content, title, showCancel);
     }
 
     // PersonalSetHelper (SEMSeniorIndustrySeniorControl): the permission check before batch add and add-parameter,

@@ -22,6 +22,10 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using EState = Prilarix.HuiChuan.Client.Controls.ResultState;
+using Auth = QuaveNor.Ellanix.V4.Auth;
+using EPlatform = Prilarix.Common.EPlatform;
+using ModuleSitePage = Prilarix.LanmeNia.Client.Controls.ModuleSitePage;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -267,12 +271,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             // apps. It is then rebound for the account, and the saved convert is restored.
             if (_ObjectiveType == EObjectiveType.SDKApp)
             {
-                UpdateConvert_Convert.SetAppId(aAppId);
+                UpdateConvert_Convert.BindAppPackege(aAppId);
             }
 
             if (_ObjectiveType == EObjectiveType.APIApp)
             {
-                UpdateConvert_Convert.SetAppPackageName(aPackageName);
+                UpdateConvert_Convert.BindPackegeName(aPackageName);
             }
             UpdateConvert_Convert.DataBinding(_Aid);
             UpdateConvert_Convert.SetValue(_objConvert);

@@ -9,6 +9,7 @@ using Prilarix.HuiChuan.Model.AddModel;
 using Prilarix.Data.V3.Huichuan;
 using QuaveNor.Feed.Lanmenia;
 using QuaveNor.Feed.Lanmenia.Model;
+using EResultState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -183,15 +183,15 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // types an empty AppName opens the editor blank, with app-name change flagged.
                 if (curType == EObjectiveType.TrafficAndConversion)
                 {
-                    moduleEditor.SetValue(item, aHadAppNameChanged: false);
+                    moduleEditor.SetValue(item, aCanChange: false);
                 }
                 else if (item.Objective.AppName == null || item.Objective.AppName.Length == 0)
                 {
-                    moduleEditor.SetValue(null, aHadAppNameChanged: true);
+                    moduleEditor.SetValue(null, aCanChange: true);
                 }
                 else if (item.Objective.AppName != null && item.Objective.AppName.Length > 0)
                 {
-                    moduleEditor.SetValue(item, aHadAppNameChanged: false);
+                    moduleEditor.SetValue(item, aCanChange: false);
                 }
                 if (ShellWindow.PopupShowDialog(hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(74014), moduleEditor, Window.GetWindow(this)))
                 {
@@ -238,7 +238,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     return ObjectiveModel.DefaultModel();
                 }
-                return DataHelper.GetModuleByTarget(aAccID, _SAccIds.keys);
+                return DataHelper.GetObjective(aAccID, _SAccIds.keys);
             }
             catch (Exception ex)
             {
@@ -273,7 +273,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public Result<Dictionary<long, ObjectiveModel>> GetValue()
         {
             // The tracking call is not awaited, so confirming never waits on it.
-            _ = TrackingManager.ClickAsync(ETrackCode.OBJ_CON_CONFIRM, 1014001L, hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(60030), hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(36488));
+            TrackingManager.ClickAsync(ETrackCode.OBJ_CON_CONFIRM, 1014001L, hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(60030), hBqFLmVfI5TebCC8nI.RCI7UiLdhuU(36488));
             try
             {
                 // Returns the live dictionary, so later edits in this control show through the

@@ -14,6 +14,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
+using MessageBoxHelper = Prilarix.HuiChuan.Client.Common.MessageBoxHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -195,7 +197,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // defaults when none is found, and caches it so later edits start from the
                     // last confirmed value. The call also overwrites eOptTarget through its out
                     // parameter, which the smart-targeting editor reads further down.
-                    info = Prilarix.HuiChuan.Client.Common.DataHelper.GetTargetingInfo(key, this.allSelectedIndex, eDeliveryMode, eObjType, out eOptTarget)
+                    info = Prilarix.HuiChuan.Client.Common.DataHelper.GetPlanTargetById(key, this.allSelectedIndex, eDeliveryMode, eObjType, out eOptTarget)
                     ?? GetDefaultInfo();
                     this.DicTargetInfo[key] = info;
                 }

@@ -9,6 +9,8 @@ using Prilarix.Common;
 using Prilarix.Control;
 using QuaveNor.Feed.Lanmenia;
 using static QuaveNor.Ellanix.Account;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
+using MessageAlert = Prilarix.Control.JwMessageBox;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -167,7 +169,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				{
 					ModuleObjectiveAdd moduleObjectiveAdd = new ModuleObjectiveAdd();
 					AccItem account = AppConfig.AccountList.Find(a => a.Aid == id);
-					moduleObjectiveAdd.SetCondition(id, mOptTarget, mObjectiveType);
+					moduleObjectiveAdd.ConditionChanged(id, mOptTarget, mObjectiveType);
 					moduleObjectiveAdd.SetAccountItems(new List<AccItem>
 					{
 						account

@@ -18,6 +18,7 @@ using Prilarix.HuiChuan.Common;
 using System.Windows.Controls.Primitives;
 using Prilarix.HuiChuan.Helper;
 using Prilarix.HuiChuan.Bll;
+using EState = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

@@ -20,9 +20,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public SelectBoxData()
         {
-            ItemsSource = new List<ListBoxItem>();
+            ItemsSource = new List<JwSelectBoxItem>();
             InitializeComponent();
-            this.SelectBox.DeleteItemEvent += new Action<JwSelectBox, ListBoxItem>(SelectBox_DeleteItemEvent);
+            this.SelectBox.DeleteItem += new Action<JwSelectBox, JwSelectBoxItem>(SelectBox_DeleteItemEvent);
 
         }
 
@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             if (SelectBox.SelectedItems != null && SelectBox.SelectedItems.Count > 0)
             {
                 List<KeyValueItem> kvlist=new List<KeyValueItem>();
-                foreach (ListBoxItem item in SelectBox.SelectedItems)
+                foreach (JwSelectBoxItem item in SelectBox.SelectedItems)
                 {
                     // Every item's Tag is expected to be a KeyValueItem, as SetItemsSource creates
                     // them.
@@ -68,7 +68,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             return ResultFail("没有选择的值");
         }
 
-        public List<ListBoxItem> ItemsSource { get; set; }
+        public List<JwSelectBoxItem> ItemsSource { get; set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool KeyIsExits(object key)
@@ -93,7 +93,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // already in the list is skipped, but duplicates within items are not checked
                 // against each other.
                 if (clear || !KeyIsExits(item.Key))
-                   ItemsSource.Add(new ListBoxItem() { Content = item.Value, Tag = item });
+                   ItemsSource.Add(new JwSelectBoxItem(item, item));
             }
             RefreshItemSource();
         }
@@ -112,7 +112,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void SelectBox_DeleteItemEvent(JwSelectBox arg1, ListBoxItem arg2)
+        void SelectBox_DeleteItemEvent(JwSelectBox arg1, JwSelectBoxItem arg2)
         {
             // Refresh and the change event only happen when the item was actually in the list.
             if (ItemsSource.Remove(arg2))

@@ -64,6 +64,15 @@ namespace Prilarix.HuiChuan.Client.Controls
             return InitPopup(title, control, owner).ShowDialog() == true;
         }
 
+        // PopupShowDialog(title, control, owner, out data) (PlanCreateRules' group picker): the same dialog, giving the
+        // data of the popup's last submitted result (UserControlPopup.Result).
+        public static bool PopupShowDialog(string title, IUserControlPopup control, Window owner, out object data)
+        {
+            bool accepted = PopupShowDialog(title, control, owner);
+            data = (control as UserControlPopup)?.Result?.Data;
+            return accepted;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool PopupCustomShowDialog(string title, IUserControlPopup control, Window owner)
         {

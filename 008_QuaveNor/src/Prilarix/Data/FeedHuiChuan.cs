@@ -5,7 +5,7 @@ namespace Prilarix.Data
     // an underscore ("Material_Targeting") answering under that name as well.
 
     /// <summary> The HuiChuan database: <see cref="V3.HuiChuan"/>. </summary>
-    public class FeedHuiChuan : V3.HuiChuan
+    public partial class FeedHuiChuan : V3.HuiChuan
     {
         /// <summary> The account's index in the database named (the HuiChuan data database). </summary>
         public static V3.DBIndex GetIndex(long userId, long groupId, int plat, long accId, EDataBase dataBase) => GetDBIndex(userId, groupId, accId);
