@@ -88,6 +88,18 @@ namespace QuaveNor.Feed.Lanmenia
 		Story = 1073741830,
 		Xiaolv = 1073741831,
 		Template = 1073741832,
-		RsaMode = 1073741833
+		RsaMode = 1073741833,
+		// 033 objective/targeting editors: smart and keyword targeting are Smart and 关键词 (aliases); the site and fan
+		// delivery (ModuleObjective), specified and region targeting (NewTargetingEditor, DataHelper) and the delayed and
+		// real-time play (ObjectiveEditor) show no values; the powers of two that fit an int are used up, so they are
+		// numbered after the largest (a choice).
+		智能定向 = Smart,
+		[AttachBinderData("搜索模式")] 关键词定向 = 关键词,
+		Site = 1073741834,
+		Fan = 1073741835,
+		指定定向 = 1073741836,
+		地域定向 = 1073741837,
+		DelayPlay = 1073741838,
+		RealTime = 1073741839
 	}
 }

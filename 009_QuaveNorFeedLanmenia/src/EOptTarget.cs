@@ -127,6 +127,9 @@ namespace QuaveNor.Feed.Lanmenia
 		WebSendCnvCount = Conv,
 		FormSubmit = 表单,
 		WebBuyCnvCount = 196,
-		PageLink = 197
+		PageLink = 197,
+		// 033 ModuleObjective/NewTargetingEditor: visiting the website and the consult cost are Visit and Consult (aliases).
+		VisitWebsite = Visit,
+		咨询成本 = Consult
 	}
 }

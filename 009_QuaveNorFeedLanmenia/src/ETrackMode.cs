@@ -88,6 +88,18 @@ namespace QuaveNor.Feed.Lanmenia
 		Optimize = 32,
 		LearnAdjust = 33,
 		Auto = 34,
-		NotUse = 35
+		NotUse = 35,
+		// 033 ModuleObjective/ObjectiveEditor: a site conversion is the JF site's (锦帆建站), JS code the code monitoring,
+		// the webhook the web-page API, the promotion path the path monitoring, none not set (aliases); the system preset
+		// plan, easy monitoring, experience and none_max show no values, numbered after the largest (a choice).
+		SiteConvert = JfSite,
+		[AttachBinderData("代码监测")] JS代码 = CodeMonitoring,
+		[AttachBinderData("API")] Webhook监测 = WebpageApi,
+		[AttachBinderData("路径监测")] 推广路径 = PathMonitoring,
+		[AttachBinderData("未设置")] none = None,
+		系统预置方案 = 36,
+		EasyMonitor = 37,
+		Experience = 38,
+		none_max = 39
 	}
 }
