@@ -34,6 +34,20 @@ namespace Prilarix.Common
         public string[] Values { get; private set; }
 
         /// <summary>
+        /// The row's size in characters, the sum of its values' lengths (033 TestWindow batches its import by it;
+        /// what the size counts is a choice).
+        /// </summary>
+        public int Length
+        {
+            get
+            {
+                int length = 0;
+                foreach (var value in Values) length += value?.Length ?? 0;
+                return length;
+            }
+        }
+
+        /// <summary>
         /// The cell under a title. Several names address a column of a group ("Stat", "Show" is the
         /// column "Stat.Show"); where the file has no such column, the last name alone is used.
         /// </summary>

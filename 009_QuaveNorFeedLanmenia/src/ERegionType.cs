@@ -22,6 +22,9 @@ namespace QuaveNor.Feed.Lanmenia
 		// 033 ModuleTargetSelect: a package with no regions targets every region, unlimited (alias).
 		ALL = Unlimited,
 		// 033 TargetPackageControl: a package with no region list targets every region, unlimited (alias, as ALL).
-		AllRegion = Unlimited
+		AllRegion = Unlimited,
+		// 033 TargetRegions' province (按省: the province/city picker) and city (按市: the county picker) types (aliases, as 省级/区县).
+		Province = ProvAndCity,
+		City = Country
 	}
 }

@@ -17,6 +17,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
 using log4net;
+using EPlatform = Prilarix.Common.EPlatform;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using Config = Prilarix.Data.V3.Config;
+using Keyword = QuaveNor.Feed.Lanmenia.Keyword;
 
 namespace Prilarix.HuiChuan.Client
 {

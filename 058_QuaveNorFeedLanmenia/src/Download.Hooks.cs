@@ -13,5 +13,15 @@ namespace QuaveNor.Feed.Lanmenia
         public static event DataRoutedEventHandler<long> InsertSelectComponentEditEvent;
         public static event Func<Auth, long[], bool, int> DeleteTagEvent;
         public static event DataRoutedEventHandler<long> InsertSelectProcedualIdeaEditEvent;
+
+        // The call 033 TestWindow makes, in the 009 twin's form: the keyword hook's answer, 0 with no ids or no handler.
+        public static int InsertSelectKeywordEdit(Auth auth, params long[] datas)
+        {
+            if (datas == null)
+            {
+                return 0;
+            }
+            return InsertSelectKeywordEditEvent?.Invoke(auth, datas) ?? 0;
+        }
     }
 }

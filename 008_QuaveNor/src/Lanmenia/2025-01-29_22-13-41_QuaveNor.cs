@@ -22,7 +22,7 @@ namespace QuaveNor.Lanmenia
     }
 
     /// <summary>
-    /// Each value is a distinct power of two, 1 through 0x20, so styles can be OR-ed into one
+    /// Each value is a distinct power of two, 1 through 0x800, so styles can be OR-ed into one
     /// value; for example BigPic | Gif is 9.
     /// </summary>
     public enum ECreativeStyle
@@ -49,7 +49,15 @@ namespace QuaveNor.Lanmenia
         //
         // 摘要:
         //     竖版视频
-        VerticalVideo = 0x20
+        VerticalVideo = 0x20,
+        // 033 Controls/IdeaContent's layouts (单图小, 单图大, 三图, 文字, 双图 and its 720x1280 form): no file shows
+        // their values; numbered after the largest as the next powers of two (RULINGS 4, a choice).
+        FirstFloat = 0x40,
+        SecondFloat = 0x80,
+        SlideShow = 0x100,
+        Text = 0x200,
+        DoubleImageTextOnImage = 0x400,
+        SMultipartTeXT2 = 0x800
     }
 
     /// <summary>

@@ -15,6 +15,7 @@ using Path = System.IO.Path;
 using ELocalMateriayType = Prilarix.HuiChuan.Model.ELocalMateriayType;
 using MFileItem = Prilarix.LanmeNia.MFileItem;
 using EPlatform = QuaveNor.EPlatform;
+using IdeaContent = QuaveNor.Feed.Lanmenia.Model.IdeaContent;
 
 namespace Prilarix.HuiChuan.Client.Common
 {

@@ -695,7 +695,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// 获得一枚推广计划单元
         /// </summary>
         /// <returns></returns>
-        internal IdeaEdit GetIdeaEdit(long planId, long groupId, long videoId, IdeaContent ideaContent, IdeaGridItem creative)
+        internal IdeaEdit GetIdeaEdit(long planId, long groupId, long videoId, QuaveNor.Feed.Lanmenia.Model.IdeaContent ideaContent, IdeaGridItem creative)
         {
             // The creative and its IdeaContent must not be null. Monitor URLs, source, logo and
             // tag come from the row, so every creative of the row gets the same values. The

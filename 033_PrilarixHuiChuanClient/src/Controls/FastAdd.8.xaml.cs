@@ -239,7 +239,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // A missing group or plan id is sent as 0.
                 idea2.GroupId = fastAdd.Group.GroupId ?? 0;
                 idea2.PlanId = fastAdd.Plan.PlanId ?? 0;
-                idea2.Content = new IdeaContent();
+                idea2.Content = new QuaveNor.Feed.Lanmenia.Model.IdeaContent();
                 idea2.Content.Title = CsvImportHelper.HeadIsEmpty(idea.IdeaTitle);
 
                 // The text between the angle brackets in the title is matched against wildcard

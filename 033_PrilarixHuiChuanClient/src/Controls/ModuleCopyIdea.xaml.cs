@@ -739,7 +739,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
 
             var t_Content = m_IdeaData.Content;
-            var t_TarContent = new IdeaContent()
+            var t_TarContent = new QuaveNor.Feed.Lanmenia.Model.IdeaContent()
             {
                 Description = t_Content.Description,
                 HalfTitle = t_Content.HalfTitle,

@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             // The result is built from the target text blocks, not from targetIdea, so it reflects
             // whatever those blocks currently show.
-            var idea = new IdeaEdit() { Content = new IdeaContent() };
+            var idea = new IdeaEdit() { Content = new QuaveNor.Feed.Lanmenia.Model.IdeaContent() };
             idea.Content.Title = this.JwTextBlock_Target_SEMIdeaTitle.Text;
             idea.Content.Desctext = this.JwTextBlock_Target_Desc.Text;
             idea.Content.ShowUrl = this.JwTextBlock_Target_ShowUrl.Text;

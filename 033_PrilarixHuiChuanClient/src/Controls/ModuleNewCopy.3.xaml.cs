@@ -555,7 +555,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 #endregion
                 var ideaReaderItem = ideaReader.Read().Find((DataReaderItem item) => { return MyConvert.ToLong(item[Prilarix.Data.V3.HuiChuan.Idea.IdeaId]) == ideaId; });
-                IdeaContent content = new IdeaContent
+                QuaveNor.Feed.Lanmenia.Model.IdeaContent content = new QuaveNor.Feed.Lanmenia.Model.IdeaContent
                 {
                     Source = source,
                     Title = ideaTitle,

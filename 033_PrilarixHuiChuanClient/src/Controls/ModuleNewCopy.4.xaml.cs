@@ -81,7 +81,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 var editIdea = new IdeaEdit()
                 {
-                    Content = new IdeaContent()
+                    Content = new QuaveNor.Feed.Lanmenia.Model.IdeaContent()
                 };
                 // The freshly built IdeaEdit is discarded here: editIdea becomes the same object
                 // stored in the item's target value, so the assignments below change that stored

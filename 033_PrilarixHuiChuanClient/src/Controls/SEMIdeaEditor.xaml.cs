@@ -34,7 +34,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public Result<IdeaEdit> GetValue()
         {
             var model = new IdeaEdit();
-            model.Content = new IdeaContent();
+            model.Content = new QuaveNor.Feed.Lanmenia.Model.IdeaContent();
             model.Content.Title = JwTextBlock_Title.Text;
             model.Content.ShowUrl = JwTextBlock_ShowUrl.Text;
             model.Content.Desctext = JwTextBlock_Desc.Text;

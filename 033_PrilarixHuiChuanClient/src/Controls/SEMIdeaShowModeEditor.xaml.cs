@@ -32,7 +32,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public Result<IdeaEdit> GetValue()
         {
             var model = new IdeaEdit();
-            model.Content = new IdeaContent();
+            model.Content = new QuaveNor.Feed.Lanmenia.Model.IdeaContent();
             model.ShowMode = JwComboBox_ShowMode.GetSelectedKey<int>();
             // Unlike SEMIdeaEditor, no validation runs, so any selected mode is returned as
             // success.

@@ -3,6 +3,8 @@ using QuaveNor.Lanmenia;
 using System.Windows;
 using System.Windows.Controls;
 using Result = Prilarix.LanmeNia.Client.Controls.Result;
+using ITarget = Prilarix.HuiChuan.Client.Controls.IEditor;
+using ERegionType = QuaveNor.Feed.Lanmenia.ERegionType;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

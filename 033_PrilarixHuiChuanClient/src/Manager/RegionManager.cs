@@ -15,13 +15,13 @@ namespace Prilarix.HuiChuan.Client.Manager
             {
                 // Parsed only once; later calls skip the whole block, so AllRegions is filled a
                 // single time as long as regions stays non-null.
-                regions = MyJson.Deserialize<List<MaterialService.ProvinceTree>>(QuaveNor.Lanmenia.Api.AdManage.RegionManager.regionJson);
+                regions = MyJson.Deserialize<List<MaterialService.ProvinceTree>>(Prilarix.HuiChuan.Client.Common.Resources.v3);
                 foreach (MaterialService.ProvinceTree item in regions)
                 {
                     List<long> children = null;
                     // A province with no cities keeps Children null rather than an empty list.
                     if (item.cityList.Length > 0)
-                        children = item.cityList.Select(p => p.value.Value).ToList();
+                        children = item.cityList.Select(p => (long)p.value.Value).ToList();
                     AllRegions.Add(new Controls.UnionSelectItem() { Name = item.name, Id = item.value.Value, Level = 0, Parent = 0, Children = children });
 
                     // Cities go right after their province, so the flat list reads province, its
@@ -38,7 +38,7 @@ namespace Prilarix.HuiChuan.Client.Manager
         {
             if (countyRegions == null)
             {
-                countyRegions = MyJson.Deserialize<List<MaterialService.CountyTree>>(QuaveNor.Lanmenia.Api.AdManage.RegionManager.regionJson);
+                countyRegions = MyJson.Deserialize<List<MaterialService.CountyTree>>(Prilarix.HuiChuan.Client.Common.Resources.v3);
                 // Top-level nodes start at level 0 with parent 0, the same root marker Init uses.
                 AddCountyChild(countyRegions.ToArray(), 0, 0);
             }
@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                 List<long> children = null;
                 if (item.children != null && item.children.Length > 0)
                 {
-                    children = item.children.Select(p => p.value.Value).ToList();
+                    children = item.children.Select(p => (long)p.value.Value).ToList();
                     // Children are added before their parent, so a county comes ahead of its city
                     // and a city ahead of its province, the reverse of AllRegions.
                     AddCountyChild(item.children, (int)item.value.Value, level + 1);

@@ -74,6 +74,8 @@ namespace QuaveNor
         Down = Download,
         账户下载 = Download,
         下载写入 = Download,
+        // 033 TestWindow reads its account's keywords from the platform with DataOperation.GetFromServer: a download (same meaning).
+        GetFromServer = Download,
         // 036 PlanControl refreshes a plan's groups with Group.List(..., DataOperation.刷新子项): no member of that meaning, numbered after Download.
         刷新子项 = 16,
         // 003 Kuaishou Hosting lists and reads its projects with DataOperation.Query: a query (same meaning).

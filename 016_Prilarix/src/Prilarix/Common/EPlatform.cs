@@ -109,6 +109,8 @@ namespace Prilarix.Common
     [AttachBinderData("超级汇川")] Hc = HuiChuan,
     // 033 UploadTemplateManager's name for HuiChuan.
     [AttachBinderData("超级汇川")] EtHuiChuan = HuiChuan,
+    // 033 TestWindow's name for the HuiChuan platform it reads from (the same platform).
+    [AttachBinderData("超级汇川")] HuichuanWeb = HuiChuan,
     // Names 024 (SEM DataMethods) uses, each the platform its name plainly says: BD/BaiDu Baidu, velsalix Velsalix,
     // SheMa (神马) Velsalix, Soaguo Sogou, Douyin the Douyin platform (DouYinFeed).
     [AttachBinderData("百度搜索")] BD = Baidu,

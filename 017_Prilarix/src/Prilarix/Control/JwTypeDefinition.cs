@@ -535,7 +535,9 @@ namespace Prilarix.Control {
 		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
 		KeyValue = Custom,
 		// 013 SmartCreate ProgrammedIdea's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
-		Jw = Custom
+		Jw = Custom,
+		// 033 Controls/IdeaContent's image, video and word package pickers (title, count and search, as InputAndItems) (RULINGS 4: alias).
+		Image = InputAndItems
 	}
 
 	public enum JwTabControlSizeTag {

@@ -32,7 +32,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules.CopySEMIdeaEditor
             // Only the four text fields are read here; ShowMode from the combo box is not copied
             // into the result.
             IdeaEdit data = new IdeaEdit();
-            data.Content = new IdeaContent();
+            data.Content = new QuaveNor.Feed.Lanmenia.Model.IdeaContent();
             data.Content.Title = JwTextBlock_Title.Text;
             data.Content.ShowUrl = JwTextBlock_ShowUrl.Text;
             data.Content.Desctext = JwTextBlock_Desc.Text;

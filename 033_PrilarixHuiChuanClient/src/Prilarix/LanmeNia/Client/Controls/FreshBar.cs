@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using SearchKey = Prilarix.Data.V3.SearchKey;
 using UserControlPopup = Prilarix.HuiChuan.Client.Controls.UserControlPopup;
+using Logger = AppLogging.Logger;
 
 namespace Prilarix.LanmeNia.Client.Controls
 {

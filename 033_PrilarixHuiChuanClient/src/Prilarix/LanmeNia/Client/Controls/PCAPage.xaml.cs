@@ -5,6 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Prilarix.LanmeNia.Client.Manager;
+using UnionSelectItem = Prilarix.HuiChuan.Client.Controls.UnionSelectItem;
+using RegionManager = Prilarix.HuiChuan.Client.Manager.RegionManager;
 namespace Prilarix.LanmeNia.Client.Controls
 {
     /// <summary>

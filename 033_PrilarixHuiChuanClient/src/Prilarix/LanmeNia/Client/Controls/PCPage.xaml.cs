@@ -1,5 +1,7 @@
 using Prilarix.Common;
 using Prilarix.LanmeNia.Client.Manager;
+using UnionSelectItem = Prilarix.HuiChuan.Client.Controls.UnionSelectItem;
+using RegionManager = Prilarix.HuiChuan.Client.Manager.RegionManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,0 +1,14 @@
+namespace Prilarix.HuiChuan.Client.Controls
+{
+    public partial class TargetRegions
+    {
+        /// <summary>
+        /// The screen's hidden messages (Res.*, RULINGS 1): each answers the project's placeholder, "#" and its key.
+        /// </summary>
+        private static class Res
+        {
+            internal static string Error_ControlBindFail => "#" + nameof(Error_ControlBindFail);
+            internal static string Error_SelectRegions => "#" + nameof(Error_SelectRegions);
+        }
+    }
+}
