@@ -25,6 +25,9 @@ namespace QuaveNor.Feed.Lanmenia
 		AllRegion = Unlimited,
 		// 033 DataHelper's default targetings: every region (全部) is All, the whole country (全国) ALLChina (aliases).
 		全部 = All,
-		全国 = ALLChina
+		全国 = ALLChina,
+		// 033 TargetRegions' province (按省: the province/city picker) and city (按市: the county picker) types (aliases, as 省级/区县).
+		Province = ProvAndCity,
+		City = Country
 	}
 }

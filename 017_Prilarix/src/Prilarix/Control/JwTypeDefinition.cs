@@ -539,7 +539,9 @@ namespace Prilarix.Control {
 		// 013 ModuleEditProcedural's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
 		check = Custom,
 		// 033 Plan/PlanCreateControl's group field (showing the chosen groups, as OnlyItems) (RULINGS 4: alias).
-		JFTag = OnlyItems
+		JFTag = OnlyItems,
+		// 033 Controls/IdeaContent's image, video and word package pickers (title, count and search, as InputAndItems) (RULINGS 4: alias).
+		Image = InputAndItems
 	}
 
 	public enum JwTabControlSizeTag {
