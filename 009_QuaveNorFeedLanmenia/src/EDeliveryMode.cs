@@ -75,6 +75,8 @@ namespace QuaveNor.Feed.Lanmenia
 		Accelerate = ACCELERATED,
 		Uniform = Standard,
 		// 033 ModuleSetPrice: the automatic bid mode beside Manual; no value shown, the next power of two.
-		Auto = 1073741824
+		Auto = 1073741824,
+		// 033 StampParser's plans of the OCPM mode: no value shown, the last free bit (bit 31).
+		OCPM = int.MinValue
 	}
 }

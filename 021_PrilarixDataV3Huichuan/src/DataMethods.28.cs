@@ -238,7 +238,7 @@ namespace Prilarix.Data.V3.Huichuan
         /// <summary>
         /// 重置报表索引
         /// </summary>
-        [METHOD(OPTIONS.NoInlining)] public void ResetReportIndexEvent(Auth auth, DateTime sDate, DateTime eDate, EReportType[] datas) {
+        [METHOD(OPTIONS.NoInlining)] public void ResetReportIndexEvent(Auth auth, DateTime sDate, DateTime eDate, params EReportType[] datas) {
             // Only the requested report types are read; a null array reads every type for this
             // account.
             Dictionary<EReportType, ReportIndex> indexes = GetReportIndexEvent(auth, datas);

@@ -7,10 +7,12 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Prilarix.Common;
 using EPlatform = Prilarix.Common.EPlatform;
-using Log = QuaveNor.Model.Log;
 
 namespace Prilarix.Data.V3.Toutiao
 {
+    // Inside the namespace, so that it comes before the namespace Prilarix.Data.V3.Log (033 ReportAnxinControl's log).
+    using Log = QuaveNor.Model.Log;
+
     public partial class DataMethods
     {
         #region 列出指定素材的基础信息(专有方法)

@@ -14,5 +14,8 @@ namespace Prilarix.HuiChuan
     COPY = Copy,
     // 033 ConvControl's name for the edit permission before it edits a conversion.
     ConvEdit = Editor,
+    // 033 ReportAnxinControl's (analysis) and ReportMaterialControl's (report) permissions: no value shown, the next numbers.
+    Analysis = 4,
+    Report = 5,
   }
 }

@@ -61,6 +61,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         // progress.OpenResult(count, failed, file, title, tip) (ModuleBatchAddAction's template export): the result, as Complete hands it on.
         internal void OpenResult(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => RequrtMessageERo(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
 
+        // progress.CompleteCallback(count, failed, file, title, tip) (ReportAnxinControl's exports) and progress.FinishTask(...)
+        // (ReportMaterialControl's export): the result, as OpenResult shows it.
+        internal void CompleteCallback(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => RequrtMessageERo(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
+
+        internal void FinishTask(int sucessCount, int failedCount, string openFolder, string markInfoForTrack, string tip) => RequrtMessageERo(sucessCount, failedCount, openFolder, markInfoForTrack, tip);
+
         internal void Cancel()
         {
             _progress?.Cancel();

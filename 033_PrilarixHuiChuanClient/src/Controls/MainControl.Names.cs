@@ -10,5 +10,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         // pVKWOIr2mUB (ModuleImageUpload, to preselect its account): the same tree filter under its hidden name.
         internal List<MLeftTreeFilter> pVKWOIr2mUB => this.treeFilters;
+
+        // m_Materials (ModuleLogoUpload): the accounts chosen in the left tree, whose first the upload preselects.
+        internal List<MLeftTreeFilter> m_Materials => this.treeFilters;
     }
 }

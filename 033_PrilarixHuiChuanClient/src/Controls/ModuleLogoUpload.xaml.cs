@@ -15,6 +15,9 @@ using Prilarix.HuiChuan.Client.Controls;
 using System.IO;
 using System.Windows.Threading;
 using System.Collections.ObjectModel;
+using MFile = QuaveNor.FileManager;
+using MFileInfo = QuaveNor.MFileInfo;
+using Logger = Prilarix.HuiChuan.Client.LogManager;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {

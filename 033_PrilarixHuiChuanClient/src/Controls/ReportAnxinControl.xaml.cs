@@ -27,6 +27,7 @@ using System.Globalization;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     using HuiChuan = Prilarix.Data.V3.HuiChuan;
+    using AnxinReportItem = QuaveNor.Ellanix.V4.AnxinReportItem;
 
     /// <summary>
     /// ReportAnxinControl.xaml 的交互逻辑
@@ -384,7 +385,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             JwDataGrid_ReportPlanAnxin.LoadData = LoadPlanData;
             JwDataGrid_ReportPlanAnxin.SearchWatermark = "账户名称或账号或计划名称";
             //计划表
-            JwDataGrid_ReportPlanAnxin.SearchUnique = QuaveNor.ReportType.OcpcConsumeAlert.ToString() + 307;
+            JwDataGrid_ReportPlanAnxin.SearchUnique = QuaveNor.EReportType.OcpcConsumeAlert.ToString() + 307;
 
             Button_Export_Plan.Click += new RoutedEventHandler(CallBackBtnExport_Plan);
             Button_LookReport.Click += new RoutedEventHandler(CallBackLook);
@@ -406,7 +407,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             JwDataGrid_ReportAccountAnxin.LoadData = LoadData;
             JwDataGrid_ReportAccountAnxin.SearchWatermark = "账户名称或账号";
 
-            JwDataGrid_ReportAccountAnxin.SearchUnique = QuaveNor.ReportType.OcpcCostReport.ToString() + 307;
+            JwDataGrid_ReportAccountAnxin.SearchUnique = QuaveNor.EReportType.OcpcCostReport.ToString() + 307;
 
             Button_ExportAccount.Click += new RoutedEventHandler(CallBackBtnExport_Account);
 
@@ -850,7 +851,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                 };
 
-                InvokeHelper.BeginInvoke(QuaveNor.Ellanix.HistoryTask.OpenHistoryTasks);
+                InvokeHelper.BeginInvoke(QuaveNor.Ellanix.V4.HistoryTask.OpenHistoryTasks);
             }
             catch (Exception ex)
             {

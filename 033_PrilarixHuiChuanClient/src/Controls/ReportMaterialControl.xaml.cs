@@ -19,6 +19,9 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using CustomerMessageBox = Prilarix.Control.JwMessageBox;
+using HistoryTask = QuaveNor.Ellanix.V4.HistoryTask;
+using UIHelper = Prilarix.HuiChuan.Client.Common.UIHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
@@ -657,7 +660,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     var sqlCol = val.Value;
                     // Keys with no database column are left out of the query.
-                    if (sqlCol == null)
+                    if (sqlCol is null)
                         continue;
 
                     // Rows for the same md5 may carry different names, and MAX picks one of them.
@@ -790,7 +793,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         continue;
                     }
                     Column sqlCol = val.Value;
-                    if (sqlCol == null)
+                    if (sqlCol is null)
                         continue;
 
                     if (val.Key == "filename")
@@ -1114,7 +1117,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     // Saves the range used, once the build call has returned.
                     Data.V3.Xiaolu.DataManager.Methods.SetMaterialReportConfigEvent(
-                        new SDK.Xiaolu.Model.MaterialReportItem
+                        new SDK.Ellanix.V4.MaterialReportItem
                         {
                             StartDate = reportItem.StartDate,
                             EndDate = reportItem.EndDate,

@@ -38,4 +38,11 @@ namespace Prilarix.Data.V3.Xiaolu
     {
         internal static long UserId => Prilarix.Data.V3.Ellanix.DataCache.UserId;
     }
+
+    // Data.V3.Xiaolu.DataManager.Methods (ReportMaterialControl: its export folder and report range): the Ellanix
+    // data layer's methods, which hold them.
+    internal static class DataManager
+    {
+        internal static Prilarix.Data.V3.Ellanix.DataMethods Methods => Prilarix.Data.V3.Ellanix.DataManager.Methods;
+    }
 }

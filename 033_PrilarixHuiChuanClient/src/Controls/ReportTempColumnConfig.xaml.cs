@@ -217,7 +217,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             CheckAccountNum();
         }
 
-        public void SetAccounts(Dictionary<long, string> dicSelectedAccount)
+        public void SetAccounts(Dictionary<long, string> dicSelectedAccount = null)
         {
             try
             {

@@ -133,6 +133,10 @@ namespace QuaveNor
         // 033 ConvControl re-lists an account's conversions with DataOperation.Modify (an update) and VideoControl reads a
         // video's account with DataOperation.查看 (a read): the members of the same meaning.
         Modify = Update,
-        查看 = Read
+        查看 = Read,
+        // 033 ReportAnxinControl resets its report index with DataOperation.Downloading, and 033 CreateReport with
+        // DataOperation.EDataOperation查 (a query): the members of the same meaning.
+        Downloading = Download,
+        EDataOperation查 = Select
     }
 }

@@ -698,5 +698,9 @@ namespace QuaveNor
         // 033 RegionReportControl's and SearchWordReportControl's report kinds: no value shown and no member of plainly the same meaning, numbered after the largest.
         mReport = 300001011, mReportArea = 300001012, keyWordReport = 300001013, keyWordReportArea = 300001014, accountDetailReport = 300001015,
         SearchIndex_Monitor = 300001016, SearchIndex_Hour_Monitor = 300001017,
+        // 033 ReportAnxinControl's names of the Anxin reports (its plan grid reads the paid report, its account grid the
+        // pay-cost report) and 033 CreateReport's campaign (plan) report: the same reports.
+        OcpcPaidReport = OcpcPaid, OcpcPayCostReport = OcpcPayCost, OcpcConsumeAlert = OcpcPaid, OcpcCostReport = OcpcPayCost,
+        queryCampaignV4 = Plan,
     }
 }

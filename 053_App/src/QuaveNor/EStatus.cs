@@ -122,5 +122,7 @@ namespace QuaveNor
         NoPermission = AuthFail,
         // 033 UploadTemplateManager's name for Success.
         EOk = Success,
+        // 033 ModuleLogoUpload takes an upload whose status is none (no error) as done: Success.
+        none = Success,
     }
 }

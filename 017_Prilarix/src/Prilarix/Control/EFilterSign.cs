@@ -431,5 +431,10 @@ public enum EFilterSign
 	EnumEmpty = 200,
 	EnumEqual = 201,
 	BitmapEmpty = 202,
-	BitmapIn = 203
+	BitmapIn = 203,
+	// 033 ReportHourControl's names for the contains, equal, starts-with and ends-with signs.
+	[AttachBinderData("包含")] IsContain = Contain,
+	[AttachBinderData("等于")] IsEqual = Equal,
+	[AttachBinderData("以...开始")] IsStartWith = StartsWith,
+	[AttachBinderData("以...结尾")] IsEndWith = EndsWith
 }

@@ -153,7 +153,11 @@ namespace Prilarix.Control {
 		NoCheck = Reset,
 		AndOR = Reset,
 		None = Reset,
-		NONE = Reset
+		NONE = Reset,
+		// 033 ReportHourControl's load types: the plain load that keeps the grid's rows (a sort), and the load that
+		// applies the column filters (a filter).
+		Default = Sort,
+		PageLoad = Filter
 	}
 
 	/// <summary>

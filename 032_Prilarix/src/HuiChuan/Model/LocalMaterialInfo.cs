@@ -896,7 +896,10 @@ namespace Prilarix.HuiChuan.Model
         video = Video, ImageVideo = Video, 自编辑视频组 = Video,
         // 033 SmartCreate ProceduralIdeaContent's names (aliases): the single picture, the short-title picture group and the
         // titles (super creative tool) kinds.
-        SingleImage = Pic, ShortTitleImageGroup = ThreePic, TitlesAndSuperTool = Titles
+        SingleImage = Pic, ShortTitleImageGroup = ThreePic, TitlesAndSuperTool = Titles,
+        // 033 StampParser's image and H5 material sizes: no value shown, numbered after the largest.
+        Image = 4,
+        Htnl5 = 5
     }
 
     /// <summary>

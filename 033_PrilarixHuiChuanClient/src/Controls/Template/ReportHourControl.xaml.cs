@@ -18,44 +18,15 @@ using Prilarix.HuiChuan.Client.Controls.Modules;
 using Prilarix.HuiChuan.Client.Controls.Template.Controls;
 using Prilarix.HuiChuan.Client.Controls.SmartCreate;
 using Prilarix.HuiChuan.Common;
+using EDialogResult = Prilarix.HuiChuan.Client.Controls.ResultState;
 
 namespace Prilarix.HuiChuan.Client.Controls.Template {
-    public class ReportHourControl : MainControlContent, IComponentConnector, IStyleConnector {
+    public partial class ReportHourControl : MainControlContent, IComponentConnector {
         private List<ReportHourTempItem> _templateList = new List<ReportHourTempItem>();
 
         private Dictionary<long, string> _bindingAccounts;
 
         private JwDataGridCondition _lastCondition;
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [CompilerGenerated]
-        internal JwDataGrid JwDataGrid_Content;
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [CompilerGenerated]
-        internal JwButtonImage Button_Add;
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [CompilerGenerated]
-        internal JwButtonImage Button_Copy;
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [CompilerGenerated]
-        internal JwButtonImage Button_Export;
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [CompilerGenerated]
-        internal JwButtonImage Button_Delete;
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [CompilerGenerated]
-        internal ReportControl Control_SeniorReport_ColumnSet;
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [CompilerGenerated]
-        internal JwDataGridTemplateColumn Column_Template;
-
-        private bool _contentLoaded;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ReportHourControl() {
@@ -455,72 +426,6 @@ namespace Prilarix.HuiChuan.Client.Controls.Template {
                     concurrentDictionary.TryAdd(keyValuePair.Key, new ConcurrentDictionary<long, List<long>>());
 
             return concurrentDictionary;
-        }
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public void InitializeComponent() {
-            if (_contentLoaded) return;
-
-            _contentLoaded = true;
-            var resourceLocator = new Uri("/Prilarix.HuiChuan.Client.Controls;component/template/reporthourcontrol.xaml", UriKind.Relative);
-            Application.LoadComponent(this, resourceLocator);
-        }
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal Delegate _CreateDelegate(Type a, string b) {
-            return Delegate.CreateDelegate(a, this, b);
-        }
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target) {
-            switch (connectionId) {
-                case 1:
-                    JwDataGrid_Content = (JwDataGrid)target;
-                    break;
-                case 2:
-                    Button_Add = (JwButtonImage)target;
-                    break;
-                case 3:
-                    Button_Copy = (JwButtonImage)target;
-                    break;
-                case 4:
-                    Button_Export = (JwButtonImage)target;
-                    break;
-                case 5:
-                    Button_Delete = (JwButtonImage)target;
-                    break;
-                case 6:
-                    Control_SeniorReport_ColumnSet = (ReportControl)target;
-                    break;
-                case 8:
-                    Column_Template = (JwDataGridTemplateColumn)target;
-                    break;
-                default:
-                    _contentLoaded = true;
-                    break;
-            }
-        }
-
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [DebuggerNonUserCode]
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void IStyleConnector.Connect(int connectionId, object target) {
-            switch (connectionId) {
-                case 7:
-                    ((JwButton)target).Click += Btn_Edit_Click;
-                    break;
-                case 9:
-                    ((JwButton)target).Click += Btn_SetAccount_Click;
-                    break;
-            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -10,6 +10,8 @@ using static QuaveNor.BelnoDex.Material;
 using QuaveNor.Thumbnail;
 using static QuaveNor.Ellanix.Account;
 using HcDb = Prilarix.Data.V3.HuiChuan;
+using EDeliveryMode = QuaveNor.Feed.Lanmenia.EDeliveryMode;
+using LogUtil = App.LogUtil;
 
 namespace Prilarix.HuiChuan.Client.Windows.Material
 {

@@ -23,6 +23,11 @@ using JwComboBoxItem = Prilarix.Control.JwComboBoxItem;
 using DownProgressType = QuaveNor.Report.DownProgressType;
 using DownState = QuaveNor.Report.DownState;
 using DownLoadReportItem = QuaveNor.Report.DownLoadReportItem;
+using DataManager = Prilarix.Data.V3.Huichuan.DataManager;
+using EPlatform = Prilarix.Common.EPlatform;
+using EReportType = QuaveNor.EReportType;
+using InvokeHelper = Prilarix.Control.InvokeHelper;
+using ThreadPoolHelper = Prilarix.LanmeNia.ThreadPoolHelper;
 
 namespace Prilarix.HuiChuan.Client.Controls.Template.Controls
 {
