@@ -100,6 +100,8 @@ namespace QuaveNor.Feed.Lanmenia
 		指定定向 = 1073741836,
 		地域定向 = 1073741837,
 		DelayPlay = 1073741838,
-		RealTime = 1073741839
+		RealTime = 1073741839,
+		// 033 StampParser's plans of the OCPM mode: no value shown, the last free bit (bit 31).
+		OCPM = int.MinValue
 	}
 }
