@@ -1,7 +1,7 @@
 // Written because the part lacks the basic report screen that MainControl names: the plainest one its
 // callers imply (the date range and report type MainControl reads, RefreshData for the selected
-// accounts, RefreshColumnSet after the column dialog). The account report shows its grid
-// (BaseReport_AccountStatic); the part holds no grid for the other report types.
+// accounts, RefreshColumnSet after the column dialog). The account and group reports show their grids
+// (BaseReport_AccountStatic, BaseReport_GroupStatic); the part holds no grid for the other report types.
 using System;
 using System.Collections.Generic;
 using Prilarix.Control;
@@ -15,6 +15,7 @@ namespace Prilarix.TouTiao.Client.Controls
     public partial class BaseReportControl : MainControlContent
     {
         private BaseReport_AccountStatic _AccountReport;
+        private BaseReport_GroupStatic _GroupReport;
 
         public BaseReportControl()
         {
@@ -41,7 +42,9 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             _SDate = this.JwCalendarFrame_SelectRange.SelectedStartDate;
             _EDate = this.JwCalendarFrame_SelectRange.SelectedEndDate;
-            this.ContentControl_Report.Content = this.JwGroupBox_ReportType.GetSelectedKey<int>() == 0 ? (_AccountReport ?? (_AccountReport = new BaseReport_AccountStatic())) : null;
+            int reportType = this.JwGroupBox_ReportType.GetSelectedKey<int>();
+            this.ContentControl_Report.Content = reportType == 0 ? (_AccountReport ?? (_AccountReport = new BaseReport_AccountStatic()))
+                : reportType == 1 ? (_GroupReport ?? (_GroupReport = new BaseReport_GroupStatic())) : (object)null;
             (this.ContentControl_Report.Content as MainControlContent)?.RefreshData(_SDate, _EDate, _Device, SelectTreeItems);
         }
 

@@ -694,6 +694,11 @@ namespace Prilarix.TouTiao.Client.Controls
         }
 
         /// <summary>
+        /// The tree's accounts in the form ModuleVideoUpload reads them (ClientInfos[0].accId): GetAllLeftAccs.
+        /// </summary>
+        internal List<MLeftTreeFilter> ClientInfos => GetAllLeftAccs().Select(x => new MLeftTreeFilter { accId = x.AccountId }).ToList();
+
+        /// <summary>
         /// 菜单变化
         /// </summary>
         /// <param name="sender"></param>

@@ -116,7 +116,9 @@ namespace Prilarix.TouTiao.Client.Controls
         // 065 ModuleConvert's Android-and-iOS landing (RULINGS 4: after the largest).
         Both = 8,
         // 065 ModuleConvertBid's Android-and-iOS landing, as Both (RULINGS 4: alias).
-        AndIOS = Both
+        AndIOS = Both,
+        // 065 ModulePolicySelect's second Android landing, the direct download (RULINGS 4: after the largest).
+        AndroidDirect = 9
     }
 
     /// <summary>

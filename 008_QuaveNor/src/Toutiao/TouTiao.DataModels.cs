@@ -418,6 +418,8 @@ namespace QuaveNor.Toutiao
 		Application = APP,
 		// 065 ModuleTargetSelect's iOS landing (RULINGS 4: after the largest; its Android landing is Android above).
 		IOS = 21,
+		// 065 ModulePolicySelect's web landing, the one it queries for every landing but the app (RULINGS 4: alias of LINK).
+		[AttachBinderData("销售线索收集")] WAP = LINK,
 		// 065 ModuleConvert's ad link as LINK (alias); its app landing numbered after the largest (RULINGS 4).
 		AdLink = LINK,
 		Landing = 22,

@@ -71,6 +71,8 @@ namespace QuaveNor
         // 033 ModuleIdeaContentNew: its recent-video folder, the video type
         TypeVideo = Video,
         // 033 UploadTemplateManager: the folder of the day's downloaded app pictures; no value shown, numbered after the largest.
-        EToday = 287
+        EToday = 287,
+        // 065 ModuleVideoUpload: the cache folder its video covers go to; no value shown, numbered after the largest.
+        Catch = 288
     }
 }

@@ -88,6 +88,8 @@ namespace QuaveNor
         Faild = Fail,
         // 036 GroupControl's batch edits check a reply with Right: the value of Success.
         Right = Success,
+        // 065 ModuleVideoUpload checks its upload with SUCCEED: the same state.
+        SUCCEED = Success,
         // The Kuaishou feed (003 BasicApi) names: Error, the failed call that is retried once after a token
         // reset (= Fail); ErrorToUser, a failure whose answer (and Data) is meant for the user: no member of
         // that meaning and no value shown, so the next number.

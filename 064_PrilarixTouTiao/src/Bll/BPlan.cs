@@ -78,7 +78,7 @@ namespace Prilarix.TouTiao.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectList(long accId, long planId, SqlColumn[] columns)
+        public static DataReader SelectList(long accId, long planId, params SqlColumn[] columns)
         {
             Command command = Tables.PlanList.Select(columns);
             // Both joins hang off PlanList and are inner, so a plan missing its Plan or PlanIdea

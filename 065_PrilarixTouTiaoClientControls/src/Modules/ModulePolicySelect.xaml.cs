@@ -15,9 +15,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows;
+// The industry reader is BIdea.GetThirdIndustry (the account's stored industry at level 3); the log is the
+// TouTiao log; the plan schedule is the TouTiao one the schedule editors keep (Models.ModuleScheduleValue).
+using ModuleVariable = global::Prilarix.TouTiao.Log;
+using PlanSchedule = global::QuaveNor.Model.PlanTtSchedule;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
+    using TouTiao = global::Prilarix.Data.V3.TouTiao;
+
 	public partial class ModulePolicySelect : UserControlPopup, IResultFilter<List<BatchAddPolicyGridItem>>
 	{
         #region 参数
@@ -105,11 +111,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 returnvalue = ConvertType(group.Parent.ConvertToLong(), item.Key.ConvertToLong());
                 // The industry description is looked up per account, using the third-level
                 // industry id stored on the plan's creative.
-                var description = MyBll.行业()
-                    .查询行业(group.Parent.ConvertToLong(),
+                var description = BIdea.GetThirdIndustry(group.Parent.ConvertToLong(),
                     returnvalue.IndustryData.Id,
-                    Prilarix.Data.V3.TouTiao.Industry.Level,
-                    SqlEqual.等于,
                     3);
                 // When no description row matches, Desc keeps whatever the conversion left in it.
                 if (description.Count > 0)

@@ -16,6 +16,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
+// The names this screen meets twice among its usings, and its log: the QuaveNor config and file readers, the
+// common platform, the TouTiao log.
+using Config = QuaveNor.Config;
+using EPlatform = Prilarix.Common.EPlatform;
+using FileManager = QuaveNor.FileManager;
+using MyLogManager = Prilarix.TouTiao.Log;
 
 namespace Prilarix.TouTiao.Client.Controls.Modules
 {
@@ -375,7 +381,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         ControlManager.VideoControl.RefreshData();
                     }), this, true, DispatcherPriority.Normal);
                 }
-                return Result.Success<bool>(ishave);
+                return Result.Success(ishave);
             }
             catch (Exception ex)
             {

@@ -98,6 +98,16 @@ namespace Prilarix.Data.V3
             chlid = null;
         }
 
+        /// <summary>
+        /// A report column named by its field alone (064 BGroupReport's lists: name, cell type, flag, title,
+        /// description): the plain column of that name, as new Column(name) selects it, under its title.
+        /// </summary>
+        public SqlColumn(string name, SqlColumnType type, bool flag, string title, string description)
+            : this(SqlFunction.NONE, new Column(name, type == SqlColumnType.Day ? DataType.Date : DataType.Text))
+        {
+            Title = title;
+        }
+
         internal SqlColumn(SqlFunction function, SqlColumn child)
             : this(function, child, null)
         {
