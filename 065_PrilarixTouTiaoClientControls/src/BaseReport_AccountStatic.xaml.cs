@@ -18,7 +18,7 @@ namespace Prilarix.TouTiao.Client.Controls
             InitializeComponent();
             Command command = TouTiaoDb.AccountReportStatis.Select(BAccountReport.DisplayBaseStaticColumn.Values.Concat(new SqlColumn[] { TouTiaoDb.Account.AccountName }).ToArray());
             command.InnerJoin(TouTiaoDb.Account, new ColumnPair(TouTiaoDb.AccountReportStatis.AccountId, TouTiaoDb.Account.AccountId));
-            InitReportGrid<BaseReportAccountStaticItem>(this.JwDataGrid_Report, TouTiaoDb.AccountReportStatis, command);
+            InitReportGrid<BaseReportAccountStaticItem>(this.JwDataGrid_Report, TouTiaoDb.AccountReportStatis, command, TouTiaoDb.AccountReportStatis.AccountId);
         }
 
         public override void RefreshData()

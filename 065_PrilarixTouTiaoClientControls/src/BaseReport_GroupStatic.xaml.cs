@@ -19,7 +19,7 @@ namespace Prilarix.TouTiao.Client.Controls
             Command command = TouTiaoDb.GroupReportStatis.Select(TouTiaoDb.GroupReportStatis.GetSqlColumns().Concat(new SqlColumn[] { TouTiaoDb.GroupList.GroupName, TouTiaoDb.Account.AccountName }).ToArray());
             command.InnerJoin(TouTiaoDb.GroupList, new ColumnPair(TouTiaoDb.GroupReportStatis.GroupId, TouTiaoDb.GroupList.GroupId));
             command.InnerJoin(TouTiaoDb.Account, new ColumnPair(TouTiaoDb.GroupList.AccountId, TouTiaoDb.Account.AccountId));
-            InitReportGrid<BaseReportGroupStaticItem>(this.JwDataGrid_Report, TouTiaoDb.GroupReportStatis, command);
+            InitReportGrid<BaseReportGroupStaticItem>(this.JwDataGrid_Report, TouTiaoDb.GroupReportStatis, command, TouTiaoDb.GroupReportStatis.GroupId);
             DayProvider = GetDayText;
         }
     }

@@ -18,13 +18,14 @@ namespace Prilarix.TouTiao.Client.Controls
 
         /// <summary>
         /// Binds the grid to the command's rows as TItem rows; table is the report table the
-        /// command reads, whose day range (or statistics) the selected dates give.
+        /// command reads, whose day range (or statistics) the selected dates give; primaryKeys are the
+        /// row's key columns where the table names none (the summary tables).
         /// </summary>
-        protected void InitReportGrid<TItem>(ExGridData grid, Table table, Command command) where TItem : ExGridDataItem, new()
+        protected void InitReportGrid<TItem>(ExGridData grid, Table table, Command command, params Column[] primaryKeys) where TItem : ExGridDataItem, new()
         {
             _Grid = grid;
             _Table = table;
-            _SearchCache = new SearchCache(command);
+            _SearchCache = new SearchCache(command, primaryKeys);
             grid.GetSearchIndex = GetIndexs;
             grid.LoadData = c => _SearchCache.GetIndexs<TItem>(GetIndexs(c));
             grid.InitDataGrid(_SearchCache);

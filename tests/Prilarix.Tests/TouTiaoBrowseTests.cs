@@ -102,6 +102,29 @@ namespace Prilarix.Tests
             }
         }
 
+        // The 推广组 summary report (BaseReportControl's report type 1, BaseReport_GroupStatic): for the tree's account
+        // the group summary table is rolled up over the selected days at the account's database, and the grid's cache
+        // reads its rows, joined to the group and account names, as BaseReportGroupStaticItem.
+        [Fact]
+        public void GroupSummaryReport_RollsUpAtTheAccountsDatabase_AndReadsTheGroupRows()
+        {
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
+            var store = new Store(real);
+            Operation.Server = store;
+            var index = Prilarix.TouTiao.Helper.DBKeyHelper.GetDBIndex(7073);
+
+            var command = TouTiaoDb.GroupReportStatis.Select(TouTiaoDb.GroupReportStatis.GetSqlColumns().Concat(new SqlColumn[] { TouTiaoDb.GroupList.GroupName, TouTiaoDb.Account.AccountName }).ToArray());
+            command.InnerJoin(TouTiaoDb.GroupList, new ColumnPair(TouTiaoDb.GroupReportStatis.GroupId, TouTiaoDb.GroupList.GroupId));
+            command.InnerJoin(TouTiaoDb.Account, new ColumnPair(TouTiaoDb.GroupList.AccountId, TouTiaoDb.Account.AccountId));
+            Prilarix.TouTiao.Helper.DBKeyHelper.ReportStatis(TouTiaoDb.GroupReportStatis, index, DateTime.Today.AddDays(-7), DateTime.Today.AddDays(-1), -1);
+            var rows = new SearchCache(command, TouTiaoDb.GroupReportStatis.GroupId).GetIndexs<Prilarix.TouTiao.Client.Controls.BaseReportGroupStaticItem>(new SearchIndex { Index = index });
+
+            Assert.NotEmpty(store.Written[index]);
+            var row = Assert.Single(rows);
+            Assert.Equal(501L, row.groupid);
+            Assert.Equal(7073L, row.accountid);
+        }
+
         /// <summary> The account's store: keeps each database's writes; a read of a written database answers its row. </summary>
         private sealed class Store : IOperation
         {
