@@ -17,5 +17,7 @@ namespace QuaveNor
         // 065 PlanEditControl's default: no gender restriction (RULINGS 4: alias).
         [AttachBinderData("不限")]
         All = NONE,
+        // 065 BatchAddPreviewItem's name for no gender set (RULINGS 4: alias).
+        None = NONE,
     }
 }

@@ -50,5 +50,9 @@ namespace QuaveNor
         // 065 PlanEditControl's feed-video and channel-video placements (RULINGS 4: after the largest).
         NEWSFEED_VIDEO = 41,
         CHANNEL_VIDEO = 42,
+        // 065 BatchAddPreviewItemGridData's home feed, Aweme feed and Aweme (douyin) search placements (RULINGS 4: aliases).
+        Home_feed = INVENTORY_FEED,
+        Aweme = INVENTORY_AWEME_FEED,
+        douyin_search = INVENTORY_AWEME_SEARCH,
     }
 }

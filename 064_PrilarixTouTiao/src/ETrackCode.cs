@@ -71,5 +71,10 @@ namespace Prilarix.TouTiao
         // hidden codes: numbered after the largest (RULINGS 1, 4).
         _911 = 23,
         _913 = 24,
+        // 065 BatchAddDrawer and BatchAddPreview track their button clicks under 按钮点击 and C (aliases of the click code)
+        // and their page views under 页面浏览 (numbered after the largest) (RULINGS 4).
+        按钮点击 = Click,
+        C = Click,
+        页面浏览 = 25,
     }
 }

@@ -328,9 +328,9 @@ namespace Prilarix.TouTiao.Client.Controls
         public void SetValue(object data)
         {
             // The caller must pass a Dictionary<long, string>, otherwise this cast throws. It is
-            // forwarded to the main panel as the theme ids.
+            // forwarded to the main panel as its accounts.
             ThemeIdDic = (Dictionary<long, string>)data;
-            batchAddMain.SetData(ThemeIdDic);
+            batchAddMain.SetDicAccounts(ThemeIdDic);
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using EState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -210,7 +211,7 @@ namespace Prilarix.TouTiao.Client.Controls
         {
             if (bln && BatchAdd_Rule != null)
             {
-                BatchAdd_Rule.Clear();
+                BatchAdd_Rule.UnInit();
             }
             if (BatchAdd_Group != null)
             {
@@ -218,7 +219,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             if (BatchAdd_Idea != null)
             {
-                BatchAdd_Idea.ClearValue();
+                BatchAdd_Idea.Clear();
             }
             if (BatchAdd_Policy != null)
             {
@@ -226,7 +227,7 @@ namespace Prilarix.TouTiao.Client.Controls
             }
             if (BatchAdd_Target != null)
             {
-                BatchAdd_Target.ClearValue();
+                BatchAdd_Target.ClearData();
             }
         }
         #endregion

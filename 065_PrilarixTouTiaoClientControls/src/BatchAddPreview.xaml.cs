@@ -65,7 +65,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 if (child is BatchAddPreviewItem previewItem)
                 {
-                    previewItem.ReLoadPlanName(planNameRule);
+                    previewItem.RefreshPlanName(planNameRule);
                 }
             }
         }
@@ -158,7 +158,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 foreach (var item in sucessItems)
                 {
                     //判断请求返回事件是否成功
-                    if (item.GetValue().State != Controls.Models.EResultState.Success) sucess = false;
+                    if (item.GetValue().State != Controls.Models.ResultState.Success) sucess = false;
                     //查找账户id在不在列表里
                     var curAccId = item.AccountId;
                     // Duplicate account ids are collapsed so each account's tree is refreshed

@@ -18,6 +18,15 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using Group = QuaveNor.Toutiao.Group;
+using GroupList = QuaveNor.Model.GroupList;
+using PlanList = QuaveNor.Model.PlanTtList;
+using IdeaList = QuaveNor.Model.IdeaTtList;
+using PlanIdeaInfo = QuaveNor.Model.IdeaTtInfo;
+using EGender = QuaveNor.EGender;
+using ELandingType = QuaveNor.Toutiao.ELandingType;
+using EResultState = Prilarix.TouTiao.Client.Controls.Models.ResultState;
+using AbstractMaterials = QuaveNor.Model.AbstractMaterials;
 
 namespace Prilarix.TouTiao.Client.Controls
 {
@@ -683,7 +692,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         //更新表格
                         item.AutoExtendEnabled = data.AutoExtendEnabled == 0 ? "关" : "开";
                         item.TargetData.Target.AutoExtendEnabled = data.AutoExtendEnabled;
-                        item.TargetData.Target.AutoExtendTargets = data.AutoExtendTarget?.ToArray();
+                        item.TargetData.Target.AutoExtendTargets = data.AutoExtendTarget?.ToList();
                     }
 
                 }
@@ -1566,7 +1575,7 @@ namespace Prilarix.TouTiao.Client.Controls
         internal void RefreshPlanName(string planNameRule)
         {
             //所有的数据
-            List<BatchAddPreviewItemGridData> allItems = this.Grid_PreviewItem.GetAllDataFlow<BatchAddPreviewItemGridData>();
+            List<BatchAddPreviewItemGridData> allItems = this.Grid_PreviewItem.GetAllDataFlow<BatchAddPreviewItemGridData>().ToList();
 
             // Sequence numbers restart at 0 in grid order on every rename, so reordering rows
             // renumbers them.
@@ -1650,7 +1659,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         if (item.GroupData.GroupId > 0)
                         {
                             //编辑
-                            var brr = Group.Edit(this.AccountId, item.ToGroupEdits(this.AccountId, this.cacheData.mMarketingPurpose, eLandingType, item.GroupData.OptStatus));
+                            var brr = Group.Edit(this.AccountId, item.createGroupData(this.AccountId, this.cacheData.mMarketingPurpose, eLandingType, item.GroupData.OptStatus));
 
                             if (brr.Status == EStatus.Success)
                             {
@@ -1679,7 +1688,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             }
                             else //不存在名称，新增组
                             {
-                            var arr = Group.Add(this.AccountId, item.ToGroupEdits(this.AccountId, this.cacheData.mMarketingPurpose, eLandingType, item.GroupData.OptStatus));
+                            var arr = Group.Add(this.AccountId, item.createGroupData(this.AccountId, this.cacheData.mMarketingPurpose, eLandingType, item.GroupData.OptStatus));
 
                             if (arr.Status != EStatus.Success)
                             {
@@ -1721,7 +1730,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         if (!this.dicPlanNames.TryGetValue(key, out planId))
                         {
                             //执行操作
-                            var arr = Plan.Add(AccountId, item.ToPlanEdits(AccountId, groupId, this.cacheData.mDeliveryRange,this.cacheData.mInventoryType,this.cacheData.mUnionVideoType));
+                            var arr = global::QuaveNor.Toutiao.Plan.Add(AccountId, item.createPlanData(AccountId, groupId, this.cacheData.mDeliveryRange,this.cacheData.mInventoryType,this.cacheData.mUnionVideoType));
 
                             if (arr.Status != EStatus.Success)
                             {
@@ -1745,7 +1754,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     Ids = new long[] { plan.PlanId.Value },
                                 };
 
-                                Plan.List(plan.AccountId.Value, getPlan);
+                                global::QuaveNor.Toutiao.Plan.List(plan.AccountId.Value, getPlan);
                             }
 
                             planId = arr.Datas[0].PlanId.Value;
@@ -1768,7 +1777,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                             #region 定义批量创意参数
                             //判断是自定义还是程序化
-                            var gg = item.ToIdeaEdits(this.AccountId, planId, item.IdeaData.IdeaContentList, item.PolicyData.ObjectiveData);
+                            var gg = item.createIdeaData(this.AccountId, planId, item.IdeaData.IdeaContentList, item.PolicyData.ObjectiveData);
                             var flag = false;
 
                             List<long> all = new List<long>();
@@ -1781,11 +1790,11 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // records which path was taken.
                                 if (gg[0].CreativeList.Length != 0)
                                 {
-                                    brr = Idea.AddCustom(this.AccountId, gg);
+                                    brr = global::QuaveNor.Toutiao.Idea.AddCustom(this.AccountId, gg);
                                 }
                                 else
                                 {
-                                    brr = Idea.AddProcedural(this.AccountId, gg);
+                                    brr = global::QuaveNor.Toutiao.Idea.AddProcedural(this.AccountId, gg);
                                     flag = true;
                                 }
                             }
@@ -1825,7 +1834,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 {
                                     //refresh idea
 
-                                    var temp = Idea.ListReadV2(AccountId, new IdeaList() { PlanId = arg.PlanId, }, DataOperation.Force);
+                                    var temp = global::QuaveNor.Toutiao.Idea.ListReadV2(AccountId, new IdeaList() { PlanId = arg.PlanId, }, DataOperation.Force);
                                 }
                             }
                             else
@@ -1835,7 +1844,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 {
                                     //refresh idea
 
-                                    var temp = Idea.ListReadV2(AccountId, new IdeaList() { PlanId = arg.PlanId }, DataOperation.Force);
+                                    var temp = global::QuaveNor.Toutiao.Idea.ListReadV2(AccountId, new IdeaList() { PlanId = arg.PlanId }, DataOperation.Force);
 
                                     if (arg.CreativeIds != null)
                                     {
@@ -1846,7 +1855,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 if (all.Count > 0)
                                 {
                                     //refresh creativa
-                                    var temp = Idea.List(AccountId, new IdeaList() { Ids = all.ToArray() }, DataOperation.Force);
+                                    var temp = global::QuaveNor.Toutiao.Idea.List(AccountId, new IdeaList() { Ids = all.ToArray() }, DataOperation.Force);
                                 }
                             }
                             

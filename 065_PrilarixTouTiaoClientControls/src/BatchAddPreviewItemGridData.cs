@@ -13,6 +13,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
 using File = QuaveNor.Toutiao.Material;
+// The custom creatives' request classes, as 065 SmartAddPublishInfo names them (its procedural creative takes QuaveNor.Model's).
+using CustomCreativeList = global::QuaveNor.Toutiao.Api.CreativeService.CustomCreativeList;
+using TitleMaterial = global::QuaveNor.Toutiao.Api.CreativeService.TitleMaterial;
+using WordList = global::QuaveNor.Toutiao.Api.CreativeService.WordList;
+using ImageMaterials = global::QuaveNor.Toutiao.Api.CreativeService.ImageMaterials;
+using ImageInfo2 = global::QuaveNor.Toutiao.Api.CreativeService.ImageInfo;
+using VideoMaterial = global::QuaveNor.Toutiao.Api.CreativeService.VideoMaterial;
+using VideoInfo = global::QuaveNor.Toutiao.Api.CreativeService.VideoInfo;
+using ComponentMaterials = global::QuaveNor.Toutiao.Api.CreativeService.ComponentMaterials;
+using SubTitleMaterial = global::QuaveNor.Toutiao.Api.CreativeService.SubTitleMaterial;
+using AdData = global::QuaveNor.Model.AdData;
 using GroupEdit = global::QuaveNor.Model.GroupTtEdit;
 using IdeaEdit = global::QuaveNor.Model.IdeaTtEdit;
 using PlanEdit = global::QuaveNor.Model.PlanTtEdit;
@@ -276,7 +287,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
             // A row that passes clears any earlier error text by setting status None with an empty
             // message.
-            SetStatus(Models.EPreviewItemStatus.None);
+            SetStatus(EPreviewItemStatus.None);
             return true;
         }
 
@@ -313,9 +324,9 @@ namespace Prilarix.TouTiao.Client.Controls
 
             groupData.MarketingPurpose = purpose;
             groupData.BudgetMode = this.GroupData.BudgetType;
-            groupData.Pause = pause;
+            groupData.Pause = (global::QuaveNor.EOptStatus)pause;
             groupData.CampaignType = this.GroupData.GroupType;
-            groupData.LandingType = landingType;
+            groupData.LandingType = (global::QuaveNor.ELandingType)landingType;
 
             #endregion
 
@@ -344,18 +355,18 @@ namespace Prilarix.TouTiao.Client.Controls
             planData.InventoryCatalog = supportedPlatform != null && supportedPlatform.Count > 0 ? EInventoryCatalog.GeneralPutIn : EInventoryCatalog.Smart; //资源类型
             if (planData.InventoryCatalog == EInventoryCatalog.Smart)
             {
-                planData.SmartInventory = ESmartInventory.Full.ToString();
+                planData.SmartInventory = ESmartInventory.Full;
                 planData.InventoryType = null;
             }
             else
             {
-                planData.InventoryType = supportedPlatform?.ToArray();
+                planData.InventoryType = supportedPlatform?.Select(x => (global::QuaveNor.EInventoryType)x).ToList();
 
-                planData.UnionVideoType = designTypeVideo;
+                planData.UnionVideoType = (global::QuaveNor.EFlowVideoIdeaType?)designTypeVideo;
                 // The ROI video type overrides the caller's platform list with home feed only.
-                if (planData.UnionVideoType == EFlowVideoIdeaType.ROI)
+                if (planData.UnionVideoType == global::QuaveNor.EFlowVideoIdeaType.ROI)
                 {
-                    planData.InventoryType = new EInventoryType[] { EInventoryType.Home_feed };
+                    planData.InventoryType = new List<global::QuaveNor.EInventoryType> { global::QuaveNor.EInventoryType.Home_feed };
                 }
             }
             // This runs after the catalog logic and wins over it. An Aweme campaign always gets
@@ -365,16 +376,16 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 planData.SmartInventory = null;
                 planData.InventoryCatalog = EInventoryCatalog.GeneralPutIn;
-                planData.InventoryType = new EInventoryType[] { EInventoryType.Aweme, EInventoryType.douyin_search };
+                planData.InventoryType = new List<global::QuaveNor.EInventoryType> { global::QuaveNor.EInventoryType.Aweme, global::QuaveNor.EInventoryType.douyin_search };
             }
-            planData.DeliveryRange = launchRange;
+            planData.DeliveryRange = (global::QuaveNor.ELaunchRange)launchRange;
             // Reads ConvertData without a null check. Verify must have passed first, or this
             // throws.
             planData.AssetIds = ConvertData.AssetIds;
             planData.ConvertId = ConvertData.ConvertId;
-            planData.ExternalAction = ConvertData.ExternalAction;
+            planData.ExternalAction = ConvertData.ExternalAction?.Parse<EConvType>();
             planData.ExternalActions = ConvertData.ExternalActions;
-            planData.DeepExternalAction = ConvertData.DeepExternalAction;
+            planData.DeepExternalAction = ConvertData.DeepExternalAction?.Parse<EConvType>();
             planData.TrackUrlGroupType = ConvertData.TrackUrlGroupType;
             #endregion
 
@@ -393,12 +404,12 @@ namespace Prilarix.TouTiao.Client.Controls
                     }
                 case EBatchAddLanding.IOS:
                     {
-                        planData.AppType = EGroupAppDownloadType.IOS;
+                        planData.AppType = (global::QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.IOS;
                         break;
                     }
                 case EBatchAddLanding.Android:
                     {
-                        planData.AppType = EGroupAppDownloadType.Android;
+                        planData.AppType = (global::QuaveNor.EGroupAppDownloadType)EGroupAppDownloadType.Android;
                         break;
                     }
             }
@@ -433,7 +444,7 @@ namespace Prilarix.TouTiao.Client.Controls
             planData.AwemeFanBehaviors = TargetData.Target.AwemeFanBehaviors;
             planData.AwemeFanCategories = TargetData.Target.AwemeFanCategories;
             planData.AwemeFanAccounts = TargetData.Target.AwemeFanAccounts;
-            planData.SuperiorPopularityType = this.TargetData.Target.SuperiorPopularityType == null ? (EMediaAudience?)null : TargetData.Target.SuperiorPopularityType;
+            planData.SuperiorPopularityType = this.TargetData.Target.SuperiorPopularityType == null ? (global::QuaveNor.EMediaAudience?)null : TargetData.Target.SuperiorPopularityType;
 
 
             planData.FlowPackage = this.TargetData.Target.FlowPackage;
@@ -454,15 +465,15 @@ namespace Prilarix.TouTiao.Client.Controls
 
             #region 策略
 
-            planData.Pricing = ConvertData.Pricing;
+            planData.Pricing = (global::QuaveNor.EGroupBidType?)ConvertData.Pricing;
             planData.SmartBidType = PolicyData.SmartBidType;
-            planData.FlowControlMode = PolicyData.DeliveryMode;
-            planData.AdjustCpa = PolicyData.AdjustCpa;
+            planData.FlowControlMode = (global::QuaveNor.EGroupPutInSpeedType?)PolicyData.DeliveryMode;
+            planData.AdjustCpa = PolicyData.AdjustCpa?.ToString();
             planData.BudgetMode = PolicyData.BudgetData.BudgetType;
             planData.Budget = PolicyData.BudgetData.Budget;
             planData.StartTime = PolicyData.DeliveryDateData.StartDate;
             planData.EndTime = PolicyData.DeliveryDateData.EndDate;
-            planData.ScheduleType = PolicyData.DeliveryDateData.scheduletype;
+            planData.ScheduleType = (global::QuaveNor.EGroupPutInTimeType?)PolicyData.DeliveryDateData.scheduletype;
             // The count test is null-aware. A null ScheduleData or Schedule yields null, and so
             // does an empty schedule, so an empty array is never sent.
             planData.ScheduleTime = PolicyData.ScheduleData?.Schedule.Count > 0 ? PolicyData.ScheduleData?.Schedule?.ToArray() : null;
@@ -685,19 +696,19 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 else
                 {
-                    apiCreative.ImageMaterials = new List<ImageMaterials>();
-                    apiCreative.VideoMaterials = new List<VideoMaterial>();
-                    apiCreative.SubTitleMaterial = new SubTitleMaterial();
-                    apiCreative.ProceduralPackage = new ProceduralPackage();
+                    apiCreative.ImageMaterials = new List<global::QuaveNor.Model.ImageMaterials>();
+                    apiCreative.VideoMaterials = new List<global::QuaveNor.Model.VideoMaterial>();
+                    apiCreative.SubTitleMaterial = new global::QuaveNor.Model.SubTitleMaterial();
+                    apiCreative.ProceduralPackage = new global::QuaveNor.Model.ProceduralPackage();
 
                     // In procedural mode, each item adds one image material or one video material
                     // to the shared creative.
                     foreach (var item in ideaDatas)
                     {
-                        var imageIds = new List<ImageInfo2>();
+                        var imageIds = new List<global::QuaveNor.Model.ImageInfoItem>();
 
-                        var imageMaterials = new ImageMaterials();
-                        var videoMaterials = new VideoMaterial();
+                        var imageMaterials = new global::QuaveNor.Model.ImageMaterials();
+                        var videoMaterials = new global::QuaveNor.Model.VideoMaterial();
 
                         var imageMembers = new List<string>();
 
@@ -809,16 +820,16 @@ namespace Prilarix.TouTiao.Client.Controls
                         // branch. It is then sent as a video material with empty ids.
                         if (imageMembers.Count > 0 && item.ImageMode != EMaterialType1._6 && item.ImageMode != EMaterialType1._3)
                         {
-                            imageIds = imageMembers.Select(d => new ImageInfo2 { ImageId = d }).ToList();
-                            imageMaterials.ImageMode = item.ImageMode;
+                            imageIds = imageMembers.Select(d => new global::QuaveNor.Model.ImageInfoItem { ImageId = d }).ToList();
+                            imageMaterials.ImageMode = (global::QuaveNor.EMaterialType1)item.ImageMode;
                             imageMaterials.ImageInfos = imageIds;
                             apiCreative.ImageMaterials.Add(imageMaterials);
                         }
                         else
                         {
-                            videoMaterials.ImageMode = item.ImageMode;
-                            videoMaterials.ImageInfo = new ImageInfo2 { ImageId = imageId2 };
-                            videoMaterials.VideoInfo = new VideoInfo { VideoId = videoId };
+                            videoMaterials.ImageMode = (global::QuaveNor.EMaterialType1)item.ImageMode;
+                            videoMaterials.ImageInfo = new global::QuaveNor.Model.ImageInfoItem { ImageId = imageId2 };
+                            videoMaterials.VideoInfo = new global::QuaveNor.Model.VideoInfoItem { VideoId = videoId };
                             apiCreative.VideoMaterials.Add(videoMaterials);
                         }
                     }
@@ -827,16 +838,16 @@ namespace Prilarix.TouTiao.Client.Controls
                     // are ignored.
                     if (ideaDatas.Count > 0)
                     {
-                        apiCreative.ComponentMaterials = new ComponentMaterials[] { new ComponentMaterials { ComponentId = ideaDatas[0].ComponentId } };
+                        apiCreative.ComponentMaterials = new global::QuaveNor.Model.ComponentMaterials[] { new global::QuaveNor.Model.ComponentMaterials { ComponentId = ideaDatas[0].ComponentId } };
                     }
 
 
                     // Titles come from IdeaData.IdeaProgramTitle rather than from the items. A
                     // null title list throws here.
-                    apiCreative.TitleMaterials = IdeaData.IdeaProgramTitle.Select(a => new TitleMaterial
+                    apiCreative.TitleMaterials = IdeaData.IdeaProgramTitle.Select(a => new global::QuaveNor.Model.TitleMaterial
                     {
                         Title = a.title,
-                        WordList = a.creativeWordIds?.Select(wordid => new WordList { WordId = wordid }).ToList(),
+                        WordList = a.creativeWordIds?.Select(wordid => new global::QuaveNor.Model.WordList { WordId = wordid }).ToList(),
                     }).ToList();
 
 
@@ -846,7 +857,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                     if (objective != null && !string.IsNullOrEmpty(objective.AppHalfTitle))
                     {
-                        apiCreative.SubTitleMaterial = new SubTitleMaterial { SubTitle = objective.AppHalfTitle };
+                        apiCreative.SubTitleMaterial = new global::QuaveNor.Model.SubTitleMaterial { SubTitle = objective.AppHalfTitle };
                     }
 
                 }
@@ -858,7 +869,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 adData.ThirdIndustryId = PolicyData.IndustryData?.Id;
 
                 //行业关键词
-                adData.AdKeywords = this.PolicyData.IdeaTag?.ToArray();
+                adData.AdKeywords = this.PolicyData.IdeaTag?.ToList();
                 //广告来源
                 adData.Source = this.PolicyData.IdeaSource;
                 // 绑定抖音号（IES用户id）
@@ -934,7 +945,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 data.TargetData = this.TargetData?.Copy();
                 data.PolicyData = this.PolicyData?.Copy();
                 data.ConvertData = this.ConvertData?.GetCopy();
-                data.BrandPageData = this.BrandPageData?.Copy();
+                data.BrandPageData = this.BrandPageData?.GetCopy();
                 data.AutoExtendEnabled = this.AutoExtendEnabled;
 
                 //List赋值copy

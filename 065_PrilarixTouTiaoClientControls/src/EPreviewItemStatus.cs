@@ -23,6 +23,9 @@ namespace Prilarix.TouTiao.Client.Controls
         PublishedErro,
 
         // SmartAddPreviewItem's name for a row that failed the local check (RULINGS 4: alias).
-        Erro = LocalErro
+        Erro = LocalErro,
+
+        // BatchAddPreviewItem's name for a row waiting to be published, the state None stands for (RULINGS 4: alias).
+        WaitPublished = None
     }
 }

@@ -48,7 +48,10 @@ namespace QuaveNor.Toutiao
         ADVANCED_CREATIVE = 12,
         NORMAL = 13,
         // 065 BatchAddTargetCreate's group type that shows the flow package (RULINGS 4: after the largest).
-        BYTE = 14
+        BYTE = 14,
+        // 065 BatchAddMain's default and BatchAddPreviewItemGridData's Aweme campaign types (RULINGS 4: after the largest).
+        UAC_BASIC = 15,
+        AwemeCampaign = 16
     }
 
     /// <summary>

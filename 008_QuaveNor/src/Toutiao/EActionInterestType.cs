@@ -35,5 +35,7 @@ namespace QuaveNor.Toutiao
         // 065 ModuleTargetSelect's interest-only intersection and union modes (RULINGS 4: after the largest).
         AND兴趣交集 = 10,
         OR兴趣并集 = 11,
+        // 065 BatchAddPreviewItem's name for no action/interest set, as ACTION_INTEREST_NONE (RULINGS 4: alias).
+        None = UNLIMITED,
     }
 }

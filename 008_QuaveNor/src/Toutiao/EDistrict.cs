@@ -43,5 +43,7 @@ namespace QuaveNor.Toutiao
         Province = CITY,
         County = COUNTY,
         Regions = BUSINESS_DISTRICT,
+        // 065 BatchAddPreviewItem's name for no region set (RULINGS 4: alias).
+        None = NONE,
     }
 }

@@ -37,6 +37,8 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("优先从系统应用商店下载")] System = DEFAULT,
         OnlyQuick = Quick,
         [AttachBinderData("优先从系统应用商店下载")] 回落本地地址 = DEFAULT,
-        [AttachBinderData("仅安卓应用下载支持")] 跳转各渠道商店下载 = APP_STORE_DELIVERY
+        [AttachBinderData("仅安卓应用下载支持")] 跳转各渠道商店下载 = APP_STORE_DELIVERY,
+        // 065 BatchAddPreviewItemGridData's mode for a link landing's target page (RULINGS 4: after the largest).
+        TargetPage = 7
     }
 }

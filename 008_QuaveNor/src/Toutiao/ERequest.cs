@@ -42,7 +42,10 @@ namespace QuaveNor.Toutiao
         M_AND_D = 11,
         // 065 ModuleAdConvert's app (download link) and website (landing page) downloads (RULINGS 4: aliases).
         AppOnline = DOWNLOAD_URL,
-        Website = EXTERNAL_URL
+        Website = EXTERNAL_URL,
+        // 065 BatchAddPreviewItemGridData's app download (alias) and deep link download (RULINGS 4: after the largest).
+        Application_download = DOWNLOAD_URL,
+        Deeplink = 12
     }
     public enum EDpaVideoTemplateType
     {
@@ -656,7 +659,12 @@ namespace QuaveNor.Toutiao
         Native = 13,
         SpotAd = 14,
         // 065 ProceduralIdeaEditControl's feed catalog (RULINGS 4: after the largest).
-        信息流 = 15
+        信息流 = 15,
+        // 065 BatchAddMain's default catalog (RULINGS 4: after the largest); BatchAddPreviewItemGridData's general and
+        // smart placements under the members of that meaning (aliases).
+        YILIAO = 16,
+        GeneralPutIn = GENERAL,
+        Smart = SMART
     }
     /// <summary>
     /// Every member has an explicit number, so members can be reordered or added without changing

@@ -22,6 +22,8 @@ namespace QuaveNor.Toutiao
         /// 通投
         /// </summary>
         [AttachBinderDataAttribute("通投")]
-        UNIVERSAL = 2
+        UNIVERSAL = 2,
+        // 065 BatchAddPreviewItemGridData's full (universal) smart inventory (RULINGS 4: alias).
+        Full = UNIVERSAL
     };
 }

@@ -426,7 +426,9 @@ namespace QuaveNor.Toutiao
 		App = APP,
 		// 065 ModuleConvertBidNew's resource-link and direct landings (RULINGS 4: after the largest).
 		RESOURCE_URL = 23,
-		DIRECT = 24
+		DIRECT = 24,
+		// 065 BatchAddPreviewItem's landing for a batch that is not an app: the lead-collection link landing (RULINGS 4: alias, a choice).
+		Reservation = LINK
 	}
 
 	/// <summary>
@@ -639,7 +641,9 @@ namespace QuaveNor.Toutiao
 		// 065 ModuleConvertBidNew's customer-demand purpose, and its video purpose as VIDEO_PROMOTION
 		// (RULINGS 4: after the largest; alias).
 		CUSTOMER_DEMAND = 31,
-		VIDEO = VIDEO_PROMOTION
+		VIDEO = VIDEO_PROMOTION,
+		// 065 BatchAddPreviewItem's app install purpose, as APP_DOWNLOAD (RULINGS 4: alias).
+		AppInstall = 应用推广
 	}
 
 	public enum EMaterialSource
@@ -860,7 +864,15 @@ namespace QuaveNor.Toutiao
 		图文组合 = 69,
 		自动匹配组图与视频 = 70,
 		视创意合一组件卡片 = 71,
-		视频创意合一基础创意 = 72
+		视频创意合一基础创意 = 72,
+		// 065 BatchAddPreviewItemGridData names the modes by their numbers: the members of those values (RULINGS 4: aliases).
+		_0 = CREATIVE_IMAGE_MODE_SMALL,
+		_1 = CREATIVE_IMAGE_MODE_LARGE,
+		_2 = CREATIVE_IMAGE_MODE_GROUP,
+		_3 = CREATIVE_IMAGE_MODE_VIDEO,
+		_5 = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
+		_6 = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
+		_9 = CREATIVE_IMAGE_MODE_UNION_SPLASH
 	}
 
 	public enum EMarketSceneType

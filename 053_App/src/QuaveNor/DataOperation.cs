@@ -133,6 +133,8 @@ namespace QuaveNor
         // 033 ConvControl re-lists an account's conversions with DataOperation.Modify (an update) and VideoControl reads a
         // video's account with DataOperation.查看 (a read): the members of the same meaning.
         Modify = Update,
-        查看 = Read
+        查看 = Read,
+        // 065 BatchAddPreviewItem re-lists a new plan's creatives into local data with DataOperation.Force: the same re-list after a change.
+        Force = Update
     }
 }

@@ -30,6 +30,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         {
             this.DataGrid_Idea.SetSelectedKeys(aKeyList);
         }
+        // The form BatchAddPreviewItem marks a row's current creatives through: the same selection.
+        internal void SetClickedButtonEnabled(params string[] aKeyList)
+        {
+            SetSelectedKeys(aKeyList);
+        }
         public Result<List<IdeaGridItem>> Result { get; private set; } = new Result<List<IdeaGridItem>>();
         /// <summary>
         /// Always succeeds; it returns the selected rows, which may be an empty list.

@@ -153,7 +153,9 @@ namespace Prilarix.Control {
 		NoCheck = Reset,
 		AndOR = Reset,
 		None = Reset,
-		NONE = Reset
+		NONE = Reset,
+		// 065 BatchAddPreviewItem re-renders its list after a copy keeping the grid's state: no member of that meaning, numbered after the largest.
+		Keep = 10
 	}
 
 	/// <summary>
@@ -535,7 +537,9 @@ namespace Prilarix.Control {
 		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
 		KeyValue = Custom,
 		// 013 SmartCreate ProgrammedIdea's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
-		Jw = Custom
+		Jw = Custom,
+		// 065 BatchAddPreviewItem's strategy and target picker dialogs (title, count and search), as 033's PopUpWindow (RULINGS 4: alias).
+		SearchReadonly = InputAndItems
 	}
 
 	public enum JwTabControlSizeTag {

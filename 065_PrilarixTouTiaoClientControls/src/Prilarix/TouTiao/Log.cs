@@ -58,6 +58,12 @@ namespace Prilarix.TouTiao.Client
         {
             Logger.Error(ex);
         }
+
+        // The form BatchAddPreviewItem logs a failed publish through (Log.Error(text)): the same logger.
+        public static void Error(string message)
+        {
+            Logger.Error(message);
+        }
     }
 }
 
@@ -91,5 +97,11 @@ namespace Prilarix.TouTiao.Client.Controls
     internal static class JwHelper
     {
         internal static ILog mylog => Prilarix.TouTiao.Log.Logger;
+    }
+
+    // The form BatchAddPreviewItemGridData logs through (Ioc.log.Error): the same TouTiao log.
+    internal static class Ioc
+    {
+        internal static ILog log => Prilarix.TouTiao.Log.Logger;
     }
 }
