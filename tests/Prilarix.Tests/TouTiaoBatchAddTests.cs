@@ -37,7 +37,9 @@ namespace Prilarix.Tests
             Assert.Equal("p1", plan.PlanName);
             Assert.Equal(EInventoryCatalog.GeneralPutIn, plan.InventoryCatalog);
             Assert.Null(plan.SmartInventory);
-            Assert.Equal(new[] { QuaveNor.EInventoryType.Aweme, QuaveNor.EInventoryType.douyin_search }, plan.InventoryType);
+            Assert.Equal(2, plan.InventoryType.Count);
+            Assert.Equal(QuaveNor.EInventoryType.Aweme, plan.InventoryType[0]);
+            Assert.Equal(QuaveNor.EInventoryType.douyin_search, plan.InventoryType[1]);
             Assert.Equal("http://127.0.0.1/a.apk", plan.DownloadUrl);
             Assert.Equal(EDownloadMode.TargetPage, plan.DownloadMode);
             Assert.Equal("1", plan.AdjustCpa);
