@@ -139,6 +139,8 @@ namespace QuaveNor
         // 033 ReportAnxinControl resets its report index with DataOperation.Downloading, and 033 CreateReport with
         // DataOperation.EDataOperation查 (a query): the members of the same meaning.
         Downloading = Download,
-        EDataOperation查 = Select
+        EDataOperation查 = Select,
+        // 065 BatchAddPreviewItem re-lists a new plan's creatives into local data with DataOperation.Force: the same re-list after a change.
+        Force = Update
     }
 }

@@ -157,7 +157,9 @@ namespace Prilarix.Control {
 		// 033 ReportHourControl's load types: the plain load that keeps the grid's rows (a sort), and the load that
 		// applies the column filters (a filter).
 		Default = Sort,
-		PageLoad = Filter
+		PageLoad = Filter,
+		// 065 BatchAddPreviewItem re-renders its list after a copy keeping the grid's state: no member of that meaning, numbered after the largest.
+		Keep = 10
 	}
 
 	/// <summary>
@@ -545,7 +547,9 @@ namespace Prilarix.Control {
 		// 033 Plan/PlanCreateControl's group field (showing the chosen groups, as OnlyItems) (RULINGS 4: alias).
 		JFTag = OnlyItems,
 		// 033 Controls/IdeaContent's image, video and word package pickers (title, count and search, as InputAndItems) (RULINGS 4: alias).
-		Image = InputAndItems
+		Image = InputAndItems,
+		// 065 BatchAddPreviewItem's strategy and target picker dialogs (title, count and search), as 033's PopUpWindow (RULINGS 4: alias).
+		SearchReadonly = InputAndItems
 	}
 
 	public enum JwTabControlSizeTag {
