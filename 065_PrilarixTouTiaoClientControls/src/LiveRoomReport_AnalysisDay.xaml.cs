@@ -16,7 +16,7 @@ namespace Prilarix.TouTiao.Client
         {
             InitializeComponent();
             Command command = global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReport.Select(global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReport.GetSqlColumns());
-            InitReportGrid<AnalysisDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReport, command);
+            InitReportGrid<AnalysisDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReport, command, global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReport.Day, global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReport.Device, global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReport.RoomId);
         }
     }
 }

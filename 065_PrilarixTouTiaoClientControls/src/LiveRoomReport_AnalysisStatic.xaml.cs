@@ -21,7 +21,7 @@ namespace Prilarix.TouTiao.Client
         {
             InitializeComponent();
             Command command = global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReportStatis.Select(global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReportStatis.GetSqlColumns());
-            InitReportGrid<AnalysisStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReportStatis, command);
+            InitReportGrid<AnalysisStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReportStatis, command, global::Prilarix.Data.V3.TouTiao.LiveRoomAnalysisReportStatis.RoomId);
             GetDayText = GetDayText;
         }
     }

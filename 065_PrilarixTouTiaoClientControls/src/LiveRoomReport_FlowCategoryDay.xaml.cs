@@ -16,7 +16,7 @@ namespace Prilarix.TouTiao.Client
         {
             InitializeComponent();
             Command command = global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport.Select(global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport.GetSqlColumns());
-            InitReportGrid<FlowCategoryDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport, command);
+            InitReportGrid<FlowCategoryDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport, command, global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport.Day, global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport.Device, global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReport.FirstFlowCategory);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Prilarix.TouTiao.Client
         {
             InitializeComponent();
             Command command = global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReportStatis.Select(global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReportStatis.GetSqlColumns());
-            InitReportGrid<FlowCategoryStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReportStatis, command);
+            InitReportGrid<FlowCategoryStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReportStatis, command, global::Prilarix.Data.V3.TouTiao.LiveRoomFlowCategoryReportStatis.FirstFlowCategory);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Prilarix.TouTiao.Client
             InitializeComponent();
             Command command = global::Prilarix.Data.V3.TouTiao.AccountRegionReport.Select(global::Prilarix.Data.V3.TouTiao.AccountRegionReport.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.AccountRegionReport.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<AccountDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.AccountRegionReport, command);
+            InitReportGrid<AccountDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.AccountRegionReport, command, global::Prilarix.Data.V3.TouTiao.AccountRegionReport.Day, global::Prilarix.Data.V3.TouTiao.AccountRegionReport.Device, global::Prilarix.Data.V3.TouTiao.AccountRegionReport.RegionCode, global::Prilarix.Data.V3.TouTiao.AccountRegionReport.AccountId);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Prilarix.TouTiao.Client
             InitializeComponent();
             Command command = global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport.Select(global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<AccountProvDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport, command);
+            InitReportGrid<AccountProvDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport, command, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport.Day, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport.Device, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport.RegionCode, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReport.AccountId);
         }
     }
 }

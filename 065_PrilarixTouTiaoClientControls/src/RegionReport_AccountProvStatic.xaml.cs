@@ -22,7 +22,7 @@ namespace Prilarix.TouTiao.Client
             InitializeComponent();
             Command command = global::Prilarix.Data.V3.TouTiao.AccountRegionProvReportStatis.Select(global::Prilarix.Data.V3.TouTiao.AccountRegionProvReportStatis.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.AccountRegionProvReportStatis.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<AccountProvStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReportStatis, command);
+            InitReportGrid<AccountProvStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReportStatis, command, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReportStatis.RegionCode, global::Prilarix.Data.V3.TouTiao.AccountRegionProvReportStatis.AccountId);
             DayGetter = GetDayText;
         }
     }

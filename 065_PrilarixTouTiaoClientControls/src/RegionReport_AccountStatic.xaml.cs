@@ -22,7 +22,7 @@ namespace Prilarix.TouTiao.Client
             InitializeComponent();
             Command command = global::Prilarix.Data.V3.TouTiao.AccountRegionReportStatis.Select(global::Prilarix.Data.V3.TouTiao.AccountRegionReportStatis.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.AccountRegionReportStatis.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<AccountStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.AccountRegionReportStatis, command);
+            InitReportGrid<AccountStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.AccountRegionReportStatis, command, global::Prilarix.Data.V3.TouTiao.AccountRegionReportStatis.RegionCode, global::Prilarix.Data.V3.TouTiao.AccountRegionReportStatis.AccountId);
             GetDayText = GetDayText;
         }
     }

@@ -18,7 +18,7 @@ namespace Prilarix.TouTiao.Client
             Command command = global::Prilarix.Data.V3.TouTiao.GroupRegionReport.Select(global::Prilarix.Data.V3.TouTiao.GroupRegionReport.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.GroupList.GroupName, global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupRegionReport.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<GroupDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.GroupRegionReport, command);
+            InitReportGrid<GroupDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.GroupRegionReport, command, global::Prilarix.Data.V3.TouTiao.GroupRegionReport.Day, global::Prilarix.Data.V3.TouTiao.GroupRegionReport.Device, global::Prilarix.Data.V3.TouTiao.GroupRegionReport.GroupId, global::Prilarix.Data.V3.TouTiao.GroupRegionReport.RegionCode);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Prilarix.TouTiao.Client
             Command command = global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport.Select(global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.GroupList.GroupName, global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<GroupProvDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport, command);
+            InitReportGrid<GroupProvDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport, command, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport.Day, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport.Device, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport.GroupId, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReport.RegionCode);
         }
     }
 }

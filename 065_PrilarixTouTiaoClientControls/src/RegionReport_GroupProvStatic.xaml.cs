@@ -23,7 +23,7 @@ namespace Prilarix.TouTiao.Client
             Command command = global::Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis.Select(global::Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.GroupList.GroupName, global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<GroupProvStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis, command);
+            InitReportGrid<GroupProvStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis, command, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis.GroupId, global::Prilarix.Data.V3.TouTiao.GroupRegionProvReportStatis.RegionCode);
             GetDay = GetDayText;
         }
     }

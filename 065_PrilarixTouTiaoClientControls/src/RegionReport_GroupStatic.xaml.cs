@@ -23,7 +23,7 @@ namespace Prilarix.TouTiao.Client
             Command command = global::Prilarix.Data.V3.TouTiao.GroupRegionReportStatis.Select(global::Prilarix.Data.V3.TouTiao.GroupRegionReportStatis.GetSqlColumns().Concat(new SqlColumn[] { global::Prilarix.Data.V3.TouTiao.GroupList.GroupName, global::Prilarix.Data.V3.TouTiao.Account.AccountName }).ToArray());
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupRegionReportStatis.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<GroupStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.GroupRegionReportStatis, command);
+            InitReportGrid<GroupStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.GroupRegionReportStatis, command, global::Prilarix.Data.V3.TouTiao.GroupRegionReportStatis.GroupId, global::Prilarix.Data.V3.TouTiao.GroupRegionReportStatis.RegionCode);
             time_frame = GetDayText;
         }
     }

@@ -19,7 +19,7 @@ namespace Prilarix.TouTiao.Client
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.PlanList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanRegionReport.PlanId, global::Prilarix.Data.V3.TouTiao.PlanList.PlanId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanList.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<PlanDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionReport, command);
+            InitReportGrid<PlanDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionReport, command, global::Prilarix.Data.V3.TouTiao.PlanRegionReport.Day, global::Prilarix.Data.V3.TouTiao.PlanRegionReport.Device, global::Prilarix.Data.V3.TouTiao.PlanRegionReport.PlanId, global::Prilarix.Data.V3.TouTiao.PlanRegionReport.RegionCode);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Prilarix.TouTiao.Client
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.PlanList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanRegionProvReport.PlanId, global::Prilarix.Data.V3.TouTiao.PlanList.PlanId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanList.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<PlanProvDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReport, command);
+            InitReportGrid<PlanProvDayItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReport, command, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReport.Day, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReport.Device, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReport.PlanId, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReport.RegionCode);
         }
     }
 }

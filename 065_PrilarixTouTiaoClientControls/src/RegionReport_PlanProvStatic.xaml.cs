@@ -24,7 +24,7 @@ namespace Prilarix.TouTiao.Client
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.PlanList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis.PlanId, global::Prilarix.Data.V3.TouTiao.PlanList.PlanId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanList.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<PlanProvStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis, command);
+            InitReportGrid<PlanProvStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis, command, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis.PlanId, global::Prilarix.Data.V3.TouTiao.PlanRegionProvReportStatis.RegionCode);
             GetDay = GetDayText;
         }
     }

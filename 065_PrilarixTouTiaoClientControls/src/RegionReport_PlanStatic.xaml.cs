@@ -24,7 +24,7 @@ namespace Prilarix.TouTiao.Client
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.PlanList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanRegionReportStatis.PlanId, global::Prilarix.Data.V3.TouTiao.PlanList.PlanId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.GroupList, new ColumnPair(global::Prilarix.Data.V3.TouTiao.PlanList.GroupId, global::Prilarix.Data.V3.TouTiao.GroupList.GroupId));
             command.InnerJoin(global::Prilarix.Data.V3.TouTiao.Account, new ColumnPair(global::Prilarix.Data.V3.TouTiao.GroupList.AccountId, global::Prilarix.Data.V3.TouTiao.Account.AccountId));
-            InitReportGrid<PlanStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionReportStatis, command);
+            InitReportGrid<PlanStaticItem>(this.JwDataGrid_Report, global::Prilarix.Data.V3.TouTiao.PlanRegionReportStatis, command, global::Prilarix.Data.V3.TouTiao.PlanRegionReportStatis.PlanId, global::Prilarix.Data.V3.TouTiao.PlanRegionReportStatis.RegionCode);
             mB13XbyWAM = GetDayText;
         }
     }

@@ -19,7 +19,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// <summary>
         /// Binds the grid to the command's rows as TItem rows; table is the report table the
         /// command reads, whose day range (or statistics) the selected dates give; primaryKeys are the
-        /// row's key columns where the table names none (the summary tables).
+        /// row's key columns, as the report tables name none.
         /// </summary>
         protected void InitReportGrid<TItem>(ExGridData grid, Table table, Command command, params Column[] primaryKeys) where TItem : ExGridDataItem, new()
         {

@@ -125,19 +125,43 @@ namespace Prilarix.Tests
             Assert.Equal(7073L, row.accountid);
         }
 
+        // The 推广组 region summary report (RegionReportControl, RegionReport_GroupStatic): the group-by-city table is
+        // rolled up at the account's database, and the grid's cache, keyed on the group and region code as the view
+        // passes them, reads its rows as GroupStaticItem.
+        [Fact]
+        public void GroupRegionSummaryReport_ReadsTheGroupCityRowsByGroupAndRegion()
+        {
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
+            var store = new Store(real, new[] { "GroupId", "RegionCode" }, 501L, 110100L);
+            Operation.Server = store;
+            var index = Prilarix.TouTiao.Helper.DBKeyHelper.GetDBIndex(7074);
+
+            var command = TouTiaoDb.GroupRegionReportStatis.Select(TouTiaoDb.GroupRegionReportStatis.GetSqlColumns().Concat(new SqlColumn[] { TouTiaoDb.GroupList.GroupName, TouTiaoDb.Account.AccountName }).ToArray());
+            command.InnerJoin(TouTiaoDb.GroupList, new ColumnPair(TouTiaoDb.GroupRegionReportStatis.GroupId, TouTiaoDb.GroupList.GroupId));
+            command.InnerJoin(TouTiaoDb.Account, new ColumnPair(TouTiaoDb.GroupList.AccountId, TouTiaoDb.Account.AccountId));
+            Prilarix.TouTiao.Helper.DBKeyHelper.ReportStatis(TouTiaoDb.GroupRegionReportStatis, index, DateTime.Today.AddDays(-7), DateTime.Today.AddDays(-1), -1);
+            var rows = new SearchCache(command, TouTiaoDb.GroupRegionReportStatis.GroupId, TouTiaoDb.GroupRegionReportStatis.RegionCode).GetIndexs<Prilarix.TouTiao.Client.Controls.GroupStaticItem>(new SearchIndex { Index = index });
+
+            Assert.NotEmpty(store.Written[index]);
+            var row = Assert.Single(rows);
+            Assert.Equal(new long[] { 501L, 110100L }, row.Key.Select(k => (long)k));
+            Assert.Equal(7074L, row.accountid);
+        }
+
         /// <summary> The account's store: keeps each database's writes; a read of a written database answers its row. </summary>
         private sealed class Store : IOperation
         {
             private readonly IOperation real;
-            private readonly string key;
-            private readonly long id;
-            public Store(IOperation real, string key = "GroupId", long id = 501L) { this.real = real; this.key = key; this.id = id; }
+            private readonly string[] keys;
+            private readonly DataReaderValue[] ids;
+            public Store(IOperation real, string key = "GroupId", long id = 501L) : this(real, new[] { key }, id) { }
+            public Store(IOperation real, string[] keys, params DataReaderValue[] ids) { this.real = real; this.keys = keys; this.ids = ids; }
             public readonly Dictionary<DBIndex, List<string>> Written = new Dictionary<DBIndex, List<string>>();
             public DataReader ExecuteDataReader(DBIndex index, string sqlText)
             {
                 var reader = new DataReader();
-                reader.SetHeader(new[] { key });
-                if (Written.ContainsKey(index)) reader.Add(new DataReaderValue[] { id });
+                reader.SetHeader(keys);
+                if (Written.ContainsKey(index)) reader.Add(ids);
                 return reader;
             }
             public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts)
