@@ -352,9 +352,6 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// <param name="text">为空不修改</param>
         /// <param name="style">为空不修改</param>
         /// <param name="IsEnabled">null不修改，true可点击</param>
-        // SetButton(button, visibility, enable: …) (Template/Controls/CreateReport): the same, with only the enabled state.
-        public void SetButton(ButtonType button, Visibility visibility, bool enable) => SetButton(button, visibility, "", null, enable);
-
         public void SetButton(ButtonType button,Visibility visibility, string text = "", JwButtonStyleTag? style = null,bool? IsEnabled=null)
         {
             // Before Initialize the settings are queued as given, including an empty text. The
@@ -448,6 +445,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                     break;
             }
         }
+
+        // SetButton(button, visibility, enable: …) (Template/Controls/CreateReport): the same, with only the enabled state.
+        public void SetButton(ButtonType button, Visibility visibility, bool enable) => SetButton(button, visibility, "", null, enable);
 
 
         /// <summary>

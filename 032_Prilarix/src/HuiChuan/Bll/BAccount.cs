@@ -100,13 +100,13 @@ namespace Prilarix.HuiChuan.Bll
 		#endregion
 
 		// GetAccount(id, column, ...) (033 UpdateBudget): the named columns of the account's row, in
-		// the order given, read as GetAccount reads the row; null when the store has no row.
+		// the order given, as GetAccountReader reads the row; null when the store has no row.
 		public static object[] GetAccount(long accId, params Prilarix.Data.V3.Column[] columns)
 		{
-			var reader = HC.Account.Select(Array.ConvertAll(columns, c => (SqlColumn)c)).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
-			if (reader == null || reader.Count == 0)
+			var row = GetAccountReader(accId, Array.ConvertAll(columns, c => (SqlColumn)c));
+			if (row == null)
 				return null;
-			return columns.Select(c => reader[c].Value).ToArray();
+			return columns.Select(c => row.Value[c].Value).ToArray();
 		}
 
 		#region 账户整月预算
