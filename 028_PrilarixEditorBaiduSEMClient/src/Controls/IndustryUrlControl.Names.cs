@@ -1,7 +1,7 @@
 // The names IndustryUrlControl calls that no file held: the filter title its advanced search sets a custom
 // where under (CustomFilterType, as the sibling screens' FilterTypeEnum) and its progress runs (CommonManager:
 // the paste queue and the URL edit/export popups), each handing on to the client's progress popup
-// (EditorHelper.ShowProgress).
+// (EditorHelper.ShowProgress, through ProgressHelper's forms where they take the same arguments).
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -11,10 +11,10 @@ using CustomProgress = Prilarix.Editor.BaiduSEM.Client.Controls.Progress.CustomP
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
-    /// <summary> The filter title of the advanced search (the sibling screens write "高级搜索"). </summary>
+    /// <summary> The filter title of the advanced search: the report grids' FilterTypeEnum.AdvSearch. </summary>
     internal static class CustomFilterType
     {
-        internal const string BothFilter = "高级搜索";
+        internal const string BothFilter = FilterTypeEnum.AdvSearch;
     }
 
     internal static class CommonManager
@@ -41,9 +41,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         }
 
         internal static void FleshDataProgress(Prilarix.Common.Progress progress, string title, string tip, Action<CustomProgress> action, Window owner) =>
-            EditorHelper.ShowProgress(progress, title, tip, action, owner);
+            Progress.ProgressHelper.Run(progress, title, tip, action, owner);
 
         internal static void FleshDataProgress(string title, string tip, Action<CustomProgress> action, Window owner) =>
-            EditorHelper.ShowProgress(new Prilarix.Common.Progress(title, null), title, tip, action, owner);
+            Progress.ProgressHelper.ShowProgress(title, tip, action, owner);
     }
 }
