@@ -219,7 +219,8 @@ namespace QuaveNor
 			MAccountTokenItem model = QuaveNor.Ellanix.User.GetAccountToken((int)auth.Plat, auth.AccountId);
 			if (model == null)
 			{
-				return null;
+				// A client started through V4.SdkManager.Init keeps its accounts' tokens in V4.Auth's cache.
+				return GetAuthHeaderV4(auth);
 			}
 			switch (auth.Plat)
 			{
@@ -317,6 +318,33 @@ namespace QuaveNor
 			}
 			// Platforms without a case here, such as Xiaolu, get no header object, the same result
 			// as an account with no stored token.
+			return null;
+		}
+
+		/// <summary>
+		/// The header from the credentials that the V4 start's builders (ConfigEvents, as Auth.TryAuth* call
+		/// them) give from V4.Auth's token cache, regaining a token that needs it. Null where no builder is
+		/// set, it finds no token, or it serves no such platform.
+		/// </summary>
+		private static object GetAuthHeaderV4(Auth auth)
+		{
+			switch (auth.Plat)
+			{
+			case EPlatform.Baidu:
+				return auth.TryAuthBaidu(out var bd) ? new QuaveNor.Baidu.AuthBaidu { Username = bd.UserName, Password = bd.Password, Token = bd.Token, Target = bd.Target } : null;
+			case EPlatform.Qh360:
+				return auth.TryAuthQh360(out var qh) ? new QuaveNor.QH360.AuthQH360 { AccountId = qh.AccountId, AccessToken = qh.AccessToken, Username = qh.UserName } : null;
+			case EPlatform.Sogou:
+				return auth.TryAuthSogou(out var sg) ? new QuaveNor.Sogou.AuthSogou { AccountId = sg.AccountId, Username = sg.UserName, Password = sg.Password, ETokenType = sg.TokenType } : null;
+			case EPlatform.Velsalix:
+				return auth.TryAuthVelsalix(out var sm) ? new QuaveNor.Velsalix.AuthVelsalix { AccountId = sm.AccountId, ClientTarget = "4", Token = sm.Token, Username = sm.UserName, Password = sm.Password, Target = sm.Target } : null;
+			case EPlatform.Tencent:
+				return auth.TryAuthTencent(out var tc) ? new QuaveNor.Tencent.AuthTencent { AccountId = tc.AccountId, AccessToken = tc.AccessToken, Username = tc.UserName } : null;
+			case EPlatform.TouTiao:
+				return auth.TryAuthToutiao(out var tt) ? new QuaveNor.Toutiao.AuthToutiao { AccountId = tt.AccountId, AccessToken = tt.AccessToken, Username = tt.UserName } : null;
+			case EPlatform.KuaiShou:
+				return auth.TryAuthKuaishou(out var ks) ? new QuaveNor.Kuaishou.AuthKuaishou { AccountId = ks.AccountId, AccessToken = ks.AccessToken, AccountName = ks.UserName } : null;
+			}
 			return null;
 		}
 

@@ -20,18 +20,19 @@ namespace Prilarix.Tests
         public void AccountDownload_FromDownloadManager_LeavesTheListedPlansInTheStore()
         {
             string host = Config.ApiHost;
-            var header = QuaveNor.Auth.AuthKuaishou;
             var slot = QuaveNor.DataManager.Methods.PlanKsInfo_AddArrayEvent;
             var saved = new List<PlanKsInfo>();
             var savedOnce = new ManualResetEventSlim();
             using (var server = new StandIn(req => req.PathAndQuery.Contains("/campaign/list")
                 ? "{\"code\":0,\"message\":\"OK\",\"data\":{\"total_count\":1,\"details\":[{\"campaign_id\":7,\"campaign_name\":\"spring\"}]}}"
                 : "{\"code\":0,\"message\":\"OK\",\"data\":{\"total_count\":0,\"details\":[]}}"))
+            // 036 App.OnStartup's V4 start; the account handler kept the account's token.
+            using (V4Start.Run())
             {
                 try
                 {
                     Config.ApiHost = server.Url.TrimEnd('/');
-                    QuaveNor.Auth.AuthKuaishou = a => new AuthKuaishou { AccountId = a.AccountId, AccessToken = "t" };
+                    V4Start.SignIn(QuaveNor.EPlatform.KuaiShou, 880077L, "tok-880077");
                     QuaveNor.DataManager.Methods.PlanKsInfo_AddArrayEvent = (a, d) => { lock (saved) saved.AddRange(d); savedOnce.Set(); return d.Length; };
                     var group = new Prilarix.Common.ProgressGroup("快手账户");
 
@@ -41,11 +42,11 @@ namespace Prilarix.Tests
 
                     Assert.True(savedOnce.Wait(20000));
                     lock (saved) Assert.Equal(7L, saved[0].PlanId);
+                    lock (server.Requests) Assert.All(server.Requests, r => Assert.Equal("tok-880077", r.Headers["Access-Token"]));
                 }
                 finally
                 {
                     QuaveNor.DataManager.Methods.PlanKsInfo_AddArrayEvent = slot;
-                    QuaveNor.Auth.AuthKuaishou = header;
                     Config.ApiHost = host;
                 }
             }

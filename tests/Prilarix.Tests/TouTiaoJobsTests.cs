@@ -16,28 +16,30 @@ namespace Prilarix.Tests
     public class TouTiaoJobsTests : IDisposable
     {
         private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
-        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
         private readonly Prilarix.Data.V3.GetSettingEvent setting = Prilarix.Data.V3.Config.DefaultSetting;
         private readonly Prilarix.TouTiao.Client.Controls.ESmartddLanding landing = Prilarix.TouTiao.Client.Controls.SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding;
         private readonly string dbFile = Path.Combine(Path.GetTempPath(), "tt-jobs-" + Guid.NewGuid().ToString("N") + ".db");
         private StandIn server;
+        private V4Start start;
 
         public void Dispose()
         {
             server?.Dispose();
             QuaveNor.Toutiao.Config.ApiHost = host;
-            QuaveNor.Auth.AuthToutiao = hook;
+            start?.Dispose();
             Prilarix.Data.V3.Config.DefaultSetting = setting;
             Prilarix.TouTiao.Client.Controls.SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding = landing;
             try { File.Delete(dbFile); } catch (IOException) { }
         }
 
-        private void Serve(Func<StandIn.Seen, string> answer)
+        // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+        private void Serve(long accountId, Func<StandIn.Seen, string> answer)
         {
             server = new StandIn(answer);
             QuaveNor.Toutiao.Config.ApiHost = server.Url + "open_api/";
             Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
-            QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+            start = V4Start.Run();
+            V4Start.SignIn(QuaveNor.EPlatform.TouTiao, accountId, "tok" + accountId);
         }
 
         private static string Ok(string data) => "{\"code\":0,\"message\":\"OK\",\"data\":" + data + "}";
@@ -47,7 +49,7 @@ namespace Prilarix.Tests
         [Fact]
         public void AccountRefresh_AsksBudgetFundAndInfo_AndAnswersTheAccount()
         {
-            Serve(s => s.PathAndQuery.Contains("/budget/") ? Ok("{\"list\":[{\"advertiser_id\":7063,\"budget\":300,\"budget_mode\":\"BUDGET_MODE_DAY\"}]}")
+            Serve(7063, s => s.PathAndQuery.Contains("/budget/") ? Ok("{\"list\":[{\"advertiser_id\":7063,\"budget\":300,\"budget_mode\":\"BUDGET_MODE_DAY\"}]}")
                      : s.PathAndQuery.Contains("/fund/") ? Ok("{\"balance\":88.5}")
                      : Ok("[{\"id\":7063,\"name\":\"Acme\"}]"));
 
@@ -65,7 +67,7 @@ namespace Prilarix.Tests
         [Fact]
         public void CreateCreative_SendsItUnderItsPlan_AndAnswersTheNewId()
         {
-            Serve(s => Ok("{\"creative_ids\":[501]}"));
+            Serve(7065, s => Ok("{\"creative_ids\":[501]}"));
             var edit = new QuaveNor.Model.IdeaTtEdit
             {
                 AccountId = 7065,
@@ -90,7 +92,7 @@ namespace Prilarix.Tests
         [Fact]
         public void DeletePlan_SendsTheDeleteStatusForThePlan()
         {
-            Serve(s => Ok("{\"ad_ids\":[9]}"));
+            Serve(7066, s => Ok("{\"ad_ids\":[9]}"));
 
             var r = QuaveNor.Toutiao.Plan.Delete(7066, 9);
 
@@ -106,7 +108,7 @@ namespace Prilarix.Tests
         [Fact]
         public void Videos_ListVideoAsksTheChosenVideo_AndAnswersItsAddress()
         {
-            Serve(s => Ok("{\"list\":[{\"id\":\"v-1\",\"url\":\"http://127.0.0.1/v-1.mp4\",\"width\":1280,\"height\":720}],\"page_info\":{\"page\":1,\"total_page\":1}}"));
+            Serve(7067, s => Ok("{\"list\":[{\"id\":\"v-1\",\"url\":\"http://127.0.0.1/v-1.mp4\",\"width\":1280,\"height\":720}],\"page_info\":{\"page\":1,\"total_page\":1}}"));
 
             var r = QuaveNor.Toutiao.File.ListVideo(7067, new QuaveNor.Toutiao.Model.FileVideoGet
             {
@@ -193,7 +195,7 @@ namespace Prilarix.Tests
         [Fact]
         public void RegionReport_HandsTheCityRowToTheAccountRegionEvent()
         {
-            Serve(s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"dimensions\":{\"stat_datetime\":\"2024-03-01 00:00:00\","
+            Serve(7094, s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"dimensions\":{\"stat_datetime\":\"2024-03-01 00:00:00\","
                 + "\"province_name\":\"广东\",\"city_name\":\"深圳\"},\"metrics\":{\"show\":\"100\",\"click\":\"5\",\"cost\":\"2.5\"}}]}"));
             var indexGet = QuaveNor.DataManager.Methods.ReportIndex_GetEvent;
             var indexAdd = QuaveNor.DataManager.Methods.ReportIndex_AddEvent;
@@ -238,7 +240,7 @@ namespace Prilarix.Tests
         [Fact]
         public void ProvinceReport_HandsTheProvinceRowToTheAccountProvRegionEvent()
         {
-            Serve(s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"dimensions\":{\"stat_datetime\":\"2024-03-01 00:00:00\","
+            Serve(7094, s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"dimensions\":{\"stat_datetime\":\"2024-03-01 00:00:00\","
                 + "\"province_name\":\"广东\"},\"metrics\":{\"show\":\"100\",\"cost\":\"2.5\"}}]}"));
             var saved = StoreReportRun<QuaveNor.Toutiao.Model.RegionReport>(QuaveNor.EReportType.Account_StatByArea,
                 h => QuaveNor.Toutiao.Report.AccountProvRegionEvent += h, h => QuaveNor.Toutiao.Report.AccountProvRegionEvent -= h);
@@ -255,7 +257,7 @@ namespace Prilarix.Tests
         [Fact]
         public void LiveRoomReport_HandsTheRoomRowToTheLiveRoomEvent()
         {
-            Serve(s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"room_id\":88,\"room_title\":\"Spring\","
+            Serve(7094, s => Ok("{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":[{\"room_id\":88,\"room_title\":\"Spring\","
                 + "\"live_watch_count\":120,\"pay_order_count\":3,\"live_orders_count\":4}]}"));
             var saved = StoreReportRun<QuaveNor.Toutiao.Model.LiveRoomReport>(QuaveNor.EReportType.LiveRoom_AnalysisTime,
                 h => QuaveNor.Toutiao.Report.LiveRoomEvent += h, h => QuaveNor.Toutiao.Report.LiveRoomEvent -= h);
@@ -309,7 +311,7 @@ namespace Prilarix.Tests
         [Fact]
         public void EditPlanEndDate_SendsTheNewEndTime_ARefusalComesBackAsTheFailedPlan()
         {
-            Serve(s => Refused);
+            Serve(7091, s => Refused);
             var edit = new QuaveNor.Model.PlanTtEdit
             {
                 AccountId = 7091, PlanId = 9, PlanName = "Spring",
@@ -337,7 +339,7 @@ namespace Prilarix.Tests
         [Fact]
         public void PlanCopy_CreatesThePlanUnderTheChosenGroup_ARefusalIsLogged()
         {
-            Serve(s => s.PathAndQuery.Contains("/ad/get/")
+            Serve(7092, s => s.PathAndQuery.Contains("/ad/get/")
                 ? "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"id\":9,\"advertiser_id\":7092,\"campaign_id\":5,\"name\":\"Spring\",\"budget\":300,\"inventory_type\":[\"INVENTORY_FEED\"]}],\"page_info\":{\"page\":1,\"total_page\":1}}}"
                 : Refused);
             var logged = new List<string[]>();
@@ -361,7 +363,7 @@ namespace Prilarix.Tests
         [Fact]
         public void SmartAddGroup_SendsTheRowsGroupWithTheRulesLanding_AndAnswersTheNewId()
         {
-            Serve(s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"campaign_id\":901}}");
+            Serve(7093, s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"campaign_id\":901}}");
             Prilarix.TouTiao.Client.Controls.SmartAddPreviewItemData.ModuleSmartAddRule.SmartAddLanding = Prilarix.TouTiao.Client.Controls.ESmartddLanding.IOS;
             var row = new Prilarix.TouTiao.Client.Controls.SmartAddPublishInfo { GroupName = "Summer" };
 

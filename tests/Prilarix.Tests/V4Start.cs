@@ -7,11 +7,14 @@ namespace Prilarix.Tests
 {
     /// <summary>
     /// Runs a test behind the V4 start (QuaveNor.Ellanix.V4.SdkManager.Init), which sets the application's
-    /// hooks (ConfigEvents); on dispose every hook is put back as it was, so other tests see them unset.
+    /// hooks (ConfigEvents) and the platform calls' account headers (QuaveNor.Auth.Auth*); on dispose every
+    /// hook is put back as it was and the signed-in tokens are cleared, so other tests see them unset.
     /// </summary>
     internal sealed class V4Start : IDisposable
     {
-        private readonly FieldInfo[] fields = typeof(ConfigEvents).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
+        private readonly FieldInfo[] fields = typeof(ConfigEvents).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+            .Concat(typeof(QuaveNor.Auth).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
         private readonly object[] saved;
 
         private V4Start()
@@ -22,9 +25,16 @@ namespace Prilarix.Tests
 
         internal static V4Start Run() => new V4Start();
 
+        /// <summary>The account's token where the clients' account handlers keep it (V4.Auth's cache), as signed in.</summary>
+        internal static void SignIn(QuaveNor.EPlatform plat, long accountId, string token)
+        {
+            QuaveNor.Ellanix.V4.Auth.SetTokenData(plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData { UnionId = accountId.ToString(), Name = "acc" + accountId, AccessToken = token, UpdateTime = "2026-01-01" });
+        }
+
         public void Dispose()
         {
             for (int i = 0; i < fields.Length; i++) fields[i].SetValue(null, saved[i]);
+            QuaveNor.Ellanix.V4.Auth.ClearTokenData();
         }
     }
 }

@@ -18,6 +18,8 @@ namespace QuaveNor.Ellanix.V4
             Auth.GetVersion();
             // The platform token hooks and the task list's start-up, as 061's SdkManager.Init joins its own.
             Auth.SetTokenGetDelegate();
+            // The 008 platform calls' account headers (QuaveNor.Auth.Auth*, ResetAuth*), which read that cache.
+            QuaveNor.Auth.InitSDK();
             HistoryTask.Init();
             // The return value reports only whether SdkInitialize succeeded.
             return SdkInitialize.Initialize(_product, _pversion);

@@ -14,6 +14,9 @@ namespace QuaveNor.Ellanix
             // 通用登录传参确认
             Auth.RegisterAuthHandlers();
 
+            // The 008 platform calls' account headers (QuaveNor.Auth.Auth*, ResetAuth*)
+            QuaveNor.Auth.InitSDK();
+
             Download.Init();
 
             // 初始化token 统计
