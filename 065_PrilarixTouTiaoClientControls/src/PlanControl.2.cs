@@ -181,12 +181,12 @@ namespace Prilarix.TouTiao.Client.Controls
                             {
                                 foreach (var fail in pa.Fails)
                                 {
-                                    // The failure's id is looked up in the account's full key
-                                    // list, not only in this batch.
+                                    // The failure's position counts within this batch's request,
+                                    // so its id is read from this batch's keys.
                                     sp.WriteLog(
                                        EPlatform.toutiao.ToDesc(),
                                        item.accId.ToString(),
-                                       fail.GetItem<long>(item.keys).ToString(),
+                                       fail.GetItem<long>(its).ToString(),
                                        fail.Code.ToString(),
                                        fail.Message);
                                 }
@@ -266,7 +266,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     sp.WriteLog(
                                        EPlatform.toutiao.ToDesc(),
                                        item.accId.ToString(),
-                                       fail.GetItem<long>(item.keys).ToString(),
+                                       fail.GetItem<long>(its).ToString(),
                                        fail.Code.ToString(),
                                        fail.Message);
                                 }
@@ -327,7 +327,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     sp.WriteLog(
                                            EPlatform.toutiao.ToDesc(),
                                            item.accId.ToString(),
-                                           fail.GetItem<long>(item.keys).ToString(),
+                                           fail.GetItem<long>(keys).ToString(),
                                            fail.Code.ToString(),
                                            fail.Message);
                                 }
@@ -377,7 +377,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                     sp.WriteLog(
                                            EPlatform.toutiao.ToDesc(),
                                            item.accId.ToString(),
-                                           fail.GetItem<long>(item.keys).ToString(),
+                                           fail.GetItem<long>(keys).ToString(),
                                            fail.Code.ToString(),
                                            fail.Message);
                                 }
