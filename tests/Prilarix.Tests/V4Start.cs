@@ -26,9 +26,9 @@ namespace Prilarix.Tests
         internal static V4Start Run() => new V4Start();
 
         /// <summary>The account's token where the clients' account handlers keep it (V4.Auth's cache), as signed in.</summary>
-        internal static void SignIn(QuaveNor.EPlatform plat, long accountId, string token)
+        internal static void SignIn(QuaveNor.EPlatform plat, long accountId, string token, string name = null, string password = null)
         {
-            QuaveNor.Ellanix.V4.Auth.SetTokenData(plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData { UnionId = accountId.ToString(), Name = "acc" + accountId, AccessToken = token, UpdateTime = "2026-01-01" });
+            QuaveNor.Ellanix.V4.Auth.SetTokenData(plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData { UnionId = accountId.ToString(), Name = name ?? "acc" + accountId, Password = password, AccessToken = token, UpdateTime = "2026-01-01" });
         }
 
         public void Dispose()
