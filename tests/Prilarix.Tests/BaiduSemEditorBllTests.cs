@@ -74,6 +74,8 @@ namespace Prilarix.Tests
             public Store(IOperation real) { this.real = real; }
             public string[] Header = new string[0];
             public List<DataReaderValue[]> Rows = new List<DataReaderValue[]>();
+            /// <summary> The reads that the rows answer (all by default); the others read no row. </summary>
+            public Func<string, bool> Answers = sql => true;
             public readonly List<string> Written = new List<string>();
             public readonly List<string> Read = new List<string>();
             public DataReader ExecuteDataReader(DBIndex index, string sqlText)
@@ -81,7 +83,7 @@ namespace Prilarix.Tests
                 lock (Read) Read.Add(sqlText);
                 var reader = new DataReader();
                 reader.SetHeader(Header);
-                Rows.ForEach(reader.Add);
+                if (Answers(sqlText)) Rows.ForEach(reader.Add);
                 return reader;
             }
             public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }

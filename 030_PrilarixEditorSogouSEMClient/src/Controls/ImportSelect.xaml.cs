@@ -1,7 +1,7 @@
 // The import popup QuickAction opens (SetTree: the accounts checked in the left tree are the import's targets),
 // which no file of this part held: written in its plainest form from ImportManager.Import and ImportCsv, after the
 // Baidu SEM editor's ImportSelect (part 028). It holds the CSV import only (the source platform and the file,
-// ImportCsv); its submit hands the choice to ImportManager.Import.
+// ImportCsv) and the import setting (ImportSetting, as 028's); its submit hands the choice to ImportManager.Import.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,7 +69,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 PlatformType = GetPlatform(),
                 ImportType = EImportType.Csv,
                 CsvPath = MyImportCsv.GetPath(),
-                CsvColumns = MyImportCsv.GetCsvColumns()
+                CsvColumns = MyImportCsv.GetCsvColumns(),
+                Setting = MyImportSetting.GetSetting()
             };
             if (string.IsNullOrEmpty(result.CsvPath)) return Result.Fail("请先选择cvs文件");
             return Result.Success(result);
