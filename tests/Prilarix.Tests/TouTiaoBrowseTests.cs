@@ -19,7 +19,7 @@ namespace Prilarix.Tests
     public class TouTiaoBrowseTests : IDisposable
     {
         private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
-        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
+        private V4Start start;
         private readonly GetSettingEvent setting = Config.DefaultSetting;
         private readonly IOperation real = Operation.Server;
         private readonly Func<long> userId = QuaveNor.ConfigEvents.GetUserId, orgId = QuaveNor.ConfigEvents.GetOrgId;
@@ -29,7 +29,7 @@ namespace Prilarix.Tests
         public void Dispose()
         {
             QuaveNor.Toutiao.Config.ApiHost = host;
-            QuaveNor.Auth.AuthToutiao = hook;
+            start?.Dispose();
             Config.DefaultSetting = setting;
             Operation.Server = real;
             QuaveNor.ConfigEvents.GetUserId = userId;
@@ -45,7 +45,9 @@ namespace Prilarix.Tests
             using (var server = new StandIn(s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"id\":501,\"name\":\"Spring\",\"budget\":300,\"budget_mode\":\"BUDGET_MODE_DAY\",\"status\":\"CAMPAIGN_STATUS_ENABLE\"}],\"page_info\":{\"page\":1,\"total_page\":1}}}"))
             {
                 QuaveNor.Toutiao.Config.ApiHost = server.Url + "open_api/";
-                QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+                // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+                start = V4Start.Run();
+                V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7071, "tok7071");
                 Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
                 var store = new Store(real);
                 Operation.Server = store;
@@ -80,7 +82,9 @@ namespace Prilarix.Tests
             using (var server = new StandIn(s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"id\":601,\"advertiser_id\":7072,\"campaign_id\":501,\"name\":\"Summer\",\"budget\":300,\"inventory_type\":[\"INVENTORY_FEED\"]}],\"page_info\":{\"page\":1,\"total_page\":1}}}"))
             {
                 QuaveNor.Toutiao.Config.ApiHost = server.Url + "open_api/";
-                QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+                // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+                start = V4Start.Run();
+                V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7072, "tok7072");
                 Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
                 var store = new Store(real, "PlanId", 601L);
                 Operation.Server = store;

@@ -16,14 +16,14 @@ namespace Prilarix.Tests
     public class TouTiaoRunnerTests : IDisposable
     {
         private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
-        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
+        private V4Start start;
         private readonly GetSettingEvent setting = Config.DefaultSetting;
         private readonly string dbFile = Path.Combine(Path.GetTempPath(), "tt-runner-" + Guid.NewGuid().ToString("N") + ".db");
 
         public void Dispose()
         {
             QuaveNor.Toutiao.Config.ApiHost = host;
-            QuaveNor.Auth.AuthToutiao = hook;
+            start?.Dispose();
             Config.DefaultSetting = setting;
             try { File.Delete(dbFile); } catch (IOException) { }
         }
@@ -37,7 +37,10 @@ namespace Prilarix.Tests
                 : "{\"code\":0,\"message\":\"OK\",\"data\":{\"ad_ids\":[9]}}"))
             {
                 QuaveNor.Toutiao.Config.ApiHost = server.Url + "open_api/";
-                QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+                // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+                start = V4Start.Run();
+                V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7101, "tok7101");
+                V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7102, "tok7102");
                 Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
                 // The selection per account, as GetIndexList gives it.
                 var keys = new List<QuaveNor.Ellanix.V4.SelectedIndex<long>>

@@ -14,7 +14,7 @@ namespace Prilarix.Tests
     public class TouTiaoScreensTests : IDisposable
     {
         private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
-        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
+        private V4Start start;
         private readonly Prilarix.Data.V3.GetSettingEvent setting = Prilarix.Data.V3.Config.DefaultSetting;
         private readonly string dbFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tt-screens-" + Guid.NewGuid().ToString("N") + ".db");
         private HttpListener listener;
@@ -23,7 +23,7 @@ namespace Prilarix.Tests
         {
             listener?.Close();
             QuaveNor.Toutiao.Config.ApiHost = host;
-            QuaveNor.Auth.AuthToutiao = hook;
+            start?.Dispose();
             Prilarix.Data.V3.Config.DefaultSetting = setting;
             try { System.IO.File.Delete(dbFile); } catch (System.IO.IOException) { }
         }
@@ -56,7 +56,9 @@ namespace Prilarix.Tests
             });
             QuaveNor.Toutiao.Config.ApiHost = "http://127.0.0.1:" + port + "/open_api/";
             Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
-            QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+            // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+            start = V4Start.Run();
+            V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7045, "tok7045");
             var source = new QuaveNor.Model.GroupTtEdit
             {
                 AccountId = 7044,
@@ -105,7 +107,9 @@ namespace Prilarix.Tests
             });
             QuaveNor.Toutiao.Config.ApiHost = "http://127.0.0.1:" + port + "/open_api/";
             Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
-            QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+            // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+            start = V4Start.Run();
+            V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7046, "tok7046");
             var row = new Prilarix.TouTiao.Client.Controls.SmartAddPublishInfo
             {
                 PlanName = "Autumn",

@@ -38,13 +38,14 @@ namespace Prilarix.Tests
                 return seen;
             });
             string host = QuaveNor.Toutiao.Config.ApiHost;
-            var hook = QuaveNor.Auth.AuthToutiao;
+            // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+            var start = V4Start.Run();
             var save = QuaveNor.DataManager.Methods.AccountTtReport_AddArrayEvent;
             var saved = new List<QuaveNor.Model.AccountTtReport>();
             try
             {
                 QuaveNor.Toutiao.Config.ApiHost = "http://127.0.0.1:" + port + "/open_api/";
-                QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+                V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7051, "tok7051");
                 QuaveNor.DataManager.Methods.AccountTtReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.TouTiao, AccountId = 7051 };
                 var group = new Prilarix.Common.ProgressGroup("account report");
@@ -63,7 +64,7 @@ namespace Prilarix.Tests
             finally
             {
                 QuaveNor.Toutiao.Config.ApiHost = host;
-                QuaveNor.Auth.AuthToutiao = hook;
+                start.Dispose();
                 QuaveNor.DataManager.Methods.AccountTtReport_AddArrayEvent = save;
                 listener.Stop();
             }

@@ -15,14 +15,14 @@ namespace Prilarix.Tests
     public class ToutiaoMaterialTests : IDisposable
     {
         private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
-        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
+        private V4Start start;
         private HttpListener listener;
 
         public void Dispose()
         {
             listener?.Close();
             QuaveNor.Toutiao.Config.ApiHost = host;
-            QuaveNor.Auth.AuthToutiao = hook;
+            start?.Dispose();
         }
 
         // The account's token goes out in the header, the account id and keyword in the query, and the
@@ -48,7 +48,9 @@ namespace Prilarix.Tests
                 return req;
             });
             QuaveNor.Toutiao.Config.ApiHost = "http://127.0.0.1:" + port + "/open_api/";
-            QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+            // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+            start = V4Start.Run();
+            V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 42, "tok42");
 
             var r = QuaveNor.Toutiao.Material.ListToolsProceduralPackage(42, new QuaveNor.Model.ToolsProceduralPackage { AccountId = 42, Keyword = "game" });
 

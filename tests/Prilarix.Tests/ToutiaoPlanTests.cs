@@ -14,7 +14,7 @@ namespace Prilarix.Tests
     public class ToutiaoPlanTests : IDisposable
     {
         private readonly string host = QuaveNor.Toutiao.Config.ApiHost;
-        private readonly QuaveNor.Auth.AuthToutiaoEvent hook = QuaveNor.Auth.AuthToutiao;
+        private V4Start start;
         private readonly Prilarix.Data.V3.GetSettingEvent setting = Prilarix.Data.V3.Config.DefaultSetting;
         private readonly string dbFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tt-plan-" + Guid.NewGuid().ToString("N") + ".db");
         private HttpListener listener;
@@ -23,7 +23,7 @@ namespace Prilarix.Tests
         {
             listener?.Close();
             QuaveNor.Toutiao.Config.ApiHost = host;
-            QuaveNor.Auth.AuthToutiao = hook;
+            start?.Dispose();
             Prilarix.Data.V3.Config.DefaultSetting = setting;
             try { System.IO.File.Delete(dbFile); } catch (System.IO.IOException) { }
         }
@@ -56,7 +56,9 @@ namespace Prilarix.Tests
             QuaveNor.Toutiao.Config.ApiHost = "http://127.0.0.1:" + port + "/open_api/";
             // The changed plan is saved to the account's local database, here a file of the test's own.
             Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
-            QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+            // 065 App.OnStartup's V4 start; the account handler kept the account's token.
+            start = V4Start.Run();
+            V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7042, "tok7042");
 
             var r = QuaveNor.Toutiao.Plan.UpdateBudget(7042, new[] { new QuaveNor.Model.PlanTtBudgetEdit { AccountId = 7042, PlanId = 9, Budget = 500 } });
 
