@@ -79,13 +79,14 @@ namespace Prilarix.Tests
             Answer(listener, "{\"code\":0,\"data\":{\"list\":[{\"account_id\":78,\"date\":\"2026-01-02\",\"cost\":1234,\"view_count\":50,\"valid_click_count\":7}],"
                 + "\"page_info\":{\"page\":1,\"page_size\":1000,\"total_number\":1,\"total_page\":1}}}", seen);
             string host = QuaveNor.Tencent.Config.ApiHost;
-            var authTencent = QuaveNor.Auth.AuthTencent;
             var save = QuaveNor.DataManager.Methods.AccountTenReport_AddArrayEvent;
             var saved = new List<QuaveNor.Model.AccountTenReport>();
+            // The client's V4 start; the account handler kept the account's token.
+            var start = V4Start.Run();
             try
             {
                 QuaveNor.Tencent.Config.ApiHost = prefix.TrimEnd('/');
-                QuaveNor.Auth.AuthTencent = a => new QuaveNor.Tencent.AuthTencent { AccountId = a.AccountId, AccessToken = "tok-4", Username = "ten-user" };
+                V4Start.SignIn(QuaveNor.EPlatform.Tencent, 78L, "tok-4", "ten-user");
                 QuaveNor.DataManager.Methods.AccountTenReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Tencent, AccountId = 78 };
                 var group = new Prilarix.Common.ProgressGroup("account report");
@@ -103,7 +104,7 @@ namespace Prilarix.Tests
             finally
             {
                 QuaveNor.Tencent.Config.ApiHost = host;
-                QuaveNor.Auth.AuthTencent = authTencent;
+                start.Dispose();
                 QuaveNor.DataManager.Methods.AccountTenReport_AddArrayEvent = save;
                 listener.Stop();
             }
@@ -117,7 +118,6 @@ namespace Prilarix.Tests
             Answer(listener, "{\"code\":0,\"message\":\"OK\",\"data\":{\"page_info\":{\"page\":1,\"total_page\":1},\"list\":["
                 + "{\"stat_datetime\":\"2024-03-01 00:00:00\",\"show\":100,\"click\":5,\"cost\":2.5}]}}", seen);
             string host = QuaveNor.Toutiao.Config.ApiHost;
-            var hook = QuaveNor.Auth.AuthToutiao;
             var save = QuaveNor.DataManager.Methods.AccountTtReport_AddArrayEvent;
             var saved = new List<QuaveNor.Model.AccountTtReport>();
             var savedOnce = new ManualResetEventSlim();
@@ -126,6 +126,7 @@ namespace Prilarix.Tests
             var indexGet = QuaveNor.DataManager.Methods.ReportIndex_GetEvent;
             var indexAdd = QuaveNor.DataManager.Methods.ReportIndex_AddEvent;
             var statis = QuaveNor.DataManager.Methods.AccountReport_StatisEvent;
+            var start = V4Start.Run();
             try
             {
                 // The report index and statistics slots: no index kept yet, as for a new account.
@@ -133,7 +134,7 @@ namespace Prilarix.Tests
                 QuaveNor.DataManager.Methods.ReportIndex_AddEvent = (a, d) => 1;
                 QuaveNor.DataManager.Methods.AccountReport_StatisEvent = (a, s, e) => 1;
                 QuaveNor.Toutiao.Config.ApiHost = prefix + "open_api/";
-                QuaveNor.Auth.AuthToutiao = a => new QuaveNor.Toutiao.AuthToutiao { AccountId = a.AccountId, AccessToken = "tok" + a.AccountId };
+                V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7052L, "tok7052");
                 QuaveNor.DataManager.Methods.AccountTtReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); savedOnce.Set(); return rows.Length; };
                 QuaveNor.ReportManager.GenReportEvent += subscriber;
 
@@ -160,7 +161,7 @@ namespace Prilarix.Tests
                 QuaveNor.DataManager.Methods.ReportIndex_AddEvent = indexAdd;
                 QuaveNor.DataManager.Methods.AccountReport_StatisEvent = statis;
                 QuaveNor.Toutiao.Config.ApiHost = host;
-                QuaveNor.Auth.AuthToutiao = hook;
+                start.Dispose();
                 QuaveNor.DataManager.Methods.AccountTtReport_AddArrayEvent = save;
                 listener.Stop();
             }
@@ -206,14 +207,14 @@ namespace Prilarix.Tests
             var seen = new List<string>();
             Answer(listener, "{\"header\":{\"desc\":\"success\",\"status\":0},\"body\":{\"data\":[{\"userId\":9012,\"balance\":12.5,\"budget\":300}]}}", seen);
             string server = QuaveNor.Baidu.Config.Server;
-            var authBaidu = QuaveNor.Auth.AuthBaidu;
             var update = QuaveNor.DataManager.Methods.AccountInfo_UpdateEvent;
             var saved = new List<QuaveNor.Model.AccountInfo>();
             var savedOnce = new ManualResetEventSlim();
+            var start = V4Start.Run();
             try
             {
                 QuaveNor.Baidu.Config.Server = prefix.Substring("http://".Length).TrimEnd('/');
-                QuaveNor.Auth.AuthBaidu = a => new QuaveNor.Baidu.AuthBaidu { Username = "user-12", Password = "pw", Token = "tok" };
+                V4Start.SignIn(QuaveNor.EPlatform.Baidu, 9012L, "tok", "user-12", "pw");
                 QuaveNor.DataManager.Methods.AccountInfo_UpdateEvent = (a, info) => { lock (saved) saved.Add(info); savedOnce.Set(); return 1; };
                 QuaveNor.DownloadManager.GenDownAccountEvent += subscriber;
                 var group = new Prilarix.Common.ProgressGroup("account");
@@ -233,7 +234,7 @@ namespace Prilarix.Tests
             {
                 QuaveNor.DownloadManager.GenDownAccountEvent -= subscriber;
                 QuaveNor.Baidu.Config.Server = server;
-                QuaveNor.Auth.AuthBaidu = authBaidu;
+                start.Dispose();
                 QuaveNor.DataManager.Methods.AccountInfo_UpdateEvent = update;
                 listener.Stop();
             }

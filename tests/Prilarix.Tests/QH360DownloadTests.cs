@@ -26,6 +26,8 @@ namespace Prilarix.Tests
             listener.Start();
             string host = QuaveNor.QH360.Config.ApiHost, dataDir = QuaveNor.QH360.ConstCommon.下载数据目录;
             var dir = Path.Combine(Path.GetTempPath(), "qh360-" + Guid.NewGuid().ToString("N"));
+            // The client's V4 start; the account handler kept the account's token.
+            var start = V4Start.Run();
             try
             {
                 int asked = 0;
@@ -43,7 +45,7 @@ namespace Prilarix.Tests
                 });
                 QuaveNor.QH360.Config.ApiHost = "http://127.0.0.1:" + port;
                 QuaveNor.QH360.ConstCommon.下载数据目录 = dir;
-                QuaveNor.Auth.AuthQH360 = a => new QuaveNor.QH360.AuthQH360 { AccountId = a.AccountId, AccessToken = "t" };
+                V4Start.SignIn(QuaveNor.EPlatform.QH360, 42L, "t");
 
                 var group = new ProgressGroup("账户报表");
                 var down = new QuaveNor.DownReport { StartDate = new DateTime(2026, 12, 1), EndDate = new DateTime(2026, 12, 1), Device = 1 };
@@ -69,7 +71,7 @@ namespace Prilarix.Tests
             }
             finally
             {
-                QuaveNor.Auth.AuthQH360 = null;
+                start.Dispose();
                 QuaveNor.QH360.ConstCommon.下载数据目录 = dataDir;
                 QuaveNor.QH360.Config.ApiHost = host;
                 listener.Close();

@@ -37,11 +37,12 @@ namespace Prilarix.Tests
                 ctx.Response.Close();
             });
             string host = QuaveNor.Tencent.Config.ApiHost;
-            var authTencent = QuaveNor.Auth.AuthTencent;
+            // The client's V4 start; the account handler kept the account's token and name.
+            var start = V4Start.Run();
             try
             {
                 QuaveNor.Tencent.Config.ApiHost = "http://127.0.0.1:" + port;
-                QuaveNor.Auth.AuthTencent = a => new QuaveNor.Tencent.AuthTencent { AccountId = a.AccountId, AccessToken = "tok-4", Username = "ten-user" };
+                V4Start.SignIn(QuaveNor.EPlatform.Tencent, 77L, "tok-4", "ten-user");
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Tencent, AccountId = 77 };
 
                 var result = new QuaveNor.Tencent.Report().Account(auth, new QuaveNor.DownReport { StartDate = new DateTime(2026, 1, 2), EndDate = new DateTime(2026, 1, 2) });
@@ -59,7 +60,7 @@ namespace Prilarix.Tests
             finally
             {
                 QuaveNor.Tencent.Config.ApiHost = host;
-                QuaveNor.Auth.AuthTencent = authTencent;
+                start.Dispose();
                 listener.Stop();
             }
         }

@@ -44,13 +44,14 @@ namespace Prilarix.Tests
                 }
             });
             string host = QuaveNor.Tencent.Config.ApiHost;
-            var authTencent = QuaveNor.Auth.AuthTencent;
             var setting = Prilarix.Data.V3.Config.DefaultSetting;
             string dbFile = Path.Combine(Path.GetTempPath(), "ten-plan-" + Guid.NewGuid().ToString("N") + ".db");
+            // The client's V4 start; the account handler kept the account's token.
+            var start = V4Start.Run();
             try
             {
                 QuaveNor.Tencent.Config.ApiHost = "http://127.0.0.1:" + port;
-                QuaveNor.Auth.AuthTencent = a => new QuaveNor.Tencent.AuthTencent { AccountId = a.AccountId, AccessToken = "tok-4" };
+                V4Start.SignIn(QuaveNor.EPlatform.Tencent, 77L, "tok-4");
                 // The saved plan goes to the account's local database, here a file of the test's own.
                 Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Tencent, AccountId = 77 };
@@ -76,7 +77,7 @@ namespace Prilarix.Tests
             {
                 QuaveNor.Tencent.Config.ApiHost = host;
                 Prilarix.Data.V3.Config.DefaultSetting = setting;
-                QuaveNor.Auth.AuthTencent = authTencent;
+                start.Dispose();
                 listener.Stop();
             }
         }

@@ -64,12 +64,13 @@ namespace Prilarix.Tests
             });
 
             string host = QuaveNor.Velsalix.Config.ApiHost, temp = QuaveNor.Config.TempFilePath;
-            var authVelsalix = QuaveNor.Auth.AuthVelsalix;
+            // The client's V4 start; the account handler kept the account's token.
+            var start = V4Start.Run();
             try
             {
                 QuaveNor.Velsalix.Config.ApiHost = prefix;
                 QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "velsalix-test-" + Guid.NewGuid().ToString("N"));
-                QuaveNor.Auth.AuthVelsalix = a => new QuaveNor.Velsalix.AuthVelsalix { AccountId = a.AccountId, Token = "tok-5", Target = "acc-5" };
+                V4Start.SignIn(QuaveNor.EPlatform.Velsalix, 9001L, "tok-5", "acc-5");
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Velsalix, AccountId = 9001, DataType = QuaveNor.EDataType.None };
 
                 var result = new QuaveNor.Velsalix.Report().Account(auth, new QuaveNor.DownReport { StartDate = new DateTime(2024, 3, 1), EndDate = new DateTime(2024, 3, 2), Device = 1 });
@@ -84,7 +85,8 @@ namespace Prilarix.Tests
                 Assert.Equal(QuaveNor.EStatus.Success, result.Status);
                 var row = Assert.Single(result.Datas);
                 Assert.Equal(9001, row.AccountId);
-                Assert.Equal("shop-a", row.AccountName);
+                // Named after the signed-in account that the header now carries (Report.Account prefers it to the file's column).
+                Assert.Equal("acc-5", row.AccountName);
                 Assert.Equal((int)QuaveNor.EPlatform.Velsalix, row.Plat);
                 Assert.Equal(1, row.Device);
             }
@@ -92,7 +94,7 @@ namespace Prilarix.Tests
             {
                 QuaveNor.Velsalix.Config.ApiHost = host;
                 QuaveNor.Config.TempFilePath = temp;
-                QuaveNor.Auth.AuthVelsalix = authVelsalix;
+                start.Dispose();
                 listener.Stop();
             }
         }
