@@ -28,7 +28,6 @@ namespace Prilarix.Tests
                   + "\"campaignFilePath\":\"" + files + "plan.csv\",\"adgroupFilePath\":\"" + files + "group.csv\","
                   + "\"keywordFilePath\":\"" + files + "keyword.csv\",\"creativeFilePath\":\"" + files + "idea.csv\"}]}}";
             string server = QuaveNor.Baidu.Config.Server;
-            var header = QuaveNor.Auth.AuthBaidu;
             var methods = QuaveNor.DataManager.Methods;
             var slots = Tuple.Create(methods.PlanInfo_AddArrayEvent, methods.GroupInfo_AddArrayEvent, methods.KeywordInfo_AddArrayEvent, methods.IdeaInfo_AddArrayEvent);
             var plans = new List<PlanInfo>();
@@ -40,12 +39,13 @@ namespace Prilarix.Tests
             // for the whole download before it puts the SDK's settings back and closes the stand-in.
             var downloadDone = new ManualResetEventSlim();
             using (var stand = new StandIn(answer))
+            using (V4Start.Run())
             {
                 try
                 {
                     files = stand.Url + "files/";
                     QuaveNor.Baidu.Config.Server = stand.Url.Substring("http://".Length).TrimEnd('/');
-                    QuaveNor.Auth.AuthBaidu = a => new QuaveNor.Baidu.AuthBaidu { Username = "user-13", Password = "pw", Token = "tok" };
+                    V4Start.SignIn(QuaveNor.EPlatform.Baidu, 9013, "tok", "user-13", "pw");
                     methods.PlanInfo_AddArrayEvent = (a, d) => { lock (plans) plans.AddRange(d); return d.Length; };
                     methods.GroupInfo_AddArrayEvent = (a, d) => { lock (groups) groups.AddRange(d); return d.Length; };
                     methods.KeywordInfo_AddArrayEvent = (a, d) => { lock (keywords) keywords.AddRange(d); return d.Length; };
@@ -75,7 +75,6 @@ namespace Prilarix.Tests
                     methods.GroupInfo_AddArrayEvent = slots.Item2;
                     methods.KeywordInfo_AddArrayEvent = slots.Item3;
                     methods.IdeaInfo_AddArrayEvent = slots.Item4;
-                    QuaveNor.Auth.AuthBaidu = header;
                     QuaveNor.Baidu.Config.Server = server;
                 }
             }

@@ -19,16 +19,18 @@ namespace Prilarix.Tests
     public class BaiduSemJobsTests : StoreTests
     {
         private readonly string baiduServer = QuaveNor.Baidu.Config.Server;
-        private readonly QuaveNor.Auth.AuthBaiduEvent authBaidu = QuaveNor.Auth.AuthBaidu;
+        private readonly V4Start start = V4Start.Run();
 
+        // 028's V4 start; the accounts that reach the platform are signed in.
         public BaiduSemJobsTests()
         {
-            QuaveNor.Auth.AuthBaidu = a => new QuaveNor.Baidu.AuthBaidu { Username = "user-1", Password = "pw", Token = "tok" };
+            V4Start.SignIn(QuaveNor.EPlatform.Baidu, 42, "tok", "user-1", "pw");
+            V4Start.SignIn(QuaveNor.EPlatform.Baidu, 9335, "tok", "user-1", "pw");
         }
 
         public override void Dispose()
         {
-            QuaveNor.Auth.AuthBaidu = authBaidu;
+            start.Dispose();
             QuaveNor.Baidu.Config.Server = baiduServer;
             base.Dispose();
         }

@@ -17,16 +17,17 @@ namespace Prilarix.Tests
     {
         private HttpListener listener;
         private readonly string server = QuaveNor.Baidu.Config.Server;
-        private readonly QuaveNor.Auth.AuthBaiduEvent authBaidu = QuaveNor.Auth.AuthBaidu;
+        private readonly V4Start start = V4Start.Run();
 
+        // 028's V4 start; the account is signed in.
         public QuaveNorFacadeTests()
         {
-            QuaveNor.Auth.AuthBaidu = a => new QuaveNor.Baidu.AuthBaidu { Username = "user-1", Password = "pw", Token = "tok" };
+            V4Start.SignIn(QuaveNor.EPlatform.Baidu, 42, "tok", "user-1", "pw");
         }
 
         public void Dispose()
         {
-            QuaveNor.Auth.AuthBaidu = authBaidu;
+            start.Dispose();
             QuaveNor.Baidu.Config.Server = server;
             listener?.Stop();
         }

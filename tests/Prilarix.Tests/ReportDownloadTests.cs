@@ -17,7 +17,7 @@ namespace Prilarix.Tests
     public class ReportDownloadTests : IDisposable
     {
         private readonly string sogouHost = QuaveNor.Sogou.Config.apiBaseUrl, tempPath = QuaveNor.Config.TempFilePath;
-        private readonly QuaveNor.Auth.AuthSogouEvent authSogou = QuaveNor.Auth.AuthSogou;
+        private readonly V4Start start = V4Start.Run();
         private readonly string dir = Path.Combine(Path.GetTempPath(), "w166-" + Guid.NewGuid().ToString("N"));
         private HttpListener listener;
 
@@ -25,7 +25,7 @@ namespace Prilarix.Tests
         {
             QuaveNor.Sogou.Config.apiBaseUrl = sogouHost;
             QuaveNor.Config.TempFilePath = tempPath;
-            QuaveNor.Auth.AuthSogou = authSogou;
+            start.Dispose();
             try { listener?.Close(); } catch { }
             try { Directory.Delete(dir, true); } catch { }
         }
@@ -64,12 +64,10 @@ namespace Prilarix.Tests
             QuaveNor.Sogou.Config.apiBaseUrl = host + "/";
             QuaveNor.Config.TempFilePath = dir;
             QuaveNor.Sogou.TokenLibrary.SgClientToken = "sg-token";
-            QuaveNor.Auth.AuthSogou = a => new QuaveNor.Sogou.AuthSogou
-            {
-                AccountId = a.AccountId, Username = "user-9", Password = "pw-9",
-                ETokenType = (int)QuaveNor.Sogou.ETokenType.Token_SG_Client, State = QuaveNor.EAuthStatus.Normal
-            };
-            var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Sogou, AccountId = 9 };
+            V4Start.SignIn(QuaveNor.EPlatform.Sogou, 9, "tok9", "user-9", "pw-9");
+            // The header's token type is the caller's (Auth.ETokenType): the SG client's, as the account download sets it;
+            // the default (Token_XL) is signed with hidden texts that answer empty here.
+            var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Sogou, AccountId = 9, ETokenType = (int)QuaveNor.Sogou.ETokenType.Token_SG_Client };
 
             var ret = new QuaveNor.Sogou.Report().Account(auth, new QuaveNor.DownReport
             {

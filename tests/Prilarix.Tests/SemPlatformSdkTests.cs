@@ -12,22 +12,23 @@ namespace Prilarix.Tests
     /// <summary>
     /// The 008 Baidu SEM list and edit calls (QuaveNor.Baidu.Idea, IndustryUrl) as the editors make
     /// them, against a stand-in server on 127.0.0.1 that QuaveNor.Baidu.Config.Server points at.
-    /// The account's sign-in header comes from Auth.AuthBaidu, which the test sets for its own call.
+    /// The account's sign-in header comes from the V4 start and the account's signed-in token.
     /// </summary>
     public class SemPlatformSdkTests : IDisposable
     {
         private readonly List<HttpListener> listeners = new List<HttpListener>();
         private readonly string server = QuaveNor.Baidu.Config.Server;
-        private readonly QuaveNor.Auth.AuthBaiduEvent authBaidu = QuaveNor.Auth.AuthBaidu;
+        private readonly V4Start start = V4Start.Run();
 
+        // 028's V4 start; the account is signed in.
         public SemPlatformSdkTests()
         {
-            QuaveNor.Auth.AuthBaidu = a => new QuaveNor.Baidu.AuthBaidu { Username = "user-1", Password = "pw", Token = "tok" };
+            V4Start.SignIn(QuaveNor.EPlatform.Baidu, 42, "tok", "user-1", "pw");
         }
 
         public void Dispose()
         {
-            QuaveNor.Auth.AuthBaidu = authBaidu;
+            start.Dispose();
             QuaveNor.Baidu.Config.Server = server;
             foreach (var l in listeners) l.Stop();
         }

@@ -59,17 +59,13 @@ namespace Prilarix.Tests
                 }
             });
             string sogouHost = QuaveNor.Sogou.Config.apiBaseUrl, temp = QuaveNor.Config.TempFilePath, token = QuaveNor.Sogou.TokenLibrary.SgClientToken;
-            var authSogou = QuaveNor.Auth.AuthSogou;
+            var start = V4Start.Run();
             try
             {
                 QuaveNor.Sogou.Config.apiBaseUrl = prefix;
                 QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "sogou-acc-" + Guid.NewGuid().ToString("N"));
                 QuaveNor.Sogou.TokenLibrary.SgClientToken = "sg-token";
-                QuaveNor.Auth.AuthSogou = a => new QuaveNor.Sogou.AuthSogou
-                {
-                    AccountId = a.AccountId, Username = "user-7", Password = "pw-7",
-                    ETokenType = (int)QuaveNor.Sogou.ETokenType.Token_SG_Client, State = QuaveNor.EAuthStatus.Normal
-                };
+                V4Start.SignIn(QuaveNor.EPlatform.Sogou, 7, "tok7", "user-7", "pw-7");
                 var group = new Prilarix.Common.ProgressGroup("account download");
 
                 QuaveNor.DownloadManager.DownloadAccount(new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Sogou, AccountId = 7 }, new QuaveNor.AccountDown { Ids = new long[] { 401 } }, group);
@@ -88,7 +84,7 @@ namespace Prilarix.Tests
                 QuaveNor.Sogou.Config.apiBaseUrl = sogouHost;
                 QuaveNor.Config.TempFilePath = temp;
                 QuaveNor.Sogou.TokenLibrary.SgClientToken = token;
-                QuaveNor.Auth.AuthSogou = authSogou;
+                start.Dispose();
                 listener.Stop();
                 server.Wait(5000);
             }
