@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -29,6 +30,8 @@ namespace Prilarix.Tests
             string file = Path.Combine(Path.GetTempPath(), "budget-" + port + ".csv");
             string dbFile = Path.Combine(Path.GetTempPath(), "bf-plan-" + port + ".db");
             var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            // 013 App's V4 start (QuaveNor.Auth's header hooks).
+            using (V4Start.Run())
             try
             {
                 var served = Task.Run(() =>
@@ -45,7 +48,8 @@ namespace Prilarix.Tests
                 QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/json/feed/v1/";
                 // The changed plans are saved to the account's local database, here a file of the test's own.
                 Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
-                Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-" + a.AccountId, Password = "p", Token = "t" };
+                // 013's account handler keeps the account's token in 061's store (PlatId 9: Baidu feed).
+                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 7, AccName = "u-7", LoginPwd = "p", AToken = "t" } });
                 var edits = new[]
                 {
                     new QuaveNor.Plan.MEditorBaiduFeed { platId = 9, accountId = 7, planId = 5071, budget = 80.5 },
@@ -68,7 +72,7 @@ namespace Prilarix.Tests
             }
             finally
             {
-                Auth.AuthBaiduFeed = null;
+                QuaveNor.Ellanix.User.ClearAccountToken();
                 QuaveNor.Baidu.Feed.Config.ApiHost = host;
                 listener.Stop();
                 Prilarix.Data.V3.Config.DefaultSetting = setting;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -30,6 +31,8 @@ namespace Prilarix.Tests
             AppinfoType[] stored = null;
             Auth storedAuth = null;
             DataRoutedEventHandler<AppinfoType> handler = (a, datas) => { storedAuth = a; stored = datas; return datas.Length; };
+            // 013 App's V4 start (QuaveNor.Auth's header hooks).
+            using (V4Start.Run())
             try
             {
                 var served = Task.Run(() =>
@@ -43,7 +46,8 @@ namespace Prilarix.Tests
                     ctx.Response.Close();
                 });
                 QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/json/feed/v1/";
-                Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-" + a.AccountId, Password = "p", Token = "t" };
+                // 013's account handler keeps the account's token in 061's store (PlatId 9: Baidu feed).
+                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 7, AccName = "u-7", LoginPwd = "p", AToken = "t" } });
                 Apps.ListEvent += handler;
 
                 var result = new Apps().GetAppTypes(Auth.GetAuth(EPlatform.BaiduFeed, 7L));
@@ -59,7 +63,7 @@ namespace Prilarix.Tests
             finally
             {
                 Apps.ListEvent -= handler;
-                Auth.AuthBaiduFeed = null;
+                QuaveNor.Ellanix.User.ClearAccountToken();
                 QuaveNor.Baidu.Feed.Config.ApiHost = host;
                 listener.Stop();
             }

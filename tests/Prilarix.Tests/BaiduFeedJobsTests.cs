@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -16,7 +17,8 @@ namespace Prilarix.Tests
     /// </summary>
     public class BaiduFeedJobsTests
     {
-        // Runs the call against a stand-in that answers once with the given body; returns "path body" of the request.
+        // Runs the call against a stand-in that answers once with the given body, behind 013 App's V4 start with
+        // account 8 (the jobs' account) signed in; returns "path body" of the request.
         private static string Serve(string answer, Action call)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -29,6 +31,7 @@ namespace Prilarix.Tests
             string host = QuaveNor.Baidu.Feed.Config.ApiHost;
             string dbFile = Path.Combine(Path.GetTempPath(), "bf-jobs-" + port + ".db");
             var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            using (V4Start.Run())
             try
             {
                 var served = Task.Run(() =>
@@ -43,14 +46,15 @@ namespace Prilarix.Tests
                 });
                 QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/json/feed/v1/";
                 Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
-                Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-" + a.AccountId, Password = "p", Token = "t" };
+                // 013's account handler keeps the account's token in 061's store (PlatId 9: Baidu feed).
+                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 8, AccName = "u-8", LoginPwd = "p", AToken = "t" } });
                 call();
                 Assert.True(served.Wait(20000), "the stand-in got no request");
                 return served.Result;
             }
             finally
             {
-                Auth.AuthBaiduFeed = null;
+                QuaveNor.Ellanix.User.ClearAccountToken();
                 QuaveNor.Baidu.Feed.Config.ApiHost = host;
                 listener.Stop();
                 Prilarix.Data.V3.Config.DefaultSetting = setting;

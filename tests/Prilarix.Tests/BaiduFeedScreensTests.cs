@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -28,6 +29,8 @@ namespace Prilarix.Tests
             string host = QuaveNor.Baidu.Feed.Config.ApiHost;
             string dbFile = Path.Combine(Path.GetTempPath(), "bf-copy-" + port + ".db");
             var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            // 013 App's V4 start (QuaveNor.Auth's header hooks).
+            using (V4Start.Run())
             try
             {
                 var served = Task.Run(() =>
@@ -43,7 +46,8 @@ namespace Prilarix.Tests
                 QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/json/feed/v1/";
                 // The added plan is saved to the target account's local database, here a file of the test's own.
                 Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
-                Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-" + a.AccountId, Password = "p", Token = "t" };
+                // 013's account handler keeps the account's token in 061's store (PlatId 9: Baidu feed).
+                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 8, AccName = "u-8", LoginPwd = "p", AToken = "t" } });
 
                 var result = QuaveNor.Baidu.Feed.Plan.Add(8, new[] { new QuaveNor.Model.PlanBfEdit { PlanName = "copied plan", Budget = 300 } });
 
@@ -56,7 +60,7 @@ namespace Prilarix.Tests
             }
             finally
             {
-                Auth.AuthBaiduFeed = null;
+                QuaveNor.Ellanix.User.ClearAccountToken();
                 QuaveNor.Baidu.Feed.Config.ApiHost = host;
                 listener.Stop();
                 Prilarix.Data.V3.Config.DefaultSetting = setting;

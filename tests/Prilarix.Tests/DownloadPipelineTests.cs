@@ -67,14 +67,15 @@ namespace Prilarix.Tests
                 }
             });
             string host = QuaveNor.Velsalix.Config.ApiHost, temp = QuaveNor.Config.TempFilePath;
-            var authVelsalix = QuaveNor.Auth.AuthVelsalix;
             var save = QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent;
             var saved = new List<QuaveNor.Model.AccountReport>();
+            // The report screens' client start (V4); the account handler kept the account's token.
+            using (V4Start.Run())
             try
             {
                 QuaveNor.Velsalix.Config.ApiHost = prefix;
                 QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "velsalix-down-" + Guid.NewGuid().ToString("N"));
-                QuaveNor.Auth.AuthVelsalix = a => new QuaveNor.Velsalix.AuthVelsalix { AccountId = a.AccountId, Token = "tok-6", Target = "acc-6" };
+                V4Start.SignIn(QuaveNor.EPlatform.Velsalix, 9002, "tok-6", "acc-6");
                 QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Velsalix, AccountId = 9002, DataType = QuaveNor.EDataType.None };
                 var group = new Prilarix.Common.ProgressGroup("account report");
@@ -92,7 +93,6 @@ namespace Prilarix.Tests
             {
                 QuaveNor.Velsalix.Config.ApiHost = host;
                 QuaveNor.Config.TempFilePath = temp;
-                QuaveNor.Auth.AuthVelsalix = authVelsalix;
                 QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent = save;
                 listener.Stop();
             }
@@ -133,22 +133,20 @@ namespace Prilarix.Tests
                 }
             });
             string sogouHost = QuaveNor.Sogou.Config.apiBaseUrl, temp = QuaveNor.Config.TempFilePath, token = QuaveNor.Sogou.TokenLibrary.SgClientToken;
-            var authSogou = QuaveNor.Auth.AuthSogou;
             var save = QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent;
             var saved = new List<QuaveNor.Model.AccountReport>();
             var savedOnce = new System.Threading.ManualResetEventSlim();
+            // The report screens' client start (V4); the account handler kept the account's name and password.
+            using (V4Start.Run())
             try
             {
                 QuaveNor.Sogou.Config.apiBaseUrl = prefix;
                 QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "sogou-down-" + Guid.NewGuid().ToString("N"));
                 QuaveNor.Sogou.TokenLibrary.SgClientToken = "sg-token";
-                QuaveNor.Auth.AuthSogou = a => new QuaveNor.Sogou.AuthSogou
-                {
-                    AccountId = a.AccountId, Username = "user-9", Password = "pw-9",
-                    ETokenType = (int)QuaveNor.Sogou.ETokenType.Token_SG_Client, State = QuaveNor.EAuthStatus.Normal
-                };
+                V4Start.SignIn(QuaveNor.EPlatform.Sogou, 9, null, "user-9", "pw-9");
                 QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); savedOnce.Set(); return rows.Length; };
-                var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Sogou, AccountId = 9 };
+                // The header's token type is the account auth's own (SG client).
+                var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Sogou, AccountId = 9, ETokenType = (int)QuaveNor.Sogou.ETokenType.Token_SG_Client };
                 var group = new Prilarix.Common.ProgressGroup("account report");
 
                 new QuaveNor.Sogou.Download().DownloadAccountReport(auth, new QuaveNor.DownReport { StartDate = new DateTime(2026, 12, 1), EndDate = new DateTime(2026, 12, 1), Device = 2 }, group);
@@ -167,7 +165,6 @@ namespace Prilarix.Tests
                 QuaveNor.Sogou.Config.apiBaseUrl = sogouHost;
                 QuaveNor.Config.TempFilePath = temp;
                 QuaveNor.Sogou.TokenLibrary.SgClientToken = token;
-                QuaveNor.Auth.AuthSogou = authSogou;
                 QuaveNor.DataManager.Methods.AccountReport_AddArrayEvent = save;
                 listener.Stop();
             }
@@ -210,14 +207,15 @@ namespace Prilarix.Tests
                 }
             });
             string host = QuaveNor.Baidu.Feed.Config.ApiHost, temp = QuaveNor.Config.TempFilePath;
-            var authFeed = QuaveNor.Auth.AuthBaiduFeed;
             var save = QuaveNor.DataManager.Methods.AccountBfReport_AddArrayEvent;
             var saved = new List<QuaveNor.Model.AccountBfReport>();
+            // 013's V4 start; its account handler keeps the account's token in 061's store.
+            using (V4Start.Run())
             try
             {
                 QuaveNor.Baidu.Feed.Config.ApiHost = prefix;
                 QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "bf-down-" + Guid.NewGuid().ToString("N"));
-                QuaveNor.Auth.AuthBaiduFeed = a => new QuaveNor.Baidu.Feed.AuthBaiduFeed { Username = "u-2", Password = "p", Token = "t", State = QuaveNor.EAuthStatus.Normal };
+                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 31, AccName = "u-2", LoginPwd = "p", AToken = "t" } });
                 QuaveNor.DataManager.Methods.AccountBfReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.BaiduFeed, AccountId = 31 };
                 var group = new Prilarix.Common.ProgressGroup("account report");
@@ -234,7 +232,7 @@ namespace Prilarix.Tests
             {
                 QuaveNor.Baidu.Feed.Config.ApiHost = host;
                 QuaveNor.Config.TempFilePath = temp;
-                QuaveNor.Auth.AuthBaiduFeed = authFeed;
+                QuaveNor.Ellanix.User.ClearAccountToken();
                 QuaveNor.DataManager.Methods.AccountBfReport_AddArrayEvent = save;
                 listener.Stop();
             }

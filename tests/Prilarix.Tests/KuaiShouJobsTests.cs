@@ -67,11 +67,13 @@ namespace Prilarix.Tests
             Action<IProgress> subscriber = p => heard.Add(p);
             var host = QuaveNor.Kuaishou.Config.ApiHost;
             using (var server = new StandIn(req => "{\"code\":0,\"data\":{\"total_count\":0,\"details\":[]}}"))
+            // 036 App.OnStartup's V4 start; the account handler kept the account's token.
+            using (V4Start.Run())
             {
                 try
                 {
                     QuaveNor.Kuaishou.Config.ApiHost = server.Url.TrimEnd('/');
-                    QuaveNor.Auth.AuthKuaishou = a => new QuaveNor.Kuaishou.AuthKuaishou { AccountId = a.AccountId, AccessToken = "tok" };
+                    V4Start.SignIn(QuaveNor.EPlatform.KuaiShou, 42L, "tok");
                     DownloadManager.GenDownAccountEvent += subscriber;
                     var group = new ProgressGroup("ks", new IProgress[] { });
 
@@ -85,7 +87,6 @@ namespace Prilarix.Tests
                 finally
                 {
                     DownloadManager.GenDownAccountEvent -= subscriber;
-                    QuaveNor.Auth.AuthKuaishou = null;
                     QuaveNor.Kuaishou.Config.ApiHost = host;
                 }
             }
@@ -98,11 +99,13 @@ namespace Prilarix.Tests
             QuaveNor.Kuaishou.Model.VideoInfo[] rows = null;
             var host = QuaveNor.Kuaishou.Config.ApiHost;
             using (var server = new StandIn(req => "{\"code\":0,\"data\":{\"total_count\":1,\"details\":[{\"photo_id\":\"v9\",\"width\":720,\"height\":1280}]}}"))
+            // 036 App.OnStartup's V4 start; the account handler kept the account's token.
+            using (V4Start.Run())
             {
                 try
                 {
                     QuaveNor.Kuaishou.Config.ApiHost = server.Url.TrimEnd('/');
-                    QuaveNor.Auth.AuthKuaishou = a => new QuaveNor.Kuaishou.AuthKuaishou { AccountId = a.AccountId, AccessToken = "tok" };
+                    V4Start.SignIn(QuaveNor.EPlatform.KuaiShou, 42L, "tok");
                     QuaveNor.DataManager.Methods.VideoInfo_AddArrayEvent = (a, d) => { rows = d; saved.Set(); return d.Length; };
 
                     // VideoControl.Down_Current_Videos: one group for the chosen accounts, run at once.
@@ -118,7 +121,6 @@ namespace Prilarix.Tests
                 finally
                 {
                     QuaveNor.DataManager.Methods.VideoInfo_AddArrayEvent = null;
-                    QuaveNor.Auth.AuthKuaishou = null;
                     QuaveNor.Kuaishou.Config.ApiHost = host;
                 }
             }

@@ -29,6 +29,8 @@ namespace Prilarix.Tests
             string host = QuaveNor.Kuaishou.Config.ApiHost;
             var saved = new ManualResetEventSlim();
             QuaveNor.Kuaishou.Model.ImageInfo[] rows = null;
+            // 036 App.OnStartup's V4 start; the account handler kept the account's token.
+            using (V4Start.Run())
             try
             {
                 var seen = Task.Run(() =>
@@ -42,7 +44,7 @@ namespace Prilarix.Tests
                     return ctx.Request.Url.AbsolutePath + " " + body;
                 });
                 QuaveNor.Kuaishou.Config.ApiHost = "http://127.0.0.1:" + port;
-                QuaveNor.Auth.AuthKuaishou = a => new QuaveNor.Kuaishou.AuthKuaishou { AccountId = a.AccountId, AccessToken = "t" };
+                V4Start.SignIn(QuaveNor.EPlatform.KuaiShou, 42L, "t");
                 QuaveNor.DataManager.Methods.ImageInfo_AddArrayEvent = (a, d) => { rows = d; saved.Set(); return d.Length; };
 
                 var group = new ProgressGroup("图片库");
@@ -58,7 +60,6 @@ namespace Prilarix.Tests
             finally
             {
                 QuaveNor.DataManager.Methods.ImageInfo_AddArrayEvent = null;
-                QuaveNor.Auth.AuthKuaishou = null;
                 QuaveNor.Kuaishou.Config.ApiHost = host;
                 listener.Close();
             }

@@ -28,6 +28,8 @@ namespace Prilarix.Tests
             listener.Start();
             string host = QuaveNor.Kuaishou.Config.ApiHost;
             QuaveNor.Model.AccountKsReport[] rows = null;
+            // 036 App.OnStartup's V4 start; the account handler kept the account's token.
+            using (V4Start.Run())
             try
             {
                 var seen = Task.Run(() =>
@@ -41,7 +43,7 @@ namespace Prilarix.Tests
                     return body;
                 });
                 QuaveNor.Kuaishou.Config.ApiHost = "http://127.0.0.1:" + port;
-                QuaveNor.Auth.AuthKuaishou = a => new QuaveNor.Kuaishou.AuthKuaishou { AccountId = a.AccountId, AccessToken = "t" };
+                V4Start.SignIn(QuaveNor.EPlatform.KuaiShou, 42L, "t");
                 QuaveNor.DataManager.Methods.AccountKsReport_AddArrayEvent = (a, d) => { rows = d; return d.Length; };
 
                 var group = new ProgressGroup("账户报表");
@@ -58,7 +60,6 @@ namespace Prilarix.Tests
             finally
             {
                 QuaveNor.DataManager.Methods.AccountKsReport_AddArrayEvent = null;
-                QuaveNor.Auth.AuthKuaishou = null;
                 QuaveNor.Kuaishou.Config.ApiHost = host;
                 listener.Close();
             }
