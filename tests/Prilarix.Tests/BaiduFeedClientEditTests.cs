@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -49,7 +48,7 @@ namespace Prilarix.Tests
                 // The changed plans are saved to the account's local database, here a file of the test's own.
                 Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
                 // 013's account handler keeps the account's token in 061's store (PlatId 9: Baidu feed).
-                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 7, AccName = "u-7", LoginPwd = "p", AToken = "t" } });
+                V4Start.SignInFeed(7, "u-7");
                 var edits = new[]
                 {
                     new QuaveNor.Plan.MEditorBaiduFeed { platId = 9, accountId = 7, planId = 5071, budget = 80.5 },

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -47,7 +46,7 @@ namespace Prilarix.Tests
                 });
                 QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/json/feed/v1/";
                 // 013's account handler keeps the account's token in 061's store (PlatId 9: Baidu feed).
-                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 7, AccName = "u-7", LoginPwd = "p", AToken = "t" } });
+                V4Start.SignInFeed(7, "u-7");
                 Apps.ListEvent += handler;
 
                 var result = new Apps().GetAppTypes(Auth.GetAuth(EPlatform.BaiduFeed, 7L));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -47,7 +46,7 @@ namespace Prilarix.Tests
                 QuaveNor.Baidu.Feed.Config.ApiHost = "http://127.0.0.1:" + port + "/json/feed/v1/";
                 Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
                 // 013's account handler keeps the account's token in 061's store (PlatId 9: Baidu feed).
-                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 8, AccName = "u-8", LoginPwd = "p", AToken = "t" } });
+                V4Start.SignInFeed(8, "u-8");
                 call();
                 Assert.True(served.Wait(20000), "the stand-in got no request");
                 return served.Result;

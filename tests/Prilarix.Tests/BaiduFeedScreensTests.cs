@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -47,7 +46,7 @@ namespace Prilarix.Tests
                 // The added plan is saved to the target account's local database, here a file of the test's own.
                 Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
                 // 013's account handler keeps the account's token in 061's store (PlatId 9: Baidu feed).
-                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 8, AccName = "u-8", LoginPwd = "p", AToken = "t" } });
+                V4Start.SignInFeed(8, "u-8");
 
                 var result = QuaveNor.Baidu.Feed.Plan.Add(8, new[] { new QuaveNor.Model.PlanBfEdit { PlanName = "copied plan", Budget = 300 } });
 

@@ -215,7 +215,7 @@ namespace Prilarix.Tests
             {
                 QuaveNor.Baidu.Feed.Config.ApiHost = prefix;
                 QuaveNor.Config.TempFilePath = Path.Combine(Path.GetTempPath(), "bf-down-" + Guid.NewGuid().ToString("N"));
-                QuaveNor.Ellanix.User.SetAccountToken(new List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = 31, AccName = "u-2", LoginPwd = "p", AToken = "t" } });
+                V4Start.SignInFeed(31, "u-2");
                 QuaveNor.DataManager.Methods.AccountBfReport_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.BaiduFeed, AccountId = 31 };
                 var group = new Prilarix.Common.ProgressGroup("account report");

@@ -31,6 +31,14 @@ namespace Prilarix.Tests
             QuaveNor.Ellanix.V4.Auth.SetTokenData(plat, new QuaveNor.Ellanix.V4.OAuth.Token.TokenData { UnionId = accountId.ToString(), Name = name ?? "acc" + accountId, Password = password, AccessToken = token, UpdateTime = "2026-01-01" });
         }
 
+        /// <summary>
+        /// The Baidu feed account's token where 013's account handler keeps it (061's store, platform 9), as signed in.
+        /// </summary>
+        internal static void SignInFeed(long accountId, string name)
+        {
+            QuaveNor.Ellanix.User.SetAccountToken(new System.Collections.Generic.List<QuaveNor.Ellanix.Model.MAccountTokenItem> { new QuaveNor.Ellanix.Model.MAccountTokenItem { PlatId = 9, AccId = accountId, AccName = name, LoginPwd = "p", AToken = "t" } });
+        }
+
         public void Dispose()
         {
             for (int i = 0; i < fields.Length; i++) fields[i].SetValue(null, saved[i]);
