@@ -220,10 +220,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// A null dictionary keeps the current accounts, but they are still pushed to the rule and
         /// shared steps.
         /// </summary>
-        // 013 BatchAddDrawer's forms of SetAccounts and TestValue (NewBatchAddDrawer calls those at the same steps).
-        internal void SelectedSetValue(Dictionary<long, string> dic) => SetAccounts(dic);
-        internal ModuleBatchAdd SetTempValue() => TestValue();
-
         internal void SetAccounts(Dictionary<long, string> dic)
         {
             if (dic != null)
@@ -233,6 +229,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             BatchAddRule.SetAccounts(DicAccounts);
             BatchAddShare.SetAccount(DicAccounts.Keys.ToList());
         }
+
+        // 013 BatchAddDrawer's forms of SetAccounts and TestValue (NewBatchAddDrawer calls those at the same steps).
+        internal void SelectedSetValue(Dictionary<long, string> dic) => SetAccounts(dic);
+        internal ModuleBatchAdd SetTempValue() => TestValue();
 
         private IResult SubmitClick(UserControlPopup.ButtonType type, UserControlPopup win)
         {
