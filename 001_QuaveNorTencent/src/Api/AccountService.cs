@@ -53,19 +53,19 @@ namespace QuaveNor.Tencent.Api
 
         /// <summary>
         /// Builds the body for the advertiser query as a run of JSON members with no enclosing
-        /// braces. The pieces are joined by a leading comma, so each one after the first depends on
-        /// something having been written before it.
+        /// braces. The pieces are joined by commas; page takes one only when the account ID was
+        /// written before it.
         /// </summary>
         private string AccountAdvertiser_getPara(long? o, int page = 1, int page_size = 10, List<Filtering> filtering = null)
         {
             string req = string.Empty;
             // The account ID is written only when one is given. Page and paging size always
-            // follow, and each starts with a comma.
+            // follow, each after a comma when something was written before it.
             if (o != null)
             {
                 req += "\"account_id\":" + o.Value.ToString();
             }
-            req += ",\"page\":" + page.ToString();
+            req += (req.Length > 0 ? "," : "") + "\"page\":" + page.ToString();
             req += ",\"page_size\":" + page_size.ToString();
 
             // A null or empty filter list adds nothing. Otherwise the whole list is serialized as
@@ -201,12 +201,12 @@ namespace QuaveNor.Tencent.Api
         private string Fund_Statements_Daily_getPara(long? o, EFundType fund_type, Date_RangeType daterange, ETradeType trade_type)
         {
             string req = "\"account_id\":" + o.ToString();
-            req += ",\"fund_type\":"+fund_type.ToString();
+            req += ",\"fund_type\":\"" + fund_type.ToString() + "\"";
             // When daterange is null, the null operand in the concatenation adds empty text, so
             // the key is written with no value after it. When it is not null, the object becomes a
             // JSON object such as {"start_date":"…","end_date":"…"}.
             req += ",\"date_range\":" + (daterange == null ? null : Prilarix.Common.MyJson.SerializeObject(daterange));
-            req += ",\"trade_type\":" + trade_type.ToString();
+            req += ",\"trade_type\":\"" + trade_type.ToString() + "\"";
             // Requests the fund type, date, income, expense and balance after the transaction for
             // each day.
             req += ",\"fields\":" + Prilarix.Common.MyJson.SerializeObject(new List<string>() { Tencent.Constants.fund_type, Tencent.Constants.date,Tencent.Constants.income, Tencent.Constants.expense, Tencent.Constants.post_balance});
@@ -236,7 +236,7 @@ namespace QuaveNor.Tencent.Api
         private string Fund_Statements_Detailed_getPara(long? o, EFundType fund_type, Date_RangeType daterange, int page = 1, int page_size = 10)
         {
             string req = "\"account_id\":" + o.ToString();
-            req += ",\"fund_type\":" + fund_type.ToString();
+            req += ",\"fund_type\":\"" + fund_type.ToString() + "\"";
             req += ",\"date_range\":" + Prilarix.Common.MyJson.SerializeObject(daterange);
             // Page and paging size are passed through unchanged, with no range check. With the
             // defaults, the request asks for the first 10 records.
@@ -266,14 +266,14 @@ namespace QuaveNor.Tencent.Api
         }
 
         /// <summary>
-        /// Builds the real-time cost body. The date string is appended exactly as supplied, with no
-        /// quotes added, so the caller controls how it appears in the JSON.
+        /// Builds the real-time cost body. The date string is written as a quoted JSON string
+        /// value.
         /// </summary>
         private string Realtime_Cost_getPara(long o, ECostLevelType level, string date, List<Filtering> filtering = null, int page = 1, int page_size = 10)
         {
             string req = "\"account_id\":" + o.ToString();
-            req += ",\"level\":" + level.ToString();
-            req += ",\"date\":" + date;
+            req += ",\"level\":\"" + level.ToString() + "\"";
+            req += ",\"date\":" + new JValue(date).ToString(Newtonsoft.Json.Formatting.None);
             req += ",\"page\":" + page.ToString();
             req += ",\"page_size\":" + page_size.ToString();
 
