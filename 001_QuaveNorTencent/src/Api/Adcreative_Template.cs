@@ -3,6 +3,7 @@ using QuaveNor.Tencent;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace QuaveNor.Tencent.Api
 {
@@ -193,7 +194,37 @@ namespace QuaveNor.Tencent.Api
         /// <summary>
         /// 枚举类型描述
         /// </summary>
+        [JsonConverter(typeof(RawJsonStringConverter))]
         public string enum_property { get { return this._enumProperty; } set { this._enumProperty = value; } }
+
+        /// <summary>
+        /// Reads a JSON string as-is and any other JSON value as its compact JSON text.
+        /// </summary>
+        internal class RawJsonStringConverter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return objectType == typeof(string);
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                if (reader.TokenType == JsonToken.Null)
+                {
+                    return null;
+                }
+                if (reader.TokenType == JsonToken.String)
+                {
+                    return (string)reader.Value;
+                }
+                return JToken.Load(reader).ToString(Newtonsoft.Json.Formatting.None);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                writer.WriteValue((string)value);
+            }
+        }
 
         /// <summary>
         /// Only the part that matches this element's field_type is expected to be filled; the

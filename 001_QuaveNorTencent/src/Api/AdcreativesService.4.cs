@@ -154,6 +154,7 @@ namespace QuaveNor.Tencent.Api
             /// <summary>
             /// 枚举属性
             /// </summary>
+            [JsonConverter(typeof(QuaveNor.Tencent.Api.Adcreative_ElementsType.RawJsonStringConverter))]
             public string enum_property { get; set; }
 
             /// <summary>
