@@ -1,3 +1,4 @@
+using System;
 using Prilarix.Common;
 using Newtonsoft.Json;
 
@@ -201,6 +202,24 @@ namespace QuaveNor.Tencent.Api
             public string caption { get; set; }
         }
 
+        private class AllowDenySwitchConverter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return objectType == typeof(bool);
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                return true.Equals(reader.Value) || "ALLOW".Equals(reader.Value as string, StringComparison.OrdinalIgnoreCase);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                writer.WriteValue((bool)value ? "ALLOW" : "DENY");
+            }
+        }
+
         /// <summary>
         /// 修改动态创意(/v3.0/adcreatives/dynamic_creatives/update) 接口调用频率控制是100次/分钟。
         /// access_token与user_id一一对应，user_id与account_id一一对应，因此access_token与account_id亦一一对应。
@@ -245,12 +264,14 @@ namespace QuaveNor.Tencent.Api
             /// <summary>
             /// 允许用户在视频播放页评论。ALLOW：允许  DENY：不允许
             /// </summary>
-            public bool feeds_video_comment_switch { get; set; }
+            [JsonConverter(typeof(AllowDenySwitchConverter))]
+            public bool? feeds_video_comment_switch { get; set; }
              
             /// <summary>
             /// 可点击组件链接至商品详情页。ALLOW：允许  DENY：不允许
             /// </summary>
-            public bool union_market_switch { get; set; }
+            [JsonConverter(typeof(AllowDenySwitchConverter))]
+            public bool? union_market_switch { get; set; }
         }
     }
 }
