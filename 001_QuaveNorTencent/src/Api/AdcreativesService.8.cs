@@ -44,12 +44,12 @@ namespace QuaveNor.Tencent.Api
             public string bottom_text { get; set; }
             public string activity_type { get; set; }
             /// <summary>
-            /// These long fields read an absent key as 0, while an explicit JSON null fails
+            /// This long field reads an absent key as 0, while an explicit JSON null fails
             /// deserialization because a non-nullable value type cannot hold null.
             /// </summary>
             public long countdown_expiring_timestamp { get; set; }
-            public long mini_program_id { get; set; }
-            public long mini_program_path { get; set; }
+            public string mini_program_id { get; set; }
+            public string mini_program_path { get; set; }
             public label[] label { get; set; }
             public string[] product_tags { get; set; }
             public string logo_description { get; set; }
