@@ -170,7 +170,7 @@ namespace QuaveNor.Tencent.Api
             // The response carries only the fields named here, so a field added to the result type
             // must also be added to this list or it will not be filled.
             bbs += ",\"fields\": " + MyJson.SerializeObject(new List<String>() {  "adcreative_template_id", "adcreative_template_name", "adcreative_template_element_list", "adcreative_id", "account_id", "adcreative_template_version", "promoted_object_page_type", "is_cross_account", "creation_time",
-                "last_modified_time", "is_deleted", "is_open_competitive_exposure", "is_create_mini_game_active_page", "mini_game_url", "share_link_url", "shared_thumbnail_id","competitive_name","competitive_uri","user_agreement_template_id","user_agreement_template_content","user_agreement_template_type","user_action_set_id","link_page_type" }, "");
+                "last_modified_time", "is_deleted", "is_open_competitive_exposure", "is_create_mini_game_active_page", "mini_game_url", "share_link_url", "shared_thumbnail_id","competitive_name","competitive_uri","user_agreement_template_id","user_agreement_template_content","user_agreement_template_type","user_action_set_id","link_page_type" }, "") + "}";
             return bbs;
         }
         #endregion
@@ -198,7 +198,7 @@ namespace QuaveNor.Tencent.Api
             }
             // Fixed list of targeting fields requested from the platform; result fields missing
             // from it come back unset.
-            bbs += ",\"fields\": " + MyJson.SerializeObject(new List<String>() { "account_id", "targeting_id", "targeting_name", "targeting_spec", "targeting_feedback", "creation_time", "last_modified_time", "version_code", "targeting_version", "is_builtin" }, "");
+            bbs += ",\"fields\": " + MyJson.SerializeObject(new List<String>() { "account_id", "targeting_id", "targeting_name", "targeting_spec", "targeting_feedback", "creation_time", "last_modified_time", "version_code", "targeting_version", "is_builtin" }, "") + "}";
             return bbs;
         }
         #endregion
@@ -238,7 +238,7 @@ namespace QuaveNor.Tencent.Api
                     "form_component_submit_button_config",
                     "component_list_and_operation_list",
                     "package_and_suite_material_model_config",
-                    "account_id","is_share_resource","dynamic_creative_id", "dynamic_creative_name", "dynamic_creative_spec_list", "dynamic_creative_element_list", "dynamic_creative_version", "creation_time", "last_modified_time" }, "");
+                    "account_id","is_share_resource","dynamic_creative_id", "dynamic_creative_name", "dynamic_creative_spec_list", "dynamic_creative_element_list", "dynamic_creative_version", "creation_time", "last_modified_time" }, "") + "}";
             return bbs;
         }
         #endregion
@@ -260,7 +260,7 @@ namespace QuaveNor.Tencent.Api
                 bbs += ",\"filtering\": " + MyJson.SerializeObject(filtering, "");
             }
             // Fields for creative templates, used by Adcreatives_Template_get.
-            bbs += ",\"fields\": " + MyJson.SerializeObject(new List<String>() { "account_id", "template_id", "name", "components", "adcreative_elements", "version" }, "");
+            bbs += ",\"fields\": " + MyJson.SerializeObject(new List<String>() { "account_id", "template_id", "name", "components", "adcreative_elements", "version" }, "") + "}";
             return bbs;
         }
         #endregion
@@ -279,7 +279,7 @@ namespace QuaveNor.Tencent.Api
                 bbs += ",\"filtering\": " + MyJson.SerializeObject(filtering, "");
             }
 
-            bbs += ",\"fields\": " + MyJson.SerializeObject(new List<String>() { "account_id", "link" }, "");
+            bbs += ",\"fields\": " + MyJson.SerializeObject(new List<String>() { "account_id", "link" }, "") + "}";
             return bbs;
         }
         #endregion
