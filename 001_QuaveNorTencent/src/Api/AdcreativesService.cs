@@ -145,7 +145,7 @@ namespace QuaveNor.Tencent.Api
             // its key out of the body entirely.
             if (o.is_deleted != null)
             {
-                bbs += ",\"is_deleted\": " + o.is_deleted.ToString();
+                bbs += ",\"is_deleted\": " + (o.is_deleted.Value ? "true" : "false");
             }
             if (o.page != null)
             {

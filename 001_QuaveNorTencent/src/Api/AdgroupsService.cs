@@ -91,11 +91,11 @@ namespace QuaveNor.Tencent.Api
             // Every later parameter depends on this one having supplied the leading "?".
             url += "?account_id=" + o.accountId;
             // A null is_deleted leaves the parameter out entirely. A bool converts to "True" or
-            // "False" with a capital letter, which is what gets appended here.
+            // "False" with a capital letter, so the value is written in lowercase here instead.
             if (o.is_deleted != null)
             {
-                // The value appended here is the bool's own string form.
-                url += "&is_deleted=" + o.is_deleted;
+                // The value appended here is "true" or "false" in lowercase.
+                url += "&is_deleted=" + (o.is_deleted.Value ? "true" : "false");
             }
 
             // Only a null page is skipped. A page of 0 is still sent as "&page=0".

@@ -33,7 +33,7 @@ public class AdsService : serviceBaisc
         string pars = string.Empty;
         pars += "account_id=" + o.account_id.ToString();
         if (o.is_deleted != null)
-            pars += "&is_deleted=" + o.is_deleted.ToString();
+            pars += "&is_deleted=" + (o.is_deleted.Value ? "true" : "false");
         if (o.page != null)
             pars += "&page=" + o.page.ToString();
         if (o.page_size != null)

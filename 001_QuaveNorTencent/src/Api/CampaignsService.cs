@@ -81,10 +81,10 @@ namespace QuaveNor.Tencent.Api
             // accountId is a non-nullable long and is always sent. Left unset, it goes out as 0.
             url = url + "?account_id=" + o.accountId;
             // Null means the parameter is omitted, so the server default applies. A bool is
-            // written by its ToString form, "True" or "False".
+            // written in lowercase, "true" or "false".
             if (o.is_deleted != null)
             {
-                url = url + "&is_deleted=" + o.is_deleted;
+                url = url + "&is_deleted=" + (o.is_deleted.Value ? "true" : "false");
             }
             // page and page_size are omitted when null. Any set value is passed through unchecked,
             // including 0 or negative numbers.
