@@ -1466,13 +1466,13 @@ namespace QuaveNor.Tencent.Api
             /// 是否开启自动增加定向人群包
             /// </summary>
             [JsonProperty("auto_audience")]
-            public bool auto_audience { get; set; }
+            public bool? auto_audience { get; set; }
 
             /// <summary>
             /// 放宽原定向开关，参考扩展定向枚举值说明
             /// </summary>
             [JsonProperty("expand_enabled")]
-            public bool expand_enabled { get; set; }
+            public bool? expand_enabled { get; set; }
 
             /// <summary>
             /// 放宽原定向枚举值
@@ -1515,7 +1515,7 @@ namespace QuaveNor.Tencent.Api
             /// 也用作投放增益
             /// </summary>
             [JsonProperty("auto_acquisition_enabled")]
-            public bool auto_acquisition_enabled { get; set; }
+            public bool? auto_acquisition_enabled { get; set; }
 
             /// <summary>
             /// 自动获量-暂存额度
