@@ -132,15 +132,15 @@ namespace QuaveNor.Tencent.Api
             // Parts are joined by plain string concatenation, and no value is URL-encoded.
             string query = string.Empty;
 
-            // When accountId is null, the string starts with "&taskId=", because the later parts
+            // When accountId is null, the string starts with "&task_id=", because the later parts
             // always carry their own leading ampersand.
             if (accountId != null)
                 query += "account_id=" + accountId;
 
-            // These keys are camel case, unlike account_id, and they are always appended, so zero
+            // These keys are snake case, like account_id, and they are always appended, so zero
             // ids are sent as 0.
-            query += "&taskId=" + taskId;
-            query += "&fileId=" + fileId;
+            query += "&task_id=" + taskId;
+            query += "&file_id=" + fileId;
 
             return query;
         }
@@ -162,16 +162,15 @@ namespace QuaveNor.Tencent.Api
             if (filtering != null && filtering.Count > 0)
                 query += "&filtering=" + MyJson.SerializeObject(filtering);
 
-            // The fields list is serialized as a JSON array and always appended, duplicate entries
-            // included, whatever the caller passes.
+            // The fields list is serialized as a JSON array and always appended, whatever the
+            // caller passes.
             query += "&fields=" + MyJson.SerializeObject(new List<string>()
             {
-                "token",
-                "Timestamp",
-                "header",
-                "json",
-                "header",
-                "json",
+                "task_id",
+                "task_name",
+                "task_type",
+                "status",
+                "created_time",
             });
 
             return query;
