@@ -97,12 +97,12 @@ namespace QuaveNor.Tencent.Api
                 url = url + "&page_size=" + o.page_size;
             }
             // A null or empty filter list is left out entirely, never sent as "[]". The list is
-            // serialized to JSON and appended without URL encoding.
+            // serialized to JSON and appended URL encoded.
             if (o.filtering != null && o.filtering.Count > 0)
             {
-                // The JSON text goes straight into the query, so characters in filter values such
-                // as "&" or "#" reach the URL as they are.
-                url = url + "&filtering=" + MyJson.SerializeObject(o.filtering);
+                // The JSON text is escaped before it goes into the query, so characters in filter
+                // values such as "&" or "#" stay part of the filtering value.
+                url = url + "&filtering=" + System.Uri.EscapeDataString(MyJson.SerializeObject(o.filtering));
             }
             // The field list is fixed and always sent, whatever the caller sets. It matches the
             // properties of CampaignType_get one for one, so a property added there also needs its
