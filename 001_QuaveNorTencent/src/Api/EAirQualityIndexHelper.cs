@@ -16,12 +16,12 @@ namespace QuaveNor.Tencent.Api
         static readonly Dictionary<string, EAirQualityIndex> enumData = new Dictionary<string, EAirQualityIndex>
         {
 
-            {EAirQualityIndex.GOOD.GetAttachBinderData()                    ,EAirQualityIndex.GOOD},
-            {EAirQualityIndex.MODERATE.GetAttachBinderData()                ,EAirQualityIndex.MODERATE},
-            {EAirQualityIndex.LIGHTLY_POLLUTED.GetAttachBinderData()        ,EAirQualityIndex.LIGHTLY_POLLUTED},
-            {EAirQualityIndex.MODERATELY_POLLUTED.GetAttachBinderData()     ,EAirQualityIndex.MODERATELY_POLLUTED},
-            {EAirQualityIndex.HEAVILY_POLLUTED.GetAttachBinderData()        ,EAirQualityIndex.HEAVILY_POLLUTED},
-            {EAirQualityIndex.SEVERELY_POLLUTED.GetAttachBinderData()       ,EAirQualityIndex.SEVERELY_POLLUTED}
+            {EAirQualityIndex.GOOD.ToString()                    ,EAirQualityIndex.GOOD},
+            {EAirQualityIndex.MODERATE.ToString()                ,EAirQualityIndex.MODERATE},
+            {EAirQualityIndex.LIGHTLY_POLLUTED.ToString()        ,EAirQualityIndex.LIGHTLY_POLLUTED},
+            {EAirQualityIndex.MODERATELY_POLLUTED.ToString()     ,EAirQualityIndex.MODERATELY_POLLUTED},
+            {EAirQualityIndex.HEAVILY_POLLUTED.ToString()        ,EAirQualityIndex.HEAVILY_POLLUTED},
+            {EAirQualityIndex.SEVERELY_POLLUTED.ToString()       ,EAirQualityIndex.SEVERELY_POLLUTED}
         };
 
         public static EAirQualityIndex GetEnum(string aValue)
@@ -38,7 +38,7 @@ namespace QuaveNor.Tencent.Api
         }
 
         /// <summary>
-        /// Normalises an API code. Empty input returns the code for GOOD.
+        /// Returns the display label of an API code. Empty input returns the label of GOOD.
         /// </summary>
         public string GetEnumString(string aEnum)
         {
