@@ -18,7 +18,9 @@ namespace QuaveNor.Tencent.Api
         {
                         {"PAGE_TYPE_DEFAULT",EPageType.PAGE_TYPE_DEFAULT},
                 {"PAGE_TYPE_TSA_APP",EPageType.PAGE_TYPE_TSA_APP},
-                {"PAGE_TYPE_TSA_WEB_NONE_ECOMMERCE",EPageType.PAGE_TYPE_TSA_WEB_NONE_ECOMMERCE}        
+                {"PAGE_TYPE_TSA_WEB_NONE_ECOMMERCE",EPageType.PAGE_TYPE_TSA_WEB_NONE_ECOMMERCE},
+                // The canvas member's name is misspelt, so its code cannot be parsed by name.
+                {"PAGE_TYPE_CANVAS",EPageType.PAGE_TYPxE_CANVAS}        
                 };
          [MethodImpl(MethodImplOptions.NoInlining)]
     	public static EPageType GetEnum(string aValue)
@@ -27,9 +29,12 @@ namespace QuaveNor.Tencent.Api
     		EPageType e = EPageType.PAGE_TYPE_DEFAULT;
     		if (!string.IsNullOrEmpty(aValue))
     		{
-    			// An unmatched code makes TryGetValue set e to default(EPageType), the value-0
-    			// member.
-    			type.TryGetValue(aValue,out e);
+    			// A code missing from the table is parsed by enum name; if that fails too,
+    			// e is default(EPageType), the value-0 member.
+    			if (!type.TryGetValue(aValue,out e))
+    			{
+    				System.Enum.TryParse(aValue, out e);
+    			}
     		}
     		return e;
     	}
