@@ -150,9 +150,8 @@ namespace QuaveNor.Tencent.Api
                 http.SetFieldValue("bytes", o.bytes.ToString());
             if (!string.IsNullOrEmpty(o.description))
                 http.SetFieldValue("description", o.description);
-            // o.file.ToString() throws when file is null, so callers must always set it; when the
-            // path does not exist, no file or signature is attached.
-            if (File.Exists(o.file.ToString()))
+            // When file is null or the path does not exist, no file or signature is attached.
+            if (o.file != null && File.Exists(o.file.ToString()))
             {
                 http.SetFieldValue("file", o.file, "file");
                 // The signature is the MD5 of the same file sent above, so both must come from one
