@@ -586,18 +586,16 @@ namespace Utilities
         {
             try
             {
-                // The target path must start with the literal text 文件名称 (after optional letters d)
-                // and have at least two more characters. Otherwise the method returns without
+                // The target path must not be empty. Otherwise the method returns without
                 // writing anything.
-                string input = @"^d*(文件名称).(.+?)d*$";
+                string input = @"^.+$";
                 Regex reg = new Regex(input);
                 if (!reg.Match(createZipFileName).Success)
                 {
                     return;
                 }
-                // OpenOrCreate does not truncate, so bytes from a longer existing file stay after
-                // the new archive data.
-                ZipOutputStream zipFile = new ZipOutputStream(File.Open(createZipFileName, FileMode.OpenOrCreate));
+                // Create truncates an existing file, so no bytes from a longer earlier file remain.
+                ZipOutputStream zipFile = new ZipOutputStream(File.Open(createZipFileName, FileMode.Create));
                 if (!string.IsNullOrEmpty(passWord))
                 {
                     // The password must be set before any entry is added for the entries to be
@@ -864,9 +862,12 @@ namespace Utilities
                         fs.BeginUpdate();
                         foreach (var file_info in files_info)
                         {
-                            FileStream filestream = file_info.OpenRead();
-                            byte[] bin_buffer = new byte[filestream.Length];
-                            filestream.Read(bin_buffer, 0, bin_buffer.Length);
+                            byte[] bin_buffer;
+                            using (FileStream filestream = file_info.OpenRead())
+                            {
+                                bin_buffer = new byte[filestream.Length];
+                                filestream.Read(bin_buffer, 0, bin_buffer.Length);
+                            }
                             // The entry name is the full path minus its first appName.Length
                             // characters. For example, appName C:\app\ and C:\app\img\a.png give
                             // img\a.png. A shorter path throws, and the method returns null.
