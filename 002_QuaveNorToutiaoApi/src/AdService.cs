@@ -194,8 +194,8 @@ namespace QuaveNor.Toutiao.Api
         private String BuildGetQuery(AdGetReq o)
         {
             // Builds a query string, not a JSON body. advertiser_id is always written first and
-            // unconditionally, so every later parameter can start with "&". Values are appended as
-            // they are, with no URL encoding.
+            // unconditionally, so every later parameter can start with "&". Values other than
+            // filtering are appended as they are, with no URL encoding.
             StringBuilder s = new StringBuilder();
             s.Append("advertiser_id=" + o.advertiser_id.ToString());
             // Null page, page_size, filtering or fields are left out of the query entirely rather
@@ -213,8 +213,8 @@ namespace QuaveNor.Toutiao.Api
             {
                 // filtering is serialized with null members dropped, so only the filter fields
                 // that were set reach the server. With just campaign_id = 5 this appends
-                // "&filtering={"campaign_id":5}".
-                s.Append("&filtering=" + MyJson.SerializeObjectIgnoreNull(o.filtering));
+                // "&filtering=" followed by the URL-encoded form of {"campaign_id":5}.
+                s.Append("&filtering=" + Uri.EscapeDataString(MyJson.SerializeObjectIgnoreNull(o.filtering)));
             }
             if (o.fields != null)
             {

@@ -57,7 +57,7 @@ namespace QuaveNor.Toutiao.Api
             // that key.
             if (o.filtering != null)
             {
-                sb.Append("&filtering=" + Prilarix.Common.MyJson.SerializeObjectIgnoreNull(o.filtering));
+                sb.Append("&filtering=" + Uri.EscapeDataString(Prilarix.Common.MyJson.SerializeObjectIgnoreNull(o.filtering)));
             }
 
             // fields becomes a JSON array. For example, ["ad_id","status"] is appended as

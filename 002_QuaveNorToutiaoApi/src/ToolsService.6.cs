@@ -181,7 +181,7 @@ namespace QuaveNor.Toutiao.Api
                 strb.Append("&status=" + o.status);
             }
             if (o.filtering != null) {
-                strb.Append("&filtering=" + MyJson.SerializeObject(o.filtering));
+                strb.Append("&filtering=" + Uri.EscapeDataString(MyJson.SerializeObject(o.filtering)));
             }
             return strb.ToString();
         }
@@ -493,7 +493,7 @@ namespace QuaveNor.Toutiao.Api
                 strb.Append("&page_size=" + o.page_size);
             }
             if (o.filtering != null) {
-                strb.Append("&filtering=" + MyJson.SerializeObject(o.filtering));
+                strb.Append("&filtering=" + Uri.EscapeDataString(MyJson.SerializeObject(o.filtering)));
             }
             return strb.ToString();
         }
