@@ -157,7 +157,7 @@ namespace QuaveNor.Toutiao.Api
         /// <summary>
         /// Builds the query string for campaign/get/. advertiser_id is always sent; page and
         /// page_size are appended only when set, so omitting them leaves paging to the server.
-        /// Values are not URL-escaped here.
+        /// Only the filtering value is URL-escaped here.
         /// </summary>
         string getData(CampaignGetReq o)
         {
@@ -171,7 +171,7 @@ namespace QuaveNor.Toutiao.Api
             // the filter fields that were set reach the server. A null filtering omits the
             // parameter entirely.
             if (o.filtering != null)
-                s.Append("&filtering=" + MyJson.SerializeObjectIgnoreNull(o.filtering, ""));
+                s.Append("&filtering=" + System.Uri.EscapeDataString(MyJson.SerializeObjectIgnoreNull(o.filtering, "")));
             // fields is sent as a JSON array string, for example fields=["id","name"]. A null list
             // omits it, while an empty list is still sent as [].
             if (o.fields != null)
