@@ -57,10 +57,9 @@ namespace QuaveNor.Toutiao.Api
         public class CreativeRejectReasonRspItem
         {
             /// <summary>
-            /// Declared as int although the request sends creative ids as long, so an id above int
-            /// range will not fit here.
+            /// Declared as long to match the creative ids sent in the request.
             /// </summary>
-            public int creative_id { get; set; }
+            public long creative_id { get; set; }
             public System.Collections.Generic.List<AdService.RejectData> reject_data { get; set; }
             public System.Collections.Generic.List<AdService.MaterialReject> material_reject { get; set; }
         }

@@ -20,7 +20,7 @@ namespace QuaveNor.Toutiao
         {
         }
 
-        public int CreativeId => this.Value.creative_id;
+        public long CreativeId => this.Value.creative_id;
 
         public List<RejectData> RejectData => this.ToRejectData(this.Value.reject_data);
 
