@@ -329,7 +329,7 @@ namespace QuaveNor.Toutiao.Api
         public class Audience
         {
             public long advertiser_id { get; set; }
-            public int custom_audience_id { get; set; }
+            public long custom_audience_id { get; set; }
             public string name { get; set; }
             public int custom_type { get; set; }
             public int source { get; set; }
@@ -353,7 +353,7 @@ namespace QuaveNor.Toutiao.Api
             public int isdel { get; set; }
             public int calculate_sub_type { get; set; }
             public int calculate_type { get; set; }
-            public long data_source_id { get; set; }
+            public string data_source_id { get; set; }
             public string tag { get; set; }
             public string third_party_info { get; set; }
             public string delivery_status { get; set; }

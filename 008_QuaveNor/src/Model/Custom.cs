@@ -187,11 +187,7 @@ namespace QuaveNor.Model
 
     private long accountId;
 
-    /// <summary>
-    /// CustomAudienceId is an int while AccountId and DataSourceId are long. Ids beyond int range
-    /// cannot be held here.
-    /// </summary>
-    private int customAudienceId;
+    private long customAudienceId;
 
     private string name;
 
@@ -244,7 +240,7 @@ namespace QuaveNor.Model
 
     public long AccountId{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return accountId;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ accountId = value;}}
 
-    public int CustomAudienceId{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return customAudienceId;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ customAudienceId = value;}}
+    public long CustomAudienceId{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return customAudienceId;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ customAudienceId = value;}}
 
     public string Name{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get{return name;}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ name = value;}}
 
