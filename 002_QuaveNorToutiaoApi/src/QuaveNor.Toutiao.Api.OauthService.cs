@@ -81,9 +81,9 @@ namespace QuaveNor.Toutiao.Api
         string reqParamToUrl(AccessTokenAdvertiserGetReq o)
         {
             StringBuilder url = new StringBuilder();
-            // The value under advertiser_id is taken from app_id, so a request whose app_id is
+            // The value under app_id is taken from app_id, so a request whose app_id is
             // unset sends 0.
-            url.Append("advertiser_id=" + o.app_id.ToString());
+            url.Append("app_id=" + o.app_id.ToString());
             url.Append("&secret=" + o.secret);
             url.Append("&access_token=" + o.access_token);
 
@@ -103,7 +103,7 @@ namespace QuaveNor.Toutiao.Api
             /// This property is get-only, so the grant type is fixed per request class and callers
             /// cannot override it.
             /// </summary>
-            public string grant_type { get => "testing"; }
+            public string grant_type { get => "auth_code"; }
             public string auth_code { get; set; }
         }
 
