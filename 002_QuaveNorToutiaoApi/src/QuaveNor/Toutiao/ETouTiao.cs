@@ -168,7 +168,7 @@ namespace QuaveNor.Toutiao
                 /// <summary>
                 /// 旗下子广告主
                 /// </summary>
-                public const string ROLE_CHILD_AGENT = "ROLE_ADVERTISER";
+                public const string ROLE_CHILD_AGENT = "ROLE_CHILD_AGENT";
                 /// <summary>
                 /// 代理商
                 /// </summary>
@@ -1020,7 +1020,7 @@ namespace QuaveNor.Toutiao
                 /// <summary>
                 /// 落地页卡片
                 /// </summary>
-                public const string ATTACHED_CREATIVE_LANDING_CARD = "ATTACHED_CREATIVE_COMMERCE_CARD";
+                public const string ATTACHED_CREATIVE_LANDING_CARD = "ATTACHED_CREATIVE_LANDING_CARD";
                 /// <summary>
                 /// App下载卡片
                 /// </summary>
