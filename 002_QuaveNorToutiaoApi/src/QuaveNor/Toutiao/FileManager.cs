@@ -76,10 +76,15 @@ namespace QuaveNor.Toutiao
                 }
 
                 var tempTarFile = Path.GetTempFileName();
+                System.IO.File.Delete(tempTarFile);
                 // Only the returned path gets the ".tar" extension, and the tarball is written
                 // under that new name.
                 tempTarFile = Path.ChangeExtension(tempTarFile, ".tar");
                 CompressHelper.CreateTarball(files.ToArray(), tempTarFile);
+                foreach (var f in files)
+                {
+                    System.IO.File.Delete(f);
+                }
                 return tempTarFile;
             }
             catch (Exception e)
