@@ -44,6 +44,8 @@ namespace QuaveNor.Toutiao.Api
             // Both dates are taken from the local clock, so "today" follows the machine's time
             // zone. The builder keeps only the yyyy-MM-dd part. Two reads of DateTime.Now just
             // before midnight could give different days for start and end.
+            if (advertiserid == 0)
+                advertiserid = header.accountId;
             var req = new ReportAdvertiserGetReq
             {
                 advertiser_id = advertiserid,
@@ -324,8 +326,8 @@ namespace QuaveNor.Toutiao.Api
             x.Append("{\"advertiser_id\":" + o.advertiser_id.ToString());
             // Dates are sent as yyyy-MM-dd, so any time of day on the DateTime is dropped. For
             // example, 2:30 PM on a given day becomes just that day's date.
-            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd"));
-            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd"));
+            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd") + "\"");
+            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd") + "\"");
             // page and page_size are nullable. They are left out entirely when unset, so the
             // service applies its own defaults rather than receiving a zero.
             if (o.page != null)
@@ -345,8 +347,9 @@ namespace QuaveNor.Toutiao.Api
             // Both null and empty strings leave time_granularity out of the body.
             if (!string.IsNullOrEmpty(o.time_granularity))
             {
-                x.Append(",\"time_granularity\":\"" + o.time_granularity);
+                x.Append(",\"time_granularity\":\"" + o.time_granularity + "\"");
             }
+            x.Append("}");
 
             return x.ToString();
         }
@@ -365,8 +368,8 @@ namespace QuaveNor.Toutiao.Api
             StringBuilder x = new StringBuilder();
 
             x.Append("{\"advertiser_id\":" + o.advertiser_id.ToString());
-            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd"));
-            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd"));
+            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd") + "\"");
+            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd") + "\"");
             if (o.page != null)
             {
                 x.Append(",\"page\":" + o.page.ToString());
@@ -381,7 +384,7 @@ namespace QuaveNor.Toutiao.Api
             }
             if (!string.IsNullOrEmpty(o.time_granularity))
             {
-                x.Append(",\"time_granularity\":\"" + o.time_granularity);
+                x.Append(",\"time_granularity\":\"" + o.time_granularity + "\"");
             }
             // filtering is serialised as a whole object through MyJson, so its field names on the
             // wire follow that serialiser's rules for the filtering type.
@@ -393,12 +396,13 @@ namespace QuaveNor.Toutiao.Api
             // other.
             if (!string.IsNullOrEmpty(o.order_field))
             {
-                x.Append(",\"order_field\":\"" + o.order_field);
+                x.Append(",\"order_field\":\"" + o.order_field + "\"");
             }
             if (!string.IsNullOrEmpty(o.order_type))
             {
-                x.Append(",\"order_type\":\"" + o.order_type);
+                x.Append(",\"order_type\":\"" + o.order_type + "\"");
             }
+            x.Append("}");
             return x.ToString();
         }
 
@@ -414,8 +418,8 @@ namespace QuaveNor.Toutiao.Api
             StringBuilder x = new StringBuilder();
 
             x.Append("{\"advertiser_id\":" + o.advertiser_id.ToString());
-            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd"));
-            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd"));
+            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd") + "\"");
+            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd") + "\"");
             if (o.page != null)
             {
                 x.Append(",\"page\":" + o.page.ToString());
@@ -430,7 +434,7 @@ namespace QuaveNor.Toutiao.Api
             }
             if (!string.IsNullOrEmpty(o.time_granularity))
             {
-                x.Append(",\"time_granularity\":\"" + o.time_granularity);
+                x.Append(",\"time_granularity\":\"" + o.time_granularity + "\"");
             }
             if (o.filtering != null)
             {
@@ -438,12 +442,13 @@ namespace QuaveNor.Toutiao.Api
             }
             if (!string.IsNullOrEmpty(o.order_field))
             {
-                x.Append(",\"order_field\":\"" + o.order_field);
+                x.Append(",\"order_field\":\"" + o.order_field + "\"");
             }
             if (!string.IsNullOrEmpty(o.order_type))
             {
-                x.Append(",\"order_type\":\"" + o.order_type);
+                x.Append(",\"order_type\":\"" + o.order_type + "\"");
             }
+            x.Append("}");
             return x.ToString();
         }
 
@@ -459,8 +464,8 @@ namespace QuaveNor.Toutiao.Api
             StringBuilder x = new StringBuilder();
 
             x.Append("{\"advertiser_id\":" + o.advertiser_id.ToString());
-            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd"));
-            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd"));
+            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd") + "\"");
+            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd") + "\"");
             if (o.page != null)
             {
                 x.Append(",\"page\":" + o.page.ToString());
@@ -475,7 +480,7 @@ namespace QuaveNor.Toutiao.Api
             }
             if (!string.IsNullOrEmpty(o.time_granularity))
             {
-                x.Append(",\"time_granularity\":\"" + o.time_granularity);
+                x.Append(",\"time_granularity\":\"" + o.time_granularity + "\"");
             }
             if (o.filtering != null)
             {
@@ -483,12 +488,13 @@ namespace QuaveNor.Toutiao.Api
             }
             if (!string.IsNullOrEmpty(o.order_field))
             {
-                x.Append(",\"order_field\":\"" + o.order_field);
+                x.Append(",\"order_field\":\"" + o.order_field + "\"");
             }
             if (!string.IsNullOrEmpty(o.order_type))
             {
-                x.Append(",\"order_type\":\"" + o.order_type);
+                x.Append(",\"order_type\":\"" + o.order_type + "\"");
             }
+            x.Append("}");
             return x.ToString();
         }
 
@@ -504,8 +510,8 @@ namespace QuaveNor.Toutiao.Api
             // Unlike the other builders, id_type is appended with no quotes and no null check, so
             // its string form goes into the body exactly as it is.
             x.Append("{\"advertiser_id\":" + o.advertiser_id.ToString());
-            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd"));
-            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd"));
+            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd") + "\"");
+            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd") + "\"");
             x.Append(",\"id_type\":" + o.id_type);
             // metrics is always written. A null metrics value goes through MyJson as it stands and
             // is never skipped.
@@ -515,6 +521,7 @@ namespace QuaveNor.Toutiao.Api
             {
                 x.Append(",\"ids\":" + MyJson.SerializeObject(o.ids));
             }
+            x.Append("}");
             return x.ToString();
         }
 
@@ -530,8 +537,8 @@ namespace QuaveNor.Toutiao.Api
             StringBuilder x = new StringBuilder();
 
             x.Append("{\"advertiser_id\":" + o.advertiser_id.ToString());
-            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd"));
-            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd"));
+            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd") + "\"");
+            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd") + "\"");
             if (o.page != null)
             {
                 x.Append(",\"page\":" + o.page.ToString());
@@ -556,12 +563,13 @@ namespace QuaveNor.Toutiao.Api
             }
             if (!string.IsNullOrEmpty(o.order_field))
             {
-                x.Append(",\"order_field\":\"" + o.order_field);
+                x.Append(",\"order_field\":\"" + o.order_field + "\"");
             }
             if (!string.IsNullOrEmpty(o.order_type))
             {
-                x.Append(",\"order_type\":\"" + o.order_type);
+                x.Append(",\"order_type\":\"" + o.order_type + "\"");
             }
+            x.Append("}");
             return x.ToString();
         }
 
@@ -580,11 +588,11 @@ namespace QuaveNor.Toutiao.Api
             if (o.start_date != null)
             {
                 // .Value is reached only after the null check above, so it never throws here.
-                x.Append(",\"start_date\":\"" + o.start_date.Value.ToString("yyyy-MM-dd"));
+                x.Append(",\"start_date\":\"" + o.start_date.Value.ToString("yyyy-MM-dd") + "\"");
             }
             if (o.end_date != null)
             {
-                x.Append(",\"end_date\":\"" + o.end_date.Value.ToString("yyyy-MM-dd"));
+                x.Append(",\"end_date\":\"" + o.end_date.Value.ToString("yyyy-MM-dd") + "\"");
             }
             if (o.page != null)
             {
@@ -598,6 +606,7 @@ namespace QuaveNor.Toutiao.Api
             {
                 x.Append(",\"filtering\":" + MyJson.SerializeObject((o.filtering)));
             }
+            x.Append("}");
             return x.ToString();
         }
 
@@ -614,8 +623,8 @@ namespace QuaveNor.Toutiao.Api
             // The blacklist report has the same fields as the integrated one: no time_granularity,
             // with optional filtering and post_filtering.
             x.Append("{\"advertiser_id\":" + o.advertiser_id.ToString());
-            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd"));
-            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd"));
+            x.Append(",\"start_date\":\"" + o.start_date.ToString("yyyy-MM-dd") + "\"");
+            x.Append(",\"end_date\":\"" + o.end_date.ToString("yyyy-MM-dd") + "\"");
             if (o.page != null)
             {
                 x.Append(",\"page\":" + o.page.ToString());
@@ -638,12 +647,13 @@ namespace QuaveNor.Toutiao.Api
             }
             if (!string.IsNullOrEmpty(o.order_field))
             {
-                x.Append(",\"order_field\":\"" + o.order_field);
+                x.Append(",\"order_field\":\"" + o.order_field + "\"");
             }
             if (!string.IsNullOrEmpty(o.order_type))
             {
-                x.Append(",\"order_type\":\"" + o.order_type);
+                x.Append(",\"order_type\":\"" + o.order_type + "\"");
             }
+            x.Append("}");
             return x.ToString();
         }
         #endregion
