@@ -426,8 +426,7 @@ namespace QuaveNor.Toutiao.Api
         }
 
         /// <summary>
-        /// Download package parse query. download_url is appended exactly as given, with no
-        /// escaping applied to it.
+        /// Download package parse query. download_url is percent-encoded before it is appended.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string BuildAppDownloadPackageParseQuery(AppDownloadPackageParseReq o)
@@ -435,7 +434,7 @@ namespace QuaveNor.Toutiao.Api
             StringBuilder strb = new StringBuilder();
             strb.Append("advertiser_id=" + o.advertiser_id);
             if (o.download_url != null) {
-                strb.Append("&download_url=" + o.download_url);
+                strb.Append("&download_url=" + Uri.EscapeDataString(o.download_url));
             }
             return strb.ToString();
         }
