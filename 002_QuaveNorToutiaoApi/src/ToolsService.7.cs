@@ -81,11 +81,11 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 流量包<br/>火山引擎流量包定向额外参数：定向火山引擎流量包时传入，固定传入120150000000000，不支持其他取值
             /// </summary>
-            public List<int> flow_package { get; set; }
+            public List<long> flow_package { get; set; }
             /// <summary>
             /// 排除火山引擎流量包。定向火山引擎流量包时可选传入，固定传入120150000000000
             /// </summary>
-            public List<int> exclude_flow_package { get; set; }
+            public List<long> exclude_flow_package { get; set; }
             /// <summary>
             /// 转化目标类型：<br/>DYNAMIC：动态出价目标（当具有该标签，且暂停优化师设置的目标行为、深度转化行为、回传时间、动态出价目标，则只要满足其中一个方案即为符合条件）<br/>CUSTOMIZED：自定义目标
             /// </summary>
@@ -304,14 +304,8 @@ namespace QuaveNor.Toutiao.Api
             private List<long> appCategory;
             private List<long> appIds2;
             private string superiorPopularityType;
-            /// <summary>
-            /// flowPackage and excludeFlowPackage hold int values, as flow_package and
-            /// exclude_flow_package do on the estimate request. The fixed package value given in
-            /// those comments is larger than the int maximum of 2147483647, so it cannot be placed
-            /// in either list unchanged.
-            /// </summary>
-            private List<int> flowPackage;
-            private List<int> excludeFlowPackage;
+            private List<long> flowPackage;
+            private List<long> excludeFlowPackage;
             private List<IncludeCustomActionsItem> includeCustomActions;
             private List<IncludeCustomActionsItem> excludeCustomActions;
         }

@@ -168,11 +168,11 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 流量包
             /// </summary>
-            public List<int> flow_package { get { return flowPackage; } set { flowPackage = value; } }
+            public List<long> flow_package { get { return flowPackage; } set { flowPackage = value; } }
             /// <summary>
             /// 排除流量包
             /// </summary>
-            public List<int> exclude_flow_package { get { return excludeFlowPackage; } set { excludeFlowPackage = value; } }
+            public List<long> exclude_flow_package { get { return excludeFlowPackage; } set { excludeFlowPackage = value; } }
             /// <summary>
             /// 定向自定义行为
             /// </summary>

@@ -211,20 +211,17 @@ namespace QuaveNor.Model
         /// </summary>
         public string SuperiorPopularityType { get => superiorPopularityType; set => superiorPopularityType = value; }
 
-        /// <summary>
-        /// Flow package ids are ints, unlike the long ids used by the other lists.
-        /// </summary>
-        private List<int> flowPackage;
+        private List<long> flowPackage;
         /// <summary>
         /// 已选流量包
         /// </summary> 
-        public List<int> FlowPackage { get => flowPackage; set => flowPackage = value; }
+        public List<long> FlowPackage { get => flowPackage; set => flowPackage = value; }
 
-        private List<int> excludeFlowPackage;
+        private List<long> excludeFlowPackage;
         /// <summary>
         /// 排除的流量包。
         /// </summary>
-        public List<int> ExcludeFlowPackage { get => excludeFlowPackage; set => excludeFlowPackage = value; }
+        public List<long> ExcludeFlowPackage { get => excludeFlowPackage; set => excludeFlowPackage = value; }
 
         /// <summary>
         /// Include and exclude lists share one item type, so one entry can be moved between them
