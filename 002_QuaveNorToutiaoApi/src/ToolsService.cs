@@ -273,17 +273,17 @@ namespace QuaveNor.Toutiao.Api
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Result<object> tools_ad_convert_update(AuthHeader header, ToolsAdConvertUpdateReq req)
         {
-            // Update and update-status post to the same update path with different request types.
-            // Either one can be used for a status change, and both return an untyped result.
+            // Update and update-status post to separate paths with different request types.
+            // Status changes go through update-status, and both return an untyped result.
             return HttpApiClient.SendJsonRequest<object>(header, apiUrlTools + "/tools/ad/convert/update/", req, 3, false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Result<object> tools_ad_convert_update_status(AuthHeader header, ToolsAdConvertUpdateStatusReq req)
         {
-            // Same endpoint as tools_ad_convert_update. Only the fields of
+            // Status endpoint, separate from tools_ad_convert_update. Only the fields of
             // ToolsAdConvertUpdateStatusReq are sent.
-            return HttpApiClient.SendJsonRequest<object>(header, apiUrlTools + "/tools/ad/convert/update/", req, 3, false);
+            return HttpApiClient.SendJsonRequest<object>(header, apiUrlTools + "/tools/ad/convert/update/status/", req, 3, false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
