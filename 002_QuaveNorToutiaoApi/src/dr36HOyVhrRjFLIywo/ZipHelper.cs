@@ -168,13 +168,14 @@ namespace dr36HOyVhrRjFLIywo
             {
                 case CompressMode.BZip2:
                     {
-                        // In Zip mode no entry is ever started before writing, so this branch
-                        // relies on the library's behaviour for entry-less streams.
+                        // In Zip mode a single entry is started before writing.
                         return new BZip2OutputStream(stream);
                     }
                 case CompressMode.Zip:
                     {
-                        return new ZipOutputStream(stream);
+                        ZipOutputStream zipStream = new ZipOutputStream(stream);
+                        zipStream.PutNextEntry(new ZipEntry("data"));
+                        return zipStream;
                     }
                 case CompressMode.GZip:
                 default:
@@ -254,7 +255,9 @@ namespace dr36HOyVhrRjFLIywo
                     }
                 case CompressMode.Zip:
                     {
-                        return new ZipInputStream(stream);
+                        ZipInputStream zipStream = new ZipInputStream(stream);
+                        zipStream.GetNextEntry();
+                        return zipStream;
                     }
                 default:
                     {
@@ -532,17 +535,15 @@ namespace dr36HOyVhrRjFLIywo
         {
             try
             {
-                // The name must contain whitespace right before ".zip", e.g. "a b .zip"; any other
-                // name returns without writing anything.
-                Regex zipNamePattern = new Regex(@"^.+\s+\.zip$");
+                // The name must end with ".zip"; any other name returns without writing anything.
+                Regex zipNamePattern = new Regex(@"^.+\.zip$");
                 if (!zipNamePattern.Match(targetFile).Success)
                 {
                     return;
                 }
 
-                // OpenOrCreate does not truncate, so a longer existing file keeps trailing bytes
-                // past the new archive.
-                ZipOutputStream zipoutputstream = new ZipOutputStream(File.Open(targetFile, FileMode.OpenOrCreate));
+                // Create truncates an existing file, so no old bytes remain past the new archive.
+                ZipOutputStream zipoutputstream = new ZipOutputStream(File.Open(targetFile, FileMode.Create));
 
                 if (!string.IsNullOrEmpty(password))
                 {
@@ -582,6 +583,7 @@ namespace dr36HOyVhrRjFLIywo
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -881,8 +883,9 @@ namespace dr36HOyVhrRjFLIywo
                             FileStream fileStream = file.OpenRead();
                             byte[] buffer = new byte[fileStream.Length];
                             fileStream.Read(buffer, 0, buffer.Length);
+                            fileStream.Close();
                             // Entry names are the full path minus the baseFolder prefix, so every
-                            // file must lie under baseFolder; the file streams are never closed.
+                            // file must lie under baseFolder; each file stream is closed after reading.
                             zipFile.Add(new MemoryDataSource(buffer), file.FullName.Substring(baseFolder.Length));
                         }
                         // The extra data is always added as "data.txt"; a file with the same
