@@ -27,8 +27,8 @@ namespace QuaveNor.Feed.Kuaishou
             AdvIdeaReport report = new AdvIdeaReport();
             // These three identifiers are unboxed as long, so the row must hold them as boxed long
             // values, not int or string.
-            report.GroupId = (long)head["计划ID"];
-            report.PlanId = (long)head["单元ID"];
+            report.GroupId = (long)head["单元ID"];
+            report.PlanId = (long)head["计划ID"];
             report.IdeaId = (long)head["创意ID"];
             report.IdeaName = (string)head["创意名称"];
             report.PhotoId = (string)head["photo_id"];
@@ -348,8 +348,8 @@ namespace QuaveNor.Feed.Kuaishou
                         // records.
                         reports.Add(new Model.GroupReport
                         {
-                            GroupId = detail.campaign_id,
-                            GroupName = detail.campaign_name,
+                            GroupId = detail.unit_id,
+                            GroupName = detail.unit_name,
                             GroupType = detail.tasktype,
                             Date = Common.MyConvert.ToDateTime(detail.stat_date),
                             Cost = (int)detail.charge,
