@@ -77,13 +77,17 @@ namespace QuaveNor.Feed.Kuaishou
                         // Hosted projects are fetched inside the plan step, so they run only after
                         // the plans were listed successfully.
                         ReturnArray<Model.HostingProjectInfo> projects = OperManager.GetByPage<Model.HostingProjectInfo>((page, pageSize) => QuaveNor.Feed.Kuaishou.Hosting.List(auth.AccountId, new Model.HostingProjectList { Page = page, PageSize = pageSize }), 100);
-                        if (plans.Status == EStatus.Success && plans.Datas != null)
+                        if (projects.Status == EStatus.Success && projects.Datas != null)
                         {
                             Model.HostingProjectInfo[] projectDatas = projects.Datas;
                             if (projectDatas != null && projectDatas.Length > 0)
                             {
                                 Hosting.List(auth, projectDatas);
                             }
+                        }
+                        else
+                        {
+                            p.WriteLog("账户：{0}({1}) 托管项目网络连接错误{2}", auth.AccountId.ToString(), auth.GetUserName(), projects.Code.ToString(), projects.Message);
                         }
                     }
                     // The count shows every plan returned by the platform, not just those kept by
