@@ -419,10 +419,11 @@ namespace QuaveNor.Feed.Kuaishou
                                         List<string> list2 = list1.Select<string, string>(r => MyMD5.GetFileMD5(r)).ToList<string>();
                                         for (int index = 0; index < list1.Count; ++index)
                                         {
-                                            // File.Copy does not overwrite, so this throws if the
-                                            // target exists. The outer catch then logs the
-                                            // exception and marks the whole step Error.
-                                            System.IO.File.Copy(list1[index], Path.Combine(videoMaterialPath, list2[index] + "." + list[index].Extension));
+                                            // Copies that share a hash share one stored file, and
+                                            // an existing copy is kept.
+                                            string destFileName = Path.Combine(videoMaterialPath, list2[index] + "." + list[index].Extension);
+                                            if (!System.IO.File.Exists(destFileName))
+                                                System.IO.File.Copy(list1[index], destFileName);
                                         }
                                         FileManager.AsynDeleteFile(list1.ToArray());
                                         // Only one record is added per video, using the first
