@@ -88,11 +88,15 @@ namespace QuaveNor.Feed.Kuaishou
             ReturnArray<GroupInfo> r = instance.EditPutStatusNotEvent(Auth.GetAuth(EPlatform.Kuaishou, accountId, DataOperation.Edit, 0), datas, status);
             if (r.Datas != null)
             {
-                // A delete status reports the requested ids through DeleteEvent, not the ids the
-                // platform returned, so ids the platform did not confirm are reported too.
+                // A delete status reports the ids the platform returned through DeleteEvent, so
+                // only confirmed ids are reported. None returned raises no DeleteEvent, as an
+                // empty list would clear every local unit.
                 if (status == EPutStatus.Delete)
                 {
-                    Delete(auth, datas);
+                    if (r.Datas.Length > 0)
+                    {
+                        Delete(auth, r.Datas.Select(o => o.GroupId.Value).ToArray());
+                    }
                 }
                 else
                 {

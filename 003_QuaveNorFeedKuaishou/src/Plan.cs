@@ -174,10 +174,11 @@ namespace QuaveNor.Feed.Kuaishou
             var result = Instance.EditPutStatusImpl(Auth.GetAuth(EPlatform.Kuaishou, accountId, DataOperation.Read, 0), datas, status);
             if (result.Datas != null)
             {
-                // On delete the requested ids are passed on, not the ids the platform echoed back,
-                // so an id the platform skipped is still removed locally. The event only fires
-                // when the platform returned some data.
-                if (status == EPutStatus.Delete) Delete(auth, datas);//删除
+                // On delete the ids the platform echoed back are passed on, so only confirmed ids
+                // are removed locally. No ids back raises no DeleteEvent, as an empty list would
+                // clear every local plan. The event only fires when the platform returned some
+                // data.
+                if (status == EPutStatus.Delete) { if (result.Datas.Length > 0) Delete(auth, result.Datas.Select(o => o.PlanId.Value).ToArray()); }//删除
                 else Edit(auth, result.Datas);//编辑状态
             }
             return result;
