@@ -172,9 +172,10 @@ namespace QuaveNor.Feed.Kuaishou
         /// <returns></returns>
         public static ReturnArray<IdeaInfo> EditPutStatus(long accountId, long[] datas, EPutStatus status)
         {
-            // When status is Delete, the delete event carries the ids that were requested, not the
-            // ids the platform returned. Any other status raises the put-status event with the
-            // returned infos instead.
+            // When status is Delete, the delete event carries the ids the platform returned, and
+            // is not raised when none came back, as an empty list would clear every local
+            // creative. Any other status raises the put-status event with the returned infos
+            // instead.
             var auth = Auth.GetAuth(EPlatform.Kuaishou, accountId, DataOperation.Api, 0);
             var r = i.UpdatePutStatus(Auth.GetAuth(EPlatform.Kuaishou, accountId, DataOperation.Api, 0), datas, status);
             // UpdatePutStatus never yields null data from its own mapping, because an empty
@@ -183,7 +184,10 @@ namespace QuaveNor.Feed.Kuaishou
             {
                 if(status == EPutStatus.Delete)
                 {
-                    DeleteIdea(auth, datas);
+                    if (r.Datas.Length > 0)
+                    {
+                        DeleteIdea(auth, r.Datas.Select(x => x.IdeaId.Value).ToArray());
+                    }
                 }
                 else
                 {
