@@ -792,7 +792,7 @@ namespace QuaveNor.Feed.Kuaishou
 					array[i] = new QuaveNor.Kuaishou.Creative.BatchAddInfo
 					{
 						creative_name = o[i].IdeaName,
-						creative_id = o[i].IdeaName,
+						creative_id = o[i].IdeaId?.ToString(),
 						photo_id = o[i].PhotoId,
 						image_token = o[i].ImageToken,
 						creative_material_type = o[i].CreativeMaterialType.GetValueOrDefault(),
