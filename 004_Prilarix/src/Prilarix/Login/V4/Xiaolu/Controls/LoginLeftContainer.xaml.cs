@@ -108,12 +108,12 @@ namespace Prilarix.Login.V4.Xiaolu.Controls
             // discarded.
             this.loginHotImages[bo_index].RenderTransform = translateTransformNew;
             Storyboard.SetTarget(doubleAnimationNew, this.loginHotImages[bo_index]);
-            Storyboard.SetTargetProperty(doubleAnimationNew, new PropertyPath(UIElement.RenderTransformProperty.Name + ".(0)." + TranslateTransform.XProperty.Name));
+            Storyboard.SetTargetProperty(doubleAnimationNew, new PropertyPath("(0).(1)", UIElement.RenderTransformProperty, TranslateTransform.XProperty));
             TranslateTransform translateTransformOld = new TranslateTransform();
             DoubleAnimation doubleAnimationOld = new DoubleAnimation(bo_oldXIndex2, bo_newXIndex2, new TimeSpan(0, 0, 0, 0, 300));
             this.loginHotImages[oldIndex].RenderTransform = translateTransformOld;
             Storyboard.SetTarget(doubleAnimationOld, this.loginHotImages[oldIndex]);
-            Storyboard.SetTargetProperty(doubleAnimationOld, new PropertyPath(UIElement.RenderTransformProperty.Name + ".(0)." + TranslateTransform.XProperty.Name));
+            Storyboard.SetTargetProperty(doubleAnimationOld, new PropertyPath("(0).(1)", UIElement.RenderTransformProperty, TranslateTransform.XProperty));
 
             storyboard.Children.Add(doubleAnimationNew);
             storyboard.Children.Add(doubleAnimationOld);
