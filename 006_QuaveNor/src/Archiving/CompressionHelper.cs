@@ -166,7 +166,7 @@ namespace Archiving
             case Compression.CompressionMethod.BZip2:
                 return new ICSharpCode.SharpZipLib.BZip2.BZip2OutputStream(output);
             case Compression.CompressionMethod.Zip:
-                return new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(output);
+                return CreateZipEntryStream(output);
             case Compression.CompressionMethod.GZip:
             default:
                 return new ICSharpCode.SharpZipLib.GZip.GZipOutputStream(output);
@@ -206,8 +206,7 @@ namespace Archiving
                         try
                         {
                             // The last pass writes zero bytes and then ends the loop. An exception
-                            // during copying is swallowed, so Finish still runs and the archive
-                            // may hold a partial entry.
+                            // during copying is passed on to the caller.
                             do
                             {
                                 read = sourceFile.Read(buffer, 0, buffer.Length);
@@ -217,6 +216,7 @@ namespace Archiving
                         }
                         catch (System.Exception)
                         {
+                            throw;
                         }
                     }
                     zipStream.Finish();
@@ -233,7 +233,9 @@ namespace Archiving
             case Compression.CompressionMethod.GZip:
                 return new ICSharpCode.SharpZipLib.GZip.GZipInputStream(input);
             case Compression.CompressionMethod.Zip:
-                return new ICSharpCode.SharpZipLib.Zip.ZipInputStream(input);
+                ZipInputStream zipStream = new ZipInputStream(input);
+                zipStream.GetNextEntry();
+                return zipStream;
             default:
                 return new ICSharpCode.SharpZipLib.GZip.GZipInputStream(input);
             }
@@ -555,7 +557,8 @@ namespace Archiving
                     return;
                 }
 
-                ZipOutputStream zipStream = new ZipOutputStream(File.Open(zipFileName, System.IO.FileMode.Create));
+                using (ZipOutputStream zipStream = new ZipOutputStream(File.Open(zipFileName, System.IO.FileMode.Create)))
+                {
 
                 if (!string.IsNullOrEmpty(password))
                 {
@@ -569,8 +572,8 @@ namespace Archiving
 
                 zipStream.SetLevel(compressionLevel);
 
-                // Any failure in this loop is swallowed by the outer catch. The zip stream is then
-                // left unclosed and the file holds only the entries written so far.
+                // Any failure in this loop is swallowed by the outer catch. The zip stream is still
+                // closed and the file holds only the entries written so far.
                 foreach (string fileName in filesName)
                 {
                     FileStream fileStream = File.OpenRead(fileName);
@@ -589,6 +592,7 @@ namespace Archiving
 
                 zipStream.Finish();
                 zipStream.Close();
+                }
             }
             catch (Exception)
             {
@@ -895,10 +899,17 @@ namespace Archiving
             case Compression.CompressionMethod.GZip:
                 return new ICSharpCode.SharpZipLib.GZip.GZipOutputStream(output);
             case Compression.CompressionMethod.Zip:
-                return new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(output);
+                return CreateZipEntryStream(output);
             default:
                 return new ICSharpCode.SharpZipLib.GZip.GZipOutputStream(output);
             }
+        }
+
+        private static System.IO.Stream CreateZipEntryStream(System.IO.Stream output)
+        {
+            ZipOutputStream zipStream = new ZipOutputStream(output);
+            zipStream.PutNextEntry(new ZipEntry("data"));
+            return zipStream;
         }
 
         /// <summary>
