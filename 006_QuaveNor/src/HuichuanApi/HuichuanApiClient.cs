@@ -50,7 +50,7 @@ namespace HuichuanApi
                 // three times before the failure is logged and returned as WebException.
                 tryCount--;
                 if (tryCount > 0)
-                    return SendRequestWithRetry<BT, PT>(header, url, obj, tryCount, false, true, 0);
+                    return SendRequestWithRetry<BT, PT>(header, url, obj, tryCount, vailToken, deserialize, timeout);
                 result.status = ResultStatus.WebException;
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("HttpPost出现WebException异常");
@@ -74,7 +74,8 @@ namespace HuichuanApi
                 sb.AppendLine("URL:" + url);
                 sb.AppendLine("数据:" + getString<PT>(obj));
                 LogHost.Logger.Error(sb.ToString(), ex);
-                // Other exceptions are not retried. The returned result keeps its default status.
+                // Other exceptions are not retried. The returned result has status Fail.
+                result.status = ResultStatus.Fail;
                 return result;
             }
             if (string.IsNullOrEmpty(json))
@@ -103,7 +104,7 @@ namespace HuichuanApi
 
             // The API's own header status replaces the transport status, so Success here means the
             // service accepted the request.
-            result.status = (ResultStatus)result.header.status;
+            result.status = result.header != null ? (ResultStatus)result.header.status : ResultStatus.Fail;
             if (!vailToken && result.status != ResultStatus.Success && result.header != null && result.header.failures != null && result.header.failures.Length > 0)
             {
                 // The callback is asked at most once per chain. The retry passes vailToken as
@@ -111,7 +112,7 @@ namespace HuichuanApi
                 // the callback again.
                 string newToken = Config.VailTokenError?.Invoke(8, header.AccountId, result.header.failures[0].code);
                 if (!string.IsNullOrEmpty(newToken))
-                    return SendRequestWithRetry<BT, PT>(header, url, GetPostDataByNewToken<PT>(header, obj, newToken), tryCount, true);
+                    return SendRequestWithRetry<BT, PT>(header, url, GetPostDataByNewToken<PT>(header, obj, newToken), tryCount, true, deserialize, timeout);
             }
 
             if (result.status != ResultStatus.Success)
@@ -131,7 +132,7 @@ namespace HuichuanApi
                     System.Threading.Thread.Sleep(2000); //休眠
                     tryCount--;
                     if (tryCount > 0)
-                        return SendRequestWithRetry<BT, PT>(header, url, obj, tryCount, false, true);
+                        return SendRequestWithRetry<BT, PT>(header, url, obj, tryCount, vailToken, deserialize, timeout);
                 }
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(string.Format("请求结果处理失败！code：'{0}',message：'{1}'", body_code, body_msg));
@@ -179,9 +180,10 @@ namespace HuichuanApi
                         data = Encoding.UTF8.GetBytes(obj.ToString());
                 }
                 webReq.Method = "POST";
-                // Gzip is requested here, so responses are decompressed below when decompress is
-                // true. In raw mode the body is read with Encoding.Default, not UTF-8.
-                webReq.Headers.Set("Accept-Encoding", "gzip,deflate");
+                // Gzip is requested only when decompress is true, and those responses are
+                // decompressed below. In raw mode the body is read with Encoding.Default, not UTF-8.
+                if (decompress)
+                    webReq.Headers.Set("Accept-Encoding", "gzip,deflate");
                 if (cc != null)
                 {
                     if (webReq.CookieContainer == null)
@@ -407,6 +409,7 @@ namespace HuichuanApi
             HttpUploadItem fileItem = obj as HttpUploadItem;
             if (fileItem != null)
             {
+                header.Token = newToken;
                 PostHeader postHeader = new PostHeader(header);
                 // For uploads the header part at index 0 is rebuilt from the AuthHeader passed in.
                 // The upload item itself is reused.

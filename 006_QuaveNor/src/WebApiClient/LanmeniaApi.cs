@@ -53,7 +53,7 @@ namespace WebApiClient
                 retry = retry - 1;
                 if (retry > 0)
                 {
-                    return PostWithRetry<T, V>(auth, url, data, retry, false, true);//执行下一次的[递归]请求
+                    return PostWithRetry<T, V>(auth, url, data, retry, internalDeserigalize, internalJson, timeOut);//执行下一次的[递归]请求
                 }
 
                 rootObject.status = ResultStatus.WebException;
@@ -81,6 +81,7 @@ namespace WebApiClient
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2456) + HuichuanApi.SerializeBody<V>(data));
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
+                rootObject.status = ResultStatus.Fail;
                 return rootObject;
             }
 
@@ -125,8 +126,8 @@ namespace WebApiClient
                 return rootObject;
             }
             // Status is copied from the header before the token check so every later branch tests
-            // one field, and a null header would throw here because no catch covers this part.
-            rootObject.status = (ResultStatus)rootObject.header.status;
+            // one field; a reply without a header counts as Fail.
+            rootObject.status = rootObject.header != null ? (ResultStatus)rootObject.header.status : ResultStatus.Fail;
 
             //如果token失效刷新token
             if (!internalDeserigalize && rootObject.status != ResultStatus.Success && rootObject.header != null && rootObject.header.failures != null && rootObject.header.failures.Length != 0)
@@ -138,7 +139,7 @@ namespace WebApiClient
                 {
                     // The retry count is passed on unchanged, so a token refresh does not use up
                     // one of the network or 7005 attempts.
-                    return PostWithRetry<T, V>(auth, url, HuichuanApi.RebuildPostData<V>(auth, data, token), retry, true, true);
+                    return PostWithRetry<T, V>(auth, url, HuichuanApi.RebuildPostData<V>(auth, data, token), retry, true, internalJson, timeOut);
                 }
             }
 
@@ -161,7 +162,7 @@ namespace WebApiClient
                     retry = retry - 1;
                     if (retry > 0)
                     {
-                        return PostWithRetry<T, V>(auth, url, data, retry, false, true);//执行下一次的[递归]请求
+                        return PostWithRetry<T, V>(auth, url, data, retry, internalDeserigalize, internalJson, timeOut);//执行下一次的[递归]请求
                     }
                 }
                 //记录异常日志
@@ -525,6 +526,7 @@ namespace WebApiClient
             {
                 // For uploads, part 0 of the item is rewritten in place with the serialized auth
                 // header, so the same item object is returned changed.
+                auth.Token = token;
                 PostHeader postH = new PostHeader(auth);
                 httpUiData.ResetFile(0, Endpoints.StringTable.GetMsg(3202), MyJson.SerializeObjectIgnoreNull(postH, String.Empty));
                 return httpUiData;
@@ -676,6 +678,7 @@ namespace WebApiClient
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2522));
                 rsb.AppendLine(Endpoints.StringTable.GetMsg(2436) + url);
                 LoggerProvider.GetLogger().GetLog().Error(rsb.ToString(), ex);
+                rootObject.status = ResultStatus.Fail;
                 return rootObject;
             }
             finally
