@@ -57,7 +57,7 @@ namespace RemoteApiClient
                 tryCout--;
                 if (tryCout > 0)
                 {
-                    return ApiSend<T, K>(auth, url, postData, tryCout, false);
+                    return ApiSend<T, K>(auth, url, postData, tryCout, ignoreAccountCheck, isParseHeader);
                 }
                 result.status = ResultStatus.WebException;
                 var log = new StringBuilder();
@@ -68,6 +68,7 @@ namespace RemoteApiClient
             }
             catch (Exception e)
             {
+                result.status = ResultStatus.Fail;
                 var log = new StringBuilder();
                 log.AppendLine("请求汇川推广接口异常");
                 log.AppendLine("请求地址(url):" + url);
@@ -114,7 +115,7 @@ namespace RemoteApiClient
             }
             // The platform's header status is mapped directly onto ResultStatus, so the numeric
             // values of that enum must match the platform's codes.
-            result.status = (ResultStatus)result.header.status;
+            result.status = result.header != null ? (ResultStatus)result.header.status : ResultStatus.Fail;
             if (!ignoreAccountCheck && result.status != ResultStatus.Success
                 && result.header != null && result.header.failures != null && result.header.failures.Length > 0)
             {
