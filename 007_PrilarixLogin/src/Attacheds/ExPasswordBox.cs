@@ -86,7 +86,7 @@ namespace Prilarix.Login.Attacheds
                                                         Foreground = GetDefaultTextForeground(c)
                                                     },
                                        ViewportUnits = BrushMappingMode.Absolute,
-                                       Viewport = new Rect(8, 0, TextMeasurer.MeasureTextWidth(GetDefaultText(c), c.FontSize, c.FontFamily.ToString()), c.Height)
+                                       Viewport = new Rect(8, 0, TextMeasurer.MeasureTextWidth(GetDefaultText(c), c.FontSize, c.FontFamily.ToString()), double.IsNaN(c.Height) ? c.ActualHeight : c.Height)
                                    };
             }
             else
