@@ -16,6 +16,7 @@ namespace Prilarix.Login.Ellanix.Controls
         int _smsInterval = 60;
         private int _curExpiration = 60;
         private string _smsCode;
+        private string _smsMobile;
         /// <summary>
         /// 定时器
         /// </summary>
@@ -61,6 +62,7 @@ namespace Prilarix.Login.Ellanix.Controls
             }
 
             _smsCode = User.SendSms(mobile, User.SmsType.FindPwd);
+            _smsMobile = mobile;
             if (string.IsNullOrEmpty(_smsCode))
             {
                 Label_Error.Content = "发送验证码失败";
@@ -84,6 +86,12 @@ namespace Prilarix.Login.Ellanix.Controls
             if (!ConditionHelper.IsAllDigits(TextBox_Mobile.Text.Trim()))
             {
                 Label_Error.Content = "手机号格式错误";
+                return;
+            }
+
+            if (!TextBox_Mobile.Text.Trim().Equals(_smsMobile))
+            {
+                Label_Error.Content = "手机号与接收验证码的手机号不一致";
                 return;
             }
 
