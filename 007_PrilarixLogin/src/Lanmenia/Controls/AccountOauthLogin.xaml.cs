@@ -225,8 +225,7 @@ namespace Prilarix.Login.Lanmenia.Controls
             this.loginParam.imageCodeKey = this.TextBox_vcode.Tag.ToString();
             this.loginParam.AccountName = name;
             this.loginParam.AccountPassword = this.TextBox_Password.Password;
-            this.loginParam.Token = vcode;
-            this.loginParam.imageCode = this.TextBox_vcode.Text.Trim();
+            this.loginParam.imageCode = vcode;
             // The captcha key is used only once. A second click without a new image stops at the
             // Tag check above.
             this.TextBox_vcode.Tag = null;
@@ -281,7 +280,7 @@ namespace Prilarix.Login.Lanmenia.Controls
                 if (!rsp.ret)
                 {
                     param.isCancle = true;
-                    ThreadPool.QueueUserWorkItem(this.BgGetImageAsync);
+                    this.BgGetImageAsync(null);
                     if (string.IsNullOrEmpty(rsp.error_description))
                     {
                         rsp.error_description = "未知的登陆授权错误。";

@@ -206,7 +206,7 @@ namespace Prilarix.Login.V3.Huichuan.Controls
                 if (confirmAuthorizationResult.Succeeded == false)
                 {
                     // The key was cleared on submit, so a new image is fetched for the next try.
-                    ThreadPool.QueueUserWorkItem(GetVcode);
+                    GetVcode(null);
                     if (string.IsNullOrEmpty(confirmAuthorizationResult.error_description))
                         confirmAuthorizationResult.error_description = "验证登录失败,ret == false";
                     this.SetError(confirmAuthorizationResult.error_description);
