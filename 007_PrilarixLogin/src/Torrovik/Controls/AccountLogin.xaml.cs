@@ -47,6 +47,8 @@ namespace Prilarix.Login.Torrovik.Controls
         private string qcode = string.Empty;
         // qh360 访问登录的 session用到的cookie
         private System.Net.CookieContainer cookie = new System.Net.CookieContainer();
+        // 当前token的qcode获取完成信号
+        private readonly ManualResetEvent qcodeReady = new ManualResetEvent(false);
 
         /// <summary>
         /// Initializes a new instance of the AccountLogin class.
@@ -98,6 +100,7 @@ namespace Prilarix.Login.Torrovik.Controls
             // Captcha and qcode fetches run on separate pool threads, so they may finish in either
             // order.
             if (isGetVcode) ThreadPool.QueueUserWorkItem(new WaitCallback(GetVcode));
+            this.qcodeReady.Reset();
             ThreadPool.QueueUserWorkItem(new WaitCallback(GetQCode), this.token);
         }
 
@@ -151,6 +154,7 @@ namespace Prilarix.Login.Torrovik.Controls
                 if (!this.onWebLogin)
                 {
                     this.GetToken(false);
+                    this.qcodeReady.WaitOne();
                 }
                 // False makes GetQCode read name and password from the text boxes. BrowserToLogin
                 // sets it true so they stay empty.
@@ -228,6 +232,7 @@ namespace Prilarix.Login.Torrovik.Controls
                 // generating a new one. It is cleared in the finally block on every path.
                 this.onWebLogin = true;
                 LoginClient.FetchPage(this.token, out this.qcode);
+                this.qcodeReady.Set();
 
                 LoginPayload noticeInfo = LoginClient.WAVI0C9lU0(this.token);
                 string loginName = string.Empty;
@@ -294,6 +299,7 @@ namespace Prilarix.Login.Torrovik.Controls
             }
             finally
             {
+                this.qcodeReady.Set();
                 this.onWebLogin = false;
             }
         }
