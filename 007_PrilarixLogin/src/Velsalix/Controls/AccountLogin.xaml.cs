@@ -236,6 +236,8 @@ namespace Prilarix.Login.Velsalix.Controls
                     return;
                 }
 
+                User.SetAccountToken( new List<MAccountTokenItem>() { new MAccountTokenItem() { AccId = tokenObj.userId, AccName = tokenObj.userName, PlatId = 3, AToken = tokenObj.token } } );
+
                 DispatcherHelper.InvokeSync( delegate ()
                 {
                     ( (IWindow)System.Windows.Window.GetWindow( this ) ).ToClose( true );
