@@ -414,7 +414,7 @@ namespace AccountDownloader
                         };
                         list2.Add(fileDownloadObject);
                         // An entry of any other non-zero type still gets an event but no worker.
-                        // Its event would never be set and WaitAll would not return.
+                        // Its event is set at once so WaitAll can return.
                         switch (materialList[i].type)
                         {
                             case 1:
@@ -433,6 +433,9 @@ namespace AccountDownloader
                             case 10:
                                 fileDownloadObject.name = DownProgressType.keywordFile;
                                 ThreadPool.QueueUserWorkItem(ImportKeywordFile, fileDownloadObject);
+                                break;
+                            default:
+                                manualResetEvent.Set();
                                 break;
                         }
                     }
@@ -1783,7 +1786,7 @@ namespace AccountDownloader
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Parameter[] BuildPlanParameters(PlanColumnIndexes indexes, string[] fields, long accountId, MConvertRegion regiondata, out long planId, out Parameter[] insertUnset)
         {
-            var mconvertRegion = BuildConvertRegion(ParseIntArray(fields, indexes.Regions), regiondata.regions);
+            var mconvertRegion = BuildConvertRegion(ParseIntArray(fields, indexes.Regions), regiondata == null ? "" : regiondata.regions);
             string text = GetField(fields, indexes.PlanName);
             planId = Prilarix.Common.MyConvert.ToLong(fields[indexes.PlanId], 0L);
             insertUnset = new Parameter[]
