@@ -277,9 +277,9 @@ namespace QuaveNor.Baidu.Adapter
         /// </summary>
         internal static int MatchTypeCalcFromPhrase( int? matchType, int? phraseType)
         {
-            // matchType.Value throws when matchType is null. A value of 1 never takes the phrase
+            // A missing match type takes no suffix. A value of 1 never takes the phrase
             // suffix, and a missing phrase type or -1 means no suffix.
-            if(matchType.Value!=1 && phraseType.HasValue && phraseType!=-1)
+            if(matchType.HasValue && matchType.Value!=1 && phraseType.HasValue && phraseType!=-1)
             {
                 // The two values combine into one table key, for example match type 2 with phrase
                 // type 3 gives 23, which is looked up against bdType.
