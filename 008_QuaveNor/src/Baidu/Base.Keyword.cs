@@ -21,7 +21,7 @@ namespace QuaveNor.Baidu
         /// call through the header.
         /// </summary>
         private static KeywordService keywordApiSrv = new KeywordService();
-        private static Encoding encoding = Encoding.GetEncoding(972);
+        private static Encoding encoding = Encoding.GetEncoding(936);
 
         #region 获取关键词，编辑信息
         internal static QuaveNor.Baidu.Result<Prilarix.Data.Keyword.MInfo> GetKeyword(long accountId, long[] keywordId, KeywordService.GetKeywordIdType idType, params KeywordService.KeywordField[] keywordFields)
