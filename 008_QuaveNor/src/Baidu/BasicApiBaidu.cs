@@ -298,9 +298,9 @@ namespace QuaveNor.Baidu
             do
             {
                 count++;
-                // Unlike the typed overload, this one returns null rather than the last result
-                // once attempts run out.
-                if (count > 3) { return null; }
+                // As in the typed overload, the last result, still AuthFail, is returned once
+                // attempts run out.
+                if (count > 3) { return apiResult; }
                 var authAuthz = Convert(auth);
                 if (authAuthz == null) { return new Return() { Status = EStatus.AuthFail }; }
                 var response = funcApi(authAuthz);
