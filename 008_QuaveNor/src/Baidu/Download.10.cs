@@ -84,7 +84,12 @@ namespace QuaveNor.Baidu
                     (d) => { return BribevikReport.toBribevikReportArray(d, down.Device); });
 
                 // 请求失败
-                if (resultBribevik.Status != 0) break;
+                if (resultBribevik.Status != 0)
+                {
+                    getReport.SetText(jd6aI7QCeY2h.Y80UmDbY4e4);
+                    getReport.SetComplete(ProgressState.Fail);
+                    break;
+                }
 
                 // The progress counter runs across all days, so it counts rows delivered in total
                 // rather than per day. Because this is an iterator, nothing is requested until the
