@@ -540,15 +540,17 @@ namespace QuaveNor.Baidu
             {
                 return $"精明眼报告生成完毕，共用时{p.Time}";
             });
+            BribevikReport[] reports = null;
             getReport.StartRunFunction = p =>
             {
-                // The returned sequence is never enumerated here, so because downloadBribevikReport is
-                // an iterator, none of its API calls run during this step.
-                var reports = downloadBribevikReport(auth, down, p);
+                // downloadBribevikReport is an iterator, so the sequence is enumerated here to make
+                // its API calls run during this step; the save step stores the rows.
+                reports = downloadBribevikReport(auth, down, p).ToArray();
                 return $"精明眼报告生成完毕！";
             };
             saveReport.StartRunFunction = p =>
             {
+                QuaveNor.DataManager.Methods.BribevikReport_AddArray(auth, reports);
                 return $"精明眼报告保存完毕！";
             };
         }
@@ -691,9 +693,10 @@ namespace QuaveNor.Baidu
             });
             getReport.StartRunFunction = p =>
             {
-                // The returned sequence is never enumerated here; downloadOcpcReport is an
-                // iterator, so its API calls only run when a caller iterates the result.
-                var reports = downloadOcpcReport(auth, down, p);
+                // downloadOcpcReport is an iterator, so the sequence is enumerated here to make
+                // its API calls run during this step, and the rows are stored.
+                var reports = downloadOcpcReport(auth, down, p).ToArray();
+                QuaveNor.DataManager.Methods.OcpcReport_AddArray(auth, reports);
                 return $"ocpc 转化目标出价修改类型报告生成完毕！";
             };
         }
