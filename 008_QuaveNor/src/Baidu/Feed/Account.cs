@@ -87,16 +87,18 @@ namespace QuaveNor.Baidu.Feed
             // An empty field array is passed to the service for the field list.
             var sdk = _accountService.getAccountFeed(auth, new AccountFeedService.Field[0]);
             var result = ApiResultFilter<AccountFeedService.AccountFeedType,AccountBfInfo>(sdk);
-            // Adapts the first returned record regardless of the filtered status, so a failed call
-            // can throw here.
-            result.Data = new AdapterAccount(sdk.FirstData())
+            // Adapts the first returned record only when the filtered status is OK.
+            if (result.Status == EStatus.OK)
             {
-                AccountName = userName
-            }.ToModel();
+                result.Data = new AdapterAccount(sdk.FirstData())
+                {
+                    AccountName = userName
+                }.ToModel();
 
-            // Raised with the account id just read, since only a user name and password were
-            // supplied.
-            Methods.AccountInfo_AutoEvent(Auth.GetAuth(EPlatform.BaiduFeed, result.Data.AccountId, 0), result);
+                // Raised with the account id just read, since only a user name and password were
+                // supplied.
+                Methods.AccountInfo_AutoEvent(Auth.GetAuth(EPlatform.BaiduFeed, result.Data.AccountId, 0), result);
+            }
 
             return result;
         }
