@@ -68,7 +68,7 @@ namespace QuaveNor.Baidu.Feed
 
                     ftypes = value[i].Ftypes,
                     producttypes = value[i].Producttypes,
-                    pause = value[i].Pause ?? false,
+                    pause = value[i].Pause,
 
                     audience = ToAudienceType(value[i].Audience),
                     bidtype = value[i].Bidtype,
