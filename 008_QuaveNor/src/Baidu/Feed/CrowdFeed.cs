@@ -193,10 +193,9 @@ namespace QuaveNor.Baidu.Feed
                 var list = new Dictionary<long, List<long>>();
                 foreach (var item in respData)
                 {
-                    // Keys that do not convert to a number are dropped. The converted int is
-                    // widened to long, so a package id outside the int range may not survive this
-                    // step.
-                    var k = MyConvert.ToNullableInt(item.Key);
+                    // Keys that do not convert to a number are dropped. The key is parsed as a
+                    // long, so package ids outside the int range are kept.
+                    var k = MyConvert.ToNullableLong(item.Key);
                     if (k != null)
                     {
                         // Indexer assignment means that when two keys convert to the same id, the
