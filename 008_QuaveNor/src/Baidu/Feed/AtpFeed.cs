@@ -131,9 +131,11 @@ namespace QuaveNor.Baidu.Feed
                  }
                 ), d => d == null ? null : BasicAdapterBaiduFeed<AdgroupFeedService.AdgroupFeedType>.ToAtpFeedInfo(d)
             );
-            // The local delete uses the requested ids, not the returned records, and runs whatever
-            // the service reply holds, so the store drops every id passed in.
-            QuaveNor.DataManager.Methods.AtpFeedInfo_DeleteArray(a, datas);
+            // The store drops every id passed in on success, and on partial failure only the ids
+            // of the returned records.
+            long[] deleted = results.Status == EStatus.Success ? datas : results.Datas?.Where(d => d != null).Select(d => d.AtpFeedId).ToArray();
+            if (deleted?.Length > 0)
+                QuaveNor.DataManager.Methods.AtpFeedInfo_DeleteArray(a, deleted);
             return results;
         }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Baidu.Feed.Api;
 using QuaveNor.Baidu.Feed.Model;
@@ -99,9 +100,13 @@ namespace QuaveNor.Baidu.Feed
                 return new DeleteReturnItem { id = data.mpid };
             });
 
-            // Local entries are removed for every requested id, whatever the service result,
-            // including failures and AuthFail.
-            Methods.CustomMPInfo_DeleteArray(a, datas);
+            // Local entries are removed only for ids the service reported as deleted.
+            if (ret.Datas != null && ret.Datas.Length > 0)
+            {
+                var ids = ret.Datas.Where(d => d != null).Select(d => d.id).ToArray();
+                if (ids.Length > 0)
+                    Methods.CustomMPInfo_DeleteArray(a, ids);
+            }
 
             return ret;
         }

@@ -241,9 +241,11 @@ namespace QuaveNor.Baidu.Feed
         {
             var result = Results<Object, DeleteReturnItem>(a, (head) => { return service.deleteVideoFeed(head, new VideoUploadService.DeleteVideoRequest { videoids = datas }); }, (data) => { return data == null ? null : new DeleteReturnItem { id = (long)data }; });
 
-            // Local records are removed whatever the remote result, so a failed remote delete
-            // still drops them locally.
-            Methods.VideoInfo_DeleteArray(a, datas);
+            // Local records are removed for every id on success, and on partial failure only for
+            // the ids the service returned.
+            long[] deleted = result.Status == EStatus.Success ? datas : result.Datas?.Where(d => d != null).Select(d => d.id).ToArray();
+            if (deleted?.Length > 0)
+                Methods.VideoInfo_DeleteArray(a, deleted);
             return result;
         }
 

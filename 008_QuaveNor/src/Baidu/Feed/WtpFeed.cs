@@ -90,9 +90,11 @@ namespace QuaveNor.Baidu.Feed
         internal ReturnArray<WtpFeedInfo> Delete(Auth a, params long[] datas)
         {
             var result = Results(a, head => _WtpFeedService.deleteWtpFeed(head, datas), data => data?.wtpFeedTypes?.Select(s => AdapterMaterial.JwFromBf_WtpFeedInfo(s)).ToArray());
-            // The local store is cleared for every requested id, whether or not the platform
-            // reported it deleted and even when the call returns no data.
-            Methods.WtpFeedInfo_DeleteArray(a, datas);
+            // The local store is cleared for every requested id on success, and on partial failure
+            // only for the packages the platform returned.
+            long[] deleted = result.Status == EStatus.Success ? datas : result.Datas?.Where(d => d?.WtpId != null).Select(d => d.WtpId.Value).ToArray();
+            if (deleted?.Length > 0)
+                Methods.WtpFeedInfo_DeleteArray(a, deleted);
             return result;
         }
     }
