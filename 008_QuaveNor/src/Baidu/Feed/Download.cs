@@ -117,6 +117,9 @@ namespace QuaveNor.Baidu.Feed
                 // cleared before that failure stay cleared, and the whole step reports Failed.
                 deleteOldLocalFile.StartRunFunction = (task, parent) =>
                 {
+                    if (parent == null || parent.State != ProgressState.Success)
+                        return ProgressState.Failed; //Fail
+
                     // Passes the FeedFileInfo from getFileUrl through, because the downPlanFile,
                     // downGroupFile and getIdeaFile children cast parent.Tag to FeedFileInfo
                     // whichever chain they hang from.
