@@ -1,6 +1,7 @@
 namespace QuaveNor.Baidu.Feed;
 
 
+using System.Linq;
 using Prilarix.Common;
 using QuaveNor;
 using QuaveNor.Baidu.Feed.Api;
@@ -70,11 +71,18 @@ public partial class Group : BasicApiBaiduFeed
     {
         // The delete reply's items must carry adgroupFeedId; Value throws if it is missing.
         ReturnArray<DeleteReturnItem> dataRet = Results<AdgroupFeedService.AdgroupFeedType, DeleteReturnItem>(a, (head) => adgroupFeedService.deleteAdgroupFeed(head, datas), v => new DeleteReturnItem() { id = v.adgroupFeedId.Value });
-        // On partial failure every requested id is still removed locally, not only the ids the
-        // platform confirmed.
-        if (dataRet.Status == EStatus.Success || dataRet.Status == EStatus.PartFail)
+        // On partial failure only the ids the platform confirmed are removed locally.
+        if (dataRet.Status == EStatus.Success)
         {
             DataManager.Methods.GroupInfo_Delete(a, new GroupDelete() { GroupIds = datas });
+        }
+        else if (dataRet.Status == EStatus.PartFail && dataRet.Datas != null)
+        {
+            long[] confirmed = datas.Where(d => dataRet.Datas.Any(x => x != null && x.id == d)).ToArray();
+            if (confirmed.Length > 0)
+            {
+                DataManager.Methods.GroupInfo_Delete(a, new GroupDelete() { GroupIds = confirmed });
+            }
         }
         return dataRet;
     }

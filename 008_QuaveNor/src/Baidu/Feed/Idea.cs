@@ -7,6 +7,7 @@ namespace QuaveNor.Baidu.Feed
     using QuaveNor.Model;
     using EPlatform = QuaveNor.EPlatform;
     using System;
+    using System.Linq;
     using System.Runtime.CompilerServices;
 
     public partial class Idea : BasicApiBaiduFeed
@@ -99,11 +100,18 @@ namespace QuaveNor.Baidu.Feed
         {
             // Assumes every returned item has creativeFeedId set; a null id throws here.
             ReturnArray<DeleteReturnItem> array = Results<CreativeFeedService.CreativeFeedType, DeleteReturnItem>(a, head => this.creativeFeedService.deleteCreativeFeed(head, datas), data => new DeleteReturnItem { id = data.creativeFeedId.Value });
-            // The local store deletes every requested id on success or partial failure, not only
-            // the ids the service confirmed, so ids that failed remotely are also dropped locally.
-            if ((array.Status == EStatus.Success) || (array.Status == EStatus.PartFail))
+            // On partial failure only the ids the service confirmed are removed locally.
+            if (array.Status == EStatus.Success)
             {
                 DataManager.Methods.IdeaInfo_Delete(a, new IdeaDelete { IdeaIds = datas });
+            }
+            else if ((array.Status == EStatus.PartFail) && (array.Datas != null))
+            {
+                long[] confirmed = datas.Where(d => array.Datas.Any(x => (x != null) && (x.id == d))).ToArray();
+                if (confirmed.Length > 0)
+                {
+                    DataManager.Methods.IdeaInfo_Delete(a, new IdeaDelete { IdeaIds = confirmed });
+                }
             }
             return array;
         }

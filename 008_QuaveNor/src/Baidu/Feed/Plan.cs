@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Prilarix.Common;
 using QuaveNor.Baidu.Feed.Api;
 using QuaveNor.Model;
@@ -39,13 +40,14 @@ namespace QuaveNor.Baidu.Feed
             {
                 id = data.campaignFeedId
             });
-            // The local store is only touched when the call returned data. All requested ids are
-            // then removed, not just the ids the response lists.
-            if (r.Datas != null)
+            // The local store is only touched when the call returned data. On partial failure only
+            // the ids the response lists are removed.
+            long[] deleted = r.Status == EStatus.Success ? planIds : r.Datas?.Select(d => d.id).ToArray();
+            if (deleted?.Length > 0)
             {
                 DataManager.Methods.PlanInfo_Delete(auth, new PlanDelete()
                 {
-                    PlanIds = planIds
+                    PlanIds = deleted
                 });
             }
 
