@@ -192,9 +192,16 @@ namespace QuaveNor.Baidu.Feed
         internal ReturnArray<ImageInfo> DeleteImages(Auth a, params string[] datas)
         {
             ReturnArray<ImageInfo> infos = this.Results(a, head => this.imageService.deleteImage(head, datas), data => (data == null) ? null : new ImageInfo { ImageId = data.imageId });
-            // The local records are deleted whatever the platform call returned, and this also
-            // happens for Mock data.
-            DataManager.Methods.ImageInfo_DeleteArray(a, datas);
+            // Only the local records of images the platform reported as deleted are removed, and
+            // this also happens for Mock data.
+            if ((infos.Datas != null) && (infos.Datas.Length != 0))
+            {
+                string[] deleted = datas.Where(id => infos.Datas.Any(info => (info != null) && (System.Convert.ToString(info.ImageId) == id))).ToArray();
+                if (deleted.Length != 0)
+                {
+                    DataManager.Methods.ImageInfo_DeleteArray(a, deleted);
+                }
+            }
             return infos;
         }
 
