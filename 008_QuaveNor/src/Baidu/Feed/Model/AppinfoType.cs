@@ -48,10 +48,10 @@ namespace QuaveNor.Baidu.Feed.Model
         /// </summary>
         public AppinfoType Copy()
         {
-            // Name is not set here, so the copy always starts with Name null whatever the source
-            // holds.
+            // Name is set here, so the copy starts with the same Name as the source.
             return new AppinfoType()
             {
+                Name = this.Name,
                 ApkName = this.ApkName,
                 AppUrl = this.AppUrl,
                 AppName = this.AppName,
