@@ -613,7 +613,7 @@ namespace QuaveNor.Baidu.Feed.Model
 			return new AudienceType
 			{
 				ExcludeTrans = ExcludeTrans,
-				Age = Age,
+				Age = CopyStrings(Age),
 				Sex = Sex,
 				Education = CopyStrings(Education),
 				Region = CopyStrings(Region),
@@ -642,6 +642,7 @@ namespace QuaveNor.Baidu.Feed.Model
 				MediaidsBindType = MediaidsBindType,
 				MediaPackage = CopyStrings(MediaPackage),
 				Mediaids = CopyStrings(Mediaids),
+				Interests = CopyStrings(Interests),
 				NewInterests = CopyStrings(NewInterests),
 				AndroidVersion = CopyStrings(AndroidVersion),
 				IosVersion = CopyStrings(IosVersion),
