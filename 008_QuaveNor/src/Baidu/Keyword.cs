@@ -62,7 +62,7 @@ namespace QuaveNor.Baidu
         {
             var rt = Results<Api.KeywordService.KeywordType, KeywordInfo>
             (
-                auth, head => KeywordAPI.getWord(head, data.keywordIds, Api.KeywordService.GetKeywordIdType.groupId, new Api.KeywordService.KeywordField[] { }),
+                auth, head => KeywordAPI.getWord(head, data.keywordIds, Api.KeywordService.GetKeywordIdType.KeywordId, new Api.KeywordService.KeywordField[] { }),
                 d => new Adapter.AdapterKeyword(d).ToModel()
             );
             // Unlike creative listing, keyword listing also adds each returned keyword to the

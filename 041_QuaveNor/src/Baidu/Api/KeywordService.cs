@@ -257,10 +257,7 @@ namespace QuaveNor.Baidu.Api
         {
             AdGroupId = 5,
 
-            KeywordId = 11,
-
-            // 008 Baidu.Keyword.List's name for AdGroupId
-            groupId = AdGroupId
+            KeywordId = 11
         }
 
         /// <summary>
