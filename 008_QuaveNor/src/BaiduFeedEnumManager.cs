@@ -188,8 +188,8 @@ cost: 消费 */
 
         /// <summary>
         /// Lazy cache from feed enum type to its parsed list, filled on first lookup and never
-        /// cleared. It is a plain Dictionary with no lock, so concurrent first lookups can race on
-        /// the write.
+        /// cleared. It is a plain Dictionary, so every read and write of it locks on the dictionary
+        /// itself.
         /// </summary>
         private static Dictionary<BaiduFeedEnum, List<BaiduFeedEnumModel>> Data = new Dictionary<BaiduFeedEnum, List<BaiduFeedEnumModel>>();
 
@@ -206,6 +206,7 @@ cost: 消费 */
             try
             {
                 List<BaiduFeedEnumModel> aList = null;
+                lock (Data)
                 if (!Data.TryGetValue(aType, out aList))
                 {
                     // GetSource also stores into Data, so this second assignment writes the same
@@ -246,6 +247,7 @@ cost: 消费 */
                 // The name match below is an exact, case-sensitive ordinal Equals, so labels must
                 // match the table text exactly.
                 List<BaiduFeedEnumModel> aList = null;
+                lock (Data)
                 if (!Data.TryGetValue(aType, out aList))
                 {
                     Data[aType] = aList = GetSource(aType);
@@ -281,6 +283,7 @@ cost: 消费 */
             try
             {
                 List<BaiduFeedEnumModel> result = null;
+                lock (Data)
                 if (!Data.TryGetValue(aType, out result))
                 {
                     Data[aType] = result = GetSource(aType);
@@ -308,6 +311,7 @@ cost: 消费 */
             List<BaiduFeedEnumModel> aModels = null;
             try
             {
+                lock (Data)
                 if (!Data.TryGetValue(aType, out aModels))
                 {
                     // An enum value with no case or classify table leaves aModels null, and that null is cached, so
