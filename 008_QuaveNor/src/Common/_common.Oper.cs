@@ -94,7 +94,7 @@ namespace QuaveNor.Common
                             // end of args, each entry gets the first code, with its position
                             // mapped through errAction. The results gathered so far are kept ahead
                             // of these entries.
-                            errPostion = errPostion - cidList.Count;
+                            errPostion = errPostion - cidList.Count + 1;
                             for (; errPostion < opdata.args.Length; errPostion++)
                             {
                                 dataList.Add(new Result.Data { code = tmpResult.data[0].code, postion = opdata.errAction(errPostion) });
@@ -105,7 +105,7 @@ namespace QuaveNor.Common
                     }
                     else
                     {
-                        result.status = result.status == Prilarix.Data.Status.success ? Prilarix.Data.Status.fail : Prilarix.Data.Status.部分成功;
+                        result.status = result.status == Prilarix.Data.Status.fail || errPostion + 1 == cidList.Count ? Prilarix.Data.Status.fail : Prilarix.Data.Status.部分成功;
                     }
                     // This runs for failed chunks too, so tmpResult.data must not be null at this
                     // point or AddRange throws.
@@ -154,7 +154,7 @@ namespace QuaveNor.Common
                 }
                 else
                 {
-                    result.status = result.status == Prilarix.Data.Status.success ? Prilarix.Data.Status.fail : Prilarix.Data.Status.部分成功;
+                    result.status = result.status == Prilarix.Data.Status.fail || errPostion == cidList.Count ? Prilarix.Data.Status.fail : Prilarix.Data.Status.部分成功;
                 }
                 dataList.AddRange(tmpResult.data);
                 successProgressCount = successProgressCount + cidList.Count;
