@@ -78,13 +78,14 @@ namespace QuaveNor
 
             DBIndex index = GetDBIndex(auth);
 
-            // The filter holds only the day range; devices are not limited here.
+            // The filter holds the day range and limits devices to 1 and 2.
             ParameterBuilder parameters = new ParameterBuilder();
             parameters.And(SEM.SearchwordReport.Day >= beginDay);
             parameters.And(SEM.SearchwordReport.Day <= endDay);
+            parameters.And(SEM.SearchwordReport.Device == new Value[] { 1, 2 });
 
-            // There is no device filter here, unlike the keyword report, so existing rows of every
-            // device in the range, device 0 included, feed the sums.
+            // As in the keyword report, only device 1 and 2 rows feed the sums, so device-0 rows
+            // already in the range are not summed again.
             var command = SEM.SearchwordReport.Select(index, new Column[] {
                 SEM.SearchwordReport.Device.Value(0), SEM.SearchwordReport.IdeaId, SEM.SearchwordReport.KeywordId, SEM.SearchwordReport.Searchword, SEM.SearchwordReport.MatchType, SEM.SearchwordReport.PcDestinationUrl,SEM.SearchwordReport.MobileDestinationUrl,SEM.SearchwordReport.Year, SEM.SearchwordReport.Month, SEM.SearchwordReport.Day, SEM.SearchwordReport.Week, SEM.SearchwordReport.Display.Sum(), SEM.SearchwordReport.Click.Sum(), SEM.SearchwordReport.Cost.Sum()
                 , SEM.SearchwordReport.CPC.CustomFormat(), SEM.SearchwordReport.CTR.CustomFormat(), SEM.SearchwordReport.CPM.CustomFormat()
