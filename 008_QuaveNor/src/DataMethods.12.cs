@@ -80,7 +80,7 @@ namespace QuaveNor
             cmd.Group = new GroupBy(SEM.ConvertReport.Day, SEM.ConvertReport.IdeaId, SEM.ConvertReport.KeywordId, SEM.ConvertReport.SearchWord);
             result += SEM.ConvertReport.InsertSelect(db, new Column[] {
                 SEM.ConvertReport.Device, SEM.ConvertReport.IdeaId, SEM.ConvertReport.KeywordId, SEM.ConvertReport.SearchWord, SEM.ConvertReport.Day,
-                SEM.ConvertReport.Conv.Sum()
+                SEM.ConvertReport.Conv
             }, cmd).ExecuteNonQuery();
             // Consultation, lead and visitor counts are merged into device-0 rows the same way, so
             // the joined reports below can include device 0.
