@@ -170,7 +170,7 @@ namespace QuaveNor
         public int PlanInfo_UpdateArrayEvent(Auth auth, PlanTtInfo[] plans)
         {
             var pa = new List<Parameter[]>();
-            var targetings = new List<Parameter>();
+            var targetings = new List<Parameter[]>();
             var targetGeolocations = new List<Parameter[]>();
             var targetGeolocationsMd5List = new List<long>();
             var targetGeolocationsTargetMd5List = new List<string>();
@@ -260,11 +260,12 @@ namespace QuaveNor
                 if (productTargets.Count > 0)
                 {
                     pa.AddRange(productTargets);
+                    targetGeolocationsMd5List.Add(item.PlanId.Value);
                 }
                 if (target != null)
                 {
-                    // Targeting parameters from all plans are collected into one flat list.
-                    targetings.AddRange(target);
+                    // Targeting parameters from each plan are collected as one row per plan.
+                    targetings.Add(target);
                 }
                 if (geolocations != null)
                 {
