@@ -121,15 +121,15 @@ namespace QuaveNor
 						ParameterArray parameterArray4 = new ParameterArray();
 						// Each location row carries the audience hash, not the plan id.
 						parameterArray4.Add(FeedToutiao.Plan_Geolocation.TargetMd5, text, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Radius, info.Geolocation[num].Radius, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Name, info.Geolocation[num].Name, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Long, info.Geolocation[num].Long, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Lat, info.Geolocation[num].Lat, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.City, info.Geolocation[num].City, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.StreetNumber, info.Geolocation[num].StreetNumber, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Street, info.Geolocation[num].Street, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.District, info.Geolocation[num].District, isNullValue);
-						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Province, info.Geolocation[num].Province, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Radius, info.Audience.Geolocation[num].Radius, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Name, info.Audience.Geolocation[num].Name, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Long, info.Audience.Geolocation[num].Long, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Lat, info.Audience.Geolocation[num].Lat, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.City, info.Audience.Geolocation[num].City, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.StreetNumber, info.Audience.Geolocation[num].StreetNumber, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Street, info.Audience.Geolocation[num].Street, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.District, info.Audience.Geolocation[num].District, isNullValue);
+						parameterArray4.Add(FeedToutiao.Plan_Geolocation.Province, info.Audience.Geolocation[num].Province, isNullValue);
 						ParameterArray_Plan_GeolocationList.Add(parameterArray4.ToArray());
 					}
 				}
