@@ -124,15 +124,15 @@ namespace QuaveNor
                         // Geolocation rows are keyed by the targeting hash rather than the plan
                         // id, so they belong to the shared targeting record.
                         pg.Add(FeedToutiao.Plan_Geolocation.TargetMd5, targetMd5, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.Radius, plan.Geolocation[j].Radius, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.Name, plan.Geolocation[j].Name, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.Long, plan.Geolocation[j].Long, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.Lat, plan.Geolocation[j].Lat, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.City, plan.Geolocation[j].City, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.StreetNumber, plan.Geolocation[j].StreetNumber, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.Street, plan.Geolocation[j].Street, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.District, plan.Geolocation[j].District, ignoreNull);
-                        pg.Add(FeedToutiao.Plan_Geolocation.Province, plan.Geolocation[j].Province, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.Radius, plan.Audience.Geolocation[j].Radius, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.Name, plan.Audience.Geolocation[j].Name, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.Long, plan.Audience.Geolocation[j].Long, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.Lat, plan.Audience.Geolocation[j].Lat, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.City, plan.Audience.Geolocation[j].City, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.StreetNumber, plan.Audience.Geolocation[j].StreetNumber, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.Street, plan.Audience.Geolocation[j].Street, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.District, plan.Audience.Geolocation[j].District, ignoreNull);
+                        pg.Add(FeedToutiao.Plan_Geolocation.Province, plan.Audience.Geolocation[j].Province, ignoreNull);
 
                         geolocationParams.Add(pg.ToArray());
                     }
