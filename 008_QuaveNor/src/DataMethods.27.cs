@@ -55,12 +55,12 @@ namespace QuaveNor
 
             if (ids.Length != 0)
             {
-                // The first id's runtime type picks the column for the whole batch: long matches
-                // Id, string matches MaterialId. Every other id is cast to that same type, so a
+                // The first id's runtime type picks the column for the whole batch: long or int
+                // matches Id, string matches MaterialId. Every other id is cast to that same type, so a
                 // batch must not mix the two. If the first id is of any other type, no condition
                 // is added.
-                if (ids[0].GetType() == typeof(long))//批量删除视频信息, 按Id删除
-                    @where.And(Prilarix.Data.FeedToutiao.Material_Video.Id == ids.Select(p => (long)p).ToArray());
+                if (ids[0].GetType() == typeof(long) || ids[0].GetType() == typeof(int))//批量删除视频信息, 按Id删除
+                    @where.And(Prilarix.Data.FeedToutiao.Material_Video.Id == ids.Select(p => System.Convert.ToInt64(p)).ToArray());
                 else if (ids[0].GetType() == typeof(string))//批量删除视频信息, 按url删除
                     @where.And(Prilarix.Data.FeedToutiao.Material_Video.MaterialId == ids.Select(p => (string)p).ToArray());
             }
@@ -528,7 +528,7 @@ namespace QuaveNor
         public int AudiencePackageInfo_UpdateArrayEvent(Auth auth, QuaveNor.Model.AudiencePInfo[] infoArray)
         {
             //声明动态数组,泛型「List<>」不需要指定长度
-            List<Parameter> para1 = new List<Parameter>();
+            List<Parameter[]> para1 = new List<Parameter[]>();
             // para2 gathers the geolocation rows across all packages for one insert.
             List<Parameter[]> para2 = new List<Parameter[]>();
             // The UPDATE commands are deferred so that they run only after the inserts succeed.
@@ -553,7 +553,7 @@ namespace QuaveNor
                 }
                 if (aParamUpdate.Length > 0)
                 {
-                    para1.AddRange(aParamUpdate);
+                    para1.Add(aParamUpdate);
                 }
                 // aParas is checked for null here, unlike in the add path, so pValue may leave it
                 // null in update mode.
@@ -575,8 +575,7 @@ namespace QuaveNor
             //Material_Targeting
             if (opResult && para1.Count > 0)
             {
-                // The targeting parameters of all packages are flattened into one parameter list
-                // and sent as a single insert row.
+                // Each package's targeting parameters are sent as their own insert row.
                 opResult = Prilarix.Data.FeedToutiao.Material_Targeting.Insert(RequestSQLiteHandle(auth), para1.ToArray()).ExecuteNonQuery() > 0;
             }
             //Material_TargetingPackage

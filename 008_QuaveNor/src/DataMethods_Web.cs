@@ -432,7 +432,7 @@ namespace QuaveNor
                 // deleted.
                 builder.And((isEqual ? FeedToutiao.VideosMd5.Id == ids.Select(a => Value.New(a)).ToArray() : FeedToutiao.VideosMd5.Id != ids.Select(a => Value.New(a)).ToArray()));
             }
-            else if (ids[0].GetType() == typeof(long))
+            else if (ids[0].GetType() == typeof(long) || ids[0].GetType() == typeof(int))
             {
                 builder.And(isEqual ? FeedToutiao.VideosMd5.MaterialId == ids.Select(a => Value.New(a)).ToArray() : FeedToutiao.VideosMd5.MaterialId != ids.Select(a => Value.New(a)).ToArray());
             }
