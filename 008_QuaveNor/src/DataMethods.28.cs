@@ -23,24 +23,30 @@ namespace QuaveNor
             if (ids.Length > 0)
             {
                 // The filter depends only on the runtime type of the first id, so every id must
-                // share that type; a long selects by Md5 or Id, a string by MaterialId, and any
-                // other type leaves the query unfiltered.
+                // share that type; a long selects by Md5 or Id, a string by Md5 or MaterialId, and
+                // any other type leaves the query unfiltered.
                 if (ids[0].GetType() == typeof(Int64))
                 {
-                    // The Md5 branch is only reached with long ids, so the MD5 column is compared
-                    // against numeric values here.
+                    // With long ids the MD5 column is compared against numeric values here.
                     if (sKeyType == Toutiao.BrilaViaKeyType.Md5)
                     {
-                        where.And(FeedToutiao.VideosMd5.MD5 == ids.Select(k => (Value)k).ToArray());
+                        where.And(FeedToutiao.VideosMd5.MD5 == ids.Select(k => Value.New(k)).ToArray());
                     }
                     else
                     {
-                        where.And(FeedToutiao.Material_Video.Id == ids.Select(k => (Value)k).ToArray());
+                        where.And(FeedToutiao.Material_Video.Id == ids.Select(k => Value.New(k)).ToArray());
                     }
                 }
                 else if (ids[0].GetType() == typeof(String))
                 {
-                    where.And(FeedToutiao.VideosMd5.MaterialId == ids.Select(k => (Value)k).ToArray());
+                    if (sKeyType == Toutiao.BrilaViaKeyType.Md5)
+                    {
+                        where.And(FeedToutiao.VideosMd5.MD5 == ids.Select(k => Value.New(k)).ToArray());
+                    }
+                    else
+                    {
+                        where.And(FeedToutiao.VideosMd5.MaterialId == ids.Select(k => Value.New(k)).ToArray());
+                    }
                 }
             }
             // Rows come back ordered by Source; the result list keeps that order, not the order of
