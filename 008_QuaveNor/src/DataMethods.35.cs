@@ -104,7 +104,7 @@ namespace QuaveNor
 					FeedHuiChuan.AccountReport.Purchase_cpa == MyConvert.Division(report.Cost, report.WebBuy, 4),
 					FeedHuiChuan.AccountReport.Purchase_cvr == MyConvert.Division(report.WebBuy * 100, report.Click, 4),
 
-					FeedHuiChuan.AccountReport.CompleteRegistration_conversion == report.WebRegisterCount,
+					FeedHuiChuan.AccountReport.CompleteRegistrationApi_conversion == report.WebRegisterCount,
 					FeedHuiChuan.AccountReport.CompleteRegistrationApi_cpa == MyConvert.Division(report.Cost, report.WebRegisterCount, 4),
 					FeedHuiChuan.AccountReport.CompleteRegistrationApi_cvr == MyConvert.Division(report.WebRegisterCount * 100, report.Click, 4),
 
