@@ -51,7 +51,7 @@ namespace QuaveNor
 				FeedHuiChuan.GroupReport.InitiateCheckout_cpa == MyConvert.Division(report.Cost,report.GoToCheckCount,4), 				FeedHuiChuan.GroupReport.InitiateCheckout_cvr == MyConvert.Division(report.GoToCheckCount*100,report.Click,4),
 				FeedHuiChuan.GroupReport.Purchase_conversion == report.WebBuy,
 				FeedHuiChuan.GroupReport.Purchase_cpa == MyConvert.Division(report.Cost,report.WebBuy,4), 				FeedHuiChuan.GroupReport.Purchase_cvr == MyConvert.Division(report.WebBuy*100,report.Click,4),
-				FeedHuiChuan.GroupReport.CompleteRegistration_conversion == report.WebRegisterCount,
+				FeedHuiChuan.GroupReport.CompleteRegistrationApi_conversion == report.WebRegisterCount,
 				FeedHuiChuan.GroupReport.CompleteRegistrationApi_cpa == MyConvert.Division(report.Cost,report.WebRegisterCount,4), 				FeedHuiChuan.GroupReport.CompleteRegistrationApi_cvr == MyConvert.Division(report.WebRegisterCount*100,report.Click,4),
 				FeedHuiChuan.GroupReport.Consult_conversion == report.Consult,
 				FeedHuiChuan.GroupReport.Consult_cpa == MyConvert.Division(report.Cost,report.Consult,4),
