@@ -106,7 +106,7 @@ namespace QuaveNor
                     FeedHuiChuan.IdeaReport.Purchase_conversion == data.WebBuy,
                     FeedHuiChuan.IdeaReport.Purchase_cpa == MyConvert.Division(data.Cost, data.WebBuy, 4),
                     FeedHuiChuan.IdeaReport.Purchase_cvr == MyConvert.Division(data.WebBuy * 100, data.Click, 4),
-                    FeedHuiChuan.IdeaReport.CompleteRegistration_conversion == data.WebRegisterCount,
+                    FeedHuiChuan.IdeaReport.CompleteRegistrationApi_conversion == data.WebRegisterCount,
                     FeedHuiChuan.IdeaReport.CompleteRegistrationApi_cpa == MyConvert.Division(data.Cost, data.WebRegisterCount, 4),
                     FeedHuiChuan.IdeaReport.CompleteRegistrationApi_cvr == MyConvert.Division(data.WebRegisterCount * 100, data.Click, 4),
                     FeedHuiChuan.IdeaReport.Consult_conversion == data.Consult,

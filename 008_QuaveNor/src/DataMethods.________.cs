@@ -133,7 +133,7 @@ namespace QuaveNor
                 FeedHuiChuan.PlanReport.Purchase_cpa == MyConvert.Division(report.Cost, report.WebBuy, 4),
                 FeedHuiChuan.PlanReport.Purchase_cvr == MyConvert.Division(report.WebBuy * 100, report.Click, 4),
 
-                FeedHuiChuan.PlanReport.CompleteRegistration_conversion == report.WebRegisterCount,
+                FeedHuiChuan.PlanReport.CompleteRegistrationApi_conversion == report.WebRegisterCount,
                 FeedHuiChuan.PlanReport.CompleteRegistrationApi_cpa == MyConvert.Division(report.Cost, report.WebRegisterCount, 4),
                 FeedHuiChuan.PlanReport.CompleteRegistrationApi_cvr == MyConvert.Division(report.WebRegisterCount * 100, report.Click, 4),
 
@@ -470,7 +470,7 @@ namespace QuaveNor
                     /*62*/FeedHuiChuan.IdeaReport.Purchase_cpa == MyConvert.Division(report.Cost, report.WebBuy, 4),
                     /*63*/FeedHuiChuan.IdeaReport.Purchase_cvr == MyConvert.Division(report.WebBuy * 100, report.Click, 4),
 
-                    /*64*/FeedHuiChuan.IdeaReport.CompleteRegistration_conversion == report.WebRegisterCount,
+                    /*64*/FeedHuiChuan.IdeaReport.CompleteRegistrationApi_conversion == report.WebRegisterCount,
                     /*65*/FeedHuiChuan.IdeaReport.CompleteRegistrationApi_cpa == MyConvert.Division(report.Cost, report.WebRegisterCount, 4),
                     /*66*/FeedHuiChuan.IdeaReport.CompleteRegistrationApi_cvr == MyConvert.Division(report.WebRegisterCount * 100, report.Click, 4),
 
