@@ -115,9 +115,9 @@ namespace QuaveNor
             }
             // Channel-package rows are written before the app rows, and the app rows are written
             // only when that insert reports at least one affected row. An empty channel-package
-            // batch (no app carries packages) therefore makes the whole call return -1 without
-            // inserting any app.
-            if (Material_AndroidApp_ChannelPackage.Insert(GetCurrentAccountId(auth), pParametersList_channelPackage.ToArray()).ExecuteNonQuery() > 0)
+            // batch (no app carries packages) skips that insert and goes straight to the app
+            // rows.
+            if (pParametersList_channelPackage.Count == 0 || Material_AndroidApp_ChannelPackage.Insert(GetCurrentAccountId(auth), pParametersList_channelPackage.ToArray()).ExecuteNonQuery() > 0)
             {
                 return Material_AndroidApp.Insert(GetCurrentAccountId(auth), pParametersList.ToArray()).ExecuteNonQuery();
             }
