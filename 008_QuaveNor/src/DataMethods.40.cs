@@ -403,7 +403,7 @@ namespace QuaveNor
       {
         rt.Add(new ImageMd5Info()
         {
-          Id = MyConvert.ToInt(row[FeedHuiChuan.ImagesMd5.Id]),
+          Id = MyConvert.ToLong(row[FeedHuiChuan.ImagesMd5.Id]),
           Md5 = row[FeedHuiChuan.ImagesMd5.MD5].ToString(),
           Extension = row[FeedHuiChuan.ImagesMd5.Extension].ToString(),
         });
