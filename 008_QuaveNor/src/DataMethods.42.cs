@@ -37,7 +37,7 @@ namespace QuaveNor
             // The joined select reads the plan's targeting-package link together with the full
             // targeting settings of that package. A plan linked to several packages yields one row
             // per package.
-            List<DataRow> rels = Plan_Targeting.Select(GetDataAuth(auth), new Column[] { Plan_Targeting.PlanId, Plan_Targeting.TargetMd5, Plan_Targeting.PlanId, Plan_Targeting.PackageId, Material_Targeting.TargetMd5, Material_Targeting.ObjectiveType, Material_Targeting.OptTarget, Material_Targeting.Audiences, Material_Targeting.AudiencesCount, Material_Targeting.AudienceTargeting, Material_Targeting.AllRegion, Material_Targeting.Region, Material_Targeting.Gender, Material_Targeting.Age, Material_Targeting.Interest, Material_Targeting.Word, Material_Targeting.Url, Material_Targeting.App, Material_Targeting.Appcategory, Material_Targeting.NetworkEnv, Material_Targeting.IntelliTargeting, Material_Targeting.Platform, Material_Targeting.ConvertFilter, Material_Targeting.AutoExpand }, joins, builder).ExecuteDataRows();
+            List<DataRow> rels = Plan_Targeting.Select(GetDataAuth(auth), new Column[] { Plan_Targeting.PlanId, Plan_Targeting.TargetMd5, Plan_Targeting.PlanId, Plan_Targeting.PackageId, Material_Targeting.TargetMd5, Material_Targeting.ObjectiveType, Material_Targeting.OptTarget, Material_Targeting.Audiences, Material_Targeting.AudiencesCount, Material_Targeting.AudienceTargeting, Material_Targeting.AllRegion, Material_Targeting.RegionPeople, Material_Targeting.Region, Material_Targeting.Gender, Material_Targeting.Age, Material_Targeting.Interest, Material_Targeting.Word, Material_Targeting.Url, Material_Targeting.App, Material_Targeting.Appcategory, Material_Targeting.NetworkEnv, Material_Targeting.IntelliTargeting, Material_Targeting.Platform, Material_Targeting.ConvertFilter, Material_Targeting.AutoExpand }, joins, builder).ExecuteDataRows();
             if (rels != null && rels.Count > 0)
             {
                 foreach (DataRow rel in rels)
@@ -150,6 +150,10 @@ namespace QuaveNor
             if (data.audiencePackageIds != null && data.audiencePackageIds.Length > 0)
             {
                 builder.And(Material_Audience.Id == data.audiencePackageIds.Select(x => (Value)x).ToArray());
+            }
+            else
+            {
+                return effected;
             }
 
             effected = Material_Audience.Delete(GetDataAuth(auth), builder).ExecuteNonQuery();
@@ -324,7 +328,7 @@ namespace QuaveNor
         public int AccountInfo_UpdateEvent(Auth auth, AccountBfInfo account)
         {
             return FeedBaiduFeed.Account
-                .Update(GetDataAuth(auth), MakePAR_AccountInfoBF(account, true), SEM.Account.AccountId == account.AccountId)
+                .Update(GetDataAuth(auth), MakePAR_AccountInfoBF(account, true), FeedBaiduFeed.Account.AccountId == account.AccountId)
                 .ExecuteNonQuery();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
