@@ -97,11 +97,11 @@ namespace QuaveNor
                 {
                     // All ids are assumed to share the first element's type; mixed arrays are cast
                     // to Value as they stand.
-                    builder.And(FeedHuiChuan.VideosMd5.MD5 == ids.Select(a => (Value)a).ToArray());
+                    builder.And(FeedHuiChuan.VideosMd5.MD5 == ids.Select(a => Value.New(a)).ToArray());
                 }
                 else if (ids[0].GetType() == typeof(long))
                 {
-                    builder.And(FeedHuiChuan.VideosMd5.HcVideoId == ids.Select(a => (Value)a).ToArray());
+                    builder.And(FeedHuiChuan.VideosMd5.HcVideoId == ids.Select(a => Value.New(a)).ToArray());
                 }
 
             }
@@ -242,11 +242,11 @@ namespace QuaveNor
                 // other types add no filter, and a null first element throws.
                 if (ids[0].GetType() == typeof(string))
                 {
-                    builder.And(FeedHuiChuan.LogosMd5.MD5 == ids.Select(a => (Value)a).ToArray());
+                    builder.And(FeedHuiChuan.LogosMd5.MD5 == ids.Select(a => Value.New(a)).ToArray());
                 }
                 else if (ids[0].GetType() == typeof(long))
                 {
-                    builder.And(FeedHuiChuan.LogosMd5.LogoId == ids.Select(a => (Value)a).ToArray());
+                    builder.And(FeedHuiChuan.LogosMd5.LogoId == ids.Select(a => Value.New(a)).ToArray());
                 }
             }
             var dtb = FeedHuiChuan.Material_McLogo.Select(UserWhere(auth),

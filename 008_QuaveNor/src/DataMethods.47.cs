@@ -258,11 +258,11 @@ namespace QuaveNor
 				// values are passed as they are either way.
 				if (isMd5)
 				{
-					p.And(FBF.ImagesMd5.MD5 == ids.Select(x => (Value)x).ToArray());
+					p.And(FBF.ImagesMd5.MD5 == ids.Select(x => Value.New(x)).ToArray());
 				}
 				else
 				{
-					p.And(FBF.ImagesMd5.ImageId == ids.Select(x => (Value)x).ToArray());
+					p.And(FBF.ImagesMd5.ImageId == ids.Select(x => Value.New(x)).ToArray());
 				}
 
 			}

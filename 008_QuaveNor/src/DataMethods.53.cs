@@ -336,9 +336,9 @@ namespace QuaveNor
                 // isMd5 chooses which column the ids are matched against. The ids are untyped
                 // objects and are each cast to Value for the IN-style comparison.
                 if (isMd5)
-                    p.And(FeedKuaiShou.ImagesMd5.MD5 == ids.Select(t => (Value)t).ToArray());
+                    p.And(FeedKuaiShou.ImagesMd5.MD5 == ids.Select(t => t is string ? (Value)(string)t : (Value)t).ToArray());
                 else
-                    p.And(FeedKuaiShou.ImagesMd5.ImageToken == ids.Select(t => (Value)t).ToArray());
+                    p.And(FeedKuaiShou.ImagesMd5.ImageToken == ids.Select(t => t is string ? (Value)(string)t : (Value)t).ToArray());
             }
             var select = FeedKuaiShou.Material_Image.Select(
                ToDataAuth(auth),
