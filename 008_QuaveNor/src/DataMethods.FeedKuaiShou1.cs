@@ -137,8 +137,11 @@ namespace QuaveNor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int AdvProgramIdeaInfo_DeleteArrayEvent(Auth auth,IdeaDelete data)
         {
-            // With no IdeaIds, the builder stays empty, so the delete carries no id condition
-            // beyond whatever scope this.Auth(auth) applies.
+            // With no IdeaIds, nothing is deleted and 0 is returned.
+            if (data.IdeaIds == null || data.IdeaIds.Length == 0)
+            {
+                return 0;
+            }
             ParameterBuilder parameterBuilder = new ParameterBuilder();
             if (data.IdeaIds != null && data.IdeaIds.Length > 0)
             {
