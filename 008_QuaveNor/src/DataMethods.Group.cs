@@ -89,6 +89,7 @@ namespace QuaveNor
             List<Command> operationList = new List<Command>();
             foreach (GroupKsInfo item in infoArray)
             {
+                GroupIdList.Add((long)item.GroupId);
                 Parameter[] infoList = GroupKsInfo2Parameters(auth, item, out Parameter[] listInfo, out Parameter[] target, out Parameter[] targeting, out Parameter[] giftData, out Parameter[] diverse, true);
                 if (infoList.Length > 1)
                 {
@@ -122,12 +123,12 @@ namespace QuaveNor
             }
             if (flag && giftDataList.Count > 0)
             {
-                flag = FeedKuaiShou.Group_GiftData.Delete(GetDataAuth(auth), FeedKuaiShou.Group_GiftData.GroupId == GroupIdList.Select(s => new Value(s)).ToArray()).ExecuteNonQuery() > 0
+                flag = FeedKuaiShou.Group_GiftData.Delete(GetDataAuth(auth), FeedKuaiShou.Group_GiftData.GroupId == GroupIdList.Select(s => new Value(s)).ToArray()).ExecuteNonQuery() >= 0
                     && FeedKuaiShou.Group_GiftData.Insert(GetDataAuth(auth), giftDataList.ToArray()).ExecuteNonQuery() > 0;
             }
             if (flag && diverseList.Count > 0)
             {
-                flag = FeedKuaiShou.Group_DiverseData.Delete(GetDataAuth(auth), FeedKuaiShou.Group_DiverseData.GroupId == GroupIdList.Select(s => new Value(s)).ToArray()).ExecuteNonQuery() > 0
+                flag = FeedKuaiShou.Group_DiverseData.Delete(GetDataAuth(auth), FeedKuaiShou.Group_DiverseData.GroupId == GroupIdList.Select(s => new Value(s)).ToArray()).ExecuteNonQuery() >= 0
                     && FeedKuaiShou.Group_DiverseData.Insert(GetDataAuth(auth), diverseList.ToArray()).ExecuteNonQuery() > 0;
             }
             if (flag && operationList.Count > 0)
