@@ -96,32 +96,43 @@ namespace QuaveNor
                     if (outputs.Count > 0)
                         ideaC.AddRange(outputs);
                     if (outputs2.Count > 0)
+                    {
                         ideaImgC.AddRange(outputs2);
+                        ideaImg.Add(idea.PlanId.Value);
+                    }
                     if (outputs3.Count > 0)
+                    {
                         ideaTitleC.AddRange(outputs3);
+                        ideaTitle.Add(idea.PlanId.Value);
+                    }
                     if (outputs5.Count > 0)
+                    {
                         ideaCommerceC.AddRange(outputs5);
+                        ideaCommerce.Add(idea.PlanId.Value);
+                    }
                     if (outputs7.Count > 0)
                         ideaUpdateC.AddRange(outputs7);
                     if (outputs6.Count > 0)
+                    {
                         ideaPromotionC.AddRange(outputs6);
+                        ideaPromotion.Add(idea.PlanId.Value);
+                    }
                 }
             }
             bool rt = true;
-            // Each replacement below runs only while rt is still true. A delete that matches no
-            // rows returns 0 and counts as failure, which skips every later step and the plan
-            // updates.
+            // Each replacement below runs only while rt is still true. A step that fails skips
+            // every later step and the plan updates.
             if (rt && ideaC.Count > 0)
-                rt = FeedToutiao.IdeaList.Delete(GetDbAuth(auth), FeedToutiao.IdeaList.PlanId == ideas.Select(s => (Value)s.PlanId).ToArray()).ExecuteNonQuery() > 0
+                rt = FeedToutiao.IdeaList.Delete(GetDbAuth(auth), FeedToutiao.IdeaList.PlanId == ideas.Select(s => (Value)s.PlanId).ToArray()).ExecuteNonQuery() >= 0
                     && FeedToutiao.IdeaList.Insert(GetDbAuth(auth), ideaC.ToArray()).ExecuteNonQuery() > 0;
             if (rt && ideaImgC.Count > 0)
-                rt = FeedToutiao.Plan_Idea_ImageList.Delete(GetDbAuth(auth), FeedToutiao.Plan_Idea_ImageList.PlanId == ideaImg.Select(s => (Value)s).ToArray()).ExecuteNonQuery() > 0
+                rt = FeedToutiao.Plan_Idea_ImageList.Delete(GetDbAuth(auth), FeedToutiao.Plan_Idea_ImageList.PlanId == ideaImg.Select(s => (Value)s).ToArray()).ExecuteNonQuery() >= 0
                     && FeedToutiao.Plan_Idea_ImageList.Insert(GetDbAuth(auth), ideaImgC.ToArray()).ExecuteNonQuery() > 0;
             if (rt && ideaTitleC.Count > 0)
-                rt = FeedToutiao.Plan_Idea_TitleList.Delete(GetDbAuth(auth), FeedToutiao.Plan_Idea_TitleList.PlanId == ideaTitle.Select(s => (Value)s).ToArray()).ExecuteNonQuery() > 0
+                rt = FeedToutiao.Plan_Idea_TitleList.Delete(GetDbAuth(auth), FeedToutiao.Plan_Idea_TitleList.PlanId == ideaTitle.Select(s => (Value)s).ToArray()).ExecuteNonQuery() >= 0
                     && FeedToutiao.Plan_Idea_TitleList.Insert(GetDbAuth(auth), ideaTitleC.ToArray()).ExecuteNonQuery() > 0;
             if (rt && ideaCommerceC.Count > 0)
-                rt = FeedToutiao.Plan_Idea_CommerceCards.Delete(GetDbAuth(auth), FeedToutiao.Plan_Idea_CommerceCards.PlanId == ideaCommerce.Select(s => (Value)s).ToArray()).ExecuteNonQuery() > 0 
+                rt = FeedToutiao.Plan_Idea_CommerceCards.Delete(GetDbAuth(auth), FeedToutiao.Plan_Idea_CommerceCards.PlanId == ideaCommerce.Select(s => (Value)s).ToArray()).ExecuteNonQuery() >= 0 
                      && FeedToutiao.Plan_Idea_CommerceCards.Insert(GetDbAuth(auth), ideaCommerceC.ToArray()).ExecuteNonQuery() > 0;
 
             {
@@ -140,7 +151,7 @@ namespace QuaveNor
                 }
             }
             if (rt && ideaPromotionC.Count > 0)
-                rt = FeedToutiao.Plan_Idea_PromotionCard.Delete(GetDbAuth(auth), FeedToutiao.Plan_Idea_PromotionCard.PlanId == ideaPromotion.Select(s => (Value)s).ToArray()).ExecuteNonQuery() > 0 
+                rt = FeedToutiao.Plan_Idea_PromotionCard.Delete(GetDbAuth(auth), FeedToutiao.Plan_Idea_PromotionCard.PlanId == ideaPromotion.Select(s => (Value)s).ToArray()).ExecuteNonQuery() >= 0 
                     && FeedToutiao.Plan_Idea_PromotionCard.Insert(GetDbAuth(auth), ideaPromotionC.ToArray()).ExecuteNonQuery() > 0;
 
             // Plan rows are updated only after every table replacement has succeeded. The result
