@@ -93,7 +93,6 @@ namespace QuaveNor
                 oTarget.Add(FeedToutiao.Material_Targeting.AwemeFanAccounts, info.Audience.AwemeFanAccounts, isUpdate);
                 oTarget.Add(FeedToutiao.Material_Targeting.AwemeFanBehaviors, info.Audience.AwemeFanBehaviors, isUpdate);
                 oTarget.Add(FeedToutiao.Material_Targeting.BindInfo, info.Audience.BindInfo, isUpdate);
-                oTarget.Add(FeedToutiao.Material_Targeting.FilterOwnAwemeFans, info.Audience.FilterOwnAwemeFans, isUpdate);
                 targetParameters = oTarget.ToArray();
             }
 
