@@ -135,7 +135,7 @@ namespace QuaveNor.Ellanix
         {
             get
             {
-                return ToLong(Index.TotalDialogue);
+                return ToLong(Index.TotalGuest);
             }
         }
 

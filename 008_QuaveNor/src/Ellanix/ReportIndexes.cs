@@ -52,6 +52,7 @@ namespace QuaveNor.Model
         internal volatile int Dialogue = -1;
         internal volatile int TotalDialogue = -1;
         internal volatile int Guest = -1;
+        internal volatile int TotalGuest = -1;
         internal volatile int Fleave = -1;
         internal volatile int TotalLeave = -1;
     }
