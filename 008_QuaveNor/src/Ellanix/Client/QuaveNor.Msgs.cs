@@ -127,7 +127,7 @@ namespace QuaveNor.Ellanix.Client
         }
 
         /// <summary>
-        /// Builds one upload per product and platform pair, with per-keyword, per-hour statistics
+        /// Builds one upload per product, platform, account and date, with per-keyword, per-hour statistics
         /// nested inside it, and sends them all in a single request.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -138,10 +138,10 @@ namespace QuaveNor.Ellanix.Client
             // skipping the request.
             foreach (var item in items)
             {
-                // Items are grouped by product and platform only, so two items with the same Pid
-                // and Plat but a different Aid or Date end up in one upload. Example: Pid 7 on a
-                // platform whose enum value is 2 gives the key "7_2".
-                var groupKey = item.Pid.ToString() + "_" + ((int)item.Plat).ToString();
+                // Items are grouped by product, platform, account and date, so items with a
+                // different Aid or Date go into separate uploads. Example: Pid 7 on a platform
+                // whose enum value is 2 gives a key starting with "7_2_".
+                var groupKey = item.Pid.ToString() + "_" + ((int)item.Plat).ToString() + "_" + item.Aid + "_" + item.Date;
                 // Only the first item seen for a group sets Aid, Date, Show, Click and Cost. Later
                 // items in the same group add their keyword details but never change or add to
                 // these totals.
