@@ -183,18 +183,19 @@ namespace QuaveNor.Ellanix
                             using (Stream stream = File.OpenRead(info.FilePath))
                             {
                                 // AppendObject writes at position zero; an existing appendable
-                                // object at this key would make this fail. The failure is only
-                                // logged, and the file is still recorded with the backend below.
+                                // object at this key would make this fail. The failure is
+                                // logged and null is returned without recording the file.
                                 client.AppendObject(new AppendObjectRequest(bucketName, uri) { Content = stream });
                             }
                         }
                         catch (Exception ex)
                         {
                             JwCommon.EasyLog.Logger.Error(ex.Message, ex);
+                            return null;
                         }
                     }
                 }
-                // The record is saved whether or not the transfer above succeeded.
+                // The record is saved only when no transfer was needed or the transfer succeeded.
                 Result r = Api(__api.File.GetOss, new UploadFileInfo()
                 {
                     Bucket = bucketName,
@@ -242,9 +243,9 @@ namespace QuaveNor.Ellanix
         /// <returns></returns> 
         public Result<List<UserFileItem>> FileList(MUserFileList mFileList)
         {
-            // The mFileList argument is ignored; the query always asks for Personal files with
-            // FileType.None.
-            Result<List<UserFileItem>> F = ApiPost<List<UserFileItem>>(__api.File.FileList, new MUserFileList()
+            // The mFileList argument is used as the query; when it is null the query asks for
+            // Personal files with FileType.None.
+            Result<List<UserFileItem>> F = ApiPost<List<UserFileItem>>(__api.File.FileList, mFileList ?? new MUserFileList()
             {
                 CloudType = CloudType.Personal,
                 FileType = FileType.None
