@@ -2120,7 +2120,7 @@ namespace AccountDownloader
                         {
                             using (var responseStream = webResponse.GetResponseStream())
                             {
-                                using (FileStream fileStream = new FileStream(text4, FileMode.OpenOrCreate, FileAccess.Write))
+                                using (FileStream fileStream = new FileStream(text4, FileMode.Create, FileAccess.Write))
                                 {
                                     var buffer = new byte[102400];
                                     while (true)

@@ -179,7 +179,7 @@ namespace QuaveNor.FileDownload
             {
                 using (System.IO.Stream so = new System.IO.Compression.GZipStream(st, System.IO.Compression.CompressionMode.Decompress))
                 {
-                    using (System.IO.FileStream fs = new System.IO.FileStream(_localPath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+                    using (System.IO.FileStream fs = new System.IO.FileStream(_localPath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     {
                         byte[] by = new byte[1024];
                         while (true)
@@ -210,7 +210,7 @@ namespace QuaveNor.FileDownload
             long totalBytes = myRsp.ContentLength;
             using (System.IO.Stream st = myRsp.GetResponseStream())
             {
-                using (System.IO.FileStream so = new System.IO.FileStream(_localPath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+                using (System.IO.FileStream so = new System.IO.FileStream(_localPath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                 {
                     byte[] by = new byte[totalBytes >= 0 ? totalBytes : 1024 * 100];
                     while (true)

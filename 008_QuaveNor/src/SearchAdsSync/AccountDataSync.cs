@@ -2147,7 +2147,7 @@ namespace SearchAdsSync
 						{
 							using (Stream stream2 = webResponse.GetResponseStream())
 							{
-								using (FileStream fileStream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write))
+								using (FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write))
 								{
 									byte[] array = new byte[102400];
 									while (true)

@@ -176,13 +176,13 @@ namespace Prilarix.Common
 
                                     FileInfo file = new FileInfo(saveFile);
                                     // A missing parent folder is created. An existing file is
-                                    // opened for writing.
+                                    // overwritten.
                                     if (file.Exists == false && !Directory.Exists(file.DirectoryName))
                                     {
                                         Directory.CreateDirectory(file.DirectoryName);
                                     }
 
-                                    using (FileStream fileStream = new FileStream(saveFile, FileMode.OpenOrCreate, FileAccess.Write))
+                                    using (FileStream fileStream = new FileStream(saveFile, FileMode.Create, FileAccess.Write))
                                     {
                                         // The response is copied in 100 KB blocks, so memory use
                                         // stays fixed whatever the download size.
@@ -216,7 +216,7 @@ namespace Prilarix.Common
                                     // Content-Encoding says. A body that is not gzip makes the
                                     // read throw, and the method returns false.
                                     using (GZipStream gzipReader = new GZipStream(resStream, CompressionMode.Decompress))
-                                    using (FileStream fileStream = new FileStream(saveFile, FileMode.OpenOrCreate, FileAccess.Write))
+                                    using (FileStream fileStream = new FileStream(saveFile, FileMode.Create, FileAccess.Write))
                                     {
                                         byte[] buffer = new byte[1024 * 100];
                                         int resCount;
@@ -1058,7 +1058,7 @@ namespace Prilarix.Common
                             // Decompression happens before the write, so the file holds the
                             // decompressed bytes, and the progress count is in decompressed bytes.
                             using (GZipStream gzipReader = new GZipStream(resStream, CompressionMode.Decompress))
-                            using (FileStream fileStream = new FileStream(aSaveFilePath, FileMode.OpenOrCreate, FileAccess.Write))
+                            using (FileStream fileStream = new FileStream(aSaveFilePath, FileMode.Create, FileAccess.Write))
                             {
                                 long readedLength = 0;
                                 if (aResponseDataProgressCallback != null)
@@ -1084,7 +1084,7 @@ namespace Prilarix.Common
                         }
                         else
                         {
-                            using (FileStream fileStream = new FileStream(aSaveFilePath, FileMode.OpenOrCreate, FileAccess.Write))
+                            using (FileStream fileStream = new FileStream(aSaveFilePath, FileMode.Create, FileAccess.Write))
                             {
                                 byte[] buffer = new byte[1024 * 100];
                                 int resCount;

@@ -113,7 +113,7 @@ namespace Prilarix.Login.V3.Common
                                     {
                                         Directory.CreateDirectory(file.DirectoryName);
                                     }
-                                    using (FileStream fileStream = new FileStream(saveFile, FileMode.OpenOrCreate, FileAccess.Write))
+                                    using (FileStream fileStream = new FileStream(saveFile, FileMode.Create, FileAccess.Write))
                                     {
                                         // The buffer is 1024 * 100 = 102400 bytes. The body is
                                         // copied chunk by chunk, so a large download is never held
@@ -150,7 +150,7 @@ namespace Prilarix.Login.V3.Common
                                     }
                                     using (GZipStream gzipStream = new GZipStream(stream, CompressionMode.Decompress))
                                     {
-                                        using (FileStream fileStream = new FileStream(saveFile, FileMode.OpenOrCreate, FileAccess.Write))
+                                        using (FileStream fileStream = new FileStream(saveFile, FileMode.Create, FileAccess.Write))
                                         {
                                             byte[] data = new byte[1024 * 100];
                                             while (true)
