@@ -75,10 +75,10 @@ namespace QuaveNor
             {
                 foreach (string path in paths)
                 {
-                    // Directory.Delete without the recursive flag throws on a non-empty folder.
-                    // That stops the loop, and the error is only logged.
+                    // Directory.Delete with the recursive flag removes the folder and its contents.
+                    // A failure stops the loop, and the error is only logged.
                     if (Directory.Exists(path))
-                        Directory.Delete(path);
+                        Directory.Delete(path, true);
                 }
             }
             catch (Exception ex)
