@@ -108,11 +108,10 @@ namespace QuaveNor
                 };
             }
 
-            // The lambda takes its ids from every box in datas, not from the edits it is handed
-            // for the current batch.
+            // The lambda takes its ids from the edits it is handed for the current batch.
             return OperManager.BatchOper(datas, (auth, edits) => concrete[(int)auth.Plat].Delete(auth, new GroupDelete
             {
-                GroupIds = datas.Select(a => a.Data.id).ToArray()
+                GroupIds = edits.Select(a => a.id).ToArray()
             }));
         }
 
