@@ -116,11 +116,10 @@ namespace QuaveNor
             }
             return OperManager.BatchOper<DeleteItem, DeleteReturnItem>(datas, (auth, edits) =>
             {
-                // The ids come from the whole datas array, not from the group in edits, so each
-                // batch call sends every id in the input.
+                // The ids come from the group in edits, so each batch call sends only its own ids.
                 return IdeaClass[(int)auth.Plat].Delete(auth, new IdeaDelete()
                 {
-                    IdeaIds = datas.Select(a => a.Data.id).ToArray()
+                    IdeaIds = edits.Select(a => a.id).ToArray()
                 });
             });
         }
