@@ -170,6 +170,10 @@ namespace QuaveNor.Kuaishou
                     returnInfo.Fails = new QuaveNor.Fail[] { new QuaveNor.Fail { Code = returnInfo.Code, Message = returnInfo.Message } };
                     break;
             }
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.Kuaishou, returnInfo.Code))
+            {
+                returnInfo.Status = EStatus.AuthFail;
+            }
             return returnInfo;
         }
 
@@ -181,7 +185,7 @@ namespace QuaveNor.Kuaishou
         {
             // Counts attempts. With a handler that keeps returning false, the API is called three
             // times: attempts 1, 2 and 3 each continue, then the condition 3 <= 3 loops once more,
-            // startIndex becomes 4 and null is returned.
+            // startIndex becomes 4 and the last AuthFail result is returned.
             var startIndex = 0;
             Return returnInfo = null;
             do
@@ -189,7 +193,7 @@ namespace QuaveNor.Kuaishou
                 startIndex++;
                 if (startIndex > 3)
                 {
-                    return null;
+                    return returnInfo;
                 }
 
                 // The header is rebuilt on every attempt so that credentials refreshed by the
@@ -340,7 +344,7 @@ namespace QuaveNor.Kuaishou
                 {
                     case EStatus.Success:
                     case EStatus.PartFail:
-                        _ = result.data;
+                        returnInfo.Datas = new T2[] { funcConver.Invoke(result.data) };
                         break;
                     case EStatus.AuthFail:
                         // False from the handler retries, up to three attempts. A missing handler

@@ -210,9 +210,9 @@ namespace QuaveNor.Lanmenia
             {
                 retry = false;
                 ResetNum++;
-                // When every attempt ends in a reset, this overload returns null rather than the
-                // last AuthFail result, so callers must handle null.
-                if (ResetNum > 3) return null;
+                // When every attempt ends in a reset, this overload returns the last AuthFail
+                // result.
+                if (ResetNum > 3) return result;
 
                 var authhead = Convert(auth);
                 // Stops without calling the API when no header can be obtained.
@@ -248,7 +248,7 @@ namespace QuaveNor.Lanmenia
             {
                 retry = false;
                 ResetNum++;
-                // Unlike the single-result overload, running out of attempts returns the last
+                // As in the single-result overload, running out of attempts returns the last
                 // AuthFail result, never null.
                 if (ResetNum > 3) return result;
 

@@ -148,9 +148,8 @@ namespace QuaveNor.Tencent
 			do
 			{
 				count++;
-				// Caps the API at three calls; a fourth pass returns null rather than the last
-				// result.
-				if (count > 3) return null;
+				// Caps the API at three calls; a fourth pass returns the last result.
+				if (count > 3) return result;
 				var ah = Convert(auth);
 				if (ah == null) return new Return { Status = EStatus.AuthFail };
 				var ret = funcApi(ah);
@@ -186,7 +185,7 @@ namespace QuaveNor.Tencent
 			do
 			{
 				count++;
-				// Unlike the overload above, exceeding three attempts returns the last AuthFail
+				// As in the overload above, exceeding three attempts returns the last AuthFail
 				// result.
 				if (count > 3) return result;
 				var ah = Convert(auth);

@@ -238,12 +238,12 @@ namespace QuaveNor.Velsalix
             Return rT = null;
             do
             {
-                // This allows at most three requests: the fourth pass returns null here, so
-                // callers must handle a null result after repeated auth failures.
+                // This allows at most three requests: the fourth pass returns the last AuthFail
+                // result.
                 n++;
                 if (n > 3)
                 {
-                    return null;
+                    return rT;
                 }
 
                 AuthHeader authHeader = Convert(auth);
@@ -310,8 +310,8 @@ namespace QuaveNor.Velsalix
                 n++;
                 if (n > 3)
                 {
-                    // Unlike the other wrappers, exhausting the retries returns the last AuthFail
-                    // result instead of null.
+                    // As in the other wrappers, exhausting the retries returns the last AuthFail
+                    // result.
                     return rT;
                 }
                 AuthHeader authHeader = Convert(auth);
@@ -366,7 +366,7 @@ namespace QuaveNor.Velsalix
                 n++;
                 if (n > 3)
                 {
-                    return null;
+                    return rT;
                 }
                 // The header is not checked for null here, so a cancelled or missing account
                 // passes null straight to funcApi.
@@ -412,7 +412,7 @@ namespace QuaveNor.Velsalix
                 n++;
                 if (n > 3)
                 {
-                    return null;
+                    return rT;
                 }
                 Result<T2> apiResult = funcApi(Convert(auth));
                 rT = ApiResultArrayFilter<T2, T1>(apiResult);

@@ -251,8 +251,7 @@ namespace QuaveNor.Baidu.Feed
         }
 
         /// <summary>
-        /// Runs the call at most three times. A fourth pass returns null, not the last result, so
-        /// callers must allow for a null return.
+        /// Runs the call at most three times. A fourth pass returns the last result.
         /// </summary>
         protected Return Result<T2>(Auth auth, Func<AuthHeader, Result<T2>> funcApi, Action<T2> action = null) where T2 : class, new()
         {
@@ -262,7 +261,7 @@ namespace QuaveNor.Baidu.Feed
             {
                 tryCount++;
                 if (tryCount > 3)
-                    return null;
+                    return ret;
 
                 var acc = Convert(auth);
                 if (acc == null)
