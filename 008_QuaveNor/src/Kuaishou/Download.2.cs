@@ -113,6 +113,7 @@ namespace QuaveNor.Kuaishou
                             // Rows are stored with task.Auth, which is the auth passed in and may
                             // be null.
                             funcIn(task.Auth, report.ToArray());
+                            setReport.Run();
                         }
                     });
                 }
