@@ -83,8 +83,9 @@ namespace QuaveNor.Kuaishou
                 return ProgressState.Completed;
             }
             string[] imageTokens = infos.Select(a => a.ImageToken).ToArray();
-            // Clears the recorded token-to-MD5 rows for these tokens before the per-image pass.
-            // Only images downloaded in this run are added back below.
+            // Clears the recorded token-to-MD5 rows of images no longer listed (false: delete the
+            // rows whose token is not among these tokens); the rows of these tokens stay for the
+            // lookup below.
             DataManager.Methods.ImageKsMd5_DeleteArray(auth, imageTokens, false);
             ConcurrentBag<ImageMd5Info> sInfos = new ConcurrentBag<ImageMd5Info>();
             var state = ProgressState.Completed;
@@ -305,9 +306,9 @@ namespace QuaveNor.Kuaishou
         {
             var result = QuaveNor.OperManager.GetByPage(delegate (int page, int pageSize)
             {
-                // Uses today's date only when EDataType.Today reports today, which does not depend
-                // on dataType. Otherwise it uses yesterday's date, formatted as yyyy-MM-dd.
-                var ret = Report.QueryUnitSelfReport(group, DateTime.Now.AddDays(EDataType.Today.isToday() ? 0 : -1).ToString("yyyy-MM-dd"), RealtimeType(), isLocalSuggestion,
+                // Uses today's date when dataType means today. Otherwise it uses yesterday's date,
+                // formatted as yyyy-MM-dd.
+                var ret = Report.QueryUnitSelfReport(group, DateTime.Now.AddDays(((EDataType)dataType).isToday() ? 0 : -1).ToString("yyyy-MM-dd"), RealtimeType(), isLocalSuggestion,
                             1222011600L, (int)EReportAppType.PC, (int)ELocaleType.中文, (int)EUnitGroupByType.INSSITE, g_headers, page);
 
                 // When a page has no details, it is reported as an empty success, so paging ends
