@@ -8,8 +8,8 @@ using Prilarix.Common;
 namespace QuaveNor.Kuaishou.Model
 {
     /// <summary>
-    /// Marked serializable, and the nested BehaviorInterest, InterestKs, Behavior and KeywordKs
-    /// types are marked the same way; Age carries no such attribute.
+    /// Marked serializable, and the nested BehaviorInterest, InterestKs, Behavior, KeywordKs
+    /// and Age types are marked the same way.
     /// </summary>
     [Serializable]
     public class Target
@@ -240,6 +240,7 @@ namespace QuaveNor.Kuaishou.Model
     }
 
     ///<summary>年龄</summary>
+    [Serializable]
     public class Age
     {
         ///<summary>≥</summary>
