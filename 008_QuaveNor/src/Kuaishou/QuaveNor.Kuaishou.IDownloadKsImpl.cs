@@ -31,7 +31,7 @@ namespace QuaveNor.Kuaishou
                    return accountDatasService.VideoList(Auth.GetAuth(auth.Plat, auth.AccountId, DataOperation.Note), page: page, pageSize: pageSize);
                });
 
-               if (result.Status != EStatus.Pass)
+               if (result.Status != EStatus.Success)
                {
                    task.SetText("获取失败，查询素材请求异常");
                    return ProgressState.Error;
@@ -53,9 +53,8 @@ namespace QuaveNor.Kuaishou
                var materialTmpPath = Config.GetDownMaterialFilePath(tmpVideoPath);//视频临时存储路径
 
                var photoIds = datas.Select(t => t.PhotoId).ToArray();
-               // Existing MD5 rows for these photo ids are removed before the list is read back,
-               // so the lookup below sees only what remains after the delete.
-               DataManager.Methods.VideoKsMd5_DeleteArray(auth, photoIds);
+               // Existing MD5 rows are read back for these photo ids; a row is removed only
+               // when its video is downloaded again and a new row replaces it.
 
                //获取md5列表
                var lMd5s = DataManager.Methods.VideoKsMd5_ListArray(auth, photoIds);
@@ -91,7 +90,7 @@ namespace QuaveNor.Kuaishou
                            // The URL is matched reversed, so the first hit is the last dot before
                            // the first query mark; a URL without a query string or dot leaves the
                            // extension empty.
-                           var m = Regex.Match(v_url.Reverse(), @"\.([^\/]+)\?.");
+                           var m = Regex.Match(v_url.Reverse(), @"\?([^\/\.\?]+)\.[^\?]*$");
                            if (m != null && m.Success)
                            {
                                // The captured group is reversed back to read in normal order.
@@ -122,7 +121,7 @@ namespace QuaveNor.Kuaishou
                                #region 下载视频封面
                                var coverExtension = string.Empty; //封面后缀名
                                var j_url = video.CoverUrl;//获得封面的地址
-                               var jm = Regex.Match(j_url.Reverse(), @"\.([^\/]+)\?.");
+                               var jm = Regex.Match(j_url.Reverse(), @"\?([^\/\.\?]+)\.[^\?]*$");
                                if (jm != null && jm.Success)
                                {
                                    coverExtension = jm.Groups[1].Value.Reverse();
@@ -155,6 +154,7 @@ namespace QuaveNor.Kuaishou
                                    CoverExtension = coverExtension,
                                };
 
+                               DataManager.Methods.VideoKsMd5_DeleteArray(auth, new[] { video.PhotoId });
                                DataManager.Methods.VideoKsMd5_AddArray(auth, new VideoMd5Info[] { item });//添加新视频md5值、ext进创意MD5表
 
                                #endregion
