@@ -123,8 +123,12 @@ namespace QuaveNor.Lanmenia
         {
             get
             {
-                // The budget string is parsed with a fallback of 0, so a missing or non-numeric
-                // budget reads as 0 and never as null.
+                // The unlimited marker reads as -1; any other budget string is parsed with a
+                // fallback of 0, so a missing or non-numeric budget reads as 0 and never as null.
+                if (Value.budget == "不限")
+                {
+                    return new double?(-1.0);
+                }
                 return new double?(MyConvert.ToDouble(Value.budget, 0.0));
             }
         }
