@@ -247,10 +247,14 @@ namespace QuaveNor.Lanmenia
 
         protected override DateTime ToDateTime(int index)
         {
-            // Reads the raw cell, so "--" is not turned into empty here. Text of eight characters
+            // An empty cell or "--" gives DateTime's default value. Other text of eight characters
             // or fewer must be an exact yyyyMMdd date, or ParseExact throws. Longer text gives
             // DateTime's default value.
-            string init = this.ToValueOriginal(index);
+            string init = this.TotValue(index);
+            if (string.IsNullOrEmpty(init))
+            {
+                return default(DateTime);
+            }
             if (init.Length <= 8)
             {
                 return DateTime.ParseExact(init, "yyyyMMdd", null);
