@@ -342,9 +342,9 @@ namespace QuaveNor.Baidu
             {
                 count++;
                 if (count > 3) { return apiResult; }
-                // Unlike the single-result methods, a null header from Convert is passed straight
-                // to funcApi, so a cancelled login still calls the API.
-                var response = funcApi(Convert(auth));
+                var head = Convert(auth);
+                if (head == null) return new ReturnArray<T1> { Status = EStatus.AuthFail };
+                var response = funcApi(head);
                 apiResult = ApiResultArrayFilter<T2, T1>(response);
                 switch (apiResult.Status)
                 {
@@ -381,7 +381,9 @@ namespace QuaveNor.Baidu
             {
                 count++;
                 if (count > 3) { return apiResult; }
-                var response = funcApi(Convert(auth));
+                var head = Convert(auth);
+                if (head == null) return new ReturnArray<T1> { Status = EStatus.AuthFail };
+                var response = funcApi(head);
                 apiResult = ApiResultArrayFilter<T2, T1>(response);
                 switch (apiResult.Status)
                 {
@@ -421,7 +423,9 @@ namespace QuaveNor.Baidu
             {
                 count++;
                 if (count > 3) { return apiResult; }
-                var response = funcApi(Convert(auth));
+                var head = Convert(auth);
+                if (head == null) return new ReturnArray<T1> { Status = EStatus.AuthFail };
+                var response = funcApi(head);
                 apiResult = ApiResultArrayFilter<T2, T1>(response);
                 switch (apiResult.Status)
                 {

@@ -336,9 +336,15 @@ namespace QuaveNor.Kuaishou
                     return returnInfo;
                 }
 
-                // The header is rebuilt on each attempt, and whatever Convert returns, including
-                // null, is passed to the API delegate.
-                var result = funcApi.Invoke(Convert(auth));
+                // The header is rebuilt on each attempt; a missing or cancelled credential is
+                // reported as an authorization failure without calling the API.
+                var newAuth = Convert(auth);
+                if (newAuth is null)
+                {
+                    return new ReturnArray<T2> { Status = EStatus.AuthFail };
+                }
+
+                var result = funcApi.Invoke(newAuth);
                 returnInfo = ConvertArray<T1, T2>(result);
                 switch (returnInfo.Status)
                 {
@@ -378,7 +384,13 @@ namespace QuaveNor.Kuaishou
                     return returnInfo;
                 }
 
-                var result = funcApi.Invoke(Convert(auth));
+                var newAuth = Convert(auth);
+                if (newAuth is null)
+                {
+                    return new ReturnArray<T2> { Status = EStatus.AuthFail };
+                }
+
+                var result = funcApi.Invoke(newAuth);
                 returnInfo = ConvertArray<T1, T2>(result);
                 switch (returnInfo.Status)
                 {

@@ -305,9 +305,10 @@ namespace QuaveNor.Lanmenia
                 // Returns the last AuthFail result once three attempts are used.
                 if (ResetNum > 3) return result;
 
-                // Here a null header is passed straight into funcApi instead of returning
-                // AuthFail, so funcApi must accept null.
-                var apiresult = funcApi(Convert(auth));
+                // Stops without calling the API when no header can be obtained.
+                var authhead = Convert(auth);
+                if (authhead == null) return new ReturnArray<T1> { Status = EStatus.AuthFail };
+                var apiresult = funcApi(authhead);
                 result = ConvertArray<T2, T1>(apiresult);
                 switch (result.Status)
                 {

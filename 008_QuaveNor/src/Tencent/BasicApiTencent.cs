@@ -222,8 +222,9 @@ namespace QuaveNor.Tencent
 			{
 				count++;
 				if (count > 3) return result;
-				// Convert may return null here and is passed straight to funcApi.
-				var ret = funcApi(Convert(auth));
+				var ah = Convert(auth);
+				if (ah == null) return new ReturnArray<T1> { Status = EStatus.AuthFail };
+				var ret = funcApi(ah);
                 result = ResultArray<T2, T1>(ret);
 				switch (result.Status)
 				{

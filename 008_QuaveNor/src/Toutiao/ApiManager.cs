@@ -458,7 +458,9 @@ where O : class, new() where D0 : class, new() {
                 // Only the returned result decides whether to retry; after three attempts the last
                 // result is returned, which is null only when no attempt ran.
                 if (i > 3) return r;
-                var a = funcApi(Convert(auth));
+                var h = Convert(auth);
+                if (h == null) return new ReturnArray<D0>() { Status = EStatus.AuthFail };
+                var a = funcApi(h);
                 r = ToReturnArray<O, D0>(a);
                 if (r.Status == EStatus.Success || r.Status == EStatus.PartFail) {
                     r.Datas = funcConver(a.data);

@@ -368,9 +368,16 @@ namespace QuaveNor.Velsalix
                 {
                     return rT;
                 }
-                // The header is not checked for null here, so a cancelled or missing account
-                // passes null straight to funcApi.
-                Result<T2> apiResult = funcApi(Convert(auth));
+                // A cancelled or missing account fails as AuthFail without sending the request.
+                AuthHeader authHeader = Convert(auth);
+                if (authHeader == null)
+                {
+                    return new ReturnArray<T1>
+                    {
+                        Status = EStatus.AuthFail
+                    };
+                }
+                Result<T2> apiResult = funcApi(authHeader);
                 rT = ApiResultArrayFilter<T2, T1>(apiResult);
                 if (rT.Status == EStatus.AuthFail)
                 {
@@ -414,7 +421,15 @@ namespace QuaveNor.Velsalix
                 {
                     return rT;
                 }
-                Result<T2> apiResult = funcApi(Convert(auth));
+                AuthHeader authHeader = Convert(auth);
+                if (authHeader == null)
+                {
+                    return new ReturnArray<T1>
+                    {
+                        Status = EStatus.AuthFail
+                    };
+                }
+                Result<T2> apiResult = funcApi(authHeader);
                 rT = ApiResultArrayFilter<T2, T1>(apiResult);
                 if (rT.Status == EStatus.AuthFail)
                 {

@@ -376,9 +376,9 @@ namespace QuaveNor.Baidu.Feed
                 tryCount++;
                 if (tryCount > 3)
                     return ret;
-                // Convert may return null here. Unlike Result, the call is still made with a null
-                // header, and only the filtered status decides what happens next.
-                var ar = funcApi(Convert(auth));
+                var head = Convert(auth);
+                if (head == null) return new ReturnArray<T1> { Status = EStatus.AuthFail };
+                var ar = funcApi(head);
                 ret = ApiResultArrayFilter<T2, T1>(ar);
                 switch (ret.Status)
                 {
@@ -419,7 +419,9 @@ namespace QuaveNor.Baidu.Feed
                 tryCount++;
                 if (tryCount > 3)
                     return ret;
-                var ar = funcApi(Convert(auth));
+                var head = Convert(auth);
+                if (head == null) return new ReturnArray<T1> { Status = EStatus.AuthFail };
+                var ar = funcApi(head);
                 ret = ApiResultArrayFilter<T2, T1>(ar);
                 switch (ret.Status)
                 {
@@ -466,7 +468,9 @@ namespace QuaveNor.Baidu.Feed
                 tryCount++;
                 if (tryCount > 3)
                     return ret;
-                var ar = funcApi(Convert(auth));
+                var head = Convert(auth);
+                if (head == null) return new ReturnArray<T1> { Status = EStatus.AuthFail };
+                var ar = funcApi(head);
                 ret = ApiResultArrayFilter<T2, T1>(ar);
                 switch (ret.Status)
                 {
