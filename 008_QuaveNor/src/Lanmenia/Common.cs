@@ -26,6 +26,7 @@ namespace QuaveNor.Lanmenia
                 request = WebRequest.Create("https://api.e.qq.com/get_download_link");
                 request.Method = "POST";
                 request.Headers.Set("Accept-Encoding", "gzip, deflate");
+                ((HttpWebRequest)request).AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                 request.ContentType = "multipart/form-data";
                 // Uses the configured proxy unless the system proxy is selected, in which case the
                 // request keeps its default.
