@@ -175,6 +175,7 @@ namespace QuaveNor.Lanmenia
                             return ProgressState.Success;
                         });
 
+                        HashSet<long>[]? planIds = null;
                         // 检查账户状态
                         tProgress.Add(new Progress("正在检查账户状态...").SetStartRunFunction((x, p) =>
                         {
@@ -372,7 +373,7 @@ namespace QuaveNor.Lanmenia
                             // Index 0 holds the plan ids for the idea step, and index 1 holds the
                             // app keys for the app-detail step. Both later steps depend on this
                             // layout.
-                            x.Tag = new HashSet<long>[] { pIds, aIds };
+                            x.Tag = planIds = new HashSet<long>[] { pIds, aIds };
                             return ProgressState.Success;
                         }));
                         // 获取推广创意 ids
@@ -440,10 +441,15 @@ namespace QuaveNor.Lanmenia
                         // 获取应用详情
                         tProgress.Add(new Progress("获取应用详情...").SetStartRunFunction((x, p) =>
                         {
-                            // Reads index 1, the app keys, from the previous step's HashSet pair.
+                            // Reads index 1, the app keys, from the HashSet pair of the plan step.
                             // Each app is fetched on its own, and the first failure stops the
                             // rest.
-                            foreach (var appid in ((HashSet<long>[])p.Tag)[1])
+                            if (planIds == null)
+                            {
+                                return ProgressState.Error;
+                            }
+
+                            foreach (var appid in planIds[1])
                             {
                                 var ret = An256Kx7x9y.APP_GET(auth, appid);
                                 if (ret.Status != EOpResult.Success)
@@ -713,8 +719,8 @@ namespace QuaveNor.Lanmenia
                 }
 
                 // The loop polls with no time limit; it ends only on FULFILLED with enough rows or
-                // on FAILURE. A null response, or any other state, is requested again straight
-                // away without the 10-second wait.
+                // none, or on FAILURE. A null response, or any other state, is requested again
+                // after a one-second pause instead of the 10-second wait.
                 ReportingService tmp = new ReportingService();
                 Progress? tmpx = x;
                 for (int i = 0; i < int.MaxValue; i++)
@@ -755,11 +761,11 @@ namespace QuaveNor.Lanmenia
                                         if (ret.data.page != null && ret.data.page.data != null)
                                         {
                                             tmpx.SetValue(tmpx.Value + 1);
-                                            // Success only when the page has more rows than the
-                                            // current To. Otherwise polling continues, so a
-                                            // fulfilled report whose row count does not exceed To
-                                            // is requested again.
-                                            if (ret.data.page.data.Length > x.To)
+                                            // Success when the page has more rows than the
+                                            // current To, or no rows. Otherwise polling continues,
+                                            // so a fulfilled report whose row count does not
+                                            // exceed To is requested again.
+                                            if (ret.data.page.data.Length > x.To || ret.data.page.data.Length == 0)
                                             {
                                                 tmpx.To = ret.data.page.data.Length;
                                                 tmpx.SetValue(tmpx.Value + 1);
@@ -780,6 +786,8 @@ namespace QuaveNor.Lanmenia
                             }
                         }
                     }
+
+                    System.Threading.Thread.Sleep(1000);
                 }
 
                 return ProgressState.Error;
