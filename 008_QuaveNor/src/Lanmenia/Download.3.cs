@@ -17,6 +17,7 @@ namespace QuaveNor.Lanmenia
         public void Del(Auth auth, Prilarix.Common.IProgress progress = null)
         {
             progress?.SetConfimLog(auth, EDataType.Clear);
+            progress = progress ?? new Common.Progress("清除");
             var delLocal = new Common.Progress("删除");
             var convids = new HashSet<long>();
 
