@@ -76,6 +76,7 @@ namespace QuaveNor.Lanmenia
                 var tdatas = GetPlanReport(advertiser_id, d1, d1, index);
                 if (tdatas != null)
                 {
+                    tdatas.ForEach(p => p.Date = date.Date);
                     datas.AddRange(tdatas);
                 }
                 date = date.AddDays(1);
@@ -119,10 +120,11 @@ namespace QuaveNor.Lanmenia
             var jsonResult = JsonConvert.DeserializeObject<BasicResult<HcReportDownload>>(jsonStr);
             if (jsonResult != null && jsonResult.code == 0)
             {
-                // The decoded data.url is written to a fixed scratch file and read back as lines,
-                // so two calls running at once share and overwrite the same file.
-                File.WriteAllText("c:/temp/temp.data", Base64Decode(jsonResult.data.url));
-                var text = File.ReadAllLines("c:/temp/temp.data");
+                // The decoded data.url is written to a scratch file of its own for this call and
+                // read back as lines.
+                var tempFile = Path.GetTempFileName();
+                File.WriteAllText(tempFile, Base64Decode(jsonResult.data.url));
+                var text = File.ReadAllLines(tempFile);
                 // A caller-supplied index is used as given and no header scan runs; only when it
                 // is null is one built from the header row.
                 if (index == null)
@@ -271,7 +273,7 @@ namespace QuaveNor.Lanmenia
                 }
                 // The scratch file is removed only on this path; an exception above leaves it on
                 // disk and passes up to the caller, since this method has no catch.
-                File.Delete("c:/temp/temp.data");
+                File.Delete(tempFile);
                 return datas;
             }
             else
