@@ -325,11 +325,11 @@ namespace QuaveNor.Lanmenia
                     sb.Append("。");
                 }
                 task.SetValue(1);
+                var savedFiles = SaveReportFile(auth, allResult).ToList();
                 if (exists.Count > 0)
                 {
-                    // The results are saved only on this path. When every day succeeds, allResult
-                    // is collected but never written by this method.
-                    foreach (var file in SaveReportFile(auth, allResult)) if (exists.Add(file)) sb.AppendFormat("，{0:yy.MM.dd}", file);
+                    // The results are saved on every path. Only here are the saved dates listed.
+                    foreach (var file in savedFiles) if (exists.Add(file)) sb.AppendFormat("，{0:yy.MM.dd}", file);
                     task.SetText(sb.ToString());
                 }
                 else
