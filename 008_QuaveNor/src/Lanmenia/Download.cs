@@ -100,10 +100,9 @@ namespace QuaveNor.Lanmenia
 
             #region 合关系
 
-            // When the account info step completes, it releases these seven independent downloads.
-            // The remaining steps (creatives, keyword settings, tags) have no predecessor here and
-            // are not started by this chain.
-            getAccount.SetNext(new IProgress[] { downUnionPlaceSolidList, downTradeAndDeviceConfigList, downDirectoryList, downExtraTargetList, downCrowdList, downFeedsPushItemList, downUserCreativeCategory});
+            // When the account info step completes, it releases these independent downloads.
+            // Creatives, keyword settings and tags are started by this chain as well.
+            getAccount.SetNext(new IProgress[] { downMaterialFeedList, downWordTargetingList, downTagList, downUnionPlaceSolidList, downTradeAndDeviceConfigList, downDirectoryList, downExtraTargetList, downCrowdList, downFeedsPushItemList, downUserCreativeCategory});
             // Keyword settings must finish before groups, and groups before plans. Reordering this
             // chain changes which data exists when each later step runs.
             downWordTargetingList.SetNext(new IProgress[] { downGroupList });
@@ -618,10 +617,14 @@ DELETE From Account WHERE AccountId=@accountId;",
             if (down.EndDate.Date == DateTime.Now.Date)
             {
                 tCurrDayGroup =  new ProgressGroup("下载单元当日报告");
-                // This passes the caller's own down object, not a one-day copy, and EndDate is
-                // decremented on it right after. Whatever DownReport reads from down later sees
-                // the shortened end date.
-                DownReport(auth, 10, 0, down, tCurrDayGroup, convertVal, getMaterial, Methods.GroupReport_AddArray, (list) => list);
+                // This passes a one-day copy of the range, so decrementing EndDate on the
+                // caller's down object right after does not affect the today job.
+                DownReport(auth, 10, 0, new DownReport()
+                {
+                    Device = down.Device,
+                    StartDate = down.EndDate.Date,
+                    EndDate = down.EndDate.Date
+                }, tCurrDayGroup, convertVal, getMaterial, Methods.GroupReport_AddArray, (list) => list);
                 // This shortens the range for the history part, which is built further down from
                 // the same down object.
                 down.EndDate = down.EndDate.AddDays(-1);
@@ -754,9 +757,14 @@ DELETE From Account WHERE AccountId=@accountId;",
             if (down.EndDate.Date == DateTime.Now.Date)
             {
                 tCurrDayGroup =  new ProgressGroup("下载计划当日报告");
-                // This uses the caller's down object just as the group report does, so EndDate is
-                // decremented on the same instance right after.
-                DownReport(auth, 11, 0, down, tCurrDayGroup, convertVal, getMaterial, Methods.PlanReport_AddArray, (list) => list);
+                // This uses a one-day copy just as the group report does, so EndDate can be
+                // decremented on the caller's instance right after.
+                DownReport(auth, 11, 0, new DownReport()
+                {
+                    Device = down.Device,
+                    StartDate = down.EndDate.Date,
+                    EndDate = down.EndDate.Date
+                }, tCurrDayGroup, convertVal, getMaterial, Methods.PlanReport_AddArray, (list) => list);
                 down.EndDate = down.EndDate.AddDays(-1);
             }
 
@@ -887,9 +895,14 @@ DELETE From Account WHERE AccountId=@accountId;",
             if (down.EndDate.Date == DateTime.Now.Date)
             {
                 tCurrDayGroup =  new ProgressGroup("下载创意当日报告");
-                // This uses the caller's down object just as the group and plan reports do, so
-                // EndDate is decremented on the same instance right after.
-                DownReport(auth, 12, 0, down, tCurrDayGroup, convertVal, getMaterial, Methods.IdeaReport_AddArray, (list) => list);
+                // This uses a one-day copy just as the group and plan reports do, so EndDate can
+                // be decremented on the caller's instance right after.
+                DownReport(auth, 12, 0, new DownReport()
+                {
+                    Device = down.Device,
+                    StartDate = down.EndDate.Date,
+                    EndDate = down.EndDate.Date
+                }, tCurrDayGroup, convertVal, getMaterial, Methods.IdeaReport_AddArray, (list) => list);
                 down.EndDate = down.EndDate.AddDays(-1);
             }
 
