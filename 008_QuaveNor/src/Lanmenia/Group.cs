@@ -34,10 +34,10 @@ namespace QuaveNor.Lanmenia
         public static ReturnArray<DeleteReturnItem> Delete(long accountId, params long[] groupIds)
         {
             // If the batch call fails, the Check fallback retries each id alone, so one bad id
-            // does not sink the rest of the batch. Its result is matched against the full groupIds
-            // array, not just the current chunk.
+            // does not sink the rest of the batch. Its result is matched against the ids of the
+            // current chunk.
             return OperManager.BatchOper(QuaveNor.EPlatform.GoldMine, accountId, groupIds,
-                (auth, edits) => OperManager.Check(_main.Delete(auth, new GroupDelete { GroupIds = edits }), groupIds,
+                (auth, edits) => OperManager.Check(_main.Delete(auth, new GroupDelete { GroupIds = edits }), edits,
                 _del => _main.Delete(auth, new GroupDelete { GroupIds = new long[] { _del } })),
                 EMaterialType.Group, EOperationType.Delete);
         }

@@ -230,7 +230,7 @@ namespace QuaveNor.Lanmenia
             // to pick the right BatchOper overload.
             return OperManager.BatchOper(QuaveNor.EPlatform.Huichuan, accountId, ideaIds, (a4, ids) =>
                     OperManager.Check(pThis.Delete_(a4, new IdeaDelete { IdeaIds = ids }),
-                    ideaIds, _del => pThis.Delete_(a4, new IdeaDelete { IdeaIds = new long[] { _del } })),
+                    ids, _del => pThis.Delete_(a4, new IdeaDelete { IdeaIds = new long[] { _del } })),
                     EMaterialType.Idea, EOperationType.Delete, (Action<int, long>)null);
         }
         #endregion
