@@ -430,8 +430,8 @@ namespace QuaveNor.Lanmenia
                 Bids = tData
             }).ToArray();
 
-            // The requested ids are paired with the echoed entries. Only whether the result is
-            // empty is used afterwards.
+            // The requested ids are paired with the echoed entries. The paired ids are the ones
+            // reported as succeeded.
             var datas2 = OperManager.Select(datas, datas1, (id1, p1) => p1, (id2, p2) => p2, (a1, a2) => new PlanHcInfo()
             {
                 PlanId = a1.PlanId,
@@ -456,9 +456,11 @@ namespace QuaveNor.Lanmenia
                 // code's description is used.
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            // Once anything paired, every requested id is reported as succeeded and the fail list
-            // is empty.
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            // Paired ids are reported as succeeded, and the other requested ids go in the fail
+            // list.
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            var failIds = datas.Except(succIds).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, failIds));
         }
 
         /// <summary>
@@ -488,12 +490,14 @@ namespace QuaveNor.Lanmenia
                 Paused = pause,
             });
 
-            // An empty pairing becomes a failure. Otherwise all of datas is reported as succeeded.
+            // An empty pairing becomes a failure. Otherwise the paired ids are reported as
+            // succeeded and the other requested ids as failed.
             if (datas2 == null || datas2.Length == 0)
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -536,13 +540,13 @@ namespace QuaveNor.Lanmenia
                 }
             });
 
-            // As in the other Modify methods, a non-empty pairing means every requested id counts
-            // as done.
+            // As in the other Modify methods, only the ids in a non-empty pairing count as done.
             if (datas2 == null || datas2.Length == 0)
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -580,7 +584,8 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -618,7 +623,8 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -657,7 +663,8 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -695,7 +702,8 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -733,7 +741,8 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -771,7 +780,8 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -814,7 +824,8 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            return new SuccessResult<long>(200, "OK", datas, datas.Length, new Return<long>(200, "OK", 0, Array.Empty<long>()));
+            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
     }
 }
