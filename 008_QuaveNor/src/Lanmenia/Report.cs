@@ -108,13 +108,11 @@ namespace QuaveNor.Lanmenia
                 down.EndDate = down.EndDate.AddDays(-1);
             }
             // When the request covered only today, the range is now empty and the daily download
-            // is skipped. This return also happens before AccountReport_AddArray, so today's
-            // record is not stored on that path.
-            if (down.StartDate.Date > down.EndDate.Date)
-                return returnArray;
+            // is skipped. Today's record is still stored below.
             // Earlier days use unitOfTime 1 and keep the parsed rows as they are, one per row.
-            returnArray.Add(this.DownloadReport<AccountHcReport, AccountHcReportIndex>(auth, 2, 1, down, action, func,
-                datas => datas), EReturnAddMode.Default);
+            if (down.StartDate.Date <= down.EndDate.Date)
+                returnArray.Add(this.DownloadReport<AccountHcReport, AccountHcReportIndex>(auth, 2, 1, down, action, func,
+                    datas => datas), EReturnAddMode.Default);
             // Records are persisted only when the auth has a data type and at least one record was
             // collected from either download.
             if (auth.DataType != EAuthDatatype.None && returnArray.Datas != null && returnArray.Datas.Length > 0)
