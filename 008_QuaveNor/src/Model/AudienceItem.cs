@@ -276,12 +276,13 @@ namespace QuaveNor.Model
                 temp.AutoExtendTargets = new List<ECanOpenAudience>(AutoExtendTargets);
 
             // AwemeFanBehaviors, AwemeFanTimeScope and AwemeFanCategories are documented as taking
-            // effect only when this list is not empty. AwemeFanTimeScope is not assigned in this
-            // method, so the copy leaves it null.
+            // effect only when this list is not empty. AwemeFanTimeScope is copied by value, so a
+            // null here stays null on the copy.
             if (AwemeFanAccounts != null)
                 temp.AwemeFanAccounts = new List<long>(AwemeFanAccounts);
             if (AwemeFanBehaviors != null)
                 temp.AwemeFanBehaviors = new List<EBehaviors>(AwemeFanBehaviors);
+            temp.AwemeFanTimeScope = AwemeFanTimeScope;
 
             if (AwemeFanCategories != null)
                 temp.AwemeFanCategories = new List<long>(AwemeFanCategories);
@@ -357,8 +358,8 @@ namespace QuaveNor.Model
                 temp.RetargetingTagsInclude = new List<long>(RetargetingTagsInclude);
             temp.SuperiorPopularityType = SuperiorPopularityType;
             #endregion
-            // Properties not assigned above keep their defaults on the copy: AwemeFanTimeScope is
-            // null and the Actions fallback applies. Any property added to the class has to be
+            // Properties not assigned above keep their defaults on the copy, and the Actions
+            // fallback applies. Any property added to the class has to be
             // added here too, or copies will silently drop it.
             return temp;
         }
