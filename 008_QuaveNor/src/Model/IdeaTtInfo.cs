@@ -263,7 +263,7 @@ namespace QuaveNor.Model
         /// <summary>
         /// 创意创建时间，只能上送19小于 19700101 08:00:00，时间格式需严格控制为：YYYY-MM-DD HH:mm:ss
         /// </summary>
-        [JsonProperty( PropertyName = "create_time" )]
+        [JsonProperty( PropertyName = "creative_create_time" )]
         public DateTime? CreativeCreateTime
         {
             // Because this is a DateTime, the "YYYY-MM-DD HH:mm:ss" text the summary asks for is
