@@ -757,8 +757,8 @@ namespace QuaveNor.Model
             // are shared by reference with the source. Adding to the copy's Age list, or changing
             // an element of its ScheduleTime array, is therefore seen through the original too. A
             // caller that edits collections on one side only has to assign new instances first.
-            // InventoryType and AwemeFanTimeScope are not among the assignments, so they keep
-            // their defaults on the copy: null for InventoryType and unset for AwemeFanTimeScope.
+            // InventoryType and AwemeFanTimeScope are assigned too, and InventoryType is shared by
+            // reference like the other lists.
             // IntelligentFlowSwitch is not nullable, so it always carries a value, and the copy
             // gets that same value. A property added to the class has to be added to this
             // initializer by hand, or copies silently lose it.
@@ -877,6 +877,8 @@ namespace QuaveNor.Model
                 GamePackageThumbnailIds = GamePackageThumbnailIds,
               
                 AdUpdateBidItem = AdUpdateBidItem,
+                InventoryType = InventoryType,
+                AwemeFanTimeScope = AwemeFanTimeScope,
              
                 InventoryCatalog = InventoryCatalog,
                 
