@@ -513,20 +513,20 @@ public class OperManager
                 {
 
                     SettingBase.Logger.Error(SettingBase.Language.GatherException, ex);
-                    // After an exception, break leaves the current full chunk in datas, so the
-                    // tail call below sends it once more.
+                    // After an exception, the current chunk is cleared so the tail call below
+                    // does not send it again.
+                    datas.Clear();
                     break;
                 }
 
                 remsg.Add(item2);
+                datas.Clear();
 
                 //有异常就停止拉取
-                if (item2 == null || item2.Status != EStatus.Success || item2.Datas == null || item2.Datas.Length < 0 || item2.Datas.Length < pageSize)
+                if (item2 == null || item2.Status != EStatus.Success || item2.Datas == null || item2.Datas.Length < 0)
                 {
                     break;
                 }
-
-                datas.Clear();
             }
         }
 
@@ -569,22 +569,21 @@ public class OperManager
         {
             datas.Add(item);
 
-            // If a full chunk returns nothing, the loop stops. The unsent ids left in datas are
-            // then still fetched by the tail block below.
+            // If a full chunk returns nothing, the loop moves on to the next chunk. The unsent
+            // ids left at the end are fetched by the tail block below.
             if (datas.Count >= pageSize)
             {
                 var rdatas = getInfo?.Invoke(datas.ToArray());
+                datas.Clear();
                 if (rdatas == null || rdatas.Length == 0)
                 {
-                    break;
+                    continue;
                 }
 
                 foreach (var rdata in rdatas)
                 {
                     yield return rdata;
                 }
-
-                datas.Clear();
             }
         }
 
@@ -1226,7 +1225,7 @@ public class OperManager
     {
         // An id is kept only when none of its related values is above 0. Removed ids get code -6
         // in fails.
-        Popup(edits, t =>
+        var kept = Popup(edits, t =>
         {
             foreach (var item in ptDic[t])
             {
@@ -1238,15 +1237,30 @@ public class OperManager
             return true;
         }, out fails, out var ids);
 
-        // exfunc gets the full edits array, not the filtered result of Popup.
-        var rets = exfunc(edits);
+        // With every id filtered out, nothing is sent.
+        if (kept.Length == 0)
+        {
+            return new ReturnArray<TR>();
+        }
+
+        var removed = fails.Select(f => f.Postion).ToList();
+        Questions<long> keptIds = new();
+        for (int i = 0; i < edits.Length; i++)
+        {
+            if (!removed.Contains(i))
+            {
+                keptIds.Add(i, edits[i]);
+            }
+        }
+
+        // exfunc gets only the ids kept by Popup.
+        var rets = exfunc(kept);
 
         //修正位置
         for (int i = 0; i < (rets.Fails?.Length ?? 0); i++)
         {
-            // ids maps every input in order, so positions are looked up against the whole edits
-            // array.
-            var tindex = ids.GetPosition(rets.Fails[i].Postion);
+            // keptIds maps each position in the filtered array back to its index in edits.
+            var tindex = keptIds.GetPosition(rets.Fails[i].Postion);
             if (tindex != -1)
             {
                 rets.Fails[i].Postion = tindex;
