@@ -80,7 +80,7 @@ namespace QuaveNor
             // A null input yields a successful, empty result instead of an error.
             if (datas == null)
                 return new ReturnArray<DeleteReturnItem>() { Status = EStatus.Success, Datas = new DeleteReturnItem[0] };
-            return OperManager.BatchOper(datas, (auth, edits) => _interfaces[(int)auth.Plat].Delete(auth, new PlanDelete() { PlanIds = datas.Select(a => a.Data.id).ToArray() }));
+            return OperManager.BatchOper(datas, (auth, edits) => _interfaces[(int)auth.Plat].Delete(auth, new PlanDelete() { PlanIds = edits.Select(a => a.id).ToArray() }));
         }
 
         public static ReturnArray<PlanTenInfo> Add(Box<PlanTenEdit>[] datas)
