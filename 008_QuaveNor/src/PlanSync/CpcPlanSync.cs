@@ -430,9 +430,6 @@ namespace PlanSync
                     // for the same plan overwrites the earlier one.
                     Dictionary<long, Parameter[]> plan = new Dictionary<long, Parameter[]>();
                     var index = Base.getIndex(item.accountId);
-                    // One record is read and discarded before the loop, so the first data row
-                    // after the header is never imported.
-                    csv.ReadNextRecord();
                     while (csv.ReadNextRecord())
                     {
                         if (csv.FieldCount == 0) continue;
@@ -645,15 +642,19 @@ namespace PlanSync
                 {
                     week = i + 1,
                 };
+                for (int h = 0; h < result[i].hour.Length; h++)
+                {
+                    result[i].hour[h] = 1;
+                }
                 List<scheduleItem> list;
                 if (day.TryGetValue(i + 1, out list))
                 {
                     foreach (var range in list)
                     {
-                        // endHour is exclusive: startHour 9 and endHour 12 set hours 9, 10 and 11.
+                        // endHour is exclusive: startHour 9 and endHour 12 clear hours 9, 10 and 11.
                         for (int j = range.startHour; j < range.endHour; j++)
                         {
-                            result[i].hour[j] = 1;
+                            result[i].hour[j] = 0;
                         }
                     }
                 }
