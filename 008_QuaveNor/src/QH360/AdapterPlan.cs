@@ -188,9 +188,8 @@ namespace QuaveNor.QH360
             for (int i = 0; i < a.Length; i++)
             {
                 int? priceRatio = null;
-                // Truncates the raw value with no scaling, unlike the add path, which multiplies
-                // by 100 first; 1.5 becomes 1 here but 150 there.
-                if (a[i].PriceRatio != null) priceRatio = (int)a[i].PriceRatio;
+                // Multiplies by 100 before truncating, as the add path does; 1.5 becomes 150.
+                if (a[i].PriceRatio != null) priceRatio = (int)(a[i].PriceRatio.Value * 100);
                 list[i] = new campaignBatchUpdateInfo
                 {
                     id = a[i].PlanId ?? 0,
