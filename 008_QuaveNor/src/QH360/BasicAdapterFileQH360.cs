@@ -230,7 +230,7 @@ namespace QuaveNor.QH360
                 foreach (string s in dayAny)
                 {
                     var item = ParseDayString(s);
-                    if (item != null)
+                    if (item != null && item.Week >= 1 && item.Week <= schedules.Length)
                         schedules[item.Week - 1] = item;
                 }
             }
