@@ -369,7 +369,12 @@ namespace QuaveNor.QH360
                     return apiReturn;
                 }
                 //获取认证头
-                Result<T2> apiResult = funcApi(Convert(auth));
+                AuthHeader header = Convert(auth);
+                if (header == null)
+                {
+                    return new ReturnArray<T1>() { Status = EStatus.AuthFail };
+                }
+                Result<T2> apiResult = funcApi(header);
                 //处理API返回信息
                 apiReturn = ApiResultArrayFilter<T2, T1>(apiResult);
 
@@ -414,7 +419,12 @@ namespace QuaveNor.QH360
                     return apiReturn;
                 }
                 //获取认证头
-                Result<T2> apiResult = funcApi(Convert(auth));
+                AuthHeader header = Convert(auth);
+                if (header == null)
+                {
+                    return new ReturnArray<T1>() { Status = EStatus.AuthFail };
+                }
+                Result<T2> apiResult = funcApi(header);
                 //处理API返回信息
                 apiReturn = ApiResultArrayFilter<T2, T1>(apiResult);
 
