@@ -152,6 +152,10 @@ namespace QuaveNor.QH360
             }
             else
             {
+                getReport.SetText("拉取数据成功！");
+
+                getReport.SetComplete(ProgressState.完毕);
+
                 yield break;
             }
             #endregion
@@ -293,6 +297,10 @@ namespace QuaveNor.QH360
             }
             else
             {
+                getReport.SetText("拉取数据成功！");
+
+                getReport.SetComplete(ProgressState.完毕);
+
                 yield break;
             }
             #endregion
