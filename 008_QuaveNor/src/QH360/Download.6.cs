@@ -81,11 +81,17 @@ namespace QuaveNor.QH360
                 // historical report from counting today a second time, and a later reuse of the
                 // same object sees the shortened range.
                 down.EndDate = down.EndDate.AddDays(-1);
+                if (down.EndDate.Date < down.StartDate.Date)
+                {
+                    getReport.SetText(ConstSDK.Data[10]);
+                    getReport.SetComplete(ProgressState.完成);
+                    yield break;
+                }
             }
 
             // Runs for every range whose end is on or after its start, including the range left
             // after today was cut off. When the range was today only, EndDate is now yesterday, so
-            // this block is skipped and neither complete nor error is reported.
+            // this block is skipped and completion is reported above.
             if (down.EndDate.Date >= down.StartDate.Date)
             {
                 Api.ReportService.reportCreativeCountRequest ideaCountReq = new Api.ReportService.reportCreativeCountRequest
@@ -199,6 +205,12 @@ namespace QuaveNor.QH360
                 // This also shortens the caller's DownReport by one day, so the historical range
                 // does not repeat today.
                 down.EndDate = down.EndDate.AddDays(-1);
+                if (down.EndDate.Date < down.StartDate.Date)
+                {
+                    getReport.SetText(ConstSDK.Data[10]);
+                    getReport.SetComplete(ProgressState.完成);
+                    yield break;
+                }
             }
 
             if (down.EndDate.Date >= down.StartDate.Date)
