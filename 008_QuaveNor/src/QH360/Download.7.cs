@@ -84,7 +84,12 @@ namespace QuaveNor.QH360
                 down.EndDate = down.EndDate.AddDays(-1);
             }
             // A range that covered only today ends here, with nothing left to fetch.
-            if (down.EndDate.Date < down.StartDate.Date) yield break;
+            if (down.EndDate.Date < down.StartDate.Date)
+            {
+                getReport.SetText("下载完成");
+                getReport.SetComplete(ProgressState.Complete);
+                yield break;
+            }
             // Each day gets its own count and page requests, with the start and end dates set to
             // that same day. For example, a range from the 1st to the 3rd makes three count calls,
             // each followed by its own pages.
@@ -204,7 +209,12 @@ namespace QuaveNor.QH360
                 down.EndDate = down.EndDate.AddDays(-1);
             }
             // A range that covered only today ends here.
-            if (down.EndDate.Date < down.StartDate.Date) yield break;
+            if (down.EndDate.Date < down.StartDate.Date)
+            {
+                getReport.SetText("下载完成");
+                getReport.SetComplete(ProgressState.Complete);
+                yield break;
+            }
             // One day per request, the same way as the search-term loop.
             for (DateTime perDate = down.StartDate; perDate <= down.EndDate; perDate = perDate.AddDays(1))
             {
