@@ -32,11 +32,11 @@ namespace QuaveNor.QH360
                 // covers, so no partial-day request is sent.
                 if (now.Hour > 0)
                 {
-                    // The partial-day window runs from one hour before now to 23:59:59 of that
-                    // same day. At 14:20 it asks for 13:20:00 through 23:59:59 today.
+                    // The partial-day window runs from the start of the day one hour before now to
+                    // 23:59:59 of that same day. At 14:20 it asks for 00:00:00 through 23:59:59 today.
                     var reqNow = new ReportService.reportHourListRequest
                     {
-                        startDate = now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"),
+                        startDate = now.AddHours(-1).ToString("yyyy-MM-dd 00:00:00"),
                         endDate = now.AddHours(-1).ToString("yyyy-MM-dd 23:59:59"),
                         type = down.Device == 1 ? "pc" : down.Device == 2 ? "mobile" : "pcMobile",
                         groupBy = "planId"
