@@ -161,6 +161,7 @@ namespace QuaveNor.QH360
                             r.Fails[i] = new Fail()
                             {
                                 Code = apiResult.failures[i].code,
+                                Id = apiResult.failures[i].id == null ? 0 : (long)apiResult.failures[i].id,
                             };
                             // Any invalid-account code among the partial failures returns AuthFail
                             // at once. Fails is then only filled up to that entry, and Code stays

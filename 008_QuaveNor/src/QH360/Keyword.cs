@@ -114,8 +114,8 @@ namespace QuaveNor.QH360
             , fails =>
             {
                 var tfails = new List<Fail>(fails);
-                // A keyword id is reported when it equals the code of some fail.
-                return Array.FindAll(ddata.KeywordIds, _ => tfails.Exists(fail => _ == fail.Code))
+                // A keyword id is reported when it equals the id of some fail.
+                return Array.FindAll(ddata.KeywordIds, _ => tfails.Exists(fail => _ == fail.Id))
                        .Select(_ => new DeleteReturnItem() { id = _ }).ToArray();
             });
 
