@@ -218,7 +218,7 @@ namespace QuaveNor.QH360
             {
                 foreach (var data in ret.Datas)
                 {
-                    if (data.RegionTarget != null)
+                    if (data.RegionTarget != null && data.RegionTarget.Any())
                     {
                         // Only the first region decides the type. A leading 0 replaces the whole
                         // list with the single code and sets type 1. Any other first value keeps
