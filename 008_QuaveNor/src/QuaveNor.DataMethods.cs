@@ -313,9 +313,9 @@ namespace QuaveNor
                 ReceiveKeywordList.Add(keywordListInfo);
             }
 
-            // Unlike the group and keyword paths, this uses a plain Insert for the keyword list,
-            // so a keyword already listed is not skipped the way InsertIgnore skips it.
-            if (SEM.KeywordList.Insert(MainTBId(auth), ReceiveKeywordList.ToArray()).ExecuteNonQuery() >= 0)
+            // As in the group and keyword paths, keyword list rows are insert-ignored first, so a
+            // keyword already listed is skipped.
+            if (SEM.KeywordList.InsertIgnore(MainTBId(auth), ReceiveKeywordList.ToArray()).ExecuteNonQuery() >= 0)
             {
                 return SEM.KeywordReport.Insert(MainTBId(auth), ReceiveKeywordReport.ToArray()).ExecuteNonQuery();
             }
