@@ -127,11 +127,9 @@ namespace QuaveNor
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventButtonClickRatio, MyConvert.Division(report.EventButtonClick, report.Conv, 4), false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserCreditGrantPage, report.EventNewUserCreditGrantPage, false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserCreditGrantPageCost, MyConvert.Division(report.Cost, report.EventNewUserCreditGrantPage, 4), false);
-			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventButtonClickRatio, MyConvert.Division(report.EventNewUserCreditGrantPage,  report.Conv, 4), false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserCreditGrantApp, report.EventNewUserCreditGrantApp, false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserCreditGrantAppCost, MyConvert.Division(report.Cost, report.EventNewUserCreditGrantApp, 4), false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserCreditGrantAppRoi, MyConvert.Division(report.EventNewUserCreditGrantApp, report.Conv, 4), false);
-			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserJinjianApp, report.EventNewUserJinjianApp, false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserJinjianApp, report.EventNewUserJinjianApp, false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserJinjianAppCost, MyConvert.Division(report.Cost, report.EventNewUserJinjianApp, 4), false);
 			paraArray.Add(Prilarix.Data.FeedKuaiShou.IdeaReport.EventNewUserJinjianAppRoi, MyConvert.Division(report.EventNewUserJinjianApp, report.Conv, 4), false);

@@ -109,13 +109,11 @@ namespace QuaveNor
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventButtonClickRatio, BaseApi.SafeDivideRatio(model.EventButtonClick, model.Conv, 4));
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantPage, model.EventNewUserCreditGrantPage);
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantPageCost, BaseApi.SafeDivideDouble(model.Cost, model.EventNewUserCreditGrantPage, 4));
-            temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventButtonClickRatio, BaseApi.SafeDivideRatio(model.EventNewUserCreditGrantPage, model.Conv, 4));
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantApp, model.EventNewUserCreditGrantApp);
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantAppCost, BaseApi.SafeDivideDouble(model.Cost, model.EventNewUserCreditGrantApp, 4));
             // The columns named Roi in the new-user group are counts over Conv, not amounts over
             // Cost like the pay ROI rows above.
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantAppRoi, BaseApi.SafeDivideRatio(model.EventNewUserCreditGrantApp, model.Conv, 4));
-            temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserJinjianApp, model.EventNewUserJinjianApp);
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserJinjianApp, model.EventNewUserJinjianApp);
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserJinjianAppCost, BaseApi.SafeDivideDouble(model.Cost, model.EventNewUserJinjianApp, 4));
             temp.Add(Data.FeedKuaiShou.AdvProgramIdeaReport.EventNewUserJinjianAppRoi, BaseApi.SafeDivideRatio(model.EventNewUserJinjianApp, model.Conv, 4));
