@@ -3309,7 +3309,7 @@ namespace QuaveNor.Region
             Insert(3245, ins.JX_JJ_XingZi);
             Insert(3246, ins.JX_JJ_DuChang);
             Insert(3247, ins.JX_JJ_HuKou);
-            Insert(3248, ins.JX_JJ_PengZe);
+            Insert(3282, ins.JX_JJ_PengZe);
             // The QiTa entries from here on come one per top-level entry, in the order of numbers
             // 0–30. BJ_QiTa comes first for 0, and ZQ_QiTa comes last for 30.
             Insert(3248, ins.BJ_QiTa);

@@ -8,13 +8,13 @@ namespace QuaveNor.Region
     public partial class BasicRegion
     {
         /// <summary>
-        /// Both sizes are fixed at 3282 whatever Init later gathers, so the array starts as 3282
+        /// Both sizes are fixed at 3283 whatever Init later gathers, so the array starts as 3283
         /// null slots and the dictionary is presized so it does not regrow up to that many entries.
         /// </summary>
         public BasicRegion()
         {
-            items = new RegionItem[3282];
-            indexByCode = new Dictionary<int, int>(3282);
+            items = new RegionItem[3283];
+            indexByCode = new Dictionary<int, int>(3283);
             // The lock of GetIndex(level, desc) is taken on this object, so it is set before any
             // other step runs.
             syncRoot = string.Empty;
@@ -424,7 +424,7 @@ namespace QuaveNor.Region
         /// <summary>
         /// Returns a new list built from the array field, so callers can add, remove or sort it
         /// without changing the stored array. The RegionItem objects themselves are shared, not
-        /// copied. The list has exactly as many elements as the array, which holds 3282 slots from
+        /// copied. The list has exactly as many elements as the array, which holds 3283 slots from
         /// the constructor unless it is replaced elsewhere.
         /// </summary>
         public List<RegionItem> GetAllRegions()
