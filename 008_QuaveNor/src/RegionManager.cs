@@ -279,7 +279,7 @@ namespace QuaveNor
                 int index = RegionTarget.GetIndex(item);
                 if (index == -1)
                     return null;
-                list.Add(regions[(int)plat]?.GetItem(index).Name);
+                list.Add(regions[(int)plat]?.GetItem(index)?.Name);
             }
             return list.ToArray();
         }
