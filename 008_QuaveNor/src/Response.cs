@@ -75,6 +75,7 @@ namespace QuaveNor
             if (data != null)
             {
                 Code = data.Code;
+                Fails = new Fail[] { };
                 if (data.Status != EStatus.Success)
                 {
                     Fails = new[]
@@ -96,8 +97,8 @@ namespace QuaveNor
         }
 
         /// <summary>
-        /// Only this constructor sets Fails to an empty array; the others can leave it null, and
-        /// Add and GetDefaultStatus read Fails.Length.
+        /// This constructor always sets Fails to an empty array; the copy constructor can leave it
+        /// null, and Add and GetDefaultStatus read Fails.Length.
         /// </summary>
         public ReturnArray()
         {
