@@ -622,9 +622,9 @@ namespace SearchAdsSync
 
 				Dictionary<string, string> dictionary = DownloadFile(fileDownloadObject);
 				// Local rows are deleted only after the download has finished. A failed or
-				// cancelled download then returns an empty dictionary but still reaches this
-				// point, so delLocalData can clear the account even when nothing is imported.
-				if (item.delLocalData)
+				// cancelled download returns an empty dictionary, and the delete is then
+				// skipped so the existing rows stay when nothing can be imported.
+				if (item.delLocalData && dictionary.Count > 0)
 				{
 					DownloadProgressReporter.ReportProgress(DownProgressType.deleteAccountData, DownState.progress, callback, new object[0]);
 					DBIndex index = Base.getIndex(accountId);
