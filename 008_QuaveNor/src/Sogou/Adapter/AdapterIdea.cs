@@ -120,7 +120,7 @@ namespace QuaveNor.Sogou.Adapter
                     description1 = values[i].Description1,
                     mobileVisitUrl = values[i].MobileDestinationUrl,
                     mobileShowUrl = values[i].MobileDisplayUrl,
-                    pause = values[i].Pause == null ? null : values[i].Pause.ToString(),
+                    pause = values[i].Pause == null ? null : (values[i].Pause.Value ? "true" : "false"),
                     description2 = values[i].Description2,
                     visitUrl = values[i].PcDestinationUrl,
                     showUrl = values[i].PcDisplayUrl,
