@@ -89,10 +89,10 @@ namespace QuaveNor.Sogou
             Dictionary<int, PlanSchedule> daySchedule = new Dictionary<int, PlanSchedule>();
             if (!string.IsNullOrEmpty(strSchedule))
             {
-                // After the array separator is blanked out, the cell is split on commas, and each
-                // piece must then give exactly day, begin hour and end hour; other shapes are
+                // The cell is split on the array separator, and each piece, split on commas, must
+                // then give exactly day, begin hour and end hour; other shapes are
                 // skipped.
-                var arrsSchedule = strSchedule.Replace(DictionaryName.Value_Split_Arr, DictionaryName.Value_Split_Empty).Split(new char[] { ',', }, StringSplitOptions.RemoveEmptyEntries);
+                var arrsSchedule = strSchedule.Split(new string[] { DictionaryName.Value_Split_Arr }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (var item in arrsSchedule)
                 {
                     var arrsSchedule2 = item.Replace(DictionaryName.Value_No_Check, DictionaryName.Value_Split_Empty).Split(new char[] { ',', });
