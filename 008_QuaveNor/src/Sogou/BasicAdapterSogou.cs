@@ -94,7 +94,7 @@ namespace QuaveNor.Sogou
 
         /// <summary>
         /// Null stays null and an empty array stays empty. Otherwise all seven days, Week 1 to 7,
-        /// are built, and only the hours covered by an item are set to 1.
+        /// are built, every hour is set to 1, and the hours covered by an item are set to 0.
         /// </summary>
         protected static QuaveNor.Model.PlanSchedule[] ToSchedule(scheduleItem[] datas)
         {
@@ -128,6 +128,10 @@ namespace QuaveNor.Sogou
                 {
                     Week = i + 1,
                 };
+                for (int j = 0; j < schedules[i].Hour.Length; j++)
+                {
+                    schedules[i].Hour[j] = 1;
+                }
                 List<scheduleItem> items;
                 if (days.TryGetValue(i + 1, out items))
                 {
@@ -137,7 +141,7 @@ namespace QuaveNor.Sogou
                         // exclusive.
                         for (int j = item.startHour; j < item.endHour; j++)
                         {
-                            schedules[i].Hour[j] = 1;
+                            schedules[i].Hour[j] = 0;
                         }
                     }
                 }
