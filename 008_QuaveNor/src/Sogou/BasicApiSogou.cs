@@ -317,7 +317,10 @@ namespace QuaveNor.Sogou
                 count++;
                 if (count > 3)
                     return null;
-                Result<T2> apiResult = funcApi.Invoke(Convert(auth));
+                AuthHeader accessToken = Convert(auth);
+                if (accessToken == null)
+                    return new QuaveNor.ReturnArray<T1>() { Status = EStatus.AuthFail };
+                Result<T2> apiResult = funcApi.Invoke(accessToken);
                 jdDkReturn = ApiResultArrayFilter<T2, T1>(apiResult);
                 switch (jdDkReturn.Status)
                 {
@@ -347,7 +350,10 @@ namespace QuaveNor.Sogou
                 count++;
                 if (count > 3)
                     return null;
-                Result<T2> apiResult = funcApi.Invoke(Convert(auth));
+                AuthHeader accessToken = Convert(auth);
+                if (accessToken == null)
+                    return new QuaveNor.ReturnArray<T1>() { Status = EStatus.AuthFail };
+                Result<T2> apiResult = funcApi.Invoke(accessToken);
                 jdDkReturn = ApiResultArrayFilter<T2, T1>(apiResult);
                 switch (jdDkReturn.Status)
                 {
