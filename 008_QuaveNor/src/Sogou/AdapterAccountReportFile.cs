@@ -4,7 +4,7 @@ namespace QuaveNor.Sogou
 {
     /// <summary>
     /// One row of the Sogou account report file (Report.Account), written from that caller in the form
-    /// of the Velsalix adapter: the date, account id and name come from their columns; Plat and Device
+    /// of the Velsalix adapter: the date, account id, name and cost come from their columns; Plat and Device
     /// are not columns and are set by the caller, as are AccountId and AccountName when it knows them.
     /// </summary>
     public class AdapterAccountReportFile : BasicAdapterFileSogou<AccountReportIndex>, global::QuaveNor.Interface.ISDKModel<AccountReport>
@@ -39,6 +39,7 @@ namespace QuaveNor.Sogou
                 Date = ToDateTime(Index.Date),
                 AccountId = AccountId,
                 AccountName = AccountName,
+                Cost = ToDouble(Index.Cost),
             };
         }
     }

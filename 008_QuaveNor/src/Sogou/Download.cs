@@ -797,6 +797,9 @@ namespace QuaveNor.Sogou
                             case "点击":
                                 index.Click = i;
                                 break;
+                            case "消费":
+                                index.Cost = i;
+                                break;
                         }
                         #endregion
                     },
