@@ -68,14 +68,14 @@ namespace QuaveNor.Tencent
         public Return<AccountTenInfo> Edit(Auth auth, AccountTenEdit editinfo)
         {
             // The budget is sent in cents. The cast truncates toward zero, so 12.349 becomes 1234.
-            // The product may also land just below a whole number, and the cast then drops that
-            // cent.
+            // The budget is converted to decimal first, so the product lands on whole cents exactly
+            // and no cent is dropped.
             Return<AccountTenInfo> result = Result(auth, (head) =>
             {
                 return Service.Advertiser_update(head, new AccountService.AccountAdvertiser_update
                 {
                     account_id = editinfo.AccountId,
-                    daily_budget = (long)(editinfo.Budget * 100)
+                    daily_budget = (long)((decimal)editinfo.Budget * 100)
                 });
             }, (data) =>
             {
