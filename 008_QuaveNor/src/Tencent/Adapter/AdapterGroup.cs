@@ -428,7 +428,7 @@ namespace QuaveNor.Tencent.Adapter
             value.first_day_begin_time  = item.FirstDayBeginTime;
             value.end_date  = item.EndDate.ToString();
             value.billing_event  = item.BillingEvent.ToString();
-            value.bid_amount  = (long?)item.MaxPrice;
+            value.bid_amount  = (long?)(item.MaxPrice * 100);
             value.optimization_goal  = item.OptimizationGoal.ToString();
             value.time_series  = item.TimeSeries.ToString();
             value.automatic_site_enabled  = item.AutoAcquisitionEnabled;
@@ -462,7 +462,7 @@ namespace QuaveNor.Tencent.Adapter
             // Yuan becomes fen with the same truncation as the daily budget: 3.456 becomes 345.6,
             // then 345 fen. A null bid stays null.
             value.deep_conversion_behavior_bid = (long?)(item.DeepConversionBehaviorBid * 100);
-            value.deep_conversion_worth_rate = item.DeepConversionWorthRate * 100;
+            value.deep_conversion_worth_rate = item.DeepConversionWorthRate;
             value.bid_mode  = item.BidMode.ToString();
             value.bid_adjustment  = GetBidAdjustment(item.BidAdjustment);
             value.auto_acquisition_enabled  = item.AutoAcquisitionEnabled;
@@ -496,7 +496,7 @@ namespace QuaveNor.Tencent.Adapter
             value.begin_date = item.BeginDate.ToString();
             value.first_day_begin_time  = item.FirstDayBeginTime;
             value.end_date = item.EndDate.ToString();
-            value.bid_amount = (long?)item.MaxPrice;
+            value.bid_amount = (long?)(item.MaxPrice * 100);
             value.conversion_id = item.ConversionId;
             value.optimization_goal = item.OptimizationGoal.ToString();
             value.time_series = item.TimeSeries.ToString();
@@ -526,7 +526,7 @@ namespace QuaveNor.Tencent.Adapter
             value.poi_list = item.PoiList;
             // Yuan to fen with truncation, the same rule as for the create request.
             value.deep_conversion_behavior_bid = (long?)(item.DeepConversionBehaviorBid * 100);
-            value.deep_conversion_worth_rate = item.DeepConversionWorthRate * 100;
+            value.deep_conversion_worth_rate = item.DeepConversionWorthRate;
             value.bid_mode = item.BidMode.ToString();
             value.bid_adjustment = GetBidAdjustment(item.BidAdjustment);
             // A null AutoAcquisitionEnabled throws InvalidOperationException on this cast.
