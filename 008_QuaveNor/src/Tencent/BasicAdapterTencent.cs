@@ -763,7 +763,7 @@ namespace QuaveNor.Tencent
         }
 
         /// <summary>
-        /// Reads back the catalog id and product mode from the API object.
+        /// Reads back the catalog id, product mode and product source from the API object.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected DynamicAdSpecType ToDynamicAdSpecType(Dynamic_Ad_SpecType data)
@@ -772,7 +772,8 @@ namespace QuaveNor.Tencent
             return new DynamicAdSpecType
             {
                 ProductCatalogId = data.product_catalog_id,
-                ProductMode = data.product_mode
+                ProductMode = data.product_mode,
+                ProductSource = data.product_source
             };
         }
 
