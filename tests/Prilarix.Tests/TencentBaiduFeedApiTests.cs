@@ -193,5 +193,113 @@ namespace Prilarix.Tests
                 listener?.Stop();
             }
         }
+
+        [Fact]
+        public void Tencent_DynamicCreativesGet_SendsAWholeJsonQuery_AndReadsTextMiniProgramIds()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"list\":[{\"dynamic_creative_id\":71," +
+                    "\"dynamic_creative_elements\":{\"title\":\"t\",\"mini_program_id\":\"gh_1a2b\",\"mini_program_path\":\"pages/index\"}}]}}", out var seen, out listener);
+
+                var result = new QuaveNor.Tencent.Api.AdcreativesService().dynamic_creatives_get(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.AdcreativesService.dynamicCreativesRequest { account_id = 9, page = 1 });
+
+                string url = Uri.UnescapeDataString(seen.Result.url);
+                var query = Newtonsoft.Json.Linq.JObject.Parse(url.Substring(url.IndexOf("&{") + 1));
+                Assert.Equal(9, (int)query["account_id"]);
+                Assert.Equal(QuaveNor.Tencent.ResultStatus.Success, result.status);
+                Assert.Equal("gh_1a2b", result.data.list[0].dynamic_creative_elements.mini_program_id);
+                Assert.Equal("pages/index", result.data.list[0].dynamic_creative_elements.mini_program_path);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
+        public void Tencent_AdcreativeTemplatesGet_ReadsAnEnumPropertyObject()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"list\":[{\"adcreative_template_id\":311,\"adcreative_elements\":[" +
+                    "{\"name\":\"button_text\",\"enum_property\":{\"default\":\"BUY\",\"enumeration\":[{\"value\":\"BUY\"}]}}]}]}}", out var seen, out listener);
+
+                var result = new QuaveNor.Tencent.Api.AdcreativesService().Adcreatives_Template_get(new QuaveNor.Tencent.AuthHeader(9, "tok-1"), 9);
+
+                Assert.Equal(QuaveNor.Tencent.ResultStatus.Success, result.status);
+                var element = result.data.list[0].adcreative_elements[0];
+                Assert.Equal("button_text", element.name);
+                Assert.Equal("{\"default\":\"BUY\",\"enumeration\":[{\"value\":\"BUY\"}]}", element.enum_property);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
+        public void Tencent_CampaignsGet_KeepsAFilterValueWithAnAmpersand_AndSendsTheDeletedFlagInLowercase()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"list\":[]}}", out var seen, out listener);
+
+                new QuaveNor.Tencent.Api.CampaignsService().Campaigns_get(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.CampaignsService.CampaignTypeGetInfoRequest
+                    {
+                        accountId = 9,
+                        is_deleted = false,
+                        filtering = new System.Collections.Generic.List<QuaveNor.Tencent.Api.Filtering>
+                        {
+                            new QuaveNor.Tencent.Api.Filtering { field = "campaign_name", @operator = "CONTAINS", values = new System.Collections.Generic.List<string> { "spring & summer" } }
+                        }
+                    });
+
+                string url = seen.Result.url;
+                Assert.Contains("&is_deleted=false&", url);
+                string filtering = url.Substring(url.IndexOf("&filtering=") + "&filtering=".Length).Split('&')[0];
+                Assert.Equal("spring & summer", (string)Newtonsoft.Json.Linq.JArray.Parse(Uri.UnescapeDataString(filtering))[0]["values"][0]);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
+
+        [Fact]
+        public void Tencent_DynamicCreativesUpdate_SendsTheCommentSwitchAsAllow_AndLeavesAnUnsetSwitchOut()
+        {
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            HttpListener listener = null;
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = Serve(body => "{\"code\":0,\"data\":{\"dynamic_creative_id\":71}}", out var seen, out listener);
+
+                var result = new QuaveNor.Tencent.Api.AdcreativesService().dynamic_creatives_Uptate(new QuaveNor.Tencent.AuthHeader(9, "tok-1"),
+                    new QuaveNor.Tencent.Api.AdcreativesService.dynamicCreativesUpdate { account_id = 9, dynamic_creative_id = 71, feeds_video_comment_switch = true });
+
+                var req = seen.Result;
+                Assert.Equal("POST", req.method);
+                Assert.Contains("\"feeds_video_comment_switch\":\"ALLOW\"", req.body);
+                Assert.DoesNotContain("union_market_switch", req.body);
+                Assert.Equal(QuaveNor.Tencent.ResultStatus.Success, result.status);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                listener?.Stop();
+            }
+        }
     }
 }
