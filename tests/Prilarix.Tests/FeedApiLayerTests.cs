@@ -97,6 +97,22 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Toutiao_DataSourceRead_ReadsTheDefaultAudienceWithItsLongIdAndTokenSource()
+        {
+            QuaveNor.Toutiao.Config.ApiHost = Serve(s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"data_list\":[{\"name\":\"ds\",\"data_source_id\":\"ds-abc\","
+                + "\"default_audience\":{\"advertiser_id\":42,\"custom_audience_id\":3000000001,\"name\":\"aud\",\"data_source_id\":\"ds-abc\"}}]}}", out var seen) + "/open_api/";
+
+            var r = new QuaveNor.Toutiao.Api.DmpService().data_source_read(new QuaveNor.Toutiao.AuthHeader(42, "tok"),
+                new QuaveNor.Toutiao.Api.DmpService.DmpDataSourceReadReq { advertiser_id = 42, data_source_id_list = new List<string> { "ds-abc" } });
+
+            Assert.Equal("GET", seen.Result.Method);
+            Assert.Equal(QuaveNor.Toutiao.ResultStatus.Success, r.status);
+            var audience = r.data.data_list[0].default_audience;
+            Assert.Equal(3000000001L, audience.custom_audience_id);
+            Assert.Equal("ds-abc", audience.data_source_id);
+        }
+
+        [Fact]
         public void Kuaishou_GetVideo_PostsTheIdsWithTheTokenHeader_AndReadsTheVideos()
         {
             QuaveNor.Kuaishou.Config.ApiHost = Serve(s => "{\"code\":0,\"message\":\"OK\",\"data\":[{\"photo_id\":\"p1\",\"width\":720,\"status\":1}]}", out var seen);

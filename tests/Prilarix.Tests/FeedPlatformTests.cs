@@ -41,6 +41,21 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Toutiao_AdQueryByName_SendsTheWholeFilter()
+        {
+            using (var server = new StandIn(req => AdReply))
+            {
+                Config.ApiHost = server.Url;
+                new AdService().get(new AuthHeader(42, "tok"), new AdService.AdGetReq { advertiser_id = 42, filtering = new AdService.AdGetFilterItem { ad_name = "Spring & Summer" } });
+
+                // The name's "&" stays inside the filtering value instead of starting a parameter.
+                var query = server.Requests[0].PathAndQuery;
+                var filtering = query.Substring(query.IndexOf("&filtering=") + "&filtering=".Length).Split('&')[0];
+                Assert.Equal("{\"ad_name\":\"Spring & Summer\"}", Uri.UnescapeDataString(filtering));
+            }
+        }
+
+        [Fact]
         public void Toutiao_RefusedToken_IsRenewedOnceThroughTheHostAndTheCallResent()
         {
             var asked = new List<string>();
