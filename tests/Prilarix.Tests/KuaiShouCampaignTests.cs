@@ -78,5 +78,28 @@ namespace Prilarix.Tests
                 Assert.False(on.Datas[0].Pause.Value);
             }
         }
+
+        [Fact]
+        public void DeletePlans_RemovesLocallyOnlyThePlansThePlatformDeleted()
+        {
+            var removed = new System.Collections.Generic.List<long[]>();
+            DataRoutedEventHandler<long> onDelete = (a, ids) => { removed.Add(ids); return ids.Length; };
+            Plan.DeleteEvent += onDelete;
+            try
+            {
+                // PlanControl.DeletePlan: Plan.EditPutStatus(删除) on the chosen plans; the platform deletes 5 but not 6.
+                using (var server = new StandIn(req => "{\"code\":0,\"data\":{\"campaign_ids\":[5]}}"))
+                    WithToken(server, () => Plan.EditPutStatus(42L, new long[] { 5, 6 }, EPutStatus.删除));
+                // It deletes none: no plan is removed (an empty list would remove them all).
+                using (var server = new StandIn(req => "{\"code\":0,\"data\":{\"campaign_ids\":[]}}"))
+                    WithToken(server, () => Plan.EditPutStatus(42L, new long[] { 7 }, EPutStatus.删除));
+
+                Assert.Equal(new long[] { 5 }, Assert.Single(removed));
+            }
+            finally
+            {
+                Plan.DeleteEvent -= onDelete;
+            }
+        }
     }
 }

@@ -141,6 +141,40 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void DeleteGroupsAndIdeas_RemoveLocallyOnlyWhatThePlatformDeleted()
+        {
+            var groups = new List<long[]>();
+            var ideas = new List<long[]>();
+            DataRoutedEventHandler<long> onGroups = (a, ids) => { groups.Add(ids); return ids.Length; };
+            DataRoutedEventHandler<long> onIdeas = (a, ids) => { ideas.Add(ids); return ids.Length; };
+            KS.Group.DeleteEvent += onGroups;
+            KS.Idea.DeleteIdeaEvent += onIdeas;
+            try
+            {
+                // GroupControl's delete (Remove) and IdeaControl's (Delete) on 5 and 6; the platform deletes only 5.
+                using (var server = new StandIn(req => "{\"code\":0,\"data\":{\"unit_ids\":[5],\"creative_ids\":[5]}}"))
+                {
+                    WithToken(server, () => KS.Group.EditPutStatus(42L, new long[] { 5, 6 }, KS.EPutStatus.Remove));
+                    WithToken(server, () => KS.Idea.EditPutStatus(42L, new long[] { 5, 6 }, KS.EPutStatus.Delete));
+                }
+                // An answer without ids removes nothing (an empty list would remove them all).
+                using (var server = new StandIn(req => "{\"code\":0,\"data\":{}}"))
+                {
+                    WithToken(server, () => KS.Group.EditPutStatus(42L, new long[] { 7 }, KS.EPutStatus.Remove));
+                    WithToken(server, () => KS.Idea.EditPutStatus(42L, new long[] { 7 }, KS.EPutStatus.Delete));
+                }
+
+                Assert.Equal(new long[] { 5 }, Assert.Single(groups));
+                Assert.Equal(new long[] { 5 }, Assert.Single(ideas));
+            }
+            finally
+            {
+                KS.Group.DeleteEvent -= onGroups;
+                KS.Idea.DeleteIdeaEvent -= onIdeas;
+            }
+        }
+
+        [Fact]
         public void TaskList_ADownloadJoinsTheList_AndTheSameAccountCannotBeQueuedTwice()
         {
             var heard = new List<QuaveNor.Ellanix.V4.HistoryTask.HistoryTaskItem>();
