@@ -60,5 +60,30 @@ namespace Prilarix.Tests
             Assert.Same(index, insert.BoundIndex);
             Assert.Equal(new Column[] { report.Device, report.PlanId, report.Click, report.CPC }, insert.Columns.Select(c => c.Column).ToArray());
         }
+
+        [Fact]
+        public void DetailLists_TakeTheStringIdsTheirCallersPass_AndListNothingForAnEmptyAccount()
+        {
+            // Toutiao's Material.VideoList (by md5), HuiChuan's video list and Kuaishou's Image (by image token)
+            // pass string ids boxed as objects; the account's store is a file of the test's own, still empty.
+            var setting = Config.DefaultSetting;
+            string dbFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dm-detail-" + System.Guid.NewGuid().ToString("N") + ".db");
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
+            try
+            {
+                var methods = new QuaveNor.DataMethods();
+                var tt = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.TouTiao, UserId = 9150, GroupId = 3, AccountId = 773 };
+                var hc = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.HuiChuan, UserId = 9150, GroupId = 3, AccountId = 774 };
+                var ks = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.KuaiShou, UserId = 9150, GroupId = 3, AccountId = 775 };
+                Assert.Empty(methods.VideoTtMd5_DetailListArrayEvent(tt, QuaveNor.Toutiao.BrilaViaKeyType.Md5, "0cc175b9c0f1b6a831c399e269772661"));
+                Assert.Empty(methods.VideoMd5_DetailListArrayEvent(hc, "0cc175b9c0f1b6a831c399e269772661"));
+                Assert.Empty(methods.ImageKsMd5_DetailListArrayEvent(ks, false, "token-1"));
+            }
+            finally
+            {
+                Config.DefaultSetting = setting;
+                try { System.IO.File.Delete(dbFile); } catch (System.IO.IOException) { }
+            }
+        }
     }
 }
