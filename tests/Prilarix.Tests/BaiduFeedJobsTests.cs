@@ -92,6 +92,24 @@ namespace Prilarix.Tests
             Assert.Equal(6101, result.Datas[0].id);
         }
 
+        // Delete with a partial failure (IdeaControl's delete → 008 QuaveNor.Baidu.Feed.Idea.Delete → deleteCreativeFeed):
+        // only the creative the platform confirmed leaves the local store.
+        [Fact]
+        public void Delete_IdeaDelete_OnPartialFailure_RemovesOnlyTheConfirmedIdeaLocally()
+        {
+            long[] removed = null;
+            Serve("{\"header\":{\"desc\":\"part_error\",\"failures\":[{\"code\":4003,\"message\":\"in use\",\"position\":\"1\"}]},\"body\":{\"data\":[{\"creativeFeedId\":8101}]}}",
+                () =>
+                {
+                    var slot = QuaveNor.DataManager.Methods.IdeaInfo_DeleteArrayEvent;
+                    QuaveNor.DataManager.Methods.IdeaInfo_DeleteArrayEvent = (a, d) => { removed = d.IdeaIds; return d.IdeaIds.Length; };
+                    try { QuaveNor.Baidu.Feed.Idea.Delete(8, 8101, 8102); }
+                    finally { QuaveNor.DataManager.Methods.IdeaInfo_DeleteArrayEvent = slot; }
+                });
+
+            Assert.Equal(new long[] { 8101 }, removed);
+        }
+
         // Images (ImageControl's delete → 008 QuaveNor.Baidu.Feed.Image.Delete → ImageService deleteImage).
         [Fact]
         public void Images_ImageDelete_SendsTheImageIds_AndReadsTheDeletedImage()

@@ -170,6 +170,38 @@ namespace Prilarix.Tests
             }
         }
 
+        // The Sogou report step's file fetch (Helpers.HttpHelper.DownloadHttpFile → 008 FileDownloader) into a
+        // path that already holds an older, longer file: only the fetched bytes stay.
+        [Fact]
+        public void Sogou_ReportFileFetch_OverALongerOldFile_KeepsOnlyTheFetchedBytes()
+        {
+            var listener = Listen(out string prefix);
+            var server = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                var answer = Encoding.UTF8.GetBytes("new rows");
+                ctx.Response.ContentLength64 = answer.Length;
+                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                ctx.Response.Close();
+            });
+            string path = Path.Combine(Path.GetTempPath(), "sogou-fetch-" + Guid.NewGuid().ToString("N") + ".zip");
+            try
+            {
+                File.WriteAllText(path, "the rows of an older and longer report");
+
+                var state = QuaveNor.Sogou.Helpers.HttpHelper.DownloadHttpFile(new Prilarix.Common.Progress("fetch"), prefix + "files/r-78.zip", path, QuaveNor.Sogou.Helpers.EHttpMethod.GET);
+
+                Assert.True(server.Wait(5000));
+                Assert.Equal(Prilarix.Common.ProgressState.Success, state);
+                Assert.Equal("new rows", File.ReadAllText(path));
+            }
+            finally
+            {
+                listener.Stop();
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void BaiduFeed_DownloadAccountReport_FetchesAndUnpacksTheReport_AndSavesItsRows()
         {
