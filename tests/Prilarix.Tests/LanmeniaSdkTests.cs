@@ -29,6 +29,17 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void UnlimitedBudget_SentAsTheMarkerText_ReadsBackUnlimited()
+        {
+            // A plan saved with no budget limit (-1) goes out as the platform's unlimited marker.
+            var sent = AdapterPlan.GetPlanType(new[] { new QuaveNor.Model.PlanHcEdit { PlanId = 12, Budget = -1 } })[0];
+
+            var plan = new AdapterPlan(new CampaignService.CampaignType { id = 12, budget = sent.budget }).ToModel();
+
+            Assert.Equal(-1.0, plan.Budget);
+        }
+
+        [Fact]
         public void TargetingPackageAnswer_BecomesTheFeedTargetingPackage_WithItsRules()
         {
             var answer = new MaterialService.TargetingPackageType
