@@ -127,6 +127,33 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void TargetList_TokenExpiredAnswer_IsAnAuthFailure_ThatAsksToRenewTheToken()
+        {
+            var asked = new List<long>();
+            var host = QuaveNor.Kuaishou.Config.ApiHost;
+            using (var server = new StandIn(req => "{\"code\":402004,\"message\":\"token expired\"}"))
+            using (V4Start.Run())
+            {
+                try
+                {
+                    QuaveNor.Kuaishou.Config.ApiHost = server.Url.TrimEnd('/');
+                    V4Start.SignIn(QuaveNor.EPlatform.KuaiShou, 42L, "tok");
+                    // The account handler is asked to renew the token; here it cannot.
+                    Auth.ResetAuthKuaishou = (a, code) => { asked.Add(code); return QuaveNor.EAuthStatus.Error; };
+
+                    var r = QuaveNor.Kuaishou.Target.List(42L, 1);
+
+                    Assert.Equal(EStatus.AuthFail, r.Status);
+                    Assert.Equal(new[] { 402004L }, asked);
+                }
+                finally
+                {
+                    QuaveNor.Kuaishou.Config.ApiHost = host;
+                }
+            }
+        }
+
+        [Fact]
         public void HostingProject_PostsTheProject_AndReadsItsNewId()
         {
             using (var server = new StandIn(req => "{\"code\":0,\"data\":{\"project_id\":77}}"))
