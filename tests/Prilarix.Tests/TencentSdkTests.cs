@@ -81,5 +81,52 @@ namespace Prilarix.Tests
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void AccountEdit_SendsTheBudgetInWholeFen()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var bodies = new List<string>();
+            var server = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) bodies.Add(r.ReadToEnd());
+                var bytes = Encoding.UTF8.GetBytes("{\"code\":0,\"data\":{\"account_id\":77}}");
+                ctx.Response.ContentLength64 = bytes.Length;
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+            });
+            string host = QuaveNor.Tencent.Config.ApiHost;
+            var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            string dbFile = Path.Combine(Path.GetTempPath(), "ten-money-" + Guid.NewGuid().ToString("N") + ".db");
+            var start = V4Start.Run();
+            try
+            {
+                QuaveNor.Tencent.Config.ApiHost = "http://127.0.0.1:" + port;
+                V4Start.SignIn(QuaveNor.EPlatform.Tencent, 77L, "tok-4");
+                Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+                var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Tencent, AccountId = 77 };
+
+                // 19.99 * 100 is 1998.9999999999998 as a double.
+                var result = new QuaveNor.Tencent.Account().Edit(auth, new QuaveNor.Model.AccountTenEdit { AccountId = 77, Budget = 19.99 });
+
+                Assert.True(server.Wait(10000));
+                Assert.Contains("\"daily_budget\":1999", bodies[0]);
+                Assert.Equal(QuaveNor.EStatus.Success, result.Status);
+            }
+            finally
+            {
+                QuaveNor.Tencent.Config.ApiHost = host;
+                Prilarix.Data.V3.Config.DefaultSetting = setting;
+                start.Dispose();
+                listener.Stop();
+            }
+        }
     }
 }
