@@ -159,6 +159,8 @@ namespace Prilarix.Tests
                 Assert.Equal(new DateTime(2026, 12, 1), row.Date);
                 Assert.Equal((int)QuaveNor.EPlatform.Sogou, row.Plat);
                 Assert.Equal(2, row.Device);
+                // The 消费 column is the row's cost.
+                Assert.Equal(1.5, row.Cost);
             }
             finally
             {
