@@ -1416,7 +1416,7 @@ namespace QuaveNor.Toutiao
                 Isdel = data.isdel,
                 CalculateSubType = data.calculate_sub_type,
                 CalculateType = data.calculate_type,
-                DataSourceId = long.TryParse(data.data_source_id, out var dataSourceId) ? dataSourceId : 0,
+                DataSourceId = MyConvert.ToLong(data.data_source_id),
                 Tag = data.tag,
                 ThirdPartyInfo = data.third_party_info,
                 DeliveryStatus = data.delivery_status.Parse<EDeliveryStatus>()
