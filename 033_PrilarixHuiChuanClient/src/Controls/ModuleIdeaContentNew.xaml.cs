@@ -378,6 +378,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                         panel_HalfTitle.Visibility = Visibility.Collapsed;
                     }
                     break;
+                case EIdeaStyle.GDT_FEEDS_DRESS_STYLE_CONCERN: //场景建议 & 转化目标原生图文
+                    panel_Description.Visibility = Visibility.Visible;
+                    break;
                 case EIdeaStyle.GDT_FEEDS_DRESS_STYLE_ATLAS: //场景建议 & 转化目标图集
                     panel_Source.Visibility = Visibility.Visible;
                     panel_Description.Visibility = Visibility.Hidden;
@@ -763,7 +766,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                             Image2Name = item.image2Name,
                             Image3 = item.Image3,
                             Image3Name = item.image3Name,
-                            VideoUri = item.VideoUri
+                            VideoUri = item.VideoUri,
+                            VideoId = item.videoId
                         });
                     }
                     if (mValues.Count == 0) return this.Result.Fail("请添加 素材");
@@ -962,11 +966,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     else
                     {
+                        Index = 0;
                         for (int i = 0; i < images.Count; i++)
                         {
                             if (images[i].ImageName == item.Image1Name)
                             {
                                 Index++;
+                                break;
                             }
                             else
                             {
@@ -1016,11 +1022,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     else
                     {
+                        Index = 0;
                         for (int i = 0; i < videos.Count; i++)
                         {
                             if (videos[i].Image == item.Image1)
                             {
                                 Index++;
+                                break;
                             }
                             else
                             {
