@@ -128,8 +128,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // level.
                 if (MyConvert.ToInt(item.Tag, 0) == 2)
                 {
-                    // Parent may be null when parentId is null, and then this Equals call throws.
-                    if (data.Find(p => p.Parent.Equals(item.Key)) == null)
+                    // Parent may be null when parentId is null, so such nodes are skipped here.
+                    if (data.Find(p => p.Parent != null && p.Parent.Equals(item.Key)) == null)
                     {
                         // Same rule as in GetOtherAccRegion: the leaf keeps the real key and is
                         // tagged 3, and the original node takes the "-1000" prefix.
