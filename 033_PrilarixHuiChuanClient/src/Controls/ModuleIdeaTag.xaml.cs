@@ -40,7 +40,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     //去除空值换行
                     var textList = text.Split(' ').ToList();
                     textList.RemoveAll(x => string.IsNullOrEmpty(x.Trim()));
-                    var pasteText = string.Join("\r", textList);
+                    var pasteText = string.Join(Environment.NewLine, textList);
                     //添加到
                     JwTextBox_label.AppendText(pasteText);
                     e.CancelCommand();
