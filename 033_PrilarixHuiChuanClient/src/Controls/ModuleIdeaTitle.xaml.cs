@@ -186,9 +186,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 return Result.Fail("创意标题不能为空");
             }
 
-            // The check here counts the whole title including any tag, unlike the live counter, so
-            // a title under the displayed count can still fail.
-            if (Encoding.Default.GetByteCount(title) > JwLabelCount_NameCount.Total)
+            // The check here excludes the "<name>" tag, like the live counter.
+            var countText = JwTextBox_Title.Text.Trim();
+            var countName = getWordPackageName(countText);
+            if (!string.IsNullOrEmpty(countName)) countText = countText.Replace($"<{countName}>", "");
+            if (Encoding.Default.GetByteCount(countText.ReplaceSpecialChar()) > JwLabelCount_NameCount.Total)
             {
                 return Result.Fail("创意标题不能超过" + JwLabelCount_NameCount.Total + "字符");
             }
