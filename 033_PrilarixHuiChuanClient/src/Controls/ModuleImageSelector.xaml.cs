@@ -143,13 +143,25 @@ namespace Prilarix.HuiChuan.Client.Controls
 						// The name filter is a LIKE pattern, so "abc" becomes "%abc%". An empty
 						// search starts from an empty WhereBuilder.
 						command.WhereBuilder = ((!string.IsNullOrEmpty(_SearchImageTitle4)) ? (Prilarix.Data.V3.HuiChuan.MaterialUploadImage.Name * ("%" + _SearchImageTitle4 + "%")) : new WhereBuilder());
-						// Each allowed width and height pair is ORed onto the where clause, one
-						// pair at a time.
-						foreach (QuaveNor.Thumbnail.Size size2 in _allowedSizes)
+						// Each allowed width and height pair is ORed into a size clause, one
+						// pair at a time, and that clause is ANDed onto the where clause.
+						WhereBuilder sizeWhere = null;
+						foreach (QuaveNor.Thumbnail.Size size2 in _allowedSizes ?? new List<QuaveNor.Thumbnail.Size>())
 						{
 							WhereBuilder whereBuilder = Prilarix.Data.V3.HuiChuan.MaterialUploadImage.Width == size2.Width;
 							whereBuilder.And(Prilarix.Data.V3.HuiChuan.MaterialUploadImage.Height == size2.Height);
-							command.WhereBuilder.Or(whereBuilder);
+							if (sizeWhere == null)
+							{
+								sizeWhere = whereBuilder;
+							}
+							else
+							{
+								sizeWhere.Or(whereBuilder);
+							}
+						}
+						if (sizeWhere != null)
+						{
+							command.WhereBuilder.And(sizeWhere);
 						}
 						var dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(item));
 						foreach (DataReaderItem item2 in dataReader.Read())
@@ -276,8 +288,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 						GC.Collect();
 						List<ImageSelectorItem> itemsSource = new List<ImageSelectorItem>();
 						// The recent file holds one image path per line, appended by GetValue.
-						// Lines are read in file order.
-						foreach (string item in File.ReadLines(_recentRecordPath))
+						// Lines are read newest first.
+						foreach (string item in File.ReadLines(_recentRecordPath).Reverse())
 						{
 							if (task_queue_state.TaskCancel)
 							{
@@ -415,7 +427,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 		}
 
 		/// <summary>
-		/// A null accountIds or sizes keeps the previous value. accountIds is still dereferenced
+		/// A null accountIds or sizes keeps the previous value. The stored account ids are used
 		/// below to select the accounts in the combo box.
 		/// </summary>
 		public void SetAccounts(List<long> accountIds, List<QuaveNor.Thumbnail.Size> sizes = null)
@@ -432,7 +444,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 				}
 				selectAccount.SetDataSource(from v in AccountUtil.GetAccountIdAndName()
 				                            select new JwComboBoxItem(v));
-				selectAccount.SetSelectedByKey(accountIds.Select((long v) => v.ToString()).ToArray());
+				selectAccount.SetSelectedByKey((_accountIds ?? new List<long>()).Select((long v) => v.ToString()).ToArray());
 				// Loading the account selection reloads every tab, not just the visible one.
 				LoadVideoCovers();
 				_accountImageQueue?.ResetTask();
