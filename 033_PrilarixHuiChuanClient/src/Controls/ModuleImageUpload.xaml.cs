@@ -320,6 +320,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // uploading.
                 foreach (var item in items)
                 {
+                    if (item.IsAddButton)
+                    {
+                        continue;
+                    }
                     InvokeHelper.Invoke(() =>
                     {
                         item.Status = 1;
