@@ -135,9 +135,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                 //已有URL
                 if (MyConvert.ToInt(a.Key) == 0)
                 {
-                    Panel_TargetUrls.Visibility = Visibility.Visible;
+                    bool muilty = _source.Count > 1 && JwGroupBox_ChangeType.GetSelectedKey<int>() != 0;
+                    Panel_TargetUrls.Visibility = muilty ? Visibility.Collapsed : Visibility.Visible;
                     JwSelectBox_SitePages.Visibility = Visibility.Collapsed;
-                    JwTextBoxRich.Visibility = Visibility.Collapsed;
+                    JwTextBoxRich.Visibility = muilty ? Visibility.Visible : Visibility.Collapsed;
                     // For a single item the overwrite/per-line choice is hidden, so only the five
                     // boxes are used.
                     JwGroupBox_ChangeType.Visibility = _source.Count == 1 ? Visibility.Collapsed : Visibility.Visible;
