@@ -64,7 +64,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 if (string.IsNullOrEmpty(this.JwTextBox_DeleteList.Text.Trim()) && !_Model.DeleteType.Contains(-1))
                     return this.Result.Fail("请输入词义或勾选删除类型！");
                 // The delete words are comma separated; blank entries and repeats are dropped.
-                foreach (var item in this.JwTextBox_DeleteList.Text.Split(','))
+                foreach (var item in this.JwTextBox_DeleteList.Text.Split(',').Select(s => s.Trim()))
                 {
                     if (!string.IsNullOrEmpty(item.Trim()) && !_Model.DeleteWords.Contains(item))
                         _Model.DeleteWords.Add(item);

@@ -94,8 +94,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     return this.Result.Fail("需要选择要删除的对象");
                 }
                 // The delete list is comma separated. Blank pieces are skipped and repeats are
-                // added once, and each piece is stored as typed.
-                foreach (var item in this.JwTextBox_DeleteList.Text.Split(','))
+                // added once, and each piece is stored without surrounding spaces.
+                foreach (var item in this.JwTextBox_DeleteList.Text.Split(',').Select(s => s.Trim()))
                 {
                     if (!string.IsNullOrEmpty(item.Trim()) && !_NegativeWords.DeleteWords.Contains(item))
                     {
