@@ -173,11 +173,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             //所有组
             
             List<long> groups = new List<long>();
-            // Every field that has a source adds its target material id, so a group with several
-            // such fields appears more than once and gets one GroupEdit per entry.
+            // Every field that has a source adds its target material id once, so a group with
+            // several such fields still gets a single GroupEdit.
             foreach (var f in fields)
             {
-                groups.Add(f.TargetValue.MaterialId);
+                if (!groups.Contains(f.TargetValue.MaterialId))
+                    groups.Add(f.TargetValue.MaterialId);
             }
             
 
