@@ -144,7 +144,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // 获取应用宝信息
             var value = (a.TargetValue.Value as Objective[])[0];
             // This path keeps only AppKey. Every other Objective field of the row is replaced by
-            // an empty Objective, and the match status is left unchanged.
+            // an empty Objective, and the row is marked as a success on confirm.
             var appData = new ModuleName();
             appData.SetValue(value.AppKey.ToString());
             if (ShellWindow.PopupShowDialog(CopyConfirm, appData, Window.GetWindow(this)))
@@ -155,6 +155,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 objInfo.AppKey = appData.GetValue().Data.ToLong();
                 listInfo.Add(objInfo);
                 a.TargetValue.Value = listInfo.ToArray();
+                a.MatchStatus = ENewCopyMatchStatus.Success;
+                a.MatchStatusToolTip = ResHelper.GetString("Success");
             }
             EnableSubmit();
             return a.TargetValue;
@@ -323,7 +325,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         {
                             // Bulk apply only replaces rows that already point at an existing
                             // page. Rows holding free URLs keep their value.
-                            if (col != null && (col.TargetValue.Value as ModuleSitePageItem).Id > 0)
+                            if (col != null && (col.TargetValue.Value as ModuleSitePageItem)?.Id > 0)
                             {
                                 col.TargetValue.Value = pageItem;
                                 col.MatchStatus = ENewCopyMatchStatus.Success;
@@ -355,7 +357,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         // This is the mirror of the existing-page branch: only URL-only rows
                         // receive the typed URL.
-                        if (col != null && (col.TargetValue.Value as ModuleSitePageItem).Id <= 0)
+                        if (col != null && (col.TargetValue.Value as ModuleSitePageItem)?.Id <= 0)
                         {
                             col.TargetValue.Value = pageItem;
                         }
