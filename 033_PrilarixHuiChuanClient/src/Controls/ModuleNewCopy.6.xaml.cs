@@ -55,9 +55,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // Read before the row is changed. A null (indeterminate) check state counts as
                     // unchecked, because only an exact true applies the choice to other rows.
                     bool? isAllSet = targetPackage.JwCheckBox_AllSet.IsChecked;
-                    // This is the same Targeting instance that is already on the row, so it is
-                    // changed in place, not copied.
-                    Targeting newValue = a.TargetValue.Value as Targeting;
+                    // This is a copy of the Targeting instance that is already on the row, so the
+                    // row's old instance is not changed.
+                    Targeting newValue = JsonConvert.DeserializeObject<Targeting>(JsonConvert.SerializeObject(source));
 
                     // Only the package id and name change. Every other targeting setting from the
                     // source is kept.
@@ -69,8 +69,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     if (isAllSet == true)
                     {
                         // With apply-to-all, every TargetingPackage row is given this one
-                        // Targeting instance. A later in-place edit through any of those rows
-                        // shows up in all of them.
+                        // Targeting instance. A later edit through any of those rows gives only
+                        // that row a new instance.
                         List<NewCopyDataItem> tem = GetFieldItems(ENewCopyField.TargetingPackage);
                         foreach (NewCopyDataItem item in tem)
                         {
@@ -343,8 +343,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 if (ShellWindow.PopupShowDialog("细分行业", updateControl, Window.GetWindow(this)))
                 {
-                    // The edited row is marked as matched here, but its value is assigned only
-                    // inside the apply-to-all loop below.
+                    // The edited row is marked as matched and given its value here. Other rows are
+                    // changed only inside the apply-to-all loop below.
+                    dataItem.TargetValue.Value = newTagItem;
+                    m_industryLibs[dataItem.TargetValue.MaterialId] = newTagItem;
                     dataItem.MatchStatus = ENewCopyMatchStatus.Success;
                     dataItem.MatchStatusToolTip = "";
                     bool? isAllSet = updateControl.JwCheckBox_AllSet.IsChecked;
@@ -436,11 +438,11 @@ namespace Prilarix.HuiChuan.Client.Controls
         private INewCopyValue CommonSourceEdit(NewCopyDataItem a)
         {
             ModuleName update_control = new ModuleName();
-            // The source must be 1 to 20 characters long. A null current value would throw on
-            // ToString before the dialog opens.
+            // The source must be 1 to 20 characters long. A null current value is passed through
+            // as null.
             update_control.SetTipName("请输入广告来源", 20, false, true, "");
             update_control.MinLength(1);
-            update_control.SetValue(a.TargetValue.Value.ToString());
+            update_control.SetValue(a.TargetValue.Value?.ToString());
             if (ShellWindow.PopupShowDialog("广告来源", update_control, Window.GetWindow(this)))
             {
                 string newValue = update_control.GetValue().Data;
