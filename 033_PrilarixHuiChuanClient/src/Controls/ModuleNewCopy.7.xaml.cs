@@ -51,12 +51,15 @@ namespace Prilarix.HuiChuan.Client.Controls
                     var result = CopyAccountGroup(group); //发布分组
                     if (result.State == ResultMarkType.Success)
                     {
-                        publishSuccessCount++;
+                        System.Threading.Interlocked.Increment(ref publishSuccessCount);
                     }
                     else
                     {
                         // Only results that did not succeed are kept here.
-                        results.Add(result);
+                        lock (results)
+                        {
+                            results.Add(result);
+                        }
                     }
 
                     publishCount++;
