@@ -1084,7 +1084,7 @@ public partial class ModuleNewCopy : UserControlPopup, IResultFilter<HashSet<New
                                 // When the first label equals this fixed marker, the label is
                                 // dropped from the tag. The description is still built from the
                                 // original label array.
-                                if (_lab != null && _lab[0].Equals(StringHelper.First(0x7f5a)))
+                                if (_lab != null && _lab.Length > 0 && _lab[0].Equals(StringHelper.First(0x7f5a)))
                                 {
                                     _label = null;
 
@@ -1202,7 +1202,7 @@ public partial class ModuleNewCopy : UserControlPopup, IResultFilter<HashSet<New
                                 {
                                     var _res = QuaveNor.Feed.Lanmenia.Idea.List(_fromId, new long[]{_q}, EIdType.Idea);
                                     _logoId = 0;
-                                    if (_res != null && _res.Datas != null)
+                                    if (_res != null && _res.Datas != null && _res.Datas.Any())
                                     {
                                         _logoId = _res.Datas[0].LogoId;
                                     }
