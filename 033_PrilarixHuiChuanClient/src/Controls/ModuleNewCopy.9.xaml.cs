@@ -35,7 +35,15 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         private async void UserControlPopup_Loaded(object sender, RoutedEventArgs e)
         {
-            await LoadDataAsync();
+            try
+            {
+                await LoadDataAsync();
+            }
+            catch (Exception ex)
+            {
+                IndexLog.Error(GetType(), "读取账户结构出错", ex);
+                MConsole.Info("读取账户结构失败：" + ex.Message, EInfoType.Warn);
+            }
         }
 
         /// <summary>
@@ -492,9 +500,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                             }
                             catch (Exception ex)
                             {
-                                // If the group call throws, groupId stays 0 and processing goes on
-                                // to the plans.
+                                // If the group call throws, the group is marked failed and its
+                                // plans are skipped.
                                 IndexLog.Error(GetType(), "复制计划出错", ex);
+                                results.Add(new Result<ModuleAccountCopyItem>().Fail(ex.Message));
+                                item.PublishStatus = ENewCopyPublishStatus.Fail;
+                                item.PublishStatusToolTip = ex.Message;
+                                return;
                             }
                         }
 
@@ -740,8 +752,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                     catch (Exception ex)
                     {
                         // An exception here ends only the current group's work. It is logged and
-                        // not added to results, so the caller can still see an empty list.
+                        // added to results as a failure.
                         IndexLog.Error(GetType(), "开始创建结构", ex);
+                        results.Add(new Result<ModuleAccountCopyItem>().Fail(ex.Message));
                     }
                 }));
 
