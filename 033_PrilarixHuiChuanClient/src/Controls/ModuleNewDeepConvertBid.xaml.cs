@@ -84,9 +84,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 var value = item.Key;
                 lastBidType = MyConvert.ToInt(value, 0);
-                // The ROI row shows only for bid type key "8". Any other key hides it, but the ROI
-                // text it held is kept.
-                Grid_ROIBid.Visibility = value == "8" ? Visibility.Visible : Visibility.Collapsed;
+                // The ROI row shows only for bid type key "3", the ROI strategy. Any other key
+                // hides it, but the ROI text it held is kept.
+                Grid_ROIBid.Visibility = value == "3" ? Visibility.Visible : Visibility.Collapsed;
             };
 
             ModuleConvert_Default.JwGroupBox_EditType.SelectionChanged += (sender, e) =>
@@ -191,9 +191,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 else
                 {
                     bid = MyConvert.ToDouble(JwTextBox_OptBid.Text, 0d);
-                    // Target 2 needs at least 2. Every other target, and null, needs at least
+                    // Target 1 needs at least 2. Every other target, and null, needs at least
                     // 0.20.
-                    if (optTarget == 2)
+                    if (optTarget == 1)
                     {
                         if (bid < 2)
                         {
@@ -216,7 +216,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (optTarget != 3)
                 {
                     bid = MyConvert.ToDouble(JwTextBox_OptBid.Text, 0d);
-                    if (optTarget == 2)
+                    if (optTarget == 1)
                     {
                         if (bid < 2)
                         {
