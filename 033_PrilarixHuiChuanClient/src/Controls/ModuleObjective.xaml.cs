@@ -709,7 +709,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             ConvertTypes = _ConvertToPlanType(convert.PassedConvertTypes),
                             ConvertName = convert.Name,
                             TrackMethod = (int)convert.TrackMode,
-                            RecommendList = _ConvertToPlanRecommend(resRecommend.Find(recommend => recommend.ConvertChainId == convert.ConvertChainId))
+                            RecommendList = resRecommend?.Find(recommend => recommend.ConvertChainId == convert.ConvertChainId) is RecommendConvertTypeInfo matched ? _ConvertToPlanRecommend(matched) : new PlanRecommendType[0]
                         };
                         {
                             // Conversions with no passed convert types are never listed. The
@@ -1138,9 +1138,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // Kept so that ModuleAndroidIOSApp_ObjectSet_GetAppIdOrPackageName can put back
                 // the same convert value after it rebinds the control.
                 _objConvert = link;
-                // Passes AppName as the package-name argument. In API app mode, SetAppPackageName
-                // receives the app name.
-                ModuleAndroidIOSApp_ObjectSet_GetAppIdOrPackageName(objective.AppKey, objective.AppName);
+                // Passes PackageName as the package-name argument. In API app mode, SetAppPackageName
+                // receives the package name.
+                ModuleAndroidIOSApp_ObjectSet_GetAppIdOrPackageName(objective.AppKey, objective.PackageName);
                 this.JwGroupBox_TrackParameters.SetBinaryText(data.TrackArgs == null ? "" : data.TrackArgs);
 
                 // Sets the switch again from the raw nullable value, which replaces the "== true"
