@@ -270,11 +270,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                     JwGroupBox_Regions.SetSelectedByKey(2);
                 }
             }
-            // Only the resident-population type is pushed back; for any other value the people
-            // group keeps its current selection.
-            if (data.RegionPeople != null && data.RegionPeople == QuaveNor.Feed.Lanmenia.ERegionPeople.常驻人口)
+            // A set population type is pushed back by its enum value, matching GetValue's cast;
+            // when it is null the people group keeps its current selection.
+            if (data.RegionPeople != null)
             {
-                JwGroupBox_RegionPeople.SetSelectedByKey(1);
+                JwGroupBox_RegionPeople.SetSelectedByKey((int)data.RegionPeople.Value);
             }
 
             // Both boxes are refilled even when only one type was restored, so the other box shows
