@@ -352,6 +352,12 @@ namespace Prilarix.HuiChuan.Client.Controls
 				{
 					return this.Result.Fail(validResult.Message);
 				}
+
+				//每个账户都需选择电话
+				if (_Datas.Keys.Any(k => !this.Source.ContainsKey(k)))
+				{
+					return this.Result.Fail("请为每个账户选择电话");
+				}
 				
 				// Total is the sum of plan ids over all accounts and groups. For example, account
 				// A with groups {1: [10, 11]} and account B with {2: [20]} gives _maxCount = 3.
