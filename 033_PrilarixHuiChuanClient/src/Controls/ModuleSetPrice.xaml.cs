@@ -73,6 +73,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 JwGroupBox_ConvertDeliverySecond.Visibility = Visibility.Collapsed;
                 JwGroupBox_ConvertDeliveryFirst.IsEnabled = true;
                 JwGroupBox_ConvertDeliverySecond.IsEnabled = true;
+                JwGroupBox_ConvertBidFirst.Tag = null;
+                JwGroupBox_ConvertBidSecond.Tag = null;
 
                 // If the tag is not a PlanRecommendType, the panel stays in the reset state with
                 // every chain row hidden.
