@@ -70,8 +70,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             var right = MyJwUnionBox.GetSelectedItems(2);
 
             long unionId = 0;
-            // Like accountId, unionId keeps only the last selected item's key, and the same
-            // unionId is passed to SelectTarget for every item in the loop below.
+            // Like accountId, unionId keeps only the last selected item's key; SelectTarget in
+            // the loop below is given each item's own key.
             foreach (var item in right)
             {
                 unionId = MyConvert.ToLong((item as KeyValueItem)?.Key);
@@ -90,9 +90,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                     data.PlanName = item.Value;
 
                     // FirstOrDefault keeps only the first matching row, so one Targeting is built
-                    // per selected item. With no matching row dt is the default, and the indexing
-                    // below would then fail.
-                    var dt = BPlan.SelectTarget(accountId, unionId, PlanTargeting.TargetMd5, MaterialTargeting.TargetMd5, MaterialTargeting.Age, MaterialTargeting.AllRegion, MaterialTargeting.App,
+                    // per selected item. With no matching row dt is the default, and the item is
+                    // skipped.
+                    var dt = BPlan.SelectTarget(accountId, MyConvert.ToLong((item as KeyValueItem)?.Key), PlanTargeting.TargetMd5, MaterialTargeting.TargetMd5, MaterialTargeting.Age, MaterialTargeting.AllRegion, MaterialTargeting.App,
                         MaterialTargeting.Appcategory,
                         MaterialTargeting.AutoExpand, MaterialTargeting.ConvertFilter,
                         MaterialTargeting.Gender,                         MaterialTargeting.IntelliTargeting,                        
@@ -104,6 +104,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                         MaterialTargetingPackage.PackageId, HcDb.PlanList.PlanName,
                         MaterialTargetingPackage.Name, MaterialTargetingPackage.TargetMd5, PlanTargeting.PackageId,
                         MaterialTargeting.AudienceTargeting).Read().FirstOrDefault();
+                    if (dt.Header == null)
+                        continue;
                     data.Age = dt[MaterialTargeting.Age].ToString();
                     // Enum fields are read as strings, converted with MyConvert.ToInt and cast, so
                     // any integer is accepted even if the enum does not name it.
@@ -167,8 +169,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     var targetpackageId = item.TargetpackageId;
 
                     // SelectTargets may return several rows for one package; each row is written
-                    // into the same data object and added to list.
-                    var dt = BPlan.SelectTargets(accountId, targetpackageId, MaterialTargeting.TargetMd5,
+                    // into its own data object and added to list.
+                    var dt = BPlan.SelectTargets(item.AccountId, targetpackageId, MaterialTargeting.TargetMd5,
                         MaterialTargeting.Age, MaterialTargeting.AllRegion, MaterialTargeting.App,
                         MaterialTargeting.Appcategory,
                         MaterialTargeting.AutoExpand, MaterialTargeting.ConvertFilter, MaterialTargeting.Gender,                         MaterialTargeting.IntelliTargeting, 
@@ -179,6 +181,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         , MaterialTargeting.AudienceTargeting).Read();
                     foreach (var dataItem in dt)
                     {
+                        data = new Targeting { Name = item.Name, Count = item.coverageSize };
                         data.Age = dataItem[MaterialTargeting.Age].ToString();
                         data.AllRegion = (ERegionType)MyConvert.ToInt((String)dataItem[MaterialTargeting.AllRegion]);
                         data.Region = ((String)(dataItem[MaterialTargeting.Region])).Deserialize<int[]>();
@@ -209,7 +212,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         //达人
                         if (data.Audiences != null)
                         {
-                            var XiaoluAudiences = GetXiaoluAudience(accountId, data.Audiences.Select(f => f.Audience.Value).ToArray());
+                            var XiaoluAudiences = GetXiaoluAudience(item.AccountId, data.Audiences.Select(f => f.Audience.Value).ToArray());
                             foreach (var item1 in data.Audiences)
                             {
                                 if (XiaoluAudiences.TryGetValue(item1.Audience.Value, out var audNames))
