@@ -113,12 +113,13 @@ namespace Prilarix.HuiChuan.Client.Controls
 
     /// <summary>
     /// This runs on the task queue's worker, and when the account selection changes it also runs on
-    /// the UI thread. The collection is cleared before anything is posted to the UI, and results
-    /// appear only once every selected account has been queried.
+    /// the UI thread. The collection is refilled on the UI thread, and results appear only once
+    /// every selected account has been queried.
     /// </summary>
     void LoadResourceVideos(TaskQueueState a)
     {
-      _videoSelectorResource.Clear();
+      var loaded = new List<VideoSelectorItem>();
+      var selectedKeys = this.Dispatcher.Invoke(() => new List<Int64>(selectAccount.GetSelectedKeys<Int64>()));
 
       InvokeHelper.Invoke(
           () => { StackPanel_DataEmpty.Visibility = Visibility.Collapsed; },
@@ -126,7 +127,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
       // An account whose request fails or returns no data is skipped, so one failing account still
       // leaves the others' videos listed.
-      foreach (var key in selectAccount.GetSelectedKeys<Int64>())
+      foreach (var key in selectedKeys)
       {
         ReturnArray<VideoFileInfo> respons = Material.VideoList(key);
         if (respons.Status != EStatus.Success || respons.Datas == null)
@@ -146,21 +147,24 @@ namespace Prilarix.HuiChuan.Client.Controls
             Image = videoFileInfo.ThumbnailImagePath,
           };
           if (IsSelectItem(vs))
-            _videoSelectorResource.Add(vs);
+            loaded.Add(vs);
         }
       }
 
       InvokeHelper.Invoke(
           () =>
           {
+            _videoSelectorResource.Clear();
+            foreach (var loadedItem in loaded)
+              _videoSelectorResource.Add(loadedItem);
             ListView_VideoList.ItemsSource = _videoSelectorResource;
             StackPanel_DataEmpty.Visibility = (_videoSelectorResource.Count == 0) ? Visibility.Visible : Visibility.Collapsed;
+
+            // 如果搜索条件不为空，执行搜索
+            if (!string.IsNullOrEmpty(_keyword))
+              search_Resouce_TextChanged(null, null);
           },
           null, true, DispatcherPriority.Normal);
-
-      // 如果搜索条件不为空，执行搜索
-      if (!string.IsNullOrEmpty(_keyword))
-        search_Resouce_TextChanged(null, null);
     }
 
     /// <summary>
@@ -383,7 +387,7 @@ namespace Prilarix.HuiChuan.Client.Controls
       selectAccount.ItemsSource = items;
       // The queue is reset after the combo box is filled, so loading starts with the final
       // selection.
-      taskQueue3?.ResetTask();
+      taskQueue1?.ResetTask();
 
     }
     #endregion
@@ -821,8 +825,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             if (!isSize)
               return this.Result.Fail("请选择" + this._sizes[0].Width.ToString() + "X" + this._sizes[0].Height.ToString() + "的视频");
-            items.Add(item);
           }
+          items.Add(item);
         }
 
         if (items.Count == 0)
