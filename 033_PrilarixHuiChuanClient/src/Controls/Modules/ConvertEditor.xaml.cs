@@ -85,6 +85,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 // InvokeHelper.
                 ThreadHelper.NewThread(() =>
                 {
+                  try
+                  {
                     long accountId = MyConvert.ToLong(a.Key, 0);
                     List<AdConvertInfo> Result = new List<AdConvertInfo>();
                     var TrackMethod_ItemsText = a.Value;
@@ -220,6 +222,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     {
                         Loading.Visibility = Visibility.Collapsed;
                     });
+                  }
+                  catch (Exception ex)
+                  {
+                    logger.Error("切换账户的事件", ex);
+                    InvokeHelper.Invoke(() => Loading.Visibility = Visibility.Collapsed);
+                  }
                 });
             }
 			catch (Exception ex)
@@ -639,7 +647,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             if (ConvertChainTypes.Length == 1 && ConvertChainTypes[0].RoiDeliveryType != null && ConvertChainTypes[0].RoiTarget != null && !ConvertChainTypes[0].RoiTarget.Equals("0"))
             {
                 string attachBinderData1 = ((EConvertName)ConvertChainTypes[0].ConvertType).GetAttachBinderData();
-                targetconvert += ConvertChainTypes[0].ConvertType.ToString() + string.Format("+{0}{1}率+{0}远期ROI+", attachBinderData1, ConvertChainTypes[0].ConvertType);
+                targetconvert += string.Format("{0}:{1}+{0}:远期ROI", ConvertChainTypes[0].ConvertType, attachBinderData1);
                 JwCombox_TargetConvert.SetSelectedByKey(targetconvert);
             }
             else
