@@ -52,7 +52,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             var values = new List<EditorValue>();
             // Every Content must be a UserControlPopup; any other object leaves popup null and the
             // ResultFilter call throws.
-            foreach (EditorItem item in this.ListBox_Default.ItemsSource)
+            foreach (EditorItem item in this.ListBox_Default.ItemsSource ?? new EditorItem[0])
             {
                 var popup = item.Content as UserControlPopup;
                 // An account with several editors yields several values with the same accId, one
