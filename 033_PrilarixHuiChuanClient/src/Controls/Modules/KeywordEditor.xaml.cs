@@ -64,11 +64,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
         public void SetValue(SDK.Feed.Lanmenia.Model.KeywordEdit data)
         {
             TextBox_Word.Text = data.Keyword;
-            // A keyword that parses as a JSON list of strings is shown joined by commas; plain
+            // A keyword that parses as a JSON list of strings is shown one entry per line; plain
             // text stays as set above.
             if (Prilarix.Common.MyJson.Deserialize<List<string>>(data.Keyword) != null)
             {
-                TextBox_Word.Text = string.Join(",", Prilarix.Common.MyJson.Deserialize<List<string>>(data.Keyword).ToArray());
+                TextBox_Word.Text = string.Join(Environment.NewLine, Prilarix.Common.MyJson.Deserialize<List<string>>(data.Keyword).ToArray());
             }
             TextBox_Price.Text = data.Price?.ToString();
             // A stored price of 0 is read back as "use the group's bid", which reverses what
