@@ -338,12 +338,24 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                     {
                         if (!titles.Contains(row))
                         {
-                            titles.Add(row);
+                            int index = titles.IndexOf(column.Title);
+                            if (index >= 0)
+                            {
+                                titles[index] = row;
+                            }
+                            else
+                            {
+                                titles.Add(row);
+                            }
                         }
                         return value;
                     }
 
                 }
+            }
+            if (!titles.Contains(column.Title) && !(BatchColumnSource.ImportCompatibleTable.ContainsKey(column.Column) && BatchColumnSource.ImportCompatibleTable[column.Column].Intersect(titles).Any()))
+            {
+                titles.Add(column.Title);
             }
             return value;
         }
