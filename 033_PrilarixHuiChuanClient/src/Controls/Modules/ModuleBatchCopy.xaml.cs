@@ -962,10 +962,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             foreach (var datarow in editGroup.Read())
             {
                 var planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
-                // This query adds no join to IdeaList even though the condition names
-                // IdeaList.PlanId. What it returns depends on how the query builder handles a
-                // column from a table that is not joined.
+                // The query joins IdeaList so that the condition on IdeaList.PlanId applies.
                 var serch = SEMSeniorHunterEditor.Select(SEMSeniorHunterEditor.IdeaId);
+                serch.InnerJoin(IdeaList, new ColumnPair[]
+                {
+                    new ColumnPair(IdeaList.IdeaId, SEMSeniorHunterEditor.IdeaId)
+                });
                 serch.WhereBuilder = IdeaList.PlanId == (long)planid;
 
                 if (serch.ExecuteScalar(sKey) == null)
@@ -996,8 +998,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             foreach (var datarow in editGroup.Read())
             {
                 var planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
-                // The query has the same shape as above, with no join to IdeaList.
+                // The query has the same shape as above.
                 var serch = SEMTagAbstractEditor.Select(SEMTagAbstractEditor.IdeaId);
+                serch.InnerJoin(IdeaList, new ColumnPair[]
+                {
+                    new ColumnPair(IdeaList.IdeaId, SEMTagAbstractEditor.IdeaId)
+                });
                 
                 serch.WhereBuilder = IdeaList.PlanId == (long)planid;
 
@@ -1029,8 +1035,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             foreach (var datarow in editGroup.Read())
             {
                 var planid = (long)datarow[HuiChuan.PlanEditor.PlanId];
-                // The query has the same shape as above, with no join to IdeaList.
+                // The query has the same shape as above.
                 var serch = SEMSeniorSubChainEditor.Select(SEMSeniorSubChainEditor.IdeaId);
+                serch.InnerJoin(IdeaList, new ColumnPair[]
+                {
+                    new ColumnPair(IdeaList.IdeaId, SEMSeniorSubChainEditor.IdeaId)
+                });
                 
                 serch.WhereBuilder = IdeaList.PlanId == (long)planid;
 
