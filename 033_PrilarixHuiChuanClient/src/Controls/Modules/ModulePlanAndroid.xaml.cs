@@ -46,14 +46,17 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             JwComboBox_App.ItemsSource = GetAppType();
             JwComboBox_AppPackage.ItemsSource = GetAppPackageType();
 
-            // Fields are copied once from mm; later edits to mm do not refresh these boxes.
-            this.JwTextBox_AppName.Text = mm.AppName;
-            this.JwTextBox_AppVersion.Text = mm.VersionName;
-            this.JwTextBox_AppDeveloper.Text = mm.Developer;
-            this.JwTextBox_AppPermission.Text = mm.Permission;
-            this.JwTextBox_Appprivacy.Text = mm.Privacy;
-            this.JwTextBox_AppUpdateTime.Text = mm.UpdateTime;
-            this.JwButtonSwitch_IsTargetUrl.IsChecked = mm.IsTargetUrl;
+            // Fields are copied once from the passed data (or mm); later edits do not refresh these boxes.
+            var m = data as ModuleObjectEditor ?? mm;
+            if (m == null)
+                return;
+            this.JwTextBox_AppName.Text = m.AppName;
+            this.JwTextBox_AppVersion.Text = m.VersionName;
+            this.JwTextBox_AppDeveloper.Text = m.Developer;
+            this.JwTextBox_AppPermission.Text = m.Permission;
+            this.JwTextBox_Appprivacy.Text = m.Privacy;
+            this.JwTextBox_AppUpdateTime.Text = m.UpdateTime;
+            this.JwButtonSwitch_IsTargetUrl.IsChecked = m.IsTargetUrl;
         }
     }
 }
