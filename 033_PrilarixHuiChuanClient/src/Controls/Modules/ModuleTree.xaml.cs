@@ -187,9 +187,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
                 var queryCommand = GroupEditor.Select(cols_group);
                 queryCommand.InnerJoin(HuiChuan.GroupList, new[] { new ColumnPair(GroupEditor.GroupId, HuiChuan.GroupList.GroupId) });
                 // In Plan mode this is an empty WhereBuilder, never null, so the .And calls below
-                // have something to extend. In Group or Account mode it can be null, and only the
-                // 百度自营商城通专 branch checks for null before adding to it.
-                queryCommand.WhereBuilder = GetMaterialAndTypeAndKey(aItem.MaterialId);
+                // have something to extend. In Group or Account mode a null result is replaced by
+                // an empty WhereBuilder for the same reason.
+                queryCommand.WhereBuilder = GetMaterialAndTypeAndKey(aItem.MaterialId) ?? new WhereBuilder();
                 if (_materiayType == ELocalMateriayType.百度自营商城通专 && _objectiveType != 0)
                 {
                     if (queryCommand.WhereBuilder == null)
