@@ -361,7 +361,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor
                     }
 
                     int d = RegionManager.ToCode(EPlatform.omgs_huichuan, r.Code);
-                    ls.Add(r.Code);
+                    ls.Add(d);
                     //匹配值  如果没有比配到值无加入 返回错误
                     successStringLs = ls.ConvertAll(s => s.ToString());
                     if (selectedAll.Count > 0)
@@ -445,7 +445,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor
                     }
 
                     int d = RegionManager.ToCode(EPlatform.omgs_huichuan, r.Code);
-                    ls.Add(r.Code);
+                    ls.Add(d);
                     // Holds every code recognised so far; removing them again on each pass only
                     // deselects, so repeats do no harm.
                     successStringLs = ls.ConvertAll(s => s.ToString());
@@ -684,7 +684,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules.PlanEditor
                                 // Later plans with empty lists are skipped rather than emptying
                                 // the result. For example {1,2,3} and {2,3,4} give {2,3}, and a
                                 // following {} leaves {2,3}.
-                                if (model.same_regions.Count() != 0)
+                                if (model.same_regions != null && model.same_regions.Count() != 0)
                                 {
                                     _AllModel.same_regions = _AllModel.same_regions.Intersect(model.same_regions).ToList().ToArray();
                                 }
