@@ -313,7 +313,7 @@ namespace Prilarix.TouTiao.Client.Controls
         public void Edit()
         {
             // Whatever the callback returns replaces the target, and with no callback the target
-            // becomes null, which then breaks ToString.
+            // becomes null.
             TargetValue = EditCallback?.Invoke(this);
         }
 
@@ -386,8 +386,8 @@ namespace Prilarix.TouTiao.Client.Controls
         public override string ToString()
         {
             // For example, field 2 with source material 100 and target material 200 gives
-            // "2_100_200". This throws if either value is null.
-            return $"{(int)Filed}_{SourceValue.MaterialId}_{TargetValue.MaterialId}";
+            // "2_100_200". A null value leaves its id part empty.
+            return $"{(int)Filed}_{SourceValue?.MaterialId}_{TargetValue?.MaterialId}";
         }
 
         public NewCopyDataItem Copy()

@@ -110,7 +110,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public Func<NewCopyDataItem, INewCopyValue> EditCallback { private get; set; }
         public void Edit()
         {
-            // With no callback set, the target becomes null and ToString will then throw.
+            // With no callback set, the target becomes null.
             TargetValue = EditCallback?.Invoke(this);
         }
 
@@ -157,8 +157,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            // Throws if either value is null.
-            return $"{(int)_Field}-{SourceValue.MaterialId}-{TargetValue.MaterialId}";
+            // A null value leaves its id part empty.
+            return $"{(int)_Field}-{SourceValue?.MaterialId}-{TargetValue?.MaterialId}";
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NewCopyDataItem Copy()

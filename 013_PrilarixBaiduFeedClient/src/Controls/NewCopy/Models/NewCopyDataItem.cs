@@ -359,8 +359,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Edit()
         {
-            // With no edit callback this sets TargetValue to null, and a later ToString would then
-            // throw.
+            // With no edit callback this sets TargetValue to null.
             TargetValue = this.EditCallback?.Invoke(this);
         }
 
@@ -405,9 +404,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            // Both SourceValue and TargetValue must be non-null here; example key "3,101,205" is
-            // field code 3, source id 101, target id 205.
-            return string.Format("{0},{1},{2}", (int)this.Filed, this.SourceValue.MaterialId, this.TargetValue.MaterialId);
+            // Example key "3,101,205" is field code 3, source id 101, target id 205; a null value
+            // leaves its id part empty.
+            return string.Format("{0},{1},{2}", (int)this.Filed, this.SourceValue?.MaterialId, this.TargetValue?.MaterialId);
         }
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
