@@ -95,6 +95,10 @@ namespace Prilarix.HuiChuan.Client.Controls
         public override object GetValueView()
         {
             var app = (Value as QuaveNor.Feed.Lanmenia.Model.Objective[]);
+            if (app == null || app.Length == 0)
+            {
+                return Value?.ToString();
+            }
             // Uses the app name when a developer is set, and otherwise the app key.
             if (app[0].Developer != null)
             {
