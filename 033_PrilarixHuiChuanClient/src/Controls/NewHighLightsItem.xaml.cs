@@ -87,6 +87,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         public NewHighLightsItem(long accid)
         {
             InitializeComponent();
+            Accid = accid;
             Init(accid, true);
 
 
@@ -240,6 +241,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         // With isImage, the value written for each account is looked up by its
                         // account id in the imageSource dictionary. When no key matches, aValue
                         // stays as passed in.
+                        object itemValue = aValue;
                         if (isImage)
                         {
                             var urlAccid = item.accId;
@@ -247,7 +249,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             {
                                 if (urlAccid == MyConvert.ToLong(keys.Key))
                                 {
-                                    aValue = keys.Value;
+                                    itemValue = keys.Value;
                                     break;
                                 }
                             }
@@ -255,7 +257,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                         // Returns the number of items edited for this account. A null delegate or
                         // null result adds 0.
-                        int? count = this.amEditMethod?.Invoke(item.accId, item.keys, aColumn, aValue, _Progress); //编辑的主要方法
+                        int? count = this.amEditMethod?.Invoke(item.accId, item.keys, aColumn, itemValue, _Progress); //编辑的主要方法
 
                         lock (_lock)
                             _Count += count == null ? 0 : count.Value;
