@@ -521,6 +521,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // null OptTarget or Type throws here.
             eOptTarget = data[0].keys[0].OptTarget.Value;
             eObjType = data[0].keys[0].Type.Value;
+            eDeliveryMode = data[0].keys[0].DeliveryMode ?? eDeliveryMode;
             try
             {
                 // A delivery mode other than these two leaves the group box selection unchanged.
