@@ -214,7 +214,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     Delivery = item.Delivery,
                     EnableAnxt = item.enableAnxt,
                     Index = 0,
-                    Objectives = new Objective[1] { item.Objectives[0] },
+                    Objectives = item.Objectives.ToArray(),
                     OptTarget = item.OptTarget,
                     Paused = item.Paused,
                     Schedule = item.Schedule,
