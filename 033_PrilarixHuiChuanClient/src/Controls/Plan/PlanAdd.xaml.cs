@@ -558,20 +558,19 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                 int index = 0;
                 List<SelectedIndex<PlanEdit>> selectedIndices = new List<SelectedIndex<PlanEdit>>();
                 SelectedIndex<PlanEdit> sedinx = default(SelectedIndex<PlanEdit>);
+                var i = 0;
                 // value.Data maps account id to a dictionary keyed by group id; one draft is built
                 // per group, and drafts are gathered per account.
                 foreach (KeyValuePair<long, Dictionary<long, List<long>>> itemr in value.Data)
                 {
                     long id = itemr.Key;
+                    planEdits = new List<PlanEdit>();
                     foreach (KeyValuePair<long, List<long>> item in itemr.Value)
                     {
                         long groupId = item.Key;
                         var planNameTxt = JwTextBox_Name.Text; 
-                        // i is reset to 0 for every group and raised only after the draft is
-                        // built, so every non-app draft takes Objectives[0], the same as app
-                        // drafts. When there are several direct links or site pages, only the
-                        // first reaches a draft.
-                        var i = 0; 
+                        // i counts drafts over all groups and accounts, so non-app drafts take the
+                        // direct links or site pages in turn. App drafts take Objectives[0].
                         bool isMobileApp = _objectiveType == EObjectiveType.Ios || _objectiveType == EObjectiveType.Android;
 
                         PlanEdit edit = new PlanEdit()
@@ -584,7 +583,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                             ChargeType = planEdit_OptimizeTarget.ChargeType,  
                             Delivery = planEdit_OptimizeTarget.Delivery,  
                             EnableAnxt = planEdit_OptimizeTarget.enableAnxt,
-                            Objectives = isMobileApp ? new Objective[] { planEdit_OptimizeTarget.Objectives[0] } : new Objective[] { planEdit_OptimizeTarget.Objectives[i] },  
+                            Objectives = isMobileApp ? new Objective[] { planEdit_OptimizeTarget.Objectives[0] } : new Objective[] { planEdit_OptimizeTarget.Objectives[i % planEdit_OptimizeTarget.Objectives.Count()] },  
                             Index = index++,   
                             OptTarget = planEdit_OptimizeTarget.OptTarget, 
                             Paused = planEdit_OptimizeTarget.Paused,  
@@ -601,10 +600,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                         i++;
                         planEdits.Add(edit);
                     }
-                    // planEdits is created once before the loop and never cleared, so each
-                    // account's entry holds the drafts of every account handled so far as well as
-                    // its own. Index keeps counting across accounts, so indices are unique over
-                    // the whole result.
+                    // planEdits is renewed for each account, so each account's entry holds only
+                    // its own drafts. Index keeps counting across accounts, so indices are unique
+                    // over the whole result.
                     sedinx = new SelectedIndex<PlanEdit>(8, id, planEdits);
                     selectedIndices.Add(sedinx);
                 }
