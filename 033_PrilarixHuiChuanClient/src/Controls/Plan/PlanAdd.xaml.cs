@@ -293,9 +293,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                 var model = BAccount.GetAccount(item.Aid);
                 if (!_accountDeliveryModes.ContainsKey(item.Aid))
                 {
-                    // Only the first account row is read. When Read returns null, FirstOrDefault()
-                    // is null and the indexer throws.
-                    var deliveryMode = model.Read()?.FirstOrDefault()[Prilarix.Data.V3.HuiChuan.Account.DeliveryMode];
+                    // Only the first account row is read. When Read returns no rows, a null mode
+                    // is stored.
+                    var deliveryMode = model.Read()?.Select(row => (Prilarix.Data.V3.DataReaderValue?)row[Prilarix.Data.V3.HuiChuan.Account.DeliveryMode]).FirstOrDefault();
                     _accountDeliveryModes.Add(item.Aid, deliveryMode.HasValue ? (string)deliveryMode.Value : null);
                 }
             }

@@ -306,9 +306,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                 // Duplicate account ids keep the first entry.
                 if (_accountDic.ContainsKey(xx.Aid) == false)
                 {
-                    // If the account read returns no rows, FirstOrDefault gives null and the
-                    // indexer throws; only the first row's mode is kept.
-                    var deliveryMode = accItem.Read()?.FirstOrDefault()[Prilarix.Data.V3.HuiChuan.Account.DeliveryMode];
+                    // If the account read returns no rows, a null mode is stored; only the first
+                    // row's mode is kept.
+                    var deliveryMode = accItem.Read()?.Select(row => (DataReaderValue?)row[Prilarix.Data.V3.HuiChuan.Account.DeliveryMode]).FirstOrDefault();
                     _accountDic.Add(xx.Aid, deliveryMode.HasValue ? (string)deliveryMode.Value : null);
                 }
             }
@@ -731,7 +731,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                 var planEdits = new List<PlanEdit>();
 
                 // Index runs across all groups, so every plan in the batch gets a distinct
-                // position; j restarts per group and picks that group's objective.
+                // position and picks the objective at that same position.
                 int k1 = 0;
                 foreach (var gx in planGroups)
                 {
@@ -739,9 +739,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                     foreach (string pnn in gx.Value)
                     {
                         // Only app plan types reuse the first objective for every plan; for other
-                        // types the j-th name in a group takes the j-th objective, so a group must
-                        // never have more names than there are objectives or the index throws and
-                        // the whole build fails.
+                        // types the n-th plan of the batch takes the n-th objective, so the batch
+                        // must never have more names than there are objectives or the index throws
+                        // and the whole build fails.
                         bool isMultiple = currentObjectiveType == EObjectiveType.MAdr || currentObjectiveType == EObjectiveType.MIos; //多计划    
                         PlanEdit plan = new PlanEdit
                         {
@@ -753,7 +753,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                             ChargeType = item.ChargeType,
                             Delivery = item.Delivery,
                             EnableAnxt = item.enableAnxt,
-                            Objectives = isMultiple ? new Objective[] { item.Objectives[0] } : new Objective[] { item.Objectives[j] },
+                            Objectives = isMultiple ? new Objective[] { item.Objectives[0] } : new Objective[] { item.Objectives[k1] },
                             Index = k1++,
                             OptTarget = item.OptTarget,
                             Paused = item.Paused,
@@ -1012,16 +1012,15 @@ namespace Prilarix.HuiChuan.Client.Controls.Plan
                 BidType bidType = new BidType();
                 if (item.OptTarget == EOptTarget.WebSendCnvCount) // 提升转化
                 {
-                    // With skip-first-stage on, both the stage bid and the optimisation bid go
-                    // into one stage-1 bid; with it off, none of these fields are set for the
-                    // conversion target.
+                    // The stage bid and the optimisation bid go into one stage-1 bid;
+                    // skip-first-stage is flagged only when its switch is on.
                     if (true ==JwButtonSwitch_SkipFirstStage.IsChecked)
                     {
                         bidType.SkipFirstStage = 1;
-                        bidType.Bid = MyConvert.ToDouble(JwTextBoxNumberDecimal_Bid.Value, 0);
-                        bidType.OptBid = MyConvert.ToDouble(JwTextBoxNumberDecimal_BidOpt.Value, 0); ;
-                        bidType.BidStage = 1;
                     }
+                    bidType.Bid = MyConvert.ToDouble(JwTextBoxNumberDecimal_Bid.Value, 0);
+                    bidType.OptBid = MyConvert.ToDouble(JwTextBoxNumberDecimal_BidOpt.Value, 0); ;
+                    bidType.BidStage = 1;
                     // The deep bid is only added when the chosen conversion has a deep type, which
                     // is also when the deep bid boxes are shown.
                     if (convertDeepType > 0)
