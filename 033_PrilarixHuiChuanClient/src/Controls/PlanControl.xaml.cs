@@ -119,7 +119,7 @@ namespace Prilarix.HuiChuan.Client.Controls {
             // The editor column goes directly after the local status column and is searchable.
             CreateColumn(PlanEditor.EditorTag, out editorColumn, out editorColumSearchName);
             if (editorColumn != null) {
-                columns.Insert(1, editorColumn);
+                columns.Add(editorColumn);
             }
 
             if (editorColumSearchName != null) {
