@@ -236,7 +236,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 enumIds.Add(EnumFilterManager.ConvertNameToType[key]);
                             }
                         }
-                        whBuilder = asColumn.Column == enumIds.ToArray();
+                        whBuilder = asColumn.Column != enumIds.ToArray();
                         break;
                 }
                 return whBuilder;
