@@ -273,8 +273,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     this.CheckBox_IsNotLimit.IsChecked = false;
                     this.TextBox_Budget.IsEnabled = true;
-                    // One decimal place is shown, for example 12.34 shows as "12.3".
-                    this.TextBox_Budget.Text = budget.ToString("0.0");
+                    // The stored budget is shown in full, for example 12.34 shows as "12.34".
+                    this.TextBox_Budget.Text = budget.ToString();
                 }
 
                 int optType = (int)values[PlanEditor.OptTarget];
@@ -1299,7 +1299,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
 
 
-                // The pause value is sent without the SingleSame check that the other boxes use.
+                // The pause value goes through the same SingleSame check that the other boxes use.
+                if (SingleSame?.Invoke(PlanEditor.Pause, v) ?? false)
+                {
+                    return;
+                }
                 this.EditorMethod?.Invoke(PlanEditor.Pause, v);
             }
             catch (Exception ex)
