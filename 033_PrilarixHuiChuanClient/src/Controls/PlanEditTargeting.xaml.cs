@@ -154,8 +154,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                         return;
                     }
                     // The ages are sent as a string of ten flag characters, where position i is
-                    // '1' if age index i was chosen. "-1" alone means no age limit. The loop stops
-                    // at Length - 1, so it covers indices 0–8 only. For example, choosing {1,3}
+                    // '1' if age index i was chosen. "-1" alone means no age limit. The loop covers
+                    // indices 0–9. For example, choosing {1,3}
                     // gives "0101000000".
                     string targetAges = "0000000000";
                     if (module.Result.Data.Contains(-1))
@@ -164,7 +164,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     }
                     else
                     {
-                        for (int i = 0; i < targetAges.Length - 1; i++)
+                        for (int i = 0; i < targetAges.Length; i++)
                         {
                             if (module.Result.Data.Contains(i))
                             {
@@ -236,7 +236,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (value == null) { return; }
                 // The platform is compared as a string here, while autoTargeting and convertFilter
                 // are compared as ints.
-                if (mSameTgettingModel != null && mSameTgettingModel.platform.Equals(value.ToString()))
+                if (mSameTgettingModel != null && value.ToString().Equals(mSameTgettingModel.platform))
                 { return; }
                 EditorMethod?.Invoke(MaterialTargeting.Platform, value);
             }
@@ -254,7 +254,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (!ComboBox_NetWork.IsMouseOver) { return; }
                 object value = ComboBox_NetWork.GetSelectedKey();
                 if (value == null) { return; }
-                if (mSameTgettingModel != null && mSameTgettingModel.networkEnv.Equals(value.ToString()))
+                if (mSameTgettingModel != null && value.ToString().Equals(mSameTgettingModel.networkEnv))
                 { return; }
                 EditorMethod?.Invoke(MaterialTargeting.NetworkEnv, value);
             }
@@ -272,7 +272,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (!ComboBox_Gender.IsMouseOver) { return; }
                 object value = ComboBox_Gender.GetSelectedKey();
                 if (value == null) { return; }
-                if (mSameTgettingModel != null && mSameTgettingModel.gender.Equals(value.ToString()))
+                if (mSameTgettingModel != null && value.ToString().Equals(mSameTgettingModel.gender))
                 { return; }
                 EditorMethod?.Invoke(MaterialTargeting.Gender, value);
             }
@@ -290,7 +290,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (!ComboBox_Platform.IsMouseOver) { return; }
                 object value = ComboBox_Platform.GetSelectedKey();
                 if (value == null) { return; }
-                if (mSameTgettingModel != null && mSameTgettingModel.platformKeyword.Equals(value.ToString()))
+                if (mSameTgettingModel != null && value.ToString().Equals(mSameTgettingModel.platformKeyword))
                 { return; }
                 EditorMethod?.Invoke(MaterialTargeting.PlatformKeyword, value);
             }
@@ -950,10 +950,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 mSelectedCount = 1;
                 var M_TargetModel = Prilarix.Common.MyJson.Deserialize<List<QuaveNor.BelnoDex.Campaign.Targeting>>((string)source[PlanEditor.Targetings], new List<QuaveNor.BelnoDex.Campaign.Targeting>());
                 var dd = new QuaveNor.BelnoDex.Campaign.Targeting();
+                mSameTgettingModel = null;
                 if (M_TargetModel != null && M_TargetModel.Count > 0)
                 {
                     dd = M_TargetModel[0];
-                    // Kept as the comparison baseline for the combo handlers. It stays unchanged
+                    // Kept as the comparison baseline for the combo handlers. It is cleared
                     // when the list is empty.
                     mSameTgettingModel = dd;
                 }
