@@ -177,10 +177,9 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                         if (PlanConvertInfo.ConvertChainTypes[i].RoiDeliveryType != null && PlanConvertInfo.ConvertChainTypes[i].RoiDeliveryType != 0 && !string.IsNullOrEmpty(PlanConvertInfo.ConvertChainTypes[i].RoiTarget) && !PlanConvertInfo.ConvertChainTypes[i].RoiTarget.Equals("--"))
                         {
-                            // This fragment casts RoiDeliveryType to EConvertName, while the fast
-                            // path above casts the same field to EDelivery, so the two paths can
-                            // label the same number differently.
-                            title = title + "，Roi" + "深度" + EnumExtensions.GetAttachBinderData((EConvertName)PlanConvertInfo.ConvertChainTypes[i].RoiDeliveryType) + ")";
+                            // This fragment casts RoiDeliveryType to EDelivery, as the fast path
+                            // above does, so both paths label the same number alike.
+                            title = title + "，Roi" + "深度" + EnumExtensions.GetAttachBinderData((EDelivery)PlanConvertInfo.ConvertChainTypes[i].RoiDeliveryType) + ")";
                             continue;
                         }
                         // Both branches below build identical text, so CvrRatio being "--" or null
@@ -651,9 +650,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             get
             {
-                // A RepeatTag of 0 means not a duplicate. The cell is unboxed as int for this test
-                // but as long for the lookup below, so only one of the two casts matches a given
-                // boxed type.
+                // A RepeatTag of 0 means not a duplicate. The cell (a DataReaderValue) converts to
+                // int for this test and to long for the lookup below.
                 if ((int)this[PlanEditor.RepeatTag] != 0)
                 {
                     // The non-zero tag is used directly as an error code for the message lookup.
