@@ -191,7 +191,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         return;
                     }
-                    list.Add(NewItem(data[i], i < 4));
+                    list.Add(NewItem(data[i], i < 4, data.Count > 1));
                 }
 
                 JwListView_LadingPage.ItemsSource = list;
