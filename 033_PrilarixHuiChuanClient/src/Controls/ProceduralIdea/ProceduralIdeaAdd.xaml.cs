@@ -782,7 +782,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ProceduralIdea
                         Image2 = item.ThumbnailImagePath,
                         image2Name = item.VideoName,
                         VideoUri = item.VideoUri,
-                        Style = item.Width > item.Height?EIdeaStyle.SSJZ : EIdeaStyle.HGSLJZ,
+                        Style = item.Width > item.Height?EIdeaStyle.HGSLJZ : EIdeaStyle.SSJZ,
                     };
 
                     ImageVideoNew vk = new ImageVideoNew(AccIdList, oItem, Prilarix.HuiChuan.Bll.BMaterialImage.GetVideoMaterialTypes(Prilarix.HuiChuan.Bll.BMaterialImage.dEditType2EMaterialTypes[EditType]), false);
