@@ -41,7 +41,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             var planID = GetPlanID?.Invoke();
             // The words are loaded from the plan once, on the first click; later clicks reuse
             // mNegativeWord and keep the user's unsaved edits.
-            if (mNegativeWord == null && ids!=null)
+            if (mNegativeWord == null && ids!=null && ids.Count > 0)
             {
                 mNegativeWord = new NegativeWordsEditModel();
                 // Only the first account in the list is read; other accounts are ignored when the
@@ -50,8 +50,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 mNegativeWord.ExactNegativeWords.words = MyJson.Deserialize<List<string>>(BPlan.exacGetNegaWords(ids[0], planID));
             }
             ModuleNegative dlg = new ModuleNegative();
-            // Reached when no account provider is set or it returned null, so the dialog opens
-            // with an empty model instead of failing.
+            // Reached when no account provider is set or it returned null or no accounts, so the
+            // dialog opens with an empty model instead of failing.
             if (mNegativeWord == null)
             {
                 mNegativeWord = new NegativeWordsEditModel();
@@ -188,6 +188,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     return this.Result.Fail(rPlatformKeyword.Fails);
                 var platformKeyword = rPlatformKeyword.Data;
                 targeting.platformKeyword = platformKeyword;
+                targeting.AutoTargeting = MyJwButtonSwitch.IsChecked == true ? 1 : 0;
 
                 //兴趣
                 var ri = Interest.GetValue();
