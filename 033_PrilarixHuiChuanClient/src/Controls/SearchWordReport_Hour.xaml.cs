@@ -81,6 +81,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             InitializeComponent();
 
+            this.SearchIdentifying = nameof(SearchWordReport_Hour);
+
             // This starts as an empty selection, so GetReportSearchIndex yields no indexes and no
             // account is queried until items are selected.
             this.SelectTreeItems = new List<MLeftTreeFilter>();
