@@ -137,7 +137,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     return;
 
                 var result = JwMessageBox.Show($"{"确定删除"} {mItem.TemplateName} {"搜索方案？"}", "提示", JwMessageBoxButton.确定_取消);
-                if (result == MessageBoxResult.Yes)
+                if (result == MessageBoxResult.OK)
                 {
                     // The saved list is read again and matched by UUID, because the button's Tag
                     // object need not be the same instance as the one in the loaded list.

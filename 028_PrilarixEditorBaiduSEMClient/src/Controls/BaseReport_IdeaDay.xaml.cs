@@ -561,8 +561,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 if (item == null) return;
 
-                // The dialog has OK and Cancel buttons, but the check is for MessageBoxResult.Yes.
-                if (JwMessageBox.Show("是否确定删除名为【" + item.TemplateName + "】的模板!", "提示信息", JwMessageBoxButton.OkCancel) == MessageBoxResult.Yes)
+                if (JwMessageBox.Show("是否确定删除名为【" + item.TemplateName + "】的模板!", "提示信息", JwMessageBoxButton.OkCancel) == MessageBoxResult.OK)
                 {
                     // The template list is re-read from the store instead of the bound copy, and
                     // matched by UUID. If the template is already gone, the list is saved

@@ -489,7 +489,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 else
                     return;
 
-                if (JwMessageBox.Show("确定要删除模板 " + template.TemplateName + " ?", "询问", JwMessageBoxButton.OKCancel) == MessageBoxResult.Yes)
+                if (JwMessageBox.Show("确定要删除模板 " + template.TemplateName + " ?", "询问", JwMessageBoxButton.OKCancel) == MessageBoxResult.OK)
                 {
                     var tpls = AdvSearchManager.GetSearchTemplates(moduleName, DataCache.UserId, HuiChuan.DataBase);
 

@@ -1177,7 +1177,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
                 if (!(sender is Button button)) return;
                 if (!(button.Tag is MAdvSearchTemplateItem item)) return;
 
-                if (JwMessageBox.Show(LocalMenu_Idea.ScreeningTitile1 + item.TemplateName + LocalMenu_Idea.ScreeningTitile2, MessageNotice.titile, JwMessageBoxButton.OkCancel) == MessageBoxResult.Yes)
+                if (JwMessageBox.Show(LocalMenu_Idea.ScreeningTitile1 + item.TemplateName + LocalMenu_Idea.ScreeningTitile2, MessageNotice.titile, JwMessageBoxButton.OkCancel) == MessageBoxResult.OK)
                 {
                     MSearchTemplates templates = AdvSearchManager.GetSearchTemplates(AdvSearchType, DataCache.UserId, Tables.DataBase);
 

@@ -1305,9 +1305,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 if (button == null || (item = button.Tag as MAdvSearchTemplateItem) == null) { return; }
 
                 var btResult = JwMessageBox.Show("确定要删除模板【" + item.TemplateName + "】吗？", "111", JwMessageBoxButton.OkCancel);
-                // This compares the OkCancel result with Yes, so deletion depends on how
-                // JwMessageBox reports the OK button.
-                if (btResult == MessageBoxResult.Yes)
+                // Deletion proceeds when the OK button is confirmed.
+                if (btResult == MessageBoxResult.OK)
                 {
                     // Templates are reloaded from storage and matched by UUID before saving, so
                     // the list saved is the stored one and not the combo's cached copy.

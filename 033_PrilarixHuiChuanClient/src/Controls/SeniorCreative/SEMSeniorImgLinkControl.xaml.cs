@@ -1633,8 +1633,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 }
                 if (Template == null)
                     return;
-                // Deleting only goes ahead when the message box returns Yes.
-                if (JwMessageBox.Show($"是否删除 {Template.TemplateName} 条件?", Prilarix.HuiChuan.Client.Properties.Resources.LKHuiChuan_Hint, JwMessageBoxButton.OkCancel) == MessageBoxResult.Yes)
+                // Deleting only goes ahead when the message box returns OK.
+                if (JwMessageBox.Show($"是否删除 {Template.TemplateName} 条件?", Prilarix.HuiChuan.Client.Properties.Resources.LKHuiChuan_Hint, JwMessageBoxButton.OkCancel) == MessageBoxResult.OK)
                 {
                     // The templates are read again from storage and the entry is matched by UUID,
                     // so the save writes back every other template unchanged.

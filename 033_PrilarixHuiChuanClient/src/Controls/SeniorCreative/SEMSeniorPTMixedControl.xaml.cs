@@ -1329,7 +1329,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 				{
 					return;
 				}
-				if (JwMessageBox.Show(StringTable.Get(21336) + tag.TemplateName + StringTable.Get(21354), StringTable.Get(9114), JwMessageBoxButton.OKCancel) == MessageBoxResult.Yes)
+				if (JwMessageBox.Show(StringTable.Get(21336) + tag.TemplateName + StringTable.Get(21354), StringTable.Get(9114), JwMessageBoxButton.OKCancel) == MessageBoxResult.OK)
 				{
 					MSearchTemplates searchTemplates = AdvSearchManager.GetSearchTemplates(advSearchKey, DataCache.UserId, (Database)HuiChuan.DataBase);
 					MAdvSearchTemplateItem mAdvSearchTemplateItem = null;
