@@ -1413,7 +1413,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 {
                     string AccountName = keyValueItem.Key;
                     var where = new WhereBuilder();
-                    where.And(PlanList.PlanId == AccountId);
+                    where.And(Prilarix.Data.V3.HuiChuan.Account.AccountId == AccountId);
                     JwDataGrid_Content.SetFilterAttach(RootName + MyLocalization.GetString(25206), MyLocalization.GetString(25232), AccountName, where);
                 }
             }
