@@ -173,7 +173,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             if (temp != null)
             {
                 this.LoadingCpt.Command = RestoreCmd;
-                this.LoadingCpt.Executed += AddBatchKey_Executed;
+                this.LoadingCpt.Executed += RestoreKey_Executed;
                 this.LoadingKey.Key = temp.Key;
                 this.LoadingKey.Modifiers = temp.Modifier;
                 this.LoadingKey.Command = this.LoadingCpt.Command;
@@ -200,7 +200,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             if (temp != null)
             {
                 this.PasteCpt.Command = PasteCmd;
-                this.PasteCpt.Executed += RestoreKey_Executed;
+                this.PasteCpt.Executed += PasteKey_Executed;
                 this.PasteKey.Key = temp.Key;
                 this.PasteKey.Modifiers = temp.Modifier;
                 this.PasteKey.Command = this.PasteCpt.Command;
@@ -209,7 +209,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             if (temp != null)
             {
                 this.CutCpt.Command = CutCmd;
-                this.CutCpt.Executed += CopyKey_Executed;
+                this.CutCpt.Executed += CutKey_Executed;
                 this.CutKey.Key = temp.Key;
                 this.CutKey.Modifiers = temp.Modifier;
                 this.CutKey.Command = this.CutCpt.Command;
@@ -218,7 +218,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             if (temp != null)
             {
                 this.CopyCpt.Command = CopyCmd;
-                this.CopyCpt.Executed += PasteKey_Executed;
+                this.CopyCpt.Executed += CopyKey_Executed;
                 this.CopyKey.Key = temp.Key;
                 this.CopyKey.Modifiers = temp.Modifier;
                 this.CopyKey.Command = this.CopyCpt.Command;
@@ -227,7 +227,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             if (temp != null)
             {
                 this.BatchAddCpt.Command = BatechAddCmd;
-                this.BatchAddCpt.Executed += CutKey_Executed;
+                this.BatchAddCpt.Executed += AddBatchKey_Executed;
                 this.BatchAddKey.Key = temp.Key;
                 this.BatchAddKey.Modifiers = temp.Modifier;
                 this.BatchAddKey.Command = this.BatchAddCpt.Command;
@@ -1323,9 +1323,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
                 var dicDo = new Dictionary<EWordEditType, Action<Progress, long, List<long>, object>>()
                 {
                     { EWordEditType.WEject ,Bll.BSEMSeniorNavigationSupreme.WordEditCommon},
-                    { EWordEditType.WInsert ,Bll.BSEMSeniorNavigationSupreme.WordEditReplace},
-                    { EWordEditType.WRemove ,Bll.BSEMSeniorNavigationSupreme.WordEditInsert},
-                    { EWordEditType.WReplace ,Bll.BSEMSeniorNavigationSupreme.WordEditDelete },
+                    { EWordEditType.WInsert ,Bll.BSEMSeniorNavigationSupreme.WordEditInsert},
+                    { EWordEditType.WRemove ,Bll.BSEMSeniorNavigationSupreme.WordEditDelete},
+                    { EWordEditType.WReplace ,Bll.BSEMSeniorNavigationSupreme.WordEditReplace },
                 };
 
                 ModuleWordEdit WordEdit = new ModuleWordEdit(ELocalMateriayType.SEMSeniorNavigationSupreme, SelectedCount, GetSelectedIds, dicDo, RefreshAndReload, WordEditModelValue);
