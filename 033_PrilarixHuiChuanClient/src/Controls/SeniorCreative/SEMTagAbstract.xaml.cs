@@ -130,8 +130,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             MSearchColumnType statText;
             GenerateColumn(SEMTagAbstractEditor.LocalStatus, out statusColumn, out statText);
             // The status column goes at position 0 and the tag column at position 1, ahead of the
-            // configured columns. If the status column fails to build, Insert(1, ...) on the
-            // one-item list still works, but the tag column then ends up at index 0.
+            // configured columns. If the status column fails to build, the tag column then ends up
+            // at index 0.
             if (statusColumn != null)
             {
                 result.Insert(0, statusColumn);
@@ -142,7 +142,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
             GenerateColumn(SEMTagAbstractEditor.EditorTag, out tagColumn, out tagText);
             if (tagColumn != null)
             {
-                result.Insert(1, tagColumn);
+                result.Insert(result.Count > 0 ? 1 : 0, tagColumn);
             }
 
             // 固定列 归档 备注3个
@@ -385,16 +385,16 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 
                 if (resultType == 0)
                 {
-                    where = GroupEditor.LocalStatus != ""
-                        & GroupEditor.LocalStatus != "null"
-                        & GroupEditor.LocalStatus != new Value(null)
+                    where = SEMTagAbstractEditor.LocalStatus != ""
+                        & SEMTagAbstractEditor.LocalStatus != "null"
+                        & SEMTagAbstractEditor.LocalStatus != new Value(null)
                         ;
                 }
                 if (resultType == 1)
                 {
-                    where = (GroupEditor.LocalStatus == "")
-                        | (GroupEditor.LocalStatus == "null")
-                        | (GroupEditor.LocalStatus == new Value(null))
+                    where = (SEMTagAbstractEditor.LocalStatus == "")
+                        | (SEMTagAbstractEditor.LocalStatus == "null")
+                        | (SEMTagAbstractEditor.LocalStatus == new Value(null))
                         ;
                 }
             }
