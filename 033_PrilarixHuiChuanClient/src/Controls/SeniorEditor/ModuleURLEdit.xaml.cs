@@ -110,9 +110,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorEditor
                     CustomProgressDialog.Start(_Progress, key, "URL编辑", new Action<CustomProgress>((customProgress) =>
                     {
                         // The check runs on the progress worker, so with a MaxCount of zero the
-                        // dialog is left open and nothing is edited.
+                        // dialog is closed and nothing is edited.
                         if (this.MaxCount == 0)
                         {
+                            customProgress.Close();
                             return;
                         }
                         // The selection is read inside the worker when the dialog starts, not when
@@ -166,6 +167,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorEditor
                     {
                         if (this.MaxCount == 0)
                         {
+                            customProgress.Close();
                             return;
                         }
                         // The grid data and indices are those passed to the constructor, so the
