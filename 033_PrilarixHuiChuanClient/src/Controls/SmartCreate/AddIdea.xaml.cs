@@ -134,6 +134,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                             // Materials. A group name with no entry yet gets a new tab, unless it
                             // is the group on screen. Its model is then created with TemplateName
                             // set to that name.
+                            ValidateRequire();
                             foreach (var item in res.Keys)
                             {
                                 SmartCreateIdeaModel templateModel;
