@@ -382,6 +382,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 var detailInfo = _PlanModels.Find(x =>
                     x.AccId == accountId).ModelList.Find(x => x.TemplateName.Equals(button.Tag.ToString())
                 );
+                _PlanModels.Find(x => x.AccId == accountId).ModelList.ForEach(x => x.Edit = false);
                 detailInfo.Edit = true;
                 smartCreateObjectiveDetails.SetValue(detailInfo);
                 OpenDrawer2Event?.Invoke(_ModelLevel, smartCreateObjectiveDetails);
@@ -414,7 +415,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                         {
                             _ObservableCollectionObjectiveAccountModel.Add(new ObjectiveModel()
                             {
-                                ConvertName = item1.AdConvertInfo.Name ?? item1.planConvertInfoType?.ConvertName,
+                                ConvertName = item1.AdConvertInfo?.Name ?? item1.planConvertInfoType?.ConvertName,
                                 ModuleName = item1.TemplateName,
                                 TargetUrl = item1.Objective.TargetUrl,
                                 ObjectiveType = item1.EObjectiveType.ToDesc(),
