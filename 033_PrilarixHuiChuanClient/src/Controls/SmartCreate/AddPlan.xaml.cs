@@ -365,7 +365,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             //获取预算
             if (this.JwTextBox_budget.Visibility == Visibility.Visible)
             {
-                if (!Regex.IsMatch(JwTextBox_budget.Text, @"^0{1}.[0-9]{2}||[1-9]+[0-9]*.[0-9]{2}$"))
+                if (!Regex.IsMatch(JwTextBox_budget.Text, @"^(0|[1-9][0-9]*)(\.[0-9]{1,2})?$"))
                 {
                     reqError = "预算金额有误，范围为 0.00 或大于 0.01";
                     return this.Result.Fail("预算金额有误，范围为 0.00 或大于 0.01");
@@ -454,10 +454,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     return aTemplate;
                 }
 
-                // The prefix is kept only up to the first "计划" in the old template name, then ")"
-                // plus the new plan name plus "人群" is added. If "计划" is missing, IndexOf returns
+                // The prefix is kept only up to the first "）" in the old template name, then ")"
+                // plus the new plan name plus "人群" is added. If "）" is missing, IndexOf returns
                 // -1, Substring throws, and the catch returns the old name unchanged.
-                var lIndex = aTemplate.IndexOf("计划");
+                var lIndex = aTemplate.IndexOf("）");
 
                 return aTemplate.Substring(0, lIndex) + "）" + aPlanName + "人群";
             }
@@ -539,12 +539,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             if (mPlanData.EndDate.Equals(new System.DateTime(2099, 1, 1)))
             {
                 JwGroupBox_Date.SetSelectedByKey(0);
-                this.StackPanel_schedule.Visibility = Visibility.Collapsed;
+                this.StackPanel_Date.Visibility = Visibility.Collapsed;
             }
             else
             {
                 JwGroupBox_Date.SetSelectedByKey(1);
-                this.StackPanel_schedule.Visibility = Visibility.Visible;
+                this.StackPanel_Date.Visibility = Visibility.Visible;
                 this.JwDatePicker_start.SelectedDate = mPlanData.BeginDate;
                 this.JwDatePicker_end.SelectedDate = mPlanData.EndDate;
             }
