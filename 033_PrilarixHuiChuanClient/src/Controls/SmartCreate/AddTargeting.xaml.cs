@@ -91,9 +91,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Grid_Add_Submit(object sender, RoutedEventArgs e)
         {
-            // If GetValue fails, tempmodel stays an empty model, and the save below still goes
-            // ahead with that empty targeting.
+            // If GetValue fails, nothing is saved and the drawer stays open; the error is already
+            // logged by GetValue.
             Result<SmartCreateTargetingModel> value = GetValue();
+            if (value.State != EResult.Success)
+            {
+                return;
+            }
 
             var tempmodel = new SmartCreateTargetingModel();
             if (value.State == EResult.Success)
