@@ -36,7 +36,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             // The literal 不限 selects key 2, meaning no age limit.
             if ("不限".Equals(value))
             {
-                JwGroupBox_AgeType.SetSelectedByKey("2");
+                JwGroupBox_Age.SetSelectedByKey("2");
                 return true;
             }
             else if (value.Length == 6)
@@ -72,7 +72,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 string strData = JwGroupBox_AgeType.GetBinaryText() + "2";
 
                 // This is the text for no range selected, which is refused.
-                if (0 == string.Compare(strData, "00000-002"))
+                if (0 == string.Compare(strData, "000002"))
                 {
                     return this.Result.Fail("请至少选择一个年龄段");
                 }
