@@ -203,12 +203,12 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 this.mSelectedList.Add(item.Key);
             }
-            // Removal matches the first entry whose key contains the removed key, not only an
-            // equal key, so one removal takes out at most one item.
+            // Removal matches the entry whose key equals the removed key, so key "1" does not
+            // take out an entry "12"; one removal takes out at most one item.
             foreach (var item in itemsRemove)
             {
                 //清空原有的某些关联数据
-                var findItem = this.mItemSource.Find((c) => c.Key.Contains(item.Key));
+                var findItem = this.mItemSource.Find((c) => c.Key == item.Key);
                 if (findItem != null)
                 {
                     this.mItemSource.Remove(findItem);

@@ -154,13 +154,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             }
             foreach (var item in items1)
             {
-                // A match here ends the whole handler, so later items in items1 and every removal
-                // in items2 are skipped and the select box is not refreshed; the match is by
-                // substring, so key "1" matches an existing "12".
-                var result = selectItemsJw.Find(c => c.Key.Contains(item.Key));
+                // A match here skips only this item; keys are compared whole, so key "1" does not
+                // match an existing "12".
+                var result = selectItemsJw.Find(c => c.Key == item.Key);
                 if (result != null)
                 {
-                    return;
+                    continue;
                 }
                 JwSelectBoxItem kvItem = new JwSelectBoxItem();
                 kvItem.Key = ((KeyValueItem)item).Key;
@@ -171,7 +170,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             }
             foreach (var item in items2)
             {
-                var result = selectItemsJw.Find(c => c.Key.Contains(item.Key));
+                var result = selectItemsJw.Find(c => c.Key == item.Key);
                 if (result != null)
                 {
                     selectItemsJw.Remove(result);
