@@ -126,12 +126,18 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 if (result == null || result.Data == null) return;
                 if (DataIn.Edit == true)
                 {
+                    if (DataIn.TemplateName != OldTemplateName && PreviewItemData.IdeaCommonData.ContainsKey(DataIn.TemplateName))
+                    {
+                        ShowErrorMsg.Visibility = Visibility.Visible;
+                        ShowErrorMsg.Content = "名称相同:设置修改失败";
+                        return;
+                    }
                     DataIn.Edit = false;
                     ModelLevel.IdeaCommonModel.Edit = false;
                     settingName = DataIn.TemplateName;
                     // The entry under the name loaded in SetValue is removed first. Then the data
-                    // is stored under the current name, which lets an edit rename a setting. The
-                    // indexer overwrites any entry that already has that name.
+                    // is stored under the current name, which lets an edit rename a setting. A
+                    // name already used by another setting is rejected above.
                     PreviewItemData.ItemDelete(OldTemplateName, EDistributionLevel.IdeaCommon, null);
                     PreviewItemData.IdeaCommonData[settingName] = DataIn;
                     PreviewItemData.ItemChanged(settingName, EDistributionLevel.IdeaCommon, null);
@@ -233,7 +239,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             {
                 temp = true;
             }
-            else if (IdeaItemizeLis.Count > 0 && IdeaLabelLis.Count < 0 || IdeaItemizeLis.Count < 0 && IdeaLabelLis.Count > 0)
+            else if (IdeaItemizeLis.Count > 0 && IdeaLabelLis.Count == 0 || IdeaItemizeLis.Count == 0 && IdeaLabelLis.Count > 0)
             {
                 temp = false;
             }
