@@ -628,9 +628,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
                                     Style = a
                                 };
                             }
-                            // Add returns false when the image is not taken, and the current item
-                            // is closed off. A new item is started only for the next image, so the
-                            // image that was turned away here is not placed in any item.
+                            // Add returns false once it has put the image into the last free
+                            // slot, and the current item is closed off. A new item is started for
+                            // the next image.
                             if (!Info.Add(item.Image, item.ImageName))
                             {
                                 //如果存在先不添加进去
@@ -1177,7 +1177,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
                     MyRichText.Text = MyRichText.Text + string.Join("\r", gstrs);
                 }
                 DicImageItems[style] = gImageitems;
-                JwGroupBox_Type.SetSelectedByKey("0");
+                JwGroupBox_Type.SetSelectedByKey("1");
                 SetImageNum();
             }
             catch (Exception ex)
