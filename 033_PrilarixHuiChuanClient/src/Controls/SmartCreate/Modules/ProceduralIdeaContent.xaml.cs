@@ -343,11 +343,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
                         this._listThree = new List<ImageThree>();
                     }
 
-                    // Steps three selector items at a time, reading j+1 and j+2, so it assumes the
-                    // image count is a multiple of three. With 7 images the third pass reads index
-                    // 7 and 8 and throws, and the catch below logs it after two groups are already
-                    // added.
-                    for (int j = 0; j < images.Count; j += 3)
+                    // Steps three selector items at a time, reading j+1 and j+2. Only complete
+                    // groups of three are built; items after the last full group are not used.
+                    for (int j = 0; j + 2 < images.Count; j += 3)
                     {
                         var imageThree = new ImageThree(accIds, new ModuleIdeaContentNew.ImageItem()
                         {
@@ -901,11 +899,9 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate.Modules
                                 videoId=item.IdeaContent?.VideoId??default
                             };
 
-                            // _modelType has not been set by this method, so the rule lookup uses
-                            // whatever kind was last selected. A kind with no entry in
-                            // IdeaRuleLimit221 throws, and the catch below logs it after part of
-                            // the load is done.
-                            var imageVideo = new ImageVideoNew(accIds, itemData, GetSearchAccessPermission(IdeaRuleLimit221[_modelType]), true)
+                            // The rule lookup always uses the video kind, whatever kind was last
+                            // selected.
+                            var imageVideo = new ImageVideoNew(accIds, itemData, GetSearchAccessPermission(IdeaRuleLimit221[EMaterialEditType.Video]), true)
                             {
                                 Tag = itemData
                             };
