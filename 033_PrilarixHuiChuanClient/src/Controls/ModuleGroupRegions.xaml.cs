@@ -140,8 +140,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             //清空选中的ID列表
             this.mSelectedList = new List<string>();
-            // Switching modes drops the old selection in both boxes, because keys from one mode's
-            // list are not valid in the other.
+            // Switching modes drops the old selection in both boxes and the lower list, because
+            // keys from one mode's list are not valid in the other.
+            this.mItemSource.Clear();
+            JwSelectBox_Regions.SetDataSource(this.mItemSource);
             MyJwUnionBox_City.SetSelectedKeys(this.mSelectedList.ToArray());
             MyJwUnionBox_County.SetSelectedKeys(this.mSelectedList.ToArray());
         }

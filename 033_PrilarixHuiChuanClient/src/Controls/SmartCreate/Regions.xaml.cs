@@ -101,9 +101,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 JwGroupBox_RegionPeople.Visibility = Visibility.Collapsed;
             }
 
-            // Switching type drops the tick list but leaves _selectedItems and the selected panel
-            // untouched; only the boxes' ticks are reset.
+            // Switching type drops the tick list, _selectedItems and the selected panel, and
+            // resets the boxes' ticks.
             _selecteds = new List<string>();
+            _selectedItems.Clear();
+            JwSelectBox_Regions.SetDataSource(_selectedItems);
             MyJwUnionBox_City.SetSelectedKeys(_selecteds.ToArray());
             MyJwUnionBox_County.SetSelectedKeys(_selecteds.ToArray());
         }
@@ -300,14 +302,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         {
             // Throws if AllRegion is null, and the loop below throws if Region is null.
             _regionsindex = (int)data.AllRegion.Value;
-            // ERegionType.All selects the second radio item ("指定区域") and anything else the third,
-            // so the no-restriction item is never restored. Setting SelectedIndex may raise
+            // ERegionType.All selects the first radio item, chosen areas the second and counties
+            // the third. Setting SelectedIndex may raise
             // SelectionChanged, which overwrites _regionsindex and clears the ticks before the
             // keys below are applied.
-            JwGroupBox_Regions.SelectedIndex = data.AllRegion == ERegionType.All ? 1 : 2;
-            // The restored index is the stored string taken as a number, with no inversion, unlike
+            JwGroupBox_Regions.SelectedIndex = _regionsindex == 1 ? 0 : (_regionsindex == 0 ? 1 : 2);
+            // The restored index is the stored string taken as a number and inverted, matching
             // GetValue.
-            JwGroupBox_RegionPeople.SelectedIndex = MyConvert.ToInt(data.RegionPeople, 0);
+            JwGroupBox_RegionPeople.SelectedIndex = MyConvert.ToInt(data.RegionPeople, 1) == 1 ? 0 : 1;
             List<string> keys = new List<string>();
             foreach (var id in data.Region)
             {
