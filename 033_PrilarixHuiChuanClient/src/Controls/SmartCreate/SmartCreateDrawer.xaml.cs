@@ -274,12 +274,13 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     var _Source = PreviewItemData.CompletePreviewData(_SmartCreateMainResult.Data, ModelLevel);
                     Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        // On a null or empty result the Next button stays disabled and the bottom
-                        // bar stays on the page-two buttons. The user can only go back with Prev,
-                        // which does not re-enable Next.
+                        // On a null or empty result the Next button is enabled again and the bottom
+                        // bar stays on the page-two buttons. The user can go back with Prev and
+                        // advance again.
                         if(_Source == null || _Source.Count == 0)
                         {
                             TextBlock_Error.Text = "生成数据错误！";
+                            JwButton_Next.IsEnabled = true;
                             return;
                         }
                         _SmartCreateMain.SetNextStep(_Source);
