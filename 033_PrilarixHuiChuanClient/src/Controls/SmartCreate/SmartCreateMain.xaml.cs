@@ -98,13 +98,17 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
 
                 }
 
-                // Unlike the rule control, this runs on every Loaded event. A second load would
-                // subscribe the handlers again and add the same child twice, which WPF rejects
-                // with an exception raised inside the dispatcher callback.
+                // Like the rule control, the material-match control is only added once, so a
+                // second Loaded event neither subscribes the handlers again nor adds the same
+                // child twice.
                 this.Dispatcher.BeginInvoke(
                new Action(
                    () =>
                    {
+                       if (this.ContentControl_MaterialMatch.Children.Contains(MySmartCreateMaterialMatch))
+                       {
+                           return;
+                       }
                        MySmartCreateMaterialMatch.ListChangedEvent += MySmartCreateMain_ChangeEvent;
                        MySmartCreateMaterialMatch.OpenDrawer2Event += MySmartCreateMain_OpenDrawerEvent;
                        this.ContentControl_MaterialMatch.Children.Add(MySmartCreateMaterialMatch);
