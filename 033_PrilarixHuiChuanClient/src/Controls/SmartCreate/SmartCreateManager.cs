@@ -165,13 +165,28 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 }
                 // A package-name clash with no local drafts at all falls through the loop above,
                 // so it is renamed here. The suffix is one random digit from 0 to 9, and the data
-                // is always parsed as a targeting model, whatever the level.
+                // is parsed as the model that matches the level.
                 if (list.Count == 0 && prelist.Contains(res.TemplateName))
                 {
                     res.TemplateName = res.TemplateName + "_" + new Random().Next(0,10).ToString();
-                    SmartCreateTargetingModel mode = MyJson.Deserialize<SmartCreateTargetingModel>(data);//反序列化，改名，再序列化
-                    mode.TemplateName = res.TemplateName;
-                    res.Data = MyJson.SerializeObject(mode);
+                    if (level == EDistributionLevel.Objective)
+                    {
+                        SmartCreateObjectiveModel mode = MyJson.Deserialize<SmartCreateObjectiveModel>(data);//反序列化，改名，再序列化
+                        mode.TemplateName = res.TemplateName;
+                        res.Data = MyJson.SerializeObject(mode);
+                    }
+                    else if (level == EDistributionLevel.Targeting)
+                    {
+                        SmartCreateTargetingModel mode = MyJson.Deserialize<SmartCreateTargetingModel>(data);//反序列化，改名，再序列化
+                        mode.TemplateName = res.TemplateName;
+                        res.Data = MyJson.SerializeObject(mode);
+                    }
+                    else if (level == EDistributionLevel.ReportHour)
+                    {
+                        ReportHourTempModel mode = MyJson.Deserialize<ReportHourTempModel>(data);//反序列化，改名，再序列化
+                        mode.TemplateName = res.TemplateName;
+                        res.Data = MyJson.SerializeObject(mode);
+                    }
                 }
                 target.Add(res);
             }
