@@ -50,6 +50,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         /// </summary>
         private bool isEdit;
         /// <summary>
+        /// 当前模型是否为外部传入
+        /// </summary>
+        private bool isExternalModel;
+        /// <summary>
         /// 错误信息
         /// </summary>
         private string errorMsg;
@@ -242,7 +246,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     // Recommendations are fetched once and matched to each convert by
                     // ConvertChainId below.
                     ReturnArray<RecommendConvertTypeInfo> RecommendConvertTypeInfo = new QuaveNor.Feed.Lanmenia.Material().ListRecommendDelivery(auth);
-                    RecommendConvertTypeInfo[] recommends = RecommendConvertTypeInfo.Datas;
+                    RecommendConvertTypeInfo[] recommends = RecommendConvertTypeInfo.Datas ?? new RecommendConvertTypeInfo[] { };
                     //全局重新赋值这边重新写一遍
                     foreach (var key in this.TrackResultCache.Keys.ToArray())
                     {
@@ -576,6 +580,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
         private PlanRecommendType[] ConvertData(RecommendConvertTypeInfo a)
         {
             List<PlanRecommendType> planRecommends = new List<PlanRecommendType>();
+            if (a == null || a.RecommendList == null)
+            {
+                return planRecommends.ToArray();
+            }
             for(int i = 0; i < a.RecommendList.Length; i++)
             {
                 planRecommends.Add(new PlanRecommendType()
@@ -792,12 +800,12 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 String convertName = EnumExtensions.GetAttachBinderData((Prilarix.HuiChuan.Common.EConvertName)planConvertChainTypes[i].ConvertType.Value);
                 if (planConvertChainTypes[i].CvrRatio != null && !planConvertChainTypes[i].CvrRatio.Equals("0"))
                 {
-                    // Rate chains are keyed with type 10 and plain chains with type 8.
-                    keys = keys + planConvertChainTypes[i].ConvertType.ToString()+"_"+convertName + "率" + "_" + 10 + ",";
+                    // Keys follow ConvertMethod: "type_name" joined by '+', with 率 for rate chains.
+                    keys = keys + planConvertChainTypes[i].ConvertType.ToString()+"_"+convertName + "率" + "+";
                     continue;
                 }
 
-                keys = keys + planConvertChainTypes[i].ConvertType.ToString() + "_" + convertName + "_" + 8 + ",";
+                keys = keys + planConvertChainTypes[i].ConvertType.ToString() + "_" + convertName + "+";
                 
             }
 
@@ -1220,7 +1228,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     //新逻辑
                     if (!isWhilet)
                     {
-                        this.ModuleConvert.SetValue(new KeyValueItem(((int)this.model.AdConvertInfo?.TrackMode).ToString(), Prilarix.Common.MyConvert.ToString(this.model.AdConvertInfo?.Id), null));
+                        this.ModuleConvert.SetValue(new KeyValueItem(Prilarix.Common.MyConvert.ToString((int?)this.model.AdConvertInfo?.TrackMode), Prilarix.Common.MyConvert.ToString(this.model.AdConvertInfo?.Id), null));
                     }
                     else
                     {
@@ -1324,10 +1332,11 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 // The old name and edit flag are captured before the model is replaced.
                 // Submit_Click passes the old name to EditorAction so the caller can find the
                 // entry being edited.
-                if (this.model != null)
+                if (this.model != null && this.isExternalModel)
                 {
                     this.defaultName = this.model.TemplateName;
                     this.isEdit = this.model.Edit;
+                    this.isExternalModel = false;
                 }
                 this.model = new SmartCreateObjectiveModel();
                 this.model.AccountName = this.accountName;
@@ -1388,8 +1397,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     var sitePage = this.ModuleSitePage.GetValue();
                     if (sitePage.State != EResultState.Success || sitePage.Data == null)
                     {
-                        // A failed site page read returns null rather than a failed Result.
-                        return null;
+                        // A failed site page read returns a failed Result.
+                        return this.Result.Fail("请选择落地页");
                     }
                     // Several pages go into GroupTargetUrl, and the first page also sets TargetUrl
                     // and SiteId.
@@ -1758,6 +1767,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             this.model = data.Copy();
             this.defaultName = data.TemplateName;
             this.isEdit = true;
+            this.isExternalModel = true;
             this.loadFlag = true;
         }
 
