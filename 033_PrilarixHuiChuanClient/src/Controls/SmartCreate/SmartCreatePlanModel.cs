@@ -203,10 +203,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             }
             catch (Exception ex)
             {
-                // On failure the partly filled request is returned, not null, so callers cannot
-                // tell from the result that an error occurred.
+                // On failure the error is logged and passed on to the caller, so a partly filled
+                // request is never returned.
                 Log.LogInfo.Error("SmartCreatePlanModel.SetPlanEdit",ex);
-                return aPlanEdit;
+                throw;
             }
         }
         public SmartCreatePlanModel Copy()
