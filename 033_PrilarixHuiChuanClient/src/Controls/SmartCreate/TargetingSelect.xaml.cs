@@ -240,8 +240,8 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                     var kModel = DataList.Find(x => x.TargetingTempName == item);
                     if (kModel != null)
                     {
-                        mFilterTargetingSelected[mAccount_Current].Remove(kModel);
-                        mTargetingSelected[mAccount_Current].Remove(kModel);
+                        mFilterTargetingSelected[mAccount_Current].RemoveAll(x => x.TargetingTempName == item);
+                        mTargetingSelected[mAccount_Current].RemoveAll(x => x.TargetingTempName == item);
                     }
                 }
             }
