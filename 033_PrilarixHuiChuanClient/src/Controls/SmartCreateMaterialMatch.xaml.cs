@@ -1318,7 +1318,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                     }
                     SmartCreateObjectiveDetails smartCreateObjectiveDetails = new SmartCreateObjectiveDetails(ObjectiveList._ModelLevel, MyConvert.ToLong(jwTreeViewItemV.Parent, 0), accountName);
-                    ListChangedEvent?.Invoke(modelLevel2, smartCreateObjectiveDetails);
+                    ListChangedEvent?.Invoke(ObjectiveList._ModelLevel, smartCreateObjectiveDetails);
                     // The setting is flagged as being edited before the editor receives it.
                     toj.Edit = true;
                     smartCreateObjectiveDetails.SetValue(toj);
@@ -1804,7 +1804,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             gridView.HorizontalAlignment = HorizontalAlignment.Center;
             if (imagesPath.Image1Path != null)
             {
-                imagesPath.Image1Path = "E:/素材库/示例用户/汇川制作/图标/4.3大图.jpg";
                 // 创建 BitmapImage 对象
                 BitmapImage bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
@@ -1832,7 +1831,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             gridView.HorizontalAlignment = HorizontalAlignment.Center;
             if (imagesPath.Image1Path != null)
             {
-                imagesPath.Image1Path = "E:/素材库/示例用户/汇川制作/图标/1.2.48Icon.jpg";
                 // 创建 BitmapImage 对象
                 BitmapImage bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
@@ -1860,7 +1858,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             gridView.HorizontalAlignment = HorizontalAlignment.Center;
             if (imagesPath.Image1Path != null)
             {
-                imagesPath.Image1Path = "E:/素材库/示例用户/汇川制作/图标/4.3竖图.jpg";
                 // 创建 BitmapImage 对象
                 BitmapImage bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
