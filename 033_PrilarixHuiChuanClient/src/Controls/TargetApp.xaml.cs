@@ -44,6 +44,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             //绑定定向广告更新事件
             TargetEvent.ConditionChangedEvent += UpdateBrand;
+            this.Loaded += (s, e) =>
+            {
+                TargetEvent.ConditionChangedEvent -= UpdateBrand;
+                TargetEvent.ConditionChangedEvent += UpdateBrand;
+            };
+            this.Unloaded += (s, e) => TargetEvent.ConditionChangedEvent -= UpdateBrand;
 
             //添加应用包事件
             this.MyGroupBox.SelectionChanged += MyGroupBox_SelectionChanged;

@@ -40,6 +40,12 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             //监听修改活动事件
             TargetEvent.ConditionChangedEvent += TargetEvent_ConditionChangedEvent;
+            this.Loaded += (s, e) =>
+            {
+                TargetEvent.ConditionChangedEvent -= TargetEvent_ConditionChangedEvent;
+                TargetEvent.ConditionChangedEvent += TargetEvent_ConditionChangedEvent;
+            };
+            this.Unloaded += (s, e) => TargetEvent.ConditionChangedEvent -= TargetEvent_ConditionChangedEvent;
 
             //样式切换
             GroupBox_Include.SelectionChanged += GroupBox_Include_SelectionChanged;

@@ -32,6 +32,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             // The tree stays empty until the first ConditionChangedEvent, because data loading
             // happens only there.
             TargetEvent.ConditionChangedEvent += TargetEvent_ConditionChangedEvent;
+            this.Loaded += (s, e) =>
+            {
+                TargetEvent.ConditionChangedEvent -= TargetEvent_ConditionChangedEvent;
+                TargetEvent.ConditionChangedEvent += TargetEvent_ConditionChangedEvent;
+            };
+            this.Unloaded += (s, e) => TargetEvent.ConditionChangedEvent -= TargetEvent_ConditionChangedEvent;
             MyGroupBox.SelectionChanged += MyGroupBox_SelectionChanged;
         }
 
