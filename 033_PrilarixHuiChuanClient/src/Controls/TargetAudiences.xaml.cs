@@ -166,6 +166,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             List<AudienceTypeHc> list = new List<AudienceTypeHc>();
             var IncludeModel = ExGrid_Include.GetSelectedDataFlow<GridAudienceItem>();
+            if (GroupBox_Include.GetSelectedKey<int>() != 0)
             foreach (GridAudienceItem item in IncludeModel)
             {
                 AudienceTypeHc audienceHc = new AudienceTypeHc();
@@ -176,9 +177,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                 list.Add(audienceHc);
             }
 
-            // Rows come from the grid's selection regardless of the group box, so a collapsed grid
-            // can still add entries.
+            // Rows come from the grid's selection only when the group box enables exclusion, so a
+            // collapsed grid adds no entries.
             var ExcludeModel = ExGrid_Exclude.GetSelectedDataFlow<GridAudienceItem>();
+            if (GroupBox_Exclude.GetSelectedKey<int>() != 0)
             foreach (GridAudienceItem item in ExcludeModel)
             {
                 AudienceTypeHc audienceHc = new AudienceTypeHc();
