@@ -134,9 +134,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 			var regions = new TargetRegionData();
 			regions.Region = targeting.Region;
 			regions.AllRegion = targeting.AllRegion;
-			// Only the exact string "0" maps to Common; null, empty or any other value maps to
-			// Residence.
-			regions.RegionPeople = targeting.RegionPeople == "0" ? ERegionPeople.Common : ERegionPeople.Residence;
+			// Null or empty means no distinction and stays null; only the exact string "0" maps
+			// to Common, and any other value maps to Residence.
+			regions.RegionPeople = string.IsNullOrEmpty(targeting.RegionPeople) ? (ERegionPeople?)null
+				: targeting.RegionPeople == "0" ? ERegionPeople.Common : ERegionPeople.Residence;
 
 			Regions.SetValue(regions);
 			Age.SetValue(targeting.Age);
