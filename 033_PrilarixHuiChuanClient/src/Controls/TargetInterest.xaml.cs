@@ -122,9 +122,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         public Result GetValue()
         {
-            // The selected interest ids are returned even when "Not specified" is chosen and the
-            // list is hidden.
-            int[] selects = this.MyUnionSelectListTwo.GetSelectedInt().ToArray();
+            // No interest ids are returned when "Not specified" is chosen and the list is hidden.
+            int[] selects = this.MyGroupBox.GetSelectedKey<int>() == (int)TargetMode.Popularity
+                ? new int[0]
+                : this.MyUnionSelectListTwo.GetSelectedInt().ToArray();
             return new Result
             {
                 State = ResultState.Success,
