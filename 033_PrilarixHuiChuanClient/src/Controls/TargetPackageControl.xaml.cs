@@ -106,14 +106,12 @@ namespace Prilarix.HuiChuan.Client.Controls
 		public void SetValue(Targeting data)
 		{
 			var targeting = data;
-			// With no package id, the selector is reset to 0 and the conversion filter is left as
-			// it was.
+			// With no package id, the selector is reset to 0.
 			if(data.TargetingPackageId == null)
 			{
 				TargetPackage.SetValue(0);
-				return;
 			}
-			TargetPackage.SetValue((long)data.TargetingPackageId);
+			else TargetPackage.SetValue((long)data.TargetingPackageId);
 			if (targeting.ConvertFilter == null) TargetPackage.ConvertFilter.SetValue(0);
 			else TargetPackage.ConvertFilter.SetValue((EConvertFilter)targeting.ConvertFilter);
 		}
