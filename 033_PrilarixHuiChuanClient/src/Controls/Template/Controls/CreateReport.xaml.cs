@@ -430,7 +430,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Template.Controls
                 foreach (KeyValuePair<string, ReportHourTempModel> item in this.mSelectedTemplates)
                 {
                     //获取账户
-                    Dictionary<long, string> accounts = Prilarix.Common.MyJson.Deserialize<Dictionary<long, string>>(item.Value.BindingAccount);
+                    Dictionary<long, string> accounts = Prilarix.Common.MyJson.Deserialize<Dictionary<long, string>>(item.Value.BindingAccount, new Dictionary<long, string>());
                     Dictionary<int, List<long>> dicAccounts = new Dictionary<int, List<long>>();
 
                     foreach (KeyValuePair<long, string> key in accounts)
@@ -463,9 +463,13 @@ namespace Prilarix.HuiChuan.Client.Controls.Template.Controls
                             rType = new List<EReportType> { EReportType.queryCampaignV4 },
                         });
 
-                    // Returning here ends the loop, so any remaining templates in this range start
-                    // no group and raise no completion.
-                    if (pros == null || pros.Length == 0) return;
+                    // A template with no downloads counts as one completion, and the loop moves on
+                    // to the remaining templates in this range.
+                    if (pros == null || pros.Length == 0)
+                    {
+                        Group_CompleteCallback2(null);
+                        continue;
+                    }
                     foreach (var pro in pros)
                     {
                         // Registering the downloads in the shared pool is what lets them run. The
@@ -500,10 +504,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Template.Controls
                 // Completions arrive from the download groups' own threads. The export runs only
                 // when the counter lands exactly on the target, so a missed or extra completion
                 // means UpdateData is never called from here.
-                _iProgressCount += 1;
-                ProgressValue(_iProgressCount);
+                int count = Interlocked.Increment(ref _iProgressCount);
+                ProgressValue(count);
                 // 判定下载完成
-                if (_iProgressCount == _targetProgressValue)
+                if (count == _targetProgressValue)
                 {
                     Prilarix.Common.ThreadHelper.Sleep(100);
 
@@ -558,7 +562,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Template.Controls
 
                 foreach (var item in this.mSelectedTemplates)
                 {
-                    Dictionary<long, string> accounts = Prilarix.Common.MyJson.Deserialize<Dictionary<long, string>>(item.Value.BindingAccount);
+                    Dictionary<long, string> accounts = Prilarix.Common.MyJson.Deserialize<Dictionary<long, string>>(item.Value.BindingAccount, new Dictionary<long, string>());
 
                     // DataIndicators is JSON whose values are lists of column settings. Only
                     // visible columns are exported.
@@ -717,6 +721,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Template.Controls
                                         }
                                     }
 
+                                    if (ConvertColumnName(aColumnName) == null)
+                                    {
+                                        row3.Add(aColumnName, "");
+                                        continue;
+                                    }
+
                                     {
                                         // 取数值
                                         var d1 = Prilarix.Common.MyConvert.ToDouble(row1[aColumnName], 0d);
@@ -864,6 +874,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Template.Controls
                                             row6.Add(aColumnName, "");
                                             continue;
                                         }
+                                    }
+
+                                    if (ConvertColumnName(aColumnName) == null)
+                                    {
+                                        row6.Add(aColumnName, "");
+                                        continue;
                                     }
 
                                     {
