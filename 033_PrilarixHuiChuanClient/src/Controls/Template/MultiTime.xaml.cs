@@ -30,7 +30,7 @@ public partial class MultiTime : UserControlPopup, IResultFilter<List<TimeSpanMo
             var defaultTime = new TimeSpanModel()
             {
                 StartHour = 0,
-                EndHour = 1
+                EndHour = 0
             };
 
             // The first row shows no delete button, so the list cannot be emptied from the UI.
@@ -130,7 +130,7 @@ public partial class MultiTime : UserControlPopup, IResultFilter<List<TimeSpanMo
             var defaultTime = new TimeSpanModel()
             {
                 StartHour = 0,
-                EndHour = 1
+                EndHour = 0
             };
 
             // Add stays visible only while fewer than four rows existed before this one, so the
@@ -196,7 +196,7 @@ public partial class MultiTime : UserControlPopup, IResultFilter<List<TimeSpanMo
                 var defaultTime = new TimeSpanModel
                 {
                     StartHour = 0,
-                    EndHour = 1
+                    EndHour = 0
                 };
                 _timeSpanItems.Add(GetTimeSpanItem(defaultTime, eDeliveryMode == EDeliveryMode.Custom, false));
             }
@@ -237,7 +237,7 @@ public partial class MultiTime : UserControlPopup, IResultFilter<List<TimeSpanMo
                 var defaultTime = new TimeSpanModel
                 {
                     StartHour = 0,
-                    EndHour = 1
+                    EndHour = 0
                 };
                 _timeSpanItems.Add(GetTimeSpanItem(defaultTime, true, false));
             }
@@ -274,7 +274,7 @@ public partial class MultiTime : UserControlPopup, IResultFilter<List<TimeSpanMo
             StartHourItemsSource = GetTimeDateSource(),
             EndHourItemsSource = GetTimeDateSource(),
             StartTimeIndex = model.StartHour,
-            EndTimeIndex = model.EndHour,
+            EndTimeIndex = model.EndHour + 1,
             ShowAdd = showAdd,
             ShowDelete = showDel
         };
