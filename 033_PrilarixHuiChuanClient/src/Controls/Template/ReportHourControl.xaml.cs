@@ -401,6 +401,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Template {
         public string GetBindingAccountStr(string aBindingAccount) {
             var dictionary = MyJson.Deserialize<Dictionary<long, string>>(aBindingAccount);
             var text = "";
+            if (dictionary == null) return text;
             foreach (var keyValuePair in dictionary) text = $"{text}{keyValuePair.Value};";
 
             return text;
