@@ -84,7 +84,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             else if (item.Type == GroupPriceType.TDCPM)
             {
-                if (item.Value <= Int32.MinValue)
+                if (item.Value <= 0)
                     return ResultFail("转化率必须大于0");
             }
             else if (item.Type == GroupPriceType.TCPA)//转化出价
