@@ -141,7 +141,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public override Result GetValue()
         {
-            if ("0".Equals(this.JwGroupBox_Type.GetSelectedKey()))
+            if ("1".Equals(this.JwGroupBox_Type.GetSelectedKey()))
             {
                 // A web selection with no tracker chosen fails instead of returning an empty tag.
                 if (this.JwComboBox_ConvertWeb.SelectedItem == null)
