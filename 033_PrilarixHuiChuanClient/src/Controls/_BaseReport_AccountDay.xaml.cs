@@ -130,7 +130,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (Bll.BAccountReport.DisplayBaseDayColumn.TryGetValue(item.ColumnName.ToLower(), out var sqlColumn))
                 {
                     GetDataGridColumn(sqlColumn, out var dataGridColumnEx, out var filter);
-                    if (dataGridColumnEx != null)
+                    if (dataGridColumnEx != null && item.ColumnName.ToLower() != ReportColumn.Day)
                     {
                         columnExs.Add(dataGridColumnEx);
                     }
