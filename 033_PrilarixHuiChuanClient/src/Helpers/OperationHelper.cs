@@ -690,9 +690,10 @@ namespace Prilarix.HuiChuan.Client.Helpers
                 {
                     planIds[i] = (Value)item.keys[i];
                 }
-                // This query has no GROUP BY, so its row count is the number of matching plan bid
-                // rows, not the number of distinct prices.
-                Command command = HcData.PlanBidType.Select((SqlColumn)HcData.PlanBidType.BidStagePrice, (SqlColumn)HcData.PlanBidType.DeepBid);
+                // With GROUP BY, the query returns one row per distinct bid price. More than one
+                // row means the selection mixes prices.
+                Command command = HcData.PlanBidType.Select((SqlColumn)HcData.PlanBidType.BidStagePrice, HcData.PlanBidType.BidStagePrice.COUNT());
+                command.Group = new GroupBy(HcData.PlanBidType.BidStagePrice);
                 command.WhereBuilder = (WhereBuilder)(HcData.PlanBidType.PlanId == planIds);
                 if (command.ExecuteDataReader(DBKeyHelper.GetDBIndex(item.accId)).Count > 1)
                 {
