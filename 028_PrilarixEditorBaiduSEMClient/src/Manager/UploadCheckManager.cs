@@ -558,6 +558,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 // A fresh string per call, so only the final text writes of this call are
                 // serialized against each other.
                 string _lock = MyGuid.NewGuid();
+                ConcurrentDictionary<long, byte> _CheckedGroupIDs = new ConcurrentDictionary<long, byte>();
                 // 这里没记录列表，因为错误中记录错误信息
                 Parallel.ForEach(_GroupId, (_Ids) =>
                 {
@@ -572,7 +573,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                     List<long> _GroupIDs = new List<long>();
                     foreach (var item in _Reader.Read())
                     {
-                        if (_GroupIDs.Contains((long)item[Tag._.GroupID]))
+                        if (!_CheckedGroupIDs.TryAdd((long)item[Tag._.GroupID], 0))
                         {
                             continue;
                         }

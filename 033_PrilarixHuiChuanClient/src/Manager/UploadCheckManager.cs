@@ -572,6 +572,7 @@ namespace Prilarix.HuiChuan.Client.Manager
 				// A fresh string serves as the lock object for the final text update of each
 				// chunk.
 				string textLock = MyGuid.NewGuid();
+				ConcurrentDictionary<long, byte> checkedGroupIds = new ConcurrentDictionary<long, byte>();
 				Parallel.ForEach(splitIds, ids =>
 				{
 					try
@@ -586,7 +587,7 @@ namespace Prilarix.HuiChuan.Client.Manager
 						List<long> groupIds = new List<long>();
 						foreach (DataReaderItem item in command.ExecuteDataReader(_DB).Read())
 						{
-							if (!groupIds.Contains((long)item[HcData.Tag.GroupID]))
+							if (checkedGroupIds.TryAdd((long)item[HcData.Tag.GroupID], 0))
 							{
 								groupIds.Add((long)item[HcData.Tag.GroupID]);
 							}
