@@ -85,6 +85,7 @@ namespace Prilarix.HuiChuan.Client.Manager
         /// </summary>
         private void EditComponents(Progress a, List<long> b, ETemplateType c)
         {
+            int handled = 0;
             try
             {
                 if (a == null || b == null)
@@ -140,6 +141,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                     num += num2;
                     result += item.Count - num2;
                     a.Tag = result;
+                    handled += item.Count;
                     a.SetValue(num);
                     a.SetText($"Value({num}), Tag({result})");
                 }
@@ -147,6 +149,10 @@ namespace Prilarix.HuiChuan.Client.Manager
             catch (Exception e)
             {
                 LogMan.Logger.Error("添加合作素材物料异常", e);
+                if (a != null && b != null)
+                {
+                    a.Tag = MyConvert.ToInt(a.Tag, 0) + b.Count - handled;
+                }
             }
         }
 
@@ -198,7 +204,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                         foreach (Fail fail in fails)
                         {
                             string text = m_ProceduralTypeName + "添加物料";
-                            if (fail.Postion > 0 && array.Length > fail.Postion)
+                            if (fail.Postion >= 0 && array.Length > fail.Postion)
                             {
                                 list2.Remove(array[fail.Postion]);
                             }
@@ -275,7 +281,8 @@ namespace Prilarix.HuiChuan.Client.Manager
                         {
                             // The failure position is an index into the ids sent in this batch.
                             long item2 = item[fail.Postion];
-                            m_ProgressGroup.WriteLog(new string[] { m_Type.GetAttachBinderData(), item2.ToString(), names[item2], fail.Code.ToString(), fail.Message });
+                            string name = (names != null && names.TryGetValue(item2, out string found)) ? found : "";
+                            m_ProgressGroup.WriteLog(new string[] { m_Type.GetAttachBinderData(), item2.ToString(), name, fail.Code.ToString(), fail.Message });
                             list2.Add(item2);
                         }
                     }
