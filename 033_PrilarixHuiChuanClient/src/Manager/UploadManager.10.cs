@@ -151,13 +151,13 @@ namespace Prilarix.HuiChuan.Client.Manager
                             // A failure's position indexes into the array that was sent. Only
                             // positions inside that array can supply a title or be removed from
                             // oks.
-                            if (er.Postion > 0 && ideas.Length > er.Postion)
+                            if (er.Postion >= 0 && ideas.Length > er.Postion)
                             {
                                 if (ideas[er.Postion].Content != null)
                                 {
                                     title = ideas[er.Postion].Content.Title;
-                                    oks.Remove(ideas[er.Postion]);
                                 }
+                                oks.Remove(ideas[er.Postion]);
                             }
                             OvGQK9dFnA.WriteLog(ELocalMateriayType.IdeaList.GetAttachBinderData(), er.Id.ToString(), title, er.Code.ToString(), er.Message);
                             Interlocked.Increment(ref allCount);
