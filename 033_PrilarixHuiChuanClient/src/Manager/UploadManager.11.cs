@@ -65,8 +65,8 @@ namespace Prilarix.HuiChuan.Client.Manager
                                 // The failure position is the index of the id within the batch
                                 // that was sent.
                                 var id = group[f.Postion];
-                                // This lookup assumes every id in the batch has a title row.
-                                this.OvGQK9dFnA.WriteLog(ELocalMateriayType.Idea.GetAttachBinderData(), id.ToString(), names[id], f.Code.ToString(), f.Message);
+                                // An id with no title row is logged with an empty title.
+                                this.OvGQK9dFnA.WriteLog(ELocalMateriayType.Idea.GetAttachBinderData(), id.ToString(), names.TryGetValue(id, out var name) ? name : "", f.Code.ToString(), f.Message);
                                 acIds.Add(id);
                             }
                         }
@@ -262,6 +262,7 @@ namespace Prilarix.HuiChuan.Client.Manager
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void UpdateIdeas(Progress progress, List<Int64> ideaIds)
         {
+            var remaining = ideaIds?.Count ?? 0;
             try
             {
                 if (progress == null || ideaIds == null)
@@ -321,6 +322,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                     sucess += updateSucess;
                     // Every id in the batch that was not saved counts as a failure.
                     fail += group.Count - updateSucess;
+                    remaining -= group.Count;
                     progress.Tag = fail;
                     progress.SetValue(sucess);
                     progress.SetText(string.Format("成功:{0},失败:{1}", sucess, fail));
@@ -329,6 +331,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             catch (Exception ex)
             {
                 LogFactory.Instance.Error($"UploadManager.UpdateIdeas调用ExecuteBeginInvoke异常", ex);
+                progress.Tag = MyConvert.ToInt(progress.Tag, 0) + remaining;
             }
         }
 
@@ -393,9 +396,10 @@ namespace Prilarix.HuiChuan.Client.Manager
                         foreach (var f in ret.Fails)
                         {
                             var title = "";
-                            if (f.Postion >= 0 && localIdeas.Length > f.Postion && localIdeas[f.Postion].Content != null)
+                            if (f.Postion >= 0 && localIdeas.Length > f.Postion)
                             {
-                                title = localIdeas[f.Postion].Content.Title;
+                                if (localIdeas[f.Postion].Content != null)
+                                    title = localIdeas[f.Postion].Content.Title;
                                 addedIdeas.Remove(localIdeas[f.Postion]);
                             }
                             this.OvGQK9dFnA.WriteLog(ELocalMateriayType.Idea.GetAttachBinderData(), f.Id.ToString(), title, f.Code.ToString(), f.Message);

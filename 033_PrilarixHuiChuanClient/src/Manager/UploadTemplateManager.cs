@@ -332,7 +332,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                                 // A failure's Postion indexes into this batch, so it maps back to
                                 // the local id that was sent.
                                 var id = item[fail.Postion];
-                                mProgressGroup.WriteLog(mTypeName, id.ToString(), nameDict[id], fail.Code.ToString(), fail.Message);
+                                mProgressGroup.WriteLog(mTypeName, id.ToString(), nameDict != null && nameDict.TryGetValue(id, out var name) ? name : "", fail.Code.ToString(), fail.Message);
                                 failed.Add(id);
                             }
                         }
