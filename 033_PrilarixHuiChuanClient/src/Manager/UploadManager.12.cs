@@ -118,9 +118,13 @@ namespace Prilarix.HuiChuan.Client.Manager
                             // inside addDatas. Only such a mapped creative takes its title from
                             // the data and is removed from successIdeas. Any other failure is
                             // logged with the default title and the Id the API reports.
-                            if (failInfo.Postion > 0 && addDatas.Length > failInfo.Postion && addDatas[failInfo.Postion].Content != null)
+                            if (failInfo.Postion >= 0 && addDatas.Length > failInfo.Postion)
                             {
-                                title = addDatas[failInfo.Postion].Content.Title;
+                                if (addDatas[failInfo.Postion].Content != null)
+                                {
+                                    title = addDatas[failInfo.Postion].Content.Title;
+                                }
+
                                 successIdeas.Remove(addDatas[failInfo.Postion]);
                             }
 
@@ -233,9 +237,8 @@ namespace Prilarix.HuiChuan.Client.Manager
                                 {
                                     var ideaId = list[failInfo.Postion];
                                     // titleDict only holds IDs that have a local row. An ID
-                                    // without one throws here, and the outer catch then ends every
-                                    // remaining batch.
-                                    OvGQK9dFnA.WriteLog(ELocalMateriayType.创意.GetAttachBinderData(), ideaId.ToString(), titleDict[ideaId], failInfo.Code.ToString(), failInfo.Message);
+                                    // without one is logged with an empty title.
+                                    OvGQK9dFnA.WriteLog(ELocalMateriayType.创意.GetAttachBinderData(), ideaId.ToString(), titleDict.ContainsKey(ideaId) ? titleDict[ideaId] : "", failInfo.Code.ToString(), failInfo.Message);
                                     // This list collects the IDs whose deletion failed. It grows
                                     // across batches, and the Except below keeps those IDs out of
                                     // the local delete and the success count.
