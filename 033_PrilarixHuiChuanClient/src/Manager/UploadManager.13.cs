@@ -53,41 +53,41 @@ namespace Prilarix.HuiChuan.Client.Manager
                 if (tag == ETagType.TagDiff)
                 {
                     // The originals reader is read again for every creative, and the match is by
-                    // idea id. If no original row exists, original is null and the field
-                    // comparisons below fail.
-                    var original = list2.Read().Find(x => (long?)x[HuiChuan.SEMIdeaEditor.IdeaId] == model.IdeaId);
+                    // idea id. If no original row exists, original is null and each field is
+                    // compared against null.
+                    DataReaderItem? original = list2.Read().Where(x => (long?)x[HuiChuan.SEMIdeaEditor.IdeaId] == model.IdeaId).Cast<DataReaderItem?>().FirstOrDefault();
                     // The image is always converted and sent, even in diff mode, because it is not
                     // compared against the original.
                     content.pic_img = UploadTemplateManager.ConvertImages((string)item[HuiChuan.SEMSeniorImgLinkEditor.Image], IlYQNUbRNj.ID);
-                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Title, item[HuiChuan.SEMSeniorImgLinkEditor.Title], original[HuiChuan.SEMSeniorImgLink.Title]))
+                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Title, item[HuiChuan.SEMSeniorImgLinkEditor.Title], original?[HuiChuan.SEMSeniorImgLink.Title]))
                     {
                         content.title = (string)item[HuiChuan.SEMSeniorImgLinkEditor.Title];
                     }
-                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Desc, item[HuiChuan.SEMSeniorImgLinkEditor.Desc], original[HuiChuan.SEMSeniorImgLink.Desc]))
+                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Desc, item[HuiChuan.SEMSeniorImgLinkEditor.Desc], original?[HuiChuan.SEMSeniorImgLink.Desc]))
                     {
                         content.desc_text = (string)item[HuiChuan.SEMSeniorImgLinkEditor.Desc];
                     }
-                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Showurl, item[HuiChuan.SEMSeniorImgLinkEditor.Showurl], original[HuiChuan.SEMSeniorImgLink.Showurl]))
+                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Showurl, item[HuiChuan.SEMSeniorImgLinkEditor.Showurl], original?[HuiChuan.SEMSeniorImgLink.Showurl]))
                     {
                         content.show_url = (string)item[HuiChuan.SEMSeniorImgLinkEditor.Showurl];
                     }
-                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Targeturl, item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl], original[HuiChuan.SEMSeniorImgLink.Targeturl]))
+                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Targeturl, item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl], original?[HuiChuan.SEMSeniorImgLink.Targeturl]))
                     {
                         content.target_url = (string)item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl];
                     }                    
-                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.SubChain1, item[HuiChuan.SEMSeniorImgLinkEditor.SubChain1], original[HuiChuan.SEMSeniorImgLink.SubChain1]))
+                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.SubChain1, item[HuiChuan.SEMSeniorImgLinkEditor.SubChain1], original?[HuiChuan.SEMSeniorImgLink.SubChain1]))
                     {
                         content.subpath_text_1 = (string)item[HuiChuan.SEMSeniorImgLinkEditor.SubChain1];
                     }
-                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Targeturl1, item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl1], original[HuiChuan.SEMSeniorImgLink.Targeturl1]))
+                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Targeturl1, item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl1], original?[HuiChuan.SEMSeniorImgLink.Targeturl1]))
                     {
                         content.subpath_url_1 = (string)item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl1];
                     }
-                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.SubChain2, item[HuiChuan.SEMSeniorImgLinkEditor.SubChain2], original[HuiChuan.SEMSeniorImgLink.SubChain2]))
+                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.SubChain2, item[HuiChuan.SEMSeniorImgLinkEditor.SubChain2], original?[HuiChuan.SEMSeniorImgLink.SubChain2]))
                     {
                         content.subpath_text_2 = (string)item[HuiChuan.SEMSeniorImgLinkEditor.SubChain2];
                     }
-                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Targeturl2, item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl2], original[HuiChuan.SEMSeniorImgLink.Targeturl2]))
+                    if (!BTag.CheckValue(HuiChuan.SEMSeniorImgLinkEditor.Targeturl2, item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl2], original?[HuiChuan.SEMSeniorImgLink.Targeturl2]))
                     {
                         content.subpath_url_2 = (string)item[HuiChuan.SEMSeniorImgLinkEditor.Targeturl2];
                     }
