@@ -111,8 +111,8 @@ namespace Prilarix.HuiChuan.Client.Manager
                     model.EnableChengxt = null;
                     // Only on Add is EnableAnxt compared with the stored plan row, and it is
                     // cleared when BTag.CheckValue matches, so an unchanged value is not sent.
-                    // This assumes the reader holds a row for every edited plan; a plan missing
-                    // from the Plan table leaves plan null.
+                    // A plan missing from the Plan table leaves plan an empty row (no Header); its
+                    // EnableAnxt is then kept and sent.
                     if (tagType == ETagType.Add)
                     {
                         // The Plan reader is read again for every editor row and searched by
@@ -125,7 +125,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                         else
                         {
                             var column = Prilarix.Data.V3.HuiChuan.PlanEditor.EnableAnxt;
-                            if (Prilarix.HuiChuan.Bll.BTag.CheckValue(column, row[column.Name], plan[column.Name]))
+                            if (plan.Header != null && Prilarix.HuiChuan.Bll.BTag.CheckValue(column, row[column.Name], plan[column.Name]))
                             {
                                 model.EnableAnxt = null;
                             }
