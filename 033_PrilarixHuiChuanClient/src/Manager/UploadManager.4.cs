@@ -91,6 +91,7 @@ namespace Prilarix.HuiChuan.Client.Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         void _Add(Progress p, List<long> IdList)
         {
+            int Handled = 0;
             try
             {
                 if (p == null || IdList == null)
@@ -183,6 +184,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                     HuiChuan.KeywordList.Delete(HuiChuan.KeywordList.KeywordId == DelList.ToArray()).ExecuteNonQuery(IlYQNUbRNj);
                     _ClearLocalData(IlYQNUbRNj, ELocalMateriayType.Keyword, DelList);
                     p.Tag = ErrorCount;
+                    Handled += item.Count;
                     p.SetValue(ValueCount);
                     p.SetText($"操作成功数：{ValueCount} 操作失败/忽略总数：{ErrorCount}");
                 }
@@ -190,12 +192,17 @@ namespace Prilarix.HuiChuan.Client.Manager
             catch (Exception ex)
             {
                 Log4Logger.Client.Error("推广组关键词添加时发生未知异常", ex);
+                if (p != null && IdList != null)
+                {
+                    p.Tag = MyConvert.ToInt(p.Tag, 0) + IdList.Count - Handled;
+                }
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void _Mod(Progress p, List<long> IdList)
         {
+            int Handled = 0;
             try
             {
                 if (p == null || IdList == null)
@@ -256,6 +263,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                     // omitted them.
                     ErrorCount += item.Count - v2;
                     p.Tag = ErrorCount;
+                    Handled += item.Count;
                     p.SetValue(ValueCount);
                     p.SetText($"操作成功数：{ValueCount} 操作失败/忽略总数：{ErrorCount}");
                 }
@@ -263,6 +271,10 @@ namespace Prilarix.HuiChuan.Client.Manager
             catch (Exception ex)
             {
                 Log4Logger.Client.Error("推广组关键词修改时发生未知异常", ex);
+                if (p != null && IdList != null)
+                {
+                    p.Tag = MyConvert.ToInt(p.Tag, 0) + IdList.Count - Handled;
+                }
             }
 
         }
