@@ -84,7 +84,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                             }
                             var errorid = slice[fail.Postion];
                             this.OvGQK9dFnA.WriteLog(ELocalMateriayType.Idea.GetAttachBinderData(), errorid.ToString(),
-                                badIdDic[errorid], fail.Code.ToString(), fail.Message);
+                                badIdDic.ContainsKey(errorid) ? badIdDic[errorid] : "未知名称", fail.Code.ToString(), fail.Message);
                             // Despite its name, this list collects the rejected ids. It grows
                             // across slices, and Except then keeps them out of the local delete.
                             successlist.Add(errorid);
@@ -193,6 +193,12 @@ namespace Prilarix.HuiChuan.Client.Manager
                             this.OvGQK9dFnA.WriteLog(ELocalMateriayType.Idea.GetAttachBinderData(), cloneIdea.IdeaId.ToString(), cloneTitle, "伴随创建", "");
                             Interlocked.Increment(ref sumvalue);
                         }
+                    }
+                    if (editlist.Length == 0)
+                    {
+                        a.Tag = sumvalue;
+                        a.SetText(string.Format("成功任务数:{0} 总任务数:{1}", addvalue, sumvalue));
+                        continue;
                     }
                     // The whole slice is sent with the style of its first creative.
                     var res = Idea.SearchAdd(COnQgr0X2W, (long)editlist[0].Style, editlist);
@@ -566,7 +572,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                 if (idlist.TryGetValue(ETagType.Delete, out deletelist))
                 {
 
-                    UploadIdea(proggres, deletelist, ct);
+                    UploadIdeaDelete(proggres, deletelist);
                 }
                 // Cancelled takes precedence over any failures recorded so far.
                 if (proggres.IsCancel)
