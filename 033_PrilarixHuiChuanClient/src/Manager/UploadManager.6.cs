@@ -265,7 +265,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                             // A failure is matched to its creative only when its position lies
                             // inside the batch and the creative has content; otherwise the log
                             // entry keeps the default title and the list is left as it is.
-                            if (fail1.Postion > 0 && datas.Length > fail1.Postion && datas[fail1.Postion].Content != null)
+                            if (fail1.Postion >= 0 && datas.Length > fail1.Postion && datas[fail1.Postion].Content != null)
                             {
                                 strTitle = datas[fail1.Postion].Content.Title;
 

@@ -150,9 +150,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                         foreach (var fail_i in result.Fails)
                         {
                             var name = "";
-                            // Position 0 is excluded by the "> 0" test, so a failure on the first
-                            // creative of the batch is logged with an empty name.
-                            if (fail_i.Postion > 0 && datas.Length > fail_i.Postion)
+                            if (fail_i.Postion >= 0 && datas.Length > fail_i.Postion)
                             {
                                 if (dictEditTitle.TryGetValue(datas[fail_i.Postion].PlanId, out var value))
                                 {
@@ -259,10 +257,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                         foreach (var fail_i in result.Fails)
                         {
                             var name = "null";
-                            // As in the edit path, position 0 is never matched, so a failure on
-                            // the first creative keeps the name "null" and that creative stays in
-                            // AddSuccessResult.
-                            if (fail_i.Postion > 0 && datas.Length > fail_i.Postion)
+                            if (fail_i.Postion >= 0 && datas.Length > fail_i.Postion)
                             {
                                 if (dictEditTitle.TryGetValue(datas[fail_i.Postion].PlanId, out var value))
                                 {
