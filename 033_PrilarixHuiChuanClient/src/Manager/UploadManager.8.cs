@@ -121,20 +121,20 @@ namespace Prilarix.HuiChuan.Client.Manager
                     Dictionary<long, string> dictEditTitle = new Dictionary<long, string>();
                     ProceduralIdeaEdit[] datas = getProceduralIdeaItemsEdit(list, ref dictEditTitle, null);
 
-                    // Same rule as in the add step: one unbuildable batch ends the edit step and
-                    // leaves later batches uncounted.
+                    // Same rule as in the add step: one unbuildable batch is counted as failed and
+                    // the edit step moves on to the next batch.
                     if (datas == null)
                     {
                         foreach (var i in list)
                         {
                             // Interlocked is used on a local counter; progress.Tag is updated on
-                            // each pass so the failure count survives the early return.
+                            // each pass so the failure count is kept.
                             Interlocked.Increment(ref fail);
                             progress.Tag = fail;
                             OvGQK9dFnA.WriteLog(new string[] { ELocalMateriayType.HuiChuanPlan.GetAttachBinderData(), i.ToString(), UploadLang.WriteData_FailureLog, UploadLang.WriteData_VaildatorJsonEntity, UploadLang.GeneralizedNewAssemblyFailed });
                         }
                         progress.SetText(string.Format(UploadLang.WriteData_Number, success, fail));
-                        return;
+                        continue;
                     }
                     var result = QuaveNor.Feed.Lanmenia.Idea.EditProcedural(COnQgr0X2W, datas);
 
@@ -218,9 +218,8 @@ namespace Prilarix.HuiChuan.Client.Manager
                     Dictionary<long, string> dictEditTitle = new Dictionary<long, string>();
                     var datas = getProceduralIdeaItemsAdd(list, ref dataIds, ref dictEditTitle, data);
 
-                    // A null result fails the whole batch and ends the add step. Later batches are
-                    // not attempted, and their ids are never counted, so the totals never reach
-                    // the total set by the caller.
+                    // A null result fails the whole batch, and the add step moves on to the next
+                    // batch.
                     if (datas == null)
                     {
                         foreach (var i in list)
@@ -230,7 +229,7 @@ namespace Prilarix.HuiChuan.Client.Manager
                             OvGQK9dFnA.WriteLog(new string[] { EMaterialType.ProceduralIdea.GetAttachBinderData(), i.ToString(), UploadLang.WriteData_FailureLog, UploadLang.WriteData_VaildatorJsonEntity, UploadLang.GeneralizedNewAssemblyFailed });
                         }
                         progress.SetText(string.Format(UploadLang.WriteData_Number, success, fail));
-                        return;
+                        continue;
                     }
 
                     if (data != null && data.Count > 0)
@@ -271,11 +270,12 @@ namespace Prilarix.HuiChuan.Client.Manager
                     }
 
                     var successData = result.Datas;
-                    UploadSaveManager.InsertOrUpdateProceduralIdeaId(IlYQNUbRNj, successData);
-                    
-                    // successData is used without a null check; a missing Datas array throws here
-                    // and ends the whole add run in the catch below.
-                    success += successData.Length;
+                    // A missing Datas array adds no successes for this batch.
+                    if (successData != null)
+                    {
+                        UploadSaveManager.InsertOrUpdateProceduralIdeaId(IlYQNUbRNj, successData);
+                        success += successData.Length;
+                    }
                     progress.Tag = fail;
                     progress.SetValue(success);
                     progress.SetText(string.Format(UploadLang.WriteData_Number, success, fail));
