@@ -183,6 +183,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             catch (Exception ex)
             {
                 Log.Error(Prilarix.Common.MyResources.Localization.EditCreativeMod, ex);
+                a.Tag = MyConvert.ToInt(a.Tag) + 1;
             }
         }
 
@@ -245,12 +246,14 @@ namespace Prilarix.HuiChuan.Client.Manager
                         foreach (Fail fail in returnArray.Fails)
                         {
                             string title = mTypeName + Prilarix.Common.MyResources.Localization.UploadFailed;
-                            if (fail.Postion >= 0 && ideaEditLocals.Length > fail.Postion && ideaEditLocals[fail.Postion].Content != null)
+                            if (fail.Postion >= 0 && ideaEditLocals.Length > fail.Postion)
                             {
-                                title = ideaEditLocals[fail.Postion].Content.Title;
-                                // The failed entry is taken out of editLocals only when its
-                                // Content is present; otherwise it stays and the index pairing
-                                // with Datas is kept as returned.
+                                if (ideaEditLocals[fail.Postion].Content != null)
+                                {
+                                    title = ideaEditLocals[fail.Postion].Content.Title;
+                                }
+                                // The failed entry is taken out of editLocals, so editLocals
+                                // lines up by index with the returned Datas.
                                 editLocals.Remove(ideaEditLocals[fail.Postion]);
                             }
 
@@ -273,9 +276,8 @@ namespace Prilarix.HuiChuan.Client.Manager
                         {
                             if (newIdeaLocals[i] != null && newIdeaLocals[i].IdeaId != 0)
                             {
-                                // editLocals[i] is paired with newIdeaLocals[i] by index, so this
-                                // assumes the returned Datas follow the order of editLocals after
-                                // the failed entries are removed.
+                                // editLocals[i] is paired with newIdeaLocals[i] by index: the
+                                // returned Datas hold only the accepted ideas, in sent order.
                                 UploadSaveManager.SaveAddSembotIdea(hCIdList, commandList, mIndex, editLocals[i].IdeaId.Value,
                                     newIdeaLocals[i].IdeaId.Value, ToNullableInt(newIdeaLocals[i].State), mTable, mType);
                                 num++;
@@ -294,6 +296,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             catch (Exception ex)
             {
                 Log.Error(Prilarix.Common.MyResources.Localization.HCEditCreativeSave, ex);
+                a.Tag = MyConvert.ToInt(a.Tag) + 1;
             }
         }
 
@@ -361,6 +364,7 @@ namespace Prilarix.HuiChuan.Client.Manager
             catch (Exception ex)
             {
                 Log.Error(Prilarix.Common.MyResources.Localization.DeleteIdeaFailed, ex);
+                a.Tag = MyConvert.ToInt(a.Tag) + 1;
             }
         }
 
@@ -466,12 +470,12 @@ namespace Prilarix.HuiChuan.Client.Manager
                 var md5ToName = MyJson.Deserialize<Dictionary<string, string>>(new MyIniFile(path1).ReadString("MD5ToName", "UserImageMD5ToName", String.Empty));
                 Log.Error("服务器2：");
                 var fileName = "";
-                // fileInfo is dereferenced here even when it was null above; the resulting
-                // exception is caught and its message returned.
-                md5ToName?.TryGetValue(fileInfo.MD5, out fileName);
+                // The name lookup is skipped when fileInfo is null.
+                if (fileInfo != null)
+                    md5ToName?.TryGetValue(fileInfo.MD5, out fileName);
                 if (String.IsNullOrEmpty(fileName))
                 {
-                    fileName = fileInfo.FileName;
+                    fileName = fileInfo?.FileName;
                 }
 
                 imageInfo = Material.UploadImageByFile(aAccountID, aUrl);
@@ -572,7 +576,8 @@ namespace Prilarix.HuiChuan.Client.Manager
                     req.Proxy = Config.Proxy; //使用指定代理
                 }
 
-                Stream stream = req.GetResponse().GetResponseStream();
+                WebResponse response = req.GetResponse();
+                Stream stream = response.GetResponseStream();
                 // The download first goes to a file with a fresh GUID name, because its MD5 and
                 // final name are only known once it is complete.
                 var path = Path.Combine(dirPath2, MyGuid.NewGuid() ?? "");
@@ -582,6 +587,8 @@ namespace Prilarix.HuiChuan.Client.Manager
                     Directory.CreateDirectory(fileInfo.DirectoryName);
                 }
 
+                using (response)
+                using (stream)
                 using (var paymentFile = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write))
                 {
 
