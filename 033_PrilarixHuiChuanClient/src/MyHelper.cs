@@ -33,7 +33,7 @@ namespace Prilarix.HuiChuan.Client
             try
             {
                 List<IdeaEdit> list = new List<IdeaEdit>();
-                var selCmd = HuiChuan.IdeaList.Select(HuiChuan.SEMIdeaEditor.ClickMonitorUrl, HuiChuan.SEMIdeaEditor.Pause, HuiChuan.SEMIdeaEditor.Style, HuiChuan.SEMIdeaEditor.ShowMode
+                var selCmd = HuiChuan.IdeaList.Select(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMIdeaEditor.ClickMonitorUrl, HuiChuan.SEMIdeaEditor.Pause, HuiChuan.SEMIdeaEditor.Style, HuiChuan.SEMIdeaEditor.ShowMode
                     , HuiChuan.SEMIdeaEditor.Title, HuiChuan.SEMIdeaEditor.Showurl, HuiChuan.SEMIdeaEditor.Targeturl, HuiChuan.SEMIdeaEditor.Desctext);
                 selCmd.InnerJoin(HuiChuan.IdeaList, HuiChuan.SEMIdeaEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMIdeaEditor.IdeaId));
                 // Only rows whose editor style is 10000 are loaded. Other styles under the plan
