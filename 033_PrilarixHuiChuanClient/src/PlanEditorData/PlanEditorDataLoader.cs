@@ -154,6 +154,7 @@ namespace Prilarix.HuiChuan.Client.PlanEditorData
         internal static Prilarix.Data.V3.DataReaderItem? FindPlanByName(long accountId, long groupId, string planName)
         {
             Prilarix.Data.V3.Command command = Prilarix.Data.V3.HuiChuan.PlanList.Select(Prilarix.Data.V3.HuiChuan.PlanList.PlanId, Prilarix.Data.V3.HuiChuan.Plan.Type, Prilarix.Data.V3.HuiChuan.PlanList.PlanName);
+            command.LeftJoin(Prilarix.Data.V3.HuiChuan.PlanList, Prilarix.Data.V3.HuiChuan.Plan, new Prilarix.Data.V3.ColumnPair[] { new Prilarix.Data.V3.ColumnPair(Prilarix.Data.V3.HuiChuan.PlanList.PlanId, Prilarix.Data.V3.HuiChuan.Plan.PlanId) });
             // Matching needs both the group id and the exact plan name. If names repeat within a
             // group, only the first row is returned.
             command.WhereBuilder = Prilarix.Data.V3.HuiChuan.PlanList.GroupId == groupId & Prilarix.Data.V3.HuiChuan.PlanList.PlanName == planName;
