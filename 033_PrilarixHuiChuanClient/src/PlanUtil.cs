@@ -115,15 +115,18 @@ namespace Prilarix.HuiChuan.Client
                         else
                         {
                             Targeting[] target = MyJson.Deserialize<Targeting[]>((string)item[PlanEditor.Targetings]);
-                            bidTargeting = target[0];
+                            if (target != null && target.Length > 0)
+                                bidTargeting = target[0];
                         }
                         DateTime startDate = MyConvert.ToDateTime((string)item[PlanEditor.StartDate]);
                         // Past start dates are moved to the current time, as in the group query.
-                        // This path leaves the end date as stored, even when it is now earlier
-                        // than the adjusted start.
+                        // An end date on a day before the adjusted start is replaced as in the
+                        // group query; an end date of today is kept.
                         if (startDate < DateTime.Now)
                             startDate = DateTime.Now;
                         DateTime endDate = MyConvert.ToDateTime((string)item[PlanEditor.EndDate]);
+                        if (endDate.Date < startDate.Date)
+                            endDate = new DateTime(2099, 1, 1);
                         // This model reads the group id from the joined plan row, and the delivery
                         // mode defaults to 0 when it cannot be parsed. The stored CPC bid is
                         // passed through as it is.
@@ -271,7 +274,8 @@ namespace Prilarix.HuiChuan.Client
                         else
                         {
                             Targeting[] target = MyJson.Deserialize<Targeting[]>((string)item[PlanEditor.Targetings]);
-                            bidTargeting = target[0];
+                            if (target != null && target.Length > 0)
+                                bidTargeting = target[0];
                         }
                         //如果开始时间早于今天，则使用今天
                         DateTime startDate = MyConvert.ToDateTime((string)item[PlanEditor.StartDate]);
