@@ -14,9 +14,8 @@ public class ColumnConfigHelper
         var target = Path.Combine(runPath, @"Filter/ColumnConfig/list.xml").GetFullFilePath();
         var oriColumnConfigEntityListFile = Io.ReadXmlFile<ColumnConfigEntityListFile>(target);
 
-        // Existing data is kept only when at least one sheet is not named "默认"; a null list or one
-        // holding only default sheets is replaced by an empty list.
-        if (oriColumnConfigEntityListFile.Data is null || oriColumnConfigEntityListFile.Data.Any(a => !a.sheetName.Equals("默认", StringComparison.OrdinalIgnoreCase)) is false)
+        // Existing data is kept; a null list is replaced by an empty list.
+        if (oriColumnConfigEntityListFile.Data is null)
         {
             oriColumnConfigEntityListFile.Data = new List<ColumnConfigEntity>();
         }
@@ -61,9 +60,9 @@ public class ColumnConfigHelper
         if (oriIdx > newIdx)
         {
             // 判断是从右往左拖动
-            for (int i = newIdx; i < oriIdx - 1; i++)
+            for (int i = oriIdx - 1; i >= newIdx; i--)
             {
-                allColumns.Where(a => a.Index == i).ToList().ForEach(item => { item.Index = item.Index + 1; });
+                allColumns.Where(a => a.Index == i && !a.ColumnName.ToLower().Equals(oriItem.ColumnName.ToLower())).ToList().ForEach(item => { item.Index = item.Index + 1; });
             }
         }
         else
