@@ -156,6 +156,7 @@ namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
 
             this.Tempalte_ListView.ItemsSource = this.Items;
             this.Tempalte_ListView.SelectedIndex = 0;
+            this.StackPanel_Items.Children.Clear();
             this.private_ChangeTemplateToshow(this.Items[0]);
         }
 
@@ -495,7 +496,7 @@ namespace Prilarix.LanmeNia.Client.Controls.AdvSearch
                 errMsg = ResString.getResString("Prilarix-S001147");
                 return false;
             }
-            if (this.TextBox_TemplateName.Text.Trim() == string.Empty)
+            if (string.IsNullOrWhiteSpace(t.TemplateName) || (object.ReferenceEquals(t, this.Tempalte_ListView.SelectedItem) && this.TextBox_TemplateName.Text.Trim() == string.Empty))
             {
                 errMsg = ResString.getResString("Prilarix-S001152");
                 this.TextBox_TemplateName.Focus();
