@@ -109,7 +109,7 @@ namespace Prilarix.LanmeNia.Client.Controls
 
         private ModuleSitePageItem[] HandlerLoadDataSource()
         {
-            // Pages are fetched only once per instance; searches filter this cached list and never
+            // Pages are fetched only once per account set by SetValue; searches filter this cached list and never
             // go back to DataHelper.
             if (_data == null)
             {
@@ -137,6 +137,7 @@ namespace Prilarix.LanmeNia.Client.Controls
         public void SetValue(long accountId, DataGridSelectionMode selectMode = DataGridSelectionMode.Single, object value = null)
         {
             AccId = accountId;
+            _data = null;
 
             Init(selectMode, value);
         }
