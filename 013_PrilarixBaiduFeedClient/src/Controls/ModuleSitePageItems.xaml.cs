@@ -45,8 +45,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // -1 marks that no batch count has been set yet.
             _Num = -1;
             InitializeComponent();
-            // Only this constructor wires the mode switch; the overload taking an account id does
-            // not, so mode toggling has no visual effect there.
+            // Both constructors wire the mode switch.
             JwGroupBox_EditType.SelectionChanged += Module_EditType_SelectionChanged;
         }
 
@@ -81,6 +80,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             Result = new Result<List<ModuleSitePageItem>>();
             _Num = -1;
             InitializeComponent();
+            JwGroupBox_EditType.SelectionChanged += Module_EditType_SelectionChanged;
             SetValue(aAccId, selectMode);
         }
         #endregion

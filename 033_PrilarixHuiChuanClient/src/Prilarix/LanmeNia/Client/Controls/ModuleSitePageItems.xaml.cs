@@ -79,6 +79,7 @@ namespace Prilarix.LanmeNia.Client.Controls
         public ModuleSitePageItems(long aAccId, DataGridSelectionMode selectMode = DataGridSelectionMode.Single)
         {
             InitializeComponent();
+            JwGroupBox_EditType.SelectionChanged += JwGroupBox_EditType_SelectionChanged;
             SetValue(aAccId, selectMode);
         }
 
