@@ -174,8 +174,8 @@ namespace Prilarix.LanmeNia.Client.Controls
             var unCheckedChildren = DataSource.FindAll(p => p.Id != data.Id && p.Parent == data.Parent).ToList();
             UnionSelectItem parent = DataSource.Find(p => p.Id == data.Parent);
             isAutoSelected = true;
-            // A partial (null) sibling is not false, so it does not keep the parent partial here.
-            if (unCheckedChildren.Count(p => p.IsChecked == false) > 0)
+            // A partial (null) or unchecked sibling keeps the parent partial here.
+            if (unCheckedChildren.Count(p => p.IsChecked != true) > 0)
             {
                 parent.IsChecked = null;
             }
@@ -305,6 +305,10 @@ namespace Prilarix.LanmeNia.Client.Controls
                 if (parentSiblings.Count(p => p.IsChecked == true || p.IsChecked == null) == 0)
                 {
                     grandParent.IsChecked = false;
+                }
+                else
+                {
+                    grandParent.IsChecked = null;
                 }
             }
             else
