@@ -175,7 +175,7 @@ namespace Prilarix.LanmeNia.Client.Controls
             this.isSelected = true;
             
             //当时自己选中的时候，如果所有同级节点均为未选中一状态，则其父级节点为无
-            if (bros.Count(p => { return p.IsChecked == false; }) > 0)
+            if (bros.Count(p => { return p.IsChecked == false || p.IsChecked == null; }) > 0)
             {
                 parent.IsChecked = null;
             }
@@ -312,6 +312,10 @@ namespace Prilarix.LanmeNia.Client.Controls
                 if (bros2.Count(p => { return p.IsChecked == true || p.IsChecked == null; }) == 0)
                 {
                     parent2.IsChecked = false;
+                }
+                else
+                {
+                    parent2.IsChecked = null;
                 }
             }
             else
