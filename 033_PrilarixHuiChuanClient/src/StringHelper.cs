@@ -80,9 +80,8 @@ namespace Prilarix.HuiChuan.Client
                     }
                     else
                     {
-                        // aExt is appended again here, after the name that already carried it in
-                        // the first candidate.
-                        outName = $"{outName}{currStr}{aExt}";
+                        // The candidate is rebuilt from aName, so aExt appears only once.
+                        outName = $"{aName}{currStr}{aExt}";
                     }
                     i++;
                 }
@@ -106,7 +105,7 @@ namespace Prilarix.HuiChuan.Client
         {
             if (string.IsNullOrEmpty(str))
                 return false;
-            return str.StartsWith(@"http:\") || str.StartsWith(@"https:\") || str.StartsWith(@"ftp:\");
+            return str.StartsWith("http://") || str.StartsWith("https://") || str.StartsWith("ftp://");
         }
 
         /// <summary>
@@ -119,14 +118,14 @@ namespace Prilarix.HuiChuan.Client
         {
             if (string.IsNullOrEmpty(str))
                 return str;
-            // Each branch drops the prefix and also the final character. For example, "http:\abc/"
-            // has length 10, and Substring(6, 3) gives "abc".
-            if (str.StartsWith(@"http:\"))
-                return str.Substring(6, str.Length - 7);
-            else if (str.StartsWith(@"https:\"))
-                return str.Substring(7, str.Length - 8);
-            else if (str.StartsWith(@"ftp:\"))
-                return str.Substring(8, str.Length - 9);
+            // Each branch drops only the prefix. For example, "http://abc/"
+            // gives "abc/".
+            if (str.StartsWith("http://"))
+                return str.Substring(7);
+            else if (str.StartsWith("https://"))
+                return str.Substring(8);
+            else if (str.StartsWith("ftp://"))
+                return str.Substring(6);
             return str;
         }
     }
