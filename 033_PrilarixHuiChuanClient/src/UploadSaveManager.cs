@@ -324,7 +324,7 @@ namespace Prilarix.HuiChuan.Client
                 // This moves every tag row whose PlanID is the old id, including Procedural rows.
                 // The last command therefore has to match Procedural rows by Id, not PlanID.
                 commands.Add(HuiChuan.Tag.Update(new Parameter[] { HuiChuan.Tag.PlanID == accountId }, HuiChuan.Tag.PlanID == xlAccountId));
-                commands.Add(HuiChuan.IdeaPubEdit.Update(new Parameter[] { HuiChuan.IdeaPubEdit.PlanId == accountId }, HuiChuan.IdeaList.PlanId == xlAccountId));
+                commands.Add(HuiChuan.IdeaPubEdit.Update(new Parameter[] { HuiChuan.IdeaPubEdit.PlanId == accountId }, HuiChuan.IdeaPubEdit.PlanId == xlAccountId));
                 commands.Add(HuiChuan.ProceduralIdeaEditor.Update(new Parameter[] { HuiChuan.ProceduralIdeaEditor.PlanId == accountId }, HuiChuan.ProceduralIdeaEditor.PlanId == xlAccountId));
                 commands.Add(HuiChuan.IdeaList.Update(new Parameter[] { HuiChuan.IdeaList.PlanId == accountId }, HuiChuan.IdeaList.PlanId == xlAccountId));
 
@@ -463,6 +463,10 @@ namespace Prilarix.HuiChuan.Client
                         break;
                     case ELocalMateriayType.IDEA_VERVIDEO:
                         res = HuiChuan.IdeaVerVideoEditor.Delete(HuiChuan.IdeaVerVideoEditor.IdeaId == id.ToArray()).ExecuteNonQuery(dBIndex);
+                        DeleteTagMaterialRelationship(dBIndex, type, id);
+                        break;
+                    case ELocalMateriayType.IDEA_TOPVIEW_VERVIDEO:
+                        res = HuiChuan.IdeaTopViewVerVideoEditor.Delete(HuiChuan.IdeaTopViewVerVideoEditor.IdeaId == id.ToArray()).ExecuteNonQuery(dBIndex);
                         DeleteTagMaterialRelationship(dBIndex, type, id);
                         break;
                 }
