@@ -186,7 +186,7 @@ namespace Prilarix.HuiChuan.Client
                             return BIdea.GetVideoId(tarAccid, value2.Item2?.Uri);
                         }
                     }
-                    else
+                    else if (value3 != null)
                     {
                         if (QuaveNor.Feed.Lanmenia.Material.UploadVideo(tarAccid, value3).Status == QuaveNor.EStatus.Success)
                         {
