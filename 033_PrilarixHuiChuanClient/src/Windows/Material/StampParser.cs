@@ -401,7 +401,7 @@ namespace Prilarix.HuiChuan.Client.Windows.Material
                     // truncating the double values to int, for example 1104.9 becomes 1104.
                     WhereBuilder whereSon = (HcDb.MaterialUploadImage.Width == (int)size.Width
                         & HcDb.MaterialUploadImage.Height == (int)size.Height);
-                    where.And(whereSon);
+                    where.Or(whereSon);
                 }
 
                 var cmd = HcDb.MaterialUploadImage.Select(
@@ -565,7 +565,7 @@ namespace Prilarix.HuiChuan.Client.Windows.Material
                 {
                     WhereBuilder whereSon = (HcDb.MaterialUploadImage.Width == (int)size.Width
                         & HcDb.MaterialUploadImage.Height == (int)size.Height);
-                    where.And(whereSon);
+                    where.Or(whereSon);
                 }
 
                 var cmd = HcDb.MaterialUploadImage.Select(
@@ -579,6 +579,7 @@ namespace Prilarix.HuiChuan.Client.Windows.Material
                 // Images with no matching MD5 row are dropped by the inner join, so every returned
                 // item can carry an MD5 and extension.
                 cmd.InnerJoin(HcDb.MaterialUploadImage, HcDb.ImagesMd5, new ColumnPair(HcDb.MaterialUploadImage.Id, HcDb.ImagesMd5.Id));
+                cmd.WhereBuilder = where;
                 cmd.Sort = new Prilarix.Data.V3.Sort(HcDb.MaterialUploadImage.Id, false);
                 var dr = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(aid)).Read();
                 foreach (var item in dr)
