@@ -31,8 +31,12 @@ namespace IpcClients
                         Pid = pid
                     };
                     // Indexer assignment overwrites an existing entry for the same pid or name, so
-                    // a re-added client replaces the old one; the old client may still sit under
-                    // its other key if only one key matched.
+                    // a re-added client replaces the old one; an old client matched by only one key
+                    // is first dropped from its other key as well.
+                    if (_clientsByPid.TryGetValue(pid, out var oldByPid) && oldByPid.PipeName != pipeName)
+                        _clientsByPipeName.TryRemove(oldByPid.PipeName, out _);
+                    if (_clientsByPipeName.TryGetValue(pipeName, out var oldByName) && oldByName.Pid != pid)
+                        _clientsByPid.TryRemove(oldByName.Pid, out _);
                     _clientsByPid[pid] = client;
                     _clientsByPipeName[pipeName] = client;
                     return client;
