@@ -82,7 +82,7 @@ namespace PipeTransport
 
                     bodyLength = ToInt(headerBuffer);
                     var readBodyBuffer = new byte[bodyLength];
-                    numBytesRead = server.Read(readBodyBuffer, 0, bodyLength);
+                    numBytesRead = ReadExact(server, readBodyBuffer, bodyLength);
 
                     if (numBytesRead == 0 || numBytesRead != bodyLength)
                     {
@@ -346,7 +346,7 @@ namespace PipeTransport
                                 var bodyPipeBuffer = new byte[bodyLength];
 
                                 // read体
-                                numBytesRead = server.Read(bodyPipeBuffer, 0, bodyLength);
+                                numBytesRead = ReadExact(server, bodyPipeBuffer, bodyLength);
 
                                 if (numBytesRead == 0)
                                 {
@@ -424,6 +424,24 @@ namespace PipeTransport
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Reads until count bytes have arrived or the pipe ends, as one Read may return fewer.
+        /// </summary>
+        private static int ReadExact(PipeStream server, byte[] buffer, int count)
+        {
+            int total = 0;
+            while (total < count)
+            {
+                int n = server.Read(buffer, total, count - total);
+                if (n == 0)
+                {
+                    break;
+                }
+                total += n;
+            }
+            return total;
         }
 
         /// <summary>

@@ -69,7 +69,7 @@ namespace PipeMessaging
 					{
 						length = PipeMessenger.FromNetworkBytes(header);
 						byte[] body = new byte[length];
-						read = pipe.Read(body, 0, length);
+						read = PipeMessenger.ReadExact(pipe, body, length);
 						bool bodyFailed = read == 0 || read != length;
 						if (bodyFailed)
 						{
@@ -284,7 +284,7 @@ namespace PipeMessaging
 														case EPipeProtocol.Pipe:
 														{
 															byte[] dataBuffer = new byte[dataLength];
-															int dataRead = pipe.Read(dataBuffer, 0, dataLength);
+															int dataRead = PipeMessenger.ReadExact(pipe, dataBuffer, dataLength);
 															bool dataEmpty = dataRead == 0;
 															if (dataEmpty)
 															{
@@ -355,6 +355,21 @@ namespace PipeMessaging
 				result = null;
 			}
 			return result;
+		}
+
+		private static int ReadExact(PipeStream pipe, byte[] buffer, int count)
+		{
+			int total = 0;
+			while (total < count)
+			{
+				int n = pipe.Read(buffer, total, count - total);
+				if (n == 0)
+				{
+					break;
+				}
+				total += n;
+			}
+			return total;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
