@@ -326,7 +326,12 @@ namespace Prilarix.IPC
                     // _pulseTimer is never reset to null, so a later Connect does not create a new
                     // timer.
                     _pulseTimer = new Timer(OnPulseTimer, null, _pulseInterval, -1);
-                };
+                }
+                else
+                {
+                    // A later Connect rearms the existing timer instead.
+                    _pulseTimer.Change(_pulseInterval, -1);
+                }
             }
             catch (Exception e)
             {

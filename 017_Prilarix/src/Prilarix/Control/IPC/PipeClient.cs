@@ -123,8 +123,8 @@ namespace Prilarix.Control.IPC
                     //启动脉冲
                     if (_pulse)
                     {
-                        // Start_Pulse creates the timer only once, so later successful connects
-                        // reuse the existing one.
+                        // Start_Pulse creates the timer only once; later successful connects
+                        // rearm the existing one.
                         Start_Pulse();
                     }
 
@@ -317,6 +317,11 @@ namespace Prilarix.Control.IPC
                     // tick. A tick therefore never overlaps the next one.
                     _tmr_pulse = new Timer(T_Pulse, null, _pulse_internal, Timeout.Infinite);
                 }
+                else
+                {
+                    // A later connect rearms the existing timer instead.
+                    _tmr_pulse.Change(_pulse_internal, Timeout.Infinite);
+                }
             }
             catch (Exception ex)
             {
@@ -355,8 +360,7 @@ namespace Prilarix.Control.IPC
                     if (Instance != null && Instance.IsConnected())
                     {
                         // The timer is re-armed only while connected. Once the link is down it
-                        // stays idle, and Start_Pulse will not replace it because the field is
-                        // non-null.
+                        // stays idle until a later connect rearms it through Start_Pulse.
                         _tmr_pulse.Change(_pulse_internal, Timeout.Infinite);
                     }
                 }
