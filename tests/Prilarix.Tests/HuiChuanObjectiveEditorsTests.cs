@@ -46,5 +46,23 @@ namespace Prilarix.Tests
             Assert.Equal(22L, model.Objective.PackageKey);
             Assert.Contains(store.Read, s => s.Contains("601") && !s.Contains("602"));
         }
+
+        [Fact]
+        public void ObjectiveDraftSave_NameOfATargetingPackage_NoDraftsYet_KeepsTheObjectivesFields()
+        {
+            // AddObjective saves a new objective draft whose name is already a targeting package's; no draft is stored.
+            store.Header = new[] { HcTables.MaterialTargetingPackage.Name.Name };
+            store.Rows.Add(new DataReaderValue[] { "目标A" });
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8843);
+            store.Written.Clear();
+            var draft = new Prilarix.HuiChuan.Client.Controls.SmartCreate.SmartCreateObjectiveModel { TemplateName = "目标A", AccountId = 8843 };
+            draft.Objective.TargetUrl = "http://a.example/landing";
+
+            Prilarix.HuiChuan.Client.Controls.SmartCreate.SmartCreateManager.SaveSmartCreateTemp(8843, Prilarix.HuiChuan.Client.Controls.SmartCreate.EDistributionLevel.Objective,
+                Prilarix.Common.MyJson.SerializeObject(draft, ""), "目标A");
+
+            // The draft is stored renamed, still as an objective with its landing page.
+            Assert.Contains(store.Written, s => s.Contains("目标A_") && s.Contains("http://a.example/landing"));
+        }
     }
 }
