@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using Prilarix.HuiChuan.Client.Controls;
 using Prilarix.HuiChuan.Client.Controls.Template;
 using Xunit;
 using HcIResult = Prilarix.HuiChuan.Client.Controls.IResult;
@@ -31,6 +33,26 @@ namespace Prilarix.Tests
             var fail = Assert.Single(result.Fails);
             Assert.Equal("操作失败", fail.Message);
             Assert.Equal(0, fail.Code);
+        }
+
+        // A copy-grid row edited with no edit callback is left without a target; it still keys
+        // (field, source id, an empty target id) and goes into the dialog's row set.
+        [Fact]
+        public void CopyRowLeftWithoutTarget_KeepsItsKeyInTheRowSet()
+        {
+            var row = new NewCopyDataItem
+            {
+                Filed = ENewCopyField.Plan,
+                SourceValue = new NewCopyTextValue { Value = "计划", MaterialId = 11 },
+                TargetValue = new NewCopyTextValue { Value = "计划", MaterialId = 22 },
+            };
+
+            row.Edit();
+            var rows = new HashSet<NewCopyDataItem> { row };
+
+            Assert.Null(row.TargetValue);
+            Assert.Equal("200001-11-", row.Key);
+            Assert.Contains(row, rows);
         }
     }
 }
