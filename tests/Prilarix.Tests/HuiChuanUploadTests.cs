@@ -87,5 +87,28 @@ namespace Prilarix.Tests
             Assert.True(result.ContainsKey(ELocalMateriayType.Plan));
             Assert.Equal(new long[] { 31 }, result[ELocalMateriayType.Plan][ETagType.Update].ToArray());
         }
+
+        [Fact]
+        public void UploadCheck_PutsAGroupWhoseKeywordsFallInTwoChunksIntoTheUploadSetOnce()
+        {
+            // Keywords 41 and 42 of group 7 are read in chunks of one id; the store answers each read with group 7's row.
+            store.Header = new[] { Hc.Tag.DataTypes.Name, Hc.Tag.Id.Name, Hc.Tag.GroupID.Name, Hc.Tag.PlanID.Name, Hc.Tag.Tags.Name, Hc.Tag.LocalStatus.Name, Hc.Tag.RepeatStatus.Name };
+            store.Rows.Add(new DataReaderValue[] { (int)ELocalMateriayType.Group, 7L, 7L, 3L, (int)ETagType.Update, "", 0 });
+            int taskCount = Prilarix.HuiChuan.AppConfig.TaskCount;
+            Prilarix.HuiChuan.AppConfig.TaskCount = 1;
+            try
+            {
+                var check = new UploadCheckManager(new ProgressGroup("检查") { Tag = 8801L });
+                check.Check(new List<long> { 41, 42 }, ELocalMateriayType.Keyword);
+
+                var deadline = DateTime.Now.AddSeconds(20);
+                while (DateTime.Now < deadline && !check.GetResult().ContainsKey(ELocalMateriayType.Keyword)) Thread.Sleep(50);
+
+                var result = check.GetResult();
+                Assert.True(result.ContainsKey(ELocalMateriayType.Keyword));
+                Assert.Equal(new long[] { 7 }, result[ELocalMateriayType.Group][ETagType.Update].ToArray());
+            }
+            finally { Prilarix.HuiChuan.AppConfig.TaskCount = taskCount; }
+        }
     }
 }
