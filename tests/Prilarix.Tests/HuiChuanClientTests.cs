@@ -54,5 +54,16 @@ namespace Prilarix.Tests
             Assert.Equal("200001-11-", row.Key);
             Assert.Contains(row, rows);
         }
+
+        // The link boxes (objective editor, plan create and edit, batch add) take a link only when
+        // StringHelper.IsHttpHeader knows its scheme; the conversion list matches a link without it.
+        [Fact]
+        public void LinkCheck_TakesOrdinaryWebLinks_AndTheConversionMatchDropsOnlyTheScheme()
+        {
+            Assert.True(Prilarix.HuiChuan.Client.StringHelper.IsHttpHeader("https://www.example.com/a"));
+            Assert.True(Prilarix.HuiChuan.Client.StringHelper.IsHttpHeader("http://www.example.com/a"));
+            Assert.False(Prilarix.HuiChuan.Client.StringHelper.IsHttpHeader("www.example.com/a"));
+            Assert.Equal("www.example.com/a", Prilarix.HuiChuan.Client.StringHelper.RemoveHttpHeader("https://www.example.com/a"));
+        }
     }
 }

@@ -87,6 +87,33 @@ namespace Prilarix.Tests
             }
         }
 
+        // A package larger than one read of the pipe returns (here 1 MB) arrives whole.
+        [Fact]
+        public void LargePackage_CrossesANamedPipeWhole()
+        {
+            var name = "prilarix-ipc-test-" + Guid.NewGuid().ToString("N");
+            using (var server = new NamedPipeServerStream(name, PipeDirection.InOut, 1))
+            using (var client = new NamedPipeClientStream(".", name, PipeDirection.InOut))
+            {
+                var accept = Task.Run(() => server.WaitForConnection());
+                client.Connect(5000);
+                Assert.True(accept.Wait(5000));
+                var data = new byte[1 << 20];
+                for (int i = 0; i < data.Length; i++) data[i] = (byte)(i % 251);
+                var ask = new IpcMsgPackage { Data = data };
+                ask.Head.Rid = 9;
+                ask.Head.T = EIpcMsgType.Request;
+                var writer = Task.Run(() => PipeMessenger.WritePackage(client, ask));
+
+                var got = PipeMessenger.ReadPackage(server);
+
+                Assert.NotNull(got);
+                Assert.Equal(9, got.Head.Rid);
+                Assert.Equal(data, got.Data);
+                Assert.True(writer.Wait(5000));
+            }
+        }
+
         // A missing package, or a body that is not the message's JSON, is refused before any
         // handler runs.
         [Fact]
