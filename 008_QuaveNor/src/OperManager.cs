@@ -1243,24 +1243,14 @@ public class OperManager
             return new ReturnArray<TR>();
         }
 
-        var removed = fails.Select(f => f.Postion).ToList();
-        Questions<long> keptIds = new();
-        for (int i = 0; i < edits.Length; i++)
-        {
-            if (!removed.Contains(i))
-            {
-                keptIds.Add(i, edits[i]);
-            }
-        }
-
         // exfunc gets only the ids kept by Popup.
         var rets = exfunc(kept);
 
         //修正位置
         for (int i = 0; i < (rets.Fails?.Length ?? 0); i++)
         {
-            // keptIds maps each position in the filtered array back to its index in edits.
-            var tindex = keptIds.GetPosition(rets.Fails[i].Postion);
+            // ids maps each position in the filtered array back to its index in edits.
+            var tindex = ids.GetPosition(rets.Fails[i].Postion);
             if (tindex != -1)
             {
                 rets.Fails[i].Postion = tindex;
@@ -1294,24 +1284,26 @@ public class OperManager
         fails = new List<Fail>();
 
         List<T> results = new List<T>();
-        foreach (var edit in datas)
+        for (int i = 0; i < datas.Length; i++)
         {
-            // Every item is recorded in ids, whether or not the filter keeps it. Fail positions
-            // therefore index the original datas, not the returned array.
-            ids.Add(ids.Count, edit);
+            var edit = datas[i];
 
             //只需要删除审核通过的计划， 其他计划过滤
             if (filter != null && !filter.Invoke(edit))
             {
+                // Fail positions index the original datas, not the returned array.
                 fails.Add(new Fail()
                 {
                     Code = -6,
-                    Postion = ids.Count - 1,
+                    Postion = i,
                 });
 
                 continue;
             }
 
+            // Only kept items are recorded in ids, each with its index in datas, so a position
+            // in the returned array maps back to the original one.
+            ids.Add(i, edit);
             results.Add(edit);
         }
 

@@ -203,21 +203,14 @@ namespace Archiving
                         byte[] buffer = new byte[blockSize];
                         int read = 0;
 
-                        try
+                        // The last pass writes zero bytes and then ends the loop. An exception
+                        // during copying is passed on to the caller.
+                        do
                         {
-                            // The last pass writes zero bytes and then ends the loop. An exception
-                            // during copying is passed on to the caller.
-                            do
-                            {
-                                read = sourceFile.Read(buffer, 0, buffer.Length);
-                                zipStream.Write(buffer, 0, read);
-                            }
-                            while (read > 0);
+                            read = sourceFile.Read(buffer, 0, buffer.Length);
+                            zipStream.Write(buffer, 0, read);
                         }
-                        catch (System.Exception)
-                        {
-                            throw;
-                        }
+                        while (read > 0);
                     }
                     zipStream.Finish();
                 }

@@ -456,11 +456,17 @@ namespace QuaveNor.Lanmenia
                 // code's description is used.
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            // Paired ids are reported as succeeded, and the other requested ids go in the fail
-            // list.
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            var failIds = datas.Except(succIds).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, failIds));
+            return PairedResult(datas, datas2);
+        }
+
+        /// <summary>
+        /// The ids of the paired plans are reported as succeeded, and the other requested ids go
+        /// in the fail list.
+        /// </summary>
+        private static Result<long> PairedResult(long[] datas, PlanHcInfo[] paired)
+        {
+            var succIds = paired.Select(a => a.PlanId.Value).ToArray();
+            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
         }
 
         /// <summary>
@@ -496,8 +502,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
 
         /// <summary>
@@ -545,8 +550,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
 
         /// <summary>
@@ -584,8 +588,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
 
         /// <summary>
@@ -623,8 +626,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
 
         /// <summary>
@@ -663,8 +665,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
 
         /// <summary>
@@ -702,8 +703,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
 
         /// <summary>
@@ -741,8 +741,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
 
         /// <summary>
@@ -780,8 +779,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
 
         /// <summary>
@@ -824,8 +822,7 @@ namespace QuaveNor.Lanmenia
             {
                 return new FailResult<long>(err?.ServerError ?? -1, err?.ErrorMsg ?? response.Code.ToDesc());
             }
-            var succIds = datas2.Select(a => a.PlanId.Value).ToArray();
-            return new SuccessResult<long>(200, "OK", succIds, succIds.Length, new Return<long>(200, "OK", 0, datas.Except(succIds).ToArray()));
+            return PairedResult(datas, datas2);
         }
     }
 }

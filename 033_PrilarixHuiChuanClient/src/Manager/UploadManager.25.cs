@@ -162,10 +162,9 @@ namespace Prilarix.HuiChuan.Client.Manager
                     }
                     // No logo with this MD5 exists, so the file is uploaded through the logo
                     // endpoint rather than the image endpoint used by the other component types.
-                    Return<MFileInfo> ret = null;
                     if (!findLogo)
                     {
-                        ret = QuaveNor.Feed.Lanmenia.Material.UploadLogo(this.IlYQNUbRNj.ID, imageFile.FileFullFile);
+                        Return<MFileInfo> ret = QuaveNor.Feed.Lanmenia.Material.UploadLogo(this.IlYQNUbRNj.ID, imageFile.FileFullFile);
                         data.c_image_url = ret.Data.FileUrl;
                     }
                     // Called whether or not a match was found. When no match was found, it is
@@ -183,10 +182,6 @@ namespace Prilarix.HuiChuan.Client.Manager
                         {
                             data.c_image_url = (string)drItem[HuiChuan.ComponentHighlightsEditor.ImageUrl];
                         }
-                    }
-                    else
-                    {
-                        data.c_image_url = ret.Data.FileUrl;
                     }
 
                     // The image ID always comes from the stored row, whichever branch set the URL.

@@ -99,11 +99,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 return;
             }
 
-            var tempmodel = new SmartCreateTargetingModel();
-            if (value.State == EResult.Success)
-            {
-                tempmodel = value.Data;
-            }
+            var tempmodel = value.Data;
             string jsonvalue = null;
             try
             {

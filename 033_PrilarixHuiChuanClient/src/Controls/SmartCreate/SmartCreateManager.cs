@@ -139,25 +139,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                                 // Renaming has to be repeated inside the serialized data.
                                 // Otherwise the JSON still carries the old TemplateName.
                                 res.TemplateName = res.TemplateName + "_" + DateTime.Now.ToString();
-                                //如果目标定向时
-                                if (level == EDistributionLevel.Objective)
-                                {
-                                    SmartCreateObjectiveModel mode = MyJson.Deserialize<SmartCreateObjectiveModel>(data);//反序列化，改名，再序列化
-                                    mode.TemplateName = res.TemplateName;
-                                    res.Data = MyJson.SerializeObject(mode);
-                                }
-                                else if (level == EDistributionLevel.Targeting)
-                                {
-                                    SmartCreateTargetingModel mode = MyJson.Deserialize<SmartCreateTargetingModel>(data);//反序列化，改名，再序列化
-                                    mode.TemplateName = res.TemplateName;
-                                    res.Data = MyJson.SerializeObject(mode);
-                                }
-                                else if (level == EDistributionLevel.ReportHour)
-                                {
-                                    ReportHourTempModel mode = MyJson.Deserialize<ReportHourTempModel>(data);//反序列化，改名，再序列化
-                                    mode.TemplateName = res.TemplateName;
-                                    res.Data = MyJson.SerializeObject(mode);
-                                }
+                                res.Data = RenameInData(level, data, res.TemplateName);
                             }
                         }
                     }
@@ -169,24 +151,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                 if (list.Count == 0 && prelist.Contains(res.TemplateName))
                 {
                     res.TemplateName = res.TemplateName + "_" + new Random().Next(0,10).ToString();
-                    if (level == EDistributionLevel.Objective)
-                    {
-                        SmartCreateObjectiveModel mode = MyJson.Deserialize<SmartCreateObjectiveModel>(data);//反序列化，改名，再序列化
-                        mode.TemplateName = res.TemplateName;
-                        res.Data = MyJson.SerializeObject(mode);
-                    }
-                    else if (level == EDistributionLevel.Targeting)
-                    {
-                        SmartCreateTargetingModel mode = MyJson.Deserialize<SmartCreateTargetingModel>(data);//反序列化，改名，再序列化
-                        mode.TemplateName = res.TemplateName;
-                        res.Data = MyJson.SerializeObject(mode);
-                    }
-                    else if (level == EDistributionLevel.ReportHour)
-                    {
-                        ReportHourTempModel mode = MyJson.Deserialize<ReportHourTempModel>(data);//反序列化，改名，再序列化
-                        mode.TemplateName = res.TemplateName;
-                        res.Data = MyJson.SerializeObject(mode);
-                    }
+                    res.Data = RenameInData(level, data, res.TemplateName);
                 }
                 target.Add(res);
             }
@@ -196,6 +161,34 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
             }
             // Slot 307 holds every local draft for all accounts and levels as a single JSON array.
             DataManager.Methods.SetSmartCreatTempEvent(307, MyJson.SerializeObject(target));
+        }
+
+        /// <summary>
+        /// The draft data with its TemplateName set to the new name, parsed as the model of the
+        /// level; the data of any other level is returned as it is.
+        /// </summary>
+        private static string RenameInData(EDistributionLevel level, string data, string templateName)
+        {
+            //如果目标定向时
+            if (level == EDistributionLevel.Objective)
+            {
+                SmartCreateObjectiveModel mode = MyJson.Deserialize<SmartCreateObjectiveModel>(data);//反序列化，改名，再序列化
+                mode.TemplateName = templateName;
+                return MyJson.SerializeObject(mode);
+            }
+            else if (level == EDistributionLevel.Targeting)
+            {
+                SmartCreateTargetingModel mode = MyJson.Deserialize<SmartCreateTargetingModel>(data);//反序列化，改名，再序列化
+                mode.TemplateName = templateName;
+                return MyJson.SerializeObject(mode);
+            }
+            else if (level == EDistributionLevel.ReportHour)
+            {
+                ReportHourTempModel mode = MyJson.Deserialize<ReportHourTempModel>(data);//反序列化，改名，再序列化
+                mode.TemplateName = templateName;
+                return MyJson.SerializeObject(mode);
+            }
+            return data;
         }
 
         /// <summary>
