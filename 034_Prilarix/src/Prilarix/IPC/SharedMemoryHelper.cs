@@ -1,6 +1,7 @@
 using Logging;
 using SharedMemoryCache;
 using System;
+using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 
@@ -14,6 +15,8 @@ namespace Prilarix.IPC
     /// </summary>
     public class SharedMemoryHelper
     {
+        private static readonly Dictionary<string, object> _closeTokens = new Dictionary<string, object>();
+        private static readonly object _closeTokensLock = new object();
         /// <summary>
         /// 关闭共享内存执行区域
         /// </summary>
@@ -50,6 +53,18 @@ namespace Prilarix.IPC
                 {
                     return false;
                 }
+                object token = new object();
+                lock (_closeTokensLock)
+                {
+                    if (aAutoCloseDelay > 0)
+                    {
+                        _closeTokens[aUnique] = token;
+                    }
+                    else
+                    {
+                        _closeTokens.Remove(aUnique);
+                    }
+                }
                 // 创建共享队列
                 SharedMemoryStore.CloseBuffer(aUnique);
                 SharedMemory.BufferReadWrite buffer = SharedMemoryStore.CreateBuffer(aUnique, aData.Length);
@@ -61,9 +76,8 @@ namespace Prilarix.IPC
                 }
                 buffer.Write(aData);
 
-                // Each write queues its own close, and a queued close is not cancelled by a later
-                // write. With the default 30000 ms, data written again under the same name at 20 s
-                // can be closed by the first write's timer at 30 s.
+                // Each write queues its own close; a queued close is skipped when a later write
+                // under the same name has happened since.
                 if (aAutoCloseDelay > 0)
                 {
                     ThreadPool.QueueUserWorkItem(o =>
@@ -71,7 +85,16 @@ namespace Prilarix.IPC
                         // This sleeps a pool thread for the whole delay, so many pending writes
                         // each hold one pool thread until their timers run out.
                         Thread.Sleep(aAutoCloseDelay);
-                        SharedMemoryStore.CloseBuffer(aUnique);
+                        lock (_closeTokensLock)
+                        {
+                            object current;
+                            if (!_closeTokens.TryGetValue(aUnique, out current) || !ReferenceEquals(current, token))
+                            {
+                                return;
+                            }
+                            _closeTokens.Remove(aUnique);
+                            SharedMemoryStore.CloseBuffer(aUnique);
+                        }
                     });
                 }
                 return true;

@@ -2,6 +2,7 @@ using SharedMemory;
 using SharedMemoryCache;
 using Logging;
 using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
@@ -12,6 +13,8 @@ namespace Prilarix.Control.IPC
     /// </summary>
     public class SharedMemoryHelper
     {
+        private static readonly Dictionary<String, Object> _closeTokens = new Dictionary<String, Object>();
+        private static readonly Object _closeTokensLock = new Object();
 
 
         /// <summary>
@@ -51,6 +54,13 @@ namespace Prilarix.Control.IPC
                 // under this name stays open.
                 if (aData == null || aData.Length == 0) return false;
 
+                var token = new Object();
+                lock (_closeTokensLock)
+                {
+                    if (aAutoCloseDelay > 0) _closeTokens[aUnique] = token;
+                    else _closeTokens.Remove(aUnique);
+                }
+
                 //先把原来的关闭
                 SharedBufferRegistry.ReleaseBuffer(aUnique);
 
@@ -72,10 +82,15 @@ namespace Prilarix.Control.IPC
                     ThreadPool.QueueUserWorkItem(delegate (object o)
                      {
                          // This blocks a pool thread for the whole delay (30000 ms = 30 s by
-                         // default). The release goes by name, so a newer write under the same
-                         // name is also closed when this delay ends.
+                         // default). A newer write under the same name skips this release.
                          Thread.Sleep(aAutoCloseDelay);
-                         SharedBufferRegistry.ReleaseBuffer(aUnique);
+                         lock (_closeTokensLock)
+                         {
+                             Object current;
+                             if (!_closeTokens.TryGetValue(aUnique, out current) || !ReferenceEquals(current, token)) return;
+                             _closeTokens.Remove(aUnique);
+                             SharedBufferRegistry.ReleaseBuffer(aUnique);
+                         }
                      });
 
                 return true;
