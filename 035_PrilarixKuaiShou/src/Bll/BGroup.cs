@@ -987,9 +987,12 @@ namespace Prilarix.KuaiShou.Bll
 		{
 			DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId);
 			WhereBuilder whereBuilder = new WhereBuilder();
-			whereBuilder.And(KuaiShou.PlanList.PlanId == planIds.ToArray());
+			whereBuilder.And(KuaiShou.GroupList.PlanId == planIds.ToArray());
 			whereBuilder.And(KuaiShou.Group.UnitType == 7);
-			object obj = KuaiShou.Group.SelectCount().ExecuteScalar(dBIndex);
+			Command command = KuaiShou.Group.SelectCount();
+			command.InnerJoin(KuaiShou.GroupList, new ColumnPair(KuaiShou.Group.GroupId, KuaiShou.GroupList.GroupId));
+			command.WhereBuilder = whereBuilder;
+			object obj = command.ExecuteScalar(dBIndex);
 			int result = ((obj != null) ? Prilarix.Common.MyConvert.ToInt(obj, 0) : 0);
 			return result;
 		}
