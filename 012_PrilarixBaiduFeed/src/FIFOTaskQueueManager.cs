@@ -50,11 +50,11 @@ namespace Prilarix.Baidu.Feed
             try
             {
                 if (queue == null) return;
-                // Tasks are removed one at a time while the worker may also be taking them. Take
-                // blocks if the worker empties the queue first.
-                while (queue != null && queue.Count > 0)
+                // Tasks are removed one at a time while the worker may also be taking them.
+                // TryTake does not wait, so this returns as soon as the queue is empty.
+                FIFOTaskItem discarded;
+                while (queue != null && queue.TryTake(out discarded))
                 {
-                    queue.Take();
                 }
             }
             catch (Exception ex)

@@ -70,11 +70,11 @@ namespace Prilarix.KuaiShou
         {
             try
             {
-                // The Count check and Take are separate steps; if the worker takes the last item
-                // in between, Take blocks this caller until a new task is added.
-                while (state != null && state.Count > 0)
+                // TryTake does not wait, so this returns as soon as the queue is empty, even if
+                // the worker takes the last item first.
+                FIFOTaskItem discarded;
+                while (state != null && state.TryTake(out discarded))
                 {
-                    state.Take();
                 }
             }
             catch (Exception ex) //error

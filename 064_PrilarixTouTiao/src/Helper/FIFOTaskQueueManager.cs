@@ -53,11 +53,10 @@ namespace Prilarix.TouTiao.Helper
             {
                 if (mQueue == null)
                     return;
-                // Count and Take are separate steps; if the worker takes the last item between
-                // them, Take blocks this caller until a new task arrives.
-                while (mQueue != null && mQueue.Count > 0)
+                // TryTake does not wait, so this returns as soon as the queue is empty.
+                FIFOTaskItem discarded;
+                while (mQueue != null && mQueue.TryTake(out discarded))
                 {
-                    mQueue.Take();
                 }
             }
             catch (Exception ex)
