@@ -93,11 +93,11 @@ namespace Prilarix.Baidu.Feed
                     mAction.TaskCancel = true;
                 }
 
-                while (bc != null && bc.Count > 0)
+                // TryTake does not wait, so this returns as soon as the queue is empty, even if
+                // the consumer thread takes the last item first.
+                LIFOTaskItem dropped;
+                while (bc != null && bc.TryTake(out dropped))
                 {
-                    // Take never blocks here while Count is positive and this is the only other
-                    // taker. The consumer thread can still take items concurrently, though.
-                    bc.Take();
                 }
             }
             catch (Exception ex)

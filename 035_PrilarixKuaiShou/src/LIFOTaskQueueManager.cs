@@ -78,9 +78,9 @@ namespace Prilarix.KuaiShou
                     // to stop.
                     currentTask.TaskCancel = true;
                 }
-                while (state != null && state.Count > 0)
+                LIFOTaskItem dropped;
+                while (state != null && state.TryTake(out dropped))
                 {
-                    state.Take();
                 }
             }
             catch (Exception ex) //error

@@ -102,11 +102,10 @@ namespace Prilarix.TouTiao.Helper
                     return;
                 }
 
-                // Count is checked before each Take, so an item added in between cannot leave Take
-                // blocking on an empty queue.
-                while (_rList != null && _rList.Count > 0)
+                // TryTake does not wait, so this returns as soon as the queue is empty.
+                LIFOTaskItem dropped;
+                while (_rList != null && _rList.TryTake(out dropped))
                 {
-                    _rList.Take();
                 }
             }
             catch (Exception ex)
