@@ -281,7 +281,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 
             switch (colName)
             {
-                case nameof(AdvProgramIdea.CampaignType):
+                case "campaigntype":
                     var campaignType = MyConvert.ToInt(value);
                     // Enum columns export their description text. A code missing from the lookup
                     // exports as an empty cell.
@@ -290,14 +290,14 @@ namespace Prilarix.KuaiShou.Client.Controls
                         return campaignTypeDesc;
                     }
                     return "";
-                case nameof(AdvProgramIdea.CreativeStatus):
+                case "creativestatus":
                     var CreativeStatus = MyConvert.ToInt(value);
                     if (EnumFilterManager.CreativeStatusName.TryGetValue(CreativeStatus, out var CreativeStatusDesc))
                     {
                         return CreativeStatusDesc;
                     }
                     return "";
-                case nameof(AdvProgramIdea.PutStatus):
+                case "putstatus":
                     var PutStatus = MyConvert.ToInt(value);
                     if (EnumFilterManager.PutStatusName.TryGetValue(PutStatus, out var PutStatusDesc))
                     {
@@ -1185,7 +1185,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             //修改链接
             try
             {
-                var kvs = items.Select(a => new KeyValueItem(a.ideaid, a.title, a)).ToArray();
+                var kvs = items.Select(a => new KeyValueItem(a.groupid, a.title, a)).ToArray();
                 for (int i1 = 0; i1 < kvs.Length; i1++)
                 {
                     if (kvs[i1].Key.ToLong() > 0)
@@ -1375,17 +1375,17 @@ namespace Prilarix.KuaiShou.Client.Controls
                 var colName = sc.Name.ToLower();
                 switch (colName)
                 {
-                    case nameof(AdvProgramIdea.AccountId):
-                    case nameof(AdvProgramIdea.GroupId):
-                    case nameof(AdvProgramIdea.IdeaId):
+                    case "accountid":
+                    case "groupid":
+                    case "ideaid":
                         column = new ExGridDataColumn(sc, true, true, new ExGridDataFilterText(), null);
                         searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchText);
                         break;
-                    case nameof(AdvProgramIdea.ClickUrl):
+                    case "clickurl":
                         column = new ExGridDataColumn(sc, true, true, new ExGridDataFilterText(), null, templateType: ExTemplateType.文本省略号);
                         searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchText);
                         break;
-                    case nameof(AdvProgramIdea.Sequence):
+                    case "sequence":
                         {
                             DataTemplate dataTemplate = null;
                             // Resources belong to the UI thread, and this method also runs from
@@ -1399,8 +1399,8 @@ namespace Prilarix.KuaiShou.Client.Controls
                             searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchText);
                         }
                         break;
-                    case nameof(AdvProgramIdea.CoverImageinfo):
-                    case nameof(AdvProgramIdea.IdeaSize):
+                    case "coverimageinfo":
+                    case "ideasize":
                         {
                             DataTemplate dataTemplate = null;
                             InvokeHelper.Invoke(this, (Action)(() =>
@@ -1411,15 +1411,15 @@ namespace Prilarix.KuaiShou.Client.Controls
                             searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchText);
                         }
                         break;
-                    case nameof(AdvProgramIdea.PutStatus):
+                    case "putstatus":
                         column = new ExGridDataColumn(sc, true, true, new ExGridDataFilterEnum(EnumFilterManager.Pause), null);
                         searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchDropDown, EnumFilterManager.Pause);
                         break;
-                    case nameof(AdvProgramIdea.CreativeStatus):
+                    case "creativestatus":
                         column = new ExGridDataColumn(sc, true, true, new ExGridDataFilterEnum(EnumFilterManager.CreativeStatus), null);
                         searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchDropDown, EnumFilterManager.CreativeStatus);
                         break;
-                    case nameof(AdvProgramIdea.CampaignType):
+                    case "campaigntype":
                         column = new ExGridDataColumn(sc, true, true, new ExGridDataFilterEnum(EnumFilterManager.CampaignType), null);
                         searchColumnType = new MSearchColumnType(sc, FilterEnum.SearchDropDown, EnumFilterManager.CampaignType);
                         break;
@@ -1671,7 +1671,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     var accName = change.Key;
 
                     var where = new WhereBuilder();
-                    where.And(KuaiShou.Group.GroupId == accountId);
+                    where.And(KuaiShou.Account.AccountId == accountId);
                     // The attached filter has a fixed key, so choosing another account replaces
                     // the earlier one.
                     JwDataGrid_Idea.SetFilterAttach(ConfigName + "AccountId", "Account", accName, where);
