@@ -534,8 +534,8 @@ namespace Prilarix.KuaiShou.Client.Controls
                 foreach (var item in r.Datas)
                 {
                     // A page that has components but no type-7 component is left out. A page with
-                    // no components is added with the appId of the previous page, because appId is
-                    // reset only inside this branch.
+                    // no components is added with a null appId.
+                    appId = null;
                     if (item.Comps != null && item.Comps.Length > 0)
                     {
                         appId = null;

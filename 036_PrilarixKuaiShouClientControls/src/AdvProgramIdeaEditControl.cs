@@ -160,6 +160,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 long? appId = null;
                 foreach (var siteInfo in siteInfoRad.Datas)
                 {
+                    appId = null;
                     if (siteInfo.Comps != null && siteInfo.Comps.Length > 0)
                     {
                         appId = null;

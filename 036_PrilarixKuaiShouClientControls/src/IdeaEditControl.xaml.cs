@@ -109,6 +109,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 long? appId = null;
                 foreach (var item in r.Datas)
                 {
+                    appId = null;
                     //过滤应用
                     if (item.Comps != null && item.Comps.Length > 0)
                     {
