@@ -178,7 +178,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     }
                 }
             }
-            else if (TpCode != null && lists.Count == 0)
+            else if (lists.Count == 0)
             {
                 TpCode = null;
               
