@@ -341,6 +341,13 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Models
                     maxDayBudget = this.StrategyData.DayBudgetSchedule[weekIndex];
                 }
 
+                if (this.GroupLinkApp.OcpxActionTypeData == null)
+                {
+                    this.SetStatus(null, EPreviewItemStatus.LocalErro, "关联应用必须设置转化数据。");
+
+                    return false;
+                }
+
                 // The bid is compared against the budget for the day the check runs, not the day
                 // the ad will serve. A row can pass here and still exceed another day's scheduled
                 // budget.
