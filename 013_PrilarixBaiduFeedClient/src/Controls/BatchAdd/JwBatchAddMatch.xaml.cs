@@ -52,6 +52,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
 		/// </summary>
 		private void Timer2_Tick(object sender, EventArgs e)
 		{
+			this.timer2.Stop();
 			Prilarix.Control.JwImageIcon icon = Prilarix.Control.VisualHelper.GetElementUnderMouse<Prilarix.Control.JwImageIcon>();
 			if (icon == null)
 			{
@@ -69,13 +70,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
 			MatchIdeaTip tip = new MatchIdeaTip();
 			tip.Owner = Window.GetWindow(this);
 			tip.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
-			// Modal: blocks until the tip closes. The timer is never stopped here, so it keeps
-			// ticking every 200 ms while enabled.
+			// Modal: blocks until the tip closes. The timer is stopped on its tick, so it fires
+			// once per hover.
 			tip.ShowDialog();
 		}
 
 		void Timer_Tick(object sender, EventArgs e)
 		{
+			this.timer.Stop();
 			Prilarix.Control.JwImageIcon icon = Prilarix.Control.VisualHelper.GetElementUnderMouse<Prilarix.Control.JwImageIcon>();
 			if (icon == null)
 			{

@@ -111,8 +111,9 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
         /// <param name="e"></param>
         private void MouseHover_Tick(object sender, EventArgs e)
         {
-            // The timer is never stopped after firing, so it ticks every 200 ms; this check
-            // ensures a window opens only while the mouse is over the icon tagged "Group".
+            // The timer fires once per hover; this check ensures a window opens only while the
+            // mouse is over the icon tagged "Group".
+            MouseHoverTimer.Stop();
             JwImageIcon child = VisualHelper.GetElementUnderMouse<JwImageIcon>();
             if (child == null || child.Tag == null) return;
             if (child.Tag.ToString() != "Group") return;
@@ -141,6 +142,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
         {
             // Same rule as the plan tip: only the icon tagged "Idea" under the mouse opens this
             // tip.
+            MouseHoverTimer2.Stop();
             JwImageIcon child = VisualHelper.GetElementUnderMouse<JwImageIcon>();
             if (child == null || child.Tag == null) return;
             if (child.Tag.ToString() != "Idea") return;
