@@ -68,9 +68,10 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
             BatchAddManager.PlanType = (EBatchAddPlanType)JwGroupBox_PlanType.GetSelectedKey<int>();
             // Guarded so the goal reset done by UpdateBindUI neither prompts nor sends its own
             // notification; a single notification follows below.
+            bool wasNonEvent = IsNonEvent;
             IsNonEvent = true;
             UpdateBindUI();
-            IsNonEvent = false;
+            IsNonEvent = wasNonEvent;
             BatchAddManager.ToBatchAddRuleChanged();
         }
 
@@ -90,9 +91,10 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules
             BatchAddManager.Scope = (EScope)JwGroupBox_Scope.GetSelectedKey<int>();
             // Same guard as for plan type: the forced goal change is part of this switch, not a
             // second one the user must confirm.
+            bool wasNonEvent = IsNonEvent;
             IsNonEvent = true;
             UpdateBindUI();
-            IsNonEvent = false;
+            IsNonEvent = wasNonEvent;
             BatchAddManager.ToBatchAddRuleChanged();
         }
 
