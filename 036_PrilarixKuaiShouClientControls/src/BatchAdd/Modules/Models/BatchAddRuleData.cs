@@ -15,12 +15,12 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Modules.Models
         public EOcpxActionType OcpxActionType { get; set; }
 
         /// <summary>
-        /// Copies the account list but shares the AccItem objects. Throws if AccList is null, which
-        /// SetValue and the manager's null assignment both allow.
+        /// Copies the account list but shares the AccItem objects. A null AccList, which
+        /// SetValue and the manager's null assignment both allow, stays null in the copy.
         /// </summary>
         public BatchAddRuleData GetCopy() => new BatchAddRuleData()
         {
-            AccList = new List<AccItem>(this.AccList),
+            AccList = this.AccList == null ? null : new List<AccItem>(this.AccList),
             BatchAddPlanType = this.BatchAddPlanType,
             Scope = this.Scope,
             OcpxActionType = this.OcpxActionType,
