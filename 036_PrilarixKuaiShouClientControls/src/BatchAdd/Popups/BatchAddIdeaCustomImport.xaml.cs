@@ -76,6 +76,8 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                         eType = EPlanType.Search;
                         break;
                     case EBatchAddPlanType.Search:
+                        eType = EPlanType.Search;
+                        break;
                     case EBatchAddPlanType.Link:
                         eType = EPlanType.Link;
                         break;
