@@ -49,9 +49,9 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
         private void JwGroupBox_NameType_Selected(KeyValueItem arg1)
         {
             var key = arg1.Key.ToString();
-            // Here the key is compared to the text "动态", while GetValue tests the integer key 1;
+            // Here the key is compared to the text "1", while GetValue tests the integer key 1;
             // the two tests must agree for the visible panel to match the naming path used.
-            if (key == "动态")
+            if (key == "1")
             {
                 this.AddName_Dynamic.Visibility = Visibility.Visible;
                 this.AddName_Custom.Visibility = Visibility.Collapsed;
