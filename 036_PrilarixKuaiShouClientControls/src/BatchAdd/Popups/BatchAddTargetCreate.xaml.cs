@@ -43,10 +43,15 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                 {
                     if (x.EqualsKey("0"))
                     {
-                        this.JwGroupBox_DeviceBrand.Visibility = Visibility.Visible;
+                        this.JwGroupBox_DeviceBrand.Visibility = BatchAddManager.PlanType != EBatchAddPlanType.IOS
+                            && this.Platform.JwGroupBox_PlatformType.GetSelectedKey<int>() != (int)EPlatform.IOS
+                            ? Visibility.Visible
+                            : Visibility.Collapsed;
                         this.JwGroupBox_DevicePrice.Visibility = Visibility.Visible;
                         this.JwGroupBox_BehaviorInterest.Visibility = Visibility.Visible;
-                        this.JwGroupBox_AppInterest.Visibility = Visibility.Visible;
+                        this.JwGroupBox_AppInterest.Visibility = BatchAddManager.PlanType != EBatchAddPlanType.IOS
+                            ? Visibility.Visible
+                            : Visibility.Collapsed;
                         this.JwGroupBox_BusinessInterest.Visibility = Visibility.Visible;
                         this.JwGroupBox_Network.Visibility = Visibility.Visible;
                         this.JwGroupBox_FansStar.Visibility = Visibility.Visible;
@@ -236,9 +241,8 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
 
                 target.Region = getRegion.Data;
 
-                // This checks the UserType control's own visibility, while the other sections
-                // check their wrapping group box.
-                if (this.UserType.Visibility == Visibility.Visible)
+                // Like the other sections, this checks the wrapping group box.
+                if (this.JwGroupBox_UserType.Visibility == Visibility.Visible)
                 {
                     Result<int> getUserType = this.UserType.GetValue();
                     if (getUserType.State != EState.Success)

@@ -29,10 +29,18 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
             {
                 if (aKeyValue.EqualsKey(Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EBatchAddTargetMode.AdvancedTargeting.GetIntKey()))
                 {
-                    JwGroupBox_DeviceBrand.Visibility = Visibility.Visible;
+                    JwGroupBox_DeviceBrand.Visibility = BatchAddManager.PlanType !=
+                                                        Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums
+                                                            .EBatchAddPlanType.IOS
+                                                        && Platform.JwGroupBox_PlatformType.GetSelectedKey<int>() !=
+                                                        Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums.EBatchAddPlatformType.IOS.GetIntKey()
+                        ? Visibility.Visible : Visibility.Collapsed;
                     JwGroupBox_DevicePrice.Visibility = Visibility.Visible;
                     JwGroupBox_BehaviorInterest.Visibility = Visibility.Visible;
-                    JwGroupBox_AppInterest.Visibility = Visibility.Visible;
+                    JwGroupBox_AppInterest.Visibility = BatchAddManager.PlanType !=
+                                                        Prilarix.KuaiShou.Client.Controls.BatchAdd.Enums
+                                                            .EBatchAddPlanType.IOS
+                        ? Visibility.Visible : Visibility.Collapsed;
                     JwGroupBox_BusinessInterest.Visibility = Visibility.Visible;
                     JwGroupBox_Network.Visibility = Visibility.Visible;
                     JwGroupBox_FansStar.Visibility = Visibility.Visible;
