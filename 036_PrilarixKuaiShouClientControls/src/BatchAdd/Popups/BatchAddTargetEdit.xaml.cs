@@ -227,7 +227,7 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                 }
                 target.Region = result.Data;
                 if (Visibility.Visible ==
-                    UserType.Visibility)
+                    JwGroupBox_UserType.Visibility)
                 {
                     var result2 = UserType.GetValue();
                     if (result2.Failed)
