@@ -23,6 +23,8 @@ namespace Prilarix.KuaiShou.Client.Controls
 	{
 		private List<long> _accsIds = new List<long>();
 
+		private int _accountReloadVersion;
+
 		/// <summary>
 		/// 尺寸
 		/// </summary>
@@ -448,6 +450,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 		{
 			// The clear is queued on the UI thread ahead of the adds below. BeginInvoke calls on
 			// one dispatcher run in order, so old items are gone before new ones arrive.
+			int version = System.Threading.Interlocked.Increment(ref _accountReloadVersion);
 			InvokeHelper.BeginInvoke(ListView_ImageList, () =>
 			{
 				_accountFiles.Clear();
@@ -488,7 +491,8 @@ namespace Prilarix.KuaiShou.Client.Controls
 							{
 								InvokeHelper.BeginInvoke(ListView_ImageList, () =>
 								{
-									_accountFiles.Add(imageSelector);
+									if (version == System.Threading.Volatile.Read(ref _accountReloadVersion))
+										_accountFiles.Add(imageSelector);
 								});
 							}
 
@@ -497,7 +501,8 @@ namespace Prilarix.KuaiShou.Client.Controls
 						{
 							InvokeHelper.BeginInvoke(ListView_ImageList, () =>
 							{
-								_accountFiles.Add(imageSelector);
+								if (version == System.Threading.Volatile.Read(ref _accountReloadVersion))
+									_accountFiles.Add(imageSelector);
 							});
 						}
 					}
@@ -538,9 +543,9 @@ namespace Prilarix.KuaiShou.Client.Controls
 			{
 				return;
 			}
-			_libFiles.Clear();
 			InvokeHelper.BeginInvoke(ListView_LibImageList, () =>
 			{
+				_libFiles.Clear();
 				ListView_LibImageList.ItemsSource = _libFiles;
 			});
 
@@ -568,7 +573,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 						bool ssc = false;
 						foreach (var size2 in this._sizes)
 						{
-							if (ImageProperties.Width >= size2.Width && ImageProperties.Height >= size2.Height)
+							if (ImageProperties.PixelWidth >= size2.Width && ImageProperties.PixelHeight >= size2.Height)
 							{
 								ssc = true;
 								break;
