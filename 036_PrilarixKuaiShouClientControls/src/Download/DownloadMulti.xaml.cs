@@ -67,9 +67,8 @@ namespace Prilarix.KuaiShou.Client.Controls.Download
 					return Result.Fail("任务队列为空！");
 				}
 
-				// Each account is checked and then started in turn. If a later account clashes,
-				// the method fails, but tasks already started for earlier accounts are still in
-				// the pool and history.
+				// Every account is checked first. If any account clashes, the method fails before
+				// any task is started, so nothing is added to the pool or history.
 				foreach (var downloadPara in downloadParas)
 				{
 					#region 是否存在相同账户下载
@@ -92,7 +91,10 @@ namespace Prilarix.KuaiShou.Client.Controls.Download
 						}
 					};
                     #endregion
+				}
 
+				foreach (var downloadPara in downloadParas)
+				{
                     #region 添加进度
                     var progressGroup = new ProgressGroup(downloadPara.AccName);
 					// The duplicate check reads the account ID back from this Tag, so it must stay

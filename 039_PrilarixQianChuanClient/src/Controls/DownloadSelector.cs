@@ -177,8 +177,8 @@ using Auth = QuaveNor.Auth;
         }
 
         /// <summary>
-        /// Queues one account download per selected row. It stops at the first account that already
-        /// has a running or waiting group, leaving accounts earlier in the list queued.
+        /// Queues one account download per selected row. If any account already has a running or
+        /// waiting group, it fails and queues none of them.
         /// </summary>
         public Result<string> GetValue()
         {
@@ -210,6 +210,9 @@ using Auth = QuaveNor.Auth;
                             }
                         }
                     }
+                }
+                foreach (var item in para)
+                {
                     var subProgress = new List<ProgressGroup>();
                     // This key is what DownloadWorker rebuilds from the account id to find the
                     // group again, so both must use the same platform and flag.

@@ -103,8 +103,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
         }
 
         /// <summary>
-        /// Queues one account download per selected row, stopping with a failure message at the
-        /// first account that already has a completed or pending group in the pool.
+        /// Queues one account download per selected row. If any account already has a completed
+        /// or pending group in the pool, it fails with a message and queues nothing.
         /// </summary>
         public Result<string> GetValue()
         {
@@ -138,16 +138,17 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                                 // missing or non-numeric Tag to 0.
                                 if (para.AccID == group.Tag.ToLong(0))
                                 {
-                                    // Returning here keeps any tasks already queued for earlier
-                                    // rows in this loop.
+                                    // Nothing has been queued yet, as every row is checked
+                                    // before the first task starts.
                                     return Result.Fail("账户(" + para.AccName + "," + para.AccID.ToString() + ")已存在下载任务中.请等待已有任务下载完成!!");
                                 }
                             }
                         }
                     }
+                }
 
-
-
+                foreach (DownloadPara para in DownloadParas)
+                {
                     List<ProgressGroup> ProgressList = new List<ProgressGroup>();
 
                     //当前载进度

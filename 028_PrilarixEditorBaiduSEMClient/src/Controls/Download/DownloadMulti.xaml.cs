@@ -225,6 +225,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
                             }
                         }
                     }
+                }
+                foreach (DownloadPara down in result)
+                {
                     Auth auth = AuthHelper.GetAuth(down.AccID);
                     List<ProgressGroup> progressList = new List<ProgressGroup>();
 

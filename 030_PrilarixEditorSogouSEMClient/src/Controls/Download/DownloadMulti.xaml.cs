@@ -121,9 +121,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Download
                             if (progressitem.State == ProgressState.Pause || progressitem.State == ProgressState.Running)
                             {
                                 // An account that already has a paused or running ProgressGroup is
-                                // refused. The check runs before anything is queued for the
-                                // current item, so in a multi-account batch the earlier accounts
-                                // are already queued when a later one is refused.
+                                // refused. Every item is checked before anything is queued, so a
+                                // refused batch queues none of its accounts.
                                 if (item.AccID == MyConvert.ToLong(progressitem.Tag, 0))
                                 {
                                     return Result.Fail($"账户'{item.AccName}({item.AccID})'已存在下载任务,不能重复下载任务。");
@@ -132,7 +131,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Download
                         }
                     }
                     #endregion
+                }
 
+                foreach (var item in _arrs)
+                {
                     ProgressGroup _pro03 = new ProgressGroup(item.AccName);
                     _pro03.Over = ProgressOver.Overly;
                     // The whole DownloadPara is stored as the tag, and the duplicate check above

@@ -245,9 +245,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
                     return Result.Fail("你尚未选择任何账户！");
                 }
 
-                // Before queueing each account, the entries returned by ToArray(0, 20) are
-                // scanned. A group progress entry that is waiting or running for the same account
-                // stops the method with a failure.
+                // Before any account is queued, the entries returned by ToArray(0, 20) are
+                // scanned. A group progress entry that is waiting or running for any of the
+                // accounts stops the method with a failure.
                 foreach (var item in vDownloadParas)
                 {
                     foreach (var down in AppConfig.DownAccountPool.ToArray(0, 20))
@@ -266,7 +266,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
                             }
                         }
                     }
+                }
 
+                foreach (var item in vDownloadParas)
+                {
                     List<ProgressGroup> pList = new List<ProgressGroup>();
                     ProgressGroup p = new ProgressGroup(item.AccName);
                     // Tag carries the account id so the duplicate check above can recognise this
