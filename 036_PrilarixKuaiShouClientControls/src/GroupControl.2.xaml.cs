@@ -411,8 +411,8 @@ namespace Prilarix.KuaiShou.Client.Controls
         }
         string GetDayPlanBudgetFormat(object value)
         {
-            // For example, 12345 becomes "12345.0万"; the value is formatted, not divided.
-            return MyConvert.ToDouble(value).ToString("F1") + "万";
+            // For example, 12345 becomes "1.2万"; the value is divided by ten thousand.
+            return (MyConvert.ToDouble(value) / 10000).ToString("F1") + "万";
         }
         #endregion
 
