@@ -86,8 +86,16 @@ namespace Prilarix.KuaiShou.Client.Controls
                         if (re.Status != QuaveNor.EStatus.Right)
                         {
                             // Unlike the budget edit, this path logs one line per entry in Fails,
-                            // so an error response with no entries leaves no log line.
-                            foreach (var fail in re.Fails)
+                            // and an error response with no entries logs the whole response.
+                            if (re.Fails == null || !re.Fails.Any())
+                            {
+                                sp.WriteLog(
+                                    EPlatform.Kuaishou.ToDesc(),
+                                    item.accId.ToString(),
+                                    kv.Key,
+                                    re.Code.ToString(), re.Message);
+                            }
+                            else foreach (var fail in re.Fails)
                             {
                                 sp.WriteLog(
                                     EPlatform.Kuaishou.ToDesc(),
