@@ -461,6 +461,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     if (filter.FilterItem.ValueList.Count == 2)
                     {
                         where &= column.Column == GroupColumnKeys.ScheduleBoth;
+                        return where;
                     }
 
                     if (MyConvert.ToInt(filter.FilterItem.ValueList[0], 0) == 2)
