@@ -308,11 +308,15 @@ namespace Prilarix.KuaiShou.Client.Controls
                     {
                         _account = Convert.ToInt64(jwItem.Key);
 
-                        // Accounts without this whitelist cannot pick 专属投放. The item is hidden but
-                        // never shown again here when switching back to a whitelisted account.
+                        // Accounts without this whitelist cannot pick 专属投放. The item is hidden for
+                        // them and shown again when switching back to a whitelisted account.
                         if (!GroupDatas.IsWhiteList(_account, EWhiteListType.是否有权限复制))
                         {
                             JwGroupBoxItem_Alliance.Visibility = Visibility.Collapsed;
+                        }
+                        else
+                        {
+                            JwGroupBoxItem_Alliance.Visibility = Visibility.Visible;
                         }
                         // Plans belong to the previous account, so they are cleared before the new
                         // account's data loads.
