@@ -223,12 +223,8 @@ namespace Prilarix.KuaiShou.Client.Controls
                             JwGroupBoxItem_Alliance.Visibility = Visibility.Collapsed;
                         }
 
-                        // The app list is loaded only once, on the first account selected. A later
-                        // account change does not reload it.
-                        if (this.JwComboBox_App.Items.Count == 0)
-                        {
-                            this.LoadScene();
-                        }
+                        // The app list is reloaded for each account selected.
+                        this.LoadScene();
                         LoadActivation();
                         TargetEvent.ConditionChanged(accountid, ePlanType, eScope, ePlatType, eSpeed, eocpxActionType);
                     }
@@ -853,9 +849,9 @@ namespace Prilarix.KuaiShou.Client.Controls
                     JwGroupBox_Speed.SetSelectedByKey(group.Speed.Value);  //投放速度
                 }
 
-                // DayBudget and BeginTime are read with .Value, so a group without them throws
-                // here. The fields that follow are then left unset.
-                MBudget budget = new MBudget() { DayBudget = group.DayBudget.Value, DayBudgetSchedule = group.DayBudgetSchedule };
+                // A missing DayBudget is passed as 0. BeginTime is read with .Value, so a group
+                // without it throws here. The fields that follow are then left unset.
+                MBudget budget = new MBudget() { DayBudget = group.DayBudget ?? 0, DayBudgetSchedule = group.DayBudgetSchedule };
                 this.Budget.SetValue(budget); //预算
 
 
