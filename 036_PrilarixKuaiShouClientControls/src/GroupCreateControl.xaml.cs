@@ -52,6 +52,15 @@ namespace Prilarix.KuaiShou.Client.Controls
             // The targeting controls report a platform change through this event. The handler
             // records it and re-broadcasts the full condition set.
             TargetEvent.PlatTypeChangedEvent += TargetEvent_PlatTypeChangedEvent;
+            this.Loaded += (sender, e) =>
+            {
+                TargetEvent.PlatTypeChangedEvent -= TargetEvent_PlatTypeChangedEvent;
+                TargetEvent.PlatTypeChangedEvent += TargetEvent_PlatTypeChangedEvent;
+            };
+            this.Unloaded += (sender, e) =>
+            {
+                TargetEvent.PlatTypeChangedEvent -= TargetEvent_PlatTypeChangedEvent;
+            };
             #endregion
 
             #region 逻辑初始化

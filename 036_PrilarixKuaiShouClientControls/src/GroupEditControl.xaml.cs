@@ -70,6 +70,15 @@ namespace Prilarix.KuaiShou.Client.Controls
             // Every change to account, plan type, scope, platform, speed or goal is sent through
             // TargetEvent.ConditionChanged so the targeting panel can follow it.
             TargetEvent.PlatTypeChangedEvent += RloadPlatTypeChangedEvent;
+            this.Loaded += (sender, e) =>
+            {
+                TargetEvent.PlatTypeChangedEvent -= RloadPlatTypeChangedEvent;
+                TargetEvent.PlatTypeChangedEvent += RloadPlatTypeChangedEvent;
+            };
+            this.Unloaded += (sender, e) =>
+            {
+                TargetEvent.PlatTypeChangedEvent -= RloadPlatTypeChangedEvent;
+            };
 
             JwGroupBox_DeepConvertType.Visibility = Visibility.Collapsed;
             JwGroupBox_DeepBid.Visibility = Visibility.Collapsed;

@@ -95,6 +95,16 @@ namespace Prilarix.KuaiShou.Client.Controls
 
             #region 事件
 
+            this.Loaded += (sender, e) =>
+            {
+                TargetEvent.PlatTypeChangedEvent -= PlatTypeChangedEvent;
+                TargetEvent.PlatTypeChangedEvent += PlatTypeChangedEvent;
+            };
+            this.Unloaded += (sender, e) =>
+            {
+                TargetEvent.PlatTypeChangedEvent -= PlatTypeChangedEvent;
+            };
+
             //账户选择事件
             this.JwComboBox_Account.SelectionChanged += JwComboBox_Account_SelectionChanged; ;
 
@@ -133,6 +143,11 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     this.StackPanel_Page.Visibility = System.Windows.Visibility.Collapsed;
                     this.StackPanel_App.Visibility = System.Windows.Visibility.Visible;
+                    var selectedApp = this.JwComboBox_App.SelectedItem as JwComboBoxItem;
+                    if (selectedApp != null)
+                    {
+                        this.PlatType = (EPlatType)selectedApp.KeyValueItem.Tag;
+                    }
                     if (this.PlatType == EPlatType.KwaiForward)
                     {
                         this.JwGroupBox_AppStore.Visibility = System.Windows.Visibility.Visible;
@@ -547,6 +562,9 @@ namespace Prilarix.KuaiShou.Client.Controls
                 appId = AppStoreId;
             }
 
+            this.JwComboBox_DeepConversionType.SetDataSource(new List<KeyValueItem>());
+            this.JwGroupBox_DeepConversionBid.Visibility = System.Windows.Visibility.Collapsed;
+
             var ret2 = Group.ListDeepConvInfo(this.AIdd, appId, PlanType);
             if (ret2.Status == EStatus.Sucess)
             {
@@ -598,7 +616,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     }
                 }
 
-                // When no deep-conversion types come back, the previous data source is kept.
+                // When no deep-conversion types come back, the list stays empty.
                 if (ret2.Data.DeepConversionTypes != null && ret2.Data.DeepConversionTypes.Length > 0)
                 {
                     List<KeyValueItem> list = new List<KeyValueItem>();

@@ -70,6 +70,15 @@ namespace Prilarix.KuaiShou.Client.Controls
             // A platform change in targeting is passed back into the shared condition event
             // together with the current account, plan and goal.
             TargetEvent.PlatTypeChangedEvent += this.TargetEvent_PlatTypeChangedEvent;
+            this.Loaded += (sender, e) =>
+            {
+                TargetEvent.PlatTypeChangedEvent -= this.TargetEvent_PlatTypeChangedEvent;
+                TargetEvent.PlatTypeChangedEvent += this.TargetEvent_PlatTypeChangedEvent;
+            };
+            this.Unloaded += (sender, e) =>
+            {
+                TargetEvent.PlatTypeChangedEvent -= this.TargetEvent_PlatTypeChangedEvent;
+            };
             this.JwComboBox_Account.SelectionChanged += this.JwComboBox_Account_SelectionChanged;
             this.JwGroupBox_PlanType.Selected += this.JwGroupBox_PlanType_Selected;
             this.JwGroupBox_NameRule.Selected += this.JwGroupBox_NameRule_Selected;
