@@ -97,6 +97,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 // only while it is visible.
                 _planType = (EPlanType)type;
                 _value.Type = type;
+                _value.PlanId = 0;
                 if (_planType == EPlanType.API应用)
                 {
                     JwGroupBox_SiteId.Visibility = System.Windows.Visibility.Visible;
@@ -187,6 +188,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 window.SelectBox.SelectionMode = System.Windows.Controls.SelectionMode.Multiple;
                 // Units are filtered by account, promotion target and the plan picked above.
                 // PlanId 0 means no plan has been picked.
+                _value.UnitType = JwGroupBox_UnitType.GetSelectedKey<int>();
                 window.SetItemsSource(StaticCacheHelper.ListGroupItems(_value.AccountId, _value.UnitType, _value.PlanId), true);
                 if (ShellWindow.PopupShowDialog("单元", window, System.Windows.Window.GetWindow(this)))
                 {
@@ -249,6 +251,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 // The account change clears the plan and units first, then reloads the category
                 // and site lists for the new account.
                 _value.AccountId = Convert.ToInt64(kv.Key);
+                _value.PlanId = 0;
                 if (JwSelectBox_Plan.ItemsSource.Count > 0)
                 {
                     JwSelectBox_Plan.SetItemsSource(new List<KeyValueItem>(), true);
@@ -725,7 +728,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 return Result.Fail("计划类型未选择");
             }
             // PlanId is set only by the plan search dialog. Changing the type or account clears
-            // the plan list but not PlanId, so a stale id can pass this check.
+            // the plan list and PlanId.
             if (_value.PlanId <= 0)
             {
                 return Result.Fail("请选择计划");
