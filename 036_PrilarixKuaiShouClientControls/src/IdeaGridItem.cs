@@ -140,13 +140,13 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// <returns></returns>
         public IdeaGridItem Copy()
         {
-            // The copy shares the same IdeaContent instance, so editing VDescription on the copy
-            // also changes the original's description. It also keeps the same Guid, so the copy
+            // The copy gets its own IdeaContent instance, so editing VDescription on the copy
+            // leaves the original's description alone. It keeps the same Guid, so the copy
             // and its source return equal keys from GetKey.
             return new IdeaGridItem()
             {
                  Guid = Guid,
-                  IdeaContent = IdeaContent,
+                  IdeaContent = CloneContent(IdeaContent),
                    IdeaTitle = IdeaTitle,
                     Image1 = Image1,
                      Image1Name = Image1Name,
@@ -155,6 +155,44 @@ namespace Prilarix.KuaiShou.Client.Controls
                         Style = Style,
                          VideoName = VideoName,
                           VideoPath = VideoPath                           
+            };
+        }
+
+        private static MIdeaContentValue CloneContent(MIdeaContentValue source)
+        {
+            if (source == null)
+                return null;
+            IdeaBatchEditItem content = source.Content;
+            return new MIdeaContentValue
+            {
+                VideoAccountId = source.VideoAccountId,
+                ImageAccountId = source.ImageAccountId,
+                Style = source.Style,
+                Image1 = source.Image1,
+                Image1Name = source.Image1Name,
+                Image2 = source.Image2,
+                Image2Name = source.Image2Name,
+                Image2MD5 = source.Image2MD5,
+                VideoName = source.VideoName,
+                VideoMD5 = source.VideoMD5,
+                VideoUri = source.VideoUri,
+                VideoId = source.VideoId,
+                Content = content == null ? null : new IdeaBatchEditItem
+                {
+                    IdeaName = content.IdeaName,
+                    IdeaId = content.IdeaId,
+                    PhotoId = content.PhotoId,
+                    ImageToken = content.ImageToken,
+                    CreativeMaterialType = content.CreativeMaterialType,
+                    ImageTokens = content.ImageTokens,
+                    ActionBarText = content.ActionBarText,
+                    Description = content.Description,
+                    ShortSlogan = content.ShortSlogan,
+                    StickerTitle = content.StickerTitle,
+                    OverlayType = content.OverlayType,
+                    SiteId = content.SiteId,
+                    NewExposeTag = content.NewExposeTag,
+                },
             };
         }
 
