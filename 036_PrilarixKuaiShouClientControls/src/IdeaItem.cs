@@ -100,12 +100,15 @@ namespace Prilarix.KuaiShou.Client.Controls
                 if (obj != null && !DBNull.Value.Equals(obj) && !string.Empty.Equals(obj))
                 {
                     // Only the first entry of the deserialized array is used. An empty JSON array
-                    // or a null result fails here rather than falling through to the material
-                    // lookup below.
-                    return y8ST8YDFKSLl91VoN8.jw0JgGA2LnprOLcM1J.Lx3FCRFh33(38780) + Prilarix.Common.MyJson.Deserialize<string[]>((string)obj)[0];
+                    // or a null result falls through to the material lookup below.
+                    string[] tokens = Prilarix.Common.MyJson.Deserialize<string[]>((string)obj);
+                    if (tokens != null && tokens.Length != 0)
+                    {
+                        return y8ST8YDFKSLl91VoN8.jw0JgGA2LnprOLcM1J.Lx3FCRFh33(38780) + tokens[0];
+                    }
                 }
-                // This is the third source, tried only when both the single token and the token
-                // list are null, DBNull or empty text.
+                // This is the third source, tried only when neither the single token nor the token
+                // list gives a token.
                 object obj1 = this[Prilarix.Data.V3.KuaiShou.IdeaProgrammedCreativeMaterial.Materials];
                 if (obj1 != null && !DBNull.Value.Equals(obj1))
                 {
