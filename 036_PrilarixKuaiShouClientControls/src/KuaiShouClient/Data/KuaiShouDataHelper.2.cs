@@ -468,6 +468,10 @@ namespace KuaiShouClient.Data
 				KuaiShou.GroupList.GroupName,
 				KuaiShou.Group.UnitType
 			});
+			command.LeftJoin(KuaiShou.Group, new ColumnPair[]
+			{
+				new ColumnPair(KuaiShou.GroupList.GroupId, KuaiShou.Group.GroupId)
+			});
 			command.WhereBuilder = whereBuilder;
 			return command.ExecuteDataReader(dbindex).Read();
 		}
@@ -571,7 +575,7 @@ namespace KuaiShouClient.Data
 							OverlayType = (string)dataReaderItem[KuaiShou.Idea.OverlayType],
 							PutStatus = (EPutStatus?)((int?)dataReaderItem[KuaiShou.Idea.Pause]),
 							PhotoId = (string)dataReaderItem[KuaiShou.Idea.PhotoId],
-							SiteId = new long?((long)(flag ? ((int)dataReaderItem[KuaiShou.Idea.SiteId]) : 0)),
+							SiteId = flag ? (long?)dataReaderItem[KuaiShou.Idea.SiteId] : new long?(0L),
 							StickerTitle = (string)dataReaderItem[KuaiShou.Idea.StickerTitle],
 							OverlayBgImageToken = (string)dataReaderItem[KuaiShou.Idea.OverlayBgImageToken],
 							CoverWidth = (int?)dataReaderItem[KuaiShou.Idea.CoverWidth],

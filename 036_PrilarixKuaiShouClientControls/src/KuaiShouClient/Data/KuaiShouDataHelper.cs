@@ -163,6 +163,10 @@ namespace KuaiShouClient.Data
 					KuaiShou.Group.GroupId,
 					KuaiShou.GroupList.GroupName
 				});
+				command.InnerJoin(KuaiShou.GroupList, new ColumnPair[]
+				{
+					new ColumnPair(KuaiShou.Group.GroupId, KuaiShou.GroupList.GroupId)
+				});
 				WhereBuilder whereBuilder = new WhereBuilder();
 				whereBuilder.And(KuaiShou.Group.UnitType == unitType);
 				whereBuilder.And(KuaiShou.GroupList.PlanId == planId);
