@@ -99,17 +99,35 @@ namespace Prilarix.KuaiShou.Client.Controls
             // keeps its own order. Example: pinned list [B, A] puts B at index 0 and A at index 1.
             if (this.TopMaterialList.Any() && items != null && items.Count > 0 && items.Count == this.MyTreeMaterial.TotalCount)
             {
+                int insertIndex = 0;
                 for (int i = 0; i < this.TopMaterialList.Count; i++)
                 {
-                    // Only level 0 rows, which are accounts, are matched, by AccId, so plan rows
-                    // are never moved.
+                    // Only level 0 rows, which are accounts, are matched, by AccId; an account's
+                    // plan rows move together with it.
                     JwTreeViewItemV2 topItem = items.Find(p => p.Level == 0 && ((ExTreeMaterialItem)p.Tag).AccId == this.TopMaterialList[i].AccId);
-                    if (topItem != null && items.IndexOf(topItem) != i)
+                    if (topItem == null)
+                    {
+                        continue;
+                    }
+                    int start = items.IndexOf(topItem);
+                    if (start < insertIndex)
+                    {
+                        continue;
+                    }
+                    int count = 1;
+                    while (start + count < items.Count && items[start + count].Level > 0)
+                    {
+                        count++;
+                    }
+                    if (start != insertIndex)
                     {
                         // Removing before inserting keeps the row count the same. It also means
                         // every pinned row placed earlier stays at its index.
-                        items.Remove(topItem); items.Insert(i, topItem);
+                        List<JwTreeViewItemV2> block = items.GetRange(start, count);
+                        items.RemoveRange(start, count);
+                        items.InsertRange(insertIndex, block);
                     }
+                    insertIndex += count;
                 }
             }
             return items;
