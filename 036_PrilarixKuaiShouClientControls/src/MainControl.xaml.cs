@@ -571,8 +571,16 @@ namespace Prilarix.KuaiShou.Client.Controls
                         TrackingManager.ClickAsync(ETrackCode.推广信息页面, 1001000L, ConstCode.Constant023453, (TabControl_Material.SelectedItem as JwTabControlItem).Header.ToString());
                     }
                     break;
-                // The report tab updates only eMenu; its child index eChildReport keeps the value
-                // set in the constructor.
+                case 2://报表
+                    {
+                        if (!(e.Source is TabControl))
+                        {
+                            e.Handled = true;
+                            return;
+                        }
+                        eChildReport = TabControl_Report.SelectedIndex;
+                    }
+                    break;
                 default:
                     break;
             }
