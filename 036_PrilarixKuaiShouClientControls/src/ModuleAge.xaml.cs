@@ -123,7 +123,7 @@ namespace Prilarix.KuaiShou.Client.Controls
 			}
 			// Selecting the type last triggers the Selected handler, which shows the panel that
 			// was just filled.
-			JwGroupBox_AgeType.SetSelectedByKey(new string[] { data.AgeType.ToString() });
+			JwGroupBox_AgeType.SetSelectedByKey(new string[] { data.AgeType == 1 ? "2" : "1" });
 		}
 
 	}
