@@ -389,6 +389,9 @@ namespace Prilarix.KuaiShou.Client.Controls
             _includeAudience.Clear();
             _excludeAudience.Clear();
             _platformPaidAudience.Clear();
+            JwSelectBox_Include.SetDataSource(_includeAudience);
+            JwSelectBox_Exclude.SetDataSource(_excludeAudience);
+            JwSelectBox_Paid.SetDataSource(_platformPaidAudience);
 
             JwGroupBox_Audiences.SetSelectedByKey(0);
 
