@@ -110,7 +110,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// </summary>
         private void JwGroupBox_Type_Selected(Prilarix.Common.KeyValueItem obj)
         {
-            if (obj.EqualsKey("批量"))
+            if (obj.EqualsKey("0"))
             {
                 Grid_Replace.Visibility = System.Windows.Visibility.Collapsed;
                 Grid_Batch.Visibility = System.Windows.Visibility.Collapsed;
@@ -131,7 +131,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     JwLabelCount_NameCount.Visibility = System.Windows.Visibility.Visible;
                 }
             }
-            else if (obj.EqualsKey("换1"))
+            else if (obj.EqualsKey("1"))
             {
                 Grid_Replace.Visibility = System.Windows.Visibility.Collapsed;
                 Grid_One.Visibility = System.Windows.Visibility.Collapsed;
