@@ -229,8 +229,8 @@ namespace Prilarix.KuaiShou.Client.Controls
                     // in SetValue may hold the enum or its int. ToString of an int-backed enum
                     // gives its name, not its number. Items whose Tag matches neither type are
                     // dropped from the result.
-                    var keywordList = mBehaviorList.FindAll(p => p.Tag.ToString()==((int)EBehaviorType.naughty_word).ToString());
-                    var labelList = mBehaviorList.FindAll(p => p.Tag.ToString() == ((int)EBehaviorType.tag).ToString());
+                    var keywordList = mBehaviorList.FindAll(p => p.Tag.ToString()==((int)EBehaviorType.naughty_word).ToString() || p.Tag.ToString()==EBehaviorType.naughty_word.ToString());
+                    var labelList = mBehaviorList.FindAll(p => p.Tag.ToString() == ((int)EBehaviorType.tag).ToString() || p.Tag.ToString() == EBehaviorType.tag.ToString());
                     if (keywordList.Count > 0)
                     {
                         List<Keyword> ls = new List<Keyword>();
