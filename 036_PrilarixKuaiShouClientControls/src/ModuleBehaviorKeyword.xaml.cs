@@ -124,7 +124,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             try
             {
-                if (this.QueryType == EQueryType.App)
+                if (this.QueryType == EQueryType.Keyword)
                 {
                     var _Result = Tool.ListKeyword(this.AccId, new KeywordList()
                     {
