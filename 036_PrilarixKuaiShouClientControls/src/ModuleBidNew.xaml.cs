@@ -137,10 +137,10 @@ namespace Prilarix.KuaiShou.Client.Controls
             }
             else if (vItem.Type == EEditPriceType.随机)
             {
-                // The random range must lie within [_MinBid, _MaxBid] and be non-empty; a range
-                // with equal ends passes.
+                // The random range must lie within [_MinBid, _MaxBid] (no ceiling when _MaxBid is
+                // zero) and be non-empty; a range with equal ends passes.
                 if (vItem.Value < _MinBid) { return this.Result.Fail("随机区间不能小于：" + _MinBid.ToString()); }
-                if (vItem.MaxValue > _MaxBid) { return this.Result.Fail("随机区间不能大于：" + _MaxBid.ToString()); }
+                if (_MaxBid > 0 && vItem.MaxValue > _MaxBid) { return this.Result.Fail("随机区间不能大于：" + _MaxBid.ToString()); }
                 if (vItem.MaxValue < vItem.Value) { return this.Result.Fail("随机区间不正确"); }
 
                 // Rounding to two decimals happens after the range checks, e.g. 9.999 with a limit
