@@ -363,6 +363,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                     }
                     JwTextBlock_Target_GroupTargetPackage.Text = targetTemplate.Result.Data.Name;
                     JwTextBlock_Target_GroupTargetPackage.Tag = targetTemplate.Result.Data.Id;
+                    SetState(Image_State_GroupTargetPackage, ECopyLocalStatus.Sucessed, string.Empty);
                 }
             }
             catch (Exception ex)
@@ -921,7 +922,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             int unitType = SourceUnitType;
             var groups = AdpApi.GetGroupsByName(TarAccountId, TarPlanId, SourceGroupName);
             // The first same-name unit in the target plan is taken, and its unit type is used for
-            // the type check and for the child ideas.
+            // the type check.
             if (groups != null && groups.Count() > 0)
             {
                 var first = groups.First();
@@ -954,7 +955,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // UI updates are queued to the dispatcher, while SetIdeaGroup runs after matching so
             // the child ideas get the matched unit id.
             InvokeHelper.BeginInvoke(this, () => ApplyTarget(targetItem));
-            SetIdeaGroup(groupId, unitType);
+            SetIdeaGroup(groupId, SourceUnitType);
         }
 
         /// <summary>
