@@ -72,6 +72,11 @@ namespace Prilarix.KuaiShou.Client.Controls
         List<JwTreeViewItemData> TreeViewDatas = new List<JwTreeViewItemData>();
 
         /// <summary>
+        /// 层级数据加载锁
+        /// </summary>
+        private readonly object _loadDataLock = new object();
+
+        /// <summary>
         /// 下拉选
         /// </summary>
         /// <param name="aKv"></param>
@@ -101,6 +106,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// <param name="aLoading"></param>
         internal void LoadData(object aLoading)
         {
+            Monitor.Enter(_loadDataLock);
             try
             {
                 //是否正在加载
@@ -141,6 +147,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 //是否正在加载
                 this.SetLoading(false);
+                Monitor.Exit(_loadDataLock);
             }
         }
 
