@@ -200,7 +200,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         {
             // The cap counts only the materials of the current style, and _maxCount already has
             // the creatives that exist outside this popup taken off.
-            if (MyItemSource.Count == _maxCount)
+            if (o == null && MyItemSource.Count == _maxCount)
             {
                 JwMessageBox.Show("添加的数量已超过" + _maxCount + "个");
                 return;
