@@ -198,6 +198,11 @@ namespace Prilarix.KuaiShou.Client.Controls
                     // the same instance.
                     dicMImageItem[eIdeaMaterialType] = listMImageItem = new List<ImageItem>();
                 }
+                if (listMImageItem.Count + listVideoSelectorItem.Count > surplusCount)
+                {
+                    JwMessageBox.Show("素材创意不能超过" + surplusCount + "个");
+                    return;
+                }
                 foreach (var item in listVideoSelectorItem)
                 {
                     ImageItem imageItem = new ImageItem()
