@@ -155,6 +155,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 return;
             }
             var _temp = simpleDataGet.FetchFansUserGroup(AccId, ETargetTagType.m_tag_value_len);
+            Items.Clear();
 
 
             foreach (var item in data)
