@@ -154,11 +154,11 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 // Items text uses the "[key]text" form. Alliance mode leaves out key 3, the
                 // landing page group.
-                JwGroupBox_GroupLink.ItemsText = "[12]广告链接,[2]落地页链接";
+                JwGroupBox_GroupLink.ItemsText = "[1]广告链接,[2]落地页链接";
             }
             else
             {
-                JwGroupBox_GroupLink.ItemsText = "[12]广告链接,[2]落地页链接,[3]落地页无链接";
+                JwGroupBox_GroupLink.ItemsText = "[1]广告链接,[2]落地页链接,[3]落地页无链接";
 
             }
         }
