@@ -179,7 +179,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 data.Regions = regionResult.Data;
 
                 //用户类型
-                if (this.UserType.Visibility == Visibility.Visible)
+                if (this.JwGroupBox_UserType.Visibility == Visibility.Visible)
                 {
                     Result<int> userTypeResult = this.UserType.GetValue();
                     if (userTypeResult.State != EResultState.Successful)
