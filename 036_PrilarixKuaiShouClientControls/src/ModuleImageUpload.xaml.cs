@@ -116,7 +116,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 MFileInfo info = FileManager.GetFileInfo(path);
                 // Early duplicate check by content hash; AddItem repeats it, so this only skips
                 // the extension test.
-                if (_ImageItemDict.ContainsKey(info.MD5))
+                if (info == null || _ImageItemDict.ContainsKey(info.MD5))
                 {
                     continue;
                 }

@@ -264,7 +264,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 //任务需要处理的文件
                 var MFileInfo = GetFileInfo(filePath);
 
-                if (this.fileMd5s.ContainsKey(MFileInfo.MD5))
+                if (MFileInfo == null || this.fileMd5s.ContainsKey(MFileInfo.MD5))
                 {
                     return;
                 }
