@@ -39,9 +39,9 @@ namespace Prilarix.KuaiShou.Client.Controls
             try
             {
                 List<ExGridMemColumn> columns = new List<ExGridMemColumn>();
-                columns.Add(new ExGridMemColumn("分页组名称", nameof(MLandingPageGroupItem.GroupId), ExTemplateType.TextBlock, true, new ExGridMemSortText()));
-                columns.Add(new ExGridMemColumn("数据来源", nameof(MLandingPageGroupItem.GroupName), ExTemplateType.TextBlock, true, new ExGridMemSortText()));
-                columns.Add(new ExGridMemColumn("项目名称", nameof(MLandingPageGroupItem.GroupSource), ExTemplateType.TextBlock, true, new ExGridMemSortText()));
+                columns.Add(new ExGridMemColumn("分页组名称", nameof(MLandingPageGroupItem.GroupName), ExTemplateType.TextBlock, true, new ExGridMemSortText()));
+                columns.Add(new ExGridMemColumn("数据来源", nameof(MLandingPageGroupItem.GroupSource), ExTemplateType.TextBlock, true, new ExGridMemSortText()));
+                columns.Add(new ExGridMemColumn("项目名称", nameof(MLandingPageGroupItem.GroupId), ExTemplateType.TextBlock, true, new ExGridMemSortText()));
                 columns.Add(new ExGridMemColumn("分页数量", nameof(MLandingPageGroupItem.PageCount), ExTemplateType.TextBlock, true, new ExGridMemSortDigit()));
                 this.MyExGrid.InitDataGrid(columns);
 
