@@ -316,6 +316,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             if (data.PhotoList != null && data.PhotoList.Length > 0)
             {
                 this.items_videos.Clear();
+                WrapPanel_Images.Children.Clear();
                 foreach (var item in data.PhotoList)
                 {
                     //如果账户为空 则使用 data.AccountId
