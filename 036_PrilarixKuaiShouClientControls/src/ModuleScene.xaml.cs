@@ -145,8 +145,8 @@ namespace Prilarix.KuaiShou.Client.Controls
             // 1 本地
             if (data != null && data.Length > 0 && data[0] != 1)
             {
-                // Data that is null, empty or starts with 1 leaves the panel as it is, which is
-                // read as local.
+                // Data that is null or empty leaves the panel as it is; data that starts with 1
+                // selects local.
                 JwGroupBox_Type.SetSelectedByKey("2");
 
                 // Exactly [5] is shown as the alliance-only layout; any other list shows splash,
@@ -174,6 +174,10 @@ namespace Prilarix.KuaiShou.Client.Controls
                 }
 
                 JwGroupBox_Scene.SetSelectedByKey(data);
+            }
+            else if (data != null && data.Length > 0)
+            {
+                JwGroupBox_Type.SetSelectedByKey("1");
             }
         }
 
