@@ -266,9 +266,12 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 if (data.DayBudget > 0)
                 {
-                    // A stored fixed budget always goes to the integer box, converted to a whole
-                    // number.
-                    JwTextBoxNumberInteger_DayBudget.Value = MyConvert.ToLong(data.DayBudget);
+                    // A stored fixed budget goes to whichever box is visible; the integer box
+                    // takes it converted to a whole number.
+                    if (JwTextBoxNumberInteger_DayBudget.Visibility == Visibility.Visible)
+                        JwTextBoxNumberInteger_DayBudget.Value = MyConvert.ToLong(data.DayBudget);
+                    else
+                        JwTextBoxNumberDecimal_DayBudget.Value = (decimal)data.DayBudget;
                     this.JwGroupBox_BudgetType.SetSelectedByKey("2");
 
                 }
