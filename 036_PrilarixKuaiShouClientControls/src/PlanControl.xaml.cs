@@ -630,12 +630,12 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 foreach (var key in item.keys)
                 {
-                    // On failure, the log line reads plan.Data.PlanName, which assumes the failed
-                    // response still carries Data.
+                    // On failure, the log line uses the requested plan name, since the failed
+                    // response may carry no Data.
                     var plan = Kuaishou.Plan.Add(item.accId, key);
                     if (plan.Status != EStatus.成功)
                     {
-                        sp.WriteLog(EPlatform.快手.ToDesc(), $"{item.accId}", plan.Data.PlanName, $"{plan.Code}", $"{plan.Message}");
+                        sp.WriteLog(EPlatform.快手.ToDesc(), $"{item.accId}", key.PlanName, $"{plan.Code}", $"{plan.Message}");
                     }
                     else
                     {
@@ -985,7 +985,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 var plan = Kuaishou.Plan.Edit(item.accId, item.keys[0]);
                 if (plan.Status != EStatus.成功)
                 {
-                    sp.WriteLog(EPlatform.快手.ToDesc(), $"{item.accId}", plan.Data.PlanName, $"{plan.Code}", $"{plan.Message}");
+                    sp.WriteLog(EPlatform.快手.ToDesc(), $"{item.accId}", item.keys[0].PlanName, $"{plan.Code}", $"{plan.Message}");
                 }
                 return ProgressState.完成;
             };
@@ -1443,9 +1443,8 @@ namespace Prilarix.KuaiShou.Client.Controls
                     TrackingManager.ClickAsync(ETrackCode.快手期数操作, 1008000, "确认删除", "期数操作");
                     if (count > 0)
                     {
-                        // Hosting projects are deleted by passing the project IDs of all selected
-                        // rows together with this account's plan IDs; the project list is not
-                        // narrowed to item.accId.
+                        // Hosting projects are deleted by passing the project IDs of the selected
+                        // rows of this account together with this account's plan IDs.
                         CommonV3Helper.CommonHandlerV3(GetSelectedPlan, item => DeleteHostingProject(item, selectedKeys), "删除推广");
                     }
                     else
@@ -1476,7 +1475,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             {
                 var del = Kuaishou.Hosting.Delete(item.accId, new HostingProjectDelete
                 {
-                    ProjectIds = selectedKeys.Select(k => k as PlanItem).Select(n => n.hostingprojectid.Value).ToArray(),
+                    ProjectIds = selectedKeys.Select(k => k as PlanItem).Where(n => n.accountid == item.accId).Select(n => n.hostingprojectid.Value).ToArray(),
                     PlanIds = item.keys.ToArray()
                 });
                 if (del.Status != EStatus.成功)
@@ -1600,9 +1599,9 @@ namespace Prilarix.KuaiShou.Client.Controls
             var sp = new Progress();
             sp.StartRunFunction = (p, parent) =>
             {
-                // As with delete, the project IDs of every selected row are sent with each
-                // account's call.
-                var status = Kuaishou.Hosting.EditPutStatus(item.accId, selectedKeys.Select(k => k as PlanItem).Select(n => n.hostingprojectid.Value).ToArray(), item.keys.ToArray(), value);
+                // As with delete, only the project IDs of this account's selected rows are sent
+                // with each account's call.
+                var status = Kuaishou.Hosting.EditPutStatus(item.accId, selectedKeys.Select(k => k as PlanItem).Where(n => n.accountid == item.accId).Select(n => n.hostingprojectid.Value).ToArray(), item.keys.ToArray(), value);
                 if (status.Status != EStatus.成功)
                 {
                     foreach (var fail in status.Fails)
