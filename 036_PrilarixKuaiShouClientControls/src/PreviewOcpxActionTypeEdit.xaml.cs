@@ -57,7 +57,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 JwComboBox_DeepConversionType.SelectionChanged += JwComboBox_DeepConversionType_SelectionChanged;
 
             }
-            // The ROI box starts hidden; only the selection handler shows it, for key 191.
+            // The ROI box starts hidden; only the selection handler shows it, for key 5730.
             JwGroupBox_RoiRatio.Visibility = System.Windows.Visibility.Collapsed;
         }
 
@@ -87,7 +87,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 TextBox_Bid.MinValue = 0.1M;
                 StackPanel_DeepConversionType.Visibility = System.Windows.Visibility.Collapsed;
             }
-            else if (191 == JwComboBox_OcpxActionType.GetSelectedKey<int>())
+            else if ("5730".Equals(JwComboBox_OcpxActionType.GetSelectedKey()))
             {
                 JwGroupBox_Bid.Visibility = System.Windows.Visibility.Collapsed;
                 StackPanel_DeepConversionType.Visibility = System.Windows.Visibility.Collapsed;
@@ -153,6 +153,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             // the fixed scope) and the deep-conversion combo keeps its earlier items.
             if (ePlanType != EPlanType.ProductAppSales || appId.HasValue)
             {
+                JwComboBox_DeepConversionType.SetDataSource(new List<KeyValueItem>());
                 Return<DeepConvInfo> deepConvInfo = Group.ListDeepConvInfo(AccId, appId, ePlanType);
                 // On a non-zero status nothing is added, which leaves the same reduced list as the
                 // skipped query.
@@ -294,7 +295,7 @@ namespace Prilarix.KuaiShou.Client.Controls
             temp.OcpxActionType = (EOcpxActionType)JwComboBox_OcpxActionType.GetSelectedKey<int>();
             // The ROI target stores the ratio rounded to 3 decimals and a zero bid, e.g. 1.23456
             // is stored as 1.235.
-            if (temp.OcpxActionType == EOcpxActionType.ActivityBehavior_SelfServicePurchase)
+            if ("5730".Equals(JwComboBox_OcpxActionType.GetSelectedKey()))
             {
                 if (TextBox_RoiRatio.Value <= 0)
                 {
