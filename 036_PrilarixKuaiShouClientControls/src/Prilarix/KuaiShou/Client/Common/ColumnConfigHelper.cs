@@ -219,10 +219,9 @@ namespace Prilarix.KuaiShou.Client.Common
                 int index = 0;
                 foreach (ColumnConfigEnum type in types)
                 {
-                    // The indexer throws KeyNotFoundException when the saved data lacks this type,
-                    // so the catch below returns an empty list and fixcount stays 0; a saved blob
-                    // from before a type existed hides every column.
-                    List<ExColumnConfigModel> models = datas[(int)type];
+                    // When the saved data lacks this type (a saved blob from before the type
+                    // existed), the default columns for the type are used instead.
+                    List<ExColumnConfigModel> models = datas.ContainsKey((int)type) ? datas[(int)type] : GetModels(type);
                     if(models == null || models.Count == 0)
                     {
                         continue;

@@ -119,9 +119,9 @@ namespace Prilarix.TouTiao.Client.Common
                 var index = 0;
                 foreach (var type in types)
                 {
-                    // Each requested type must exist as a key in the saved setup; a missing key
-                    // throws KeyNotFoundException, which the catch below turns into an empty list.
-                    var columnConfigs = dicColumnConfig[(int)type];
+                    // A type missing from the saved setup (saved before the type existed) falls
+                    // back to the default columns for the type.
+                    var columnConfigs = dicColumnConfig.ContainsKey((int)type) ? dicColumnConfig[(int)type] : GetModels(type);
                     if (columnConfigs == null || columnConfigs.Count == 0)
                     {
                         continue;
