@@ -119,7 +119,7 @@ namespace Prilarix.KuaiShou.Client.Common
                                 //普通单元，创意复制
                                 if (group.UnitType == 4)
                                 {
-                                    var ideas = AdmCodeHelper.GetIdeas(accId, group.PlanId.Value, group.GroupId.Value);
+                                    var ideas = AdmCodeHelper.GetIdeas(accId, planId, group.GroupId.Value);
 
                                     //创意复制
                                     foreach (var idea in ideas)
