@@ -17,10 +17,10 @@ namespace Prilarix.KuaiShou.Client.Converter
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // A non-null value only passes the second test if it is a Visibility and the string
-            // cast still reads empty. A Visibility never casts to string, so any non-null value
+            // A non-null value only passes the second test if it is a string and the string
+            // cast reads empty. Any other non-null value
             // gives Collapsed.
-            if (value == null || (value.GetType().Equals(typeof(Visibility)) && string.IsNullOrEmpty((value as string))))
+            if (value == null || (value.GetType().Equals(typeof(string)) && string.IsNullOrEmpty((value as string))))
             {
                 return Visibility.Visible;
             }
