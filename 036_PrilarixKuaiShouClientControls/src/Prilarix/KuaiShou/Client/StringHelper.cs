@@ -87,7 +87,7 @@ namespace Prilarix.KuaiShou.Client
 					          string text3 = "(" + num.ToString() + ")";
 					          if (text.EndsWith(text3))
 					          {
-						            text = text.Substring(0, text.Length - text3.Length);
+						            text = text + aExt;
 					          }
 					          else
 					          {
