@@ -109,8 +109,8 @@ namespace Prilarix.KuaiShou.Client.Controls
 
         void JwGroupBox_Regions_Selected(KeyValueItem a)
         {
-            // User type only makes sense once a region other than "Customize" is chosen.
-            if (!a.EqualsKey("Customize"))
+            // User type only makes sense once a region other than "0" (anywhere) is chosen.
+            if (!a.EqualsKey("0"))
             {
                 JwGroupBox_UserType.Visibility = Visibility.Visible;
             }
@@ -221,7 +221,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 target.Region = regionResult.Data;
 
                 //4、用户类型
-                if (UserType.Visibility == Visibility.Visible)
+                if (JwGroupBox_UserType.Visibility == Visibility.Visible)
                 {
                     var userTypeResult = UserType.GetValue();
                     if (userTypeResult.State != EResultState.Success)
