@@ -307,9 +307,9 @@ namespace Prilarix.KuaiShou.Client.Controls
                     continue;
                 }
 
-                // Find returns null when the account is missing from AccountList, and reading
-                // AName then throws.
-                String accName = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId.ToString()).AName;
+                // Find returns null when the account is missing from AccountList, and the name is
+                // then left null.
+                String accName = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId.ToString())?.AName;
                 foreach (var x in returnArray.Datas)
                 {
                     // A square video, with equal width and height, counts as vertical; for example

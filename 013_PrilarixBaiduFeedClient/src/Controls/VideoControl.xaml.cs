@@ -78,7 +78,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // This is a map from video id to its tag ids. It is read again for every
                         // account that returns videos.
                         Dictionary<long, List<long>> imgtags = TagHelper.GetTagValueMap(3);
-                        string _AccName = AppConfig.AccountList.Find((c) => c.Aid == _TreeItem.accId).AName;
+                        string _AccName = AppConfig.AccountList.Find((c) => c.Aid == _TreeItem.accId)?.AName;
                         // Within one account, the newest modified videos come first.
                         var allDatas = _FileList.Datas.OrderByDescending(c => c.ModTime);
                         foreach (var _VideoItem in allDatas)

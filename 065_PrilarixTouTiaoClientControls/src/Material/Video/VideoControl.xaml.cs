@@ -390,9 +390,9 @@ namespace Prilarix.TouTiao.Client.Controls.Material.Video
                 var ret = File.VideoList(item.accId);
                 if (ret != null && ret.Status == EStatus.成功 && ret.Datas != null && ret.Datas.Length != 0)
                 {
-                    // Find returns null if the account is not in AppConfig.AccountList, and
-                    // reading AName then throws.
-                    string name = AppConfig.AccountList.Find(c => c.Aid == item.accId.ToString()).AName;
+                    // Find returns null if the account is not in AppConfig.AccountList, and the
+                    // name is then left null.
+                    string name = AppConfig.AccountList.Find(c => c.Aid == item.accId.ToString())?.AName;
                     foreach (var info in ret.Datas)
                     {
                         MVideoGridItem gridInfo = new MVideoGridItem();
