@@ -309,11 +309,11 @@ namespace Prilarix.KuaiShou.Client.Controls
                     this.AddNameDynamic_IdeaName.Focus();
                     return Result.Fail("创意名称为空");
                 }
-                // Placeholders are replaced in order, and "@时间" is replaced before "@时间戳", so
-                // "@时间戳" becomes the date followed by "戳" and never gets the timestamp. "@自动"
+                // Placeholders are replaced in order, and "@时间戳" is replaced before "@时间", so
+                // "@时间戳" gets the timestamp and "@时间" gets the date. "@自动"
                 // becomes IdeaCount + 1; for example, with 4 creatives already made it becomes
                 // "5".
-                var tempText = ideaName.Replace("@单位类型", this.UnitType.ToDesc()).Replace("@创意类型", this.m_IdeaContent.Style.ToDesc()).Replace("@时间", DateTime.Now.ToString("yyyyMMdd")).Replace("@时间戳", DateTime.Now.ToString("yyyyMMdd HH:mm:ss")).Replace("@自动", (IdeaCount + 1).ToString());
+                var tempText = ideaName.Replace("@单位类型", this.UnitType.ToDesc()).Replace("@创意类型", this.m_IdeaContent.Style.ToDesc()).Replace("@时间戳", DateTime.Now.ToString("yyyyMMdd HH:mm:ss")).Replace("@时间", DateTime.Now.ToString("yyyyMMdd")).Replace("@自动", (IdeaCount + 1).ToString());
 
                 ideaName = StringHelper.ReplaceSpecialChar(tempText);
                 // The length is checked after placeholder replacement and special-character
