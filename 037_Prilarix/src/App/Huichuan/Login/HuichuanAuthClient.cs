@@ -55,7 +55,7 @@ namespace App.Huichuan.Login
 
              // Success is recognised only by this HTML marker. Any other reply body is treated as
              // a JSON error object.
-             Regex re = new Regex(@" <p class=""success"">登录成功，请稍候..."
+             Regex re = new Regex(@" <p\ class=""success"">登录成功，请稍候..."
         , RegexOptions.IgnorePatternWhitespace | RegexOptions.Singleline);
              if (re.Match(result.Html).Success)
              { 
