@@ -263,7 +263,7 @@ namespace Prilarix.Login.V3.Ali
         /// <param name="_state"></param>
         /// <returns></returns>
         public static string GetEllaNix_OauthHost(string _state) {
-            return string.Format(xl_openauth_default_url,DefaultFeed.Id,_state,DefaultFeed.RedirectUrl);
+            return string.Format(xl_openauth_default_url,DefaultFeed.Id,_state,System.Uri.EscapeDataString(DefaultFeed.RedirectUrl));
         }
 
         public static string ApiSemUrl {
