@@ -190,9 +190,9 @@ namespace Prilarix.Login.V3.BelnoDex.Controls
                 Source = 1,
             });
 
-            if (getStateIdReq.status != QuaveNor.Ellanix.ResutStatus.Success && getStateIdReq.head != null)
+            if (getStateIdReq.status != QuaveNor.Ellanix.ResutStatus.Success)
             {
-                this.SetErrorMessage($"{getStateIdReq.head.s}：{getStateIdReq.head.des}");
+                this.SetErrorMessage(getStateIdReq.head != null ? $"{getStateIdReq.head.s}：{getStateIdReq.head.des}" : "验证失败请重试！");
                 return;
             }
             // wait and tryLogin both read this shared field rather than a copy, so a newer login
@@ -245,11 +245,12 @@ namespace Prilarix.Login.V3.BelnoDex.Controls
                     {
                         this.SetErrorMessage("登陆失败！");
                     }
-                    if (string.IsNullOrEmpty(result.head.des))
+                    else if (string.IsNullOrEmpty(result.head.des))
                     {
                         this.SetErrorMessage("登陆失败：返回错误消息！");
                     }
-                    this.SetErrorMessage(result.head.des);
+                    else
+                        this.SetErrorMessage(result.head.des);
                     Loggers.PrimaryLog.Error($"账户出错{MyJson.SerializeObject(result)}");
 
                     // On failure, drop and stop this state's token thread. A fresh captcha is
