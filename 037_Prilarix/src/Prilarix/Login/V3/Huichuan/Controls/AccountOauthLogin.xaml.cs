@@ -174,10 +174,9 @@ namespace Prilarix.Login.V3.Huichuan.Controls
             // poller passes to RequestToken. Both threads read this field when they run, and the
             // key is derived from the account name, so there is one key per account.
             queryKey = "HCH_LogonButton_Click" + TokenCodecs.ShortHash(accountName);
-            // A poller starts only when none is registered under this key. Only the
-            // failed-confirmation path removes the entry, so a repeat click for the same account
-            // starts no second poller.
-            if (!ConcurrentDictionary_Thread.ContainsKey(this.queryKey))
+            // A poller starts only when none is running under this key. A finished poller's
+            // entry is replaced, so a repeat click for the same account starts no second live poller.
+            if (!ConcurrentDictionary_Thread.TryGetValue(this.queryKey, out var existingThread) || !existingThread.IsAlive)
             {
                 //开启轮询线程
                 ConcurrentDictionary_Thread[this.queryKey] = new Thread(QueryThreadRun);
@@ -262,8 +261,12 @@ namespace Prilarix.Login.V3.Huichuan.Controls
                 MLoginAccountResponse accT = null;
 
                 var childrenAccountsResult = Prilarix.Login.V3.Ali.Api.Feed.Account.GetChildrenAccountByAccountId.Post(result.AccessToken);
-                // If the sub-account call fails, accT stays null, but the callback still runs and
-                // the window still closes with a null body.
+                // If the sub-account call fails, an error is shown and the window stays open.
+                if (childrenAccountsResult?.header?.status != ResultStatus.Success)
+                {
+                    SetError("获取子账户失败");
+                    return;
+                }
                 if (childrenAccountsResult?.header?.status == ResultStatus.Success)
                 {
                     accT = new MLoginAccountResponse()
