@@ -15,12 +15,18 @@ namespace Prilarix.Login.V3.Kuaishou.Controls
 	{
 		private MLoginAccountRequest _loginInfo;
 
+		private volatile bool _stopPolling;
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AccountLogin(MLoginAccountRequest loginInfo)
 		{
 			InitializeComponent();
 			Button_Login.Click += Button_Login_Click;
 			Button_Cancel_Login.Click += Button_Cancel_Login_Click;
+			Unloaded += delegate
+			{
+				_stopPolling = true;
+			};
 			_loginInfo = loginInfo;
 			// Without an authorisation URL login cannot start, so the button instead opens the
 			// support page (see Button_Login_Click).
@@ -45,6 +51,7 @@ namespace Prilarix.Login.V3.Kuaishou.Controls
 			// Stays disabled until ResetLoginButton runs, so only one login worker runs at a time.
 			Button_Login.IsEnabled = false;
 			Button_Login.Content = "登录中...";
+			_stopPolling = false;
 			// Runs on a background thread because polling blocks for several seconds and must not
 			// keep the process alive on exit.
 			new Thread(LoginWorker)
@@ -124,6 +131,7 @@ namespace Prilarix.Login.V3.Kuaishou.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Button_Cancel_Login_Click(object sender, RoutedEventArgs e)
 		{
+			_stopPolling = true;
 			DispatchHelpers.UiThreadInvoker.InvokeOnDispatcher(CloseWindow, null, true, DispatcherPriority.Normal);
 		}
 
@@ -186,9 +194,10 @@ namespace Prilarix.Login.V3.Kuaishou.Controls
 			}
 			try
 			{
-				// Polls once a second, five times, about 5 s in all. An empty reply means keep
+				// Polls once a second until a reply arrives, login is cancelled or the control is
+				// unloaded. An empty reply means keep
 				// waiting. A non-empty reply without a token returns null instead of status 2.
-				for (int i = 0; i < 5; i++)
+				while (!_stopPolling)
 				{
 					Thread.Sleep(1000);
 					string text = KuaishouLogin.KuaishouLoginApi.FetchFormattedGet(request.Tag.ToString());
