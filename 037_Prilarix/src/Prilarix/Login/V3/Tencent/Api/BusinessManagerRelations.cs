@@ -307,8 +307,8 @@ namespace Prilarix.Login.V3.Tencent.Api
                     // field and operator are written between the quotes exactly as set. For
                     // example, field "account_id" with operator "EQUALS" gives text starting
                     // filtering=[{"field":"account_id","operator":"EQUALS","values": and followed
-                    // by whatever MyJson makes of the list.
-                    return $"filtering=[{"{"}\"field\":\"{field}\",\"operator\":\"{@operator}\",\"values\":{MyJson.SerializeObject(values, "")}";
+                    // by whatever MyJson makes of the list, then the closing }].
+                    return $"filtering=[{"{"}\"field\":\"{field}\",\"operator\":\"{@operator}\",\"values\":{MyJson.SerializeObject(values, "")}{"}"}]";
                 }
 
             }
