@@ -161,7 +161,7 @@ namespace Prilarix.Login.V3.Tencent.Controls
             string appId = Config.ClientIdName;
             // The browser receives CallbackUrl as state, and the same value is the key used to
             // poll for the token.
-            System.Diagnostics.Process.Start(string.Format("https://oauth.example/authorize?redirect_uri={0}&client_id={1}&state={2}", 回调地址, appId, this.CallbackUrl));
+            System.Diagnostics.Process.Start(string.Format("https://oauth.example/authorize?redirect_uri={0}&client_id={1}&state={2}", 回调地址, appId, Uri.EscapeDataString(this.CallbackUrl)));
 
             // Tag must hold the key before polling, because GetOauthToken reads it through
             // Tag.ToString().
@@ -288,8 +288,8 @@ namespace Prilarix.Login.V3.Tencent.Controls
             }
             try
             {
-                //每隔200毫秒检查一次，共5次（约1秒）
-                for (int i = 0; i < 5; ++i)
+                //每隔200毫秒检查一次，共600次（约2分钟）
+                for (int i = 0; i < 600; ++i)
                 {
                     Thread.Sleep(200);
                     // A null Tag throws here; the exception is logged below and the method returns
