@@ -29,10 +29,10 @@ namespace Prilarix.Login.V3.Toutiao.Api
                     var auth = new AuthToutiao() { AccessToken = token };
                     // The generic argument Data decides how the reply's data field is read into
                     // the list of advertisers.
-                    return ToutiaoAuthHelpers.ToutiaoApi.GetResult<Data>(auth, "/open_api/oauth2/advertiser/get/", P(accountId).ToQueryString());
+                    return ToutiaoAuthHelpers.ToutiaoApi.GetResult<Data>(auth, "/open_api/oauth2/advertiser/get/", P(token).ToQueryString());
                 }
 
-                private static Prilarix.Common.UrlQuerys P(Int64 c)
+                private static Prilarix.Common.UrlQuerys P(string c)
                 {
                     Prilarix.Common.UrlQuerys p = new Prilarix.Common.UrlQuerys();
                     p.Add("access_token", c);
