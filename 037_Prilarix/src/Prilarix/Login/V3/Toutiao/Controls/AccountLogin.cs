@@ -317,15 +317,15 @@ namespace Prilarix.Login.V3.Toutiao.Controls
                 var resultSelect = Api.Majordomo.Advertiser.Select.Get(accountId, token);
                 if (resultSelect == null)
                 {
-                    return null;
+                    return new ResAccList[0];
                 }
                 var data = resultSelect.data;
                 if (data == null)
                 {
-                    return null;
+                    return new ResAccList[0];
                 }
                 var dataList = data.list;
-                if (dataList == null) return null;
+                if (dataList == null) return new ResAccList[0];
 
                 return dataList.Select(a => new ResAccList
                 {
