@@ -46,7 +46,7 @@ namespace Prilarix.Login.V3.Welvozo.Controls
             // A zero or negative ID leaves the box empty.
             if (loginInfo.AccountId > 0)
                 TextBox_AccountId.Text = loginInfo.AccountId.ToString();
-            TextBox_AccountName.Text = loginInfo.LoginName.ToString();
+            TextBox_AccountName.Text = loginInfo.LoginName?.ToString();
             TextBox_Token.Text = loginInfo.AccessToken?.ToString();
         }
         void Button_Login_Click(object c, RoutedEventArgs o)
