@@ -75,8 +75,7 @@ namespace QuaveNor.Ellanix
             if (result.status == ResutStatus.Success)
             {
                 // The password is passed in here, but SetUserLocalItem stores it only when
-                // IsRemeberPwd is set on an existing entry. A brand-new entry is added exactly as
-                // built, password included.
+                // IsRemeberPwd is set, for a new entry as for an existing one.
                 SetUserLocalItem(new MLocalItem() { UserPassword = data.Pwd, LoginDate = DateTime.Now, UserName = data.UserName, UserType = data.UserType, IsAutoLogin = data.IsAutoLogin, IsRemeberPwd = data.IsRemeberPwd, UserId = result.Body.Uid, UmainId = result.Body.UMid, UnionId = data.UnionId });
                 currentUser = result.Body;
                 // GroupId and UserId are first set from UMid and Uid, then overwritten on the next
@@ -609,6 +608,10 @@ namespace QuaveNor.Ellanix
             }
             if (!found)
             {
+                if (!addItem.IsRemeberPwd)
+                {
+                    addItem.UserPassword = string.Empty;
+                }
                 list.Add(addItem);
             }
             // The whole list is re-serialized, encrypted and written back as one value. Two

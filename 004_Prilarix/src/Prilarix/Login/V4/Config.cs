@@ -113,6 +113,8 @@ namespace Prilarix.Login.V4
             }
             if (!b)
             {
+                if (!data.IsRemeberPwd)
+                    data.UserPassword = string.Empty;
                 users.Add(data);
             }
 

@@ -330,7 +330,7 @@ namespace Prilarix.Login.V3.Xiaolu.Api
                 if (flag)
                 {
                     // For an existing entry, the password is kept only when remembering is on. A
-                    // new entry is appended exactly as given.
+                    // new entry is appended as given, with the same password rule.
                     if (addItem.IsRemeberPwd)
                         mlocalItem.UserPassword = addItem.UserPassword;
                     else
@@ -348,7 +348,11 @@ namespace Prilarix.Login.V3.Xiaolu.Api
             }
 
             if (!flag)
+            {
+                if (!addItem.IsRemeberPwd)
+                    addItem.UserPassword = string.Empty;
                 mlocalItemList.Add(addItem);
+            }
             Config.SaveData("Config", "UserLocalList",
                 Prilarix.Common.Encryptor.MyEncryptor.Local.MyEncryption(MyJson.SerializeObject(mlocalItemList, "")));
         }
