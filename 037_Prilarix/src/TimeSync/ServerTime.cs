@@ -45,12 +45,13 @@ namespace TimeSync {
                     if (fetchedTimestamp > 0) {
                         lastSyncTime = DateTime.Now;
                         serverTimestamp = fetchedTimestamp;
+                        return fetchedTimestamp;
                     }
                 } else {
                     // For example, server 1,000,000 plus 2,000 ms elapsed gives 1,002,000.
                     return serverTimestamp + currentTimestamp;
                 }
-                // Reached after every resync attempt, whether it succeeded or not, so that call
+                // Reached only when the resync attempt failed, so that call
                 // returns local Unix milliseconds.
                 return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
             } catch (Exception ex) {
