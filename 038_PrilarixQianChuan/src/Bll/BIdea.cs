@@ -52,20 +52,20 @@ namespace Prilarix.QianChuan.Bll
             List<Int64> items = new List<long>();
             // CreativeMaterialMode is read from Idea alongside PlanId from IdeaList, so the
             // command's select has to be able to reach both tables.
-            Command cmd = QianChuan.IdeaList.Select(QianChuan.IdeaList.PlanId, QianChuan.Idea.CreativeMaterialMode);
+            Command cmd = QianChuan.IdeaList.Select(QianChuan.IdeaList.IdeaId, QianChuan.IdeaList.PlanId, QianChuan.Idea.CreativeMaterialMode);
             cmd.WhereBuilder = QianChuan.IdeaList.IdeaId == ideaId.ToArray();
-            // Rows are paired with ideaId by position: the i-th row read is compared against the
-            // i-th id in the list, so the result depends on the reader returning rows in the same
-            // order as the list.
+            // Each row is paired with the IdeaId read on that same row, so the result does not
+            // depend on the order in which the reader returns rows.
             foreach (DataReaderItem item in cmd.ExecuteDataReader(accId.GetDBIndex()).Read())
             {
 
                 // An id is kept only when it differs from the PlanId read on the same row and that
                 // row's CreativeMaterialMode is 0. With ideaId = [5, 7], a first row of PlanId 9
                 // and mode 0 keeps 5, while a second row with mode 1 drops 7.
-                if (ideaId[i] != item[QianChuan.IdeaList.PlanId].ToLong() && item[QianChuan.Idea.CreativeMaterialMode].ToInt() == 0)
+                long rowIdeaId = item[QianChuan.IdeaList.IdeaId].ToLong();
+                if (rowIdeaId != item[QianChuan.IdeaList.PlanId].ToLong() && item[QianChuan.Idea.CreativeMaterialMode].ToInt() == 0)
                 {
-                    items.Add(ideaId[i]);
+                    items.Add(rowIdeaId);
                 }
                 i++;
             }
@@ -86,6 +86,8 @@ namespace Prilarix.QianChuan.Bll
             // The join pairs IdeaList and Idea on IdeaId, and the selected columns may come from
             // either table.
             cmd.InnerJoin(QianChuan.IdeaList, QianChuan.Idea, new ColumnPair(QianChuan.IdeaList.IdeaId, QianChuan.Idea.IdeaId));
+            cb.And(QianChuan.IdeaList.PlanId == planId);
+            cmd.WhereBuilder = cb;
             return cmd.ExecuteDataReader(accId.GetDBIndex());
         }
         #endregion
@@ -111,7 +113,7 @@ namespace Prilarix.QianChuan.Bll
             cmd.WhereBuilder = QianChuan.MaterialVideo.Url == uri.Uri;
             // The scalar result is turned into a string, so the caller gets the Id as text rather
             // than as a number.
-            return cmd.ExecuteScalar(uri.AccountId.Value.GetDBIndex()).ToString();
+            return cmd.ExecuteScalar(uri.AccountId.Value.GetDBIndex())?.ToString();
         }
         /// <summary>
         /// 获取创意里的计划id
@@ -135,7 +137,7 @@ namespace Prilarix.QianChuan.Bll
             cmd.WhereBuilder = QianChuan.MaterialImage.Url == uri;
             // The image Id is looked up by exact Url match in the database chosen by accId, and
             // the result is returned as a string.
-            return cmd.ExecuteScalar(accId.GetDBIndex()).ToString();
+            return cmd.ExecuteScalar(accId.GetDBIndex())?.ToString();
         }
         /// <summary>
         /// 查询
