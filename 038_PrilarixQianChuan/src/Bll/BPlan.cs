@@ -197,13 +197,15 @@ namespace Prilarix.QianChuan.Bll
             return cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
         /// <summary>
-        /// Filters on PlanList.GroupId while selecting from Plan without adding a join. Any change
+        /// Filters on PlanList.GroupId while selecting from Plan joined to PlanList on PlanId. Any change
         /// here should be checked against LeftTreeSelect, which joins the same two tables.
         /// </summary>
         public static DataReader SelectByGroups(long accId, long groupId, params SqlColumn[] columns)
         {
             var index = DBKeyHelper.GetDBIndex(accId);
             var cmd = QianChuan.Plan.Select(columns);
+            cmd.InnerJoin(QianChuan.PlanList,
+                 new ColumnPair(QianChuan.Plan.PlanId, QianChuan.PlanList.PlanId));
             cmd.WhereBuilder = QianChuan.PlanList.GroupId == groupId;
             return cmd.ExecuteDataReader(index);
         }
@@ -282,9 +284,9 @@ namespace Prilarix.QianChuan.Bll
 
         public static DataReader GetPlanIdeaInCreativeMaterialModeByPlanId(long getpid, long accId)
         {
-            // Selects from Idea but filters on IdeaList.PlanId. The rows returned hold only the
+            // Selects from IdeaList and filters on IdeaList.PlanId. The rows returned hold only the
             // plan ID, so callers can count them or test whether any exist.
-            var cmd = QianChuan.Idea.Select(QianChuan.IdeaList.PlanId);
+            var cmd = QianChuan.IdeaList.Select(QianChuan.IdeaList.PlanId);
             cmd.WhereBuilder = QianChuan.IdeaList.PlanId == getpid;
             var result = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             return result;
