@@ -1059,11 +1059,9 @@ namespace Prilarix.QianChuan.Client.Common
                 int index = 0;
                 foreach (var cType in types)
                 {
-                    // The dictionary indexer throws KeyNotFoundException if the stored config
-                    // lacks this type, for example one saved before the type was added. The catch
-                    // below then returns an empty list for every requested type, not just the
-                    // missing one.
-                    var models = res[(int)cType];
+                    // If the stored config lacks this type, for example one saved before the type
+                    // was added, the built-in defaults for that type are used instead.
+                    var models = res.ContainsKey((int)cType) ? res[(int)cType] : GetModels(cType);
                     if (models == null || models.Count == 0)
                     {
                         continue;
