@@ -62,7 +62,7 @@ namespace Prilarix.QianChuan.Client.Common
 					}
 					else
 					{
-						text = text + suffix + aExt;
+						text = aName + suffix + aExt;
 					}
 					i++;
 				}
