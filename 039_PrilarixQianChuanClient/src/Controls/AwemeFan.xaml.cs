@@ -293,12 +293,14 @@ namespace Prilarix.QianChuan.Client.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Result<List<AwemeFanData>> GetValue()
         {
-            // Key 0 is the class picker and key 1 the creator grid; any other key gives a success
-            // holding a null list.
-            var key = JwGroupBox_AwemeFan_Option.GetSelectedKey<int>();
+            // Key "KeyTalentClass" is the class picker and "KeyTalent" the creator grid; with no
+            // option selected the class picker is read. Any other key gives a success holding a
+            // null list.
+            var key = JwGroupBox_AwemeFan_Option.GetSelectedKey<string>();
             switch (key)
             {
-                case 0:
+                case null:
+                case "KeyTalentClass":
                     {
                         List<AwemeFanData> awemeFanData = new List<AwemeFanData>();
                         awemeFanData.Add(new AwemeFanData()
@@ -313,7 +315,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         });
                         return Result.Success(awemeFanData);
                     }
-                case 1:
+                case "KeyTalent":
                     List<AwemeFanData> data = new List<AwemeFanData>();
 
                     data.Add(new AwemeFanData()
