@@ -504,7 +504,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         {
                             b = new ExGridDataColumn(a, false, true, new ExGridDataFilter(Prilarix.Control.JwDataGridFilterType.DateTime, null, filterDateTime), null);
 
-                            b.ColumnTitle = "计划状态";
+                            b.ColumnTitle = a.Title;
 
                             c = null;
                             break;
