@@ -288,9 +288,8 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 			{
 				foreach (var ci in items)
 				{
-					// Sets IsSelected to false only when it is already false; rows that are
-					// currently selected are never cleared here.
-					if (!ci.ProSelected && !ci.IsSelected)
+					// Rows no longer selected in the grid are cleared here.
+					if (!ci.ProSelected)
 					{
 						ci.IsSelected = false;
 					}
@@ -597,38 +596,41 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 				{
 					this.SetExistDraftConfigItem();
 				}
-				// Clearing first leaves the grid empty when accId has no rows.
-				this.aJwDataGrid.ItemsSource = null;
-				List<string> setselectKeys = new List<string>();
-				foreach (var data in AudienceListDic)
+				InvokeHelper.Invoke(() =>
 				{
-					if (data.Key == accId)
+					// Clearing first leaves the grid empty when accId has no rows.
+					this.aJwDataGrid.ItemsSource = null;
+					List<string> setselectKeys = new List<string>();
+					foreach (var data in AudienceListDic)
 					{
-						// Suppresses the selection-count event caused by this rebind.
-						isSetGridInfo = true;
-						this.aJwDataGrid.ItemsSource = data.Value;
-						foreach (var ci in data.Value)
+						if (data.Key == accId)
 						{
-							if (ci.IsSelected)
+							// Suppresses the selection-count event caused by this rebind.
+							isSetGridInfo = true;
+							this.aJwDataGrid.ItemsSource = data.Value;
+							foreach (var ci in data.Value)
 							{
-								setselectKeys.Add(ci.AudienceName);
+								if (ci.IsSelected)
+								{
+									setselectKeys.Add(ci.AudienceName);
+								}
 							}
 						}
 					}
-				}
-				if (setselectKeys != null && setselectKeys.Count > 0)
-				{
-					InvokeHelper.Invoke(() =>
+					if (setselectKeys != null && setselectKeys.Count > 0)
 					{
-						this.aJwDataGrid.SetSelectedKeys(setselectKeys?.ToArray());
-						// This can run from InitAccountItems before any radio button has been
-						// checked.
-						if (this.mCheckedRadioButton != null)
+						InvokeHelper.Invoke(() =>
 						{
-							this.mCheckedRadioButton.Count = string.Format("{0}个受众", setselectKeys.Count);
-						}
-					});
-				}
+							this.aJwDataGrid.SetSelectedKeys(setselectKeys?.ToArray());
+							// This can run from InitAccountItems before any radio button has been
+							// checked.
+							if (this.mCheckedRadioButton != null)
+							{
+								this.mCheckedRadioButton.Count = string.Format("{0}个受众", setselectKeys.Count);
+							}
+						});
+					}
+				});
 			}
 			catch (Exception oe)
 			{
@@ -774,6 +776,18 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 		}
 		private void OnLoaded(object sender, RoutedEventArgs e)
 		{
+			if (mJwDrawer != null)
+			{
+				mJwDrawer.Closing -= mDrawer_Closing;
+				mJwDrawer.Closing += mDrawer_Closing;
+				// A reopened panel takes back the events its last Closing removed.
+				BatchAddPreviewItemData.BatchAddPreviewItem.BatchAddTargetNameChangedEvent -= OnBatchAddTargetNameChanged;
+				BatchAddPreviewItemData.BatchAddPreviewItem.BatchAddTargetNameChangedEvent += OnBatchAddTargetNameChanged;
+				BatchAddPreviewItemData.BatchAddPreviewItem.BatchShowTargetChangedEvent -= BatchAddPreviewItem_BatchShowTargetChangedEvent;
+				BatchAddPreviewItemData.BatchAddPreviewItem.BatchShowTargetChangedEvent += BatchAddPreviewItem_BatchShowTargetChangedEvent;
+				BatchAddPreviewItemData.BatchAddPreviewItem.EditTargetDataChangedEvent -= BatchAddPreviewItem_EditTargetDataChangedEvent;
+				BatchAddPreviewItemData.BatchAddPreviewItem.EditTargetDataChangedEvent += BatchAddPreviewItem_EditTargetDataChangedEvent;
+			}
 			ThreadHelper.Pool(InitAccountItems, "");
 		}
 
