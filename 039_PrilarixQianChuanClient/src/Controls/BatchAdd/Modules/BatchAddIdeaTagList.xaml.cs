@@ -73,10 +73,10 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
                         // copied entries, so names must stay unique across all of them.
                         if (BatchAddPreviewItemData.CategoryData.TryGetValue(item.TemplateName, out var value1))
                         {
-                            // A clashing name gets the current time appended with no separator.
-                            // Dictionary.Add throws if the new key also exists, for example when
+                            // A clashing name gets the current time appended with no separator,
+                            // plus a counter if that name is also taken, for example when
                             // the same template is imported twice within one minute.
-                            item.TemplateName = item.TemplateName + DateTime.Now.ToString("MM-dd HH:mm");
+                            item.TemplateName = GetUniqueCategoryKey(item.TemplateName + DateTime.Now.ToString("MM-dd HH:mm"));
                             value.draftName = item.TemplateName;
                             BatchAddPreviewItemData.CategoryData.Add(item.TemplateName, value);
                             items.Add(GetItemData(item.TemplateName));
@@ -249,12 +249,23 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
                 }
 
                 // The copy is stored under the new title with the same value object it was read
-                // from. Add throws if the title already exists, such as a second copy of one entry
-                // within the same minute.
+                // from. A counter is appended if the title already exists, such as a second copy of
+                // one entry within the same minute.
+                title = GetUniqueCategoryKey(title);
                 BatchAddPreviewItemData.CategoryData.Add(title, s);
                 items.Add(GetItemData(title));
                 JwSelectBox_Item.ItemsSource = items;
             }
+        }
+
+        private static string GetUniqueCategoryKey(string key)
+        {
+            string result = key;
+            for (int n = 1; BatchAddPreviewItemData.CategoryData.ContainsKey(result); n++)
+            {
+                result = key + "(" + n + ")";
+            }
+            return result;
         }
 
         private void Btn_Click2(object sender, RoutedEventArgs e)
