@@ -238,9 +238,11 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
                 {
                     mName = item.Key + "_" + DateTime.Now.ToString("MMddHHmmssffff"); ;
                 }
-                // The copy is stored under the new key but points to the same BatchAddPlanData
-                // object as the source, and Add throws if the generated name already exists.
-                BatchAddPreviewItemData.PlanData.Add(mName, BatchAddPreviewItemData.PlanData[item.Key]);
+                // The copy is stored under the new key as a separate BatchAddPlanData object
+                // carrying the new name, and Add throws if the generated name already exists.
+                var copyData = MyJson.Deserialize<BatchAddPlanData>(MyJson.Serialize(BatchAddPreviewItemData.PlanData[item.Key]));
+                copyData.TemplateName = mName;
+                BatchAddPreviewItemData.PlanData.Add(mName, copyData);
                 ItemItemSource.Add(this.GetItemItemSource(mName));
                 this.JwSelectBox_Item.ItemsSource = ItemItemSource;
             }
