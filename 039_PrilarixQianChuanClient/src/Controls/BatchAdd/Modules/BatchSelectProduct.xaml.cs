@@ -135,7 +135,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
                 {
                     this.Image3 = image;
                     this.image3Name = imageName;
-                    return false;
+                    return true;
                 }
                     return false;
             }
