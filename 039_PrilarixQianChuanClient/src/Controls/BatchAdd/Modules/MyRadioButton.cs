@@ -14,7 +14,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
         /// CountProperty
         /// </summary>
         public static readonly DependencyProperty CountProperty =
-            DependencyProperty.Register("Count", typeof(String), typeof(MyRadioButton), new PropertyMetadata(null));
+            DependencyProperty.Register("Count", typeof(String), typeof(MyRadioButton), new PropertyMetadata(null, OnCountPropertyChanged));
 
         /// <summary>
         /// Defaults to null, as Count does, until a value is set or bound.
@@ -45,6 +45,16 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 
         public MyRadioButton()
         {
+        }
+
+        private static void OnCountPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            MyRadioButton button = (MyRadioButton)d;
+            EventHandler handler = button.CountChanged;
+            if (handler != null)
+            {
+                handler(button, EventArgs.Empty);
+            }
         }
         
 
