@@ -100,7 +100,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules.Popups
             // double-byte code page, six Chinese characters count as 12 bytes.
             if (nameNum > 18 || nameNum < 12)
             {
-                SetError("1-6个汉字（推荐4-6个汉字）");
+                SetError("利益点/标签主题需要6-9个汉字，包含数字和字母");
                 return;
             }
             // The add button stays disabled until the background work calls Loading(false), so a
