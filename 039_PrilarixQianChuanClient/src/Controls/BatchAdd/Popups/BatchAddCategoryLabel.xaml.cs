@@ -103,8 +103,8 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
 
             // The chain was collected leaf-first, so list[0] is the selected item and the last
             // entry is the top-level category. Example: picking a third-level item gives [third,
-            // second, first], hence the reversed indices. With one entry only FirstIndustryId is
-            // set, and ids from an earlier submit on this instance are not cleared.
+            // second, first], hence the reversed indices. Levels deeper than the selection are
+            // cleared so that ids from an earlier submit on this instance do not remain.
             if (list.Count == 3)
             {
                 mBatchAddCategoryLable.FirstIndustryId = list[2];
@@ -115,10 +115,13 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
             {
                 mBatchAddCategoryLable.FirstIndustryId = list[1];
                 mBatchAddCategoryLable.SecondIndustryId = list[0];
+                mBatchAddCategoryLable.ThirdIndustryId = null;
             }
             else
             {
                 mBatchAddCategoryLable.FirstIndustryId = list[0];
+                mBatchAddCategoryLable.SecondIndustryId = null;
+                mBatchAddCategoryLable.ThirdIndustryId = null;
             }
 
             var ideaTag = CustomInput_IdeaTag.GetValue();
