@@ -50,9 +50,9 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
                     }
                 }
 
-                // The grid is bound to the temps list itself, which is cleared and refilled on
+                // The grid gets an array copy of the temps list, which is cleared and refilled on
                 // each text change.
-                this.JwDataGrid_Template.ItemsSource = temps;
+                this.JwDataGrid_Template.ItemsSource = temps.ToArray();
             }
             else
             {
@@ -142,10 +142,10 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
                 {
                     // A stored template is kept when its level differs or its name differs, so
                     // deleting removes every stored entry of the same level with that name,
-                    // whatever its account.
+                    // and at audience level only those of the same account.
                     if (item1.DistributionLevel != item.DistributionLevel
-                        || (item.DistributionLevel != EDistributionLevel.Audience || item.AccountId != item1.AccountId || item.TemplateName != item1.TemplateName)
-                        && item.TemplateName != item1.TemplateName)
+                        || (item.DistributionLevel == EDistributionLevel.Audience && item.AccountId != item1.AccountId)
+                        || item.TemplateName != item1.TemplateName)
                     {
                         temps1.Add(item1);
                     }
