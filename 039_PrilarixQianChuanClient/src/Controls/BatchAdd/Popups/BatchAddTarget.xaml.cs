@@ -205,6 +205,7 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
             if (PlatformReturnRes.State != EResultState.Success)
             {
                 SetError(PlatformReturnRes.Fails[0].Message);
+                return;
             }
             rData.Platform = PlatformReturnRes.Data?.ToArray();
 
@@ -305,14 +306,19 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
                         var findData = BatchAddPreviewItemData.AudienceData.Find(
                              a => a.AccountId == rData.AccountId && a.AudienceName == oldAudienceName
                              );
+                        int findIndex = BatchAddPreviewItemData.AudienceData.IndexOf(findData);
                         BatchAddPreviewItemData.AudienceData.Remove(
                             findData);
                         List<BatchAddAudienceData> findNameData = BatchAddPreviewItemData.AudienceData.FindAll(
                             a => a.AccountId == rData.AccountId && a.AudienceName == rData.AudienceName);
                         // At this point the old entry is already gone from AudienceData. On a
-                        // duplicate name the method returns without re-adding it.
+                        // duplicate name it is put back at its former position before returning.
                         if (findNameData != null && findNameData.Count > 0)
                         {
+                            if (findIndex >= 0)
+                            {
+                                BatchAddPreviewItemData.AudienceData.Insert(findIndex, findData);
+                            }
                             SetError("定向模板名称不能重复");
                             return;
                         }
@@ -372,6 +378,12 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Popups
                         // EditTargetDataChanged further down.
                         if (AudienceType != "定向模板")
                         {
+                            if (rData.AudienceName != oldAudienceName &&
+                                findNameData != null && findNameData.Count > 0)
+                            {
+                                SetError("定向名称不能重复");
+                                return;
+                            }
                             rData.AudienceType = "定向未生成";
                             BatchAddPreviewItemData.AudienceData.Add(rData);
                         }
