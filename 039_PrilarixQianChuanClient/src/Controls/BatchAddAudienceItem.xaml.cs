@@ -135,8 +135,13 @@ namespace Prilarix.QianChuan.Client.Controls
         /// <param name="data"></param>
         void OnEditTargetDataChanged(BatchAddAudienceData data)
         {
-            // Each call appends one draft entry. The whole list is then written back under config
-            // 308, replacing what was stored there.
+            // Each call appends one draft entry. Outside an edit the list is first reloaded from
+            // storage; in an edit EditClick has rebuilt it without the edited entry. The whole
+            // list is then written back under config 308, replacing what was stored there.
+            if (this.ModuleBatchMarketing.Operation != EOperation.Edit)
+            {
+                _draftTemps = BatchAddManager.LoadBatchAddTemp() ?? new List<BatchAddTemp>();
+            }
             _draftTemps.Add(new BatchAddTemp()
             {
                 AccountId = data.AccountId,
@@ -151,8 +156,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // 根据该字段来区分是保存的单元信息，还是定向包信息，DistributionLevel = Audience 则是定向包信息，
                 DistributionLevel = EDistributionLevel.Audience,
             }); ;
-            // The complete in-memory list is written. Entries that exist only in storage and were
-            // never loaded into _draftTemps are not part of this write.
+            // The complete in-memory list is written.
             Prilarix.Data.V3.Ellanix.DataManager.Methods.SetDraftConfigEvent(308, MyJson.SerializeObject(_draftTemps));
         }
 
@@ -435,7 +439,7 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 ThreadHelper.Pool(() =>
                 {
-                    GetAudienceList(accId, accName);
+                    InvokeHelper.Invoke(() => GetAudienceList(accId, accName));
                 }, StringTable.Get(5200));
             }
             catch (Exception ex)
@@ -668,6 +672,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 else
                 {
                     var result = BatchAddManager.LoadBatchAddTemp();
+                    _draftTemps = new List<BatchAddTemp>();
                     long accId = 0;
                     string accName = "";
                     string audData = "";

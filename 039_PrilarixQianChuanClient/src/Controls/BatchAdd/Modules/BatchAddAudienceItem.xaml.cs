@@ -54,7 +54,8 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 
 		/// <summary>
 		/// Draft entries that will be written back through SetDraftConfigEvent. Edit and delete
-		/// rebuild it from the stored drafts before writing.
+		/// rebuild it from the stored drafts before writing; outside an edit it is reloaded from
+		/// them.
 		/// </summary>
 		List<BatchAddTemp> DraftConfig = new List<BatchAddTemp>();
 
@@ -177,6 +178,10 @@ namespace Prilarix.QianChuan.Client.Controls.BatchAdd.Modules
 		/// <param name="data"></param>
 		private void BatchAddPreviewItem_EditTargetDataChangedEvent(BatchAddAudienceData data)
 		{
+			if (this.ModuleBatchMarketing.Operation != EOperation.Edit)
+			{
+				DraftConfig = BatchAddManager.LoadBatchAddTemp() ?? new List<BatchAddTemp>();
+			}
 			///新增修改数据到draftconfig
 			DraftConfig.Add(new BatchAddTemp()
 			{
