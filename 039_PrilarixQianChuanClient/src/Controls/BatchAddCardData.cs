@@ -25,7 +25,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 CardImageId = this.CardImageId,
                 CarDImage = this.CarDImage,
                 CardTitle = this.CardTitle,
-                CardSellingPoint = this.CardSellingPoint,
+                CardSellingPoint = this.CardSellingPoint == null ? null : new List<string>(this.CardSellingPoint),
                 CardAction = this.CardAction,
                 SmartOptimization = this.SmartOptimization,
             };
