@@ -78,11 +78,13 @@ namespace Prilarix.QianChuan.Client.Controls
                         ContentControl_Rule.Content = batchAdd_Rule;
                     }), System.Windows.Threading.DispatcherPriority.ApplicationIdle);
 
-                // The match control is added without checking whether it is already present,
-                // unlike the other two; Loaded can fire again when the control is re-added to the
-                // visual tree, and the event handler is attached again each time.
+                // The match control is added only when it is not already present; Loaded can fire
+                // again when the control is re-added to the visual tree, and the event handler is
+                // attached only together with the first add.
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
+                    if (ContentControl_MaterialMatch.Children.Contains(batchAdd_Match))
+                        return;
                     batchAdd_Match.ChangedEvent += OnChanged;
                     ContentControl_MaterialMatch.Children.Add(batchAdd_Match);
                 }), System.Windows.Threading.DispatcherPriority.ApplicationIdle);
