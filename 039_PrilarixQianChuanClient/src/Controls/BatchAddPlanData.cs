@@ -262,6 +262,8 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 mMarketingScene = this.mMarketingScene,
                 mMarketingGoal = this.mMarketingGoal,
+                mPromotionWay = this.mPromotionWay,
+                IsHosting = this.IsHosting,
                 TemplateName = this.TemplateName,
                 SmartBidType = this.SmartBidType,
                 FlowControlMode = this.FlowControlMode,
