@@ -244,7 +244,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // either.
                 mPublishPreviewSources.Remove(item);
             }
-            Grid_PreviewItem.ItemsSource = mPublishPreviewSources;
+            Grid_PreviewItem.ItemsSource = mPublishPreviewSources.FindAll(t => t.AccId == selectDatas[0].AccId);
         }
 
         /// <summary>
@@ -522,7 +522,8 @@ namespace Prilarix.QianChuan.Client.Controls
                 {
                     foreach (var item in audiencePublishInfos)
                     {
-                        if (string.IsNullOrEmpty(audienceName))
+                        selectModuleAudience.Add(item);
+                        if (item == audiencePublishInfos[0])
                         {
                             audienceName = item.AudienceName;
                         }
@@ -535,6 +536,7 @@ namespace Prilarix.QianChuan.Client.Controls
                                    {
                                        Prilarix.Control.JwMessageBox.Show("存在不同的模板名称,请重新选择", "提示");
                                    });
+                                return;
                             }
                         }
                     }
@@ -548,6 +550,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 if (string.IsNullOrEmpty(audienceName))
                 {
                     InvokeHelper.Invoke(this, () => { Prilarix.Control.JwMessageBox.Show("模板名称为空,不能进行批量编辑", "提示"); });
+                    return;
                 }
 
                 // The edit form is filled from the first selected row's audience data.
@@ -832,15 +835,11 @@ namespace Prilarix.QianChuan.Client.Controls
             //处理全部或者用户来设置全部广告组名
             foreach (var info in sources)
             {
-                // A row's status goes back to None only when neither its group name nor its plan
-                // name has been seen in an earlier row. This also clears a LocalErro flag left by
-                // an earlier name.
-                if (!planNames.Contains(info.GroupName))
+                // A row's status goes back to None only when its plan name has not been seen in
+                // an earlier row. This also clears a LocalErro flag left by an earlier name.
+                if (!groupNames.Contains(info.PlanName))
                 {
-                    if (!groupNames.Contains(info.PlanName))
-                    {
-                        info.SetStatus(EPreviewItemStatus.None, "");
-                    }
+                    info.SetStatus(EPreviewItemStatus.None, "");
                 }
                 if (!groupNames.Contains(info.PlanName))
                 {
@@ -853,10 +852,6 @@ namespace Prilarix.QianChuan.Client.Controls
                 if (!planNames.Contains(info.GroupName))
                 {
                     planNames.Add(info.GroupName);
-                }
-                else
-                {
-                    info.SetStatus(EPreviewItemStatus.LocalErro, "广告组名称有重复");
                 }
             }
 
