@@ -462,10 +462,12 @@ namespace Prilarix.QianChuan.Client.Controls
                                 videoId = BIdea.GetVideoId(item.VideoPath);
                                 if (string.IsNullOrEmpty(videoId))
                                 {
-                                    // A null VideoUri throws here. The exception is caught by the
-                                    // outer catch, and the remaining creatives for this plan are
-                                    // skipped.
-                                    videoId = MaterialStyleHelper.SmartCropVideoNew(item.VideoUri.AccountId.ToLong(), aAccountId, item.VideoId, null, item.VideoPath).VideoId;                                    
+                                    // Smart crop needs VideoUri, so it is skipped when VideoUri
+                                    // is null and the plain upload below is used instead.
+                                    if (item.VideoUri != null)
+                                    {
+                                        videoId = MaterialStyleHelper.SmartCropVideoNew(item.VideoUri.AccountId.ToLong(), aAccountId, item.VideoId, null, item.VideoPath).VideoId;
+                                    }
                                 }
                                 if (string.IsNullOrEmpty(videoId))
                                 {
@@ -686,11 +688,9 @@ namespace Prilarix.QianChuan.Client.Controls
                                             {
                                                 CreativeMaterialMode = MaterialStyleHelper.SmartCropVideoNew(item_.VideoUri.AccountId.ToLong(), aAccountId, item_.VideoId, null, item_.VideoPath).VideoId;
                                             }
-                                            if (string.IsNullOrEmpty(CreativeMaterialMode))
+                                            if (string.IsNullOrEmpty(CreativeMaterialMode) && item_.VideoUri != null)
                                             {
-                                                // This retry runs even when VideoUri is null, and it
-                                                // then throws a NullReferenceException. The outer
-                                                // catch handles that exception.
+                                                // This retry runs only when VideoUri is set.
                                                 CreativeMaterialMode = MaterialStyleHelper.SmartCropVideoNew(item_.VideoUri.AccountId.ToLong(), aAccountId, item_.VideoId, null, item_.VideoPath).VideoId;
                                             }
                                         }
