@@ -106,8 +106,8 @@ namespace Prilarix.QianChuan.Client.Controls.Custom
             }
             foreach (var item in index)
             {
-                // IndexOf gives -1 for a name that is not in the title list. Only the count of
-                // _index is used when building the key.
+                // IndexOf gives -1 for a name that is not in the title list. Such an entry adds an
+                // empty part when building the key.
                 _index.Add(logTitle.IndexOf(item));
             }
             progressGroup.StartLog(logTitle.ToArray());
@@ -334,7 +334,8 @@ namespace Prilarix.QianChuan.Client.Controls.Custom
             string str = "";
             for (int i = 0; i < _index.Count; i++)
             {
-                str += values[i] + "_";
+                int k = _index[i];
+                str += (k >= 0 && k < values.Length ? values[k] : "") + "_";
             }
             str = str.TrimEnd('_');
             // Rows are counted once per joined key. A second row with the same key, for example
