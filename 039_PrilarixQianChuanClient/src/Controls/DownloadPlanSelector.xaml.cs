@@ -123,9 +123,9 @@ namespace Prilarix.QianChuan.Client.Controls
             try
             {
                 var ds = GetSelectedProducts();
-                // Null means GetSelectedProducts failed; an empty selection still yields a
-                // DownloadPara with an empty ItemIds array.
-                if (ds == null)
+                // Null means GetSelectedProducts failed; an empty ItemIds array means no plan
+                // was ticked.
+                if (ds == null || (ds.ItemIds != null && ds.ItemIds.Length == 0))
                     return Result.Fail("请选择至少一个计划");
 
                 // Same key shape as the one CompletedEvent stores in DownAccountPool, so this
