@@ -88,8 +88,9 @@ using Auth = QuaveNor.Auth;
                             if (BAccount.PlatAccIdPrase(accoundIds[i], out int plat, out long _AccID))
                             {
                                 // Find returns null when the pair is not in AppConfig.AccountList,
-                                // and account.AName then throws, ending the whole loop at that id.
+                                // and that id is then skipped.
                                 var account = AppConfig.AccountList.Find(ph => ph.Aid == _AccID.ToString() && (int)ph.Plat == plat);
+                                if (account == null) continue;
                                 Accounts.Add(new DownloadViewModel()
                                 {
                                     ID = _AccID,
