@@ -119,7 +119,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 lock (this.objLocker)
                 {
                     // An empty pool closes the window at once, whatever rows are still listed.
-                    if (AppConfig.DownAccountPool.Count <= 0)
+                    if ((_isShowReport ? AppConfig.DownReportPool.Count : AppConfig.DownAccountPool.Count) <= 0)
                     {
                         InvokeHelper.BeginInvoke(() => this.Close(true));
                         return;
@@ -127,7 +127,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     var key = SDKTools.GetProgressKey(Prilarix.Common.EPlatform.巨量千川, EProgressKeyFlag.账户下载, accountId);
                     // Only a group whose state is cancelled removes its row; other close requests
                     // leave the list unchanged.
-                    var p = AppConfig.DownAccountPool.GetPogressByKey(key);
+                    var p = _isShowReport ? AppConfig.DownReportPool.GetPogressByKey(key) : AppConfig.DownAccountPool.GetPogressByKey(key);
                     if (p is null || p.State != ProgressState.取消)
                         return;
                     // detailes is bound to the ListBox, so the removal and the close run on the UI
