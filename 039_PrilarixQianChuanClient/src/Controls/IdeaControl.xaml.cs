@@ -548,7 +548,8 @@ namespace Prilarix.QianChuan.Client.Controls
                     // onto it.
                     if (cond != null && cond.Where!=null)
                     {
-                        v.Where = cond.Where;
+                        v.Where = new WhereBuilder();
+                        v.Where.And(cond.Where);
                     }
 
                     WhereBuilder where = null;
@@ -873,7 +874,7 @@ namespace Prilarix.QianChuan.Client.Controls
             var id = item.Tag.ToLong();
             if (id <= 0) return;
 
-            JwDataGrid_Creative.SetFilterCustomWhere(VarHelper.QIANChuanAdvSearchIdea, item.Key, QianChuan.PlanList.PlanId == id);
+            JwDataGrid_Creative.SetFilterCustomWhere(VarHelper.QIANChuanAdvSearchIdea, item.Key, QianChuan.IdeaList.PlanId == id);
         }
     }
 }
