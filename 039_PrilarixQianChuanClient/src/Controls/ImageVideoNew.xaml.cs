@@ -241,6 +241,7 @@ namespace Prilarix.QianChuan.Client.Controls
         public void Reset(List<long> accountIds, Modules.ImageItem material)
         {
             this._accountIds = accountIds;
+            _imageItem = material;
             // The play icon's Tag carries the video reference that the click handler resolves.
             Image_Look1.Tag = material.VideoUri;
 
