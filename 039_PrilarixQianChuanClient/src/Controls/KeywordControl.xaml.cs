@@ -406,11 +406,12 @@ namespace Prilarix.QianChuan.Client.Controls
                 {
                     SearchIndex index = new SearchIndex();
                     index.Index = DBKeyHelper.GetDBIndex(treeItem.accId);
-                    // The grid's Where object is shared, not copied, so the And below adds to the
-                    // same builder for every tree item in the loop.
+                    // The grid's Where object is copied into a new builder for each tree item, so
+                    // the And below does not change the grid's own filter.
                     if (condition != null && condition.Where != null)
                     {
-                        index.Where = condition.Where;
+                        index.Where = new WhereBuilder();
+                        index.Where.And(condition.Where);
                     }
                     WhereBuilder where = null;
                     if (treeItem.Ids != null && treeItem.Ids.Count > 0)
@@ -1163,7 +1164,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 return;
             }
             // Tree filters of zero or below, or ones that cannot be parsed, are ignored.
-            JwDataGrid_Keyword.SetFilterCustomWhere("SearchTree", item.Key, QcData.PlanList.PlanId == entityid);
+            JwDataGrid_Keyword.SetFilterCustomWhere("SearchTree", item.Key, QcData.KeywordList.PlanId == entityid);
         }
 
         #endregion
