@@ -309,7 +309,10 @@ namespace Prilarix.QianChuan.Client.Controls
                                     if (isCheck == true && (!_isSearch || childCheckResult[_2Data.Key]))
                                     {
                                         //勾选状态为全选-实际子项全选（主要用于展示子项变更过载的问题不予过滤）
-                                        list[_1Data.Key].FirstLevelIds.Add(_2Data.MaterialId);
+                                        if (!list[_1Data.Key].FirstLevelIds.Contains(_2Data.MaterialId))
+                                        {
+                                            list[_1Data.Key].FirstLevelIds.Add(_2Data.MaterialId);
+                                        }
                                     }
                                     else
                                     {
@@ -677,9 +680,9 @@ namespace Prilarix.QianChuan.Client.Controls
                         ExTreeMaterialItem accData = MyTreeMaterial.GetData((int)item.Plat, accId, 0, accId);
                         if (accData == null)
                         {
-                            // The first account not found ends the whole loop, so the later
-                            // accounts are not deleted and Refresh is not called.
-                            return;
+                            // An account that is not found is skipped; the later accounts are
+                            // still deleted and Refresh is still called.
+                            continue;
                         }
                         MyTreeMaterial.DeleteData(accData.Key, false);
                     }
