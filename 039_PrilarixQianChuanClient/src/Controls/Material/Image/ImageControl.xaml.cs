@@ -116,9 +116,9 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Image
                     {
                         item.Id.IndexOf("_");
                         // The image id is the text after the first underscore in the row id,
-                        // hashed to a number; with no underscore IndexOf gives -1, so the whole id
-                        // is hashed.
-                        long imgId = item.Id.ToString().Substring(item.Id.IndexOf("_") + 1).GetHashCode();                        
+                        // parsed as a number; with no underscore IndexOf gives -1, so the whole id
+                        // is parsed.
+                        long imgId = item.Id.ToString().Substring(item.Id.IndexOf("_") + 1).ToLong(0);                        
                         if (File.DeleteImage(Auth.GetAuth(EPlatform.Qianchuan, item.AccId), new long[] { imgId }) > 0)
                         {                           
                             File.DeleteImage(Auth.GetAuth(EPlatform.Qianchuan, item.AccId), new long[] { imgId });
