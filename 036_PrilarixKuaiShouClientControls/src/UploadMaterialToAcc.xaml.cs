@@ -136,6 +136,11 @@ namespace Prilarix.KuaiShou.Client.Controls
             catch (Exception ex)
             {
                 LogHelper.Log.Error("ToUpload11 错误", ex);
+                InvokeHelper.Invoke(() =>
+                {
+                    a.Status = 2;
+                    a.Error = ex.Message;
+                }, this);
             }
         }
         /// <summary>

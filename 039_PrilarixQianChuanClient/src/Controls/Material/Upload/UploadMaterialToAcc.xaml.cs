@@ -145,6 +145,11 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload
             catch (Exception ex)
             {
                 App._Log.Error("ToUpload11 错误", ex);
+                InvokeHelper.Invoke(() =>
+                {
+                    a.Status = 2;
+                    a.Error = ex.Message;
+                }, this);
             }
         }
         /// <summary>
