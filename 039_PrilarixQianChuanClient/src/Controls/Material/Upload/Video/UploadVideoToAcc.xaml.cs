@@ -109,7 +109,9 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                 return;
 
             //检查上传中的...
-            var allNoStartUpload = MyUploadMaterial.ExGridMem_Material.ItemsSource
+            // UploadMaterialToAcc keeps a row at 0 until its upload ends (1 success, 2 failure),
+            // so a row at 0 is still uploading.
+            var allNoStartUpload = !MyUploadMaterial.ExGridMem_Material.ItemsSource
                 .Any(c => ((MUploadMaterialToAccItem)c).Status == EUploadMaterialStatus.NoStartUpload);
 
             if (!allNoStartUpload)
@@ -282,8 +284,8 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Upload.Video
                         ? defaultPath
                         : Environment.GetFolderPath(Environment.SpecialFolder.Desktop),
                     Multiselect = true,
-                    Filter = @"(*.mp4,*.rm,*.rmvb,*.wmv,*.avi,*.flv,*.mov,*.qt,*.ts,*.mpg,*.mpeg,*.flash,*.f4v)|
-                    *.mp4;*.rm;*.rmvb;*.wmv;*.avi;*.flv;*.mov;*.qt;*.ts;*.mpg;*.mpeg;*.flash;*.f4v",
+                    Filter = @"(*.mp4,*.rm,*.rmvb,*.wmv,*.avi,*.flv,*.mov,*.qt,*.ts,*.mpg,*.mpeg,*.flash,*.f4v)|" +
+                             "*.mp4;*.rm;*.rmvb;*.wmv;*.avi;*.flv;*.mov;*.qt;*.ts;*.mpg;*.mpeg;*.flash;*.f4v",
                 };
 
                 if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
