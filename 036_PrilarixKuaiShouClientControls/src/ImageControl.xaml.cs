@@ -242,9 +242,9 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     continue;
                 }
-                // Assumes each selected account exists in AccountList; a missing one makes Find
-                // return null and throws.
-                string AName = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId.ToString()).AName;
+                // A selected account missing from AccountList makes Find return null, and the
+                // name is then left null.
+                string AName = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId.ToString())?.AName;
                 foreach (var feed in feedList.Datas)
                 {
                     MImageGridItem addfeed = new MImageGridItem();

@@ -439,9 +439,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     //获取图片标签
                     var imgtags = TagCacheHelper.GetTagValues(2);
-                    // Find returns null when the account is not in AccountList, and .AName would
-                    // then throw.
-                    var _Name = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId).AName;
+                    // Find returns null when the account is not in AccountList, and the name is
+                    // then left null.
+                    var _Name = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId)?.AName;
                     // Newest first within each account. Accounts are added in the order they were
                     // selected.
                     foreach (var _ImageItem in accnt.Datas.OrderByDescending(p => p.ModTime))

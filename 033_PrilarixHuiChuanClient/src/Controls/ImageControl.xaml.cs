@@ -356,7 +356,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if(Rt != null && Rt.Status == EStatus.OK && Rt.Datas != null && Rt.Datas.Length > 0)
                 {
                     // 获取账户
-                    string accName = AppConfig.AccountList.Find(_ACC => _ACC.Aid == _TreeItem.accId).AName;
+                    string accName = AppConfig.AccountList.Find(_ACC => _ACC.Aid == _TreeItem.accId)?.AName;
 
                     // 
                     foreach (QuaveNor.Feed.Lanmenia.Model.ImageFileInfo _ImageFileInfo in Rt.Datas)

@@ -342,7 +342,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 if (resultFileList != null && resultFileList.Status == QuaveNor.EStatus.Success && resultFileList.Datas != null && resultFileList.Datas.Length > 0)
                 {
                     // 获取账户名称 
-                    string AName = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId).AName;
+                    string AName = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId)?.AName;
 
                     // 文件列表 
                     foreach (var item in resultFileList.Datas)

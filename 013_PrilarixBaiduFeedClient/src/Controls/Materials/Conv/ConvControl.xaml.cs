@@ -96,8 +96,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                 if (null != adConvertList)
                 {
                     // Find returns null if the account is missing from AppConfig.AccountList,
-                    // which would throw when reading AName.
-                    string name = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId).AName;
+                    // and the name is then left null.
+                    string name = AppConfig.AccountList.Find(c => c.Aid == _TreeItem.accId)?.AName;
                     foreach (OcpcTransFeedInfo info in adConvertList)
                     {
                         // Links whose TransFrom is 2 are never shown. A null TransFrom passes this

@@ -268,8 +268,8 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Image
                 if (imageFiles != null && imageFiles.Status == EStatus.OK && imageFiles.Datas != null && imageFiles.Datas.Length > 0)
                 {
                     // Find returns null for an account missing from AppConfig.AccountList, and
-                    // .AName then throws.
-                    string accName = AppConfig.AccountList.Find(c => c.Aid == treeItem.accId.ToString()).AName;
+                    // the name is then left null.
+                    string accName = AppConfig.AccountList.Find(c => c.Aid == treeItem.accId.ToString())?.AName;
                     foreach (var k in imageFiles.Datas)
                     {
                         MImageGridItem item = new MImageGridItem();

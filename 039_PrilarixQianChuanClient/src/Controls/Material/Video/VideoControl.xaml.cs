@@ -293,9 +293,9 @@ namespace Prilarix.QianChuan.Client.Controls.Material.Video
                     if (vidoeRes.Datas != null && vidoeRes.Datas.Length > 0)
                     {
                         // Find returns null when the account is missing from
-                        // AppConfig.AccountList, and reading AName then throws. The lookup runs
+                        // AppConfig.AccountList, and the name is then left null. The lookup runs
                         // only for accounts that returned at least one video.
-                        string accName = AppConfig.AccountList.Find(a => a.Aid == _TreeItem.accId.ToString()).AName;
+                        string accName = AppConfig.AccountList.Find(a => a.Aid == _TreeItem.accId.ToString())?.AName;
 
                         foreach (VideoFileInfo file in vidoeRes.Datas)
                         {
