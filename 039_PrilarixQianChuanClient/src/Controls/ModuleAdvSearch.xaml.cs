@@ -47,12 +47,12 @@ namespace Prilarix.QianChuan.Client.Controls
         }
 
         /// <summary>
-        /// Only the Extend1 button passes Result.Data to the fresh callback. Every other button
+        /// Only the Submit button passes Result.Data to the fresh callback. Every other button
         /// passes null. Both paths return the same Result instance.
         /// </summary>
         private IResult ModuleAdvSearch_ClickSubmit(ButtonType a, UserControlPopup b)
         {
-            if (a == ButtonType.Extend1)
+            if (a == ButtonType.Submit)
             {
                 _Fresh?.Invoke(Result.Data);
                 return Result;
