@@ -175,6 +175,10 @@ public partial class BatchIdeaContentNew : UserControlPopup, IResultFilter<strin
                     this.WrapPanel_Images.Children.Remove(item);
                     this.ImageObjects.Remove(item.ImageItem);
                 }
+                for (int i = 0; i < this.ImageObjects.Count; i++)
+                {
+                    this.ImageObjects[i].Id = i + 1;
+                }
             }
         }
         else
@@ -271,10 +275,15 @@ public partial class BatchIdeaContentNew : UserControlPopup, IResultFilter<strin
                 {
                     this.draftName = this.JwCombobox_Idea.Text;
                 }
+                if (!this.IsSubmitEdit && BatchAddPreviewItemData.IdeaData.ContainsKey(this.draftName) && (!this.IsNew || this.draftName != this.OldName))
+                {
+                    SetError("创意组名称已存在，请重新输入");
+                    return;
+                }
             }
             else
             {
-                if (!this.IsNew)
+                if (!this.IsNew || (!this.IsSubmitEdit && this.draftName != this.OldName))
                 {
                     SetError("创意组名称已存在，请重新输入");
                     return;
@@ -956,7 +965,7 @@ public partial class BatchIdeaContentNew : UserControlPopup, IResultFilter<strin
             {
                 foreach (var item in matches)
                 {
-                    string s = item.ToString().Substring(1, item.ToString().Length - 2);
+                    string s = item.ToString();
                     Words.Add(s);
                 }
             }
