@@ -71,7 +71,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             // to the same state GetValue reports for no limit.
             if (data == null || data.Count == 0)
             {
-                JwGroupBox_AgeType.SetSelectedByKey("1");
+                JwGroupBox_AgeType.SetSelectedByKey("0");
                 return;
             }
 
