@@ -364,9 +364,6 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 //获取已列出IDs
                 List<GridAudienceItem> _Items; _Items = this.GetLOJIds();
 
-                //自定义
-                this.mIsShowTab=true;
-
                 //包含
                 if (data.CrowdIDs != null && data.CrowdIDs.Count > 0)
                 {
