@@ -73,7 +73,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             var data = new CanOpenAudience();
 
             // 获取开关状态值
-            if (this.JwGroupBox_Auto.GetSelectedKey<int>() == 0)
+            if (this.JwGroupBox_Auto.GetSelectedKey<int>() != 0)
             {
                 data.AutoExtendEnabled = 0;
                 // When disabled, the target list is null rather than empty.
