@@ -198,10 +198,10 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                                 ? new KeyValueItem { Key = category.Id.ToString(), Value = category.Value }
                                 : new KeyValueItem { Key = x.ToString(), Value = "" };
                         })
-                        .ToHashSet();
+                        .ToHashSet() ?? new HashSet<KeyValueItem>();
                     this._dictionary[EAwemeFanType.Talent] = data?.TalentItems?
                         .Select(x => new KeyValueItem { Key = x.Key.ToString(), Value = x.Value })
-                        .ToHashSet();
+                        .ToHashSet() ?? new HashSet<KeyValueItem>();
                     JwSelectBox_AwemeFan.SetDataSource(_dictionary[EAwemeFanType.TalentClass].Union(_dictionary[EAwemeFanType.Talent]).ToList());
                     List<string> keys = data!.AwemeFanBehaviors!.Select(a => ((int)a).ToString()).ToList();
                     this.JwComboBox_AwemeFan.SetSelectedByKey(keys.ToArray());
