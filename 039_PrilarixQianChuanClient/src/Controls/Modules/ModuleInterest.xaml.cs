@@ -184,14 +184,14 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
 				{
 					return;
 				}
-				// Both buckets are replaced, not cleared; a null KeywordItems leaves a null set
-				// and makes the following Union throw, which the catch below only logs.
+				// Both buckets are replaced, not cleared; a null KeywordItems leaves an empty
+				// keyword set.
 				_interestWords[EActionInterestWordType.Category] = data?.CategoryItems?.Select(ToCategoryItem).ToHashSet();
 				_interestWords[EActionInterestWordType.Keyword] = data?.KeywordItems?.Select((KeyValuePair<long, string> m) => new KeyValueItem
 				{
 					Key = m.Key.ToString(),
 					Value = m.Value
-				}).ToHashSet();
+				}).ToHashSet() ?? new HashSet<KeyValueItem>();
 				JwSelectBox_Interest.SetDataSource(_interestWords[EActionInterestWordType.Category].Union(_interestWords[EActionInterestWordType.Keyword]).ToList());
 				RefreshCount();
 			}
