@@ -69,7 +69,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
 			// Both null and an empty list restore the unrestricted choice.
 			if (data == null || data.Count == 0)
 			{
-				this.JwGroupBox_Net.SetSelectedByKey("-1"); //不限
+				this.JwGroupBox_Net.SetSelectedByKey("0"); //不限
 				return;
 			}
 
