@@ -26,8 +26,8 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
             // before; call Clear first to reset.
             if (data.CarDImage != null) Image.Source = ImageHelper.LoadImageFile(data.CarDImage);
             if (data.CardTitle != null) JwLable_CardTitle.Content = data.CardTitle;
-            // Only the first selling point is shown; an empty but non-null list makes First throw.
-            if (data.CardSellingPoint != null) JwLable_CardSellingPoint.Content = (data.CardSellingPoint.First());
+            // Only the first selling point is shown; an empty list keeps whatever was shown before.
+            if (data.CardSellingPoint != null && data.CardSellingPoint.Any()) JwLable_CardSellingPoint.Content = (data.CardSellingPoint.First());
             if (data.CardAction != null) JwTextBlock_CardAction.Text =(data.CardAction);
         }
 
