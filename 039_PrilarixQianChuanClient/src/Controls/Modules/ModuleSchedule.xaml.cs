@@ -165,6 +165,7 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                     // The column resets for each record, so every row starts at slot 0.
                     j = 0;
                 }
+                ScheduleSelector_Schedule.ScheduleSource = val;
             }
         }
     }
