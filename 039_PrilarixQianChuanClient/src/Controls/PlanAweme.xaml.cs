@@ -82,13 +82,14 @@ namespace Prilarix.QianChuan.Client.Controls
                 // any product check.
                 return Result.Fail("抖音账户非空");
             }
+            _AwemeProduct.AwemeItem.Clear();
             foreach (JwComboBoxItem awemeSelect in awemeSelects)
             {
                 // Keys are the numeric ids written as text when the lists were built, so they
                 // convert back to the same long.
                 var key = MyConvert.ToLong(awemeSelect.Key);
-                // Entries are written into the same _AwemeProduct on each call and never removed,
-                // so choices from an earlier call stay in the result.
+                // Entries are written into the same _AwemeProduct on each call after it is
+                // cleared, so only the current choices are in the result.
                 _AwemeProduct.AwemeItem[key] = awemeSelect.Value;
             }
 
@@ -101,6 +102,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 {
                     return Result.Fail("商品列表非空");
                 }
+                _AwemeProduct.ProductItem.Clear();
                 foreach (JwComboBoxItem productSelect in productSelects)
                 {
                     var key = MyConvert.ToLong(productSelect.Key);
