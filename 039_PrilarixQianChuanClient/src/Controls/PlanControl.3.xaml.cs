@@ -232,7 +232,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     this.EdFuXhpJ6T = planEdit;
                     // The saved auto-extend flag and targets seed the pop-up, so a single-plan
                     // edit starts from the current state.
-                    val.AutoExtendEnabled = planEdit.Audience.AutoExtendEnabled.Value;
+                    val.AutoExtendEnabled = planEdit.Audience.AutoExtendEnabled.GetValueOrDefault();
                     val.AutoExtendTarget = planEdit.Audience.AutoExtendTargets?.ToList();
                 }
                 var ctrl = new ModuleAutoExtend
@@ -408,8 +408,8 @@ namespace Prilarix.QianChuan.Client.Controls
                     // Days, behaviours and categories are read from EdFuXhpJ6T right after it is
                     // assigned, so they match the planEdit that was just fetched.
                     Aweme.AwemeFanDays = EdFuXhpJ6T.Audience.AwemeFanBehaviorsDays;
-                    Aweme.AwemeFanBehaviors = EdFuXhpJ6T.Audience.AwemeFanBehaviors.ToList();
-                    Aweme.CategoryItems = EdFuXhpJ6T.Audience.AwemeFanCategories.ToList();
+                    Aweme.AwemeFanBehaviors = EdFuXhpJ6T.Audience.AwemeFanBehaviors?.ToList();
+                    Aweme.CategoryItems = EdFuXhpJ6T.Audience.AwemeFanCategories?.ToList();
                 }
 
                 var ctrl = new ModuleAwemeFanSelect
