@@ -84,9 +84,9 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         foreach (var fail in rtn.Fails)
                         {
-                            // GetItem is given the full selection (item.keys), not just this
-                            // batch, to find the plan id the failure belongs to.
-                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                            // GetItem is given this batch (its), the plans the request
+                            // sent, to find the plan id the failure belongs to.
+                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(its).ToString(), fail.Code.ToString(), fail.Message);
                         }
                     }
                     //执行结束
@@ -153,7 +153,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         foreach (var fail in rtn.Fails)
                         {
-                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(its).ToString(), fail.Code.ToString(), fail.Message);
                         }
                     }
                     //执行结束
@@ -260,7 +260,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         foreach (var fail in rtn.Fails)
                         {
-                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(its).ToString(), fail.Code.ToString(), fail.Message);
                         }
                     }
                     //执行结束
@@ -329,7 +329,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         foreach (var fail in rtn.Fails)
                         {
-                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(its).ToString(), fail.Code.ToString(), fail.Message);
                         }
                     }
                     //执行结束
@@ -394,7 +394,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         foreach (var fail in rtn.Fails)
                         {
-                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(its).ToString(), fail.Code.ToString(), fail.Message);
                         }
                     }
                     //执行结束
@@ -460,7 +460,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         foreach (var fail in rtn.Fails)
                         {
-                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                            sp.WriteLog(EPlatform.TouTiao.ToDesc(), item.accId.ToString(), fail.GetItem<long>(its).ToString(), fail.Code.ToString(), fail.Message);
                         }
                     }
                     //执行结束

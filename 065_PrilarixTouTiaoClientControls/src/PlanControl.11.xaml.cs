@@ -85,14 +85,13 @@ namespace Prilarix.TouTiao.Client.Controls
                         if (((Return)returnArray).Status != (EStatus)0)
                         {
                             // Each failure is logged as platform, account, plan id, code and
-                            // message. The plan id is looked up in the full key list for the
-                            // account, not just this batch.
+                            // message. The plan id is looked up in this batch.
                             foreach (Fail fail in ((Return)returnArray).Fails)
                                 sp.WriteLog(new string[5]
                                 {
                                     ((EPlatform)6).ToDesc(),
                                     item.accId.ToString(),
-                                    fail.GetItem<long>(item.keys).ToString(),
+                                    fail.GetItem<long>(its).ToString(),
                                     fail.Code.ToString(),
                                     fail.Message
                                 });
@@ -156,7 +155,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 {
                                     ((EPlatform)6).ToDesc(),
                                     item.accId.ToString(),
-                                    fail.GetItem<long>(item.keys).ToString(),
+                                    fail.GetItem<long>(its).ToString(),
                                     fail.Code.ToString(),
                                     fail.Message
                                 });
@@ -217,7 +216,7 @@ namespace Prilarix.TouTiao.Client.Controls
                                 {
                                     ((EPlatform)6).ToDesc(),
                                     planItem.accId.ToString(),
-                                    fail.GetItem<long>(planItem.keys).ToString(),
+                                    fail.GetItem<long>(its).ToString(),
                                     fail.Code.ToString(),
                                     fail.Message
                                 });

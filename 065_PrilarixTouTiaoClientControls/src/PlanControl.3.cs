@@ -118,7 +118,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             //写出错误
                             sp.WriteLog(
                                 item.accId.ToString(),
-                                fail.GetItem<long>(item.keys).ToString(),
+                                fail.GetItem<long>(its).ToString(),
                                 fail.Code.ToString(),
                                 fail.Message
                                 );
@@ -189,7 +189,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             sp.WriteLog(
                                 EnumExtensions.ToDesc(EPlatform.Douyin),
                                 item.accId.ToString(),
-                                fail.GetItem<long>(item.keys).ToString(),
+                                fail.GetItem<long>(its).ToString(),
                                 fail.Code.ToString(),
                                 fail.Message
                                 );
@@ -270,7 +270,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             sp.WriteLog(
                                 EnumExtensions.ToDesc(EPlatform.Douyin),
                                 item.accId.ToString(),
-                                fail.GetItem<long>(item.keys).ToString(),
+                                fail.GetItem<long>(its).ToString(),
                                 fail.Code.ToString(),
                                 fail.Message
                                 );
@@ -332,7 +332,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             sp.WriteLog(
                                 EnumExtensions.ToDesc(EPlatform.Douyin),
                                 item.accId.ToString(),
-                                fail.GetItem<long>(item.keys).ToString(),
+                                fail.GetItem<long>(its).ToString(),
                                 fail.Code.ToString(),
                                 fail.Message
                                 );
@@ -396,7 +396,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             sp.WriteLog(
                                 EnumExtensions.ToDesc(EPlatform.Douyin),
                                 item.accId.ToString(),
-                                fail.GetItem<long>(item.keys).ToString(),
+                                fail.GetItem<long>(its).ToString(),
                                 fail.Code.ToString(),
                                 fail.Message
                                 );
@@ -462,7 +462,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             sp.WriteLog(
                                 EnumExtensions.ToDesc(EPlatform.Douyin),
                                 item.accId.ToString(),
-                                fail.GetItem<long>(item.keys).ToString(),
+                                fail.GetItem<long>(its).ToString(),
                                 fail.Code.ToString(),
                                 fail.Message
                                 );

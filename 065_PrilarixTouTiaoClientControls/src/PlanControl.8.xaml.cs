@@ -170,7 +170,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             EPlatform.Toutiao.ToDesc(),
                             scope.item.accId.ToString(),
-                            fail.GetItem<long>(scope.item.keys).ToString(),
+                            fail.GetItem<PlanEdit>(planEditor)?.PlanId.ToString(),
                             fail.Code.ToString(),
                             fail.Message
                         });

@@ -93,7 +93,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         {
                             foreach (Fail fail in result.Fails)
                             {
-                                p.WriteLog((EPlatform.CSJ).ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                                p.WriteLog((EPlatform.CSJ).ToDesc(), item.accId.ToString(), fail.GetItem<long>(its).ToString(), fail.Code.ToString(), fail.Message);
                             }
                         }
                         return ProgressState.Complete;

@@ -345,9 +345,9 @@ namespace Prilarix.TouTiao.Client.Controls
                             {
                                 foreach (Fail fail in result.Fails)
                                 {
-                                    // Each rejected item is logged against the key that the
-                                    // failure maps to within item.keys.
-                                    p.WriteLog((EPlatform.CSJ).ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                                    // Each rejected item is logged against the plan that the
+                                    // failure maps to within the bids sent.
+                                    p.WriteLog((EPlatform.CSJ).ToDesc(), item.accId.ToString(), fail.GetItem<PlanBidEdit>(bidEditorC)?.PlanId.ToString(), fail.Code.ToString(), fail.Message);
                                 }
                             }
                         }
@@ -359,7 +359,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             {
                                 foreach (Fail fail in result.Fails)
                                 {
-                                    p.WriteLog((EPlatform.CSJ).ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString(), fail.Code.ToString(), fail.Message);
+                                    p.WriteLog((EPlatform.CSJ).ToDesc(), item.accId.ToString(), fail.GetItem<PlanBidEdit>(bidEditorOC)?.PlanId.ToString(), fail.Code.ToString(), fail.Message);
                                 }
                             }
                         }

@@ -199,14 +199,14 @@ namespace Prilarix.QianChuan.Client.Controls
                         // Fails
                         if (d.Status != EStatus.Success)
                         {
-                            // GetItem maps a Fail back to its key in item.keys, which identifies
+                            // GetItem maps a Fail back to its key in this chunk (_a), which identifies
                             // the plan id in the log.
                             foreach (var d_f in d.Fails)
                             {
                                 sp.WriteLog(
                                     Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川),
                                     item.accId.ToString(),
-                                    Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(item.keys) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958),
+                                    Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(_a) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958),
                                     d_f.Code.ToString(),
                                     d_f.Message
                                 );
@@ -296,7 +296,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         {
                             foreach (var d_f in d.Fails)
                             {
-                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(item.keys) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
+                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(_a) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
                             }
                         }
                         return ProgressState.Success;
@@ -371,7 +371,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         {
                             foreach (var d_f in d.Fails)
                             {
-                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(item.keys) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
+                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(_a) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
                             }
                         }
                         return ProgressState.Success;
@@ -447,7 +447,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         {
                             foreach (var d_f in d.Fails)
                             {
-                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(item.keys) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
+                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(_a) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
                             }
                         }
                         return ProgressState.Success;
@@ -522,7 +522,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         {
                             foreach (var d_f in d.Fails)
                             {
-                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(item.keys) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
+                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(_a) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
                             }
                         }
                         return ProgressState.Success;
@@ -596,7 +596,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         {
                             foreach (var d_f in d.Fails)
                             {
-                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(item.keys) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
+                                sp.WriteLog(Common.Extensions.EnumExtensions.ToDesc(Common.EPlatform.千川), item.accId.ToString(), Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + d_f.GetItem<long>(_a) + Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), d_f.Code.ToString(), d_f.Message);
                             }
                         }
                         return ProgressState.Success;

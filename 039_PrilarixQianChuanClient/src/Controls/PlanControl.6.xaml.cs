@@ -51,8 +51,8 @@ namespace Prilarix.QianChuan.Client.Controls
                             foreach (var c in retAry.Fails)
                             {
                                 // Each failure is logged against the plan key it refers to, which
-                                // is looked up in item.keys.
-                                sp.WriteLog(EPlatform.巨量千川.ToDesc(), item.accId.ToString(), string.Format(L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(51952), c.GetItem<long>(item.keys)), c.Code.ToString(), c.Message);
+                                // is looked up in the current batch.
+                                sp.WriteLog(EPlatform.巨量千川.ToDesc(), item.accId.ToString(), string.Format(L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(51952), c.GetItem<long>(keys)), c.Code.ToString(), c.Message);
                             }
                         }
                         // The counter advances once per batch, whether that batch succeeded or
@@ -109,7 +109,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         {
                             foreach (var c in retAry.Fails)
                             {
-                                sp.WriteLog(EPlatform.巨量千川.ToDesc(), item.accId.ToString(), L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + c.GetItem<long>(item.keys).ToString() + L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), c.Code.ToString(), c.Message);
+                                sp.WriteLog(EPlatform.巨量千川.ToDesc(), item.accId.ToString(), L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + c.GetItem<long>(keys).ToString() + L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), c.Code.ToString(), c.Message);
                             }
                         }
                         // The counter advances once per batch of up to 10 plans, and it is shared
@@ -188,12 +188,12 @@ namespace Prilarix.QianChuan.Client.Controls
                             }
                         }
                         // Request-level failures are logged here. Each failed key is found again
-                        // in item.keys through GetItem.
+                        // in the current batch through GetItem.
                         if (retAry.Status != EStatus.Success)
                         {
                             foreach (var c in retAry.Fails)
                             {
-                                sp.WriteLog(EPlatform.巨量千川.ToDesc(), item.accId.ToString(), L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + c.GetItem<long>(item.keys).ToString() + L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), c.Code.ToString(), c.Message);
+                                sp.WriteLog(EPlatform.巨量千川.ToDesc(), item.accId.ToString(), L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + c.GetItem<long>(its).ToString() + L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), c.Code.ToString(), c.Message);
                             }
                         }
                         return ProgressState.OK;
@@ -265,7 +265,7 @@ namespace Prilarix.QianChuan.Client.Controls
                         {
                             foreach (var c in retAry.Fails)
                             {
-                                sp.WriteLog(EPlatform.巨量千川.ToDesc(), item.accId.ToString(), L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + c.GetItem<long>(item.keys).ToString() + L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), c.Code.ToString(), c.Message);
+                                sp.WriteLog(EPlatform.巨量千川.ToDesc(), item.accId.ToString(), L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950) + c.GetItem<long>(its).ToString() + L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), c.Code.ToString(), c.Message);
                             }
                         }
                         return ProgressState.OK;
@@ -353,7 +353,7 @@ namespace Prilarix.QianChuan.Client.Controls
                             {
                                 sp.WriteLog(EPlatform.巨量千川.ToDesc(), itStr.accId.ToString(),
                                     L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2950)
-                                    + c.GetItem<long>(itStr.keys).ToString()
+                                    + c.GetItem<long>(its).ToString()
                                     + L19W7yWKaFCBLiGyqI.Alug1yBJKNGtKrmXmb.QGMVo7htPy(2958), c.Code.ToString(), c.Message);
                             }
                         }

@@ -113,9 +113,9 @@ namespace Prilarix.QianChuan.Client.Controls
                                 {
                                     foreach (Fail fail in returnArray.Fails)
                                     {
-                                        // GetItem resolves the failing id from the account's full
-                                        // key list, not from the chunk that was sent.
-                                        p.WriteLog((EPlatform.千川).ToDesc(), item.accId.ToString(), fail.GetItem<long>(item.keys).ToString() + "：", fail.Code.ToString(), fail.Message);
+                                        // GetItem resolves the failing plan from the bids that were
+                                        // sent.
+                                        p.WriteLog((EPlatform.千川).ToDesc(), item.accId.ToString(), fail.GetItem<PlanBidEdit>(list2)?.PlanId.ToString() + "：", fail.Code.ToString(), fail.Message);
                                     }
                                 }
                             }
@@ -152,7 +152,7 @@ namespace Prilarix.QianChuan.Client.Controls
                                 {
                                     (EPlatform.千川).ToDesc(),
                                     selected.accId.ToString(),
-                                    $"ID：{fail.GetItem<long>(selected.keys)}",
+                                    $"ID：{fail.GetItem<long>(item)}",
                                     fail.Code.ToString(),
                                     fail.Message
                                 });
@@ -234,7 +234,7 @@ namespace Prilarix.QianChuan.Client.Controls
                             {
                                 foreach (Fail fail in returnArray.Fails)
                                 {
-                                    p.WriteLog((EPlatform.千川).ToDesc(), selected.accId.ToString(), $"ID：{fail.GetItem<long>(selected.keys)}", fail.Code.ToString(), fail.Message);
+                                    p.WriteLog((EPlatform.千川).ToDesc(), selected.accId.ToString(), $"ID：{fail.GetItem<long>(items2)}", fail.Code.ToString(), fail.Message);
                                 }
                             }
                         }
