@@ -60,10 +60,9 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 int index = this.searchKeys.IndexOf(item);
                 this.sourceList.Remove(item);
-                // The row is dropped from searchKeys only while it is checked; an unchecked row
-                // keeps its entry. The index is read before sourceList changes so it still points
-                // at the same row.
-                if (this.IsRowChecked((PlanItem)this.searchKeys[index]))
+                // The row is dropped from searchKeys whenever it is present there. The index is
+                // read before sourceList changes so it still points at the same row.
+                if (index >= 0)
                 {
                     this.searchKeys.RemoveAt(index);
                 }
