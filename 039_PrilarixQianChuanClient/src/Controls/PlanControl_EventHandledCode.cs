@@ -200,7 +200,7 @@ namespace Prilarix.QianChuan.Client.Controls
             string columnName = column.Name?.ToLower();
             switch (columnName)
             {
-                case "国知局ID":
+                case "国知局id":
                     if (value.ToString() == "3")
                     {
                         return "微快递";
@@ -459,10 +459,9 @@ namespace Prilarix.QianChuan.Client.Controls
                     #region 设置大表名
                     var searchIndex = new SearchIndex();
                     searchIndex.Index = DBKeyHelper.GetDBIndex(item.accId);
-                    // Each account's index starts from the grid's shared condition.Where, so when
-                    // that exists the tree filter is ANDed onto the same WhereBuilder instance for
-                    // every account.
-                    if (condition != null && condition.Where != null) searchIndex.Where = condition.Where;
+                    // Each account's index starts from its own WhereBuilder holding the grid's
+                    // condition.Where, so the tree filter ANDed on below stays per account.
+                    if (condition != null && condition.Where != null) { searchIndex.Where = new WhereBuilder(); searchIndex.Where.And(condition.Where); }
                     #endregion
 
                     #region 设置目录筛选条件
