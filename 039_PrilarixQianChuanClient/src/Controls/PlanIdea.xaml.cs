@@ -102,6 +102,10 @@ namespace Prilarix.QianChuan.Client.Controls
                         WrapPanel_Images.Children.Remove(single);
                         imageItems.Remove(single.ImageItem);
                     }
+                    for (int i = 0; i < imageItems.Count; i++)
+                    {
+                        imageItems[i].Id = i + 1;
+                    }
                 }
             }
             else
@@ -256,7 +260,7 @@ namespace Prilarix.QianChuan.Client.Controls
                 // This token is inserted at the caret, and GetValue later finds it with the brace
                 // pattern in GetDynamicWords. Changing this format changes what that pattern
                 // extracts.
-                string str = "{创{动}词" + batchDynamicWords.Result.Data.Name + "}";
+                string str = "{" + batchDynamicWords.Result.Data.Name + "}";
                 this.JwTextBoxRich_Text.Text = this.JwTextBoxRich_Text.Text.Insert(this.JwTextBoxRich_Text.SelectionStart, str);
             }
         }
@@ -539,14 +543,13 @@ namespace Prilarix.QianChuan.Client.Controls
                                     else
                                     {
                                         // Without a confirmed match, the stored id is kept if the
-                                        // video belongs to this account. Paths marked CropVideo
-                                        // are then re-cropped, or anything else is uploaded, and
-                                        // that result overrides the kept id.
+                                        // video belongs to this account. Otherwise paths marked
+                                        // CropVideo are re-cropped, or anything else is uploaded.
                                         if (item1.VideoUri != null && item1.VideoUri.AccountId != null && item1.VideoUri.AccountId == AccountId)
                                         {
                                             videoId = item1.videoid;
                                         }
-                                        if (item1.VideoUri != null && item1.VideoUri.Uri.Contains("CropVideo"))
+                                        else if (item1.VideoUri != null && item1.VideoUri.Uri.Contains("CropVideo"))
                                         {
                                             if (item1.VideoUri != null)
                                             {
@@ -713,11 +716,12 @@ namespace Prilarix.QianChuan.Client.Controls
                         ideaItemListImageP.ImageMode = item1._style;
                         if (item1.Id == i)
                         {
-                            // Every item gets a fresh cover upload from Image2, and the result
-                            // overwrites image1id. For videos this becomes VideoCoverId.
+                            // Every item gets a fresh upload from Image2, or Image1 for plain
+                            // images, and the result overwrites image1id. For videos this becomes
+                            // VideoCoverId.
                             if (string.IsNullOrEmpty(item1.image1id))
                             {
-                                var ups = QuaveNor.Feed.Qianchuan.File.UploadImage(AccountId, item1.Image2, item1.image2Name);
+                                var ups = QuaveNor.Feed.Qianchuan.File.UploadImage(AccountId, item1.Image2 ?? item1.Image1, item1.image2Name ?? item1.image1Name);
                                 if (ups.Status == QuaveNor.EStatus.Success)
                                 {
                                     item1.image1id = ups.Data.Id;
@@ -725,7 +729,7 @@ namespace Prilarix.QianChuan.Client.Controls
                             }
                             else
                             {
-                                item1.image1id = QuaveNor.Feed.Qianchuan.File.UploadImage(AccountId, item1.Image2, item1.image2Name).Data.Id;
+                                item1.image1id = QuaveNor.Feed.Qianchuan.File.UploadImage(AccountId, item1.Image2 ?? item1.Image1, item1.image2Name ?? item1.image1Name).Data.Id;
                             }
                             //视频需要传视频id
                             if (item1._style == EMaterialType1.vertical16_9 || item1._style == EMaterialType1.horizon9_16)
@@ -923,15 +927,18 @@ namespace Prilarix.QianChuan.Client.Controls
                                     var upload = Feed.DownloadImage(AccountId, creative.VideoMaterial.VideoCoverId);
                                     getImgeItem = Feed.ImageListByImageId(AccountId, new List<string>() { creative.VideoMaterial.VideoCoverId });
                                 }
-                                // Unlike the image path, this assumes the cover lookup returned
-                                // something, and throws if it is still empty after the download.
-                                datas.Image = getImgeItem.Datas.FirstOrDefault().FullFile;
-                                datas.ThumbnailImagePath = getImgeItem.Datas.FirstOrDefault().FullFile;
-                                datas.VideoName = getImgeItem.Datas.FirstOrDefault().FileName;
-                                // The video's local uri points at the cover file and is tagged
-                                // with this account. This lets GetValue keep the stored video id
-                                // through the same-account check.
-                                datas.VideoUri = new MyUriEx(Prilarix.Common.EPlatform.京东, AccountId, getImgeItem.Datas.FirstOrDefault().FullFile);
+                                // As in the image path, a cover still unknown after the download
+                                // leaves the item without file paths.
+                                if (getImgeItem.Datas.Length > 0)
+                                {
+                                    datas.Image = getImgeItem.Datas.FirstOrDefault().FullFile;
+                                    datas.ThumbnailImagePath = getImgeItem.Datas.FirstOrDefault().FullFile;
+                                    datas.VideoName = getImgeItem.Datas.FirstOrDefault().FileName;
+                                    // The video's local uri points at the cover file and is tagged
+                                    // with this account. This lets GetValue keep the stored video id
+                                    // through the same-account check.
+                                    datas.VideoUri = new MyUriEx(Prilarix.Common.EPlatform.京东, AccountId, getImgeItem.Datas.FirstOrDefault().FullFile);
+                                }
                                 SetValue(new List<VideoSelectorItem>() { datas });
                             }
                         }
@@ -984,8 +991,11 @@ namespace Prilarix.QianChuan.Client.Controls
                             var upload = Feed.DownloadImage(AccountId, creative.ImageIds.FirstOrDefault());
                             getImgeItem = Feed.ImageListByImageId(AccountId, new List<string>() { creative.ImageIds.FirstOrDefault() });
                         }
-                        datas.ImageName = getImgeItem.Datas.FirstOrDefault().FileName;
-                        datas.Image = getImgeItem.Datas.FirstOrDefault().FullFile;
+                        if (getImgeItem.Datas.Length > 0)
+                        {
+                            datas.ImageName = getImgeItem.Datas.FirstOrDefault().FileName;
+                            datas.Image = getImgeItem.Datas.FirstOrDefault().FullFile;
+                        }
                         SetValue(new List<ImageSelectorItem>() { datas });
                     }
                     else
@@ -1003,10 +1013,13 @@ namespace Prilarix.QianChuan.Client.Controls
                         }
 
                         datas.Id = creative.VideoId;
-                        datas.Image = getImgeItem.Datas.FirstOrDefault().FullFile;
-                        datas.ThumbnailImagePath = getImgeItem.Datas.FirstOrDefault().FullFile;
-                        datas.VideoName = getImgeItem.Datas.FirstOrDefault().FileName;
-                        datas.VideoUri = new MyUriEx(Prilarix.Common.EPlatform.京东, AccountId, getImgeItem.Datas.FirstOrDefault().FullFile);
+                        if (getImgeItem.Datas.Length > 0)
+                        {
+                            datas.Image = getImgeItem.Datas.FirstOrDefault().FullFile;
+                            datas.ThumbnailImagePath = getImgeItem.Datas.FirstOrDefault().FullFile;
+                            datas.VideoName = getImgeItem.Datas.FirstOrDefault().FileName;
+                            datas.VideoUri = new MyUriEx(Prilarix.Common.EPlatform.京东, AccountId, getImgeItem.Datas.FirstOrDefault().FullFile);
+                        }
                         SetValue(new List<VideoSelectorItem>() { datas });
 
                     }
