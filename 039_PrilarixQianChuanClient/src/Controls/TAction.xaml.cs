@@ -58,9 +58,12 @@ namespace Prilarix.QianChuan.Client.Controls
                     });
                     if (cateT == null ||cateT.Datas == null ||  cateT.Datas.Length == 0)
                     {
-                        return;
+                        category = new ToolsInterestActionCategory[0];
                     }
-                    category = cateT.Datas;
+                    else
+                    {
+                        category = cateT.Datas;
+                    }
                 }
                 // The union box receives the flat list and rebuilds levels from the Parent keys.
                 JwUnionBox_Add_Category.SetDataSource(BuildCategoryItems(
@@ -195,6 +198,11 @@ namespace Prilarix.QianChuan.Client.Controls
                     this.JwUnionBox_Add_Category.Visibility = Visibility.Collapsed;
                     this.Grid_Add_Keyword.Visibility = Visibility.Visible;
                     this.Grid_Input.Visibility = Visibility.Collapsed;
+                    break;
+                case "2":
+                    this.JwUnionBox_Add_Category.Visibility = Visibility.Collapsed;
+                    this.Grid_Add_Keyword.Visibility = Visibility.Collapsed;
+                    this.Grid_Input.Visibility = Visibility.Visible;
                     break;
                 default:
                     break;
