@@ -213,10 +213,9 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.IdeaType
                     returnData.FirstIndustryId =MyConvert.ToInt( industryids[1]);
                     returnData.SecondIndustryId =MyConvert.ToInt( industryids[0]);
                 }
-                else
+                else if (industryids.Count == 1)
                 {
-                    // This throws if the selection is a root with no ancestors, since the list is
-                    // then empty.
+                    // A selection with a single ancestor; a root with no ancestors skips this.
                     returnData.FirstIndustryId =MyConvert.ToInt(industryids[0]);
                 }
 
