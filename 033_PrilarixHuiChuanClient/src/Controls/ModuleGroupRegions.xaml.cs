@@ -304,12 +304,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                     list = RegionsManager.GetCountyList();
                 }
 
-                // Names are matched on the exact value with no trimming of each piece, so "A, B"
-                // finds "A" but looks up " B"; names with no match are skipped.
+                // Names are matched on the exact value after trimming each piece, so "A, B"
+                // finds "A" and "B"; names with no match are skipped.
                 foreach (var RegionItem in temps)
                 {
                     //找到对应的Key
-                    var result = list.Find((c) => c.Value == RegionItem);
+                    var result = list.Find((c) => c.Value == RegionItem.Trim());
                     if (result != null)
                     {
                         addKey.Add(result.Key);

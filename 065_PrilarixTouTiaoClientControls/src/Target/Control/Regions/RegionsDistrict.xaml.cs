@@ -101,7 +101,7 @@ namespace Prilarix.TouTiao.Client.Controls.Target.Control.Regions
                 foreach (var item in cityArray)
                 {
                     //过滤城市
-                    var f = regions.Find(s => s.Value == item);
+                    var f = regions.Find(s => s.Value == item.Trim());
                     if (f != null)
                     {
                         keys.Add(f.Key);

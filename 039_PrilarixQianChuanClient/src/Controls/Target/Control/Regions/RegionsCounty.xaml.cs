@@ -56,7 +56,7 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.Regions
                 }
 
                 // Accepts both ASCII and full-width commas, so "A，B,C" gives three names; empty
-                // pieces are dropped, but pieces are not trimmed, so "A, B" looks up " B".
+                // pieces are dropped, and pieces are trimmed before lookup, so "A, B" looks up "B".
                 string[] regions = region.Split(new string[] { ",", "，" }, StringSplitOptions.RemoveEmptyEntries);
                 if (regions == null || regions.Length == 0)
                 {
@@ -71,7 +71,7 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.Regions
                 {
                     // Find returns the first entry with this name, so a county name shared by
                     // several regions selects only one of them.
-                    var item = sources.Find(c => c.Value == RegionItem);
+                    var item = sources.Find(c => c.Value == RegionItem.Trim());
                     if (item != null)
                     {
                         keys.Add(item.Key);
