@@ -53,8 +53,8 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.Regions
                     return;
                 }
 
-                // Accepts both ASCII and full-width commas; pieces are not trimmed, so text after
-                // ", " keeps its leading space and will not match.
+                // Accepts both ASCII and full-width commas; each piece is trimmed before it is
+                // matched.
                 string[] regions = region.Split(new string[] { ",", "，" }, StringSplitOptions.RemoveEmptyEntries);
                 if (regions == null || regions.Length == 0)
                 {
@@ -66,7 +66,7 @@ namespace Prilarix.QianChuan.Client.Controls.Target.Control.Regions
                 List<KeyValueUnionItem> sources = RegionsManager.GetAllProvinceList();
                 foreach (var RegionItem in regions)
                 {
-                    var item = sources.Find(c => c.Value == RegionItem);
+                    var item = sources.Find(c => c.Value == RegionItem.Trim());
                     if (item != null)
                     {
                         keys.Add(item.Key);
