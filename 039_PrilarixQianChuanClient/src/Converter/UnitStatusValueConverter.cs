@@ -24,6 +24,7 @@ namespace Prilarix.QianChuan.Client.Converter
             if (String.Compare(value.ToString(), "AD_STATUS_ALL_FROZEN") == 0) return "账户冻结";
             // The incoming code must match this spelling character for character to get the label.
             if (String.Compare(value.ToString(), "AD_STUATS_AUDIT_DENY") == 0) return "审核拒绝";
+            if (String.Compare(value.ToString(), "AD_STATUS_AUDIT_DENY") == 0) return "审核拒绝";
             if (String.Compare(value.ToString(), "AD_STATUS_NOT_START") == 0) return "未到达投放";
             if (String.Compare(value.ToString(), "AD_STATUS_REAUDIT") == 0) return "修改待重审";
             if (String.Compare(value.ToString(), "AD_STATUS_CAMPAIGN_REMOVED") == 0) return "广告计划被删除";
