@@ -35,13 +35,14 @@ namespace Prilarix.QianChuan.Client.CrossPlatform.ServiceCore
                     }
                     // Only the current user's link is dropped; other users that share the account
                     // keep it.
-                    var bu = accItem.BelongUsers.Find(a => a.UserId == QuaveNor.Ellanix.V4.User.UId);
+                    var bu = accItem.BelongUsers?.Find(a => a.UserId == QuaveNor.Ellanix.V4.User.UId);
                     if (bu != null)
                     {
                         accItem.BelongUsers.Remove(bu);
                     }
-                    // An account is removed from the list only once no user is linked to it.
-                    if (accItem.BelongUsers.Count <= 0)
+                    // An account is removed from the list only once no user is linked to it; one
+                    // with no owner list has none.
+                    if (accItem.BelongUsers == null || accItem.BelongUsers.Count <= 0)
                     {
                         Prilarix.QianChuan.AppConfig.AccountList.Remove(accItem);
                     }
