@@ -16,9 +16,9 @@ namespace AliGateway
             AuthVelsalix id = null;
             if (auth.TryAuthHuichuan(out id))
             {
-                // This calls PostJsonCore, which keeps the header source; PostJsonGzipCore is the
-                // variant that clears it.
-                return PostJsonCore<T>(id, url, data);
+                // This calls PostJsonGzipCore, which clears the header source; PostJsonCore is the
+                // variant that keeps it.
+                return PostJsonGzipCore<T>(id, url, data);
             }
             else
             {
