@@ -344,8 +344,7 @@ namespace QuaveNor.Ali.SEM
             public class Model
             {
                 /// <summary>
-                /// Post never sets type, so every call through this class sends the constructor's
-                /// value of 7.
+                /// Both overloads of Post send keyword ids and set type to 4.
                 /// </summary>
                 public Model()
                 {
@@ -466,7 +465,8 @@ namespace QuaveNor.Ali.SEM
             {
                 return ApiGateway.PostJsonWithAuth<Keyword.GetKeyword10Quality.Data>(auth, "promotion/Keyword/getKeyword10Quality", new Keyword.GetKeyword10Quality.Model
                 {
-                    ids = ids
+                    ids = ids,
+                    type = 4
                 });
             }
 
@@ -480,7 +480,8 @@ namespace QuaveNor.Ali.SEM
             {
                 return ApiGateway.PostJson<Keyword.GetKeyword10Quality.Data>(header, "promotion/Keyword/getKeyword10Quality", new Keyword.GetKeyword10Quality.Model
                 {
-                    ids = keywordIds
+                    ids = keywordIds,
+                    type = 4
                 });
             }
         }
@@ -705,7 +706,7 @@ namespace QuaveNor.Ali.SEM
             public class Model
             {
                 /// <summary>
-                /// As in GetKeyword10Quality, Post never changes type, so requests carry 7.
+                /// As in GetKeyword10Quality, both overloads of Post set type to 4.
                 /// </summary>
                 public Model()
                 {
@@ -820,7 +821,8 @@ namespace QuaveNor.Ali.SEM
             {
                 return ApiGateway.PostJsonWithAuth<Keyword.GetKeywordStatus.Data>(auth, "promotion/Keyword/getKeywordStatus", new Keyword.GetKeywordStatus.Model
                 {
-                    ids = keywordIds
+                    ids = keywordIds,
+                    type = 4
                 });
             }
 
@@ -834,7 +836,8 @@ namespace QuaveNor.Ali.SEM
             {
                 return ApiGateway.PostJson<Keyword.GetKeywordStatus.Data>(header, "promotion/Keyword/getKeywordStatus", new Keyword.GetKeywordStatus.Model
                 {
-                    ids = ids
+                    ids = ids,
+                    type = 4
                 });
             }
         }
