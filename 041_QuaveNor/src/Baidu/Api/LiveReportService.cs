@@ -178,10 +178,9 @@ namespace QuaveNor.Baidu.Api
         {
             public getKeywordLiveDataResponse()
             {
-                // minute defaults to thirty minutes before the local clock at construction time.
-                // If the reply supplies no minute, the row shows that moment, for example 09:30
-                // for an object built at 10:00, rather than DateTime.MinValue.
-                _minute = DateTime.Now.AddMinutes(-30);
+                // minute defaults to DateTime.MinValue, so a row whose reply supplies no minute
+                // can be told apart from one that carries a real time.
+                _minute = DateTime.MinValue;
             }
             private long _keywordId;
             public long keywordId
