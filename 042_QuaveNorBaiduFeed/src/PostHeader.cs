@@ -63,8 +63,7 @@ namespace QuaveNor.Baidu.Feed
         {
             this.username = header.Username;
             this.password = header.Password;
-            // Target is always sent empty, whatever AuthHeader.Target holds.
-            this.target = string.Empty;
+            this.target = header.Target ?? string.Empty;
             // The outgoing token is built from the stored token together with the username, so
             // username must be set first. When the token cannot be encrypted the stored token is
             // sent as it is.

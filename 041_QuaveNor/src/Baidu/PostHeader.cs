@@ -14,7 +14,7 @@ namespace QuaveNor.Baidu {
         internal PostHeader(AuthHeader header) {
             username = header.Username;
             password = header.Password;
-            target = string.Empty;
+            target = header.Target ?? string.Empty;
             token = TokenEncryptor.CreateToken(header.Token, username);
         }
 
