@@ -167,6 +167,61 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void ColumnSetup_ALayoutSavedWithoutAGridsType_GivesThatTypeItsDefaultColumns()
+        {
+            // AccountControl asks GetColumnConfig for the report columns, then the account list; the user's
+            // saved layout (308) predates the report type. That type takes its defaults, the account list
+            // keeps its saved columns.
+            var layout = Prilarix.QianChuan.Client.Common.ColumnConfigHelper.InitColumn();
+            layout.Remove((int)Prilarix.QianChuan.Model.ColumnConfigEnum.更多报表);
+            var account = layout[(int)Prilarix.QianChuan.Model.ColumnConfigEnum.账户列表];
+            account.ForEach(c => c.IsShow = true);
+            var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            var server = Prilarix.Data.V3.Operation.Server;
+            var dbFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "qc-columns-" + Guid.NewGuid().ToString("N") + ".db");
+            Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+            Prilarix.Data.V3.Operation.Server = new SavedLayoutStore(server, Prilarix.Common.MyJson.SerializeObjectIgnoreNull(layout, ""));
+            try
+            {
+                var columns = Prilarix.QianChuan.Client.Common.ColumnConfigHelper.GetColumnConfig(
+                    new System.Collections.Generic.List<Prilarix.QianChuan.Model.ColumnConfigEnum> { Prilarix.QianChuan.Model.ColumnConfigEnum.Base, Prilarix.QianChuan.Model.ColumnConfigEnum.Account }, out int fixedCount);
+
+                var report = Prilarix.QianChuan.Client.Common.ColumnConfigHelper.GetModels(Prilarix.QianChuan.Model.ColumnConfigEnum.更多报表).FindAll(c => c.IsShow);
+                Assert.NotEmpty(report);
+                Assert.Equal(report.Count + account.Count, columns.Count);
+                Assert.All(report, c => Assert.Contains(columns, r => r.ColumnName == c.ColumnName && r.Type == c.Type));
+                Assert.All(account, c => Assert.Contains(columns, r => r.ColumnName == c.ColumnName && r.Type == c.Type));
+                Assert.Equal(report.FindAll(c => c.IsFixed).Count + account.FindAll(c => c.IsFixed).Count, fixedCount);
+            }
+            finally
+            {
+                Prilarix.Data.V3.Operation.Server = server;
+                Prilarix.Data.V3.Config.DefaultSetting = setting;
+                try { System.IO.File.Delete(dbFile); } catch (System.IO.IOException) { }
+            }
+        }
+
+        /// <summary> The user's store as the column setup reads it: the read of a user setting (OperValue) answers the saved layout text; all else goes to the real store. </summary>
+        internal sealed class SavedLayoutStore : Prilarix.Data.V3.IOperation
+        {
+            private readonly Prilarix.Data.V3.IOperation real;
+            private readonly string text;
+            public SavedLayoutStore(Prilarix.Data.V3.IOperation real, string text) { this.real = real; this.text = text; }
+            public object ExecuteScalar(Prilarix.Data.V3.DBIndex index, string sqlCommand) => sqlCommand.Contains("OperValue") ? text : real.ExecuteScalar(index, sqlCommand);
+            public object ExecuteScalarWithNewConn(Prilarix.Data.V3.DBIndex index, string sqlCommand) => real.ExecuteScalarWithNewConn(index, sqlCommand);
+            public int ExecuteNonQuery(Prilarix.Data.V3.DBIndex index, params string[] sqlTexts) => real.ExecuteNonQuery(index, sqlTexts);
+            public void AsyncExecuteNonQuery(Prilarix.Data.V3.DBIndex index, string sqltext) => real.AsyncExecuteNonQuery(index, sqltext);
+            public Prilarix.Data.V3.DataReader ExecuteDataReader(Prilarix.Data.V3.DBIndex index, string sqlText) => real.ExecuteDataReader(index, sqlText);
+            public Prilarix.Data.V3.DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
+            public bool ConnectionClose(Prilarix.Data.V3.DBIndex index) => real.ConnectionClose(index);
+            public int GetVersion(Prilarix.Data.V3.DBIndex index) => real.GetVersion(index);
+            public int SetVersion(Prilarix.Data.V3.DBIndex index, int version) => real.SetVersion(index, version);
+            public System.Collections.Generic.List<Prilarix.Data.V3.MTableIndex> GetTableIndexs(Prilarix.Data.V3.DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
+            public System.Collections.Generic.List<Prilarix.Data.V3.MColumn> GetColumns(Prilarix.Data.V3.DBIndex index, string tablename) => real.GetColumns(index, tablename);
+            public void OpenNewConn(Prilarix.Data.V3.DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
+        }
+
+        [Fact]
         public void AdvancedSearch_EachConditionOnTheGroupTableIsAndedIntoTheWhere()
         {
             // GroupControl's GetFilterWhereBuilder: AdvSearchManager.FilterValue per template condition, joined with And.

@@ -177,6 +177,35 @@ namespace Prilarix.Tests
             Assert.Equal(columns.Select(c => c.ColumnName), Prilarix.TouTiao.Client.Common.ColumnConfigHelper.GetColumnConfig(keys, out _).Select(c => c.ColumnName));
         }
 
+        // Column setup from a layout the user saved before one of the group grid's keys existed: that key
+        // answers its default column, the others their saved ones, so the grid keeps all its columns.
+        [Fact]
+        public void ColumnSetup_ALayoutSavedWithoutAKey_AnswersThatKeysDefaultColumn()
+        {
+            Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, "Data Source=" + dbFile);
+            var layout = Prilarix.TouTiao.Client.Common.ColumnConfigHelper.InitColumn();
+            layout.Remove((int)Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroupBudgetMode);
+            var server = Prilarix.Data.V3.Operation.Server;
+            Prilarix.Data.V3.Operation.Server = new QianChuanClientTests.SavedLayoutStore(server, Prilarix.Common.MyJson.SerializeObjectIgnoreNull(layout, ""));
+            try
+            {
+                // GroupControl._columnConfigEnums
+                var keys = new List<Prilarix.TouTiao.Model.ColumnConfigEnum> {
+                    Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroup, Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroupName,
+                    Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoIndexAmountTotal, Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroupBudget,
+                    Prilarix.TouTiao.Model.ColumnConfigEnum.ToutiaoGroupBudgetMode };
+
+                var columns = Prilarix.TouTiao.Client.Common.ColumnConfigHelper.GetColumnConfig(keys, out int fixedCount);
+
+                Assert.Equal(new[] { "组名称", "状态", "预算", "预算模式" }, columns.Select(c => c.ColumnName));
+                Assert.Equal(1, fixedCount);
+            }
+            finally
+            {
+                Prilarix.Data.V3.Operation.Server = server;
+            }
+        }
+
         // Trial gate (MainControl.RefreshMainUI opens the trial request unless the user may edit;
         // the batch add and the copy/edit/add steps ask PermissionManager first): it stays closed.
         [Fact]
