@@ -56,6 +56,60 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void BatchAddPublish_AVideoWithoutALibraryAddress_IsUploadedAndKeptInThePlansCreatives()
+        {
+            // BatchAddPreviewItem.Publish builds each row's plan with vQianchuPlan: a video picked from a
+            // local file has no VideoUri, so it is uploaded to the account rather than smart cropped.
+            var file = Path.Combine(Path.GetTempPath(), "qc-video-" + Guid.NewGuid().ToString("N") + ".mp4");
+            System.IO.File.WriteAllText(file, "MP4DATA");
+            var saved = ConfigEvents.AuthQianchuan;
+            var host = QC.Config.ApiHost;
+            try
+            {
+                using (var server = new StandIn(req => req.PathAndQuery.Contains("/video/")
+                    ? "{\"code\":0,\"message\":\"OK\",\"data\":{\"Id\":\"vid-9\"}}"
+                    : "{\"code\":0,\"message\":\"OK\",\"data\":{\"Id\":\"img-3\"}}"))
+                {
+                    QC.Config.ApiHost = server.Url;
+                    ConfigEvents.AuthQianchuan = (AuthType type, Auth auth, out AuthQianchuan header) =>
+                    {
+                        header = new AuthQianchuan { AccountId = auth.AccountId, AccessToken = "tok" };
+                        return AuthStatus.Normal;
+                    };
+                    var row = new Prilarix.QianChuan.Client.Controls.BatchAddPublishInfo
+                    {
+                        PlanName = "p1",
+                        mBatchAddPlanData = new Prilarix.QianChuan.Client.Controls.BatchAddPlanData(),
+                        mBatchAddAudienceData = new Prilarix.QianChuan.Client.Controls.BatchAddAudienceData(),
+                        mBatchAddIdeaItem = new System.Collections.Generic.List<Prilarix.QianChuan.Client.Controls.BatchAddIdeaItem>
+                        {
+                            new Prilarix.QianChuan.Client.Controls.BatchAddIdeaItem
+                            {
+                                CreativeMaterialMode = QC.ECreativeMaterialModel.DEFAULT,
+                                ImageMode = EMaterialType1.VIDEO_PIC,
+                                VideoPath = file,
+                                ImagePath = file,
+                            },
+                        },
+                    };
+
+                    var plan = row.vQianchuPlan(42, 7);
+
+                    var creative = Assert.Single(plan.CreativeList);
+                    Assert.Equal("vid-9", creative.VideoMaterial.VideoId);
+                    Assert.Equal("img-3", creative.VideoMaterial.VideoCoverId);
+                    Assert.Contains(server.Requests, r => r.PathAndQuery == "/qianchuan/file/video/ad/" && r.Body.Contains("MP4DATA"));
+                }
+            }
+            finally
+            {
+                ConfigEvents.AuthQianchuan = saved;
+                QC.Config.ApiHost = host;
+                System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void TaskList_ListsTheAccountDownloadFromItsEvent_NotASecondOfTheSameAccount()
         {
             // App.OnStartup's SdkManager.Init (the V4 start) hooks the task list to the download and report events.
