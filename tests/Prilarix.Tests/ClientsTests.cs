@@ -91,5 +91,40 @@ namespace Prilarix.Tests
                 list.AddRange(saved);
             }
         }
+
+        // An account the shell deletes may come with no owner list at all (BelongUsers null, as a stored
+        // account can be read): no user holds it, so it leaves the list like one whose last link went, and the
+        // ids after it are still handled and the change is announced.
+        [Fact]
+        public void DeleteAcc_AnAccountWithNoOwnerListLeaves_AndTheNextIdsAreStillHandled()
+        {
+            var list = Prilarix.QianChuan.AppConfig.AccountList;
+            var saved = new List<QuaveNor.Ellanix.V4.Account.AccItem>(list);
+            var raised = 0;
+            try
+            {
+                long me = QuaveNor.Ellanix.V4.User.UId;
+                var noOwners = new QuaveNor.Ellanix.V4.Account.AccItem { Plat = Prilarix.Common.EPlatform.QianChuan, Aid = "1", BelongUsers = null };
+                var mine = new QuaveNor.Ellanix.V4.Account.AccItem { Plat = Prilarix.Common.EPlatform.QianChuan, Aid = "2" };
+                mine.BelongUsers.Add(new QuaveNor.Ellanix.V4.Account.BelongUser { UserId = me });
+                var kept = new QuaveNor.Ellanix.V4.Account.AccItem { Plat = Prilarix.Common.EPlatform.QianChuan, Aid = "3" };
+                kept.BelongUsers.Add(new QuaveNor.Ellanix.V4.Account.BelongUser { UserId = me });
+                list.Clear();
+                list.AddRange(new[] { noOwners, mine, kept });
+                Prilarix.QianChuan.Client.CrossPlatform.ServiceCore.IpcActions.OnAccountsChanged = () => raised++;
+
+                Prilarix.QianChuan.Client.CrossPlatform.ServiceCore.IpcActions.DeleteAcc(new Prilarix.IPC.IpcReqHead(),
+                    new Prilarix.IPC.ReqDeleteAcc { Platform = (int)Prilarix.Common.EPlatform.QianChuan, AccIDs = new List<long> { 1, 2 } });
+
+                Assert.Equal(new[] { kept }, list);
+                Assert.Equal(1, raised);
+            }
+            finally
+            {
+                Prilarix.QianChuan.Client.CrossPlatform.ServiceCore.IpcActions.OnAccountsChanged = null;
+                list.Clear();
+                list.AddRange(saved);
+            }
+        }
     }
 }
