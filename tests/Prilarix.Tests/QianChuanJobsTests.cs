@@ -153,5 +153,62 @@ namespace Prilarix.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        /// <summary> The account's store: reads answer the rows given, the rest goes to the real server. </summary>
+        private sealed class Store : Prilarix.Data.V3.IOperation
+        {
+            private readonly Prilarix.Data.V3.IOperation real;
+            public Store(Prilarix.Data.V3.IOperation real) { this.real = real; }
+            public string[] Header = new string[0];
+            public System.Collections.Generic.List<Prilarix.Data.V3.DataReaderValue[]> Rows = new System.Collections.Generic.List<Prilarix.Data.V3.DataReaderValue[]>();
+            public Prilarix.Data.V3.DataReader ExecuteDataReader(Prilarix.Data.V3.DBIndex index, string sqlText)
+            {
+                var reader = new Prilarix.Data.V3.DataReader();
+                reader.SetHeader(Header);
+                Rows.ForEach(reader.Add);
+                return reader;
+            }
+            public int ExecuteNonQuery(Prilarix.Data.V3.DBIndex index, params string[] sqlTexts) => sqlTexts.Length;
+            public Prilarix.Data.V3.DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
+            public void AsyncExecuteNonQuery(Prilarix.Data.V3.DBIndex index, string sqltext) { }
+            public object ExecuteScalar(Prilarix.Data.V3.DBIndex index, string sqlCommand) => null;
+            public bool ConnectionClose(Prilarix.Data.V3.DBIndex index) => real.ConnectionClose(index);
+            public int GetVersion(Prilarix.Data.V3.DBIndex index) => real.GetVersion(index);
+            public int SetVersion(Prilarix.Data.V3.DBIndex index, int version) => real.SetVersion(index, version);
+            public System.Collections.Generic.List<Prilarix.Data.V3.MTableIndex> GetTableIndexs(Prilarix.Data.V3.DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
+            public System.Collections.Generic.List<Prilarix.Data.V3.MColumn> GetColumns(Prilarix.Data.V3.DBIndex index, string tablename) => real.GetColumns(index, tablename);
+            public object ExecuteScalarWithNewConn(Prilarix.Data.V3.DBIndex index, string sqlCommand) => null;
+            public void OpenNewConn(Prilarix.Data.V3.DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
+        }
+
+        [Fact]
+        public void IdeaStatusChange_KeepsTheIdeaOfEachRowRead_WhateverOrderTheRowsComeIn()
+        {
+            // IdeaControl's enable/disable: BIdea.SelectByPlanId picks, from a chunk of the selected creatives,
+            // the ids that then go to Idea.UpdateStatus.
+            var server = Prilarix.Data.V3.Operation.Server;
+            var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            var folder = Path.Combine(Path.GetTempPath(), "qc-idea-" + Guid.NewGuid().ToString("N"));
+            var store = new Store(server);
+            try
+            {
+                Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, folder);
+                Prilarix.Data.V3.Operation.Server = store;
+                store.Header = new[] { Prilarix.Data.V3.QianChuan.IdeaList.IdeaId.Name, Prilarix.Data.V3.QianChuan.IdeaList.PlanId.Name, Prilarix.Data.V3.QianChuan.Idea.CreativeMaterialMode.Name };
+                // Creative 7 (mode 0) comes first, then creative 5 (mode 1); creative 6 has no row.
+                store.Rows.Add(new Prilarix.Data.V3.DataReaderValue[] { 7L, 900L, 0 });
+                store.Rows.Add(new Prilarix.Data.V3.DataReaderValue[] { 5L, 900L, 1 });
+
+                var ids = Prilarix.QianChuan.Bll.BIdea.SelectByPlanId(8851, new System.Collections.Generic.List<long> { 5, 6, 7 });
+
+                Assert.Equal(new[] { 7L }, ids.ToArray());
+            }
+            finally
+            {
+                Prilarix.Data.V3.Operation.Server = server;
+                Prilarix.Data.V3.Config.DefaultSetting = setting;
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
     }
 }
