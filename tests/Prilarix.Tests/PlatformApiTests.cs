@@ -196,6 +196,29 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Baidu_Request_CarriesTheHeadersTargetAccount()
+        {
+            string server = QuaveNor.Baidu.Config.Server;
+            try
+            {
+                QuaveNor.Baidu.Config.Server = Serve(s => (new Dictionary<string, string>(),
+                    "{\"header\":{\"desc\":\"success\",\"status\":0},\"body\":{\"data\":[{\"keywordId\":556,\"adgroupId\":77,\"keyword\":\"summer sale\"}]}}"),
+                    out var seen).Substring("http://".Length);
+                // A manager account acting for one of its accounts: the header names that account as its target.
+                var header = new QuaveNor.Baidu.AuthHeader { Username = "mcc-1", Password = "pw", Token = "tok", Target = "sub-1" };
+
+                new QuaveNor.Baidu.Api.KeywordService().addWord(header,
+                    new[] { new QuaveNor.Baidu.Api.KeywordService.KeywordType { adgroupId = 77, keyword = "summer sale", price = 1.2 } });
+
+                Assert.Contains("\"target\":\"sub-1\"", seen.Result.Body);
+            }
+            finally
+            {
+                QuaveNor.Baidu.Config.Server = server;
+            }
+        }
+
+        [Fact]
         public void Baidu_KRCustom_PostsToTheKRServiceRoute_AndAFailedAnswerIsFail()
         {
             string server = QuaveNor.Baidu.Config.Server;
