@@ -16,8 +16,7 @@ namespace QuaveNor.Velsalix.Common
         private readonly int _intervalTime;
 
         /// <summary>
-        /// Reads happen outside the lock while another thread may be inserting into the Dictionary
-        /// under the lock.
+        /// Read and written only under _lock.
         /// </summary>
         private Dictionary<long, MySemaphore> _dicSemaphore = new Dictionary<long, MySemaphore>();
         public MySemaphores(int initialCount, int maximumCount, int intervalTime)
@@ -34,16 +33,13 @@ namespace QuaveNor.Velsalix.Common
         private MySemaphore getSemaphore(long id)
         {
             MySemaphore semaphore;
-            if (!_dicSemaphore.TryGetValue(id, out semaphore))
+            lock (_lock)
             {
-                lock (_lock)
+                // Checked under the lock so two threads first seeing the same id end up
+                // sharing a single semaphore.
+                if (!_dicSemaphore.TryGetValue(id, out semaphore))
                 {
-                    // Checked again under the lock so two threads first seeing the same id end up
-                    // sharing a single semaphore.
-                    if (!_dicSemaphore.TryGetValue(id, out semaphore))
-                    {
-                        _dicSemaphore[id] = semaphore = new MySemaphore(_initialCount, _maximumCount, _intervalTime);
-                    }
+                    _dicSemaphore[id] = semaphore = new MySemaphore(_initialCount, _maximumCount, _intervalTime);
                 }
             }
             return semaphore;
@@ -84,21 +80,24 @@ namespace QuaveNor.Velsalix.Common
         {
             try
             {
-                // The spacing check runs after acquiring the semaphore, so with a count of 1 the
-                // stopwatch is read and restarted by one thread at a time.
+                // The spacing check runs after acquiring the semaphore and under _lock, so the
+                // stopwatch is read and restarted by one thread at a time whatever the count.
                 _semaphore.WaitOne();
                 //这里减少多线程同一秒能给达到限制的次数，减缓频率
-                while (_stopWatch.ElapsedMilliseconds < _intervalTime)
+                lock (_lock)
                 {
-                    // Sleeps the remaining gap plus 1 ms; with a 1200 ms interval and 900 ms
-                    // elapsed it sleeps 301 ms, and the loop checks again in case the wake was
-                    // early.
-                    Thread.Sleep((int)(_intervalTime - _stopWatch.ElapsedMilliseconds) + 1);
-                }
+                    while (_stopWatch.ElapsedMilliseconds < _intervalTime)
+                    {
+                        // Sleeps the remaining gap plus 1 ms; with a 1200 ms interval and 900 ms
+                        // elapsed it sleeps 301 ms, and the loop checks again in case the wake was
+                        // early.
+                        Thread.Sleep((int)(_intervalTime - _stopWatch.ElapsedMilliseconds) + 1);
+                    }
 
-                // Restarted before func runs, so the interval is measured between request starts,
-                // not from the end of the previous request.
-                _stopWatch?.Restart();
+                    // Restarted before func runs, so the interval is measured between request starts,
+                    // not from the end of the previous request.
+                    _stopWatch?.Restart();
+                }
 
                 return func();
             }
@@ -117,12 +116,15 @@ namespace QuaveNor.Velsalix.Common
             {
                 _semaphore.WaitOne();
                 //这里减少多线程同一秒能给达到限制的次数，减缓频率
-                while (_stopWatch.ElapsedMilliseconds < _intervalTime)
+                lock (_lock)
                 {
-                    Thread.Sleep((int)(_intervalTime - _stopWatch.ElapsedMilliseconds) + 1);
-                }
+                    while (_stopWatch.ElapsedMilliseconds < _intervalTime)
+                    {
+                        Thread.Sleep((int)(_intervalTime - _stopWatch.ElapsedMilliseconds) + 1);
+                    }
 
-                _stopWatch?.Restart();
+                    _stopWatch?.Restart();
+                }
 
                 func();
             }

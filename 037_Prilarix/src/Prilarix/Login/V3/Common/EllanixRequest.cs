@@ -342,13 +342,16 @@ namespace Prilarix.Login.V3.Common
                 semaphore.WaitOne();
                 // This loops rather than sleeping once, and re-checks the elapsed time after each
                 // sleep. Example: with intervalTime 500 and 480 ms elapsed, it sleeps 21 ms.
-                while (stopwatch.ElapsedMilliseconds < this.intervalTime)
+                lock (locker)
                 {
-                    System.Threading.Thread.Sleep((int)(this.intervalTime - stopwatch.ElapsedMilliseconds) + 1);
+                    while (stopwatch.ElapsedMilliseconds < this.intervalTime)
+                    {
+                        System.Threading.Thread.Sleep((int)(this.intervalTime - stopwatch.ElapsedMilliseconds) + 1);
+                    }
+                    // Restarted before func runs, so the interval is measured from start to start, not
+                    // from the end of one call to the start of the next.
+                    stopwatch?.Restart();
                 }
-                // Restarted before func runs, so the interval is measured from start to start, not
-                // from the end of one call to the start of the next.
-                stopwatch?.Restart();
                 return func();
             }
             finally
@@ -363,11 +366,14 @@ namespace Prilarix.Login.V3.Common
             try
             {
                 semaphore.WaitOne();
-                while (stopwatch.ElapsedMilliseconds < this.intervalTime)
+                lock (locker)
                 {
-                    System.Threading.Thread.Sleep((int)(this.intervalTime - stopwatch.ElapsedMilliseconds) + 1);
+                    while (stopwatch.ElapsedMilliseconds < this.intervalTime)
+                    {
+                        System.Threading.Thread.Sleep((int)(this.intervalTime - stopwatch.ElapsedMilliseconds) + 1);
+                    }
+                    stopwatch?.Restart();
                 }
-                stopwatch?.Restart();
                 func();
             }
             finally
@@ -400,16 +406,13 @@ namespace Prilarix.Login.V3.Common
         private MySemaphore GetMySemaphore(long id)
         {
             MySemaphore val;
-            if (!semaphores.TryGetValue(id, out val))
+            lock (locker)
             {
-                lock (locker)
+                // Checked under the lock, so two first callers for the same id end up
+                // sharing one instance.
+                if (!semaphores.TryGetValue(id, out val))
                 {
-                    // Checked again under the lock, so two first callers for the same id end up
-                    // sharing one instance.
-                    if (!semaphores.TryGetValue(id, out val))
-                    {
-                        semaphores[id] = val = new MySemaphore(initialCount, maximumCount, intervalTime);
-                    }
+                    semaphores[id] = val = new MySemaphore(initialCount, maximumCount, intervalTime);
                 }
             }
             return val;
