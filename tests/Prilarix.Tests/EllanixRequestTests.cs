@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Prilarix.Common;
 using Prilarix.Login.V3.Common;
@@ -81,6 +85,30 @@ namespace Prilarix.Tests
             Assert.Equal(ProgressState.Fail, state);
             Assert.StartsWith("GET /img.png", seen.Result);
             Assert.False(File.Exists(saveFile));
+        }
+
+        /// <summary>
+        /// The request throttles (037 MySemaphores; its 048 twin, which 060 ApiClient builds with 15
+        /// callers inside at once) space request starts by the interval even when several callers
+        /// may be inside together.
+        /// </summary>
+        [Fact]
+        public void Throttle_spaces_starts_when_several_callers_may_be_inside()
+        {
+            var ellanix = new MySemaphores(3, 3, 300);
+            var velsalix = new QuaveNor.Velsalix.Common.MySemaphores(3, 3, 300);
+            foreach (Action<Action> waitOne in new Action<Action>[] { f => ellanix.WaitOne(7, f), f => velsalix.WaitOne(7, f) })
+            {
+                var clock = Stopwatch.StartNew();
+                var starts = new ConcurrentBag<long>();
+                var callers = Enumerable.Range(0, 3).Select(_ => new Thread(() => waitOne(() => starts.Add(clock.ElapsedMilliseconds)))).ToArray();
+                foreach (var t in callers) t.Start();
+                foreach (var t in callers) t.Join();
+
+                long[] sorted = starts.OrderBy(t => t).ToArray();
+                Assert.Equal(3, sorted.Length);
+                Assert.True(sorted[1] - sorted[0] >= 250 && sorted[2] - sorted[1] >= 250, string.Join(",", sorted));
+            }
         }
     }
 }
