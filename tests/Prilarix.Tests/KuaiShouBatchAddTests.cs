@@ -56,5 +56,25 @@ namespace Prilarix.Tests
             Assert.Equal(3, group.DeepConversionType);
             Assert.Equal(9, group.DeepConversionBid);
         }
+
+        [Fact]
+        public void CreativeListEdit_ShowsCopies_WhoseDescriptionChangesLeaveTheSourceCreativeAlone()
+        {
+            // BatchAddPreviewItem.BatchUpdateIdeas hands the creative dialog copies (IdeaGridItem.Copy) of the
+            // preview's creatives, a video creative among them.
+            var source = new IdeaGridItem
+            {
+                IdeaContent = new MIdeaContentValue { VideoUri = new QuaveNor.MyUriEx("http://v.example/1.mp4"), VideoId = "9" },
+                VDescription = "old",
+            };
+
+            IdeaGridItem copy = source.Copy();
+            copy.VDescription = "new";
+
+            Assert.Equal("old", source.VDescription);
+            Assert.Equal("new", copy.VDescription);
+            Assert.Equal("9", copy.IdeaContent.VideoId);
+            Assert.Equal(source.GetKey(), copy.GetKey());
+        }
     }
 }
