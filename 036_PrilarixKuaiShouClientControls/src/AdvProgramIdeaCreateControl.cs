@@ -530,15 +530,13 @@ namespace Prilarix.KuaiShou.Client.Controls
             );
             if (r.Status == EStatus.Success)
             {
-                long? appId = null;
                 foreach (var item in r.Datas)
                 {
                     // A page that has components but no type-7 component is left out. A page with
                     // no components is added with a null appId.
-                    appId = null;
+                    long? appId = null;
                     if (item.Comps != null && item.Comps.Length > 0)
                     {
-                        appId = null;
                         foreach (var value in item.Comps)
                         {
                             if (value.Type == 7)

@@ -157,13 +157,11 @@ namespace Prilarix.KuaiShou.Client.Controls
             }, 100);
             if (siteInfoRad.Status == EStatus.Ok)
             {
-                long? appId = null;
                 foreach (var siteInfo in siteInfoRad.Datas)
                 {
-                    appId = null;
+                    long? appId = null;
                     if (siteInfo.Comps != null && siteInfo.Comps.Length > 0)
                     {
-                        appId = null;
                         foreach (var com in siteInfo.Comps)
                         {
                             // Only the first component with Type 7 on a page is read for an app

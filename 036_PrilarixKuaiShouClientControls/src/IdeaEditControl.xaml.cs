@@ -106,16 +106,12 @@ namespace Prilarix.KuaiShou.Client.Controls
             ReturnArray<PageInfo> r = OperManager.GetByPage<PageInfo>((page, pageSize) => Lp.ListPage(a, page, pageSize), 100);
             if (r.Status == EStatus.Success)
             {
-                long? appId = null;
                 foreach (var item in r.Datas)
                 {
-                    appId = null;
+                    long? appId = null;
                     //过滤应用
                     if (item.Comps != null && item.Comps.Length > 0)
                     {
-                        // appId is reset for each page that has components, so one page's app id
-                        // is not reused by the next such page.
-                        appId = null;
                         foreach (var comp in item.Comps)
                         {
                             if (comp.Type == CompsType.AndroidDownload)

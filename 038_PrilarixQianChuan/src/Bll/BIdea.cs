@@ -48,7 +48,6 @@ namespace Prilarix.QianChuan.Bll
         /// <returns></returns>
         public static List<Int64> SelectByPlanId(long accId, List<Int64> ideaId)
         {
-            int i = 0;
             List<Int64> items = new List<long>();
             // CreativeMaterialMode is read from Idea alongside PlanId from IdeaList, so the
             // command's select has to be able to reach both tables.
@@ -60,14 +59,13 @@ namespace Prilarix.QianChuan.Bll
             {
 
                 // An id is kept only when it differs from the PlanId read on the same row and that
-                // row's CreativeMaterialMode is 0. With ideaId = [5, 7], a first row of PlanId 9
-                // and mode 0 keeps 5, while a second row with mode 1 drops 7.
+                // row's CreativeMaterialMode is 0. With ideaId = [5, 7], the row of idea 5 with PlanId 9
+                // and mode 0 keeps 5, while the row of idea 7 with mode 1 drops 7.
                 long rowIdeaId = item[QianChuan.IdeaList.IdeaId].ToLong();
                 if (rowIdeaId != item[QianChuan.IdeaList.PlanId].ToLong() && item[QianChuan.Idea.CreativeMaterialMode].ToInt() == 0)
                 {
                     items.Add(rowIdeaId);
                 }
-                i++;
             }
             return items;
         }

@@ -304,12 +304,6 @@ namespace Prilarix.Login.V3.BelnoDex.Controls
                 else
                 {
                     var tokenAccDetailsResult = Prilarix.Login.V3.Ali.Api.Feed.Account.GetChildrenAccountByAccountId.Post(tokenResult.AccessToken);//子账号信息
-                    // If the sub-account query fails, an error is shown and the window stays open.
-                    if (tokenAccDetailsResult?.header?.status != ResultStatus.Success)
-                    {
-                        this.SetErrorMessage("获取子账户失败");
-                        return;
-                    }
                     if (tokenAccDetailsResult?.header?.status == ResultStatus.Success)
                     {
                         resAcc = new MLoginAccountResponse
@@ -328,6 +322,12 @@ namespace Prilarix.Login.V3.BelnoDex.Controls
                                 AccessToken = tokenResult.AccessToken,
                             }).ToList()
                         };
+                    }
+                    else
+                    {
+                        // If the sub-account query fails, an error is shown and the window stays open.
+                        this.SetErrorMessage("获取子账户失败");
+                        return;
                     }
                 }
 

@@ -261,12 +261,6 @@ namespace Prilarix.Login.V3.Huichuan.Controls
                 MLoginAccountResponse accT = null;
 
                 var childrenAccountsResult = Prilarix.Login.V3.Ali.Api.Feed.Account.GetChildrenAccountByAccountId.Post(result.AccessToken);
-                // If the sub-account call fails, an error is shown and the window stays open.
-                if (childrenAccountsResult?.header?.status != ResultStatus.Success)
-                {
-                    SetError("获取子账户失败");
-                    return;
-                }
                 if (childrenAccountsResult?.header?.status == ResultStatus.Success)
                 {
                     accT = new MLoginAccountResponse()
@@ -285,6 +279,12 @@ namespace Prilarix.Login.V3.Huichuan.Controls
                         })?.ToList(),
                         AccessToken = result.AccessToken
                     };
+                }
+                else
+                {
+                    // If the sub-account call fails, an error is shown and the window stays open.
+                    SetError("获取子账户失败");
+                    return;
                 }
 
                 // The callback runs on this background thread, not the UI thread. A missing
