@@ -32,12 +32,12 @@ namespace QuaveNor.Baidu.Feed.Api
 
         public class TransferVideo
         {
-            public int id { get; set; }
+            public long id { get; set; }
             /// <summary>
-            /// This is int here, while VideoType.videoid is long. Ids in the range of the sample
+            /// This is long here, as VideoType.videoid is. Ids in the range of the sample
             /// 873668154646577888 do not fit an int.
             /// </summary>
-            public int videoid { get; set; }
+            public long videoid { get; set; }
             public int userid { get; set; }
             public string url { get; set; }
             /// <summary>

@@ -10,12 +10,12 @@ namespace QuaveNor.Baidu.Feed.Model
         /// <summary>
         /// 视频id
         /// </summary>
-        public int Id { get; set; }
+        public long Id { get; set; }
 
         /// <summary>
         /// 视频内部id
         /// </summary>
-        public int Videoid { get; set; }
+        public long Videoid { get; set; }
 
         /// <summary>
         /// 账户id
