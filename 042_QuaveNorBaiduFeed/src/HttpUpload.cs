@@ -91,7 +91,7 @@ namespace QuaveNor.Baidu.Feed
         /// <param name="fileBytes">表单项文件内文件字节数组</param>
         public void SetFieldValue(string fieldName, string filename, string contentType, byte[] fileBytes)
         {
-            string postTail = "\r\n";
+            string postTail = String.Empty;
             string fileFormat = "\r\n" + "--" + Boundary + "\r\n" + "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\n" + "Content-Type: {2}\r\n\r\n";
 
             string _fileFormat = String.Format(fileFormat, fieldName, filename, contentType);
@@ -264,7 +264,7 @@ namespace QuaveNor
             List<byte> memStream = new List<byte>();
             foreach (KeyValuePair<string, string> item in textContentPool)
             {
-                memStream.AddRange(Encode.GetBytes("\r\n" + "--" + Boundary + "\r\n" + "Content-Disposition: form-data; name=\"" + item.Key + "\"\r\n\r\n" + item.Value + "\r\n"));
+                memStream.AddRange(Encode.GetBytes("\r\n" + "--" + Boundary + "\r\n" + "Content-Disposition: form-data; name=\"" + item.Key + "\"\r\n\r\n" + item.Value));
             }
             return memStream.ToArray();
         }
@@ -312,7 +312,7 @@ namespace QuaveNor
                             while (byteRead > 0);
                         }
                     }
-                    yield return Encode.GetBytes("\r\n");
+                    yield return Encode.GetBytes(String.Empty);
                 }
             }
         }
@@ -334,7 +334,7 @@ namespace QuaveNor
                     memStreamSize += Encode.GetBytes("\r\n" + "--" + Boundary + "\r\n" + "Content-Disposition: form-data; name=\"" + item.FieldName + "\"; filename=\"" + item.FilePath
                         + "\"\r\n" + "Content-Type: " + item.ContentType + "\r\n\r\n").Length;
                     memStreamSize += new FileInfo(item.FilePath).Length;
-                    memStreamSize += Encode.GetBytes("\r\n").Length;
+                    memStreamSize += Encode.GetBytes(String.Empty).Length;
                 }
             }
             return memStreamSize;
