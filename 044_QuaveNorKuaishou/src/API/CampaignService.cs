@@ -5,8 +5,8 @@ using Kuaishou.Http;
 namespace QuaveNor.Kuaishou.API
 {
     /// <summary>
-    /// Each call sends JSON for one advertiser account and allows up to 3 attempts, so a create
-    /// that times out after the server accepted it can produce a duplicate campaign.
+    /// Each call sends JSON for one advertiser account and allows up to 3 attempts, except create,
+    /// which makes a single attempt because it is not safe to repeat.
     /// </summary>
     public class CampaignService : serviceBasic
     {
@@ -25,7 +25,7 @@ namespace QuaveNor.Kuaishou.API
           CampaignService.createRequest req)
         {
             PostData<CampaignService.createRequest> postData = new PostData<CampaignService.createRequest>(req);
-            return KuaishouHttpClient.PostWithRetry<CampaignService.createResponse, CampaignService.createRequest>(header, this.BuildUrl("/rpc/v3_7/ad/campaign/create?access_token=", "", "", "&advertiser_id="), postData, "application/json; charset=UTF-8", 3, false);
+            return KuaishouHttpClient.PostWithRetry<CampaignService.createResponse, CampaignService.createRequest>(header, this.BuildUrl("/rpc/v3_7/ad/campaign/create?access_token=", "", "", "&advertiser_id="), postData, "application/json; charset=UTF-8", 1, false);
         }
 
         public Result<CampaignService.updateStatusResponse> updateStatus(

@@ -486,7 +486,7 @@ namespace QuaveNor.Kuaishou.API
             PostData<createRequest> data = new PostData<createRequest>(req);
             // The first segment (1756) is shared with createProgrammed and advancedProgrammedAdd.
             // Leaving the middle segments empty selects the ordinary creative endpoint.
-            return KuaishouHttpClient.PostWithRetry<createResponse, createRequest>(header, BuildUrl(Resources.StringTable.Get(1756), "", "", Resources.StringTable.Get(1890)), data, Resources.StringTable.Get(1032), 3, false);
+            return KuaishouHttpClient.PostWithRetry<createResponse, createRequest>(header, BuildUrl(Resources.StringTable.Get(1756), "", "", Resources.StringTable.Get(1890)), data, Resources.StringTable.Get(1032), 1, false);
         }
         #endregion
 
@@ -559,7 +559,7 @@ namespace QuaveNor.Kuaishou.API
             PostData<createProgrammedRequest> data = new PostData<createProgrammedRequest>(req);
             // This adds segment 1934 to the create prefix. updateProgrammed pairs the same segment
             // with the update prefix, so changing 1934 affects both.
-            return KuaishouHttpClient.PostWithRetry<createProgrammedResponse, createProgrammedRequest>(header, BuildUrl(Resources.StringTable.Get(1756), Resources.StringTable.Get(1934), "", Resources.StringTable.Get(1890)), data, Resources.StringTable.Get(1032), 3, false);
+            return KuaishouHttpClient.PostWithRetry<createProgrammedResponse, createProgrammedRequest>(header, BuildUrl(Resources.StringTable.Get(1756), Resources.StringTable.Get(1934), "", Resources.StringTable.Get(1890)), data, Resources.StringTable.Get(1032), 1, false);
         }
         #endregion
 
@@ -697,7 +697,7 @@ namespace QuaveNor.Kuaishou.API
             PostData<batchAddRequest> data = new PostData<batchAddRequest>(req);
             // This shares the update prefix (1692) with update and updateProgrammed. The extra
             // segment 1958 is what makes it the batch endpoint.
-            return KuaishouHttpClient.PostWithRetry<batchAddResponse, batchAddRequest>(header, BuildUrl(Resources.StringTable.Get(1692), Resources.StringTable.Get(1958), "", Resources.StringTable.Get(1890)), data, Resources.StringTable.Get(1032), 3, false);
+            return KuaishouHttpClient.PostWithRetry<batchAddResponse, batchAddRequest>(header, BuildUrl(Resources.StringTable.Get(1692), Resources.StringTable.Get(1958), "", Resources.StringTable.Get(1890)), data, Resources.StringTable.Get(1032), 1, false);
         }
         #endregion
 
@@ -1404,7 +1404,7 @@ namespace QuaveNor.Kuaishou.API
             // This shares the advanced segments with advancedProgrammedList and
             // updateAdvancedProgrammed, with the create prefix (1756) first. As with the update
             // call, the payload is untyped object.
-            return KuaishouHttpClient.PostWithRetry<object, advancedProgrammedAddRequest>(header, BuildUrl(Resources.StringTable.Get(1756), Resources.StringTable.Get(1972), Resources.StringTable.Get(1990), Resources.StringTable.Get(1890)), data, Resources.StringTable.Get(1032), 3, false);
+            return KuaishouHttpClient.PostWithRetry<object, advancedProgrammedAddRequest>(header, BuildUrl(Resources.StringTable.Get(1756), Resources.StringTable.Get(1972), Resources.StringTable.Get(1990), Resources.StringTable.Get(1890)), data, Resources.StringTable.Get(1032), 1, false);
         }
         #endregion
 

@@ -19,7 +19,8 @@ namespace QuaveNor.Kuaishou.API
             var postData = new PostData<listRequest>(req);
             // Every call passes the same string table entry as the fourth argument, 3 as the retry
             // count, and false as the last flag. A retry count of 3 means a request that keeps
-            // failing is posted up to three times before the failed Result comes back.
+            // failing is posted up to three times before the failed Result comes back. The creates
+            // pass 1, as a repeated create can add a second unit.
             return KuaishouHttpClient.PostWithRetry<listResponse, listRequest>(header, BuildUrl(Resources.StringTable.Get(1772), "", "", Resources.StringTable.Get(1620)), postData, Resources.StringTable.Get(1032), 3, false);
         }
 
@@ -39,7 +40,7 @@ namespace QuaveNor.Kuaishou.API
             // Uses the same final BuildUrl segment as update, while list, conversionInfos,
             // updateDayBudget, updateBid and updateStatus share a different one. Copying a method
             // as a template means taking the final segment from the right group.
-            return KuaishouHttpClient.PostWithRetry<createResponse, createRequest>(header, BuildUrl(Resources.StringTable.Get(1756), "", "", Resources.StringTable.Get(1890)), postData, Resources.StringTable.Get(1032), 3, false);
+            return KuaishouHttpClient.PostWithRetry<createResponse, createRequest>(header, BuildUrl(Resources.StringTable.Get(1756), "", "", Resources.StringTable.Get(1890)), postData, Resources.StringTable.Get(1032), 1, false);
         }
 
         public Result<createResponse> lmCreate(AuthHeader header, lmCreateRequest req)
@@ -48,7 +49,7 @@ namespace QuaveNor.Kuaishou.API
             // Uses exactly the same BuildUrl arguments as create, so both go to one endpoint. Only
             // the request body type differs, and the response is read back as createResponse. Keep
             // the two in step if create's path ever changes.
-            return KuaishouHttpClient.PostWithRetry<createResponse, lmCreateRequest>(header, BuildUrl(Resources.StringTable.Get(1756), "", "", Resources.StringTable.Get(1890)), postData, Resources.StringTable.Get(1032), 3, false);
+            return KuaishouHttpClient.PostWithRetry<createResponse, lmCreateRequest>(header, BuildUrl(Resources.StringTable.Get(1756), "", "", Resources.StringTable.Get(1890)), postData, Resources.StringTable.Get(1032), 1, false);
         }
 
         public Result<object> updateDayBudget(AuthHeader header, updateDayBudgetRequest req)
