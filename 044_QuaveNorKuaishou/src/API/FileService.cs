@@ -239,6 +239,7 @@ namespace QuaveNor.Kuaishou.API
 		{
 			HttpUpload upload = new HttpUpload();
 			upload.SetFieldValue("advertiser_id", o.advertiser_id.ToString());
+			upload.SetFieldValue("app_id", o.app_id.ToString());
 			// An update sends only the fields that are non-empty, so a null or empty app_version
 			// or app_name leaves the stored value alone instead of clearing it.
 			if (!string.IsNullOrEmpty(o.app_version))
@@ -264,8 +265,8 @@ namespace QuaveNor.Kuaishou.API
 			{
 				upload.SetFieldValue("url", o.url);
 			}
-			// app_id and app_privacy_url are never written here, so values set on those two
-			// properties of the request are not sent.
+			// app_privacy_url is never written here, so a value set on that property of the
+			// request is not sent.
 			if (System.IO.File.Exists(o.file))
 			{
 				upload.SetFieldValue("file", o.file, "application/octet-stream");
