@@ -83,9 +83,9 @@ namespace QuaveNor.Kuaishou.API
         /// </summary>
         public Result<Dictionary<string, List<districtInfo>>> districtList(AuthHeader header)
         {
-            // The districtList and regionList constants both go into BuildUrl here, so this URL
-            // changes if either constant changes.
-            var url = BuildUrl(static_domain_http, API.districtList, "", API.regionList);
+            // Only the districtList constant goes into BuildUrl here, so this URL changes if that
+            // constant changes.
+            var url = BuildUrl(static_domain_http, "", "", API.districtList);
             // The advertiser to query is taken from the header's accountId, so the header must
             // carry the account whose districts are wanted.
             var postParam = new PostData<getInfoRequest>(new getInfoRequest()
