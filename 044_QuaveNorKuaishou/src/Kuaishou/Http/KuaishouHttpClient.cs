@@ -107,7 +107,7 @@ namespace Kuaishou.Http
                     header.accessToken = __token;
                     // PostData is rebuilt from the same body so Data() produces the request JSON
                     // again before it is sent with the renewed token.
-                    data = new PostData<K>(data.body);
+                    if (data != null) data = new PostData<K>(data.body);
                     // The repeat call passes isOutToken = true, so a second failure does not ask
                     // for another token; renewal happens at most once per call chain.
                     return KuaishouHttpClient.PostWithRetry<T, K>(header, url, data, method, retry, true);
