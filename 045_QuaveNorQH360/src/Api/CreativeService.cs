@@ -741,11 +741,26 @@ namespace QuaveNor.QH360.Api
                     {
                         return new long[] { };
                     }
-                    // The raw string is parsed as a JSON array of longs on every read; nothing is
-                    // cached, so each access deserializes again. A value holding range strings
-                    // such as "500-502" is not a plain number list, and this parse is expected to
-                    // fail on it.
-                    return Prilarix.Common.MyJson.Deserialize<long[]>(this.failCreativeIds);
+                    // The raw string is parsed on every read; nothing is cached, so each access
+                    // parses again. Entries may be plain IDs or range strings such as "500-502",
+                    // which are expanded into every ID in the range.
+                    List<long> ids = new List<long>();
+                    foreach (string item in this.failCreativeIds.Trim().TrimStart('[').TrimEnd(']').Split(','))
+                    {
+                        string token = item.Trim().Trim('"', '“', '”').Trim();
+                        if (token.Length == 0)
+                        {
+                            continue;
+                        }
+                        string[] bounds = token.Split('-');
+                        long from = long.Parse(bounds[0].Trim());
+                        long to = bounds.Length > 1 ? long.Parse(bounds[1].Trim()) : from;
+                        for (long id = from; id <= to; id++)
+                        {
+                            ids.Add(id);
+                        }
+                    }
+                    return ids.ToArray();
                 }
             }
 
