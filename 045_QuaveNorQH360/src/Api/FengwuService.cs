@@ -204,8 +204,8 @@ namespace QuaveNor.QH360.Api
 
         /// <summary>
         /// Builds the filter for the condition query. ID filters are added only when non-zero and
-        /// string filters only when non-empty, while paging and the auto-paused flag are always
-        /// appended last. The optStatus property is not read here.
+        /// string filters only when non-empty, while the auto-paused flag is always appended and
+        /// paging is appended last when non-zero. The optStatus property is not read here.
         /// </summary>
         private List<APIHttpParameter> GetConditionParameters(fengwuGetInfoByConditionRequest o)
         {
@@ -240,15 +240,21 @@ namespace QuaveNor.QH360.Api
                 parameterList.Add(new APIHttpParameter(StringTable.LookupStrings.Get(3086), o.status));
             }
 
-            // includingAuto, page and pageSize are always sent, with no zero check. A request
-            // object left at its defaults therefore sends 0 for all three, not the defaults named
-            // on the request properties.
+            // includingAuto is always sent, with no zero check, since 0 is a meaningful value for
+            // it; it starts at 1, the documented default. page and pageSize are sent only when
+            // non-zero, so the server defaults apply when they are left unset.
             parameterList.Add(new APIHttpParameter(StringTable.LookupStrings.Get(3726), o.includingAuto));
             // page and pageSize together select a slice of the results. For example, page 2 with
             // pageSize 500 asks for records 501 to 1000, while fengwuCount in the response reports
             // the total across all pages.
-            parameterList.Add(new APIHttpParameter(StringTable.LookupStrings.Get(3756), o.page));
-            parameterList.Add(new APIHttpParameter(StringTable.LookupStrings.Get(3768), o.pageSize));
+            if (o.page != 0)
+            {
+                parameterList.Add(new APIHttpParameter(StringTable.LookupStrings.Get(3756), o.page));
+            }
+            if (o.pageSize != 0)
+            {
+                parameterList.Add(new APIHttpParameter(StringTable.LookupStrings.Get(3768), o.pageSize));
+            }
             return parameterList;
         }
 
@@ -642,7 +648,7 @@ namespace QuaveNor.QH360.Api
             /// <summary>
             ///是否返回成本触发自动暂停的创意。0 - 不返回，1 - 返回，默认为：1
             ///</summary>
-            public int includingAuto { get; set; }
+            public int includingAuto { get; set; } = 1;
 
             /// <summary>
             ///第几页，默认为：1
