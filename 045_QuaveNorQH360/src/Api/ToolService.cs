@@ -201,6 +201,8 @@ namespace QuaveNor.QH360.Api
             /// PV
             /// </summary>
             public string PageViews { get; set; }
+
+            public string pv { get { return PageViews; } set { PageViews = value; } }
 			
 			            /// <summary>
             /// 移动搜索量
