@@ -46,7 +46,7 @@ namespace QuaveNor.QH360
         public string Data()
         {
             string body = "{";
-            // With null or empty paras the result is just "{".
+            // With null or empty paras the result is just "{}".
             if (this.paras != null && this.paras.Count > 0)
             {
                 foreach (APIHttpParameter item in this.paras)
@@ -63,11 +63,11 @@ namespace QuaveNor.QH360
                         formatValue = HttpUtility.UrlEncode(formatValue, Encoding.UTF8);
                     }
 
-                    body += "\"" + key + "\":\"" + formatValue;
+                    body += (body.Length > 1 ? "," : "") + "\"" + key + "\":\"" + formatValue + "\"";
                 }
             }
 
-            return body;
+            return body + "}";
         }
     }
 }
