@@ -274,11 +274,11 @@ namespace QuaveNor.SEM.Velsalix
             // as deleted unless some error entry's invalidValue, converted to an integer, equals
             // it. A missing errorObjList means every requested id is returned. An invalidValue
             // that fails conversion becomes 0, so it can only match an id of 0. Example: ids {11,
-            // 12, 13} with errors on "12" yield items 11 and 13. The comparison goes through
-            // MyConvert.ToInt, so an id beyond the int range never equals a converted value and is
-            // always reported as deleted. Unlike the other mappers, this lambda does not guard
+            // 12, 13} with errors on "12" yield items 11 and 13. The comparison parses the value
+            // as a long, so ids beyond the int range are matched as well. Unlike the other
+            // mappers, this lambda does not guard
             // against a null reply.
-            var result = ResultArray(auth, () => Ali.SEM.Component.DeleteComponent.Post(auth, ddata), data => ddata.Where(_ => data.errorObjList == null || !Array.Exists(data.errorObjList, fail => _ == Prilarix.Common.MyConvert.ToInt(fail.invalidValue, 0))).Select(d => new DeleteReturnItem { Id = d })?.ToArray());
+            var result = ResultArray(auth, () => Ali.SEM.Component.DeleteComponent.Post(auth, ddata), data => ddata.Where(_ => data.errorObjList == null || !Array.Exists(data.errorObjList, fail => _ == Prilarix.Common.MyConvert.ToLong(fail.invalidValue, 0))).Select(d => new DeleteReturnItem { Id = d })?.ToArray());
             return result;
         }
 
