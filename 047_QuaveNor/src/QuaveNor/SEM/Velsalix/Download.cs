@@ -67,6 +67,10 @@ namespace QuaveNor.SEM.Velsalix
                     ValueType = ProgressValueType.Increment,
                     StartRunFunction = (task, parent) =>
                     {
+                        if (parent == null || parent.State != ProgressState.Succeed)
+                        {
+                            return ProgressState.Error;
+                        }
                         // The job id is passed along so that the download step, which reads it
                         // from its parent, still finds it after this extra step.
                         task.Tag = parent.Tag;
@@ -240,7 +244,7 @@ namespace QuaveNor.SEM.Velsalix
                 var fileId = (long)parent.Tag;
                 // The archive is saved under a per-job temporary folder so that parallel jobs do
                 // not clash.
-                var p = Path.Combine(Config.GetDownFilePath("Temp"), fileId.ToString(), "batchjob");
+                var p = Path.Combine(Config.GetDownFilePath("Temp"), fileId.ToString(), "batchjob.zip");
                 var ret = FileDownload.DownFile(task, auth, new FileDownload.Model() { fileId = fileId }, p);
                 if (ret == ProgressState.Succeed)
                 {
@@ -640,9 +644,18 @@ namespace QuaveNor.SEM.Velsalix
                 ReturnArray<ImageInfo> returnData = null;
                 foreach (ICImageTemplateType templateType in Enum.GetValues(typeof(ICImageTemplateType)))
                 {
+                    // A failed listing is tried again after a second, at most three times in all.
+                    var tries = 0;
                     do
                     {
+                        if (tries++ > 0)
+                            Thread.Sleep(1000);
                         returnData = Image.List(auth.AccountId, (int)templateType);
+                        if (returnData.Status != EStatus.Success && tries >= 3)
+                        {
+                            task.SetText("准备下载图片失败");
+                            return ProgressState.Error;
+                        }
                     } while (returnData.Status != EStatus.Success);
                     // Images are kept in one folder per template type, named after the type's
                     // number.
