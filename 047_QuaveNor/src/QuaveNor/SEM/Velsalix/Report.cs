@@ -69,8 +69,8 @@ namespace QuaveNor.SEM.Velsalix
                 #region 等待生成下载报表
                 var state = string.Empty;
                 // This loop keeps polling until the task reports COMPLETED. It has no attempt
-                // limit or timeout. The only ways out are completion, a failed status call, or an
-                // exception.
+                // limit or timeout. The only ways out are completion, a failed or cancelled task, a
+                // failed status call, or an exception.
                 while (state != "COMPLETED")
                 {
                     // Each poll waits 200 ms first, so the task is checked at most five times a
@@ -83,6 +83,10 @@ namespace QuaveNor.SEM.Velsalix
                     if (rt2.Status != EStatus.Success)
                         return rt2.ToReturnArray<AccountReport>();
                     state = rt2.Data.status;
+                    if (string.Equals(state, "FAILED", StringComparison.OrdinalIgnoreCase)
+                        || string.Equals(state, "CANCELLED", StringComparison.OrdinalIgnoreCase)
+                        || string.Equals(state, "CANCELED", StringComparison.OrdinalIgnoreCase))
+                        return new ReturnArray<AccountReport>() { Status = EStatus.Failed, Code = Fail.WebException.Code, Message = Fail.WebException.Message };
                 }
                 #endregion
 
