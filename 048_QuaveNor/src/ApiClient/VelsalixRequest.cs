@@ -70,8 +70,8 @@ namespace ApiClient
                 strlog.AppendLine("异常:");
                 strlog.AppendLine("获取资源地址:" + param.url);
                 LogHolder.Log.Error(strlog.ToString(), ex);
-                // Returns a Result with default status, not a failure status, for non-network
-                // exceptions.
+                // Returns a Result with Fail status for non-network exceptions.
+                result.status = ResultStatus.Fail;
                 return result;
             }
 
