@@ -66,7 +66,7 @@ namespace QuaveNor.Velsalix
                         // Takes the first run of digits between 第 and 条 in the description, so
                         // "第3条" yields 3; descriptions without that pattern add nothing.
                         var match = Regex.Match(rf.description, @"第(\d+)条");
-                        if (match != null)
+                        if (match.Success)
                         {
                             int id = -1;
                             // When parsing fails the out value becomes 0, not -1, so an index of 0
