@@ -65,10 +65,12 @@ namespace QuaveNor.Sogou
                     if (m != null)
                     {
                         int p = -1;
-                        // If parsing fails, p ends up as 0 from TryParse rather than -1. A
-                        // position that matches the pattern but overflows an int is therefore
-                        // added as index 0 instead of being logged.
-                        int.TryParse(m.Groups["pos"].Value, out p);
+                        // If parsing fails (no match, or an index that overflows an int), p is
+                        // reset to -1 so the position is logged instead of being added.
+                        if (!int.TryParse(m.Groups["pos"].Value, out p))
+                        {
+                            p = -1;
+                        }
                         if (p >= 0)
                         {
                             idxs.Add(p);
