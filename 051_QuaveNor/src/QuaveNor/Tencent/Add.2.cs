@@ -49,9 +49,8 @@ namespace QuaveNor.Tencent
                 // A null industry_id becomes an empty string here, so the field is still sent but
                 // with no value.
                 http.SetFieldValue("industry_id", o.industry_id.ToString());
-                // business_id is already a string, so ToString adds nothing, and on null it throws
-                // a NullReferenceException before any request.
-                http.SetFieldValue("business_id", o.business_id.ToString());
+                // business_id is already a string, so it is passed as is like the other text fields.
+                http.SetFieldValue("business_id", o.business_id);
                 if (!string.IsNullOrEmpty(o.contact_person_tele))
                     http.SetFieldValue("contact_person_tele", o.contact_person_tele);
                 if (!string.IsNullOrEmpty(o.business_content))
