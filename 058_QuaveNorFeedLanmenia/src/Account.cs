@@ -25,9 +25,12 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var auth = Auth.GetAuth(EPlatform.Huichuan, accountId);
             var res = instance.GetAccount(auth);
-            // Subscribers are notified with whatever Data came back, before the result is returned
+            // Subscribers are notified with any returned account, before the result is returned
             // to the caller.
-            Info(auth, res.Data);
+            if (res.Data != null)
+            {
+                Info(auth, res.Data);
+            }
             return res;
         }
         /// <summary>
