@@ -77,12 +77,15 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 // The whole batch is tried first; the single-id delete is the per-item retry used
                 // to sort out which ids failed.
-                return OperManager.Check(Group.G_Group.Delete(auth, new GroupDelete { GroupIds = edits }), groupIds, _del => Group.G_Group.Delete(auth, new GroupDelete { GroupIds = new long[] { _del } }));
+                return OperManager.Check(Group.G_Group.Delete(auth, new GroupDelete { GroupIds = edits }), edits, _del => Group.G_Group.Delete(auth, new GroupDelete { GroupIds = new long[] { _del } }));
             }, EMaterialType.Group, EOperationType.Delete);
 
-            // Subscribers get every requested id, not only the ones the platform confirmed as
-            // deleted.
-            Delete(Auth.GetAuth(EPlatform.Huichuan, accountId, DataOperation.InsertOnUpdate), groupIds);
+            // Subscribers get only the ids the platform confirmed as deleted; none are raised when
+            // it confirmed none, since an empty list would clear every local group.
+            if (results.Datas?.Length > 0)
+            {
+                Delete(Auth.GetAuth(EPlatform.Huichuan, accountId, DataOperation.InsertOnUpdate), results.Datas.Select(i => i.Id).ToArray());
+            }
 
             return results;
         }

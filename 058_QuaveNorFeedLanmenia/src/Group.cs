@@ -49,16 +49,18 @@ namespace QuaveNor.Feed.Lanmenia
             var res = OperManager.BatchOper(EPlatform.FeedHuichuan, accountId, groupIds, (auth, edits) =>
               {
                   // The whole batch is sent first; the passed retry call removes a single group at
-                  // a time with the same auth, using each id from groupIds.
+                  // a time with the same auth, using each id from the batch.
                   return OperManager.Check(Instance.Huichuan_Group_Delete(auth, new GroupDelete()
                   {
                       GroupIds = edits,
-                  }), groupIds, (_del) => Instance.Huichuan_Group_Delete(auth, new GroupDelete() { GroupIds = new long[] { _del } }));
+                  }), edits, (_del) => Instance.Huichuan_Group_Delete(auth, new GroupDelete() { GroupIds = new long[] { _del } }));
               }, EMaterialType.Group, EOperationType.Del);
 
-            // Listeners hear of every requested id, whatever the batch result says, so ids that
-            // failed to delete are reported as removed too.
-            Delete(Auth.GetAuth(EPlatform.FeedHuichuan, accountId), groupIds);
+            // Listeners hear only of the ids that the batch result reports as deleted.
+            if (res.Datas?.Length > 0)
+            {
+                Delete(Auth.GetAuth(EPlatform.FeedHuichuan, accountId), res.Datas.Select(i => (long)i.Id).ToArray());
+            }
             return res;
         }
         public static ReturnArray<GroupInfo> Add(long accountId, GroupEdit[] datas)
