@@ -39,7 +39,7 @@ namespace QuaveNor.Feed.Lanmenia
 			// Each batch is sent as one delete call. OperManager.Check gets a fallback that
 			// deletes one id per call, so when the batch result does not pass the check, ids can
 			// be retried one at a time.
-			var result = OperManager.BatchOper((EPlatform)Prilarix.Common.EPlatform.Huichuan, accountId, ComponentIds, (auth, edits) => OperManager.Check(inapp.Delete(auth, new Model.ComponentDelete { ComponentIds = edits }), ComponentIds, _del => inapp.Delete(auth, new Model.ComponentDelete { ComponentIds = new long[] { _del } })), EMaterialType.Component, EOperationType.Delete, null);
+			var result = OperManager.BatchOper((EPlatform)Prilarix.Common.EPlatform.Huichuan, accountId, ComponentIds, (auth, edits) => OperManager.Check(inapp.Delete(auth, new Model.ComponentDelete { ComponentIds = edits }), edits, _del => inapp.Delete(auth, new Model.ComponentDelete { ComponentIds = new long[] { _del } })), EMaterialType.Component, EOperationType.Delete, null);
 			// The host's DeleteEvent gets every requested id, whatever the platform returned for
 			// each. It is raised after the batch, under a separate read-level auth for the same
 			// account.

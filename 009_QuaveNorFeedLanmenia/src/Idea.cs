@@ -221,7 +221,7 @@ namespace QuaveNor.Feed.Lanmenia
                 (auth, edits) => OperManager.Check<Int64, DeleteReturnItem>(_Idea.Delete(auth, new IdeaDelete()
                 {
                     IdeaIds = edits
-                }), ideaIds, _del =>
+                }), edits, _del =>
                 {
                     return _Idea.Delete(auth, new IdeaDelete()
                     {
@@ -229,8 +229,10 @@ namespace QuaveNor.Feed.Lanmenia
                     });
                 }), EMaterialType.Idea, EOperationType.Del);
 
-            // DeleteEvent gets every requested id, including the ones that failed to delete.
-            Idea.Delete(Auth.GetAuth(EPlatform.Huichuan, accountId), ideaIds);
+            // DeleteEvent gets only the ids the platform deleted; with none it is not raised,
+            // since an empty list would clear every local idea.
+            if (rs.Datas?.Length > 0)
+                Idea.Delete(Auth.GetAuth(EPlatform.Huichuan, accountId), rs.Datas.Select(i => i.Id).ToArray());
 
             return rs;
         }
@@ -248,7 +250,7 @@ namespace QuaveNor.Feed.Lanmenia
                 (auth, edits) => OperManager.Check<Int64, DeleteReturnItem>(_Idea.DeleteProceduralCreative(auth, new IdeaDelete()
                 {
                     IdeaIds = edits
-                }), ideaIds, _del =>
+                }), edits, _del =>
                 {
                     return _Idea.DeleteProceduralCreative(auth, new IdeaDelete()
                     {

@@ -45,12 +45,12 @@ namespace QuaveNor.Feed.Lanmenia
         {
             var res = OperManager.BatchOper(EPlatform.Huichuan, accountId, keywordIds, (auth, edits) =>
             {
-                // The batch result is checked against keywordIds, the full request, not just the
-                // current chunk in edits, and a single-id delete is the per-item fallback.
+                // The batch result is checked against the current chunk in edits, and a single-id
+                // delete is the per-item fallback.
                 return OperManager.Check(instance.Delete(auth, new KeywordDelete()
                 {
                     KeywordIds = edits
-                }), keywordIds, _del => instance.Delete(auth, new KeywordDelete()
+                }), edits, _del => instance.Delete(auth, new KeywordDelete()
                 {
                     KeywordIds = new long[] { _del }
                 }));

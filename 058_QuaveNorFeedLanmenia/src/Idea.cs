@@ -85,14 +85,15 @@ namespace QuaveNor.Feed.Lanmenia
                {
                     // The batch delete runs first; the fallback given to Check issues the delete
                     // for a single id.
-                    return (instance.DeleteIdeas(auth, new IdeaDelete { IdeaIds = edits })).Check(ideaIds, _del =>
+                    return (instance.DeleteIdeas(auth, new IdeaDelete { IdeaIds = edits })).Check(edits, _del =>
                     {
                          return instance.DeleteIdeas(auth, new IdeaDelete { IdeaIds = new[] { _del } });
                     });
                }, EMaterialType.idea, EOperationType.delete);
-               // Subscribers get the requested ideaIds, not the ids in ret, and this runs after
-               // the batch delete has finished.
-               Delete(Auth.GetAuth(EPlatform.Huichuan, accountId, DataOperation.read), ideaIds);
+               // Subscribers get only the ids in ret, after the batch delete has finished; with
+               // none deleted they are not called, since an empty list would clear every idea.
+               if (ret.Datas?.Length > 0)
+                    Delete(Auth.GetAuth(EPlatform.Huichuan, accountId, DataOperation.read), ret.Datas.Select(i => i.Id).ToArray());
                return ret;
           }
           /// <summary>
