@@ -509,7 +509,12 @@ namespace QuaveNor.Feed.Lanmenia
                             {
                                 // The part of an idea image URL from its last comma onward is the
                                 // match key.
-                                string cstr=item.Substring(item.LastIndexOf(','), item.Length - item.LastIndexOf(','));
+                                int commaIndex = item.LastIndexOf(',');
+                                if (commaIndex < 0)
+                                {
+                                    continue;
+                                }
+                                string cstr=item.Substring(commaIndex, item.Length - commaIndex);
                                 // Idea images whose key appears in no uploaded image URL are
                                 // collected. They are passed to AddDeleteImage with at most 3
                                 // calls at once.
@@ -1284,9 +1289,8 @@ namespace QuaveNor.Feed.Lanmenia
             if (down.EndDate.Date == DateTime.Now.Date)
             {
                 tCurrDayGroup = new ProgressGroup("开始下载当天数据");
-                // This call receives the unshifted down, so its request range still includes
-                // today. Rows are then merged per GroupId.
-                GetReport(auth, 10, 0, down, tCurrDayGroup, func, Report.Group, datas =>
+                // This call requests today only. Rows are then merged per GroupId.
+                GetReport(auth, 10, 0, new DownReport() { Device = down.Device, StartDate = DateTime.Now.Date, EndDate = DateTime.Now.Date }, tCurrDayGroup, func, Report.Group, datas =>
                 {
                     if (datas == null || datas.Count() <= 0)
                     {
@@ -1408,7 +1412,7 @@ namespace QuaveNor.Feed.Lanmenia
                 tCurrDayGroup = new ProgressGroup("开始下载当天数据");
                 // As with groups, rows are merged per PlanId. The first row per plan is kept and
                 // redated to today.
-                GetReport(auth, 11, 0,  down, tCurrDayGroup, func, Report.Plan, datas =>
+                GetReport(auth, 11, 0,  new DownReport() { Device = down.Device, StartDate = DateTime.Now.Date, EndDate = DateTime.Now.Date }, tCurrDayGroup, func, Report.Plan, datas =>
                 {
                     if (datas == null || datas.Count() <= 0)
                     {
@@ -1526,7 +1530,7 @@ namespace QuaveNor.Feed.Lanmenia
             {
                 tCurrDayGroup = new ProgressGroup("开始下载当天数据");
                 // Rows are merged per IdeaId. The first row per idea is kept and redated to today.
-                GetReport(auth, 12, 0, down, tCurrDayGroup, func, Report.Idea, datas =>
+                GetReport(auth, 12, 0, new DownReport() { Device = down.Device, StartDate = DateTime.Now.Date, EndDate = DateTime.Now.Date }, tCurrDayGroup, func, Report.Idea, datas =>
                 {
                     if (datas == null || datas.Count() <= 0)
                     {
@@ -1843,8 +1847,8 @@ namespace QuaveNor.Feed.Lanmenia
         [MethodImpl(MethodImplOptions.NoInlining)]
         private DateTime ParseDate(string t)
         {
-            // Strings longer than 8 characters yield default(DateTime) instead of being parsed.
-            return t.Length <= 8 ? DateTime.ParseExact(t, "yyyy-MM-dd", null) : default(DateTime);
+            // Strings that are not 10 characters long yield default(DateTime) instead of being parsed.
+            return t.Length == 10 ? DateTime.ParseExact(t, "yyyy-MM-dd", null) : default(DateTime);
         }
 
         #endregion
