@@ -315,12 +315,12 @@ namespace QuaveNor.Feed.Lanmenia
         {
             return a?.Select(x => new BelnoDex.Campaign.BidType()
             {
-                bid = x.Bid == null ? null : (Math.Truncate(x.Bid.Value * 100) / 100).ToString("0.00"),
-                optBid = x.OptBid == null ? null : (Math.Truncate(x.OptBid.Value * 100) / 100).ToString("0.00"),
+                bid = x.Bid == null ? null : (Math.Truncate((decimal)x.Bid.Value * 100) / 100).ToString("0.00"),
+                optBid = x.OptBid == null ? null : (Math.Truncate((decimal)x.OptBid.Value * 100) / 100).ToString("0.00"),
                 bidStage = x.BidStage,
                 operateNum = x.OperateNum,
                 percentage = x.Percentage,
-                deepBid = x.DeepBid == null ? null : (Math.Truncate(x.DeepBid.Value * 100) / 100).ToString("0.00"),
+                deepBid = x.DeepBid == null ? null : (Math.Truncate((decimal)x.DeepBid.Value * 100) / 100).ToString("0.00"),
                 deepConvertStrategy = x.DeepConvertStrategy,
                 skipFirstStage = x.SkipFirstStage,
                 roiTarget = x.RoiTarget

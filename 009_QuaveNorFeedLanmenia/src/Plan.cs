@@ -231,11 +231,12 @@ namespace QuaveNor.Feed.Lanmenia
         {
             // The batch runs through Check with a per-id delete as the retry path, so ids that
             // fail in bulk are retried one at a time.
-            var result = OperManager.BatchOper(EPlatform.HUICHUAN, accountId, planIds, (a, edits) => OperManager.Check(instance.Delete(a, new PlanDelete { PlanIds = edits }), planIds, _del => instance.Delete(a, new PlanDelete { PlanIds = new long[] { _del } })), EMaterialType.Plan, EOperationType.Delete);
+            var result = OperManager.BatchOper(EPlatform.HUICHUAN, accountId, planIds, (a, edits) => OperManager.Check(instance.Delete(a, new PlanDelete { PlanIds = edits }), edits, _del => instance.Delete(a, new PlanDelete { PlanIds = new long[] { _del } })), EMaterialType.Plan, EOperationType.Delete);
 
-            // Delete listeners get every requested id, including ones that failed; they are not
-            // filtered by the result.
-            Delete(Auth.GetAuth(EPlatform.HUICHUAN, accountId), planIds);
+            // Delete listeners get only the ids the platform confirmed; with none confirmed they
+            // are not called, since an empty list would clear every local plan.
+            if (result.Datas?.Length > 0)
+                Delete(Auth.GetAuth(EPlatform.HUICHUAN, accountId), result.Datas.Select(i => i.Id).ToArray());
             return result;
         }
         // 033 EasyCopyHelper adds one PlanEdit at a time: the batch add of that one.
@@ -498,7 +499,7 @@ namespace QuaveNor.Feed.Lanmenia
             // Truncates toward zero to two decimals, so no rounding ever raises the bid: 12.349
             // becomes 12.34 and -1.239 becomes -1.23. The truncated value is both sent and echoed
             // back in the returned PlanInfo.
-            bid = Math.Truncate(bid * 100) / 100;
+            bid = (double)(Math.Truncate((decimal)bid * 100) / 100);
 
             #endregion
 

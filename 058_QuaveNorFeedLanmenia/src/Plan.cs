@@ -60,19 +60,21 @@ namespace QuaveNor.Feed.Lanmenia
                     // post ids one at a time against the same auth.
                     return OperManager.Check(
                         _instance.PostDelete(auth, new PlanDelete() { PlanIds = edits }),
-                        planIds,
+                        edits,
                         (_del) =>
                         {
                             return _instance.PostDelete(auth, new PlanDelete() { PlanIds = new long[] { _del } });
                         }
                     );
                 }, EMaterialType.Plan, EOperationType.Delete);
-            // The delete event is raised with every requested plan id, not only the ids present in
-            // ret. Local data is therefore dropped even for plans the platform did not confirm.
+            // The delete event is raised only with the plan ids present in ret. Local data is
+            // therefore kept for plans the platform did not confirm; with none confirmed it is not
+            // raised, since an empty list would clear every local plan.
             var auth = Auth.GetAuth(Common.EPlatform.Huichuan, accountId, DataOperation.Add);
             // This resolves to the event overload because the first argument is an Auth, not an
             // account id.
-            Delete(auth, planIds);
+            if (ret.Datas?.Length > 0)
+                Delete(auth, ret.Datas.Select(i => i.Id).ToArray());
             return ret;
         }
 
@@ -755,7 +757,7 @@ namespace QuaveNor.Feed.Lanmenia
             // Truncates the bid toward zero to two decimal places, so 1.239 becomes 1.23 and 1.999
             // becomes 1.99. It never rounds up. The truncated value is both sent and stored in the
             // returned BidType.
-            bid = Math.Truncate(bid * 100.0) / 100.0;
+            bid = (double)(Math.Truncate((decimal)bid * 100m) / 100m);
             var ret = ResultArray(
                 auth,
                 () => { return QuaveNor.Ali.Feed.Campaign.UpdateBid.Post(auth, datas, (new BidType[] { new BidType() { Bid = bid, BidStage = (int)stage } }).ToAliBidTypes()[0]); },

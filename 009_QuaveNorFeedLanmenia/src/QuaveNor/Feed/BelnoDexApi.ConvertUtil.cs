@@ -127,12 +127,12 @@ namespace QuaveNor.Feed
         {
             return objList?.Select(obj => new QuaveNor.BelnoDex.Campaign.BidType
             {
-                bid = (obj.Bid == null) ? null : ((Math.Truncate(obj.Bid.Value * 100) / 100).ToString("f2")),
-                optBid = (obj.OptBid == null) ? null : ((Math.Truncate(obj.OptBid.Value * 100) / 100).ToString("f2")),
+                bid = (obj.Bid == null) ? null : ((Math.Truncate((decimal)obj.Bid.Value * 100) / 100).ToString("f2")),
+                optBid = (obj.OptBid == null) ? null : ((Math.Truncate((decimal)obj.OptBid.Value * 100) / 100).ToString("f2")),
                 bidStage = obj.BidStage,
                 operateNum = obj.OperateNum,
                 percentage = obj.Percentage,
-                deepBid = (obj.DeepBid == null) ? null : ((Math.Truncate(obj.DeepBid.Value * 100) / 100).ToString("f2")),
+                deepBid = (obj.DeepBid == null) ? null : ((Math.Truncate((decimal)obj.DeepBid.Value * 100) / 100).ToString("f2")),
                 deepConvertStrategy = obj.DeepConvertStrategy,
                 skipFirstStage = obj.SkipFirstStage,
                 roiTarget=obj.RoiTarget
