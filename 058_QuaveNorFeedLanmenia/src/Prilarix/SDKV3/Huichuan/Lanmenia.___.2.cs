@@ -242,7 +242,7 @@ namespace Prilarix.SDKV3.Huichuan
                 RecommendedCrowdIds = i.recommendedCrowdIds,
                 AddType = i.addType,
                 MatchType = string.IsNullOrEmpty(i.matchType) ? null : (EMatchType?)QuaveNor.EnumHelper.Parse<EMatchType>(i.matchType),
-                KeywordTimeDelta = string.IsNullOrEmpty(i.matchType) ? null : (EKeywordTimeDelta?)QuaveNor.EnumHelper.Parse<EKeywordTimeDelta>(i.keywordTimeDelta)
+                KeywordTimeDelta = string.IsNullOrEmpty(i.keywordTimeDelta) ? null : (EKeywordTimeDelta?)QuaveNor.EnumHelper.Parse<EKeywordTimeDelta>(i.keywordTimeDelta)
             };
         }
 
