@@ -2,6 +2,7 @@ using App.Api;
 using Prilarix.Common;
 using QuaveNor;
 using System;
+using System.Globalization;
 
 namespace QuaveNor.BelnoDex
 {
@@ -370,14 +371,14 @@ namespace QuaveNor.BelnoDex
                 //认证请求
                 return ApiClient.PostWithAuthGzip<Data>(auth, "json/sem/api/adGroup/updateBudget", new Model {
                     adGroupIds = adGroupIds,
-                    budget = budget == -1 ? Str.Constant.UNLIMITED : budget.ToString(),
+                    budget = budget == -1 ? Str.Constant.UNLIMITED : budget.ToString(CultureInfo.InvariantCulture),
                     forceBudget = force
                 });
             }
 
             /// <summary>
             /// Same mapping as the Auth overload: only -1 becomes UNLIMITED, every other value goes
-            /// through culture-dependent ToString(), and force defaults to true.
+            /// through invariant-culture ToString(), and force defaults to true.
             /// </summary>
             public static Result<Data> Post(AuthVelsalix header, long[] adGroupIds, double budget, bool force = true)
             {
@@ -385,7 +386,7 @@ namespace QuaveNor.BelnoDex
                 return ApiClient.PostGzipResultAlt<Data>(header, "json/sem/api/adGroup/updateBudget", new Model
                 {
                     adGroupIds = adGroupIds,
-                    budget = budget == -1 ? Str.Constant.UNLIMITED : budget.ToString(),
+                    budget = budget == -1 ? Str.Constant.UNLIMITED : budget.ToString(CultureInfo.InvariantCulture),
                     forceBudget = force
                 });
             }

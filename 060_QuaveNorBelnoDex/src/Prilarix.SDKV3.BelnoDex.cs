@@ -277,7 +277,7 @@ namespace QuaveNor.BelnoDex
             {
                 return ApiClient.PostWithAuthGzip<Data>(auth, "SERVICE_API/account-service/UpdateBudget", new Model
                 {
-                    accountInfoType = new AccountInfoType { budget = budget == -1.0 ? "none" : budget.ToString(), },
+                    accountInfoType = new AccountInfoType { budget = budget == -1.0 ? "none" : budget.ToString(System.Globalization.CultureInfo.InvariantCulture), },
                     force = force
                 });
             }
@@ -286,7 +286,7 @@ namespace QuaveNor.BelnoDex
             {
                 return ApiClient.PostGzipResultAlt<Data>(header, "SERVICE_API/account-service/UpdateBudget", new Model
                 {
-                    accountInfoType = new AccountInfoType { budget = budget == -1.0 ? "none" : budget.ToString(), },
+                    accountInfoType = new AccountInfoType { budget = budget == -1.0 ? "none" : budget.ToString(System.Globalization.CultureInfo.InvariantCulture), },
                     force = force
                 });
             }

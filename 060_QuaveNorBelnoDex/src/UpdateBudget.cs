@@ -21,7 +21,7 @@ namespace QuaveNor.BelnoDex
                 {
                     campaignIds = campaignIds,
                     //* [float类型,预算。不限预算输入-1]
-                    budget = (budget == -1 ? "-1" : budget.ToString()),
+                    budget = (budget == -1 ? "-1" : budget.ToString(System.Globalization.CultureInfo.InvariantCulture)),
                     forceBudget = force
                 };
                 return ApiClient.PostWithAuthGzip<Data>(auth, "campaign/updatebudget", reqModel);
@@ -36,7 +36,7 @@ namespace QuaveNor.BelnoDex
                 {
                     campaignIds = campaignIds,
                     //* [float类型,预算。不限预算输入-1]
-                    budget = (budget == -1 ? "-1" : budget.ToString()),
+                    budget = (budget == -1 ? "-1" : budget.ToString(System.Globalization.CultureInfo.InvariantCulture)),
                     forceBudget = force
                 };
                 return ApiClient.PostGzipResultAlt<Data>(header, "campaign/updatebudget", reqModel);
