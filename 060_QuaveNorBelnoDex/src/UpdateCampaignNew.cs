@@ -13,8 +13,8 @@ namespace QuaveNor.BelnoDex
         public class UpdateCampaignNew
         {
             /// <summary>
-            /// Takes CampaignTypeNew items, but posts them to the same campaign/updatecampaign path
-            /// that UpdateCampaign uses, not updatecampaignnew.
+            /// Takes CampaignTypeNew items and posts them to the campaign/updatecampaignnew path,
+            /// not the updatecampaign path that UpdateCampaign uses.
             /// </summary>
             public static Result<Data> Post(Auth auth, CampaignTypeNew[] campaignTypes)
             {
@@ -22,9 +22,9 @@ namespace QuaveNor.BelnoDex
                 {
                     campaignTypes = campaignTypes
                 };
-                // The path here is "campaign/updatecampaign", identical to UpdateCampaign; only
-                // the item type in the body differs.
-                return ApiClient.PostWithAuthGzip<Data>(auth, "campaign/updatecampaign", reqModel);
+                // The path here is "campaign/updatecampaignnew", unlike UpdateCampaign; the
+                // item type in the body differs as well.
+                return ApiClient.PostWithAuthGzip<Data>(auth, "campaign/updatecampaignnew", reqModel);
             }
 
             public static Result<Data> Post(AuthVelsalix header, CampaignTypeNew[] campaignTypes)
@@ -33,7 +33,7 @@ namespace QuaveNor.BelnoDex
                 {
                     campaignTypes = campaignTypes
                 };
-                return ApiClient.PostGzipResultAlt<Data>(header, "campaign/updatecampaign", reqModel);
+                return ApiClient.PostGzipResultAlt<Data>(header, "campaign/updatecampaignnew", reqModel);
             }
 
             [Serializable]
