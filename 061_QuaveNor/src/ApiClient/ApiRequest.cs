@@ -346,19 +346,26 @@ namespace ApiClient
                 }
 
                 result = MyJson.Deserialize<QuaveNor.Ellanix.Result<T>>(responseText);
-                // A null deserialization is logged and marked SystemFailure, but execution
-                // continues to the Head check instead of returning.
+                // A null deserialization is logged and marked SystemFailure, and the Head check
+                // and status mapping below are skipped.
                 if (result == null)
                 {
                     result = new QuaveNor.Ellanix.Result<T>();
                     LogHost.Logger.Error(Resources.StringLookup.GetString(15796) + responseText);
                     result.status = QuaveNor.Ellanix.ResutStatus.SystemFailure;
                 }
-
-                if (result.Head == null)
+                else if (result.Head == null)
                 {
                     LogHost.Logger.Error(Resources.StringLookup.GetString(15892) + responseText);
                     result.status = QuaveNor.Ellanix.ResutStatus.SystemFailure;
+                }
+                else if (result.Head.s == 0)
+                {
+                    result.status = QuaveNor.Ellanix.ResutStatus.Success;
+                }
+                else
+                {
+                    result.status = QuaveNor.Ellanix.ResutStatus.Failure;
                 }
             }
             catch (WebException webEx)
