@@ -87,11 +87,8 @@ namespace luE86nhftMvxTsVtWy
 
             foreach (var writeInPlan in a)
             {
-                // A null or empty entry anywhere in the batch aborts the whole call with an empty
-                // Result and nothing is sent, even for entries already built; callers get the same
-                // value as for an empty input, so a partial batch cannot be told apart from
-                // "nothing to send".
-                if (writeInPlan == null || writeInPlan.rows == null || writeInPlan.rows.Count <= 0) return new Result();
+                // A null or empty entry is skipped; the other entries are still sent.
+                if (writeInPlan == null || writeInPlan.rows == null || writeInPlan.rows.Count <= 0) continue;
 
                 MReportPlanSetRequest request = new MReportPlanSetRequest()
                 {
@@ -123,6 +120,7 @@ namespace luE86nhftMvxTsVtWy
 
                 list.Add(request);
             }
+            if (list.Count <= 0) return new Result();
 
             // The list of per-plan requests is posted as one payload using the logon access token.
             return this.NsprtmR6m8(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(172340), list, EAMToken.LogonAccessToken, 0, true);
@@ -153,9 +151,8 @@ namespace luE86nhftMvxTsVtWy
 
             foreach (var writeInPlan in a)
             {
-                // A null or empty entry anywhere in the batch aborts the whole call with an empty
-                // Result and nothing is sent, even for entries already built before it.
-                if (writeInPlan == null || writeInPlan.rows == null || writeInPlan.rows.Count <= 0) return new Result();
+                // A null or empty entry is skipped; the other entries are still sent.
+                if (writeInPlan == null || writeInPlan.rows == null || writeInPlan.rows.Count <= 0) continue;
 
                 MReportPlanSetRequest request = new MReportPlanSetRequest()
                 {
@@ -187,6 +184,7 @@ namespace luE86nhftMvxTsVtWy
 
                 list.Add(request);
             }
+            if (list.Count <= 0) return new Result();
 
             return this.NsprtmR6m8(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(172524), list, EAMToken.LogonAccessToken, 0, true);
         }
@@ -219,9 +217,8 @@ namespace luE86nhftMvxTsVtWy
 
             foreach (var writeInPlan in a)
             {
-                // A null or empty entry anywhere in the batch aborts the whole call with an empty
-                // Result and nothing is sent, even for entries already built before it.
-                if (writeInPlan == null || writeInPlan.rows == null || writeInPlan.rows.Count <= 0) return new Result();
+                // A null or empty entry is skipped; the other entries are still sent.
+                if (writeInPlan == null || writeInPlan.rows == null || writeInPlan.rows.Count <= 0) continue;
 
                 MReportPlanSetRequest request = new MReportPlanSetRequest()
                 {
@@ -249,6 +246,7 @@ namespace luE86nhftMvxTsVtWy
 
                 list.Add(request);
             }
+            if (list.Count <= 0) return new Result();
 
             return this.NsprtmR6m8(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(172720), list, EAMToken.LogonAccessToken, 0, true);
         }
@@ -280,9 +278,8 @@ namespace luE86nhftMvxTsVtWy
 
             foreach (var writeInPlan in a)
             {
-                // A null or empty entry anywhere in the batch aborts the whole call with an empty
-                // Result and nothing is sent, even for entries already built before it.
-                if (writeInPlan == null || writeInPlan.rows == null || writeInPlan.rows.Count <= 0) return new Result();
+                // A null or empty entry is skipped; the other entries are still sent.
+                if (writeInPlan == null || writeInPlan.rows == null || writeInPlan.rows.Count <= 0) continue;
 
                 MReportPlanSetRequest request = new MReportPlanSetRequest()
                 {
@@ -311,6 +308,7 @@ namespace luE86nhftMvxTsVtWy
 
                 list.Add(request);
             }
+            if (list.Count <= 0) return new Result();
 
             return this.NsprtmR6m8(j2t7m43cTDWuqdpUTSZ.Xr9N663SsakeEXj8hwu.jQN5T3xqjFP(172914), list, EAMToken.LogonAccessToken, 0, true);
         }

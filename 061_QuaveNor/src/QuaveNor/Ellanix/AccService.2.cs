@@ -55,9 +55,8 @@ namespace QuaveNor.Ellanix
 
             foreach (var one in postDatas)
             {
-                // One null or empty entry aborts the whole batch: earlier entries that were
-                // already built are dropped and nothing is sent.
-                if (one == null || one.Rows == null || one.Rows.Count <= 0) return new Result();
+                // A null or empty entry is skipped; the other entries are still sent.
+                if (one == null || one.Rows == null || one.Rows.Count <= 0) continue;
 
                 var nPostData = new MReportPlanSetRequest();
 
@@ -89,9 +88,10 @@ namespace QuaveNor.Ellanix
 
                 nPostDatas.Add(nPostData);
             }
+            if (nPostDatas.Count <= 0) return new Result();
 
             // The entries go out in one request, in input order, one MReportPlanSetRequest per
-            // input entry.
+            // entry kept.
             return this.Request(_m, nPostDatas, EAMToken.LogonAccessToken, 0, true);
         }
 

@@ -55,9 +55,9 @@ namespace QuaveNor.Ellanix
 
             foreach (var one in postDatas)
             {
-                // If any entry is null or has no rows, the method returns before sending anything,
-                // including the valid entries already built.
-                if (one == null || one.Rows == null || one.Rows.Count <= 0) return new Result();
+                // An entry that is null or has no rows is skipped; the other entries are still
+                // sent.
+                if (one == null || one.Rows == null || one.Rows.Count <= 0) continue;
 
                 var nPostData = new MReportPlanSetRequest();
 
@@ -85,6 +85,7 @@ namespace QuaveNor.Ellanix
 
                 nPostDatas.Add(nPostData);
             }
+            if (nPostDatas.Count <= 0) return new Result();
 
             // All entries are sent together in one request.
             return this.Request(_m, nPostDatas, EAMToken.LogonAccessToken, 0, true);

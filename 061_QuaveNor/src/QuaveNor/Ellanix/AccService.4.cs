@@ -54,9 +54,8 @@ namespace QuaveNor.Ellanix
 
             foreach (var one in postDatas)
             {
-                // A single null or row-less entry cancels the entire batch, so nothing is sent for
-                // the other entries either.
-                if (one == null || one.Rows == null || one.Rows.Count <= 0) return new Result();
+                // A null or row-less entry is skipped; the other entries are still sent.
+                if (one == null || one.Rows == null || one.Rows.Count <= 0) continue;
 
                 var nPostData = new MReportPlanSetRequest();
 
@@ -86,6 +85,7 @@ namespace QuaveNor.Ellanix
 
                 nPostDatas.Add(nPostData);
             }
+            if (nPostDatas.Count <= 0) return new Result();
 
             // The whole batch is sent in one request, in input order.
             return this.Request(_m, nPostDatas, EAMToken.LogonAccessToken, 0, true);

@@ -683,9 +683,8 @@ namespace QuaveNor.Ellanix
             foreach (var postData in postDatas)
             {
                 // This check runs inside the loop. If any single plan entry is null or has no
-                // rows, the whole method returns an empty Result and none of the plans, including
-                // ones already converted, are sent.
-                if (postData == null || postData.Rows == null || postData.Rows.Count <= 0) return new Result();
+                // rows, that entry is skipped and the remaining plans are still sent.
+                if (postData == null || postData.Rows == null || postData.Rows.Count <= 0) continue;
 
                 // Each plan becomes one MReportPlanSetRequest that carries both the account id and
                 // the plan id. All plans go out together in one request.
@@ -710,6 +709,7 @@ namespace QuaveNor.Ellanix
                 }
                 es.Add(ps);
             }
+            if (es.Count <= 0) return new Result();
             // The whole list is sent as a single call, so the server receives every plan in one
             // payload instead of one request per plan.
             return Request("plan.report.set.baidu", es, EAMToken.LogonAccessToken);
