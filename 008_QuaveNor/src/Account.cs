@@ -114,7 +114,7 @@ namespace QuaveNor
                     // Only aid, an and ap are copied into the returned items. Any other fields in
                     // the response body are dropped.
                     rl.Add(new BaiduInner() {
-                        aid = b.AccountId, an = b.AccountName, ap = b.AccountPlatform
+                        aid = b.AccountId, an = b.AccountName, ap = b.AccountPassword
                     });
                 }
             }

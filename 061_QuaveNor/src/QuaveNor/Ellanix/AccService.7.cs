@@ -94,11 +94,13 @@ namespace QuaveNor.Ellanix
             private long baiduAccountId;
             private String baiduAccountName;
             private String baiduAccountPlatform;
+            private String baiduAccountPassword;
 
 
             public long AccountId { get { return baiduAccountId; } set { baiduAccountId = value; } }
             public String AccountName { get { return baiduAccountName; } set { baiduAccountName = value; } }
             public String AccountPlatform { get { return baiduAccountPlatform; } set { baiduAccountPlatform = value; } }
+            public String AccountPassword { get { return baiduAccountPassword; } set { baiduAccountPassword = value; } }
         }
 
         /// <summary>

@@ -261,7 +261,7 @@ namespace QuaveNor.Ellanix
                     {
                         AccountId = item.AccountId,
                         AccountName = item.AccountName,
-                        AccountPassword = item.AccountPlatform
+                        AccountPassword = item.AccountPassword
                     });
                 }
             }
