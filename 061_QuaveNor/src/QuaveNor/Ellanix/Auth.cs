@@ -38,6 +38,8 @@ namespace QuaveNor.Ellanix
                 if (tag == AuthType.Login)
                 {
                     var loginInfo = GetLoginInfo(auth);
+                    if (loginInfo == null)
+                        return AuthStatus.Failure;
                     // Login is only attempted when the backend refresh returns no token.
                     if (!RefreshDianjingToken(loginInfo) && Login(loginInfo) == AuthStatus.Failure)
                         return AuthStatus.Failure;
@@ -93,6 +95,9 @@ namespace QuaveNor.Ellanix
 
                 var loginInfo = GetLoginInfo(auth);
 
+                if (loginInfo == null)
+                    return AuthStatus.Failure;
+
                 if (tag == AuthType.Login)
                 {
                     // Snapshot of account id, password and token before refresh or login; Setup
@@ -107,8 +112,8 @@ namespace QuaveNor.Ellanix
 
                     // Reached when both refresh and login left the credentials as they were;
                     // success is only reported when something actually changed. loginInfo comes
-                    // from GetLoginInfo, which returns null for an unknown account, and it is
-                    // dereferenced here without a check.
+                    // from GetLoginInfo, which returns null for an unknown account; that case
+                    // returns Failure before this point.
                     if (tempToken.Equals(string.Format("{0}|Sm|{1}|Token|{2}", loginInfo.AccountId, loginInfo.Password,
                         loginInfo.Token)))
                         return AuthStatus.Failure;
@@ -123,12 +128,15 @@ namespace QuaveNor.Ellanix
                         return AuthStatus.Failure;
 
                     // An empty stored token triggers one more refresh, falling back to a full
-                    // login; the AuthVelsalix is then built from info read before that refresh.
+                    // login; the AuthVelsalix is then built from info read again after that refresh.
                     if (string.IsNullOrEmpty(info.AToken))
                     {
                         if (!tryFreshVelsalixToken(loginInfo))
                             if (Login(loginInfo) == AuthStatus.Failure)
                                 return AuthStatus.Failure;
+                        info = User.GetAccountToken((int)auth.Plat, auth.AccountId);
+                        if (info == null)
+                            return AuthStatus.Failure;
                     }
 
                     val = new AuthVelsalix
@@ -150,6 +158,8 @@ namespace QuaveNor.Ellanix
                 if (tag == AuthType.Login)
                 {
                     var loginInfo = GetLoginInfo(auth);
+                    if (loginInfo == null)
+                        return AuthStatus.Failure;
                     if (!RefreshToutiaoToken(loginInfo) && Login(loginInfo) == AuthStatus.Failure)
                         return AuthStatus.Failure;
                 }
@@ -174,6 +184,8 @@ namespace QuaveNor.Ellanix
                 if (tag == AuthType.Login)
                 {
                     var temp = GetLoginInfo(auth);
+                    if (temp == null)
+                        return AuthStatus.Failure;
                     var tempToken = string.Format("{0}|Sm|{1}|Token|{2}", temp.AccountId, temp.Password,
                         temp.Token);
 
@@ -205,6 +217,8 @@ namespace QuaveNor.Ellanix
                 if (tag == AuthType.Login)
                 {
                     var loginInfo = GetLoginInfo(auth);
+                    if (loginInfo == null)
+                        return AuthStatus.Failure;
                     if (!RefreshTencentToken(loginInfo) && Login(loginInfo) == AuthStatus.Failure)
                         return AuthStatus.Failure;
                 }
@@ -227,6 +241,8 @@ namespace QuaveNor.Ellanix
                 val = null;
 
                 var loginInfo = GetLoginInfo(auth);
+                if (loginInfo == null)
+                    return AuthStatus.Failure;
 
                 if (tag == AuthType.Login)
                 {
@@ -253,6 +269,9 @@ namespace QuaveNor.Ellanix
                         if (!tryFreshHuichuanToken(loginInfo))
                             if (Login(loginInfo) == AuthStatus.Failure)
                                 return AuthStatus.Failure;
+                        info = User.GetAccountToken((int)auth.Plat, auth.AccountId);
+                        if (info == null)
+                            return AuthStatus.Failure;
                     }
 
                     val = new AuthVelsalix
@@ -278,6 +297,8 @@ namespace QuaveNor.Ellanix
                 val = null;
 
                 var loginInfo = GetLoginInfo(auth);
+                if (loginInfo == null)
+                    return AuthStatus.Failure;
 
                 if (tag == AuthType.Login)
                 {
@@ -304,6 +325,9 @@ namespace QuaveNor.Ellanix
                         if (!tryFreshBelnoDexToken(loginInfo))
                             if (Login(loginInfo) == AuthStatus.Failure)
                                 return AuthStatus.Failure;
+                        info = User.GetAccountToken((int)auth.Plat, auth.AccountId);
+                        if (info == null)
+                            return AuthStatus.Failure;
                     }
 
                     val = new AuthVelsalix
@@ -575,8 +599,8 @@ namespace QuaveNor.Ellanix
         }
 
         /// <summary>
-        /// Returns null when no stored account matches; callers that pass this to Login get
-        /// Failure, but Velsalix, Kuaishou and the Huichuan handlers read its fields directly.
+        /// Returns null when no stored account matches; callers check for null or pass it to
+        /// Login, which returns Failure.
         /// </summary>
         static LoginInfo GetLoginInfo(SDK.Auth auth)
         {
