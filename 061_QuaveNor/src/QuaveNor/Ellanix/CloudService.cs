@@ -199,9 +199,9 @@ namespace QuaveNor.Ellanix
                         }
                         catch (Exception ex)
                         {
-                            // Upload errors are only logged here; the method still goes on to
-                            // record the file log and return a link.
+                            // Upload errors are logged and end the method with a failure result.
                             LogHost.Logger.Error(ex.Message, ex);
+                            return new Result<ResultFileInfo>() { status = ResutStatus.Failure, Head = new ResultHeader() { Description = ex.Message } };
 
                         }
 
@@ -263,8 +263,8 @@ namespace QuaveNor.Ellanix
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Result<List<UserFileItem>> UserFileList(MUserFileList data)
         {
-            // The list request always filters on the Personal cloud type and FileType.None.
-            var result = Request<List<UserFileItem>>("/cloud/usrfile/list", new MUserFileList()
+            // The caller's list request is sent; without one, it filters on the Personal cloud type and FileType.None.
+            var result = Request<List<UserFileItem>>("/cloud/usrfile/list", data ?? new MUserFileList()
             {
                 CloudType = CloudType.Personal,
                 FileType = FileType.None
