@@ -149,6 +149,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
             catch (Exception ex)
             {
                 LogHelper.Instance.Log.Error("", ex);
+                DenyAll();
             }
         }
         /// <summary>
@@ -1423,7 +1424,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
         {
             // Used for the read and write plan caches. The leading 1 keeps the digits when the
             // string is turned into a number; a failed parse returns 0.
-            return MyConvert.ToDecimal(string.Format("1{0}{1}", (int)aAccId, (int)aPlatform), 0m);
+            return MyConvert.ToDecimal(string.Format("1{0}{1}", aAccId, (int)aPlatform), 0m);
         }
 
 

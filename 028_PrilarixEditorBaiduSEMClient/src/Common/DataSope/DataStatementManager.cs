@@ -144,6 +144,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
             catch (Exception ex)
             {
                 $"数据资料管理,初始化发生异常,{ex.Message}".LogError(ex);
+                DenyAll();
             }
         }
 
@@ -1383,7 +1384,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
         private static decimal GetKeyByPlanPlatform(EPlatform a, long b)
         {
             // This is the per-account key shared by the read and write plan-list caches.
-            var aResult = Prilarix.Common.MyConvert.ToDecimal(string.Format("{0}.{1}", (int)b, (int)a), 0);
+            var aResult = Prilarix.Common.MyConvert.ToDecimal(string.Format("{0}.{1}", b, (int)a), 0);
             return aResult;
         }
         #endregion

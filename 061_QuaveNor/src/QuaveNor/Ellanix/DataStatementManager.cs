@@ -158,6 +158,7 @@ namespace QuaveNor.Ellanix
             catch (Exception ex)
             {
                 LogHost.Logger.Error("DataStatementManager.InitStatement()", ex);
+                DenyAll();
             }
         }
 
@@ -1301,7 +1302,7 @@ namespace QuaveNor.Ellanix
             // Concatenates the account digits and the platform number. For example, account 12 on
             // platform 3 gives "123", which becomes 123. This decimal is the key for both
             // per-account plan id caches.
-            return MyConvert.ToDecimal($"{(int)aAccId}{(int)aPlatform}", decimal.Zero);
+            return MyConvert.ToDecimal($"{aAccId}{(int)aPlatform}", decimal.Zero);
         }
     }
 
