@@ -174,7 +174,7 @@ namespace QuaveNor.Ellanix
                     Date = (DateTime)head["日期"],
                     PlanId = (long)head["计划id"],
                     GroupId = (long)head["单元id"],
-                    KeywordId = (long)head["创意id"],
+                    KeywordId = (long)head["关键词id"],
                     IdeaId = (long)head["创意id"],
                     Searchword = (string)head["搜索词"],
                     Conv = (int)head["转化量"],
@@ -205,7 +205,7 @@ namespace QuaveNor.Ellanix
                     Date = (DateTime)head["日期"],
                     PlanId = (long)head["计划id"],
                     GroupId = (long)head["单元id"],
-                    KeywordId = (long)head["创意id"],
+                    KeywordId = (long)head["关键词id"],
                     IdeaId = (long)head["创意id"],
                     Searchword = (string)head["搜索词"],
                     Dialogue = (long)head["发起咨询"],
@@ -246,7 +246,7 @@ namespace QuaveNor.Ellanix
                     Date = (DateTime)head["日期"],
                     PlanId = (long)head["计划id"],
                     GroupId = (long)head["单元id"],
-                    KeywordId = (long)head["创意id"],
+                    KeywordId = (long)head["关键词id"],
                     IdeaId = (long)head["创意id"],
                     Searchword = (string)head["搜索词"],
 
@@ -705,6 +705,10 @@ namespace QuaveNor.Ellanix
                         //写入日志 2020323
                         progress.WriteLog(auth.Plat.ToDesc(), auth.AccountId.ToString(), auth.GetUserName(), "-12", level + "报告下载失败，平台请求报告失败");
                         return ProgressState.Error;
+                    }
+                    if (_response.Body == null)
+                    {
+                        continue;
                     }
                     _status = _response.Body.status;
                     // The Tag is replaced on every poll, so the pair left at the end comes from
