@@ -66,7 +66,7 @@ namespace QuaveNor.FileClient
 				// After a single append from zero, NextAppendPosition equals the uploaded byte
 				// count, and it is sent as FileLength.
 				long nextAppendPosition = appendObjectResult.NextAppendPosition;
-				Send(ResourceAccessor.LocalizedStrings.GetString(5310), new iUploadFile
+				Result ackResult = Send(ResourceAccessor.LocalizedStrings.GetString(5310), new iUploadFile
 				{
 					ProId = request.Proid,
 					Type = request.Type,
@@ -79,6 +79,8 @@ namespace QuaveNor.FileClient
 					ETag = eTag,
 					FileLength = nextAppendPosition
 				}, EAMToken.LogonAccessToken, 0, true);
+				if (ackResult.status != ResutStatus.Success)
+					Logging.LogManager.Log.Error(ResourceAccessor.LocalizedStrings.GetString(5358), new Exception(ackResult.head?.des));
 			}
 			catch (Exception ex)
 			{

@@ -67,7 +67,7 @@ namespace QuaveNor.YunFile
                 var FileLength = (long)result.NextAppendPosition;
 
                 //保存文件信息
-                Api(__api.YunFile.UploadFileAPIBase, new iUploadFile()
+                Result ackResult = Api(__api.YunFile.UploadFileAPIBase, new iUploadFile()
                 {
                     ProId = request.Proid,
                     Type = request.Type,
@@ -80,6 +80,8 @@ namespace QuaveNor.YunFile
                     ETag = ETag,
                     FileLength = FileLength
                 }, EAMToken.LogonAccessToken);
+                if (ackResult.status != ResutStatus.Success)
+                    JwCommon.EasyLog.Logger.Error("UploadFile.Error", new Exception(ackResult.head?.des));
             }
             catch (Exception ex)
             {

@@ -77,9 +77,9 @@ namespace QuaveNor.Ellanix
                 // After one append from offset zero the next append position equals the number of
                 // bytes written, so it serves as the file length.
                 var fileLen = (long)appendResult.NextAppendPosition;
-                // Registration runs only after the object is stored; its result is ignored, so a
-                // rejected registration leaves an unregistered object behind.
-                Request(ApiPath.POST_FileUploadAck, new YunFile.iUploadFile
+                // Registration runs only after the object is stored; a rejected registration is
+                // logged and leaves an unregistered object behind.
+                var ackRes = Request(ApiPath.POST_FileUploadAck, new YunFile.iUploadFile
                 {
                     ProId = data.Proid,
                     Type = data.Type,
@@ -93,6 +93,8 @@ namespace QuaveNor.Ellanix
                     FileLength = fileLen,
 
                 }, EAMToken.LogonAccessToken);
+                if (ackRes.status != ResutStatus.Success)
+                    LogHost.Logger.Error("上传刻录文件", new Exception(ackRes.Head?.Description));
             }
             catch (Exception ex)
             {

@@ -54,9 +54,9 @@ namespace QuaveNor.Ellanix.YunFile
                 // stored as the file length.
                 long newPostion = result.NextAppendPosition;
 
-                // The backend record is written only after the append succeeded, and the result of
-                // this Put is not checked.
-                Put(
+                // The backend record is written only after the append succeeded; a rejected Put is
+                // logged.
+                Result ackRes = Put(
                     "yunfile/files", 
                     new iUploadFile() { ProId = fileReq.Proid,
                         Type = fileReq.Type,
@@ -69,6 +69,8 @@ namespace QuaveNor.Ellanix.YunFile
                         ETag = etag, 
                         FileLength = newPostion },
                     SDK.Ellanix.EAMToken.LogonAccessToken);
+                if (ackRes.status != ResutStatus.Success)
+                    log4.ellanix.Error("UploadFile", new Exception(ackRes.head?.des));
             }
             catch (Exception ex)
             {
