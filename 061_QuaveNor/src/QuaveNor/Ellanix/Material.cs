@@ -93,22 +93,21 @@ namespace QuaveNor.Ellanix
                     req.page++;
                     res = service.SearchTextMaterials(req);
                     // A failed page stops the loop, but list keeps the rows already gathered. res
-                    // now holds the failed response, and res.Body is still used below after the
-                    // loop ends.
+                    // now holds the failed response, whose body may be missing.
                     if (res.status != EllanixStatus.success)
                     {
                         break;
                     }
                     list.AddRange(res.Body.list);
                 }
-                if (list != null)
+                if (res.Body != null)
                 {
                     // Puts all accumulated rows into the last response's body, so the caller sees
                     // one combined list while the page_info of the final page remains.
                     res.Body.list = list;
                 }
                 // The callback gets the full multi-page list, not just the first page.
-                TextList(res.Body.list.ToArray());
+                TextList(list.ToArray());
             }
             return res;
         }
@@ -240,7 +239,7 @@ namespace QuaveNor.Ellanix
                 }
                 // Replaces the body only when rows were gathered. An empty first page leaves the
                 // body as returned.
-                if (ls.Any())
+                if (ls.Any() && res.Body != null)
                 {
                     res.Body.list = ls;
                 }
