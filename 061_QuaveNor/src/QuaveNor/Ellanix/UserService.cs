@@ -553,10 +553,10 @@ namespace QuaveNor.Ellanix
                         // part of rptdate is dropped.
                         String drkey = dateItem.rptdate.ToString("yyyy-MM-dd");
                         // Each hour's value is one string of display, click and cost joined by
-                        // commas. The cost uses the "N2" format, which gives two decimals in the
-                        // current culture. For example, 100 displays, 5 clicks and a cost of 12.5
+                        // commas. The cost uses the "F2" format, which gives two decimals with no
+                        // group separators. For example, 100 displays, 5 clicks and a cost of 12.5
                         // give "100,5,12.50".
-                        String dr = dateItem.display.ToString() + "," + dateItem.click.ToString() + "," + dateItem.cost.ToString("N2");
+                        String dr = dateItem.display.ToString() + "," + dateItem.click.ToString() + "," + dateItem.cost.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
                         // The inner per-day dictionary is created the first time a date is seen
                         // for this account.
                         if (!d[key].Hours.ContainsKey(drkey))
