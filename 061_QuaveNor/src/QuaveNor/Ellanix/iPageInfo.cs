@@ -7,6 +7,7 @@ namespace QuaveNor.Ellanix
     /// <summary>
     /// 分页结果
     /// </summary>
+    [Serializable]
     public class iPageInfo   
     {
         private int _page = 0;
@@ -73,6 +74,7 @@ namespace QuaveNor.Ellanix
     /// <summary>
     /// 分页信息，默认每页10条
     /// </summary>
+    [Serializable]
     public class dsPageInfo
     {
         private int _page = 0;
