@@ -35,7 +35,7 @@ namespace Secure.AesCrypto
             }
             catch (Exception ex)
             {
-                Secure.Logging.LogHost.Logger.Error("Encrypt error. original string=" + text + ", timestam=" + timestam.ToString() + ". Error ", ex);
+                Secure.Logging.LogHost.Logger.Error("Encrypt error.", ex);
                 result = string.Empty;
             }
             return result;
@@ -62,7 +62,7 @@ namespace Secure.AesCrypto
             }
             catch (Exception ex)
             {
-                Secure.Logging.LogHost.Logger.Error("Decrypt error. original string=" + text + ", timestam=" + timestam.ToString() + ". Error ", ex);
+                Secure.Logging.LogHost.Logger.Error("Decrypt error.", ex);
                 result = string.Empty;
             }
             return result;
