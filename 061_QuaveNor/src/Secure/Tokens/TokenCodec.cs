@@ -143,8 +143,9 @@ namespace Secure.Tokens
                 }
                 result = stringBuilder.ToString();
             }
-            catch
+            catch (Exception ex)
             {
+                Secure.Logging.LogHost.Logger.Error("Encrypt can not be encrypt. " + ex.Message, ex);
                 result = string.Empty;
             }
             return result;
