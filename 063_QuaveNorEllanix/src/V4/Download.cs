@@ -98,9 +98,9 @@ namespace QuaveNor.Ellanix.V4
                 if (tagAccount.Status != EResultStatus.OK)
                 {
                     progress.SetText("未知");
-                    // This branch reads Header without a null check, unlike the group and relation
+                    // This branch reads Header with a null check, like the group and relation
                     // steps.
-                    progress.WriteLog(new string[] { "未知", string.Empty, string.Empty, tagAccount.Header.Code.ToString(), tagAccount.Header.Msg });
+                    progress.WriteLog(new string[] { "未知", string.Empty, string.Empty, (tagAccount.Header?.Code ?? 0).ToString(), tagAccount.Header?.Msg });
                     return ProgressState.error;
                 }
                 TagList(ErgodicTags(tagAccount.Data.ToArray()).ToArray(), 0);
@@ -109,7 +109,7 @@ namespace QuaveNor.Ellanix.V4
                 if (tag.Status != EResultStatus.OK)
                 {
                     progress.SetText("未知");
-                    progress.WriteLog(new string[] { "未知", string.Empty, string.Empty, tag.Header.Code.ToString(), tag.Header.Msg });
+                    progress.WriteLog(new string[] { "未知", string.Empty, string.Empty, (tag.Header?.Code ?? 0).ToString(), tag.Header?.Msg });
                     return ProgressState.error;
                 }
                 TagList(ErgodicTags(tag.Data.ToArray()).ToArray(), 1);
