@@ -45,9 +45,9 @@ namespace Paging
                     return new Result<List<TResult>> ( ) { Status = currentResult.Status, Header = currentResult.Header, Data = results };
                 }
                 results.AddRange ( currentResult.Data.Items );
-                // Collection stops only here, on failure or on missing data, so the search must
-                // eventually report no next page.
-                if ( currentResult.Data.IsNextPage == false )
+                // Besides failure and missing data, collection stops only here, on no next page
+                // or on an empty page.
+                if ( currentResult.Data.IsNextPage == false || currentResult.Data.Items.Length == 0 )
                 {
                     return new Result<List<TResult>> ( ) { Status = currentResult.Status, Header = currentResult.Header, Data = results };
                 }

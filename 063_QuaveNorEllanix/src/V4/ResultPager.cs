@@ -47,9 +47,9 @@ namespace QuaveNor.Ellanix.V4
                 else
                 {
                     list.AddRange(ret.Data.Items);
-                    // Only an explicit false stops; a server that keeps reporting more pages keeps
-                    // the loop running.
-                    if (ret.Data.IsNextPage == false)
+                    // An explicit false or an empty page stops; a server that keeps reporting more
+                    // non-empty pages keeps the loop running.
+                    if (ret.Data.IsNextPage == false || !System.Linq.Enumerable.Any(ret.Data.Items))
                         return new Result<System.Collections.Generic.List<T>>
                         {
                             Status = ret.Status,
