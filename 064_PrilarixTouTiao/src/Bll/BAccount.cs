@@ -236,10 +236,10 @@ namespace Prilarix.TouTiao.Bll
         { "转化数",Prilarix.Data.V3.TouTiao.AccountReportStatis.Conv},
         { "深度转化数",Prilarix.Data.V3.TouTiao.AccountReportStatis.DeepConv},
         { "更新时间",Prilarix.Data.V3.TouTiao.AccountReportStatis.UpdateTime},
-        { "点赞数",Prilarix.Data.V3.TouTiao.AccountReportStatis.Share},
+        { "点赞数",Prilarix.Data.V3.TouTiao.AccountReportStatis.Like},
         { "评论数",Prilarix.Data.V3.TouTiao.AccountReportStatis.Comment},
 
-        { "分享数",Prilarix.Data.V3.TouTiao.AccountReportStatis.Like},
+        { "分享数",Prilarix.Data.V3.TouTiao.AccountReportStatis.Share},
         { "关注数",Prilarix.Data.V3.TouTiao.AccountReportStatis.Follow},
         { "应用开始下载次数",Prilarix.Data.V3.TouTiao.AccountReportStatis.DownloadStart},
         { "点击安装次数",Prilarix.Data.V3.TouTiao.AccountReportStatis.ClickInstall},
