@@ -558,6 +558,7 @@ namespace Prilarix.TouTiao.Bll
             WhereBuilder whereBuilder = new WhereBuilder();
             whereBuilder.And(TouTiao.Group.GroupId == groupid);
             command.WhereBuilder = whereBuilder;
+            command.InnerJoin(TouTiao.Group, new ColumnPair(TouTiao.GroupList.GroupId, TouTiao.Group.GroupId));
             object data= Operation.ExecuteScalar(DBKeyHelper.GetDBIndex(accid), command);
             if (data == DBNull.Value)
                 return null;
