@@ -323,7 +323,7 @@ namespace Prilarix.TouTiao.Bll
             { "创意类型",TouTiao.Idea.ImageMode},
 
             { "展示",TouTiao.IdeaReportStatis.Display},
-            { "失败广告请求量",TouTiao.IdeaReportStatis.Click},
+            { "点击",TouTiao.IdeaReportStatis.Click},
             { "消耗",TouTiao.IdeaReportStatis.Cost},
             { "完成下载",TouTiao.IdeaReportStatis.DownloadFinish},
             { "激活",TouTiao.IdeaReportStatis.Active},
