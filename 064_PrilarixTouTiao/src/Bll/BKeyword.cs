@@ -45,13 +45,13 @@ namespace Prilarix.TouTiao.Bll
             { "展示数", TouTiaoTable.KeywordReportStatis.Display },
             { "点击数", TouTiaoTable.KeywordReportStatis.Click },
             { "花费", TouTiaoTable.KeywordReportStatis.Cost },
-            { "下载开始", TouTiaoTable.KeywordReportStatis.DownloadFinish },
+            { "下载开始", TouTiaoTable.KeywordReportStatis.DownloadStart },
             { "激活数", TouTiaoTable.KeywordReportStatis.Active },
             { "表单提交数", TouTiaoTable.KeywordReportStatis.Form },
             { "安装数", TouTiaoTable.KeywordReportStatis.Register },
             { "转化数", TouTiaoTable.KeywordReportStatis.Conv },
             { "深度转化数", TouTiaoTable.KeywordReportStatis.DeepConv },
-            { "下载完成数", TouTiaoTable.KeywordReportStatis.UpdateTime },
+            { "下载完成数", TouTiaoTable.KeywordReportStatis.DownloadFinish },
             { "分享数", TouTiaoTable.KeywordReportStatis.Share },
             { "评论数", TouTiaoTable.KeywordReportStatis.Comment },
             { "直接点赞数", TouTiaoTable.KeywordReportStatis.Like },
@@ -210,6 +210,7 @@ namespace Prilarix.TouTiao.Bll
                 Prilarix.Data.V3.TouTiao.KeywordList.GroupId,
                 Prilarix.Data.V3.TouTiao.KeywordList.Word
                 });
+            comm.InnerJoin(Prilarix.Data.V3.TouTiao.KeywordList, new ColumnPair[] { new ColumnPair(TouTiaoTable.Keyword.WordId, Prilarix.Data.V3.TouTiao.KeywordList.WordId) });
             // The id list is turned into an array and compared against KeywordId through the
             // library's operator overload, so the filter covers the whole set in one query.
             // keywordId must not be null, because ToArray would throw first.
