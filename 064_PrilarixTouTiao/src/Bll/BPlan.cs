@@ -73,6 +73,7 @@ namespace Prilarix.TouTiao.Bll
         {
             DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
             Command command = Tables.Plan.Select(columns);
+            command.InnerJoin(Tables.PlanList, new ColumnPair(Tables.Plan.PlanId, Tables.PlanList.PlanId));
             command.WhereBuilder = (WhereBuilder)(Tables.PlanList.GroupId == groupId);
             return command.ExecuteDataReader(dbIndex);
         }
