@@ -518,13 +518,13 @@ fixedCount);
                     return;
                 }
                 QuaveNor.Ellanix.V4.Report.MReportConfig must = AppConfig.Method.GetReportSetEvent();
-                // The fallback period starts yesterday and ends seven days ago.
+                // The fallback period starts seven days ago and ends yesterday.
                 if (must is null)
                 {
                     must = new QuaveNor.Ellanix.V4.Report.MReportConfig()
                     {
-                        startDate = DateTime.Now.AddDays(-1),
-                        endDate = DateTime.Now.AddDays(-7)
+                        startDate = DateTime.Now.AddDays(-7),
+                        endDate = DateTime.Now.AddDays(-1)
                     };
                 }
                 //报表统计中到今天为止，只统计这1次

@@ -47,11 +47,10 @@ namespace Prilarix.TouTiao.Helper
         {
             MReportConfig reportConfig =
                 global::Prilarix.Data.V3.Ellanix.DataManager.Methods.GetReportSetEvent();
-            // With no saved setting, the fallback starts yesterday and ends seven days ago, so the
-            // start date comes after the end date.
+            // With no saved setting, the fallback starts seven days ago and ends yesterday.
             if (reportConfig == null)
             {
-                reportConfig = new MReportConfig() { startDate = DateTime.Now.AddDays(-1), endDate = DateTime.Now.AddDays(-7) };
+                reportConfig = new MReportConfig() { startDate = DateTime.Now.AddDays(-7), endDate = DateTime.Now.AddDays(-1) };
             }
             return reportConfig;
         }
