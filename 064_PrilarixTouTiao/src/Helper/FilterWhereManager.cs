@@ -143,11 +143,10 @@ namespace Prilarix.TouTiao.Helper
                         var values_4 = new System.Collections.Generic.List<Prilarix.Data.V3.Value>();
                         foreach (var value in aFilterItem.ValueList)
                         {
-                            // Each value is wrapped in % on both sides, so for example "ab"
-                            // becomes "%ab%", matching it anywhere in the text rather than only at
-                            // the start.
+                            // Each value is followed by %, so for example "ab"
+                            // becomes "ab%", matching it only at the start of the text.
                             values_4.Add(
-                                "%" + value.ToString() + "%"
+                                value.ToString() + "%"
                                 );
                         }
                         whereStr.And(column * values_4.ToArray());
@@ -157,14 +156,13 @@ namespace Prilarix.TouTiao.Helper
                         var values_5 = new System.Collections.Generic.List<Prilarix.Data.V3.Value>();
                         foreach (var value in aFilterItem.ValueList)
                         {
-                            // Same wrapping as StartWith, so the text is matched anywhere rather
-                            // than only at the end; only the operator passed to the column
-                            // differs.
+                            // Each value is preceded by %, so the text is matched only at the
+                            // end; the values go to the same LIKE operator as StartWith.
                             values_5.Add(
-                                "%" + value.ToString() + "%"
+                                "%" + value.ToString()
                                 );
                         }
-                        whereStr.And(column ^ values_5.ToArray());
+                        whereStr.And(column * values_5.ToArray());
                         break;
                     default:
                         return whereStr;
