@@ -132,8 +132,8 @@ namespace Prilarix.TouTiao.Client.Controls
                 finally
                 {
                     // The finally block always re-enables Submit on the UI thread, even when
-                    // Publish throws. Prev is re-enabled only by going back, so after a failed
-                    // publish it stays disabled.
+                    // Publish throws. Prev is re-enabled as well unless the publish
+                    // succeeded.
                     InvokeHelper.BeginInvoke(() =>
                     {
                         if (isPublishSucessed)
@@ -141,6 +141,10 @@ namespace Prilarix.TouTiao.Client.Controls
                             JwButton_Submit.Content = "关　　闭";
                             isClose = true;
                             JwButton_Prev.IsEnabled = false;
+                        }
+                        else
+                        {
+                            JwButton_Prev.IsEnabled = true;
                         }
                         //发布完成埋点
                         TrackingManager.ClickAsync(ETrackCode.按钮点击, 2018001, "批量投放发布完成");
