@@ -431,7 +431,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 else //AdjustCpa = 1, //智能调整oCPx
                 {
-                    JwGroupBox_SmartBidType.Visibility = Visibility.Collapsed;
+                    JwGroupBox_FlowControlMode.Visibility = Visibility.Collapsed;
                 }
 
                 #region 预算方式
