@@ -136,7 +136,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     // at that same list afterward.
                     this.dataList.Remove(item);
                     //重新渲染
-                    this.Grid_PreviewItem.ItemsSource = this.dataList;
+                    this.Grid_PreviewItem.SetDataSource(this.dataList, JwDataGridConditionType.Keep);
                 }
 
             });
@@ -1678,6 +1678,15 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // the same name reuse its Id without calling the platform again.
                                 this.dicGroupNames[item.GroupName] = groupId;
                             }
+                            else
+                            {
+                                string message = brr.Fails[0].Message;
+
+                                Log.Error($"【组编辑】名称:{item.GroupName}，账户Id:{this.AccountId}，Message:{message}，Code:{brr.Fails[0].Code}");
+
+                                item.SetStatus(EPreviewItemStatus.PublishedErro, message);
+                                continue;
+                            }
                         }
                         else //新增
                         {
@@ -1863,7 +1872,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                             if (flag != true)
                             {
-                                foreach(var aimeId in brr.Datas[0]?.CreativeIds) 
+                                foreach(var aimeId in brr.Datas[0]?.CreativeIds ?? Enumerable.Empty<long>()) 
                                 {
                                     aimeList.Add(aimeId);
                                 }
@@ -2048,7 +2057,7 @@ namespace Prilarix.TouTiao.Client.Controls
                             item.GroupName = group.GroupName;
 
                             //生成计划名称
-                            item.PlanName = GetPlanName(policy.PolicyName, data.mLandingType, policy.PolicyName, target.TargetName, num++);
+                            item.PlanName = GetPlanName(data.PlanNameRule ?? policy.PolicyName, data.mLandingType, policy.PolicyName, target.TargetName, num++);
                             //重新取出放进来
                             item.StrategyName = policy.PolicyName;
                             item.TargetName = target.TargetName;
