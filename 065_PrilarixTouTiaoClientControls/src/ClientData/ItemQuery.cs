@@ -588,7 +588,7 @@ internal class ItemQuery
             }
 
             Command cmd = TouTiao.MaterialVideo.Select(TouTiao.MaterialVideo.Id, TouTiao.MaterialVideo.Filename,
-                TouTiao.MaterialVideo.Duration, TouTiao.MaterialVideo.Url);
+                TouTiao.MaterialVideo.Duration, TouTiao.MaterialVideo.Width, TouTiao.MaterialVideo.Height, TouTiao.MaterialVideo.Url);
             cmd.WhereBuilder = where;
             cmd.Sort = new Sort(TouTiao.MaterialVideo.Id, false);
 
