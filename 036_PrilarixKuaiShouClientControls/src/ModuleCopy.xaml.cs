@@ -311,6 +311,9 @@ namespace Prilarix.KuaiShou.Client.Controls
 								catch (Exception ex)
 								{
 									Logger.Error($"计划投放失败", ex);
+									message = string.IsNullOrEmpty(ex.Message) ? "计划投放失败" : ex.Message;
+									results.Add(new Result<MAccountCopyItem>().Fail(message));
+									return;
 								}
 								finally
 								{

@@ -334,12 +334,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             catch (Exception ex)
                             {
                                 LogHelper.Logger.Error((object)"推广计划发布出现异常", ex);
+                                empty = string.IsNullOrEmpty(ex.Message) ? "创建计划已失败" : ex.Message;
+                                results.Add(new Result<ModuleAccountCopyItem>().Fail(empty));
+                                return;
                             }
                             finally
                             {
-                                // The finally sets the row state from empty alone. If Plan.Add
-                                // throws before empty is set, the row shows success, and the code
-                                // below still runs with the previous TarPlanId.
+                                // The finally sets the row state from empty, which is set when
+                                // the API reports a failure or the call throws.
                                 if (!string.IsNullOrEmpty(empty))
                                 {
                                     itemPlanControl.SetPublisState(ECopyLocalStatus.Falied, empty);

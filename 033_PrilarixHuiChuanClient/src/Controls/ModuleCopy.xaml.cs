@@ -254,6 +254,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                             catch (Exception ex)
                             {
                                 Log.Error("新增单元失败：", ex);
+                                erroMsg1 = string.IsNullOrEmpty(ex.Message) ? "新增单元失败" : ex.Message;
+                                results.Add(new Result<ModuleAccountCopyItem>().Fail(erroMsg1));
+                                return;
                             }
                             finally
                             {

@@ -123,8 +123,8 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
 
                 List<ModuleCopyGroup> groupCopyItems = new List<ModuleCopyGroup>();
                 // count is the total number of items selected for copying. A plan counts only if
-                // its group is checked, and an idea only if its plan is checked. Only
-                // ModuleCopyIdea children are counted, not ModuleCopyProIdea. Example: one checked
+                // its group is checked, and an idea only if its plan is checked. Both
+                // ModuleCopyIdea and ModuleCopyProIdea children are counted. Example: one checked
                 // group with 2 checked plans, each with 3 checked ideas, gives 1 + 2 + 6 = 9.
                 int count = 0;
                 foreach (var item in this.StackPanel_Child.Children)
@@ -150,6 +150,10 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                                                 {
                                                     count++;
                                                 }
+                                            }
+                                            else if (item3 is ModuleCopyProIdea proControl && proControl.IsPublishChecked)
+                                            {
+                                                count++;
                                             }
                                         }
                                     }
@@ -342,11 +346,14 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                             catch (Exception ex)
                             {
                                 ShellApp.Log.Error("GroupHelper.Add(TargerAccountId, source)", ex);
+                                fileMessage = string.IsNullOrEmpty(ex.Message) ? "添加推广组失败" : ex.Message;
+                                results.Add(new Result<ModuleAccountCopyItem>().Fail(fileMessage));
+                                return;
                             }
                             finally
                             {
-                                // The row status depends only on fileMessage, which is set only
-                                // when the API reports a failure.
+                                // The row status depends only on fileMessage, which is set when
+                                // the API reports a failure or the call throws.
                                 if (!string.IsNullOrEmpty(fileMessage))
                                 {
                                     itemGroupControl.SetPublisState(ECopyLocalStatus.Falied, fileMessage);
