@@ -929,7 +929,7 @@ namespace Prilarix.KuaiShou.Client.Controls
                 groupId = (long)first[Prilarix.Data.V3.KuaiShou.GroupList.GroupId];
                 unitType = (int)first[Prilarix.Data.V3.KuaiShou.Group.UnitType];
             }
-            TarGroupId = groupId;
+            TarGroupId = unitType == SourceUnitType ? groupId : 0;
             var appId = AdpApi.GetAppId(TarAccountId, SourceAppName);
             var landingPageId = AdpApi.GetLandingPageId(TarAccountId, SourceLandingPageName);
             var pageGroupId = AdpApi.GetPageGroupId(TarAccountId, SourcePageGroupName);

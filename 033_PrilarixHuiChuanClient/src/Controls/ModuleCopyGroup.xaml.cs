@@ -316,6 +316,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         status = ECopyLocalStatus.Falied;
                         des = $"计划名称已经存在";
+                        TarGroupId = 0;
                     }
                 }
                 else

@@ -270,6 +270,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                     {
                         state = ECopyLocalStatus.Falied;
                         reason = "无法创建相同名称的广告组，请编辑广告组名称";
+                        TarGroupId = 0;
                     }
                 }
                 else
