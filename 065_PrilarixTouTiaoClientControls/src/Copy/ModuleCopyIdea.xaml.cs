@@ -440,9 +440,14 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
 
                 if (sourceItem.ImageMode == EMaterialType1.VIDEO_PROMOTION_FEED_LANDSCAPE || sourceItem.ImageMode == EMaterialType1.VIDEO_PROMOTION_FEED_PORTRAIT)
                 {
-                    // If the crop helper returns null, the video ID becomes null through the ?.
-                    // operator.
-                    sourceItem.VideoMaterial.VideoInfo.VideoId = MaterialStyleHelper.SmartCropVideoNew(SourceAccountId, TarAccountId, sourceItem.VideoMaterial.VideoInfo.VideoId, null, null)?.VideoId;
+                    // If the crop helper gives no video id (it signals failure by an empty
+                    // result), the copy fails instead of sending no video.
+                    var croppedVideo = MaterialStyleHelper.SmartCropVideoNew(SourceAccountId, TarAccountId, sourceItem.VideoMaterial.VideoInfo.VideoId, null, null);
+                    if (string.IsNullOrEmpty(croppedVideo?.VideoId))
+                    {
+                        return Result.Fail("视频素材复制失败");
+                    }
+                    sourceItem.VideoMaterial.VideoInfo.VideoId = croppedVideo.VideoId;
                     sourceItem.VideoMaterial.ImageInfo.ImageId = MaterialStyleHelper.SmartCropImage(SourceAccountId, TarAccountId, sourceItem.VideoMaterial.ImageInfo.ImageId, null);
                 }
                 else
@@ -560,6 +565,8 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
             // CreativeId must have a value, or .Value throws.
             this.SourceIdeaId = (data.CreativeId.Value);
             this.sourceItem = data;
+            // InitState runs first, on the calling thread, so it clears only earlier values.
+            InitState();
             SetEditBtnState(false, true);
             // Picture-only styles hide the component and download-link section.
             IdeaStyle = data.ImageMode;
@@ -591,15 +598,6 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
 
             this.SourceIdeaTitle = data.TitleMaterial.Title;
 
-            // InitState is queued through the pool and marshalled back to the UI, so it runs after
-            // SetValue returns. It clears the markers and target texts set so far.
-            ThreadHelper.Pool(() =>
-            {
-                InvokeHelper.Invoke(() =>
-                {
-                    InitState();
-                }, this);
-            });
         }
 
         /// <summary>

@@ -361,7 +361,12 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 {
                     foreach (var item in sourceItem.VideoMaterials)
                     {
-                        item.VideoInfo.VideoId = MaterialStyleHelper.SmartCropVideoNew(this.SourceAccountId, TarAccountId, item.VideoInfo.VideoId)?.VideoId;
+                        var croppedVideo = MaterialStyleHelper.SmartCropVideoNew(this.SourceAccountId, TarAccountId, item.VideoInfo.VideoId);
+                        if (string.IsNullOrEmpty(croppedVideo?.VideoId))
+                        {
+                            return Result.Fail("视频素材复制失败");
+                        }
+                        item.VideoInfo.VideoId = croppedVideo.VideoId;
                         item.ImageInfo.ImageId = MaterialStyleHelper.SmartCropImage(this.SourceAccountId, TarAccountId, item.ImageInfo.ImageId);
                     }
                 }
