@@ -286,7 +286,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
             //检查着陆页类型
             int? appTypeNew = CopyPlanHelper.GetLandingType(data.AccountId, data.PlanId);
             //记录着陆页类型
-            LandingType = (ELandingType)MyConvert.ToNullableInt(appTypeNew).Value;
+            LandingType = (ELandingType)MyConvert.ToNullableInt(appTypeNew).GetValueOrDefault();
             // The row named JwTextBlock_Target_PlanElLink holds the promotion link row. It is
             // hidden when the plan has no download type.
             if (data.DownloadType == null || data.DownloadType == EDownloadType.NO_DOWNLOAD)
@@ -445,7 +445,10 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 }
                 else
                 {
-                    DockPanel_Audiences.Visibility = Visibility.Collapsed;
+                    if (_planEdit.RetargetingTagsInclude == null || _planEdit.RetargetingTagsInclude.Count() == 0)
+                    {
+                        DockPanel_Audiences.Visibility = Visibility.Collapsed;
+                    }
                     DockPanel_AudiencesExcept.Visibility = Visibility.Collapsed;
                 }
             }
@@ -466,9 +469,8 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 List<IdeaEdit> creatives = CopyPlanHelper.GetIdeas(SourceAccountId, SourcePlanId, isExist, 0);
 
                 ModelIdeaCopy temper = new ModelIdeaCopy();
-                // The tag is taken from creatives[0] while the guard counts creativeList, so an
-                // empty creatives list with a non-empty creativeList throws here.
-                if (creativeList.Count > 0)
+                // The tag is taken from creatives[0], and only when creatives is not empty.
+                if (creatives.Count > 0)
                 {
                     int? thirdIndustryId = (int?)creatives[0].ThirdIndustryId;
                     string[] adKeyWords = creatives[0].AdKeywords?.ToArray();
