@@ -118,8 +118,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 return;
             }
             var isEnable = JwCheckBox_Plan.IsChecked.GetValueOrDefault();
-            // IsPublishChecked is overwritten with IsPublish, not with the checkbox state.
-            IsPublishChecked = IsPublish;
+            IsPublishChecked = isEnable;
             
             //由创意选中触发时不同步创意组
             if (isIdeaChecking)
