@@ -191,7 +191,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 sourceItem.TitleMaterials =  datas.Select(o => new TitleMaterial()
                 {
                     Title = o.title,
-                    WordList = o.creativeWordIds.Select(i => new WordList()
+                    WordList = o.creativeWordIds?.Select(i => new WordList()
                     {
                         WordId = i
                     }).ToList()
@@ -459,6 +459,7 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         {
             // SourceAccountId and SourceComponentId must be set before this call, because the
             // component name lookup below uses both of them.
+            ClearIdeaTitleState();
             this.SourceIdeaId = data.CreativeId.ToLong();
             sourceItem = data;
             ChangedCheckedState(false);
@@ -547,10 +548,6 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
         /// </summary>
         private void LoadIdeaDownloadLink()
         {
-            InvokeHelper.Invoke(() =>
-            {
-                ClearIdeaTitleState();
-            }, this);
         }
         #endregion
     }
