@@ -1556,11 +1556,9 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 else if (value.PhraseType == 2)
                 {
-                    // Remove mode with nothing stored returns an empty update object rather than
-                    // null. The caller then still sends it, with only AccountId and CampaignId
-                    // filled in.
-                    if (phraseCampaignRawWord == null || phraseCampaignRawWord.Count == 0)
-                        return new PrivativeWordCampaignUpdate();
+                    // Remove mode with nothing stored has nothing to remove, so the stored list is
+                    // kept as it is and the other list's edit still goes through.
+                    if (phraseCampaignRawWord != null && phraseCampaignRawWord.Count > 0)
                     foreach (string str in value.PhraseWords)
                     {
                         if (phraseCampaignRawWord.Contains(str))
@@ -1589,8 +1587,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
                 else if (value.PreciseType == 2)
                 {
-                    if (precisCampaignRawWords == null || precisCampaignRawWords.Count == 0)
-                        return new PrivativeWordCampaignUpdate();
+                    if (precisCampaignRawWords != null && precisCampaignRawWords.Count > 0)
                     foreach (string str in value.PreciseWords)
                     {
                         if (precisCampaignRawWords.Contains(str))
