@@ -37,7 +37,7 @@ namespace Prilarix.TouTiao.Client.Controls
         }
 
         /// <summary>
-        /// Each tab change appends another ImageThree pane; existing panes in the WrapPanel are not
+        /// Each tab change replaces the ImageThree pane; existing panes in the WrapPanel are
         /// cleared.
         /// </summary>
         void JwTabControl_Default_SelectionChanged(Object sender, SelectionChangedEventArgs e)
@@ -79,6 +79,7 @@ namespace Prilarix.TouTiao.Client.Controls
             // removed.
             image_Single.Image_Delete.Visibility = System.Windows.Visibility.Collapsed;
 
+            WrapPanel_Images.Children.Clear();
             WrapPanel_Images.Children.Add(image_Single);
         }
 
@@ -115,7 +116,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
         void ImageSingle_ChangeEvent(IImageControl obj)
         {
-            // Only changes coming from an ImageThree pane add a new pane.
+            // Only changes coming from an ImageThree pane rebuild the pane.
             if (!(obj is ImageThree))
             {
                 return;
