@@ -267,6 +267,7 @@ namespace Prilarix.TouTiao.Client.Controls
         public void Reset(List<long> accountIds, ModuleIdeaContentNew.ImageItem material)
         {
             _accountIds = accountIds;
+            _imageItem = material;
             // The preview tag is set once here. Later changes to the item's VideoUri do not update
             // it until Reset is called again.
             Image_Look1.Tag = material.VideoUri;

@@ -318,6 +318,7 @@ namespace Prilarix.QianChuan.Client.Controls
 		public void Reset(List<long> accountIds, ImageItem material)
 		{
 			accountIdList = accountIds;
+			currentItem = material;
 			Image_Look1.Tag = material.VideoUri;
 			// DataContext must be set before the bindings below, because they read their paths
 			// from it.
