@@ -298,6 +298,7 @@ namespace Prilarix.TouTiao.Client.Controls
         public void Reset(List<Int64> accountIds, ImageItem material)
         {
             _accountIds = accountIds;
+            _material = material;
             Image_Look1.Tag = material.VideoUri;
             this.DataContext = material;
             // Passing a string path makes these bindings resolve against the DataContext set just
