@@ -706,10 +706,10 @@ namespace Prilarix.TouTiao.Client.Controls
 					var SearchIndex = new SearchIndex();
 					SearchIndex.Index = DBKeyHelper.GetDBIndex(treeFilter.accId);
 
-					// The same condition.Where instance is shared by every account's index, so the
-					// And calls below add to one builder once for each account.
+					// Each account's index gets its own copy of condition.Where, so the And calls
+					// below do not add to the grid's own builder.
 					if (condition != null && condition.Where != null)
-						SearchIndex.Where = condition.Where;
+						SearchIndex.Where = condition.Where.Copy();
 					Prilarix.Data.V3.WhereBuilder planWhere = null;
 					// 层级1
 					if (treeFilter.Ids != null && treeFilter.Ids.Count > 0)

@@ -811,7 +811,9 @@ namespace Prilarix.TouTiao.Client.Controls
                     si.Index = DBKeyHelper.GetDBIndex(item.accId);
                     if (where != null && where.Where != null)
                     {
-                        si.Where = where.Where;
+                        WhereBuilder gridWhere = new WhereBuilder();
+                        gridWhere.And(where.Where);
+                        si.Where = gridWhere;
                     }
                     WhereBuilder wb = null;
                     if (item.Ids != null && item.Ids.Count > 0)
