@@ -8,6 +8,7 @@ namespace Prilarix.TouTiao.Client.Controls
     /// BatchAdd-prefixed names, with the same defaults, so values can be copied across field by
     /// field.
     /// </summary>
+    [System.Serializable]
     public class ModuleBatchAddRule
     {
         /// <summary>
