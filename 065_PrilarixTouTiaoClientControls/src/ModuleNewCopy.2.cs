@@ -54,10 +54,9 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         case ENewCopyField.Plan:
                             planName = newCopyNode.TargetValue.Value.ToString();;
-                            // The third '_' segment of a ParentKey of the form
-                            // "plan_{AccountId}_{planId}" is taken. For example, "plan_123_456"
-                            // gives 456.
-                            groupId = MyConvert.ToLong(newCopyNode.ParentKey.Split('_')[2]);
+                            // The group id is taken from the loaded plan, since a ParentKey of the
+                            // form "plan_{AccountId}_{planId}" carries only the plan id.
+                            groupId = Convert.ToInt64(modifyPlanEdit.GroupId);
                             break;
                         case ENewCopyField.DownloadUrl:
                             // Each field takes a node value only when its runtime type matches.
