@@ -563,7 +563,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                                 for (int i = 0; i < retargetingTagsExclude.Count; i++)
                                 {
-                                    Info.Add(new AudienceType { Audience = retargetingTagsExclude[i], AudienceName = OutFailIds[i], Mode = 1 });
+                                    Info.Add(new AudienceType { Audience = retargetingTagsExclude[i], AudienceName = OutFailIds[i], Mode = 2 });
                                 }
 
 
@@ -640,12 +640,11 @@ namespace Prilarix.TouTiao.Client.Controls
 
 
 
-                            // This node uses the group key as its parent rather than the plan key,
-                            // unlike the other level-3 nodes. It is always marked Success, with no
-                            // account check.
+                            // This node uses the plan key as its parent, like the other level-3
+                            // nodes. It is always marked Success, with no account check.
                             var n_deepbidtype = new NewCopyDataItem
                             {
-                                ParentKey = gListItem.Key,
+                                ParentKey = pListItem.Key,
                                 Filed = ENewCopyField.DeepBidType,
                                 Level = 3,
                                 ShowSelect = false,
