@@ -392,6 +392,17 @@ namespace Prilarix.TouTiao.Client.Controls
                 {
                     var result = module.Result.Data;
 
+                    bool needAsset = (landingtype == EBatchAddLanding.LINK && value.MarketingPurpose == EMarketingPurpose.WECHAT && module.JwGroupBox_DataInterconnectionMode.GetSelectedKey<int>() == 1)
+                        || (landingtype != EBatchAddLanding.LINK && landingtype != EBatchAddLanding.LIVE && value.MarketingPurpose == EMarketingPurpose.CATALOG);
+                    if (needAsset && result.AssetId == null)
+                    {
+                        InvokeHelper.Invoke(this, () =>
+                        {
+                            MessageBoxWindow.ShowDialog("请选择资产！", "转化目标", MessageBoxButton.OK, MessageBoxImage.Information);
+                        });
+                        return dataItem.TargetValue;
+                    }
+
                     // Earlier targets, the ConvertId and ExternalActions are cleared first, so no
                     // stale value remains when a branch sets nothing.
                     item.ExternalAction = null;
