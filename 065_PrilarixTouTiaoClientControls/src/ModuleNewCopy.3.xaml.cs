@@ -196,6 +196,11 @@ namespace Prilarix.TouTiao.Client.Controls
                             catch (Exception ex)
                             {
                                 NLogHelper.Default.Error("创建组报错", ex);
+                                msg = ex.Message;
+                                this.results.Add(new Result<ModuleAccountCopyItem>().Fail(msg));
+                                dataItem.PublishStatus = ENewCopyPublishStatus.Fail;
+                                dataItem.PublishStatusToolTip = msg;
+                                return;
                             }
                         }
                     }

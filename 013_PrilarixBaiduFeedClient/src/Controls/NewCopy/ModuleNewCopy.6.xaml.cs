@@ -200,6 +200,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                             {
                                 ILog log = LGefk00oePKIQpS1qI.srB1oQ7aPUEwbBhKCp.sd7UqScDbS;
                                 log.Error("添加推广计划异常", exception);
+                                message = exception.Message;
+                                results.Add(new Result<ModuleAccountCopyItem>().Fail(message));
+                                planItem.PublishStatus = ENewCopyPublishStatus.Fail;
+                                planItem.PublishStatusToolTip = message;
+                                return;
                             }
                         }
                     }
