@@ -306,12 +306,12 @@ namespace Prilarix.TouTiao.Client.Controls
 
             // A parent becomes true when all its children are selected, null when only some are,
             // and false when none are. For example, 2 of 3 selected gives null. A null child
-            // counts as not selected, so a partial grandchild makes its grandparent partial too.
+            // makes the parent null, so a partial grandchild makes its grandparent partial too.
             if (filterdel == children.Count)
             {
                 parent.IsSelected = true;
             }
-            else if (filterdel > 0)
+            else if (filterdel > 0 || children.Exists(p => p.IsSelected == null))
             {
                 parent.IsSelected = null;
             }

@@ -471,7 +471,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     parent.IsSelected = true;
                 }
-                else if (selectedCount > 0)
+                else if (selectedCount > 0 || allChildren.Exists(item => item.IsSelected == null))
                 {
                     parent.IsSelected = null;
                 }

@@ -352,7 +352,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             {
                 parent.IsSelected = true;
             }
-            else if (result > 0)
+            else if (result > 0 || resultItems.Exists(item => item.IsSelected == null))
             {
                 parent.IsSelected = null;
             }
