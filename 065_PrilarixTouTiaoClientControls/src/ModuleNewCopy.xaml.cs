@@ -59,7 +59,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 if (audience != null)
                 {
                     // AppType is rewritten on the stored object before the dialog opens: 0 becomes
-                    // 7, 2 becomes 8, and any other value, null included, becomes null. Because
+                    // 7, 2 becomes 8, 7 and 8 stay, and any other value, null included, becomes null. Because
                     // the object is shared with the item, the new value stays even if the dialog
                     // is cancelled.
                     if (audience.AppType==0)
@@ -70,7 +70,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     {
                         audience.AppType = 8;
                     }
-                    else
+                    else if (audience.AppType != 7 && audience.AppType != 8)
                     {
                         audience.AppType = null;
                     }
@@ -138,11 +138,20 @@ namespace Prilarix.TouTiao.Client.Controls
             var temp = new Modules.ModuleIdeaComonent();
             foreach (var item in component.Datas)
             {
+                if (item.ComponentData == null)
+                {
+                    imgList.Add(new Models.ModelIdeaComponent
+                    {
+                        ComponentId = item.ComponentId,
+                        ComponentName = item.ComponentName,
+                    });
+                    continue;
+                }
                 imgList.Add(new Models.ModelIdeaComponent
                 {
                     ComponentId = item.ComponentId,
                     ComponentName = item.ComponentName,
-                    ComponentImageId = item.ComponentData?.ImageInfo[0].Id,
+                    ComponentImageId = item.ComponentData?.ImageInfo?.FirstOrDefault()?.Id,
                     Title = item.ComponentData.Title,
                     ProductSellingPoints = item.ComponentData.ProductSellingPoints?.ToList(),
                     ButtonText = item.ComponentData.ButtonText,

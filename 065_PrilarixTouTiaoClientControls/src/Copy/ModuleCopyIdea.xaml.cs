@@ -164,11 +164,11 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                     ComponentId = a.ComponentId,
                     ComponentName = a.ComponentName,
 
-                    ComponentImageId = a.ComponentData?.ImageInfo[0].Id,
-                    Title = a.ComponentData.Title,
-                    ProductSellingPoints = a.ComponentData.ProductSellingPoints?.ToList(),
-                    ButtonText = a.ComponentData.ButtonText,
-                    EnablePersonalAction = a.ComponentData.EnablePersonalAction
+                    ComponentImageId = a.ComponentData?.ImageInfo?.FirstOrDefault()?.Id,
+                    Title = a.ComponentData?.Title,
+                    ProductSellingPoints = a.ComponentData?.ProductSellingPoints?.ToList(),
+                    ButtonText = a.ComponentData?.ButtonText,
+                    EnablePersonalAction = a.ComponentData?.EnablePersonalAction
                 });
             }
             moduleIdeaComonent.AccountId = TarAccountId;

@@ -143,11 +143,11 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 {
                     ComponentId = item.ComponentId,
                     ComponentName = item.ComponentName,
-                    ComponentImageId = item.ComponentData?.ImageInfo[0].Id,
-                    Title = item.ComponentData.Title,
-                    ProductSellingPoints = item.ComponentData.ProductSellingPoints?.ToList(),
-                    ButtonText = item.ComponentData.ButtonText,
-                    EnablePersonalAction = item.ComponentData.EnablePersonalAction
+                    ComponentImageId = item.ComponentData?.ImageInfo?.FirstOrDefault()?.Id,
+                    Title = item.ComponentData?.Title,
+                    ProductSellingPoints = item.ComponentData?.ProductSellingPoints?.ToList(),
+                    ButtonText = item.ComponentData?.ButtonText,
+                    EnablePersonalAction = item.ComponentData?.EnablePersonalAction
                 });
             }
 
