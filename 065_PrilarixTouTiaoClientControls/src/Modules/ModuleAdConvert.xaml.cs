@@ -64,6 +64,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             }
 
             List<string> urls = new List<string>();
+            if (downloadTypeData.DownloadUrlDic != null)
             foreach (var item in downloadTypeData.DownloadUrlDic)
             {
                 // The URLs of all keys are flattened in dictionary order, so urls[0] is the first
@@ -79,7 +80,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             else if (downloadTypeData.DownloadType == EDownloadType.Website)
             {
                 // The Website branch needs at least one URL, because _ExternalUrl takes urls[0].
-                if (downloadTypeData.DownloadUrlDic == null || downloadTypeData.DownloadUrlDic.Count <= 0)
+                if (downloadTypeData.DownloadUrlDic == null || downloadTypeData.DownloadUrlDic.Count <= 0 || urls.Count <= 0)
                 {
                     return;
                 }
@@ -357,7 +358,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         }
                         else
                         {
-                            externalActionList[EnumHelper.Parse<EConvToolSource>(item.ConvertType)] = item.ExternalActions;
+                            externalActionList[EnumHelper.Parse<EConvToolSource>(item.ConvertType)] = item.ExternalActions ?? new List<ActiveConvert>();
                         }
 
                         switch (convertToolSourceType)
