@@ -49,9 +49,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 		/// <returns></returns>
 		public Result<List<EAge>> GetValue()
 		{
-			// Type key 0 returns an empty list, meaning no age targeting. Any other key returns
+			// Any type key other than -1 returns an empty list, meaning no age targeting. Key -1 returns
 			// the checked ages, even if none are checked.
-			if (this.JwGroupBox_AgeType.GetSelectedKey<int>() == 0)
+			if (this.JwGroupBox_AgeType.GetSelectedKey<int>() != -1)
 			{
 				return Result.Success(new List<EAge>());
 			}
@@ -70,8 +70,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 		{
 			if (data == null || data.Count == 0)
 			{
-				// Empty or null data selects key "-2", which is not the 0 that GetValue checks. In
-				// that case GetValue falls through to reading the age list.
+				// Empty or null data selects key "-2", so GetValue returns no age targeting.
 				this.JwGroupBox_AgeType.SetSelectedByKey(new string[] { "-2" });
 			}
 			else
