@@ -19,7 +19,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         public ModuleCarrier()
         {
             InitializeComponent();
-            // Carrier list stays hidden until the "5" option is picked, and hidden again when "不限"
+            // Carrier list stays hidden until the "1" option is picked, and hidden again when "不限"
             // is picked.
             this.JwGroupBox_CarrierType.Visibility = Visibility.Collapsed;
             this.JwGroupBox_Carrier.Selected += (a) =>
@@ -28,7 +28,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 {
                     this.JwGroupBox_CarrierType.Visibility = Visibility.Collapsed;
                 }
-                else if (a.EqualsKey("5"))
+                else if (a.EqualsKey("1"))
                 {
                     this.JwGroupBox_CarrierType.Visibility = Visibility.Visible;
                 }
