@@ -109,7 +109,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     if (string.IsNullOrEmpty(name))
                     {
                         // A match in the site table sets t to 2, which sends AssetType SITE with
-                        // SiteId and AssetId both null.
+                        // SiteId set to the first asset id and AssetId null.
                         var siteCommand = MaterialSite.Select(MaterialSite.SiteId, MaterialSite.Name);
                         siteCommand.WhereBuilder = MaterialSite.SiteId == AssetIds.First().ToString();
                         foreach (var item in siteCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(_Accid)).Read())
@@ -140,7 +140,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         LandingType = ELandingType.RESOURCE_URL,
                         MarketingPurpose = _MarketingPurpose,
                         AssetType = t == 1 ? "EVENT" : "SITE",
-                        SiteId = t == 1 ? (long?)AssetIds.First() : null,
+                        SiteId = t != 0 ? (long?)AssetIds.First() : null,
                         AssetId = t == 1 ? (long?)AssetIds.First() : null,
                         AppType = _PromotionData.AppType,
                         CampaignType = GroupType == ECampaignType.REGULAR ? "SEARCH" : "CATALOG"
@@ -389,9 +389,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         foreach (ToolsEventConvertOptimizedGoalInfo item in times)
                         {
                             // AssetIdss is overwritten for each info block, so only the asset ids
-                            // of the last block reach GetValue. This call throws if a block has
-                            // null AssetIds.
-                            AssetIdss = item.AssetIds.ToList();
+                            // of the last block reach GetValue. A block with null AssetIds leaves
+                            // AssetIdss null.
+                            AssetIdss = item.AssetIds?.ToList();
                             foreach (Goals goals in item.Goals)
                             {
                                 _childs.Add(new JwComboBoxItem()
@@ -478,9 +478,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     result.ExternalAction = JwComboBox_ConvTarget.GetSelectedKey<string>();
                     if (JwGroupBox_DataInterconnectionMode.GetSelectedKey<int>() == 1 && _MarketingPurpose == EMarketingPurpose.CUSTOMER_DEMAND)
                     {
-                        // This requires a promotion with an ExternalId to have been picked;
-                        // otherwise ExternalId.Value throws.
-                        result.AssetIds = new List<long> { _PromotionData.ExternalId.Value };
+                        // A picked promotion's ExternalId is used; without one the preloaded
+                        // asset ids are kept.
+                        result.AssetIds = _PromotionData.ExternalId.HasValue ? new List<long> { _PromotionData.ExternalId.Value } : AssetIdss;
                         result.ExternalAction = JwComboBox_ConvTarget.GetSelectedKey<string>();
                         if (!string.IsNullOrEmpty(JwComboBox_DeepConvert.GetSelectedKey<string>()))
                         {
