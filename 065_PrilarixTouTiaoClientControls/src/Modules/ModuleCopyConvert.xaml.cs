@@ -220,7 +220,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             if (item == null)
                 return;
 
-            if (item.Value == "POST_UNDER_ACTIVATE" || item.Value == "POST_UNDER_REGISTER")
+            if (item.Key == "POST_UNDER_ACTIVATE" || item.Key == "POST_UNDER_REGISTER")
             {
                 this.JwGroupBox_DeepConvertName.Visibility = System.Windows.Visibility.Visible;
                 this.JwComboBox_DeepConvert.ItemsSource = new List<JwComboBoxItem>()
@@ -257,7 +257,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             // fixed list or the collapsed state from above is kept.
             if (this.JwGroupBox_DataInterconnectionMode.GetSelectedKey<int>() == 1)
             {
-                if (item.Value == "POST_UNDER_ACTIVATE" || item.Value == "POST_UNDER_REGISTER")
+                if (item.Key == "POST_UNDER_ACTIVATE" || item.Key == "POST_UNDER_REGISTER")
                 {
                     //既有数据互通也有统计转化
 
@@ -330,9 +330,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 
             if (selectConvItem != null && selectConvItem.Count > 0)
             {
-                // With a null NewAssetIds this yields null. With an empty list, First throws
-                // InvalidOperationException.
-                getConvData.AssetId = NewAssetIds?.First();
+                // With a null or empty NewAssetIds this yields null.
+                getConvData.AssetId = NewAssetIds != null && NewAssetIds.Count > 0 ? NewAssetIds.First() : (long?)null;
                 // ExternalName is only filled after a promotion has been picked through the select
                 // dialog. Before that, it is whatever the new PromotionContent holds.
                 getConvData.AssetName = this.SelectData.ExternalName;
@@ -414,9 +413,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         foreach (var item in accountConv.Datas)
                         {
                             // Reassigned for every Datas entry, so the ids of the last entry win.
-                            // AssetIds is dereferenced without a null check here, unlike in
-                            // SetPromotionContent.
-                            NewAssetIds = item.AssetIds.ToList();
+                            // A null AssetIds makes NewAssetIds null, as in SetPromotionContent.
+                            NewAssetIds = item.AssetIds?.ToList();
                             foreach (var goal in item.Goals)
                             {
                                 this.ConvTargets.Add(new JwComboBoxItem()
