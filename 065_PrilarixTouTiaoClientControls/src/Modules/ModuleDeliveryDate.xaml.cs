@@ -92,10 +92,14 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             // to now.
             DateTime startDate = string.IsNullOrEmpty(data.StartDate.ToString()) ? DateTime.Now : MyConvert.ToDateTime(data.StartDate);
             DateTime endDate = string.IsNullOrEmpty(data.EndDate.ToString()) ? DateTime.Now : MyConvert.ToDateTime(data.EndDate);
-            // When IsEnabled is false the start picker is locked, keeping the start date as set
-            // here.
+            // When IsEnabled is false the start picker is locked, and a stored start date before
+            // today is moved to today.
             if (!IsEnabled)
             {
+                if (startDate.Date < DateTime.Now.Date)
+                {
+                    startDate = DateTime.Now;
+                }
                 DatePicker_StartDate.IsEnabled = false;
             }
             // The pickers are filled in both branches so switching to a date range later shows the
