@@ -90,6 +90,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             foreach (var item in result)
             {
                 BatchAddGroupGridItem = ConvertType(MyConvert.ToLong(item.Parent), MyConvert.ToLong(item.Key));
+                if (BatchAddGroupGridItem == null)
+                    continue;
                 // The cast needs each level-1 item's Tag to be a KeyValuePair<long, string>. Any
                 // other Tag type throws InvalidCastException.
                 var t = (KeyValuePair<long, string>)item.Tag;
@@ -157,6 +159,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             if (readers == null || readers.Read().Count() == 0)
                 return null;
             var batchAddGroupGridItem = ConvertTypesPlan(readers);
+            if (batchAddGroupGridItem == null)
+                return null;
             batchAddGroupGridItem.AccId = aAccid;
             batchAddGroupGridItem.GroupId = groupid;
             return batchAddGroupGridItem;
