@@ -362,8 +362,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     }
                 }
 
-                // This fills the displayed box only, not _ListPoint, so after loading, points
-                // removed from or added to the dialog are compared against the old list.
+                // This fills both the displayed box and _ListPoint, so after loading, points
+                // removed from or added to the dialog are compared against the loaded list.
+                _ListPoint = listPoint;
                 JwSelectBox_Point.SetDataSource(listPoint);
 
                 // Maps the boolean back to the switch keys 1 and 0 used by the Selected handler
