@@ -74,6 +74,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         TouTiao.PlanIdeaTitleList.DpaDictIds,
                         TouTiao.PlanIdea.CreativeMaterialMode,
                         TouTiao.PlanIdea.ComponentInfo,
+                        TouTiao.PlanIdea.AbstractList,
                         TouTiao.PlanIdeaImageList.ImageId,
                         TouTiao.PlanIdeaImageList.ImageIds,
                         TouTiao.PlanIdeaImageList.ImageMode,
@@ -88,10 +89,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 var item_1 = MyJwUnionBox.GetItemByKey(item.Parent);
                 DataReader VS = new DataReader();
                 // A null mode reads idea columns through selectList. Any non-null mode reads the
-                // title-list and image-list columns through selectListx. The branch below,
-                // however, uses only 品牌创意 to choose the reading path. A non-null mode other than
-                // 品牌创意 therefore falls to the else branch and reads Idea columns that selectListx
-                // never requested.
+                // title-list and image-list columns through selectListx. The branch below uses
+                // the same null test to choose the reading path.
                 if (eCreativeMaterialMode == null)
                 {
                     //自定义
@@ -109,7 +108,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     foreach (DataReaderItem k in VS.Read())
                     {
                         ModuleIdeaContentValue p = new ModuleIdeaContentValue();
-                        if (eCreativeMaterialMode == ECreativeMaterialMode.品牌创意)
+                        if (eCreativeMaterialMode != null)
                         {
                             //品牌
                             p.ImageMode = (EMaterialType1)MyConvert.ToInt(k[TouTiao.PlanIdeaImageList.ImageMode], 0);
@@ -139,8 +138,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                             // expression.
                             p.ComponentId = MyJson.Deserialize<List<ComponentMaterials>>(k[TouTiao.PlanIdea.ComponentInfo]) == null || MyJson.Deserialize<List<ComponentMaterials>>(k[TouTiao.PlanIdea.ComponentInfo]).Count <= 0 ? new long?() : MyJson.Deserialize<List<ComponentMaterials>>(k[TouTiao.PlanIdea.ComponentInfo])[0].ComponentId;
                             p.AbstractMaterials = new List<AbstractMaterials>();
-                            // AbstractList is not in selectListx. The empty list made on the line
-                            // above is always replaced by whatever this deserialize returns.
+                            // The empty list made on the line above is always replaced by
+                            // whatever this deserialize returns.
                             p.AbstractMaterials = MyJson.Deserialize<List<AbstractMaterials>>(k[TouTiao.PlanIdea.AbstractList]);
 
                             switch (p.ImageMode)
@@ -194,9 +193,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                                     p.VideoId = MyJson.Deserialize<string>(k[TouTiao.PlanIdeaImageList.Videoid]).ToString();
                                     p.VideoUri = VideoList(MyConvert.ToLong(item_1.Parent, 0), p.VideoId);
                                     p.Image1Path = VideoImagePath(MyConvert.ToLong(item_1.Parent, 0), p.VideoId);
-                                    // The cover image comes from TouTiao.Idea.ImageId, which is
-                                    // not in selectListx.
-                                    p.Image2Id = k[TouTiao.Idea.ImageId].ToString();
+                                    // The cover image comes from the image-list ImageId column.
+                                    p.Image2Id = k[TouTiao.PlanIdeaImageList.ImageId].ToString();
                                     p.Image2Path = ImageListByImageId(MyConvert.ToLong(item_1.Parent, 0), new List<string>() { p.Image2Id });
 
                                     p.Image2 = p.Image2Path;
@@ -211,7 +209,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                                     p.VideoId = MyJson.Deserialize<string>(k[TouTiao.PlanIdeaImageList.Videoid]).ToString();
                                     p.VideoUri = VideoList(MyConvert.ToLong(item_1.Parent, 0), p.VideoId);
                                     p.Image1Path = VideoImagePath(MyConvert.ToLong(item_1.Parent, 0), p.VideoId);
-                                    p.Image2Id = k[TouTiao.Idea.ImageId].ToString();
+                                    p.Image2Id = k[TouTiao.PlanIdeaImageList.ImageId].ToString();
                                     p.Image2Path = ImageListByImageId(MyConvert.ToLong(item_1.Parent, 0), new List<string>() { p.Image2Id });
 
                                     p.Image2 = p.Image2Path;
