@@ -135,10 +135,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 				{
 					foreach (var match in matchs)
 					{
-						// This strips the first and last characters of each match, so "【ab】"
-						// yields "ab" but "【abc】" yields "b". Package tags are compared against
-						// this trimmed text.
-						string value = match.ToString().Substring(1, match.ToString().Length - 2);
+						// Each match is the text between the brackets, so "【abc】" yields "abc".
+						// Package tags are compared against this text.
+						string value = match.ToString();
 						words.Add(value);
 					}
 				}
@@ -195,15 +194,17 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 			this.JwTextBox_Title.Text = data.Text;
 			if(data.WordPackageIds != null && data.WordPackageIds.Count > 0)
 			{
+				var ids = new List<long>();
 				foreach(var v in data.WordPackageIds)
 				{
-					cur_WordPackage.Add(MyConvert.ToLong(v,0));
+					ids.Add(MyConvert.ToLong(v,0));
 				}
+				cur_WordPackage = ids;
 			}
 			else
 			{
 				// With no saved IDs the list becomes null. GetValue replaces it with an empty
-				// list. Saved IDs are appended to the existing list rather than replacing it.
+				// list. Saved IDs replace the existing list.
 				cur_WordPackage = null;
 			}
 		}
