@@ -210,7 +210,7 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                 return;
             }
 
-            ImageNewItems.Clear();
+            var newItems = new ObservableCollection<ImageSelectorItem>();
             var lines = File.ReadAllLines(imageListJson);
             if (lines is null || lines.Length == 0)
             {
@@ -249,7 +249,7 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                 #endregion
 
                 //最大可显示的个数为 50
-                if (ImageNewItems.Count > 50)
+                if (newItems.Count > 50)
                     break;
                 var fileName = Path.GetFileNameWithoutExtension(file);
 
@@ -267,13 +267,14 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                     Signature = MyMD5.GetFileMD5(file),
                     Filename = fileName
                 };
-                ImageNewItems.Add(r);
+                newItems.Add(r);
 
             }
 
             InvokeHelper.BeginInvoke(() =>
             {
-                ListView_RecentImageList.ItemsSource = ImageNewItems;
+                ImageNewItems = newItems;
+                ListView_RecentImageList.ItemsSource = newItems;
             },
                 ListView_RecentImageList);
         }, "");
@@ -282,6 +283,7 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
     {
         ThreadPoolHelper.Work(() =>
         {
+            var items = new ObservableCollection<ImageSelectorItem>();
             foreach (var acc in _accIds)
             {
                 if (state.TaskCancel)
@@ -322,17 +324,17 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                                 {
                                     if (image.Width / 3 * 2 == image.Height)
                                     {
-                                        if (image.Height < sizes[1].Height && image.Height > sizes[0].Height)
+                                        if (image.Height <= sizes[1].Height && image.Height >= sizes[0].Height)
                                         {
-                                            Items.Add(ims);
+                                            items.Add(ims);
                                         }
                                     }
                                 }
                                 else if (sizes[0].Width == 345 && sizes[0].Height == 138)
                                 {
-                                    if (image.Width / 5 * 2 == image.Height && image.Height < sizes[1].Height && image.Height > sizes[0].Height)
+                                    if (image.Width / 5 * 2 == image.Height && image.Height <= sizes[1].Height && image.Height >= sizes[0].Height)
                                     {
-                                        Items.Add(ims);
+                                        items.Add(ims);
                                     }
                                 }
                             }
@@ -348,7 +350,7 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                                 {
                                     if (image.Width >= sizes[0].Width && image.Height >= sizes[0].Height && image.Width <= sizes[1].Width && image.Height <= sizes[1].Height)
                                     {
-                                        Items.Add(ims);
+                                        items.Add(ims);
                                     }
                                 }
 
@@ -363,13 +365,13 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                             {
                                 if (image.Height == this.sizes[0].Height)
                                 {
-                                    Items.Add(ims);
+                                    items.Add(ims);
                                 }
                             }
                         }
                         else
                         {
-                            Items.Add(ims);
+                            items.Add(ims);
                         }
 
                         ims.Image = ims.FullFile;
@@ -379,9 +381,10 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
 
             InvokeHelper.BeginInvoke(() =>
             {
-                ListView_ImageList.ItemsSource = Items;
+                Items = items;
+                ListView_ImageList.ItemsSource = items;
                 // The empty-state panel only appears when no library image passed the size filter.
-                if (Items.Count == 0)
+                if (items.Count == 0)
                 {
                     StackPanel_DataEmpty.Visibility = Visibility.Visible;
                 }
@@ -644,7 +647,12 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                 if (MyItemsControl.Items.Count > 0)
                 {
                     //获取素材
-                    ImageSelectorItem addList2 = MyItemsControl.Items[1] as ImageSelectorItem;
+                    foreach (ImageSelectorItem addList2 in MyItemsControl.Items)
+                    {
+                    if (addList2.IsAdd == true)
+                    {
+                        continue;
+                    }
                     //建议的素材尺寸
                     if (this.sizes != null && this.sizes.Count == 2)
                     {
@@ -686,6 +694,11 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
                         }
 
 
+                    }
+                    else
+                    {
+                        value.Add(addList2);
+                    }
                     }
 
                 }
