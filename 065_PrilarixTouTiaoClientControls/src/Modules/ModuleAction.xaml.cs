@@ -271,12 +271,13 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         ActionDays = data.ActionDays,
                         ActionScene = data.ActionScenes.ToList()
                     });
-                    // This replaces the whole keyword set with what the platform returns.
+                    // This replaces the whole keyword set with what the platform returns; no
+                    // keywords returned leaves an empty set.
                     this.KvDatas[Target.Enum.EActionInterestWordType.Keyword] = actionInterestInfo.Data.Keywords?.Select(x => new KeyValueItem()
                     {
                         Key = x.Id.ToString(),
                         Value = x.Name
-                    }).ToHashSet();
+                    }).ToHashSet() ?? new HashSet<KeyValueItem>();
                 }
                 JwSelectBox_Action.SetDataSource(this.KvDatas[Target.Enum.EActionInterestWordType.Category]?.Union(KvDatas[Target.Enum.EActionInterestWordType.Keyword]).ToList());
                 this.RefreshCount();

@@ -181,9 +181,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         ActionScene = data.ActionScenes.ToList(),
                     });
 
-                    // If the lookup returns no keywords this becomes null, and the Union and Count
-                    // calls after it throw; the catch below only logs that.
-                    _interestWordsDict[EActionInterestWordType.Keyword] = actionInterestId2word.Data.Keywords?.Select(a => new KeyValueItem { Key = a.Id.ToString(), Value = a.Name }).ToHashSet();
+                    // If the lookup returns no keywords the keyword set becomes empty.
+                    _interestWordsDict[EActionInterestWordType.Keyword] = actionInterestId2word.Data.Keywords?.Select(a => new KeyValueItem { Key = a.Id.ToString(), Value = a.Name }).ToHashSet() ?? new HashSet<KeyValueItem>();
                 }
                 JwSelectBox_Interest.SetDataSource(_interestWordsDict[EActionInterestWordType.Category].Union(_interestWordsDict[EActionInterestWordType.Keyword]).ToList());
 
