@@ -127,7 +127,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 return Result.Success(new int[] { });
             }
             int min = this.JwComboBox_FirstPrice.GetSelectedKey<int>();
-            int max = this.JwComboBox_SecondePrice.GetSelectedKey<int>();
+            string maxKey = this.JwComboBox_SecondePrice.GetSelectedKey<string>();
+            int max = "无最高价".Equals(maxKey) ? 11000 : MyConvert.ToInt(maxKey, 0);
             // Equal prices pass this check; only a minimum above the maximum is rejected.
             if (min > max)
             {
