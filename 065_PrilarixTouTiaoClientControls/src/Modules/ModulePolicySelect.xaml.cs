@@ -106,9 +106,12 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 // account id, so this two-step lookup recovers the account for the plan.
                 var group = MyJwUnionBox.GetItemByKey(item.Parent);
 
-                // ConvertType can return null, and the next line reads IndustryData from the
-                // result without a check.
+                // ConvertType can return null; such a plan is skipped.
                 returnvalue = ConvertType(group.Parent.ConvertToLong(), item.Key.ConvertToLong());
+                if (returnvalue == null)
+                {
+                    continue;
+                }
                 // The industry description is looked up per account, using the third-level
                 // industry id stored on the plan's creative.
                 var description = BIdea.GetThirdIndustry(group.Parent.ConvertToLong(),
