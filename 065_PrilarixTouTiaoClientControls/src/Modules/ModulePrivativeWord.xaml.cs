@@ -422,6 +422,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         if (s1 == null || s1?.Count == 0)
                         {
                             pw = true;
+                            phraseWords = new List<string>();
                         }
 
                         // An empty accumulator takes the first row's list as the starting set, and
@@ -443,6 +444,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         if (s2 == null || s2?.Count == 0)
                         {
                             peW = true;
+                            preciseWords = new List<string>();
                         }
 
                         if (preciseWords.Count == 0 && !peW)
@@ -464,9 +466,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     }
                 }
 
-                // A list marked done can still hold the words gathered before it was marked,
-                // because pw and peW only stop further narrowing; the count check below is what
-                // decides whether a box is filled.
+                // A list marked done is left empty, and pw and peW only stop further narrowing;
+                // the count check below is what decides whether a box is filled.
                 if (!pw || !peW)
                 {
                     if (phraseWords != null && phraseWords.Count > 0)
@@ -523,6 +524,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         if (s1 == null || s1?.Count == 0)
                         {
                             pw = true;
+                            phraseWords = new List<string>();
                         }
 
                         if (phraseWords.Count == 0 && !pw)
@@ -540,6 +542,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                         if (s2 == null || s2?.Count == 0)
                         {
                             peW = true;
+                            preciseWords = new List<string>();
                         }
 
                         if (preciseWords.Count == 0 && !peW)
