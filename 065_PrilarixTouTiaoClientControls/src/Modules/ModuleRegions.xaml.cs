@@ -49,10 +49,10 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             this.JwSelectBox_Region.Visibility = Visibility.Collapsed;
             //绑定选择事件
             this.JwGroupBox_Regions.SelectionChanged += this.JwGroupBox_Regions_SelectionChanged;
-            // Only the province and county boxes update their backing list on delete. The region
-            // box has no handler here.
+            // Each box updates its backing list on delete.
             this.JwSelectBox_Province.DeleteItem += this.JW_Delete_Regions_Province;
             this.JwSelectBox_County.DeleteItem += this.JW_Delete_Regions_County;
+            this.JwSelectBox_Region.DeleteItem += this.JW_Delete_Regions_Region;
             //绑定添加按钮
             this.JwButton_Province_Add.Click += this.JW_Button_Add_Regions_Province_Click;
             this.JwButton_County_Add.Click += this.JW_Button_Add_Regions_County_Click;
@@ -136,6 +136,17 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         {
             KeyValueUnionItem keyValueUnion = this._ListKVProvince.Find(s => s.Key == item.Key);
             if (keyValueUnion != null) { this._ListKVProvince.Remove(keyValueUnion); }
+        }
+
+        /// <summary>
+        /// 地域选择区域
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="item"></param>
+        private void JW_Delete_Regions_Region(JwSelectBox sender, JwSelectBoxItem item)
+        {
+            KeyValueUnionItem keyValueUnion = this._ListKVRegions.Find(s => s.Key == item.Key);
+            if (keyValueUnion != null) { this._ListKVRegions.Remove(keyValueUnion); }
         }
 
         /// <summary>
@@ -342,6 +353,9 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             if (data == null || data.RegionType == null || data.RegionType == 0 || data.Region == null)
             {//地域不限
                 JwGroupBox_Regions.SetSelectedByKey<int>(0);
+                JwSelectBox_Province.SetDataSource(this.PreGetListProvince());
+                JwSelectBox_County.SetDataSource(this.PreGetListCounty());
+                JwSelectBox_Region.SetDataSource(this.PreGetListRegions());
                 return;
             }
             else if (data.RegionType == EDistrict.Province)
