@@ -85,6 +85,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
         {
             // Level 2 holds the plans, under groups (level 1) and accounts (level 0). Selected
             // plans take precedence: the package grid is read only when no plan is ticked.
+            this.targets.Clear();
             List<KeyValueUnionItem> selectItems = this.MyJwUnionBox.GetSelectedItems(2);
             if (selectItems.Count > 0)
             {
