@@ -112,9 +112,13 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 DBIndex dBIndex = DBKeyHelper.GetDBIndex(a.AccId);
                 Command command = Group.Select(group_GroupColumn);
                 command.InnerJoin(GroupList, new ColumnPair(Group.GroupId, GroupList.GroupId));
-                command.WhereBuilder = GetWhereBuilderByGroup(a.MaterialId);
+                WhereBuilder groupWhere = GetWhereBuilderByGroup(a.MaterialId);
                 //附加条件：搜索推广
                 command.WhereBuilder = (Group.CampaignType == 1);
+                if (groupWhere != null)
+                {
+                    command.WhereBuilder.And(groupWhere);
+                }
                 DataReader data_list = command.ExecuteDataReader(dBIndex);
                 if (data_list == null)
                 {
@@ -262,7 +266,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             foreach (DataReaderItem item in data)
             {
                 Command command = Group.Select(new SqlColumn[] { Group.Pause });
-                command.WhereBuilder = (Group.GroupId == (string)item[Group.GroupId]);
+                command.WhereBuilder = (Group.GroupId == (long)item[Group.GroupId]);
                 // Each group's Pause is read with its own scalar query and compared as an int
                 // against the numeric EPaused value. A missing or unparsable value becomes 0.
                 if (MyConvert.ToInt(command.ExecuteScalar(dBIndex), 0) == MyConvert.ToInt(key, 0))
@@ -289,7 +293,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             foreach (var item in dt_Data)
             {
                 var PlanList_command = PlanList.Select(new SqlColumn[] { PlanList.PlanId });
-                PlanList_command.WhereBuilder = (PlanList.GroupId == (string)item[Group.GroupId]);
+                PlanList_command.WhereBuilder = (PlanList.GroupId == (long)item[Group.GroupId]);
                 // A group with no PlanList row at all counts as unpublished. ExecuteScalar
                 // returning null is the signal for that.
                 if ((object)PlanList_command.ExecuteScalar(dBIndex) == null)//如果没有计划这个单元是未发布的
