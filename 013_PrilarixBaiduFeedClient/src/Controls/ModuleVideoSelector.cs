@@ -265,13 +265,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             for (int index = 0; index < data.Length; ++index)
             {
                 string str = data.GetValue(index).ToString();
-                // Processing of dropped files stops at the first path that does not exist or whose
-                // MD5 is already present.
+                // Processing of dropped files stops at the first path that does not exist; a file
+                // whose MD5 is already present is passed over.
                 if (!File.Exists(str))
                     break;
                 var fileInfo = GetFileInfo(str);
                 if (this.dicMd5.ContainsKey(fileInfo.MD5))
-                    break;
+                    continue;
                 // Only .mp4 files are added when dropped. The file dialog relies on its filter
                 // instead.
                 if (fileInfo.Extension.ToLower().Equals(".mp4"))

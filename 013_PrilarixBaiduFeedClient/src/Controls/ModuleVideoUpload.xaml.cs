@@ -162,8 +162,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             for (var i = 0; i < array.Length; i++)
             {
                 var path = array.GetValue(i).ToString();
-                // A missing path, or one already queued by MD5, ends the whole drop, so files
-                // after it in the same drop are not added.
+                // A missing path ends the whole drop, so files after it in the same drop are not
+                // added; one already queued by MD5 is passed over.
                 if (!File.Exists(path))
                 {
                     return;
@@ -172,7 +172,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (_allAdd.ContainsKey(fileInfo.MD5))
                 {
                     //已上传
-                    return;
+                    continue;
                 }
                 // Only .mp4 files are taken, compared case-insensitively; other files are skipped
                 // without a message.

@@ -536,12 +536,12 @@ namespace Prilarix.QianChuan.Client.Controls
             {
                 string filePath = arr.GetValue(i).ToString();
                 // A dropped path that is not an existing file stops processing of the rest of the
-                // drop. The same happens when a file's MD5 is already present.
+                // drop. A file whose MD5 is already present is passed over.
                 if (!File.Exists(filePath))
                     return;
                 var fileInfo = FileManager.GetFileInfo(filePath);
                 if (m_dragPhotosMd5.ContainsKey(fileInfo.MD5))
-                    return;
+                    continue;
                 // 视频
                 if (fileInfo.Extension.ToLower().Equals(".mp4"))
                 {

@@ -370,8 +370,8 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             if (s == null || s.Length == 0)
                 return;
 
-            // Processing stops at the first path that is missing or whose MD5 is already marked,
-            // so the files after it in the same drop are not added.
+            // Processing stops at the first path that is missing; a file whose MD5 is already
+            // marked is passed over and the files after it are still added.
             for (var i = 0; i < s.Length; i++)
             {
                 var str = s.GetValue(i).ToString();
@@ -380,7 +380,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
 
                 var fileInfo = FileManager.GetFileInfo(str);
                 if (this._mSelectedDictionary.ContainsKey(fileInfo.MD5))
-                    return;
+                    continue;
 
                 // Only .mp4 files are added, whatever the case of the extension. Other dropped
                 // files are passed over.

@@ -206,7 +206,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 // is what the file-dialog path relies on.
                 if (FileDict.ContainsKey(mFileInfo.MD5))
                 {
-                    return;
+                    continue;
                 }
                 if (mFileInfo.Extension.ToLower().Equals(".mp4"))
                 {
