@@ -12,9 +12,13 @@ namespace Prilarix.ExControl
                 value = value.Replace("#", string.Empty);
             }
 
-            // Expects AARRGGBB. Six digits leave alpha at 0, so "#FF0000" gives transparent red.
+            // Expects AARRGGBB. Six digits are given alpha 255, so "#FF0000" gives opaque red.
             // More than eight digits overflow.
             int v = int.Parse(value, System.Globalization.NumberStyles.HexNumber);
+            if (value.Length == 6)
+            {
+                v |= unchecked((int)0xFF000000);
+            }
 
             return new Color()
             {

@@ -22,9 +22,11 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                 value = value.Replace("#", String.Empty);
 
             // Parsed as a signed int, so eight digits give alpha in the top byte. For example
-            // "80FF0000" gives A=128, R=255, G=0, B=0. A six-digit value leaves A at 0, which is
-            // fully transparent.
+            // "80FF0000" gives A=128, R=255, G=0, B=0. A six-digit value is given A=255, which is
+            // fully opaque.
             int dValue = int.Parse(value, System.Globalization.NumberStyles.HexNumber);
+            if (value.Length == 6)
+                dValue |= unchecked((int)0xFF000000);
 
             // The mask keeps each shift in 0 to 255, so Convert.ToByte cannot overflow even when
             // the top bit makes dValue negative.

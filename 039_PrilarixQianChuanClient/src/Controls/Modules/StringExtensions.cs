@@ -22,8 +22,12 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
                 value = value.Replace("#", string.Empty);
             }
             // Eight hex digits of 80 or above in the first byte still parse as a negative Int32.
-            // The shifts and masks then extract the same bytes.
+            // The shifts and masks then extract the same bytes. Six digits are given alpha 255.
             int argb = Int32.Parse(value, System.Globalization.NumberStyles.HexNumber);
+            if (value.Length == 6)
+            {
+                argb |= unchecked((int)0xFF000000);
+            }
             return System.Windows.Media.Color.FromArgb(Convert.ToByte((argb >> 24) & 255), Convert.ToByte((argb >> 16) & 255), Convert.ToByte((argb >> 8) & 255), Convert.ToByte(argb & 255));
         }
     }
