@@ -831,15 +831,12 @@ namespace Prilarix.TouTiao.Client.Controls.Plan
                         }
                         // With a single video inventory type, search is hidden and
                         // UnionVideoType.Value is required. A null there aborts the load.
-                        if (_Info.InventoryType.Count() == 1)
+                        if (_Info.InventoryType.Count() == 1 && (_Info.InventoryType[0] == EInventoryType.CHANNEL_VIDEO || _Info.InventoryType[0] == EInventoryType.NEWSFEED_VIDEO))
                         {
-                            if (_Info.InventoryType[0] == EInventoryType.CHANNEL_VIDEO || _Info.InventoryType[0] == EInventoryType.NEWSFEED_VIDEO)
-                            {
-                                this.JwGroupBox_UnionVideoType.Visibility = Visibility.Visible;//联盟视频
-                                this.JwGroupBox_FeedDeliverySearch.Visibility = Visibility.Collapsed;
-                                this.StackPanel_SearchWord.Visibility = Visibility.Collapsed;
-                                this.JwGroupBox_UnionVideoType.SetSelectedByKey<int>(new int[] { (int)_Info.UnionVideoType.Value });
-                            }
+                            this.JwGroupBox_UnionVideoType.Visibility = Visibility.Visible;//联盟视频
+                            this.JwGroupBox_FeedDeliverySearch.Visibility = Visibility.Collapsed;
+                            this.StackPanel_SearchWord.Visibility = Visibility.Collapsed;
+                            this.JwGroupBox_UnionVideoType.SetSelectedByKey<int>(new int[] { (int)_Info.UnionVideoType.Value });
                         }
                         else
                         {
