@@ -298,6 +298,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
                                 for (int i = 0; i < item.keys.Count; i++)
                                 {
+                                    if (!its.Contains(item.keys[i])) continue;
                                     PlanBidEdit bidEditor = new PlanBidEdit();
                                     bidEditor.AccountId = item.accId;
                                     bidEditor.PlanId = item.keys[i];
