@@ -960,6 +960,7 @@ namespace Prilarix.TouTiao.Client.Controls
 			{
 				JwGroupBox_BiddingStrategy.Visibility = Visibility.Visible;
 				ModuleBudget.JwGroupBox_BudgetMode.IsEnabled = true;
+				JwGroupBox_PayMode.Visibility = Visibility.Visible;
 			}
 		}
 
