@@ -2050,7 +2050,12 @@ namespace Prilarix.TouTiao.Client.Controls
                 object value = this[MaterialTargeting.LaunchPrice];
                 if (value != null && value.ToString() != "0")
                 {
-                    var LaunchPrice = MyJson.Deserialize<List<double>>(value)[0];
+                    var LaunchPrices = MyJson.Deserialize<List<double>>(value);
+                    if (LaunchPrices == null || LaunchPrices.Count == 0)
+                    {
+                        return null;
+                    }
+                    var LaunchPrice = LaunchPrices[0];
                     // Only the first element of the stored array is used. A price is returned only
                     // when it is an exact multiple of 500: 1500 is returned, while 1200 gives
                     // null.
