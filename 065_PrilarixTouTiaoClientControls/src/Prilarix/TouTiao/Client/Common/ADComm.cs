@@ -283,7 +283,7 @@ namespace Prilarix.TouTiao.Client.Common
             });
             // The first listed video is used. An empty list means the source account does not know
             // the id.
-            if (detail.Datas.Length == 0)
+            if (detail?.Datas == null || detail.Datas.Length == 0)
             {
                 return null;
             }
