@@ -46,6 +46,9 @@ namespace Prilarix.Baidu.Feed.Client.Common
             // argument replaces it.
             if (window != null)
             {
+                // A closed window cannot be shown again: its Closed event forgets it and hides the button.
+                window.Closed -= ThisWindow_Closed;
+                window.Closed += ThisWindow_Closed;
                 _thisWindow = window;
             }
             if (isShow)
@@ -104,6 +107,15 @@ namespace Prilarix.Baidu.Feed.Client.Common
         {
             // Does nothing until a window has been passed in; opens it as a modal dialog.
             _thisWindow?.ShowDialog();
+        }
+
+        private static void ThisWindow_Closed(object sender, System.EventArgs e)
+        {
+            if (_thisWindow == sender)
+            {
+                _thisWindow = null;
+                SwitchUploadVideoStatus(false, 0);
+            }
         }
     }
 }

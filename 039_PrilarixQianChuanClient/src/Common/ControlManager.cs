@@ -53,6 +53,9 @@ namespace Prilarix.QianChuan.Client.Common
             // the same dialog.
             if (window != null)
             {
+                // A closed window cannot be shown again: its Closed event forgets it and hides the button.
+                window.Closed -= UploadWindow_Closed;
+                window.Closed += UploadWindow_Closed;
                 _uploadWindow = window;
             }
             if (isShow)
@@ -90,6 +93,15 @@ namespace Prilarix.QianChuan.Client.Common
         {
             // Blocks until the dialog closes; with no stored window the click does nothing.
             _uploadWindow?.ShowDialog();
+        }
+
+        private static void UploadWindow_Closed(object sender, EventArgs e)
+        {
+            if (_uploadWindow == sender)
+            {
+                _uploadWindow = null;
+                SwitchUploadVideoStatus(false, 0);
+            }
         }
 
         /// <summary>

@@ -24,6 +24,9 @@ namespace Prilarix.TouTiao.Client.Common
 			// reuses the last window given.
 			if (window != null)
 			{
+				// A closed window cannot be shown again: its Closed event forgets it and hides the button.
+				window.Closed -= UploadWindow_Closed;
+				window.Closed += UploadWindow_Closed;
 				mWindow = window;
 			}
 
@@ -66,6 +69,15 @@ namespace Prilarix.TouTiao.Client.Common
 			// ShowDialog is called on the same stored window on each click. Nothing happens if no
 			// window was ever supplied.
 			mWindow?.ShowDialog();
+		}
+
+		private static void UploadWindow_Closed(object sender, EventArgs e)
+		{
+			if (mWindow == sender)
+			{
+				mWindow = null;
+				SwitchUploadVideoStatus(false, 0);
+			}
 		}
 
 		public static bool UploadVideoIsShow()
