@@ -370,10 +370,11 @@ namespace Prilarix.TouTiao.Client.Common
                                 }
                                 else if (ideainfo.CreativeList.Length == 1)
                                 {
-                                    // When the group holds a single creative, it is deleted and
-                                    // its id cleared.
+                                    // When the group holds only the copied creative, it is deleted
+                                    // and its id cleared.
                                     foreach (var c in ideainfo.CreativeList)
                                     {
+                                        if (c.CreativeId != ideaId) continue;
                                         Auth authParam2 = Auth.GetAuth(EPlatform.TouTiao, accId, DataOperation.Edit);
                                         var rtn2 = Idea.DeleteIdea(authParam2, new[] {c.CreativeId.Value});
                                         c.CreativeId = null;
@@ -393,7 +394,7 @@ namespace Prilarix.TouTiao.Client.Common
                                     ideainfo.PlanId = planPos;
                                     ideainfo.CreativeList = ideainfo.CreativeList.FindAll(delegate(CustomCreativeList a)
                                     {
-                                        if (a.CreativeId == ideaId) return true;
+                                        if (a.CreativeId == ideaId || a.CreativeId == null) return true;
                                         else return false;
                                     }).ToArray();
                                     // This throws if no creative matched ideaId.
@@ -405,7 +406,7 @@ namespace Prilarix.TouTiao.Client.Common
                                     var uuuu = feedIdea.SelectByPlanId(accId, planPos, false);
                                     List<CustomCreativeList> arr = new List<CustomCreativeList>();
                                     // The existing creative in the target plan gets the copied
-                                    // creative appended to its list. Ids on the source list are
+                                    // creative appended to its list. Ids of the copied entries are
                                     // cleared first, so the appended entries go out as new.
                                     if (uuuu != null && uuuu.Count > 0)
                                     {
@@ -414,10 +415,10 @@ namespace Prilarix.TouTiao.Client.Common
                                         {
                                             var listnew = ideainfo.CreativeList.FindAll(delegate(CustomCreativeList a)
                                             {
-                                                if (a.CreativeId == ideaId) return true;
+                                                if (a.CreativeId == ideaId || a.CreativeId == null) return true;
                                                 else return false;
                                             }).ToList();
-                                            foreach (var creativeInfo in ideainfo.CreativeList)
+                                            foreach (var creativeInfo in listnew)
                                             {
                                                 creativeInfo.CreativeId = null;
                                             }
