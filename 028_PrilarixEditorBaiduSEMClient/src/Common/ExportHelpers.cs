@@ -117,9 +117,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
 
             foreach (var item in list)
             {
-                // Each chunk asks for a fresh numbered name in the chosen folder, so later chunks
-                // do not overwrite the first file.
-                string realFileName = Prilarix.Common.FileHelper.FileAttachNum_FileName(directoryName, fileName, _File.Extension);
+                // A single chunk goes to the chosen file. With several, each chunk asks for a fresh
+                // numbered name in the chosen folder, so later chunks do not overwrite the first file.
+                string realFileName = (list.Count > 1) ? Prilarix.Common.FileHelper.FileAttachNum_FileName(directoryName, fileName, _File.Extension) : _File.Name;
                 realFileName = System.IO.Path.Combine(directoryName, realFileName);
                 // FileMode.Create truncates any existing file at this path.
                 using (var fs = new FileStream(realFileName, FileMode.Create))

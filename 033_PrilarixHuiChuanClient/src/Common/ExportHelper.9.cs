@@ -345,7 +345,7 @@ namespace Prilarix.HuiChuan.Client.Common
                 foreach (var chip in chipkeys)
                 {
                     //文件附加数字后缀
-                    var fileNameLocal = ExportHelper.FullfileNameAttachNum(filePath, fileName, fileInfo.Extension);
+                    var fileNameLocal = (chipkeys.Count > 1) ? ExportHelper.FullfileNameAttachNum(filePath, fileName, fileInfo.Extension) : fileInfo.Name;
                     fileNameLocal = Path.Combine(filePath, fileNameLocal);
                     //设置写入DataReader
                     using (FileStream _FileStream = new FileStream(fileNameLocal, FileMode.Create))

@@ -106,9 +106,9 @@ namespace Prilarix.QianChuan.Client.Common
                 foreach (var splitKeys in keyList)
                 {
 
-                    // Each chunk gets the next free name, so "a.csv", then "a(1).csv", since the
-                    // earlier chunk now exists.
-                    string file = FullfileNameAttachNum(pathIn_, file_, name_.Extension);
+                    // A single chunk goes to the chosen file. With several, each chunk gets the next
+                    // free name, so "a.csv", then "a(1).csv", since the earlier chunk now exists.
+                    string file = (keyList.Count > 1) ? FullfileNameAttachNum(pathIn_, file_, name_.Extension) : name_.Name;
 
                     file = Path.Combine(pathIn_, file);
 
@@ -309,7 +309,7 @@ namespace Prilarix.QianChuan.Client.Common
             foreach (var splitKeys in keyList)
             {
 
-                string file = FileHelper.FileAttachNum_FileName(pathIn_, file_, name_.Extension);
+                string file = (keyList.Count > 1) ? FileHelper.FileAttachNum_FileName(pathIn_, file_, name_.Extension) : name_.Name;
 
                 file = Path.Combine(pathIn_, file);
 

@@ -93,10 +93,10 @@ public class ExportHelper
 			List<List<SelectedIndex<long>>> list = (_keys.Count <= 1000000) ? new List<List<SelectedIndex<long>>> { _keys } : ListSplitHelper<SelectedIndex<long>>.SplitByCount(_keys, 1000000);
 			foreach (List<SelectedIndex<long>> item in list)
 			{
-				// A fresh name is picked for every chunk by probing the disk, so when the chosen
-				// file already exists the output goes to "name(1).csv", "name(2).csv" and so on
-				// rather than overwriting it.
-				string text2 = FullfileNameAttachNum(directoryName, text, fileInfo2.Extension);
+				// A single chunk is written to the chosen file. With several chunks a fresh name is
+				// picked for every chunk by probing the disk, so the output goes to "name(1).csv",
+				// "name(2).csv" and so on rather than overwriting existing files.
+				string text2 = (list.Count > 1) ? FullfileNameAttachNum(directoryName, text, fileInfo2.Extension) : fileInfo2.Name;
 				text2 = Path.Combine(directoryName, text2);
 				using FileStream stream = new FileStream(text2, FileMode.Create);
 				using StreamWriter streamWriter = new StreamWriter(stream, Encoding.Default);
@@ -223,7 +223,7 @@ public class ExportHelper
 		List<List<SearchKey>> list = (keys.Count <= 1000000) ? new List<List<SearchKey>> { keys } : ListSplitHelper<SearchKey>.SplitByCount(keys, 1000000);
 		foreach (List<SearchKey> item in list)
 		{
-			string text2 = FileHelper.FileAttachNum_FileName(directoryName, text, fileInfo.Extension);
+			string text2 = (list.Count > 1) ? FileHelper.FileAttachNum_FileName(directoryName, text, fileInfo.Extension) : fileInfo.Name;
 			text2 = Path.Combine(directoryName, text2);
 			using FileStream stream = new FileStream(text2, FileMode.Create);
 			using StreamWriter streamWriter = new StreamWriter(stream, Encoding.Default);
