@@ -10,7 +10,11 @@ namespace Prilarix.TouTiao.Client.Converter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // A null value throws here, as there is no null guard before ToString.
+            // A null value is shown as the placeholder "-".
+            if (value == null)
+            {
+                return "-";
+            }
             if (string.Compare(value.ToString(), "AD_CAMPAIGN_CREATE_STATUS_DELETE") == 0)
             {
                 return "-";
