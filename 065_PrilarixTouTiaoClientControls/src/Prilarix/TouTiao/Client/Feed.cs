@@ -23,9 +23,9 @@ namespace Prilarix.TouTiao.Client
 			List<string> list2 = new List<string>();
 			if (isPlan)
 			{
-				// && binds tighter than ||, so a planId of 0 returns even when groupId is set, and
-				// groupId must be non-null to pass.
-				if ((!groupId.HasValue || groupId == 0L) && !planId.HasValue || planId == 0L)
+				// A planId of 0 returns even when groupId is set, and both ids must be non-null to
+				// pass.
+				if (!groupId.HasValue || !planId.HasValue || planId == 0L)
 				{
 					return;
 				}
@@ -49,16 +49,15 @@ namespace Prilarix.TouTiao.Client
 				}
 				return;
 			}
-			if ((!groupId.HasValue || groupId == 0L) && !planId.HasValue || planId == 0L)
+			if (!groupId.HasValue || !planId.HasValue || planId == 0L)
 			{
 				return;
 			}
 			foreach (DataReaderItem item2 in BPlan.SelectWords(feedId, groupId.Value).Read())
 			{
-				// A row holding JSON null leaves a null list here, and the Count check below then
-				// throws.
-				list = MyJson.Deserialize<List<string>>((string)item2[PlanPrivativeWord.PhraseWords]);
-				list2 = MyJson.Deserialize<List<string>>((string)item2[PlanPrivativeWord.PreciseWords]);
+				// A row holding JSON null leaves an empty list here.
+				list = MyJson.Deserialize<List<string>>((string)item2[PlanPrivativeWord.PhraseWords]) ?? new List<string>();
+				list2 = MyJson.Deserialize<List<string>>((string)item2[PlanPrivativeWord.PreciseWords]) ?? new List<string>();
 			}
 			if (list.Count > 0 || list2.Count > 0)
 			{
