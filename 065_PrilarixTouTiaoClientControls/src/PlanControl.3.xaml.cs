@@ -88,7 +88,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     SearchIndex searchIndex = new SearchIndex();
 
                     searchIndex.Index = dbIndex;
-                    if (a != null && a.Where != null) { searchIndex.Where = a.Where; }
+                    if (a != null && a.Where != null) { searchIndex.Where = a.Where.Copy(); }
 
                     //搜索条件
                     WhereBuilder w = null;
