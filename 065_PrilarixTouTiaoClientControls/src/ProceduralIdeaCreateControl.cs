@@ -892,10 +892,13 @@ namespace Prilarix.TouTiao.Client.Controls
                 // Only the first image of a component is used, and a component without data gets a
                 // null image id.
                 component.ComponentImageId = asset.ComponentData?.ImageInfo[0].Id;
-                component.Title = asset.ComponentData.Title;
-                component.ProductSellingPoints = asset.ComponentData.ProductSellingPoints?.ToList();
-                component.ButtonText = asset.ComponentData.ButtonText;
-                component.EnablePersonalAction = asset.ComponentData.EnablePersonalAction;
+                if (asset.ComponentData != null)
+                {
+                    component.Title = asset.ComponentData.Title;
+                    component.ProductSellingPoints = asset.ComponentData.ProductSellingPoints?.ToList();
+                    component.ButtonText = asset.ComponentData.ButtonText;
+                    component.EnablePersonalAction = asset.ComponentData.EnablePersonalAction;
+                }
                 components.Add(component);
             }
             moduleIdeaComonent.AccountId = _value.AccoundId;

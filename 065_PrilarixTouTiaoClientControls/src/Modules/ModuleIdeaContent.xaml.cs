@@ -548,10 +548,10 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     ComponentId = asset.ComponentId,
                     ComponentName = asset.ComponentName,
                     ComponentImageId = asset.ComponentData?.ImageInfo[0].Id,
-                    Title = asset.ComponentData.Title,
-                    ProductSellingPoints = asset.ComponentData.ProductSellingPoints?.ToList(),
-                    ButtonText = asset.ComponentData.ButtonText,
-                    EnablePersonalAction = asset.ComponentData.EnablePersonalAction
+                    Title = asset.ComponentData?.Title,
+                    ProductSellingPoints = asset.ComponentData?.ProductSellingPoints?.ToList(),
+                    ButtonText = asset.ComponentData?.ButtonText,
+                    EnablePersonalAction = asset.ComponentData == null ? default : asset.ComponentData.EnablePersonalAction
                 }) ;
             }
             moduleIdeaComonent.AccountId = AccountIds[0];
