@@ -460,11 +460,10 @@ namespace Prilarix.TouTiao.Client.Controls
             if (obj == null) return "";
             if (obj != null && obj.GetType() == typeof(double))
             {
-                // "#" rounds to a whole number with no digits after the point: 12.6 becomes "13"
-                // and 0.4 becomes "0"? No: "#" prints no digit for a zero result, so 0.4 and 0.0
-                // both become "". Nullable doubles arrive boxed as double, so cost and amount go
+                // Written in full with the invariant culture, so fractions and zero keep their
+                // value. Nullable doubles arrive boxed as double, so cost and amount go
                 // through this path.
-                return ((double)obj).ToString("#");
+                return ((double)obj).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             return obj;
         }
@@ -579,6 +578,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         // onward, inside the Photos folder. A missing file or an empty filename
                         // gives null.
                         int index = filename.LastIndexOf("/");
+                        if (index < 0) return null;
                         var img = System.IO.Path.Combine(imgPath, this.md5 + this.filename.Substring(index));
                         if (!System.IO.File.Exists(img))
                         {

@@ -690,8 +690,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
 		/// <summary>
 		/// Turns null into an empty string and trims doubles to at most three decimals. For
-		/// example, 12.34567 becomes "12.346" and 5.5 becomes "5.5". Other values pass through
-		/// unchanged.
+		/// example, 12.34567 becomes "12.346", 5.5 becomes "5.5" and 0 becomes "0". Other values pass
+		/// through unchanged.
 		/// </summary>
 		private object FormatValue(object value)
 		{
@@ -702,7 +702,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 			}
 			else if (value != null && value.GetType() == typeof(double))
 			{
-				result = ((double)value).ToString("#.###");
+				result = ((double)value).ToString("0.###");
 			}
 			else
 			{
