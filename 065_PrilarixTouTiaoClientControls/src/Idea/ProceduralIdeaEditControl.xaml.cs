@@ -1356,10 +1356,10 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     ComponentId = item.ComponentId,
                     ComponentName = item.ComponentName,
                     ComponentImageId = item.ComponentData?.ImageInfo[0].Id,
-                    Title = item.ComponentData.Title,
-                    ProductSellingPoints = item.ComponentData.ProductSellingPoints?.ToList(),
-                    ButtonText = item.ComponentData.ButtonText,
-                    EnablePersonalAction = item.ComponentData.EnablePersonalAction,
+                    Title = item.ComponentData?.Title,
+                    ProductSellingPoints = item.ComponentData?.ProductSellingPoints?.ToList(),
+                    ButtonText = item.ComponentData?.ButtonText,
+                    EnablePersonalAction = item.ComponentData == null ? default : item.ComponentData.EnablePersonalAction,
                 });
             }
             moduleIdeaComonent.AccountId = _Idea.AccountId.Value; 

@@ -668,10 +668,10 @@ public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleI
                 ComponentId = data.ComponentId,
                 ComponentName = data.ComponentName,
                 ComponentImageId = data.ComponentData?.ImageInfo[0].Id,
-                Title = data.ComponentData.Title,
-                ProductSellingPoints = data.ComponentData.ProductSellingPoints?.ToList(),
-                ButtonText = data.ComponentData.ButtonText,
-                EnablePersonalAction = data.ComponentData.EnablePersonalAction
+                Title = data.ComponentData?.Title,
+                ProductSellingPoints = data.ComponentData?.ProductSellingPoints?.ToList(),
+                ButtonText = data.ComponentData?.ButtonText,
+                EnablePersonalAction = data.ComponentData == null ? default : data.ComponentData.EnablePersonalAction
             });
         }
         moduleIdeaComonent.AccountId = _AccountIds[0];
@@ -1089,10 +1089,10 @@ public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleI
                                 ComponentId = dataa.ComponentId,
                                 ComponentName = dataa.ComponentName,
                                 ComponentImageId = dataa.ComponentData?.ImageInfo[0].Id,
-                                Title = dataa.ComponentData.Title,
-                                ProductSellingPoints = dataa.ComponentData.ProductSellingPoints?.ToList(),
-                                ButtonText = dataa.ComponentData.ButtonText,
-                                EnablePersonalAction = dataa.ComponentData.EnablePersonalAction
+                                Title = dataa.ComponentData?.Title,
+                                ProductSellingPoints = dataa.ComponentData?.ProductSellingPoints?.ToList(),
+                                ButtonText = dataa.ComponentData?.ButtonText,
+                                EnablePersonalAction = dataa.ComponentData == null ? default : dataa.ComponentData.EnablePersonalAction
                             });
                         }
                         _ideaComonent = modelIdeaComponents;

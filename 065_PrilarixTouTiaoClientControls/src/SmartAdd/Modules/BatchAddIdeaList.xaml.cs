@@ -171,11 +171,11 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 {
                     ComponentId = item.ComponentId,
                     ComponentName = item.ComponentName,
-                    ComponentImageId = item.ComponentData?.ImageInfo[0].Id,
-                    Title = item.ComponentData.Title,
-                    ProductSellingPoints = item.ComponentData.ProductSellingPoints?.ToList(),
-                    ButtonText = item.ComponentData.ButtonText,
-                    EnablePersonalAction = item.ComponentData.EnablePersonalAction
+                    ComponentImageId = item.ComponentData?.ImageInfo?.FirstOrDefault()?.Id,
+                    Title = item.ComponentData?.Title,
+                    ProductSellingPoints = item.ComponentData?.ProductSellingPoints?.ToList(),
+                    ButtonText = item.ComponentData?.ButtonText,
+                    EnablePersonalAction = item.ComponentData == null ? default : item.ComponentData.EnablePersonalAction
                 });
             }
             
@@ -319,6 +319,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                         moduleIdeaContent.JwGroupBox_Style.ItemsText = "平铺";
                     }
                 }
+                moduleIdeaContent._IsSearch = mGroupType == ECampaignType.搜索;
                 List<long> lsSelectedAccs = new List<long>();
                 foreach (var entry in DicSelectedAccs)
                 {
@@ -419,7 +420,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                     }
                 }
                 // Search campaigns open the content editor in search mode. The custom-add and edit
-                // paths before and after set this in the same way, except the custom-add button.
+                // paths before and after set this in the same way.
                 ModuleIdeaContent._IsSearch = mGroupType == ECampaignType.搜索;
                 List<long> lsSelectedAccs = new List<long>();
                 foreach (var entry in DicSelectedAccs)

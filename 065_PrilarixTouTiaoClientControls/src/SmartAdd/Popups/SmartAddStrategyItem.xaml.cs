@@ -365,10 +365,10 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                     ComponentId = item.ComponentId,
                     ComponentName = item.ComponentName,
                     ComponentImageId = item.ComponentData?.ImageInfo[0].Id,
-                    Title = item.ComponentData.Title,
-                    ProductSellingPoints = item.ComponentData.ProductSellingPoints?.ToList(),
-                    ButtonText = item.ComponentData.ButtonText,
-                    EnablePersonalAction = item.ComponentData.EnablePersonalAction
+                    Title = item.ComponentData?.Title,
+                    ProductSellingPoints = item.ComponentData?.ProductSellingPoints?.ToList(),
+                    ButtonText = item.ComponentData?.ButtonText,
+                    EnablePersonalAction = item.ComponentData == null ? default : item.ComponentData.EnablePersonalAction
                 });
             }
 
