@@ -326,8 +326,9 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
 			}
 			// The items are copied into mList rather than keeping aData, so the caller's list is
 			// not changed by later edits.
+			var items = aData.ToList();
 			mList.Clear();
-			mList.AddRange(aData);
+			mList.AddRange(items);
 			Grid_BatchAddTarget.ItemsSource = mList;
 		}
 	}
