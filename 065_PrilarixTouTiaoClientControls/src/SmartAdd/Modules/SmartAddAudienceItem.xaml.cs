@@ -57,7 +57,14 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             {
                 return _mJwDrawer;
             }
-            set { _mJwDrawer = value; }
+            set
+            {
+                if (_mJwDrawer != null)
+                    _mJwDrawer.Closing -= mJwDrawer_Closing;
+                _mJwDrawer = value;
+                if (_mJwDrawer != null)
+                    _mJwDrawer.Closing += mJwDrawer_Closing;
+            }
         }
 
         /// <summary>
@@ -102,8 +109,8 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         }
 
         /// <summary>
-        /// This detaches from the static preview events. Only the Add button hooks this handler
-        /// onto the drawer, so if Add is never clicked the subscriptions stay in place.
+        /// This detaches from the static preview events. The handler is hooked onto the drawer
+        /// when the drawer is set, and again by the Add button.
         /// </summary>
         void mJwDrawer_Closing(object sender, Prilarix.Control.CancelRoutedEventArgs e)
         {
@@ -277,14 +284,14 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 isdDatagridPosSelected = false;
                 return;
             }
-            // The loop body only runs when both flags are already false, so it never changes an
-            // item. Items that are unselected in the grid therefore keep IsSelected = true.
+            // Items shown in the grid are cleared first, then the grid's selection is marked again.
             List<MDataGridItem> mDataGridItems = new List<MDataGridItem>();
             if (dic_AccountIdAllAudence.TryGetValue(mCheckedAccountId, out mDataGridItems))
             {
+                var shownItems = aJwDataGrid.ItemsSource as List<MDataGridItem>;
                 foreach (var item in mDataGridItems)//当前投放账号下取消所有选中
                 {
-                    if (!item.ProSelected && !item.IsSelected)
+                    if (shownItems == null || shownItems.Contains(item))
                     {
                         item.IsSelected = false;
                     }
@@ -595,7 +602,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         {
             try
             {
-                ThreadHelper.Pool(() => ShowAccountName(accId, accName), StringResources.Get(35176));
+                ShowAccountName(accId, accName);
             }
             catch (Exception ex)
             {
@@ -603,7 +610,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
         }
         /// <summary>
-        /// This runs on a pool thread when an account is checked. It rebuilds the per-account lists
+        /// This runs on the UI thread when an account is checked. It rebuilds the per-account lists
         /// from AudienceData, deduplicated by name. Saved drafts are loaded only if AudienceData
         /// has no draft-type entry, and then the grid is filled for accId.
         /// </summary>
@@ -739,6 +746,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                     var accountId = 0L;
                     var accountName = string.Empty;
                     var tempName = string.Empty;
+                    _sSmartAddTemps = new List<SmartAddTemp>();
                     foreach (var temp in temps)
                     {
                         var data = MyJson.Deserialize<SmartAddTargetData>(temp.Data);

@@ -272,17 +272,18 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             if (AccIdByStrategyItemDict.TryGetValue(Accid, out var controls))
             {
+                var shownItems = this.aJwDataGrid.ItemsSource as List<MDataGridItems>;
                 foreach (var con in controls)
                 {
-                    if (!con.ProSelected && !con.IsSelected)
+                    if (shownItems == null || shownItems.Contains(con))
                     {
                         con.IsSelected = false;
                     }
                 }
 
             }
-            // Every row ticked in the grid is marked IsSelected. Clearing a tick does not reset
-            // the flag here.
+            // Rows shown in the grid are cleared above, then every row ticked in the grid is
+            // marked IsSelected again.
             var gridItem = this.aJwDataGrid.GetSelectedDataList<MDataGridItems>();
             foreach (var item in gridItem)
             {
