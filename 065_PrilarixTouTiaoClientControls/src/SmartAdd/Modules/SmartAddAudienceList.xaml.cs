@@ -210,9 +210,8 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         public Result<Dictionary<long, List<string>>> Result { get; private set; } = new Result<Dictionary<long, List<string>>>();
         public Result<Dictionary<long, List<string>>> GetValue()
         {
-            // An empty name map fails. A map whose accounts all have empty lists still succeeds,
-            // since it is not empty.
-            if (TargetNameList.Count == 0) return Result.Fail("没有选择定向");
+            // An empty name map fails, and so does a map whose accounts all have empty lists.
+            if (TargetNameList.Count == 0 || !TargetNameList.Values.Any(x => x != null && x.Count > 0)) return Result.Fail("没有选择定向");
             return Result.Success(TargetNameList);
         }
 
