@@ -278,6 +278,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             SmartCreateIdeaModel smartCreateIdeaModel = new SmartCreateIdeaModel();
             smartCreateIdeaModel.IdeaGroupName = IdeaGroupName;
+            _Message = null;
             int searchAdd = JwGroupBox_IdeaType.GetSelectedKey<int>();
             if (searchAdd == 0)
             {
@@ -299,8 +300,8 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 if (this.ModuleSmartAddRule.SmartAddInventoryCatalog == EInventoryCatalog.Live)
                 {
                     // Live inventory needs at least one horizontal video, vertical video or
-                    // LargeImage item. The other items are still kept.
-                    ImageItem image = imageItemList.Find(a => a._style == EMaterialType1.LargeVideo || a._style == EMaterialType1.VerticalVideo || a._style == EMaterialType1.LargeImage);
+                    // VerticalImage item. The other items are still kept.
+                    ImageItem image = imageItemList.Find(a => a._style == EMaterialType1.LargeVideo || a._style == EMaterialType1.VerticalVideo || a._style == EMaterialType1.VerticalImage);
                     if (image == null)
                     {
                         smartCreateIdeaModel.ErrorInfo = "直播样式下的创意素材类型只支持横版视频（16:9）、竖版视频（9:16）或竖版图片（9:16）";
@@ -546,8 +547,8 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                             _style = Style
                         };
                     }
-                    // When Add fails, the current ImageItem is stored and reset. The image that
-                    // failed is not carried over to the next item.
+                    // Add returns false once it has taken the third image, so the group is full
+                    // here; it is stored and reset, and the next image starts a new group.
                     if (!imageItemCopy.Add(item.Image, item.ImageName))
                     {
                         if (!imageItems.Contains(imageItemCopy))
@@ -874,7 +875,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         }
         /// <summary>
         /// Entry point after the rule is set. Edit mode rebuilds the one group from
-        /// ModuleSmartAddRule.Data; new mode shares the preview dictionary. Both paths then go to
+        /// ModuleSmartAddRule.Data; new mode copies the preview dictionary. Both paths then go to
         /// LoadData.
         /// </summary>
         public void SetValue()
@@ -885,7 +886,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             else//新建试图
             {
-                dataList = SmartAddPreviewItemData.IdeaData;
+                dataList = new Dictionary<string, SmartCreateIdeaModel>(SmartAddPreviewItemData.IdeaData);
             }
             JwGroupBox_Style.GetSelectedKey<int>();
             // Loads the keyword tags for the first account only. This needs at least one account,
@@ -1223,11 +1224,16 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             }
             dataList.Remove(MyConvert.ToString(RadioButton_Delete.Content));
             Grid_IdeaGroupList.Children.Remove(RadioButton_Delete);
-            // The remaining groups are renamed 创意组1..n in order. dataList keys are not renamed, so
-            // entries for later groups keep their old names.
+            // The remaining groups are renamed 创意组1..n in order, and dataList keys are renamed
+            // with them.
             int Index = 1;
+            Dictionary<string, SmartCreateIdeaModel> renamedList = new Dictionary<string, SmartCreateIdeaModel>();
             foreach (MyRadioButton item in Grid_IdeaGroupList.Children)
             {
+                if (dataList.TryGetValue(MyConvert.ToString(item.Content), out SmartCreateIdeaModel groupModel))
+                {
+                    renamedList[$"创意组{Index}"] = groupModel;
+                }
                 item.Content = $"创意组{Index}";
                 if (item.IsChecked == true)
                 {
@@ -1235,6 +1241,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 }
                 Index++;
             }
+            dataList = renamedList;
             // If the deleted group was the selected one, the first group is selected and loaded.
             if (RadioButton_Delete.IsChecked == true && Grid_IdeaGroupList.Children.Count > 0)
             {
