@@ -271,9 +271,10 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         /// </summary>
         public void Clear()
         {
-            // The current list is cleared in place before being set again, so anything holding the
-            // old reference sees it empty too.
+            // The current list is cleared in place and then replaced with a new one, so anything
+            // holding the old reference sees it empty too.
             IdeaList.Clear();
+            IdeaList = new List<ImageList>();
             JwSelectBox_IdeaItem.ItemsSource = IdeaList;
             // IdeaData is given a new dictionary instead of being cleared, so code still holding
             // the old dictionary keeps its old contents.
