@@ -213,7 +213,9 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 }
                 // Dictionary.Add throws if the key exists; two copies of the same tag within one
                 // millisecond would produce the same key.
-                SmartAddPreviewItemData.IdeaTagData.Add(uniqueKey, smartAddIdeaTagData);
+                SmartAddIdeaTagData copyData = MyJson.Deserialize<SmartAddIdeaTagData>(MyJson.Serialize(smartAddIdeaTagData));
+                copyData.IdeaTagName = uniqueKey;
+                SmartAddPreviewItemData.IdeaTagData.Add(uniqueKey, copyData);
                 _Items.Add(AddItem(uniqueKey));
                 JwSelectBox_Item.ItemsSource = _Items;
             }
