@@ -80,6 +80,14 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 AudienceCount += item.Value.Count;
             }
             int IdeaCount = SmartAddPreviewItemData.IdeaData.Count;
+            int PairCount = 0;
+            foreach (KeyValuePair<long, List<SmartAddStrategyData>> item in SmartAddPreviewItemData.StrategyByAccountIdDataItems)
+            {
+                if (SmartAddPreviewItemData.AudienceByAccountIdDataItems.TryGetValue(item.Key, out List<SmartAddTargetData> aud) && aud != null)
+                {
+                    PairCount += item.Value.Count * aud.Count;
+                }
+            }
             // Key 0 is the full cross-product mode, in which every creative group is added to
             // every plan, strategy and audience. Any other key hands out one group per task, so
             // the idea labels are hidden and the count leaves out IdeaCount.
@@ -88,10 +96,9 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 JwLabel_Idea.Visibility = Visibility.Visible;
                 JwLabel_IdeaGroup.Visibility = Visibility.Visible;
                 // Example: 2 plans, 3 strategies, 1 audience and 2 groups give 12 tasks.
-                // Strategies and audiences are summed over all accounts here, while GetValue looks
-                // them up per account, so this figure can differ from the queue it actually
-                // builds.
-                JwLabel_PlanCount.Content = String.Format(Lan.SmartAdd, PlanCount * StrategyCount * AudienceCount * IdeaCount);
+                // Strategies and audiences are paired per account here, as GetValue looks them up
+                // per account when it builds the queue.
+                JwLabel_PlanCount.Content = String.Format(Lan.SmartAdd, PlanCount * PairCount * IdeaCount);
                 JwLabel_Plan.Content = String.Format(Lan.PlanCount, PlanCount);
                 JwLabel_Strategy.Content = String.Format(Lan.StrategyCount, StrategyCount);
                 JwLabel_Audience.Content = String.Format(Lan.TargetCount, AudienceCount);
@@ -101,7 +108,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
             {
                 JwLabel_Idea.Visibility = Visibility.Collapsed;
                 JwLabel_IdeaGroup.Visibility = Visibility.Collapsed;
-                JwLabel_PlanCount.Content = String.Format(Lan.SmartAdd, PlanCount * StrategyCount * AudienceCount);
+                JwLabel_PlanCount.Content = String.Format(Lan.SmartAdd, PlanCount * PairCount);
                 JwLabel_Plan.Content = String.Format(Lan.PlanCount, PlanCount);
                 JwLabel_Strategy.Content = String.Format(Lan.StrategyCount, StrategyCount);
                 JwLabel_Audience.Content = String.Format(Lan.TargetCount, AudienceCount);
