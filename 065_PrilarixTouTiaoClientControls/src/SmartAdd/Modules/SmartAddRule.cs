@@ -102,6 +102,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                     }
                 }
 
+                disabledTargetCids.Clear();
                 if (dicSelectedAccount != null && dicSelectedAccount.Count > 0)
                 {
                     // With an initial selection, accounts under a different legal entity from the
