@@ -199,9 +199,11 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         }
         public void Clear()
         {
-            // The tree is emptied and all targeting data is replaced with new empty collections.
-            // The selected accounts and names are left as they are.
+            // The tree is emptied and all targeting data, the selected accounts and the names are
+            // replaced with new empty collections.
             lstTreeViewItem.Clear();
+            TargetNameList = new Dictionary<long, List<string>>();
+            DicSelectedAccs = new Dictionary<long, string>();
             JwUnionBoxSelectedTree_Audience.ItemsSource = lstTreeViewItem.ToArray();
             SmartAddPreviewItemData.AudienceByAccountIdDataItems = new Dictionary<long, List<SmartAddTargetData>>();
             SmartAddPreviewItemData.AudienceData = new List<SmartAddTargetData>();

@@ -286,8 +286,10 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         public void Clear()
         {
             listStrategyData.Clear();
+            StrategyNameList = new Dictionary<long, List<string>>();
+            DicSelectedAccs = new Dictionary<long, string>();
             // The tree is set directly, not through the dispatcher, so Clear must be called on the
-            // UI thread. StrategyNameList and DicSelectedAccs are left unchanged.
+            // UI thread. StrategyNameList and DicSelectedAccs are reset to new empty dictionaries.
             JwUnionBoxSelectedTree_Audience.ItemsSource = listStrategyData.ToArray();
             SmartAddPreviewItemData.StrategyByAccountIdDataItems = new Dictionary<long, List<SmartAddStrategyData>>();
             SmartAddPreviewItemData.StrategyData = new List<SmartAddStrategyData>();
@@ -298,9 +300,9 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         public Models.Result<Dictionary<long, List<string>>> GetValue()
         {
             // An empty dictionary fails the check. A dictionary whose accounts all have empty
-            // lists still succeeds, and rendering always adds such empty entries for every
+            // lists also fails, since rendering always adds such empty entries for every
             // selected account.
-            if (StrategyNameList.Count == 0)
+            if (StrategyNameList.Count == 0 || StrategyNameList.Values.All(v => v.Count == 0))
             {
                 return Result.Fail("请添加策略");
             }
