@@ -387,7 +387,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
             { return Result.Fail(platform.Fails[0]); }
             audience.Platform = platform.Data?.Select(o => (global::QuaveNor.EPlatformType)o).ToList();
             //过滤版本
-            if (_modelData.AudPackageType != EAudiencePackageType.OCULUS)
+            if (_modelData?.AudPackageType != EAudiencePackageType.OCULUS)
             {
                 var version = Version.GetValue();
                 if (version.State != ResultState.SUCCESS)
