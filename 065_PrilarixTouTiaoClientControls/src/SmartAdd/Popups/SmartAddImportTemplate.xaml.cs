@@ -59,7 +59,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                     }
                 }
                 //展示过滤结果
-                JwDataGrid_Template.ItemsSource = sat_filter;
+                JwDataGrid_Template.ItemsSource = sat_filter.ToArray();
             }
             //还原搜索结果
             else
