@@ -397,13 +397,13 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                     if (IsInit && !IsSubmitEdit)
                     {
                         var target = SmartAddPreviewItemData.AudienceData.Find(x => x.AccountId == data.AccountId && x.TargetName == oldAudienceName);
-                        SmartAddPreviewItemData.AudienceData.Remove(target);
-                        var targets = SmartAddPreviewItemData.AudienceData.FindAll(x => x.AccountId == data.AccountId && x.TargetName == data.TargetName);
+                        var targets = SmartAddPreviewItemData.AudienceData.FindAll(x => x.AccountId == data.AccountId && x.TargetName == data.TargetName && x != target);
                         if (targets != null && targets.Count > 0)
                         {
                             SetError(string.Format("定向温度已存在，请先重命名"));
                             return;
                         }
+                        SmartAddPreviewItemData.AudienceData.Remove(target);
                     }
 
                     // Temporary templates are persisted through SaveSmartAddTemp and also added to
@@ -569,11 +569,11 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
             InterestAction.SetValue(action);
 
             AwemeFanReturnData aweme = new AwemeFanReturnData();
-            // These ToList calls need non-null arrays. Submit always stores arrays when the fan
-            // module returned data.
-            aweme.AwemeFanBehaviors = datas.AwemeFanBehaviors.ToList();
-            aweme.CategoryItems = datas.AwemeFanCategories.ToList();
-            aweme.TalentItems = datas.AwemeFanAccounts.ToList();
+            // Fan fields may be null when the fan module returned no data at submit; they then
+            // stay null here.
+            aweme.AwemeFanBehaviors = datas.AwemeFanBehaviors?.ToList();
+            aweme.CategoryItems = datas.AwemeFanCategories?.ToList();
+            aweme.TalentItems = datas.AwemeFanAccounts?.ToList();
 
             // Fan targeting counts as unlimited when no behaviors are set, or when neither
             // categories nor accounts are set.
@@ -611,7 +611,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups
                 selectArticleCatgory = null;
             }
             ArticleCategory.SetValue(selectArticleCatgory == null ? null : selectArticleCatgory.ToArray());
-            Net.SetValue(datas.Ac.ToList());
+            Net.SetValue(datas.Ac?.ToList());
             Activatetype.SetValue(datas.ActivateType.ToList());
 
             //设备品牌
