@@ -167,6 +167,10 @@ namespace Prilarix.TouTiao.Client.Controls
                             // On failure the entered data stays, so the user can retry.
                             this.Clear();
                         }
+                        else
+                        {
+                            this.JwButton_Prev.IsEnabled = true;
+                        }
                         TrackingManager.ClickAsync(ETrackCode.智能计划_投放设置, 2018001, "智能计划-点击投放结果页[继续创建一个智能计划]按钮", "");
                         this.JwButton_Submit.IsEnabled = true;
                         this.JwButton_Submit.IsLoading = false;                        
@@ -263,9 +267,9 @@ namespace Prilarix.TouTiao.Client.Controls
             try
             {
 
-                // The close button resets the shared preview stores before closing, so closing by
-                // this route discards all input even when Closing is then cancelled.
-                Clear();
+                // The close button resets the shared preview stores once the drawer has closed,
+                // so input is kept when Closing is cancelled.
+                mClearOnClosed = true;
                 this.mJwDrawer.Close();
             }
             catch (Exception ex)
@@ -274,10 +278,17 @@ namespace Prilarix.TouTiao.Client.Controls
             }
         }
 
+        private bool mClearOnClosed;
+
         private void MJwDrawer_Closed(object sender, RoutedEventArgs e)
         {
             try
             {
+                if (mClearOnClosed)
+                {
+                    mClearOnClosed = false;
+                    Clear();
+                }
                 // The host drawer's handlers are removed once it has closed. A reused JwDrawer
                 // then does not call back into this instance.
                 this.mJwDrawer.Closing -= MJwDrawer_Closing;
@@ -299,6 +310,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 if (!IsSuccessed && JwMessageBox.Show("退出后所有数据都将丢失，是否确认退出？", "提示", JwMessageBoxButton.YesNo) != MessageBoxResult.Yes)
                 {
                     e.Cancel = true;
+                    mClearOnClosed = false;
                 }
             }
             catch (Exception ex)
