@@ -93,17 +93,13 @@ namespace Prilarix.TouTiao.Client.Controls
             SmartAddIdeaTagData.ThirdIndustryId = ThirdIndustryId == null || ThirdIndustryId <= 0 ? null : ThirdIndustryId;
 
             Models.Result<List<string>> data = this.CustomInput_IdeaTag.GetValue();
-            // Keywords are only overwritten when some were entered; an empty input keeps whatever
-            // AdKeywords the loaded set already had.
-            if (data.Data != null && data.Data.Count > 0)
+            // Keywords are taken from the input; an empty input clears the AdKeywords of the set.
+            this.SmartAddIdeaTagData.AdKeywords = data.Data != null && data.Data.Count > 0 ? data.Data.ToArray() : null;
+            // The dynamic creative switch is only set for AD_v3 campaigns: option 1 turns it on,
+            // any other option turns it off.
+            if (this.ModuleSmartAddRule.GroupType == ECampaignType.AD_v3)
             {
-                this.SmartAddIdeaTagData.AdKeywords = data.Data.ToArray();
-            }
-            // The dynamic creative switch is only set for AD_v3 campaigns with option 1 selected;
-            // otherwise the existing value is left as loaded.
-            if (this.ModuleSmartAddRule.GroupType == ECampaignType.AD_v3 && this.GroupBox_DynamicCreativeSwitch.GetSelectedKey<int>() == 1)
-            {
-                this.SmartAddIdeaTagData.DynamicCreativeSwitch = new EDynamicCreativeSwitch[] { EDynamicCreativeSwitch.Idea };
+                this.SmartAddIdeaTagData.DynamicCreativeSwitch = this.GroupBox_DynamicCreativeSwitch.GetSelectedKey<int>() == 1 ? new EDynamicCreativeSwitch[] { EDynamicCreativeSwitch.Idea } : null;
             }
             #region 创意标签
             this.IdeaTagName = this.JwTextBox_Name.Text;
@@ -127,9 +123,9 @@ namespace Prilarix.TouTiao.Client.Controls
             if (!this.IsSubmitEdit)
             {
 
-                // A duplicate name is rejected only when adding; in edit mode the same name simply
-                // overwrites its own entry.
-                if (SmartAddPreviewItemData.IdeaTagData.ContainsKey(this.SmartAddIdeaTagData.IdeaTagName) && !this.IsEdit)
+                // A duplicate name is rejected when adding or renaming; in edit mode the same name
+                // simply overwrites its own entry.
+                if (SmartAddPreviewItemData.IdeaTagData.ContainsKey(this.SmartAddIdeaTagData.IdeaTagName) && (!this.IsEdit || this.oldIdeaTagName != this.SmartAddIdeaTagData.IdeaTagName))
                 {
                     this.SetError("已经存在相同名称的创意标签");
                     return;
