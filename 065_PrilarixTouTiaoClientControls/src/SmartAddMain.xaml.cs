@@ -95,8 +95,9 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    // The handler is added each time Loaded fires, and a second Loaded would also
-                    // add the same child to the grid again.
+                    // The handler and the child are added only the first time this runs.
+                    if (ContentControl_MaterialMatch.Children.Contains(mSmartAddMaterialMatch))
+                        return;
                     mSmartAddMaterialMatch.ChangedEvent += OnChangedEvent;
                     ContentControl_MaterialMatch.Children.Add(mSmartAddMaterialMatch);
                 }), System.Windows.Threading.DispatcherPriority.ApplicationIdle);
