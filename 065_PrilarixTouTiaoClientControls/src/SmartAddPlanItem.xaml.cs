@@ -133,7 +133,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 // An empty pattern falls back to type_date_time, so TemplateName and the
                 // dictionary key are never empty.
                 if (string.IsNullOrEmpty(planName))
-                    SmartAddPlanData.TemplateName = $"{planType}_{nowDate}_{NowTime}";
+                    SmartAddPlanData.TemplateName = planName = $"{planType}_{nowDate}_{NowTime}";
                 else
                     SmartAddPlanData.TemplateName = planName;
 
