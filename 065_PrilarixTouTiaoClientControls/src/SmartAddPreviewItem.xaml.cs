@@ -202,7 +202,7 @@ namespace Prilarix.TouTiao.Client.Controls
                 selectData.Remove(item);
             }
 
-            Grid_PreviewItem.ItemsSource = selectData;
+            selectDataFrmGrid_PreviewItem(datas[0].AccId, null);
         }
 
         /// <summary>
@@ -462,10 +462,9 @@ namespace Prilarix.TouTiao.Client.Controls
 
                 }
 
-                // publishCout is a field that is never reset here, so across repeated calls it is
-                // a running total of rows published by this control, compared with the current row
-                // count.
-                return publishCout == selectData.Count;
+                // Success means every current row is published, including rows already
+                // published by an earlier call.
+                return selectData.TrueForAll(x => x.IsPublish);
             }
             catch (Exception ex)
             {
@@ -584,12 +583,13 @@ namespace Prilarix.TouTiao.Client.Controls
                 string audienceName = string.Empty;//状态栏同步
 
                 // With several rows selected, differing target names only show a warning and do
-                // not stop the edit. These rows are also not added to editData, so the edit result
-                // applies only to rows added before it.
+                // not stop the edit. Every selected row is added to editData, so the edit result
+                // applies to all of them.
                 if (list != null && list.Count > 1)
                 {
                     foreach (var item in list)
                     {
+                        editData.Add(item);
                         //赋值权限状态栏
                         if (string.IsNullOrEmpty(audienceName))
                         {
