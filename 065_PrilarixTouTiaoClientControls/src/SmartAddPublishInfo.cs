@@ -493,10 +493,8 @@ namespace Prilarix.TouTiao.Client.Controls
             }
 
             mReturn.TrackUrl = mSmartAddStrategyData.TrackUrl == null || mSmartAddStrategyData.TrackUrl.Count == 0 ? null : mSmartAddStrategyData.TrackUrl;
-            mReturn.TrackUrl = new List<string>() { "__CLICK_AREA__" };
 
             mReturn.ActionTrackUrl = mSmartAddStrategyData.ActionTrackUrl == null || mSmartAddStrategyData.ActionTrackUrl.Count == 0 ? null : mSmartAddStrategyData.ActionTrackUrl;
-            mReturn.ActionTrackUrl = new List<string>() { "__CLICK_AREA__" };
 
             // Each video tracking list is sent as null when it is missing or empty.
             mReturn.VideoPlayEffectiveTrackUrl = mSmartAddStrategyData.VideoPlayEffectiveTrackUrl == null || mSmartAddStrategyData.VideoPlayEffectiveTrackUrl.Count == 0 ? null : mSmartAddStrategyData.VideoPlayEffectiveTrackUrl;
