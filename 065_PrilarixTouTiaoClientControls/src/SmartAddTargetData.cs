@@ -189,6 +189,7 @@ namespace Prilarix.TouTiao.Client.Controls
             {
                 val.AwemeFanCategories = AwemeFanCategories;
             }
+            val.AwemeFanTimeScope = AwemeFanTimeScope;
             if (AwemeFansNumbers != null)
             {
                 val.AwemeFansNumbers = AwemeFansNumbers;
