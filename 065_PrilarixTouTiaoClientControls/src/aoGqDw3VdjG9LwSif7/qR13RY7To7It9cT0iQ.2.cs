@@ -160,9 +160,9 @@ namespace aoGqDw3VdjG9LwSif7
                 // so the list order follows the query result.
                 foreach (var item in reader.Read())
                 {
-                    // The plan id comes from the PlanList side of the join and is read as a
+                    // The plan id comes from the Plan side of the join and is read as a
                     // string. Text that does not parse becomes 0 rather than throwing.
-                    var planId = MyConvert.ToLong((string)item[Data.V3.TouTiao.PlanList.PlanId], 0L);
+                    var planId = MyConvert.ToLong((string)item[Data.V3.TouTiao.Plan.PlanId], 0L);
                     // Start and end dates are stored as text and parsed here, ahead of the
                     // initializer, so StartTime and EndTime hold the parsed values directly.
                     var startTime = MyConvert.ToDateTime((string)item[Data.V3.TouTiao.Plan.StartDate]);
