@@ -195,6 +195,37 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void BaiduFeed_AddVideo_SendsTheFileUnchanged_AndReadsTheTranscodedCopies()
+        {
+            string host = QuaveNor.Baidu.Feed.Config.ApiHost;
+            HttpListener listener = null;
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "video-bytes");
+            try
+            {
+                QuaveNor.Baidu.Feed.Config.ApiHost = Serve(body => "{\"header\":{\"desc\":\"OK\"},\"body\":{\"data\":[{\"videoid\":873668154646577888," +
+                    "\"transferVideos\":[{\"id\":123159208226,\"videoid\":873668154646577888,\"transferStatus\":2}]}]}}", out var seen, out listener) + "/json/feed/v1/";
+
+                var result = new QuaveNor.Baidu.Feed.Api.VideoUploadService().addVideo(
+                    new QuaveNor.Baidu.Feed.AuthHeader { Username = "u-1", Password = "p", Token = "t" },
+                    new QuaveNor.Baidu.Feed.Api.VideoUploadService.AddVideoRequest { file = file, @params = new QuaveNor.Baidu.Feed.Api.VideoUploadService.Params { format = "mp4", source = 1 } });
+
+                var req = seen.Result;
+                Assert.Equal("/FeedAppData/v3/videos/add", req.url);
+                // The file part ends where the next delimiter's CRLF begins: no line break is added to its bytes.
+                Assert.Contains("\r\n\r\nvideo-bytes\r\n--", req.body);
+                Assert.Equal(QuaveNor.Baidu.Feed.ResultStatus.Success, result.status);
+                Assert.Equal(123159208226L, result.FirstData().transferVideos[0].id);
+            }
+            finally
+            {
+                QuaveNor.Baidu.Feed.Config.ApiHost = host;
+                listener?.Stop();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void Tencent_DynamicCreativesGet_SendsAWholeJsonQuery_AndReadsTextMiniProgramIds()
         {
             string host = QuaveNor.Tencent.Config.ApiHost;
