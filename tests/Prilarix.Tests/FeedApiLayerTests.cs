@@ -131,6 +131,20 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Kuaishou_AppUpdate_SendsTheAppIdOfTheAppToChange()
+        {
+            QuaveNor.Kuaishou.Config.ApiHost = Serve(s => "{\"code\":0,\"data\":{\"app_id\":31}}", out var seen);
+            var header = new QuaveNor.Kuaishou.AuthHeader { accountId = 9, accessToken = "ks-tok" };
+
+            var r = new QuaveNor.Kuaishou.API.FileService().appUpdate(header, new QuaveNor.Kuaishou.API.FileService.appUpdateRequest { advertiser_id = 9, app_id = 31, app_name = "shop" });
+
+            var req = seen.Result;
+            Assert.EndsWith("/adfile/application/update", req.PathAndQuery);
+            Assert.Contains("name=\"app_id\"\r\n\r\n31", req.Body);
+            Assert.Equal(31, r.data.app_id);
+        }
+
+        [Fact]
         public void Kuaishou_ImageUpload_SendsTheFileAsMultipart_AndReadsTheImage()
         {
             string file = Path.GetTempFileName();
