@@ -80,6 +80,35 @@ namespace Prilarix.Tests
             }
         }
 
+        // A delete: only the ideas the platform reports deleted are removed locally; when it
+        // deletes none, nothing is removed (an empty list would remove them all).
+        [Fact]
+        public void IdeaDelete_RemovesLocallyOnlyTheIdeasThePlatformDeleted()
+        {
+            var removed = new System.Collections.Generic.List<long[]>();
+            DataRoutedEventHandler<long> onDelete = (a, ids) => { removed.Add(ids); return ids.Length; };
+            QuaveNor.Feed.Lanmenia.Idea.DeleteEvent += onDelete;
+            try
+            {
+                using (var server = new StandIn(req => "{\"header\":{\"status\":0},\"body\":{\"creativeIds\":[5]}}", gzip: true))
+                {
+                    UseServer(server);
+                    QuaveNor.Feed.Lanmenia.Idea.Delete(7L, 5);
+                }
+                using (var server = new StandIn(req => "{\"header\":{\"status\":0},\"body\":{\"creativeIds\":[]}}", gzip: true))
+                {
+                    UseServer(server);
+                    QuaveNor.Feed.Lanmenia.Idea.Delete(7L, 6);
+                }
+
+                Assert.Equal(new long[] { 5 }, Assert.Single(removed));
+            }
+            finally
+            {
+                QuaveNor.Feed.Lanmenia.Idea.DeleteEvent -= onDelete;
+            }
+        }
+
         public class Item { public long Id { get; set; } }
         public class Row { public string Text { get; set; } }
 
