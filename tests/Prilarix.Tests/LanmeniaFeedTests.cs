@@ -109,6 +109,17 @@ namespace Prilarix.Tests
             }
         }
 
+        // A bid of two decimals goes out as typed: 0.29 is not cut to 0.28 by the truncation to
+        // cents.
+        [Fact]
+        public void BidSent_KeepsItsTwoDecimals()
+        {
+            var sent = QuaveNor.Feed.Lanmenia.Mapper.Bids(new[] { new QuaveNor.Feed.Lanmenia.Model.BidType { Bid = 0.29, OptBid = 1.15 } })[0];
+
+            Assert.Equal("0.29", sent.bid);
+            Assert.Equal("1.15", sent.optBid);
+        }
+
         public class Item { public long Id { get; set; } }
         public class Row { public string Text { get; set; } }
 
