@@ -380,6 +380,11 @@ namespace QuaveNor {
             oError = string.Empty;
             if (result.status != ResutStatus.Success)
             {
+                if (result.head == null)
+                {
+                    oError = "请求出错";
+                    return false;
+                }
                 switch (result.head.s)
                 {
                     case 100805L:

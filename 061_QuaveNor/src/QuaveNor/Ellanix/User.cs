@@ -177,7 +177,13 @@ namespace QuaveNor.Ellanix
             if (result.status != ResutStatus.Success)
             {
                 // Two known registration error codes get their own messages. Any other code is
-                // formatted into a generic message.
+                // formatted into a generic message; a missing head gets the fixed message that
+                // RegisterAgent uses.
+                if (result.Head == null)
+                {
+                    oError = Resources.StringLookup.GetString(1394);
+                    return false;
+                }
                 switch (result.Head.s)
                 {
                     case 100805L:
