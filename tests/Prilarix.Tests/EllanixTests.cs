@@ -113,5 +113,25 @@ namespace Prilarix.Tests
                 EllanixConfig.BaseUrl = baseUrl;
             }
         }
+
+        // Paging (as the organisation, account and tag lists page): a server that leaves the
+        // next-page flag unset ends the list at its first empty page. (The stand-in page fails
+        // from page 4 on, so a pager that kept asking shows as a failure, not a hang.)
+        [Fact]
+        public void Paging_AnEmptyPageEndsTheList_WhenTheNextPageFlagIsUnset()
+        {
+            var asked = new System.Collections.Generic.List<int>();
+            var all = Paging.PageCollector.FetchAllPages<EditorDetail>((page, pageSize) =>
+            {
+                asked.Add(page);
+                if (page > 3) return new Result<ResultSearch<EditorDetail>> { Status = ResutStatus.Failure };
+                var items = page == 1 ? new[] { new EditorDetail { Editor = true } } : new EditorDetail[0];
+                return new Result<ResultSearch<EditorDetail>> { Status = ResutStatus.Success, Data = new ResultSearch<EditorDetail> { Items = items } };
+            });
+
+            Assert.Equal(ResutStatus.Success, all.Status);
+            Assert.True(Assert.Single(all.Data).Editor);
+            Assert.Equal(new[] { 1, 2 }, asked.ToArray());
+        }
     }
 }
