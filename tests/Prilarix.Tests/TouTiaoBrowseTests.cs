@@ -152,6 +152,21 @@ namespace Prilarix.Tests
             Assert.Equal(7074L, row.accountid);
         }
 
+        // The copy-creatives dialog's target plans (ModuleCopyNumIdea → BPlan.SelectByGroups): the plans of the
+        // chosen group are read with the plan list joined, since the group filter is a plan-list column.
+        [Fact]
+        public void CopyCreatives_ThePlansOfTheChosenGroupAreReadWithThePlanListJoined()
+        {
+            Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, "Data Source=" + dbFile);
+            var store = new Store(real, "PlanId", 601L);
+            Operation.Server = store;
+
+            Prilarix.TouTiao.Bll.BPlan.SelectByGroups(7075, 501L, TouTiaoDb.Plan.PlanId);
+
+            var sql = Assert.Single(store.Read);
+            Assert.Contains("join PlanList", sql, StringComparison.OrdinalIgnoreCase);
+        }
+
         /// <summary> The account's store: keeps each database's writes; a read of a written database answers its row. </summary>
         private sealed class Store : IOperation
         {
@@ -161,8 +176,10 @@ namespace Prilarix.Tests
             public Store(IOperation real, string key = "GroupId", long id = 501L) : this(real, new[] { key }, id) { }
             public Store(IOperation real, string[] keys, params DataReaderValue[] ids) { this.real = real; this.keys = keys; this.ids = ids; }
             public readonly Dictionary<DBIndex, List<string>> Written = new Dictionary<DBIndex, List<string>>();
+            public readonly List<string> Read = new List<string>();
             public DataReader ExecuteDataReader(DBIndex index, string sqlText)
             {
+                Read.Add(sqlText);
                 var reader = new DataReader();
                 reader.SetHeader(keys);
                 if (Written.ContainsKey(index)) reader.Add(ids);
