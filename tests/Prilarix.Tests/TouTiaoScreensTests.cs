@@ -136,5 +136,29 @@ namespace Prilarix.Tests
             Assert.Contains("\"adjust_cpa\":\"1\"", sent);
             Assert.Equal(QuaveNor.EStatus.Success, r.Status);
         }
+
+        // SmartAdd publish: the click and action tracking links set on the strategy are the ones the
+        // plan request carries.
+        [Fact]
+        public void SmartAddPublish_SendsTheStrategysTrackingLinks()
+        {
+            var row = new Prilarix.TouTiao.Client.Controls.SmartAddPublishInfo
+            {
+                PlanName = "Autumn",
+                mModuleSmartAddRule = new Prilarix.TouTiao.Client.Controls.ModuleSmartAddRule(),
+                mSmartAddPlanData = new Prilarix.TouTiao.Client.Controls.SmartAddPlanData { ScheduleTime = new QuaveNor.Model.PlanTtSchedule[0] },
+                mSmartAddStrategyData = new Prilarix.TouTiao.Client.Controls.SmartAddStrategyData
+                {
+                    TrackUrl = new System.Collections.Generic.List<string> { "http://t.example/click" },
+                    ActionTrackUrl = new System.Collections.Generic.List<string> { "http://t.example/action" }
+                },
+                mSmartAddAudienceData = new Prilarix.TouTiao.Client.Controls.SmartAddTargetData { Actions = new QuaveNor.Model.ActionItem() }
+            };
+
+            var plan = row.GeneratePlanEdit(7046, 88)[0];
+
+            Assert.Equal(new[] { "http://t.example/click" }, plan.TrackUrl);
+            Assert.Equal(new[] { "http://t.example/action" }, plan.ActionTrackUrl);
+        }
     }
 }
