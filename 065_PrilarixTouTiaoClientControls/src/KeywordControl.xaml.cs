@@ -811,9 +811,7 @@ namespace Prilarix.TouTiao.Client.Controls
                     si.Index = DBKeyHelper.GetDBIndex(item.accId);
                     if (where != null && where.Where != null)
                     {
-                        WhereBuilder gridWhere = new WhereBuilder();
-                        gridWhere.And(where.Where);
-                        si.Where = gridWhere;
+                        si.Where = where.Where.Copy();
                     }
                     WhereBuilder wb = null;
                     if (item.Ids != null && item.Ids.Count > 0)

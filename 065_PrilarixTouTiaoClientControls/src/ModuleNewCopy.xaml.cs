@@ -138,24 +138,15 @@ namespace Prilarix.TouTiao.Client.Controls
             var temp = new Modules.ModuleIdeaComonent();
             foreach (var item in component.Datas)
             {
-                if (item.ComponentData == null)
-                {
-                    imgList.Add(new Models.ModelIdeaComponent
-                    {
-                        ComponentId = item.ComponentId,
-                        ComponentName = item.ComponentName,
-                    });
-                    continue;
-                }
                 imgList.Add(new Models.ModelIdeaComponent
                 {
                     ComponentId = item.ComponentId,
                     ComponentName = item.ComponentName,
                     ComponentImageId = item.ComponentData?.ImageInfo?.FirstOrDefault()?.Id,
-                    Title = item.ComponentData.Title,
-                    ProductSellingPoints = item.ComponentData.ProductSellingPoints?.ToList(),
-                    ButtonText = item.ComponentData.ButtonText,
-                    EnablePersonalAction = item.ComponentData.EnablePersonalAction,
+                    Title = item.ComponentData?.Title,
+                    ProductSellingPoints = item.ComponentData?.ProductSellingPoints?.ToList(),
+                    ButtonText = item.ComponentData?.ButtonText,
+                    EnablePersonalAction = item.ComponentData?.EnablePersonalAction,
                 });
             }
             temp.AccountId = _accoundId;

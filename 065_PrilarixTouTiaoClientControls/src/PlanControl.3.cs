@@ -433,11 +433,6 @@ namespace Prilarix.TouTiao.Client.Controls
                         }
                         pdm.DeviceBrand = _list.ToList();
                         planEditor.Add(pdm);
-                        // This runs inside the delegate, once for each plan, while the task is
-                        // running. It adds the progress task to the returned list only when the
-                        // task is not already there.
-                        if (!plist.Contains(sp))
-                            plist.Add(sp);
                     }
                     //批量计划修改
                     ReturnArray<PlanInfo> result = QuaveNor.Toutiao.Plan.Edit(item.accId, planEditor.ToArray(), DataOperation.Update);

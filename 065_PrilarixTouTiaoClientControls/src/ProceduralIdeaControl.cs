@@ -605,8 +605,7 @@ namespace Prilarix.TouTiao.Client.Controls
 					searchIndex.Index = DBKeyHelper.GetDBIndex(item.accId);
 					if (a != null && a.Where != null)
 					{
-						searchIndex.Where = new WhereBuilder();
-						searchIndex.Where.And(a.Where);
+						searchIndex.Where = a.Where.Copy();
 					}
 					WhereBuilder plancy = null;
 					// Plan ids and first-level group ids are ORed, so a row matches if its plan or

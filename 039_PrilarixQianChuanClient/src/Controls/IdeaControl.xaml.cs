@@ -548,8 +548,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     // onto it.
                     if (cond != null && cond.Where!=null)
                     {
-                        v.Where = new WhereBuilder();
-                        v.Where.And(cond.Where);
+                        v.Where = cond.Where.Copy();
                     }
 
                     WhereBuilder where = null;

@@ -410,8 +410,7 @@ namespace Prilarix.QianChuan.Client.Controls
                     // the And below does not change the grid's own filter.
                     if (condition != null && condition.Where != null)
                     {
-                        index.Where = new WhereBuilder();
-                        index.Where.And(condition.Where);
+                        index.Where = condition.Where.Copy();
                     }
                     WhereBuilder where = null;
                     if (treeItem.Ids != null && treeItem.Ids.Count > 0)

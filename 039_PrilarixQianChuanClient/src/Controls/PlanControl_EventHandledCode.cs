@@ -459,9 +459,9 @@ namespace Prilarix.QianChuan.Client.Controls
                     #region 设置大表名
                     var searchIndex = new SearchIndex();
                     searchIndex.Index = DBKeyHelper.GetDBIndex(item.accId);
-                    // Each account's index starts from its own WhereBuilder holding the grid's
-                    // condition.Where, so the tree filter ANDed on below stays per account.
-                    if (condition != null && condition.Where != null) { searchIndex.Where = new WhereBuilder(); searchIndex.Where.And(condition.Where); }
+                    // Each account's index starts from its own copy of the grid's condition.Where,
+                    // so the tree filter ANDed on below stays per account.
+                    if (condition != null && condition.Where != null) searchIndex.Where = condition.Where.Copy();
                     #endregion
 
                     #region 设置目录筛选条件

@@ -480,8 +480,6 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                     this.SourceComponentName = JwTextBlock_Source_Component.Text = getComponent.Datas[0].ComponentName;
                 }
             }
-            //开启一个线程加载下载链接
-            ThreadHelper.Pool(LoadIdeaDownloadLink, "CopyManager.GetIdeaDownloadLink");
         }
         private void ClearIdeaTitleState()
         {
@@ -542,12 +540,6 @@ namespace Prilarix.TouTiao.Client.Controls.Copy
                 this.JwTextBlock_Publish_IdeaTitle.Tag = state;
                 this.JwTextBlock_Publish_IdeaTitle.ToolTip = des;
             }, JwTextBlock_Publish_IdeaTitle);
-        }
-        /// <summary>
-        /// 加载下载链接
-        /// </summary>
-        private void LoadIdeaDownloadLink()
-        {
         }
         #endregion
     }

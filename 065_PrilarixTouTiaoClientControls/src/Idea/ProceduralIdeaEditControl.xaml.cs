@@ -1359,7 +1359,7 @@ namespace Prilarix.TouTiao.Client.Controls.Idea
                     Title = item.ComponentData?.Title,
                     ProductSellingPoints = item.ComponentData?.ProductSellingPoints?.ToList(),
                     ButtonText = item.ComponentData?.ButtonText,
-                    EnablePersonalAction = item.ComponentData == null ? default : item.ComponentData.EnablePersonalAction,
+                    EnablePersonalAction = item.ComponentData?.EnablePersonalAction,
                 });
             }
             moduleIdeaComonent.AccountId = _Idea.AccountId.Value; 

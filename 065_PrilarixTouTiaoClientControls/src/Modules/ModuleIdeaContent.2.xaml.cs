@@ -671,7 +671,7 @@ public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleI
                 Title = data.ComponentData?.Title,
                 ProductSellingPoints = data.ComponentData?.ProductSellingPoints?.ToList(),
                 ButtonText = data.ComponentData?.ButtonText,
-                EnablePersonalAction = data.ComponentData == null ? default : data.ComponentData.EnablePersonalAction
+                EnablePersonalAction = data.ComponentData?.EnablePersonalAction
             });
         }
         moduleIdeaComonent.AccountId = _AccountIds[0];
@@ -1092,7 +1092,7 @@ public partial class ModuleIdeaContent : UserControlPopup, IResultFilter<ModuleI
                                 Title = dataa.ComponentData?.Title,
                                 ProductSellingPoints = dataa.ComponentData?.ProductSellingPoints?.ToList(),
                                 ButtonText = dataa.ComponentData?.ButtonText,
-                                EnablePersonalAction = dataa.ComponentData == null ? default : dataa.ComponentData.EnablePersonalAction
+                                EnablePersonalAction = dataa.ComponentData?.EnablePersonalAction
                             });
                         }
                         _ideaComonent = modelIdeaComponents;

@@ -551,7 +551,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
                     Title = asset.ComponentData?.Title,
                     ProductSellingPoints = asset.ComponentData?.ProductSellingPoints?.ToList(),
                     ButtonText = asset.ComponentData?.ButtonText,
-                    EnablePersonalAction = asset.ComponentData == null ? default : asset.ComponentData.EnablePersonalAction
+                    EnablePersonalAction = asset.ComponentData?.EnablePersonalAction
                 }) ;
             }
             moduleIdeaComonent.AccountId = AccountIds[0];

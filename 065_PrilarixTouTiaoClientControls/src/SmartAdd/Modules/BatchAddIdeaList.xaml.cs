@@ -175,7 +175,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                     Title = item.ComponentData?.Title,
                     ProductSellingPoints = item.ComponentData?.ProductSellingPoints?.ToList(),
                     ButtonText = item.ComponentData?.ButtonText,
-                    EnablePersonalAction = item.ComponentData == null ? default : item.ComponentData.EnablePersonalAction
+                    EnablePersonalAction = item.ComponentData?.EnablePersonalAction
                 });
             }
             

@@ -213,7 +213,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 }
                 // Dictionary.Add throws if the key exists; two copies of the same tag within one
                 // millisecond would produce the same key.
-                SmartAddIdeaTagData copyData = MyJson.Deserialize<SmartAddIdeaTagData>(MyJson.Serialize(smartAddIdeaTagData));
+                SmartAddIdeaTagData copyData = smartAddIdeaTagData.Copy();
                 copyData.IdeaTagName = uniqueKey;
                 SmartAddPreviewItemData.IdeaTagData.Add(uniqueKey, copyData);
                 _Items.Add(AddItem(uniqueKey));

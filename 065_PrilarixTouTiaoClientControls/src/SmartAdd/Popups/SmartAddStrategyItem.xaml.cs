@@ -368,7 +368,7 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Popups {
                     Title = item.ComponentData?.Title,
                     ProductSellingPoints = item.ComponentData?.ProductSellingPoints?.ToList(),
                     ButtonText = item.ComponentData?.ButtonText,
-                    EnablePersonalAction = item.ComponentData == null ? default : item.ComponentData.EnablePersonalAction
+                    EnablePersonalAction = item.ComponentData?.EnablePersonalAction
                 });
             }
 
