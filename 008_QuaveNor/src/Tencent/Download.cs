@@ -46,7 +46,7 @@ namespace QuaveNor.Tencent
             getAcc.SetNext(getPla, getGroup, getIdea);
             progressGroup.SetStartRunFunction(new IProgressEventHandler((parent) =>
             {
-                getGroup.Run();
+                getAcc.Run();
             }));
             // The child order matches the chain above, so the displayed steps follow the order
             // they are chained in.
@@ -429,6 +429,7 @@ namespace QuaveNor.Tencent
         {
             // The page size of 1000 passed to GetByPage must match the size sent in the request,
             // since GetByPage is given that size alongside the pages it fetches.
+            var failed = false;
             return OperManager.GetByPage((page) =>
             {
                 // The account id always comes from auth, so one call covers one account only.
@@ -439,15 +440,17 @@ namespace QuaveNor.Tencent
                 }, page, 1000, null, null, null), (data) => toModel?.Invoke(data));
                 if (rst.Status != EStatus.Success)
                 {
-                    // The error text and the Fail state are set on the same Progress that the
-                    // success callback later writes to.
+                    // The error text and the Fail state stay: GetByPage still calls the completion
+                    // callback with true, and failed keeps it from writing success over them.
                     getReport.SetText("下载数据发生错误");
                     getReport.SetComplete(ProgressState.Fail);
+                    failed = true;
                     return null;
                 }
                 return rst.Datas;
             }, getReport, (data) =>
             {
+                if (!data || failed) return;
                 getReport.SetText("下载数据成功");
                 getReport.SetComplete(ProgressState.Success);
             }, 1000);
