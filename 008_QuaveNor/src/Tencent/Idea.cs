@@ -166,11 +166,11 @@ namespace QuaveNor.Tencent
             }
             rt.Datas = success.ToArray();
             rt.Fails = fails.ToArray();
-            // The local copy is cleared only when every id was deleted; after a partial or failed
-            // delete it keeps all of them, including those already removed remotely.
-            if (rt.Status == EStatus.Success)
+            // The local copy is cleared for every id that was deleted remotely; ids whose delete
+            // failed stay in it.
+            if (success.Count > 0)
             {
-                Methods.IdeaInfo_Delete(auth, ddata);
+                Methods.IdeaInfo_Delete(auth, new IdeaDelete() { IdeaIds = success.Select(s => s.id).ToArray() });
             }
             return rt;
         }
