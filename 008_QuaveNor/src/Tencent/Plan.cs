@@ -190,8 +190,8 @@ namespace QuaveNor.Tencent
             ResArray.Fails = fails.ToArray();
 
             //逻辑缓存
-            if (ResArray.Status == EStatus.Success)
-                DataManager.Methods.PlanInfo_Delete(auth, ddata);
+            if (planIds.Count > 0)
+                DataManager.Methods.PlanInfo_Delete(auth, new PlanDelete() { PlanIds = planIds.Select(p => p.id).ToArray() });
 
             return ResArray;
         }
