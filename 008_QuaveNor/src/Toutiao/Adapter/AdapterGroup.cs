@@ -710,8 +710,8 @@ namespace QuaveNor.Toutiao.Adapter
         /// <summary>
         /// Builds the update payload. Unlike create, most enum fields here go through ?., so an
         /// unset value stays null and can be dropped from the request. ConvertId and DeepCpabid
-        /// fall back to 0 instead of null. City is the exception that is not null-guarded:
-        /// item.City.Select throws when City is null.
+        /// fall back to 0 instead of null. City is sent as null when it is not set, unless the
+        /// district is ChinaWide.
         /// </summary>
         internal static AdUpateItem ToUpdateItem(GroupTtEdit item)
         {
@@ -782,7 +782,7 @@ namespace QuaveNor.Toutiao.Adapter
                 article_category = item.ArticleCategory?.Select(m => m.ToString()).ToList(),
                 activate_type = item.ActivateType?.Select(m => m.ToString()).ToList(),
                 district = item.District.ToString(),
-                city = GetRegionTarget(item.District, item.City.Select(m => m).ToArray()).Select(m => Convert.ToInt64(m)).ToList(),
+                city = GetRegionTarget(item.District, item.City?.Select(m => m).ToArray())?.Select(m => Convert.ToInt64(m)).ToList(),
                 business_ids = item.BusinessIds,
                 location_type = item.LocationType,
                 ad_tag = item.AdTagS,
