@@ -396,12 +396,14 @@ namespace QuaveNor.Toutiao.Adapter
             ds.action_scene = a.ActionScene != null
                 ? (from item in a.ActionScene select item.ToString()).ToList()
                 : null;
-            // Actions is dereferenced without a check, so a create request requires a non-null
-            // Actions or it throws NullReferenceException.
-            ds.action_days = a.Actions.ActionDays;
-            ds.action_categories =
-                a.Actions.ActionCategories == null ? null : a.Actions.ActionCategories;
-            ds.action_words = a.Actions.ActionWords == null ? null : a.Actions.ActionWords;
+            // The action fields are only filled in when Actions is present.
+            if (a.Actions != null)
+            {
+                ds.action_days = a.Actions.ActionDays;
+                ds.action_categories =
+                    a.Actions.ActionCategories == null ? null : a.Actions.ActionCategories;
+                ds.action_words = a.Actions.ActionWords == null ? null : a.Actions.ActionWords;
+            }
             ds.interest_categories = a.InterestCategories == null ? null : a.InterestCategories;
             ds.interest_words = a.InterestWords == null ? null : a.InterestWords;
             ds.aweme_fan_behaviors = a.AwemeFanBehaviors != null
@@ -535,11 +537,12 @@ namespace QuaveNor.Toutiao.Adapter
                 result.retargeting_tags_exclude = a.RetargetingTagsExclude == null ? null : a.RetargetingTagsExclude;
                 result.interest_action_mode =
                     a.InterestActionMode == null ? null : a.InterestActionMode.Value.ApiName();
-                // When Actions is set, ActionScene is enumerated without a null check. A null
-                // ActionScene in that case throws, and the catch below ends the mapping.
+                // When Actions is set, ActionScene is converted, and a null ActionScene gives null.
                 if (a.Actions != null)
                 {
-                    result.action_scene = (from item in a.ActionScene select item.ToString()).ToList();
+                    result.action_scene = a.ActionScene != null
+                        ? (from item in a.ActionScene select item.ToString()).ToList()
+                        : null;
                     result.action_days = a.Actions.ActionDays;
                     result.action_categories = a.Actions.ActionCategories;
                     result.action_words = a.Actions.ActionWords;
