@@ -158,8 +158,8 @@ namespace QuaveNor.Toutiao
         /// copied as given, so an empty string is sent as an empty string. Of the string fields,
         /// only an empty AdvancedCreativeTitle becomes null. CreativeDisplayMode is turned into a
         /// string with no null check. When it is null, ToString on the empty nullable gives an
-        /// empty string rather than null. SmartInventory is sent as 0 whatever value it holds: 0
-        /// stays 0, and any other value is replaced by 0. AdKeywords is copied into a new list, so
+        /// empty string rather than null. SmartInventory is copied as given.
+        /// AdKeywords is copied into a new list, so
         /// the request does not share the caller's list.
         /// </summary>
         internal static Api.CreativeService.CreativeUpdateV2Req ToUpdateReq(QuaveNor.Model.IdeaTtEdit a) => new Api.CreativeService.CreativeUpdateV2Req
@@ -168,7 +168,7 @@ namespace QuaveNor.Toutiao
             ad_id = a.PlanId,
             modify_time = a.ModifyTime,
             inventory_type = a.InventoryType?.Select(a => a.ToString()).ToList(),
-            smart_inventory = a.SmartInventory == 0 ? a.SmartInventory : 0,
+            smart_inventory = a.SmartInventory,
             scene_inventory = a.SceneInventory?.ToString(),
             ad_keywords = a.AdKeywords?.Select(a => a.ToString()).ToList(),
             third_industry_id = a.ThirdIndustryId,
