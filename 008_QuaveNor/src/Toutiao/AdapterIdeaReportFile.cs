@@ -27,7 +27,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         public long PlanId => ToLong(Index.PlanId);
         public long GroupId => ToLong(Index.GroupId);
-        public long IdeaId => ToLong(Index.GroupId);
+        public long IdeaId => ToLong(Index.IdeaId);
         /// <summary>
         /// Parsing of the date cell, including its expected format, is left entirely to the base
         /// ToDateTime.
