@@ -36,17 +36,17 @@ namespace QuaveNor.Toutiao
 
         public PlanSchedule[] Schedule => this.ToSchedule(this.Index.Schedule);
 
-        public double? PriceRatio => this.ToInt(this.Index.PriceRatio);
+        public double? PriceRatio => this.ToDouble(this.Index.PriceRatio);
 
         public string[] ExactNegativeWords => this.ToArray(this.Index.ExactNegativeWords);
 
         public string[] ExcludeIp => this.ToArray(this.Index.ExcludeIp);
 
-        public int? ShowProb => this.ToInt(this.Index.Status);
+        public int? ShowProb => this.ToInt(this.Index.ShowProb);
 
-        public int? Device => this.ToInt(this.Index.Pause);
+        public int? Device => this.ToInt(this.Index.Device);
 
-        public double? PcPriceRatio => this.ToInt(this.Index.PcPriceRatio);
+        public double? PcPriceRatio => this.ToDouble(this.Index.PcPriceRatio);
 
         public int? CampaignType => this.ToInt(this.Index.CampaignType);
 
