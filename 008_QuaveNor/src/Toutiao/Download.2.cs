@@ -252,8 +252,11 @@ namespace QuaveNor.Toutiao
               report.GroupSendStatus = c[report.AdId].PlanInfo.SendStatus;
             }
           }
-          ra.Datas.Add(report);
-          task.SetText(string.Format("创意信息:已组合{0}条 ", "共" + ra.Datas.Count+"条"));
+          lock (ra)
+          {
+            ra.Datas.Add(report);
+            task.SetText(string.Format("创意信息:已组合{0}条 ", "共" + ra.Datas.Count+"条"));
+          }
         });
        
         parent.Tag = ra;
