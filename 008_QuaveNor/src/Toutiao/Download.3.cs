@@ -74,7 +74,10 @@ namespace QuaveNor.Toutiao
                 // A failure here stops later groups, but whatever rows did arrive are still
                 // recorded below.
                 if (r.Status != EnumReturnStatus.Success)
+                {
+                    task.SetText(r.Code == 10020 ? r.Message.OptDescription : r.Message.FullContent);
                     state = ProgressState.UiTip;
+                }
 
                 if (r.Datas != null)
                 {
@@ -116,7 +119,10 @@ namespace QuaveNor.Toutiao
                 {
                     // Code 40001 skips only this plan and does not stop the others.
                     if (planInfo.Code != 40001)
+                    {
+                        task.SetText(planInfo.Code == 10020 ? planInfo.Message.OptDescription : planInfo.Message.FullContent);
                         state = ProgressState.UiTip;
+                    }
                     return;
                 }
 
