@@ -69,7 +69,7 @@ namespace QuaveNor.Toutiao
                     {
                         // Skips the item when a hash record exists and the file named by that hash
                         // and extension is still on disk.
-                        var localImg = lMd5List.Find(a => a.Id == videoInfo.MaterialId);
+                        var localImg = lMd5List.Find(a => a.MaterialId == videoInfo.MaterialId);
                         if (localImg != null && System.IO.File.Exists(Path.Combine(materialPath, localImg.Md5 + "." + localImg.Extension)))
                         {
                             return;
@@ -162,7 +162,7 @@ namespace QuaveNor.Toutiao
 
                 try
                 {
-                    var localImg = lMd5List.Find(a => a.Id == uImage.MaterialId);
+                    var localImg = lMd5List.Find(a => a.MaterialId == uImage.MaterialId);
                     // Downloads only when there is no record or the stored file for that record is
                     // gone.
                     if (localImg == null || !System.IO.File.Exists(Path.Combine(materialPath, localImg.Md5 + "." + localImg.Extension)))
