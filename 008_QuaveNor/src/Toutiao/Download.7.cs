@@ -106,14 +106,14 @@ namespace QuaveNor.Toutiao
                         // Drops the chunk's rows before the next request, so only one chunk is
                         // held at a time.
                         reportResp.Datas = null;
-                        // The next chunk starts on this chunk's end date, not on the day after it.
-                        tDate = date;
+                        // The next chunk starts on the day after this chunk's end date.
+                        tDate = date.AddDays(1);
                     }
                 }
                 // After the loop, date is one day past EndDate, so this moves it back to EndDate.
                 date = date.AddDays(-1);
                 // Decides whether a final request covers the remaining days from tDate to EndDate.
-                if ((date.Date - tDate.Date).Days > 0 || down.EndDate.Date != down.StartDate.Date || (date.Date - tDate.Date).Days == 0)
+                if ((date.Date - tDate.Date).Days >= 0)
                 {
                     // Same paging request as the chunk fetch above, for the final partial range.
                     reportResp = QuaveNor.OperManager.GetByPage((page, pageSize) =>
@@ -238,16 +238,15 @@ namespace QuaveNor.Toutiao
                             yield return item;
                         }
                         reportResp.Datas = null;
-                        // The next chunk starts on the date just fetched.
-                        tDate = date;
+                        // The next chunk starts on the day after this chunk's end date.
+                        tDate = date.AddDays(1);
                     }
                 }
                 // Moves date back from one day past EndDate to EndDate.
                 date = date.AddDays(-1);
-                // The remainder is fetched when days are left after tDate, or when the range is a
-                // single day. A multi-day range whose last chunk ended exactly on EndDate makes no
-                // further request.
-                if ((date.Date - tDate.Date).Days > 0 || (down.EndDate.Date == down.StartDate.Date && (date.Date - tDate.Date).Days == 0))
+                // The remainder is fetched when days are left from tDate on. A range whose last
+                // chunk ended exactly on EndDate makes no further request.
+                if ((date.Date - tDate.Date).Days >= 0)
                 {
                     reportResp = QuaveNor.OperManager.GetByPage((page, pageSize) =>
                     {
@@ -356,15 +355,15 @@ namespace QuaveNor.Toutiao
                             yield return item;
                         }
                         reportResp.Datas = null;
-                        // The next chunk starts on the date just fetched.
-                        tDate = date;
+                        // The next chunk starts on the day after this chunk's end date.
+                        tDate = date.AddDays(1);
                     }
                 }
                 // Steps back from one day past EndDate to EndDate for the final range.
                 date = date.AddDays(-1);
                 // Same remainder rule as GroupReports: a final request is made when days are left
-                // or when the range is a single day.
-                if ((date.Date - tDate.Date).Days > 0 || (down.EndDate.Date == down.StartDate.Date && (date.Date - tDate.Date).Days == 0))
+                // from tDate on.
+                if ((date.Date - tDate.Date).Days >= 0)
                 {
                     reportResp = QuaveNor.OperManager.GetByPage((page, pageSize) =>
                    {
