@@ -20,7 +20,7 @@ namespace QuaveNor.Toutiao
         {
             #region 获取报表
             Progress getReport = progress.CreateChild(Geter.Instance);
-            Progress runGetReport2 = progress.CreateChild(Geter.Instance);
+            Progress runGetReport2 = getReport.CreateChild(Geter.Instance);
             progress.OnAction += parent =>
             {
                 getReport.Run();
@@ -60,7 +60,7 @@ namespace QuaveNor.Toutiao
 
             // The window from tDate to date is fetched once it spans 29 days. For example,
             // starting on day 1, the first request covers day 1 to day 30 and the next starts on
-            // day 30, so boundary days are requested twice.
+            // day 31, so no day is requested twice.
             while (date.Date <= down.EndDate.Date)
             {
                 ts = date.Date - tDate.Date;
@@ -100,9 +100,8 @@ namespace QuaveNor.Toutiao
                             yield return item;
                         }
                         items = null;
-                        // The next window starts on the end date just fetched, not the day after
-                        // it.
-                        tDate = date;
+                        // The next window starts on the day after the end date just fetched.
+                        tDate = date.AddDays(1);
                     }
                     else
                     {
@@ -117,10 +116,10 @@ namespace QuaveNor.Toutiao
             // range.
             date = date.AddDays(-1);
             ts = date.Date - tDate.Date;
-            // A remaining span of 0 days is fetched only when the range is a single day. Otherwise
-            // it means the last window already ended on EndDate. If StartDate is after EndDate, ts
-            // is negative and nothing is requested.
-            if (ts.Days > 0 || (down.EndDate.Date == down.StartDate.Date && ts.Days == 0))
+            // A remaining span of 0 days is a single day and is fetched. If the last window already
+            // ended on EndDate, or StartDate is after EndDate, ts is negative and nothing is
+            // requested.
+            if (ts.Days >= 0 || (down.EndDate.Date == down.StartDate.Date && ts.Days == 0))
             {
                 ReturnArray<IdeaTtReport> reData = OperManager.GetByPage<IdeaTtReport>((page, pageSize) =>
                 {
