@@ -58,7 +58,7 @@ namespace QuaveNor.Toutiao
             tDate = date = down.StartDate;
             // The range is split into windows of 30 calendar days. A window is fetched once date
             // reaches 29 days past tDate. For example, a start of Jan 1 gives a first window of
-            // Jan 1 to Jan 30, and the next window starts on Jan 30.
+            // Jan 1 to Jan 30, and the next window starts on Jan 31.
             for (; date.Date <= down.EndDate.Date; date = date.AddDays(1))
             {
                 if ((date.Date - tDate.Date).Days >= 29)
@@ -96,17 +96,17 @@ namespace QuaveNor.Toutiao
                         // already been yielded to the consumer.
                         yield break;
                     }
-                    tDate = date;
+                    tDate = date.AddDays(1);
                 }
             }
             // When the loop exits, date is one day past EndDate, so it is stepped back to the last
             // requested day.
             date = date.AddDays(-1);
             // This fetches the tail window left after the last full window. A start date equal to
-            // the end date is fetched here too, because no window fires inside the loop. A tail of
-            // zero days in a multi-day range is skipped, since that day was the end of the
-            // previous window.
-            if ((date.Date - tDate.Date).Days > 0 || (down.EndDate.Date == down.StartDate.Date && (date.Date - tDate.Date).Days == 0))
+            // the end date is fetched here too, because no window fires inside the loop. A tail
+            // starting after the end date is skipped, since the previous window already ended
+            // on the end date.
+            if ((date.Date - tDate.Date).Days >= 0 || (down.EndDate.Date == down.StartDate.Date && (date.Date - tDate.Date).Days == 0))
             {
                 var results = OperManager.GetByPage((page, pageSize) =>
                 {
