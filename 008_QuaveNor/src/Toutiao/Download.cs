@@ -508,9 +508,9 @@ namespace QuaveNor.Toutiao
                 // The first page gets its own child copy, named after the page number, and later
                 // pages are queued through Data.
                 progress.SetChild(progress.CopyTo("GetImages" + page));
-                // Loops until the last page or until the step is canceled. The page counter only
-                // moves forward inside the queued callback, so the loop depends on the break
-                // below.
+                // Queues the next page unless this is the last page or the step is canceled. The
+                // page counter only moves forward inside the queued callback, so the loop ends at
+                // the break below.
                 while (!progress.IsCanceled && page < totalPage)
                 {
                     progress.Data = new Progress[] { new Progress(GetLang("DownNextPage") + page.ToString(), (prg) =>
@@ -527,8 +527,7 @@ namespace QuaveNor.Toutiao
                             CacheHelper.SetToCache1Day(cacheKey, imageList, extendFrom: ExtendFrom.DB);
                         }), progress.CopyTo("GetImages" + page)
                     };
-                    if (page >= totalPage)
-                        break;
+                    break;
                 }
             };
             getVideos.StartRunFunction = (progress) =>
@@ -589,8 +588,7 @@ namespace QuaveNor.Toutiao
                             CacheHelper.SetToCache1Day(cacheKey, videoList, extendFrom: ExtendFrom.DB);
                         }), progress.CopyTo("GetVideos" + page)
                     };
-                    if (page >= totalPage)
-                        break;
+                    break;
                 }
             };
             getCreative.StartRunFunction = (progress) =>
@@ -638,7 +636,7 @@ namespace QuaveNor.Toutiao
 
 				#region 增加 downloadFrom app内下载链接 
 				// The whole batch shares one try block, so the first failing insert stops the
-				// remaining rows without a message. The campaign ID is looked up from AdStructure,
+				// remaining rows and is reported on the step. The campaign ID is looked up from AdStructure,
 				// and null title, description and page state are written as empty strings.
 				SqlHelper.Open(auth.AccountType, auth.AccountID, sq =>
                 {
@@ -660,7 +658,12 @@ namespace QuaveNor.Toutiao
                          });
                         }
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        Logger.Error(LogTag.运行时, ex);
+                        progress.Exception = ex;
+                        progress.Message = GetLang("DataError");
+                    }
                 });
 				#endregion
 			};
@@ -717,7 +720,12 @@ namespace QuaveNor.Toutiao
                             sq.ExecuteNoQuery("insert into MicroPage(ID,State,AdvertiserID,Title,LandingType,CreativeElementId,ItemId,Level) values(@id,@state,@advertiserId,@title,@landingType,@creative_element_id,@item_id,@level)", new string[] { "@id", "@state", "@advertiserId", "@title", "@landingType", "@creative_element_id", "@item_id", "@level" }, new object[] { d.ID,d.State,d.AdvertiserID,d.Title,d.LandingType,d.CreativeElementId,d.ItemId,d.Level});
                         }
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        Logger.Error(LogTag.运行时, ex);
+                        progress.Exception = ex;
+                        progress.Message = GetLang("DataError");
+                    }
                 });
             };
             getAdKeyword.StartRunFunction = (progress) =>
@@ -1166,10 +1174,14 @@ namespace QuaveNor.Toutiao
                     saveProgress.Total += localinfos.Count;
 
                     Account account = (Account)auth;
-                    // Existing report rows for this account and range are deleted before the new
-                    // array is inserted, so a repeated download replaces the rows instead of
-                    // doubling them. The delete is the account-report delete whatever TModel is.
-                    Methods.AccountReport_Delete(account, down, prg);//删除数据
+                    // Existing account or group report rows for this account and range are deleted
+                    // before the new array is inserted, so a repeated download replaces the rows
+                    // instead of doubling them. The delete matches TModel; other report types are
+                    // not deleted here.
+                    if (typeof(TModel) == typeof(AccountTtReport))
+                        Methods.AccountReport_Delete(account, down, prg);//删除数据
+                    else if (typeof(TModel) == typeof(GroupTtReport))
+                        Methods.GroupReport_Delete(account, down, prg);
                     funcIn.Invoke(account, localinfos.ToArray());
 
 
