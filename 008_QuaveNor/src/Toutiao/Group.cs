@@ -370,7 +370,7 @@ namespace QuaveNor.Toutiao
             });
             if (resData.Status == EStatus.Success)
             {
-                // Every id gets the state of the first returned item, because one status applies
+                // Every id gets the state implied by the requested status, because one status applies
                 // to the whole request. The local update uses the requested ids, not the ids the
                 // platform returned.
                 if (status == EOptStatus.delete) //如果是开启或暂停可以直接在更新对象上赋值
@@ -381,8 +381,8 @@ namespace QuaveNor.Toutiao
                         {
                             AccountId = auth.AccountId,
                             GroupId = a,
-                            Status = resData.Datas[0].Status,
-                            Pause = resData.Datas[0].Pause,
+                            Status = status == EOptStatus.disable ? QuaveNor.EPlanStatus.CAMPAIGN_STATUS_DISABLE : QuaveNor.EPlanStatus.CAMPAIGN_STATUS_ENABLE,
+                            Pause = status == EOptStatus.disable,
                         }).ToArray());
 
             }
