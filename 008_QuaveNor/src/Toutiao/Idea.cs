@@ -414,14 +414,26 @@ namespace QuaveNor.Toutiao
         [MethodImpl(MethodImplOptions.NoInlining)]
         ReturnArray<IdeaTtInfo> ProceduralCreativeUpdate(Auth auth, IdeaTtEdit[] datas)
         {
-            // Each edit is sent in turn. The returned object is a fresh ReturnArray, so it carries
-            // no per-item results or status.
+            // Each edit is sent in turn, with the same per-item status rules as the procedural
+            // create.
             var ret = new ReturnArray<IdeaTtInfo>();
+            var fails = new List<Fail>();
+            var lists = new List<IdeaTtInfo>();
             for (int i = 0; i < datas.Length; i++)
             {
                 var ideaEdit = AdapterIdea.ToCustomCreateReq(datas[i]);
-                Result<object>(auth, (head) => Services.procedural_creative_update(head, ideaEdit), (data) => { });
+                var re = Result<object>(auth, (head) => Services.procedural_creative_update(head, ideaEdit), (data) => { });
+                if (re.Status == EStatus.Success)
+                    lists.Add(new IdeaTtInfo { PlanId = datas[i].PlanId });
+                else
+                    fails.Add(new Fail { Code = re.Code, Postion = i, Message = re.Message });
             }
+            if (fails.Count > 0)
+                ret.Status = lists.Count > 0 ? EStatus.PartSuccess : EStatus.Fail;
+            else
+                ret.Status = EStatus.Success;
+            ret.Datas = lists.ToArray();
+            ret.Fails = fails.ToArray();
             return ret;
         }
     }
