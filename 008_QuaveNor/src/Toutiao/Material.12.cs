@@ -450,7 +450,7 @@ namespace QuaveNor.Toutiao
                     deep_external_action = ddata.DeepExternalAction?.ToString(),
                     delivery_range = ddata.DeliveryRange.ToString(),
                     flow_control_mode = ddata.FlowControlMode.ToString(),
-                    external_action = ddata.DeepExternalAction == null ? null : ddata.ExternalAction.ToString(),
+                    external_action = ddata.ExternalAction == null ? null : ddata.ExternalAction.ToString(),
                     smart_bid_type = ddata.SmartBidType.ApiName()
                 })
             );
