@@ -335,11 +335,11 @@ namespace QuaveNor.Toutiao
 
             if (ddata.Filter != null)
             {
-                // ad_ids is copied into a new list whenever a filter is given, and the time bounds
+                // ad_ids is copied into a new list when the filter has one, and the time bounds
                 // are passed through unchanged.
                 filtering = new Api.ToolsService.ToolsUnionFlowPackageReportFilter()
                 {
-                    ad_ids = new List<long>(ddata.Filter.ad_ids),
+                    ad_ids = ddata.Filter.ad_ids == null ? null : new List<long>(ddata.Filter.ad_ids),
                     end_time = ddata.Filter.end_time,
                     start_time = ddata.Filter.start_time,
                 };
