@@ -501,6 +501,7 @@ namespace QuaveNor.Toutiao
                     var plan = new AdapterPlan1(item);
                     var model = plan.ToModel();
                     lstData.Add(new PlanTtInfo() {
+                     PlanId=model.AdReject?.AdId,
                      AdReject=model.AdReject,
                      IsProcedualAd=model.IsProcedualAd,
                       CreativeReject =model.CreativeReject,
