@@ -109,7 +109,7 @@ namespace QuaveNor.Toutiao
                 case EDeepOpt.ROI_COEFFICIENT:
                     return "ROI_COEFFICIENT（使用ROI系数出价）";
                 case EDeepOpt.ROI_PACING:
-                    return "DEEP_BID_PACING（使用深度转化出价开启匀速）";
+                    return "ROI_PACING（使用ROI系数出价开启匀速）";
                 case EDeepOpt.MIN_SECOND_STAGE:
                     return "MIN_SECOND_STAGE（开启极速进入第二阶段）";
                 case EDeepOpt.PACING_SECOND_STAGE:
@@ -232,9 +232,9 @@ namespace QuaveNor.Toutiao
             switch (data)
             {
                 case EDisplayMode.CREATIVE_DISPLAY_MODE_CTR:
-                    return "轮播";
-                case EDisplayMode.CREATIVE_DISPLAY_MODE_RANDOM:
                     return "不轮播";
+                case EDisplayMode.CREATIVE_DISPLAY_MODE_RANDOM:
+                    return "轮播";
                 default:
                     return "未知";
             }
@@ -410,7 +410,7 @@ namespace QuaveNor.Toutiao
                 case ECommerceCardButtonType.BUTTON_TEXT_DOWNLOAD:
                     return "游戏自定义下载按钮";
                 case ECommerceCardButtonType.BUTTON_TEXT_VIEW:
-                    return "立即预定";
+                    return "立即查看";
                 default:
                     return "未知";
             }
