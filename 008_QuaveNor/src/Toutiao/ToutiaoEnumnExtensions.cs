@@ -232,7 +232,7 @@ namespace QuaveNor.Toutiao
                 case EAccountStatus.STATUS_WAIT_FOR_BPM_AUDIT: return "资质0元上户待审核";
                 case EAccountStatus.STATUS_SELF_SERVICE_UNAUDITED: return "未审核完成用户，开发全部操作权限";
                 case EAccountStatus.STATUS_ENABLE_AND_AVATAR_AUDITING: return "启用并头像审核中";
-                case EAccountStatus.STATUS_WAIT_FOR_BPM_FILE_CONTACT: return "启用并头像审核中";
+                case EAccountStatus.STATUS_WAIT_FOR_BPM_FILE_CONTACT: return "待BPM文件联系";
                 case EAccountStatus.STATUS_WAIT_FOR_ACCOUNT_FEE: return "待转账开户费";
                 case EAccountStatus.STATUS_WAIT_FOR_PUBLIC_AUTH: return "待对公户打款";
                 default: return "";
