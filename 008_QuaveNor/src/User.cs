@@ -315,9 +315,13 @@ namespace QuaveNor {
         public static List<MRoleItem> GetRoleList()
         {
             Result<MUserCacheResponse> result = service.lmVmSthXKI();
-            // The status is not checked before the body is read.
-            List<MUserCacheItem> users = result.body.Users;
+            // The status is checked before the body is read.
             List<MRoleItem> list2 = new List<MRoleItem>();
+            if (result.status != ResutStatus.Success)
+            {
+                return list2;
+            }
+            List<MUserCacheItem> users = result.body.Users;
             foreach (MUserCacheItem item in users)
             {
                 bool isDefault = item.Uid == result.body.Uid;

@@ -99,11 +99,14 @@ namespace QuaveNor.Ellanix
 
         public static List<MRoleItem> GetRoleList()
         {
-            // No status check is made here. A failed call with a null body, or a null Users list,
-            // would throw.
+            // A failed call gives an empty list. A null Users list on success would throw.
             Result<MUserCache> result = userService.GetUser();
-            List<MUserCache> users = result.Body.Users;
             List<MRoleItem> roles = new List<MRoleItem>();
+            if (result.status != ResutStatus.Success)
+            {
+                return roles;
+            }
+            List<MUserCache> users = result.Body.Users;
             foreach (MUserCache user in users)
             {
                 // The sub-user whose Uid matches the top-level user is the default role. Only that
