@@ -303,7 +303,7 @@ namespace QuaveNor.Velsalix
             foreach (var item in datas)
             {
                 var data = RegionManager.GetRegion(EPlatform.Velsalix, item);
-                if (data.Code != 0 && data != null)
+                if (data != null && data.Code != 0)
                 {
                     // Cities are written as "Parent-Name" so the reverse parse can split them; the
                     // three named cities are written bare, matching how they are read back.
