@@ -320,7 +320,7 @@ namespace QuaveNor.Feed.Lanmenia
                         }
                     }
                     // Writes whatever rows remain after the loop.
-                    if (len > 0)
+                    if (tempGroup.Count > 0)
                     {
                         errAll = SDK.Feed.Huichuan.Group.List(auth, tempGroup.ToArray());
                         if (errAll == -1)
