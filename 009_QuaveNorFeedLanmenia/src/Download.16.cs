@@ -151,11 +151,12 @@ namespace QuaveNor.Feed.Lanmenia
                 if (state != ProgressState.SUCCESS) return;
                 try
                 {
-                    int lastPoint = logo.LogoUrl.LastIndexOf('.');
-                    // The extension is the text after the last dot in the URL, including any query
+                    string logoUrlPath = logo.LogoUrl.Split('?', '#')[0];
+                    int lastPoint = logoUrlPath.LastIndexOf('.');
+                    // The extension is the text after the last dot in the URL, leaving out any query
                     // string. A URL with no dot makes Substring throw, which is caught below and
                     // fails the whole step.
-                    string extension = logo.LogoUrl.Substring(lastPoint, logo.LogoUrl.Length - lastPoint).Trim('.');
+                    string extension = logoUrlPath.Substring(lastPoint, logoUrlPath.Length - lastPoint).Trim('.');
                     // A new GUID name keeps parallel downloads from writing to the same temporary
                     // file.
                     string imgTempPath = Path.Combine(materialTmpPath, MyGuid.NewGuid() + "." + extension);
@@ -232,10 +233,11 @@ namespace QuaveNor.Feed.Lanmenia
                 if (state != ProgressState.SUCCESS) return;
                 try
                 {
-                    int lastPoint = image.HcImageUrl.LastIndexOf('.');
+                    string imageUrlPath = image.HcImageUrl.Split('?', '#')[0];
+                    int lastPoint = imageUrlPath.LastIndexOf('.');
                     // The extension comes from the URL in the same way as for logos, with the same
                     // failure when the URL has no dot.
-                    string extension = image.HcImageUrl.Substring(lastPoint, image.HcImageUrl.Length - lastPoint).Trim('.');
+                    string extension = imageUrlPath.Substring(lastPoint, imageUrlPath.Length - lastPoint).Trim('.');
                     string imgTempPath = Path.Combine(materialTmpPath, MyGuid.NewGuid() + "." + extension);
                     if (File.Exists(imgTempPath) || MyRequest.GetDown(task, image.HcImageUrl, System.Text.Encoding.UTF8, null, imgTempPath) == ProgressState.SUCCESS)
                     {
