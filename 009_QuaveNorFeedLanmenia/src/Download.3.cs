@@ -32,7 +32,7 @@ namespace QuaveNor.Feed.Lanmenia
 
         /// <summary>
         /// Shared pipeline for one report type: request the report, poll until its file list is
-        /// ready, download and parse the CSV, store the rows through funcIn, then delete the range.
+        /// ready, download and parse the CSV, delete the range, then store the rows through funcIn.
         /// It only wires up the progress chain and its run function; the caller starts the group.
         /// </summary>
         private void DownloadReport<T>(Auth auth, int reportType, int UnitOfTime, DownReport m,
@@ -122,12 +122,12 @@ namespace QuaveNor.Feed.Lanmenia
                         var a = funcItem(c);
                         l.Add(a);
                     }
-                    // Rows are stored first and the range delete runs afterwards. The insert count
+                    // The range delete runs first and the rows are stored afterwards. The insert count
                     // comes from funcIn, and the delete count comes from DeleteReport for the same
                     // report type and date range.
-                    var add_count = funcIn(auth, (convert == null ? l : convert(l)).ToArray());
                     var delete = DeleteReport(auth, reportType, m.StartDate.Date, m.EndDate.Date,
                         q.Next.Next.Next);
+                    var add_count = funcIn(auth, (convert == null ? l : convert(l)).ToArray());
 
                     q.Next.Next.Next.Max = csvs.Length;
 
@@ -172,7 +172,7 @@ namespace QuaveNor.Feed.Lanmenia
                 // A Max of 0 gives a division by zero here, which yields Infinity or NaN for
                 // doubles rather than an exception.
                 var percent = Maths.Percent((p4.Current * 100.0 / p4.Max), 0.01);
-                return $"{getFile.DescNoPercent} | {getFile.Next.GetDescNoPercent()} | {p4.Next.GetDescNoPercent()} | {percent.ToString(" 0.00")}";
+                return $"{getFile.DescNoPercent} | {getFile.Next.GetDescNoPercent()} | {p4.DescNoPercent} | {percent.ToString(" 0.00")}";
             });
         }
 
