@@ -23,10 +23,11 @@ namespace QuaveNor.Feed.Lanmenia
                 if (info.Extension.ToLower().Equals(".zip"))
                 {
                     string str;
-                    // The prefix stops at the first underscore. "asset_20xx.zip" yields "asset",
-                    // so the *_hourly cases only match when the name carries another
-                    // underscore-free segment before the first underscore.
-                    string str2 = info.Name.Substring(0, info.Name.IndexOf('_'));
+                    // The prefix stops at the last underscore. "asset_20xx.zip" yields "asset",
+                    // and "asset_hourly_20xx.zip" yields "asset_hourly". A name without an
+                    // underscore is kept whole and matches no kind.
+                    int idx = info.Name.LastIndexOf('_');
+                    string str2 = (idx < 0) ? info.Name : info.Name.Substring(0, idx);
                     switch ((str = str2.ToLower()))
                     {
                         // Daily and hourly variants share a slot, so callers get one path per kind
@@ -119,7 +120,7 @@ namespace QuaveNor.Feed.Lanmenia
         public int GetChargeType(string aChargeTypeStr)
         {
             int num = -1;
-            if (aChargeTypeStr.Contains("CPC"))
+            if (aChargeTypeStr.Contains("CPC") && !aChargeTypeStr.Contains("OCPC"))
             {
                 num = 1;
             }
