@@ -289,12 +289,11 @@ namespace QuaveNor.Feed.Lanmenia
                 }
             }
 
-            // On a new day the whole report group is also started, which covers the history dates
-            // as well as today's group.
+            // On a new day the history group is also started, which covers the past dates.
             tGroup.Run = (p) =>
             {
                 tCurrDayGroup.RunAsync();
-                if (isNewDay) tGroup.RunAsync();
+                if (isNewDay) tInPastDayGroup.RunAsync();
             };
 
             tCurrDayGroup.Run = (p) =>
