@@ -167,10 +167,12 @@ namespace QuaveNor.Feed.Lanmenia
             tAuth.SetNext(tGet);
             // Every fetch step is linked on to the import step, so the import comes after the
             // fetching.
-            addData.SetNext(
-                tAuth,
-                gRecharge, gTender, tGet, gAccount,
-                gLinks, gClients);
+            tAuth.SetNext(addData);
+            gRecharge.SetNext(addData);
+            gTender.SetNext(addData);
+            tGet.SetNext(addData);
+            gLinks.SetNext(addData);
+            gClients.SetNext(addData);
 
 
             #region 计划
@@ -189,7 +191,6 @@ namespace QuaveNor.Feed.Lanmenia
             var tTrain = new Progress("获取车次");
             var dTrain = new Progress("获取车次相关");
             gAccount.SetNext(tTrain);
-            tTrain.SetNext(tTrain);
             tTrain.SetNext(dTrain);
             tPlan.SetNext(tTrain);
 
