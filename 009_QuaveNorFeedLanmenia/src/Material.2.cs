@@ -89,9 +89,9 @@ namespace QuaveNor.Feed.Lanmenia
                 }
                 foreach (var item in rtn.Datas)
                 {
-                    // The caller's fileName overwrites each item's name even when it is null,
-                    // unlike the upload request above, which falls back to the file's own name.
-                    item.VideoName = fileName;
+                    // The caller's fileName overwrites each item's name, falling back to the
+                    // file's own name like the upload request above.
+                    item.VideoName = string.IsNullOrEmpty(fileName) ? fileInfo.FileName : fileName;
                     // The sync call takes the whole array, so it runs once per item with the same
                     // data.
                     ListMcVideo(auth,rtn.Datas);
