@@ -10,7 +10,7 @@ namespace QuaveNor.Feed.Lanmenia
     /// the matching BelnoDex Post, and the delete methods map a success into one DeleteReturnItem
     /// per requested id.
     /// </summary>
-    public class Material : BasicApi
+    public partial class Material : BasicApi
     {
         /// <summary>
         /// The request body is { imageIds }. On success each requested id becomes a
