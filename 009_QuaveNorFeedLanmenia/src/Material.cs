@@ -247,6 +247,8 @@ namespace QuaveNor.Feed.Lanmenia
                 string PathNew = Path.Combine(UserPath, fileInfo.FileName ?? "");
                 if (!File.Exists(PathNew))
                     File.Copy(fileInfo.FilePath, PathNew);
+                else if (FileManager.GetFileInfo(PathNew)?.MD5 != fileInfo.MD5)
+                    File.Copy(fileInfo.FilePath, PathNew, true);
                 var bitmap = MaterialHelper.GetThumbnail(PathNew);
                 if (bitmap != null)
                     MaterialHelper.SaveBitmap(bitmap, Path.Combine(UserPath, fileInfo.FileName.Replace(fileInfo.Extension, "") + ".png"), ImageFormat.Png);
