@@ -32,7 +32,7 @@ namespace QuaveNor.Feed.Lanmenia.Model
         /// <summary>
         /// 素材名称
         /// </summary>
-        public Int64 MaterialName { get; set; }
+        public String MaterialName { get; set; }
 
         /// <summary>
         /// 创意样式
