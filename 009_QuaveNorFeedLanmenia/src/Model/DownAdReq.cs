@@ -152,6 +152,7 @@ namespace QuaveNor.Feed.Lanmenia.Model
                 AppIdStr = this.AppIdStr,
                 PassedConvertTypes = this.PassedConvertTypes,
                 TrackTarget = this.TrackTarget,
+                RoiAmount = this.RoiAmount,
                 SecondaryType= this.SecondaryType
             };
         }
@@ -321,6 +322,7 @@ namespace QuaveNor.Feed.Lanmenia.Model
                 AppIdStr = this.AppIdStr,
                 PassedConvertTypes = this.PassedConvertTypes,
                 TrackTarget = this.TrackTarget,
+                RoiAmount = this.RoiAmount,
                 SecondaryType=this.SecondaryType
             };
         }
