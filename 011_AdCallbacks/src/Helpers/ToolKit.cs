@@ -763,9 +763,9 @@ namespace Helpers
             return matched;
         }
         /// <summary>
-        /// Rounds half up by working on the decimal's text. The digit right after the kept places
-        /// decides whether one unit is added in the last kept place. Values that already have few
-        /// enough places are padded out to the requested count.
+        /// Rounds half away from zero by working on the decimal's text. The digit right after the
+        /// kept places decides whether the last kept place moves one unit away from zero. Values
+        /// that already have few enough places are padded out to the requested count.
         /// </summary>
         internal static decimal RoundDecimal(decimal value, int digits)
         {
@@ -811,7 +811,7 @@ namespace Helpers
                     StringTable.LocalizedStrings.emDwaStZl0(1108)
                     + BuildPadding(digits - 1)
                     + StringTable.LocalizedStrings.emDwaStZl0(1116);
-                return (truncated + Convert.ToDecimal(increment));
+                return value < 0 ? (truncated - Convert.ToDecimal(increment)) : (truncated + Convert.ToDecimal(increment));
             }
             return truncated;
         }
@@ -1618,7 +1618,7 @@ namespace Helpers
             }
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
+                FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 System.Security.Cryptography.MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
                 byte[] buffer = md5.ComputeHash(stream);
                 // The stream is closed only on success; an exception from ComputeHash leaves it
