@@ -211,8 +211,8 @@ namespace Prilarix.Baidu.Feed.Bll
         /// of its matching count, not as a sum of per-row costs. For example, costs 300 and 200
         /// with conversions 10 and 10 give ConvCost 500 / 20 = 25. CTR rounds the click sum before
         /// dividing by the display sum: 30 clicks over 1000 displays gives 0.03. CPC is SUM(Cost) /
-        /// SUM(Click), so 500 over 250 clicks gives 2. OrderSubmitCost and DeepOrderSubmitCost both
-        /// divide by SUM(OrderSubmit). ConvRatio is summed like a count. Columns with no
+        /// SUM(Click), so 500 over 250 clicks gives 2. OrderSubmitCost divides by
+        /// SUM(AggrOrderSubmitSuccess) and DeepOrderSubmitCost by SUM(OrderSubmit). ConvRatio is summed like a count. Columns with no
         /// SummaryColumn entry, such as AccountName, Status, Tags and CPM, have no summary
         /// expression here. Every summary column is aliased back to its own key name so the summary
         /// row binds to the same fields as the detail rows. What a zero denominator yields depends
@@ -342,7 +342,7 @@ namespace Prilarix.Baidu.Feed.Bll
             {nameof(BaiduFeed.AccountReportConvertStatis.AggrFormSubmitSuccess), BaiduFeed.AccountReportConvertStatis.AggrFormSubmitSuccess.SUM().As(nameof(BaiduFeed.AccountReportConvertStatis.AggrFormSubmitSuccess))},
 
             {nameof(BaiduFeed.AccountReportConvertStatis.AggrOrderSubmitSuccess), BaiduFeed.AccountReportConvertStatis.AggrOrderSubmitSuccess.SUM().As(nameof(BaiduFeed.AccountReportConvertStatis.AggrOrderSubmitSuccess))},
-            {nameof(BaiduFeed.AccountReportConvertStatis.OrderSubmitCost), Column.To(BaiduFeed.AccountReportConvertStatis.Cost.SUM() / BaiduFeed.AccountReportConvertStatis.OrderSubmit.SUM()).As(nameof(BaiduFeed.AccountReportConvertStatis.OrderSubmitCost))},
+            {nameof(BaiduFeed.AccountReportConvertStatis.OrderSubmitCost), Column.To(BaiduFeed.AccountReportConvertStatis.Cost.SUM() / BaiduFeed.AccountReportConvertStatis.AggrOrderSubmitSuccess.SUM()).As(nameof(BaiduFeed.AccountReportConvertStatis.OrderSubmitCost))},
             {nameof(BaiduFeed.AccountReportConvertStatis.AggrEffectiveConsults), BaiduFeed.AccountReportConvertStatis.AggrEffectiveConsults.SUM().As(nameof(BaiduFeed.AccountReportConvertStatis.AggrEffectiveConsults))},
             {nameof(BaiduFeed.AccountReportConvertStatis.HighqualityConsults), BaiduFeed.AccountReportConvertStatis.HighqualityConsults.SUM().As(nameof(BaiduFeed.AccountReportConvertStatis.HighqualityConsults))},
             {nameof(BaiduFeed.AccountReportConvertStatis.AggrFormClickSuccess), BaiduFeed.AccountReportConvertStatis.AggrFormClickSuccess.SUM().As(nameof(BaiduFeed.AccountReportConvertStatis.AggrFormClickSuccess))},

@@ -162,7 +162,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
             { AccountReport.AggrOrderSubmitSuccess,AccountReport.AggrOrderSubmitSuccess.SUM().As(AccountReport .AggrOrderSubmitSuccess)},//订单成交量
             
-            { AccountReport.OrderSubmitCost,Column.To(AccountReport.Cost.SUM()  / AccountReport.OrderSubmit.SUM()).As(AccountReport .OrderSubmitCost)},//订单成本
+            { AccountReport.OrderSubmitCost,Column.To(AccountReport.Cost.SUM()  / AccountReport.AggrOrderSubmitSuccess.SUM()).As(AccountReport .OrderSubmitCost)},//订单成本
 
 
             { AccountReport.AggrEffectiveConsults ,AccountReport.AggrEffectiveConsults .SUM().As(AccountReport .AggrEffectiveConsults)}
@@ -435,7 +435,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
             { AccountReportConvertStatis.AggrOrderSubmitSuccess, AccountReportConvertStatis.AggrOrderSubmitSuccess.SUM().As(AccountReportConvertStatis.AggrOrderSubmitSuccess) },//订单成交量
 
-            { AccountReportConvertStatis.OrderSubmitCost,Column.To(AccountReportConvertStatis.Cost.SUM() / AccountReportConvertStatis.OrderSubmit.SUM()).As(AccountReportConvertStatis.OrderSubmitCost)},//订单成本
+            { AccountReportConvertStatis.OrderSubmitCost,Column.To(AccountReportConvertStatis.Cost.SUM() / AccountReportConvertStatis.AggrOrderSubmitSuccess.SUM()).As(AccountReportConvertStatis.OrderSubmitCost)},//订单成本
 
             { AccountReportConvertStatis.AggrEffectiveConsults , AccountReportConvertStatis.AggrEffectiveConsults.SUM().As(AccountReportConvertStatis.AggrEffectiveConsults) }
 

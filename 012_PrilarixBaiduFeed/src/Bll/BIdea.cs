@@ -180,7 +180,7 @@ namespace Prilarix.Baidu.Feed.Bll
             { "点击均价", Column.To(BaiduFeed.IdeaReportConvertStatis.Cost.SUM() / BaiduFeed.IdeaReportConvertStatis.Click.SUM()).As("点击均价") },
             { "聚合表单提交成功数", BaiduFeed.IdeaReportConvertStatis.AggrFormSubmitSuccess.SUM().As("聚合表单提交成功数") },
             { "聚合订单提交成功数",  BaiduFeed.IdeaReportConvertStatis.AggrOrderSubmitSuccess.SUM().As("聚合订单提交成功数") },
-            { "订单提交成本", Column.To(BaiduFeed.IdeaReportConvertStatis.Cost.SUM() / BaiduFeed.IdeaReportConvertStatis.OrderSubmit.SUM()).As("订单提交成本") },
+            { "订单提交成本", Column.To(BaiduFeed.IdeaReportConvertStatis.Cost.SUM() / BaiduFeed.IdeaReportConvertStatis.AggrOrderSubmitSuccess.SUM()).As("订单提交成本") },
             { "聚合有效咨询数",   BaiduFeed.IdeaReportConvertStatis.AggrEffectiveConsults.SUM().As("聚合有效咨询数") },
             { "聚合高质量咨询数",  BaiduFeed.IdeaReportConvertStatis.HighqualityConsults.SUM().As("聚合高质量咨询数") },
             { "聚合表单点击成功数",  BaiduFeed.IdeaReportConvertStatis.AggrFormClickSuccess.SUM().As("聚合表单点击成功数") },

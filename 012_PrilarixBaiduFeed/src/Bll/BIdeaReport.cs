@@ -183,7 +183,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
             {nameof(IdeaReport.AggrOrderSubmitSuccess),IdeaReport.AggrOrderSubmitSuccess.SUM().As(nameof(IdeaReport.AggrOrderSubmitSuccess)) },
 
-            {nameof(IdeaReport.OrderSubmitCost),(IdeaReport.Cost.SUM()/IdeaReport.OrderSubmit.SUM()).To().As(nameof(IdeaReport.OrderSubmitCost)) },
+            {nameof(IdeaReport.OrderSubmitCost),(IdeaReport.Cost.SUM()/IdeaReport.AggrOrderSubmitSuccess.SUM()).To().As(nameof(IdeaReport.OrderSubmitCost)) },
 
             {nameof(IdeaReport.AggrEffectiveConsults),IdeaReport.AggrEffectiveConsults.SUM().As(nameof(IdeaReport.AggrEffectiveConsults)) },
 
@@ -458,7 +458,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
             {nameof(IdeaReportConvertStatis.AggrOrderSubmitSuccess),IdeaReportConvertStatis.AggrOrderSubmitSuccess.SUM().As(nameof(IdeaReportConvertStatis.AggrOrderSubmitSuccess)) },
 
-            {nameof(IdeaReportConvertStatis.OrderSubmitCost),(IdeaReportConvertStatis.Cost.SUM()/IdeaReportConvertStatis.OrderSubmit.SUM()).To().As(nameof(IdeaReportConvertStatis.OrderSubmitCost)) },
+            {nameof(IdeaReportConvertStatis.OrderSubmitCost),(IdeaReportConvertStatis.Cost.SUM()/IdeaReportConvertStatis.AggrOrderSubmitSuccess.SUM()).To().As(nameof(IdeaReportConvertStatis.OrderSubmitCost)) },
 
             {nameof(IdeaReportConvertStatis.AggrEffectiveConsults),IdeaReportConvertStatis.AggrEffectiveConsults.SUM().As(nameof(IdeaReportConvertStatis.AggrEffectiveConsults)) },
 

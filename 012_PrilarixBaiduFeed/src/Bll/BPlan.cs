@@ -149,7 +149,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
             ["表单提交数"] = BaiduFeed.PlanReportConvertStatis.AggrFormSubmitSuccess.SUM().As("表单提交数"),
             ["下单量"] = BaiduFeed.PlanReportConvertStatis.AggrOrderSubmitSuccess.SUM().As("下单量"),
-            ["下单成本"] = Column.To(BaiduFeed.PlanReportConvertStatis.Cost.SUM() / BaiduFeed.PlanReportConvertStatis.OrderSubmit.SUM()).As("下单成本"),
+            ["下单成本"] = Column.To(BaiduFeed.PlanReportConvertStatis.Cost.SUM() / BaiduFeed.PlanReportConvertStatis.AggrOrderSubmitSuccess.SUM()).As("下单成本"),
 
             ["有效咨询"] = BaiduFeed.PlanReportConvertStatis.AggrEffectiveConsults.SUM().As("有效咨询"),
             ["高质量咨询"] = BaiduFeed.PlanReportConvertStatis.HighqualityConsults.SUM().As("高质量咨询"),
