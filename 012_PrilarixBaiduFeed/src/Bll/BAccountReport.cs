@@ -280,7 +280,7 @@ namespace Prilarix.Baidu.Feed.Bll
             {AccountReport.DeepPageVisitConversionsCost,Column.To (AccountReport.Cost.SUM() / AccountReport.DeepPageVisitConversions.SUM()).As (AccountReport.DeepPageVisitConversionsCost)},//小程序-深度访问次数成本
 
             {AccountReportConvert.Conv        ,AccountReportConvert.Conv.SUM().As (AccountReportConvert.Conv) },
-            { AccountReportConvert.ConvCost ,Column.To (AccountReportConvert.ConvCost.SUM() / AccountReportConvert.Conv.SUM()).As (AccountReportConvert.ConvCost)},
+            { AccountReportConvert.ConvCost ,Column.To (AccountReport.Cost.SUM() / AccountReportConvert.Conv.SUM()).As (AccountReportConvert.ConvCost)},
             {AccountReportConvert.ConvRatio ,AccountReportConvert.ConvRatio.SUM().As (AccountReportConvert.ConvRatio)}
         };
 
