@@ -41,7 +41,8 @@ namespace Prilarix.Baidu.Feed.Bll
                 ,GroupOcpcPackage.TransStatus
                 ,GroupOcpcPackage.Mode
                 ,GroupOcpcPackage.ExposureUrl
-                , GroupOcpcPackage.TransFrom);
+                , GroupOcpcPackage.TransFrom
+                ,GroupOcpcPackage.Docid);
             cmd.WhereBuilder = GroupOcpcPackage.AppTransId == convertId;
             // Only the first match is read, because the reader is indexed directly below as a
             // single row.
@@ -105,7 +106,8 @@ namespace Prilarix.Baidu.Feed.Bll
                 ,GroupOcpcPackage.TransStatus
                 ,GroupOcpcPackage.Mode
                 ,GroupOcpcPackage.ExposureUrl
-                , GroupOcpcPackage.TransFrom);
+                , GroupOcpcPackage.TransFrom
+                ,GroupOcpcPackage.Docid);
             // Rows come back ordered by AppTransId with the highest id first.
             cmd.Sort = new Sort(GroupOcpcPackage.AppTransId,false);
             DataReader reader;
@@ -132,7 +134,7 @@ namespace Prilarix.Baidu.Feed.Bll
                     TransFrom = MyConvert.ToNullableInt(dataReaderItem[GroupOcpcPackage.TransFrom]),
                     TransStatus = MyConvert.ToNullableInt(dataReaderItem[GroupOcpcPackage.TransStatus]),
                     TransTypes = MyJson.Deserialize<int[]>(dataReaderItem[GroupOcpcPackage.TransTypes]),
-                    DeepTransTypes = new int[] {MyConvert.ToInt(dataReaderItem[GroupOcpcPackage.DeepTransTypes])}
+                    DeepTransTypes = MyJson.Deserialize<int[]>(dataReaderItem[GroupOcpcPackage.DeepTransTypes])
                 });
             }
 
@@ -191,7 +193,8 @@ namespace Prilarix.Baidu.Feed.Bll
                 ,GroupOcpcPackage.TransStatus
                 ,GroupOcpcPackage.Mode
                 ,GroupOcpcPackage.ExposureUrl
-                ,GroupOcpcPackage.TransFrom);
+                ,GroupOcpcPackage.TransFrom
+                ,GroupOcpcPackage.Docid);
             // Ordered by AppTransId, highest first, matching GetAdConvertListNo1.
             cmd.Sort = new Sort(GroupOcpcPackage.AppTransId,false);
             DataReader reader;
@@ -324,7 +327,8 @@ namespace Prilarix.Baidu.Feed.Bll
                 ,GroupOcpcPackage.TransStatus
                 ,GroupOcpcPackage.Mode
                 ,GroupOcpcPackage.ExposureUrl
-                ,GroupOcpcPackage.TransFrom);
+                ,GroupOcpcPackage.TransFrom
+                ,GroupOcpcPackage.Docid);
             // No Limit is set here, but only the first returned row is mapped below. When
             // convertId has no value, the filter compares against null.
             cmd.WhereBuilder = GroupOcpcPackage.AppTransId == convertId;
