@@ -281,7 +281,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
             {AccountReportConvert.Conv        ,AccountReportConvert.Conv.SUM().As (AccountReportConvert.Conv) },
             { AccountReportConvert.ConvCost ,Column.To (AccountReport.Cost.SUM() / AccountReportConvert.Conv.SUM()).As (AccountReportConvert.ConvCost)},
-            {AccountReportConvert.ConvRatio ,AccountReportConvert.ConvRatio.SUM().As (AccountReportConvert.ConvRatio)}
+            {AccountReportConvert.ConvRatio ,Column.To (Column.ToRound(AccountReportConvert.Conv.SUM()) * Column.ToValue((Value)100) / AccountReport.Click.SUM()).As (AccountReportConvert.ConvRatio)}
         };
 
         /// <summary>
@@ -545,7 +545,7 @@ namespace Prilarix.Baidu.Feed.Bll
             {AccountReportConvertStatis.DeepPageVisitConversionsCost,Column.To (AccountReportConvertStatis.Cost.SUM() / AccountReportConvertStatis.DeepPageVisitConversions.SUM()).As (AccountReportConvertStatis.DeepPageVisitConversionsCost)},//小程序-深度访问次数成本
             {AccountReportConvertStatis.Conv        ,AccountReportConvertStatis.Conv.SUM().As(AccountReportConvertStatis.Conv) },//总转化量
             {AccountReportConvertStatis.ConvCost ,Column.To(AccountReportConvertStatis.Cost.SUM()/ AccountReportConvertStatis.Conv.SUM()).As(AccountReportConvertStatis.ConvCost)},
-            {AccountReportConvertStatis.ConvRatio ,AccountReportConvertStatis.ConvRatio.SUM().As(AccountReportConvertStatis.ConvRatio)} //总有效转化转化率
+            {AccountReportConvertStatis.ConvRatio ,Column.To(Column.ToRound(AccountReportConvertStatis.Conv.SUM()) * Column.ToValue((Value)100) / AccountReportConvertStatis.Click.SUM()).As(AccountReportConvertStatis.ConvRatio)} //总有效转化转化率
         };
     }
 }

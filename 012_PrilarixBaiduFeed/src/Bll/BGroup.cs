@@ -852,7 +852,7 @@ namespace Prilarix.Baidu.Feed.Bll
 			},
 			{
 				"convert_ratio",
-				GroupReportConvertStatis.ConvRatio.SUM().As("convert_ratio")
+				Column.To(Column.ToRound(GroupReportConvertStatis.Conv.SUM()) * Column.ToValue((Value)100) / GroupReportConvertStatis.Click.SUM()).As("convert_ratio")
 			}
 		};
 
