@@ -154,8 +154,8 @@ namespace Prilarix.Baidu.Feed.Bll
             { "深度页面访问转化量", Prilarix.Data.V3.BaiduFeed.GroupReport.DeepPageVisitConversions.SUM().As("深度页面访问转化量") },
             { "深度页面访问转化成本", Prilarix.Data.V3.Column.To(Prilarix.Data.V3.BaiduFeed.GroupReport.Cost.SUM() / Prilarix.Data.V3.BaiduFeed.GroupReport.DeepPageVisitConversions.SUM()).As("深度页面访问转化成本") },
             { "全部转化量", Prilarix.Data.V3.BaiduFeed.GroupReportConvert.Conv.SUM().As("全部转化量") },
-            { "全部转化成本", Prilarix.Data.V3.Column.To(Prilarix.Data.V3.BaiduFeed.GroupReportConvert.ConvCost.SUM() / Prilarix.Data.V3.BaiduFeed.GroupReportConvert.Conv.SUM()).As("全部转化成本") },
-            { "全部转化率", Prilarix.Data.V3.BaiduFeed.GroupReportConvert.ConvRatio.SUM().As("全部转化率") },
+            { "全部转化成本", Prilarix.Data.V3.Column.To(Prilarix.Data.V3.BaiduFeed.GroupReport.Cost.SUM() / Prilarix.Data.V3.BaiduFeed.GroupReportConvert.Conv.SUM()).As("全部转化成本") },
+            { "全部转化率", Prilarix.Data.V3.Column.To(Prilarix.Data.V3.Column.ToRound(Prilarix.Data.V3.BaiduFeed.GroupReportConvert.Conv.SUM()) * Prilarix.Data.V3.Column.ToValue((Prilarix.Data.V3.Value)100) / Prilarix.Data.V3.BaiduFeed.GroupReport.Click.SUM()).As("全部转化率") },
         };
         /// <summary>
         /// Accumulated display layout. It uses the same labels as the per-day map, but every metric
@@ -318,7 +318,7 @@ namespace Prilarix.Baidu.Feed.Bll
             { "深度页面访问转化成本", Prilarix.Data.V3.Column.To(Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Cost.SUM() / Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.DeepPageVisitConversions.SUM()).As("深度页面访问转化成本") },
             { "全部转化量", Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Conv.SUM().As("全部转化量") },
             { "全部转化成本", Prilarix.Data.V3.Column.To(Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Cost.SUM() / Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Conv.SUM()).As("全部转化成本") },
-            { "全部转化率", Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.ConvRatio.SUM().As("全部转化率") },
+            { "全部转化率", Prilarix.Data.V3.Column.To(Prilarix.Data.V3.Column.ToRound(Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Conv.SUM()) * Prilarix.Data.V3.Column.ToValue((Prilarix.Data.V3.Value)100) / Prilarix.Data.V3.BaiduFeed.GroupReportConvertStatis.Click.SUM()).As("全部转化率") },
         };
     }
 }
