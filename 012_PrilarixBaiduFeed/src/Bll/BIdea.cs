@@ -235,7 +235,7 @@ namespace Prilarix.Baidu.Feed.Bll
             { "深度页面访问转化成本", Column.To(BaiduFeed.IdeaReportConvertStatis.Cost.SUM() / BaiduFeed.IdeaReportConvertStatis.DeepPageVisitConversions.SUM()).As("深度页面访问转化成本") },
 
             { "转化数", BaiduFeed.IdeaReportConvertStatis.Conv.SUM().As("转化数") },
-            { "转化率", BaiduFeed.IdeaReportConvertStatis.ConvRatio.SUM().As("转化率") },
+            { "转化率", Column.To(Column.ToRound(BaiduFeed.IdeaReportConvertStatis.Conv.SUM()) * Column.ToValue((Value)100) / BaiduFeed.IdeaReportConvertStatis.Click.SUM()).As("转化率") },
         };
 
         /// <summary>
@@ -352,8 +352,8 @@ namespace Prilarix.Baidu.Feed.Bll
             var dBIndex = DBKeyHelper.GetDBIndex(accId);
             var cmd = BaiduFeed.Idea.Select(ExportColumn.Values.ToArray());
             cmd.InnerJoin(BaiduFeed.Idea, BaiduFeed.IdeaList, new ColumnPair(BaiduFeed.Idea.IdeaId, BaiduFeed.IdeaList.IdeaId));
-            cmd.InnerJoin(BaiduFeed.Group, BaiduFeed.GroupList, new ColumnPair(BaiduFeed.Group.GroupId, BaiduFeed.GroupList.GroupId));
             cmd.InnerJoin(BaiduFeed.IdeaList, BaiduFeed.Group, new ColumnPair(BaiduFeed.IdeaList.GroupId, BaiduFeed.Group.GroupId));
+            cmd.InnerJoin(BaiduFeed.Group, BaiduFeed.GroupList, new ColumnPair(BaiduFeed.Group.GroupId, BaiduFeed.GroupList.GroupId));
             // When both ids are given, the idea id wins and groupId is ignored.
             if (ideaId.HasValue)
                 cmd.WhereBuilder = BaiduFeed.Idea.IdeaId == ideaId;
@@ -375,6 +375,7 @@ namespace Prilarix.Baidu.Feed.Bll
             // belongs to.
             var dBIndex = DBKeyHelper.GetTableIndex(9, _accountId);
             var cmd = BaiduFeed.Idea.Select(BaiduFeed.Idea.IdeaId);
+            cmd.InnerJoin(BaiduFeed.Idea, BaiduFeed.IdeaList, new ColumnPair(BaiduFeed.Idea.IdeaId, BaiduFeed.IdeaList.IdeaId));
             cmd.WhereBuilder = BaiduFeed.IdeaList.Name == _ideaName;
             // Name and group are combined with AND, so ideas with the same name in other groups
             // are not matched.
@@ -449,6 +450,7 @@ namespace Prilarix.Baidu.Feed.Bll
         public static Dictionary<long, (int BidType, int Subject)> GetSubjectAndBidType(long accountId, params long[] ideaId)
         {
             var cmd = BaiduFeed.IdeaList.Select(BaiduFeed.Idea.IdeaId, BaiduFeed.Group.Bidtype, BaiduFeed.Plan.Subject);
+            cmd.InnerJoin(BaiduFeed.Idea, new ColumnPair(BaiduFeed.IdeaList.IdeaId, BaiduFeed.Idea.IdeaId));
             cmd.InnerJoin(BaiduFeed.Group, new ColumnPair(BaiduFeed.IdeaList.GroupId, BaiduFeed.Group.GroupId));
             cmd.InnerJoin(BaiduFeed.Plan, new ColumnPair(BaiduFeed.IdeaList.PlanId, BaiduFeed.Plan.PlanId));
             cmd.WhereBuilder = BaiduFeed.IdeaList.IdeaId == ideaId;
@@ -471,6 +473,7 @@ namespace Prilarix.Baidu.Feed.Bll
         public static int[] SelectFtypes(long accountId, long ideaId)
         {
             var cmd = BaiduFeed.IdeaList.Select(BaiduFeed.Group.Ftypes);
+            cmd.InnerJoin(BaiduFeed.Group, new ColumnPair(BaiduFeed.IdeaList.GroupId, BaiduFeed.Group.GroupId));
             cmd.WhereBuilder = BaiduFeed.IdeaList.IdeaId == ideaId;
             var value = cmd.ExecuteScalar(DBKeyHelper.GetDBIndex(accountId));
             var ftypes = string.Empty;
