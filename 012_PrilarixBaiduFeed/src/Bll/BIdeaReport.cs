@@ -289,9 +289,9 @@ namespace Prilarix.Baidu.Feed.Bll
 
             {nameof(IdeaReportConvert.Conv),IdeaReportConvert.Conv.SUM().As(nameof(IdeaReportConvert.Conv)) },
 
-            {nameof(IdeaReportConvert.ConvCost),(IdeaReportConvert.ConvCost.SUM()/IdeaReportConvert.Conv.SUM()).To().As(nameof(IdeaReportConvert.ConvCost)) },
+            {nameof(IdeaReportConvert.ConvCost),(IdeaReport.Cost.SUM()/IdeaReportConvert.Conv.SUM()).To().As(nameof(IdeaReportConvert.ConvCost)) },
 
-            {nameof(IdeaReportConvert.ConvRatio),IdeaReportConvert.ConvRatio.SUM().As(nameof(IdeaReportConvert.ConvRatio)) },
+            {nameof(IdeaReportConvert.ConvRatio),(IdeaReportConvert.Conv.SUM().ToRound()*Column.ToValue((Value)100)/IdeaReport.Click.SUM()).To().As(nameof(IdeaReportConvert.ConvRatio)) },
         };
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace Prilarix.Baidu.Feed.Bll
 
             {nameof(IdeaReportConvertStatis.ConvCost),(IdeaReportConvertStatis.Cost.SUM()/IdeaReportConvertStatis.Conv.SUM()).To().As(nameof(IdeaReportConvertStatis.ConvCost)) },
 
-            {nameof(IdeaReportConvertStatis.ConvRatio),IdeaReportConvertStatis.ConvRatio.SUM().As(nameof(IdeaReportConvertStatis.ConvRatio)) },
+            {nameof(IdeaReportConvertStatis.ConvRatio),(IdeaReportConvertStatis.Conv.SUM().ToRound()*Column.ToValue((Value)100)/IdeaReportConvertStatis.Click.SUM()).To().As(nameof(IdeaReportConvertStatis.ConvRatio)) },
         };
         #endregion
     }
