@@ -19,6 +19,7 @@ namespace Prilarix.Baidu.Feed.Bll
             whereBuilder.And(GroupList.GroupName == groupname);
             whereBuilder.And(GroupList.PlanId == planId);
             Command command = Group.Table.Select(Group.GroupId, Group.Bidtype);
+            command.InnerJoin(GroupList.Table, new ColumnPair[] { new ColumnPair(Group.GroupId, GroupList.GroupId) });
             command.WhereBuilder = whereBuilder;
             var row = command.ExecuteDataReader(dBIndex)?.Read()?.FirstOrDefault();
             if (row == null)

@@ -1404,6 +1404,7 @@ namespace Prilarix.Baidu.Feed.Bll
 			whereBuilder.And(GroupList.GroupName == groupname);
 			whereBuilder.And(GroupList.PlanId == planId);
 			Command command = Group.Table.Select(Group.GroupId);
+			command.InnerJoin(GroupList.Table, new ColumnPair[] { new ColumnPair(Group.GroupId, GroupList.GroupId) });
 			command.WhereBuilder = whereBuilder;
 			// If no group has this name in the plan, the result is 0. If several match, the scalar
 			// takes the first one.

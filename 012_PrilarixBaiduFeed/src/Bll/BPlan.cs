@@ -205,7 +205,7 @@ namespace Prilarix.Baidu.Feed.Bll
             ["网页到访咨询量"] = BaiduFeed.PlanReportConvertStatis.DeepPageVisitConversions.SUM().As("网页到访咨询量"),
             ["网页线索量"] = Column.To(BaiduFeed.PlanReportConvertStatis.Cost.SUM() / BaiduFeed.PlanReportConvertStatis.DeepPageVisitConversions.SUM()).As("网页线索量"),
             ["转化量（神策+电话+在线）"] = BaiduFeed.PlanReportConvertStatis.Conv.SUM().As("转化量（神策+电话+在线）"),
-            ["转化率（神策+电话+在线）"] = BaiduFeed.PlanReportConvertStatis.ConvRatio.SUM().As("转化率（神策+电话+在线）"),
+            ["转化率（神策+电话+在线）"] = Column.To(Column.ToRound(BaiduFeed.PlanReportConvertStatis.Conv.SUM()) * Column.ToValue((Value)100) / BaiduFeed.PlanReportConvertStatis.Click.SUM()).As("转化率（神策+电话+在线）"),
         };
 
         /// <summary>
@@ -341,6 +341,7 @@ namespace Prilarix.Baidu.Feed.Bll
             // goes to the table index for that platform and this account.
             var tableindex = DBKeyHelper.GetTableIndex(9, _accountId);
             Command cmd = BaiduFeed.Plan.Select(BaiduFeed.Plan.PlanId);
+            cmd.InnerJoin(BaiduFeed.Plan, BaiduFeed.PlanList, new ColumnPair(BaiduFeed.Plan.PlanId, BaiduFeed.PlanList.PlanId));
             // Filters on PlanList.PlanName while selecting from Plan. If no plan has that name,
             // the scalar converts to 0.
             cmd.WhereBuilder = BaiduFeed.PlanList.PlanName == _planName;
