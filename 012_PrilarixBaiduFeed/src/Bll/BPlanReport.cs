@@ -152,8 +152,8 @@ namespace Prilarix.Baidu.Feed.Bll
             { "商品浏览量",PlanReport.DeepPageVisitConversions.SUM().As("商品浏览量")},
             { "商品浏览成本",Column.To(PlanReport.Cost.SUM() / PlanReport.DeepPageVisitConversions.SUM()).As("商品浏览成本")},
             { "转化量",PlanReportConvert.Conv.SUM().As("转化量")},
-            { "转化成本",Column.To(PlanReportConvert.ConvCost.SUM() / PlanReportConvert.Conv.SUM()).As("转化成本")},
-            { "转化率",PlanReportConvert.ConvRatio.SUM().As("转化率")}
+            { "转化成本",Column.To(PlanReport.Cost.SUM() / PlanReportConvert.Conv.SUM()).As("转化成本")},
+            { "转化率",Column.To(Column.ToRound(PlanReportConvert.Conv.SUM()) * Column.ToValue((Value)100) / PlanReport.Click.SUM()).As("转化率")}
         };
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace Prilarix.Baidu.Feed.Bll
             { "商品浏览成本",Column.To(PlanReportConvertStatis.Cost.SUM() / PlanReportConvertStatis.DeepPageVisitConversions.SUM()).As("商品浏览成本")},
             { "转化量",PlanReportConvertStatis.Conv.SUM().As("转化量")},
             { "转化成本",Column.To(PlanReportConvertStatis.Cost.SUM() / PlanReportConvertStatis.Conv.SUM()).As("转化成本")},
-            { "转化率",PlanReportConvertStatis.ConvRatio.SUM().As("转化率")},
+            { "转化率",Column.To(Column.ToRound(PlanReportConvertStatis.Conv.SUM()) * Column.ToValue((Value)100) / PlanReportConvertStatis.Click.SUM()).As("转化率")},
         };
     }
 }
