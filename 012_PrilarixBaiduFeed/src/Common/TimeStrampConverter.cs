@@ -28,11 +28,10 @@ namespace Prilarix.Baidu.Feed.Common
             // current time zone setting.
             t = TimeZone.CurrentTimeZone.ToLocalTime(t);//本地时间和GMT时间的转换
             long ts = 0;
-            // Without an argument the result is milliseconds × 10000, i.e. ticks; with an argument
-            // it is plain milliseconds.
+            // With or without an argument the result is plain milliseconds.
             if (!dt.HasValue)
             {
-                ts = (long)((now.Value - t).TotalMilliseconds * 10000.0);
+                ts = (long)(now.Value - t).TotalMilliseconds;
             }
             else
                 ts = (long)(now.Value - t).TotalMilliseconds;
