@@ -42,13 +42,13 @@ namespace Prilarix.Baidu.Feed.Helper
                 {
                     foreach (var item in list)
                     {
-                        // Each single character is compared with tags several characters long, and
+                        // Each position is checked for the start of a tag several characters long, and
                         // the loop stops before the last character.
                         for (int m = 0; m < item.Length - 1; m++)
                         {
                             for (int k = 0; k < 3; k++)
                             {
-                                if (cn[k] == item[m].ToString())
+                                if (string.CompareOrdinal(item, m, cn[k], 0, cn[k].Length) == 0)
                                 {
                                     errorChar++;
                                 }
@@ -57,8 +57,8 @@ namespace Prilarix.Baidu.Feed.Helper
                         break;
                     }
 
-                    // True only when at least 3 matches were counted.
-                    if (errorChar < 3)
+                    // True only when at least one tag was found.
+                    if (errorChar < 1)
                     {
                         return false;
                     }
