@@ -131,8 +131,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 int copyTimes = 0;
                 foreach (var source2 in source)
                 {
-                    // Created once per source entry, not once per key, so results build up across
-                    // all keys and all CopyNum rounds of that entry.
+                    // Created once per source entry and cleared at the start of each copy round,
+                    // so it holds only the results of the current round.
                     List<Prilarix.Data.Result.Data> lst = new List<Prilarix.Data.Result.Data>();
                     foreach (long key in source2.keys)
                     {
@@ -142,6 +142,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         for (int i = 0; i < para.CopyNum; i++)
                         {
                             copyTimes++;
+                            lst.Clear();
                             // Only the first row is used, so a key that matches no group row makes
                             // this throw, and the whole job ends in the catch.
                             QuaveNor.Group.MEditorBaiduFeed mEditorBaiduFeed = GetCopyGroup(source2.accId, key, GourpList[0], 0, i, true);
@@ -161,9 +162,9 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                 //复制创意
                                 List<object[]> ideaList = Bll.BIdea.GetIdeaByGroupID(9, source2.accId, key, IdeaColums);
                                 lst.AddRange(GetCopyIdea(csvFilePath, source2.accId, ideaList, result.data[0].id.Value, mEditorBaiduFeed.planId, i));
-                                // The list holds results from every earlier key and copy round of
-                                // this source entry, so one earlier failure turns it into Both or
-                                // Failure and stops later copies from counting as successes.
+                                // The list holds only this round's group and idea results, so any
+                                // failure among them turns it into Both or Failure and stops this
+                                // copy from counting as a success.
                                 if (getResult(lst).status == Prilarix.Data.Status.Sucess)
                                 {
                                     success++;
@@ -309,8 +310,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 {
                     foreach (var source2 in source)
                     {
-                        // Created once per target account and source entry, so the success check
-                        // below also sees the results of earlier keys and rounds.
+                        // Created once per target account and source entry and cleared at the start
+                        // of each copy round, so the success check below sees only that round.
                         List<Prilarix.Data.Result.Data> lst = new List<Prilarix.Data.Result.Data>();
                         // A target account different from the source triggers the bid-type check
                         // on the copied groups, where bid type 3 is refused.
@@ -323,6 +324,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                             for (int i = 0; i < para.CopyNum; i++)
                             {
                                 copyTimes++;
+                                lst.Clear();
                                 //转化
                                 QuaveNor.Plan.MEditorBaiduFeed mEditorBaiduFeed = GetCopyPlan(targetAccountId, key, plan);
                                 if (mEditorBaiduFeed != null)
@@ -359,8 +361,9 @@ namespace Prilarix.Baidu.Feed.Client.Common
             }
             catch (Exception err)
             {
-                // Unlike the other copy methods, this catch does not call TaskException, so the
-                // progress display is not told that the job ended with an error.
+                // Like the other copy methods, this catch calls TaskException, so the progress
+                // display is told that the job ended with an error.
+                progress.TaskException();
                 Logging.ExportLog.ErrorLog.Error("复制计划到其它账户", err);
             }
         }
@@ -412,6 +415,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                 for (int i = 0; i < para.CopyNum; i++)
                                 {
                                     copyTimes++;
+                                    lst.Clear();
                                     // The target key is passed as the planId, so the copy lands
                                     // under that plan. The timestamp rename applies only when the
                                     // account stays the same. Otherwise the name gets the numbered
