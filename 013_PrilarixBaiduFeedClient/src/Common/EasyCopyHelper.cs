@@ -98,6 +98,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                     TransFrom = groupEdit.Ocpc.TransFrom,
                                     TransType = groupEdit.Ocpc.TransType,
                                     DeepTransType = groupEdit.Ocpc.DeepTransType,
+                                    MonitorURL = groupEdit.Ocpc.MonitorURL,
                                 };
                             }
                             //复制组
@@ -196,8 +197,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
                             // exists locally.
                             var mt = BPlan.Select(accId, planId).ToList();
                             var ct = MyConvert.ToInt((string)mt[0].Data[5], 0);
-                            // Type 4 keeps these Ocpc fields, and this path also keeps MonitorURL,
-                            // which the plan copy drops.
+                            // Type 4 keeps these Ocpc fields, including MonitorURL, as the plan
+                            // copy does.
                             if (ct == 4)
                             {
                                 groupEdit.Ocpc = new OCPCType
@@ -215,9 +216,9 @@ namespace Prilarix.Baidu.Feed.Client.Common
                             if (ct == 1)
                             {
                                 // groupEdit.PlanId already holds the target plan here, so the
-                                // local lookup uses the source group id together with the target
+                                // local lookup uses the source group id together with its original
                                 // plan id.
-                                var mp = BGroup.Select(accId, groupId, groupEdit.PlanId).ToList();
+                                var mp = BGroup.Select(accId, groupId, oldPlanId).ToList();
                                 double ocpcBid = MyJson.Deserialize<double>(mp[0][GroupOcpcSetting.OcpcBid].Value);
                                 // A blank deep-conversion value becomes null, and DeepOcpcBid then
                                 // takes the OCPCType default instead of 0.
