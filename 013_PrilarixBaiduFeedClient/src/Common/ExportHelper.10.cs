@@ -288,12 +288,16 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 List<string> results = new List<string>();
                 foreach (var item in values)
                 {
-                    // Each id must parse as an Int32 and must exist in the list. Otherwise Convert
-                    // throws or the null result of Find is dereferenced.
-                    results.Add(shopCrowds.Find(p => p.CrowdId == Convert.ToInt32(item)).CrowdName);
+                    // Ids that do not parse as an Int32 or are not in the list are skipped.
+                    int crowdId;
+                    var crowd = int.TryParse(item, out crowdId) ? shopCrowds.Find(p => p.CrowdId == crowdId) : null;
+                    if (crowd != null)
+                    {
+                        results.Add(crowd.CrowdName);
+                    }
                 }
-                // Names are joined with a full-width comma, but GetShopCrowdKey splits on an ASCII
-                // ',', so a string exported here is not split when it is read back.
+                // Names are joined with a full-width comma; GetShopCrowdKey splits on both the
+                // full-width and the ASCII comma, so a string exported here is split when read back.
                 return string.Join("，", results);
             }
             return "不过滤";
@@ -322,11 +326,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
             {
                 shopCrowds=shopCrowdDictionary.FirstOrDefault().Value.Deserialize<List<ShopCrowd>>();
                 List<string> results = new List<string>();
-                foreach (var item in Values.Split(',').ToList())
+                foreach (var item in Values.Split(',', '，').ToList())
                 {
-                    // Each name must exactly match a CrowdName. A missing name makes Find return
-                    // null and throws on CrowdId.
-                    results.Add(shopCrowds.Find(p => p.CrowdName == item).CrowdId.ToString());
+                    // Each name must exactly match a CrowdName. A name without a match is skipped.
+                    var crowd = shopCrowds.Find(p => p.CrowdName == item);
+                    if (crowd != null)
+                    {
+                        results.Add(crowd.CrowdId.ToString());
+                    }
                 }
                 // All ids go under the ShopCrowdType key of the first cache entry, so the result
                 // always has at most one type.
@@ -467,15 +474,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 switch (item)
                 {
                     case "CATEGORY_AAA":
-                        // No ';' is appended between labels, so several codes run together into
-                        // one string, and the TrimEnd below has nothing to remove.
-                        stringBuilder.Append("设计素材素材问题视频畅读跨第三方");
+                        // Each label is followed by ';', and the TrimEnd below removes the last one.
+                        stringBuilder.Append("设计素材素材问题视频畅读跨第三方" + ";");
                         break;
                     case "CATEGORY_BBB":
-                        stringBuilder.Append("设计素材问题赞助类标题错别字");
+                        stringBuilder.Append("设计素材问题赞助类标题错别字" + ";");
                         break;
                     case "CATEGORY_CCC":
-                        stringBuilder.Append("设计素材问题买家秀26565别自摆拍唯美意境");
+                        stringBuilder.Append("设计素材问题买家秀26565别自摆拍唯美意境" + ";");
                         break;
                     default:
                         break;
