@@ -74,7 +74,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 sb.Append(value_a + ":");
 
                 //首先1# 从当前账户查获取人群包名称，获取人群包名称，如果没有，则使用其中的id
-                string crowds_name_value = Data.V3.BaiduFeed.BaiduFeedManager.GetCrowdsBundleType(aAccId, seat_names[1].ToLong());
+                string crowds_name_value = Data.V3.BaiduFeed.BaiduFeedManager.GetCrowdsBundleType(aAccId, seat_names[0].ToLong());
                 if (!string.IsNullOrEmpty(crowds_name_value))
                 {
                     sb.Append(crowds_name_value + ":");
@@ -168,7 +168,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     {
                         if (posterImageType != null)
                         {
-                            titleImages = GetIamgeOrTitle(aAccId, Controls.ImageCommon.GetImageFile(GetImageFullfile(aAccId, createivtyId, posterImageTypes[0])?.FullFile, posterImageTypes[0].Height, posterImageTypes[0].Width), 3) + ";" + GetIamgeOrTitle(aAccId, Controls.ImageCommon.GetImageFile(GetImageFullfile(aAccId, createivtyId, bannerPosterImages[0])?.FullFile, bannerPosterImages[0].Height, bannerPosterImages[0].Width), 3);
+                            titleImages = GetIamgeOrTitle(aAccId, Controls.ImageCommon.GetImageFile(GetImageFullfile(aAccId, createivtyId, posterImageTypes[0])?.FullFile, posterImageTypes[0].Height, posterImageTypes[0].Width), 3) + (bannerPosterImage != null ? ";" + GetIamgeOrTitle(aAccId, Controls.ImageCommon.GetImageFile(GetImageFullfile(aAccId, createivtyId, bannerPosterImages[0])?.FullFile, bannerPosterImages[0].Height, bannerPosterImages[0].Width), 3) : string.Empty);
                         }
                     }
                     else
