@@ -190,10 +190,10 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 {
 
                     var inlst = lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(158879).Split('|').Select(d => Rect.Parse(d)).ToArray();
-                    // Outarr and inarr were captured before any replacement. They must hold at
-                    // least as many items as the rect lists, or the indexing throws. The i-th item
-                    // takes the i-th rect's size.
-                    for (int i = 0; i < outlst.Length; i++)
+                    // Outarr and inarr were captured before any replacement. Portrait rects beyond
+                    // the Outarr items are skipped. inarr must hold at least as many items as its
+                    // rect list, or the indexing throws. The i-th item takes the i-th rect's size.
+                    for (int i = 0; i < outlst.Length && i < Outarr.Count; i++)
                     {
                         Outarr[i].Width = (float)outlst[i].Width;
                         Outarr[i].Height = (float)outlst[i].Height;
@@ -739,6 +739,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         if (modelItem.MediaPackage == "")
                         {
                             modelItem.MediaPackage = FetchLvMobileStation.GetMediaPackage(modelItem.AccountId, progress, errPath, modelItem.UnitName, modelItem.MediaName);
+                            planEdit.MediaPackage = modelItem.MediaPackage;
 
 
                         }
@@ -752,7 +753,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
                     // The same "type/cover;sub" or "type;sub" layout applies, but the parts are
                     // read from planEdit.
-                    if (modelItem.MediaPackage.Contains(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(158313)))
+                    if (planEdit.MediaPackage.Contains(lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(158313)))
                     {
                         first = planEdit.MediaPackage.Split('/')[0];
                         subsList = planEdit.MediaPackage.Split('/')[1].Split(';').ToList();
