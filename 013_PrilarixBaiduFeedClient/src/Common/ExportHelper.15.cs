@@ -331,7 +331,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 // Rows run to the longest tag column; shorter columns are padded with empty cells,
                 // e.g. columns of 3, 1 and 2 texts give 3 rows with blanks in the second and
                 // third.
-                var max = list.Max(s => s.Value.Count);
+                var max = list.Select(s => s.Value.Count).DefaultIfEmpty(0).Max();
                 for (int i = 0; i < max; i++)
                 {
                     foreach (var item in list)
