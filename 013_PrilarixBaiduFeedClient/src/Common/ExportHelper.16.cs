@@ -89,7 +89,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         if (item.MediaPackage.Contains(";"))
                         {
                             Type1 = item.MediaPackage.Split('/')[0];
-                            Type3 = item.MediaPackage.Split('/')[1].Split(';').ToList();
+                            Type3 = item.MediaPackage.Contains("/") ? item.MediaPackage.Split('/')[1].Split(';').ToList() : new List<string>();
                             if (Type3.Count < 1)
                             {
                                 flag = true;
@@ -174,7 +174,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         item.Group = groupEdit;
                         // Rows are merged on plan name, group name and account. Only the first row
                         // for each key is added to Datas.
-                        var _MFastAdd = Datas.Find(p => p.planname.Equals(planEdit.PlanName) && p.groupname.Equals(groupEdit.GroupName) && p.AccountId.Equals(item.AccountId));
+                        var _MFastAdd = Datas.Find(p => p.planname.Equals(planEdit.PlanName) && string.Equals(p.groupname, groupEdit.GroupName) && p.AccountId.Equals(item.AccountId));
                         if (_MFastAdd == null) Datas.Add(item);
                         if (!string.IsNullOrEmpty(item.IdeaName))
                         {
@@ -321,7 +321,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     #region 判断单独程序，解决报错
                     // Only a package whose parsed type fails the switch below is reported and
                     // cleared. Otherwise the row continues with its package as given.
-                    if (item.ftypes.Contains(EFtype.CeladonMobile))
+                    if (item.ftypes.Contains(EFtype.CeladonMobile) && item.MediaPackage != null)
                     {
                         string type = "";
                         string id = "";
@@ -411,6 +411,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     }
                     #endregion
                     groupEdit = GetGroupId(accId, planEdit, item, sitePages: cachedSitePages[accId]);
+                    if (groupEdit == null)
+                    {
+                        Error.Save(i.ToString(), "没有推广组，且获取受限页状态失败", errPath);
+                        if (!rDatas.Exists(p => p.planname.Equals(planEdit.PlanName) && p.AccountId.Equals(item.AccountId)))
+                            rDatas.Add(item);
+                        progress.ReportProgress(i, rCount, ++DataCount);
+                        continue;
+                    }
                     // These checks only record warnings. The group and its creative are still
                     // stored.
                     if (groupEdit != null && groupEdit.AtpFeedId <= 0)
