@@ -25,7 +25,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             [AttachBinderData("自定义创意1")]
             Custom1,
             Program2,
-            [AttachBinderData("自定义创意")]
+            [AttachBinderData("自定义创意2")]
             Custom2
         }
     }
