@@ -88,7 +88,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         // example, "page（123)" becomes "page(123)".
                         item.lplink = item.lplink
                             .Replace("·", ".")
-                            .Replace("（", "("); //防止么有输入法输入不了
+                            .Replace("（", "(")
+                            .Replace("）", ")"); //防止么有输入法输入不了
 
                         // The page id sits between the first "(" and the first ")". A "(" at index
                         // 0 fails startIndex > 0 and is handled like a link with no id.
@@ -123,12 +124,12 @@ namespace Prilarix.Baidu.Feed.Client.Common
                             if (pagemodel != null)
                             {
                                 groupEdit.Ocpc.LpUrl = pagemodel?.OnlineUrl;
-                                item.lplink = string.Format("模块10即采即用(pid:{0})", pagemodel?.PageName, pagemodel?.PageId);
+                                item.lplink = string.Format("{0}({1})", pagemodel?.PageName, pagemodel?.PageId);
                             }
                             else if ((pagemodel = pageItems.Find(p => p.PageName == "模块10抓取优化" && p.MoudleType == 10)) != null)
                             {
                                 groupEdit.Ocpc.LpUrl = pagemodel?.OnlineUrl;
-                                item.lplink = string.Format("模块10即采即用(pid:{0})", pagemodel?.PageName, pagemodel?.PageId);
+                                item.lplink = string.Format("{0}({1})", pagemodel?.PageName, pagemodel?.PageId);
                             }
                             else if (item.lplink.StartsWith("http://"))
                             {
