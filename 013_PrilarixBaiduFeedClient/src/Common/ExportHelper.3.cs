@@ -337,7 +337,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 							{
 								AccountId = _accountId,
 								Plat = 9,
-								SUrl = vals[1],
+								SUrl = vals[0],
 								TUrl = als.Url
 							}
 							});
@@ -442,7 +442,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
 			{
 				return null;
 			}
-			return str.Trim('%').Split(new string[]
+			return str.Trim('$').Split(new string[]
 			{
 				"!$$"
 			}, StringSplitOptions.RemoveEmptyEntries);
