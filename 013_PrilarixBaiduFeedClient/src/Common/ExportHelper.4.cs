@@ -73,8 +73,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     List<string> details = new List<string>();
                     details.Add(MaterialHelper.GetDetailsOf(file, 1));
                     bool flag = true;
-                    // details was just created, so it is never null and this block always runs.
-                    if (details != null)
+                    // details was just created, so it is never null and this block never runs.
+                    if (details == null)
                     {
                         new JwButton().SetBinding(JwButton.ActualHeightProperty, "").UpdateTarget();
                     }
@@ -285,12 +285,13 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
                                 all.ModleId = ptempId;
                                 var retn = SDKFeedHelper.AllApi.Add(item.AccountId, all);
-                                // If Add returns no data, all.ItemId stays 0, and the raw-content
-                                // calls below are still made with Feedid 0.
-                                if (retn.Data != null)
+                                // If Add returns no data, the row is recorded as failed and the
+                                // raw-content calls below are not made.
+                                if (retn.Data == null)
                                 {
-                                    all.ItemId = retn.Data.FeedId;
+                                    throw new InvalidOperationException("创意添加失败");
                                 }
+                                all.ItemId = retn.Data.FeedId;
                             }
 
                             switch (item.rawtype)
