@@ -40,8 +40,8 @@ namespace Prilarix.Baidu.Feed.Client.Common
                 {
                     mi.LpLink = jumpUrl;
                     // The query string is cut off before the site lookup, so "a.com/p?x=1" is
-                    // matched as "a.com/p". The full URL stays in LpLink only if no lookup branch
-                    // overwrites it, and the one below always does.
+                    // matched as "a.com/p". The full URL stays in LpLink unless the lookup below
+                    // finds a site page.
                     var index = jumpUrl.IndexOf('?');
                     if (index != -1)
                     {
@@ -55,7 +55,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     // dereferences null.
                     mi.LpLink = mi.Linktype == ELinkType.Bribevik.GetAttachBinderData()
                         ? $"{site.PageName}[页面ID: {site.PageId}]"
-                        : jumpUrl;
+                        : mi.LpLink;
                 }
 
                 // Linktype is only set here when a landing URL was present. With no URL this takes
