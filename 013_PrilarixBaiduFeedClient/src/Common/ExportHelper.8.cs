@@ -169,7 +169,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                 var vidIdea = BIdea.Select(9, accId, ideaid);
                                 if (vidIdea != null)
                                 {
-                                    coverAddr = MyJson.Deserialize<Material>((String)vidIdea.Value[Idea.Material]).HorizontalCover;
+                                    coverAddr = MyJson.Deserialize<Material>((String)vidIdea.Value[Idea.Material])?.HorizontalCover;
                                 }
 
                             }
@@ -285,7 +285,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                              foreach(var item in items)
                              {
                                  var groupid = (long)item["PlanId"];
-                                 if (!plans.ContainsKey(groupid)&& groupids.Contains(groupid))
+                                 if (!plans.ContainsKey(groupid)&& selDatas.Any(q => q.PlanId == groupid))
                                  {
                                      plans[groupid] = item;
                                  }
@@ -325,13 +325,13 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                     item.ULink?.Shorten(),item.ULinkScheme?.Shorten(),item.IdeaPause,item.MonitorUrl?.Shorten(),item.Remark };
 
                              string PlanName = string.Empty;
-                             if (plans.TryGetValue(item.GroupId, out var pitem2))
+                             if (plans.TryGetValue(item.PlanId, out var pitem2))
                              {
                                  PlanName = (string)pitem2["PlanName"];
                              }
 
                              string UnitName = string.Empty;
-                             if (groups.TryGetValue(item.PlanId, out var gitem3))
+                             if (groups.TryGetValue(item.GroupId, out var gitem3))
                              {
                                  UnitName=(string)gitem3["UnitName"];
                              }
@@ -453,19 +453,19 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                         case "创意ID":
                                             // These casts assume the reader returns a typed value
                                             // for the column, and a mismatched type throws.
-                                            idea.IdeaId = (long)item[field];
+                                            idea.IdeaId = long.TryParse(Convert.ToString(item[field]), out var ideaIdValue) ? ideaIdValue : 0;
                                             break;
                                         case "推广计划ID":           
-                                            idea.PlanId = (long)item[field];
+                                            idea.PlanId = long.TryParse(Convert.ToString(item[field]), out var planIdValue) ? planIdValue : 0;
                                             break;
                                         case "推广单元ID":           
-                                            idea.GroupId = (long)item[field];
+                                            idea.GroupId = long.TryParse(Convert.ToString(item[field]), out var groupIdValue) ? groupIdValue : 0;
                                             break;
                                         case "账户名称":
                                             idea.AccountName = (string)item[field];
                                             break;
                                         case "账户ID":
-                                            idea.AccountId = (int)item[field];
+                                            idea.AccountId = int.TryParse(Convert.ToString(item[field]), out var accountIdValue) ? accountIdValue : 0;
                                             break;
                                         // 用户昵称 and 用户ID both fill UserId, so whichever comes later
                                         // in the header wins.
