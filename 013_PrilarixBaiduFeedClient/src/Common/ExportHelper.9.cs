@@ -63,7 +63,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             {
                 return new EFtype[1];
             }
-            return new EFtype[1] { EFtype.BaiduNovel };
+            return nArrFType.Select(c => (EFtype)c).ToArray();
         }
         private static int[] getApplyType(string sOuttimeFlg)
         {
@@ -395,10 +395,10 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                 {
                                     switch (sub)
                                     {
-                                        case "1": listApply.Add("百度推荐流"); break;
-                                        case "2": listApply.Add("百度贴吧"); break;
-                                        case "3": listApply.Add("内容流"); break;
-                                        case "4": listApply.Add("优质视频"); break;
+                                        case "1": case "百度推荐流": listApply.Add("百度推荐流"); break;
+                                        case "2": case "百度贴吧": listApply.Add("百度贴吧"); break;
+                                        case "3": case "内容流": listApply.Add("内容流"); break;
+                                        case "4": case "优质视频": listApply.Add("优质视频"); break;
                                     }
                                 }
                             }
@@ -441,8 +441,10 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         break;
                     // The whitelist-related values are collected separately and written as one
                     // grouped "白名单号(...)" item after the plain scopes, not in input order. "64"
-                    // counts toward the group but adds no name inside the parentheses.
+                    // is written as its own 百度搜索APP item.
                     case "64":
+                        sbRefusal.Append("百度搜索APP;");
+                        break;
                     case "百度推荐流":
                     case "百度贴吧":
                     case "内容流":
@@ -455,7 +457,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             if (sbApply.Count > 0)
             {
                 StringBuilder sbRefusalTemp = new StringBuilder();
-                // sbApply only ever receives the five values listed in the switch above, so the
+                // sbApply only ever receives the four values listed in the switch above, so the
                 // plain "白名单号" item is written only if that set includes it.
                 if (sbApply.FindIndex(c => c.Equals("白名单号")) >= 0)
                 {
