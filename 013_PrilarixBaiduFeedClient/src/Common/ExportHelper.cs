@@ -123,9 +123,10 @@ namespace Prilarix.Baidu.Feed.Client.Common
             else { listlist = ListSplitHelper<SearchKey>.SplitByCount(_Keys, 1000000); }
             foreach (var splitList in listlist)
             {
-                // Each part asks the helper for a file name again, so every part gets its own file
-                // in the chosen folder instead of overwriting the one before.
-                string fileName = FileHelper.FullfileNameAttachNum(_fileDirPath, _titleName, finfo.Extension);
+                // A single file uses the chosen name. When split, each part asks the helper for a
+                // file name again, so every part gets its own file in the chosen folder instead of
+                // overwriting the one before.
+                string fileName = listlist.Count > 1 ? FileHelper.FullfileNameAttachNum(_fileDirPath, _titleName, finfo.Extension) : _FileName;
                 fileName = System.IO.Path.Combine(_fileDirPath, fileName);
                 using (FileStream fs = new FileStream(fileName, FileMode.Create))
                 {

@@ -134,9 +134,9 @@ namespace Prilarix.KuaiShou.Client.Common
             }
             foreach (var item in eSplist)
             {
-                // Each chunk gets a file name made from the base name, so several chunks go to
-                // separate files rather than one.
-                string newFileName = MyFileHelper.FullfileNameAttachNum(path, name, fileInfo.Extension);
+                // A single chunk uses the chosen name. With several chunks each gets a file name
+                // made from the base name, so they go to separate files rather than one.
+                string newFileName = eSplist.Count > 1 ? MyFileHelper.FullfileNameAttachNum(path, name, fileInfo.Extension) : fileName;
                 var str2 = Path.Combine(path, newFileName);
                 using (var fileStream = new FileStream(str2, FileMode.Create))
                 {
