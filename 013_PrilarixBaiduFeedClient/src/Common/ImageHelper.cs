@@ -71,9 +71,10 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     InvokeHelper.Invoke(() => { _image = GetImageByByte(_byte); });
                 else
                     _image = GetImageByByte(_byte);
-                // Stored outside the key lock, and stored even when decoding failed and the image
-                // is null.
-                DIC_BITMAP_CACHE[uniqueKey] = _image;
+                // Stored outside the key lock, and only when decoding succeeded, so a later call
+                // tries again.
+                if (_image != null)
+                    DIC_BITMAP_CACHE[uniqueKey] = _image;
 
                 return _image;
             }
