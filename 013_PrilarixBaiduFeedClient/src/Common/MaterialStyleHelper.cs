@@ -532,12 +532,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     }
 
                     string extension = string.Empty;
-                    // The extension comes from the text after the last '.' in the URL; with no dot
-                    // the copied file name ends in ".".
-                    int index = uri.Uri.LastIndexOf('.');
+                    // The extension comes from the text after the last '.' in the URL's file name,
+                    // without any query string; with no dot the copied file name ends in ".".
+                    string filePart = uri.Uri.Split('?', '#')[0];
+                    filePart = filePart.Substring(filePart.LastIndexOf('/') + 1);
+                    int index = filePart.LastIndexOf('.');
                     if (index >= 0)
                     {
-                        extension = uri.Uri.Substring(index+1, uri.Uri.Length - index-1);
+                        extension = filePart.Substring(index+1, filePart.Length - index-1);
                     }
 
                     string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Image), MyMD5.GetFileMD5(localPath) + "." + extension);
@@ -842,14 +844,14 @@ namespace Prilarix.Baidu.Feed.Client.Common
 
             if (uri.Type == EMyUriType.Url)
             {
-                if (IsLocalExistVideo(tAccountId, uri, out videoId, out originalUrl, out localPath, out thumbnailPath))
+                if (IsLocalExistVideo(tAccountId, uri, out videoId, out localPath, out originalUrl, out thumbnailPath))
                 {
                     // With a name given, a video found in the target is re-uploaded from its local
                     // path under the new name.
                     if (string.IsNullOrEmpty(rName))
                         return new VideoSimpleInfo(videoId, uri, localPath, thumbnailPath);
                 }
-                else if (sAccountId == tAccountId || !IsLocalExistVideo(sAccountId, uri, out videoId, out originalUrl, out localPath, out thumbnailPath))
+                else if (sAccountId == tAccountId || !IsLocalExistVideo(sAccountId, uri, out videoId, out localPath, out originalUrl, out thumbnailPath))
                 {
                     localPath = Path.Combine(Config.GetDownMaterialFilePath("其他"), MyGuid.NewGuid() + ".jpg");
                     if (MyRequest.GetDown(new Progress("下载视频" + uri, null), uri, System.Text.Encoding.UTF8, localPath) != ProgressState.Successful)
@@ -857,10 +859,12 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         return new VideoSimpleInfo();
                     }
                     string extension = string.Empty;
-                    int index = uri.Uri.LastIndexOf('.');
+                    string filePart = uri.Uri.Split('?', '#')[0];
+                    filePart = filePart.Substring(filePart.LastIndexOf('/') + 1);
+                    int index = filePart.LastIndexOf('.');
                     if (index >= 0)
                     {
-                        extension = uri.Uri.Substring(index + 1, uri.Uri.Length - index - 1);
+                        extension = filePart.Substring(index + 1, filePart.Length - index - 1);
                     }
                     string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video), MyMD5.GetFileMD5(localPath) + "." + extension);
                     if (!File.Exists(p))
@@ -1099,10 +1103,9 @@ namespace Prilarix.Baidu.Feed.Client.Common
         public static bool IsLocalExistVideo(long accountId, MyUri uri, out long? videoId, out string locPath, out string olurl, out string thumbnailPath)
         {
             string md5;
-            // The arguments are passed in a different order from IsExistVideo's parameters. The
-            // third out there is locPath, so here olurl receives the local path and locPath
-            // receives the URL; File.Exists is then tested on the URL value.
-            if (!IsExistVideo(accountId, uri, out videoId, out olurl, out locPath, out thumbnailPath,out md5))
+            // The arguments follow IsExistVideo's parameter order, so locPath receives the local
+            // path and olurl the URL; File.Exists is then tested on the local path.
+            if (!IsExistVideo(accountId, uri, out videoId, out locPath, out olurl, out thumbnailPath,out md5))
             {
                 return false;
             }
@@ -1207,13 +1210,15 @@ namespace Prilarix.Baidu.Feed.Client.Common
             {
                 return null;
             }
-            // The extension is everything after the last '.' in the URL, including any query
-            // string. A URL with no dot gives a file name ending in ".".
+            // The extension is everything after the last '.' in the URL's file name, without any
+            // query string. A file name with no dot gives a file name ending in ".".
             string extension = string.Empty;
-            int index = uri.LastIndexOf('.');
+            string filePart = uri.Split('?', '#')[0];
+            filePart = filePart.Substring(filePart.LastIndexOf('/') + 1);
+            int index = filePart.LastIndexOf('.');
             if (index >= 0)
             {
-                extension = uri.Substring(index + 1, uri.Length - index - 1);
+                extension = filePart.Substring(index + 1, filePart.Length - index - 1);
             }
             string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video), MyMD5.GetFileMD5(localPath) + "." + extension);
             // An existing file with the same MD5 name has the same content, so it is kept and the
