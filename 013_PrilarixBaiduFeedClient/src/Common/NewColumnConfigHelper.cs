@@ -135,7 +135,7 @@ namespace Prilarix.Baidu.Feed.Client.Common {
             if (item.IsShow) {
               var model = new ExColumnConfigModel();
               model.Copy(item);
-              model.Index = index;
+              model.Index = item.Index;
               if (item.IsFixed) {
                 fixeds.Add(model);
               }
@@ -148,9 +148,9 @@ namespace Prilarix.Baidu.Feed.Client.Common {
         if (isAdd) {
           NewSaveColumnConfig(columns);
         }
-        // Every copied model gets Index = index, and index stays 0 throughout, so all keys are
-        // equal. OrderBy is a stable sort, so each group keeps the order it was added in: types in
-        // the order given, then columns in their stored list order.
+        // Every copied model keeps the Index from its saved config, so each group is sorted by the
+        // saved order. OrderBy is a stable sort, so equal keys keep the order they were added in:
+        // types in the order given, then columns in their stored list order.
         var fixedOrder = fixeds.OrderBy(p => p.Index);
         var nomalOrder = nomalds.OrderBy(p => p.Index);
         List<ExColumnConfigModel> rs = new List<ExColumnConfigModel>();
