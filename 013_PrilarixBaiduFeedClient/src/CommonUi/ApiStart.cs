@@ -90,7 +90,7 @@ namespace Prilarix.Baidu.Feed.Client.CommonUi
 						// Session and token are set before the user is fetched, since the fetch
 						// depends on them.
 						QuaveNor.Ellanix.User.SetSessionId(text, text2);
-						QuaveNor.Ellanix.V4.XiaoluConfig.SetAccessToken(text);
+						QuaveNor.Ellanix.V4.XiaoluConfig.SetAccessToken(text2);
 						QuaveNor.Ellanix.V4.User.GetUser();
 						if (param.ContainsKey(m2PHFy83bwN(152124)))
 						{

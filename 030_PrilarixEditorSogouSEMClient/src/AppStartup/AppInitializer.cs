@@ -120,7 +120,7 @@ namespace AppStartup
                             // access token is set before the V4 user query runs.
                             QuaveNor.Ellanix.User.SetSessionId(SessionID, loginToken);
 
-                            XiaoluConfig.SetAccessToken(SessionID);
+                            XiaoluConfig.SetAccessToken(loginToken);
                             QuaveNor.Ellanix.V4.User.GetUser();
                         }
                     }
