@@ -299,7 +299,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Account
                         continue;
                     }
 
-                    if (para.GetChangeType() == 0)
+                    if (para.GetChangeType() != 1)
                     {
                         if (para.GetValueType() == 0)
                         {
