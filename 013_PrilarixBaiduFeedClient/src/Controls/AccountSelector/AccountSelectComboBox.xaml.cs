@@ -73,8 +73,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.AccountSelector
                 // fires when the user later picks any item, including the one picked last time.
                 asl.Loaded += (s, e) =>
                 {
+                    MAccountSelect keep = SelectedItem;
                     asl.ListBox_Account.SelectedItem = null;
                     asl.ListBox_ChosedAccount.SelectedItem = null;
+                    SelectedItem = keep;
                 };
 
                 Grid grid_main = new Grid();
