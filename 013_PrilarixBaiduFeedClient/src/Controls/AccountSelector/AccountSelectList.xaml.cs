@@ -65,8 +65,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.AccountSelector
                 // afterwards shows the new items.
                 ListBox_Account.ItemsSource = null;
                 _HisDataList.Clear();
-                // The search box is emptied, but the old filter predicate stays on the view until
-                // the next search runs.
+                // The search box is emptied, and the search is rerun once the list is rebuilt so the
+                // view's filter matches everything.
                 TextBox_Search.Clear();
                 if (_UserList != null && _UserList.Count > 0)
                 {
@@ -83,6 +83,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.AccountSelector
                     }
                 }
                 ListBox_Account.ItemsSource = _HisDataList;
+                ToSearch();
 
                 ListBox_ChosedAccount.ItemsSource = null;
                 _SearchData.Clear();
