@@ -359,7 +359,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.ActionControl
             try
             {
                 string _Text = string.Empty;
-                InvokeHelper.BeginInvoke(() =>
+                InvokeHelper.Invoke(() =>
                 {
                     _Text = TextBox_Search.Text;//搜索文本
                 }, null, true, DispatcherPriority.Normal);//必需放到UI线程执行，避免出错
