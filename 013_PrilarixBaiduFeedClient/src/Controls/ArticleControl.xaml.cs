@@ -59,7 +59,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // decides how the filter's TextList is matched against tag names.
             ExGridMemColumn_Tags.CustomFilterDelegate = delegate (object param, MSearchFilter s)
             {
-                var p = param as List<MTag>;
+                var p = param as List<MTag> ?? new List<MTag>();
                 var result = false;
                 // "Equals" passes only when the row has at least one tag and every tag name
                 // appears in TextList. Example: tags {A,B} against list {A,B,C} pass, but {A,D}
@@ -156,6 +156,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 this.JwButton_Download.Content = "下载中";
                 ThreadHelper.Pool(delegate ()
                 {
+                    try
+                    {
                     // Tags and texts are searched only from the update time that ArticleDataHelper
                     // returns, not reloaded in full.
                     var endDate = ArticleDataHelper.GetSearchUTime();
@@ -185,6 +187,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var sp = new ProgressGroup("同步关联", new IProgress[] { });
                     QuaveNor.Ellanix.V4.Download.DownloadTag(sp);
                     sp.Run();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogHelper.Log.Error("文章 下载文章", ex);
+                    }
                     // Button state and the grid refresh must run back on the UI thread, because
                     // this delegate runs on a pool thread.
                     Prilarix.Control.InvokeHelper.Invoke(this, delegate
@@ -227,7 +234,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             this.Button_Import.IsEnabled = false;
             ThreadPoolHelper.Work(delegate ()
             {
-                ExportHelper.ImportArticle(filePath);
+                try
+                {
+                    ExportHelper.ImportArticle(filePath);
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.Log.Error("文章 导入文章", ex);
+                }
                 InvokeHelper.Invoke(delegate ()
                 {
                     this.Button_Import.IsEnabled = true;
@@ -369,9 +383,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         {
                             return new Result<string>().Fail("操作数据不允许为空!");
                         }
-                        // The existing list is read before the edit, so a text that is left
-                        // unchanged counts as a duplicate of itself.
-                        if (existsList.Exist(p => p.Text.Equals(texts[i].Value)))
+                        // The existing list is read before the edit, so each row's own entry
+                        // is skipped when looking for duplicates.
+                        if (existsList.Exist(p => p.Id != texts[i].Key.ToLong() && p.Text.Equals(texts[i].Value)))
                         {
                             if (editItem.Type == 2)
                             {
@@ -704,9 +718,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         private void DeleteTag_Click(object sender, RoutedEventArgs e)
         {
-            // The article is taken from the grid's selected row, not from the row that holds the
-            // clicked button.
-            var articleTags = JwDataGrid_Article.GetSelectedData() as MArticleGridItem;
+            // The article is taken from the row that holds the clicked button, or else from the
+            // grid's selected row.
+            var articleTags = FindRowItem(sender as DependencyObject) ?? JwDataGrid_Article.GetSelectedData() as MArticleGridItem;
+            if (articleTags == null)
+                return;
             // The tag button's Tag holds the TagId bound in TagsCellTemplate.
             var tagId = (sender as System.Windows.Controls.Button).Tag.ToLong();
             //删除标签
@@ -730,6 +746,18 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 });
             }
             this.RefreshData();
+        }
+
+        private static MArticleGridItem FindRowItem(DependencyObject d)
+        {
+            while (d != null)
+            {
+                var item = (d as FrameworkElement)?.DataContext as MArticleGridItem;
+                if (item != null)
+                    return item;
+                d = System.Windows.Media.VisualTreeHelper.GetParent(d);
+            }
+            return null;
         }
         #endregion
     }
