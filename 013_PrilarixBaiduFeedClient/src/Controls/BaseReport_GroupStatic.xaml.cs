@@ -140,6 +140,18 @@ namespace Prilarix.Baidu.Feed.Client.Controls
       {
         new ColumnPair(BaiduFeed.Group.GroupId, BaiduFeed.GroupReportConvertStatis.GroupId)
       });
+      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.GroupList, new ColumnPair[1]
+      {
+        new ColumnPair(BaiduFeed.GroupList.GroupId, BaiduFeed.Group.GroupId)
+      });
+      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.GroupList, (Prilarix.Data.V3.Table) BaiduFeed.PlanList, new ColumnPair[1]
+      {
+        new ColumnPair(BaiduFeed.GroupList.PlanId, BaiduFeed.PlanList.PlanId)
+      });
+      command.InnerJoin((Prilarix.Data.V3.Table) BaiduFeed.PlanList, (Prilarix.Data.V3.Table) BaiduFeed.Account, new ColumnPair[1]
+      {
+        new ColumnPair(BaiduFeed.PlanList.AccountId, BaiduFeed.Account.AccountId)
+      });
       return command;
     }
     

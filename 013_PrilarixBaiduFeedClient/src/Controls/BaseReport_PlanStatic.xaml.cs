@@ -171,6 +171,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             Command cmd = BaiduFeed.Plan.Select(BPlanReport.SummaryBaseStaticColumn.Values.ToArray());
 
             cmd.LeftJoin(BaiduFeed.PlanReportConvertStatis, new ColumnPair(BaiduFeed.Plan.PlanId, BaiduFeed.PlanReportConvertStatis.PlanId));
+            cmd.LeftJoin(BaiduFeed.PlanList, new ColumnPair(BaiduFeed.PlanList.PlanId, BaiduFeed.Plan.PlanId));
+            cmd.LeftJoin(BaiduFeed.Account, new ColumnPair(BaiduFeed.PlanList.AccountId, BaiduFeed.Account.AccountId));
 
             return cmd;
         }
