@@ -196,6 +196,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 case ColumnNameHelper.SubmitTime:
                     return DateTimeHelper.GetDateTimeByDay((int)readerItem[column]).ToString("yyyy/MM/dd HH:mm:ss");
                 case ColumnNameHelper.ExamineFailReason:
+                    return value;
                 case ColumnNameHelper.ConvertRate:
                     return DisplayHelper.DoublePercent((double?)readerItem[column]);
                 default:
