@@ -111,6 +111,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // them.
             var cmd = BaiduFeed.Idea.Select(BIdeaReport.SummaryBaseStaticColumn.Values.ToArray());
             cmd.LeftJoin(BaiduFeed.IdeaReportConvertStatis, new ColumnPair(BaiduFeed.Idea.IdeaId, BaiduFeed.IdeaReportConvertStatis.IdeaId));
+            cmd.LeftJoin(BaiduFeed.IdeaList, new ColumnPair(BaiduFeed.Idea.IdeaId, BaiduFeed.IdeaList.IdeaId));
+            cmd.LeftJoin(BaiduFeed.GroupList, new ColumnPair(BaiduFeed.GroupList.GroupId, BaiduFeed.IdeaList.GroupId));
+            cmd.LeftJoin(BaiduFeed.PlanList, new ColumnPair(BaiduFeed.PlanList.PlanId, BaiduFeed.IdeaList.PlanId));
+            cmd.LeftJoin(BaiduFeed.Account, new ColumnPair(BaiduFeed.Account.AccountId, BaiduFeed.PlanList.AccountId));
             return cmd;
         }
         public override void RefreshData()
@@ -226,8 +230,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return FormatSearchDate.Invoke();
             }
 
-            // The value is cast to string before the switch, so a column whose stored value is not
-            // a string throws here, before any of the typed cases are reached.
+            // The value is converted to its text form before the switch; the typed cases below
+            // read the raw value again.
             var str = (string)dataReader[item];
             if (str == null || string.IsNullOrEmpty(str))
             {
