@@ -279,7 +279,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
                     if (column.Column.Type == Prilarix.Data.V3.DataType.Double)
                     {
-                        return ((double)item[column]).ToString("yyyy/MM/dd");
+                        return ((double)item[column]).ToString();
                     }
                     return value;
             }
