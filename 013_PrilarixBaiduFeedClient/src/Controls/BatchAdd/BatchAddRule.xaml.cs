@@ -29,6 +29,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
 
         public int[] types = new int[] { 0 };
         private bool bAutoReset = true;
+        private bool _accountHandlersAttached = false;
 
         public BatchAddRule()
         {
@@ -192,23 +193,26 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
             finally
             {
                 // These handlers are attached in finally, so they are added even when binding
-                // fails; each call to SetAccounts adds another pair, and later selections then
-                // raise the add and remove events once per call.
-                JwComboBox_Account.Selected += (a) =>
+                // fails; they are attached only on the first call to SetAccounts.
+                if (!_accountHandlersAttached)
                 {
-                    if (a == null)
-                        return;
-                    // A key that does not parse becomes account id 0.
-                    var id = MyConvert.ToLong(a.Key, 0L);
-                    AccountItemAddEvent?.Invoke(id, a.Value);
-                };
-                JwComboBox_Account.Unselected += (a) =>
-                {
-                    if (a == null)
-                        return;
-                    var id = MyConvert.ToLong(a.Key, 0L);
-                    AccountItemRemoveEvent?.Invoke(id, a.Value);
-                };
+                    _accountHandlersAttached = true;
+                    JwComboBox_Account.Selected += (a) =>
+                    {
+                        if (a == null)
+                            return;
+                        // A key that does not parse becomes account id 0.
+                        var id = MyConvert.ToLong(a.Key, 0L);
+                        AccountItemAddEvent?.Invoke(id, a.Value);
+                    };
+                    JwComboBox_Account.Unselected += (a) =>
+                    {
+                        if (a == null)
+                            return;
+                        var id = MyConvert.ToLong(a.Key, 0L);
+                        AccountItemRemoveEvent?.Invoke(id, a.Value);
+                    };
+                }
             }
         }
 
@@ -224,7 +228,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
                 return;
             switch (obj.Key)
             {
-                case "1":
+                case "0":
                     JwGroupBox_FlowType.Visibility = Visibility.Collapsed;
                     JwGroupBox_CustomFlowType.Visibility = Visibility.Collapsed;
                     // Each scope sets types, rewrites the delivery-type options and selects option
@@ -233,14 +237,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
                     JwGroupBox_DeliveryType.ItemsText = "视频播放页;应用详情页;文章页;搜索结果页;贴片广告;贴片推荐广告";
                     JwGroupBox_DeliveryType.SetSelectedByKey(new int[] { 0 });
                     break;
-                case "2":
+                case "1":
                     JwGroupBox_FlowType.Visibility = Visibility.Collapsed;
                     JwGroupBox_CustomFlowType.Visibility = Visibility.Collapsed;
                     this.types = new int[] { 4 };
                     JwGroupBox_DeliveryType.ItemsText = "不限";
                     JwGroupBox_DeliveryType.SetSelectedByKey(new int[] { 0 });
                     break;
-                case "3":
+                case "2":
                     JwGroupBox_FlowType.Visibility = Visibility.Collapsed;
                     JwGroupBox_CustomFlowType.Visibility = Visibility.Visible;
                     this.types = JwGroupBox_CustomFlowType.GetSelectedKeys<int>().ToArray();
@@ -264,9 +268,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
         /// <returns></returns>
         private List<int> GetLaunchScopeFTypes()
         {
-            // Key 2 here means the custom branch, while Div_DeliverySelect_Selected shows the
-            // custom list for key "3" and GetValue reads it for case 2; keys 1 and 3 both yield a
-            // single value (1 gives 4, anything else gives 0).
+            // Key 2 here means the custom branch, as in Div_DeliverySelect_Selected and GetValue;
+            // any other key yields a single value (1 gives 4, anything else gives 0).
             if (JwGroupBox_Delivery.GetSelectedKey<int>() != 2)
                 return new List<int> { JwGroupBox_Delivery.GetSelectedKey<int>() == 1 ? 4 : 0 };
             return JwGroupBox_CustomFlowType.GetSelectedKeys<int>();
@@ -299,7 +302,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
             switch (deliveryId)
             {
                 case 1:
-                    var ftypeId = JwGroupBox_FlowType.GetSelectedKey<int>();
+                    var ftypeId = GetLaunchScopeFTypes()[0];
                     ftypes.Add(ftypeId);
                     break;
                 case 2:
@@ -336,8 +339,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
                 return;
             }
             // While IsInit is true the Selecting handlers return true at once, so restoring saved
-            // values neither asks the user nor raises change events; it is reset before the scope
-            // is restored, so that step still goes through the confirmation path.
+            // values neither asks the user nor raises change events; it is reset only after the
+            // scope is restored, so that step does not ask either.
             IsInit = true;
             if (data.DicAccounts != null && data.DicAccounts.Count > 0)
             {
@@ -350,7 +353,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
 
             var _optTarget_string = (int)data.OptTarget;//数据源
             JwGroupBox_TargetType.SetSelectedByKey(new string[] { _optTarget_string.ToString() });
-            IsInit = false;
             // Restores the scope from the saved flow types: none selects key 0, a 4 or 128 selects
             // key 1, any other set selects key 2 and re-checks those flow types in the custom
             // list.
@@ -368,6 +370,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd
                 JwGroupBox_Delivery.SetSelectedByKey(new int[] { 2 });
                 JwGroupBox_CustomFlowType.SetSelectedByKey(data.FTypes);
             }
+            IsInit = false;
 
         }
 
