@@ -112,12 +112,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.BatchAdd.Modules
             {
                 return;
             }
-            // Only the brand, image and monitoring links are restored here; the landing URL box is
-            // left unchanged. A null argument leaves every field as it is.
+            // The brand, image, monitoring links and landing URL are restored here.
+            // A null argument leaves every field as it is.
             this.ModuleBrand.SetSource(data.Brand, data.UserPortrait);
 
             this.JwComboBox_clickMonitorUrl.Text = data.LpUrl;
             this.JwComboBox_displayMonitorUrl.Text = data.ExUrl;
+            this.JwTextBox_Url.Text = data.Url;
         }
         #endregion
 
