@@ -370,6 +370,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Brand = r6.Data.Brand,
                     UserPortrait = r6.Data.UserPortrait,
                     ClickMonitorUrl = r6.Data.LpUrl,
+                    DisplayExposureUrl = r6.Data.ExUrl,
                     Url = r6.Data.Url,
                     PlanMatch = r7.Data.PlanMatch,
                     IdeaMatch = r7.Data.IdeaMatch,
@@ -521,6 +522,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     DisplayExposureUrl = r6.Data.ExUrl;
                     UserPortrait = r6.Data.UserPortrait;
                     Brand = r6.Data.Brand;
+                    Strategy = r6.Data.Url;
                 }
 
                 EBachAddPlanMatch pm = EBachAddPlanMatch.All;
