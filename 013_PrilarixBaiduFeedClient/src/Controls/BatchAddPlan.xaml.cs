@@ -173,6 +173,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // every copy gets the same name.
                         for (int j = 1; j <= 100; j++)
                         {
+                            if (xh + 5 + j > text.Length)
+                            {
+                                lengthM = j > 1 ? MyConvert.ToInt(text.Substring(xh + 5, j - 1), 0) : 0;
+                                break;
+                            }
                             lengthM = MyConvert.ToInt(text.Substring(xh + 5, j), 0);
                             if (lengthM == 0)
                             {
