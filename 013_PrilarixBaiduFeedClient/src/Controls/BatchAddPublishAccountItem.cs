@@ -390,6 +390,17 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
 				CrowdPackageNameList = CrowdPackageNameList,
 				CrowdPackageExceptList = CrowdPackageExceptList,
 				CrowdPackageExceptNameList = CrowdPackageExceptNameList,
+				EldsCrowdPackageList = EldsCrowdPackageList,
+				TradeCrowdPackageList = TradeCrowdPackageList,
+				AppTransId = AppTransId,
+				TransType = TransType,
+				TransFrom = TransFrom,
+				mediaPackage = mediaPackage,
+				mediaCategoriesBindType = mediaCategoriesBindType,
+				mediaCategories = mediaCategories,
+				mediaidsBindType = mediaidsBindType,
+				customMediaPackage = customMediaPackage,
+				deeplinkOnly = deeplinkOnly,
 				Url = Url
 			};
 			return  item;
