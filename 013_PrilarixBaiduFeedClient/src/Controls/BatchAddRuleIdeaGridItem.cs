@@ -706,7 +706,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 				Image12Path = this.Image12Path,
 				VideoText2 = this.VideoText2,
 				VideoText1 = this.VideoText1,
-				NaUrl = this.NaUrl
+				NaUrl = this.NaUrl,
+				VStyleType = this.VStyleType,
+				MaterialKey = this.MaterialKey
 			};
 			// The constructor has already given the copy a new guid. Only this branch overwrites
 			// it with the source's guid. Pass the same flag to IdeaContent.Copy so the row and its
