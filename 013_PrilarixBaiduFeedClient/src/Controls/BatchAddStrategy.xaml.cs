@@ -103,7 +103,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     for (int i = 0; i < number; i++)
                     {
                         // The running-number token is "{$数字N}", where N is the start value. The
-                        // digits begin 5 characters after the token start, because "{$数字" is 4
+                        // digits begin 4 characters after the token start, because "{$数字" is 4
                         // characters long. For "计划{$数字10}" with 3 plans, this gives "计划10", "计划11"
                         // and "计划12".
                         int dynamincStart = plan_name.IndexOf("{$数字");
@@ -112,12 +112,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // 0, then takes the widest run that still parsed. It relies on the "}"
                         // that follows the digits making the parse fail. A start value of 0 is
                         // read as "not a number", so the token then stays in the name.
-                        for (int k = 1; k <= 100; k++)
+                        for (int k = 1; dynamincStart >= 0 && k <= 100; k++)
                         {
-                            dynamincStartLength = MyConvert.ToInt(plan_name.Substring(dynamincStart + 5, k), 0);
+                            dynamincStartLength = MyConvert.ToInt(plan_name.Substring(dynamincStart + 4, k), 0);
                             if (dynamincStartLength == 0)
                             {
-                                dynamincStartLength = MyConvert.ToInt(plan_name.Substring(dynamincStart + 5, k - 1), 0);
+                                dynamincStartLength = MyConvert.ToInt(plan_name.Substring(dynamincStart + 4, k - 1), 0);
                                 break;
                             }
                         }
