@@ -175,7 +175,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common.AddName
                     int showNum = 0;
                     // Scans at most 100 characters past "{:" looking for the closing '}'. If none
                     // is found in that range, aName stays "序号".
-                    for (int i = 1; i <= 100; i++)
+                    for (int i = 1; i <= 100 && sks + 1 < aText.Length; i++)
                     {
                         sks = sks + 1;
                         var sk = aText.Substring(sks, 1);
