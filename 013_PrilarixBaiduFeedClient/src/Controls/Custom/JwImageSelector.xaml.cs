@@ -25,10 +25,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Custom
         private static void MeasurePropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             JwImageSelector aJwImageSelector = d as JwImageSelector;
-            // NewValue is null when the property is cleared or set to null, and ToString would
-            // then throw; d is always a JwImageSelector because the property is registered on that
-            // type.
-            aJwImageSelector.Run_Measure.Text = e.NewValue.ToString();
+            // NewValue is null when the property is cleared or set to null, and Convert.ToString
+            // then yields an empty string; d is always a JwImageSelector because the property is
+            // registered on that type.
+            aJwImageSelector.Run_Measure.Text = System.Convert.ToString(e.NewValue);
         }
 
         public static readonly DependencyProperty SizeProperty;
@@ -42,7 +42,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Custom
         private static void SizePropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             JwImageSelector aJwImageSelector = d as JwImageSelector;
-            aJwImageSelector.Run_Size.Text = e.NewValue.ToString();
+            aJwImageSelector.Run_Size.Text = System.Convert.ToString(e.NewValue);
         }
 
         public static readonly DependencyProperty FormatProperty;
@@ -56,7 +56,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Custom
         private static void FormatPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             JwImageSelector aJwImageSelector = d as JwImageSelector;
-            aJwImageSelector.Run_Format.Text = e.NewValue.ToString();
+            aJwImageSelector.Run_Format.Text = System.Convert.ToString(e.NewValue);
         }
 
 

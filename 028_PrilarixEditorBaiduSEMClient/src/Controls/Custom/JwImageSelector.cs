@@ -26,7 +26,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Custom
             // value.
             if (d is JwImageSelector t)
             {
-                t.Run_Measure.Text = e.NewValue.ToString();
+                t.Run_Measure.Text = Convert.ToString(e.NewValue);
             }
         }
         public static readonly DependencyProperty SizeProperty = DependencyProperty.Register("Size", typeof(string), typeof(JwImageSelector), new PropertyMetadata(SizeChange));
@@ -41,7 +41,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Custom
         {
             if (d is JwImageSelector t)
             {
-                t.Run_Size.Text = e.NewValue.ToString();
+                t.Run_Size.Text = Convert.ToString(e.NewValue);
             }
         }
         public static readonly DependencyProperty FormatProperty = DependencyProperty.Register("Format", typeof(string), typeof(JwImageSelector), new PropertyMetadata(FormatChange));
@@ -56,7 +56,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Custom
         {
             if (d is JwImageSelector t)
             {
-                t.Run_Format.Text = e.NewValue.ToString();
+                t.Run_Format.Text = Convert.ToString(e.NewValue);
             }
         }
 
