@@ -207,12 +207,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                     int plat = 0;
                     long _AccID = 0;
 
-                    // The result of Find is not null-checked, so an id with no entry in
-                    // AppConfig.AccountList throws on dbAdv.AName and stops the whole loop; only
-                    // the accounts added before that point are shown.
+                    // An id with no entry in AppConfig.AccountList is skipped, and the remaining
+                    // accounts are still loaded.
                     if (BAccount.PlatAccIdPrase(AccountIds[i], out plat, out _AccID))
                     {
                         var dbAdv = AppConfig.AccountList.Find(acc => acc.Aid == _AccID && (int)acc.Plat == plat);
+                        if (dbAdv == null)
+                            continue;
 
                         DownloadViewModel model = new DownloadViewModel()
                         {
