@@ -426,7 +426,7 @@ public partial class DownloadSingle : UserControlPopup, IResultFilter<DownloadPa
         try
         {
             var dataGrid = (ListCollectionView) CollectionViewSource.GetDefaultView(DataGrid_Plan.ItemsSource);
-            if (dataGrid is null || dataGrid.Count == 0)
+            if (dataGrid is null || _dataGridItems.Count == 0)
             {
                 // If no plans are loaded, or the grid has no view yet, a parameter with only the
                 // account ID is returned. ItemIds stays null, so this also becomes a full-account
