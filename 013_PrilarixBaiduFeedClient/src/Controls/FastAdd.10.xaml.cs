@@ -146,7 +146,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return;
             }
 
-            var newData = new List<MFastAdd>();
+            var newData = new List<MFastAdd>(_data);
 
             bool isContinue = false;
 
@@ -197,17 +197,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             SetIdeaGridItems(info);
                         }
 
-                        // `index` moves forward only on selected rows. So the k-th selected row is
-                        // replaced by the k-th entry of the current grid data, and only those
-                        // replaced rows are re-verified. Unselected rows are kept as they are.
-                        var index = 0;
+                        // Every row is kept in place, and only the selected rows are re-verified.
                         foreach (var row in data)
                         {
                             if (row.ProSelected)
                             {
-                                newData.Add(_data[index]);
-                                _data[index].Verify(Model_Subject, Model_BidType);
-                                index++;
+                                newData.Add(row);
+                                row.Verify(Model_Subject, Model_BidType);
                             }
                             else
                             {
@@ -250,13 +246,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     foreach (IdeaEdit idea in item.Idea)
                     {
                         // Idea lookup uses group ID 0 when the group has no ID.
-                        idea.IdeaId = BIdea.SelectIdByName(result.Data[0].Aid, item.Group.GroupId.GetValueOrDefault(), idea.IdeaName);
+                        idea.IdeaId = BIdea.SelectIdByName(result.Data[0].Aid, (item.Group?.GroupId).GetValueOrDefault(), idea.IdeaName);
                     }
                 }
                 RefreshItem(item);
-                // Re-verification reads the plan subject and group bid type through `.Value`, so
-                // both must be set at this point.
-                item.Verify(item.Plan.Subject.Value, item.Group.Bidtype.Value);
+                // Re-verification reads the plan subject through `.Value`, so it must be set at
+                // this point; a row with no group passes a null bid type.
+                item.Verify(item.Plan.Subject.Value, item.Group?.Bidtype);
             }
             return result;
         }
@@ -426,6 +422,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // For the list cases (select type 2, site page type 2), entries are matched to
             // selected items by position. The lists therefore need at least as many entries as
             // there are selected items. The single cases give the first entry to every item.
+            if (((result.Data.LinkType == 0 && result.Data.SelectType == 2) ||
+                 (result.Data.LinkType == 1 && result.Data.SitePageType == 2)) &&
+                urls.Count < selectedItems.Count)
+            {
+                return result.Fail("");
+            }
             for (int i = 0; i < selectedItems.Count; i++)
             {
                 // Group and OCPC are created on demand, so the landing page URL can always be

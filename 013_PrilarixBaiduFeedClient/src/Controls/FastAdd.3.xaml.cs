@@ -345,13 +345,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         {
                             foreach (var idea in items[i].Idea)
                             {
-                                idea.IdeaId = Prilarix.Baidu.Feed.Bll.BIdea.SelectIdByName(MyConvert.ToLong(accItem.Key, 0), items[i].Group.GroupId.GetValueOrDefault(), idea.IdeaName);
+                                idea.IdeaId = Prilarix.Baidu.Feed.Bll.BIdea.SelectIdByName(MyConvert.ToLong(accItem.Key, 0), (items[i].Group?.GroupId).GetValueOrDefault(), idea.IdeaName);
                             }
                         }
                         // Row info is refreshed before re-verification against the plan subject
                         // and group bid type.
                         UpdateSeroInfo(items[i]);
-                        items[i].Verify(items[i].Plan.Subject.Value, items[i].Group.Bidtype.Value);
+                        items[i].Verify(items[i].Plan.Subject.Value, items[i].Group?.Bidtype);
                     }
                 }
             }
