@@ -154,6 +154,18 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     foreach (var item in selectedItems)
                     {
+                        // Group and Ocpc are created here if missing so that PayMode can be stored
+                        // on every row.
+                        if (item.Group == null)
+                        {
+                            item.Group = new GroupEdit();
+                        }
+
+                        if (item.Group.Ocpc == null)
+                        {
+                            item.Group.Ocpc = new OCPCType();
+                        }
+
                         //校验已经设置过跳转不给页面设定
                         if (payMode != 2)
                         {
@@ -229,18 +241,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
 
 
-                        // Group and Ocpc are created here if missing so that PayMode can be stored
-                        // on every row.
-                        if (item.Group == null)
-                        {
-                            item.Group = new GroupEdit();
-                        }
-
-                        if (item.Group.Ocpc == null)
-                        {
-                            item.Group.Ocpc = new OCPCType();
-                        }
-
                         //页面强制刷新
                         item.Group.Ocpc.PayMode = payMode;
 
@@ -251,7 +251,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                         // Each row is checked again because the pay mode changes which bid fields
                         // are required.
-                        item.Verify(item.Plan.Subject.Value, item.Group.Bidtype.Value);
+                        item.Verify(item.Plan.Subject.Value, item.Group.Bidtype);
                     }
                 }
 
@@ -399,9 +399,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 // Bid types 2 and 3 cannot be edited together with rows in pay mode 1, because one
                 // dialog cannot serve both bid kinds.
-                if (selectedItems.Any(f => f.Group.Bidtype == 3 || f.Group.Bidtype == 2))
+                if (selectedItems.Any(f => f.Group?.Bidtype == 3 || f.Group?.Bidtype == 2))
                 {
-                    if (selectedItems.Any(t => t.Group.Ocpc.PayMode == 1))
+                    if (selectedItems.Any(t => t.Group?.Ocpc?.PayMode == 1))
                     {
 
                         JwMessageBox.Show("选中列表中同时存在目标出价和关键词出价 无法进行批量设置 请先筛选");
@@ -437,7 +437,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
 
 
-                    if (selectedItems.Select(t => t.Group.Bidtype).Distinct().ToList().Count != 1)
+                    if (selectedItems.Select(t => t.Group?.Bidtype).Distinct().ToList().Count != 1)
                     {
                         JwMessageBox.Show("出价方式不一致 无法批量设置");
                         return;
@@ -513,7 +513,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 
                 // When ftypes are set and none is 4, the dialog enforces a minimum bid of 0.3.
-                if (selectedItems[0].Group.Ftypes.Length >= 1 && !selectedItems[0].Group.Ftypes.Contains(4))
+                if (selectedItems[0].Group.Ftypes?.Length >= 1 && !selectedItems[0].Group.Ftypes.Contains(4))
                 {
                     updateControl.SetMinBid(0.3M);
                 }
@@ -686,7 +686,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                         // The display text is set from isPause and the same flag is stored on
                         // Group.Pause.
-                        item.grouppause = isPause == true ? "推广中" : "暂停";
+                        item.grouppause = isPause == true ? "暂停" : "推广中";
                         item.Group.Pause = isPause;
 
                         //所有选中行 暂停推广属于非必填，需校验是否超出定向范围
