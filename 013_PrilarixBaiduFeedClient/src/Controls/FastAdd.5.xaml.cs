@@ -46,7 +46,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var ftypes = models[0].ftypes;
                 // The whole batch is refused if any one row uses the DK audience, so no row is
                 // changed.
-                if (models.Any(x => x.Group.Audience.Equals("DK人群包")))
+                if (models.Any(x => x.Group?.Audience == "DK人群包"))
                 {
                     JwMessageBox.Show("批量增删投向操作不适用于DK人群，只有非DK人群才能增删该字段");
                     return;
@@ -61,7 +61,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     control.Control_TargetCreate.JwGroupBox_ArticleType.Visibility = Visibility.Visible;
                 }
-                int[] groups = models[0].Group.Ftypes;
+                int[] groups = models[0].Group?.Ftypes ?? new int[0];
                 // The media box and creative-type list appear only when the group's Ftypes holds
                 // exactly one value and that value is 4, the number GetFtypesFor gives "联盟". A
                 // mixed list such as {1, 4} does not show them.
@@ -138,7 +138,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         }
                         // Each row is re-validated after the audience is written so its error
                         // state matches the new values.
-                        models[i].Verify(models[i].Plan.Subject.Value, models[i].Group.Bidtype.Value);
+                        models[i].Verify(models[i].Plan.Subject.Value, models[i].Group.Bidtype);
                     }
                 }
             }
@@ -458,9 +458,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var regex = GetWordEditRegex(item.FindString, (EWordReplaceOpt)3);
                     void ApplyChanges(MFastAdd mModel)
                     {
-                        // The row is chosen by whether groupname contains the find text, but the
+                        // The row is chosen by whether brand contains the find text, and the
                         // replacement is applied to brand.
-                        if (!mModel.groupname.Contains(item.FindString)) return;
+                        if (mModel.brand == null || !mModel.brand.Contains(item.FindString)) return;
                         var brand = Regex.Replace(mModel.brand, regex.ToString(), item.ReplaceString, regex.Options);
                         mModel.brand = brand;
                         // The new title is copied into each idea so the row and its creatives
