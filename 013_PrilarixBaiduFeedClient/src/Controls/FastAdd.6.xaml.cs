@@ -237,6 +237,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                             // In this path lsIdeaId is filled only after the item
                                             // loop, so during the loop the count is 0 and every
                                             // message here says 创意1.
+                                            bofs = false;
                                             string err = $@"有异常创意：创意{(lsIdeaId.Count + 1).ToString()}:视频上传错误";
                                             add.SetStatus(EBachAddState.PublishedErro, err);
                                             continue;
@@ -247,6 +248,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     var materialInfo = MaterialAdd.GetMaterialId(accountId, idea.IdeaContent, add.url, out var err3);
                                     if (!string.IsNullOrEmpty(err3))
                                     {
+                                        bofs = false;
                                         string err = $@"有异常创意：创意{(lsIdeaId.Count + 1).ToString()}:{err3}";
                                         add.SetStatus(EBachAddState.PublishedErro, err);
                                         continue;
@@ -450,9 +452,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                                 // Image2 to Image7 and six horizontal frames for
                                                 // Image8 to Image13. A horizontal video takes six
                                                 // horizontal frames and clears Image8 to Image13.
-                                                // Both branches read indexes 0 to 5 of the arrays
-                                                // they use.
-                                                if (isVertical)
+                                                // With fewer than six frames in an array a branch
+                                                // needs, the fields keep the values they had.
+                                                if (isVertical && picVer.Length >= 6 && picHori.Length >= 6)
                                                 {
                                                     idea.IdeaContent.Image2 = picVer[0];
                                                     idea.IdeaContent.Image2Path = picVer[0];
@@ -479,7 +481,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                                     idea.IdeaContent.Image13 = picHori[5];
                                                     idea.IdeaContent.Image13Path = picHori[5];
                                                 }
-                                                else
+                                                else if (!isVertical && picHori.Length >= 6)
                                                 {
                                                     idea.IdeaContent.Image2 = picHori[0];
                                                     idea.IdeaContent.Image2Path = picHori[0];
@@ -730,11 +732,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     app++;
                     trues = true;
+                    // Only rows without a failed step are marked Published and disabled.
+                    add.SetStatus(EBachAddState.Published, "");
+                    add.SetDisabled();
                 }
-                // Every row that reaches this point is marked Published and disabled, whatever the
-                // value of bofs.
-                add.SetStatus(EBachAddState.Published, "");
-                add.SetDisabled();
             }
 
             // The batch succeeds only when app equals the number of imported rows. app is reset
