@@ -139,12 +139,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
                     if (string.IsNullOrEmpty(item.IdeaName)) {
                         item.IdeaName = ideas[0].IdeaName;
                     }
-                    // Each selected row's idea list is rebuilt from the chosen ideas. The same
-                    // idea objects are added to every row, so the brand, portrait and URL written
-                    // from one row also show up on every other row that shares them.
+                    // Each selected row's idea list is rebuilt from copies of the chosen ideas,
+                    // so the brand, portrait and URL written from one row stay on that row.
                     item.IdeaGridItems.Clear();
                     int index = 0;
-                    foreach (BatchAddRuleIdeaGridItem idea in ideas) {
+                    foreach (BatchAddRuleIdeaGridItem idea in ideas.Select(p => p.Copy(true))) {
                         index++;
                         // Style 102 needs both Image2 and Image3. A missing image fails the whole
                         // confirm, but rows handled earlier in the loop have already been changed.
@@ -260,8 +259,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls {
                 }
                 // Each selected row i takes urls[i] when several links or pages were chosen
                 // (SelectType 2 or SitePageType 2), so the choice must hold at least as many
-                // entries as there are selected rows. With 3 rows and 2 URLs, the third row throws
-                // on urls[2].
+                // entries as there are selected rows. With 3 rows and 2 URLs, the confirm fails
+                // before any row is touched.
+                if (urls.Count < selectedItems.Count && ((result.Data.LinkType == 0 && result.Data.SelectType == 2) || (result.Data.LinkType == 1 && result.Data.SitePageType == 2))) {
+                    return result.Fail("Not enough links selected");
+                }
                 for (int i = 0; i < selectedItems.Count; i++) {
                     if (result.Data.LinkType == 0) {
                         if (result.Data.SelectType == 2) {
