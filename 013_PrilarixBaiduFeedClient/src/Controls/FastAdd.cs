@@ -90,17 +90,20 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         MBidMode result = win.Result;
 
+                        // A subject-4 plan with both bid types 0 and the unit-wide box
+                        // unticked is rejected. The check runs before any row is written, so a
+                        // rejection leaves every selected row untouched.
                         foreach (MFastAdd item in aSelectedItems)
                         {
-                            // A subject-4 plan with both bid types 0 and the unit-wide box
-                            // unticked is rejected. The return leaves the whole submit handler, so
-                            // rows earlier in the list keep the values already written and later
-                            // rows are not touched.
                             if(item.Plan.Subject==4 && result.AutoBidType==0 && result.AutoRoiTargetType == 0&&win.ChkLB.IsChecked == false)
                             {
                                 MessageBox.Show("目标转化成本与目标ROI必须开启动态出价");
                                 return;
                             }
+                        }
+
+                        foreach (MFastAdd item in aSelectedItems)
+                        {
                             // Every bid field is copied from the one dialog result, so all
                             // selected rows end up with identical bidding settings.
                             item.bid = result.AutoBidType;
@@ -432,9 +435,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             item.schedule = "自定义进度";
                         }
 
-                        // Bidtype.Value throws when the unit has no bid type. The exception is
-                        // caught below and the remaining rows are skipped.
-                        item.Verify((int)item.Plan.Subject, item.Group.Bidtype.Value);
+                        // Bidtype is passed as nullable, so a unit with no bid type does not stop
+                        // the remaining rows.
+                        item.Verify((int)item.Plan.Subject, item.Group.Bidtype);
                     }
                 }
             }
@@ -488,7 +491,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // The display name comes from the numeric type, so the column and the plan
                         // value always match.
                         item.bgtctltype = ExportHelper.Get_Bgtctltype_Name((int)Bgtctltype);
-                        item.Verify((int)item.Plan.Subject, item.Group.Bidtype.Value);
+                        item.Verify((int)item.Plan.Subject, item.Group.Bidtype);
                     }
                 }
             }

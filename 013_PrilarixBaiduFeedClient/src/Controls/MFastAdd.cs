@@ -802,11 +802,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Group.Bidtype = Group.Bidtype;
                     Group.Bid = 0;
                 }
-                // A blank display bid type is filled from the caller's aBidtype. This dereferences
-                // aBidtype.Value, so it throws if aBidtype is null and the row's Bidtype is empty.
+                // A blank display bid type is filled from the caller's aBidtype. A null aBidtype
+                // leaves it blank.
                 if (string.IsNullOrEmpty(Bidtype))
                 {
-                    Bidtype = ExportHelper.BidtypeToChinese(aBidtype.Value);
+                    Bidtype = ExportHelper.BidtypeToChinese(aBidtype.GetValueOrDefault());
                 }
                 if (string.IsNullOrEmpty(Group.GroupName))
                 {
