@@ -500,17 +500,18 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
         }
 
         /// <summary>
-        /// The conversion-name list is reloaded only when the subject type changes. With the same
-        /// type the cached list is cleared but the combo box keeps its earlier items. The field
-        /// starts at -1 so the first call always loads.
+        /// The conversion-name list is reloaded only when the account or subject type changes.
+        /// With the same account and type the cached list is cleared but the combo box keeps its
+        /// earlier items. The field starts at -1 so the first call always loads.
         /// </summary>
         internal void SetOverall(long accountId, int TRANSFORM_TYPE_DYNAMIC)
         {
             try
             {
+                bool accountChanged = accountId != this._accountId;
                 this._accountId = accountId;
                 this._convdatasourcer.Clear();
-                if (TRANSFORM_TYPE_DYNAMIC != this._TRANSFORM_TYPE_DYNAMIC)
+                if (accountChanged || TRANSFORM_TYPE_DYNAMIC != this._TRANSFORM_TYPE_DYNAMIC)
                 {
                     this._TRANSFORM_TYPE_DYNAMIC = TRANSFORM_TYPE_DYNAMIC;
                     foreach (var item in BGroup.GetConvDataSource(this._accountId, (ESubjectType)TRANSFORM_TYPE_DYNAMIC).Read())
