@@ -384,14 +384,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Group
                 }
             }
 
-            // Key 1 means skip stage one. IsSkipStageOne is only ever set to true here, never
-            // cleared, so a model that already had it set keeps it after switching modes.
+            // Key 1 means skip stage one. IsSkipStageOne is set to true here and cleared for any
+            // other mode.
             if (this.JwGroupBox_DeliveryMode.GetSelectedKey<int>() == 1)
             {
                 result.Data.IsSkipStageOne = true;
             }
             else
             {
+                result.Data.IsSkipStageOne = false;
                 result.Data.OcpcBid = MyConvert.ToDouble(this.JwTextBoxNumberDecimal_BidOpt.Text);
             }
 
