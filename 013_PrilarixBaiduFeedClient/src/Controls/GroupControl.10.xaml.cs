@@ -141,7 +141,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     // All units for one account go in a single request. Unlike the other batch
                     // actions, this path is not split by a quantity limit.
-                    var result = GroupService.Edit(item.accId, item.keys.ToArray());
+                    var result = GroupService.Add(item.accId, item.keys.ToArray());
                     TrackingManager.ClickAsync(ETrackCode.FX_DECORATOR, 1014001);
 
                     if (result.Status != EStatus.Success)
@@ -451,6 +451,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The selected template is read as an MSearchTemplate. Its Model is parsed into the
             // filter expression.
             var template = JwComboBoxSearch_AdvSearch.SelectedItem as MSearchTemplate;
+            if (template == null) return;
 
             // The filter runs over the grid's current items, not over a fresh load. A second
             // search therefore narrows the result of the first.
