@@ -188,8 +188,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             subitem.Select(key =>
                             {
                                 AudienceType type = AudienceTypeHelper.ConvertAudienceType(EPlatform.BAIDUFEED, item.accId, key).Audience;
-                                // Split() with no arguments splits on whitespace, not on commas.
-                                type.ExcludeCrowd = value.ExceptIDs.Split();
+                                // The excluded crowd ids are split on commas, like the other crowd lists.
+                                type.ExcludeCrowd = value.ExceptIDs.Split(',');
                                 return new GroupEdit()
                                 {
                                     GroupId = key,
