@@ -536,9 +536,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     pop.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
                     pop.ShowInTaskbar = false;
                     pop.Owner = Prilarix.Common.GlobalVars.MainWindow;
-                    // The work runs on a pool thread, so the popup is shown from that thread and
-                    // not from the UI thread.
-                    ThreadPool.QueueUserWorkItem(m =>
+                    // The work is queued on the UI thread's dispatcher, so the popup is shown from
+                    // the thread that owns it.
+                    this.Dispatcher.BeginInvoke(new Action(() =>
                     {
                         OTaskProgress otask = new OTaskProgress(delegate (Prilarix.Common.Progress p)
                         {
@@ -584,7 +584,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             pop.ContRemove().Init(fp.grid, true);
                             pop.ShowDialog();
                         }
-                    });
+                    }));
                 }
             }
         }
