@@ -325,10 +325,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 foreach (Fail dic in value.Fails)
                                 {
-                                    // Each failure is mapped back through GetItem to the id in
-                                    // this batch's idList, so the log names the failing group
-                                    // together with the platform code and message.
-                                    sp.WriteLog(EnumExtensions.ToDesc(EPlatform.Baidu), item.accId.ToString(), dic.GetItem(idList).ToString(), dic.Code.ToString(), dic.Message);
+                                    // Each failure is mapped back through GetItem to the id of
+                                    // the group sent in this request, so the log names the failing
+                                    // group together with the platform code and message.
+                                    sp.WriteLog(EnumExtensions.ToDesc(EPlatform.Baidu), item.accId.ToString(), dic.GetItem(itemList.Select(a => (long)a.GroupId).ToList()).ToString(), dic.Code.ToString(), dic.Message);
                                 }
                             }
                         }
