@@ -63,8 +63,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         return;
                     }
                     new SelectedIndex<GroupEdit>(Platform.Baidu, selItem.accountid, new List<GroupEdit> { InfoResult });
-                    value.Type = InfoResult.Audience.App.Type;
-                    value.Behavior = InfoResult.Audience.App.Behavior;
+                    if (InfoResult.Audience.App != null)
+                    {
+                        value.Type = InfoResult.Audience.App.Type;
+                        value.Behavior = InfoResult.Audience.App.Behavior;
+                    }
                     // A missing App or List leaves IDList null, which ModuleApp receives as is.
                     value.IDList = InfoResult.Audience.App?.List?.Select(x => new KeyValueItem(x.Key, x.Value)).ToArray();
                 }
