@@ -513,14 +513,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return new List<SelectedIndex<long>>() { new SelectedIndex<long>(this.PageControl, OwnerType.None, JwDataGrid_Group.SelectedKeys) };
                 }, selectedIndex =>
                 {
-                    // The whole split array is passed along, but only __value[0] is read and split
-                    // again with empty entries removed. Text after the first comma in Data is
-                    // never used. For example, "1,2" yields [1].
+                    // The whole split array is passed along, joined and split again with empty
+                    // entries removed. For example, "1,2" yields [1,2].
                     return Prilarix.SDKV3.Feed.Baidu.RequestClient.Instance.ActiveGroupEditProgressV3(_RequestTags, selectedIndex, new EditAttr<string[], int?, string>(_value,
                             (IAccessAuthenticate account, GroupEdit groupItem, string[] __value) =>
                             {
 
-                                groupItem.Audience.Education = Prilarix.Common.MyConvert.ToInt(__value[0].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), new List<int>()).ToArray();
+                                groupItem.Audience.Education = Prilarix.Common.MyConvert.ToInt(string.Join(",", __value).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), new List<int>()).ToArray();
                                 return true;
                             },
                             (GroupItem item) =>
