@@ -536,7 +536,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     case EFilterSign.不正则匹配:
                         foreach (int intValue in intValues)
                         {
+                            where.And(column.Column ^ $"%,{intValue.ToString()},%");
+                            where.And(column.Column ^ $"%,{intValue.ToString()})%");
                             where.And(column.Column ^ $"%({intValue.ToString()})%");
+                            where.And(column.Column ^ $"%({intValue.ToString()},%");
                         }
                         break;
                     default:
