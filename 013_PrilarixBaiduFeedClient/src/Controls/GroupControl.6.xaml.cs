@@ -30,8 +30,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The column name is lower-cased so it can be matched against the lower-case case
             // labels below.
             string columnName = column.Name?.ToLower();
-            // The cast needs the cell to hold a string or null. Columns read as other types
-            // further down are taken straight from the row, not from this value.
+            // The cast goes through DataReaderValue's string conversion, so any cell gives its
+            // text and a null cell gives an empty string. Columns read as other types further
+            // down are taken straight from the row, not from this value.
             string value = (string)row[column];
             // The group id and pause state columns are handled before the empty-value check, so a
             // null value must be dealt with in their own branch.
@@ -397,6 +398,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             }                            
                         }
                         int j = str.Length;
+                        if (j == 0) { return "-"; }
                         str = str.Substring(0, j - 1);
                         return str;
 
@@ -428,6 +430,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                            
                         }
                         int k = desStr.Length;
+                        if (k == 0) { return "-"; }
                         desStr = desStr.Substring(0, k - 1);
                         return desStr;
 
@@ -458,6 +461,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             }
                         }
                         int b = buttonStr.Length;
+                        if (b == 0) { return "-"; }
                         buttonStr = buttonStr.Substring(0, b - 1);
                         return buttonStr;
 
