@@ -62,10 +62,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     new SelectedIndex<GroupEdit>(9,srow.accountid,new List<GroupEdit>() { ledit});
                     value = ledit.Audience.NewInterests;
                     valuekw = ledit.Audience.Keywords;
-                    // KeywordsExtend is nullable and read with .Value, so a group with no stored
-                    // value throws InvalidOperationException here; when no row is selected the
-                    // default of 1 is used instead.
-                    valueNumber = ledit.Audience.KeywordsExtend.Value;
+                    // KeywordsExtend is nullable; a group with no stored value keeps the default
+                    // of 1, as when no row is selected.
+                    valueNumber = ledit.Audience.KeywordsExtend ?? valueNumber;
                 }
 
                 ModuleInterest module = new ModuleInterest()
@@ -73,10 +72,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     Height = 400,
                     Width = 710,
                 };
-                // This runs outside the srow null check above, so it depends on
-                // GetSelectedGroupItem returning a row whenever at least one key is selected; a
-                // null srow throws here and is only logged by the catch below.
-                module.SetAccid(srow.accountid);
+                // The account is only set when GetSelectedGroupItem returned a row.
+                if (srow != null)
+                    module.SetAccid(srow.accountid);
                 module.ClickSubmit += new UserControlPopup.ButtonClickEventHandler(Interest_Result);
                 module.SetShow(JwDataGrid_Group.SelectedCount);
                 TargetKeyInter targetKeyInter = new TargetKeyInter()
