@@ -509,10 +509,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <returns>返回投放类型</returns>
         private List<int> GetFlowTypes()
         {
-            // Delivery 1 maps to flow type 4, delivery 3 to 0, and 2 to the checked custom flow
+            // Delivery 1 maps to flow type 4, delivery 2 to 0, and 3 to the checked custom flow
             // types, which may be empty.
             var qType = this.JwGroupBox_Delivery.GetSelectedKey<int>();
-            if (2 != qType)
+            if (3 != qType)
             {
                 return new List<int>() { qType == 1 ? 4 : 0 };
             }
@@ -633,8 +633,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 //推广方式
                 List<int> flowTypes = new List<int>();
-                // Delivery key 2 adds no flow types here, while GetFlowTypes reads the custom list
-                // for key 2, so the request and the targeting refresh can differ.
+                // Delivery key 2 adds no flow types here, while GetFlowTypes passes 0 for key 2 to
+                // the targeting refresh.
                 if ("1".Equals(this.JwGroupBox_Delivery.GetSelectedKey<string>()))
                 {
                     flowTypes.Add(this.JwGroupBox_FlowType.GetSelectedKey<int>());
