@@ -221,12 +221,21 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return this.Result.Fail("推广组名称为1~100个字符");
                 }
 
+                int deliveryMode = this.JwGroupBox_Delivery.GetSelectedKey<int>();
                 var customFlow = new List<int>();
-                customFlow.AddRange(JwGroupBox_CustomFlowType.GetSelectedKeys<int>());
-                // Ftypes is overwritten only when the user picked a custom flow type after
-                // SetValue; otherwise the group keeps the flow types it was loaded with, even when
-                // the delivery mode changed.
-                if (this.m_IsFtypeChanged)
+                if (deliveryMode == 2)
+                {
+                    customFlow.AddRange(JwGroupBox_CustomFlowType.GetSelectedKeys<int>());
+                }
+                // The default mode clears Ftypes; mode 1 keeps loaded flow types 4 or 128, else
+                // takes 4; the custom flow mode writes them when the user picked a custom flow type
+                // after SetValue or the group was loaded in mode 1.
+                bool loadedMode1 = vGroup.Ftypes != null && (vGroup.Ftypes.Contains(4) || vGroup.Ftypes.Contains(128));
+                if (deliveryMode == 1 && !loadedMode1)
+                {
+                    vGroup.Ftypes = new int[] { 4 };
+                }
+                if (deliveryMode == 0 || (deliveryMode == 2 && (this.m_IsFtypeChanged || loadedMode1)))
                 {
                     vGroup.Ftypes = customFlow.ToArray();
                 }
