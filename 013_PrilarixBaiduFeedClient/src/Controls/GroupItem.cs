@@ -2375,8 +2375,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 dic[rst] = this.m__region;
             }
             // The grid has already shown the empty placeholder from the getter, so it must be told
-            // to read the property again.
-            NotifyPropertyChanged(this, "region");
+            // to read the property again when there is text to show.
+            if (!string.IsNullOrEmpty(this.m__region))
+            {
+                NotifyPropertyChanged(this, "region");
+            }
         }
 
         /// <summary>
