@@ -174,10 +174,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
                 UlkScheme = null;
             }
             bool? isDepend = null;
-            // Only the warp idea type is edited through ModuleEditIdea. Every other type,
-            // including a creative whose IdeaType is null, goes through ModuleEditProcedural in
-            // the else branch.
-            if (editIdea.IdeaType == (int)EnumIdeaType.warp)
+            // As in SetValue, a creative without ShowMt is edited through ModuleEditIdea. A
+            // procedural creative goes through ModuleEditProcedural in the else branch.
+            if (editIdea.ShowMt == null)
             {
                 Result<IdeaContent> I = this.ModuleEditIdea.GetValue();
                 if (I.State != ResultState.Success)
@@ -223,7 +222,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Idea
                 }
 
 
-                // isDepend stays null outside the warp branch. The jump-link check further down
+                // isDepend stays null outside the ModuleEditIdea branch. The jump-link check further down
                 // treats null the same as false.
                 isDepend = data.IsDepend;
                 if (!data.IsDepend)
