@@ -385,10 +385,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         private void dgData_EditCompleted(object sender, EditCompletedEventArgs e)
         {
-            // ChangeValue must not be null, since GetType is called on it. Only IdeaInfo or
-            // IdeaPlatformInfo values are pushed to the server, and CopyItem must then be an
-            // IdeaInfo for the cast to hold.
-            if (e.ChangeValue.GetType() == typeof(QuaveNor.Feed.Baidu.Model.IdeaInfo) || e.ChangeValue.GetType() == typeof(QuaveNor.Feed.Baidu.Model.IdeaPlatformInfo))
+            // The changed value is pushed to the server whenever CopyItem is an IdeaInfo; the
+            // column name decides how the value is read.
+            if (e.CopyItem is SDK.Feed.Baidu.Model.IdeaInfo)
             {
                 this.DgColumnConfig(e.ColumnName, ((SDK.Feed.Baidu.Model.IdeaInfo)e.CopyItem).ideaid, e.ChangeValue, e.CopyItem);
             }
@@ -696,13 +695,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                      {
                          IdeaId = t == null ? IdeaSearch.CopyIds(key) : t
                      };
+                     bool firstPage = true;
                      statuObj.NextPageCall = () =>
                      {
-                         // Page 1 only sets the page size. Every later call moves to the next
-                         // page, with a null index counted as 0.
-                         if (statuObj.ideaSearch.CurrentPageIndex == 1)
+                         // The first call sets the page size and starts at page 1. Every later
+                         // call moves to the next page, with a null index counted as 0.
+                         if (firstPage)
                          {
+                             firstPage = false;
                              statuObj.ideaSearch.PageSize = Config.RPAGE_SearchServer.GetStep();
+                             statuObj.ideaSearch.CurrentPageIndex = 1;
                          }
                          else
                          {
