@@ -155,7 +155,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     if (MyConvert.ToLong(ideaItemsKv[i].Key) > 0 || itemAdd.TargetType == SDK.Feed.Baidu.EOptTarget.FCommonUnit)
                     {
                         // Type 0 sets one value for every idea. Type 1 uses a value per idea. Type
-                        // 2 changes only ideas whose title equals FindString exactly.
+                        // 2 replaces the matches of the FindString pattern in each title.
                         if (itemAdd.Type == 0)//修改为
                         {
                             if (itemAdd.SelectType == 0)
@@ -204,11 +204,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         {
                             if (itemAdd.SelectType == 2)
                             {
-                                // This is a whole-string equality test, not a pattern match.
-                                if (ideaItemsKv[i].Value == itemAdd.FindString)
-                                {
-                                    ideaItemsKv[i].Value = itemAdd.Value.Value;
-                                }
+                                // Each match of the FindString pattern in the title is replaced.
+                                ideaItemsKv[i].Value = Common.RegexHelper.GetRegex(itemAdd.FindString, itemAdd.IsCaps).Replace(ideaItemsKv[i].Value, itemAdd.Value.Value);
                             }
                             else if (itemAdd.SitePageType == 2)
                             {
@@ -499,6 +496,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
 
                 ReturnArray<IdeaInfo> maters2 = new ReturnArray<IdeaInfo>();
+                var materDic = new Dictionary<KeyValueItem, ReturnArray<IdeaInfo>>();
                 if (RvmznvpCAf)
                 {
                     // In scaled mode with regex edits, IsCaps picks the set: only "ad" ideas when
@@ -567,6 +565,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             }
                             // The NotNull mode is passed to Add together with the fetched list.
                             maters2.Add(maters1, QuaveNor.EReturnAddMode.NotNull);
+                            var single = new ReturnArray<IdeaInfo>();
+                            single.Add(maters1, QuaveNor.EReturnAddMode.NotNull);
+                            materDic[listdata] = single;
                         }
                     }
                 }
@@ -596,9 +597,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
                     else
                     {
-                        // The scaled path passes the whole collected maters2 on every per-item
-                        // call, not only the current idea.
-                        rest = SDK.Feed.Baidu.Idea.ScalingLayer(selectedIndex.accId, maters2);
+                        // The scaled path passes only the record fetched for the current idea.
+                        rest = SDK.Feed.Baidu.Idea.ScalingLayer(selectedIndex.accId, materDic[selectedIndex.Data]);
                     }
 
                     if (rest.Errors.Length > 0)
