@@ -1183,7 +1183,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 							{
 								img.Add(new PictureInfo
 								{
-									Image = item.Image11Url
+									Image = item.Image1Url
 								});
 							}
 							else if (!string.IsNullOrEmpty(item.Image1Path))
@@ -1201,7 +1201,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 							{
 								img.Add(new PictureInfo
 								{
-									Image = item.Image12Url
+									Image = item.Image2Url
 								});
 							}
 							else if (!string.IsNullOrEmpty(item.Image2Path))
@@ -1219,7 +1219,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 							{
 								img.Add(new PictureInfo
 								{
-									Image = item.Image13Url
+									Image = item.Image3Url
 								});
 							}
 							else if (!string.IsNullOrEmpty(item.Image3Path))
@@ -1634,25 +1634,27 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 				// Edits without material are removed from the caller's list itself.
 				list.RemoveAll(m => m.Material == null);
 
-				// Edits are grouped by brand. A brand shared by two or more edits becomes the form
-				// brand, and its items are non-dependent. A brand used once keeps its own brand
-				// and is marked IsDepend.
+				// Edits are grouped by brand. The first brand shared by two or more edits becomes
+				// the form brand, and its items are non-dependent. Any other brand keeps its own
+				// brand and is marked IsDepend.
 				var group1 = list.GroupBy(s => s.Material.Brand);
 
                 string brand = "";
                 string Url = "";
                 string Userpi = "";
+                bool formBrandSet = false;
                 IdeaContents.Clear();
 
                 foreach (var group2 in group1)
 				{
 					List<IdeaEdit> listgr = group2.ToList();
 
-					if (listgr.Count > 1)
+					if (listgr.Count > 1 && !formBrandSet)
 					{
 						brand = listgr[0].Material.Brand;
-						Url = listgr[0].Material.Url;
+						Url = listgr[0].Material.MonitorUrl;
 						Userpi = listgr[0].Material.UserPortrait;
+						formBrandSet = true;
 						foreach (IdeaEdit entity in listgr)
 						{
 							IdeaContent content = CopyAssetsToIdeaContent(entity);
@@ -1662,9 +1664,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 					}
 					else
 					{
-						IdeaContent content = CopyAssetsToIdeaContent(listgr[0]);
-						content.IsDepend = true;
-						IdeaContents.Add(content);
+						foreach (IdeaEdit entity in listgr)
+						{
+							IdeaContent content = CopyAssetsToIdeaContent(entity);
+							content.IsDepend = true;
+							IdeaContents.Add(content);
+						}
 					}
 				}
 
@@ -1691,7 +1696,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
 				b.Brand = a.Material.Brand;
 				b.UserPortrait = a.Material.UserPortrait;
-				b.Url = a.Material.Url;
+				b.Url = a.Material.MonitorUrl;
 
 				b.IdeaTitle = a.Material.Title;
 				b.Name = a.IdeaName;
@@ -1711,13 +1716,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 					}
 					if (a.Material.Pictures.Length >= 2)
 					{
-						b.Image1Url = a.Material.Pictures[1].Image;
-						b.Image1Visiable = true;
+						b.Image2Url = a.Material.Pictures[1].Image;
+						b.Image2Visiable = true;
 					}
 					if (a.Material.Pictures.Length >= 3)
 					{
-						b.Image1Url = a.Material.Pictures[2].Image;
-						b.Image1Visiable = true;
+						b.Image3Url = a.Material.Pictures[2].Image;
+						b.Image3Visiable = true;
 					}
 				}
 				b.VideoID = a.Material.Videoid;
