@@ -200,10 +200,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 				// A direct cast, so the stored value must be a string or null. Any other type
 				// throws here, before either branch runs.
 				string str = (string)base[Prilarix.Data.V3.BaiduFeed.Idea.Pictures];
-				// The type column is read through a JSON deserializer here, while isprogram
-				// compares the raw value directly. Both checks must match the same stored form for
-				// the two members to agree on which rows are programmatic.
-				if (Prilarix.Common.MyJson.Deserialize<string>(base[Prilarix.Data.V3.BaiduFeed.Idea.IdeaType]) == "程序化创意")
+				// The type column is compared as raw text through isprogram, so the two members
+				// agree on which rows are programmatic.
+				if (isprogram)
 				{
 					Material material = Prilarix.Common.MyJson.Deserialize<Material>(base[Prilarix.Data.V3.BaiduFeed.Idea.Material]);
 					// For a programmatic creative the cell shows per-kind element counts instead
