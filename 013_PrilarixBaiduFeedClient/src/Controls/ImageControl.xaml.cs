@@ -331,7 +331,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         result = new Result<string>().Fail(" 名称填写内容为空");
                         break;
                     }
-                    else if (imageAllList.Exist(p => (p as MImageGridItem).Name.Equals(setlist.ImageIts[i].Tag.ToString())))
+                    else if (imageAllList.Exist(p => !((p as MImageGridItem).Id == list[i].Id && (p as MImageGridItem).AccId == list[i].AccId) && (p as MImageGridItem).Name.Equals(setlist.ImageIts[i].Tag.ToString())))
                     {
                         if (BatchItem.Type == 2)
                         {
@@ -764,9 +764,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         private void Btn_RemoveTag_Click(object sender, RoutedEventArgs e)
         {
-            // Uses the grid's selected row, not the row whose × was clicked, so the two must be
-            // the same row. With no selection, item is null and the handler throws.
-            var item = this.JwDataGrid_Image.GetSelectedData() as MImageGridItem;
+            // Uses the row whose × was clicked. If no such row is found, nothing is removed.
+            var item = FindRowItem(sender as DependencyObject);
+            if (item == null)
+            {
+                return;
+            }
             var tagId = MyConvert.ToLong((sender as Button).Tag, 0);
             var model = new QuaveNor.Ellanix.V4.TagValue.DeleteModel
             {
@@ -787,6 +790,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 });
             }
             RefreshData();
+        }
+
+        private static MImageGridItem FindRowItem(DependencyObject d)
+        {
+            while (d != null && !((d as FrameworkElement)?.DataContext is MImageGridItem))
+            {
+                d = System.Windows.Media.VisualTreeHelper.GetParent(d);
+            }
+            return (d as FrameworkElement)?.DataContext as MImageGridItem;
         }
         #endregion
 
