@@ -980,9 +980,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // clears slots 2 to 7. A vertical one clears slots 8 to 13.
             if (onlyH == 1)
             {
-                // A null IsH converts to false here, so an item with no orientation ends up in the
-                // branch that clears slots 8 to 13.
-                if (MyConvert.ToBool(IsH, false))
+                // A null IsH is treated like horizontal here, so an item with no orientation ends
+                // up in the branch that clears slots 2 to 7.
+                if (IsH != false)
                 {
                     // Only the fields are nulled. The names stay and no change event is raised, so
                     // bound views keep showing the old paths until something else notifies them.
