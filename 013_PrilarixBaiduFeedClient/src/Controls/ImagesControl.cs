@@ -116,6 +116,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // size still stays in the images folder.
                     System.Drawing.Image image = System.Drawing.Image.FromFile(path);
                     bool check = CheckImageSize(image.Width, image.Height);
+                    image.Dispose();
                     if(!check)
                     {
                         continue;
