@@ -55,7 +55,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		{
 			get
 			{
-				return AudienceType != "店铺访客";
+				return AudienceType == "店铺访客";
 			}
 		}
 
