@@ -91,7 +91,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             this.Map(x => x.ULink).Name("ULink设置");
             this.Map(x => x.ULinkScheme).Name("ulink跳转链接");
             this.Map(x => x.CampaignType).Name("创意状态（启用、暂停）");
-            this.Map(x => x.IdeaPause).Name("报错信息");
+            this.Map(x => x.IdeaPause).Name("创意状态（启用、暂停）");
         }
     }
 }
