@@ -101,7 +101,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                     foreach (OcpcTransFeedInfo info in adConvertList)
                     {
                         // Links whose TransFrom is 2 are never shown. A null TransFrom passes this
-                        // check, and its cast to ETransFrom below assumes it has a value.
+                        // check and is shown with the default ETransFrom.
                         if (info.TransFrom != null && info.TransFrom == 2)
                         {
                             continue;
@@ -121,7 +121,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                             TransStatus = info.TransStatus.Value==0?ETransStatus.unfinished:(ETransStatus)info.TransStatus.Value,
                             DownloadUrl = info.DownloadUrl,
                             ExposureUrl = info.ExposureUrl,
-                            TransFrom = (ETransFrom)info.TransFrom,
+                            TransFrom = info.TransFrom.HasValue ? (ETransFrom)info.TransFrom.Value : default(ETransFrom),
                             Docid=info.Docid.ToString()
                         };
                        
@@ -207,6 +207,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                 JwButton_Download.Content = "复制转化链接...";
                 ThreadPoolHelper.Work(() =>
                 {
+                    try
+                    {
                     for (int i = 0; i < aAccIdList.Count; i++)
                     {
                         //获取转化列表，不分页
@@ -266,11 +268,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
                             Ocpc.List(auth, createList.ToArray());
                         }
                     }
+                    }
+                    catch (Exception err)
+                    {
+                        this.Log().Error("DownConv切换导航", err);
+                    }
 
                     // The loop runs on a pool thread, so button state and the refresh must go back
-                    // through InvokeHelper to the UI thread. If any account throws inside the
-                    // worker, this is never reached and the button stays in its loading state,
-                    // because the outer catch covers only scheduling the work.
+                    // through InvokeHelper to the UI thread. Errors inside the worker are logged
+                    // there, because the outer catch covers only scheduling the work.
                     InvokeHelper.Invoke(() =>
                     {
                         JwButton_Download.IsLoading = false;
