@@ -279,6 +279,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 						{
 							for (int j = 0; j < textlines.Count; j++)
 							{
+								conv_sucess = false;
+								conv_item_sucess = false;
 								char split = '\0';
 								if (ComboItem_Tab.IsSelected)
 								{
@@ -357,6 +359,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 						{
 							for (int j = 0; j < textlines.Count; j++)
 							{
+								conv_sucess = false;
+								conv_item_sucess = false;
 								char split = '\0';
 								if (ComboItem_Tab.IsSelected)
 								{
@@ -426,6 +430,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 						{
 							for (int j = 0; j < textlines.Count; j++)
 							{
+								conv_sucess = false;
+								conv_item_sucess = false;
 								char split = '\0';
 								if (ComboItem_Tab.IsSelected)
 								{
@@ -492,8 +498,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Materials.Conv
 					}
 				}
 				// Reached when the page-version and postback pair matches no branch, for example
-				// version 1 with postback 5. The untouched Result is then returned.
-				return this.Result;
+				// version 1 with postback 5. A failure is then returned.
+				return this.Result.Fail("暂不支持该回传类型");
 			}
 			catch (Exception ex)
 			{
