@@ -135,7 +135,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     AllAgesLen++;
                     strtmp += $@"<Button Content=""{single.Value}"" Tag=""{single.Key}"" />";
                 }
-                this.JwGroupBox_Age.ItemsText = @"<Buttons xmlns=""http://schemas.microsoft.com/winfx/2006/xaml/presentation"">" + strtmp;
+                this.JwGroupBox_Age.ItemsText = @"<Buttons xmlns=""http://schemas.microsoft.com/winfx/2006/xaml/presentation"">" + strtmp + "</Buttons>";
                 // Selections given to SetValue before load are applied here, once the buttons
                 // exist.
                 if (this.SelAges != null)    //界面初始化之后进行设置
@@ -174,7 +174,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     single.Age = i;
                     this.CustomAges.Add(single);
                     CustomAges_2.Add(single);
-                    if (this.DefCAgeB > i)
+                    if (this.DefCAgeB > i && i >= this.DefCAgeA + 9)
                     {
                         index_r++;
                     }
