@@ -89,7 +89,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 AppName = currentApp.AppName,
                 ChannelId = currentApp.ChannelId,
                 DocId = currentApp.DocId,
-                Openurl = this.JwButtonSwitch_OpenUrl.Visibility == Visibility.Visible?(this.JwButtonSwitch_OpenUrl.IsChecked == true? "1" : "2") : null,
+                Openurl = this.JwGroupBox_OpenUrl.Visibility == Visibility.Visible?(this.JwButtonSwitch_OpenUrl.IsChecked == true? "1" : "2") : null,
             }
             }});
             }
