@@ -423,7 +423,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
 
             // Every parent was "0" here, so nothing is left to climb and the recursion stops.
-            if (ChildKeys.Count <= 0) { return ChildKeys.ToList(); }
+            if (ChildKeys.Count <= 0) { return keys.Distinct().ToList(); }
 
             // Each call climbs one level, so the depth of recursion equals the depth of the
             // category tree.
