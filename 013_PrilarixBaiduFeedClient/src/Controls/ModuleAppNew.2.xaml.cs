@@ -149,6 +149,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // Example: leaf c has parent b, and b has parent a with parent "-1". The result holds
             // b, a and c.
             var vAppCategoryIds = GetKeys(SampleData, vSampleDataTemp.Select(c => c.Key).ToList());
+            _SelectedSampleData.Clear();
             _SelectedSampleData.AddRange(vAppCategoryIds.Select(_ => SampleData.Find(c => c.Key == _)));
             JwUnionBoxSelectedTree_AppCategory.SetDataSource(_SelectedSampleData);
         }
@@ -193,8 +194,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         /// <summary>
-        /// Keeps the raw pId as Parent for every node, level 1 included; SetValue uses this list
-        /// for the reverse lookup.
+        /// Keeps the raw pId as Parent for every node, level 1 included.
         /// </summary>
         List<KeyValueUnionItem> SourceData()
         {
@@ -302,10 +302,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 // Runs on the pool thread; UI updates are marshalled through InvokeHelper.
                 var vValueInfo = QuaveNor.Feed.Baidu.Search.GetAppInfo(AccId, aValue, OsType);
-                // When there are no results, this returns early and the loading icon stays
-                // visible.
+                // When there are no results, the list is cleared and the loading icon is hidden.
                 if (vValueInfo.Datas == null || vValueInfo.Datas.Length == 0)
+                {
+                    InvokeHelper.Invoke(() =>
+                    {
+                        TalentData.Clear();
+                        this.Label_Loading.Visibility = Visibility.Hidden;
+                    });
                     return;
+                }
                 InvokeHelper.Invoke(() =>
                 {
                     TalentData.Clear();
@@ -325,6 +331,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             catch (Exception ex)
             {
                 LogHelper.Default.Error("ModuleAppNew.UpdateSelectBox:", ex);
+                InvokeHelper.Invoke(() =>
+                {
+                    TalentData.Clear();
+                    this.Label_Loading.Visibility = Visibility.Hidden;
+                });
             }
         }
 
@@ -499,7 +510,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             else if (data.Type.Equals(TargetOperator.operator_include))
             {
-                var vDataList = SourceData();
+                var vDataList = SampleData;
 
                 // The saved IDs are leaves only, so their ancestors are rebuilt so the tree can
                 // show full paths.
