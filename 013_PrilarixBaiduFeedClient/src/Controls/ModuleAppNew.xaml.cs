@@ -129,8 +129,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         /// <summary>
         /// Rebuilds the chosen keys from every selected level. GetKeys adds the ancestors so the
-        /// tree can show whole paths. The results are appended and never replaced, so keys can
-        /// repeat in _SelectedSampleData.
+        /// tree can show whole paths. The results replace the earlier contents of
+        /// _SelectedSampleData.
         /// </summary>
         private void JwUnionBoxItem_SelectionChanged(List<KeyValueUnionItem> aSelectedAdd, List<KeyValueUnionItem> aSelectedRemove)
         {
@@ -153,6 +153,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // Example: a selected level-3 node has parent p2, and p2 has parent p1. GetKeys
             // returns p2, p1 and the selected key, and stops at a level-1 parent of "-1".
             var vAppCategoryIds = GetKeys(SampleData, vSampleDataTemp.Select(c => c.Key).ToList());
+            _SelectedSampleData.Clear();
             _SelectedSampleData.AddRange(vAppCategoryIds.Select(_ => SampleData.Find(c => c.Key == _)));
             JwUnionBoxSelectedTree_AppCategory.SetDataSource(_SelectedSampleData);
         }
@@ -310,10 +311,17 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // This runs on a worker thread. All changes to TalentData and the loading icon go
                 // through InvokeHelper back to the UI thread.
                 var vValueInfo = SDK.Baidu.Feed.Search.GetAppInfo(AccId, aValue, OsType);
-                // When no apps come back, this returns before the loading icon is hidden and
-                // before the old results are cleared.
+                // When no apps come back, the old results are cleared and the loading icon is
+                // hidden before returning.
                 if (vValueInfo.Datas == null || vValueInfo.Datas.Length == 0)
+                {
+                    InvokeHelper.Invoke(() =>
+                    {
+                        TalentData.Clear();
+                        this.Label_Loading.Visibility = Visibility.Hidden;
+                    });
                     return;
+                }
                 InvokeHelper.Invoke(() =>
                 {
                     TalentData.Clear();
@@ -501,7 +509,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // Stored IDs are leaves, so their ancestors are added back to rebuild the full
                 // tree before it is shown.
                 var _ids = GetKeys(vDataList, data.IDList.Select(_ => _.Key).ToList());
-                _SelectedSampleData.AddRange(_ids.Select(_ => vDataList.Find(c => _ == c.Key)));
+                _SelectedSampleData.AddRange(_ids.Select(_ => vDataList.Find(c => _ == c.Key)).Where(c => c != null));
 
                 JwGroupBox_App.SetSelectedByKey(1);
                 JwGroupBox_Category.SetSelectedByKey(data.Behavior);
