@@ -139,11 +139,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public void SetValue(string[] data)
         {
             _items.Clear();
-            // Null, empty or exactly ["56"] restore option "56" with an empty box.
+            // Null, empty or exactly ["56"] restore option "0" with an empty box.
             if (data == null || data.Length == 0 || (data.Length == 1 && data[0] == "56"))
             {
                 this.JwSelectBox_ArticleType.SetDataSource(_items);
-                this.JwGroupBox_ArticleType.SetSelectedByKey("56");
+                this.JwGroupBox_ArticleType.SetSelectedByKey("0");
                 return;
             }
 
