@@ -101,7 +101,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (data == null || data.Length == 0 || (data.Length == 1 && data[0] == "-1"))
             {
                 JwSelectBox_ArticleType.SetDataSource(_list);
-                JwGroupBox_ArticleType.SetSelectedByKey(new string[] { "-1" });
+                JwGroupBox_ArticleType.SetSelectedByKey(new string[] { "0" });
             }
             else
             {
