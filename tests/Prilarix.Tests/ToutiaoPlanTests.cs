@@ -71,5 +71,32 @@ namespace Prilarix.Tests
             Assert.Equal(9L, r.Datas[0].PlanId);
             Assert.Equal(500d, r.Datas[0].Budget);
         }
+
+        // A plan's reject reasons are saved under the plan id that the answer gives as ad_reject.ad_id.
+        [Fact]
+        public void ListRejectReason_SavesTheReasonsUnderTheirPlanId()
+        {
+            var save = QuaveNor.DataManager.Methods.PlanTtInfo_AddArrayEvent;
+            var saved = new System.Collections.Generic.List<QuaveNor.Model.PlanTtInfo>();
+            using (var server = new StandIn(s => "{\"code\":0,\"message\":\"OK\",\"data\":{\"list\":[{\"ad_reject\":{\"ad_id\":9}}]}}"))
+            {
+                try
+                {
+                    QuaveNor.Toutiao.Config.ApiHost = server.Url + "open_api/";
+                    start = V4Start.Run();
+                    V4Start.SignIn(QuaveNor.EPlatform.TouTiao, 7043, "tok7043");
+                    QuaveNor.DataManager.Methods.PlanTtInfo_AddArrayEvent = (a, rows) => { saved.AddRange(rows); return rows.Length; };
+
+                    var r = QuaveNor.Toutiao.Plan.ListRejectReason(7043, new QuaveNor.Model.PlanList { Ids = new long[] { 9 } });
+
+                    Assert.Equal(QuaveNor.EStatus.Success, r.Status);
+                    Assert.Equal(9L, Assert.Single(saved).PlanId);
+                }
+                finally
+                {
+                    QuaveNor.DataManager.Methods.PlanTtInfo_AddArrayEvent = save;
+                }
+            }
+        }
     }
 }
