@@ -55,9 +55,10 @@ namespace QuaveNor.Feed.Lanmenia
                     KeywordIds = new long[] { _del }
                 }));
             }, EMaterialType.Keyword, EOperationType.Delete);
-            // The delete callback fires with every requested id, including ids that failed,
-            // because it is raised from keywordIds rather than from res.Datas.
-            Delete(Auth.GetAuth(EPlatform.Huichuan, accountId), keywordIds);
+            // The delete callback gets only the ids the platform deleted; with none it is not
+            // raised, since an empty list would clear every local keyword.
+            if (res.Datas?.Length > 0)
+                Delete(Auth.GetAuth(EPlatform.Huichuan, accountId), res.Datas.Select(a => a.Id).ToArray());
             return res;
         }
 
