@@ -225,9 +225,10 @@ namespace QuaveNor.Feed.Lanmenia
                ScheduleType m = a.Copy();
 
                 BelnoDex.Campaign.ScheduleType s = new BelnoDex.Campaign.ScheduleType();
-                // A start date of 20990101 is sent as -1 for both the start and end dates.
+                // A start date of 20990101, or the minimum date left by an unreadable platform
+                // date, is sent as -1 for both the start and end dates.
                 // StartDate and EndDate are read with .Value, so a null date throws here.
-                if (m.StartDate.Value.ToString("yyyyMMdd").Equals("20990101"))
+                if (m.StartDate.Value == DateTime.MinValue || m.StartDate.Value.ToString("yyyyMMdd").Equals("20990101"))
                 {
                     s.startDate = -1;
                     s.endDate =  -1;
@@ -1901,8 +1902,8 @@ namespace QuaveNor.Feed.Lanmenia
                     Content = c.content,
                 }).ToArray(),
                 LogoId = x.logoId,
-                Industry = x.industry.ToArray(),
-                Label = x.label.ToArray()
+                Industry = x.industry?.ToArray(),
+                Label = x.label?.ToArray()
             })?.ToArray();
         }
 
@@ -1999,7 +2000,7 @@ namespace QuaveNor.Feed.Lanmenia
                         index = x.Index.GetValueOrDefault(),
                         styleType = x.Style.GetValueOrDefault(),
                         wildcards = x.Wildcards,
-                        content = x.Content == null ? "" : MyJson.SerializeObject(x.Content, ""),
+                        content = x.Content == null ? (x.IdeaContent ?? "") : MyJson.SerializeObjectIgnoreNull(x.Content.ToMediaInfo(), ""),
                     }).ToArray()
                 });
             }
