@@ -375,9 +375,10 @@ namespace QuaveNor.Feed
             //翻转
             QuaveNor.BelnoDex.Campaign.ScheduleType sd = new QuaveNor.BelnoDex.Campaign.ScheduleType();
 
-            // A start date of 1970-01-01 marks "no date range", and both ends are then sent as -1.
+            // A start date of 1970-01-01 or DateTime.MinValue marks "no date range", and both ends
+            // are then sent as -1.
             // StartDate must have a value here, or .Value throws.
-            if (s.StartDate.Value.ToString("yyyyMMdd").Equals("19700101"))
+            if (s.StartDate.Value.ToString("yyyyMMdd").Equals("19700101") || s.StartDate.Value == DateTime.MinValue)
             {
                 sd.startDate = -1;
                 sd.endDate = -1;
@@ -1580,7 +1581,7 @@ namespace QuaveNor.Feed
                 ObjectiveType = (EObjectiveType?)d.objectiveType,
                 Pause = d.paused,
                 Index = d.index,
-                Budget = double.Parse(d.budget),
+                Budget = MyConvert.ToDouble(d.budget, 0),
                 NegativeQuerys = d.negativeQuerys,
                 NegativeWords = d.negativeWords,
                 DeliveryMode = (EDeliveryMode?)d.deliveryMode,
