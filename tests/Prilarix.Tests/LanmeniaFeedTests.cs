@@ -120,6 +120,31 @@ namespace Prilarix.Tests
             Assert.Equal("1.15", sent.optBid);
         }
 
+        // A keyword delete that does not go through removes nothing locally: the keywords are
+        // still on the platform.
+        [Fact]
+        public void KeywordDelete_ThatFails_RemovesNothingLocally()
+        {
+            var removed = new System.Collections.Generic.List<long[]>();
+            DataRoutedEventHandler<long> onDelete = (a, ids) => { removed.Add(ids); return ids.Length; };
+            QuaveNor.Feed.Lanmenia.Keyword.DeleteEvent += onDelete;
+            try
+            {
+                using (var server = new StandIn(req => "{\"header\":{\"status\":2,\"desc\":\"rejected\"}}", gzip: true))
+                {
+                    UseServer(server);
+                    var r = QuaveNor.Feed.Lanmenia.Keyword.Delete(7L, 5);
+                    Assert.Empty(r.Datas);
+                }
+
+                Assert.Empty(removed);
+            }
+            finally
+            {
+                QuaveNor.Feed.Lanmenia.Keyword.DeleteEvent -= onDelete;
+            }
+        }
+
         public class Item { public long Id { get; set; } }
         public class Row { public string Text { get; set; } }
 
