@@ -145,6 +145,19 @@ namespace Prilarix.Tests
             }
         }
 
+        // A schedule the platform sends without a date range (-1) goes back as -1, not as the
+        // minimum date 00010101.
+        [Fact]
+        public void ScheduleWithoutDates_IsWrittenBackAsMinusOne()
+        {
+            var read = QuaveNor.Feed.Lanmenia.Mapper.schedule(new QuaveNor.BelnoDex.Campaign.ScheduleType { startDate = -1, endDate = -1 });
+
+            var sent = QuaveNor.Feed.Lanmenia.Mapper.schedule2(read);
+
+            Assert.Equal(-1, sent.startDate);
+            Assert.Equal(-1, sent.endDate);
+        }
+
         public class Item { public long Id { get; set; } }
         public class Row { public string Text { get; set; } }
 
