@@ -125,6 +125,37 @@ namespace Prilarix.Tests
             Assert.Equal("9001", result.Datas[0].ImageId);
         }
 
+        // Fast add's row repair (FastAdd → 012 BGroup.SelectByName): the group is found by its plan and
+        // the name it has in GroupList, so the read joins GroupList to the group table it selects from.
+        [Fact]
+        public void FastAdd_GroupSelectByName_JoinsTheGroupList_AndReadsTheGroup()
+        {
+            var setting = Prilarix.Data.V3.Config.DefaultSetting;
+            var server = Prilarix.Data.V3.Operation.Server;
+            string folder = Path.Combine(Path.GetTempPath(), "bf-byname-" + Guid.NewGuid().ToString("N"));
+            var store = new BaiduSemEditorBllTests.Store(server);
+            try
+            {
+                Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, folder);
+                Prilarix.Data.V3.Operation.Server = store;
+                var g = Prilarix.Data.V3.BaiduFeed.Group;
+                store.Header = new[] { g.GroupId.Name, g.Bidtype.Name };
+                store.Rows.Add(new Prilarix.Data.V3.DataReaderValue[] { 7201L, 2 });
+
+                var group = Prilarix.Baidu.Feed.Bll.BGroup.SelectByName(8, 6101, "new group");
+
+                Assert.Contains(store.Read, sql => sql.Contains(" join " + Prilarix.Data.V3.BaiduFeed.GroupList.GetTableName()));
+                Assert.Equal(7201L, group.GroupId);
+                Assert.Equal(2, group.Bidtype);
+            }
+            finally
+            {
+                Prilarix.Data.V3.Operation.Server = server;
+                Prilarix.Data.V3.Config.DefaultSetting = setting;
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
         // Conversions (ConvControl's refresh → 008 QuaveNor.Baidu.Feed.Ocpc.List → 042 SearchFeedService getOcpcTransFeed).
         [Fact]
         public void Conversions_OcpcList_AsksForTheTargets_AndReadsThem()
