@@ -161,9 +161,12 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
             try
             {
                 // The add-plan list is rebuilt on every call, and an empty or null input leaves it
-                // empty. The cached results are not cleared here, so earlier answers computed with
-                // the previous list remain.
+                // empty. The cached results are cleared too, since they were computed with the
+                // previous list.
                 _addPlans.Clear();
+                _itemCache.Clear();
+                _readPlanCache.Clear();
+                _writePlanCache.Clear();
                 if (aPlanList != null && aPlanList.Count > 0)
                 {
                     Dictionary<decimal, int> dic = new Dictionary<decimal, int>();
@@ -710,9 +713,8 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
                 string key = GetCacheKey(aPlatform, aAccId, aPlanId);
                 if (!string.IsNullOrEmpty(key))
                 {
-                    // Cached items are returned as they are. The cache is cleared only by Reset,
-                    // so a reload through InitStatementAddPlan alone does not refresh answers
-                    // already cached.
+                    // Cached items are returned as they are. The cache is cleared by Reset and
+                    // by a reload through InitStatementAddPlan.
                     if (_itemCache.TryGetValue(key, out MStatementItem retItem))
                     {
                         return retItem;
@@ -781,7 +783,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
                     }
                 }
                 // The result is stored even when built from an empty list, so later calls skip
-                // matching until the next Reset.
+                // matching until the cache is next cleared.
                 _itemCache[key] = item;
                 return item;
             }
@@ -987,6 +989,10 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
                 }
                 // 获取拒绝
                 List<MStatementItem> itemsDeny = MatchDenyItems(aPlatform, aAccId);
+                if (itemsDeny != null)
+                {
+                    itemsDeny.AddRange(_denyItems.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId != null));
+                }
                 if (itemsDeny != null && itemsDeny.Count > 0)
                 {
                     foreach (var deny in itemsDeny)
@@ -1179,6 +1185,10 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
                 }
                 // 获取拒绝
                 List<MStatementItem> itemsDeny = MatchDenyItems(aPlatform, aAccId);
+                if (itemsDeny != null)
+                {
+                    itemsDeny.AddRange(_denyItems.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId != null));
+                }
                 if (itemsDeny != null && itemsDeny.Count > 0)
                 {
                     foreach (var deny in itemsDeny)
@@ -1410,9 +1420,9 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
         /// <returns></returns>
         static decimal GetPlanKey(EPlatform aPlatform, long aAccId, long aPlanId)
         {
-            // Account and platform are formatted as int behind a leading 1; the plan id is
-            // formatted in full. If parsing fails, MyConvert returns the fallback 0.
-            return MyConvert.ToDecimal(string.Format("1{0}{1}{2}", (int)aAccId, (int)aPlatform, aPlanId), 0m);
+            // Account id, platform (as int) and plan id are formatted behind a leading 1; the
+            // ids are formatted in full. If parsing fails, MyConvert returns the fallback 0.
+            return MyConvert.ToDecimal(string.Format("1{0}{1}{2}", aAccId, (int)aPlatform, aPlanId), 0m);
         }
         /// <summary>
         /// 获取账号下的计划key

@@ -171,8 +171,12 @@ namespace QuaveNor.Ellanix
             try
             {
                 // Replaces the previous plan grants entirely; grants are not merged across calls.
-                // Null or empty input leaves no grants at all.
+                // Null or empty input leaves no grants at all. Cached answers built on the old
+                // grants are cleared too.
                 _allowAddStatement.Clear();
+                _cache.Clear();
+                _cacheAccCanReadPlanIds.Clear();
+                _cacheAccCanWritePlanIds.Clear();
                 if (aPlanList != null && aPlanList.Count > 0)
                 {
                     var saveDic = new Dictionary<decimal, int>();
@@ -627,7 +631,7 @@ namespace QuaveNor.Ellanix
             try
             {
                 // Answers are cached per scope key. They stay valid until Clear runs inside the
-                // next Init or DenyAll.
+                // next Init, InitStatementAddPlan or DenyAll.
                 var cacheKey = MakeKey4StatementCache(aPlatform, aAccId, aPlanId);
                 if (!string.IsNullOrEmpty(cacheKey) && _cache.TryGetValue(cacheKey, out MStatementItem statementItem))
                 {
@@ -897,6 +901,10 @@ namespace QuaveNor.Ellanix
                 }
 
                 var fitDenyStatements = GetDeny(aPlatform, aAccId);
+                if (fitDenyStatements != null)
+                {
+                    fitDenyStatements.AddRange(_denyList.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId.HasValue));
+                }
                 if (fitDenyStatements != null && fitDenyStatements.Count > 0)
                 {
                     foreach (var statItem in fitDenyStatements)
@@ -1068,6 +1076,10 @@ namespace QuaveNor.Ellanix
                 }
 
                 var fitDenyStatements = GetDeny(aPlatform, aAccId);
+                if (fitDenyStatements != null)
+                {
+                    fitDenyStatements.AddRange(_denyList.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId.HasValue));
+                }
                 if (fitDenyStatements != null && fitDenyStatements.Count > 0)
                 {
                     foreach (var statItem in fitDenyStatements)
@@ -1288,7 +1300,7 @@ namespace QuaveNor.Ellanix
             // decimal, with no separator. For example, account 12, platform 3 and plan 45 give
             // "12345", which becomes 12345. If the text cannot be converted, the key is zero. The
             // key is used only to skip repeated plan grants inside InitStatementAddPlan.
-            return MyConvert.ToDecimal($"{(int)aAccId}{(int)aPlatform}{aPlanId}", decimal.Zero);
+            return MyConvert.ToDecimal($"{aAccId}{(int)aPlatform}{aPlanId}", decimal.Zero);
         }
 
         /// <summary>
