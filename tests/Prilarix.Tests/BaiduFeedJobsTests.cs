@@ -78,6 +78,27 @@ namespace Prilarix.Tests
             Assert.Equal(7201, result.Datas[0].GroupId);
         }
 
+        // Batch add's row copy (BatchAddPublishItem → BatchAddPublishAccountItem.CopyItem): the copy keeps the
+        // conversion ids, media and deeplink settings that GetGroupData sends for it.
+        [Fact]
+        public void BatchAdd_CopyItem_KeepsTheConversionAndMediaSettings()
+        {
+            var row = new Prilarix.Baidu.Feed.Client.Controls.BatchAddPublishAccountItem
+            {
+                Convert = "form", AppTransId = 5301, TransType = 3, TransFrom = 1,
+                mediaPackage = new[] { "m1" }, deeplinkOnly = 1, EldsCrowdPackageList = new System.Collections.Generic.List<long> { 77 },
+            };
+
+            var copy = row.CopyItem();
+
+            Assert.Equal(5301L, copy.AppTransId);
+            Assert.Equal(3, copy.TransType);
+            Assert.Equal(1, copy.TransFrom);
+            Assert.Equal(new[] { "m1" }, copy.mediaPackage);
+            Assert.Equal(1, copy.deeplinkOnly);
+            Assert.Equal(new long[] { 77 }, copy.EldsCrowdPackageList);
+        }
+
         // Delete (PlanControl's delete → 008 QuaveNor.Baidu.Feed.Plan.Delete → deleteCampaignFeed).
         [Fact]
         public void Delete_PlanDelete_SendsTheIds_AndReadsTheDeletedId()
