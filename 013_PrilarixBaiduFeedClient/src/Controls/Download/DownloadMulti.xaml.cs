@@ -103,7 +103,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
         }
 
         /// <summary>
-        /// Queues one account download per selected row. If any account already has a completed
+        /// Queues one account download per selected row. If any account already has a running
         /// or pending group in the pool, it fails with a message and queues nothing.
         /// </summary>
         public Result<string> GetValue()
@@ -130,9 +130,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Download
                         if (p.Type == ProgressType.Group)
                         {
                             ProgressGroup group = p as ProgressGroup;
-                            // Groups in the other states are not treated as blocking, so an
-                            // account whose group is in any other state can be queued again.
-                            if (group.State == ProgressState.COMPLETED || group.State == ProgressState.PENDING)
+                            // Finished, failed or cancelled groups are not treated as blocking,
+                            // so an account whose download has ended can be queued again.
+                            if (group.State == ProgressState.Running || group.State == ProgressState.PENDING)
                             {
                                 // The group Tag holds the account id set below; ToLong(0) maps a
                                 // missing or non-numeric Tag to 0.
