@@ -109,6 +109,7 @@ namespace QuaveNor.Tencent
 					break;
 				case ResultStatus.Fail:
 					result.Status = EStatus.Fail;
+					result.Code = a.code;
 					break;
 				// Locally raised errors also get a description and a single matching entry in
 				// Fails.
