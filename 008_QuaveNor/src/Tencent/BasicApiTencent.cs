@@ -98,8 +98,6 @@ namespace QuaveNor.Tencent
 			var result = new ReturnArray<U>();
 			switch (a.status)
 			{
-				// This mapping does not consult the invalid-account registry, so its results never
-				// carry AuthFail.
 				case ResultStatus.Success:
 					result.Status = EStatus.Success;
 					break;
@@ -131,6 +129,10 @@ namespace QuaveNor.Tencent
 					result.Message = ESystemError.WebError.ToDesc();
 					result.Fails = new Fail[] { new Fail { Code = result.Code, Message = result.Message } };
 					break;
+			}
+			if (AccountInvalidManager.IsAccountTokenError(EPlatform.Tencent, result.Code))
+			{
+				result.Status = EStatus.AuthFail;
 			}
 			return result;
 		}
@@ -210,8 +212,7 @@ namespace QuaveNor.Tencent
 			return result;
 		}
         /// <summary>
-        /// Array variant; since ResultArray never yields AuthFail, the first response always ends
-        /// the call.
+        /// Array variant, with the same retry rules.
         /// </summary>
         protected ReturnArray<T1> Results<T2, T1>(Auth auth, Func<AuthHeader, Result<T2>> funcApi, Func<T2, T1[]> funcConver)
             where T2 : class, new()

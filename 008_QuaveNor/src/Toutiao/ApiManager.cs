@@ -366,6 +366,8 @@ where TApi : class, new() where TData : class, new() {
                         };
                     break;
             };
+            if (AccountInvalidManager.IsAccountTokenError(EPlatform.TouTiao, r.Code))
+                r.Status = EStatus.AuthFail;
             return r;
         }
         #endregion
