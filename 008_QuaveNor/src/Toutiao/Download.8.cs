@@ -119,7 +119,7 @@ namespace QuaveNor.Toutiao
             // A remaining span of 0 days is a single day and is fetched. If the last window already
             // ended on EndDate, or StartDate is after EndDate, ts is negative and nothing is
             // requested.
-            if (ts.Days >= 0 || (down.EndDate.Date == down.StartDate.Date && ts.Days == 0))
+            if (ts.Days >= 0)
             {
                 ReturnArray<IdeaTtReport> reData = OperManager.GetByPage<IdeaTtReport>((page, pageSize) =>
                 {

@@ -106,7 +106,7 @@ namespace QuaveNor.Toutiao
             // the end date is fetched here too, because no window fires inside the loop. A tail
             // starting after the end date is skipped, since the previous window already ended
             // on the end date.
-            if ((date.Date - tDate.Date).Days >= 0 || (down.EndDate.Date == down.StartDate.Date && (date.Date - tDate.Date).Days == 0))
+            if ((date.Date - tDate.Date).Days >= 0)
             {
                 var results = OperManager.GetByPage((page, pageSize) =>
                 {

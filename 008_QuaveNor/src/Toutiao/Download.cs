@@ -509,9 +509,8 @@ namespace QuaveNor.Toutiao
                 // pages are queued through Data.
                 progress.SetChild(progress.CopyTo("GetImages" + page));
                 // Queues the next page unless this is the last page or the step is canceled. The
-                // page counter only moves forward inside the queued callback, so the loop ends at
-                // the break below.
-                while (!progress.IsCanceled && page < totalPage)
+                // page counter only moves forward inside the queued callback.
+                if (!progress.IsCanceled && page < totalPage)
                 {
                     progress.Data = new Progress[] { new Progress(GetLang("DownNextPage") + page.ToString(), (prg) =>
                         {
@@ -527,7 +526,6 @@ namespace QuaveNor.Toutiao
                             CacheHelper.SetToCache1Day(cacheKey, imageList, extendFrom: ExtendFrom.DB);
                         }), progress.CopyTo("GetImages" + page)
                     };
-                    break;
                 }
             };
             getVideos.StartRunFunction = (progress) =>
@@ -577,7 +575,7 @@ namespace QuaveNor.Toutiao
                 SaveToVideoTransmission(videoList);
 
                 progress.SetChild(progress.CopyTo("GetVideos" + page));
-                while (!progress.IsCanceled && page < totalPage)
+                if (!progress.IsCanceled && page < totalPage)
                 {
                     progress.Data = new Progress[] { new Progress(GetLang("DownNextPage") + page.ToString(), (prg) =>
                         {
@@ -588,7 +586,6 @@ namespace QuaveNor.Toutiao
                             CacheHelper.SetToCache1Day(cacheKey, videoList, extendFrom: ExtendFrom.DB);
                         }), progress.CopyTo("GetVideos" + page)
                     };
-                    break;
                 }
             };
             getCreative.StartRunFunction = (progress) =>

@@ -212,7 +212,8 @@ namespace Prilarix.Baidu.Feed.Bll
         /// with conversions 10 and 10 give ConvCost 500 / 20 = 25. CTR rounds the click sum before
         /// dividing by the display sum: 30 clicks over 1000 displays gives 0.03. CPC is SUM(Cost) /
         /// SUM(Click), so 500 over 250 clicks gives 2. OrderSubmitCost divides by
-        /// SUM(AggrOrderSubmitSuccess) and DeepOrderSubmitCost by SUM(OrderSubmit). ConvRatio is SUM(Conv) * 100 / SUM(Click), a percentage like the detail column. Columns with no
+        /// SUM(AggrOrderSubmitSuccess) and DeepOrderSubmitCost by SUM(OrderSubmit). ConvRatio is
+        /// SUM(Conv) * 100 / SUM(Click), a percentage like the detail column. Columns with no
         /// SummaryColumn entry, such as AccountName, Status, Tags and CPM, have no summary
         /// expression here. Every summary column is aliased back to its own key name so the summary
         /// row binds to the same fields as the detail rows. What a zero denominator yields depends

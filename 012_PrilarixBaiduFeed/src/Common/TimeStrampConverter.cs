@@ -27,14 +27,8 @@ namespace Prilarix.Baidu.Feed.Common
             // This shifts the epoch into the machine's local zone, so the results depend on the
             // current time zone setting.
             t = TimeZone.CurrentTimeZone.ToLocalTime(t);//本地时间和GMT时间的转换
-            long ts = 0;
             // With or without an argument the result is plain milliseconds.
-            if (!dt.HasValue)
-            {
-                ts = (long)(now.Value - t).TotalMilliseconds;
-            }
-            else
-                ts = (long)(now.Value - t).TotalMilliseconds;
+            long ts = (long)(now.Value - t).TotalMilliseconds;
             return ts;
         }
 

@@ -451,21 +451,21 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                     switch (field)
                                     {
                                         case "创意ID":
-                                            // These casts assume the reader returns a typed value
-                                            // for the column, and a mismatched type throws.
-                                            idea.IdeaId = long.TryParse(Convert.ToString(item[field]), out var ideaIdValue) ? ideaIdValue : 0;
+                                            // The ids go through MyConvert, so a text cell gives its
+                                            // number and a cell that is not a number gives 0.
+                                            idea.IdeaId = MyConvert.ToLong(item[field]);
                                             break;
                                         case "推广计划ID":           
-                                            idea.PlanId = long.TryParse(Convert.ToString(item[field]), out var planIdValue) ? planIdValue : 0;
+                                            idea.PlanId = MyConvert.ToLong(item[field]);
                                             break;
                                         case "推广单元ID":           
-                                            idea.GroupId = long.TryParse(Convert.ToString(item[field]), out var groupIdValue) ? groupIdValue : 0;
+                                            idea.GroupId = MyConvert.ToLong(item[field]);
                                             break;
                                         case "账户名称":
                                             idea.AccountName = (string)item[field];
                                             break;
                                         case "账户ID":
-                                            idea.AccountId = int.TryParse(Convert.ToString(item[field]), out var accountIdValue) ? accountIdValue : 0;
+                                            idea.AccountId = MyConvert.ToInt(item[field]);
                                             break;
                                         // 用户昵称 and 用户ID both fill UserId, so whichever comes later
                                         // in the header wins.
