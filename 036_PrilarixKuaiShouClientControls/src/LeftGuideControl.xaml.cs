@@ -96,7 +96,8 @@ namespace Prilarix.KuaiShou.Client.Controls
         private List<JwTreeViewItemV2> SortByTop(List<JwTreeViewItemV2> items)
         {
             // Rows are reordered only when the list holds every row, so a search or partial list
-            // keeps its own order. Example: pinned list [B, A] puts B at index 0 and A at index 1.
+            // keeps its own order. Example: pinned list [B, A] puts B's block (B and its plan rows)
+            // first, then A's block.
             if (this.TopMaterialList.Any() && items != null && items.Count > 0 && items.Count == this.MyTreeMaterial.TotalCount)
             {
                 int insertIndex = 0;
@@ -104,12 +105,8 @@ namespace Prilarix.KuaiShou.Client.Controls
                 {
                     // Only level 0 rows, which are accounts, are matched, by AccId; an account's
                     // plan rows move together with it.
-                    JwTreeViewItemV2 topItem = items.Find(p => p.Level == 0 && ((ExTreeMaterialItem)p.Tag).AccId == this.TopMaterialList[i].AccId);
-                    if (topItem == null)
-                    {
-                        continue;
-                    }
-                    int start = items.IndexOf(topItem);
+                    // A pinned account that is not in the list gives -1 and is skipped.
+                    int start = items.FindIndex(p => p.Level == 0 && ((ExTreeMaterialItem)p.Tag).AccId == this.TopMaterialList[i].AccId);
                     if (start < insertIndex)
                     {
                         continue;

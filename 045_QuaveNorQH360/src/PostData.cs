@@ -40,7 +40,7 @@ namespace QuaveNor.QH360
         public T body { get => _body; set => _body = value; }
         public List<APIHttpParameter> paras { get => _paras; set => _paras = value; }
         /// <summary>
-        /// Builds a brace-prefixed string from paras only; body is not included. Each value is
+        /// Builds a JSON object string from paras only; body is not included. Each value is
         /// UTF-8 URL-encoded, so "a b" becomes "a+b".
         /// </summary>
         public string Data()

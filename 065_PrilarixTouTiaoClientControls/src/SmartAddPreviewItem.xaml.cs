@@ -81,11 +81,6 @@ namespace Prilarix.TouTiao.Client.Controls
         Dictionary<string, long> PlanIdDic = new Dictionary<string, long>();
 
         /// <summary>
-        /// 投放成功条数
-        /// </summary>
-        int publishCout = 0;
-
-        /// <summary>
         /// 总构造
         /// </summary>
         public SmartAddPreviewItem()
@@ -265,7 +260,7 @@ namespace Prilarix.TouTiao.Client.Controls
                         if (item.Status == (int)EPreviewItemStatus.Erro)//校验错误
                         {
                             // A row that failed validation only records its message on Result. It
-                            // is not published, so it never counts toward publishCout.
+                            // is not published.
                             Result.Fail(item.VStatus);
                         }
                         else//未发布
@@ -432,7 +427,6 @@ namespace Prilarix.TouTiao.Client.Controls
                                 // the creative step did not hit the hard-failure branch.
                                 item.IsPublish = true;
                                 item.SetStatus(EPreviewItemStatus.Published);
-                                publishCout++;
                             }
                         }
 

@@ -17,15 +17,9 @@ namespace Prilarix.Tests
             Assert.Equal("a(2).mp4", Prilarix.KuaiShou.Client.StringHelper.NameAttachNum(taken, "a", ".mp4"));
             Assert.Equal("b.mp4", Prilarix.KuaiShou.Client.StringHelper.NameAttachNum(taken, "b", ".mp4"));
             Assert.Equal("plan(1)", Prilarix.KuaiShou.Client.StringHelper.NameAttachNum(new List<string> { "plan" }, "plan"));
-        }
-
-        // A copy of a file that is itself a numbered copy ("a(1).mp4", taken) gets the next free number and
-        // keeps its extension.
-        [Fact]
-        public void NameAttachNum_ANameEndingInItsCounter_CountsOnAndKeepsTheExtension()
-        {
-            var taken = new List<string> { "a(1).mp4" };
-            Assert.Equal("a(2).mp4", Prilarix.KuaiShou.Client.StringHelper.NameAttachNum(taken, "a(1)", ".mp4"));
+            // A copy of a file that is itself a numbered copy ("a(1).mp4", taken) gets the next free number
+            // and keeps its extension.
+            Assert.Equal("a(2).mp4", Prilarix.KuaiShou.Client.StringHelper.NameAttachNum(new List<string> { "a(1).mp4" }, "a(1)", ".mp4"));
         }
 
         // Text length as the platform counts it: a character above U+00FF counts 1, any other 0.5.

@@ -134,25 +134,8 @@ namespace Prilarix.Tests
                 Assert.Contains("\"name\":\"spring+sale", req.Body);
                 Assert.Equal(QuaveNor.QH360.ResultStatus.Success, result.status);
                 Assert.Equal(5071, result.body.id);
-            }
-            finally
-            {
-                QuaveNor.QH360.Config.ApiHost = host;
-            }
-        }
-
-        [Fact]
-        public void Qh360_CampaignUpdate_SendsTheFieldsAsOneJsonObject()
-        {
-            string host = QuaveNor.QH360.Config.ApiHost;
-            try
-            {
-                QuaveNor.QH360.Config.ApiHost = Serve(s => (new Dictionary<string, string> { { "rm_code", "10000" } }, "{\"id\":5071}"), out var seen);
-
-                new QuaveNor.QH360.Api.CampaignService().update(new QuaveNor.QH360.AuthHeader { accessToken = "t" },
-                    new QuaveNor.QH360.Api.CampaignService.campaignUpdateRequest { id = 5071, name = "spring sale" });
-
-                var sent = Newtonsoft.Json.Linq.JObject.Parse(seen.Result.Body);
+                // The fields go out as one JSON object.
+                var sent = Newtonsoft.Json.Linq.JObject.Parse(req.Body);
                 Assert.Equal("5071", (string)sent["id"]);
                 Assert.Equal("spring+sale", (string)sent["name"]);
             }

@@ -12,7 +12,7 @@ namespace Prilarix.Tests
     /// </summary>
     public class QianChuanClientTests
     {
-        static T WithToken<T>(StandIn server, Func<T> call)
+        internal static T WithToken<T>(StandIn server, Func<T> call)
         {
             var saved = ConfigEvents.AuthQianchuan;
             var host = QC.Config.ApiHost;

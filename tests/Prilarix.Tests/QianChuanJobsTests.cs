@@ -62,20 +62,12 @@ namespace Prilarix.Tests
             // local file has no VideoUri, so it is uploaded to the account rather than smart cropped.
             var file = Path.Combine(Path.GetTempPath(), "qc-video-" + Guid.NewGuid().ToString("N") + ".mp4");
             System.IO.File.WriteAllText(file, "MP4DATA");
-            var saved = ConfigEvents.AuthQianchuan;
-            var host = QC.Config.ApiHost;
             try
             {
                 using (var server = new StandIn(req => req.PathAndQuery.Contains("/video/")
                     ? "{\"code\":0,\"message\":\"OK\",\"data\":{\"Id\":\"vid-9\"}}"
                     : "{\"code\":0,\"message\":\"OK\",\"data\":{\"Id\":\"img-3\"}}"))
                 {
-                    QC.Config.ApiHost = server.Url;
-                    ConfigEvents.AuthQianchuan = (AuthType type, Auth auth, out AuthQianchuan header) =>
-                    {
-                        header = new AuthQianchuan { AccountId = auth.AccountId, AccessToken = "tok" };
-                        return AuthStatus.Normal;
-                    };
                     var row = new Prilarix.QianChuan.Client.Controls.BatchAddPublishInfo
                     {
                         PlanName = "p1",
@@ -93,7 +85,7 @@ namespace Prilarix.Tests
                         },
                     };
 
-                    var plan = row.vQianchuPlan(42, 7);
+                    var plan = QianChuanClientTests.WithToken(server, () => row.vQianchuPlan(42, 7));
 
                     var creative = Assert.Single(plan.CreativeList);
                     Assert.Equal("vid-9", creative.VideoMaterial.VideoId);
@@ -103,8 +95,6 @@ namespace Prilarix.Tests
             }
             finally
             {
-                ConfigEvents.AuthQianchuan = saved;
-                QC.Config.ApiHost = host;
                 System.IO.File.Delete(file);
             }
         }
@@ -154,33 +144,6 @@ namespace Prilarix.Tests
             }
         }
 
-        /// <summary> The account's store: reads answer the rows given, the rest goes to the real server. </summary>
-        private sealed class Store : Prilarix.Data.V3.IOperation
-        {
-            private readonly Prilarix.Data.V3.IOperation real;
-            public Store(Prilarix.Data.V3.IOperation real) { this.real = real; }
-            public string[] Header = new string[0];
-            public System.Collections.Generic.List<Prilarix.Data.V3.DataReaderValue[]> Rows = new System.Collections.Generic.List<Prilarix.Data.V3.DataReaderValue[]>();
-            public Prilarix.Data.V3.DataReader ExecuteDataReader(Prilarix.Data.V3.DBIndex index, string sqlText)
-            {
-                var reader = new Prilarix.Data.V3.DataReader();
-                reader.SetHeader(Header);
-                Rows.ForEach(reader.Add);
-                return reader;
-            }
-            public int ExecuteNonQuery(Prilarix.Data.V3.DBIndex index, params string[] sqlTexts) => sqlTexts.Length;
-            public Prilarix.Data.V3.DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
-            public void AsyncExecuteNonQuery(Prilarix.Data.V3.DBIndex index, string sqltext) { }
-            public object ExecuteScalar(Prilarix.Data.V3.DBIndex index, string sqlCommand) => null;
-            public bool ConnectionClose(Prilarix.Data.V3.DBIndex index) => real.ConnectionClose(index);
-            public int GetVersion(Prilarix.Data.V3.DBIndex index) => real.GetVersion(index);
-            public int SetVersion(Prilarix.Data.V3.DBIndex index, int version) => real.SetVersion(index, version);
-            public System.Collections.Generic.List<Prilarix.Data.V3.MTableIndex> GetTableIndexs(Prilarix.Data.V3.DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
-            public System.Collections.Generic.List<Prilarix.Data.V3.MColumn> GetColumns(Prilarix.Data.V3.DBIndex index, string tablename) => real.GetColumns(index, tablename);
-            public object ExecuteScalarWithNewConn(Prilarix.Data.V3.DBIndex index, string sqlCommand) => null;
-            public void OpenNewConn(Prilarix.Data.V3.DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
-        }
-
         [Fact]
         public void IdeaStatusChange_KeepsTheIdeaOfEachRowRead_WhateverOrderTheRowsComeIn()
         {
@@ -189,7 +152,7 @@ namespace Prilarix.Tests
             var server = Prilarix.Data.V3.Operation.Server;
             var setting = Prilarix.Data.V3.Config.DefaultSetting;
             var folder = Path.Combine(Path.GetTempPath(), "qc-idea-" + Guid.NewGuid().ToString("N"));
-            var store = new Store(server);
+            var store = new BaiduSemEditorBllTests.Store(server);
             try
             {
                 Prilarix.Data.V3.Config.DefaultSetting = name => new Prilarix.Data.V3.DBSetting(Prilarix.Data.V3.SqlType.Sqlite, folder);

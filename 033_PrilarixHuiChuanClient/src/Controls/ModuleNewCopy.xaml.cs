@@ -451,9 +451,9 @@ namespace Prilarix.HuiChuan.Client.Controls
         }
         /// <summary>
         /// Rolls selection upward. A parent becomes true when all its enabled children are
-        /// selected, null (indeterminate) when only some are, and false when none are; then the
-        /// same runs one level higher. With 3 enabled children and 2 selected, the parent becomes
-        /// null.
+        /// selected, null (indeterminate) when only some are or any child is itself indeterminate,
+        /// and false otherwise; then the same runs one level higher. With 3 enabled children and 2
+        /// selected, the parent becomes null.
         /// </summary>
         void SetIdea(NewCopyDataItem source, List<NewCopyDataItem> list)
         {

@@ -197,18 +197,10 @@ namespace Prilarix.QianChuan.Bll
             return cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
         /// <summary>
-        /// Filters on PlanList.GroupId while selecting from Plan joined to PlanList on PlanId. Any change
-        /// here should be checked against LeftTreeSelect, which joins the same two tables.
+        /// The same query as LeftTreeSelect: Plan joined to PlanList on PlanId, filtered on
+        /// PlanList.GroupId.
         /// </summary>
-        public static DataReader SelectByGroups(long accId, long groupId, params SqlColumn[] columns)
-        {
-            var index = DBKeyHelper.GetDBIndex(accId);
-            var cmd = QianChuan.Plan.Select(columns);
-            cmd.InnerJoin(QianChuan.PlanList,
-                 new ColumnPair(QianChuan.Plan.PlanId, QianChuan.PlanList.PlanId));
-            cmd.WhereBuilder = QianChuan.PlanList.GroupId == groupId;
-            return cmd.ExecuteDataReader(index);
-        }
+        public static DataReader SelectByGroups(long accId, long groupId, params SqlColumn[] columns) => LeftTreeSelect(accId, groupId, columns);
         /// <summary>
         /// Selects columns for one plan from PlanList joined to Plan, so the columns may come from
         /// either table. A plan with no Plan row returns nothing.

@@ -826,10 +826,8 @@ namespace Prilarix.QianChuan.Client.Controls
         ///  Check 
         public void SetError()
         {
-            // groupNames collects PlanName values and planNames collects GroupName values. The
-            // names are reversed, but the logic is consistent.
+            // groupNames collects PlanName values.
             var groupNames = new List<string>();
-            var planNames = new List<string>();
             var sources = Grid_PreviewItem.GetAllDataList<BatchAddPublishInfo>();
 
             //处理全部或者用户来设置全部广告组名
@@ -840,18 +838,11 @@ namespace Prilarix.QianChuan.Client.Controls
                 if (!groupNames.Contains(info.PlanName))
                 {
                     info.SetStatus(EPreviewItemStatus.None, "");
-                }
-                if (!groupNames.Contains(info.PlanName))
-                {
                     groupNames.Add(info.PlanName);
                 }
                 else
                 {
                     info.SetStatus(EPreviewItemStatus.LocalErro, "广告组名称有重复");
-                }
-                if (!planNames.Contains(info.GroupName))
-                {
-                    planNames.Add(info.GroupName);
                 }
             }
 

@@ -192,8 +192,8 @@ using Auth = QuaveNor.Auth;
                 }
                 foreach (var item in para)
                 {
-                    // A snapshot of the pool, so walking it is not disturbed by the Add further
-                    // down.
+                    // A snapshot of the pool; nothing is added until every account has been
+                    // checked.
                     var pools = AppConfig.DownAccountPool.ToArray();
                     foreach (var p in pools)
                     {

@@ -49,7 +49,7 @@ namespace QuaveNor.Ellanix.V4
                     list.AddRange(ret.Data.Items);
                     // An explicit false or an empty page stops; a server that keeps reporting more
                     // non-empty pages keeps the loop running.
-                    if (ret.Data.IsNextPage == false || !System.Linq.Enumerable.Any(ret.Data.Items))
+                    if (ret.Data.IsNextPage == false || ret.Data.Items.Length == 0)
                         return new Result<System.Collections.Generic.List<T>>
                         {
                             Status = ret.Status,

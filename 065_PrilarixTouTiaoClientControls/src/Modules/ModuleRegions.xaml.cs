@@ -353,10 +353,6 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             if (data == null || data.RegionType == null || data.RegionType == 0 || data.Region == null)
             {//地域不限
                 JwGroupBox_Regions.SetSelectedByKey<int>(0);
-                JwSelectBox_Province.SetDataSource(this.PreGetListProvince());
-                JwSelectBox_County.SetDataSource(this.PreGetListCounty());
-                JwSelectBox_Region.SetDataSource(this.PreGetListRegions());
-                return;
             }
             else if (data.RegionType == EDistrict.Province)
             {

@@ -989,10 +989,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
                 }
                 // 获取拒绝
                 List<MStatementItem> itemsDeny = MatchDenyItems(aPlatform, aAccId);
-                if (itemsDeny != null)
-                {
-                    itemsDeny.AddRange(_denyItems.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId != null));
-                }
+                itemsDeny?.AddRange(_denyItems.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId != null));
                 if (itemsDeny != null && itemsDeny.Count > 0)
                 {
                     foreach (var deny in itemsDeny)
@@ -1185,10 +1182,7 @@ namespace Prilarix.Baidu.Feed.Client.Common.DataSope
                 }
                 // 获取拒绝
                 List<MStatementItem> itemsDeny = MatchDenyItems(aPlatform, aAccId);
-                if (itemsDeny != null)
-                {
-                    itemsDeny.AddRange(_denyItems.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId != null));
-                }
+                itemsDeny?.AddRange(_denyItems.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId != null));
                 if (itemsDeny != null && itemsDeny.Count > 0)
                 {
                     foreach (var deny in itemsDeny)

@@ -73,8 +73,6 @@ namespace Prilarix.KuaiShou.Client.Controls.BatchAdd.Popups
                 switch (BatchAddManager.PlanType)
                 {
                     case EBatchAddPlanType.None:
-                        eType = EPlanType.Search;
-                        break;
                     case EBatchAddPlanType.Search:
                         eType = EPlanType.Search;
                         break;

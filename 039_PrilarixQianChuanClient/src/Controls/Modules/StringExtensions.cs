@@ -12,8 +12,8 @@ namespace Prilarix.QianChuan.Client.Controls.Modules
     {
         /// <summary>
         /// Reads the hex text as 0xAARRGGBB, with an optional leading '#'. For example, "#FF00FF00"
-        /// gives A=255, R=0, G=255, B=0. Six-digit input leaves the top byte 0, so alpha is 0 and
-        /// the colour is fully transparent. Non-hex text throws FormatException.
+        /// gives A=255, R=0, G=255, B=0. Six digits are given alpha 255, so the colour is opaque.
+        /// Non-hex text throws FormatException.
         /// </summary>
         public static System.Windows.Media.Color ToColorRGB(this string value)
         {

@@ -176,12 +176,6 @@ namespace QuaveNor.Baidu.Api
         [Serializable]
         public class getKeywordLiveDataResponse
         {
-            public getKeywordLiveDataResponse()
-            {
-                // minute defaults to DateTime.MinValue, so a row whose reply supplies no minute
-                // can be told apart from one that carries a real time.
-                _minute = DateTime.MinValue;
-            }
             private long _keywordId;
             public long keywordId
             {
@@ -207,6 +201,8 @@ namespace QuaveNor.Baidu.Api
                 set { _device = value; }
             }
 
+            // minute defaults to DateTime.MinValue, so a row whose reply supplies no minute can be
+            // told apart from one that carries a real time.
             private DateTime _minute;
             public DateTime minute
             {

@@ -64,14 +64,10 @@ namespace QuaveNor.Sogou
                     Match m = Regex.Match(this.failures[i].position, @"^\d+\.(?<pos>\d+)$");
                     if (m != null)
                     {
-                        int p = -1;
-                        // If parsing fails (no match, or an index that overflows an int), p is
-                        // reset to -1 so the position is logged instead of being added.
-                        if (!int.TryParse(m.Groups["pos"].Value, out p))
-                        {
-                            p = -1;
-                        }
-                        if (p >= 0)
+                        int p;
+                        // If parsing fails (no match, or an index that overflows an int), the
+                        // position is logged instead of being added.
+                        if (int.TryParse(m.Groups["pos"].Value, out p) && p >= 0)
                         {
                             idxs.Add(p);
                         }

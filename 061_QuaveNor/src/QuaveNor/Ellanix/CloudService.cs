@@ -185,23 +185,14 @@ namespace QuaveNor.Ellanix
                 {
                     if (!client.DoesObjectExist(token.BucketName, uploadKey))
                     {
-                        try
+                        // An upload error goes to the method's catch, which logs it and ends the
+                        // method with a failure result.
+                        using (var stream = File.OpenRead(data.FilePath))
                         {
-                            using (var stream = File.OpenRead(data.FilePath))
-                            {
 
-                                // The object is written with an append request to a key that the
-                                // check above found absent.
-                                client.AppendObject(new Aliyun.OSS.AppendObjectRequest(bucketName, uploadKey) { Content = stream });
-
-                            }
-
-                        }
-                        catch (Exception ex)
-                        {
-                            // Upload errors are logged and end the method with a failure result.
-                            LogHost.Logger.Error(ex.Message, ex);
-                            return new Result<ResultFileInfo>() { status = ResutStatus.Failure, Head = new ResultHeader() { Description = ex.Message } };
+                            // The object is written with an append request to a key that the
+                            // check above found absent.
+                            client.AppendObject(new Aliyun.OSS.AppendObjectRequest(bucketName, uploadKey) { Content = stream });
 
                         }
 

@@ -901,10 +901,7 @@ namespace QuaveNor.Ellanix
                 }
 
                 var fitDenyStatements = GetDeny(aPlatform, aAccId);
-                if (fitDenyStatements != null)
-                {
-                    fitDenyStatements.AddRange(_denyList.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId.HasValue));
-                }
+                fitDenyStatements?.AddRange(_denyList.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId.HasValue));
                 if (fitDenyStatements != null && fitDenyStatements.Count > 0)
                 {
                     foreach (var statItem in fitDenyStatements)
@@ -1076,10 +1073,7 @@ namespace QuaveNor.Ellanix
                 }
 
                 var fitDenyStatements = GetDeny(aPlatform, aAccId);
-                if (fitDenyStatements != null)
-                {
-                    fitDenyStatements.AddRange(_denyList.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId.HasValue));
-                }
+                fitDenyStatements?.AddRange(_denyList.FindAll(c => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId.HasValue));
                 if (fitDenyStatements != null && fitDenyStatements.Count > 0)
                 {
                     foreach (var statItem in fitDenyStatements)

@@ -56,8 +56,8 @@ namespace Prilarix.TouTiao.Client
 			foreach (DataReaderItem item2 in BPlan.SelectWords(feedId, groupId.Value).Read())
 			{
 				// A row holding JSON null leaves an empty list here.
-				list = MyJson.Deserialize<List<string>>((string)item2[PlanPrivativeWord.PhraseWords]) ?? new List<string>();
-				list2 = MyJson.Deserialize<List<string>>((string)item2[PlanPrivativeWord.PreciseWords]) ?? new List<string>();
+				list = MyJson.Deserialize((string)item2[PlanPrivativeWord.PhraseWords], new List<string>());
+				list2 = MyJson.Deserialize((string)item2[PlanPrivativeWord.PreciseWords], new List<string>());
 			}
 			if (list.Count > 0 || list2.Count > 0)
 			{

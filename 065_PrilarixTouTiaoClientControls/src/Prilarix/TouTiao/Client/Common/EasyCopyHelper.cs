@@ -352,31 +352,15 @@ namespace Prilarix.TouTiao.Client.Common
                             if (isOne)
                             {
                                 ideainfo.PlanId = planPos;
-                                // When the creative group holds several creatives, only the copied
-                                // one is deleted and its id cleared. The edit that follows then
-                                // re-adds it as new.
-                                if (ideainfo.CreativeList.Length > 1)
+                                // Only the copied creative of the group is deleted and its id
+                                // cleared. The edit that follows then re-adds it as new.
+                                foreach (var c in ideainfo.CreativeList)
                                 {
-                                    foreach (var c in ideainfo.CreativeList)
+                                    if (c.CreativeId == ideaId)
                                     {
-                                        if (c.CreativeId == ideaId)
-                                        {
-                                            Auth authParam =
-                                                Auth.GetAuth(EPlatform.TouTiao, accId, DataOperation.Edit);
-                                            var rtn = Idea.DeleteIdea(authParam, new[] {c.CreativeId.Value});
-                                            c.CreativeId = null;
-                                        }
-                                    }
-                                }
-                                else if (ideainfo.CreativeList.Length == 1)
-                                {
-                                    // When the group holds only the copied creative, it is deleted
-                                    // and its id cleared.
-                                    foreach (var c in ideainfo.CreativeList)
-                                    {
-                                        if (c.CreativeId != ideaId) continue;
-                                        Auth authParam2 = Auth.GetAuth(EPlatform.TouTiao, accId, DataOperation.Edit);
-                                        var rtn2 = Idea.DeleteIdea(authParam2, new[] {c.CreativeId.Value});
+                                        Auth authParam =
+                                            Auth.GetAuth(EPlatform.TouTiao, accId, DataOperation.Edit);
+                                        var rtn = Idea.DeleteIdea(authParam, new[] {c.CreativeId.Value});
                                         c.CreativeId = null;
                                     }
                                 }
@@ -397,7 +381,7 @@ namespace Prilarix.TouTiao.Client.Common
                                         if (a.CreativeId == ideaId || a.CreativeId == null) return true;
                                         else return false;
                                     }).ToArray();
-                                    // This throws if no creative matched ideaId.
+                                    // This throws if no creative matched ideaId and none had a null id.
                                     ideainfo.CreativeList[0].CreativeId = null;
                                     rtnIdeaHanle = Idea.AddCustom(accId, new IdeaEdit[] {ideainfo});
                                 }
