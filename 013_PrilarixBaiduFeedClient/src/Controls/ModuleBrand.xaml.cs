@@ -133,7 +133,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return;
             }
             string[] Files = QuaveNor.Baidu.Feed.Image.ImageListFile(m_AccountId, new string[] { aImage }).Datas.Select(x => x.FullFile).ToArray();
-            userPortrait.Source = Files[0].LoadImageFile();
+            userPortrait.Source = Files.Length > 0 ? Files[0].LoadImageFile() : null;
             SelectedImageFile = aImage;
         }
 
