@@ -354,8 +354,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     //转化来源
                     List<string> values = JwComboBox_ConvertName.GetSelectedValues();
-                    // The conversion source is looked up by the selected conversion name; only the
-                    // first matching row is used.
+                    // The conversion source is looked up by the selected conversion name; the row
+                    // whose AppTransId is the selected key is used.
                     WhereBuilder where = new WhereBuilder();
                     where.And(BaiduFeed.GroupOcpcPackage.TransName == values[0]);
 
@@ -364,7 +364,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     // Reads the account's shard of table group 9, so _AccountId must have been set
                     // through SetValue.
                     var reader = col.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, _AccountId))
-                        .Read();
+                        .Read()?.Where(r => r[GroupOcpcPackage.AppTransId].ToString() == data.OCPC.AppTransId.ToString());
                     // Fails when no row matches the name, so a result without TransFrom is never
                     // returned.
                     if (reader == null || !reader.Any())

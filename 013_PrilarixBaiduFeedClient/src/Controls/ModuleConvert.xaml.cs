@@ -154,12 +154,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     this.JwGroupBox_OptimizeDeepTrans.Visibility = System.Windows.Visibility.Visible;
                 }
 
-                // With no target codes the target combo keeps its previous source while
-                // _convConvList is already empty, so GetValue can only pass if an old key is still
-                // selected.
+                // With no target codes the target combo is given the empty _convConvList, so no
+                // target from a previous conversion stays selected.
                 var convertTypeArray = MyJson.Deserialize<List<int>>(value.Key);
                 if (convertTypeArray == null || convertTypeArray.Count == 0)
                 {
+                    JwComboBox_ConvertTarget.SetDataSource(_convConvList);
                     return;
                 }
                 foreach (var itemConvert in convertTypeArray)
@@ -199,11 +199,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 //根据SAAS用户转化𠱁失效，无转化数据
                 var dataReader = BGroup.GetConvDataSource(accountId, subjectType);
-                // No data source means the account has no usable conversions; the name combo keeps
-                // whatever it showed before.
+                // No data source means the account has no usable conversions; the name combo is
+                // given the empty list.
                 if (dataReader == null)
                 {
                     _convConvList.Clear();
+                    JwComboBox_ConvertName.SetDataSource(_convTypeList);
                     return;
                 }
                 foreach (var item in dataReader.Read())
@@ -256,10 +257,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             command.WhereBuilder = GroupOcpcPackage.TransName == appTranNames[0];
             var dataReader = command.ExecuteDataReader(DBKeyHelper.GetTableIndex(9, _accountId));
 
-            // The row is looked up by conversion name, not by the selected key, so the first row
-            // with that name supplies the id and source; a missing row or an empty read falls
+            // Rows are looked up by conversion name and the one whose id matches the selected key
+            // supplies the id and source; a missing row or an empty read falls
             // through to the default item and fails here.
-            var dataReaderItem = dataReader?.Read()?.FirstOrDefault() ?? default(DataReaderItem);
+            var selectedAppTransKey = JwComboBox_ConvertName.GetSelectedKey();
+            var dataReaderItem = dataReader?.Read()?.FirstOrDefault(r => r[GroupOcpcPackage.AppTransId].ToString() == selectedAppTransKey) ?? default(DataReaderItem);
             if (dataReaderItem.Data == null)
             {
                 return Result.Fail("获取数据失败");

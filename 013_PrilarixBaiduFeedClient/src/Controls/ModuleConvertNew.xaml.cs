@@ -181,6 +181,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var tran = MyJson.Deserialize<List<int>>(obj1.Key);
                 if (tran == null || tran.Count == 0)
                 {
+                    this.JwComboBox_ConvertTarget.SetDataSource(this._transItem);
                     return;
                 }
 
@@ -268,9 +269,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     BaiduFeed.GroupOcpcPackage.DeepTransTypes, BaiduFeed.GroupOcpcPackage.TransName);
                 cmd.WhereBuilder = where;
                 var dbReader = cmd.ExecuteDataReader(dbIndex: DBKeyHelper.GetTableIndex(Prilarix.Data.TableType.百度OCPC, _cusId));
-                // Only the first row whose TransName matches is used. A default row with null Data
-                // means no package matched.
-                var device = dbReader?.Read()?.FirstOrDefault() ?? default;
+                // The row whose AppTransId matches the selected key is used. A default row with null
+                // Data means no package matched.
+                var device = dbReader?.Read()?.FirstOrDefault(r => r[BaiduFeed.GroupOcpcPackage.AppTransId].ToString() == this.JwComboBox_ConvertName.GetSelectedKey()) ?? default;
                 if (device.Data == null)
                 {
                     return this.Result.Fail("获取转化信息失败，请重试");
@@ -456,6 +457,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // of conversion types (Key) and deep types (Value).
             Prilarix.Data.V3.DataReader dserGroup = Bll.BGroup.GetConvDataSource(_cusId, (SDKV3.Feed.Baidu.Enum.ESubjectType)_type);
             List<KeyValueItem> trans = new List<KeyValueItem>();
+            if (dserGroup == null) return trans;
             foreach (var item2 in dserGroup.Read())
             {
                 var kv = new KeyValueItem();
