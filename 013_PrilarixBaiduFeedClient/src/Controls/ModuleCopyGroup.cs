@@ -593,9 +593,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// <returns></returns>
         public Result<GroupEdit> GetValue()
         {
-            // Once a target plan ID is set, the result is success with null data and none of the
-            // checks below run.
-            if (this.TarPlanId > 0)
+            // When a group with the same name already exists in the target, the result is success
+            // with null data and none of the checks below run.
+            if (this.TarGroupId > 0)
             {
                 return this.Result.Success(null);
             }
@@ -986,10 +986,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     this.DockPanel_TargetConvert.Visibility = Visibility.Collapsed;
                 }
-                if (this.sourceData.Audience != null)
+                if (this.sourceData.Audience != null && this.sourceData.Audience.Device != null && this.sourceData.Audience.Device.Length > 0)
                 {
-                    // Reads Device[0] without checking the length; a null or empty Device array
-                    // throws here.
+                    // Only the first device entry is checked.
                     var device = this.sourceData.Audience.Device[0];
                     if ((device == "1" || device == "10") && this.sourceData.Type != 1)
                     {
@@ -1082,8 +1081,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     this.DockPanel_AudiencesExcept.Visibility = Visibility.Collapsed;
                 }
             }
-            // A null AtpFeedId is not 0, so it also enters this branch and looks up ID 0.
-            if (this.sourceData.AtpFeedId != 0)
+            // A null AtpFeedId counts as no package.
+            if (this.sourceData.AtpFeedId.GetValueOrDefault() != 0)
             {
                 var pkId = this.sourceData.AtpFeedId.GetValueOrDefault();
                 this.sourceFeedName = Data.V3.BaiduFeed.IDMapping.QueryNameUseIdKey(this.SourceAccountId, pkId);
