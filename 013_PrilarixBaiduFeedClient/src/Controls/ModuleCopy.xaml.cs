@@ -498,7 +498,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 IdeaEdit ideaEdit = ideaEditResult.Data;
                                 ideaEdit.PlanId = new long?(planId);
                                 ideaEdit.GroupId = new long?(tmpGroupId);
-                                if (!string.IsNullOrEmpty(lpUrl))
+                                if (!string.IsNullOrEmpty(lpUrl) && ideaEdit.Material != null)
                                 {
                                     ideaEdit.Material.Url = lpUrl;
                                 }

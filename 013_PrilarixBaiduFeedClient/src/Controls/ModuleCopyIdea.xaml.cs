@@ -390,7 +390,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // The landing page shown in the target row replaces the copied source URL, so an
                 // edit made in the link dialog is what gets sent.
-                sourceContent.Url = ((TextBlock)JwTextBlock_Target_Url).Text;
+                if (sourceContent != null)
+                    sourceContent.Url = ((TextBlock)JwTextBlock_Target_Url).Text;
             });
 
 
