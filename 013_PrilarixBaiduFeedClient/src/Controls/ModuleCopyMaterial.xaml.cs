@@ -178,8 +178,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 reader = item;
             // The cover file name is the video's MD5 followed by its cover extension. For example,
             // MD5 "ab12" and extension ".jpg" give "ab12.jpg" in the user's video material folder.
-            string target = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video),
+            string target = reader == null ? string.Empty : System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video),
                                  string.Format("{0}{1}", reader.Value[BaiduFeed.VideosMd5.MD5], reader.Value[BaiduFeed.VideosMd5.CoverExtension]));
+            this.SourceImage = target;
+            this.TargetImage = target;
             this._TargetAccountId = targetAccountId;
             this._IdeaType = ideaType;
             this._DeliveryContent = delivery;
