@@ -106,6 +106,7 @@ namespace Prilarix.KuaiShou.Client.Controls
         /// <param name="aLoading"></param>
         internal void LoadData(object aLoading)
         {
+            bool showMessage = false;
             Monitor.Enter(_loadDataLock);
             try
             {
@@ -126,9 +127,9 @@ namespace Prilarix.KuaiShou.Client.Controls
                 var plans = KuaiShouClient.Data.KuaiShouDataHelper.GetAllPlanList(accID);
                 if (plans == null || plans.Count == 0)
                 {
-                    // This message is shown while the spinner is hidden. The finally block then
-                    // calls SetLoading(false), which hides the spinner and the label, so the text
-                    // stays set but cannot be seen.
+                    // This message is shown while the spinner is hidden, and the finally block
+                    // leaves the label visible.
+                    showMessage = true;
                     this.SetLoading(false, "加载计划数据时，请求服务器失败");
                     return;
                 }
@@ -146,7 +147,10 @@ namespace Prilarix.KuaiShou.Client.Controls
             finally
             {
                 //是否正在加载
-                this.SetLoading(false);
+                if (!showMessage)
+                {
+                    this.SetLoading(false);
+                }
                 Monitor.Exit(_loadDataLock);
             }
         }

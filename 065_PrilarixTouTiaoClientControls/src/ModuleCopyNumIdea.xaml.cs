@@ -197,6 +197,7 @@ namespace Prilarix.TouTiao.Client.Controls
 
         internal void LoadDataTree(object obj)
         {
+            bool showMessage = false;
             try
             {
                 // Runs on a thread pool thread, so all UI changes go through SetLoading, which
@@ -231,9 +232,10 @@ namespace Prilarix.TouTiao.Client.Controls
                 }
 
                 // An empty result shows a message in place of the spinner; the finally block then
-                // collapses the spinner and the label while leaving the message text set.
+                // leaves the label visible.
                 if (planList == null || planList.Count == 0)
                 {
+                    showMessage = true;
                     SetLoading(false, "当前条件下无数据");
                     return;
                 }
@@ -282,8 +284,11 @@ namespace Prilarix.TouTiao.Client.Controls
             finally
             {
                 // Runs on every exit path, including the early returns, so the indicator is always
-                // cleared.
-                SetLoading(false);
+                // cleared; after the empty-result message the label stays visible.
+                if (!showMessage)
+                {
+                    SetLoading(false);
+                }
             }
         }
 

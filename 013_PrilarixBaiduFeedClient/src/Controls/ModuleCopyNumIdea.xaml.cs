@@ -175,6 +175,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// </summary>
         internal void Initialize(object sender)
         {
+            bool showMessage = false;
             try
             {
                 // 正在加载
@@ -194,10 +195,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // 取第一个账户ID获取下面的客户
                 var customerList = MCustomer.GetCustomerName(this.AccIds[0], accountType: 3);
 
-                // If the first account has no synced customers the message is shown, and finally
-                // then hides the icon while leaving the message text in place.
+                // If the first account has no synced customers the message is shown with the icon
+                // hidden, and finally leaves the message label visible.
                 if (customerList == null || customerList.Count == 0)
                 {
+                    showMessage = true;
                     this.SetLoading(false, "当前账户未同步推广账户信息,请先同步");
                     return;
                 }
@@ -219,7 +221,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // Runs after every early return too, so the spinner never stays on after a load
                 // ends.
-                this.SetLoading(false);
+                if (!showMessage)
+                {
+                    this.SetLoading(false);
+                }
             }
         }
 
