@@ -180,7 +180,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                     // Find returns null for a key that is missing from _DataList, and the next
                     // line drops those nulls.
-                    this._KvUnionItems.AddRange(list.Select(_ => win._DataList.Find(c => c.Key == _)));
+                    this._KvUnionItems.AddRange(list.Where(_ => !this._KvUnionItems.Exists(c => c.Key == _)).Select(_ => win._DataList.Find(c => c.Key == _)).ToList());
                     // The list is reassigned here, so any earlier reference to _KvUnionItems no
                     // longer sees later changes.
                     this._KvUnionItems = this._KvUnionItems.FindAll(i => i !=null);
@@ -605,6 +605,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // instead of adding to it.
             this._KvUnionItems.Clear();
             this._GridAudienceItems.Clear();
+            this.JwGroupBox_Crowds.SetSelectedByKey();
+            this.JwSelectBox_Crowds.SetDataSource(_GridAudienceItems);
+            JwUnionBoxSelectedTree_ShopCrowds.SetDataSource(_KvUnionItems);
             // When all three ID lists are null or empty, the whole-product option is selected.
             if ((data.ElIds == null || data.ElIds.Count == 0) && (data.TrIds == null || data.TrIds.Count == 0) && (data.CrIds == null || data.CrIds.Count == 0))
             {
@@ -654,10 +657,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 Dictionary<ShopCrowdType, string> dic = BaiduFeedEnumManager.SetBaiduFeedClassifyEnumCacheShopCrowd(_accId);
                 if (dic == null) { return; }
                 List<ShopCrowd> shopCrowds = new List<ShopCrowd>();
-                // Each entry overwrites shopCrowds, so only the last entry's list is used.
+                // Only the entry for the ELDS crowd type is used.
                 foreach (KeyValuePair<ShopCrowdType, string> kv in dic)
                 {
-                    shopCrowds = MyJson.Deserialize<List<ShopCrowd>>(kv.Value);
+                    if (kv.Key == ShopCrowdType.ELDSCROWDS)
+                    {
+                        shopCrowds = MyJson.Deserialize<List<ShopCrowd>>(kv.Value);
+                    }
                 }
 
                 var _DataList = new List<KeyValueUnionItem>();
@@ -688,7 +694,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 JwUnionBoxSelectedTree_ShopCrowds.SetDataSource(_KvUnionItems);
             }
 
-            if (data.TrIds != null)
+            if (data.TrIds != null && data.TrIds.Count > 0)
             {
                 // When both ElIds and TrIds are present, this assignment runs last and decides the
                 // type.
@@ -702,7 +708,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 List<ShopCrowd> shopCrowds = new List<ShopCrowd>();
                 foreach (KeyValuePair<ShopCrowdType, string> kv in dic)
                 {
-                    shopCrowds = MyJson.Deserialize<List<ShopCrowd>>(kv.Value);
+                    if (kv.Key == ShopCrowdType.TRADECROWD)
+                    {
+                        shopCrowds = MyJson.Deserialize<List<ShopCrowd>>(kv.Value);
+                    }
                 }
 
                 var _DataList = new List<KeyValueUnionItem>();
