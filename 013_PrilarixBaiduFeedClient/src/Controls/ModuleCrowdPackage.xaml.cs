@@ -450,11 +450,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 sets.Add(a);
             }
 
-            // When every matched item sits at the root, the result is empty and the input keys are
-            // not added.
+            // When every matched item sits at the root, the input keys themselves are returned.
             if (sets.Count <= 0)
             {
-                return sets.ToList();
+                return keys.Distinct().ToList();
             }
 
 

@@ -364,7 +364,7 @@ public partial class ModuleCrowdPackageNew : UserControlPopup, IResultFilter<Tar
     {
         // Walks up the tree from the selected keys and returns them together with all their
         // ancestors. For example, if key "7" has parent "3" and "3" has parent "", then the first
-        // pass collects {"3"}, the recursive call on ["3"] finds only "" and returns empty, and
+        // pass collects {"3"}, the recursive call on ["3"] finds only "" and returns ["3"], and
         // the result is {"3","7"}.
         var appendKyes = new HashSet<string>();
         List<string> allKyes = datas.FindAll(_ => keys.Contains(_.Key)).Select(_ => _.Parent).ToList();
@@ -377,9 +377,8 @@ public partial class ModuleCrowdPackageNew : UserControlPopup, IResultFilter<Tar
                 continue;
             appendKyes.Add(item);
         }
-        // When no selected key has a real parent, this returns before the keys themselves are
-        // added, so the result is empty.
-        if (appendKyes.Count <= 0) return appendKyes.ToList();
+        // When no selected key has a real parent, the keys themselves are returned.
+        if (appendKyes.Count <= 0) return keys.Distinct().ToList();
         foreach (var item in GetKeys(datas, appendKyes.ToList()))
         {
             appendKyes.Add(item);
@@ -660,7 +659,7 @@ public partial class ModuleCrowdPackageNew : UserControlPopup, IResultFilter<Tar
                     {
                         if (switchBigApi.CrIds[a].ToString() != null)
                         {
-                            switchBigApi.CrowdIDs = string.Join(",", new object[] { switchBigApi.CrIds[a] });
+                            switchBigApi.CrowdIDs = string.Join(",", switchBigApi.CrIds);
                         }
                     }
                 }
@@ -674,7 +673,7 @@ public partial class ModuleCrowdPackageNew : UserControlPopup, IResultFilter<Tar
                     {
                         if (switchBigApi.ExIds[a].ToString() != null)
                         {
-                            switchBigApi.ExceptIDs = string.Join(",", new object[] { switchBigApi.ExIds[a] });
+                            switchBigApi.ExceptIDs = string.Join(",", switchBigApi.ExIds);
                         }
                     }
                 }
@@ -768,11 +767,17 @@ public partial class ModuleCrowdPackageNew : UserControlPopup, IResultFilter<Tar
             var _ELDS = MyJson.Deserialize<List<string>>(data.EldsIDs);//分层
             if (_ELDS != null && _ELDS.Count > 0)
             {
-                // If the shop classification cache is empty, this returns early: key 1 is not
-                // selected and the boxes are not rebound.
+                // If the shop classification cache is empty, key 1 is selected, the boxes are
+                // bound and this returns early.
                 var dic = BaiduFeedEnumManager.SetBaiduFeedClassifyEnumCacheShopCrowd(this.mAccId);
                 if (dic == null)
+                {
+                    this.JwGroupBox_Audiences.SetSelectedByKey<int>(1);
+                    this.JwSelectBox_Include.SetDataSource(mIncludedAudience);
+                    this.JwSelectBox_Exclude.SetDataSource(mExcludedAudience);
+                    this.JwUnionBoxSelectedTree_ShopCrowds.SetDataSource(mShopCrowds);
                     return;
+                }
                 List<ShopCrowd> shopCrowds = new List<ShopCrowd>();
                 // The last dictionary entry supplies both the type and the crowd list.
                 foreach (var item in dic)
@@ -811,7 +816,13 @@ public partial class ModuleCrowdPackageNew : UserControlPopup, IResultFilter<Tar
                 // mShopCrowds list.
                 var dic = BaiduFeedEnumManager.SetBaiduFeedClassifyEnumCacheShopCrowd(this.mAccId);
                 if (dic == null)
+                {
+                    this.JwGroupBox_Audiences.SetSelectedByKey<int>(1);
+                    this.JwSelectBox_Include.SetDataSource(mIncludedAudience);
+                    this.JwSelectBox_Exclude.SetDataSource(mExcludedAudience);
+                    this.JwUnionBoxSelectedTree_ShopCrowds.SetDataSource(mShopCrowds);
                     return;
+                }
                 List<ShopCrowd> _shopCrowds = new List<ShopCrowd>();
                 foreach (var item in dic)
                 {

@@ -406,8 +406,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         /// Builds the key set for the selected-items tree by collecting every ancestor of the given
         /// keys. It recurses on the parents it finds, then adds the keys themselves. Example: a
         /// level-2 item with key "30", parent "20" and grandparent "10" gives {"20", "10", "30"}.
-        /// The given keys are added only when at least one non-empty parent was found, so a list
-        /// made only of top-level keys (Parent "") comes back empty.
+        /// When no non-empty parent is found, the given keys themselves are returned, so a list
+        /// made only of top-level keys (Parent "") comes back as it is.
         /// </summary>
         public List<string> GetKeys(List<KeyValueUnionItem> datas, List<string> keys)
         {
@@ -454,6 +454,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         uniqueKeys.Add(item);
                     }
+                }
+                else
+                {
+                    return keys.Distinct().ToList();
                 }
             }
 
