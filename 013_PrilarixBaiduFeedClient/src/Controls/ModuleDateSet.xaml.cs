@@ -100,12 +100,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return this.Result.Success( data );
             }
 
-            // The first check compares full values, including time. The second compares dates only
+            // The first check compares dates only. The second compares dates only
             // and also rejects a start before today.
             var start = this.DatePicker_BeginDate.SelectedDate;
             var end = this.DatePicker_EndDate.SelectedDate;
             ///日期范围判断
-            if( start > end )
+            if( start.Date > end.Date )
             {
                 return this.Result.Fail( "结束时间大于开始时间" );
             }
