@@ -225,9 +225,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
 
                 int nn = 0;
-                foreach (var s in list)
+                foreach (var line in list)
                 {
-                    StringHelper.ReplaceSpecialChar(s);
+                    var s = StringHelper.ReplaceSpecialChar(line);
                     if (string.IsNullOrEmpty(s))
                     {
                         return Result.Fail(tipName + "名称不能为空");
