@@ -250,6 +250,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 default:
                     break;
             }
+            this.ideaContents.Remove(mip);
+            this.IdeaList_Content.SetValue(this.ideaContents);
         }
 
         /// <summary>
@@ -466,8 +468,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         }
                         else { return Result.Fail("8. 第三图3大图第三张"); }
                     }
-                    // The three ids are joined with ";" into one entry, for example "a;b;c".
-                    newThree.Add(string.Join(";", lst));
+                    // The three ids are joined with " " into one entry, for example "a b c".
+                    newThree.Add(string.Join(" ", lst));
                     continue;
                 }
                 if (idea.IdeaTypeInt == 3)
@@ -740,7 +742,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             return;
                         }
                         ic.VideoID = MyConvert.ToLong(array[1]);
-                        ic.Image1 = dd[0];
+                        if (dd.Length > 0)
+                        {
+                            ic.Image1 = dd[0];
+                        }
                         ic.VideoUri = array[0];
                         ic.IdeaTypeInt = 3;
                         ic.IdeaType = "竖视频";
