@@ -77,14 +77,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var json = MyJson.SerializeObject(data);
             // A null array and an array holding one null element both fall back to the all-shops
             // choice.
-            if (string.IsNullOrEmpty(json) || json.Equals("[null]"))
+            if (data == null || string.IsNullOrEmpty(json) || json.Equals("[null]"))
             {
-                JwGroupBox_Types.SetSelectedByKey("全部店铺");
+                JwGroupBox_Types.SetSelectedByKey(0);
                 return;
             }
-            // The type box is selected by its display text here, while GetValue reads its key as
-            // an int.
-            JwGroupBox_Types.SetSelectedByKey("指定店铺");
+            // The type box is selected by its int key, the same key GetValue reads.
+            JwGroupBox_Types.SetSelectedByKey(-1);
             JwGroupBox_eshopcrowds.SetSelectedByKey(data);
         }
 
