@@ -27,13 +27,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         /// <summary>
-        /// Key "3" shows the custom placement box and raises the height to 150 to make room for it.
+        /// Key "2" shows the custom placement box and raises the height to 150 to make room for it.
         /// Any other key collapses it back to 90. Key "1" also narrows the delivery-type options to
         /// "2" alone.
         /// </summary>
         private void JwGroupBox_Delivery_Selected(Prilarix.Common.KeyValueItem obj)
         {
-            if (obj.EqualsKey("3"))
+            if (obj.EqualsKey("2"))
             {
                 JwGroupBox_DeliveryType.ItemsText = "1,2";
                 JwGroupBox_CustomFlowType.Visibility = Visibility.Visible;
