@@ -136,9 +136,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return;
             }
 
-            // Only the preview sources are cleared. The _content paths and the images cache keep
+            // The preview sources and the _content image paths are cleared. The images cache keeps
             // earlier picks.
             clearImg();
+            _content.Image1Path = _content.Image2Path = _content.Image3Path = null;
+            _content.Image1Url = _content.Image2Url = _content.Image3Url = null;
+            _content.Image1 = _content.Image2 = _content.Image3 = null;
             _content.IdeaTypeInt = index;
             ChangeImgTip(index);
             JwButton_Img1Select.Content = "图片选择";
@@ -240,7 +243,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 ProgressHelper.Show(() =>
                 {
                     var two = new List<SelectedIndex<ImageSelectorItem>>() { new SelectedIndex<ImageSelectorItem>(9, this._videoId,
-                   imageSelecteds.FindAll(img => img.Width > size.Width || img.Height > size.Width)) };
+                   imageSelecteds.FindAll(img => img.Width > size.Width || img.Height > size.Height)) };
                     return two;
                 }, item =>
                 {
@@ -255,10 +258,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 if (two.Width == 800 && two.Height == 120)
                                     continue;
                                 var cropResult = CropImage(accId, size.Width, size.Height, two);
-                                // The list is emptied before each add, so after the loop it holds
-                                // only the last crop result. A failed crop adds its null Data.
-                                images.Clear();
-                                images.Add(cropResult.Data);
+                                // The oversized source is replaced by its crop result. A failed
+                                // crop drops the source and adds nothing.
+                                images.Remove(two);
+                                if (cropResult.State == ResultState.Success)
+                                    images.Add(cropResult.Data);
                                 if (cropResult.State != ResultState.Success)
                                 {
                                     // Failures are logged with the account id plus the first fail
@@ -815,6 +819,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private void ChangeImgTip(int Style)
         {
             JwTextBlock_PicTip.Visibility = Visibility.Collapsed;
+            ModuleIdeaTitle_Title.Visibility = Visibility.Visible;
             switch (Style)
             {
                 case 101:
@@ -847,8 +852,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     panel_title.Visibility = Visibility.Collapsed;
                     panel_Img2.Visibility = Visibility.Visible;
                     panel_Img3.Visibility = Visibility.Collapsed;
-                    // Hides the title control itself as well as its panel. No other case shows it
-                    // again.
+                    // Hides the title control itself as well as its panel. The start of this
+                    // method shows it again for other styles.
                     ModuleIdeaTitle_Title.Visibility = Visibility.Collapsed;
                     panel_videoVs.Visibility = Visibility.Collapsed;
                     panel_videoV.Visibility = Visibility.Collapsed;
