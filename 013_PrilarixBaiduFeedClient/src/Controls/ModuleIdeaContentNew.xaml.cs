@@ -59,6 +59,23 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         private ImageItem _extractedImage = new ImageItem();
 
+        private readonly HashSet<object> _deletedTiles = new HashSet<object>();
+
+        private readonly Dictionary<object, ImageItem> _extractedByTile = new Dictionary<object, ImageItem>();
+
+        private void AddExtractedItem(List<ImageItem> list, ImageItem item, object tile)
+        {
+            lock (_deletedTiles)
+            {
+                if (_deletedTiles.Contains(tile))
+                {
+                    return;
+                }
+                list.Add(item);
+                _extractedByTile[tile] = item;
+            }
+        }
+
         private int _bidType = 0;
 
         private List<string> _types = new List<string>() { "1"};//返回物料格式
@@ -159,7 +176,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         // other branches below add without checking.
                         if (!lisvideo.Contains(_extractedImage))
                         {
-                            lisvideo.Add(_extractedImage);
+                            AddExtractedItem(lisvideo, _extractedImage, imageVideo);
                         }
                         System.Threading.Thread.Sleep(200);
                         imageVideo.Reset(imageVideo._accuntId, _extractedImage);
@@ -179,7 +196,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     {
                         if (!lisvideo.Contains(_extractedImage))
                         {
-                            lisvideo.Add(_extractedImage);
+                            AddExtractedItem(lisvideo, _extractedImage, imageVideo);
                         }
                         System.Threading.Thread.Sleep(200);
                         imageVideo.Reset(imageVideo._accuntId, _extractedImage);
@@ -191,7 +208,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             else
             {
-                lisvideo.Add(_extractedImage);
+                AddExtractedItem(lisvideo, _extractedImage, imageVideo);
                 imageVideo.Reset(imageVideo._accuntId, _extractedImage);
                 imageVideo.res(_extractedImage);
                 v = true;
@@ -201,7 +218,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // image is missing.
             if (!v)
             {
-                lisvideo.Add(_extractedImage);
+                AddExtractedItem(lisvideo, _extractedImage, imageVideo);
                 imageVideo.Reset(imageVideo._accuntId, _extractedImage);
                 imageVideo.res(_extractedImage);
             }
@@ -582,8 +599,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.Result.Fail("请输入创意名称");
                 }
-                // Only the last title is kept in title, and titleByteCount below is measured from
-                // it alone, so CheckLen checks the last title's length for every creative.
+                // Only the last title is kept in title. CheckLen below measures each creative's
+                // own title.
                 foreach (var t in results.Data)
                 {
                     title = t;
@@ -591,8 +608,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
             }
 
-            // The check runs on _ideaContent.Name, which this form never assigns.
-            if (CheckName?.Invoke(_ideaContent.Name) == false)
+            // The check runs on each entered product name.
+            if (CheckName != null && titles.Any(t => !CheckName(t)))
             {
                 return this.Result.Fail("360搜索大客户不支持此产品操作推广，请前往QuicK享版进行投放。");
             }
@@ -746,7 +763,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         }
                     }
                     // titlelen2 is always 0 here.
-                    string outError1 = MaterialStyleHelper.CheckLen(item2.IdeaTypeInt, images_pci, titleByteCount, len3, titlelen2);
+                    string outError1 = MaterialStyleHelper.CheckLen(item2.IdeaTypeInt, images_pci, Encoding.Default.GetByteCount(item2.IdeaTitle ?? ""), len3, titlelen2);
                     if (!string.IsNullOrEmpty(outError1))
                     {
                         return this.Result.Fail(outError1);
@@ -1285,6 +1302,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private void ImageControl_DeleteEvent(IImageControl image)
         {
             WrapPanel_Images.Children.Remove(image as UserControl);
+            lock (_deletedTiles)
+            {
+                _deletedTiles.Add(image);
+                if (_extractedByTile.TryGetValue(image, out var extracted) && _imagesByStyle.TryGetValue(extracted.Style, out var extractedList))
+                {
+                    extractedList.Remove(extracted);
+                }
+            }
             if (!_imagesByStyle.TryGetValue(image.ImageItem.Style, out var list))
             {
                 return;
