@@ -196,17 +196,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             }
                         }
 
-                        // In one-value mode the half title is also written to every row in the
-                        // full list, not just the selected rows. Rows with a blank half title keep
-                        // it blank.
-                        foreach (var ideaData in data)
-                        {
-                            if (ideaData != null && !string.IsNullOrWhiteSpace(ideaData.HalfTitle))
-                            {
-                                ideaData.HalfTitle = value;
-                            }
-                        }
-
                         DataGrid_Idea.ItemsSource = data;
                     }
                     else//依次修改为不同内容
@@ -379,6 +368,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             if (data == null || data.Count == 0)
             {
                 DataGrid_Idea.ItemsSource = data;
+                this.data = data ?? new List<IdeaContent>();
                 return;
             }
 
@@ -405,8 +395,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 return this.data.ToArray();
             };
-            // The field is set only for a non-empty list. For null or empty input the grid is
-            // cleared, but GetValue still returns the previous list.
+            // For null or empty input the grid is cleared and the field is reset above.
             this.data = data;
         }
 
