@@ -51,6 +51,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 		{
 			try
 			{
+				ideaList = new List<IdeaContent>();
 				// Only the group selection is required. With no account selected, the account id
 				// becomes 0.
 				long accountId = MyConvert.ToLong((JwUnionBoxList_0.SelectedItem as JwUnionBoxItem)?.Key, 0L);
@@ -137,16 +138,16 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 								string[] firstImageUrls = new string[6];
 								string[] secondImageUrls = new string[6];
 								string[] parts = verticalVideo.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-								// For vertical videos, the third token holds up to two image
-								// groups separated by "|". The first group fills Image2–Image7 and
-								// the optional second group fills Image8–Image13.
+								// For vertical videos, the third token is a "|"-joined list of
+								// image ids. The first six fill Image2–Image7 and the next six
+								// fill Image8–Image13.
 								string[] imageGroups = parts[2].Split(new string[1] { "|" }, StringSplitOptions.RemoveEmptyEntries);
-								firstImageUrls = GetImageUrls(accountId, imageGroups[0]);
-								// With only one group, secondImageUrls stays as six nulls, so
+								firstImageUrls = GetImageUrls(accountId, string.Join("|", imageGroups.Take(6)));
+								// With six ids or fewer, secondImageUrls stays as six nulls, so
 								// Image8–Image13 come out null.
-								if (imageGroups.Length > 1 && imageGroups[1] != null)
+								if (imageGroups.Length > 6)
 								{
-									secondImageUrls = GetImageUrls(accountId, imageGroups[1]);
+									secondImageUrls = GetImageUrls(accountId, string.Join("|", imageGroups.Skip(6).Take(6)));
 								}
 								string videoIdText = parts[1];
 								ReturnArray<QuaveNor.Baidu.Feed.Model.VideoFileInfo> videoResult = Video.VideoList(accountId, EGetMaterialColumnType.Video, new List<object> { MyConvert.ToLong(videoIdText) });
@@ -325,8 +326,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 					}
 					}
 				}
-				// ideaList is a field and is never cleared, so calling GetValue again appends
-				// duplicates.
+				// ideaList is a field and is replaced at the start of each call.
 				return Result.Success(ideaList);
 			}
 			catch (Exception ex)
