@@ -111,6 +111,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 return;
             }
             ClearImage();
+            if (ideatypeint != h_IdeaContent.IdeaTypeInt)
+            {
+                h_IdeaContent.Image1 = h_IdeaContent.Image1Path = h_IdeaContent.Image1Url = null;
+                h_IdeaContent.Image2 = h_IdeaContent.Image2Path = h_IdeaContent.Image2Url = null;
+                h_IdeaContent.Image3 = h_IdeaContent.Image3Path = h_IdeaContent.Image3Url = null;
+                h_IdeaContent.Image1Visiable = h_IdeaContent.Image2Visiable = h_IdeaContent.Image3Visiable = false;
+            }
             h_IdeaContent.IdeaTypeInt = ideatypeint;
 
             SetDesc(ideatypeint);
@@ -451,8 +458,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             int groupNameLen = System.Text.Encoding.Default.GetByteCount(h_IdeaContent.Name);
             int halfTitleLen = System.Text.Encoding.Default.GetByteCount(h_IdeaContent.HalfTitle);
 
-            // Only the styles listed here are checked. Any other code, such as 111, 405, 406 or
-            // 108, reaches the brand step with no image, name or length checks.
+            // Only the styles listed here are checked. Any other code reaches the brand step with
+            // no image, name or length checks.
             switch (h_IdeaContent.IdeaTypeInt)
             {
                 case 105://单大图
@@ -565,6 +572,21 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         if (titleLen <= 0 || titleLen > 60)
                         {
                             return this.Result.Fail("创意标题必须要在1到60个字符之间");
+                        }
+                    }
+                    break;
+                case 111:
+                case 405:
+                case 406:
+                case 108:
+                    {
+                        if (string.IsNullOrEmpty(h_IdeaContent.VideoUri))
+                        {
+                            return this.Result.Fail("视频文件不能为空");
+                        }
+                        if (groupNameLen <= 0 || groupNameLen > 100)
+                        {
+                            return this.Result.Fail("物料名称位数必须在1-100位之间");
                         }
                     }
                     break;
@@ -826,6 +848,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // The tip is hidden by default and shown only for styles 104 and 109. Any code not
             // listed leaves the panel visibility as it was.
             this.JwTextBlock_PicTip.Visibility = Visibility.Collapsed;
+            ModuleIdeaTitle_Title.Visibility = Visibility.Visible;
             switch (typeInt)
             {
                 case 105:
@@ -873,8 +896,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 case 406:
                     {
                         this.panel_title.Visibility = Visibility.Collapsed;
-                        // Only style 406 hides the title control itself. No other case makes it
-                        // visible again.
+                        // Only style 406 hides the title control itself. Every other call shows it
+                        // again before the switch.
                         ModuleIdeaTitle_Title.Visibility = Visibility.Collapsed;
                         this.panel_Img2.Visibility = Visibility.Visible;
                         this.panel_Img3.Visibility = Visibility.Collapsed;
