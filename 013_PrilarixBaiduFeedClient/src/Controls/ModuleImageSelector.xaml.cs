@@ -593,9 +593,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
             else
             {
-                // During the first scan only items that pass the current text and size filters are
-                // stored. A later search on the cached list therefore cannot find files that were
-                // filtered out on that first pass.
+                // During the first scan every image file is stored, and only items that pass the
+                // current text and size filters are shown. Later searches filter the cached list.
                 materialLibrary = new List<ImageSelectorItem>();
                 var path = Config.GetUserMaterialPath(EPlatform.Baidu, EForderType.Image);
 
@@ -610,9 +609,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     if (a.TaskCancel)
                         return;
 
-                    // The condition keeps only files whose extension contains neither "jpg" nor
-                    // "png". For example, a ".bmp" is listed and a ".png" is not.
-                    if (!info.Extension.Contains("jpg") && !info.Extension.Contains("png"))
+                    // The condition keeps only files whose extension contains "jpg" or "png".
+                    // For example, a ".png" is listed and a ".bmp" is not.
+                    if (info.Extension.Contains("jpg") || info.Extension.Contains("png"))
                     {
                         var size = MaterialHelper.GetImageSize(info.FullName);
 
@@ -629,6 +628,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             ImageName = imagemark
                         };
 
+                        materialLibrary.Add(imageItem);
+
                         if (hasTextSearch && !imageItem.ImageName.Contains(searchText))
                             continue;
 
@@ -642,8 +643,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 {
                                     materialViewSource.Add(imageItem);
                                 });
-
-                                materialLibrary.Add(imageItem);
                             }
                         
                         }
@@ -655,8 +654,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             {
                                 materialViewSource.Add(imageItem);
                             });
-
-                            materialLibrary.Add(imageItem);
                         }
 
                     }
@@ -1047,9 +1044,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             
             JwComboBox_SyncAccount.SetDataSource(DataManager.Methods.GetAccountsEvent().Select(_ => new JwComboBoxItem(_)));
-            // accountIds here is the parameter, not the field, so passing null throws at this
-            // line.
-            JwComboBox_SyncAccount.SetSelectedByKey(accountIds.Select(_ => _.ToString()).ToArray());
+            // The stored field is used here, so a null argument keeps the previous selection.
+            JwComboBox_SyncAccount.SetSelectedByKey(this.accountIds.Select(_ => _.ToString()).ToArray());
 
             SynImageTask?.ResetTask();
             RecommendedImageTask?.ResetTask();
