@@ -87,12 +87,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private void JwButton_Keyword_Manual_Click(object sender, RoutedEventArgs e)
         {
             KeywordManual lKeywordManual = new KeywordManual(mAccId);
-            if (lKeywordManual.Result.Data != null)
-            {
-                // Removes the last entry of the dialog's result list before the dialog opens;
-                // throws if the list is non-null but empty.
-                lKeywordManual.Result.Data.RemoveAt(lKeywordManual.Result.Data.Count - 1);
-            }
             if (ShellWindow.PopupShowDialog("提示", lKeywordManual, Window.GetWindow(this)))
             {
                 foreach (var item in lKeywordManual.Result.Data)
