@@ -36,9 +36,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         public Result<string[]> GetValue()
         {
-            // Selected key 0 yields the single value "56" without reading price ranges.
+            // Selected key 56 yields the single value "56" without reading price ranges.
             int selectedKey = JwGroupBox_Price.GetSelectedKey<int>();
-            if (selectedKey == 0)
+            if (selectedKey == 56)
             {
                 return Result.Success(new string[] { "56" });
             }
