@@ -45,9 +45,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             JwPlanBox_EditType.Selected += (a) =>
             {
-                // The visible panel follows the selected option's display text, while GetValue
-                // branches on its key being 0, so the two must stay paired.
-                if (a.Key == "自定义链接地址")
+                // The visible panel follows the selected option's key being 0, as GetValue
+                // branches on, so the two must stay paired.
+                if (System.Convert.ToString(a.Key) == "0")
                 {
                     Grid_One.Visibility = System.Windows.Visibility.Visible;
                     Grid_Tow.Visibility = System.Windows.Visibility.Collapsed;
