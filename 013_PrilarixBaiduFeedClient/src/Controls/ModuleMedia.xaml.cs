@@ -451,7 +451,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 JwGroupBox_Media.SelectedIndex = 3;
                 SetData(data.MediaCategories, data.MediaCategoriesBindType);
             }
-            else if (data.MediaPackage != null && data.MediaPackage.Length > 1 && data.MediaPackage[0] != "999996")
+            else if (data.MediaPackage != null && data.MediaPackage.Length > 0 && data.MediaPackage[0] != "999996")
             {
                 JwGroupBox_Media.SelectedIndex = 1;
                 SetData(data.MediaPackage, 0);
