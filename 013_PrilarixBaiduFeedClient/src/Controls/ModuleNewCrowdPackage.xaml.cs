@@ -351,6 +351,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
         private List<KeyValueUnionItem> SetBasedata(long a)
         {
+            _DataList.Clear();
             var vValue = BaiduFeedEnumManager.SetBaiduFeedClassifyEnumCacheShopCrowd(a);
             if (vValue == null)
             {
@@ -377,8 +378,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     vData.Parent = "";
                 }
-                // Items are appended to _DataList and never cleared here, so each call adds the
-                // same crowds again. SetValue appends to the same list as well.
+                // Items are appended to _DataList, which is cleared at the start of each call.
+                // SetValue appends to the same list as well.
                 _DataList.Add(vData);
             }
             return _DataList;
@@ -618,9 +619,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var vValue = BaiduFeedEnumManager.SetBaiduFeedClassifyEnumCacheShopCrowd(AccountId);
                     if (vValue == null)
                     {
-                        // With no shop crowd cache, the method returns early and skips the final
-                        // select box refresh. Any restored crowd package chips are then not pushed
-                        // to the select box here.
+                        // With no shop crowd cache, the method refreshes listeners and the select
+                        // box with any restored crowd package chips, then returns early.
+                        sCrowdSelectionChanged?.Invoke(_selectedCrowds);
+                        JwSelectBox_Crowds.SetDataSource(_selectedCrowds);
                         return;
                     }
                     List<ShopCrowd> vSourceItems = new List<ShopCrowd>();
@@ -663,6 +665,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     var vValue = BaiduFeedEnumManager.SetBaiduFeedClassifyEnumCacheShopCrowd(AccountId);
                     if (vValue == null)
                     {
+                        sCrowdSelectionChanged?.Invoke(_selectedCrowds);
+                        JwSelectBox_Crowds.SetDataSource(_selectedCrowds);
                         return;
                     }
                     List<ShopCrowd> vSourceItems = new List<ShopCrowd>();
