@@ -35,7 +35,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         public ModuleNewExcludePackage(long aAccId)
             : this()
         {
-            this.AccId = aAccId;
+            this.GetAccId(aAccId);
         }
 
         public ModuleNewExcludePackage()
@@ -252,6 +252,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }
                 this.JwGroupBox_Audiences.SetSelectedByKey(1);
             }
+            this.MyExGrid.SetSelectedNone();
+            this.MyExGrid.SetSelectedKeys(this._selectedItems.Select(c => c.Key).ToArray());
             this.JwSelectBox_Exclude.SetDataSource(this._selectedItems);
         }
         private void JwGroupBox_Audiences_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
