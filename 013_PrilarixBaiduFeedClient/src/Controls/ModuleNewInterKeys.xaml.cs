@@ -224,7 +224,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     }
                     return hashSet.ToList();
                 }
-                return hashSet.ToList();
+                return keys.Distinct().ToList();
             }
             return hashSet.ToList();
         }
@@ -431,7 +431,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             this.dataSource.Clear();
             var recommendData = GetInterestSource();
 
-            if (targetKeyInter.InIds == null || targetKeyInter.Keys.Count == 0)
+            if (targetKeyInter.Keys.Count == 0)
             {
                 if (targetKeyInter.InIds == null || targetKeyInter.InIds.Count == 0)
                 {
@@ -461,14 +461,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 this.JwGroupBox_Type.SetSelectedByKey(items);
             }
 
-            if (targetKeyInter.InIds.Count != 0)
+            if (targetKeyInter.InIds != null && targetKeyInter.InIds.Count != 0)
             {
                 // 兴趣标签
-                var items = this.JwGroupBox_interKey.GetSelectedKeys<int>();
+                var items = this.JwGroupBox_interKey.GetSelectedKeys<string>();
 
-                // Keys 1 and 2 on the sub-option box mark interest and keyword. Distinct keeps a
+                // Keys "null" and "keyWord" on the sub-option box mark interest and keyword. Distinct keeps a
                 // key single when it is already checked.
-                items.Add(1);
+                items.Add("null");
 
 
                 this.JwGroupBox_interKey.SetSelectedByKey(items.Distinct().ToArray());
@@ -503,9 +503,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
             if (targetKeyInter.Keys.Count != 0)
             {
-                var items = this.JwGroupBox_interKey.GetSelectedKeys<int>();
+                var items = this.JwGroupBox_interKey.GetSelectedKeys<string>();
 
-                items.Add(2);
+                items.Add("keyWord");
 
 
                 this.JwGroupBox_interKey.SetSelectedByKey(items.Distinct().ToArray());
