@@ -466,9 +466,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 limitIdeaJs[i].Poster = _ideaContent.Poster;
                 limitIdeaJs[i].Url = _ideaContent.Url;
                 limitIdeaJs[i].UserPortrait = _ideaContent.UserPortrait;
-                // This overwrites the per-item VideoID copied above with the single value held in
-                // _ideaContent, which SetValue fills.
-                limitIdeaJs[i].VideoID = _ideaContent.VideoID;
                 #endregion
                 limitIdeaJs[i].IdeaType = BaiduFeedEnumManager.GetDescByCode(BaiduFeedEnum.创意类型, _ideaContent.IdeaTypeInt);
                 limitIdeaJs[i].IdeaTypeInt = this.JwGroupBox_Style.GetSelectedKey<int>();
