@@ -189,6 +189,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             // Each part goes through MyConvert.ToInt with default 0. A code with no region found
             // becomes an empty JwSelectBoxItem rather than being dropped.
             List<string> list = aValue.Split(',').ToList();
+            kvItems.Clear();
             JwSelectBox_Region.SetItemsSource(list.Select(item => {
                 RegionItem filterItem = RegionManager.GetMediaRegion(EPlatform.BaiduFeed, (MyConvert.ToInt(item, 0)));
                 if (filterItem == null)
@@ -196,6 +197,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return new JwSelectBoxItem();
                 }
                 KeyValueItem p1 = new KeyValueItem(filterItem.Code, filterItem.Name, filterItem);
+                if (kvItems.Find(c => c.Key == p1.Key) == null)
+                {
+                    kvItems.Add(p1);
+                }
                 return new JwSelectBoxItem(p1);
             }));
 
@@ -218,15 +223,23 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 this.JwGroupBox_Region.SetSelectedByKey(1);
                 var list = aValue;
 
-
+                kvItems.Clear();
                 JwSelectBox_Region.SetItemsSource(list.Select(item =>
                 {
                    
-                    // Unlike SetValue(string), a null lookup result is not handled here before
-                    // Code and Name are read.
+                    // As in SetValue(string), a code with no region found becomes an empty
+                    // JwSelectBoxItem.
                     RegionItem filterItem = RegionManager.GetRegion(EPlatform.BaiduFeed, item);
+                    if (filterItem == null)
+                    {
+                        return new JwSelectBoxItem();
+                    }
 
                     KeyValueItem p1 = new KeyValueItem(filterItem.Code, filterItem.Name, filterItem);
+                    if (kvItems.Find(c => c.Key == p1.Key) == null)
+                    {
+                        kvItems.Add(p1);
+                    }
                     return new JwSelectBoxItem(p1);
                 }));
             }
