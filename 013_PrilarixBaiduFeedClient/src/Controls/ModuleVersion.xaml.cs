@@ -111,7 +111,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             try
             {
-                if (obj.EqualsKey("1128"))
+                if (obj.EqualsKey("1"))
                 {
                     // Called with no keys before showing the custom box; what selection that
                     // leaves depends on JwGroupBox.
@@ -196,11 +196,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             EditModel.IOSVersion = "[]";
             List<int> List_Device = new List<int>();
 
-            // A selected type key of "[]" means "unrestricted" and is saved as device 0; any other
+            // A selected type key of "0" means "unrestricted" and is saved as device 0; any other
             // type key adds nothing here, so Device then holds only the custom types below.
-            if (this.JwGroupBox_Types.GetSelectedKey<string>().Equals("[]")) List_Device.Add(0);
+            if (this.JwGroupBox_Types.GetSelectedKey<string>().Equals("0")) List_Device.Add(0);
             // Custom device types count only while their box is shown, which happens only after
-            // choosing the type keyed "1128"; hidden selections are ignored.
+            // choosing the type keyed "1"; hidden selections are ignored.
             if (this.JwGroupBox_CustomTypes.Visibility == Visibility.Visible)
             {
                 var CustomTypes = JwGroupBox_CustomTypes.GetSelectedKeys<string>();
@@ -255,14 +255,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var List_device = MyJson.Deserialize<List<int>>(data.Device);
             // An empty list, a missing list, or a list holding only 0 all restore the unrestricted
             // choice.
-            if (List_device == null || List_device.Count == 0) JwGroupBox_Types.SetSelectedByKey(new string[] { "[]" });
-            else if (List_device.Count == 1 && List_device[0] == 0) JwGroupBox_Types.SetSelectedByKey(new string[] { "[]" });
+            if (List_device == null || List_device.Count == 0) JwGroupBox_Types.SetSelectedByKey(new string[] { "0" });
+            else if (List_device.Count == 1 && List_device[0] == 0) JwGroupBox_Types.SetSelectedByKey(new string[] { "0" });
             else
             {
-                this.JwGroupBox_Types.SetSelectedByKey(new string[] { "1128" });
-                // Stored device codes are used directly as custom-type keys to restore the
+                this.JwGroupBox_Types.SetSelectedByKey(new string[] { "1" });
+                // Stored device codes are mapped back to their custom-type keys to restore the
                 // selection.
-                this.JwGroupBox_CustomTypes.SetSelectedByKey<int>(List_device.ToArray());
+                this.JwGroupBox_CustomTypes.SetSelectedByKey<int>(List_device.Select(d => d == 1 ? 1128 : d == 2 ? 11280 : d == 4 ? 1122 : d).ToArray());
             }
             var android = MyJson.Deserialize<List<int>>(data.AndroidVersion);
             var ios = MyJson.Deserialize<List<int>>(data.IOSVersion);
