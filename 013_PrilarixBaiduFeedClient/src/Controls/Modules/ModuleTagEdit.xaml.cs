@@ -60,6 +60,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
             this.JwCheckBox_Material.Click += JwCheckBox_Material_Click;
             this.JwCheckBox_SourceMaterial.Click += JwCheckBox_SourceMaterial_Click;
             this.JwTextBox_NameGroup.TextChanged += JwTextBox_NameGroup_TextChanged;
+            this.JwTextBox_NameGroup.TextChanged += JwTextBox_NameGroup_TextChanged_tag;
             // A new group covers accounts unless the user changes it, so at least one scope box
             // starts checked.
             this.JwCheckBox_Account.IsChecked = true;
@@ -195,11 +196,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
 
         /// <summary>
         /// Checks for a duplicate name against the database, looking for a group name or a tag name
-        /// depending on LabelGroup.
+        /// depending on LabelGroup. Only when adding: an edit opens with the item's own name.
         /// </summary>
         private void JwTextBox_NameGroup_TextChanged_tag(object sender, TextChangedEventArgs e)
         {
-            if (string.IsNullOrWhiteSpace(this.JwTextBox_NameGroup.Text.Trim()))
+            if (this.eOperationType != EOperationType.edit && !string.IsNullOrWhiteSpace(this.JwTextBox_NameGroup.Text.Trim()))
             {
                 if (LabelGroup == ELabelGroup.labGroup)
                 {
@@ -279,6 +280,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
                 {
                     return this.Result.Fail(@"标签组名称不能超过50个字符");
                 }
+
+                eGroups.Clear();
 
                 // The scope list is built from the checkboxes at save time, in the fixed order
                 // account, material, sourceMaterial.
@@ -426,6 +429,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
                 }
                 else
                 {
+                    if (lable_text.Visibility == Visibility.Visible)
+                    {
+                        return this.Result.Fail(@"标签名称已存在");
+                    }
+
                     // tagData must be a TagEditType that names the group. When it also holds a
                     // tag, the new tag becomes that tag's child; otherwise no ParentId is set.
                     var postMode = new Tag.PostModel();
