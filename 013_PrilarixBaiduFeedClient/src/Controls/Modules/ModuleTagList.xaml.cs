@@ -189,12 +189,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
             else
             {
                 dialog = JwMessageBox.Show("确认删除该标签组吗？\r\n删除标签将影响账户关联标签的变更，当前标签组已关联一级标签，且一级标签下还存在下级标签，将选择所有一级和下级标签一并删除！", "提示", JwMessageBoxButton.YesNo, "确定", "取消");
-                return;
 
             }
           
 
-            if (dialog == MessageBoxResult.OK)
+            if (dialog == MessageBoxResult.Yes)
             {
                 //标签
                 if (tTagEditType.eLabelGroup == ELabelGroup.Tag)
@@ -212,7 +211,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
                     List<TagType> tts =vs.FindAll(a => a.SearchKey.StartsWith(tempSourceData.SearchKey));
                     // Longer SearchKeys are deleted first. Children are therefore removed before
                     // their parents, and the clicked tag goes last.
-                    foreach (var tttss in tts.OrderByDescending(ttag => ttag.SearchKey.Length))
+                    foreach (var tttss in tts.OrderByDescending(t => t.SearchKey.Length))
                     {
 
                         // The local store and the dropdown are updated only after the service
@@ -636,7 +635,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
 
                     jwTreeViewItem.HeadImage1 = new JwTreeViewItemImage() { ImageNormal = this.FindResource("Image_7.png") as BitmapImage };
                 }
-                if ((int)item[XiaoLu.TagGroup.TypeName] == 99)
+                if ((int)item[XiaoLu.TagGroup.Type] == 2)
                 {
 
                     jwTreeViewItem.HeadImage2 = new JwTreeViewItemImage() { ImageNormal = this.FindResource("Image_11.png") as BitmapImage };
@@ -917,7 +916,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
                     CTime = (DateTime)item[XiaoLu.TagGroup.CTime],
                     GroupTypes = mGroupTypes.ToArray()
                 };
-                if ((string)item[XiaoLu.TagGroup.Type] == "Customized")
+                if ((int)item[XiaoLu.TagGroup.Type] == 0)
                 {
                     JwButtonImage jwButtonImage1 = new JwButtonImage();
 
@@ -1064,7 +1063,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Modules
 
 
 
-                        if ((string)item[XiaoLu.TagGroup.Type] == "Customized")
+                        if ((int)item[XiaoLu.TagGroup.Type] == 0)
                         {
                             JwButtonImage jwButtonImage1 = new JwButtonImage();
 
