@@ -525,8 +525,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
 
             // Both buttons are disabled so a second publish cannot start while one is running.
-            // PreStep is not re-enabled afterwards, so after a publish attempt the user cannot go
-            // back a step.
+            // PreStep is enabled again when the publish fails, so the user can go back a step.
             this.JwButton_PreStep.IsEnabled = false;
             this.JwButton_Publish.IsEnabled = false;
             this.JwButton_Publish.IsLoading = true;
@@ -559,6 +558,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                         {
                             this.JwButton_Publish.Content = "完成";
                             this._hasFinished = true;
+                        }
+                        else
+                        {
+                            this.JwButton_PreStep.IsEnabled = true;
                         }
 
                         this.JwButton_Publish.IsEnabled = true;

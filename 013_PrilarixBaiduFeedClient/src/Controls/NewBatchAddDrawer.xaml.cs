@@ -277,6 +277,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                     // instead of publishing again.
                                     this.AnalyseSuccessful = true;
                                 }
+                                else
+                                {
+                                    this.JwButton_PreStep.IsEnabled = true;
+                                }
                                 this.JwButton_Publish.IsEnabled = true;
                                 this.JwButton_Publish.IsLoading = false;
                             }), this.JwButton_Publish, true, DispatcherPriority.Normal);

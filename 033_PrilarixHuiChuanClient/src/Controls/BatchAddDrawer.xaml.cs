@@ -445,8 +445,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             else
             {
                 TrackingManager.ClickAsync(ETrackCode.Click, 2018000L, "发布任务", "");
-                // The previous-step button stays disabled after publishing; only the publish
-                // button is re-enabled when the work finishes.
+                // The previous-step button stays disabled after a successful publish; it is
+                // re-enabled when the publish fails.
                 JwButton_PreStep.IsEnabled = false;
                 JwButton_Publish.IsEnabled = false;
                 JwButton_Publish.IsLoading = true;
@@ -475,6 +475,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                             {
                                 JwButton_Publish.Content = $"关 闭";
                                 IsPublishSucessed = true;
+                            }
+                            else
+                            {
+                                JwButton_PreStep.IsEnabled = true;
                             }
                             JwButton_Publish.IsEnabled = true;
                             JwButton_Publish.IsLoading = false;
