@@ -126,6 +126,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy.Models
         private void TargetValueChanged(INewCopyValue value)
         {
             this.NotifyPropertyChanged(nameof(TargetValue));
+            this.NotifyPropertyChanged(nameof(VTarget));
         }
 
         private ENewCopyMatchStatus _matchStatus;
