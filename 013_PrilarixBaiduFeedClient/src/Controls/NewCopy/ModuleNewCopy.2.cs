@@ -106,8 +106,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     // not DBIndex. If no row comes back, the app node is marked as failed so the
                     // user has to choose a replacement before publishing.
                     var appTransIdCommand = GroupOcpcPackage.Select(GroupOcpcPackage.AppTransId, GroupOcpcPackage.Docid, GroupOcpcPackage.AppName, GroupOcpcPackage.ChannelId);
-                    appTransIdCommand.WhereBuilder = GroupOcpcPackage.Docid == plan.Appinfo.DocId;
-                    DataReader appTransIdReader = appTransIdCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(TargetDBIndex));
+                    if (plan.Appinfo != null)
+                        appTransIdCommand.WhereBuilder = GroupOcpcPackage.Docid == plan.Appinfo.DocId;
+                    DataReader appTransIdReader = plan.Appinfo == null ? null : appTransIdCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(TargetDBIndex));
                     NewCopyDataItem appitem = new NewCopyDataItem
                     {
                         ParentKey = item.Key,
@@ -131,7 +132,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         IsExpanded = false,
                         EditCallback = new Func<NewCopyDataItem, INewCopyValue>(EditAppEditor),
                     };
-                    if (appTransIdReader.Count == 0)
+                    if (appTransIdReader == null || appTransIdReader.Count == 0)
                     {
                         appitem.MatchStatus = ENewCopyMatchStatus.Fail;
                         appitem.MatchStatusToolTip = "匹配失败,账户中没有推广链接:" + appinfoType.AppName;
@@ -147,12 +148,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         PublishStatus = ENewCopyPublishStatus.Unknown,
                         SourceValue = new NewCopyBoolValue
                         {
-                            Value = plan.Appinfo.Openurl == "1",
+                            Value = plan.Appinfo?.Openurl == "1",
                             MaterialId = plan.PlanId.ToLong()
                         },
                         TargetValue = new NewCopyBoolValue
                         {
-                            Value = plan.Appinfo.Openurl == "1",
+                            Value = plan.Appinfo?.Openurl == "1",
                             MaterialId = plan.PlanId.ToLong()
                         },
                         ExpandedChangedCallback = ExpandedChanged,
