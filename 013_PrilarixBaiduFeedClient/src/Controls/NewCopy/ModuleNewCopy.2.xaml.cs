@@ -50,9 +50,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     return true;
                 });
                 // Compares the first matching plan's subject with the subject of the first cached
-                // plan row whose subject is not the target subject. Equal subjects mark a Warn,
-                // different subjects mark a Fail.
-                if (MyConvert.ToInt(dr.Read().First()[BaiduFeed.Plan.Subject],0) == MyConvert.ToInt(drs[BaiduFeed.Plan.Subject], 0))
+                // plan row whose subject is not the target subject (0 when there is none). Equal
+                // subjects mark a Warn, different subjects mark a Fail.
+                if (MyConvert.ToInt(dr.Read().First()[BaiduFeed.Plan.Subject],0) == (drs.Data == null ? 0 : MyConvert.ToInt(drs[BaiduFeed.Plan.Subject], 0)))
                 {
                     dataItem.MatchStatus = ENewCopyMatchStatus.Warn;
                     dataItem.MatchStatusToolTip = "计划名已存在";
@@ -187,7 +187,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 }
                 // The grid's source is replaced only once the whole collection is built, and
                 // loading ends after that.
-                this.DataGrid_Default.ItemsSource = tSource;
+                this.Dispatcher.Invoke(() => { this.DataGrid_Default.ItemsSource = tSource; });
                 Loading(false);
             }, "");
         }
@@ -288,11 +288,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             }
             GJHHmVegugi = true;
             dataItem.IsSelected = MyConvert.ToBool((sender as JwCheckBox).IsChecked, false);
-            // Only items whose selection is indeterminate (null) are passed to the cascade
-            // helpers, so items already fully checked or unchecked are skipped.
+            // All loaded items are passed to the cascade helpers, whatever their current
+            // selection state.
             var data = CaPHmbhemxv.FindAll((_item) =>
             {
-                return _item.IsSelected == null;
+                return true;
             }).ToList();
 
             // Level 1 pushes the state down, level 3 pushes it up, and level 2 does both.
