@@ -358,16 +358,15 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         {
             List<NewCopyDataItem> needPlanTargets = CaPHmbhemxv.FindAll(x => x.Level == LevelType.计划级别).ToList();
             List<NewCopyDataItem> needIdeaTargets = new List<NewCopyDataItem>();
-            // Each plan-level item adds the whole set of creative-level items, and each of those
-            // then adds the whole set of group items. So with duplicates in this list, the same
-            // group's creatives are loaded and uploaded several times.
+            // Each plan-level item adds the whole set of creative-level items. The group ids are
+            // taken once from the group-level items, so each group's creatives are loaded once.
             foreach (var item in needPlanTargets) //获取计划数据
             {
                 var a = CaPHmbhemxv.FindAll(x => x.Level == LevelType.创意级别);
                 needIdeaTargets.AddRange(a);
             }
             List<NewCopyDataItem> needGroupTargets = new List<NewCopyDataItem>();
-            foreach (var item in needIdeaTargets) //获取组数据
+            //获取组数据
             {
                 var group = CaPHmbhemxv.FindAll(x => x.Level == LevelType.组级别).ToList();
                 needGroupTargets.AddRange(group);
@@ -378,7 +377,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 needMateriaIdeaId.Add(item.TargetValue.MaterialId);
             }
             List<IdeaEdit> result = new List<IdeaEdit>();
-            foreach (var groupId in needMateriaIdeaId)
+            foreach (var groupId in needMateriaIdeaId.Distinct())
             {
                 var groups = MaterialDataLoader.Instance.GetIdeas(this.EutHmGouDBZ, groupId);
                 if (groups.Count > 0)
