@@ -261,13 +261,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // be enabled.
             var plans = CaPHmbhemxv.FindAll(a => a.PublishStatus == ENewCopyPublishStatus.CreatePlanSuccess).ToList();
             List<NewCopyDataItem> allgroups = new List<NewCopyDataItem>() { };
-            foreach (var group in allgroups)
+            foreach (var plan in plans)
             {
                 var lst = CaPHmbhemxv.FindAll(a =>
                 {
-                    if (group != null && group.GroupData != null)
+                    if (plan != null && plan.PlanData != null && a != null && a.GroupData != null)
                     {
-                        return group.GroupData.PlanId == a.Id;
+                        return a.GroupData.PlanId == plan.PlanData.PlanId;
                     }
                     return false;
                 });
