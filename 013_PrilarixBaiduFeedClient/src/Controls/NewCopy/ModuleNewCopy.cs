@@ -366,7 +366,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             // Same lookup as GetCampaignType, but it reads the plan subject. Callers cast the
             // result to ESubjectType.
             var row = QuaveNor.Extensions.Find(iQ3HmB1Lyap.Read(),
-                    d => MyConvert.ToLong(d[Prilarix.Data.V3.BaiduFeed.GroupList.GroupId]) == MyConvert.ToLong(dataItem.TargetValue.Value));
+                    d => MyConvert.ToLong(d[Prilarix.Data.V3.BaiduFeed.GroupList.GroupId]) == MyConvert.ToLong(dataItem.GroupId));
             var command = ((Table)Prilarix.Data.V3.BaiduFeed.GroupList).Select(new SqlColumn[1] { (SqlColumn)Prilarix.Data.V3.BaiduFeed.Plan.Subject });
             command.InnerJoin((Table)Prilarix.Data.V3.BaiduFeed.Plan, new ColumnPair(Prilarix.Data.V3.BaiduFeed.GroupList.PlanId, Prilarix.Data.V3.BaiduFeed.Plan.PlanId));
             command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.GroupList.GroupId == (string)row[Prilarix.Data.V3.BaiduFeed.Group.GroupId]);
@@ -385,7 +385,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             var command = ((Table)Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting).Select(new SqlColumn[2]
             {
                 (SqlColumn) Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting.LpUrl,
-                (SqlColumn) Prilarix.Data.V3.BaiduFeed.GroupOcpcPackage.AppTransId
+                (SqlColumn) Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting.AppTransId
             });
             command.WhereBuilder = (WhereBuilder)(Prilarix.Data.V3.BaiduFeed.GroupOcpcSetting.AppTransId == (Value)sid);
             // Reads the landing page of the first matching conversion setting. First() throws when
