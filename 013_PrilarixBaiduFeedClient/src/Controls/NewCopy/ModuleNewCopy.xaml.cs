@@ -281,11 +281,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     }
                     else
                     {
-                        // When the dialog returns no item the conversion id is cleared.
-                        // TargetValue.Value still holds the same object, so the Success branch is
-                        // the one normally taken.
+                        // When the dialog returns no item the conversion id is cleared, and an
+                        // item without a conversion id is marked Fail.
                         ocpcTransFeed.oCPC.AppTransId = 0;
-                        if (a.TargetValue.Value == null)
+                        if (a.TargetValue.Value == null || ocpcTransFeed.oCPC.AppTransId == 0)
                         {
                             a.MatchStatus = ENewCopyMatchStatus.Fail;
                             a.MatchStatusToolTip = "开通产品不能为空";
@@ -435,9 +434,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                         }
                     }
                     // "Apply to all" assigns the same BrandPromotion instance to every brand item
-                    // and marks each one Success, including items that failed before and even when
-                    // this item's upload failed.
-                    if (moduleNewBrand.JwCheckBox_Brand.IsChecked == true)
+                    // and marks each one Success, including items that failed before, but only
+                    // when this item's image is ready.
+                    if (moduleNewBrand.JwCheckBox_Brand.IsChecked == true && a.MatchStatus == ENewCopyMatchStatus.Success)
                     {
                         ///用数据匹配模式
                         IList<NewCopyDataItem> dsBrand = this.GetDataItemsByField(ENewCopyField.BrandPromotion);
@@ -483,6 +482,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                 Prilarix.Data.V3.BaiduFeed.ImageManage.SourceType,
                 Prilarix.Data.V3.BaiduFeed.ImageManage.ImageName
             });
+            imageCommand.InnerJoin(Prilarix.Data.V3.BaiduFeed.ImageManageMd5, new ColumnPair[] { new ColumnPair(Prilarix.Data.V3.BaiduFeed.ImageManage.ImageId, Prilarix.Data.V3.BaiduFeed.ImageManageMd5.ImageId) });
             // The brand promotion image is fixed at 120x120 in this query, so other sizes are
             // never offered for reuse.
             imageCommand.WhereBuilder = new Parameter(Prilarix.Data.V3.BaiduFeed.ImageManage.Width, Operator.Equal, 120) & new Parameter(Prilarix.Data.V3.BaiduFeed.ImageManage.Height, Operator.Equal, 120);
