@@ -125,7 +125,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
             // The item order defines the indices used later. For change type, 0 means raise and 1
             // means lower. The value type index is passed straight into the request.
             ComboBox_ChangeType.ItemsSource = new string[] { "上升", "下降" };
-            this.ComboBox_ValueType.ItemsSource = new string[] { "元", "%" };
+            this.ComboBox_ValueType.ItemsSource = new string[] { "%", "元" };
         }
 
         /// <summary>
