@@ -116,9 +116,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                 // through the dispatcher.
                 InvokeHelper.BeginInvoke(() =>
                 {
-                    // Either date parsing to the default value is treated as no limit; only a
-                    // range with both ends set selects the custom option.
-                    if (_StartDate != default(DateTime) && _EndDate != default(DateTime))
+                    // Either date parsing to the default value, or an end date in year 9999, is
+                    // treated as no limit; only a range with both ends set selects the custom option.
+                    if (_StartDate != default(DateTime) && _EndDate != default(DateTime) && _EndDate.Year != 9999)
                     {
                         RadioButton_Custom.IsChecked = true;
                         DateFrame_SelectRange.SelectedStartDate = _StartDate.Date;
