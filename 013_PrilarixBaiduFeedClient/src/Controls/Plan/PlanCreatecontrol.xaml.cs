@@ -370,10 +370,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                                     var planname = s.Replace("{序号}", (i + 1).ToString());
                                     planname = StringHelper.ReplaceSpecialChar(planname);
                                     int platformBytes = System.Text.Encoding.Default.GetByteCount(planname);
-                                    if (num > 1)
-                                    {
-                                        planname = s.Replace("{序号}", (i + 1).ToString()) + i.ToString();
-                                    }
 
                                     if (platformBytes > 100)
                                     {
@@ -488,7 +484,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Plan
                                 Schedule = schedule.Schedules,//时段信息
                                 Bgtctltype = bgtctltype,//预算模式
                                 BsType = 1,//BS投放模式(是否开通了行业包投放方式,BS表示通投,基础版和专业版有投放行业包定向的权限) 
-                                EshopType = JwGroupBox_eshopType.Visibility == Visibility.Visible ? StaticValue.True : null,
+                                EshopType = JwGroupBox_eshopType.Visibility == Visibility.Visible ? JwGroupBox_eshopType.GetSelectedKey().ToString() : null,
                                 Appinfo = new AppinfoType
                                 {
                                     AppName = appName ?? app3,
