@@ -115,7 +115,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var temp2 = Update_Date.GetValue();
             if (temp2.State != ResultState.Success)
             {
-                JwLabel_Error.Content = temp2.Fails;
+                JwLabel_Error.Content = temp2.Fails[0].Message;
                 JwLabel_Error.Visibility = Visibility.Visible;
                 return;
             }
@@ -126,7 +126,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var temp3 = Update_Schedule.GetValue();
             if (temp3.State != ResultState.Success)
             {
-                JwLabel_Error.Content = temp3.Fails;
+                JwLabel_Error.Content = temp3.Fails[0].Message;
                 JwLabel_Error.Visibility = Visibility.Visible;
                 return;
             }
@@ -135,7 +135,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var temp4 = ExcludeTrans.GetValue();
             if (temp4.State != ResultState.Success)
             {
-                JwLabel_Error.Content = temp4.Fails;
+                JwLabel_Error.Content = temp4.Fails[0].Message;
                 JwLabel_Error.Visibility = Visibility.Visible;
                 return;
             }
@@ -149,7 +149,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var temp5 = ExcludeTransFilterTime.GetValue();
                 if (temp5.State != ResultState.Success)
                 {
-                    JwLabel_Error.Content = temp5.Fails;
+                    JwLabel_Error.Content = temp5.Fails[0].Message;
                     JwLabel_Error.Visibility = Visibility.Visible;
                     return;
                 }
@@ -254,7 +254,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var schedules = Update_Schedule.GetValue();
             if (schedules.State != ResultState.Success)
             {
-                JwLabel_Error.Content = schedules.Fails;
+                JwLabel_Error.Content = schedules.Fails[0].Message;
                 JwLabel_Error.Visibility = Visibility.Visible;
                 return;
             }
@@ -263,7 +263,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             var excludeTransResult = ExcludeTrans.GetValue();
             if (excludeTransResult.State != ResultState.Success)
             {
-                JwLabel_Error.Content = excludeTransResult.Fails;
+                JwLabel_Error.Content = excludeTransResult.Fails[0].Message;
                 JwLabel_Error.Visibility = Visibility.Visible;
                 return;
             }
@@ -275,7 +275,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var excludeTransFilterTimeResult = ExcludeTransFilterTime.GetValue();
                 if (excludeTransFilterTimeResult.State != ResultState.Success)
                 {
-                    JwLabel_Error.Content = excludeTransFilterTimeResult.Fails;
+                    JwLabel_Error.Content = excludeTransFilterTimeResult.Fails[0].Message;
                     JwLabel_Error.Visibility = Visibility.Visible;
                     return;
                 }
