@@ -122,7 +122,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var endn = this[Prilarix.Data.V3.BaiduFeed.Plan.Endtime];
                 // An empty end time gives a fixed text in place of a date range, so a plan with no
                 // end date never reaches the date conversion below.
-                if (start.ToString() != null && endn.ToString() == "")
+                if (start == null || endn == null || endn.ToString() == "")
                     return lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(24082);
                 var begin = MyConvert.ToDateTime(start);
                 var end = MyConvert.ToDateTime(endn);
@@ -149,7 +149,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 var endn = this[Prilarix.Data.V3.BaiduFeed.Plan.Endtime];
                 // Same rule as the start time column: an empty end time gives the fixed text
                 // instead of a range.
-                if (start.ToString() != null && endn.ToString() == "")
+                if (start == null || endn == null || endn.ToString() == "")
                     return lNINIlSmf7LG63EwkN.vXBmJkfBkuGwkcIqAj.m2PHFy83bwN(24082);
                 var begin = MyConvert.ToDateTime(start);
                 var end = MyConvert.ToDateTime(endn);
