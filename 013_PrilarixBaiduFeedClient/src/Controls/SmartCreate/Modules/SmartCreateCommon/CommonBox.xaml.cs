@@ -178,6 +178,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
                     {
                         foreach (var item in planMode.Result.Data)
                         {
+                            if (PreviewItemData.PlanData.Where(x => x.Key == item.PlanName).ToList().Count > 0)
+                            {
+                                continue;
+                            }
                             //暂存默认模版
                             SmartCreatePlanModel smOne = new SmartCreatePlanModel
                             {
