@@ -372,9 +372,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
                 // The name is built from the DynamicModel rule, with the plan template, strategy
                 // and audience names as inputs.
                 string plName = LConvert(pl.TemplateName, st.StrategyName, tg.AudienceName, ruleModel.DynamicModel.PlanName, countStarter);
-                if (plName.Length > 0)
+                if (plName.Length > 0 && plName.EndsWith("_"))
                 {
-                    // Drops the last character of the generated name. An empty name is left as it
+                    // Drops a trailing separator from the generated name. An empty name is left as it
                     // is.
                     plName = plName.Remove(plName.Length - 1);
                 }
@@ -413,7 +413,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
                     Ocpc = st.OcpcType//优化目标
                 };
                 string grName = LConvert(pl.TemplateName, st.StrategyName, tg.AudienceName, ruleModel.DynamicModel.GroupName, countSeconds);
-                if (grName.Length > 0)
+                if (grName.Length > 0 && grName.EndsWith("_"))
                 {
                     grName = grName.Remove(grName.Length - 1);
                 }
