@@ -172,7 +172,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
                 IdeaContents = Bi,
                 KeyIdeaValuePairs = dir,
                 ProgrammingName = this.ProgrammingName,
-                ProgrammingTitle = this.ProgrammingTitle,
+                ProgrammingTitle = this.ProgrammingTitle == null ? null : new List<string>(this.ProgrammingTitle),
                 Edit=this.Edit
             };
         }
