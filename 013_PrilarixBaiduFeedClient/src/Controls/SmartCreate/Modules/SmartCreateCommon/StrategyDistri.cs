@@ -3,12 +3,12 @@ using Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Enum;
 namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCommon
 {
     /// <summary>
-    /// Settings of one delivery strategy; Copy duplicates only part of them.
+    /// Settings of one delivery strategy; Copy duplicates them.
     /// </summary>
     public class StrategyDistri
     {
         /// <summary>
-        /// A public field, unlike the other members, and not carried over by Copy.
+        /// A public field, unlike the other members.
         /// </summary>
         public EType.ESubjectType eSubjectType;
         public string StrategyName { get; set; }
@@ -54,9 +54,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
         public bool IsAddTickExhibition { get; set; }
 
         /// <summary>
-        /// Shallow copy of a subset of fields: eSubjectType, DeliveryModeType, AppStartUrl,
-        /// ExposureURL, ULink, UlkScheme and IsAddTickExhibition are left at their defaults, and
-        /// ModuleSite is shared by reference with the source.
+        /// Shallow copy of all fields; ModuleSite is shared by reference with the source.
         /// </summary>
         public StrategyDistri Copy()
         {
@@ -77,7 +75,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
                 AppinfoType = this.AppinfoType,
                 ClickMonitorURL = this.ClickMonitorURL,
                 DownloadUrl = this.DownloadUrl,
-                UrlType = this.UrlType
+                UrlType = this.UrlType,
+                eSubjectType = this.eSubjectType,
+                DeliveryModeType = this.DeliveryModeType,
+                AppStartUrl = this.AppStartUrl,
+                ExposureURL = this.ExposureURL,
+                ULink = this.ULink,
+                UlkScheme = this.UlkScheme,
+                IsAddTickExhibition = this.IsAddTickExhibition
             };
         }
     }
