@@ -719,6 +719,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                 {
                     // The copy always starts searching from index 1, so copying "A" twice gives
                     // "A-1" and then "A-2".
+                    _modelLevel.DistributionLevel = EDistributionLevel.Plan;
                     string name = GetPublicName(_modelLevel, planModel2.TemplateName, 1);
                     SmartCreatePlanModel planModelcopy = new SmartCreatePlanModel()
                     {
@@ -736,9 +737,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                     // PlanData.Add throws on a duplicate key. GetPublicName makes sure the name is
                     // free before this point.
                     PreviewItemData.PlanData.Add(name, planModelcopy);
-                    // DistributionLevel holds whichever level the tree builder set last, so this
-                    // count is reported under that level.
-                    PreviewItemData.SumStatistic(DistributionLevel, PreviewItemData.PlanData.Count());
+                    // The count is reported under the Plan level.
+                    PreviewItemData.SumStatistic(EDistributionLevel.Plan, PreviewItemData.PlanData.Count());
                     
                 }
             }
@@ -958,9 +958,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                 DistributionLevel = EDistributionLevel.Public;
                 List<JwTreeViewItemV2> dataSource = new List<JwTreeViewItemV2>();
                 JwTreeViewItemV2 node = null;
-                // The header check looks in PlanList's tree, not PublicList's. Whether a unit gets
-                // an account header therefore depends on the plan tree.
-                if (accId != null && PlanList.JwUnionBoxSelectedTree.ItemsSource.Find(a => (a.Key == accId.ToString())) == null)
+                // The header check looks in PublicList's own tree, so a unit gets an account
+                // header only the first time that account appears there.
+                if (accId != null && PublicList.JwUnionBoxSelectedTree.ItemsSource.Find(a => (a.Key == accId.ToString())) == null)
                 {
                     node = new JwTreeViewItemV2(
                     new KeyValueUnionItem(accId.To<long>(), showName
@@ -1024,6 +1024,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                 SmartCreatePublicModel publicModel2;
                 if (PreviewItemData.PubData.TryGetValue(nodeCopy.Value, out publicModel2))
                 {
+                    _modelLevel.DistributionLevel = EDistributionLevel.Public;
                     string name = GetPublicName(_modelLevel, publicModel2.TemplateName, 1);
                     SmartCreatePublicModel planModelcopy = new SmartCreatePublicModel()
                     {
@@ -1040,7 +1041,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                     _modelLevel.PublicModel.Model = planModelcopy.Model;                  
                     PreviewItemData.ItemChanged(name, EDistributionLevel.Public, null, null,_modelLevel);
                     PreviewItemData.PubData.Add(name, planModelcopy);
-                    PreviewItemData.SumStatistic(DistributionLevel, PreviewItemData.PubData.Count());
+                    PreviewItemData.SumStatistic(EDistributionLevel.Public, PreviewItemData.PubData.Count());
                     // PublicModel is cleared after use so that this temporary copy does not stay
                     // on the shared _modelLevel.
                     _modelLevel.PublicModel = null;
@@ -1061,7 +1062,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
                 string key = nodeDelete.Value;
                 PreviewItemData.ItemDelete(key, EDistributionLevel.Public);
                 PreviewItemData.PubData.Remove(key);
-                PreviewItemData.SumStatistic(DistributionLevel, PreviewItemData.PubData.Count());
+                PreviewItemData.SumStatistic(EDistributionLevel.Public, PreviewItemData.PubData.Count());
             }
             catch (Exception ex)
             {
