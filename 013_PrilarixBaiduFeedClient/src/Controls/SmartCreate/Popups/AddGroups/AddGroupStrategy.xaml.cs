@@ -223,7 +223,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 					// 如果是多个单元都不填名称的话赋值时间
 					if (string.IsNullOrWhiteSpace(name) || temp > 1)
 					{
-						name = "单元名称_" + DateTime.Now.Date.ToString("yyyyMMdd") + DateTime.Now.TimeOfDay.ToString("hhmmss");
+						name = "单元名称_" + DateTime.Now.Date.ToString("yyyyMMdd") + DateTime.Now.TimeOfDay.ToString("hhmmss") + (temp > 1 ? "_" + temp : "");
 						GroupLandingPage.JwTextBox_PlanStrategyName.Text = name;
 					}
 
@@ -336,7 +336,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 									ShowError("URL格式错误！");
 									return;
 								}
-								data.PromoteURL = GroupLandingPage.JwTextBoxRich_UrlList.Text.Trim();
+								data.PromoteURL = item.Trim();
 							}
 							break;
 
@@ -353,7 +353,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 									ShowError("URL格式错误！");
 									return;
 								}
-								data.PromoteURL = GroupLandingPage.JwTextBoxRich_UrlList.Text.Trim();
+								data.PromoteURL = item.Trim();
 							}
 							bid = MyConvert.ToDouble(GroupOcpcControl.JwTextBoxNumberDecimal_CpmBidOpt.Text, 0);
 							break;
@@ -446,7 +446,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 					}
 					// Shop reads d and data.ModuleSite, which are only filled by bid type 3 with
 					// the in-site link type. Other combinations reach this with them unset.
-					if (model.SubjectType == EType.ESubjectType.Shop)
+					if (model.SubjectType == EType.ESubjectType.Shop && d != null && data.ModuleSite != null)
 					{
 						d.MonitorURL = data.ClickMonitorURL;
 						data.OcpcType.AppTransId = data.ModuleSite.SiteId;
@@ -545,7 +545,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 						}
 
 						// 数据层级存储
-						AddTemp(model.GroupModel.strategy.AccID.GetValueOrDefault(), model.GroupModel.strategy, model.GroupModel.strategy.StrategyName);
+						AddTemp(model.GroupModel.strategy.AccID.GetValueOrDefault(), data, model.GroupModel.strategy.StrategyName);
 						// 无论怎样都关闭抽屉
 						mJwDrawer.Close();
 					}
@@ -1105,16 +1105,19 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 
 				// CPM展现成本
 				case 2:
-					// Unlike bid type 1, the URL is required for CPM whatever the subject type.
-					if (string.IsNullOrWhiteSpace(GroupLandingPage.JwTextBoxRich_UrlList.Text.Trim()))
+					// As with bid type 1, the URL is required for CPM only on Web.
+					if (model.SubjectType == EType.ESubjectType.Web)
 					{
-						return a.Fail("推广URL不能为空！");
+						if (string.IsNullOrWhiteSpace(GroupLandingPage.JwTextBoxRich_UrlList.Text.Trim()))
+						{
+							return a.Fail("推广URL不能为空！");
+						}
+						if (IsContainsUrl(GroupLandingPage.JwTextBoxRich_UrlList.Text.Trim()))
+						{
+							return a.Fail("URL格式错误！");
+						}
+						data.PromoteURL = GroupLandingPage.JwTextBoxRich_UrlList.Text.Trim();
 					}
-					if (IsContainsUrl(GroupLandingPage.JwTextBoxRich_UrlList.Text.Trim()))
-					{
-						return a.Fail("URL格式错误！");
-					}
-					data.PromoteURL = GroupLandingPage.JwTextBoxRich_UrlList.Text.Trim();
 					bid = MyConvert.ToDouble(GroupOcpcControl.JwTextBoxNumberDecimal_CpmBidOpt.Text, 0);
 					break;
 
@@ -1165,13 +1168,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 				else
 				{
 					// 落地方式名称
-					var name_templates = GroupLandingPage.JwComboBox_BribevikLink.GetItems();
+					var name_templates = GroupLandingPage.JwComboBox_BribevikLink.GetSelectedItems();
 
-					// Here the first item in the list is used, not the selected one as in the
-					// submit handler.
-					if (name_templates.Count > 0)
+					// The first selected item is used, as in the submit handler.
+					var selectItem = name_templates?.FirstOrDefault();
+					if (selectItem != null)
 					{
-						moduleSite = name_templates[0].Tag as ModuleSitePageItem;
+						moduleSite = selectItem.Tag as ModuleSitePageItem;
 						data.ConvertName = moduleSite.SiteName;
 						data.PromoteURL = moduleSite.OnlineUrl;
 						d.LpUrl = moduleSite.OnlineUrl;
@@ -1198,7 +1201,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
 			}
 
 			// 店铺的额外数据
-			if (model.SubjectType == EType.ESubjectType.Shop)
+			if (model.SubjectType == EType.ESubjectType.Shop && d != null && data.ModuleSite != null)
 			{
 				// Like the submit handler, this expects d and data.ModuleSite to have been filled
 				// by the bid type 3 in-site branch.
