@@ -341,6 +341,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.AddGroups
                     var check = val.ToList().Where(x => x.StrategyName == data.StrategyName).ToList();
                     if (check.Count > 0)
                     {
+                        var selected = MyExGrid.GetSelectedDataList<GridStrategyItem>();
+                        foreach (var item in val)
+                            item.IsAddTickExhibition = selected.Any(x => x.StrategyName == item.StrategyName);
+
                         // Only the first strategy with this name is removed.
                         val.Remove(check[0]);
 
