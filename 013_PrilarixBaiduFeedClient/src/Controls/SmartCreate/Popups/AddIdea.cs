@@ -382,7 +382,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups
 					}
 					mJwDrawer.Close();
 				}
-				if (isTemp)
+				else if (isTemp)
 				{
 					List<ModelLevel> temp4 = new List<ModelLevel>(); //保存临时文件
 					// Draft-editing mode removes this creative's old draft entry (same name,
