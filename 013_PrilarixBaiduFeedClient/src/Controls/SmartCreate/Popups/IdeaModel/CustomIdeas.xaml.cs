@@ -1024,6 +1024,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                 m_Value.Brand = brand;
                 m_Value.UserPortrait = img;
             }
+            else
+            {
+                m_Value.IsDepend = false;
+                m_Value.Brand = null;
+                m_Value.UserPortrait = null;
+                m_Value.Url = null;
+            }
 
             #region 视频校验
             // The video title limits, 8 and 22, are bytes of the system ANSI code page. They are
@@ -1075,7 +1082,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                 return Result.Fail("创意名不能为空");
             }
             //字节长度:
-            int TextLenByte = Encoding.Default.GetByteCount(TextLine);
             int base_len = 0;
 
             string halfTitle = string.IsNullOrEmpty(JwTextBox_HalfTitle.Text) ? null : JwTextBox_HalfTitle.Text;
@@ -1184,7 +1190,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                 foreach (var v in m_Values)
                 {
                     base_len = Encoding.Default.GetByteCount(v.Name);
-                    string errText = MaterialStyleHelper.CheckLen(v.IdeaTypeInt, base_len, TextLenByte, halfTitleLen, 0);
+                    string errText = MaterialStyleHelper.CheckLen(v.IdeaTypeInt, base_len, Encoding.Default.GetByteCount(v.IdeaTitle), halfTitleLen, 0);
 
                     if (MaterialStyleHelper.IsVideoStyle(v.IdeaTypeInt))
                     {
@@ -1227,7 +1233,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             }
             else//没有创意标题  表示默认标题
             {
-                if (!this._materialCache.TryGetValue(this.m_Value.IdeaTypeInt, out List<ImageItem> images))
+                if (!this._materialCache.TryGetValue(this.m_Value.IdeaTypeInt, out List<ImageItem> images) || images.Count == 0)
                     return Result.Fail("素材不可为空");
 
                 //此处操作创意名称
