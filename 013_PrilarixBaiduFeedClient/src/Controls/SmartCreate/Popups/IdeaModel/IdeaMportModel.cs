@@ -155,24 +155,14 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             var re_strModels = DataManager.Methods.GetSmartCreatIdeaTempEvent(Prilarix.Baidu.Feed.V3.DataModels.UserSystem.ControlType.ellanixSmartEventReference);
             var re_models = MyJson.Deserialize<List<ModelLevel>>(re_strModels);
 
-            // The stored list holds templates of every subject type, and matching here is by name
-            // only.
-            re_models.RemoveAll(x => x.IdeaModel.TemplateName == ideaItem.IdeaGruopName);
+            // The stored list holds templates of every subject type, so matching here is by subject
+            // type and name.
+            re_models.RemoveAll(x => x.SubjectType == modelLevel.SubjectType && x.IdeaModel.TemplateName == ideaItem.IdeaGruopName);
             DataManager.Methods.SetSmartCreatIdeaTempEvent(Prilarix.Baidu.Feed.V3.DataModels.UserSystem.ControlType.ellanixSmartEventReference, MyJson.SerializeObject(re_models));
 
             
             
-            List<string> li_IdeaCount = new List<string>();
-            List<ModuleGroupIdea> newDataGrid_Idea = new List<ModuleGroupIdea>();
-            foreach (var item in ModuleGroupIdeaDatas)
-            {
-                if (!li_IdeaCount.Contains(item.IdeaTypeInt.ToString()))
-                {
-                    li_IdeaCount.Add(item.IdeaTypeInt.ToString());
-                    newDataGrid_Idea.Add(item);
-                }
-            }
-            DataGrid_Idea.ItemsSource = newDataGrid_Idea;
+            DataGrid_Idea.ItemsSource = ModuleGroupIdeaDatas.ToList();
         }
         /// <summary>
         /// 编辑创意
@@ -221,6 +211,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             {
                 // InitTemplateData appends to this list, so it is cleared first; otherwise every
                 // template would appear twice after an edit.
+                DataGrid_Idea.ItemsSource = null;
                 ModuleGroupIdeaDatas.Clear();
                 InitTemplateData();
             }
