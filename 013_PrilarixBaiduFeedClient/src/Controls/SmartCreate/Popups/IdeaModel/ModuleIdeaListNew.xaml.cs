@@ -90,6 +90,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
                 return;
             }
 
+            datas = new List<IdeaContent>(data);
+
             foreach (var item in data)
             {
                 // Types are compared by their string form. A later item of an already seen type is
