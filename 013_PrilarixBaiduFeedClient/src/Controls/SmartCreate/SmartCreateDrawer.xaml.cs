@@ -137,7 +137,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
 												// The finally block always marshals back to the UI
 												// thread, so the submit button is re-enabled and its
 												// spinner stopped even when Publish throws. On
-												// failure Prev stays disabled.
+												// failure Prev is re-enabled.
 												InvokeHelper.BeginInvoke((() =>
 																	{
 																		if (isSucessed)
@@ -148,6 +148,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
 																	        
 																	     }
 																		
+																		if (!isSucessed) JwButton_Prev.IsEnabled = true;
 																		TrackingManager.ClickAsync(ETrackCode.XiaoluSmartCreate, 2018001, "明细");
 																		JwButton_Submit.IsEnabled = true;
 																	    JwButton_Submit.IsLoading = false;

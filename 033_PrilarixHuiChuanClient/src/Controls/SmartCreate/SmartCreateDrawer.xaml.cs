@@ -171,14 +171,14 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                         {
                             // Only a successful publish turns the submit button into a close
                             // button and suppresses the close confirmation. After a failure,
-                            // submit is enabled again for a retry, but Prev stays disabled because
-                            // nothing here turns it back on.
+                            // submit and Prev are enabled again, for a retry or to go back.
                             if (isPublishSucessed)
                             {
                                 JwButton_Submit.Content = "已投放";
                                 _IsSmartCreate = true;
                                 JwButton_Prev.IsEnabled = false;
                             }
+                            if (!isPublishSucessed) JwButton_Prev.IsEnabled = true;
                             JwButton_Submit.IsEnabled = true;
                             JwButton_Submit.IsLoading = false;
                         }, JwButton_Submit);
