@@ -43,8 +43,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
         }
 
         /// <summary>
-        /// The material-match account change is routed straight to the rule control. Changes made
-        /// in either place then stay in step with the account list there.
+        /// The material-match account change is routed straight to the rule control and to this
+        /// page's account list. Changes made in either place then stay in step with both.
         /// </summary>
         private void LoadRuleAndDynamic()
         {
@@ -54,6 +54,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
             _SmartCreateDynamic = new SmartCreateDynamic();
             Loaded += SmartCreateMain_Loaded;
             _SmartCreateMaterialMatch.AccountChangeEvent += _smartCreateRule.AccountChangeEvent;
+            _SmartCreateMaterialMatch.AccountChangeEvent += _SmartCreateRule_AccountChangeEvent;
         }
 
         public event Action<ModelLevel, SmartCreateControlPopup> ChangedEvent;
@@ -74,12 +75,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
 
         /// <summary>
         /// Adding an account overwrites its name if it is already present, so an id appears only
-        /// once.
+        /// once. The entries are copied, since the sender clears its dictionary afterwards.
         /// </summary>
-        private void _SmartCreateRule_AccountChangeEvent(long accid, string accname)
+        private void _SmartCreateRule_AccountChangeEvent(Dictionary<long, string> accounts)
         {
             //增加到左侧
-            DicAccounts[accid] = accname;
+            foreach (var account in accounts)
+                DicAccounts[account.Key] = account.Value;
             DicAccounts.Distinct();
             SetSelectedValue();
         }
@@ -90,8 +92,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
 
         /// <summary>
         /// Each section is attached at ApplicationIdle priority, so the popup appears before the
-        /// heavy children load. The rule and dynamic sections are attached only if their slot is
-        /// still empty. The account list is pushed right away, before the deferred sections are
+        /// heavy children load. The rule, material-match and dynamic sections are attached only if
+        /// their slot is still empty. The account list is pushed right away, before the deferred sections are
         /// attached.
         /// </summary>
         private void SmartCreateMain_Loaded(object sender, RoutedEventArgs e)
@@ -110,6 +112,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate
                 // 延迟执行素材匹配加载
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
+                    if (this.ContentControl_MaterialMatch.Children.Contains(_SmartCreateMaterialMatch)) return;
                     // The material-match events are only forwarded from this page, so they are
                     // hooked up just before the control is added.
                     _SmartCreateMaterialMatch.ListChangedEvent += _SmartCreateMaterialMatch_ChangedEvent;
