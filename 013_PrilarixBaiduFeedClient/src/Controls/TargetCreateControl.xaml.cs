@@ -763,9 +763,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 #endregion 自定义
 
                 #region 自定义出价 安卓手机品牌
-                // This checks the module's own visibility, not that of the group box around it
+                // This checks the module's own visibility and that of the group box around it
                 // that Setsubject toggles.
-                if (this.ModuleAndroidBrand.Visibility == Visibility.Visible)
+                if (this.JwGroupBox_AndroidBrand.Visibility == Visibility.Visible && this.ModuleAndroidBrand.Visibility == Visibility.Visible)
                 {
                     var brands = this.ModuleAndroidBrand.GetValue();
                     if (brands.State != ResultState.Success)
@@ -778,7 +778,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 #endregion 自定义出价 安卓手机品牌
 
                 #region 自定义出价 安卓手机发售价格
-                if (this.ModuleLaunchPrice.Visibility == Visibility.Visible)
+                if (this.JwGroupBox_LaunchPrice.Visibility == Visibility.Visible && this.ModuleLaunchPrice.Visibility == Visibility.Visible)
                 {
                     var LaunchPrice = this.ModuleLaunchPrice.GetValue();
                     if (LaunchPrice.State != ResultState.Success)
