@@ -213,9 +213,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             }
         }
         /// <summary>
-        /// Fills the grid, uploads every item in parallel and then tags the successful ones.
-        /// Task.WaitAll blocks the calling thread until every upload has returned, so the tagging
-        /// below only sees final statuses.
+        /// Fills the grid and uploads every item in parallel; each successful item is tagged in
+        /// GetMaterialUploadItem. Task.WaitAll blocks the calling thread until every upload has
+        /// returned.
         /// </summary>
         public void ToUpload(List<MUploadMaterialToAccItem> aUploadList)
         {
@@ -235,73 +235,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             UploadMaterialview();
                         }));
                     }
-                    // The tagging below must not start before this point, because it selects items
-                    // by Status 1, which the upload tasks set.
                     Task.WaitAll(tasks.ToArray());
-                }
-                var uploadfinished = aUploadList.FindAll(a => a.Status == 1);
-                if (uploadfinished.Count > 0 && Tags.Count>0)
-                {
-                    // Groups the MD5s by account id, so the platform is queried once per account
-                    // rather than once per item. A duplicate MD5 within an account is kept twice
-                    // in the list.
-                    Dictionary<long, List<string>> accountMateriaDic = new Dictionary<long, List<string>>();
-                    foreach (MUploadMaterialToAccItem item in uploadfinished)
-                    {
-                        if (accountMateriaDic.ContainsKey(item.AccItem.Aid))
-                        {
-                            accountMateriaDic[item.AccItem.Aid].Add(item.MaterialItem.MaterialMd5);
-                        }
-                        else
-                        {
-                            accountMateriaDic.Add(item.AccItem.Aid, new List<string> { item.MaterialItem.MaterialMd5 });
-                        }
-                    }
-                    List<TagValueType> _TagValue = new List<TagValueType>();
-                    foreach (var item in accountMateriaDic)
-                    {
-                        List<long> _IDs = new List<long>();
-                        if (Type == 0)
-                        {
-                            _IDs = QuaveNor.Baidu.Feed.Image
-                                    .ImageListByMd5(item.Key, item.Value)
-                                    .Datas
-                                    .Select(a => Prilarix.Common.MyConvert.ToLong(a.ImageId, 0L))
-                                    .ToList();
-                        }
-                        else if (Type == 1)
-                        {
-                            _IDs = QuaveNor.Baidu.Feed.Video.VideoList(item.Key, EGetMaterialColumnType.Md5, item.Value.Select(a => (object)a).ToList())
-                                .Datas
-                                .Select(a => a.VideoId)
-                                .ToList();
-                        }
-                        // Adds one tag value per tag and per returned id. For example, 2 tags and
-                        // 3 ids give 6 entries, all with the account id as the key.
-                        foreach (TagData _tag in Tags)
-                        {
-                            foreach (var _ID in _IDs)
-                            {
-                                _TagValue.Add(new TagValueType
-                                {
-                                    TagGroupId = _tag.TagGroupId,
-                                    TagId = _tag.TagId,
-                                    TagName = _tag.TagName,
-                                    TagType = Type == 0 ? ETagType.Image : ETagType.Video,
-                                    PlatformId = 9,
-                                    AccountKey = item.Key.ToString(),
-                                    TagValue = _ID.ToString()
-                                });
-                            }
-                        }
-                    }
-                    // When no ids came back from the platform, nothing is sent to the tagging
-                    // service.
-                    if (_TagValue.Count == 0) { return; }
-                    // TagValueAdd runs only when AddTagValue reports success, and both calls get
-                    // the same array.
-                    if (TagValue.AddTagValue(_TagValue.ToArray()).Status == ResutStatus.Success)
-                        TagValue.TagValueAdd(_TagValue.ToArray());
                 }
             }
             catch (Exception err)
@@ -311,9 +245,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         }
 
         /// <summary>
-        /// Restarts every item with Status 2 in the background without waiting for it. The tagging
-        /// step below runs right after the restarts are queued, so it sees the statuses as they
-        /// stand at that moment.
+        /// Restarts every item with Status 2 in the background without waiting for it. A retried
+        /// item that succeeds is tagged in GetMaterialUploadItem.
         /// </summary>
         public void WholeUpdate(List<MUploadMaterialToAccItem> mUploadMaterialToAccItems)
         {
@@ -334,63 +267,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                             UploadMaterialview();
                         }).ConfigureAwait(false);
                     }
-                }
-                // An item retried above counts here only if its status is already 1 when this line
-                // runs.
-                var uploadfinished = mUploadMaterialToAccItems.FindAll(a => a.Status == 1);
-                if (uploadfinished.Count > 0 && Tags.Count > 0)
-                {
-                    Dictionary<long, List<string>> accountMateriaDic = new Dictionary<long, List<string>>();
-                    foreach (MUploadMaterialToAccItem item in uploadfinished)
-                    {
-                        if (accountMateriaDic.ContainsKey(item.AccItem.Aid))
-                        {
-                            accountMateriaDic[item.AccItem.Aid].Add(item.MaterialItem.MaterialMd5);
-                        }
-                        else
-                        {
-                            accountMateriaDic.Add(item.AccItem.Aid, new List<string> { item.MaterialItem.MaterialMd5 });
-                        }
-                    }
-                    List<TagValueType> _TagValue = new List<TagValueType>();
-                    foreach (var item in accountMateriaDic)
-                    {
-                        List<long> _IDs = new List<long>();
-                        if (Type == 0)
-                        {
-                            _IDs = QuaveNor.Baidu.Feed.Image
-                                    .ImageListByMd5(item.Key, item.Value)
-                                    .Datas
-                                    .Select(a => Prilarix.Common.MyConvert.ToLong(a.ImageId, 0L))
-                                    .ToList();
-                        }
-                        else if (Type == 1)
-                        {
-                            _IDs = QuaveNor.Baidu.Feed.Video.VideoList(item.Key, EGetMaterialColumnType.Md5, item.Value.Select(a => (object)a).ToList())
-                                .Datas
-                                .Select(a => a.VideoId)
-                                .ToList();
-                        }
-                        foreach (TagData _tag in Tags)
-                        {
-                            foreach (var _ID in _IDs)
-                            {
-                                _TagValue.Add(new TagValueType
-                                {
-                                    TagGroupId = _tag.TagGroupId,
-                                    TagId = _tag.TagId,
-                                    TagName = _tag.TagName,
-                                    TagType = Type == 0 ? ETagType.Image : ETagType.Video,
-                                    PlatformId = 9,
-                                    AccountKey = item.Key.ToString(),
-                                    TagValue = _ID.ToString()
-                                });
-                            }
-                        }
-                    }
-                    if (_TagValue.Count == 0) { return; }
-                    if (TagValue.AddTagValue(_TagValue.ToArray()).Status == ResutStatus.Success)
-                        TagValue.TagValueAdd(_TagValue.ToArray());
                 }
             }
             catch (Exception err)
