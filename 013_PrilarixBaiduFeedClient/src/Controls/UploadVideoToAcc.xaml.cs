@@ -161,13 +161,13 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                            if (Grid_Upload.Visibility == Visibility.Visible && Grid_Select.Visibility == Visibility.Collapsed)
                            {
                                var datas = MyUploadMaterial.ExGridMem_Material.ItemsSource;
-                               Boolean AllSucess = false;
+                               Boolean AllSucess = true;
                                foreach (var item in datas)
                                {
                                    var _item = (MUploadMaterialToAccItem)item;
                                    if (_item.Status == (Int32)EUploadMaterialToAccStatus.Wait)
                                    {
-                                       AllSucess = true;
+                                       AllSucess = false;
                                        break;
                                    }
                                }
