@@ -183,25 +183,30 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 // reads result.State.
                 ThreadPoolHelper.Work(() =>
                 {
-                    result = ClickSubmitAsyn(buttonType, this);
-
-                    // Marshals back to the UI thread to restore the buttons and the close gate.
-                    InvokeHelper.Invoke(() =>
+                    try
                     {
-                        //取消加载效果
-                        _popup.ButtonSubmit.IsLoading = false;
-                        _popup.ButtonCancel.IsEnabled = true;
-
-                        _UI_inOperation = true;
-
-                        // On success the popup stays open and CompletedEvent is not raised.
-                        // Closing is left to the async handler or the user.
-                        if (result.State != ResultState.Success)
+                        result = ClickSubmitAsyn(buttonType, this);
+                    }
+                    finally
+                    {
+                        // Marshals back to the UI thread to restore the buttons and the close gate.
+                        InvokeHelper.Invoke(() =>
                         {
-                            ShowResultError(result);
-                            return;
-                        }
-                    }, this, true, DispatcherPriority.Normal);
+                            //取消加载效果
+                            _popup.ButtonSubmit.IsLoading = false;
+                            _popup.ButtonCancel.IsEnabled = true;
+
+                            _UI_inOperation = true;
+
+                            // On success the popup stays open and CompletedEvent is not raised.
+                            // Closing is left to the async handler or the user.
+                            if (result.State != ResultState.Success)
+                            {
+                                ShowResultError(result);
+                                return;
+                            }
+                        }, this, true, DispatcherPriority.Normal);
+                    }
                 }, "");
             }
         }

@@ -150,21 +150,27 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // button state and error text are changed.
                 ThreadPoolHelper.Work(() =>
                  {
-                     result = ClickSubmitAsyn(btnType, this);
-                     InvokeHelper.Invoke(() =>
+                     try
                      {
-                         windowPopup.ButtonSubmit.IsLoading = false;
-                         this.windowPopup.ButtonCancel.IsEnabled = true;
-                         // The loading state, the Cancel button and the close flag are restored on
-                         // every outcome, before the result is checked, so a failed handler leaves
-                         // the dialog usable again.
-                         Closing = true;
-                         if (result.State != ResultState.Success)
+                         result = ClickSubmitAsyn(btnType, this);
+                     }
+                     finally
+                     {
+                         InvokeHelper.Invoke(() =>
                          {
-                             ShowResultMess(result);
-                             return;
-                         }
-                     }, this);
+                             windowPopup.ButtonSubmit.IsLoading = false;
+                             this.windowPopup.ButtonCancel.IsEnabled = true;
+                             // The loading state, the Cancel button and the close flag are restored on
+                             // every outcome, before the result is checked, so a failed handler leaves
+                             // the dialog usable again.
+                             Closing = true;
+                             if (result.State != ResultState.Success)
+                             {
+                                 ShowResultMess(result);
+                                 return;
+                             }
+                         }, this);
+                     }
                  }, "");
             }
         }
