@@ -325,12 +325,13 @@ namespace Prilarix.Baidu.Feed.Client
                             pa.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Url, item.Url);
                             pa.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Height, item.Height);
                             pa.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Width, item.Width);
+                            pa.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.MD5, item.Signature);
+                            pa.Add(Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Extension, item.Extension);
                             list.Add(pa);
                         }
 
-                        // Only VideoId, PosterId, Url, Height and Width are saved. MD5 and
-                        // Extension are not written, although the cached read casts them to
-                        // string.
+                        // VideoId, PosterId, Url, Height, Width, MD5 and Extension are saved, so
+                        // the cached read can restore every field it returns.
                         Prilarix.Data.V3.BaiduFeed.ExtractImageManage.Insert(list.ToArray())
                            .ExecuteNonQuery(DBKeyHelper.GetDBIndex(userId));
                     }

@@ -1296,9 +1296,6 @@ namespace Prilarix.Baidu.Feed.Client.Common
                             rvDic.AddRange(rt.Data.ListData, (temp) => temp.Url, EReppaceMode.覆盖);
                             data.AddRange(rvDic.Values);
 
-                            // Extension is not written to the table, but the cache read above
-                            // casts that column to string, so cached rows come back with whatever
-                            // the table holds there.
                             List<Parameters> parameters = new List<Parameters>();
                             foreach (var item in data)
                             {
@@ -1309,6 +1306,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                                 parameter.Add(FeedData.ExtractImageManage.Height, item.Height);
                                 parameter.Add(FeedData.ExtractImageManage.Width, item.Width);
                                 parameter.Add(FeedData.ExtractImageManage.MD5, item.Signature);
+                                parameter.Add(FeedData.ExtractImageManage.Extension, item.Extension);
                                 parameters.Add(parameter);
                             }
 
