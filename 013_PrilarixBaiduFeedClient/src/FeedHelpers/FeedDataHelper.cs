@@ -235,7 +235,7 @@ namespace FeedHelpers
 					return null;
 				}
 
-				var cmd = ((Table)GroupList).Select(GroupList.PlanId);
+				var cmd = ((Table)GroupList).Select(GroupList.PlanId, GroupList.GroupName);
 				cmd.WhereBuilder = (WhereBuilder)(GroupList.GroupId == groupId);
 				var lstTmp = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(aid))?.Read();
 				if (lstTmp == null) { return null; }
@@ -243,7 +243,7 @@ namespace FeedHelpers
 				foreach (var item in lstTmp)
 				{
 					var PlanIdTmp = item[GroupList.PlanId];
-					// GroupName is read from rows that only selected PlanId.
+					// GroupName is read from rows that selected PlanId and GroupName.
 					var planNameTmp = item[GroupList.GroupName];
 					list.Add(new KeyValueItem
 					{
