@@ -248,8 +248,8 @@ internal partial class FeedTasks
                 videoid =MyConvert.ToLong(kv.Key, 0);
             }
 
-            // The poster is uploaded unless it is already a bos.cdu path, and model.Poster is
-            // updated, but item.Poster keeps the value copied earlier.
+            // The poster is uploaded unless it is already a bos.cdu path, and model.Poster and
+            // item.Poster are updated.
             if (!string.IsNullOrEmpty(model.Poster) && !model.Poster.StartsWith("bos.cdu"))
             {
                 var imgurl = FileResolver.BosPath(userId, model.Poster, out string errmsg);
@@ -259,6 +259,7 @@ internal partial class FeedTasks
                     return null;
                 }
                 model.Poster = imgurl;
+                item.Poster = imgurl;
             }
             List<string> list1 = new List<string>();
             List<string> list2 = new List<string>();
@@ -288,16 +289,28 @@ internal partial class FeedTasks
                     {
                         // Image2Path must be a readable local file here, or Image.FromFile throws
                         // and the catch returns null.
-                        var im = Image.FromFile(model.Image2Path);
-                        var v2url = FileResolver.BosPath(userId, model.Image2Path, out string er);
-                        v2url = FileResolver.BosImage(userId, v2url, im.Width, im.Height, out er);
-                        isItem = true;
-                        // Portrait-shaped covers, width below height, go to vertical videos;
-                        // square and landscape ones go to horizontal.
-                        if (im.Width < im.Height)
-                            list5.Add(string.Format("{0},{1}", model.VideoID, v2url));
-                        else
-                            list4.Add(string.Format("{0},{1}", model.VideoID, v2url));
+                        using (var im = Image.FromFile(model.Image2Path))
+                        {
+                            var v2url = FileResolver.BosPath(userId, model.Image2Path, out string er);
+                            if (!string.IsNullOrEmpty(er))
+                            {
+                                reason = er;
+                                return null;
+                            }
+                            v2url = FileResolver.BosImage(userId, v2url, im.Width, im.Height, out er);
+                            if (!string.IsNullOrEmpty(er))
+                            {
+                                reason = er;
+                                return null;
+                            }
+                            isItem = true;
+                            // Portrait-shaped covers, width below height, go to vertical videos;
+                            // square and landscape ones go to horizontal.
+                            if (im.Width < im.Height)
+                                list5.Add(string.Format("{0},{1}", videoid, v2url));
+                            else
+                                list4.Add(string.Format("{0},{1}", videoid, v2url));
+                        }
                     }
                     break;
                 case 101:
@@ -321,9 +334,11 @@ internal partial class FeedTasks
                         {
                             if (d.TryGetValue(item.Pictures[0].Image, out string path))
                             {
-                                var im = Image.FromFile(path);
-                                item.PictureHeight = im.Height;
-                                item.PictureWidth = im.Width;
+                                using (var im = Image.FromFile(path))
+                                {
+                                    item.PictureHeight = im.Height;
+                                    item.PictureWidth = im.Width;
+                                }
                             }
                         }
                     }
@@ -367,14 +382,26 @@ internal partial class FeedTasks
                     }
                     if (model.Image1 != null && model.Image2 != null && model.Image3 == null)
                     {
-                        var im = Image.FromFile(model.Image2Path);
-                        var v2url = FileResolver.BosPath(userId, model.Image2Path, out string er);
-                        v2url = FileResolver.BosImage(userId, v2url, im.Width, im.Height, out er);
-                        isItem = true;
-                        if (im.Width < im.Height)
-                            list5.Add(string.Format("{0},{1}", model.VideoID, v2url));
-                        else
-                            list4.Add(string.Format("{0},{1}", model.VideoID, v2url));
+                        using (var im = Image.FromFile(model.Image2Path))
+                        {
+                            var v2url = FileResolver.BosPath(userId, model.Image2Path, out string er);
+                            if (!string.IsNullOrEmpty(er))
+                            {
+                                reason = er;
+                                return null;
+                            }
+                            v2url = FileResolver.BosImage(userId, v2url, im.Width, im.Height, out er);
+                            if (!string.IsNullOrEmpty(er))
+                            {
+                                reason = er;
+                                return null;
+                            }
+                            isItem = true;
+                            if (im.Width < im.Height)
+                                list5.Add(string.Format("{0},{1}", videoid, v2url));
+                            else
+                                list4.Add(string.Format("{0},{1}", videoid, v2url));
+                        }
                     }
                     if (model.Image1 != null && model.Image2 != null && model.Image3 != null)
                     {
