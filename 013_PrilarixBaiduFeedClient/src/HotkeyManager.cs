@@ -43,7 +43,7 @@ namespace Prilarix.Baidu.Feed.Client
             {
                 mDicHotkey["保存"] = new HotkeyModel
                 {
-                    Key = Key.A,
+                    Key = Key.S,
                     Modifier = ModifierKeys.Control,
                 };
                 mDicHotkey["新建"] = new HotkeyModel
