@@ -151,7 +151,7 @@ namespace Prilarix.Baidu.Feed.Client
             var response1 = SdkManager.InfoResponse2(isReq);
             var response2 = SdkManager.TeamTreeResponse(isReq);
             var response3 = SdkManager.TeamUserListResponse(isReq);
-            // Only both being null returns early, so the Self branch still dereferences response2
+            // Only both being null returns early, so the Self branch must allow a null response2
             // when only response3 exists.
             if (response3 == null && response2 == null)
             {
@@ -160,7 +160,7 @@ namespace Prilarix.Baidu.Feed.Client
 
             if (AppConfig.ScopeLevel == EDataScopeLevel.Self)
             {
-                if (response2.Items != null)
+                if (response2?.Items != null)
                 {
                     foreach (var team in response2.Items)
                     {
