@@ -86,6 +86,11 @@ namespace Prilarix.Baidu.Feed.Client.Manager
         bool isFindshed = false;
 
         /// <summary>
+        /// 后台输出是否失败
+        /// </summary>
+        bool isIoFailed = false;
+
+        /// <summary>
         /// 后台输入
         /// </summary>
         void IoProcess()
@@ -130,6 +135,7 @@ namespace Prilarix.Baidu.Feed.Client.Manager
             catch (Exception ex)
             {
                 ExportLog.ErrorLog.Error(ex);
+                isIoFailed = true;
                 // The flag is set on failure too, so a caller spinning on isFindshed is released
                 // even when the file could not be opened or written.
                 isFindshed = true;
@@ -144,8 +150,8 @@ namespace Prilarix.Baidu.Feed.Client.Manager
         {
             // The path must be set before Init starts the writer thread, which opens this path.
             m_exportPath = aPath;
-            // The dialog is shown before Init, so the writer thread is not started until
-            // ShowDialog returns.
+            // The dialog is shown before Init; Show returns at once, so the writer thread
+            // starts right after it.
             ShowProgress();
             Init();
         }
@@ -179,6 +185,8 @@ namespace Prilarix.Baidu.Feed.Client.Manager
             catch (Exception ex)
             {
                 ExportLog.ErrorLog.Error(ErrorCode.Client_D1vfJMZ7Ca, ex);
+                collection.Add(null);
+                HideProgress();
                 return false;
             }
         }
@@ -241,7 +249,7 @@ namespace Prilarix.Baidu.Feed.Client.Manager
                     Thread.Sleep(1);
                 }
                 HideProgress();
-                return ret;
+                return ret && !isIoFailed;
             }
             catch (Exception ex)
             {
@@ -305,6 +313,7 @@ namespace Prilarix.Baidu.Feed.Client.Manager
                         header.Add(ExportColumnSource.JiMuYuColumn[item]);
                     }
                 }
+                dict_text[EDataType.Plan] = new List<string>();
                 collection.Add(header);
                 foreach (GroupItem item in aData)
                 {
@@ -345,7 +354,7 @@ namespace Prilarix.Baidu.Feed.Client.Manager
                     Thread.Sleep(1);
                 }
                 HideProgress();
-                return ret;
+                return ret && !isIoFailed;
             }
             catch (Exception ex)
             {
@@ -367,6 +376,7 @@ namespace Prilarix.Baidu.Feed.Client.Manager
                 // The maximum is the item count plus one so the header counts as a step.
                 SetProgress(0, aData.Count + 1);
                 List<EDataType> typeList = new List<EDataType>();
+                typeList.Add(EDataType.Keyword);
                 typeList.Add(EDataType.Idea);
                 Dictionary<EDataType, List<string>> columnDict = new Dictionary<EDataType, List<string>>();
                 foreach (EDataType type in typeList)
@@ -506,8 +516,8 @@ namespace Prilarix.Baidu.Feed.Client.Manager
                     m_progressBar = new CustomProgressBar();
                 }
                 m_progressBar.SetContent(Language.Srings.Export_21);
-                // ShowDialog is modal and does not return until the dialog is closed.
-                m_progressBar.ShowDialog();
+                // Show is modeless and returns at once, so the export can proceed.
+                m_progressBar.Show();
             }
             catch (Exception ex)
             {
@@ -685,8 +695,8 @@ namespace Prilarix.Baidu.Feed.Client.Manager
                     return;
                 }
                 List<string> temp = new List<string>();
-                // Each group row starts with the stored plan prefix, so the plan row must have
-                // been built before it.
+                // Each group row starts with the stored plan prefix, so that prefix must have
+                // been stored before it.
                 temp.AddRange(dict_text[EDataType.Plan]);
                 if (!dict_des.ContainsKey(EDataType.Group))
                 {
