@@ -253,10 +253,10 @@ namespace Prilarix.Baidu.Client.Controls
                 updateControl.ClickSubmit += (a, data) =>
                 {
                     Prilarix.Baidu.Feed.Client.Controls.Result<string> result = updateControl.Result;
-                    string planName = result.Data.ToLower().Trim();
+                    string planName = result.Data.Trim();
                     foreach (var item in this.Models)
                     {
-                        if (string.Compare(item.PlanName.ToLower(), planName) == 0)
+                        if (item != smartCreatePreviewItemModel && string.Compare(item.PlanName.ToLower(), planName.ToLower()) == 0)
                         {
                             return result.Fail("修改的名称已使用");
                         }
@@ -313,8 +313,8 @@ namespace Prilarix.Baidu.Client.Controls
                         {
                             if (models[i].Plan.PlanId <= 0 && models[i].PlanName.Contains(data.FindString))
                             {
-                                models[i].Plan.PlanName = data.ReplaceString;
-                                models[i].PlanName = data.ReplaceString;
+                                models[i].Plan.PlanName = models[i].PlanName.Replace(data.FindString, data.ReplaceString);
+                                models[i].PlanName = models[i].Plan.PlanName;
                             }
                         }
                     }
@@ -342,10 +342,10 @@ namespace Prilarix.Baidu.Client.Controls
                 updateControl.ClickSubmit += (a, data) =>
                 {
                     Prilarix.Baidu.Feed.Client.Controls.Result<string> result = updateControl.Result;
-                    string planName = result.Data.ToLower().Trim();
+                    string planName = result.Data.Trim();
                     foreach (var item in this.Models)
                     {
-                        if (string.Compare(item.GroupName.ToLower(), planName) == 0)
+                        if (item != smartCreatePreviewItemModel && string.Compare(item.GroupName.ToLower(), planName.ToLower()) == 0)
                         {
                             return result.Fail("修改的名称已使用");
                         }
@@ -401,8 +401,8 @@ namespace Prilarix.Baidu.Client.Controls
                         {
                             if (!(models[i].Group.GroupId > 0) && models[i].GroupName.Contains(data.FindString))
                             {
-                                models[i].Group.GroupName = data.ReplaceString;
-                                models[i].GroupName = data.ReplaceString;
+                                models[i].Group.GroupName = models[i].GroupName.Replace(data.FindString, data.ReplaceString);
+                                models[i].GroupName = models[i].Group.GroupName;
                             }
                         }
                     }
@@ -1064,14 +1064,15 @@ namespace Prilarix.Baidu.Client.Controls
                             if (planInfo.Status != EStatus.Success)
                             {
                                 //错误提示 
-                                if (planInfo.Fails != null && planInfo.Fails[0].Code == 9014089)
+                                var fail = planInfo.Fails?.FirstOrDefault();
+                                if (fail != null && fail.Code == 9014089)
                                 {
-                                    L.Error($"创建计划出现错误:名称:{item.PlanName}，账户id:{item.Accid}，计划Id:{item.Plan.PlanId}，msg:{planInfo.Fails[0].Message}，code:{planInfo.Fails[0].Code}");
-                                    item.SetStatus(EBachAddState.PublishedErro, "提交平台，创建计划出现错误：" + planInfo.Fails[0].Message);
+                                    L.Error($"创建计划出现错误:名称:{item.PlanName}，账户id:{item.Accid}，计划Id:{item.Plan.PlanId}，msg:{fail.Message}，code:{fail.Code}");
+                                    item.SetStatus(EBachAddState.PublishedErro, "提交平台，创建计划出现错误：" + fail.Message);
                                 }
 
-                                L.Error($"创建计划出现错误:名称:{item.PlanName}，账户id:{item.Accid}，计划Id:{item.Plan.PlanId}，msg:{planInfo.Fails[0].Message}，code:{planInfo.Fails[0].Code}");
-                                item.SetStatus(EBachAddState.PublishedErro, "提交平台，创建计划出现错误：" + planInfo.Fails[0].Message);
+                                L.Error($"创建计划出现错误:名称:{item.PlanName}，账户id:{item.Accid}，计划Id:{item.Plan.PlanId}，msg:{fail?.Message}，code:{fail?.Code}");
+                                item.SetStatus(EBachAddState.PublishedErro, "提交平台，创建计划出现错误：" + fail?.Message);
 
                                 continue;
                             }
@@ -1142,8 +1143,9 @@ namespace Prilarix.Baidu.Client.Controls
                                 if (groupInfo.Status != EStatus.Success)
                                 {
                                     //错误提示
-                                    L.Error($"创建计划出现错误:名称:{item.GroupName}，账户id:{item.Accid}，计划Id:{item.Plan.PlanId},单元ID:{item.Group.GroupId.GetValueOrDefault()}，msg:{groupInfo.Fails[0].Message}，code:{groupInfo.Fails[0].Code}");
-                                    item.SetStatus(EBachAddState.PublishedErro, "提交平台，创建单元出错:" + groupInfo.Fails[0].Message);
+                                    var groupFail = groupInfo.Fails?.FirstOrDefault();
+                                    L.Error($"创建计划出现错误:名称:{item.GroupName}，账户id:{item.Accid}，计划Id:{item.Plan.PlanId},单元ID:{item.Group.GroupId.GetValueOrDefault()}，msg:{groupFail?.Message}，code:{groupFail?.Code}");
+                                    item.SetStatus(EBachAddState.PublishedErro, "提交平台，创建单元出错:" + groupFail?.Message);
                                     continue;
                                 }
                                 // 对组件进行处理
