@@ -234,7 +234,7 @@ namespace QvXvoY5kiIaT2wwdIN
                     Pause = new bool?(pause),
                     Subject = subject,
                     Budget = budget,
-                    StartTime = new DateTime?(DateTime.Now),
+                    StartTime = starttime,
                     Schedule = schedule,
                     Bgtctltype = bgtctltype,
                     BsType = bstype,
