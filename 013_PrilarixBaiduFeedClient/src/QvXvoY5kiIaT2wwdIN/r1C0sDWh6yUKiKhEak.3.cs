@@ -26,6 +26,8 @@ namespace QvXvoY5kiIaT2wwdIN{
 				where.And(BaiduFeed.IdeaList.IdeaId == ideaId);
 				var command = BaiduFeed.IdeaList.Select(columns);
 				command.WhereBuilder = where;
+				command.InnerJoin(BaiduFeed.Idea, new ColumnPair(BaiduFeed.Idea.IdeaId, BaiduFeed.IdeaList.IdeaId));
+				command.LeftJoin(BaiduFeed.GroupList, new ColumnPair(BaiduFeed.GroupList.GroupId, BaiduFeed.IdeaList.GroupId));
 				// Ad data is read from table set 9 of this user's database.
 				var tableIndex = DBKeyHelper.GetTableIndex(9, userid);
 				var rows = command.ExecuteDataReader(tableIndex)?.Read();
