@@ -194,12 +194,12 @@ namespace QvXvoY5kiIaT2wwdIN
                 if (userId > 0L)
                 {
                     WhereBuilder where = new WhereBuilder();
-                    // Each size condition is combined with And, so a single size filters to that
-                    // exact width and height.
+                    // Each size condition is combined with Or, so an image that matches any one of
+                    // the listed sizes is returned.
                     foreach (System.Windows.Size size in sizeArray)
                     {
                         WhereBuilder sizeWhere = ImageManage.Width == (int)size.Width & ImageManage.Height == (int)size.Height;
-                        where.And(sizeWhere);
+                        where.Or(sizeWhere);
                     }
                     Command command = ImageManage.Select(ImageManage.ImageId, ImageManage.ImageName, ImagesMd5.MD5, ImagesMd5.Extension, ImageManage.Width, ImageManage.Height, ImageManage.Url);
                     command.WhereBuilder = where;
