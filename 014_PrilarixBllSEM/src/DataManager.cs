@@ -119,7 +119,7 @@ namespace Prilarix.BllSEM
             SDK.SEM.Qh360.Fengwu.DeleteShortGuidesEvent += _methods.DeleteShortGuidesEvent;
             SDK.SEM.Qh360.Fengwu.DeleteSubLinksEvent += _methods.DeleteSubLinkEvent;
             SDK.SEM.Qh360.Fengwu.DeleteWindowMobileEvent += _methods.DeleteFengwuWindowMobileEvent;
-            SDK.SEM.Qh360.Fengwu.DeleteGuidesEvent += _methods.DeleteFengwuGuidesMobileEvent;
+            SDK.SEM.Qh360.Fengwu.DeleteGuidesMobileEvent += _methods.DeleteFengwuGuidesMobileEvent;
             SDK.SEM.Qh360.Fengwu.DeleteLinksMobileEvent += _methods.DeleteFengwuLinksMobileEvent;
             SDK.SEM.Qh360.Fengwu.DeleteSubLinksMobileEvent += _methods.DeleteSubLinkMobileEvent;
             SDK.SEM.Velsalix.Image.ListEvent += _methods.ListEvent;

@@ -120,6 +120,17 @@ namespace QuaveNor.SEM.Qh360
         }
 
         /// <summary>
+        /// Raised by OnDeleteGuidesMobile; Prilarix.BllSEM.DataManager saves the data.
+        /// </summary>
+        public static event DataRoutedEventHandler<long> DeleteGuidesMobileEvent;
+        public static int OnDeleteGuidesMobile(Auth auth, params long[] datas)
+        {
+            // A null or empty list raises no event and counts as 0.
+            if (datas == null || datas.Length == 0) return 0;
+            return DeleteGuidesMobileEvent?.Invoke(auth, datas) ?? 0;
+        }
+
+        /// <summary>
         /// Raised by OnDeleteLinksMobile; Prilarix.BllSEM.DataManager saves the data.
         /// </summary>
         public static event DataRoutedEventHandler<long> DeleteLinksMobileEvent;
