@@ -180,10 +180,9 @@ namespace Prilarix.BllSEM
                     AddShortGuideColumns(ad, 0, 2, FengwuShortGuides.GuidesAlink3text, FengwuShortGuides.GuidesAlink3url, ref detail);
                     AddShortGuideColumns(ad, 0, 3, FengwuShortGuides.GuidesAlink4text, FengwuShortGuides.GuidesAlink4url, ref detail);
 
-                    // Index 1 is read without a length check, so short_guides with only one
-                    // element throws IndexOutOfRangeException here. Groups C and D, by contrast,
-                    // are guarded and fall back to empty titles.
-                    string GuidesBtitle = ad.short_guides[1].key.Replace("绑定营销组件-", "");
+                    // Index 1 is read only when a second group exists, like groups C and D, and
+                    // falls back to an empty title otherwise.
+                    string GuidesBtitle = ad.short_guides.Length > 1 ? ad.short_guides[1].key.Replace("绑定营销组件-", "") : "";
                     detail.Add(FengwuShortGuides.GuidesBtitle, GuidesBtitle, false);
                     AddShortGuideColumns(ad, 1, 0, FengwuShortGuides.GuidesBlink1text, FengwuShortGuides.GuidesBlink1url, ref detail);
                     AddShortGuideColumns(ad, 1, 1, FengwuShortGuides.GuidesBlink2text, FengwuShortGuides.GuidesBlink2url, ref detail);
@@ -382,9 +381,9 @@ namespace Prilarix.BllSEM
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteTagEvent(Auth auth, long[] datas, bool isDelLoc)
         {
-            // With isDelLoc set, or datas null or empty, the condition is null. Rows match when
-            // PlanID or Id is in datas, and rows with Tags equal to 1 are kept.
-            return Tag.Delete(isDelLoc || datas == null || datas.Length == 0 ? null : (Tag.PlanID == datas | Tag.Id == datas) & Tag.Tags != 1).ExecuteNonQuery(GetDbIndex(auth));
+            // With isDelLoc set the condition is null; with datas null or empty only the Tags rule
+            // applies. Rows match when PlanID or Id is in datas, and rows with Tags equal to 1 are kept.
+            return Tag.Delete(isDelLoc ? null : datas == null || datas.Length == 0 ? (WhereBuilder)(Tag.Tags != 1) : (WhereBuilder)((Tag.PlanID == datas | Tag.Id == datas) & Tag.Tags != 1)).ExecuteNonQuery(GetDbIndex(auth));
         }
         /// <summary>
         /// 插入列表事件

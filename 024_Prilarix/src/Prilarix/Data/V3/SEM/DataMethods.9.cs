@@ -249,10 +249,10 @@ namespace Prilarix.Data.V3.SEM
 
         public int DeleteTagEvent(QuaveNor.Auth auth, long[] datas, bool isDelLoc)
         {
-            // A null, empty or isDelLoc request passes a null condition to Delete. Otherwise a row
-            // matches when either its group ID or its own Id is in datas, and rows whose Tags
-            // value is 1 are kept.
-            var whereBuilder = (datas == null || datas.Length == 0 || isDelLoc) ? null : (Sem.Tag.GroupID == datas | Sem.Tag.Id == datas) & Sem.Tag.Tags != 1;
+            // An isDelLoc request passes a null condition to Delete; a null or empty datas keeps
+            // only the Tags rule. Otherwise a row matches when either its group ID or its own Id is
+            // in datas, and rows whose Tags value is 1 are kept.
+            var whereBuilder = isDelLoc ? null : datas == null || datas.Length == 0 ? (WhereBuilder)(Sem.Tag.Tags != 1) : (Sem.Tag.GroupID == datas | Sem.Tag.Id == datas) & Sem.Tag.Tags != 1;
             return Sem.Tag.Delete(whereBuilder).ExecuteNonQuery(GetDbIndex(auth));
 
         }
