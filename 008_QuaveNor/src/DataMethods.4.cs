@@ -108,11 +108,13 @@ namespace QuaveNor
                         // 20240315 gives 20240315000001, then 20240315000002, and so on.
                         string nKeywordId = info.Date.ToString("yyyyMMdd");
                         // The counter lives only for this call, so two calls with the same date
-                        // restart at 000001 and hand out the same negative ids again.
+                        // restart at 000001; ids already stored in KeywordList are stepped past.
                         if (tempKey.ContainsKey(nKeywordId))
                             tempKey[nKeywordId]++;
                         else
                             tempKey[nKeywordId] = MyConvert.ToLong(nKeywordId) * 1000000 + 1;
+                        while (SEM.KeywordList.Select(GetDatabase(auth), new Column[] { SEM.KeywordList.KeywordId }, SEM.KeywordList.KeywordId == new Value[] { tempKey[nKeywordId] * -1 }, null, null).ExecuteDataRows().Count > 0)
+                            tempKey[nKeywordId]++;
 
                         // The temporary id is stored negated, so it can never equal a positive id
                         // read from KeywordList; the counter allows up to 999999 unmatched terms

@@ -124,7 +124,11 @@ namespace Prilarix.BllSEM
                         // The sign is flipped so that generated ids never coincide with the
                         // positive ids the platform assigns. The counter in dic only lives for
                         // this call, so a later call on the same date starts again from the first
-                        // suffix.
+                        // suffix and steps past ids already stored in KeywordList.
+                        while (KeywordIdExists(auth, dic[date] * -1))
+                        {
+                            dic[date] = dic[date] + 1;
+                        }
                         item.KeywordId = dic[date] * -1;
                     }
                 }
@@ -164,6 +168,20 @@ namespace Prilarix.BllSEM
             }
 
             return -1;
+        }
+
+        private bool KeywordIdExists(Auth auth, long keywordId)
+        {
+            var query = Prilarix.Data.V3.ReportTables.KeywordList
+                                .Select(Prilarix.Data.V3.ReportTables.KeywordList.KeywordId);
+            query.WhereBuilder = Prilarix.Data.V3.ReportTables.KeywordList.KeywordId == new[] { (Prilarix.Data.V3.Value)keywordId };
+            foreach (var r in query
+                            .ExecuteDataReader(GetDbIndex(auth))
+                            .Read())
+            {
+                return true;
+            }
+            return false;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

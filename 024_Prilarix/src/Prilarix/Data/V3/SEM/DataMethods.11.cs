@@ -131,11 +131,12 @@ namespace Prilarix.Data.V3.SEM
                         // per-date counter, starting at 1 for each distinct date in this batch.
                         // For example, the first miss on 2023-05-01 gives 20230501 * 1000000 + 1 =
                         // 20230501000001, stored negated as -20230501000001; the second miss that
-                        // day gives -20230501000002. The counter restarts with every call, so two
-                        // batches for the same date produce the same temporary ids.
+                        // day gives -20230501000002. The counter restarts with every call, so ids
+                        // already stored in KeywordList by an earlier batch are stepped past.
                         var date8 = data.Date.ToString("yyyyMMdd");
                         if (miss.ContainsKey(date8)) miss[date8] = miss[date8] + 1;
                         else miss[date8] = MyConvert.ToLong(date8, 0) * 1000000 + 1;
+                        while (Sem.KeywordList.Select(Sem.KeywordList.KeywordId).Where(Sem.KeywordList.KeywordId == new Value[] { miss[date8] * -1 }).ExecuteDataReader(GetDbIndex(auth)).Read().Any()) miss[date8] = miss[date8] + 1;
                         // The id is negated so it can never equal a real keyword id looked up from
                         // the database, which this method only reads as a non-negative parse
                         // result or 0.
