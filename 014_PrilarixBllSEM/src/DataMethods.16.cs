@@ -282,8 +282,7 @@ namespace Prilarix.BllSEM
             foreach (var item in datas)
             {
                 // Each report row yields one ConvertReport row plus eleven companion rows. p4, p6,
-                // p8 and p10 hold the *Other arrays, which are collected but never written in this
-                // method.
+                // p8 and p10 hold the *Other arrays, the plan, group, idea and keyword list rows.
                 ParameterArray ap, ap2, ap3, ap4, ap5, ap6, ap7, ap8, ap9, ap10, ap11;
                 p1.Add(BuildConvReportParameters(item, out ap, out ap2, out ap3, out ap4, out ap5, out ap6, out ap7, out ap8, out ap9, out ap10, out ap11));
                 p2.Add(ap);
@@ -306,14 +305,26 @@ namespace Prilarix.BllSEM
             if (Prilarix.Data.V3.ReportTables.AccountReport
                     .InsertOrIgnore(p3.ToArray())
                     .ExecuteNonQuery(GetDbIndex(auth)) >= 0
+                && Prilarix.Data.V3.ReportTables.PlanList
+                        .InsertOrIgnore(p4.ToArray())
+                        .ExecuteNonQuery(GetDbIndex(auth)) >= 0
                 && Prilarix.Data.V3.ReportTables.PlanReport
                         .InsertOrIgnore(p5.ToArray())
+                        .ExecuteNonQuery(GetDbIndex(auth)) >= 0
+                && Prilarix.Data.V3.ReportTables.GroupList
+                        .InsertOrIgnore(p6.ToArray())
                         .ExecuteNonQuery(GetDbIndex(auth)) >= 0
                 && Prilarix.Data.V3.ReportTables.GroupReport
                         .InsertOrIgnore(p7.ToArray())
                         .ExecuteNonQuery(GetDbIndex(auth)) >= 0
+                && Prilarix.Data.V3.ReportTables.IdeaList
+                        .InsertOrIgnore(p8.ToArray())
+                        .ExecuteNonQuery(GetDbIndex(auth)) >= 0
                 && Prilarix.Data.V3.ReportTables.IdeaReport
                         .InsertOrIgnore(p9.ToArray())
+                        .ExecuteNonQuery(GetDbIndex(auth)) >= 0
+                && Prilarix.Data.V3.ReportTables.KeywordList
+                        .InsertOrIgnore(p10.ToArray())
                         .ExecuteNonQuery(GetDbIndex(auth)) >= 0
                 && Prilarix.Data.V3.ReportTables.KeywordReport
                         .InsertOrIgnore(p11.ToArray())
@@ -429,14 +440,26 @@ namespace Prilarix.BllSEM
             if (Prilarix.Data.V3.ReportTables.AccountReport
                     .InsertOrIgnore(p3.ToArray())
                     .ExecuteNonQuery(GetDbIndex(auth)) >= 0
+                && Prilarix.Data.V3.ReportTables.PlanList
+                        .InsertOrIgnore(p4.ToArray())
+                        .ExecuteNonQuery(GetDbIndex(auth)) >= 0
                 && Prilarix.Data.V3.ReportTables.PlanReport
                         .InsertOrIgnore(p5.ToArray())
+                        .ExecuteNonQuery(GetDbIndex(auth)) >= 0
+                && Prilarix.Data.V3.ReportTables.GroupList
+                        .InsertOrIgnore(p6.ToArray())
                         .ExecuteNonQuery(GetDbIndex(auth)) >= 0
                 && Prilarix.Data.V3.ReportTables.GroupReport
                         .InsertOrIgnore(p7.ToArray())
                         .ExecuteNonQuery(GetDbIndex(auth)) >= 0
+                && Prilarix.Data.V3.ReportTables.IdeaList
+                        .InsertOrIgnore(p8.ToArray())
+                        .ExecuteNonQuery(GetDbIndex(auth)) >= 0
                 && Prilarix.Data.V3.ReportTables.IdeaReport
                         .InsertOrIgnore(p9.ToArray())
+                        .ExecuteNonQuery(GetDbIndex(auth)) >= 0
+                && Prilarix.Data.V3.ReportTables.KeywordList
+                        .InsertOrIgnore(p10.ToArray())
                         .ExecuteNonQuery(GetDbIndex(auth)) >= 0
                 && Prilarix.Data.V3.ReportTables.KeywordReport
                         .InsertOrIgnore(p11.ToArray())

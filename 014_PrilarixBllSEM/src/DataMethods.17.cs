@@ -122,11 +122,19 @@ namespace Prilarix.BllSEM
             // returns -1.
             if ((ReportTables.AccountReport.InsertOrIgnore(listAccountReport.ToArray())
                 .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
+                && (ReportTables.PlanList.InsertOrIgnore(listPlanList.ToArray())
+                .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
                 && (ReportTables.PlanReport.InsertOrIgnore(listPlanReport.ToArray())
+                .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
+                && (ReportTables.GroupList.InsertOrIgnore(listGroupList.ToArray())
                 .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
                 && (ReportTables.GroupReport.InsertOrIgnore(listGroupReport.ToArray())
                 .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
+                && (ReportTables.IdeaList.InsertOrIgnore(listIdeaList.ToArray())
+                .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
                 && (ReportTables.IdeaReport.InsertOrIgnore(listIdeaReport.ToArray())
+                .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
+                && (ReportTables.KeywordList.InsertOrIgnore(listKeywordList.ToArray())
                 .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
                 && (ReportTables.KeywordReport.InsertOrIgnore(listKeywordReport.ToArray())
                 .ExecuteNonQuery(GetDbIndex(auth)) >= 0u)
@@ -135,7 +143,7 @@ namespace Prilarix.BllSEM
                 && (ReportTables.SearchwordReport.InsertOrIgnore(listSearchWordReport.ToArray())
                 .ExecuteNonQuery(GetDbIndex(auth)) >= 0u))
             {
-                // Reached only after all seven ensure steps pass. Returns whatever ExecuteNonQuery
+                // Reached only after all ensure steps pass. Returns whatever ExecuteNonQuery
                 // reports for the landing-page rows.
                 return ReportTables.LandingPageReport.Insert(list.ToArray())
                 .ExecuteNonQuery(GetDbIndex(auth));
