@@ -268,11 +268,12 @@ namespace Prilarix.BllSEM
 
         public int DeleteReportIndexEvent(Auth auth, EReportType[] datas)
         {
-            // A null or empty array passes no where condition to Delete. A non-empty array
-            // restricts the delete to the given report types.
+            // The delete is always limited to this platform and account. A null or empty array
+            // adds no Rtype condition. A non-empty array restricts the delete to the given report types.
+            WhereBuilder scope = ReportTables.UserAccountReportIndex.PlatId == (int)auth.Plat & ReportTables.UserAccountReportIndex.AccountId == auth.AccountId;
             return ReportTables.UserAccountReportIndex.Delete(datas == null || datas.Length == 0
-                ? (WhereBuilder)null
-                : ReportTables.UserAccountReportIndex.Rtype == datas.Select(c => (int)c).ToArray()).ExecuteNonQuery(GetDbIndex(auth));
+                ? scope
+                : scope & ReportTables.UserAccountReportIndex.Rtype == datas.Select(c => (int)c).ToArray()).ExecuteNonQuery(GetDbIndex(auth));
         }
         /// <summary>
         /// Get Single ReportIndex

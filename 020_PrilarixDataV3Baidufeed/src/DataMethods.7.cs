@@ -219,10 +219,11 @@ namespace Prilarix.Data.V3.Baidufeed
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteReportIndexEvent(Auth auth, EReportType[] datas)
         {
-            // The only condition here is the type list. A null or empty list gives no condition at
-            // all.
+            // The delete is always limited to this platform and account. A null or empty type list
+            // adds no Rtype condition.
+            WhereBuilder scope = BaiduFeed.UserAccountReportIndex.PlatId == (int)auth.Plat & BaiduFeed.UserAccountReportIndex.AccountId == auth.AccountId;
             var command = BaiduFeed.UserAccountReportIndex.Delete(
-                datas == null || datas.Length == 0 ? null : BaiduFeed.UserAccountReportIndex.Rtype == datas.Select(x => (int)x).ToArray()
+                datas == null || datas.Length == 0 ? scope : scope & BaiduFeed.UserAccountReportIndex.Rtype == datas.Select(x => (int)x).ToArray()
             );
             return command.ExecuteNonQuery(GetConnection(auth));
         }

@@ -390,11 +390,11 @@ namespace Prilarix.Data.V3.Huichuan
         /// 删除报表索引
         /// </summary>
         [METHOD(OPTIONS.NoInlining)] public int DeleteReportIndexEvent(Auth auth, EReportType[] datas) {
-            // A null or empty array gives no filter, so the delete runs with a null WHERE, not
-            // scoped by account or platform within this method.
-            WhereBuilder where = datas == null || datas.Length == 0
-                ? null
-                : HuiChuan.UserAccountReportIndex.Rtype == datas.Select(x => (int)x).ToArray();
+            // The delete is always scoped to this platform and account. A null or empty array adds
+            // no Rtype condition.
+            WhereBuilder where = HuiChuan.UserAccountReportIndex.PlatId == (int)auth.Plat & HuiChuan.UserAccountReportIndex.AccountId == auth.AccountId;
+            if (datas != null && datas.Length > 0)
+                where = where & HuiChuan.UserAccountReportIndex.Rtype == datas.Select(x => (int)x).ToArray();
             return HuiChuan.UserAccountReportIndex.Delete(where).ExecuteNonQuery(eAuth(auth));
         }
 

@@ -1531,12 +1531,13 @@ namespace Prilarix.Data.V3.Qianchuan
         }
 
         /// <summary>
-        /// Deletes index rows by report type only. A null or empty array passes no filter
-        /// condition.
+        /// Deletes this platform and account's index rows of the given report types. A null or
+        /// empty array adds no report type condition.
         /// </summary>
         public int DeleteReportIndexEvent(Auth auth, EReportType[] datas)
         {
-            return QianChuan.UserAccountReportIndex.Delete((datas == null || datas.Length == 0) ? null : QianChuan.UserAccountReportIndex.Rtype == datas.Select((c) => { return (int)c; }).ToArray()).ExecuteNonQuery(this.GetDBIndex(auth));
+            WhereBuilder scope = QianChuan.UserAccountReportIndex.PlatId == (int)auth.Plat & QianChuan.UserAccountReportIndex.AccountId == auth.AccountId;
+            return QianChuan.UserAccountReportIndex.Delete((datas == null || datas.Length == 0) ? scope : scope & QianChuan.UserAccountReportIndex.Rtype == datas.Select((c) => { return (int)c; }).ToArray()).ExecuteNonQuery(this.GetDBIndex(auth));
         }
 
         /// <summary>

@@ -343,9 +343,10 @@ namespace Prilarix.Data.V3.Toutiao {
         /// <param name="auth"></param>
         /// <param name="datas"></param>
         public int DeleteReportIndexEvent(Auth auth, EReportType[] datas) {
-            // The Rtype condition is applied only for a non-empty list. With null or an empty
-            // array, no Rtype filter is passed to Delete.
-            return TouTiao.UserAccountReportIndex.Delete(datas != null && datas.Length > 0 ? TouTiao.UserAccountReportIndex.Rtype == datas.Select(e => (int)e).ToArray() : null).ExecuteNonQuery(GetDbIndex(auth));
+            // The delete is always limited to this platform and account. The Rtype condition is
+            // added only for a non-empty list.
+            WhereBuilder scope = TouTiao.UserAccountReportIndex.PlatId == (int)auth.Plat & TouTiao.UserAccountReportIndex.AccountId == auth.AccountId;
+            return TouTiao.UserAccountReportIndex.Delete(datas != null && datas.Length > 0 ? scope & TouTiao.UserAccountReportIndex.Rtype == datas.Select(e => (int)e).ToArray() : scope).ExecuteNonQuery(GetDbIndex(auth));
         }
 
         /// <summary>
