@@ -299,6 +299,7 @@ namespace Prilarix.BllSEM
             // supplementary row.
             cmd1.InnerJoin(SearchwordReport, new ColumnPair(SearchwordList.Device, SearchwordReport.Device), new ColumnPair(SearchwordList.Day, SearchwordReport.Day),
                     new ColumnPair(SearchwordList.KeywordId, SearchwordReport.KeywordId), new ColumnPair(SearchwordList.IdeaId, SearchwordReport.IdeaId), new ColumnPair(SearchwordList.Searchword, SearchwordReport.Searchword));
+            cmd1.WhereBuilder = SearchwordList.Day >= day1 & SearchwordList.Day <= day2;
             // MatchType, the destination URLs and Year, Month and Week are selected without being
             // grouped, so they must be single-valued per group.
             cmd1.Group = new GroupBy(new Column[] { SearchwordList.Device, SearchwordList.Day, SearchwordList.KeywordId, SearchwordList.IdeaId, SearchwordList.Searchword });

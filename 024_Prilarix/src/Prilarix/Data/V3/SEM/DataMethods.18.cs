@@ -141,9 +141,9 @@ namespace Prilarix.Data.V3.SEM
                  Sem.SearchwordList.Day
                 }, command).ExecuteNonQuery(GetDbIndex(auth));
 
-            // This select has no day filter. It joins every listing row to every report row that
-            // shares device, day, keyword, idea and search term, whatever the date. That includes
-            // the Device 0 rows the two steps above have just written.
+            // This select joins every listing row in the day range to every report row that
+            // shares device, day, keyword, idea and search term. That includes the Device 0 rows
+            // the two steps above have just written.
             var supCommand = Sem.SearchwordList.Select(Sem.SearchwordList.Device,
                 Sem.SearchwordList.KeywordId,
                 Sem.SearchwordList.IdeaId,
@@ -169,6 +169,7 @@ namespace Prilarix.Data.V3.SEM
                                                        new ColumnPair(Sem.SearchwordList.KeywordId, Sem.SearchwordReport.KeywordId),
                                                        new ColumnPair(Sem.SearchwordList.IdeaId, Sem.SearchwordReport.IdeaId),
                                                        new ColumnPair(Sem.SearchwordList.Searchword, Sem.SearchwordReport.Searchword));
+            supCommand.WhereBuilder = Sem.SearchwordList.Day >= day1 & Sem.SearchwordList.Day <= day2;
             // Year, Month, Week, MatchType and the URLs come from the report side but are not in
             // the grouping. Only device, day, keyword, idea and search term form the key.
             supCommand.Group = new GroupBy(Sem.SearchwordList.Device,
