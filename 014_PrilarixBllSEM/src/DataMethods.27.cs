@@ -64,12 +64,11 @@ namespace Prilarix.BllSEM
             command = ReportTables.ConvertCustomReport.Select(Column.ToValue(0), ReportTables.ConvertCustomReport.IdeaId, ReportTables.ConvertCustomReport.KeywordId, ReportTables.ConvertCustomReport.Searchword,
                    ReportTables.ConvertCustomReport.Year, ReportTables.ConvertCustomReport.Month, ReportTables.ConvertCustomReport.Week, ReportTables.ConvertCustomReport.Day,
                    ReportTables.ConvertCustomReport.Dialogue.SUM(), ReportTables.ConvertCustomReport.Fleave.SUM(), ReportTables.ConvertCustomReport.Guest.SUM(),
-                   ReportTables.ConvertCustomReport.TotalDialogue, ReportTables.ConvertCustomReport.TotalLeave, ReportTables.ConvertCustomReport.TotalGuest,
+                   ReportTables.ConvertCustomReport.TotalDialogue.SUM(), ReportTables.ConvertCustomReport.TotalLeave.SUM(), ReportTables.ConvertCustomReport.TotalGuest.SUM(),
                    ReportTables.ConvertCustomReport.DeepConv.SUM(), ReportTables.ConvertCustomReport.InvalidConv.SUM(), ReportTables.ConvertCustomReport.KfConv1.SUM(), ReportTables.ConvertCustomReport.KfConv2.SUM(),
                    ReportTables.ConvertCustomReport.KfConv3.SUM(), ReportTables.ConvertCustomReport.KfConv4.SUM(), ReportTables.ConvertCustomReport.KfConv5.SUM(), ReportTables.ConvertCustomReport.KfConv6.SUM());
             command.WhereBuilder = (ReportTables.ConvertCustomReport.Day >= startint) & (ReportTables.ConvertCustomReport.Day <= endint) & (ReportTables.ConvertCustomReport.Device == new Value[] { 1, 2 });
-            // The Total columns are selected without SUM and are not in the grouping, while every
-            // other metric is summed.
+            // The Total columns are summed like every other metric.
             command.Group = new GroupBy(ReportTables.ConvertCustomReport.Day, ReportTables.ConvertCustomReport.IdeaId, ReportTables.ConvertCustomReport.KeywordId, ReportTables.ConvertCustomReport.Searchword,
                 ReportTables.ConvertCustomReport.Year, ReportTables.ConvertCustomReport.Month, ReportTables.ConvertCustomReport.Week);
             // The insert list has 22 columns. They line up by position with the 22 select
