@@ -17,8 +17,8 @@ namespace Prilarix.BllSEM
             // from a search run that found no rows.
             if (!ReportManager.IsSearch(auth.Plat))
                 return 0;
-            // The dates are turned into day keys once. Only the two all-device steps use them; the
-            // per-device inserts ignore the range.
+            // The dates are turned into day keys once. The per-device inserts and the two
+            // all-device steps all use them.
             int startDay = DateTimeHelper.GetDay(startDate);
             int endDay = DateTimeHelper.GetDay(endDate);
             // The plan city report is the driving table. A plan, city, device and day only appears
@@ -33,9 +33,9 @@ namespace Prilarix.BllSEM
             cmd.LeftJoin(ReportTables.ConvertReportPlanCityBase, new ColumnPair(ReportTables.PlanReportCityRegion.Device, ReportTables.ConvertReportPlanCityBase.Device), new ColumnPair(ReportTables.PlanReportCityRegion.Day, ReportTables.ConvertReportPlanCityBase.Day), new ColumnPair(ReportTables.PlanReportCityRegion.City, ReportTables.ConvertReportPlanCityBase.City), new ColumnPair(ReportTables.PlanReportCityRegion.PlanId, ReportTables.ConvertReportPlanCityBase.PlanId));
             cmd.LeftJoin(ReportTables.ConvertCustomReportPlanCityBase, new ColumnPair(ReportTables.PlanReportCityRegion.Device, ReportTables.ConvertCustomReportPlanCityBase.Device), new ColumnPair(ReportTables.PlanReportCityRegion.Day, ReportTables.ConvertCustomReportPlanCityBase.Day), new ColumnPair(ReportTables.PlanReportCityRegion.City, ReportTables.ConvertCustomReportPlanCityBase.City), new ColumnPair(ReportTables.PlanReportCityRegion.PlanId, ReportTables.ConvertCustomReportPlanCityBase.PlanId));
             cmd.LeftJoin(ReportTables.LandingPageReportPlanCityBase, new ColumnPair(ReportTables.PlanReportCityRegion.Device, ReportTables.LandingPageReportPlanCityBase.Device), new ColumnPair(ReportTables.PlanReportCityRegion.Day, ReportTables.LandingPageReportPlanCityBase.Day), new ColumnPair(ReportTables.PlanReportCityRegion.City, ReportTables.LandingPageReportPlanCityBase.City), new ColumnPair(ReportTables.PlanReportCityRegion.PlanId, ReportTables.LandingPageReportPlanCityBase.PlanId));
-            // This first insert has no day filter, so it writes every joined row the driving table
-            // holds, not just those in startDate..endDate. Its column list has no KfConv5 or
-            // KfConv6.
+            // This first insert only writes joined rows whose day falls in startDate..endDate. Its
+            // column list has no KfConv5 or KfConv6.
+            cmd.WhereBuilder = ReportTables.PlanReportCityRegion.Day >= startDay & ReportTables.PlanReportCityRegion.Day <= endDay;
             int result = ReportTables.ConvertReportPlanCityRegion.InsertSelect(new SqlColumn[] { ReportTables.ConvertReportPlanCityRegion.Device, ReportTables.ConvertReportPlanCityRegion.PlanId, ReportTables.ConvertReportPlanCityRegion.Prov, ReportTables.ConvertReportPlanCityRegion.City, ReportTables.ConvertReportPlanCityRegion.Year, ReportTables.ConvertReportPlanCityRegion.Month, ReportTables.ConvertReportPlanCityRegion.Week, ReportTables.ConvertReportPlanCityRegion.Day, ReportTables.ConvertReportPlanCityRegion.Conv, ReportTables.ConvertReportPlanCityRegion.Dialogue, ReportTables.ConvertReportPlanCityRegion.Fleave, ReportTables.ConvertReportPlanCityRegion.Guest, ReportTables.ConvertReportPlanCityRegion.DeepConv, ReportTables.ConvertReportPlanCityRegion.InvalidConv, ReportTables.ConvertReportPlanCityRegion.KfConv1, ReportTables.ConvertReportPlanCityRegion.KfConv2, ReportTables.ConvertReportPlanCityRegion.KfConv3, ReportTables.ConvertReportPlanCityRegion.KfConv4, ReportTables.ConvertReportPlanCityRegion.ClickWx, ReportTables.ConvertReportPlanCityRegion.ClickBtnWx, ReportTables.ConvertReportPlanCityRegion.CopyWx, ReportTables.ConvertReportPlanCityRegion.OpenWx, ReportTables.ConvertReportPlanCityRegion.ScanWx, ReportTables.ConvertReportPlanCityRegion.Submit, ReportTables.ConvertReportPlanCityRegion.Phone, ReportTables.ConvertReportPlanCityRegion.Download, ReportTables.ConvertReportPlanCityRegion.Register, ReportTables.ConvertReportPlanCityRegion.Login, ReportTables.ConvertReportPlanCityRegion.DialogueZx, ReportTables.ConvertReportPlanCityRegion.Cart, ReportTables.ConvertReportPlanCityRegion.Order, ReportTables.ConvertReportPlanCityRegion.Payment, ReportTables.ConvertReportPlanCityRegion.Signup, ReportTables.ConvertReportPlanCityRegion.Activity, ReportTables.ConvertReportPlanCityRegion.TConv1, ReportTables.ConvertReportPlanCityRegion.TConv2, ReportTables.ConvertReportPlanCityRegion.TConv3 }, cmd).ExecuteNonQuery(GetDbIndex(auth));
             // Account-level rows are built from the same joined per-plan, per-city sources, not
             // from the plan rows just inserted. The AccountId column is filled with the caller's
@@ -48,6 +48,7 @@ namespace Prilarix.BllSEM
             // Grouping by device, day and city gives one account row per device, city and day,
             // summed over plans. For example, two plans with Conv 2 and 4 in one city on one PC
             // day give Conv 6.
+            cmd.WhereBuilder = ReportTables.PlanReportCityRegion.Day >= startDay & ReportTables.PlanReportCityRegion.Day <= endDay;
             cmd.Group = new GroupBy(ReportTables.PlanReportCityRegion.Device, ReportTables.PlanReportCityRegion.Day, ReportTables.PlanReportCityRegion.City);
             // Rows written at account level are added to the running count, so the return value
             // counts rows across all four inserts.

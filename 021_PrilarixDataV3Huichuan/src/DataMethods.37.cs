@@ -24,9 +24,8 @@ namespace Prilarix.Data.V3.Huichuan
             // Only search platforms are processed. For any other platform the method returns 0 and
             // writes nothing.
             if (!ReportManager.IsSearch(auth.Plat)) return 0;
-            // Day keys are integers from DateTimeHelper.GetDay. Only the two total steps near the
-            // end use them as bounds, so the per-device group and account copies are not limited
-            // to the given dates.
+            // Day keys are integers from DateTimeHelper.GetDay. The per-device group and account
+            // copies and the two total steps near the end all use them as bounds.
             int min = DateTimeHelper.GetDay(startDate);
             // Both bounds are inclusive because the later filters use >= and <=. If startDate
             // falls after endDate, the total steps match no rows.
@@ -100,6 +99,7 @@ namespace Prilarix.Data.V3.Huichuan
                             , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.LandingPageReportGroupCityBase.GroupId)
                    );
 
+            command.WhereBuilder = HuiChuan.GroupReportCityRegion.Day >= min & HuiChuan.GroupReportCityRegion.Day <= max;
             // Copies each joined row into the group conversion table, one row per driving row,
             // with no summing. Device keeps its source value, so each device gets its own rows
             // here. The device totals further down read these rows, so this step must run before
@@ -206,6 +206,7 @@ namespace Prilarix.Data.V3.Huichuan
                             , new ColumnPair(HuiChuan.GroupReportCityRegion.City, HuiChuan.LandingPageReportGroupCityBase.City)
                             , new ColumnPair(HuiChuan.GroupReportCityRegion.GroupId, HuiChuan.LandingPageReportGroupCityBase.GroupId)
                    );
+            command.WhereBuilder = HuiChuan.GroupReportCityRegion.Day >= min & HuiChuan.GroupReportCityRegion.Day <= max;
             command.Group = new GroupBy(HuiChuan.GroupReportCityRegion.Device,
                    HuiChuan.GroupReportCityRegion.Day,
                    HuiChuan.GroupReportCityRegion.City
