@@ -227,6 +227,9 @@ namespace Prilarix.BllSEM
                 if (datas.Length == 0)
                 {
                     affectRows += ReportTables.Idea.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
+                    affectRows += ReportTables.Android.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
+                    affectRows += ReportTables.Ios.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
+                    affectRows += ReportTables.Phone.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
                     affectRows += ReportTables.Sublink.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
                     affectRows += ReportTables.Highlight.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
                     affectRows += ReportTables.SeniorCss.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
@@ -237,6 +240,15 @@ namespace Prilarix.BllSEM
                 }
                 where = ReportTables.Idea.IdeaId == datas;
                 affectRows += ReportTables.Idea.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
+
+                where = ReportTables.Android.Id == datas;
+                affectRows += ReportTables.Android.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
+
+                where = ReportTables.Ios.Id == datas;
+                affectRows += ReportTables.Ios.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
+
+                where = ReportTables.Phone.Id == datas;
+                affectRows += ReportTables.Phone.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
 
                 where = ReportTables.Sublink.Id == datas;
                 affectRows += ReportTables.Sublink.Delete(where).ExecuteNonQuery(GetDbIndex(auth));
