@@ -122,7 +122,7 @@ namespace Prilarix.BllSEM
                     // One row per plan, device, day and hour. Keywords reach their plan only
                     // through the join with KeywordList, so a keyword with no KeywordList row is
                     // not counted in any plan.
-                    command.Group = new GroupBy(new Column[] { ReportTables.PlanList.PlanId, ReportTables.KeywordReportHour.Device, ReportTables.KeywordReportHour.Day, ReportTables.KeywordReportHour.Hour });
+                    command.Group = new GroupBy(new Column[] { ReportTables.KeywordList.PlanId, ReportTables.KeywordReportHour.Device, ReportTables.KeywordReportHour.Day, ReportTables.KeywordReportHour.Hour });
                     // The join connects each hourly keyword row to its PlanId. The ratios are
                     // recomputed from the summed cost, clicks and displays, so a plan's CPC is its
                     // total cost divided by its total clicks, not an average of keyword CPCs.
@@ -144,6 +144,7 @@ namespace Prilarix.BllSEM
                     // The platform and account id are written as constants from auth, so every row
                     // written here is attributed to this one account. The grouping is by device,
                     // day and hour only.
+                    command.WhereBuilder = ReportTables.KeywordReportHour.Day >= startDay & ReportTables.KeywordReportHour.Day <= endDay;
                     command.Group = new GroupBy(new Column[] { ReportTables.KeywordReportHour.Device, ReportTables.KeywordReportHour.Day, ReportTables.KeywordReportHour.Hour });
                     // Like the plan step, this keeps Device in the grouping, so the device 0
                     // keyword rows become their own account-level device 0 rows instead of being

@@ -46,7 +46,7 @@ namespace Prilarix.Data.V3.Huichuan
                 // Rows are grouped per plan, device, day and hour, so each plan gets one row per
                 // hour per device. Year, month and week are selected without grouping and follow
                 // from the day.
-                command.Group = new GroupBy(HuiChuan.PlanList.PlanId, HuiChuan.KeywordReportHour.Device, HuiChuan.KeywordReportHour.Day, HuiChuan.KeywordReportHour.Hour);
+                command.Group = new GroupBy(HuiChuan.KeywordList.PlanId, HuiChuan.KeywordReportHour.Device, HuiChuan.KeywordReportHour.Day, HuiChuan.KeywordReportHour.Hour);
                 command.InnerJoin(HuiChuan.KeywordList, HuiChuan.KeywordReportHour, new ColumnPair(HuiChuan.KeywordList.KeywordId, HuiChuan.KeywordReportHour.KeywordId));
                 // The select list must match these target columns in number and order. Adding a
                 // metric means adding it in both places at the same position.
@@ -84,6 +84,7 @@ namespace Prilarix.Data.V3.Huichuan
                     Column.To(Column.ToRound(HuiChuan.KeywordReportHour.Cost.SUM()) / HuiChuan.KeywordReportHour.Display.SUM() * Column.ToValue(1000)));
                 // Here there is no plan in the grouping, which leaves one account row per device,
                 // day and hour.
+                command.WhereBuilder = HuiChuan.KeywordReportHour.Day >= startDay & HuiChuan.KeywordReportHour.Day <= endDay;
                 command.Group = new GroupBy(HuiChuan.KeywordReportHour.Device, HuiChuan.KeywordReportHour.Day, HuiChuan.KeywordReportHour.Hour);
                 // The count adds the plan rows and the account rows together, so the caller gets
                 // the total rows written to both tables.

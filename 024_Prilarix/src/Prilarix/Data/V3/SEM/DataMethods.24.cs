@@ -100,10 +100,9 @@ namespace Prilarix.Data.V3.SEM {
                 r1.WhereBuilder = Sem.KeywordReportHour.Day >= startDay
                                   & Sem.KeywordReportHour.Day <= endDay;
 
-                // Groups by the campaign key from the campaign table while selecting it from the
-                // keyword list.
+                // Groups by the campaign key of the keyword list it is selected from.
                 r1.Group = new GroupBy(
-                    Sem.PlanList.PlanId,
+                    Sem.KeywordList.PlanId,
                     Sem.KeywordReportHour.Device,
                     Sem.KeywordReportHour.Day,
                     Sem.KeywordReportHour.Hour
@@ -151,8 +150,8 @@ namespace Prilarix.Data.V3.SEM {
                     Column.To(Column.ToRound(Sem.KeywordReportHour.Cost.SUM()) / Sem.KeywordReportHour.Display.SUM() * Column.ToValue(1000))
                 );
 
-                // This query sets no day range, so every day in the hourly keyword table is
-                // summed, not just startDate to endDate.
+                // Only startDate to endDate in the hourly keyword table is summed.
+                report2.WhereBuilder = Sem.KeywordReportHour.Day >= startDay & Sem.KeywordReportHour.Day <= endDay;
                 report2.Group = new GroupBy(
                     Sem.KeywordReportHour.Device,
                     Sem.KeywordReportHour.Day,
