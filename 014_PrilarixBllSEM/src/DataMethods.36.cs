@@ -222,7 +222,7 @@ namespace Prilarix.BllSEM
                 return c;
             }
 
-            var e = ReportTables.Account.Select(ReportTables.Account.RegionTarget).ExecuteScalar(GetDbIndex(o));
+            var e = ReportTables.Account.Select(ReportTables.Account.RegionTarget).Where(ReportTables.Account.AccountId == o.AccountId).ExecuteScalar(GetDbIndex(o));
             // A null result is returned without caching, so the next call for this account queries
             // the database again.
             if (e == null)

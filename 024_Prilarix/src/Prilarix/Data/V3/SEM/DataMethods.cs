@@ -149,7 +149,7 @@ namespace Prilarix.Data.V3.SEM
             }
             // A null result is not cached, so an account without a stored region target is queried
             // every time.
-            var target = Account.Select(Account.RegionTarget).ExecuteScalar(GetDbIndex(o));
+            var target = Account.Select(Account.RegionTarget).Where(Account.AccountId == o.AccountId).ExecuteScalar(GetDbIndex(o));
             if (target == null)
             {
                 return null;
