@@ -80,10 +80,20 @@ namespace Prilarix.BllSEM
                 Parameters ps4 = BuildKeywordParameters(data, out pa, out pa3);
                 ps.Add(ps4);
                 ps1.Add(pa);
-                // A keyword with no non-zero tab yields a null pa3 and adds nothing to ps3.
-                if (pa3 != null)
+                // Each non-zero tab of the keyword adds its own row to ps3; zeros add nothing.
+                if (data.Tabs != null)
                 {
-                    ps3.Add(pa3);
+                    foreach (int tab in data.Tabs)
+                    {
+                        if (tab != 0)
+                        {
+                            ParameterArray tabRow = new ParameterArray();
+                            tabRow.Add(TabsList.TabId, tab);
+                            tabRow.Add(TabsList.IdType, 11);
+                            tabRow.Add(TabsList.KeywordId, data.KeywordId);
+                            ps3.Add(tabRow);
+                        }
+                    }
                 }
                 // URL fingerprint rows are built only when SDK.Config.IsDeWeight is on. The flag
                 // is read separately for each keyword.
