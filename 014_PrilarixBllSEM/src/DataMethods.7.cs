@@ -116,7 +116,7 @@ namespace Prilarix.BllSEM
                IndustryUrlEditor.Repeat,
                IndustryUrlEditor.Status,
                IndustryUrlEditor.SubmitStatus,
-               KeywordEditor.Tag, cmd).ExecuteNonQuery(GetDbIndex(auth));
+               IndustryUrlEditor.Tag, cmd).ExecuteNonQuery(GetDbIndex(auth));
         }
 
         /// <summary>
@@ -178,9 +178,8 @@ namespace Prilarix.BllSEM
                 // The picture update and the tag update are both matched on the picture id. They
                 // are sent together in one batch call.
                 cmds.Add(ReportTables.Picture.UpdateIgnoreNull(BuildImageParameters(item, out ParameterArray para), ReportTables.Picture.picId == item.PicId));
-                // This filter uses the Picture table's picId column even though it updates the tag
-                // table.
-                cmds.Add(ReportTables.PictureTags.UpdateIgnoreNull(para, ReportTables.Picture.picId == item.PicId));
+                // This filter uses the tag table's own picId column.
+                cmds.Add(ReportTables.PictureTags.UpdateIgnoreNull(para, ReportTables.PictureTags.picId == item.PicId));
 
             }
             return Operation.ExecuteNonQuery(GetDbIndex(auth), cmds.ToArray());

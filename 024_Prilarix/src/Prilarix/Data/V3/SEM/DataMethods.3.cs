@@ -303,7 +303,7 @@ namespace Prilarix.Data.V3.SEM
                     Sem.IndustryUrlEditor.Repeat,
                     Sem.IndustryUrlEditor.Status,
                     Sem.IndustryUrlEditor.SubmitStatus,
-                    Sem.KeywordEditor.Tag}, com).ExecuteNonQuery(GetDbIndex(auth));
+                    Sem.IndustryUrlEditor.Tag}, com).ExecuteNonQuery(GetDbIndex(auth));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteIndustryUrlEditEvent(Auth auth, params long[] datas)
@@ -363,7 +363,7 @@ namespace Prilarix.Data.V3.SEM
             {
                 ParameterArray p2;
                 list.Add(Sem.Picture.UpdateIgnoreNull(BuildPictureParameters(item, out p2), Sem.Picture.picId == item.PicId));
-                list.Add(Sem.PictureTags.UpdateIgnoreNull(p2, Sem.Picture.picId == item.PicId));
+                list.Add(Sem.PictureTags.UpdateIgnoreNull(p2, Sem.PictureTags.picId == item.PicId));
             }
             return Operation.ExecuteNonQuery(GetDbIndex(auth), list.ToArray());
         }
