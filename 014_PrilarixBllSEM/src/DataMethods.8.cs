@@ -576,6 +576,8 @@ namespace Prilarix.BllSEM
             FengwuShortGuidesEditor.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
             FengwuWindowEditor_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
             FengwuLinksEditor_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuSublinksEditor_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuGuidesEditor_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
             return 1;
         }
         /// <summary>
@@ -596,6 +598,8 @@ namespace Prilarix.BllSEM
             FengwuShortGuides.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
             FengwuWindow_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
             FengwuLinks_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuSublinks_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
+            FengwuGuides_Mobile.Delete((WhereBuilder)null).ExecuteNonQuery(GetDbIndex(auth));
 
             return 1;
         }
