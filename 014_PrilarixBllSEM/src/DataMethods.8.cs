@@ -613,12 +613,16 @@ namespace Prilarix.BllSEM
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteFengwuWindowEvent(Auth auth, params long[] datas)
         {
-            // With an empty array this stays a fresh builder with no condition added. With ids,
-            // only windows whose Id is in the list are targeted.
+            // With an empty array nothing is deleted and 1 is returned at once. With ids, only
+            // windows whose Id is in the list are targeted.
             WhereBuilder where = new WhereBuilder();
             if (datas.Length > 0)
             {
                 where = FengwuWindow.Id == datas;
+            }
+            else
+            {
+                return 1;
             }
 
             FengwuWindow.Delete(where).ExecuteNonQuery(GetDbIndex(auth));

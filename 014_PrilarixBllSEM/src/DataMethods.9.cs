@@ -11,10 +11,11 @@ namespace Prilarix.BllSEM
     public int DeleteFengwuGuidesEvent(QuaveNor.Auth auth, params System.Int64[] datas)
     {
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
-      // When no ids are given, the delete runs with a new, empty WhereBuilder rather than an Id
-      // match. So a call with no arguments still issues a delete on the table.
+      // When no ids are given, no delete is issued and the method returns at once.
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuGuides.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuGuides).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       // Returns 1 regardless of how many rows were removed, including none. Callers cannot learn
       // the affected count from this value.
@@ -29,6 +30,8 @@ namespace Prilarix.BllSEM
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuLists.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuLists).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       return 1;
     }
@@ -41,6 +44,8 @@ namespace Prilarix.BllSEM
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuLinks.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuLinks).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       return 1;
     }
@@ -53,6 +58,8 @@ namespace Prilarix.BllSEM
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuSublinks.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuSublinks).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       return 1;
     }
@@ -65,6 +72,8 @@ namespace Prilarix.BllSEM
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuShortGuides.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuShortGuides).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       return 1;
     }
@@ -77,6 +86,8 @@ namespace Prilarix.BllSEM
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuWindow_Mobile.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuWindow_Mobile).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       return 1;
     }
@@ -89,6 +100,8 @@ namespace Prilarix.BllSEM
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuGuides_Mobile.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuGuides_Mobile).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       return 1;
     }
@@ -101,6 +114,8 @@ namespace Prilarix.BllSEM
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuLinks_Mobile.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuLinks_Mobile).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       return 1;
     }
@@ -113,6 +128,8 @@ namespace Prilarix.BllSEM
       Prilarix.Data.V3.WhereBuilder whereBuilder1 = new Prilarix.Data.V3.WhereBuilder();
       if (datas.Length != 0)
         whereBuilder1 = (Prilarix.Data.V3.WhereBuilder) (Prilarix.Data.V3.ReportTables.FengwuSublinks_Mobile.Id == datas);
+      else
+        return 1;
       ((Prilarix.Data.V3.Table) Prilarix.Data.V3.ReportTables.FengwuSublinks_Mobile).Delete(whereBuilder1).ExecuteNonQuery(this.GetDbIndex(auth));
       return 1;
     }
