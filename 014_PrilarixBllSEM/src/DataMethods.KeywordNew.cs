@@ -46,7 +46,7 @@ namespace Prilarix.BllSEM
                 KeywordReport.Display.SUM(),KeywordReport.Click.SUM(),KeywordReport.Cost.SUM(),
                 (KeywordReport.Cost.SUM().ToRound() / KeywordReport.Click.SUM()).To(),
                 (KeywordReport.Click.SUM().ToRound() * Column.ToValue(100) / KeywordReport.Display.SUM()).To(),
-                (KeywordReport.Cost.SUM().ToRound() / KeywordReport.Display.SUM()).To() * Column.ToValue(1000)
+                (KeywordReport.Cost.SUM().ToRound() * Column.ToValue(1000) / KeywordReport.Display.SUM()).To()
             };
             // Target columns in KeywordReport that receive the cols values. The first entry is
             // Device, which takes the constant 0 above.

@@ -37,7 +37,7 @@ namespace Prilarix.Data.V3.SEM
                 Sem.KeywordReport.KeywordId, Sem.KeywordReport.Year, Sem.KeywordReport.Month, Sem.KeywordReport.Day, Sem.KeywordReport.Week, Sem.KeywordReport.Display.SUM(), Sem.KeywordReport.Click.SUM(), Sem.KeywordReport.Cost.SUM(),
                 Column.To(Column.ToRound(Sem.KeywordReport.Cost.SUM()) / Sem.KeywordReport.Click.SUM()),
                 Column.To(Column.ToRound(Sem.KeywordReport.Click.SUM()) * Column.ToValue(100) / Sem.KeywordReport.Display.SUM()),
-                Column.To(Column.ToRound(Sem.KeywordReport.Cost.SUM()) / Sem.KeywordReport.Display.SUM()) * Column.ToValue(1000),
+                Column.To(Column.ToRound(Sem.KeywordReport.Cost.SUM()) * Column.ToValue(1000) / Sem.KeywordReport.Display.SUM()),
                 Sem.KeywordReport.OcpcConversionsDetail1.SUM(),
                 Sem.KeywordReport.OcpcConversionsDetail19.SUM(),
                 Sem.KeywordReport.OcpcConversionsDetail17.SUM(),
