@@ -375,7 +375,7 @@ namespace Prilarix.BllSEM
 				ReportTables.TemplateReport.Cost.SUM(),
 				Column.To(Column.ToRound(ReportTables.TemplateReport.Cost.SUM()) / ReportTables.TemplateReport.Click.SUM()),
 				Column.To(Column.ToRound(ReportTables.TemplateReport.Click.SUM()) * Column.ToValue(100) / ReportTables.TemplateReport.Display.SUM()),
-				Column.To(Column.ToRound(ReportTables.TemplateReport.Cost.SUM()) / ReportTables.TemplateReport.Display.SUM()) * Column.ToValue(1000));
+				Column.To(Column.ToRound(ReportTables.TemplateReport.Cost.SUM()) * Column.ToValue(1000) / ReportTables.TemplateReport.Display.SUM()));
 
             // Inclusive day range over devices 1 and 2 only. This way earlier Device 0 totals are
             // not added in again.

@@ -171,7 +171,7 @@ namespace Prilarix.Data.V3.SEM
                 Sem.TemplateReport.Display.SUM(), Sem.TemplateReport.Click.SUM(), Sem.TemplateReport.Cost.SUM(), 
                 Column.To(Column.ToRound(Sem.TemplateReport.Cost.SUM()) / Sem.TemplateReport.Click.SUM()),
                 Column.To(Column.ToRound(Sem.TemplateReport.Click.SUM()) * Column.ToValue(100) / Sem.TemplateReport.Display.SUM()),
-                Column.To(Column.ToRound(Sem.TemplateReport.Cost.SUM()) / Sem.TemplateReport.Display.SUM()) * Column.ToValue(1000)
+                Column.To(Column.ToRound(Sem.TemplateReport.Cost.SUM()) * Column.ToValue(1000) / Sem.TemplateReport.Display.SUM())
             );
             // A day with no computer or mobile rows in the range produces no combined row.
             selectcmd.WhereBuilder = (Sem.TemplateReport.Day >= startDay & Sem.TemplateReport.Day <= endDay & Sem.TemplateReport.Device == new Value[] { (int)EDevice.PC, (int)EDevice.Mobile });
