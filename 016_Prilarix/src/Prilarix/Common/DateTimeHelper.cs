@@ -68,7 +68,7 @@ namespace Prilarix.Common
 
         public static DateTime GetDateTimeByYear(int aYear)
         {
-            return BaseDateTime.AddYears(aYear - 1);
+            return BaseDateTime.AddYears(aYear);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
