@@ -119,8 +119,8 @@ namespace Prilarix.Common.Encryptor
             {
                 DESCryptoServiceProvider desProvider = new DESCryptoServiceProvider();
                 byte[] inputByteArray = Encoding.GetEncoding(950).GetBytes(pToEncrypt);
-                desProvider.Key = Encoding.ASCII.GetBytes(sKey);
-                desProvider.IV = Encoding.ASCII.GetBytes(sKey);
+                desProvider.Key = Encoding.ASCII.GetBytes(sKey).Take(8).ToArray();
+                desProvider.IV = Encoding.ASCII.GetBytes(sKey).Take(8).ToArray();
                 MemoryStream ms = new MemoryStream();
                 CryptoStream cs = new CryptoStream(ms, desProvider.CreateEncryptor(), CryptoStreamMode.Write);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
@@ -161,8 +161,8 @@ namespace Prilarix.Common.Encryptor
                     inputByteArray[i] = (byte)j;
                 }
 
-                desProvider.Key = Encoding.ASCII.GetBytes(sKey);
-                desProvider.IV = Encoding.ASCII.GetBytes(sKey);
+                desProvider.Key = Encoding.ASCII.GetBytes(sKey).Take(8).ToArray();
+                desProvider.IV = Encoding.ASCII.GetBytes(sKey).Take(8).ToArray();
 
                 MemoryStream ms = new MemoryStream();
                 CryptoStream cs = new CryptoStream(ms, desProvider.CreateDecryptor(), CryptoStreamMode.Write);
