@@ -103,7 +103,7 @@ namespace Prilarix.Common.Encryptor
         }
 
         /// <summary>
-        /// DES加密,只支持UTF-8，如果是其他编码，会将提交前的编码直接输出
+        /// DES加密,只支持UTF-8，加密失败时抛出异常
         /// </summary>
         /// <param name="encryptString"></param>
         /// <param name="sKey"></param>
@@ -127,7 +127,7 @@ namespace Prilarix.Common.Encryptor
             }
             catch
             {
-                return encryptString;
+                throw;
             }
         }
 
@@ -150,7 +150,7 @@ namespace Prilarix.Common.Encryptor
             CryptoStream cStream = new CryptoStream(mStream, descsp.CreateDecryptor(bKey, Keys), CryptoStreamMode.Write);
             cStream.Write(data, 0, data.Length);
             cStream.FlushFinalBlock();
-            return Encoding.Default.GetString(mStream.ToArray());
+            return Encoding.UTF8.GetString(mStream.ToArray());
         }
         #endregion 老型加密解密
     }
