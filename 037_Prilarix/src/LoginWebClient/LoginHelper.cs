@@ -341,7 +341,7 @@ namespace LoginWebClient
             {
                 if (protocolType == Prilarix.Common.HttpRequest.ESecurityProtocolType.ssl3OrTsl)
                 {
-                    System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3 | System.Net.SecurityProtocolType.Tls;
+                    System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls;
                 }
                 else if (protocolType == Prilarix.Common.HttpRequest.ESecurityProtocolType.tsl)
                 {
@@ -374,7 +374,7 @@ namespace LoginWebClient
             {
                 if (protocolType == Prilarix.Common.HttpRequest.ESecurityProtocolType.ssl3OrTsl)
                 {
-                    System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3 | System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
+                    System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                 }
                 else if (protocolType == Prilarix.Common.HttpRequest.ESecurityProtocolType.tsl)
                 {

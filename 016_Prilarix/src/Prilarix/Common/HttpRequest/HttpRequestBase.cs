@@ -130,7 +130,7 @@ namespace Prilarix.Common.HttpRequest
                 switch (b)
                 {
                     case ESecurityProtocolType.TLS_SSL:
-                        ServicePointManager.SecurityProtocol = (SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls);
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
                         break;
 
                     case ESecurityProtocolType.TLS:
@@ -171,7 +171,7 @@ namespace Prilarix.Common.HttpRequest
                 switch (b)
                 {
                     case ESecurityProtocolType.TLS_SSL:
-                        ServicePointManager.SecurityProtocol = (SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12);
+                        ServicePointManager.SecurityProtocol = (SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12);
                         break;
 
                     case ESecurityProtocolType.TLS:
@@ -503,7 +503,7 @@ namespace Prilarix.Common.HttpRequest
                             requestHandlerEvent.ReadedBytes += (long)num2;
                             AsyncDownCallback(requestHandlerEvent);
                         }
-                        flag = true;
+                        flag = requestHandlerEvent.State != ERequestState.Cancel;
                     }
                 }
             }
@@ -555,7 +555,7 @@ namespace Prilarix.Common.HttpRequest
                         requestHandlerEvent.State = ERequestState.Success;
                         AsyncDownCallback(requestHandlerEvent);
                     }
-                    else
+                    else if (requestHandlerEvent.State != ERequestState.Cancel)
                     {
                         requestHandlerEvent.State = ERequestState.Failure;
                         AsyncDownCallback(requestHandlerEvent);
