@@ -210,14 +210,14 @@ namespace Prilarix.Common.Ipcc
                     ProgressGroup progressGroup = new ProgressGroup(remote.Id, remote.Name, null);
                     // The map is keyed by Id and used only to deliver forwarded notices; entries
                     // are overwritten on reuse of an Id, never removed here.
-                    IpcProgress.dictionary[remote.Id] = progressGroup;
+                    lock (IpcProgress.dictionary) IpcProgress.dictionary[remote.Id] = progressGroup;
                     List<IProgress> progresses = new List<IProgress>();
                     // List is dereferenced without a check, so a group must arrive with List set,
                     // even if empty.
                     foreach (var item in remote.List)
                     {
                         Progress progress = new Progress(item.Id, item.Name, null);
-                        IpcProgress.dictionary[item.Id] = progress;
+                        lock (IpcProgress.dictionary) IpcProgress.dictionary[item.Id] = progress;
                         progresses.Add(progress);
                     }
                     progressGroup.SetChild(progresses.ToArray());
@@ -234,7 +234,7 @@ namespace Prilarix.Common.Ipcc
                 else
                 {
                     Progress progress = new Progress(remote.Id, remote.Name, null);
-                    IpcProgress.dictionary[remote.Id] = progress;
+                    lock (IpcProgress.dictionary) IpcProgress.dictionary[remote.Id] = progress;
                     if (source != null)
                     {
                         // Reports Progress right away because the real work runs in the client;
@@ -248,24 +248,30 @@ namespace Prilarix.Common.Ipcc
 
             }
 
+            private static bool TryGetMirror(string id, out IProgress val)
+            {
+                lock (IpcProgress.dictionary)
+                    return IpcProgress.dictionary.TryGetValue(id, out val);
+            }
+
             public void InvokeStartEvent(ProgressNotice progress)
             {
                 // Notices for ids never registered through Add are dropped silently.
-                if (IpcProgress.dictionary.TryGetValue(progress.Id, out var val))
+                if (TryGetMirror(progress.Id, out var val))
                 {
                     val.InovkeStartEvent(progress);
                 }
             }
             public void InvokeProgressEvent(ProgressNotice progress)
             {
-                if (IpcProgress.dictionary.TryGetValue(progress.Id, out var val))
+                if (TryGetMirror(progress.Id, out var val))
                 {
                     val.InvokeProgressEvent(progress);
                 }
             }
             public void InvokeCompleteEvent(ProgressNotice progress)
             {
-                if (IpcProgress.dictionary.TryGetValue(progress.Id, out var val))
+                if (TryGetMirror(progress.Id, out var val))
                 {
                     val.InvokeCompleteEvent(progress);
                 }
