@@ -42,7 +42,10 @@ namespace Prilarix.Common.Ipcc.Js
         internal static void Register(Ipc jwipc, string controller, IFunc func)
         {
             // A later registration under the same key replaces the earlier handler.
-            Dictionary[Key(jwipc, controller)] = func;
+            lock (Dictionary)
+            {
+                Dictionary[Key(jwipc, controller)] = func;
+            }
         }
 
         /// <summary>
@@ -63,7 +66,12 @@ namespace Prilarix.Common.Ipcc.Js
             // The lookup uses the target's key, while the handler receives the source instance.
             var key = Key(target, controller);
             IFunc func;
-            if (Dictionary.TryGetValue(key, out func))
+            bool found;
+            lock (Dictionary)
+            {
+                found = Dictionary.TryGetValue(key, out func);
+            }
+            if (found)
             {
                 try
                 {
