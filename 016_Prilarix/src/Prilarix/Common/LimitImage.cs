@@ -200,7 +200,8 @@ namespace Prilarix.Common
 
             // Decoding happens only after the cheap existence and size checks. A file that exists
             // but is not a readable image throws from this call instead of returning a status.
-            System.Drawing.Image img = System.Drawing.Image.FromFile(file.FullName);
+            using (System.Drawing.Image img = System.Drawing.Image.FromFile(file.FullName))
+            {
             // Format is checked before any dimension, so an image in a format not listed reports
             // ImageFormat even when its size is also out of range.
             if (!this.Contains(img.RawFormat))
@@ -244,6 +245,7 @@ namespace Prilarix.Common
 
             // 检查通过
             return LimitState.Succcess;
+            }
         }
 
         /// <summary>
