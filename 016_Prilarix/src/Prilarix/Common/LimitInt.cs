@@ -141,6 +141,11 @@ namespace Prilarix.Common
                 return LimitState.NumberMax;
             }
 
+            if (value < int.MinValue)
+            {
+                return LimitState.NumberMin;
+            }
+
             return this.Check((int)value);
         }
 
