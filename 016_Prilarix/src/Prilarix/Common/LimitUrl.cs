@@ -106,6 +106,11 @@ namespace Prilarix.Common
         /// <returns>状态。</returns>
         public LimitState Check(string value)
         {
+            if (value == null)
+            {
+                return LimitState.NullValue;
+            }
+
             // 最小长度检查
             if (this.MinLength != null)
             {
