@@ -162,9 +162,9 @@ namespace Prilarix.Common
                         }
                     }
                 }
-                // After the loop the full byte count is always reported once more, whatever
-                // IsAppend is set to.
-                progress?.SetValue(iTotal);
+                // After the loop the full byte count is reported once more unless IsAppend is
+                // set, because append mode has already reported every chunk.
+                if (progress != null && !progress.IsAppend) { progress.SetValue(iTotal); }
             }
             catch (WebException wex)
             {
