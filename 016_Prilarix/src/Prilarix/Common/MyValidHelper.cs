@@ -14,7 +14,7 @@ public class MyValidHelper
         /// to five digits not starting with 0. Values above 255 or 65535 are not rejected.
         /// </summary>
         static string m_chrReg = "^(([1-9]\\d{0,2})|0)\\.(([1-9]\\d{0,2})|0)\\.(([1-9]\\d{0,2})|0)\\.(([1-9]\\d{0,2})|0)(\\:([1-9]\\d{0,4}))?$";
-        static string m_strRegex = "(?:^|;)((?:\\d{1,3}\\.){3}\\d{1,3}:\\d{1,5})";
+        static string m_strRegex = "^((?:\\d{1,3}\\.){3}\\d{1,3}:\\d{1,5})(?:;(?:\\d{1,3}\\.){3}\\d{1,3}:\\d{1,5})*;?$";
         static System.Text.RegularExpressions.Regex reg_ip = null;
         static System.Text.RegularExpressions.Regex reg_ip2 = null;
         static public bool IsIp(string _ip)
