@@ -47,8 +47,8 @@ namespace Prilarix.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddRange(IEnumerable<T> collection, NotifyCollectionChangedAction notificationMode = NotifyCollectionChangedAction.Reset)
         {
-            // Every exception, including the null and bad-mode ones thrown below, is caught and
-            // logged, so callers never see them and the list may be left partly filled.
+            // Every exception, including the null and bad-mode ones thrown below, is caught,
+            // logged and rethrown to the caller; the list may be left partly filled.
             try
             {
                 switch (notificationMode)
@@ -110,6 +110,7 @@ namespace Prilarix.Common
             {
                 // The log text is a fixed label and carries no information about the call.
                 LogHolder.GeneralLog.Error("行 106", ex);
+                throw;
             }
         }
 
@@ -145,7 +146,7 @@ namespace Prilarix.Common
                         foreach (T i in collection.Reverse())
                         {
                             // An index below 0 or above Count throws inside this loop; that is
-                            // caught and logged, leaving any items already inserted.
+                            // logged and rethrown, leaving any items already inserted.
                             this.Items.Insert(index, i);
                         }
 
@@ -163,6 +164,7 @@ namespace Prilarix.Common
             catch (Exception ex)
             {
                 LogHolder.GeneralLog.Error("行 156", ex);
+                throw;
             }
         }
 
@@ -203,8 +205,9 @@ namespace Prilarix.Common
                             this.Items.Remove(i);
                         }
 
-                        // Reset mode raises no Count or Item[] property change, unlike Remove
-                        // mode.
+                        // Count and the indexer are announced by hand, as in Remove mode.
+                        this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Count"));
+                        this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Item[]"));
                         this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 
                         return;
@@ -252,7 +255,7 @@ namespace Prilarix.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveRange(int index, int count = 1)
         {
-            // Errors on bad arguments are logged rather than thrown.
+            // Errors on bad arguments are logged and then rethrown.
             try
             {
                 if (index < 0)
@@ -283,11 +286,14 @@ namespace Prilarix.Common
                 }
 
                 // A count of 0 removes nothing but still raises a Reset.
+                this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Count"));
+                this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("Item[]"));
                 this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
             }
             catch (Exception ex)
             {
                 LogHolder.GeneralLog.Error("行 243", ex);
+                throw;
             }
         }
 
