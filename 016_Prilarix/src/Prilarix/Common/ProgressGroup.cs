@@ -362,8 +362,8 @@ namespace Prilarix.Common
         void Group_CompleteCallback(ProgressNotice group)
         {
             // Marking the child finished happens under the lock. The scan over all children below
-            // runs outside it, so two children finishing at the same moment may both see every
-            // child finished.
+            // also runs under the lock, and only the first callback that sees every child finished
+            // completes the group.
             lock (_event_Lock)
             {
                 ChildEntry p;
@@ -387,22 +387,36 @@ namespace Prilarix.Common
                 }
             }
             Boolean ss = true;
-            foreach (var q in progressList)
+            Boolean allDone = true;
+            lock (_event_Lock)
             {
-                // While any child is still unfinished, completion only refreshes the progress and
-                // returns. The group completes only on the callback of the last child to finish.
-                if (!q.IsFinished())
+                foreach (var q in progressList)
                 {
-                    Group_ProgressCallback1(group);
-                    return;
+                    // While any child is still unfinished, completion only refreshes the progress and
+                    // returns. The group completes only on the callback of the last child to finish.
+                    if (!q.IsFinished())
+                    {
+                        allDone = false;
+                        break;
+                    }
+                    // A child that finished in any state other than Success, including Cancel, makes
+                    // the whole group Fail.
+                    if (!q.IsSucceeded())
+                        ss = false;
                 }
-                // A child that finished in any state other than Success, including Cancel, makes
-                // the whole group Fail.
-                if (!q.IsSucceeded())
-                    ss = false;
-            }
 
-            _Notice.State = ss ? ProgressState.Success : ProgressState.Fail;
+                if (allDone)
+                {
+                    if (_Notice.State == ProgressState.Success || _Notice.State == ProgressState.Fail || _Notice.State == ProgressState.Cancel)
+                        return;
+                    _Notice.State = ss ? ProgressState.Success : ProgressState.Fail;
+                }
+            }
+            if (!allDone)
+            {
+                Group_ProgressCallback1(group);
+                return;
+            }
 
             // A cancelled child overrides the Success/Fail result just set: the group reports
             // Cancel instead, and RunCancel passes the cancel on to the follow-up groups.
@@ -744,10 +758,14 @@ namespace Prilarix.Common
             }
             catch (Exception exc)
             {
-                // A failure is logged and recorded as Fail without raising the complete event, so
-                // any follow-up groups are left waiting.
+                // A failure is logged, recorded as Fail and the complete event is raised; follow-up
+                // groups that have not started yet are cancelled.
                 App.Logging.LogHolder.ErrorLog.Error("{Group] Run Error: " + this.Name + "," + exc.Message, exc);
                 this._Notice.State = ProgressState.Fail;
+                InvokeCompleteEvent(_Notice);
+                foreach (var p in nextProgress)
+                    if (p.State == ProgressState.None)
+                        p.RunCancel(this);
             }
         }
 
