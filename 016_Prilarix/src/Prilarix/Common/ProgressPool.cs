@@ -107,11 +107,11 @@ namespace Prilarix.Common
                         _ProgressList.Remove(progress);
                         _id2ProgressDic.Remove(model.Id);
                     }
-                    // Removes by key as well as id; both normally resolve to the same task, and
+                    // Removes by key as well as id when the key still maps to this task, and
                     // List.Remove on an absent item is harmless.
                     if (model.Key != null && _key2ProgressDic.Count > 0)
                     {
-                        if (_key2ProgressDic.TryGetValue(model.Key, out var progress1))
+                        if (_key2ProgressDic.TryGetValue(model.Key, out var progress1) && progress1.Id == model.Id)
                         {
                             _ProgressList.Remove(progress1);
                             _key2ProgressDic.Remove(model.Key);
@@ -207,15 +207,20 @@ namespace Prilarix.Common
         /// </summary>
         public IEnumerable<IProgress> ToArray(int index = 0, int limit = 20)
         {
-            // limit is an end index, not a count: index 20 with limit 20 yields nothing.
-            if (limit > _ProgressList.Count)
+            IProgress[] items;
+            lock (_lock)
             {
-                limit = _ProgressList.Count;
+                items = _ProgressList.ToArray();
             }
-            // Items are read lazily without the lock, so the list may change during enumeration.
+            // limit is an end index, not a count: index 20 with limit 20 yields nothing.
+            if (limit > items.Length)
+            {
+                limit = items.Length;
+            }
+            // Items are read from a snapshot taken under the lock when enumeration starts.
             for (int i = index; i < limit; i++)
             {
-                yield return _ProgressList[i];
+                yield return items[i];
             }
         }
         /// <summary>
@@ -223,9 +228,12 @@ namespace Prilarix.Common
         /// </summary>
         public IProgress GetPogress(string progressid)
         {
-            if (_id2ProgressDic.TryGetValue(progressid, out var progress))
+            lock (_lock)
             {
-                return progress;
+                if (_id2ProgressDic.TryGetValue(progressid, out var progress))
+                {
+                    return progress;
+                }
             }
             return null;
         }
@@ -234,9 +242,12 @@ namespace Prilarix.Common
         /// </summary>
         public IProgress GetPogressByKey(string key)
         {
-            if (_key2ProgressDic.TryGetValue(key, out var progress))
+            lock (_lock)
             {
-                return progress;
+                if (_key2ProgressDic.TryGetValue(key, out var progress))
+                {
+                    return progress;
+                }
             }
             return null;
         }
