@@ -18,6 +18,8 @@ namespace Prilarix.Common
 
         private static int sequence = 1;
 
+        private static readonly object keyLock = new object();
+
         private static readonly Dictionary<char, short> charIndex = new Dictionary<char, short>();
 
         /// <summary>
@@ -234,23 +236,28 @@ namespace Prilarix.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetUniqueKey(string prefix)
         {
-            // The check of lastTicks and the updates to it and to sequence are separate steps, not
-            // one atomic step, so two threads in the same tick can still compute the same seq.
-            long ticks = DateTime.Now.Ticks;
-            int seq = sequence;
+            // The check of lastTicks and the updates to it and to sequence are made under one
+            // lock shared with GetUniqueKey62, so two threads in the same tick get different seqs.
+            long ticks;
+            int seq;
+            lock (keyLock)
+            {
+                ticks = DateTime.Now.Ticks;
+                seq = sequence;
 
-            if (lastTicks == ticks)
-            {
-                Interlocked.Increment(ref sequence);
-                // seq is increased locally from the value read earlier rather than taken from
-                // Interlocked.Increment's result.
-                seq++;
-            }
-            else
-            {
-                Interlocked.Exchange(ref lastTicks, ticks);
-                Interlocked.Exchange(ref sequence, 1);
-                seq = 1;
+                if (lastTicks == ticks)
+                {
+                    Interlocked.Increment(ref sequence);
+                    // seq is increased locally from the value read earlier rather than taken from
+                    // Interlocked.Increment's result.
+                    seq++;
+                }
+                else
+                {
+                    Interlocked.Exchange(ref lastTicks, ticks);
+                    Interlocked.Exchange(ref sequence, 1);
+                    seq = 1;
+                }
             }
             // The ticks and sequence parts have no separator and variable length, so the key
             // cannot be split back into its parts without knowing the tick length.
@@ -330,21 +337,25 @@ namespace Prilarix.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetUniqueKey62(string prefix)
         {
-            long ticks = DateTime.Now.Ticks;
-            // Same race as GetUniqueKey: the read and the updates are separate steps, not one
-            // atomic step.
-            int seq = sequence;
+            long ticks;
+            // Same as GetUniqueKey: the read and the updates are made under the one shared lock.
+            int seq;
+            lock (keyLock)
+            {
+                ticks = DateTime.Now.Ticks;
+                seq = sequence;
 
-            if (lastTicks == ticks)
-            {
-                Interlocked.Increment(ref sequence);
-                seq = seq + 1;
-            }
-            else
-            {
-                Interlocked.Exchange(ref lastTicks, ticks);
-                Interlocked.Exchange(ref sequence, 1);
-                seq = 1;
+                if (lastTicks == ticks)
+                {
+                    Interlocked.Increment(ref sequence);
+                    seq = seq + 1;
+                }
+                else
+                {
+                    Interlocked.Exchange(ref lastTicks, ticks);
+                    Interlocked.Exchange(ref sequence, 1);
+                    seq = 1;
+                }
             }
             // Base 62 uses the whole chars table, so keys are shorter and mix letter case; they
             // must not be upper-cased.
