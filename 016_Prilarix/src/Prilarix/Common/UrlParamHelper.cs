@@ -23,10 +23,10 @@ namespace Prilarix.Common
             // Question marks are removed from the key so it can be given as "?id".
             string paramKey = ParamKey.Replace("?", "");
             // 先去掉已经存在的
-            Regex reg = new Regex($"&?{paramKey}=.*?(&|$)", RegexOptions.IgnoreCase);
+            Regex reg = new Regex($"(?<=^|[?&]){paramKey}=.*?(&|$)", RegexOptions.IgnoreCase);
             // The pattern is built from the raw key without escaping and with IgnoreCase, so it
-            // removes every "key=value" match, including a leading "&". A key that is a suffix of
-            // another name also matches, so "id" matches the tail of "userid=".
+            // removes every "key=value" that starts the URL or follows "?" or "&", together with
+            // its trailing "&". A key that is only a suffix of another name does not match.
             string newUrl = reg.Replace(url, string.Empty);
             // 再加上最新的
             if (newUrl.IndexOf("?") == -1)
@@ -59,7 +59,7 @@ namespace Prilarix.Common
             {
                 string paramKey = kv.Key.Replace("?", "");
                 // 先去掉已经存在的
-                Regex reg = new Regex($"&?{paramKey}=.*?(&|$)", RegexOptions.IgnoreCase);
+                Regex reg = new Regex($"(?<=^|[?&]){paramKey}=.*?(&|$)", RegexOptions.IgnoreCase);
                 newUrl = reg.Replace(newUrl, "");
                 paramValue += $"&{paramKey}={kv.Value}";
             }
