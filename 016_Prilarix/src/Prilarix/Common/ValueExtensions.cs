@@ -37,8 +37,8 @@ namespace Prilarix.Common
 			switch (aFormatType)
             {
                 case FormatType.None:
-                    // Unlike the date cases there is no null check here, so a null value throws
-                    // NullReferenceException instead of producing empty text.
+                    // Like the date cases, a null value produces empty text.
+                    if (aValue == null) return "";
                     return aValue.ToString();
                 case FormatType.DateTime:
                     {
@@ -113,6 +113,7 @@ namespace Prilarix.Common
                 case FormatType.Double4:
                     return MyConvert.ToDoubleFormat(aValue, "0.0000").ToString();
                 case FormatType.String:
+                    if (aValue == null) return "";
                     return aValue.ToString();
                 case FormatType.Percent0:
                     {
