@@ -16,8 +16,9 @@ namespace Prilarix.Control
                 if (_paddedBorderThickness == null)
                 {
                     // Get the value
-                    int iPaddedBorderThickness = InteropMethods.GetSystemMetrics(InteropValues.SM.CXBORDER);
-                    int iBorderThickness = InteropMethods.GetSystemMetrics(InteropValues.SM.CYBORDER);
+                    // 92 is SM_CXPADDEDBORDER; the padded border has no separate vertical metric.
+                    int iPaddedBorderThickness = InteropMethods.GetSystemMetrics((InteropValues.SM)92);
+                    int iBorderThickness = InteropMethods.GetSystemMetrics((InteropValues.SM)92);
 
                     // Refreshes the DPI values before they are used for the conversion below.
                     EnvironmentHelper.UpdateDPI(false);
