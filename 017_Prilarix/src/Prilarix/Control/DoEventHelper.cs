@@ -12,11 +12,8 @@ namespace Prilarix.Control
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DoEvent()
         {
-            ThreadHelper.Pool(() =>
-            {
-                DoEventFun();
-                Thread.Sleep(0);
-            }, "");
+            DoEventFun();
+            Thread.Sleep(0);
         }
         #endregion
         #region DoEvent
