@@ -42,9 +42,10 @@ public static class FrameworkExtensions
         };
         storyboard.Children.Add(doubleAnimation);
         Storyboard.SetTarget(doubleAnimation, control);
-        // The path goes through Children[0]. The animation drives the rotation angle only when the
-        // RotateTransform is the group's first child.
-        Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath("(0).(1)[0].(2)", UIElement.RenderTransformProperty, TransformGroup.ChildrenProperty, RotateTransform.AngleProperty));
+        // The path goes through the RotateTransform's index in the group's children, so the
+        // animation drives the rotation angle wherever it sits.
+        int rotateIndex = transformGroup.Children.IndexOf(transformGroup.Children.OfType<RotateTransform>().First());
+        Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath($"(0).(1)[{rotateIndex}].(2)", UIElement.RenderTransformProperty, TransformGroup.ChildrenProperty, RotateTransform.AngleProperty));
         storyboard.Begin();
         // The key is stored in this element's own resources. Add throws on a duplicate key, so
         // every BeginSpin must be followed by StopSpin before it is called again.
