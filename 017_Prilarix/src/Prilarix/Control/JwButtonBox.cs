@@ -284,8 +284,8 @@ FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptio
 
         /// <summary>
         /// The search box keeps a trimmed copy, but CustomFilterDelegate receives the raw text. A
-        /// custom result replaces the whole button set, so keys and click slots are reassigned by
-        /// the new positions.
+        /// custom result replaces the whole button set, so click slots are reassigned by the new
+        /// positions; keys already set on an item are kept.
         /// </summary>
         private void OnSearch(string a)
         {
@@ -572,6 +572,7 @@ FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptio
         /// </summary>
         private void AttachClickHandler(int aIndex, JwButtonBoxItem aItem)
         {
+            this.DetachClickHandlers(aItem);
             switch (aIndex)
             {
                 case 0:
@@ -621,6 +622,21 @@ FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptio
                 default:
                     break;
             }
+        }
+
+        private void DetachClickHandlers(JwButtonBoxItem aItem)
+        {
+            aItem.Click -= Click0;
+            aItem.Click -= Click1;
+            aItem.Click -= Click2;
+            aItem.Click -= Click3;
+            aItem.Click -= Click4;
+            aItem.Click -= Click5;
+            aItem.Click -= Click6;
+            aItem.Click -= Click7;
+            aItem.Click -= Click8;
+            aItem.Click -= Click9;
+            aItem.Click -= Click10;
         }
 
         /// <summary>
