@@ -244,7 +244,8 @@ namespace Prilarix.Control
             DateTime value = (_dateBox.SelectedItem as JwMDate).Value;
             if (StartDate.HasValue && value.Date < StartDate.Value.Date)
             {
-                SelectedDate = StartDate.Value;
+                value = StartDate.Value;
+                SelectedDate = value;
             }
             else
             {
