@@ -358,9 +358,17 @@ namespace Prilarix.Control
             {
                 InvokeHelper.InvokeOnCheck(this, new Action(() =>
                 {
-                    // Removing the left axis leaves the right axis at index 0, so series added
-                    // later with the right-axis value point past the end of AxisY.
+                    // Removing the left axis leaves the right axis at index 0, so series that
+                    // pointed past it are moved down one place.
+                    int aIndex = MyChart.AxisY.IndexOf(MyAxisYL);
                     MyChart.AxisY.Remove(MyAxisYL);
+                    if (aIndex >= 0)
+                    {
+                        foreach (var aItem in fMaps.Values)
+                        {
+                            if (aItem.ScalesYAt > aIndex) { aItem.ScalesYAt = aItem.ScalesYAt - 1; }
+                        }
+                    }
                 }));
             }
             catch (Exception ex)
@@ -381,6 +389,12 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             { Logging.LogRegistry.Control.Error("删除图表右轴错误", ex); }
+        }
+        private int GetAxisYIndex(JwChartAxisY aAxisY)
+        {
+            Axis aAxis = (int)aAxisY == 0 ? MyAxisYL : MyAxisYR;
+            int aIndex = MyChart.AxisY.IndexOf(aAxis);
+            return aIndex >= 0 ? aIndex : (int)aAxisY;
         }
         public void ClearSeries()
         {
@@ -430,7 +444,7 @@ namespace Prilarix.Control
                     // The cast uses the order of MyChart.AxisY in the XAML: index 0 is the left
                     // axis and index 1 is the right axis. After RemoveAxisYL, the right axis moves
                     // to index 0.
-                    aSeries.ScalesYAt = (int)aAxisY;
+                    aSeries.ScalesYAt = GetAxisYIndex(aAxisY);
                     aSeries.DataLabels = aDataLabels;
 
                     aSeries.FontSize = 10;
@@ -554,7 +568,7 @@ namespace Prilarix.Control
                     aSeries.Values = aValues;
                     // As with lines, 0 is the left axis and 1 is the right, in the order declared
                     // in the XAML.
-                    aSeries.ScalesYAt = (int)aAxisY;
+                    aSeries.ScalesYAt = GetAxisYIndex(aAxisY);
                    
                     aSeries.DataLabels = aDataLabels;
 
