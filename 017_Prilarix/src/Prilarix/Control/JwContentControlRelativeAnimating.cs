@@ -8,7 +8,7 @@ namespace Prilarix.Control
     /// <summary>
     /// Animation values can be marked with a fractional part of .1 (width) or .2 (height). The
     /// whole-number part is a percentage of the control's current size. On every resize those
-    /// values are rewritten and all state storyboards are restarted. Example: To="50.1" on a
+    /// values are rewritten and the current state storyboards are restarted. Example: To="50.1" on a
     /// 300-wide control becomes 150.
     /// </summary>
     public class JwContentControlRelativeAnimating : System.Windows.Controls.ContentControl
@@ -91,7 +91,7 @@ namespace Prilarix.Control
                 }
                 // Scaling must happen before Begin so the storyboards start with the new values.
                 _响应动画变化尺寸();
-                // Every storyboard of every state is restarted, not only the current state's.
+                // Only the storyboard of each group's current state is restarted.
                 foreach (System.Windows.VisualStateGroup visualStates in System.Windows.VisualStateManager.GetVisualStateGroups(this))
                 {
                     if (visualStates != null)
@@ -101,7 +101,7 @@ namespace Prilarix.Control
                             if (visualState != null)
                             {
                                 Storyboard storyboard = visualState.Storyboard;
-                                if (storyboard != null)
+                                if (storyboard != null && visualState == visualStates.CurrentState)
                                 {
                                     storyboard.Begin(this);
                                 }
