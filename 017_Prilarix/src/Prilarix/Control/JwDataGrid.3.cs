@@ -190,6 +190,7 @@ namespace Prilarix.Control
                 // 清空选择列表数据
                 selectedKeys.Clear();
                 deselectedKeys.Clear();
+                IsSelectedAll = false;
 
                 // 全部设为未选择
                 foreach (var item in itemsByKey)
