@@ -1113,6 +1113,11 @@ namespace Prilarix.Control
 
                         // The indexer replaces any entry with the same key, so here the last item
                         // with a key wins, unlike SetDataSource.
+                        if (this.itemsByKey.TryGetValue(item.GetKey(), out var previous))
+                        {
+                            _DataSource.Remove(previous);
+                            InvokeHelper.InvokeOnCheck(this, () => this.dataSource.Remove(previous), JW.GetText(20680), 0);
+                        }
                         this.itemsByKey[item.GetKey()] = item;
 
                         // The cap counts only this batch. With MaxDisplay 100, two batches of 80
@@ -1196,6 +1201,11 @@ namespace Prilarix.Control
 
                         item.ProSelected = false;
 
+                        if (this.itemsByKey.TryGetValue(item.GetKey(), out var previous))
+                        {
+                            _DataSource.Remove(previous);
+                            InvokeHelper.InvokeOnCheck(this, () => this.dataSource.Remove(previous), JW.GetText(20698), 0);
+                        }
                         this.itemsByKey[item.GetKey()] = item;
 
                         if (this.MaxDisplay > 0)
@@ -1277,6 +1287,10 @@ namespace Prilarix.Control
 
                     item.ProSelected = false;
 
+                    if (this.itemsByKey.TryGetValue(item.GetKey(), out var previous))
+                    {
+                        InvokeHelper.InvokeOnCheck(this, () => this.dataSource.Remove(previous), JW.GetText(20698), 0);
+                    }
                     this.itemsByKey[item.GetKey()] = item;
 
                     if (this.MaxDisplay > 0)
