@@ -395,7 +395,7 @@ namespace Prilarix.Control
                         DateTime _OneValue = DateTime.Now;
                         if (_FilterItem.ValueList != null && _FilterItem.ValueList.Count > 0)
                         {
-                            _OneValue = MyConvert.ToDateTime(_FilterItem.ValueList[0]);
+                            _OneValue = DateTimeHelper.GetDateTimeByDay(MyConvert.ToInt(_FilterItem.ValueList[0], 0));
                         }
                         InvokeHelper.Invoke(this, () =>
                         {

@@ -489,10 +489,7 @@ namespace Prilarix.Control
                             DateTime _OneValue = DateTime.Now;
                             if (_FilterItem.ValueList != null && _FilterItem.ValueList.Count > 0)
                             {
-                                // This branch converts the first value with MyConvert.ToDateTime,
-                                // while the range branch converts each value back through
-                                // GetDateTimeByMonth.
-                                _OneValue = MyConvert.ToDateTime(_FilterItem.ValueList[0]);
+                                _OneValue = DateTimeHelper.GetDateTimeByMonth(MyConvert.ToInt(_FilterItem.ValueList[0], 0));
                             }
                             InvokeHelper.Invoke(this, () =>
                             {
