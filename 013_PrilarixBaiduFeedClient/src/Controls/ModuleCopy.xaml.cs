@@ -406,9 +406,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 var planInfo = Bll.BPlan.Select(targetAccountId, planId).ToList();
                                 // The target plan is read back so its sixth data column can be
                                 // checked. When that value is 4, the OCPC bids and the stage-one
-                                // flag are cleared before the group is sent. The code assumes
-                                // Select returns at least one row and that group.Ocpc is not null.
-                                if ((int)planInfo[0].Data[5] == 4)
+                                // flag are cleared before the group is sent. This is skipped when
+                                // Select returns no rows or group.Ocpc is null.
+                                if (planInfo.Count > 0 && group.Ocpc != null && (int)planInfo[0].Data[5] == 4)
                                 {
                                     group.Ocpc.DeepOcpcBid = new double?();
                                     group.Ocpc.IsSkipStageOne = new bool?();
