@@ -139,8 +139,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                         InvokeHelper.Invoke(() =>
                         {
-                            item.Status = 2;
-                            item.Message = String.Empty;
+                            if (item.Status != -1)
+                            {
+                                item.Status = 2;
+                                item.Message = String.Empty;
+                            }
                         });
 
                         bFlag = true;
@@ -266,7 +269,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
 
                 if (MFileInfo == null || this.fileMd5s.ContainsKey(MFileInfo.MD5))
                 {
-                    return;
+                    continue;
                 }
 
                 String fileExt = MFileInfo.Extension.ToLower();
