@@ -231,5 +231,25 @@ namespace Prilarix.Tests
             Assert.True(store.Written.Exists(s => s.Contains("KeywordEditor") && s.Contains("PcDestinationUrl='http://a.com/p?src=sem'") && s.Contains("Tag=" + upd) && s.Contains("611")),
                 string.Join(Environment.NewLine, store.Written));
         }
+
+        [Fact]
+        public void ReportDownload_IndexInsideTheAskedRange_IsDeletedForThisAccountOnly()
+        {
+            // BaseReportControl / SearchWordControl: before a report download, Prilarix.BllSEM.DataManager.Methods
+            // .ResetReportIndexEvent(auth, start, end, types); the stored plan report index (2 to 3 Dec) of account 42
+            // lies inside the asked range (1 to 5 Dec), so it is deleted, and only for this platform and account.
+            var ix = Sem.UserAccountReportIndex;
+            store.Header = new[] { ix.ReportStart.Name, ix.ReportEnd.Name, ix.CreateTime.Name, ix.UpdateTime.Name, ix.Rtype.Name };
+            var day = new DataReaderValue(new DateTime(2026, 12, 4));
+            store.Rows.Add(new DataReaderValue[] { new DataReaderValue(new DateTime(2026, 12, 2)), new DataReaderValue(new DateTime(2026, 12, 3)), day, day, (int)QuaveNor.EReportType.Plan });
+            ReportTables.GetDBIndex(0, 0, (int)QuaveNor.EPlatform.Baidu, 42);   // the account's store is set up first
+            store.Written.Clear();
+
+            Prilarix.BllSEM.DataManager.Methods.ResetReportIndexEvent(BaiduAccount(), new DateTime(2026, 12, 1), new DateTime(2026, 12, 5), new[] { QuaveNor.EReportType.Plan });
+
+            var delete = Assert.Single(store.Written, s => s.Contains("UserAccountReportIndex"));
+            Assert.Contains("AccountId=42", delete);
+            Assert.Contains("PlatId=" + (int)QuaveNor.EPlatform.Baidu, delete);
+        }
     }
 }
