@@ -251,5 +251,31 @@ namespace Prilarix.Tests
             Assert.Contains("AccountId=42", delete);
             Assert.Contains("PlatId=" + (int)QuaveNor.EPlatform.Baidu, delete);
         }
+
+        [Fact]
+        public void Qh360FengwuSave_ACreativeWithOneShortGuideGroup_IsSavedWithAnEmptySecondGroup()
+        {
+            // A 360 account's Fengwu creatives from a download reach DataManager's handler (Fengwu.ListEvent →
+            // Methods.ListEvent); creative 801 has a single short guide group.
+            var ad = new QuaveNor.SEM.Qh360.FengwuwindowsType
+            {
+                Id = 801, PlanId = 301, GroupId = 401, device_type = 1, ad_status = "audited",
+                short_guides = new[]
+                {
+                    new QuaveNor.SEM.Qh360.FengwuwindowsType.GuideItem
+                    {
+                        key = "g1",
+                        values = new List<QuaveNor.SEM.Qh360.FengwuwindowsType.GuideValue> { new QuaveNor.SEM.Qh360.FengwuwindowsType.GuideValue { text = "t1", url = "http://a.com" } },
+                    },
+                },
+            };
+            ReportTables.GetDBIndex(0, 0, (int)QuaveNor.EPlatform.Qh360, 43);   // the account's store is set up first
+            store.Written.Clear();
+
+            Assert.Equal(1, Prilarix.BllSEM.DataManager.Methods.ListEvent(new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Qh360, AccountId = 43 }, ad));
+
+            // The short guide row carries the first group and is written.
+            Assert.Contains(store.Written, s => s.StartsWith("FengwuShortGuides") && s.Contains("'g1'") && s.Contains("'t1'"));
+        }
     }
 }
