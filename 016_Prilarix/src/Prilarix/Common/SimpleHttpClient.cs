@@ -94,7 +94,7 @@ namespace Prilarix.Common
                 webRequest = System.Net.WebRequest.Create(url);
                 webRequest.Method = method;
                 if (Timeout > 0) { webRequest.Timeout = Timeout; }
-                if (!UseProxy) { webRequest.Proxy = Proxy; }
+                if (UseProxy) { webRequest.Proxy = Proxy; }
                 if (action != null)
                 {
                     action(webRequest);
@@ -418,7 +418,7 @@ namespace Prilarix.Common
 
                 webRequest.Method = aMethod.ToString();
                 if (Timeout > 0) { webRequest.Timeout = Timeout; }
-                if (!UseProxy) { webRequest.Proxy = Proxy; }
+                if (UseProxy) { webRequest.Proxy = Proxy; }
 
                 if (webRequest.Headers == null)
                 {
@@ -970,7 +970,7 @@ namespace Prilarix.Common
                     httpWebResponse = (System.Net.HttpWebResponse)ex.Response;
                     System.Text.Encoding reqEncoding = UrlHelper.GetContentTypeCharset(httpWebResponse.ContentType, ContentEncoding);
                     using (Stream resStream = httpWebResponse.GetResponseStream())
-                    using (StreamReader sr = new StreamReader(resStream, reqEncoding))
+                    using (StreamReader sr = new StreamReader(string.Equals(httpWebResponse.ContentEncoding, "gzip", StringComparison.OrdinalIgnoreCase) ? new GZipStream(resStream, CompressionMode.Decompress) : resStream, reqEncoding))
                     {
                         result.ErrorMessage = sr.ReadToEnd();
                     }
@@ -1122,7 +1122,7 @@ namespace Prilarix.Common
                     httpWebResponse = (System.Net.HttpWebResponse)ex.Response;
                     System.Text.Encoding reqEncoding = UrlHelper.GetContentTypeCharset(httpWebResponse.ContentType, ContentEncoding);
                     using (Stream resStream = httpWebResponse.GetResponseStream())
-                    using (StreamReader sr = new StreamReader(resStream, reqEncoding))
+                    using (StreamReader sr = new StreamReader(string.Equals(httpWebResponse.ContentEncoding, "gzip", StringComparison.OrdinalIgnoreCase) ? new GZipStream(resStream, CompressionMode.Decompress) : resStream, reqEncoding))
                     {
                         result.ErrorMessage = sr.ReadToEnd();
                     }
