@@ -164,5 +164,41 @@ namespace Prilarix.Tests
             Assert.True(QuaveNor.Extensions.Exist(new List<int> { 5, 10009999 }, x => x == 10009999));
             Assert.False(QuaveNor.Extensions.Exist((List<int>)null, x => x == 10009999));
         }
+
+        // A group whose run function throws (ProgressGroup.Run): it ends as Fail, raises its
+        // complete event so a parent or the task list hears of it, and cancels the follow-up group
+        // that was waiting on it.
+        [Fact]
+        public void ProgressGroup_ARunThatThrows_CompletesAsFail_AndCancelsTheNextGroup()
+        {
+            var group = new ProgressGroup("upload");
+            var next = new ProgressGroup("after upload");
+            group.SetNext(next);
+            group.StartRunFunction = parent => { throw new System.InvalidOperationException("boom"); };
+            var heard = new List<ProgressState>();
+            group.CompleteCallback += notice => heard.Add(notice.State);
+
+            group.Run();
+
+            Assert.Equal(ProgressState.Fail, Assert.Single(heard));
+            Assert.Equal(ProgressState.Cancel, next.State);
+        }
+
+        // The task pool (ProgressPool): an older task that drops itself when done, finishing after a
+        // newer task took its key, removes only itself; the newer one stays listed and found by key.
+        [Fact]
+        public void ProgressPool_AnOlderTaskFinishingLate_LeavesTheNewerTaskWithTheSameKey()
+        {
+            var pool = new ProgressPool();
+            var older = new ProgressGroup("account 7") { Key = "download-7", Over = ProgressOver.Delete };
+            var newer = new ProgressGroup("account 7") { Key = "download-7" };
+            pool.Add(older);
+            pool.Add(newer);
+
+            older.SetComplete(ProgressState.Success);
+
+            Assert.Same(newer, pool.GetPogressByKey("download-7"));
+            Assert.Same(newer, Assert.Single(pool.ToArray()));
+        }
     }
 }
