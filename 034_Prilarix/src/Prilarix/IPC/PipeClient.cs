@@ -321,10 +321,9 @@ namespace Prilarix.IPC
             {
                 if (_pulseTimer == null)
                 {
-                    // One-shot timer with a period of -1. It is rearmed from OnPulseTimer only
-                    // while connected, so pulses stop on their own after a disconnect. Note that
-                    // _pulseTimer is never reset to null, so a later Connect does not create a new
-                    // timer.
+                    // One-shot timer with a period of -1. It is rearmed from OnPulseTimer after
+                    // every tick; while the link is down a tick sends nothing. _pulseTimer is
+                    // never reset to null, so a later Connect does not create a new timer.
                     _pulseTimer = new Timer(OnPulseTimer, null, _pulseInterval, -1);
                 }
                 else
@@ -364,9 +363,9 @@ namespace Prilarix.IPC
             }
             finally
             {
-                // Rearming happens in finally, so a failed send does not stop the pulse. It is
-                // skipped once the link is down, and the timer then stays idle.
-                if (_pulseTimer != null && Instance != null && Instance.IsConnected())
+                // Rearming happens in finally, so a failed send does not stop the pulse, and a
+                // link that drops and comes back (also by auto-reconnect) gets pulses again.
+                if (_pulseTimer != null && Instance != null)
                 {
                     _pulseTimer.Change(_pulseInterval, -1);
                 }

@@ -357,10 +357,10 @@ namespace Prilarix.Control.IPC
             {
                 if (_tmr_pulse != null)
                 {
-                    if (Instance != null && Instance.IsConnected())
+                    if (Instance != null)
                     {
-                        // The timer is re-armed only while connected. Once the link is down it
-                        // stays idle until a later connect rearms it through Start_Pulse.
+                        // The timer is re-armed after every tick. While the link is down a tick
+                        // sends nothing, and heartbeats resume once the link is back.
                         _tmr_pulse.Change(_pulse_internal, Timeout.Infinite);
                     }
                 }
