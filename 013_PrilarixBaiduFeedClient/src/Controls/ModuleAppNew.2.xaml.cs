@@ -551,7 +551,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 result.Add(item);
             }
 
-            if (result.Count <= 0) return result.ToList(); ;
+            if (result.Count <= 0) return keys.Distinct().ToList();
 
             foreach (var item in GetKeys(datas, result.ToList()))
             {

@@ -546,9 +546,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (item == "-1") continue;
                 result.Add(item);
             }
-            // When every parent is "-1", this returns empty even though keys were given, so the
-            // roots themselves are dropped.
-            if (result.Count <= 0) return result.ToList(); ;
+            // When no selected key has a real parent, the keys themselves are returned.
+            if (result.Count <= 0) return keys.Distinct().ToList();
 
             foreach (var item in GetKeys(datas, result.ToList()))
             {

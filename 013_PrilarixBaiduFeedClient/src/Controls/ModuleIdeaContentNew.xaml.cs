@@ -613,7 +613,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 return this.Result.Fail("360搜索大客户不支持此产品操作推广，请前往QuicK享版进行投放。");
             }
-            var titleByteCount = Encoding.Default.GetByteCount(title);
             var titlelen2 = 0;
             var halfTitle = string.IsNullOrEmpty(JwTextBox_HalfTitle.Text) ? null : JwTextBox_HalfTitle.Text;
             var len3 = string.IsNullOrEmpty(halfTitle) ? 0 : Encoding.Default.GetByteCount(halfTitle);
