@@ -495,7 +495,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 }).ToArray();
 
 
-                ReturnArray<IdeaInfo> maters2 = new ReturnArray<IdeaInfo>();
                 var materDic = new Dictionary<KeyValueItem, ReturnArray<IdeaInfo>>();
                 if (RvmznvpCAf)
                 {
@@ -564,7 +563,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 maters1.Datas[0].Material.Elements.Titles = new string[] { listdata.Value };
                             }
                             // The NotNull mode is passed to Add together with the fetched list.
-                            maters2.Add(maters1, QuaveNor.EReturnAddMode.NotNull);
                             var single = new ReturnArray<IdeaInfo>();
                             single.Add(maters1, QuaveNor.EReturnAddMode.NotNull);
                             materDic[listdata] = single;
