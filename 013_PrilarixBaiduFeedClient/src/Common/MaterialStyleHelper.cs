@@ -531,16 +531,9 @@ namespace Prilarix.Baidu.Feed.Client.Common
                         return new ImageSmartCropResult(uri, EImageSmartCropStatus.UrlDownFail);
                     }
 
-                    string extension = string.Empty;
                     // The extension comes from the text after the last '.' in the URL's file name,
                     // without any query string; with no dot the copied file name ends in ".".
-                    string filePart = uri.Uri.Split('?', '#')[0];
-                    filePart = filePart.Substring(filePart.LastIndexOf('/') + 1);
-                    int index = filePart.LastIndexOf('.');
-                    if (index >= 0)
-                    {
-                        extension = filePart.Substring(index+1, filePart.Length - index-1);
-                    }
+                    string extension = GetUrlFileExtension(uri.Uri);
 
                     string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Image), MyMD5.GetFileMD5(localPath) + "." + extension);
                     if (!File.Exists(p))
@@ -858,14 +851,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     {
                         return new VideoSimpleInfo();
                     }
-                    string extension = string.Empty;
-                    string filePart = uri.Uri.Split('?', '#')[0];
-                    filePart = filePart.Substring(filePart.LastIndexOf('/') + 1);
-                    int index = filePart.LastIndexOf('.');
-                    if (index >= 0)
-                    {
-                        extension = filePart.Substring(index + 1, filePart.Length - index - 1);
-                    }
+                    string extension = GetUrlFileExtension(uri.Uri);
                     string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video), MyMD5.GetFileMD5(localPath) + "." + extension);
                     if (!File.Exists(p))
                     {
@@ -1199,6 +1185,18 @@ namespace Prilarix.Baidu.Feed.Client.Common
         }
 
         /// <summary>
+        /// The text after the last '.' in the URL's file name, without any query string or
+        /// fragment; empty when the file name has no dot.
+        /// </summary>
+        static string GetUrlFileExtension(string url)
+        {
+            string filePart = url.Split('?', '#')[0];
+            filePart = filePart.Substring(filePart.LastIndexOf('/') + 1);
+            int index = filePart.LastIndexOf('.');
+            return index >= 0 ? filePart.Substring(index + 1) : string.Empty;
+        }
+
+        /// <summary>
         /// Downloads to a temporary name under the download folder, then copies the file into the
         /// video material folder named by its own MD5. The temporary file is deleted
         /// asynchronously. Returns null if the download fails.
@@ -1212,14 +1210,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
             }
             // The extension is everything after the last '.' in the URL's file name, without any
             // query string. A file name with no dot gives a file name ending in ".".
-            string extension = string.Empty;
-            string filePart = uri.Split('?', '#')[0];
-            filePart = filePart.Substring(filePart.LastIndexOf('/') + 1);
-            int index = filePart.LastIndexOf('.');
-            if (index >= 0)
-            {
-                extension = filePart.Substring(index + 1, filePart.Length - index - 1);
-            }
+            string extension = GetUrlFileExtension(uri);
             string p = System.IO.Path.Combine(Config.GetUserMaterialPath(EPlatform.BaiduFeed, EForderType.Video), MyMD5.GetFileMD5(localPath) + "." + extension);
             // An existing file with the same MD5 name has the same content, so it is kept and the
             // copy is skipped.
