@@ -73,11 +73,6 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     List<string> details = new List<string>();
                     details.Add(MaterialHelper.GetDetailsOf(file, 1));
                     bool flag = true;
-                    // details was just created, so it is never null and this block never runs.
-                    if (details == null)
-                    {
-                        new JwButton().SetBinding(JwButton.ActualHeightProperty, "").UpdateTarget();
-                    }
                     // flag is never set to false, so the URL is always passed through
                     // SmartCropImage with aToBitmapImage. The default of -1 is handed on
                     // unchanged.
