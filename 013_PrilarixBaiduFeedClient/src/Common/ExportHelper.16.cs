@@ -421,7 +421,7 @@ namespace Prilarix.Baidu.Feed.Client.Common
                     }
                     // These checks only record warnings. The group and its creative are still
                     // stored.
-                    if (groupEdit != null && groupEdit.AtpFeedId <= 0)
+                    if (groupEdit.AtpFeedId <= 0)
                     {
                         Error.Save(i.ToString(), "没有ID，未知情况", errPath);
                     }
