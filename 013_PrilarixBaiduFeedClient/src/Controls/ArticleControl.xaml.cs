@@ -720,7 +720,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         {
             // The article is taken from the row that holds the clicked button, or else from the
             // grid's selected row.
-            var articleTags = FindRowItem(sender as DependencyObject) ?? JwDataGrid_Article.GetSelectedData() as MArticleGridItem;
+            var articleTags = Prilarix.Baidu.Client.Controls.Utils.FindVisualDataContext<MArticleGridItem>(sender as DependencyObject) ?? JwDataGrid_Article.GetSelectedData() as MArticleGridItem;
             if (articleTags == null)
                 return;
             // The tag button's Tag holds the TagId bound in TagsCellTemplate.
@@ -746,18 +746,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 });
             }
             this.RefreshData();
-        }
-
-        private static MArticleGridItem FindRowItem(DependencyObject d)
-        {
-            while (d != null)
-            {
-                var item = (d as FrameworkElement)?.DataContext as MArticleGridItem;
-                if (item != null)
-                    return item;
-                d = System.Windows.Media.VisualTreeHelper.GetParent(d);
-            }
-            return null;
         }
         #endregion
     }

@@ -765,7 +765,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
         private void Btn_RemoveTag_Click(object sender, RoutedEventArgs e)
         {
             // Uses the row whose × was clicked. If no such row is found, nothing is removed.
-            var item = FindRowItem(sender as DependencyObject);
+            var item = Prilarix.Baidu.Client.Controls.Utils.FindVisualDataContext<MImageGridItem>(sender as DependencyObject);
             if (item == null)
             {
                 return;
@@ -790,15 +790,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 });
             }
             RefreshData();
-        }
-
-        private static MImageGridItem FindRowItem(DependencyObject d)
-        {
-            while (d != null && !((d as FrameworkElement)?.DataContext is MImageGridItem))
-            {
-                d = System.Windows.Media.VisualTreeHelper.GetParent(d);
-            }
-            return (d as FrameworkElement)?.DataContext as MImageGridItem;
         }
         #endregion
 

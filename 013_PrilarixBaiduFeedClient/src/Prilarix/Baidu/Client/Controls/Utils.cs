@@ -22,5 +22,23 @@ namespace Prilarix.Baidu.Client.Controls
             }
             return default(T);
         }
+
+        /// <summary>
+        /// Walks from obj up the visual tree and returns the first DataContext, on obj itself or
+        /// an ancestor, that is a T; gives null when none is found or obj is null.
+        /// </summary>
+        public static T FindVisualDataContext<T>(DependencyObject obj) where T : class
+        {
+            while (obj != null)
+            {
+                var item = (obj as FrameworkElement)?.DataContext as T;
+                if (item != null)
+                {
+                    return item;
+                }
+                obj = VisualTreeHelper.GetParent(obj);
+            }
+            return null;
+        }
     }
 }
