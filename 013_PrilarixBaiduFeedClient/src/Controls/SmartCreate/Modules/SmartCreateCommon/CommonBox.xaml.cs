@@ -178,7 +178,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules.SmartCreateCom
                     {
                         foreach (var item in planMode.Result.Data)
                         {
-                            if (PreviewItemData.PlanData.Where(x => x.Key == item.PlanName).ToList().Count > 0)
+                            if (PreviewItemData.PlanData.ContainsKey(item.PlanName))
                             {
                                 continue;
                             }
