@@ -356,21 +356,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
         /// <returns></returns>
         public List<IdeaEdit> GetIdeaUploadModes()
         {
-            List<NewCopyDataItem> needPlanTargets = CaPHmbhemxv.FindAll(x => x.Level == LevelType.计划级别).ToList();
-            List<NewCopyDataItem> needIdeaTargets = new List<NewCopyDataItem>();
-            // Each plan-level item adds the whole set of creative-level items. The group ids are
-            // taken once from the group-level items, so each group's creatives are loaded once.
-            foreach (var item in needPlanTargets) //获取计划数据
-            {
-                var a = CaPHmbhemxv.FindAll(x => x.Level == LevelType.创意级别);
-                needIdeaTargets.AddRange(a);
-            }
-            List<NewCopyDataItem> needGroupTargets = new List<NewCopyDataItem>();
+            // The group ids are taken once from the group-level items, so each group's creatives
+            // are loaded once.
             //获取组数据
-            {
-                var group = CaPHmbhemxv.FindAll(x => x.Level == LevelType.组级别).ToList();
-                needGroupTargets.AddRange(group);
-            }
+            List<NewCopyDataItem> needGroupTargets = CaPHmbhemxv.FindAll(x => x.Level == LevelType.组级别).ToList();
             List<long> needMateriaIdeaId = new List<long>();
             foreach (var item in needGroupTargets)
             {
