@@ -586,7 +586,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                     return this.Result.Fail("半标题过长");
                 }
             }
-            string title = "";
             List<string> titles = new List<string>();
             if (panel_title.Visibility == Visibility.Visible)
             {
@@ -599,13 +598,8 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 {
                     return this.Result.Fail("请输入创意名称");
                 }
-                // Only the last title is kept in title. CheckLen below measures each creative's
-                // own title.
-                foreach (var t in results.Data)
-                {
-                    title = t;
-                    titles.Add(title);
-                }
+                // CheckLen below measures each creative's own title.
+                titles.AddRange(results.Data);
             }
 
             // The check runs on each entered product name.
