@@ -657,12 +657,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 if (dic == null) { return; }
                 List<ShopCrowd> shopCrowds = new List<ShopCrowd>();
                 // Only the entry for the ELDS crowd type is used.
-                foreach (KeyValuePair<ShopCrowdType, string> kv in dic)
+                if (dic.TryGetValue(ShopCrowdType.ELDSCROWDS, out string crowdsJson))
                 {
-                    if (kv.Key == ShopCrowdType.ELDSCROWDS)
-                    {
-                        shopCrowds = MyJson.Deserialize<List<ShopCrowd>>(kv.Value);
-                    }
+                    shopCrowds = MyJson.Deserialize<List<ShopCrowd>>(crowdsJson);
                 }
 
                 var _DataList = new List<KeyValueUnionItem>();
@@ -705,12 +702,9 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 Dictionary<ShopCrowdType, string> dic = BaiduFeedEnumManager.SetBaiduFeedClassifyEnumCacheShopCrowd(_accId);
                 if (dic == null) { return; }
                 List<ShopCrowd> shopCrowds = new List<ShopCrowd>();
-                foreach (KeyValuePair<ShopCrowdType, string> kv in dic)
+                if (dic.TryGetValue(ShopCrowdType.TRADECROWD, out string crowdsJson))
                 {
-                    if (kv.Key == ShopCrowdType.TRADECROWD)
-                    {
-                        shopCrowds = MyJson.Deserialize<List<ShopCrowd>>(kv.Value);
-                    }
+                    shopCrowds = MyJson.Deserialize<List<ShopCrowd>>(crowdsJson);
                 }
 
                 var _DataList = new List<KeyValueUnionItem>();
