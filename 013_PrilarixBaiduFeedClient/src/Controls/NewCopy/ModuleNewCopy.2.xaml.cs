@@ -290,10 +290,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
             dataItem.IsSelected = MyConvert.ToBool((sender as JwCheckBox).IsChecked, false);
             // All loaded items are passed to the cascade helpers, whatever their current
             // selection state.
-            var data = CaPHmbhemxv.FindAll((_item) =>
-            {
-                return true;
-            }).ToList();
+            var data = CaPHmbhemxv.ToList();
 
             // Level 1 pushes the state down, level 3 pushes it up, and level 2 does both.
             switch (dataItem.Level)
