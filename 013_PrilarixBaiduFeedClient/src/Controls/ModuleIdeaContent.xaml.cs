@@ -262,8 +262,10 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                                 // crop drops the source and adds nothing.
                                 images.Remove(two);
                                 if (cropResult.State == ResultState.Success)
+                                {
                                     images.Add(cropResult.Data);
-                                if (cropResult.State != ResultState.Success)
+                                }
+                                else
                                 {
                                     // Failures are logged with the account id plus the first fail
                                     // code and message. The loop still goes on to the next image.
