@@ -254,9 +254,10 @@ namespace Prilarix.Baidu.Client.Controls
                 {
                     Prilarix.Baidu.Feed.Client.Controls.Result<string> result = updateControl.Result;
                     string planName = result.Data.Trim();
+                    string lowerName = planName.ToLower();
                     foreach (var item in this.Models)
                     {
-                        if (item != smartCreatePreviewItemModel && string.Compare(item.PlanName.ToLower(), planName.ToLower()) == 0)
+                        if (item != smartCreatePreviewItemModel && string.Compare(item.PlanName.ToLower(), lowerName) == 0)
                         {
                             return result.Fail("修改的名称已使用");
                         }
@@ -343,9 +344,10 @@ namespace Prilarix.Baidu.Client.Controls
                 {
                     Prilarix.Baidu.Feed.Client.Controls.Result<string> result = updateControl.Result;
                     string planName = result.Data.Trim();
+                    string lowerName = planName.ToLower();
                     foreach (var item in this.Models)
                     {
-                        if (item != smartCreatePreviewItemModel && string.Compare(item.GroupName.ToLower(), planName.ToLower()) == 0)
+                        if (item != smartCreatePreviewItemModel && string.Compare(item.GroupName.ToLower(), lowerName) == 0)
                         {
                             return result.Fail("修改的名称已使用");
                         }
