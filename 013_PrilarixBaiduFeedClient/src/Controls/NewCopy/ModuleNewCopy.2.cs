@@ -106,9 +106,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     // not DBIndex. If no row comes back, the app node is marked as failed so the
                     // user has to choose a replacement before publishing.
                     var appTransIdCommand = GroupOcpcPackage.Select(GroupOcpcPackage.AppTransId, GroupOcpcPackage.Docid, GroupOcpcPackage.AppName, GroupOcpcPackage.ChannelId);
+                    DataReader appTransIdReader = null;
                     if (plan.Appinfo != null)
+                    {
                         appTransIdCommand.WhereBuilder = GroupOcpcPackage.Docid == plan.Appinfo.DocId;
-                    DataReader appTransIdReader = plan.Appinfo == null ? null : appTransIdCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(TargetDBIndex));
+                        appTransIdReader = appTransIdCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(TargetDBIndex));
+                    }
                     NewCopyDataItem appitem = new NewCopyDataItem
                     {
                         ParentKey = item.Key,
