@@ -281,19 +281,11 @@ namespace Prilarix.Baidu.Feed.Client.Controls.NewCopy
                     }
                     else
                     {
-                        // When the dialog returns no item the conversion id is cleared, and an
-                        // item without a conversion id is marked Fail.
+                        // When the dialog returns no item the conversion id is cleared, and the
+                        // item, now without a conversion id, is marked Fail.
                         ocpcTransFeed.oCPC.AppTransId = 0;
-                        if (a.TargetValue.Value == null || ocpcTransFeed.oCPC.AppTransId == 0)
-                        {
-                            a.MatchStatus = ENewCopyMatchStatus.Fail;
-                            a.MatchStatusToolTip = "开通产品不能为空";
-                        }
-                        else
-                        {
-                            a.MatchStatus = ENewCopyMatchStatus.Success;
-                            a.MatchStatusToolTip = "数据传入正常";
-                        }
+                        a.MatchStatus = ENewCopyMatchStatus.Fail;
+                        a.MatchStatusToolTip = "开通产品不能为空";
                     }
                 }
             }
