@@ -80,7 +80,7 @@ namespace Prilarix.TouTiao.Client.Controls.Modules
             else if (downloadTypeData.DownloadType == EDownloadType.Website)
             {
                 // The Website branch needs at least one URL, because _ExternalUrl takes urls[0].
-                if (downloadTypeData.DownloadUrlDic == null || downloadTypeData.DownloadUrlDic.Count <= 0 || urls.Count <= 0)
+                if (urls.Count <= 0)
                 {
                     return;
                 }
