@@ -44,21 +44,11 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
     private List<Size> sizes = new List<Size>();
 
     /// <summary>
-    ///     素材库中的图片
-    /// </summary>
-    private ObservableCollection<ImageSelectorItem> Items = new();
-
-    /// <summary>
     ///     最近使用的图片路径
     /// </summary>
     private List<string> md5list = new List<string>();
 
     private string imageListJson = Config.GetUserMaterialPath(EPlatform.Toutiao, EForderType.Picture) + "\\ImageList.json";
-
-    /// <summary>
-    ///     最近使用的图片
-    /// </summary>
-    private ObservableCollection<ImageSelectorItem> ImageNewItems = new();
 
     /// <summary>
     ///     本地添加的图片
@@ -273,7 +263,6 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
 
             InvokeHelper.BeginInvoke(() =>
             {
-                ImageNewItems = newItems;
                 ListView_RecentImageList.ItemsSource = newItems;
             },
                 ListView_RecentImageList);
@@ -381,7 +370,6 @@ public partial class ModuleImageSelector : UserControlPopup, IResultFilter<List<
 
             InvokeHelper.BeginInvoke(() =>
             {
-                Items = items;
                 ListView_ImageList.ItemsSource = items;
                 // The empty-state panel only appears when no library image passed the size filter.
                 if (items.Count == 0)
