@@ -70,9 +70,14 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
         {
             int PlanCount = SmartAddPreviewItemData.PlanData.Count;
             int StrategyCount = 0;
+            int PairCount = 0;
             foreach (KeyValuePair<long, List<SmartAddStrategyData>> item in SmartAddPreviewItemData.StrategyByAccountIdDataItems)
             {
                 StrategyCount += item.Value.Count;
+                if (SmartAddPreviewItemData.AudienceByAccountIdDataItems.TryGetValue(item.Key, out List<SmartAddTargetData> aud) && aud != null)
+                {
+                    PairCount += item.Value.Count * aud.Count;
+                }
             }
             int AudienceCount = 0;
             foreach (KeyValuePair<long, List<SmartAddTargetData>> item in SmartAddPreviewItemData.AudienceByAccountIdDataItems)
@@ -80,14 +85,6 @@ namespace Prilarix.TouTiao.Client.Controls.SmartAdd.Modules
                 AudienceCount += item.Value.Count;
             }
             int IdeaCount = SmartAddPreviewItemData.IdeaData.Count;
-            int PairCount = 0;
-            foreach (KeyValuePair<long, List<SmartAddStrategyData>> item in SmartAddPreviewItemData.StrategyByAccountIdDataItems)
-            {
-                if (SmartAddPreviewItemData.AudienceByAccountIdDataItems.TryGetValue(item.Key, out List<SmartAddTargetData> aud) && aud != null)
-                {
-                    PairCount += item.Value.Count * aud.Count;
-                }
-            }
             // Key 0 is the full cross-product mode, in which every creative group is added to
             // every plan, strategy and audience. Any other key hands out one group per task, so
             // the idea labels are hidden and the count leaves out IdeaCount.
