@@ -74,6 +74,7 @@ namespace QuaveNor
                 // 获取搜素词原始数据，生成字典
                 Dictionary<string, long> tempKey = new Dictionary<string, long>();
                 Dictionary<string, long> secKey = new Dictionary<string, long>();
+                HashSet<long> usedTempIds = null;
                 // The filter matches each column against its own list of values, not against
                 // (plan, group, keyword) tuples, so rows can come back whose combination is not in
                 // infoArray. Those extra rows only add unused entries to secKey.
@@ -113,7 +114,11 @@ namespace QuaveNor
                             tempKey[nKeywordId]++;
                         else
                             tempKey[nKeywordId] = MyConvert.ToLong(nKeywordId) * 1000000 + 1;
-                        while (SEM.KeywordList.Select(GetDatabase(auth), new Column[] { SEM.KeywordList.KeywordId }, SEM.KeywordList.KeywordId == new Value[] { tempKey[nKeywordId] * -1 }, null, null).ExecuteDataRows().Count > 0)
+                        // The negative ids already in KeywordList are read in one query, on the first
+                        // unmatched term, rather than one query per candidate id.
+                        if (usedTempIds == null)
+                            usedTempIds = new HashSet<long>(SEM.KeywordList.Select(GetDatabase(auth), new Column[] { SEM.KeywordList.KeywordId }, SEM.KeywordList.KeywordId < 0, null, null).ExecuteDataRows().Select(row => MyConvert.ToLong(row[SEM.KeywordList.KeywordId])));
+                        while (usedTempIds.Contains(tempKey[nKeywordId] * -1))
                             tempKey[nKeywordId]++;
 
                         // The temporary id is stored negated, so it can never equal a positive id
