@@ -937,7 +937,8 @@ namespace QuaveNor.Toutiao
                 , down, progressGroup,
                 (v, idx, rIndex) => { rIndex.Fetch(v, idx); },
                 (idx, fields, rIndex) => rIndex.ToModel(idx, fields, auth),
-                (iAuth, models) => Methods.AccountReport_AddArray(iAuth, models));
+                (iAuth, models) => Methods.AccountReport_AddArray(iAuth, models),
+                Methods.AccountReport_Delete);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -959,7 +960,8 @@ namespace QuaveNor.Toutiao
                 , down, progressGroup,
                 (v, idx, rIndex) => { rIndex.Fetch(v, idx); },
                 (idx, fields, rIndex) => rIndex.ToModel(idx, fields, auth),
-                Methods.GroupReport_AddArray);
+                Methods.GroupReport_AddArray,
+                Methods.GroupReport_Delete);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1040,7 +1042,8 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DownloadReport<TModel, TReportIndex>(Auth auth, EGroupCondition gcondition, DownReport down, ProgressGroup progressGroup,
-            Action<string, int, TReportIndex> action, Func<int, string[], TReportIndex, TModel> func, Func<Auth, TModel[], int> funcIn)
+            Action<string, int, TReportIndex> action, Func<int, string[], TReportIndex, TModel> func, Func<Auth, TModel[], int> funcIn,
+            Func<Auth, DownReport, IProgress, int> funcDelete = null)
             where TModel : new()
             where TReportIndex : new()
         {
@@ -1171,14 +1174,12 @@ namespace QuaveNor.Toutiao
                     saveProgress.Total += localinfos.Count;
 
                     Account account = (Account)auth;
-                    // Existing account or group report rows for this account and range are deleted
-                    // before the new array is inserted, so a repeated download replaces the rows
-                    // instead of doubling them. The delete matches TModel; other report types are
-                    // not deleted here.
-                    if (typeof(TModel) == typeof(AccountTtReport))
-                        Methods.AccountReport_Delete(account, down, prg);//删除数据
-                    else if (typeof(TModel) == typeof(GroupTtReport))
-                        Methods.GroupReport_Delete(account, down, prg);
+                    // Existing report rows for this account and range are deleted through the
+                    // caller's funcDelete before the new array is inserted, so a repeated download
+                    // replaces the rows instead of doubling them. The account and group reports
+                    // pass their delete; the plan and creative reports pass none and are not
+                    // deleted here.
+                    funcDelete?.Invoke(account, down, prg);//删除数据
                     funcIn.Invoke(account, localinfos.ToArray());
 
 
