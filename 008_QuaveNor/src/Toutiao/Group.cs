@@ -346,7 +346,9 @@ namespace QuaveNor.Toutiao
         {
 
             // All ids go in one request with a single opt_status, so they succeed or fail
-            // together.
+            // together. Any status other than disable maps to enabled and not paused.
+            bool pause = status == EOptStatus.disable;
+            var groupStatus = pause ? QuaveNor.EPlanStatus.CAMPAIGN_STATUS_DISABLE : QuaveNor.EPlanStatus.CAMPAIGN_STATUS_ENABLE;
             var resData = Results(auth, head =>
             {
                 return _campaign.update_status(head, new Toutiao.Api.CampaignService.CampaignUpdateStatusReq
@@ -358,14 +360,13 @@ namespace QuaveNor.Toutiao
             }, data =>
             {
                 if (data == null || data.campaign_ids == null) return new SDK.Model.GroupTtInfo[] { };
-                // Any status other than disable maps to enabled and not paused. Delete never
-                // reaches the local store through this mapping, because the delete branch removes
-                // the rows instead.
+                // Delete never reaches the local store through this mapping, because the delete
+                // branch removes the rows instead.
                 return data.campaign_ids.Select(a => new SDK.Model.GroupTtInfo
                 {
                     GroupId = a,
-                    Pause = status == EOptStatus.disable,
-                    Status = status == EOptStatus.disable ? QuaveNor.EPlanStatus.CAMPAIGN_STATUS_DISABLE : QuaveNor.EPlanStatus.CAMPAIGN_STATUS_ENABLE
+                    Pause = pause,
+                    Status = groupStatus
                 }).ToArray();
             });
             if (resData.Status == EStatus.Success)
@@ -381,8 +382,8 @@ namespace QuaveNor.Toutiao
                         {
                             AccountId = auth.AccountId,
                             GroupId = a,
-                            Status = status == EOptStatus.disable ? QuaveNor.EPlanStatus.CAMPAIGN_STATUS_DISABLE : QuaveNor.EPlanStatus.CAMPAIGN_STATUS_ENABLE,
-                            Pause = status == EOptStatus.disable,
+                            Status = groupStatus,
+                            Pause = pause,
                         }).ToArray());
 
             }
