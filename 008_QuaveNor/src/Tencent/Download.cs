@@ -450,7 +450,7 @@ namespace QuaveNor.Tencent
                 return rst.Datas;
             }, getReport, (data) =>
             {
-                if (!data || failed) return;
+                if (failed) return;
                 getReport.SetText("下载数据成功");
                 getReport.SetComplete(ProgressState.Success);
             }, 1000);
