@@ -76,24 +76,15 @@ namespace Prilarix.BllSEM
             List<Parameters> ps3 = new List<Parameters>();
             foreach (KeywordInfo data in datas)
             {
-                ParameterArray pa, pa3;
+                ParameterArray pa;
+                List<ParameterArray> pa3;
                 Parameters ps4 = BuildKeywordParameters(data, out pa, out pa3);
                 ps.Add(ps4);
                 ps1.Add(pa);
                 // Each non-zero tab of the keyword adds its own row to ps3; zeros add nothing.
-                if (data.Tabs != null)
+                foreach (ParameterArray tabRow in pa3)
                 {
-                    foreach (int tab in data.Tabs)
-                    {
-                        if (tab != 0)
-                        {
-                            ParameterArray tabRow = new ParameterArray();
-                            tabRow.Add(TabsList.TabId, tab);
-                            tabRow.Add(TabsList.IdType, 11);
-                            tabRow.Add(TabsList.KeywordId, data.KeywordId);
-                            ps3.Add(tabRow);
-                        }
-                    }
+                    ps3.Add(tabRow);
                 }
                 // URL fingerprint rows are built only when SDK.Config.IsDeWeight is on. The flag
                 // is read separately for each keyword.
@@ -135,9 +126,10 @@ namespace Prilarix.BllSEM
             List<Command> cmds = new List<Command>();
             foreach (KeywordInfo data in datas)
             {
-                ParameterArray pa, pa1;
+                ParameterArray pa;
+                List<ParameterArray> pa1;
                 // BuildKeywordParameters fills pa as an out parameter during this call, so it must
-                // run before pa is used on the next line. The tab row (pa1) is built but never
+                // run before pa is used on the next line. The tab rows (pa1) are built but never
                 // used in an update.
                 cmds.Add(Sem.Keyword.UpdateIgnoreNull(BuildKeywordParameters(data, out pa, out pa1, true), Sem.Keyword.KeywordId == data.KeywordId));
                 cmds.Add(ReportTables.KeywordList.UpdateIgnoreNull(pa, ReportTables.KeywordList.KeywordId == data.KeywordId));
@@ -166,7 +158,7 @@ namespace Prilarix.BllSEM
         /// keywordList and tabsList are returned through out parameters. The return value holds the
         /// Keyword table columns.
         /// </summary>
-        private Parameters BuildKeywordParameters(KeywordInfo keyword, out ParameterArray keywordList, out ParameterArray tabsList, bool update = false)
+        private Parameters BuildKeywordParameters(KeywordInfo keyword, out ParameterArray keywordList, out List<ParameterArray> tabsList, bool update = false)
         {
             keywordList = new ParameterArray();
             keywordList.Add(ReportTables.KeywordList.PlanId, keyword.PlanId);
@@ -174,20 +166,21 @@ namespace Prilarix.BllSEM
             keywordList.Add(ReportTables.KeywordList.KeywordId, keyword.KeywordId);
             keywordList.Add(ReportTables.KeywordList.Keyword, keyword.Keyword);
 
-            tabsList = null;
-            // The tab ParameterArray is recreated for every non-zero tab. Only the last non-zero
-            // tab in keyword.Tabs is kept, and zeros are skipped.
+            tabsList = new List<ParameterArray>();
+            // One tab row is built for every non-zero tab in keyword.Tabs, in order; zeros are
+            // skipped.
             if (keyword.Tabs != null && keyword.Tabs.Count() >= 1)
             {
                 foreach (int tab in keyword.Tabs)
                 {
                     if (tab != 0)
                     {
-                        tabsList = new ParameterArray();
-                        tabsList.Add(TabsList.TabId, tab);
+                        ParameterArray tabRow = new ParameterArray();
+                        tabRow.Add(TabsList.TabId, tab);
                         // 11 is written as the IdType of every tab row built here.
-                        tabsList.Add(TabsList.IdType, 11);
-                        tabsList.Add(TabsList.KeywordId, keyword.KeywordId);
+                        tabRow.Add(TabsList.IdType, 11);
+                        tabRow.Add(TabsList.KeywordId, keyword.KeywordId);
+                        tabsList.Add(tabRow);
                     }
                 }
             }
