@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using System.Threading;
 
 namespace Prilarix.Common
 {
@@ -236,32 +235,36 @@ namespace Prilarix.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetUniqueKey(string prefix)
         {
-            // The check of lastTicks and the updates to it and to sequence are made under one
-            // lock shared with GetUniqueKey62, so two threads in the same tick get different seqs.
             long ticks;
             int seq;
-            lock (keyLock)
-            {
-                ticks = DateTime.Now.Ticks;
-                seq = sequence;
-
-                if (lastTicks == ticks)
-                {
-                    Interlocked.Increment(ref sequence);
-                    // seq is increased locally from the value read earlier rather than taken from
-                    // Interlocked.Increment's result.
-                    seq++;
-                }
-                else
-                {
-                    Interlocked.Exchange(ref lastTicks, ticks);
-                    Interlocked.Exchange(ref sequence, 1);
-                    seq = 1;
-                }
-            }
+            NextTicksAndSequence(out ticks, out seq);
             // The ticks and sequence parts have no separator and variable length, so the key
             // cannot be split back into its parts without knowing the tick length.
             return prefix + Coding(ticks) + Coding(seq);
+        }
+
+        /// <summary>
+        /// Reads the current ticks and the per-tick sequence number for both key formats. The check
+        /// of lastTicks and the updates to it and to sequence are made under one lock, so two
+        /// threads in the same tick get different seqs.
+        /// </summary>
+        private static void NextTicksAndSequence(out long ticks, out int seq)
+        {
+            lock (keyLock)
+            {
+                ticks = DateTime.Now.Ticks;
+                if (lastTicks == ticks)
+                {
+                    sequence++;
+                    seq = sequence;
+                }
+                else
+                {
+                    lastTicks = ticks;
+                    sequence = 1;
+                    seq = 1;
+                }
+            }
         }
 
         /// <summary>
@@ -338,25 +341,8 @@ namespace Prilarix.Common
         public static string GetUniqueKey62(string prefix)
         {
             long ticks;
-            // Same as GetUniqueKey: the read and the updates are made under the one shared lock.
             int seq;
-            lock (keyLock)
-            {
-                ticks = DateTime.Now.Ticks;
-                seq = sequence;
-
-                if (lastTicks == ticks)
-                {
-                    Interlocked.Increment(ref sequence);
-                    seq = seq + 1;
-                }
-                else
-                {
-                    Interlocked.Exchange(ref lastTicks, ticks);
-                    Interlocked.Exchange(ref sequence, 1);
-                    seq = 1;
-                }
-            }
+            NextTicksAndSequence(out ticks, out seq);
             // Base 62 uses the whole chars table, so keys are shorter and mix letter case; they
             // must not be upper-cased.
             return prefix + Coding62(ticks) + Coding62(seq);
