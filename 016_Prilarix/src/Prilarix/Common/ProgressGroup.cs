@@ -426,6 +426,15 @@ namespace Prilarix.Common
                 return;
             }
 
+            CompleteAndRunNext();
+        }
+
+        /// <summary>
+        /// Raises the complete event for the state already set, then starts or cancels the
+        /// follow-up groups.
+        /// </summary>
+        void CompleteAndRunNext()
+        {
             InvokeCompleteEvent(_Notice);
 
             // Follow-up groups that have not started yet are run only when this group succeeded;
@@ -440,9 +449,6 @@ namespace Prilarix.Common
                         p.RunCancel(this);
                 }
             }
-
-
-
         }
 
 
@@ -762,10 +768,7 @@ namespace Prilarix.Common
                 // groups that have not started yet are cancelled.
                 App.Logging.LogHolder.ErrorLog.Error("{Group] Run Error: " + this.Name + "," + exc.Message, exc);
                 this._Notice.State = ProgressState.Fail;
-                InvokeCompleteEvent(_Notice);
-                foreach (var p in nextProgress)
-                    if (p.State == ProgressState.None)
-                        p.RunCancel(this);
+                CompleteAndRunNext();
             }
         }
 
