@@ -18,7 +18,7 @@ namespace Prilarix.Control
                     // Get the value
                     // 92 is SM_CXPADDEDBORDER; the padded border has no separate vertical metric.
                     int iPaddedBorderThickness = InteropMethods.GetSystemMetrics((InteropValues.SM)92);
-                    int iBorderThickness = InteropMethods.GetSystemMetrics((InteropValues.SM)92);
+                    int iBorderThickness = iPaddedBorderThickness;
 
                     // Refreshes the DPI values before they are used for the conversion below.
                     EnvironmentHelper.UpdateDPI(false);
