@@ -441,9 +441,9 @@ namespace Prilarix.Control
                     LineSeries aSeries = new LineSeries();
                     aSeries.Title = aName;
                     aSeries.Values = aValues;
-                    // The cast uses the order of MyChart.AxisY in the XAML: index 0 is the left
-                    // axis and index 1 is the right axis. After RemoveAxisYL, the right axis moves
-                    // to index 0.
+                    // The index is the axis's current place in MyChart.AxisY, so after
+                    // RemoveAxisYL the right axis is found at index 0. Only an axis missing from
+                    // the list falls back to the XAML order: 0 is the left axis, 1 the right.
                     aSeries.ScalesYAt = GetAxisYIndex(aAxisY);
                     aSeries.DataLabels = aDataLabels;
 
