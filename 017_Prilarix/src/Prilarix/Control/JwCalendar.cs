@@ -245,12 +245,8 @@ namespace Prilarix.Control
             if (StartDate.HasValue && value.Date < StartDate.Value.Date)
             {
                 value = StartDate.Value;
-                SelectedDate = value;
             }
-            else
-            {
-                SelectedDate = value;
-            }
+            SelectedDate = value;
             if (EndDate.HasValue && value.Date > EndDate.Value.Date)
             {
                 SelectedDate = EndDate.Value;
