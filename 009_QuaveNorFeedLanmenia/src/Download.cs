@@ -166,8 +166,7 @@ namespace QuaveNor.Feed.Lanmenia
             gAccount.SetNext(addData);
             tAuth.SetNext(tGet);
             // Every fetch step is linked on to the import step, so the import comes after the
-            // fetching.
-            tAuth.SetNext(addData);
+            // fetching. tAuth reaches it through tGet: SetNext replaces a step's followers.
             gRecharge.SetNext(addData);
             gTender.SetNext(addData);
             tGet.SetNext(addData);
