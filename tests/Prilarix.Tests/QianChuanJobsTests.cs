@@ -22,20 +22,11 @@ namespace Prilarix.Tests
             // File.UploadVideo posts the same form to the video route).
             var file = Path.Combine(Path.GetTempPath(), "qc-image-" + Guid.NewGuid().ToString("N") + ".png");
             System.IO.File.WriteAllText(file, "PNGDATA");
-            var saved = ConfigEvents.AuthQianchuan;
-            var host = QC.Config.ApiHost;
             try
             {
                 using (var server = new StandIn(req => "{\"code\":0,\"message\":\"OK\",\"data\":{\"Id\":\"img-7\",\"Width\":2}}"))
                 {
-                    QC.Config.ApiHost = server.Url;
-                    ConfigEvents.AuthQianchuan = (AuthType type, Auth auth, out AuthQianchuan header) =>
-                    {
-                        header = new AuthQianchuan { AccountId = auth.AccountId, AccessToken = "tok" };
-                        return AuthStatus.Normal;
-                    };
-
-                    var r = QC.File.UploadImage(42, file, "banner");
+                    var r = QianChuanClientTests.WithToken(server, () => QC.File.UploadImage(42, file, "banner"));
 
                     var seen = Assert.Single(server.Requests);
                     Assert.Equal("POST", seen.Method);
@@ -49,8 +40,6 @@ namespace Prilarix.Tests
             }
             finally
             {
-                ConfigEvents.AuthQianchuan = saved;
-                QC.Config.ApiHost = host;
                 System.IO.File.Delete(file);
             }
         }
