@@ -133,39 +133,22 @@ namespace Prilarix.Tests
         [Fact]
         public void PlanDelete_OnPartialFailure_RemovesOnlyTheDeletedPlanLocally()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            var server = Task.Run(() =>
-            {
-                for (int i = 0; i < 2; i++)
-                {
-                    var ctx = listener.GetContext();
-                    using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) r.ReadToEnd();
-                    var bytes = Encoding.UTF8.GetBytes(i == 0 ? "{\"code\":0,\"data\":{\"campaign_id\":501}}" : "{\"code\":31000,\"message\":\"in use\"}");
-                    ctx.Response.ContentLength64 = bytes.Length;
-                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    ctx.Response.Close();
-                }
-            });
+            int answered = 0;
+            var server = new StandIn(req => answered++ == 0 ? "{\"code\":0,\"data\":{\"campaign_id\":501}}" : "{\"code\":31000,\"message\":\"in use\"}");
             string host = QuaveNor.Tencent.Config.ApiHost;
             var start = V4Start.Run();
             var slot = QuaveNor.DataManager.Methods.PlanInfo_DeleteArrayEvent;
             long[] removed = null;
             try
             {
-                QuaveNor.Tencent.Config.ApiHost = "http://127.0.0.1:" + port;
+                QuaveNor.Tencent.Config.ApiHost = server.Url.TrimEnd('/');
                 V4Start.SignIn(QuaveNor.EPlatform.Tencent, 77L, "tok-4");
                 QuaveNor.DataManager.Methods.PlanInfo_DeleteArrayEvent = (a, d) => { removed = d.PlanIds; return d.PlanIds.Length; };
                 var auth = new QuaveNor.Auth { Plat = QuaveNor.EPlatform.Tencent, AccountId = 77 };
 
                 var result = new QuaveNor.Tencent.Plan().Delete(auth, new QuaveNor.Model.PlanDelete { PlanIds = new long[] { 501, 502 } });
 
-                Assert.True(server.Wait(10000));
+                Assert.Equal(2, server.Requests.Count);
                 Assert.Equal(501, Assert.Single(result.Datas).id);
                 Assert.Equal(new long[] { 501 }, removed);
             }
@@ -174,7 +157,7 @@ namespace Prilarix.Tests
                 QuaveNor.DataManager.Methods.PlanInfo_DeleteArrayEvent = slot;
                 QuaveNor.Tencent.Config.ApiHost = host;
                 start.Dispose();
-                listener.Stop();
+                server.Dispose();
             }
         }
     }
