@@ -69,14 +69,7 @@ namespace Prilarix.TouTiao.Bll
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static DataReader SelectByGroups(long accId, long groupId, params SqlColumn[] columns)
-        {
-            DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
-            Command command = Tables.Plan.Select(columns);
-            command.InnerJoin(Tables.PlanList, new ColumnPair(Tables.Plan.PlanId, Tables.PlanList.PlanId));
-            command.WhereBuilder = (WhereBuilder)(Tables.PlanList.GroupId == groupId);
-            return command.ExecuteDataReader(dbIndex);
-        }
+        public static DataReader SelectByGroups(long accId, long groupId, params SqlColumn[] columns) => LeftTreeSelect(accId, groupId, columns);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReader SelectList(long accId, long planId, params SqlColumn[] columns)
