@@ -178,7 +178,10 @@ namespace Prilarix.HuiChuan.Client.Controls.SmartCreate
                                 _IsSmartCreate = true;
                                 JwButton_Prev.IsEnabled = false;
                             }
-                            if (!isPublishSucessed) JwButton_Prev.IsEnabled = true;
+                            else
+                            {
+                                JwButton_Prev.IsEnabled = true;
+                            }
                             JwButton_Submit.IsEnabled = true;
                             JwButton_Submit.IsLoading = false;
                         }, JwButton_Submit);
