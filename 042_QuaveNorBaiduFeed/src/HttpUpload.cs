@@ -91,20 +91,17 @@ namespace QuaveNor.Baidu.Feed
         /// <param name="fileBytes">表单项文件内文件字节数组</param>
         public void SetFieldValue(string fieldName, string filename, string contentType, byte[] fileBytes)
         {
-            string postTail = String.Empty;
             string fileFormat = "\r\n" + "--" + Boundary + "\r\n" + "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\n" + "Content-Type: {2}\r\n\r\n";
 
             string _fileFormat = String.Format(fileFormat, fieldName, filename, contentType);
 
             byte[] _fileFmtBytes = Encode.GetBytes(_fileFormat);
-            byte[] _postTailBytes = Encode.GetBytes(postTail);
 
-            byte[] _filePostBytes = new byte[_fileFmtBytes.Length + fileBytes.Length + _postTailBytes.Length];
+            byte[] _filePostBytes = new byte[_fileFmtBytes.Length + fileBytes.Length];
 
-            //相当于 _fileFmtBytes+fileBytes+_postTailBytes
+            //相当于 _fileFmtBytes+fileBytes
             _fileFmtBytes.CopyTo(_filePostBytes, 0);
             fileBytes.CopyTo(_filePostBytes, _fileFmtBytes.Length);
-            _postTailBytes.CopyTo(_filePostBytes, _fileFmtBytes.Length + fileBytes.Length);
 
 
             //向POST内容加入表单文件项
@@ -312,7 +309,6 @@ namespace QuaveNor
                             while (byteRead > 0);
                         }
                     }
-                    yield return Encode.GetBytes(String.Empty);
                 }
             }
         }
@@ -334,7 +330,6 @@ namespace QuaveNor
                     memStreamSize += Encode.GetBytes("\r\n" + "--" + Boundary + "\r\n" + "Content-Disposition: form-data; name=\"" + item.FieldName + "\"; filename=\"" + item.FilePath
                         + "\"\r\n" + "Content-Type: " + item.ContentType + "\r\n\r\n").Length;
                     memStreamSize += new FileInfo(item.FilePath).Length;
-                    memStreamSize += Encode.GetBytes(String.Empty).Length;
                 }
             }
             return memStreamSize;
