@@ -172,7 +172,7 @@ namespace Prilarix.Control
                 // source list.
                 if (iFilterList == null || iFilterList.Count == 0) { return null; }
                 //初始化枚举类字符串类型
-                MSearchFilterItem iFilterItem = new MSearchFilterItem(SearchColumnValueType.Double);
+                MSearchFilterItem iFilterItem = new MSearchFilterItem(SearchColumnValueType.String);
                 //初始化过滤符号
                 iFilterItem.FilterSign = EFilterSign.Like;
                 //初始化数据
