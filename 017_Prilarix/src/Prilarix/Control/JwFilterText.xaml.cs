@@ -171,7 +171,7 @@ namespace Prilarix.Control
         {
             try
             {
-                MSearchFilterItem aFilterItem = new MSearchFilterItem(SearchColumnValueType.Double);
+                MSearchFilterItem aFilterItem = new MSearchFilterItem(SearchColumnValueType.String);
                 string aFilterText = string.Empty;
                 // This stays Equal when no sign is selected.
                 aFilterItem.FilterSign = EFilterSign.Equal;
