@@ -4,6 +4,7 @@ using System.Text;
 using System.Linq;
 using System.Windows;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.Runtime.CompilerServices;
@@ -337,8 +338,15 @@ namespace Prilarix.Control
         protected override void OnVisualChildrenChanged(DependencyObject visualAdded, DependencyObject visualRemoved)
         {
             base.OnVisualChildrenChanged(visualAdded, visualRemoved);
-            // Any change to the visual children resyncs the internal list and styles, so items
-            // added straight to Items also get keys and corners.
+            // Any change to the visual children resyncs the internal list and styles.
+            _Action_AnyItemChangedReset();
+        }
+
+        protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            // Any change to Items resyncs the internal list and styles, so items added straight
+            // to Items also get keys and corners.
             _Action_AnyItemChangedReset();
         }
 
@@ -467,8 +475,8 @@ namespace Prilarix.Control
                     {
                         element.IsSelected = true;
                     }
-                    this.Items.Add(element);
                     mJwRadioButtonList.Add(element);
+                    this.Items.Add(element);
                 }
             }
             catch (Exception ex)
@@ -487,7 +495,7 @@ namespace Prilarix.Control
         {
             try
             {
-                // This rebuilds the tracking list from Items after the visual children change.
+                // This rebuilds the tracking list from Items after Items or the visual children change.
                 // Entries that are not JwGroupBoxItem are skipped. A blank key becomes the item's
                 // position among the tracked items, and existing keys are kept even if they
                 // repeat.
@@ -541,8 +549,8 @@ namespace Prilarix.Control
                     if (!radioReviewList.ContainsKey(item.Key))
                     {
                         radioReviewList[item.Key] = true;
-                        this.Items.Add(item);
                         mJwRadioButtonList.Add(item);
+                        this.Items.Add(item);
                     }
                 }
             }
