@@ -68,7 +68,7 @@ namespace Prilarix.Control {
         private static MessageBoxResult ShowDialog(Window aOwner, string aText, string aTitle, JwMessageBoxButton aButtonType, string aSumbitContent, JwMessageBoxImage aButtonImage, string aCancelContent = null) {
             var messageBox = new JwMessageBoxWindow();
             if (aOwner == null) {
-                aOwner = Application.Current.MainWindow;
+                aOwner = Application.Current.MainWindow != messageBox ? Application.Current.MainWindow : null;
             }
             messageBox.Owner = aOwner;
             if (messageBox.Owner != null)
@@ -128,7 +128,7 @@ namespace Prilarix.Control {
             var messageBox = new JwMessageBoxWindow();
             messageBox.CustomContent = customContent;
             if (aOwner == null) {
-                aOwner = Application.Current.MainWindow;
+                aOwner = Application.Current.MainWindow != messageBox ? Application.Current.MainWindow : null;
             }
             messageBox.Owner = aOwner;
             if (messageBox.Owner != null)
