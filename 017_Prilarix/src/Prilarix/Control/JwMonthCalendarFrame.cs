@@ -39,6 +39,11 @@ namespace Prilarix.Control
         private string mDateTimeShowFormat = "yyyy-MM-dd";
 
         /// <summary>
+        /// Set when base_PART_Submit_Button_Click commits the range
+        /// </summary>
+        private bool mRangeCommitted = false;
+
+        /// <summary>
         /// 顯示選擇的日期範圍字串
         /// </summary>
         public string DateTimeString { get; private set; }
@@ -305,6 +310,8 @@ namespace Prilarix.Control
             Button_Month_1.Click += new RoutedEventHandler(DateTypeButton_Click);
             Button_Last_1.Click += new RoutedEventHandler(DateTypeButton_Click);
             Button_Last_3.Click += new RoutedEventHandler(DateTypeButton_Click);
+            Button_Last_6.Click += new RoutedEventHandler(DateTypeButton_Click);
+            Button_Year_1.Click += new RoutedEventHandler(DateTypeButton_Click);
             PART_Calendar_Start.SelectedDateChanged += new RoutedEventHandler(DatePicker_SelectedDateChanged);
             PART_Calendar_End.SelectedDateChanged += new RoutedEventHandler(DatePicker_SelectedDateChanged);
             PART_Submit_Button.Click += new RoutedEventHandler(PART_Submit_Button_Click);
@@ -384,6 +391,7 @@ namespace Prilarix.Control
 
             // The committed range is taken from the calendars, not from the properties. Each
             // setter also refreshes the button text.
+            mRangeCommitted = true;
             SelectedEndDate = PART_Calendar_End.SelectedDate;
             SelectedStartDate = PART_Calendar_Start.SelectedDate;
             PART_SelectedDateButton.IsChecked = false;
@@ -417,12 +425,24 @@ namespace Prilarix.Control
             Button xDateTypeButton = e.OriginalSource as Button;
             if (xDateTypeButton != null && xDateTypeButton.Tag != null && xDateTypeButton.Tag.GetType() == typeof(EReportDateType))
             {
+                EReportDateType xOldType = SelectedDateType;
+                DateTime xOldStart = SelectedStartDate;
+                DateTime xOldEnd = SelectedEndDate;
                 SelectedDateType = (EReportDateType)xDateTypeButton.Tag;
                 SetDateTypeDate(SelectedDateType);
                 // The preset goes through the same host check and commit as Submit. Because this
                 // bypasses the Submit handler, the preset type is kept rather than replaced by
                 // Custom.
+                mRangeCommitted = false;
                 base_PART_Submit_Button_Click(sender, e);
+                if (!mRangeCommitted)
+                {
+                    SelectedStartDate = xOldStart;
+                    SelectedEndDate = xOldEnd;
+                    SelectedDateType = xOldType;
+                    ShowToggleBtnString();
+                    ShowDateString();
+                }
             }
         }
 
