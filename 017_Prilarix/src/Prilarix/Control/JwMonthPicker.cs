@@ -87,11 +87,17 @@ namespace Prilarix.Control
             }
             if (null != mTextBlock)
             {
-                // The calendar's range wins here. Values set on the picker before the template was
-                // applied are replaced, because the callbacks had no calendar to push them to
-                // then.
-                this.EndDate = mMonthCalendar.EndDate;
-                this.StartDate = mMonthCalendar.StartDate;
+                // Values set on the picker before the template was applied are pushed to the
+                // calendar now, because the callbacks had no calendar to push them to then.
+                // Otherwise the picker takes the calendar's range.
+                if (DependencyPropertyHelper.GetValueSource(this, EndDateProperty).BaseValueSource == BaseValueSource.Default)
+                    this.EndDate = mMonthCalendar.EndDate;
+                else
+                    mMonthCalendar.EndDate = this.EndDate;
+                if (DependencyPropertyHelper.GetValueSource(this, StartDateProperty).BaseValueSource == BaseValueSource.Default)
+                    this.StartDate = mMonthCalendar.StartDate;
+                else
+                    mMonthCalendar.StartDate = this.StartDate;
                 // In a custom format string, "/" is the current culture's date separator, so the
                 // text can vary by culture.
                 mTextBlock.Content = this.SelectedDate.ToString("yyyy/MM");
