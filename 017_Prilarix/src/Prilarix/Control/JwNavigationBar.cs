@@ -36,7 +36,22 @@ namespace Prilarix.Control
         private static void OnTargetChanged(DependencyObject aSender, DependencyPropertyChangedEventArgs aArgs)
         {
             var xTarget = aSender as JwNavigationBar;
-            if (xTarget == null || xTarget.ScrollViewerTarget == null) return;
+            if (xTarget == null) return;
+            var xOldTarget = aArgs.OldValue as ScrollViewer;
+            if (xOldTarget != null && xOldTarget != xTarget.ScrollViewerTarget)
+            {
+                xOldTarget.ScrollChanged -= xTarget.onScrollViewerChanged;
+                var xOldFE = xOldTarget.Content as FrameworkElement;
+                if (xOldFE != null)
+                {
+                    xOldFE.SizeChanged -= xTarget.Content_SizeChanged;
+                }
+            }
+            if (xTarget.ScrollViewerTarget == null)
+            {
+                xTarget.mItemCache.Clear();
+                return;
+            }
 
             // Removing the handler before adding it keeps one subscription when the same
             // ScrollViewer is assigned again.
