@@ -6,6 +6,7 @@ namespace Prilarix.Control {
     /// <summary>
     /// Holds the module configurations of one page. Modules stays null until it is assigned.
     /// </summary>
+    [System.Serializable]
     public class JwPageContent {
 
         public List<JwModuleConfig> Modules {
