@@ -265,6 +265,8 @@ namespace Prilarix.Control
                     }
                 case ExPlacementMode.Custom:
                     {
+                        mHorizontalOffset = 0;
+                        mVerticalOffset = 0;
                         base.Placement = System.Windows.Controls.Primitives.PlacementMode.Custom;
                         base.HorizontalOffset = HorizontalOffset;
                         base.VerticalOffset = VerticalOffset;
@@ -379,6 +381,8 @@ namespace Prilarix.Control
                 // Values outside the listed modes fall back to Custom with the plain offsets.
                 default:
                     {
+                        mHorizontalOffset = 0;
+                        mVerticalOffset = 0;
                         base.Placement = System.Windows.Controls.Primitives.PlacementMode.Custom;
                         base.HorizontalOffset = HorizontalOffset;
                         base.VerticalOffset = VerticalOffset;
