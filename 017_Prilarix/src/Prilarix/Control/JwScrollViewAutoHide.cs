@@ -125,6 +125,7 @@ namespace Prilarix.Control
             // Resizing can change a bar's Maximum, so the viewport is recomputed to keep the thumb
             // share fixed.
             this.SizeChanged += this.ScrollViewSizeChanged;
+            this.ScrollChanged += (sender, e) => this.ResizeScrollBarViewport();
             this.verticalScrollBar = this.Template.FindName("PART_VerticalScrollBar", this) as ScrollBar;
             this.horizontalScrollBar = this.Template.FindName("PART_HorizontalScrollBar", this) as ScrollBar;
         }

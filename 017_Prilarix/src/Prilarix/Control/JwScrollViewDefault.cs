@@ -91,6 +91,7 @@ namespace Prilarix.Control
             // Size changes can alter a bar's range, so the viewport is recomputed to keep the
             // thumb share constant.
             this.SizeChanged += this.ScrollViewSizeChanged;
+            this.ScrollChanged += (sender, e) => this.ResizeScrollBarViewport();
             this.verticalScrollBar = this.Template.FindName("PART_VerticalScrollBar", this) as ScrollBar;
             this.horizontalScrollBar = this.Template.FindName("PART_HorizontalScrollBar", this) as ScrollBar;
         }
