@@ -150,11 +150,11 @@ namespace Prilarix.Control
             // Negative Delta is a step down, or right with Shift. Shift comes from the Windows
             // Forms keyboard state, not the event. Content that fits has ScrollableHeight 0, so
             // offset 0 counts as both edges and every step is forwarded.
-            if ((fThis.VerticalOffset >= fThis.ScrollableHeight && e.Delta < 0)
-                || (fThis.VerticalOffset <= 0 && e.Delta > 0)
-                || ((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift
-                    && ((fThis.HorizontalOffset >= fThis.ScrollableWidth && e.Delta < 0)
-                        || (fThis.HorizontalOffset <= 0 && e.Delta > 0))))
+            if ((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift
+                ? ((fThis.HorizontalOffset >= fThis.ScrollableWidth && e.Delta < 0)
+                    || (fThis.HorizontalOffset <= 0 && e.Delta > 0))
+                : ((fThis.VerticalOffset >= fThis.ScrollableHeight && e.Delta < 0)
+                    || (fThis.VerticalOffset <= 0 && e.Delta > 0)))
             {
                 if (fThis._parentScrollViewer != null)
                 {
