@@ -429,16 +429,14 @@ namespace Prilarix.Control
                 //判断列表顺序
                 if (Items.IndexOf(target) < Items.IndexOf(source))
                 {
-                    _ItemsSource.Remove(source);
-                    _ItemsSource.Insert(Items.IndexOf(target), source);
+                    _ItemsSource.Move(_ItemsSource.IndexOf(source), _ItemsSource.IndexOf(target));
                 }
                 else
                 {
-                    // When moving down, removing source shifts target up by one, so index + 1 puts
-                    // source just after target. Example: A,B,C,D with B dragged over D gives
-                    // A,C,D,B.
-                    _ItemsSource.Remove(source);
-                    _ItemsSource.Insert(Items.IndexOf(target) + 1, source);
+                    // When moving down, source takes target's index and target shifts up by one,
+                    // so source lands just after target. Example: A,B,C,D with B dragged over D
+                    // gives A,C,D,B.
+                    _ItemsSource.Move(_ItemsSource.IndexOf(source), _ItemsSource.IndexOf(target));
                 }
 
                 // IsDraged is raised on a thread-pool thread, once for every DragOver step that
@@ -515,8 +513,10 @@ namespace Prilarix.Control
                 {
                     return;
                 }
-                // This is the start point for the 10-pixel threshold in DoDrag.
+                // This is the start point for the 10-pixel threshold in DoDrag. A press off any
+                // item leaves nothing to drag.
                 _MouseDownPos = Mouse.GetPosition(this);
+                _DragItem = null;
                 HitTestResult hitTestResult = VisualTreeHelper.HitTest(this, _MouseDownPos);
                 if (hitTestResult == null)
                 {
@@ -577,14 +577,13 @@ namespace Prilarix.Control
                     return;
                 }
 
-                // The payload is the item under the current pointer, which after the move can
-                // differ from the pressed _DragItem. _DragItem only gates whether a drag may
-                // start.
+                // The payload is the pressed _DragItem, even when the pointer has since moved
+                // over another item.
                 if (!(listBoxItem.DataContext is JwSelectBoxItem dragItem))
                 {
                     return;
                 }
-                DataObject data = new DataObject(dragItem);
+                DataObject data = new DataObject(_DragItem);
                 // DoDragDrop blocks until the drop completes or is cancelled, and DragOver and
                 // Drop run in the meantime.
                 DragDrop.DoDragDrop(this, data, DragDropEffects.Move);
