@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using UserControl = System.Windows.Controls.UserControl;
@@ -222,7 +223,7 @@ namespace Prilarix.Control
         /// </summary>
         public static string GetStringExcludeRegion(string sourceStr)
         {
-            return sourceStr.Replace(@"(\{.+?\})|(%.+?%)", "");
+            return Regex.Replace(sourceStr, @"(\{.+?\})|(%.+?%)", "");
         }
         /// <summary>
         /// 去掉文本中成对的花括号，保留其中内容
