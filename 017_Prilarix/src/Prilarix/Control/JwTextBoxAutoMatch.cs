@@ -195,7 +195,7 @@ namespace Prilarix.Control
             }
             //获取所有父窗口,都关闭了才关闭本窗口
 
-            foreach (JwScrollViewer item in tb.ParentsScrollViewer)
+            foreach (JwScrollViewer item in tb.ParentsScrollViewer ?? new List<JwScrollViewer>())
             {
                 if (tb.IsDropDownOpen)
                 {
@@ -580,6 +580,7 @@ namespace Prilarix.Control
             }
             catch (Exception ex)
             {
+                updateText = false;
                 LogRegistry.Control.Error("ToSerach", ex);
             }
         }
@@ -615,7 +616,9 @@ namespace Prilarix.Control
 
                     if (string.IsNullOrEmpty(item.Key))
                     {
-                        item.Key = _source.Count.ToString();
+                        int n = _source.Count;
+                        while (ids.ContainsKey(n.ToString())) n++;
+                        item.Key = n.ToString();
                     }
 
                     if (!ids.ContainsKey(item.Key))
