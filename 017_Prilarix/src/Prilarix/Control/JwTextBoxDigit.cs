@@ -179,7 +179,7 @@ namespace Prilarix.Control
                 // 允许小数并且允许负数
                 if (this.AllowDecimal && this.AllowNegative)
                 {
-                    regex = @"^(-?\d*.?\d*)$";
+                    regex = @"^(-?\d*\.?\d*)$";
                 }
                 else if (!this.AllowDecimal && !this.AllowNegative)
                 {
@@ -189,7 +189,7 @@ namespace Prilarix.Control
                 else if (!this.AllowNegative)
                 {
                     // 禁用负数可以小数
-                    regex = @"^\d+.?\d*$";
+                    regex = @"^\d*\.?\d*$";
                 }
                 else if (!this.AllowDecimal)
                 {
@@ -205,15 +205,15 @@ namespace Prilarix.Control
 
                 if (string.IsNullOrEmpty(this.Text))
                 {
-                    if (!r.IsMatch(text))
+                    if (r.IsMatch(text))
                     {
                         result = true;
                     }
                 }
                 else
                 {
-                    // 不是正则表达式并且是可以用数字则
-                    if (!r.IsMatch(text) && double.TryParse(this.Text + text, out double result2))
+                    // 符合正则表达式并且是可以用数字则
+                    if (r.IsMatch(text) && double.TryParse(this.Text + text, out double result2))
                     {
                         result = true;
                     }
