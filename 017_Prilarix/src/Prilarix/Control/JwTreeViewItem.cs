@@ -63,6 +63,7 @@ namespace Prilarix.Control
         {
             SelectionItemChanged = selectionItemChanged;
             DownloadClick = downloadClick;
+            AbnormalClick = abnormalClick;
             IsShowDownloadButton = showdBtn;
             Parent = parent;
         }
