@@ -687,6 +687,7 @@ namespace Prilarix.Control
                                 _InsertIndex = _PItem.GetCurrentIndex() + 1;
                             }
                             mDataSource.InsertRange(_InsertIndex, _NewItems);
+                            RefreshIndex();
                         }
                     }
                 }
@@ -797,6 +798,7 @@ namespace Prilarix.Control
                     {
                         // Root groups go to the very top of the view.
                         mDataSource.InsertRange(0, _NewItems);
+                        RefreshIndex();
                     }
                     else
                     {
@@ -809,7 +811,7 @@ namespace Prilarix.Control
                             // the new items 3 and 7, so under JwTreeViewSortType.None they sort
                             // ahead of their siblings.
                             _NewKeys.AddRange(_OldKeyCopy);
-                            foreach (string _OldKey in _OldKeys)
+                            foreach (string _OldKey in _OldKeyCopy)
                             {
                                 if (mCacheData.TryGetItem(_OldKey, out _))
                                 {
@@ -830,6 +832,7 @@ namespace Prilarix.Control
                             // existing children.
                             int _InsertIndex = _PItem.GetCurrentIndex() + 1;
                             mDataSource.InsertRange(_InsertIndex, _NewItems);
+                            RefreshIndex();
                         }
                     }
                 }
@@ -1114,6 +1117,7 @@ namespace Prilarix.Control
                 _RootItems = GetSortList(_RootItems, mSortType);
                 mDataSource.Clear();
                 mDataSource = _RootItems;
+                RefreshIndex();
                 if (_ExpandKeys.Count > 0)
                 {
                     ExpandKeys(_ExpandKeys.ToArray());
@@ -2875,13 +2879,14 @@ namespace Prilarix.Control
         /// </summary>
         void CreateViewIndexBeginReload()
         {
-            // TotalCount is read here on the pool thread, under mLock; the events themselves are
+            // The counts are read here on the pool thread, under mLock; the events themselves are
             // raised on the UI thread.
             int _TotalCount = TotalCount;
+            int _ViewCount = ViewCount;
             InvokeHelper.BeginInvoke(this, () =>
             {
                 TotalCountChanged?.Invoke(_TotalCount);
-                ViewCountChanged?.Invoke(_TotalCount);
+                ViewCountChanged?.Invoke(_ViewCount);
             }, "数量变更通知");
         }
 

@@ -502,7 +502,7 @@ namespace Prilarix.Control
                             {
                                 newCacheKeyList.AddRange(tmpCacheKeyList);
 
-                                foreach (var item in currentOldCacheKeyList)
+                                foreach (var item in tmpCacheKeyList)
                                 {
                                     if (itemStore.TryGetItem(item, out var newitem))
                                     {

@@ -234,6 +234,7 @@ namespace Prilarix.Control
                 // until ExpandKeys runs.
                 items.Clear();
                 items = rootItems;
+                UpdateItemIndexes();
                 if (expandedKeys.Count > 0)
                 {
                     ExpandKeys(expandedKeys.ToArray());
