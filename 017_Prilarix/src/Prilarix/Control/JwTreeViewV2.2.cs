@@ -495,6 +495,7 @@ namespace Prilarix.Control
                             // In this method new root items go to the top of the list.
                             // AddChildItems appends them at the end instead.
                             items.InsertRange(0, dicList);
+                            UpdateItemIndexes();
                         }
                         else
                         {
@@ -529,6 +530,7 @@ namespace Prilarix.Control
                             {
                                 int startIndex = parentItem.GetCurrentIndex() + 1;
                                 items.InsertRange(startIndex, dicList);
+                                UpdateItemIndexes();
                             }
                         }
                     }
@@ -663,6 +665,7 @@ namespace Prilarix.Control
                                 }
 
                                 items.InsertRange(startIndex, dicList);
+                                UpdateItemIndexes();
                             }
                         }
                     }
