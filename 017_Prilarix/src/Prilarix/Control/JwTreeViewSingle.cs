@@ -1304,8 +1304,8 @@ namespace Prilarix.Control
                     int _LastIndex = 0;
                     // Level counts only ancestors present in this batch. Example: A, B under A and
                     // C under B, all present, give 0, 1 and 2. Without A in the batch, B would get
-                    // 0 and C 1.
-                    while (!string.IsNullOrEmpty(pkey) && _CacheData_N.TryGetValue(pkey, out var _T_Item))
+                    // 0 and C 1. A loop of parents stops after _CacheData_N.Count steps.
+                    while (!string.IsNullOrEmpty(pkey) && _LastIndex < _CacheData_N.Count && _CacheData_N.TryGetValue(pkey, out var _T_Item))
                     {
                         pkey = _T_Item.Parent;
                         _LastIndex++;

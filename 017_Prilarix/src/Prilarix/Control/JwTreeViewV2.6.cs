@@ -65,10 +65,11 @@ namespace Prilarix.Control
 
                     int recursionCount = 0;
                     // Level counts only ancestors present in this same batch. The walk stops at
-                    // the first parent key that is empty or not in itemDic. With A having no
+                    // the first parent key that is empty or not in itemDic, or after itemDic.Count
+                    // steps when the parents form a loop. With A having no
                     // parent, B under A and C under B, C gets 2; an item whose parent is outside
                     // the batch gets 0.
-                    while (!string.IsNullOrEmpty(parentKey) && itemDic.TryGetValue(parentKey, out JwTreeViewItemV2 parentInfo))
+                    while (!string.IsNullOrEmpty(parentKey) && recursionCount < itemDic.Count && itemDic.TryGetValue(parentKey, out JwTreeViewItemV2 parentInfo))
                     {
                         parentKey = parentInfo.Parent;
                         recursionCount++;
