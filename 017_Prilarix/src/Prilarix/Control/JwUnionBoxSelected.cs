@@ -156,10 +156,9 @@ namespace Prilarix.Control
         /// <inheritdoc/>
         public JwUnionBoxSelected()
         {
-            // Class handler for every Image in the application, not just this control's;
-            // Remove_OnMouseDown filters by the Tag holding a JwUnionBoxData. Each new instance
-            // registers another handler.
-            EventManager.RegisterClassHandler(typeof(Image), MouseDownEvent, new RoutedEventHandler(Remove_OnMouseDown));
+            // Instance handler for mouse-down events bubbling up from Images inside this control;
+            // Remove_OnMouseDown filters by the Tag holding a JwUnionBoxData.
+            AddHandler(MouseDownEvent, new RoutedEventHandler(Remove_OnMouseDown), true);
             // The list always shows DataSum; callers change entries through AddItem, AddAll and
             // ClearAllItems, not through Items or ItemsSource.
             ItemsSource = DataSum;
@@ -195,7 +194,7 @@ namespace Prilarix.Control
             {
                 // Only images whose Tag holds a JwUnionBoxData count as remove buttons; any other
                 // image is ignored.
-                if (b is not Image image || image.Tag == null) return;
+                if (c.OriginalSource is not Image image || image.Tag == null) return;
                 if (image.Tag is not JwUnionBoxData itemData) return;
                 // The id leaves the cache only when the entry was really in DataSum, so a stale or
                 // foreign item cannot drop another entry's id.
