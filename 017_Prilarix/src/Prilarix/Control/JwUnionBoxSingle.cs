@@ -897,7 +897,8 @@ typeof(JwUnionBoxSingle), new FrameworkPropertyMetadata(string.Empty, FrameworkP
                 // area are still cleared.
                 if (!IsNeedLockItemsSelected)
                 {
-                    InvokeHelper.BeginInvokeOnCheck(this, RaiseAllUnselected);
+                    var mDeleteItems = GetRecordedKvItems();
+                    InvokeHelper.BeginInvokeOnCheck(this, () => RaiseAllUnselected(mDeleteItems));
                 }
                 _DicSelectedItem.Clear();
                 if (mShowSelected)
@@ -970,7 +971,8 @@ typeof(JwUnionBoxSingle), new FrameworkPropertyMetadata(string.Empty, FrameworkP
                 {
                     if (!IsNeedLockItemsSelected)
                     {
-                        InvokeHelper.BeginInvokeOnCheck(this, RaiseAllUnselected);
+                        var mDeleteItems = GetRecordedKvItems();
+                        InvokeHelper.BeginInvokeOnCheck(this, () => RaiseAllUnselected(mDeleteItems));
                     }
                     _DicSelectedItem.Clear();
                 }
@@ -1073,6 +1075,37 @@ typeof(JwUnionBoxSingle), new FrameworkPropertyMetadata(string.Empty, FrameworkP
             }
             // SelectionChanged is raised even when nothing was recorded, with two empty lists.
             SelectionChanged?.Invoke(new List<KeyValueUnionItem>(), mDeleteItems);
+        }
+
+        /// <summary>
+        /// 对给定的取消选中项目触发取消选中事件
+        /// </summary>
+        private void RaiseAllUnselected(List<KeyValueUnionItem> aDeleteItems)
+        {
+            foreach (var item in aDeleteItems)
+            {
+                Unselected?.Invoke(item);
+            }
+            SelectionChanged?.Invoke(new List<KeyValueUnionItem>(), aDeleteItems);
+        }
+
+        /// <summary>
+        /// 获取已记录的选中项目
+        /// </summary>
+        private List<KeyValueUnionItem> GetRecordedKvItems()
+        {
+            var mDeleteItems = new List<KeyValueUnionItem>();
+            if (_DicSelectedItem != null && _DicSelectedItem.Count > 0)
+            {
+                foreach (var key in _DicSelectedItem.Keys)
+                {
+                    if (_DicItems.TryGetValue(key, out var mItem))
+                    {
+                        mDeleteItems.Add(mItem.KeyValueItem);
+                    }
+                }
+            }
+            return mDeleteItems;
         }
 
         /// <summary>
@@ -1524,6 +1557,7 @@ typeof(JwUnionBoxSingle), new FrameworkPropertyMetadata(string.Empty, FrameworkP
                 if (LastLevelSelectionMode == SelectionMode.Single)
                 {
                     UnselectedAllChange();
+                    UpdateSelectedInfo();
                     return;
                 }
                 foreach (var item in aSelectedKeys)
@@ -1605,12 +1639,12 @@ typeof(JwUnionBoxSingle), new FrameworkPropertyMetadata(string.Empty, FrameworkP
         {
             try
             {
+                ClearSelectAll();
                 this._DicItems.Clear();
                 this._DicLevelChild.Clear();
                 this._DicSourceData.Clear();
                 //批量构建当前等级相边等级数据
                 SetTreeMaxLevel(0);
-                ClearSelectAll();
             }
             catch (Exception ex)
             {
