@@ -23,7 +23,10 @@ namespace Prilarix.Control
                 {
                     // Handlers stay attached, so closing the main window and then exiting calls
                     // ExitAndClear twice.
-                    Application.Current.MainWindow.Closed += MainWindow_Closed;
+                    if (null != Application.Current.MainWindow)
+                    {
+                        Application.Current.MainWindow.Closed += MainWindow_Closed;
+                    }
                     Application.Current.Exit += Current_Exit;
                 }, "", 0);
             }

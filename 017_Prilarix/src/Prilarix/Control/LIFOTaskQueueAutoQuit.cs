@@ -21,7 +21,10 @@ namespace Prilarix.Control
             {
                 InvokeHelper.InvokeOnCheck(Application.Current, () =>
                 {
-                    Application.Current.MainWindow.Closed += MainWindow_Closed;
+                    if (null != Application.Current.MainWindow)
+                    {
+                        Application.Current.MainWindow.Closed += MainWindow_Closed;
+                    }
                     Application.Current.Exit += Current_Exit;
                 }, "", 0);
             }
