@@ -10,7 +10,7 @@ namespace Prilarix.Control
     /// Tree node wrapping one MProgressData. The constructor mirrors the data's Children into a
     /// matching subtree of views.
     /// </summary>
-    public class MProgressItemView
+    public class MProgressItemView : INotifyPropertyChanged
     {
         private MProgressItemView _Parent;
         /// <summary>
