@@ -16,8 +16,8 @@ namespace Prilarix.Control
         {
             #region
             
-            // Any container that is not a JwTabControl gets null, so no style is selected.
-            JwTabControl jwTabControl = aContainer as JwTabControl;
+            // A container that is neither a JwTabControl nor owned by one gets null, so no style is selected.
+            JwTabControl jwTabControl = aContainer as JwTabControl ?? ItemsControl.ItemsControlFromItemContainer(aContainer) as JwTabControl;
             if (jwTabControl == null)
             {
                 return null;
