@@ -20,15 +20,15 @@ namespace Prilarix.Control
             double indent = 12;
             double thickness = 0;
 
-            // value must be a TreeViewItem placed inside a TreeView; anything else, or no TreeView
-            // ancestor, makes the walk throw.
+            // value should be a TreeViewItem placed inside a TreeView; anything else, or no TreeView
+            // ancestor, ends the walk at the top of the visual tree.
             UIElement currentItem = value as TreeViewItem;
-            while (currentItem.GetType() != typeof(TreeView))
+            while (currentItem != null && !(currentItem is TreeView))
             {
                 currentItem = (UIElement)VisualTreeHelper.GetParent(currentItem);
                 // Only TreeViewItem ancestors count; the panels and presenters between them add
                 // nothing.
-                if (currentItem.GetType() == typeof(TreeViewItem))
+                if (currentItem != null && currentItem.GetType() == typeof(TreeViewItem))
                 {
                     thickness += indent;
                 }
