@@ -194,16 +194,26 @@ namespace Prilarix.Control
                     // Interval sets the indent width directly in device-independent units. An
                     // Interval of 20 shifts the row content 20 units to the right.
                     indentBlock.Width = (double)value.Interval;
+                    PreviewMouseLeftButtonDown -= OnPreviewMouseLeftButtonDown;
+                    expandCheckBox.Checked -= OnExpandCheckChanged;
+                    expandCheckBox.Unchecked -= OnExpandCheckChanged;
+                    selectCheckBox.Checked -= OnSelectCheckChanged;
+                    selectCheckBox.Unchecked -= OnSelectCheckChanged;
+                    downloadButton.Click -= OnDownloadButtonClick;
+                    abnormalButton.Click -= OnAbnormalButtonClick;
                     expandCheckBox.IsChecked = value.IsExpanded;
                     selectCheckBox.IsChecked = value.IsSelected;
                     iconImage.DataContext = value;
                     nameBlock.Text = value.Name;
                     nameBlock.ToolTip = value.Name;
-                    // The expand box is hidden only here and never made visible again. A control
-                    // reused for an item that has children would keep it hidden.
+                    // The expand box is hidden for items without children and shown otherwise.
                     if (value.Count <= 0)
                     {
                         expandCheckBox.Visibility = Visibility.Hidden;
+                    }
+                    else
+                    {
+                        expandCheckBox.Visibility = Visibility.Visible;
                     }
                     // The pause marker starts out Collapsed, so it takes no width until an item
                     // with Pause above zero shows it. The Pause value is kept in Tag so the
@@ -213,8 +223,13 @@ namespace Prilarix.Control
                         pauseImage.Visibility = Visibility.Visible;
                         pauseImage.Tag = value.Pause;
                     }
-                    // These handlers are attached each time a non-null Item is assigned. Nothing
-                    // in this class detaches them.
+                    else
+                    {
+                        pauseImage.Visibility = Visibility.Collapsed;
+                        pauseImage.Tag = value.Pause;
+                    }
+                    // These handlers are detached above and attached again each time a non-null
+                    // Item is assigned.
                     PreviewMouseLeftButtonDown += OnPreviewMouseLeftButtonDown;
                     expandCheckBox.Checked += OnExpandCheckChanged;
                     expandCheckBox.Unchecked += OnExpandCheckChanged;
@@ -222,8 +237,12 @@ namespace Prilarix.Control
                     selectCheckBox.Unchecked += OnSelectCheckChanged;
                     downloadButton.Click += OnDownloadButtonClick;
                     abnormalButton.Click += OnAbnormalButtonClick;
-                    // The row's own events are forwarded to whichever item objects have been
-                    // attached here, so each item receives clicks and hover for this row.
+                    // The row's own events are forwarded to the current item, so it receives
+                    // clicks and hover for this row.
+                    DownLoadButtonClick -= value.DownloadClick;
+                    AbnormalButtonClick -= value.AbnormalClick;
+                    ItemMouseEnter -= value.ItemMouseEnter;
+                    ItemMouseLeave -= value.ItemMouseLeave;
                     DownLoadButtonClick += value.DownloadClick;
                     AbnormalButtonClick += value.AbnormalClick;
                     ItemMouseEnter += value.ItemMouseEnter;
@@ -457,6 +476,14 @@ namespace Prilarix.Control
         {
             TreeViewContent treeViewContent = (TreeViewContent)d;
             JwTreeViewItem item = (JwTreeViewItem)e.NewValue;
+            JwTreeViewItem oldItem = (JwTreeViewItem)e.OldValue;
+            if (oldItem != null)
+            {
+                treeViewContent.DownLoadButtonClick -= oldItem.DownloadClick;
+                treeViewContent.AbnormalButtonClick -= oldItem.AbnormalClick;
+                treeViewContent.ItemMouseEnter -= oldItem.ItemMouseEnter;
+                treeViewContent.ItemMouseLeave -= oldItem.ItemMouseLeave;
+            }
             // A null item is not forwarded, so clearing Item through a binding keeps the row's
             // displayed content.
             if (item != null)
