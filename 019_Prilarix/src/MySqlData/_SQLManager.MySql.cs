@@ -134,7 +134,7 @@ namespace MySqlData
                     if (item.Type == DataType.AutoIncrement || item.Type == DataType.AutoIncrementBig)
                     {
                         hasAICol = true;
-                        init.Append("`" + item.Name + "` " + item.GetTypeText(SqlType.MySql) + GetText_ColumnDataType(item) + "AUTO_INCREMENT");
+                        init.Append("`" + item.Name + "`" + GetText_ColumnDataType(item) + ",");
                         pksets = " PRIMARY KEY(`" + item.Name + "`)";
                     }
                     else init.Append("`" + item.Name + "` " + item.GetTypeText(SqlType.MySql) + GetText_ColumnDataType(item) + (item.NotNull ? " NOT NULL" : "") + ",");
@@ -148,8 +148,8 @@ namespace MySqlData
                         {
                             pksets = pksets + "," + item.GetText(o, ColumnNameStyle.Name, false);
                         }
-                        if (!string.IsNullOrEmpty(pksets)) pksets = pksets.Substring(1);
-                        init.AppendLine("PRIMARY KEY (" + pksets + ")");
+                        if (!string.IsNullOrEmpty(pksets)) pksets = " PRIMARY KEY (" + pksets.Substring(1) + ")";
+                        init.Remove(init.Length - 1, 1);
                     }
                     else init.Remove(init.Length - 1, 1);
 
@@ -370,7 +370,7 @@ namespace MySqlData
             string tabs = p.BuildJoinClause(o);
             string otab = p.GetTableName();
             if (p.Group == null)
-                return "(SELECT COUNT(1)" + otab + tabs + p.WhereBuilder?.GetText(o, style);
+                return "(SELECT COUNT(1) FROM " + otab + tabs + p.WhereBuilder?.GetText(o, style) + ")";
 
             // With grouping, the group columns become the select list of an inner query aliased T,
             // so the count is the number of groups. For example, "GROUP BY a" gives SELECT
@@ -394,19 +394,19 @@ namespace MySqlData
             // An empty string is returned when no column list and values can be built, so callers
             // must check for empty text before executing.
             if (p.TryBuildWhereClause(o, p1, QuoteIdentifier, FormatValue, out string cols, out string vals))
-                return "INSERT INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ";";
+                return "INSERT INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ");";
             return string.Empty;
         }
         public string GetText_InsertIgnore(DBIndex o, Command p, bool p1)
         {
             if (p.TryBuildWhereClause(o, p1, QuoteIdentifier, FormatValue, out string cols, out string vals))
-                return "INSERT IGNORE INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals;
+                return "INSERT IGNORE INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ")";
             return string.Empty;
         }
         public string GetText_InsertReplace(DBIndex o, Command p, bool p1)
         {
             if (p.TryBuildWhereClause(o, p1, QuoteIdentifier, FormatValue, out string cols, out string vals))
-                return "REPLACE INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ";";
+                return "REPLACE INTO `" + p.GetMainTable().GetRawTableName() + "` (" + cols + ") VALUES (" + vals + ");";
             return string.Empty;
         }
         public string GetText_InsertUpdate(DBIndex o, Command p, bool p1)
@@ -450,7 +450,7 @@ namespace MySqlData
         public string GetText_Delete(DBIndex o, Command p)
         {
             // Without a where builder, the statement deletes every row.
-            return "DELETE FROM `" + p.GetMainTable().GetRawTableName() + p.WhereBuilder?.GetText(o, ColumnNameStyle.Name); ///写的时候一定要用列名方式
+            return "DELETE FROM `" + p.GetMainTable().GetRawTableName() + "`" + p.WhereBuilder?.GetText(o, ColumnNameStyle.Name); ///写的时候一定要用列名方式
         }
 
         /// <summary>
