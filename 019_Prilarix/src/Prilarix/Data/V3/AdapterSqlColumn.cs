@@ -71,7 +71,7 @@ namespace Prilarix.Data.V3
 
             string v = null;
 
-            // Only Value and CaseWhen payloads are kept as text. Any other Value type is dropped
+            // Only Value, CastType and CaseWhen payloads are kept as text. Any other Value type is dropped
             // and comes back as null.
             if (column.Value is Prilarix.Data.V3.Value)
             {
@@ -84,6 +84,12 @@ namespace Prilarix.Data.V3
                 // A CaseWhen is stored as JSON of its adapter form. ToSqlColumn reads it back only
                 // when Function is CaseWhen.
                 v = Serialization.JsonHelper.SerializeToJson((AdapterCaseWhen)caseWhen, "");
+            }
+            else
+            if (column.Value is CastType castType)
+            {
+                // A CastType is stored as its integer text, as ToSqlColumn expects for CAST.
+                v = ((int)castType).ToString();
             }
 
             return new AdapterSqlColumn()
