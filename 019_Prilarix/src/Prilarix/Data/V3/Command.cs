@@ -992,11 +992,11 @@ namespace Prilarix.Data.V3
             return new Command(_method, baseTable)
             {
                 tableAsCommand = tableAsCommand,
-                tables = tables,
+                tables = new List<Table>(tables),
                 _sort = _sort,
                 _group = _group,
                 _limit = _limit,
-                _joinTables = _joinTables,
+                _joinTables = new List<JoinTable>(_joinTables),
                 _parameters = _parameters,
                 _whereBuilder = where,
                 _columns = columns
