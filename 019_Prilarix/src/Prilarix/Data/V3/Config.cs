@@ -57,6 +57,14 @@ namespace Prilarix.Data.V3
 
         public static GetSettingEvent DefaultSetting;
 
+        private static bool TryGetSetting(string key, out DBSetting setting)
+        {
+            lock (Settings)
+            {
+                return Settings.TryGetValue(key, out setting);
+            }
+        }
+
         /// <summary> 获取数据库配置
         /// </summary>
         /// <param name="name"></param>
@@ -64,7 +72,7 @@ namespace Prilarix.Data.V3
         public static DBSetting GetSetting(string name)
         {
             DBSetting setting;
-            if (Settings.TryGetValue(name, out setting))
+            if (TryGetSetting(name, out setting))
             {
                 return setting;
             }
@@ -82,7 +90,7 @@ namespace Prilarix.Data.V3
                 int findIndex = name.IndexOf('@');
                 if (findIndex > 0)
                 {
-                    if (Settings.TryGetValue(name.Substring(0, findIndex), out setting))
+                    if (TryGetSetting(name.Substring(0, findIndex), out setting))
                     {
                         lock (Settings)
                         {
