@@ -77,11 +77,15 @@ namespace Prilarix.Data.V3
       public static DBIndex Get(string space, string name, int plat, long id, bool readOnly, Func<DBIndex, bool> initEvent)
       {
          string key = Key(space, name, plat, id, readOnly);
-         // Lock-free read first, with a second check under the lock so concurrent callers create
+         // Short locked read first, with a second check under the lock so concurrent callers create
          // and initialise an index only once.
-         if (indexs.TryGetValue(key, out DBIndex index))
+         DBIndex index;
+         lock (indexs)
          {
-            return index;
+            if (indexs.TryGetValue(key, out index))
+            {
+               return index;
+            }
          }
          lock (indexs)
          {
@@ -107,9 +111,13 @@ namespace Prilarix.Data.V3
       public static DBIndex GetNew(string space, string name, int plat, long id, bool readOnly, SqlType aSqlType, Func<DBIndex, bool> initEvent)
       {
          string key = Key(space, name, plat, id, readOnly);
-         if (indexs.TryGetValue(key, out DBIndex index))
+         DBIndex index;
+         lock (indexs)
          {
-            return index;
+            if (indexs.TryGetValue(key, out index))
+            {
+               return index;
+            }
          }
          lock (indexs)
          {
