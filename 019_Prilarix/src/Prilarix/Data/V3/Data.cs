@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Prilarix.Data.V3;
 using Serialization;
 
@@ -68,7 +69,7 @@ namespace Prilarix.Data.V3
                 }
                 else
                 {
-                    m_text = value.ToString();
+                    m_text = Convert.ToString(value, CultureInfo.InvariantCulture);
                 }
             }
         }
