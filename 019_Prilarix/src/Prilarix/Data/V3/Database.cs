@@ -13,6 +13,7 @@ namespace Prilarix.Data.V3
       
       private readonly Dictionary<string, Table> TablesDictionary;
       private readonly Dictionary<string, TableRelation[]> _tableRelation;
+      private int _nextUniqueId;
       
       #endregion
 
@@ -204,11 +205,14 @@ namespace Prilarix.Data.V3
          {
             // Lookup is case-insensitive because keys are stored lowercased; a null tableName
             // throws.
-            if (TablesDictionary.TryGetValue(tableName.ToLower(), out Table table))
+            lock (TablesDictionary)
             {
-               return table;
+               if (TablesDictionary.TryGetValue(tableName.ToLower(), out Table table))
+               {
+                  return table;
+               }
+               return null;
             }
-            return null;
          }
       }
 
@@ -227,10 +231,9 @@ namespace Prilarix.Data.V3
             {
                var newTable = new Table(tableName, title, dbKeys);
                newTable.SetDatabase(this);
-               // The unique id is the count before insertion, so ids run 0, 1, 2 in add order;
-               // after a Remove a later table can reuse an id still held by another, which makes
-               // relation keys collide.
-               newTable.SetUniqueId(TablesDictionary.Count);
+               // The unique id comes from a running counter, so ids run 0, 1, 2 in add order and
+               // are never reused after a Remove.
+               newTable.SetUniqueId(_nextUniqueId++);
                return TablesDictionary[key] = newTable;
             }
             else
@@ -252,7 +255,7 @@ namespace Prilarix.Data.V3
             if (!TablesDictionary.ContainsKey(key))
             {
                table.SetDatabase(this);
-               table.SetUniqueId(TablesDictionary.Count);
+               table.SetUniqueId(_nextUniqueId++);
 
                TablesDictionary[key] = table;
             }
