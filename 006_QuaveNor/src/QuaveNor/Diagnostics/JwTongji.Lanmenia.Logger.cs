@@ -97,7 +97,7 @@ internal class LogFileHelper
             MaxSizeRollBackups = -1,
             MaximumFileSize = "10MB",
             RollingStyle = RollingFileAppender.RollingMode.Date,
-            DatePattern = suffix + ".log",
+            DatePattern = suffix + "'.log'",
             StaticLogFileName = false,
             LockingModel = new FileAppender.MinimalLock()
         };

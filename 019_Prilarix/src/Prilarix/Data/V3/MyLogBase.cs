@@ -59,7 +59,7 @@ namespace Prilarix.Data.V3
             appender.MaxSizeRollBackups = -1;                              //最多保存文件个数
             appender.MaximumFileSize = "50MB";                             //每个文件大小
             appender.RollingStyle = RollingFileAppender.RollingMode.Date;  //记录方式：日志大小，日期
-            appender.DatePattern = "yyyyMMdd" + ".log";                    //日志命名格式
+            appender.DatePattern = "yyyyMMdd" + "'.log'";                  //日志命名格式
             // With StaticLogFileName false the active file already carries the date name instead
             // of being renamed at rollover.
             appender.StaticLogFileName = false;                            //实时写入到命名文件中
