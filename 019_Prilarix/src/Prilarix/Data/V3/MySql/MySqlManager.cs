@@ -656,12 +656,12 @@ public class MySqlManager : IDBManager {
     /// <returns></returns>
     public string GetInsertAutoRowId(Table table) {
         // Without a table the id of the last insert on the current connection is returned; with a
-        // table the statement reads the ID column of every row.
+        // table the statement reads the ID column of the row last inserted on the connection.
         if (table == null) {
             return "select last_insert_rowid()";
         }
 
-        return "select ID from " + table.GetName();
+        return "select ID from " + table.GetName() + " where rowid = last_insert_rowid()";
     }
 
     #endregion
