@@ -310,7 +310,7 @@ namespace Prilarix.Data.V3
             {
                 return 0;
             }
-            var ret = ExecuteScalar(index, command.GetSelectCountText(index));
+            var ret = ExecuteScalarWithNewConn(index, command.GetSelectCountText(index));
             if (ret == null)
             {
                 return 0;
