@@ -104,7 +104,7 @@ namespace Prilarix.Data.V3
                 }
                 return string.Empty;
             }
-            if (this.Values == null)
+            if (this.Values == null || !ReferenceEquals(this.Column2, null))
             {
                 if (Command != null)
                 {
@@ -150,8 +150,10 @@ namespace Prilarix.Data.V3
                         return colName + " IS NULL";
                     case Operator.IsNotNull:
                         return colName + " IS NOT NULL";
+                    case Operator.In:
                     case Operator.Equal:
                         return colName + "=" + Values[0];
+                    case Operator.NotIn:
                     case Operator.UnEqual:
                         return colName + "<>" + Values[0];
                     case Operator.Greater:
@@ -183,8 +185,10 @@ namespace Prilarix.Data.V3
             }
             switch (this.Oper)
             {
+                case Operator.In:
                 case Operator.Equal:
                     return colName + " IN (" + string.Join(",", this.Values) + ")";
+                case Operator.NotIn:
                 case Operator.UnEqual:
                     return colName + " NOT IN (" + string.Join(",", this.Values) + ")";
                 case Operator.Like:
