@@ -78,6 +78,7 @@ namespace Prilarix.Data.V3
             set
             {
                 this.command.Columns = this.Columns_Save = value;
+                ClearCache();
                 // DataFields is dropped because column indexes change with the column list; the
                 // next GetValue fetch rebuilds it from the reader.
                 this.DataFields = null;
@@ -271,17 +272,18 @@ namespace Prilarix.Data.V3
 
             foreach (var searchIndex in searchIndexs)
             {
-                // Every shard entry points to the same command instance, so changing its Columns
-                // affects all of them.
-                var command = this.commands[searchIndex.Index] = this.command;
+                // Each shard entry gets its own copy of the command, so changing its Columns
+                // affects only that shard.
+                var command = this.commands[searchIndex.Index] = this.command.Copy();
+                var shardColumns = new List<SqlColumn>(columns);
                 if (command.Columns != null)
                 {
                     foreach (var item in command.Columns)
                     {
-                        columns.Add(item);
+                        shardColumns.Add(item);
                     }
                 }
-                command.Columns = columns.ToArray();
+                command.Columns = shardColumns.ToArray();
                 IndexQuery query = default(IndexQuery);
                 query.SetDBIndex(searchIndex.Index);
                 query.SetSql(command.GetText_Select(searchIndex.Index));
