@@ -586,7 +586,7 @@ namespace Prilarix.Data.V3
                             // Every command has to be enlisted in the transaction, or some drivers
                             // reject it or run it outside the transaction.
                             cmd.Transaction = transaction;
-                            res += cmd.ExecuteNonQuery();
+                            res += Math.Max(cmd.ExecuteNonQuery(), 0);
                         }
                     }
                     transaction.Commit();
