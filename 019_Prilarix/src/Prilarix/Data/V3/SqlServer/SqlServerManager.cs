@@ -135,11 +135,11 @@ namespace Prilarix.Data.V3.SqlServer
                         }
                         else
                         {
-                            // Size rules: int.MaxValue gives " MAX". A size with a precision gives
+                            // Size rules: int.MaxValue gives "(MAX)". A size with a precision gives
                             // "(Size,Precision)", for example 18 and 2 give "(18,2)". A size alone
                             // gives "(50)" for 50. A size of -1 or less adds nothing.
-                            string typeLengthText = column.Size == int.MaxValue ? " MAX" : column.Size > -1 ? column.Precision > -1 ? "(" + column.Size + "," + column.Precision + ")" : "(" + column.Size + ")" : "";
-                            sb.Append("`" + column.Name + "` " + column.GetTypeText(SqlType.SqlServer) + typeLengthText + (column.NotNull ? "NOT " : "") + "NULL,");
+                            string typeLengthText = column.Size == int.MaxValue ? "(MAX)" : column.Size > -1 ? column.Precision > -1 ? "(" + column.Size + "," + column.Precision + ")" : "(" + column.Size + ")" : "";
+                            sb.Append("`" + column.Name + "` " + column.GetTypeText(SqlType.SqlServer) + typeLengthText + " " + (column.NotNull ? "NOT " : "") + "NULL,");
                         }
                     }
                 }
@@ -296,7 +296,7 @@ namespace Prilarix.Data.V3.SqlServer
         {
             // A length of zero or below means no paging and yields an empty string.
             if (limit.Length <= 0) { return string.Empty; }
-            return "DROP TABLE AS RowNumber WHERE RowNumber > " + limit.Index + " AND Rn <= " + limit.Length + " - 1)";
+            return "OFFSET " + limit.Index + " ROWS FETCH NEXT " + limit.Length + " ROWS ONLY";
         }
 
         public string GetGroupByText(Column[] columns, ColumnNameStyle columnNameStyle)
@@ -355,7 +355,7 @@ namespace Prilarix.Data.V3.SqlServer
                 case DataType.Boolean:
                     return "bool";
                 case DataType.Int16:
-                    return "tinyint";
+                    return "smallint";
                 case DataType.Int32:
                     return "int";
                 case DataType.Int64:
