@@ -243,7 +243,7 @@ namespace Prilarix.Data.V3.Sqlite
                             // Any auto-increment column becomes the INTEGER PRIMARY KEY
                             // AUTOINCREMENT, so any declared PrimaryKey is left out of the
                             // statement.
-                            tableStr.Append("[" + col.Name + "] " + col.GetTypeText(SqlType.Sqlite) + " INTEGER PRIMARY KEY AUTOINCREMENT,");
+                            tableStr.Append("[" + col.Name + "] INTEGER PRIMARY KEY AUTOINCREMENT,");
                         }
                         else
                         {
@@ -251,7 +251,7 @@ namespace Prilarix.Data.V3.Sqlite
                             // means size only. For example, Size 10 and Precision 2 give "(10,2)",
                             // and Size 50 alone gives "(50)".
                             string length = col.Size <= -1 ? "" : (col.Precision <= -1 ? "(" + col.Size.ToString() + ")" : "(" + col.Size + "," + col.Precision + ")");
-                            tableStr.Append("[" + col.Name + "] " + col.GetTypeText(SqlType.Sqlite) + length + (col.NotNull ? " NOT NULL," : "") + ",");
+                            tableStr.Append("[" + col.Name + "] " + col.GetTypeText(SqlType.Sqlite) + length + (col.NotNull ? " NOT NULL" : "") + ",");
                         }
                     }
                 }
@@ -641,7 +641,7 @@ namespace Prilarix.Data.V3.Sqlite
                         string sb = "CASE";
                         foreach (var p in caseWhen.Thens)
                         {
-                            sb += ",WHEN " + p.Key.GetConditionText(columnNameStyle) + "THEN" + p.Value.GetText(SqlType.SqlServer, columnNameStyle, false) + " ";
+                            sb += " WHEN " + p.Key.GetConditionText(columnNameStyle) + " THEN " + p.Value.GetText(SqlType.SqlServer, columnNameStyle, false) + " ";
                         }
                         sb = sb + " ELSE " + caseWhen.DefalutValue.GetText(SqlType.SqlServer, columnNameStyle, false) + " END ";
                         // The CASE expression gets its own alias from Name only when the caller's
@@ -705,7 +705,7 @@ namespace Prilarix.Data.V3.Sqlite
             {
                 return "select last_insert_rowid()";
             }
-            return "select Seq from  SQLITE_SEQUENCE where [name]='"+ table.GetName();
+            return "select Seq from  SQLITE_SEQUENCE where [name]='"+ table.GetName() + "'";
         }
     }
 }
