@@ -57,6 +57,11 @@ namespace Prilarix.Data.V3
                 case CommandMethod.UpdateIgnoreNull:
                     lock (objUpdatedTimeStamp) { objUpdatedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
                     break;
+                case CommandMethod.InsertOrReplace:
+                case CommandMethod.InsertOrUpdate:
+                    lock (objInsertedTimeStamp) { objInsertedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
+                    lock (objUpdatedTimeStamp) { objUpdatedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
+                    break;
                 case CommandMethod.Delete:
                     lock (objDeletedTimeStamp) { objDeletedTimeStamp[dbIndex.ToString()] = DateTime.Now.Ticks; }
                     break;
