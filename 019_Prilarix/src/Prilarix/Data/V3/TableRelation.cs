@@ -66,9 +66,9 @@ namespace Prilarix.Data.V3
                     _table2 = table1;
                 }
 
-                // BuildJoinClause reads _relation, which this constructor never assigns, so
-                // ColumnPairs() returns null here. joinOnText is never used.
-                _relationName = FirstTable().GetUniqueId() + " . " + SecondTable().GetUniqueId() + " " + BuildJoinClause();
+                // This constructor has no column pairs, so the join text itself names the relation.
+                _relation = new ColumnPair[0];
+                _relationName = FirstTable().GetUniqueId() + " . " + SecondTable().GetUniqueId() + " " + joinOnText;
             }
         }
 
@@ -235,10 +235,14 @@ namespace Prilarix.Data.V3
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            // The array hash is based on reference identity, while Equals compares the pairs
-            // element by element. So two equal relations can hash differently whenever their pair
-            // arrays are different objects.
-            return (((unchecked(-271124368 * -1521134295) + EqualityComparer<Table>.Default.GetHashCode(FirstTable())) * -1521134295) + EqualityComparer<Table>.Default.GetHashCode(SecondTable())) * -1521134295 + EqualityComparer<ColumnPair[]>.Default.GetHashCode(ColumnPairs());
+            // The pairs are hashed element by element, matching how Equals compares them.
+            int hash = (((unchecked(-271124368 * -1521134295) + EqualityComparer<Table>.Default.GetHashCode(FirstTable())) * -1521134295) + EqualityComparer<Table>.Default.GetHashCode(SecondTable())) * -1521134295;
+            foreach (ColumnPair pair in ColumnPairs())
+            {
+                hash = unchecked(hash * -1521134295 + EqualityComparer<ColumnPair>.Default.GetHashCode(pair));
+            }
+
+            return hash;
         }
     }
 }
