@@ -77,7 +77,7 @@ namespace Prilarix.Data.V3
         [Obsolete("使用Jw.Common DateTimeHelper中的方法")]
         public static int GetWeek(DateTime date)
         {
-            return DateTimeHelper.GetDay(date);
+            return GetWeek(DateTimeHelper.GetDay(date));
         }
 
         /// <summary>
