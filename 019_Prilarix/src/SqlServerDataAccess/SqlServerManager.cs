@@ -79,7 +79,7 @@ namespace SqlServerDataAccess
                             // gives the size alone. For example, Size 50 gives "(50)", Size 18
                             // with Precision 2 gives "(18,2)", and Size -1 gives "".
                             sizeText = column.Size != int.MaxValue ? column.Size <= -1 ? "" : column.Precision <= -1 ? "(" + column.Size + ")" : "(" + column.Size + "," + column.Precision + ")" : "(MAX)";
-                            script.Append("[" + column.Name + "] " + column.GetTypeText(SqlType.SqlServer) + sizeText + (column.NotNull ? "NOT NULL" : "") + ",");
+                            script.Append("[" + column.Name + "] " + column.GetTypeText(SqlType.SqlServer) + sizeText + (column.NotNull ? " NOT NULL" : "") + ",");
                         }
                         if (!string.IsNullOrEmpty(column.Title))
                         {
@@ -147,14 +147,14 @@ namespace SqlServerDataAccess
                         // "(MAX)", a negative size gives nothing, and otherwise the size is
                         // followed by the precision if one is set.
                         string columnSize = column.Size == int.MaxValue ? "(MAX)" : column.Size <= -1 ? "" : column.Precision <= -1 ? "(" + column.Size + ")" : "(" + column.Size + "," + column.Precision + ")";
-                        script.AppendLine("ALTER TABLE [" + table.GetRawTableName() + "] ADD [" + column.Name + "] " + column.GetTypeText(SqlType.SqlServer) + columnSize + (column.NotNull ? "NOT NULL" : "") + ";");
+                        script.AppendLine("ALTER TABLE [" + table.GetRawTableName() + "] ADD [" + column.Name + "] " + column.GetTypeText(SqlType.SqlServer) + columnSize + (column.NotNull ? " NOT NULL" : "") + ";");
                         if (!string.IsNullOrEmpty(column.Title))
                         {
                             descriptions.Append("EXECUTE sp_addextendedproperty N'MS_Description', N'" + column.Title.Replace("'", "''") + "', N'SCHEMA', N'dbo', N'TABLE', N'" + table.GetRawTableName() + "', N'COLUMN', N'" + column.Name + "';");
                         }
                     }
                 }
-                // This list holds only the indexes that the catalog query reports as unique.
+                // This list holds the indexes that the catalog query reports for the table.
                 List<MTableIndex> existingIndexes = Operation.Server.GetTableIndexs(index, table.GetRawTableName());
                 foreach (TableIndex tableIndex in table.GetIndexes())
                 {
@@ -218,9 +218,9 @@ namespace SqlServerDataAccess
             {
                 tableIndex = new List<MTableIndex>()
             };
-            // indid 0 is excluded, and so are values of 255 and above. Only indexes whose IsUnique
-            // property is 1 are returned.
-            ExecuteReader(index, "SELECT name FROM sysindexes WHERE id = OBJECT_ID('" + tableName?.Replace("'", "''") + "') AND indid > 0 AND indid < 255 AND INDEXPROPERTY(id, name, 'IsUnique') = 1;", new DbDataReaderEvent(reader.ReadTableIndex));
+            // indid 0 is excluded, and so are values of 255 and above. Unique and non-unique
+            // indexes are both returned.
+            ExecuteReader(index, "SELECT name FROM sysindexes WHERE id = OBJECT_ID('" + tableName?.Replace("'", "''") + "') AND indid > 0 AND indid < 255;", new DbDataReaderEvent(reader.ReadTableIndex));
             return reader.tableIndex;
         }
 
@@ -455,7 +455,7 @@ namespace SqlServerDataAccess
                     Cid = Convert.ToInt32(read["cid"]),
                     Name = read["name"].ToString(),
                     Type = read["type"].ToString(),
-                    NotNull = !string.Equals("YES", read["isnullable"].ToString(), StringComparison.OrdinalIgnoreCase),
+                    NotNull = Convert.ToInt32(read["isnullable"]) == 0,
                     PK = false,
                     DafaultValue = read["dafaultValue"].ToString()
                 });
