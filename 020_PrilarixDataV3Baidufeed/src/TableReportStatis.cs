@@ -344,6 +344,11 @@ namespace Prilarix.Data.V3.Baidufeed
             // The result is stored in SelectState so that callers can read the outcome after the
             // call.
             SelectState = GetDate(dbIndex, table, out string psKey);
+            if (SelectState != SelectState.Cancel)
+            {
+                psKey += "_" + jTable.GetInsertedTimeStamp(dbIndex) + "_" + jTable.GetUpdatedTimeStamp(dbIndex) + "_" + jTable.GetDeletedTimeStamp(dbIndex);
+                SelectState = UpdateKey == psKey ? SelectState.Successed : SelectState.None;
+            }
             // Cancel (no period) and Successed (key unchanged) both return here, and the stored
             // table is left as it is.
             if (SelectState != SelectState.None)
@@ -532,12 +537,12 @@ namespace Prilarix.Data.V3.Baidufeed
 
             // CTR is a percentage computed on the period totals. For example, 50 clicks over 2000
             // displays gives 50 * 100 / 2000 = 2.5.
-            sqlColumns1.Add(Column.To(Column.ToRound(tableRpt["点击量"]) * Column.ToValue((Value)100) / (SqlColumn)tableRpt["展示量"]).As("点击率"));//点击率=点击/展示，单位百分比%
+            sqlColumns1.Add(tableRpt["展示量"].CaseWhen(tableRpt["展示量"], tableRpt["展示量"] > (Value)0 & Column.To(Column.ToRound(tableRpt["点击量"]) * Column.ToValue((Value)100) / (SqlColumn)tableRpt["展示量"])).As("点击率"));//点击率=点击/展示，单位百分比%
             // CPM is spend per thousand displays. For example, spend 300 over 2000 displays gives
             // 300 / 2000 * 1000 = 150.
-            sqlColumns1.Add(Column.To(Column.ToRound(tableRpt["消费"]) / Column.To(tableRpt["展示量"]) * Column.ToValue((Value)1000)).As("平均千次展现价格"));//消费/展示*1000
+            sqlColumns1.Add(tableRpt["展示量"].CaseWhen(tableRpt["展示量"], tableRpt["展示量"] > (Value)0 & Column.To(Column.ToRound(tableRpt["消费"]) / Column.To(tableRpt["展示量"]) * Column.ToValue((Value)1000))).As("平均千次展现价格"));//消费/展示*1000
             // CPC is spend per click. For example, spend 300 over 50 clicks gives 6.
-            sqlColumns1.Add(Column.To(Column.ToRound(tableRpt["消费"]) / (SqlColumn)tableRpt["点击量"]).As("平均点击价格"));//消费/点击
+            sqlColumns1.Add(tableRpt["点击量"].CaseWhen(tableRpt["点击量"], tableRpt["点击量"] > (Value)0 & Column.To(Column.ToRound(tableRpt["消费"]) / (SqlColumn)tableRpt["点击量"])).As("平均点击价格"));//消费/点击
 
             // Each cost per result divides total spend by its count, and only when the count is
             // above zero. A zero count therefore never reaches the division. For example, spend
@@ -572,10 +577,10 @@ namespace Prilarix.Data.V3.Baidufeed
             sqlColumns1.Add(tableRpt["消费"].CaseWhen(tableRpt["消费"], tableRpt["转化量"] > (Value)0 & Column.To(Column.ToRound(tableRpt["消费"]) / (SqlColumn)tableRpt["转化量"])).As("转化成本"));// 消费/转化量
             // The conversion rate is a percentage of clicks, not of displays. For example, 5
             // conversions over 50 clicks gives 10.
-            sqlColumns1.Add(Column.To(Column.ToRound(tableRpt["转化量"]) * Column.ToValue((Value)100) / (SqlColumn)tableRpt["点击量"]).As("转化率"));//转化量*100/点击
+            sqlColumns1.Add(tableRpt["点击量"].CaseWhen(tableRpt["点击量"], tableRpt["点击量"] > (Value)0 & Column.To(Column.ToRound(tableRpt["转化量"]) * Column.ToValue((Value)100) / (SqlColumn)tableRpt["点击量"])).As("转化率"));//转化量*100/点击
 
             //完播
-            sqlColumns1.Add(Column.To(Column.ToRound(tableRpt["视频完播数"]) * Column.ToValue((Value)100) / (SqlColumn)tableRpt["点击量"]).As("视频完播率"));//视频完播数*100/点击
+            sqlColumns1.Add(tableRpt["点击量"].CaseWhen(tableRpt["点击量"], tableRpt["点击量"] > (Value)0 & Column.To(Column.ToRound(tableRpt["视频完播数"]) * Column.ToValue((Value)100) / (SqlColumn)tableRpt["点击量"])).As("视频完播率"));//视频完播数*100/点击
             // Completion cost follows the same rule: spend divided by completions, computed only
             // when completions are above zero.
             sqlColumns1.Add(tableRpt["消费"].CaseWhen(tableRpt["消费"], tableRpt["视频完播数"] > (Value)0 & Column.To(Column.ToRound(tableRpt["消费"]) / (SqlColumn)tableRpt["视频完播数"])).As("视频完播成本"));// 消费/完播数
