@@ -238,7 +238,7 @@ namespace Prilarix.Data.V3.Huichuan
                 list.Add(tableMain.AttachCreative_formSubmit.SUM().As("AttachCreative_formSubmit"));
                 list.Add(tableMain.SevenDayConsume.SUM().As("SevenDayConsume"));
                 list.Add(tableMain.SevenDayConversion.SUM().As("SevenDayConversion"));
-                list.Add(tableMain.SevenDayCostState.As("SevenDayCostState"));
+                list.Add(tableMain.SevenDayCostState.SUM().As("SevenDayCostState"));
                 list.Add(tableMain.SevenDayDeepConversion.SUM().As("SevenDayDeepConversion"));
                 list.Add(tableMain.DayCostState.SUM().As("DayCostState"));
                 list.Add(tableMain.AcceptAmount.SUM().As("AcceptAmount"));
@@ -313,7 +313,6 @@ namespace Prilarix.Data.V3.Huichuan
             // one row per account and device.
             command3.Group = new GroupBy(array2);
             command3.WhereBuilder = ((tableConv.Device == this.SelectDate.Device) & (tableConv.Day == new Between(this.SelectDate.DayStart, this.SelectDate.DayEnd)));
-            command3.ExecuteDataReader(dbIndex);
             // The alias t2 lets the outer query refer to the conversion totals as table2["..."].
             Table table2 = command3.AsTable("t2");
             List<ColumnPair> list4 = new List<ColumnPair>();
@@ -647,7 +646,7 @@ namespace Prilarix.Data.V3.Huichuan
                 list6.Add(table["Phone_conversion"].CaseWhen(table["Phone_conversion"], new KeyValuePair<Parameter, SqlColumn>[]
                 {
                     new KeyValuePair<Parameter, SqlColumn>(table["Phone_conversion"]>0,Column.To(Column.ToRound(table["Cost"]) / table["Phone_conversion"]))
-                }).As("Phone_cvr"));
+                }).As("Phone_cpa"));
                 list6.Add(Column.To(Column.ToRound(table["Download_conversion"]) * Column.ToValue(100) / table["Click"]).As("Download_cvr"));
                 list6.Add(table["Download_conversion"].CaseWhen(table["Download_conversion"], new KeyValuePair<Parameter, SqlColumn>[]
                 {
@@ -710,10 +709,10 @@ namespace Prilarix.Data.V3.Huichuan
                 {
                     new KeyValuePair<Parameter, SqlColumn>(table["Video_effectPlayNum"]>0,Column.To(Column.ToRound(table["Cost"]) / table["Video_effectPlayNum"]))
                 }).As("Video_effectPlayCpa"));
-                list6.Add(Column.To(Column.ToRound(table["Video_finishPlayNum"]) * Column.ToValue(100) / table["Video_playNum"]).As("Video_finishPlayCvr"));
-                list6.Add(table["Video_finishPlayNum"].CaseWhen(table["Video_finishPlayNum"], new KeyValuePair<Parameter, SqlColumn>[]
+                list6.Add(Column.To(Column.ToRound(table["Video_p100PlayNum"]) * Column.ToValue(100) / table["Video_playNum"]).As("Video_finishPlayCvr"));
+                list6.Add(table["Video_p100PlayNum"].CaseWhen(table["Video_p100PlayNum"], new KeyValuePair<Parameter, SqlColumn>[]
                 {
-                    new KeyValuePair<Parameter, SqlColumn>(table["Video_finishPlayNum"]>0,Column.To(Column.ToRound(table["Cost"]) / table["Video_finishPlayNum"]))
+                    new KeyValuePair<Parameter, SqlColumn>(table["Video_p100PlayNum"]>0,Column.To(Column.ToRound(table["Cost"]) / table["Video_p100PlayNum"]))
                 }).As("Video_finishPlayCpa"));
                 // Average view time per play, with no scaling by 100. For example, 1800 of view
                 // time over 600 plays gives 3.
@@ -757,11 +756,11 @@ namespace Prilarix.Data.V3.Huichuan
                     Video_playNum, Video_effectPlayNum, Video_p25PlayNum, Video_p50PlayNum, Video_p75PlayNum,
                     Video_p90PlayNum, Video_p100PlayNum, Video_viewTime,
                     BindingCvr, BindingCpa, DeepBindingCvr, DeepBindingCpa,
-                    DownloadCreate_cvr, DownloadCreate_cpa, DownloadCreate_cvr, DownloadCreate_cpa,
+                    DownloadCreate_cvr, DownloadCreate_cpa, Downloaded_cvr, Downloaded_cpa,
                     Activate_cvr, Activate_cpa, CompleteRegistrationApi_cvr, CompleteRegistrationApi_cpa,
                     AddToCartApi_cvr, AddToCartApi_cpa, PurchaseApi_cvr, PurchaseApi_cpa,
                     Retained_cvr, Retained_cpa, ViewContent_cvr, ViewContent_cpa, Search_cvr, Search_cpa,
-                    FormSubmit_cvr, FormSubmit_cpa, Phone_cvr, Phone_cvr, Download_cvr, Download_cpa,
+                    FormSubmit_cvr, FormSubmit_cpa, Phone_cvr, Phone_cpa, Download_cvr, Download_cpa,
                     AddToCart_cvr, AddToCart_cpa, AddToWishlist_cvr, AddToWishlist_cpa,
                     InitiateCheckout_cvr, InitiateCheckout_cpa, Purchase_cvr, Purchase_cpa,
                     CompleteRegistration_cvr, CompleteRegistration_cpa, Consult_cvr, Consult_cpa,

@@ -80,7 +80,7 @@ namespace Prilarix.Data.V3.Huichuan
                 columns.Add(tableMain.AttachCreative_formSubmit.SUM().As(nameof(AttachCreative_formSubmit)));
                 columns.Add(tableMain.SevenDayConsume.SUM().As(nameof(SevenDayConsume)));
                 columns.Add(tableMain.SevenDayConversion.SUM().As(nameof(SevenDayConversion)));
-                columns.Add(tableMain.SevenDayCostState.As(nameof(SevenDayCostState)));
+                columns.Add(tableMain.SevenDayCostState.SUM().As(nameof(SevenDayCostState)));
                 columns.Add(tableMain.SevenDayDeepConversion.SUM().As(nameof(SevenDayDeepConversion)));
                 columns.Add(tableMain.DayCostState.SUM().As(nameof(DayCostState)));
                 columns.Add(tableMain.AcceptAmount.SUM().As(nameof(AcceptAmount)));
