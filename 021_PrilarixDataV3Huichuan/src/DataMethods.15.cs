@@ -359,7 +359,7 @@ namespace Prilarix.Data.V3.Huichuan
             ps.Add(HuiChuan.ComponentShortlabelchain.ComponentTemplateId, bo.StyleType);
             ps.Add(HuiChuan.ComponentShortlabelchain.ComponentBindings, GetComponentBindings(accountId, bo));
             ps.Add(HuiChuan.ComponentShortlabelchain.Text_text_1, bs.c_text_text_1);
-            ps.Add(HuiChuan.ComponentShortlabelchain.Text_link_1, bs.c_text_link_2);
+            ps.Add(HuiChuan.ComponentShortlabelchain.Text_link_1, bs.c_text_link_1);
             ps.Add(HuiChuan.ComponentShortlabelchain.Url_link_1, bs.c_click_url_link_1);
             ps.Add(HuiChuan.ComponentShortlabelchain.Text_link_2, bs.c_text_link_2);
             ps.Add(HuiChuan.ComponentShortlabelchain.Url_link_2, bs.c_click_url_link_2);
