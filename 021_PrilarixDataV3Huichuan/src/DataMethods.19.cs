@@ -43,9 +43,9 @@ namespace Prilarix.Data.V3.Huichuan
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeletePhoneLibEvent(QuaveNor.Auth auth, params long[] ids)
         {
-            // A null ids array throws here. Only an empty ids array reaches the delete; any
-            // non-empty array deletes nothing and returns -1.
-            if (ids.Length==0)
+            // A null ids array deletes nothing and returns -1. An empty array deletes every row
+            // (the account download's local-data clear passes none); a non-empty one deletes those ids.
+            if (ids != null)
             {
                 return HuiChuan.MaterialPhoneLib.Delete(ids != null && ids.Length != 0 ? HuiChuan.MaterialPhoneLib.PhoneId == ids : null).ExecuteNonQuery(DataMethods.AuthStr(auth));
 
@@ -86,9 +86,9 @@ namespace Prilarix.Data.V3.Huichuan
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteMaterialRecommendConvertEvent(QuaveNor.Auth auth, params long[] ids)
         {
-            // A null ids array throws here. Only an empty ids array reaches the delete; any
-            // non-empty array deletes nothing and returns -1.
-            if (ids.Length == 0)
+            // A null ids array deletes nothing and returns -1. An empty array deletes every row
+            // (the account download's local-data clear passes none); a non-empty one deletes those ids.
+            if (ids != null)
             {
                 return HuiChuan.MaterialRecommendConvert.Delete(ids != null && ids.Length != 0 ? HuiChuan.MaterialRecommendConvert.ConvertChainId == ids : null).ExecuteNonQuery(DataMethods.AuthStr(auth));
 
