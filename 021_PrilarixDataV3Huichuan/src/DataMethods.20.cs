@@ -95,7 +95,7 @@ namespace Prilarix.Data.V3.Huichuan
             ps.Add(HuiChuan.PlanReport.Purchase_conversion, c.WebBuy);
             ps.Add(HuiChuan.PlanReport.Purchase_cpa, CalHelper.GetExcept(c.Cost, c.WebBuy));
             ps.Add(HuiChuan.PlanReport.Purchase_cvr, CalHelper.GetExcept(c.WebBuy * 100, c.Click));
-            ps.Add(HuiChuan.PlanReport.CompleteRegistration_conversion, c.WebRegisterCount);
+            ps.Add(HuiChuan.PlanReport.CompleteRegistrationApi_conversion, c.WebRegisterCount);
             ps.Add(HuiChuan.PlanReport.CompleteRegistrationApi_cpa, CalHelper.GetExcept(c.Cost, c.WebRegisterCount));
             ps.Add(HuiChuan.PlanReport.CompleteRegistrationApi_cvr, CalHelper.GetExcept(c.WebRegisterCount * 100, c.Click));
             ps.Add(HuiChuan.PlanReport.Consult_conversion, c.Consult);
