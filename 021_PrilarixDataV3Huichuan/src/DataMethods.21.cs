@@ -110,7 +110,7 @@ namespace Prilarix.Data.V3.Huichuan
             p.Add(HuiChuan.GroupReport.Purchase_conversion, c.WebBuy);
             p.Add(HuiChuan.GroupReport.Purchase_cpa, CalHelper.GetExcept(c.Cost, c.WebBuy, 4));
             p.Add(HuiChuan.GroupReport.Purchase_cvr, CalHelper.GetExcept(c.WebBuy * 100, c.Click, 4));
-            p.Add(HuiChuan.GroupReport.CompleteRegistration_conversion, c.WebRegisterCount);
+            p.Add(HuiChuan.GroupReport.CompleteRegistrationApi_conversion, c.WebRegisterCount);
             p.Add(HuiChuan.GroupReport.CompleteRegistrationApi_cpa, CalHelper.GetExcept(c.Cost, c.WebRegisterCount, 4));
             p.Add(HuiChuan.GroupReport.CompleteRegistrationApi_cvr, CalHelper.GetExcept(c.WebRegisterCount * 100, c.Click, 4));
             p.Add(HuiChuan.GroupReport.Consult_conversion, c.Consult);
