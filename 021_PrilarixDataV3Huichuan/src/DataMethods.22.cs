@@ -102,7 +102,7 @@ namespace Prilarix.Data.V3.Huichuan
             d.Add(HuiChuan.IdeaReport.Purchase_conversion, c.WebBuy);
             d.Add(HuiChuan.IdeaReport.Purchase_cpa, CalHelper.GetExcept(c.Cost, c.WebBuy));
             d.Add(HuiChuan.IdeaReport.Purchase_cvr, CalHelper.GetExcept(c.WebBuy * 100, c.Click));
-            d.Add(HuiChuan.IdeaReport.CompleteRegistration_conversion, c.WebRegisterCount);
+            d.Add(HuiChuan.IdeaReport.CompleteRegistrationApi_conversion, c.WebRegisterCount);
             d.Add(HuiChuan.IdeaReport.CompleteRegistrationApi_cpa, CalHelper.GetExcept(c.Cost, c.WebRegisterCount));
             d.Add(HuiChuan.IdeaReport.CompleteRegistrationApi_cvr, CalHelper.GetExcept(c.WebRegisterCount * 100, c.Click));
             d.Add(HuiChuan.IdeaReport.Consult_conversion, c.Consult);
