@@ -125,10 +125,10 @@ namespace Prilarix.Data.V3.Huichuan
 			parameterArray.Add(HuiChuan.AccountReportHour.Purchase_conversion, (object)c.WebBuy, false);
 			parameterArray.Add(HuiChuan.AccountReportHour.Purchase_cpa, (object)CalHelper.GetExcept(c.Cost, c.WebBuy, 4), false);
 			parameterArray.Add(HuiChuan.AccountReportHour.Purchase_cvr, (object)CalHelper.GetExcept(c.WebBuy * 100, c.Click, 4), false);
-			// This reuses the CompleteRegistration_conversion column already set from c.Register
-			// above. The cpa and cvr columns next to it use CompleteRegistrationApi and are
+			// This sets the CompleteRegistrationApi_conversion column from WebRegisterCount,
+			// apart from c.Register above. The cpa and cvr columns next to it use CompleteRegistrationApi and are
 			// computed from WebRegisterCount.
-			parameterArray.Add(HuiChuan.AccountReportHour.CompleteRegistration_conversion, (object)c.WebRegisterCount, false);
+			parameterArray.Add(HuiChuan.AccountReportHour.CompleteRegistrationApi_conversion, (object)c.WebRegisterCount, false);
 			parameterArray.Add(HuiChuan.AccountReportHour.CompleteRegistrationApi_cpa, (object)CalHelper.GetExcept(c.Cost, c.WebRegisterCount, 4), false);
 			parameterArray.Add(HuiChuan.AccountReportHour.CompleteRegistrationApi_cvr, (object)CalHelper.GetExcept(c.WebRegisterCount * 100, c.Click, 4), false);
 			parameterArray.Add(HuiChuan.AccountReportHour.Consult_conversion, (object)c.Consult, false);
