@@ -105,7 +105,7 @@ namespace Prilarix.Data.V3.Huichuan
             args2.Add(HuiChuan.GroupReportHour.Purchase_conversion, o.WebBuy);
             args2.Add(HuiChuan.GroupReportHour.Purchase_cpa, CalHelper.GetExcept(o.Cost, o.WebBuy, 4));
             args2.Add(HuiChuan.GroupReportHour.Purchase_cvr, CalHelper.GetExcept(o.WebBuy * 100, o.Click, 4));
-            args2.Add(HuiChuan.GroupReportHour.CompleteRegistration_conversion, o.WebRegisterCount);
+            args2.Add(HuiChuan.GroupReportHour.CompleteRegistrationApi_conversion, o.WebRegisterCount);
             args2.Add(HuiChuan.GroupReportHour.CompleteRegistrationApi_cpa, CalHelper.GetExcept(o.Cost, o.WebRegisterCount, 4));
             args2.Add(HuiChuan.GroupReportHour.CompleteRegistrationApi_cvr, CalHelper.GetExcept(o.WebRegisterCount * 100, o.Click, 4));
             args2.Add(HuiChuan.GroupReportHour.Consult_conversion, o.Consult);
