@@ -128,8 +128,8 @@ namespace Prilarix.Data.V3.Huichuan
             // not zero. A NULL count from an unmatched left join also fails the "> 0" test, so it
             // falls back to Cost as well. The three unaliased expressions that follow are
             // percentages: Dialogue*100/Click, then Guest*100/Dialogue, then Guest*100/Click. For
-            // example, 10 dialogues on 200 clicks gives 5. These rates have no "> 0" guard, unlike
-            // the cost columns.
+            // example, 10 dialogues on 200 clicks gives 5. When the divisor is not above 0, these
+            // rates hold the divisor.
             var convertCmd = convertTable.Select(
                 convertTable[nameof(HuiChuan.GroupReportConvert.Device)],
                 convertTable[nameof(HuiChuan.GroupReportConvert.GroupId)],
@@ -150,9 +150,9 @@ namespace Prilarix.Data.V3.Huichuan
                 convertTable[nameof(HuiChuan.GroupReportConvert.Fleave)],
                 convertTable[nameof(HuiChuan.GroupReportConvert.Cost)].CaseWhen(convertTable[nameof(HuiChuan.GroupReportConvert.Cost)],
                     (convertTable[nameof(HuiChuan.GroupReportConvert.Fleave)] > 0) & (Column.To(Column.ToRound(convertTable[nameof(HuiChuan.GroupReportConvert.Cost)]) / convertTable[nameof(HuiChuan.GroupReportConvert.Fleave)]))).As(nameof(HuiChuan.GroupReportConvert.FleaveCost)),
-                convertTable[nameof(HuiChuan.GroupReportConvert.Dialogue)] * Column.ToValue(100) / convertTable[nameof(HuiChuan.GroupReportConvert.Click)],
-                convertTable[nameof(HuiChuan.GroupReportConvert.Guest)] * Column.ToValue(100) / convertTable[nameof(HuiChuan.GroupReportConvert.Dialogue)],
-                convertTable[nameof(HuiChuan.GroupReportConvert.Guest)] * Column.ToValue(100) / convertTable[nameof(HuiChuan.GroupReportConvert.Click)],
+                convertTable[nameof(HuiChuan.GroupReportConvert.Click)].CaseWhen(convertTable[nameof(HuiChuan.GroupReportConvert.Click)], (convertTable[nameof(HuiChuan.GroupReportConvert.Click)] > 0) & (Column.To(convertTable[nameof(HuiChuan.GroupReportConvert.Dialogue)] * Column.ToValue(100) / convertTable[nameof(HuiChuan.GroupReportConvert.Click)]))),
+                convertTable[nameof(HuiChuan.GroupReportConvert.Dialogue)].CaseWhen(convertTable[nameof(HuiChuan.GroupReportConvert.Dialogue)], (convertTable[nameof(HuiChuan.GroupReportConvert.Dialogue)] > 0) & (Column.To(convertTable[nameof(HuiChuan.GroupReportConvert.Guest)] * Column.ToValue(100) / convertTable[nameof(HuiChuan.GroupReportConvert.Dialogue)]))),
+                convertTable[nameof(HuiChuan.GroupReportConvert.Click)].CaseWhen(convertTable[nameof(HuiChuan.GroupReportConvert.Click)], (convertTable[nameof(HuiChuan.GroupReportConvert.Click)] > 0) & (Column.To(convertTable[nameof(HuiChuan.GroupReportConvert.Guest)] * Column.ToValue(100) / convertTable[nameof(HuiChuan.GroupReportConvert.Click)]))),
                 convertTable[nameof(HuiChuan.GroupReportConvert.DeepConv)],
                 convertTable[nameof(HuiChuan.GroupReportConvert.Cost)].CaseWhen(convertTable[nameof(HuiChuan.GroupReportConvert.Cost)],
                     (convertTable[nameof(HuiChuan.GroupReportConvert.DeepConv)] > 0) & (Column.To(Column.ToRound(convertTable[nameof(HuiChuan.GroupReportConvert.Cost)]) / convertTable[nameof(HuiChuan.GroupReportConvert.DeepConv)]))).As(nameof(HuiChuan.GroupReportConvert.DeepConvCost)),
