@@ -121,7 +121,7 @@ namespace Prilarix.Data.V3.Huichuan
 			// before any rounding applied through ToRound. Cost 250 and Conv 0 give a ConvCost of
 			// 250. The three unnamed percentage columns are, in order, Dialogue per Click, Guest
 			// per Dialogue and Guest per Click, each times 100. Example: Dialogue 3 and Click 60
-			// give 3 * 100 / 60 = 5. These three have no count guard.
+			// give 3 * 100 / 60 = 5. When the divisor is not above 0, these three hold the divisor.
 			var select = command
 				.Select(command[nameof(HuiChuan.PlanReport.Device)],
 				command[nameof(HuiChuan.PlanReport.PlanId)],
@@ -152,9 +152,15 @@ namespace Prilarix.Data.V3.Huichuan
 				command["Cost"].CaseWhen(command["Cost"], 
 					new KeyValuePair<Parameter, SqlColumn>(command["Fleave"] > 0, 
 						Column.To(Column.ToRound(command["Cost"])/command["Fleave"]))).As("FleaveCost"),
-				command["Dialogue"]*Column.ToValue(100)/command["Click"],
-				command["Guest"]*Column.ToValue(100)/command["Dialogue"],
-				command["Guest"]*Column.ToValue(100)/command["Click"],
+				command["Click"].CaseWhen(command["Click"], 
+					new KeyValuePair<Parameter, SqlColumn>(command["Click"] > 0, 
+						Column.To(command["Dialogue"]*Column.ToValue(100)/command["Click"]))),
+				command["Dialogue"].CaseWhen(command["Dialogue"], 
+					new KeyValuePair<Parameter, SqlColumn>(command["Dialogue"] > 0, 
+						Column.To(command["Guest"]*Column.ToValue(100)/command["Dialogue"]))),
+				command["Click"].CaseWhen(command["Click"], 
+					new KeyValuePair<Parameter, SqlColumn>(command["Click"] > 0, 
+						Column.To(command["Guest"]*Column.ToValue(100)/command["Click"]))),
 
 				command["DeepConv"],
 
