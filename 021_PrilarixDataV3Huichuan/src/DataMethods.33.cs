@@ -129,9 +129,9 @@ namespace Prilarix.Data.V3.Huichuan
                 d["Fleave"],
                 d["Cost"].CaseWhen(d["Cost"], new KeyValuePair<Parameter, SqlColumn>(d["Fleave"] > 0, Column.To(Column.ToRound(d["Cost"]) / d["Fleave"]))).As("FleaveCost"),
 
-                d["Dialogue"] * Column.ToValue(100) / d["Click"],
-                d["Guest"] * Column.ToValue(100) / d["Dialogue"],
-                d["Guest"] * Column.ToValue(100) / d["Click"],
+                d["Click"].CaseWhen(d["Click"], new KeyValuePair<Parameter, SqlColumn>(d["Click"] > 0, Column.To(d["Dialogue"] * Column.ToValue(100) / d["Click"]))),
+                d["Dialogue"].CaseWhen(d["Dialogue"], new KeyValuePair<Parameter, SqlColumn>(d["Dialogue"] > 0, Column.To(d["Guest"] * Column.ToValue(100) / d["Dialogue"]))),
+                d["Click"].CaseWhen(d["Click"], new KeyValuePair<Parameter, SqlColumn>(d["Click"] > 0, Column.To(d["Guest"] * Column.ToValue(100) / d["Click"]))),
 
                 d["DeepConv"],
                 d["Cost"].CaseWhen(d["Cost"], new KeyValuePair<Parameter, SqlColumn>(d["DeepConv"] > 0, Column.To(Column.ToRound(d["Cost"]) / d["DeepConv"]))).As("DeepConvCost"),
