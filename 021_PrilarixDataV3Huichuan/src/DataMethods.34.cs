@@ -167,9 +167,18 @@ namespace Prilarix.Data.V3.Huichuan
 					{
 						table["Fleave"] > 0 & Column.To(Column.ToRound(table["Cost"]) / table["Fleave"])
 					}).As("FleaveCost"),
-					table["Dialogue"] * Column.ToValue(100) / table["Click"],
-					table["Guest"] * Column.ToValue(100) / table["Dialogue"],
-					table["Guest"] * Column.ToValue(100) / table["Click"],
+					table["Click"].CaseWhen(table["Click"], new KeyValuePair<Parameter, SqlColumn>[]
+					{
+						table["Click"] > 0 & Column.To(table["Dialogue"] * Column.ToValue(100) / table["Click"])
+					}),
+					table["Dialogue"].CaseWhen(table["Dialogue"], new KeyValuePair<Parameter, SqlColumn>[]
+					{
+						table["Dialogue"] > 0 & Column.To(table["Guest"] * Column.ToValue(100) / table["Dialogue"])
+					}),
+					table["Click"].CaseWhen(table["Click"], new KeyValuePair<Parameter, SqlColumn>[]
+					{
+						table["Click"] > 0 & Column.To(table["Guest"] * Column.ToValue(100) / table["Click"])
+					}),
 					table["DeepConv"],
 					table["Cost"].CaseWhen(table["Cost"], new KeyValuePair<Parameter, SqlColumn>[]
 					{
