@@ -213,8 +213,6 @@ namespace Prilarix.Data.V3.Huichuan
                    );
 
 
-            command.ExecuteDataReader(GetOptions(auth));
-
             #region 统计账户层转化
             // Writes the account-level rows built above into the account conversion table. The
             // column order matches the select at the reassignment of command, one position at a
