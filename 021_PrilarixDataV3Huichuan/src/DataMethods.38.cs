@@ -141,9 +141,9 @@ namespace Prilarix.Data.V3.Huichuan
                               as2["Fleave"],
                               as2["Cost"].CaseWhen(as2["Cost"], as2["Fleave"] > 0 & Column.To(Column.ToRound(as2["Cost"]) / as2["Fleave"])).As("FleaveCost"),
 
-                              as2["Dialogue"] * Column.ToValue(100) / as2["Click"],
-                              as2["Guest"] * Column.ToValue(100) / as2["Dialogue"],
-                              as2["Guest"] * Column.ToValue(100) / as2["Click"],
+                              as2["Click"].CaseWhen(as2["Click"], as2["Click"] > 0 & Column.To(as2["Dialogue"] * Column.ToValue(100) / as2["Click"])),
+                              as2["Dialogue"].CaseWhen(as2["Dialogue"], as2["Dialogue"] > 0 & Column.To(as2["Guest"] * Column.ToValue(100) / as2["Dialogue"])),
+                              as2["Click"].CaseWhen(as2["Click"], as2["Click"] > 0 & Column.To(as2["Guest"] * Column.ToValue(100) / as2["Click"])),
 
                               as2["DeepConv"],
                               as2["Cost"].CaseWhen(as2["Cost"], as2["DeepConv"] > 0 & Column.To(Column.ToRound(as2["Cost"]) / as2["DeepConv"])).As("DeepConvCost"),
@@ -376,9 +376,9 @@ namespace Prilarix.Data.V3.Huichuan
                               as2["Fleave"],
                               as2["Cost"].CaseWhen(as2["Cost"], as2["Fleave"] > 0 & Column.To(Column.ToRound(as2["Cost"]) / as2["Fleave"])).As("FleaveCost"),
 
-                              as2["Dialogue"] * Column.ToValue(100) / as2["Click"],
-                              as2["Guest"] * Column.ToValue(100) / as2["Dialogue"],
-                              as2["Guest"] * Column.ToValue(100) / as2["Click"],
+                              as2["Click"].CaseWhen(as2["Click"], as2["Click"] > 0 & Column.To(as2["Dialogue"] * Column.ToValue(100) / as2["Click"])),
+                              as2["Dialogue"].CaseWhen(as2["Dialogue"], as2["Dialogue"] > 0 & Column.To(as2["Guest"] * Column.ToValue(100) / as2["Dialogue"])),
+                              as2["Click"].CaseWhen(as2["Click"], as2["Click"] > 0 & Column.To(as2["Guest"] * Column.ToValue(100) / as2["Click"])),
 
                               as2["DeepConv"],
                               as2["Cost"].CaseWhen(as2["Cost"], as2["DeepConv"] > 0 & Column.To(Column.ToRound(as2["Cost"]) / as2["DeepConv"])).As("DeepConvCost"),
