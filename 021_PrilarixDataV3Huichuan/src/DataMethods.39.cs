@@ -100,10 +100,10 @@ namespace Prilarix.Data.V3.Huichuan
 			var sourceTable = commandCity.AsTable("t");
 			// Each XxxCost column pairs a "count > 0" condition with rounded Cost divided by that
 			// count, and offers Cost as the other value. A zero count therefore never reaches the
-			// division. For example, Cost 120 with Conv 8 gives ConvCost 15. The three bare
+			// division. For example, Cost 120 with Conv 8 gives ConvCost 15. The three
 			// expressions after FleaveCost are percentages: Dialogue*100/Click, Guest*100/Dialogue
 			// and Guest*100/Click. For example, 30 dialogues over 600 clicks gives 5. These three
-			// have no count check, so their divisors come straight from the aggregated row.
+			// give 0 when their divisor is zero.
 			var commandForInsert = sourceTable.Select(sourceTable["Device"], sourceTable["GroupId"], sourceTable["Year"], sourceTable["Month"],
 						  sourceTable["Day"], sourceTable["Week"],
 						  sourceTable["Prov"], 
@@ -121,9 +121,12 @@ namespace Prilarix.Data.V3.Huichuan
 								sourceTable["Fleave"],
 								sourceTable["Cost"].CaseWhen(sourceTable["Cost"],
 									sourceTable["Fleave"] > 0 & Column.To(Column.ToRound(sourceTable["Cost"]) / sourceTable["Fleave"])).As("FleaveCost"),
-				sourceTable["Dialogue"] * Column.ToValue(100) / sourceTable["Click"],
-				sourceTable["Guest"] * Column.ToValue(100) / sourceTable["Dialogue"],
-				sourceTable["Guest"] * Column.ToValue(100) / sourceTable["Click"],
+				sourceTable["Click"].CaseWhen(Column.ToValue(0),
+					sourceTable["Click"] > 0 & Column.To(sourceTable["Dialogue"] * Column.ToValue(100) / sourceTable["Click"])),
+				sourceTable["Dialogue"].CaseWhen(Column.ToValue(0),
+					sourceTable["Dialogue"] > 0 & Column.To(sourceTable["Guest"] * Column.ToValue(100) / sourceTable["Dialogue"])),
+				sourceTable["Click"].CaseWhen(Column.ToValue(0),
+					sourceTable["Click"] > 0 & Column.To(sourceTable["Guest"] * Column.ToValue(100) / sourceTable["Click"])),
 
 				sourceTable["DeepConv"],
 								sourceTable["Cost"].CaseWhen(sourceTable["Cost"],
@@ -353,7 +356,7 @@ namespace Prilarix.Data.V3.Huichuan
 			sourceTable = comandProv.AsTable("t");
 			// Same cost-per-event and rate rules as the city select, with City left out. Every
 			// Cost division is still guarded by its count being above zero, and the three
-			// percentage expressions are still unguarded.
+			// percentage expressions still give 0 when their divisor is zero.
 			commandForInsert = sourceTable.Select(sourceTable["Device"], sourceTable["GroupId"], sourceTable["Year"], sourceTable["Month"],
 						  sourceTable["Day"], sourceTable["Week"],
 						  sourceTable["Prov"],
@@ -370,9 +373,12 @@ namespace Prilarix.Data.V3.Huichuan
 								sourceTable["Fleave"],
 								sourceTable["Cost"].CaseWhen(sourceTable["Cost"],
 									sourceTable["Fleave"] > 0 & Column.To(Column.ToRound(sourceTable["Cost"]) / sourceTable["Fleave"])).As("FleaveCost"),
-				sourceTable["Dialogue"] * Column.ToValue(100) / sourceTable["Click"],
-				sourceTable["Guest"] * Column.ToValue(100) / sourceTable["Dialogue"],
-				sourceTable["Guest"] * Column.ToValue(100) / sourceTable["Click"],
+				sourceTable["Click"].CaseWhen(Column.ToValue(0),
+					sourceTable["Click"] > 0 & Column.To(sourceTable["Dialogue"] * Column.ToValue(100) / sourceTable["Click"])),
+				sourceTable["Dialogue"].CaseWhen(Column.ToValue(0),
+					sourceTable["Dialogue"] > 0 & Column.To(sourceTable["Guest"] * Column.ToValue(100) / sourceTable["Dialogue"])),
+				sourceTable["Click"].CaseWhen(Column.ToValue(0),
+					sourceTable["Click"] > 0 & Column.To(sourceTable["Guest"] * Column.ToValue(100) / sourceTable["Click"])),
 
 				sourceTable["DeepConv"],
 								sourceTable["Cost"].CaseWhen(sourceTable["Cost"],
