@@ -26,10 +26,10 @@ namespace Prilarix.Data.V3.Huichuan
             // commands.
             foreach (var item in datas)
             {
-                // Styles below 512 write to three tables: the style's own detail table, the shared
-                // Idea table and the IdeaList table. Styles from 512 up skip the Idea table and
+                // Styles up to 512 write to three tables: the style's own detail table, the shared
+                // Idea table and the IdeaList table. Styles above 512 skip the Idea table and
                 // write only the style table and IdeaList.
-                if (item.Style < 512)
+                if (item.Style <= 512)
                 {
                     // A style below 512 that has no case here gets no detail update, but it still
                     // falls through to the Idea and IdeaList updates below.
