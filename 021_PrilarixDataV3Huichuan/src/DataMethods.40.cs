@@ -92,7 +92,9 @@ namespace Prilarix.Data.V3.Huichuan
                     HuiChuan.AccountReportHour.Day,
                     HuiChuan.AccountReportHour.Year,
                     HuiChuan.AccountReportHour.Month,
-                    HuiChuan.AccountReportHour.Week);
+                    HuiChuan.AccountReportHour.Week,
+                    HuiChuan.AccountReportHour.Cost,
+                    HuiChuan.AccountReportHour.Click);
             // Spend rows and conversion rows are paired on device, day and hour only. An hour with
             // spend but no conversion row, or the other way round, produces no output row at all.
             // Several conversion rows for the same key are added up by the SUMs.
