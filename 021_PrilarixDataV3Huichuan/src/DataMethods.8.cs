@@ -39,7 +39,7 @@ namespace Prilarix.Data.V3.Huichuan
             index1.Add(HuiChuan.IdeaHorVideoEditor.SubTitle, info.Content.HalfTitle);
             index1.Add(HuiChuan.IdeaHorVideoEditor.Source, info.Content.Source);
             index1.Add(HuiChuan.IdeaHorVideoEditor.Pic1Img, info.Content.Pic1Img);
-            index1.Add(HuiChuan.IdeaHorVideoEditor.Pic2Img, info.Content.Pic1Img);
+            index1.Add(HuiChuan.IdeaHorVideoEditor.Pic2Img, info.Content.Pic2Img);
             index1.Add(HuiChuan.IdeaHorVideoEditor.VideoId, info.VideoId);
 
             return index1;
