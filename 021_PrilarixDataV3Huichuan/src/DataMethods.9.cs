@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Runtime.CompilerServices;
 using QuaveNor.Feed.Lanmenia.Model;
 using Prilarix.Common;
@@ -238,10 +239,13 @@ namespace Prilarix.Data.V3.Huichuan
             parameters.Add(HuiChuan.SEMSeniorIndustrySenior.ShowMode, MyConvert.ToInt(idea.ShowMode));
             parameters.Add(HuiChuan.SEMSeniorIndustrySenior.NegativeReason, idea.RefuseReason);
             // Only the first material-library relation is read, and its id is stored as the phone
-            // library link. If MaterialLibRelations is null or empty, this line throws, so the
-            // method returns no record at all for such an idea.
-            long lib = idea.MaterialLibRelations[0].LibId;
-            parameters.Add(HuiChuan.SEMSeniorIndustrySenior.PhoneLibRelation, lib);
+            // library link. If MaterialLibRelations is null or empty, the record is written
+            // without the phone library link.
+            if (idea.MaterialLibRelations != null && idea.MaterialLibRelations.Any())
+            {
+                long lib = idea.MaterialLibRelations[0].LibId;
+                parameters.Add(HuiChuan.SEMSeniorIndustrySenior.PhoneLibRelation, lib);
+            }
             return parameters;
         }
 
