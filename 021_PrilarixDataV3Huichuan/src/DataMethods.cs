@@ -399,10 +399,13 @@ namespace Prilarix.Data.V3.Huichuan
             if (planLists.Count > 0)
                 success = Operation.ExecuteNonQuery(ConvertAuth(auth), planLists.ToArray()) > 0;
 
-            // The delete must affect at least one row before the reinsert runs. If a plan has no
-            // existing objectives, success becomes false and the new rows are not inserted.
+            // Existing objectives are deleted before the reinsert. A delete that affects zero rows
+            // does not stop the new rows from being inserted.
             if (success && planObjectives.Count > 0)
-                success = HuiChuan.PlanObjective.Delete(HuiChuan.PlanObjective.PlanId == isPlanObjectives.Select(s => (Value)s).ToArray()).ExecuteNonQuery(ConvertAuth(auth)) > 0 && HuiChuan.PlanObjective.Insert(planObjectives.ToArray()).ExecuteNonQuery(ConvertAuth(auth)) > 0;
+            {
+                HuiChuan.PlanObjective.Delete(HuiChuan.PlanObjective.PlanId == isPlanObjectives.Select(s => (Value)s).ToArray()).ExecuteNonQuery(ConvertAuth(auth));
+                success = HuiChuan.PlanObjective.Insert(planObjectives.ToArray()).ExecuteNonQuery(ConvertAuth(auth)) > 0;
+            }
 
             if (success && materialTargetings.Count > 0)
                 success = HuiChuan.MaterialTargeting.Insert(materialTargetings.ToArray()).ExecuteNonQuery(ConvertAuth(auth)) > 0;
@@ -414,9 +417,12 @@ namespace Prilarix.Data.V3.Huichuan
             }
 
             // The targeting replacement follows the same rule as objectives: a delete that affects
-            // zero rows stops the reinsert.
+            // zero rows does not stop the reinsert.
             if (success && planTargetings.Count > 0)
-                success = HuiChuan.PlanTargeting.Delete(HuiChuan.PlanTargeting.PlanId == isPlanTargetings.Select(s => (Value)s).ToArray()).ExecuteNonQuery(ConvertAuth(auth)) > 0 && HuiChuan.PlanTargeting.Insert(planTargetings.ToArray()).ExecuteNonQuery(ConvertAuth(auth)) > 0;
+            {
+                HuiChuan.PlanTargeting.Delete(HuiChuan.PlanTargeting.PlanId == isPlanTargetings.Select(s => (Value)s).ToArray()).ExecuteNonQuery(ConvertAuth(auth));
+                success = HuiChuan.PlanTargeting.Insert(planTargetings.ToArray()).ExecuteNonQuery(ConvertAuth(auth)) > 0;
+            }
 
             if (success)
             {
@@ -442,11 +448,11 @@ namespace Prilarix.Data.V3.Huichuan
             if (successCount > 0)
                 HuiChuan.ProceduralIdea.Delete(datas.Length > 0 ? HuiChuan.ProceduralIdea.PlanId == datas : null).ExecuteNonQuery(ConvertAuth(auth));
             if (successCount > 0)
-                successCount = HuiChuan.PlanBidType.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
-            if (successCount > 0)
-                successCount = HuiChuan.PlanObjective.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
-            if (successCount > 0)
-                successCount = HuiChuan.PlanTargeting.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
+            {
+                HuiChuan.PlanBidType.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
+                HuiChuan.PlanObjective.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
+                HuiChuan.PlanTargeting.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
+            }
 
             return successCount;
         }
@@ -461,11 +467,11 @@ namespace Prilarix.Data.V3.Huichuan
             if (successCount > 0)
                 HuiChuan.ProceduralIdeaEditor.Delete(datas.Length > 0 ? HuiChuan.ProceduralIdeaEditor.PlanId == datas : null).ExecuteNonQuery(ConvertAuth(auth));
             if (successCount > 0)
-                successCount = HuiChuan.PlanEditorBidType.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
-            if (successCount > 0)
-                successCount = HuiChuan.PlanEditorObjective.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
-            if (successCount > 0)
-                successCount = HuiChuan.PlanEditorTargeting.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
+            {
+                HuiChuan.PlanEditorBidType.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
+                HuiChuan.PlanEditorObjective.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
+                HuiChuan.PlanEditorTargeting.Delete(where).ExecuteNonQuery(ConvertAuth(auth));
+            }
 
             return successCount;
         }
