@@ -16,6 +16,7 @@ namespace Prilarix.Data.V3.Huichuan
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<VideoFileInfo> GetVideoMd5DetailEvent( Auth auth, params object[] ids ) {
             var query = HuiChuan.MaterialMcVideo.Select( HuiChuan.MaterialMcVideo.HcVideoId, HuiChuan.VideosMd5.MD5, HuiChuan.VideosMd5.Extension, HuiChuan.VideosMd5.CoverExtension, HuiChuan.MaterialMcVideo.VideoName, HuiChuan.MaterialMcVideo.Duration, HuiChuan.MaterialMcVideo.Width, HuiChuan.MaterialMcVideo.Height, HuiChuan.MaterialMcVideo.AuditState, HuiChuan.MaterialMcVideo.VideoSize, HuiChuan.MaterialMcVideo.VideoUrl, HuiChuan.MaterialMcVideo.Key );
+            query.InnerJoin( HuiChuan.MaterialMcVideo, HuiChuan.VideosMd5, new ColumnPair( HuiChuan.MaterialMcVideo.HcVideoId, HuiChuan.VideosMd5.HcVideoId ) );
             // Rows whose audit state is Delete are always excluded. When ids are given, the id
             // filter is assigned to WhereBuilder afterwards, so it depends on how the builder
             // combines assignments.
@@ -205,7 +206,7 @@ namespace Prilarix.Data.V3.Huichuan
             Command cmd = HuiChuan.PlanTargeting.Select(
                 HuiChuan.PlanTargeting.PlanId, HuiChuan.PlanTargeting.TargetMd5, HuiChuan.PlanTargeting.PlanId, HuiChuan.PlanTargeting.PackageId,
                 HuiChuan.MaterialTargeting.TargetMd5, HuiChuan.MaterialTargeting.ObjectiveType,
-                HuiChuan.MaterialTargeting.OptTarget, HuiChuan.MaterialTargeting.Audiences, HuiChuan.MaterialTargeting.AudiencesCount, HuiChuan.MaterialTargeting.AudienceTargeting, HuiChuan.MaterialTargeting.AllRegion, HuiChuan.MaterialTargeting.Region, HuiChuan.MaterialTargeting.Gender,
+                HuiChuan.MaterialTargeting.OptTarget, HuiChuan.MaterialTargeting.Audiences, HuiChuan.MaterialTargeting.AudiencesCount, HuiChuan.MaterialTargeting.AudienceTargeting, HuiChuan.MaterialTargeting.AllRegion, HuiChuan.MaterialTargeting.RegionPeople, HuiChuan.MaterialTargeting.Region, HuiChuan.MaterialTargeting.Gender,
                 HuiChuan.MaterialTargeting.Age, HuiChuan.MaterialTargeting.Interest, HuiChuan.MaterialTargeting.Word, HuiChuan.MaterialTargeting.Url,
                 HuiChuan.MaterialTargeting.App, HuiChuan.MaterialTargeting.Appcategory, HuiChuan.MaterialTargeting.NetworkEnv, HuiChuan.MaterialTargeting.IntelliTargeting, HuiChuan.MaterialTargeting.Platform
                 , HuiChuan.MaterialTargeting.ConvertFilter, HuiChuan.MaterialTargeting.AutoExpand );
