@@ -116,9 +116,8 @@ namespace Prilarix.Data.V3.Huichuan
             param.Add(HuiChuan.AccountReport.Purchase_cpa, CalHelper.GetExcept(c.Cost, c.WebBuy, 4), false);
             param.Add(HuiChuan.AccountReport.Purchase_cvr, CalHelper.GetExcept((c.WebBuy * 100), c.Click, 4), false);
 
-            // The registration count from web is written under the conversion field. Its cpa and
-            // cvr go to the Api-named fields.
-            param.Add(HuiChuan.AccountReport.CompleteRegistration_conversion, c.WebRegisterCount, false);
+            // The registration count from web and its cpa and cvr go to the Api-named fields.
+            param.Add(HuiChuan.AccountReport.CompleteRegistrationApi_conversion, c.WebRegisterCount, false);
             param.Add(HuiChuan.AccountReport.CompleteRegistrationApi_cpa, CalHelper.GetExcept(c.Cost, c.WebRegisterCount, 4), false);
             param.Add(HuiChuan.AccountReport.CompleteRegistrationApi_cvr, CalHelper.GetExcept((c.WebRegisterCount * 100), c.Click, 4), false);
 
