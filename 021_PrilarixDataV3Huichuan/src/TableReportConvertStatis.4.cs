@@ -19,8 +19,9 @@ namespace Prilarix.Data.V3.Huichuan
             // run.
             string UpdateKey;
             SelectState = GetDate(tableMain, dbIndex, out UpdateKey);
-            SelectState = SelectState.Successed;
-            if (SelectState != SelectState.Successed)
+            // Only a failure ends the call: the hour range is not part of the key, so an unchanged
+            // key (Already) still rebuilds.
+            if (SelectState == SelectState.Error)
             {
                 return SelectState;
             }
@@ -320,8 +321,8 @@ namespace Prilarix.Data.V3.Huichuan
                 columns4.Add(tableMainNew[nameof(DeepBindingConversion)].CaseWhen(tableMainNew[nameof(DeepBindingConversion)], tableMainNew[nameof(DeepBindingConversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(DeepBindingConversion)])).As(nameof(DeepBindingCpa)));
                 columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(DownloadCreate_conversion)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(DownloadCreate_cvr)));
                 columns4.Add(tableMainNew[nameof(DownloadCreate_conversion)].CaseWhen(tableMainNew[nameof(DownloadCreate_conversion)], tableMainNew[nameof(DownloadCreate_conversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(DownloadCreate_conversion)])).As(nameof(DownloadCreate_cpa)));
-                columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Downloaded_conversion)]) * Column.ToValue(100) / tableMainNew[nameof(DownloadCreate_conversion)]).As(nameof(DownloadCreate_cvr)));
-                columns4.Add(tableMainNew[nameof(Downloaded_conversion)].CaseWhen(tableMainNew[nameof(Downloaded_conversion)], tableMainNew[nameof(Downloaded_conversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Downloaded_conversion)])).As(nameof(DownloadCreate_cpa)));
+                columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Downloaded_conversion)]) * Column.ToValue(100) / tableMainNew[nameof(DownloadCreate_conversion)]).As(nameof(Downloaded_cvr)));
+                columns4.Add(tableMainNew[nameof(Downloaded_conversion)].CaseWhen(tableMainNew[nameof(Downloaded_conversion)], tableMainNew[nameof(Downloaded_conversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Downloaded_conversion)])).As(nameof(Downloaded_cpa)));
                 // The *_cvr and *_cpa pairs below use the same rules: count per 100 clicks, and
                 // cost per count when the count is above 0.
                 columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Activate_conversion)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(Activate_cvr)));
@@ -341,7 +342,7 @@ namespace Prilarix.Data.V3.Huichuan
                 columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(FormSubmit_conversion)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(FormSubmit_cvr)));
                 columns4.Add(tableMainNew[nameof(FormSubmit_conversion)].CaseWhen(tableMainNew[nameof(FormSubmit_conversion)], tableMainNew[nameof(FormSubmit_conversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(FormSubmit_conversion)])).As(nameof(FormSubmit_cpa)));
                 columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Phone_conversion)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(Phone_cvr)));
-                columns4.Add(tableMainNew[nameof(Phone_conversion)].CaseWhen(tableMainNew[nameof(Phone_conversion)], tableMainNew[nameof(Phone_conversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Phone_conversion)])).As(nameof(Phone_cvr)));
+                columns4.Add(tableMainNew[nameof(Phone_conversion)].CaseWhen(tableMainNew[nameof(Phone_conversion)], tableMainNew[nameof(Phone_conversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Phone_conversion)])).As(nameof(Phone_cpa)));
                 columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Download_conversion)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(Download_cvr)));
                 columns4.Add(tableMainNew[nameof(Download_conversion)].CaseWhen(tableMainNew[nameof(Download_conversion)], tableMainNew[nameof(Download_conversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Download_conversion)])).As(nameof(Download_cpa)));
                 columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(AddToCart_conversion)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(AddToCart_cvr)));
@@ -510,8 +511,8 @@ namespace Prilarix.Data.V3.Huichuan
                     DeepBindingCpa,
                     DownloadCreate_cvr,
                     DownloadCreate_cpa,
-                    DownloadCreate_cvr,
-                    DownloadCreate_cpa,
+                    Downloaded_cvr,
+                    Downloaded_cpa,
                     Activate_cvr,
                     Activate_cpa,
                     CompleteRegistrationApi_cvr,
@@ -529,7 +530,7 @@ namespace Prilarix.Data.V3.Huichuan
                     FormSubmit_cvr,
                     FormSubmit_cpa,
                     Phone_cvr,
-                    Phone_cvr,
+                    Phone_cpa,
                     Download_cvr,
                     Download_cpa,
                     AddToCart_cvr,

@@ -342,8 +342,8 @@ namespace Prilarix.Data.V3.Huichuan
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(DownloadCreate_conversion)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(DownloadCreate_cvr)));               //下载转化率
                 commandMstfColumns.Add(tableMstf[nameof(DownloadCreate_conversion)].CaseWhen(tableMstf[nameof(DownloadCreate_conversion)], tableMstf[nameof(DownloadCreate_conversion)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(DownloadCreate_conversion)])).As(nameof(DownloadCreate_cpa)));     //下载转化成本
                 // This rate uses DownloadCreate_conversion as the base, not clicks.
-                commandMstfColumns.Add(Column.To(tableMstf[nameof(Downloaded_conversion)].Round() * 100 / tableMstf[nameof(DownloadCreate_conversion)]).As(nameof(DownloadCreate_cvr)));               //点击下载转化率
-                commandMstfColumns.Add(tableMstf[nameof(Downloaded_conversion)].CaseWhen(tableMstf[nameof(Downloaded_conversion)], tableMstf[nameof(Downloaded_conversion)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Downloaded_conversion)])).As(nameof(DownloadCreate_cpa)));     //点击下载转化成本
+                commandMstfColumns.Add(Column.To(tableMstf[nameof(Downloaded_conversion)].Round() * 100 / tableMstf[nameof(DownloadCreate_conversion)]).As(nameof(Downloaded_cvr)));               //点击下载转化率
+                commandMstfColumns.Add(tableMstf[nameof(Downloaded_conversion)].CaseWhen(tableMstf[nameof(Downloaded_conversion)], tableMstf[nameof(Downloaded_conversion)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Downloaded_conversion)])).As(nameof(Downloaded_cpa)));     //点击下载转化成本
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(Activate_conversion)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(Activate_cvr)));                      //激活转化率
                 commandMstfColumns.Add(tableMstf[nameof(Activate_conversion)].CaseWhen(tableMstf[nameof(Activate_conversion)], tableMstf[nameof(Activate_conversion)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Activate_conversion)])).As(nameof(Activate_cpa)));           //激活转化成本
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(CompleteRegistrationApi_conversion)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(CompleteRegistrationApi_cvr)));  //注册转化率
@@ -361,7 +361,7 @@ namespace Prilarix.Data.V3.Huichuan
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(FormSubmit_conversion)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(FormSubmit_cvr)));                   //提交率
                 commandMstfColumns.Add(tableMstf[nameof(FormSubmit_conversion)].CaseWhen(tableMstf[nameof(FormSubmit_conversion)], tableMstf[nameof(FormSubmit_conversion)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(FormSubmit_conversion)])).As(nameof(FormSubmit_cpa)));        //提交成本
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(Phone_conversion)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(Phone_cvr)));                            //点击率
-                commandMstfColumns.Add(tableMstf[nameof(Phone_conversion)].CaseWhen(tableMstf[nameof(Phone_conversion)], tableMstf[nameof(Phone_conversion)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Phone_conversion)])).As(nameof(Phone_cvr)));           //点击成本
+                commandMstfColumns.Add(tableMstf[nameof(Phone_conversion)].CaseWhen(tableMstf[nameof(Phone_conversion)], tableMstf[nameof(Phone_conversion)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Phone_conversion)])).As(nameof(Phone_cpa)));           //点击成本
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(Download_conversion)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(Download_cvr)));                      //下载转化率
                 commandMstfColumns.Add(tableMstf[nameof(Download_conversion)].CaseWhen(tableMstf[nameof(Download_conversion)], tableMstf[nameof(Download_conversion)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Download_conversion)])).As(nameof(Download_cpa)));           //下载转化成本
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(AddToCart_conversion)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(AddToCart_cvr)));                   //加购物车转化率
@@ -530,8 +530,8 @@ namespace Prilarix.Data.V3.Huichuan
                     (SqlColumn)DeepBindingCpa,
                     (SqlColumn)DownloadCreate_cvr,
                     (SqlColumn)DownloadCreate_cpa,
-                    (SqlColumn)DownloadCreate_cvr,
-                    (SqlColumn)DownloadCreate_cpa,
+                    (SqlColumn)Downloaded_cvr,
+                    (SqlColumn)Downloaded_cpa,
                     (SqlColumn)Activate_cvr,
                     (SqlColumn)Activate_cpa,
                     (SqlColumn)CompleteRegistrationApi_cvr,
@@ -549,7 +549,7 @@ namespace Prilarix.Data.V3.Huichuan
                     (SqlColumn)FormSubmit_cvr,
                     (SqlColumn)FormSubmit_cpa,
                     (SqlColumn)Phone_cvr,
-                    (SqlColumn)Phone_cvr,
+                    (SqlColumn)Phone_cpa,
                     (SqlColumn)Download_cvr,
                     (SqlColumn)Download_cpa,
                     (SqlColumn)AddToCart_cvr,
