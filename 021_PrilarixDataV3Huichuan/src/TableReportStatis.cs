@@ -236,9 +236,9 @@ namespace Prilarix.Data.V3.Huichuan
             columns.Add(tableMain.AttachCreative_formSubmit.SUM().As("attachCreative_formSubmit"));
             columns.Add(tableMain.SevenDayConsume.SUM().As("sevenDayConsume"));
             columns.Add(tableMain.SevenDayConversion.SUM().As("sevenDayConversion"));
-            // Unlike its neighbours, this column is selected without SUM. It is also not carried
+            // Like its neighbours, this column is selected with SUM. It is not carried
             // into the outer projection below.
-            columns.Add(tableMain.SevenDayCostState.As("sevenDayCostState"));
+            columns.Add(tableMain.SevenDayCostState.SUM().As("sevenDayCostState"));
             columns.Add(tableMain.SevenDayDeepConversion.SUM().As("sevenDayDeepConversion"));
             columns.Add(tableMain.DayCostState.SUM().As("dayCostState"));
             columns.Add(tableMain.AcceptAmount.SUM().As("acceptAmount"));
