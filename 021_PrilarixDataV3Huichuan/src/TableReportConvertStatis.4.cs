@@ -182,12 +182,12 @@ namespace Prilarix.Data.V3.Huichuan
             columns4.Add(tableMainNew[nameof(Cost)]);
             // CTR is clicks per 100 impressions. For example, 25 clicks over 1000 impressions
             // gives 2.5.
-            columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Click)]) * Column.ToValue(100) / tableMainNew[nameof(Display)]).As(nameof(CTR)));
+            columns4.Add(tableMainNew[nameof(Display)].CaseWhen(tableMainNew[nameof(Display)], tableMainNew[nameof(Display)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Click)]) * Column.ToValue(100) / tableMainNew[nameof(Display)])).As(nameof(CTR)));
             // CPM is cost per 1000 impressions. For example, a cost of 50 over 20000 impressions
             // gives 2.5.
-            columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / Column.To(tableMainNew[nameof(Display)]) * Column.ToValue(1000)).As(nameof(CPM)));
+            columns4.Add(tableMainNew[nameof(Display)].CaseWhen(tableMainNew[nameof(Display)], tableMainNew[nameof(Display)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / Column.To(tableMainNew[nameof(Display)]) * Column.ToValue(1000))).As(nameof(CPM)));
             // CPC is cost per click. For example, a cost of 50 over 25 clicks gives 2.
-            columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Click)]).As(nameof(CPC)));
+            columns4.Add(tableMainNew[nameof(Click)].CaseWhen(tableMainNew[nameof(Click)], tableMainNew[nameof(Click)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Click)])).As(nameof(CPC)));
             columns4.Add(tableConvNew[nameof(Conv)]);
             columns4.Add(tableConvNew[nameof(Dialogue)]);
             columns4.Add(tableConvNew[nameof(Guest)]);
@@ -203,7 +203,7 @@ namespace Prilarix.Data.V3.Huichuan
             columns4.Add(Column.To(Column.ToRound(tableConvNew[nameof(Dialogue)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(ITR)));
             // CAR is guests per 100 dialogues, so it is measured against dialogues rather than
             // clicks. For example, 3 guests over 12 dialogues gives 25.
-            columns4.Add(Column.To(Column.ToRound(tableConvNew[nameof(Guest)]) * Column.ToValue(100) / tableConvNew[nameof(Dialogue)]).As(nameof(CAR)));
+            columns4.Add(tableConvNew[nameof(Dialogue)].CaseWhen(tableConvNew[nameof(Dialogue)], tableConvNew[nameof(Dialogue)] > 0 & Column.To(Column.ToRound(tableConvNew[nameof(Guest)]) * Column.ToValue(100) / tableConvNew[nameof(Dialogue)])).As(nameof(CAR)));
             // WSR is guests per 100 clicks. For example, 3 guests over 200 clicks gives 1.5.
             columns4.Add(Column.To(Column.ToRound(tableConvNew[nameof(Guest)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(WSR)));
             columns4.Add(tableConvNew[nameof(DeepConv)]);
@@ -367,14 +367,14 @@ namespace Prilarix.Data.V3.Huichuan
                 columns4.Add(tableMainNew[nameof(SevenDayDeepConversion)].CaseWhen(tableMainNew[nameof(SevenDayDeepConversion)], tableMainNew[nameof(SevenDayDeepConversion)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(SevenDayDeepConversion)])).As(nameof(SevenDayDeepCpa)));
                 // Effective plays per 100 plays, measured against plays rather than clicks. For
                 // example, 30 over 120 gives 25.
-                columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Video_effectPlayNum)]) * Column.ToValue(100) / tableMainNew[nameof(Video_playNum)]).As(nameof(Video_effectPlayCvr)));
+                columns4.Add(tableMainNew[nameof(Video_playNum)].CaseWhen(tableMainNew[nameof(Video_playNum)], tableMainNew[nameof(Video_playNum)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Video_effectPlayNum)]) * Column.ToValue(100) / tableMainNew[nameof(Video_playNum)])).As(nameof(Video_effectPlayCvr)));
                 columns4.Add(tableMainNew[nameof(Video_effectPlayNum)].CaseWhen(tableMainNew[nameof(Video_effectPlayNum)], tableMainNew[nameof(Video_effectPlayNum)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Video_effectPlayNum)])).As(nameof(Video_effectPlayCpa)));
                 // Full plays per 100 plays.
-                columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Video_p100PlayNum)]) * Column.ToValue(100) / tableMainNew[nameof(Video_playNum)]).As(nameof(Video_finishPlayCvr)));
+                columns4.Add(tableMainNew[nameof(Video_playNum)].CaseWhen(tableMainNew[nameof(Video_playNum)], tableMainNew[nameof(Video_playNum)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Video_p100PlayNum)]) * Column.ToValue(100) / tableMainNew[nameof(Video_playNum)])).As(nameof(Video_finishPlayCvr)));
                 columns4.Add(tableMainNew[nameof(Video_p100PlayNum)].CaseWhen(tableMainNew[nameof(Video_p100PlayNum)], tableMainNew[nameof(Video_p100PlayNum)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Cost)]) / tableMainNew[nameof(Video_p100PlayNum)])).As(nameof(Video_finishPlayCpa)));
                 // Average view time per play, not scaled by 100. For example, 600 over 120 plays
                 // gives 5.
-                columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(Video_viewTime)]) / tableMainNew[nameof(Video_playNum)]).As(nameof(Video_viewTimeCvr)));
+                columns4.Add(tableMainNew[nameof(Video_playNum)].CaseWhen(tableMainNew[nameof(Video_playNum)], tableMainNew[nameof(Video_playNum)] > 0 & Column.To(Column.ToRound(tableMainNew[nameof(Video_viewTime)]) / tableMainNew[nameof(Video_playNum)])).As(nameof(Video_viewTimeCvr)));
                 // Form submits and phone clicks from attached creatives, each per 100 clicks.
                 columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(AttachCreative_formSubmit)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(AttachCreative_formCtr)));
                 columns4.Add(Column.To(Column.ToRound(tableMainNew[nameof(AttachCreative_phoneClick)]) * Column.ToValue(100) / tableMainNew[nameof(Click)]).As(nameof(AttachCreative_phoneCtr)));

@@ -87,9 +87,8 @@ namespace Prilarix.Data.V3.Huichuan
                 columnsMstf.Add(tableMain.AttachCreative_formSubmit.SUM().As(nameof(AttachCreative_formSubmit)));
                 columnsMstf.Add(tableMain.SevenDayConsume.SUM().As(nameof(SevenDayConsume)));
                 columnsMstf.Add(tableMain.SevenDayConversion.SUM().As(nameof(SevenDayConversion)));
-                // This column is taken as it is, with no SUM, while every other figure here is
-                // summed.
-                columnsMstf.Add(tableMain.SevenDayCostState.As(nameof(SevenDayCostState)));
+                // This column is summed like every other figure here.
+                columnsMstf.Add(tableMain.SevenDayCostState.SUM().As(nameof(SevenDayCostState)));
                 columnsMstf.Add(tableMain.SevenDayDeepConversion.SUM().As(nameof(SevenDayDeepConversion)));
                 columnsMstf.Add(tableMain.DayCostState.SUM().As(nameof(DayCostState)));
                 columnsMstf.Add(tableMain.AcceptAmount.SUM().As(nameof(AcceptAmount)));
@@ -190,15 +189,14 @@ namespace Prilarix.Data.V3.Huichuan
             commandMstfColumns.Add(tableMstf[nameof(Cost)]);
             // Click-through rate in percent. Round() comes before the arithmetic, and the sum is
             // multiplied by 100 before dividing. Example: 37 clicks over 1000 impressions gives 37
-            // * 100 / 1000 = 3.7. A group with zero impressions divides by zero here, since
-            // nothing guards this rate.
-            commandMstfColumns.Add(Column.To(tableMstf[nameof(Click)].Round() * 100 / tableMstf[nameof(Display)]).As(nameof(CTR)));
+            // * 100 / 1000 = 3.7. A group with zero impressions gets zero here.
+            commandMstfColumns.Add(tableMstf[nameof(Display)].CaseWhen(tableMstf[nameof(Display)], tableMstf[nameof(Display)] > 0 & Column.To(tableMstf[nameof(Click)].Round() * 100 / tableMstf[nameof(Display)])).As(nameof(CTR)));
             // Cost per thousand impressions. Example: cost 250 over 50000 impressions gives 250 /
             // 50000 * 1000 = 5.
-            commandMstfColumns.Add(Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Display)] * 1000).As(nameof(CPM)));
-            // Cost per click. Example: cost 90 over 45 clicks gives 2. Nothing guards this against
-            // zero clicks.
-            commandMstfColumns.Add(Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Click)]).As(nameof(CPC)));
+            commandMstfColumns.Add(tableMstf[nameof(Display)].CaseWhen(tableMstf[nameof(Display)], tableMstf[nameof(Display)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Display)] * 1000)).As(nameof(CPM)));
+            // Cost per click. Example: cost 90 over 45 clicks gives 2. A group with zero clicks
+            // gets zero.
+            commandMstfColumns.Add(tableMstf[nameof(Click)].CaseWhen(tableMstf[nameof(Click)], tableMstf[nameof(Click)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Click)])).As(nameof(CPC)));
 
             //处理转化表字段
             commandMstfColumns.Add(tableConversion[nameof(Conv)]);              //总转化
@@ -218,7 +216,7 @@ namespace Prilarix.Data.V3.Huichuan
             commandMstfColumns.Add(Column.To(tableConversion[nameof(Dialogue)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(ITR)));         //对话率
             // The divisor is dialogues, not clicks, so this is customers as a share of dialogues.
             // Example: 3 customers over 8 dialogues gives 37.5.
-            commandMstfColumns.Add(Column.To(tableConversion[nameof(Guest)].Round() * 100 / tableConversion[nameof(Dialogue)]).As(nameof(CAR)));    //客户率
+            commandMstfColumns.Add(tableConversion[nameof(Dialogue)].CaseWhen(tableConversion[nameof(Dialogue)], tableConversion[nameof(Dialogue)] > 0 & Column.To(tableConversion[nameof(Guest)].Round() * 100 / tableConversion[nameof(Dialogue)])).As(nameof(CAR)));    //客户率
             // Customers per hundred clicks. Example: 3 customers over 200 clicks gives 1.5.
             commandMstfColumns.Add(Column.To(tableConversion[nameof(Guest)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(WSR)));
 
@@ -387,13 +385,13 @@ namespace Prilarix.Data.V3.Huichuan
 
                 // Video rates use plays as the base. Example: 400 effective plays over 1000 plays
                 // gives 40.
-                commandMstfColumns.Add(Column.To(tableMstf[nameof(Video_effectPlayNum)].Round() * 100 / tableMstf[nameof(Video_playNum)]).As(nameof(Video_effectPlayCvr)));              //有效播放率
+                commandMstfColumns.Add(tableMstf[nameof(Video_playNum)].CaseWhen(tableMstf[nameof(Video_playNum)], tableMstf[nameof(Video_playNum)] > 0 & Column.To(tableMstf[nameof(Video_effectPlayNum)].Round() * 100 / tableMstf[nameof(Video_playNum)])).As(nameof(Video_effectPlayCvr)));              //有效播放率
                 commandMstfColumns.Add(tableMstf[nameof(Video_effectPlayNum)].CaseWhen(tableMstf[nameof(Video_effectPlayNum)], tableMstf[nameof(Video_effectPlayNum)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Video_effectPlayNum)])).As(nameof(Video_effectPlayCpa)));     //有效播放成本
-                commandMstfColumns.Add(Column.To(tableMstf[nameof(Video_p100PlayNum)].Round() * 100 / tableMstf[nameof(Video_playNum)]).As(nameof(Video_finishPlayCvr)));                 //完播率
+                commandMstfColumns.Add(tableMstf[nameof(Video_playNum)].CaseWhen(tableMstf[nameof(Video_playNum)], tableMstf[nameof(Video_playNum)] > 0 & Column.To(tableMstf[nameof(Video_p100PlayNum)].Round() * 100 / tableMstf[nameof(Video_playNum)])).As(nameof(Video_finishPlayCvr)));                 //完播率
                 commandMstfColumns.Add(tableMstf[nameof(Video_p100PlayNum)].CaseWhen(tableMstf[nameof(Video_p100PlayNum)], tableMstf[nameof(Video_p100PlayNum)] > 0 & Column.To(tableMstf[nameof(Cost)].Round() / tableMstf[nameof(Video_p100PlayNum)])).As(nameof(Video_finishPlayCpa)));  //完播成本
                 // This is not a percentage: view time summed over the group, divided by plays,
                 // with no factor of 100. Example: 5000 over 1000 plays gives 5.
-                commandMstfColumns.Add(Column.To(tableMstf[nameof(Video_viewTime)].Round() / tableMstf[nameof(Video_playNum)]).As(nameof(Video_viewTimeCvr)));                              //平均播放时长
+                commandMstfColumns.Add(tableMstf[nameof(Video_playNum)].CaseWhen(tableMstf[nameof(Video_playNum)], tableMstf[nameof(Video_playNum)] > 0 & Column.To(tableMstf[nameof(Video_viewTime)].Round() / tableMstf[nameof(Video_playNum)])).As(nameof(Video_viewTimeCvr)));                              //平均播放时长
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(AttachCreative_formSubmit)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(AttachCreative_formCtr)));                  //表单点击率
                 commandMstfColumns.Add(Column.To(tableMstf[nameof(AttachCreative_phoneClick)].Round() * 100 / tableMstf[nameof(Click)]).As(nameof(AttachCreative_phoneCtr)));                 //电话点击率
             }
