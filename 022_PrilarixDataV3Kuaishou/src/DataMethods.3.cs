@@ -482,8 +482,8 @@ namespace Prilarix.Data.V3.Kuaishou
         public int DeleteTargetEvent(QuaveNor.Auth auth)
         {
             // This overload takes no ids and runs Delete with no condition on
-            // MaterialTargetingTags.
-            return KuaiShou.MaterialTargetingTags.Delete().ExecuteNonQuery(GetAuth(auth));
+            // MaterialTargetTemplate.
+            return KuaiShou.MaterialTargetTemplate.Delete().ExecuteNonQuery(GetAuth(auth));
         }
         #endregion
         #region 定向标签
