@@ -162,7 +162,7 @@ namespace Prilarix.Data.V3.Kuaishou
             reportParameters.Add(KuaiShou.PlanReport.EventButtonClickRatio, CalHelper.GetExcepts(report.EventButtonClick, report.Conv));
             reportParameters.Add(KuaiShou.PlanReport.EventNewUserCreditGrantPage, report.EventNewUserCreditGrantPage);
             reportParameters.Add(KuaiShou.PlanReport.EventNewUserCreditGrantPageCost, CalHelper.GetExcept(report.Cost, report.EventNewUserCreditGrantPage));
-            reportParameters.Add(KuaiShou.PlanReport.EventButtonClickRatio, CalHelper.GetExcepts(report.EventNewUserCreditGrantPage, report.Conv));
+            reportParameters.Add(KuaiShou.PlanReport.EventNewUserCreditGrantPageRoi, CalHelper.GetExcepts(report.EventNewUserCreditGrantPage, report.Conv));
             reportParameters.Add(KuaiShou.PlanReport.EventNewUserCreditGrantApp, report.EventNewUserCreditGrantApp);
             reportParameters.Add(KuaiShou.PlanReport.EventNewUserCreditGrantAppCost, CalHelper.GetExcept(report.Cost, report.EventNewUserCreditGrantApp));
             reportParameters.Add(KuaiShou.PlanReport.EventNewUserCreditGrantAppRoi, CalHelper.GetExcepts(report.EventNewUserCreditGrantApp, report.Conv));
@@ -172,7 +172,6 @@ namespace Prilarix.Data.V3.Kuaishou
             reportParameters.Add(KuaiShou.PlanReport.EventNewUserJinjianPage, report.EventNewUserJinjianPage);
             reportParameters.Add(KuaiShou.PlanReport.EventNewUserJinjianPageCost, CalHelper.GetExcept(report.Cost, report.EventNewUserJinjianPage));
             reportParameters.Add(KuaiShou.PlanReport.EventNewUserJinjianPageRoi, CalHelper.GetExcepts(report.EventNewUserJinjianPage, report.Conv));
-            reportParameters.Add(KuaiShou.PlanReport.EventNewUserCreditGrantPageRoi, CalHelper.GetExcepts(report.EventNewUserCreditGrantPage, report.Conv));
             return reportParameters;
         }
     }
