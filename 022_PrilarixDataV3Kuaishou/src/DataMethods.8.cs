@@ -124,7 +124,7 @@ namespace Prilarix.Data.V3.Kuaishou
 
                 {KuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantPage,o.EventNewUserCreditGrantPage},
                 {KuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantPageCost,CalHelper.GetExcept(o.Cost,o.EventNewUserCreditGrantPage,4)},
-                {KuaiShou.AdvProgramIdeaReport.EventButtonClickRatio,CalHelper.GetExcepts(o.EventNewUserCreditGrantPage,o.Conv,4)},
+                {KuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantPageRoi,CalHelper.GetExcepts(o.EventNewUserCreditGrantPage,o.Conv,4)},
 
                 {KuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantApp,o.EventNewUserCreditGrantApp},
                 {KuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantAppCost,CalHelper.GetExcept(o.Cost,o.EventNewUserCreditGrantApp,4)},
