@@ -120,9 +120,6 @@ namespace Prilarix.Data.V3.Kuaishou
             value.Add((DataField)KuaiShou.GroupReport.EventButtonClickRatio, (double?)CalHelper.GetExcepts(report.EventButtonClick, report.Conv, 4), false);
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserCreditGrantPage, (int?)report.EventNewUserCreditGrantPage, false);
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserCreditGrantPageCost, (double?)CalHelper.GetExcept(report.Cost, report.EventNewUserCreditGrantPage, 4), false);
-            // This entry adds the EventButtonClickRatio field a second time, this time with the
-            // new-user credit-grant-page ratio.
-            value.Add((DataField)KuaiShou.GroupReport.EventButtonClickRatio, (double?)CalHelper.GetExcepts(report.EventNewUserCreditGrantPage, report.Conv, 4), false);
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserCreditGrantApp, (int?)report.EventNewUserCreditGrantApp, false);
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserCreditGrantAppCost, (double?)CalHelper.GetExcept(report.Cost, report.EventNewUserCreditGrantApp, 4), false);
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserCreditGrantAppRoi, (double?)CalHelper.GetExcepts(report.EventNewUserCreditGrantApp, report.Conv, 4), false);
@@ -132,8 +129,7 @@ namespace Prilarix.Data.V3.Kuaishou
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserJinjianPage, (int?)report.EventNewUserJinjianPage, false);
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserJinjianPageCost, (double?)CalHelper.GetExcept(report.Cost, report.EventNewUserJinjianPage, 4), false);
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserJinjianPageRoi, (double?)CalHelper.GetExcepts(report.EventNewUserJinjianPage, report.Conv, 4), false);
-            // This value is the same quotient as the one passed on the ratio line above it, stored
-            // under the Roi field.
+            // The new-user credit-grant-page ratio, stored under the Roi field.
             value.Add((DataField)KuaiShou.GroupReport.EventNewUserCreditGrantPageRoi, (double?)CalHelper.GetExcepts(report.EventNewUserCreditGrantPage, report.Conv, 4), false);
             return value;
         }
