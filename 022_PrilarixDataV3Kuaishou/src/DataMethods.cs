@@ -515,6 +515,8 @@ namespace Prilarix.Data.V3.Kuaishou
                 {
                     commands.Add(KuaiShou.GroupTargeting.UpdateIgnoreNull(targeting, KuaiShou.GroupTargeting.GroupId == item.GroupId));
                 }
+                if (gift != null || diverse != null)
+                    groupIds.Add((long)item.GroupId);
                 if (gift != null)
                 {
                     groupGifts.Add(gift);
@@ -527,15 +529,15 @@ namespace Prilarix.Data.V3.Kuaishou
 
             bool b = true;
             // Side tables are written before the queued update commands. Gift and diverse data are
-            // replaced by a delete followed by an insert. The insert runs only if the delete
-            // affected at least one row.
+            // replaced by a delete followed by an insert. The delete may remove no rows (a group
+            // with no stored gift or diverse data yet); the insert must add at least one.
             if (b && groupTargets.Count > 0)
                 b = KuaiShou.GroupTarget.Insert(groupTargets.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b && groupGifts.Count > 0)
-                b = KuaiShou.GroupGiftData.Delete(KuaiShou.GroupGiftData.GroupId == groupIds.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0
+                b = KuaiShou.GroupGiftData.Delete(KuaiShou.GroupGiftData.GroupId == groupIds.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) >= 0
                     && KuaiShou.GroupGiftData.Insert(groupGifts.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             if (b && groupDiverses.Count > 0)
-                b = KuaiShou.GroupDiverseData.Delete(KuaiShou.GroupDiverseData.GroupId == groupIds.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0
+                b = KuaiShou.GroupDiverseData.Delete(KuaiShou.GroupDiverseData.GroupId == groupIds.Select(c => (Value)c).ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) >= 0
                     && KuaiShou.GroupDiverseData.Insert(groupDiverses.ToArray()).ExecuteNonQuery(GetMasterDBOption(auth)) > 0;
             // The queued Group, GroupList and GroupTargeting updates run only if every side-table
             // step succeeded and at least one command exists. In any other case the method returns
