@@ -363,6 +363,7 @@ namespace Prilarix.Data.V3.Kuaishou
             // values. The derived table holds one row per group, so its columns are constant
             // inside each regrouped group and can be selected without an aggregate.
             qryInsert2.InnerJoin(tableMain, list8.ToArray());
+            qryInsert2.WhereBuilder = tableMain.Device == SelectDate.Device & tableMain.Day == new Between(SelectDate.DayStart, SelectDate.DayEnd);
             qryInsert2.Group = new GroupBy(list7.ToArray());
             // The target group columns go to the front of the column list because the select list
             // in qryInsert2 also starts with the group columns. Group columns, then measures, is
