@@ -247,16 +247,16 @@ namespace Prilarix.Data.V3.Qianchuan
             // 25 and display 1000 give 25 * 100 / 1000 = 2.5.
             columns.Add( Column.To( Column.ToRound( tableRpt["click"] ) * Column.ToValue( 100 ) / (SqlColumn)tableRpt["display"] ).As( "ctr" ) );   //  点击率
             // For example, cost 30 over click 60 gives 0.5 per click.
-            columns.Add( Column.To( Column.ToRound( tableRpt["cost"] ) / (SqlColumn)tableRpt["click"] ).As( "cpc" ) );    //单次点击成本
+            columns.Add( tableRpt["cost"].CaseWhen( (SqlColumn)tableRpt["cost"], ((tableRpt["click"] > 0) & (Column.To( Column.ToRound( tableRpt["cost"] ) / (SqlColumn)tableRpt["click"] ))) ).As( "cpc" ) );    //单次点击成本
             // For example, cost 50 over display 20000, times 1000, gives 2.5 per thousand
             // displays.
             columns.Add( Column.To( (Column.ToRound( tableRpt["cost"] ) / Column.To( tableRpt["display"] )) * Column.ToValue( 1000 ) ).As( "cpm" ) );    //估算的千次展示成本
 
             // For example, conv 3 over click 60, times 100, gives 5.
-            columns.Add( Column.To( Column.ToRound( tableRpt["conv"] ) * Column.ToValue( 100 ) / (SqlColumn)tableRpt["click"] ).As("conv_ratio") );    //转化率
+            columns.Add( tableRpt["conv"].CaseWhen( (SqlColumn)tableRpt["click"], ((tableRpt["click"] > 0) & (Column.To( Column.ToRound( tableRpt["conv"] ) * Column.ToValue( 100 ) / (SqlColumn)tableRpt["click"] ))) ).As("conv_ratio") );    //转化率
             columns.Add(tableRpt["cost"].CaseWhen((SqlColumn)tableRpt["cost"],((tableRpt["conv"] > 0) & (Column.To(Column.ToRound(tableRpt["cost"]) / (SqlColumn)tableRpt["conv"])))).As("conv_cost"));//转化成本(转化数大于0时才计算)
             // For example, play_over 40 over total_play 200, times 100, gives 20.
-            columns.Add( Column.To( Column.ToRound( tableRpt["play_over"]) * Column.ToValue( 100 ) / (SqlColumn)tableRpt["total_play"]).As("play_over_ratio" ) );   //  完播率
+            columns.Add( tableRpt["play_over"].CaseWhen( (SqlColumn)tableRpt["total_play"], ((tableRpt["total_play"] > 0) & (Column.To( Column.ToRound( tableRpt["play_over"]) * Column.ToValue( 100 ) / (SqlColumn)tableRpt["total_play"]))) ).As("play_over_ratio" ) );   //  完播率
 
 
             commandInsert.Columns = columns.ToArray();
