@@ -105,29 +105,7 @@ namespace Prilarix.Data.V3.SEM
                            Sem.AccountReport.Cost,
                            Sem.AccountReport.CPC,
                            Sem.AccountReport.CTR,
-                           Sem.AccountReport.CPM,
-                           Sem.PlanReportConvert.DeepConv,
-                           Sem.PlanReportConvert.DeepConvCost,
-                           Sem.PlanReportConvert.InvalidConv,
-                           Sem.PlanReportConvert.ClickWx,
-                           Sem.PlanReportConvert.ClickBtnWx,
-                           Sem.PlanReportConvert.CopyWx,
-                           Sem.PlanReportConvert.OpenWx,
-                           Sem.PlanReportConvert.ScanWx,
-                           Sem.PlanReportConvert.Submit,
-                           Sem.PlanReportConvert.Phone,
-                           Sem.PlanReportConvert.Download,
-                           Sem.PlanReportConvert.Register,
-                           Sem.PlanReportConvert.Login,
-                           Sem.PlanReportConvert.Dialogue,
-                           Sem.PlanReportConvert.Cart,
-                           Sem.PlanReportConvert.Order,
-                           Sem.PlanReportConvert.Payment,
-                           Sem.PlanReportConvert.Signup,
-                           Sem.PlanReportConvert.Activity,
-                           Sem.PlanReportConvert.TConv1,
-                           Sem.PlanReportConvert.TConv2,
-                           Sem.PlanReportConvert.TConv3
+                           Sem.AccountReport.CPM
                            }
                            , insCommand
                        ).ExecuteNonQuery(GetDbIndex(auth));
