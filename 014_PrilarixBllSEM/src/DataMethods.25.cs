@@ -33,7 +33,7 @@ namespace Prilarix.BllSEM
 				Column.ToValue(0),
 				IdeaReport.IdeaId, IdeaReport.Year, IdeaReport.Month, IdeaReport.Day, IdeaReport.Week,
 				IdeaReport.Display.SUM(), IdeaReport.Click.SUM(), IdeaReport.Cost.SUM(),
-				Column.To(Column.ToRound(IdeaReport.Cost.SUM()) / IdeaReport.Click.SUM()),	//平均点击价格
+				IdeaReport.Cost.SUM(),	//平均点击价格: taken from the summed row below
 				Column.To(Column.ToRound(IdeaReport.Click.SUM()) * Column.ToValue(100) / IdeaReport.Display.SUM()),	//点击率
 				Column.To(Column.ToRound(IdeaReport.Cost.SUM()) / IdeaReport.Display.SUM()) * Column.ToValue(1000),	//千次展现消耗
 			};
@@ -91,6 +91,7 @@ namespace Prilarix.BllSEM
 			}
 			// The IdeaReport insert must run before the join below, so any rows it writes for the
 			// same days and ideas are already visible when the join reads IdeaReport.
+			for (int i = 0; i < sels.Count; i++) sels[i].As("c" + i);
 			Command cmd = IdeaReport.Select(sels.ToArray());
 			// Only device 1 and 2 rows are summed. Device 0 rows, the combined rows this method
 			// writes, stay out of the total, so running it again over the same days does not add
@@ -101,7 +102,12 @@ namespace Prilarix.BllSEM
 			cmd.Group = new GroupBy(new Column[] { IdeaReport.Day, IdeaReport.IdeaId, IdeaReport.Year, IdeaReport.Month, IdeaReport.Week, });
 			// The rows are written straight from the select on the database, and num starts from
 			// the count of rows this statement reports.
-			int num = IdeaReport.InsertSelect(sels2.ToArray(), cmd).ExecuteNonQuery(GetDbIndex(auth));
+			// CPC is computed on the summed row, as the cost when the clicks are 0, like the guarded
+			// cost columns below.
+			Table sum = cmd.AsTable("ideasum");
+			List<SqlColumn> sumCols = Enumerable.Range(0, sels.Count).Select(i => (SqlColumn)sum["c" + i]).ToList();
+			sumCols[9] = sum["c8"].CaseWhen(sum["c8"], new KeyValuePair<Parameter, SqlColumn>[] { sum["c7"] > 0 & Column.To(Column.ToRound(sum["c8"]) / sum["c7"]) });
+			int num = IdeaReport.InsertSelect(sels2.ToArray(), sum.Select(sumCols.ToArray())).ExecuteNonQuery(GetDbIndex(auth));
 			Command tb0 = SearchwordList.Select(new SqlColumn[] { 
 				SearchwordList.Device.As("ideaDevice"), SearchwordList.IdeaId.As("convIdeaId"), IdeaReport.Year.As("convYear"), IdeaReport.Month.As("convMonth"), IdeaReport.Day.As("convDay"), IdeaReport.Week.As("convWeek"),
 				ConvertReport.Conv.SUM().As("convert_conv"),ConvertCustomReport.Dialogue.SUM().As("convert_dialogue"),ConvertCustomReport.Guest.SUM().As("convert_guest"),ConvertCustomReport.Fleave.SUM().As("convert_fleave"),
@@ -141,9 +147,9 @@ namespace Prilarix.BllSEM
 				tb["convert_dialogue"], tb["cost"].CaseWhen(tb["cost"], new KeyValuePair<Parameter, SqlColumn>[] { tb["convert_dialogue"] > 0 & Column.To(Column.ToRound(tb["cost"]) / tb["convert_dialogue"]) }),
 				tb["convert_guest"], tb["cost"].CaseWhen(tb["cost"], new KeyValuePair<Parameter, SqlColumn>[] { tb["convert_guest"] > 0 & Column.To(Column.ToRound(tb["cost"]) / tb["convert_guest"]) }),
 				tb["convert_fleave"], tb["cost"].CaseWhen(tb["cost"], new KeyValuePair<Parameter, SqlColumn>[] { tb["convert_fleave"] > 0 & Column.To(Column.ToRound(tb["cost"]) / tb["convert_fleave"]) }),
-				tb["convert_dialogue"] * Column.ToValue(100) / tb["idclick"],
-				tb["convert_guest"] * Column.ToValue(100) / tb["convert_dialogue"],
-				tb["convert_guest"] * Column.ToValue(100) / tb["idclick"],
+				tb["idclick"].CaseWhen(Column.ToValue(0), new KeyValuePair<Parameter, SqlColumn>[] { tb["idclick"] > 0 & Column.To(tb["convert_dialogue"] * Column.ToValue(100) / tb["idclick"]) }),
+				tb["convert_dialogue"].CaseWhen(Column.ToValue(0), new KeyValuePair<Parameter, SqlColumn>[] { tb["convert_dialogue"] > 0 & Column.To(tb["convert_guest"] * Column.ToValue(100) / tb["convert_dialogue"]) }),
+				tb["idclick"].CaseWhen(Column.ToValue(0), new KeyValuePair<Parameter, SqlColumn>[] { tb["idclick"] > 0 & Column.To(tb["convert_guest"] * Column.ToValue(100) / tb["idclick"]) }),
 				tb["convert_deepconv"],tb["cost"].CaseWhen(tb["cost"], new KeyValuePair<Parameter, SqlColumn>[] { tb["convert_deepconv"] > 0 & Column.To(Column.ToRound(tb["cost"]) / tb["convert_deepconv"]) }),
 				tb["convert_invalidconv"],tb["convert_kfconv1"],tb["convert_kfconv2"],tb["convert_kfconv3"],tb["convert_kfconv4"],tb["convert_kfconv5"],tb["convert_kfconv6"],
 				tb["cost"].CaseWhen(tb["cost"], new KeyValuePair<Parameter, SqlColumn>[] { tb["convert_kfconv1"] > 0 & Column.To(Column.ToRound(tb["cost"]) / tb["convert_kfconv1"]) }),

@@ -35,18 +35,17 @@ namespace Prilarix.Data.V3.SEM
             // 1 with 100 clicks and cost 50 plus device 2 with 100 clicks and cost 150 gives one
             // Device 0 row with 200 clicks, cost 200 and CPC 1.
             var idea = Sem.IdeaReport.Select(
-                                                Column.ToValue(0)
-                                                , Sem.IdeaReport.IdeaId
-                                                , Sem.IdeaReport.Year
-                                                , Sem.IdeaReport.Month
-                                                , Sem.IdeaReport.Day
-                                                , Sem.IdeaReport.Week
-                                                , Sem.IdeaReport.Display.SUM()
-                                                , Sem.IdeaReport.Click.SUM()
-                                                , Sem.IdeaReport.Cost.SUM()
-                                                , Column.To(Column.ToRound(Sem.IdeaReport.Cost.SUM()) / Sem.IdeaReport.Click.SUM())
-                                                , Column.To(Column.ToRound(Sem.IdeaReport.Click.SUM()) * Column.ToValue(100) / Sem.IdeaReport.Display.SUM())
-                                                , Column.To(Column.ToRound(Sem.IdeaReport.Cost.SUM()) / Sem.IdeaReport.Display.SUM()) * Column.ToValue(1000)
+                                                Column.ToValue(0).As("Device")
+                                                , Sem.IdeaReport.IdeaId.As("IdeaId")
+                                                , Sem.IdeaReport.Year.As("Year")
+                                                , Sem.IdeaReport.Month.As("Month")
+                                                , Sem.IdeaReport.Day.As("Day")
+                                                , Sem.IdeaReport.Week.As("Week")
+                                                , Sem.IdeaReport.Display.SUM().As("Display")
+                                                , Sem.IdeaReport.Click.SUM().As("Click")
+                                                , Sem.IdeaReport.Cost.SUM().As("Cost")
+                                                , Column.To(Column.ToRound(Sem.IdeaReport.Click.SUM()) * Column.ToValue(100) / Sem.IdeaReport.Display.SUM()).As("CTR")
+                                                , (Column.To(Column.ToRound(Sem.IdeaReport.Cost.SUM()) / Sem.IdeaReport.Display.SUM()) * Column.ToValue(1000)).As("CPM")
 
 
                 );
@@ -60,6 +59,12 @@ namespace Prilarix.Data.V3.SEM
             idea.Group = new GroupBy(
                 new Column[] {  Sem.IdeaReport.Day, Sem.IdeaReport.IdeaId, Sem.IdeaReport.Year, Sem.IdeaReport.Month, Sem.IdeaReport.Week }
                 );
+            // CPC is taken from the summed row, as Cost when Click is 0, like the guarded cost
+            // columns of the second pass.
+            var ideaSum = idea.AsTable("ideaSum");
+            var ideaRows = ideaSum.Select(ideaSum["Device"], ideaSum["IdeaId"], ideaSum["Year"], ideaSum["Month"], ideaSum["Day"], ideaSum["Week"], ideaSum["Display"], ideaSum["Click"], ideaSum["Cost"]
+                , ideaSum["Cost"].CaseWhen(ideaSum["Cost"], new KeyValuePair<Parameter, SqlColumn>(ideaSum["Click"] > 0, Column.To(Column.ToRound(ideaSum["Cost"]) / ideaSum["Click"])))
+                , ideaSum["CTR"], ideaSum["CPM"]);
 
 
 
@@ -80,7 +85,7 @@ namespace Prilarix.Data.V3.SEM
                    , Sem.IdeaReport.CPC
                    , Sem.IdeaReport.CTR
                    , Sem.IdeaReport.CPM
-                   }, idea);
+                   }, ideaRows);
 
             
 
@@ -190,7 +195,7 @@ namespace Prilarix.Data.V3.SEM
 
 
 
-            // Each CaseWhen returns Cost divided by the count when that count is above 0, and Cost
+            // Each cost CaseWhen returns Cost divided by the count when that count is above 0, and Cost
             // itself otherwise. For example, Cost 90 with Conv 3 gives ConvCost 30, while Cost 90
             // with Conv 0 gives ConvCost 90.
             var actInsert=t.Select(
@@ -208,9 +213,9 @@ namespace Prilarix.Data.V3.SEM
                 , t["Cost"].CaseWhen(t["Cost"], new KeyValuePair<Parameter, SqlColumn>(t["Guest"] > 0, Column.To(Column.ToRound(t["Cost"]) / t["Guest"]))).As("GuestCost")
                 , t["Fleave"]
                 , t["Cost"].CaseWhen(t["Cost"], new KeyValuePair<Parameter, SqlColumn>(t["Fleave"] > 0, Column.To(Column.ToRound(t["Cost"]) / t["Fleave"]))).As("FleaveCost")
-                , t["Dialogue"] * Column.ToValue(100) / t["Click"]
-                , t["Guest"] * Column.ToValue(100) / t["Dialogue"]
-                , t["Guest"] * Column.ToValue(100) / t["Click"]
+                , t["Click"].CaseWhen(Column.ToValue(0), new KeyValuePair<Parameter, SqlColumn>(t["Click"] > 0, Column.To(t["Dialogue"] * Column.ToValue(100) / t["Click"])))
+                , t["Dialogue"].CaseWhen(Column.ToValue(0), new KeyValuePair<Parameter, SqlColumn>(t["Dialogue"] > 0, Column.To(t["Guest"] * Column.ToValue(100) / t["Dialogue"])))
+                , t["Click"].CaseWhen(Column.ToValue(0), new KeyValuePair<Parameter, SqlColumn>(t["Click"] > 0, Column.To(t["Guest"] * Column.ToValue(100) / t["Click"])))
                 , t["DeepConv"]
                 , t["Cost"].CaseWhen(t["Cost"], new KeyValuePair<Parameter, SqlColumn>(t["DeepConv"] > 0, Column.To(Column.ToRound(t["Cost"]) / t["DeepConv"]))).As("DeepConvCost")
                 , t["InvalidConv"]
