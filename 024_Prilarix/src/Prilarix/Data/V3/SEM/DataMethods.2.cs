@@ -537,8 +537,8 @@ namespace Prilarix.Data.V3.SEM
         }
 
         /// <summary>
-        /// Deletes ads by id. On velsalix, the same ids are also removed from Sublink, Highlight and
-        /// SeniorCss, keyed by their Id column, and the counts from all four tables are summed.
+        /// Deletes ads by id. On velsalix, the same ids are also removed from Sublink, Highlight,
+        /// SeniorCss, Android, Ios and Phone, keyed by their Id column, and the counts are summed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int DeleteIdeaEvent(Auth auth,params long[] datas)
@@ -557,6 +557,12 @@ namespace Prilarix.Data.V3.SEM
                     num+=Sem.Highlight.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
                     w = Sem.SeniorCss.Id == datas;
                     num+=Sem.SeniorCss.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
+                    w = Sem.Android.Id == datas;
+                    num+=Sem.Android.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
+                    w = Sem.Ios.Id == datas;
+                    num+=Sem.Ios.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
+                    w = Sem.Phone.Id == datas;
+                    num+=Sem.Phone.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
                     return num;
                 }
                 else
@@ -567,6 +573,9 @@ namespace Prilarix.Data.V3.SEM
                     num+=Sem.Sublink.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
                     num+=Sem.Highlight.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
                     num+=Sem.SeniorCss.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
+                    num+=Sem.Android.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
+                    num+=Sem.Ios.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
+                    num+=Sem.Phone.Delete(w).ExecuteNonQuery(GetDbIndex(auth));
 
                     return num;
                 }
