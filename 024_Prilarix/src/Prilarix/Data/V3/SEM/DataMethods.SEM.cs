@@ -189,10 +189,10 @@ namespace Prilarix.Data.V3.SEM
             command.WhereBuilder = (Sem.PlanReportCityRegion.Day >= DateTimeHelper.GetDay(startDate) & Sem.PlanReportCityRegion.Day <= DateTimeHelper.GetDay(endDate));
 
             //分组
-            command.Group = new GroupBy(Sem.PlanReportCityRegion.Device, Sem.PlanReportCityRegion.City, Sem.PlanReportCityRegion.Day, Sem.PlanReportCityRegion.Year, Sem.PlanReportCityRegion.Month, Sem.PlanReportCityRegion.Week);
-            // The inner join matches on device, day and city. A city with spend but no conversion
-            // row for that device and day produces no report row.
-            command.InnerJoin(Sem.PlanReportCityRegion, Sem.ConvertReportPlanCityRegion, new ColumnPair(Sem.ConvertReportPlanCityRegion.Device, Sem.PlanReportCityRegion.Device), new ColumnPair(Sem.ConvertReportPlanCityRegion.Day, Sem.PlanReportCityRegion.Day), new ColumnPair(Sem.ConvertReportPlanCityRegion.City, Sem.PlanReportCityRegion.City));
+            command.Group = new GroupBy(Sem.PlanReportCityRegion.Device, Sem.PlanReportCityRegion.PlanId, Sem.PlanReportCityRegion.City, Sem.PlanReportCityRegion.Day, Sem.PlanReportCityRegion.Year, Sem.PlanReportCityRegion.Month, Sem.PlanReportCityRegion.Week);
+            // The inner join matches on plan, device, day and city. A city with spend but no conversion
+            // row for that plan, device and day produces no report row.
+            command.InnerJoin(Sem.PlanReportCityRegion, Sem.ConvertReportPlanCityRegion, new ColumnPair(Sem.ConvertReportPlanCityRegion.PlanId, Sem.PlanReportCityRegion.PlanId), new ColumnPair(Sem.ConvertReportPlanCityRegion.Device, Sem.PlanReportCityRegion.Device), new ColumnPair(Sem.ConvertReportPlanCityRegion.Day, Sem.PlanReportCityRegion.Day), new ColumnPair(Sem.ConvertReportPlanCityRegion.City, Sem.PlanReportCityRegion.City));
 
             // The grouped query is wrapped as derived table "rt" so that the cost-per-result
             // columns below can refer to the summed counts by their aliases.
@@ -519,11 +519,11 @@ namespace Prilarix.Data.V3.SEM
             command.WhereBuilder = (Sem.PlanReportProvRegion.Day >= DateTimeHelper.GetDay(startDate) & Sem.PlanReportProvRegion.Day <= DateTimeHelper.GetDay(endDate));
 
             //分组
-            command.Group = new GroupBy(Sem.PlanReportProvRegion.Device, Sem.PlanReportProvRegion.Prov, Sem.PlanReportProvRegion.Day, Sem.PlanReportProvRegion.Year, Sem.PlanReportProvRegion.Month, Sem.PlanReportProvRegion.Week);
+            command.Group = new GroupBy(Sem.PlanReportProvRegion.Device, Sem.PlanReportProvRegion.PlanId, Sem.PlanReportProvRegion.Prov, Sem.PlanReportProvRegion.Day, Sem.PlanReportProvRegion.Year, Sem.PlanReportProvRegion.Month, Sem.PlanReportProvRegion.Week);
             // Conversion counts are kept per city, so joining on Prov sums every city row of that
-            // province, device and day into the province row. A province with no conversion rows
+            // province, plan, device and day into the province row. A province with no conversion rows
             // is dropped by the inner join.
-            command.InnerJoin(Sem.PlanReportProvRegion, Sem.ConvertReportPlanCityRegion, new ColumnPair(Sem.ConvertReportPlanCityRegion.Device, Sem.PlanReportProvRegion.Device), new ColumnPair(Sem.ConvertReportPlanCityRegion.Day, Sem.PlanReportProvRegion.Day), new ColumnPair(Sem.ConvertReportPlanCityRegion.Prov, Sem.PlanReportProvRegion.Prov));
+            command.InnerJoin(Sem.PlanReportProvRegion, Sem.ConvertReportPlanCityRegion, new ColumnPair(Sem.ConvertReportPlanCityRegion.PlanId, Sem.PlanReportProvRegion.PlanId), new ColumnPair(Sem.ConvertReportPlanCityRegion.Device, Sem.PlanReportProvRegion.Device), new ColumnPair(Sem.ConvertReportPlanCityRegion.Day, Sem.PlanReportProvRegion.Day), new ColumnPair(Sem.ConvertReportPlanCityRegion.Prov, Sem.PlanReportProvRegion.Prov));
 
             // Reusing the alias "rt" is fine because this is a new derived table built from the
             // province query, not the city one.
