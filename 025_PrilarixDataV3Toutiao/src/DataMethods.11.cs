@@ -208,7 +208,7 @@ namespace Prilarix.Data.V3.Toutiao
             p.Add(TouTiao.GroupReport.ClickCallDy, report.ClickCallDy);
             p.Add(TouTiao.GroupReport.LiveComponentClickCount, report.LiveComponentClickCount);
             p.Add(TouTiao.GroupReport.LiveComponentClickCost, CalHelper.GetExcept(report.Cost, report.LiveComponentClickCount, 4));
-            p.Add(TouTiao.GroupReport.LiveComponentClickRate, CalHelper.GetExcepts(report.ValidPlay, report.LiveComponentClickRate, 4));
+            p.Add(TouTiao.GroupReport.LiveComponentClickRate, CalHelper.GetExcepts(report.LiveComponentClickCount, report.Click, 4));
             p.Add(TouTiao.GroupReport.ApprovalCount, report.ApprovalCount);
             p.Add(TouTiao.GroupReport.FirstRentalOrderCount, report.FirstRentalOrderCount);
             p.Add(TouTiao.GroupReport.FirstOrderCount, report.FirstOrderCount);

@@ -212,7 +212,7 @@ namespace Prilarix.Data.V3.Toutiao
 			// The cost for the live component divides by its click count, as the other cost fields
 			// do.
 			parms.Add(Prilarix.Data.V3.TouTiao.PlanReport.LiveComponentClickCost, CalHelper.GetExcept(planReport.Cost, (double)planReport.LiveComponentClickCount, 4));
-			parms.Add(Prilarix.Data.V3.TouTiao.PlanReport.LiveComponentClickRate, CalHelper.GetExcepts((double)planReport.ValidPlay, planReport.LiveComponentClickRate, 4));
+			parms.Add(Prilarix.Data.V3.TouTiao.PlanReport.LiveComponentClickRate, CalHelper.GetExcepts((double)planReport.LiveComponentClickCount, (double)planReport.Click, 4));
 			parms.Add(Prilarix.Data.V3.TouTiao.PlanReport.ApprovalCount, planReport.ApprovalCount);
 			parms.Add(Prilarix.Data.V3.TouTiao.PlanReport.FirstRentalOrderCount, planReport.FirstRentalOrderCount);
 			parms.Add(Prilarix.Data.V3.TouTiao.PlanReport.FirstOrderCount, planReport.FirstOrderCount);
