@@ -224,7 +224,7 @@ namespace Prilarix.Data.V3.Toutiao
             // The live component click cost follows the same Cost / count rule as the other
             // per-action costs.
             parameters.Add(TouTiao.IdeaReport.LiveComponentClickCost, CalHelper.GetExcept(c.Cost,c.LiveComponentClickCount));
-            parameters.Add(TouTiao.IdeaReport.LiveComponentClickRate, CalHelper.GetExcepts(c.ValidPlay,c.LiveComponentClickRate));
+            parameters.Add(TouTiao.IdeaReport.LiveComponentClickRate, CalHelper.GetExcepts(c.LiveComponentClickCount,c.Click));
             parameters.Add(TouTiao.IdeaReport.ApprovalCount, c.ApprovalCount);
             parameters.Add(TouTiao.IdeaReport.FirstRentalOrderCount, c.FirstRentalOrderCount);
             parameters.Add(TouTiao.IdeaReport.FirstOrderCount, c.FirstOrderCount);
