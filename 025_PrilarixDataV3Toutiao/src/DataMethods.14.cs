@@ -76,7 +76,7 @@ namespace Prilarix.Data.V3.Toutiao
             pa.Add(TouTiao.KeywordReport.ActiveRatio, CalHelper.GetExcepts(k.Active, k.Click));
             pa.Add(TouTiao.KeywordReport.Register, k.Register);
             pa.Add(TouTiao.KeywordReport.RegisterCost, CalHelper.GetExcept(k.Cost, k.Register));
-            pa.Add(TouTiao.KeywordReport.RegisterRatio, CalHelper.GetExcepts(k.Active, k.Click));
+            pa.Add(TouTiao.KeywordReport.RegisterRatio, CalHelper.GetExcepts(k.Register, k.Click));
             pa.Add(TouTiao.KeywordReport.AttributionNextDayOpenCnt, k.AttributionNextDayOpenCnt);
             pa.Add(TouTiao.KeywordReport.GameAddiction, k.GameAddiction);
             pa.Add(TouTiao.KeywordReport.PayCount, k.PayCount);
@@ -220,7 +220,7 @@ namespace Prilarix.Data.V3.Toutiao
             pa.Add(TouTiao.KeywordReport.ClickCallDy, k.ClickCallDy);
             pa.Add(TouTiao.KeywordReport.LiveComponentClickCount, k.LiveComponentClickCount);
             pa.Add(TouTiao.KeywordReport.LiveComponentClickCost, CalHelper.GetExcept(k.Cost, k.LiveComponentClickCount));
-            pa.Add(TouTiao.KeywordReport.LiveComponentClickRate, CalHelper.GetExcepts(k.ValidPlay, k.LiveComponentClickRate));
+            pa.Add(TouTiao.KeywordReport.LiveComponentClickRate, CalHelper.GetExcepts(k.LiveComponentClickCount, k.Click));
             pa.Add(TouTiao.KeywordReport.ApprovalCount, k.ApprovalCount);
             pa.Add(TouTiao.KeywordReport.FirstRentalOrderCount, k.FirstRentalOrderCount);
             pa.Add(TouTiao.KeywordReport.FirstOrderCount, k.FirstOrderCount);
