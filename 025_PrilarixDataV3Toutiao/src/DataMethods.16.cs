@@ -200,7 +200,7 @@ namespace Prilarix.Data.V3.Toutiao
                 { TouTiao.SearchwordReport.ClickCallDy,searchwordReport.ClickCallDy},
                 { TouTiao.SearchwordReport.LiveComponentClickCount,searchwordReport.LiveComponentClickCount},
                 { TouTiao.SearchwordReport.LiveComponentClickCost, CalHelper.GetExcept(searchwordReport.Cost, searchwordReport.LiveComponentClickCount, 4) },
-                { TouTiao.SearchwordReport.LiveComponentClickRate, CalHelper.GetExcepts(searchwordReport.ValidPlay,searchwordReport.LiveComponentClickRate, 4) },
+                { TouTiao.SearchwordReport.LiveComponentClickRate, CalHelper.GetExcepts(searchwordReport.LiveComponentClickCount,searchwordReport.Click, 4) },
                 { TouTiao.SearchwordReport.ApprovalCount,searchwordReport.ApprovalCount},
                 { TouTiao.SearchwordReport.FirstRentalOrderCount,searchwordReport.FirstRentalOrderCount},
                 { TouTiao.SearchwordReport.FirstOrderCount,searchwordReport.FirstOrderCount},
