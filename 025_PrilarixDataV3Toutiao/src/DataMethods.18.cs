@@ -219,7 +219,7 @@ public partial class DataMethods {
             // The live component click cost follows the usual pattern of Cost over the component
             // click count.
             parameters.Add(TouTiao.AccountRegionProvReport.LiveComponentClickCost,new Nullable<Double>(CalHelper.GetExcept(c.Cost,c.LiveComponentClickCount)));
-            parameters.Add(TouTiao.AccountRegionProvReport.LiveComponentClickRate,new Nullable<Double>(CalHelper.GetExcepts(c.ValidPlay,c.LiveComponentClickRate)));
+            parameters.Add(TouTiao.AccountRegionProvReport.LiveComponentClickRate,new Nullable<Double>(CalHelper.GetExcepts(c.LiveComponentClickCount,c.Click)));
             parameters.Add(TouTiao.AccountRegionProvReport.ApprovalCount,new Nullable<Int32>(c.ApprovalCount));
             parameters.Add(TouTiao.AccountRegionProvReport.FirstRentalOrderCount,new Nullable<Int32>(c.FirstRentalOrderCount));
             parameters.Add(TouTiao.AccountRegionProvReport.FirstOrderCount,new Nullable<Int32>(c.FirstOrderCount));
