@@ -123,7 +123,7 @@ namespace Prilarix.Data.V3.Toutiao
                     materialTargeting.Add(TouTiao.MaterialTargeting.AppIds, o.Audience.AppIds);
 
                     materialTargeting.Add(TouTiao.MaterialTargeting.AwemeFanBehaviors, o.Audience.AwemeFanBehaviors);
-                    materialTargeting.Add(TouTiao.MaterialTargeting.AwemeFanBehaviors, o.Audience.AwemeFanTimeScope);
+                    materialTargeting.Add(TouTiao.MaterialTargeting.AwemeFanTimeScope, o.Audience.AwemeFanTimeScope);
                     materialTargeting.Add(TouTiao.MaterialTargeting.AwemeFanCategories, o.Audience.AwemeFanCategories);
                     materialTargeting.Add(TouTiao.MaterialTargeting.AwemeFanAccounts, o.Audience.AwemeFanAccounts);
                     materialTargeting.Add(TouTiao.MaterialTargeting.AwemeFansNumbers, o.Audience.AwemeFansNumbers);
@@ -172,8 +172,9 @@ namespace Prilarix.Data.V3.Toutiao
                             planGeolocation.Add(TouTiao.PlanGeolocation.TargetMd5, materialTargetingKey);
 
                             // When the plan carries its own Geolocation array, its entries are
-                            // used in place of the audience's entries at the same index.
-                            if (o.Geolocation != null)
+                            // used in place of the audience's entries at the same index, as far
+                            // as the plan's array reaches.
+                            if (o.Geolocation != null && i < o.Geolocation.Count)
                             {
                                 planGeolocation.Add(TouTiao.PlanGeolocation.Radius, o.Geolocation[i].Radius);
                                 planGeolocation.Add(TouTiao.PlanGeolocation.Name, o.Geolocation[i].Name);
