@@ -215,7 +215,7 @@ namespace Prilarix.Data.V3.Toutiao
             paramSD.Add(TouTiao.GroupRegionProvReport.ClickCallDy, report.ClickCallDy);
             paramSD.Add(TouTiao.GroupRegionProvReport.LiveComponentClickCount, report.LiveComponentClickCount);
             paramSD.Add(TouTiao.GroupRegionProvReport.LiveComponentClickCost, CalHelper.GetExcept(report.Cost, report.LiveComponentClickCount, 4));
-            paramSD.Add(TouTiao.GroupRegionProvReport.LiveComponentClickRate, CalHelper.GetExcepts(report.ValidPlay, report.LiveComponentClickRate, 4));
+            paramSD.Add(TouTiao.GroupRegionProvReport.LiveComponentClickRate, CalHelper.GetExcepts(report.LiveComponentClickCount, report.Click, 4));
             paramSD.Add(TouTiao.GroupRegionProvReport.ApprovalCount, report.ApprovalCount);
             paramSD.Add(TouTiao.GroupRegionProvReport.FirstRentalOrderCount, report.FirstRentalOrderCount);
             paramSD.Add(TouTiao.GroupRegionProvReport.FirstOrderCount, report.FirstOrderCount);
