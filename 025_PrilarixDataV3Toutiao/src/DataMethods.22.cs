@@ -232,7 +232,7 @@ namespace Prilarix.Data.V3.Toutiao
             p.Add(TouTiao.PlanRegionProvReport.ClickCallDy, new int?(c.ClickCallDy), false);
             p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickCount, new int?(c.LiveComponentClickCount), false);
             p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickCost, new double?(CalHelper.GetExcept(new double?(c.Cost), new double?((double) c.LiveComponentClickCount), 4)), false);
-            p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickRate, new double?(CalHelper.GetExcepts((double) c.ValidPlay, c.LiveComponentClickRate, 4)), false);
+            p.Add(TouTiao.PlanRegionProvReport.LiveComponentClickRate, new double?(CalHelper.GetExcepts((double) c.LiveComponentClickCount, (double) c.Click, 4)), false);
             p.Add(TouTiao.PlanRegionProvReport.ApprovalCount, new int?(c.ApprovalCount), false);
             p.Add(TouTiao.PlanRegionProvReport.FirstRentalOrderCount, new int?(c.FirstRentalOrderCount), false);
             p.Add(TouTiao.PlanRegionProvReport.FirstOrderCount, new int?(c.FirstOrderCount), false);
