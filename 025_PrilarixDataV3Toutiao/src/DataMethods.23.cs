@@ -208,7 +208,7 @@ namespace Prilarix.Data.V3.Toutiao
             parameters.Add(TouTiao.AccountRegionReport.ClickCallDy, c.ClickCallDy);
             parameters.Add(TouTiao.AccountRegionReport.LiveComponentClickCount, c.LiveComponentClickCount);
             parameters.Add(TouTiao.AccountRegionReport.LiveComponentClickCost, CalHelper.GetExcept(c.Cost, c.LiveComponentClickCount, 4));
-            parameters.Add(TouTiao.AccountRegionReport.LiveComponentClickRate, CalHelper.GetExcepts(c.ValidPlay, c.LiveComponentClickRate, 4));
+            parameters.Add(TouTiao.AccountRegionReport.LiveComponentClickRate, CalHelper.GetExcepts(c.LiveComponentClickCount, c.Click, 4));
             parameters.Add(TouTiao.AccountRegionReport.ApprovalCount, c.ApprovalCount);
             parameters.Add(TouTiao.AccountRegionReport.FirstRentalOrderCount, c.FirstRentalOrderCount);
             parameters.Add(TouTiao.AccountRegionReport.FirstOrderCount, c.FirstOrderCount);
