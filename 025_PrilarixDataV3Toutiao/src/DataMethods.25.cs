@@ -210,7 +210,7 @@ namespace Prilarix.Data.V3.Toutiao
 			parameterArray2.Add(TouTiao.GroupRegionReport.ClickCallDy, c.ClickCallDy);
 			parameterArray2.Add(TouTiao.GroupRegionReport.LiveComponentClickCount, c.LiveComponentClickCount);
 			parameterArray2.Add(TouTiao.GroupRegionReport.LiveComponentClickCost, CalHelper.GetExcept(c.Cost, c.LiveComponentClickCount));
-			parameterArray2.Add(TouTiao.GroupRegionReport.LiveComponentClickRate, CalHelper.GetExcepts(c.ValidPlay, c.LiveComponentClickRate));
+			parameterArray2.Add(TouTiao.GroupRegionReport.LiveComponentClickRate, CalHelper.GetExcepts(c.LiveComponentClickCount, c.Click));
 			parameterArray2.Add(TouTiao.GroupRegionReport.ApprovalCount, c.ApprovalCount);
 			parameterArray2.Add(TouTiao.GroupRegionReport.FirstRentalOrderCount, c.FirstRentalOrderCount);
 			parameterArray2.Add(TouTiao.GroupRegionReport.FirstOrderCount, c.FirstOrderCount);
