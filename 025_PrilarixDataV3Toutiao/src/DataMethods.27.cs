@@ -215,7 +215,7 @@ namespace Prilarix.Data.V3.Toutiao
             parameters.Add(TouTiao.PlanRegionReport.ClickCallDy, item.ClickCallDy);
             parameters.Add(TouTiao.PlanRegionReport.LiveComponentClickCount, item.LiveComponentClickCount);
             parameters.Add(TouTiao.PlanRegionReport.LiveComponentClickCost, CalHelper.GetExcept(item.Cost, item.LiveComponentClickCount, 4));
-            parameters.Add(TouTiao.PlanRegionReport.LiveComponentClickRate, CalHelper.GetExcepts(item.ValidPlay, item.LiveComponentClickRate, 4));
+            parameters.Add(TouTiao.PlanRegionReport.LiveComponentClickRate, CalHelper.GetExcepts(item.LiveComponentClickCount, item.Click, 4));
             parameters.Add(TouTiao.PlanRegionReport.ApprovalCount, item.ApprovalCount);
             parameters.Add(TouTiao.PlanRegionReport.FirstRentalOrderCount, item.FirstRentalOrderCount);
             parameters.Add(TouTiao.PlanRegionReport.FirstOrderCount, item.FirstOrderCount);
