@@ -230,10 +230,9 @@ namespace QuaveNor
 			if (succeeded && metarialRows.Count > 0)
 			{
 				// Old material rows are removed for every idea in the batch, not only those that
-				// brought materials, and the new rows are inserted only when the delete reported
-				// at least one affected row. If none of these ideas had stored materials yet,
-				// nothing is inserted and the method returns -1 without running the idea updates.
-				succeeded = ((Data.FeedToutiao.Idea_Metarials.Delete(rHuSOe9fgi(auth), Data.FeedToutiao.Idea_Metarials.IdeaId == ideas.Select((Model.IdeaTtInfo idea) => (Prilarix.Data.V3.Value)idea.IdeaId).ToArray()).ExecuteNonQuery() > 0) && Data.FeedToutiao.Idea_Metarials.Insert(rHuSOe9fgi(auth), metarialRows.ToArray()).ExecuteNonQuery() > 0);
+				// brought materials. The delete may remove no rows, but the insert must report at
+				// least one row added; otherwise the method returns -1 without running the idea updates.
+				succeeded = ((Data.FeedToutiao.Idea_Metarials.Delete(rHuSOe9fgi(auth), Data.FeedToutiao.Idea_Metarials.IdeaId == ideas.Select((Model.IdeaTtInfo idea) => (Prilarix.Data.V3.Value)idea.IdeaId).ToArray()).ExecuteNonQuery() >= 0) && Data.FeedToutiao.Idea_Metarials.Insert(rHuSOe9fgi(auth), metarialRows.ToArray()).ExecuteNonQuery() > 0);
 			}
 			// The Idea and IdeaList updates are collected first and sent together in one call,
 			// after the materials have been replaced. An empty idea array therefore returns -1

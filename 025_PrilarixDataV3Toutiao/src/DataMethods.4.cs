@@ -47,13 +47,13 @@ namespace Prilarix.Data.V3.Toutiao
             // all.
             bool success = true;
             // Materials are replaced wholesale: every material row for every idea in the batch is
-            // deleted, then all the new rows are inserted. The delete must report at least one row
-            // removed, and the insert at least one row added. Otherwise the idea updates are
+            // deleted, then all the new rows are inserted. The delete may remove no rows, but the
+            // insert must report at least one row added. Otherwise the idea updates are
             // skipped and the method returns -1. If no idea carries materials, existing material
             // rows are left untouched.
             if (success && metarials.Count > 0)
                 success = TouTiao.IdeaMetarials.Delete(TouTiao.IdeaMetarials.IdeaId == ideas.Select(q => (Value)q.IdeaId).ToArray())
-                     .ExecuteNonQuery(auth.ToMySqlAction()) > 0 && TouTiao.IdeaMetarials.Insert(metarials.ToArray()).ExecuteNonQuery(auth.ToMySqlAction()) > 0;
+                     .ExecuteNonQuery(auth.ToMySqlAction()) >= 0 && TouTiao.IdeaMetarials.Insert(metarials.ToArray()).ExecuteNonQuery(auth.ToMySqlAction()) > 0;
             // The idea and list updates go to the database in one Operation call.
             if (success && commands.Count > 0)
                 return Operation.ExecuteNonQuery(auth.ToMySqlAction(), commands.ToArray());
