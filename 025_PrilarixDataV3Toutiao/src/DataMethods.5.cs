@@ -80,7 +80,7 @@ namespace Prilarix.Data.V3.Toutiao
                     updateArr.Add(TouTiao.MaterialTargetingPackage.Update(tall, TouTiao.MaterialTargetingPackage.TargetingPackageId == item.AudiencePackageId));
                 }
 
-                if (parameters.Length > 0)
+                if (parameters != null && parameters.Length > 0)
                 {
                     parameterTmps.AddRange(parameters);
                 }
@@ -211,7 +211,6 @@ namespace Prilarix.Data.V3.Toutiao
                     {TouTiao.MaterialTargeting.AwemeFanAccounts, info.Audience.AwemeFanAccounts},
                     {TouTiao.MaterialTargeting.AwemeFanBehaviors, info.Audience.AwemeFanBehaviors},
                     {TouTiao.MaterialTargeting.BindInfo, info.Audience.BindInfo},
-                    {TouTiao.MaterialTargeting.FilterOwnAwemeFans, info.Audience.FilterOwnAwemeFans},
                 };
                 
                 audiencePackage = args1.ToArray();
@@ -301,7 +300,7 @@ namespace Prilarix.Data.V3.Toutiao
             // ToWhere(auth).
             return TouTiao.MaterialCreativeWords.Delete(infoArray.Length == 0
                 ? null
-                : TouTiao.Idea.IdeaId == infoArray.Select(w => (Value) w).ToArray()).ExecuteNonQuery(ToWhere(auth));
+                : TouTiao.MaterialCreativeWords.CreativeWordId == infoArray.Select(w => (Value) w).ToArray()).ExecuteNonQuery(ToWhere(auth));
         }
 
 
@@ -412,7 +411,7 @@ namespace Prilarix.Data.V3.Toutiao
             // ToWhere(auth).
             return TouTiao.MaterialInterestTagsWord.Delete(ids.Length == 0
                 ? null
-                : TouTiao.Idea.IdeaId == ids.Select(w => (Value) w).ToArray()).ExecuteNonQuery(ToWhere(auth));
+                : TouTiao.MaterialInterestTagsWord.Id == ids.Select(w => (Value) w).ToArray()).ExecuteNonQuery(ToWhere(auth));
         }
 
         #endregion
@@ -473,7 +472,7 @@ namespace Prilarix.Data.V3.Toutiao
             // ToWhere(auth).
             return TouTiao.MaterialUnionFlowPackage.Delete(ids.Length == 0
                 ? null
-                : TouTiao.Idea.IdeaId == ids.Select(w => (Value) w).ToArray()).ExecuteNonQuery(ToWhere(auth));
+                : TouTiao.MaterialUnionFlowPackage.FlowPackageId == ids.Select(w => (Value) w).ToArray()).ExecuteNonQuery(ToWhere(auth));
         }
 
         #endregion
@@ -524,7 +523,7 @@ namespace Prilarix.Data.V3.Toutiao
             // ToWhere(auth). The ids arrive as strings here, not as longs.
             return TouTiao.MaterialAppManagement.Delete(ids.Length == 0
                 ? null
-                : TouTiao.Idea.IdeaId == ids.Select(w => (Value) w).ToArray()).ExecuteNonQuery(ToWhere(auth));
+                : TouTiao.MaterialAppManagement.PackageId == ids.Select(w => (Value) w).ToArray()).ExecuteNonQuery(ToWhere(auth));
         }
 
         #endregion
