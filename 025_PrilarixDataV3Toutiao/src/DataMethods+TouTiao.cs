@@ -60,9 +60,9 @@ namespace Prilarix.Data.V3.Toutiao
                 }
                 else if (ids[0].GetType() == typeof(long))
                 {
-                    // A long first element always filters on VideosMd5.MaterialId, whatever
+                    // A long first element always filters on MaterialVideo.MaterialId, whatever
                     // sKeyType says, and the values are compared as strings.
-                    comm.WhereBuilder = TouTiao.VideosMd5.MaterialId == ids.Select(p => p.ToString()).ToArray();
+                    comm.WhereBuilder = TouTiao.MaterialVideo.MaterialId == ids.Select(p => p.ToString()).ToArray();
                 }
             }
 

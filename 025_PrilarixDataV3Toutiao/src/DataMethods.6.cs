@@ -410,7 +410,7 @@ namespace Prilarix.Data.V3.Toutiao
                 else if (ids[0].GetType() == typeof(long))
                 {
                     // Long ids are turned into strings before they are compared with MaterialId.
-                    cmd.WhereBuilder = TouTiao.VideosMd5.MaterialId == ids.Select(c => c.ToString()).ToArray();
+                    cmd.WhereBuilder = TouTiao.MaterialVideo.MaterialId == ids.Select(c => c.ToString()).ToArray();
                 }
             }
 
