@@ -216,7 +216,7 @@ namespace Prilarix.Data.V3.Toutiao
             arrays.Add(Prilarix.Data.V3.TouTiao.AccountReport.LiveComponentClickCount, banner.LiveComponentClickCount);
             // Live component click cost divides spend by the component click count.
             arrays.Add(Prilarix.Data.V3.TouTiao.AccountReport.LiveComponentClickCost, CalHelper.GetExcept(banner.Cost, banner.LiveComponentClickCount));
-            arrays.Add(Prilarix.Data.V3.TouTiao.AccountReport.LiveComponentClickRate, CalHelper.GetExcepts(banner.ValidPlay, banner.LiveComponentClickRate));
+            arrays.Add(Prilarix.Data.V3.TouTiao.AccountReport.LiveComponentClickRate, CalHelper.GetExcepts(banner.LiveComponentClickCount, banner.Click));
             arrays.Add(Prilarix.Data.V3.TouTiao.AccountReport.ApprovalCount, banner.ApprovalCount);
             arrays.Add(Prilarix.Data.V3.TouTiao.AccountReport.FirstRentalOrderCount, banner.FirstRentalOrderCount);
             arrays.Add(Prilarix.Data.V3.TouTiao.AccountReport.FirstOrderCount, banner.FirstOrderCount);
