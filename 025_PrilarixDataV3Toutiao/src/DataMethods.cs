@@ -202,7 +202,7 @@ namespace Prilarix.Data.V3.Toutiao
         public int EditEvent(Auth auth, PlanInfo[] plans)
         {
             List<Parameters> deleteAudienceDpaProductTarget = new List<Parameters>();
-            List<Parameter> dpaProductTarget = new List<Parameter>();
+            List<Parameters> dpaProductTarget = new List<Parameters>();
             List<Parameters> planGeolocationList = new List<Parameters>();
             List<long> deletePlanGeolocationIds = new List<long>();
             List<string> deletePlanGeolocationMd5s = new List<string>();
@@ -276,11 +276,12 @@ namespace Prilarix.Data.V3.Toutiao
                 if (pageLinkUrl.Count > 0)
                 {
                     deleteAudienceDpaProductTarget.AddRange(pageLinkUrl.Select(l => (Parameters)l));
+                    deletePlanGeolocationIds.Add((long)c.PlanId);
 
                 }
                 if (dpa != null)
                 {
-                    dpaProductTarget.AddRange(dpa.ToArray());
+                    dpaProductTarget.Add(dpa);
                 }
                 if (geoLocation != null)
                 {
