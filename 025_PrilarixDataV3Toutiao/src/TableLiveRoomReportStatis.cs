@@ -256,9 +256,23 @@ namespace Prilarix.Data.V3.Toutiao
             columns.Add(tableRpt["LiveWatchDuration"]);
             columns.Add(tableRpt["PayOrderGmv"]);
             columns.Add(tableRpt["LiveCount"]);
-            columns.Add(tableRpt["LiveAvgWatchCount"]);
-            columns.Add(tableRpt["LiveAvgWatchDuration"]);
-            columns.Add(tableRpt["LivePayAvgOrderGmv"]);
+            // Per-live and per-customer averages are recomputed from the group totals instead of
+            // adding up the daily averages.
+            columns.Add(
+                Column.To(
+                    Column.ToRound(tableRpt["LiveWatchCount"]) / (SqlColumn)tableRpt["LiveCount"]
+                    )
+                .As("LiveAvgWatchCount"));
+            columns.Add(
+                Column.To(
+                    Column.ToRound(tableRpt["LiveWatchDuration"]) / (SqlColumn)tableRpt["LiveCount"]
+                    )
+                .As("LiveAvgWatchDuration"));
+            columns.Add(
+                Column.To(
+                    Column.ToRound(tableRpt["PayOrderGmv"]) / (SqlColumn)tableRpt["PayOrderUcount"]
+                    )
+                .As("LivePayAvgOrderGmv"));
             columns.Add(tableRpt["LiveDuration60sCount"]);
             columns.Add(tableRpt["LiveDuration60sUcount"]);
             columns.Add(tableRpt["LiveOnlineUcount"]);
