@@ -413,7 +413,7 @@ namespace Prilarix.Data.V3.Toutiao
             cmdRptColumns.Add(
                 (Column.ToRound(tableRpt["WifiPlay"]) * 100 / tableRpt["TotalPlay"]).As("WifiPlayRatio"));
             cmdRptColumns.Add(
-                (Column.ToRound(tableRpt["PlayDurationSum"]) * 100 / tableRpt["TotalPlay"]).As("PlayOverRatio"));
+                (Column.ToRound(tableRpt["ValidPlay"]) * 100 / tableRpt["TotalPlay"]).As("PlayOverRatio"));
             cmdRptColumns.Add(
                 (Column.ToRound(tableRpt["LiveComponentClickCount"]) * 100 / tableRpt["Click"]).As(
                     "LiveComponentClickRate"));
