@@ -45,12 +45,11 @@ namespace Prilarix.Editor.BaiduSEM
 						}
 						IncrementValue(progress);
 					}
-					// An entry with an empty PlanName ends the whole batch rather than skipping
-					// that entry, so later plans in the list are not processed and SetRepeat below
-					// is not reached.
+					// An entry with an empty PlanName is skipped, and later plans in the list are
+					// still processed.
 					if (string.IsNullOrEmpty(models[i].PlanName))
 					{
-						return;
+						continue;
 					}
 					long repeat = BTag.GetRepeatHash(models[i].PlanName);
 					DataReaderItem? dataReaderItem = BPlan.GetPlanEditItem(tableIndex, repeat, null);
@@ -71,8 +70,8 @@ namespace Prilarix.Editor.BaiduSEM
 						InsertPlan(progress, tableIndex, models[i], repeat, 0L);
 					}
 				}
-				// Runs only after the whole loop finishes; an early return on cancellation or an
-				// empty name leaves the repeat markers unrefreshed.
+				// Runs only after the whole loop finishes; an early return on cancellation
+				// leaves the repeat markers unrefreshed.
 				BPlanEditor.SetRepeat(tableIndex);
 			}
 			catch (Exception ex)
@@ -643,9 +642,9 @@ namespace Prilarix.Editor.BaiduSEM
 				ValidResult validResult = KeywordValid.ValidModel(model, index.ID);
 				if (validResult != null)
 				{
-					// The previous status is read from model.LocalStatus, not from
-					// condition.LocalStatus loaded from the database.
-					List<LocalStatusModel> statusModels = MyJson.Deserialize<List<LocalStatusModel>>(model.LocalStatus);
+					// The previous status is read from condition.LocalStatus loaded from the
+					// database.
+					List<LocalStatusModel> statusModels = MyJson.Deserialize<List<LocalStatusModel>>(condition.LocalStatus);
 					condition.LocalStatus = ValidCommon.GetLocalStatus(validResult, statusModels, validResult.ColumnName);
 				}
 				else

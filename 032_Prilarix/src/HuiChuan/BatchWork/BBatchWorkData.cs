@@ -896,9 +896,9 @@ namespace Prilarix.HuiChuan.BatchWork
                 Command command;
                 if (validResult != null)
                 {
-                    // The merge base here is model.LocalStatus, not the stored
-                    // condition.LocalStatus that the group and idea updates use.
-                    List<LocalStatusModel> localStatusList = MyJson.Deserialize<List<LocalStatusModel>>(model.LocalStatus);
+                    // The merge base is the stored condition.LocalStatus, as in the group and idea
+                    // updates.
+                    List<LocalStatusModel> localStatusList = MyJson.Deserialize<List<LocalStatusModel>>(condition.LocalStatus);
                     condition.LocalStatus = ValidCommon.GetLocalStatus(validResult, localStatusList, validResult.ColumnName);
                 }
                 else
