@@ -316,6 +316,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             rtype = (int)r[Sem.Account.RegionType];
                             retRegions = new List<int>(list);
                         }
+                        else
+                        {
+                            retRegions = retRegions.Intersect(list).ToList();
+                        }
                     }
                 }
                 // Keeps only the regions in both retRegions and list. If no account returned a

@@ -297,14 +297,15 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             resType = (int)reader[Sem.Account.RegionType];
                             resRegion = new List<int>(list);
                         }
-
+                        else
+                        {
+                            resRegion = resRegion.Intersect(list).ToList();
+                        }
                     }
                 }
-                // Only the last account's regions reach this intersection: each pass of the loop
-                // overwrites list, and resRegion holds the first account's copy. With ids {A, B,
-                // C}, the result is A ∩ C, and B is never compared. If no account returned a row,
-                // resRegion is still null and this line throws; the catch below then logs it and
-                // returns null.
+                // resRegion already holds the intersection of all accounts that returned a row. If
+                // no account returned a row, resRegion is still null and this line throws; the
+                // catch below then logs it and returns null.
                 sa = resRegion.Intersect(list).ToList();
                 if (sa != null && sa.Count > 0)
                 {
