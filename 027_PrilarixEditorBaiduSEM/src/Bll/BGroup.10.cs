@@ -19,7 +19,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			int i = 0;
 			// Exists serves as the loop here: a false return moves on to the next item, and the
 			// first true return ends the scan.
-			items.Exists(e=>
+			bool failed = items.Exists(e=>
 			{
 				i++;
 				// The counter is passed by reference, so Report may change it before it is used
@@ -53,13 +53,19 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				{
 					// Plan IDs are deduplicated only after the batch of commands has executed.
 					planID = planID.Distinct().ToList();
+					commands.Clear();
+					return false;
 				}
 				return true;
 			});
+			if (failed)
+			{
+				return false;
+			}
 			// The keyword pass runs only when the updated columns include RemoveKeyWords.
 			if(ar.Columns.Exists(e=>e.Name.Equals(GroupEditor.RemoveKeyWords.Name)))
 			{
-				Batch_Update_RemoveKeyWord(acc, items, _Index, aProgress);
+				return Batch_Update_RemoveKeyWord(acc, items, _Index, aProgress);
 			}			
 			return true;
 		}
@@ -123,7 +129,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				if (_SameExWords == null)
 				{
 					_SameExWords = new List<string>(SameExWords);
-					return true;
+					return false;
 				}
 				if (_SameExWords == null || SameExWords == null)
 				{
@@ -140,9 +146,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				if (sm.Count == 0)
 				{
 					_SameExWords.Clear();
-					return true;
+					return false;
 				}
-				return true;	
+				return false;	
 			}))
 			{
 				return false;
@@ -157,11 +163,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				if (SameNeWords == null && _SameNeWords != null)
 				{
 					_SameNeWords.Clear();
+					return false;
 				}
 				if (_SameNeWords == null)
 				{
 					_SameNeWords = new List<string>(SameNeWords);
-					return true;
+					return false;
 				}
 				var sm = _SameNeWords.Intersect(SameNeWords).ToList();
 				if (sm != null && sm.Count != 0)
@@ -172,9 +179,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				if (sm.Count == 0)
 				{
 					_SameNeWords.Clear();
-					return true;
+					return false;
 				}
-				return true;
+				return false;
 			}))
 			{
 				return false;
@@ -210,7 +217,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				{
 					ar1.Add(GroupEditor.NegativeWords, "", false);
 				}
-				string result = UpdateLocalStatus(status, arr);
+				string result = UpdateLocalStatus(status, ar1);
 				int tag = (int)e[GroupEditor.Tag];
 				if ((int)e[GroupEditor.Tag] == 0)
 				{
