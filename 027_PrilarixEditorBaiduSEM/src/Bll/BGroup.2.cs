@@ -319,9 +319,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 					// run in parallel.
 					var arrayItem = ListSplitHelper<long>.SplitByCount(sourceDic[_sourceAcc], AppConfig.TaskCount);
 					var options = new ParallelOptions() { MaxDegreeOfParallelism = 4 };
-					// The workers add to the shared commands list at the same time. commands is
-					// never passed to ExequteCommand in this method, so only the repeat-flag
-					// update below runs.
+					// The workers add to the shared commands list under a lock. commands is
+					// executed once, after all source accounts have been read.
 					Parallel.ForEach(arrayItem, options, aPlanIdList =>
 					{
 						var _PlanList = Sem.PlanEditor.Select(Sem.PlanEditor.PlanId, Sem.PlanEditor.PlanName, Sem.PlanEditor.BidPrefer);
@@ -350,6 +349,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 									// A new id is requested per target plan, so the same source
 									// group pasted into several plans gets a distinct id in each.
 									var newGroupId = systhis.GetNewID(_TargetIndex);
+									lock (commands)
+									{
 									commands.Add(BGroupEditor.GetInsertCommand(newGroupId, _TargetPlanId, rd, Sem.GroupEditor, BGroupEditor.GetGroupEditorColumnAndValue));
 									commands.Add(BGroupEditor.GetInsertCommand(newGroupId, _TargetPlanId, rd, Sem.GroupList, BGroup.GetLocalColumns, (columns, dic) =>
 									{
@@ -372,6 +373,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 											 Sem.Tag.RepeatTag == repeatTag,
 											 Sem.Tag.Version == 0
 										   ));
+									}
 								}
 
 								return !(_Progress != null && _Progress.IsCancel);
@@ -382,6 +384,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				}
 				if (_Progress != null && _Progress.IsCancel)
 					return;
+				BTag.ExequteCommand(commands, _TargetIndex, 0);
 				// The repeat flags of the target plans are refreshed once, after all source
 				// accounts have been processed.
 				BGroupEditor.UpdateTagRepeat(_TargetIndex, targetPlans);
@@ -744,6 +747,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				   Sem.GroupEditor.RepeatTag == _Repeat,
 				   Sem.GroupEditor.Status == BTag.GetEffectStatus(EMaterialType.Group),
 				   Sem.GroupEditor.Repeat == BTag.CalGroupColumn(data.GroupName),
+				   Sem.GroupEditor.LocalStatus == _Status,
 				   Sem.GroupEditor.PcPriceRatio == data.PcPriceRatio,
 				   Sem.GroupEditor.PriceRatio == data.PriceRatio,
 				   Sem.GroupEditor.PcFinalUrl == data.PcFinalUrl,
