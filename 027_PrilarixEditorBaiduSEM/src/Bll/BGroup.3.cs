@@ -137,10 +137,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                 case 0:
                                     {
                                         // When un-pausing, the recorded status is 201 if any of
-                                        // the four URL columns is null or the group was paused,
-                                        // and 200 otherwise. With a stored pause of 1, un-pausing
-                                        // therefore always records 201.
-                                        if (_DataReaderItem.IsDBNull(GroupEditor.PcUrl) || _DataReaderItem.IsDBNull(GroupEditor.PcFinalUrl) || _DataReaderItem.IsDBNull(GroupEditor.MobileUrl) || _DataReaderItem.IsDBNull(GroupEditor.MobileFinalUrl) || _Pause == 1)
+                                        // the four URL columns is null, and 200 otherwise.
+                                        if (_DataReaderItem.IsDBNull(GroupEditor.PcUrl) || _DataReaderItem.IsDBNull(GroupEditor.PcFinalUrl) || _DataReaderItem.IsDBNull(GroupEditor.MobileUrl) || _DataReaderItem.IsDBNull(GroupEditor.MobileFinalUrl))
                                         {
                                             BChangeRecord.GroupAdd(_Accid, _GroupId, aColumn.ChineseName, _Pause,
                                             201, EnumData.ChangeSourceEnum.搜索客户端, false);
