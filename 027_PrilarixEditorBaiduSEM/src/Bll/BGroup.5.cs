@@ -483,7 +483,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 new JoinTable(GroupList, TableJoin.LeftJoin, PlanList),
                 new JoinTable(GroupList, TableJoin.LeftJoin, GroupEditor),
                 new JoinTable(GroupList, TableJoin.InnerJoin, GroupReportConvertStatis),
-                new JoinTable(GroupList, TableJoin.InnerJoin, GroupReportConvertStatis),
             };
 
             return joins.ToArray();

@@ -71,7 +71,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
             table.Add(new JoinTable(Sem.GroupList, TableJoin.LeftJoin, Sem.PlanList));
             table.Add(new JoinTable(Sem.GroupList, TableJoin.LeftJoin, Sem.GroupEditor));
             table.Add(new JoinTable(Sem.GroupList, TableJoin.InnerJoin, Sem.GroupReportConvertStatis));
-            table.Add(new JoinTable(Sem.GroupList, TableJoin.InnerJoin, Sem.GroupReportConvertStatis));
             return table.ToArray();
         }
 
