@@ -34,11 +34,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // handled like uploaded ones.
             bool isBatch = BTag.IsEnableBatch(_PlanIds.ToList());
 
-            // This selects non-empty-named groups whose LocalStatus equals the Delete value. Only
+            // This selects non-empty-named groups whose LocalStatus is not the Delete value. Only
             // the ids the repeat query returns are processed.
             List<Parameter> parameters = new List<Parameter>
             {
-                Sem.GroupEditor.LocalStatus == ((int)((int)ETagType.Delete)),
+                Sem.GroupEditor.LocalStatus != ((int)((int)ETagType.Delete)),
                 Sem.GroupEditor.GroupName != string.Empty
             };
 
@@ -112,9 +112,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                             default:
 
-                                // Outside batch mode, an Add group is left alone here. AddImage
-                                // still falls through and gets marked.
-                                if (!(isBatch) && Tag == ETagType.Add)
+                                // In batch mode, Add and AddImage groups were already removed
+                                // above, so they are not marked here.
+                                if (isBatch && (Tag == ETagType.Add || Tag == ETagType.AddImage))
                                 {
                                     break;
                                 }
@@ -257,11 +257,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                 Tag = ETagType.Delete;
                             }
 
-                            // Tag rows build up in _TagParameter, and the whole list so far is
-                            // passed to each Insert.
+                            // Tag rows go through _TagParameter, which is cleared after each
+                            // Insert.
                             _TagParameter.Add((Parameters)BGroupEditor.GetEditorTagParameter(item, (Int64)item[Sem.GroupEditor.GroupId], (Int64)item[Sem.GroupList.PlanId], Tag));
                             commands.Add(BGroupEditor.UpdateToDeleteCommand(new List<long>() { (long)item[Sem.GroupEditor.GroupId] }));
                             commands.Add(((Table)Sem.Tag).Insert(_TagParameter.ToArray()));
+                            _TagParameter.Clear();
                             break;
                     }
 
@@ -734,8 +735,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         }
                         else
                         {
-                            // Unlike Restore, this filter uses the Group table's GroupId column.
-                            _SelectSourceCommand.WhereBuilder = (WhereBuilder)(Sem.Group.GroupId == MyConvert.ToString(item[Sem.GroupEditor.GroupId]));
+                            // As in Restore, this filter uses the GroupList table's GroupId column.
+                            _SelectSourceCommand.WhereBuilder = (WhereBuilder)(Sem.GroupList.GroupId == MyConvert.ToString(item[Sem.GroupEditor.GroupId]));
 
                             DataReader result = _SelectSourceCommand.ExecuteDataReader(_Index);
 
