@@ -205,7 +205,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         Prilarix.Data.V3.Sem.GroupEditor.NegativeWordsCount == (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.NegativeWordsCount],
                         Prilarix.Data.V3.Sem.GroupEditor.ExactNegativeWords == (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.ExactNegativeWords],
                         Prilarix.Data.V3.Sem.GroupEditor.ExactNegativeWordsCount == (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.ExactNegativeWordsCount],
-                        Prilarix.Data.V3.Sem.GroupEditor.PriceRatio == (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.PriceRatio],
                         Prilarix.Data.V3.Sem.GroupEditor.Pause == (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.Pause],
                         Prilarix.Data.V3.Sem.GroupEditor.RepeatTag == (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.RepeatTag],
                         Prilarix.Data.V3.Sem.GroupEditor.Repeat == (string)s.Item.item[Prilarix.Data.V3.Sem.GroupEditor.Repeat],
@@ -236,7 +235,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 // The source delete or tag commands run only after every target plan has received
                 // the group. An early return on cancel skips them, which leaves the source group
                 // in place.
-                BTag.ExequteCommand(this._sourcecommands, this.Owner._SourceIndex, 0);
+                if (this._sourcecommands.Count >= 10000)
+                {
+                    BTag.ExequteCommand(this._targetcommands, this.Owner.nf._TargetIndex, 0);
+                    BTag.ExequteCommand(this._sourcecommands, this.Owner._SourceIndex, 0);
+                }
                 return true;
             }
         }
