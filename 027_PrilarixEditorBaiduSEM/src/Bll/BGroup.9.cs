@@ -562,6 +562,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 // skipped. This keeps unchanged groups from being marked as edited.
                 if (NegativeWords.Equals(nw) && ExactNegativeWords.Equals(enw))
                 {
+                    System.Threading.Interlocked.Increment(ref _SuccessCount);
                     return true;
                 }
 
@@ -606,6 +607,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 groups.Add((long)item[GroupList.GroupId]);
                 if (BTag.ExequteCommand(commands, _Index))
                 {
+                    System.Threading.Interlocked.Increment(ref _SuccessCount);
                     groups = groups.Distinct().ToList();
                     plans = plans.Distinct().ToList();
                 }
@@ -616,8 +618,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             GroupEdit = groupEdits;
             _plan = plans;
             _group = groups;
-            // The success counter is never incremented in this method, so this is true only when
-            // the tag count is 0.
+            // The success counter counts rows that were written or needed no change, so this is
+            // true only when that count equals the tag count.
             return _SuccessCount == commandCount;
         }
 
