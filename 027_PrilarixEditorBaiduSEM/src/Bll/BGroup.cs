@@ -359,6 +359,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 // ConcurrentBag is used because the parallel reader callbacks add to it at the
                 // same time.
                 var PlanIds = new System.Collections.Concurrent.ConcurrentBag<long>();
+                var deleteCommands = new System.Collections.Concurrent.ConcurrentBag<Command>();
 
                 Parallel.ForEach(Lists, item =>
                 {
@@ -376,7 +377,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                         return;
                                     }
                                     //更新标签重复状态 根据单元ID或者计划的ID
-                                    var command = BGroupEditor.GetJoinCommand(mAllSource);
+                                    var command = BGroupEditor.GetJoinCommand(mAllSource.Concat(mDel).ToList());
                                     var list1 = item.ToArray();
                                     command.WhereBuilder = Sem.GroupEditor.GroupId.In(list1);
                                     command.ExecuteDataReader(Index, reader =>
@@ -384,6 +385,18 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                         // "推广计划ID" is the plan-id column name in the join result.
                                         // The bag may hold the same plan more than once.
                                         PlanIds.Add(reader["推广计划ID"].ToStr().ToInt64());
+                                        var refs = (byte)ELocalStatus.Deleted;
+                                        if (reader[Sem.GroupEditor.LocalStatus.Name].ToStr() == ((byte)ELocalStatus.Add).ToStr())
+                                        {
+                                            refs = (byte)ELocalStatus.LastDeleted;
+                                        }
+                                        var par = new System.Collections.Hashtable();
+                                        par[Sem.GroupEditor.LocalStatus.Name] = reader[Sem.GroupEditor.LocalStatus.Name];
+                                        par[Sem.GroupEditor.RepeatTag.Name] = reader[Sem.GroupEditor.RepeatTag.Name];
+                                        par[Sem.GroupEditor.GroupId.Name] = reader[Sem.GroupEditor.GroupId.Name];
+                                        par[Sem.GroupList.PlanId.Name] = reader[Sem.GroupList.PlanId.Name];
+                                        par[Sem.GroupEditor.Tag.Name] = reader[Sem.GroupEditor.Tag.Name].ToStr();
+                                        deleteCommands.Add(BGroupEditor.LocalStatus(par, refs));
                                         return true;
                                     }, 10000);
                                     break;
@@ -392,6 +405,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     });
 
                 });
+                BTag.ExequteCommand(deleteCommands.ToList(), Index, 0);
+                iCount = deleteCommands.Count;
                 // On cancel, the repeat-tag update for the collected plans is skipped.
                 if (aProgress != null && aProgress.IsCancel)
                 {
