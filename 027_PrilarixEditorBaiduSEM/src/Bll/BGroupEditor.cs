@@ -364,6 +364,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         parameterArray.Add(Sem.GroupEditor.ExactNegativeWordsCount, negativeWord.ExactNegativeWordsCount);
                         hasAddNeg = true;
                     }
+                    else if (NegativeWordColumnNames.Contains(item.Name) && aResult.Setting.NoWord1Opt != ENoWOrd1Opt.Default)
+                    {
+                        // Already written from negativeWord above.
+                    }
                     else if (item.Name.Equals(Sem.GroupEditor.PcPriceRatio.Name) && 0 == MyConvert.ToDouble(aItem[Sem.GroupEditor.PcPriceRatio].Value))
                     {
                         parameterArray.Add(Sem.GroupEditor.PcPriceRatio, aItem[Sem.GroupEditor.PcPriceRatio].Value);
