@@ -113,9 +113,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             WordEditResult wordEditReplaceMobileUrl = WordEditHelper.WordEditReplaceHttp((string)rows[atable.PcDestinationUrl], model.ReplaceString, regex);
                             // For URL columns, a pattern that ends in "?" makes the last '?' in
                             // the new value be dropped. This runs before the Result check. If
-                            // NewValue has no '?', LastIndexOf returns -1, Remove throws, the
-                            // catch returns false, and the whole row is skipped.
-                            if (regex.ToString().EndsWith("?"))
+                            // NewValue is null or has no '?', it is left as it is.
+                            if (regex.ToString().EndsWith("?") && wordEditReplaceMobileUrl.NewValue != null && wordEditReplaceMobileUrl.NewValue.LastIndexOf('?') >= 0)
                             {
                                 wordEditReplaceMobileUrl.NewValue = wordEditReplaceMobileUrl.NewValue.Remove(wordEditReplaceMobileUrl.NewValue.LastIndexOf('?'), 1);
                             }
@@ -139,7 +138,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             #region 修改文本后将处理的信息保存到配置中
 
                             WordEditResult wordEditReplaceMobileDestinationurl = WordEditHelper.WordEditReplaceHttp((string)rows[atable.MobileDestinationUrl], model.ReplaceString, regex);
-                            if (regex.ToString().EndsWith("?"))
+                            if (regex.ToString().EndsWith("?") && wordEditReplaceMobileDestinationurl.NewValue != null && wordEditReplaceMobileDestinationurl.NewValue.LastIndexOf('?') >= 0)
                             {
                                 wordEditReplaceMobileDestinationurl.NewValue = wordEditReplaceMobileDestinationurl.NewValue.Remove(
                                     wordEditReplaceMobileDestinationurl.NewValue.LastIndexOf('?'), 1);
