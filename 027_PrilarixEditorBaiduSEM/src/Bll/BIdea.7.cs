@@ -119,7 +119,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     }
                     if (MyConvert.ToBool(ConfigurationManager.GetValue("newtag", "0"), false))
                     {
-                        if (planid > 0 && aid > 0 && planid > 0)
+                        if (planid > 0 && aid > 0 && groupid > 0)
                         {
                             BaiduIdeaEditor idea = new BaiduIdeaEditor();
                             List<BaiduIdeaEditor> ideas = idea.GetListBy((WhereBuilder)(IdeaEditor.IdeaId == id));
@@ -285,7 +285,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 // The items are split into batches of the index's SegmentCount, and each batch is
                 // deleted on its own task. Because of WaitAll, Delete returns only after every
                 // batch has finished.
-                List<List<long>> ids = items.Segment((item) => ++l, DBIndex.DefaultIndex.GetQueryPara().SegmentCount);
+                List<List<long>> ids = items.Segment((item) => (long)item[IdeaEditor.IdeaId], DBIndex.DefaultIndex.GetQueryPara().SegmentCount);
                 Task[] tasks = new Task[ids.Count];
                 for (int i = 0; i < tasks.Length; i++)
                 {
@@ -317,7 +317,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         try
                         {
                             int l = 0;
-                            List<List<long>> all = ids.Segment((item) => ++l, 800);
+                            List<List<long>> all = ids.Segment((item) => item, 800);
                             Task[] tasks = new Task[all.Count];
                             for (int m = 0; m < all.Count; m++)
                             {
@@ -354,7 +354,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                   using (Table table = new MyEditor())
                   {
                       List<Command> cs = editGridPanel.GetCommands(RowNowPeCommands.DeleteMyEditor);
-                      List<Parameters> pss = new List<Parameters> { new Parameters { Table = table, Where = new WhereBuilder() { Parameter.OrContainers(MyEditor.Number, true, item.Select(t => (object)RowNo(i)).ToArray()) } } };
+                      List<Parameters> pss = new List<Parameters> { new Parameters { Table = table, Where = new WhereBuilder() { Parameter.OrContainers(MyEditor.Number, true, item.Select(t => (object)RowNo(t)).ToArray()) } } };
                       Prilarix.Data.V3.MyEditor.ExequteCategory(cs, pss, DBIndex.DefaultIndex);
                   }
               });
@@ -412,7 +412,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     using (Table table = new MyEditor())
                     {
                         List<Command> cs = editGridPanel.GetCommands(RowNowPeCommands.DeleteMyEditor);
-                        List<Parameters> pss = new List<Parameters> { new Parameters { Table = table, Where = new WhereBuilder() { Parameter.OrContainers(MyEditor.Number, true, ids.Select(t => (object)RowNo(i)).ToArray()) } } };
+                        List<Parameters> pss = new List<Parameters> { new Parameters { Table = table, Where = new WhereBuilder() { Parameter.OrContainers(MyEditor.Number, true, ids.Select(t => (object)RowNo(t)).ToArray()) } } };
                         Prilarix.Data.V3.MyEditor.ExequteCategory(cs, pss, DBIndex.DefaultIndex);
                     }
 
@@ -458,6 +458,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         commands.Add(BIdeaList.DeleteCommand(new List<long>() { (long)item[IdeaEditor.IdeaId] }));
                         commands.Add(BTag.DeleteTagCommand(new List<long>() { (long)item[IdeaEditor.IdeaId] },
                             ELocalMateriayType.Idea, true, null));
+                        return true;
                     }
                     // Rows already tagged Delete are left as they are. In single mode, rows tagged
                     // Add are also left untouched.
@@ -500,8 +501,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             List<long> _plan = new List<long>();
             List<long> _group = new List<long>();
             int i = 0;
-            // Only rows whose Tag equals Delete are read here.
-            IdeaEditor.GetAsnyc(DBIndex.DefaultIndex, needcloumns: new List<SqlColumn>() { IdeaEditor.IdeaId, IdeaEditor.LocalStatus, IdeaList.PlanId, IdeaList.GroupId }, where: IdeaEditor.Tag == (int)ETagType.Delete, datareadermethod: (item) =>
+            // Only rows whose LocalStatus is Delete are read here; those already tagged Delete are
+            // skipped below.
+            IdeaEditor.GetAsnyc(DBIndex.DefaultIndex, needcloumns: new List<SqlColumn>() { IdeaEditor.IdeaId, IdeaEditor.LocalStatus, IdeaEditor.Tag, IdeaList.PlanId, IdeaList.GroupId }, where: IdeaEditor.LocalStatus == (int)ETagType.Delete, datareadermethod: (item) =>
             {
                 try
                 {
@@ -906,7 +908,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                     tag = (int)ETagType.Update;
                                 }
                                 commands.Add(BIdeaEditor.UpdateCommand((WhereBuilder)(Prilarix.Data.V3.Sem.IdeaEditor.IdeaId == (string)item[IdeaEditor.IdeaId]), new Parameters[] { (Parameters)_Para }));
-                                commands.Add(Prilarix.Data.V3.Sem.Tag.Insert(BIdeaEditor.GetEditorTagParameter((long)item[IdeaEditor.IdeaId], groupId, planId, (ETagType)tag, localStatus, (long)item[IdeaEditor.RepeatTag])));
+                                commands.Add(Prilarix.Data.V3.Sem.Tag.Insert(BIdeaEditor.GetEditorTagParameter((long)item[IdeaEditor.IdeaId], planId, groupId, (ETagType)tag, localStatus, (long)item[IdeaEditor.RepeatTag])));
                             }
                             if (!BTag.ExequteCommand(commands, _Index, timeOut: 10000))
                             {
