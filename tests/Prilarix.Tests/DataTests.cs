@@ -197,6 +197,68 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void Value_NumbersKeepTheirDotUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // A machine whose culture writes 100,5: the campaigns' budgets are still inserted as numbers.
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                var (source, _, _) = AccountWithCampaigns();
+                Assert.Equal(new[] { "1|100.5", "2|50", "3|10" }, Query(source, "SELECT CampaignId, Budget FROM Campaign ORDER BY CampaignId"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary> The grid's database: every read answers one campaign row. </summary>
+        private sealed class OneCampaign : IOperation
+        {
+            public DataReader ExecuteDataReader(DBIndex index, string sqlText)
+            {
+                var reader = new DataReader();
+                reader.SetHeader("CampaignId", "Name", "AccountId");
+                reader.Add(new DataReaderValue[] { 1L, "Spring sale", 7L });
+                return reader;
+            }
+            public DBSetting GetSetting(string dbName) => null;
+            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) => 0;
+            public void AsyncExecuteNonQuery(DBIndex index, string sqltext) { }
+            public object ExecuteScalar(DBIndex index, string sqlCommand) => null;
+            public bool ConnectionClose(DBIndex index) => true;
+            public int GetVersion(DBIndex index) => 0;
+            public int SetVersion(DBIndex index, int version) => 0;
+            public List<MTableIndex> GetTableIndexs(DBIndex index, string tablename) => new List<MTableIndex>();
+            public List<MColumn> GetColumns(DBIndex index, string tablename) => new List<MColumn>();
+            public object ExecuteScalarWithNewConn(DBIndex index, string sqlCommand) => null;
+            public void OpenNewConn(DBIndex index, string aPath) { }
+        }
+
+        [Fact]
+        public void SearchCache_AfterTheGridsColumnsChange_ARowReadEarlierGivesTheNewColumnsValue()
+        {
+            IOperation real = Operation.Server;
+            Operation.Server = new OneCampaign();
+            try
+            {
+                var c = new Campaign();
+                var cache = new SearchCache(c.Select(c.CampaignId, c.Name), c.CampaignId);
+                var row = Assert.Single(cache.GetIndexs<SearchKey>(new SearchIndex { Index = Index }));
+                Assert.Equal("Spring sale", (string)row.GetValue(c.Name));
+
+                // ExGridDataV3 hands the cache the grid's new column set; the row is read again for it.
+                cache.Columns = new SqlColumn[] { c.CampaignId, c.AccountId };
+                Assert.Equal(7L, (long)row.GetValue(c.AccountId));
+            }
+            finally
+            {
+                Operation.Server = real;
+            }
+        }
+
+        [Fact]
         public void ParameterArray_NullValuesBecomeIsNullUnlessIgnored()
         {
             var g = new AdGroup();

@@ -51,6 +51,19 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void GridSelectedRows_KeyFilterKeepsOnlyTheSelectedOrTheUnselectedKeys()
+        {
+            var k = new Keyword();
+            // ExGridDataHelper's single-key filter: the selected keys (In), or all but the unselected ones (NotIn).
+            var selected = new WhereBuilder();
+            selected.And(new Parameter(k.KeywordId, Operator.In, new[] { new Value(3L), new Value(5L) }));
+            Assert.Equal(" where KeywordId IN (3,5)", selected.GetText(Index, ColumnNameStyle.Name));
+            var except = new WhereBuilder();
+            except.And(new Parameter(k.KeywordId, Operator.NotIn, new[] { new Value(4L) }));
+            Assert.Equal(" where KeywordId<>4", except.GetText(Index, ColumnNameStyle.Name));
+        }
+
+        [Fact]
         public void ColumnToTableString_IsTheTableDotColumnFormATemplateLooksUpAgain()
         {
             var k = new Keyword();
