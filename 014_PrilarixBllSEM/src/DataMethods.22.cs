@@ -158,16 +158,18 @@ namespace Prilarix.BllSEM
             foreach (KeyValuePair<EReportType, ReportIndex> item in ym)
             {
                 // 查询范围在索引左侧：索引起始时间设置为查询结束时间的后一天
-                if ((sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date))
+                if ((sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date && eDate.Date >= item.Value.ReportStart.Date))
                 {
                     item.Value.ReportStart = eDate.Date.AddDays(1);
+                    yy.Add(item.Key);
                     l.Add(item.Value);
                     continue;
                 }
                 // 查询范围在索引右侧：索引结束时间设置为查询起始时间的前一天
-                if ((sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date))
+                if ((sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date && sDate.Date <= item.Value.ReportEnd.Date))
                 {
                     item.Value.ReportEnd = sDate.Date.Date.AddDays(-1);
+                    yy.Add(item.Key);
                     l.Add(item.Value);
                     continue;
                 }

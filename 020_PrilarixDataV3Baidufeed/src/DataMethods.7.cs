@@ -145,18 +145,20 @@ namespace Prilarix.Data.V3.Baidufeed
                 // The fetched range starts before the stored one and ends inside it, so the stored
                 // range keeps only its tail. For example, stored 10–20 and fetched 5–12 becomes
                 // stored 13–20.
-                if (sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date)
+                if (sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date && eDate.Date >= item.Value.ReportStart.Date)
                 {
                     item.Value.ReportStart = eDate.Date.AddDays(1);
+                    delete.Add(item.Key);
                     set.Add(item.Value);
                     continue;
                 }
                 // The fetched range starts inside the stored one and runs past its end, so the
                 // stored range keeps only its head. For example, stored 10–20 and fetched 15–25
                 // becomes stored 10–14.
-                if (sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date)
+                if (sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date && sDate.Date <= item.Value.ReportEnd.Date)
                 {
                     item.Value.ReportEnd = sDate.Date.Date.AddDays(-1);
+                    delete.Add(item.Key);
                     set.Add(item.Value);
                     continue;
                 }

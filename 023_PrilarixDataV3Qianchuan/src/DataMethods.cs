@@ -1373,14 +1373,16 @@ namespace Prilarix.Data.V3.Qianchuan
                 // The cleared span starts before the stored range and ends before its end, so the
                 // stored range keeps only its tail. For example, stored 1st–10th and cleared
                 // 0th–4th gives a new start on the 5th.
-                if (sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date)
+                if (sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date && eDate.Date >= item.Value.ReportStart.Date)
                 {
                     item.Value.ReportStart = eDate.Date.AddDays(1);
+                    defRs.Add(item.Key);
                     modRs.Add(item.Value);
                 }
-                else if (sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date)
+                else if (sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date && sDate.Date <= item.Value.ReportEnd.Date)
                 {
                     item.Value.ReportEnd = sDate.Date.Date.AddDays(-1);
+                    defRs.Add(item.Key);
                     modRs.Add(item.Value);
                 }
                 else if (sDate.Date >= item.Value.ReportStart.Date && eDate.Date <= item.Value.ReportEnd.Date ||
