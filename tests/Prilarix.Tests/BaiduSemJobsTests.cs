@@ -253,6 +253,29 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void ReportDownload_IndexAfterTheAskedRange_IsKept_AndAnIndexOverlappedAtItsHead_IsReplaced()
+        {
+            // The same ResetReportIndexEvent; the stored plan report index of account 42 covers 10 to 20 Dec.
+            var ix = Sem.UserAccountReportIndex;
+            store.Header = new[] { ix.ReportStart.Name, ix.ReportEnd.Name, ix.CreateTime.Name, ix.UpdateTime.Name, ix.Rtype.Name };
+            var day = new DataReaderValue(new DateTime(2026, 12, 21));
+            store.Rows.Add(new DataReaderValue[] { new DataReaderValue(new DateTime(2026, 12, 10)), new DataReaderValue(new DateTime(2026, 12, 20)), day, day, (int)QuaveNor.EReportType.Plan });
+            ReportTables.GetDBIndex(0, 0, (int)QuaveNor.EPlatform.Baidu, 42);   // the account's store is set up first
+            store.Written.Clear();
+
+            // Asked 1 to 5 Dec, wholly before the index: none of its days are reloaded, so it is not touched
+            // (not widened to start on 6 Dec).
+            Prilarix.BllSEM.DataManager.Methods.ResetReportIndexEvent(BaiduAccount(), new DateTime(2026, 12, 1), new DateTime(2026, 12, 5), new[] { QuaveNor.EReportType.Plan });
+            Assert.DoesNotContain(store.Written, s => s.Contains("UserAccountReportIndex"));
+
+            // Asked 5 to 12 Dec: the index keeps 13 to 20 Dec, written in place of its old row (deleted first), not beside it.
+            Prilarix.BllSEM.DataManager.Methods.ResetReportIndexEvent(BaiduAccount(), new DateTime(2026, 12, 5), new DateTime(2026, 12, 12), new[] { QuaveNor.EReportType.Plan });
+            var writes = store.Written.FindAll(s => s.Contains("UserAccountReportIndex"));
+            Assert.Equal(2, writes.Count);
+            Assert.Contains("AccountId=42", writes[0]);
+        }
+
+        [Fact]
         public void Qh360FengwuSave_ACreativeWithOneShortGuideGroup_IsSavedWithAnEmptySecondGroup()
         {
             // A 360 account's Fengwu creatives from a download reach DataManager's handler (Fengwu.ListEvent →
