@@ -247,14 +247,14 @@ namespace Prilarix.Data.V3.Huichuan
             foreach (KeyValuePair<EReportType, ReportIndex> v in indexes) {
                 // Window covers the head of the stored range but not its tail: keep only the part
                 // after the window. Example: stored 1–10, window 0–4 leaves 5–10.
-                if (sDate.Date < v.Value.ReportStart.Date && eDate.Date < v.Value.ReportEnd.Date) {
+                if (sDate.Date < v.Value.ReportStart.Date && eDate.Date < v.Value.ReportEnd.Date && eDate.Date >= v.Value.ReportStart.Date) {
                     v.Value.ReportStart = eDate.Date.AddDays(1);
                     updates.Add(v.Value);
                     continue;
                 }
                 // Window covers the tail of the stored range but not its head: keep only the part
                 // before the window. Example: stored 1–10, window 6–12 leaves 1–5.
-                if (sDate.Date > v.Value.ReportStart.Date && eDate.Date > v.Value.ReportEnd.Date) {
+                if (sDate.Date > v.Value.ReportStart.Date && eDate.Date > v.Value.ReportEnd.Date && sDate.Date <= v.Value.ReportEnd.Date) {
                     v.Value.ReportEnd = sDate.Date.AddDays(-1);
                     updates.Add(v.Value);
                     continue;
