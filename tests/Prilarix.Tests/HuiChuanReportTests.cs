@@ -84,5 +84,117 @@ namespace Prilarix.Tests
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
+
+        /// <summary> The account's V3 store: reads answer nothing, writes are kept as their SQL text; the rest goes to the real server. </summary>
+        private sealed class Store : IOperation
+        {
+            private readonly IOperation real;
+            public Store(IOperation real) { this.real = real; }
+            public readonly List<string> Written = new List<string>();
+            public DataReader ExecuteDataReader(DBIndex index, string sqlText) { var reader = new DataReader(); reader.SetHeader(new string[0]); return reader; }
+            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
+            public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
+            public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
+            public object ExecuteScalar(DBIndex index, string sqlCommand) => null;
+            public bool ConnectionClose(DBIndex index) => real.ConnectionClose(index);
+            public int GetVersion(DBIndex index) => real.GetVersion(index);
+            public int SetVersion(DBIndex index, int version) => real.SetVersion(index, version);
+            public List<MTableIndex> GetTableIndexs(DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
+            public List<MColumn> GetColumns(DBIndex index, string tablename) => real.GetColumns(index, tablename);
+            public object ExecuteScalarWithNewConn(DBIndex index, string sqlCommand) => null;
+            public void OpenNewConn(DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
+        }
+
+        /// <summary>
+        /// Runs one call of the HuiChuan data handlers (021 DataMethods, wired by DataManager.Init to the Lanmenia
+        /// download events) for account 9151 against the store and hands back the statements it wrote.
+        /// </summary>
+        private static List<string> Writes(Action<Prilarix.Data.V3.Huichuan.DataMethods, QuaveNor.Auth> call)
+        {
+            GetSettingEvent setting = Prilarix.Data.V3.Config.DefaultSetting;
+            IOperation server = Operation.Server;
+            string folder = Path.Combine(Path.GetTempPath(), "hc-data-" + Path.GetRandomFileName());
+            var store = new Store(server);
+            try
+            {
+                Prilarix.Data.V3.Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
+                Operation.Server = store;
+                Prilarix.Data.V3.HuiChuan.GetDBIndex(0, 0, 9151);   // the account's store is set up first
+                store.Written.Clear();
+                call(Prilarix.Data.V3.Huichuan.DataManager.Methods, new QuaveNor.Auth { AccountId = 9151 });
+                return store.Written.Where(t => t.Length > 0).ToList();
+            }
+            finally
+            {
+                Operation.Server = server;
+                Prilarix.Data.V3.Config.DefaultSetting = setting;
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary> The one written insert that names all the given columns (past its first, which follows the table name), as column name → value text (the first of a repeated name). </summary>
+        private static Dictionary<string, string> InsertedRow(List<string> written, params Column[] columns)
+        {
+            string insert = Assert.Single(written, t => t.IndexOf('(') > 0 && columns.All(c => t.Substring(0, t.IndexOf('(')).Split(',').Contains(c.Name)));
+            int open = insert.IndexOf('(');
+            string[] names = insert.Substring(0, open).Split(','), values = insert.Substring(open + 1, insert.LastIndexOf(')') - open - 1).Split(',');
+            Assert.Equal(names.Length, values.Length);
+            var row = new Dictionary<string, string>();
+            for (int i = 0; i < names.Length; i++)
+                if (!row.ContainsKey(names[i])) row[names[i]] = values[i];
+            return row;
+        }
+
+        [Fact]
+        public void PlanReportDownload_AppAndWebRegistrations_AreStoredInTheirOwnColumns()
+        {
+            // Report.PlanEvent → PlanReportEvent: one plan-day row with 7 app registrations and 3 web (API) ones.
+            var report = Prilarix.Data.V3.HuiChuan.PlanReport;
+            var written = Writes((m, auth) => m.PlanReportEvent(auth, new QuaveNor.Feed.Lanmenia.Model.PlanReport
+            {
+                PlanId = 71, PlanName = "p71", Date = new DateTime(2026, 12, 1), Click = 50, Register = 7, WebRegisterCount = 3,
+            }));
+
+            var row = InsertedRow(written, report.CompleteRegistration_conversion);
+            Assert.Equal("7", row[report.CompleteRegistration_conversion.Name]);
+            Assert.True(row.ContainsKey(report.CompleteRegistrationApi_conversion.Name), "no Api registration column in the insert");
+            Assert.Equal("3", row[report.CompleteRegistrationApi_conversion.Name]);
+        }
+
+        [Fact]
+        public void ShortLabelChainComponent_Downloaded_KeepsEachLinkTextInItsOwnColumn()
+        {
+            // Component.ListEvent → ListEvent: a short-label chain component (style 105003) with three link texts.
+            var chain = Prilarix.Data.V3.HuiChuan.ComponentShortlabelchain;
+            var written = Writes((m, auth) => m.ListEvent(auth, new QuaveNor.Feed.Lanmenia.Model.ComponentInfo
+            {
+                ComponentId = 7301, StyleType = 105003, ComponentLevel = 1,
+                ComponentContent = "{\"c_text_text_1\":\"lead\",\"c_text_link_1\":\"first\",\"c_click_url_link_1\":\"http://a.example/1\",\"c_text_link_2\":\"second\",\"c_click_url_link_2\":\"http://a.example/2\",\"c_text_link_3\":\"third\",\"c_click_url_link_3\":\"http://a.example/3\"}",
+            }));
+
+            var row = InsertedRow(written, chain.Text_link_1, chain.Text_link_2);
+            Assert.Equal("'first'", row[chain.Text_link_1.Name]);
+            Assert.Equal("'second'", row[chain.Text_link_2.Name]);
+            Assert.Equal("'third'", row[chain.Text_link_3.Name]);
+        }
+
+        [Fact]
+        public void PhoneLibraryDelete_TheGivenIdsAreDeleted_AndNoIdsClearsTheLibrary()
+        {
+            // Material.DeletePhoneLib(auth, ids) → DeletePhoneLibEvent: the chosen phones go; the account download's
+            // local-data clear passes no ids and empties the library.
+            var phones = Prilarix.Data.V3.HuiChuan.MaterialPhoneLib;
+            int result = 0;
+            string chosen = Assert.Single(Writes((m, auth) => result = m.DeletePhoneLibEvent(auth, 5501L, 5502L)));
+            Assert.True(result >= 0);
+            Assert.Contains(phones.PhoneId.Name, chosen);
+            Assert.Contains("5501", chosen);
+            Assert.Contains("5502", chosen);
+
+            string all = Assert.Single(Writes((m, auth) => result = m.DeletePhoneLibEvent(auth)));
+            Assert.True(result >= 0);
+            Assert.StartsWith(all, chosen);   // the same delete, with no row filter
+            Assert.DoesNotContain("5501", all);
+        }
     }
 }
