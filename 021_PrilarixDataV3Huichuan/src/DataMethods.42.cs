@@ -217,8 +217,8 @@ namespace Prilarix.Data.V3.Huichuan
             searchWordParam = new ParameterArray();
             searchWordParam.Add(HuiChuan.SearchwordList.Day, date.Day);
             searchWordParam.Add(HuiChuan.SearchwordList.Device, data.Device);
-            searchWordParam.Add(HuiChuan.SearchwordList.GroupId, data.PlanId);
-            searchWordParam.Add(HuiChuan.SearchwordList.PlanId, data.GroupId);
+            searchWordParam.Add(HuiChuan.SearchwordList.GroupId, data.GroupId);
+            searchWordParam.Add(HuiChuan.SearchwordList.PlanId, data.PlanId);
             searchWordParam.Add(HuiChuan.SearchwordList.IdeaId, data.IdeaId);
             searchWordParam.Add(HuiChuan.SearchwordList.KeywordId, data.KeywordId);
             searchWordParam.Add(HuiChuan.SearchwordList.Searchword, data.Searchword);
@@ -299,8 +299,8 @@ namespace Prilarix.Data.V3.Huichuan
             searchWordParam = new ParameterArray();
             searchWordParam.Add(HuiChuan.SearchwordList.Day, date.Day);
             searchWordParam.Add(HuiChuan.SearchwordList.Device, data.Device);
-            searchWordParam.Add(HuiChuan.SearchwordList.GroupId, data.PlanId);
-            searchWordParam.Add(HuiChuan.SearchwordList.PlanId, data.GroupId);
+            searchWordParam.Add(HuiChuan.SearchwordList.GroupId, data.GroupId);
+            searchWordParam.Add(HuiChuan.SearchwordList.PlanId, data.PlanId);
             searchWordParam.Add(HuiChuan.SearchwordList.IdeaId, data.IdeaId);
             searchWordParam.Add(HuiChuan.SearchwordList.KeywordId, data.KeywordId);
             searchWordParam.Add(HuiChuan.SearchwordList.Searchword, data.Searchword);
@@ -395,8 +395,8 @@ namespace Prilarix.Data.V3.Huichuan
             searchWordParam = new ParameterArray();
             searchWordParam.Add(HuiChuan.SearchwordList.Day, date.Day);
             searchWordParam.Add(HuiChuan.SearchwordList.Device, data.Device);
-            searchWordParam.Add(HuiChuan.SearchwordList.GroupId, data.PlanId);
-            searchWordParam.Add(HuiChuan.SearchwordList.PlanId, data.GroupId);
+            searchWordParam.Add(HuiChuan.SearchwordList.GroupId, data.GroupId);
+            searchWordParam.Add(HuiChuan.SearchwordList.PlanId, data.PlanId);
             searchWordParam.Add(HuiChuan.SearchwordList.IdeaId, data.IdeaId);
             searchWordParam.Add(HuiChuan.SearchwordList.KeywordId, data.KeywordId);
             searchWordParam.Add(HuiChuan.SearchwordList.Searchword, data.Searchword);
