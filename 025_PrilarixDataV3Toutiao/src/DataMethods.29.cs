@@ -199,11 +199,12 @@ namespace Prilarix.Data.V3.Toutiao {
             foreach (KeyValuePair<EReportType, ReportIndex> item in oldRes) {
                 // The stored range is trimmed, not widened. Stored 1–31 Mar with a reload of 25
                 // Feb–10 Mar: the start moves to 11 Mar, so the stored range no longer covers the
-                // reloaded days.
-                if (sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date) {
+                // reloaded days. A reload range that does not overlap the stored one leaves it
+                // as it is.
+                if (sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date && eDate.Date >= item.Value.ReportStart.Date) {
                     item.Value.ReportStart = eDate.Date.AddDays(1);
                     sets.Add(item.Value);
-                } else if (sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date) {
+                } else if (sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date && sDate.Date <= item.Value.ReportEnd.Date) {
                     item.Value.ReportEnd = sDate.Date.Date.AddDays(-1);
                     sets.Add(item.Value);
                 } else if (sDate.Date >= item.Value.ReportStart.Date && eDate.Date <= item.Value.ReportEnd.Date
