@@ -77,5 +77,31 @@ namespace Prilarix.Tests
             int add = (int)Prilarix.Editor.BaiduSEM.ETagType.Add;
             Assert.Contains(store.Written, s => !s.Contains("鲜花批发") && s.Contains($",{add},") && s.Contains("401") && s.Contains("301"));
         }
+        [Fact]
+        public void GroupDeleteByIds_MarksTheGroupDeleted_AndCountsIt()
+        {
+            // BBatchWorkData's replace and the plan paste's local step (BGroup.DeleteGroup(acc, ids)): group 401 of
+            // plan 301 in account 9324, not added here, is marked deleted.
+            var g = Sem.GroupEditor;
+            store.Header = new[] { Sem.GroupList.PlanId.Name, g.GroupId.Name, g.LocalStatus.Name, g.Tag.Name, g.RepeatTag.Name };
+            store.Rows.Add(new DataReaderValue[] { 301L, 401L, "", "0", "" });
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9324);
+            store.Written.Clear();
+
+            Assert.Equal(1, BGroup.DeleteGroup(9324, new List<long> { 401L }));
+            int deleted = (int)Prilarix.Editor.BaiduSEM.ETagType.Delete;
+            Assert.Contains(store.Written, s => s.Contains("GroupEditor") && s.Contains($"LocalStatus='{deleted}'") && s.EndsWith("GroupId=401"));
+        }
+        [Fact]
+        public void PlanBatchAdd_AnEntryWithoutName_IsSkipped_TheNextPlanIsStillAdded()
+        {
+            // BatchAddManager's plan batch add (BBatchWorkData.PlanBatchAdd, add): the first row has no plan name.
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9325);
+            store.Written.Clear();
+            var models = new List<PlanBatchAddModel> { new PlanBatchAddModel { AccountId = 9325L, PlanName = "" }, new PlanBatchAddModel { AccountId = 9325L, PlanName = "鲜花计划" } };
+
+            Prilarix.Editor.BaiduSEM.BBatchWorkData.PlanBatchAdd(null, 9325, models, Prilarix.ExControl.AddType.Add);
+            Assert.Contains(store.Written, s => s.Contains("PlanEditor") && s.Contains("'鲜花计划'"));
+        }
     }
 }
