@@ -1056,28 +1056,6 @@ typeof(JwUnionBoxSingle), new FrameworkPropertyMetadata(string.Empty, FrameworkP
         }
 
         /// <summary>
-        /// 对已记录的全部选中项目触发取消选中事件
-        /// </summary>
-        private void RaiseAllUnselected()
-        {
-            var mDeleteItems = new List<KeyValueUnionItem>();
-            if (_DicSelectedItem != null && _DicSelectedItem.Count > 0)
-            {
-                foreach (var key in _DicSelectedItem.Keys)
-                {
-                    if (_DicItems.TryGetValue(key, out var mItem))
-                    {
-                        var mKvItem = mItem.KeyValueItem;
-                        mDeleteItems.Add(mKvItem);
-                        Unselected?.Invoke(mKvItem);
-                    }
-                }
-            }
-            // SelectionChanged is raised even when nothing was recorded, with two empty lists.
-            SelectionChanged?.Invoke(new List<KeyValueUnionItem>(), mDeleteItems);
-        }
-
-        /// <summary>
         /// 对给定的取消选中项目触发取消选中事件
         /// </summary>
         private void RaiseAllUnselected(List<KeyValueUnionItem> aDeleteItems)
@@ -1086,6 +1064,7 @@ typeof(JwUnionBoxSingle), new FrameworkPropertyMetadata(string.Empty, FrameworkP
             {
                 Unselected?.Invoke(item);
             }
+            // SelectionChanged is raised even when nothing was recorded, with two empty lists.
             SelectionChanged?.Invoke(new List<KeyValueUnionItem>(), aDeleteItems);
         }
 
