@@ -65,7 +65,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			// The keyword pass runs only when the updated columns include RemoveKeyWords.
 			if(ar.Columns.Exists(e=>e.Name.Equals(GroupEditor.RemoveKeyWords.Name)))
 			{
-				return Batch_Update_RemoveKeyWord(acc, items, _Index, aProgress);
+				return Batch_Update_RemoveKeyWord(acc, items, aModel, _Index);
 			}			
 			return true;
 		}
