@@ -192,7 +192,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				long plan_Id = (long)e[GroupList.PlanId];
 				long group_id = (long)e[GroupEditor.GroupId];
 				string status = (string)e[GroupEditor.LocalStatus];
-				ParameterArray arr = new ParameterArray();
 				if (!RestoreStatus(acc, status, e, Prilarix.Editor.BaiduSEM.Bll.BGroup.IURL, out ar1))
 				{
 					return false;
