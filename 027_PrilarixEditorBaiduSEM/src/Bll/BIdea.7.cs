@@ -281,7 +281,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             if (items.Count > 0)
             {
-                int l = 0;
                 // The items are split into batches of the index's SegmentCount, and each batch is
                 // deleted on its own task. Because of WaitAll, Delete returns only after every
                 // batch has finished.
@@ -316,7 +315,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     {
                         try
                         {
-                            int l = 0;
                             List<List<long>> all = ids.Segment((item) => item, 800);
                             Task[] tasks = new Task[all.Count];
                             for (int m = 0; m < all.Count; m++)
