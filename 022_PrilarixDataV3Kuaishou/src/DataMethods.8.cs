@@ -138,8 +138,6 @@ namespace Prilarix.Data.V3.Kuaishou
                 {KuaiShou.AdvProgramIdeaReport.EventNewUserJinjianPage,o.EventNewUserJinjianPage},
                 {KuaiShou.AdvProgramIdeaReport.EventNewUserJinjianPageCost,CalHelper.GetExcept(o.Cost,o.EventNewUserJinjianPage,4)},
                 {KuaiShou.AdvProgramIdeaReport.EventNewUserJinjianPageRoi,CalHelper.GetExcepts(o.EventNewUserJinjianPage,o.Conv,4)},
-
-                {KuaiShou.AdvProgramIdeaReport.EventNewUserCreditGrantPageRoi,CalHelper.GetExcepts(o.EventNewUserCreditGrantPage,o.Conv,4)},
             };
         }
 
