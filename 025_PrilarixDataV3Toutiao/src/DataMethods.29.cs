@@ -203,9 +203,11 @@ namespace Prilarix.Data.V3.Toutiao {
                 // as it is.
                 if (sDate.Date < item.Value.ReportStart.Date && eDate.Date < item.Value.ReportEnd.Date && eDate.Date >= item.Value.ReportStart.Date) {
                     item.Value.ReportStart = eDate.Date.AddDays(1);
+                    rems.Add(item.Key);
                     sets.Add(item.Value);
                 } else if (sDate.Date > item.Value.ReportStart.Date && eDate.Date > item.Value.ReportEnd.Date && sDate.Date <= item.Value.ReportEnd.Date) {
                     item.Value.ReportEnd = sDate.Date.Date.AddDays(-1);
+                    rems.Add(item.Key);
                     sets.Add(item.Value);
                 } else if (sDate.Date >= item.Value.ReportStart.Date && eDate.Date <= item.Value.ReportEnd.Date
                     || sDate.Date <= item.Value.ReportStart.Date && eDate.Date >= item.Value.ReportEnd.Date) {
