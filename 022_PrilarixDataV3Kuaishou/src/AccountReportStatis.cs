@@ -130,8 +130,8 @@ namespace Prilarix.Data.V3.Kuaishou
             // subquery itself. Play3sRatio is averaged over the joined daily rows, so a day with
             // little delivery weighs as much as a busy one.
             list4.Add(tableMain.Play3sRatio.AVG().As("Play3sRatio"));
-            // The join below has no day or device condition, so these sums cover every tableMain
-            // row for the grouped key, not only the selected range.
+            // The join below is limited to the same device and day range as the subquery, so
+            // these sums cover only the selected range.
             list4.Add(tableMain.Share.SUM().As("Share"));
             list4.Add(tableMain.Comment.SUM().As("Comment"));
             list4.Add(tableMain.Like.SUM().As("Like"));
@@ -252,9 +252,10 @@ namespace Prilarix.Data.V3.Kuaishou
                 var tempColumn = table[groupColumn.Name];
                 columnPair.Add(new ColumnPair(mainColumn, tempColumn));
             }
-            // The join matches tableMain to the subquery on the group columns only. Each extra
-            // aggregate then runs over all joined rows for that key.
+            // The join matches tableMain to the subquery on the group columns. Each extra
+            // aggregate then runs over the joined rows for that key in the selected range.
             command2.InnerJoin(tableMain, columnPair.ToArray());
+            command2.WhereBuilder = tableMain.Device == SelectDate.Device & tableMain.Day == new Between(SelectDate.DayStart, SelectDate.DayEnd);
             // Grouping by the subquery's key columns keeps one result row per key. The subquery
             // columns listed above therefore also need to be grouping columns or single-valued per
             // key.
