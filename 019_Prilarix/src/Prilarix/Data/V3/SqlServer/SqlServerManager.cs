@@ -204,7 +204,7 @@ namespace Prilarix.Data.V3.SqlServer
 
                         if (!isExists)
                         {
-                            string typeLengthText = column.Size == int.MaxValue ? " MAX" : column.Size > -1 ? column.Precision > -1 ? "(" + column.Size + "," + column.Precision + ")" : "(" + column.Size + ")" : "";
+                            string typeLengthText = column.Size == int.MaxValue ? "(MAX)" : column.Size > -1 ? column.Precision > -1 ? "(" + column.Size + "," + column.Precision + ")" : "(" + column.Size + ")" : "";
                             sb.AppendLine("ALTER TABLE " + table.GetName() + " ADD " + column.Name + " " + column.GetTypeText(SqlType.SqlServer) + typeLengthText + ";");
                         }
                     }
