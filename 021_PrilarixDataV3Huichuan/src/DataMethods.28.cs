@@ -249,6 +249,7 @@ namespace Prilarix.Data.V3.Huichuan
                 // after the window. Example: stored 1–10, window 0–4 leaves 5–10.
                 if (sDate.Date < v.Value.ReportStart.Date && eDate.Date < v.Value.ReportEnd.Date && eDate.Date >= v.Value.ReportStart.Date) {
                     v.Value.ReportStart = eDate.Date.AddDays(1);
+                    removes.Add(v.Key);
                     updates.Add(v.Value);
                     continue;
                 }
@@ -256,6 +257,7 @@ namespace Prilarix.Data.V3.Huichuan
                 // before the window. Example: stored 1–10, window 6–12 leaves 1–5.
                 if (sDate.Date > v.Value.ReportStart.Date && eDate.Date > v.Value.ReportEnd.Date && sDate.Date <= v.Value.ReportEnd.Date) {
                     v.Value.ReportEnd = sDate.Date.AddDays(-1);
+                    removes.Add(v.Key);
                     updates.Add(v.Value);
                     continue;
                 }
@@ -272,8 +274,8 @@ namespace Prilarix.Data.V3.Huichuan
             if (removes.Count > 0) {
                 DeleteReportIndexEvent(auth, removes.ToArray());
             }
-            // Trimmed entries are written back through Insert; the stored row for the same type is
-            // expected to be replaced by it rather than duplicated.
+            // Trimmed entries are written back through Insert; their old rows were deleted above,
+            // so each replaces the stored row for its type rather than duplicating it.
             SetReportIndexEvent(auth, updates.ToArray());
         }
 
