@@ -339,12 +339,21 @@ namespace Prilarix.Data.V3.Huichuan
             list6.Add(table["Cost"]);
             // CTR is clicks per 100 displays. For example, 25 clicks on 1000 displays gives 25 *
             // 100 / 1000 = 2.5.
-            list6.Add(Column.To(Column.ToRound(table["Click"]) * Column.ToValue(100) / table["Display"]).As("CTR"));
+            list6.Add(table["Display"].CaseWhen(table["Display"], new KeyValuePair<Parameter, SqlColumn>[]
+            {
+                new KeyValuePair<Parameter, SqlColumn>(table["Display"]>0,Column.To(Column.ToRound(table["Click"]) * Column.ToValue(100) / table["Display"]))
+            }).As("CTR"));
             // CPM is cost per 1000 displays. For example, cost 50 on 20000 displays gives 50 /
             // 20000 * 1000 = 2.5.
-            list6.Add(Column.To(Column.ToRound(table["Cost"]) / Column.To(table["Display"]) * Column.ToValue(1000)).As("CPM"));
+            list6.Add(table["Display"].CaseWhen(table["Display"], new KeyValuePair<Parameter, SqlColumn>[]
+            {
+                new KeyValuePair<Parameter, SqlColumn>(table["Display"]>0,Column.To(Column.ToRound(table["Cost"]) / Column.To(table["Display"]) * Column.ToValue(1000)))
+            }).As("CPM"));
             // CPC is cost per click. For example, cost 50 over 25 clicks gives 2.
-            list6.Add(Column.To(Column.ToRound(table["Cost"]) / table["Click"]).As("CPC"));
+            list6.Add(table["Click"].CaseWhen(table["Click"], new KeyValuePair<Parameter, SqlColumn>[]
+            {
+                new KeyValuePair<Parameter, SqlColumn>(table["Click"]>0,Column.To(Column.ToRound(table["Cost"]) / table["Click"]))
+            }).As("CPC"));
             list6.Add(table2["Conv"]);
             list6.Add(table2["Dialogue"]);
             list6.Add(table2["TotalDialogue"]);
@@ -389,7 +398,10 @@ namespace Prilarix.Data.V3.Huichuan
             list6.Add(Column.To(Column.ToRound(table2["TotalDialogue"]) * Column.ToValue(100) / table["Display"]).As("ITR"));
             // CAR relates total guests to total dialogues, not to displays. For example, 6 guests
             // from 40 dialogues gives 15.
-            list6.Add(Column.To(Column.ToRound(table2["TotalGuest"]) * Column.ToValue(100) / table2["TotalDialogue"]).As("CAR"));
+            list6.Add(table2["TotalDialogue"].CaseWhen(table2["TotalDialogue"], new KeyValuePair<Parameter, SqlColumn>[]
+            {
+                new KeyValuePair<Parameter, SqlColumn>(table2["TotalDialogue"]>0,Column.To(Column.ToRound(table2["TotalGuest"]) * Column.ToValue(100) / table2["TotalDialogue"]))
+            }).As("CAR"));
             // WSR is total guests per 100 displays. For example, 6 guests on 2000 displays gives
             // 0.3.
             list6.Add(Column.To(Column.ToRound(table2["TotalGuest"]) * Column.ToValue(100) / table["Display"]).As("WSR"));
@@ -704,19 +716,28 @@ namespace Prilarix.Data.V3.Huichuan
                 }).As("SevenDayDeepCpa"));
                 // Effective plays are taken per 100 total plays. For example, 150 effective of 600
                 // plays gives 25.
-                list6.Add(Column.To(Column.ToRound(table["Video_effectPlayNum"]) * Column.ToValue(100) / table["Video_playNum"]).As("Video_effectPlayCvr"));
+                list6.Add(table["Video_playNum"].CaseWhen(table["Video_playNum"], new KeyValuePair<Parameter, SqlColumn>[]
+                {
+                    new KeyValuePair<Parameter, SqlColumn>(table["Video_playNum"]>0,Column.To(Column.ToRound(table["Video_effectPlayNum"]) * Column.ToValue(100) / table["Video_playNum"]))
+                }).As("Video_effectPlayCvr"));
                 list6.Add(table["Video_effectPlayNum"].CaseWhen(table["Video_effectPlayNum"], new KeyValuePair<Parameter, SqlColumn>[]
                 {
                     new KeyValuePair<Parameter, SqlColumn>(table["Video_effectPlayNum"]>0,Column.To(Column.ToRound(table["Cost"]) / table["Video_effectPlayNum"]))
                 }).As("Video_effectPlayCpa"));
-                list6.Add(Column.To(Column.ToRound(table["Video_p100PlayNum"]) * Column.ToValue(100) / table["Video_playNum"]).As("Video_finishPlayCvr"));
+                list6.Add(table["Video_playNum"].CaseWhen(table["Video_playNum"], new KeyValuePair<Parameter, SqlColumn>[]
+                {
+                    new KeyValuePair<Parameter, SqlColumn>(table["Video_playNum"]>0,Column.To(Column.ToRound(table["Video_p100PlayNum"]) * Column.ToValue(100) / table["Video_playNum"]))
+                }).As("Video_finishPlayCvr"));
                 list6.Add(table["Video_p100PlayNum"].CaseWhen(table["Video_p100PlayNum"], new KeyValuePair<Parameter, SqlColumn>[]
                 {
                     new KeyValuePair<Parameter, SqlColumn>(table["Video_p100PlayNum"]>0,Column.To(Column.ToRound(table["Cost"]) / table["Video_p100PlayNum"]))
                 }).As("Video_finishPlayCpa"));
                 // Average view time per play, with no scaling by 100. For example, 1800 of view
                 // time over 600 plays gives 3.
-                list6.Add(Column.To(Column.ToRound(table["Video_viewTime"]) / table["Video_playNum"]).As("Video_viewTimeCvr"));
+                list6.Add(table["Video_playNum"].CaseWhen(table["Video_playNum"], new KeyValuePair<Parameter, SqlColumn>[]
+                {
+                    new KeyValuePair<Parameter, SqlColumn>(table["Video_playNum"]>0,Column.To(Column.ToRound(table["Video_viewTime"]) / table["Video_playNum"]))
+                }).As("Video_viewTimeCvr"));
                 // Form submits and phone clicks from attached creatives, each per 100 clicks.
                 list6.Add(Column.To(Column.ToRound(table["AttachCreative_formSubmit"]) * Column.ToValue(100) / table["Click"]).As("AttachCreative_formCtr"));
                 list6.Add(Column.To(Column.ToRound(table["AttachCreative_phoneClick"]) * Column.ToValue(100) / table["Click"]).As("AttachCreative_phoneCtr"));
