@@ -83,9 +83,10 @@ namespace Prilarix.Data.V3.Huichuan
 
 
 
-            // The grouping keys are the same calendar and device columns that are selected
-            // unaggregated. This gives one output row per device per hour per day. Any new plain
-            // column added to the select list must also be added here.
+            // The grouping keys are the columns that are selected unaggregated: the calendar and
+            // device columns, and the spend row's Cost and Click. This gives one output row per
+            // device per hour per day. Any new plain column added to the select list must also be
+            // added here.
             query.Group =
                 new GroupBy(HuiChuan.AccountReportHour.Device,
                     HuiChuan.AccountReportHour.Hour,
