@@ -47,7 +47,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 // The visible panel follows the selected option's key being 0, as GetValue
                 // branches on, so the two must stay paired.
-                if (System.Convert.ToString(a.Key) == "0")
+                if (a.EqualsKey("0"))
                 {
                     Grid_One.Visibility = System.Windows.Visibility.Visible;
                     Grid_Tow.Visibility = System.Windows.Visibility.Collapsed;
