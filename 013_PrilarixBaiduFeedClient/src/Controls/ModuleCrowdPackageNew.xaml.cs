@@ -651,33 +651,8 @@ public partial class ModuleCrowdPackageNew : UserControlPopup, IResultFilter<Tar
             switchBigApi.ExIds = ExIds;
             switchBigApi.TrIds = TrIds;
             switchBigApi.ElIds = ElIds;
-            for (int b = 0; b < includeBatchData.Count; b++)
-            {
-                if (!string.IsNullOrEmpty(includeBatchData[b]))
-                {
-                    for (int a = 0; a < switchBigApi.CrIds.Count; a++)
-                    {
-                        if (switchBigApi.CrIds[a].ToString() != null)
-                        {
-                            switchBigApi.CrowdIDs = string.Join(",", switchBigApi.CrIds);
-                        }
-                    }
-                }
-            }
-
-            for (int b = 0; b < excludeBatchData.Count; b++)
-            {
-                if (!string.IsNullOrEmpty(excludeBatchData[b]))
-                {
-                    for (int a = 0; a < switchBigApi.ExIds.Count; a++)
-                    {
-                        if (switchBigApi.ExIds[a].ToString() != null)
-                        {
-                            switchBigApi.ExceptIDs = string.Join(",", switchBigApi.ExIds);
-                        }
-                    }
-                }
-            }
+            switchBigApi.CrowdIDs = string.Join(",", switchBigApi.CrIds);
+            switchBigApi.ExceptIDs = string.Join(",", switchBigApi.ExIds);
             // Shop IDs across all lines are joined into a single comma string, e.g. [11,12] gives
             // "11,12".
             switchBigApi.TradeIDs = string.Join(",", switchBigApi.TrIds);
