@@ -55,7 +55,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
 
         private List<long> accids;
         private List<VideoSelectorItem> listVSI;
-        private EDistributionLevel DistributionLevel;
         private ModelLevel _modelLevel;
         private int UnitContentIndex;
         private SmartCreateIdeaModel _SmartCreateIdeaModel;
@@ -271,7 +270,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                DistributionLevel = EDistributionLevel.Idea;
                 List<JwTreeViewItemV2> dataSource = new List<JwTreeViewItemV2>();
 
                 JwTreeViewItemV2 node = null;
@@ -643,7 +641,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                DistributionLevel = EDistributionLevel.Plan;
                 List<JwTreeViewItemV2> dataSource = new List<JwTreeViewItemV2>();
                 JwTreeViewItemV2 node = null;
                 // An account header node is added only the first time that account appears in the
@@ -775,7 +772,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                DistributionLevel = EDistributionLevel.Targeting;
                 List<JwTreeViewItemV2> dataSource = new List<JwTreeViewItemV2>();
                 JwTreeViewItemV2 node = null;
                 JwTreeViewItemV2 node2 = null;
@@ -955,7 +951,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                DistributionLevel = EDistributionLevel.Public;
                 List<JwTreeViewItemV2> dataSource = new List<JwTreeViewItemV2>();
                 JwTreeViewItemV2 node = null;
                 // The header check looks in PublicList's own tree, so a unit gets an account
@@ -1084,7 +1079,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Modules
         {
             try
             {
-                DistributionLevel = EDistributionLevel.Strategy;
                 List<JwTreeViewItemV2> dataSource = new List<JwTreeViewItemV2>();
                 // The tree is rebuilt in full from GroupStrategyData on every call, so the old
                 // nodes are cleared first and nothing is duplicated.
