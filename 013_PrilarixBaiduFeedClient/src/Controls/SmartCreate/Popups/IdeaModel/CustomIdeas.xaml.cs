@@ -1057,7 +1057,6 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
             #endregion
 
 
-            string TextLine = "";
             List<string> TextLines = new List<string>();
             // Titles are read only while the title panel is visible. A hidden panel sends the form
             // to the path without titles.
@@ -1071,8 +1070,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.SmartCreate.Popups.IdeaModel
 
                 foreach (var v in titleRes.Data)
                 {
-                    TextLine = v;
-                    TextLines.Add(TextLine);
+                    TextLines.Add(v);
                 }
             }
 
