@@ -70,6 +70,7 @@ namespace Prilarix.BllSEM
             {
                 var dic = new Dictionary<String, Int64>();
                 var dicFromMySql = new Dictionary<String, Int64>();
+                HashSet<long> usedTempIds = null;
                 var query = Prilarix.Data.V3.ReportTables.KeywordList
                                     .Select(Prilarix.Data.V3.ReportTables.KeywordList.PlanId,
                                         Prilarix.Data.V3.ReportTables.KeywordList.GroupId,
@@ -125,7 +126,22 @@ namespace Prilarix.BllSEM
                         // positive ids the platform assigns. The counter in dic only lives for
                         // this call, so a later call on the same date starts again from the first
                         // suffix and steps past ids already stored in KeywordList.
-                        while (KeywordIdExists(auth, dic[date] * -1))
+                        // The negative ids already in KeywordList are read in one query, on the
+                        // first unmatched term, rather than one query per candidate id.
+                        if (usedTempIds == null)
+                        {
+                            usedTempIds = new HashSet<long>();
+                            var idQuery = Prilarix.Data.V3.ReportTables.KeywordList
+                                                .Select(Prilarix.Data.V3.ReportTables.KeywordList.KeywordId);
+                            idQuery.WhereBuilder = Prilarix.Data.V3.ReportTables.KeywordList.KeywordId < 0;
+                            foreach (var r in idQuery
+                                            .ExecuteDataReader(GetDbIndex(auth))
+                                            .Read())
+                            {
+                                usedTempIds.Add(MyConvert.ToLong((string)r[Prilarix.Data.V3.ReportTables.KeywordList.KeywordId], 0L));
+                            }
+                        }
+                        while (usedTempIds.Contains(dic[date] * -1))
                         {
                             dic[date] = dic[date] + 1;
                         }
@@ -168,20 +184,6 @@ namespace Prilarix.BllSEM
             }
 
             return -1;
-        }
-
-        private bool KeywordIdExists(Auth auth, long keywordId)
-        {
-            var query = Prilarix.Data.V3.ReportTables.KeywordList
-                                .Select(Prilarix.Data.V3.ReportTables.KeywordList.KeywordId);
-            query.WhereBuilder = Prilarix.Data.V3.ReportTables.KeywordList.KeywordId == new[] { (Prilarix.Data.V3.Value)keywordId };
-            foreach (var r in query
-                            .ExecuteDataReader(GetDbIndex(auth))
-                            .Read())
-            {
-                return true;
-            }
-            return false;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
