@@ -426,18 +426,10 @@ namespace Prilarix.Control
                     return;
                 }
 
-                //判断列表顺序
-                if (Items.IndexOf(target) < Items.IndexOf(source))
-                {
-                    _ItemsSource.Move(_ItemsSource.IndexOf(source), _ItemsSource.IndexOf(target));
-                }
-                else
-                {
-                    // When moving down, source takes target's index and target shifts up by one,
-                    // so source lands just after target. Example: A,B,C,D with B dragged over D
-                    // gives A,C,D,B.
-                    _ItemsSource.Move(_ItemsSource.IndexOf(source), _ItemsSource.IndexOf(target));
-                }
+                // Moving up, source lands just before target. When moving down, source takes
+                // target's index and target shifts up by one, so source lands just after target.
+                // Example: A,B,C,D with B dragged over D gives A,C,D,B.
+                _ItemsSource.Move(_ItemsSource.IndexOf(source), _ItemsSource.IndexOf(target));
 
                 // IsDraged is raised on a thread-pool thread, once for every DragOver step that
                 // moves an item. Handlers must marshal to the UI thread to touch controls.
