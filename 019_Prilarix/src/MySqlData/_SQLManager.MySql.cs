@@ -149,9 +149,8 @@ namespace MySqlData
                             pksets = pksets + "," + item.GetText(o, ColumnNameStyle.Name, false);
                         }
                         if (!string.IsNullOrEmpty(pksets)) pksets = " PRIMARY KEY (" + pksets.Substring(1) + ")";
-                        init.Remove(init.Length - 1, 1);
                     }
-                    else init.Remove(init.Length - 1, 1);
+                    init.Remove(init.Length - 1, 1);
 
                     init.Insert(0, "CREATE TABLE `" + p.GetRawTableName() + "`(");
                     if (!string.IsNullOrEmpty(pksets))
