@@ -77,16 +77,9 @@ namespace Prilarix.Data.V3
       public static DBIndex Get(string space, string name, int plat, long id, bool readOnly, Func<DBIndex, bool> initEvent)
       {
          string key = Key(space, name, plat, id, readOnly);
-         // Short locked read first, with a second check under the lock so concurrent callers create
-         // and initialise an index only once.
+         // The lookup runs under the lock, so concurrent callers create and initialise an index
+         // only once.
          DBIndex index;
-         lock (indexs)
-         {
-            if (indexs.TryGetValue(key, out index))
-            {
-               return index;
-            }
-         }
          lock (indexs)
          {
             if (!indexs.TryGetValue(key, out index))
@@ -112,13 +105,6 @@ namespace Prilarix.Data.V3
       {
          string key = Key(space, name, plat, id, readOnly);
          DBIndex index;
-         lock (indexs)
-         {
-            if (indexs.TryGetValue(key, out index))
-            {
-               return index;
-            }
-         }
          lock (indexs)
          {
             if (!indexs.TryGetValue(key, out index))
