@@ -59,9 +59,10 @@ namespace Prilarix.Data.V3.Baidufeed
         /// </summary>
         /// <param name="dbIndex"></param>
         /// <param name="table"></param>
+        /// <param name="jTable"></param>
         /// <param name="key"></param>
         /// <returns></returns>
-        protected SelectState GetDate(DBIndex dbIndex, TableReport table, out string key)
+        protected SelectState GetDate(DBIndex dbIndex, TableReport table, TableReportConvert jTable, out string key)
         {
             // The out key is set before the early return, so callers always receive a non-null
             // string.
@@ -73,9 +74,11 @@ namespace Prilarix.Data.V3.Baidufeed
                 return SelectState.Cancel;
             }
             // The key joins the source table's insert, update and delete timestamps for this
-            // database with the selected period. It changes whenever source rows change or a
-            // different period or device is chosen.
-            key = table.GetInsertedTimeStamp(dbIndex) + "_" + table.GetUpdatedTimeStamp(dbIndex) + "_" + table.GetDeletedTimeStamp(dbIndex) + "__" + SelectDate.ToString();
+            // database with the selected period, followed by the joined conversion table's three
+            // timestamps. It changes whenever source or conversion rows change or a different
+            // period or device is chosen.
+            key = table.GetInsertedTimeStamp(dbIndex) + "_" + table.GetUpdatedTimeStamp(dbIndex) + "_" + table.GetDeletedTimeStamp(dbIndex) + "__" + SelectDate.ToString()
+                + "_" + jTable.GetInsertedTimeStamp(dbIndex) + "_" + jTable.GetUpdatedTimeStamp(dbIndex) + "_" + jTable.GetDeletedTimeStamp(dbIndex);
             // Successed means the stored table was built from exactly this state and can be
             // reused. None tells OnSelect to rebuild.
             return UpdateKey == key ? SelectState.Successed : SelectState.None;
@@ -343,12 +346,7 @@ namespace Prilarix.Data.V3.Baidufeed
         {
             // The result is stored in SelectState so that callers can read the outcome after the
             // call.
-            SelectState = GetDate(dbIndex, table, out string psKey);
-            if (SelectState != SelectState.Cancel)
-            {
-                psKey += "_" + jTable.GetInsertedTimeStamp(dbIndex) + "_" + jTable.GetUpdatedTimeStamp(dbIndex) + "_" + jTable.GetDeletedTimeStamp(dbIndex);
-                SelectState = UpdateKey == psKey ? SelectState.Successed : SelectState.None;
-            }
+            SelectState = GetDate(dbIndex, table, jTable, out string psKey);
             // Cancel (no period) and Successed (key unchanged) both return here, and the stored
             // table is left as it is.
             if (SelectState != SelectState.None)
