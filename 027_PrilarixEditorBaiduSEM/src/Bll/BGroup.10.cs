@@ -53,7 +53,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				{
 					// Plan IDs are deduplicated only after the batch of commands has executed.
 					planID = planID.Distinct().ToList();
-					commands.Clear();
 					return false;
 				}
 				return true;
