@@ -186,17 +186,15 @@ namespace Prilarix.Data.V3.Toutiao
                  from c in groupColumns
                  select c.As(c.Name)
                  );
-            // Every source column is summed over the group, including the per-live averages,
-            // PerCustomerTransaction and the unit-price column. The aliases must match the names
-            // used for tableRpt lookups below and the column names created in InitializeAttribute.
+            // Every source column is summed over the group, including PerCustomerTransaction and
+            // the unit-price column, except the per-live averages, which the outer query derives
+            // from the totals. The aliases must match the names used for tableRpt lookups below
+            // and the column names created in InitializeAttribute.
             selectColumns.Add(tableMain.LiveWatchCount.SUM().As("LiveWatchCount"));
             selectColumns.Add(tableMain.LiveWatchUcount.SUM().As("LiveWatchUcount"));
             selectColumns.Add(tableMain.LiveWatchDuration.SUM().As("LiveWatchDuration"));
             selectColumns.Add(tableMain.PayOrderGmv.SUM().As("PayOrderGmv"));
             selectColumns.Add(tableMain.LiveCount.SUM().As("LiveCount"));
-            selectColumns.Add(tableMain.LiveAvgWatchCount.SUM().As("LiveAvgWatchCount"));
-            selectColumns.Add(tableMain.LiveAvgWatchDuration.SUM().As("LiveAvgWatchDuration"));
-            selectColumns.Add(tableMain.LivePayAvgOrderGmv.SUM().As("LivePayAvgOrderGmv"));
             selectColumns.Add(tableMain.LiveDuration60sCount.SUM().As("LiveDuration60sCount"));
             selectColumns.Add(tableMain.LiveDuration60sUcount.SUM().As("LiveDuration60sUcount"));
             selectColumns.Add(tableMain.LiveOnlineUcount.SUM().As("LiveOnlineUcount"));
