@@ -84,52 +84,24 @@ namespace Prilarix.Tests
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
+    }
 
-        /// <summary> The account's V3 store: reads answer nothing, writes are kept as their SQL text; the rest goes to the real server. </summary>
-        private sealed class Store : IOperation
-        {
-            private readonly IOperation real;
-            public Store(IOperation real) { this.real = real; }
-            public readonly List<string> Written = new List<string>();
-            public DataReader ExecuteDataReader(DBIndex index, string sqlText) { var reader = new DataReader(); reader.SetHeader(new string[0]); return reader; }
-            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
-            public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
-            public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
-            public object ExecuteScalar(DBIndex index, string sqlCommand) => null;
-            public bool ConnectionClose(DBIndex index) => real.ConnectionClose(index);
-            public int GetVersion(DBIndex index) => real.GetVersion(index);
-            public int SetVersion(DBIndex index, int version) => real.SetVersion(index, version);
-            public List<MTableIndex> GetTableIndexs(DBIndex index, string tablename) => real.GetTableIndexs(index, tablename);
-            public List<MColumn> GetColumns(DBIndex index, string tablename) => real.GetColumns(index, tablename);
-            public object ExecuteScalarWithNewConn(DBIndex index, string sqlCommand) => null;
-            public void OpenNewConn(DBIndex index, string aPath) => real.OpenNewConn(index, aPath);
-        }
-
+    /// <summary>
+    /// The HuiChuan data handlers on the accounts' store of BaiduSemEditorBllTests: the account databases go to a
+    /// fresh folder and every statement to the store, both put back after each test.
+    /// </summary>
+    public class HuiChuanDataMethodsTests : StoreTests
+    {
         /// <summary>
         /// Runs one call of the HuiChuan data handlers (021 DataMethods, wired by DataManager.Init to the Lanmenia
         /// download events) for account 9151 against the store and hands back the statements it wrote.
         /// </summary>
-        private static List<string> Writes(Action<Prilarix.Data.V3.Huichuan.DataMethods, QuaveNor.Auth> call)
+        private List<string> Writes(Action<Prilarix.Data.V3.Huichuan.DataMethods, QuaveNor.Auth> call)
         {
-            GetSettingEvent setting = Prilarix.Data.V3.Config.DefaultSetting;
-            IOperation server = Operation.Server;
-            string folder = Path.Combine(Path.GetTempPath(), "hc-data-" + Path.GetRandomFileName());
-            var store = new Store(server);
-            try
-            {
-                Prilarix.Data.V3.Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, folder);
-                Operation.Server = store;
-                Prilarix.Data.V3.HuiChuan.GetDBIndex(0, 0, 9151);   // the account's store is set up first
-                store.Written.Clear();
-                call(Prilarix.Data.V3.Huichuan.DataManager.Methods, new QuaveNor.Auth { AccountId = 9151 });
-                return store.Written.Where(t => t.Length > 0).ToList();
-            }
-            finally
-            {
-                Operation.Server = server;
-                Prilarix.Data.V3.Config.DefaultSetting = setting;
-                if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            }
+            Prilarix.Data.V3.HuiChuan.GetDBIndex(0, 0, 9151);   // the account's store is set up first
+            store.Written.Clear();
+            call(Prilarix.Data.V3.Huichuan.DataManager.Methods, new QuaveNor.Auth { AccountId = 9151 });
+            return store.Written.Where(t => t.Length > 0).ToList();
         }
 
         /// <summary> The one written insert that names all the given columns (past its first, which follows the table name), as column name → value text (the first of a repeated name). </summary>
