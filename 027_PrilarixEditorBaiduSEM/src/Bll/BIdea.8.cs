@@ -218,9 +218,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 var _GroupId = (long)item[IdeaList.GroupId];
 
                 planid.Add(_PlanID);
-                // The plan id goes into the parent list here, while ReplaceWord adds the group id
-                // at this point.
-                _ParentIds.Add(_PlanID);
+                // The group id goes into the parent list here, as ReplaceWord does at this point.
+                _ParentIds.Add(_GroupId);
 
 
                 var newTitle = ReplaceText((string)item[IdeaEditor.Title], para, IdeaEditor.Title);
@@ -264,7 +263,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static void GradientSet(MUrlParam urlParam, long aAcc, Progress aProgress, out List<long> planID, out List<long> _ParentIds)
         {
             var _Index = ((Accounts)aAcc).MasterIndex;
-            var _Column = IdeaEditor.TableSchema.Columns;
+            var _Column = IdeaEditor.TableSchema.Columns.ToList();
             // Index of the PC URL column in the schema list, used below to remove that column.
             var aIndex = _Column.FindIndex((o) => o.Name.Equals(IdeaEditor.PcDestinationUrl.Name));
             ;
@@ -295,13 +294,15 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
             _DefaultUrl = urlParam.UrlDefaultPC;
             _MobileDefaultUrl = urlParam.UrlDefaultMobile;
-            // This removes the PC URL column from the list returned by TableSchema.Columns. Its
+            // This removes the PC URL column from a local copy of TableSchema.Columns. Its
             // position was found by name above, and FindIndex gives -1 when no column matches,
             // which makes RemoveAt throw.
             _Column.RemoveAt(aIndex);
 
             planID = new List<long>();
             _ParentIds = new List<long>();
+            var _EditedPlanIds = new List<long>();
+            var _EditedGroupIds = new List<long>();
             DataReader dataReader = null;
             if (urlParam.IsNotExistEqua)
             {
@@ -330,13 +331,15 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                  }
                  var para = new ParameterArray();
                  var newStatus = (string)item[IdeaEditor.LocalStatus];
-                 if (!GetUrlParameter(item, _Column, newStatus, _PCPara, _MPara, _DefaultUrl, _MobileDefaultUrl, urlParam, aAcc, ref para))
+                 if (!GetUrlParameter(item, IdeaEditor.TableSchema.Columns, newStatus, _PCPara, _MPara, _DefaultUrl, _MobileDefaultUrl, urlParam, aAcc, ref para))
                  {
                      return true;
                  }
 
                  var _PlanID = (long)item[IdeaList.PlanId];
                  var _GroupId = (long)item[IdeaList.GroupId];
+                 _EditedPlanIds.Add(_PlanID);
+                 _EditedGroupIds.Add(_GroupId);
 
 
                  // The result of this call is discarded.
@@ -351,11 +354,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                  // Unlike the replace and insert paths, this tag uses the row's current status as
                  // read, not a merged plan status, and no repeat tag is passed.
                  commands.Add(BTag.TagCommand(BIdeaEditor.GetEditorTagParameter((long)item[IdeaEditor.IdeaId], _PlanID, _GroupId, (ETagType)tag, newStatus)));
-                 // The result of this flush is not checked, and planID and _ParentIds are returned
-                 // empty.
+                 // The result of this flush is not checked.
                  BTag.ExequteCommand(commands, _Index, 10000);
                  return true;
              });
+            planID = _EditedPlanIds.Distinct().ToList();
+            _ParentIds = _EditedGroupIds.Distinct().ToList();
         }
         #region 默认Url处理
         /// <summary>
