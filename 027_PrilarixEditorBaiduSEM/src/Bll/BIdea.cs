@@ -112,11 +112,14 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         command.WhereBuilder = Accs.Condition.Where;
                         // The ideas already selected are excluded, so their tags do not count
                         // toward the common set.
-                        command.WhereBuilder.And(Sem.IdeaEditor.IdeaId != Accs.GetDic.ToArray()); //不选择当前已选择的创意打过的标签
+                        if (Accs.GetDic.TryGetValue(accId, out var _SelectedIds))
+                        {
+                            command.WhereBuilder.And(Sem.IdeaEditor.IdeaId != _SelectedIds.ToArray()); //不选择当前已选择的创意打过的标签
+                        }
                     }
                     else
                     {
-                        command.WhereBuilder = Sem.IdeaEditor.IdeaId == Accs.GetDic.ToArray();
+                        command.WhereBuilder = Sem.IdeaEditor.IdeaId == Accs.GetDic[accId].ToArray();
                     }
                 }
                 DataReader db = command.ExecuteDataReader(DBKeyHelper.GetTableIndex(0, accId));
@@ -552,7 +555,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     _Command.Add(Sem.Idea.Delete().Where(Sem.Idea.IdeaId == (long)item[Sem.IdeaEditor.IdeaId]));
                     _Command.Add(Sem.BaiduProductElementElementList.Delete().Where(Sem.BaiduProductElementElementList.IdeaId == (long)item[Sem.IdeaEditor.IdeaId]));
                     _Command.Add(Sem.BaiduProductOffer.Delete().Where(Sem.BaiduProductOffer.IdeaId == (long)item[Sem.IdeaEditor.IdeaId]));
-                    _Command.Add(Sem.BaiduVideoGoalListNew.Insert(Sem.BaiduVideoGoalListNew.IdeaId, Sem.BaiduVideoGoalListNew.ProductId));
+                    _Command.Add(Sem.BaiduVideoGoalListNew.Delete().Where(Sem.BaiduVideoGoalListNew.IdeaId == (long)item[Sem.IdeaEditor.IdeaId]));
                     _Command.Add(Sem.BaiduVideoInlineArray.Delete().Where(Sem.BaiduVideoInlineArray.IdeaId == (long)item[Sem.IdeaEditor.IdeaId]));
                     _Command.Add(Sem.BaiduVideoList.Delete().Where(Sem.BaiduVideoList.IdeaId == (long)item[Sem.IdeaEditor.IdeaId]));
                     _Command.Add(Sem.Idea.UpdateRow(item));
