@@ -48,6 +48,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			ImageSegmentList.AdgroupId,
 			GroupEditor.Tag,
 			GroupEditor.Repeat,
+			GroupEditor.LocalStatus,
 			ImageSegmentEditor.Tag.As("imgtag")
 		};
 
@@ -140,7 +141,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 							Desc = FormatDesc((string)imageRow[ImageSegmentEditor.Desc]),
 							Status = (string)imageRow[ImageSegmentEditor.AuditStatus],
 							AccountId = (long)imageRow[PlanList.AccountId],
-							GroupId = (long)imageRow[GroupList.GroupId],
+							GroupId = (long)imageRow[ImageSegmentList.AdgroupId],
 							Id = (long)imageRow[ImageSegmentEditor.SegmentId],
 							Type = (string)imageRow[ImageSegmentEditor.SegmentType],
 							BindID = (long)imageRow[ImageSegmentList.BindId],
@@ -446,6 +447,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			// error that came only from the removed image goes away.
 			foreach (DataReaderItem groupRow in imageBindGroups)
 			{
+				localStatus = "";
 				long aGroupId = (long)groupRow[GroupEditor.GroupId];
 				Command otherCommand = ImageSegmentList.Select(ImageSegmentList.BindId, ImageSegmentEditor.Desc);
 				otherCommand.InnerJoin(ImageSegmentEditor, new ColumnPair(ImageSegmentList.SegmentId, ImageSegmentEditor.SegmentId));
@@ -539,8 +541,11 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 				// tag 0. The selected columns must stay in the same order as the insert column
 				// list below.
 				Command selectCommand = ImageSegment.Select(ImageSegment.AuditStatus, ImageSegment.Desc, ImageSegment.ReasonText, ImageSegment.SegmentId, ImageSegment.SegmentSign, ImageSegment.SegmentType, ImageSegment.Status, ImageSegment.Url, ImageSegment.ImageLocalpath, Column.ToValue(0));
-				selectCommand.InnerJoin(ImageSegment, ImageSegmentList, new ColumnPair(ImageSegmentList.SegmentId, ImageSegment.SegmentId));
+				// No join with the bindings here: a segment bound to several groups would be
+				// read, and copied, once per binding.
 				selectCommand.WhereBuilder = (ImageSegment.SegmentId == segmentIds.ToArray());
+				segmentIds = segmentIds.Distinct().ToList();
+				ImageSegmentEditor.Delete(ImageSegmentEditor.SegmentId == segmentIds.ToArray()).ExecuteNonQuery(tableIndex);
 				ImageSegmentEditor.InsertSelect(new SqlColumn[10]
 				{
 					ImageSegmentEditor.AuditStatus,
