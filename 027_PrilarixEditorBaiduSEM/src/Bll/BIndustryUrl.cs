@@ -238,7 +238,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             var _DataReader = _Cmd.ExecuteDataReader(_Index).Read();
             if (_DataReader == null)
                 return null;
-            return _DataReader.ToList().First();
+            var _Items = _DataReader.ToList();
+            if (_Items.Count == 0)
+                return null;
+            return _Items[0];
         }
 
         /// <summary>
@@ -395,7 +398,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     var cmd = BIndustryUrlEditor.GetJoinCommand(_EditColumn);
                     if (list != null && list.Count > 0)
                     {
-                        cmd.WhereBuilder = Sem.IndustryUrlEditor.UrlInfoId == list.ToArray();
+                        cmd.WhereBuilder = Sem.IndustryUrlEditor.UrlInfoId == ids.ToArray();
                     }
 
                     cmd.GetSqlText(_Index);
@@ -468,7 +471,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             {
                 deleteUrlInfoId.Add((Int64)item[Sem.IndustryUrlList.UrlInfoId]);
             }
-            DeleteIndustryUrl(Acc, deleteUrlInfoId);
             var cmd1 = Sem.IndustryUrlEditor.Select(KeyEditColumn.ToArray());
             cmd1.WhereBuilder = Sem.IndustryUrlEditor.UrlInfoId == deleteUrlInfoId.ToArray();
             var readerCopy = cmd1.ExecuteDataReader(dBIndex);
@@ -491,6 +493,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     MyLog.Log.Error($"还原网址{item[Sem.IndustryUrlEditor.Url]} 错误。");
                 }
             }
+            DeleteIndustryUrl(Acc, deleteUrlInfoId);
         }
         /// <summary>
         /// Moves every URL of one group into another group inside the same account. The source rows
@@ -654,15 +657,16 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     string validColumn = string.Empty;
                     foreach (var item in reader.Read())
                     {
+                        validColumn = (string)item[Sem.IndustryUrlEditor.LocalStatus];
                         List<ValidResult> vr = IndustryUrlValid.ValidModel(item, aTargetAcc);
                         if (vr != null)
                         {
 
                             foreach (var r in vr)
                             {
-                                // validColumn is carried over from the previous result. Validation
-                                // entries therefore build up across the rows of one source
-                                // account.
+                                // validColumn starts from the row's own stored status and is
+                                // carried over from the previous result. Validation entries
+                                // therefore build up across the results of one row.
                                 List<LocalStatusModel> vm = MyJson.Deserialize<List<LocalStatusModel>>(validColumn);
                                 validColumn = CommonValid(r, vm, r.ColumnName);
                             }
@@ -780,7 +784,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     if (deleteEditor.Count > 0)
                     {
                         BIndustryUrlEditor.Delete(SourceIndex, deleteEditor);
-                        BTag.DeleteTag(SourceIndex, deleteEditor, ELocalMateriayType.Keyword);
+                        BTag.DeleteTag(SourceIndex, deleteEditor, ELocalMateriayType.IndustryUrl);
                     }
                     BIndustryUrlEditor.UpdateTagRepeat(SourceIndex, deleteList);
                 }
@@ -860,14 +864,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     else
                     {
                         ReferenceIds.Add((long)item[Sem.IndustryUrlEditor.UrlInfoId]);
-                        BTag.InsertTag(dBIndex, (long)item[Sem.IndustryUrlEditor.UrlInfoId], caopyGroupId, PlanId, ETagType.Delete, ELocalMateriayType.IndustryUrl, (string)item[Sem.IndustryUrlEditor.LocalStatus],
-                            (string)item[Sem.IndustryUrlEditor.RepeatTag]);
                         _OTPara.Add(BTag.GetParameter((long)item[Sem.IndustryUrlEditor.UrlInfoId], caopyGroupId, PlanId, ETagType.Delete, ELocalMateriayType.IndustryUrl, (string)item[Sem.IndustryUrlEditor.LocalStatus],
                             (string)item[Sem.IndustryUrlEditor.RepeatTag]));
                     }
                     _URLPara.Add(BIndustryUrlEditor.GetInsertParameter(item, newid));
                     _ISPara.Add(BIndustryUrlList.GetInsertPara(newid, toPlanid, PasteGroupId));
-                    _TPara.Add(BTag.GetParameter(newid, toPlanid, PasteGroupId,
+                    _TPara.Add(BTag.GetParameter(newid, PasteGroupId, toPlanid,
                         ETagType.Add, ELocalMateriayType.IndustryUrl, (string)item[Sem.IndustryUrlEditor.LocalStatus],
                         (string)item[Sem.IndustryUrlEditor.RepeatTag]));
                 }
@@ -886,7 +888,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                 }
                 BIndustryUrlEditor.UpdateTagRepeat(dBIndex, caopyGroupId);
-                BIndustryUrlEditor.UpdateTagRepeat(oDBIndex, toPlanid);
+                BIndustryUrlEditor.UpdateTagRepeat(oDBIndex, PasteGroupId);
             }
             catch (Exception ex)
             {
@@ -1137,7 +1139,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         else
                         {
                             BTag.UpdateTag(_Index, (long)item[Sem.IndustryUrlEditor.UrlInfoId], ELocalMateriayType.IndustryUrl,
-                                (int)item[Sem.IndustryUrlEditor.Tag], localStatus, (long)item[Sem.IndustryUrlEditor.Repeat]);
+                                (int)item[Sem.IndustryUrlEditor.Tag], localStatus, (long)item[Sem.IndustryUrlEditor.RepeatTag]);
                         }
                     }
                 });
@@ -1334,8 +1336,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         }
                         else
                         {
-                            BTag.InsertTag(_Index, BIndustryUrlEditor.GetEditorTagParameter((long)item[Sem.IndustryUrlEditor.UrlInfoId],
-                                _PlanId, _GroupId, (ETagType)(int)item[Sem.IndustryUrlEditor.Tag], column, (long)item[Sem.IndustryUrlEditor.RepeatTag]));
+                            BTag.UpdateTag(_Index, (long)item[Sem.IndustryUrlEditor.UrlInfoId], ELocalMateriayType.IndustryUrl,
+                                (int)item[Sem.IndustryUrlEditor.Tag], column, (long)item[Sem.IndustryUrlEditor.RepeatTag]);
                         }
                     }
                 });
@@ -1518,11 +1520,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
 
             int dIndex = fullpath.IndexOf("?");
+            int sepLength = 1;
             if (dIndex == -1)
             {
                 // Only the lowercase encoded form "%3f" is looked for as a query start. When it
                 // matches, the new pair is put straight after that sequence.
                 dIndex = fullpath.IndexOf("%3f");
+                sepLength = 3;
             }
             if (dIndex == -1)
             {
@@ -1533,7 +1537,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 }
                 return cs;
             }
-            string css = fullpath.Substring(dIndex + 1);
+            string css = fullpath.Substring(dIndex + sepLength);
             // A URL that ends in a bare '?' has an empty query. The parameter is appended with no
             // '&'.
             if (string.IsNullOrEmpty(css))
@@ -1545,7 +1549,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 }
                 return cs;
             }
-            string re = fullpath.Substring(0, dIndex + 1);
+            string re = fullpath.Substring(0, dIndex + sepLength);
             string[] arr = css.Split('&');
             string sb = string.Empty;
             for (int i = 0; i < arr.Length; i++)
