@@ -168,6 +168,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         {
             List<long> new_ids = new List<long>();
             Command sel = IndustryUrlEditor.Select(IndustryUrlEditor.UrlInfoId);
+            sel.InnerJoin(IndustryUrlList, new ColumnPair(IndustryUrlEditor.UrlInfoId, IndustryUrlList.UrlInfoId));
             sel.WhereBuilder = IndustryUrlList.GroupId == aParentId;
             sel.GetSqlText(aIndex);
             foreach (var item in sel.ExecuteDataReader(aIndex).Read())
@@ -196,6 +197,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // make its twin a duplicate.
             Command select = IndustryUrlEditor
               .Select(IndustryUrlEditor.Repeat, IndustryUrlEditor.Repeat.COUNT().As("Count"));
+            select.InnerJoin(IndustryUrlList, new ColumnPair(IndustryUrlEditor.UrlInfoId, IndustryUrlList.UrlInfoId));
             select.Group = new GroupBy(IndustryUrlEditor.Repeat);
             select.WhereBuilder = IndustryUrlList.GroupId == aParentId;
             select.WhereBuilder.And(IndustryUrlEditor.Tag !=(int)ELocalStatus.Deleted);
