@@ -202,12 +202,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             value2 = newTags;
                             break;
                         case 3:
+                            value2 = oldTags;
                             break;
                         default:
                             value2 = new List<int>() { 0 };
                             break;
                     }
-                    if (value1.Equals(value2))
+                    if (value2 is List<int> sameTags && MyJson.Deserialize<List<int>>(value1, new List<int>()).SequenceEqual(sameTags))
                         return true;
                 }
                 List<LocalStatusModel> statusModel = MyJson.Deserialize<List<LocalStatusModel>>((string)item[KeywordEditor.LocalStatus]);
@@ -736,7 +737,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     case EInsertMode.中间:
                         statusDesc = string.Format("(中间插入{0}位置-{1}){2}", info.InsertPosition, info.WordForInsert, sKeyword);
                         // The position counts characters from the start. For example, "abc" at 1
-                        // with "x" gives "axbc". A position past the length throws.
+                        // with "x" gives "axbc". A position past the length rejects the row.
+                        if (info.InsertPosition > sKeyword1.Length)
+                            return false;
                         sKeyword1 = sKeyword1.Insert(info.InsertPosition, info.WordForInsert);
                         break;
                     case EInsertMode.后方:
@@ -773,9 +776,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             else if (statusModel.Exists(i => i.Column == nameof(Price)))
                 statusModel.Remove(statusModel.FirstOrDefault(i => i.Column == nameof(Price)));
             // The bid is edited only when the phone price is empty, the range is unrestricted, or
-            // the phone price parses to 0. int.Parse is reached only when the first two tests
-            // fail, and it throws on text that is not an integer.
-            if (string.IsNullOrEmpty((string)item[KeywordList.PhonePrice]) || info.Range == EIncHPCRage.无限制 || int.Parse((string)item[KeywordList.PhonePrice]) == 0)
+            // the phone price parses to 0. The parse is reached only when the first two tests
+            // fail, and text that is not a number counts as 0.
+            if (string.IsNullOrEmpty((string)item[KeywordList.PhonePrice]) || info.Range == EIncHPCRage.无限制 || MyConvert.ToDouble((string)item[KeywordList.PhonePrice], 0) == 0)
             {
                 switch ((string)item[KeywordList.PhonePrice])
                 {
@@ -909,8 +912,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             {
                 statusModel = new List<LocalStatusModel>();
             }
-            else if (statusModel.Exists(s => s.Column == nameof(Price)))
-                statusModel.Remove(statusModel.FirstOrDefault(s => s.Column == nameof(Price)));
+            else if (statusModel.Exists(s => s.Column == nameof(AlertInfoId)))
+                statusModel.Remove(statusModel.FirstOrDefault(s => s.Column == nameof(AlertInfoId)));
             bool statusmodel = false;
             // AlertInfoId is stored as a JSON int list. An unreadable or missing value starts from
             // an empty list.
@@ -983,6 +986,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     // steps hit the same slot and cancel out.
                     i[0] = i[0] + 1;
                     i[i.Count - 1] = i[i.Count - 1] - 1;
+                    statusmodel = i.Count > 1;
                     break;
                 default:
                     return false;
@@ -991,7 +995,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             if (statusmodel == false)
                 return false;
             backup.Add(KeywordEditor.AlertInfoId, MyJson.Serialize(i));
-            statusModel.Add(new LocalStatusModel(nameof(AlertInfoId), model, string.Join(",", list)));
+            statusModel.Add(new LocalStatusModel(nameof(AlertInfoId), model, list == null ? string.Empty : string.Join(",", list)));
             backup.Add(_BackUpContent, (string)item[KeywordEditor.Keyword] + string.Format("URL {0}", model));
             backup.Add(KeywordEditor.LocalStatus, MyJson.Serialize(statusModel));
             return true;
