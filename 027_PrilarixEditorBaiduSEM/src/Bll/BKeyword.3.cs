@@ -760,9 +760,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                                 // When the pattern text ends in "[?]", the last '?'
                                                 // of the result is removed. For example, "a?b?c"
                                                 // becomes "a?bc". If the result holds no '?',
-                                                // LastIndexOf gives -1 and Remove throws; the row
-                                                // catch logs it and returns false.
-                                                if (rg.ToString().EndsWith(@"[?]"))
+                                                // it is left as it is.
+                                                if (rg.ToString().EndsWith(@"[?]") && value.NewValue.LastIndexOf('?') >= 0)
                                                 {
                                                     // This trim runs before the Result check, so it
                                                     // applies whether or not the helper reported a
@@ -784,7 +783,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                             {
                                                 var value = WordEditHelper.WordEditReplaceHttp((string)datareader[Sem.KeywordEditor.MobileDestinationUrl],
                                                     wordReplaceEditModel.ReplaceString, rg);
-                                                if (rg.ToString().EndsWith(@"[?]"))
+                                                if (rg.ToString().EndsWith(@"[?]") && value.NewValue.LastIndexOf('?') >= 0)
                                                 {
                                                     value.NewValue = value.NewValue.Remove(value.NewValue.LastIndexOf('?'), 1);
                                                 }
