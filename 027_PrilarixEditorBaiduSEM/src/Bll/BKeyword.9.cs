@@ -49,6 +49,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 BTag.ExequteCommand(commands, aIndex, 10000);
                 return true;
             }, 10000,true);
+            BTag.ExequteCommand(commands, aIndex, 0);
             // A count of -1 from the read is treated as failure.
             return counts != -1;
         }
@@ -69,7 +70,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             int i = 0;
             List<Command> commands = new List<Command>();
             List<long> _plan = new List<long>();
-            return command.ExecuteDataReader(aIndex, aItem => {
+            var counts = command.ExecuteDataReader(aIndex, aItem => {
                 i++;
                 if (!BTag.Report(aProgress, mProgressTitle, ref i, 10000))
                 {
@@ -96,7 +97,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     _plan = _plan.Distinct().ToList();
                 }
                 return true;
-            }, 10000, true)!=-1;
+            }, 10000, true);
+            BTag.ExequteCommand(commands, aIndex, 0);
+            return counts != -1;
         }
 
      
@@ -139,6 +142,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                          commands.Add(BKeywordEditor.DeleteCommand(new List<long>() { (long)re[KeywordEditor.KeywordId] }));
                          commands.Add(BKeywordList.DeleteCommand(new List<long>() { (long)re[KeywordEditor.KeywordId] }));
                          commands.Add(BTag.DeleteTagCommand(new List<long>() { (long)re[KeywordEditor.KeywordId] }, ELocalMateriayType.Keyword, true, null));
+                         BTag.ExequteCommand(commands, aIndex, 10000);
+                         return true;
                     }
                     // Rows already tagged Delete are left as they are. With isBatch false, rows
                     // tagged Add are also left untouched.
@@ -223,7 +228,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 if(item.Value.Count>1)
                 {
                     var phrashDic = _PhrashDic;
-                    List<long> _NeedSave= item.Value.Where(aItem => phrashDic[item.Key].Contains(aItem)).OrderByDescending(aItem=>_PhrashSaveDic[aItem][2]).Select(aItem=>aItem).ToList();
+                    List<long> _NeedSave= item.Value.Where(aItem => phrashDic[item.Key].Contains(aItem)).OrderByDescending(aItem=>_PhrashSaveDic[aItem][2]).Select(aItem=>aItem).Take(1).ToList();
                     List<long> _NeedDelete = _OriSource[item.Key].Where(aItem => phrashDic[item.Key].Contains(aItem.keywordId)).
                                        Where(aItem=> !_NeedSave.Contains(aItem.keywordId)).Select(aItem => aItem.keywordId).ToList();
 
