@@ -160,9 +160,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             List<DataReaderItem> _Item = _Command.ExecuteDataReader(_Index)
                 .Read()?.ToList();
 
-            // When the reader yields rows but none match, First() throws. Only a null Read() gives
-            // null.
-            return _Item?.First();
+            // Returns null both when Read() gives null and when no row matches.
+            return _Item?.Count > 0 ? _Item.First() : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -240,17 +239,18 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 Command _Command = KeywordEditor.Select(KeywordEditor.Tabs);
 
                 // When GetDic is null or empty, no filter is set, so every keyword row in the
-                // account table is read.
+                // account table is read. The ids compared are those listed for this account.
                 if (Accs.GetDic != null && Accs.GetDic.Count > 0)
                     if (Accs.IsExceptSelected)
                     {
                         _Command.WhereBuilder = Accs.Condition.Where;
                         // In except-selected mode, the model's own condition is kept and the
                         // listed ids are removed from it.
-                        _Command.WhereBuilder.And(KeywordEditor.KeywordId != Accs.GetDic.ToArray());
+                        if (Accs.GetDic.TryGetValue(accId, out var _ExceptIds))
+                            _Command.WhereBuilder.And(KeywordEditor.KeywordId != _ExceptIds.ToArray());
                     }
                     else
-                        _Command.WhereBuilder = KeywordEditor.KeywordId == Accs.GetDic.ToArray();
+                        _Command.WhereBuilder = KeywordEditor.KeywordId == Accs.GetDic[accId].ToArray();
 
                 DataReader _Reader = _Command.ExecuteDataReader(DBKeyHelper.GetTableIndex(0, accId));
 
@@ -377,7 +377,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             _Builder.Append(_Value).Append("\t");
                         }
 
-                        _Builder.Append(_AccountName);
+                        _Builder.Append(_AccountName).Append("\t");
                         //关键词由关键词词根+单位+匹配方式组成
                         int matchType = _Item[KeywordEditor.MatchType].ObjToInt();
                         int phraseType = _Item[KeywordEditor.PhraseType].ObjToInt();
@@ -454,6 +454,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         _CommandUpdate.WhereBuilder = KeywordEditor.KeywordId == _Items.ToArray();
                         _CommandUpdate.Set(KeywordEditor.LocalStatus == (int)EKSetLocalStatus.已删除)
                             .ExecuteNonQuery(_Index);
+
+                        Command _CommandSelect = KeywordList.Select(KeywordList.GroupId);
+                        _CommandSelect.WhereBuilder = KeywordList.KeywordId == _Items.ToArray();
+                        foreach (DataReaderItem _Item in _CommandSelect.ExecuteDataReader(_Index).Read())
+                            _ParentIds.Add(_Item[KeywordList.GroupId].ObjToLng());
+
+                        System.Threading.Interlocked.Add(ref i, _Items.Count);
                     });
 
                 // A cancel at this point leaves the rows already marked deleted but skips
@@ -461,7 +468,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 if (aProgress != null)
                     if (aProgress.IsCancel) return i;
 
-                BKeywordEditor.UpdateTagRepeat(_Index, _ParentIds.ToList());
+                BKeywordEditor.UpdateTagRepeat(_Index, _ParentIds.Distinct().ToList());
 
                 return i;
             }
@@ -488,6 +495,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                 var _plan = new List<long>();
                 List<long> _ParentIds = new List<long>();
+                bool _Failed = false;
                 try
                 {
                     if (aProgress != null)
@@ -560,6 +568,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     // Errors here are logged and not rethrown. Batches already executed stay
                     // applied, and the groups collected so far still get UpdateTagRepeat below.
                     SystemLog.Error(Base.Translate(33291), Ex);
+                    _Failed = true;
                 }
 
                 // Many keywords share a group or plan, so ids are de-duplicated before the repeat
@@ -579,7 +588,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                 BKeywordEditor.UpdateTagRepeat(_Index, _ParentIds);
                 // 1 is a success flag, not a count of deleted keywords.
-                return 1;
+                return _Failed ? 0 : 1;
             }
             catch (Exception Ex)
             {
