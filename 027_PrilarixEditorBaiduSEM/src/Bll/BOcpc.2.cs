@@ -67,9 +67,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			Prilarix.Data.V3.Command command = Sem.OcpcEditor.Select(new SqlColumn[0]);
 			command.WhereBuilder = Sem.OcpcEditor.TargetPackageId == aOcpcId;
 			IEnumerable<DataReaderItem> enumerable = command.ExecuteDataReader(tableIndex).Read();
-			if (enumerable != null)
+			List<DataReaderItem> items = enumerable?.ToList();
+			if (items != null && items.Count > 0)
 			{
-				DataReaderItem value = enumerable.ToList().First();
+				DataReaderItem value = items[0];
 				return value;
 			}
 			return null;
@@ -277,10 +278,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 						}
 						if ((int)item[Sem.OcpcEditor.Tag] != 0)
 						{
-							// The parent id is read as a list column from a row that was selected
-							// only from editor columns. The collected ids are not read again
-							// inside this method.
-							_ParentIds.Add((long)item[Sem.OcpcList.AccountId]);
+							// The parent id is the account id of this package. The collected ids
+							// are not read again inside this method.
+							_ParentIds.Add(acc);
 							if ((int)item[Sem.OcpcEditor.Tag] == 1)
 							{
 								SaveChangeFactory.Tag_Revert(_Index, new List<long>
@@ -382,6 +382,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 						if (list16.Count > 0)
 						{
 							Operation.ExecuteNonQuery(_Index, list16.ToArray());
+							// Each updated row adds two commands: its tag and its update.
+							Interlocked.Add(ref _SuccessCount, list16.Count / 2);
 						}
 					}
 				});
