@@ -121,7 +121,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     }
                     else
                     {
-                        _SameRegions = _SameRegions.Intersect(_region).ToList();
+                        _SameRegions = _SameRegions.Intersect(_region ?? new List<int>()).ToList();
                     }
                     return true;
                 }, 10000);
@@ -315,7 +315,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             {
                 new JoinTable(Sem.PlanList, TableJoin.Inner, Sem.PlanEditor),
                 new JoinTable(Sem.PlanList, TableJoin.Inner, Sem.Account),
-                new JoinTable(Sem.PlanList, TableJoin.Left, Sem.PlanReportConvertStatis),
                 new JoinTable(Sem.PlanList, TableJoin.Left, Sem.PlanReportConvertStatis),
             };
             return joinTables.ToArray();
