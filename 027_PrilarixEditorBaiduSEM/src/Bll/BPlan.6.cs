@@ -444,11 +444,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 }
                 ParameterArray parameterArray = new ParameterArray();
                 string localstatus = (string)item[Sem.PlanEditor.LocalStatus];
-                // Returning false here ends the whole read, the same as a cancelled report, so
-                // later plans are not processed.
+                // A row that yields no parameters is skipped and the read continues.
                 if (!BPlan.AddThirdIdToParameterArray(localstatus, item, wordDeleteEditModel, ref parameterArray))
                 {
-                    return false;
+                    return true;
                 }
                 if (wordDeleteEditModel.NeedBackup)
                 {
