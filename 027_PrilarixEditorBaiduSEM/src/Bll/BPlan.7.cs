@@ -194,8 +194,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // count is taken before the loop starts, and planModel.mIndexs.Count is read again for
             // each row. When both are 1, the single-plan branch is used.
             int count = planModel.mIndexs.Count;
-            // dic is created once, outside the row loop. A key set while handling one plan stays
-            // in place for later plans unless a later plan writes over it.
+            // dic is created once, outside the row loop, and is cleared at the start of each row.
             Dictionary<Column, object> dic = new Dictionary<Column, object>();
             Dictionary<string, double> allRegionprice = null;
             string regionTargetValue = MyJson.SerializeObject(editModel.regions);
@@ -208,6 +207,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
 
                     var para = PlanEditor.Update();
+                    dic.Clear();
                     i++;
                     if (!BTag.Report(aProgress, ConstGlobal.BaiduSem, ref i, 10000))
                     {
@@ -474,9 +474,15 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         newplanid.Add((long)item[PlanList.PlanId]);
                     }
 
-                    // A tag row is inserted for every plan handled, whatever branch was taken
-                    // above.
-                    commands.Add(global::Prilarix.Data.V3.Sem.Tag.Insert(BTag.GetParameter((long)item[PlanEditor.PlanId], 0, 0, (ETagType)tag, Model.ELocalMateriayType.Plan, status, (string)item[PlanEditor.RepeatTag])));
+                    // A tag row is inserted when none exists; otherwise the existing one is updated.
+                    if (type != true)
+                    {
+                        commands.Add(global::Prilarix.Data.V3.Sem.Tag.Insert(BTag.GetParameter((long)item[PlanEditor.PlanId], 0, 0, (ETagType)tag, Model.ELocalMateriayType.Plan, status, (string)item[PlanEditor.RepeatTag])));
+                    }
+                    else
+                    {
+                        commands.Add(BTag.UpdateTagCommand((long)item[PlanEditor.PlanId], Model.ELocalMateriayType.Plan, tag, status, (long)item[PlanEditor.RepeatTag]));
+                    }
 
                     if (Prilarix.Editor.BaiduSEM.Bll.BTag.ExequteCommand(commands, index, 10000))
                     {
