@@ -113,6 +113,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 }
                 if (_SameRegions == null)
                 {
+                    if (_temp == null) return false;
                     // The region type is taken only from the seeding record; later records are
                     // never compared on it.
                     _Rtype = (int)item[Prilarix.Data.V3.Sem.PlanEditor.RegionType];
