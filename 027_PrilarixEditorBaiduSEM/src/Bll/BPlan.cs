@@ -878,6 +878,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                 return true;
 
                             });
+                            BTag.ExequteCommand(commands, _TargetIndex);
                         });
                     if (_Progress != null)
                     {
