@@ -134,8 +134,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     }
                     // The flag lets the four negative-word values be added on the first matching
                     // column only; the other three matching columns are then skipped by continue.
-                    if (NegativeWordColumns.Contains(column.Name) && (aResult.Setting.NoWord1Opt != 0) && !flag)
+                    if (NegativeWordColumns.Contains(column.Name) && (aResult.Setting.NoWord1Opt != 0))
                     {
+                        if (flag)
+                        {
+                            continue;
+                        }
                         array.Add(Prilarix.Data.V3.Sem.PlanEditor.NegativeWords, negativeWord.NegativeWords, false);
                         array.Add(Prilarix.Data.V3.Sem.PlanEditor.NegativeWordsCount, negativeWord.NegativeWordsCount);
                         array.Add(Prilarix.Data.V3.Sem.PlanEditor.ExactNegativeWords, negativeWord.ExactNegativeWords, false);
