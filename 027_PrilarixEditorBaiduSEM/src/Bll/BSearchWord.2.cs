@@ -230,9 +230,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             #region 百度搜索推广 - 积木报表 - 凤巢数据 - 百度推广(webapi和接口)转化集合_百度搜索推广(2023-11)
             
             { "转化数(Web 网站_转化)" , ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail1.SUM().As("转化数(Web 网站_转化)")},
-            { "转化成本(Web 网站_转化成本)"  , ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail19Cost.SUM().As("转化成本(Web 网站_转化成本)")},
-            { "转化成本(Mobile 网站）_转化成本)" , ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail17Cost.SUM().As("转化成本(Mobile 网站）_转化成本)")},
-            { "转化成本(微信聊天_转化成本)" , ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail3Cost.SUM().As("转化成本(微信聊天_转化成本)")},
+            { "转化成本(Web 网站_转化成本)"  , Data.V3.Column.To(((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).Cost.SUM() / ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail19.SUM()).As("转化成本(Web 网站_转化成本)")},
+            { "转化成本(Mobile 网站）_转化成本)" , Data.V3.Column.To(((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).Cost.SUM() / ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail17.SUM()).As("转化成本(Mobile 网站）_转化成本)")},
+            { "转化成本(微信聊天_转化成本)" , Data.V3.Column.To(((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).Cost.SUM() / ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail3.SUM()).As("转化成本(微信聊天_转化成本)")},
             { "Web 网站_转化" , ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail19.SUM().As("Web 网站_转化")},
             { "Mobile 网站_转化" , ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail17.SUM().As("Mobile 网站_转化")},
             { "加购物车(移动网站)_转化" , ((Data.V3.SEM.TableReport)Data.V3.Sem.SearchwordReportSup).OcpcConversionsDetail18.SUM().As("加购物车(移动网站)_转化")},
@@ -517,9 +517,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             {"广义转化数3成本",Data.V3.Column.To(((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).Cost.SUM() / ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).TConv3.SUM()).As("广义转化数3成本")},
 
             {"转化数(Web 网站_转化)" , ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail1.SUM().As("转化数(Web 网站_转化)")},
-            {"转化成本(Web 网站_转化成本)" , ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail19Cost.SUM().As("转化成本(Web 网站_转化成本)")},
-            {"转化成本(Mobile 网站）_转化成本)" , ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail17Cost.SUM().As("转化成本(Mobile 网站）_转化成本)")},
-            {"转化成本(微信聊天_转化成本)" , ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail3Cost.SUM().As("转化成本(微信聊天_转化成本)")},
+            {"转化成本(Web 网站_转化成本)" , Data.V3.Column.To(((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).Cost.SUM() / ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail19.SUM()).As("转化成本(Web 网站_转化成本)")},
+            {"转化成本(Mobile 网站）_转化成本)" , Data.V3.Column.To(((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).Cost.SUM() / ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail17.SUM()).As("转化成本(Mobile 网站）_转化成本)")},
+            {"转化成本(微信聊天_转化成本)" , Data.V3.Column.To(((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).Cost.SUM() / ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail3.SUM()).As("转化成本(微信聊天_转化成本)")},
             {"Web 网站_转化" , ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail19.SUM().As("Web 网站_转化")},
             {"Mobile 网站_转化" , ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail17.SUM().As("Mobile 网站_转化")},
             {"加购物车(移动网站)_转化" , ((Data.V3.SEM.TableReportAllConvertStatis)Data.V3.Sem.SearchwordReportAllConvertStatis).OcpcConversionsDetail18.SUM().As("加购物车(移动网站)_转化")},
