@@ -79,12 +79,12 @@ namespace Prilarix.Editor.BaiduSEM
             var set = DataManager.Methods.GetReportSetEvent();
             if (set == null)
             {
-                // Fallback window when no settings exist: start is yesterday, end is seven days
-                // ago, so start falls after end. Device stays at its default.
+                // Fallback window when no settings exist: start is seven days ago, end is
+                // yesterday. Device stays at its default.
                 set = new QuaveNor.Ellanix.V4.Report.MReportConfig
                 {
-                    startDate = DateTime.Now.AddDays(-1),
-                    endDate = DateTime.Now.AddDays(-7)
+                    startDate = DateTime.Now.AddDays(-7),
+                    endDate = DateTime.Now.AddDays(-1)
                 };
             }
             DateTime begindate = set.startDate;
