@@ -70,11 +70,11 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 
                                 csv.NextRecord();
                             }
-
-                            this.mIsEnd = true;
                         }
                     }
                 }
+
+                this.mIsEnd = true;
             }
             catch (Exception ex)
             {
@@ -323,12 +323,16 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
 
                                 this.WriteGroup(groupItem, exportTypeColumns[ELocalMateriayType.Group], needNewColumns);
                             }
+                            else
+                            {
+                                this.mAttachData[ELocalMateriayType.Group] = new List<string>(this.mAttachData[ELocalMateriayType.Plan]);
+                            }
 
                             if (this.mExportSelectModel.DataTypes.Contains(ELocalMateriayType.Keyword))
                             {
                                 DataReader dataReader = BKeyword.SelectByGroup(account.Key, group, exportTypeColumns[ELocalMateriayType.Keyword], Prilarix.Common.EPlatform.PC);
-                                // Keyword rows build on mAttachData[Group], so they rely on a
-                                // group row having been written earlier for this export.
+                                // Keyword rows build on mAttachData[Group], which holds this
+                                // group's row, or the plan row when Group is not chosen.
                                 this.WriteData(dataReader, exportTypeColumns[ELocalMateriayType.Keyword], needNewColumns, this.WriteKeyword);
                             }
 
