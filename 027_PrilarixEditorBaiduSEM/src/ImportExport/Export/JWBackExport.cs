@@ -32,6 +32,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
             try
             {
               
+                int copied = 0;
                 Parallel.ForEach(exportSelectModel.SelectGroupIds.Keys, (g) =>
                 {
                  DBIndex   ExportOrgId = DBKeyHelper.GetTableIndex(0, g) ; 
@@ -70,11 +71,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Export
                    // several groups are selected the file left there is whichever copy finished
                    // last.
                    File.Copy(dbFilePath, exportSelectModel.FilePath, true);
+                   Interlocked.Increment(ref copied);
                     return; 
                 });
-                // True only means no exception reached this point; groups skipped by the checks
-                // above still give true.
-                return true;
+                // True means no exception reached this point and at least one group was copied;
+                // if every group was skipped by the checks above, false is given.
+                return copied > 0;
             }
             catch (Exception e)
             {
