@@ -21,6 +21,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import {
 
 		private ImportResult pReturn;
 
+		private readonly object pReturnLock = new object();
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AccountImport(Progress aProgress, ImportSelectResult aResult) {
 			this.pReturn = new ImportResult {
@@ -33,8 +35,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ImportResult Import(EImportType type) {
 			try {
-				// Each worker assigns pReturn, so after the loop it holds whichever account
-				// finished last. Earlier failures can be overwritten by a later success.
+				// Each worker assigns pReturn under a lock, and once a failure is stored it is
+				// kept, so a later success cannot overwrite an earlier failure.
 				Parallel.ForEach(this.pResult.TargetAccs, new ParallelOptions {
 					MaxDegreeOfParallelism = 5
 				}, delegate(long acc) {
@@ -48,20 +50,28 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import {
 					// below.
 					AccItem accItem = AppConfig.AccountList.Find((AccItem e) => MyConvert.ToLong(e.Aid, 0L) == acc);
 					EPlatform platformType = this.pResult.PlatformType;
+					ImportResult accResult = null;
 					// Platforms not listed here do nothing and leave pReturn as it is.
 					switch(platformType) {
 					case EPlatform.Sougou:
-						this.pReturn = new SogouAccountImport(this.pProgress, acc, accItem.AName, this.pResult).Import();
+						accResult = new SogouAccountImport(this.pProgress, acc, accItem.AName, this.pResult).Import();
 						break;
 					case EPlatform.Baidu:
-						this.pReturn = new BaiduAccountImport(this.pProgress, acc, accItem.AName, this.pResult).Import();
+						accResult = new BaiduAccountImport(this.pProgress, acc, accItem.AName, this.pResult).Import();
 						break;
 					case EPlatform.QiHu360:
-						this.pReturn = new QH360AccountImport(this.pProgress, acc, accItem.AName, this.pResult).Import();
+						accResult = new QH360AccountImport(this.pProgress, acc, accItem.AName, this.pResult).Import();
 						break;
 					case EPlatform.HuiChuan:
-						this.pReturn = new HuichuanAccountImport(this.pProgress, acc, accItem.AName, this.pResult).Import();
+						accResult = new HuichuanAccountImport(this.pProgress, acc, accItem.AName, this.pResult).Import();
 						break;
+					}
+					if(accResult != null) {
+						lock(this.pReturnLock) {
+							if(this.pReturn.Result) {
+								this.pReturn = accResult;
+							}
+						}
 					}
 					if(type == EImportType.Jbk) {
 						// Runs once per account, but always uses PlanSelect.AccID rather than acc.
