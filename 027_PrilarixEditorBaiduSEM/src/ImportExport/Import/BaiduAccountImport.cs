@@ -544,8 +544,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
         }
 
         /// <summary>
-        /// Same rules as UpdatePlanParameter, except the Tag column is not set to Update here. Only
-        /// the Tag row is queued when the stored tag is 0.
+        /// Same rules as UpdatePlanParameter: when the stored tag is 0, the Tag column is set to
+        /// Update and a Tag row is queued.
         /// </summary>
         private void UpdateGroupParameter(DataReaderItem aOldValue, DataReaderItem aValue, Int64 aNewPlanID, List<ValidResult> aErrors, NegativeWordModel aNoWord1, ref List<Command> aMyCommits)
         {
@@ -607,6 +607,11 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 if (aParaValue.Count == 0)
                 {
                     return;
+                }
+
+                if ((int)aValue[Sem.GroupEditor.Tag] == 0)
+                {
+                    aParaValue.Add(Sem.GroupEditor.Tag, (int)ETagType.Update, false);
                 }
 
                 aMyCommits.Add(BGroupEditor.UpdateCommand(Sem.GroupEditor.GroupId == (String)aValue[Sem.GroupEditor.GroupId], aParaValue.ToArray()));
@@ -672,8 +677,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     {
                         if (this.mSelect.Setting.ImportOpt == ImportOperat.Insert || this.mSelect.Setting.ImportOpt == ImportOperat.Default)
                         {
-                            // Only the insert path takes an id. On the update path pNewId stays 0
-                            // and is passed on as aNewUid.
+                            // Only the insert path takes an id. On the update path the target
+                            // group id is passed on as aNewUid.
                             pNewId = AddMaterialID.GetAddIDBatch(mCurrentAccID, ELocalMateriayType.Keyword);
                             pMyCommits.Add(Sem.KeywordEditor.Insert(BKeywordEditor.GetCopyAddParameter(pKeyword, pNewId, BKeyword.mAllColumn, mSelect, localStatus, this.mCurrentAccID, false)));
                             pMyCommits.Add(Sem.KeywordList.Insert(BKeywordList.GetInsertPara(pNewId, aNewGroupId, aNewPlanID, (String)pKeyword[Sem.KeywordEditor.Keyword])));
@@ -684,7 +689,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     {
                         if (this.mSelect.Setting.ImportOpt == ImportOperat.Update || this.mSelect.Setting.ImportOpt == ImportOperat.Default)
                         {
-                            UpdateKeywordParameter(pKeyword, pData.Value, pNewId, mSelect, aNewPlanID, aLocalError, ref pMyCommits);
+                            UpdateKeywordParameter(pKeyword, pData.Value, aNewGroupId, mSelect, aNewPlanID, aLocalError, ref pMyCommits);
                         }
                     }
 
@@ -705,10 +710,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
         }
 
         /// <summary>
-        /// Update for a matched keyword. Local status is merged inline: only columns already
-        /// present in the stored status are replaced by the new error, and errors for other columns
-        /// are dropped. An empty stored status leaves localStatusResult empty, and the column is
-        /// not written.
+        /// Update for a matched keyword. Local status is merged inline: each new error replaces any
+        /// stored entry for its column, or is added when there is none. An empty stored status with
+        /// no new errors leaves localStatusResult empty, and the column is not written.
         /// </summary>
         private void UpdateKeywordParameter(DataReaderItem aOldValue, DataReaderItem aValue, Int64 aNewUid, ImportSelectResult aRegion, Int64 aNewPlanID, List<ValidResult> aErrors, ref List<Command> aMyCommits)
         {
@@ -718,24 +722,28 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
                 String localStatus = (String)aValue[Sem.KeywordEditor.LocalStatus];
 
-                // Deserialized before the empty check. The list is used only when localStatus is
-                // non-empty.
+                // Deserialized before the empty check. The list is used when localStatus is
+                // non-empty or there are new errors.
                 List<LocalStatusModel> pLocalStatus = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
                 String localStatusResult = String.Empty;
-                if (!String.IsNullOrEmpty(localStatus))
+                if (!String.IsNullOrEmpty(localStatus) || aErrors.Count > 0)
                 {
+                    if (pLocalStatus == null)
+                    {
+                        pLocalStatus = new List<LocalStatusModel>();
+                    }
                     foreach (var item in aErrors)
                     {
                         LocalStatusModel pModel = pLocalStatus.Find(e => { return e.ColumnName.Equals(item.ColumnName); });
                         if (pModel != null)
                         {
                             pLocalStatus.Remove(pModel);
-                            pLocalStatus.Add(new LocalStatusModel()
-                            {
-                                ColumnName = item.ColumnName,
-                                ErrorCode = item.ErrorCode
-                            });
                         }
+                        pLocalStatus.Add(new LocalStatusModel()
+                        {
+                            ColumnName = item.ColumnName,
+                            ErrorCode = item.ErrorCode
+                        });
                     }
 
                     localStatusResult = MyJson.SerializeObject(pLocalStatus, "");
