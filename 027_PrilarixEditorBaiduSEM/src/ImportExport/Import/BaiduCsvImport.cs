@@ -1264,9 +1264,10 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     return result;
                 }
                 List<Prilarix.Data.V3.Command> trans = new List<Prilarix.Data.V3.Command>();
-                // Mirrors the stored Tag into the cached columns. IdeaImport reads it to decide
-                // whether to look for existing ideas.
-                aColumns[Sem.GroupEditor.Tag] = aGroup[Sem.GroupEditor.Tag];
+                // Mirrors the stored Tag into the cached columns, except that a stored 1 is cached
+                // as 2 because the group already exists. IdeaImport reads it to decide whether to
+                // look for existing ideas.
+                aColumns[Sem.GroupEditor.Tag] = (int)aGroup[Sem.GroupEditor.Tag] == 1 ? 2 : aGroup[Sem.GroupEditor.Tag];
                 if ((int)aGroup[Sem.GroupEditor.Tag] == 0)
                 {
                     aColumns[Sem.GroupEditor.Tag] = 2;
@@ -2024,7 +2025,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         Thread.Sleep(1);
                     }
                 }
-                if (fProgress.IsCancel)
+                if (fProgress.IsCancel && aPackage != null)
                 {
                     return;
                 }
