@@ -27,6 +27,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
         private ImportResult mResult;
         private Encoding mExcelType = Encoding.Default;
         private char SplitChar = ',';
+        private readonly object mResultLock = new object();
         public CsvImport(Progress aProgress, ImportSelectResult aResult)
         {
             mResult = new ImportResult() { Result = true };
@@ -57,21 +58,21 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                    {
                        case EPlatform.Sogou:
                            var sogoi = new SogouCsvImport(mProgress, acc, account.AName, mSelectResult);
-                           // Each account overwrites mResult, so the value returned is the result
-                           // of whichever account finishes last.
-                           mResult = sogoi.Import();
+                           // Each account's result is merged into mResult; a failed account's
+                           // result is kept over later successes.
+                           SetResult(sogoi.Import());
                            break;
                        case EPlatform.Baidu:
                            var bdi = new BaiduCsvImport(mProgress, acc, account.AName, mSelectResult);
-                           mResult = bdi.Import();
+                           SetResult(bdi.Import());
                            break;
                        case EPlatform.Qh360:
                            var qhi = new QH360CsvImport(mProgress, acc, account.AName, mSelectResult);
-                           mResult = qhi.Import();
+                           SetResult(qhi.Import());
                            break;
                        case EPlatform.HuiChuan:
                            var htc = new HuichuanCsvImport(mProgress, acc, account.AName, mSelectResult);
-                           mResult = htc.Import();
+                           SetResult(htc.Import());
                            break;
                    }
                });
@@ -91,6 +92,16 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 mResult.Result = false;
                 mResult.Message = ex.Message;
                 return mResult;
+            }
+        }
+        private void SetResult(ImportResult aResult)
+        {
+            lock (mResultLock)
+            {
+                if (mResult.Result || !aResult.Result)
+                {
+                    mResult = aResult;
+                }
             }
         }
         private void GetSplitChar()
