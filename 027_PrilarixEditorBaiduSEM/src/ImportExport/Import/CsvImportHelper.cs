@@ -103,9 +103,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				{
 					return ("表格中没有数据，请");
 				}
-				// The first line passes if it names the plan column or the group column. A line
-				// with the header marker but neither column is rejected.
-				if (text2.Contains("计划") || !text2.Contains("HEADER_COLUMN"))
+				// The first line passes if it names the plan column or the group column.
+				if (!text2.Contains("计划"))
 				{
 					if (!text2.Contains("分组"))
 					{
@@ -227,10 +226,10 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 					{
 						if (Isplan)
 						{
-							obj = aImportModel[Prilarix.Data.V3.Sem.PlanEditor.NegativeWordsCount];
+							obj = aImportModel[Prilarix.Data.V3.Sem.PlanEditor.NegativeWords];
 							break;
 						}
-						obj = aImportModel[Prilarix.Data.V3.Sem.GroupEditor.NegativeWordsCount];
+						obj = aImportModel[Prilarix.Data.V3.Sem.GroupEditor.NegativeWords];
 					}
 					break;
 				case ("精确否定关键词"):
@@ -368,9 +367,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 			}
 			case DataType.Long:
 			{
-				// Long columns are compared and returned as int.
-				int num7 = MyConvert.ToInt(aValue, 0);
-				int? num8 = MyConvert.ToInt(aExistValue, 0);
+				// Long columns are compared and returned as long.
+				long num7 = MyConvert.ToLong(aValue, 0L);
+				long? num8 = MyConvert.ToLong(aExistValue, 0L);
 				if (num7 == num8)
 				{
 					return null;
