@@ -397,6 +397,10 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 if (excludeRegionDC.ContainsKey(value))
                 {
                     date = excludeRegionDC[value];
+                    if (string.IsNullOrEmpty(value) || value == "请点击选择")
+                    {
+                        isNeedUpdateRegion = 1;
+                    }
                     return true;
                 }
                 if (value == "全国")
@@ -441,11 +445,10 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     }
                     else
                     {
-                        // start is IndexOf("包含") + 1, which is the second character of "包含", so
-                        // that character becomes the first character of the substring. A match
+                        // start is IndexOf("包含") + 2, the first character after "包含". A match
                         // without ',' gives end = -1, Substring throws, and the whole value
                         // returns false.
-                        int start = id.IndexOf("包含") + 1;
+                        int start = id.IndexOf("包含") + 2;
                         int end = id.IndexOf(",");
 
                         // The count of "不" selects between one exclusion clause and two. Only the
@@ -589,14 +592,14 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     }
 
                     //1|;2|7-8,10-12;3|1-7;4|9-10,15-16;7|1-24
-                    string[] arrDayPlan = value.Split(new char[] { mScheduleSplitCharHour, mScheduleSplitCharWeek }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arrDayPlan = value.Split(new char[] { mScheduleSplitCharHour }, StringSplitOptions.RemoveEmptyEntries);
 
-                    // Each entry is expected to look like "|1" or "|1-7,9-10": the weekday digit
-                    // is read at position 2 and the hour ranges from position 3. Entries of
+                    // Each entry is expected to look like "1|" or "2|7-8,10-12": the weekday digit
+                    // is read at position 0 and the hour ranges from position 2. Entries of
                     // another shape leave ppw null, and their ranges are parsed but never applied.
                     for (int daCount = 0; daCount < arrDayPlan.Length; daCount++)
                     {
-                        string strWeekDay = arrDayPlan[daCount].Substring(2, 1);//周一到周七
+                        string strWeekDay = arrDayPlan[daCount].Substring(0, 1);//周一到周七
                         PlanSchedule ppw = null;
                         switch (strWeekDay)
                         {
@@ -623,7 +626,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                 break;
                         }
 
-                        string[] arrWeek = arrDayPlan[daCount].Substring(3).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] arrWeek = arrDayPlan[daCount].Substring(2).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         foreach (string weekDai in arrWeek)
                         {
                             // A part with no '-' makes weekDayTime[1] throw, so the whole value
