@@ -351,6 +351,11 @@ internal bool TryParseRegion(string value, long id,out string result, out int co
         if (mRegionCache.ContainsKey(value))
         {
           result = mRegionCache[value];
+          int cachedCount;
+          if (mRegionCountCache.TryGetValue(value, out cachedCount))
+          {
+            count = cachedCount;
+          }
           return true;
         }
         else if (value == "尚未获取地域")
@@ -364,6 +369,7 @@ internal bool TryParseRegion(string value, long id,out string result, out int co
           // Empty input and "不限" both map to the single code 87 with count 1.
           result = MyJson.SerializeObject(new List<long>() { 87 });
           count = 1;
+          mRegionCountCache[value] = count;
           mRegionCache[value] = result;
           return true;
         }
