@@ -153,9 +153,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     return rs;
                 }
                 List<string> SohuogUrlList = new List<string>();
-                // Input without a '|' is parsed as a JSON list. A single bare URL fails to parse
-                // and is counted as 0 rather than 1.
-                if (!string.IsNullOrEmpty(v) && v.Contains("|"))
+                // Input starting with '[' and without a '|' is parsed as a JSON list. A single
+                // bare URL is split like a list and counted as 1.
+                if (!string.IsNullOrEmpty(v) && (v.Contains("|") || !v.TrimStart().StartsWith("[")))
                 {
                     SohuogUrlList = v.ToString().Split(new char[] { '|' }).ToList<string>();
                 }
@@ -268,9 +268,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     mLevelDic[v] = level;
                     return true;
                 }
-                // The literal for nationwide includes trailing spaces and matches only that exact
-                // text. A null v throws earlier, on the ContainsKey call.
-                if (string.IsNullOrEmpty(v) || v == "全国            ")
+                // The nationwide word matches with or without trailing spaces. A null v throws
+                // earlier, on the ContainsKey call.
+                if (string.IsNullOrEmpty(v) || v.TrimEnd() == "全国")
                 {
                     i = "100000";
                     level = 1;
