@@ -215,9 +215,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                             if (mSelect.Setting.ImportOpt == ImportOperat.Update || mSelect.Setting.ImportOpt == ImportOperat.Auto)
                             {
                                 NegativeWordModel aModel = null;
-                                // On update, a model is built only for options other than Ignore.
-                                // Ignore leaves the model null, so the source values go through.
-                                if (mSelect.Setting.NoWord1Opt != NoWordOperat.Ignore)
+                                // On update, a model is built only for Ignore and Sum.
+                                // Other options leave the model null, so the source values go through.
+                                if (mSelect.Setting.NoWord1Opt == NoWordOperat.Ignore || mSelect.Setting.NoWord1Opt == NoWordOperat.Sum)
                                 {
                                     aModel = new NegativeWordModel();
                                     switch (mSelect.Setting.NoWord1Opt)
@@ -440,7 +440,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         if (mSelect.Setting.ImportOpt == ImportOperat.Update || mSelect.Setting.ImportOpt == ImportOperat.Auto)
                         {
                             NegativeWordModel aModel = null;
-                            if (mSelect.Setting.NoWord1Opt != NoWordOperat.Ignore)
+                            if (mSelect.Setting.NoWord1Opt == NoWordOperat.Ignore || mSelect.Setting.NoWord1Opt == NoWordOperat.Sum)
                             {
                                 aModel = new NegativeWordModel();
                                 switch (mSelect.Setting.NoWord1Opt)
@@ -560,6 +560,10 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 if (updateArray.Count == 0)
                 {
                     return;
+                }
+                if ((int)i[Sem.GroupEditor.Tag] == 0)
+                {
+                    updateArray.Add(Sem.GroupEditor.Tag, 2);
                 }
                 aCommands.Add(BGroupEditor.UpdateCommand(Sem.GroupEditor.GroupId == (string)i[Sem.GroupEditor.GroupId], updateArray.ToArray()));
                 if ((int)i[Sem.GroupEditor.Tag] == 0)
