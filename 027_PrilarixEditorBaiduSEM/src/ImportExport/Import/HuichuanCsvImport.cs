@@ -1149,11 +1149,11 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         case "pcpriceratio":
                         case "priceratio":
                             // When the value contains that marker its first character is removed,
-                            // then the string is cut from the index LastIndexOf returns.
+                            // then its last character is removed.
                             if (dataItem.Data.Contains(DafaultValueConfig.cWordSegInputList))
                             {
                                 dataItem.Data = dataItem.Data.ToString().Remove(0, 1);
-                                dataItem.Data = dataItem.Data.ToString().Remove(dataItem.Data.LastIndexOf(string.Empty, 1));
+                                dataItem.Data = dataItem.Data.ToString().Remove(dataItem.Data.Length - 1);
                             }
                             double dnum;
                             if (mHelper.TryParseDouble(dataItem.Data, out dnum))
@@ -2024,9 +2024,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         Thread.Sleep(1);
                     }
                 }
-                // After cancellation nothing is added, including the null end marker; the consumer
-                // then exits through its own cancel check.
-                if (_Progress.IsCancel)
+                // After cancellation only the null end marker is added, so a consumer blocked
+                // on an empty queue wakes and exits through its own cancel check.
+                if (_Progress.IsCancel && package != null)
                 {
                     return;
                 }
