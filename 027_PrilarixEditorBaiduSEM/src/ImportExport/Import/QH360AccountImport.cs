@@ -638,9 +638,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 string aOldErrString = (string)t[KeywordEditor.LocalStatus];
                 // This runs before the empty check, so it sees an empty string when nothing is
                 // stored.
-                List<LocalStatusModel> mtempOldStatus = MyJson.Deserialize<List<LocalStatusModel>>(aOldErrString);
+                List<LocalStatusModel> mtempOldStatus = MyJson.Deserialize<List<LocalStatusModel>>(aOldErrString) ?? new List<LocalStatusModel>();
                 string aNewErrString = string.Empty;
-                if (!string.IsNullOrEmpty(aOldErrString))
+                if (!string.IsNullOrEmpty(aOldErrString) || ErrList.Count > 0)
                 {
                     foreach (var item in ErrList)
                     {
@@ -650,8 +650,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         {
 
                             mtempOldStatus.Remove(mTemp);
-                            mtempOldStatus.Add(new LocalStatusModel() { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                         }
+                        mtempOldStatus.Add(new LocalStatusModel() { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
 
                     }
                     aNewErrString = MyJson.SerializeObject(mtempOldStatus);
