@@ -664,11 +664,11 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                 break;
                             case NoWordOperat.Sum:
                                 int nklength;
-                                dic[PlanEditor.NegativeWords] = CsvImportHelper.SumNegativeWords((string)model1.Value[PlanEditor.NegativeWords], MyConvert.ToString(dic[PlanEditor.NegativeWords]), out nklength);
+                                dic[PlanEditor.NegativeWords] = CsvImportHelper.SumNegativeWords((string)model1.Value[PlanEditor.NegativeWords], MyConvert.ToString(PackageToString(PlanEditor.NegativeWords, dic)), out nklength);
                                 dic[PlanEditor.NegativeWordsCount] = nklength;
 
                                 int eklength;
-                                dic[PlanEditor.ExactNegativeWords] = CsvImportHelper.SumNegativeWords((string)model1.Value[PlanEditor.ExactNegativeWords], MyConvert.ToString(dic[PlanEditor.ExactNegativeWords]), out eklength);
+                                dic[PlanEditor.ExactNegativeWords] = CsvImportHelper.SumNegativeWords((string)model1.Value[PlanEditor.ExactNegativeWords], MyConvert.ToString(PackageToString(PlanEditor.ExactNegativeWords, dic)), out eklength);
                                 dic[PlanEditor.ExactNegativeWordsCount] = eklength;
                                 break;
                         }
@@ -1174,12 +1174,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     }
                     else if (lower == HyphenKeyWords.PcPriceRatio_Name || lower == HyphenKeyWords.MPriceRatio_Name)
                     {
-                        // When the ratio text contains RatioMark, the first character is removed
-                        // before parsing. After that, the value is parsed with the price parser.
+                        // When the ratio text contains RatioMark, the first and last characters are
+                        // removed before parsing. After that, the value is parsed with the price parser.
                         if (model.Data.Contains(HyphenKeyWords.RatioMark))
                         {
                             model.Data = model.Data.Remove(0, 1);
-                            model.Data = model.Data.Remove(model.Data.LastIndexOf(string.Empty, 1));
+                            model.Data = model.Data.Remove(model.Data.Length - 1);
                         }
                         double _ratio;
 
@@ -1294,7 +1294,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
 
                 List<Command> commands = new List<Command>();
-                dic[GroupEditor.Tag] = tagModel[GroupEditor.Tag];
+                dic[GroupEditor.Tag] = (int)tagModel[GroupEditor.Tag] == 1 ? (object)2 : tagModel[GroupEditor.Tag];
                 if ((int)tagModel[GroupEditor.Tag] == 0)
                 {
                     dic[GroupEditor.Tag] = 2;
@@ -2343,7 +2343,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         Thread.Sleep(1);
                     }
                 }
-                if (ourProgress.IsCancel)
+                if (ourProgress.IsCancel && model != null)
                 {
                     return;
                 }
