@@ -733,24 +733,10 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     }
                     else
                     {
-                        // When settings are given, the URL columns are rewritten for every column
-                        // that is not skipped, and the other columns are not compared. The same
-                        // key is therefore added once per such column.
-                        if (pesult != null)
+                        // When settings are given, the URL columns are rewritten once after the
+                        // loop, and all other columns are compared as usual.
+                        if (pesult != null && (column.Name.Equals(KeywordEditor.MobileDestinationUrl.Name) || column.Name.Equals(KeywordEditor.PcDestinationUrl.Name)))
                         {
-                            // Yes puts the configured tracking parameters in front of the existing
-                            // query. Otherwise fpm parameters are removed from the destination
-                            // URL.
-                            if (pesult.Setting.ParameterOpt == ParameterOperat.Yes)
-                            {
-                                pAry.Add(KeywordEditor.MobileDestinationUrl, GetMutilMobileUrl((string)rTarget[KeywordEditor.MobileDestinationUrl], DafaultValueConfig.mMPara).ToString());
-                                pAry.Add(KeywordEditor.PcDestinationUrl, GetMutilMobileUrl((string)rTarget[KeywordEditor.PcDestinationUrl], DafaultValueConfig.mPCPara).ToString());
-                            }
-                            else
-                            {
-                                pAry.Add(KeywordEditor.MobileDestinationUrl, DChecked((string)rTarget[KeywordEditor.MobileDestinationUrl]).ToString());
-                                pAry.Add(KeywordEditor.PcDestinationUrl, DChecked((string)rTarget[KeywordEditor.PcDestinationUrl]).ToString());
-                            }
                         }
                         else
                         {
@@ -762,6 +748,23 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                                 BTag.AddPara(column.Column, o1, ref pAry);
                             }
                         }
+                    }
+                }
+
+                if (pesult != null)
+                {
+                    // Yes puts the configured tracking parameters in front of the existing
+                    // query. Otherwise fpm parameters are removed from the destination
+                    // URL.
+                    if (pesult.Setting.ParameterOpt == ParameterOperat.Yes)
+                    {
+                        pAry.Add(KeywordEditor.MobileDestinationUrl, GetMutilMobileUrl((string)rTarget[KeywordEditor.MobileDestinationUrl], DafaultValueConfig.mMPara).ToString());
+                        pAry.Add(KeywordEditor.PcDestinationUrl, GetMutilMobileUrl((string)rTarget[KeywordEditor.PcDestinationUrl], DafaultValueConfig.mPCPara).ToString());
+                    }
+                    else
+                    {
+                        pAry.Add(KeywordEditor.MobileDestinationUrl, DChecked((string)rTarget[KeywordEditor.MobileDestinationUrl]).ToString());
+                        pAry.Add(KeywordEditor.PcDestinationUrl, DChecked((string)rTarget[KeywordEditor.PcDestinationUrl]).ToString());
                     }
                 }
 
