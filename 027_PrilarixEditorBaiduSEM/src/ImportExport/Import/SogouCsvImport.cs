@@ -670,6 +670,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				long addID = AddMaterialID.GetAddID(this._accountId, ELocalMateriayType.Plan);
 				plan[PlanEditor.PlanId] = addID;
 				plan[PlanEditor.Tag] = 1;
+				this._repeatPlans[addID] = addID;
 				// RegionType 0 takes its region target from the account's stored setting. The loop
 				// keeps the last row read, and with no row the existing value stays.
 				if (MyConvert.ToInt(plan[PlanEditor.RegionType], 0) == 0)
@@ -1009,13 +1010,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							result.Message = current.Column.Title + "数据类型错误";
 							return result;
 						case "pcpriceratio":
-							// A cell containing a quote loses its first character and then one
-							// more character chosen by the expression below, before it is parsed
-							// as a double.
+							// A cell containing a quote loses its first character and its trailing
+							// quotes before it is parsed as a double.
 							if (current.Data.Contains("\""))
 							{
 								current.Data = current.Data.Remove(0, 1);
-								current.Data = current.Data.Remove(current.Data.LastIndexOf(string.Empty, 1));
+								current.Data = current.Data.TrimEnd('"');
 							}
 							if (this._helper.ToDouble(current.Data, out double pcPriceRatio))
 							{
@@ -1029,7 +1029,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 							if (current.Data.Contains("\""))
 							{
 								current.Data = current.Data.Remove(0, 1);
-								current.Data = current.Data.Remove(current.Data.LastIndexOf(string.Empty, 1));
+								current.Data = current.Data.TrimEnd('"');
 							}
 							if (this._helper.ToDouble(current.Data, out double priceRatio))
 							{
@@ -1114,9 +1114,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 					return result;
 				}
 				List<Command> commands = new List<Command>();
-				// The caller's dictionary mirrors the stored tag, so later cache lookups see the
-				// group's current state.
-				group[GroupEditor.Tag] = existing[GroupEditor.Tag];
+				// The caller's dictionary mirrors the stored tag, except Tag 1, which RunIdea reads
+				// as a group added in this run.
+				if ((int)existing[GroupEditor.Tag] != 1)
+				{
+					group[GroupEditor.Tag] = existing[GroupEditor.Tag];
+				}
 				if ((int)existing[GroupEditor.Tag] == 0)
 				{
 					group[GroupEditor.Tag] = 2;
@@ -1163,6 +1166,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				ParameterArray parameter = CsvImportHelper.GetParameter(group);
 				list.Add(GroupEditor.Insert(parameter.ToArray()));
 				long planId = MyConvert.ToLong(plan[PlanEditor.PlanId], 0L);
+				this._repeatGroups[planId] = planId;
 				list.Add(BGroupList.InsertCommand(addID, planId, MyConvert.ToString(group[GroupEditor.GroupName])));
 				list.Add(BTag.InsertTagCommand(addID, 0L, planId, ETagType.Add, ELocalMateriayType.Group, MyConvert.ToString(group[GroupEditor.LocalStatus]), ""));
 				if (Operation.ExecuteNonQuery(this._dbIndex, list.ToArray()) < list.Count)
@@ -1549,7 +1553,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				idea[IdeaEditor.Status] = BTag.GetEffectStatus(EMaterialType.ALL_CREATIVE);
 				// Ideas are identified by the hash of title plus first description. Two ideas that
 				// differ only in other fields count as the same idea.
-				long contentHash = BTag.GetNameHash(MyConvert.ToString(idea[IdeaEditor.Title]) + MyConvert.ToString(idea[IdeaEditor.Description1]));
+				long contentHash = BTag.GetNameHash(MyConvert.ToString(idea[IdeaEditor.Title]) + this.GetString(IdeaEditor.Description1, idea));
 				DataReaderItem? existing = null;
 				object groupTag;
 				// A group added in this run (Tag 1) cannot hold stored ideas yet, so the lookup is
@@ -1742,7 +1746,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 				list.Add(IdeaEditor.Insert(parameter.ToArray()));
 				long groupId = MyConvert.ToLong(parent[GroupEditor.GroupId], 0L);
 				long planId = MyConvert.ToLong(parent[PlanEditor.PlanId], 0L);
-				list.Add(IdeaList.Insert(BIdeaList.GetParameter(addID, groupId, planId, MyConvert.ToString(idea[IdeaEditor.Title]), MyConvert.ToString(idea[IdeaEditor.Description1]), MyConvert.ToString(idea[IdeaEditor.Description2]), 0)));
+				this._repeatIdeaGroups[groupId] = groupId;
+				list.Add(IdeaList.Insert(BIdeaList.GetParameter(addID, groupId, planId, MyConvert.ToString(idea[IdeaEditor.Title]), MyConvert.ToString(idea[IdeaEditor.Description1]), this.GetString(IdeaEditor.Description2, idea), 0)));
 				list.Add(Sem.Tag.Insert(BTag.GetParameter(addID, groupId, planId, ETagType.Add, ELocalMateriayType.Idea, MyConvert.ToString(idea[IdeaEditor.LocalStatus]), "")));
 				Operation.ExecuteNonQuery(this._dbIndex, list.ToArray());
 				return result;
@@ -1797,7 +1802,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 
 		/// <summary>
 		/// Back-pressure on the producer: it waits while the queue holds more than
-		/// AppConfig.QueueMaxCount items. After a cancel nothing is added, including the end
+		/// AppConfig.QueueMaxCount items. After a cancel nothing is added except the end
 		/// marker.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1812,7 +1817,7 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
 						Thread.Sleep(1);
 					}
 				}
-				if (!this._progress.IsCancel)
+				if (!this._progress.IsCancel || package == null)
 				{
 					this._queue.Add(package);
 				}
