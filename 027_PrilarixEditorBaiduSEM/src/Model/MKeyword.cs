@@ -91,8 +91,7 @@ namespace Prilarix.Editor.BaiduSEM.Model
         /// </summary>
         public MKeyword Copy()
         {
-            // Words must not be null here: Select on a null list throws ArgumentNullException, so
-            // a keyword built without Words cannot be copied. The copy gets its own list, so
+            // A keyword built without Words is copied with Words left null. The copy gets its own list, so
             // adding or removing words on it leaves the source unchanged. The strings inside are
             // shared, which is harmless because strings are immutable.
             return new MKeyword
@@ -111,7 +110,7 @@ namespace Prilarix.Editor.BaiduSEM.Model
                 MPriceGuide = MPriceGuide,
                 Tag = Tag,
 
-                Words = Words.Select(e => e).ToList()
+                Words = Words == null ? null : Words.Select(e => e).ToList()
             };
         }
     }
