@@ -40,18 +40,18 @@ namespace Prilarix.Editor.BaiduSEM.Model
 
         /// <summary>
         /// Maps a tracking-parameter key to the column it reads and how that value is spelled. The
-        /// empty key is an ordinary entry. ColumnName does not always follow the key: "planid"
-        /// reads 关键词 and "keywordtext" reads 推广组名称.
+        /// empty key is an ordinary entry. ColumnName does not always follow the key: "keyword"
+        /// reads 关键词ID.
         /// </summary>
         public static Dictionary<string, Common.MConditionType> TrackURLKeyWordSource = new Dictionary<string, Common.MConditionType>
         {
             { "", new Common.MConditionType(){ColumnName = "计划名称", SpellType = ETrackSpellType.NoSpell } },
             { "keyword", new Common.MConditionType(){ColumnName = "关键词ID", SpellType = ETrackSpellType.AllSpell} },
             { "creativeid", new Common.MConditionType(){ColumnName = "创意ID", SpellType = ETrackSpellType.FirstSpell} },
-            { "keywordtext", new Common.MConditionType(){ColumnName = "推广组名称", SpellType = ETrackSpellType.NoSpell} },
+            { "keywordtext", new Common.MConditionType(){ColumnName = "关键词", SpellType = ETrackSpellType.NoSpell} },
             { "plan", new Common.MConditionType(){ColumnName = "计划ID", SpellType = ETrackSpellType.AllSpell } },
             { "unit", new Common.MConditionType(){ColumnName = "单元ID", SpellType = ETrackSpellType.FirstSpell} },
-            { "planid", new Common.MConditionType(){ColumnName = "关键词", SpellType = ETrackSpellType.NoSpell } },
+            { "planid", new Common.MConditionType(){ColumnName = "计划ID", SpellType = ETrackSpellType.NoSpell } },
             { "unitid", new Common.MConditionType(){ColumnName = "单元ID", SpellType = ETrackSpellType.AllSpell} },
             { "district", new Common.MConditionType(){ColumnName = "地域", SpellType = ETrackSpellType.FirstSpell} },
             { "source", new Common.MConditionType(){ColumnName = "自定义", SpellType = ETrackSpellType.Custom} },
