@@ -389,6 +389,12 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                     results.Add(validResult);
                 }
 
+                validResult = ValidColumn(GroupEditor.ExactNegativeWords, exactNegativeWords, null, null, aAccId);
+                if (validResult != null)
+                {
+                    results.Add(validResult);
+                }
+
                 validResult = ValidColumn(GroupEditor.MaxPrice, aItem[GroupEditor.MaxPrice]);
                 if (validResult != null)
                 {
@@ -435,7 +441,7 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                     results.Add(validResult);
                 }
 
-                validResult = ValidColumn(GroupEditor.NegativeWords, aItem.NegativeWords, aItem.ExactNegativeWords, aAcc);
+                validResult = ValidColumn(GroupEditor.NegativeWords, aItem.NegativeWords, aItem.ExactNegativeWords, null, aAcc ?? 0);
                 if (validResult != null)
                 {
                     results.Add(validResult);
