@@ -242,7 +242,7 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                             {
                                 return ValidCommon.GetValidCommon(925123, aColumn.Name);
                             }
-                            if (!mobileUrl.StartsWith("http:\\"))
+                            if (!mobileUrl.StartsWith("http://") && !mobileUrl.StartsWith("https://"))
                             {
                                 return ValidCommon.GetValidCommon(925122, aColumn.Name);
                             }
