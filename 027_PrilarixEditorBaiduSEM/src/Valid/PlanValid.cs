@@ -17,7 +17,7 @@ namespace Prilarix.Editor.BaiduSEM.Valid
     public class PlanValid
     {
         #region 验证单个列
-        static string Preg = @"^([a-z]+[\.]([a-z0-9_\-]+[\.]){2,})+[a-z]+$";
+        static string Preg = @"^(((25[0-5]|2[0-4]\d|1\d\d|[1-9]?\d)\.){3}(25[0-5]|2[0-4]\d|1\d\d|[1-9]?\d|\*)|[0-9a-f]{0,4}(:[0-9a-f]{0,4}){2,7})$";
         static Regex regPreg = new Regex(Preg, RegexOptions.IgnoreCase);
         /// <summary>
         /// Checks one column value and returns the first rule it breaks, or null when it passes.
