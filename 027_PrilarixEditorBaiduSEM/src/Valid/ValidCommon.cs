@@ -245,12 +245,18 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                     {
                         StringBuilder wStringBuilder = new StringBuilder();
                         wStringBuilder.Append("((广告)|(金额)|(减免)|(高考)|(政策性)|(特惠)|(礼包)|(税)|(减(\\s)?(半))|(斩)|(((优惠)|(特价)|(促销)|(贷款)|(保障))(\\s)?((价格)|(活动)|(金额)|(措施)|(折扣)|(服务)|(专区)|(满(礼|返))))|((财政){1}|(上学){1}(补贴)|(补助)|(一?零?二?三?四?五?万?)+((优惠)|(折扣)|(政策)|(免费)|(大额)|(特价))+((优惠)|(折扣)|(政策)|(免费)|(大额)|(特价)|(才)|(有))+)|");
+                        bool tFirst = true;
                         foreach (string tWord in mSpecialWordList)
                         {
                             string tTrimWord = tWord.Trim();
                             if (!string.IsNullOrEmpty(tTrimWord))
                             {
-                                wStringBuilder.Append(tTrimWord);
+                                if (!tFirst)
+                                {
+                                    wStringBuilder.Append("|");
+                                }
+                                wStringBuilder.Append(Regex.Escape(tTrimWord));
+                                tFirst = false;
                             }
                         }
                         wStringBuilder.Append(")");
@@ -562,6 +568,16 @@ namespace Prilarix.Editor.BaiduSEM.Valid
             return hostname;
         }
 
+        private static string GetUrlHost(string url)
+        {
+            if (url.ToLower().IndexOf("http") != 0)
+            {
+                url = "http://" + url;
+            }
+            Uri uri;
+            return Uri.TryCreate(url, UriKind.Absolute, out uri) ? uri.Host : string.Empty;
+        }
+
         /// <summary>
         /// 比对url域名是否在允许范围 
         /// </summary>
@@ -616,11 +632,12 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                     return true;
                 }
 
-                // Only the allowed addresses are matched as substrings, so they pass wherever they
-                // appear in the url, including in a path or query.
+                // The allowed addresses are matched against the host of the url, either exactly or
+                // as a parent domain of it.
+                string tHost = GetUrlHost(url);
                 foreach (string arrAllow in allowUrlArr)
                 {
-                    if (url.Contains(arrAllow))
+                    if (tHost.Equals(arrAllow, StringComparison.OrdinalIgnoreCase) || tHost.EndsWith("." + arrAllow, StringComparison.OrdinalIgnoreCase))
                     {
                         return true;
                     }
@@ -658,9 +675,10 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                     return true;
                 }
 
+                string tHost = GetUrlHost(url);
                 foreach (string arrAllow in allowUrlArr)
                 {
-                    if (url.Contains(arrAllow))
+                    if (tHost.Equals(arrAllow, StringComparison.OrdinalIgnoreCase) || tHost.EndsWith("." + arrAllow, StringComparison.OrdinalIgnoreCase))
                     {
                         return true;
                     }
