@@ -106,12 +106,14 @@ internal class AccountActions
 					if (myBelongUsers == null || myBelongUsers.Count() == 0)
 					{
 						AppConfig.AllAccountList.Remove(acc);
+						AppConfig.AccountList.RemoveAll((AccItem a) => a.Plat == acc.Plat && MyConvert.ToLong(a.Aid) == MyConvert.ToLong(acc.Aid));
 					}
 				}
 				else
 				{
 					// Accounts with no owner list are removed outright.
 					AppConfig.AllAccountList.Remove(acc);
+					AppConfig.AccountList.RemoveAll((AccItem a) => a.Plat == acc.Plat && MyConvert.ToLong(a.Aid) == MyConvert.ToLong(acc.Aid));
 				}
 			}
 			AccountsRemoved?.Invoke(null);
