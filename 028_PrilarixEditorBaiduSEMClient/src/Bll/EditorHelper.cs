@@ -201,15 +201,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
                     });
                 }
                 string text = string.Empty;
-                // Starts at -1 so the first Partial increment lands on index 0.
+                // Set from each Fail's reported position before it is used.
                 int num = -1;
                 foreach (Fail fail in fails)
                 {
-                    // With a Partial status, failures are mapped to names in order. For any other
-                    // status, each Fail carries its own position into names.
+                    // Whatever the status, each Fail carries its own position into names.
                     if (status == EStatus.Partial)
                     {
-                        num++;
+                        num = fail.Postion;
                     }
                     else
                     {
