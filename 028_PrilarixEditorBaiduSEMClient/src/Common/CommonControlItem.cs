@@ -75,11 +75,15 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common {
                 if (obj2 == commonControlItem2._value) {
                     return 0;
                 }
-                // Never returns 0 from here: equal Text still yields -1.
-                if (this._text.CompareTo(commonControlItem2._text) > 0) {
+                // Equal Text yields 0.
+                global::System.Int32 textOrder = this._text.CompareTo(commonControlItem2._text);
+                if (textOrder > 0) {
                     return 1;
                 }
-                return -1;
+                if (textOrder < 0) {
+                    return -1;
+                }
+                return 0;
             } else {
                 return 0;
             }
