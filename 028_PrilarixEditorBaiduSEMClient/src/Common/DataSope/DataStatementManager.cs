@@ -158,13 +158,16 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
             {
                 // 清除原本数据
                 _addPlans.Clear();
+                _itemByPlatform.Clear();
+                _readById.Clear();
+                _writeById.Clear();
 
                 // 重置正在操作的创建计划数据
                 if (aPlanList != null && aPlanList.Count > 0)
                 {
                     // This set catches the same platform, account and plan listed twice in one
                     // response, so each created plan is stored once.
-                    Dictionary<decimal, int> wD = new Dictionary<decimal, int>();
+                    Dictionary<string, int> wD = new Dictionary<string, int>();
                     foreach (PlanPerItemResponse ai in aPlanList)
                     {
                         if (ai.PlanIds == null || ai.PlanIds.Count == 0)
@@ -173,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
                         }
                         foreach (long b in ai.PlanIds)
                         {
-                            decimal b1 = GetPerItemCode(ai.Platform, ai.AccId, b);
+                            string b1 = $"{(int)ai.Platform}|{ai.AccId}|{b}";
                             if (wD.ContainsKey(b1))
                             {
                                 continue;
@@ -991,6 +994,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
 
                 // 找到拒绝
                 var aDenies = FindDenyItem(aPlatform, aAccId);
+                if (aDenies != null)
+                {
+                    aDenies.AddRange(_denyItems.FindAll((c) => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId.HasValue));
+                }
                 if (aDenies != null && aDenies.Count > 0)
                 {
                     foreach (var aItem1 in aDenies)
@@ -1147,6 +1154,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
 
                 // 找到拒绝
                 var aDenies = FindDenyItem(aPlatform, aAccId);
+                if (aDenies != null)
+                {
+                    aDenies.AddRange(_denyItems.FindAll((c) => c.Scope.Platform == aPlatform && c.Scope.AccId == aAccId && c.Scope.PlanId.HasValue));
+                }
                 if (aDenies != null && aDenies.Count > 0)
                 {
                     foreach (var aItem1 in aDenies)
