@@ -203,7 +203,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common
 			}
 
 			var doWords = new List<string>();
-			if (m != null)
+			if (vWords != null)
 			{
 				// vWords is copied so the appended or removed words never alter the caller's
 				// array.
