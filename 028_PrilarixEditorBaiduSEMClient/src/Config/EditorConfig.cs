@@ -41,9 +41,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Config
         {
             // Only the exception message is logged, so the row content itself is not recorded.
             LogHelper.Log.Error("读取错误：" + args.Exception.Message);
-            // Returning true tells CsvHelper to rethrow the exception after logging, so callers
-            // still see the failure.
-            return true;
+            // Returning false tells CsvHelper not to rethrow the exception after logging, so the
+            // bad row is skipped and the rest of the file is still read.
+            return false;
         }
 
     }
