@@ -60,8 +60,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
 
         /// <summary>
         /// Per-account final links produced by the URL boxes. When one of these is set, it
-        /// overrides the shared link text for every group, and it must then contain every selected
-        /// account id, or the indexer throws.
+        /// overrides the shared link text for every group; an account missing from it gets no link.
         /// </summary>
         Dictionary<long, string> _PcFinalUrlList;
         Dictionary<long, string> _MobileFinalUrlList;
@@ -83,6 +82,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
             TextBox_MobileLastVisitURL.GetDBKey += GetAccountItems;
             TextBox_MobileLastVisitURL.ValueChanged += TextBox_MobileLastVisitURL_ValueChanged;
             TextBox_MobileLastVisitURL.GetDomains += DomainHelper.GetDomainByAcc;
+            // ValueChanged comes only from the site pickers, so a box the user empties drops its
+            // per-account links here.
+            TextBox_LastVisitURL.Changed += () => { if (string.IsNullOrEmpty(TextBox_LastVisitURL.Text)) _PcFinalUrlList = null; };
+            TextBox_MobileLastVisitURL.Changed += () => { if (string.IsNullOrEmpty(TextBox_MobileLastVisitURL.Text)) _MobileFinalUrlList = null; };
 
         }
 
@@ -197,8 +200,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
         /// <returns></returns>
         public Result<MGroup> GetValue()
         {
-            // Data can be null when nothing is selected, and the foreach would then throw.
+            // Data can be null when nothing is selected, and validation then fails.
             var value = MyTreeMaterial.GetValue().Data;
+            if (value == null)
+            {
+                return Result.Fail("请选择推广计划");
+            }
 
             var model = new MGroup();
 
@@ -321,13 +328,15 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                             // Every group gets its own copy of the validated model, so that
                             // setting PlanId and the links does not affect the other groups.
                             var p = _Model.Copy();
-                            if (_PcFinalUrlList != null)
+                            string pcUrl;
+                            if (_PcFinalUrlList != null && _PcFinalUrlList.TryGetValue(item, out pcUrl))
                             {
-                                p.PcFinalUrl = _PcFinalUrlList[item];
+                                p.PcFinalUrl = pcUrl;
                             }
-                            if (_MobileFinalUrlList != null)
+                            string mobileUrl;
+                            if (_MobileFinalUrlList != null && _MobileFinalUrlList.TryGetValue(item, out mobileUrl))
                             {
-                                p.MobileFinalUrl = _MobileFinalUrlList[item];
+                                p.MobileFinalUrl = mobileUrl;
                             }
                             p.PlanId = items;
                             list.Add(p);
@@ -423,10 +432,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
         {
             try
             {
-                // Empty text or an empty mapping leaves any earlier per-account links in place.
-                // Nothing here clears _PcFinalUrlList back to null.
+                // Empty text or an empty mapping clears any earlier per-account links.
                 if (produces == null || produces.Count == 0 || string.IsNullOrEmpty(text))
                 {
+                    _PcFinalUrlList = null;
                     return;
                 }
                 _PcFinalUrlList = produces;
@@ -445,10 +454,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
         {
             try
             {
-                // The same retention rule as the PC links: a cleared box does not remove the
-                // stored mobile links.
+                // The same rule as the PC links: a cleared box removes the stored mobile links.
                 if (produces == null || produces.Count == 0 || string.IsNullOrEmpty(text))
                 {
+                    _MobileFinalUrlList = null;
                     return;
                 }
                 _MobileFinalUrlList = produces;
