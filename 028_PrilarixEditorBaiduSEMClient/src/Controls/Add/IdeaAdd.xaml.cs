@@ -138,7 +138,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                 {
                     return Result;
                 }
-                // Maps each account id to the group ids that failed to be created in it.
+                // Maps each account id to the plan ids BIdea.Add reports for it (its first out
+                // list), which the main view reloads in the tree.
                 Dictionary<long, List<long>> _EditPid = new Dictionary<long, List<long>>();//需返回的planid用于刷新
                 var datares = MyTreeMaterial.GetValue();
                 if (datares.State != EnumResult.Success || datares.Data == null)
@@ -161,6 +162,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                     }
                 }
                 var _Model = Result.Data;
+                string visitUrl = TextBox_VisitUrl.Text, mobileUrl = TextBox_MobileVisitURL.Text;
                 string title = "创建创意";
                 var _Progress = new Prilarix.Common.Progress(title);
                 PopupWindow.CreateNew(_Progress, title, "正在创建创意", (customprogress) =>
@@ -176,11 +178,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                         {
                             // Takes this account's URL from the per-account map in place of the
                             // shared one.
-                            model.VisitUrl = edits_Url[item];
+                            string url;
+                            model.VisitUrl = edits_Url.TryGetValue(item, out url) ? url : visitUrl;
                         }
                         if (edits_UrlMobile != null)
                         {
-                            model.MobileDestinationUrl = edits_UrlMobile[item];
+                            string murl;
+                            model.MobileDestinationUrl = edits_UrlMobile.TryGetValue(item, out murl) ? murl : mobileUrl;
                         }
                         if (!string.IsNullOrEmpty(model.VisitUrl) && !model.VisitUrl.StartsWith("http://") && !model.VisitUrl.StartsWith("https://"))
                         {
@@ -199,7 +203,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                         List<long> FailedIds = null, OkIds = null;
                         Prilarix.Editor.BaiduSEM.Bll.BIdea.Add(item, GetCarts(_Datas[item], model), _Progress, out FailedIds, out OkIds);
                         // Dictionary is not thread-safe, so writes from the parallel iterations
-                        // are serialised. Each account maps to the failed ids that BIdea.Add
+                        // are serialised. Each account maps to the plan ids that BIdea.Add
                         // returned for it, and this map is later used to refresh the main view.
                         lock (_EditPid)
                         {
@@ -207,7 +211,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                         }
                     });
                     // On cancel the window is left without reporting completion. The refresh below
-                    // still runs with whatever failed ids were collected.
+                    // still runs with whatever plan ids were collected.
                     if (_Progress.IsCancel)
                     {
                         return;
@@ -215,7 +219,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                     customprogress.ReportProgressComplete();
                 }, null, 100);
 
-                // Runs after the progress window call returns, passing the account-to-failed-ids
+                // Runs after the progress window call returns, passing the account-to-plan-ids
                 // map so the main view can refresh the affected ideas.
                 DeleteManager.RefreshMater?.Invoke(ELocalMateriayType.Idea, _EditPid);//更新刷新主界面创意
                 return Result.Success();
