@@ -197,13 +197,15 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
                     System.Threading.Tasks.Parallel.ForEach(_Datas.Keys, item =>
                     {
                         var obj = _Model.Copy();
-                        if (DicUrl != null)
+                        string url;
+                        if (DicUrl != null && DicUrl.TryGetValue(item, out url))
                         {
-                            obj.VisitUrl = DicUrl[item];
+                            obj.VisitUrl = url;
                         }
-                        if (DicMobileUrl != null)
+                        string mobileUrl;
+                        if (DicMobileUrl != null && DicMobileUrl.TryGetValue(item, out mobileUrl))
                         {
-                            obj.MobileDestinationUrl = DicMobileUrl[item];
+                            obj.MobileDestinationUrl = mobileUrl;
                         }
                         if (!string.IsNullOrEmpty(obj.VisitUrl) && !obj.VisitUrl.StartsWith("https://") && !obj.VisitUrl.StartsWith("http://"))
                         {
