@@ -78,18 +78,18 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
                 string logpath = _Progress.GetLogPath();
 
 
-                int sucess = MyConvert.ToInt(_Progress.Tag, 0);
-                int fail = 0;
+                int fail = MyConvert.ToInt(_Progress.Tag, 0);
+                int sucess = 0;
                 int TotalValue = MyConvert.ToInt(_Progress.TotalValue, 0);
-                // The fail count is the total minus Tag, clamped at zero, so a Tag larger than the
-                // total never produces a negative count.
-                if (TotalValue > sucess)
+                // Tag holds the fail count. The success count is the total minus Tag, clamped at
+                // zero, so a Tag larger than the total never produces a negative count.
+                if (TotalValue > fail)
                 {
-                    fail = TotalValue - sucess;
+                    sucess = TotalValue - fail;
                 }
 
-                // When Tag is zero the window closes with no summary.
-                if (sucess == 0)
+                // When there is neither a success nor a failure the window closes with no summary.
+                if (sucess == 0 && fail == 0)
                 {
                     customprogress.CloseWindow();
                     return;
