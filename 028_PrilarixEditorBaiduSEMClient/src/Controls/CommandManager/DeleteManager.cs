@@ -503,13 +503,15 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
                     Parallel.ForEach(list.mIndexs.ToList(), delegate(SearchIndex account)
                     {
                         if (progress.IsCancel) return;
+                        lock (_lock) { mKeys.Add(account.Index.ID); }
                         // Each account returns its own count, which is added to mCount under the
                         // lock.
                         var i = BKeyword.DeleteRepeatKeyword(account.Index.ID, where, list, _type, isSave,aType.TargetType, progress);
                         lock (_lock) { mCount += i; }
-                        if (progress.IsCancel) return;
-                        customprogress.Done();
                     });
+
+                    if (progress.IsCancel) return;
+                    customprogress.Done();
 
                 });
 
