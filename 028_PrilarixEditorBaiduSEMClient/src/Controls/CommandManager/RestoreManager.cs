@@ -157,9 +157,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
                     p.CloseProgressUI();
                 }, null, 0);
 
-                // Unlike the plan restore, an empty selection with IsExceptSelected still restores
-                // but then skips the refresh.
-                if (_Dic == null || _Dic.Count == 0)
+                // An empty selection skips the refresh unless IsExceptSelected is set, in which
+                // case everything was restored and the grid is refreshed.
+                if ((_Dic == null || _Dic.Count == 0) && !model.IsExceptSelected)
                 {
                     return;
                 }
