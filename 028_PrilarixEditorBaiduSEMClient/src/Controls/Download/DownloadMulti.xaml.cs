@@ -235,7 +235,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
                     // to find this account's download task.
                     ProgressGroup progressGroup = new ProgressGroup(down.AccName);
                     progressGroup.Over = ProgressOver.Auto;
-                    progressGroup.Tag = down;
+                    progressGroup.Tag = down.AccID;
                     progressGroup.Key = SDKTools.GetProgressKey(EPlatform.Baidu, EProgressKeyFlag.AccountDown, down.AccID);
                     progressList.Add(progressGroup);
 
