@@ -392,6 +392,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Download
                 List<DownloadViewModel> list = new List<DownloadViewModel>();
                 // The single "all" entry is shared by every field list that requests fields.
                 string[] datafields = new string[] { "all" };
+                if (cv != null)
                 foreach (object item in cv)
                 {
                     DownloadViewModel plan = item as DownloadViewModel;
