@@ -254,7 +254,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 var value = this.TextBox_MobileLastVisitUrl.Text;
                 if (this.dataItem.HasValue)
                 {
-                    if (value.Equals((string)this.dataItem.Value[IdeaEditor.MobileDestinationUrl]))
+                    if (value.Equals((string)this.dataItem.Value[GroupEditor.MobileFinalUrl]))
                     {
                         return;
                     }
@@ -326,7 +326,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
 
                 if (this.dataItem.HasValue)
                 {
-                    if (value == (string)this.dataItem.Value[GroupEditor.Pause])
+                    if (value == ((int)this.dataItem.Value[GroupEditor.Pause]).ToString())
                     {
                         return;
                     }
@@ -463,7 +463,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 var value = this.TextBox_Price.Text;
                 if (this.dataItem.HasValue)
                 {
-                    if (value.Equals((string)this.dataItem.Value[GroupEditor.MaxPrice]))
+                    if (value.Equals(((double)this.dataItem.Value[GroupEditor.MaxPrice]).ToString("0.00")))
                     {
                         return;
                     }
