@@ -379,7 +379,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
         {
             try
             {
-                if (query != source)
+                if (query != null && source != null && (query.Count == 0 || source.Count == 0))
                 {
                     return false;
                 }
@@ -394,7 +394,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                     return true;
                 }
 
-                var items = query.Intersect(source).ToList();
+                // Each account's lookup builds its own items, so images are matched by Md5 as
+                // BImage.GetGroupBindImages matches them within one account.
+                var items = query.FindAll(q => source.Exists(s => s.Md5 == q.Md5));
 
                 if (items == null || items.Count == 0)
                 {
