@@ -76,12 +76,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 // With several entries, _Item is null and the value is always applied.
                 if (_Item != null)
                 {
-                    if (value == (string)_Item.Value[PlanEditor.Pause])
+                    if (value == ((int)_Item.Value[IndustryUrlEditor.Pause]).ToString())
                     {
                         return;
                     }
                 }
-                Edit(PlanEditor.Pause, value);
+                Edit(IndustryUrlEditor.Pause, value);
             }
             catch (Exception e)
             {
@@ -175,7 +175,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
                 string value = TextBox_UrlPrice.Text;
                 if (_Item != null)
                 {
-                    if (value.Equals((string)_Item.Value[IndustryUrlEditor.UrlPrice]))
+                    if (value.Equals(((double)_Item.Value[IndustryUrlEditor.UrlPrice]).ToString("f2")))
                     {
                         return;
                     }
