@@ -202,6 +202,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             LabelForAll.Visibility = Visibility.Visible;
                             LabelForBasic.Visibility = Visibility.Collapsed;
                             LabelForAccount.Visibility = Visibility.Collapsed;
+                            RestoreSelection();
                         }; break;
                     case EExportSelectType.Account:
                         {
@@ -242,6 +243,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             LabelForAccount.Visibility = Visibility.Collapsed;
                             LabelForBasic.Visibility = Visibility.Visible;
                             this.JwGroupBox_Plaform.ItemsText = "物料类型：";
+                            RestoreSelection();
                         }; break;
                 }
                 #endregion
@@ -250,6 +252,20 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 MyLogger.Log.Error("选择导出类型触发事件错误!", ex);
             }
+        }
+        private void RestoreSelection()
+        {
+            foreach (var vBtn in this.Panel_Normal.Children)
+            {
+                if (vBtn is JwButtonToggle tButton)
+                {
+                    tButton.Visibility = Visibility.Visible;
+                }
+            }
+            this.JwButtonToggle_ExpandIdea.Visibility = Visibility.Visible;
+            this.JwButtonToggle_SeniorIdea.Visibility = Visibility.Visible;
+            this.LoadNormal();
+            this.LoadSenior();
         }
         private EExportDateType? EnumParse(string value)
         {
