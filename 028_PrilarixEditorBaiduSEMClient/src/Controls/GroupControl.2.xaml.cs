@@ -172,13 +172,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         List<Value> tmp_gt = new List<Value>();
                         tmp_gt.Add(new Value(filter.FilterItem.ValueList[0]));
                         where.Or(col > filter.FilterItem.ValueList[0].ToString());
-                        where.Or(PlanEditor.PriceRatio > filter.FilterItem.ValueList[0].ToString() & col == new Value(0));
+                        where.Or(PlanEditor.PriceRatio > filter.FilterItem.ValueList[0].ToString() & col == new Value(-1));
                         break;
                     case EFilterSign.gtAndEq:
                         List<Value> tmp_gte = new List<Value>();
                         tmp_gte.Add(new Value(filter.FilterItem.ValueList[0]));
                         where.Or(col >= filter.FilterItem.ValueList[0].ToString());
-                        where.Or(PlanEditor.PriceRatio >= filter.FilterItem.ValueList[0].ToString() & col == new Value(0));
+                        where.Or(PlanEditor.PriceRatio >= filter.FilterItem.ValueList[0].ToString() & col == new Value(-1));
                         break;
                     case EFilterSign.lt:
                         List<Value> tmp_lt = new List<Value>();
