@@ -48,17 +48,16 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         case "taglist":
                             Command _command = Sem.Tag.Select(Sem.Tag.GroupID);
 
-                            // The tag test is added with And and the sub-select match with Or, in
-                            // that order.
-                            whereBuilder.And(Sem.GroupEditor.Tag != new Value(0));
-
-                            whereBuilder.Or(Sem.GroupEditor.GroupId == _command);
+                            // The tag test and the sub-select match are joined with Or inside one
+                            // And clause.
+                            whereBuilder.And(Sem.GroupEditor.Tag != new Value(0) |
+                                             Sem.GroupEditor.GroupId == _command);
                             break;
                         case "localstatus":
                             // A local status of "重复" is treated like an empty one here, just as in
                             // the IsEmpty and NoEmpty string filters below.
-                            whereBuilder.And(Sem.GroupEditor.LocalStatus != "" & Sem.GroupEditor.LocalStatus != "重复" & Sem.GroupEditor.LocalStatus != new Value(null));
-                            whereBuilder.Or(Sem.GroupEditor.RepeatTag != 0 & Sem.GroupEditor.RepeatTag != new Value(null));
+                            whereBuilder.And((Sem.GroupEditor.LocalStatus != "" & Sem.GroupEditor.LocalStatus != "重复" & Sem.GroupEditor.LocalStatus != new Value(null)) |
+                                             (Sem.GroupEditor.RepeatTag != 0 & Sem.GroupEditor.RepeatTag != new Value(null)));
                             break;
                         case "hasnokeyword":
                             // This keeps groups whose id does not appear among the group ids of
@@ -81,7 +80,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             Command _stepskeywda = Sem.KeywordList.Select(Sem.KeywordList.GroupId);
                             _stepskeywda.WhereBuilder = (Sem.KeywordList.KeywordId == _StopKeyWordSqlWhere);
 
-                            whereBuilder.And(Sem.GroupEditor.GroupId != _stepskeywda);
+                            whereBuilder.And(Sem.GroupEditor.GroupId == _stepskeywda);
                             break;
                         case "hasstopidea":
                             // This builds the same two-level select as the keyword case, using
@@ -92,7 +91,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             Command _stepsideawda = Sem.IdeaList.Select(Sem.IdeaList.GroupId);
                             _stepsideawda.WhereBuilder = (Sem.IdeaList.IdeaId == _StopIdeaSqlWhere);
 
-                            whereBuilder.And(Sem.GroupEditor.GroupId != _stepsideawda);
+                            whereBuilder.And(Sem.GroupEditor.GroupId == _stepsideawda);
                             break;
                         case "stringfilter1":
                         case "stringfilter2":
@@ -128,7 +127,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     {
                                         concats2.Add(
                                             new Value(
-                                                ("'||chr(13)||chr(10)" +
+                                                ("'||chr(13)||chr(10)||'" +
                                                  concat.ToString() + "'||chr(13)||chr(10)||'")
                                                 ));
                                     }
