@@ -65,10 +65,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 else if (name == "createtime")
                 {
                     SqlColumn sqlColumn3 = (SqlColumn)column;
-                    columnDataTemplate = new ExGridDataColumn(sqlColumn3, false, true, null, new PlatformConverter(), null, null, null, ExTemplateType.Default);
-                    // Create time is the only date column here that shows its values through the
-                    // platform converter and has no grid-side filter; it is searched as a date
-                    // range only.
+                    columnDataTemplate = new ExGridDataColumn(sqlColumn3, false, true, new ExGridDataFilter(JwDataGridFilterType.NumberRange, null, null), null, null, null, null, ExTemplateType.Default);
+                    // Create time is shown and filtered like the other date columns, and is
+                    // searched as a date range.
                     mseachColumn = new MSearchColumnType(column, FilterEnum.InputDateRange, null, "", "", true);
                 }
                 else if (name == "modifiedtime")
