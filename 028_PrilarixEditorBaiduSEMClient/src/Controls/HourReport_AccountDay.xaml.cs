@@ -461,7 +461,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 case "platform":
                     return CommonTypeManager.GetBdStatusDesc(MyConvert.ToInt(_value, 0));
                 case "accountname":
-                    return CommonTypeManager.GetPauseDesc(_value);
+                    return _value;
                 case "device":
                     // The device branch reads the raw cell again as an int. Any value other than 1
                     // or 2 falls to the default text.
