@@ -466,9 +466,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // TextList is indexed in step with ValueList. It must hold at least as many
                     // entries, or this throws and the empty where is returned.
                     var text = searchItem.TextList[i];
-                    // Text is always resolved against the tab material type, even when this
-                    // handler serves the layerid column.
-                    var codes = CommonFilterHelper.GetCode(SDK.EMaterialType.Tab, text);
+                    // Text is resolved against the layer material type for the layerid column,
+                    // and against the tab material type otherwise.
+                    var codes = CommonFilterHelper.GetCode((string.IsNullOrEmpty(column.AsName) ? column.Name : column.AsName) == "layerid" ? SDK.EMaterialType.Layer : SDK.EMaterialType.Tab, text);
                     if (codes != null)
                     {
                         values.AddRange(codes);
@@ -486,9 +486,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 switch (searchItem.FilterSign)
                 {
-                    // EQ, NotEQ and In all map to IN. NotEQ therefore filters as equal here.
+                    // EQ and In map to IN. NotEQ maps to NOT IN.
                     case EFilterSign.EQ:
-                    case EFilterSign.NotEQ:
                     case EFilterSign.In:
                         var intRk1 = new List<Value>();
                         foreach (var iRk1 in values)
@@ -497,6 +496,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         }
                         where.And(field == intRk1.ToArray());
                         break;
+                    case EFilterSign.NotEQ:
                     case EFilterSign.NotIn:
                     case EFilterSign.NotPlural:
                     case EFilterSign.IsNot:
