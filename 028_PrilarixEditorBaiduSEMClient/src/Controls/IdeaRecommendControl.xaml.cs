@@ -644,7 +644,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         // Only the first entry of Datas is checked. A page of exactly 100 items
                         // always triggers one more request, which returns the short or empty page
                         // that ends the loop.
-                        if (data.Datas[0].content.materialList == null || data.Datas[0].content.materialList.Length != 100)
+                        if (data == null || data.Datas == null || !data.Datas.Any() || data.Datas[0].content == null || data.Datas[0].content.materialList == null || data.Datas[0].content.materialList.Length != 100)
                             break;
 
                     }
@@ -860,7 +860,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // The tree restriction is ANDed onto it.
                     if (_ExGridDataCondition != null && _ExGridDataCondition.Where != null)
                     {
-                        index.Where = _ExGridDataCondition.Where;
+                        index.Where = new WhereBuilder();
+                        index.Where.And(_ExGridDataCondition.Where);
                     }
                     WhereBuilder treeWhere = null;
                     // Group IDs and plan IDs from the same node are ORed, so a row matching either
