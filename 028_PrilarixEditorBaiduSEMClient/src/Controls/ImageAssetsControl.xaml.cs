@@ -241,10 +241,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         // key column order given to SearchCache in the constructor, so both must
                         // change together. Deletes are sent one image per call, in selection
                         // order.
-                        QuaveNor.SEM.Baidu.Image.Delete((long)item.Key[0], new long[] { (long)item.Key[1] });
+                        try
+                        {
+                            QuaveNor.SEM.Baidu.Image.Delete((long)item.Key[0], new long[] { (long)item.Key[1] });
+                        }
+                        catch (Exception exp)
+                        {
+                            LogHelper.Instance.Log.Error(mClassName, exp);
+                        }
                     }
                     // The button is restored and the grid refreshed only after every delete call
-                    // has returned.
+                    // has finished.
                     InvokeHelper.Invoke(ResetDeleteButton, null, true, System.Windows.Threading.DispatcherPriority.Normal);
                     RefreshData();
                 }, "");
