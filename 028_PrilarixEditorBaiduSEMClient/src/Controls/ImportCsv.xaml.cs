@@ -632,8 +632,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         public string ID
         {
-            get { return MyGuid.NewGuid(); }
+            get { return id ?? (id = MyGuid.NewGuid()); }
         }
+
+        private string id;
 
 
 
