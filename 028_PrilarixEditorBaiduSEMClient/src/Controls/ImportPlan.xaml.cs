@@ -198,6 +198,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             // A new search reloads the current account's plans with the keyword.
             _searchText = text;
+            _searchKey = text;
             ToDisplayCenter(_accountId);
         }
 
@@ -277,7 +278,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 InvokeHelper.Invoke(() =>
                 {
-                    _accountItems = GetAccountItems(platform, selectedAccs);
+                    _accountItems = GetAccountItems(platform, selectedAccs) ?? new List<JwComboBoxItem>();
                     if (_accountItems != null && _accountItems.Count > 0)
                     {
                         JwComboBox_Account.SetDataSource(_accountItems);
