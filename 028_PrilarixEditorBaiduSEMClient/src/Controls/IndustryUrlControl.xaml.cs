@@ -1353,9 +1353,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     searchIndex.Index = DBKeyHelper.GetTableIndex(treeItem.plat, treeItem.accId);
                     if (_conditions != null && _conditions.Where != null)
                     {
-                        // The grid's where builder is reused as is for each tree item. Anything
-                        // ANDed onto it below is ANDed onto that same builder.
-                        searchIndex.Where = _conditions.Where;
+                        // Each tree item gets its own builder holding the grid's conditions, so
+                        // anything ANDed onto it below stays with this index only.
+                        searchIndex.Where = new WhereBuilder();
+                        searchIndex.Where.And(_conditions.Where);
                     }
                     WhereBuilder treeWhere = null;
                     // Selected groups and selected plans are ORed, so a URL matches if it is in
