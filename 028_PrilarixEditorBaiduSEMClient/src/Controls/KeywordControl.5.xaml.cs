@@ -56,9 +56,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 			}
 			catch (global::System.Exception e)
 			{
-				// On any failure the partly filled model is still returned. Callers may therefore
-				// get an empty or incomplete GetDic instead of an exception.
+				// On any failure the error is logged and rethrown, so callers never act on a
+				// partly filled model.
 				JwLog.Error("", e);
+				throw;
 			}
 			return model;
 		}
