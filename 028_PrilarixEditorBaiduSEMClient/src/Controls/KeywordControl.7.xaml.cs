@@ -200,6 +200,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             Table tableByAll4 = selectCmd4.AsTable(DuplicateJoinTableAlias);
 
                             var cmd = Sem.KeywordEditor.Select(Sem.KeywordEditor.KeywordId);
+                            cmd.InnerJoin(Sem.KeywordList, new ColumnPair(Sem.KeywordList.KeywordId, Sem.KeywordEditor.KeywordId));
                             // All four columns must agree, matching the grouping above; joining on
                             // fewer would widen the match beyond one group.
                             cmd.InnerJoin(tableByAll4, new ColumnPair(tableByAll4[JoinRepeatColumnName], Sem.KeywordEditor.Repeat), new ColumnPair(tableByAll4[JoinMatchTypeColumnName], Sem.KeywordEditor.MatchType), new ColumnPair(tableByAll4[RepeatTagColumnName], Sem.KeywordEditor.RepeatTag), new ColumnPair(tableByAll4[GroupIdColumnName], Sem.KeywordList.GroupId));
