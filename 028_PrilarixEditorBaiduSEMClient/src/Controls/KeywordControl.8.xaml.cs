@@ -52,10 +52,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             Table t0 = dbrepeaKeyword.AsTable("T1");
                             var db1 = t0.Select(t0[KeywordEditor.Repeat.Name]);
                             db1.WhereBuilder = t0[JwColumnType.Count] > 1;
-                            // Assignment replaces everything built from earlier conditions, so a
-                            // duplicate-keyword condition discards filters that came before it in
-                            // the list.
-                            result = KeywordEditor.Repeat == db1;
+                            // The duplicate set is ANDed onto the filters built from earlier
+                            // conditions in the list.
+                            result.And(KeywordEditor.Repeat == db1);
                             // Tag 3 marks keywords that failed the first review; they are left out
                             // so they are never reported as duplicates.
                             result.And(KeywordEditor.Tag != 3);//忽略一审未通过的数据
@@ -130,31 +129,29 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                     keyWords111.Add(new Value(filter.ValueList[0]));
                                     // Both bounds are exclusive and compared as strings; with 1
                                     // and 5, a value of exactly 1 or 5 does not match.
-                                    result.Or(condition.Column > filter.ValueList[0].ToString() & condition.Column < filter.ValueList[1].ToString());
-                                    result.Or(GroupEditor.MaxPrice > filter.ValueList[0].ToString() & GroupEditor.MaxPrice < filter.ValueList[1].ToString() & condition.Column == 0);
+                                    result.And(condition.Column > filter.ValueList[0].ToString() & condition.Column < filter.ValueList[1].ToString()
+                                        | GroupEditor.MaxPrice > filter.ValueList[0].ToString() & GroupEditor.MaxPrice < filter.ValueList[1].ToString() & condition.Column == 0);
                                     break;
                                 case Control.EFilterSign.cGt:
                                     var keyWords11 = new List<Value>();
                                     keyWords11.Add(new Value(filter.ValueList[0]));
-                                    // Greater-than comparisons are ORed onto the result rather
-                                    // than ANDed, so they widen the filter built from earlier
-                                    // conditions instead of narrowing it.
-                                    result.Or((condition.Column > filter.ValueList[0].ToString()));
-                                    result.Or(GroupEditor.MaxPrice > filter.ValueList[0].ToString() & condition.Column == 0);
+                                    // Greater-than comparisons are ANDed onto the result, so they
+                                    // narrow the filter built from earlier conditions.
+                                    result.And(condition.Column > filter.ValueList[0].ToString()
+                                        | GroupEditor.MaxPrice > filter.ValueList[0].ToString() & condition.Column == 0);
                                     break;
                                 case Control.EFilterSign.cGtEq:
                                     var keyWords2 = new List<Value>();
                                     keyWords2.Add(new Value(filter.ValueList[0]));
-                                    result.Or((condition.Column >= filter.ValueList[0].ToString()));
-                                    result.Or(GroupEditor.MaxPrice >= filter.ValueList[0].ToString() & condition.Column == 0);
+                                    result.And(condition.Column >= filter.ValueList[0].ToString()
+                                        | GroupEditor.MaxPrice >= filter.ValueList[0].ToString() & condition.Column == 0);
                                     break;
                                 case Control.EFilterSign.cLt:
                                     var keyWords3 = new List<Value>();
                                     keyWords3.Add(new Value(filter.ValueList[0]));
-                                    // Less-than replaces the whole result and needs both the
-                                    // column and the group price under the value, with no fallback
-                                    // when the column is 0.
-                                    result = (condition.Column < filter.ValueList[0].ToString() & GroupEditor.MaxPrice < filter.ValueList[0].ToString());
+                                    // Less-than is ANDed onto the result and needs both the
+                                    // column and the group price under the value.
+                                    result.And(condition.Column < filter.ValueList[0].ToString() & GroupEditor.MaxPrice < filter.ValueList[0].ToString());
                                     break;
                                 case Control.EFilterSign.cLtEq:
                                     var keyWords4 = new List<Value>();
