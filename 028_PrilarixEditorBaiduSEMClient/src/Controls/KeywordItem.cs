@@ -341,6 +341,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     status = Prilarix.Common.MyConvert.ToInt(o, 0);
                 }
+                else
+                {
+                    return "";
+                }
 
                 // The status name comes from the Xiaolu status table for keywords on the PC
                 // device, whatever the row's platid.
@@ -374,6 +378,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 if (o != null)
                 {
                     status = Prilarix.Common.MyConvert.ToInt(o, 0);
+                }
+                else
+                {
+                    return "";
                 }
 
                 // Plan status is resolved from the same Xiaolu table, using the plan material
