@@ -1153,7 +1153,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         if (exItem == null)
                         {
                             //未找到已加载账户
-                            return;
+                            continue;
                         }
                         // The second argument is passed as false to DeleteData.
                         MyTreeMaterial.DeleteData(exItem.Key, false);
@@ -1232,6 +1232,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             var valueList = MyTreeMaterial.GetAllDataSource();
             var filterList = valueList.Find(_tag => (_tag.Tag as ExTreeMaterialItem).MaterialId == MyConvert.ToLong(ids[0], 0));
+            if (filterList == null)
+            {
+                return;
+            }
             MyTreeMaterial.SetSelectedKeys(filterList.Key);
         }
 
