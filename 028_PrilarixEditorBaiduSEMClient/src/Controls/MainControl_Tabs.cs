@@ -12,9 +12,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls {
 
 
         private void TabControl_AssetsItem_MainTreeSelectionChanged(List<MLeftTreeFilter> item) {
-            // Shares currentTabIndex with the structure tabs; the assets tab set has one item, so
-            // any index above 0 throws.
-            var tabControl = TabControl_Assets.Items[currentTabIndex] as JwTabControlItem;
+            // The assets tab set has one item, so it is always at index 0.
+            var tabControl = TabControl_Assets.Items[0] as JwTabControlItem;
             (tabControl?.Content as IMainControlContent)?.RefreshData(item);
         }
 
