@@ -116,6 +116,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // MyChooseAccount filters by _type only. Its result is then narrowed here to
                     // the accounts currently selected in the account combo.
                     ires = MyChooseAccount(_type, JwComboBox_Size.GetSelectedKey().ToInt(0));
+                    _loaclImage.Clear();
                     foreach (var item in curracts)
                     {
                         foreach (var image in ires.FindAll(x => x.AccountId == item.ToLong(0)))
