@@ -205,9 +205,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             // A list that stays null (its first item returned null) is never
                             // intersected and is not shown in the editor.
                             if (_AllExModel != null)
-                                _AllExModel = _AllExModel.Intersect<string>(_ExWords).ToList();
+                                _AllExModel = _AllExModel.Intersect<string>(_ExWords ?? new List<string>()).ToList();
                             if (_AllNeModel != null)
-                                _AllNeModel = _AllNeModel.Intersect<string>(_NeWords).ToList();
+                                _AllNeModel = _AllNeModel.Intersect<string>(_NeWords ?? new List<string>()).ToList();
                         }
                     }
 
