@@ -46,8 +46,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         private void JwGroupBox_Region_Selected(KeyValueItem obj)
         {
-            // The region picker is shown only for key "1".
-            if (obj.EqualsKey("1"))
+            // The region picker is shown only for key "2".
+            if (obj.EqualsKey("2"))
             {
                 this.StackPanel_Region.Visibility = Visibility.Visible;
             }
