@@ -166,9 +166,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             catch (Exception ex)
             {
                 Common.Log.Error("tab标签加载异常", ex);
-                // Rethrowing here happens on a pool thread, where an unhandled exception normally
-                // ends the process.
-                throw;
+                // This runs on a pool thread, where an unhandled exception normally ends the
+                // process, so the error is only logged.
+                return;
             }
             
         }
@@ -283,12 +283,17 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         /// </summary>
         List<string> _TabSelect;
         /// <summary>
-        /// This only stores the keys. They reach the grid when GetTabData's UI callback runs, so
-        /// calling it after that callback has run has no visible effect.
+        /// Stores the keys until GetTabData's UI callback binds the grid; once the grid is bound
+        /// they are applied at once.
         /// </summary>
         public void SetGridselect(List<string> item)
         {
             _TabSelect = item;
+            if (this.DataGrid_Tab.ItemsSource != null && item != null && item.Count > 0)
+            {
+                this.DataGrid_Tab.SetSelectedKeys(item.ToArray());
+                _TabSelect = null;
+            }
         }
         #endregion
     }
