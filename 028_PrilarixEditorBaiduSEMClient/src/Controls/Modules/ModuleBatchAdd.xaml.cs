@@ -182,7 +182,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
                                 {
                                     foreach (SqlColumn column in _Column)
                                     {
+                                        int titleCount = _ImportTitles.Count;
                                         string columnValue = ImportTypeColumn(column, item, ref _ImportTitles);
+                                        if (_ImportTitles.Count == titleCount)
+                                        {
+                                            _ImportTitles.Add(column.Title);
+                                        }
                                         if (!string.IsNullOrEmpty(columnValue))
                                         {
                                             _FileText.Append(columnValue);
@@ -238,6 +243,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
                     catch (Exception ex)
                     {
                         LogHelper.Logger.Error("检查文件出错", ex);
+                        _Result.Result = false;
+                        _Result.Message = ex.Message;
                         customprogress.Close();
                     }
                 }, null, 0);
@@ -266,7 +273,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
             if (!string.IsNullOrEmpty(text))
             {
                 // A matched header is recorded only once. A column whose first-row value is empty
-                // under every name is never recorded, so it drops out of all later rows.
+                // under every name is not recorded here; the caller records it by its title.
                 if (!_ImportTitles.Contains(_Column.Title))
                 {
                     _ImportTitles.Add(_Column.Title);
