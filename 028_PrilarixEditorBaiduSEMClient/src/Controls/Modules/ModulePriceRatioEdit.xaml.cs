@@ -84,7 +84,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
                 result.ExactRatio = MyConvert.ToDouble(this.NumericUpDown_ExactRatio.Text, 0);
                 if (result.ExactRatio < 1 || result.ExactRatio > 10)
                 {
-                    return this.Result.Fail("精确匹配限价比值,只能设置为0.1-10.0之间的数值");
+                    return this.Result.Fail("精确匹配限价比值,只能设置为1.0-10.0之间的数值");
                 }
 
                 result.PhraseRatio = MyConvert.ToDouble(this.NumericUpDown_PhraseRatio.Text, 0);
