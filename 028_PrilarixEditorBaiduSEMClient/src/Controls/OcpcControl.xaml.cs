@@ -1411,9 +1411,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                         local.Add("%^^" + item.ToString() + "^^0^^%");
                                     }
                                     where.And(Sem.OcpcEditor.TransType * local.ToArray());
-                                    // This returns at once, so once a conversion type condition is
-                                    // reached, later conditions in the list are not added.
-                                    return where;
+                                    // This moves on to the next condition, so later conditions in
+                                    // the list are still added.
+                                    continue;
                                 }
                                 else
                                 {
@@ -1425,7 +1425,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                         local.Add("%^^" + item.ToString() + "^^0^^%");
                                     }
                                     where.And(Sem.OcpcEditor.TransType ^ local.ToArray());
-                                    return where;
+                                    continue;
                                 }
                             }
                         case "datastatus":
@@ -1440,10 +1440,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                         local.Add("%" + item.ToString() + "%");
                                     }
                                     where.And(Sem.OcpcEditor.DataFlow * local.ToArray());
-                                    // Like conversion type, a data status condition ends the build
-                                    // here. Its pattern is just "%value%", so for example 1 also
+                                    // Like conversion type, a data status condition moves on to the
+                                    // next condition. Its pattern is just "%value%", so for example 1 also
                                     // matches text that contains 12.
-                                    return where;
+                                    continue;
                                 }
                                 else
                                 {
@@ -1452,7 +1452,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                         local.Add("%" + item.ToString() + "%");
                                     }
                                     where.And(Sem.OcpcEditor.DataFlow ^ local.ToArray());
-                                    return where;
+                                    continue;
                                 }
                             }
                         case "repeattag":
