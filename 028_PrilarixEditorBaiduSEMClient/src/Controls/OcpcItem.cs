@@ -204,11 +204,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             get
             {
                 string scope = this[OcpcEditor.Scope].ToString();
+                if (scope == null)
+                    return "";
                 // The count is taken from the stored scope string and shown with a currency
                 // suffix, e.g. a count of 3 gives "3元".
                 int ss = scope.GetScopeCount();
-                if (scope == null)
-                    return "";
                 return ss + "元";
             }
         }
