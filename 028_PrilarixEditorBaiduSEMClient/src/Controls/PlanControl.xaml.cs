@@ -156,13 +156,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         break;
                     default:
                         // For other columns, the title becomes the tooltip and search description.
-                        // Names ending in "term" get a note about period numbers appended.
+                        // Names ending in "term" get a note appended that depends on their suffix.
                         string desc = col.Title;
-                        if (col.Name.EndsWith("term"))
+                        if (col.Name.EndsWith("term") && !col.Name.EndsWith("webpageterm"))
                         {
                             desc += "：时段号，放于END夜间段DAYTIME日间段其余时段";
                         }
-                        else if (col.Name.EndsWith("webpageterm"))
+                        else if (col.Name.EndsWith("webpageterm") && !col.Name.EndsWith("unionwebpageterm"))
                         {
                             desc += "：时段优先级，0择优、1优先PC网页端、2优先移动端、9仅PC网页端、10仅移动端";
                         }
