@@ -142,6 +142,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // The raw status is converted to an int before the lookup.
                     iStatus = MyConvert.ToInt(oStatus);
                 }
+                if (iStatus == null)
+                {
+                    return "";
+                }
 
                 //状态
                 StatusItem statusitem = StatusManager.GetStatus(Prilarix.Common.EPlatform.百度营销, QuaveNor.EMaterialType.计划, iStatus.Value, QuaveNor.EDevice.桌面);
