@@ -269,6 +269,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Progress
 
             this.openFolder = openFolder;
             this.markInfoForTrack = markInfoForTrack;
+            this.bFinished = true;
 
             InvokeHelper.BeginInvoke(new Action(() =>
             {
