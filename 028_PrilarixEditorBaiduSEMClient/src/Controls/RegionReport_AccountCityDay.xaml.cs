@@ -34,7 +34,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
         SearchCache dataCache;
 
-        private readonly string searchUnique;//缓存关键字
+        private readonly string searchUnique = "RegionReport_AccountCityDay";//缓存关键字
         static List<MSearchColumnType> advSearchFilterList = new List<MSearchColumnType>();
 
 
