@@ -563,7 +563,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             foreach (var item in filter.FilterItem.ValueList)
             {
                 // For the fuzzy signs, any region whose name contains the text matches. Left is
-                // grouped here with Contain, and below it is grouped with the negated signs.
+                // grouped here with Contain.
                 if (filter.FilterItem.FilterSign == EFilterSign.Contain || filter.FilterItem.FilterSign == EFilterSign.Right || filter.FilterItem.FilterSign == EFilterSign.Left || filter.FilterItem.FilterSign == EFilterSign.DoNotContain)
                 {
                     foreach (var itemp in regionList.Where(itemp => itemp.Name.IndexOf(item.ToString()) >= 0))
@@ -582,7 +582,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             // The negated signs exclude every matched code. If nothing matched, the list of codes
             // is empty.
-            if (filter.FilterItem.FilterSign == EFilterSign.DoNotContain || filter.FilterItem.FilterSign == EFilterSign.DoNotEqual || filter.FilterItem.FilterSign == EFilterSign.Left)
+            if (filter.FilterItem.FilterSign == EFilterSign.DoNotContain || filter.FilterItem.FilterSign == EFilterSign.DoNotEqual)
             {
                 return searchColumn.Column != ids.ToArray();
             }
