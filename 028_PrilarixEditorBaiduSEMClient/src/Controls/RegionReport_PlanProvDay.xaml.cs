@@ -324,11 +324,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         }
                     }
                 }
-                // These three signs build an exclusion over the collected codes. Every other sign
+                // These two signs build an exclusion over the collected codes. Every other sign
                 // builds an inclusion.
                 if (filter.FilterItem.FilterSign == EFilterSign.NotLike
-                    || filter.FilterItem.FilterSign == EFilterSign.NotEquals
-                    || filter.FilterItem.FilterSign == EFilterSign.End)
+                    || filter.FilterItem.FilterSign == EFilterSign.NotEquals)
                 {
                     return  kv.Column != strItems.ToArray();
                 }
