@@ -41,8 +41,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         static  List<MSearchColumnType> AdvSearchColumns = new List<MSearchColumnType>();
         #endregion 初始高级搜索参数
         /// <summary>
-        /// Static, and reassigned by the newest instance in its constructor, so ExportCellValue
-        /// reads the date range of whichever instance was built last.
+        /// Static, and reassigned by the newest instance in its constructor, so it returns
+        /// the date range of whichever instance was built last.
         /// </summary>
         internal static Func<string> DateRangeText;
         #region ini
@@ -195,7 +195,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             // this report aggregates over the range.
             if (name == "day")
             {
-                return DateRangeText();
+                return GetDateRangeText();
             }
 
             string valueString = (string)row[col];
