@@ -186,7 +186,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                         }
                         // CTR is filled in only after every account has been added, so it uses the
                         // summed counts and not any one account's figures.
-                        this.LoadDataSource(dictionary.Values.ToList<ClickReportModel>());
+                        this.LoadDataSource(dictionary.Values.OrderBy(m => m.ReportDate).ToList<ClickReportModel>());
                         this.SetLoading(false);
                     }), "");
                 }
