@@ -223,7 +223,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                         }
                     }
 
-                    LoadDataSource(Data.Values.ToList());
+                    LoadDataSource(Data.Values.OrderBy(x => x.ReportDate).ToList());
 
                     //Loading
                     SetLoadingVisibility(false);
