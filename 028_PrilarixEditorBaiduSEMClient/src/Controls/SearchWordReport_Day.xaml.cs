@@ -347,11 +347,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 // A negative device value adds no device filter.
                 if (device >= 0)
                     where.And(Sem.SearchwordReportSup.Device == device);
-                // When the item is not selected as a whole account and has ids, the clause becomes
-                // a plan-id filter.
+                // When the item is not selected as a whole account and has ids, a plan-id filter
+                // is added to the clause.
                 if (!item.IsCheckedAcc && item.Ids != null && item.Ids.Count > 0)
                 {
-                    where = Sem.PlanList.PlanId == item.Ids.ToArray();
+                    where.And(Sem.PlanList.PlanId == item.Ids.ToArray());
                 }
                 where.And(Sem.SearchwordReportSup.Day >= isd & Sem.SearchwordReportSup.Day <= ied);
                 where.And(condition.Where);
