@@ -618,7 +618,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             }
             else
             {
-                if (!isPartSucessed)
+                if (isPartSucessed)
                 {
                     return control.Result.Fail("关键词已批量保存，不能全部保存成功");
                 }
