@@ -317,6 +317,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         SetURlCondition setURlCondition = new SetURlCondition();
                         setURlCondition.Text_ParameterName.Text = mTemplate.Conditionitems[i].ParameterName;
                         setURlCondition.ComboBox_Describe.SetSelectedByKey(mTemplate.Conditionitems[i].ParameterType.ColumnName);
+                        setURlCondition.Text_Custom.Text = mTemplate.Conditionitems[i].ParameterValue;
                         Panel_Condition.Children.Add(setURlCondition);
                     }
                 }
@@ -718,13 +719,19 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 {
                     foreach (MConditionItem mConditionItem in mConditionTemplate.Conditionitems)
                     {
-                        // A row is created for every item, including system-code items, which are
-                        // also ticked in the checkbox panel below.
+                        // A row is created for every item except system-code items, which are
+                        // ticked in the checkbox panel below instead.
+                        if (mConditionItem.ParameterType.SpellType == ETrackSpellType.系统转换码)
+                            continue;
                         SetURlCondition setURlCondition = new SetURlCondition();
                         setURlCondition.Text_ParameterName.Text = mConditionItem.ParameterName;
                         setURlCondition.ComboBox_Describe.SetSelectedByKey(mConditionItem.ParameterType.ColumnName);
                         setURlCondition.Text_Custom.Text = mConditionItem.ParameterValue;
                         Panel_Condition.Children.Add(setURlCondition);
+                    }
+                    if (Panel_Condition.Children.Count == 0)
+                    {
+                        Panel_Condition.Children.Add(new SetURlCondition());
                     }
                 }
 
