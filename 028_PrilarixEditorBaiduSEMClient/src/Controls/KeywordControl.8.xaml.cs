@@ -36,11 +36,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     switch (condition.Column.Name.ToString().ToLower())
                     {
                         case "localstatus":
-                            // Rows with a non-empty local status are ANDed in, then rows with a
-                            // non-zero repeat tag are ORed onto that, so either kind of row
-                            // matches.
-                            result.And(KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != new Value(DBNull.Value) & KeywordEditor.LocalStatus != new Value((object)null));
-                            result.Or(KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != new Value((object)null));
+                            // Rows with a non-empty local status or a non-zero repeat tag match;
+                            // the two tests are ORed inside one And clause.
+                            result.And((KeywordEditor.LocalStatus != "" & KeywordEditor.LocalStatus != new Value(DBNull.Value) & KeywordEditor.LocalStatus != new Value((object)null)) |
+                                       (KeywordEditor.RepeatTag != 0 & KeywordEditor.RepeatTag != new Value((object)null)));
                             break;
                         case "重复关键词":
                             // Counts keywords per Repeat value; any Repeat that occurs more than
