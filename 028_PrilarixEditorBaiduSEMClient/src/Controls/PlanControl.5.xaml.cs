@@ -78,8 +78,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 // Combines the Tag flag with membership of PlanId in the tag
                                 // table's PlanID column.
                                 var subquery2 = Sem.Tag.Select(Sem.Tag.PlanID);
-                                result.And(Sem.PlanEditor.Tag != 0);
-                                result.Or(Sem.PlanEditor.PlanId == subquery2);
+                                result.And(Sem.PlanEditor.Tag != 0 | Sem.PlanEditor.PlanId == subquery2);
                                 break;
                             case "timestatus":
                                 // Filter signs other than EqualTo and NotEqualTo add no condition
