@@ -68,7 +68,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                             db111.WhereBuilder = t11[JwColumnType.Count] > 1;
                             // Like the case above, but without the review or repeat-tag
                             // exclusions, so every keyword sharing a Repeat value matches.
-                            result = KeywordEditor.Repeat == db111;
+                            result.And(KeywordEditor.Repeat == db111);
                             break;
                         case "重复关键词[计划]":
                             var allrepeatkeyword = KeywordList.Select(KeywordList.PlanId, KeywordEditor.Repeat,
@@ -97,9 +97,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 new ColumnPair(allrepeatkeywordT5["planid"], KeywordList.PlanId),
                                 new ColumnPair(allrepeatkeywordT5["repeat"], KeywordEditor.Repeat)
                                 );
-                            // The keyword id must be in the joined id list, and, as with the other
-                            // duplicate case, this replaces any filter built so far.
-                            result = KeywordEditor.KeywordId == allrepeatkeywordT6;
+                            // The keyword id must be in the joined id list, ANDed onto the
+                            // filters built from earlier conditions, as in the other duplicate case.
+                            result.And(KeywordEditor.KeywordId == allrepeatkeywordT6);
                             result.And(KeywordEditor.Tag != 3);//忽略一审未通过的数据
                             break;
                         case "一审失败原因":
@@ -155,7 +155,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                                 case Control.EFilterSign.cLtEq:
                                     var keyWords4 = new List<Value>();
                                     keyWords4.Add(new Value(filter.ValueList[0]));
-                                    result = (condition.Column <= filter.ValueList[0].ToString() & GroupEditor.MaxPrice <= filter.ValueList[0].ToString());
+                                    result.And(condition.Column <= filter.ValueList[0].ToString() & GroupEditor.MaxPrice <= filter.ValueList[0].ToString());
                                     break;
                                 case Control.EFilterSign.cEmpty:
                                 case Control.EFilterSign.cNotEmpty:
