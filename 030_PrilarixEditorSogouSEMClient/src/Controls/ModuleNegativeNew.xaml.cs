@@ -148,10 +148,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 {
                     return Result.Fail("请输入删除词语");
                 }
-                foreach (var splitStr in JwTextBox_DeleteList.Text.Split(','))
+                foreach (var splitStr in JwTextBox_DeleteList.Text.Split(',').Select(s => s.Trim()))
                 {
-                    // Duplicates are compared untrimmed, so " a" and "a" are both kept, and
-                    // entries are stored without trimming.
+                    // Entries are trimmed, so " a" and "a" count as one and match list lines.
                     if (!string.IsNullOrEmpty(splitStr.Trim()) && !_r.DeleteWords.Contains(splitStr))
                         _r.DeleteWords.Add(splitStr);
                 }
@@ -298,11 +297,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         {
                             if (_AllExModel != null)
                             {
-                                _AllExModel = _AllExModel.Intersect(exModel).ToList();
+                                _AllExModel = _AllExModel.Intersect(exModel ?? new List<string>()).ToList();
                             }
                             if (_AllNeModel != null)
                             {
-                                _AllNeModel = _AllNeModel.Intersect(neModel).ToList();
+                                _AllNeModel = _AllNeModel.Intersect(neModel ?? new List<string>()).ToList();
                             }
                         }
                     }
