@@ -868,7 +868,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                             (string)item[Sem.IndustryUrlEditor.RepeatTag]));
                     }
                     _URLPara.Add(BIndustryUrlEditor.GetInsertParameter(item, newid));
-                    _ISPara.Add(BIndustryUrlList.GetInsertPara(newid, toPlanid, PasteGroupId));
+                    _ISPara.Add(BIndustryUrlList.GetInsertPara(newid, PasteGroupId, toPlanid));
                     _TPara.Add(BTag.GetParameter(newid, PasteGroupId, toPlanid,
                         ETagType.Add, ELocalMateriayType.IndustryUrl, (string)item[Sem.IndustryUrlEditor.LocalStatus],
                         (string)item[Sem.IndustryUrlEditor.RepeatTag]));
