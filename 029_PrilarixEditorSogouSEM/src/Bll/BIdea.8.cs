@@ -38,8 +38,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 long planId = (long)item[Sem.IdeaList.PlanId];
                 long groupId = (long)item[Sem.IdeaList.GroupId];
-                // The replace path records the group id as the parent. The insert path records the
-                // plan id instead.
+                // The replace path records the group id as the parent.
                 _ParentIds.Add(groupId);
                 // CheckText gets both the stored text and the pending parameters. The returned
                 // title and descriptions are passed to the backup below.
@@ -106,9 +105,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 long planId = (long)item[Sem.IdeaList.PlanId];
                 long groupId = (long)item[Sem.IdeaList.GroupId];
-                // The insert path records the plan id as the parent. The replace and URL-edit
-                // paths record the group id.
-                _ParentIds.Add(planId);
+                // The group id is the parent, as in the replace and URL-edit paths.
+                _ParentIds.Add(groupId);
                 string title = CheckText((string)item[Sem.IdeaEditor.Title], parameters, Sem.IdeaEditor.Title);
                 string description1 = CheckText((string)item[Sem.IdeaEditor.Description1], parameters, Sem.IdeaEditor.Description1);
                 string description2 = CheckText((string)item[Sem.IdeaEditor.Description2], parameters, Sem.IdeaEditor.Description2);
