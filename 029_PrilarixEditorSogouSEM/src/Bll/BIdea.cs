@@ -198,12 +198,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         // In "all except selected" mode the selection's own condition is kept, and
                         // the chosen ids are excluded on top of it.
                         command.WhereBuilder = Accs.Condition.Where;
-                        command.WhereBuilder.And(Sem.IdeaEditor.IdeaId != Accs.GetDic.ToArray());
+                        if (Accs.GetDic.TryGetValue(accId, out var selectedIds))
+                            command.WhereBuilder.And(Sem.IdeaEditor.IdeaId != selectedIds.ToArray());
 
                     }
                     else
                     {
-                        command.WhereBuilder = Sem.IdeaEditor.IdeaId == Accs.GetDic.ToArray();
+                        command.WhereBuilder = Sem.IdeaEditor.IdeaId == Accs.GetDic[accId].ToArray();
                     }
                 }
 
