@@ -158,11 +158,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     if (Accs.IsExceptSelected)
                     {
                         command.WhereBuilder = Accs.Condition.Where;
-                        command.WhereBuilder.And(Sem.KeywordEditor.KeywordId != Accs.GetDic.ToArray());
+                        if (Accs.GetDic.TryGetValue(accId, out var selectedIds))
+                            command.WhereBuilder.And(Sem.KeywordEditor.KeywordId != selectedIds.ToArray());
                     }
                     else
                     {
-                        command.WhereBuilder = (Sem.KeywordEditor.KeywordId == Accs.GetDic.ToArray());
+                        command.WhereBuilder = (Sem.KeywordEditor.KeywordId == Accs.GetDic[accId].ToArray());
                     }
                 }
                 var dataReader = command.ExecuteDataReader(DBKeyHelper.GetTableIndex(accId));
