@@ -233,6 +233,27 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void KeywordBidEdit_AKeywordAddedHereAndNotYetUploaded_StaysTaggedAsAdded()
+        {
+            // KeywordControl's bid edit → BKeyword.EditPrice(progress, acc, selection, MEditPriceItem, out plans) with a set
+            // price of 2: keyword 621 of plan 321 in account 9342 bids 1 and was added here (tag 1), not yet uploaded.
+            var k = Sem.KeywordEditor;
+            store.Header = new[] { k.Price.Name, k.KeywordId.Name, k.PlanId.Name, k.GroupId.Name, k.Tag.Name, k.LocalStatus.Name, k.RepeatTag.Name, k.Repeat.Name };
+            store.Rows.Add(new DataReaderValue[] { (DataReaderValue)1.0, 621L, 321L, 421L, 1, "", 0, 0 });
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9342);   // the account's store is set up first
+            store.Written.Clear();
+            var chosen = new GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 9342L, new List<long> { 621L } } } };
+
+            BKeyword.EditPrice(null, 9342, chosen, new MEditPriceItem { Type = EEditPriceType.Price, Value = 2 }, out List<long> plans);
+
+            Assert.Equal(new[] { 321L }, plans);
+            // The new bid is written and the keyword stays an add, so the upload still creates it.
+            int add = (int)Prilarix.Editor.BaiduSEM.ETagType.Add;
+            Assert.True(store.Written.Exists(s => s.Contains("KeywordEditor") && s.Contains("Price=2") && s.Contains("Tag=" + add) && s.Contains("621")),
+                string.Join(Environment.NewLine, store.Written));
+        }
+
+        [Fact]
         public void ReportDownload_IndexInsideTheAskedRange_IsDeletedForThisAccountOnly()
         {
             // BaseReportControl / SearchWordControl: before a report download, Prilarix.BllSEM.DataManager.Methods
