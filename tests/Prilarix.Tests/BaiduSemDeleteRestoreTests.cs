@@ -93,6 +93,20 @@ namespace Prilarix.Tests
             Assert.Contains(store.Written, s => s.Contains("GroupEditor") && s.Contains($"LocalStatus='{deleted}'") && s.EndsWith("GroupId=401"));
         }
         [Fact]
+        public void KeywordDeleteByIds_CountsTheKeywordsMarkedDeleted()
+        {
+            // BBatchWorkData's batch delete (BKeyword.DeleteKeyword(acc, ids, progress, true)): keywords 621 and 622
+            // of group 421 in account 9326 are marked deleted, and both are counted.
+            store.Header = new[] { Sem.KeywordList.GroupId.Name };
+            store.Rows.Add(new DataReaderValue[] { 421L });
+            Prilarix.Editor.BaiduSEM.DBKeyHelper.GetTableIndex(0, 9326);
+            store.Written.Clear();
+
+            Assert.Equal(2, BKeyword.DeleteKeyword(9326, new List<long> { 621L, 622L }, null, true));
+            Assert.Contains(store.Written, s => s.Contains("KeywordEditor") && s.Contains("621"));
+            Assert.Contains(store.Written, s => s.Contains("KeywordEditor") && s.Contains("622"));
+        }
+        [Fact]
         public void PlanBatchAdd_AnEntryWithoutName_IsSkipped_TheNextPlanIsStillAdded()
         {
             // BatchAddManager's plan batch add (BBatchWorkData.PlanBatchAdd, add): the first row has no plan name.
