@@ -74,7 +74,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             command.WhereBuilder = (Sem.KeywordEditor.KeywordId == aKeywordId);
             // Only the first matching row is used; null means the keyword id was not found.
             var dr = command.ExecuteDataReader(aIndex).Read();
-            if (dr != null)
+            if (dr != null && dr.Count() > 0)
             {
                 return dr.ToList().First();
             }
