@@ -202,8 +202,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		}
 
 		/// <summary>
-		/// The two parameters are not used. PlanReportConvertStatis is joined twice with the same
-		/// inner join.
+		/// The two parameters are not used. PlanReportConvertStatis is joined once.
 		/// </summary>
 		public static JoinTable[] GetPlanJoins(int plat, DBIndex dBIndex)
 		{
@@ -211,7 +210,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			{
 				new JoinTable(PlanList, TableJoin.LeftJoin, PlanEditor),
 				new JoinTable(PlanList, TableJoin.LeftJoin, Account),
-				new JoinTable(PlanList, TableJoin.Join, PlanReportConvertStatis),
 				new JoinTable(PlanList, TableJoin.Join, PlanReportConvertStatis)
 			}.ToArray();
 		}
