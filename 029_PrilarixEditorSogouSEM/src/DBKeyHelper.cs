@@ -23,7 +23,7 @@ namespace Prilarix.Editor.SogouSEM
         } 
         /// <summary>
         /// Uses the saved report settings; when none are saved, it falls back to a range from
-        /// yesterday to seven days ago with the default device.
+        /// seven days ago to yesterday with the default device.
         /// </summary>
         public static void ReportStatis(TableReportConvertStatis reportStatis, DBIndex dbindex)
         {
@@ -34,8 +34,8 @@ namespace Prilarix.Editor.SogouSEM
                 reportSet = new MReportConfig()
                 {
                   
-                    startDate = DateTime.Now.AddDays(-1),
-                    endDate = DateTime.Now.AddDays(-7),
+                    startDate = DateTime.Now.AddDays(-7),
+                    endDate = DateTime.Now.AddDays(-1),
                 };
             }
             reportStatis.ExecuteSelect(reportSet.device, reportSet.startDate, reportSet.endDate, dbindex);
