@@ -21,5 +21,19 @@ namespace Prilarix.Tests
             var empty = new Prilarix.Editor.BaiduSEM.ImportExport.Import.CsvImport(null, new ImportSelectResult { TargetAccs = new List<long>() }).Import();
             Assert.True(empty.Result);
         }
+
+        [Fact]
+        public void GroupRowCheck_EmptyExactNegativeWord_ReportedUnderItsColumn()
+        {
+            // The platform imports check each group row with GroupValid.ValidModel(row, account, words):
+            // an exact negative word list with an empty entry is reported under ExactNegativeWords.
+            var g = Prilarix.Data.V3.Sem.GroupEditor;
+            var reader = new Prilarix.Data.V3.DataReader();
+            reader.SetHeader(g.GroupName.Name, g.NegativeWords.Name, g.ExactNegativeWords.Name, g.MaxPrice.Name, g.PcFinalUrl.Name, g.MobileFinalUrl.Name);
+            reader.Add(new Prilarix.Data.V3.DataReaderValue[] { "鲜花单元", "", "鲜花||花店", (Prilarix.Data.V3.DataReaderValue)1.5, "", "" });
+            var results = Prilarix.Editor.BaiduSEM.Valid.GroupValid.ValidModel(System.Linq.Enumerable.First(reader.Read()), 9351);
+            Assert.NotNull(results);
+            Assert.Contains(results, r => r.ColumnName == g.ExactNegativeWords.Name);
+        }
     }
 }

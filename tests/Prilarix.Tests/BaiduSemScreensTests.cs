@@ -48,6 +48,17 @@ namespace Prilarix.Tests
             Assert.Equal(901201, error.ErrorCode);
             Assert.Equal(Sem.PlanEditor.PlanName.Name, error.ColumnName);
         }
+
+        [Fact]
+        public void PlanIpExclude_NumericAddresses_PassTheColumnCheck()
+        {
+            // The plan's excluded IPs as the IP exclude popup saves them (a JSON list): plain dotted
+            // addresses, a last-part range and the IPv6 form of the IP converter pass; a name does not.
+            Assert.Null(PlanValid.ValidColumn(Sem.PlanEditor.ExcludeIp, "[\"61.135.169.121\",\"192.168.1.*\",\"::ffff:C0A8:0101\"]"));
+            var error = PlanValid.ValidColumn(Sem.PlanEditor.ExcludeIp, "[\"www.example.com\"]");
+            Assert.NotNull(error);
+            Assert.Equal(901273, error.ErrorCode);
+        }
     
 
         private static readonly DBIndex Index = new DBIndex { SQLType = SqlType.Sqlite, Name = Sem.db_name };

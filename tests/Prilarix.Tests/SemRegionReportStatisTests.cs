@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Prilarix.Data.V3;
 using Xunit;
 
@@ -42,6 +43,30 @@ namespace Prilarix.Tests
             Assert.Contains("group by", insert);
             // Each row carries the device the range was rebuilt for (0: every device), which the screens filter on.
             Assert.Contains(",Device,", insert);
+        }
+
+        [Fact]
+        public void PlanStatis_NoReportSettingsSaved_RebuiltOverTheLastSevenDaysUpToYesterday()
+        {
+            // The editors' lists ask DBKeyHelper.ReportStatis(statistics table, index) before they read; with no
+            // report settings saved the range runs from seven days ago to yesterday.
+            var index = new DBIndex { SQLType = SqlType.Sqlite, Name = Sem.db_name };
+            var setting = Config.DefaultSetting;
+            var server = Operation.Server;
+            var store = new BaiduSemEditorBllTests.Store(server) { Answers = sql => false };
+            try
+            {
+                Config.DefaultSetting = name => new DBSetting(SqlType.Sqlite, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sem-statis-" + Guid.NewGuid().ToString("N")));
+                Operation.Server = store;
+                Prilarix.Editor.BaiduSEM.DBKeyHelper.ReportStatis(Sem.PlanReportConvertStatis, index);
+            }
+            finally
+            {
+                Operation.Server = server;
+                Config.DefaultSetting = setting;
+            }
+            string insert = store.Written.Last(s => s.StartsWith("PlanReportConvertStatis"));
+            Assert.Contains($"Day BETWEEN {Tools.GetDay(DateTime.Now.AddDays(-7))} AND {Tools.GetDay(DateTime.Now.AddDays(-1))}", insert);
         }
     }
 }
