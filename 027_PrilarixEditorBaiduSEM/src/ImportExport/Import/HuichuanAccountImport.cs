@@ -662,12 +662,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
             {
                 ParameterArray updateArray = new ParameterArray();
                 string localStatus = (string)i[Sem.KeywordEditor.LocalStatus];
-                List<LocalStatusModel> tem = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
+                List<LocalStatusModel> tem = MyJson.Deserialize<List<LocalStatusModel>>(localStatus) ?? new List<LocalStatusModel>();
                 string newLocalStatus = string.Empty;
-                // For keywords, a validation result replaces a stored error only when that column
-                // already has one. Errors for new columns are not added. When the stored status is
-                // empty, LocalStatus is not written at all.
-                if (!String.IsNullOrEmpty(localStatus))
+                // For keywords, a validation result replaces the stored error of its column or is
+                // added when that column has none. When the stored status is empty and there are
+                // no new errors, LocalStatus is not written at all.
+                if (!String.IsNullOrEmpty(localStatus) || result.Count > 0)
                 {
                     foreach (var item in result)
                     {
@@ -675,8 +675,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         if (aModel != null)
                         {
                             tem.Remove(aModel);
-                            tem.Add(new LocalStatusModel() { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                         }
+                        tem.Add(new LocalStatusModel() { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                     }
                     newLocalStatus = MyJson.SerializeObject(tem);
                     updateArray.Add(Sem.KeywordEditor.LocalStatus, newLocalStatus);
