@@ -700,12 +700,12 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 ParameterArray pAry = new ParameterArray();
 
                 string localstatus = (string)rTarget[KeywordEditor.LocalStatus];
-                // The stored status is parsed as a list of column errors. It is only rewritten
-                // when it was non-empty, and then only for columns that already had an entry. New
-                // error columns are not added.
-                List<LocalStatusModel> statusmodel = MyJson.Deserialize<List<LocalStatusModel>>(localstatus);
+                // The stored status is parsed as a list of column errors. It is rewritten when it
+                // was non-empty or there are new errors: each new error replaces the entry of its
+                // column, or is added when the column has none.
+                List<LocalStatusModel> statusmodel = MyJson.Deserialize<List<LocalStatusModel>>(localstatus) ?? new List<LocalStatusModel>();
                 string newerrorCodes = string.Empty;
-                if (!string.IsNullOrEmpty(localstatus))
+                if (!string.IsNullOrEmpty(localstatus) || errors.Count > 0)
                 {
                     //先更新本地状态码
                     foreach (var item in errors)
@@ -714,10 +714,10 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         if (find != null)
                         {
                             statusmodel.Remove(find);
-                            // Remove then Add moves the updated entry to the end of the list,
-                            // which changes the serialized order.
-                            statusmodel.Add(new LocalStatusModel { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                         }
+                        // Remove then Add moves the updated entry to the end of the list,
+                        // which changes the serialized order.
+                        statusmodel.Add(new LocalStatusModel { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                     }
 
                     newerrorCodes = MyJson.SerializeObject(statusmodel);
