@@ -669,31 +669,32 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     }
 
                     // Setting is always mSelectResult here. In that case the URL columns are
-                    // rewritten from the target's own URLs and no other column is compared. The
-                    // per-column comparison runs only when Setting is null.
-                    if (Setting != null)
+                    // rewritten once after the loop from the target's own URLs, and every other
+                    // column is compared.
+                    if (Setting != null && (item.Name.Equals(KeywordEditor.MobileDestinationUrl.Name) || item.Name.Equals(KeywordEditor.PcDestinationUrl.Name)))
                     {
-                        if (Setting.Setting.ParameterOpt == ParameterOperat.Yes)
-                        {
-                            // Yes re-adds the configured tracking parameters. Any other value
-                            // strips them. Both start from the target's URLs, not the source's.
-                            aColumList.Add(KeywordEditor.MobileDestinationUrl, AddTagToUrl((string)t[KeywordEditor.MobileDestinationUrl], DafaultValueConfig.mMPara), false);
-                            aColumList.Add(KeywordEditor.PcDestinationUrl, AddTagToUrl((string)t[KeywordEditor.PcDestinationUrl], DafaultValueConfig.mPCPara), false);
-                        }
-                        else
-                        {
-                            aColumList.Add(KeywordEditor.MobileDestinationUrl, ClearParameter((string)t[KeywordEditor.MobileDestinationUrl]), false);
-                            aColumList.Add(KeywordEditor.PcDestinationUrl, ClearParameter((string)t[KeywordEditor.PcDestinationUrl]), false);
-                        }
+                        continue;
+                    }
+                    object mChangeVale = CsvImportHelper.CheckParameter(item, (object)e[item], (object)t[item]);
+                    if (mChangeVale != null)
+                    {
+                        BTag.AddPara(item.Column, mChangeVale, ref aColumList);
+
+                    }
+                }
+                if (Setting != null)
+                {
+                    if (Setting.Setting.ParameterOpt == ParameterOperat.Yes)
+                    {
+                        // Yes re-adds the configured tracking parameters. Any other value
+                        // strips them. Both start from the target's URLs, not the source's.
+                        aColumList.Add(KeywordEditor.MobileDestinationUrl, AddTagToUrl((string)t[KeywordEditor.MobileDestinationUrl], DafaultValueConfig.mMPara), false);
+                        aColumList.Add(KeywordEditor.PcDestinationUrl, AddTagToUrl((string)t[KeywordEditor.PcDestinationUrl], DafaultValueConfig.mPCPara), false);
                     }
                     else
                     {
-                        object mChangeVale = CsvImportHelper.CheckParameter(item, (object)e[item], (object)t[item]);
-                        if (mChangeVale != null)
-                        {
-                            BTag.AddPara(item.Column, mChangeVale, ref aColumList);
-
-                        }
+                        aColumList.Add(KeywordEditor.MobileDestinationUrl, ClearParameter((string)t[KeywordEditor.MobileDestinationUrl]), false);
+                        aColumList.Add(KeywordEditor.PcDestinationUrl, ClearParameter((string)t[KeywordEditor.PcDestinationUrl]), false);
                     }
                 }
                 if (aColumList.Count == 0)
