@@ -87,11 +87,12 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
                 else
                   break;
               }
-              // Export polls this flag to know the writer has finished.
-              this._writeFinished = true;
             }
           }
         }
+        // Export polls this flag to know the writer has finished; it is set once the file is
+        // flushed and closed.
+        this._writeFinished = true;
       }
       catch (Exception ex)
       {
@@ -274,6 +275,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
                         }
                         this.OutItemGroup(new DataReaderItem?(nullable2.Value), dictionary[ELocalMateriayType.Group], sqlColumnList1);
                       }
+                      else
+                        this._parentRows[ELocalMateriayType.Group] = new List<string>((IEnumerable<string>) this._parentRows[ELocalMateriayType.Plan]);
                       if (this._selectModel.DataTypes.Contains(ELocalMateriayType.Keyword))
                       {
                         DataReader dataReader = BKeyword.SelectByGroup(account.Key, current, dictionary[ELocalMateriayType.Keyword], EPlatform.SouGouSEM);
