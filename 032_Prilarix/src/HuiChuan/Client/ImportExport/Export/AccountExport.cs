@@ -868,11 +868,11 @@ namespace Prilarix.HuiChuan.Client.ImportExport.Export
                                 csvWriter.NextRecord();
 
                             }
-
-                            mFinish = true;
                         }
                     }
                 }
+
+                mFinish = true;
             }
             catch (Exception ex)
             {
