@@ -22,6 +22,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
         private Prilarix.Common.Progress _ProgressWindow;
         private ImportSelectResult _ImportSelectResult;
         private ImportResult _Result;
+        private readonly object mResultLock = new object();
 
         public AccountImport(Prilarix.Common.Progress aProgress, ImportSelectResult aResult)
         {
@@ -57,23 +58,23 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     {
                         case EPlatform.SOUGOU:
                             SogouAccountImport sImport = new SogouAccountImport(_ProgressWindow, e, account.AName, _ImportSelectResult);
-                            // Each account's import replaces _Result, so the value returned is
-                            // whichever parallel import finished last, not a merge of all of them.
-                            _Result = sImport.Import();
+                            // Each account's result is merged into _Result; a failed account's
+                            // result is kept over later successes.
+                            SetResult(sImport.Import());
                             break;
                         case EPlatform.BAIDU:
                             BaiduAccountImport bImport = new BaiduAccountImport(_ProgressWindow, e, account.AName, _ImportSelectResult);
-                            _Result = bImport.Import();
+                            SetResult(bImport.Import());
                             break;
                         case EPlatform.QH360:
                             QH360AccountImport qImport = new QH360AccountImport(_ProgressWindow, e, account.AName, _ImportSelectResult);
-                            _Result = qImport.Import();
+                            SetResult(qImport.Import());
                             break;
                         // Any platform not listed in this switch is skipped with no entry in the
                         // result.
                         case EPlatform.SNYK:
                             VelsalixAccountImport velsalixImport = new VelsalixAccountImport(_ProgressWindow, e, account.AName, _ImportSelectResult);
-                            _Result = velsalixImport.Import();
+                            SetResult(velsalixImport.Import());
                             break;
                     }
                 });
@@ -92,6 +93,18 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 _Result.Result = false;
                 _Result.Message = ex.Message;
                 return _Result;
+            }
+        }
+
+        // Keeps a failed account's result over later successes.
+        private void SetResult(ImportResult aResult)
+        {
+            lock (mResultLock)
+            {
+                if (_Result.Result || !aResult.Result)
+                {
+                    _Result = aResult;
+                }
             }
         }
     }
