@@ -13,6 +13,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
         Prilarix.Common.Progress progress;
         ImportSelectResult result;
         Prilarix.HuiChuan.ImportExport.Import.ImportResult iResult;
+        private readonly object mResultLock = new object();
 
         public AccountImport(Prilarix.Common.Progress aProgress, ImportSelectResult aResult)
         {
@@ -52,9 +53,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     if (result.PlatformType == Prilarix.Common.EPlatform.HuichuanSEM)
                     {
                         HuiChuanAccountImport hController = new HuiChuanAccountImport(progress, acc, mSource.AName, result);
-                        // Each parallel import overwrites the shared result, so the returned value
-                        // reflects whichever account finished last.
-                        iResult = hController.Import();
+                        // Each account's result is merged into the shared result; a failed
+                        // account's result is kept over later successes.
+                        SetResult(hController.Import());
                     }  
                 }
 
@@ -74,6 +75,18 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 iResult.Result = false;
                 iResult.Message = ex.Message;
                 return iResult;
+            }
+        }
+
+        // Keeps a failed account's result over later successes.
+        private void SetResult(ImportResult aResult)
+        {
+            lock (mResultLock)
+            {
+                if (iResult.Result || !aResult.Result)
+                {
+                    iResult = aResult;
+                }
             }
         }
 
