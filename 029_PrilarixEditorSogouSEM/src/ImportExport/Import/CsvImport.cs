@@ -32,6 +32,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
         private ImportSelectResult mSelectResult;
 
         private ImportResult mResult;
+        private readonly object mResultLock = new object();
 
         private Encoding mFileEncoding = Encoding.Default;
 
@@ -70,33 +71,33 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             case EPlatform.SogouPc:
                                 {
                                     SogouCsvImport sogouCsvImport = new SogouCsvImport(mProgress, acc, account.AName, mSelectResult);
-                                    // Each account overwrites the shared result, so the returned
-                                    // result reflects whichever account finished last.
-                                    mResult = sogouCsvImport.Import();
+                                    // Each account's result is merged into the shared result; a
+                                    // failed account's result is kept over later successes.
+                                    SetResult(sogouCsvImport.Import());
                                     break;
                                 }
                             case EPlatform.Baidu:
                                 {
                                     BaiduCsvImport baiduCsvImport = new BaiduCsvImport(mProgress, acc, account.AName, mSelectResult);
-                                    mResult = baiduCsvImport.Import();
+                                    SetResult(baiduCsvImport.Import());
                                     break;
                                 }
                             case EPlatform.Qh:
                                 {
                                     QH360CsvImport qH360CsvImport = new QH360CsvImport(mProgress, acc, account.AName, mSelectResult);
-                                    mResult = qH360CsvImport.Import();
+                                    SetResult(qH360CsvImport.Import());
                                     break;
                                 }
                             case EPlatform.SM:
                                 {
                                     VelsalixCsvImport velsalixCsvImport = new VelsalixCsvImport(mProgress, acc, account.AName, mSelectResult);
-                                    mResult = velsalixCsvImport.Import();
+                                    SetResult(velsalixCsvImport.Import());
                                     break;
                                 }
                             case EPlatform.HuiChuan:
                                 {
                                     HuiChuanCsvImport huiChuanCsvImport = new HuiChuanCsvImport(mProgress, acc, account.AName, mSelectResult);
-                                    mResult = huiChuanCsvImport.Import();
+                                    SetResult(huiChuanCsvImport.Import());
                                     break;
                                 }
                         }
@@ -116,6 +117,18 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 mResult.Result = false;
                 mResult.Message = ex.Message;
                 return mResult;
+            }
+        }
+
+        // Keeps a failed account's result over later successes.
+        private void SetResult(ImportResult aResult)
+        {
+            lock (mResultLock)
+            {
+                if (mResult.Result || !aResult.Result)
+                {
+                    mResult = aResult;
+                }
             }
         }
 
