@@ -21,6 +21,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
         private ImportSelectResult _mSelectResult;
         //导入结果
         private ImportResult _mResult;
+        private readonly object mResultLock = new object();
         //文件类型
         private Encoding _mFileType = Encoding.Default;
         //默认分割符
@@ -58,9 +59,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                     var accItem = AppConfig.AccountList.Find(x => x.Aid == acc);
                     var wdj = new HuiChuanCsvImport(_mProgress, acc, accItem.AName, _mSelectResult);
-                    // Each account's result replaces _mResult, so the value returned is whichever
-                    // account assigned last.
-                    _mResult = wdj.Import();
+                    // Each account's result is merged into _mResult; a failed account's result
+                    // is kept over later successes.
+                    SetResult(wdj.Import());
                 });
 
                 // A cancel always turns the returned result into a failure, even if every account
@@ -80,6 +81,18 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 _mResult.Message = ex.Message;
 
                 return _mResult;
+            }
+        }
+
+        // Keeps a failed account's result over later successes.
+        private void SetResult(ImportResult aResult)
+        {
+            lock (mResultLock)
+            {
+                if (_mResult.Result || !aResult.Result)
+                {
+                    _mResult = aResult;
+                }
             }
         }
 
