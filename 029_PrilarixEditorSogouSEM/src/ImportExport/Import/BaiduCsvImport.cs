@@ -2721,9 +2721,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         Thread.Sleep(1);
                     }
                 }
-                // After a cancel nothing more is queued, including the null sentinel. The worker
-                // then stops through its own IsCancel check.
-                if (progress.IsCancel)
+                // After a cancel only the null sentinel is queued, so a worker blocked on an empty
+                // queue wakes and stops through its own IsCancel check.
+                if (progress.IsCancel && packageModel != null)
                     return;
                 taskQueue.Add(packageModel);
             }
