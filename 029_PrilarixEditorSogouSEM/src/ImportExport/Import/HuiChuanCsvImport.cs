@@ -2168,8 +2168,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         Thread.Sleep(1);
                     }
                 }
-                // After a cancel nothing is enqueued, not even the end marker.
-                if(_Progress.IsCancel)
+                // After a cancel only the end marker is enqueued, so a consumer blocked on an empty
+                // queue wakes.
+                if(_Progress.IsCancel && pkg != null)
                 {
                     return;
                 }
