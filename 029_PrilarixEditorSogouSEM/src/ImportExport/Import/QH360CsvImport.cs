@@ -2190,9 +2190,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         Thread.Sleep(1);
                     }
                 }
-                // Once cancelled, nothing more is queued, including the null end marker. The
-                // consumer then leaves through its own cancel check.
-                if (progress.IsCancel)
+                // Once cancelled, only the null end marker is queued, so a consumer blocked on an
+                // empty queue wakes and leaves through its own cancel check.
+                if (progress.IsCancel && package != null)
                     return;
 
                 QueueImport.Add(package);
