@@ -2142,7 +2142,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         Thread.Sleep(1);
                     }
                 }
-                if (Progress.IsCancel)
+                if (Progress.IsCancel && package != null)
                 {
                     return;
                 }
