@@ -1888,9 +1888,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         Thread.Sleep(1);
                     }
                 }
-                // After a cancel nothing is queued, not even the null end signal. The worker
-                // leaves through its own cancel check.
-                if (!this._progress.IsCancel)
+                // After a cancel only the null end signal is queued, so a worker blocked on an
+                // empty queue wakes and leaves through its own cancel check.
+                if (!this._progress.IsCancel || importData == null)
                 {
                     this._ImportDataModels.Add(importData);
                 }
