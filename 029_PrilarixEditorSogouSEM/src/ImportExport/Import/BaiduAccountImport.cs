@@ -566,13 +566,13 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
                 ParameterArray pa = new ParameterArray();
                 string localStatus = (string)drDesc[Sem.KeywordEditor.LocalStatus];
-                List<LocalStatusModel> lsm = MyJson.Deserialize<List<LocalStatusModel>>(localStatus);
+                List<LocalStatusModel> lsm = MyJson.Deserialize<List<LocalStatusModel>>(localStatus) ?? new List<LocalStatusModel>();
                 string newStatus = string.Empty;
-                // An empty stored status is left as it is, even when validation found errors.
-                // Otherwise only errors whose column already has an entry are replaced. Errors for
-                // columns not yet listed are not added. The status column is then rewritten even
-                // if nothing changed, so pa is never empty on this path.
-                if (!string.IsNullOrEmpty(localStatus))
+                // An empty stored status with no new errors is left as it is. Otherwise each error
+                // replaces the entry of its column, or is added when the column has none. The
+                // status column is then rewritten even if nothing changed, so pa is never empty on
+                // this path.
+                if (!string.IsNullOrEmpty(localStatus) || lstError.Count > 0)
                 {
                     //移除同名的旧的错误码对象，然后修改错误码并增加到LStatus中
                     foreach (ValidResult item in lstError)
@@ -582,8 +582,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         if (exist != null)
                         {
                             lsm.Remove(exist);
-                            lsm.Add(new LocalStatusModel { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                         }
+                        lsm.Add(new LocalStatusModel { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                     }
                     newStatus = MyJson.SerializeObject(lsm, "");
                     pa.Add(Sem.KeywordEditor.LocalStatus, newStatus);
