@@ -711,27 +711,27 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 var updater = new ParameterArray();
                 var old = (string) target[KeywordEditor.LocalStatus];
                 //反序列化为数组
-                var oldValidList = MyJson.Deserialize<List<LocalStatusModel>>(old);
+                var oldValidList = MyJson.Deserialize<List<LocalStatusModel>>(old) ?? new List<LocalStatusModel>();
                 string result = string.Empty;
-                // With no stored status, the status column is left alone and the tag gets an empty
-                // message.
-                if (!string.IsNullOrEmpty(old))
+                // With no stored status and no new errors, the status column is left alone and the
+                // tag gets an empty message.
+                if (!string.IsNullOrEmpty(old) || validResult.Count > 0)
                 {
-                    // Only errors whose column already appears in the stored status are replaced,
-                    // and the new entry goes to the end of the list. New errors on other columns
-                    // are not added, and stored errors for columns that now pass are kept.
+                    // Each error replaces the stored entry of its column, or is added when the
+                    // column has none; the new entry goes to the end of the list. Stored errors
+                    // for columns that now pass are kept.
                     foreach (var item in validResult)
                     {
                         var findModel = oldValidList.Find(e => (e.ColumnName.Equals(item.ColumnName)));
                         if (findModel != null)
                         {
                             oldValidList.Remove(findModel);
-                            oldValidList.Add(new LocalStatusModel()
-                            {
-                                ColumnName = item.ColumnName,
-                                ErrorCode = item.ErrorCode
-                            });
                         }
+                        oldValidList.Add(new LocalStatusModel()
+                        {
+                            ColumnName = item.ColumnName,
+                            ErrorCode = item.ErrorCode
+                        });
                     }
                     result = MyJson.SerializeObject(oldValidList, string.Empty);
                     // Once a status was stored, it is always rewritten, even when nothing changed.
