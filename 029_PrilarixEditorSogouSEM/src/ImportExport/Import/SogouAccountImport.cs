@@ -530,12 +530,13 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 ParameterArray array = new ParameterArray();
 
                 string targetLocalMsg = (string)target[KeywordEditor.LocalStatus];
-                // Errors from the new validation replace only columns already listed in the stored
-                // status. Errors for other columns are not added.
-                List<LocalStatusModel> targetLocalModels = MyJson.Deserialize<List<LocalStatusModel>>(targetLocalMsg);
+                // Errors from the new validation replace the stored entry of their column, or are
+                // added when the column has none.
+                List<LocalStatusModel> targetLocalModels = MyJson.Deserialize<List<LocalStatusModel>>(targetLocalMsg) ?? new List<LocalStatusModel>();
                 string sourceLocalMsg = string.Empty;
-                // When the keyword has no stored status, LocalStatus is left out of the update.
-                if (!string.IsNullOrEmpty(targetLocalMsg))
+                // When the keyword has no stored status and no new errors, LocalStatus is left out
+                // of the update.
+                if (!string.IsNullOrEmpty(targetLocalMsg) || listValidResults.Count > 0)
                 {
                     foreach (ValidResult item in listValidResults)
                     {
@@ -543,8 +544,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         if (model != null)
                         {
                             targetLocalModels.Remove(model);
-                            targetLocalModels.Add(new LocalStatusModel() { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                         }
+                        targetLocalModels.Add(new LocalStatusModel() { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                     }
                     sourceLocalMsg = MyJson.SerializeObject(targetLocalModels, "");
                     array.Add(KeywordEditor.LocalStatus, sourceLocalMsg);
