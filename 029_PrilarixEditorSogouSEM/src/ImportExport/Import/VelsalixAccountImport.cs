@@ -667,7 +667,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
                 ParameterArray para = new ParameterArray();
                 //3.1.1添加关键词异常标记1：关键词OCT重复、翻译后重复报错
-                List<LocalStatusModel> tempOldErros = MyJson.Deserialize<List<LocalStatusModel>>((string)tagReader[KeywordEditor.LocalStatus]);
+                List<LocalStatusModel> tempOldErros = MyJson.Deserialize<List<LocalStatusModel>>((string)tagReader[KeywordEditor.LocalStatus]) ?? new List<LocalStatusModel>();
               
                 //输入异常添加
                 foreach (var item in valid)
@@ -676,8 +676,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     if (tempError != null)
                     {
                         tempOldErros.Remove(tempError);
-                        tempOldErros.Add(new LocalStatusModel() { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                     }
+                    tempOldErros.Add(new LocalStatusModel() { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
                 }
                 //修改的状态添加
                 string newStatus = MyJson.SerializeObject(tempOldErros);
