@@ -461,6 +461,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     return;
                 }
                 //修改了本地的数据，表示这个账户的数据上传后会生成一个新账户，
+                if ((int)drDb[Sem.GroupEditor.Tag] == 0)
+                {
+                    pa.Add(Sem.GroupEditor.Tag, (int)ETagType.Update);
+                }
                 lstCmd.Add(BGroupEditor.UpdateCommand(Sem.GroupEditor.GroupId == (string)drDb[Sem.GroupEditor.GroupId], pa.ToArray()));
                 if ((int)drDb[Sem.GroupEditor.Tag] == 0)
                 {
@@ -530,9 +534,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     {
                         if (this.importSelectResult.Setting.ImportOpt == ImportOperat.Update || this.importSelectResult.Setting.ImportOpt == ImportOperat.InsertAndUpdate)
                         {//更新关键词
-                            // newKeywordID is still 0 here, so the update tag row carries 0 in
-                            // that position.
-                            KeywordUpdateItem(row, existKeyword.Value, newKeywordID, this.importSelectResult, newPlanID, lstError, ref lstCmd);
+                            // The update tag row carries the target group id in that position.
+                            KeywordUpdateItem(row, existKeyword.Value, newGroupID, this.importSelectResult, newPlanID, lstError, ref lstCmd);
                         }
                     }
                     //执行Sql
