@@ -606,9 +606,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     {
                         if ((mSelectResult.Setting.ImportOpt == ImportOperat.Update || mSelectResult.Setting.ImportOpt == ImportOperat.All))
                         {
-                            // addKeywordId is 0 on this path, so the Update tag row receives 0 in
-                            // that position.
-                            DetailKeywordCheckResult(aKeyword, targetKeyword.Value, addKeywordId, mSelectResult, targetPlandId, aValidResult, ref aList);
+                            // The Update tag row receives the target group id in that position.
+                            DetailKeywordCheckResult(aKeyword, targetKeyword.Value, targetGroupId, mSelectResult, targetPlandId, aValidResult, ref aList);
                         }
                     }
                     BTag.ExequteCommand(aList, mTableIndex, 10000);
