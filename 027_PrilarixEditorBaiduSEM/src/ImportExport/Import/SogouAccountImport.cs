@@ -668,9 +668,8 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                         if (_mResult.Setting.ImportOpt == ImportOperat.Update ||
                             _mResult.Setting.ImportOpt == ImportOperat.Default)
                         {
-                            // newAddIDTemp is still 0 here, so the update tag records 0 as its
-                            // group value.
-                            UpdateKeyword(keyword, destKeyword.Value, newAddIDTemp, _mResult, newAddPreID, results, ref cmds);
+                            // The update tag records the target group id as its group value.
+                            UpdateKeyword(keyword, destKeyword.Value, newAddGroupID, _mResult, newAddPreID, results, ref cmds);
                         }
                     }
                     BTag.ExequteCommand(cmds, _destinationIndex, 10000);
