@@ -626,10 +626,9 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     }
                     else
                     {
-                        long _newId = 0;
                         if (mSelect.Setting.ImportOpt == ImportOperat.Update || mSelect.Setting.ImportOpt == ImportOperat.Auto)
                         {
-                            UpateExecute(row, destData.Value, _newId, mSelect, planId, result, ref mImportCmds);
+                            UpateExecute(row, destData.Value, newGroupID, mSelect, planId, result, ref mImportCmds);
                         }
                     }
                     BTag.ExequteCommand(mImportCmds, mAccIndex, 10000);
