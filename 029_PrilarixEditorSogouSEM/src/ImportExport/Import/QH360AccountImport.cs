@@ -674,9 +674,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         if (mSelect.Setting.ImportOpt == ImportOperat.Update ||
                             mSelect.Setting.ImportOpt == ImportOperat.Ignore)
                         {
-                            // newKeywordID is still 0 on this path, and that is the value passed
-                            // on as the tag's group argument.
-                            GetKeywordUpdateCommand(keyword, aTg.Value, newKeywordID,
+                            // The target group id is passed on as the tag's group argument.
+                            GetKeywordUpdateCommand(keyword, aTg.Value, tarGourpId,
                                 mSelect, tarPlanId, validKeywordList, ref commands);
                         }
                     }
