@@ -507,7 +507,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     {
                         if (mResult.Setting.ImportOpt == ImportOperat.Update || mResult.Setting.ImportOpt == ImportOperat.Default)
                         {
-                            Import_Keyword_Update(keyword, repeatKeyword.Value, newId, mResult, aNewPlanID, listValidResults, ref list);
+                            Import_Keyword_Update(keyword, repeatKeyword.Value, aNewGroupID, mResult, aNewPlanID, listValidResults, ref list);
                         }
                     }
                     BTag.ExequteCommand(list, mLocalIndex, 10000);
