@@ -637,7 +637,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     {
                         if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.Ignore)
                         {
-                            UpdateKeywordModel(item, tagReader.Value, newKeywordID, planId, errors);
+                            UpdateKeywordModel(item, tagReader.Value, newGroupId, planId, errors);
                         }
                     }
 
