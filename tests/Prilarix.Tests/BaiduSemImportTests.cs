@@ -35,5 +35,35 @@ namespace Prilarix.Tests
             Assert.NotNull(results);
             Assert.Contains(results, r => r.ColumnName == g.ExactNegativeWords.Name);
         }
+
+        [Fact]
+        public void Check_FileWhoseHeaderNamesThePlanColumnOnly_IsAccepted()
+        {
+            // A plan file (plan name column, no group column) passes the file check.
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bsem-check-" + System.Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                System.IO.File.WriteAllText(path, "推广计划名称,Budget\r\nA,100\r\n", new System.Text.UTF8Encoding(true));
+                Assert.Equal("", CsvImportHelper.Check(path));
+            }
+            finally { System.IO.File.Delete(path); }
+        }
+
+        [Fact]
+        public void TryParsePlanSchedule_DayAndHourRanges_SetsThoseHours()
+        {
+            // "day|ranges;" entries, ranges end-exclusive: day 2 runs 7-8 and 10-12.
+            Assert.True(new CsvImportHelperBaidu().TryParsePlanSchedule("1|;2|7-8,10-12;", out string json));
+            var days = Prilarix.Common.MyJson.Deserialize<List<QuaveNor.Model.PlanSchedule>>(json);
+            var day2 = days.Find(d => d.Week == 2);
+            Assert.Equal(new[] { 7, 10, 11 }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(0, 24), h => day2.Hour[h] == 1)));
+        }
+
+        [Fact]
+        public void CheckParameter_LongColumnBeyondIntRange_ReturnsTheLongValue()
+        {
+            var column = new Prilarix.Data.V3.Column("Budget", Prilarix.Data.V3.DataType.Long);
+            Assert.Equal(5000000000L, CsvImportHelper.CheckParameter(column, "5000000000", 0L));
+        }
     }
 }
