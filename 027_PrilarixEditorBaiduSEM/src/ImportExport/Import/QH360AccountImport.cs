@@ -538,8 +538,11 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                 {
                     return;
                 }
-                // Unlike plans, the Tag column is not set to 2 here; only the Update tag row is
-                // added when the tag is 0.
+                // As for plans, Tag 0 is raised to 2 and given an Update tag row.
+                if ((int)t[GroupEditor.Tag] == 0)
+                {
+                    aColumList.Add(GroupEditor.Tag, 2, false);
+                }
                 aList.Add(BGroupEditor.UpdateCommand(GroupEditor.GroupId == (string)t[GroupEditor.GroupId], aColumList.ToArray()));
                 if ((int)t[GroupEditor.Tag] == 0)
                 {
