@@ -587,6 +587,10 @@ namespace Prilarix.Editor.BaiduSEM.ImportExport.Import
                     return;
                 }
 
+                if ((int)rTarget[GroupEditor.Tag] == 0)
+                {
+                    pAry.Add(GroupEditor.Tag, (int)ETagType.Update);
+                }
                 BGroupEditor.Update(_destinationIndex, GroupEditor.GroupId == (string)rTarget[GroupEditor.GroupId], pAry.ToArray());
 
                 //打导入系统标记
