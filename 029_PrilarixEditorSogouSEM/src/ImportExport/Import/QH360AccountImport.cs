@@ -573,6 +573,11 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 }
 
 
+                if ((int) target[GroupEditor.Tag] == 0)
+                {
+                    updater.Add(GroupEditor.Tag, (int) ES360EditStatus.Update);
+                }
+
                 commands.Add(BGroupEditor.UpdateCommand((GroupEditor.GroupId == (string) target[GroupEditor.GroupId]),
                     updater.ToArray()));
 
