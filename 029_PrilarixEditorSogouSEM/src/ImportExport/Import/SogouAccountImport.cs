@@ -432,9 +432,12 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 {
                     return;
                 }
+                // An untagged group is set to Update and gets an Update tag.
+                if ((int)target[GroupEditor.Tag] == 0)
+                {
+                    array.Add(GroupEditor.Tag, (int)ETagType.Update);
+                }
                 BGroupEditor.Update(mLocalIndex, GroupEditor.GroupId == (string)target[GroupEditor.GroupId], array.ToArray());
-                // Only an untagged group gets an Update tag. The Tag column itself is not changed
-                // here.
                 if ((int)target[GroupEditor.Tag] == 0)
                 {
                     BTag.InsertTag(mLocalIndex, (long)target[GroupEditor.GroupId], 0, aPlanID, ETagType.Update, ELocalMateriayType.Group, sourceLocalMsg, "");
