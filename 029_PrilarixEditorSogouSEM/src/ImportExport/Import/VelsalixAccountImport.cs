@@ -560,6 +560,10 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     return;
                 }
 
+                if ((int)tagReader[GroupEditor.Tag] == (int)TagHelper.ETag.None)
+                {
+                    para.Add(GroupEditor.Tag, (int)TagHelper.ETag.Edited);
+                }
                 //修改
                 BGroupEditor.Update(sIndex, GroupEditor.GroupId == (string)tagReader[GroupEditor.GroupId], para.ToArray());
 
