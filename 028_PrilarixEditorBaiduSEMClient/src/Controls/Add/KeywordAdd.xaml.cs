@@ -40,6 +40,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Add
             TextBox_MobileVisitUrl.GetDBKey += GetAllAccountItems;
             TextBox_MobileVisitUrl.ValueChanged += OnValueChanged2;
             TextBox_MobileVisitUrl.GetDomains += DomainHelper.GetDomainByAcc;
+            // ValueChanged comes only from the site pickers, so a box the user empties drops its
+            // per-account links here.
+            TextBox_VisitUrl.Changed += () => { if (string.IsNullOrEmpty(TextBox_VisitUrl.Text)) DicUrl = null; };
+            TextBox_MobileVisitUrl.Changed += () => { if (string.IsNullOrEmpty(TextBox_MobileVisitUrl.Text)) DicMobileUrl = null; };
 
         }
         private void InitView(ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>> ids = null)
