@@ -70,9 +70,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
                 if (this.Value == item.value) { return 0; }
                 else
                 {
-                    // Equal Text returns -1, not 0.
-                    if (this.Text.CompareTo(item.Text) > 0) { return 1; }
-                    else { return -1; }
+                    // Equal Text returns 0.
+                    int textOrder = this.Text.CompareTo(item.Text);
+                    if (textOrder > 0) { return 1; }
+                    else if (textOrder < 0) { return -1; }
+                    else { return 0; }
                 }
             }
             return 0;
