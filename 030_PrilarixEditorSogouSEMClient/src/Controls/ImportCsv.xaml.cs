@@ -422,12 +422,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         private string m_ImportStatus;
         private int m_IsIgnore;
         private int m_IsEnable;
+        private string m_ID;
 
         public override string GetKey()
         {
             return ID;
         }
-        public string ID { get { return MyGuid.NewGuid(); } }
+        public string ID { get { return m_ID ?? (m_ID = MyGuid.NewGuid()); } }
         /// <summary>
         /// 属性名称
         /// </summary>
