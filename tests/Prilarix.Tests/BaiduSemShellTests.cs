@@ -46,5 +46,40 @@ namespace Prilarix.Tests
                 }
             }
         }
+
+        [Fact]
+        public void DeleteAcc_TheShellTakesAnAccountBack_ItLeavesBothLists_AndAddingItAgainListsItOnce()
+        {
+            lock (AppConfig.AllAccountList)
+            {
+                var savedList = AppConfig.AccountList;
+                var savedAll = AppConfig.AllAccountList.ToArray();
+                var tree = typeof(Prilarix.Editor.BaiduSEM.Client.Common.XiaoluHelper).GetField("mDepartmentTree", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                var savedTree = tree.GetValue(null);
+                try
+                {
+                    AppConfig.AccountList = null;
+                    AppConfig.AllAccountList.Clear();
+                    // No department loaded: no other user of the department holds the account.
+                    tree.SetValue(null, System.Activator.CreateInstance(tree.FieldType));
+                    string acc = MyJson.SerializeObjectIgnoreNull(new ResAccList { Plat = EPlatform.Baidu, Aid = 61, AName = "bd" }, "");
+
+                    AccountHandlers.AccountActions.OnAddAcc(new IpcReqHead(), new ReqAddAcc { Acc = acc });
+                    AccountHandlers.AccountActions.OnDeleteAcc(new IpcReqHead(), new ReqDeleteAcc { Platform = 0, AccIDs = new System.Collections.Generic.List<long> { 61 } });
+                    Assert.Empty(AppConfig.AllAccountList);
+                    Assert.Empty(AppConfig.AccountList);
+
+                    AccountHandlers.AccountActions.OnAddAcc(new IpcReqHead(), new ReqAddAcc { Acc = acc });
+                    Assert.Equal("61", Assert.Single(AppConfig.AccountList).Aid);
+                }
+                finally
+                {
+                    tree.SetValue(null, savedTree);
+                    AppConfig.AccountList = savedList;
+                    AppConfig.AllAccountList.Clear();
+                    AppConfig.AllAccountList.AddRange(savedAll);
+                }
+            }
+        }
     }
 }
