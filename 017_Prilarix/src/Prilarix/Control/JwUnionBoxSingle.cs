@@ -978,17 +978,7 @@ typeof(JwUnionBoxSingle), new FrameworkPropertyMetadata(string.Empty, FrameworkP
                 }
                 else
                 {
-                    var mOldItems = new List<KeyValueUnionItem>();
-                    if (_DicSelectedItem != null && _DicSelectedItem.Count > 0)
-                    {
-                        foreach (var key in _DicSelectedItem.Keys)
-                        {
-                            if (_DicItems.TryGetValue(key, out var mOldItem))
-                            {
-                                mOldItems.Add(mOldItem.KeyValueItem);
-                            }
-                        }
-                    }
+                    var mOldItems = GetRecordedKvItems();
                     var mDicNeedSelected = new Dictionary<string, KeyValueUnionItem>();
                     foreach (var item in aSelectedItems)
                     {
