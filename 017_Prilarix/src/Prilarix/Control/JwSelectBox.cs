@@ -571,7 +571,7 @@ namespace Prilarix.Control
 
                 // The payload is the pressed _DragItem, even when the pointer has since moved
                 // over another item.
-                if (!(listBoxItem.DataContext is JwSelectBoxItem dragItem))
+                if (!(listBoxItem.DataContext is JwSelectBoxItem))
                 {
                     return;
                 }
