@@ -221,13 +221,12 @@ namespace Prilarix.Control
                     if (value.Pause > 0)
                     {
                         pauseImage.Visibility = Visibility.Visible;
-                        pauseImage.Tag = value.Pause;
                     }
                     else
                     {
                         pauseImage.Visibility = Visibility.Collapsed;
-                        pauseImage.Tag = value.Pause;
                     }
+                    pauseImage.Tag = value.Pause;
                     // These handlers are detached above and attached again each time a non-null
                     // Item is assigned.
                     PreviewMouseLeftButtonDown += OnPreviewMouseLeftButtonDown;
