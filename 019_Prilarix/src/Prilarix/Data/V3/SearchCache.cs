@@ -269,21 +269,20 @@ namespace Prilarix.Data.V3
             {
                 columns.Add((SqlColumn)this.PrimaryKeys[i]);
             }
+            if (this.command.Columns != null)
+            {
+                foreach (var item in this.command.Columns)
+                {
+                    columns.Add(item);
+                }
+            }
 
             foreach (var searchIndex in searchIndexs)
             {
                 // Each shard entry gets its own copy of the command, so changing its Columns
                 // affects only that shard.
                 var command = this.commands[searchIndex.Index] = this.command.Copy();
-                var shardColumns = new List<SqlColumn>(columns);
-                if (command.Columns != null)
-                {
-                    foreach (var item in command.Columns)
-                    {
-                        shardColumns.Add(item);
-                    }
-                }
-                command.Columns = shardColumns.ToArray();
+                command.Columns = columns.ToArray();
                 IndexQuery query = default(IndexQuery);
                 query.SetDBIndex(searchIndex.Index);
                 query.SetSql(command.GetText_Select(searchIndex.Index));
