@@ -47,7 +47,7 @@ namespace Prilarix.Data.V3.Huichuan
             // (the account download's local-data clear passes none); a non-empty one deletes those ids.
             if (ids != null)
             {
-                return HuiChuan.MaterialPhoneLib.Delete(ids != null && ids.Length != 0 ? HuiChuan.MaterialPhoneLib.PhoneId == ids : null).ExecuteNonQuery(DataMethods.AuthStr(auth));
+                return HuiChuan.MaterialPhoneLib.Delete(ids.Length != 0 ? HuiChuan.MaterialPhoneLib.PhoneId == ids : null).ExecuteNonQuery(DataMethods.AuthStr(auth));
 
             }
             return -1;
@@ -90,7 +90,7 @@ namespace Prilarix.Data.V3.Huichuan
             // (the account download's local-data clear passes none); a non-empty one deletes those ids.
             if (ids != null)
             {
-                return HuiChuan.MaterialRecommendConvert.Delete(ids != null && ids.Length != 0 ? HuiChuan.MaterialRecommendConvert.ConvertChainId == ids : null).ExecuteNonQuery(DataMethods.AuthStr(auth));
+                return HuiChuan.MaterialRecommendConvert.Delete(ids.Length != 0 ? HuiChuan.MaterialRecommendConvert.ConvertChainId == ids : null).ExecuteNonQuery(DataMethods.AuthStr(auth));
 
             }
             return -1;
