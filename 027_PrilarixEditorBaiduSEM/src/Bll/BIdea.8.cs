@@ -263,9 +263,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static void GradientSet(MUrlParam urlParam, long aAcc, Progress aProgress, out List<long> planID, out List<long> _ParentIds)
         {
             var _Index = ((Accounts)aAcc).MasterIndex;
-            var _Column = IdeaEditor.TableSchema.Columns.ToList();
-            // Index of the PC URL column in the schema list, used below to remove that column.
-            var aIndex = _Column.FindIndex((o) => o.Name.Equals(IdeaEditor.PcDestinationUrl.Name));
+            var _Column = IdeaEditor.TableSchema.Columns;
             ;
             string _PCPara;
             string _MPara;
@@ -294,13 +292,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             }
             _DefaultUrl = urlParam.UrlDefaultPC;
             _MobileDefaultUrl = urlParam.UrlDefaultMobile;
-            // This removes the PC URL column from a local copy of TableSchema.Columns. Its
-            // position was found by name above, and FindIndex gives -1 when no column matches,
-            // which makes RemoveAt throw.
-            _Column.RemoveAt(aIndex);
 
-            planID = new List<long>();
-            _ParentIds = new List<long>();
             var _EditedPlanIds = new List<long>();
             var _EditedGroupIds = new List<long>();
             DataReader dataReader = null;
