@@ -199,7 +199,6 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             command.StringFormat = false;
 
             List<long> _plan = new List<long>();
-            List<Parameters> _TagParameter = new List<Parameters>();
             List<Command> commands = new List<Command>();
             int i = 0;
 
@@ -257,12 +256,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                                 Tag = ETagType.Delete;
                             }
 
-                            // Tag rows go through _TagParameter, which is cleared after each
-                            // Insert.
-                            _TagParameter.Add((Parameters)BGroupEditor.GetEditorTagParameter(item, (Int64)item[Sem.GroupEditor.GroupId], (Int64)item[Sem.GroupList.PlanId], Tag));
+                            // Each group gets its own tag row insert.
                             commands.Add(BGroupEditor.UpdateToDeleteCommand(new List<long>() { (long)item[Sem.GroupEditor.GroupId] }));
-                            commands.Add(((Table)Sem.Tag).Insert(_TagParameter.ToArray()));
-                            _TagParameter.Clear();
+                            commands.Add(((Table)Sem.Tag).Insert(BGroupEditor.GetEditorTagParameter(item, (Int64)item[Sem.GroupEditor.GroupId], (Int64)item[Sem.GroupList.PlanId], Tag)));
                             break;
                     }
 
