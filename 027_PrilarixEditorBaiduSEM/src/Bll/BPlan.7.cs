@@ -466,17 +466,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
                     bool type = BPlan.Exequte_GetTagCommandType(index, item);
                     int tag = (int)item[PlanEditor.Tag];
-                    // When no tag command exists yet, the tag row is written as type 2. Otherwise
-                    // the plan's current tag is reused.
+                    // When no tag command exists yet, a tag row is inserted as type 2. Otherwise
+                    // the existing one is updated with the plan's current tag.
                     if (type != true)
                     {
                         tag = 2;
                         newplanid.Add((long)item[PlanList.PlanId]);
-                    }
-
-                    // A tag row is inserted when none exists; otherwise the existing one is updated.
-                    if (type != true)
-                    {
                         commands.Add(global::Prilarix.Data.V3.Sem.Tag.Insert(BTag.GetParameter((long)item[PlanEditor.PlanId], 0, 0, (ETagType)tag, Model.ELocalMateriayType.Plan, status, (string)item[PlanEditor.RepeatTag])));
                     }
                     else
