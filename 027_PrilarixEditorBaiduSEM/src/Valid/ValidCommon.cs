@@ -568,14 +568,26 @@ namespace Prilarix.Editor.BaiduSEM.Valid
             return hostname;
         }
 
-        private static string GetUrlHost(string url)
+        /// <summary>
+        /// The allowed addresses are matched against the host of the url, either exactly or as a
+        /// parent domain of it.
+        /// </summary>
+        private static bool IsAllowUrl(string url)
         {
             if (url.ToLower().IndexOf("http") != 0)
             {
                 url = "http://" + url;
             }
             Uri uri;
-            return Uri.TryCreate(url, UriKind.Absolute, out uri) ? uri.Host : string.Empty;
+            string tHost = Uri.TryCreate(url, UriKind.Absolute, out uri) ? uri.Host : string.Empty;
+            foreach (string arrAllow in allowUrlArr)
+            {
+                if (tHost.Equals(arrAllow, StringComparison.OrdinalIgnoreCase) || tHost.EndsWith("." + arrAllow, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -632,15 +644,9 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                     return true;
                 }
 
-                // The allowed addresses are matched against the host of the url, either exactly or
-                // as a parent domain of it.
-                string tHost = GetUrlHost(url);
-                foreach (string arrAllow in allowUrlArr)
+                if (IsAllowUrl(url))
                 {
-                    if (tHost.Equals(arrAllow, StringComparison.OrdinalIgnoreCase) || tHost.EndsWith("." + arrAllow, StringComparison.OrdinalIgnoreCase))
-                    {
-                        return true;
-                    }
+                    return true;
                 }
 
                 bool returnData = false;
@@ -675,13 +681,9 @@ namespace Prilarix.Editor.BaiduSEM.Valid
                     return true;
                 }
 
-                string tHost = GetUrlHost(url);
-                foreach (string arrAllow in allowUrlArr)
+                if (IsAllowUrl(url))
                 {
-                    if (tHost.Equals(arrAllow, StringComparison.OrdinalIgnoreCase) || tHost.EndsWith("." + arrAllow, StringComparison.OrdinalIgnoreCase))
-                    {
-                        return true;
-                    }
+                    return true;
                 }
 
                 bool returnData = false;
