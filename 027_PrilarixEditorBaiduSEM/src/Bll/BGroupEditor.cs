@@ -356,17 +356,17 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                     // hasAddNeg then skips the other three so no column is added twice. With
                     // Default, the four columns are copied from the source row like any other
                     // column.
-                    if (NegativeWordColumnNames.Contains(item.Name) && aResult.Setting.NoWord1Opt != ENoWOrd1Opt.Default && !hasAddNeg)
+                    if (NegativeWordColumnNames.Contains(item.Name) && aResult.Setting.NoWord1Opt != ENoWOrd1Opt.Default)
                     {
+                        if (hasAddNeg)
+                        {
+                            continue;
+                        }
                         parameterArray.Add(Sem.GroupEditor.NegativeWords, negativeWord.NegativeWords);
                         parameterArray.Add(Sem.GroupEditor.NegativeWordsCount, negativeWord.NegativeWordsCount);
                         parameterArray.Add(Sem.GroupEditor.ExactNegativeWords, negativeWord.ExactNegativeWords);
                         parameterArray.Add(Sem.GroupEditor.ExactNegativeWordsCount, negativeWord.ExactNegativeWordsCount);
                         hasAddNeg = true;
-                    }
-                    else if (NegativeWordColumnNames.Contains(item.Name) && aResult.Setting.NoWord1Opt != ENoWOrd1Opt.Default)
-                    {
-                        // Already written from negativeWord above.
                     }
                     else if (item.Name.Equals(Sem.GroupEditor.PcPriceRatio.Name) && 0 == MyConvert.ToDouble(aItem[Sem.GroupEditor.PcPriceRatio].Value))
                     {
