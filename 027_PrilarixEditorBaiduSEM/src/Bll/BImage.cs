@@ -441,13 +441,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 			Command imageCommand = ImageSegmentEditor.Select();
 			imageCommand.WhereBuilder = (ImageSegmentEditor.SegmentId == imageid);
 			DataReader dataReader = imageCommand.ExecuteDataReader(tableIndex);
-			string localStatus = "";
 			int affected = 0;
 			// The local status is rebuilt from the images that stay in each group, so a validation
 			// error that came only from the removed image goes away.
 			foreach (DataReaderItem groupRow in imageBindGroups)
 			{
-				localStatus = "";
+				string localStatus = "";
 				long aGroupId = (long)groupRow[GroupEditor.GroupId];
 				Command otherCommand = ImageSegmentList.Select(ImageSegmentList.BindId, ImageSegmentEditor.Desc);
 				otherCommand.InnerJoin(ImageSegmentEditor, new ColumnPair(ImageSegmentList.SegmentId, ImageSegmentEditor.SegmentId));
