@@ -201,22 +201,12 @@ namespace Prilarix.Editor.BaiduSEM.Client.Bll
                     });
                 }
                 string text = string.Empty;
-                // Set from each Fail's reported position before it is used.
-                int num = -1;
                 foreach (Fail fail in fails)
                 {
                     // Whatever the status, each Fail carries its own position into names.
-                    if (status == EStatus.Partial)
-                    {
-                        num = fail.Postion;
-                    }
-                    else
-                    {
-                        num = fail.Postion;
-                    }
                     string errorMessage = ErrorManager.GetErrorMessage(platform, fail.Code, fail.Message);
                     // Each detail line is "name 失败代码[code]message" followed by CRLF.
-                    text = text + names[num] + " 失败代码[" + fail.Code + "]" + errorMessage + "\r\n";
+                    text = text + names[fail.Postion] + " 失败代码[" + fail.Code + "]" + errorMessage + "\r\n";
                 }
                 if (!string.IsNullOrEmpty(text))
                 {
