@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
                         }
                         foreach (long b in ai.PlanIds)
                         {
-                            string b1 = $"{(int)ai.Platform}|{ai.AccId}|{b}";
+                            string b1 = GetPerItemCode(ai.Platform, ai.AccId, b);
                             if (wD.ContainsKey(b1))
                             {
                                 continue;
@@ -1379,11 +1379,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Common.DataSope
         /// <param name="b"></param>
         /// <param name="c"></param>
         /// <returns></returns>
-        private static decimal GetPerItemCode(EPlatform a, long b, long c)
+        private static string GetPerItemCode(EPlatform a, long b, long c)
         {
             // This key is used only to find repeats inside one InitStatementAddPlan call.
-            var aResult = Prilarix.Common.MyConvert.ToDecimal(string.Format("{0}.{1}.{2}", (int)b, (int)a, c), 0);
-            return aResult;
+            return $"{(int)a}|{b}|{c}";
         }
 
         /// <summary>
