@@ -49,11 +49,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private string _searchKey;
 
         /// <summary>
-        /// 搜索关键字
-        /// </summary>
-        private string _searchText = "";
-
-        /// <summary>
         /// 当前选中账户
         /// </summary>
         private long _accountId;
@@ -197,7 +192,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         private void TextBox_Search_SearchEvent(string text)
         {
             // A new search reloads the current account's plans with the keyword.
-            _searchText = text;
             _searchKey = text;
             ToDisplayCenter(_accountId);
         }
@@ -563,11 +557,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 lock (_planNames)
                 {
                     Command command = Sem.PlanEditor.Select(Sem.PlanEditor.PlanName, Sem.PlanEditor.PlanId);
-                    if (!string.IsNullOrEmpty(_searchText))
+                    if (!string.IsNullOrEmpty(_searchKey))
                     {
                         // The keyword is wrapped as a LIKE pattern on both sides, so searching
                         // "abc" matches any plan name containing "abc", such as "xabcx".
-                        command.WhereBuilder = Sem.PlanEditor.PlanName * ("%" + _searchText + "%");
+                        command.WhereBuilder = Sem.PlanEditor.PlanName * ("%" + _searchKey + "%");
                     }
 
                     // The table to read is derived from the current platform and the account, so
