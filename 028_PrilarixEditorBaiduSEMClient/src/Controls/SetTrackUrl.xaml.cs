@@ -705,34 +705,27 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
         {
             try
             {
-                // The rows are rebuilt from scratch. If the template has no items, one blank row
-                // is added so there is always a row to edit.
+                // The rows are rebuilt from scratch. If no item yields a row (the template is
+                // empty or holds only system-code items), one blank row is added so there is
+                // always a row to edit.
                 Panel_Condition.Children.Clear();
 
-                //如果条件为空
-                if (mConditionTemplate.Conditionitems.Count <= 0)
+                foreach (MConditionItem mConditionItem in mConditionTemplate.Conditionitems)
                 {
+                    // A row is created for every item except system-code items, which are
+                    // ticked in the checkbox panel below instead.
+                    if (mConditionItem.ParameterType.SpellType == ETrackSpellType.系统转换码)
+                        continue;
                     SetURlCondition setURlCondition = new SetURlCondition();
+                    setURlCondition.Text_ParameterName.Text = mConditionItem.ParameterName;
+                    setURlCondition.ComboBox_Describe.SetSelectedByKey(mConditionItem.ParameterType.ColumnName);
+                    setURlCondition.Text_Custom.Text = mConditionItem.ParameterValue;
                     Panel_Condition.Children.Add(setURlCondition);
                 }
-                else
+                //如果条件为空
+                if (Panel_Condition.Children.Count == 0)
                 {
-                    foreach (MConditionItem mConditionItem in mConditionTemplate.Conditionitems)
-                    {
-                        // A row is created for every item except system-code items, which are
-                        // ticked in the checkbox panel below instead.
-                        if (mConditionItem.ParameterType.SpellType == ETrackSpellType.系统转换码)
-                            continue;
-                        SetURlCondition setURlCondition = new SetURlCondition();
-                        setURlCondition.Text_ParameterName.Text = mConditionItem.ParameterName;
-                        setURlCondition.ComboBox_Describe.SetSelectedByKey(mConditionItem.ParameterType.ColumnName);
-                        setURlCondition.Text_Custom.Text = mConditionItem.ParameterValue;
-                        Panel_Condition.Children.Add(setURlCondition);
-                    }
-                    if (Panel_Condition.Children.Count == 0)
-                    {
-                        Panel_Condition.Children.Add(new SetURlCondition());
-                    }
+                    Panel_Condition.Children.Add(new SetURlCondition());
                 }
 
                 JwButtonSwitch_Url.IsChecked = mConditionTemplate.IsTransCode;
