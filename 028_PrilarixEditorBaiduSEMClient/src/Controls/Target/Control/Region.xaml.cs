@@ -248,8 +248,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
                             {
                                 _KeyValueUnionItem.Parent = "10009999";
                             }
-                            // rdic groups items by their parent key. It is filled here but not
-                            // read anywhere in this class.
+                            // rdic groups items by their parent key. GetValue reads it to turn the
+                            // 10009999 group back into its member codes.
                             if (!rdic.ContainsKey(_KeyValueUnionItem.Parent))
                             {
                                 rdic[_KeyValueUnionItem.Parent] = new List<KeyValueUnionItem>();
@@ -876,6 +876,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
                             List<int> CityProvinces = MyJson.Deserialize<List<int>>(Constant.CityProvinces);
                             codes.AddRange(CityProvinces);
                         }
+                        if (codes.Contains(10009999) && rdic.ContainsKey("10009999"))
+                        {
+                            codes.Remove(10009999);
+                            codes.AddRange(rdic["10009999"].Select(t => MyConvert.ToInt(t.Key)).Distinct());
+                        }
                         result.regions = codes.ToArray();
                     }
                 }
@@ -1023,10 +1028,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
                 DBIndex = _Accs;
                 ThreadHelper.NewThread(() =>
                 {
-                    // Returns when both GetDic and mIndexs are null. If only one of them is null,
-                    // the loop below dereferences it and the exception escapes on the worker
-                    // thread, outside the outer try.
-                    if (_Accs.GetDic == null && _Accs.mIndexs == null) return;
+                    // Returns when either GetDic or mIndexs is null, because the loop below reads
+                    // both of them on the worker thread, outside the outer try.
+                    if (_Accs.GetDic == null || _Accs.mIndexs == null) return;
                     RegionEditModel _AllModel = null;
                     RegionEditModel r = new RegionEditModel();
                     foreach (SearchIndex index in _Accs.mIndexs)
@@ -1067,7 +1071,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
                         }
                     }
                     // If every result held 10009999, _AllModel is still null at this point and the
-                    // read below throws on the UI thread.
+                    // current selection is kept.
+                    if (_AllModel == null) return;
                     InvokeHelper.Invoke(() =>
                     {
                         MultySame_Regions = _AllModel.same_regions;
@@ -1127,6 +1132,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
                             }
                         }
                     }
+                    if (_AllModel == null) return;
                     InvokeHelper.Invoke(() =>
                     {
                         MultySame_Regions = _AllModel.same_regions;
@@ -1221,6 +1227,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Target.Control
                         }
                     }
 
+                    if (_AllModel == null) return;
                     InvokeHelper.Invoke(() =>
                     {
                         MultySame_Regions = _AllModel.same_regions;
