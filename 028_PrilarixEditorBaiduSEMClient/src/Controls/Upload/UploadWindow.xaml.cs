@@ -155,6 +155,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Upload
         /// <param name="aDic"></param>
         private void UploadItem_CheckComplate(long aAccID, Dictionary<ELocalMateriayType, Dictionary<ETagType, List<long>>> aDic)
         {
+            // Results are recorded on the UI thread, after the load loop has added every row.
+            InvokeHelper.Invoke(new Action(() =>
+            {
             try
             {
                 if(mCheckResult == null)
@@ -197,6 +200,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Upload
             {
                 LogManager.GetLogger("ErrorInfo").Error("创意上传前处理响应回调出错", ex);
             }
+            }));
         }
 
         /// <summary>
