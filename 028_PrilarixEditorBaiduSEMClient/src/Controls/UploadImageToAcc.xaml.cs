@@ -225,7 +225,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 				{
 					InitialDirectory = Directory.Exists(aPath) ? aPath : Environment.GetFolderPath(Environment.SpecialFolder.Desktop),
 					Multiselect = true,
-					Filter = "图片 (*.jpg|*.jpeg|*.png|*.bmp|)|*.jpg;*.jpeg;*.png;*.bmp|所有文件|*.*",
+					Filter = "图片 (*.jpg;*.jpeg;*.png;*.bmp)|*.jpg;*.jpeg;*.png;*.bmp|所有文件|*.*",
 				};
 				if (aDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
@@ -362,34 +362,43 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 							aWebRequest.Proxy = SDK.Config.Proxy;
 						}
 						// 从Internet服务器返回数据流
-						Stream aResStream = aWebRequest.GetResponse().GetResponseStream();
-						// 打开准备拷贝的图片文件
-						String filePath = Path.Combine(materialTmpPath, MyGuid.NewGuid() + "." + image.Format);
-						FileInfo fileInfo = new FileInfo(filePath);
-						// Creates the temporary folder lazily, because it may not exist on first
-						// use.
-						if (!fileInfo.Exists && !Directory.Exists(fileInfo.DirectoryName)) Directory.CreateDirectory(fileInfo.DirectoryName);
-						using (FileStream aLocalStream = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+						using (WebResponse aResponse = aWebRequest.GetResponse())
+						using (Stream aResStream = aResponse.GetResponseStream())
 						{
-							byte[] aByte = new byte[1024 * 100];
-							while (true)
+							// 打开准备拷贝的图片文件
+							String filePath = Path.Combine(materialTmpPath, MyGuid.NewGuid() + "." + image.Format);
+							try
 							{
-								Int32 aContentLength = aResStream.Read(aByte, 0, aByte.Length);
-								if (aContentLength <= 0) break;
-								cnt += aContentLength;
-								aLocalStream.Write(aByte, 0, aContentLength);
+								FileInfo fileInfo = new FileInfo(filePath);
+								// Creates the temporary folder lazily, because it may not exist on first
+								// use.
+								if (!fileInfo.Exists && !Directory.Exists(fileInfo.DirectoryName)) Directory.CreateDirectory(fileInfo.DirectoryName);
+								using (FileStream aLocalStream = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+								{
+									byte[] aByte = new byte[1024 * 100];
+									while (true)
+									{
+										Int32 aContentLength = aResStream.Read(aByte, 0, aByte.Length);
+										if (aContentLength <= 0) break;
+										cnt += aContentLength;
+										aLocalStream.Write(aByte, 0, aContentLength);
+									}
+								}
+
+								String filePath2 = Path.Combine(materialPath, image.Signature + "." + image.Format);
+								// Checked again because another worker may have written the same signature
+								// while this one was downloading.
+								if (!File.Exists(filePath2))
+								{
+									File.Copy(filePath, filePath2);
+								}
+							}
+							finally
+							{
+								// The temporary file is removed whether or not the copy above happened.
+								if (File.Exists(filePath)) SDK.FileManager.AsynDeleteFile(filePath);
 							}
 						}
-
-						String filePath2 = Path.Combine(materialPath, image.Signature + "." + image.Format);
-						// Checked again because another worker may have written the same signature
-						// while this one was downloading.
-						if (!File.Exists(filePath2))
-						{
-							File.Copy(filePath, filePath2);
-						}
-						// The temporary file is removed whether or not the copy above happened.
-						SDK.FileManager.AsynDeleteFile(filePath);
 					}
 				}
 				catch (Exception)
