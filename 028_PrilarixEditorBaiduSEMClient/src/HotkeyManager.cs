@@ -34,7 +34,7 @@ namespace Prilarix.Editor.BaiduSEM.Client {
 
         private static void LoadMessages() {
             try {
-                mDicHotkey["New"] = new HotkeyModel { Key = Key.A, Modifier = ModifierKeys.Control }; //全选
+                mDicHotkey["SelectAll"] = new HotkeyModel { Key = Key.A, Modifier = ModifierKeys.Control }; //全选
                 mDicHotkey[Plan.New] = new HotkeyModel { Key = Key.N, Modifier = ModifierKeys.Control }; //新增
                 mDicHotkey[Plan.Copy] = new HotkeyModel { Key = Key.D, Modifier = ModifierKeys.Control }; //复制
                 mDicHotkey[Plan.Revoke] = new HotkeyModel { Key = Key.Z, Modifier = ModifierKeys.Control }; //撤销
