@@ -24,13 +24,13 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 // progress key, uploads by Tag against the account id.
                 if (AppConfig.DownAccountPool != null && AppConfig.DownAccountPool.ToArray(0, 20).ToList().Find(a => a.State == ProgressState.ING && a.Key.Equals(SDKTools.GetProgressKey(EPlatform.Baidu, EProgressKeyFlag.Account, aAccId))) != null)
                 {
-                    return false;
+                    return true;
                 }
                 if (AppConfig.UploadPool != null && AppConfig.UploadPool.ToArray(0, 20).ToList().Find(a => a.State == ProgressState.ING && a.Tag.Equals(aAccId)) != null)
                 {
-                    return false;
+                    return true;
                 }
-                return true;
+                return false;
             }
             catch (Exception ex)
             {
