@@ -118,11 +118,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                 foreach (var items in lists)
                 {
                     if (progress.IsCancel) return;
-                    // addIds is declared per batch, not per ad group, so pairs from earlier ad
-                    // groups in the same batch are sent again on each AddBind call.
-                    List<long[]> addIds = new List<long[]>();//推广组id,图片库id
                     foreach (var item in items)
                     {
+                        // addIds is declared per ad group, so each AddBind call sends only the
+                        // pairs of this ad group.
+                        List<long[]> addIds = new List<long[]>();//推广组id,图片库id
                         List<long> deleteBindIds = new List<long>();
                         var cmdDe = Sem.ImageSegmentList.Select(Sem.ImageSegmentList.BindId, Sem.ImageSegmentList.Tag);
                         cmdDe.WhereBuilder = Sem.ImageSegmentList.AdgroupId == item;
@@ -141,9 +141,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                             if (eliminateImageRes.body.data.Length > 0)
                             {
-                                // This removes every DeleteAndAdd row in the list, not only the
-                                // rows of this ad group, once the platform reports any deletions.
-                                Sem.ImageSegmentList.Delete(Sem.ImageSegmentList.Tag == (int)ETag.DeleteAndAdd).ExecuteDataReader(nbdwTPtLZ6);
+                                // This removes the DeleteAndAdd rows of this ad group once the
+                                // platform reports any deletions.
+                                Sem.ImageSegmentList.Delete(Sem.ImageSegmentList.Tag == (int)ETag.DeleteAndAdd & Sem.ImageSegmentList.AdgroupId == item).ExecuteDataReader(nbdwTPtLZ6);
                             }
                         }
 
@@ -174,17 +174,16 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                                 cmdUpdate.ExecuteNonQuery(nbdwTPtLZ6);
                             }
                         }
-                        int successTemp = 0;
-                        successTemp = UploadSaveManager.Save_AdgroupEdit(nbdwTPtLZ6, items);
-                        success += successTemp;
-                        // Failures for the batch are its size minus the saved count, for example
-                        // 20 ids with 18 saved add 2 to index. This runs once per ad group inside
-                        // the batch loop.
-                        index += (items.Count - successTemp);
-                        progress.Tag = index;
-                        progress.SetValue(success);
-                        progress.SetText(string.Format("上传成功{0},失败{1}", success, index));
                     }
+                    int successTemp = 0;
+                    successTemp = UploadSaveManager.Save_AdgroupEdit(nbdwTPtLZ6, items);
+                    success += successTemp;
+                    // Failures for the batch are its size minus the saved count, for example
+                    // 20 ids with 18 saved add 2 to index. This runs once per batch.
+                    index += (items.Count - successTemp);
+                    progress.Tag = index;
+                    progress.SetValue(success);
+                    progress.SetText(string.Format("上传成功{0},失败{1}", success, index));
                 }
             }
             catch (Exception ex)
