@@ -431,9 +431,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed. The caller then judges the outcome only by
-                // prog.Tag and IsCancel.
+                // Errors are logged and counted in prog.Tag. The caller then judges the outcome
+                // only by prog.Tag and IsCancel.
                 Common.Installer.AppGlobal.Log.Error("关键词上传写入修改ID", ex);
+                prog.Tag = MyConvert.ToInt(prog.Tag, 0) + 1;
             }
         }
         /// <summary>
@@ -542,6 +543,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             catch (Exception ex)
             {
                 Common.Installer.AppGlobal.Log.Error("关键词上传新增", ex);
+                prog.Tag = MyConvert.ToInt(prog.Tag, 0) + 1;
             }
         }
         /// <summary>
@@ -630,6 +632,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             catch (Exception ex)
             {
                 Common.Installer.AppGlobal.Log.Error("关键词上传删除ID", ex);
+                prog.Tag = MyConvert.ToInt(prog.Tag, 0) + 1;
             }
         }
         /// <summary>
