@@ -176,7 +176,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
                         return;
                     }
                     var targetPackageEdits = GetTargetPackageEdits(ids, null);
-                    if (targetPackageEdits == null)
+                    if (targetPackageEdits == null || targetPackageEdits.Length == 0)
                     {
                         foreach (var item in ids)
                         {
@@ -356,6 +356,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                 foreach (var ids in groupList)
                 {
+                    if (p_Progress.IsCancel)
+                    {
+                        return;
+                    }
                     var r = SDK.SEM.Baidu.Ocpc.Delete(auth.AccountId, ids.ToArray());
                     var idsDic = GetTargetPackageNames(ids);
                     var btRest = new List<long>();
