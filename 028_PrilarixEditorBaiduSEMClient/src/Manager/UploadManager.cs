@@ -120,11 +120,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
 
                 List<Progress> _Children = new List<Progress>();
 
-                // Plan and AdGroup already have their own chained steps, so only the other keys
+                // Account, Plan and AdGroup already have their own chained steps, so only the other keys
                 // become "new item" steps.
                 foreach (var item in value.Keys)
                 {
-                    if (item == ELocalMateriayType.Plan || item == ELocalMateriayType.AdGroup)
+                    if (item == ELocalMateriayType.Account || item == ELocalMateriayType.Plan || item == ELocalMateriayType.AdGroup)
                     {
                         continue;
                     }
