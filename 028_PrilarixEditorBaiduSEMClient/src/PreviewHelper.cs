@@ -285,8 +285,14 @@ namespace Prilarix.Editor.BaiduSEM.Client
         {
             try
             {
-                // Adds a fixed 50x30 image to the view.
-                TextBlockShowView.Inlines.Add(new Image { Height = 30.0, Width = 50.0, Source = new BitmapImage(new Uri("/Images/sogou.gif")) });
+                // Adds a 50x30 image of urlpath to the view, or the sogou.gif resource when
+                // urlpath is not an absolute URI.
+                Uri source;
+                if (!Uri.TryCreate(urlpath, UriKind.Absolute, out source))
+                {
+                    source = new Uri("pack://application:,,,/Images/sogou.gif", UriKind.Absolute);
+                }
+                TextBlockShowView.Inlines.Add(new Image { Height = 30.0, Width = 50.0, Source = new BitmapImage(source) });
             }
             catch (Exception exception)
             {
