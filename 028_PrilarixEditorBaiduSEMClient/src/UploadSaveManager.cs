@@ -484,23 +484,23 @@ namespace Prilarix.Editor.BaiduSEM.Client
         {
             try
             {
-                // This method works on the Ocpc editor and list tables and clears OcpcEditor tags,
-                // the same steps as SaveNewIdOcpc.
-                Parameters aNewIdParameters = GetUsersIdParameters(DataMapping.Sem.OcpcEditor.TargetPackageId, aNewId, DataMapping.Sem.OcpcEditor.Tag);
-                int result = DataMapping.Sem.OcpcEditor.Update(aNewIdParameters, DataMapping.Sem.OcpcEditor.TargetPackageId == aOldId).ExecuteNonQuery(index);
+                // This method works on the site-list editor and list tables and clears
+                // WhitelistSiteEiitor tags.
+                Parameters aNewIdParameters = GetUsersIdParameters(DataMapping.Sem.IndustryUrlEditor.UrlInfoId, aNewId, DataMapping.Sem.IndustryUrlEditor.Tag);
+                int result = DataMapping.Sem.IndustryUrlEditor.Update(aNewIdParameters, DataMapping.Sem.IndustryUrlEditor.UrlInfoId == aOldId).ExecuteNonQuery(index);
 
                 if (result < 0)
                 {
                     log4net.LogHelper.Error("提交上传关键词更新条数和操作条数不一致！");
                 }
-                aNewIdParameters = GetUsersIdParameters(DataMapping.Sem.OcpcList.TargetPackageId, aNewId);
-                result = DataMapping.Sem.OcpcList.Update(aNewIdParameters, DataMapping.Sem.OcpcList.TargetPackageId == aOldId).ExecuteNonQuery(index);
+                aNewIdParameters = GetUsersIdParameters(DataMapping.Sem.IndustryUrlList.UrlInfoId, aNewId);
+                result = DataMapping.Sem.IndustryUrlList.Update(aNewIdParameters, DataMapping.Sem.IndustryUrlList.UrlInfoId == aOldId).ExecuteNonQuery(index);
 
                 if (result < 0)
                 {
                     log4net.LogHelper.Error("上传创意返回更新条数和操作条数不一致！");
                 }
-                SaveDataTagChange(index, ELocalMateriayType.OcpcEditor, new List<long> { aOldId });
+                SaveDataTagChange(index, ELocalMateriayType.WhitelistSiteEiitor, new List<long> { aOldId });
 
                 return result;
             }
