@@ -132,7 +132,7 @@ namespace Prilarix.Editor.SogouSEM
 
             }
             catch (Exception x)
-            { ExceptionLog.LogError("Deleteplan", x); }
+            { ExceptionLog.LogError("Deleteplan", x); throw; }
 
 
 
