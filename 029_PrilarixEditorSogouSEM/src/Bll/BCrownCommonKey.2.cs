@@ -53,7 +53,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 {
                                     if (result.NewValue.Equals((string)dataItem[item]))
                                     {
-                                        break;
+                                        continue;
                                     }
                                     else
                                     {
@@ -334,8 +334,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     _SelectSourceCommand.WhereBuilder = CrownCommonKeyEditor.Id == sourceDic[item].ToArray<long>();
                     int i = 0;
                     _SelectSourceCommand.ExecuteDataReader(sourceIndex, delegate (DataReaderItem e) {
-                        // Each source row is inserted once for every target plan.
-                        foreach (var planItem in targetPlans.Keys)
+                        // Each source row is inserted once for every target unit of every target plan.
+                        foreach (var planItem in targetPlans.SelectMany(p => p.Value, (p, u) => new { Plan = p.Key, Unit = u }))
                         {
                             if (_Progress != null && _Progress.IsCancel) return false;
                             long id = Prilarix.Editor.SogouSEM.Common.AddMaterialID.GetAddIDBatch(aTargetAcc, ELocalMateriayType.Idea);
@@ -356,13 +356,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             List<Command> commands = new List<Command>()
                             {
                                 CrownCommonKeyEditor.Insert(pars.ToArray()),
-                                BAdvancedStylesList.InsertCommand(id, targetPlans[planItem][i], planItem),
-                                BTag.InsertTagCommand(id, targetPlans[planItem][i], planItem, ETagType.Copy, ELocalMateriayType.CrownCommonKey, pars[CrownCommonKeyEditor.LocalStatus].Value.ToString(), null)
+                                BAdvancedStylesList.InsertCommand(id, planItem.Unit, planItem.Plan),
+                                BTag.InsertTagCommand(id, planItem.Unit, planItem.Plan, ETagType.Copy, ELocalMateriayType.CrownCommonKey, pars[CrownCommonKeyEditor.LocalStatus].Value.ToString(), null)
                             };
 
-                            // Each copy's three commands are queued against the target account's
+                            // Each copy's three commands are run against the target account's
                             // index.
-                            BTag.ExequteCommand(commands, DBKeyHelper.GetTableIndex(aTargetAcc), 10000);
+                            BTag.ExequteCommand(commands, DBKeyHelper.GetTableIndex(aTargetAcc), 0);
                         }
                         return true;
                     }, 10000, true);
