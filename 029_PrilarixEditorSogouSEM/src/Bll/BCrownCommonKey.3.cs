@@ -208,13 +208,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					}
 					long addID2 = AddMaterialID.GetAddID(aTargetAcc);
 					string value = reader[Sem.CrownCommonKeyEditor.PicOnlineUrl].ToString();
-					// Unlike the cross-account copy, the image path here is resolved from the
-					// target account's image table.
+					// As in the cross-account copy, the image path here is resolved from the
+					// source account's image table.
 					if (value.StartsWith("jy_image/") || value.StartsWith("api_image/"))
 					{
 						Command command2 = Sem.ImageInfoList.Select(Sem.ImageInfoList.LocalPath);
 						command2.WhereBuilder = Sem.ImageInfoList.OnLineUrl == value;
-						value = command2.ExecuteScalar(DBKeyHelper.GetTableIndex(aTargetAcc)).ToString();
+						value = command2.ExecuteScalar(_SourceIndex).ToString();
 					}
 					_targetcommands.Add(Sem.CrownCommonKeyEditor.Insert(BCrownCommonKeyEditor.GetEditorInsertParameter(reader, addID2, value)));
 					_targetcommands.Add(BAdvancedStylesList.InsertCommand(addID2, newGroupId, newPlanId));
