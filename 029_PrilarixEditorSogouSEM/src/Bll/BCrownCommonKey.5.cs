@@ -43,6 +43,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 sqlColumns.AddRange(extraColumns);
             }
             Command command = ((Table)Sem.AdvancedStylesList).Select(sqlColumns.ToArray());
+            command.InnerJoin(Sem.CrownCommonKeyEditor, new ColumnPair(Sem.AdvancedStylesList.Id, Sem.CrownCommonKeyEditor.Id));
             // The lookup is keyed on both the repeat value and the ad group, so a style for one
             // group never matches another group with the same repeat value.
             command.WhereBuilder = (WhereBuilder)(Sem.CrownCommonKeyEditor.Repeat == (Value)repeat);
