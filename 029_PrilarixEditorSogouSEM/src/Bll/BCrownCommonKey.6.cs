@@ -502,7 +502,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			},
 			{
 				"搜狗物料ID",
-				(SqlColumn)CrownCommonKeyEditor.Pause
+				(SqlColumn)CrownCommonKeyEditor.Id
 			},
 			{
 				"搜狗物料状态",
