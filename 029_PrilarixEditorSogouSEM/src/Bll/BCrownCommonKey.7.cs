@@ -128,6 +128,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             commands.Add(BCrownCommonKeyEditor.DeleteCommand(new List<long>() { (long)item[Sem.CrownCommonKeyEditor.Id] }));
                             commands.Add(BAdvancedStylesList.DeleteCommand(new List<long>() { (long)item[Sem.CrownCommonKeyEditor.Id] }));
                             commands.Add(BTag.DeleteTagCommand(new List<long>() { (long)item[Sem.CrownCommonKeyEditor.Id] }, ELocalMateriayType.CrownCommonKey, true));
+                            return true;
                         }
 
                         //单次修改已删除项，或以后面的为准
@@ -227,6 +228,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     return false;
                 }
             }, 10000, true);
+
+            BTag.ExequteCommand(commands, _Index, 0);
         }
 
         /// <summary>
@@ -274,6 +277,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 return true;
             }, 10000, true);
+
+            BTag.ExequteCommand(commands, _Index, 0);
         }
 
         /// <summary>
@@ -596,7 +601,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     // tag in the tag record.
                     if ((int)item[Sem.CrownCommonKeyEditor.Tag] == (int)ETagType.Add)
                     {
-                        wordDeleteEditModel.NewParameterArray.Add(Sem.CrownCommonKeyEditor.Tag, ETagType.Delete);
+                        commands.Add(BCrownCommonKeyEditor.UpdateCommand(Sem.CrownCommonKeyEditor.Id == (string)item[Sem.CrownCommonKeyEditor.Id], new Parameters[] { new Parameter[] { Sem.CrownCommonKeyEditor.Tag == (int)ETagType.Delete } }));
                         tagtype = (int)ETagType.Delete;
                     }
 
