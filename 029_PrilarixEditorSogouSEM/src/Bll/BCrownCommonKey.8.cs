@@ -61,9 +61,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 if (!WordInsert(acc, item, wordInsertEditModel, ref parameters)) return true;
                 long PlanId = (long)item[AdvancedStylesList.PlanId];
                 long GroupId = (long)item[AdvancedStylesList.GroupId];
-                // This method collects plan ids, while the other batch methods collect group ids.
+                // This method collects group ids, as the other batch methods do.
                 // Whatever is collected here is what UpdateAdgroupLastModifyDate receives.
-                _ParentIds.Add(PlanId);
+                _ParentIds.Add(GroupId);
                 // The local status is derived only after the title parameter has been added, so it
                 // reflects the pending change.
                 string _LocalStatus = GetLocalStatus((string)item[CrownCommonKeyEditor.LocalStatus], parameters);
@@ -808,12 +808,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         }
                         commands.Add(BCrownCommonKeyEditor.UpdateCommand((CrownCommonKeyEditor.Id == (string)item[CrownCommonKeyEditor.Id]),
                             parameters));
-                        // The group and plan ids are passed in the reverse order from the other
+                        // The plan and group ids are passed in the same order as in the other
                         // batch methods.
                         commands.Add(Tag.Insert(BCrownCommonKeyEditor
                            .GetEditorTagParameter(
                             (long)item[CrownCommonKeyEditor.Id],
-                            GroupId, PlanId,
+                            PlanId, GroupId,
                            (ETagType)tag, _LocalStatus,(long)item[CrownCommonKeyEditor.RepeatStatus]
                         )));
                     }
