@@ -30,10 +30,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // One counter drives progress for the scan loop and both result loops. With 10 items,
             // 4 adds and 3 deletes, the counter can reach 17 before the final flush.
             var arate = Sem.CrownCommonKeyEditor.FindAllRateCommand(aGroupId, aAccountId, QxttIp52WCYw.vpRt3b52Ky).ExecuteDatatable(DBKeyHelper.GetTableIndex());
-            // With no rows it returns before Invoke_EndUI, so the progress UI opened above is not
-            // closed on this path.
+            // With no rows it closes the progress UI opened above and returns.
             if (arate.Count == 0)
-                return true;
+            { aProgress.Invoke_EndUI(); return true; }
             var aList = arate.ToModelArray(QFIvVt52znf.hKIt35KWok);
             XiaoluCrownCommonKeyService xsev = new XiaoluCrownCommonKeyService();
             if (!xsev.UploadPrepare(aList, aAccountId)) { aProgress.Invoke_EndUI(); return false; }
@@ -177,10 +176,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     #endregion
                     commands.Add(BTag.DeleteTagCommand(new List<long>() { (long)item[Sem.CrownCommonKeyEditor.Id] }, Model.ELocalMateriayType.CrownCommonKey, true));
                 }
-                // The command list is never cleared, so every pass runs all earlier commands
-                // again. With 3 items, the commands of item 1 run three times.
+                // The commands run once the list reaches 10000 (which empties it); the call after
+                // the loop runs the rest.
                 BTag.ExequteCommand(commands, _Index, 10000);
             }
+            BTag.ExequteCommand(commands, _Index, 0);
             aProgress.Invoke_EndUI();
             return true;
         }
@@ -225,31 +225,33 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 //图片处理
                 string picurl = item[Sem.CrownCommonKeyEditor.PicOnlineUrl].ToString();
                 // Images hosted online are replaced by the local file path stored in the source
-                // account. ExecuteScalar returning null here would throw on ToString.
+                // account. A URL with no local entry keeps its online address.
                 if (picurl.StartsWith("http://eco-cread.sogoucdn.com/") || picurl.StartsWith("https://edm-image.eltarix.cn/"))
                 {
                     var command = Sem.ImageInfoList.Select(Sem.ImageInfoList.LocalPath);
                     command.WhereBuilder = Sem.ImageInfoList.OnLineUrl == picurl;
-                    picurl = command.ExecuteScalar(DBKeyHelper.GetTableIndex(aSourceAccount)).ToString();
+                    picurl = command.ExecuteScalar(DBKeyHelper.GetTableIndex(aSourceAccount))?.ToString() ?? picurl;
                 }
                 _targetcommands.Add(Sem.CrownCommonKeyEditor.Insert(BCrownCommonKeyEditor.GetEditorInsertParameter(item, singleCopyId, newtoupstring, picurl)));
                 _targetcommands.Add(Sem.AdvancedStylesList.Insert(BAdvancedStylesList.GetParameter(singleCopyId, newGroupId, newPlanId)));
                 _targetcommands.Add(Sem.Tag.Insert(BTag.GetParameter(singleCopyId, newGroupId, newPlanId, ETagType.Add, Model.ELocalMateriayType.CrownCommonKey, newtoupstring, (string)item[Sem.CrownCommonKeyEditor.RepeatStatus])));
                 #endregion
 
-                // Both lists keep growing and are never cleared, so earlier items' commands run
-                // again on every pass. The source and target writes go to different databases and
+                // Both lists run once they reach 10000 (which empties them); the calls after the
+                // loop run the rest. The source and target writes go to different databases and
                 // are not atomic together.
                 BTag.ExequteCommand(_sourcecommands, DBKeyHelper.GetTableIndex(aSourceAccount), 10000);
                 BTag.ExequteCommand(_targetcommands, DBKeyHelper.GetTableIndex(aTargetAcc), 10000);
                 #endregion
             }
+            BTag.ExequteCommand(_sourcecommands, DBKeyHelper.GetTableIndex(aSourceAccount), 0);
+            BTag.ExequteCommand(_targetcommands, DBKeyHelper.GetTableIndex(aTargetAcc), 0);
             return true;
         }
 
         /// <summary>
         /// Copies without touching the source, into the target plan's main group. Commands
-        /// accumulate across passes the same way as in Copy.
+        /// are run the same way as in Copy.
         /// </summary>
         public static bool CopyTo(long aSourceGroupId, long aTargetPlanId, long aSourceAccount, long aTargetAcc, Progress _Progress)
         {
@@ -280,6 +282,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 commands.Add(BTag.InsertTagCommand(singleCopyId, newGroupId, newPlanId, ETagType.Add, Model.ELocalMateriayType.CrownCommonKey, newtoupstring, (string)item[Sem.CrownCommonKeyEditor.RepeatStatus]));
                 BTag.ExequteCommand(commands, DBKeyHelper.GetTableIndex(aTargetAcc), 10000);
             }
+            BTag.ExequteCommand(commands, DBKeyHelper.GetTableIndex(aTargetAcc), 0);
             return true;
         }
 
