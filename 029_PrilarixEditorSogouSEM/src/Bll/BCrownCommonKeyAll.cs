@@ -255,9 +255,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 }
                             }
                             flag = false;
-                            // flag becomes true when the edited model equals a fresh copy of the
-                            // row. The check below then returns early when the two differ.
-                            flag = oldMaterial.Equals(new Model.MCrownCommonKey(dr, Sem.CrownCommonKeyEditor.Id));
+                            // flag becomes true when the edited model differs from a fresh copy of
+                            // the row. The check below then returns early when the two are equal.
+                            flag = !oldMaterial.Equals(new Model.MCrownCommonKey(dr, Sem.CrownCommonKeyEditor.Id));
                             if (!flag)
                                 return flag;
                             pa.Add(oldMaterial);
