@@ -40,7 +40,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     }
 
                     long NewId = AddMaterialID.GetAddID(aTargetAcc, ELocalMateriayType.Idea);
-                    string aSubLevelSource = item.GetJsonValue(CrownListEditor.Id);
+                    string aSubLevelSource = item.GetJsonValue(CrownListEditor.SubLevel);
                     List<LocalStatusModel> aValidModelList = CrownListValid.ValidModel(aSubLevelSource, aTargetAcc);
                     // The same filtered JSON goes into the new row and into its Add tag, so both
                     // hold an identical sub-level status.
