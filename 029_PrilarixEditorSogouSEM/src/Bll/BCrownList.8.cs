@@ -84,11 +84,11 @@ namespace Prilarix.Editor.SogouSEM.Bll
 							commands.Add(BCrownListEditor.DeleteCommand(new List<long>() { (long)item[Sem.CrownListEditor.Id] }));
 							commands.Add(BAdvancedStylesList.DeleteCommand(new List<long>() { (long)item[Sem.CrownListEditor.Id] }));
 							commands.Add(BTag.DeleteTagCommand(new List<long>() { (long)item[Sem.CrownListEditor.Id] }, ELocalMateriayType.CrownList, true, null));
+							return true;
 						}
 						// Rows already marked deleted are left alone, and outside batch mode
 						// pending new rows are skipped instead of removed. In batch mode a new row
-						// falls through, so its removal commands are followed by mark-as-deleted
-						// commands for the same id.
+						// stops after its removal commands.
 						if (tagType == ETagType.Delete || !isBatch && tagType == ETagType.Add)
 						{
 							return true;
@@ -144,12 +144,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
 						commands.Add(BCrownListEditor.UpdateToDeleteCommand(new List<long>() { (long)item[Sem.CrownListEditor.Id] }));
 						commands.Add(Sem.Tag.Insert(BCrownListEditor.GetEditorTagParameter(item, ETagType.Delete)));
 					}
-					// Commands are only sent when the threshold is reached, and no flush follows
-					// the reader, so commands left below the threshold at the end stay in the
-					// list.
+					// Commands are sent when the threshold is reached; the call after the reader
+					// sends whatever is left.
 					BTag.ExequteCommand(commands, _Index, 10000);
 					return true;
 				});
+				BTag.ExequteCommand(commands, _Index, 0);
 			}
 			catch (Exception ex)
 			{
@@ -158,9 +158,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		}
 
 		/// <summary>
-		/// Same removal as the overload above, but it reads from BConfig._Index while writing to
-		/// _Index, and an exception inside a row stops the reader instead of being swallowed for
-		/// the whole call.
+		/// Same removal as the overload above, but an exception inside a row stops the reader
+		/// instead of being swallowed for the whole call.
 		/// </summary>
 		public static void DeleteAllCreate(DBIndex _Index, long acc, out List<long> planIds, out List<long> groupIds, Progress aProgress = null)
 		{
@@ -168,7 +167,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 			var groupIdList = new List<long>();
 			var commands = new List<Command>();
 			var i = 0;
-			Sem.CrownListEditor.GetCommand(Sem.CrownListEditor.GlobalId == acc).ExecuteDataReader(BConfig._Index, item =>
+			Sem.CrownListEditor.GetCommand(Sem.CrownListEditor.GlobalId == acc).ExecuteDataReader(_Index, item =>
 			{
 				try
 				{
@@ -205,6 +204,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					return false;
 				}
 			});
+			BTag.ExequteCommand(commands, _Index, 0);
 			planIds = planIdList;
 			groupIds = groupIdList;
 		}
@@ -256,6 +256,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					BTag.ExequteCommand(commands, _Index, 10000);
 					return true;
 				});
+				BTag.ExequteCommand(commands, _Index, 0);
 			}
 		}
 
@@ -296,9 +297,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				// model, so validation messages follow the new value.
 				if (aColumn.Name != Sem.CrownListEditor.Pause.Name)
 				{
-					// aValue.ToString() runs here even when aValue is null, which the check above
-					// allows.
-					localStatus = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownListValid.ValidModel(BCrownList.ToCrownModel(item, aColumn, aValue.ToString()), accId), "")), "");
+					// A null aValue, which the check above allows, is passed on as an empty string.
+					localStatus = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownListValid.ValidModel(BCrownList.ToCrownModel(item, aColumn, Convert.ToString(aValue)), accId), "")), "");
 				}
 				bool needUpdate = BCrownList.NeedTagUpdate(_Index, item);
 				var tagType = (ETagType)(int)item[Sem.CrownListEditor.Tag];
@@ -319,6 +319,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				}
 				return true;
 			});
+			BTag.ExequteCommand(commands, _Index, 0);
 			GroupIds = groupIds;
 			PlanIds = planIds;
 		}
@@ -368,6 +369,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				BTag.ExequteCommand(commands, _Index, 10000);
 				return true;
 			});
+			BTag.ExequteCommand(commands, _Index, 0);
 			PlanIds = planIdList;
 			GroupIds = groupIdList;
 		}
@@ -415,6 +417,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				BTag.ExequteCommand(commands, _Index, 10000);
 				return true;
 			});
+			BTag.ExequteCommand(commands, _Index, 0);
 		}
 
 		/// <summary>
@@ -448,6 +451,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				}
 				return true;
 			});
+			BTag.ExequteCommand(commands, _Index, 0);
 			// GroupIds stays empty; only plan ids are collected.
 			PlanIds = planIds;
 		}
@@ -495,6 +499,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				BTag.ExequteCommand(commands, _Index, 10000);
 				return true;
 			});
+			BTag.ExequteCommand(commands, _Index, 0);
 			PlanIds = planIdList;
 			GroupIds = groupIdList;
 		}
