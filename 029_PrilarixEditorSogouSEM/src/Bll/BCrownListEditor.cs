@@ -184,7 +184,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
             else
             {
-                r = baseUrl + "?" + jwLinksValue;
+                r = baseUrl + (baseUrl.Contains("?") ? "&" : "?") + jwLinksValue;
             }
             if (!string.IsNullOrEmpty(endParameterQuery))
             {
@@ -226,12 +226,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 startIndex = result.IndexOf("&" + PathHelper.XLCP);
             }
 
-            // With no XLCP pair present, the code always appends with '?'. For example, "a.com"
-            // becomes "a.com?XLCP42|1".
+            // With no XLCP pair present, the code appends with '?', or with '&' when a query is
+            // already there. For example, "a.com" becomes "a.com?XLCP42|1".
             if (startIndex == -1)
             {
                 // 无XLCP参数，直接追加
-                r = result + "?" + xlcParametUrl;
+                r = result + (result.Contains("?") ? "&" : "?") + xlcParametUrl;
                 if (!string.IsNullOrEmpty(endParameterQuery))
                 {
                     r += endParameterQuery;
