@@ -51,7 +51,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     Command command = null;
                     var ltag = Convert.ToInt16(m[Sem.CrownStyleEditor.Tag]);
                     // Rows whose tag is not Tag_None have their commands run against the source
-                    // index; rows with Tag_None go to the target index. When both accounts map to
+                    // index when it equals the target index, otherwise against the target index;
+                    // rows with Tag_None go to the target index. When both accounts map to
                     // the same table index, both lists run on one store.
                     if (ltag != TableEditor.Tag_None)
                     {
@@ -68,7 +69,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         }
                         if (command != null)
                         {
-                            _sourcecommands.Add(command);
+                            (_TargetIndex == _SourceIndex ? _sourcecommands : _targetcommands).Add(command);
                         }
                     }
                     else
@@ -83,9 +84,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         }
                         // The tag is forced to Tag_None on this path, so the pasted row matches
                         // the state of its source row.
-                        command.Parameters.Add(Sem.CrownStyleEditor.Tag, TableEditor.Tag_None, false);
                         if (command != null)
                         {
+                            command.Parameters.Add(Sem.CrownStyleEditor.Tag, TableEditor.Tag_None, false);
                             _targetcommands.Add(command);
                         }
 
@@ -290,6 +291,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 				x.AddRange(columns);
 			}
 			Command command = Sem.AdvancedStylesList.Select(x.ToArray());
+			command.InnerJoin(Sem.CrownStyleEditor, new ColumnPair(Sem.AdvancedStylesList.Id, Sem.CrownStyleEditor.Id));
 			command.WhereBuilder = (Sem.CrownStyleEditor.Repeat == repeat);
 			command.WhereBuilder.And(Sem.AdvancedStylesList.GroupId == groupId);
 			DataReader dataReader = command.ExecuteDataReader(index);
