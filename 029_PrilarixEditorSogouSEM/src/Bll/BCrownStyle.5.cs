@@ -136,10 +136,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             commands.Add(BCrownStyleEditor.DeleteCommand(new List<long>() { (long)item[CrownStyleEditor.Id] }));
                             commands.Add(BAdvancedStylesList.DeleteCommand(new List<long>() { (long)item[CrownStyleEditor.Id] }));
                             commands.Add(BTag.DeleteTagCommand(new List<long>() { (long)item[CrownStyleEditor.Id] }, ELocalMateriayType.CrownStyle, true));
+                            BTag.ExequteCommand(commands, _Index);
+                            return true;
                         }
                     }
-                    // This check runs after the isBatch branch. In batch mode an "Add" record gets
-                    // its removal commands and then also falls through to the update-to-delete
+                    // This check runs after the isBatch branch. In batch mode an "Add" record is
+                    // removed above and does not reach the update-to-delete
                     // commands below.
                     if (aTag == ETagType.Delete || (isBatch == false && aTag == ETagType.Add))
                         return true;
@@ -304,7 +306,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     if (aColumn.Name != CrownStyleEditor.Pause.Name)
                     {
                         //检验每项规则
-                        localStatus2 = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownStyleValid.ValidModel(item, aColumn, aValue.ToString(), accId), "")), "");
+                        localStatus2 = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownStyleValid.ValidModel(item, aColumn, aValue?.ToString(), accId), "")), "");
                     }
                     //是否更新为修改记录
                     var isUpdateTag = UpdateMaterialTag.IsUpdateByReviewed(_Index, item);
@@ -350,6 +352,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             List<long> PlanIds = new List<long>();
             List<long> GroupIds = new List<long>();
             List<Command> commands = new List<Command>();
+            var _GroupPlanIds = new ConcurrentDictionary<long, long>();
             if (BTag.Report(aProgress, "开始执行通用修改命令... ", ref i, TotalCount) == false)
                 return false;
             _Index.IndexDataReader(BCrownStyleEditor.SelectEditorNotDelete,
@@ -366,6 +369,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     var planId = (long)item[AdvancedStylesList.PlanId];
                     var groupId = (long)item[AdvancedStylesList.GroupId];
                     _ParentIds.Add(groupId);
+                    _GroupPlanIds[groupId] = planId;
                     // LocalStatus is rebuilt from the stored JSON merged with the new Parameters,
                     // so the tag row reflects the edited fields.
                     var localStatus = MyJson.Deserialize<List<LocalStatusModel>>((string)item[CrownStyleEditor.LocalStatus]).ToString(Parameters);
@@ -395,14 +399,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     BTag.ExequteCommand(commands, _Index);
                     return true;
                 });
-            // In batch mode, statistics are recorded once per collected group id, always under the
-            // first plan id in PlanIds. The list is empty when no record was Normal.
+            // In batch mode, statistics are recorded once per collected group id, under the
+            // plan id of that group.
             if (batch)
             {
                 PlanIds = PlanIds.Distinct().ToList();
                 GroupIds = GroupIds.Distinct().ToList();
                 foreach (var item in _ParentIds)
-                    AddMaterialStatistics.AddActionStatusId(accId, PlanIds[0], item,
+                    AddMaterialStatistics.AddActionStatusId(accId, _GroupPlanIds[item], item,
                        null, ActionStatus.Update);
                 UpdateMaterialStatistics.UpdateActionStatix(accId);
             }
@@ -490,7 +494,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             var _ParentIds = new List<long>();
             // The pattern uses IgnorePatternWhitespace, so the literal spaces inside it are
             // ignored when matching.
-            var _Regex = new Regex(@"\x24\x7B\d+:[^}]{1, } \x7d", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant | RegexOptions.IgnorePatternWhitespace | RegexOptions.Multiline | RegexOptions.Singleline);
+            var _Regex = new Regex(@"\x24\x7B\d+:[^}]{1,} \x7d", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant | RegexOptions.IgnorePatternWhitespace | RegexOptions.Multiline | RegexOptions.Singleline);
             DBIndex _Index = new DBIndex(accId);
             List<long> PlanIds = new List<long>();
             List<long> GroupIds = new List<long>();
