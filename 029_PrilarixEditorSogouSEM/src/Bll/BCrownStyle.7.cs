@@ -49,12 +49,16 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 string localStatus = MyJson.SerializeObjectIgnoreNull(MyJson.Deserialize<List<LocalStatusModel>>(MyJson.SerializeObjectIgnoreNull(CrownStyleValid.ValidModel(BCrownStyle.UyiiSKgclE(item, Sem.CrownStyleEditor.Id, ""), aTargetAcc), "")), "");
                 string picUrl = item[Sem.CrownStyleEditor.PicOnlineUrl].ToString();
                 // Online image links are swapped for the local path recorded in the source
-                // account's image table. ToString on a missing row would throw.
+                // account's image table. A link with no matching row is kept as it is.
                 if (picUrl.StartsWith("<unreadable-3216>") || picUrl.StartsWith("<unreadable-3234>"))
                 {
                     Command command = Sem.ImageInfoList.Select(new SqlColumn[] { Sem.ImageInfoList.LocalPath });
                     command.WhereBuilder = Sem.ImageInfoList.OnLineUrl == picUrl;
-                    picUrl = command.ExecuteScalar(DBKeyHelper.GetTableIndex(aSourceAccount)).ToString();
+                    object localPath = command.ExecuteScalar(DBKeyHelper.GetTableIndex(aSourceAccount));
+                    if (localPath != null)
+                    {
+                        picUrl = localPath.ToString();
+                    }
                 }
                 // The new id is used for the editor row, the style row and the tag, so all three
                 // stay linked in the target.
