@@ -291,7 +291,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                Tag.DataTypes==(Int32)EDataType.CrownStyleEditor,
                Tag.Tags==(Int32)aType,
                Tag.LocalStatus ==(String)aItem[CrownStyleEditor.LocalStatus],
-               Tag.RepeatStatus ==(String)aItem[CrownStyleEditor.Repeat],
+               Tag.RepeatStatus ==(String)aItem[CrownStyleEditor.RepeatStatus],
                Tag.GroupID==(String)aItem[AdvancedStylesList.GroupId],
                Tag.PlanID==(String)aItem[AdvancedStylesList.PlanId],
             };
@@ -450,7 +450,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// </summary>
         public static void SetRepeat(DBIndex aIndex, long aParentId)
         {
-            Operation.ExecuteNonQuery(aIndex, String.Format("Update CrownStyleEditor A Set A.Repeat =(Select CONCAT(ifNull(A.Repeat,'') , '<span class=\"repeat\" data-id=\"' , B.Id, '\" data-username= \"', B.UserName,'\">',B.UserName,'</span>',',') From ADProgram.dbo.CrownStyle B where A.Id=B.Id) Where A.ParentId={0} and B.CrownStyle={0};", aParentId, aParentId));
+            Operation.ExecuteNonQuery(aIndex, String.Format("Update CrownStyleEditor A Set A.Repeat =(Select CONCAT(ifNull(A.Repeat,'') , '<span class=\"repeat\" data-id=\"' , B.Id, '\" data-username= \"', B.UserName,'\">',B.UserName,'</span>',',') From ADProgram.dbo.CrownStyle B where A.Id=B.Id) Where A.ParentId={0};", aParentId, aParentId));
             // The Repeat flag becomes '1' only when more than one row shares the parent.
             Operation.ExecuteNonQuery(aIndex, String.Format("UPDATE CrownStyle SET REPEAT = (SELECT (case when L.num > 1 then '1' else 0 end) repeatNum  FROM (SELECT A.ParentId, COUNT(1) AS num from ADProgram.dbo.CrownStyle A where A.ParentId ={0})  AS L LIMIT 10 ) WHERE ParentId={1};", aParentId, aParentId));
         }
