@@ -99,6 +99,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         commands.Add(BGroupEditor.DeleteCommand(new List<long>() { groupId }));
                         commands.Add(BGroupList.DeleteCommand(new List<long>() { groupId }));
                         commands.Add(BTag.DeleteTagCommand(new List<long>() { groupId }, ELocalMateriayType.Group, true, null));
+                        BTag.ExequteCommand(commands, _Index, 10000);
+                        return true;
                     }
                     // Groups already marked Delete are skipped. Outside batch mode, a group that
                     // was only added locally is also left untouched here.
@@ -165,9 +167,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     eTagType = ETagType.Delete;
                     _TagParameter.Add(BGroupEditor.GetEditorTagParameter(item, groupId, planId, eTagType));
                     commands.Add(BGroupEditor.UpdateToDeleteCommand(new List<long>() { groupId }));
-                    // _TagParameter is never cleared, so each insert carries every tag parameter
-                    // collected so far.
+                    // _TagParameter is cleared after each insert, so each insert carries only this
+                    // group's tag parameter.
                     commands.Add(((Table)Sem.Tag).Insert(_TagParameter.ToArray()));
+                    _TagParameter.Clear();
                 }
                 if (BTag.ExequteCommand(commands, _Index, 10000))
                 {
@@ -201,6 +204,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 return true;
             }, 10000, true);
+            BTag.ExequteCommand(commands, _Index, 0);
             return _plan;
         }
 
@@ -330,6 +334,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 #endregion
                 return true;
             }, 10000, true);
+            BTag.ExequteCommand(_Command, _Index, 0);
             return _plan;
         }
 
@@ -379,6 +384,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 });
                 return true;
             }, 10000, true);
+            BTag.ExequteCommand(commands, _Index, 0);
         }
         #endregion
     }
