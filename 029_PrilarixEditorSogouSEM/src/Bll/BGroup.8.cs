@@ -56,8 +56,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     {
                         // The same source command is narrowed to this one group id and read again,
                         // so RestoreCommand gets this group's stored values.
+                        var _SourceWhere = _SelectSourceCommand.WhereBuilder;
                         _SelectSourceCommand.WhereBuilder = Group.GroupId == (string)item[GroupEditor.GroupId];
                         DataReader reader = _SelectSourceCommand.ExecuteDataReader(_Index);
+                        _SelectSourceCommand.WhereBuilder = _SourceWhere;
                         // With no stored values the group is left as it is, and the row still
                         // returns true so the loop goes on.
                         if (reader == null)
@@ -66,6 +68,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         }
                         planIds.Add((long)item[GroupList.PlanId]);
                         commands.Add(BGroupEditor.RestoreCommand(reader,(long)item[GroupEditor.GroupId]));
+                        System.Threading.Interlocked.Increment(ref _SuccessCount);
                     }
                     // The group's change tag is dropped in both branches, so the group no longer
                     // shows as pending after the undo.
@@ -94,6 +97,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 }
                 return true;
             }, 1000);
+            BTag.ExequteCommand(commands, _Index, 0);
 
             // Only rows that incremented _SuccessCount are counted, so any other outcome makes
             // this false.
@@ -132,10 +136,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     }
                     else
                     {
-                        // This narrows the caller's command to one group, so the caller's
-                        // WhereBuilder is replaced after this runs.
+                        // This narrows the caller's command to one group, and the caller's
+                        // WhereBuilder is put back after the read.
+                        var _SourceWhere = _SourceCommand.WhereBuilder;
                         _SourceCommand.WhereBuilder = GroupList.GroupId == (string)item[GroupEditor.GroupId];
                         DataReader reader = _SourceCommand.ExecuteDataReader(_Index);
+                        _SourceCommand.WhereBuilder = _SourceWhere;
                         if (reader == null)
                         {
                             return true;
@@ -156,6 +162,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                     () => { BCrownCommonKey.DeleteMaterialTagCommand(accountingId, (long)item[GroupEditor.GroupId], aProgress); });
                 return true;
             }, 1000);
+            BTag.ExequteCommand(commands, _Index, 0);
 
 
             return true;
@@ -278,7 +285,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     {
                         return false;
                     }
-                    long _CreateGroupId = AddMaterialID.GetAddID(targetAccountingId, ELocalMateriayType.Group);
                     _SourcePlanIds.Add((long)item[GroupList.PlanId]);
                     // A source group that is only local (Tag 1) is removed outright with its tag.
                     // An uploaded group is marked deleted and tagged Delete so the removal is
@@ -296,6 +302,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     }
                     foreach (var newPlanId in targetPlans)
                     {
+                        long _CreateGroupId = AddMaterialID.GetAddID(targetAccountingId, ELocalMateriayType.Group);
                         if (!BTag.Report(_Progress, "正在处理" + _CreateGroupId + "", ref i, 10000))
                         {
                             return false;
