@@ -250,7 +250,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 // The tag row takes the tag chosen above, so it matches the tag column written by
                 // the update.
-                commands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter((long)item[GroupEditor.GroupId], (long)item[GroupList.PlanId], (ETagType)aTag, aPlanLocalStatus1, 0)));
+                commands.Add(BTag.TagCommand(BGroupEditor.GetEditorTagParameter((long)item[GroupEditor.GroupId], (long)item[GroupList.PlanId], (ETagType)aTag, (string)item[GroupEditor.LocalStatus], 0)));
             }
 
             BTag.ExequteCommand(commands, _Index, 10000);
