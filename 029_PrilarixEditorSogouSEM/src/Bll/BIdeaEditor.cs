@@ -613,8 +613,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // Both statements mark matching insert tags for creatives with status 2. The first
             // matches on id and repeat_status, and the second matches on LocalStatus and
             // RepeatStatus, in both cases using the parent id.
-            Operation.ExecuteNonQuery(aIndex, new string[] { string.Format("update [re_tag] set status =2 where tag=1 && DataTypes=4 && id= '{0}' && repeat_status ='{1}'", aParentId, aParentId) });
-            Operation.ExecuteNonQuery(aIndex, new string[] { string.Format("update [re_tag] set status =2 where tag=1 && DataTypes=4 && LocalStatus= '{0}' && RepeatStatus ='{1}'", aParentId, aParentId) });
+            Operation.ExecuteNonQuery(aIndex, new string[] { string.Format("update [re_tag] set status =2 where tag=1 AND DataTypes=4 AND id= '{0}' AND repeat_status ='{1}'", aParentId, aParentId) });
+            Operation.ExecuteNonQuery(aIndex, new string[] { string.Format("update [re_tag] set status =2 where tag=1 AND DataTypes=4 AND LocalStatus= '{0}' AND RepeatStatus ='{1}'", aParentId, aParentId) });
  
         }
         /// <summary>
