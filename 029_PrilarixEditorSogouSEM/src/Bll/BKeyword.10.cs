@@ -450,6 +450,11 @@ With PrimaryKey(@" + Sem.KeywordList.KeywordId.FullName + ")".ToParameters(Sem.K
                     }
                     //固定参数
                     var _Column = new List<SqlColumn>();
+                    _Column.Add(KeywordEditor.KeywordId);
+                    _Column.Add(KeywordList.PlanId);
+                    _Column.Add(KeywordList.GroupId);
+                    _Column.Add(KeywordEditor.Tag);
+                    _Column.Add(KeywordEditor.RepeatTag);
                     _Column.Add(KeywordEditor.LocalStatus);
                     _Column.Add(AdgroupList.GroupId);
                     _Column.Add(AdgroupList.PlanId);
@@ -544,7 +549,7 @@ With PrimaryKey(@" + Sem.KeywordList.KeywordId.FullName + ")".ToParameters(Sem.K
                      .Where(KeywordEditor.KeywordId.In(checkid.ToArray())).ToList(keyword =>
                      {
                          if (!BTag.Report(Progress, BatchLock, ref _Count, 1000)) return false;
-                         StringBuilder url = null;
+                         StringBuilder url = new StringBuilder();
                          var keywordModel = new Model.MKeyword();
                          keywordModel.Tag = keyword[KeywordEditor.Tag];
                          keywordModel.VisitUrl = keyword[KeywordEditor.PcDestinationUrl];
@@ -658,7 +663,7 @@ With PrimaryKey(@" + Sem.KeywordList.KeywordId.FullName + ")".ToParameters(Sem.K
             {
                 var lisCommand = new List<Command>();
                 int i = 0;
-                return dbSource.Select(Sem.KeywordList.All).From(Table.KeywordEditor)
+                var result = dbSource.Select(Sem.KeywordList.All).From(Table.KeywordEditor)
                     .Where(Prilarix.Data.V3.Sem.KeywordList.KeywordId.In(ids.ToArray()))
                     .ToList(dataReaderItem =>
                     {
@@ -669,6 +674,7 @@ With PrimaryKey(@" + Sem.KeywordList.KeywordId.FullName + ")".ToParameters(Sem.K
                         lisCommand.Add(Sem.KeywordList.Update(Sem.KeywordList.KeywordId == (long)dataReaderItem[Sem.KeywordList.KeywordId], _Parameter));
                         return true;
                     });
+                return result && (lisCommand.Count == 0 || BTag.ExequteCommand(lisCommand, dbSource.Index, 0));
             }
         }
         /// <summary>
@@ -866,7 +872,7 @@ With PrimaryKey(@" + Sem.KeywordList.KeywordId.FullName + ")".ToParameters(Sem.K
                     int i = 0;
                     var maxcost = tdatabase.Select(Prilarix.Data.V3.Sem.AdgroupList.DynamicMaxCost).From(Prilarix.Data.V3.Sem.Table.adgroupList).Where(Prilarix.Data.V3.Sem.AdgroupList.GroupId == groupId).ExecuteScalar();
                     var aTargetAdGroup = (long)maxcost;
-                    if (tdatabase.Select(Prilarix.Data.V3.Sem.KeywordList.All).From(Prilarix.Data.V3.Sem.Table.adgroupList).Where(Prilarix.Data.V3.Sem.KeywordList.KeywordId.In(ids)).ExecuteCount() > 1000)
+                    if (tdatabase.Select(Prilarix.Data.V3.Sem.KeywordList.All).From(Prilarix.Data.V3.Sem.Table.keywordList).Where(Prilarix.Data.V3.Sem.KeywordList.KeywordId.In(ids)).ExecuteCount() > 1000)
                     {
                         var terraceTags =
                          BTag.TerraceTag;
