@@ -148,7 +148,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 // The commit runs even when reading stopped early, so the rows already added are
                 // written before the cancellation check below.
-                bReturn = bulk.BulkCommit();
+                bReturn = bulk.BulkCommit() && bReturn;
                 // A cancelled import clears the status message and returns false, even though the
                 // rows added before cancelling were committed just above.
                 if (BTag.IsUserCanceled(aProgress))
