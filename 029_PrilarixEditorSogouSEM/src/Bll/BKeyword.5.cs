@@ -475,6 +475,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             });
                 _SourceWhere.WhereBuilder = (KeywordList.GroupId == aSourceGroupId);
                 var commands = new List<Command>();
+                var targetCommands = new List<Command>();
                 int i = 0;
                 _SourceWhere.ExecuteDataReader(_SourceIndex, (item) =>
                 {
@@ -497,6 +498,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             KeywordList.AccountId == aTargetAcc,
                             KeywordList.CampaignId == aSourceGroupId,
                             KeywordList.UnitType == EKeywordListType.Plan);
+                        targetCommands.Add(insertCommand);
                         return true;
                     }
                     //避免频繁更新进度条，导致GUI无响应
@@ -510,8 +512,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     return true;
                 }, 10000, true);
 
-                // The commands built above run against the target account's database.
-                BTag.ExequteCommand(commands, _TargetIndex, 0);
+                // The list inserts run against the target account's database, and the deletes and
+                // updates against the source account's database.
+                BTag.ExequteCommand(targetCommands, _TargetIndex, 0);
+                BTag.ExequteCommand(commands, _SourceIndex, 0);
 
                 BTag.Report(_Progress, uB03C8K50j, ref i, 0);
 
