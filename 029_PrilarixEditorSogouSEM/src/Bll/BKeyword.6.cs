@@ -227,14 +227,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
 						// catch turns into a false return for the row.
 						if (urlParam.Position == 0)
 						{
-							// The mobile URL is rebuilt with aDefaultUrl, the first PC
-							// allow-domain, passed as the second argument, while the PC branch
+							// The mobile URL is rebuilt with aMPara, the configured mobile
+							// parameter string, passed as the second argument, while the PC branch
 							// below uses aPCPara.
-							UrlParameterResult = TrackURLSplit.GetNewUrl(mDestinationUrl, aDefaultUrl);
+							UrlParameterResult = TrackURLSplit.GetNewUrl(mDestinationUrl, aMPara);
 						}
 						else if (urlParam.Position == 1)
 						{
-							UrlParameterResult = TrackURLSplit.GetNewUrlWithPara(mDestinationUrl, aDefaultUrl);
+							UrlParameterResult = TrackURLSplit.GetNewUrlWithPara(mDestinationUrl, aMPara);
 						}
 						if (!UrlParameterResult.Result)
 						{
