@@ -64,7 +64,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         客户端修改只能白/黑处理
                         */
                         //ID,原关键字,修改的关键字,批量修改的关键字
-                        stringBuilder.AppendLine($"{KwId}{spltChar}{Title}{spltChar}{spltChar}{MatchTypeNew}{spltChar}{spltChar}{spltChar}{PCDestUrlNew}{spltChar}{spltChar}{MobileDestUrlNew}{spltChar}{Remark}{spltChar}{Bid}{spltChar}");
+                        stringBuilder.AppendLine($"{KwId}{spltChar}{Title}{spltChar}{spltChar}{MatchTypeNew}{spltChar}{spltChar}{spltChar}{PCDestUrlNew}{spltChar}{spltChar}{MobileDestUrlNew}{spltChar}{spltChar}{Remark}{spltChar}{Bid}{spltChar}");
                         return true;
                     }, 10000, true);
                     // Each key's lines are added only after its query finishes.
