@@ -580,7 +580,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 
                 if (url2Index == -1)
                 {
-                    responseStr = urlBase;
+                    responseStr = urlBase + ParamStr;
                     return responseStr;
                 }
 
@@ -727,10 +727,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         {
                             str = str + ParamStr;
                         }
-                        if (!e.Equals(str))
-                        {
-                            return str;
-                        }
+                        return str;
                     }
                     
                     // The tracking parameter goes before the parameters that were kept, joined by
