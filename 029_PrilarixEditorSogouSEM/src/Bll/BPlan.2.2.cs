@@ -222,10 +222,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     var _ParameterArray = new ParameterArray();
 
                     string localstatus = (string)item[PlanEditor.LocalStatus];
-                    // Here false is returned when GetDeleteEdit finds nothing to change. That ends
-                    // the read at this plan rather than skipping it, unlike the replace and insert
+                    // Here true is returned when GetDeleteEdit finds nothing to change. That skips
+                    // this plan while reading continues, like the replace and insert
                     // methods.
-                    if (!GetDeleteEdit(localstatus, item, wordDeleteEditModel, ref _ParameterArray)) return false;
+                    if (!GetDeleteEdit(localstatus, item, wordDeleteEditModel, ref _ParameterArray)) return true;
                     if (wordDeleteEditModel.NeedBackup)
                     {
                         // The name and status are cast straight to string here, not built with +
