@@ -550,7 +550,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // no row matched.
                 return new RegionEditModel() {
                     rtype = _Rtype,
-                    same_regions = _SameRegions.ToArray(),
+                    same_regions = _SameRegions?.ToArray(),
                 };
             }
             catch (Exception exp) {
