@@ -107,7 +107,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         ll = MyJson.Deserialize<List<int>>(RegionTarget);
                     var bl = _EditModel.regions.ToList();//原有
                     ll.AddRange(bl);
-                    if (_EditModel.isM)
+                    if (_EditModel.isM && _EditModel.same_regions != null)
                     {
                         ll.RemoveAll(a => _EditModel.same_regions.Contains(a));
                         ll.AddRange(bl);
