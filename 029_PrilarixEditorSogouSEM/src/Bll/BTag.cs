@@ -396,9 +396,8 @@ namespace Prilarix.Editor.SogouSEM.Bll
             WhereBuilder where = new WhereBuilder();
             if (list != null && list.mIndexs != null)
             {
-                // If the account has no entry, dataIndex becomes null and dataIndex.Where below
-                // would throw.
-                dataIndex = list.mIndexs.Find(ty => ty.Index.ID == acc);
+                // If the account has no entry, dataIndex keeps the default SearchIndex.
+                dataIndex = list.mIndexs.Find(ty => ty.Index.ID == acc) ?? dataIndex;
 
             }
             // An account missing from GetDic gets an empty id array, so the filter is an IN over
