@@ -19,11 +19,10 @@ namespace Prilarix.Editor.SogouSEM.Common
         /// </summary>
         private static ConcurrentDictionary<string, AllowDomainItem> mAllowDomainItem = new ConcurrentDictionary<string, AllowDomainItem>();
         /// <summary>
-        /// Set while any load, set or clear runs; readers spin on it so they do not read a
-        /// half-filled entry. It is a plain bool shared by all accounts, so one flag covers every
-        /// account at once.
+        /// Number of loads, sets or clears running; readers spin while it is above zero so they do
+        /// not read a half-filled entry. It is shared by all accounts.
         /// </summary>
-        private static bool mbLoading = false;
+        private static int miLoadingCount = 0;
         private static object lockObj = MyGuid.NewGuid();
         /// <summary>
         /// 预加载域名
@@ -53,7 +52,7 @@ namespace Prilarix.Editor.SogouSEM.Common
         {
             try
             {
-                mbLoading = true;
+                Interlocked.Increment(ref miLoadingCount);
                 string lKey = aKey.ToString();
                 lock (lockObj)
                 {
@@ -84,9 +83,9 @@ namespace Prilarix.Editor.SogouSEM.Common
             }
             finally
             {
-                // The flag is cleared in finally so a failed load does not leave readers spinning
+                // The count is released in finally so a failed load does not leave readers spinning
                 // forever.
-                mbLoading = false;
+                Interlocked.Decrement(ref miLoadingCount);
             }
 
         }
@@ -119,12 +118,12 @@ namespace Prilarix.Editor.SogouSEM.Common
         {
             try
             {
+                Interlocked.Increment(ref miLoadingCount);
                 // A long always formats to a non-empty string, so this guard never returns.
                 if (string.IsNullOrEmpty(aKey.ToString()))
                 {
                     return;
                 }
-                mbLoading = true;
                 string lKey = aKey.ToString();
                 // An existing item is refilled in place rather than replaced, so lists already
                 // handed out by the getters see the new values.
@@ -146,7 +145,7 @@ namespace Prilarix.Editor.SogouSEM.Common
             }
             finally
             {
-                mbLoading = false;
+                Interlocked.Decrement(ref miLoadingCount);
             }
         }
 
@@ -168,7 +167,7 @@ namespace Prilarix.Editor.SogouSEM.Common
                 Preload(aKey);
                 // Waits until no load, set or clear is running on any account, polling every 10
                 // ms.
-                while (mbLoading)
+                while (Volatile.Read(ref miLoadingCount) > 0)
                 {
                     Thread.Sleep(10);
                 }
@@ -229,7 +228,7 @@ namespace Prilarix.Editor.SogouSEM.Common
                     return null;
                 }
                 Preload(aKey);
-                while (mbLoading)
+                while (Volatile.Read(ref miLoadingCount) > 0)
                 {
                     System.Threading.Thread.Sleep(10);
                 }
@@ -250,7 +249,7 @@ namespace Prilarix.Editor.SogouSEM.Common
         {
             try
             {
-                mbLoading = true;
+                Interlocked.Increment(ref miLoadingCount);
                 string lKey = aKey.ToString();
                 if (mAllowDomainItem.ContainsKey(lKey))
                 {
@@ -273,7 +272,7 @@ namespace Prilarix.Editor.SogouSEM.Common
             }
             finally
             {
-                mbLoading = false;
+                Interlocked.Decrement(ref miLoadingCount);
             }
         }
 
