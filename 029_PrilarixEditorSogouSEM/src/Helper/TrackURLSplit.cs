@@ -41,11 +41,11 @@ namespace Prilarix.Editor.SogouSEM.Helper
                 }
                 // With ParaEncode set to 1, aPara is assumed to start with a 3-char prefix such as
                 // "q=" plus one char. Only the rest is URL-encoded, and the prefix is always
-                // rewritten as "?q=". A shorter aPara throws, and the catch returns Result=false.
+                // rewritten as "q=". A shorter aPara throws, and the catch returns Result=false.
                 if (EditorParamConfig.ParaEncode==1)
                 {
                     string tempPara = aPara.Substring(3);
-                    aPara = "?q=" + HttpUtility.UrlEncode(tempPara);
+                    aPara = "q=" + HttpUtility.UrlEncode(tempPara);
                 }                
                 string url = aOriUrl;
                 string anchor = string.Empty;
@@ -725,6 +725,10 @@ namespace Prilarix.Editor.SogouSEM.Helper
             //如果是汉字，则进行汉字到拼音的转化
             System.Text.Encoding gb2312 = System.Text.Encoding.GetEncoding("gb2312");//取得GB2312编码对象 
             byte[] arrCN = gb2312.GetBytes(ch.ToString());
+            if (arrCN.Length < 2)
+            {
+                return ch.ToString();
+            }
             // GB2312 packs a character as two bytes, high first. The pair is folded into one
             // negative int so it can be compared with the sorted pyValue table. For example, bytes
             // B0 A1 give 0xB0*256 + 0xA1 - 65536 = 45217 - 65536 = -20319, the lowest code the
