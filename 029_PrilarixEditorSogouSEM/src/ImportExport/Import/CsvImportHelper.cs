@@ -251,7 +251,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
         {
             // Old errors on the columns in this package are dropped first, so only errors from
             // this validation remain for those columns. Errors on other columns are kept.
-            var aPackOldErrors = Prilarix.Common.MyJson.Deserialize<List<Common.LocalStatusModel>>(aOriError);
+            var aPackOldErrors = Prilarix.Common.MyJson.Deserialize<List<Common.LocalStatusModel>>(aOriError, new List<Common.LocalStatusModel>());
             foreach (var item in aModel.Package)
             {
                 var aLocalStatus = aPackOldErrors.Find(e => e.ColumnName.Equals(item.Column.Name));
