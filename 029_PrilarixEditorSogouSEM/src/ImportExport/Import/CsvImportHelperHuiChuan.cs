@@ -340,8 +340,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
         /// <summary>
         /// Region text becomes a JSON list of region codes plus a region type: 2 for nationwide or
         /// an explicit list, 1 for a region package, 0 for a customised region. The result is
-        /// cached by regionStr alone, so for the package and customised cases the areaCode from the
-        /// first call is returned again for later calls with the same text.
+        /// cached by regionStr alone, so cached package and customised entries are not reused and
+        /// those cases always take the caller's areaCode.
         /// </summary>
         internal bool TryParseRegion(string regionStr, long AdPlatform, string areaCode, out string regionJson, out int regionType)
         {
@@ -351,7 +351,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
                 // Both caches are always written together, so a hit in the JSON cache means the
                 // type cache has the same key.
-                if (cacheAreaCodeject.ContainsKey(regionStr))
+                if (cacheAreaCodeject.ContainsKey(regionStr) && cacheChargeCodeject[regionStr] == 2)
                 {
                     regionJson = cacheAreaCodeject[regionStr];
                     regionType = cacheChargeCodeject[regionStr];
