@@ -93,18 +93,19 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 // _mPlaceCacheDic and rtype in _mWeekdayCacheDic. Every return path below writes
                 // both, so a hit here can read both; adding a path that writes only one would make
                 // this lookup throw and return false.
-                if (_mPlaceCacheDic.ContainsKey(obj))
+                string cacheKey = obj + "\n" + iPlatformType + "\n" + oldValue;
+                if (_mPlaceCacheDic.ContainsKey(cacheKey))
                 {
-                    strCode = _mPlaceCacheDic[obj];
-                    rtype = _mWeekdayCacheDic[obj];
+                    strCode = _mPlaceCacheDic[cacheKey];
+                    rtype = _mWeekdayCacheDic[cacheKey];
                     return true;
                 }
 
                 if (obj == BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(15698))
                 {
                     strCode = "";
-                    _mPlaceCacheDic[obj] = strCode;
-                    _mWeekdayCacheDic[obj] = rtype;
+                    _mPlaceCacheDic[cacheKey] = strCode;
+                    _mWeekdayCacheDic[cacheKey] = rtype;
                     return true;
                 }
 
@@ -112,8 +113,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 { 
                      rtype = 1;
                     strCode = BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(15724);
-                    _mPlaceCacheDic[obj] = strCode;
-                    _mWeekdayCacheDic[obj] = rtype;
+                    _mPlaceCacheDic[cacheKey] = strCode;
+                    _mWeekdayCacheDic[cacheKey] = rtype;
                     return true;
                 }
 
@@ -124,8 +125,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     // rtype 0 passes oldValue back unchanged, so the caller keeps its current
                     // region value.
                     strCode =oldValue;
-                    _mPlaceCacheDic[obj] = strCode;
-                    _mWeekdayCacheDic[obj] = rtype;
+                    _mPlaceCacheDic[cacheKey] = strCode;
+                    _mWeekdayCacheDic[cacheKey] = rtype;
                     return true;
                 }
 
@@ -136,8 +137,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 if (objs == null || objs.Length == 0)
                 {
                     strCode = "";
-                    _mPlaceCacheDic[obj] = strCode;
-                    _mWeekdayCacheDic[obj] = rtype;
+                    _mPlaceCacheDic[cacheKey] = strCode;
+                    _mWeekdayCacheDic[cacheKey] = rtype;
                     return true;
                 }
 
@@ -179,9 +180,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                                 {
                                     strRegion = BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(19484);
                                 }
-                                // The lookup gets the whole entry, item, not strRegion, so the
-                                // replacement made just above does not change the code found here.
-                                int iCode = RegionManager.ToCode(EPlatform.QH360, ERegionLevel.Province, item);
+                                // The lookup gets strRegion, so the replacement made just above
+                                // decides the code found here.
+                                int iCode = RegionManager.ToCode(EPlatform.QH360, ERegionLevel.Province, strRegion);
                                 // A zero code means the text was not found and is left out instead
                                 // of failing the import.
                                 if (iCode != 0)
@@ -217,8 +218,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 if(lists.Count==0)
                 {
                     strCode = "";
-                    _mPlaceCacheDic[obj] = strCode;
-                    _mWeekdayCacheDic[obj] = rtype;
+                    _mPlaceCacheDic[cacheKey] = strCode;
+                    _mWeekdayCacheDic[cacheKey] = rtype;
                     return true;
                 }
 
@@ -232,8 +233,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 if (iPlatformType == 0)
                 {
                     strCode = Prilarix.Common.MyJson.SerializeObject(lists);
-                    _mPlaceCacheDic[obj] = strCode;
-                    _mWeekdayCacheDic[obj] = rtype;
+                    _mPlaceCacheDic[cacheKey] = strCode;
+                    _mWeekdayCacheDic[cacheKey] = rtype;
                     return true;
                 }
                 var odsCodes = new List<long>();
@@ -241,8 +242,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 if (str == null)
                 {
                     strCode = Prilarix.Common.MyJson.SerializeObject(lists);
-                    _mPlaceCacheDic[obj] = strCode;
-                    _mWeekdayCacheDic[obj] = rtype;
+                    _mPlaceCacheDic[cacheKey] = strCode;
+                    _mWeekdayCacheDic[cacheKey] = rtype;
                     return true;
                 }
                 else
@@ -257,13 +258,13 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         if (retPlaceCodes == null || retPlaceCodes.Count() == 0)
                         {
                             strCode = BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(19492);
-                            _mPlaceCacheDic[obj] = strCode;
-                            _mWeekdayCacheDic[obj] = rtype;
+                            _mPlaceCacheDic[cacheKey] = strCode;
+                            _mWeekdayCacheDic[cacheKey] = rtype;
                             return true;
                         }
                     }
-                    _mPlaceCacheDic[obj] = strCode;
-                    _mWeekdayCacheDic[obj] = rtype;
+                    _mPlaceCacheDic[cacheKey] = strCode;
+                    _mWeekdayCacheDic[cacheKey] = rtype;
                     return true;
                 }              
 
@@ -466,12 +467,12 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                         {
                             lists = obj.Split(new char[] { ';'}).ToList();
                         }
-                        else
+                        else if (obj.Length > 0)
                         {
-                            // A single value with no separator is stored as plain text and not as
-                            // a JSON array. ConvertToReadyCount then cannot read it as a list and
-                            // returns 0.
-                            sCValue = obj;
+                            // A single value with no separator is stored as a one-item JSON array,
+                            // so ConvertToReadyCount reads it as a list of one. An empty cell
+                            // stays empty.
+                            lists.Add(obj);
                         }
                         if(lists.Count>0)
                         {
