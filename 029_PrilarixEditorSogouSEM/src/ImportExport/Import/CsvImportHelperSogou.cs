@@ -281,13 +281,16 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             aRegionType = 2;
             try
             {
-                // The cache key is the raw cell text alone, yet the type-0 branch returns
-                // aAccountRegion, so a cached result from one account is handed back for the same
-                // text in another.
+                // The cache key is the raw cell text alone, so for type 0 the caller's own
+                // aAccountRegion is returned instead of the cached string.
                 if (mRegionCache.ContainsKey(aValue))
                 {
                     aResult = mRegionCache[aValue];
                     aRegionType = mRegionTypeCache[aValue];
+                    if (aRegionType == 0)
+                    {
+                        aResult = aAccountRegion;
+                    }
                     return true;
                 }
                 if (aValue == TextResources.Get(15698))
@@ -465,11 +468,11 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                             schedule.Week = day + 1;
                             weekSchedules[schedule.Week] = schedule;
                         }
-                        // Days are split on the hour separator, and each day's remainder is split
-                        // on it again; mScheduleSplitCharWeek is not used here.
+                        // Days are split on the week separator, and each day's remainder is split
+                        // on the hour separator.
                         string[] dayItems = aValue.Split(new char[1]
                         {
-                mScheduleSplitCharHour
+                mScheduleSplitCharWeek
                         }, StringSplitOptions.RemoveEmptyEntries);
                         for (int index = 0; index < dayItems.Length; index++)
                         {
