@@ -322,12 +322,13 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             try
             {
                 //|1|2|5|
-                if (mCache_String_DeviceRegionJsonArray.ContainsKey(e))
+                string cacheKey = id == 0 ? e : e + "\0" + id;
+                if (mCache_String_DeviceRegionJsonArray.ContainsKey(cacheKey))
                 {
-                    i = mCache_String_DeviceRegionJsonArray[e];
+                    i = mCache_String_DeviceRegionJsonArray[cacheKey];
                     // The two region caches are always written together, so a hit in the first
                     // also has an entry in the second.
-                    nRegionType = mCache_String_nRegionType[e];
+                    nRegionType = mCache_String_nRegionType[cacheKey];
                     return true;
                 }
 
@@ -432,14 +433,14 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 }
 
                 List<long> ll = new List<long>();
-                // Only reached for a nonzero id. Its result is cached under the text alone, so
-                // later calls with the same text but another id reuse this account's outcome.
+                // Only reached for a nonzero id. Its result is cached under the text together
+                // with the id, so each account keeps its own outcome.
                 object fi = Bll.BAccount.GetAccount(id, Prilarix.Data.V3.Sem.Account.RegionTarget);
                 if (fi == null)
                 {
                     i = MyJson.SerializeObject(nn);
-                    mCache_String_DeviceRegionJsonArray[e] = i;
-                    mCache_String_nRegionType[e] = nRegionType;
+                    mCache_String_DeviceRegionJsonArray[cacheKey] = i;
+                    mCache_String_nRegionType[cacheKey] = nRegionType;
                     return true;
                 }
 
@@ -453,14 +454,14 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     if (ee == null || ee.Count() == 0)
                     {
                         i = "";
-                        mCache_String_DeviceRegionJsonArray[e] = i;
-                        mCache_String_nRegionType[e] = nRegionType;
+                        mCache_String_DeviceRegionJsonArray[cacheKey] = i;
+                        mCache_String_nRegionType[cacheKey] = nRegionType;
                         return true;
                     }
                 }
 
-                mCache_String_DeviceRegionJsonArray[e] = i;
-                mCache_String_nRegionType[e] = nRegionType;
+                mCache_String_DeviceRegionJsonArray[cacheKey] = i;
+                mCache_String_nRegionType[cacheKey] = nRegionType;
                 return true;
             }
             catch (Exception ex)
@@ -502,12 +503,12 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 string[] aa = e.Split(new char[] { ';', mSplitChar }, StringSplitOptions.RemoveEmptyEntries);
                 for (int k = 0; k < aa.Length; k++)
                 {
-                    // Each entry is read by position: the character at index 2 is the weekday and
-                    // everything from index 3 is "begin-finish". For "周三9-20" this gives weekday 3
+                    // Each entry is read by position: the character at index 1 is the weekday and
+                    // everything from index 2 is "begin-finish". For "周三9-20" this gives weekday 3
                     // and hours 9 to 19. An entry shorter than three characters, or one without a
                     // '-', throws and the whole call returns false.
-                    string week = aa[k].Substring(2, 1);
-                    string[] ss = aa[k].Substring(3).Split('-');
+                    string week = aa[k].Substring(1, 1);
+                    string[] ss = aa[k].Substring(2).Split('-');
                     int nBegin = MyConvert.ToInt(ss[0]);
                     int nFinish = MyConvert.ToInt(ss[1]);
                     // A weekday character outside 一..日 keeps the default of 1, so such an entry
