@@ -347,7 +347,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 
                     // Each split segment carries its day marker at character position 2, and its
                     // hour ranges from position 3 on.
-                    string[] weeks = planSchedule.Split(new char[] { mScheduleSplitCharHour }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] weeks = planSchedule.Split(new char[] { mScheduleSplitCharWeek }, StringSplitOptions.RemoveEmptyEntries);
                     for (int w = 0; w < weeks.Length; w++)
                     {
                         string nextWeek = weeks[w].Substring(2, 1);
