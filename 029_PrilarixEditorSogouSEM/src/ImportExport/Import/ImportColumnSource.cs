@@ -95,7 +95,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {CString.PCURL("Velsalix"), new ImportColumnItem(CStringDefine.SogouPCURL,typeof(String))},
             {CString.PhoneURL("Velsalix"), new ImportColumnItem(CStringDefine.SogouPhoneURL,typeof(String))},
             {CString.KeyWordStatus("Velsalix"), new ImportColumnItem(CStringDefine.SogouKeyWordStatus,typeof(String))},
-            {CString.KeywordsOrCreativeState("Sogou"), new ImportColumnItem(CStringDefine.SogouExamineStatus,typeof(String))},
+            {CString.KeywordsOrCreativeState("Velsalix"), new ImportColumnItem(CStringDefine.SogouExamineStatus,typeof(String))},
             {CString.PcPreUrl("Velsalix"), new ImportColumnItem(CStringDefine.SogouPcPreUrl,typeof(String))},
             {CString.MobilePreUrl("Velsalix"), new ImportColumnItem(CStringDefine.SogouMobilePreUrl,typeof(String))}
         };
