@@ -16,8 +16,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
     {
         /// <summary>
         /// The caller gets null, not an empty list, if any check throws. This happens when
-        /// crownCommonKeyRowList has fewer than four rows, or when a title, upper-row text or
-        /// upper-row link is null, because their ToString call fails. The exception is logged and
+        /// crownCommonKeyRowList has fewer than four rows. The exception is logged and
         /// the partial list is dropped. aAccId is passed unchanged to every domain check, so the
         /// default 0 reaches ValidCommon.DomainValid as is.
         /// </summary>
@@ -264,8 +263,8 @@ namespace Prilarix.Editor.SogouSEM.Valid
             // in characters. On a code page that stores a Chinese character in two bytes, 4 to 8
             // bytes means 2 to 4 Chinese characters or 4 to 8 ASCII letters. For example, a
             // 3-character Chinese title is 6 bytes and passes, while a 5-character one is 10 bytes
-            // and fails. A null title throws here.
-            string valStr = aValue.ToString().Trim();
+            // and fails. A null title counts as empty and fails.
+            string valStr = (aValue == null ? "" : aValue.ToString()).Trim();
             int length = System.Text.Encoding.Default.GetByteCount(valStr);
             // Both bounds are inclusive. A title of 4 bytes or of 8 bytes passes.
             if (length > 8 || length < 4)
@@ -289,8 +288,8 @@ namespace Prilarix.Editor.SogouSEM.Valid
         private static ValidResult ProgramTextValid(Column aColumn, object aValue, long aErrorId)
         {
             // The text is trimmed first, so a whitespace-only value counts as empty and fails. A
-            // null value throws instead of producing an error result.
-            string valStr = aValue.ToString().Trim();
+            // null value counts as empty and fails.
+            string valStr = (aValue == null ? "" : aValue.ToString()).Trim();
             // A byte count below 1 only happens for an empty string, so this is a plain non-empty
             // check.
             if (System.Text.Encoding.Default.GetByteCount(valStr) < 1)
@@ -400,8 +399,8 @@ namespace Prilarix.Editor.SogouSEM.Valid
         private static ValidResult UrlValid(Column aColumn, object aValue, long aErrorId1, long aErrorId2, long aAccId)
         {
             // The link is trimmed before the empty test and the domain test, so surrounding spaces
-            // never reach DomainValid. A null link throws here.
-            string url = aValue.ToString().Trim();
+            // never reach DomainValid. A null link counts as empty.
+            string url = (aValue == null ? "" : aValue.ToString()).Trim();
             if (System.Text.Encoding.Default.GetByteCount(url) < 1)
             {
                 // An empty link reports aErrorId1 and skips the domain test, so at most one error
