@@ -172,7 +172,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
 
                 if (maxColumnNum >= 6)
                 {
-                    var Row3_6TextResult = CheckText(CrownListEditor.Row3_6Text, model.crownListRowList[2].col6Name, 202035);
+                    var Row3_6TextResult = CheckText(CrownListEditor.Row3_6Text, model.crownListRowList[2].col6Name, 202036);
                     if (Row3_6TextResult != null) result.Add(Row3_6TextResult);
 
                     var Row3_6UrlResult = CheckUrl(CrownListEditor.Row3_6Url, model.crownListRowList[2].col6Url, 202136, 2021361, aAccId);
