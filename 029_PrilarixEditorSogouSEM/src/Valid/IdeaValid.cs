@@ -39,7 +39,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
                             // first and last index coincide. No caret, or two or more, passes
                             // here.
                             int idex = strTitle.IndexOf('^');
-                            if (!idex.Equals(strTitle.LastIndexOf('^')))
+                            if (idex.Equals(strTitle.LastIndexOf('^')))
                                 return ValidCommon.GetValidCommon(901831, aColumn.Name);
                         }
 
@@ -96,7 +96,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
                         if (strDesc.Contains("^"))
                         {
                             int idex = strDesc.IndexOf('^');
-                            if (!idex.Equals(strDesc.LastIndexOf('^')))
+                            if (idex.Equals(strDesc.LastIndexOf('^')))
                                 return ValidCommon.GetValidCommon(901841, aColumn.Name);
                         }
                         //PC描述的开始或结束位置不允许输入^
