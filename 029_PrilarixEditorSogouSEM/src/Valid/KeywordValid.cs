@@ -455,9 +455,10 @@ namespace Prilarix.Editor.SogouSEM.Valid
                 // package entries.
                 foreach (ImportDataModel item in aPackage)
                 {
-                    // The column name is lower-cased before it is compared with the case labels.
-                    switch (item.Column.Name.ToLower())
+                    // The column name is compared with the case labels as it is.
+                    switch (item.Column.Name)
                     {
+                        case nameof(KeywordEditor.Keyword):
                         case nameof(Keyword.Word):                            
                             ValidResult valid = ValidColumn(KeywordEditor.Keyword, aItem.Keyword);
                             if (valid != null)
