@@ -233,9 +233,9 @@ namespace Prilarix.Editor.SogouSEM.Valid
                             if (rst != null)
                                 results.Add(rst);
                             break;
-                        case string name when name == PlanEditor.NegativeWords.Name.ToLower():
-                            // This case runs regardless of aAcc. A package listing only the
-                            // exact-words column matches no case and gets no negative-word check.
+                        case string name when name == PlanEditor.NegativeWords.Name.ToLower() || name == PlanEditor.ExactNegativeWords.Name.ToLower():
+                            // This case runs regardless of aAcc. Either negative-words column
+                            // checks both lists.
                             rst = ValidColumn(PlanEditor.NegativeWords, aPlan.NegativeWords, aPlan.ExactNegativeWords, aAcc);
                             if (rst != null)
                                 results.Add(rst);
