@@ -325,9 +325,9 @@ namespace Prilarix.Editor.SogouSEM.Valid
         static string rule_8 = @"^(\d{3,4}\-)?\d{7,8}$|^(\d{3,4}\-)?\d{7,8}(-\d{1,})?$";
         static Regex regex8 = new Regex(rule_8, RegexOptions.IgnoreCase);
         /// <summary>
-        /// Accepts "400" followed by 4 digits, or "400-ddd-dddd".
+        /// Accepts "400" followed by 7 digits, or "400-ddd-dddd".
         /// </summary>
-        static string rule_9 = @"^400(\d{4}|\-\d{3}\-\d{4})$";
+        static string rule_9 = @"^400(\d{7}|\-\d{3}\-\d{4})$";
         static Regex regex9 = new Regex(rule_9, RegexOptions.IgnoreCase);
         static string rule_10 = @"^(\d{7,8})$";
         static Regex regex10 = new Regex(rule_10, RegexOptions.IgnoreCase);
@@ -335,7 +335,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
         /// Leading zeros are rejected only before a nonzero digit: "05" fails, "0.5" and "10.25"
         /// pass, negatives and empty fail.
         /// </summary>
-        static string rule_11 = @"^[1-9]*[0-9](\.\d+)?$";
+        static string rule_11 = @"^([1-9]\d*|0)(\.\d+)?$";
         static Regex regex11 = new Regex(rule_11, RegexOptions.IgnoreCase);
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
         /// </summary>
         public static string GetHostName(string url)
         {
-            if (url.ToLower().IndexOf("http://") != 0)
+            if (url.ToLower().IndexOf("http://") != 0 && url.ToLower().IndexOf("https://") != 0)
             {
                 url = "http://" + url;
             }
@@ -469,13 +469,12 @@ namespace Prilarix.Editor.SogouSEM.Valid
                 return string.Empty;
             }
 
-            // Order matters: the first suffix that matches wins, so ".cn" is tested before
-            // ".com.cn" and strips only the last label; "a.b.com.cn" becomes "a.b.com" and the
-            // registrable name keeps "com.cn" only by way of the LastIndexOf step below.
+            // Longer suffixes are tested first and the first match wins, so ".com.cn" is stripped
+            // whole; "a.b.com.cn" becomes "a.b" and the LastIndexOf step below keeps "b.com.cn".
             foreach (string domainEnd in new string[] { ".cn", ".com", ".net", ".org", ".hk", ".ag", ".am", ".at", ".bz", ".cc", ".ws", ".in"
                 , ".tw", ".us", ".com.cn", ".net.cn", ".org.cn", ".mx", ".me", ".co.uk", ".org.uk", ".com.hk", ".biz", ".info", ".name", ".mobi"
                 , ".com.im", ".com.tw", ".tv", ".uk", ".com.au", ".ar", ".cl", ".com.pl", ".ru", ".com.ar", ".co.jp", ".jp", ".eu", ".ae", ".cat"
-                , ".com.ag", ".com.bz", ".com.co", ".com.mx", ".de"})
+                , ".com.ag", ".com.bz", ".com.co", ".com.mx", ".de"}.OrderByDescending(d => d.Length))
             {
                 if (hostName2.EndsWith(domainEnd, true, null))
                 {
