@@ -101,10 +101,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Common
                         , new Dictionary<string,string>
                         {
                             { "PicOption1" ,"PicValue1" },
-                            { "PicOption2" ,"PicValue1" },
-                            { "PicOption3" ,"PicValue2" },
-                            { "PicOption4" ,"PicValue3" },
-                            { "PicOption5" ,"PicValue4" }
+                            { "PicOption2" ,"PicValue2" },
+                            { "PicOption3" ,"PicValue3" },
+                            { "PicOption4" ,"PicValue4" },
+                            { "PicOption5" ,"PicValue5" }
                         }),
                     New(EContentType.Status,CrownStyleEditor.PicUrl,DefaultTargetUrlDic()) };
 
