@@ -81,6 +81,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 				int freeCols0 = 0;                                                                       //获取所有列
 				List<ExColumnConfigModel> lcol = ColumnConfigHelper.GetColumnConfig(_ColNames, out freeCols0);
 				List<ExGridDataColumn> listCols = new List<ExGridDataColumn>();
+				AccountControl._ColumnTypeList.Clear();
 
 				// The count starts at 1, so the frozen-column count passed to the grid is one more
 				// than the number of fixed configured columns.
@@ -98,9 +99,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
 						if (type != null)
 						{
-							// The static list is appended to on every call without being cleared,
-							// so ReAdjustColumns adds duplicate entries. The list is shared by all
-							// instances and feeds the advanced-search dialog.
+							// The static list is cleared at the start of each call and refilled
+							// here. The list is shared by all instances and feeds the
+							// advanced-search dialog.
 							AccountControl._ColumnTypeList.Add(type);
 						}
 
@@ -1228,9 +1229,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 						model.AccountIds = new long[] { item.innerId };
 						model.Descript = desc;
 						QuaveNor.Ellanix.V4.Result ret = QuaveNor.Ellanix.V4.Account.Patch(model);
-						// The local description is saved whatever the outcome of Patch, so the
-						// cached text can differ from the server after a failure.
-						BAccount.SaveDesc(item.accId, desc);
+						// The local description is saved only when Patch succeeds.
+						if (ret.Status == ResutStatus.Success)
+						{
+							BAccount.SaveDesc(item.accId, desc);
+						}
 						TrackingManager.ClickAsync(ETrackCode.Operate, 1002001, "账户-账户描述", "Account");
 						if (ret.Status != ResutStatus.Success)
 						{
