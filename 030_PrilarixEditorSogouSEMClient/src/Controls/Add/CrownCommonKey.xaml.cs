@@ -34,10 +34,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         public CrownCommonKey()
         {
             InitializeComponent();
-            // Chains the row's static hook to this control. The hooks are static, so each new
-            // instance adds one more subscriber. Each one forwards to the same static
-            // GetMyTreeMaterial.
+            // Chains the row's static hook to this control while it is loaded. The hooks are
+            // static, so the subscription is removed on unload and restored on load. Each one
+            // forwards to the same static GetMyTreeMaterial.
             CrownCommonKeyRow.GetMyTreeMaterial += TouliuMyTreeMaterial;//触发获取当前树节点上的物料Id
+            Loaded += (s, e) => { CrownCommonKeyRow.GetMyTreeMaterial -= TouliuMyTreeMaterial; CrownCommonKeyRow.GetMyTreeMaterial += TouliuMyTreeMaterial; };
+            Unloaded += (s, e) => CrownCommonKeyRow.GetMyTreeMaterial -= TouliuMyTreeMaterial;
             Image_PicImg.ChangedAction = (url, jwData) =>
             {
             };
@@ -171,7 +173,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             else
             {
                 //账户ids
-                List<long> lstAccId = GetMyTreeMaterial?.Invoke();
+                List<long> lstAccId = GetMyTreeMaterial?.Invoke() ?? new List<long>();
                 //创建字典
                 Dictionary<long, string> dic = new Dictionary<long, string>();
                 // Every selected account gets the same address from the box. For example, ids 11
