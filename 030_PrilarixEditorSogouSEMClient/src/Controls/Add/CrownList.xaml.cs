@@ -32,12 +32,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         /// <summary>
         /// 列数
         /// </summary>
-        static int Column = 3;
+        int Column = 3;
         /// <summary>
-        /// Column, Row and sUrlturnOn are static, so every CrownList instance shares them;
-        /// InitEvent resets them to 3 and 4 when a new one is built.
+        /// Column and Row belong to each CrownList instance; sUrlturnOn is static and shared.
+        /// InitEvent sets Column and Row to 3 and 4 when a new one is built.
         /// </summary>
-        static int Row = 4;
+        int Row = 4;
         /// <summary>
         /// Links shown per cell: 1 for 3 columns, 2 for 4 to 6 columns.
         /// </summary>
@@ -74,6 +74,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         {
             try
             {
+                if (mCrownListBindModel != null)
+                {
+                    return;
+                }
                 mCrownListBindModel = new ObservableCollection<CrownListBindModel>();
                 // Always six rows so that GetValue can index Items[i] up to Row-1; rows 5 and 6
                 // start hidden to match the default of 4 rows.
