@@ -67,8 +67,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             {
                 var m = new MCrownList();
                 // The new MCrownList is replaced at once by the grid's value; if
-                // CrownList.GetValue hits an exception it returns null and .Data throws here.
-                m = CrownList.GetValue().Data;
+                // CrownList.GetValue hits an exception it returns null and validation fails here.
+                var crownResult = CrownList.GetValue();
+                if (crownResult == null)
+                {
+                    return this.Result.Fail(ELocalMateriayType.王冠图.GetAttachBinderData() + "获取数据出现异常");
+                }
+                m = crownResult.Data;
                 var result = CrownListValid.ValidModel(GetModel(m, relations.First().Key), 0).FindAll(f => !f.ColumnName.EndsWith("名称"));
                 if (result.Count > 0)
                 {
