@@ -141,7 +141,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
                     // makes GetValue serialize the whole per-account map instead.
                     if (itemValue.Count == 1)
                     {
-                        TextBox_ImgUrl.Text = itemValue[0];
+                        TextBox_ImgUrl.Text = new List<string>(itemValue.Values)[0];
                     }
                     else
                     {
