@@ -744,6 +744,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             {
                 txt +=
                     "，未成功" + aTitle + (aMaxCount - aSuccessCount) + "个未能成功" + aTitle + "";
+                ToastWindow.Show("提示", txt);
             }
             else
             {
