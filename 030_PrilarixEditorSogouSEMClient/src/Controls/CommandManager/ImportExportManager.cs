@@ -44,6 +44,7 @@ public class ImportExportManager
                 catch (Exception ex)
                 {
                     LogHelper.Error("??????", ex);
+                    customprogress.Close();
                 }
             }, null);
         }
