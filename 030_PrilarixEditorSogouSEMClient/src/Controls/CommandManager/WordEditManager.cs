@@ -218,7 +218,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             try
             {
                 // The ids gathered here are not returned or read after the loop.
-                var _id = new List<long>();
+                var _id = new ConcurrentBag<long>();
                 // Results are collected in locals and published only after the loop. An exception
                 // inside Parallel.ForEach, which surfaces as an AggregateException, therefore
                 // leaves the outputs empty instead of partly filled.
