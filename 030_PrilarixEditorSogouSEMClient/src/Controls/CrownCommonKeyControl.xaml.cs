@@ -114,8 +114,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
             #region 高级搜索事件
 
-            this.JwComboBoxSearch_AdvSearch.SelectedValuePath = "TemplateName";
-            this.JwComboBoxSearch_AdvSearch.DisplayMemberPath = "UUID";
+            this.JwComboBoxSearch_AdvSearch.SelectedValuePath = "UUID";
+            this.JwComboBoxSearch_AdvSearch.DisplayMemberPath = "TemplateName";
             this.JwComboBoxSearch_AdvSearch.ItemBorderMouseDown += JwComboBoxSearch_AdvSearch_ItemBorderMouseDown;
             this.JwComboBoxSearch_AdvSearch.ButtonAddClick += JwComboBoxSearch_AdvSearch_ButtonAddClick;
             this.JwComboBoxSearch_AdvSearch.ButtonDeleteClick += JwComboBoxSearch_AdvSearch_ButtonDeleteClick;
@@ -301,7 +301,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             try
             {
-                JwButtonBoxItem_DeleteReAdd_Click(null, null);
+                JwButtonBoxItem_Upload_Click(null, null);
             }
             catch (Exception ex)
             { log.Error(ex); }
@@ -371,6 +371,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
             {
                 var columnConfig = ColumnConfigHelper.GetColumnConfig(ColumnList, out int columnCount);
                 List<ExGridDataColumn> newList = new List<ExGridDataColumn>();
+                MSearchColumnTypeList.Clear();
 
                 {
                     ExGridDataColumn column;
@@ -399,7 +400,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             MSearchColumnType searchCol;
                             GetGridColumn(sqlColumn.Column, out column, out searchCol);
 
-                            // MSearchColumnTypeList is static and is appended to on every call, so
+                            // MSearchColumnTypeList is static and is rebuilt on every call, so
                             // it is shared by all instances of this control and by ResetColumns.
                             if (searchCol != null)
                                 MSearchColumnTypeList.Add(searchCol);
@@ -930,10 +931,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         if (s.Type == DataType.Float)
                         {
                             double t = MyConvert.ToDouble(b, 0);
-                            // Float columns whose title contains "rate" or "cost" are written as
+                            // Float columns whose title contains "rate" are written as
                             // percentages, and others as plain numbers. Zero becomes "--" in both
                             // cases.
-                            if (s.Title.IndexOf("率") >= 0 || s.Title.IndexOf("成本") >= 0)
+                            if (s.Title.IndexOf("率") >= 0)
                             {
                                 if (t == 0)
                                     return "--";
