@@ -220,13 +220,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 				kb_Restore.Command = cb_Restore.Command;
 			}
 
-			// The Batch hotkey is bound to the delete-and-offline command.
+			// The Batch hotkey is bound to the batch add command.
 			hotkey = HotkeyManager.GetHotkey(EditHotKey.Batch.GetAttachBinderData());
 			if (hotkey != null)
 			{
-				cb_DeleteReAdd.Command = DeleteReAddStyleBatchPaste;
+				cb_DeleteReAdd.Command = Batch;
 				cb_DeleteReAdd.Executed +=
-								new ExecutedRoutedEventHandler(ExecuteDeleteReAdd);
+								new ExecutedRoutedEventHandler(ExecuteBatch);
 				kb_DeleteReAdd.Key = hotkey.Key;
 				kb_DeleteReAdd.Modifiers = hotkey.Modifier;
 				kb_DeleteReAdd.Command = cb_DeleteReAdd.Command;
