@@ -17,8 +17,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         public static CsvConfiguration GetConfig(string mFileDelimiter = ",")
         {
             var config = new CsvConfiguration(CultureInfo.InvariantCulture);
-            // Returning true tells CsvHelper to skip the bad row and keep reading after the error
-            // is logged.
+            // Returning true tells CsvHelper to rethrow the error after it is logged, so a bad row
+            // stops the read.
             config.ReadingExceptionOccurred += delegate (ReadingExceptionOccurredArgs x)
             {
                 _log.Error("读取excel"+ x.Exception.Message);
