@@ -439,10 +439,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Download
                             ditem.ProSelected=true;
                             ditem.AccId = MyConvert.ToLong(_AccItem.Aid, 0);
                             ditem.AccName = _AccItem.AName;
-                            // A Pause value of true shows as "开启" and false or null shows as "暂停",
-                            // the reverse of what the name suggests. Check the status mapping
-                            // before changing this line.
-                            ditem.VOnlineStatus = (_plan.Pause ?? false) ? "开启" : "暂停";
+                            // A Pause value of true shows as "暂停" and false or null shows as "开启".
+                            ditem.VOnlineStatus = (_plan.Pause ?? false) ? "暂停" : "开启";
                             // The status dictionary holds every id passed in, so this lookup
                             // cannot miss for plans from the same reply.
                             ditem.VSyncStatus = (_status[_plan.PlanId])?"已下载":"未下载";
