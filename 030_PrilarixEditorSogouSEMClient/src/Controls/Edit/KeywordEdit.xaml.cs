@@ -433,7 +433,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
         {
             try
             {
-                Dictionary<long, List<long>> _EditPid = new Dictionary<long, List<long>>();
+                ConcurrentDictionary<long, List<long>> _EditPid = new ConcurrentDictionary<long, List<long>>();
                 string _lock = "";
                 int _Count = 0;
                 int? _MaxCount = GetSelectedCount?.Invoke();
