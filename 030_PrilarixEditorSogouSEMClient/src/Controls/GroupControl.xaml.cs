@@ -993,18 +993,18 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 try
                 {
                     JwDataGrid_Group.FreshChontrol();
+                    // The editor panel is reloaded only for a single selection. Multi-selection keeps its
+                    // current state.
+                    if (GroupEdit_GetSelectedCount() == 1)
+                    {
+                        GroupEdit.LoadData(JwDataGrid_Group.GetSelectedKeysList(), false);
+                    }
                 }
                 catch (Exception ex)
                 {
                     Log.Error($"{LogPrefixType}.{MethodInfo.GetCurrentMethod().Name}", ex);
                 }
             }, null, true);
-            // The editor panel is reloaded only for a single selection. Multi-selection keeps its
-            // current state.
-            if (GroupEdit_GetSelectedCount() == 1)
-            {
-                GroupEdit.LoadData(JwDataGrid_Group.GetSelectedKeysList(), false);
-            }
         }
         #endregion
         #region +void Button_Export_Click 点击导出逻辑
@@ -1179,9 +1179,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                             {
                                 var doubleValue = MyConvert.ToDouble(value);
 
-                                // Double columns whose title contains 花费 or 率 are formatted as
+                                // Double columns whose title contains 率 are formatted as
                                 // percentages.
-                                if (column.Title.IndexOf("花费") >= 0 || column.Title.IndexOf("率") >= 0)
+                                if (column.Title.IndexOf("率") >= 0)
                                 {
                                     return doubleValue == 0 ? _null : DisplayHelper.DoublePercent(doubleValue);
                                 }
