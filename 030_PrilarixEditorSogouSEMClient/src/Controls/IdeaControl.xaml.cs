@@ -52,8 +52,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         /// </summary>
         private static List<string> ctrBold = new List<string> { ((TableReportConvertStatis)Sem.IdeaReportConvertStatis).CTR.Name.ToLower(), ((TableReportConvertStatis)Sem.IdeaReportConvertStatis).ITR.Name.ToLower(), ((TableReportConvertStatis)Sem.IdeaReportConvertStatis).CAR.Name.ToLower(), ((TableReportConvertStatis)Sem.IdeaReportConvertStatis).WSR.Name.ToLower() };
         /// <summary>
-        /// Static and only ever appended to. Every column build, including Refresh, adds its
-        /// filters to the list shared by all instances.
+        /// Static and shared by all instances. Every column build, including Refresh, clears it
+        /// and adds its filters again.
         /// </summary>
         private static List<MSearchColumnType> CurrentFilterItems = new List<MSearchColumnType>();
 
@@ -375,6 +375,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // fixedColumn is returned by the helper but not used. The frozen count is rebuilt
                 // below from each item's IsFixed.
                 var columnConfigs = Common.ColumnConfigHelper.GetColumnConfig(DataGridConfig, out fixedColumn);
+                CurrentFilterItems.Clear();
                 // 全局初始化必要字段
                 var defaultList = new List<ExGridDataColumn>();
                 ExGridDataColumn tmpcol;
