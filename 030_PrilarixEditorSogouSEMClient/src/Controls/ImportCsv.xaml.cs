@@ -86,12 +86,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             try
             {
-                // The row acted on is the grid's selected item, not the row whose button raised
-                // the event.
-                if (this.DataGrid_CsvColumn.SelectedItem == null)
-                    return;
-
-                ImportCsvColumn tmp = this.DataGrid_CsvColumn.SelectedItem as ImportCsvColumn;
+                // The row acted on is the row whose button raised the event, or the grid's
+                // selected item when the sender carries no row.
+                ImportCsvColumn tmp = (sender as FrameworkElement)?.DataContext as ImportCsvColumn
+                    ?? this.DataGrid_CsvColumn.SelectedItem as ImportCsvColumn;
                 if (tmp == null)
                     return;
 
@@ -113,10 +111,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             try
             {
-                if (this.DataGrid_CsvColumn.SelectedItem == null)
-                    return;
-
-                ImportCsvColumn tmp = this.DataGrid_CsvColumn.SelectedItem as ImportCsvColumn;
+                ImportCsvColumn tmp = (sender as FrameworkElement)?.DataContext as ImportCsvColumn
+                    ?? this.DataGrid_CsvColumn.SelectedItem as ImportCsvColumn;
                 if (tmp == null)
                     return;
 
