@@ -281,8 +281,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     case EMaterialType.Group:
                         if (!conditions.IsSameMode)
                         {
-                            // Ad-group scope, not same mode. GroupId is selected, but the grouping
-                            // below uses Repeat only, so the count runs across all groups.
+                            // Ad-group scope, not same mode. GroupId is selected and grouped below,
+                            // so the count runs per group.
                             var repeatCmd = Prilarix.Data.V3.Sem.KeywordEditor
                                 .Select(Prilarix.Data.V3.Sem.KeywordEditor.Keyword,
                                     Prilarix.Data.V3.Sem.GroupEditor.GroupId,
@@ -295,9 +295,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                                     new ColumnPair(Prilarix.Data.V3.Sem.KeywordList.GroupId, Prilarix.Data.V3.Sem.GroupEditor.GroupId))
                                 .InnerJoin(Prilarix.Data.V3.Sem.PlanEditor,
                                     new ColumnPair(Prilarix.Data.V3.Sem.KeywordList.PlanId, Prilarix.Data.V3.Sem.PlanEditor.PlanId));
-                            // Only Repeat is grouped here, so a text found once in each of two
-                            // groups still counts 2.
-                            repeatCmd.Group = (new GroupBy(Prilarix.Data.V3.Sem.KeywordEditor.Repeat));
+                            // Repeat and GroupId are grouped here, so a text found once in each of
+                            // two groups counts 1 in each.
+                            repeatCmd.Group = (new GroupBy(Prilarix.Data.V3.Sem.KeywordEditor.Repeat,
+                                Prilarix.Data.V3.Sem.GroupEditor.GroupId));
                             var newWhere = repeatCmd.AsTable("t")
                                 .Select(repeatCmd.AsTable("t")[Prilarix.Data.V3.Sem.KeywordEditor.Repeat.Name])
                                 .Where(repeatCmd.AsTable("t")["count"] > 1);
