@@ -239,11 +239,13 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         localType = ELocalMateriayType.Idea;
                         break;
                     case "推广":
-                        // Unlike the main tab, this read is not marshalled to the UI thread, so it
-                        // relies on the caller already being on it.
-                        var t2 = this.TabControl_AdvancedStyles.SelectedItem as JwTabControlItem;
-                        if (t2 != null)
-                            type = t2.Header.ToString();
+                        // Like the main tab, this read is marshalled to the UI thread.
+                        InvokeHelper.Invoke(() =>
+                        {
+                            var t2 = this.TabControl_AdvancedStyles.SelectedItem as JwTabControlItem;
+                            if (t2 != null)
+                                type = t2.Header.ToString();
+                        });
                         switch (type)
                         {
                             case "创意模板管理":
