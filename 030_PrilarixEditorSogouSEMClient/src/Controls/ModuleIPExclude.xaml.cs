@@ -110,8 +110,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             if (data == null || data.ExIps == null)
                 return;
-            // Entries are shown joined by commas on one line.
-            this.RichTextBox_IpList.Text = string.Join(",", data.ExIps.ToArray());
+            // Entries are shown one per line.
+            this.RichTextBox_IpList.Text = string.Join(Environment.NewLine, data.ExIps.ToArray());
         }
         /// <summary>
         /// Returns an empty string when every line passes, otherwise a message with the 1-based row
@@ -121,7 +121,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         {
             try
             {
-                Regex validipv4 = new Regex(ipRegex, RegexOptions.IgnoreCase);
+                Regex validipv4 = new Regex("^(?:" + ipRegex + ")$", RegexOptions.IgnoreCase);
                 Regex blackv4 = new Regex(blackRegex, RegexOptions.IgnoreCase);
                 if (ips == null || ips.Count == 0) return "";
                 for (int i = 0; i < ips.Count; i++)
