@@ -188,6 +188,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 if (item.rtype == 2 && null != item.regions && item.regions.Length > 0)
                 {
                     KeyValueItem kitem = new KeyValueItem();
+                    list = new List<KeyValueItem>();
                     for (int i = 0; i < commonIps.Count; i++)
                     {
                         kitem = new KeyValueItem();
@@ -244,6 +245,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 
                 ThreadHelper.NewThread(delegate
                 {
+                    try
+                    {
                     List<SelectedIndex<long>> keys = aKeys?.Invoke();
                     if (null == keys || keys.Count == 0)
                     {
@@ -275,14 +278,20 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         }
                     }
 
-                    // SetValue touches controls, so it is marshalled to the UI thread; the worker
-                    // does not catch exceptions here.
+                    // SetValue touches controls, so it is marshalled to the UI thread; exceptions
+                    // are logged below and the spinner is hidden.
                     InvokeHelper.Invoke(delegate
                     {
                         SetValue(_AllModel);
                     });
                     
                     SetLoadingDisplay(false);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogHub.Logger.Error(Strings.Error_Old, ex);
+                        SetLoadingDisplay(false);
+                    }
                 });
 
                 // Runs immediately after the worker starts, not after it ends, and makes the
