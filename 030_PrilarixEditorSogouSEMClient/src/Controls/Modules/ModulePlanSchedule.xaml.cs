@@ -106,20 +106,19 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
             for (int i = 0; i < 7; i++)
             {
                 // Every day gets an entry even if no hour is set; such a day keeps PlanSchedule's
-                // default Week and Hour.
+                // default Hour.
                 weeks[i] = new PlanSchedule();
             }
             for (int w = 0; w < 7; w++)
             {
+                // Week is set for every day from its grid row. Example: only day 2, hour 9
+                // selected gives weeks[2].Hour[9] = 1, and the other six keep default Hour.
+                weeks[w].Week = data[w, 0].Week;
                 for (int h = 0; h < 24; h++)
                 {
                     var t = data[w, h].Value;
                     if (t == true)
                     {
-                        // Week is copied only from a selected cell, so a day with no selected hour
-                        // never gets its Week value. Example: only day 2, hour 9 selected gives
-                        // weeks[2].Hour[9] = 1, and the other six entries stay at their defaults.
-                        weeks[w].Week = data[w, h].Week;
                         weeks[w].Hour[h] = 1;
                     }
 
