@@ -58,6 +58,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
             SetURlCondition.ReCondition += SetURlCondition_ReCondition;// 移除条件事件
             SetURlCondition.Text_PN_Changed += SetURlCondition_Text_PN_Changed; // 修改追踪参数名称事件
             SetURlCondition.ComboBox_Describe_Changed += SetURlCondition_ComboBox_Describe_Changed;// 修改选择参数描述事件
+            Loaded += SetTrackUrl_Loaded; // 重新显示时恢复静态事件
+            Unloaded += SetTrackUrl_Unloaded; // 关闭时释放静态事件
 
             CheckBox_KeywordId.Click += CheckBox_KeywordId_Click; // 系统参数设置
             CheckBox_MatchType.Click += CheckBox_KeywordId_Click;
@@ -79,6 +81,23 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
             // stay in this order.
             LoadTemplate();
             TemplateMemory(aMConditionTemplate);
+        }
+
+        private void SetTrackUrl_Loaded(object sender, RoutedEventArgs e)
+        {
+            SetTrackUrl_Unloaded(sender, e);
+            SetURlCondition.AddCondition += SetURlCondition_AddCondition;
+            SetURlCondition.ReCondition += SetURlCondition_ReCondition;
+            SetURlCondition.Text_PN_Changed += SetURlCondition_Text_PN_Changed;
+            SetURlCondition.ComboBox_Describe_Changed += SetURlCondition_ComboBox_Describe_Changed;
+        }
+
+        private void SetTrackUrl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            SetURlCondition.AddCondition -= SetURlCondition_AddCondition;
+            SetURlCondition.ReCondition -= SetURlCondition_ReCondition;
+            SetURlCondition.Text_PN_Changed -= SetURlCondition_Text_PN_Changed;
+            SetURlCondition.ComboBox_Describe_Changed -= SetURlCondition_ComboBox_Describe_Changed;
         }
 
         //保存成功提示
@@ -848,6 +867,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
                 {
                     JwButtonSwitch_Url.IsChecked = false;
                 }
+
+                Tglbtn_Conv.IsChecked = mTemplate.IsConv;
 
                 if (mTemplate.URLModel.URLOpt == EURLEditOpt.Replace)
                 {
