@@ -338,7 +338,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         ColumnCreate(Data.V3.Sem.PlanEditor.Tag, out exTempGridDataColumn, out columnType);
         if (exTempGridDataColumn != null)
         {
-          ResJwColumn.Insert(1, exTempGridDataColumn);
+          ResJwColumn.Add(exTempGridDataColumn);
         }
 
         // The base of 3 counts the fixed leading columns. Each column the user has frozen adds
