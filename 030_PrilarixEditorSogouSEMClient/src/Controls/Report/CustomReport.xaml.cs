@@ -235,6 +235,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Report
                         // values and the X axis labels built below in the same day order.
                         _ReportDatas = _ReportDatas.OrderBy(it => it.ReportDate).ToList();
                     }
+                    else
+                    {
+                        _ReportDatas = new List<MCustomRpt>();
+                    }
 
                     //表格
                     InvokeHelper.Invoke(() =>
@@ -366,8 +370,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Report
                                 // the number of days found.
                                 SetShowDetail(_Config.startDate, _Config.endDate);
 
-                                // Removes the "no data" tooltip set by ClearDataSource.
-                                MyCustomChart.ToolTip = null;
+                                // Removes the "no data" tooltip set by ClearDataSource when figures were found.
+                                MyCustomChart.ToolTip = _ReportDatas.Count > 0 ? null : "暂无数据";
                             }
                         }
                         catch (Exception ex)
@@ -444,9 +448,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Report
                             }
                         }
                     }
-                    //添加combobox
-                    ComboBox_ReportColumn.ItemsSource = _SReportColumn;
                 }
+                //添加combobox
+                ComboBox_ReportColumn.ItemsSource = _SReportColumn;
             }
             catch (Exception ex)
             {
