@@ -239,9 +239,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
             // Raised before any selection change here, so the changes below do not uncheck the
             // account box.
             isaccountselect = true;
-            // With more than one account there is no single account region set to show, so the
-            // tree is only cleared.
-            if (!IsMySearch)
+            // With more than one account, or none, there is no single account region set to show,
+            // so the tree is only cleared.
+            if (!IsMySearch || this.accIds.Count == 0)
             {
                 MyJwUnionBox.SetSelectedNone(false);
                 return;
@@ -644,6 +644,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
                       }
                       InvokeHelper.Invoke(() =>
                        {
+                           if (_AllModel == null)
+                           {
+                               MyJwUnionBox.SetSelectedAll();
+                               return;
+                           }
                            sub_reqionList = _AllModel.same_regions;
                            GetSelectRegion(_AllModel);
                        });
@@ -717,8 +722,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
                         }
                         else if (_AllModel != null)
                         {
-                            // An empty region set does not narrow the intersection. It is skipped.
-                            if ((like.same_regions.Count() == 0))
+                            // An empty or missing region set does not narrow the intersection. It is skipped.
+                            if (like.same_regions == null || (like.same_regions.Count() == 0))
                             {
                                 _AllModel.same_regions = _AllModel.same_regions;
                             }
@@ -727,6 +732,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
                                 _AllModel.same_regions = _AllModel.same_regions.Intersect(like.same_regions).ToList().ToArray();
                             }
                         }
+                    }
+                    if (_AllModel == null)
+                    {
+                        SetLoading(false);
+                        return;
                     }
                     // The merged result is rtype 1 only when every item was rtype 1. For example,
                     // 3 items with ddd = 3 give rtype 1, and with ddd = 2 they give rtype 2.
@@ -797,8 +807,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Target.Control
                     return;
                 }
                 var res = data.same_regions.ToList();
-                // regions is read here, not same_regions. Reaching this point with regions null
-                // throws, and the exception is logged by the catch.
+                // regions is read here, not same_regions. With regions null, Exist gives false
+                // and the same_regions codes are checked one by one below.
                 if (data.regions.Exist(a => a == all_region_code))
                 {
                     MyJwUnionBox.SetSelectedAll();
