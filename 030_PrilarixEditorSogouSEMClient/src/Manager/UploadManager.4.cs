@@ -275,6 +275,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void IdeaDeleteSogouProc(Progress pro, List<long> items)
 		{
+			int remaining = (items != null) ? items.Count : 0;
 			try
 			{
 				if (pro == null || items == null)
@@ -302,14 +303,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 							// those items are counted as deleted and removed locally.
 							if (fail.Code != 1000014L && fail.Code != 1000018L)
 							{
-								// Position indexes this chunk's id list; names[id] throws if the
-								// local row has no match in GetUploadPlanInfo.
-								long id = num3[fail.Postion];
+								// Position indexes this chunk's id list; an out-of-range position
+								// keeps the id from the response, and an id with no local row logs "0".
+								long id = (fail.Postion >= 0 && num3.Count > fail.Postion) ? num3[fail.Postion] : Convert.ToInt64(fail.Id);
 								this.yS9yZ5LcVa.WriteLog(new string[]
 								{
 									ELocalMateriayType.CrownList.GetAttachBinderData(),
 									id.ToString(),
-									names[id],
+									names.ContainsKey(id) ? names[id] : "0",
 									fail.Code.ToString(),
 									fail.Message
 								});
@@ -334,11 +335,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 					pro.Tag = num2;
 					pro.SetValue((double)num);
 					pro.SetText(string.Format("成功变更{0}条,失败{1}条", num, num2));
+					remaining -= num3.Count;
 				}
 			}
 			catch (Exception ex)
 			{
 				puTnbee9a9KWkFtmbF.rfeWg67BMn8jntMLi3.pXukyWOjI.Error("搜狗删除皇冠推广异常", ex);
+				if (pro != null && remaining > 0)
+				{
+					pro.Tag = MyConvert.ToInt(pro.Tag, 0) + remaining;
+				}
 			}
 		}
 
