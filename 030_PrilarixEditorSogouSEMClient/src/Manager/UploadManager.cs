@@ -427,9 +427,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             foreach (var item1 in rList.Fails)
                             {
                                 string name = "新增数据失败";
-                                // Position 0 does not pass this test. For that item the name stays
-                                // the default text and the id is not added to Plan_Del_List.
-                                if (item1.Postion > 0 && models.Length > item1.Postion)
+                                // A position outside models leaves the name as the default text
+                                // and adds nothing to Plan_Del_List.
+                                if (item1.Postion >= 0 && models.Length > item1.Postion)
                                 {
                                     name = models[item1.Postion].PlanName;
                                     // Plan_Del_List has to be created before this pass, because
@@ -530,7 +530,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         foreach (var item1 in rList.Fails)
                         {
                             string name = "新增数据失败";
-                            if (item1.Postion > 0 && models.Length > item1.Postion)
+                            if (item1.Postion >= 0 && models.Length > item1.Postion)
                             {
                                 name = models[item1.Postion].PlanName;
                             }
@@ -642,9 +642,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         private bool _BudgetDisposal(long key, double value)
         {
             // The stored budget is read from the Plan table, and the WHERE clause uses the
-            // PlanEditor.PlanId column.
+            // Plan.PlanId column.
             var cmd = Sem.Plan.Select(Sem.Plan.Budget);
-            cmd.WhereBuilder = (Sem.PlanEditor.PlanId == key);
+            cmd.WhereBuilder = (Sem.Plan.PlanId == key);
             var _newValue = cmd.ExecuteScalar(DBIndex);
             if (_newValue.ToDouble(0) == value)
             {
