@@ -84,9 +84,9 @@ namespace Prilarix.ExControl
                         List<Prilarix.Data.V3.Value> outputLeftItemsBeginLike = new List<Prilarix.Data.V3.Value>();
                         foreach (var lotemp in aFilterItem.ValueList)
                         {
-                            outputLeftItemsBeginLike.Add("%" + lotemp.ToString() + "%");
+                            outputLeftItemsBeginLike.Add(lotemp.ToString() + "%");
                         }
-                        wb.And(column ^ outputLeftItemsBeginLike.ToArray());
+                        wb.And(aFilterItem.FilterSign == EFilterSign.BeginLike ? column * outputLeftItemsBeginLike.ToArray() : column ^ outputLeftItemsBeginLike.ToArray());
                         break;
                     case EFilterSign.LeftLike://左包含
                         List<Prilarix.Data.V3.Value> outputLeftItems = new List<Prilarix.Data.V3.Value>();
