@@ -45,11 +45,14 @@ namespace Prilarix.ExControl
         /// </summary>
         public static void Add(EPlatform plat, string accountId, string name, string webLoginSkipUrl)
         {
+            int count;
             lock (AuthFailManager.lockcache)
             {
                 AuthFailCache.Add(new AuthFailItem(plat, accountId, name, webLoginSkipUrl));
-                AuthFailManager.AuthFailCountChanged?.Invoke(AuthFailCache.Count);
+                count = AuthFailCache.Count;
             }
+            // Raised outside the lock: the handlers wait on the UI thread, which takes the lock in Remove.
+            AuthFailManager.AuthFailCountChanged?.Invoke(count);
             if (!AuthFailManager.AuthFailOpend)
             {
                 AuthFailManager.ShowAuthFail();
@@ -125,8 +128,11 @@ namespace Prilarix.ExControl
         {
             // The item moves from the pending set to the re-authorized list. Listeners get the
             // count still left.
-            AuthFailCache.Remove(afItem);
-            RemoveAuthFailCache.Add(afItem);
+            lock (AuthFailManager.lockcache)
+            {
+                AuthFailCache.Remove(afItem);
+                RemoveAuthFailCache.Add(afItem);
+            }
             Refresh();
             AuthFailCountChanged?.Invoke(AuthFailCache.Count);
         }
