@@ -184,8 +184,8 @@ namespace Prilarix.ExControl.AutoControls
 			r.Value = this.Image1.Tag?.ToString();
 			// Each call also moves the baseline. Two calls in a row with no edit in between report
 			// IsChanged true at most on the first.
-			r.IsChanged = !this.PreValue.Equals(r.Value);
-			this.PreValue = r.Value;
+			r.IsChanged = !this.PreValue.Equals(r.Value ?? "");
+			this.PreValue = r.Value ?? "";
 			return r;
 		}
 	}
