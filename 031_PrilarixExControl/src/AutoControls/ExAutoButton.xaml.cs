@@ -89,10 +89,10 @@ namespace Prilarix.ExControl.AutoControls
 		public void MuiltyValue()
 		{
 
-			// PreValue is "" while the button shows EmptyString. A following GetValue therefore
-			// returns EmptyString as the value with IsChanged true.
+			// PreValue matches the EmptyString shown on the button. A following GetValue therefore
+			// returns EmptyString as the value with IsChanged false.
 			this.MyButton.Content = EmptyString;
-			this.PreValue = "";
+			this.PreValue = EmptyString;
 
 		}
 
