@@ -325,6 +325,7 @@ public partial class ExAutoImageSelector : UserControl, IJwCustomControl
 		try
 		{
 			Image1.Source = null;
+			Image1.Tag    = "";
 			_mOldValue    = "";
 		}
 		catch (Exception ex)
@@ -343,6 +344,7 @@ public partial class ExAutoImageSelector : UserControl, IJwCustomControl
 		try
 		{
 			Image1.Source = null;
+			Image1.Tag    = "";
 			_mOldValue    = "";
 		}
 		catch (Exception ex)
@@ -367,15 +369,14 @@ public partial class ExAutoImageSelector : UserControl, IJwCustomControl
 	{
 		var x = new JwReturnData();
 		x.Value = Image1.Tag?.ToString() ?? null;
-		// The baseline is null after a GetValue with no Tag, so the next read always counts as
-		// changed.
+		// A missing Tag compares as empty, so the baseline stays empty while no picture is set.
 		if (_mOldValue == null)
 		{
 			x.IsChanged = true;
 		}
 		else
-			x.IsChanged = !_mOldValue.Equals(x.Value);
-		_mOldValue = x.Value;
+			x.IsChanged = !_mOldValue.Equals(x.Value ?? "");
+		_mOldValue = x.Value ?? "";
 		return x;
 	}
 
