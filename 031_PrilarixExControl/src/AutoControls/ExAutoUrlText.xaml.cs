@@ -473,10 +473,9 @@ namespace Prilarix.ExControl.AutoControls
 					}
 					
 					ValueChanged?.Invoke(Name, dir);
-					// ValueChanged gets the converted addresses, while these two handlers get the
-					// selector's raw result with no HttpMode applied.
-					ValueDJChanged?.Invoke(Tag.ToString(), oldDir);
-					ValueDJGuidedChanged?.Invoke(Tag.ToString(), ToolTip.ToString(), oldDir);
+					// ValueChanged and these two handlers all get the converted addresses.
+					ValueDJChanged?.Invoke(Tag.ToString(), dir);
+					ValueDJGuidedChanged?.Invoke(Tag.ToString(), ToolTip.ToString(), dir);
 				}
 			}
 			catch (Exception ex)
