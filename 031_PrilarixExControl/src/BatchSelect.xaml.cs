@@ -95,7 +95,7 @@ namespace Prilarix.ExControl
                     Content = addName;
                 }
 
-                JwGroupBox_EditType.ItemsText = "请勾选" + Content + "将 'tableName' 赋值为  '" + aTableName;
+                JwGroupBox_EditType.ItemsText = "请勾选" + Content;
             }
             // m_TitleSource must be non-null here; the format loop reads its Count.
             ChangeSourceFormat();
