@@ -380,9 +380,15 @@ namespace Prilarix.ExControl.Controls
             if (ContentControl_FilterBanner != null)
                 ContentControl_FilterBanner.Content = _FilterBanner;
             //列头排序图标内部
+            JwDataGridEvent.ColumnHeaderIndexChanged -= OnColumnHeaderIndexChanged;
             JwDataGridEvent.ColumnHeaderIndexChanged += OnColumnHeaderIndexChanged;
             //列头宽度改变
+            JwDataGridEvent.ColumnHeaderWidthChanged -= OnColumnHeaderWidthChanged;
             JwDataGridEvent.ColumnHeaderWidthChanged += OnColumnHeaderWidthChanged;
+            this.Loaded -= OnHeaderEventsLoaded;
+            this.Loaded += OnHeaderEventsLoaded;
+            this.Unloaded -= OnHeaderEventsUnloaded;
+            this.Unloaded += OnHeaderEventsUnloaded;
 
             
             // A new guid is set here, so header events are only matched against the grid's current
@@ -415,6 +421,20 @@ namespace Prilarix.ExControl.Controls
 
 
         #region 各事件方法
+        private void OnHeaderEventsLoaded(object sender, RoutedEventArgs e)
+        {
+            JwDataGridEvent.ColumnHeaderIndexChanged -= OnColumnHeaderIndexChanged;
+            JwDataGridEvent.ColumnHeaderIndexChanged += OnColumnHeaderIndexChanged;
+            JwDataGridEvent.ColumnHeaderWidthChanged -= OnColumnHeaderWidthChanged;
+            JwDataGridEvent.ColumnHeaderWidthChanged += OnColumnHeaderWidthChanged;
+        }
+
+        private void OnHeaderEventsUnloaded(object sender, RoutedEventArgs e)
+        {
+            JwDataGridEvent.ColumnHeaderIndexChanged -= OnColumnHeaderIndexChanged;
+            JwDataGridEvent.ColumnHeaderWidthChanged -= OnColumnHeaderWidthChanged;
+        }
+
         /// <summary>
         /// 选中行改变事件
         /// </summary>
@@ -863,6 +883,8 @@ namespace Prilarix.ExControl.Controls
                 if (_SearchIndex == null || _SearchIndex.Count == 0)
                 {
                     //清除没有数据
+                    if (_SearchCache != null)
+                        _SearchCache.Change(new SearchIndex[0], null);
                     this.DispatchToUI(new System.Action(ClearItems), "", 0);
                     return;
                 }
