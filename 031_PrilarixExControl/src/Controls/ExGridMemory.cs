@@ -704,10 +704,9 @@ namespace Prilarix.ExControl.Controls
 
             #region Init DataGrid
 
-            // These are subscriptions to static events and are never removed here, so the static
-            // event keeps this control alive. Applying the template again adds another handler.
-            Prilarix.Control.JwDataGridEvent.ColumnHeaderIndexChanged += OnColumnHeaderIndexChanged;
-            Prilarix.Control.JwDataGridEvent.ColumnHeaderWidthChanged += OnColumnHeaderWidthChanged;
+            // These are subscriptions to static events. They are removed on Unloaded and added
+            // again on Loaded, and each subscription replaces any earlier one.
+            SetHeaderEventsSubscribed(true);
             // Each instance gets its own GUID, which the static header events are matched against.
             _dataGrid.EventGuid = MyGuid.NewGuid();
             _dataGrid.EnableColumnVirtualization = true;
@@ -1049,12 +1048,13 @@ namespace Prilarix.ExControl.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FilterClearHandler(string key)
         {
-            // This only removes the entry and posts no refresh, so the rows stay filtered until
-            // the next refresh.
+            // This removes the entry and its chip and posts a refresh.
             try
             {
                 MWKeyValue<ExGridMemoryColumn> removed;
                 _filters.TryRemove(key, out removed);
+                _filterBanner.ToCloseFilter(key);
+                RefreshView();
             }
             catch (Exception ex)
             {
@@ -1336,8 +1336,8 @@ namespace Prilarix.ExControl.Controls
                                     // Values that do not parse become 0 and sort together with
                                     // real zeros. Example: "abc" and "0" compare equal here and
                                     // are then ordered by key.
-                                    double X = MyConvert.ToDouble(x.GetColumnValue(_Column.ColumnName).ToString(), 0);
-                                    double Y = MyConvert.ToDouble(y.GetColumnValue(_Column.ColumnName).ToString(), 0);
+                                    double X = MyConvert.ToDouble(x.GetColumnValue(_Column.ColumnName)?.ToString() ?? string.Empty, 0);
+                                    double Y = MyConvert.ToDouble(y.GetColumnValue(_Column.ColumnName)?.ToString() ?? string.Empty, 0);
 
                                     // Equal values are ordered by row key, which gives a fixed
                                     // order on every refresh instead of the unstable order
@@ -1349,11 +1349,9 @@ namespace Prilarix.ExControl.Controls
                                 }
                             case ExGridSortType.Text:
                                 {
-                                    // GetColumnValue must not return null for a sortable column.
-                                    // ToString on null throws, the catch below returns null, and
-                                    // the grid then shows the empty hint.
-                                    string X = x.GetColumnValue(_Column.ColumnName).ToString();
-                                    string Y = y.GetColumnValue(_Column.ColumnName).ToString();
+                                    // A null cell value sorts as an empty string.
+                                    string X = x.GetColumnValue(_Column.ColumnName)?.ToString() ?? string.Empty;
+                                    string Y = y.GetColumnValue(_Column.ColumnName)?.ToString() ?? string.Empty;
 
                                     if (X == Y)
                                         return direction * x.GetKey().CompareTo(y.GetKey());
@@ -1363,8 +1361,8 @@ namespace Prilarix.ExControl.Controls
                             default:
 
                                 {
-                                    string X = x.GetColumnValue(_Column.ColumnName).ToString();
-                                    string Y = y.GetColumnValue(_Column.ColumnName).ToString();
+                                    string X = x.GetColumnValue(_Column.ColumnName)?.ToString() ?? string.Empty;
+                                    string Y = y.GetColumnValue(_Column.ColumnName)?.ToString() ?? string.Empty;
                                     if (X == Y)
                                         return direction * x.GetKey().CompareTo(y.GetKey());
                                     else
@@ -1873,6 +1871,19 @@ namespace Prilarix.ExControl.Controls
             this._filterBanner = new JwFilterBanner();
             this._dataGrid = new JwDataGrid();
             this._loading = new ExIndicatorLoading();
+            this.Loaded += (s, e) => SetHeaderEventsSubscribed(true);
+            this.Unloaded += (s, e) => SetHeaderEventsSubscribed(false);
+        }
+
+        private void SetHeaderEventsSubscribed(bool subscribe)
+        {
+            Prilarix.Control.JwDataGridEvent.ColumnHeaderIndexChanged -= OnColumnHeaderIndexChanged;
+            Prilarix.Control.JwDataGridEvent.ColumnHeaderWidthChanged -= OnColumnHeaderWidthChanged;
+            if (subscribe)
+            {
+                Prilarix.Control.JwDataGridEvent.ColumnHeaderIndexChanged += OnColumnHeaderIndexChanged;
+                Prilarix.Control.JwDataGridEvent.ColumnHeaderWidthChanged += OnColumnHeaderWidthChanged;
+            }
         }
     }
 }
