@@ -124,6 +124,11 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             if (ClickSubmit != null)
             {
                 result = ClickSubmit(btnType, this);
+                if (result == null)
+                {
+                    SetError("×îÖÕ½ÓÊÕÓÐÎóÇëÉè¶¨Ò»¸öÈ·ÈÏ·µ»ØÖµ");
+                    return;
+                }
                 if (result.State != ResultState.Success)
                 {
                     ShowResultMess(result);
