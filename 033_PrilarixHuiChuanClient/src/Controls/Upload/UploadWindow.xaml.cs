@@ -75,6 +75,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Upload
 
         private void CheckOver(long aId, Dictionary<ELocalMateriayType, Dictionary<ETagType, List<long>>> b)
         {
+            // Results are recorded on the UI thread, after the load loop has added every row.
+            InvokeHelper.Invoke(() =>
+            {
             try
             {
                 // A null result is dropped without being recorded, so that account never counts
@@ -115,6 +118,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Upload
             {
                 LogManager.Error("CheckOver", ex);
             }
+            }, null);
         }
 
         private void UploadWindow_CompletedEvent(ButtonType type, UserControlPopup sender)
