@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan.Client
     public class MainManager
     {
         /// <summary>
-        /// Returns true only when neither pool shows a matching entry in the Tasking state. Any
+        /// Returns true when either pool shows a matching entry in the Tasking state. Any
         /// exception is logged and yields false.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -45,7 +45,7 @@ namespace Prilarix.HuiChuan.Client
                     // this account id.
                     if (AppConfig.DownAccountPool.ToArray(0, 20).ToList().Find(a => a.State == ProgressState.Tasking && a.Key.Equals(SDKTools.GetProgressKey(EPlatform.Huozhishou, EProgressKeyFlag.Account, aAccId))) != null)
                     {
-                        return false;
+                        return true;
                     }
                 }
                 if (AppConfig.UploadPool != null)
@@ -55,10 +55,10 @@ namespace Prilarix.HuiChuan.Client
                     // 20 entries.
                     if (AppConfig.UploadPool.ToArray(0, 20).ToList().Find(a => a.State == ProgressState.Tasking && a.Tag.Equals(aAccId)) != null)
                     {
-                        return false;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
             catch (Exception ex)
             {
