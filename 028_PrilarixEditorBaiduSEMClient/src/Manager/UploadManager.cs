@@ -417,6 +417,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             catch (Exception ex)
             {
                 LogHelper.Or.Error(BaiduSemNamespace.UploadManager_UploadAccount_修改账户___Exception, ex);
+                _Progress.Tag = MyConvert.ToInt(_Progress.Tag) + 1;
             }
         }
 
@@ -508,6 +509,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             catch (Exception ex)
             {
                 LogHelper.Or.Error(BaiduSemNamespace.UploadManager_UploadAdd_添加页面_Error, ex);
+                _Progress.Tag = MyConvert.ToInt(_Progress.Tag) + 1;
             }
         }
 
@@ -586,6 +588,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             catch (Exception ex)
             {
                 LogHelper.Or.Error(BaiduSemNamespace.UploadManager_UploadEdit_修改页面__2, ex);
+                _Progress.Tag = MyConvert.ToInt(_Progress.Tag) + 1;
             }
         }
     }
