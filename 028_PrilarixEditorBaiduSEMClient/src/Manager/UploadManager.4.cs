@@ -257,6 +257,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             catch (Exception ee)
             {
                 Log4NetManager.Instance.logerror.Error("EDITIDEA001", ee);
+                progress.Tag = MyConvert.ToInt(progress.Tag, 0) + 1;
             }
         }
 
@@ -351,6 +352,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             catch (Exception ee)
             {
                 Log4NetManager.Instance.logerror.Error("ADDIDEA001", ee);
+                progress.Tag = MyConvert.ToInt(progress.Tag, 0) + 1;
             }
         }
 
@@ -425,6 +427,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Manager
             catch (Exception ee)
             {
                 Log4NetManager.Instance.logerror.Error("DELETEIDEA001", ee);
+                progress.Tag = MyConvert.ToInt(progress.Tag, 0) + 1;
             }
         }
 
