@@ -81,5 +81,15 @@ namespace Prilarix.Tests
                 }
             }
         }
+
+        // The shell asks whether an account is busy before it takes it away: one with no running
+        // download or upload in the client's pools is answered not busy.
+        [Fact]
+        public void AccIsBusy_AnAccountWithNoRunningDownloadOrUpload_IsAnsweredNotBusy()
+        {
+            var answer = AccountHandlers.AccountActions.OnAccIsBusy(new IpcReqHead(), new ReqAccIsBusy { Platform = 0, AccID = 71 });
+
+            Assert.False(answer.Body.Busy);
+        }
     }
 }

@@ -65,5 +65,16 @@ namespace Prilarix.Tests
             Assert.False(Prilarix.HuiChuan.Client.StringHelper.IsHttpHeader("www.example.com/a"));
             Assert.Equal("www.example.com/a", Prilarix.HuiChuan.Client.StringHelper.RemoveHttpHeader("https://www.example.com/a"));
         }
+
+        // The shell asks whether a HuiChuan account is busy before it switches it: one with no
+        // running download or upload in the client's pools is answered not busy.
+        [Fact]
+        public void AccIsBusy_AnAccountWithNoRunningDownloadOrUpload_IsAnsweredNotBusy()
+        {
+            var answer = Prilarix.HuiChuan.Client.Common.ClientShell.ShellActiveMessage.OnArccIsBusy(
+                new Prilarix.IPC.IpcReqHead(), new Prilarix.IPC.ReqAccIsBusy { Platform = (int)Prilarix.Common.EPlatform.Xiaolu, AccID = 81 });
+
+            Assert.False(answer.Body.Busy);
+        }
     }
 }
