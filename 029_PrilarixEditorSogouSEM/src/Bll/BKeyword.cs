@@ -390,22 +390,21 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // parallel, which is why the collected ids live in a ConcurrentBag.
                 Parallel.ForEach(tasks, delegate (List<long> cl)
                 {
-                    var command = Sem.KeywordList.Select(Sem.KeywordList.PlanId, Sem.KeywordList.GroupId, Sem.KeywordEditor.RepeatTag, Sem.TaskDeleteEditor.KeywordId, Sem.TaskDeleteEditor.LocalStatus);
+                    var command = Sem.KeywordList.Select(Sem.KeywordList.PlanId, Sem.KeywordList.GroupId, Sem.KeywordEditor.RepeatTag, Sem.TaskDeleteEditor.KeywordId, Sem.KeywordEditor.LocalStatus);
                     command.InnerJoin(Sem.KeywordEditor, new ColumnPair(Sem.KeywordList.KeywordId, Sem.KeywordEditor.KeywordId));
                     command.LeftJoin(Sem.TaskDeleteEditor, new ColumnPair(Sem.KeywordList.KeywordId, Sem.TaskDeleteEditor.KeywordId));
                     {
                         command.WhereBuilder = (Sem.KeywordEditor.KeywordId == cl.ToArray());
                         command.ExecuteDataReader(_Index, delegate (DataReaderItem item)
                         {
-                            // The collected value is the PlanId; UpdateTagRepeat later receives
+                            // The collected value is the GroupId; UpdateTagRepeat later receives
                             // these ids.
-                            _ParentIds.Add(MyConvert.ToInt64(item[Sem.KeywordList.PlanId]));
+                            _ParentIds.Add(MyConvert.ToInt64(item[Sem.KeywordList.GroupId]));
 
-                            var aLocalgStatus = MyConvert.ToShort(item[Sem.TaskDeleteEditor.LocalStatus]);
+                            var aLocalgStatus = MyConvert.ToShort(item[Sem.KeywordEditor.LocalStatus]);
 
-                            // The left join yields the queued-delete LocalStatus. Keywords not
-                            // already queued as local creations get a delete task so the removal
-                            // reaches the platform.
+                            // Keywords that were not created locally get a delete task so the
+                            // removal reaches the platform.
                             if (aLocalgStatus != (short)ELocal.Create)
                             {
                                     Sem.TaskDeleteEditor.AddCommand(command,
@@ -514,7 +513,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 {
                                     {
                                         //删除数据库中的关键词
-                                        commands.Add(command.Select().AsDelete().AsCommand());
+                                        commands.Add(Sem.KeywordEditor.Delete(Sem.KeywordEditor.KeywordId == MyConvert.ToInt64(item[Sem.KeywordEditor.KeywordId])));
                                     }
 
                                 }
