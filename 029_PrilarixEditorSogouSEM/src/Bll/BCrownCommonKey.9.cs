@@ -275,7 +275,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     var command = Sem.ImageInfoList.Select(Sem.ImageInfoList.LocalPath);
                     command.WhereBuilder = Sem.ImageInfoList.OnLineUrl == picurl;
-                    picurl = command.ExecuteScalar(DBKeyHelper.GetTableIndex(aSourceAccount)).ToString();
+                    picurl = command.ExecuteScalar(DBKeyHelper.GetTableIndex(aSourceAccount))?.ToString() ?? picurl;
                 }
                 commands.Add(Sem.CrownCommonKeyEditor.Insert(BCrownCommonKeyEditor.GetEditorInsertParameter(item, singleCopyId, newtoupstring, picurl)));
                 commands.Add(BAdvancedStylesList.InsertCommand(singleCopyId, newGroupId, newPlanId));
