@@ -28,13 +28,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
 							string text = reader[Sem.CrownCommonKeyEditor.PicOnlineUrl].ToString();
 							// Online URLs with these prefixes are looked up in the source
 							// account's image table so the copy carries the local file path
-							// instead of the online URL; the lookup result is dereferenced, so a
-							// prefix with no matching row throws and is caught below.
+							// instead of the online URL; a URL with no matching row keeps its
+							// online address.
 							if (text.StartsWith("jy_image/") || text.StartsWith("api_image/"))
 							{
 								Command command = Sem.ImageInfoList.Select(Sem.ImageInfoList.LocalPath);
 								command.WhereBuilder = Sem.ImageInfoList.OnLineUrl == text;
-								text = command.ExecuteScalar(DBKeyHelper.GetTableIndex(sourceAccount)).ToString();
+								text = command.ExecuteScalar(DBKeyHelper.GetTableIndex(sourceAccount))?.ToString() ?? text;
 							}
 							list.Add(Sem.CrownCommonKeyEditor.Insert(BCrownCommonKeyEditor.GetEditorInsertParameter(reader, addID, typeFlag, text)));
 							list.Add(BAdvancedStylesList.InsertCommand(addID, item, key));
@@ -214,7 +214,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					{
 						Command command2 = Sem.ImageInfoList.Select(Sem.ImageInfoList.LocalPath);
 						command2.WhereBuilder = Sem.ImageInfoList.OnLineUrl == value;
-						value = command2.ExecuteScalar(_SourceIndex).ToString();
+						value = command2.ExecuteScalar(_SourceIndex)?.ToString() ?? value;
 					}
 					_targetcommands.Add(Sem.CrownCommonKeyEditor.Insert(BCrownCommonKeyEditor.GetEditorInsertParameter(reader, addID2, value)));
 					_targetcommands.Add(BAdvancedStylesList.InsertCommand(addID2, newGroupId, newPlanId));
