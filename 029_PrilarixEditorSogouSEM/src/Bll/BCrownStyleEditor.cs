@@ -419,12 +419,12 @@ namespace Prilarix.Editor.SogouSEM.Bll
             var mItem = Selecte(aIndex, null, CrownStyleEditor.Id == aOldPlanId).Read().First();
             var mPicUrl = mItem[CrownStyleEditor.PicOnlineUrl].ToString();
             // Pictures hosted on these two domains are swapped for the local path stored in
-            // ImageInfoList. ExecuteScalar returning null would throw on ToString.
+            // ImageInfoList. A link with no matching row is kept as it is.
             if (mPicUrl.StartsWith("http://g.cr") || mPicUrl.StartsWith("http://d.cr"))
             {
                 var aCommand = ImageInfoList.Select(ImageInfoList.LocalPath);
                 aCommand.WhereBuilder = ImageInfoList.OnLineUrl == mPicUrl;
-                mPicUrl = aCommand.ExecuteScalar(aIndex).ToString();
+                mPicUrl = aCommand.ExecuteScalar(aIndex)?.ToString() ?? mPicUrl;
             }
             // A null local status is passed here, unlike the "" default used elsewhere.
             return GetEditorInsertParameter(mItem, aNewId, null, mPicUrl);
