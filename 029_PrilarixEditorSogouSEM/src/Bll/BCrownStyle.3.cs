@@ -507,7 +507,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         {
                             var command = ImageInfoList.Select(ImageInfoList.LocalPath);
                             command.WhereBuilder = ImageInfoList.OnLineUrl == picurl;
-                            picurl = (command.ExecuteScalar(DBKeyHelper.GetTableIndex(ImageImportType))).ToString();
+                            picurl = (command.ExecuteScalar(DBKeyHelper.GetTableIndex(ImageImportType)))?.ToString() ?? picurl;
                         }
 
                         // 插入皇冠样式
