@@ -447,7 +447,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             {
                 var cmd = ImageInfoList.Select(ImageInfoList.LocalPath);
                 cmd.WhereBuilder = ImageInfoList.OnLineUrl == picOnlineUrl;
-                picOnlineUrl = ((object)cmd.ExecuteScalar(aIndex)).ToString();
+                picOnlineUrl = ((object)cmd.ExecuteScalar(aIndex))?.ToString() ?? picOnlineUrl;
             }
             // The local status is passed as null, and the picture path chosen above overrides the
             // source's PicOnlineUrl.
