@@ -413,7 +413,7 @@ namespace Prilarix.Editor.SogouSEM
 
             }
             catch (Exception ex)
-            { ExceptionLog.LogError("DeleteGroup", ex); }
+            { ExceptionLog.LogError("DeleteGroup", ex); throw; }
 
         }
         #endregion
@@ -678,7 +678,7 @@ namespace Prilarix.Editor.SogouSEM
                 IncrementValue(progress);
             }
             catch (Exception ex)
-            { ExceptionLog.LogError("Delete", ex); }
+            { ExceptionLog.LogError("Delete", ex); throw; }
         }
         #endregion
 
@@ -941,7 +941,7 @@ namespace Prilarix.Editor.SogouSEM
                 IncrementValue(progress);
             }
             catch (Exception ex)
-            { ExceptionLog.LogError("Delete", ex); }
+            { ExceptionLog.LogError("Delete", ex); throw; }
 
         }
         #endregion
