@@ -332,6 +332,7 @@ namespace Prilarix.Editor.BaiduSEM
 			catch (Exception ex)
 			{
 				LogHelper.Log.Error("BBatchWorkData.GroupBatchAdd:InitGroupIDList<Profile>", ex);
+				throw;
 			}
 		}
 
@@ -599,6 +600,7 @@ namespace Prilarix.Editor.BaiduSEM
 			catch (Exception ex)
 			{
 				LogHelper.Log.Error("BBatchWorkData.GroupBatchAdd:InitGroupIDList<Profile>", ex);
+				throw;
 			}
 		}
 
@@ -823,6 +825,7 @@ namespace Prilarix.Editor.BaiduSEM
 			catch (Exception ex)
 			{
 				LogHelper.Log.Error("BBatchWorkData.GroupBatchAdd:InitGroupIDList<Profile>", ex);
+				throw;
 			}
 		}
 
