@@ -388,6 +388,7 @@ namespace Prilarix.HuiChuan.BatchWork
             catch (Exception ex)
             {
                 AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125478), ex);
+                throw;
             }
         }
 
@@ -840,6 +841,7 @@ namespace Prilarix.HuiChuan.BatchWork
             catch (Exception ex)
             {
                 AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125478), ex);
+                throw;
             }
         }
 
@@ -1068,6 +1070,7 @@ namespace Prilarix.HuiChuan.BatchWork
             catch (Exception ex)
             {
                 AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125478), ex);
+                throw;
             }
         }
 
@@ -1331,6 +1334,7 @@ namespace Prilarix.HuiChuan.BatchWork
             catch (Exception ex)
             {
                 AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(125478), ex);
+                throw;
             }
         }
 
