@@ -218,14 +218,14 @@ namespace Prilarix.Editor.SogouSEM.Bll
 						}
 						if (!newUrl.Result)
 						{
-							// break, not continue: a failed or unchanged URL stops the remaining
-							// columns of this entry. Changes already made to earlier columns are
-							// still saved.
+							// break, not continue: a failed URL stops the remaining columns of
+							// this entry. Changes already made to earlier columns are still saved.
+							// An unchanged URL is skipped.
 							break;
 						}
 						else if (newUrl.NewValue.Equals((string)item[sqlColumn]))
 						{
-							break;
+							continue;
 						}
 						else
 						{
