@@ -240,10 +240,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 {
                                     uRLEditResult = TrackURLSplit.GetNewUrlWithPara(url, aAddURL);
                                 }
-                                // The first URL that cannot be edited, or whose new value equals
-                                // the stored one, ends the whole loop. Columns after it are left
-                                // unchanged, and the result reflects only the columns updated
-                                // before it.
+                                // The first URL that cannot be edited ends the whole loop. Columns
+                                // after it are left unchanged, and the result reflects only the
+                                // columns updated before it. A URL whose new value equals the
+                                // stored one is skipped.
                                 if (!uRLEditResult.Result)
                                 {
                                     result = result;
@@ -253,7 +253,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                                 if (uRLEditResult.NewValue.Equals((string)item[sqlColumn]))
                                 {
                                     result = result;
-                                    break;
+                                    continue;
                                 }
                                 udpPara.Add(sqlColumn.Column, uRLEditResult.NewValue, false);
 
