@@ -34,7 +34,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
     private bool _writeFinished;
     /// <summary>
     /// Number of header cells before the report section. Shorter rows are padded to this width so
-    /// the report cells line up under their headers. It is only set when ReportConfig is null;
+    /// the report cells line up under their headers. It is only set when ReportConfig is not null;
     /// otherwise it stays 0 and no padding is added.
     /// </summary>
     private int _baseColumnCount;
@@ -215,7 +215,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
           foreach (SqlColumn current1 in dictionary[current])
             stringList1.Add(ExportHelper.GetTitle(current, current1));
         }
-        if (this._selectModel.ReportConfig == null)
+        if (this._selectModel.ReportConfig != null)
         {
           // Example: 3 leading cells plus 4 plan columns plus 5 group columns gives 12. A plan row
           // built with 7 cells then gets 5 empty cells.
@@ -248,7 +248,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
                 // A copy, so that adding RegionType for this query does not change the shared
                 // static column list.
                 List<SqlColumn> sqlColumnList2 = new List<SqlColumn>((IEnumerable<SqlColumn>) dictionary[ELocalMateriayType.Plan]);
-                if (sqlColumnList2.Find((Predicate<SqlColumn>) (_ => _.Column.Name.ToLower().Equals("RegionTarget"))) != null)
+                if (sqlColumnList2.Find((Predicate<SqlColumn>) (_ => _.Column.Name.ToLower().Equals("regiontarget"))) != null)
                   sqlColumnList2.Add((SqlColumn) PlanEditor.RegionType);
                 DataReaderItem? nullable1 = BPlan.SelectSingePlan(account.Key, keyValuePair.Key, sqlColumnList2, EPlatform.SouGouSEM);
                 this.StepProgress(this._progress);
@@ -340,7 +340,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Export
           stringList[1] = DisplayHelper.Long((long?) aItem[(SqlColumn) PlanEditor.PlanId]);
         foreach (SqlColumn current in aDataColumns)
         {
-          if (current.Name.ToLower().Equals("RegionTarget"))
+          if (current.Name.ToLower().Equals("regiontarget"))
           {
             // Region target text depends on the region type, which is fetched as an extra column
             // for this purpose.
