@@ -570,25 +570,11 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 ParameterArray pa = new ParameterArray();
                 string localStatus = (string)drDesc[Sem.KeywordEditor.LocalStatus];
                 List<LocalStatusModel> lsm = MyJson.Deserialize<List<LocalStatusModel>>(localStatus) ?? new List<LocalStatusModel>();
-                string newStatus = string.Empty;
-                // An empty stored status with no new errors is left as it is. Otherwise each error
-                // replaces the entry of its column, or is added when the column has none. The
-                // status column is then rewritten even if nothing changed, so pa is never empty on
-                // this path.
-                if (!string.IsNullOrEmpty(localStatus) || lstError.Count > 0)
+                // The stored status and the new errors are merged by the shared helper, as at plan,
+                // group and idea level, so fixed errors are cleared too.
+                string newStatus = CsvImportHelper.ConvertLocalErrors(localStatus, lstError);
+                if (!CsvImportHelper.CheckErrors(localStatus, newStatus))
                 {
-                    //移除同名的旧的错误码对象，然后修改错误码并增加到LStatus中
-                    foreach (ValidResult item in lstError)
-                    {
-                        // Error entries are matched by column name, and a match is case-sensitive.
-                        LocalStatusModel exist = lsm.Find(delegate (LocalStatusModel lsmItem) { return lsmItem.ColumnName.Equals(item.ColumnName); });
-                        if (exist != null)
-                        {
-                            lsm.Remove(exist);
-                        }
-                        lsm.Add(new LocalStatusModel { ColumnName = item.ColumnName, ErrorCode = item.ErrorCode });
-                    }
-                    newStatus = MyJson.SerializeObject(lsm, "");
                     pa.Add(Sem.KeywordEditor.LocalStatus, newStatus);
                 }
                 //比较源数据与备份数据，对于源数据中为null值或空的设置目标数据为null
