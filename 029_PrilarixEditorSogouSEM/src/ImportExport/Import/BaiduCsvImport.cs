@@ -785,6 +785,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 // The plan is cached before the remaining commands are built. A later failure in
                 // this method still leaves child rows able to attach to it.
                 AddPlanCache(addPlan.PlanName, addPlan);
+                this.planRepeatIds[uuid] = uuid;
 
                 //添加计划名称
                 var planListCmd = Prilarix.Editor.SogouSEM.Bll.BPlanList.InsertCommand(tableIndex, uuid, addPlan.PlanName);
@@ -2007,7 +2008,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 long uuid = AddMaterialID.GetAddID(this.accountId, Prilarix.Editor.SogouSEM.Model.ELocalMateriayType.Keyword);
 
                 //设置重复标记,将单元ID加入到重复标记集合中
-                this.keywordRepeatIds[addKeyword.GroupId] = addKeyword.GroupId;
+                this.keywordRepeatIds[parentGroup.GroupId] = parentGroup.GroupId;
 
                 //要执行的命令列表
                 List<Prilarix.Data.V3.Command> runCmdList = new List<Prilarix.Data.V3.Command>();
@@ -2463,7 +2464,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 long uuid = AddMaterialID.GetAddID(this.accountId, Prilarix.Editor.SogouSEM.Model.ELocalMateriayType.Idea);
 
                 //设置重复标记,将单元ID加入到重复集合中，批量设置重复集合
-                this.ideaRepeatIds[addIdea.GroupId] = addIdea.GroupId;
+                this.ideaRepeatIds[parentGroup.GroupId] = parentGroup.GroupId;
 
                 //要执行的命令列表
                 List<Prilarix.Data.V3.Command> runCmdList = new List<Prilarix.Data.V3.Command>();
