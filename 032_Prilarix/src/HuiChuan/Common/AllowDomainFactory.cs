@@ -9,10 +9,10 @@ namespace Prilarix.HuiChuan.Common {
         #region member
         static System.Collections.Concurrent.ConcurrentDictionary<string, AllowDomainItem> mAllowDomain = new System.Collections.Concurrent.ConcurrentDictionary<string, AllowDomainItem>();
         /// <summary>
-        /// This flag is shared by every account and is not tied to the lock, so readers waiting on
-        /// it may wait on a load for a different account.
+        /// Number of loads, sets or clears running. It is shared by every account and is not tied
+        /// to the lock, so readers waiting on it may wait on a load for a different account.
         /// </summary>
-        static bool loading = false;
+        static int loading = 0;
         static private object mLockObj = Prilarix.Common.MyGuid.NewGuid();
         #endregion
 
@@ -42,7 +42,7 @@ namespace Prilarix.HuiChuan.Common {
         /// <param name="aKey">用户ID</param>
         static public void Load(System.Int64 aKey) {
             try {
-                loading = true;
+                System.Threading.Interlocked.Increment(ref loading);
                 string aAccountID = aKey.ToString();
                 // Loads are serialized so two threads loading the same account do not interleave
                 // their list building.
@@ -65,7 +65,7 @@ namespace Prilarix.HuiChuan.Common {
             } catch (System.Exception exc) {
                 Diagnostics.AppLogger.Logger.Error(exc);
             } finally {
-                loading = false;
+                System.Threading.Interlocked.Decrement(ref loading);
             }
         }
 
@@ -99,7 +99,7 @@ namespace Prilarix.HuiChuan.Common {
                 if (string.IsNullOrEmpty(aKey.ToString())) {
                     return;
                 }
-                loading = true;
+                System.Threading.Interlocked.Increment(ref loading);
                 string aAccountID = aKey.ToString();
                 if (mAllowDomain.ContainsKey(aAccountID)) {
                     mAllowDomain[aAccountID].SetAllowDomain(aDomains, aMobileDomains);
@@ -110,7 +110,7 @@ namespace Prilarix.HuiChuan.Common {
             } catch (System.Exception exc) {
                 Diagnostics.AppLogger.Logger.Error(exc);
             } finally {
-                loading = false;
+                System.Threading.Interlocked.Decrement(ref loading);
             }
         }
 
@@ -129,7 +129,7 @@ namespace Prilarix.HuiChuan.Common {
                 Preload(aKey);
                 // Busy-waits in 10 ms steps until no load or set is running, so the entry read
                 // below has been written.
-                while (loading) {
+                while (System.Threading.Volatile.Read(ref loading) > 0) {
                     System.Threading.Thread.Sleep(10);
                 }
                 string aAccountID = aKey.ToString();
@@ -153,7 +153,7 @@ namespace Prilarix.HuiChuan.Common {
                 }
 
                 Preload(aKey);
-                while (loading) {
+                while (System.Threading.Volatile.Read(ref loading) > 0) {
                     System.Threading.Thread.Sleep(10);
                 }
                 string aAccountID = aKey.ToString();
@@ -174,7 +174,7 @@ namespace Prilarix.HuiChuan.Common {
         /// <param name="aKey">账户ID</param>
         static public void ClearAllowDomain(System.Int64 aKey) {
             try {
-                loading = true;
+                System.Threading.Interlocked.Increment(ref loading);
                 string aAccountID = aKey.ToString();
                 if (mAllowDomain.ContainsKey(aAccountID)) {
                     lock (mLockObj) {
@@ -188,7 +188,7 @@ namespace Prilarix.HuiChuan.Common {
             } catch (System.Exception exc) {
                 Diagnostics.AppLogger.Logger.Error(exc);
             } finally {
-                loading = false;
+                System.Threading.Interlocked.Decrement(ref loading);
             }
         }
         #endregion
