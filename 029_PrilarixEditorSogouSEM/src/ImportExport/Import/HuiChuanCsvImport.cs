@@ -1680,7 +1680,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             try
             {
                 long id = AddMaterialID.GetAddID(this._Acc, ELocalMateriayType.Keyword);
-                this._RepeatKeyword[m.GroupId] = m.GroupId;
+                this._RepeatKeyword[pl.GroupId] = pl.GroupId;
                 List<Command> cmds = new List<Command>();
                 Command icmd = KeywordEditor.Insert(
                     KeywordEditor.KeywordId == id,
@@ -2017,7 +2017,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             try
             {
                 long id = AddMaterialID.GetAddID(this._Acc, ELocalMateriayType.Idea);
-                this._RepeatIdea[m.GroupId] = m.GroupId;
+                this._RepeatIdea[pl.GroupId] = pl.GroupId;
                 List<Command> cmds = new List<Command>();
                 Command icmd = IdeaEditor.Insert(
                     IdeaEditor.IdeaId == id,
@@ -2389,6 +2389,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             catch (Exception ex)
             {
                 Portal.gPortal.Logger.Error(ProgressMessages.CommandSaveError, ex);
+                this._Cmds.Clear();
+                throw;
             }
         }
         /// <summary>
