@@ -509,7 +509,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     }
                 }
                 // The null package tells the consumer that reading is complete. It is also sent
-                // after a cancel, but AddImportPackage drops it when progress is cancelled.
+                // after a cancel, so that the consumer leaves its blocking Take.
                 AddImportPackage(null);
                 // Polling with a 1 ms sleep lets Import return only after the import thread has
                 // run its final flush and tag updates.
@@ -708,6 +708,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 Int64 planid = Prilarix.Editor.SogouSEM.Common.AddMaterialID.GetAddID(dbAccount, ELocalMateriayType.Plan);
                 plan.PlanId = planid;
                 plan.Tag = ETagType.Add;
+                dicPlanHasUpdateRepeat[planid] = planid;
                 List<Command> commands = new List<Command>();
                 Command addPlan = PlanEditor.Insert(
                         PlanEditor.PlanId == planid,
@@ -1138,7 +1139,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             catch (Exception ex)
             {
                 AppLog.Error(ex);
-                result.Result = true;
+                result.Result = false;
                 result.Message = GetErrorMsg(package.Line, ex.Message);
                 return result;
             }
@@ -1699,7 +1700,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             try
             {
                 Int64 kwid = Prilarix.Editor.SogouSEM.Common.AddMaterialID.GetAddID(dbAccount, ELocalMateriayType.Keyword);
-                dicKeywordHasUpdateRepeat[keyword.GroupId] = keyword.GroupId;
+                dicKeywordHasUpdateRepeat[group.GroupId] = group.GroupId;
                 List<Command> commnads = new List<Command>();
                 Command addKeyword = KeywordEditor.Insert(
                         KeywordEditor.KeywordId == kwid,
@@ -2032,7 +2033,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             try
             {
                 Int64 ideaId = Prilarix.Editor.SogouSEM.Common.AddMaterialID.GetAddID(dbAccount, ELocalMateriayType.Idea);
-                dicIdeaHasUpdateRepeat[idea.GroupId] = idea.GroupId;
+                dicIdeaHasUpdateRepeat[group.GroupId] = group.GroupId;
                 List<Command> commnads = new List<Command>();
                 Command addIdea = IdeaEditor.Insert(
                         IdeaEditor.IdeaId == ideaId,
@@ -2428,6 +2429,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             catch (Exception ex)
             {
                 AppLog.Error(StringResource.Get(21736), ex);
+                commands.Clear();
+                throw;
             }
         }
         /// <summary>
