@@ -619,6 +619,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 //计划存在 走计划修改
                 else
                 {
+                    modelPlan.PlanId = (long)exist.Value[PlanEditor.PlanId];
+                    Update(modelPlan.PlanName, modelPlan);
                     //导入配置判断是否修改
                     if (Result.Setting.ImportOpt == ImportOperat.Update || Result.Setting.ImportOpt == ImportOperat.AddOrUpdate)
                     {
@@ -1089,6 +1091,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 //组存在 走组修改
                 else
                 {
+                    modelGroup.PlanId = planModel.PlanId;
+                    modelGroup.GroupId = (long)exist.Value[GroupEditor.GroupId];
+                    Update(planModel.PlanName, modelGroup.GroupName, modelGroup);
                     //导入配置判断是否修改
                     if (Result.Setting.ImportOpt == ImportOperat.Update || Result.Setting.ImportOpt == ImportOperat.AddOrUpdate)
                     {
