@@ -598,6 +598,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 {
                     #region 计划已存在
 
+                    addPlan.PlanId = (long)planDataReaderItem.Value[PlanEditor.PlanId];
+                    AddPlanCache(addPlan.PlanName, addPlan);
                     if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.None)
                     {
                         #region
@@ -1217,6 +1219,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 {
                     #region 单元已存在
 
+                    addGroup.PlanId = planInfo.PlanId;
+                    addGroup.GroupId = (long)groupDataReaderItem.Value[GroupEditor.GroupId];
+                    AddGroupCache(planInfo.PlanName, addGroup.GroupName, addGroup);
                     if (selectResult.Setting.ImportOpt == ImportOperat.Update || selectResult.Setting.ImportOpt == ImportOperat.None)
                     {
                         #region
