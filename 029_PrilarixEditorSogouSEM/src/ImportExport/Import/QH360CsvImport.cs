@@ -596,6 +596,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 }
                 else
                 {
+                    plan.PlanId = (Int64)planReader.Value[PlanEditor.PlanId];
+                    AddPlanCache(plan.PlanName, plan);
                     if (this.result.Setting.ImportOpt == ImportOperat.Update || this.result.Setting.ImportOpt == ImportOperat.All)
                     {
                         //抢先一步，校验设置的无词处理方式
@@ -1102,7 +1104,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 }
                 else
                 {
-
+                    group.PlanId = parentPlan.PlanId;
+                    group.GroupId = (Int64)reader.Value[GroupEditor.GroupId];
+                    AddGroupCache(parentPlan.PlanName, group.GroupName, group);
                     if (this.result.Setting.ImportOpt == ImportOperat.Update || this.result.Setting.ImportOpt == ImportOperat.All)
                     {
                         //抢先一步，校验设置的无词处理方式
