@@ -566,7 +566,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     return result3;
                 }
                 // An existing plan is updated only under Update or Ignore. Under Insert an
-                // existing plan is left untouched.
+                // existing plan is left untouched, but it is cached so its child rows find it.
+                plan.PlanId = (long)planExist.Value[Sem.PlanEditor.PlanId];
+                this._setPlan(plan.PlanName, plan);
                 if (this._Result.Setting.ImportOpt == ImportOperat.Update || this._Result.Setting.ImportOpt == ImportOperat.Ignore)
                 {
                     // For updates, Ignore keeps the stored negative words and counts. Sum merges
@@ -991,6 +993,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                     ImportResult result3 = importResult;
                     return result3;
                 }
+                group.PlanId = plan.PlanId;
+                group.GroupId = (long)groupExist.Value[Sem.GroupEditor.GroupId];
+                this._setGroup(plan.PlanName, group.GroupName, group);
                 if (this._Result.Setting.ImportOpt == ImportOperat.Update || this._Result.Setting.ImportOpt == ImportOperat.Ignore)
                 {
                     switch (this._Result.Setting.NoWord1Opt)
