@@ -656,6 +656,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 }
                 else
                 {
+                    p.PlanId = (long)server.Value[PlanEditor.PlanId];
+                    this.SavePlan(p.PlanName, p);
                     if (_PInport.Setting.ImportOpt == ImportOperat.Update || _PInport.Setting.ImportOpt == ImportOperat.Idel)
                     {
                         switch (_PInport.Setting.NoWord1Opt)
@@ -1119,6 +1121,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 }
                 else
                 {
+                    o.PlanId = pl.PlanId;
+                    o.GroupId = (long)server.Value[GroupEditor.GroupId];
+                    this.SaveGroup(pl.PlanName, o.GroupName, o);
                     if (_PInport.Setting.ImportOpt == ImportOperat.Update || _PInport.Setting.ImportOpt == ImportOperat.Idel)
                     {
                         switch (_PInport.Setting.NoWord1Opt)
