@@ -676,6 +676,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 // after the commands are built, so an exception in between leaves the counter
                 // unadvanced.
                 long addID = AddMaterialID.GetAddID(this._acc, ELocalMateriayType.Plan);
+                this._PlanUpdateRepeat[addID] = addID;
                 plan.PlanId = addID;
                 plan.Tag = ETagType.Add;
                 List<Command> list = new List<Command>();
@@ -1028,7 +1029,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             catch (Exception ex)
             {
                 LogHelper.Instance.Error(ex);
-                importResult.Result = true;
+                importResult.Result = false;
                 importResult.Message = this._Error(model.Line, ex.Message);
                 return importResult;
             }
