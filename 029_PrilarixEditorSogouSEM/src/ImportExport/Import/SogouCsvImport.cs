@@ -733,6 +733,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
                 // 生成待新增ID
                 long id = Prilarix.Editor.SogouSEM.Common.AddMaterialID.GetAddID(AccId, ELocalMateriayType.Plan);
+                RepeatPlan[id] = id;
                 modelPlan.PlanId = id;
                 // 设置待新增状态、Tag
                 modelPlan.Tag = ETagType.Add;
