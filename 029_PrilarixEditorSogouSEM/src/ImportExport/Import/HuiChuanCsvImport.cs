@@ -764,6 +764,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 // GetAddID supplies a local id for the new plan, and SetUUID is called after it
                 // has been used.
                 long id = AddMaterialID.GetAddID(this._Acc, ELocalMateriayType.Plan);
+                this._RepeatPlan[id] = id;
                 m.PlanId = id;
                 m.Tag = ETagType.Add;
                 List<Command> cmds = new List<Command>();
