@@ -1262,9 +1262,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             catch (Exception ex)
             {
                 Log4NetHelper.joifuEmIL.Error(ex);
-                // An exception here keeps Result true, so the row is not written to the error log
-                // by RunTasks. Only the exception log receives it.
-                res.Result = true;
+                res.Result = false;
                 res.Message = this.FormatLineMessage(packageModel.Line, ex.Message);
                 return res;
             }
