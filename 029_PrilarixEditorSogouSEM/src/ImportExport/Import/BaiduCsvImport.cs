@@ -2939,6 +2939,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             catch (Exception ex)
             {
                 Log4NetHelper.joifuEmIL.Error(BC2VSVcht9vBPKQSFO.fEAbSkMUK0oHEeoe2x.Ccl3Y3YFY4(21736), ex);
+                this.commandList.Clear();
+                throw;
             }
         }
 
