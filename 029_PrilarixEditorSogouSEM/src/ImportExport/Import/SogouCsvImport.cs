@@ -2353,6 +2353,8 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
 
                 McLog.Error("Csv插入异常", ex);
+                CommandList.Clear();
+                throw;
             }
         }
         /// <summary>
