@@ -2080,9 +2080,11 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             }
             catch (Exception exception)
             {
-                // Errors are logged and swallowed. The calling row still reports success even if
-                // its commands were not written.
+                // Errors are logged, the buffer is cleared and the error passed on, so the calling
+                // row reports it as failed.
                 LogHelper.Instance.Error(ConstValue.Strings.Get(21736), exception);
+                this._Cmds.Clear();
+                throw;
             }
         }
     }
