@@ -126,5 +126,30 @@ namespace Prilarix.Tests
                 File.Delete(path);
             }
         }
+
+        /// <summary> With a report range chosen in the export popup, the title row carries the report headings. </summary>
+        [Fact]
+        public void AccountExport_WithAReportRange_WritesTheReportHeadings()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "sogousem_export_" + Guid.NewGuid().ToString("N") + ".csv");
+            var model = new ExportSelectModel
+            {
+                FilePath = path,
+                ExportType = EExportSelectType.Small,
+                FileType = EExportFileType.CSV,
+                DataTypes = new List<ELocalMateriayType> { ELocalMateriayType.Plan },
+                SelectGroupIds = new ConcurrentDictionary<long, ConcurrentDictionary<long, List<long>>>(),
+                ReportConfig = new QuaveNor.Ellanix.V4.Report.MReportConfig { startDate = new DateTime(2024, 3, 1), endDate = new DateTime(2024, 3, 7) },
+            };
+            try
+            {
+                Assert.True(new AccountExport(new Prilarix.Common.Progress("export"), model).Export());
+                Assert.Contains("报告数据", File.ReadAllLines(path)[0]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
