@@ -41,6 +41,16 @@ namespace Prilarix.Tests
             Assert.Equal("导入格式为其他平台", CsvImportHelper.Check(other, EPlatform.SogouPc));
         }
 
+        /// <summary> The sheet import validates each imported keyword (KeywordValid.CsvImportValid, as SogouCsvImport calls it)
+        /// under the columns its headings map to: an empty word under the keyword heading is reported. </summary>
+        [Fact]
+        public void CsvImportValid_EmptyWordUnderTheKeywordHeading_IsReported()
+        {
+            var package = new System.Collections.Generic.List<ImportDataModel> { new ImportDataModel { Column = KeywordEditor.Keyword } };
+            var errors = Prilarix.Editor.SogouSEM.Valid.KeywordValid.CsvImportValid(new MKeyword { Keyword = "" }, package, 0);
+            Assert.Contains(errors, e => e.ErrorCode == 901633);
+        }
+
         /// <summary> The Baidu sheet import (ImportManager: new CsvImport(progress, selection).Import()): a target
         /// account that no loaded account list holds fails the run; a selection without accounts succeeds. </summary>
         [Fact]
