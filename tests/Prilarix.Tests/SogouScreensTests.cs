@@ -69,5 +69,15 @@ namespace Prilarix.Tests
             Assert.Equal(901633, error.ErrorCode);
             Assert.Equal(Prilarix.Data.V3.Sem.KeywordEditor.Keyword.Name, error.ColumnName);
         }
+
+        [Fact]
+        public void AddressCheck_ComparesTheSiteUnderATwoLevelSuffix_AndReadsHttpsAddresses()
+        {
+            // ValidCommon.ValidateDomain, as DomainValid checks a keyword's or idea's address against the account's
+            // allowed domains: an https page of the allowed site passes, a site of another owner under .com.cn fails.
+            var allowed = new List<string> { "www.a.com.cn" };
+            Assert.True(Prilarix.Editor.SogouSEM.Valid.ValidCommon.ValidateDomain(allowed, "https://shop.a.com.cn/p"));
+            Assert.False(Prilarix.Editor.SogouSEM.Valid.ValidCommon.ValidateDomain(allowed, "http://www.b.com.cn/p"));
+        }
     }
 }
