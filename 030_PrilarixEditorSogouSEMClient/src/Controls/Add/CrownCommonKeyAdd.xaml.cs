@@ -47,6 +47,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             this.MyTreeMaterial.SetType(ELocalMateriayType.皇冠公共词, ELocalMateriayType.无);
             // Lets the editor ask which plans are currently selected in the tree.
             CrownCommonKey.GetMyTreeMaterial += GetPlanIds;
+            Loaded += (s, e) => { CrownCommonKey.GetMyTreeMaterial -= GetPlanIds; CrownCommonKey.GetMyTreeMaterial += GetPlanIds; };
+            Unloaded += (s, e) => CrownCommonKey.GetMyTreeMaterial -= GetPlanIds;
             this.ClickSubmit += ClickSubmit1;
         }
         #endregion
