@@ -106,6 +106,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             MyTreeMaterial.SetMaterial(a);
             MyTreeMaterial.SetType(ELocalMateriayType.王冠图, ELocalMateriayType.推广组);
             CrownList.GetMyTreeMaterial += GetMyTreeMaterial;
+            Loaded += (s, e) => { CrownList.GetMyTreeMaterial -= GetMyTreeMaterial; CrownList.GetMyTreeMaterial += GetMyTreeMaterial; };
+            Unloaded += (s, e) => CrownList.GetMyTreeMaterial -= GetMyTreeMaterial;
             ClickSubmit += OnAdd;
         }
 
