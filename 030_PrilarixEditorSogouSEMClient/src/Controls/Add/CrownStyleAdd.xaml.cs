@@ -36,6 +36,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             MyTreeMaterial.SetType(ELocalMateriayType.ADTPLCAL, ELocalMateriayType.SNRCFG);
 
             CrownStyle.GetMyTreeMaterial += GetMyTreeMaterialIds;
+            Loaded += (s, e) => { CrownStyle.GetMyTreeMaterial -= GetMyTreeMaterialIds; CrownStyle.GetMyTreeMaterial += GetMyTreeMaterialIds; };
+            Unloaded += (s, e) => CrownStyle.GetMyTreeMaterial -= GetMyTreeMaterialIds;
             this.ClickSubmit += UserControlPopupAddValueChanged;
         }
 
