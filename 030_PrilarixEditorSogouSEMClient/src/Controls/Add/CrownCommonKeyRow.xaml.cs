@@ -46,9 +46,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         public CrownCommonKeyRow()
         {
             InitializeComponent();
-            // Chains the column-level static hook to this row's hook. Every row instance adds
-            // another subscriber to the same static delegate.
+            // Chains the column-level static hook to this row's hook while the row is loaded. The
+            // subscription is removed on unload and restored on load.
             CrownListItem.GetMyTreeMaterial += TouliuMyTreeMaterial;
+            Loaded += (s, e) => { CrownListItem.GetMyTreeMaterial -= TouliuMyTreeMaterial; CrownListItem.GetMyTreeMaterial += TouliuMyTreeMaterial; };
+            Unloaded += (s, e) => CrownListItem.GetMyTreeMaterial -= TouliuMyTreeMaterial;
         }
         #region IResultFilter<AddCrownCommonKeyRowInfo>
         /// <summary>
