@@ -44,8 +44,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         static int sUrlturnOn = 1;
 
         /// <summary>
-        /// Static hook shared by all instances; CrownListAdd adds its handler with += and never
-        /// removes it, so every handler added so far runs and the last one's result is used.
+        /// Static hook shared by all instances; CrownListAdd adds its handler with += while it is
+        /// loaded, and the last handler's result is used.
         /// </summary>
         public static Func<List<long>> GetMyTreeMaterial;
 
@@ -191,8 +191,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             this.Loaded += UserControl_Loaded;
             Column = 3;
             Row = 4;
-            // Static event; each new CrownList adds another handler that is never removed.
+            // Static event; the handler is removed on unload and restored on load.
             CrownListItem.GetMyTreeMaterial += GetTreeMaterial;
+            Loaded += (s, e) => { CrownListItem.GetMyTreeMaterial -= GetTreeMaterial; CrownListItem.GetMyTreeMaterial += GetTreeMaterial; };
+            Unloaded += (s, e) => CrownListItem.GetMyTreeMaterial -= GetTreeMaterial;
 
             #region 行
 
