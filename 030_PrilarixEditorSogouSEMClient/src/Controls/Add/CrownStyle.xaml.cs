@@ -36,7 +36,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
         {
             // The rows' request for selected accounts is forwarded to this control's static
             // provider, so all rows see the same selection.
-            CrownStyleItem.GetMyTreeMaterial += () => GetMyTreeMaterial?.Invoke();
+            Func<List<long>> rowHook = () => GetMyTreeMaterial?.Invoke();
+            CrownStyleItem.GetMyTreeMaterial += rowHook;
+            Loaded += (s, e) => { CrownStyleItem.GetMyTreeMaterial -= rowHook; CrownStyleItem.GetMyTreeMaterial += rowHook; };
+            Unloaded += (s, e) => CrownStyleItem.GetMyTreeMaterial -= rowHook;
 
 
             //初始化图片域名
@@ -195,7 +198,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             }
             else
             {
-                var materials = GetMyTreeMaterial?.Invoke();
+                var materials = GetMyTreeMaterial?.Invoke() ?? new List<long>();
                 // The map gets one entry per selected account ID, each holding the same typed URL,
                 // so the result stays keyed by account like the domain-based case.
                 var dicTemp = new Dictionary<long, string>();
