@@ -198,7 +198,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Add
             {
                 // Every selected account gets the same typed address, including an empty one when
                 // the map is also empty.
-                List<long> accIds = GetMyTreeMaterial?.Invoke();
+                List<long> accIds = GetMyTreeMaterial?.Invoke() ?? new List<long>();
 
                 Dictionary<long, string> dic1 = new Dictionary<long, string>();
                 foreach (var k in accIds)
