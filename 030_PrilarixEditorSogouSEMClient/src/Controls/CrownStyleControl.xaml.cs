@@ -710,6 +710,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 			{
 				List<ExColumnConfigModel> configList = ColumnConfigHelper.GetColumnConfig(DisplayColumnEnum, out int standCount);
 				List<ExGridDataColumn> columns = new List<ExGridDataColumn>();
+				CrownStyleEditorColumn.Clear();
 
 				//添加 活动状态
 				SetDataColumnValue(CrownStyleEditor.LocalStatus, out ExGridDataColumn mStatusColumn, out MSearchColumnType mStatusSearch);
@@ -739,9 +740,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
 						SetDataColumnValue(item.Column, out ExGridDataColumn column1, out MSearchColumnType m1);
 						if (m1 != null)
 						{
-							// CrownStyleEditorColumn is static and is only ever added to. Each
-							// call to InitColumns or ResetGrid appends these search columns again,
-							// and the list is shared by every instance.
+							// CrownStyleEditorColumn is static and is cleared at the start of each
+							// call to InitColumns or ResetGrid and refilled here; the list is
+							// shared by every instance.
 							CrownStyleEditorColumn.Add(m1);
 						}
 
