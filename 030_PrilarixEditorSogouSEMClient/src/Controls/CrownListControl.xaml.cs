@@ -310,6 +310,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 List<ExColumnConfigModel> configModel = ColumnConfigHelper.GetColumnConfig(mColumnConfigEnum, out int fixedNum);
 
                 List<ExGridDataColumn> pageColumn = new List<ExGridDataColumn>();
+                mDefaultColumns.Clear();
 
                 // LocalStatus and Tag are always placed first, at positions 0 and 1, whatever the
                 // saved configuration says. They are skipped below through mDefaultWhere, so they
