@@ -166,6 +166,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             {
                 var _list = ColumnConfigHelper.GetColumnConfig(columnConfigs, out var idx);
                 List<ExGridDataColumn> lisC = new List<ExGridDataColumn>();
+                searchColumns.Clear();
                 // The count starts at 1 and grows by one per fixed column. Example: two fixed
                 // columns give a fixedCount of 3.
                 var iiss_ex = 1;
@@ -187,8 +188,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                         }
                         if (c1 is MSearchColumnType)
                         {
-                            // searchColumns is static and is appended to on every call, including
-                            // RefreshColumns. This class never clears it.
+                            // searchColumns is static and is cleared at the start of every call,
+                            // including RefreshColumns, and refilled here.
                             searchColumns.Add(c1);
                         }
 
@@ -1477,8 +1478,11 @@ fixedCount);
                     _paramter.Descript = desc;
 
                     QuaveNor.Ellanix.V4.Result _result = QuaveNor.Ellanix.V4.Account.Patch(_paramter);
-                    // The description is saved locally whatever the patch result is.
-                    BAccount.SaveDesc(item.accId, desc);
+                    // The description is saved locally only when the patch succeeds.
+                    if (_result.Status == QuaveNor.Ellanix.V4.ResutStatus.Success)
+                    {
+                        BAccount.SaveDesc(item.accId, desc);
+                    }
                     TrackingManager.ClickAsync(ETrackCode.Account, 1002001, (string)new NameHelper(93942), (string)new NameHelper(7614));
 
                     if (_result.Status != QuaveNor.Ellanix.V4.ResutStatus.Success)
