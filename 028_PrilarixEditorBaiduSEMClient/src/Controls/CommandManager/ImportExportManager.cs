@@ -83,9 +83,9 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.CommandManager
                     }
                     catch (Exception ex)
                     {
-                        // An exception inside the worker is only logged; neither FailedUI nor
-                        // CompletedUI is called on this path.
+                        // An exception inside the worker is logged and ends the job as failed.
                         Prilarix.Common.NLogHelper.Log.Error("导出数据异常" , ex);
+                        customprogress.FailedUI();
                     }
                 });
             }
