@@ -59,9 +59,9 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                     }
                     catch (Exception err)
                     {
-                        // Errors inside the worker are only logged, so the progress window may
-                        // close without a completion report.
+                        // Errors inside the worker are logged and end the run as cancelled.
                         LogHelper.HC.Error("导出操作出错", err);
+                        progress.Cancel();
                     }
                 });
                 TrackingManager.ClickAsync(ETrackCode.Click, 2008001L);
