@@ -432,6 +432,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
         private List<ExGridDataColumn> LoadDataGridColumns(out int intFixedCount)
         {
             var columns = ColumnConfigHelper.GetColumnConfig(_DataGridColumnConfig, out intFixedCount);
+            MSearchColumns.Clear();
             List<ExGridDataColumn> Result = new List<ExGridDataColumn>();
 
             // The local-status column goes first and the tag column second, ahead of all
@@ -459,8 +460,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                     GetExColumns(value.Column, out exColumn, out msearchColumn);
                     if (msearchColumn != null)
                     {
-                        // MSearchColumns is static, shared by all instances and only ever appended
-                        // to in this class, so each column load adds its entries again.
+                        // MSearchColumns is static and shared by all instances; each column load
+                        // clears it and adds its entries again.
                         MSearchColumns.Add(msearchColumn);
                     }
                     if (exColumn != null)
