@@ -76,6 +76,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
             SetURlCondition.ReCondition += new Action<object>(SetURlCondition_ReCondition);
             SetURlCondition.Text_PN_Changed += new Action(SetURlCondition_Text_PN_Changed);
             SetURlCondition.ComboBox_Describe_Changed += new Action<object>(SetURlCondition_ComboBox_Describe_Changed);
+            Loaded += SetTrackUrl_Loaded; // 重新显示时恢复静态事件
+            Unloaded += SetTrackUrl_Unloaded; // 关闭时释放静态事件
             CheckBox_Pagenum.Click += new RoutedEventHandler(CheckBox_Click);
             CheckBox_Adposition.Click += new RoutedEventHandler(CheckBox_Click);
             CheckBox_Matchtype.Click += new RoutedEventHandler(CheckBox_Click);
@@ -94,6 +96,23 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             //如果有模板数据则为加载，否则用默认的
             Templatememory(mConditionTemplate);
+        }
+
+        private void SetTrackUrl_Loaded(object sender, RoutedEventArgs e)
+        {
+            SetTrackUrl_Unloaded(sender, e);
+            SetURlCondition.AddCondition += new Action<object>(SetURlCondition_AddCondition);
+            SetURlCondition.ReCondition += new Action<object>(SetURlCondition_ReCondition);
+            SetURlCondition.Text_PN_Changed += new Action(SetURlCondition_Text_PN_Changed);
+            SetURlCondition.ComboBox_Describe_Changed += new Action<object>(SetURlCondition_ComboBox_Describe_Changed);
+        }
+
+        private void SetTrackUrl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            SetURlCondition.AddCondition -= new Action<object>(SetURlCondition_AddCondition);
+            SetURlCondition.ReCondition -= new Action<object>(SetURlCondition_ReCondition);
+            SetURlCondition.Text_PN_Changed -= new Action(SetURlCondition_Text_PN_Changed);
+            SetURlCondition.ComboBox_Describe_Changed -= new Action<object>(SetURlCondition_ComboBox_Describe_Changed);
         }
         #endregion
 
