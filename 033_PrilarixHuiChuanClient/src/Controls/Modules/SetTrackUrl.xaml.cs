@@ -90,6 +90,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
 
             //绑定下拉菜单的选择事件 在预览中生效
             SetURlCondition.ComboBox_Describe_Changed += ComboBox_SelectedChanged;
+            Loaded += SetTrackUrl_Loaded; // 重新显示时恢复静态事件
+            Unloaded += SetTrackUrl_Unloaded; // 关闭时释放静态事件
             CheckBox_ClickID.Click += SystemCheckBox_CheckChanged;
             CheckBox_IP.Click += SystemCheckBox_CheckChanged;
             CheckBox_Deviceid.Click += SystemCheckBox_CheckChanged;
@@ -116,6 +118,23 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
 
             //显示传入的记忆
             TemplateMemory(aMConditionTemplate);
+        }
+
+        private void SetTrackUrl_Loaded(object sender, RoutedEventArgs e)
+        {
+            SetTrackUrl_Unloaded(sender, e);
+            SetURlCondition.AddCondition += AddUrlCondition;
+            SetURlCondition.ReCondition += ReCondition;
+            SetURlCondition.Text_PN_Changed += SetURlCondition_Text_PN_Changed;
+            SetURlCondition.ComboBox_Describe_Changed += ComboBox_SelectedChanged;
+        }
+
+        private void SetTrackUrl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            SetURlCondition.AddCondition -= AddUrlCondition;
+            SetURlCondition.ReCondition -= ReCondition;
+            SetURlCondition.Text_PN_Changed -= SetURlCondition_Text_PN_Changed;
+            SetURlCondition.ComboBox_Describe_Changed -= ComboBox_SelectedChanged;
         }
         #endregion
 
