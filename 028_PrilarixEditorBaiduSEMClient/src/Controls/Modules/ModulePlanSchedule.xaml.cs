@@ -78,14 +78,14 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Modules
                 result[i] = new PlanSchedule();
             for (var i = 0; i < 7; ++i)
             {
+                result[i].Week = selecteds[i, 0].Week;
                 for (var k = 0; k < 24; ++k)
                 {
                     // For example, selecting hours 9 and 10 in row 0 sets result[0].Hour[9] and
-                    // result[0].Hour[10] to 1. Week is copied only from selected cells, so a row
-                    // with nothing selected keeps its PlanSchedule defaults.
+                    // result[0].Hour[10] to 1. Week is set for every row from its cells, so a row
+                    // with nothing selected keeps only PlanSchedule's default Hour.
                     if (selecteds[i, k].Value == true)
                     {
-                        result[i].Week = selecteds[i, k].Week;
                         result[i].Hour[k] = 1;
                     }
                 }
