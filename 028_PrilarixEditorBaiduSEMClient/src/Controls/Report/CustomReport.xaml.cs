@@ -202,7 +202,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                         mc.Car = mc.Conversation == 0 ? 0 : Math.Round((double)mc.Customer * 100 / mc.Conversation, 4);
                         mc.Wsr = mc.Click == 0 ? 0 : Math.Round((double)mc.Customer * 100 / mc.Click, 4);
                     }
-                    // If no rows came back, m_CustomRpts keeps its earlier contents, and those are
+                    // If no rows came back, m_CustomRpts is emptied, so no earlier figures are
                     // drawn again.
                     if (mydits != null && mydits.Count() > 0)
                     {
@@ -210,6 +210,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                         // Dictionary order is not date order, so the points are sorted by date to
                         // line up with the x-axis labels built from the same list.
                         this.m_CustomRpts = this.m_CustomRpts.OrderBy(p => p.ReportDate).ToList();
+                    }
+                    else
+                    {
+                        this.m_CustomRpts = new List<MCustomRpt>();
                     }
                     InvokeHelper.Invoke(() =>
                     {
@@ -329,8 +333,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                                 // many days actually returned data.
                                 SetAxisXStep(_Config.startDate, _Config.endDate);
                                 // Removing the "no data" tooltip that ClearDataSource sets marks
-                                // the chart as filled.
-                                MyCustomChart.ToolTip = null;
+                                // the chart as filled, when figures were found.
+                                MyCustomChart.ToolTip = this.m_CustomRpts.Count > 0 ? null : "无报表数据...";
                             }
                         }
                         catch (Exception ex)
@@ -380,7 +384,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
             try
             {
                 // The list is static, so it is built once and shared by every instance of this
-                // control. Only the instance that builds it assigns it as ItemsSource.
+                // control. Every instance assigns it as ItemsSource.
                 if (m_BinderData == null)
                 {
                     System.Reflection.FieldInfo[] fields = typeof(EConvReportColumn).GetFields();
@@ -399,8 +403,8 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                             }
                         }
                     }
-                    ComboBox_ReportColumn.ItemsSource = m_BinderData;
                 }
+                ComboBox_ReportColumn.ItemsSource = m_BinderData;
             }
             catch (Exception ex)
             {
