@@ -276,6 +276,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         ///  </summary>
         private void Task_Delete(Progress pProgress, List<long> pIds)
         {
+            int remaining = (pIds != null) ? pIds.Count : 0;
             try
             {
                 if (pProgress == null || pIds == null)
@@ -313,17 +314,19 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             if (item.Code != 1000013L &&
                             item.Code != 1000017L)
                             {
-                                // The failure position indexes into this batch's id list, so the
-                                // position the service reports is taken as the index of the id
-                                // that was sent; dic[id] assumes the id still has a local row.
-                                var id = ids[item.Postion];
+                                // The failure position indexes into this batch's id list; a
+                                // failure whose position is not in the batch (-1 when the response
+                                // gives none) fails every id of the batch and is logged under the id
+                                // from the response; an id with no local row logs "0".
+                                bool inBatch = item.Postion >= 0 && ids.Count > item.Postion;
+                                var id = inBatch ? ids[item.Postion] : item.Id.GetValueOrDefault();
                                 yS9yZ5LcVa.WriteLog(
                                     EMaterialType.KeywordEditor.GetAttachBinderData(),
                                     id.ToString(),
-                                    dic[id],
+                                    dic.ContainsKey(id) ? dic[id] : "0",
                                     item.Code.ToString(),
                                     item.Message);
-                                failIds.Add(id);
+                                if (inBatch) failIds.Add(id); else failIds.AddRange(ids);
                             }
                         }
                     }
@@ -344,12 +347,17 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     pProgress.Tag = tag;
                     pProgress.SetValue(suc);
                     pProgress.SetText(string.Format("成功 {0} 个 失败 {1} 个", suc, tag));
+                    remaining -= ids.Count;
                 }
             }
             catch (Exception ex)
             {
                 ILog log = LogManager.GetLogger("ErrorLog");
                 log.Error(nameof(Task_Delete), ex);
+                if (pProgress != null && remaining > 0)
+                {
+                    pProgress.Tag = MyConvert.ToInt(pProgress.Tag, 0) + remaining;
+                }
             }
         }
 
@@ -599,6 +607,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         ///  </summary>
         private void Task_IdeaDelete(Progress pProgress, List<long> pIds)
         {
+            int remaining = (pIds != null) ? pIds.Count : 0;
             try
             {
                 if (pProgress == null || pIds == null)
@@ -633,14 +642,15 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             if (item.Code != 1000014L &&
                             item.Code != 1000018L)
                             {
-                                var id = ids[item.Postion];
+                                bool inBatch = item.Postion >= 0 && ids.Count > item.Postion;
+                                var id = inBatch ? ids[item.Postion] : item.Id.GetValueOrDefault();
                                 yS9yZ5LcVa.WriteLog(
                                     EMaterialType.Idea.GetAttachBinderData(),
                                     id.ToString(),
-                                    dic[id],
+                                    dic.ContainsKey(id) ? dic[id] : "0",
                                     item.Code.ToString(),
                                     item.Message);
-                                failIds.Add(id);
+                                if (inBatch) failIds.Add(id); else failIds.AddRange(ids);
                             }
                         }
                     }
@@ -662,12 +672,17 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     pProgress.Tag = tag;
                     pProgress.SetValue(suc);
                     pProgress.SetText(string.Format("成功 {0} 个 失败 {1} 个", suc, tag));
+                    remaining -= ids.Count;
                 }
             }
             catch (Exception ex)
             {
                 ILog log = LogManager.GetLogger("ErrorLog");
                 log.Error(nameof(Task_IdeaDelete), ex);
+                if (pProgress != null && remaining > 0)
+                {
+                    pProgress.Tag = MyConvert.ToInt(pProgress.Tag, 0) + remaining;
+                }
             }
         }
 
