@@ -436,6 +436,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         /// </summary>
         private void DeleteIdea(Progress progress, List<long> ids)
         {
+            int remaining = (ids != null) ? ids.Count : 0;
             try
             {
                 if (progress == null || ids == null)
@@ -462,10 +463,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             // are still removed locally and counted as successes.
                             if (fail.Code != 1000014 && fail.Code != 1000018)
                             {
-                                // The failure position indexes into this batch's id list.
-                                long ideaId = item[fail.Postion];
-                                yS9yZ5LcVa.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), ideaId.ToString(), ideaTitles[ideaId], fail.Code.ToString(), fail.Message);
-                                deleteIds.Add(ideaId);
+                                // The failure position indexes into this batch's id list; a
+                                // failure whose position is not in the batch (-1 when the response
+                                // gives none) fails every id of the batch and is logged under the id
+                                // from the response; an id with no local row logs "0".
+                                bool inBatch = fail.Postion >= 0 && item.Count > fail.Postion;
+                                long ideaId = inBatch ? item[fail.Postion] : fail.Id;
+                                yS9yZ5LcVa.WriteLog(ELocalMateriayType.SuperDynamic.GetAttachBinderData(), ideaId.ToString(), ideaTitles.ContainsKey(ideaId) ? ideaTitles[ideaId] : "0", fail.Code.ToString(), fail.Message);
+                                if (inBatch) deleteIds.Add(ideaId); else deleteIds.AddRange(item);
                             }
                         }
                     }
@@ -485,11 +490,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     progress.Tag = errorCount;
                     progress.SetValue(successCount);
                     progress.SetText(string.Format(TextManager.Get("SummaryTemplate"), successCount, errorCount));
+                    remaining -= item.Count;
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(TextManager.Get("DynamicDeletionError"), ex);
+                if (progress != null && remaining > 0)
+                {
+                    progress.Tag = progress.Tag.ToInt(0) + remaining;
+                }
             }
         }
         #endregion
