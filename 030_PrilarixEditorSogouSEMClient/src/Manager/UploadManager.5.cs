@@ -261,6 +261,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RetryDelete(Progress progressItem, List<long> ids)
         {
+            int remaining = (ids != null) ? ids.Count : 0;
             try
             {
                 if (progressItem == null || ids == null)
@@ -293,12 +294,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             if (f.Code != 1000014 && f.Code != 1000018)
                             {
                                 // A delete fail position indexes the id batch itself, because ids
-                                // are sent straight from item.
-                                long failId = item[f.Postion];
+                                // are sent straight from item; a failure whose position is not in
+                                // the batch (-1 when the response gives none) fails every id of the
+                                // batch and is logged under the id from the response; an id with no
+                                // local row logs "0".
+                                bool inBatch = f.Postion >= 0 && item.Count > f.Postion;
+                                long failId = inBatch ? item[f.Postion] : f.Id;
                                 this.yS9yZ5LcVa.WriteLog(EMaterialType.CrownCommonKey.GetAttachBinderData(),
-                                    failId.ToString(), idNameDicts[failId], f.Code.ToString(), f.Message);
+                                    failId.ToString(), idNameDicts.ContainsKey(failId) ? idNameDicts[failId] : "0", f.Code.ToString(), f.Message);
 
-                                failids.Add(failId);
+                                if (inBatch) failids.Add(failId); else failids.AddRange(item);
                             }
                         }
                     }
@@ -323,11 +328,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     progressItem.SetValue(i);
                     progressItem.SetText(
                         string.Format(SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(3308), i, currcount));
+                    remaining -= item.Count;
                 }
             }
             catch (Exception ex)
             {
                 UploadManager.logger.Error(SddgIi0c6XpxN7suH0.eF1gNkfIgrDGqMmU0u.GVAXKhmUFR(4906), ex);
+                if (progressItem != null && remaining > 0)
+                {
+                    progressItem.Tag = MyConvert.ToInt(progressItem.Tag, 0) + remaining;
+                }
             }
         }
 
