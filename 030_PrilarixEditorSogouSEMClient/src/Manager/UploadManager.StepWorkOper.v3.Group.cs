@@ -144,9 +144,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         foreach (var fail in arr.Fails)
                         {
                             var value = ResourceHelper.GetString("MsgNULL");
-                            // Positions at or beyond data.Length fall back to the MsgNULL text, as
-                            // does position 0 (the test is greater than 0).
-                            if (fail.Postion > 0 && data.Length > fail.Postion)
+                            // Positions outside data fall back to the MsgNULL text.
+                            if (fail.Postion >= 0 && data.Length > fail.Postion)
                             {
                                 value = data[fail.Postion].GroupName;
                             }
@@ -257,11 +256,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         foreach (var fail in arr.Fails)
                         {
                             var value = ResourceHelper.GetString("MsgNULL");
-                            if (fail.Postion > 0 && data.Length > fail.Postion)
+                            if (fail.Postion >= 0 && data.Length > fail.Postion)
                             {
                                 value = data[fail.Postion].GroupName;
-                                // Only failures whose position falls within data, and is greater
-                                // than 0, are recorded as failed group ids.
+                                // Only failures whose position falls within data are recorded as
+                                // failed group ids.
                                 this.failGroupIds.Add(data[fail.Postion].GroupId.Value);
                             }
                             progressSum.WriteLog(EMaterialType.Group.GetAttachBinderData(), fail.Id.ToString(), value, fail.Code.ToString(), fail.Message);
@@ -322,6 +321,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void StepWork_Group_3(Progress progress, List<long> ids)
         {
+            int remaining = (ids != null) ? ids.Count : 0;
             try
             {
                 if (progress == null || ids == null) return;
@@ -355,15 +355,15 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                             // and are removed locally by SaveGroup_3.
                             if (fail.Code == 1000012 || fail.Code == 1000016) continue;
 
-                            // Postion is used here as an index into this batch, so it must lie in
-                            // 0..item.Count-1. Elsewhere in this class the same field is
-                            // range-checked before use.
-                            var id = item[fail.Postion];
-                            // names comes from the local GroupList table. An id returned as failed
-                            // that has no local row makes this indexer throw, and the outer catch
-                            // then ends the whole delete step.
-                            progressSum.WriteLog(EMaterialType.Group.GetAttachBinderData(), id.ToString(), names[id], fail.Code.ToString(), fail.Message);
-                            failIds.Add(id);
+                            // Postion is used here as an index into this batch; a failure whose
+                            // position is not in the batch (-1 when the response gives none) fails
+                            // every id of the batch and is logged under the id from the response.
+                            bool inBatch = fail.Postion >= 0 && item.Count > fail.Postion;
+                            var id = inBatch ? item[fail.Postion] : fail.Id;
+                            // names comes from the local GroupList table; an id with no local row
+                            // logs "0".
+                            progressSum.WriteLog(EMaterialType.Group.GetAttachBinderData(), id.ToString(), names.ContainsKey(id) ? names[id] : "0", fail.Code.ToString(), fail.Message);
+                            if (inBatch) failIds.Add(id); else failIds.AddRange(item);
                         }
                     }
 
@@ -387,11 +387,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     StringBuilder sb = new StringBuilder();
                     sb.Append(progress.Value).Append("/").Append(progress.Tag);
                     progress.SetText(sb.ToString());
+                    remaining -= item.Count;
                 }
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog.Error("分组-删除-分步工作", ex);
+                if (progress != null && remaining > 0)
+                {
+                    progress.Tag = MyConvert.ToInt(progress.Tag, 0) + remaining;
+                }
             }
         }
 
