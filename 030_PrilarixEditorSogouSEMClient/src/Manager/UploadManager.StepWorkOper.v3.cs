@@ -180,9 +180,9 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                         foreach (var fail in arr.Fails)
                         {
                             var value = ResourceHelper.GetString("MsgNULL");
-                            // Only positions greater than 0 that fall within data get the keyword
-                            // text; others show MsgNULL.
-                            if (fail.Postion > 0 && data.Length > fail.Postion)
+                            // Only positions that fall within data get the keyword text; others
+                            // show MsgNULL.
+                            if (fail.Postion >= 0 && data.Length > fail.Postion)
                             {
                                 value = data[fail.Postion].Keyword;
                             }
