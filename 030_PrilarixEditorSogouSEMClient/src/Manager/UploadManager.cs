@@ -304,6 +304,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void _UploadEntity_DEL(Progress self, List<long> ids)
         {
+            int remaining = (ids != null) ? ids.Count : 0;
             try
             {
                 if (self.IsCancel)
@@ -342,10 +343,14 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                                 continue;
                             }
                             // Postion is an index into this batch, so the ids in item must be in
-                            // the same order they were sent to Plan.Delete.
-                            var id = item[fail.Postion];
-                            listResult.Add(id);
-                            _Progress.WriteLog(EMaterialType.PLAN.GetAttachBinderData(), id.ToString(), dict_by[id], fail.Code.ToString(), fail.Message);
+                            // the same order they were sent to Plan.Delete; a failure whose
+                            // position is not in the batch (-1 when the response gives none) fails
+                            // every id of the batch and is logged under the id from the response;
+                            // an id with no local row logs "0".
+                            bool inBatch = fail.Postion >= 0 && item.Count > fail.Postion;
+                            var id = inBatch ? item[fail.Postion] : fail.Id.GetValueOrDefault();
+                            if (inBatch) listResult.Add(id); else listResult.AddRange(item);
+                            _Progress.WriteLog(EMaterialType.PLAN.GetAttachBinderData(), id.ToString(), dict_by.ContainsKey(id) ? dict_by[id] : "0", fail.Code.ToString(), fail.Message);
                         }
                     }
                     int _fail = 0;
@@ -366,11 +371,16 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
                     self.Tag = _tag_;
                     self.SetValue(_value);
                     self.SetText($"总数:{_value}; 失败:{_tag_}");
+                    remaining -= item.Count;
                 }
             }
             catch (Exception err)
             {
                 AppLogger.DefaultLog.Error(@"上传数据 - 删除状态报错", err);
+                if (self != null && remaining > 0)
+                {
+                    self.Tag = self.Tag.ToInt(0) + remaining;
+                }
             }
         }
         /// <summary>
