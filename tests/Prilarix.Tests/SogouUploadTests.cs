@@ -70,14 +70,51 @@ namespace Prilarix.Tests
             }
         }
 
-        // UploadWindow.StartUpload for the chosen edited plan (UploadWindow itself is WPF: its tag lookup's answer
-        // is given here); waits until the task's group leaves its running state.
-        private static ProgressState Upload()
+        [Fact]
+        public void DeletedPlan_RefusedAsAWhole_FailsTheUpload_LocalRowKept()
+        {
+            // The plan's delete is refused with a failure that names no position (read as -1).
+            var p = Sem.PlanEditor;
+            store.Header = new[] { p.PlanId.Name, p.PlanName.Name };
+            store.Rows.Add(new DataReaderValue[] { 301L, "鲜花计划" });
+            string sogouHost = QuaveNor.Sogou.Config.apiBaseUrl, token = QuaveNor.Sogou.TokenLibrary.SgClientToken;
+            var authSogou = QuaveNor.Auth.AuthSogou;
+            try
+            {
+                using (var standIn = new StandIn(seen => "{\"status\":2,\"failures\":[{\"code\":901,\"message\":\"refused\"}]}"))
+                {
+                    QuaveNor.Sogou.Config.apiBaseUrl = standIn.Url;
+                    QuaveNor.Sogou.TokenLibrary.SgClientToken = "sg-token";
+                    QuaveNor.Auth.AuthSogou = a => new QuaveNor.Sogou.AuthSogou
+                    {
+                        AccountId = a.AccountId, Username = "user-15", Password = "pw-15",
+                        ETokenType = (int)QuaveNor.Sogou.ETokenType.Token_SG_Client, State = QuaveNor.EAuthStatus.Normal
+                    };
+                    DBKeyHelper.GetTableIndex(Acc);
+                    store.Written.Clear();
+
+                    // The task fails and the plan's local rows stay.
+                    Assert.Equal(ProgressState.Fail, Upload(ETagType.Delete));
+                    Assert.Equal("/CpcPlanService", Assert.Single(standIn.Requests).PathAndQuery);
+                    Assert.Empty(store.Written);
+                }
+            }
+            finally
+            {
+                QuaveNor.Sogou.Config.apiBaseUrl = sogouHost;
+                QuaveNor.Sogou.TokenLibrary.SgClientToken = token;
+                QuaveNor.Auth.AuthSogou = authSogou;
+            }
+        }
+
+        // UploadWindow.StartUpload for the chosen edited (or deleted) plan (UploadWindow itself is WPF: its tag
+        // lookup's answer is given here); waits until the task's group leaves its running state.
+        private static ProgressState Upload(ETagType tag = ETagType.Update)
         {
             var group = new ProgressGroup("upload") { Tag = Acc };
             var tags = new Dictionary<ELocalMateriayType, Dictionary<ETagType, List<long>>>
             {
-                [ELocalMateriayType.计划] = new Dictionary<ETagType, List<long>> { [ETagType.Update] = new List<long> { 301 } }
+                [ELocalMateriayType.计划] = new Dictionary<ETagType, List<long>> { [tag] = new List<long> { 301 } }
             };
             new Prilarix.Editor.SogouSEM.Client.Manager.UploadManager().UploadContent(group, Acc, tags);
             for (int i = 0; i < 600 && group.State != ProgressState.Success && group.State != ProgressState.Fail; i++) Thread.Sleep(50);
