@@ -35,6 +35,19 @@ namespace Prilarix.ExControl
             _filterDict = new ConcurrentDictionary<string, GridColumnFilter<ExGridMemoryColumn>>();
             _columnSort = new JwColumnSort();
             _defaultColumnSort = new JwColumnSort();
+            this.Loaded += (s, e) => SetHeaderEventsSubscribed(true);
+            this.Unloaded += (s, e) => SetHeaderEventsSubscribed(false);
+        }
+
+        private void SetHeaderEventsSubscribed(bool subscribe)
+        {
+            JwDataGridEvent.ColumnHeaderIndexChanged -= OnColumnHeaderIndexChanged;
+            JwDataGridEvent.ColumnHeaderWidthChanged -= OnColumnHeaderWidthChanged;
+            if (subscribe)
+            {
+                JwDataGridEvent.ColumnHeaderIndexChanged += OnColumnHeaderIndexChanged;
+                JwDataGridEvent.ColumnHeaderWidthChanged += OnColumnHeaderWidthChanged;
+            }
         }
 
 
@@ -459,8 +472,7 @@ namespace Prilarix.ExControl
                 ContentControl_FilterBanner.Content = _filterBanner;
             }
             ////DataGrid
-            JwDataGridEvent.ColumnHeaderIndexChanged += OnColumnHeaderIndexChanged;
-            JwDataGridEvent.ColumnHeaderWidthChanged += OnColumnHeaderWidthChanged;
+            SetHeaderEventsSubscribed(true);
             _dataGrid.EventGuid = MyGuid.NewGuid();
             _dataGrid.EnableColumnVirtualization = true;
             _dataGrid.EnableRowVirtualization = true;
@@ -790,7 +802,7 @@ namespace Prilarix.ExControl
             }
         }
         /// <summary>
-        /// Removes only the dictionary entry; it posts no refresh and does not touch the banner.
+        /// Removes the dictionary entry and its banner chip, and posts a refresh.
         /// </summary>
         private void OnFilterRemoved(string aFilterTag)
         {
@@ -798,6 +810,8 @@ namespace Prilarix.ExControl
             {
                 GridColumnFilter<ExGridMemoryColumn> sF = null;
                 _filterDict.TryRemove(aFilterTag, out sF);
+                _filterBanner.ToCloseFilter(aFilterTag);
+                RequestRefresh();
             }
             catch (Exception ex)
             {
