@@ -409,8 +409,10 @@ namespace Prilarix.Control
 		{
 			try
 			{
-				// Only removes the filter; unlike closing from the banner, no reload is queued.
+				// Removes the filter and its banner tag and queues a reload, as an emptied filter does.
 				RemoveFilter(tag);
+				DG_JwFilterBanner?.ToCloseFilter(tag);
+				QueueLoad(JwDataGridConditionType.Filter);
 			}
 			catch (Exception ex)
 			{
