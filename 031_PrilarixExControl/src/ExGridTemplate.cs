@@ -345,6 +345,19 @@ namespace Prilarix.ExControl
                 = new ConcurrentDictionary<string, GridColumnFilter<ExGridTemplateColumn>>();
             this.ColumnSort = new JwColumnSort();
             this.ToHandleColumnSort = new JwColumnSort();
+            this.Loaded += (s, e) => SetHeaderEventsSubscribed(true);
+            this.Unloaded += (s, e) => SetHeaderEventsSubscribed(false);
+        }
+
+        private void SetHeaderEventsSubscribed(bool subscribe)
+        {
+            JwDataGridEvent.ColumnHeaderIndexChanged -= MyEvent_ColumnHeaderIndexChanged;
+            JwDataGridEvent.ColumnHeaderWidthChanged -= MyEvent_ColumnHeaderWidthChanged;
+            if (subscribe)
+            {
+                JwDataGridEvent.ColumnHeaderIndexChanged += MyEvent_ColumnHeaderIndexChanged;
+                JwDataGridEvent.ColumnHeaderWidthChanged += MyEvent_ColumnHeaderWidthChanged;
+            }
         }
 
         /// <summary>
@@ -375,10 +388,9 @@ namespace Prilarix.ExControl
             {
                 this.ContentControl_FilterBanner.Content = this.MyFilterBanner;
             }
-            // These are static events. Each template application adds another subscription, and
-            // the control stays referenced from them.
-            JwDataGridEvent.ColumnHeaderIndexChanged += MyEvent_ColumnHeaderIndexChanged;
-            JwDataGridEvent.ColumnHeaderWidthChanged += MyEvent_ColumnHeaderWidthChanged;
+            // These are static events. They are removed on Unloaded and added again on Loaded,
+            // and each subscription replaces any earlier one.
+            SetHeaderEventsSubscribed(true);
 
             // A new guid is created on every template application, so events are only matched
             // against the most recent one.
@@ -660,12 +672,13 @@ namespace Prilarix.ExControl
         // 关闭单个时
         private void CloseFilterByTag(string filterTag)
         {
-            // Removes the filter without refreshing the view. The banner and rows update on the
-            // next ToRefreshView.
+            // Removes the filter and its banner tag and refreshes the view.
             try
             {
                 GridColumnFilter<ExGridTemplateColumn> aFilterNew;
                 this.FilterTagDict.TryRemove(filterTag, out aFilterNew);
+                this.MyFilterBanner.ToCloseFilter(filterTag);
+                this.ToRefreshView();
             }
             catch (Exception ex)
             {
