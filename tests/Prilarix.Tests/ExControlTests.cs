@@ -51,6 +51,15 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void FilterValue_BeginsWithMatchesOnlyTextThatStartsWithTheValue()
+        {
+            var k = new Keyword();
+            // "Begins with" (the sign the text filter offers) is LIKE 'value%'; "does not begin with" is its negation.
+            Assert.Equal(" where Word LIKE 'sale%'", Where(k.Word, EFilterSign.BeginLike, "sale"));
+            Assert.Equal(" where Word NOT LIKE 'sale%'", Where(k.Word, EFilterSign.NoBeginLike, "sale"));
+        }
+
+        [Fact]
         public void GridSelectedRows_KeyFilterKeepsOnlyTheSelectedOrTheUnselectedKeys()
         {
             var k = new Keyword();
