@@ -412,7 +412,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 						GroupIds.Add(groupId);
 					}
 					commands.Add(Sem.CrownListEditor.Update(outParameterArray(wordReplaceEditModel.NewColumn, newitem, localStatus, 0, tagType), WhereFilter.AND(Sem.CrownListEditor.Id == (string)item[Sem.AdvancedStylesList.Id])));
-					commands.Add(Sem.Tag.Insert(BCrownListEditor.GetEditorTagParameter((long)item[Sem.CrownListEditor.Id], groupId, planId, (ETagType)tagType, localStatus, 0)));
+					commands.Add(Sem.Tag.Insert(BCrownListEditor.GetEditorTagParameter((long)item[Sem.CrownListEditor.Id], planId, groupId, (ETagType)tagType, localStatus, 0)));
 				}
 				BTag.ExequteCommand(commands, _Index, 10000);
 				return true;
@@ -494,7 +494,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 					commands.Add(BCrownListEditor.UpdateCommand(Sem.CrownListEditor.Id == (string)item[Sem.CrownListEditor.Id], parameters));
 					// RepeatStatus is cast to long here, while other methods read the same column
 					// as a string.
-					commands.Add(Sem.Tag.Insert(BCrownListEditor.GetEditorTagParameter((long)item[Sem.CrownListEditor.Id], groupId, planId, (ETagType)tagType, localStatus, (long)item[Sem.CrownListEditor.RepeatStatus])));
+					commands.Add(Sem.Tag.Insert(BCrownListEditor.GetEditorTagParameter((long)item[Sem.CrownListEditor.Id], planId, groupId, (ETagType)tagType, localStatus, (long)item[Sem.CrownListEditor.RepeatStatus])));
 				}
 				BTag.ExequteCommand(commands, _Index, 10000);
 				return true;
