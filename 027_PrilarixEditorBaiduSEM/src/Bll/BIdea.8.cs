@@ -323,7 +323,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                  }
                  var para = new ParameterArray();
                  var newStatus = (string)item[IdeaEditor.LocalStatus];
-                 if (!GetUrlParameter(item, IdeaEditor.TableSchema.Columns, newStatus, _PCPara, _MPara, _DefaultUrl, _MobileDefaultUrl, urlParam, aAcc, ref para))
+                 if (!GetUrlParameter(item, _Column, newStatus, _PCPara, _MPara, _DefaultUrl, _MobileDefaultUrl, urlParam, aAcc, ref para))
                  {
                      return true;
                  }
