@@ -111,18 +111,17 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 {
                     _temp = MyJson.Deserialize<List<int>>((string)item["地域2"]);
                 }
+                if (_temp == null)
+                {
+                    return false;
+                }
                 if (_SameRegions == null)
                 {
-                    if (_temp == null) return false;
                     // The region type is taken only from the seeding record; later records are
                     // never compared on it.
                     _Rtype = (int)item[Prilarix.Data.V3.Sem.PlanEditor.RegionType];
                     _SameRegions = new List<int>(_temp);
                     return true;
-                }
-                if (_SameRegions == null || _temp == null)
-                {
-                    return false;
                 }
                 var _new = _SameRegions.Intersect(_temp).ToList();
                 if (_new != null && _new.Count != 0)
