@@ -654,10 +654,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                         .Select(KeyEditColumn.ToArray());
                     cmd.WhereBuilder = Sem.IndustryUrlEditor.UrlInfoId == sourceDic[sacc].ToArray();
                     var reader = cmd.ExecuteDataReader(_Index);
-                    string validColumn = string.Empty;
                     foreach (var item in reader.Read())
                     {
-                        validColumn = (string)item[Sem.IndustryUrlEditor.LocalStatus];
+                        string validColumn = (string)item[Sem.IndustryUrlEditor.LocalStatus];
                         List<ValidResult> vr = IndustryUrlValid.ValidModel(item, aTargetAcc);
                         if (vr != null)
                         {
