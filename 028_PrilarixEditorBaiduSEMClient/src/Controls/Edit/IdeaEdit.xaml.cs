@@ -379,11 +379,6 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Edit
         {
             try
             {
-                if (query != null && source != null && (query.Count == 0 || source.Count == 0))
-                {
-                    return false;
-                }
-
                 if (query == null && source == null)
                 {
                     return true;
