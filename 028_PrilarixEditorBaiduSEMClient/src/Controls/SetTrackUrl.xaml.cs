@@ -333,11 +333,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     }
                     if (bSystemCheck)
                     {
-                        SetURlCondition setURlCondition = new SetURlCondition();
-                        setURlCondition.Text_ParameterName.Text = mTemplate.Conditionitems[i].ParameterName;
-                        setURlCondition.ComboBox_Describe.SetSelectedByKey(mTemplate.Conditionitems[i].ParameterType.ColumnName);
-                        setURlCondition.Text_Custom.Text = mTemplate.Conditionitems[i].ParameterValue;
-                        Panel_Condition.Children.Add(setURlCondition);
+                        AddConditionRow(mTemplate.Conditionitems[i]);
                     }
                 }
 
@@ -359,6 +355,18 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                 }
                 TargetURL();
             }
+        }
+
+        /// <summary>
+        /// Adds an editable row holding the item's parameter name, type and custom value.
+        /// </summary>
+        private void AddConditionRow(MConditionItem mConditionItem)
+        {
+            SetURlCondition setURlCondition = new SetURlCondition();
+            setURlCondition.Text_ParameterName.Text = mConditionItem.ParameterName;
+            setURlCondition.ComboBox_Describe.SetSelectedByKey(mConditionItem.ParameterType.ColumnName);
+            setURlCondition.Text_Custom.Text = mConditionItem.ParameterValue;
+            Panel_Condition.Children.Add(setURlCondition);
         }
 
 
@@ -735,11 +743,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
                     // ticked in the checkbox panel below instead.
                     if (mConditionItem.ParameterType.SpellType == ETrackSpellType.系统转换码)
                         continue;
-                    SetURlCondition setURlCondition = new SetURlCondition();
-                    setURlCondition.Text_ParameterName.Text = mConditionItem.ParameterName;
-                    setURlCondition.ComboBox_Describe.SetSelectedByKey(mConditionItem.ParameterType.ColumnName);
-                    setURlCondition.Text_Custom.Text = mConditionItem.ParameterValue;
-                    Panel_Condition.Children.Add(setURlCondition);
+                    AddConditionRow(mConditionItem);
                 }
                 //如果条件为空
                 if (Panel_Condition.Children.Count == 0)
