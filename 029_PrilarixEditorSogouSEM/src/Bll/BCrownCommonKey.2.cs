@@ -332,7 +332,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
                     Command _SelectSourceCommand = CrownCommonKeyEditor.Select(mAllColumns.ToArray());
                     // Selects only the crown ids listed for this source account.
                     _SelectSourceCommand.WhereBuilder = CrownCommonKeyEditor.Id == sourceDic[item].ToArray<long>();
-                    int i = 0;
                     _SelectSourceCommand.ExecuteDataReader(sourceIndex, delegate (DataReaderItem e) {
                         // Each source row is inserted once for every target unit of every target plan.
                         foreach (var planItem in targetPlans.SelectMany(p => p.Value, (p, u) => new { Plan = p.Key, Unit = u }))
