@@ -349,7 +349,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
             int TotalCount = 0;
             var _ParentIds = new ConcurrentBag<long>();
             DBIndex _Index = new DBIndex(accId);
-            List<long> PlanIds = new List<long>();
             List<long> GroupIds = new List<long>();
             List<Command> commands = new List<Command>();
             var _GroupPlanIds = new ConcurrentDictionary<long, long>();
@@ -387,7 +386,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
                         {
                             Parameters.Add(CrownStyleEditor.Tag, (int)ETagType.Update);
                             itemtag = (int)ETagType.Update;
-                            PlanIds.Add(planId);
                             GroupIds.Add(groupId);
                         }
                         commands.Add(BCrownStyleEditor.UpdateCommand(CrownStyleEditor.Id == (string)item[CrownStyleEditor.Id], Parameters));
@@ -403,7 +401,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // plan id of that group.
             if (batch)
             {
-                PlanIds = PlanIds.Distinct().ToList();
                 GroupIds = GroupIds.Distinct().ToList();
                 foreach (var item in _ParentIds)
                     AddMaterialStatistics.AddActionStatusId(accId, _GroupPlanIds[item], item,
