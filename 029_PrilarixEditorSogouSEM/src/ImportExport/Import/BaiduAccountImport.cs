@@ -569,7 +569,6 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
                 ParameterArray pa = new ParameterArray();
                 string localStatus = (string)drDesc[Sem.KeywordEditor.LocalStatus];
-                List<LocalStatusModel> lsm = MyJson.Deserialize<List<LocalStatusModel>>(localStatus) ?? new List<LocalStatusModel>();
                 // The stored status and the new errors are merged by the shared helper, as at plan,
                 // group and idea level, so fixed errors are cleared too.
                 string newStatus = CsvImportHelper.ConvertLocalErrors(localStatus, lstError);
