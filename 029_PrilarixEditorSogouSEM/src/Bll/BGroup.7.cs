@@ -134,7 +134,6 @@ namespace Prilarix.Editor.SogouSEM.Bll
         {
             List<long> _plan = new List<long>();
             List<Command> commands = new List<Command>();
-            List<Parameters> _TagParameter = new List<Parameters>();
             int i = 0;
             selectCommand.ExecuteDataReader(_Index, delegate (DataReaderItem item)
             {
@@ -165,12 +164,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     _plan.Add(planId);
                     eTagType = ETagType.Delete;
-                    _TagParameter.Add(BGroupEditor.GetEditorTagParameter(item, groupId, planId, eTagType));
                     commands.Add(BGroupEditor.UpdateToDeleteCommand(new List<long>() { groupId }));
-                    // _TagParameter is cleared after each insert, so each insert carries only this
-                    // group's tag parameter.
-                    commands.Add(((Table)Sem.Tag).Insert(_TagParameter.ToArray()));
-                    _TagParameter.Clear();
+                    // Each insert carries only this group's tag parameter.
+                    commands.Add(((Table)Sem.Tag).Insert(BGroupEditor.GetEditorTagParameter(item, groupId, planId, eTagType)));
                 }
                 if (BTag.ExequteCommand(commands, _Index, 10000))
                 {
