@@ -54,11 +54,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 {
                     Command command = Sem.ImageInfoList.Select(new SqlColumn[] { Sem.ImageInfoList.LocalPath });
                     command.WhereBuilder = Sem.ImageInfoList.OnLineUrl == picUrl;
-                    object localPath = command.ExecuteScalar(DBKeyHelper.GetTableIndex(aSourceAccount));
-                    if (localPath != null)
-                    {
-                        picUrl = localPath.ToString();
-                    }
+                    picUrl = command.ExecuteScalar(DBKeyHelper.GetTableIndex(aSourceAccount))?.ToString() ?? picUrl;
                 }
                 // The new id is used for the editor row, the style row and the tag, so all three
                 // stay linked in the target.
