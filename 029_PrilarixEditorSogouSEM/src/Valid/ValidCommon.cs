@@ -448,6 +448,15 @@ namespace Prilarix.Editor.SogouSEM.Valid
 
 
         /// <summary>
+        /// Domain suffixes for GetHostName, ordered once, longest first (equal lengths keep their
+        /// listed order).
+        /// </summary>
+        private static readonly string[] mDomainEndsLongestFirst = new string[] { ".cn", ".com", ".net", ".org", ".hk", ".ag", ".am", ".at", ".bz", ".cc", ".ws", ".in"
+                , ".tw", ".us", ".com.cn", ".net.cn", ".org.cn", ".mx", ".me", ".co.uk", ".org.uk", ".com.hk", ".biz", ".info", ".name", ".mobi"
+                , ".com.im", ".com.tw", ".tv", ".uk", ".com.au", ".ar", ".cl", ".com.pl", ".ru", ".com.ar", ".co.jp", ".jp", ".eu", ".ae", ".cat"
+                , ".com.ag", ".com.bz", ".com.co", ".com.mx", ".de"}.OrderByDescending(d => d.Length).ToArray();
+
+        /// <summary>
         /// 二级域名
         /// </summary>
         public static string GetHostName(string url)
@@ -471,10 +480,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
 
             // Longer suffixes are tested first and the first match wins, so ".com.cn" is stripped
             // whole; "a.b.com.cn" becomes "a.b" and the LastIndexOf step below keeps "b.com.cn".
-            foreach (string domainEnd in new string[] { ".cn", ".com", ".net", ".org", ".hk", ".ag", ".am", ".at", ".bz", ".cc", ".ws", ".in"
-                , ".tw", ".us", ".com.cn", ".net.cn", ".org.cn", ".mx", ".me", ".co.uk", ".org.uk", ".com.hk", ".biz", ".info", ".name", ".mobi"
-                , ".com.im", ".com.tw", ".tv", ".uk", ".com.au", ".ar", ".cl", ".com.pl", ".ru", ".com.ar", ".co.jp", ".jp", ".eu", ".ae", ".cat"
-                , ".com.ag", ".com.bz", ".com.co", ".com.mx", ".de"}.OrderByDescending(d => d.Length))
+            foreach (string domainEnd in mDomainEndsLongestFirst)
             {
                 if (hostName2.EndsWith(domainEnd, true, null))
                 {
