@@ -744,12 +744,8 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             {
                 txt +=
                     "，未成功" + aTitle + (aMaxCount - aSuccessCount) + "个未能成功" + aTitle + "";
-                ToastWindow.Show("提示", txt);
             }
-            else
-            {
-                ToastWindow.Show("提示", txt);
-            }
+            ToastWindow.Show("提示", txt);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
