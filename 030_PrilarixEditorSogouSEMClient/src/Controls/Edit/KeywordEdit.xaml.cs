@@ -433,7 +433,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
         {
             try
             {
-                ConcurrentDictionary<long, List<long>> _EditPid = new ConcurrentDictionary<long, List<long>>();
                 string _lock = "";
                 int _Count = 0;
                 int? _MaxCount = GetSelectedCount?.Invoke();
@@ -476,7 +475,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit
                         }
                         List<long> GroupIdsOne = null, PlanIdsOnce = null;
                         var mCount = BKeyword.UpdataEditor(item.Index.ID, aColumn, value, _Progress, _Indexs, out GroupIdsOne, out PlanIdsOnce);
-                        _EditPid[item.Index.ID] = PlanIdsOnce == null ? new List<long>() : PlanIdsOnce;
                         // mCount is added from parallel workers, so the running total is kept
                         // under a lock.
                         lock (_lock)
