@@ -217,8 +217,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
             aNames = new ConcurrentDictionary<long, List<KeyValueItem>>();
             try
             {
-                // The ids gathered here are not returned or read after the loop.
-                var _id = new ConcurrentBag<long>();
                 // Results are collected in locals and published only after the loop. An exception
                 // inside Parallel.ForEach, which surfaces as an AggregateException, therefore
                 // leaves the outputs empty instead of partly filled.
@@ -245,7 +243,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                             {
                                 return;
                             }
-                            _id.Add(acc.Index.ID);
                             BPlan.WordEditCommon(aProgress, acc.Index.ID, aSelectedDic
                                 , aModel.WordCommonEditModel,
                                 out List<long> ids,
@@ -272,7 +269,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                             {
                                 return;
                             }
-                            _id.Add(acc.Index.ID);
                             BPlan.WordEditDelete(aProgress, acc.Index.ID, aSelectedDic
                                 , aModel.WordDeleteEditModel,
                                 out List<long> ids,
@@ -293,7 +289,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                             {
                                 return;
                             }
-                            _id.Add(acc.Index.ID);
                             BPlan.WordEditReplace(aProgress, acc.Index.ID, aSelectedDic
                                 , aModel.WordReplaceEditModel,
                                 out List<long> ids,
@@ -314,7 +309,6 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.CommandManager
                             {
                                 return;
                             }
-                            _id.Add(acc.Index.ID);
                             BPlan.WordEditInsert(aProgress, acc.Index.ID, aSelectedDic
                                 , aModel.WordInsertEditModel,
                                 out List<long> ids,
