@@ -955,10 +955,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
             var dt = SaveTemplateData();
 
             //设置静态事件为null 释放事件
-            SetURlCondition.AddCondition -= SetURlCondition_AddCondition; // 增加条件事件
-            SetURlCondition.ReCondition -= SetURlCondition_ReCondition;// 移除条件事件
-            SetURlCondition.Text_PN_Changed -= SetURlCondition_Text_PN_Changed; // 修改追踪参数名称事件
-            SetURlCondition.ComboBox_Describe_Changed -= SetURlCondition_ComboBox_Describe_Changed;// 修改选择参数描述事件
+            SetTrackUrl_Unloaded(this, null);
             // Result wraps whatever SaveTemplateData returned, which can be null if reading the
             // controls failed.
             return Result.Success(dt);
