@@ -379,12 +379,8 @@ namespace Prilarix.ExControl.Controls
             ContentControl_FilterBanner = this.GetTemplateChild("FilterBanner") as ContentControl; 
             if (ContentControl_FilterBanner != null)
                 ContentControl_FilterBanner.Content = _FilterBanner;
-            //列头排序图标内部
-            JwDataGridEvent.ColumnHeaderIndexChanged -= OnColumnHeaderIndexChanged;
-            JwDataGridEvent.ColumnHeaderIndexChanged += OnColumnHeaderIndexChanged;
-            //列头宽度改变
-            JwDataGridEvent.ColumnHeaderWidthChanged -= OnColumnHeaderWidthChanged;
-            JwDataGridEvent.ColumnHeaderWidthChanged += OnColumnHeaderWidthChanged;
+            //列头排序图标内部、列头宽度改变
+            OnHeaderEventsLoaded(this, null);
             this.Loaded -= OnHeaderEventsLoaded;
             this.Loaded += OnHeaderEventsLoaded;
             this.Unloaded -= OnHeaderEventsUnloaded;
