@@ -370,12 +370,7 @@ public partial class ExAutoImageSelector : UserControl, IJwCustomControl
 		var x = new JwReturnData();
 		x.Value = Image1.Tag?.ToString() ?? null;
 		// A missing Tag compares as empty, so the baseline stays empty while no picture is set.
-		if (_mOldValue == null)
-		{
-			x.IsChanged = true;
-		}
-		else
-			x.IsChanged = !_mOldValue.Equals(x.Value ?? "");
+		x.IsChanged = !_mOldValue.Equals(x.Value ?? "");
 		_mOldValue = x.Value ?? "";
 		return x;
 	}
