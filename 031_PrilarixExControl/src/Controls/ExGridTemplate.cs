@@ -253,6 +253,23 @@ namespace Prilarix.ExControl.Controls
             DefaultStyleKeyProperty.OverrideMetadata(typeof(ExGridTemplate), new FrameworkPropertyMetadata(typeof(ExGridTemplate)));
         }
 
+        public ExGridTemplate()
+        {
+            SetValue(ColumnsProperty, new List<DataGridTemplateColumn>());
+            Loaded += (s, e) =>
+            {
+                JwDataGridEvent.ColumnHeaderIndexChanged -= JwDataGridEvent_ColumnHeaderIndexChanged;
+                JwDataGridEvent.ColumnHeaderWidthChanged -= JwDataGridEvent_ColumnHeaderWidthChanged;
+                JwDataGridEvent.ColumnHeaderIndexChanged += JwDataGridEvent_ColumnHeaderIndexChanged;
+                JwDataGridEvent.ColumnHeaderWidthChanged += JwDataGridEvent_ColumnHeaderWidthChanged;
+            };
+            Unloaded += (s, e) =>
+            {
+                JwDataGridEvent.ColumnHeaderIndexChanged -= JwDataGridEvent_ColumnHeaderIndexChanged;
+                JwDataGridEvent.ColumnHeaderWidthChanged -= JwDataGridEvent_ColumnHeaderWidthChanged;
+            };
+        }
+
         #region Template
         #region virable define: Template
         private ContentControl ContentControl_Search { get; set; }
@@ -518,8 +535,10 @@ namespace Prilarix.ExControl.Controls
 
             #region Columns
 
-            // These static event subscriptions are added every time the template is applied.
-            // Repeated template application adds duplicate handlers.
+            // These static event subscriptions are renewed every time the template is applied.
+            // Any earlier handler is removed first, so no duplicates are added.
+            JwDataGridEvent.ColumnHeaderIndexChanged -= JwDataGridEvent_ColumnHeaderIndexChanged;
+            JwDataGridEvent.ColumnHeaderWidthChanged -= JwDataGridEvent_ColumnHeaderWidthChanged;
             JwDataGridEvent.ColumnHeaderIndexChanged += JwDataGridEvent_ColumnHeaderIndexChanged;
             JwDataGridEvent.ColumnHeaderWidthChanged += JwDataGridEvent_ColumnHeaderWidthChanged;
             // Each template application gets a new GUID. Header events carrying an older GUID are
@@ -1034,10 +1053,10 @@ namespace Prilarix.ExControl.Controls
                                 {
                                     case ExGridSortType.Digit:
                                         // Values that cannot be parsed become 0, so they sort
-                                        // together with real zeros. GetColumnValue must not return
-                                        // null here, because ToString is called on it.
-                                        double xd = MyConvert.ToDouble(x.GetColumnValue(aColumn.GetColumnName()).ToString(), 0);
-                                        double yd = MyConvert.ToDouble(y.GetColumnValue(aColumn.GetColumnName()).ToString(), 0);
+                                        // together with real zeros. Null values are treated as
+                                        // empty text and also become 0.
+                                        double xd = MyConvert.ToDouble(Convert.ToString(x.GetColumnValue(aColumn.GetColumnName())), 0);
+                                        double yd = MyConvert.ToDouble(Convert.ToString(y.GetColumnValue(aColumn.GetColumnName())), 0);
                                         if (xd == yd)
                                         {
                                             // Equal values are ordered by row key so ties keep a
@@ -1048,8 +1067,8 @@ namespace Prilarix.ExControl.Controls
 
                                         return i * xd.CompareTo(yd);
                                     case ExGridSortType.Text:
-                                        string xt = x.GetColumnValue(aColumn.GetColumnName()).ToString();
-                                        string yt = y.GetColumnValue(aColumn.GetColumnName()).ToString();
+                                        string xt = Convert.ToString(x.GetColumnValue(aColumn.GetColumnName()));
+                                        string yt = Convert.ToString(y.GetColumnValue(aColumn.GetColumnName()));
                                         if (xt == yt)
                                         {
                                             return i * x.GetKey().CompareTo(y.GetKey());//如果比较相等，再用Key来比
@@ -1059,8 +1078,8 @@ namespace Prilarix.ExControl.Controls
                                         // follows the current culture and is case-sensitive.
                                         return i * xt.CompareTo(yt);
                                     default:
-                                        string xsm = x.GetColumnValue(aColumn.GetColumnName()).ToString();
-                                        string ysm = y.GetColumnValue(aColumn.GetColumnName()).ToString();
+                                        string xsm = Convert.ToString(x.GetColumnValue(aColumn.GetColumnName()));
+                                        string ysm = Convert.ToString(y.GetColumnValue(aColumn.GetColumnName()));
                                         if (xsm == ysm)
                                         {
                                             return i * x.GetKey().CompareTo(y.GetKey());//如果比较相等，再用Key来比
