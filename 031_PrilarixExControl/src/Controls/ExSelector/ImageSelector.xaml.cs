@@ -275,13 +275,13 @@ namespace Prilarix.ExControl.Controls.ExSelector
                         continue;
                     }
                     string _gName = Path.GetFileNameWithoutExtension(imgPath);
-                    // ToString("0") rounds the decoded size to a whole number before parsing, so
-                    // 639.6 becomes 640. A failed parse gives 0.
+                    // The pixel size is formatted with ToString("0") before parsing. A failed
+                    // parse gives 0.
                     ExImageSelectorItem _impdata = new ExImageSelectorItem()
                     {
                         Image = imgPath,
-                        Height = MyConvert.ToInt((_iamgeSource.Height).ToString("0"), 0),
-                        Width = MyConvert.ToInt((_iamgeSource.Width).ToString("0"), 0),
+                        Height = MyConvert.ToInt((_iamgeSource.PixelHeight).ToString("0"), 0),
+                        Width = MyConvert.ToInt((_iamgeSource.PixelWidth).ToString("0"), 0),
                         Md5 = MyMD5.GetFileMD5(imgPath),
                         ImageName = _gName,
                         SimpleImageName = _gName.Length > 12 ? _gName.Substring(0, 12) + "..." : _gName,
@@ -363,8 +363,7 @@ namespace Prilarix.ExControl.Controls.ExSelector
                 foreach (FileInfo file in folder.EnumerateFiles())
                 {
                     cnt++;
-                    // Forces a collection every 100 files, because each Bitmap opened in the loop
-                    // is left to the collector.
+                    // Forces a collection every 100 files.
                     if (cnt >= 100)
                     {
                         System.GC.Collect();
@@ -378,14 +377,26 @@ namespace Prilarix.ExControl.Controls.ExSelector
                     // extension containing ".ini" is skipped.
                     if (!file.Extension.Contains(".ini"))
                     {
-                        // A file GDI+ cannot open as an image throws here, and the catch below
-                        // then ends the whole scan.
-                        Bitmap bitmap = new Bitmap(file.FullName);
+                        // A file GDI+ cannot open as an image is logged and skipped.
+                        int bmpWidth, bmpHeight;
+                        try
+                        {
+                            using (Bitmap bitmap = new Bitmap(file.FullName))
+                            {
+                                bmpWidth = bitmap.Width;
+                                bmpHeight = bitmap.Height;
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            Log.Error("BeginGetAnzuImage", ex);
+                            continue;
+                        }
                         bool ishas = false;
 
                         foreach (var s in _sizes)
                         {
-                            if (s.Width == bitmap.Width && s.Height == bitmap.Height)
+                            if (s.Width == bmpWidth && s.Height == bmpHeight)
                             {
                                 ishas = true;
                                 break;
@@ -400,8 +411,8 @@ namespace Prilarix.ExControl.Controls.ExSelector
                             var m = new ExImageSelectorItem()
                             {
                                 Image = file.FullName,
-                                Height = bitmap.Height,
-                                Width = bitmap.Width,
+                                Height = bmpHeight,
+                                Width = bmpWidth,
                                 Md5 = md5,
                                 ImageName = md5,
                                 SimpleImageName = md5.Length > 12 ? md5.Substring(0, 12) + "..." : md5
@@ -1064,6 +1075,10 @@ namespace Prilarix.ExControl.Controls.ExSelector
                 }
 
 
+                if (_tempCacheImage.Count == 0 && File.Exists(_strComPathIni))
+                {
+                    _tempCacheImage = new List<string>(File.ReadAllLines(_strComPathIni));
+                }
                 foreach (var item in _result)
                 {
                     // An item that failed the cast above is null and fails the whole result here.
