@@ -37,11 +37,10 @@ namespace Prilarix.ExControl.Controls.ExWordEdit
         public const string sNoHttp = "defaulturl";
 
         /// <summary>
-        /// Characters escaped by wrapping each in a character class, e.g. "." becomes "[.]". The
-        /// list is incomplete: "{", "|" and "]" among others pass through unescaped and keep their
-        /// regex meaning.
+        /// Characters escaped with a backslash, e.g. "." becomes "\.". Characters not listed, such
+        /// as "]" and "}", are already literal on their own.
         /// </summary>
-        private static List<Char> mList = new List<char>() { '[', '+', '.', '?', '\\', '^', '$', '*', '？', '(', ')' };
+        private static List<Char> mList = new List<char>() { '[', '+', '.', '?', '\\', '^', '$', '*', '？', '(', ')', '|', '{' };
 
         /// <summary>
         /// 兼容URL，将内容插入特定位置(耗时任务,强烈建议调用时用Task方式.)
@@ -320,7 +319,7 @@ namespace Prilarix.ExControl.Controls.ExWordEdit
             {
                 if (mList.Contains(item))
                 {
-                    bsTemp.Append(string.Format(@"[{0}]", item));
+                    bsTemp.Append(Regex.Escape(item.ToString()));
                 }
                 else
                 {
@@ -364,7 +363,7 @@ namespace Prilarix.ExControl.Controls.ExWordEdit
             {
                 if (mList.Contains(item))
                 {
-                    bsTemp.Append(string.Format(@"[{0}]", item));
+                    bsTemp.Append(Regex.Escape(item.ToString()));
                 }
                 else
                 {
