@@ -103,55 +103,62 @@ namespace Prilarix.ExControl
         /// </summary>
         private void LoadUI()
         {
-            this.SelectedAccs = GetSelectedAccs?.Invoke();
-            if (this.SelectedAccs == null || this.SelectedAccs.Count == 0)
+            try
             {
-                this.SetLoading(false);
-                return;
-            }
-
-            List<Task> ts = new List<Task>();
-            // Filled concurrently by one task per account, hence the concurrent dictionary. If
-            // GetDomains is unset every entry is null and each row gets no domains.
-            var _Source = new ConcurrentDictionary<long, List<string>>();
-            foreach (var item in this.SelectedAccs)
-            {
-                ts.Add(Task.Factory.StartNew(() =>
-                 {
-                     _Source[item.Aid] = this.GetDomains?.Invoke(item.Aid);
-                 }));
-            }
-            // Blocks only this background thread until every account's lookup has finished.
-            Task.WaitAll(ts.ToArray());
-
-            InvokeHelper.Invoke(this, () =>
-            {
-                try
+                this.SelectedAccs = GetSelectedAccs?.Invoke();
+                if (this.SelectedAccs == null || this.SelectedAccs.Count == 0)
                 {
-                    // Rows are added in SelectedAccs order, not in the order the lookups finished.
-                    // Control creation happens inside InvokeHelper.Invoke.
-                    for (int i = 0; i < this.SelectedAccs.Count; i++)
+                    this.SetLoading(false);
+                    return;
+                }
+
+                List<Task> ts = new List<Task>();
+                // Filled concurrently by one task per account, hence the concurrent dictionary. If
+                // GetDomains is unset every entry is null and each row gets no domains.
+                var _Source = new ConcurrentDictionary<long, List<string>>();
+                foreach (var item in this.SelectedAccs)
+                {
+                    ts.Add(Task.Factory.StartNew(() =>
+                     {
+                         _Source[item.Aid] = this.GetDomains?.Invoke(item.Aid);
+                     }));
+                }
+                // Blocks only this background thread until every account's lookup has finished.
+                Task.WaitAll(ts.ToArray());
+
+                InvokeHelper.Invoke(this, () =>
+                {
+                    try
                     {
-                        List<string> _Domains;
-                        if (_Source.TryGetValue(this.SelectedAccs[i].Aid, out _Domains))
+                        // Rows are added in SelectedAccs order, not in the order the lookups finished.
+                        // Control creation happens inside InvokeHelper.Invoke.
+                        for (int i = 0; i < this.SelectedAccs.Count; i++)
                         {
-                            DomainSelectedItem dsitem = new DomainSelectedItem(this.SelectedAccs[i], _Domains);
-                            // GetValue reads the account id back from Tag.
-                            dsitem.Tag = this.SelectedAccs[i].Aid;
-                            dsitem.Margin = new Thickness(0, 0, 0, 10);
-                            this.StackPanel_Children.Children.Add(dsitem);
+                            List<string> _Domains;
+                            if (_Source.TryGetValue(this.SelectedAccs[i].Aid, out _Domains))
+                            {
+                                DomainSelectedItem dsitem = new DomainSelectedItem(this.SelectedAccs[i], _Domains);
+                                // GetValue reads the account id back from Tag.
+                                dsitem.Tag = this.SelectedAccs[i].Aid;
+                                dsitem.Margin = new Thickness(0, 0, 0, 10);
+                                this.StackPanel_Children.Children.Add(dsitem);
+                            }
                         }
-                    }
 
-                    this.SetLoading(false);
-                }
-                catch (Exception ex)
-                {
-                    LoggerHelper.Error("加载关联域出错。", ex);
-                    this.SetLoading(false);
-                }
-            });
-            
+                        this.SetLoading(false);
+                    }
+                    catch (Exception ex)
+                    {
+                        LoggerHelper.Error("加载关联域出错。", ex);
+                        this.SetLoading(false);
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                LoggerHelper.Error("加载关联域出错。", ex);
+                this.SetLoading(false);
+            }
         }
 
         List<QuaveNor.Ellanix.Account.AccItem> SelectedAccs = new List<QuaveNor.Ellanix.Account.AccItem>();
