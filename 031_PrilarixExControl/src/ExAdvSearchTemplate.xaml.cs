@@ -234,10 +234,11 @@ namespace Prilarix.ExControl
                 }
 
                 item.Number = i;
-                // At 10 or more rows both buttons are hidden, which caps the panel at ten rows.
+                // At 10 or more rows the add button is hidden, which caps the panel at ten rows.
                 if (this.StackPanel_Items.Children.Count >= 10)
                 {
                     item.SetButtonVisibility(ExAdvSearchItemVisibility.Delete_Hide_Add_Hide);//大于10条时不可见增加按钮
+                    item.Button_Delete.Visibility = Visibility.Visible;
                 }
                 else if (this.StackPanel_Items.Children.Count <= 1)
                 {
