@@ -96,13 +96,14 @@ namespace Prilarix.ExControl
 
         private void AddItem(ExAutoSelectedAndroidApp c)
         {
-            // The row's Tag holds the account model, and Remove and the click handler both rely on
-            // it.
+            // The row's Tag and the button's Tag hold the account model; Remove relies on the
+            // first and the click handler on the second.
             ExSelectItem item = new ExSelectItem();
             item.JwLabel_AccName.Content = c.AccName;
 
             item.JwButton_Select.Content = c.AppName;
             item.JwButton_Select.Click += JwButton_Click;
+            item.JwButton_Select.Tag = c;
 
             item.Tag = c;
             this.StackPanel_AutoApp.Children.Add(item);
