@@ -106,6 +106,7 @@ namespace Prilarix.ExControl
                             // The reader variable is reused for the groups of this first-level
                             // item.
                             aFirstReader = SelectedGroupDataReader?.Invoke(C.AccId, aItem.MaterialId);
+                            if (aFirstReader == null) continue;
                             foreach (var aSecond in aFirstReader.Read())
                             {
                                 var aItem2 = new ExTreeMaterialItem(C)
