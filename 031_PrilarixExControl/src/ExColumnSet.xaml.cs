@@ -199,7 +199,7 @@ namespace Prilarix.ExControl
             // Runs on a pool thread, and GetAllSource is called there. Each type's list is sorted
             // by Index ascending. Equal Index values may come out in either order, because
             // List.Sort is not stable.
-            _ColumnTypeSource_Dic = GetAllSource?.Invoke();
+            _ColumnTypeSource_Dic = GetAllSource?.Invoke() ?? new Dictionary<int, List<ExColumnConfigModel>>();
             foreach (KeyValuePair<int, List<ExColumnConfigModel>> item in _ColumnTypeSource_Dic)
             {
                 item.Value.Sort((x, y) =>
@@ -1628,6 +1628,7 @@ namespace Prilarix.ExControl
 
                 if (_Source == null)
                 {
+                    SetBusySign(false);
                     return;
                 }
                 _CurrentColumnModels = _Source;
@@ -1746,6 +1747,7 @@ namespace Prilarix.ExControl
 
                 if (_Source == null)
                 {
+                    SetBusySign(false);
                     return;
                 }
                 _CurrentColumnModels = _Source;
