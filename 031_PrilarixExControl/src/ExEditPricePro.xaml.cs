@@ -372,7 +372,7 @@ namespace Prilarix.ExControl
             SetDefalutValue(item.Value);
             if (item.Type == EEditPriceType.Proportion)
             {
-                if (item.UpDownType != null) { this.cb_ProportionType.SetSelectedByKey(item.UpDownType.Value.ToString()); }
+                if (item.UpDownType != null) { this.cb_ProportionType.SelectedIndex = item.UpDownType.Value; }
                 if (item.RatioValue != null) { this.tb_ProportionValue.Value = item.RatioValue.Value; }
                 // A negative MaxValue, including the no-limit sentinel from GetItem, leaves the
                 // cap box unchanged.
@@ -380,7 +380,7 @@ namespace Prilarix.ExControl
             }
             else if (item.Type == EEditPriceType.ChangePrice)
             {
-                if (item.UpDownType != null) { this.cb_ChangePriceType.SetSelectedByKey(item.UpDownType.Value.ToString()); }
+                if (item.UpDownType != null) { this.cb_ChangePriceType.SelectedIndex = item.UpDownType.Value; }
                 if (item.RatioValue != null) { this.tb_ChangePriceValue.Value = item.RatioValue.Value; }
                 if (item.MaxValue >= 0d) { this.tb_ChangePriceMaxValue.Value = MyConvert.ToDecimal(item.MaxValue, 0); }
             }
