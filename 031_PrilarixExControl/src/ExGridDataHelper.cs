@@ -74,7 +74,7 @@ namespace Prilarix.ExControl
                 foreach (var useIndex in searchIndex)
                 {
                     //依次筛选逐个库读取
-                    var keys = selectedKeys.FindAll(key => key.DBIndex?.ID == useIndex.Index?.ID);
+                    var keys = selectedKeys.FindAll(key => key.DBIndex?.ID == useIndex.Index?.ID && Equals(key.DBIndex?.Plat, useIndex.Index?.Plat));
                     // Only the first key is checked, on the assumption that all keys from one grid
                     // have the same length.
                     var keyFirst = keys.FirstOrDefault();
