@@ -223,10 +223,13 @@ namespace Prilarix.ExControl {
           if (mValue == null) {
             return false;
           }
-          // A column with a custom filter delegate decides the whole match. Filters after it in
-          // the list are not checked.
+          // A column with a custom filter delegate decides the match for its own filter. Filters
+          // after it in the list are still checked.
           if (mColumn.CustomFilterDelegate != null) {
-            return mColumn.CustomFilterDelegate(mValue, item.Filter);
+            if (!mColumn.CustomFilterDelegate(mValue, item.Filter)) {
+              return false;
+            }
+            continue;
           }
           switch (item.Column.FilterType) {
             case JwDataGridFilterType.TypeFloat:
