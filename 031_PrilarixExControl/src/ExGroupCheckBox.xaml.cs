@@ -89,26 +89,26 @@ namespace Prilarix.ExControl
             return m_items;
         }
         /// <summary>
-        /// This adds the key of every box, ticked or not.
+        /// This adds the key of every ticked box.
         /// </summary>
         public int[] GetCheckedKeys()
         {
             List<int> keys = new List<int>();
             foreach (JwCheckBox item in sp_list.Children)
             {
-                keys.Add(Convert.ToInt32(item.Tag));
+                if (item.IsChecked == true) keys.Add(Convert.ToInt32(item.Tag));
             }
             return keys.ToArray();
         }
         /// <summary>
-        /// This adds the text of every box, ticked or not.
+        /// This adds the text of every ticked box.
         /// </summary>
         public string[] GetCheckedValues()
         {
             List<string> keys = new List<string>();
             foreach (JwCheckBox item in sp_list.Children)
             {
-                keys.Add(item.Content.ToString());
+                if (item.IsChecked == true) keys.Add(item.Content.ToString());
             }
             return keys.ToArray();
         }
