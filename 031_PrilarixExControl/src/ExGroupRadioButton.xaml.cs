@@ -30,8 +30,8 @@ namespace Prilarix.ExControl
         private void m_item_Checked(object sender, RoutedEventArgs e)
         {
             var item = (JwRadioButton)sender;
-            // The chosen item is cached here. ItemsClear does not reset it, so after the items are
-            // replaced it can still name an option that is gone.
+            // The chosen item is cached here. ItemsClear resets it when the items are
+            // replaced.
             m_checkItem = new KeyValueItem(item.Tag?.ToString(), item.Content.ToString());
 
             if (Checked != null)
@@ -42,6 +42,7 @@ namespace Prilarix.ExControl
         {
             m_items.Clear();
             sp_list.Children.Clear();
+            m_checkItem = null;
         }
 
         public void SetItems(List<KeyValueItem> items)
