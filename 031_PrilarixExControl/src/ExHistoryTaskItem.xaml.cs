@@ -89,6 +89,12 @@ namespace Prilarix.ExControl
         /// <param name="progress"></param>
         public void Set(IProgress progress)
         {
+            if (_progress != null)
+            {
+                _progress.ProgressCallback -= Progress_ProgressCallback;
+                _progress.CompleteCallback -= Progress_CompleteCallback;
+            }
+
             _progress = progress;
 
             // The sub-progress list is captured once here; children added later through AddChild
