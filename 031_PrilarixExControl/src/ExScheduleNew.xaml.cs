@@ -27,9 +27,19 @@ namespace Prilarix.ExControl
                 var c = sender as ExScheduleNew;
                 if (c == null) return;
                 var value = (EScheduleTimeType)e.NewValue;
-                // This builds a fresh array of zeroed cells. Cells that AddControl has already
-                // bound keep pointing at the objects that existed when Loaded fired.
+                // This builds a fresh array of zeroed cells. Once loaded, the drawn cells are
+                // replaced so they bind to the new objects and column count.
                 c.SetScheduleByScheduleTimeType(value);
+                if (c.IsLoaded)
+                {
+                    foreach (var row in c._rows)
+                    {
+                        c.Grid_Content.Children.Remove(row);
+                    }
+                    c._rows.Clear();
+                    c.AddControl();
+                    c.Loadddd();
+                }
             }));
         public EScheduleTimeType ScheduleTimeType
         {
@@ -144,6 +154,7 @@ namespace Prilarix.ExControl
         {
         }
         Label eventtarget;
+        private List<StackPanel> _rows = new List<StackPanel>();
         /// <summary>
         /// 画表格
         /// </summary>
@@ -204,6 +215,7 @@ namespace Prilarix.ExControl
                     wp.Children.Add(box);
                 }
                 Grid_Content.Children.Add(wp);
+                _rows.Add(wp);
                 Grid.SetColumn(wp, 1);
                 Grid.SetRow(wp, i);
             }
