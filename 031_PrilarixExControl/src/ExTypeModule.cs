@@ -95,9 +95,10 @@ namespace Prilarix.ExControl
             try
             {
                 this.ExTextBox_AppName.Text = c.appName;
-                // new Uri throws on an empty or relative logo string; the catch then skips the
-                // channel fill below, leaving the last app's channels showing.
-                this.Image_Logo.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(c.appLogo));
+                // An empty or relative logo string leaves the logo blank, and the channel fill
+                // below still runs.
+                Uri logoUri;
+                this.Image_Logo.Source = Uri.TryCreate(c.appLogo, UriKind.Absolute, out logoUri) ? new System.Windows.Media.Imaging.BitmapImage(logoUri) : null;
 
                 List<JwComboBoxItem> ChannelSource;
                 // An unknown app id leaves ChannelSource null, and that null goes to the combo box
@@ -165,8 +166,8 @@ namespace Prilarix.ExControl
                         // Overwrites the entry, so an app listed twice keeps only the channels of
                         // its last occurrence.
                         this._ChannelSourceDic[app.appId] = new List<JwComboBoxItem>();
-                        // A null channelPackages throws here and leaves the spinner visible,
-                        // because ShowLoading(false) is never reached.
+                        // A null channelPackages leaves the app with an empty channel list.
+                        if (app.channelPackages != null)
                         foreach (var channel in app.channelPackages)
                         {
                             this._ChannelSourceDic[app.appId].Add(new JwComboBoxItem
