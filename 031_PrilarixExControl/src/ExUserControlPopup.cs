@@ -168,7 +168,9 @@ namespace Prilarix.ExControl
                     //子类实现点击处理逻辑
                     IExResult ClickSubmitResult = ClickSubmit(butType, this);
 
-                    if (ClickSubmitResult.State != ExResultState.Success)
+                    if (ClickSubmitResult == null)
+                        this.SetError("ClickSubmit returns null");
+                    else if (ClickSubmitResult.State != ExResultState.Success)
                     {
                         Err(ClickSubmitResult);
                     }
@@ -194,7 +196,16 @@ namespace Prilarix.ExControl
                     // touch controls directly.
                     ThreadHelper.NewThread(() =>
                     {
-                        IExResult ClickSubmitResult = ClickSubmitAsyn(butType, this);
+                        IExResult ClickSubmitResult = null;
+                        Exception ClickSubmitError = null;
+                        try
+                        {
+                            ClickSubmitResult = ClickSubmitAsyn(butType, this);
+                        }
+                        catch (Exception ex)
+                        {
+                            ClickSubmitError = ex;
+                        }
                         // Control state is reset back on the UI thread. On success the window
                         // stays open, and neither Close nor CompletedEvent runs here.
                         InvokeHelper.Invoke(this, () =>
@@ -202,7 +213,11 @@ namespace Prilarix.ExControl
                             m_WindowPopup.ButtonSubmit.IsLoading = false;
                             m_WindowPopup.ButtonCancel.IsEnabled = true;
                             m_IsComplete = true;
-                            if (ClickSubmitResult.State != ExResultState.Success)
+                            if (ClickSubmitError != null)
+                                this.SetError(ClickSubmitError.Message);
+                            else if (ClickSubmitResult == null)
+                                this.SetError("ClickSubmitAsyn returns null");
+                            else if (ClickSubmitResult.State != ExResultState.Success)
                             {
                                 Err(ClickSubmitResult);
                             }
