@@ -146,11 +146,11 @@ namespace Prilarix.ExControl
                     break;
                 case EWordEditType.WordDelete:
                     vm.WordDeleteEditModel = MyWordDelete.GetDataModel();
-                    vm.IsSkipNull = vm.WordDeleteEditModel.NeedBackup;
+                    vm.IsSkipNull = false;
                     break;
                 case EWordEditType.WordReplace:
                     vm.WordReplaceEditModel = MyWordReplace.GetDataModel();
-                    vm.IsSkipNull = vm.WordReplaceEditModel.NeedBackup;
+                    vm.IsSkipNull = false;
                     break;
             }
 
