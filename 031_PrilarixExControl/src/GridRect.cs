@@ -36,6 +36,8 @@ namespace Prilarix.ExControl
 
         void GridRect_Loaded(object sender, RoutedEventArgs e)
         {
+            if (gridcon1 != null)
+                return;
             gridcon1 = new Grid();//表格
             gridcon = new Grid() { Background = SystemColors.HighlightBrush, Opacity = 0.4 };
             // Left/Top alignment is needed so that the Margin set while dragging positions the
@@ -79,8 +81,9 @@ namespace Prilarix.ExControl
             //esc撤回操作
             if (e.Key == Key.Escape)
             {
-                // The rectangle is only hidden here. On button-up a hidden rectangle means no
-                // selection is reported.
+                // The rectangle is hidden and the drag ended here. On button-up a hidden rectangle
+                // means no selection is reported.
+                IsDraged = false;
                 if (bordercon.Visibility == Visibility.Visible)
                 {
                     bordercon.Visibility = Visibility.Hidden;
@@ -110,6 +113,7 @@ namespace Prilarix.ExControl
 
                 if (currPos.X >= dragFixEnd.X)
                 {
+                    dragStart.X = dragFixEnd.X;
                     dragEnd.X = dragStart.X + minitorstmargin;
                 }
                 else
@@ -120,6 +124,7 @@ namespace Prilarix.ExControl
                 }
                 if (currPos.Y >= dragFixEnd.Y)
                 {
+                    dragStart.Y = dragFixEnd.Y;
                     dragEnd.Y = dragStart.Y + minitoredmargin;
                 }
                 else
