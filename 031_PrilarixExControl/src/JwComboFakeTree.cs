@@ -43,7 +43,7 @@ namespace Prilarix.ExControl
             {
                 return;
             }
-            foreach (JwScrollViewer scroll in control.ParentsScrollViewer)
+            foreach (JwScrollViewer scroll in control.ParentsScrollViewer ?? Enumerable.Empty<JwScrollViewer>())
             {
                 if (control.IsDropDownOpen)
                 {
