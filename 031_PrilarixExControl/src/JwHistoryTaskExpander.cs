@@ -24,6 +24,11 @@ namespace Prilarix.ExControl
         /// be replayed onto the header later.
         /// </summary>
         double _progress;
+
+        /// <summary>
+        /// Last progress total, or null when progress was last set without one.
+        /// </summary>
+        double? _allProgress;
         public static readonly DependencyProperty StateProperty =
             DependencyProperty.Register(nameof(State), typeof(ProgressState), typeof(JwHistoryTaskExpander), new PropertyMetadata(ProgressState.NoStart));
         public ProgressState State
@@ -120,10 +125,12 @@ namespace Prilarix.ExControl
                 _JwHistoryTaskToggleButton.RetryEvent += _JwHistoryTaskToggleButton_RetryEvent;
                 _JwHistoryTaskToggleButton.CancelEvent += _JwHistoryTaskToggleButton_CancelEvent;
                 
-                // Replays progress that was set before the template existed. Only the single-value
-                // overload is used, so a total passed earlier through SetProgress(progress,
-                // allProgress) is not replayed.
-                SetProgress(_progress);
+                // Replays progress that was set before the template existed, with its total when
+                // one was given.
+                if (_allProgress.HasValue)
+                    _JwHistoryTaskToggleButton.SetProgress(_progress, _allProgress.Value);
+                else
+                    _JwHistoryTaskToggleButton.SetProgress(_progress);
             }
 
         }
@@ -151,6 +158,7 @@ namespace Prilarix.ExControl
         public void SetProgress(int progress)
         {
             _progress = progress;
+            _allProgress = null;
             if (_JwHistoryTaskToggleButton == null)
             {
                 return;
@@ -161,6 +169,7 @@ namespace Prilarix.ExControl
         public void SetProgress(double progress)
         {
             _progress = progress;
+            _allProgress = null;
             if (_JwHistoryTaskToggleButton == null)
             {
                 return;
@@ -169,11 +178,12 @@ namespace Prilarix.ExControl
         }
 
         /// <summary>
-        /// Only the numerator is cached. The total reaches the header only if it already exists.
+        /// The numerator and the total are both cached, so OnApplyTemplate can show them later.
         /// </summary>
         public void SetProgress(int progress, int allProgress)
         {
             _progress = progress;
+            _allProgress = allProgress;
             if (_JwHistoryTaskToggleButton == null)
             {
                 return;
@@ -184,6 +194,7 @@ namespace Prilarix.ExControl
         public void SetProgress(double progress, double allProgress)
         {
             _progress = progress;
+            _allProgress = allProgress;
             if (_JwHistoryTaskToggleButton == null)
             {
                 return;
