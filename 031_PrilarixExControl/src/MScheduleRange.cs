@@ -141,16 +141,22 @@ namespace Prilarix.ExControl
                 // midnight of the next day. Seven tries reach into the following week: with only
                 // Monday set, a Tuesday start makes its seventh try at next Monday midnight.
                 DateTime nextDateTime = DateTime.Now;
+                bool found = false;
                 //如果当天不是执行时间设置星期+1天的时间
                 for (int day = 0; day <= 6; day++)
                 {
                     if (isMatchScheduleWithDate(nowFix,intervalue,out nextDateTime))
                     {
                         nowFix = nextDateTime;
+                        found = true;
                         break;
                     }
                     nowFix = new DateTime(nowFix.Year, nowFix.Month, nowFix.Day);
                     nowFix = nowFix.AddDays(1);
+                }
+                if (!found)
+                {
+                    return null;
                 }
 
                 // A StartDate at or after the found time is returned as it is, without checking it
@@ -231,7 +237,7 @@ namespace Prilarix.ExControl
                                 matchTime = true;
                                 break;
                             }
-                            else if (nowFix.GetDateTimeMinutesDiff(nextDate) > 0 && nowFix.GetDateTimeMinutesDiff(nextDate.AddHours(1)) <= 0)
+                            else if (nowFix.GetDateTimeMinutesDiff(nextDate) >= 0 && nowFix.GetDateTimeMinutesDiff(nextDate.AddHours(1)) <= 0)
                             {
                                 nextDateTime = nowFix;
                                 matchTime = true;
