@@ -27,7 +27,7 @@ namespace Prilarix.ExControl.Models
         /// <summary>
         /// Title
         /// </summary>
-        public string Title { [MethodImpl(MethodImplOptions.NoInlining)]get => title; [MethodImpl(MethodImplOptions.NoInlining)]set { title = value; if (!value.EndsWith("#")) { title += "#"; } } }
+        public string Title { [MethodImpl(MethodImplOptions.NoInlining)]get => title; [MethodImpl(MethodImplOptions.NoInlining)]set => title = value; }
 
         /// <summary>
         /// Id
