@@ -51,10 +51,8 @@ namespace Prilarix.ExControl
                         List<Prilarix.Data.V3.Value> startWith_Values = new List<Prilarix.Data.V3.Value>();
                         foreach (var item in e.ValueList)
                         {
-                            // Each value is wrapped in quote marks and gets a trailing %. For
-                            // example, ab becomes 'ab%', with the quotes as part of the value
-                            // text.
-                            startWith_Values.Add(new Prilarix.Data.V3.Value("'" + item.ToString() + "%'"));
+                            // Each value gets a trailing %: ab becomes ab%, which the Value quotes.
+                            startWith_Values.Add(new Prilarix.Data.V3.Value(item.ToString() + "%"));
                         }
                         where.And(c.Column * startWith_Values.ToArray());
                         break;
@@ -62,7 +60,7 @@ namespace Prilarix.ExControl
                         List<Prilarix.Data.V3.Value> notstartWith_Values = new List<Prilarix.Data.V3.Value>();
                         foreach (var item in e.ValueList)
                         {
-                            notstartWith_Values.Add(new Prilarix.Data.V3.Value("'" + item.ToString() + "%'"));
+                            notstartWith_Values.Add(new Prilarix.Data.V3.Value(item.ToString() + "%"));
                         }
                         where.And(c.Column ^ notstartWith_Values.ToArray());
                         break;
@@ -70,7 +68,7 @@ namespace Prilarix.ExControl
                         List<Prilarix.Data.V3.Value> endWith_Values = new List<Prilarix.Data.V3.Value>();
                         foreach (var item in e.ValueList)
                         {
-                            endWith_Values.Add(new Prilarix.Data.V3.Value(item.ToString() + "'"));
+                            endWith_Values.Add(new Prilarix.Data.V3.Value("%" + item.ToString()));
                         }
                         where.And(c.Column * endWith_Values.ToArray());
                         break;
@@ -80,7 +78,7 @@ namespace Prilarix.ExControl
                         {
                             notendWith_Values.Add(new Prilarix.Data.V3.Value("%" + item.ToString()));
                         }
-                        where.And(c.Column * notendWith_Values.ToArray());
+                        where.And(c.Column ^ notendWith_Values.ToArray());
                         break;
                     default:
                         return where;
