@@ -53,6 +53,7 @@ namespace ComponentEditors {
                         Tables.ComponentGoodsCardEditor.Url_link_1 == (string)aDataReaderItem[Tables.ComponentGoodsCardEditor.Url_link_1], //跳转到页面地址
                         //图片url
                         Tables.ComponentGoodsCardEditor.Image_url_picture_1 == (keyValues != null && keyValues.TryGetValue(Tables.ComponentGoodsCardEditor.Image_url_picture_1, out aa) ? MyConvert.ToString(aa) : (string)aDataReaderItem[Tables.ComponentGoodsCardEditor.Image_url_picture_1]),
+                        Tables.ComponentGoodsCardEditor.Image_id_picture_1 == (string)aDataReaderItem[Tables.ComponentGoodsCardEditor.Image_id_picture_1], //图片id
                         Tables.ComponentGoodsCardEditor.Pause == (string)aDataReaderItem[Tables.ComponentGoodsCardEditor.Pause], //暂停下载
                         Tables.ComponentGoodsCardEditor.Status == (string)aDataReaderItem[Tables.ComponentGoodsCardEditor.Status], //状态
                         Tables.ComponentGoodsCardEditor.EditorTag == 1, //编辑器标记
