@@ -345,7 +345,10 @@ namespace Prilarix.HuiChuan.BatchWork
                     {
                         // Plans with a duplicate name are never updated, whatever the add mode.
                         // Each one is logged as a failure and skipped.
-                        FailValue(progress, new string[] { }, StringResources.StringLookup.GetMessage(183512));
+                        if (progress != null)
+                        {
+                            FailValue(progress, new string[] { }, StringResources.StringLookup.GetMessage(183512));
+                        }
                         continue;
                     }
                     BatchWork_PlanInsertAndUpdate(progress, _Index, gid, model, Repeat);
@@ -1017,7 +1020,7 @@ namespace Prilarix.HuiChuan.BatchWork
 
                     long Repeat = BTag.ComputeRepeatTag(model.Title);
                     DataReaderItem? reader = BSEMIdea.FindEditorItemByPlan(_Index, pid, Repeat, null);
-                    if (reader != null && typeOfAdd == AddType.Replace)//存在重复名称
+                    if (reader != null && (typeOfAdd == AddType.Replace || typeOfAdd == AddType.CopyAdd))//存在重复名称
                     {
                         UpdateCondition condition = new UpdateCondition();
                         condition.ID = (long)reader.Value[SEMIdeaEditor.IdeaId];
@@ -1027,7 +1030,7 @@ namespace Prilarix.HuiChuan.BatchWork
 
                         BatchWork_SEMIdeaUpdate(progress, _Index, pid, gid, model, condition);
                     }
-                    else if (reader != null || typeOfAdd != AddType.Replace)
+                    else if (reader == null && typeOfAdd != AddType.Replace)
                     {//新增
                         BatchWork_SEMIdeaInsertAndUpdate(progress, _Index, pid, gid, model, Repeat);
                     }
@@ -1089,10 +1092,9 @@ namespace Prilarix.HuiChuan.BatchWork
             {
                 if (Repeat == null)
                 {
-                    // Without a passed-in Repeat, the key is title plus description. Callers that
-                    // pass one use the title alone, so the same idea can hash differently
-                    // depending on the path.
-                    Repeat = BTag.ComputeRepeatTag(model.Title + model.Desctext);
+                    // Without a passed-in Repeat, the key is the title alone, the same key that
+                    // callers passing one use.
+                    Repeat = BTag.ComputeRepeatTag(model.Title);
                 }
                 long newIndex = AddMaterialID.GetAddIDBatch(_Index.ID, ELocalMateriayType.Idea);
                 #region 校验
@@ -1146,6 +1148,10 @@ namespace Prilarix.HuiChuan.BatchWork
                 {
                     List<LocalStatusModel> localStatusList = MyJson.Deserialize<List<LocalStatusModel>>(condition.LocalStatus);
                     condition.LocalStatus = ValidCommon.GetLocalStatus(validResult, localStatusList, validResult.ColumnName);
+                }
+                else
+                {
+                    condition.LocalStatus = string.Empty;
                 }
                 #endregion
 
@@ -2037,10 +2043,9 @@ namespace Prilarix.HuiChuan.BatchWork
                         return tvalue2;
                     }
                 case DataType.Bigint:
-                    // Bigint values are compared as Int32, so values outside the int range do not
-                    // survive the conversion as they are.
-                    Int32 tvalue3 = MyConvert.ToInt(aValue, 0);
-                    Int32 evalue4 = MyConvert.ToInt(aExistValue, 0);
+                    // Bigint values are compared as Int64.
+                    Int64 tvalue3 = MyConvert.ToLong(aValue, 0);
+                    Int64 evalue4 = MyConvert.ToLong(aExistValue, 0);
                     if (tvalue3 == evalue4)
                     {
                         return null;
