@@ -132,7 +132,7 @@ namespace Prilarix.HuiChuan.BatchWork
                 AppVerSionName = (string)_dbReader.Value[Prilarix.Data.V3.HuiChuan.MaterialAndroidApp.PackageVersion],
                 ChannelId = (string)_dbReader.Value[Prilarix.Data.V3.HuiChuan.MaterialAndroidAppChannelPackage.ChannelId],
                 PackageKey = (long)_dbReader.Value[Prilarix.Data.V3.HuiChuan.MaterialAndroidAppChannelPackage.PackageKey],
-                PackageName = (string)_dbReader.Value[Prilarix.Data.V3.HuiChuan.MaterialAndroidAppChannelPackage.ChannelName]
+                PackageName = (string)_dbReader.Value[Prilarix.Data.V3.HuiChuan.MaterialAndroidApp.PackageName]
             });
             switch (level)
             {
@@ -202,7 +202,7 @@ namespace Prilarix.HuiChuan.BatchWork
                 var _sdkIosAppInfos = QuaveNor.Feed.Lanmenia.Material.ListIosApp(accountId, Prilarix.Common.MyConvert.ToLong(appId, 0));
                 // A failed call or missing data is cached as null, so the API is not called again
                 // for this id until Clear.
-                if (_sdkIosAppInfos.Status != QuaveNor.EStatus.Success || _sdkIosAppInfos.Datas == null)
+                if (_sdkIosAppInfos.Status != QuaveNor.EStatus.Success || _sdkIosAppInfos.Datas == null || !_sdkIosAppInfos.Datas.Any())
                 {
                     switch (level)
                     {
