@@ -182,10 +182,10 @@ namespace Prilarix.HuiChuan.Bll
                                 }
                             }
 
-                            // Every write adds at least one column, so a count of one or less
-                            // means no field changed and the row is skipped without an update or
-                            // progress tick; the EditorTag is added only after this check.
-                            if (array.Count <= 1)
+                            // Every write adds at least one column, so an empty array means no
+                            // field changed and the row is skipped without an update or progress
+                            // tick; the EditorTag is added only after this check.
+                            if (array.Count < 1)
                             {
                                 continue;
                             }
@@ -322,7 +322,7 @@ namespace Prilarix.HuiChuan.Bll
 
                             // Only the URL columns can add parameters, so a row with no changed
                             // URL is skipped.
-                            if (array.Count <= 1)
+                            if (array.Count < 1)
                             {
                                 continue;
                             }
@@ -560,8 +560,8 @@ namespace Prilarix.HuiChuan.Bll
             if (accId == 0) return null;
 
             DBIndex index = DBKeyHelper.GetDBIndex(accId);
-            Command cmd = HuiChuan.Plan.Select(column);
-            cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            Command cmd = HuiChuan.ComponentAndroidAppEditor.Select(column);
+            cmd.WhereBuilder = HuiChuan.ComponentAndroidAppEditor.ComponentID == groupId;
 
             var reObj = cmd.ExecuteScalar(index);
             // A database null becomes a C# null for the caller.
