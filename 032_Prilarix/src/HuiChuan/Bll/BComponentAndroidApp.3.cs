@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Prilarix.HuiChuan.Bll
@@ -31,7 +32,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _IdsList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
 
                 var _SuccessCount = 0;
-                // _SuccessCount is shared by every chunk thread and is changed with a plain +=.
+                // _SuccessCount is shared by every chunk thread and is changed with Interlocked.Add.
                 // Each chunk also adds the running total, not its own count, to aProgress, so the
                 // progress value can run ahead of the number of rows really updated.
                 Parallel.ForEach(_IdsList, items =>
@@ -238,7 +239,7 @@ namespace Prilarix.HuiChuan.Bll
 
                                 if (_updatered > 0)
                                 {
-                                    _SuccessCount += _updatered;
+                                    Interlocked.Add(ref _SuccessCount, _updatered);
                                 }
 
                                 // Cancellation is checked after each row and stops only this
@@ -681,7 +682,7 @@ namespace Prilarix.HuiChuan.Bll
                                                 // Each successful item counts as 1, unlike
                                                 // AppChanged, which adds the number of affected
                                                 // rows.
-                                                _SuccessCount++;
+                                                Interlocked.Increment(ref _SuccessCount);
                                             }
                                         }
                                     }
@@ -850,13 +851,16 @@ namespace Prilarix.HuiChuan.Bll
             var _Index1 = DBKeyHelper.GetDBIndex(aAccId);
             var _Command1 = Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.Select();
             _Command1.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentAndroidAppEditor.ComponentID == aComponentID;
-            // There is no empty-result guard here. First() throws InvalidOperationException when
-            // Read() returns an empty sequence, and no exception is caught in this method.
+            // An empty sequence from Read() gives null. No exception is caught in this method.
             var _ItemsList11 = _Command1.ExecuteDataReader(_Index1).Read();
 
             if (_ItemsList11 != null)
             {
-                return _ItemsList11.ToList().First();
+                var _Items = _ItemsList11.ToList();
+                if (_Items.Count > 0)
+                {
+                    return _Items.First();
+                }
             }
 
             return null;
