@@ -288,7 +288,7 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         public static void NCancelDel(long acc, List<long> aids, Progress aProgress = null)
         {
-            // This count is incremented even when the insert above it reports failure. It is never
+            // This count is incremented for each row whose insert succeeds. It is never
             // returned.
             int _SuccessCount = 0;
             ListSplitHelper<long>.SplitByCount(aids, AppConfig.TaskCount).ForEach(delegate (List<long> ids)
@@ -299,6 +299,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     DBIndex index = DBKeyHelper.GetDBIndex(acc);
                     Command aCommand = ((Table)ComponentAndroidAppEditor).Select(PasteSelectColumns.ToArray());
+                    List<long> failedIds = new List<long>();
                     // With a null or empty batch, no filter is set and the select reads every row
                     // of the table.
                     if (ids != null && ids.Count > 0)
@@ -316,6 +317,8 @@ namespace Prilarix.HuiChuan.Bll
                         if (ComponentQueries.InsertComponentFromReader(index, item, addid, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format("组件-添加记录失败(ComponentID:{0})", item[ComponentAndroidAppEditor.ComponentID]));
+                            failedIds.Add((long)item[ComponentAndroidAppEditor.ComponentID]);
+                            continue;
                         }
                         Interlocked.Increment(ref _SuccessCount);
                         //更新标签
@@ -330,7 +333,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
                     //删除组件记录
-                    Delete(acc, ids, null);
+                    Delete(acc, failedIds.Count == 0 ? ids : ids.Except(failedIds).ToList(), null);
                     // Progress advances by the batch size, not by the number of rows actually
                     // read.
                     if (aProgress != null)
