@@ -119,7 +119,7 @@ namespace Prilarix.HuiChuan.Bll
                 // The lock keeps the read, add and set together, so two batches finishing at once
                 // cannot both read the same value. For example, a value of 100 with a batch of 50
                 // gives 150.
-                lock (statusLabel)
+                if (aProgress != null) lock (statusLabel)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
                     value = value + list.Count;
@@ -141,9 +141,9 @@ namespace Prilarix.HuiChuan.Bll
                 aProgress.SetValue(0);
             }
 
-            // Without a backup only the id and tag are selected. With a backup the version, repeat
-            // count and lock status are read as well.
-            var _column = !wordDeleteEditModel.NeedBackup ? new Column[] { ComponentAndroidAppEditor.ComponentID, ComponentAndroidAppEditor.EditorTag } :
+            // Without a backup the id, repeat count and tag are selected; the repeat count feeds
+            // the tag update. With a backup the version and lock status are read as well.
+            var _column = !wordDeleteEditModel.NeedBackup ? new Column[] { ComponentAndroidAppEditor.ComponentID, ComponentAndroidAppEditor.Repeat, ComponentAndroidAppEditor.EditorTag } :
                 new Column[] { ComponentAndroidAppEditor.ComponentID, ComponentAndroidAppEditor.ShnVersionID, ComponentAndroidAppEditor.Repeat, ComponentAndroidAppEditor.EditorTag, ComponentAndroidAppEditor.LocalStatus };
             TaskAction.Process(ids, (list) =>
             {
@@ -198,7 +198,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Read, add and set happen under one lock so concurrent batches do not lose
                 // increments.
-                lock (statusLabel)
+                if (aProgress != null) lock (statusLabel)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
                     // Ids.Count is the size of the whole run, not of this batch.
@@ -296,7 +296,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
 
                 // The lock keeps concurrent batches from overwriting each other's progress.
-                lock (statusLabel)
+                if (aProgress != null) lock (statusLabel)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
                     value = value + Ids.Count;
@@ -323,6 +323,7 @@ namespace Prilarix.HuiChuan.Bll
             // column.
             var _column = !wordInsertEditModel.NeedBackup ? new Column[] {
                 ComponentAndroidAppEditor.ComponentID,
+                ComponentAndroidAppEditor.Repeat,
                 ComponentAndroidAppEditor.EditorTag,
                 wordInsertEditModel.ComM.Column
             }
@@ -387,7 +388,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                 }
 
-                lock (statusLabel)
+                if (aProgress != null) lock (statusLabel)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
                     value = value + Ids.Count;
@@ -468,7 +469,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
                 }
-                lock (statusLabel)
+                if (aProgress != null) lock (statusLabel)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
                     value = value + Ids.Count;
