@@ -267,9 +267,12 @@ namespace Prilarix.HuiChuan.Bll
             var getItem = cmd.ExecuteDataReader(_Index).Read();
             if (getItem != null)
             {
-                // First() throws when Read returns an empty sequence; this method has no catch, so
-                // the exception reaches the caller.
-                return getItem.ToList().First();
+                // Read can return an empty sequence; in that case null is returned below.
+                var items = getItem.ToList();
+                if (items.Count > 0)
+                {
+                    return items.First();
+                }
             }
             return null;
         }
