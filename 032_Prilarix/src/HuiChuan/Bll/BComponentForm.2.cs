@@ -272,8 +272,8 @@ namespace Prilarix.HuiChuan.Bll
             // An account id of 0 returns null without opening a database.
             if (accId == 0) return null;
             var _Index = DBKeyHelper.GetDBIndex(accId);
-            var command = Plan.Select(column);
-            command.WhereBuilder = ComponentList.ComponentId == groupId;
+            var command = ComponentFormEditor.Select(column);
+            command.WhereBuilder = ComponentFormEditor.ComponentID == groupId;
             var result = command.ExecuteScalar(_Index);
             // A database null is turned into a C# null, so callers only need one null check.
             if (result == DBNull.Value)
@@ -309,7 +309,7 @@ namespace Prilarix.HuiChuan.Bll
             var _Index = DBKeyHelper.GetDBIndex(accId);
             var command = ComponentFormEditor
                 .Select(columns);
-            command.WhereBuilder = ComponentList.ComponentId == groupId;
+            command.WhereBuilder = ComponentFormEditor.ComponentID == groupId;
             var result = command.ExecuteDataReader(_Index);
             // Null is returned both when there is no reader and when it has no rows.
             if (result != null && result.Count > 0)
@@ -485,7 +485,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         for (int i = 0; i < result; i++)
                         {
-                            BTag.InsertTag(_Index, imgsIds[i], 0, 0, ETagType.Modify, ELocalMateriayType.ComponentIdea, FBIDType.GetInfo(25314), 0);
+                            BTag.InsertTag(_Index, imgsIds[i], 0, 0, ETagType.Modify, ELocalMateriayType.ComponentForm, FBIDType.GetInfo(25314), 0);
                         }
                     }
                 });
