@@ -26,12 +26,12 @@ namespace Prilarix.HuiChuan.Bll
             command.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentFormEditor.ComponentID == aComponentID;
 
             // Read() returning null makes the whole chain null; a non-null but empty reader makes
-            // First() throw instead of returning null.
+            // FirstOrDefault() return null.
             var first = command
                 .ExecuteDataReader(db)
                 .Read()?
-                .ToList()
-                .First();
+                .Cast<DataReaderItem?>()
+                .FirstOrDefault();
 
             return first;
         }
