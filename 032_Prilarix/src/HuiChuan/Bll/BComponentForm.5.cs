@@ -175,10 +175,10 @@ namespace Prilarix.HuiChuan.Bll
                     _Row.CustomDic.Add(ComponentFormEditor.ComponentLevel, _Level);
                     _Row.CustomDic.Add(ComponentFormEditor.ComponentBindings, _Bindings);
 
-                    // Rows that already carry a Delete tag were never synced as live items, so
+                    // Rows that carry an Add tag were never synced as live items, so
                     // they are removed from the source outright. Every other row is only marked
                     // for deletion and tagged Delete, so the removal can be synced later.
-                    if ((int)item[ComponentFormEditor.EditorTag] == (int)ETagType.Delete)
+                    if ((int)item[ComponentFormEditor.EditorTag] == (int)ETagType.Add)
                     {
                         ct1.Add((long)item[ComponentFormEditor.ComponentID]);
                     }
@@ -258,9 +258,9 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     Command _SelectCommand = ComponentFormEditor.Select(new SqlColumn[] { ComponentFormEditor.EditorTag, ComponentFormEditor.ComponentID, ComponentFormEditor.LocalStatus });
-                    // The filter uses the shared list field, not the ids passed to this batch, so
-                    // every batch selects the same full set of rows.
-                    _SelectCommand.WhereBuilder = ComponentFormEditor.ComponentID == list.ToArray();
+                    // The filter uses the ids passed to this batch, so each batch selects only
+                    // its own rows.
+                    _SelectCommand.WhereBuilder = ComponentFormEditor.ComponentID == ids.ToArray();
                     DataReader _DataReader = _SelectCommand.ExecuteDataReader(_Index);
                     List<long> _AddedIds = new List<long>();
                     List<long> _OtherIds = new List<long>();
@@ -462,6 +462,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // Progress advances by the batch size even when the edit did not apply to some
                 // rows; a cancel returns before this point, so a cancelled batch adds nothing.
+                if (aProgress != null)
                 lock (BComponentForm.updateLockTag)
                 {
                     int mm = MyConvert.ToInt(aProgress.Value, 0);

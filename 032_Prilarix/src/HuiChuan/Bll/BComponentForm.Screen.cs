@@ -112,7 +112,7 @@ namespace Prilarix.HuiChuan.Bll
             DeleteState _State = new DeleteState { aProgress = aProgress, list = list, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = deleteLockTag };
             try
             {
-                // DeleteState selects by its whole list, so one pass covers every chunk.
+                // DeleteState selects the ids it is given; the whole list is passed, so one pass covers every id.
                 _State.ProcessStatusChanges(list);
             }
             catch (Exception ex)
