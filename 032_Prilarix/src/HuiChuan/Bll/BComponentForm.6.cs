@@ -168,6 +168,7 @@ namespace Prilarix.HuiChuan.Bll
             if (wordInsertEditModel.BJSCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentJS);
             if (wordInsertEditModel.BCSSCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentCSS);
             if (wordInsertEditModel.BCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentCode);
+            _Columns.Add(HuiChuan.ComponentFormEditor.Repeat);
 
             // ID, LocalStatus and EditorTag are needed for every row regardless of which fields
             // were chosen.
@@ -517,6 +518,7 @@ namespace Prilarix.HuiChuan.Bll
             if (wordDeleteEditModel.BJSCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentJS);
             if (wordDeleteEditModel.BCSSCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentCSS);
             if (wordDeleteEditModel.BCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentCode);
+            _Columns.Add(HuiChuan.ComponentFormEditor.Repeat);
 
             // ID, LocalStatus and EditorTag are always read because the write and tag steps depend
             // on them.
