@@ -363,6 +363,12 @@ namespace Prilarix.HuiChuan.Bll
                             #region 添加需要修改字段      
                             bSucceed = ApplyCommonWordEdit(acc, dataLine[HuiChuan.ComponentFormEditor.LocalStatus.Name].ToString(), dataLine, aWordCommonEditModel, ref _ModifyArray);
                             #endregion
+                            if (bSucceed)
+                            {
+                                bSucceed = new Update(HuiChuan.ComponentFormEditor).
+                                    Set(_ModifyArray.ToArray()).
+                                    Where(HuiChuan.ComponentFormEditor.ComponentFormID == (long)dataLine[HuiChuan.ComponentFormEditor.ComponentFormID.Name]).ExecuteNonQuery(_Index) > 0;
+                            }
                             //进度条+1
                             if (aProgress != null && bSucceed)
                             {
@@ -427,6 +433,12 @@ namespace Prilarix.HuiChuan.Bll
                             #region 添加需要修改字段      
                             bSucceed = ApplyDeleteWordEdit(dataLine[HuiChuan.ComponentFormEditor.LocalStatus.Name].ToString(), dataLine, aWordDeleteEditModel, ref _ModifyArray);
                             #endregion
+                            if (bSucceed)
+                            {
+                                bSucceed = new Update(HuiChuan.ComponentFormEditor).
+                                    Set(_ModifyArray.ToArray()).
+                                    Where(HuiChuan.ComponentFormEditor.ComponentFormID == (long)dataLine[HuiChuan.ComponentFormEditor.ComponentFormID.Name]).ExecuteNonQuery(_Index) > 0;
+                            }
                             //进度条+1
                             if (aProgress != null && bSucceed)
                             {
@@ -500,6 +512,12 @@ namespace Prilarix.HuiChuan.Bll
                             #region 添加需要修改字段      
                             bSucceed = ApplyReplaceWordEdit(acc, dataLine[HuiChuan.ComponentFormEditor.LocalStatus.Name].ToString(), dataLine, aWordReplaceEditModel, regex, ref aModifyArray);
                             #endregion
+                            if (bSucceed)
+                            {
+                                bSucceed = new Update(HuiChuan.ComponentFormEditor).
+                                    Set(aModifyArray.ToArray()).
+                                    Where(HuiChuan.ComponentFormEditor.ComponentFormID == (long)dataLine[HuiChuan.ComponentFormEditor.ComponentFormID.Name]).ExecuteNonQuery(_Index) > 0;
+                            }
                             //进度条+1
                             if (aProgress != null && bSucceed)
                             {
