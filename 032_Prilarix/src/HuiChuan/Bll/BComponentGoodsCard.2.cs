@@ -323,8 +323,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             DBIndex index = DBKeyHelper.GetDBIndex(accId);
-            Command command = Table.Plan.Select(column);
-            command.WhereBuilder = Table.ComponentList.ComponentId == groupId;
+            Command command = Table.ComponentGoodsCardEditor.Select(column);
+            command.WhereBuilder = Table.ComponentGoodsCardEditor.ComponentID == groupId;
             object obj = command.ExecuteScalar(index);
             // A null column value comes back as null rather than DBNull, so callers test only for
             // null.
@@ -367,7 +367,7 @@ namespace Prilarix.HuiChuan.Bll
 
             Command command = Table.ComponentGoodsCardEditor.Select(columns);
 
-            command.WhereBuilder = Table.ComponentList.ComponentId == groupId;
+            command.WhereBuilder = Table.ComponentGoodsCardEditor.ComponentID == groupId;
             DataReader dr = command.ExecuteDataReader(index);
             // Only the first row is returned, even if the filter matches several.
             if (dr is not null && dr.Count > 0)
