@@ -166,9 +166,12 @@ namespace Prilarix.HuiChuan.Bll
             IEnumerable<DataReaderItem> items = cmd.ExecuteDataReader(index).Read();
             if (items != null)
             {
-                // First() throws on an empty result, so a missing component raises an exception
-                // instead of returning null.
-                return (DataReaderItem)items.ToList().First();
+                // An empty result falls through, so a missing component returns null.
+                List<DataReaderItem> list = items.ToList();
+                if (list.Count > 0)
+                {
+                    return (DataReaderItem)list.First();
+                }
             }
 
             return null;
