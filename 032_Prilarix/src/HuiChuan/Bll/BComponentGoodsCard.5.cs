@@ -294,8 +294,8 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     var tb = ComponentGoodsCardEditor;
                     var select = tb.Select(new SqlColumn[] { tb.EditorTag, tb.ComponentID, tb.LocalStatus });
-                    // The filter uses the list field, not the ids argument.
-                    select.WhereBuilder = tb.ComponentID == list.ToArray();
+                    // The filter uses the ids argument of this batch.
+                    select.WhereBuilder = tb.ComponentID == ids.ToArray();
                     var reader = select.ExecuteDataReader(_Index);
                     var addIds = new List<long>();
                     var updateIds = new List<long>();
