@@ -24,6 +24,7 @@ namespace Prilarix.HuiChuan.Bll {
                 }
                 int deletedCount = 0;
                 int updatedCount = 0;
+                int unchangedCount = 0;
                 Command cmd;
                 Command cmdSog;
                 DataReader rd;
@@ -47,6 +48,7 @@ namespace Prilarix.HuiChuan.Bll {
                     // tag is restored from the published card.
                     if ((int)rdItem[Tables.ComponentGoodsCardEditor.EditorTag] == 0) {
                         Interlocked.Increment(ref _SuccessCount);
+                        unchangedCount++;
                     } else if ((int)rdItem[Tables.ComponentGoodsCardEditor.EditorTag] == 1) {
                         listSog.Add((long)rdItem[Tables.ComponentGoodsCardEditor.ComponentID]);
                     } else {
@@ -63,7 +65,7 @@ namespace Prilarix.HuiChuan.Bll {
                     BComponentList.Delete(_Index, listSog);
                     // The deleted row count, not the number of ids, is what gets added to the
                     // success total.
-                    _SuccessCount += deletedCount;
+                    Interlocked.Add(ref _SuccessCount, deletedCount);
                 }
                 if (listNotSog.Count > 0) {
                     // Only published rows for these ids are read; an id with no published card
@@ -79,14 +81,14 @@ namespace Prilarix.HuiChuan.Bll {
                     }
                     if (sqlListPub.Count > 0) {
                         updatedCount = Operation.ExecuteNonQuery(_Index, sqlListPub.ToArray());
-                        _SuccessCount += updatedCount;
+                        Interlocked.Add(ref _SuccessCount, updatedCount);
                     }
                     if (aProgress != null) {
                         // The lock keeps the read, add and write of the shared progress value
                         // together across threads.
                         lock (CopyTitleText) {
                             int value = MyConvert.ToInt(aProgress.Value, 0);
-                            value += _SuccessCount;
+                            value += unchangedCount + deletedCount + updatedCount;
                             aProgress.SetValue(value);
                         }
                     }
