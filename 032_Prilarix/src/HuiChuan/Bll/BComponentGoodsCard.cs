@@ -68,7 +68,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         var _UpdateCommand = new Command(_Sql);
                         // Builds the SET list from mRestoreColumn. Every column is bound to a
-                        // parameter named "<FullName>_R", so the names cannot clash with the plain
+                        // parameter named "<Name>_R", so the names cannot clash with the plain
                         // column parameters added after it.
                         _UpdateCommand.CommandText = "UPDATE " + ComponentGoodsCardEditor.TableName + " SET ";
 
@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Bll
                         for (int a = 0; a < mRestoreColumn.Count; a++)
                         {
                             var column = mRestoreColumn[a].Column.FullName;
-                            string name = column + "_R";
+                            string name = mRestoreColumn[a].Column.Name + "_R";
 
                             if (a > 0)
                             {
@@ -141,12 +141,14 @@ namespace Prilarix.HuiChuan.Bll
                                 continue;
                             }
 
+                            long _RestoredID = kk;
                             //这里有冲突的话自动生成一个新的id
                             for (int i = 0; i < mRestoreColumn.Count; i++)
                             {
                                 if (mRestoreColumn[i].Column.FullName == ComponentGoodsCardEditor.ComponentID.FullName)
                                 {
                                     long nid = AddMaterialID.GetAddID(acc, ELocalMateriayType.ComponentIdea);
+                                    _RestoredID = nid;
                                     _UpdateCommand.Parameters.Add(mRestoreColumn[i].Column.Name + "_R", nid);
                                     continue;
                                 }
@@ -187,7 +189,7 @@ namespace Prilarix.HuiChuan.Bll
                             // only the Edit bit is set.
                             int _StatusTag = 0;
 
-                            long _ID = kk;
+                            long _ID = _RestoredID;
                             var _LocalStatusJson = MyJson.SerializeObject(_LocalStatus);
 
                             _StatusTag = BTag.SetLocalTag(_StatusTag, ETagType.Edit);
@@ -198,13 +200,14 @@ namespace Prilarix.HuiChuan.Bll
                             _TagCommand.ExecuteNonQuery();
 
                             //更新成功，更新批次记录表的状态和数量
-                            if (BComponentList.Update(_Sql, _ID, EGoodsCardLocalStatus.退回编辑) <= 0)
+                            // The component list row is not renumbered, so it keeps the original id.
+                            if (BComponentList.Update(_Sql, kk, EGoodsCardLocalStatus.退回编辑) <= 0)
                             {
                                 continue;
                             }
 
                             //插入历史
-                            _HistoryCommand.Parameters.Add(nameof(ComponentGoodsCardEditor.ComponentID), kk);
+                            _HistoryCommand.Parameters.Add(nameof(ComponentGoodsCardEditor.ComponentID), _ID);
                             // History is written only after the batch record update, so an item
                             // counted as restored always has its history entry.
                             _HistoryCommand.ExecuteNonQuery();
@@ -295,10 +298,6 @@ namespace Prilarix.HuiChuan.Bll
                 // ExecuteUpdate into the target account's database.
                 var _TargetIndex = Helper.DBKeyHelper.GetDBIndex(aTargetAccount);//得到库名
 
-                // The select command is built once per call. Its id parameter is rebound with each
-                // batch's id array.
-                var _SelectCommand = ComponentGoodsCardEditor.Select(SelectColumns.ToArray());//查询的字段值
-
                 // Source accounts are handled one after another. Only the batches within one
                 // account run in parallel.
                 foreach (var _SourceAccount in indexs.Keys)
@@ -309,6 +308,9 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         using (var _Sql = SqlClient.CreateMarketing())
                         {
+                            // The select command is built for each batch and bound with that
+                            // batch's id array.
+                            var _SelectCommand = ComponentGoodsCardEditor.Select(SelectColumns.ToArray());//查询的字段值
                             //查询
                             _SelectCommand.Parameters.Add(nameof(ComponentGoodsCardEditor.ComponentID), aItem.ToArray());
                             // The id list is bound before the connection opens. A failed open
@@ -366,8 +368,6 @@ namespace Prilarix.HuiChuan.Bll
             {
                 var _TargetIndex = Helper.DBKeyHelper.GetDBIndex(aTargetAccount);
 
-                var _SelectCommand = ComponentGoodsCardEditor.Select(SelectColumns.ToArray());
-
                 foreach (var _SourceAccount in indexs.Keys)
                 {
                     // Unlike the copy paste, a cancel is checked before each source account, and
@@ -382,6 +382,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         using (var _Sql = SqlClient.CreateMarketing())
                         {
+                            var _SelectCommand = ComponentGoodsCardEditor.Select(SelectColumns.ToArray());
                             _SelectCommand.Parameters.Add(nameof(ComponentGoodsCardEditor.ComponentID), aItem.ToArray());
                             if (!_Sql.Open(_SourceIndex))
                             {
@@ -624,8 +625,8 @@ namespace Prilarix.HuiChuan.Bll
                                 continue;
                             }
 
-                            // Unlike Restore, the local status is written as a single object, not
-                            // as a list.
+                            // As in Restore, the local status is written as a list holding one
+                            // entry.
                             var _LocalStatus = new LocalStatusModel();
                             _LocalStatus.State = EComponentGoodsCardLocalStatus.放弃创意.ToString();
                             // The time is local time in DefaultFormat.DateTimeFormat1.
@@ -633,7 +634,7 @@ namespace Prilarix.HuiChuan.Bll
                             _LocalStatus.Column = "";
                             _LocalStatus.ColumnName = "";
 
-                            var _LocalStatusJson = MyJson.Serialize(_LocalStatus).ToString();
+                            var _LocalStatusJson = MyJson.SerializeObject(new List<LocalStatusModel> { _LocalStatus });
 
                             _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.ComponentID.Name, kk);
                             _UpdateCommand.Parameters.Add(ComponentGoodsCardEditor.LocalStatus.Name, _LocalStatusJson);
