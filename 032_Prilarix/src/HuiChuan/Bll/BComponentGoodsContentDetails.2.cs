@@ -229,8 +229,8 @@ namespace Prilarix.HuiChuan.Bll
             if (accId == 0)
                 return null;
             DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
-            var _Command = HuiChuan.Plan.Select(column);
-            _Command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            var _Command = HuiChuan.ComponentGoodsContentDetailsEditor.Select(column);
+            _Command.WhereBuilder = HuiChuan.ComponentGoodsContentDetailsEditor.ComponentID == groupId;
             var _Obj = _Command.ExecuteScalar(_DBIndex);
             // A database NULL is returned as null, not as DBNull.Value.
             if (_Obj == DBNull.Value)
@@ -259,7 +259,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             var comand = HuiChuan.ComponentGoodsContentDetailsEditor.Select(columns);
-            comand.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            comand.WhereBuilder = HuiChuan.ComponentGoodsContentDetailsEditor.ComponentID == groupId;
             var reader = comand.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             // Null is returned when the reader is null or holds no rows. Otherwise the first row
             // is returned.
