@@ -227,9 +227,9 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                     Command selectCommand = ComponentGoodsContentDetailsEditor.Select(new SqlColumn[] { ComponentGoodsContentDetailsEditor.EditorTag, ComponentGoodsContentDetailsEditor.ComponentID, ComponentGoodsContentDetailsEditor.LocalStatus });
-                    // The filter is built from the list field and not from the ids argument, so
-                    // every call selects the same set of rows.
-                    selectCommand.WhereBuilder = ComponentGoodsContentDetailsEditor.ComponentID == list.ToArray();
+                    // The filter is built from the ids argument, so each call selects only the
+                    // rows of its own batch.
+                    selectCommand.WhereBuilder = ComponentGoodsContentDetailsEditor.ComponentID == ids.ToArray();
 
                     DataReader dataReader = selectCommand.ExecuteDataReader(_Index);
                     List<long> insertList = new List<long>();
