@@ -562,9 +562,9 @@ namespace Prilarix.HuiChuan.Bll
                     if (wordReset)
                     {
                         //修改标签
-                        BTag.InsertTag(_DBIndex, Ids.ToArray(), 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentGoodsContentDetails, wordDeleteEditModel.TagString);
+                        BTag.InsertTag(_DBIndex, list.ToArray(), 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentGoodsContentDetails, wordDeleteEditModel.TagString);
                         //修改产品状态
-                        BComponentTabChange.WithStatus(_DBIndex, Ids, 0);
+                        BComponentTabChange.WithStatus(_DBIndex, list, 0);
                     }
                 });
 
@@ -637,9 +637,9 @@ namespace Prilarix.HuiChuan.Bll
                     if (wordReset)
                     {
                         //修改标签
-                        BTag.InsertTag(_DBIndex, Ids.ToArray(), 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentGoodsContentDetails, wordReplaceEditModel.TagString);
+                        BTag.InsertTag(_DBIndex, list.ToArray(), 0L, 0L, ETagType.Update, ELocalMateriayType.ComponentGoodsContentDetails, wordReplaceEditModel.TagString);
                         //修改产品状态
-                        BComponentTabChange.WithStatus(_DBIndex, Ids, 0);
+                        BComponentTabChange.WithStatus(_DBIndex, list, 0);
                     }
                 });
 
