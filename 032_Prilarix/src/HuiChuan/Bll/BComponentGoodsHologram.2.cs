@@ -173,6 +173,8 @@ namespace Prilarix.HuiChuan.Bll
                                 o_LocalStatus = "[]";
                             }
 
+                            paras = new ParameterArray();
+
                             // On a false result the row is skipped and no update is written for
                             // it.
                             if (!ApplyWordInsert(acc, o_LocalStatus, item, wordInsertEditModel, ref paras))
@@ -407,6 +409,8 @@ namespace Prilarix.HuiChuan.Bll
                                 o_LocalStatus = "[]";
                             }
                             
+                            paras = new ParameterArray();
+
                             if (!ApplyUrlEdit(acc, o_LocalStatus, item, aModel, ref paras))
                             {
                                 continue;
@@ -742,7 +746,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             var command = HuiChuan.ComponentGoodsHologramEditor.Select(columns);
-            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            command.WhereBuilder = HuiChuan.ComponentGoodsHologramEditor.ComponentID == groupId;
 
             var _DataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
 
@@ -924,6 +928,8 @@ namespace Prilarix.HuiChuan.Bll
                         foreach (var id in list)
                         {
 
+                            paras = new ParameterArray();
+
                             var n_local_c = aColumn.Name;
 
                             object n_local = null;
@@ -943,7 +949,14 @@ namespace Prilarix.HuiChuan.Bll
 
                             foreach (var cg in dataReaderItem)
                             {
-                                var Li_LocalStatusModel = MyJson.Deserialize<List<LocalStatusModel>>((string) cg[HuiChuan.ComponentGoodsHologramEditor.LocalStatus]).ToList();
+                                var o_LocalStatus = (string) cg[HuiChuan.ComponentGoodsHologramEditor.LocalStatus];
+
+                                if (string.IsNullOrEmpty(o_LocalStatus))
+                                {
+                                    o_LocalStatus = "[]";
+                                }
+
+                                var Li_LocalStatusModel = MyJson.Deserialize<List<LocalStatusModel>>(o_LocalStatus).ToList();
 
                                 Li_LocalStatusModel = ValidCommon.GetLocalStatusModel(_Valid, Li_LocalStatusModel, n_local_c);
 
