@@ -219,6 +219,7 @@ namespace Prilarix.HuiChuan.Bll
 					command.WhereBuilder = ComponentGoodsHologramEditor.ComponentID == ids.ToArray();
 				}
 				DataReader dataReader = command.ExecuteDataReader(index);
+				List<long> _BoundIDs = new List<long>();
 				foreach (var item in dataReader.Read())
 				{
 					if (aProgress != null && aProgress.IsCancel)
@@ -228,13 +229,15 @@ namespace Prilarix.HuiChuan.Bll
 
 					long _NewComponentID = AddMaterialID.GetAddID(acc, ELocalMateriayType.ComponentIdea);
 
-					// A failed insert is only logged. The loop still counts the row and goes on to
-					// add its tag and order row.
+					// A failed insert is logged and the row is skipped, so no tag or order row is
+					// added for it and its original is kept.
 					if (ComponentEditorQueries.InsertEditorRecordWithoutLocal(index, item, _NewComponentID, null) <= 0)
 					{
 						AppLogger.Logger.Error(string.Format(V3_Client_Res_Lan.ComponentCopyError, item[ComponentGoodsHologramEditor.ComponentID]));
+						continue;
 					}
 					Interlocked.Increment(ref _SuccessCount);
+					_BoundIDs.Add((long)item[ComponentGoodsHologramEditor.ComponentID]);
 
 					//修改LocalTag
 					if (BTag.InsertTag(index, _NewComponentID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentGoodsHologram, (string)item[ComponentGoodsHologramEditor.LocalStatus], V3_Client_Res_Lan.Material_CopyText) <= 0)
@@ -249,10 +252,11 @@ namespace Prilarix.HuiChuan.Bll
 					}
 				}
 
-				// After duplicating, the original ids are passed to Delete. The source rows are
+				// After duplicating, the ids of the originals that were duplicated are passed to
+				// Delete. The source rows are
 				// purged or sent to the recycle bin according to their EditorTag. Delete is given
 				// no progress object, so progress is advanced here instead.
-				Delete(acc, ids, null);
+				Delete(acc, _BoundIDs, null);
 
 				if (aProgress != null)
 				{
