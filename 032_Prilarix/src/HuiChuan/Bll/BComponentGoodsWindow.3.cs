@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 
 using Prilarix.Data.V3;
@@ -63,9 +64,9 @@ namespace Prilarix.HuiChuan.Bll
                         // progress; a failed group is skipped silently and the loop continues.
                         if (vTagResult.State.TryGetAPIValue(out var vResultResult) && vResultResult)
                         {
-                            // This increment runs from several threads at once, so it is not an
+                            // This increment runs from several threads at once, so it is an
                             // atomic update of count.
-                            count += vGroup.Count;
+                            Interlocked.Add(ref count, vGroup.Count);
                             aProgress?.Add(vGroup.Count);
                         }
                     }
