@@ -86,9 +86,12 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // Progress moves by the batch size, not by the rows changed, so a batch of 50
                     // where 10 already matched still adds 50.
-                    var iValue = MyConvert.ToInt(aProgress.Value, 0);
-                    iValue += ids.Count;
-                    aProgress.SetValue(iValue);
+                    if (aProgress != null)
+                    {
+                        var iValue = MyConvert.ToInt(aProgress.Value, 0);
+                        iValue += ids.Count;
+                        aProgress.SetValue(iValue);
+                    }
                 }
             }
         }
