@@ -444,8 +444,8 @@ namespace Prilarix.HuiChuan.Bll
                     case 1:
                         foreach (var item in aValues)
                         {
-                            // The binding is set from the values inside the loop, so the last
-                            // value's ids are used for every insert below.
+                            // The level is set here. Each insert below takes the ids of its own
+                            // value.
                             bLevel = 2;
                             componentBindings = item.GroupIds.ToList().SerializeObject();
                         }
@@ -464,6 +464,8 @@ namespace Prilarix.HuiChuan.Bll
                 foreach (var item in aValues)
                 {
                     var newComponentId = AddMaterialID.GetAddID(acc, ELocalMateriayType.ComponentIdea);
+                    if (aBindType == 1) componentBindings = item.GroupIds.ToList().SerializeObject();
+                    else if (aBindType == 2) componentBindings = item.PlanIds.ToList().SerializeObject();
                     Parameter[] parameters = new Parameter[] {
                                           HuiChuan.ComponentHighlightsEditor.ComponentLevel == bLevel,
                                           HuiChuan.ComponentHighlightsEditor.ComponentBindings == componentBindings.ToString(),
@@ -658,13 +660,13 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                var _SelectCommand = HuiChuan.ComponentHighlightsEditor.Select(mSelectPasteColumns.ToArray());
                 foreach (long i in indexs.Keys)
                 {
                     var _SourceIndex = DBKeyHelper.GetDBIndex(i);
-                    // Chunks of one source account run in parallel and all share _SelectCommand.
+                    // Chunks of one source account run in parallel, each with its own select.
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[i], AppConfig.TaskCount), ids =>
                     {
+                        var _SelectCommand = HuiChuan.ComponentHighlightsEditor.Select(mSelectPasteColumns.ToArray());
                         _SelectCommand.WhereBuilder = HuiChuan.ComponentHighlightsEditor.ComponentID == ids.ToArray();
                         DataReader mDataReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
                         var mCommandList = new List<Command>();
@@ -709,7 +711,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                var _SelectCommand = HuiChuan.ComponentHighlightsEditor.Select(mSelectPasteColumns.ToArray());
                 foreach (long i in indexs.Keys)
                 {
                     if (progress != null && progress.IsCancel)
@@ -725,6 +726,7 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         }
                         List<Command> mCommandList = new List<Command>();
+                        var _SelectCommand = HuiChuan.ComponentHighlightsEditor.Select(mSelectPasteColumns.ToArray());
                         _SelectCommand.WhereBuilder = HuiChuan.ComponentHighlightsEditor.ComponentID == ids.ToArray();
                         DataReader mDataReader = _SelectCommand.ExecuteDataReader(_SourceIndex);
                         List<Parameters> mIDListSource = new List<Parameters>();
@@ -1846,7 +1848,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             var v = HuiChuan.ComponentHighlightsEditor.Select(columns);
-            v.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            v.WhereBuilder = HuiChuan.ComponentHighlightsEditor.ComponentID == groupId;
             var command = v.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             if (command != null && command.Count > 0)
             {
