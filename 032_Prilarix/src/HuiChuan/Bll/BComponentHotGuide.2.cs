@@ -455,8 +455,8 @@ namespace Prilarix.HuiChuan.Bll
             }
             DBIndex dbIndex = DBKeyHelper.GetDBIndex(accId);
 
-            Command hotGuide = ((Table)HuiChuan.Plan).Select(column);
-            hotGuide.WhereBuilder = (HuiChuan.ComponentList.ComponentId == groupId);
+            Command hotGuide = ((Table)HuiChuan.ComponentHotGuideEditor).Select(column);
+            hotGuide.WhereBuilder = (HuiChuan.ComponentHotGuideEditor.ComponentID == groupId);
 
             var aValue = hotGuide.ExecuteScalar(dbIndex);
             // A database NULL is returned as null so callers need only one check for a missing
