@@ -109,8 +109,8 @@ namespace Prilarix.HuiChuan.Bll
             var cmd = DataHuiChuan.ComponentHotGuideEditor.Select();
             cmd.WhereBuilder = DataHuiChuan.ComponentHotGuideEditor.ComponentID == aComponentID;
             // Read() may return null, and then the result is null. If it returns an empty
-            // sequence, First() throws.
-            var result = cmd.ExecuteDataReader(index).Read()?.ToList().First();
+            // sequence, the result is null as well.
+            var result = cmd.ExecuteDataReader(index).Read()?.Cast<DataReaderItem?>().FirstOrDefault();
             return result;
         }
     }
