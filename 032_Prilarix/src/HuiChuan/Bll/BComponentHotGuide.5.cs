@@ -246,7 +246,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     Command selectCommand = Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.Select(new SqlColumn[] { Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.EditorTag, Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID, Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus });
-                    selectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID == list.ToArray();
+                    selectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID == ids.ToArray();
                     DataReader reader = selectCommand.ExecuteDataReader(_Index);
                     List<long> addedIds = new List<long>();
                     List<long> existingIds = new List<long>();
@@ -348,6 +348,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         selectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID == ids.ToArray();
                     }
+                    List<long> failedIds = new List<long>();
                     foreach (DataReaderItem row in selectCommand.ExecuteDataReader(index).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -360,6 +361,8 @@ namespace Prilarix.HuiChuan.Bll
                         if (HotGuideQueries.InsertEditorCopy(index, row, newComponentId, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184880), row[Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID]));
+                            failedIds.Add((long)row[Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID]);
+                            continue;
                         }
                         Interlocked.Increment(ref _SuccessCount);
                         if (BTag.InsertTag(index, newComponentId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentHotGuide, (string)row[Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
@@ -374,7 +377,18 @@ namespace Prilarix.HuiChuan.Bll
                     // The originals are deleted only after all copies and their Add tags are
                     // written. A failure partway through leaves duplicates rather than losing
                     // rows.
-                    BComponentHotGuide.Delete(AccountId, ids, null);
+                    if (failedIds.Count == 0)
+                    {
+                        BComponentHotGuide.Delete(AccountId, ids, null);
+                    }
+                    else if (ids != null)
+                    {
+                        List<long> copiedIds = ids.FindAll(id => !failedIds.Contains(id));
+                        if (copiedIds.Count > 0)
+                        {
+                            BComponentHotGuide.Delete(AccountId, copiedIds, null);
+                        }
+                    }
                     if (aProgress != null)
                     {
                         // Reading the progress value, adding to it and setting it back is one
