@@ -98,9 +98,12 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 lock (ColumnNameKeyF)
                 {
-                    int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                    Value += ids.Count;
-                    aProgress.SetValue(Value);
+                    if (aProgress != null)
+                    {
+                        int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+                        Value += ids.Count;
+                        aProgress.SetValue(Value);
+                    }
                 }
             });
         }
@@ -205,6 +208,7 @@ namespace Prilarix.HuiChuan.Bll
                     // the same parameter set and are written together.
                     BTag.GetParameter(ComponentHotGuideEditor.ComponentLevel, (int)aBindLevel, ref parameters, true);
                     BTag.GetParameter(ComponentHotGuideEditor.ComponentBindings, aBindIDs, ref parameters, true);
+                    var vTagStatus = GetParameterValue((string)item[ComponentHotGuideEditor.LocalStatus], parameters);
                     if ((int)item[ComponentHotGuideEditor.EditorTag] == 0)
                     {
                         parameters.Add(ComponentHotGuideEditor.EditorTag, (int)ETagStatus.编辑);
@@ -213,7 +217,6 @@ namespace Prilarix.HuiChuan.Bll
                     commands.Add(ComponentHotGuideEditor.Update(parameters, ComponentHotGuideEditor.ComponentID == (string)item[ComponentHotGuideEditor.ComponentID]));
 
                     var isNewTag = LacksEditorTag(_Index, item);
-                    var vTagStatus = (string)item[ComponentHotGuideEditor.LocalStatus];
                     if (isNewTag)
                     {
                         // Tag commands are collected and run after the data updates, so tags are
@@ -438,7 +441,7 @@ namespace Prilarix.HuiChuan.Bll
         public static void Insert(List<long> Ids, Prilarix.Common.Progress aProgress, long acc, WordInsertEditModel wordInsertEditModel)
         {
             var _Index = GetDBIndex();
-            var _Columns = new List<SqlColumn>() { ComponentHotGuideEditor.LocalStatus, ComponentHotGuideEditor.UpdateTime, ComponentHotGuideEditor.ComponentID, ComponentHotGuideEditor.ComponentName, ComponentHotGuideEditor.UnitName, ComponentHotGuideEditor.JsonString, ComponentHotGuideEditor.EditorTag };
+            var _Columns = new List<SqlColumn>() { ComponentHotGuideEditor.LocalStatus, ComponentHotGuideEditor.UpdateTime, ComponentHotGuideEditor.ComponentID, ComponentHotGuideEditor.ComponentName, ComponentHotGuideEditor.UnitName, ComponentHotGuideEditor.JsonString, ComponentHotGuideEditor.EditorTag, ComponentHotGuideEditor.Repeat };
             Ids.BlockProcess(list =>
             {
                 if (aProgress != null && aProgress.IsCancel) { return; }
@@ -623,7 +626,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Writes the edited values as a new entry and updates the source row, then replaces all
+        /// Writes the edited values as a new entry and leaves the source row as it is, then replaces all
         /// tags of the component with a single new-add tag.
         /// </summary>
         private static void CreateTask(DBIndex _Index, ParameterArray parameters, long aComponentHotGuideID,string aLocalMark)
@@ -647,8 +650,7 @@ namespace Prilarix.HuiChuan.Bll
             // column name before the tag is written.
             aLocalMark = aLocalMark.Replace(ComponentHotGuideEditor.LocalStatus.Description, ComponentHotGuideEditor.LocalStatus.Name);
             Operation.ExecuteNonQuery(_Index, ComponentHotGuideEditor.Insert(
-                parameters.ToArray()),
-                ComponentHotGuideEditor.Update(parameters, ComponentHotGuideEditor.ComponentID == aComponentHotGuideID)
+                parameters.ToArray())
             );
             // The delete comes before the insert so the component ends with exactly one tag.
             BTag.DeleteTag(_Index, ComponentHotGuideEditor.ComponentID == aComponentHotGuideID);
