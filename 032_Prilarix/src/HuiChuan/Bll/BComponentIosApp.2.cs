@@ -74,6 +74,7 @@ namespace Prilarix.HuiChuan.Bll
                         foreach (DataReaderItem item in data.Read())
                         {
                             string json=(string)item[Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus];
+                            _Update = new ParameterArray();
 
                             // A row where nothing was inserted gets no update, no failed note and
                             // no log entry.
@@ -183,6 +184,7 @@ namespace Prilarix.HuiChuan.Bll
                     foreach (DataReaderItem item in _Reader.Read())
                     {
                         string json = (string)item[Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus];
+                        _Update = new ParameterArray();
                         // A row with no effective URL change is skipped without any write or log.
                         var isTrue = ApplyUrlEdit(acc, json, item, aModel, ref _Update);
                         if (!isTrue)
@@ -368,8 +370,8 @@ namespace Prilarix.HuiChuan.Bll
             // returned as null.
             if (accId == 0) return null;
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
-            Command cmd_Select = Data.V3.HuiChuan.Plan.Select(column);
-            cmd_Select.WhereBuilder = new WhereBuilder(Data.V3.HuiChuan.ComponentList.ComponentId == groupId);
+            Command cmd_Select = Data.V3.HuiChuan.ComponentIosAppEditor.Select(column);
+            cmd_Select.WhereBuilder = new WhereBuilder(Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == groupId);
             object outObj = cmd_Select.ExecuteScalar(_Index);
             if (outObj == DBNull.Value)
             {
@@ -417,7 +419,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
             Command cmd_Select = Data.V3.HuiChuan.ComponentIosAppEditor.Select(columns);
-            cmd_Select.WhereBuilder = new WhereBuilder(Data.V3.HuiChuan.ComponentList.ComponentId == groupId);
+            cmd_Select.WhereBuilder = new WhereBuilder(Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == groupId);
             DataReader reader = cmd_Select.ExecuteDataReader(_Index);
             // Only the first matching row is returned; no reader or an empty result gives null.
             if (reader != null && reader.Count > 0)
