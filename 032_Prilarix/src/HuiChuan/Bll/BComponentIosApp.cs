@@ -175,8 +175,6 @@ namespace Prilarix.HuiChuan.Bll
             {
                 //当前账户的DBIndex
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                //查询所有需要复制的列
-                Prilarix.Data.V3.Command _SelectCommand = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Select(SelectColumns.ToArray());
                 foreach (long item in indexs.Keys)
                 {
                     long _SourceAccount = item;
@@ -189,6 +187,8 @@ namespace Prilarix.HuiChuan.Bll
                         // database, so CopyComponent can read from one and write to the other.
                         using (DbCollection _DbCollection = new DbCollection(_SourceIndex, _TargetIndex))
                         {
+                            //查询所有需要复制的列
+                            Prilarix.Data.V3.Command _SelectCommand = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Select(SelectColumns.ToArray());
                             _SelectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == items.ToArray();
                             using (DBCenter _DBCenter = new DBCenter(_DbCollection))
                             {
@@ -227,8 +227,6 @@ namespace Prilarix.HuiChuan.Bll
             {
                 //当前账户的DBIndex
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                //查询所有需要复制的列
-                Prilarix.Data.V3.Command _SelectCommand = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Select(SelectColumns.ToArray());
                 foreach (long item in indexs.Keys)
                 {
                     long _SourceAccount = item;
@@ -244,6 +242,8 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         using (DbCollection _DbCollection = new DbCollection(_SourceIndex, _TargetIndex))
                         {
+                            //查询所有需要复制的列
+                            Prilarix.Data.V3.Command _SelectCommand = ((Table)Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor).Select(SelectColumns.ToArray());
                             _SelectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == items.ToArray();
 
                             using (DBCenter _DBCenter = new DBCenter(_DbCollection))
@@ -252,7 +252,7 @@ namespace Prilarix.HuiChuan.Bll
                                 int iRes = CopyComponent(_DBCenter, _TargetIndex, _DbCollection, _SelectCommand);
 
                                 //删除源数据的组素材
-                                if (DeleteIOSApp(_DBCenter, items) > 0)
+                                if (iRes > 0 && DeleteIOSApp(_DBCenter, items) > 0)
                                 {
                                     if (aProgress != null)
                                     {
