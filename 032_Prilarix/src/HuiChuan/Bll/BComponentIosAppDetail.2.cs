@@ -229,8 +229,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
-            Command _Command = Plan.Select(new SqlColumn[1] { column });
-            _Command.WhereBuilder = ComponentList.ComponentId == groupId;
+            Command _Command = ComponentIosAppDetailEditor.Select(new SqlColumn[1] { column });
+            _Command.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == groupId;
             object obj = _Command.ExecuteScalar(_Index);
             // A database NULL is returned as null, so callers never see DBNull.
             if (obj == DBNull.Value)
