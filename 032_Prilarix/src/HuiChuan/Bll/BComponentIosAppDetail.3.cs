@@ -271,7 +271,7 @@ namespace Prilarix.HuiChuan.Bll
             if (drs != null)
             {
                 List<DataReaderItem> l = drs.ToList();
-                return l.First();
+                return l.Count > 0 ? l.First() : (DataReaderItem?)null;
             }
             return null;
         }
