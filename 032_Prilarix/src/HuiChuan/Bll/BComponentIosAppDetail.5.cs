@@ -469,12 +469,22 @@ namespace Prilarix.HuiChuan.Bll
                         //新的id
                         long _NewComponentID = AddMaterialID.GetAddID(aTargetAccount, ELocalMateriayType.ComponentIdea);
 
-
+                        Dictionary<SqlColumn, object> CustomDic = new Dictionary<SqlColumn, object>();
+                        // As InsertCopy: another account gets its own image paths, level 1 and bindings.
+                        if (aTargetAccount != _DsourceIndex.Account)
+                        {
+                            CustomDic.Add(ComponentIosAppDetailEditor.ComponentLevel, 1);
+                            CustomDic.Add(ComponentIosAppDetailEditor.ComponentBindings, "{\"accounts\":[" + aTargetAccount.ToString() + "]}");
+                            foreach (SqlColumn pic in new SqlColumn[] { ComponentIosAppDetailEditor.Apppic, ComponentIosAppDetailEditor.Pic1img, ComponentIosAppDetailEditor.Pic2img, ComponentIosAppDetailEditor.Pic3img, ComponentIosAppDetailEditor.Pic4img, ComponentIosAppDetailEditor.Pic5img, ComponentIosAppDetailEditor.Pic6img })
+                            {
+                                CustomDic.Add(pic, BTag.ConvertImagePath(aTargetAccount, _DsourceIndex.Account, MyConvert.ToString(item[pic])));
+                            }
+                        }
 
                         //复制创意
                         coms.Add(
                             BCommandHelper.GetInsertCommand(ComponentIosAppDetailEditor,
-                                () => ComponentDataAccess.ComponentRepository.BuildComponentParameters(item, _NewComponentID)));
+                                () => ComponentDataAccess.ComponentRepository.BuildComponentParameters(item, _NewComponentID, null, CustomDic)));
 
                         lock (rList)
                         {
