@@ -58,9 +58,9 @@ namespace Prilarix.HuiChuan.Bll
 						if (ComponentRepository.InsertComponentFromOverrides(dbIndex, dataReaderItem, addID, null) <= 0)
 						{
 							AppLogger.Logger.Error(string.Format("复制素材失败,IOSAPP详情ID={0}", dataReaderItem[HuiChuan.ComponentIosAppDetailEditor.ComponentID]));
+							continue;
 						}
-						// Counts every row it reaches, even when the insert above failed and only
-						// logged. The count is rows attempted, not rows copied.
+						// Counts only rows whose insert above succeeded. The count is rows copied.
 						Interlocked.Increment(ref _SuccessCount);
 						if (BTag.InsertTag(dbIndex, addID, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentIosAppDetail, (string)dataReaderItem[HuiChuan.ComponentIosAppDetailEditor.LocalStatus], "批量复制") <= 0)
 						{
