@@ -341,9 +341,8 @@ namespace Prilarix.HuiChuan.Bll
 
                         var list = MyJson.Deserialize<MaterialLibRelationVo[]>(__Value);
 
-                        // Deserialize can return null on this path and it is not checked here,
-                        // unlike the generic update above.
-                        var relation = list.Find(o => o.LibType == 3);
+                        // Deserialize can return null on this path; that is treated as no relation.
+                        var relation = list == null ? null : list.Find(o => o.LibType == 3);
 
                         if (relation != null)
                         {
