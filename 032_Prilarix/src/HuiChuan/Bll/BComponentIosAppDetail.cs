@@ -282,7 +282,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                var _SelectCommand = ComponentIosAppDetailEditor.Select(PasteColumns.ToArray());
                 foreach (var _SourceAccount in aSourceDataCollection.Keys)
                 {
                     DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(_SourceAccount);
@@ -322,8 +321,9 @@ namespace Prilarix.HuiChuan.Bll
 
                         #region 添加创意
 
-                        _SelectCommand.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == _ComponentIDs.ToArray();
-                        IList<ComponentIosAppDetailEditor> aEditorList = _SelectCommand.ExecuteList<ComponentIosAppDetailEditor>(_SourceIndex);
+                        var _ChunkSelectCommand = ComponentIosAppDetailEditor.Select(PasteColumns.ToArray());
+                        _ChunkSelectCommand.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == _ComponentIDs.ToArray();
+                        IList<ComponentIosAppDetailEditor> aEditorList = _ChunkSelectCommand.ExecuteList<ComponentIosAppDetailEditor>(_SourceIndex);
 
                         if (aProgress != null && aProgress.IsCancel)
                         {
@@ -393,7 +393,6 @@ namespace Prilarix.HuiChuan.Bll
                 // Paste goes into one target account; the sources may be several accounts, one key
                 // each.
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                var _SelectCommand = ComponentIosAppDetailEditor.Select(PasteColumns.ToArray());
                 foreach (var _SourceAccount in aSourceDataCollection.Keys)
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -412,8 +411,9 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         }
 
-                        _SelectCommand.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == _WordIDs.ToArray();
-                        IList<ComponentIosAppDetailEditor> aEditorList = _SelectCommand.ExecuteList<ComponentIosAppDetailEditor>(_SourceIndex);
+                        var _ChunkSelectCommand = ComponentIosAppDetailEditor.Select(PasteColumns.ToArray());
+                        _ChunkSelectCommand.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == _WordIDs.ToArray();
+                        IList<ComponentIosAppDetailEditor> aEditorList = _ChunkSelectCommand.ExecuteList<ComponentIosAppDetailEditor>(_SourceIndex);
 
 
                         // Rows and attributes are both read from the source before anything is
@@ -426,11 +426,11 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             aInsertAttributeCommand.Set(ComponentIosAppDetailAttributeEditor.ComponentID == item.ComponentID, ComponentIosAppDetailAttributeEditor.AttributeID == item.AttributeID);
                         }
-                        // If no attribute row is inserted, this chunk is dropped and none of its
-                        // rows are moved or deleted.
-                        int aResult = aInsertAttributeCommand.ExecuteNonQuery(_TargetIndex);
+                        // If attribute rows exist but none is inserted, this chunk is dropped and
+                        // none of its rows are moved or deleted.
+                        int aResult = componentIosAppDetailAttributeEditors.Count > 0 ? aInsertAttributeCommand.ExecuteNonQuery(_TargetIndex) : 0;
 
-                        if (aResult > 0)
+                        if (aResult > 0 || componentIosAppDetailAttributeEditors.Count == 0)
                         {
                             ;
                         }
