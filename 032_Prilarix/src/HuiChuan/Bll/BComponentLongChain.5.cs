@@ -236,8 +236,8 @@ namespace Prilarix.HuiChuan.Bll
                     var _Columns = new SqlColumn[] { ComponentLongChainEditor.EditorTag ,
                                         ComponentLongChainEditor.ComponentID,ComponentLongChainEditor.LocalStatus};
                     var command = ComponentLongChainEditor.Select(_Columns);
-                    // The filter uses the whole `list` field and not the `ids` argument.
-                    WhereBuilder whereBuidler = ComponentLongChainEditor.ComponentID == list.ToArray();
+                    // The filter uses the `ids` argument of this chunk.
+                    WhereBuilder whereBuidler = ComponentLongChainEditor.ComponentID == ids.ToArray();
                     command.WhereBuilder = whereBuidler;
 
                     var reader = command.ExecuteDataReader(_Index);
@@ -336,6 +336,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (aProgress != null && aProgress.IsCancel) { return; }
 
                     var _Index = DBKeyHelper.GetDBIndex(AccountId);
+                    var doneIds = new List<long>();
                     var command = ComponentLongChainEditor.Select(SelectColumns.ToArray());
                     if (ids != null && ids.Count > 0)
                     {
@@ -350,9 +351,10 @@ namespace Prilarix.HuiChuan.Bll
                         if (ComponentLongChainQueries.InsertComponentRecord(_Index, item, _NewComponentID, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184948), item[ComponentLongChainEditor.ComponentID]));
+                            continue;
                         }
-                        // The success count goes up even if the insert above failed; the failure
-                        // is only logged.
+                        // A failed insert is logged and skipped, so its original is kept.
+                        doneIds.Add((long)item[ComponentLongChainEditor.ComponentID]);
                         Interlocked.Increment(ref _SuccessCount);
                         //添加一条标签记录
                         if (BTag.InsertTag(_Index, _NewComponentID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentLongChain,
@@ -367,10 +369,13 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
 
-                    // The originals are deleted only after all copies have been attempted; a
-                    // cancel inside the loop returns before this, so the copies made so far stay
-                    // and the originals are kept as well.
-                    Delete(AccountId, ids, null);
+                    // The originals whose copies were inserted are deleted only after all copies
+                    // have been attempted; a cancel inside the loop returns before this, so the
+                    // copies made so far stay and the originals are kept as well.
+                    if (doneIds.Count > 0)
+                    {
+                        Delete(AccountId, doneIds, null);
+                    }
                     lock (WordDeleteLockKey)
                     {
                         // The progress update is not guarded by a null check here, unlike the
@@ -446,6 +451,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                 }
+                if (aProgress != null)
                 lock (WordReplaceLockKey)
                 {
                     int value = MyConvert.ToInt(aProgress.Value, 0);
