@@ -57,6 +57,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 List<long> isInsterts = new List<long>();
                 List<long> isEditors = new List<long>();
+                int batchSuccess = 0;
                 foreach (var aRow in reader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -70,6 +71,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         //根本不用同步
                         Interlocked.Increment(ref _SuccessCount);
+                        batchSuccess++;
                     }
                     else if (((int)aRow[ComponentLongChainEditor.EditorTag]) == 1) //删除新增
                     {
@@ -99,6 +101,7 @@ namespace Prilarix.HuiChuan.Bll
                     // This plain addition runs after the Interlocked increments; the count comes
                     // from affected rows, so it can differ from isInsterts.Count.
                     _SuccessCount += pInsert;
+                    batchSuccess += pInsert;
 
                 }
 
@@ -124,6 +127,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         pEdit = Operation.ExecuteNonQuery(_Index, commands.ToArray());
                         _SuccessCount += pEdit;
+                        batchSuccess += pEdit;
                     }
 
                     if (aProgress != null)
@@ -133,9 +137,9 @@ namespace Prilarix.HuiChuan.Bll
                         lock (ReplaceLockKey)
                         {
                             int sValue = MyConvert.ToInt(aProgress.Value, 0);
-                            // The whole running _SuccessCount is added, not just this batch's
-                            // share, and only when edited rows were present.
-                            sValue += _SuccessCount;
+                            // Only this batch's share is added, and only when edited rows were
+                            // present.
+                            sValue += batchSuccess;
                             aProgress.SetValue(sValue);
                         }
                     }
