@@ -238,8 +238,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             var dbIndex = HuiChuan.Helper.DBKeyHelper.GetDBIndex(accId);
-            var cmd = Data.V3.HuiChuan.Plan.Select(column);
-            cmd.WhereBuilder = Data.V3.HuiChuan.ComponentList.ComponentId == groupId;
+            var cmd = Data.V3.HuiChuan.ComponentLongLabelChainEditor.Select(column);
+            cmd.WhereBuilder = Data.V3.HuiChuan.ComponentLongLabelChainEditor.ComponentID == groupId;
             var obj = cmd.ExecuteScalar(dbIndex);
             if (obj == DBNull.Value)
             {
@@ -266,7 +266,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             var cmd = Data.V3.HuiChuan.ComponentLongLabelChainEditor.Select(columns);
-            cmd.WhereBuilder = Data.V3.HuiChuan.ComponentList.ComponentId == groupId;
+            cmd.WhereBuilder = Data.V3.HuiChuan.ComponentLongLabelChainEditor.ComponentID == groupId;
             var read = cmd.ExecuteDataReader(HuiChuan.Helper.DBKeyHelper.GetDBIndex(accId));
             // Returns the first matching row, or null when nothing was read.
             if (read != null && read.Count > 0)
@@ -421,9 +421,9 @@ namespace Prilarix.HuiChuan.Bll
 
                                 // par is rebuilt from the validator's output, so the update writes
                                 // the validated values rather than the raw concatenation, and the
-                                // ComponentID condition set above is no longer carried by this
-                                // array.
+                                // ComponentID key is added back to this array.
                                 par = new ParameterArray(valid.NewValues);
+                                par.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.ComponentID, editId);
 
                                 localstatusList = ValidCommon.GetLocalStatusModel(valid, localstatusList, "LongTitle");
                             }
@@ -435,6 +435,7 @@ namespace Prilarix.HuiChuan.Bll
                                 valid = ComponentLongLabelChainValid.ValidColumn(Data.V3.HuiChuan.ComponentLongLabelChainEditor.BelongingIndustry, newStr);
                                 strVal = valid.Description;//生成描述
                                 par = new ParameterArray(valid.NewValues);
+                                par.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.ComponentID, editId);
                                 localstatusList = ValidCommon.GetLocalStatusModel(valid, localstatusList, "BelongingIndustry");
 
                             }
@@ -448,6 +449,7 @@ namespace Prilarix.HuiChuan.Bll
                                 strVal = valid.Description;//生成描述
 
                                 par = new ParameterArray(valid.NewValues);
+                                par.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.ComponentID, editId);
 
                                 localstatusList = ValidCommon.GetLocalStatusModel(valid, localstatusList, "BeamTitle");
                             }
@@ -461,6 +463,7 @@ namespace Prilarix.HuiChuan.Bll
                                 strVal = valid.Description;//生成描述
 
                                 par = new ParameterArray(valid.NewValues);
+                                par.Add(Data.V3.HuiChuan.ComponentLongLabelChainEditor.ComponentID, editId);
 
                                 localstatusList = ValidCommon.GetLocalStatusModel(valid, localstatusList, "Talk");
                             }
