@@ -37,6 +37,10 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     Parallel.ForEach(compIdss, compId =>
                     {
+                        if (aProgress != null && aProgress.IsCancel)
+                        {
+                            return;
+                        }
                         int rst = ComponentLongLabelChainProc.UpdateBindType(_Index, compId, aBindLevel, aBindIDs, null);
 
                         if (rst == 1)
