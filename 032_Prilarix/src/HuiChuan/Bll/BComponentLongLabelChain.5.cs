@@ -270,7 +270,7 @@ namespace Prilarix.HuiChuan.Bll
                         , ComponentLongLabelChainEditor.LocalStatus
                     );
 
-                    selectCommand.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == list.ToArray();
+                    selectCommand.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == ids.ToArray();
 
                     DataReader dataReader = selectCommand.ExecuteDataReader(_Index);
 
@@ -390,6 +390,8 @@ namespace Prilarix.HuiChuan.Bll
                     }
 
                     DataReader dataReader = selectCommand.ExecuteDataReader(index);
+                    List<long> copiedIds = new List<long>();
+                    bool anyCopyFailed = false;
 
                     foreach (DataReaderItem item in dataReader.Read())
                     {
@@ -400,6 +402,11 @@ namespace Prilarix.HuiChuan.Bll
                         if (ComponentChainQueries.InsertChainItemWithValues(index, item, new_id, null) <= 0)
                         {
                             Diagnostics.AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(185018), item[ComponentLongLabelChainEditor.ComponentID]));
+                            anyCopyFailed = true;
+                        }
+                        else
+                        {
+                            copiedIds.Add((long)item[ComponentLongLabelChainEditor.ComponentID]);
                         }
 
                         Interlocked.Increment(ref _SuccessCount);
@@ -415,9 +422,12 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
 
-                    // Once the copies are written, the original ids are deleted, which moves the
-                    // components to their new ids.
-                    BComponentLongLabelChain.Delete(AccountId, ids, null);
+                    // Once the copies are written, the originals whose copy succeeded are deleted,
+                    // which moves the components to their new ids.
+                    if (!anyCopyFailed || copiedIds.Count > 0)
+                    {
+                        BComponentLongLabelChain.Delete(AccountId, anyCopyFailed ? copiedIds : ids, null);
+                    }
 
                     if (aProgress != null)
                     {
