@@ -216,9 +216,8 @@ namespace Prilarix.HuiChuan.Bll
                     if (aProgress != null && aProgress.IsCancel)
                         return;
                     Command _SelectCommand = ComponentSeacherThreePicEditor.Select(new SqlColumn[] { ComponentSeacherThreePicEditor.EditorTag, ComponentSeacherThreePicEditor.ComponentID, ComponentSeacherThreePicEditor.LocalStatus });
-                    // The filter uses the whole list field rather than the ids argument, so every
-                    // call selects the same set of rows.
-                    _SelectCommand.WhereBuilder = ComponentSeacherThreePicEditor.ComponentID == list.ToArray();
+                    // The filter uses the ids argument, so each call selects only its own batch.
+                    _SelectCommand.WhereBuilder = ComponentSeacherThreePicEditor.ComponentID == ids.ToArray();
                     DataReader reader = _SelectCommand.ExecuteDataReader(_Index);
                     List<long> _SuccessIDs = new List<long>();
                     List<long> _FailIDs = new List<long>();
@@ -321,6 +320,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         _SelectCommand.WhereBuilder = ComponentSeacherThreePicEditor.ComponentID == ids.ToArray();
                     }
+                    List<long> _KeepIDs = new List<long>();
                     foreach (DataReaderItem item in _SelectCommand.ExecuteDataReader(_Index).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -329,6 +329,7 @@ namespace Prilarix.HuiChuan.Bll
                         if (ComponentSearchRepository.InsertComponentWithoutStatus(_Index, item, _NewID) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184794), item[ComponentSeacherThreePicEditor.ImageUrl1]));
+                            _KeepIDs.Add((long)item[ComponentSeacherThreePicEditor.ComponentID]);
                         }
                         // The counter goes up even when the insert above failed.
                         Interlocked.Increment(ref _SuccessCount);
@@ -342,8 +343,8 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
                     // The originals are removed only after every row in the batch has been
-                    // re-added.
-                    Delete(AccountId, ids, null);
+                    // processed; originals whose re-insert failed are kept.
+                    Delete(AccountId, _KeepIDs.Count > 0 ? ids.Where(a => !_KeepIDs.Contains(a)).ToList() : ids, null);
                     if (aProgress != null)
                     {
                         lock (CopyLabelKey)
