@@ -118,6 +118,7 @@ namespace Prilarix.HuiChuan.Bll
                     // The progress value is read, added to and written back under the lock so that
                     // concurrent batches do not overwrite each other. This step only runs when
                     // some records were queued for refresh.
+                    if (aProgress != null)
                     lock (LocalStatusKey)
                     {
                         // If the current value cannot be converted, 0 is used in its place.
