@@ -425,8 +425,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             DBIndex index = DBKeyHelper.GetDBIndex(accId);
-            Command _Command = HuiChuan.Plan.Select(column);
-            _Command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            Command _Command = HuiChuan.ComponentServiceBookingEditor.Select(column);
+            _Command.WhereBuilder = HuiChuan.ComponentServiceBookingEditor.ComponentID == groupId;
             object objValue = _Command.ExecuteScalar(index);
             if (objValue == DBNull.Value)
             {
