@@ -260,9 +260,8 @@ namespace Prilarix.HuiChuan.Bll
                         HuiChuanTables.ComponentServiceBookingEditor.ComponentID,
                         ((ComponentEditorTable)HuiChuanTables.ComponentServiceBookingEditor).LocalStatus
                     });
-                    // The filter is built from the list field, not from the ids argument passed to
-                    // this method.
-                    command.WhereBuilder = (WhereBuilder)(HuiChuanTables.ComponentServiceBookingEditor.ComponentID == list.ToArray());
+                    // The filter is built from the ids argument passed to this method.
+                    command.WhereBuilder = (WhereBuilder)(HuiChuanTables.ComponentServiceBookingEditor.ComponentID == ids.ToArray());
                     DataReader reader = command.ExecuteDataReader(_Index);
                     List<long> addedIds = new List<long>();
                     List<long> changedIds = new List<long>();
@@ -365,6 +364,8 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         command.WhereBuilder = (WhereBuilder)(HuiChuanTables.ComponentServiceBookingEditor.ComponentID == ids.ToArray());
                     }
+                    List<long> insertedIds = new List<long>();
+                    bool insertFailed = false;
                     foreach (DataReaderItem item in command.ExecuteDataReader(index).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -375,6 +376,11 @@ namespace Prilarix.HuiChuan.Bll
                         if (BookingCommands.InsertBookingRecordColumns(index, item, newId, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(185160), item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID]));
+                            insertFailed = true;
+                        }
+                        else
+                        {
+                            insertedIds.Add((long)item[HuiChuanTables.ComponentServiceBookingEditor.ComponentID]);
                         }
                         // The success count is incremented even when the insert above reported no
                         // rows, so it counts attempted rows, not confirmed inserts.
@@ -389,8 +395,15 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
                     // The original rows are deleted after all re-inserts under new ids have been
-                    // attempted, so each imported component ends up with a fresh id.
-                    BComponentServiceBooking.Delete(AccountId, ids, null);
+                    // attempted; only originals whose re-insert succeeded are deleted.
+                    if (!insertFailed)
+                    {
+                        BComponentServiceBooking.Delete(AccountId, ids, null);
+                    }
+                    else if (insertedIds.Count > 0)
+                    {
+                        BComponentServiceBooking.Delete(AccountId, insertedIds, null);
+                    }
                     // Progress advances by the whole batch size at once, under a lock shared by
                     // concurrent batches, instead of row by row.
                     lock (reAddLockKey)
