@@ -114,6 +114,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     // Adds the whole running success count to the progress value. This step runs
                     // only when there were rows to restore.
+                    if (aProgress != null)
                     lock (copyLockKey)
                     {
                         var aTemp = MyConvert.ToInt(aProgress.Value, 0);
