@@ -46,7 +46,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     // The result is the sum of the counts reported by BComponent.Restore for each
                     // chunk.
-                    _SuccessCount += BComponent.Restore(_Index, userList, 105020);
+                    Interlocked.Add(ref _SuccessCount, BComponent.Restore(_Index, userList, 105020));
                 });
                 return _SuccessCount;
             }
@@ -388,7 +388,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(list, AppConfig.TaskCount), (userList) =>
                 {
-                    _SuccessCount += BComponent.DeleteReAdd(acc, userList, 104058);
+                    Interlocked.Add(ref _SuccessCount, BComponent.DeleteReAdd(acc, userList, 104058));
                 });
 
                 if (aProgress != null && aProgress.IsCancel) return 0;
