@@ -287,7 +287,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             var index = DBKeyHelper.GetDBIndex(accId);
-            var cmd = HuiChuan.Plan.Select(column);
+            var cmd = HuiChuan.ComponentShortChainEditor.Select(column);
+            cmd.InnerJoin(HuiChuan.ComponentList, new ColumnPair(HuiChuan.ComponentShortChainEditor.ComponentID, HuiChuan.ComponentList.ComponentId));
             cmd.WhereBuilder = (HuiChuan.ComponentList.ComponentId == groupId);
             var obj = cmd.ExecuteScalar(index);
             return  obj== DBNull.Value?null: obj;
