@@ -187,6 +187,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (_DeleteIDs.Count > 0)
                 {
                     ComponentShortChainQueries.DeleteEditorsByIds(_SourceIndex, _DeleteIDs);
+                    BComponentList.Delete(_SourceIndex, _DeleteIDs);
                     BTag.DeleteTag(_SourceIndex, _DeleteIDs, ELocalMateriayType.ComponentShortChain, true, null);
                 }
             }
@@ -233,9 +234,9 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     var _SelectCommand = ComponentShortChainEditor.Select(new SqlColumn[] { ComponentShortChainEditor.EditorTag, ComponentShortChainEditor.ComponentID, ComponentShortChainEditor.LocalStatus });
-                    // The filter uses the worker's list field, not the ids argument. Every call
-                    // therefore selects the same set of rows, whatever batch is passed in.
-                    _SelectCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == list.ToArray();
+                    // The filter uses the ids argument, so each call selects only the rows of
+                    // the batch passed in.
+                    _SelectCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == ids.ToArray();
                     var _Reader = _SelectCommand.ExecuteDataReader(_Index);
                     var _DeleteIDs = new List<long>();
                     var _MarkIDs = new List<long>();
