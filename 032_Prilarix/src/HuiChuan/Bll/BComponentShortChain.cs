@@ -166,11 +166,11 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        // Every parallel chunk assigns WhereBuilder on the one shared select
-                        // command before executing it, so the filter each chunk runs with depends
-                        // on timing between chunks.
-                        _SelectCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == data;
-                        DataReader reader = _SelectCommand.ExecuteDataReader(_SourceIndex); //查询粘贴材料的sql
+                        // Each parallel chunk builds its own select command and sets its own
+                        // WhereBuilder, so chunks do not share a filter.
+                        var _ChunkCommand = ComponentShortChainEditor.Select(ReadColumns.ToArray());
+                        _ChunkCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == data;
+                        DataReader reader = _ChunkCommand.ExecuteDataReader(_SourceIndex); //查询粘贴材料的sql
                         foreach (var dr in reader.Read())
                         {
                             // Column 5 of ReadColumns must hold the component ID as a long; a
@@ -235,10 +235,11 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        // Same as in copy: all chunks share one select command and overwrite its
+                        // Same as in copy: each chunk builds its own select command and
                         // WhereBuilder.
-                        _SelectCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == data;
-                        DataReader reader = _SelectCommand.ExecuteDataReader(_SourceIndex);
+                        var _ChunkCommand = ComponentShortChainEditor.Select(ReadColumns.ToArray());
+                        _ChunkCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == data;
+                        DataReader reader = _ChunkCommand.ExecuteDataReader(_SourceIndex);
 
                         foreach (var dr in reader.Read())
                         {
