@@ -1749,8 +1749,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
-            Command _Command = Plan.Select(column);
-            _Command.WhereBuilder = ComponentList.ComponentId == groupId;
+            Command _Command = ComponentShortLabelEditor.Select(column);
+            _Command.WhereBuilder = ComponentShortLabelEditor.ComponentID == groupId;
             object result = _Command.ExecuteScalar(_Index);
             // A database null becomes a C# null, so callers check only for null.
             if (result == DBNull.Value)
@@ -1774,7 +1774,7 @@ namespace Prilarix.HuiChuan.Bll
             params SqlColumn[] columns)
         {
             Command _Command = ComponentShortLabelEditor.Select(columns);
-            _Command.WhereBuilder = ComponentList.ComponentId == groupId;
+            _Command.WhereBuilder = ComponentShortLabelEditor.ComponentID == groupId;
             DataReader r = _Command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             // Returns the first matching row, or null when nothing matches.
             if (r != null && r.Count > 0)
