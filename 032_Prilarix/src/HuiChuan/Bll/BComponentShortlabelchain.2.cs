@@ -268,7 +268,7 @@ namespace Prilarix.HuiChuan.Bll;
          DBIndex db = DBKeyHelper.GetDBIndex(accId) ;
 
          Command command = ComponentShortlabelchainEditor.Select(columns) ;
-         command.WhereBuilder = (ComponentList.ComponentId == groupId) ;
+         command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == groupId) ;
          DataReader dataReader = command.ExecuteDataReader(db) ;
          // Only the first matching row is returned; an empty reader yields null.
          if (dataReader is {Count: > 0}) return dataReader.Read().FirstOrDefault() ;
@@ -417,6 +417,7 @@ namespace Prilarix.HuiChuan.Bll;
                                                                       GetUpdataLocalstatus(_Index, ComponentShortlabelchainEditor, _idsItem, _Valid, ComponentShortlabelchainEditor.LocalStatus, ComponentShortlabelchainEditor.EditorTag.Name).
                                                                       Add(aColumn, aValue) ;
                                       ComponentLib.BatchModifyValue(ComponentShortlabelchainEditor, _Index, para, _idsItem) ;
+                                      Interlocked.Add(ref successCount, _idsItem.Count) ;
                                    }) ;
 
             // A cancel during the run reports zero even though chunks that already ran have been
