@@ -248,9 +248,8 @@ namespace Prilarix.HuiChuan.Bll
                         HuiChuanTables.ComponentShortlabelchainEditor.ComponentID,
                         ((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus
                     });
-                    // Filters on the list field, not on the ids argument, so every call selects
-                    // the same set.
-                    command.WhereBuilder = (WhereBuilder)(HuiChuanTables.ComponentShortlabelchainEditor.ComponentID == list.ToArray());
+                    // Filters on the ids argument, so each call selects only its own batch.
+                    command.WhereBuilder = (WhereBuilder)(HuiChuanTables.ComponentShortlabelchainEditor.ComponentID == ids.ToArray());
                     DataReader reader = command.ExecuteDataReader(_Index);
                     List<long> addedIds = new List<long>();
                     List<long> updatedIds = new List<long>();
@@ -454,11 +453,14 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // Progress advances by the batch size even when rows were skipped or a cancel cut
                 // the loop short.
-                lock (DefaultValueText)
+                if (aProgress != null)
                 {
-                    int value = MyConvert.ToInt(aProgress.Value, 0);
-                    value += list.Count;
-                    aProgress.SetValue(value);
+                    lock (DefaultValueText)
+                    {
+                        int value = MyConvert.ToInt(aProgress.Value, 0);
+                        value += list.Count;
+                        aProgress.SetValue(value);
+                    }
                 }
             }
         }
