@@ -123,11 +123,14 @@ namespace Prilarix.HuiChuan.Bll
                             // Adds this run's _SuccessCount to the progress value already shown,
                             // so the bar accumulates across calls. Example: progress 40, with 3
                             // untagged, 2 deleted and 5 restored gives 50. This step runs only
-                            // when at least one edited component exists. Nothing here checks
-                            // aProgress for null.
-                            int success = aProgress.Value.ToInt(0);
-                            success += _SuccessCount;
-                            aProgress.SetValue(success);
+                            // when at least one edited component exists. It is skipped when
+                            // aProgress is null.
+                            if (aProgress != null)
+                            {
+                                int success = aProgress.Value.ToInt(0);
+                                success += _SuccessCount;
+                                aProgress.SetValue(success);
+                            }
                         }
                     }
                     // Clears the local tags for the same ids, including a null or empty list,
