@@ -42,7 +42,7 @@ namespace Prilarix.HuiChuan.Bll
         /// them first.
         /// </summary>
         static List<SqlColumn> mCopyOrPasteColumn = new List<SqlColumn> { HuiChuan.ComponentSinglePicEditor.EditorTag, HuiChuan.ComponentSinglePicEditor.ComponentID,
-          HuiChuan.ComponentSinglePicEditor.LocalStatus, HuiChuan.ComponentSinglePicEditor.ImageUrl };
+          HuiChuan.ComponentSinglePicEditor.LocalStatus, HuiChuan.ComponentSinglePicEditor.ImageUrl, HuiChuan.ComponentSinglePicEditor.Repeat };
 
 
         /// <summary>
@@ -629,7 +629,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                Command _SelectCommand = HuiChuan.ComponentSinglePicEditor.Select(mUPdateOrDeleteWordEdit.ToArray());
                 foreach (long aSourceAccount in b.Keys)
                 {
                     DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAccount);
@@ -637,8 +636,9 @@ namespace Prilarix.HuiChuan.Bll
                     // run in parallel.
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(b[aSourceAccount], AppConfig.TaskCount), ids =>
                     {
-                        _SelectCommand.WhereBuilder = HuiChuan.ComponentSinglePicEditor.ComponentID == ids.ToArray();
-                        DataReader aRead = _SelectCommand.ExecuteDataReader(_SourceIndex);
+                        Command aChunkSelect = HuiChuan.ComponentSinglePicEditor.Select(mUPdateOrDeleteWordEdit.ToArray());
+                        aChunkSelect.WhereBuilder = HuiChuan.ComponentSinglePicEditor.ComponentID == ids.ToArray();
+                        DataReader aRead = aChunkSelect.ExecuteDataReader(_SourceIndex);
                         List<Command> aCommands = new List<Command>();
 
 
@@ -694,8 +694,6 @@ namespace Prilarix.HuiChuan.Bll
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
 
-                Command _SelectCommand = HuiChuan.ComponentSinglePicEditor.Select(mUPdateOrDeleteWordEdit.ToArray());
-
                 foreach (long aSourceAccount in b.Keys)
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -710,8 +708,9 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         }
                         List<Command> aCommands = new List<Command>();
-                        _SelectCommand.WhereBuilder = HuiChuan.ComponentSinglePicEditor.ComponentID == ids.ToArray();
-                        DataReader aRead = _SelectCommand.ExecuteDataReader(_SourceIndex);
+                        Command aChunkSelect = HuiChuan.ComponentSinglePicEditor.Select(mUPdateOrDeleteWordEdit.ToArray());
+                        aChunkSelect.WhereBuilder = HuiChuan.ComponentSinglePicEditor.ComponentID == ids.ToArray();
+                        DataReader aRead = aChunkSelect.ExecuteDataReader(_SourceIndex);
                         List<Parameters> aMoveTagType = new List<Parameters>();
 
 
@@ -1677,9 +1676,9 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Builds the column list that the batch edits read. The four columns in mCopyOrPasteColumn
-        /// (EditorTag, ComponentID, LocalStatus, ImageUrl) always come first, because every edit
-        /// loop reads them from each row. Columns the user chose are added only when no column with
+        /// Builds the column list that the batch edits read. The columns in mCopyOrPasteColumn
+        /// (EditorTag, ComponentID, LocalStatus, ImageUrl, Repeat) always come first, because the
+        /// edit loops read them from each row. Columns the user chose are added only when no column with
         /// the same name is already present. The final Distinct() also removes repeated references.
         /// </summary>
         private static List<SqlColumn> GetSelectColumn(List<SqlColumn> columns)
@@ -1789,8 +1788,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             var aIndex = DBKeyHelper.GetDBIndex(accId);
-            var cc = HuiChuan.Plan.Select(column);
-            cc.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            var cc = HuiChuan.ComponentSinglePicEditor.Select(column);
+            cc.WhereBuilder = HuiChuan.ComponentSinglePicEditor.ComponentID == groupId;
             var ret = cc.ExecuteScalar(aIndex);
 
             if (ret == DBNull.Value)
@@ -1822,7 +1821,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             var aIndex = DBKeyHelper.GetDBIndex(accId);
             var cc = HuiChuan.ComponentSinglePicEditor.Select(columns);
-            cc.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            cc.WhereBuilder = HuiChuan.ComponentSinglePicEditor.ComponentID == groupId;
             var r = cc.ExecuteDataReader(aIndex);
             if (r != null && r.Count > 0)
             {
