@@ -334,6 +334,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         cmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.ComponentID == ids.ToArray();
                     }
+                    List<long> importedIds = new List<long>();
                     foreach (DataReaderItem item in cmd.ExecuteDataReader(index).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -342,14 +343,15 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         long newId = AddMaterialID.GetAddID(AccountId, ELocalMateriayType.ComponentIdea);
                         // Each row is inserted again under a newly allocated id; a failed insert
-                        // is logged but processing continues with the tag and list rows.
+                        // is logged and the row is skipped, keeping its original.
                         if (ComponentStructDescriptionQueries.InsertEditorRowDefault(index, item, newId) <= 0)
                         {
                             Diagnostics.AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184794), item[Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.Description1]));
+                            continue;
                         }
-                        // The success count is incremented even when the insert above reported no
-                        // rows.
+                        // The success count is incremented only when the insert above wrote a row.
                         System.Threading.Interlocked.Increment(ref _SuccessCount);
+                        importedIds.Add((long)item[Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.ComponentID]);
                         if (BTag.InsertTag(index, newId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentStructDescription, (string)item[Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
                             Diagnostics.AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184256), item[Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.Description1]));
@@ -361,7 +363,10 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     // The old rows are deleted only after all new rows are written, so an error
                     // during insertion leaves the originals in place.
-                    Delete(AccountId, ids, null);
+                    if (importedIds.Count > 0)
+                    {
+                        Delete(AccountId, importedIds, null);
+                    }
                     if (aProgress != null)
                     {
                         lock (lockStatusText)
