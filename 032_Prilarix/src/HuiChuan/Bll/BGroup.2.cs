@@ -231,7 +231,7 @@ namespace Prilarix.HuiChuan.Bll
                     var validResult = GroupValid.ValidColumn(HuiChuan.GroupEditor.GroupName, newName);
                     // A name that fails validation is reported back to the caller under its old
                     // value.
-                    if (validResult.State == false) { newValue.Value = oldName; }
+                    if (validResult != null && validResult.State == false) { newValue.Value = oldName; }
 
                     var localStatusModels = MyJson.Deserialize<List<LocalStatusModel>>(_.Value(HuiChuan.GroupEditor.LocalStatus));
                     localStatusModels = ValidCommon.GetLocalStatusModel(validResult, localStatusModels, HuiChuan.GroupEditor.GroupName.Name);
@@ -262,15 +262,16 @@ namespace Prilarix.HuiChuan.Bll
                         // The tag entry records the rename as "old → new", so it stays readable
                         // after the name changes.
                         _Commands.Add(BGroupEditor.InsertTagCommand(addID, ETagType.Add, newName, $"批量替换分组名称【{oldName}】→【{newName}】"));
-                        _Commands.Add(BGroupList.InsertCommand(_.Value(HuiChuan.GroupList.AccountId), addID, aEditModel.Configure.SheelCode));
+                        _Commands.Add(BGroupList.InsertCommand(aAccId, addID, newName));
                         _Result.Add(oldValue);
                     }
                     return false;
                 }, 10000);
 
 
-                // _Commands is built up but not run here; only the repeat flags are recomputed,
-                // and only when at least one row produced a result.
+                // _Commands is run here; the repeat flags are then recomputed, and only when at
+                // least one row produced a result.
+                BCommandHelper.ExCommand(_Index, _Commands, aProgress2, CommandLabel, progressCount);
                 if (_Result.Count > 0) { BGroupEditor.SetRepeat(_Index); }
                 return _Result;
             }
@@ -564,7 +565,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 // Sliding expiration: every read within the timeout keeps the entry alive. An
                 // empty result is not cached, so it is queried again each time.
-                Cache.Add(key, obj, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout) });
+                Cache.Set(key, obj, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout) });
                 return obj.ToString();
             }
             return string.Empty;
