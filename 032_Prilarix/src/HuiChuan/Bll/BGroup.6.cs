@@ -220,9 +220,9 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (State.aProgress != null && State.aProgress.IsCancel)
                     {
-                        // An early return also skips the source-side updates below, so groups
-                        // already copied to the target stay present in the source too.
-                        return;
+                        // Leaving the loop still runs the source-side updates below, so groups
+                        // already copied to the target are retired in the source.
+                        break;
                     }
                     // A new id is drawn even for rows that are later removed from the source,
                     // since every row is re-created in the target.
