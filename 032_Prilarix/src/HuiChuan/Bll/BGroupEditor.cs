@@ -380,14 +380,17 @@ namespace Prilarix.HuiChuan.Bll
         /// <param name="aIndex"></param>
         public static void SetRepeat(DBIndex aIndex)
         {
-            // Two passes, in this order. Pass one flags every row whose GroupName matches some row
-            // not marked for deletion (EditorTag 3); that match includes the row itself, so any
-            // row with such a name gets RepeatTag 1. Pass two clears the flag on every row except
+            // Every flag is cleared first, so a flag left by an earlier run (a group since renamed,
+            // or a unique one flagged when rows matched themselves) does not survive pass two.
+            // Then two passes, in this order. Pass one flags every row whose GroupName matches some row
+            // not marked for deletion (EditorTag 3); a row is not matched with itself, so only a
+            // row whose name another such row shares gets RepeatTag 1. Pass two clears the flag on every row except
             // the largest GroupId among flagged rows of each name. Example: ids 5 and 9 both named
             // "A" are both flagged, then 5 is cleared and only 9 keeps RepeatTag 1.
+            Operation.ExecuteNonQuery(aIndex, @"UPDATE plan_group_editor SET RepeatTag = 0 WHERE RepeatTag <> 0");
             Operation.ExecuteNonQuery(aIndex, @"UPDATE
                 plan_group_editor
-                INNER JOIN plan_group_editor as b ON plan_group_editor.GroupName = b.GroupName
+                INNER JOIN plan_group_editor as b ON plan_group_editor.GroupName = b.GroupName AND plan_group_editor.GroupId <> b.GroupId
                 SET plan_group_editor.RepeatTag = 1 where b.EditorTag <> 3");
             // The inner SELECT * FROM plan_group_editor is wrapped as a derived table because
             // MySQL does not allow an UPDATE to read from its own target table in a subquery
