@@ -163,7 +163,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 var _TargetIndex = DBKeyHelper.GetDBIndex(_TargetAccount);
-                var _SelectCommand = GroupEditor.Select(mAllSource.ToArray());
 
                 foreach (var item in indexs.Keys)
                 {
@@ -176,6 +175,7 @@ namespace Prilarix.HuiChuan.Bll
                     var _SourceIndex = DBKeyHelper.GetDBIndex(_SourceAccount);
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[_SourceAccount], AppConfig.TaskCount), GroupIds =>
                     {
+                        var _SelectCommand = GroupEditor.Select(mAllSource.ToArray());
                         _SelectCommand.WhereBuilder = new WhereBuilder().Where(GroupEditor.AccountId, "=", _SourceAccount).And(GroupEditor.GroupId, "in", GroupIds);
                         _SelectCommand.ExecuteDataReader(_SourceIndex, (rd) =>//查询剪切的group信息
                         {
@@ -188,18 +188,18 @@ namespace Prilarix.HuiChuan.Bll
                                 new SqlColumn(GroupEditor.ExValue, 5));
                             BCommandHelper.UpdateCommands.Add(_Command);
 
-                            var _DCommand = GroupEditor.Delete(new WhereBuilder().Where(GroupEditor.GroupId, "=", (long)rd[GroupEditor.GroupId]));
+                            var _DCommand = GroupEditor.Delete(new WhereBuilder().Where(GroupEditor.GroupId, "=", (long)rd[GroupEditor.GroupId]).And(GroupEditor.AccountId, "=", _SourceAccount));
                             BCommandHelper.DeleteCommands.Add(_DCommand);
                             return true;
                         });
 
 
                         int initCapacity = BCommandHelper.UpdateCommands.Count;
-                        // Rows are removed from the source database before the updates run against
-                        // the target database, so the source keeps no copy of a cut group once its
+                        // The updates run against the target database before rows are removed from
+                        // the source database, so the source keeps no copy of a cut group once its
                         // delete has run.
-                        BCommandHelper.ExCommand(_SourceIndex, BCommandHelper.DeleteCommands, aProgress, EmptyText, initCapacity);
                         BCommandHelper.ExCommand(_TargetIndex, BCommandHelper.UpdateCommands, aProgress, EmptyText, initCapacity);
+                        BCommandHelper.ExCommand(_SourceIndex, BCommandHelper.DeleteCommands, aProgress, EmptyText, initCapacity);
                     });
                     // After all chunks for a source account have finished, repeat tags in that
                     // source database are recalculated, since groups have left it.
@@ -232,7 +232,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 var _TargetIndex = DBKeyHelper.GetDBIndex(_TargetAccount);
-                var _SelectCommand = GroupEditor.Select(mAllSource.ToArray());
 
                 System.Diagnostics.Stopwatch timer = new System.Diagnostics.Stopwatch();
                 timer.Start();
@@ -245,6 +244,7 @@ namespace Prilarix.HuiChuan.Bll
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[_SourceAccount], AppConfig.TaskCount), GroupIds =>
                         {
                             //内存缓存复制ID集合，用Parallel.ForEach分线程处理
+                            var _SelectCommand = GroupEditor.Select(mAllSource.ToArray());
                             _SelectCommand.WhereBuilder = new WhereBuilder().Where(GroupEditor.AccountId, "=", _SourceAccount).And(GroupEditor.GroupId, "in", GroupIds);
                             _SelectCommand.ExecuteDataReader(_SourceIndex, (rd) =>//查询待复制的数据
                             {
@@ -306,7 +306,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 var _TargetIndex = DBKeyHelper.GetDBIndex(_TargetAccount);
-                var _SelectCommand = GroupEditor.Select(mAllSource.ToArray());
 
                 foreach (var item in indexs.Keys)
                 {
@@ -314,6 +313,7 @@ namespace Prilarix.HuiChuan.Bll
                     var _SourceIndex = DBKeyHelper.GetDBIndex(_SourceAccount);
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[_SourceAccount], AppConfig.TaskCount), GroupIds =>
                     {
+                        var _SelectCommand = GroupEditor.Select(mAllSource.ToArray());
                         _SelectCommand.WhereBuilder = new WhereBuilder().Where(GroupEditor.AccountId, "=", _SourceAccount).And(GroupEditor.GroupId, "in", GroupIds);
                         _SelectCommand.ExecuteDataReader(_SourceIndex, (rd) =>//查询剪切的group信息
                         {
@@ -326,7 +326,7 @@ namespace Prilarix.HuiChuan.Bll
                                     new SqlColumn(GroupEditor.ExValue, 5));
                             BCommandHelper.UpdateCommands.Add(_Command);
 
-                            var _DCommand = GroupEditor.Delete(new WhereBuilder().Where(GroupEditor.GroupId, "=", (long)rd[GroupEditor.GroupId]));
+                            var _DCommand = GroupEditor.Delete(new WhereBuilder().Where(GroupEditor.GroupId, "=", (long)rd[GroupEditor.GroupId]).And(GroupEditor.AccountId, "=", _SourceAccount));
                             BCommandHelper.DeleteCommands.Add(_DCommand);
                             return true;
                         });
@@ -334,8 +334,8 @@ namespace Prilarix.HuiChuan.Bll
 
                         int initCapacity = BCommandHelper.UpdateCommands.Count;
 
-                        BCommandHelper.ExCommand(_SourceIndex, BCommandHelper.DeleteCommands, null, EmptyText, initCapacity);
                         BCommandHelper.ExCommand(_TargetIndex, BCommandHelper.UpdateCommands, null, EmptyText, initCapacity);
+                        BCommandHelper.ExCommand(_SourceIndex, BCommandHelper.DeleteCommands, null, EmptyText, initCapacity);
                     });
                     // Repeat tags for the source are refreshed per source account, and those for
                     // the target once after the loop, in the same order as in CutWithProgress.
