@@ -458,14 +458,15 @@ namespace Prilarix.HuiChuan.Bll
 							{
 								Directory.CreateDirectory(text2);
 							}
-							if (File.Exists(Path.Combine(text2, fileInfo.MD5 + fileInfo.Extension)))
+							string text3 = Path.Combine(text2, fileInfo != null ? fileInfo.MD5 + fileInfo.Extension : MyMD5.GetFileMD5(text) + Path.GetExtension(text));
+							if (File.Exists(text3))
 							{
-								text = Path.Combine(text2, fileInfo.MD5 + fileInfo.Extension);
+								text = text3;
 							}
 							else
 							{
-								MaterialHelper.SaveBitmap(MaterialHelper.ResizeImage(thumbnail, 640, 360, InterpolationMode.HighQualityBicubic), Path.Combine(text2, fileInfo.MD5 + fileInfo.Extension), ImageFormat.Png);
-								text = Path.Combine(text2, fileInfo.MD5 + fileInfo.Extension);
+								MaterialHelper.SaveBitmap(MaterialHelper.ResizeImage(thumbnail, 640, 360, InterpolationMode.HighQualityBicubic), text3, ImageFormat.Png);
+								text = text3;
 							}
 						}
 					}
