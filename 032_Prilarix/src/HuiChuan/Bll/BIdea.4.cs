@@ -180,8 +180,12 @@ namespace Prilarix.HuiChuan.Bll
             columns.Add(IdeaBigPicEditor.ClickMonitorUrl);
             columns.Add(IdeaList.GroupId);
             columns.Add(IdeaList.PlanId);
-            var select = IdeaBigPicEditor.Select();
+            var select = IdeaBigPicEditor.Select(columns.ToArray());
             select.InnerJoin(IdeaList, new ColumnPair(IdeaList.IdeaId, IdeaBigPicEditor.IdeaId));
+            if (ideaPubEditIds != null && ideaPubEditIds.Count > 0)
+            {
+                select.WhereBuilder = IdeaBigPicEditor.IdeaId == ideaPubEditIds.ToArray();
+            }
             return select;
         }
         #endregion
