@@ -345,6 +345,7 @@ namespace Prilarix.ExControl
                 = new ConcurrentDictionary<string, GridColumnFilter<ExGridTemplateColumn>>();
             this.ColumnSort = new JwColumnSort();
             this.ToHandleColumnSort = new JwColumnSort();
+            this.SetCurrentValue(ColumnsProperty, new List<DataGridTemplateColumn>());
             this.Loaded += (s, e) => SetHeaderEventsSubscribed(true);
             this.Unloaded += (s, e) => SetHeaderEventsSubscribed(false);
         }
@@ -692,13 +693,14 @@ namespace Prilarix.ExControl
             try
             {
                 // An empty value list means the user cleared this column's filter. It is removed
-                // from both the dictionary and the banner.
+                // from both the dictionary and the banner, and the view is refreshed.
                 if (aSearchFilter.FilterItem == null
                     || aSearchFilter.FilterItem.ValueList.Count <= 0)
                 {
                     GridColumnFilter<ExGridTemplateColumn> aFilterNew2;
                     this.FilterTagDict.TryRemove(aSearchFilter.FilterTag, out aFilterNew2);
                     this.MyFilterBanner.ToCloseFilter(aSearchFilter.FilterTag);
+                    this.ToRefreshView();
                 }
                 else
                 {
@@ -1086,10 +1088,10 @@ namespace Prilarix.ExControl
                                 case ExGridSortType.Digit:      // 数值，其值可能为金额；
                                     // Values that do not convert become 0, so they sort together
                                     // with real zeros and are then ordered by key. The value is
-                                    // read with ToString before conversion, so GetColumnValue has
-                                    // to return non-null for this column.
-                                    double xDouble = MyConvert.ToDouble(x.GetColumnValue(column.GetColumnName()).ToString(), 0);
-                                    double yDouble = MyConvert.ToDouble(y.GetColumnValue(column.GetColumnName()).ToString(), 0);
+                                    // read as a string before conversion, and a null value reads
+                                    // as an empty string.
+                                    double xDouble = MyConvert.ToDouble(Convert.ToString(x.GetColumnValue(column.GetColumnName())), 0);
+                                    double yDouble = MyConvert.ToDouble(Convert.ToString(y.GetColumnValue(column.GetColumnName())), 0);
                                     if (xDouble == yDouble)
                                     {
                                         // Equal values compare by key so that List.Sort gives the
