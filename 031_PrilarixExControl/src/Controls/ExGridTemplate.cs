@@ -591,12 +591,13 @@ namespace Prilarix.ExControl.Controls
             try
             {
                 // A filter with no item or an empty value list means "clear this column's filter":
-                // the entry is removed and its banner tag is closed.
+                // the entry is removed, its banner tag is closed and the rows are re-filtered.
                 if (aSearchFilter.FilterItem == null || aSearchFilter.FilterItem.ValueList.Count <= 0)
                 {
                     SearchFilter o1;
                     SearchFilterDictionary.TryRemove(aSearchFilter.FilterTag, out o1);
                     filterBanner.ToCloseFilter(aSearchFilter.FilterTag);
+                    this.ReloadData();
                 }
                 else
                 {
