@@ -129,10 +129,9 @@ namespace Prilarix.ExControl {
             }
             switch (mSortColumn.SortType) {
               case ExGridMemSortType.Digit: {
-                // The column value must not be null here. ToString on null throws, and the catch
-                // below turns the whole result into null.
-                double _Value1 = MyConvert.ToDouble(x.GetColumnValue(mSortColumn.ColumnName).ToString());
-                double _Value2 = MyConvert.ToDouble(y.GetColumnValue(mSortColumn.ColumnName).ToString());
+                // A null column value reads as empty text and sorts as 0.
+                double _Value1 = MyConvert.ToDouble(Convert.ToString(x.GetColumnValue(mSortColumn.ColumnName)));
+                double _Value2 = MyConvert.ToDouble(Convert.ToString(y.GetColumnValue(mSortColumn.ColumnName)));
                 // Equal values are ordered by GetKey, because List.Sort is not stable and rows
                 // would otherwise swap places between loads.
                 return (_Value1 != _Value2) ? (_IsSortDescending * _Value1.CompareTo(_Value2)) : (_IsSortDescending * x.GetKey().CompareTo(y.GetKey()));
