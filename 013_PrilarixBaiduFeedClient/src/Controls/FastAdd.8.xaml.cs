@@ -21,7 +21,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls
             {
                 ColumnConfigEnum.BatchAddRuleIdea_AdStatus
             };
-            ydNMRHigio = new List<char>() { '[', '+', '.', '?', '\\', '^', '$', '*', '？', '(' };
+            ydNMRHigio = new List<char>() { '[', '+', '.', '?', '\\', '^', '$', '*', '？', '(', ')', '|', '{' };
             trues = false;
             bofs = true;
             mDataSour = null;
