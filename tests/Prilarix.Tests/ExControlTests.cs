@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Prilarix.Control;
 using Prilarix.Data.V3;
 using Prilarix.ExControl;
+using Prilarix.ExControl.Controls.ExWordEdit;
 using Xunit;
 
 namespace Prilarix.Tests
@@ -103,6 +104,16 @@ namespace Prilarix.Tests
             Assert.Equal(" where KeywordId>=10", ((SqlColumn)k.KeywordId).GreaterOrLess(Item(EFilterSign.大于等于, 10L)).GetText(Index, ColumnNameStyle.Name));
             // A filter with no values adds no condition.
             Assert.Equal(string.Empty, ((SqlColumn)k.KeywordId).In(Item(EFilterSign.包含在)).GetText(Index, ColumnNameStyle.Name));
+        }
+
+        [Fact]
+        public void WordEditRegex_FindsTheTermLiterally()
+        {
+            // A bar is text, not an alternative: only "a|b" is replaced, not each "a" and "b".
+            Assert.Equal("x-ab", WordEditHelper.GetWordEditRegex("a|b", EWordReplaceOpt.None).Replace("a|b-ab", "x"));
+            // A backslash or a caret in the term is found as it stands.
+            Assert.Equal("D:/x", WordEditHelper.GetWordEditRegex(@"\", false).Replace(@"D:\x", "/"));
+            Assert.Matches(WordEditHelper.GetWordEditRegex("2^3", EWordReplaceOpt.Case), "x 2^3");
         }
     }
 }
