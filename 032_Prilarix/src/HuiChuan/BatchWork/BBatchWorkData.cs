@@ -1289,10 +1289,8 @@ namespace Prilarix.HuiChuan.BatchWork
                             continue;
                         }
                     }
-                    // Reached when there is no duplicate, or when there is one under Append. Any
-                    // mode other than Replace inserts, so Append can write a second row with a
-                    // title that already exists.
-                    if (typeOfAdd != AddType.Replace)
+                    // Only a title with no duplicate is inserted, and not under Replace.
+                    if (!readers.ContainsKey(title) && typeOfAdd != AddType.Replace)
                     {//新增
                         BatchWork_SeniorIdeaInsertAndUpdate(progress, _Index, pid, gid, model, table, eLocalMateriayType, eTemplateType);
                     }
