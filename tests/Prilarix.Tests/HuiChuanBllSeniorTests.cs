@@ -267,6 +267,43 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void SEMIdeaBatchAdd_Append_SkipsAnIdeaWhoseTitleThePlanHolds_AndCopyAddUpdatesIt()
+        {
+            // The batch add screen for plan 911 of group 72: the plan already holds idea 521 with the repeat
+            // tag of "春季花展", so "Append" writes nothing for it and "CopyAdd" updates idea 521.
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(521, 911, 72, "春季花展"));
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8813);
+            store.Written.Clear();
+            var models = new[] { new Prilarix.HuiChuan.Model.SEMIdeaBatchAddModel { AccountId = 8813, PlanId = 911, GroupId = 72, Title = "春季花展", Desctext = "新描述" } };
+
+            Prilarix.HuiChuan.BatchWork.BBatchWorkData.SEMIdeaBatchAdd(new Progress("批量添加中"), 8813, 911, 72, models, AddType.Append);
+            Assert.DoesNotContain(store.Written, s => s.Contains("春季花展"));
+
+            Prilarix.HuiChuan.BatchWork.BBatchWorkData.SEMIdeaBatchAdd(new Progress("批量添加中"), 8813, 911, 72, models, AddType.CopyAdd);
+            Assert.Contains(store.Written, s => s.Contains("新描述") && s.Contains("521"));
+        }
+
+        [Fact]
+        public void SEMIdeaBatchAdd_Replace_ClearsTheOldErrorOfAnIdeaThatNowValidates()
+        {
+            // Idea 522 was stored with a title error; the batch add replaces it with a valid title and text.
+            store.Header = IdeaHeader;
+            var row = Idea(522, 912, 73, "秋季果园");
+            row[7] = "[{\"ColumnName\":\"Title\",\"ErrorCode\":9015001,\"Message\":\"x\"}]";
+            store.Rows.Add(row);
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8814);
+            store.Written.Clear();
+            var models = new[] { new Prilarix.HuiChuan.Model.SEMIdeaBatchAddModel { AccountId = 8814, PlanId = 912, GroupId = 73, Title = "秋季果园", Desctext = "秋季果园欢迎您来采摘", Showurl = "a.example", Targeturl = "http://a.example/p" } };
+
+            Prilarix.HuiChuan.BatchWork.BBatchWorkData.SEMIdeaBatchAdd(new Progress("批量添加中"), 8814, 912, 73, models, AddType.Replace);
+
+            var update = store.Written.Single(s => s.Contains("秋季果园欢迎您来采摘"));
+            Assert.Contains("522", update);
+            Assert.DoesNotContain("9015001", update);
+        }
+
+        [Fact]
         public void IosAppWordReplace_WritesAndTagsTheRowThatHoldsTheWord_AndNothingForTheOther()
         {
             var t = Hc.ComponentIosAppEditor;
