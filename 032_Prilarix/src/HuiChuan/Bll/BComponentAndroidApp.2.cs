@@ -592,7 +592,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             //不使用Select()定义并不描述全部字段
             Command cmd = HuiChuan.ComponentAndroidAppEditor.Select(columns);
-            cmd.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            cmd.WhereBuilder = HuiChuan.ComponentAndroidAppEditor.ComponentID == groupId;
             DataReader reader = cmd.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             if (reader != null && reader.Count > 0)
             {
