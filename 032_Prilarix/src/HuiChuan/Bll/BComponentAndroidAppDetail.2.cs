@@ -464,8 +464,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId);
-            Command command = HuiChuan.Plan.Select(column);
-            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            Command command = HuiChuan.ComponentAndroidAppDetailEditor.Select(column);
+            command.WhereBuilder = HuiChuan.ComponentAndroidAppDetailEditor.ComponentID == groupId;
             object result = command.ExecuteScalar(dBIndex);
             if (result == DBNull.Value)
             {
@@ -498,7 +498,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId);
             Command command = HuiChuan.ComponentAndroidAppDetailEditor.Select(columns);
-            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            command.WhereBuilder = HuiChuan.ComponentAndroidAppDetailEditor.ComponentID == groupId;
             DataReader dataReader = command.ExecuteDataReader(dBIndex);
             if (dataReader != null && dataReader.Count > 0)
             {
