@@ -356,6 +356,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     DBIndex _Index = DBKeyHelper.GetDBIndex(AccountId);
                     Command _SelectCommand = ComponentFormEditor.Select(BComponentForm.selectColumns.ToArray());
+                    List<long> _FailedIds = new List<long>();
                     // With a null or empty id list no filter is set, so every component form in
                     // the account is selected and re-added.
                     if (ids != null && ids.Count > 0)
@@ -372,9 +373,10 @@ namespace Prilarix.HuiChuan.Bll
                         if (ComponentFormQueries.InsertComponentFromReader(_Index, item, _NewComponentID, null) <= 0)
                         {
                             Diagnostics.AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(185452), item[ComponentFormEditor.ComponentID]));
+                            _FailedIds.Add((long)item[ComponentFormEditor.ComponentID]);
+                            continue;
                         }
-                        // The success counter is raised even when the insert above returned 0 or
-                        // less, so it counts processed rows rather than successful inserts.
+                        // The success counter is raised only for rows whose insert succeeded.
                         Interlocked.Increment(ref _SuccessCount);
                         if (BTag.InsertTag(_Index, _NewComponentID, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentForm, (string)item[ComponentFormEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
@@ -385,9 +387,9 @@ namespace Prilarix.HuiChuan.Bll
                             Diagnostics.AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184288), item[ComponentFormEditor.ComponentID]));
                         }
                     }
-                    // The originals are deleted only after all of their copies have been inserted,
-                    // so a row always exists under either its old id or its new one.
-                    BComponentForm.Delete(AccountId, ids, null);
+                    // The originals are deleted only after all of their copies have been inserted;
+                    // a row whose copy failed is kept, so it exists under its old id or its new one.
+                    BComponentForm.Delete(AccountId, _FailedIds.Count == 0 ? ids : ids.FindAll(id => !_FailedIds.Contains(id)), null);
                     lock (BComponentForm.cutLockTag)
                     {
                         // aProgress is dereferenced here without the null check used above, and
