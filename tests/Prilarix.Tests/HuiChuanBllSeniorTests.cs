@@ -335,5 +335,14 @@ namespace Prilarix.Tests
             store.Rows.Add(new DataReaderValue[] { 30L });
             Assert.Equal(30, Prilarix.HuiChuan.Bll.BAccount.GetObject(8812).IndustryId);
         }
+
+        [Fact]
+        public void FormGetSelectedItem_OfAComponentWithNoRow_GivesNull()
+        {
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8863);
+
+            // The store holds no row for the form component: the answer is null, as the nullable return promises.
+            Assert.Null(Prilarix.HuiChuan.Bll.BComponentForm.GetSelectedItem(8863, 930201));
+        }
     }
 }
