@@ -109,8 +109,8 @@ namespace Prilarix.HuiChuan.Bll
             }
             DBIndex Index = DBKeyHelper.GetDBIndex(accId);
 
-            Command command = Plan.Select(column);
-            command.WhereBuilder = (WhereBuilder)(ComponentList.ComponentId == groupId);
+            Command command = ComponentGoodsWindowEditor.Select(column);
+            command.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == groupId);
 
             object obj = command.ExecuteScalar(Index);
 
@@ -143,7 +143,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             Command command = ComponentGoodsWindowEditor.Select(columns);
-            command.WhereBuilder = (WhereBuilder)(ComponentList.ComponentId == groupId);
+            command.WhereBuilder = (WhereBuilder)(ComponentGoodsWindowEditor.ComponentID == groupId);
 
             DataReader Re = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
 
