@@ -715,8 +715,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             var _Index = DBKeyHelper.GetDBIndex(accId);
 
-            var command = HuiChuan.Plan.Select(column);
-            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            var command = HuiChuan.ComponentGoodsHologramEditor.Select(column);
+            command.WhereBuilder = HuiChuan.ComponentGoodsHologramEditor.ComponentID == groupId;
 
             var drC = command.ExecuteScalar(_Index);
             // An empty database value is turned into null for callers.
