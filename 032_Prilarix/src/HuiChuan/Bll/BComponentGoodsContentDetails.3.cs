@@ -97,7 +97,7 @@ namespace Prilarix.HuiChuan.Bll
             tCommand.WhereBuilder = ComponentGoodsContentDetailsEditor.ComponentID == aComponentID;
             // This reads the rows whose ComponentID matches and returns only the first of them.
             var tItems = tCommand.ExecuteDataReader(tIndex).Read();
-            if (tItems != null)
+            if (tItems != null && tItems.Any())
                 return tItems.ToList().First();
             return null;
         }
