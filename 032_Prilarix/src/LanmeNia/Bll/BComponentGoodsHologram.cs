@@ -141,7 +141,7 @@ namespace Prilarix.HuiChuan.Bll
             sql.WhereBuilder = ComponentGoodsHologramEditor.ComponentID == aComponentID;
             var ds = sql.ExecuteDataReader(dBIndex).Read();
             // Only the first row is returned when several records share the component id.
-            if (ds != null)
+            if (ds != null && ds.Any())
                       return ds.ToList().First();
 
           return null;
