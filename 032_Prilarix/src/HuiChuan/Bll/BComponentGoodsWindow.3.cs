@@ -94,8 +94,9 @@ namespace Prilarix.HuiChuan.Bll
                 .Select()
                 .Where(ComponentGoodsWindowEditor.ComponentID == aComponentID);
 
-            // Read() returning null yields null; if it returns an empty list, First() throws.
-            var vResult = vCommand.ExecuteDataReader(sdb).Read()?.ToList().First();
+            // Read() returning null or no row yields null.
+            var vRows = vCommand.ExecuteDataReader(sdb).Read()?.ToList();
+            DataReaderItem? vResult = vRows != null && vRows.Count > 0 ? vRows.First() : (DataReaderItem?)null;
 
             return vResult;
         }
