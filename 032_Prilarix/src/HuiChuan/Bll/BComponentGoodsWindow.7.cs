@@ -138,15 +138,16 @@ namespace Prilarix.HuiChuan.Bll
                 //删掉的数据分为新的且未同步，与已经同步过的，分别删除
                 var newIDs = new List<long>();
                 var updateIds = new List<long>();
+                int syncedCount = 0;
                 foreach (var r in reader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
                         return;
                     if ((int)r[Huichuan.HuiChuan.ComponentGoodsWindowEditor.EditorTag] == (int)EDataEditorTag.Synced)
                     {
-                        // Interlocked is used here, but the later additions to the success count
-                        // use plain +=.
+                        // A Synced row has nothing to undo and counts as done.
                         Interlocked.Increment(ref _SuccessCount);
+                        syncedCount++;
                     }
                     else if ((int)r[Huichuan.HuiChuan.ComponentGoodsWindowEditor.EditorTag] == (int)EDataEditorTag.New)
                     {
@@ -171,7 +172,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     BComponentList.Delete(_Index, newIDs);
                     //统计当前成功的个数
-                    _SuccessCount += count;
+                    Interlocked.Add(ref _SuccessCount, count);
                 }
 
                 int count2 = 0;
@@ -197,16 +198,18 @@ namespace Prilarix.HuiChuan.Bll
                     if (updateCommands.Count > 0)
                     {
                         count2 = Operation.ExecuteNonQuery(_Index, updateCommands.ToArray());
-                        _SuccessCount += count2;
+                        Interlocked.Add(ref _SuccessCount, count2);
                     }
 
                     lock (ComponentIdeaText)
                     {
-                        int iValue = MyConvert.ToInt(aProgress.Value, 0);
-                        // This adds the full running success count, including Synced rows counted
-                        // earlier, not just this batch.
-                        iValue += _SuccessCount;
-                        aProgress.SetValue(iValue);
+                        if (aProgress != null)
+                        {
+                            int iValue = MyConvert.ToInt(aProgress.Value, 0);
+                            // This adds this batch's successes, Synced rows included.
+                            iValue += syncedCount + count + count2;
+                            aProgress.SetValue(iValue);
+                        }
                     }
                 }
                 // Passing the original ids means tags are deleted for every requested component,
