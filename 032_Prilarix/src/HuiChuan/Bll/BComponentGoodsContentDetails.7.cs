@@ -95,13 +95,15 @@ namespace Prilarix.HuiChuan.Bll
                     Prilarix.Data.V3.Operation.ExecuteNonQuery(_Index, list2.ToArray());
                 }
                 // Progress moves by the batch size, not by the rows changed, so skipped rows still
-                // count toward completion. aProgress is not null-checked here, although the loop
-                // above allows it to be null.
+                // count toward completion.
                 lock (FilterText)
                 {
-                    int oldValue = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                    oldValue += ids.Count;
-                    aProgress.SetValue(oldValue);
+                    if (aProgress != null)
+                    {
+                        int oldValue = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+                        oldValue += ids.Count;
+                        aProgress.SetValue(oldValue);
+                    }
                 }
             }
         }
@@ -150,6 +152,7 @@ namespace Prilarix.HuiChuan.Bll
                 syncCommand.LeftJoin(Data.V3.HuiChuan.ComponentGoodsContentDetails,
                     new Data.V3.ColumnPair(Data.V3.HuiChuan.ComponentList.ComponentId, Data.V3.HuiChuan.ComponentGoodsContentDetails.ComponentID));
                 List<long> normalIds = new List<long>(), existsCommandIds = new List<long>();
+                int unchangedCount = 0;
                 foreach (var item in reader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -160,6 +163,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // A Normal row has nothing to undo, but it still counts as handled.
                         Interlocked.Increment(ref _SuccessCount);
+                        unchangedCount++;
                     }
                     else if ((EEditorStatus)(int)item[Data.V3.HuiChuan.ComponentGoodsContentDetailsEditor.EditorTag] == EEditorStatus.Insert)
                     {
@@ -179,7 +183,7 @@ namespace Prilarix.HuiChuan.Bll
                     count = ComponentGoodsContentDataAccess.DeleteByIds(_Index, normalIds);
                     if (count <= 0) AppLogger.Logger.Error("清理ComponentGoodsContentDetails失败请检查");
                     BComponentList.Delete(_Index, normalIds);
-                    _SuccessCount += count;
+                    Interlocked.Add(ref _SuccessCount, count);
                 }
                 int count2 = 0;
                 if (existsCommandIds.Count > 0)
@@ -201,15 +205,18 @@ namespace Prilarix.HuiChuan.Bll
                     if (commands.Count > 0)
                     {
                         count2 = Data.V3.Operation.ExecuteNonQuery(_Index, commands.ToArray());
-                        _SuccessCount += count2;
+                        Interlocked.Add(ref _SuccessCount, count2);
                     }
                     lock (StatusText)
                     {
-                        int oldValue = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                        // This adds the running _SuccessCount rather than the batch count, and it
-                        // only runs when some rows needed restoring.
-                        oldValue += _SuccessCount;
-                        aProgress.SetValue(oldValue);
+                        if (aProgress != null)
+                        {
+                            int oldValue = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+                            // This adds this batch's successes, and it only runs when some rows
+                            // needed restoring.
+                            oldValue += unchangedCount + count + count2;
+                            aProgress.SetValue(oldValue);
+                        }
                     }
                 }
                 // Tags for all requested ids are dropped, whichever branch handled each row.
