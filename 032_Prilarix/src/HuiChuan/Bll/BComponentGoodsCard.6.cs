@@ -467,9 +467,12 @@ namespace Prilarix.HuiChuan.Bll
                 // groups have run.
                 lock (WordEditLockText)
                 {
-                    int count = MyConvert.ToInt(aProgress.Value, 0);
-                    count += ids.Count;
-                    aProgress.SetValue(count);
+                    if (aProgress != null)
+                    {
+                        int count = MyConvert.ToInt(aProgress.Value, 0);
+                        count += ids.Count;
+                        aProgress.SetValue(count);
+                    }
                 }
             }
         }
