@@ -164,6 +164,7 @@ namespace Prilarix.LanmeNia.Bll
 
                 var deleteIds = new List<long>();
                 var restoreIds = new List<long>();
+                int unchangedCount = 0, deleted = 0, restored = 0;
                 foreach (DataReaderItem row in reader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) return;
@@ -173,6 +174,7 @@ namespace Prilarix.LanmeNia.Bll
                     if ((int)row[Data.V3.LanmeNia.ComponentGoodsHologramEditor.EditorTag] == 0)
                     {
                         Interlocked.Increment(ref _SuccessCount);
+                        unchangedCount++;
                     }
                     else if ((int)row[Data.V3.LanmeNia.ComponentGoodsHologramEditor.EditorTag] == 1)
                     {
@@ -187,7 +189,7 @@ namespace Prilarix.LanmeNia.Bll
                 #region 已发
                 if (deleteIds.Count > 0)
                 {
-                    int deleted = GoodsHologramEditorData.ComponentEditorQueries.DeleteEditorsByIds(_Index, deleteIds);
+                    deleted = GoodsHologramEditorData.ComponentEditorQueries.DeleteEditorsByIds(_Index, deleteIds);
                     // A delete that removes nothing is logged, but the component-list rows are
                     // still deleted and processing goes on.
                     if (deleted <= 0)
@@ -195,7 +197,7 @@ namespace Prilarix.LanmeNia.Bll
                         global::Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(184368));
                     }
                     BComponentList.Delete(_Index, deleteIds);
-                    _SuccessCount += deleted;
+                    Interlocked.Add(ref _SuccessCount, deleted);
                 }
                 #endregion
 
@@ -217,8 +219,8 @@ namespace Prilarix.LanmeNia.Bll
                     }
                     if (commands.Count > 0)
                     {
-                        int restored = Operation.ExecuteNonQuery(_Index, commands.ToArray());
-                        _SuccessCount += restored;
+                        restored = Operation.ExecuteNonQuery(_Index, commands.ToArray());
+                        Interlocked.Add(ref _SuccessCount, restored);
                     }
                     lock (reportTitle)
                     {
@@ -227,7 +229,7 @@ namespace Prilarix.LanmeNia.Bll
                             int progressValue = MyConvert.ToInt(aProgress.Value, 0);
                             // Progress is advanced by this batch's success count, not by the
                             // number of ids.
-                            progressValue += _SuccessCount;
+                            progressValue += unchangedCount + deleted + restored;
                             aProgress.SetValue(progressValue);
                         }
                     }
