@@ -399,6 +399,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         select.WhereBuilder = ComponentGoodsCardEditor.ComponentID == ids.ToArray();
                     }
+                    var _CopiedIDs = new List<long>();
                     foreach (var item in select.ExecuteDataReader(db).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -406,13 +407,15 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         }
                         long _NewComponentID = AddMaterialID.GetAddID(acc, ELocalMateriayType.ComponentIdea);
+                        // A failed insert is logged and the card is skipped, so no tag or list row
+                        // is added for it and its original is kept.
                         if (ComponentEditors.EditorQueries.InsertEditorRow(db, item, _NewComponentID, null) <= 0)
                         {
                             Diagnostics.AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184482), item[ComponentGoodsCardEditor.ComponentID]));
+                            continue;
                         }
-                        // The success count is raised even when the insert above reported zero
-                        // rows.
                         Interlocked.Increment(ref _SuccessCount);
+                        _CopiedIDs.Add((long)item[ComponentGoodsCardEditor.ComponentID]);
                         if (BTag.InsertTag(db, _NewComponentID, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentGoodsCard, (string)item[ComponentGoodsCardEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
                             Diagnostics.AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184256), item[ComponentGoodsCardEditor.ComponentID]));
@@ -422,10 +425,10 @@ namespace Prilarix.HuiChuan.Bll
                             Diagnostics.AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184288), item[ComponentAndroidAppEditor.ComponentID]));
                         }
                     }
-                    // The originals are deleted only after the loop finishes; a cancel during the
-                    // loop returns before this point, which leaves the copies made so far next to
-                    // their originals.
-                    BComponentGoodsCard.Delete(acc, ids, null);
+                    // The originals that were copied are deleted only after the loop finishes; a
+                    // cancel during the loop returns before this point, which leaves the copies
+                    // made so far next to their originals.
+                    BComponentGoodsCard.Delete(acc, _CopiedIDs, null);
                     if (aProgress != null)
                     {
                         lock (ReAddLockText)
