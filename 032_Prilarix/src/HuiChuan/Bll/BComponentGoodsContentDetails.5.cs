@@ -340,6 +340,7 @@ namespace Prilarix.HuiChuan.Bll
                         command.WhereBuilder = ComponentGoodsContentDetailsEditor.ComponentID == ids.ToArray();
                     }
 
+                    var copiedIds = new List<long>();
                     foreach (DataReaderItem item in command.ExecuteDataReader(index).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -349,13 +350,15 @@ namespace Prilarix.HuiChuan.Bll
 
                         var componentID = AddMaterialID.GetAddID(AccountId, ELocalMateriayType.ComponentIdea);
 
+                        // A failed insert is logged and the row is skipped, so no tag or list row
+                        // is added for it and its original is kept.
                         if (ComponentGoodsContentDataAccess.InsertComponentFromReader(index, item, componentID, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184552), item[ComponentGoodsContentDetailsEditor.ComponentID]));
+                            continue;
                         }
-                        // The success count is incremented even when the insert above failed, so
-                        // it counts processed rows, not successful inserts.
                         Interlocked.Increment(ref _SuccessCount);
+                        copiedIds.Add((long)item[ComponentGoodsContentDetailsEditor.ComponentID]);
 
                         if (BTag.InsertTag(index, componentID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentGoodsContentDetails, (string)item[ComponentGoodsContentDetailsEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
@@ -368,8 +371,9 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
 
-                    // The originals are deleted only after every duplicate has been inserted.
-                    Delete(AccountId, ids, null);
+                    // The originals that were duplicated are deleted only after every duplicate
+                    // has been inserted.
+                    Delete(AccountId, copiedIds, null);
                     if (aProgress != null)
                     {
                         lock (TargetKey)
