@@ -409,6 +409,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         command.WhereBuilder = HuiChuan.ComponentGoodsWindowEditor.ComponentID == ids.ToArray();
                     }
+                    var copiedIds = new List<long>();
                     foreach (DataReaderItem row in command.ExecuteDataReader(index).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -416,13 +417,15 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         }
                         long newComponentID = Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(AccountId, Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentIdea);
-                        // A failed insert is logged but the row still counts as a success, and its
-                        // tag and list entries are still written.
+                        // A failed insert is logged and the row is skipped, so no tag or list
+                        // entry is written for it and its original is kept.
                         if (ComponentGoodsQueries.InsertComponent(index, row, newComponentID, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184720), row[HuiChuan.ComponentGoodsWindowEditor.ComponentID]));
+                            continue;
                         }
                         Interlocked.Increment(ref _SuccessCount);
+                        copiedIds.Add((long)row[HuiChuan.ComponentGoodsWindowEditor.ComponentID]);
                         if (BTag.InsertTag(index, newComponentID, 0L, 0L, ETagType.Add, Prilarix.HuiChuan.Model.ELocalMateriayType.ComponentGoodsWindow, (string)row[HuiChuan.ComponentGoodsWindowEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184256), row[HuiChuan.ComponentGoodsWindowEditor.ComponentID]));
@@ -434,9 +437,10 @@ namespace Prilarix.HuiChuan.Bll
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184288), row[HuiChuan.ComponentAndroidAppEditor.ComponentID]));
                         }
                     }
-                    // The originals are deleted only after all of them have been re-inserted under
-                    // new IDs. That order keeps a component present at every point.
-                    BComponentGoodsWindow.Delete(AccountId, ids, null);
+                    // The originals that were re-inserted are deleted only after all of them have
+                    // been re-inserted under new IDs. That order keeps a component present at
+                    // every point.
+                    BComponentGoodsWindow.Delete(AccountId, copiedIds, null);
                     if (aProgress != null)
                     {
                         lock (DeleteStatusText)
