@@ -210,6 +210,17 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void GoodsCardSelectedItem_OfAComponentWithNoEditorRow_IsNull()
+        {
+            var t = Hc.ComponentGoodsCardEditor;
+            store.Header = new[] { t.ComponentID.Name, t.EditorTag.Name };
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8809);
+
+            // The card's edit asks for a component the account's editor table does not hold: no row, so null.
+            Assert.Null(Prilarix.HuiChuan.Bll.BComponentGoodsCard.GetSelectedItem(8809, 900401));
+        }
+
+        [Fact]
         public void PlanObjectiveEdit_WritesTheValueOnThePlansEditorRow_WithEditorTagUpdate_AndAnUpdateTag()
         {
             var p = Hc.PlanEditor;
