@@ -221,6 +221,33 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void GoodsCardRestore_OverSeveralChunks_MovesTheProgressByTheRowsRestored()
+        {
+            var t = Hc.ComponentGoodsCardEditor;
+            store.Header = new[] { t.ComponentID.Name, t.EditorTag.Name };
+            // Two chunks, each with an unedited row (done as it is) and an edited one (written back).
+            foreach (var (id, tag) in new[] { (900501L, 0), (900502L, 2), (900503L, 0), (900504L, 2) })
+                store.Rows.Add(new DataReaderValue[] { id, tag });
+            store.Keep = (sql, row) => sql.Contains(row[0].Value.ToString());
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8810);
+
+            int taskCount = Prilarix.HuiChuan.AppConfig.TaskCount;
+            Prilarix.HuiChuan.AppConfig.TaskCount = 2;
+            // A progress with its total known (one without a total restarts at its first value).
+            var progress = new Progress("Restore") { TotalValue = 4 };
+            int restored;
+            try
+            {
+                restored = Prilarix.HuiChuan.Bll.BComponentGoodsCard.Restore(8810, new List<long> { 900501, 900502, 900503, 900504 }, progress);
+            }
+            finally { Prilarix.HuiChuan.AppConfig.TaskCount = taskCount; }
+
+            // Each chunk moves the progress by the rows it handled, so it ends at the four restored, not beyond.
+            Assert.Equal(4, restored);
+            Assert.Equal(4, (int)progress.Value);
+        }
+
+        [Fact]
         public void PlanObjectiveEdit_WritesTheValueOnThePlansEditorRow_WithEditorTagUpdate_AndAnUpdateTag()
         {
             var p = Hc.PlanEditor;
