@@ -297,9 +297,8 @@ namespace Prilarix.HuiChuan.Bll
 
                         #region 添加创意属性
 
-                        // Attributes are copied before the creatives. If no attribute row is
-                        // inserted, the whole chunk stops, including creatives that have no
-                        // attributes.
+                        // Attributes are copied before the creatives. If attribute rows exist but
+                        // none is inserted, the whole chunk stops.
                         var mAttributeSelectCommand = ComponentIosAppDetailAttributeEditor.Select(ComponentIosAppDetailAttributeColumn.ComponentID, ComponentIosAppDetailAttributeColumn.AttributeID);
                         mAttributeSelectCommand.WhereBuilder = ComponentIosAppDetailAttributeEditor.ComponentID == _ComponentIDs.ToArray();
                         List<ComponentIosAppDetailAttributeEditor> componentIosAppDetailAttributeEditors = mAttributeSelectCommand.ExecuteList<ComponentIosAppDetailAttributeEditor>(_SourceIndex);
@@ -308,8 +307,8 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             aInsertAttributeCommand.Set(ComponentIosAppDetailAttributeEditor.ComponentID == item.ComponentID, ComponentIosAppDetailAttributeEditor.AttributeID == item.AttributeID);
                         }
-                        int aResult = aInsertAttributeCommand.ExecuteNonQuery(_TargetIndex);
-                        if (aResult > 0)
+                        int aResult = componentIosAppDetailAttributeEditors.Count > 0 ? aInsertAttributeCommand.ExecuteNonQuery(_TargetIndex) : 0;
+                        if (aResult > 0 || componentIosAppDetailAttributeEditors.Count == 0)
                         {
                             ;
                         }
