@@ -259,7 +259,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
             Command _Command = ComponentIosAppDetailEditor.Select(columns);
-            _Command.WhereBuilder = ComponentList.ComponentId == groupId;
+            _Command.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == groupId;
             DataReader _DataReader = _Command.ExecuteDataReader(_Index);
             if (_DataReader != null && _DataReader.Count > 0)
             {
