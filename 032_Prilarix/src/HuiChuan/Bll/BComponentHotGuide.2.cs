@@ -494,7 +494,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             Command query = ((Table)HuiChuan.ComponentHotGuideEditor).Select(columns);
-            query.WhereBuilder = (HuiChuan.ComponentList.ComponentId == groupId);
+            query.WhereBuilder = (HuiChuan.ComponentHotGuideEditor.ComponentID == groupId);
             DataReader dr = query.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             if (dr != null && dr.Count > 0)
             {
