@@ -912,8 +912,8 @@ namespace Prilarix.HuiChuan.Bll
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
         {
             // DeleteReAdd copies each selected draft to a new id as an Add draft, with its tag and
-            // list entry, and then deletes the originals. The result counts every copy tried,
-            // including copies whose insert was only logged as failed.
+            // list entry, and then deletes the originals whose copy was written. The result counts
+            // the copies written.
             int mSuccessCount = 0;
             try
             {
@@ -937,6 +937,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             mSelectCommand.WhereBuilder = HuiChuan.ComponentHighlightsEditor.ComponentID == ids.ToArray();
                         }
+                        List<long> failedIds = new List<long>();
                         foreach (var item in mSelectCommand.ExecuteDataReader(aAccountDBIndex).Read())
                         {
                             if (aProgress != null && aProgress.IsCancel)
@@ -947,9 +948,9 @@ namespace Prilarix.HuiChuan.Bll
                             if (ComponentHighlightsDataAccess.InsertHighlightWithoutStatus(aAccountDBIndex, item, _NewComponentID) <= 0)
                             {
                                 AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184794), item[HuiChuan.ComponentHighlightsEditor.ImageUrl]));
+                                failedIds.Add((long)item[HuiChuan.ComponentHighlightsEditor.ComponentID]);
+                                continue;
                             }
-                            // The count goes up even when the insert above failed. That failure is
-                            // only logged.
                             Interlocked.Increment(ref mSuccessCount);
                             if (BTag.InsertTag(aAccountDBIndex, _NewComponentID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentHighlights, (string)item[HuiChuan.ComponentHighlightsEditor.LocalStatus], "") <= 0)
                             {
@@ -961,8 +962,19 @@ namespace Prilarix.HuiChuan.Bll
                             }
                         }
                         // Delete is given no progress here, so this method reports progress itself
-                        // by chunk size after both steps.
-                        Delete(acc, ids, null);
+                        // by chunk size after both steps. An original whose copy failed is kept.
+                        if (failedIds.Count == 0)
+                        {
+                            Delete(acc, ids, null);
+                        }
+                        else if (ids != null)
+                        {
+                            List<long> copiedIds = ids.FindAll(id => !failedIds.Contains(id));
+                            if (copiedIds.Count > 0)
+                            {
+                                Delete(acc, copiedIds, null);
+                            }
+                        }
                         if (aProgress != null)
                         {
                             lock (_AddAllLock)
@@ -1818,8 +1830,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             var _Index = DBKeyHelper.GetDBIndex(accId);
-            var mCommand = HuiChuan.Plan.Select(column);
-            mCommand.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            var mCommand = HuiChuan.ComponentHighlightsEditor.Select(column);
+            mCommand.WhereBuilder = HuiChuan.ComponentHighlightsEditor.ComponentID == groupId;
             var mValue = mCommand.ExecuteScalar(_Index);
             if (mValue == DBNull.Value)
             {
