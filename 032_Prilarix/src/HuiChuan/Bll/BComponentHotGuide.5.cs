@@ -70,9 +70,10 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void RunCopy(List<long> ids)
             {
-                // The shared select command is re-pointed at this batch's IDs before every read.
-                Context._SelectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID == ids.ToArray();
-                DataReader reader = Context._SelectCommand.ExecuteDataReader(_SourceIndex);
+                // Each batch runs its own select over the shared command's columns, so parallel
+                // batches cannot overwrite each other's filter.
+                Command selectCommand = Context._SelectCommand.Copy(Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID == ids.ToArray());
+                DataReader reader = selectCommand.ExecuteDataReader(_SourceIndex);
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem current in reader.Read())
                 {
@@ -148,8 +149,8 @@ namespace Prilarix.HuiChuan.Bll
                     return;
                 }
                 List<Command> commands = new List<Command>();
-                Context._SelectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID == ids.ToArray();
-                DataReader reader = Context._SelectCommand.ExecuteDataReader(_SourceIndex);
+                Command selectCommand = Context._SelectCommand.Copy(Prilarix.Data.V3.HuiChuan.ComponentHotGuideEditor.ComponentID == ids.ToArray());
+                DataReader reader = selectCommand.ExecuteDataReader(_SourceIndex);
                 List<Parameters> tagParameters = new List<Parameters>();
                 List<long> markIds = new List<long>();
                 List<long> removeIds = new List<long>();
