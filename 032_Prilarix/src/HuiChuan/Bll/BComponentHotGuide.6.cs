@@ -242,9 +242,12 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 lock (ColumnNameKeyF)
                 {
-                    int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                    Value += list.Count;
-                    aProgress.SetValue(Value);
+                    if (aProgress != null)
+                    {
+                        int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+                        Value += list.Count;
+                        aProgress.SetValue(Value);
+                    }
                 }
             });
         }
@@ -300,9 +303,12 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 lock (ColumnNameKeyF)
                 {
-                    int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                    Value += Ids.Count;
-                    aProgress.SetValue(Value);
+                    if (aProgress != null)
+                    {
+                        int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+                        Value += Ids.Count;
+                        aProgress.SetValue(Value);
+                    }
                 }
             });
         }
@@ -364,9 +370,12 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 lock (ColumnNameKeyF)
                 {
-                    int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                    Value += Ids.Count;
-                    aProgress.SetValue(Value);
+                    if (aProgress != null)
+                    {
+                        int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+                        Value += Ids.Count;
+                        aProgress.SetValue(Value);
+                    }
                 }
             });
         }
@@ -427,9 +436,12 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 lock (ColumnNameKeyF)
                 {
-                    int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                    Value += Ids.Count;
-                    aProgress.SetValue(Value);
+                    if (aProgress != null)
+                    {
+                        int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+                        Value += Ids.Count;
+                        aProgress.SetValue(Value);
+                    }
                 }
             });
         }
@@ -488,9 +500,12 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 lock (ColumnNameKeyF)
                 {
-                    int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
-                    Value += Ids.Count;
-                    aProgress.SetValue(Value);
+                    if (aProgress != null)
+                    {
+                        int Value = Prilarix.Common.MyConvert.ToInt(aProgress.Value, 0);
+                        Value += Ids.Count;
+                        aProgress.SetValue(Value);
+                    }
                 }
             });
         }
