@@ -46,6 +46,7 @@ namespace Prilarix.HuiChuan.Bll
 						// in this account's database.
 						command.WhereBuilder = (HuiChuan.ComponentIosAppDetailEditor.ComponentID == ids.ToArray());
 					}
+					List<long> failedIds = new List<long>();
 					foreach (DataReaderItem dataReaderItem in command.ExecuteDataReader(dbIndex).Read())
 					{
 						if (aProgress != null && aProgress.IsCancel)
@@ -58,6 +59,7 @@ namespace Prilarix.HuiChuan.Bll
 						if (ComponentRepository.InsertComponentFromOverrides(dbIndex, dataReaderItem, addID, null) <= 0)
 						{
 							AppLogger.Logger.Error(string.Format("复制素材失败,IOSAPP详情ID={0}", dataReaderItem[HuiChuan.ComponentIosAppDetailEditor.ComponentID]));
+							failedIds.Add((long)dataReaderItem[HuiChuan.ComponentIosAppDetailEditor.ComponentID]);
 							continue;
 						}
 						// Counts only rows whose insert above succeeded. The count is rows copied.
@@ -74,7 +76,19 @@ namespace Prilarix.HuiChuan.Bll
 					// Runs once the whole batch has been copied, and not on cancel, since the
 					// early returns skip it. With null or empty ids the select above is
 					// unfiltered, so every copy is made before this call gets the same ids.
-					BComponentIosAppDetail.Delete(AccountId, ids, null);
+					// An original whose copy failed is kept.
+					if (failedIds.Count == 0)
+					{
+						BComponentIosAppDetail.Delete(AccountId, ids, null);
+					}
+					else if (ids != null)
+					{
+						List<long> copiedIds = ids.FindAll(id => !failedIds.Contains(id));
+						if (copiedIds.Count > 0)
+						{
+							BComponentIosAppDetail.Delete(AccountId, copiedIds, null);
+						}
+					}
 					if (aProgress != null)
 					{
 						lock (BComponentIosAppDetail.ResourceKeyE)
