@@ -168,6 +168,7 @@ namespace Prilarix.HuiChuan.Bll
                         if (progress != null && progress.IsCancel)
                         { return; }
                         int _Count = 0;
+                        List<long> copiedIds = new List<long>();
                         Command _SelectCommand = ComponentIosAppDetailEditor.Select(PasteColumns.ToArray());
                         _SelectCommand.WhereBuilder = ComponentIosAppDetailEditor.ComponentID == ids.ToArray();
                         foreach (DataReaderItem item in _SelectCommand.ExecuteDataReader(_SourceIndex).Read())
@@ -189,10 +190,12 @@ namespace Prilarix.HuiChuan.Bll
                             BComponentList.Insert(_TargetIndex, _NewComponentID, 105033);
                             BTag.InsertTag(_TargetIndex, _NewComponentID, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentIosAppDetail, (string)item[ComponentIosAppDetailEditor.LocalStatus], null);
                             _Count++;
+                            copiedIds.Add((long)item[ComponentIosAppDetailEditor.ComponentID]);
                         }
-                        if (editType == CopyCutPasteType.Cut)
+                        // A cut deletes only the sources whose copy was written.
+                        if (editType == CopyCutPasteType.Cut && copiedIds.Count > 0)
                         {
-                            Delete(_SourceAccount, ids, null);
+                            Delete(_SourceAccount, copiedIds, null);
                         }
                         if (progress != null)
                         {
