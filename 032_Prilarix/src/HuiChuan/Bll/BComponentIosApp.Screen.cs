@@ -502,10 +502,12 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         if (progress != null && progress.IsCancel)
                         { return; }
-                        int _Count = PasteComponents(_SourceAccount, _SourceIndex, aTargetAccount, _TargetIndex, ids);
-                        if (editType == CopyCutPasteType.Cut)
+                        List<long> copiedIds = new List<long>();
+                        int _Count = PasteComponents(_SourceAccount, _SourceIndex, aTargetAccount, _TargetIndex, ids, copiedIds);
+                        // A cut deletes only the sources whose copy was written.
+                        if (editType == CopyCutPasteType.Cut && copiedIds.Count > 0)
                         {
-                            Delete(_SourceAccount, ids, null);
+                            Delete(_SourceAccount, copiedIds, null);
                         }
                         if (progress != null)
                         {
@@ -524,7 +526,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>Inserts each source row into the target store under a new id, with its list entry and Add tag.</summary>
-        private static int PasteComponents(long aSourceAccount, DBIndex aSourceIndex, long aTargetAccount, DBIndex aTargetIndex, List<long> ids)
+        private static int PasteComponents(long aSourceAccount, DBIndex aSourceIndex, long aTargetAccount, DBIndex aTargetIndex, List<long> ids, List<long> copiedIds)
         {
             int _Count = 0;
             Command _SelectCommand = ComponentIosAppEditor.Select(SelectColumns.ToArray());
@@ -554,6 +556,7 @@ namespace Prilarix.HuiChuan.Bll
                 BComponentList.Insert(aTargetIndex, _NewComponentID, (int)ECategoryType.ComponentIosApp);
                 BTag.InsertTag(aTargetIndex, _NewComponentID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentIosApp, (string)item[ComponentIosAppEditor.LocalStatus], null);
                 _Count++;
+                copiedIds.Add((long)item[ComponentIosAppEditor.ComponentID]);
             }
             return _Count;
         }
