@@ -182,6 +182,51 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void HotGuideDelete_OverSeveralChunks_ReadsAndTagsEachChunksOwnRowsOnly()
+        {
+            var t = Hc.ComponentHotGuideEditor;
+            store.Header = new[] { t.EditorTag.Name, t.ComponentID.Name, t.LocalStatus.Name };
+            foreach (long id in new long[] { 900401, 900402 })
+                store.Rows.Add(new DataReaderValue[] { 0, id, "" });
+            // Each read answers only the rows whose id it names.
+            store.Keep = (sql, row) => sql.Contains(row[1].Value.ToString());
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8813);
+            store.Written.Clear();
+
+            int taskCount = Prilarix.HuiChuan.AppConfig.TaskCount;
+            Prilarix.HuiChuan.AppConfig.TaskCount = 1;
+            try
+            {
+                Prilarix.HuiChuan.Bll.BComponentHotGuide.Delete(8813, new List<long> { 900401, 900402 }, new Progress("Delete"));
+            }
+            finally { Prilarix.HuiChuan.AppConfig.TaskCount = taskCount; }
+
+            // One chunk per row: each chunk marks and tags its own row, never the other chunk's.
+            Assert.DoesNotContain(store.Written, s => s.Contains("900401") && s.Contains("900402"));
+            Assert.Contains(store.Written, s => s.Contains("900401"));
+            Assert.Contains(store.Written, s => s.Contains("900402"));
+        }
+
+        [Fact]
+        public void HighLightsAddNew_AtGroupLevel_BindsEachNewComponentToItsOwnGroups()
+        {
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8814);
+            store.Written.Clear();
+
+            // The highlights add screen (033 ComponentHighLightsAddNew) at group level (aBindType 1), two values with their own groups.
+            var values = new List<Prilarix.HuiChuan.Model.AddModel.MComponentHighLights>
+            {
+                new Prilarix.HuiChuan.Model.AddModel.MComponentHighLights { ImageUrl = "http://a.example/first.png", GroupIds = new List<long> { 930101 } },
+                new Prilarix.HuiChuan.Model.AddModel.MComponentHighLights { ImageUrl = "http://a.example/second.png", GroupIds = new List<long> { 930202 } },
+            };
+            Assert.True(Prilarix.HuiChuan.Bll.BComponentHighLights.AddNew(8814, values, 1));
+
+            // Each new editor row is bound to its own value's groups.
+            Assert.Contains(store.Written, s => s.Contains("first.png") && s.Contains("930101") && !s.Contains("930202"));
+            Assert.Contains(store.Written, s => s.Contains("second.png") && s.Contains("930202"));
+        }
+
+        [Fact]
         public void GoodsHologramCopy_WritesALinePerComponent_WithItsCopyColumnsTabbed()
         {
             var names = Prilarix.HuiChuan.Bll.BComponentGoodsHologram.mCopyColumn.Select(c => c.Name).Distinct().ToArray();
