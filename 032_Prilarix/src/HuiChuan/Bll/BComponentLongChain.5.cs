@@ -184,6 +184,7 @@ namespace Prilarix.HuiChuan.Bll
                     // These rows never existed remotely, so their tags are removed together with
                     // the rows and nothing is left to sync.
                     ComponentLongChainQueries.DeleteComponentsByIds(_SourceIndex, backList);
+                    BComponentList.Delete(_SourceIndex, backList);
                     BTag.DeleteTag(_SourceIndex, backList, ELocalMateriayType.ComponentLongChain, true, null);
                 }
             }
