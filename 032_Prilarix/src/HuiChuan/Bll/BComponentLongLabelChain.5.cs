@@ -217,6 +217,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     //先删除选中的数据
                     ComponentChainQueries.DeleteByIds(_SourceIndex, inputLists);
+                    BComponentList.Delete(_SourceIndex, inputLists);
                     //再删除标记为Tag中添加操作的数据
                     BTag.DeleteTag(_SourceIndex, inputLists, ELocalMateriayType.ComponentLongLabelChain, true, null);
                 }
