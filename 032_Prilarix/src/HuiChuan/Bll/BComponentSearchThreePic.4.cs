@@ -167,6 +167,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (_LojalDelete.Count > 0)
                 {
                     ComponentSearchRepository.DeleteComponents(_SourceIndex, _LojalDelete);
+                    BComponentList.Delete(_SourceIndex, _LojalDelete);
                     BTag.DeleteTag(_SourceIndex, _LojalDelete, ELocalMateriayType.ComponentSearchThreePic, true, null);
                 }
             }
