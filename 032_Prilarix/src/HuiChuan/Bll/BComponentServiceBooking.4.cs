@@ -203,6 +203,7 @@ namespace Prilarix.HuiChuan.Bll
                     // true argument is passed to BTag.DeleteTag here, whereas status sync passes
                     // false and an explicit filter.
                     BookingCommands.DeleteByComponentIds(_SourceIndex, addedIds);
+                    BComponentList.Delete(_SourceIndex, addedIds);
                     BTag.DeleteTag(_SourceIndex, addedIds, ELocalMateriayType.ComponentServiceBooking, true, null);
                 }
             }
