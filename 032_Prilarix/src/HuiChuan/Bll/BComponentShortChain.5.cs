@@ -332,6 +332,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     var _Index = DBKeyHelper.GetDBIndex(AccountId);
                     var _SelectCommand = ComponentShortChainEditor.Select(ReadColumns.ToArray());
+                    var _DoneIDs = new List<long>();
                     // When ids is null or empty, no filter is applied and every editor row in the
                     // account is imported.
                     if (ids != null && ids.Count > 0)
@@ -351,9 +352,10 @@ namespace Prilarix.HuiChuan.Bll
                         if (ComponentShortChainQueries.InsertEditorRow(_Index, _Item, _NewComponentID, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(185298), _Item[ComponentShortChainEditor.ComponentID]));
+                            continue;
                         }
-                        // This counts every row that was read, including those whose insert failed
-                        // and was logged above.
+                        // A failed insert is logged and skipped, so its original is kept.
+                        _DoneIDs.Add((long)_Item[ComponentShortChainEditor.ComponentID]);
                         Interlocked.Increment(ref _SuccessCount);
                         if (BTag.InsertTag(_Index, _NewComponentID, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentShortChain, (string)_Item[ComponentShortChainEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
@@ -364,10 +366,11 @@ namespace Prilarix.HuiChuan.Bll
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184288), _Item[ComponentAndroidAppEditor.ComponentID]));
                         }
                     }
-                    // The originals are deleted after the copies are made. With a null or empty
-                    // ids list this call receives the same null or empty value that selected all
-                    // rows above.
-                    BComponentShortChain.Delete(AccountId, ids, null);
+                    // The originals whose copies were inserted are deleted after the copies are made.
+                    if (_DoneIDs.Count > 0)
+                    {
+                        BComponentShortChain.Delete(AccountId, _DoneIDs, null);
+                    }
                     // Progress advances by the size of the batch, not by the number of rows read.
                     // If the import was cancelled part way, the early return skips this update.
                     if (aProgress != null && ids != null)
