@@ -47,6 +47,7 @@ namespace Prilarix.HuiChuan.Bll
                 aNextCommand.LeftJoin(HuiChuan.ComponentSeacherThreePic, new ColumnPair(HuiChuan.ComponentList.ComponentId, HuiChuan.ComponentSeacherThreePic.ComponentID));
                 List<long> list = new List<long>();
                 List<long> updateList = new List<long>();
+                int batchSuccess = 0;
                 // EditorTag sorts each record: 0 means no pending change and counts as done, 1
                 // queues it for deletion, and any other value queues it for a refresh from the
                 // online copy.
@@ -64,6 +65,7 @@ namespace Prilarix.HuiChuan.Bll
                         // This uses Interlocked, while the later additions to _SuccessCount are
                         // plain increments.
                         System.Threading.Interlocked.Increment(ref _SuccessCount);
+                        batchSuccess++;
                     }
                     else if ((int)aItem[HuiChuan.ComponentSeacherThreePicEditor.EditorTag] == 1)
                     {
@@ -89,6 +91,7 @@ namespace Prilarix.HuiChuan.Bll
                     // Progress counts the rows that were actually removed, not the number of ids
                     // asked for, so a failed delete adds zero.
                     _SuccessCount += deleteCount;
+                    batchSuccess += deleteCount;
                 }
                 //更新线上的物料
                 int updateCount = 0;
@@ -113,6 +116,7 @@ namespace Prilarix.HuiChuan.Bll
                         // to the success total.
                         updateCount = Operation.ExecuteNonQuery(_Index, cs.ToArray());
                         _SuccessCount += updateCount;
+                        batchSuccess += updateCount;
 
                     }
                     // The progress value is read, added to and written back under the lock so that
@@ -123,7 +127,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         // If the current value cannot be converted, 0 is used in its place.
                         var aNowValue = MyConvert.ToInt(aProgress.Value, 0);
-                        aNowValue += _SuccessCount;
+                        aNowValue += batchSuccess;
                         aProgress.SetValue(aNowValue);
                     }
                 }
