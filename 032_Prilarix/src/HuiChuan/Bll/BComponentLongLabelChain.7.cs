@@ -39,6 +39,7 @@ namespace Prilarix.HuiChuan.Bll
                 leftJoinTable.LeftJoin(ComponentLongLabelChain, new ColumnPair(ComponentList.ComponentId, ComponentLongLabelChain.ComponentID));
                 List<long> newids = new List<long>();
                 List<long> editorUpIds = new List<long>();
+                int batchSuccess = 0;
                 foreach (var item in reader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -51,6 +52,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (_EditorTag == (int)Prilarix.HuiChuan.ETagType.Default)
                     {
                         Interlocked.Increment(ref _SuccessCount);
+                        batchSuccess++;
                         continue;
                     }
                     else if (_EditorTag == (int)Prilarix.HuiChuan.ETagType.Add)
@@ -77,6 +79,7 @@ namespace Prilarix.HuiChuan.Bll
                     BComponentList.Delete(_Index, newids);
                     // This is a plain += and not Interlocked, unlike the Orginal count above.
                     _SuccessCount += deleteNum;
+                    batchSuccess += deleteNum;
                 }
 
                 if (editorUpIds.Count > 0)
@@ -98,6 +101,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         updateNums = Operation.ExecuteNonQuery(_Index, updateCommands.ToArray());
                         _SuccessCount += updateNums;
+                        batchSuccess += updateNums;
                     }
                     if (aProgress != null)
                     {
@@ -106,9 +110,9 @@ namespace Prilarix.HuiChuan.Bll
                         lock (CopyHeaderText)
                         {
                             int _Value = MyConvert.ToInt(aProgress.Value, 0);
-                            // Adds the cumulative _SuccessCount. For example, if the value is 10
-                            // and the count is 3, progress becomes 13.
-                            _Value += _SuccessCount;
+                            // Adds this batch's share of the success count. For example, if the
+                            // value is 10 and this batch counted 3, progress becomes 13.
+                            _Value += batchSuccess;
                             aProgress.SetValue(_Value);
                         }
                     }
