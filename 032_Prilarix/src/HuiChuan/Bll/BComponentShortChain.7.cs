@@ -50,6 +50,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 var _EditorIds = new List<long>();
                 var _NewIds = new List<long>();
+                var _BatchSuccess = 0;
                 // Rows are sorted by EditorTag: 0 is counted as already done, 1 is removed, and
                 // every other value is refreshed from the platform list.
                 foreach (var _NewReader in _DataReader.Read())
@@ -64,6 +65,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (_EditorTag == 0)
                     {
                         Interlocked.Increment(ref _SuccessCount);
+                        _BatchSuccess++;
                     }
                     else if (_EditorTag == 1)
                     {// 新增
@@ -90,6 +92,7 @@ namespace Prilarix.HuiChuan.Bll
                     // The count comes from the delete result, so ids that were already gone add
                     // nothing.
                     _SuccessCount += _EditorsSuccessCount;
+                    _BatchSuccess += _EditorsSuccessCount;
                 }
 
                 var _InsertSuccessCount = 0;
@@ -119,6 +122,7 @@ namespace Prilarix.HuiChuan.Bll
                         // count is added to the success count.
                         _InsertSuccessCount = Operation.ExecuteNonQuery(_Index, _InsertsCommands.ToArray());
                         _SuccessCount += _InsertSuccessCount;
+                        _BatchSuccess += _InsertSuccessCount;
                     }
 
                     // Progress is only advanced when there were rows to refresh, so a batch with
@@ -133,7 +137,7 @@ namespace Prilarix.HuiChuan.Bll
                             // A value that is not a number is read as 0, so progress restarts from
                             // this worker's count.
                             var _OldV = MyConvert.ToInt(aProgress.Value, 0);
-                            _OldV += _SuccessCount;
+                            _OldV += _BatchSuccess;
                             aProgress.SetValue(_OldV);
                         }
                     }
