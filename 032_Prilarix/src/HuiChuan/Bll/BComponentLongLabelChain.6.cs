@@ -62,6 +62,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // The progress value is read, increased and written back under the shared lock so
                 // parallel batches do not lose increments. It is increased by Ids.Count.
+                if (aProgress != null)
                 lock (WordReplaceLockName)
                 {
                     int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
@@ -122,6 +123,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // Progress is updated under the shared lock, increased by Ids.Count, and only when
                 // the loop was not cancelled.
+                if (aProgress != null)
                 lock (WordReplaceLockName)
                 {
                     int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
@@ -177,6 +179,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                     }
                 }
+                if (aProgress != null)
                 lock (WordReplaceLockName)
                 {
                     int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
@@ -225,6 +228,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                 }
                 // Progress is updated under the shared lock and increased by Ids.Count.
+                if (aProgress != null)
                 lock (WordReplaceLockName)
                 {
                     int aSuccess = MyConvert.ToInt((object)aProgress.Value, 0);
