@@ -1105,6 +1105,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     UpdateEditedRow(_Index, item, parameters, _Local_DataContent);
                 }
+                if (aProgress != null)
                 lock (WordDeleteLockKey)
                 {
                     int value = MyConvert.ToInt(aProgress.Value, 0);
@@ -1144,6 +1145,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     UpdateEditedRow(_Index, item, parameters, _Local_DataContent);
                 }
+                if (aProgress != null)
                 lock (WordReplaceLockKey)
                 {
                     int value = MyConvert.ToInt(aProgress.Value, 0);
