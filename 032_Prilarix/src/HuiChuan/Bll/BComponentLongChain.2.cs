@@ -96,8 +96,8 @@ namespace Prilarix.HuiChuan.Bll
 				return null;
 			}
 			DBIndex index = DBKeyHelper.GetDBIndex(accId);
-			Command command = Prilarix.Data.V3.HuiChuan.Plan.Select(column);
-			command.WhereBuilder = (Prilarix.Data.V3.HuiChuan.ComponentList.ComponentId == groupId);
+			Command command = Prilarix.Data.V3.HuiChuan.ComponentLongChainEditor.Select(column);
+			command.WhereBuilder = (Prilarix.Data.V3.HuiChuan.ComponentLongChainEditor.ComponentID == groupId);
 			object obj = command.ExecuteScalar(index);
 			// A database null is returned as null, the same as a zero account id.
 			if (obj == DBNull.Value)
