@@ -428,9 +428,8 @@ namespace Prilarix.HuiChuan.Bll
             }
             DBIndex oDBIndex = DBKeyHelper.GetDBIndex(accId);
 
-            Command command = HuiChuan.Plan.Select(column);
-            // The filter is on the component list id while the select is from the plan table.
-            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            Command command = HuiChuan.ComponentSeacherThreePicEditor.Select(column);
+            command.WhereBuilder = HuiChuan.ComponentSeacherThreePicEditor.ComponentID == groupId;
 
             object getComponentStructDescription = command.ExecuteScalar(oDBIndex);
             // A database null becomes a C# null, so callers see one empty value.
