@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.Bll
 		public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
 		{
 			Command command = Prilarix.Data.V3.HuiChuan.ComponentLongChainEditor.Select(columns);
-			command.WhereBuilder = (Prilarix.Data.V3.HuiChuan.ComponentList.ComponentId == groupId);
+			command.WhereBuilder = (Prilarix.Data.V3.HuiChuan.ComponentLongChainEditor.ComponentID == groupId);
 			DataReader dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
 			// A null reader or one with no rows yields null rather than an empty item.
 			if (dataReader != null && dataReader.Count > 0)
