@@ -482,7 +482,7 @@ namespace Prilarix.HuiChuan.Bll
 
             Command command = HuiChuan.ComponentSeacherThreePicEditor.Select(columns);
 
-            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            command.WhereBuilder = HuiChuan.ComponentSeacherThreePicEditor.ComponentID == groupId;
 
             DataReader dataReader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
 
