@@ -455,7 +455,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             Command sqlCommand_groupdetail = HuiChuan.ComponentServiceBookingEditor.Select(columns);
             // WHERE
-            sqlCommand_groupdetail.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            sqlCommand_groupdetail.WhereBuilder = HuiChuan.ComponentServiceBookingEditor.ComponentID == groupId;
             DataReader dataReader_groupdetail = sqlCommand_groupdetail.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             if (dataReader_groupdetail != null && dataReader_groupdetail.Count > 0)
             {
