@@ -311,7 +311,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId,long groupId, params SqlColumn[] columns)
         {
             var command = HuiChuan.ComponentShortChainEditor.Select(columns);
-            command.WhereBuilder = (HuiChuan.ComponentList.ComponentId == groupId);
+            command.WhereBuilder = (HuiChuan.ComponentShortChainEditor.ComponentID == groupId);
             var reader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             // Only the first row is returned, even when several match groupId.
             if (reader != null && reader.Count > 0)
