@@ -98,9 +98,8 @@ namespace Prilarix.HuiChuan.Bll
                         AppLogger.Logger.Error(ELanguage.DeleteNoNothing.Language());
                     }
                     BComponentList.Delete(_Index, isInsterts);
-                    // This plain addition runs after the Interlocked increments; the count comes
-                    // from affected rows, so it can differ from isInsterts.Count.
-                    _SuccessCount += pInsert;
+                    // The count comes from affected rows, so it can differ from isInsterts.Count.
+                    Interlocked.Add(ref _SuccessCount, pInsert);
                     batchSuccess += pInsert;
 
                 }
@@ -126,7 +125,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (commands.Count > 0)
                     {
                         pEdit = Operation.ExecuteNonQuery(_Index, commands.ToArray());
-                        _SuccessCount += pEdit;
+                        Interlocked.Add(ref _SuccessCount, pEdit);
                         batchSuccess += pEdit;
                     }
 
