@@ -77,8 +77,7 @@ namespace Prilarix.HuiChuan.Bll
                     // The list entries are removed even when no editor row was deleted, so both
                     // sets for these ids end up gone.
                     BComponentList.Delete(_Index, newids);
-                    // This is a plain += and not Interlocked, unlike the Orginal count above.
-                    _SuccessCount += deleteNum;
+                    Interlocked.Add(ref _SuccessCount, deleteNum);
                     batchSuccess += deleteNum;
                 }
 
@@ -100,7 +99,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (updateCommands.Count > 0)
                     {
                         updateNums = Operation.ExecuteNonQuery(_Index, updateCommands.ToArray());
-                        _SuccessCount += updateNums;
+                        Interlocked.Add(ref _SuccessCount, updateNums);
                         batchSuccess += updateNums;
                     }
                     if (aProgress != null)
