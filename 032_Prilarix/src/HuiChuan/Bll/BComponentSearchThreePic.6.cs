@@ -62,8 +62,6 @@ namespace Prilarix.HuiChuan.Bll
 
                     if ((int)aItem[HuiChuan.ComponentSeacherThreePicEditor.EditorTag] == 0)
                     {
-                        // This uses Interlocked, while the later additions to _SuccessCount are
-                        // plain increments.
                         System.Threading.Interlocked.Increment(ref _SuccessCount);
                         batchSuccess++;
                     }
@@ -90,7 +88,7 @@ namespace Prilarix.HuiChuan.Bll
                     BComponentList.Delete(_Index, list);
                     // Progress counts the rows that were actually removed, not the number of ids
                     // asked for, so a failed delete adds zero.
-                    _SuccessCount += deleteCount;
+                    System.Threading.Interlocked.Add(ref _SuccessCount, deleteCount);
                     batchSuccess += deleteCount;
                 }
                 //更新线上的物料
@@ -115,7 +113,7 @@ namespace Prilarix.HuiChuan.Bll
                         // All refresh commands go in one call, and its returned row count is added
                         // to the success total.
                         updateCount = Operation.ExecuteNonQuery(_Index, cs.ToArray());
-                        _SuccessCount += updateCount;
+                        System.Threading.Interlocked.Add(ref _SuccessCount, updateCount);
                         batchSuccess += updateCount;
 
                     }
