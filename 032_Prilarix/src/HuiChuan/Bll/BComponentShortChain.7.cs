@@ -91,7 +91,7 @@ namespace Prilarix.HuiChuan.Bll
                     BComponentList.Delete(_Index, _EditorIds);
                     // The count comes from the delete result, so ids that were already gone add
                     // nothing.
-                    _SuccessCount += _EditorsSuccessCount;
+                    Interlocked.Add(ref _SuccessCount, _EditorsSuccessCount);
                     _BatchSuccess += _EditorsSuccessCount;
                 }
 
@@ -121,7 +121,7 @@ namespace Prilarix.HuiChuan.Bll
                         // All refresh commands are run in one call, and the total affected-row
                         // count is added to the success count.
                         _InsertSuccessCount = Operation.ExecuteNonQuery(_Index, _InsertsCommands.ToArray());
-                        _SuccessCount += _InsertSuccessCount;
+                        Interlocked.Add(ref _SuccessCount, _InsertSuccessCount);
                         _BatchSuccess += _InsertSuccessCount;
                     }
 
