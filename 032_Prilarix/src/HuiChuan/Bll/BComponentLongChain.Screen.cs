@@ -1066,7 +1066,7 @@ namespace Prilarix.HuiChuan.Bll
 						update.WhereBuilder = (Prilarix.Data.V3.HuiChuan.ComponentLongChainEditor.ComponentID == row[Prilarix.Data.V3.HuiChuan.ComponentLongChainEditor.ComponentID]);
 						update.ExecuteNonQuery(index);
 						paras.Clear();
-						_SuccessCount++;
+						Interlocked.Increment(ref _SuccessCount);
 					}
 				});
 				// A cancel reports 0 even though rows updated before the cancel remain changed.
