@@ -482,7 +482,7 @@ namespace Prilarix.HuiChuan.Bll
 
                             // The row is counted once its update is queued, before the update
                             // itself runs.
-                            _SuccessCount++;
+                            System.Threading.Interlocked.Increment(ref _SuccessCount);
                             //生成回退信息
                             RetroactiveHelper.Retroactive(new EditLongLineEditModel()
                             {
