@@ -64,8 +64,9 @@ namespace Prilarix.HuiChuan.Bll
             /// </summary>
             internal void CopyComponents(List<long> ids)
             {
-                Target._SelectCommand.WhereBuilder = ComponentLongChainEditor.ComponentID == ids.ToArray();
-                var reader = Target._SelectCommand.ExecuteDataReader(_SourceIndex);
+                // Each chunk reads with its own copy of the shared select command, so chunks
+                // running in parallel do not overwrite each other's filter.
+                var reader = Target._SelectCommand.Copy(ComponentLongChainEditor.ComponentID == ids.ToArray()).ExecuteDataReader(_SourceIndex);
                 var commands = new List<Command>();
                 foreach (var item in reader.Read())
                 {
@@ -139,8 +140,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 if (Batch.aProgress != null && Batch.aProgress.IsCancel) { return; }
                 var commands = new List<Command>();
-                Batch._SelectCommand.WhereBuilder = ComponentLongChainEditor.ComponentID == ids.ToArray();
-                var reader = Batch._SelectCommand.ExecuteDataReader(_SourceIndex);
+                var reader = Batch._SelectCommand.Copy(ComponentLongChainEditor.ComponentID == ids.ToArray()).ExecuteDataReader(_SourceIndex);
                 var deleteParameters = new List<Parameters>();
                 var tagList = new List<long>();
                 var backList = new List<long>();
