@@ -77,9 +77,9 @@ namespace Prilarix.HuiChuan.Bll
 
             internal void CopyComponents(List<long> ids)
             {
-                // The shared select command is re-filtered for each batch.
-                Context._SelectCommand.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == ids.ToArray();
-                DataReader _DataReader = Context._SelectCommand.ExecuteDataReader(_SourceIndex);
+                // Each batch reads with its own copy of the shared select command, so batches
+                // running in parallel do not overwrite each other's filter.
+                DataReader _DataReader = Context._SelectCommand.Copy(ComponentLongLabelChainEditor.ComponentID == ids.ToArray()).ExecuteDataReader(_SourceIndex);
 
                 List<Command> _Commands = new List<Command>();
                 foreach (DataReaderItem item in _DataReader.Read())
@@ -160,8 +160,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (Context.aProgress != null && Context.aProgress.IsCancel) return;
 
                 List<Command> _Commands = new List<Command>();
-                Context._SelectCommand.WhereBuilder = ComponentLongLabelChainEditor.ComponentID == ids.ToArray();
-                DataReader _DataReader = Context._SelectCommand.ExecuteDataReader(_SourceIndex);
+                DataReader _DataReader = Context._SelectCommand.Copy(ComponentLongLabelChainEditor.ComponentID == ids.ToArray()).ExecuteDataReader(_SourceIndex);
 
                 List<Parameters> args = new List<Parameters>();
                 List<long> deleteLists = new List<long>();
