@@ -172,7 +172,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 long _TargetAccount = a;
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(_TargetAccount);
-                // The select command is built once and reused by every worker through Where.
+                // The select command is built once; every worker reads through its own copy of it.
                 Command _SelectCommand = ComponentSeacherThreePicEditor.Select(CutPasteSelectColumns.ToArray());
                 foreach (var _SourceAccount in b.Keys)
                 {
@@ -188,7 +188,7 @@ namespace Prilarix.HuiChuan.Bll
                             }
                             long _NewComponentId = AddMaterialID.GetAddID(_TargetAccount, ELocalMateriayType.ComponentSearchThreePic);
 
-                            DataReader _DataReader = _SelectCommand.Where(ComponentSeacherThreePicEditor.ComponentID == _Id).ExecuteDataReader(_SourceIndex);
+                            DataReader _DataReader = _SelectCommand.Copy(ComponentSeacherThreePicEditor.ComponentID == _Id).ExecuteDataReader(_SourceIndex);
 
                             // A new dictionary is built for each id, so each source row becomes
                             // its own record. A second row for the same id would hit Add with an
@@ -265,7 +265,7 @@ namespace Prilarix.HuiChuan.Bll
                             if (e.IsCancel)
                                 return;
                         }
-                        DataReader _DataReader = _SelectCommand.Where(ComponentSeacherThreePicEditor.ComponentID == _Ids.ToArray()).ExecuteDataReader(_SourceIndex);
+                        DataReader _DataReader = _SelectCommand.Copy(ComponentSeacherThreePicEditor.ComponentID == _Ids.ToArray()).ExecuteDataReader(_SourceIndex);
                         Dictionary<SqlColumn, object> Fdic = new Dictionary<SqlColumn, object>();
                         List<long> _DanyuanCopyList = new List<long>();
                         // Each old local id is stored with 0 until its parent has been copied. The
