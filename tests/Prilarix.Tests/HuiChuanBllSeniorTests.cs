@@ -182,6 +182,33 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void LongChainDelete_OverSeveralChunks_TagsExactlyTheChosenRows_OnceEach()
+        {
+            var t = Hc.ComponentLongChainEditor;
+            store.Header = new[] { t.EditorTag.Name, t.ComponentID.Name, t.LocalStatus.Name };
+            foreach (long id in new long[] { 900401, 900402, 900403 })
+                store.Rows.Add(new DataReaderValue[] { 0, id, "" });
+            // Each read answers only the rows whose id it names.
+            store.Keep = (sql, row) => sql.Contains(row[1].Value.ToString());
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8810);
+            store.Written.Clear();
+
+            int taskCount = Prilarix.HuiChuan.AppConfig.TaskCount;
+            Prilarix.HuiChuan.AppConfig.TaskCount = 1;
+            try
+            {
+                Prilarix.HuiChuan.Bll.BComponentLongChain.Delete(8810, new List<long> { 900401, 900402 }, new Progress("Delete"));
+            }
+            finally { Prilarix.HuiChuan.AppConfig.TaskCount = taskCount; }
+
+            // One chunk per row: each chosen row gets its delete mark and its Delete tag once; the third is left.
+            Assert.DoesNotContain(store.Written, s => s.Contains("900403"));
+            Assert.DoesNotContain(store.Written, s => s.Contains("900401") && s.Contains("900402"));
+            Assert.Equal(2, store.Written.Count(s => s.Contains("900401")));
+            Assert.Equal(2, store.Written.Count(s => s.Contains("900402")));
+        }
+
+        [Fact]
         public void HotGuideDelete_OverSeveralChunks_ReadsAndTagsEachChunksOwnRowsOnly()
         {
             var t = Hc.ComponentHotGuideEditor;
