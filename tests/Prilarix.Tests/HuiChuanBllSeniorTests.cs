@@ -209,6 +209,23 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void LongChainCutPaste_RemovesALocallyAddedSourceRowWithItsListEntry()
+        {
+            var t = Hc.ComponentLongChainEditor;
+            store.Header = new[] { t.ComponentID.Name, t.EditorTag.Name };
+            store.Rows.Add(new DataReaderValue[] { 900501L, (int)Prilarix.HuiChuan.ETagType.Add });
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8811);
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8812);
+            store.Written.Clear();
+
+            // Cutting a component added here and never uploaded moves it: the source's editor row, its list entry
+            // and its tags are removed.
+            Prilarix.HuiChuan.Bll.BComponentLongChain.Paste(8812, Prilarix.HuiChuan.Common.CopyCutPasteType.Cut,
+                new Dictionary<long, List<long>> { { 8811L, new List<long> { 900501 } } }, new Progress("Paste"));
+            Assert.Contains(store.Written, s => s.Contains(Hc.ComponentList.ComponentId.Name) && s.Contains("900501"));
+        }
+
+        [Fact]
         public void HotGuideDelete_OverSeveralChunks_ReadsAndTagsEachChunksOwnRowsOnly()
         {
             var t = Hc.ComponentHotGuideEditor;
