@@ -121,16 +121,22 @@ namespace Prilarix.TouTiao.Model
                     return null;
                 }
                 DateTime today = DateTime.Now;
+                bool found = false;
                 // Searches at most seven times, moving to the next midnight after each miss.
                 for (int i = 0; i <= 6; i++)
                 {
                     if (this.GetIfIncludesScheduleData(now, intervalue, out today))
                     {
                         now = today;
+                        found = true;
                         break;
                     }
                     now = new DateTime(now.Year, now.Month, now.Day);
                     now = now.AddDays(1.0);
+                }
+                if (!found)
+                {
+                    return null;
                 }
                 if (StartDate >= now && Prilarix.HuiChuan.Common.MyTools.GetDateTimeDaysDiff(EndDate, Prilarix.HuiChuan.Common.MyTools.EndDateTime) != 0)
                 {
@@ -193,7 +199,7 @@ namespace Prilarix.TouTiao.Model
                                 break;
                             }
                             // If testTime is inside the slot's hour, testTime itself is returned.
-                            if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(testTime, SchedulerTime) > 0 && Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(testTime, SchedulerTime.AddHours(1.0)) <= 0)
+                            if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(testTime, SchedulerTime) >= 0 && Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(testTime, SchedulerTime.AddHours(1.0)) <= 0)
                             {
                                 select = testTime;
                                 result = true;
