@@ -158,17 +158,24 @@ namespace Prilarix.HuiChuan.Model
                     }
 
                     // The search looks at most seven days ahead, restarting each next day at
-                    // midnight; if no day matches, beginDate is left seven midnights on.
+                    // midnight; if no day matches, there is no begin time.
+                    var found = false;
                     for (var i = 0; i <= 6; i++)
                     {
                         if (GetBeginTime(beginDate, intervalue, out var myDate))
                         {
                             beginDate = myDate;
+                            found = true;
                             break;
                         }
 
                         beginDate = new DateTime(beginDate.Year, beginDate.Month, beginDate.Day);
                         beginDate = beginDate.AddDays(1);
+                    }
+                    if (!found)
+                    {
+                        result = default;
+                        return result;
                     }
 
                     // Outside the MyTools.EndDateTime case, a found slot later than EndDate yields
@@ -240,7 +247,7 @@ namespace Prilarix.HuiChuan.Model
 
                         // If date falls inside a selected hour it is returned unchanged, so
                         // delivery starts immediately rather than at the next hour.
-                        if (MyTools.GetDateTimeMinutesDiff(date, havBeginTime) > 0 && MyTools.GetDateTimeMinutesDiff(date, havBeginTime.AddHours(1)) <= 0)
+                        if (MyTools.GetDateTimeMinutesDiff(date, havBeginTime) >= 0 && MyTools.GetDateTimeMinutesDiff(date, havBeginTime.AddHours(1)) <= 0)
                         {
                             myDate = date;
                             getEnd = true;
