@@ -298,6 +298,7 @@ namespace Prilarix.KuaiShou.Model
                 }
 
                 DateTime returnDate = DateTime.Now;
+                bool found = false;
                 // Each pass scans the rest of the current week. On a miss, the next pass starts at
                 // midnight of the following day, so seven passes reach every weekday at least
                 // once.
@@ -306,6 +307,7 @@ namespace Prilarix.KuaiShou.Model
                     if (GetCanDate(nowDate, intervalue, out returnDate))
                     {
                         nowDate = returnDate;
+                        found = true;
                         break;
                     }
                     else
@@ -314,6 +316,10 @@ namespace Prilarix.KuaiShou.Model
                         nowDate = nowDate.AddDays(1);
                     }
 
+                }
+                if (!found)
+                {
+                    return null;
                 }
 
                 // A StartDate that is still ahead of the found slot replaces it as is, without
@@ -392,7 +398,7 @@ namespace Prilarix.KuaiShou.Model
                             bFlag = true;
                             break;
                         }
-                        else if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(nowDate, hotime) > 0
+                        else if (Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(nowDate, hotime) >= 0
                             && Prilarix.HuiChuan.Common.MyTools.GetDateTimeMinutesDiff(nowDate, hotime.AddHours(1)) <= 0)
                         {
                             returnDate = nowDate;
