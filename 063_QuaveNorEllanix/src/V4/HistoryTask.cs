@@ -36,9 +36,13 @@ namespace QuaveNor.Ellanix.V4
                 get { return _progress; }
                 set
                 {
-                    // The handlers are attached on every set, and none are removed. Assigning the
-                    // same progress twice makes each notice run twice, and a null value throws
-                    // here.
+                    // The handlers move from the previous progress to the new one, so an old
+                    // progress no longer updates this item. A null value throws here.
+                    if (_progress != null)
+                    {
+                        _progress.CompleteCallback -= Progress_CompleteCallback;
+                        _progress.ProgressCallback -= Progress_ProgressCallback;
+                    }
                     _progress = value;
                     _progress.CompleteCallback += Progress_CompleteCallback;
                     _progress.ProgressCallback += Progress_ProgressCallback;
