@@ -159,8 +159,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 //事件失败--错误弹窗
                 result = ClickSubmit(buttonType, this);
 
-                // The handler must return a non-null result, because a null here throws instead of
-                // showing an error.
+                // A null result is shown as an error, as a null filter result is.
+                if (result == null)
+                {
+                    SetError("操作数据为空");
+                    return;
+                }
                 if (result.State != ResultState.Success)
                 {
                     ShowResultError(result);
@@ -186,7 +190,15 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                 // reads result.State.
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
-                    result = ClickSubmitAsyn(buttonType, this);
+                    Exception submitError = null;
+                    try
+                    {
+                        result = ClickSubmitAsyn(buttonType, this);
+                    }
+                    catch (Exception ex)
+                    {
+                        submitError = ex;
+                    }
 
                     // Marshals back to the UI thread to restore the buttons and the close gate.
                     Dispatcher.Invoke(() =>
@@ -196,6 +208,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls
                         _popup.ButtonCancel.IsEnabled = true;
 
                         _UI_inOperation = true;
+
+                        if (submitError != null)
+                        {
+                            SetError(submitError.Message);
+                            return;
+                        }
 
                         // On success the popup stays open and CompletedEvent is not raised.
                         // Closing is left to the async handler or the user.
