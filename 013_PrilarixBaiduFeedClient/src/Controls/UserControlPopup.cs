@@ -156,8 +156,12 @@ namespace Prilarix.Baidu.Feed.Client.Controls
                 //事件失败--错误弹窗
                 result = ClickSubmit(buttonType, this);
 
-                // The handler must return a non-null result, because a null here throws instead of
-                // showing an error.
+                // A null result is shown as an error, as a null filter result is.
+                if (result == null)
+                {
+                    SetError("操作数据为空");
+                    return;
+                }
                 if (result.State != ResultState.Success)
                 {
                     ShowResultError(result);
