@@ -198,6 +198,30 @@ namespace Prilarix.Tests
             Assert.False(range.IsSelectedAll());
             Assert.False(range.IsUnSelectedAll());
         }
+
+        // A schedule with no allowed hour has no run time at all.
+        [Fact]
+        public void ScheduleRange_NoAllowedHourGivesNoBeginTime()
+        {
+            var range = new Prilarix.ExControl.MScheduleRange();
+            range.SetscheduleRangeSelected(false);
+            var start = System.DateTime.Today.AddDays(10).AddHours(9);
+            Assert.Null(range.GetBeginTime(start, start.AddDays(10), 5));
+        }
+
+        // A start that lies exactly on the first minute of an allowed hour runs in that hour.
+        [Fact]
+        public void ScheduleRange_StartOnTheHourOfAnAllowedHourBeginsThen()
+        {
+            var range = new Prilarix.ExControl.MScheduleRange();
+            range.SetscheduleRangeSelected(false);
+            for (int day = 0; day < 7; day++)
+            {
+                range.ScheduleValue[day, 9].Value = 1;
+            }
+            var start = System.DateTime.Today.AddDays(10).AddHours(9);
+            Assert.Equal(start, range.GetBeginTime(start, start.AddDays(10), 5));
+        }
     }
 }
 
