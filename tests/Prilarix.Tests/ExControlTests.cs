@@ -107,6 +107,15 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void ExGridDataMatchFilter_EndsWithIsLikeWithALeadingWildcardAndNotEndsWithItsNegation()
+        {
+            var k = new Keyword();
+            // A text column's "ends with" filter (the match builder) keeps the rows whose text ends with the value.
+            Assert.Equal(" where Word LIKE '%shoe'", ((SqlColumn)k.Word).In(Item(EFilterSign.结尾, "shoe")).GetText(Index, ColumnNameStyle.Name));
+            Assert.Equal(" where Word NOT LIKE '%shoe'", ((SqlColumn)k.Word).In(Item(EFilterSign.不结尾, "shoe")).GetText(Index, ColumnNameStyle.Name));
+        }
+
+        [Fact]
         public void WordEditRegex_FindsTheTermLiterally()
         {
             // A bar is text, not an alternative: only "a|b" is replaced, not each "a" and "b".
