@@ -1834,8 +1834,8 @@ namespace Prilarix.HuiChuan.Bll
         {
             if (accId == 0) return null;
             DBIndex _Index = DBKeyHelper.GetDBIndex(accId); //索引
-            Command aCommand = Plan.Select(column);
-            aCommand.WhereBuilder = ComponentList.ComponentId == groupId;
+            Command aCommand = ComponentLongLabelEditor.Select(column);
+            aCommand.WhereBuilder = ComponentLongLabelEditor.ComponentID == groupId;
             var tmp = aCommand.ExecuteScalar(_Index);
             if (tmp == DBNull.Value) return null;
             return tmp;
@@ -1864,7 +1864,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             Command aCommand = ComponentLongLabelEditor.Select(columns);
-            aCommand.WhereBuilder = ComponentList.ComponentId == groupId;
+            aCommand.WhereBuilder = ComponentLongLabelEditor.ComponentID == groupId;
             var aReader = aCommand.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
 
             if (aReader != null && aReader.Count > 0)
