@@ -294,8 +294,8 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
-            Command command = HuiChuan.Plan.Select(column);
-            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            Command command = HuiChuan.ComponentPhoneEditor.Select(column);
+            command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == groupId;
             object obj = command.ExecuteScalar(_DBIndex);
             // A database null becomes a .NET null, so callers check for null only.
             if (obj == System.DBNull.Value)
@@ -324,7 +324,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
             Command command = HuiChuan.ComponentPhoneEditor.Select(columns);
-            command.WhereBuilder = HuiChuan.ComponentList.ComponentId == groupId;
+            command.WhereBuilder = HuiChuan.ComponentPhoneEditor.ComponentID == groupId;
             DataReader dataReader = command.ExecuteDataReader(_DBIndex);
 
             // An empty reader yields null rather than a default row.
