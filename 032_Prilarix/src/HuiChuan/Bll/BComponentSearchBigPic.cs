@@ -1961,9 +1961,9 @@ namespace Prilarix.HuiChuan.Bll
             }
 
             var dbIndex = DBKeyHelper.GetDBIndex(accId);
-            var command = Prilarix.Data.V3.HuiChuan.Plan.Select(column);
+            var command = Prilarix.Data.V3.HuiChuan.ComponentSearchBigPicEditor.Select(column);
 
-            command.WhereBuilder = ComponentList.ComponentId == groupId;
+            command.WhereBuilder = ComponentSearchBigPicEditor.ComponentID == groupId;
 
             var result = command.ExecuteScalar(dbIndex);
             if (result == System.DBNull.Value)
@@ -1994,13 +1994,13 @@ namespace Prilarix.HuiChuan.Bll
             return command.ExecuteDataReader(dbIndex);
         }
         /// <summary>
-        /// Filters on ComponentList.ComponentId and returns the first row, or null when none match.
+        /// Filters on the editor's ComponentID and returns the first row, or null when none match.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             var command = ComponentSearchBigPicEditor.Select(columns);
-            command.WhereBuilder = ComponentList.ComponentId == groupId;
+            command.WhereBuilder = ComponentSearchBigPicEditor.ComponentID == groupId;
             var reader = command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             if (reader != null && reader.Count > 0)
             {
