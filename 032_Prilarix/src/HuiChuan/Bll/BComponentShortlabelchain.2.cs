@@ -240,8 +240,8 @@ namespace Prilarix.HuiChuan.Bll;
          // database.
          if (accId == 0) return null ;
          DBIndex dBIndex = DBKeyHelper.GetDBIndex(accId) ;
-         Command command = Prilarix.Data.V3.HuiChuan.Plan.Select(column) ;
-         command.WhereBuilder = (ComponentList.ComponentId == groupId) ;
+         Command command = ComponentShortlabelchainEditor.Select(column) ;
+         command.WhereBuilder = (ComponentShortlabelchainEditor.ComponentID == groupId) ;
          object obj = command.ExecuteScalar(dBIndex) ;
          // A database null is mapped to a plain null so callers only need one check.
          if (obj is DBNull) return null ;
