@@ -413,8 +413,8 @@ namespace Prilarix.HuiChuan.Bll
             // is also turned into a plain null.
             if (accId == 0) return null;
             DBIndex _DBIndex = DBKeyHelper.GetDBIndex(accId);
-            Command mComand = Plan.Select(column);
-            mComand.WhereBuilder = ComponentList.ComponentId == groupId;
+            Command mComand = ComponentStructDescriptionEditor.Select(column);
+            mComand.WhereBuilder = ComponentStructDescriptionEditor.ComponentID == groupId;
             object value = mComand.ExecuteScalar(_DBIndex);
             if (value == DBNull.Value) return null;
             return value;
@@ -442,7 +442,7 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReaderItem? Select(long accId, long groupId, params SqlColumn[] columns)
         {
             Command mComand = ComponentStructDescriptionEditor.Select(columns);
-            mComand.WhereBuilder = ComponentList.ComponentId == groupId;
+            mComand.WhereBuilder = ComponentStructDescriptionEditor.ComponentID == groupId;
             DataReader mDateReader = mComand.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
             // An empty or null reader yields a null item, so callers must check HasValue before
             // reading columns.
