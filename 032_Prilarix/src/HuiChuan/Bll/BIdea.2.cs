@@ -321,7 +321,7 @@ namespace Prilarix.HuiChuan.Bll
 			// A missing title is not cached, so unknown ideas hit the database on every call.
 			if (val != null)
 			{
-				ideaCache.Add(cacheKey, val, new System.Runtime.Caching.CacheItemPolicy
+				ideaCache.Set(cacheKey, val, new System.Runtime.Caching.CacheItemPolicy
 				{
 					SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout)
 				}, null);
