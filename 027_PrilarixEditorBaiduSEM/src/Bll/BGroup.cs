@@ -662,8 +662,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             // The key joins platform, account and group, so "0_123_456" and "1_123_456" are cached
             // separately.
             var key = plat + "_" + accId + "_" + groupId;
-            // Setting isCache to false skips the lookup only. MemoryCache.Add leaves an existing
-            // entry in place, so a fresh name is returned but not stored over the cached one.
+            // Setting isCache to false skips the lookup only; the fresh name is then stored over
+            // the cached one.
             if (isCache)
             {
                 var obj = mGroupNameCache.Get(key);
@@ -680,7 +680,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             {
                 // The sliding expiration drops an entry 300 seconds after its last read. Steady
                 // use keeps a name cached indefinitely.
-                mGroupNameCache.Add(key, obj2, new System.Runtime.Caching.CacheItemPolicy()
+                mGroupNameCache.Set(key, obj2, new System.Runtime.Caching.CacheItemPolicy()
                 {
                     SlidingExpiration = TimeSpan.FromSeconds(300)
                 });
