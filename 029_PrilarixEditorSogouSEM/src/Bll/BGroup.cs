@@ -640,9 +640,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // A null result is not cached, so missing names are queried each time.
             if (objectGroupName != null)
             {
-                // MemoryCache.Add keeps an existing entry and does not replace it; the sliding
-                // expiry is five minutes (300 seconds) from last access.
-                mCache.Add(key, objectGroupName, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromSeconds(5 * 60) });
+                // Set replaces an existing entry; the sliding expiry is five minutes (300
+                // seconds) from last access.
+                mCache.Set(key, objectGroupName, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromSeconds(5 * 60) });
                 return objectGroupName.ToString();
             }
             return string.Empty;
