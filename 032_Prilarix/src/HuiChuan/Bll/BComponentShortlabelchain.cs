@@ -171,7 +171,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                Command _SelectCommand = DataTables.ComponentShortlabelchainEditor.Select(SelectColumns.ToArray());
                 // Each source account is finished before the next one starts; only the items of
                 // one account run in parallel.
                 foreach (long fromID in indexs.Keys)
@@ -186,10 +185,11 @@ namespace Prilarix.HuiChuan.Bll
                         keyValuePairs[DataTables.ComponentShortlabelchainEditor.ComponentLevel] = EComponentBindLevel.Account;
                     }
                     DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(fromID);
-                    // The select command is shared by all parallel chunks, and each item sets its
+                    // Each parallel chunk has its own select command, and each item sets its
                     // WhereBuilder before running it.
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[fromID], AppConfig.TaskCount), longs =>
                     {
+                        Command _SelectCommand = DataTables.ComponentShortlabelchainEditor.Select(SelectColumns.ToArray());
                         foreach (long item in longs)
                         {
                             _SelectCommand.WhereBuilder = DataTables.ComponentShortlabelchainEditor.ComponentID == item;
@@ -216,7 +216,6 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAccount);
-                Command _SelectCommand = DataTables.ComponentShortlabelchainEditor.Select(SelectColumns.ToArray());
                 // Cancel is checked per source account and per item, so a cancelled move can leave
                 // part of an account moved.
                 foreach (long fromID in indexs.Keys)
@@ -234,6 +233,7 @@ namespace Prilarix.HuiChuan.Bll
                     DBIndex _SourceIndex = DBKeyHelper.GetDBIndex(fromID);
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(indexs[fromID], AppConfig.TaskCount), longs =>
                     {
+                        Command _SelectCommand = DataTables.ComponentShortlabelchainEditor.Select(SelectColumns.ToArray());
                         foreach (long item in longs)
                         {
                             if (aProgress != null && aProgress.IsCancel)
