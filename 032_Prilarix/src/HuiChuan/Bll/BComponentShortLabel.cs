@@ -789,6 +789,7 @@ namespace Prilarix.HuiChuan.Bll
                             _Command.WhereBuilder = ComponentShortLabelEditor.ComponentID == ids.ToArray();
                         }
                         DataReader _DataReader = (_Command.ExecuteDataReader(_Index));
+                        List<long> _AddedIds = new List<long>();
                         foreach (DataReaderItem item in _DataReader.Read())
                         {
                             if (aProgress != null && aProgress.IsCancel)
@@ -805,10 +806,11 @@ namespace Prilarix.HuiChuan.Bll
                             if (iCount <= 0)
                             {
                                 AppLogger.Logger.Error(string.Format("删除时->恢复重新添加计划行失败:{0}", item[ComponentShortLabelEditor.Label]));
+                                // The row is skipped and keeps its original.
+                                continue;
                             }
-                            // The count goes up even when the insert failed. Failures are only
-                            // logged.
                             Interlocked.Increment(ref _SuccessCount);
+                            _AddedIds.Add((long)item[ComponentShortLabelEditor.ComponentID]);
                             iCount = 0;
                             iCount = BTag.InsertTag(
                                 _Index,
@@ -832,7 +834,10 @@ namespace Prilarix.HuiChuan.Bll
                             }
                         }
                         //删除(上传计划.恢复行.链接)
-                        Delete(acc, ids);
+                        if (_AddedIds.Count > 0)
+                        {
+                            Delete(acc, _AddedIds);
+                        }
                         if (aProgress != null)
                         {
                             lock (mLockReAdd)
