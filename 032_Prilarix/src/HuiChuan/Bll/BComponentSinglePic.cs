@@ -900,8 +900,8 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Recreates each selected row as a new Add row with a fresh ID, then deletes the originals
-        /// through Delete. The result counts the rows that were re-added, including those whose
-        /// insert failed. The new IDs are persisted with SetUUID only when the run was not
+        /// through Delete. The result counts the rows that were re-added; a row whose insert failed
+        /// keeps its original and is not counted. The new IDs are persisted with SetUUID only when the run was not
         /// cancelled.
         /// </summary>
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
@@ -927,6 +927,7 @@ namespace Prilarix.HuiChuan.Bll
                           {
                               aRead.WhereBuilder = HuiChuan.ComponentSinglePicEditor.ComponentID == ids.ToArray();
                           }
+                          List<long> aAddedIDs = new List<long>();
                           foreach (DataReaderItem item in aRead.ExecuteDataReader(aIndex).Read())
                           {
                               if (aProgress != null && aProgress.IsCancel)
@@ -939,10 +940,11 @@ namespace Prilarix.HuiChuan.Bll
                               if (SinglePicEditorDataAccess.InsertWithoutLocalStatus(aIndex, item, aAddComponentID) <= 0)
                               {
                                   AppLogger.Logger.Error($"重新添加单图创意:{item[HuiChuan.ComponentSinglePicEditor.ImageUrl]}");
+                                  // The row is skipped and keeps its original.
+                                  continue;
                               }
-                              // The counter goes up even when the insert above failed. The failure
-                              // is only logged.
                               Interlocked.Increment(ref _SuccessCount);
+                              aAddedIDs.Add((long)item[HuiChuan.ComponentSinglePicEditor.ComponentID]);
                               if (BTag.InsertTag(aIndex, aAddComponentID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentSinglePic,
                                   (string)item[HuiChuan.ComponentSinglePicEditor.LocalStatus], "重新添加") <= 0)
                               {
@@ -955,8 +957,11 @@ namespace Prilarix.HuiChuan.Bll
                           }
                           // The originals are deleted only after the whole chunk has been
                           // re-added, and without progress. A cancel therefore cannot leave a
-                          // chunk deleted without its copies.
-                          Delete(acc, ids);
+                          // chunk deleted without its copies. Only the re-added rows are deleted.
+                          if (aAddedIDs.Count > 0)
+                          {
+                              Delete(acc, aAddedIDs);
+                          }
                           lock (lock_deleteResert)
                           {
                               // Progress moves by the chunk size and not by the number of rows
