@@ -350,6 +350,7 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         command.WhereBuilder = (WhereBuilder)(HuiChuanTables.ComponentShortlabelchainEditor.ComponentID == ids.ToArray());
                     }
+                    List<long> addedIds = new List<long>();
                     foreach (DataReaderItem item in command.ExecuteDataReader(index).Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -362,8 +363,11 @@ namespace Prilarix.HuiChuan.Bll
                         if (ComponentQueries.InsertComponentDefault(index, item, newComponentId, null) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(185370), item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]));
+                            // The row is skipped and keeps its original.
+                            continue;
                         }
                         Interlocked.Increment(ref _SuccessCount);
+                        addedIds.Add((long)item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]);
                         if (BTag.InsertTag(index, newComponentId, 0L, 0L, ETagType.Add, ELocalMateriayType.ComponentShortlabelchain, (string)item[((ComponentEditorTable)HuiChuanTables.ComponentShortlabelchainEditor).LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                         {
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184256), item[HuiChuanTables.ComponentShortlabelchainEditor.ComponentID]));
@@ -373,9 +377,12 @@ namespace Prilarix.HuiChuan.Bll
                             AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(184288), item[HuiChuanTables.ComponentAndroidAppEditor.ComponentID]));
                         }
                     }
-                    // Old rows are deleted only after every selected row has been reinserted. A
-                    // cancel before this point leaves the originals in place.
-                    Delete(AccountId, ids, null);
+                    // Old rows are deleted only after every selected row has been reinserted, and
+                    // only those reinserted. A cancel before this point leaves the originals in place.
+                    if (addedIds.Count > 0)
+                    {
+                        Delete(AccountId, addedIds, null);
+                    }
                     // Progress advances by the whole batch size at once, under a shared lock.
                     lock (ZeroValueText)
                     {
