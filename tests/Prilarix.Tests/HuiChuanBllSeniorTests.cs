@@ -464,6 +464,40 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void GroupSeniorReplaceName_WritesTheNewNameOnTheEditedGroupsRow()
+        {
+            // As the group screen's senior replace calls it (GroupControl → BGroup.SeniorReplaceName): group 321, already
+            // edited (EditorTag 2), holds the word.
+            var g = Hc.GroupEditor;
+            store.Header = new[] { g.GroupId.Name, g.GroupName.Name, g.EditorTag.Name, g.LocalStatus.Name };
+            store.Rows.Add(new DataReaderValue[] { 321L, "春季花展组", 2, "" });
+            store.Scalar = 1;   // the paged read's row count
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8813);
+            store.Written.Clear();
+
+            var chosen = new Prilarix.Editor.SogouSEM.Model.GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 8813L, new List<long> { 321L } } } };
+            var model = new WordReplaceSeniorModel { ROpt = EWordReplaceOpt.None, Dic = new System.Collections.Concurrent.ConcurrentDictionary<string, string> { ["春季"] = "夏季" } };
+            var result = Prilarix.HuiChuan.Bll.BGroup.SeniorReplaceName(new Progress("Replace"), 8813, chosen, model);
+
+            // The screen is told of the new name, and the group's editor row is written with it.
+            Assert.Contains(result, r => r.Value == "夏季花展组");
+            Assert.Contains(store.Written, s => s.Contains("夏季花展组") && s.Contains("321"));
+        }
+
+        [Fact]
+        public void GroupName_ReadPastTheCacheAfterARename_LaterReadsGetTheNewName()
+        {
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8814);
+            store.Scalar = "春季组";
+            Assert.Equal("春季组", Prilarix.HuiChuan.Bll.BGroup.GetGroupName(8814, 331));
+
+            // The group is renamed and its name read past the cache; the cached name is refreshed with it.
+            store.Scalar = "夏季组";
+            Assert.Equal("夏季组", Prilarix.HuiChuan.Bll.BGroup.GetGroupName(8814, 331, false));
+            Assert.Equal("夏季组", Prilarix.HuiChuan.Bll.BGroup.GetGroupName(8814, 331));
+        }
+
+        [Fact]
         public void FormGetSelectedItem_OfAComponentWithNoRow_GivesNull()
         {
             Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8863);
