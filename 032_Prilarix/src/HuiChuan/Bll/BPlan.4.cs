@@ -144,9 +144,8 @@ namespace Prilarix.HuiChuan.Bll
             // The key is "8_{accId}_{planId}", e.g. account 12 and plan 345 give "8_12_345",
             // keeping plan names apart from other entries in the shared cache.
             string key = 8.ToString() + "_" + accId.ToString() + "_" + planId.ToString();
-            // With isCache false the lookup skips the cache but still stores what it reads. A name
-            // found with isCache false when the key already exists is not refreshed, because Add
-            // leaves an existing entry in place.
+            // With isCache false the lookup skips the cache but still stores what it reads, so
+            // the fresh name replaces an existing entry.
             if (isCache)
             {
                 object temp = memoryCache.Get(key, null);
@@ -165,7 +164,7 @@ namespace Prilarix.HuiChuan.Bll
                 // Sliding expiration keeps a name cached as long as it is read again within
                 // AppConfig.CacheTimeout seconds. A null result is not cached, so missing plans
                 // are queried every time.
-                memoryCache.Add(key, value, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout) });
+                memoryCache.Set(key, value, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout) });
                 return value.ToString();
             }
             return string.Empty;
