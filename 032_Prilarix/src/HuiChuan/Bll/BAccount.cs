@@ -136,7 +136,7 @@ namespace Prilarix.HuiChuan.Bll
 				return string.Empty;
 			var key = accId.ToString();
 			// Passing false skips the cache read and always queries the store. A found name is
-			// still added to the cache.
+			// still stored in the cache, replacing an older entry.
 			if (isCache)
 			{
 				var obj = _CacheFinishCalculate.Get(key, null);
@@ -149,10 +149,9 @@ namespace Prilarix.HuiChuan.Bll
 			var accountName = HC.Account.Select(HC.Account.AccountName).ExecuteScalar(s_indexdb);
 			if (accountName != null)
 			{
-				// MemoryCache.Add does not replace an entry that already exists under the key, so
-				// a fresh read on the no-cache path leaves an older cached name in place until it
-				// expires.
-				_CacheFinishCalculate.Add(key, accountName, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout) }, null);
+				// Set replaces an entry that already exists under the key, so a fresh read on the
+				// no-cache path refreshes an older cached name.
+				_CacheFinishCalculate.Set(key, accountName, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout) }, null);
 				return accountName.ToString();
 			}
 			#endregion
