@@ -434,10 +434,10 @@ namespace Prilarix.HuiChuan.Bll
             if (val != null)
             {
 
-                // MemoryCache.Add leaves an existing entry in place. A call made with isCache set
-                // to false returns the freshly read title but does not replace an older cached
-                // one. The entry expires CacheTimeout seconds after it was last read.
-                _cacheIdeaName.Add(key, val, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout) });
+                // Set replaces an existing entry, so a call made with isCache set to false also
+                // refreshes an older cached title. The entry expires CacheTimeout seconds after it
+                // was last read.
+                _cacheIdeaName.Set(key, val, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout) });
                 return val.ToString();
             }
             // A missing title is not cached, so an unknown idea is queried again on every call.
