@@ -149,7 +149,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             //从缓存获取，加快查询速度
             string objName = plat + "#" + accId + "#" + planId;
             // When isCache is false the cache is skipped for reading, but a value found in the
-            // database is still offered to the cache afterwards.
+            // database is still stored in the cache afterwards, replacing an older entry.
             if (isCache)
             {
                 // MemoryCache.Get returns null for a missing or expired key, which sends the
@@ -174,7 +174,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 // looked up again on every call. The sliding expiration of 300 seconds restarts on
                 // each read, so a name that keeps being asked for can stay cached longer than five
                 // minutes and may show an old name after a rename.
-                mCache.Add(objName, value, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(300) });
+                mCache.Set(objName, value, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(300) });
                 return value.ToString();
             }
             else
