@@ -252,10 +252,10 @@ namespace Prilarix.Editor.BaiduSEM.Bll
             var o = Sem.Account.Select(Sem.Account.AccountName).ExecuteScalar(fdb);
             if (o != null)
             {
-                // MemoryCache.Add leaves an existing entry in place and returns false. A call with
-                // isCache = false returns the fresh name from the database but does not replace a
-                // cached older one. Entries drop after 5 minutes without a read.
-                _memoryCache.Add(flocalkey, o, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromSeconds(5 * 60) });
+                // Set replaces an existing entry, so a call with isCache = false also stores the
+                // fresh name from the database over a cached older one. Entries drop after 5
+                // minutes without a read.
+                _memoryCache.Set(flocalkey, o, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromSeconds(5 * 60) });
                 return o.ToString();
             }
             return string.Empty;
@@ -286,7 +286,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
                 // Only a 3-second sliding window, much shorter than for names. The raw JSON string
                 // is cached and deserialized on every hit, so each caller gets its own array.
                 // Changing that array never changes the cached value.
-                _memoryCache.Add(flocalkey, o, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromSeconds(3) });
+                _memoryCache.Set(flocalkey, o, new CacheItemPolicy { SlidingExpiration = TimeSpan.FromSeconds(3) });
                 return MyJson.Deserialize<int[]>(o.ToString());
             }
             return null;
