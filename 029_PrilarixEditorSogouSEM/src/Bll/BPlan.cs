@@ -56,7 +56,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // account 2001 and plan 55 give "1-2001-55".
             string name = plat + "-" + accId + "-" + planId;
             // Pass isCache as false to read the name from the database. A hit found that way is
-            // still added to the cache below.
+            // still stored in the cache below, replacing an older entry.
             if (isCache)
             {
                 var cacheResult = mPlanNameCache.Get(name);
@@ -81,10 +81,9 @@ namespace Prilarix.Editor.SogouSEM.Bll
             // call and yields an empty string.
             if (t != null)
             {
-                // MemoryCache.Add does not replace an existing key, so a name cached by another
-                // caller under the same key is kept. The sliding expiration restarts each time the
-                // entry is read.
-                mPlanNameCache.Add(name, t, new CacheItemPolicy()
+                // Set replaces an existing key, so a name cached earlier under the same key is
+                // refreshed. The sliding expiration restarts each time the entry is read.
+                mPlanNameCache.Set(name, t, new CacheItemPolicy()
                 {
                     SlidingExpiration = TimeSpan.FromSeconds(AppConfig.CacheTimeout)
                 });    //摆渡内的内存中
