@@ -226,8 +226,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             if (isCache)
             {
                 // With isCache false, the cache is bypassed on read but still refreshed on
-                // success. MemoryCache.Add does not replace an entry that is already present, so
-                // an existing entry keeps its old value.
+                // success: Set replaces an entry that is already present.
                 var cacheDate = m_cache.Get(key);
                 if (cacheDate != null) return cacheDate.ToString();
             }
@@ -238,7 +237,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                 // The 300-second sliding expiration means a name read often can stay cached
                 // indefinitely after it changes in the database. A null result is not cached, and
                 // empty string is returned instead.
-                m_cache.Add(key, accname, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(300) });
+                m_cache.Set(key, accname, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(300) });
                 return accname.ToString();
             }
             return string.Empty;
@@ -265,7 +264,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             {
                 // Regions are cached for only 3 seconds, sliding. The raw JSON string is stored
                 // and parsed again on each hit, so every caller receives its own array.
-                m_cache.Add(key, accname, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(3) });
+                m_cache.Set(key, accname, new CacheItemPolicy() { SlidingExpiration = TimeSpan.FromSeconds(3) });
                 return Format.Deserialize<int[]>(accname.ToString());
             }
             return null;
