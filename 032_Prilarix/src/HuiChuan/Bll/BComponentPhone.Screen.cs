@@ -886,8 +886,8 @@ namespace Prilarix.HuiChuan.Bll
         // From BComponentPhone.5.cs:
         /// <summary>
         /// Copies rows into the editing table under new ids with Add tags and list entries, then
-        /// deletes the originals through Delete. With no ids given, the batch runs without an id
-        /// filter.
+        /// deletes the originals of the copied rows through Delete; a row whose insert failed keeps
+        /// its original and is not counted. With no ids given, the batch runs without an id filter.
         /// </summary>
         public static int SyncAddDataToEditor(Progress aProgress, long acc, List<long> aIds = null)
         {
@@ -914,6 +914,7 @@ namespace Prilarix.HuiChuan.Bll
                         _SourceCmd_.WhereBuilder = ComponentPhoneEditor.ComponentID == ids.ToArray();
                     }
                     var _SourceReader = _SourceCmd_.ExecuteDataReader(_Index);
+                    List<long> _AddedIds = new List<long>();
                     foreach (var item in _SourceReader.Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -924,10 +925,11 @@ namespace Prilarix.HuiChuan.Bll
                         if (ParameterBuilder.PhoneComponentQueries.InsertComponentOptional(_Index, item, _EditID, null, null) <= 0)
                         {
                             AppLogger.Logger.Error(String.Format("IdeaEditor表创建公司ID{0}修改失败", item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID]));
+                            // The row is skipped and keeps its original.
+                            continue;
                         }
-                        // The counter goes up even when the insert above failed and was only
-                        // logged.
                         Interlocked.Increment(ref _SuccessCount);
+                        _AddedIds.Add((long)item[ComponentPhoneEditor.ComponentID]);
                         if (BTag.InsertTag(_Index, _EditID, 0, 0, ETagType.Add, ELocalMateriayType.ComponentPhone, (string)item[ComponentPhoneEditor.LocalStatus]) <= 0)
                         {
                             AppLogger.Logger.Error(String.Format("IdeaEditor表创建公司ID{0}修改失败", item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID]));
@@ -937,10 +939,13 @@ namespace Prilarix.HuiChuan.Bll
                             AppLogger.Logger.Error(String.Format("前缀匹配列图生文新增{0}失败", item[Prilarix.Data.V3.HuiChuan.ComponentPhoneEditor.ComponentID]));
                         }
                     }
-                    // The originals are deleted only after all copies of the batch are inserted;
-                    // passing null progress keeps Delete from advancing this progress a second
-                    // time.
-                    Delete(acc, ids, null);
+                    // The originals are deleted only after all copies of the batch are inserted,
+                    // and only those of the rows re-added; passing null progress keeps Delete from
+                    // advancing this progress a second time.
+                    if (_AddedIds.Count > 0)
+                    {
+                        Delete(acc, _AddedIds, null);
+                    }
                     if (aProgress != null)
                     {
                         lock (tagKeyName)
