@@ -33,12 +33,12 @@ namespace Prilarix.HuiChuan.Bll
 
                 var _SuccessCount = 0;
                 // _SuccessCount is shared by every chunk thread and is changed with Interlocked.Add.
-                // Each chunk also adds the running total, not its own count, to aProgress, so the
-                // progress value can run ahead of the number of rows really updated.
+                // Each chunk adds only its own count to aProgress.
                 Parallel.ForEach(_IdsList, items =>
                 {
                     try
                     {
+                        int batchSuccess = 0;
                         Dictionary<int, Prilarix.Data.V3.DataReaderItem> itemDic = new Dictionary<int, Prilarix.Data.V3.DataReaderItem>();
 
                         //获取数据
@@ -240,6 +240,7 @@ namespace Prilarix.HuiChuan.Bll
                                 if (_updatered > 0)
                                 {
                                     Interlocked.Add(ref _SuccessCount, _updatered);
+                                    batchSuccess += _updatered;
                                 }
 
                                 // Cancellation is checked after each row and stops only this
@@ -257,7 +258,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         if (aProgress != null)
                         {
-                            aProgress.Add(_SuccessCount);
+                            aProgress.Add(batchSuccess);
                         }
 
                     }
@@ -305,7 +306,6 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = DBKeyHelper.GetDBIndex(accId);
 
                 // The same chunking and shared-counter pattern as AppChanged is used here.
-                // Progress is fed the running total from each chunk.
                 var _IdsList = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
 
                 var _SuccessCount = 0;
@@ -313,6 +313,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     try
                     {
+                        int batchSuccess = 0;
                         Dictionary<int, Prilarix.Data.V3.DataReaderItem> itemDic = new Dictionary<int, Prilarix.Data.V3.DataReaderItem>();
 
                         //获取数据
@@ -683,6 +684,7 @@ namespace Prilarix.HuiChuan.Bll
                                                 // AppChanged, which adds the number of affected
                                                 // rows.
                                                 Interlocked.Increment(ref _SuccessCount);
+                                                batchSuccess++;
                                             }
                                         }
                                     }
@@ -704,7 +706,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         if (aProgress != null)
                         {
-                            aProgress.Add(_SuccessCount);
+                            aProgress.Add(batchSuccess);
                         }
 
                     }
