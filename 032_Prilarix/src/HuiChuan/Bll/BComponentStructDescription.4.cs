@@ -228,9 +228,8 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     Command cmd = Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.Select(new SqlColumn[] { Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.EditorTag, Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.ComponentID, Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.LocalStatus });
-                    // The query filters on the list field, not on the ids argument passed in, so
-                    // every call works on the same id set held by the job.
-                    cmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.ComponentID == list.ToArray();
+                    // The query filters on the ids argument, so each call works only on its own chunk.
+                    cmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.ComponentStructDescriptionEditor.ComponentID == ids.ToArray();
                     DataReader reader = cmd.ExecuteDataReader(_Index);
                     List<long> addedIds = new List<long>();
                     List<long> otherIds = new List<long>();
