@@ -184,7 +184,8 @@ namespace Prilarix.HuiChuan.Bll
         // Moved word for word from BComponentIosApp.5.cs (out).
         /// <summary>
         /// Re-adds each selected component under a new id with an Add tag and a list entry, then
-        /// deletes the originals through Delete.
+        /// deletes the originals of the re-added rows through Delete; a row whose insert failed
+        /// keeps its original and is not counted.
         /// </summary>
         public static int CrudNoTag(long acc, List<long> ids, Prilarix.Common.Progress aProgress)
         {
@@ -205,6 +206,7 @@ namespace Prilarix.HuiChuan.Bll
                     vSelectCommand.WhereBuilder = (Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID == ids.ToArray());
                 }
 
+                List<long> vAddedIds = new List<long>();
                 foreach (var row in vSelectCommand.ExecuteDataReader(_Index).Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -215,10 +217,11 @@ namespace Prilarix.HuiChuan.Bll
                     if (ComponentQueries.InsertComponentFromReader(_Index, row, vId, null) <= 0)
                     {
                         Diagnostics.AppLogger.Logger.Error(string.Format("--UpdateComponentIosAppAndTag:error:{0}--", row[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID]));
+                        // The row is skipped and keeps its original.
+                        continue;
                     }
-                    // The counter goes up even when the insert failed; failures show up only in
-                    // the log.
                     Interlocked.Increment(ref _SuccessCount);
+                    vAddedIds.Add((long)row[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID]);
                     if (BTag.InsertTag(_Index, vId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentIosApp, (string)row[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.LocalStatus], StringResources.StringLookup.GetMessage(25322)) <= 0)
                     {
                         Diagnostics.AppLogger.Logger.Error(string.Format("--InsertTag:error:{0}--", row[Prilarix.Data.V3.HuiChuan.ComponentIosAppEditor.ComponentID]));
@@ -229,9 +232,13 @@ namespace Prilarix.HuiChuan.Bll
                     }
                 }
 
-                // The originals are removed only after all copies are inserted; passing null
-                // progress keeps Delete from advancing the bar a second time.
-                Delete(acc, ids, null);
+                // The originals are removed only after all copies are inserted, and only those of
+                // the rows re-added; passing null progress keeps Delete from advancing the bar a
+                // second time.
+                if (vAddedIds.Count > 0)
+                {
+                    Delete(acc, vAddedIds, null);
+                }
                 if (aProgress != null)
                 {
                     lock (DefaultLocalStatus)
