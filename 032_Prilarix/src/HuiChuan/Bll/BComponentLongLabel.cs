@@ -942,8 +942,8 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Recreates each row as a brand-new Add copy and then deletes the originals. This forces a
-        /// fresh upload under a new id. The success count grows per source row even when the insert
-        /// fails, and failures are only logged.
+        /// fresh upload under a new id. A row whose insert failed is logged, keeps its original and
+        /// is not counted; only the re-added rows are deleted.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int DeleteReAdd(long acc, List<long> list, Progress aProgress = null)
@@ -963,6 +963,7 @@ namespace Prilarix.HuiChuan.Bll
                             aCommand.WhereBuilder = ComponentLongLabelEditor.ComponentID == ids.ToArray();
 
                         DataReader aReader = aCommand.ExecuteDataReader(_Index);
+                        List<long> addedIds = new List<long>();
                         foreach (var item in aReader.Read())
                         {
                             if (aProgress != null && aProgress.IsCancel) return;
@@ -970,8 +971,11 @@ namespace Prilarix.HuiChuan.Bll
                             if (ComponentLabelQueries.InsertComponentLabelDefault(_Index, item, newMaterialId) <= 0)
                             {
                                 AppLogger.Logger.Error(String.Format("添加素材库失败,ID:{0}", item[ComponentLongLabelEditor.Label1]));
+                                // The row is skipped and keeps its original.
+                                continue;
                             }
                             Interlocked.Increment(ref _SuccessCount);
+                            addedIds.Add((long)item[ComponentLongLabelEditor.ComponentID]);
 
                             if (BTag.InsertTag(_Index, (long)newMaterialId, 0, 0, ETagType.Add, ELocalMateriayType.ComponentLongLabel, (string)item[ComponentLongLabelEditor.LocalStatus], StringLookup.GetMessage(25322)) <= 0)
                             {
@@ -985,8 +989,12 @@ namespace Prilarix.HuiChuan.Bll
                         }
 
                         // The originals are deleted only after their copies were inserted, so a
-                        // crash in between leaves duplicates rather than losing rows.
-                        Delete(acc, ids);
+                        // crash in between leaves duplicates rather than losing rows. Only the
+                        // re-added rows are deleted.
+                        if (addedIds.Count > 0)
+                        {
+                            Delete(acc, addedIds);
+                        }
                         if (aProgress != null)
                         {
                             lock (syncReAdd)
