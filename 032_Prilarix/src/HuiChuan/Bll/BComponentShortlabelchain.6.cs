@@ -53,6 +53,7 @@ namespace Prilarix.HuiChuan.Bll
                     cmdb.LeftJoin(HuiChuan.ComponentShortlabelchain, new ColumnPair(HuiChuan.ComponentList.ComponentId, HuiChuan.ComponentShortlabelchain.ComponentID));
                     List<long> editidsa = new List<long>();
                     List<long> editidsb = new List<long>();
+                    int batchSuccess = 0;
                     foreach (var item in dra.Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -64,6 +65,7 @@ namespace Prilarix.HuiChuan.Bll
                         if ((int)item[HuiChuan.ComponentShortlabelchainEditor.EditorTag] == (int)EComponentEditorTag.None)
                         {
                             Interlocked.Increment(ref _SuccessCount);
+                            batchSuccess++;
                             continue;
                         }
                         else if ((int)item[HuiChuan.ComponentShortlabelchainEditor.EditorTag] == (int)EComponentEditorTag.Insert)
@@ -88,7 +90,8 @@ namespace Prilarix.HuiChuan.Bll
 
                         }
                         BComponentList.Delete(_Index, editidsa);
-                        _SuccessCount += CountInsert;
+                        Interlocked.Add(ref _SuccessCount, CountInsert);
+                        batchSuccess += CountInsert;
                         #endregion
 
                     }
@@ -116,19 +119,20 @@ namespace Prilarix.HuiChuan.Bll
                         if (cmdList.Count > 0)
                         {
                             CountUpdate = Operation.ExecuteNonQuery(_Index, cmdList.ToArray());
-                            _SuccessCount += CountUpdate;
+                            Interlocked.Add(ref _SuccessCount, CountUpdate);
+                            batchSuccess += CountUpdate;
                         }
                         lock (PauseDescText)
                         {
-                            // Adds this run's _SuccessCount to the progress value already shown,
-                            // so the bar accumulates across calls. Example: progress 40, with 3
+                            // Adds only this batch's own count to the progress value already shown,
+                            // so the bar accumulates across batches. Example: progress 40, with 3
                             // untagged, 2 deleted and 5 restored gives 50. This step runs only
                             // when at least one edited component exists. It is skipped when
                             // aProgress is null.
                             if (aProgress != null)
                             {
                                 int success = aProgress.Value.ToInt(0);
-                                success += _SuccessCount;
+                                success += batchSuccess;
                                 aProgress.SetValue(success);
                             }
                         }
