@@ -347,9 +347,8 @@ namespace Prilarix.HuiChuan.Bll
                                 AppLogger.Logger.Error("单图恢复删除新增失败");
                             }
                             BComponentList.Delete(_Index, aAddIds);
-                            // This is a plain += on a counter that other chunks also change. Only
-                            // the Interlocked increment above is atomic.
-                            _SuccessCount += aDeleteCount;
+                            // Other chunks change the same counter, so the addition is atomic.
+                            Interlocked.Add(ref _SuccessCount, aDeleteCount);
                         }
                         int aUpdateCount = 0;
                         if (aUpdateIds.Count > 0)
@@ -373,7 +372,7 @@ namespace Prilarix.HuiChuan.Bll
                                 // All update commands of the chunk run in a single ExecuteNonQuery
                                 // call. The affected-row count is added to the success total.
                                 aUpdateCount = Operation.ExecuteNonQuery(_Index, aCommands.ToArray());
-                                _SuccessCount += aUpdateCount;
+                                Interlocked.Add(ref _SuccessCount, aUpdateCount);
                             }
                             // The progress is advanced only when the chunk had Update rows. The
                             // value added is the running shared total, not the size of this chunk.
