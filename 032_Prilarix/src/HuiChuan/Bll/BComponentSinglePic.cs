@@ -311,6 +311,7 @@ namespace Prilarix.HuiChuan.Bll
                         aSourceCommand.LeftJoin(HuiChuan.ComponentSinglePic, new ColumnPair(HuiChuan.ComponentList.ComponentId, HuiChuan.ComponentSinglePic.ComponentID));
                         List<long> aAddIds = new List<long>();
                         List<long> aUpdateIds = new List<long>();
+                        int batchSuccess = 0;
                         foreach (DataReaderItem item in aRead.Read())
                         {
                             if (aProgress != null && aProgress.IsCancel)
@@ -325,6 +326,7 @@ namespace Prilarix.HuiChuan.Bll
                                 // A row that has no pending change already matches its source, so
                                 // it counts as restored without any write.
                                 Interlocked.Increment(ref _SuccessCount);
+                                batchSuccess++;
                             }
                             else if ((int)item[HuiChuan.ComponentSinglePicEditor.EditorTag] == (int)ETagType.Add)
                             {
@@ -349,6 +351,7 @@ namespace Prilarix.HuiChuan.Bll
                             BComponentList.Delete(_Index, aAddIds);
                             // Other chunks change the same counter, so the addition is atomic.
                             Interlocked.Add(ref _SuccessCount, aDeleteCount);
+                            batchSuccess += aDeleteCount;
                         }
                         int aUpdateCount = 0;
                         if (aUpdateIds.Count > 0)
@@ -373,13 +376,14 @@ namespace Prilarix.HuiChuan.Bll
                                 // call. The affected-row count is added to the success total.
                                 aUpdateCount = Operation.ExecuteNonQuery(_Index, aCommands.ToArray());
                                 Interlocked.Add(ref _SuccessCount, aUpdateCount);
+                                batchSuccess += aUpdateCount;
                             }
-                            // The progress is advanced only when the chunk had Update rows. The
-                            // value added is the running shared total, not the size of this chunk.
+                            // The progress is advanced only when the chunk had Update rows, by
+                            // this chunk's own count.
                             lock (lock_restore)
                             {
                                 int aaa = MyConvert.ToInt(aProgress.Value, 0);
-                                aaa += _SuccessCount;
+                                aaa += batchSuccess;
                                 aProgress.SetValue(aaa);
                             }
                         }
