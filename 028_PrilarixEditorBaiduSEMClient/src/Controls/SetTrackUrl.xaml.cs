@@ -72,10 +72,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls
 
             Label_ToolTip.MouseEnter += new MouseEventHandler(ToolTip_Hover);
 
-            SetURlCondition.AddCondition += new Action<object>(SetURlCondition_AddCondition);
-            SetURlCondition.ReCondition += new Action<object>(SetURlCondition_ReCondition);
-            SetURlCondition.Text_PN_Changed += new Action(SetURlCondition_Text_PN_Changed);
-            SetURlCondition.ComboBox_Describe_Changed += new Action<object>(SetURlCondition_ComboBox_Describe_Changed);
+            SetTrackUrl_Loaded(this, null); // 挂接静态事件
             Loaded += SetTrackUrl_Loaded; // 重新显示时恢复静态事件
             Unloaded += SetTrackUrl_Unloaded; // 关闭时释放静态事件
             CheckBox_Pagenum.Click += new RoutedEventHandler(CheckBox_Click);
