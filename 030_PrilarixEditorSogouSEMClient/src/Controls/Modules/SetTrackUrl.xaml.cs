@@ -51,13 +51,11 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
             // 绑定模板数据
             Label_ToolTip.MouseEnter += Label_ToolTip_MouseEnter; // 显示提示ToolTip
             // These handlers are attached to static events on SetURlCondition, so they are shared
-            // by every instance. GetValue detaches them again. Any new subscription here needs a
-            // matching removal there, or handlers from closed dialogs stay attached and keep
-            // firing.
-            SetURlCondition.AddCondition += SetURlCondition_AddCondition; // 增加条件事件
-            SetURlCondition.ReCondition += SetURlCondition_ReCondition;// 移除条件事件
-            SetURlCondition.Text_PN_Changed += SetURlCondition_Text_PN_Changed; // 修改追踪参数名称事件
-            SetURlCondition.ComboBox_Describe_Changed += SetURlCondition_ComboBox_Describe_Changed;// 修改选择参数描述事件
+            // by every instance. SetTrackUrl_Loaded attaches them and SetTrackUrl_Unloaded, also
+            // called from GetValue, detaches them. Any new subscription there needs a matching
+            // removal in SetTrackUrl_Unloaded, or handlers from closed dialogs stay attached and
+            // keep firing.
+            SetTrackUrl_Loaded(this, null);
             Loaded += SetTrackUrl_Loaded; // 重新显示时恢复静态事件
             Unloaded += SetTrackUrl_Unloaded; // 关闭时释放静态事件
 
@@ -86,10 +84,10 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
         private void SetTrackUrl_Loaded(object sender, RoutedEventArgs e)
         {
             SetTrackUrl_Unloaded(sender, e);
-            SetURlCondition.AddCondition += SetURlCondition_AddCondition;
-            SetURlCondition.ReCondition += SetURlCondition_ReCondition;
-            SetURlCondition.Text_PN_Changed += SetURlCondition_Text_PN_Changed;
-            SetURlCondition.ComboBox_Describe_Changed += SetURlCondition_ComboBox_Describe_Changed;
+            SetURlCondition.AddCondition += SetURlCondition_AddCondition; // 增加条件事件
+            SetURlCondition.ReCondition += SetURlCondition_ReCondition;// 移除条件事件
+            SetURlCondition.Text_PN_Changed += SetURlCondition_Text_PN_Changed; // 修改追踪参数名称事件
+            SetURlCondition.ComboBox_Describe_Changed += SetURlCondition_ComboBox_Describe_Changed;// 修改选择参数描述事件
         }
 
         private void SetTrackUrl_Unloaded(object sender, RoutedEventArgs e)
