@@ -204,17 +204,10 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
                     }
                     // If no rows came back, m_CustomRpts is emptied, so no earlier figures are
                     // drawn again.
-                    if (mydits != null && mydits.Count() > 0)
-                    {
-                        this.m_CustomRpts = mydits.Values.ToList();
-                        // Dictionary order is not date order, so the points are sorted by date to
-                        // line up with the x-axis labels built from the same list.
-                        this.m_CustomRpts = this.m_CustomRpts.OrderBy(p => p.ReportDate).ToList();
-                    }
-                    else
-                    {
-                        this.m_CustomRpts = new List<MCustomRpt>();
-                    }
+                    this.m_CustomRpts = mydits.Values.ToList();
+                    // Dictionary order is not date order, so the points are sorted by date to
+                    // line up with the x-axis labels built from the same list.
+                    this.m_CustomRpts = this.m_CustomRpts.OrderBy(p => p.ReportDate).ToList();
                     InvokeHelper.Invoke(() =>
                     {
                         try
