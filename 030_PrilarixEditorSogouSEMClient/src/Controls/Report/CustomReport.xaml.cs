@@ -228,17 +228,12 @@ namespace Prilarix.Editor.SogouSEM.Client.Controls.Report
                         rpt.Wsr = (rpt.Click == 0) ? 0 : Math.Round((double)(rpt.Customer * 100) / rpt.Click, 4);
                     }
 
-                    if (_TmpRpts != null && _TmpRpts.Count() > 0)
-                    {
-                        _ReportDatas = _TmpRpts.Values.ToList();
-                        // Dictionary order is not a date order. Sorting here keeps the series
-                        // values and the X axis labels built below in the same day order.
-                        _ReportDatas = _ReportDatas.OrderBy(it => it.ReportDate).ToList();
-                    }
-                    else
-                    {
-                        _ReportDatas = new List<MCustomRpt>();
-                    }
+                    // If no rows came back, _ReportDatas is emptied, so no earlier figures are
+                    // drawn again.
+                    _ReportDatas = _TmpRpts.Values.ToList();
+                    // Dictionary order is not a date order. Sorting here keeps the series
+                    // values and the X axis labels built below in the same day order.
+                    _ReportDatas = _ReportDatas.OrderBy(it => it.ReportDate).ToList();
 
                     //表格
                     InvokeHelper.Invoke(() =>
