@@ -256,18 +256,19 @@ namespace Prilarix.ExControl.Controls
         public ExGridTemplate()
         {
             SetValue(ColumnsProperty, new List<DataGridTemplateColumn>());
-            Loaded += (s, e) =>
+            Loaded += (s, e) => SetHeaderEventsSubscribed(true);
+            Unloaded += (s, e) => SetHeaderEventsSubscribed(false);
+        }
+
+        private void SetHeaderEventsSubscribed(bool subscribe)
+        {
+            JwDataGridEvent.ColumnHeaderIndexChanged -= JwDataGridEvent_ColumnHeaderIndexChanged;
+            JwDataGridEvent.ColumnHeaderWidthChanged -= JwDataGridEvent_ColumnHeaderWidthChanged;
+            if (subscribe)
             {
-                JwDataGridEvent.ColumnHeaderIndexChanged -= JwDataGridEvent_ColumnHeaderIndexChanged;
-                JwDataGridEvent.ColumnHeaderWidthChanged -= JwDataGridEvent_ColumnHeaderWidthChanged;
                 JwDataGridEvent.ColumnHeaderIndexChanged += JwDataGridEvent_ColumnHeaderIndexChanged;
                 JwDataGridEvent.ColumnHeaderWidthChanged += JwDataGridEvent_ColumnHeaderWidthChanged;
-            };
-            Unloaded += (s, e) =>
-            {
-                JwDataGridEvent.ColumnHeaderIndexChanged -= JwDataGridEvent_ColumnHeaderIndexChanged;
-                JwDataGridEvent.ColumnHeaderWidthChanged -= JwDataGridEvent_ColumnHeaderWidthChanged;
-            };
+            }
         }
 
         #region Template
@@ -537,10 +538,7 @@ namespace Prilarix.ExControl.Controls
 
             // These static event subscriptions are renewed every time the template is applied.
             // Any earlier handler is removed first, so no duplicates are added.
-            JwDataGridEvent.ColumnHeaderIndexChanged -= JwDataGridEvent_ColumnHeaderIndexChanged;
-            JwDataGridEvent.ColumnHeaderWidthChanged -= JwDataGridEvent_ColumnHeaderWidthChanged;
-            JwDataGridEvent.ColumnHeaderIndexChanged += JwDataGridEvent_ColumnHeaderIndexChanged;
-            JwDataGridEvent.ColumnHeaderWidthChanged += JwDataGridEvent_ColumnHeaderWidthChanged;
+            SetHeaderEventsSubscribed(true);
             // Each template application gets a new GUID. Header events carrying an older GUID are
             // then ignored.
             JwDataGrid.EventGuid = MyGuid.NewGuid();
