@@ -275,13 +275,11 @@ namespace Prilarix.ExControl.Controls.ExSelector
                         continue;
                     }
                     string _gName = Path.GetFileNameWithoutExtension(imgPath);
-                    // The pixel size is formatted with ToString("0") before parsing. A failed
-                    // parse gives 0.
                     ExImageSelectorItem _impdata = new ExImageSelectorItem()
                     {
                         Image = imgPath,
-                        Height = MyConvert.ToInt((_iamgeSource.PixelHeight).ToString("0"), 0),
-                        Width = MyConvert.ToInt((_iamgeSource.PixelWidth).ToString("0"), 0),
+                        Height = _iamgeSource.PixelHeight,
+                        Width = _iamgeSource.PixelWidth,
                         Md5 = MyMD5.GetFileMD5(imgPath),
                         ImageName = _gName,
                         SimpleImageName = _gName.Length > 12 ? _gName.Substring(0, 12) + "..." : _gName,
