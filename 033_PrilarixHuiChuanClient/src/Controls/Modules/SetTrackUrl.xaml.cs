@@ -80,16 +80,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Modules
             //给左侧菜单添加MouseEnter事件用于打开弹窗
             Label_ToolTip.MouseEnter += Label_ToolTip_MouseEnter;
 
-            //给条件选择类添加增加事件
-            SetURlCondition.AddCondition += AddUrlCondition;
-
-            SetURlCondition.ReCondition += ReCondition;
-
-            //在记忆中的文本框添加TextChange事件
-            SetURlCondition.Text_PN_Changed += SetURlCondition_Text_PN_Changed;
-
-            //绑定下拉菜单的选择事件 在预览中生效
-            SetURlCondition.ComboBox_Describe_Changed += ComboBox_SelectedChanged;
+            //给条件选择类添加增加事件、记忆文本框的TextChange事件、下拉菜单的选择事件(在预览中生效)
+            SetTrackUrl_Loaded(this, null);
             Loaded += SetTrackUrl_Loaded; // 重新显示时恢复静态事件
             Unloaded += SetTrackUrl_Unloaded; // 关闭时释放静态事件
             CheckBox_ClickID.Click += SystemCheckBox_CheckChanged;
