@@ -1290,7 +1290,7 @@ namespace Prilarix.HuiChuan.BatchWork
                         }
                     }
                     // Only a title with no duplicate is inserted, and not under Replace.
-                    if (!readers.ContainsKey(title) && typeOfAdd != AddType.Replace)
+                    else if (typeOfAdd != AddType.Replace)
                     {//新增
                         BatchWork_SeniorIdeaInsertAndUpdate(progress, _Index, pid, gid, model, table, eLocalMateriayType, eTemplateType);
                     }
