@@ -339,9 +339,9 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
 
         /// <summary>
         /// Region text becomes a JSON list of region codes plus a region type: 2 for nationwide or
-        /// an explicit list, 1 for a region package, 0 for a customised region. The result is
-        /// cached by regionStr alone, so cached package and customised entries are not reused and
-        /// those cases always take the caller's areaCode.
+        /// an explicit list, 1 for a region package, 0 for a customised region. Only type 2
+        /// results are cached, keyed by regionStr alone; the package and customised cases are not
+        /// cached and always take the caller's areaCode.
         /// </summary>
         internal bool TryParseRegion(string regionStr, long AdPlatform, string areaCode, out string regionJson, out int regionType)
         {
@@ -351,7 +351,7 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             {
                 // Both caches are always written together, so a hit in the JSON cache means the
                 // type cache has the same key.
-                if (cacheAreaCodeject.ContainsKey(regionStr) && cacheChargeCodeject[regionStr] == 2)
+                if (cacheAreaCodeject.ContainsKey(regionStr))
                 {
                     regionJson = cacheAreaCodeject[regionStr];
                     regionType = cacheChargeCodeject[regionStr];
@@ -371,16 +371,12 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 {
                     regionType = 1;
                     regionJson = areaCode;
-                    cacheAreaCodeject[regionStr] = regionJson;
-                    cacheChargeCodeject[regionStr] = regionType;
                     return true;
                 }
                 if (regionStr == "定制化地区" || regionStr == "地区定制化")
                 {
                     regionType = 0;
                     regionJson = areaCode;
-                    cacheAreaCodeject[regionStr] = regionJson;
-                    cacheChargeCodeject[regionStr] = regionType;
                     return true;
                 }
                 string[] multPropities = regionStr.Split(new char[] { mSplitChar }, StringSplitOptions.RemoveEmptyEntries);
