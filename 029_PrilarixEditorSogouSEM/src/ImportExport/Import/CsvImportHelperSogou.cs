@@ -281,16 +281,12 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
             aRegionType = 2;
             try
             {
-                // The cache key is the raw cell text alone, so for type 0 the caller's own
-                // aAccountRegion is returned instead of the cached string.
+                // The cache key is the raw cell text alone, so the type-0 result, which is the
+                // caller's own aAccountRegion, is not cached.
                 if (mRegionCache.ContainsKey(aValue))
                 {
                     aResult = mRegionCache[aValue];
                     aRegionType = mRegionTypeCache[aValue];
-                    if (aRegionType == 0)
-                    {
-                        aResult = aAccountRegion;
-                    }
                     return true;
                 }
                 if (aValue == TextResources.Get(15698))
@@ -315,8 +311,6 @@ namespace Prilarix.Editor.SogouSEM.ImportExport.Import
                 {
                     aRegionType = 0;
                     aResult = aAccountRegion;
-                    mRegionCache[aValue] = aResult;
-                    mRegionTypeCache[aValue] = aRegionType;
                     return true;
                 }
                 List<long> regionCodes = new List<long>();
