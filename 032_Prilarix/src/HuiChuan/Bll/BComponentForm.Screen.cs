@@ -109,7 +109,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             if (aProgress != null && aProgress.IsCancel)
             { return 0; }
-            DeleteState _State = new DeleteState { aProgress = aProgress, list = list, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = deleteLockTag };
+            DeleteState _State = new DeleteState { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = deleteLockTag };
             try
             {
                 // DeleteState selects the ids it is given; the whole list is passed, so one pass covers every id.
