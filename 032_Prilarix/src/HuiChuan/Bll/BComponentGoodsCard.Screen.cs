@@ -97,7 +97,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             if (aProgress != null && aProgress.IsCancel)
             { return 0; }
-            ComponentSyncTask _Worker = new ComponentSyncTask { aProgress = aProgress, list = list, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = "删除批量" };
+            ComponentSyncTask _Worker = new ComponentSyncTask { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = "删除批量" };
             // The worker is handed the whole list, so one pass covers every id.
             _Worker.SyncComponentIds(list);
             return _Worker._Count;
