@@ -208,7 +208,6 @@ namespace Prilarix.HuiChuan.Bll
         private sealed class DeleteState
         {
             public Progress aProgress;
-            public List<long> list;
             public int _Count;
             public DBIndex _Index;
             public string _Lock;

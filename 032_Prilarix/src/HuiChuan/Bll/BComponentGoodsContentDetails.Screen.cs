@@ -88,7 +88,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             if (aProgress != null && aProgress.IsCancel)
             { return 0; }
-            DeleteState _Worker = new DeleteState { aProgress = aProgress, list = list, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = "删除批量" };
+            DeleteState _Worker = new DeleteState { aProgress = aProgress, _Index = DBKeyHelper.GetDBIndex(acc), _Lock = "删除批量" };
             // The worker is handed the whole list, so one pass covers every id.
             _Worker.SyncComponentRows(list);
             return _Worker._Count;
