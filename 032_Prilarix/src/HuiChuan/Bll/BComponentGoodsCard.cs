@@ -141,14 +141,14 @@ namespace Prilarix.HuiChuan.Bll
                                 continue;
                             }
 
-                            long _RestoredID = kk;
+                            long _ID = kk;
                             //这里有冲突的话自动生成一个新的id
                             for (int i = 0; i < mRestoreColumn.Count; i++)
                             {
                                 if (mRestoreColumn[i].Column.FullName == ComponentGoodsCardEditor.ComponentID.FullName)
                                 {
                                     long nid = AddMaterialID.GetAddID(acc, ELocalMateriayType.ComponentIdea);
-                                    _RestoredID = nid;
+                                    _ID = nid;
                                     _UpdateCommand.Parameters.Add(mRestoreColumn[i].Column.Name + "_R", nid);
                                     continue;
                                 }
@@ -189,7 +189,6 @@ namespace Prilarix.HuiChuan.Bll
                             // only the Edit bit is set.
                             int _StatusTag = 0;
 
-                            long _ID = _RestoredID;
                             var _LocalStatusJson = MyJson.SerializeObject(_LocalStatus);
 
                             _StatusTag = BTag.SetLocalTag(_StatusTag, ETagType.Edit);
