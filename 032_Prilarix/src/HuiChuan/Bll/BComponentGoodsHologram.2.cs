@@ -127,8 +127,6 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     try
                     {
-                        var paras = new ParameterArray();
-
                         var dataReader = HuiChuan.ComponentGoodsHologramEditor.SelectANDWhere(_Columns.ToArray(),
                             HuiChuan.ComponentGoodsHologramEditor.ComponentID == list.ToArray()).ExecuteDataReader(_Index);
 
@@ -173,7 +171,7 @@ namespace Prilarix.HuiChuan.Bll
                                 o_LocalStatus = "[]";
                             }
 
-                            paras = new ParameterArray();
+                            var paras = new ParameterArray();
 
                             // On a false result the row is skipped and no update is written for
                             // it.
@@ -362,8 +360,6 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         }
 
-                        var paras = new ParameterArray();
-                         
                         var dataReader = HuiChuan.ComponentGoodsHologramEditor.SelectANDWhere(_Columns.ToArray(),
                             HuiChuan.ComponentGoodsHologramEditor.ComponentID == one.ToArray() ).ExecuteDataReader(_Index);
 
@@ -409,7 +405,7 @@ namespace Prilarix.HuiChuan.Bll
                                 o_LocalStatus = "[]";
                             }
                             
-                            paras = new ParameterArray();
+                            var paras = new ParameterArray();
 
                             if (!ApplyUrlEdit(acc, o_LocalStatus, item, aModel, ref paras))
                             {
@@ -923,12 +919,10 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     try
                     {
-                        var paras = new ParameterArray();
-
                         foreach (var id in list)
                         {
 
-                            paras = new ParameterArray();
+                            var paras = new ParameterArray();
 
                             var n_local_c = aColumn.Name;
 
