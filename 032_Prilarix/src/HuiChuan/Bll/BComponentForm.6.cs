@@ -168,6 +168,8 @@ namespace Prilarix.HuiChuan.Bll
             if (wordInsertEditModel.BJSCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentJS);
             if (wordInsertEditModel.BCSSCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentCSS);
             if (wordInsertEditModel.BCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentCode);
+
+            // Repeat is read for every row; the tag update of an already tagged row takes it.
             _Columns.Add(HuiChuan.ComponentFormEditor.Repeat);
 
             // ID, LocalStatus and EditorTag are needed for every row regardless of which fields
@@ -518,6 +520,8 @@ namespace Prilarix.HuiChuan.Bll
             if (wordDeleteEditModel.BJSCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentJS);
             if (wordDeleteEditModel.BCSSCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentCSS);
             if (wordDeleteEditModel.BCode) _Columns.Add(HuiChuan.ComponentFormEditor.ComponentCode);
+
+            // Repeat is read for every row; the tag update of an already tagged row takes it.
             _Columns.Add(HuiChuan.ComponentFormEditor.Repeat);
 
             // ID, LocalStatus and EditorTag are always read because the write and tag steps depend
