@@ -166,11 +166,9 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        // Each parallel chunk builds its own select command and sets its own
-                        // WhereBuilder, so chunks do not share a filter.
-                        var _ChunkCommand = ComponentShortChainEditor.Select(ReadColumns.ToArray());
-                        _ChunkCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == data;
-                        DataReader reader = _ChunkCommand.ExecuteDataReader(_SourceIndex); //查询粘贴材料的sql
+                        // Each parallel chunk reads through its own copy of the shared select
+                        // command with its own filter, so chunks do not share a filter.
+                        DataReader reader = _SelectCommand.Copy(ComponentShortChainEditor.ComponentID == data).ExecuteDataReader(_SourceIndex); //查询粘贴材料的sql
                         foreach (var dr in reader.Read())
                         {
                             // Column 5 of ReadColumns must hold the component ID as a long; a
@@ -235,11 +233,9 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        // Same as in copy: each chunk builds its own select command and
-                        // WhereBuilder.
-                        var _ChunkCommand = ComponentShortChainEditor.Select(ReadColumns.ToArray());
-                        _ChunkCommand.WhereBuilder = ComponentShortChainEditor.ComponentID == data;
-                        DataReader reader = _ChunkCommand.ExecuteDataReader(_SourceIndex);
+                        // Same as in copy: each chunk reads through its own copy of the shared
+                        // select command with its own filter.
+                        DataReader reader = _SelectCommand.Copy(ComponentShortChainEditor.ComponentID == data).ExecuteDataReader(_SourceIndex);
 
                         foreach (var dr in reader.Read())
                         {
