@@ -66,6 +66,8 @@ namespace Prilarix.HuiChuan.Bll
                 var ideaColumnReader = cmdIde.ExecuteDataReader(DBindex);
 
                 List<long> lstIdeaId = new List<long>();
+                List<long> copiedIds = new List<long>();
+                bool insertFailed = false;
 
                 foreach (var reader in ideaColumnReader.Read())
                 {
@@ -80,11 +82,11 @@ namespace Prilarix.HuiChuan.Bll
 
                 foreach (var reader in ideaBigColumnReader.Read())
                 {
-                    // Cancelling here keeps the rows already copied, and the originals are not
-                    // deleted because the return skips DeleteIdea.
+                    // Cancelling here stops the copy; the originals of the rows already copied
+                    // are still deleted below.
                     if (progress != null && progress.IsCancel)
                     {
-                        return;
+                        break;
                     }
 
                     // Each editor row gets its own new local id, which the pasted row, tag and
@@ -92,10 +94,11 @@ namespace Prilarix.HuiChuan.Bll
                     var addId = AddMaterialID.GetAddID(fromPlanId, ELocalMateriayType.Idea);
                     var count = BIdeaBigPicEditor.Past(DBindex, reader, addId, string.Empty);//1.60.905.918
                     var countPublic = BIdeaBigPicEditor.PastPub(DBindex, reader, fromSubPlanId);//1.60.907.916
-                    // A failed insert is only logged; the loop goes on and the original is still
-                    // deleted afterwards.
+                    // A failed insert is logged; the loop goes on, and a failed copy of the idea's
+                    // own rows keeps the originals.
                     if (count<=0)
                     {
+                        insertFailed = true;
                         AppLogger.Logger.Error(string.Format(LanguageHelper.Lang(LangModule.DataClass,"InsertFail"), reader[IdeaBigPicEditor.Title]));
                     }
                     if (countPublic <= 0)
@@ -107,14 +110,17 @@ namespace Prilarix.HuiChuan.Bll
                         , (string)reader[IdeaBigPicEditor.LocalStatus], (string)reader[IdeaBigPicEditor.RepeatTag]);
                     if (countTag <= 0)
                     {
+                        insertFailed = true;
                         AppLogger.Logger.Error(LanguageHelper.Lang(LangModule.Noun,"InsertTagFail"));
                     }
                     var countEditor = BSEMIdeaList.Insert(DBindex, addId, fromUnitId, fromSubPlanId, (string)reader[IdeaBigPicEditor.Title], "", 0);
 
                     if (countEditor <= 0)
                     {
+                        insertFailed = true;
                         AppLogger.Logger.Error(string.Format(LanguageHelper.Lang(LangModule.DataClass,"InsertPastFail"), reader[IdeaBigPicEditor.Title]));//1.60.905.918
                     }
+                    copiedIds.Add((long)reader[IdeaBigPicEditor.IdeaId]);
                 }
 
                 // This runs once after the loop, not once per id.
@@ -122,14 +128,22 @@ namespace Prilarix.HuiChuan.Bll
 
                 #endregion
 
-                // A cancel after the copy loop leaves both the copies and the originals in place.
-                if (progress != null && progress.IsCancel)
+                // Originals are kept when any insert failed, so no idea is lost.
+                if (insertFailed)
+                {
+                    return;
+                }
+
+                // On a cancel only the originals of the rows already copied are deleted, and
+                // nothing when no row was copied.
+                bool cancelled = progress != null && progress.IsCancel;
+                if (cancelled && copiedIds.Count == 0)
                 {
                     return;
                 }
 
                 //剪切  
-                DeleteIdea(fromPlanId, lstIdeaId, null);
+                DeleteIdea(fromPlanId, cancelled ? copiedIds : lstIdeaId, null);
             }
             catch (Exception e)
             {
