@@ -198,6 +198,7 @@ namespace Prilarix.HuiChuan.Bll
                     command.WhereBuilder = Prilarix.Data.V3.HuiChuan.IdeaBigPicEditor.IdeaId == ids.ToArray();
                 }
 
+                bool allCopied = true;
                 foreach (DataReaderItem item in command.ExecuteDataReader(_Index).Read())
                 {
                     if (aProgress != null)
@@ -224,6 +225,10 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         Interlocked.Increment(ref _SuccessCount);
                     }
+                    else
+                    {
+                        allCopied = false;
+                    }
 
                     // The copy is tagged Add so it is sent as a new creative; a failed tag is
                     // logged but the list row is still inserted.
@@ -245,7 +250,10 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Originals are deleted only after all copies are made, so a failure during
                 // copying never loses a creative.
-                DeleteIdea(AccountId, ids, null);
+                if (allCopied)
+                {
+                    DeleteIdea(AccountId, ids, null);
+                }
             }
         }
 
