@@ -75,9 +75,8 @@ namespace Prilarix.HuiChuan.Bll
 						if (infoReader == null || infoReader.Count == 0) continue;
 
 						var infoItem = infoReader.Read().FirstOrDefault();
-						// The plan id is read from the outer reader rather than from the current
-						// row.
-						if (BIdeaBigPicEditor.Restore(_Index, infoItem, ret[IdeaBigPicEditor.IdeaId], reader[IdeaList.PlanId]) > 0)
+						// The plan id is read from the current row.
+						if (BIdeaBigPicEditor.Restore(_Index, infoItem, ret[IdeaBigPicEditor.IdeaId], ret[IdeaList.PlanId]) > 0)
 						{
 							Interlocked.Increment(ref _SuccessCount);
 						}
@@ -125,7 +124,7 @@ namespace Prilarix.HuiChuan.Bll
 
 					if (ret[IdeaBigPicEditor.EditorTag] == 0 && ret[IdeaBigPicEditor.CommonEditorTag] == 0)
 					{
-						lock (urlTemplate)
+						if (aProgress != null) lock (urlTemplate)
 						{
 							int value = MyConvert.ToInt(aProgress.Value, 0);
 							Interlocked.Increment(ref value);
@@ -159,14 +158,13 @@ namespace Prilarix.HuiChuan.Bll
 					}
 					BSEMIdeaList.Delete(_Index, addEditor);
 
-					// Unlike the per-row loop, this path reads the progress value by casting and
-					// assumes the progress object is present.
+					// Unlike the per-row loop, this path reads the progress value by casting.
 					lock (urlTemplate)
 					{
-						int value = ((int)aProgress.Value);
+						int value = aProgress != null ? ((int)aProgress.Value) : 0;
 						value += count;
 						_SuccessCount += count;
-						aProgress.SetValue(value);
+						if (aProgress != null) aProgress.SetValue(value);
 					}
 				}
 
@@ -192,10 +190,10 @@ namespace Prilarix.HuiChuan.Bll
 
 							lock (urlTemplate)
 							{
-								int value = ((int)aProgress.Value);
+								int value = aProgress != null ? ((int)aProgress.Value) : 0;
 								Interlocked.Increment(ref value);
 								Interlocked.Increment(ref _SuccessCount);
-								aProgress.SetValue(value);
+								if (aProgress != null) aProgress.SetValue(value);
 							}
 						}
 						// Commands are flushed once the batch exceeds the configured large task
