@@ -160,9 +160,9 @@ namespace Prilarix.HuiChuan.Bll
             c.WhereBuilder = HuiChuan.IdeaBigPicEditor.IdeaId == aIdeaId;
             DataReader dr = c.ExecuteDataReader(index);
             c.GetSqlText(index);
-            // Throws InvalidOperationException from First() when no editor row matches the idea
-            // id; callers receive null only if Read() itself returns null.
-            var item = dr.Read()?.ToList().First();
+            // Returns null when no editor row matches the idea id or when Read() itself returns
+            // null.
+            var item = dr.Read()?.ToList().Cast<DataReaderItem?>().FirstOrDefault();
             return item;
         }
 
