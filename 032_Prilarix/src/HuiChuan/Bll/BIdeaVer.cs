@@ -1066,8 +1066,8 @@ namespace Prilarix.HuiChuan.Bll
 
                            var dataItem = dataList.Read().FirstOrDefault();
 
-                           // The plan ID here is read from the data reader rather than from item.
-                           var restoreLen = BIdeaVerVideoEditor.Restore(agDBIndex, dataItem, item[IdeaVerVideoEditor.IdeaId], (long)dataReader[IdeaList.PlanId]);
+                           // The plan ID here is read from the current row item.
+                           var restoreLen = BIdeaVerVideoEditor.Restore(agDBIndex, dataItem, item[IdeaVerVideoEditor.IdeaId], (long)item[IdeaList.PlanId]);
                            if (restoreLen > 0)
                            {
                                Interlocked.Increment(ref _SuccessCount);
@@ -1443,7 +1443,7 @@ namespace Prilarix.HuiChuan.Bll
                 _NeedColumn.AddRange(NeedColumn);
                 _NeedColumn.AddRange(MustCopyColumn);
 
-                var ideaJoinGroup = BIdeaVerVideoEditor.GetJoinSelectCommand(NeedColumn);
+                var ideaJoinGroup = BIdeaVerVideoEditor.GetJoinSelectCommand(_NeedColumn);
 
                 foreach (var sacc in ideaIds.Keys)
                 {
@@ -1795,7 +1795,10 @@ namespace Prilarix.HuiChuan.Bll
             IdeaPubEdit.Industry,
             IdeaPubEdit.Label,
             IdeaPubEdit.LogoId,
-            IdeaPubEdit.ShowMode
+            IdeaPubEdit.ShowMode,
+            IdeaPubEdit.ClickMonitorUrl,
+            IdeaPubEdit.CommonSource,
+            IdeaVerVideoEditor.RepeatTag
             );
 
             cmd.InnerJoin(IdeaList.Table, IdeaVerVideoEditor.Table, new ColumnPair(IdeaList.IdeaId, IdeaVerVideoEditor.IdeaId));
