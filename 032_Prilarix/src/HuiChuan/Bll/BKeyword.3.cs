@@ -58,7 +58,14 @@ namespace Prilarix.HuiChuan.Bll
                     ParameterArray _Array = new ParameterArray();
                     // LocalStatus is passed in as text so the row's validation state can be merged
                     // with the new price check.
-                    return ApplyPriceRow(reader, itemPrice, reader[KeywordEditor.LocalStatus].ToString(), ref _Array, acc);
+                    bool changed = ApplyPriceRow(reader, itemPrice, reader[KeywordEditor.LocalStatus].ToString(), ref _Array, acc);
+                    if (changed)
+                    {
+                        _Commands.Add(BuildKeywordUpdate(reader, _Array));
+                        progressCount++;
+                    }
+                    // A row left as it is must not stop the read: false would end it here.
+                    return true;
                 }, 10000, true);
                 BCommandHelper.ExCommand(_Index, _Commands, aProgress, CommandTag, progressCount);
             }
@@ -137,7 +144,13 @@ namespace Prilarix.HuiChuan.Bll
                 Selection.ExecuteDataReader(_Index, (reader) =>
                 {
                     ParameterArray _Array = new ParameterArray();
-                    return ApplyUrlEditRow(acc, reader[KeywordEditor.LocalStatus].ToString(), reader, aModel, ref _Array);
+                    bool changed = ApplyUrlEditRow(acc, reader[KeywordEditor.LocalStatus].ToString(), reader, aModel, ref _Array);
+                    if (changed)
+                    {
+                        _Command.Add(BuildKeywordUpdate(reader, _Array));
+                        progressCount++;
+                    }
+                    return true;
                 }, 10000, true);
                 Common.BCommandHelper.ExCommand(_Index, _Command, aProgress, "批量修改", progressCount);
             }
@@ -417,6 +430,9 @@ namespace Prilarix.HuiChuan.Bll
                         string visitUrl = reader[KeywordEditor.DestinationUrl].ToString();
                         visitUrl = CombinationArg(visitUrl, aAccID);
                         _Array.Add(KeywordEditor.DestinationUrl, visitUrl, false);
+                        _Commands.Add(BuildKeywordUpdate(reader, _Array));
+                        progressCount++;
+                        SuccessCount++;
                         return true;
                     }
                     catch (Exception ex)
@@ -433,6 +449,13 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error("AddPara错误", ex);
                 return 0;
             }
+        }
+
+        private static Command BuildKeywordUpdate(DataReaderItem reader, ParameterArray parameters)
+        {
+            Command update = KeywordEditor.Update(parameters.ToArray());
+            update.WhereBuilder = KeywordEditor.KeywordId == (long)reader[KeywordEditor.KeywordId];
+            return update;
         }
 
         static string CombinationArg(string visitUrl, long accId)
@@ -571,6 +594,9 @@ namespace Prilarix.HuiChuan.Bll
                         string visitUrl = reader[KeywordEditor.DestinationUrl].ToString();
                         visitUrl = StripEmptyQueryParams(visitUrl);
                         _Array.Add(KeywordEditor.DestinationUrl, visitUrl, false);
+                        _Commands.Add(BuildKeywordUpdate(reader, _Array));
+                        progressCount++;
+                        _SuccessCount++;
                         return true;
                     }
                     catch (Exception ex)
