@@ -116,8 +116,8 @@ namespace Prilarix.HuiChuan.Bll
         public static int UpdataEditor(long accId, GetExSelectedModel aId, Column aColumn, object aValue, Progress aProgress, out List<long> aPlanIds, out List<long> aGroupIds)
         {
             // The out lists are assigned before anything else so every return path, including
-            // cancel and the catch, leaves them empty rather than unassigned; the bags filled
-            // below are never copied into them.
+            // cancel and the catch, leaves them assigned; the ids collected below are copied
+            // into them once the batch has run.
             aPlanIds = new List<long>();
             aGroupIds = new List<long>();
             try
@@ -127,8 +127,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     return 0;
                 }
-                // The validation result is not consulted further, so invalid values are still
-                // written.
+                // The validation result is merged into the local status of each updated row.
                 ValidResult _Valid = KeywordValid.ValidColumn(aColumn, aValue, accId);
                 DBIndex _Index = DBKeyHelper.GetDBIndex(accId);
                 int _SuccessCount = 0;
@@ -151,22 +150,22 @@ namespace Prilarix.HuiChuan.Bll
                 int progressCount = 0;
                 {
                     // Rows stream in pages of 10000; the callback's return value is taken to
-                    // control further reading, and rows with a non-zero EditorTag return false
-                    // while zero-tag rows return true, so how far reading continues depends on the
-                    // first tagged row.
+                    // control further reading, and every row returns true so all selected rows
+                    // are read unless cancelled.
                     cmd.ExecuteDataReader(_Index, (item) =>
                     {
                         if (aProgress != null && aProgress.IsCancel)
                         {
                             return false;
                         }
+                        string _LocalStatus = ValidateColumnJson(_Valid, MyJson.Deserialize<List<LocalStatusModel>>((string)item[KeywordEditor.LocalStatus]), aColumn.Name);
                         if ((int)item[KeywordEditor.EditorTag] == 0)
                         {
                             // A row with EditorTag 0 is passed Success as its tag, so
                             // BuildUpdateParameters does not add the EditorTag=2 column for it; a
                             // tagged row passes its own non-zero tag, which also skips that
                             // column.
-                            var parameters = BuildUpdateParameters(aColumn, aValue, (int)EEditorTagStatu.Success);
+                            var parameters = BuildUpdateParameters(aColumn, aValue, (int)EEditorTagStatu.Success, _LocalStatus);
                             var tempCmd = HuiChuan.KeywordEditor
                             .Update(parameters, null);
                             tempCmd.WhereBuilder = KeywordEditor.KeywordId == item[KeywordEditor.KeywordId];
@@ -177,7 +176,7 @@ namespace Prilarix.HuiChuan.Bll
                             return true;
                         }
                         {
-                            var parameters = BuildUpdateParameters(aColumn, aValue, (int)item[KeywordEditor.EditorTag]);
+                            var parameters = BuildUpdateParameters(aColumn, aValue, (int)item[KeywordEditor.EditorTag], _LocalStatus);
                             var tempCmd = HuiChuan.KeywordEditor
                             .Update(parameters, null);
                             tempCmd.WhereBuilder = KeywordEditor.KeywordId == item[KeywordEditor.KeywordId];
@@ -185,13 +184,15 @@ namespace Prilarix.HuiChuan.Bll
                             _GroupIds.Add((long)item[KeywordList.GroupId]);
                             _PlanIds.Add((long)item[KeywordList.PlanId]);
                             progressCount += 1;
-                            return false;
+                            return true;
                         }
                     }, 10000, true);
                     // All collected updates run in one batch after reading finishes, so a cancel
                     // raised mid-read still executes the commands gathered so far; progressCount
                     // gives the total for progress reporting.
                     BCommandHelper.ExCommand(_Index, _Commands, aProgress, CommandTag, progressCount);
+                    aPlanIds = _PlanIds.Distinct().ToList();
+                    aGroupIds = _GroupIds.Distinct().ToList();
                 }
                 // This check follows the batch, so a cancel during execution returns 0 even when
                 // some rows were already written.
@@ -205,8 +206,8 @@ namespace Prilarix.HuiChuan.Bll
                     // receives an empty list.
                     BKeywordEditor.UpdateTagRepeat(_Index, _ParentIds.ToList());
                 }
-                // _SuccessCount is never incremented, so the return value is 0 on every path,
-                // including success.
+                // The success count is the number of rows updated in the batch.
+                _SuccessCount = progressCount;
                 return _SuccessCount;
             }
             catch (Exception ex)
