@@ -178,7 +178,7 @@ namespace Prilarix.HuiChuan.Bll
             ["深度转化"] = KeywordReportConvertStatis.DeepBindingConversion,
             ["转化"] = KeywordReportConvertStatis.BindingConversion,
             ["转化率"] = KeywordReportConvertStatis.BindingCvr,
-            ["平均深度转化成本"] = KeywordReportConvertStatis.BindingCpa,
+            ["平均转化成本"] = KeywordReportConvertStatis.BindingCpa,
             ["深度转化率"] = KeywordReportConvertStatis.DeepBindingCvr,
             ["平均深度转化成本"] = KeywordReportConvertStatis.DeepBindingCpa,
             ["网站转化"] = KeywordReportConvertStatis.Conv,
