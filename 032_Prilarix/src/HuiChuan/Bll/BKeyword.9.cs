@@ -82,6 +82,11 @@ namespace Prilarix.HuiChuan.Bll
                 string LocalStatus = MyJson.SerializeObject(LocalStatusModels);
                 Parameters.Add(HuiChuan.KeywordEditor.LocalStatus, LocalStatus);
 
+                if ((int)model[HuiChuan.KeywordEditor.EditorTag] == 0)
+                {
+                    Parameters.Add(HuiChuan.KeywordEditor.EditorTag, 2);
+                }
+
                 Command Command = HuiChuan.KeywordEditor
                           .Update(Parameters.ToArray());
 
@@ -91,7 +96,6 @@ namespace Prilarix.HuiChuan.Bll
                 // Update is queued ahead of its update, carrying the same serialized status notes.
                 if ((int)model[HuiChuan.KeywordEditor.EditorTag] == 0)
                 {
-                    Parameters.Add(HuiChuan.PlanEditor.EditorTag, 2);
                     _UpdateCommands.Add(
                         HuiChuan.Tag
                             .Insert(BKeywordEditor.GetEditorTagParameter((long)model[HuiChuan.KeywordEditor.KeywordId], (long)model[HuiChuan.KeywordList.GroupId],
