@@ -524,26 +524,30 @@ namespace Prilarix.HuiChuan.Bll
             int startDate = Tools.GetDay(reportItem.StartDate);
             int endDate = Tools.GetDay(reportItem.EndDate);
             DBIndex dbReportIndex = DBKeyHelper.GetDBReportIndex();
-
-            // Both material tables are emptied completely, not per account, before any account is
-            // rebuilt. The tables hold only the latest report for the accounts in this request,
-            // and rows from earlier runs for other accounts are dropped.
-            HuiChuanReport.MaterialReportImage.Delete().ExecuteNonQuery(dbReportIndex);
-            HuiChuanReport.MaterialReportVideo.Delete().ExecuteNonQuery(dbReportIndex);
-
-            // Accounts are built in parallel, and each one writes only its own rows. Both builders
-            // catch and log every exception, so one failing account does not abort the loop, and
-            // the event below is still set.
-            Parallel.ForEach(reportItem.AccountIds, accId =>
+            try
             {
-                BuildReportImage(accId, startDate, endDate, dbReportIndex);
-                BuildReportVideo(accId, startDate, endDate, dbReportIndex);
-            });
+                // Both material tables are emptied completely, not per account, before any account is
+                // rebuilt. The tables hold only the latest report for the accounts in this request,
+                // and rows from earlier runs for other accounts are dropped.
+                HuiChuanReport.MaterialReportImage.Delete().ExecuteNonQuery(dbReportIndex);
+                HuiChuanReport.MaterialReportVideo.Delete().ExecuteNonQuery(dbReportIndex);
 
-            // This must stay the last step of the rebuild, because it releases the thread waiting
-            // in BuildReport. On the direct path the event is already signalled, so setting it
-            // again changes nothing.
-            _manualResetEvent.Set();
+                // Accounts are built in parallel, and each one writes only its own rows. Both builders
+                // catch and log every exception, so one failing account does not abort the loop, and
+                // the event below is still set.
+                Parallel.ForEach(reportItem.AccountIds, accId =>
+                {
+                    BuildReportImage(accId, startDate, endDate, dbReportIndex);
+                    BuildReportVideo(accId, startDate, endDate, dbReportIndex);
+                });
+            }
+            finally
+            {
+                // This must stay the last step of the rebuild, because it releases the thread waiting
+                // in BuildReport, also when the rebuild throws. On the direct path the event is
+                // already signalled, so setting it again changes nothing.
+                _manualResetEvent.Set();
+            }
         }
 
         /// <summary>
@@ -663,14 +667,14 @@ namespace Prilarix.HuiChuan.Bll
                 HuiChuanReport.MaterialReportImage.DownloadCreate_conversion == report.DownloadStarted,
                 HuiChuanReport.MaterialReportImage.Downloaded_conversion == report.DownloadFinish,
                 HuiChuanReport.MaterialReportImage.Activate_conversion == report.Active,
-                HuiChuanReport.MaterialReportImage.CompleteRegistration_conversion == report.Register,
+                HuiChuanReport.MaterialReportImage.CompleteRegistrationApi_conversion == report.Register,
                 HuiChuanReport.MaterialReportImage.PurchaseApi_conversion == report.AppBuy,
                 HuiChuanReport.MaterialReportImage.Retained_conversion == report.EventNextDayStay,
                 HuiChuanReport.MaterialReportImage.ViewContent_conversion == report.View,
                 HuiChuanReport.MaterialReportImage.Search_conversion == report.Search,
                 HuiChuanReport.MaterialReportImage.FormSubmit_conversion == report.Form,
                 HuiChuanReport.MaterialReportImage.Phone_conversion == report.PhoneCallCount,
-                HuiChuanReport.MaterialReportImage.Downloaded_conversion == report.DownloadClick,
+                HuiChuanReport.MaterialReportImage.Download_conversion == report.DownloadClick,
                 HuiChuanReport.MaterialReportImage.AddToCartApi_conversion == report.WebAddToCartCount,
                 HuiChuanReport.MaterialReportImage.AddToWishlist_conversion == report.AddToWishListCount,
                 HuiChuanReport.MaterialReportImage.InitiateCheckout_conversion == report.GoToCheckCount,
@@ -919,14 +923,14 @@ namespace Prilarix.HuiChuan.Bll
                 HuiChuanReport.MaterialReportVideo.DownloadCreate_conversion == report.DownloadStarted,
                 HuiChuanReport.MaterialReportVideo.Downloaded_conversion == report.DownloadFinish,
                 HuiChuanReport.MaterialReportVideo.Activate_conversion == report.Active,
-                HuiChuanReport.MaterialReportVideo.CompleteRegistration_conversion == report.Register,
+                HuiChuanReport.MaterialReportVideo.CompleteRegistrationApi_conversion == report.Register,
                 HuiChuanReport.MaterialReportVideo.PurchaseApi_conversion == report.AppBuy,
                 HuiChuanReport.MaterialReportVideo.Retained_conversion == report.EventNextDayStay,
                 HuiChuanReport.MaterialReportVideo.ViewContent_conversion == report.View,
                 HuiChuanReport.MaterialReportVideo.Search_conversion == report.Search,
                 HuiChuanReport.MaterialReportVideo.FormSubmit_conversion == report.Form,
                 HuiChuanReport.MaterialReportVideo.Phone_conversion == report.PhoneCallCount,
-                HuiChuanReport.MaterialReportVideo.Downloaded_conversion == report.DownloadClick,
+                HuiChuanReport.MaterialReportVideo.Download_conversion == report.DownloadClick,
                 HuiChuanReport.MaterialReportVideo.AddToCartApi_conversion == report.WebAddToCartCount,
                 HuiChuanReport.MaterialReportVideo.AddToWishlist_conversion == report.AddToWishListCount,
                 HuiChuanReport.MaterialReportVideo.InitiateCheckout_conversion == report.GoToCheckCount,
@@ -1075,14 +1079,14 @@ namespace Prilarix.HuiChuan.Bll
                     DownloadStarted = MyConvert.ToInt(row[HuiChuan.IdeaReport.DownloadCreate_conversion.SUM()], 0),
                     DownloadFinish = MyConvert.ToInt(row[HuiChuan.IdeaReport.Downloaded_conversion.SUM()], 0),
                     Active = MyConvert.ToInt(row[HuiChuan.IdeaReport.Activate_conversion.SUM()], 0),
-                    Register = MyConvert.ToInt(row[HuiChuan.IdeaReport.CompleteRegistration_conversion.SUM()], 0),
+                    Register = MyConvert.ToInt(row[HuiChuan.IdeaReport.CompleteRegistrationApi_conversion.SUM()], 0),
                     AppBuy = MyConvert.ToInt(row[HuiChuan.IdeaReport.PurchaseApi_conversion.SUM()], 0),
                     EventNextDayStay = MyConvert.ToInt(row[HuiChuan.IdeaReport.Retained_conversion.SUM()], 0),
                     View = MyConvert.ToInt(row[HuiChuan.IdeaReport.ViewContent_conversion.SUM()], 0),
                     Search = MyConvert.ToInt(row[HuiChuan.IdeaReport.Search_conversion.SUM()], 0),
                     Form = MyConvert.ToInt(row[HuiChuan.IdeaReport.FormSubmit_conversion.SUM()], 0),
                     PhoneCallCount = MyConvert.ToInt(row[HuiChuan.IdeaReport.Phone_conversion.SUM()], 0),
-                    DownloadClick = MyConvert.ToInt(row[HuiChuan.IdeaReport.Downloaded_conversion.SUM()], 0),
+                    DownloadClick = MyConvert.ToInt(row[HuiChuan.IdeaReport.Download_conversion.SUM()], 0),
                     WebAddToCartCount = MyConvert.ToInt(row[HuiChuan.IdeaReport.AddToCartApi_conversion.SUM()], 0),
                     AddToWishListCount = MyConvert.ToInt(row[HuiChuan.IdeaReport.AddToWishlist_conversion.SUM()], 0),
                     GoToCheckCount = MyConvert.ToInt(row[HuiChuan.IdeaReport.InitiateCheckout_conversion.SUM()], 0),
