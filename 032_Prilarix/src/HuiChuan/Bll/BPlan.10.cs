@@ -362,7 +362,7 @@ namespace Prilarix.HuiChuan.Bll
 								PlanEditor.AccountId == acc,
 								PlanEditor.PlanId == item,
 								BPlanEditor.SelectTags,
-								PlanEditor.EditorDone == true,
+								PlanEditor.EditorDone == false,
 								PlanEditor.EditorTag == 1,
 								itemPrice.PriceColumn.Column == value,
 								PlanEditor.ModifyTime == now,
