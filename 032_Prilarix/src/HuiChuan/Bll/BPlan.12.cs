@@ -139,7 +139,7 @@ namespace Prilarix.HuiChuan.Bll
         int num = 0;
         foreach (Column key in BPlan.CommonValueColumns)
         {
-          object obj = (object) null;
+          object obj = planRow[key].Value;
           // The targetings column holds a JSON list. Only the first entry's AutoTargeting flag
           // takes part in the comparison; an empty or missing list marks the column as not shared.
           if (((Column) key).Name.Equals(((Column) HuiChuan.PlanEditor.Targetings).Name))
@@ -529,7 +529,7 @@ namespace Prilarix.HuiChuan.Bll
                 intList = new List<int>((IEnumerable<int>) list);
                 // The region type is taken from the first plan that seeds the list, or from a plan
                 // read after the list became empty. Types of other plans are not compared.
-                num1 = targetingArray[0].allRegionKeyword.Value;
+                num1 = !targetingArray[0].allRegionKeyword.HasValue ? 0 : targetingArray[0].allRegionKeyword.Value;
               }
               if (list != null && list.Count != 0)
               {
