@@ -95,8 +95,8 @@ namespace Prilarix.HuiChuan.Bll
             };
             // Columns read when copying a plan out of the editor tables. It begins with account,
             // objective type, group and plan ids, so each copied row carries the keys it needs
-            // alongside its settings. The four convert bid and type columns here come from Plan,
-            // while the surrounding plan fields come from PlanEditor.
+            // alongside its settings. The plan fields, including the four convert bid and type
+            // columns, come from PlanEditor.
             mCopyColumn = new List<SqlColumn>()
             {
                 GroupList.AccountId,
@@ -128,10 +128,10 @@ namespace Prilarix.HuiChuan.Bll
                 PlanEditor.EndDate,
                 PlanEditor.ConvertInfoType,
                 PlanEditor.CpcBid,
-                Plan.FirstConvertBid,
-                Plan.FirstConvertType,
-                Plan.SecondConvertBid,
-                Plan.SecondConvertType,
+                PlanEditor.FirstConvertBid,
+                PlanEditor.FirstConvertType,
+                PlanEditor.SecondConvertBid,
+                PlanEditor.SecondConvertType,
                 PlanEditorBidType.TargetIndex,
                 PlanEditorBidType.Bid,
                 PlanEditorBidType.OptBid,
@@ -168,8 +168,7 @@ namespace Prilarix.HuiChuan.Bll
                 PlanEditorObjective.TrackingparamsH1
             };
             // Columns written when a copied plan is stored. This list matches mCopyColumn except
-            // in three ways. It has no PlanEditor.Repeat and no PlanEditorBidType.TargetIndex. It
-            // takes the four convert bid and type columns from PlanEditor instead of Plan. A
+            // in two ways. It has no PlanEditor.Repeat and no PlanEditorBidType.TargetIndex. A
             // column added to one copy list is not picked up by the other, so both must be edited
             // together.
             mCopyWriteColumn = new List<SqlColumn>()
