@@ -379,13 +379,16 @@ namespace Prilarix.HuiChuan.Bll
                     // same time are safe. The same group id can be added more than once, one entry
                     // per edited plan.
                     _ParentIds.Add((long)a.item[HuiChuan.PlanList.GroupId]);
-                    if ((int)a.item[HuiChuan.PlanEditor.EditorTag] == (int)ETagType.modified)
+                    lock (ProgressLock)
                     {
-                        NeedDeleteIds.Add((long)a.item[HuiChuan.PlanEditor.PlanId]);
-                    }
-                    else
-                    {
-                        NeedRestoreIds.Add((long)a.item[HuiChuan.PlanEditor.PlanId]);
+                        if ((int)a.item[HuiChuan.PlanEditor.EditorTag] == (int)ETagType.modified)
+                        {
+                            NeedDeleteIds.Add((long)a.item[HuiChuan.PlanEditor.PlanId]);
+                        }
+                        else
+                        {
+                            NeedRestoreIds.Add((long)a.item[HuiChuan.PlanEditor.PlanId]);
+                        }
                     }
                 }
 
