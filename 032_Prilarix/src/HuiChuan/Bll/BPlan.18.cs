@@ -251,6 +251,10 @@ namespace Prilarix.HuiChuan.Bll
 								// started its parallel creative copies always runs to the end.
 								if (State._Progress != null && State._Progress.IsCancel)
 								{
+									if (a.Count > 0)
+									{
+										Operation.ExecuteNonQuery(State._TargetIndex, a.ToArray());
+									}
 									return;
 								}
 								else
@@ -333,13 +337,16 @@ namespace Prilarix.HuiChuan.Bll
 									// single step. Without it, two jobs could read the same value
 									// and one step would be lost. The Interlocked call acts on a
 									// local copy, so the lock is what protects the shared value.
-									// _Progress is dereferenced here without a null check, unlike
-									// the cancel test above.
-									lock (BPlan.progressLock)
+									// _Progress is checked for null here, as in the cancel test
+									// above.
+									if (State._Progress != null)
 									{
-										int by = MyConvert.ToInt(State._Progress.Value);
-										Interlocked.Increment(ref by);
-										State._Progress.SetValue(by);
+										lock (BPlan.progressLock)
+										{
+											int by = MyConvert.ToInt(State._Progress.Value);
+											Interlocked.Increment(ref by);
+											State._Progress.SetValue(by);
+										}
 									}
 								}
 							}
@@ -347,9 +354,9 @@ namespace Prilarix.HuiChuan.Bll
 					}
 				}
 				// Sends whatever remains after the loop. When nothing was read, the list is empty
-				// and no write happens. On cancel the method returns early and skips this step, so
-				// commands still pending at that point are never written, while batches flushed
-				// before the cancel stay in the target.
+				// and no write happens. On cancel the method writes the commands still pending and
+				// returns early, so plans whose child data was copied keep their plan rows, and
+				// batches flushed before the cancel stay in the target.
 				if (a.Count > 0)
 				{
 					Operation.ExecuteNonQuery(State._TargetIndex, a.ToArray());
