@@ -337,6 +337,11 @@ namespace Prilarix.HuiChuan.Bll
                         Dictionary<long, List<UrlType>> dictionary1 = MyJson.Deserialize<Dictionary<long, List<UrlType>>>(json);
                         if (dictionary1 == null)
                             return true;
+                        if (!dictionary1.ContainsKey(AccountId))
+                        {
+                            Interlocked.Increment(ref _SuccessCount);
+                            return true;
+                        }
                         List<UrlType> urlTypeList = dictionary1[AccountId];
                         if (groupTargetUrl1 != null && groupTargetUrl1.Equals((object)dictionary1))
                         {
