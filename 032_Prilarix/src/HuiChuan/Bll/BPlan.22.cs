@@ -402,11 +402,11 @@ namespace Prilarix.HuiChuan.Bll
 
                 if (!HasEditorTag(_Index, item))
                 {
-                    BPlanEditor.InsertTagCommand((long)item[PlanList.PlanId], (long)item[PlanList.GroupId], ETagType.Update, str, (string)item[PlanEditor.RepeatTag]);
+                    _UpdateCommand.Add(BPlanEditor.InsertTagCommand((long)item[PlanList.PlanId], (long)item[PlanList.GroupId], ETagType.Update, str, (string)item[PlanEditor.RepeatTag]));
                 }
                 else
                 {
-                    BPlanEditor.UpdateTagCommand((long)item[PlanList.PlanId], (ETagType)MyConvert.ToInt((string)item[PlanEditor.EditorTag], 0), str, (string)item[PlanEditor.RepeatTag]);
+                    _UpdateCommand.Add(BPlanEditor.UpdateTagCommand((long)item[PlanList.PlanId], (ETagType)MyConvert.ToInt((string)item[PlanEditor.EditorTag], 0), str, (string)item[PlanEditor.RepeatTag]));
                 }
 
 
