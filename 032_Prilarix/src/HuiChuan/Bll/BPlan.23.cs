@@ -185,7 +185,7 @@ namespace Prilarix.HuiChuan.Bll
 
                     // Conversion cost is CpaBid * 100 / PaySubNum, rounded to 2 places. For
                     // example, CpaBid 3 with PaySubNum 4 gives "75".
-                    if (planBudget.CpaBid > 0)
+                    if (planBudget.CpaBid > 0 && planBudget.PaySubNum > 0)
                     {
                         item.ConversionCost = Math.Round(((double)planBudget.CpaBid * 100 / planBudget.PaySubNum), 2) + "";
                     }
