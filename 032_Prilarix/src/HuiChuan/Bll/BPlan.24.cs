@@ -179,7 +179,9 @@ namespace Prilarix.HuiChuan.Bll
                     HuichuanTable.Account.Budget.As("AccountBudget"),
                     HuichuanTable.PlanEditor.Budget,
                     HuichuanTable.PlanEditorObjective.DeepConvertType,
-                    HuichuanTable.PlanEditor.OptTarget);
+                    HuichuanTable.PlanEditor.OptTarget,
+                    HuichuanTable.PlanEditorBidType.DeepConvertStrategy,
+                    HuichuanTable.PlanEditor.RepeatTag);
                 aCommand.InnerJoin(
                         HuichuanTable.PlanEditorBidType,
                         new ColumnPair(HuichuanTable.PlanEditor.PlanId, HuichuanTable.PlanEditorBidType.PlanId));
@@ -299,9 +301,9 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         aBidTypeParameter.Add(HuichuanTable.PlanEditorBidType.Bid == (string)item[HuichuanTable.PlanEditorBidType.Bid]);
                         aBidTypeParameter.Add(HuichuanTable.PlanEditorBidType.OptBid == _newBid.OptBid);
-                        // BidStagePrice takes the optimised bid here, while the skip test above
-                        // compares it with the deep bid.
-                        aBidTypeParameter.Add(HuichuanTable.PlanEditorBidType.BidStagePrice == _newBid.OptBid);
+                        // BidStagePrice takes the deep bid here, matching the skip test above,
+                        // which compares it with the deep bid.
+                        aBidTypeParameter.Add(HuichuanTable.PlanEditorBidType.BidStagePrice == _newBid.DeepBid);
                         aBidTypeParameter.Add(HuichuanTable.PlanEditorBidType.DeepBid == _newBid.DeepBid);
                         aBidTypeParameter.Add(HuichuanTable.PlanEditorBidType.DeepConvertStrategy == _newBid.DeepConvertStrategy);
                         aBidTypeParameter.Add(HuichuanTable.PlanEditorBidType.RoiTarget == _newBid.RoiTarget);
