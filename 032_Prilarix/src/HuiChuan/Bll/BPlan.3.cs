@@ -230,7 +230,7 @@ namespace Prilarix.HuiChuan.Bll
             );
             cmdSelect.WhereBuilder = HuiChuan.MaterialTargetingPackage.PackageId == packageId;
             var value = cmdSelect.ExecuteScalar(DBKeyHelper.GetDBIndex(accId));
-            return value.ToString();
+            return Convert.ToString(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
