@@ -46,6 +46,7 @@ namespace Prilarix.HuiChuan.Bll
                 plans.Add(key);
             }
             var command = HuiChuan.PlanList.Select(columns);
+            command.InnerJoin(HuiChuan.PlanReport, new ColumnPair(HuiChuan.PlanList.PlanId, HuiChuan.PlanReport.PlanId));
             command.WhereBuilder = HuiChuan.PlanList.PlanId == plans.ToArray()
                     & HuiChuan.PlanReport.Day >= intBeginDate & HuiChuan.PlanReport.Day <= intEndDate;
             return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(searchKey.accId));
@@ -156,8 +157,8 @@ namespace Prilarix.HuiChuan.Bll
             }
 
             var db = DBKeyHelper.GetDBIndex(accId);
-            var command = HuiChuan.Plan.Select(HuiChuan.PlanList.PlanName);
-            command.WhereBuilder = HuiChuan.Plan.PlanId == planId;
+            var command = HuiChuan.PlanList.Select(HuiChuan.PlanList.PlanName);
+            command.WhereBuilder = HuiChuan.PlanList.PlanId == planId;
             var value = command.ExecuteScalar(DBKeyHelper.GetDBIndex(accId));
             if (value != null)
             {
