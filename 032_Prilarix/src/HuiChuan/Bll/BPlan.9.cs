@@ -218,9 +218,9 @@ public partial class BPlan
                 if (deliveryMode == 1)
                     return true;
                 int optnatimization = MyConvert.ToInt32(a.GetValue(PlanEditor.OptTarget), 0);
-                // deliveryType is fixed to Extend, not read from the row. Which branch below runs
-                // depends only on how Extend compares with the MediaOuterSale values.
-                int deliveryType = (int)EDeliveryType.Extend;
+                // deliveryType is read from the plan's targeting entry and decides which branch
+                // below runs.
+                int deliveryType = MyConvert.ToInt32(_TargetingInfo.DeliveryType);
 
                 string _UpdateConvert = "";
                 List<Objective> _NewTargetingInfos = new List<Objective>();
@@ -326,7 +326,7 @@ public partial class BPlan
                     else if (aColumn == Objective.AgeMin || aColumn == Objective.AgeMax)
                     {
                         _Update = "UPDATE PlanEditor SET LocalStatus=" + (deliveryMode == 3 ? 2 : 1) + _UpdateConvert
-                            + ",AgeSync=false,Age=" + item.AgeMin + "&" + item.AgeMax
+                            + ",AgeSync=false,Age='" + item.AgeMin + "&" + item.AgeMax + "'"
                             + ",EditorTag=" + DBKeyHelper.GetUpdate(a.GetValue(PlanEditor.EditorTag, 0))
                             + " WHERE PlanId=" + _PlanId + " AND LocalStatus!=16";
                     }
@@ -494,6 +494,7 @@ public partial class BPlan
                         Command query1 = PlanEditor.Select(PlanEditor.GroupId, PlanEditor.TeleType,
                             PlanEditor.CallLimit).Where(PlanEditor.PlanId == _PlanId);
                         string resultStr1 = "";
+                        optnatimization = MyConvert.ToInt32(aValue);
                         int _optTargetInt1 = optnatimization;
                         query1.ExecuteDataReader(_Index, m => {
                             string _GroupIdStr = m.GetValue(PlanEditor.GroupId, "");
@@ -534,6 +535,7 @@ public partial class BPlan
                             _UpdateConvert += ",EnableAnxt=0,AutoAllBid=1";
                         }
                         enableAnyxItem = MyConvert.ToInt32(aValue) == (int)EOptTarget.TuanLocalDay1 ? 1 : 0;
+                        _UpdateConvert += ",OptTarget=" + optnatimization;
                         _NewTargetingInfos = [_TargetingInfo];
                         _UpdateConvert += ",Targetings='" + _TargetingInfos.ToJson().Replace("'", "''") + "'";
                 }
@@ -766,7 +768,7 @@ public partial class BPlan
             var commands = new List<Command>();
 
             Command command = PlanEditor.Select(aColumn, PlanList.GroupId, PlanList.PlanId, PlanEditor.LocalStatus,
-                GroupEditor.DeliveryMode, PlanEditor.EditorTag, PlanEditor.OptTarget, PlanEditor.EnableAnxt.As("EnableAnyxItem"));
+                GroupEditor.DeliveryMode, PlanEditor.EditorTag, PlanEditor.OptTarget, PlanEditor.CpcBid, PlanEditor.EnableAnxt.As("EnableAnyxItem"));
             command.WhereBuilder = GetSelectKeyHelper.GetExWhere(accId, PlanEditor.PlanId, aId);
             int progressCount = 0;
             command.ExecuteDataReader(_Index, a =>
@@ -812,8 +814,8 @@ public partial class BPlan
                         ConvertInfo.RecommendLocationId = [recommendLocationId];
                     }
                     DeliveryType = GetJsonHelper.GetDeliveryTypeSever(ConvertInfo.ConvertChainTypes);
-                    // posiCpa is computed while ConvertType is still null; ConvertType is first
-                    // assigned further down.
+                    // posiCpa is computed from the fastest convert type of the chain.
+                    ConvertType = GetJsonHelper.GetFastestConvertTypeToSever(ConvertInfo.ConvertChainTypes);
                     bool posiCpa = ConvertType.ToInt32() == 4 || optnatimization == OptimizedTargetType.CpaConvert;
                     if (ConvertInfo != null) CpaBid = ConvertInfo.GetTCpaSever(optnatimization);
                     // With no chain bid, a CPA maximization target or posiCpa, the bid falls back
