@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Bll
                         updatePlanIds.Add((long)copyActions.item[PlanList.PlanId]);
                         // The Delete tag parameter is built now, from the source row, because the
                         // source row is not read again after the loop.
-                        deleteTagParameters.Add(BPlanEditor.GetEditorTagParameter(copyActions.item, (long)copyActions.item[PlanList.PlanId], copyActions.Context.newGroupId, ETagType.Delete, (string)null));
+                        deleteTagParameters.Add(BPlanEditor.GetEditorTagParameter(copyActions.item, (long)copyActions.item[PlanList.PlanId], copyActions.Context.aSourceGroupId, ETagType.Delete, (string)null));
                     }
                     bool firstCheck, secondCheck;
                     int checkValue;
