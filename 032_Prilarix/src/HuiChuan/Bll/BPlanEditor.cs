@@ -142,7 +142,7 @@ namespace Prilarix.HuiChuan.Bll
                 HuiChuan.PlanEditorBidType.OperateNum==(string)item[HuiChuan.PlanEditorBidType.OperateNum],
                 HuiChuan.PlanEditorBidType.Percentage==(string)item[HuiChuan.PlanEditorBidType.Percentage],
                 HuiChuan.PlanEditorBidType.DeepConvertStrategy==(string)item[HuiChuan.PlanEditorBidType.DeepConvertStrategy],
-                HuiChuan.PlanEditorBidType.SkipFirstStage ==(string)item[HuiChuan.PlanEditorBidType.DeepConvertStrategy]
+                HuiChuan.PlanEditorBidType.SkipFirstStage ==(string)item[HuiChuan.PlanEditorBidType.SkipFirstStage]
 
             };
             int  aType = (int)item[HuiChuan.PlanEditor.Type];
@@ -334,7 +334,7 @@ namespace Prilarix.HuiChuan.Bll
                             {
                                 roiTarget = item.ConvertInfoType.ConvertChainTypes[i].CvrRatio;
                             }
-                            roiTarget = item.ConvertInfoType.ConvertChainTypes[i].TCpa;
+                            if (string.IsNullOrEmpty(roiTarget)) { roiTarget = item.ConvertInfoType.ConvertChainTypes[i].TCpa; }
                             convertType = MyConvert.ToString(item.ConvertInfoType.ConvertChainTypes[i].ConvertType);
                         }
                         if (i == 1)
@@ -347,7 +347,7 @@ namespace Prilarix.HuiChuan.Bll
                             {
                                 roiTarget1 = item.ConvertInfoType.ConvertChainTypes[i].CvrRatio;
                             }
-                            roiTarget1 = item.ConvertInfoType.ConvertChainTypes[i].TCpa;
+                            if (string.IsNullOrEmpty(roiTarget1)) { roiTarget1 = item.ConvertInfoType.ConvertChainTypes[i].TCpa; }
                             convertType1 = MyConvert.ToString(item.ConvertInfoType.ConvertChainTypes[i].ConvertType);
                         }
                     }
