@@ -680,7 +680,7 @@ namespace Prilarix.HuiChuan.Bll
                         VideoStyle = ((int)item.Style).ToString(),
                         VideoPicUrl = item.Pic2,
                     };
-                    if (!string.IsNullOrEmpty(item.Path) && item.Path.StartsWith("http://"))
+                    if (!string.IsNullOrEmpty(item.Path) && (item.Path.StartsWith("http://") || item.Path.StartsWith("https://")))
                     {
                         editor.VideoOnlineUrl = item.Path;
                     }
@@ -808,7 +808,7 @@ namespace Prilarix.HuiChuan.Bll
                 if (aProgress != null && aProgress.IsCancel) { return; }
                 var dbIndex = DBKeyHelper.GetDBIndex(accId);
                 var divist = ListSplitHelper<long>.SplitByCount(aId, AppConfig.TaskCount);
-                // count is the upper bound GetTitles reads to. It is the full list length unless a
+                // count is how many titles GetTitles reads per row. It is the full list length unless a
                 // per-row match count is given. index is shared across every row and every chunk,
                 // so the order in which rows are read determines which titles each row gets.
                 int pct = 0, index = 0, count = aMatchCount == null ? titles.Count : aMatchCount.Value;
@@ -940,8 +940,8 @@ namespace Prilarix.HuiChuan.Bll
 
 
         /// <summary>
-        /// Cuts out the titles for one row. Items are taken from titles[index] up to (but not
-        /// including) count. When aMatchCount is null, count is titles.Count and index never moves,
+        /// Cuts out the titles for one row. Up to count items are taken, starting at titles[index]
+        /// and stopping at the end of the list. When aMatchCount is null, count is titles.Count and index never moves,
         /// so every row receives the whole list. When aMatchCount has a value, index advances by
         /// that amount after each call. Example: 6 titles, aMatchCount 2, index 0: the first row
         /// gets titles[0] and titles[1], and index becomes 2.
@@ -950,7 +950,8 @@ namespace Prilarix.HuiChuan.Bll
         private static List<string> GetTitles(List<string> titles, int? aMatchCount, int count, ref int index)
         {
             List<string> result = new List<string>();
-            for (int k = index; k < count;k++ ) {
+            int end = aMatchCount.HasValue ? Math.Min(index + count, titles.Count) : count;
+            for (int k = index; k < end;k++ ) {
                 result.Add(titles[k]);
             }
             if (aMatchCount.HasValue)
@@ -1399,11 +1400,13 @@ namespace Prilarix.HuiChuan.Bll
             var commonSource = MyJson.Deserialize<ComponentType>((string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.CommonSource]);
             // The id is cleared and operateType is forced to 1, so the pasted shared text is
             // treated as new content rather than a reference to the source's component. A null
-            // CommonSource in the source row throws here, and the row is lost through the caller's
-            // catch.
-            commonSource.id = null;
-            commonSource.operateType = 1;
-            data.Add(Data.V3.HuiChuan.ProceduralIdeaEditor.CommonSource, MyJson.SerializeObject(commonSource));
+            // CommonSource in the source row is copied as it is.
+            if (commonSource != null)
+            {
+                commonSource.id = null;
+                commonSource.operateType = 1;
+            }
+            data.Add(Data.V3.HuiChuan.ProceduralIdeaEditor.CommonSource, commonSource == null ? row[Data.V3.HuiChuan.ProceduralIdeaEditor.CommonSource] : (object)MyJson.SerializeObject(commonSource));
             // Validation runs once on the rebuilt column set, and the result is shared by every
             // target plan this row is pasted into.
             var localStatus = ProceduralIdeaValid.SerializeValidationErrors(data);
@@ -1892,7 +1895,7 @@ namespace Prilarix.HuiChuan.Bll
         }
 
         /// <summary>
-        /// Duplicates the creatives read for targetPlanId back under targetPlanId with an Add tag,
+        /// Duplicates the creatives read for sourcePlanId under targetPlanId with an Add tag,
         /// and then deletes sourcePlanId through DeleteIdea. A cancel before the last step skips
         /// the deletion.
         /// </summary>
@@ -1907,7 +1910,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 DBIndex index = DBKeyHelper.GetDBIndex(accId);
                 var cmd = BProceduralIdeaEditor.GetJoinCommand(Columns);
-                cmd.WhereBuilder = Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId == targetPlanId;
+                cmd.WhereBuilder = Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId == sourcePlanId;
                 var reader = cmd.ExecuteDataReader(index);
                 foreach (var row in reader.Read())
                 {
