@@ -163,7 +163,7 @@ namespace Prilarix.HuiChuan.Bll
                         // A row counts only when its command batch reports success.
                         count += aaa.Result ? 1 : 0;
                     }
-                    _Count += count;
+                    System.Threading.Interlocked.Add(ref _Count, count);
                     if (aProgress != null && aProgress.IsCancel)
                     {
                         return;
@@ -242,9 +242,9 @@ namespace Prilarix.HuiChuan.Bll
 
                             // The row is counted once its commands have been issued. The execution
                             // result is not checked.
-                            count += 1;
+                            System.Threading.Interlocked.Increment(ref count);
                         });
-                        _SuccessCount += count;
+                        System.Threading.Interlocked.Add(ref _SuccessCount, count);
                     }
                     catch (Exception ex)
                     {
@@ -302,7 +302,7 @@ namespace Prilarix.HuiChuan.Bll
                         var a = _Command.Execute(_Index).Result ? 1 : 0;
                         count += a;
                     }
-                    _SuccessCount += count;
+                    System.Threading.Interlocked.Add(ref _SuccessCount, count);
                 });
                 // Cancellation after the loop reports zero, even if some rows were already
                 // updated.
