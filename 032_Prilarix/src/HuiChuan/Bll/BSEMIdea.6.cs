@@ -77,7 +77,7 @@ namespace Prilarix.HuiChuan.Bll
             SEMIdeaEditor.Style,
             SEMIdeaEditor.Repeat,
             SEMIdeaEditor.ClickMonitorUrl,
-            SEMIdeaEditor.LocalStatus
+            SEMIdeaEditor.Desctext
         };
 
         /// <summary>
