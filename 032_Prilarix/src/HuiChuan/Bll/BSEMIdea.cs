@@ -283,8 +283,8 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Re-creates every creative of the plan onlineCid under a new local id, under the plan
-        /// localId and the unit unitId. A cancel is checked between rows, and a cancel mid-loop
-        /// leaves earlier batches applied.
+        /// localId and the unit unitId. A cancel is checked between rows: it stops reading, and
+        /// the originals of the creatives already copied are still deleted.
         /// </summary>
         internal static void MoveIdeas(long aId, long onlineCid, long localId, long unitId, Progress progress)
         {
@@ -309,8 +309,9 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (progress != null && progress.IsCancel)
                     {
-                        return;
+                        break;
                     }
+                    deleteData.Add((long)item[SEMIdeaEditor.IdeaId]);
                     long localIdeadId = AddMaterialID.GetAddID(aId, ELocalMateriayType.Idea);
                     // The creative title is passed where the helper expects a name.
                     string planName = (string)item[SEMIdeaEditor.Title];
@@ -331,8 +332,9 @@ namespace Prilarix.HuiChuan.Bll
                 // Local ids drawn in the loop are committed once all inserts have run. The same
                 // step follows the re-add in DeleteReAddIdea.
                 AddMaterialID.SetUUID(aId);
-                // Cancelling after the inserts leaves the new rows in place and skips the delete.
-                if (progress != null && progress.IsCancel)
+                // On a cancel the move still completes for the creatives already copied; it only
+                // stops here when nothing was copied.
+                if (progress != null && progress.IsCancel && deleteData.Count == 0)
                 {
                     return;
                 }
@@ -484,6 +486,7 @@ namespace Prilarix.HuiChuan.Bll
                 columns.AddRange(mAllColumn);
                 columns.AddRange(extraColumns);
                 var cmd = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Select(columns.ToArray());
+                cmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
 
                 // The where clause comes from the selection model, so it can cover the explicit
                 // ids or a filtered selection for this account.
