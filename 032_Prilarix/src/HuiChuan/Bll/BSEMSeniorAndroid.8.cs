@@ -296,9 +296,8 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         var planId = (long)item[HuiChuanTables.IdeaList.PlanId];
                         var groupId = (long)item[HuiChuanTables.IdeaList.GroupId];
-                        // This runner adds the plan id to the bag, where the other runners add the
-                        // group id.
-                        _ParentIds.Add(planId);
+                        // Like the other runners, this one adds the group id to the bag.
+                        _ParentIds.Add(groupId);
                         var title = GetColumnParameterValue((string)item[HuiChuanTables.SEMSeniorAndroidEditor.Title], parameters, HuiChuanTables.IdeaList.Title);
                         var desc1 = GetColumnParameterValue((string)item[HuiChuanTables.SEMSeniorAndroidEditor.AppDesc], parameters, HuiChuanTables.SEMSeniorAndroidEditor.AppDesc);
                         var remark1 = GetParameterValue((string)item[HuiChuanTables.SEMSeniorAndroidEditor.LocalStatus], parameters);
