@@ -179,11 +179,14 @@ namespace Prilarix.HuiChuan.Bll
             {
                 if (aProgress != null && aProgress.IsCancel)
                     return;
+                var selectedIds = list.Intersect(ideaIds).ToArray();
+                if (selectedIds.Length == 0)
+                    return;
                 List<SqlColumn> _Columns = new List<SqlColumn>();
                 _Columns.AddRange(IdeaColumns);
                 _Columns.AddRange(SelectColumnsExtra);
 
-                var _DataReader = SemAndroidDetailQueries.SelectDetails(_Index, _Columns.ToArray(), SEMSeniorAndroidDetailEditor.IdeaId == list.ToArray());
+                var _DataReader = SemAndroidDetailQueries.SelectDetails(_Index, _Columns.ToArray(), SEMSeniorAndroidDetailEditor.IdeaId == selectedIds);
 
                 List<Command> _Commands = new List<Command>();
                 foreach (var dataReaderItem in _DataReader.Read())
@@ -252,11 +255,14 @@ namespace Prilarix.HuiChuan.Bll
             {
                 if (aProgress != null && aProgress.IsCancel)
                     return;
+                var selectedIds = list.Intersect(ideaIds).ToArray();
+                if (selectedIds.Length == 0)
+                    return;
                 List<SqlColumn> _Columns = new List<SqlColumn>();
                 _Columns.AddRange(IdeaColumns);
                 _Columns.AddRange(SelectColumnsExtra);
 
-                var _DataReader = SemAndroidDetailQueries.SelectDetails(_Index, _Columns.ToArray(), SEMSeniorAndroidDetailEditor.IdeaId == list.ToArray());
+                var _DataReader = SemAndroidDetailQueries.SelectDetails(_Index, _Columns.ToArray(), SEMSeniorAndroidDetailEditor.IdeaId == selectedIds);
 
                 List<Command> _Commands = new List<Command>();
                 foreach (var dataReaderItem in _DataReader.Read())
@@ -316,11 +322,14 @@ namespace Prilarix.HuiChuan.Bll
             {
                 if (aProgress != null && aProgress.IsCancel)
                     return;
+                var selectedIds = list.Intersect(ideaIds).ToArray();
+                if (selectedIds.Length == 0)
+                    return;
                 List<SqlColumn> _Columns = new List<SqlColumn>();
                 _Columns.AddRange(IdeaColumns);
                 _Columns.AddRange(SelectColumnsExtra);
 
-                var _DataReader = SemAndroidDetailQueries.SelectDetails(_Index, _Columns.ToArray(), SEMSeniorAndroidDetailEditor.IdeaId == list.ToArray());
+                var _DataReader = SemAndroidDetailQueries.SelectDetails(_Index, _Columns.ToArray(), SEMSeniorAndroidDetailEditor.IdeaId == selectedIds);
 
                 List<Command> _Commands = new List<Command>();
                 foreach (var dataReaderItem in _DataReader.Read())
