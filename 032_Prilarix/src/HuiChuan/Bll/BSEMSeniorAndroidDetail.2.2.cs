@@ -24,8 +24,11 @@ namespace Prilarix.HuiChuan.Bll
         /// Builds the insert commands that copy one editor row into every ad unit listed in
         /// targetPlans, which maps plan id to unit ids. Commands are appended to the caller's list
         /// and flushed once it grows past AppConfig.LargeTaskCount. Anything still queued is left
-        /// for the caller to execute. Exceptions are logged and swallowed, so the caller cannot
-        /// tell a partial copy from a complete one.
+        /// for the caller to execute. Exceptions are logged and rethrown, so the caller can
+        /// tell a partial copy from a complete one. Despite the parameter names, the first account
+        /// is the one the copies go to (its units, id counter and database; image paths are
+        /// converted into it) and the second the one the row comes from, as the callers in
+        /// BSEMSeniorAndroidDetail.11 pass them.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void CopyEditorRecordsToAccount(
@@ -115,6 +118,8 @@ namespace Prilarix.HuiChuan.Bll
             // The repeat tag is computed once from the editor's own values. It is recomputed per
             // unit only when unit-specific app details replace them.
             var _RepeatTag = SEMSeniorAndroidDetailValid.ValidColumns(columnvalues, aSourceAcc);
+            var _EditorColumns = columnvalues;
+            var _EditorRepeatTag = _RepeatTag;
             try
             {
                 var _SourceIndex = aSourceAcc.GetDBIndex();
@@ -137,7 +142,9 @@ namespace Prilarix.HuiChuan.Bll
                                 return;
                             }
                             var _Select = PlanEditor.Select(PlanEditor.PlanId);
-                            // Only a unit that exists in the source account's editor with Type 4
+                            columnvalues = _EditorColumns;
+                            _RepeatTag = _EditorRepeatTag;
+                            // Only a unit that exists in the target account's editor with Type 4
                             // takes its app details from the unit. Any other unit receives the
                             // values already in columnvalues.
                             _Select.WhereBuilder = PlanEditor.PlanId == (Value)adgroupId & PlanEditor.Type == (Value)4;
@@ -148,9 +155,8 @@ namespace Prilarix.HuiChuan.Bll
                                 // First() throws when the unit has no objective row. The outer
                                 // catch then ends the whole copy, not just this unit.
                                 var _Planitem = _ObjectiveSelect.ExecuteDataReader(_SourceIndex).Read().First();//Planeditorobjective已经排除了网站单元只存在应用推广相关的，可以不判断类型
-                                // This dictionary replaces columnvalues and is not restored. A
-                                // later unit that fails the Type 4 check therefore reuses the last
-                                // matched unit's app details, not the editor's. Packagename and
+                                // This dictionary replaces columnvalues for this unit only; the
+                                // next unit starts again from the editor's values. Packagename and
                                 // Appdetailurl are not part of this set.
                                 columnvalues = new Dictionary<SqlColumn, object>() {
                                     { SEMSeniorAndroidDetailEditor.Title , aItem[SEMSeniorAndroidDetailEditor.Title] }
@@ -210,7 +216,7 @@ namespace Prilarix.HuiChuan.Bll
                             if (uUpdateCommands.Count > AppConfig.LargeTaskCount)
                             {
                                 // Count / 3 is the number of ideas in the batch; for example, 301
-                                // queued commands report 100. The batch runs against the source
+                                // queued commands report 100. The batch runs against the target
                                 // account's index.
                                 BCommandHelper.ExCommand(aSourceAcc.GetDBIndex(), uUpdateCommands, _Progress, CommandTag, uUpdateCommands.Count / 3);
                                 uUpdateCommands.Clear();
@@ -224,6 +230,7 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception ex)
             {
                 AppLogger.Logger.Error("安卓高级拷贝出错", ex);
+                throw;
             }
         }
 
@@ -294,16 +301,19 @@ namespace Prilarix.HuiChuan.Bll
                                 {//修改
 
                                     var uUpdateCommands = new List<Command>();
-                                    CopyEditorRecordsToAccount(_SourceAcc, aTargetAcc, _Editor, targetPlans, uUpdateCommands, _Progress);
+                                    CopyEditorRecordsToAccount(aTargetAcc, _SourceAcc, _Editor, targetPlans, uUpdateCommands, _Progress);
                                     var _UpdateTag = SEMSeniorAndroidDetailEditor.Update(new Parameter[] { ((SEMSeniorEditorTable)SEMSeniorAndroidDetailEditor).EditorTag == (Value)(int)EIdeaEditorOp.Completed });
                                     _UpdateTag.WhereBuilder = ((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId.WhereIsA(_Editor.GetValue<long>(((SEMSeniorTable)SEMSeniorAndroidDetailEditor).IdeaId));
-                                    // The Completed update is placed last, so it runs in the same
-                                    // batch as and after the inserts. An editor is only marked
-                                    // done together with its copies.
-                                    var toExcuteCommand = new Command[uUpdateCommands.Count + 1];
+                                    // The Completed update runs on the source database after the
+                                    // inserts have run on the target. An editor is only marked
+                                    // done after its copies are written.
+                                    var toExcuteCommand = new Command[uUpdateCommands.Count];
                                     uUpdateCommands.CopyTo(toExcuteCommand);
-                                    toExcuteCommand[uUpdateCommands.Count] = _UpdateTag;
-                                    Operation.ExecuteNonQuery(_TargetIndex, toExcuteCommand);
+                                    if (toExcuteCommand.Length > 0)
+                                    {
+                                        Operation.ExecuteNonQuery(_TargetIndex, toExcuteCommand);
+                                    }
+                                    _UpdateTag.ExecuteNonQuery(_SourceIndex);
                                 }
                             }
                         }
