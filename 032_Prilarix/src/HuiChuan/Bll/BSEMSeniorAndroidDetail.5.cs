@@ -150,12 +150,11 @@ namespace Prilarix.HuiChuan.Bll
                             // then logs it and abandons the remaining rows.
                             var appItem = cmdApp.ExecuteDataReader(sqlitePaste).Read().First();
                             // The dictionary is rebuilt rather than edited: the app fields come
-                            // from the target plan's objective row, and the URL-parameter handling
-                            // above is not applied to Targeturl here, because the raw value from
-                            // the source row is used.
+                            // from the target plan's objective row, and Targeturl keeps the value
+                            // produced by the URL-parameter handling above.
                             keyHash = new Dictionary<SqlColumn, object>();
                             keyHash.Add(SEMSeniorAndroidDetailEditor.Title, item[SEMSeniorAndroidDetailEditor.Title]);
-                            keyHash.Add(SEMSeniorAndroidDetailEditor.Targeturl, item[SEMSeniorAndroidDetailEditor.Targeturl]);
+                            keyHash.Add(SEMSeniorAndroidDetailEditor.Targeturl, targeturl);
                             keyHash.Add(SEMSeniorAndroidDetailEditor.Showurl, item[SEMSeniorAndroidDetailEditor.Showurl]);
                             keyHash.Add(SEMSeniorAndroidDetailEditor.Appdesc, item[SEMSeniorAndroidDetailEditor.Appdesc]);
                             keyHash.Add(SEMSeniorAndroidDetailEditor.Apptag1, item[SEMSeniorAndroidDetailEditor.Apptag1]);
