@@ -191,8 +191,9 @@ oldMaterialLibRelations = null;
                             convertDictionary.Add(Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidDetailEditor.MaterialLibRelations, oldMaterialLibRelations);
                         }
 
-                        // Only the converted dictionary is validated. The editor row itself is
-                        // built from the source row, the new idea id and this status.
+                        // The converted dictionary is validated. The editor row itself is
+                        // built from the source row, the new idea id, this status and the
+                        // converted values.
                         var newLocalStatus = SEMSeniorAndroidDetailValid.ValidColumns(convertDictionary, accountId);
                         // A fresh idea id is taken for every copied row, inside the lock. The copy
                         // never reuses the source IdeaId.
@@ -209,7 +210,7 @@ oldMaterialLibRelations = null;
                             deleteTagParameters.Add(BTag.GetParameter((long)model[Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidDetailEditor.IdeaId], oldOwnerId, oldPlanId, ETagType.Delete, ELocalMateriayType.SEMSeniorAndroidDetail, (string)model[Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidDetailEditor.LocalStatus], (string)model[Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidDetailEditor.RepeatTag]));
                         }
 
-                        sEMSeniorAndroidDetailEditorParameters.Add(SemAndroidDetailQueries.BuildDetailParameters(model, newIdeaId, newLocalStatus, null));
+                        sEMSeniorAndroidDetailEditorParameters.Add(SemAndroidDetailQueries.BuildDetailParameters(model, newIdeaId, newLocalStatus, convertDictionary));
 ideaListParameters.Add(BSEMIdeaList.GetParameter(newIdeaId, ownerId, planId, title, "", 10131));
                         tagParameters.Add(BTag.GetParameter(newIdeaId, ownerId, planId, ETagType.Add, ELocalMateriayType.SEMSeniorAndroidDetail, newLocalStatus, (string)model[Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidDetailEditor.RepeatTag]));
                     }
