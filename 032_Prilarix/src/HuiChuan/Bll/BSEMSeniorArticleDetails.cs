@@ -50,7 +50,8 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 var _Index = DBKeyHelper.GetDBIndex(acc);
                 List<SqlColumn> _NeedColumn = new List<SqlColumn>() { HuiChuan.SEMSeniorArticleDetailsEditor.EditorTag, HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId
-                    , HuiChuan.SEMSeniorArticleDetailsEditor.LocalStatus , HuiChuan.SEMSeniorArticleDetailsEditor.RepeatTag};
+                    , HuiChuan.SEMSeniorArticleDetailsEditor.LocalStatus , HuiChuan.SEMSeniorArticleDetailsEditor.RepeatTag
+                    , HuiChuan.SEMSeniorArticleDetailsEditor.State , HuiChuan.SEMSeniorArticleDetailsEditor.Title};
                 _NeedColumn.AddRange(ExtraSelectColumns);
                 // The id list is split into chunks of AppConfig.TaskCount and each chunk runs in
                 // parallel with its own command list and its own flushes.
@@ -61,11 +62,11 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     List<Command> Commands = new List<Command>();
-                    // The filter compares the plan id column against the given ids, joining the
+                    // The filter compares the idea id column against the given ids, joining the
                     // idea list to the editor table on the idea id.
                     DataReader _Reader = HuiChuan.IdeaList.Select(_NeedColumn.ToArray()).InnerJoin
                     (HuiChuan.SEMSeniorArticleDetailsEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorArticleDetailsEditor.IdeaId))
-                    .Where(HuiChuan.IdeaList.PlanId == aIds.ToArray()).ExecuteDataReader(_Index);
+                    .Where(HuiChuan.IdeaList.IdeaId == aIds.ToArray()).ExecuteDataReader(_Index);
                     foreach (var item in _Reader.Read())
                     {
                         if (aProgress != null && aProgress.IsCancel)
