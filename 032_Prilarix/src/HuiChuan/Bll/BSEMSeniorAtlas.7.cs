@@ -219,16 +219,21 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = GetDBIndex(acc);
                 {
                     int _SuccessCount = 0;
-                    RunBatches(aProgress, _LayerName, taskId, _Index, ids =>
+                    RunBatches(aProgress, _LayerName, taskId, _Index, batchIds =>
                     {
                         if (aProgress != null && aProgress.IsCancel)
                         {
                             return;
                         }
                         var selectCommand = HuiChuan.SEMSeniorAtlasEditor.Select(HuiChuan.SEMSeniorAtlasEditor.IdeaId, HuiChuan.SEMSeniorAtlasEditor.EditorTag);
-                        if (ids!=null&&ids.Count>0) {
+                        var selectedIds = (ids != null && ids.Count > 0) ? batchIds.Where(ids.Contains).ToList() : batchIds.ToList();
+                        if (selectedIds.Count == 0)
+                        {
+                            return;
+                        }
+                        {
 
-                           selectCommand.WhereBuilder =  HuiChuan.SEMSeniorAtlasEditor.IdeaId == ids.ToArray();
+                           selectCommand.WhereBuilder =  HuiChuan.SEMSeniorAtlasEditor.IdeaId == selectedIds.ToArray();
                         }
                         var reader = selectCommand.ExecuteDataReader(_Index);
                         var nSelectCommand = HuiChuan.IdeaList.Select(ExtraColumns.ToArray());
@@ -295,7 +300,7 @@ namespace Prilarix.HuiChuan.Bll
                                 BCommandHelper.ExCommand(_Index, commands, aProgress, ExportSeparator);
                             }
                         }
-                        BTag.DeleteTag(_Index, ids, ELocalMateriayType.SEMSeniorAtlas);
+                        BTag.DeleteTag(_Index, selectedIds, ELocalMateriayType.SEMSeniorAtlas);
                     });
                 }
             }
