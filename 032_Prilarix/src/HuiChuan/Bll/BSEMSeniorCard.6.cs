@@ -33,6 +33,7 @@ namespace Prilarix.HuiChuan.Bll
             // Plan ids are gathered across parallel batches, so this needs a thread-safe
             // collection. The same plan may be added many times.
             ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+            ConcurrentBag<long> _GroupIds = new ConcurrentBag<long>();
             // Each batch of creative ids runs in this worker. A cancel check only ends the current
             // batch; later batches stop at their own check at the top.
             DBThreadHelper.ExThreadsEachInt(idList, EParentBField.IdeaId, (list) =>
@@ -65,6 +66,7 @@ namespace Prilarix.HuiChuan.Bll
                     long planId = (long)item[IdeaList.PlanId];
                     long groupId = (long)item[IdeaList.GroupId];
                     _ParentIds.Add(planId);
+                    _GroupIds.Add(groupId);
                     string title = GetColumnValue(item[SEMSeniorCardEditor.Title] as string, para, IdeaList.Title);
                     string url = "";
                     string newLocalStatus = NewLocalStatus(item[SEMSeniorCardEditor.LocalStatus] as string, para);
@@ -103,9 +105,12 @@ namespace Prilarix.HuiChuan.Bll
 
             // Bubbling runs only after every batch has finished, so group and plan status reflect
             // the final state of all creatives. Group status is updated before plan status.
-            DBThreadHelper.ExThreadModel(_ParentIds, (ids) =>
+            DBThreadHelper.ExThreadModel(_GroupIds, (ids) =>
             {
                 BCommandHelper.LocalStatusBubbling<SEMSeniorGroup, SEMSeniorGroupEditor>(_Index, EPlatformType.SEMSenior, ids);
+            }, 1, 2, 1999);
+            DBThreadHelper.ExThreadModel(_ParentIds, (ids) =>
+            {
                 BCommandHelper.LocalStatusBubbling<SEMSeniorPlan, SEMSeniorPlanEditor>(_Index, EPlatformType.SEMSenior, ids);
             }, 1, 2, 1999);
             LogHelper.LogAdd(ELogPosition.BSEMSeniorCard, "其他1：批量修改创意");
@@ -130,6 +135,7 @@ namespace Prilarix.HuiChuan.Bll
             // applies the same URL settings.
             aModel.AddParaModelExWhileHasWPic();
             ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
+            ConcurrentBag<long> _GroupIds = new ConcurrentBag<long>();
 
             DBThreadHelper.ExThreadsEachInt(idList, EParentBField.IdeaId, (obj) =>
             {
@@ -156,6 +162,7 @@ namespace Prilarix.HuiChuan.Bll
                     long planId = (long)item[IdeaList.PlanId];
                     long groupId = (long)item[IdeaList.GroupId];
                     _ParentIds.Add(planId);
+                    _GroupIds.Add(groupId);
                     // The value held in url is the new local status for the row, and IdeaUrlEdit
                     // receives it in that role.
                     string url = NewLocalStatus(localStatus, para);
@@ -178,9 +185,12 @@ namespace Prilarix.HuiChuan.Bll
             }, 1);
 
             // As in ModifyFormat, parent status is pushed up only after all URL edits are written.
-            DBThreadHelper.ExThreadModel(_ParentIds, (ids) =>
+            DBThreadHelper.ExThreadModel(_GroupIds, (ids) =>
             {
                 BCommandHelper.LocalStatusBubbling<SEMSeniorGroup, SEMSeniorGroupEditor>(_Index, EPlatformType.SEMSenior, ids);
+            }, 1, 2, 1999);
+            DBThreadHelper.ExThreadModel(_ParentIds, (ids) =>
+            {
                 BCommandHelper.LocalStatusBubbling<SEMSeniorPlan, SEMSeniorPlanEditor>(_Index, EPlatformType.SEMSenior, ids);
             }, 1, 2, 1999);
             LogHelper.LogAdd(ELogPosition.BSEMSeniorCard, "其他1.1：批量修改创意");
