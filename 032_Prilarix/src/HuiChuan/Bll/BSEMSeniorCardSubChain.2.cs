@@ -487,6 +487,7 @@ namespace Prilarix.HuiChuan.Bll
                         string localstatus = (string)item[SEMSeniorCardSubChainEditor.LocalStatus];
                         //推广计划,推广组,标签,创意
                         BCommandHelper.IdeaXLPara(cs, c, ideaid, item, (ETagType)tag, localstatus, CardSubChainQueries.InsertTag);
+                        Interlocked.Increment(ref modCount);
 
                         // Flushes once more than LargeTaskCount commands are queued, so that
                         // memory stays bounded. The count passed is half the commands; for
