@@ -311,6 +311,7 @@ namespace Prilarix.HuiChuan.Bll
                     List<long> _DeleteAddId = new List<long>();
                     List<long> _UpdateId = new List<long>();
                     List<Parameters> _UpdateTags = new List<Parameters>();
+                    object _ListLock = new object();
 
                     var taskCount = AppConfig.TaskCount;
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], taskCount), new Action<List<long>>(iTreeIdleadGroupListLinks =>
@@ -320,9 +321,9 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             if (aProgress != null && aProgress.IsCancel) break;
 
-                            // This is the same select object for every page, and only its filter
-                            // is replaced.
-                            var _NewAdGroup = _SelectCommand;
+                            // A new select object is built for every page, so each page sets its
+                            // own filter.
+                            var _NewAdGroup = CardSubChainQueries.SelectIdeaCards(columns);
                             _NewAdGroup.WhereBuilder = SEMSeniorCardSubChainEditor.IdeaId == new1.ToArray();
                             var _DataReader = _NewAdGroup.ExecuteDataReader(_SourceIndex);
                             foreach (var _ItemJson in _DataReader.Read())
@@ -360,16 +361,19 @@ namespace Prilarix.HuiChuan.Bll
 
                                         // Cards that only existed locally are gathered for
                                         // deletion. The others are gathered for an Update mark.
-                                        if (_IsDeleted)
+                                        lock (_ListLock)
                                         {
-                                            _DeleteAddId.Add(_iLong);
-                                        }
-                                        else
-                                        {
-                                            _UpdateId.Add(_iLong);
-                                        }
+                                            if (_IsDeleted)
+                                            {
+                                                _DeleteAddId.Add(_iLong);
+                                            }
+                                            else
+                                            {
+                                                _UpdateId.Add(_iLong);
+                                            }
 
-                                        _UpdateTags.Add(_UpdateTag);
+                                            _UpdateTags.Add(_UpdateTag);
+                                        }
                                     }
                                     else
                                     {
@@ -381,13 +385,16 @@ namespace Prilarix.HuiChuan.Bll
                                     PasteUpdateCommand(_ItemJson, _iInt, _iLong, out Parameters _UpdateTag, out bool _IsDeleted);
                                     if (_UpdateTag == null) continue;
 
-                                    if (_IsDeleted)
+                                    lock (_ListLock)
                                     {
-                                        _DeleteAddId.Add(_iLong);
-                                    }
-                                    else
-                                    {
-                                        _UpdateId.Add(_iLong);
+                                        if (_IsDeleted)
+                                        {
+                                            _DeleteAddId.Add(_iLong);
+                                        }
+                                        else
+                                        {
+                                            _UpdateId.Add(_iLong);
+                                        }
                                     }
                                 }
                             }
