@@ -224,10 +224,10 @@ namespace Prilarix.HuiChuan.Bll
 
 					string localStatus = Valid.SEMSeniorGoldenzoneValid.ValidColumns(items, xiaoluAccountId);
 					long newIdeaId = AddMaterialID.GetAddID(xiaoluAccountId, ELocalMateriayType.Idea);
-					// Rows whose editor tag is Edit are removed from the source outright once the
+					// Rows whose editor tag is Add are removed from the source outright once the
 					// copy is written. All other rows stay in the source and instead get a Delete
 					// tag, so the removal is carried out at the next sync.
-					if ((int)dataReaderItem[HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag] == (int)ETagType.Edit)
+					if ((int)dataReaderItem[HuiChuan.SEMSeniorGoldenzoneEditor.EditorTag] == (int)ETagType.Add)
 					{
 						delIds.Add((long)dataReaderItem[HuiChuan.SEMSeniorGoldenzoneEditor.IdeaId]);
 					}
