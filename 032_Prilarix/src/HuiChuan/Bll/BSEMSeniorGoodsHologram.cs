@@ -171,7 +171,8 @@ namespace Prilarix.HuiChuan.Bll
             Command command = HuiChuan.SEMSeniorGoodsHologramEditor.Select((SqlColumn[])new SqlColumn[0]);
             command.WhereBuilder = HuiChuan.SEMSeniorGoodsHologramEditor.IdeaId == (Value)aId;
             IEnumerable<DataReaderItem> dataReaderItems = command.ExecuteDataReader(dbIndex).Read();
-            return dataReaderItems != null ? new DataReaderItem?(dataReaderItems.ToList<DataReaderItem>().First<DataReaderItem>()) : new DataReaderItem?();
+            List<DataReaderItem> itemList = dataReaderItems?.ToList<DataReaderItem>();
+            return itemList != null && itemList.Count > 0 ? new DataReaderItem?(itemList[0]) : new DataReaderItem?();
         }
 
         /// <summary>
