@@ -140,6 +140,7 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 var targetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
                 List<SqlColumn> command = new List<SqlColumn>();
                 command.AddRange(HotspotColumns);
                 command.AddRange(ExtraColumns);
