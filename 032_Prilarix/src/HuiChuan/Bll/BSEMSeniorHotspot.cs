@@ -193,12 +193,12 @@ namespace Prilarix.HuiChuan.Bll
                                     string aError = SEMSeniorHotspotValid.SEMSeniorHotspotIsValid(acc, Convert.ToInt32(drCommon[Data.V3.HuiChuan.SEMSeniorHotspotEditor.State]), aTitle, aAutoSetValue: true);
                                     if (!string.IsNullOrEmpty(aError))
                                     {
-                                        break;
+                                        continue;
                                     }
                                 }
                                 break;
                             default:
-                                return;
+                                continue;
                         }
                         var reMessage = DeleteSEMSeniorHotspot(acc, xTempAccount, null);
                         // _SuccessCount is updated from several parallel chunks without
