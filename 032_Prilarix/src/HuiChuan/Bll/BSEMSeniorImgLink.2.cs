@@ -595,6 +595,7 @@ namespace Prilarix.HuiChuan.Bll
                         // this idea.
                         HuiChuan.Common.BCommandHelper.IdeaXLPara(commands, command, uID, dri, (ETagType)editTag, localStatus, ImageLinkQueries.InsertTagFromReader);
 
+                        editcount++;
                         // Once the queue passes LargeTaskCount it is executed and cleared, which
                         // limits memory use for large chunks.
                         if (commands.Count > AppConfig.LargeTaskCount)
