@@ -165,6 +165,7 @@ namespace Prilarix.HuiChuan.Bll
                             var aTid = (long)sItem[((SEMSeniorTable)SEMSeniorImgLinkEditor).IdeaId];
                             if (!sIdeai.Contains(aTid)) continue;
                             if (targetPlans == null || targetPlans.Count == 0) continue;
+                            var oldIdUsed = false;
 
                             foreach (var tPlanid in targetPlans.Keys)
                             {
@@ -210,18 +211,20 @@ namespace Prilarix.HuiChuan.Bll
                                         dicColum.Add(SEMSeniorImgLinkEditor.Targeturl2, sItem[SEMSeniorImgLinkEditor.Targeturl2]);
                                         string valDicColum = Valid.SEMImgLinkValid.ValidColumns(dicColum, aTargetAcc);
                                         // On this path every insert runs at once against the
-                                        // target, unlike the batched copy path. Since the old id
-                                        // is reused, more than one target unit would reuse that id
-                                        // more than once.
-                                        SemImgLinkEditor.ImageLinkQueries.InsertImgLinkEditor(sItem, aTid, valDicColum, dicColum).ExecuteNonQuery(tIndex);
+                                        // target, unlike the batched copy path. The old id is
+                                        // kept for the first target unit, and each further unit
+                                        // gets a fresh id from the target account.
+                                        var newId = oldIdUsed ? Common.AddMaterialID.GetAddID(aTargetAcc, Model.ELocalMateriayType.Idea) : aTid;
+                                        oldIdUsed = true;
+                                        SemImgLinkEditor.ImageLinkQueries.InsertImgLinkEditor(sItem, newId, valDicColum, dicColum).ExecuteNonQuery(tIndex);
                                         BSEMIdeaList.InsertCommand(
-                                            aIdeaId: aTid,
+                                            aIdeaId: newId,
                                             aPlanId: tPlanid, aUnitId: tUnitid,
                                             aName: (string)sItem[SEMSeniorImgLinkEditor.Title],
                                             aRemark: (string)sItem[SEMSeniorImgLinkEditor.Desc],
                                             iSubRelationText: 10012).ExecuteNonQuery(tIndex);
                                         BTag.InsertTagCommand(
-                                           aIdeaId: aTid,
+                                           aIdeaId: newId,
                                              aUnitId: tUnitid,
                                              aPlanId: tPlanid,
                                            aOperat: ETagType.Add,
