@@ -159,7 +159,9 @@ namespace Prilarix.HuiChuan.Bll
         public static void UrlEdit(Progress aProgress, long acc, URLEditModel aModel)
         {
             var _Index = new DBIndex(acc);
-            var _Columns = EditColumns;
+            var _Columns = new List<SqlColumn>(KeyColumns);
+            _Columns.AddRange(LinkColumns);
+            _Columns.AddRange(EditColumns.Where(c => !KeyColumns.Any(k => k.Name.EqualNoCase(c.Name))));
             var _ParentIds = new ConcurrentBag<long>();
 
             BAccount.EnumCreativeIdAll(_Index, acc, delegate (List<long> list)
