@@ -705,6 +705,12 @@ public partial class BSEMSeniorImgLink
 			// MergeDistinctColumns turns the model's columns into the select list. The fixed
 			// columns added below are needed for the status check and the local-state copy.
 			List<SqlColumn> _Columns = MergeDistinctColumns(aModel.Columns);
+			_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.LocalStatus);
+			_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.Title);
+			_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.EditorTag);
+			_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.RepeatTag);
+			_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.IdeaId);
+			_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.Url);
 			DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
 			List<List<long>> source = ListSplitHelper<long>.SplitByCount(Ids, AppConfig.TaskCount);
 			ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
@@ -714,12 +720,6 @@ public partial class BSEMSeniorImgLink
 			}, delegate(List<long> item)
 			{
 				List<Command> list2 = new List<Command>();
-				_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.LocalStatus);
-				_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.Title);
-				_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.EditorTag);
-				_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.RepeatTag);
-				_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.IdeaId);
-				_Columns.Add(HuiChuan.SEMSeniorImgLinkEditor.Url);
 				Command command = HuiChuan.SEMSeniorImgLinkEditor.Select(_Columns.ToArray());
 				command.WhereBuilder = HuiChuan.SEMSeniorImgLinkEditor.IdeaId == item;
 				DataReader dataReader = command.ExecuteDataReader(_Index);
