@@ -93,7 +93,7 @@ namespace Prilarix.HuiChuan.Bll
                     vColumns.Add(Table.SEMSeniorIndustrySeniorEditor.Showurl, row[Table.SEMSeniorIndustrySeniorEditor.Showurl]);
                     vColumns.Add(Table.SEMSeniorIndustrySeniorEditor.Targeturl, row[Table.SEMSeniorIndustrySeniorEditor.Targeturl]);
                     vColumns.Add(Table.SEMSeniorIndustrySeniorEditor.Desctext, row[Table.SEMSeniorIndustrySeniorEditor.Desctext]);
-                    vColumns.Add(Table.SEMSeniorIndustrySeniorEditor.Picimg, row[Table.SEMSeniorIndustrySeniorEditor.Picimg]);
+                    vColumns.Add(Table.SEMSeniorIndustrySeniorEditor.Picimg, picimg);
                     vColumns.Add(Table.SEMSeniorIndustrySeniorEditor.Telphone, row[Table.SEMSeniorIndustrySeniorEditor.Telphone]);
 
                     //【创意补充表本地状态】之前数据需要重新验证
