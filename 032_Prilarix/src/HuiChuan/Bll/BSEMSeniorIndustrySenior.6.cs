@@ -391,6 +391,7 @@ namespace Prilarix.HuiChuan.Bll
                             string title = (string)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
                             BCommandHelper.IdeaWordEdit(pArrCommand, (long)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], dri, parameter, tagStatus, newStatus, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, title);
                         }
+                        Interlocked.Increment(ref _SuccessCount);
                         // Flushed in chunks past LargeTaskCount, with three commands counted as
                         // one creative for progress.
                         if (pArrCommand.Count > AppConfig.LargeTaskCount)
@@ -480,6 +481,7 @@ namespace Prilarix.HuiChuan.Bll
                             string title = (string)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.Title];
                             BCommandHelper.IdeaWordEdit(pArrCommand, (long)dri[V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId], dri, parameter, tagStatus, newStatus, IdeaSyncQueries.AnimalCmd, IdeaSyncQueries.CreateTagInsertFromReader, title);
                         }
+                        Interlocked.Increment(ref _SuccessCount);
                         // Same chunking as the replace path: flushed past LargeTaskCount, with
                         // three commands weighted as one progress step.
                         if (pArrCommand.Count > AppConfig.LargeTaskCount)
