@@ -550,7 +550,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
                     // Original ids are collected so they can be deleted after their copies are
                     // queued.
@@ -570,11 +570,11 @@ namespace Prilarix.HuiChuan.Bll
                     }
                 }
                 // The order matters: all copies are written and the UUID is set before any
-                // original is deleted. A cancel after this point leaves the copies in place and
-                // the originals undeleted.
+                // original is deleted. A cancel stops reading further ideas, but the originals of
+                // every copy written are still deleted.
                 BCommandHelper.ExCommandNoProgress(_Index, Commands);
                 AddMaterialID.SetUUID(acc);
-                if (aProgress != null && aProgress.IsCancel)
+                if (aProgress != null && aProgress.IsCancel && aIdeaIds.Count == 0)
                 {
                     return;
                 }
