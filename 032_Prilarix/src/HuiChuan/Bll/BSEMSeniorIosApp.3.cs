@@ -64,6 +64,7 @@ namespace Prilarix.HuiChuan.Bll
                         // append (for example a tag row built by BuildInsertTag), so the list may
                         // grow by more than one command per creative.
                         BCommandHelper.IdeaXLPara(commands, cmd, id, item, (ETagType)tag, _LocalStatus, SemHelpers.IosAppIdeaQueries.BuildInsertTag);
+                        Interlocked.Increment(ref successCount);
                         // Commands are flushed once they pass LargeTaskCount, which bounds memory
                         // on large selections. The remainder is flushed after the loop, and Clear
                         // must follow each flush or commands would run twice.
@@ -129,6 +130,7 @@ namespace Prilarix.HuiChuan.Bll
                         long id = (long)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.IdeaId];
                         string _LocalStatus = (string)item[Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commands, cmd, id, item, (ETagType)tag, _LocalStatus, SemHelpers.IosAppIdeaQueries.BuildInsertTag);
+                        Interlocked.Increment(ref successCount);
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
                             BCommandHelper.ExCommand(dbIndex, commands, aProgress, FallbackName, commands.Count / 2);
