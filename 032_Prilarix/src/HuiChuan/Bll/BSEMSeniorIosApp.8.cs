@@ -32,6 +32,8 @@ namespace Prilarix.HuiChuan.Bll
                         SEMSeniorIosAppEditor.Appdownloadurl,
                         SEMSeniorIosAppEditor.EditorTag,
                         SEMSeniorIosAppEditor.LocalStatus,
+                        SEMSeniorIosAppEditor.MaterialLibRelations,
+                        SEMSeniorIosAppEditor.RepeatTag,
                         IdeaList.IdeaId,
                         IdeaList.PlanId,
                         IdeaList.GroupId
@@ -76,7 +78,7 @@ namespace Prilarix.HuiChuan.Bll
                     planForIosApp.WhereBuilder = PlanEditor.PlanId == (string)i[IdeaList.PlanId];
                     // Only the first matching plan row is used; if the idea's plan has no editor
                     // row, the creative is left untouched and no progress is reported for it.
-                    var hasPlan = planForIosApp.ExecuteDataReader(_Index)?.Read()?.First();
+                    var hasPlan = planForIosApp.ExecuteDataReader(_Index)?.Read()?.Cast<DataReaderItem?>().FirstOrDefault();
 
                     if (hasPlan != null)
                     {
@@ -99,7 +101,7 @@ namespace Prilarix.HuiChuan.Bll
                             }
                             var AppLib = MaterialIosApp.Select();
                             AppLib.WhereBuilder = MaterialIosApp.AppId == MyConvert.ToLong((string)hasPlan?[PlanEditorObjective.AppKey], 0);
-                            var materialEntity = AppLib.ExecuteDataReader(_Index)?.Read()?.First();
+                            var materialEntity = AppLib.ExecuteDataReader(_Index)?.Read()?.Cast<DataReaderItem?>().FirstOrDefault();
                             parameters.Add(SEMSeniorIosAppEditor.Appid, MyConvert.ToLong((string)hasPlan?[PlanEditorObjective.AppKey], 0));
                             // The icon comes from the local iOS app material table by app id,
                             // since the plan row supplies no logo column used here; with no
