@@ -98,13 +98,14 @@ namespace Prilarix.HuiChuan.Bll
                 // call produces for it.
                 Dictionary<string, object> diciosapp = MyJson.Deserialize<Dictionary<string, object>>(vregulatedAppid as string);
                 // "ElemAppDesc" holds per-account app settings keyed by account id; when present,
-                // the entry for AccId is used as mAppConfig, and when absent, mAppConfig becomes
-                // the type's default value.
+                // the entry for AccId is used as mAppConfig, and when that entry is absent,
+                // mAppConfig is an empty item.
                 diciosapp.TryGetValue("ElemAppDesc", out object modApp);
                 if (modApp != null)
                 {
                     var dic = modApp.SerializeObject().Deserialize<Dictionary<long, ModuleAppItem>>();
-                    dic.TryGetValue(AccId, out mAppConfig);
+                    if (!dic.TryGetValue(AccId, out mAppConfig))
+                        mAppConfig = new ModuleAppItem();
                 }
                 else
                 {
@@ -118,7 +119,6 @@ namespace Prilarix.HuiChuan.Bll
                     mAppConfig.downloadUrl = dicAppIds["AppDownUrl"];
                 }
 
-                var _paraArray = BuildParameters(aColumnDic);
                 var _List = new List<Command>();
 
                 foreach (var Item in aParent.Keys) //计划
@@ -126,6 +126,7 @@ namespace Prilarix.HuiChuan.Bll
                     foreach (var _Id in aParent[Item]) //单元id
                     {
                         var _NewId = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
+                        var _paraArray = BuildParameters(aColumnDic);
 
                         List<Parameter> paraList = new List<Parameter>();
                         // When the parent id has a plan row with an app key, that plan's app
@@ -143,12 +144,11 @@ namespace Prilarix.HuiChuan.Bll
                                         IndexInMaterial = 1,
                                     }
                             };
-                            // _paraArray is created once before the loops and is not reset per
-                            // unit, so parameters added here accumulate across iterations and
-                            // every later insert also carries the values added for earlier units.
+                            // _paraArray is rebuilt for each unit, so parameters added here apply
+                            // only to this unit's insert.
                             _paraArray.Add(Table.SEMSeniorIosDetailEditor.Appdownloadurl, appItem.downloadUrl);
                             _paraArray.Add(Table.SEMSeniorIosDetailEditor.Apppic, appItem.appLogo);
-                            _paraArray.Add(Table.SEMSeniorIosDetailEditor.Appid, mAppConfig.appKey);
+                            _paraArray.Add(Table.SEMSeniorIosDetailEditor.Appid, appItem.appKey);
                             _paraArray.Add(Table.SEMSeniorIosDetailEditor.MaterialLibRelations, relations.SerializeObject(),false);
                         }
                         else
@@ -167,10 +167,11 @@ namespace Prilarix.HuiChuan.Bll
                                 _paraArray.Add(Table.SEMSeniorIosDetailEditor.Appid, mAppConfig.appKey);
                                 _paraArray.Add(Table.SEMSeniorIosDetailEditor.MaterialLibRelations,relations.SerializeObject(),false);
                             }
-                            // Appid is added as 0 after the branch above, so in this path the
-                            // parameter array holds both the app key and 0 for Appid when the app
-                            // exists in the library.
-                            _paraArray.Add(Table.SEMSeniorIosDetailEditor.Appid, 0);
+                            else
+                            {
+                                // Appid is 0 when the submitted app is not in the library.
+                                _paraArray.Add(Table.SEMSeniorIosDetailEditor.Appid, 0);
+                            }
                             _paraArray.Add(Table.SEMSeniorIosDetailEditor.Appdownloadurl, mAppConfig.downloadUrl);
                             _paraArray.Add(Table.SEMSeniorIosDetailEditor.Apppic, mAppConfig.appLogo);
                         }
