@@ -158,9 +158,9 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Adds insert commands that copy one source row into every group of every target plan.
-        /// Plans whose group list is null or empty are skipped.
+        /// Plans whose group list is null or empty are skipped. False when cancelled or failed part way.
         /// </summary>
-        private static void InsertEditorCommands(long sourceAcc, long aTargetAcc, DataReaderItem _Row, Dictionary<long, List<long>> targetPlans, List<Command> aCommands, Progress _Progress)
+        private static bool InsertEditorCommands(long sourceAcc, long aTargetAcc, DataReaderItem _Row, Dictionary<long, List<long>> targetPlans, List<Command> aCommands, Progress _Progress)
         {
             var Title = (string)_Row[SEMSeniorNavigationSupremeEditor.Title];
             var Desctext = (string)_Row[SEMSeniorNavigationSupremeEditor.Desctext];
@@ -215,14 +215,14 @@ namespace Prilarix.HuiChuan.Bll
                 foreach (var planId in targetPlans.Keys)
                 {
                     if (_Progress != null && _Progress.IsCancel)
-                        return;
+                        return false;
                     if (targetPlans[planId] == null || targetPlans[planId].Count == 0)
                         continue;
 
                     foreach (var groupId in targetPlans[planId])
                     {
                         if (_Progress != null && _Progress.IsCancel)
-                            return;
+                            return false;
                         // A new id is created for each target group, so one source row becomes
                         // several independent creatives.
                         var idea_id = AddMaterialID.GetAddID(sourceAcc, ELocalMateriayType.Idea);
@@ -234,17 +234,22 @@ namespace Prilarix.HuiChuan.Bll
                         // Large pastes are sent in the middle of the loop once the list passes
                         // LargeTaskCount. The list is then cleared, so the caller's final send
                         // only covers what is left. This keeps each batch divisible by three.
+                        // A batch that is not written (cancelled, or -1 on a failure) gives false.
                         if (aCommands.Count > AppConfig.LargeTaskCount)
                         {
-                            BCommandHelper.ExCommand(_TargetIndex, aCommands, _Progress, SortOrder, aCommands.Count / 3);
+                            int written = BCommandHelper.ExCommand(_TargetIndex, aCommands, _Progress, SortOrder, aCommands.Count / 3);
                             aCommands.Clear();
+                            if (written <= 0)
+                                return false;
                         }
                     }
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(139368), ex);
+                return false;
             }
         }
 
@@ -296,21 +301,25 @@ namespace Prilarix.HuiChuan.Bll
                         #endregion
 
                         var aCommands = new List<Command>();
+                        var _ChunkIds = new List<long>();
                         foreach (var _Row in _Rows)
                         {
                             if (_Progress != null && _Progress.IsCancel)
                                 return;
-                            InsertEditorCommands(item, aTargetAcc, _Row, targetPlans, aCommands, _Progress);
-
-                            // Several chunks add to this list at the same time, so the add is
-                            // locked. Only rows that were reached before a cancel are added, so
-                            // rows that were never copied are not deleted.
-                            lock (_DeleteAddId)
-                                _DeleteAddId.Add((long)_Row[SEMSeniorNavigationSupremeEditor.IdeaId]);
+                            // A row that failed, or a mid-row batch that was not written (it can
+                            // hold earlier rows' copies), ends the chunk: none of its sources is
+                            // deleted.
+                            if (!InsertEditorCommands(item, aTargetAcc, _Row, targetPlans, aCommands, _Progress))
+                                return;
+                            _ChunkIds.Add((long)_Row[SEMSeniorNavigationSupremeEditor.IdeaId]);
                         }
 
-                        if (aCommands.Count > 0)
-                            BCommandHelper.ExCommand(_TargetIndex, aCommands, _Progress, SortOrder, aCommands.Count / 3);
+                        // The chunk's rows are deleted only once their copies are written (ExCommand
+                        // runs nothing once cancelled, -1 on a failure). Several chunks add to the
+                        // list at the same time, so the add is locked.
+                        if (aCommands.Count > 0 ? BCommandHelper.ExCommand(_TargetIndex, aCommands, _Progress, SortOrder, aCommands.Count / 3) > 0 : !(_Progress != null && _Progress.IsCancel))
+                            lock (_DeleteAddId)
+                                _DeleteAddId.AddRange(_ChunkIds);
                     });
 
                     //编辑状态统一修改为已编辑
