@@ -491,7 +491,7 @@ namespace Prilarix.HuiChuan.Bll
                     //取消
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
 
                     // Old ids are collected here and deleted in one call at the end, after all the
@@ -514,7 +514,7 @@ namespace Prilarix.HuiChuan.Bll
                 AddMaterialID.SetUUID(acc);
 
                 //取消
-                if (aProgress != null && aProgress.IsCancel)
+                if (aProgress != null && aProgress.IsCancel && _IdeaIds.Count == 0)
                 {
                     return;
                 }
