@@ -369,6 +369,9 @@ namespace Prilarix.HuiChuan.Bll
 
                 IdeaIdExecute(_SourceIndex, _Ids, ids =>
                 {
+                    List<long> _BatchDeleteAddId = new List<long>();
+                    List<long> _BatchUpdateId = new List<long>();
+                    var _BatchUpdateTags = new List<Parameters>();
                     _SelectCommand.WhereBuilder = SEMSeniorNebulaBannerEditor.IdeaId == ids.ToArray();
                     DataReader data = _SelectCommand.ExecuteDataReader(_SourceIndex);
 
@@ -384,24 +387,32 @@ namespace Prilarix.HuiChuan.Bll
                         // be tagged Delete in the source after it has been copied.
                         if ((int)item[SEMSeniorNebulaBannerEditor.EditorTag] == (int)ETagType.Add)
                         {
-                            _DeleteAddId.Add((long)item[IdeaList.IdeaId]);
+                            _BatchDeleteAddId.Add((long)item[IdeaList.IdeaId]);
                         }
                         else
                         {
-                            _UpdateId.Add((long)item[IdeaList.IdeaId]);
-                            _UpdateTags.Add(SemBannerRepository.BuildTagParametersFromReader(item, ETagType.Delete));
+                            _BatchUpdateId.Add((long)item[IdeaList.IdeaId]);
+                            _BatchUpdateTags.Add(SemBannerRepository.BuildTagParametersFromReader(item, ETagType.Delete));
                         }
 
                         // The row is pasted into the target on either branch, so copying always
                         // happens before the source is changed.
                         PasteEditorRows(aTargetAcc, sourceAcc, item, targetPlans, cmds, _Progress);
                     }
-                    BCommandHelper.ExCommand(_TargetIndex, cmds, _Progress, CellSeparator, cmds.Count / 3);
+                    // ExCommand runs nothing with no progress or once cancelled (PasteEditorRows'
+                    // mid-row flushes too, which then empty cmds) and gives -1 on a failure, so the
+                    // batch's ids are kept for the source cleanup only when its copies were written.
+                    if (cmds.Count > 0 ? BCommandHelper.ExCommand(_TargetIndex, cmds, _Progress, CellSeparator, cmds.Count / 3) <= 0 : _Progress == null || _Progress.IsCancel)
+                    {
+                        return;
+                    }
+                    _DeleteAddId.AddRange(_BatchDeleteAddId);
+                    _UpdateId.AddRange(_BatchUpdateId);
+                    _UpdateTags.AddRange(_BatchUpdateTags);
                 });
 
-                // The source cleanup runs only after every batch has been processed. If the move
-                // is cancelled, the ids collected so far are still cleaned up in the source, even
-                // though their target commands may not have run.
+                // The source cleanup runs only after every batch has been processed. Only ids
+                // from batches whose target commands ran are cleaned up.
                 if (_DeleteAddId.Count > 0)
                 {
                     SemBannerRepository.DeleteByIds(_SourceIndex, _DeleteAddId);
