@@ -176,7 +176,7 @@ namespace Prilarix.HuiChuan.Bll
                         int aRepeatTag = (int)item[HuiChuan.SEMSeniorNebulaBannerEditor.RepeatTag];
                         // RepeatTag values below 4 are passed as true. The value 4 is the one
                         // treated differently, here and in the re-add.
-                        _Count += SMRHelper.DeleteAssert(accountId, unitId, planId, Id, isFromEditor ? tagType : null, aLocalStatus, aRepeatTag < 4);
+                        System.Threading.Interlocked.Add(ref _Count, SMRHelper.DeleteAssert(accountId, unitId, planId, Id, isFromEditor ? tagType : null, aLocalStatus, aRepeatTag < 4));
                     }
                     // The progress reports the running total so far, not the size of this batch.
                     ReportProgress(aProgress, _Count, StringResources.StringLookup.GetMessage(120452));
@@ -303,7 +303,7 @@ namespace Prilarix.HuiChuan.Bll
                             // _SuccessCount therefore counts only rows that were actually
                             // executed.
                             SMRHelper.ExecuteCommands(cmd, _Index);
-                            _SuccessCount++;
+                            System.Threading.Interlocked.Increment(ref _SuccessCount);
                         }
                     }
                     ReportProgress(aProgress, _SuccessCount, StringResources.StringLookup.GetMessage(120560));
@@ -356,7 +356,7 @@ namespace Prilarix.HuiChuan.Bll
                             SMRHelper.ExecuteCommands(_Command, _Index);
                             _Command.Clear();
                         }
-                        _SuccessCount++;
+                        System.Threading.Interlocked.Increment(ref _SuccessCount);
                     }
                     // Runs the remainder of the batch and reports progress, with a step of one
                     // third of the remaining command count.
