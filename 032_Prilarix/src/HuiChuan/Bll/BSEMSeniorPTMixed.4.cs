@@ -114,6 +114,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     IdeaCommandFactory.SemEditorQueries.DeleteEditorRowsByIds(sourceDB, deleteMaterial);
                     BTag.DeleteTag(sourceDB, deleteMaterial, ELocalMateriayType.SEMSeniorPTMixed, true);
+                    BIdeaList.Delete(sourceDB, deleteMaterial);
                 }
             }
             catch (Exception ex)
@@ -209,8 +210,8 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     IdeaCommandFactory.SemEditorQueries.DeleteEditorRowsByIds(sourceDB, deleteMaterial);
                     BTag.DeleteTag(sourceDB, deleteMaterial, ELocalMateriayType.SEMSeniorPTMixed, true);
-                    // Pasting also removes the idea-list rows of unuploaded originals. The move
-                    // path deletes only their editor rows and tags.
+                    // Pasting also removes the idea-list rows of unuploaded originals, as the move
+                    // path does.
                     BIdeaList.Delete(sourceDB, deleteMaterial);
                 }
             }
