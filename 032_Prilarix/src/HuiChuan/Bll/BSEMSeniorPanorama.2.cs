@@ -633,6 +633,7 @@ namespace Prilarix.HuiChuan.Bll
                         long ideaID = (long)r[SEMSeniorPanoramaEditor.IdeaId.Name];
                         string status = (string)r[SEMSeniorPanoramaEditor.LocalStatus.Name];
                         BCommandHelper.IdeaXLPara(commands, command, ideaID, r, (ETagType)editTag, status, CommandHost.PanoramaEditorQueries.InsertTag);
+                        Interlocked.Increment(ref successCount);
                         //提交
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
@@ -717,6 +718,7 @@ namespace Prilarix.HuiChuan.Bll
                             long ideaID = (long)r[SEMSeniorPanoramaEditor.IdeaId.Name];
                             string status = (string)r[SEMSeniorPanoramaEditor.LocalStatus.Name];
                             BCommandHelper.IdeaXLPara(commands, command, ideaID, r, (ETagType)editTag, status, CommandHost.PanoramaEditorQueries.InsertTag);
+                            Interlocked.Increment(ref successCount);
                             //提交
                             if (commands.Count > AppConfig.LargeTaskCount)
                             {
