@@ -184,7 +184,7 @@ namespace Prilarix.HuiChuan.Bll
             { $"{LocalizedLabel}{Scheme.OConversion}", IdeaReportStatis.Other_conversion},
 
             { $"{LocalizedLabel}{Scheme.SchemeConversion}", IdeaReportStatis.Scheme_schemeNum},
-            { $"{LocalizedLabel}{Scheme.PPConversion}{MultiLanguage.GetString(Str.Click)}", IdeaReportStatis.AttachCreative_phoneClick},
+            { $"{LocalizedLabel}{Scheme.PConversion}{MultiLanguage.GetString(Str.Click)}", IdeaReportStatis.AttachCreative_phoneClick},
             { $"{LocalizedLabel}{Scheme.FSConversion}{MultiLanguage.GetString(Str.Click)}", IdeaReportStatis.AttachCreative_formSubmit},
 
             { $"{LocalizedLabel}{MultiLanguage.GetString(Str.SevenDayConsume)}", IdeaReportStatis.SevenDayConsume},
@@ -285,7 +285,7 @@ namespace Prilarix.HuiChuan.Bll
             { $"{LocalizedLabel}{Scheme.VP100PNConversion}{MultiLanguage.GetString(Str.CPA)}", IdeaReportStatis.Video_finishPlayCpa},
 
 
-            { $"{LocalizedLabel}{Scheme.PPConversion}{MultiLanguage.GetString(Str.PlacementCTR)}", IdeaReportStatis.AttachCreative_phoneCtr},
+            { $"{LocalizedLabel}{Scheme.PConversion}{MultiLanguage.GetString(Str.PlacementCTR)}", IdeaReportStatis.AttachCreative_phoneCtr},
             { $"{LocalizedLabel}{Scheme.FSConversion}{MultiLanguage.GetString(Str.PlacementCTR)}", IdeaReportStatis.AttachCreative_formCtr},
         };
 
