@@ -287,6 +287,7 @@ namespace Prilarix.HuiChuan.Bll
                         // changes; unchanged rows get no commands and report no progress here.
                         if (ApplyCommonEdit(acc, Status, dr, wordCommonEditModel, ref parameterArray))
                         {
+                            Interlocked.Increment(ref _SuccessCount);
                             long planid = (long)dr[IdeaList.PlanId];
                             long Groupid = (long)dr[IdeaList.GroupId];
                             _ParentIds.Add(planid);
@@ -348,6 +349,7 @@ namespace Prilarix.HuiChuan.Bll
                         string Status = (string)dr[SEMSeniorPanoramaEditor.LocalStatus];
                         if (ApplyDeleteEdit(Status, dr, wordDeleteEditModel, ref parameterArray))
                         {
+                            Interlocked.Increment(ref _SuccessCount);
                             long planid = (long)dr[IdeaList.PlanId];
                             long Groupid = (long)dr[IdeaList.GroupId];
                             _ParentIds.Add(planid);
@@ -409,6 +411,7 @@ namespace Prilarix.HuiChuan.Bll
                         string Status = (string)dr[SEMSeniorPanoramaEditor.LocalStatus];
                         if (ApplyReplaceEdit(acc, Status, dr, wordReplaceEditModel, _Regex, ref parameterArray))
                         {
+                            Interlocked.Increment(ref _SuccessCount);
                             long planid = (long)dr[IdeaList.PlanId];
                             long Groupid = (long)dr[IdeaList.GroupId];
                             _ParentIds.Add(planid);
