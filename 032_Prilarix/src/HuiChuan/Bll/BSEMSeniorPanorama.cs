@@ -206,7 +206,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 foreach (var item in dataReader.Read())
                 {
-                    if (aProgress != null && aProgress.IsCancel) return;
+                    if (aProgress != null && aProgress.IsCancel) break;
                     // Old ids are collected so that, after every copy has been written, the
                     // originals can be deleted in one pass.
                     BackList.Add((long)(item[HuiChuan.SEMSeniorPanoramaEditor.IdeaId]));
@@ -233,9 +233,9 @@ namespace Prilarix.HuiChuan.Bll
                 // Saved after all new ids are drawn so the next allocation continues after them.
                 AddMaterialID.SetUUID(accId);
 
-                // A cancel here leaves both copies and originals in place, since the deletion has
-                // not started.
-                if (aProgress != null && aProgress.IsCancel) return;
+                // On a cancel the move still completes for the rows already copied; it only stops
+                // here when nothing was copied.
+                if (aProgress != null && aProgress.IsCancel && BackList.Count == 0) return;
                 // Deletion runs without progress, so it cannot be cancelled once begun.
                 DeleteSEMSeniorPanorama(accId, BackList, null);
             }
