@@ -231,8 +231,9 @@ namespace Prilarix.HuiChuan.Bll
                     var _SourceIndex = DBKeyHelper.GetDBIndex(item);
                     var _DeleteAddId = new List<long>();
                     // _DeleteAddId, _UpdateId and _UpdateTags are shared by every Parallel.ForEach
-                    // worker for this source account. They are plain lists, and the batch update
-                    // and delete below run only after all workers for the account have finished.
+                    // worker for this source account, so a plan's ids join them under a lock, and
+                    // only once that plan's copies were written; the batch update and delete below
+                    // run only after all workers for the account have finished.
                     var _UpdateId = new List<long>();
                     var _UpdateTags = new List<Prilarix.Data.V3.Parameters>();
 
@@ -250,6 +251,9 @@ namespace Prilarix.HuiChuan.Bll
                             {
                                 //开始指令组装
                                 var _CommandList = new List<Command>();
+                                var _PlanDeleteAddId = new List<long>();
+                                var _PlanUpdateId = new List<long>();
+                                var _PlanUpdateTags = new List<Prilarix.Data.V3.Parameters>();
                                 //目标账户下要粘贴到的计划
                                 var _TargetPlans = new Dictionary<long, List<long>> { { aTargetAcc, targetPlans[plan] } };
 
@@ -285,20 +289,30 @@ namespace Prilarix.HuiChuan.Bll
                                         //新建的
                                         else if ((int)dataReader[SEMSeniorProductDetailsEditor.EditorTag] == 1)
                                         {
-                                            _DeleteAddId.Add((long)dataReader[SEMSeniorProductDetailsEditor.IdeaId]);
+                                            _PlanDeleteAddId.Add((long)dataReader[SEMSeniorProductDetailsEditor.IdeaId]);
                                         }
                                         //新编辑的
                                         else
                                         {
-                                            _UpdateId.Add((long)dataReader[SEMSeniorProductDetailsEditor.IdeaId]);
+                                            _PlanUpdateId.Add((long)dataReader[SEMSeniorProductDetailsEditor.IdeaId]);
                                             //处理标签
-                                            _UpdateTags.Add(BTag.UpdateTagParameter(_MapDataReader, dataReader, ELocalMateriayType.SEMSeniorProductDetails));
+                                            _PlanUpdateTags.Add(BTag.UpdateTagParameter(_MapDataReader, dataReader, ELocalMateriayType.SEMSeniorProductDetails));
                                         }
                                     }
                                 }
 
                                 //操作
-                                BCommandHelper.ExCommand(_TargetIndex, _CommandList, pasteProgress, CommandTitle, _CommandList.Count / 3);
+                                // A failed or cancelled copy, or one with no progress (ExCommand then runs nothing), keeps this plan's sources.
+                                if (pasteProgress != null && BCommandHelper.ExCommand(_TargetIndex, _CommandList, pasteProgress, CommandTitle, _CommandList.Count / 3) >= 0
+                                    && !(_Progress != null && _Progress.IsCancel) && !(pasteProgress != null && pasteProgress.IsCancel))
+                                {
+                                    lock (_UpdateId)
+                                    {
+                                        _DeleteAddId.AddRange(_PlanDeleteAddId);
+                                        _UpdateId.AddRange(_PlanUpdateId);
+                                        _UpdateTags.AddRange(_PlanUpdateTags);
+                                    }
+                                }
                             }, _Progress, null);
                         }
 
