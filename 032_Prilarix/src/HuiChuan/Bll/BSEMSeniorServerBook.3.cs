@@ -236,8 +236,8 @@ namespace Prilarix.HuiChuan.Bll
                 var newSelectColumns = new List<SqlColumn>();
                 newSelectColumns.AddRange(IdeaColumns);
                 newSelectColumns.AddRange(EditorColumns);
-                // A single select command is shared by all partitions, and each partition
-                // overwrites its WhereBuilder before executing it.
+                // Each partition builds its own select command from these columns and sets its
+                // WhereBuilder before executing it.
                 var _SelectCommand = CommandFactories2.SemBookCommands.SelectIdeasJoinedWithList(newSelectColumns);
 
 
@@ -259,9 +259,10 @@ namespace Prilarix.HuiChuan.Bll
                     Parallel.ForEach(listlist, new Action<List<long>>((list1) =>
                     {
                         var newwhere = IdeaList.PlanId == planGroup & IdeaList.IdeaId == list1.ToArray();
-                        _SelectCommand.WhereBuilder = newwhere;
+                        var _SelectCommandTask = CommandFactories2.SemBookCommands.SelectIdeasJoinedWithList(newSelectColumns);
+                        _SelectCommandTask.WhereBuilder = newwhere;
 
-                        var _DataReaderTask = _SelectCommand.ExecuteDataReader(_SourceIndex);
+                        var _DataReaderTask = _SelectCommandTask.ExecuteDataReader(_SourceIndex);
 
                         foreach (var item in _DataReaderTask.Read())
                         {
@@ -290,18 +291,21 @@ namespace Prilarix.HuiChuan.Bll
                             {
                                 // EditorTag 0 leads only to an update and 1 leads only to a
                                 // delete. Any other value leads to both.
-                                if ((int)item[SEMSeniorServerBookEditor.EditorTag] == 0)
+                                lock (_UpdateId)
                                 {
-                                    _UpdateId.Add(_IdeaID);
-                                }
-                                else if ((int)item[SEMSeniorServerBookEditor.EditorTag] == 1)
-                                {
-                                    _DeleteAddId.Add(_IdeaID);
-                                }
-                                else
-                                {
-                                    _DeleteAddId.Add(_IdeaID);
-                                    _UpdateId.Add(_IdeaID);
+                                    if ((int)item[SEMSeniorServerBookEditor.EditorTag] == 0)
+                                    {
+                                        _UpdateId.Add(_IdeaID);
+                                    }
+                                    else if ((int)item[SEMSeniorServerBookEditor.EditorTag] == 1)
+                                    {
+                                        _DeleteAddId.Add(_IdeaID);
+                                    }
+                                    else
+                                    {
+                                        _DeleteAddId.Add(_IdeaID);
+                                        _UpdateId.Add(_IdeaID);
+                                    }
                                 }
                             }
                         }
