@@ -44,7 +44,7 @@ namespace Prilarix.HuiChuan.Bll
                 beginC.InnerJoin(SEMSeniorServerBookEditor,
                     new ColumnPair(IdeaList.IdeaId, SEMSeniorServerBookEditor.IdeaId));
                 // The query covers every idea in the source plan that has a matching editor row.
-                // An empty plan inserts empty parameter arrays.
+                // An empty plan inserts nothing.
                 beginC.WhereBuilder = IdeaList.PlanId == beginPlanId;
                 DataReader dr = beginC.ExecuteDataReader(beginDB);
                 // 创意更新参数
@@ -57,6 +57,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<Parameters> deletePs = new List<Parameters>();
                 List<long> ideaIds = new List<long>();
                 List<long> repeatIdeaIds = new List<long>();
+                List<long> newIds = new List<long>();
                 foreach (DataReaderItem item in dr.Read())
                 {
                     // Title and desc are read once here so the same values go into the idea list
@@ -89,6 +90,7 @@ namespace Prilarix.HuiChuan.Bll
                     // goes into both the copied editor row and its add tag.
                     string localStatusStr = SEMSeniorServerBookValid.ValidColumns(dic, accountId);
                     long newImgID = AddMaterialID.GetAddID(accountId, ELocalMateriayType.Idea);
+                    newIds.Add(newImgID);
                     // Rows with EditorTag 1 are only collected here for deletion after the copy;
                     // any other value marks the source row as kept, so it gets an EditorTag update
                     // and a delete tag instead.
@@ -114,11 +116,27 @@ namespace Prilarix.HuiChuan.Bll
                          ELocalMateriayType.SEMSeniorServerBook, localStatusStr, (string)item[SEMSeniorServerBookEditor.RepeatTag]));
                 }
                 // The three inserts run against the target database before anything touches the
-                // source. If one throws, the catch below only logs it: the source rows stay
-                // unmarked and undeleted, and earlier inserts are not rolled back.
-                SEMSeniorServerBookEditor.Insert(ps.ToArray()).ExecuteNonQuery(endDB);
-                IdeaList.Insert(insertPs.ToArray()).ExecuteNonQuery(endDB);
-                Tag.Insert(insetTagPs.ToArray()).ExecuteNonQuery(endDB);
+                // source. A failed insert gives -1 (the data layer does not throw): the rows already
+                // written to the target are removed, and the catch below logs and rethrows, so the
+                // source rows stay unmarked and undeleted.
+                if (newIds.Count > 0)
+                {
+                    try
+                    {
+                        if (SEMSeniorServerBookEditor.Insert(ps.ToArray()).ExecuteNonQuery(endDB) < 0
+                            || IdeaList.Insert(insertPs.ToArray()).ExecuteNonQuery(endDB) < 0
+                            || Tag.Insert(insetTagPs.ToArray()).ExecuteNonQuery(endDB) < 0)
+                        {
+                            throw new InvalidOperationException("Server book insert into the target account failed.");
+                        }
+                    }
+                    catch
+                    {
+                        CommandFactories2.SemBookCommands.DeleteIdeasByIds(endDB, newIds);
+                        BIdeaList.Delete(endDB, newIds);
+                        throw;
+                    }
+                }
                 // Source-side changes run only when the lists are non-empty, so no update or
                 // insert is issued with an empty id list.
                 if (ideaIds.Count > 0)
@@ -137,9 +155,10 @@ namespace Prilarix.HuiChuan.Bll
             }
             catch (Exception ex)
             {
-                // Every failure in the copy ends here and is only logged. The caller is never told
-                // the sync failed.
+                // Every failure in the copy ends here, is logged, and is rethrown so the caller
+                // knows the sync failed.
                 AppLogger.Logger.Error("创意上传成功后更新IdeaId等信息发生异常", ex);
+                throw;
             }
         }
         /// <summary>
