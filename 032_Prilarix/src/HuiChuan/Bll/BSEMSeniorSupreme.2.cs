@@ -521,8 +521,8 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// Appends the tracking parameter to target URLs of the given creatives, in batches of
         /// AppConfig.TaskCount ids. When the data link is not open for the account, it returns the
-        /// full count without touching anything. The success counter suss is never incremented in
-        /// this method, so a normal run returns 0, the same value as a logged failure.
+        /// full count without touching anything. The success counter suss counts each processed
+        /// row, and a logged failure returns 0.
         /// </summary>
         public static int AddPara(
                 long aAccID,
@@ -576,6 +576,7 @@ namespace Prilarix.HuiChuan.Bll
                         var localStatusJson = (string)row[SEMSeniorSupremeEditor.LocalStatus];
 
                         BCommandHelper.IdeaXLPara(coms, command, ideaId, row, (ETagType)editorTag, localStatusJson, SemIdeaQueries.BuildTagInsertFromReader);
+                        Interlocked.Increment(ref suss);
 
                         // Flushes once the queue exceeds LargeTaskCount to bound memory. The final
                         // partial batch is flushed after the reader loop.
