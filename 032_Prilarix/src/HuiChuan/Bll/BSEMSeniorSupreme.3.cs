@@ -160,10 +160,10 @@ namespace Prilarix.HuiChuan.Bll
                                     // differs from the target.
                                     if (item != aTargetAcc)
                                     {
-                                        Pic1imgValue = BTag.ConvertImagePath(item, aTargetAcc, Pic1imgValue);
-                                        Pic2imgValue = BTag.ConvertImagePath(item, aTargetAcc, Pic2imgValue);
-                                        Pic3imgValue = BTag.ConvertImagePath(item, aTargetAcc, Pic3imgValue);
-                                        Pic4imgValue = BTag.ConvertImagePath(item, aTargetAcc, Pic4imgValue);
+                                        Pic1imgValue = BTag.ConvertImagePath(aTargetAcc, item, Pic1imgValue);
+                                        Pic2imgValue = BTag.ConvertImagePath(aTargetAcc, item, Pic2imgValue);
+                                        Pic3imgValue = BTag.ConvertImagePath(aTargetAcc, item, Pic3imgValue);
+                                        Pic4imgValue = BTag.ConvertImagePath(aTargetAcc, item, Pic4imgValue);
                                     }
                                     Dictionary<SqlColumn, Object> editUpdateArg = new Dictionary<SqlColumn, Object>();
                                     editUpdateArg.Add((SEMSeniorSupremeEditor as SEMSeniorTable).RepeatTag, repeattag);
