@@ -59,9 +59,9 @@ public partial class BSEMSeniorSupreme
 		DBIndex index = DBKeyHelper.GetDBIndex(aAccId);
 		Command command = Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.Select();
 		command.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorSupremeEditor.IdeaId == aId;
-		// Returns null when the reader yields nothing; First throws if the sequence exists but is
-		// empty.
-		return command.ExecuteDataReader(index).Read()?.ToList().First();
+		// Returns null when the reader yields nothing or no row matches.
+		var rows = command.ExecuteDataReader(index).Read()?.ToList();
+		return rows != null && rows.Count > 0 ? rows[0] : (DataReaderItem?)null;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
