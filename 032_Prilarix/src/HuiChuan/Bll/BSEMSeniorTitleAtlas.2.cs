@@ -99,6 +99,7 @@ namespace Prilarix.HuiChuan.Bll
                         var lMid = (long)item2[SEMSeniorTitleAtlasEditor.IdeaId];
                         var lLocalStatus = (string)item2[SEMSeniorTitleAtlasEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(lCommands, lUpdateCommand, lMid, item2, (ETagType)lEditorTag, lLocalStatus, SemTitleAtlasQueries.BuildInsertTag);
+                        ++lSuccessCount;
 
                         if (lCommands.Count > AppConfig.LargeTaskCount)
                         {
@@ -189,6 +190,7 @@ namespace Prilarix.HuiChuan.Bll
                         var lMid = (long)item2[SEMSeniorTitleAtlasEditor.IdeaId];
                         var lLocalStatus = (string)item2[SEMSeniorTitleAtlasEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(lCommands, lUpdateCommand, lMid, item2, (ETagType)lEditorTag, lLocalStatus, SemTitleAtlasQueries.BuildInsertTag);
+                        ++lSuccessCount;
 
                         // This flushes early once the batch passes LargeTaskCount. The argument
                         // passed is half the queued count.
@@ -723,6 +725,7 @@ namespace Prilarix.HuiChuan.Bll
                                 var lCommand = SEMSeniorTitleAtlasEditor.Update(lParameters);
                                 lCommand.WhereBuilder = SEMSeniorTitleAtlasEditor.IdeaId == (long)row[SEMSeniorTitleAtlasEditor.IdeaId];
                                 lCommands.Add(lCommand);
+                                System.Threading.Interlocked.Increment(ref _SuccessCount);
 
                                 // The flush rule is the same as for add and delete: the batch is
                                 // executed once it exceeds LargeTaskCount, then cleared.
