@@ -423,6 +423,9 @@ namespace Prilarix.HuiChuan.Bll
                     sourceCmd.WhereBuilder = HuiChuan.SEMSeniorWindowEditor.IdeaId == ids.ToArray();
                     DataReader sourceReader = sourceCmd.ExecuteDataReader(_SourceIndex);
                     List<Command> updateCommands = new List<Command>();
+                    List<long> batchDeleteAddId = new List<long>();
+                    List<long> batchUpdateId = new List<long>();
+                    List<Parameters> batchUpdateTags = new List<Parameters>();
 
                     foreach (DataReaderItem itemUpdate in sourceReader.Read())
                     {
@@ -433,19 +436,28 @@ namespace Prilarix.HuiChuan.Bll
 
                         if ((int)itemUpdate[SEMSeniorWindowEditor.EditorTag] == (int)ETagType.Add)
                         {
-                            _DeleteAddId.Add((long)itemUpdate[IdeaList.IdeaId]);
+                            batchDeleteAddId.Add((long)itemUpdate[IdeaList.IdeaId]);
                         }
                         else
                         {
-                            _UpdateId.Add((long)itemUpdate[IdeaList.IdeaId]);
-                            _UpdateTags.Add((Parameters)SemSeniorWindowCommands.BuildTagFilter(itemUpdate, ETagType.Delete));
+                            batchUpdateId.Add((long)itemUpdate[IdeaList.IdeaId]);
+                            batchUpdateTags.Add((Parameters)SemSeniorWindowCommands.BuildTagFilter(itemUpdate, ETagType.Delete));
                         }
 
                         AppendCopyCommand(aTargetAcc, item, itemUpdate, targetPlans, updateCommands, _Progress);
                     }
 
                     //执行操作1-插入复制的记录
-                    BCommandHelper.ExCommand(_TargetIndex, updateCommands, _Progress, FooterText, updateCommands.Count / 3);
+                    // ExCommand runs nothing with no progress or once cancelled, and gives -1 on a
+                    // failure: then the copies were not written, so this batch's ids are not kept.
+                    if (BCommandHelper.ExCommand(_TargetIndex, updateCommands, _Progress, FooterText, updateCommands.Count / 3) < 0
+                        || _Progress == null || _Progress.IsCancel)
+                    {
+                        return;
+                    }
+                    _DeleteAddId.AddRange(batchDeleteAddId);
+                    _UpdateId.AddRange(batchUpdateId);
+                    _UpdateTags.AddRange(batchUpdateTags);
                 }, FooterText);
 
                 //如果Edit操作存在。
