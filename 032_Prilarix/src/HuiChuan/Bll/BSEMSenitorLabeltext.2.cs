@@ -620,6 +620,7 @@ namespace Prilarix.HuiChuan.Bll
                         var mLocalStatus = (string)reader[HuiChuan.SEMSenitorLabeltextEditor.LocalStatus];
 
                         BCommandHelper.IdeaXLPara(mCommands, command, mAccountID, reader, (ETagType)mEditorTag, mLocalStatus, IdeaQueryBuilder.InsertTagForPlan);
+                        Interlocked.Increment(ref mSuccessCount);
 
                         // Once the queue grows past LargeTaskCount it is flushed and cleared,
                         // bounding memory on large chunks.
