@@ -213,6 +213,11 @@ namespace Prilarix.HuiChuan.Bll
                                 AppendCopyCommands(aTargetAcc, item, i, targetPlans, _Command, aProgress);
                             }
                         }
+                        if (_Command.Count > 0)
+                        {
+                            BCommandHelper.ExCommand(_TargetIndex, _Command, aProgress, CommandTitle, _Command.Count / 3);
+                            _Command.Clear();
+                        }
                     });
                 }
             }
@@ -243,8 +248,8 @@ namespace Prilarix.HuiChuan.Bll
                 // values.
                 constographNya.AddRange(EditorColumns);  //判空字段
 
-                // One select command is shared by every chunk of every source account, and each
-                // chunk sets its WhereBuilder before running it.
+                // Each chunk builds its own select command with these columns and sets its
+                // WhereBuilder before running it.
                 Command _SelectCommand = IdeaQueryBuilder.SelectIdeasWithJoin(constographNya);
                 foreach (var item in sourceDic.Keys)
                 {
@@ -254,10 +259,12 @@ namespace Prilarix.HuiChuan.Bll
                     List<long> _DeleteAddId = new List<long>();
                     List<long> _UpdateId = new List<long>();
                     List<Parameters> _UpdateTags = new List<Parameters>();
+                    object _ListLock = new object();
                     Parallel.ForEach(ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount), aItems =>
                     {
-                        _SelectCommand.WhereBuilder = SEMSenitor.IdeaId == aItems.ToArray();
-                        using (DataReader aDataReader = _SelectCommand.ExecuteDataReader(_SourceIndex))
+                        Command _ChunkSelectCommand = IdeaQueryBuilder.SelectIdeasWithJoin(constographNya);
+                        _ChunkSelectCommand.WhereBuilder = SEMSenitor.IdeaId == aItems.ToArray();
+                        using (DataReader aDataReader = _ChunkSelectCommand.ExecuteDataReader(_SourceIndex))
                         {
                             foreach (var i in aDataReader.Read())
                             {
@@ -271,12 +278,18 @@ namespace Prilarix.HuiChuan.Bll
                                 // validation message is deleted from the source.
                                 if (string.IsNullOrEmpty(aValidString))
                                 {
-                                    _UpdateId.Add((long)i[SEMSenitorLabeltextEditor.IdeaId]);
-                                    _UpdateTags.Add(BTag.UpdateTag((string)i[SEMSenitorLabeltextEditor.RepeatTag], 4));
+                                    lock (_ListLock)
+                                    {
+                                        _UpdateId.Add((long)i[SEMSenitorLabeltextEditor.IdeaId]);
+                                        _UpdateTags.Add(BTag.UpdateTag((string)i[SEMSenitorLabeltextEditor.RepeatTag], 4));
+                                    }
                                 }
                                 else
                                 {
-                                    _DeleteAddId.Add((long)i[SEMSenitorLabeltextEditor.IdeaId]);
+                                    lock (_ListLock)
+                                    {
+                                        _DeleteAddId.Add((long)i[SEMSenitorLabeltextEditor.IdeaId]);
+                                    }
                                 }
                             }
                         }
