@@ -361,10 +361,11 @@ namespace Prilarix.HuiChuan.Bll
 
                         if (aProgress != null && aProgress.IsCancel) return;
 
-                        selectCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorSubChainEditor.IdeaId == ideaIds.ToArray();
+                        Command chunkSelect = SemSeniorEditorCommands.BuildIdeaSelect(columns);
+                        chunkSelect.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorSubChainEditor.IdeaId == ideaIds.ToArray();
 
-                        DataReader dr = selectCommand.ExecuteDataReader(_SourceIndex);
-                        DataReader OldChangeDr = selectCommand.ExecuteDataReader(_TargetIndex);
+                        DataReader dr = chunkSelect.ExecuteDataReader(_SourceIndex);
+                        DataReader OldChangeDr = chunkSelect.ExecuteDataReader(_TargetIndex);
 
                         List<Command> InCommandList = new List<Command>();
                         List<Command> UpCommandList = new List<Command>();
@@ -373,13 +374,13 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             if (aProgress != null && aProgress.IsCancel) return;
 
-                            var foundRow = OldChangeDr.Read().FirstOrDefault();
+                            var foundRow = OldChangeDr.Read().Where(r => (Int64)r[Prilarix.Data.V3.HuiChuan.SEMSeniorSubChainEditor.IdeaId] == (Int64)sourceRow[Prilarix.Data.V3.HuiChuan.SEMSeniorSubChainEditor.IdeaId]).Cast<DataReaderItem?>().FirstOrDefault();
 
                             InsertSubChainIdeas(targetAcc, sourceRow, targetPlans, InCommandList, aProgress);
 
                             if (foundRow != null)
                             {
-                                var result = UpdatePasteItem(targetAcc, sourceRow, foundRow, _TargetIndex, UpCommandList, aProgress);
+                                var result = UpdatePasteItem(targetAcc, sourceRow, foundRow.Value, _TargetIndex, UpCommandList, aProgress);
 
                                 if (result.Flag)
                                 {
