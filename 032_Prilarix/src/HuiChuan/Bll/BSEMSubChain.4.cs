@@ -67,6 +67,7 @@ namespace Prilarix.HuiChuan.Bll
 				List<Parameters> list5 = new List<Parameters>();
 				List<long> list6 = new List<long>();
 				List<long> list7 = new List<long>();
+				List<long> list8 = new List<long>();
 				foreach (DataReaderItem dataReaderItem in dataReader.Read())
 				{
 					string val = (string)dataReaderItem[SEMSeniorSubChainEditor.Title];
@@ -127,6 +128,7 @@ namespace Prilarix.HuiChuan.Bll
 						}
 					}, targetAccountId);
 					long addID = AddMaterialID.GetAddID(targetAccountId, ELocalMateriayType.Idea);
+					list8.Add(addID);
 					// EditorTag 1 rows go to list7 and are deleted from the source after the
 					// inserts. All other rows go to list6 and keep a Delete tag that carries their
 					// old local status and RepeatTag.
@@ -143,11 +145,27 @@ namespace Prilarix.HuiChuan.Bll
 					list4.Add(BSEMIdeaList.GetParameter(addID, targetGroupId, targetPlanId, val, text, 10144));
 					list5.Add(BTag.GetParameter(addID, targetGroupId, targetPlanId, ETagType.Add, ELocalMateriayType.SEMSubChain, localStatus, (string)dataReaderItem[((SEMSeniorTable)SEMSeniorSubChainEditor).RepeatTag]));
 				}
-				// The target inserts run before any change to the source. If an insert throws, the
-				// catch below skips the source cleanup, and the source rows stay as they were.
-				SEMSeniorSubChainEditor.Insert(list2.ToArray()).ExecuteNonQuery(dbindex2);
-				IdeaList.Insert(list4.ToArray()).ExecuteNonQuery(dbindex2);
-				Tag.Insert(list5.ToArray()).ExecuteNonQuery(dbindex2);
+				// The target inserts run before any change to the source. A failed insert gives -1
+				// (the data layer logs it, it does not throw): the rows already written to the
+				// target are removed, the error goes to the caller, and the source stays as it was.
+				if (list8.Count > 0)
+				{
+					try
+					{
+						if (SEMSeniorSubChainEditor.Insert(list2.ToArray()).ExecuteNonQuery(dbindex2) < 0
+							|| IdeaList.Insert(list4.ToArray()).ExecuteNonQuery(dbindex2) < 0
+							|| Tag.Insert(list5.ToArray()).ExecuteNonQuery(dbindex2) < 0)
+						{
+							throw new InvalidOperationException("Sub-chain insert into the target account failed.");
+						}
+					}
+					catch
+					{
+						SemSeniorEditorCommands.DeleteByIds(dbindex2, list8);
+						BIdeaList.Delete(dbindex2, list8);
+						throw;
+					}
+				}
 				// Guards against running a mark or an insert with empty id and parameter lists.
 				if (list6.Count > 0)
 				{
@@ -164,6 +182,7 @@ namespace Prilarix.HuiChuan.Bll
 			catch (Exception ex)
 			{
 				Diagnostics.AppLogger.Logger.Error("60E2EA4C-3BF8-4D1B-B7CC-8219C2D88C80", ex);
+				throw;
 			}
 		}
 
