@@ -491,21 +491,24 @@ namespace Prilarix.HuiChuan.Bll
 			{ StructorBase.GroupName_AliasName, GroupList.GroupName },
 
 
-			{ StructorBase.PauseName, SEMTagAbstractEditor.Pause },
-			{ StructorBase.StateName, SEMTagAbstractEditor.State },
-			{ StructorBase.IdeaId_AliasName, SEMTagAbstractEditor.IdeaId },
+			{ StructorBase.PauseName, SEMSeniorSubChainEditor.Pause },
+			{ StructorBase.StateName, SEMSeniorSubChainEditor.State },
+			{ StructorBase.IdeaId_AliasName, SEMSeniorSubChainEditor.IdeaId },
 
-            { StructorBase.Title_AliasName, SEMTagAbstractEditor.Title },
-			{ StructorBase.DescText_AliasName, SEMTagAbstractEditor.DescText},
-			{ StructorBase.TargetUrl_AliasName, SEMTagAbstractEditor.TargetUrl },
-			{ StructorBase.ShowUrl_AliasName, SEMTagAbstractEditor.ShowUrl},
+            { StructorBase.Title_AliasName, SEMSeniorSubChainEditor.Title },
+			{ StructorBase.DescText_AliasName, SEMSeniorSubChainEditor.DescText},
+			{ StructorBase.TargetUrl_AliasName, SEMSeniorSubChainEditor.TargetUrl },
+			{ StructorBase.ShowUrl_AliasName, SEMSeniorSubChainEditor.ShowUrl},
 
-			{ SEMTagAbstractEditor.Tag1H1.Name, SEMTagAbstractEditor.Tag1H1 },
-			{ SEMTagAbstractEditor.Text1.Name, SEMTagAbstractEditor.Text1 },
-			{ SEMTagAbstractEditor.TargetUrl1.Name, SEMTagAbstractEditor.TargetUrl1 },
-			{ SEMTagAbstractEditor.Tag2H1.Name, SEMTagAbstractEditor.Tag2H1 },
-			{ SEMTagAbstractEditor.Text2.Name, SEMTagAbstractEditor.Text2 },
-			{ SEMTagAbstractEditor.TargetUrl2.Name, SEMTagAbstractEditor.TargetUrl2 },
+			{ SEMSeniorSubChainEditor.H11.Name, SEMSeniorSubChainEditor.H11 },
+			{ SEMSeniorSubChainEditor.Text1.Name, SEMSeniorSubChainEditor.Text1 },
+			{ SEMSeniorSubChainEditor.Target1.Name, SEMSeniorSubChainEditor.Target1 },
+			{ SEMSeniorSubChainEditor.H21.Name, SEMSeniorSubChainEditor.H21 },
+			{ SEMSeniorSubChainEditor.Text2.Name, SEMSeniorSubChainEditor.Text2 },
+			{ SEMSeniorSubChainEditor.Target2.Name, SEMSeniorSubChainEditor.Target2 },
+			{ SEMSeniorSubChainEditor.H31.Name, SEMSeniorSubChainEditor.H31 },
+			{ SEMSeniorSubChainEditor.Text3.Name, SEMSeniorSubChainEditor.Text3 },
+			{ SEMSeniorSubChainEditor.Target3.Name, SEMSeniorSubChainEditor.Target3 },
 
 		};
 	}
