@@ -269,7 +269,7 @@ namespace Prilarix.HuiChuan.Bll
             if (_ReaderIEnumerable != null)
             {
                 // The whole result is read into a list and its first row is returned.
-                return _ReaderIEnumerable.ToList().First();
+                return _ReaderIEnumerable.ToList().Cast<DataReaderItem?>().FirstOrDefault();
             }
 
             return null;
