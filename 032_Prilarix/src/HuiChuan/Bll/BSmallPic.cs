@@ -57,8 +57,8 @@ namespace Prilarix.HuiChuan.Bll
             { "本地数据状态",HuiChuan.IdeaSmallPicEditor.LocalStatus},
             { "经营目标类型",HuiChuan.GroupEditor.ObjectiveType},
 
-            { "转化类型",HuiChuan.IdeaReportConvertStatis.Display},
-            { "展现数",HuiChuan.IdeaReportConvertStatis.Click},
+            { "展现数",HuiChuan.IdeaReportConvertStatis.Display},
+            { "点击数",HuiChuan.IdeaReportConvertStatis.Click},
             { "花费",HuiChuan.IdeaReportConvertStatis.Cost},
             { "CTR",HuiChuan.IdeaReportConvertStatis.CTR},
             { "CPC",HuiChuan.IdeaReportConvertStatis.CPC},
@@ -195,6 +195,7 @@ namespace Prilarix.HuiChuan.Bll
         private static List<SqlColumn> columnIdea = new List<SqlColumn>
         {
             HuiChuan.IdeaList.Title,
+            HuiChuan.IdeaList.PlanId,
             HuiChuan.Idea.SubTitle,
             HuiChuan.Idea.Source,
             HuiChuan.IdeaPub.ClickMonitorUrl,
@@ -910,11 +911,10 @@ namespace Prilarix.HuiChuan.Bll
                                     }
                                 case "clickmonitorurl":
                                     {
-                                        #region 整数类型
-                                        // clickmonitorurl is compared as a number. Two non-numeric
-                                        // texts both become 0, count as unchanged, and are not
-                                        // written.
-                                        long oldtext = MyConvert.ToLong(oldValue, 0), newText = MyConvert.ToLong(aValue, 0);
+                                        #region 字符串类型
+                                        // clickmonitorurl is compared as text, so any change in
+                                        // the URL is written.
+                                        string oldtext = oldValue.ToString(), newText = aValue.ToString();
                                         if (oldtext == newText)
                                         {
                                             Interlocked.Increment(ref successCount);
@@ -1415,7 +1415,7 @@ namespace Prilarix.HuiChuan.Bll
                         var commandlist = new List<Command>();
                         foreach (var item in reader.Read())//gongyong
                         {
-                            PasteItem(aTargetAcc, item, targetPlans, commandlist, _Progress);
+                            PasteItem(aTargetAcc, item, targetPlans, commandlist, _Progress, false);
                         }
                         // Commands still pending after PasteItem are executed here. PasteItem
                         // sends its own batches once they grow past LargeTaskCount.
@@ -1484,14 +1484,15 @@ namespace Prilarix.HuiChuan.Bll
                             lsIdeaC.Add(item[HuiChuan.IdeaSmallPicEditor.IdeaId]);
                             updateIdea.Add(BIdeaSmallPicEditor.GetTagParameters(item, ETagType.Delete));//删除需要修改的
                         }
-                        PasteItem(aTargetAcc, item, targetPlans, commandlist, _Progress);
+                        PasteItem(aTargetAcc, item, targetPlans, commandlist, _Progress, true);
                     }
 
-                    // The target inserts run before the source is changed. A failure there throws
-                    // into the catch before any source row is deleted.
-                    if (commandlist.Count > 0)
+                    // The target inserts run before the source is changed. A failed batch gives -1
+                    // (the data layer does not throw), so it is raised into the catch before any
+                    // source row is deleted.
+                    if (commandlist.Count > 0 && Operation.ExecuteNonQuery(_TargetIndex, commandlist.ToArray()) < 0)
                     {
-                        Operation.ExecuteNonQuery(_TargetIndex, commandlist.ToArray());
+                        throw new InvalidOperationException("Small picture paste into the target account failed.");
                     }
 
                     if (lsIdeaC.Count > 0)
@@ -1524,7 +1525,8 @@ namespace Prilarix.HuiChuan.Bll
         /// <param name="targetPlans"></param>
         /// <param name="commandlist"></param>
         /// <param name="_Progress"></param>
-        private static void PasteItem(long aTargetAcc, DataReaderItem item, Dictionary<long, List<long>> targetPlans, List<Command> commandlist, Progress _Progress)
+        /// <param name="aCut">True on a cut: an error is rethrown so the sources are kept. On a copy it is only logged.</param>
+        private static void PasteItem(long aTargetAcc, DataReaderItem item, Dictionary<long, List<long>> targetPlans, List<Command> commandlist, Progress _Progress, bool aCut)
         {
 
             #region 更新时需要用到的model
@@ -1596,9 +1598,14 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         // The shared command list is sent and cleared once it holds more than
                         // LargeTaskCount commands. Whatever remains is sent by the caller.
+                        // On a cut a failed batch (-1, the data layer does not throw) is raised, so
+                        // the sources are kept.
                         if (commandlist.Count > AppConfig.LargeTaskCount)
                         {
-                            Operation.ExecuteNonQuery(_TargetIndex, commandlist.ToArray());
+                            if (Operation.ExecuteNonQuery(_TargetIndex, commandlist.ToArray()) < 0 && aCut)
+                            {
+                                throw new InvalidOperationException("Small picture paste into the target account failed.");
+                            }
                             commandlist.Clear();
                         }
                     }
@@ -1608,6 +1615,7 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception ex)
             {
                 AppLogger.Logger.Error("粘贴小图创意失败", ex);
+                if (aCut) throw;
             }
 
         }
