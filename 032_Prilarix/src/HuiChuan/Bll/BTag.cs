@@ -528,7 +528,16 @@ namespace Prilarix.HuiChuan.Bll
             string aMd5 = "";
             // DownloadImage stores the original under its MD5 in the ImageApp folder. The resized
             // copy below is saved to the same MD5 name and overwrites it.
-            Bitmap aBitmap = new Bitmap(DownloadImage(aHcUrl, out aMd5, "ImageApp"));
+            string aSrcPath = DownloadImage(aHcUrl, out aMd5, "ImageApp");
+            if (aSrcPath == null)
+            {
+                return aHcUrl;
+            }
+            Bitmap aBitmap;
+            using (Bitmap aSrc = new Bitmap(aSrcPath))
+            {
+                aBitmap = new Bitmap(aSrc);
+            }
             // This path has no separator before ImageApp, while the save path below inserts one,
             // so the two may name different folders.
             var bDir = Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.Baidu, EForderType.NewADVer) + "ImageApp";
@@ -553,6 +562,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             string NewDir = Config.GetUserMaterialPath((QuaveNor.EPlatform)EPlatform.Baidu, EForderType.NewADVer) + "\\" + EndDir;//图片保存到的本地的路径
             string OriDir = Config.GetDownMaterialFilePath("ImageOri") + "\\" + EndDir;//图片保存到的本地的路径
+            System.Net.WebResponse response = null;
             try
             {
                 int count = 0;
@@ -569,7 +579,8 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     request.Proxy = Config.Proxy;
                 }
-                System.IO.Stream stream = request.GetResponse().GetResponseStream();
+                response = request.GetResponse();
+                System.IO.Stream stream = response.GetResponseStream();
                 //打开本地文件
 
                 string aTempFile = Path.Combine(OriDir, MyGuid.NewGuid() ?? "");
@@ -607,8 +618,8 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     File.Copy(aTempFile, aPath);
                 }
-                // The temp file is removed asynchronously after the copy. The response stream is
-                // never disposed here.
+                // The temp file is removed asynchronously after the copy. The response and its
+                // stream are closed in the finally block.
                 FileManager.AsynDeleteFile(aTempFile);
                 return aPath;
             }
@@ -617,6 +628,13 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error("Error_Btag_DownloadImage_EXQ2024");
                 Md5 = "";
                 return null;
+            }
+            finally
+            {
+                if (response != null)
+                {
+                    response.Close();
+                }
             }
         }
 		/// <summary>
