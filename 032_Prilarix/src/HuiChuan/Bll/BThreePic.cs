@@ -1474,7 +1474,7 @@ namespace Prilarix.HuiChuan.Bll
                             // its online row, joined through IdeaList to Idea and IdeaPub. If no
                             // online row exists, the loop continues and neither the count nor the
                             // tag cleanup happens for that idea.
-                            if (Prilarix.HuiChuan.Bll.BIdeaThreePicEditor.Restore(_Index, returnItem, (long)item[IdeaThreePicEditor.IdeaId], (long)dataReader[IdeaList.PlanId]) > 0)
+                            if (Prilarix.HuiChuan.Bll.BIdeaThreePicEditor.Restore(_Index, returnItem, (long)item[IdeaThreePicEditor.IdeaId], (long)item[IdeaList.PlanId]) > 0)
                             {
                                 Interlocked.Increment(ref _SuccessCount);
                             }
