@@ -91,7 +91,7 @@ namespace Prilarix.HuiChuan.Bll.SEMSeniorCreative
 			{
 				if (text == "activateurl")
 				{
-					return CommonTypeManager.GetPauseDesc(item[column.Name]);
+					return item[column.Name].ToString();
 				}
 				if (text == "ispaused")
 				{
