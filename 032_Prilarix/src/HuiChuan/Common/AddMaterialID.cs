@@ -24,8 +24,8 @@ namespace Prilarix.HuiChuan.Common {
                 }
 
                 // The current value is handed out and the stored counter moves one lower, so on a
-                // fresh account the first ID is -2, then -3, -4 and so on. If LoadUUID failed,
-                // this key is missing and the indexer throws.
+                // fresh account the first ID is -2, then -3, -4 and so on. If LoadUUID failed, it
+                // removed the account's entry, so the indexer throws and the next call loads again.
                 long addID = mAccDic[aAcc][aType];
 
                 long tAddID = addID;
@@ -209,6 +209,8 @@ namespace Prilarix.HuiChuan.Common {
 
             } catch (System.Exception exc) {
                 Diagnostics.AppLogger.Logger.Error(StringResources.StringLookup.GetMessage(69100), exc);
+                System.Collections.Generic.Dictionary<Prilarix.HuiChuan.Model.ELocalMateriayType, long> tRemoved;
+                mAccDic.TryRemove(aAcc, out tRemoved);
             }
         }
     }
