@@ -586,7 +586,7 @@ namespace Prilarix.HuiChuan.Common
         public static Parameter GetValue(Column column, Object value)
         {
             // The value is converted to the column's declared type before the equality parameter
-            // is built. Types without a case, including Long and UInt, fall through to a string.
+            // is built. Types without a case, including UInt, fall through to a string.
             switch (column.Type)
             {
 
@@ -599,6 +599,8 @@ namespace Prilarix.HuiChuan.Common
 
                 case DataType.Int:
                     return column == value.ToInt();
+                case DataType.Long:
+                    return column == value.ToLong();
                 case DataType.ULong:
                     // ULong is converted through ToLong, so the value is treated as signed 64-bit.
                     return column == value.ToLong();
