@@ -200,6 +200,8 @@ namespace Prilarix.Editor.SogouSEM.Common
             catch (Exception ex)
             {
                 Global.gLog.Error("解析错误", ex);
+                // The account's empty map is dropped, so the next call loads again.
+                mAccDic.TryRemove(aAcc, out _);
             }
         }
     }
