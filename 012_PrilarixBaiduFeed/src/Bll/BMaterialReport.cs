@@ -187,21 +187,26 @@ namespace Prilarix.Baidu.Feed.Bll
             var startDate = Prilarix.Common.DateTimeHelper.GetDay(o.StartDate);
             var endDate = Prilarix.Common.DateTimeHelper.GetDay(o.EndDate);
             var dbReportIdex = DBKeyHelper.GetDBReportIndex();
-            //清空数据
-            BaiduFeedReport.MaterialReportImage.Delete().ExecuteNonQuery(dbReportIdex);
-            BaiduFeedReport.MaterialReportVideo.Delete().ExecuteNonQuery(dbReportIdex);
-            // Accounts are processed in parallel, and Parallel.ForEach returns only after all of
-            // them finish. Each account method catches and logs its own exceptions, so one failing
-            // account does not stop the others or skip the Set below.
-            Parallel.ForEach(o.AccountIds, accId =>
+            try
             {
-                BuildReportImageItems(accId, startDate, endDate, dbReportIdex);
-                BuildReportVideoItems(accId, startDate, endDate, dbReportIdex);
-            });
-
-            // Releases the thread waiting in BuildReport. This line must stay after the parallel
-            // loop so the caller sees finished tables.
-            ManualResetEvent.Set();
+                //清空数据
+                BaiduFeedReport.MaterialReportImage.Delete().ExecuteNonQuery(dbReportIdex);
+                BaiduFeedReport.MaterialReportVideo.Delete().ExecuteNonQuery(dbReportIdex);
+                // Accounts are processed in parallel, and Parallel.ForEach returns only after all of
+                // them finish. Each account method catches and logs its own exceptions, so one failing
+                // account does not stop the others or skip the Set below.
+                Parallel.ForEach(o.AccountIds, accId =>
+                {
+                    BuildReportImageItems(accId, startDate, endDate, dbReportIdex);
+                    BuildReportVideoItems(accId, startDate, endDate, dbReportIdex);
+                });
+            }
+            finally
+            {
+                // Releases the thread waiting in BuildReport, also when the rebuild throws. This line
+                // must stay after the parallel loop so the caller sees finished tables.
+                ManualResetEvent.Set();
+            }
         }
 
         /// <summary>
