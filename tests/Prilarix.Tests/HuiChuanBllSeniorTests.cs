@@ -505,5 +505,58 @@ namespace Prilarix.Tests
             // The store holds no row for the form component: the answer is null, as the nullable return promises.
             Assert.Null(Prilarix.HuiChuan.Bll.BComponentForm.GetSelectedItem(8863, 930201));
         }
+
+        [Fact]
+        public void KeywordEditPrice_WritesTheNewPriceOfAChangedRow_AlsoAfterARowThatKeepsItsPrice()
+        {
+            var k = Hc.KeywordEditor;
+            store.Header = new[] { k.Price.Name, k.EditorTag.Name, k.KeywordId.Name, Hc.KeywordList.PlanId.Name, Hc.KeywordList.GroupId.Name, k.LocalStatus.Name };
+            store.Rows.Add(new DataReaderValue[] { (DataReaderValue)1.5, 0, 4201L, 721L, 72L, "" });
+            store.Rows.Add(new DataReaderValue[] { (DataReaderValue)2.0, 0, 4202L, 721L, 72L, "" });
+            store.Scalar = 2L; // the row count of the paged read, and the plan budget
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8871);
+            store.Written.Clear();
+
+            // The keyword grid's price edit sets 1.5 on both: the first holds it already, the second is written with it.
+            var chosen = new Prilarix.Editor.SogouSEM.Model.GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 8871L, new List<long> { 4201, 4202 } } } };
+            Prilarix.HuiChuan.Bll.BKeyword.EditPrice(new Progress("Edit"), 8871, chosen, new MEditPriceItem { Type = EEditPriceType.Price, Value = 1.5 });
+            Assert.Contains(store.Written, s => s.Contains("1.5") && s.Contains("4202"));
+        }
+
+        [Fact]
+        public void KeywordUpdataEditor_UpdatesEveryChosenRow_CountsThem_AndGivesTheirParents()
+        {
+            var k = Hc.KeywordEditor;
+            store.Header = new[] { k.Price.Name, k.EditorTag.Name, Hc.KeywordList.GroupId.Name, Hc.KeywordList.KeywordId.Name, Hc.KeywordList.PlanId.Name, k.LocalStatus.Name };
+            store.Rows.Add(new DataReaderValue[] { (DataReaderValue)1.0, 2, 73L, 4301L, 731L, "" });
+            store.Rows.Add(new DataReaderValue[] { (DataReaderValue)1.0, 0, 73L, 4302L, 731L, "" });
+            store.Scalar = 2L;
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8872);
+            store.Written.Clear();
+
+            // The keyword edit screen sets a price of 2.5 on an edited keyword, read first, and an unedited one.
+            var chosen = new Prilarix.Editor.SogouSEM.Model.GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 8872L, new List<long> { 4301, 4302 } } } };
+            Assert.Equal(2, Prilarix.HuiChuan.Bll.BKeyword.UpdataEditor(8872, chosen, k.Price, 2.5, new Progress("Edit"), out List<long> planIds, out List<long> groupIds));
+            Assert.Equal(new long[] { 731 }, planIds.ToArray());
+            Assert.Equal(new long[] { 73 }, groupIds.ToArray());
+            Assert.Contains(store.Written, s => s.Contains("2.5") && s.Contains("4301"));
+            Assert.Contains(store.Written, s => s.Contains("2.5") && s.Contains("4302"));
+        }
+
+        [Fact]
+        public void AddId_AfterTheCountersFailedToLoad_LoadsThemAgain()
+        {
+            var u = Hc.UUID;
+            store.Header = new[] { u.PlanUUID.Name, u.GroupUUID.Name, u.KeywordUUID.Name, u.IdeaUUID.Name, u.ComponentUUID.Name };
+            store.Rows.Add(new DataReaderValue[] { -7, -3, -3, -3, -3 });
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8873);
+            bool fail = true;
+            store.Keep = (sql, row) => fail ? throw new IOException("read failed") : true;
+
+            // The first read of the account's counters fails; once the store answers again, a new plan gets the stored -7.
+            Assert.ThrowsAny<Exception>(() => Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(8873, Prilarix.HuiChuan.Model.ELocalMateriayType.Plan));
+            fail = false;
+            Assert.Equal(-7, Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(8873, Prilarix.HuiChuan.Model.ELocalMateriayType.Plan));
+        }
     }
 }
