@@ -80,8 +80,8 @@ namespace Prilarix.HuiChuan.Bll
             public CutPlanJob Target;
 
             /// <summary>
-            /// Plans are written to the target before any source change. A failure or cancel during
-            /// copying therefore leaves the source plans in place.
+            /// Plans are written to the target before any source change. A failure during copying
+            /// therefore leaves the source plans in place; a cancel moves only the plans copied so far.
             /// </summary>
             internal void CopyPlans(List<long> ids)
             {
@@ -97,6 +97,7 @@ namespace Prilarix.HuiChuan.Bll
                 var _UpdateIds = new List<long>();
                 var _DeleteIds = new List<long>();
                 var _DeletePlanEditorTag = new List<Parameters>();
+                var _Cancelled = false;
                 // A row is read only once. The same row object is shared by every group copy of
                 // that plan through PlanRowContext2.
                 foreach (var planItem in reader.Read())
@@ -125,16 +126,33 @@ namespace Prilarix.HuiChuan.Bll
                     // plans and 2 groups give 6 new plan ids, 6 parallel copier rounds and 6
                     // progress steps. If targetGroups is empty, nothing is copied, yet the plans
                     // were already queued above for removal or marking in the source.
+                    var _PlanCopied = false;
                     foreach (var _NewGroupId in Target.targetGroups)
                     {
                         var task = new GroupCopyTask();
                         task.PlanRow = row;
                         task._NewGroupId = _NewGroupId;
-                        // A cancel here returns at once. Buffered target commands that have not
-                        // passed the flush threshold are never executed. The source plans are
-                        // neither marked nor removed, because that happens only after the loops
-                        // finish.
-                        if (Target._Progress != null && Target._Progress.IsCancel) { return; }
+                        // A cancel here leaves the loops: the buffered target commands are written
+                        // below, so plans whose child data was already copied keep their plan rows,
+                        // and those plans leave the source as a finished move. A plan not copied
+                        // to any group yet is taken off the lists and stays in the source.
+                        if (Target._Progress != null && Target._Progress.IsCancel)
+                        {
+                            if (!_PlanCopied)
+                            {
+                                if ((int)planItem[HuiChuan.PlanEditor.EditorTag] == 1)
+                                {
+                                    _UpdateIds.RemoveAt(_UpdateIds.Count - 1);
+                                }
+                                else
+                                {
+                                    _DeleteIds.RemoveAt(_DeleteIds.Count - 1);
+                                    _DeletePlanEditorTag.RemoveAt(_DeletePlanEditorTag.Count - 1);
+                                }
+                            }
+                            _Cancelled = true;
+                            break;
+                        }
                         // A new id is taken for every target group, so copies of one plan in
                         // different groups never share a plan id. The id is drawn from the target
                         // account.
@@ -191,6 +209,7 @@ namespace Prilarix.HuiChuan.Bll
                             task.SyncSupreme,
                             task.SyncProceduralIdea
                         );
+                        _PlanCopied = true;
 
                         // Commands build up across every plan and every target group, not per
                         // plan. They are sent in one batch once the count passes
@@ -217,6 +236,10 @@ namespace Prilarix.HuiChuan.Bll
                                 Target._Progress.SetValue(_progresscount);
                             }
                         }
+                    }
+                    if (_Cancelled)
+                    {
+                        break;
                     }
                 }
 
