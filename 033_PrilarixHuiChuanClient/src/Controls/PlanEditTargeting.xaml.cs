@@ -1475,9 +1475,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     return null;
                 }
                 regionEditModel.regions = targetings[0].regionKeyword;
-                // A null allRegionKeyword throws, and the catch logs it and returns null, so the
-                // editor opens without prefill.
-                regionEditModel.rtype = targetings[0].allRegionKeyword.Value;
+                // A missing allRegionKeyword is read as 0, as in BPlan.GetSameRegion.
+                regionEditModel.rtype = targetings[0].allRegionKeyword ?? 0;
                 return regionEditModel;
             }
             catch (Exception ex)
