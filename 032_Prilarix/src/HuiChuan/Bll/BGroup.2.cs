@@ -557,8 +557,8 @@ namespace Prilarix.HuiChuan.Bll
             }
 
             var index = DBKeyHelper.GetDBIndex(accId);
-            var command = HuiChuan.Group.Select(HuiChuan.GroupList.GroupName);
-            command.WhereBuilder = HuiChuan.Group.GroupId == groupId;
+            var command = HuiChuan.GroupList.Select(HuiChuan.GroupList.GroupName);
+            command.WhereBuilder = HuiChuan.GroupList.GroupId == groupId;
 
             var obj = command.ExecuteScalar(index);
             if (obj != null)
@@ -588,6 +588,7 @@ namespace Prilarix.HuiChuan.Bll
             }
 
             var command = HuiChuan.GroupList.Select(columns);
+            command.InnerJoin(HuiChuan.GroupReport, new ColumnPair(HuiChuan.GroupList.GroupId, HuiChuan.GroupReport.GroupId));
             command.WhereBuilder = HuiChuan.GroupList.GroupId == ids.ToArray()
                 & HuiChuan.GroupReport.Day >= _begin
                 & HuiChuan.GroupReport.Day <= _end;
