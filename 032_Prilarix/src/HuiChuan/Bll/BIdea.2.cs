@@ -315,8 +315,8 @@ namespace Prilarix.HuiChuan.Bll
 					return val.ToString();
 				}
 			}
-			Command command = Idea.Select(IdeaList.Title);
-			command.WhereBuilder = (Idea.IdeaId == ideaId);
+			Command command = IdeaList.Select(IdeaList.Title);
+			command.WhereBuilder = (IdeaList.IdeaId == ideaId);
 			val = command.ExecuteScalar(DBKeyHelper.GetDBIndex(accId));
 			// A missing title is not cached, so unknown ideas hit the database on every call.
 			if (val != null)
@@ -347,6 +347,7 @@ namespace Prilarix.HuiChuan.Bll
 				list.Add(key);
 			}
 			Command command = IdeaList.Select(columns);
+			command.InnerJoin(IdeaReport, new ColumnPair(IdeaList.IdeaId, IdeaReport.IdeaId));
 			command.WhereBuilder = (IdeaList.IdeaId == list.ToArray() & ((Prilarix.Data.V3.Huichuan.TableReport)IdeaReport).Day >= day & ((Prilarix.Data.V3.Huichuan.TableReport)IdeaReport).Day <= day2);
 			return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(searchKey.accId));
 		}
