@@ -298,8 +298,8 @@ namespace Prilarix.HuiChuan.Bll
         {
             DBIndex d = DBKeyHelper.GetDBIndex(accId);
             Command cmdSelect = HuiChuan.Plan.Select(columns);
-            // The filter uses PlanList.GroupId, but only Plan is selected and no join is added
-            // here.
+            // PlanList is joined for the group filter and the list columns the callers read.
+            cmdSelect.InnerJoin(HuiChuan.PlanList, new ColumnPair(HuiChuan.Plan.PlanId, HuiChuan.PlanList.PlanId));
             cmdSelect.WhereBuilder = HuiChuan.PlanList.GroupId == groupId;
             return cmdSelect.ExecuteDataReader(d);
         }
@@ -318,8 +318,8 @@ namespace Prilarix.HuiChuan.Bll
             {
                 values[i] = planIds[i];
             }
-            // The filter is on PlanBidType.PlanId while the select is from Plan, with no join
-            // added.
+            // PlanBidType is joined for the filter and the bid columns the callers read.
+            cmdSelect.InnerJoin(HuiChuan.PlanBidType, new ColumnPair(HuiChuan.Plan.PlanId, HuiChuan.PlanBidType.PlanId));
             cmdSelect.WhereBuilder = HuiChuan.PlanBidType.PlanId == values;
             return cmdSelect.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
@@ -336,8 +336,8 @@ namespace Prilarix.HuiChuan.Bll
             {
                 values[i] = planIds[i];
             }
-            // The filter is on PlanEditorBidType while the select is from PlanEditor, with no join
-            // added.
+            // PlanEditorBidType is joined for the filter and the bid columns the callers read.
+            cmdSelect.InnerJoin(HuiChuan.PlanEditorBidType, new ColumnPair(HuiChuan.PlanEditor.PlanId, HuiChuan.PlanEditorBidType.PlanId));
             cmdSelect.WhereBuilder = HuiChuan.PlanEditorBidType.PlanId == values;
             return cmdSelect.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
@@ -355,7 +355,7 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             Command cmdSelect = HuiChuan.Plan.Select(new SqlColumn[] { column });
-            cmdSelect.WhereBuilder = HuiChuan.PlanList.PlanId == planId;
+            cmdSelect.WhereBuilder = HuiChuan.Plan.PlanId == planId;
             var value = cmdSelect.ExecuteScalar(DBKeyHelper.GetDBIndex(accId));
             // A database null is turned into a C# null. When no row matches, whatever
             // ExecuteScalar returns is passed back unchanged.
@@ -375,8 +375,7 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             Command cmdSelect = HuiChuan.PlanEditor.Select(new SqlColumn[] { column });
-            // The filter uses PlanList.PlanId while the select is from PlanEditor.
-            cmdSelect.WhereBuilder = HuiChuan.PlanList.PlanId == planId;
+            cmdSelect.WhereBuilder = HuiChuan.PlanEditor.PlanId == planId;
             var value = cmdSelect.ExecuteScalar(DBKeyHelper.GetDBIndex(accId));
             if (value == DBNull.Value)
                 return null;
@@ -398,7 +397,7 @@ namespace Prilarix.HuiChuan.Bll
             Command cmdSelect = HuiChuan.Plan.Select(new SqlColumn[] { column });
             // Key[0] is cast to string, so a key of any other type throws. A string that cannot be
             // parsed becomes plan id 0.
-            cmdSelect.WhereBuilder = HuiChuan.PlanList.PlanId == MyConvert.ToLong((string)searchKey.Key[0], 0L);
+            cmdSelect.WhereBuilder = HuiChuan.Plan.PlanId == MyConvert.ToLong((string)searchKey.Key[0], 0L);
             var value = cmdSelect.ExecuteScalar(searchKey.DBIndex);
             if (value == DBNull.Value)
                 return null;
@@ -416,7 +415,7 @@ namespace Prilarix.HuiChuan.Bll
                 return null;
             }
             Command cmdSelect = HuiChuan.Plan.Select(columns);
-            cmdSelect.WhereBuilder = HuiChuan.PlanList.PlanId == MyConvert.ToLong((string)searchKey.Key[0], 0L);
+            cmdSelect.WhereBuilder = HuiChuan.Plan.PlanId == MyConvert.ToLong((string)searchKey.Key[0], 0L);
             // Here the reader is not checked for null before Count is read, unlike Select and
             // SelectGroupId.
             var reader = cmdSelect.ExecuteDataReader(searchKey.DBIndex);
