@@ -380,6 +380,40 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void PlanCommonValue_OfTwoPlans_GivesTheirSharedType_AndNoAppKeyWhereOneHasNone()
+        {
+            // The plan edit screen's prefill (033 PlanEditNew → BPlan.GetPlanCommonValue) for two plans of type 2, only one with an app key.
+            var p = Hc.PlanEditor;
+            store.Header = new[] { p.Type.Name, Hc.PlanEditorBidType.DeepBid.Name, p.Pause.Name, p.ComponentFlag.Name, p.EnableAnxt.Name,
+                Hc.PlanEditorObjective.PackageKey.Name, p.Targetings.Name, p.Delivery.Name, Hc.PlanEditorObjective.AppKey.Name };
+            store.Rows.Add(new DataReaderValue[] { 2, 0, 0, 0, 0, 0, "", 1, "123" });
+            store.Rows.Add(new DataReaderValue[] { 2, 0, 0, 0, 0, 0, "", 1, DataReaderValue.Null });
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8815);
+
+            var common = new Dictionary<Column, object>();
+            Assert.True(Prilarix.HuiChuan.Bll.BPlan.GetPlanCommonValue(8815, new List<long> { 950101, 950102 }, ref common));
+            Assert.Equal(2, MyConvert.ToInt(common[p.Type], 0));
+            Assert.Null(common[Hc.PlanEditorObjective.AppKey]);
+        }
+
+        [Fact]
+        public void PlanTargetingReset_OfAnUneditedPlanInDeliveryModeTwo_InsertsItsUpdateTag()
+        {
+            // PlanEditNew's targeting reset (BPlan.TargetingChange) on one unedited plan of a delivery-mode-2 group.
+            var p = Hc.PlanEditor;
+            store.Header = new[] { Hc.PlanList.PlanId.Name, Hc.PlanList.GroupId.Name, Hc.GroupEditor.DeliveryMode.Name, p.LocalStatus.Name, p.Targetings.Name, p.EditorTag.Name, p.RepeatTag.Name };
+            store.Rows.Add(new DataReaderValue[] { 920301L, 93L, 2, "", "[{}]", 0, "" });
+            store.Scalar = "1"; // the paged read (isDesc) reads as many pages as this count gives
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8808);
+            store.Written.Clear();
+
+            var chosen = new Prilarix.Editor.SogouSEM.Model.GetExSelectedModel { GetDic = new Dictionary<long, List<long>> { { 8808L, new List<long> { 920301L } } } };
+            var ids = new List<long>();
+            Prilarix.HuiChuan.Bll.BPlan.TargetingChange(8808, chosen, p.Targetings, "[]", new Progress("Edit"), ref ids);
+            Assert.Contains(store.Written, s => s.Contains("(920301,") && s.Contains(",93,"));
+        }
+
+        [Fact]
         public void KeywordBatchAdd_Append_InsertsTheNewKeywordUnderThePlan()
         {
             // The batch add screen (033 ModuleBatchAddAction → BatchAddManager.KeywordBatchAdd_Auto) for plan 911 of group 72:
