@@ -317,6 +317,7 @@ namespace Prilarix.HuiChuan.Bll
                 columns.Add(SEMIdeaEditor.EditorTag);
                 columns.Add(SEMIdeaEditor.LocalStatus);
                 var query = SEMIdeaEditor.Select(columns.ToArray());
+                query.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
                 // The selection filter is used as given. Unlike RestoreIdea, there is no fallback
                 // when it is null.
                 query.WhereBuilder = GetSelectKeyHelper.GetExWhere(aAccId, SEMIdeaEditor.IdeaId, aIds);
@@ -372,6 +373,7 @@ namespace Prilarix.HuiChuan.Bll
                 // Distinct removes columns that appear in both mAllColumn and extraColumns.
                 columns = columns.Distinct().ToList();
                 var query = SEMIdeaEditor.Select(columns.ToArray());
+                query.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
                 query.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, SEMIdeaEditor.IdeaId, Ids);
                 var _Commands = new List<Command>();
                 int progressCount = 0;
