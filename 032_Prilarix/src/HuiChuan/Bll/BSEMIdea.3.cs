@@ -49,6 +49,7 @@ namespace Prilarix.HuiChuan.Bll
 				// selected twice.
 				list = list.Distinct().ToList();
 				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(list.ToArray());
+				command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMIdeaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
 				List<Command> _Commands = new List<Command>();
 				int progressCount = 0;
@@ -209,6 +210,7 @@ namespace Prilarix.HuiChuan.Bll
 				list.AddRange(extraColumns);
 				list = list.Distinct().ToList();
 				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(list.ToArray());
+				command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMIdeaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
 				List<Command> _Commands = new List<Command>();
 				int progressCount = 0;
@@ -357,6 +359,7 @@ namespace Prilarix.HuiChuan.Bll
 				list.AddRange(extraColumns);
 				list = list.Distinct().ToList();
 				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(list.ToArray());
+				command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMIdeaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
 				List<Command> _Commands = new List<Command>();
 				int progressCount = 0;
@@ -519,6 +522,7 @@ namespace Prilarix.HuiChuan.Bll
 				DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
 				ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
 				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(columns.ToArray());
+				command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMIdeaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
 				List<Command> _Commands = new List<Command>();
 				int progressCount = 0;
