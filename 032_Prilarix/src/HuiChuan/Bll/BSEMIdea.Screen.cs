@@ -177,6 +177,7 @@ namespace Prilarix.HuiChuan.Bll
                 };
 
                 Command dtcmd = SEMIdeaEditor.Select(_NeedSelectColumn.ToArray());
+                dtcmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
                 dtcmd.WhereBuilder =
                     GetSelectKeyHelper.GetExWhere(context.AccountId, (SqlColumn)SEMIdeaEditor.IdeaId, aIDs);
                 context._Commands = new List<Command>();
