@@ -21,8 +21,8 @@ namespace Prilarix.HuiChuan.Bll
         {
             var _Index = DBKeyHelper.GetDBIndex(aAccId);
             Command dtCmd = SEMIdeaEditor.Select(aColumn);
-            // The filter is on the list table's plan id, while the select is over the editor table
-            // only.
+            // The filter is on the list table's plan id, so the list table is joined.
+            dtCmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
             dtCmd.WhereBuilder = IdeaList.PlanId == aPlanID;
             return dtCmd.ExecuteDataReader(_Index);
         }
