@@ -26,10 +26,9 @@ namespace Prilarix.HuiChuan.Bll
 
             Command dtCmd = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Select();
             dtCmd.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId == aIdeaId;
-            // Read() may return null, which gives null here. A non-null but empty result would
-            // make First() throw.
+            // Read() may return null, which gives null here, as does an empty result.
             var lstDr = dtCmd.ExecuteDataReader(_Index).Read();
-            return lstDr?.ToList().First();
+            return lstDr?.ToList().Cast<DataReaderItem?>().FirstOrDefault();
         }
 
         /// <summary>更改数据：更改的数量</summary>
