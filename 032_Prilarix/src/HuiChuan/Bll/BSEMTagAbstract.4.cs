@@ -54,7 +54,7 @@ namespace Prilarix.HuiChuan.Bll
             // Only the first row is returned when several ideas match.
             if (drs == null) return null;
 
-            return drs.ToList().First();
+            return drs.ToList().Cast<DataReaderItem?>().FirstOrDefault();
         }
 
 
