@@ -144,8 +144,7 @@ namespace Prilarix.HuiChuan.Bll
 		}
 
 		/// <summary>
-		/// Returns the first editor row whose idea id matches, or null when the reader returns
-		/// null.
+		/// Returns the first editor row whose idea id matches, or null when none does.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DataReaderItem? GetSelectedItem(long aAccId, long aId)
@@ -157,7 +156,7 @@ namespace Prilarix.HuiChuan.Bll
 			var items = command.ExecuteDataReader(aDBIndex).Read();
 			if (items != null)
 			{
-				return items.ToList().First();
+				return items.ToList().Cast<DataReaderItem?>().FirstOrDefault();
 			}
 			return null;
 		}
