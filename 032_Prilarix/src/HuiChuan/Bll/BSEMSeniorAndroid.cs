@@ -306,7 +306,7 @@ namespace Prilarix.HuiChuan.Bll
             var _Detail = _Command.ExecuteDataReader(_Index).Read();
             // Returns the first row of the editor table for this id, or null when nothing was
             // read.
-            if (_Detail != null) return _Detail.ToList().First();
+            if (_Detail != null) return _Detail.ToList().Cast<DataReaderItem?>().FirstOrDefault();
             return null;
         }
 
