@@ -280,7 +280,7 @@ namespace Prilarix.HuiChuan.Bll
             var tempItem = command.ExecuteDataReader(dbIndex).Read();
             if (tempItem != null)
             {
-                return tempItem.ToList().First();
+                return tempItem.ToList().Cast<DataReaderItem?>().FirstOrDefault();
             }
             return null;
 
