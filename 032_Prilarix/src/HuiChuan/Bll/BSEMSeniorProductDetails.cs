@@ -93,7 +93,7 @@ namespace Prilarix.HuiChuan.Bll
             if (_Data != null)
             {
                 // Only the first row is returned if several share the id.
-                return _Data.ToList().First();
+                return _Data.ToList().Cast<Data.V3.DataReaderItem?>().FirstOrDefault();
             }
             return null;
         }
