@@ -102,7 +102,7 @@ namespace Prilarix.HuiChuan.Bll
                 items = _Command.ExecuteDataReader(_Index).Read();
 
             // Only the first matching row is returned.
-            return items?.ToList().First();
+            return items?.ToList().Cast<DataReaderItem?>().FirstOrDefault();
         }
         #endregion
 
