@@ -201,6 +201,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<Parameters> commonLstTagDels = new List<Parameters>();
                 List<long> commonLstEditorDels = new List<long>();
                 List<long> commonLstEditorUpdates = new List<long>();
+                List<long> newIds = new List<long>();
 
 
                 foreach (DataReaderItem item in dr.Read())
@@ -223,6 +224,7 @@ namespace Prilarix.HuiChuan.Bll
                     // A local id is drawn for every row, whichever branch follows, because every
                     // source row is re-added in the target.
                     long localId = AddMaterialID.GetAddID(aId, ELocalMateriayType.Idea);
+                    newIds.Add(localId);
                     // A source row with editor tag 1 is removed outright from the source account
                     // further down. Any other tag is marked deleted and gets a delete tag instead,
                     // so the two lists must stay disjoint.
@@ -245,11 +247,27 @@ namespace Prilarix.HuiChuan.Bll
                 }
 
                 // All inserts go to the target account before anything in the source is touched.
-                // If an insert throws, the catch below stops the run and the source rows remain as
-                // they were.
-                SEMIdeaEditor.Insert(commonLstSEMIdeaEditorAdds.ToArray()).ExecuteNonQuery(targetDBIndex);
-                IdeaList.Insert(commonLstIdeaListAdds.ToArray()).ExecuteNonQuery(targetDBIndex);
-                Tag.Insert(commonLstTagAdds.ToArray()).ExecuteNonQuery(targetDBIndex);
+                // A failed insert gives -1 (the data layer does not throw): the rows already
+                // written to the target are removed, the error goes to the caller, and the source
+                // rows remain as they were.
+                if (newIds.Count > 0)
+                {
+                    try
+                    {
+                        if (SEMIdeaEditor.Insert(commonLstSEMIdeaEditorAdds.ToArray()).ExecuteNonQuery(targetDBIndex) < 0
+                            || IdeaList.Insert(commonLstIdeaListAdds.ToArray()).ExecuteNonQuery(targetDBIndex) < 0
+                            || Tag.Insert(commonLstTagAdds.ToArray()).ExecuteNonQuery(targetDBIndex) < 0)
+                        {
+                            throw new InvalidOperationException("Idea insert into the target account failed.");
+                        }
+                    }
+                    catch
+                    {
+                        BSEMIdeaEditor.Delete(targetDBIndex, newIds);
+                        BIdeaList.Delete(targetDBIndex, newIds);
+                        throw;
+                    }
+                }
 
                 // The delete tags are written to the source database so its marked rows stay
                 // tracked as pending deletions. These are the rows whose editor tag is not 1.
@@ -273,6 +291,7 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception p)
             {
                 Diagnostics.AppLogger.Logger.Error(@"SyncHuichuan.Tools", p);
+                throw;
             }
         }
 
