@@ -134,6 +134,22 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void SEMIdeaMoveIdeas_WritesThePlansIdeasAgain_AndMarksTheOriginalsDeleted()
+        {
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(811, 80, 81, "搜索标题"));
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8815);
+            store.Written.Clear();
+
+            // The plan copy (BPlan.15/.17) moves plan 80's search creatives under new parents.
+            Prilarix.HuiChuan.Bll.BSEMIdea.MoveIdeas(8815, 80, 91, 90, new Progress("Paste"));
+
+            // The creative again under a new id; the original, an unedited one, is then marked deleted, so no duplicate stays.
+            Assert.Contains(store.Written, s => s.Contains("'搜索标题'") && !s.Contains("811"));
+            Assert.Contains(store.Written, s => s.Contains("EditorTag=3") && s.Contains("811"));
+        }
+
+        [Fact]
         public void ShortChainUpdataEditor_WritesAndTagsAChangedRow_AndLeavesARowThatHoldsTheValue()
         {
             var t = Hc.ComponentShortChainEditor;
@@ -307,6 +323,27 @@ namespace Prilarix.Tests
 
             // The card's edit asks for a component the account's editor table does not hold: no row, so null.
             Assert.Null(Prilarix.HuiChuan.Bll.BComponentGoodsCard.GetSelectedItem(8809, 900401));
+        }
+
+        [Fact]
+        public void SEMIdeaSelectedItem_OfAnIdeaWithNoEditorRow_IsNull()
+        {
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8816);
+
+            // The idea's edit panel asks for an idea the editor table does not hold: no row, so null (the panel clears).
+            Assert.Null(Prilarix.HuiChuan.Bll.BSEMIdea.GetSelectedItem(8816, 930301));
+        }
+
+        [Fact]
+        public void SEMIdeaCopy_WritesTheDescriptionOfTheIdea()
+        {
+            store.Header = IdeaHeader;
+            store.Rows.Add(new DataReaderValue[] { 821L, 80L, 81L, "搜索标题", "花展描述", "", "http://a.example/p", "", 0, "", "", 10134L, "搜索标题" });
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8817);
+
+            // The search creatives' copy writes the description among the row's columns.
+            string text = Prilarix.HuiChuan.Bll.BSEMIdea.Copy(8817, new List<long> { 821 }, new Progress("Copy")).ToString();
+            Assert.Contains("\t花展描述\t", text);
         }
 
         [Fact]

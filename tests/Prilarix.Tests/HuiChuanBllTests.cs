@@ -168,6 +168,15 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void SubChainExport_ExportColumns_ReadTheSubChainEditorWithItsThreeLinks()
+        {
+            // The sub-chain export map names the sub-chain creatives' own editor columns, the third link included.
+            var columns = Prilarix.HuiChuan.Bll.BSEMSubChain.ExportColumn;
+            Assert.Same(HcTables.SEMSeniorSubChainEditor.Title, columns[Prilarix.HuiChuan.Bll.StructorBase.Title_AliasName].Column);
+            Assert.Same(HcTables.SEMSeniorSubChainEditor.Target3, columns[HcTables.SEMSeniorSubChainEditor.Target3.Name].Column);
+        }
+
+        [Fact]
         public void ComponentPhoneGrid_DisplayColumns_ShareTheOtherComponentsCaptions()
         {
             // The phone component's grid names its columns with the captions of the other components' grids.
