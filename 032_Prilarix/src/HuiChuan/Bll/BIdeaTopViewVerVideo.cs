@@ -1008,8 +1008,7 @@ namespace Prilarix.HuiChuan.Bll
                                 var tReader = tCommand.ExecuteDataReader(_Index);
                                 if (tReader == null || tReader.Count == 0) continue;
                                 var tItem = tReader.Read().FirstOrDefault();
-                                // The plan id is taken from the reader object, not from item.
-                                if (BIdeaTopViewVerVideoEditor.Restore(_Index, tItem, (long)item[IdeaTopViewVerVideoEditor.IdeaId], (long)reader[IdeaList.PlanId]) > 0)
+                                if (BIdeaTopViewVerVideoEditor.Restore(_Index, tItem, (long)item[IdeaTopViewVerVideoEditor.IdeaId], (long)item[IdeaList.PlanId]) > 0)
                                 {
                                     Interlocked.Increment(ref _SuccessCount);
                                 }
