@@ -898,7 +898,7 @@ public class IdeaVerPicManager
                             continue;
                         }
                         DataReaderItem idea = dataReader.Read().FirstOrDefault();
-                        if (BIdeaVerPicEditor.Restore(ImageDB, idea, item[IdeaVerPicEditor.IdeaId].AsLong(), reader[IdeaList.PlanId].AsLong()) > 0)
+                        if (BIdeaVerPicEditor.Restore(ImageDB, idea, item[IdeaVerPicEditor.IdeaId].AsLong(), item[IdeaList.PlanId].AsLong()) > 0)
                         {
                             Interlocked.Increment(ref tempSuccessCount);
                         }
