@@ -233,8 +233,8 @@ namespace Prilarix.HuiChuan.Bll
 
         #region 获取选中创意
         /// <summary>
-        /// Reads one idea with its plan-level fields. A null item sequence gives null. An empty
-        /// result makes First throw, and that exception is not caught here.
+        /// Reads one idea with its plan-level fields. A null item sequence or an empty result
+        /// gives null.
         /// </summary>
         public static DataReaderItem? GetSelectedItem(long aAccId, long aIdeaId)
         {
@@ -248,7 +248,7 @@ namespace Prilarix.HuiChuan.Bll
             IEnumerable<DataReaderItem> items = reader.Read();
             if (items != null)
             {
-                return items.ToList().First();
+                return items.Cast<DataReaderItem?>().FirstOrDefault();
             }
             return null;
         }
