@@ -295,7 +295,7 @@ namespace Prilarix.HuiChuan.Bll
             var list = reader.Read();
             // Only the first matching row is returned.
             if (list != null)
-                return list.ToList().First();
+                return list.Cast<DataReaderItem?>().FirstOrDefault();
             else
                 return null;
         }
