@@ -304,7 +304,7 @@ namespace Prilarix.HuiChuan.Bll
             var txt = cmd.GetSqlText(agDBIndex);
             var aDataReaderItems = agDataReader.Read();
             if (aDataReaderItems != null)
-                return aDataReaderItems.ToList().First();
+                return aDataReaderItems.Cast<DataReaderItem?>().FirstOrDefault();
             else
                 return null;
         }
