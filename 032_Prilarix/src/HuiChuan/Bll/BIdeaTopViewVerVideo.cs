@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Bll
             var tItem = tReader.Read();
             if (tItem != null)
             {
-                return tItem.ToList().First();
+                return tItem.Cast<DataReaderItem?>().FirstOrDefault();
             }
             else
                 return null;
