@@ -218,7 +218,7 @@ public class IdeaVerPicManager
         var ret = reader.Read();
         if (ret != null)
         {
-            return ret.ToList().First();
+            return ret.Cast<DataReaderItem?>().FirstOrDefault();
         }
         else
         {
