@@ -200,6 +200,7 @@ namespace Prilarix.HuiChuan.Bll
         {
 
             IdeaList.Title,
+            IdeaList.PlanId,
             Prilarix.Data.V3.HuiChuan.Idea.SubTitle,
             Prilarix.Data.V3.HuiChuan.Idea.Source,
             IdeaPub.ClickMonitorUrl,
