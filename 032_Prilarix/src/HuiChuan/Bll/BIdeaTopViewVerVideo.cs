@@ -186,6 +186,7 @@ namespace Prilarix.HuiChuan.Bll
         static List<SqlColumn> mRestoreColumn = new List<SqlColumn>()
               {
                   IdeaList.Title,
+                  IdeaList.PlanId,
                   Idea.SubTitle,
                   Idea.Source,
                   IdeaPub.ClickMonitorUrl,
