@@ -495,7 +495,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             if (aProgress != null && aProgress.IsCancel) { return; }
                             //创建目标数据
-                            PastOne(aTargetAcc, sItem, targetPlans, cmds, aProgress);
+                            PastOne(aTargetAcc, sItem, targetPlans, cmds, aProgress, false);
                         };
                         //目标数据执行
                         if (cmds.Count > 0)
@@ -547,7 +547,7 @@ namespace Prilarix.HuiChuan.Bll
                             tags.Add(BIdeaThreePicEditor.GetTagParameters(sItem, ETagType.Delete));
                         }
                         //创建目标数据
-                        PastOne(aTargetAcc, sItem, targetPlans, cmds, aProgress);
+                        PastOne(aTargetAcc, sItem, targetPlans, cmds, aProgress, true);
                     };
                     //目标数据执行
                     if (cmds.Count > 0)
@@ -583,9 +583,10 @@ namespace Prilarix.HuiChuan.Bll
         /// Queues the inserts that create one copy of a source idea per target plan. Each copy gets
         /// a new target-account id, an Add tag and the validated local status. The plan-level row
         /// is inserted directly rather than queued. The queue is flushed past LargeTaskCount, and
-        /// the caller sends whatever remains.
+        /// the caller sends whatever remains. An error is only logged on a copy; on a cut (aCut)
+        /// it is rethrown so the caller keeps the sources.
         /// </summary>
-        private static void PastOne(long aTargetAcc, DataReaderItem sItem, Dictionary<long, List<long>> targetPlans, List<Command> cmds, Progress aProgress)
+        private static void PastOne(long aTargetAcc, DataReaderItem sItem, Dictionary<long, List<long>> targetPlans, List<Command> cmds, Progress aProgress, bool aCut)
         {
             MIdeaPubEditor editorModel = new MIdeaPubEditor();
             editorModel.ClickMonitorUrl = (string)sItem[IdeaPubEdit.ClickMonitorUrl];
@@ -643,6 +644,7 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception ex)
             {
                 AppLogger.Logger.Error("函数体:[private static (List<string[]> successIdeaList, List<string[]> failureIdeaList) Import(DataTable dt, long acc)]", ex);
+                if (aCut) throw;
             }
         }
         /// <summary>
