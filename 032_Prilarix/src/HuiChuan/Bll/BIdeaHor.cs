@@ -1425,7 +1425,7 @@ namespace Prilarix.HuiChuan.Bll
                             var _CommandList = new List<Prilarix.Data.V3.Command>();
                             foreach (var item in reader.Read())
                             {
-                                HcIdeaEditorPasteCopy(aTargetAcc, item, targetPlans, _CommandList, aProgress);
+                                HcIdeaEditorPasteCopy(aTargetAcc, item, targetPlans, _CommandList, aProgress, false);
                             }
                             if (_CommandList.Count > 0)
                             {
@@ -1494,7 +1494,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         // The paste is queued before the source is removed. The target commands
                         // run first, and the source is marked or deleted only after that.
-                        HcIdeaEditorPasteCopy(acc, item, targetPlans, _Cmd, aProgress);
+                        HcIdeaEditorPasteCopy(acc, item, targetPlans, _Cmd, aProgress, true);
 
 
 
@@ -1542,8 +1542,9 @@ namespace Prilarix.HuiChuan.Bll
         /// <param name="aTargetAccId"></param>
         /// <param name="cmds"></param>
         /// <param name="aProgress"></param>
+        /// <param name="aCut">True on a cut: an error is rethrown so the sources are kept. On a copy it is only logged.</param>
         private static void HcIdeaEditorPasteCopy(long aTargetAccId, DataReaderItem item
-             , Dictionary<long, List<long>> targetPlans, List<Prilarix.Data.V3.Command> cmds, Prilarix.Common.Progress aProgress)
+             , Dictionary<long, List<long>> targetPlans, List<Prilarix.Data.V3.Command> cmds, Prilarix.Common.Progress aProgress, bool aCut)
         {
             var ideapub = new MIdeaPubEditor();
             // The publish fields are read once per source row and shared by every target plan in
@@ -1616,6 +1617,7 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception err)
             {
                 AppLogger.Logger.Error("复制创意高级多图", err);
+                if (aCut) throw;
             }
         }
 
