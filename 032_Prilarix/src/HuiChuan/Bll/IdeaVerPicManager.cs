@@ -1332,7 +1332,7 @@ public class IdeaVerPicManager
                     List<Command> updateCommands = new List<Command>();
                     foreach (DataReaderItem reItem in reader.Read())
                     {
-                        PasteIdeaToPlans(aTargetAcc, reItem, targetPlans, updateCommands, aProgress);
+                        PasteIdeaToPlans(aTargetAcc, reItem, targetPlans, updateCommands, aProgress, false);
                     }
                     // PasteIdeaToPlans flushes at LargeTaskCount, so only the remainder of this
                     // chunk is run here.
@@ -1400,7 +1400,7 @@ public class IdeaVerPicManager
                         updateIdeaIds.Add(MyConvert.ToLong(reItem[IdeaVerPicEditor.IdeaId]));
                         pars.Add(BIdeaVerPicEditor.GetTagParameters(reItem, ETagType.Delete));
                     }
-                    PasteIdeaToPlans(aTargetAcc, reItem, targetPlans, updateCommands, aProgress);
+                    PasteIdeaToPlans(aTargetAcc, reItem, targetPlans, updateCommands, aProgress, true);
 
 
                 }
@@ -1441,9 +1441,10 @@ public class IdeaVerPicManager
     /// Queues the insert commands that put one source creative into every listed target plan of
     /// account a. targetPlans maps a group id to the plan ids under it. The plan-level settings row
     /// goes straight to the database through BIdeaPubEdit.Insert, while the creative, plan link,
-    /// list row and tag are only added to the shared commands list.
+    /// list row and tag are only added to the shared commands list. An error is only logged on a
+    /// copy; on a cut (aCut) it is rethrown so the caller keeps the sources.
     /// </summary>
-    private static void PasteIdeaToPlans(long a, DataReaderItem item, Dictionary<long, List<long>> targetPlans, List<Command> commands, Prilarix.Common.Progress aProgress)
+    private static void PasteIdeaToPlans(long a, DataReaderItem item, Dictionary<long, List<long>> targetPlans, List<Command> commands, Prilarix.Common.Progress aProgress, bool aCut)
     {
         var item1 = new MIdeaPubEditor()
         {
@@ -1517,6 +1518,7 @@ public class IdeaVerPicManager
         catch (Exception ex)
         {
             AppLogger.Logger.Error("粘贴创意信息错误", ex);
+            if (aCut) throw;
         }
     }
 
