@@ -1306,7 +1306,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         foreach (var tVal in reader.Read())
                         {
-                            PasteItem(aTargetAcc, tVal, targetPlans, tCommands, _Progress);
+                            PasteItem(aTargetAcc, tVal, targetPlans, tCommands, _Progress, false);
                         }
 
                         if (tCommands.Count > 0)
@@ -1368,7 +1368,7 @@ namespace Prilarix.HuiChuan.Bll
                             paras.Add(BIdeaTopViewVerVideoEditor.BuildTagParameters(item1, ETagType.Delete));
                         }
 
-                        PasteItem(aTargetAcc, item1, targetPlans, tCommands, _Progress);
+                        PasteItem(aTargetAcc, item1, targetPlans, tCommands, _Progress, true);
                     }
 
 
@@ -1407,10 +1407,10 @@ namespace Prilarix.HuiChuan.Bll
         /// gets a new local id, an editor row, a publish row, an idea-list row and an Add tag, all
         /// flagged with the same validation result. Queued commands are flushed against the target
         /// account once the batch passes AppConfig.LargeTaskCount; the caller runs whatever is
-        /// left. Exceptions are logged and swallowed, so any commands already queued stay in
-        /// tCommands.
+        /// left. Exceptions are logged. On a copy they are swallowed, so commands already queued
+        /// stay in tCommands; on a cut (aCut) they are rethrown so the caller keeps the sources.
         /// </summary>
-        private static void PasteItem(long aTargetAcc, DataReaderItem aItem, Dictionary<long, List<long>> targetPlans, List<Command> tCommands, Progress _Progress)
+        private static void PasteItem(long aTargetAcc, DataReaderItem aItem, Dictionary<long, List<long>> targetPlans, List<Command> tCommands, Progress _Progress, bool aCut)
         {
 
             MIdeaPubEditor tmIdeaPubEditor = new MIdeaPubEditor();
@@ -1484,6 +1484,7 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception ex)
             {
                 AppLogger.Logger.Error(PasteKey, ex);
+                if (aCut) throw;
             }
         }
         /// <summary>
