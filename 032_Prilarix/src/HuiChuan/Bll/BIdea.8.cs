@@ -234,6 +234,7 @@ namespace Prilarix.HuiChuan.Bll
 			public long aTargetAcc;
 			public Dictionary<long, List<long>> targetPlans;
 			public DBIndex _TargetIndex;
+			public bool aCut;
 		}
 
 		private sealed class PasteSourceState
@@ -261,7 +262,7 @@ namespace Prilarix.HuiChuan.Bll
 					// On cancel, queued commands are dropped and nothing is written to the target.
 					if (TargetScope._Progress != null && TargetScope._Progress.IsCancel) return;
 
-					PasteIdeaRow(TargetScope.aTargetAcc, res, TargetScope.targetPlans, list, TargetScope._Progress);
+					PasteIdeaRow(TargetScope.aTargetAcc, res, TargetScope.targetPlans, list, TargetScope._Progress, TargetScope.aCut);
 				}
 
 				if (list.Count > 0)

@@ -33,7 +33,8 @@ namespace Prilarix.HuiChuan.Bll
         /// <param name="targetPlans"></param>
         /// <param name="ics">批量执行语句</param>
         /// <param name="aProgress"></param>
-        private static void PasteIdeaRow(long aTargetAcc, DataReaderItem aItem, Dictionary<long, List<long>> targetPlans, List<Command> ics, Progress aProgress)
+        /// <param name="aCut">True on a cut: an error is rethrown so the sources are kept. On a copy it is only logged.</param>
+        private static void PasteIdeaRow(long aTargetAcc, DataReaderItem aItem, Dictionary<long, List<long>> targetPlans, List<Command> ics, Progress aProgress, bool aCut)
         {
             MIdeaPubEditor ideaPubEdit = new MIdeaPubEditor();
             ideaPubEdit.ClickMonitorUrl = (string)aItem[IdeaPubEdit.ClickMonitorUrl];
@@ -101,6 +102,7 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception ex)
             {
                 AppLogger.Logger.Error(Resource.IdeaEditError.Replace("{ErrorMsg}", ex.Message), ex);
+                if (aCut) throw;
             }
         }
 

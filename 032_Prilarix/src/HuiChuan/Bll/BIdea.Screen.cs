@@ -82,7 +82,7 @@ namespace Prilarix.HuiChuan.Bll
             {
                 if (editType != CopyCutPasteType.Copy && editType != CopyCutPasteType.Cut)
                 { return; }
-                PasteState _Target = new PasteState { _Progress = aProgress, aTargetAcc = aTargetAcc, targetPlans = targetPlans, _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc) };
+                PasteState _Target = new PasteState { _Progress = aProgress, aTargetAcc = aTargetAcc, targetPlans = targetPlans, _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc), aCut = editType == CopyCutPasteType.Cut };
                 foreach (long _SourceAcc in sourceDic.Keys)
                 {
                     if (aProgress != null && aProgress.IsCancel)
