@@ -1403,7 +1403,7 @@ namespace Prilarix.HuiChuan.Bll
                         var ls = new List<Command>();
                         foreach (var dataR in dataTable.Read())
                         {
-                            CopyOneIdeaToAnotherAcc(aTargetAcc, dataR, targetPlans, ls,aProgress);
+                            CopyOneIdeaToAnotherAcc(aTargetAcc, dataR, targetPlans, ls,aProgress, false);
                         }
 
                         if (ls.Count > 0)
@@ -1479,7 +1479,7 @@ namespace Prilarix.HuiChuan.Bll
                             tagParameters.Add(BIdeaVerVideoEditor.GetTagParameters(dataR, ETagType.Delete));
                         }
 
-                        CopyOneIdeaToAnotherAcc(aTargetAcc, dataR, planIds, commands,aProgress);
+                        CopyOneIdeaToAnotherAcc(aTargetAcc, dataR, planIds, commands,aProgress, true);
                     }
 
                     if (commands.Count > 0)
@@ -1522,9 +1522,10 @@ namespace Prilarix.HuiChuan.Bll
         /// the group slot and each value into the plan slot, so one creative becomes one new row
         /// per (key, value) pair, each with a fresh local ID. Commands collect in the caller's list
         /// and are flushed to the target database once they pass AppConfig.LargeTaskCount. The
-        /// caller must flush whatever remains.
+        /// caller must flush whatever remains. An error is only logged on a copy; on a cut (aCut)
+        /// it is rethrown so the caller keeps the sources.
         /// </summary>
-        private static void CopyOneIdeaToAnotherAcc(long targetAcc, DataReaderItem dataReaderItem, Dictionary<long, List<long>> targetPlanId, List<Command> list, Progress aProgress)
+        private static void CopyOneIdeaToAnotherAcc(long targetAcc, DataReaderItem dataReaderItem, Dictionary<long, List<long>> targetPlanId, List<Command> list, Progress aProgress, bool aCut)
         {
             MIdeaPubEditor model = new MIdeaPubEditor();
             
@@ -1605,6 +1606,7 @@ namespace Prilarix.HuiChuan.Bll
             catch(Exception ex)
             {
                 Diagnostics.AppLogger.Logger.Error(@"复制创意到其他账户发生错误", ex);
+                if (aCut) throw;
             }
         }
 
