@@ -1886,7 +1886,8 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// Duplicates a plan's ideas into newPlan and newGroup within the source account, then
         /// deletes the originals through DeleteIdea. All reads, ids and writes use sourceAcc. Each
-        /// insert failure is logged but does not stop the loop.
+        /// insert failure is logged but does not stop the loop; after a failed copy, editor, tag
+        /// or list insert the originals are kept.
         /// </summary>
         internal static void CopyIdeasAcrossAccounts(long sourceAcc, long sourcePlanId, long newGroup, long newPlan, Progress aProgress)
         {
@@ -1905,6 +1906,7 @@ namespace Prilarix.HuiChuan.Bll
                 Command pubQuery = BIdeaThreePicEditor.GetJoinSelectCommand(mEditorColumn);
                 pubQuery.WhereBuilder = IdeaThreePicEditor.IdeaId == ids.ToArray();
                 DataReader pubReader = pubQuery.ExecuteDataReader(_SourceIndex);
+                bool insertFailed = false;
                 foreach (var item in pubReader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel) { return; }
@@ -1916,6 +1918,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (editorResult <= 0)
                     {
                         AppLogger.Logger.Error($"创建{item[IdeaThreePicEditor.Title]}创意编辑信息失败");
+                        insertFailed = true;
                     }
                     if (pubResult <= 0)
                     {
@@ -1925,19 +1928,21 @@ namespace Prilarix.HuiChuan.Bll
                     if (tagResult <= 0)
                     {
                         AppLogger.Logger.Error("创意Add标签插入失败，请检查程序");
+                        insertFailed = true;
                     }
                     int listresult = BSEMIdeaList.Insert(_SourceIndex, newIdeaId, newGroup, newPlan, (string)item[IdeaThreePicEditor.Title], "", 0);
                     if (listresult <= 0)
                     {
                         AppLogger.Logger.Error($"创建{item[IdeaThreePicEditor.Title]}创意失败，请检查程序");
+                        insertFailed = true;
                     }
                 }
                 // The id allocator state is stored once after all new ids have been taken, before
                 // the originals are deleted.
                 AddMaterialID.SetUUID(sourceAcc);
-                if (aProgress != null && aProgress.IsCancel) { return; }
-                // Deletion is skipped on cancel, so a cancelled move leaves both the copies and
-                // the originals.
+                if (insertFailed || (aProgress != null && aProgress.IsCancel)) { return; }
+                // Deletion is skipped on cancel or after a failed copy, so such a move leaves both
+                // the copies and the originals.
                 BThreePic.DeleteIdea(sourceAcc, ids);
             }
             catch (Exception ex)
