@@ -1941,6 +1941,7 @@ public class IdeaVerPicManager
             Command command = BIdeaVerPicEditor.GetJoinSelectCommand(NeedColumn);
             command.WhereBuilder = IdeaVerPicEditor.IdeaId == ideaIds.ToArray();
             DataReader reader = command.ExecuteDataReader(targetIndex);
+            bool insertFailed = false;
             foreach (DataReaderItem item in reader.Read())
             {
                 if (aProgress != null)
@@ -1958,6 +1959,7 @@ public class IdeaVerPicManager
                 if (addResult <= 0)
                 {
                     AppLogger.Logger.Error(string.Format("复制计划{0}内的创意失败", item[IdeaVerPicEditor.Title]));
+                    insertFailed = true;
                 }
                 if (addImageResult <= 0)
                 {
@@ -1968,8 +1970,9 @@ public class IdeaVerPicManager
                 if (addTagResult <= 0)
                 {
                     AppLogger.Logger.Error("创意投放位置关系复制失败");
+                    insertFailed = true;
                 }
-                BSEMIdeaList.Insert(targetIndex, newID, newGroup, newPlan, item[IdeaVerPicEditor.Title].AsStr(), "", 0);
+                insertFailed |= BSEMIdeaList.Insert(targetIndex, newID, newGroup, newPlan, item[IdeaVerPicEditor.Title].AsStr(), "", 0) <= 0;
                 if (addTagResult <= 0)
                 {
                     AppLogger.Logger.Error(string.Format("创意复制到新的单元内失败：{0}", item[IdeaVerPicEditor.Title]));
@@ -1984,6 +1987,11 @@ public class IdeaVerPicManager
                 {
                     return;
                 }
+            }
+            // A failed copy keeps the originals.
+            if (insertFailed)
+            {
+                return;
             }
 
             // DeleteIdea removes Add-tagged originals and Delete-tags synced ones.
