@@ -2188,6 +2188,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 var command2 = BIdeaHorVideoEditor.GetJoinSelectCommand(editorColumn);
                 command2.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == _IdeaIds.ToArray();
+                bool insertFailed = false;
                 foreach (var item in command2.ExecuteDataReader(_Index).Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -2195,13 +2196,14 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                     var newId = Common.AddMaterialID.GetAddID(aAccId, ELocalMateriayType.Idea);
-                    // Past and PastPub write straight away, one row at a time. Failures are only
-                    // logged, and the loop goes on.
+                    // Past and PastPub write straight away, one row at a time. Failures are
+                    // logged and the loop goes on; a failed copy keeps the originals.
                     var editorCount = BIdeaHorVideoEditor.Past(_Index, item, newId, "");
                     var pubCount = BIdeaHorVideoEditor.PastPub(_Index, item, aTargetPlanId);
                     if (editorCount <= 0)
                     {
                         AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(124826), item[TableHuiChuan.IdeaHorVideoEditor.Title]));
+                        insertFailed = true;
                     }
                     if (pubCount <= 0)
                     {
@@ -2212,20 +2214,21 @@ namespace Prilarix.HuiChuan.Bll
                     if (tagCount <= 0)
                     {
                         AppLogger.Logger.Error("删除全部的创意多一");
+                        insertFailed = true;
                     }
-                    BSEMIdeaList.Insert(_Index, newId, aTargetGroupId, aTargetPlanId, (string)item[TableHuiChuan.IdeaHorVideoEditor.Title], "", 0);
+                    insertFailed |= BSEMIdeaList.Insert(_Index, newId, aTargetGroupId, aTargetPlanId, (string)item[TableHuiChuan.IdeaHorVideoEditor.Title], "", 0) <= 0;
                     if (tagCount <= 0)
                     {
                         AppLogger.Logger.Error(string.Format(StringResources.StringLookup.GetMessage(124946), item[TableHuiChuan.IdeaHorVideoEditor.Title]));
                     }
                 }
                 Common.AddMaterialID.SetUUID(aAccId);
-                if (aProgress != null && aProgress.IsCancel)
+                if (insertFailed || (aProgress != null && aProgress.IsCancel))
                 {
                     return;
                 }
                 // The source creatives are deleted only after every copy is made, and this is
-                // skipped if the paste was cancelled.
+                // skipped if the paste was cancelled or a copy failed.
                 DeleteIdea(aAccId, _IdeaIds, null);
             }
             catch (Exception ex)
