@@ -2150,6 +2150,7 @@ namespace Prilarix.HuiChuan.Bll
                 Command getCmd = BIdeaVerVideoEditor.GetJoinSelectCommand(NeedColumn);
                 getCmd.WhereBuilder = IdeaVerVideoEditor.IdeaId == ideaIds.ToArray();
 
+                bool insertFailed = false;
                 foreach (var item in getCmd.ExecuteDataReader(agDBIndex).Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
@@ -2164,6 +2165,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (pastLen <= 0)
                     {
                         Diagnostics.AppLogger.Logger.Error(string.Format(@"粘贴创意[{0}]到本地失败", item[IdeaVerVideoEditor.Title]));
+                        insertFailed = true;
                     }
 
                     if (pubLen <= 0)
@@ -2175,19 +2177,20 @@ namespace Prilarix.HuiChuan.Bll
                     if (tagLen <= 0)
                     {
                         Diagnostics.AppLogger.Logger.Error(@"复制原创意到本地发生错误");
+                        insertFailed = true;
                     }
 
-                    BSEMIdeaList.Insert(agDBIndex, addId, groupId, targetPlanId, (string)item[IdeaVerVideoEditor.Title], "", 0);
+                    insertFailed |= BSEMIdeaList.Insert(agDBIndex, addId, groupId, targetPlanId, (string)item[IdeaVerVideoEditor.Title], "", 0) <= 0;
                     if (tagLen <= 0)
                     {
                         Diagnostics.AppLogger.Logger.Error(string.Format(@"粘贴创意[{0}]到创意列表失败", item[IdeaVerVideoEditor.Title]));
                     }
                 }
 
-                // The ID sequence is saved before deleting the sources. A cancel after this point
-                // keeps both the pasted and the original creatives.
+                // The ID sequence is saved before deleting the sources. A cancel after this point,
+                // or a failed copy, keeps both the pasted and the original creatives.
                 AddMaterialID.SetUUID(accId);
-                if (aProgress != null && aProgress.IsCancel)
+                if (insertFailed || (aProgress != null && aProgress.IsCancel))
                     return;
 
                 // DeleteIdea receives every ID under the source plan, including ones the editor
