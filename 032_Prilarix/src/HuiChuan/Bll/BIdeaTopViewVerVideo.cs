@@ -1991,8 +1991,8 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// Re-creates all creatives of aSourcePlanId under aTargetPlanId within the same account,
         /// then deletes the originals through DeleteIdea. Published originals thus become
-        /// Delete-tagged and are not removed outright. A cancel before the final step leaves both
-        /// copies in place.
+        /// Delete-tagged and are not removed outright. A cancel before the final step, or a failed
+        /// editor, tag or list insert, leaves both copies in place.
         /// </summary>
         internal static void PasteIdeasToAccount(long aAccId, long aSourcePlanId, long aTargetGroupId, long aTargetPlanId, Progress aProgress)
         {
@@ -2019,6 +2019,7 @@ namespace Prilarix.HuiChuan.Bll
                 reader.WhereBuilder = IdeaTopViewVerVideoEditor.IdeaId == _ActiveIds.ToArray();
 
                 var tsReader = reader.ExecuteDataReader(_tIndex);
+                bool insertFailed = false;
 
                 foreach (var item in tsReader.Read())
                 {
@@ -2036,6 +2037,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (iCount <= 0)
                     {
                         AppLogger.Logger.Error($"创意-{item[IdeaTopViewVerVideoEditor.Title]}编辑信息拷贝失败!");
+                        insertFailed = true;
                     }
                     if (iePCount <= 0)
                     {
@@ -2045,8 +2047,9 @@ namespace Prilarix.HuiChuan.Bll
                     if (iTag <= 0)
                     {
                         AppLogger.Logger.Error($"创意拷贝标记失败!");
+                        insertFailed = true;
                     }
-                    BSEMIdeaList.Insert(_tIndex, newId, aTargetGroupId, aTargetPlanId, (string)item[IdeaTopViewVerVideoEditor.Title], "", 0);
+                    insertFailed |= BSEMIdeaList.Insert(_tIndex, newId, aTargetGroupId, aTargetPlanId, (string)item[IdeaTopViewVerVideoEditor.Title], "", 0) <= 0;
                     if (iTag <= 0)
                     {
                         AppLogger.Logger.Error($"创意-{item[IdeaTopViewVerVideoEditor.Title]}创意信息拷贝失败!");
@@ -2055,7 +2058,8 @@ namespace Prilarix.HuiChuan.Bll
                 // Persists the id counter once after the loop, so the ids handed out by GetAddID
                 // are not reused later.
                 AddMaterialID.SetUUID(aAccId);
-                if (aProgress != null && aProgress.IsCancel)
+                // A failed copy keeps the originals, like a cancel.
+                if (insertFailed || (aProgress != null && aProgress.IsCancel))
                 {
                     return;
                 }
