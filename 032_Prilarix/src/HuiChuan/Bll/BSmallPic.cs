@@ -2187,6 +2187,7 @@ namespace Prilarix.HuiChuan.Bll
                 var command = BIdeaSmallPicEditor.GetJoinSelectCommand(columnEditor);
                 command.WhereBuilder = HuiChuan.IdeaSmallPicEditor.IdeaId == groupIds.ToArray();
                 var reader = command.ExecuteDataReader(index);
+                bool insertFailed = false;
 
 
                 #endregion
@@ -2206,6 +2207,7 @@ namespace Prilarix.HuiChuan.Bll
                     if (result1 <= 0)
                     {
                         AppLogger.Logger.Error(string.Format("插入创意{0}失败", item[HuiChuan.IdeaSmallPicEditor.Title]));
+                        insertFailed = true;
                     }
                     if (result2 <= 0)
                     {
@@ -2220,8 +2222,9 @@ namespace Prilarix.HuiChuan.Bll
                     if (result3 <= 0)
                     {
                         AppLogger.Logger.Error("标签失败");
+                        insertFailed = true;
                     }
-                    BSEMIdeaList.Insert(index, nearId, aimAccount, aimPalnId, item[HuiChuan.IdeaSmallPicEditor.Title], "", (int)ETagType.None);
+                    insertFailed |= BSEMIdeaList.Insert(index, nearId, aimAccount, aimPalnId, item[HuiChuan.IdeaSmallPicEditor.Title], "", (int)ETagType.None) <= 0;
                     if (result3 <= 0)
                     {
                         AppLogger.Logger.Error(string.Format("插入标签{0}失败", item[HuiChuan.IdeaSmallPicEditor.Title]));
@@ -2230,12 +2233,12 @@ namespace Prilarix.HuiChuan.Bll
                 // Stores the id counter before the originals are deleted.
                 AddMaterialID.SetUUID(acc);
 
-                if (aProgress != null && aProgress.IsCancel)
+                if (insertFailed || (aProgress != null && aProgress.IsCancel))
                 {
                     return;
                 }
                 // The originals are deleted only after all copies are written, and not at all if
-                // the work is cancelled first.
+                // the work is cancelled first or a copy failed.
                 DeleteIdea(acc, groupIds);
             }
             catch (Exception ex)
