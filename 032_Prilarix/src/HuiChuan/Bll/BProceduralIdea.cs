@@ -1918,10 +1918,15 @@ namespace Prilarix.HuiChuan.Bll
                     {
                         return;
                     }
-                    BProceduralIdeaEditor.Past(index, row, targetPlanId, "");
+                    // A failed copy or Add tag keeps the source.
+                    if (BProceduralIdeaEditor.Past(index, row, targetPlanId, "") <= 0)
+                    {
+                        return;
+                    }
                     if (BTag.InsertTag(index, targetPlanId, targetPlanId, groupId, ETagType.Add, ELocalMateriayType.ProceduralIdea, (string)row[Data.V3.HuiChuan.ProceduralIdeaEditor.LocalStatus]) <= 0)
                     {
                         AppLogger.Logger.Error("BProceduralIdea CopyPasteReportOne BTag.InsertTag 添加标志失败");
+                        return;
                     }
                 }
                 if (aProgress != null && aProgress.IsCancel)
