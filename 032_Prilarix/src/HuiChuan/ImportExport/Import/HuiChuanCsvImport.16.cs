@@ -112,9 +112,13 @@ public partial class HuiChuanCsvImport
 	    }
 
 	    string md5 = "";
-	    // DownloadImage returns null on any download failure, so this Bitmap constructor then
-	    // throws and the exception leaves this method uncaught.
-	    var bitmap = new Bitmap(DownloadImage(url, out md5, StringResources.StringLookup.GetMessage(32390)));
+	    // DownloadImage returns null on any download failure; the url is then kept as it is.
+	    string srcPath = DownloadImage(url, out md5, StringResources.StringLookup.GetMessage(32390));
+	    if (srcPath == null)
+	    {
+		    return url;
+	    }
+	    var bitmap = new Bitmap(srcPath);
 
 	    string thumbnailDir = Config.GetUserMaterialPath(EPlatform.HuiChuan, EForderType.Material) + StringResources.StringLookup.GetMessage(32420);
 	    if (!Directory.Exists(thumbnailDir))
