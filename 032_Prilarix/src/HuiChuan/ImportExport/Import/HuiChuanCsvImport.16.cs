@@ -166,7 +166,6 @@ public partial class HuiChuanCsvImport
 			{
 				webRequest.Proxy = Config.Proxy;
 			}
-			Stream stream = webRequest.GetResponse().GetResponseStream();
 			// Each download goes to a fresh GUID-named temp file so concurrent downloads never
 			// write into the same file.
 			string fileName = Path.Combine(downloadPath, "" + MyGuid.NewGuid());
@@ -175,6 +174,8 @@ public partial class HuiChuanCsvImport
 			{
 				Directory.CreateDirectory(finfo.DirectoryName);
 			}
+			using (WebResponse response = webRequest.GetResponse())
+			using (Stream stream = response.GetResponseStream())
 			using (FileStream fileStream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write))
 			{
 				byte[] buf = new byte[102400];
