@@ -1791,7 +1791,8 @@ namespace Prilarix.HuiChuan.Bll
         private static Command GetUpdateSelectCommand(Column aColumn, List<long> aId)
         {
             var reader = HuiChuan.IdeaList.Select(aColumn, HuiChuan.IdeaList.GroupId, HuiChuan.IdeaList.IdeaId, HuiChuan.IdeaList.PlanId,
-                HuiChuan.IdeaSmallPicEditor.LocalStatus, HuiChuan.IdeaSmallPicEditor.EditorTag, HuiChuan.IdeaPubEdit.Industry, HuiChuan.IdeaPubEdit.Label, HuiChuan.IdeaPubEdit.LogoId, HuiChuan.IdeaPubEdit.ShowMode);
+                HuiChuan.IdeaSmallPicEditor.LocalStatus, HuiChuan.IdeaSmallPicEditor.EditorTag, HuiChuan.IdeaPubEdit.Industry, HuiChuan.IdeaPubEdit.Label, HuiChuan.IdeaPubEdit.LogoId, HuiChuan.IdeaPubEdit.ShowMode,
+                HuiChuan.IdeaPubEdit.ClickMonitorUrl, HuiChuan.IdeaPubEdit.CommonSource, HuiChuan.IdeaSmallPicEditor.RepeatTag);
             reader.InnerJoin(HuiChuan.IdeaList, HuiChuan.IdeaSmallPicEditor, new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.IdeaSmallPicEditor.IdeaId));
             reader.LeftJoin(HuiChuan.IdeaList, HuiChuan.IdeaPubEdit, new ColumnPair(HuiChuan.IdeaList.PlanId, HuiChuan.IdeaPubEdit.PlanId));
             // With a null or empty id list no filter is set, and every creative in the account is
