@@ -1269,7 +1269,8 @@ namespace Prilarix.HuiChuan.Bll
         /// </summary>
         private static Command GetConditionCommand(Column aColumn, List<long> aIdeaId)
         {
-            Command pubCmd = IdeaList.Table.Select(aColumn, IdeaList.GroupId, IdeaList.IdeaId, IdeaList.PlanId, IdeaThreePicEditor.LocalStatus, IdeaThreePicEditor.EditorTag, IdeaPubEdit.Industry, IdeaPubEdit.Label, IdeaPubEdit.LogoId, IdeaPubEdit.ShowMode);
+            Command pubCmd = IdeaList.Table.Select(aColumn, IdeaList.GroupId, IdeaList.IdeaId, IdeaList.PlanId, IdeaThreePicEditor.LocalStatus, IdeaThreePicEditor.EditorTag, IdeaPubEdit.Industry, IdeaPubEdit.Label, IdeaPubEdit.LogoId, IdeaPubEdit.ShowMode,
+                IdeaPubEdit.ClickMonitorUrl, IdeaPubEdit.CommonSource, IdeaThreePicEditor.RepeatTag);
             pubCmd.InnerJoin(IdeaList.Table, IdeaThreePicEditor.Table, new ColumnPair(IdeaList.IdeaId, IdeaThreePicEditor.IdeaId));
             pubCmd.LeftJoin(IdeaList.Table, IdeaPubEdit.Table, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
 
