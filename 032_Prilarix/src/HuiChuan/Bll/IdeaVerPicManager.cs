@@ -1558,7 +1558,8 @@ public class IdeaVerPicManager
             IdeaVerPicEditor.LocalStatus,
             IdeaVerPicEditor.EditorTag,
             IdeaPubEdit.Industry,IdeaPubEdit.Label,
-            IdeaPubEdit.LogoId,IdeaPubEdit.ShowMode
+            IdeaPubEdit.LogoId,IdeaPubEdit.ShowMode,
+            IdeaPubEdit.ClickMonitorUrl,IdeaPubEdit.CommonSource,IdeaVerPicEditor.RepeatTag
         });
 
         command.InnerJoin(IdeaList, IdeaVerPicEditor, new ColumnPair(IdeaList.IdeaId, IdeaVerPicEditor.IdeaId));
