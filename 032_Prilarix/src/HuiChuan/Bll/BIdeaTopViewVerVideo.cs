@@ -1663,7 +1663,10 @@ namespace Prilarix.HuiChuan.Bll
                 IdeaPubEdit.Industry,
                 IdeaPubEdit.Label,
                 IdeaPubEdit.LogoId,
-                IdeaPubEdit.ShowMode
+                IdeaPubEdit.ShowMode,
+                IdeaPubEdit.ClickMonitorUrl,
+                IdeaPubEdit.CommonSource,
+                IdeaTopViewVerVideoEditor.RepeatTag
             );
 
             tCmd.InnerJoin(IdeaList, IdeaTopViewVerVideoEditor, new ColumnPair(IdeaList.IdeaId, IdeaTopViewVerVideoEditor.IdeaId));
