@@ -1814,7 +1814,10 @@ namespace Prilarix.HuiChuan.Bll
                             TableHuiChuan.IdeaPubEdit.Industry,
                             TableHuiChuan.IdeaPubEdit.Label,
                             TableHuiChuan.IdeaPubEdit.LogoId,
-                            TableHuiChuan.IdeaPubEdit.ShowMode
+                            TableHuiChuan.IdeaPubEdit.ShowMode,
+                            TableHuiChuan.IdeaPubEdit.ClickMonitorUrl,
+                            TableHuiChuan.IdeaPubEdit.CommonSource,
+                            TableHuiChuan.IdeaHorVideoEditor.RepeatTag
 
                           );
             command.InnerJoin(TableHuiChuan.IdeaList, TableHuiChuan.IdeaHorVideoEditor, new ColumnPair(TableHuiChuan.IdeaList.IdeaId, TableHuiChuan.IdeaHorVideoEditor.IdeaId));
