@@ -99,7 +99,7 @@ namespace Prilarix.HuiChuan.Bll
         private static Command BuildIdeaListQuery(Column column, List<long> ideaIds)
         {
             Command select = IdeaList.Select(column, IdeaList.GroupId, IdeaList.IdeaId, IdeaList.PlanId, IdeaBigPicEditor.LocalStatus, IdeaBigPicEditor.EditorTag, IdeaPubEdit.LogoId, IdeaPubEdit.ShowMode,
-            IdeaPubEdit.ClickMonitorUrl, IdeaPubEdit.CommonSource, IdeaPubEdit.ExposureMonitorUrl, IdeaPubEdit.Label, IdeaPubEdit.Industry);
+            IdeaPubEdit.ClickMonitorUrl, IdeaPubEdit.CommonSource, IdeaPubEdit.ExposureMonitorUrl, IdeaPubEdit.Label, IdeaPubEdit.Industry, IdeaBigPicEditor.RepeatTag);
             select.InnerJoin(IdeaList, IdeaBigPicEditor, new ColumnPair(IdeaList.IdeaId, IdeaBigPicEditor.IdeaId));
             select.LeftJoin(IdeaList, IdeaPubEdit, new ColumnPair(IdeaList.PlanId, IdeaPubEdit.PlanId));
             if (ideaIds != null && ideaIds.Count > 0)
