@@ -629,5 +629,44 @@ namespace Prilarix.Tests
             fail = false;
             Assert.Equal(-7, Prilarix.HuiChuan.Common.AddMaterialID.GetAddID(8873, Prilarix.HuiChuan.Model.ELocalMateriayType.Plan));
         }
+
+        [Fact]
+        public void ProceduralReplicateIdea_CopiesTheSourcePlansCreativeUnderTheTargetPlan()
+        {
+            var p = Hc.ProceduralIdeaEditor;
+            store.Header = new[] { p.PlanId.Name, p.EditorTag.Name, p.LocalStatus.Name, p.TitleContent.Name };
+            store.Rows.Add(new DataReaderValue[] { 901L, 0, "", "[\"源计划标题\"]" });
+            // Only a read of plan 901 (the source) finds its creative.
+            store.Keep = (sql, row) => sql.Contains("901");
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8891);
+            store.Written.Clear();
+
+            // The plan copy (BPlan.15/.17) moves plan 901's procedural creative to plan 902 of group 91.
+            Prilarix.HuiChuan.Bll.BProceduralIdea.ReplicateIdea(8891, 901, 91, 902, new Progress("Paste"));
+
+            // The source's creative is written again under plan 902 before the source is removed.
+            Assert.Contains(store.Written, s => s.Contains("源计划标题") && s.Contains("902"));
+        }
+
+        [Fact]
+        public void ProceduralUpdataMaterial_SixTitlesTwoARow_GivesEachRowItsOwnTwo()
+        {
+            var p = Hc.ProceduralIdeaEditor;
+            store.Header = new[] { p.PlanId.Name, p.EditorTag.Name, p.LocalStatus.Name, p.TitleContent.Name, Hc.PlanList.GroupId.Name };
+            foreach (long plan in new long[] { 901, 902, 903 })
+            {
+                store.Rows.Add(new DataReaderValue[] { plan, 0, "", "[]", 91L });
+            }
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8892);
+            store.Written.Clear();
+
+            // The procedural title edit with six titles matched two to a creative.
+            var titles = new List<string> { "t1", "t2", "t3", "t4", "t5", "t6" };
+            Prilarix.HuiChuan.Bll.BProceduralIdea.UpdataMaterial(8892, p.TitleContent, new List<long> { 901, 902, 903 }, titles, 2, new Progress("Edit"));
+
+            Assert.Contains(store.Written, s => s.Contains("[\"t1\",\"t2\"]") && s.Contains("901"));
+            Assert.Contains(store.Written, s => s.Contains("[\"t3\",\"t4\"]") && s.Contains("902"));
+            Assert.Contains(store.Written, s => s.Contains("[\"t5\",\"t6\"]") && s.Contains("903"));
+        }
     }
 }
