@@ -116,6 +116,8 @@ namespace Prilarix.HuiChuan.Bll
             // The repeat tag is computed once from the editor's own values. It is recomputed per
             // unit only when unit-specific app details replace them.
             var _RepeatTag = SEMSeniorAndroidDetailValid.ValidColumns(columnvalues, aSourceAcc);
+            var _EditorColumns = columnvalues;
+            var _EditorRepeatTag = _RepeatTag;
             try
             {
                 var _SourceIndex = DBKeyHelper.GetDBIndex(aSourceAcc);
@@ -138,7 +140,9 @@ namespace Prilarix.HuiChuan.Bll
                                 return;
                             }
                             var _Select = PlanEditor.Select(PlanEditor.PlanId);
-                            // Only a unit that exists in the source account's editor with Type 4
+                            columnvalues = _EditorColumns;
+                            _RepeatTag = _EditorRepeatTag;
+                            // Only a unit that exists in the target account's editor with Type 4
                             // takes its app details from the unit. Any other unit receives the
                             // values already in columnvalues.
                             _Select.WhereBuilder = PlanEditor.PlanId == (Value)adgroupId & PlanEditor.Type == (Value)4;
@@ -149,9 +153,8 @@ namespace Prilarix.HuiChuan.Bll
                                 // First() throws when the unit has no objective row. The outer
                                 // catch then ends the whole copy, not just this unit.
                                 var _Planitem = _ObjectiveSelect.ExecuteDataReader(_SourceIndex).Read().First();//Planeditorobjective已经排除了网站单元只存在应用推广相关的，可以不判断类型
-                                // This dictionary replaces columnvalues and is not restored. A
-                                // later unit that fails the Type 4 check therefore reuses the last
-                                // matched unit's app details, not the editor's. Packagename and
+                                // This dictionary replaces columnvalues for this unit only; the
+                                // next unit starts again from the editor's values. Packagename and
                                 // Appdetailurl are not part of this set.
                                 columnvalues = new Dictionary<SqlColumn, object>() {
                                     { SEMSeniorAndroidDetailEditor.Title , aItem[SEMSeniorAndroidDetailEditor.Title] }
@@ -211,7 +214,7 @@ namespace Prilarix.HuiChuan.Bll
                             if (uUpdateCommands.Count > AppConfig.LargeTaskCount)
                             {
                                 // Count / 3 is the number of ideas in the batch; for example, 301
-                                // queued commands report 100. The batch runs against the source
+                                // queued commands report 100. The batch runs against the target
                                 // account's index.
                                 BCommandHelper.ExCommand(DBKeyHelper.GetDBIndex(aSourceAcc), uUpdateCommands, _Progress, CommandTag, uUpdateCommands.Count / 3);
                                 uUpdateCommands.Clear();
