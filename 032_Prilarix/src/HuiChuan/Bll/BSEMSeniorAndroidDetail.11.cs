@@ -325,7 +325,7 @@ namespace Prilarix.HuiChuan.Bll
                     // A cancel returns before the batch runs, so nothing from this chunk is
                     // written to the target.
                     if (TargetContext._Progress != null && TargetContext._Progress.IsCancel == true) return;
-                    CopyEditorRecordsToAccount(TargetContext.aTargetAcc, item, di, TargetContext.targetPlans, cs, TargetContext._Progress);
+                    CopyEditorRecordsToAccount(TargetContext.aTargetAcc, item, di, TargetContext.targetPlans, cs, TargetContext._Progress, false);
                 }
                 BCommandHelper.ExCommand(TargetContext._TargetIndex, cs, TargetContext._Progress, CommandTag, cs.Count / 3);
             }
@@ -376,7 +376,7 @@ namespace Prilarix.HuiChuan.Bll
                         _UpdateTags.Add((Parameters)SemAndroidDetailQueries.BuildTagParameters(di, ETagType.Delete));
                     }
                     // Every row is copied to the target, whatever its tag.
-                    CopyEditorRecordsToAccount(Context.aTargetAcc, item, di, Context.targetPlans, _Commands, Context._Progress);
+                    CopyEditorRecordsToAccount(Context.aTargetAcc, item, di, Context.targetPlans, _Commands, Context._Progress, true);
                 }
                 BCommandHelper.ExCommand(Context._TargetIndex, _Commands, Context._Progress, CommandTag, _Commands.Count / 3);
             }

@@ -25,8 +25,11 @@ namespace Prilarix.HuiChuan.Bll
         /// Builds the insert commands that copy one editor row into every ad unit listed in
         /// targetPlans, which maps plan id to unit ids. Commands are appended to the caller's list
         /// and flushed once it grows past AppConfig.LargeTaskCount. Anything still queued is left
-        /// for the caller to execute. Exceptions are logged and swallowed, so the caller cannot
-        /// tell a partial copy from a complete one.
+        /// for the caller to execute. Exceptions are logged. On a copy they are swallowed; on a cut
+        /// (aCut) they are rethrown, so the caller keeps the sources of a partial copy. Despite the
+        /// parameter names, the first account is the one the copies go to (its units, id counter
+        /// and database; image paths are converted into it) and the second the one the row comes
+        /// from, as the callers in BSEMSeniorAndroidDetail.11 pass them.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void CopyEditorRecordsToAccount(
@@ -36,6 +39,7 @@ namespace Prilarix.HuiChuan.Bll
             , Dictionary<long, List<long>> targetPlans
             , List<Command> uUpdateCommands
             , Progress _Progress
+            , bool aCut
             )
         {
             var _Title = (string)aItem[SEMSeniorAndroidDetailEditor.Title];
@@ -228,6 +232,7 @@ namespace Prilarix.HuiChuan.Bll
             catch (Exception ex)
             {
                 AppLogger.Logger.Error("安卓高级拷贝出错", ex);
+                if (aCut) throw;
             }
         }
 
