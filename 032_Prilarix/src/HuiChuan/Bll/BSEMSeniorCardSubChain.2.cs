@@ -546,8 +546,7 @@ namespace Prilarix.HuiChuan.Bll
                         string newUrl = DefaultValueConfig.GetDelNewUrl((string)item[SEMSeniorCardSubChainEditor.Targeturl]);
                         if (newUrl.Equals((string)item[SEMSeniorCardSubChainEditor.Targeturl]))
                         {
-                            // Rows with nothing to remove still count as handled. The increment is
-                            // the only place modCount grows.
+                            // Rows with nothing to remove still count as handled.
                             Interlocked.Increment(ref modCount);
                             continue;
                         }
@@ -563,6 +562,7 @@ namespace Prilarix.HuiChuan.Bll
                         string localstatus = (string)item[SEMSeniorCardSubChainEditor.LocalStatus];
                         //推广计划,推广组,标签,创意
                         BCommandHelper.IdeaXLPara(cs, c, ideaid, item, (ETagType)tag, localstatus, CardSubChainQueries.InsertTag);
+                        Interlocked.Increment(ref modCount);
 
                         // Same flush threshold as AddPara.
                         if (cs.Count > AppConfig.LargeTaskCount)
