@@ -668,5 +668,21 @@ namespace Prilarix.Tests
             Assert.Contains(store.Written, s => s.Contains("[\"t3\",\"t4\"]") && s.Contains("902"));
             Assert.Contains(store.Written, s => s.Contains("[\"t5\",\"t6\"]") && s.Contains("903"));
         }
+
+        [Fact]
+        public void AndroidDetailPaste_WithParameterIntoATypeFourPlan_WritesTheUrlWithTheParameter()
+        {
+            // The plan paste chain pastes plan 70's detail creative into plan 80 (a type 4 plan: the count read
+            // answers 1) "with parameter": the app fields come from the plan, the landing URL gets the parameter.
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(631, 70, 71, "安卓详情"));
+            store.Scalar = 1L;
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8871);
+            store.Written.Clear();
+
+            Prilarix.HuiChuan.Bll.BSEMSeniorAndroidDetail.PasteIdeaDetailsByParent(8871, 70, 8871, 80, 81, Prilarix.HuiChuan.Model.Import.ParameterOperat.Yes);
+
+            Assert.Contains(store.Written, s => s.Contains("'安卓详情'") && s.Contains("http://a.example/p?globalid_8871=1"));
+        }
     }
 }
