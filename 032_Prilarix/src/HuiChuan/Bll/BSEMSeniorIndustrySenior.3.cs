@@ -376,9 +376,8 @@ namespace Prilarix.HuiChuan.Bll
                     columnValues.Add(HuiChuan.SEMSeniorIndustrySeniorEditor.Showurl, item[HuiChuan.SEMSeniorIndustrySeniorEditor.Showurl]);
                     columnValues.Add(HuiChuan.SEMSeniorIndustrySeniorEditor.Targeturl, url);
                     columnValues.Add(HuiChuan.SEMSeniorIndustrySeniorEditor.Desctext, item[HuiChuan.SEMSeniorIndustrySeniorEditor.Desctext]);
-                    // The picture column holds the source path, not the converted logo. That logo
-                    // variable is not used after it is set.
-                    columnValues.Add(HuiChuan.SEMSeniorIndustrySeniorEditor.Picimg, item[HuiChuan.SEMSeniorIndustrySeniorEditor.Picimg]);
+                    // The picture column takes the logo path, converted for another account.
+                    columnValues.Add(HuiChuan.SEMSeniorIndustrySeniorEditor.Picimg, logo);
                     columnValues.Add(HuiChuan.SEMSeniorIndustrySeniorEditor.Telphone, item[HuiChuan.SEMSeniorIndustrySeniorEditor.Telphone]);
                     string Ffilter = SEMSeniorIndustrySeniorValid.ValidColumns(columnValues, aTargetAccountId);
 
