@@ -310,8 +310,8 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// Moves every creative of aOldPlanId to aNewUnitId and aNewPlanId. The copies are inserted
         /// under the new parent first, and the originals are deleted only after all inserts have
-        /// been flushed. A failure or cancel partway through therefore leaves duplicates rather
-        /// than losing creatives.
+        /// been flushed. A failure partway through therefore leaves duplicates rather than losing
+        /// creatives; a cancel still deletes the originals of the copies written.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DeleteIdeasByPlan(
@@ -337,10 +337,10 @@ namespace Prilarix.HuiChuan.Bll
                 List<Command> commandList = new List<Command>();
                 foreach (DataReaderItem dataReaderItem in dataReader.Read())
                 {
-                    // A cancel here drops the commands still queued in commandList. Batches
-                    // flushed before the cancel have already been written.
+                    // A cancel stops reading further ideas; the copies queued so far are still
+                    // written and their originals deleted below.
                     if (aProgress != null && aProgress.IsCancel)
-                        return;
+                        break;
                     // The old ids are collected so the originals can be deleted at the end.
                     longList.Add((long)dataReaderItem[HuiChuan.SEMSeniorGoodsHologramEditor.IdeaId]);
                     long ideaId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
@@ -357,9 +357,8 @@ namespace Prilarix.HuiChuan.Bll
                 // This runs after the insert batches, using the same account as the ids allocated
                 // with GetAddID above.
                 AddMaterialID.SetUUID(acc);
-                // If the operation is cancelled at this point, the copies exist and the originals
-                // are kept.
-                if (aProgress != null && aProgress.IsCancel)
+                // Only a cancel before any idea was copied leaves nothing to delete.
+                if (aProgress != null && aProgress.IsCancel && longList.Count == 0)
                     return;
                 // No progress object is passed, so this final delete cannot be cancelled and
                 // reports no progress.
