@@ -274,9 +274,8 @@ namespace Prilarix.HuiChuan.Bll
             aCommand.WhereBuilder = Prilarix.Data.V3.HuiChuan.SEMSeniorIndustrySeniorEditor.IdeaId == aId;
             // Returns the editor row for one idea id.
             var idataReaderItems = aCommand.ExecuteDataReader(aIndex).Read();
-            // The null-conditional only covers a null result. If the reader yields an empty
-            // sequence, First throws.
-            return idataReaderItems?.ToList().First();
+            // Null when the reader gives no result or no row.
+            return idataReaderItems?.Cast<DataReaderItem?>().FirstOrDefault();
         }
 
 
