@@ -78,7 +78,7 @@ public partial class BSEMSeniorImgLink
 		IEnumerable<DataReaderItem> enumerable = command.ExecuteDataReader(dBIndex).Read();
 		if (enumerable != null)
 		{
-			return enumerable.ToList().First();
+			return enumerable.Cast<DataReaderItem?>().FirstOrDefault();
 		}
 		return null;
 	}
