@@ -682,6 +682,7 @@ namespace Prilarix.HuiChuan.Bll
                         var uID = (long)dri[Prilarix.Data.V3.HuiChuan.SEMSeniorImgLinkEditor.IdeaId];
                         var localStatus = (string)dri[Prilarix.Data.V3.HuiChuan.SEMSeniorImgLinkEditor.LocalStatus];
                         HuiChuan.Common.BCommandHelper.IdeaXLPara(commands, command, uID, dri, (ETagType)editTag, localStatus, ImageLinkQueries.InsertTagFromReader);
+                        Interlocked.Increment(ref editcount);
 
                         // Same batching threshold as AddPara, with a final flush per chunk.
                         if (commands.Count > AppConfig.LargeTaskCount)
