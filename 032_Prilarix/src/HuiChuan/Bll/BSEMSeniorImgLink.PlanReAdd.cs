@@ -57,11 +57,11 @@ public partial class BSEMSeniorImgLink
 			List<Command> list3 = new List<Command>();
 			foreach (DataReaderItem item in dataReader.Read())
 			{
-				// A cancel here returns before both the last flush and the delete step, so some
-				// copies may exist while every original is kept.
+				// A cancel stops reading further ads; the copies queued so far are still written
+				// and their originals deleted below.
 				if (aProgress != null && aProgress.IsCancel)
 				{
-					return;
+					break;
 				}
 				list2.Add((long)item[HuiChuan.SEMSeniorImgLinkEditor.IdeaId]);
 				long addID = AddMaterialID.GetAddID(AccId, ELocalMateriayType.Idea);
@@ -76,7 +76,7 @@ public partial class BSEMSeniorImgLink
 			BCommandHelper.ExCommandNoProgress(dBIndex, list3);
 			// SetUUID runs after all adds are executed and before the originals are deleted.
 			AddMaterialID.SetUUID(AccId);
-			if (aProgress == null || !aProgress.IsCancel)
+			if (aProgress == null || !aProgress.IsCancel || list2.Count > 0)
 			{
 				// The delete runs without progress, so its per-row progress is not reported.
 				DeleteSeniorImgLink(AccId, list2);
