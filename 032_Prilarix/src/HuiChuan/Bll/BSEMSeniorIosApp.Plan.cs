@@ -39,7 +39,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in select.ExecuteDataReader(index).Read())
                 {
-                    if (aProgress != null && aProgress.IsCancel) return;
+                    if (aProgress != null && aProgress.IsCancel) break;
                     oldIds.Add((long)item[SEMSeniorIosAppEditor.IdeaId]);
                     long newId = AddMaterialID.GetAddID(accId, ELocalMateriayType.Idea);
                     BCommandHelper.IdeaDeleteAddByParent(commands, newId, targetGroupId, targetPlanId, item, SemHelpers.IosAppIdeaQueries.BuildInsertEditor, SemHelpers.IosAppIdeaQueries.BuildTagCommand, (string)item[SEMSeniorIosAppEditor.Title], 10127);
@@ -51,7 +51,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 BCommandHelper.ExCommandNoProgress(index, commands);
                 AddMaterialID.SetUUID(accId);
-                if (aProgress != null && aProgress.IsCancel) return;
+                if (aProgress != null && aProgress.IsCancel && oldIds.Count == 0) return;
                 var deleter = new DeleteContext { _Index = index, _NeedColumn = new List<SqlColumn> { SEMSeniorIosAppEditor.EditorTag, SEMSeniorIosAppEditor.IdeaId, SEMSeniorIosAppEditor.LocalStatus, SEMSeniorIosAppEditor.Repeat, IdeaList.GroupId, IdeaList.PlanId } };
                 Parallel.ForEach(ListSplitHelper<long>.SplitByCount(oldIds, AppConfig.TaskCount), deleter.ApplyTagChanges);
             }
