@@ -223,7 +223,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
                     _SampleIdList.Add((long)_Item[((Prilarix.Data.V3.Huichuan.SEMSeniorTable)Prilarix.Data.V3.HuiChuan.SEMSeniorIosAppEditor).IdeaId]);
 
@@ -249,9 +249,9 @@ namespace Prilarix.HuiChuan.Bll
                 // during the copy stay taken.
                 AddMaterialID.SetUUID(accId);
 
-                // The source creatives are deleted only if the copy was not cancelled, so a
-                // cancellation after the insert keeps both sets.
-                if (aProgress != null && aProgress.IsCancel)
+                // A cancel still deletes the source creatives whose copies were written; only a
+                // cancel before any copy leaves nothing to delete.
+                if (aProgress != null && aProgress.IsCancel && _SampleIdList.Count == 0)
                 {
                     return;
                 }
