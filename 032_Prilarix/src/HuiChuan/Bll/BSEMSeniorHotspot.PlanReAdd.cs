@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
 
                     list.Add((long)temp[Prilarix.Data.V3.HuiChuan.SEMSeniorHotspotEditor.IdeaId]);
@@ -69,7 +69,7 @@ namespace Prilarix.HuiChuan.Bll
                 Prilarix.HuiChuan.Common.BCommandHelper.ExCommandNoProgress(index, w);
                 // This is called after all new ids have been taken and the inserts executed.
                 AddMaterialID.SetUUID(acc);
-                if (aProgress != null && aProgress.IsCancel)
+                if (aProgress != null && aProgress.IsCancel && list.Count == 0)
                 {
                     return;
                 }
