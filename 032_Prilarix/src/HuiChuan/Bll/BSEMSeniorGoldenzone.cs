@@ -348,7 +348,7 @@ namespace Prilarix.HuiChuan.Bll
                 foreach (var item in reader.Read())
                 {
                     if (progress != null && progress.IsCancel)
-                    { return; }
+                    { break; }
                     // The source ids are kept so that exactly those rows are deleted after the
                     // copies are written.
                     sids.Add((long)item[SEMSeniorGoldenzoneEditor.IdeaId]);
@@ -364,9 +364,9 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 BCommandHelper.ExCommandNoProgress(db, commands);
                 // The id counter is saved only after all copies are flushed; a cancel inside the
-                // loop returns before this and before the final flush.
+                // loop stops reading, and the originals of the copies written are still deleted.
                 AddMaterialID.SetUUID(accId);
-                if (progress != null && progress.IsCancel)
+                if (progress != null && progress.IsCancel && sids.Count == 0)
                 { return; }
                 // The delete runs without progress, so it cannot be cancelled once started.
                 DeleteSeniorGoldenzone(accId, sids, null);
