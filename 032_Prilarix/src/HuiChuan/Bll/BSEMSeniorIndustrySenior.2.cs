@@ -558,6 +558,7 @@ namespace Prilarix.HuiChuan.Bll
                         string jSONColunm = (string)row[HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commands, UpdateCommand, id, row, (ETagType)edit,
                             jSONColunm, IdeaSyncQueries.CreateTagInsertFromReader);
+                        Interlocked.Increment(ref result);
 
                         // Commands are flushed once the list exceeds LargeTaskCount, which bounds
                         // how many pending commands one batch can hold. Whatever remains is
@@ -620,8 +621,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         string url = DefaultValueConfig.GetDelNewUrl((string)row[HuiChuan.SEMSeniorIndustrySeniorEditor.Targeturl]);
                         // If stripping leaves the URL unchanged, the row is counted and skipped
-                        // with no update command. Only these unchanged rows add to the returned
-                        // count.
+                        // with no update command.
                         if (url.Equals((string)row[HuiChuan.SEMSeniorIndustrySeniorEditor.Targeturl]))
                         {
                             // Interlocked is used to increment the result counter.
@@ -646,6 +646,7 @@ namespace Prilarix.HuiChuan.Bll
                         string jSONColunm = (string)row[HuiChuan.SEMSeniorIndustrySeniorEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commands, UpdateCommand, id, row, (ETagType)edit,
                             jSONColunm, IdeaSyncQueries.CreateTagInsertFromReader);
+                        Interlocked.Increment(ref result);
 
                         // Same flush threshold as AddPara; the remainder is flushed after the row
                         // loop.
