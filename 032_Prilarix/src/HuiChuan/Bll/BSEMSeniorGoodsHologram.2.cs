@@ -477,6 +477,7 @@ namespace Prilarix.HuiChuan.Bll
                         var aId = (long)item[SEMSeniorGoodsHologramEditor.IdeaId];
                         var localStatus = (string)item[SEMSeniorGoodsHologramEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(list, command, aId, item, (ETagType)editorTag, localStatus, GoodsHologramAds.HologramAdRepository.InsertTagFromReader);
+                        Interlocked.Increment(ref successCount);
 
                         // Flushes once the queue exceeds LargeTaskCount. For example, with a
                         // LargeTaskCount of 1000 the flush happens at 1001 commands and passes 500
@@ -549,6 +550,7 @@ namespace Prilarix.HuiChuan.Bll
                         var aId = (long)item[SEMSeniorGoodsHologramEditor.IdeaId];
                         var localStatus = (string)item[SEMSeniorGoodsHologramEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(list, command, aId, item, (ETagType)editorTag, localStatus, GoodsHologramAds.HologramAdRepository.InsertTagFromReader);
+                        Interlocked.Increment(ref successCount);
 
                         if (list.Count > AppConfig.LargeTaskCount)
                         {
