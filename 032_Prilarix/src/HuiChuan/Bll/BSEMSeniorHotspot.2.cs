@@ -540,6 +540,7 @@ namespace Prilarix.HuiChuan.Bll
                         var materialID = (long)item[SEMSeniorHotspotEditor.IdeaId];
                         var localStatus = (string)item[SEMSeniorHotspotEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commandList, cmd, materialID, item, (ETagType)tag, localStatus, HotspotDataAccess.InsertTagForIdea);
+                        Interlocked.Increment(ref count);
 
                         // Once the pending list grows past LargeTaskCount it is run and cleared,
                         // so the list never holds more than that plus one row's commands. The last
@@ -618,6 +619,7 @@ namespace Prilarix.HuiChuan.Bll
                         var materialID = (long)item[SEMSeniorHotspotEditor.IdeaId];
                         var localStatus = (string)item[SEMSeniorHotspotEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commandList, cmd, materialID, item, (ETagType)tag, localStatus, HotspotDataAccess.InsertTagForIdea);
+                        Interlocked.Increment(ref count);
 
                         // As in AddPara, commands are flushed once the list passes LargeTaskCount,
                         // and Count / 2 is passed as the row count.
