@@ -684,5 +684,35 @@ namespace Prilarix.Tests
 
             Assert.Contains(store.Written, s => s.Contains("'安卓详情'") && s.Contains("http://a.example/p?globalid_8871=1"));
         }
+
+        [Fact]
+        public void GoodsHologramAndIndustrySeniorSelectedItem_OfAnIdeaWithNoEditorRow_IsNull()
+        {
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8876);
+
+            // The edit screens ask for a creative the account's editor table does not hold: no row, so null.
+            Assert.Null(Prilarix.HuiChuan.Bll.BSEMSeniorGoodsHologram.GetSelectedItem(8876, 940201));
+            Assert.Null(Prilarix.HuiChuan.Bll.BSEMSeniorIndustrySenior.GetSelectedItem(8876, 940201));
+        }
+
+        [Fact]
+        public void GoldenzonePlanSync_TagsAnEditedSourceRowForDeletion_AndNotANeverUploadedAddedOne()
+        {
+            // The group copy (BPlan.16/.19) syncs plan 94's golden-zone creatives into plan 96 of another account:
+            // 940101 was added here (EditorTag Add), 940102 was synced and then edited (EditorTag Update).
+            var t = Hc.SEMSeniorGoldenzoneEditor;
+            store.Header = new[] { t.IdeaId.Name, Hc.IdeaList.PlanId.Name, Hc.IdeaList.GroupId.Name, t.Title.Name, t.EditorTag.Name, t.LocalStatus.Name, t.RepeatTag.Name };
+            store.Rows.Add(new DataReaderValue[] { 940101L, 94L, 95L, "金区新增", (int)Prilarix.HuiChuan.ETagType.Add, "", "" });
+            store.Rows.Add(new DataReaderValue[] { 940102L, 94L, 95L, "金区修改", (int)Prilarix.HuiChuan.ETagType.Update, "", "" });
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8877);
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8878);
+            store.Written.Clear();
+
+            Prilarix.HuiChuan.Bll.BSEMSeniorGoldenzone.SyncGoldenzoneEditors(8877, 94, 95, 8878, 96, 97);
+
+            // The synced one stays in the source marked Delete for the platform; the added one is removed outright.
+            Assert.Contains(store.Written, s => s.Contains("EditorTag=3") && s.Contains("940102"));
+            Assert.DoesNotContain(store.Written, s => s.Contains("EditorTag=3") && s.Contains("940101"));
+        }
     }
 }
