@@ -415,7 +415,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
 
                     // Old ids are collected while reading so the originals can be deleted together
@@ -439,7 +439,8 @@ namespace Prilarix.HuiChuan.Bll
                 // Called after all new ids have been taken from AddMaterialID for this account.
                 AddMaterialID.SetUUID(accountId);
 
-                if (aProgress != null && aProgress.IsCancel)
+                // On a cancel the rows already copied are still moved; stop only if none was.
+                if (aProgress != null && aProgress.IsCancel && _deletelist.Count == 0)
                 {
                     return;
                 }
