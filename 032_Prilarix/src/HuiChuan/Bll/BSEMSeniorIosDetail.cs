@@ -449,7 +449,7 @@ namespace Prilarix.HuiChuan.Bll
                 foreach (var _Item in _DataReader.Read())
                 {
                     if ((aProgress != null) && aProgress.IsCancel)
-                        return;
+                        break;
                     ListIdea.Add(_Item.AsInt64(Table.SEMSeniorIosDetailEditor.IdeaId));
                     long mIdeaId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
 
@@ -475,10 +475,10 @@ namespace Prilarix.HuiChuan.Bll
                 // Persists the id counter after new ids were taken, before the old ideas are
                 // removed.
                 AddMaterialID.SetUUID(acc);
-                if ((aProgress != null) && aProgress.IsCancel)
+                if ((aProgress != null) && aProgress.IsCancel && ListIdea.Count == 0)
                     return;
-                // Deletion runs only after all inserts are executed, so a cancel at this point
-                // leaves both the copies and the originals in place.
+                // Deletion runs only after all inserts are executed; on a cancel the ideas already
+                // copied are still removed, so no copy is left beside its original.
                 DeleteSEMSeniorIosDetail(acc, ListIdea);
             }
             catch (Exception ex)
