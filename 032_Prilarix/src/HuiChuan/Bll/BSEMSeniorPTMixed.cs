@@ -414,7 +414,7 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
 
                     // Original ids are collected here and deleted only after all the copies have
@@ -445,8 +445,8 @@ namespace Prilarix.HuiChuan.Bll
 
                 AddMaterialID.SetUUID(acc);
 
-                // Cancelling at this point leaves both the new copies and the originals in place.
-                if (aProgress != null && aProgress.IsCancel)
+                // On a cancel the ideas already copied are still moved; stop only if none was.
+                if (aProgress != null && aProgress.IsCancel && _IdeasIdlist.Count == 0)
                 {
                     return;
                 }
