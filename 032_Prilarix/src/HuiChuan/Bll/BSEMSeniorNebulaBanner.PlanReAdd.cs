@@ -53,11 +53,10 @@ namespace Prilarix.HuiChuan.Bll
                 List<Command> _Commands = new List<Command>();
                 foreach (var item in reader.Read())
                 {
-                    // Cancelling here returns before the queued inserts are flushed. No copies are
-                    // then written, and no originals are deleted.
+                    // A cancel stops reading; the ideas already queued are still copied and moved.
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
                     _DeleteList.Add((long)item[HuiChuan.SEMSeniorNebulaBannerEditor.IdeaId]);
                     long SEMSeniorNebulaBannerId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
@@ -72,9 +71,9 @@ namespace Prilarix.HuiChuan.Bll
                 ExCommandNoProgress(_Index, _Commands);
                 // SetUUID runs only after all copies are inserted.
                 AddMaterialID.SetUUID(acc);
-                // The originals are deleted only after the copies exist. A cancel at this point
-                // leaves both the copies and the originals.
-                if (aProgress != null && aProgress.IsCancel)
+                // The originals are deleted only after the copies exist; a cancel stops here only
+                // when nothing was copied.
+                if (aProgress != null && aProgress.IsCancel && _DeleteList.Count == 0)
                 {
                     return;
                 }
