@@ -90,8 +90,9 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             PasteEditorRows(aTargetAcc, item, row, targetPlans, commands, aProgress);
                         }
-                        BCommandHelper.ExCommand(TargetIndex, commands, aProgress, CellSeparator, commands.Count / 3);
-                        if (editType == CopyCutPasteType.Cut)
+                        // ExCommand runs nothing once cancelled and gives -1 on a failure; a cut
+                        // deletes the chunk's sources only when its copies were written.
+                        if ((commands.Count > 0 ? BCommandHelper.ExCommand(TargetIndex, commands, aProgress, CellSeparator, commands.Count / 3) > 0 : !(aProgress != null && aProgress.IsCancel)) && editType == CopyCutPasteType.Cut)
                         {
                             int deleted = 0;
                             SEMSeniorDelete.DeleteIdeas(SourceIndex, HuiChuan.SEMSeniorNebulaBannerEditor, ELocalMateriayType.SEMSeniorNebulaBanner, ids, null, ref deleted);
