@@ -246,21 +246,31 @@ namespace Prilarix.HuiChuan.Bll
             {
                 SelectContext._SelectCommand.WhereBuilder = (WhereBuilder)(((SEMSeniorTable)DataTables.SEMSeniorPopularBoothEditor).IdeaId == ids.ToArray());
                 List<Command> commands = new List<Command>();
+                List<long> deleteAddId = new List<long>(), updateId = new List<long>();
+                List<Parameters> updateTags = new List<Parameters>();
                 foreach (DataReaderItem row in SelectContext._SelectCommand.ExecuteDataReader(_SourceIndex).Read())
                 {
                     if (SelectContext._Progress != null && SelectContext._Progress.IsCancel) { return; }
                     if ((int)row[((SEMSeniorEditorTable)DataTables.SEMSeniorPopularBoothEditor).EditorTag] == (int)ETagType.Add)
                     {
-                        _DeleteAddId.Add((long)row[DataTables.IdeaList.IdeaId]);
+                        deleteAddId.Add((long)row[DataTables.IdeaList.IdeaId]);
                     }
                     else
                     {
-                        _UpdateId.Add((long)row[DataTables.IdeaList.IdeaId]);
-                        _UpdateTags.Add((Parameters)IdeaBoothQueries.BuildTagFilters(row, ETagType.Delete));
+                        updateId.Add((long)row[DataTables.IdeaList.IdeaId]);
+                        updateTags.Add((Parameters)IdeaBoothQueries.BuildTagFilters(row, ETagType.Delete));
                     }
                     BuildPasteCommands(SelectContext.aTargetAcc, item, row, SelectContext.targetPlans, commands, SelectContext._Progress);
                 }
-                BCommandHelper.ExCommand(SelectContext._TargetIndex, commands, SelectContext._Progress, DefaultSeparator, commands.Count / 3);
+                // The batch's ids go to the source cleanup only once its copies are written
+                // (ExCommand runs nothing once cancelled, -1 on a failure).
+                if (commands.Count > 0 ? BCommandHelper.ExCommand(SelectContext._TargetIndex, commands, SelectContext._Progress, DefaultSeparator, commands.Count / 3) <= 0 : SelectContext._Progress != null && SelectContext._Progress.IsCancel) { return; }
+                lock (_DeleteAddId)
+                {
+                    _DeleteAddId.AddRange(deleteAddId);
+                    _UpdateId.AddRange(updateId);
+                    _UpdateTags.AddRange(updateTags);
+                }
             }
         }
     }
