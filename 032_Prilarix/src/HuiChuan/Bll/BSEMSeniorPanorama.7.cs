@@ -356,6 +356,8 @@ namespace Prilarix.HuiChuan.Bll
                 Context._SelectCommand.WhereBuilder = SEMSeniorPanoramaEditor.IdeaId == ids.ToArray();
                 DataReader dataReader = Context._SelectCommand.ExecuteDataReader(_SourceIndex);
                 List<Command> transCommand = new List<Command>();
+                List<long> deleteAddId = new List<long>(), updateId = new List<long>();
+                List<Parameters> updateTags = new List<Parameters>();
                 foreach (DataReaderItem dataReaderItem in dataReader.Read())
                 {
                     if (Context._Progress != null && Context._Progress.IsCancel)
@@ -366,18 +368,29 @@ namespace Prilarix.HuiChuan.Bll
                     // rest are queued to be marked Delete.
                     if ((int)dataReaderItem[SEMSeniorPanoramaEditor.EditorTag] == (int)ETagType.Insert)
                     {
-                        _DeleteAddId.Add((long)dataReaderItem[IdeaList.IdeaId]);
+                        deleteAddId.Add((long)dataReaderItem[IdeaList.IdeaId]);
                     }
                     else
                     {
-                        _UpdateId.Add((long)dataReaderItem[IdeaList.IdeaId]);
-                        _UpdateTags.Add(CommandHost.PanoramaEditorQueries.TagFilter(dataReaderItem, ETagType.Delete));
+                        updateId.Add((long)dataReaderItem[IdeaList.IdeaId]);
+                        updateTags.Add(CommandHost.PanoramaEditorQueries.TagFilter(dataReaderItem, ETagType.Delete));
                     }
                     // Every row is copied into the target account regardless of its tag.
                     BSEMSeniorPanorama.BuildIdeaInsertCommands(Context.aTargetAcc, item, dataReaderItem, Context.targetPlans, transCommand, Context._Progress);
                 }
-                // Progress is the copy command count divided by three.
-                BCommandHelper.ExCommand(Context._TargetIndex, transCommand, Context._Progress, BSEMSeniorPanorama.ExecuteLabel, transCommand.Count / 3);
+                // Progress is the copy command count divided by three. The batch's ids go to the
+                // source cleanup only once its copies are written (ExCommand runs nothing once
+                // cancelled, -1 on a failure).
+                if (transCommand.Count > 0 ? BCommandHelper.ExCommand(Context._TargetIndex, transCommand, Context._Progress, BSEMSeniorPanorama.ExecuteLabel, transCommand.Count / 3) <= 0 : Context._Progress != null && Context._Progress.IsCancel)
+                {
+                    return;
+                }
+                lock (_DeleteAddId)
+                {
+                    _DeleteAddId.AddRange(deleteAddId);
+                    _UpdateId.AddRange(updateId);
+                    _UpdateTags.AddRange(updateTags);
+                }
             }
         }
 
