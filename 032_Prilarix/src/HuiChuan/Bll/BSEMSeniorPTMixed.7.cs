@@ -461,6 +461,8 @@ namespace Prilarix.HuiChuan.Bll
                 var dr = Context._SelectCommand.ExecuteDataReader(_SourceIndex);
 
                 var commandList = new List<Command>();
+                List<long> deleteAddId = new List<long>(), updateId = new List<long>();
+                List<Parameters> updateTags = new List<Parameters>();
 
                 foreach (DataReaderItem dataItem in dr.Read())
                 {
@@ -474,22 +476,30 @@ namespace Prilarix.HuiChuan.Bll
                     // parameters, for later tag handling.
                     if ((int)dataItem[Prilarix.Data.V3.HuiChuan.SEMSeniorPTMixedEditor.EditorTag] == (int)ETagType.Insert)
                     {
-                        _DeleteAddId.Add((long)dataItem[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
+                        deleteAddId.Add((long)dataItem[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
                     }
                     else
                     {
-                        _UpdateId.Add((long)dataItem[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
+                        updateId.Add((long)dataItem[Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId]);
 
-                        _UpdateTags.Add(IdeaCommandFactory.SemEditorQueries.BuildTagMatchParameters(dataItem, ETagType.Delete));
+                        updateTags.Add(IdeaCommandFactory.SemEditorQueries.BuildTagMatchParameters(dataItem, ETagType.Delete));
                     }
 
                     // Every row is copied into the target plans, whatever its tag.
                     BSEMSeniorPTMixed.BuildIdeaInsertCommands(Context.aTargetAcc, item, dataItem, Context.targetPlans, commandList, Context._Progress);
                 }
 
-                if (commandList.Count > 0)
+                // The batch's ids go to the source cleanup only once its copies are written
+                // (ExCommand runs nothing once cancelled, -1 on a failure).
+                if (commandList.Count > 0 ? BCommandHelper.ExCommand(Context._TargetIndex, commandList, Context._Progress, BSEMSeniorPTMixed.ExCommandTitle, commandList.Count / 3) <= 0 : Context._Progress != null && Context._Progress.IsCancel)
                 {
-                    BCommandHelper.ExCommand(Context._TargetIndex, commandList, Context._Progress, BSEMSeniorPTMixed.ExCommandTitle, commandList.Count / 3);
+                    return;
+                }
+                lock (_DeleteAddId)
+                {
+                    _DeleteAddId.AddRange(deleteAddId);
+                    _UpdateId.AddRange(updateId);
+                    _UpdateTags.AddRange(updateTags);
                 }
             }
         }
