@@ -53,28 +53,41 @@ namespace Prilarix.HuiChuan.Bll
                 Job._SelectCommand.WhereBuilder = SEMSeniorIosDetailEditor.IdeaId == ids.ToArray();
                 DataReader reader = Job._SelectCommand.ExecuteDataReader(_SourceIndex);
                 List<Command> _Commands = new List<Command>();
+                List<long> deleteAddId = new List<long>(), updateId = new List<long>();
+                List<Parameters> updateTags = new List<Parameters>();
                 foreach (DataReaderItem e in reader.Read())
                 {
                     if (null != Job._Progress && Job._Progress.IsCancel)
                     {
-                        // Cancelling returns before ExCommand, so commands already built are never
-                        // run, while the ids queued so far stay in the lists.
+                        // Cancelling returns before ExCommand; the batch's ids are not handed on,
+                        // so no source row is removed without its copy.
                         return;
                     }
                     if ((int)e[SEMSeniorIosDetailEditor.EditorTag] == (int)ETagType.New)
                     {
-                        _DeleteAddId.Add((long)e[IdeaList.IdeaId]);
+                        deleteAddId.Add((long)e[IdeaList.IdeaId]);
                     }
                     else
                     {
-                        _UpdateId.Add((long)e[IdeaList.IdeaId]);
-                        _UpdateTags.Add((Parameters)SemSeniorIosDetails.SemIosDetailQueries.BuildTagFilter(e, ETagType.Delete));
+                        updateId.Add((long)e[IdeaList.IdeaId]);
+                        updateTags.Add((Parameters)SemSeniorIosDetails.SemIosDetailQueries.BuildTagFilter(e, ETagType.Delete));
                     }
                     BuildPasteCommands(Job.aTargetAcc, item, e, Job.targetPlans, _Commands, Job._Progress);
                 }
                 // The last argument is the command count divided by three, using integer division:
                 // 9 commands give 3, and 2 commands give 0.
-                BCommandHelper.ExCommand(Job._TargetIndex, _Commands, Job._Progress, AppendCommandLabel, _Commands.Count / 3);
+                // The batch's ids go to the source cleanup only once its copies are written
+                // (ExCommand runs nothing once cancelled, -1 on a failure).
+                if (_Commands.Count > 0 ? BCommandHelper.ExCommand(Job._TargetIndex, _Commands, Job._Progress, AppendCommandLabel, _Commands.Count / 3) <= 0 : null != Job._Progress && Job._Progress.IsCancel)
+                {
+                    return;
+                }
+                lock (_DeleteAddId)
+                {
+                    _DeleteAddId.AddRange(deleteAddId);
+                    _UpdateId.AddRange(updateId);
+                    _UpdateTags.AddRange(updateTags);
+                }
             }
         }
 
