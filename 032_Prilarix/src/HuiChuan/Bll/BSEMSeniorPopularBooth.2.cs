@@ -555,6 +555,7 @@ namespace Prilarix.HuiChuan.Bll
                         var status = (string)item[HuiChuanData.SEMSeniorPopularBoothEditor.LocalStatus];
 
                         BCommandHelper.IdeaXLPara(commands, query, newId, item, (ETagType)editorTag, status, IdeaBoothQueries.CreateTagInsert);
+                        Interlocked.Increment(ref count);
 
                         // Once the queue exceeds LargeTaskCount it is flushed mid-chunk to keep
                         // memory bounded. The last argument passes half the queue length, matching
@@ -572,7 +573,6 @@ namespace Prilarix.HuiChuan.Bll
                     #endregion
                 }
 
-                // count is never incremented in this method, so a completed run returns 0.
                 return count;
             }
             catch (Exception ex)
@@ -616,8 +616,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
 
                         // When the stripped URL equals the stored one there is nothing to remove.
-                        // The row is counted without queuing any command, so count reports only
-                        // the untouched rows.
+                        // The row is counted without queuing any command.
                         var url = DefaultValueConfig.GetDelNewUrl((string)item[HuiChuanData.SEMSeniorPopularBoothEditor.Targeturl]);
                         if (url.Equals((string)item[HuiChuanData.SEMSeniorPopularBoothEditor.Targeturl]))
                         {
@@ -640,6 +639,7 @@ namespace Prilarix.HuiChuan.Bll
                         var status = (string)item[HuiChuanData.SEMSeniorPopularBoothEditor.LocalStatus];
 
                         BCommandHelper.IdeaXLPara(commands, query, newId, item, (ETagType)editorTag, status, IdeaBoothQueries.CreateTagInsert);
+                        Interlocked.Increment(ref count);
 
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
