@@ -562,6 +562,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         //3.保存本地修改状态
                         BCommandHelper.IdeaXLPara(CommandArr, command, OldID, item, (ETagType)tag, LocalStatusStr, IdeaCommandFactory.SemEditorQueries.CreateTagInsertFromIdea);
+                        Interlocked.Increment(ref successCount);
 
                         // The queue is flushed once it exceeds LargeTaskCount, which bounds memory
                         // on large chunks. The remainder is flushed after the loop.
@@ -577,8 +578,6 @@ namespace Prilarix.HuiChuan.Bll
 
                 }
 
-                // successCount is never incremented in this method, so a completed run returns 0
-                // unless the data link was closed.
                 return successCount;
             }
             catch (Exception e)
@@ -648,6 +647,7 @@ namespace Prilarix.HuiChuan.Bll
 
                         //3.保存本地修改状态
                         BCommandHelper.IdeaXLPara(CommandArr, command, OldID, item, (ETagType)tag, LocalStatusStr, IdeaCommandFactory.SemEditorQueries.CreateTagInsertFromIdea);
+                        Interlocked.Increment(ref successCount);
 
                         if (CommandArr.Count > AppConfig.LargeTaskCount)
                         {
