@@ -405,8 +405,8 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                // When the data link is not open for this account, every ID counts as failed, and
-                // nothing is read or written.
+                // When the data link is not open for this account, every ID is reported as
+                // handled, and nothing is read or written.
                 if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Huichuan, aAccID))
                 {
                     return aIDs.Count;
@@ -419,8 +419,8 @@ namespace Prilarix.HuiChuan.Bll
                 DBIndex dBIndex = DBKeyHelper.GetDBIndex(aAccID);
                 foreach (var item in listSplit)
                 {
-                    // On cancel, the current fail count is returned. Queued commands for the
-                    // current chunk that were not flushed are dropped.
+                    // On cancel, the count so far is returned. Queued commands for the current
+                    // chunk that were not flushed are dropped.
                     if (aProgress != null && aProgress.IsCancel)
                     {
                         return fail;
@@ -458,6 +458,7 @@ namespace Prilarix.HuiChuan.Bll
                         var ideaID = (long)item1[SEMSeniorNebulaBannerEditor.IdeaId];
                         var tempOldLocalStatus = (string)item1[SEMSeniorNebulaBannerEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commands, command, ideaID, item1, (ETagType)tempLocalStatus, tempOldLocalStatus, SemBannerRepository.InsertTagCommand);
+                        Interlocked.Increment(ref fail);
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
                             // Each full batch is flushed once the list grows past
@@ -473,15 +474,11 @@ namespace Prilarix.HuiChuan.Bll
                     // tag-command builder for each row.
                     BCommandHelper.ExCommand(dBIndex, commands, aProgress, gujueUSDoa, commands.Count / 2);
                 }
-                // The fail count is never incremented here, so on the normal path this always
-                // returns 0.
                 return fail;
             }
             catch (Exception ex)
             {
                 Diagnostics.AppLogger.Logger.Error("Bll:BSEMSeniorNebulaBanner:AddPara", ex);
-                // After an exception this returns 0, the same value as full success. Callers
-                // cannot tell an error from a clean run by the return value.
                 return 0;
             }
         }
@@ -492,7 +489,7 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                // When the data link is closed, all requested IDs are reported as failed without
+                // When the data link is closed, all requested IDs are reported as handled without
                 // touching the database.
                 if (!QuaveNor.Ellanix.PermissionService.IsOpenDataLink(EPlatform.Huichuan, aAccID))
                 {
@@ -517,8 +514,8 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         string aTargetURL = DefaultValueConfig.GetDelNewUrl((string)item1[SEMSeniorNebulaBannerEditor.Targeturl]);
                         // When removing the parameter gives back the same URL, there was nothing
-                        // to remove. The row is counted as a failure and no update or tag command
-                        // is queued for it.
+                        // to remove. The row is counted and no update or tag command is queued for
+                        // it.
                         if (aTargetURL.Equals((string)item1[SEMSeniorNebulaBannerEditor.Targeturl]))
                         {
                             Interlocked.Increment(ref fail);
@@ -537,6 +534,7 @@ namespace Prilarix.HuiChuan.Bll
                         var ideaID = (long)item1[SEMSeniorNebulaBannerEditor.IdeaId];
                         var tempOldLocalStatus = (string)item1[SEMSeniorNebulaBannerEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(commands, command, ideaID, item1, (ETagType)tempLocalStatus, tempOldLocalStatus, SemBannerRepository.InsertTagCommand);
+                        Interlocked.Increment(ref fail);
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
                             // This is the same flush threshold as in AddPara. Commands are cleared
