@@ -474,6 +474,7 @@ namespace Prilarix.HuiChuan.Bll
                         // IdeaXLPara receives the update, the idea's current status and the tag
                         // factory, and appends its commands to aCommand.
                         BCommandHelper.IdeaXLPara(aCommand, command, num, item, (ETagType) num2, aLStatus, new Func<long, DataReaderItem, ETagType, string, Command>(HuiChuanSql.IdeaSqlQueries.InsertTag));
+                        Interlocked.Increment(ref aDoCount);
                         // Commands are flushed once the buffer passes LargeTaskCount to bound
                         // memory. Half the command count is passed as the progress step. For
                         // example 1002 commands → 501.
@@ -545,6 +546,7 @@ namespace Prilarix.HuiChuan.Bll
                         long num = (long) item[HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId];
                         string aLStatus = (string) item[HuiChuan.SEMSeniorNavigationSupremeEditor.LocalStatus];
                         BCommandHelper.IdeaXLPara(aCommand, command, num, item, (ETagType) num2, aLStatus, new Func<long, DataReaderItem, ETagType, string, Command>(HuiChuanSql.IdeaSqlQueries.InsertTag));
+                        Interlocked.Increment(ref aDoCount);
                         // The buffer flushes at the same threshold as AddPara, with half the
                         // command count as the progress step.
                         if (aCommand.Count > AppConfig.LargeTaskCount)
