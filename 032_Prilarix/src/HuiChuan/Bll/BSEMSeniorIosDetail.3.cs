@@ -76,6 +76,7 @@ namespace Prilarix.HuiChuan.Bll
                         long id = (long)dr[SEMSeniorIosDetailEditor.IdeaId];
                         string localstatus = (string)dr[SEMSeniorIosDetailEditor.LocalStatus];
                         Common.BCommandHelper.IdeaXLPara(commands, command, id, dr, (ETagType)tag, localstatus, SemIosDetailQueries.CreateTagInsertFromReader);
+                        Interlocked.Increment(ref _SuccessCount);
                         // When the buffer grows past LargeTaskCount it is flushed early so one
                         // chunk never holds an unbounded batch. The count passed is half the list,
                         // which matches two commands per idea: the update and its tag.
@@ -150,6 +151,7 @@ namespace Prilarix.HuiChuan.Bll
                         long id = (long)dr[SEMSeniorIosDetailEditor.IdeaId];
                         string localstatus = (string)dr[SEMSeniorIosDetailEditor.LocalStatus];
                         Common.BCommandHelper.IdeaXLPara(commands, command, id, dr, (ETagType)tag, localstatus, SemIosDetailQueries.CreateTagInsertFromReader);
+                        Interlocked.Increment(ref _SuccessCount);
                         if (commands.Count > AppConfig.LargeTaskCount)
                         {
                             Common.BCommandHelper.ExCommand(_Index, commands, aProgress, ExecCommandLabel, commands.Count / 2);
