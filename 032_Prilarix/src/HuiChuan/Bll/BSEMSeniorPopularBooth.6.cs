@@ -242,14 +242,14 @@ namespace Prilarix.HuiChuan.Bll
                             // records in this batch.
                             BCommandHelper.ExCommand(_Index, commands, aProgress, DefaultMessage, commands.Count / 2);
                             // The count must be taken before Clear, which empties the list.
-                            _SuccessCount += commands.Count / 2;
+                            Interlocked.Add(ref _SuccessCount, commands.Count / 2);
                             commands.Clear();
                         }
                     }
                 }
                 // Flushes the remainder; an empty list adds 0 to _SuccessCount.
                 BCommandHelper.ExCommand(_Index, commands, aProgress, DefaultMessage, commands.Count / 2);
-                _SuccessCount += commands.Count / 2;
+                Interlocked.Add(ref _SuccessCount, commands.Count / 2);
             }
         }
 
