@@ -279,13 +279,13 @@ namespace Prilarix.HuiChuan.Bll
                             // The success count is derived as commands / 2, on the assumption that
                             // IdeaEdit queues two commands per idea. For example, 10 commands
                             // count as 5 successes.
-                            _SuccessCount += lCommandList.Count / 2;
+                            Interlocked.Add(ref _SuccessCount, lCommandList.Count / 2);
                             lCommandList.Clear();
                         }
                     }
                 }
                 BCommandHelper.ExCommand(_Index, lCommandList, aProgress, BSEMSeniorPTMixed.SeparatorText, lCommandList.Count / 2);
-                _SuccessCount += lCommandList.Count / 2;
+                Interlocked.Add(ref _SuccessCount, lCommandList.Count / 2);
             }
         }
 
