@@ -300,8 +300,7 @@ namespace Prilarix.HuiChuan.Bll
             /// <summary>
             /// Sets aColumn to aValue on every selected row, skipping rows that already hold the
             /// value. Skipped rows still advance progress so the bar totals the batch size.
-            /// _SuccessCount is updated without Interlocked, so it is only exact when batches do
-            /// not run concurrently.
+            /// _SuccessCount is shared by the concurrent batches, so it is raised with Interlocked.
             /// </summary>
             internal void UpdateColumnValues(List<long> ids)
             {
@@ -360,12 +359,12 @@ namespace Prilarix.HuiChuan.Bll
                         // Each row yields two commands (the update plus the tag insert), so half
                         // the command count is the number of rows written. For example, 400
                         // commands gives 200 rows.
-                        _SuccessCount += commands.Count / 2;
+                        Interlocked.Add(ref _SuccessCount, commands.Count / 2);
                         commands.Clear();
                     }
                 }
                 Prilarix.HuiChuan.Common.BCommandHelper.ExCommand(_Index, commands, aProgress, BSEMSeniorIosDetail.ExecCommandLabel, commands.Count / 2);
-                _SuccessCount += commands.Count / 2;
+                Interlocked.Add(ref _SuccessCount, commands.Count / 2);
             }
         }
 
