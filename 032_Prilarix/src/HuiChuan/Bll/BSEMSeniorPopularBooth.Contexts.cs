@@ -162,7 +162,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     BSEMIdeaList.Delete(_Index, deleteIds);
                     BCommandHelper.ReportProgress(aProgress, count, DefaultTitle);
-                    _SuccessCount += count;
+                    System.Threading.Interlocked.Add(ref _SuccessCount, count);
                 }
                 if (updateIds.Count > 0)
                 {
