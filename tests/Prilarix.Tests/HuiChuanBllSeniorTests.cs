@@ -49,6 +49,8 @@ namespace Prilarix.Tests
             /// <summary> The answer to a scalar read: a paged read (isDesc) first asks the row count this way. </summary>
             public object Scalar;
             public readonly List<string> Written = new List<string>();
+            /// <summary> Called after each write is kept, e.g. to cancel a job at a given step. </summary>
+            public Action<string[]> OnWrite = texts => { };
             public DataReader ExecuteDataReader(DBIndex index, string sqlText)
             {
                 var reader = new DataReader();
@@ -56,7 +58,7 @@ namespace Prilarix.Tests
                 lock (Written) Rows.Where(row => Keep(sqlText, row)).ToList().ForEach(reader.Add);
                 return reader;
             }
-            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); return sqlTexts.Length; }
+            public int ExecuteNonQuery(DBIndex index, params string[] sqlTexts) { lock (Written) Written.AddRange(sqlTexts); OnWrite(sqlTexts); return sqlTexts.Length; }
             public DBSetting GetSetting(string dbName) => real.GetSetting(dbName);
             public void AsyncExecuteNonQuery(DBIndex index, string sqltext) => ExecuteNonQuery(index, sqltext);
             public object ExecuteScalar(DBIndex index, string sqlCommand) => Scalar;
@@ -92,6 +94,78 @@ namespace Prilarix.Tests
             Assert.Equal(3, store.Written.Count);
             Assert.Contains(store.Written, s => s.Contains("夏季花展"));
             Assert.All(store.Written, s => Assert.DoesNotContain("秋季", s));
+        }
+
+        [Fact]
+        public void NavigationSupremeCut_CancelledBeforeTheCopyIsWritten_KeepsTheSource_AndAPlainCutRemovesIt()
+        {
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(900601, 80, 81, "导航标题"));
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8821);
+            store.Written.Clear();
+            var sources = new Dictionary<long, List<long>> { { 8821, new List<long> { 900601 } } };
+            var targets = new Dictionary<long, List<long>> { { 90, new List<long> { 91 } } };
+
+            // The user cancels as the cut draws the copy's new id: the copy never reaches the target,
+            // so the source creative must not be deleted.
+            var progress = new Progress("Paste");
+            store.OnWrite = texts => progress.IsCancel = true;
+            Prilarix.HuiChuan.Bll.BSEMSeniorNavigationSupreme.Paste(8821, targets, Prilarix.HuiChuan.Common.CopyCutPasteType.Cut, sources, progress);
+            Assert.DoesNotContain(store.Written, s => s.Contains("900601"));
+
+            // Not cancelled: the copy is written and the source creative is deleted.
+            store.OnWrite = texts => { };
+            store.Written.Clear();
+            Prilarix.HuiChuan.Bll.BSEMSeniorNavigationSupreme.Paste(8821, targets, Prilarix.HuiChuan.Common.CopyCutPasteType.Cut, sources, new Progress("Paste"));
+            Assert.Contains(store.Written, s => s.Contains("900601"));
+        }
+
+        [Fact]
+        public void PanoramaDeleteByPlan_CancelledAfterACopyIsWritten_StillRemovesThatCopysOriginal()
+        {
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(900701, 80, 81, "全景一"));
+            store.Rows.Add(Idea(900702, 80, 81, "全景二"));
+            // The plan's read answers both rows; a read by ids answers only the rows it names.
+            store.Keep = (sql, row) => !sql.Contains("9007") || sql.Contains(row[0].Value.ToString());
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8822);
+            store.Written.Clear();
+
+            // Each copy is sent on its own (past LargeTaskCount); the user cancels once the first is written.
+            var progress = new Progress("Paste");
+            store.OnWrite = texts => { if (texts.Any(s => s.Contains("全景一"))) progress.IsCancel = true; };
+            int largeTaskCount = Prilarix.HuiChuan.AppConfig.LargeTaskCount;
+            Prilarix.HuiChuan.AppConfig.LargeTaskCount = 0;
+            try
+            {
+                Prilarix.HuiChuan.Bll.BSEMSeniorPanorama.DeleteByPlan(8822, 80, 91, 90, progress);
+            }
+            finally { Prilarix.HuiChuan.AppConfig.LargeTaskCount = largeTaskCount; }
+
+            // The copied creative's original is removed, so the plan does not hold it twice; the second is untouched.
+            Assert.Contains(store.Written, s => s.Contains("EditorTag=3") && s.Contains("900701"));
+            Assert.DoesNotContain(store.Written, s => s.Contains("900702") || s.Contains("全景二"));
+        }
+
+        [Fact]
+        public void IosDetailAddNew_ToTwoUnits_WritesTheAppColumnsOncePerInsert()
+        {
+            // No app in the library and no plan app: the submitted app's icon and download link are used.
+            store.Keep = (sql, row) => false;
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8823);
+            store.Written.Clear();
+            var values = new Dictionary<SqlColumn, object>
+            {
+                { Hc.SEMSeniorIosDetailEditor.Title, "苹果详情" },
+                { Hc.SEMSeniorIosDetailEditor.Appid, "{\"Appid\":{\"AppIcon\":\"icon.png\",\"AppDownUrl\":\"https://dl.example/app\"}}" },
+            };
+
+            Prilarix.HuiChuan.Bll.BSEMSeniorIosDetail.AddNew(8823, new Dictionary<long, List<long>> { { 70, new List<long> { 71, 72 } } }, values, new Progress("Add"));
+
+            // One creative per unit, each insert carrying the download link once (not the earlier unit's again).
+            var inserts = store.Written.Where(s => s.Contains("https://dl.example/app")).ToList();
+            Assert.Equal(2, inserts.Count);
+            Assert.All(inserts, s => Assert.Equal(s.IndexOf("https://dl.example/app"), s.LastIndexOf("https://dl.example/app")));
         }
 
         [Fact]
