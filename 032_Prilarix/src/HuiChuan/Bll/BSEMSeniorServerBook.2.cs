@@ -66,8 +66,7 @@ namespace Prilarix.HuiChuan.Bll
                     return aIDs.Count;
                 }
 
-                // Nothing in this method increments trueNum, so a run that is not skipped returns
-                // zero.
+                // trueNum counts every row given the parameter.
                 int trueNum = 0;
                 var dbIndex = DBKeyHelper.GetDBIndex(aAccID);
                 // IDs are read in slices of AppConfig.TaskCount so that each editor query stays
@@ -125,6 +124,7 @@ namespace Prilarix.HuiChuan.Bll
                         // such as the update together with a tag insert, to the shared list.
                         BCommandHelper.IdeaXLPara(listCommand, command, ID, it, (ETagType)EditorTagInt, LocalStatus,
                             SemBookCommands.CreateTagInsertForIdea);
+                        Interlocked.Increment(ref trueNum);
                         // Once more than LargeTaskCount commands are queued, they are flushed and
                         // the list is cleared, which keeps memory bounded on large slices. The
                         // last argument passes half the command count, which suggests each row
@@ -190,9 +190,8 @@ namespace Prilarix.HuiChuan.Bll
                         var URL = DefaultValueConfig.GetDelNewUrl((string)it[Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl]);
                         if (URL.Equals((string)it[Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.Targeturl]))
                         {
-                            // Only rows that needed no change are counted, so the return value
-                            // counts untouched rows, not updated ones. Interlocked is used even
-                            // though the loop runs on one thread.
+                            // A row that needed no change counts as done, as does an updated row
+                            // below. Interlocked is used even though the loop runs on one thread.
                             Interlocked.Increment(ref trueNum);
                         }
                         else
@@ -213,6 +212,7 @@ namespace Prilarix.HuiChuan.Bll
                             string LocalStatus = (string)it[Prilarix.Data.V3.HuiChuan.SEMSeniorServerBookEditor.LocalStatus];
                             BCommandHelper.IdeaXLPara(listCommand, command, ID, it, (ETagType)EditorTagInt, LocalStatus,
                                 SemBookCommands.CreateTagInsertForIdea);
+                            Interlocked.Increment(ref trueNum);
                             if (listCommand.Count > AppConfig.LargeTaskCount)
                             {
                                 BCommandHelper.ExCommand(dbIndex, listCommand, aProgress, CommandTag,
