@@ -651,6 +651,7 @@ namespace Prilarix.HuiChuan.Bll
                         var localStatusJson = (string)row[SEMSeniorSupremeEditor.LocalStatus];
 
                         BCommandHelper.IdeaXLPara(coms, command, ideaId, row, (ETagType)editorTag, localStatusJson, SemIdeaQueries.BuildTagInsertFromReader);
+                        Interlocked.Increment(ref suss);
 
                         if (coms.Count > AppConfig.LargeTaskCount)
                         {
