@@ -708,6 +708,7 @@ namespace Prilarix.HuiChuan.Bll
                         var mLocalStatus = (string)reader[HuiChuan.SEMSenitorLabeltextEditor.LocalStatus];
 
                         BCommandHelper.IdeaXLPara(mCommands, command, mAccountID, reader, (ETagType)mEditorTag, mLocalStatus, IdeaQueryBuilder.InsertTagForPlan);
+                        Interlocked.Increment(ref mSuccessCount);
 
                         // Flush and clear the queue above LargeTaskCount, as when adding.
                         if (mCommands.Count > AppConfig.LargeTaskCount)
