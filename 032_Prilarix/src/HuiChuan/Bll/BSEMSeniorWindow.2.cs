@@ -526,6 +526,7 @@ public partial class BSEMSeniorWindow
                     // The update command and the sync-table records are queued together in one
                     // list, so they are executed in the same batch.
                     BCommandHelper.IdeaXLPara(sqlCommands, update, localId, item, (ETagType)editTag, localStatus, SemSeniorWindowCommands.CreateInsertTagCommand);
+                    Interlocked.Increment(ref count);
 
                     // Commands are flushed once the queue passes the large-task threshold, which
                     // bounds memory when one chunk of ids yields many rows.
@@ -540,8 +541,6 @@ public partial class BSEMSeniorWindow
                 // Whatever is left from the chunk is flushed here, even when the queue is empty.
                 BCommandHelper.ExCommand(dBIndex, sqlCommands, aProgress, DisplayFormat, sqlCommands.Count / 2);
             }
-            // Nothing in this method increments the count, so the return value is 0 unless an
-            // exception path or the early return is taken.
             return count;
         }
         catch (Exception e)
@@ -605,6 +604,7 @@ public partial class BSEMSeniorWindow
                     long localId = (long)item[SEMSeniorWindowEditor.IdeaId];
                     string localStatus = (string)item[SEMSeniorWindowEditor.LocalStatus];
                     BCommandHelper.IdeaXLPara(sqlCommands, update, localId, item, (ETagType)editTag, localStatus, SemSeniorWindowCommands.CreateInsertTagCommand);
+                    Interlocked.Increment(ref count);
 
                     if (sqlCommands.Count > AppConfig.LargeTaskCount)
                     {
@@ -614,8 +614,6 @@ public partial class BSEMSeniorWindow
                 }
                 BCommandHelper.ExCommand(dBIndex, sqlCommands, aProgress, DisplayFormat, sqlCommands.Count / 2);
             }
-            // Only rows whose URL was already free of the parameter are counted; rows that were
-            // actually rewritten add nothing to the count.
             return count;
         }
         catch (Exception e)
