@@ -495,6 +495,7 @@ namespace Prilarix.HuiChuan.Bll
               long ideaId = (long)dataReaderItem2[SEMSeniorProductDetailsEditor.IdeaId];
               string localStatus = (string)dataReaderItem2[SEMSeniorProductDetailsEditor.LocalStatus];
               BCommandHelper.IdeaXLPara(list2, command, ideaId, dataReaderItem2, (ETagType)num2, localStatus, new Func<long, DataReaderItem, ETagType, string, Command>(EditorQueries.BuildTagInsertFromReader));
+              num++;
               // Once the queued commands exceed AppConfig.LargeTaskCount they are executed and the
               // list is cleared, which bounds memory within a batch. The last argument is half the
               // queued count by integer division, for example 401 commands gives 200.
@@ -561,7 +562,7 @@ namespace Prilarix.HuiChuan.Bll
               }
               string delNewUrl = DefaultValueConfig.GetDelNewUrl((string)dataReaderItem2[SEMSeniorProductDetailsEditor.Targeturl]);
               // A URL that GetDelNewUrl returns unchanged is counted and skipped without an
-              // update. Only these rows add to the returned count.
+              // update; an updated row is counted below.
               bool flag5 = delNewUrl.Equals((string)dataReaderItem2[SEMSeniorProductDetailsEditor.Targeturl]);
               if (flag5)
               {
@@ -583,6 +584,7 @@ namespace Prilarix.HuiChuan.Bll
                 long ideaId = (long)dataReaderItem2[SEMSeniorProductDetailsEditor.IdeaId];
                 string localStatus = (string)dataReaderItem2[SEMSeniorProductDetailsEditor.LocalStatus];
                 BCommandHelper.IdeaXLPara(list2, command, ideaId, dataReaderItem2, (ETagType)num, localStatus, new Func<long, DataReaderItem, ETagType, string, Command>(EditorQueries.BuildTagInsertFromReader));
+                Interlocked.Increment(ref completedCount);
                 bool flag12 = list2.Count > AppConfig.LargeTaskCount;
                 flag5 = flag12;
                 if (flag5)
