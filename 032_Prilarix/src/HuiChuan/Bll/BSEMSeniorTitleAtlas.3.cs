@@ -195,7 +195,7 @@ namespace Prilarix.HuiChuan.Bll
                     }
                     DBIndex SourceIndex = DBKeyHelper.GetDBIndex(item);
                     // These lists are rebuilt for each source account, so updates and deletes
-                    // never mix accounts.
+                    // never mix accounts; the parallel chunks fill them under a lock.
                     var _DeleteAddId = new List<long>();
                     var _UpdateId = new List<long>();
                     var _UpdateTags = new List<Parameters>();
@@ -217,14 +217,17 @@ namespace Prilarix.HuiChuan.Bll
                                 // set to 3 and gets a new tag record.
                                 if ((int)dr[SEMSeniorTitleAtlasEditor.EditorTag] != 0)
                                 {
-                                    if ((int)dr[SEMSeniorTitleAtlasEditor.EditorTag] == 1)
+                                    lock (_UpdateId)
                                     {
-                                        _DeleteAddId.Add((long)dr[SEMSeniorTitleAtlasEditor.IdeaId]);
-                                    }
-                                    else
-                                    {
-                                        _UpdateId.Add((long)dr[SEMSeniorTitleAtlasEditor.IdeaId]);
-                                        _UpdateTags.Add(new Parameters(SemTitleAtlasQueries.BuildTagFilter(dr, ETagType.Delete)));
+                                        if ((int)dr[SEMSeniorTitleAtlasEditor.EditorTag] == 1)
+                                        {
+                                            _DeleteAddId.Add((long)dr[SEMSeniorTitleAtlasEditor.IdeaId]);
+                                        }
+                                        else
+                                        {
+                                            _UpdateId.Add((long)dr[SEMSeniorTitleAtlasEditor.IdeaId]);
+                                            _UpdateTags.Add(new Parameters(SemTitleAtlasQueries.BuildTagFilter(dr, ETagType.Delete)));
+                                        }
                                     }
                                 }
                             }
