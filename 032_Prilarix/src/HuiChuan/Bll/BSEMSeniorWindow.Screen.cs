@@ -261,26 +261,34 @@ namespace Prilarix.HuiChuan.Bll
                             _Rows.AddRange(_SelectCommand.ExecuteDataReader(_SourceIndex).Read());
                         }
                         List<Command> _Commands = new List<Command>();
+                        List<long> _ChunkDeleteAddId = new List<long>(), _ChunkUpdateId = new List<long>();
+                        List<Parameters> _ChunkUpdateTags = new List<Parameters>();
                         foreach (DataReaderItem _Row in _Rows)
                         {
                             if (aProgress != null && aProgress.IsCancel) return;
-                            lock (_UpdateTags)
+                            if ((int)_Row[SEMSeniorWindowEditor.EditorTag] == (int)ETagType.Add)
                             {
-                                if ((int)_Row[SEMSeniorWindowEditor.EditorTag] == (int)ETagType.Add)
-                                {
-                                    _DeleteAddId.Add((long)_Row[IdeaList.IdeaId]);
-                                }
-                                else
-                                {
-                                    _UpdateId.Add((long)_Row[IdeaList.IdeaId]);
-                                    _UpdateTags.Add(new Parameters(SemSeniorWindowCommands.BuildTagFilter(_Row, ETagType.Delete)));
-                                }
+                                _ChunkDeleteAddId.Add((long)_Row[IdeaList.IdeaId]);
+                            }
+                            else
+                            {
+                                _ChunkUpdateId.Add((long)_Row[IdeaList.IdeaId]);
+                                _ChunkUpdateTags.Add(new Parameters(SemSeniorWindowCommands.BuildTagFilter(_Row, ETagType.Delete)));
                             }
                             InsertSingle(aTargetAcc, item, _Row, aTargetPlans, _Commands, aProgress);
                         }
                         if (_Commands.Count > 0)
                         {
                             BCommandHelper.ExCommand(_TargetIndex, _Commands, aProgress, FooterText, _Commands.Count / 3);
+                        }
+                        // A chunk cancelled before its copies ran keeps its sources; the ids of the
+                        // chunks that were copied are still cut below.
+                        if (aProgress != null && aProgress.IsCancel) return;
+                        lock (_UpdateTags)
+                        {
+                            _DeleteAddId.AddRange(_ChunkDeleteAddId);
+                            _UpdateId.AddRange(_ChunkUpdateId);
+                            _UpdateTags.AddRange(_ChunkUpdateTags);
                         }
                     });
 
