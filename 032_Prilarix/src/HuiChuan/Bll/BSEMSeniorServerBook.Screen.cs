@@ -97,7 +97,17 @@ namespace Prilarix.HuiChuan.Bll
                         // The chunks share one select command, so they run one after another.
                         foreach (List<long> ids in ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount))
                         {
+                            int added = _Worker._DeleteAddId.Count, updated = _Worker._UpdateId.Count;
                             _Worker.CopyUpdateIdeas(ids);
+                            // A chunk cancelled before its copies ran drops the ids it read, so its
+                            // sources are left as they are; the chunks copied before it are still cut.
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                _Worker._DeleteAddId.RemoveRange(added, _Worker._DeleteAddId.Count - added);
+                                _Worker._UpdateId.RemoveRange(updated, _Worker._UpdateId.Count - updated);
+                                _Worker._UpdateTags.RemoveRange(updated, _Worker._UpdateTags.Count - updated);
+                                break;
+                            }
                         }
                         // The cut rows are tagged as cut and get their tag rows; rows only added locally are removed.
                         if (_Worker._UpdateId.Count > 0)
