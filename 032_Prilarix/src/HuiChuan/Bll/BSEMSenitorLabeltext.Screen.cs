@@ -91,7 +91,17 @@ namespace Prilarix.HuiChuan.Bll
                         // The chunks share one select command, so they run one after another.
                         foreach (List<long> ids in ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount))
                         {
+                            int added = _State._DeleteAddId.Count, updated = _State._UpdateId.Count;
                             _State.SplitTagUpdates(ids);
+                            // A chunk cancelled before its copies ran drops the ids it read, so its
+                            // sources are left as they are; the chunks copied before it are still cut.
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                _State._DeleteAddId.RemoveRange(added, _State._DeleteAddId.Count - added);
+                                _State._UpdateId.RemoveRange(updated, _State._UpdateId.Count - updated);
+                                _State._UpdateTags.RemoveRange(updated, _State._UpdateTags.Count - updated);
+                                break;
+                            }
                         }
                         // The cut rows are tagged as cut and get their tag rows; rows only added locally are removed.
                         if (_State._UpdateId.Count > 0)
