@@ -123,7 +123,17 @@ namespace Prilarix.HuiChuan.Bll
                         // The shared select is re-filtered per chunk, so the chunks run one after another.
                         foreach (var ids in ListSplitHelper<long>.SplitByCount(sourceDic[item], AppConfig.TaskCount))
                         {
+                            int added = state._DeleteAddId.Count, updated = state._UpdateId.Count;
                             state.SyncUpdatedIdeas(ids);
+                            // A chunk cancelled before its copies ran drops the ids it read, so its
+                            // sources are left as they are; the chunks copied before it are still cut.
+                            if (aProgress != null && aProgress.IsCancel)
+                            {
+                                state._DeleteAddId.RemoveRange(added, state._DeleteAddId.Count - added);
+                                state._UpdateId.RemoveRange(updated, state._UpdateId.Count - updated);
+                                state._UpdateTags.RemoveRange(updated, state._UpdateTags.Count - updated);
+                                break;
+                            }
                         }
                         if (state._UpdateId.Count > 0)
                         {
