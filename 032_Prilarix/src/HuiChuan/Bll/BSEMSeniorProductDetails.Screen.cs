@@ -91,8 +91,9 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             InsertCopiedIdeas(aTargetAcc, source, row, targetPlans, commands, aProgress);
                         }
-                        BCommandHelper.ExCommand(_TargetIndex, commands, aProgress, CommandTitle, commands.Count / 3);
-                        if (editType == CopyCutPasteType.Cut)
+                        int written = BCommandHelper.ExCommand(_TargetIndex, commands, aProgress, CommandTitle, commands.Count / 3);
+                        // A failed or cancelled copy keeps its sources.
+                        if (editType == CopyCutPasteType.Cut && written >= 0 && !(aProgress != null && aProgress.IsCancel))
                         {
                             int deleted = 0;
                             SEMSeniorDelete.DeleteIdeas(_SourceIndex, SEMSeniorProductDetailsEditor, ELocalMateriayType.SEMSeniorProductDetails, ids, null, ref deleted);
