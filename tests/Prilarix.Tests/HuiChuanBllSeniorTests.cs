@@ -224,6 +224,34 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void SupremeSelectedItem_OfAnIdeaWithNoEditorRow_IsNull()
+        {
+            store.Header = IdeaHeader;
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8871);
+
+            // The store holds no editor row for the creative: the answer is null, as the nullable return promises.
+            Assert.Null(Prilarix.HuiChuan.Bll.BSEMSeniorSupreme.GetSelectedItem(8871, 871001));
+        }
+
+        [Fact]
+        public void ProductDetailsCutPaste_CancelledWhileCopying_LeavesTheSourceIdeaAlone()
+        {
+            store.Header = IdeaHeader;
+            store.Rows.Add(Idea(872001, 80, 81, "产品详情"));
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8872);
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8873);
+            store.Written.Clear();
+
+            // The user cancels once the cut has read its rows, so no copy is written: the source idea is neither deleted nor tagged.
+            var progress = new Progress("Paste");
+            store.Keep = (sql, row) => { progress.IsCancel = true; return true; };
+            Prilarix.HuiChuan.Bll.BSEMSeniorProductDetails.Paste(8873, new Dictionary<long, List<long>> { { 8873, new List<long> { 90 } } },
+                Prilarix.HuiChuan.Common.CopyCutPasteType.Cut, new Dictionary<long, List<long>> { { 8872, new List<long> { 872001 } } }, progress);
+
+            Assert.DoesNotContain(store.Written, s => s.Contains("872001"));
+        }
+
+        [Fact]
         public void ShortChainUpdataEditor_WritesAndTagsAChangedRow_AndLeavesARowThatHoldsTheValue()
         {
             var t = Hc.ComponentShortChainEditor;
