@@ -181,6 +181,7 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 DBIndex TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                CopyPlansInto(aTargetAcc, targetPlans, sourceDic, aProgress);
                 List<SqlColumn> selectColumns = new List<SqlColumn>();
                 selectColumns.AddRange(BaseColumns2);
                 selectColumns.AddRange(AtlasColumns);
