@@ -237,9 +237,10 @@ namespace Prilarix.HuiChuan.Bll
         {
             try
             {
-                // Ideas are not inserted into the target here. Only source rows are marked or
-                // removed, so the target index is unused.
+                // The ideas are copied into the target first (CopyPlans); the source rows are
+                // then marked or removed below.
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
 
 
                 List<SqlColumn> constographNya = new List<SqlColumn>();
