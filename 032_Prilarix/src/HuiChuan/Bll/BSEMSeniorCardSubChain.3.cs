@@ -290,11 +290,13 @@ namespace Prilarix.HuiChuan.Bll
         private static void CutPlans(long aTargetAcc, Dictionary<long, List<long>> targetPlans,
             Dictionary<long, List<long>> sourceDic, Progress aProgress)
         {
-            // Moves cards out of their source account. Cards tagged as added are deleted from the
-            // source. Other edited cards are marked Update, and a tag row is written for them.
+            // Copies the cards into the target (CopyPlans), then moves them out of their source
+            // account. Cards tagged as added are deleted from the source. Other edited cards are
+            // marked Update, and a tag row is written for them.
             try
             {
                 DBIndex _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
 
                 // Cut also reads the common columns, because the update and tag built for each row
                 // need more than the base fields.
