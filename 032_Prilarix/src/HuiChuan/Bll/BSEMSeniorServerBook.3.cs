@@ -232,6 +232,7 @@ namespace Prilarix.HuiChuan.Bll
             try
             {
                 var _TargetIndex = DBKeyHelper.GetDBIndex(aTargetAcc);
+                CopyPlans(aTargetAcc, targetPlans, sourceDic, aProgress);
 
                 var newSelectColumns = new List<SqlColumn>();
                 newSelectColumns.AddRange(IdeaColumns);
