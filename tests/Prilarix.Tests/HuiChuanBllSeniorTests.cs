@@ -252,6 +252,22 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void TitleAtlasCutPaste_CopiesTheSourceIdeaIntoTheTargetGroup_BeforeTaggingItDeleted()
+        {
+            store.Header = IdeaHeader.Concat(new[] { "Subtitleh1_1", "Subtitleh1_2", "Subtitleh1_3", "Pic1img", "Pic2img", "Pic3img", "Pause", "ShowMode", "ImageLibRelations", "AppLibRelations", "PhoneLibRelation", "NegativeReason" }).ToArray();
+            store.Rows.Add(Idea(874001, 84, 85, "标题图集", 2).Concat(new DataReaderValue[] { "", "", "", "", "", "", 0, 0, "", "", "", "" }).ToArray());
+            Prilarix.HuiChuan.Helper.DBKeyHelper.GetDBIndex(8874);
+            store.Written.Clear();
+
+            // Cut into the same account's group 86: the idea is written under the group, and its source row is tagged deleted.
+            Prilarix.HuiChuan.Bll.BSEMSeniorTitleAtlas.Paste(8874, new Dictionary<long, List<long>> { { 84, new List<long> { 86 } } },
+                Prilarix.HuiChuan.Common.CopyCutPasteType.Cut, new Dictionary<long, List<long>> { { 8874, new List<long> { 874001 } } }, new Progress("Paste"));
+
+            Assert.Contains(store.Written, s => s.Contains("标题图集") && s.Contains("86"));
+            Assert.Contains(store.Written, s => s.Contains("EditorTag=3") && s.Contains("874001"));
+        }
+
+        [Fact]
         public void ShortChainUpdataEditor_WritesAndTagsAChangedRow_AndLeavesARowThatHoldsTheValue()
         {
             var t = Hc.ComponentShortChainEditor;
