@@ -38,6 +38,7 @@ namespace Prilarix.HuiChuan.Bll
                 keys.Add(item);
             var cmd = HuiChuan.KeywordList
                 .Select(columns);
+            cmd.InnerJoin(HuiChuan.KeywordReport, new ColumnPair(HuiChuan.KeywordList.KeywordId, HuiChuan.KeywordReport.KeywordId));
             // Matches the keyword ids and an inclusive day range, with days compared as the
             // integers from GetDay.
             cmd.WhereBuilder = KeywordList.KeywordId == keys.ToArray()
