@@ -2189,6 +2189,7 @@ namespace Prilarix.HuiChuan.Bll
                 command.WhereBuilder = HuiChuan.IdeaSmallPicEditor.IdeaId == groupIds.ToArray();
                 var reader = command.ExecuteDataReader(index);
                 bool insertFailed = false;
+                List<long> copiedIds = new List<long>();
 
 
                 #endregion
@@ -2197,8 +2198,9 @@ namespace Prilarix.HuiChuan.Bll
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
+                    copiedIds.Add((long)item[HuiChuan.IdeaSmallPicEditor.IdeaId]);
                     // Copies are written into the source account's database with fresh ids from
                     // that account's counter, and each gets an Add tag and a list row for
                     // aimPalnId.
@@ -2234,13 +2236,13 @@ namespace Prilarix.HuiChuan.Bll
                 // Stores the id counter before the originals are deleted.
                 AddMaterialID.SetUUID(acc);
 
-                if (insertFailed || (aProgress != null && aProgress.IsCancel))
+                if (insertFailed || (aProgress != null && aProgress.IsCancel && copiedIds.Count == 0))
                 {
                     return;
                 }
-                // The originals are deleted only after all copies are written, and not at all if
-                // the work is cancelled first or a copy failed.
-                DeleteIdea(acc, groupIds);
+                // The originals of the copies written are deleted after them (on a cancel too), and
+                // not at all if nothing was copied or a copy failed.
+                DeleteIdea(acc, copiedIds);
             }
             catch (Exception ex)
             {
