@@ -1486,6 +1486,12 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         PasteItem(aTargetAcc, item, targetPlans, commandlist, _Progress, true);
                     }
+                    // A cancel inside PasteItem on the last row leaves that row uncopied though its
+                    // id is collected, so the sources are left as they are.
+                    if (_Progress != null && _Progress.IsCancel)
+                    {
+                        return;
+                    }
 
                     // The target inserts run before the source is changed. A failed batch gives -1
                     // (the data layer does not throw), so it is raised into the catch before any
