@@ -36,7 +36,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<Command> commands = new List<Command>();
                 foreach (DataReaderItem item in select.ExecuteDataReader(index).Read())
                 {
-                    if (aProgress != null && aProgress.IsCancel) return;
+                    if (aProgress != null && aProgress.IsCancel) break;
                     oldIds.Add((long)item[SEMSeniorCardEditor.IdeaId]);
                     long newId = AddMaterialID.GetAddID(accId, ELocalMateriayType.Idea);
                     BCommandHelper.IdeaDeleteAddByParent(commands, newId, targetGroupId, targetPlanId, item, SemCardQueries.CreateCardInsert, SemCardQueries.InsertTagRecord, (string)item[SEMSeniorCardEditor.Title], 10136);
@@ -48,7 +48,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 BCommandHelper.ExCommandNoProgress(index, commands);
                 AddMaterialID.SetUUID(accId);
-                if (aProgress != null && aProgress.IsCancel) return;
+                if (aProgress != null && aProgress.IsCancel && oldIds.Count == 0) return;
                 DeleteSEMSeniorCard(accId, oldIds, null);
             }
             catch (Exception ex)
