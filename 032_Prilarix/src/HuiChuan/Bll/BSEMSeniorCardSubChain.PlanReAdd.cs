@@ -28,8 +28,9 @@ namespace Prilarix.HuiChuan.Bll
 	    // DeleteReAddByPlan: moved word for word from BSEMSeniorCardSubChain.cs.
 		/// <summary>
 		/// Moves every creative of aPlanId to the target plan and group. New copies with new ids
-		/// are written first, and the originals are deleted only afterwards, so a failure or
-		/// cancellation before the delete leaves both sets rather than losing the creatives.
+		/// are written first, and the originals are deleted only afterwards, so a failure before the
+		/// delete leaves both sets rather than losing the creatives. A cancel stops reading, but the
+		/// originals of the copies already written are still deleted.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DeleteReAddByPlan(long acc, long aPlanId, long aTargetPlanId, long aTargetGroupId, Progress aProgress)
@@ -59,7 +60,7 @@ namespace Prilarix.HuiChuan.Bll
 				List<Command> commands = new List<Command>();
 				foreach (var item in items)
 				{
-					if (aProgress is not null && aProgress.IsCancel) { return; }
+					if (aProgress is not null && aProgress.IsCancel) { break; }
 					_IdeaIds.Add((long)item[HuiChuan.SEMSeniorCardSubChainEditor.IdeaId]);
 					long _NewId = AddMaterialID.GetAddID(acc, ELocalMateriayType.Idea);
 					string title = (string)item[HuiChuan.SEMSeniorCardSubChainEditor.Title];
@@ -73,8 +74,8 @@ namespace Prilarix.HuiChuan.Bll
 				BCommandHelper.ExCommandNoProgress(_Index, commands);
 				// Records the id counter after all new ids for this plan have been allocated.
 				AddMaterialID.SetUUID(acc);
-				// Cancelling here keeps the copies and also keeps the originals.
-				if (aProgress is not null && aProgress.IsCancel) { return; }
+				// A cancel stops here only when nothing was copied.
+				if (aProgress is not null && aProgress.IsCancel && _IdeaIds.Count == 0) { return; }
 				DeleteSEMSeniorCardSubChain(acc, _IdeaIds);
 			}
 			catch (Exception ex)
