@@ -287,10 +287,9 @@ namespace Prilarix.HuiChuan.Bll
             var _Command = Table.SEMSeniorIosDetailEditor.Select();
             _Command.WhereBuilder = Table.SEMSeniorIosDetailEditor.IdeaId == aId;
             var _Enu = _Command.ExecuteDataReader(_Index).Read();
-            // First() throws when no row matches the id, so callers should only pass ids known to
-            // exist.
+            // With no row for the id, null.
             if (_Enu != null)
-                return _Enu.ToList().First();
+                return _Enu.ToList().Cast<DataReaderItem?>().FirstOrDefault();
             else
                 return null;
         }
