@@ -269,12 +269,11 @@ namespace Prilarix.HuiChuan.Bll
 
             Command _Command = HuiChuan.SEMSeniorNavigationSupremeEditor.Select();
             _Command.WhereBuilder = HuiChuan.SEMSeniorNavigationSupremeEditor.IdeaId == aId;
-            // First() throws when the reader yields no rows, so this expects aId to exist in the
-            // editor table.
+            // With no row for the id, null.
             IEnumerable<DataReaderItem> _DataReader = _Command.ExecuteDataReader(_Index).Read();
             if (_DataReader != null)
             {
-                return _DataReader.ToList().First();
+                return _DataReader.ToList().Cast<DataReaderItem?>().FirstOrDefault();
             }
             else
             {
