@@ -1908,9 +1908,11 @@ namespace Prilarix.HuiChuan.Bll
                 pubQuery.WhereBuilder = IdeaThreePicEditor.IdeaId == ids.ToArray();
                 DataReader pubReader = pubQuery.ExecuteDataReader(_SourceIndex);
                 bool insertFailed = false;
+                List<long> copiedIds = new List<long>();
                 foreach (var item in pubReader.Read())
                 {
-                    if (aProgress != null && aProgress.IsCancel) { return; }
+                    if (aProgress != null && aProgress.IsCancel) { break; }
+                    copiedIds.Add((long)item[IdeaThreePicEditor.IdeaId]);
                     // The new id comes from the source account because the copies are written to
                     // the source database.
                     long newIdeaId = AddMaterialID.GetAddID(sourceAcc, ELocalMateriayType.Idea);
@@ -1941,10 +1943,11 @@ namespace Prilarix.HuiChuan.Bll
                 // The id allocator state is stored once after all new ids have been taken, before
                 // the originals are deleted.
                 AddMaterialID.SetUUID(sourceAcc);
-                if (insertFailed || (aProgress != null && aProgress.IsCancel)) { return; }
-                // Deletion is skipped on cancel or after a failed copy, so such a move leaves both
-                // the copies and the originals.
-                BThreePic.DeleteIdea(sourceAcc, ids);
+                bool cancelled = aProgress != null && aProgress.IsCancel;
+                if (insertFailed || (cancelled && copiedIds.Count == 0)) { return; }
+                // After a failed copy both the copies and the originals stay; on a cancel only the
+                // originals of the rows already copied are deleted.
+                BThreePic.DeleteIdea(sourceAcc, cancelled ? copiedIds : ids);
             }
             catch (Exception ex)
             {
