@@ -1943,15 +1943,17 @@ public class IdeaVerPicManager
             command.WhereBuilder = IdeaVerPicEditor.IdeaId == ideaIds.ToArray();
             DataReader reader = command.ExecuteDataReader(targetIndex);
             bool insertFailed = false;
+            List<long> copiedIds = new List<long>();
             foreach (DataReaderItem item in reader.Read())
             {
                 if (aProgress != null)
                 {
                     if (aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
                 }
+                copiedIds.Add(item[IdeaVerPicEditor.IdeaId].AsLong());
                 //这里将相关的资源进行复制
                 long newID = AddMaterialID.GetAddID(oldAcc, ELocalMateriayType.Idea);
                 int addResult = BIdeaVerPicEditor.Past(targetIndex, item, newID, "");
@@ -1982,12 +1984,12 @@ public class IdeaVerPicManager
             // The id counter is stored only after every new id has been taken.
             AddMaterialID.SetUUID(oldAcc);
 
-            if (aProgress != null)
+            // A cancel deletes only the originals of the rows already copied, and nothing when
+            // none was copied.
+            bool cancelled = aProgress != null && aProgress.IsCancel;
+            if (cancelled && copiedIds.Count == 0)
             {
-                if (aProgress.IsCancel)
-                {
-                    return;
-                }
+                return;
             }
             // A failed copy keeps the originals.
             if (insertFailed)
@@ -1996,7 +1998,7 @@ public class IdeaVerPicManager
             }
 
             // DeleteIdea removes Add-tagged originals and Delete-tags synced ones.
-            DeleteIdea(oldAcc, ideaIds, null);
+            DeleteIdea(oldAcc, cancelled ? copiedIds : ideaIds, null);
         }
         catch (Exception ex)
         {
