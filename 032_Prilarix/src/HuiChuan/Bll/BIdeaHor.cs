@@ -2192,12 +2192,14 @@ namespace Prilarix.HuiChuan.Bll
                 var command2 = BIdeaHorVideoEditor.GetJoinSelectCommand(editorColumn);
                 command2.WhereBuilder = TableHuiChuan.IdeaHorVideoEditor.IdeaId == _IdeaIds.ToArray();
                 bool insertFailed = false;
+                var copiedIds = new List<long>();
                 foreach (var item in command2.ExecuteDataReader(_Index).Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
+                    copiedIds.Add((long)item[TableHuiChuan.IdeaHorVideoEditor.IdeaId]);
                     var newId = Common.AddMaterialID.GetAddID(aAccId, ELocalMateriayType.Idea);
                     // Past and PastPub write straight away, one row at a time. Failures are
                     // logged and the loop goes on; a failed copy keeps the originals.
@@ -2226,13 +2228,14 @@ namespace Prilarix.HuiChuan.Bll
                     }
                 }
                 Common.AddMaterialID.SetUUID(aAccId);
-                if (insertFailed || (aProgress != null && aProgress.IsCancel))
+                bool cancelled = aProgress != null && aProgress.IsCancel;
+                if (insertFailed || (cancelled && copiedIds.Count == 0))
                 {
                     return;
                 }
-                // The source creatives are deleted only after every copy is made, and this is
-                // skipped if the paste was cancelled or a copy failed.
-                DeleteIdea(aAccId, _IdeaIds, null);
+                // The source creatives are deleted after the copies are made (on a cancel only those
+                // already copied), and this is skipped if nothing was copied or a copy failed.
+                DeleteIdea(aAccId, cancelled ? copiedIds : _IdeaIds, null);
             }
             catch (Exception ex)
             {
