@@ -2151,10 +2151,12 @@ namespace Prilarix.HuiChuan.Bll
                 getCmd.WhereBuilder = IdeaVerVideoEditor.IdeaId == ideaIds.ToArray();
 
                 bool insertFailed = false;
+                var copiedIds = new List<long>();
                 foreach (var item in getCmd.ExecuteDataReader(agDBIndex).Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
-                        return;
+                        break;
+                    copiedIds.Add((long)item[IdeaVerVideoEditor.IdeaId]);
 
                     long addId = AddMaterialID.GetAddID(accId, ELocalMateriayType.Idea);
                     int pastLen = BIdeaVerVideoEditor.Past(agDBIndex, item, addId, "");
@@ -2187,15 +2189,17 @@ namespace Prilarix.HuiChuan.Bll
                     }
                 }
 
-                // The ID sequence is saved before deleting the sources. A cancel after this point,
-                // or a failed copy, keeps both the pasted and the original creatives.
+                // The ID sequence is saved before deleting the sources. A failed copy keeps both the
+                // pasted and the original creatives; a cancel deletes only the originals of the rows
+                // already copied, and nothing if none was copied.
                 AddMaterialID.SetUUID(accId);
-                if (insertFailed || (aProgress != null && aProgress.IsCancel))
+                bool cancelled = aProgress != null && aProgress.IsCancel;
+                if (insertFailed || (cancelled && copiedIds.Count == 0))
                     return;
 
-                // DeleteIdea receives every ID under the source plan, including ones the editor
-                // join did not return.
-                DeleteIdea(accId, ideaIds, null);
+                // Without a cancel DeleteIdea receives every ID under the source plan, including
+                // ones the editor join did not return.
+                DeleteIdea(accId, cancelled ? copiedIds : ideaIds, null);
             }
             catch (Exception ex)
             {
