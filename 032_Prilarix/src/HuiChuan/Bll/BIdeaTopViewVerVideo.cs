@@ -1994,8 +1994,8 @@ namespace Prilarix.HuiChuan.Bll
         /// <summary>
         /// Re-creates all creatives of aSourcePlanId under aTargetPlanId within the same account,
         /// then deletes the originals through DeleteIdea. Published originals thus become
-        /// Delete-tagged and are not removed outright. A cancel before the final step, or a failed
-        /// editor, tag or list insert, leaves both copies in place.
+        /// Delete-tagged and are not removed outright. A failed editor, tag or list insert leaves
+        /// both copies in place; a cancel deletes only the originals of the rows already copied.
         /// </summary>
         internal static void PasteIdeasToAccount(long aAccId, long aSourcePlanId, long aTargetGroupId, long aTargetPlanId, Progress aProgress)
         {
@@ -2023,13 +2023,15 @@ namespace Prilarix.HuiChuan.Bll
 
                 var tsReader = reader.ExecuteDataReader(_tIndex);
                 bool insertFailed = false;
+                List<long> copiedIds = new List<long>();
 
                 foreach (var item in tsReader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
+                    copiedIds.Add((long)item[IdeaTopViewVerVideoEditor.IdeaId]);
                     var newId = AddMaterialID.GetAddID(aAccId, ELocalMateriayType.Idea);
 
                     // The copy is stored with an empty LocalStatus, but the Tag below carries the
@@ -2061,14 +2063,15 @@ namespace Prilarix.HuiChuan.Bll
                 // Persists the id counter once after the loop, so the ids handed out by GetAddID
                 // are not reused later.
                 AddMaterialID.SetUUID(aAccId);
-                // A failed copy keeps the originals, like a cancel.
-                if (insertFailed || (aProgress != null && aProgress.IsCancel))
+                // A failed copy keeps the originals, and so does a cancel before any row was copied.
+                bool cancelled = aProgress != null && aProgress.IsCancel;
+                if (insertFailed || (cancelled && copiedIds.Count == 0))
                 {
                     return;
                 }
-                // Runs on all ids read from IdeaList, including ones that were not copied because
-                // they lack an editor row.
-                DeleteIdea(aAccId, _ActiveIds);
+                // Without a cancel this runs on all ids read from IdeaList, including ones that were
+                // not copied because they lack an editor row; on a cancel only on the rows copied.
+                DeleteIdea(aAccId, cancelled ? copiedIds : _ActiveIds);
             }
             catch (Exception ex)
             {
