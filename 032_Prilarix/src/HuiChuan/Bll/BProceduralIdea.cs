@@ -1896,8 +1896,8 @@ namespace Prilarix.HuiChuan.Bll
 
         /// <summary>
         /// Duplicates the creatives read for sourcePlanId under targetPlanId with an Add tag,
-        /// and then deletes sourcePlanId through DeleteIdea. A cancel before the last step skips
-        /// the deletion.
+        /// and then deletes sourcePlanId through DeleteIdea. A cancel skips the deletion only when
+        /// no row was copied yet.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ReplicateIdea(long accId, long sourcePlanId, long groupId, long targetPlanId, Progress aProgress)
@@ -1912,12 +1912,14 @@ namespace Prilarix.HuiChuan.Bll
                 var cmd = BProceduralIdeaEditor.GetJoinCommand(Columns);
                 cmd.WhereBuilder = Data.V3.HuiChuan.ProceduralIdeaEditor.PlanId == sourcePlanId;
                 var reader = cmd.ExecuteDataReader(index);
+                bool copied = false;
                 foreach (var row in reader.Read())
                 {
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
+                    copied = true;
                     // A failed copy or Add tag keeps the source.
                     if (BProceduralIdeaEditor.Past(index, row, targetPlanId, "") <= 0)
                     {
@@ -1929,7 +1931,7 @@ namespace Prilarix.HuiChuan.Bll
                         return;
                     }
                 }
-                if (aProgress != null && aProgress.IsCancel)
+                if (aProgress != null && aProgress.IsCancel && !copied)
                 {
                     return;
                 }
