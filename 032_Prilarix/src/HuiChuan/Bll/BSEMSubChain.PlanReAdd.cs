@@ -61,11 +61,11 @@ namespace Prilarix.HuiChuan.Bll
                 List<Command> _CommandList = new List<Command>();
                 foreach (DataReaderItem data in dataReader.Read())
                 {
-                    // A cancel while rows are being read returns before the queued commands run,
-                    // so nothing from this pass is inserted and nothing is deleted.
+                    // A cancel stops reading; the rows already queued are still flushed below and
+                    // their originals deleted.
                     if (aProgress != null && aProgress.IsCancel)
                     {
-                        return;
+                        break;
                     }
 
                     IDs.Add(data[HuiChuan.SEMSeniorSubChainEditor.IdeaId]);
@@ -90,9 +90,9 @@ namespace Prilarix.HuiChuan.Bll
                 BCommandHelper.ExCommandNoProgress(_Index, _CommandList);
                 // The id counter is saved after all new ids have been taken.
                 AddMaterialID.SetUUID(accId);
-                // A cancel at this point keeps the new copies and skips the delete, so both the
-                // old and new rows remain.
-                if (aProgress != null && aProgress.IsCancel)
+                // A cancel stops here only when nothing was copied; otherwise the originals of the
+                // copies written are deleted.
+                if (aProgress != null && aProgress.IsCancel && IDs.Count == 0)
                 {
                     return;
                 }
