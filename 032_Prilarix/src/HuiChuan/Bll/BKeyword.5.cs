@@ -160,33 +160,20 @@ namespace Prilarix.HuiChuan.Bll
                             return false;
                         }
                         string _LocalStatus = ValidateColumnJson(_Valid, MyJson.Deserialize<List<LocalStatusModel>>((string)item[KeywordEditor.LocalStatus]), aColumn.Name);
-                        if ((int)item[KeywordEditor.EditorTag] == 0)
-                        {
-                            // A row with EditorTag 0 is passed Success as its tag, so
-                            // BuildUpdateParameters does not add the EditorTag=2 column for it; a
-                            // tagged row passes its own non-zero tag, which also skips that
-                            // column.
-                            var parameters = BuildUpdateParameters(aColumn, aValue, (int)EEditorTagStatu.Success, _LocalStatus);
-                            var tempCmd = HuiChuan.KeywordEditor
-                            .Update(parameters, null);
-                            tempCmd.WhereBuilder = KeywordEditor.KeywordId == item[KeywordEditor.KeywordId];
-                            _Commands.Add(tempCmd);
-                            _GroupIds.Add((long)item[KeywordList.GroupId]);
-                            _PlanIds.Add((long)item[KeywordList.PlanId]);
-                            progressCount += 1;
-                            return true;
-                        }
-                        {
-                            var parameters = BuildUpdateParameters(aColumn, aValue, (int)item[KeywordEditor.EditorTag], _LocalStatus);
-                            var tempCmd = HuiChuan.KeywordEditor
-                            .Update(parameters, null);
-                            tempCmd.WhereBuilder = KeywordEditor.KeywordId == item[KeywordEditor.KeywordId];
-                            _Commands.Add(tempCmd);
-                            _GroupIds.Add((long)item[KeywordList.GroupId]);
-                            _PlanIds.Add((long)item[KeywordList.PlanId]);
-                            progressCount += 1;
-                            return true;
-                        }
+                        // A row with EditorTag 0 is passed Success as its tag, so
+                        // BuildUpdateParameters does not add the EditorTag=2 column for it; a
+                        // tagged row passes its own non-zero tag, which also skips that
+                        // column.
+                        int editorTag = (int)item[KeywordEditor.EditorTag];
+                        var parameters = BuildUpdateParameters(aColumn, aValue, editorTag == 0 ? (int)EEditorTagStatu.Success : editorTag, _LocalStatus);
+                        var tempCmd = HuiChuan.KeywordEditor
+                        .Update(parameters, null);
+                        tempCmd.WhereBuilder = KeywordEditor.KeywordId == item[KeywordEditor.KeywordId];
+                        _Commands.Add(tempCmd);
+                        _GroupIds.Add((long)item[KeywordList.GroupId]);
+                        _PlanIds.Add((long)item[KeywordList.PlanId]);
+                        progressCount += 1;
+                        return true;
                     }, 10000, true);
                     // All collected updates run in one batch after reading finishes, so a cancel
                     // raised mid-read still executes the commands gathered so far; progressCount
