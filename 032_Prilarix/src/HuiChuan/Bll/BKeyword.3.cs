@@ -61,7 +61,7 @@ namespace Prilarix.HuiChuan.Bll
                     bool changed = ApplyPriceRow(reader, itemPrice, reader[KeywordEditor.LocalStatus].ToString(), ref _Array, acc);
                     if (changed)
                     {
-                        _Commands.Add(BuildKeywordUpdate(reader, _Array));
+                        _Commands.Add(BKeywordEditor.UpdateCommand(KeywordEditor.KeywordId == (long)reader[KeywordEditor.KeywordId], _Array));
                         progressCount++;
                     }
                     // A row left as it is must not stop the read: false would end it here.
@@ -147,7 +147,7 @@ namespace Prilarix.HuiChuan.Bll
                     bool changed = ApplyUrlEditRow(acc, reader[KeywordEditor.LocalStatus].ToString(), reader, aModel, ref _Array);
                     if (changed)
                     {
-                        _Command.Add(BuildKeywordUpdate(reader, _Array));
+                        _Command.Add(BKeywordEditor.UpdateCommand(KeywordEditor.KeywordId == (long)reader[KeywordEditor.KeywordId], _Array));
                         progressCount++;
                     }
                     return true;
@@ -430,7 +430,7 @@ namespace Prilarix.HuiChuan.Bll
                         string visitUrl = reader[KeywordEditor.DestinationUrl].ToString();
                         visitUrl = CombinationArg(visitUrl, aAccID);
                         _Array.Add(KeywordEditor.DestinationUrl, visitUrl, false);
-                        _Commands.Add(BuildKeywordUpdate(reader, _Array));
+                        _Commands.Add(BKeywordEditor.UpdateCommand(KeywordEditor.KeywordId == (long)reader[KeywordEditor.KeywordId], _Array));
                         progressCount++;
                         SuccessCount++;
                         return true;
@@ -449,13 +449,6 @@ namespace Prilarix.HuiChuan.Bll
                 AppLogger.Logger.Error("AddPara错误", ex);
                 return 0;
             }
-        }
-
-        private static Command BuildKeywordUpdate(DataReaderItem reader, ParameterArray parameters)
-        {
-            Command update = KeywordEditor.Update(parameters.ToArray());
-            update.WhereBuilder = KeywordEditor.KeywordId == (long)reader[KeywordEditor.KeywordId];
-            return update;
         }
 
         static string CombinationArg(string visitUrl, long accId)
@@ -594,7 +587,7 @@ namespace Prilarix.HuiChuan.Bll
                         string visitUrl = reader[KeywordEditor.DestinationUrl].ToString();
                         visitUrl = StripEmptyQueryParams(visitUrl);
                         _Array.Add(KeywordEditor.DestinationUrl, visitUrl, false);
-                        _Commands.Add(BuildKeywordUpdate(reader, _Array));
+                        _Commands.Add(BKeywordEditor.UpdateCommand(KeywordEditor.KeywordId == (long)reader[KeywordEditor.KeywordId], _Array));
                         progressCount++;
                         _SuccessCount++;
                         return true;
