@@ -316,8 +316,7 @@ namespace Prilarix.HuiChuan.Bll
                 columns.Add(SEMIdeaEditor.IdeaId);
                 columns.Add(SEMIdeaEditor.EditorTag);
                 columns.Add(SEMIdeaEditor.LocalStatus);
-                var query = SEMIdeaEditor.Select(columns.ToArray());
-                query.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+                var query = BSEMIdeaEditor.GetJoinSelectCommand(columns);
                 // The selection filter is used as given. Unlike RestoreIdea, there is no fallback
                 // when it is null.
                 query.WhereBuilder = GetSelectKeyHelper.GetExWhere(aAccId, SEMIdeaEditor.IdeaId, aIds);
@@ -372,8 +371,7 @@ namespace Prilarix.HuiChuan.Bll
                 columns.AddRange(extraColumns);
                 // Distinct removes columns that appear in both mAllColumn and extraColumns.
                 columns = columns.Distinct().ToList();
-                var query = SEMIdeaEditor.Select(columns.ToArray());
-                query.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+                var query = BSEMIdeaEditor.GetJoinSelectCommand(columns);
                 query.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, SEMIdeaEditor.IdeaId, Ids);
                 var _Commands = new List<Command>();
                 int progressCount = 0;
