@@ -48,8 +48,7 @@ namespace Prilarix.HuiChuan.Bll
 				// Distinct keeps any column listed in both mAllColumn and extraColumns from being
 				// selected twice.
 				list = list.Distinct().ToList();
-				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(list.ToArray());
-				command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMIdeaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
+				Command command = BSEMIdeaEditor.GetJoinSelectCommand(list);
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
 				List<Command> _Commands = new List<Command>();
 				int progressCount = 0;
@@ -209,8 +208,7 @@ namespace Prilarix.HuiChuan.Bll
 				list.AddRange(mAllColumn);
 				list.AddRange(extraColumns);
 				list = list.Distinct().ToList();
-				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(list.ToArray());
-				command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMIdeaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
+				Command command = BSEMIdeaEditor.GetJoinSelectCommand(list);
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
 				List<Command> _Commands = new List<Command>();
 				int progressCount = 0;
@@ -358,8 +356,7 @@ namespace Prilarix.HuiChuan.Bll
 				list.AddRange(mAllColumn);
 				list.AddRange(extraColumns);
 				list = list.Distinct().ToList();
-				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(list.ToArray());
-				command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMIdeaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
+				Command command = BSEMIdeaEditor.GetJoinSelectCommand(list);
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
 				List<Command> _Commands = new List<Command>();
 				int progressCount = 0;
@@ -521,8 +518,7 @@ namespace Prilarix.HuiChuan.Bll
 				List<SqlColumn> columns = MergeDistinctColumns(aModel.Columns);
 				DBIndex _Index = DBKeyHelper.GetDBIndex(acc);
 				ConcurrentBag<long> _ParentIds = new ConcurrentBag<long>();
-				Command command = ((Table)HuiChuan.SEMIdeaEditor).Select(columns.ToArray());
-				command.InnerJoin(HuiChuan.IdeaList, new ColumnPair(HuiChuan.SEMIdeaEditor.IdeaId, HuiChuan.IdeaList.IdeaId));
+				Command command = BSEMIdeaEditor.GetJoinSelectCommand(columns);
 				command.WhereBuilder = GetSelectKeyHelper.GetExWhere(acc, HuiChuan.SEMIdeaEditor.IdeaId, Ids);
 				List<Command> _Commands = new List<Command>();
 				int progressCount = 0;
