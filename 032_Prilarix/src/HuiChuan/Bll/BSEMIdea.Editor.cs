@@ -54,8 +54,7 @@ namespace Prilarix.HuiChuan.Bll
                 context._Index = DBKeyHelper.GetDBIndex(accId);
                 context._SuccessCount = 0;
                 List<SqlColumn> _NeedSelectColumn = new() { context.aColumn, Prilarix.Data.V3.HuiChuan.IdeaList.GroupId, Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId, Prilarix.Data.V3.HuiChuan.IdeaList.PlanId, Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.LocalStatus, Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.EditorTag };
-                Command dtcmd = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Select(_NeedSelectColumn.ToArray());
-                dtcmd.InnerJoin(Prilarix.Data.V3.HuiChuan.IdeaList, new ColumnPair(Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId, Prilarix.Data.V3.HuiChuan.IdeaList.IdeaId));
+                Command dtcmd = BSEMIdeaEditor.GetJoinSelectCommand(_NeedSelectColumn);
                 dtcmd.WhereBuilder = GetSelectKeyHelper.GetExWhere(accId, (SqlColumn)Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.IdeaId, aId);
                 context._Commands = new List<Command>();
                 context.progressCount = 0;
