@@ -176,8 +176,7 @@ namespace Prilarix.HuiChuan.Bll
                     SEMIdeaEditor.Desctext, IdeaList.GroupId, IdeaList.PlanId,
                 };
 
-                Command dtcmd = SEMIdeaEditor.Select(_NeedSelectColumn.ToArray());
-                dtcmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+                Command dtcmd = BSEMIdeaEditor.GetJoinSelectCommand(_NeedSelectColumn);
                 dtcmd.WhereBuilder =
                     GetSelectKeyHelper.GetExWhere(context.AccountId, (SqlColumn)SEMIdeaEditor.IdeaId, aIDs);
                 context._Commands = new List<Command>();
