@@ -504,8 +504,7 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(mAllColumn);
                 columns.AddRange(extraColumns);
-                var cmd = Prilarix.Data.V3.HuiChuan.SEMIdeaEditor.Select(columns.ToArray());
-                cmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+                var cmd = BSEMIdeaEditor.GetJoinSelectCommand(columns);
 
                 // The where clause comes from the selection model, so it can cover the explicit
                 // ids or a filtered selection for this account.
