@@ -303,7 +303,6 @@ namespace Prilarix.HuiChuan.Bll
                 List<SqlColumn> columns = new List<SqlColumn>();
                 columns.AddRange(BaseColumns);
                 columns.AddRange(CommonColumns);
-                var _SelectCommand = CardSubChainQueries.SelectIdeaCards(columns);
 
                 foreach (var item in sourceDic.Keys)
                 {
