@@ -307,12 +307,7 @@ namespace Prilarix.HuiChuan.Bll
                                     // The Completed update runs on the source database after the
                                     // inserts have run on the target. An editor is only marked
                                     // done after its copies are written.
-                                    var toExcuteCommand = new Command[uUpdateCommands.Count];
-                                    uUpdateCommands.CopyTo(toExcuteCommand);
-                                    if (toExcuteCommand.Length > 0)
-                                    {
-                                        Operation.ExecuteNonQuery(_TargetIndex, toExcuteCommand);
-                                    }
+                                    BCommandHelper.ExCommandNoProgress(_TargetIndex, uUpdateCommands);
                                     _UpdateTag.ExecuteNonQuery(_SourceIndex);
                                 }
                             }
