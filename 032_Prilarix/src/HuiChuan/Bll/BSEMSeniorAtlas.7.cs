@@ -231,10 +231,7 @@ namespace Prilarix.HuiChuan.Bll
                         {
                             return;
                         }
-                        {
-
-                           selectCommand.WhereBuilder =  HuiChuan.SEMSeniorAtlasEditor.IdeaId == selectedIds.ToArray();
-                        }
+                        selectCommand.WhereBuilder =  HuiChuan.SEMSeniorAtlasEditor.IdeaId == selectedIds.ToArray();
                         var reader = selectCommand.ExecuteDataReader(_Index);
                         var nSelectCommand = HuiChuan.IdeaList.Select(ExtraColumns.ToArray());
                         nSelectCommand.LeftJoin(HuiChuan.SEMSeniorAtlas, new ColumnPair[] { new ColumnPair(HuiChuan.IdeaList.IdeaId, HuiChuan.SEMSeniorAtlas.IdeaId) });
