@@ -292,6 +292,17 @@ namespace Prilarix.HuiChuan.Common
             }
         }
         /// <summary>
+        /// Runs a copy batch through ExCommand and tells whether its copies were written, as the
+        /// cut/move paths ask before their sources are cleaned up: a non-empty batch only when
+        /// ExCommand changed rows (it runs nothing with no progress or once cancelled, and gives
+        /// -1 on a failure); an empty batch unless the progress is cancelled.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool ExCommandWritten(Prilarix.Data.V3.DBIndex dBIndex, List<Prilarix.Data.V3.Command?> commands, Progress progress, string alock, int? count = null)
+        {
+            return commands.Count > 0 ? ExCommand(dBIndex, commands, progress, alock, count) > 0 : !(progress != null && progress.IsCancel);
+        }
+        /// <summary>
         /// 执行时
         /// </summary>
         /// <returns>返回更改的行数</returns>
