@@ -381,7 +381,7 @@ namespace Prilarix.HuiChuan.Bll
                 // Progress is the copy command count divided by three. The batch's ids go to the
                 // source cleanup only once its copies are written (ExCommand runs nothing once
                 // cancelled, -1 on a failure).
-                if (transCommand.Count > 0 ? BCommandHelper.ExCommand(Context._TargetIndex, transCommand, Context._Progress, BSEMSeniorPanorama.ExecuteLabel, transCommand.Count / 3) <= 0 : Context._Progress != null && Context._Progress.IsCancel)
+                if (!BCommandHelper.ExCommandWritten(Context._TargetIndex, transCommand, Context._Progress, BSEMSeniorPanorama.ExecuteLabel, transCommand.Count / 3))
                 {
                     return;
                 }
