@@ -491,7 +491,7 @@ namespace Prilarix.HuiChuan.Bll
 
                 // The batch's ids go to the source cleanup only once its copies are written
                 // (ExCommand runs nothing once cancelled, -1 on a failure).
-                if (commandList.Count > 0 ? BCommandHelper.ExCommand(Context._TargetIndex, commandList, Context._Progress, BSEMSeniorPTMixed.ExCommandTitle, commandList.Count / 3) <= 0 : Context._Progress != null && Context._Progress.IsCancel)
+                if (!BCommandHelper.ExCommandWritten(Context._TargetIndex, commandList, Context._Progress, BSEMSeniorPTMixed.ExCommandTitle, commandList.Count / 3))
                 {
                     return;
                 }
