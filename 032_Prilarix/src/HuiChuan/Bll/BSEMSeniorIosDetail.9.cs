@@ -78,7 +78,7 @@ namespace Prilarix.HuiChuan.Bll
                 // 9 commands give 3, and 2 commands give 0.
                 // The batch's ids go to the source cleanup only once its copies are written
                 // (ExCommand runs nothing once cancelled, -1 on a failure).
-                if (_Commands.Count > 0 ? BCommandHelper.ExCommand(Job._TargetIndex, _Commands, Job._Progress, AppendCommandLabel, _Commands.Count / 3) <= 0 : null != Job._Progress && Job._Progress.IsCancel)
+                if (!BCommandHelper.ExCommandWritten(Job._TargetIndex, _Commands, Job._Progress, AppendCommandLabel, _Commands.Count / 3))
                 {
                     return;
                 }
