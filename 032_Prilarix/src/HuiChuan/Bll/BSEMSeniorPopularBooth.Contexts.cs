@@ -264,7 +264,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // The batch's ids go to the source cleanup only once its copies are written
                 // (ExCommand runs nothing once cancelled, -1 on a failure).
-                if (commands.Count > 0 ? BCommandHelper.ExCommand(SelectContext._TargetIndex, commands, SelectContext._Progress, DefaultSeparator, commands.Count / 3) <= 0 : SelectContext._Progress != null && SelectContext._Progress.IsCancel) { return; }
+                if (!BCommandHelper.ExCommandWritten(SelectContext._TargetIndex, commands, SelectContext._Progress, DefaultSeparator, commands.Count / 3)) { return; }
                 lock (_DeleteAddId)
                 {
                     _DeleteAddId.AddRange(deleteAddId);
