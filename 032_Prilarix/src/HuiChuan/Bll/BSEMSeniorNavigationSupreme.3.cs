@@ -317,7 +317,7 @@ namespace Prilarix.HuiChuan.Bll
                         // The chunk's rows are deleted only once their copies are written (ExCommand
                         // runs nothing once cancelled, -1 on a failure). Several chunks add to the
                         // list at the same time, so the add is locked.
-                        if (aCommands.Count > 0 ? BCommandHelper.ExCommand(_TargetIndex, aCommands, _Progress, SortOrder, aCommands.Count / 3) > 0 : !(_Progress != null && _Progress.IsCancel))
+                        if (BCommandHelper.ExCommandWritten(_TargetIndex, aCommands, _Progress, SortOrder, aCommands.Count / 3))
                             lock (_DeleteAddId)
                                 _DeleteAddId.AddRange(_ChunkIds);
                     });
