@@ -92,7 +92,7 @@ namespace Prilarix.HuiChuan.Bll
                         }
                         // ExCommand runs nothing once cancelled and gives -1 on a failure; a cut
                         // deletes the chunk's sources only when its copies were written.
-                        if ((commands.Count > 0 ? BCommandHelper.ExCommand(TargetIndex, commands, aProgress, CellSeparator, commands.Count / 3) > 0 : !(aProgress != null && aProgress.IsCancel)) && editType == CopyCutPasteType.Cut)
+                        if (BCommandHelper.ExCommandWritten(TargetIndex, commands, aProgress, CellSeparator, commands.Count / 3) && editType == CopyCutPasteType.Cut)
                         {
                             int deleted = 0;
                             SEMSeniorDelete.DeleteIdeas(SourceIndex, HuiChuan.SEMSeniorNebulaBannerEditor, ELocalMateriayType.SEMSeniorNebulaBanner, ids, null, ref deleted);
