@@ -304,7 +304,7 @@ namespace Prilarix.HuiChuan.Bll
                                 //操作
                                 // A failed or cancelled copy, or one with no progress (ExCommand then runs nothing), keeps this plan's sources.
                                 if (pasteProgress != null && BCommandHelper.ExCommand(_TargetIndex, _CommandList, pasteProgress, CommandTitle, _CommandList.Count / 3) >= 0
-                                    && !(_Progress != null && _Progress.IsCancel) && !(pasteProgress != null && pasteProgress.IsCancel))
+                                    && !(_Progress != null && _Progress.IsCancel) && !pasteProgress.IsCancel)
                                 {
                                     lock (_UpdateId)
                                     {
