@@ -239,7 +239,6 @@ namespace Prilarix.HuiChuan.Bll
                 newSelectColumns.AddRange(EditorColumns);
                 // Each partition builds its own select command from these columns and sets its
                 // WhereBuilder before executing it.
-                var _SelectCommand = CommandFactories2.SemBookCommands.SelectIdeasJoinedWithList(newSelectColumns);
 
 
                 foreach (var planGroup in sourceDic.Keys)
