@@ -251,7 +251,6 @@ namespace Prilarix.HuiChuan.Bll
 
                 // Each chunk builds its own select command with these columns and sets its
                 // WhereBuilder before running it.
-                Command _SelectCommand = IdeaQueryBuilder.SelectIdeasWithJoin(constographNya);
                 foreach (var item in sourceDic.Keys)
                 {
                     if (aProgress != null && aProgress.IsCancel) { return; }
