@@ -338,8 +338,6 @@ namespace Prilarix.HuiChuan.Bll
                 columns.AddRange(ideaColumns);
                 columns.AddRange(ColumnsCounts);
 
-                Command selectCommand = SemSeniorEditorCommands.BuildIdeaSelect(columns);
-
                 #endregion
                 foreach (long item in sourceDic.Keys)
                 {
