@@ -365,9 +365,7 @@ namespace Prilarix.HuiChuan.Bll
                             #endregion
                             if (bSucceed)
                             {
-                                bSucceed = new Update(HuiChuan.ComponentFormEditor).
-                                    Set(_ModifyArray.ToArray()).
-                                    Where(HuiChuan.ComponentFormEditor.ComponentFormID == (long)dataLine[HuiChuan.ComponentFormEditor.ComponentFormID.Name]).ExecuteNonQuery(_Index) > 0;
+                                bSucceed = UpdateFormRow(_Index, dataLine, _ModifyArray);
                             }
                             //进度条+1
                             if (aProgress != null && bSucceed)
@@ -435,9 +433,7 @@ namespace Prilarix.HuiChuan.Bll
                             #endregion
                             if (bSucceed)
                             {
-                                bSucceed = new Update(HuiChuan.ComponentFormEditor).
-                                    Set(_ModifyArray.ToArray()).
-                                    Where(HuiChuan.ComponentFormEditor.ComponentFormID == (long)dataLine[HuiChuan.ComponentFormEditor.ComponentFormID.Name]).ExecuteNonQuery(_Index) > 0;
+                                bSucceed = UpdateFormRow(_Index, dataLine, _ModifyArray);
                             }
                             //进度条+1
                             if (aProgress != null && bSucceed)
@@ -514,9 +510,7 @@ namespace Prilarix.HuiChuan.Bll
                             #endregion
                             if (bSucceed)
                             {
-                                bSucceed = new Update(HuiChuan.ComponentFormEditor).
-                                    Set(aModifyArray.ToArray()).
-                                    Where(HuiChuan.ComponentFormEditor.ComponentFormID == (long)dataLine[HuiChuan.ComponentFormEditor.ComponentFormID.Name]).ExecuteNonQuery(_Index) > 0;
+                                bSucceed = UpdateFormRow(_Index, dataLine, aModifyArray);
                             }
                             //进度条+1
                             if (aProgress != null && bSucceed)
@@ -530,6 +524,16 @@ namespace Prilarix.HuiChuan.Bll
             {
                 AppLogger.Logger.Error("出错了", ex);
             }
+        }
+        /// <summary>
+        /// Writes the changed columns of a word edit onto the row's ComponentFormID; true when a row
+        /// was updated.
+        /// </summary>
+        private static bool UpdateFormRow(DBIndex aIndex, DataReaderItem aDataLine, ParameterArray aModifyArray)
+        {
+            return new Update(HuiChuan.ComponentFormEditor).
+                Set(aModifyArray.ToArray()).
+                Where(HuiChuan.ComponentFormEditor.ComponentFormID == (long)aDataLine[HuiChuan.ComponentFormEditor.ComponentFormID.Name]).ExecuteNonQuery(aIndex) > 0;
         }
         #region 替换字段的内容
         #endregion
