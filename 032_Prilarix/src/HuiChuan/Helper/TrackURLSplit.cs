@@ -81,7 +81,7 @@ namespace Prilarix.HuiChuan.Helper
                     return result;
                 }
 
-                string para = newvalue.Substring(index + 1);
+                string para = newvalue.Substring(index + (newvalue[index] == '%' ? 3 : 1));
                 if (string.IsNullOrEmpty(para))
                 {
                     // A URL that ends in '?' gets aPara appended directly. aPara is expected to
@@ -102,7 +102,7 @@ namespace Prilarix.HuiChuan.Helper
                 string parstr = string.Empty;
                 for (int i = 0; i < paraArr.Length; i++)
                 {
-                    if (!paraArr[i].StartsWith("&X=") && !string.IsNullOrEmpty(paraArr[i]))
+                    if (!paraArr[i].StartsWith("X=") && !string.IsNullOrEmpty(paraArr[i]))
                     {
                         parstr += paraArr[i];
                         parstr += "&";
@@ -210,7 +210,7 @@ namespace Prilarix.HuiChuan.Helper
                 string parstr = string.Empty;
                 for (int i = 0; i < paraArr.Length; i++)
                 {
-                    if (!paraArr[i].StartsWith("&X=") && !string.IsNullOrEmpty(paraArr[i]))
+                    if (!paraArr[i].StartsWith("X=") && !string.IsNullOrEmpty(paraArr[i]))
                     {
                         parstr += paraArr[i];
                         parstr += "&";
@@ -311,7 +311,7 @@ namespace Prilarix.HuiChuan.Helper
                 string parstr = string.Empty;
                 for (int i = 0; i < paraArr.Length; i++)
                 {
-                    if (!paraArr[i].StartsWith("&X=") && !string.IsNullOrEmpty(paraArr[i]))
+                    if (!paraArr[i].StartsWith("X=") && !string.IsNullOrEmpty(paraArr[i]))
                     {
                         parstr += paraArr[i];
                         parstr += "&";
