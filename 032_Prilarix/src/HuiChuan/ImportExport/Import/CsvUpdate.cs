@@ -392,7 +392,15 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                     // Turns the "name+cells+bids+modes" text into JSON. Text
                                     // without '+' becomes null, and that null is then validated
                                     // and written.
-                                    convertInfoChange(db, ref changeValue);
+                                    try
+                                    {
+                                        convertInfoChange(db, ref changeValue);
+                                    }
+                                    catch (Exception convertEx)
+                                    {
+                                        AppLogger.Logger.Error("PlanParallel.convertInfoChange", convertEx);
+                                        continue;
+                                    }
                                 }
                                 //目标地址修改
                                 if (column is not null && column.Name.Equals(PlanEditorObjective.TargetUrl.Name))
@@ -491,9 +499,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
         /// <summary>
         /// Parses "name+types+bids+modes" into ConvertInfoType. Fields 1 to 3 are split on '-' only
         /// when all three contain '-'. Fewer than four '+' parts, or a name with no matching
-        /// MaterialAdConvert row, throws, and that fails the whole account in this batch. Only the
+        /// MaterialAdConvert row, throws, and the caller skips that cell. Only the
         /// first two '-' entries are used. For example, "A+x-y_d+10-0.5+定速-智能" gives the first link
-        /// x with TCpa 10, and a second link "y_" with CvrRatio 0.5, because only the final 'd' is
+        /// x with TCpa 10, and a second link "y" with CvrRatio 0.5, because the "_d" suffix is
         /// removed.
         /// </summary>
         private void convertInfoChange(DBIndex aDB, ref Object aValue)
@@ -561,7 +569,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                 {
                                     converTypes.Add(new ConvertChainType
                                     {
-                                        ConvertType = EnumFilterManager.GetConvertTypeByName(convertNames[i].Substring(0, convertNames[i].Length - 1)),
+                                        ConvertType = EnumFilterManager.GetConvertTypeByName(convertNames[i].Substring(0, convertNames[i].Length - 2)),
                                         CvrRatio = tCpaOrCvrRatios[i],
                                         DeliveryType = GetDeliveryType(DeliveryTypeOrRoiDeliveryTypes[i])
                                     });
