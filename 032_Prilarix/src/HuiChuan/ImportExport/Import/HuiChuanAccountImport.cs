@@ -480,8 +480,12 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                     ParameterOperat ParameterOpt = _SelectResult.Setting.ParameterOpt;
                     // All child copies run at once and each writes its own commands, so they must
-                    // not depend on one another. They use distlanId, which is 0 when an
+                    // not depend on one another. They are skipped when distlanId is 0, as when an
                     // Update-only run skips a missing plan.
+                    if (distlanId == 0)
+                    {
+                        continue;
+                    }
                     Parallel.Invoke(
                         //插入关键词
                         () => ChangeKeyword(sourceIndex, (long)plan[PlanEditor.PlanId], distlanId, newGroupId, IsAdd),
@@ -775,11 +779,12 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                 if (tag == ETagType.Normal)
                 {
                     parameters.Add(KeywordEditor.EditorTag, (int)ETagType.Update);
+                    tag = ETagType.Update;
                 }
 
                 Commands.Add(BKeywordEditor.UpdateCommand(KeywordEditor.KeywordId == (string)dest[KeywordEditor.KeywordId], parameters.ToArray()));
-                // A tag row is added on every update using the tag read before this change, so a
-                // Normal row is logged as Normal.
+                // A tag row is added on every update using the row's resulting tag, so a Normal
+                // row is logged as Update.
                 Commands.Add(Tag.Insert(BTag.GetParameter((long)dest[KeywordEditor.KeywordId], plan, newGroupId, tag, ELocalMateriayType.Keyword, localStatusStr, "")));
             }
             catch (Exception ex)
