@@ -114,9 +114,14 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             }
             catch (Exception ex)
             {
-                // An exception raised inside the lock is logged and swallowed, so the caller still
-                // reports success for the row; the buffer is not cleared on this path.
+                // An exception raised inside the lock is logged, the buffer is cleared and the
+                // exception is passed on so the caller reports the row as failed.
                 AppLogger.Logger.Error("关键词数据批量插入失败", ex);
+                lock (CommandListLock)
+                {
+                    pendingCommands.Clear();
+                }
+                throw;
             }
         }
 
@@ -280,6 +285,9 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                 result.Message = item.Column.Title + "格式错误";
                                 return result;
                             }
+                            break;
+                        default:
+                            keyValue[item.Column.Column] = item.Data;
                             break;
                     }
                 }
