@@ -373,16 +373,16 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     string columnLowerName = item.Column.Name.ToLower();
                     switch (columnLowerName)
                     {
-                        case nameof(SEMSeniorImgLinkEditor.Link)://来源名称
+                        case string c when c == nameof(SEMSeniorImgLinkEditor.Link).ToLower()://来源名称
                             // The source name is passed through the empty-head check before it is
                             // stored.
                             item.Data = CsvImportHelper.HeadIsEmpty(item.Data);
                             dicResult[item.Column.Column] = item.Data;
                             break;
-                        case nameof(SEMSeniorImgLinkEditor.Warnurl)://监控地址
+                        case string c when c == nameof(SEMSeniorImgLinkEditor.Warnurl).ToLower()://监控地址
                             dicResult[item.Column.Column] = item.Data;
                             break;
-                        case nameof(SEMSeniorImgLinkEditor.SelectionType):
+                        case string c when c == nameof(SEMSeniorImgLinkEditor.SelectionType).ToLower():
                             EPause pauseTmp;
                             // A value that does not parse fails the whole row at once, and the
                             // columns after it are not mapped.
@@ -397,17 +397,17 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                                 return reuslt;
                             }
                             break;
-                        case nameof(SEMSeniorImgLinkEditor.Targeturl)://访问URL
+                        case string c when c == nameof(SEMSeniorImgLinkEditor.Targeturl).ToLower()://访问URL
                             string httpourl = item.Data;
                             // The check receives the address by reference and may rewrite it. The
                             // possibly rewritten value is what gets stored.
                             CsvImportHelper.HttpCheck(ref httpourl);
                             dicResult[item.Column.Column] = httpourl;
                             break;
-                        case nameof(SEMSeniorImgLinkEditor.Clearurl)://清除访问URL
+                        case string c when c == nameof(SEMSeniorImgLinkEditor.Clearurl).ToLower()://清除访问URL
                             dicResult[item.Column.Column] = item.Data;
                             break;
-                        case nameof(SEMSeniorImgLinkEditor.ShowMode)://展现方式
+                        case string c when c == nameof(SEMSeniorImgLinkEditor.ShowMode).ToLower()://展现方式
                             EShowMode showModeTmp;
                             if (csvHelper.TryParseShowMode(item.Data, out showModeTmp))
                             {
@@ -446,7 +446,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                             string linkUrl = ResolveImageFilePath(item.Data);
                             dicResult[item.Column.Column] = linkUrl;
                             break;
-                        case nameof(SEMSeniorImgLinkEditor.AdgroupId):
+                        case string c when c == nameof(SEMSeniorImgLinkEditor.AdgroupId).ToLower():
                             long lAdgroupId = MyConvert.ToLong(item.Data, 0);
                             // A relation entry is built only for a positive id. A non-numeric or
                             // zero id is stored as 0 and adds no relation.
