@@ -189,13 +189,12 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             importResult.Result = true;
             try
             {
-                // Defaults are applied only when the key is missing. A key that is present with a
-                // null value keeps its null.
-                if (!columns.ContainsKey(((SEMSeniorTable)SEMSeniorGoldenzoneEditor).ShowMode))
+                // Defaults are applied when the key is missing or its value is null.
+                if (!columns.ContainsKey(((SEMSeniorTable)SEMSeniorGoldenzoneEditor).ShowMode) || columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).ShowMode] == null)
                 {
                     columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).ShowMode] = 1;
                 }
-                if (!columns.ContainsKey(((SEMSeniorTable)SEMSeniorGoldenzoneEditor).Pause))
+                if (!columns.ContainsKey(((SEMSeniorTable)SEMSeniorGoldenzoneEditor).Pause) || columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).Pause] == null)
                 {
                     columns[((SEMSeniorTable)SEMSeniorGoldenzoneEditor).Pause] = 1;
                 }
@@ -377,12 +376,12 @@ namespace Prilarix.HuiChuan.ImportExport.Import
             importResult.Result = true;
             try
             {
-                // The ShowMode and Pause defaults fill missing keys only. Present nulls stay null.
-                if (!columns.ContainsKey(((SEMSeniorTable)SEMSenitorLabeltextEditor).ShowMode))
+                // The ShowMode and Pause defaults fill missing keys and null values.
+                if (!columns.ContainsKey(((SEMSeniorTable)SEMSenitorLabeltextEditor).ShowMode) || columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).ShowMode] == null)
                 {
                     columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).ShowMode] = 1;
                 }
-                if (!columns.ContainsKey(((SEMSeniorTable)SEMSenitorLabeltextEditor).Pause))
+                if (!columns.ContainsKey(((SEMSeniorTable)SEMSenitorLabeltextEditor).Pause) || columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).Pause] == null)
                 {
                     columns[((SEMSeniorTable)SEMSenitorLabeltextEditor).Pause] = 1;
                 }
