@@ -107,6 +107,7 @@ namespace Prilarix.HuiChuan.Model.AddModel
             {
                 ConvertChainId = this.ConvertChainId,
                 ConvertId = this.ConvertId,
+                ConvertName = this.ConvertName,
                 SkipFirstStage = this.SkipFirstStage,
                 TrackMethod = this.TrackMethod,
                 CpcBid = this.CpcBid,
