@@ -921,8 +921,8 @@ namespace Prilarix.HuiChuan.Model
                 "目标URL,显示URL",new SeniorEditModel(){
                     Content="都为账户定位的星云横幅的",
                     Column=new List<SqlColumn>()
-                    {  (SqlColumn)SEMSeniorPTMixedEditor.Targeturl,
-                       (SqlColumn)SEMSeniorPTMixedEditor.Showurl,
+                    {  (SqlColumn)SEMSeniorNebulaBannerEditor.Targeturl,
+                       (SqlColumn)SEMSeniorNebulaBannerEditor.Showurl,
                     }
 
                 }
