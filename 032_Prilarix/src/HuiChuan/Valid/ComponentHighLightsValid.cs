@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Net;
 
 namespace Prilarix.HuiChuan.Valid
 {
@@ -37,11 +38,13 @@ namespace Prilarix.HuiChuan.Valid
                         if (!columnValue.StartsWith("https://") && !columnValue.StartsWith("http://"))
                             return ValidCommon.GetValidCommon(9300072, columnName);
 
-                        var image = new Bitmap(columnValue);
-                        var file = new FileInfo(columnValue);
+                        byte[] bytes;
+                        using (var client = new WebClient())
+                            bytes = client.DownloadData(columnValue);
+                        var image = new Bitmap(new MemoryStream(bytes));
                         var width = image.Size.Width;
                         var height = image.Size.Height;
-                        var size = Convert.ToDouble(file.Length) / 1024;
+                        var size = Convert.ToDouble(bytes.Length) / 1024;
 
                         if (width > 120 || height > 120 || size > 100)
                             return ValidCommon.GetValidCommon(9300071, columnName);
