@@ -24,10 +24,14 @@ namespace Prilarix.HuiChuan.Valid
                             if (string.IsNullOrEmpty(Value))
                                 return ValidCommon.GetValidCommon(930007, Key);
              
-                            Bitmap bp = new Bitmap(Value);
+                            int width;
+                            int height;
+                            using (Bitmap bp = new Bitmap(Value))
+                            {
+                                width = bp.Size.Width;
+                                height = bp.Size.Height;
+                            }
                             FileInfo fi = new FileInfo(Value);
-                            int width = bp.Size.Width;
-                            int height = bp.Size.Height;
                             double Ksize = Convert.ToDouble(fi.Length) / 1024;
                             if (width > 670 || height > 310 || Ksize > 100)
                             {
