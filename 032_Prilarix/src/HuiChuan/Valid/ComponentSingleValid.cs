@@ -41,13 +41,23 @@ namespace Prilarix.HuiChuan.Valid
                             return ValidCommon.GetValidCommon(930006, data);
 
                         }
-                        // A missing or unreadable file throws, which the catch turns into null
-                        // (valid). The Bitmap is never disposed, so the file stays open until it
-                        // is collected.
-                        Bitmap img = new Bitmap(str);
+                        // A missing or unreadable file fails the image. The Bitmap is disposed
+                        // once it has been measured.
+                        int width, height;
+                        try
+                        {
+                            using (Bitmap img = new Bitmap(str))
+                            {
+                                width = img.Size.Width;
+                                height = img.Size.Height;
+                            }
+                        }
+                        catch (Exception loadEx)
+                        {
+                            AppLogger.Logger.Error("ValidColumn", loadEx);
+                            return ValidCommon.GetValidCommon(9300061, data);
+                        }
                         FileInfo file = new FileInfo(str);
-                        var width = img.Size.Width;
-                        var height = img.Size.Height;
                         // File size in KB. For example, 102400 bytes gives 100.0, which still
                         // passes because the limit is strictly greater than 100.
                         var size = (double)(file.Length) / 1024;
@@ -68,7 +78,7 @@ namespace Prilarix.HuiChuan.Valid
             }
             catch (Exception ex)
             {
-                // Load failures are logged and reported as valid.
+                // Other failures are logged and reported as valid.
                 AppLogger.Logger.Error("ValidColumn", ex);
                 return null;
             }
