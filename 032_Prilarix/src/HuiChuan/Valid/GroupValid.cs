@@ -33,9 +33,9 @@ namespace Prilarix.HuiChuan.Valid
                 switch (aColumnName.ToLower())
                 {
                     case "groupname":
-                        // A null value throws here, and the catch returns null, so a null group
-                        // name passes. The second Trim is redundant after this one.
-                        string aStr = aValue.ToString().Trim();
+                        // A null value becomes a null string here and fails the empty check
+                        // below. The second Trim is redundant after this one.
+                        string aStr = aValue == null ? null : aValue.ToString().Trim();
                         if (string.IsNullOrEmpty(aStr) || string.IsNullOrEmpty(aStr.Trim()))
                         {
                             // An empty name returns the same code as an over-long name, but with a
