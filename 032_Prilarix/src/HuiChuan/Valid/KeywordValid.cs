@@ -95,8 +95,8 @@ namespace Prilarix.HuiChuan.Valid
                 }
                 else if (colName == StringLookup.GetMessage(4556))
                 {
-                    // The landing URL is optional for keywords, so empty passes. A non-empty one
-                    // needs an account id, or the domain check throws and the catch returns null.
+                    // The landing URL is optional for keywords, so empty passes. The domain check
+                    // runs only when an account id is given.
                     if (aValue == null || string.IsNullOrEmpty(aValue.ToString().Trim()))
                     {
                         return null;
@@ -108,7 +108,7 @@ namespace Prilarix.HuiChuan.Valid
                         return ValidCommon.GetValidCommon(9020006, aColumn.Name);
                     }
                     //域名校验
-                    if (!ValidCommon.DomainValid(aAccID.Value, tempStr, false))
+                    if (aAccID.HasValue && !ValidCommon.DomainValid(aAccID.Value, tempStr, false))
                     {
                         return ValidCommon.GetValidCommon(9020005, aColumn.Name);
                     }
