@@ -258,7 +258,7 @@ namespace Prilarix.HuiChuan.Valid
                 // account-level cap.
                 var accountBudget = Prilarix.HuiChuan.Bll.BAccount.GetAccountBudget(aAccId);
                 List<ValidResult> result = new List<ValidResult>();
-                ValidResult vr = ValidBidColumn(PlanEditorBidType.Bid, newBid.Bid, null, null, null, aPlanBudget, accountBudget);//计划出价
+                ValidResult vr = ValidBidColumn(PlanEditorBidType.Bid, newBid.Bid, null, aOptTarget, aDeliveryMode, aPlanBudget, accountBudget);//计划出价
                 if (vr != null)
                 {
                     result.Add(vr);
