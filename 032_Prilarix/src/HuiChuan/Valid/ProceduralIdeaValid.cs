@@ -31,8 +31,8 @@ namespace Prilarix.HuiChuan.Valid
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ValidResult ValidColumn(Column aColumn, object aValue)
         {
-            // Any exception in a branch is logged and turns into a null result, so a malformed
-            // value the parser cannot read passes as valid instead of being reported.
+            // Any exception in a branch is logged and turns into an error result, so a malformed
+            // value the parser cannot read is reported rather than passing as valid.
             try
             {
                 aColumn.Name.ToString();
@@ -198,7 +198,7 @@ namespace Prilarix.HuiChuan.Valid
                         break;
                     case "imagemode":
                         // This branch has no null guard, so a null value throws, is logged, and is
-                        // treated as valid.
+                        // reported as invalid.
                         string zAttrsUidKey = aValue.ToString().Trim();
                         if (string.IsNullOrEmpty(zAttrsUidKey))
                         {
@@ -279,7 +279,7 @@ namespace Prilarix.HuiChuan.Valid
             catch (Exception ex)
             {
                 AppLogger.Logger.Error(MethodBase.GetCurrentMethod(), ex);
-                return null;
+                return ValidCommon.GetValidCommon(93000887, aColumn.Name);
             }
         }
 
