@@ -131,7 +131,7 @@ namespace Prilarix.HuiChuan.Valid
                         return ValidCommon.GetValidCommon(9020008, aColumn.Name);
                     }
                     //域名校验
-                    if (!ValidCommon.DomainValid(aAccID.Value, tempStr, false))
+                    if (aAccID.HasValue && !ValidCommon.DomainValid(aAccID.Value, tempStr, false))
                     {
                         return ValidCommon.GetValidCommon(9020020, aColumn.Name);
                     }
@@ -158,7 +158,7 @@ namespace Prilarix.HuiChuan.Valid
                         return ValidCommon.GetValidCommon(9020008, aColumn.Name);
                     }
                     //域名校验
-                    if (!ValidCommon.DomainValid(aAccID.Value, tempStr, false))
+                    if (aAccID.HasValue && !ValidCommon.DomainValid(aAccID.Value, tempStr, false))
                     {
                         return ValidCommon.GetValidCommon(9020019, aColumn.Name);
                     }
