@@ -367,13 +367,13 @@ namespace Prilarix.HuiChuan.Valid
 
         public static string AppError(string _LocalErrors, string _AppError)
         {
-            // Both arguments are JSON in the shape ValidColumns returns. A null or empty first
-            // list returns "" before the second list is read, so its errors are then dropped too.
+            // Both arguments are JSON in the shape ValidColumns returns. A null first list is
+            // treated as empty, so the errors of the second list are still returned.
             List<LocalStatusModel> _li_LocalErrors1 = MyJson.Deserialize<List<LocalStatusModel>>(_LocalErrors);
             List<LocalStatusModel> _li_LocalErrors2 = MyJson.Deserialize<List<LocalStatusModel>>(_AppError);
-            if (_li_LocalErrors1 == null || _li_LocalErrors1.Count == 0)
+            if (_li_LocalErrors1 == null)
             {
-                return "";
+                _li_LocalErrors1 = new List<LocalStatusModel>();
             }
 
             // Clears errors for the same seven app columns as RemoveAppError. Afterwards every
