@@ -88,7 +88,7 @@ namespace Prilarix.HuiChuan.Valid
                         }
                         break;
                     //落地页链接
-                    case "landingpageURL":
+                    case "landingpageurl":
                         {
                             if (ValidCommon.IsNullOrEmpty(vName))
                             {
@@ -111,7 +111,7 @@ namespace Prilarix.HuiChuan.Valid
                         }
                         break;
                     //本地推用户ID
-                    case "oceanengineuseraccountId":
+                    case "oceanengineuseraccountid":
                         {
                             if (ValidCommon.IsNullOrEmpty(vName))
                             {
@@ -141,7 +141,7 @@ namespace Prilarix.HuiChuan.Valid
                         }
                         break;
                     //品牌库推广ID
-                    case "mingzhuAccId":
+                    case "mingzhuaccid":
                         {
                             if (ValidCommon.IsNullOrEmpty(vName))
                             {
@@ -265,7 +265,7 @@ namespace Prilarix.HuiChuan.Valid
                         }
                         break;
                     //商品集合名称
-                    case "productealmName":
+                    case "productealmname":
                         {
                             if (ValidCommon.IsNullOrEmpty(vName))
                             {
