@@ -17,8 +17,8 @@ namespace Prilarix.HuiChuan.Valid
     public class SEMSeniorIndustrySeniorValid
     {
         /// <summary>
-        /// Phone library per account id, filled once and never refreshed or locked, so phones added
-        /// later are not seen until the process restarts.
+        /// Phone library per account id, filled once and never refreshed, so phones added
+        /// later are not seen until the process restarts. Access is locked on the dictionary.
         /// </summary>
         static Dictionary<long, List<string>> _accidIntPhoneDict = new Dictionary<long, List<string>>();
         /// <summary>
@@ -136,7 +136,9 @@ namespace Prilarix.HuiChuan.Valid
                             // The value must match a stored phone exactly, character for
                             // character; an empty value passes only if the library holds an empty
                             // entry.
-                            if (_accidIntPhoneDict[MyConvert.ToLong(aAccID, 0)].Find(a => a.Equals(aData)) == null)
+                            List<string> phones;
+                            lock (_accidIntPhoneDict) phones = _accidIntPhoneDict[MyConvert.ToLong(aAccID, 0)];
+                            if (phones.Find(a => a.Equals(aData)) == null)
                             {
                                 // The error is reported under the editor's phone-library column
                                 // name rather than the incoming column name.
@@ -211,6 +213,7 @@ namespace Prilarix.HuiChuan.Valid
             List<string> phoneList = new List<string>();
             // The out variable is overwritten by TryGetValue, so the list created above is never
             // used.
+            lock (_accidIntPhoneDict)
             if (_accidIntPhoneDict.TryGetValue(accid,out phoneList) == false)
             {
                 List<string> phoneLists = new List<string>();
@@ -218,8 +221,7 @@ namespace Prilarix.HuiChuan.Valid
                 {
                     phoneLists.Add((string)item[Prilarix.Data.V3.HuiChuan.MaterialPhoneLib.Phone]);
                 }
-                // Two threads loading the same account at once can both miss the cache and reach
-                // Add, and the second Add throws because the key already exists.
+                // The check and Add run under the lock, so only one thread loads an account.
                 _accidIntPhoneDict.Add(accid, phoneLists);
             }
         }
