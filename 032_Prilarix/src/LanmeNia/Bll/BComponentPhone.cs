@@ -103,10 +103,13 @@ namespace Prilarix.HuiChuan.Bll
 				lock (editKeyName)
 				{
 					// Progress advances by the whole batch, including skipped and unchanged rows;
-					// aProgress is dereferenced here without the null check used above.
-					int t_iValue = MyConvert.ToInt(aProgress.Value, 0);
-					t_iValue += ids.Count;
-					aProgress.SetValue(t_iValue);
+					// aProgress is skipped when null, as above.
+					if (aProgress != null)
+					{
+						int t_iValue = MyConvert.ToInt(aProgress.Value, 0);
+						t_iValue += ids.Count;
+						aProgress.SetValue(t_iValue);
+					}
 				}
 				#endregion
 			}
@@ -218,11 +221,14 @@ namespace Prilarix.HuiChuan.Bll
 					}
 					lock (saveKeyName)
 					{
-						int t_iValue = MyConvert.ToInt(aProgress.Value, 0);
-						// This adds the running _SuccessCount rather than this batch's count, and
-						// only when some rows took the rewrite branch.
-						t_iValue += _SuccessCount;
-						aProgress.SetValue(t_iValue);
+						if (aProgress != null)
+						{
+							int t_iValue = MyConvert.ToInt(aProgress.Value, 0);
+							// This adds the running _SuccessCount rather than this batch's count, and
+							// only when some rows took the rewrite branch.
+							t_iValue += _SuccessCount;
+							aProgress.SetValue(t_iValue);
+						}
 					}
 				}
 				#endregion
