@@ -107,6 +107,7 @@ namespace Prilarix.LanmeNia.Bll
                 // Progress is advanced by the whole batch size, including records that needed no
                 // change. The lock keeps concurrent batches from losing increments of the shared
                 // value.
+                if (aProgress != null)
                 lock (restoreLockKey)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
@@ -188,6 +189,7 @@ namespace Prilarix.LanmeNia.Bll
                         }
                     }
                 }
+                if (aProgress != null)
                 lock (restoreLockKey)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
@@ -261,6 +263,7 @@ namespace Prilarix.LanmeNia.Bll
                         }
                     }
                 }
+                if (aProgress != null)
                 lock (restoreLockKey)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
@@ -329,6 +332,7 @@ namespace Prilarix.LanmeNia.Bll
                         }
                     }
                 }
+                if (aProgress != null)
                 lock (restoreLockKey)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
@@ -551,6 +555,7 @@ namespace Prilarix.LanmeNia.Bll
 
                 // As in the word edits, progress advances by the full batch size, whether or not
                 // records were skipped or a cancel cut the batch short.
+                if (aProgress != null)
                 lock (restoreLockKey)
                 {
                     var value = MyConvert.ToInt(aProgress.Value, 0);
