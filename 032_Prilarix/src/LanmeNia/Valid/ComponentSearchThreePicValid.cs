@@ -188,6 +188,7 @@ namespace Prilarix.LanmeNia.Valid
                             var mFile = new FileInfo(sAppIconUrl);
                             int width = m.Size.Width;
                             int heith = m.Size.Height;
+                            m.Dispose();
                             // Converts bytes to kilobytes. A 102,400-byte file gives 100.0 and
                             // passes; 102,401 bytes gives about 100.001 and fails.
                             double mSize = Convert.ToDouble(mFile.Length) / 1024;
@@ -213,6 +214,7 @@ namespace Prilarix.LanmeNia.Valid
                             var mFile = new FileInfo(sAppIconUrl2);
                             int width = m.Size.Width;
                             int heith = m.Size.Height;
+                            m.Dispose();
                             double mSize = Convert.ToDouble(mFile.Length) / 1024;
                             if (width > 120 || heith > 120 || mSize > 100)
                             {
@@ -233,6 +235,7 @@ namespace Prilarix.LanmeNia.Valid
                             var mFile = new FileInfo(sAppIconUrl3);
                             int width = m.Size.Width;
                             int heith = m.Size.Height;
+                            m.Dispose();
                             double mSize = Convert.ToDouble(mFile.Length) / 1024;
                             if (width > 120 || heith > 120 || mSize > 100)
                             {
