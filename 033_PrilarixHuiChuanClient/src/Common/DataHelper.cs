@@ -327,7 +327,7 @@ namespace Prilarix.HuiChuan.Client.Common
 			{
 				var db = DBKeyHelper.GetDBIndex(accountId);
 				// First() throws when the plan has no editor row, and the catch then returns null.
-				var planInfo = PlanEditor.Select(PlanEditor.Targetings, PlanEditor.OptTarget).Where(PlanEditor.PlanId == planId).ExecuteDataReader(db).Read().ToList().First();
+				var planInfo = PlanEditor.Select(PlanEditor.Targetings, PlanEditor.OptTarget, PlanEditor.Type).Where(PlanEditor.PlanId == planId).ExecuteDataReader(db).Read().ToList().First();
 				
 				var targetings = MyJson.Deserialize<Targeting[]>((string)planInfo[PlanEditor.Targetings]);
 				opttype = (EOptTarget)MyConvert.ToInt(planInfo[PlanEditor.OptTarget].Value);
@@ -337,8 +337,8 @@ namespace Prilarix.HuiChuan.Client.Common
 				// used instead.
 				if (targetings == null)
 				{
-					// Type is not among the columns this query selects.
-					var type = (int)planInfo[PlanEditor.Type];
+					// Type is among the columns this query selects.
+					var type = MyConvert.ToInt(planInfo[PlanEditor.Type].Value);
 					targetings = new[] { ObjTarget2M((EObjectiveType)type) };
 				}
 
