@@ -52,7 +52,8 @@ namespace Prilarix.HuiChuan.Client.Common
                     // Replace turns "Report.csv" into the pattern "Report*.csv". Any temp file
                     // whose name starts with the base name, such as "Report_1.csv", counts as a
                     // clash.
-                    bool isFull = Directory.GetFiles(Path.GetTempPath(), _FileName.Replace(".csv", "*.csv")).Length > 0;
+                    bool isFull = Directory.GetFiles(Path.GetTempPath(), _FileName.Replace(".csv", "*.csv")).Length > 0
+                        || (Directory.Exists(AppConfig.GetExportFilePath()) && Directory.GetFiles(AppConfig.GetExportFilePath(), _FileName.Replace(".csv", "*.csv")).Length > 0);
                     if (isFull)
                     {
                         // On a clash only the copy in the export folder gets a new name: the
