@@ -133,8 +133,8 @@ namespace Prilarix.HuiChuan.Client.Common
             var showMode = (int)item[HuiChuan.Idea.ShowMode];
             controlMI.ShowMode = GetShowMode(showMode);
             controlMI.ClickMonitorUrl = (string)item[HuiChuan.Idea.ClickMonitorUrl];
-            // The title is prefixed with a fixed label before export.
-            controlMI.IdeaTitle = "标题" + (string)item[HuiChuan.Idea.Title];
+            // The title is exported exactly as stored.
+            controlMI.IdeaTitle = (string)item[HuiChuan.Idea.Title];
             controlMI.CommonSource = (string)item[HuiChuan.Idea.Dictionary];
             controlMI.ExposureMonitorUrl = (string)item[HuiChuan.Idea.ExposureMonitorUrl];
             // The stored picture mode selects which image or video field is filled; styles not
