@@ -94,9 +94,9 @@ namespace Prilarix.HuiChuan.Client.Common
             var showmode = (int)dataReader3[IdeaPubEdit.ShowMode.Name];
             addmodel.ShowMode = showmodec((int)showmode);
             addmodel.ClickMonitorUrl = (string)dataReader3[IdeaPubEdit.ClickMonitorUrl.Name];
-            // The title always gets a leading "^", whatever its first character, unlike
-            // GetNumContent, which adds it only for sensitive leading characters.
-            addmodel.IdeaTitle = "^" + (string)dataReader3[IdeaList.Title.Name];
+            // The title gets a leading "^" through GetNumContent, only for sensitive leading
+            // characters.
+            addmodel.IdeaTitle = GetNumContent((string)dataReader3[IdeaList.Title.Name]);
             addmodel.IdeaSubTitle = (string)dataReader3[Idea.SubTitle.Name];
             addmodel.Source = (string)dataReader3[Idea.Source.Name];
             addmodel.CommonSource = (string)dataReader3[IdeaPubEdit.CommonSource.Name];
@@ -317,9 +317,9 @@ namespace Prilarix.HuiChuan.Client.Common
             List<List<string>> threemodes = MyJson.Deserialize<List<List<string>>>((string)dataReader3[ProceduralIdeaEditor.ThreePicContent], new List<List<string>>());
             if (threemodes.Count > 0)
             {
-                // Joining a list of lists writes each inner list's type name, not its paths. The
-                // grid items below carry the actual images.
-                addmodel.ProceduralThreePic = string.Join(",", threemodes);
+                // All paths of all sets are joined with commas into one flat string. The grid
+                // items below carry the actual images.
+                addmodel.ProceduralThreePic = string.Join(",", threemodes.SelectMany(l => l));
                 foreach (List<string> lists in threemodes)
                 {
                     IdeaGridItem igi = new IdeaGridItem();
