@@ -289,7 +289,7 @@ namespace Prilarix.HuiChuan.Client.Common
                     // allCount - currentCount is the number of keys not processed. On a normal run
                     // it is zero, because every selected key increments currentCount. count is
                     // expected to equal the number of selected keys.
-                    progress.ExportComplete(currentCount, allCount - currentCount, _FileName,
+                    progress.ExportComplete(currentCount, allCount - currentCount, fileNameLocal,
                         GetFieldSource(), ControlSource_FileButton);
                 });
             }
@@ -329,6 +329,7 @@ namespace Prilarix.HuiChuan.Client.Common
 
                 progress.ReportProgress(0, allCount);
                 int progressCount = 0;
+                string writtenFileName = _FileName;
                 //对超过100w条的进行切片
                 var chipkeys = new List<List<SelectedIndex<long>>>();
                 // Keys are split into slices of 1,000,000, and each slice goes to its own file.
@@ -347,6 +348,7 @@ namespace Prilarix.HuiChuan.Client.Common
                     //文件附加数字后缀
                     var fileNameLocal = (chipkeys.Count > 1) ? ExportHelper.FullfileNameAttachNum(filePath, fileName, fileInfo.Extension) : fileInfo.Name;
                     fileNameLocal = Path.Combine(filePath, fileNameLocal);
+                    writtenFileName = fileNameLocal;
                     //设置写入DataReader
                     using (FileStream _FileStream = new FileStream(fileNameLocal, FileMode.Create))
                     {
@@ -386,13 +388,12 @@ namespace Prilarix.HuiChuan.Client.Common
                                         rows = BKeyword.GetKeywordReport(bdate, edate, item, BKeyword.ColumnsReportDetails.ToArray());
                                     }
 
-                                    // When a key returns no rows, allCount is set to 0 for the
-                                    // rest of the export. allCount starts as the number of keys,
-                                    // while currentCount counts rows, so the two figures are
-                                    // measured in different units.
-                                    if (rows.Datas.Count == 0)
+                                    // allCount starts as one expected row per key and is adjusted
+                                    // by each key's actual row count, so it stays in the same
+                                    // unit as currentCount, which counts rows.
+                                    if (rows.Datas.Count != 1)
                                     {
-                                        allCount = 0;
+                                        allCount += rows.Datas.Count - 1;
                                     }
                                     foreach (var row in rows.Read())
                                     {
@@ -425,7 +426,7 @@ namespace Prilarix.HuiChuan.Client.Common
                 Prilarix.HuiChuan.Common.TrackingManager.ClickAsync(ETrackCode.Export_Data, (long)ExportClickDataType.ExportReport, "",
                     _title);
                 // With several files the completion message points to the folder and states how
-                // many files were written. With a single file it points to the chosen file name.
+                // many files were written. With a single file it points to the file written.
                 if (chipkeys.Count > 1)
                 {
                     progress.ExportComplete(currentCount, allCount - currentCount, filePath, _title,
@@ -433,7 +434,7 @@ namespace Prilarix.HuiChuan.Client.Common
                 }
                 else
                 {
-                    progress.ExportComplete(currentCount, allCount - currentCount, _FileName, _title,
+                    progress.ExportComplete(currentCount, allCount - currentCount, writtenFileName, _title,
                         ControlSource_FileButton);
                 }
             });
