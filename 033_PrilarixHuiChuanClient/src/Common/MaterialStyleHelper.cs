@@ -149,7 +149,7 @@ namespace Prilarix.HuiChuan.Client.Common
                                 (string.IsNullOrEmpty(locPath) || !File.Exists(locPath)))//复制失败则尝试直接重新下载到本地并计算文件Md5比较
                             {
 
-                                locPath = downloadFile(uri);
+                                locPath = downloadFile(videoSrc.Url);
 
                                 var calcFileMd5 = MyMD5.GetFileMD5(locPath);
                                 // If the downloaded file's MD5 differs from the source record, the
