@@ -106,7 +106,7 @@ namespace Prilarix.HuiChuan.Client.Common
                     if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
                         return null;
                     byte[]? bytes = null;
-                    using (FileStream fs = new FileStream(filePath, FileMode.Open))
+                    using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         bytes = new byte[(int)fs.Length];
                         // A single Read is not guaranteed to fill the buffer. Any bytes it doesn't
