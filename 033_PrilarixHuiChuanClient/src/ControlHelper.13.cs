@@ -111,12 +111,12 @@ namespace Prilarix.HuiChuan.Client
                         {nameof(ErrorlightonModel.Width),$"{nameof(AdtPlanModel.Popupwidth)}:1738" },
                         {nameof(ErrorlightonModel.Height),$"{nameof(AdtPlanModel.Popupwidth)}:1738/{nameof(AdtPlanModel.Popupwidth)}:1738/1294/1312/1334/{nameof(AdtPlanModel.Popupwidth)}:1738/{nameof(AdtPlanModel.Popupwidth)}:1738/{nameof(ImgWidthAndHeightMuModel.IconOfInformation)}:984" },
                     }, ""),
-                    GetDataSourceUIControl(EContentType.cbb, ((SEMSeniorTable)SEMSeniorSupremeEditor).Pause,new Dictionary<string,string>()
+                    GetDataSourceUIControl(EContentType.cbb, SEMSeniorSupremeEditor.Pause,new Dictionary<string,string>()
                     {
                         {nameof(ErrorlightonModel.DataSource),MyJson.SerializeObject(CommonDataSource.GetPauseDataSource(), "") },
                         {nameof(ErrorlightonModel.FieldName),nameof(SEMSeniorSupremeEditor.Pause)},
                     }, ""),
-                    GetDataSourceUIControl(EContentType.cbb, ((SEMSeniorTable)SEMSeniorSupremeEditor).ShowMode,new Dictionary<string,string>()
+                    GetDataSourceUIControl(EContentType.cbb, SEMSeniorSupremeEditor.ShowMode,new Dictionary<string,string>()
                     {
                         {nameof(ErrorlightonModel.DataSource),MyJson.SerializeObject(CommonDataSource.GetShowModelDataSource(), "") },
                         {nameof(ErrorlightonModel.FieldName),nameof(SEMSeniorSupremeEditor.ShowMode)},
