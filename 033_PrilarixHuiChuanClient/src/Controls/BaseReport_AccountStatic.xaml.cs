@@ -291,7 +291,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 return string.Empty;
             }
-            string value = (string)obj;
+            string value = MyConvert.ToString(obj);
             if (string.IsNullOrEmpty(value))
             {
                 return string.Empty;
