@@ -248,7 +248,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             switch (columnName)
             {
-                case nameof(TableReportConvertStatis.Device):
+                case string _ when columnName == nameof(TableReportConvertStatis.Device).ToLower():
                     {
                         // A device value that does not parse falls back to 0, and any number
                         // missing from PlatformName exports as an empty cell instead of the raw
@@ -261,11 +261,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                         return string.Empty;
                     }
-                case nameof(TableReportConvertStatis.BdStatus):
+                case string _ when columnName == nameof(TableReportConvertStatis.BdStatus).ToLower():
                     return CommonTypeManager.GetBdStatusDesc(MyConvert.ToInt(value, 0));
-                case nameof(TableReportConvertStatis.Pause):
+                case string _ when columnName == nameof(TableReportConvertStatis.Pause).ToLower():
                     return CommonTypeManager.GetPauseDesc(value);
-                case nameof(TableReportConvertStatis.PauseMark):
+                case string _ when columnName == nameof(TableReportConvertStatis.PauseMark).ToLower():
                     {
                         // PauseMark is read from the raw cell as an int, not from the string
                         // value; 2 maps to "暂停推广", 1 to "硬性暂停" and any other number, including 0,
@@ -287,7 +287,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         DateTime cday = DateTimeHelper.GetDateTimeByDay(day);
                         return cday.ToString(DateFormat.Default);
                     }
-                case nameof(TableReportConvertStatis.Hour):
+                case string _ when columnName == nameof(TableReportConvertStatis.Hour).ToLower():
                     {
                         // A single-digit hour is zero-padded, so 7 becomes "07时-07时59分59秒" and 13
                         // becomes "13时-13时59分59秒".
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             hourStatus = "0" + hour.ToString();
                         return hourStatus + "时-" + hourStatus + "时59分59秒";
                     }
-                case nameof(BGroupReport.Handicap):
+                case string _ when columnName == nameof(BGroupReport.Handicap).ToLower():
                     {
                         int handicap = (int)row[column];
                         if (value == null)
@@ -671,21 +671,21 @@ namespace Prilarix.HuiChuan.Client.Controls
                             filterType = null;
                             break;
                         }
-                    case nameof(TableReportConvertStatis.Scope):
-                    case nameof(TableReportConvertStatis.SearchEngine):
+                    case string _ when columnName == nameof(TableReportConvertStatis.Scope).ToLower():
+                    case string _ when columnName == nameof(TableReportConvertStatis.SearchEngine).ToLower():
                         {
                             column = new ExGridDataColumn(sqlColumn, false, true, new ExGridDataFilterText(null));
                             filterType = new MSearchColumnType(sqlColumn, FilterEnum.Text);
                             break;
                         }
-                    case nameof(TableReportConvertStatis.UserId):
-                    case nameof(TableReportConvertStatis.ProjectType):
+                    case string _ when columnName == nameof(TableReportConvertStatis.UserId).ToLower():
+                    case string _ when columnName == nameof(TableReportConvertStatis.ProjectType).ToLower():
                         {
                             column = new ExGridDataColumn(sqlColumn, true, true, new ExGridDataFilterText(null));
                             filterType = new MSearchColumnType(sqlColumn, FilterEnum.Text);
                             break;
                         }
-                    case nameof(BGroupReport.Handicap):
+                    case string _ when columnName == nameof(BGroupReport.Handicap).ToLower():
                         {
                             List<MEnumFilterItem> MEnumFilterItems = new List<MEnumFilterItem>();
                             MEnumFilterItems.Add(new MEnumFilterItem { Text = "龙头", Value = 1 });
@@ -697,7 +697,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             filterType = new MSearchColumnType(sqlColumn, FilterEnum.Enum, MEnumFilterItems);
                             break;
                         }
-                    case nameof(TableReportConvertStatis.PauseMark):
+                    case string _ when columnName == nameof(TableReportConvertStatis.PauseMark).ToLower():
                     {
                         List<MEnumFilterItem> MEnumFilterItems = new List<MEnumFilterItem>();
                         MEnumFilterItems.Add(new MEnumFilterItem { Text = "无暂停", Value = 0 });
