@@ -24,8 +24,8 @@ namespace Prilarix.HuiChuan.Client.Controls
     public partial class BaseReport_IdeaStatic : MainControlContent
     {
         /// <summary>
-        /// Static, so the most recently constructed report instance supplies the export date range
-        /// for every instance; the constructor reassigns it each time.
+        /// Static, so it returns the date range of the most recently constructed report instance;
+        /// the constructor reassigns it each time.
         /// </summary>
         internal static Func<string> timeRange;
         internal static string GetSelectedDay() => timeRange();
@@ -193,7 +193,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // current start and end dates.
             if (StrName == "date")
             {
-                return timeRange();
+                return GetTimeRange();
             }
             // This cast assumes the reader returns strings for every column except "date"; the
             // "device" and "comboplanhour" cases below read the same cell again as int.
