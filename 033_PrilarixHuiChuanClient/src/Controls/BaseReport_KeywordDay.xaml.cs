@@ -259,7 +259,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             if (column.Column.Type == DataType.Float)
             {
-                return ((double)reader[column]).ToString("M00/dd/yyyy HH:mm");
+                return ((double)reader[column]).ToString("F2");
             }
             return value;
         }
