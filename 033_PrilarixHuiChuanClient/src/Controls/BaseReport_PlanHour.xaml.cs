@@ -239,8 +239,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     case "auto_expand_type":
                         {
                             List<MEnumFilterItem> values = new List<MEnumFilterItem>();
-                            // This filter offers 0 as "无自动出价". On export, 0 and any unknown value
-                            // fall to the default text instead.
+                            // This filter offers 0 as "无自动出价". On export, 0 gets the same text,
+                            // and any unknown value falls to the default text instead.
                             values.Add(new MEnumFilterItem() { Text = "无自动出价", Value = 0 });
                             values.Add(new MEnumFilterItem() { Text = "加速自动出价", Value = 1 });
                             values.Add(new MEnumFilterItem() { Text = "毕业期自动出价", Value = 2 });
@@ -467,6 +467,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 return "毕业期自动出价";
                             case 1:
                                 return "加速自动出价";
+                            case 0:
+                                return "无自动出价";
                             default:
                                 return "匀速自动出价";
                         }
