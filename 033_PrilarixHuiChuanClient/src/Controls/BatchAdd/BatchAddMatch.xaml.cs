@@ -30,6 +30,8 @@ namespace Prilarix.HuiChuan.Client.Controls.BatchAdd
             MyJwImageIcon_Idea.MouseLeftButtonDown += MyJwImageIcon_Idea_MouseLeftButtonDown;
             MyJwImageIcon_Group.MouseLeave += MyJwImageIcon_Group_MouseLeave;
             MyJwImageIcon_Idea.MouseLeave += MyJwImageIcon_Idea_MouseLeave;
+            MyJwImageIcon_Group.MouseLeftButtonUp += (s, e) => DispatcherTimer.IsEnabled = false;
+            MyJwImageIcon_Idea.MouseLeftButtonUp += (s, e) => DispatcherTimerIdea.IsEnabled = false;
 
             // Each icon has its own timer, so a press on one icon can neither cancel nor trigger
             // the other icon's long press.
@@ -106,6 +108,7 @@ namespace Prilarix.HuiChuan.Client.Controls.BatchAdd
         {
             // The timer only measures time, so check again that the pointer is still over an icon
             // tagged "idea" before treating the press as a long press.
+            DispatcherTimerIdea.Stop();
             var ji = VisualHelper.GetElementUnderMouse<JwImageIcon>();
             if (ji == null || ji.Tag == null)
             {
@@ -129,6 +132,7 @@ namespace Prilarix.HuiChuan.Client.Controls.BatchAdd
         private void DispatcherTimer_Tick(object sender, EventArgs e)
         {
             // Same check as the idea timer, but only an icon tagged "group" opens the group tip.
+            DispatcherTimer.Stop();
             var ji = VisualHelper.GetElementUnderMouse<JwImageIcon>();
             if (ji == null || ji.Tag == null)
             {
