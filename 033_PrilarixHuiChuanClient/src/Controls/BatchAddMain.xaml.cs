@@ -407,6 +407,10 @@ namespace Prilarix.HuiChuan.Client.Controls
     public void SetValue(ModuleBatchAdd aData)
     {
       if (aData == null) { return; }
+      if (aData.DicAccounts != null) { DicAccounts = new Dictionary<long, string>(aData.DicAccounts); }
+      ObjectiveType = aData.ObjectiveType;
+      OptTarget = aData.OptTarget;
+      SetSelectedValue();
 
       batchAddRule.SetValue(
         new ModuleBatchAddRule()
