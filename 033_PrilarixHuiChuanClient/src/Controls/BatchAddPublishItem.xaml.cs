@@ -2394,7 +2394,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 int i = 0, j = 0, n = 0;
-                while (i < dataItem.GroupList.Count || j < dataItem.StrategyList.Count)
+                while ((i < dataItem.GroupList.Count || j < dataItem.StrategyList.Count) && (i < dataItem.GroupList.Count || j > 0))
                 {
                     var group = this.GetListItem<BatchAddGroupGridItem>(dataItem.GroupList, i);
                     i++;
@@ -2423,10 +2423,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                                         var copyItm = itm.Copy();
                                         copyItm.Audience = sid;
                                         audiencesTypes.Add(copyItm);
-                                        // Each matched audience overwrites both flags, so the
-                                        // targeting depends on the last audience that matched.
-                                        isexclued = (EInclude?)itm.Mode == EInclude.EXCLUDED;
-                                        isinclude = (EInclude?)itm.Mode == EInclude.INCLUDED;
+                                        // Each matched audience sets the flag for its mode, so a
+                                        // mix of include and exclude audiences gives BOTH.
+                                        if ((EInclude?)itm.Mode == EInclude.EXCLUDED) { isexclued = true; }
+                                        if ((EInclude?)itm.Mode == EInclude.INCLUDED) { isinclude = true; }
                                     }
                                 }
                             }
@@ -2515,8 +2515,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     var copyItm = itm.Copy();
                                     copyItm.Audience = sid;
                                     audiencesTypes.Add(copyItm);
-                                    isexclued = (EInclude?)itm.Mode == EInclude.EXCLUDED;
-                                    isinclude = (EInclude?)itm.Mode == EInclude.INCLUDED;
+                                    if ((EInclude?)itm.Mode == EInclude.EXCLUDED) { isexclued = true; }
+                                    if ((EInclude?)itm.Mode == EInclude.INCLUDED) { isinclude = true; }
                                 }
                             }
                         }
