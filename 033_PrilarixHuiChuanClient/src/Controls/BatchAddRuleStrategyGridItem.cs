@@ -123,7 +123,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // first-stage bid.
                 if (this.BidType?.SkipFirstStage == 1)
                 {
-                    if (this.BidType.Bid != null)
+                    if (this.BidType.OptBid != null)
                     {
                         price = this.BidType.OptBid.Value.ToString("#.00");
                     }
