@@ -75,17 +75,16 @@ namespace Prilarix.HuiChuan.Client.Controls
         public void Reset()
         {
             IsReset = true;
-            // The values are sequential (0, 1, 2, 3), not flags, so HasFlag(Campaign) with value 0
-            // is always true; the order of these branches decides which config is chosen.
-            if (Type.HasFlag(ColumnConfigEnum.Campaign))
+            // The values are sequential (0, 1, 2, 3), not flags, so each branch compares for equality.
+            if (Type == ColumnConfigEnum.Campaign)
             {
                 UserConfig_CampaignSearch.ColumnInfo = new UserConfigModel_ColumnInfo();
             }
-            else if (Type.HasFlag(ColumnConfigEnum.Adgroup))
+            else if (Type == ColumnConfigEnum.Adgroup)
             {
                 UserConfig_AdGroupSearch.ColumnInfo = new UserConfigModel_ColumnInfo();
             }
-            else if (Type.HasFlag(ColumnConfigEnum.Creative))
+            else if (Type == ColumnConfigEnum.Creative)
             {
                 UserConfig_CreativbrilaVia.ColumnInfo = new UserConfigModel_ColumnInfo();
             }
@@ -110,15 +109,15 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             if (IsReset)
             {
-                if (Type.HasFlag(ColumnConfigEnum.Campaign))
+                if (Type == ColumnConfigEnum.Campaign)
                 {
                     UserConfig_CampaignSearch.ColumnInfo.InitFrom(temp);
                 }
-                else if (Type.HasFlag(ColumnConfigEnum.Adgroup))
+                else if (Type == ColumnConfigEnum.Adgroup)
                 {
                     UserConfig_AdGroupSearch.ColumnInfo.InitFrom(temp);
                 }
-                else if (Type.HasFlag(ColumnConfigEnum.Creative))
+                else if (Type == ColumnConfigEnum.Creative)
                 {
                     UserConfig_CreativbrilaVia.ColumnInfo.InitFrom(temp);
                 }
@@ -129,15 +128,15 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             else
             {
-                if (Type.HasFlag(ColumnConfigEnum.Campaign))
+                if (Type == ColumnConfigEnum.Campaign)
                 {
                     UserConfig_CampaignSearch.ColumnInfo.InitFrom(temp);
                 }
-                else if (Type.HasFlag(ColumnConfigEnum.Adgroup))
+                else if (Type == ColumnConfigEnum.Adgroup)
                 {
                     UserConfig_AdGroupSearch.ColumnInfo.InitFrom(temp);
                 }
-                else if (Type.HasFlag(ColumnConfigEnum.Creative))
+                else if (Type == ColumnConfigEnum.Creative)
                 {
                     UserConfig_CreativbrilaVia.ColumnInfo.InitFrom(temp);
                 }
