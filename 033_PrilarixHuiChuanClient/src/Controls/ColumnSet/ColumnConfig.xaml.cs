@@ -120,14 +120,18 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
         {
             try
             {
-                // The grid is refreshed only when saving reports success. A false return still
-                // gives a success result, and only an exception gives a failure.
+                // The grid is refreshed only when saving reports success. A false return gives a
+                // failure result, as does an exception.
                 if (ColumnConfigHelper.SaveColumnConfig(this.Models))
                 {
                     if (RefreshCurrentGrid != null)
                     {
                         RefreshCurrentGrid();
                     }
+                }
+                else
+                {
+                    return this.ResultFail("保存配置列失败");
                 }
                 return base.ResultSuccess();
             }
@@ -935,8 +939,12 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
                 }
                 //获取拖拽源头部分
                 var lbdsource = e.Data.GetData(typeof(ColumnConfigModel)) as ColumnConfigModel;//获取拖拽源
-                // lbdsource is used without a null check, so data of another type throws here and
-                // the exception is logged by the catch.
+                // A source the drag-enter handler did not place in the show list, including data
+                // of another type, is ignored.
+                if (ListBoxShowModels.IndexOf(lbdsource) < 0)
+                {
+                    return;
+                }
                 lbdsource.IsShow = true;
                 lbdsource.IsFixed = false;
 
@@ -1021,7 +1029,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
                     int _index = 0;
                     foreach (var item in this.Models)
                     {
-                        if (!item.ColumnName.Equals(aCurrendModel.ColumnName))
+                        if (item != aCurrendModel)
                         {
                             if (item.ColumnName.Equals(nextModel.ColumnName))
                             {
@@ -1041,7 +1049,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
                     int _index = 0;
                     foreach (var item in this.Models)
                     {
-                        if (!item.ColumnName.Equals(aCurrendModel.ColumnName))
+                        if (item != aCurrendModel)
                         {
                             item.Index = _index + 1;
                             list.Add(item);
@@ -1056,6 +1064,10 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
                         }
                     }
                     this.Models = list;
+                }
+                else
+                {
+                    this.Models.Add(aCurrendModel);
                 }
 
             }
@@ -2219,10 +2231,10 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
         {
             try
             {
-                // Lookup by ColumnName alone, so the first Models entry with that name is changed
-                // whatever its Type. If there is none, the null access is logged and nothing
+                // Lookup by ColumnName and Type, so only the entry of the model's own Type is
+                // changed. If there is none, the null access is logged and nothing
                 // changes.
-                var _model = this.Models.Find(p => p.ColumnName.Equals(aModel.ColumnName));
+                var _model = this.Models.Find(p => p.ColumnName.Equals(aModel.ColumnName) && p.Type == aModel.Type);
                 _model.IsShow = value;
             }
             catch (Exception ex)
