@@ -1222,7 +1222,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
         private static PlanBatchAddModel GetBatchModel(int a, string[] b, object c, Prilarix.HuiChuan.Common.EPlanBatchAddType d, int e)
         {
             PlanBatchAddModel _Auto = new PlanBatchAddModel();
-            PlanObjModel _PlanObj = c as PlanObjModel;
+            PlanObjModel _PlanObj = c as PlanObjModel ?? new PlanObjModel();
             if (b.Length > a)
             {
                 _Auto.PlanName = b[a];
@@ -2385,7 +2385,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
             int j = a;
             Dictionary<Column, string> _Models = new Dictionary<Column, string>();
 
-            for (int i = a; i < b.Length; i++)
+            for (int i = a; i < b.Length && i < c.Count; i++)
             {
                 // Show and status columns are converted to stored codes. All other columns keep
                 // their raw text.
