@@ -606,7 +606,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                 {
                     _Builder.Append("ID");
                     _Builder.Append("\t");
-                    foreach (var Column in Bll.BKeyword.mCopyColumn)
+                    foreach (var Column in Bll.BSEMIdea.mCopyColumn)
                     {
                         _Builder.Append(Column.Column.Title);
                         _Builder.Append("\t");
