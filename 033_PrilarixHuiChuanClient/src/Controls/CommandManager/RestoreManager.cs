@@ -9,6 +9,7 @@ using Prilarix.ExControl;
 using Prilarix.HuiChuan.Bll;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using GetExSelectedModel = Prilarix.Editor.SogouSEM.Model.GetExSelectedModel;
 
@@ -129,8 +130,8 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
         #region Restore
 
         /// <summary>
-        /// Restore loop that takes the per-account restore as aFunc. Its return value is ignored,
-        /// so _Count stays 0 in the success tip.
+        /// Restore loop that takes the per-account restore as aFunc. Its return values are added
+        /// up into _Count for the success tip.
         /// </summary>
         public static void Restore(Func<Dictionary<long, List<long>>> aGetDic, int aMaxCount, ELocalMateriayType aType, Func<long, List<long>, Progress, int> aFunc, Action RefreshGrid = null)
         {
@@ -155,7 +156,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                             return;
                         // A null aFunc makes every account a no-op, but the tip and refresh still
                         // run.
-                        aFunc?.Invoke(account, _Dic[account], _Progress);
+                        Interlocked.Add(ref _Count, aFunc?.Invoke(account, _Dic[account], _Progress) ?? 0);
                     });
                     if (_Progress.IsCancel)
                         return;
@@ -212,7 +213,7 @@ namespace Prilarix.HuiChuan.Client.Controls.CommandManager
                     {
                         if (_Progress.IsCancel)
                             return;
-                        aFunc?.Invoke(account.Index.ID, _Dic, _Progress);
+                        Interlocked.Add(ref _Count, aFunc?.Invoke(account.Index.ID, _Dic, _Progress) ?? 0);
 
                         // The id is added after aFunc returns, so an exception in aFunc leaves
                         // that id out.
