@@ -1020,8 +1020,13 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
 
                                 //写数据
-                                var keys = JwDataGrid_Content.GetSelectedKeys();
-                                var rows = JwDataGrid_Content.GetDataRow(keys.ToArray());
+                                List<SearchKey> keys = null;
+                                System.Collections.IEnumerable rows = null;
+                                InvokeHelper.Invoke((Action)(() =>
+                                {
+                                    keys = JwDataGrid_Content.GetSelectedKeys();
+                                    rows = JwDataGrid_Content.GetDataRow(keys.ToArray());
+                                }));
                                 foreach (DataReaderItem dataRow in rows)
                                 {
                                     number++;
