@@ -158,8 +158,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             List<MComponentHighLights> list = new List<MComponentHighLights>();
             foreach (NewHighLightsItem item in EditControl.Children)
             {
-                // With no logo chosen, mcLogo keeps the value from the previous item, or the empty
-                // McLogo for the first item, so that logo goes into this entry.
+                mcLogo = new QuaveNor.Feed.Lanmenia.Model.McLogo();
+                // With no logo chosen, mcLogo stays an empty McLogo, so no logo goes into this
+                // entry.
                 if (item.LogoSource.SelectedItem is JwComboBoxItem jsItem)
                 {
                     long SelectedValue = MyConvert.ToLong(jsItem.Key);
