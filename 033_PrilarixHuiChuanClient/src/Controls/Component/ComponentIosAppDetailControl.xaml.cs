@@ -166,9 +166,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             {
                 column1 = null;
                 type = null;
-                // The case labels are nameof values, so they match only members whose names are
-                // all lower case. Other columns fall to the digit-filtered default.
-                string columnname = column.Name.ToLower();
+                // The case labels are nameof values, matched against the column name as it is.
+                // Other columns fall to the digit-filtered default.
+                string columnname = column.Name;
                 switch (columnname)
                 {
                     
@@ -2019,8 +2019,12 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         {
             try
             {
-                // Batch edits are dropped until InitControlSqlColumn has run, which happens on the
-                // first single edit or value load.
+                // The control-to-column map is built lazily on first use.
+                if (dic_columns == null)
+                {
+                    this.InitControlSqlColumn();
+                }
+
                 if (dic_columns == null || arg2 == null || arg2.Count == 0 || string.IsNullOrEmpty(arg1))
                 {
                     return;
