@@ -133,6 +133,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
 
                 JwComboBox_DeepConvType.ItemsSource = secondaryItems;
+
+                if (JwGroupBox_SDK.Visibility == Visibility.Visible)
+                {
+                    _InitApptype();
+                }
             }
             catch (Exception ex)
             {
@@ -320,6 +325,16 @@ namespace Prilarix.HuiChuan.Client.Controls
                     JwGroupBox_iTunesID.Visibility = Visibility.Visible;
                     JwGroupBox_PackageName.Visibility = Visibility.Collapsed;
                     JwGroupBox_FeedBackUrl.Visibility = Visibility.Collapsed;
+                    JwGroupBox_PostbackType.ItemsText = "第三方APP归因";
+                }
+                else if (operateSystem == (int)EDeviceOsType.不限 && PostbackType == (int)ETrackMode.跟踪APP下载链接)
+                {
+                    JwGroupBox_SDK.Visibility = Visibility.Visible;
+                    JwGroupBox_PackageName.Visibility = Visibility.Visible;
+                    JwGroupBox_FeedBackUrl.Visibility = Visibility.Visible;
+                    PackageName.IsReadOnly = true;
+                    JwGroupBox_iTunesID.Visibility = Visibility.Collapsed;
+                    JwGroupBox_DownLoadUrl.Visibility = Visibility.Visible;
                     JwGroupBox_PostbackType.ItemsText = "第三方APP归因";
                 }
                 // Runs after the visibility changes above, so the SDK list is loaded only when the
@@ -534,9 +549,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 #endregion
                 // Reached when the OS and postback pair is none of the three handled combinations,
-                // or when no account is selected. It returns whatever the Result field currently
-                // holds.
-                return Result;
+                // or when no account is selected. It reports a failure.
+                return Result.Fail("转化类型回传settings生成失败");
 
             }
             catch (Exception e)
