@@ -504,14 +504,14 @@ namespace Prilarix.HuiChuan.Client.Controls
                             {
                                 return this.Result.Fail("存在深度转化类型错误");
                             }
-                            // This mode reads both a numeric AppId from column 3 and a download
+                            // This mode reads the APP package name from column 3 and a download
                             // URL from column 5, so each row needs at least six columns.
                             AdConvertEdit conv = new AdConvertEdit()
                             {
                                 Name = onerow[0],
                                 ConvertType = int.Parse(onerow[1]),
                                 DeepConvertType = int.Parse(onerow[2]),
-                                AppId = long.Parse(onerow[3]),
+                                PackageName = onerow[3],
                                 FeedbackUrl = onerow[4],
                                 DownloadUrl = onerow[5],
                                 Platform = platform,
