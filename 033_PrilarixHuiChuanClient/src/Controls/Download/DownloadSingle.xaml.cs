@@ -56,6 +56,11 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
         /// </summary>
         int _planCount = 0;
 
+        /// <summary>
+        /// 是否已展示提示
+        /// </summary>
+        private volatile bool _messageShown = false;
+
         #endregion
 
         public DownloadSingle(long _accountId)
@@ -285,6 +290,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
         {
             try
             {
+                _messageShown = false;
                 LoadingMessage(true);
                 //获取账户推广计划
                 ReturnArray<GroupSimpleInfo> r = Group.SimpleList((long)obj, new GroupList());
@@ -349,7 +355,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
                 //执行完任务又回到主线程中
                 InvokeHelper.BeginInvoke(() =>
                 {
-                    LoadingMessage(false);
+                    if (!_messageShown)
+                    {
+                        LoadingMessage(false);
+                    }
                 }, null, true, DispatcherPriority.Normal);
             }
         }
@@ -409,6 +418,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Download
         /// <param name="loading"></param>
         private void ShowMessage(bool loading, string message)
         {
+            _messageShown = true;
             InvokeHelper.BeginInvoke(() =>
             {
                 // The label text is set, but its visibility is left as it is; LoadingMessage
