@@ -566,12 +566,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
 
                 string ValueChanneid;
                 dic.TryGetValue(Prilarix.Data.V3.HuiChuan.SEMSeniorAndroidDetailEditor.Channelid.Name, out ValueChanneid);
-                // A missing or zero channel id selects key "1" with editable fields. That is the
-                // reverse of the click handler, where key 1 disables the fields; the fields follow
-                // whichever of the two ran last.
+                // A missing or zero channel id selects manual entry (key "2") with editable fields.
                 if (Prilarix.Common.MyConvert.ToLong(ValueChanneid) == 0)
                 {
-                    JwGroupBox_Selection.SetSelectedByKey("1");
+                    JwGroupBox_Selection.SetSelectedByKey("2");
                     SetControlIsEnabled(true);
                 }
                 else
