@@ -425,6 +425,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
 
                         if (video != null)
                         {
+                            mVideoUrl = video.FullFile;
                             if (!mVideoFiles.ContainsKey(item.Image))
                             {
                                 mVideoFiles.Add(item.Image, video.FullFile);
@@ -543,7 +544,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                     {
                         string val1 = (string)mCurrentItem.Value[StringTable.Get(138980)];
 
-                        if (val1 != "" && (val1.StartsWith("http") == false || val1.StartsWith("HTTP") == false))
+                        if (val1 != "" && (val1.StartsWith("http") == false && val1.StartsWith("HTTP") == false))
                         {
                             // The file name without ".mp4" is used as the key to look up the video
                             // file in each selected account until one has an address. The name
@@ -634,8 +635,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
 
                         // Each selected account gets its own address. Existing ones are reused,
                         // otherwise the image is copied from the address found above, otherwise
-                        // the local file is uploaded. Only the last account's value is written
-                        // below.
+                        // the local file is uploaded. Each account's value is written below.
                         foreach (var item in list)
                         {
 
@@ -734,7 +734,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                         }
 
 
-                        EditValue(aColumn, value, false, null);
+                        EditValue(aColumn, value, true, PicReplaceSourceByAcc);
                     }
                     catch (Exception ex)
                     {
@@ -811,7 +811,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 }
                 if (ShellWindow.PopupShowDialog(StringTable.Get(78754), record, Window.GetWindow(this)))
                 {
-                    // The logo is looked up by md5 in the first loaded account, and its LogoId is
+                    // The logo is looked up by md5 in the last loaded account, and its LogoId is
                     // what gets written.
                     var md5 = record.MySelectMaterial.GetValue()[0].MaterialMd5;
                     var ret = BIdea.GetlogoContent(mAccountIds.FirstOrDefault(), md5);
@@ -1377,6 +1377,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                             }
 
                             int? ret;
+                            var itemValue = aValue;
 
                             if (isImage)
                             {
@@ -1386,15 +1387,14 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                                 {
                                     if (key == MyConvert.ToLong(d.Key, 0))
                                     {
-                                        // aValue is a captured variable shared by every parallel
-                                        // iteration, so an account-specific value written here can
-                                        // be seen by another iteration running at the same time.
-                                        aValue = d.Value;
+                                        // itemValue is local to this iteration, so an
+                                        // account-specific value stays with its own account.
+                                        itemValue = d.Value;
                                         break;
                                     }
                                 }
                             }
-                            ret = mEditMethod?.Invoke(item.accId, item.keys, aColumn, aValue, progress);
+                            ret = mEditMethod?.Invoke(item.accId, item.keys, aColumn, itemValue, progress);
 
                             // count is summed under a lock because Parallel.ForEach runs this body
                             // on several threads. salt is the string returned by StringTable.Get
@@ -1806,7 +1806,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                         else
                         {
                             logoid = MyConvert.ToLong(logoidstr, 0);
-                            this.ComboBox_Logo.SetSelectedByKey(logoidstr);
+                            InvokeHelper.Invoke(() =>
+                            {
+                                this.ComboBox_Logo.SetSelectedByKey(logoidstr);
+                            });
                         }
 
                         var localpath = BIdea.GetlogoUrl(accId, MyConvert.ToLong(logoid, 0));
@@ -2008,6 +2011,8 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                 // mSelectedItems empty and EditCheck returns false until something is selected
                 // again.
                 mSelectedItems.Clear();
+                mVideoReplaced = false;
+                mVideoUrl = "";
 
                 if (selected == null || selected.Count == 0)
                 {
@@ -2084,9 +2089,10 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
 
                         if (arrtmp != null && arrtmp.Length == 2)
                         {
-                            // Account ids are only ever appended here, never removed. The logo
-                            // lookup in ShowLogoImage_Replace uses FirstOrDefault, so it always
-                            // sees the first account loaded.
+                            // The list holds only the account of the item being loaded. The logo
+                            // lookup in ShowLogoImage_Replace uses FirstOrDefault, so it sees that
+                            // account.
+                            mAccountIds.Clear();
                             mAccountIds.Add(MyConvert.ToLong(arrtmp[0], 0));
                             LoadItem(MyConvert.ToLong(arrtmp[0], 0), MyConvert.ToLong(arrtmp[1], 0), mMaterialType);
                         }
@@ -2168,6 +2174,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
             TextBox_Source.Text = "";
             TextBox_SubTitle.Text = "";
             Text_clickVerifyLink.Text = "";
+            Text_CommonSource.Text = "";
 
             TextBox_Title.Watermark = mMultiValueText;
             TextBox_Source.Watermark = mMultiValueText;
