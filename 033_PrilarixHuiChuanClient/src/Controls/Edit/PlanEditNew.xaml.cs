@@ -372,29 +372,32 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                         break;
                     }
                 }
-                // The five lookups run in parallel and all write into the one _Dic, so each one
-                // must target a different key. The convert-type and plan-type lookups also share
-                // Value by ref.
+                // The five lookups run in parallel and all write into the one _Dic under a lock on
+                // it. The convert-type and plan-type lookups, which share Value by ref, run inside
+                // that lock.
                 Parallel.ForEach(new Action[5]{
                     delegate
                     {
-                        _Dic[Prilarix.Data.V3.HuiChuan.PlanEditor.OptTarget] = BPlan.GetPlanOpt(SelectedKeys);
+                        object optValue = BPlan.GetPlanOpt(SelectedKeys);
+                        lock (_Dic) { _Dic[Prilarix.Data.V3.HuiChuan.PlanEditor.OptTarget] = optValue; }
                     },
                     delegate
                     {
-                        _Dic[Prilarix.Data.V3.HuiChuan.PlanEditor.Delivery] = BPlan.GetPlanDelivery(SelectedKeys);
+                        object deliveryValue = BPlan.GetPlanDelivery(SelectedKeys);
+                        lock (_Dic) { _Dic[Prilarix.Data.V3.HuiChuan.PlanEditor.Delivery] = deliveryValue; }
                     },
                     delegate
                     {
-                        _Dic[Prilarix.Data.V3.HuiChuan.PlanEditorObjective.ConvertType] = BPlan.GetPlanConvert(SelectedKeys, ref Value);
+                        lock (_Dic) { _Dic[Prilarix.Data.V3.HuiChuan.PlanEditorObjective.ConvertType] = BPlan.GetPlanConvert(SelectedKeys, ref Value); }
                     },
                     delegate
                     {
-                        _Dic[Prilarix.Data.V3.HuiChuan.PlanEditor.Type] = BPlan.GetPlanType(SelectedKeys, ref Value);
+                        lock (_Dic) { _Dic[Prilarix.Data.V3.HuiChuan.PlanEditor.Type] = BPlan.GetPlanType(SelectedKeys, ref Value); }
                     },
                     delegate
                     {
-                        _Dic[Prilarix.Data.V3.HuiChuan.PlanEditor.CpcBid] = BPlan.GetAccWhiteList(SelectedKeys);
+                        object whiteListValue = BPlan.GetAccWhiteList(SelectedKeys);
+                        lock (_Dic) { _Dic[Prilarix.Data.V3.HuiChuan.PlanEditor.CpcBid] = whiteListValue; }
                     }
                 }, new ParallelOptions
                 {
