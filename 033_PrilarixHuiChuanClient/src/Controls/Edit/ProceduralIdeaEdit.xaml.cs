@@ -952,6 +952,9 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                     this.current_MaterialID.AddRange(obj);
                     if (this.current_MaterialID.Count > 1)
                     {
+                        // Several creatives keep an account id only when they all share one account.
+                        var accIds = this.current_MaterialID.Select(x => x.Split('_')[0]).Distinct().ToList();
+                        dbSelectedAccID = accIds.Count == 1 ? MyConvert.ToLong(accIds[0]) : (long?)null;
                         SetComponentDataSource();
                     }
                     else
