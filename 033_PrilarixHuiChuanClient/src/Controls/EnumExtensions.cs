@@ -74,7 +74,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 case ENewCopyField.HorizontalVideo:
                     return "横版视频";
                 case ENewCopyField.HorizontalCover:
-                    return "竖版视频封面";
+                    return "横版视频封面";
                 case ENewCopyField.TopViewVerticalVideo:
                     return "竖版开屏视频";
                 case ENewCopyField.TopViewVerticalCover:
