@@ -413,8 +413,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             //文件类型
             exportSelectModel.FileType = (EExportFileType)JwComboBox_ExportType.GetSelectedKey<int>();
+            this._FileType = exportSelectModel.FileType;
 
             //导出内容
+            this.Result.Fail(Array.Empty<ResultFail>());
             List<ELocalMateriayType> dataTypes = InitParameter();
 
             // InitParameter records a failure on Result when the delivery type is missing. That
