@@ -223,7 +223,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         /// <summary>
         /// With aDefaultSelect the dialog's whole result list is applied; otherwise only the ideas
-        /// ticked in it. Each selected grid row gets the same idea objects.
+        /// ticked in it. Each selected grid row gets its own copies of the ideas.
         /// </summary>
         private IResult UpdateIdeaContentAction(UserControlPopup.ButtonType a, UserControlPopup data, List<MFastAdd> aSelectedItems, bool aDefaultSelect)
         {
@@ -262,8 +262,9 @@ namespace Prilarix.HuiChuan.Client.Controls
                     int[] industry = ImportHandler.ConvertIndustry(accountId, item.Industry);
                     string[] label = string.IsNullOrEmpty(item.IdeaLabel) ? null : item.IdeaLabel.Split(';');
                     string commonSource = item.CommonSource;
-                    foreach (var itemi in _SelectedData)
+                    foreach (var selected in _SelectedData)
                     {
+                        var itemi = selected.CopyNewWithId();
                         num++;
                         // A failure here returns mid-loop: rows handled earlier keep their new
                         // ideas, this row keeps only the ideas added before the failing one, and
