@@ -201,12 +201,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     // lookup failed.
                                     if (id == 0)
                                     {
+                                        var oldAuto = items[i].Plan.Targetings[0].AutoTargeting;
                                         items[i].Plan.Targetings = new Targeting[] { BLocalTargetingTemplate.GetDefaultTargeting(items[i].VObjective) };
                                         items[i].VTargetingName = "获取ID失败 继承投放";
-                                        // The replacement default loses the old bid mode, so it is
-                                        // rebuilt from the row's display text: only the manual
-                                        // custom option maps to 1.
-                                        items[i].Plan.Targetings[0].AutoTargeting = "自定义(手动出价)".Equals(items[i].VAutoTargeting) ? 1 : 0;
+                                        // The replacement default loses the old bid mode, so the
+                                        // replaced targeting's mode is put back.
+                                        items[i].Plan.Targetings[0].AutoTargeting = oldAuto;
                                     }
                                     else
                                     {
