@@ -237,10 +237,10 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                                 if (a[j].Plan == null)
                                     a[j].Plan = new QuaveNor.Feed.Lanmenia.Model.PlanEdit();
-                                // Unlike the branches above, a missing or empty objectives array
-                                // is not created here. Only the row-level display fields change in
-                                // that case.
-                                if (a[j].Plan.Objectives != null && a[j].Plan.Objectives.Length > 0)
+                                // A missing or empty objectives array gets a fresh objective, so
+                                // the new URL is stored in the plan as well.
+                                if (a[j].Plan.Objectives == null || a[j].Plan.Objectives.Length == 0)
+                                    a[j].Plan.Objectives = new QuaveNor.Feed.Lanmenia.Model.Objective[] { new QuaveNor.Feed.Lanmenia.Model.Objective() };
                                 {
                                     a[j].Plan.Objectives[0].TargetUrl = url;
                                     a[j].Plan.Objectives[0].GroupTargetUrl = groupTargets.ToArray();
@@ -431,7 +431,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     {
                         // A plan with no positive id has not been created yet. This flag is passed
                         // to the box together with the prefilled values.
-                        bool sthLinkDisable = dictSrc[accId][0].Plan.PlanId.GetValueOrDefault() <= 0;
+                        bool sthLinkDisable = (dictSrc[accId][0].Plan?.PlanId).GetValueOrDefault() <= 0;
 
                         box.SetValue(PreInfo(dictSrc[accId][0]), sthLinkDisable);
                     }
