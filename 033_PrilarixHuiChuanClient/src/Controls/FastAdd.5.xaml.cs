@@ -432,10 +432,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                         aSelectedItems[i].IdeaLogoId = mValue.LogoId;
                         // The logo id and path are also pushed into every idea of the row so that
                         // they stay in step with the row-level logo.
-                        foreach (var item in aSelectedItems[i].IdeaGridItems)
+                        if (aSelectedItems[i].IdeaGridItems != null)
                         {
-                            item.LogoId = mValue.LogoId;
-                            item.LogoPath = mValue.ImagePath;
+                            foreach (var item in aSelectedItems[i].IdeaGridItems)
+                            {
+                                item.LogoId = mValue.LogoId;
+                                item.LogoPath = mValue.ImagePath;
+                            }
                         }
                         aSelectedItems[i].Verify();
                     }
