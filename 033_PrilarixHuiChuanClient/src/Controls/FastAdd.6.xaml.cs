@@ -292,9 +292,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 if (item.Idea == null) item.Idea = new List<IdeaEdit>();
-                // The status written to each idea and the label shown for the row are built from
-                // opposite branches of the same test: true writes 启用 to the ideas but shows "暂停".
-                item.Idea.ForEach(o => o.PauseStatus = (int) (value == true ? EStatusInfo.启用 : EStatusInfo.暂停));
+                // The status written to each idea and the label shown for the row follow the same
+                // test: true writes 暂停 to the ideas and shows "暂停".
+                item.Idea.ForEach(o => o.PauseStatus = (int) (value == true ? EStatusInfo.暂停 : EStatusInfo.启用));
 
                 item.IdeaPause = value == true ? "暂停" : "正常";
             }
