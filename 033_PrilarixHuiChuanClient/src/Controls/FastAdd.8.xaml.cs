@@ -70,8 +70,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 return $"                                图组视频第{groupimgCount}个上传图片2失败，{path}";
                             }
                             var p3 = ConvertImages(idea.Image3, accountId, ref path);
-                            // Only the first two images are checked before this add; the third
-                            // goes in as whatever ConvertImages returned.
+                            if (string.IsNullOrEmpty(p3))
+                            {
+                                return $"                                图组视频第{groupimgCount}个上传图片3失败，{path}";
+                            }
+                            // All three images are checked before this add.
                             components.Add(new ComponentTypes { StyleType = 105080, OperateType= EOperateType.Add ,Content= MyJson.SerializeObject(new QuaveNor.Feed.Lanmenia.Model.ProceduralIdeaModel.Procedural_ThreePics { c_image_url_picture_1 = p1, c_image_url_picture_2 = p2, c_image_url_picture_3 = p3 }, "") });                            
                             break;
                         case EIdeaStyle.Video:
