@@ -154,11 +154,24 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 // The file is parsed on a pool thread so the UI stays responsive; ImportResource
                 // must run back on the UI thread because it changes grid data. If parsing throws
-                // there, the outer catch does not see it and the buttons stay disabled.
+                // there, the error is logged and the buttons are enabled again.
                 ThreadPoolHelper.Work(
                     () =>
                     {
-                        var list = ExportHelper.GetFastAdd(dialog.FileName);
+                        List<MFastAdd> list;
+                        try
+                        {
+                            list = ExportHelper.GetFastAdd(dialog.FileName);
+                        }
+                        catch (Exception parseEx)
+                        {
+                            Logger.Log.Error(CLanguage.无法导入关键词, parseEx);
+                            this.Invoke(() =>
+                            {
+                                SetButtonEnabled(true);
+                            });
+                            return;
+                        }
 
                         // mDelayImport is changed on a worker thread here and on the UI thread in
                         // LoadPageData, so two imports that overlap write to the same list at
