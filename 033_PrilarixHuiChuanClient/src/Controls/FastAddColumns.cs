@@ -24,8 +24,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public static List<ExColumnConfigModel> mImportColumn = new List<ExColumnConfigModel>() {
                             new ExColumnConfigModel() { Name = "用户编号", ColumnName = "UserExId", Type = 0, Index = 0,OriIndex=0, Width = 120, IsShow = true, IsFixed = false ,IsDefaultShow=true},
-                new ExColumnConfigModel() { Name = "推广用户id", ColumnName = "advname", Type = 0, Index = 1,OriIndex=1, Width = 120, IsShow = true, IsFixed = false ,IsDefaultShow=true},
-                new ExColumnConfigModel() { Name = "营销账户name", ColumnName = "AdExId", Type = 0, Index = 2,OriIndex=2, Width = 120, IsShow = true, IsFixed = false ,IsDefaultShow=true},
+                new ExColumnConfigModel() { Name = "推广用户name", ColumnName = "advname", Type = 0, Index = 1,OriIndex=1, Width = 120, IsShow = true, IsFixed = false ,IsDefaultShow=true},
+                new ExColumnConfigModel() { Name = "营销账户id", ColumnName = "AdExId", Type = 0, Index = 2,OriIndex=2, Width = 120, IsShow = true, IsFixed = false ,IsDefaultShow=true},
                 new ExColumnConfigModel() { Name = "广告系列ID", ColumnName = "PlanId", Type = 0, Index = 3,OriIndex=3, Width = 120, IsShow = true, IsFixed = false ,IsDefaultShow=true},
                 new ExColumnConfigModel() { Name = "广告创意ID", ColumnName = "AdId", Type = 0, Index = 4,OriIndex=4, Width = 120, IsShow = true, IsFixed = false ,IsDefaultShow=true},
                 new ExColumnConfigModel() { Name = "广告名称", ColumnName = "AdName", Type = 0, Index = 5,OriIndex=5, Width = 120, IsShow = true, IsFixed = false ,IsDefaultShow=true},
