@@ -141,6 +141,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 saveFileDialog.FileName = "CampaignImportTemplate.csv";
                 saveFileDialog.DefaultExt = ".csv";
                 saveFileDialog.Filter = "CSV(¶)|*.csv";
+                saveFileDialog.RestoreDirectory = true;
                 var result = saveFileDialog.ShowDialog();
                 // A cancelled dialog returns false and stops here. A null result would fall
                 // through to the copy.
@@ -303,12 +304,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                 TrackingManager.ClickAsync(ETrackCode.Homepage, 3001002L, TrackCodeEnum.QuickJiazaiCloseClick.ToDescription(), "");
                 TrackingManager.ClickAsync(ETrackCode.Homepage, 3001003L, TrackCodeEnum.QuickImportPublish.ToDescription(), string.Format("{0}", importPublish));
             }
-            // ûѹرղݸ
-            isCloseByPublish = true;
             // After a successful publish, closeIsTrue is set and the button reads Close, so this
             // second click closes the drawer instead of publishing again.
             if (closeIsTrue)
             {
+                // ûѹرղݸ
+                isCloseByPublish = true;
                 DependencyObject.Close();
                 return;
             }
