@@ -62,11 +62,12 @@ namespace Prilarix.HuiChuan.Client.Controls
             InitColumn();
 
             // bigPic is always null here, so the default layout is always created. Unlike the lazy
-            // branch in RefreshData, it has no filter-close or Loaded handler attached. Selecting
-            // BigPic later reuses this instance and does not attach them.
+            // branch in RefreshData, it has no Loaded handler attached. Selecting
+            // BigPic later reuses this instance and does not attach it.
             if (bigPic == null)
             {
                 bigPic = new Idea_BigPicControl();
+                bigPic.JwDataGrid_Idea.FilterHeaderCloseEvent += MainWindow_FilterHeaderCloseEvent;
                 ContentControl_Idea.Content = bigPic;
             }
 
