@@ -712,7 +712,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     values.Add("%" + code.ToString() + "%" + "%");
                                 }
                             }
-                            where.And(column * values.ToArray());
+                            where.And(column ^ values.ToArray());
                             break;
                         }
                     case EFilterSign.IsNull:
