@@ -338,8 +338,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     long outid = 0;
                     // An unparsable key keeps the previous package id, while the placeholder below
-                    // is still inserted.
-                    if (long.TryParse(ret[0].Key, out outid))
+                    // is still inserted. A package with an empty tag inserts no placeholder and is not linked.
+                    if (!string.IsNullOrEmpty(ret[0].Tag?.ToString()) && long.TryParse(ret[0].Key, out outid))
                         this._v.WordPackageId = outid;
 
                     if (!string.IsNullOrEmpty(ret[0].Tag?.ToString()))
