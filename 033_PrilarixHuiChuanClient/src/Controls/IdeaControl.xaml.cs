@@ -382,7 +382,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     searchIndex.Index = DBKeyHelper.GetDBIndex(item.accId);
                     if (mCondCache != null && mCondCache.Where != null)
                     {
-                        searchIndex.Where = mCondCache.Where;
+                        searchIndex.Where = new WhereBuilder();
+                        searchIndex.Where.And(mCondCache.Where);
                     }
                     WhereBuilder who = null;
                     // Plan IDs and first-level group IDs are ORed together, so rows under either
@@ -850,7 +851,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // A row whose ID does not parse to a positive number keeps a null value and is
                 // still sent as an edit.
-                if (MyConvert.ToInt(keyItems[i].Key, 0) > 0)
+                if (MyConvert.ToLong(keyItems[i].Key, 0) > 0)
                 {
                     keyItems[i].Value = values[i];
                 }
