@@ -111,6 +111,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         list.Add(new JwComboBoxItem
                         {
                             Content = "不使用默认LOGO",
+                            Key = "0",
                             Tag = new KeyValueItem
                             {
                                 Key = "0",
