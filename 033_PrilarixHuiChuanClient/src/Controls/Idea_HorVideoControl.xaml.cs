@@ -545,8 +545,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             ExGridDataColumn dgc;
             MSearchColumnType mct;
 
-            // AddColumn returns no grid column for LocalStatus. Nothing is inserted at 0, and the
-            // next Insert(1) runs on a list that may still be empty.
+            // AddColumn returns no grid column for LocalStatus. Nothing is inserted at 0, so the
+            // following tag columns are appended in order.
             AddColumn((DataModel.SqlColumn)DataModel.HuiChuan.IdeaHorVideoEditor.LocalStatus, out dgc, out mct);
             if (dgc != null)
             {
@@ -560,9 +560,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             AddColumn((DataModel.SqlColumn)DataModel.HuiChuan.IdeaHorVideoEditor.EditorTag, out dgc, out mct);
             if (dgc != null)
             {
-                // Insert(1) needs at least one element already in the list, or it throws. That
-                // exception is caught and logged in the callers.
-                dataColumns.Insert(1, dgc);
+                // Appended after any column already in the list, so an empty list is allowed.
+                dataColumns.Add(dgc);
             }
             if (mct != null)
             {
@@ -572,7 +571,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             AddColumn((DataModel.SqlColumn)DataModel.HuiChuan.IdeaHorVideoEditor.CommonEditorTag, out dgc, out mct);
             if (dgc != null)
             {
-                dataColumns.Insert(2, dgc);
+                dataColumns.Add(dgc);
             }
             if (mct != null)
             {
