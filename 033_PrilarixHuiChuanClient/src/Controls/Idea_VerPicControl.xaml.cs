@@ -578,7 +578,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         /// <summary>
         /// Runs on a pool thread after the grid is set up and swaps in a complete list of search
-        /// types. It builds this from BSmallPic.DisplayColumn, not from the editor used by
+        /// types. It builds this from BVerPic.DisplayColumn, the same editor used by
         /// GetColumns.
         /// </summary>
         private void ReadDisplayColumnSqlColumn()
@@ -586,7 +586,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 columnSqlType = new List<MSearchColumnType>();
-                foreach (KeyValuePair<string, SqlColumn> item2 in BSmallPic.DisplayColumn)
+                foreach (KeyValuePair<string, SqlColumn> item2 in BVerPic.DisplayColumn)
                 {
                     CreateExColumn(item2.Value, out ExGridDataColumn _, out MSearchColumnType sType);
                     if (sType != null)
