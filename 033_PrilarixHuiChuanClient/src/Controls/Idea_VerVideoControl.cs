@@ -673,7 +673,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                                 // The selected keys are read again here, so the rows follow the
                                 // selection at write time, which can differ from the count taken
                                 // earlier.
-                                foreach (DataReaderItem data in JwDataGrid_Idea.GetDataRow(JwDataGrid_Idea.GetSelectedKeys().ToArray()))
+                                List<SearchKey> exportKeys = new List<SearchKey>();
+                                InvokeHelper.Invoke(() =>
+                                {
+                                    exportKeys = JwDataGrid_Idea.GetSelectedKeys();
+                                }, null, true, DispatcherPriority.Normal);
+                                foreach (DataReaderItem data in JwDataGrid_Idea.GetDataRow(exportKeys.ToArray()))
                                 {
                                     NumCount++;
                                     sussCount++;//成功数据
