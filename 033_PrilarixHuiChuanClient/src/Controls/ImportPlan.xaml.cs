@@ -220,7 +220,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 {
                     // The list is rebuilt on the UI thread because it is bound straight to the
                     // combo box.
-                    _AccountItems = GetAccountList(aPlatform, aSelectedAccs);
+                    _AccountItems = GetAccountList(aPlatform, aSelectedAccs) ?? new List<JwComboBoxItem>();
                     if (_AccountItems != null && _AccountItems.Count > 0)
                     {
                         JwComboBox_Account.SetDataSource(_AccountItems);
@@ -583,11 +583,10 @@ namespace Prilarix.HuiChuan.Client.Controls
         {
             try
             {
-                // The clear request is wrapped as a one-element array, so TaskParam is not null
-                // when it reaches the callback and it is passed to the query path with the wrapped
-                // state as its value.
+                // The clear request is queued with a null parameter, so the callback empties the
+                // grid instead of querying.
                 TaskQueueState taskParam = new TaskQueueState(null);
-                _DisplayTaskQueue.AddTask(new object[] { taskParam });
+                _DisplayTaskQueue.AddTask(taskParam);
             }
             catch (Exception ex)
             {
