@@ -2060,39 +2060,45 @@ namespace Prilarix.HuiChuan.Client.Controls
                             case EFilterSign.范围:
                                 List<Value> valueList4 = new List<Value>();
                                 valueList4.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where.Or(item.Column > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                WhereBuilder rangeWhere = new WhereBuilder();
+                                rangeWhere.Or(item.Column > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
                                     & item.Column < (Value)((List<object>)item.Filter.ValueList)[1].ToString());
-                                where.Or(PlanEditorBidType.Bid > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                rangeWhere.Or(PlanEditorBidType.Bid > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
                                     & PlanEditorBidType.Bid < (Value)((List<object>)item.Filter.ValueList)[1].ToString()
                                     & item.Column == (Value)0);
+                                where.And(rangeWhere);
                                 break;
                             // Rows whose price is 0 are tested against the plan bid instead, and
                             // that test is ORed with the direct price test.
                             case EFilterSign.大于:
                                 List<Value> valueList5 = new List<Value>();
                                 valueList5.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where.Or((item.Column > (Value)((List<object>)item.Filter.ValueList)[0].ToString()));
-                                where.Or(PlanEditorBidType.Bid > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                WhereBuilder greaterWhere = new WhereBuilder();
+                                greaterWhere.Or((item.Column > (Value)((List<object>)item.Filter.ValueList)[0].ToString()));
+                                greaterWhere.Or(PlanEditorBidType.Bid > (Value)((List<object>)item.Filter.ValueList)[0].ToString()
                                     & item.Column == (Value)0);
+                                where.And(greaterWhere);
                                 break;
                             case EFilterSign.大于等于:
                                 List<Value> valueList6 = new List<Value>();
                                 valueList6.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where.Or((item.Column >= (Value)((List<object>)item.Filter.ValueList)[0].ToString()));
-                                where.Or(PlanEditorBidType.Bid >= (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                WhereBuilder greaterEqualWhere = new WhereBuilder();
+                                greaterEqualWhere.Or((item.Column >= (Value)((List<object>)item.Filter.ValueList)[0].ToString()));
+                                greaterEqualWhere.Or(PlanEditorBidType.Bid >= (Value)((List<object>)item.Filter.ValueList)[0].ToString()
                                     & item.Column == (Value)0);
+                                where.And(greaterEqualWhere);
                                 break;
                             case EFilterSign.小于:
                                 List<Value> valueList7 = new List<Value>();
                                 valueList7.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where = item.Column < (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & PlanEditorBidType.Bid < (Value)((List<object>)item.Filter.ValueList)[0].ToString();
+                                where.And(item.Column < (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                    & PlanEditorBidType.Bid < (Value)((List<object>)item.Filter.ValueList)[0].ToString());
                                 break;
                             case EFilterSign.小于等于:
                                 List<Value> valueList8 = new List<Value>();
                                 valueList8.Add(new Value(((List<object>)item.Filter.ValueList)[0]));
-                                where = item.Column <= (Value)((List<object>)item.Filter.ValueList)[0].ToString()
-                                    & PlanEditorBidType.Bid <= (Value)((List<object>)item.Filter.ValueList)[0].ToString();
+                                where.And(item.Column <= (Value)((List<object>)item.Filter.ValueList)[0].ToString()
+                                    & PlanEditorBidType.Bid <= (Value)((List<object>)item.Filter.ValueList)[0].ToString());
                                 break;
                             // Multi-select becomes "equals empty" and filter-unknown becomes "not
                             // equals empty". This rewrites item.Filter in place, so the template
