@@ -606,11 +606,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                 return false;
             }
             // The start-date rule applies only to plans not yet created, meaning a null or 0
-            // PlanId. Only the date part is compared, so any time today passes. StartDate is
-            // unwrapped here without a null check.
+            // PlanId. Only the date part is compared, so any time today passes. A missing
+            // StartDate skips the check.
             if(this.Plan.PlanId == null || this.Plan.PlanId == 0)
             {
-                if (this.Plan.Schedule.StartDate.Value.Date < DateTime.Now.Date)
+                if (this.Plan.Schedule.StartDate != null && this.Plan.Schedule.StartDate.Value.Date < DateTime.Now.Date)
                 {
                     SetStatus(EBachAddState.LocalErro, "开始日期不能小于今天");
                     return false;
