@@ -594,19 +594,19 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 switch (this.TabControl_Main.SelectedIndex)
                 {
-                    case 1:
+                    case 2:
                         if (value.Data.IsPlanSucceed)
                         {
                             this.Control_Plan.RefreshData();
                         }
                         break;
-                    case 2:
+                    case 1:
                         if (value.Data.IsGroupSucceed)
                         {
                             this.Control_Group.RefreshData();
                         }
                         break;
-                    case 3:
+                    case 4:
                         if (value.Data.IsIdeaSucceed)
                         {
                             this.Control_Idea.RefreshData();
