@@ -35,7 +35,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         /// <summary>
         /// Accepts the all-ages value or a six-character text whose first five characters feed the
-        /// age type box; any other length, null or empty returns false and changes nothing.
+        /// custom age box; any other length, null or empty returns false and changes nothing.
         /// </summary>
         public bool SetBinaryText(string value)
         {
@@ -50,7 +50,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             if (value.Length == 6)
             {
-                JwGroupBox_AgeType.SetBinaryText(value.Substring(0, 5));
+                JwGroupBox_Age.SetBinaryText(value.Substring(0, 5));
+                JwGroupBox_AgeType.SetSelectedByKey(Key_AgeOther);
                 return true;
             }
             return false;
