@@ -319,14 +319,14 @@ namespace Prilarix.HuiChuan.Client.Controls
                     JwDatePicker_InputAndroidApp_UpdateTime.SelectedDate = this.ParseUpdateTime(millSecond.ToString());
                     // The date comes from the channel data, so it is locked here.
                     JwDatePicker_InputAndroidApp_UpdateTime.IsEnabled = false;
-                    // tempGetApp is filled only the first time. Later picks keep the first app's
-                    // appKey and packageKey on this object.
+                    // tempGetApp is created on the first pick. Every pick stores its appKey on
+                    // this object; the packageKey is kept, as SetValue selects the saved channel by it.
                     if (tempGetApp == null)
                     {
                         tempGetApp = new ModuleAndroidIOSAppItem();
-                        tempGetApp.appKey = tAndroidAppId;
                         tempGetApp.packageKey = MyConvert.ToLong(item.Key);
                     }
+                    tempGetApp.appKey = tAndroidAppId;
                 }
 
                 // The Android path reports no numeric id, only the package name, which is null
@@ -566,14 +566,14 @@ namespace Prilarix.HuiChuan.Client.Controls
                         return Result.Fail("请输入APP名称");
                     }
 
-                    item.appLogo = (channel.Tag as List<string>)?[3];
+                    item.appLogo = tId?.appLogo;
                     if (item.downloadUrl == null)
                     {
                         item.downloadUrl = (channel.Tag as List<string>)?[1];
                     }
 
                     //重新赋值,下载安卓App的app数据
-                    if (syncedApp.appKey>0)
+                    if (syncedApp.appKey>0 && syncedApp.appKey == item.appKey)
                     {
                         item.appName = syncedApp.appName;
                         item.appKey = syncedApp.appKey;
@@ -813,6 +813,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 JwGroupBox_IosAppType.IsEnabled = canChange;
                 JwComboBox_IOSApp.IsEnabled = canChange;
+                // The control always reopens in App ID mode for an existing record.
+                JwGroupBox_IosAppType.SetSelectedByKey<int>(0);
                 // An appKey of 0 means no saved iOS app, so neither the list nor the ID box is
                 // filled.
                 if (tempGetApp.appKey != 0)
@@ -823,8 +825,6 @@ namespace Prilarix.HuiChuan.Client.Controls
                 JwTextBox_IOSAppName.Text = tempGetApp.appName;
                 JwTextBox_IOSAppDownURL.Text = tempGetApp.downloadUrl;
                 JwTextBox_IOSAppDetailURL.Text = tempGetApp.schemeUrl;
-                // The control always reopens in App ID mode for an existing record.
-                JwGroupBox_IosAppType.SetSelectedByKey<int>(0);
                 JwGroupBox_APPID.IsEnabled = canChange;
 
             }
