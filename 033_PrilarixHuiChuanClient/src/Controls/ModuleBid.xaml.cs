@@ -92,8 +92,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 if (_MaxBid > 0)
                 {
-                    // A bid equal to _MaxBid passes, as only a strictly lower value is rejected.
-                    if (item.Value < _MaxBid)
+                    // A bid equal to or lower than _MaxBid is rejected.
+                    if (item.Value <= _MaxBid)
                     {
                         return Result.Fail($"{_MaxBid}为农棚科技当前最高出价，本次竞拍价必须高于{_MaxBid}");
                     }
