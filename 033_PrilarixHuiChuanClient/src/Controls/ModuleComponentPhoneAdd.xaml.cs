@@ -276,7 +276,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // state ends the submit with the tree's own failure messages.
                 if (GroupResult.State != ResultState.Unknown || GroupResult.Data == null)
                 {
-                    return this.Result.Fail(GroupResult.Fails);
+                    return new Result<List<MComponentPhoneAdd>>().Fail(GroupResult.Fails);
                 }
 
                 var Groups = GroupResult.Data;
@@ -307,7 +307,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // the first account, before anything is saved.
                     if (comPhone.ButtonText.Length > 10 || comPhone.ButtonText.Length < 4)
                     {
-                        return this.Result.Fail("按钮字符长度需要大于3同时不能大于10");
+                        return new Result<List<MComponentPhoneAdd>>().Fail("按钮字符长度需要大于3同时不能大于10");
                     }
 
                     if (dictPhone[AccId].Contains(SelectItemDic[AccId]))
@@ -383,7 +383,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
 
                 LogManager.Log.Error("ModuleComponentPhoneAdd Button_Click", ex);
-                return this.Result.Fail(NameManager.LogicFailWords);
+                return new Result<List<MComponentPhoneAdd>>().Fail(NameManager.LogicFailWords);
             }
         }
 
