@@ -91,7 +91,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 return _itemDic[-2].FindAll(item => item.Value.Contains(w)).ToList();
             });
             this.JwGroupBox_Type.Selected += JwGroupBox_Type_Selected;
-            this.JwComboBox_WebpageApi.Selected += (item) => { Conv3_ItemSelected(3, item); };
+            this.JwComboBox_WebpageApi.Selected += (item) => { Conv3_ItemSelected(1, item); };
             this.JwComboBox_ActiveApi.Selected += (item) => { Conv3_ItemSelected(3, item); };
             this.JwComboBox_AppDownloadSDK.Selected += (item) => { Conv3_ItemSelected(5, item); };
             this.JwComboBox_Ask.Selected += (item) => { Conv3_ItemSelected(8, item); };
@@ -228,7 +228,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         continue;
                     }
 
-                    if (this._packageName != null && string.IsNullOrEmpty(((string)item[MaterialAdConvert.PackageName])) && ((string)item[MaterialAdConvert.PackageName]) != this._packageName)
+                    if (this._packageName != null && !string.IsNullOrEmpty(((string)item[MaterialAdConvert.PackageName])) && ((string)item[MaterialAdConvert.PackageName]) != this._packageName)
                     {
                         continue;
                     }
