@@ -619,20 +619,21 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
 
             var t_Data = t_NewImg.Datas;
+            var t_Idx = 0;
             // This relies on the upload returning its results in the same order the paths were
             // added to `t_Img`. Each check on `Length` keeps a short result from indexing past its
             // end.
-            if (t_ImgIsImg1 && t_Data.Length > 0)
+            if (t_ImgIsImg1 && t_Data.Length > t_Idx)
             {
-                this.TarPic1Url = t_Data[0].HcImageUrl;
+                this.TarPic1Url = t_Data[t_Idx++].HcImageUrl;
             }
-            if (t_ImgIsImg2 && t_Data.Length > 1)
+            if (t_ImgIsImg2 && t_Data.Length > t_Idx)
             {
-                this.TarPic2Url = t_Data[1].HcImageUrl;
+                this.TarPic2Url = t_Data[t_Idx++].HcImageUrl;
             }
-            if (t_ImgIsImg3 && t_Data.Length > 2)
+            if (t_ImgIsImg3 && t_Data.Length > t_Idx)
             {
-                this.TarPic3Url = t_Data[2].HcImageUrl;
+                this.TarPic3Url = t_Data[t_Idx++].HcImageUrl;
             }
             return this.Result.Success();
         }
@@ -671,6 +672,8 @@ namespace Prilarix.HuiChuan.Client.Controls
                     if (!string.IsNullOrEmpty(this.SourceVideoId.ToString())
                     && (this.m_IdeaData.Style == (Int32)EIdeaStyle.SplashScreen
                     || this.m_IdeaData.Style == (Int32)EIdeaStyle.BannerVideo
+                    || this.m_IdeaData.Style == (Int32)EIdeaStyle.FeedVideo
+                    || this.m_IdeaData.Style == (Int32)EIdeaStyle.TextFeedVideo
                     )
                     )
                     {
