@@ -368,15 +368,15 @@ namespace Prilarix.HuiChuan.Client.Controls
         /// </summary>
         public Result<KeywordEdit> GetValue()
         {
-            // The returned values are read back from the target text blocks, not from
-            // _keywordEdit.
+            // The URL and keyword are read back from the target text blocks; the match type and
+            // price come from _keywordEdit, as the blocks show them only as text.
             var item = new KeywordEdit();
             item.DestinationUrl = this.JwTextBlock_Target_DestinationUrl.Text;
             var matchType = 0;
             var tempType = this.JwTextBlock_Target_MatchType.Text;
-            matchType = 0;
+            matchType = _keywordEdit?.MatchType ?? 0;
             item.MatchType = matchType;
-            item.Price = MyConvert.ToInt(this.JwTextBlock_Target_Price.Text);
+            item.Price = _keywordEdit?.Price ?? 0;
             item.Keyword = this.JwTextBlock_Target_Keyword.Text;
             return Result.Success(item);
         }
