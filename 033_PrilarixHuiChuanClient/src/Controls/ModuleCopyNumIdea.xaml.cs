@@ -344,9 +344,9 @@ namespace Prilarix.HuiChuan.Client.Controls
             MEasyCopyValue data = new MEasyCopyValue();
             // Convert.ToInt16 throws OverflowException for counts outside the Int16 range.
             data.Num = Convert.ToInt16(this.JwTextBox_Num.Value);
-            // Only the "group" choice carries explicit plan ids. For the other choice Ids stays
-            // null, so the copy applies to the whole unit.
-            if ("group".Equals(this.JwGroupBox_Type.GetSelectedKey()))
+            // Only the choice that shows the plan tree carries explicit plan ids. For the "group"
+            // choice Ids stays null, so the copy applies to the whole unit.
+            if (!"group".Equals(this.JwGroupBox_Type.GetSelectedKey()))
             {
                 //1、获取选择数据
                 JwTreeViewSelectData selectModel = this.GroupTree.Select();
