@@ -1079,6 +1079,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                         {
                             this.DockPanel_IOS_APPID.Visibility = Visibility.Collapsed;
                         }
+                        if (data.Objectives[0].AppKey == null)
+                        {
+                            this.SourceAppId = 0;
+                            break;
+                        }
                         // The iOS app is looked up in the target account. When it is missing or
                         // has a different id, SourceAppId becomes 0, which ApplyTargetItem reports
                         // as a failed match.
