@@ -135,7 +135,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     if (convTag.TrackMode == ETrackMode.CanvasAndLandingPageOnly
                         || convTag.TrackMode == ETrackMode.Undefined)
                     {
-                        if (JwButtonSwitch_EnableAnxt.IsChecked != false)
+                        if (JwButtonSwitch_EnableAnxt.IsChecked != true)
                         {
                             return Result.Fail("选择的转化类型需要开启锚点");
                         }
@@ -164,7 +164,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         || convTag.TrackMode == ETrackMode.Undefined
                         || convTag.TrackMode == ETrackMode.CanvasOnly)
                     {
-                        if (JwButtonSwitch_EnableAnxt.IsChecked != false)
+                        if (JwButtonSwitch_EnableAnxt.IsChecked != true)
                         {
                             return Result.Fail("选择的转化类型需要开启锚点");
                         }
@@ -219,13 +219,13 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                         if (obj.Tag is AdConvertInfo convTag)
                         {
-                            // These track modes require the anchor switch to be off. A null
-                            // IsChecked counts as on and fails here as well.
+                            // These track modes require the anchor switch to be on. A null
+                            // IsChecked counts as off and fails here as well.
                             if (convTag.TrackMode == ETrackMode.CanvasAndLandingPageOnly
                               || convTag.TrackMode == ETrackMode.Undefined
                               || convTag.TrackMode == ETrackMode.CanvasOnly)
                             {
-                                if (JwButtonSwitch_EnableAnxt.IsChecked != false)
+                                if (JwButtonSwitch_EnableAnxt.IsChecked != true)
                                 {
                                     return Result.Fail("选择的转化类型需要开启锚点");
                                 }
@@ -269,7 +269,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                                         || convTag.TrackMode == ETrackMode.Undefined
                                         || convTag.TrackMode == ETrackMode.CanvasOnly)
                                     {
-                                        if (JwButtonSwitch_EnableAnxt.IsChecked != false)
+                                        if (JwButtonSwitch_EnableAnxt.IsChecked != true)
                                         {
                                             return Result.Fail("选择的转化类型需要开启锚点");
                                         }
@@ -290,6 +290,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                             return Result.Fail("转化目标名称 {Name} 错误!".Replace("{Name}", lTexts[0]));
                         }
                         bidItem.Conv = rr.Data;
+                    }
+                    else
+                    {
+                        return Result.Fail("转化目标名称 {Name} 错误!".Replace("{Name}", lTexts[0]));
                     }
                     list.Add(bidItem);
                 }
