@@ -111,7 +111,12 @@ namespace Prilarix.HuiChuan.Client.Controls
                 str = StringHelper.ReplaceSpecialChar(str);
                 if (string.IsNullOrEmpty(str))
                 {
-                    return Result.Fail(_FiledName + "不能为空");
+                    if (!_IsEmpty)
+                    {
+                        return Result.Fail(_FiledName + "不能为空");
+                    }
+                    _IdeaTitle.Add(str);
+                    return Result.Success(_IdeaTitle);
                 }
                 int strLen = System.Text.Encoding.Default.GetByteCount(str);
                 if (strLen > JwLabelCount_NameCount.Total)
