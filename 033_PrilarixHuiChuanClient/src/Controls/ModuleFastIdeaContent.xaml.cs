@@ -441,9 +441,13 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // resetting the filter.
                 index = _mSelectedDataList.IndexOf(item);
                 _mSelectedDataList.Remove(item);
-                _mSelectedDataList.Insert(index, newItem);
-
-                DataGrid_Idea.ItemsSource = _mSelectedDataList;
+                if (index >= 0)
+                {
+                    _mSelectedDataList.Insert(index, newItem);
+                    DataGrid_Idea.ItemsSource = _mSelectedDataList;
+                }
+                else
+                    DataGrid_Idea.ItemsSource = _mDataList;
             }
             catch (Exception ex)
             {
@@ -768,10 +772,15 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     _mDataList.Insert(index, newItem);
 
+                    index = _mSelectedDataList.IndexOf(item);
                     _mSelectedDataList.Remove(item);
-                    _mSelectedDataList.Insert(index, newItem);
-
-                    DataGrid_Idea.SetDataSource(_mSelectedDataList);
+                    if (index >= 0)
+                    {
+                        _mSelectedDataList.Insert(index, newItem);
+                        DataGrid_Idea.SetDataSource(_mSelectedDataList);
+                    }
+                    else
+                        DataGrid_Idea.SetDataSource(_mDataList);
                 }
             }
             catch (Exception ex)
@@ -885,10 +894,15 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     _mDataList.Insert(index, newItem);
 
+                    index = _mSelectedDataList.IndexOf(item);
                     _mSelectedDataList.Remove(item);
-                    _mSelectedDataList.Insert(index, newItem);
-
-                    DataGrid_Idea.SetDataSource(_mSelectedDataList);
+                    if (index >= 0)
+                    {
+                        _mSelectedDataList.Insert(index, newItem);
+                        DataGrid_Idea.SetDataSource(_mSelectedDataList);
+                    }
+                    else
+                        DataGrid_Idea.SetDataSource(_mDataList);
                 }
             }
             catch (Exception ex)
@@ -1000,13 +1014,18 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     _mDataList.Insert(index, newItem);
 
+                    index = _mSelectedDataList.IndexOf(item);
                     _mSelectedDataList.Remove(item);
                     _mSelectedDataList.Add(newItem);
                     _mSelectedDataList.Remove(item);
 
-                    _mSelectedDataList.Insert(index, newItem);
-
-                    DataGrid_Idea.SetDataSource(_mSelectedDataList);
+                    if (index >= 0)
+                    {
+                        _mSelectedDataList.Insert(index, newItem);
+                        DataGrid_Idea.SetDataSource(_mSelectedDataList);
+                    }
+                    else
+                        DataGrid_Idea.SetDataSource(_mDataList);
                 }
             }
             catch (Exception ex)
