@@ -300,6 +300,15 @@ namespace Prilarix.HuiChuan.Client.Controls
                     panel_HalfTitle.Visibility = System.Windows.Visibility.Collapsed;
                     panel_Description.Visibility = System.Windows.Visibility.Collapsed;
                     break;
+                case EIdeaStyle.TextCover:
+                    this.panel_Source.Visibility = System.Windows.Visibility.Visible;
+                    this.Image1.DataContext = item;
+                    panel_Img2.Visibility = System.Windows.Visibility.Collapsed;
+                    panel_Img3.Visibility = System.Windows.Visibility.Collapsed;
+                    panel_HalfTitle.Visibility = System.Windows.Visibility.Collapsed;
+                    panel_Description.Visibility = System.Windows.Visibility.Visible;
+                    titleLen = 16;
+                    break;
                 case EIdeaStyle.ImageCoverText:
                 // In these styles, slot 1 holds the video's image and slot 2 holds the cover. Slot
                 // 3 is unused.
@@ -647,6 +656,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 switch (_value.Style)
                 {
                     case EIdeaStyle.ImageCoverOutside:
+                    case EIdeaStyle.ImageCoverGraphic:
 
                         if (string.IsNullOrEmpty(_value.Image1))
                         {
