@@ -206,7 +206,7 @@ namespace Prilarix.HuiChuan.Helper
                     int index3 = uri.Length - 1;
                     uri = uri.Substring(0, index3);
                 }
-                string[] paraArr = newvalue.Substring(index + 1).Split(new char[] { '&' });
+                string[] paraArr = newvalue.Substring(index + (newvalue[index] == '%' ? 3 : 1)).Split(new char[] { '&' });
                 string parstr = string.Empty;
                 for (int i = 0; i < paraArr.Length; i++)
                 {
