@@ -45,6 +45,8 @@ namespace Prilarix.Tests
             Assert.Equal("http://a.com/p?&X=1#top", TrackURLSplit.GetNewUrl("http://a.com/p#top", "&X=1").NewValue);
             // ParaPosition 0 puts the new parameter first in an existing query.
             Assert.Equal("http://a.com/p?&X=1&x=2", TrackURLSplit.GetNewUrl("http://a.com/p?x=2", "&X=1").NewValue);
+            // An X= the URL already carries is replaced, not kept beside the new one.
+            Assert.Equal("http://a.com/p?&X=2&x=2", TrackURLSplit.GetNewUrl("http://a.com/p?&X=1&x=2", "&X=2").NewValue);
             Assert.False(TrackURLSplit.GetNewUrl(null, "&X=1").Result);
         }
 
