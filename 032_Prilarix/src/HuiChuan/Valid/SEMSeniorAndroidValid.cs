@@ -364,9 +364,9 @@ namespace Prilarix.HuiChuan.Valid
             // ValidColumns produces.
             List<LocalStatusModel> _LocalErrorsList = MyJson.Deserialize<List<LocalStatusModel>>(_LocalErrors);
             List<LocalStatusModel> _AppErrorsList = MyJson.Deserialize<List<LocalStatusModel>>(_AppError);
-            if (_LocalErrorsList == null || _LocalErrorsList.Count == 0)
+            if (_LocalErrorsList == null)
             {
-                return "";
+                _LocalErrorsList = new List<LocalStatusModel>();
             }
 
             _LocalErrorsList.RemoveAll(e => e.ColumnName == SEMSeniorAndroidEditor.Appname.Name);
