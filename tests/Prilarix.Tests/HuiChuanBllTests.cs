@@ -98,6 +98,18 @@ namespace Prilarix.Tests
         }
 
         [Fact]
+        public void AndroidAppError_RowWithoutErrors_KeepsTheNewAppsErrors()
+        {
+            // The plan's app change (BPlan.21) merges the row's LocalStatus with the new app's
+            // errors; a row that had no error yet must still get them.
+            var appErrors = Prilarix.Common.MyJson.SerializeObject(new List<Prilarix.HuiChuan.Common.LocalStatusModel> { new Prilarix.HuiChuan.Common.LocalStatusModel { ColumnName = HcTables.SEMSeniorAndroidDetailEditor.Appname.Name, ErrorCode = 919401 } });
+            var merged = Prilarix.Common.MyJson.Deserialize<List<Prilarix.HuiChuan.Common.LocalStatusModel>>(SEMSeniorAndroidDetailValid.AppError("", appErrors));
+            Assert.Equal(919401, Assert.Single(merged).ErrorCode);
+            merged = Prilarix.Common.MyJson.Deserialize<List<Prilarix.HuiChuan.Common.LocalStatusModel>>(SEMSeniorAndroidValid.AppError("", appErrors));
+            Assert.Equal(919401, Assert.Single(merged).ErrorCode);
+        }
+
+        [Fact]
         public void ValidObjective_CardPage_WantsAnHttpUrlOrSite_AndAnApp_WantsItsKey()
         {
             // The objective check reads the account's whitelist flag first; account 0 is not on it.
