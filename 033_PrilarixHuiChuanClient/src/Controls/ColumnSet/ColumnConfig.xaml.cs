@@ -1010,11 +1010,11 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
                 ColumnConfigModel aCurrendModel = currendModel;
                 bool show = aCurrendModel.IsShow;
                 bool fix = aCurrendModel.IsFixed;
-                // Looks up the entry in Models by ColumnName, so the dragged item may be a
+                // Looks up the entry in Models by ColumnName and Type, so the dragged item may be a
                 // different object from the one stored; IsShow and IsFixed are read from the
                 // dragged item first and copied onto the stored entry so the drop's flags carry
                 // over.
-                aCurrendModel = this.Models.Find(p => p.ColumnName.Equals(aCurrendModel.ColumnName));
+                aCurrendModel = this.Models.Find(p => p.ColumnName.Equals(aCurrendModel.ColumnName) && p.Type == aCurrendModel.Type);
                 this.Models.Remove(aCurrendModel);
                 aCurrendModel.IsShow = show;//保留最初的标记位置不变
                 aCurrendModel.IsFixed = fix;
@@ -1240,7 +1240,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
                 var fixList = this.Models.FindAll(p => p.IsFixed).OrderBy(p => p.Index).ToList();
                 bool show = aCurrendModel.IsShow;
                 bool fix = aCurrendModel.IsFixed;
-                aCurrendModel = this.Models.Find(p => p.ColumnName.Equals(aCurrendModel.ColumnName));
+                aCurrendModel = this.Models.Find(p => p.ColumnName.Equals(aCurrendModel.ColumnName) && p.Type == aCurrendModel.Type);
                 fixList.Remove(aCurrendModel);
                 aCurrendModel.IsShow = show;//保留最初的标记位置不变
                 aCurrendModel.IsFixed = fix;
@@ -2251,7 +2251,7 @@ namespace Prilarix.HuiChuan.Client.Controls.ColumnSet
         {
             try
             {
-                var _model = this.Models.Find(p => p.ColumnName.Equals(aModel.ColumnName));
+                var _model = this.Models.Find(p => p.ColumnName.Equals(aModel.ColumnName) && p.Type == aModel.Type);
                 _model.IsFixed = value;
             }
             catch (Exception ex)
