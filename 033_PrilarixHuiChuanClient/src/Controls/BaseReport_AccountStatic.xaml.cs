@@ -282,7 +282,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // 累计日期
             if (column_name == "sdatestr")
             {
-                return SDateStrFunc();
+                return GetSDateStr();
             }
 
             Object obj = rd[column];
