@@ -73,8 +73,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             BindDataGrid();
             Output();
-            // _ExportDate is static and is reassigned by each new instance, so an export always
-            // uses the date range of the most recently constructed view.
+            // _ExportDate is static and is reassigned by each new instance, so it gives the date
+            // range of the most recently constructed view.
             _ExportDate = GetExportDate;
         }
 
@@ -233,7 +233,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // over the whole range.
             if (columnName == ColumnEnum.日期.ToString())
             {
-                return _ExportDate.Invoke();
+                return GetExportDate();
             }
             // The cell is cast to string here, before the switch, so every column that reaches
             // this line must hold a string or null; an int or double cell would throw
