@@ -29,7 +29,7 @@ public partial class BaseReport_KeywordStatic : MainControlContent
 
     /// <summary>
     /// Static, so every instance shares it, and the last constructed instance's closure supplies
-    /// the date-range text for the "searchcondition" export column.
+    /// the date-range text.
     /// </summary>
     internal static Func<string> SearchConditionFunc;
     internal static string dayDay() => SearchConditionFunc();
@@ -211,7 +211,7 @@ public partial class BaseReport_KeywordStatic : MainControlContent
 
         if (name == "searchcondition")
         {
-            return SearchConditionFunc();
+            return _SDate.ToString(CDateTimeFormat.Date) + " 至 " + _EDate.ToString(CDateTimeFormat.Date);
         }
 
         // The cell is read as a string first only to detect empty values; the later branches read
