@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             InitDataGrid();
             InitAdvSearch();
             // DateRangeText is static, so every instance shares it and it reads the dates of the
-            // most recently constructed report. Export uses it for the date column.
+            // most recently constructed report.
             DateRangeText = FormatDateRange;
         }
         #endregion
@@ -198,7 +198,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // own day.
                     if (columnname == "date")
                     {
-                        return DateRangeText();
+                        return FormatDateRange();
                     }
                     var s = (string)item[column];
                     // An empty or null cell is exported as "无" before any type-specific formatting
