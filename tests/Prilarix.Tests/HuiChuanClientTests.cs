@@ -76,5 +76,19 @@ namespace Prilarix.Tests
 
             Assert.False(answer.Body.Busy);
         }
+
+        // A batch-add strategy row whose bid type skips the first stage shows its optimised bid;
+        // one with only a first-stage bid set shows just the unit instead of failing.
+        [Fact]
+        public void BatchAddStrategyRow_SkippingTheFirstStageWithNoOptimisedBid_ShowsOnlyTheUnit()
+        {
+            var row = new BatchAddRuleStrategyGridItem
+            {
+                ChargeType = QuaveNor.Feed.Lanmenia.EChargeType.CHARGETYPE_CPC,
+                BidType = new QuaveNor.Feed.Lanmenia.Model.BidType { SkipFirstStage = 1, Bid = 1.5 },
+            };
+
+            Assert.Equal("元/点击", row.VPrice);
+        }
     }
 }
