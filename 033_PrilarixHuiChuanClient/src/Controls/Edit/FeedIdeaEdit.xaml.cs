@@ -986,7 +986,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Edit
                         // The preview is updated only after the checks pass, so a skipped edit
                         // leaves the old image showing.
                         Mateial_ImageSign.ImageSource = ret.Data[0].Image;
-                        EditValue(aColumn, value, false, null);
+                        EditValue(aColumn, value, true, PicReplaceSourceByAcc);
                     }
                     catch (Exception ex)
                     {
