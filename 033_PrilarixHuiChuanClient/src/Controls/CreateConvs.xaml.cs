@@ -532,9 +532,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                 }
                 // This is reached when no account is selected or no mode branch matches the
-                // platform and postback keys. In that case the current Result is returned without
-                // calling Success or Fail.
-                return this.Result;
+                // platform and postback keys. It reports a failure.
+                return this.Result.Fail("创建转化出错");
             }
             catch (Exception e)
             {
