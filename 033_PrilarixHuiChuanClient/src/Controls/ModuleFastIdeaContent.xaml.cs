@@ -656,9 +656,13 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     index = _mSelectedDataList.IndexOf(item);
                     _mSelectedDataList.Remove(item);
-                    _mSelectedDataList.Insert(index, newItem);
-
-                    DataGrid_Idea.SetDataSource(_mSelectedDataList);
+                    if (index >= 0)
+                    {
+                        _mSelectedDataList.Insert(index, newItem);
+                        DataGrid_Idea.SetDataSource(_mSelectedDataList);
+                    }
+                    else
+                        DataGrid_Idea.SetDataSource(_mDataList);
                 }
             }
             catch (Exception ex)
