@@ -245,10 +245,10 @@ namespace Prilarix.HuiChuan.Client.Controls
                                     results.Add(new Result<ModuleAccountCopyItem>().Fail(erroMsg1));
                                     return;
                                 }
-                                Interlocked.Decrement(ref publishCount);
                                 // The new target unit id must be stored before any plan is
                                 // processed, because every plan below takes its GroupId from it.
                                 itemGroupControl.TarGroupId = returnGroupAdd.Datas[0].GroupId.GetValueOrDefault();
+                                Interlocked.Decrement(ref publishCount);
                                 BGroupEditor.Insert(this.TarAccountId, returnGroupAdd.Datas[0]);
                             }
                             catch (Exception ex)
