@@ -385,16 +385,19 @@ namespace Prilarix.HuiChuan.Client.Controls
             this.mAddType = (int)data.AllRegion.Value;
             if (data.AllRegion == default(ERegionType))
             {
-                // Any non-default type selects index 2, so restoring a saved "all" value still
-                // opens the second-to-last choice; the index order must match the group box items.
+                // The index order must match the group box items.
                 JwGroupBox_Regions.SelectedIndex = 1;
+            }
+            else if (this.mAddType == 1)
+            {
+                JwGroupBox_Regions.SelectedIndex = 0;
             }
             else
             {
                 JwGroupBox_Regions.SelectedIndex = 2; 
             }
-            // RegionPeople is used as an index, so "6061" becomes index 6061, not the second item.
-            JwGroupBox_RegionPeople.SelectedIndex = MyConvert.ToInt(data.RegionPeople, 0);
+            // The specified audience "6061" selects the second item; other values are used as an index.
+            JwGroupBox_RegionPeople.SelectedIndex = data.RegionPeople == "6061" ? 1 : MyConvert.ToInt(data.RegionPeople, 0);
 
             List<string> selectedList = new List<string>();
             foreach (var item in data.Region)
