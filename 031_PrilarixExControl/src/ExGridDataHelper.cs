@@ -88,12 +88,11 @@ namespace Prilarix.ExControl
                     var primaryKeyColumn = dataGrid.CurrentSearchCache.PrimaryKeys
                         .FirstOrDefault();
 
-                    // The key filter is added to useIndex.Where itself, so the searchIndex entries
-                    // are changed, not copied.
-                    if (useIndex.Where == null)
-                        useIndex.Where = new WhereBuilder();
+                    // The key filter is added to a copy of useIndex.Where: several indexes may share
+                    // one Where (the grid's), which must not gather the keys of every database.
+                    var keyWhere = useIndex.Where == null ? new WhereBuilder() : useIndex.Where.Copy();
                     //将筛选数据库序列号加入筛选条件
-                    useIndex.Where.And(new Parameter(primaryKeyColumn, isNormalSelected ? Operator.In : Operator.NotIn,
+                    keyWhere.And(new Parameter(primaryKeyColumn, isNormalSelected ? Operator.In : Operator.NotIn,
                         keys.Select(key => DefinitionDataTypeValue(primaryKeyColumn.Type, key.Key.FirstOrDefault()))
                         .FindAll(key => key != null)
                         .Select(key => new Value(key))
@@ -101,9 +100,9 @@ namespace Prilarix.ExControl
 
                     //正式筛选数据库
                     var cmd = selectCommand == null ? dataGrid.CurrentSearchCache.GetNewCommand() : selectCommand.Copy();
-                    // The command takes the index's Where, so the key filter and any secondary
+                    // The command takes the copied Where, so the key filter and any secondary
                     // condition both apply.
-                    cmd.WhereBuilder = useIndex.Where;
+                    cmd.WhereBuilder = keyWhere;
 
                     cmd.ExecuteDataReader(useIndex.Index, readEvent, select_max_count, isDesc);
                 }
