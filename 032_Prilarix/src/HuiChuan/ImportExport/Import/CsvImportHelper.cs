@@ -447,7 +447,7 @@ namespace Prilarix.HuiChuan.ImportExport.Import
 
                 if (aCurrentSource == null || aCurrentSource.Count == 0)
                 {
-                    return "";
+                    return aOriSource;
                 }
 
                 var models = MyJson.Deserialize<List<LocalStatusModel>>(aOriSource);
