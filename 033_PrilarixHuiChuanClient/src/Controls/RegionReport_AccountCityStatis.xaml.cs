@@ -74,8 +74,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             GridInit();
             ColumnInit();
 
-            // Used by DisplayFunc for the "device" column, so every exported row shows the
-            // selected range rather than a stored value, e.g. "2024-03-01 ~ 2024-03-07".
+            // The selected range, e.g. "2024-03-01 ~ 2024-03-07"; DisplayFunc builds the same
+            // text for the "device" column from its own instance's dates.
             GetDesc = () => $"{_SDate.ToString("yyyy-MM-dd")} ~ {_EDate.ToString("yyyy-MM-dd")}";
         }
 
@@ -241,7 +241,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // not the cell content.
             if (name == "device")
             {
-                return GetDesc();
+                return $"{_SDate.ToString("yyyy-MM-dd")} ~ {_EDate.ToString("yyyy-MM-dd")}";
             }
 
             // Reads the cell as a string. Empty or null values become "-", so the cases below only
