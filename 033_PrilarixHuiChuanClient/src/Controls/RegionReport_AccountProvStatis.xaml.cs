@@ -25,8 +25,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         #region 私有成员...
 
         /// <summary>
-        /// Static, so every instance shares it. The constructor reassigns it, which means an export
-        /// uses the date range of the most recently constructed report.
+        /// Static, so every instance shares it. The constructor reassigns it, which means it
+        /// gives the date range of the most recently constructed report.
         /// </summary>
         internal static Func<string> _ExportRowDate;
 
@@ -65,7 +65,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             _ExportRowDate = () =>
             {
                 
-                // Produces the export text for the "date" column: the start and end days in
+                // The same text as the export's "date" column: the start and end days in
                 // yyyy-MM-dd form, joined by "  至  ".
                 string centent = _SDate.ToString("yyyy-MM-dd") + "  至  " + _EDate.ToString("yyyy-MM-dd");
                
@@ -212,7 +212,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             {
                 // Every row of the "date" column exports the whole selected range, not a per-row
                 // date.
-                return _ExportRowDate.Invoke();
+                return _SDate.ToString("yyyy-MM-dd") + "  至  " + _EDate.ToString("yyyy-MM-dd");
             }
             else
             {
