@@ -61,8 +61,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             m_SearchCache = new SearchCache(BaseSql(), new Column[] { });
             BindEvent();
             Ini_DataGrid();
-            // The static delegate is overwritten by each new instance, so export date text follows
-            // the most recently built screen.
+            // The static delegate is overwritten by each new instance, so it gives the date text
+            // of the most recently built screen.
             s_DateRangeText = GetDateRange;
         }
 
@@ -236,7 +236,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // day.
             if (columnName == "createdate")
             {
-                return s_DateRangeText();
+                return GetDateRange();
             }
             string str = (string)dr[sc];
 
