@@ -47,8 +47,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 
             InitDataGrid();
 
-            // The export date delegate is static, so the most recently built instance supplies the
-            // date range for every export.
+            // The export date delegate is static, so it gives the date range of the most recently
+            // built instance.
             _exportDateText = GetExportDateText;
         }
 
@@ -191,7 +191,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             // case in the switch is never reached.
             if (columnName == "filterday")
             {
-                return _exportDateText.Invoke();
+                return GetExportDateText();
             }
 
             // Status, region, hour and adstatus values below are also read straight from the
