@@ -38,8 +38,8 @@ namespace Prilarix.HuiChuan.Client.Controls
             this._dataCash = new SearchCache(GetCommand(), new Column[0]);
             IniDataGrid();
             IniColumns();
-            // Static, so the export formatter reads the dates of whichever instance was
-            // constructed last; each new screen replaces the closure and its captured instance.
+            // Static, so it reads the dates of whichever instance was constructed last; each
+            // new screen replaces the closure and its captured instance.
             _dateRangeText = new Func<string>(() => _SDate.ToString(Common.GConstant.InternalFormatDate) + "," + _EDate.ToString(Common.GConstant.InternalFormatDate));
         }
         public override void RefreshData()
@@ -155,7 +155,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // range.
                     if (name == "datetime")
                     {
-                        return _dateRangeText();
+                        return _SDate.ToString(Common.GConstant.InternalFormatDate) + "," + _EDate.ToString(Common.GConstant.InternalFormatDate);
                     }
 
 
