@@ -421,8 +421,8 @@ namespace Prilarix.HuiChuan.Client.Controls
 		}
 
 		/// <summary>
-		/// The editor panel is enabled or disabled from the count before the change (oldC), not the
-		/// new one.
+		/// oldC is the selected count after the change and newC the total row count (JwDataGrid.5.cs);
+		/// the editor panel is enabled while rows are selected.
 		/// </summary>
 		private void JwDataGrid_Idea_SelectedCountChanged(int oldC, int newC)
 		{
