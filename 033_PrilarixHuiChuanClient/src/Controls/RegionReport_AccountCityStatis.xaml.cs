@@ -22,12 +22,6 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class RegionReport_AccountCityStatis : MainControlContent
     {
-        /// <summary>
-        /// Reads the page's current date range. It is assigned in the constructor, and because the
-        /// field is static it returns the range of whichever instance was constructed last.
-        /// </summary>
-        internal static Func<string> GetDesc;
-
         private SearchCache _SearchCache;
 
         /// <summary>
@@ -73,10 +67,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             _SearchCache = new SearchCache(Command(), new Column[0]);
             GridInit();
             ColumnInit();
-
-            // The selected range, e.g. "2024-03-01 ~ 2024-03-07"; DisplayFunc builds the same
-            // text for the "device" column from its own instance's dates.
-            GetDesc = () => $"{_SDate.ToString("yyyy-MM-dd")} ~ {_EDate.ToString("yyyy-MM-dd")}";
         }
 
         /// <summary>

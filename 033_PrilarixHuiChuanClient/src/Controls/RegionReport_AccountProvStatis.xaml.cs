@@ -24,12 +24,6 @@ namespace Prilarix.HuiChuan.Client.Controls
     {
         #region 私有成员...
 
-        /// <summary>
-        /// Static, so every instance shares it. The constructor reassigns it, which means it
-        /// gives the date range of the most recently constructed report.
-        /// </summary>
-        internal static Func<string> _ExportRowDate;
-
         private SearchCache _SearchCache;
 
         //保存模板类型
@@ -61,17 +55,6 @@ namespace Prilarix.HuiChuan.Client.Controls
 
 
             InitData_Report();
-
-            _ExportRowDate = () =>
-            {
-                
-                // The same text as the export's "date" column: the start and end days in
-                // yyyy-MM-dd form, joined by "  至  ".
-                string centent = _SDate.ToString("yyyy-MM-dd") + "  至  " + _EDate.ToString("yyyy-MM-dd");
-               
-
-                return centent;
-            };
         }
 
         #region 初始化

@@ -31,10 +31,6 @@ namespace Prilarix.HuiChuan.Client.Controls
     {
         ILog localLog = LogManager.GetLogger("All");
         /// <summary>
-        /// 导出时日期列显示的日期范围
-        /// </summary>
-        internal static Func<string> s_DateRangeText;
-        /// <summary>
         /// 缓存
         /// </summary>
         SearchCache m_SearchCache = null;
@@ -61,9 +57,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             m_SearchCache = new SearchCache(BaseSql(), new Column[] { });
             BindEvent();
             Ini_DataGrid();
-            // The static delegate is overwritten by each new instance, so it gives the date text
-            // of the most recently built screen.
-            s_DateRangeText = GetDateRange;
         }
 
         private void BindEvent()

@@ -28,8 +28,6 @@ namespace Prilarix.HuiChuan.Client.Controls
 
         SearchCache _searchCache = null;
 
-        internal static Func<string> _exportDateText;
-
         static readonly List<ColumnConfigEnum> _listFixed = new List<ColumnConfigEnum>() { ColumnConfigEnum.控件_广告, ColumnConfigEnum.控件_平台, ColumnConfigEnum.控件_地域 };
 
         static List<MSearchColumnType> _sourceAvdSearch = new List<MSearchColumnType> { };
@@ -46,10 +44,6 @@ namespace Prilarix.HuiChuan.Client.Controls
             Init();
 
             InitDataGrid();
-
-            // The export date delegate is static, so it gives the date range of the most recently
-            // built instance.
-            _exportDateText = GetExportDateText;
         }
 
         #region 界面操作 --------------
