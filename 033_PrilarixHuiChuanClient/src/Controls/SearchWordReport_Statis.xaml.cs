@@ -39,8 +39,16 @@ namespace Prilarix.HuiChuan.Client.Controls
             IniDataGrid();
             IniColumns();
             // Static, so it reads the dates of whichever instance was constructed last; each
-            // new screen replaces the closure and its captured instance.
-            _dateRangeText = new Func<string>(() => _SDate.ToString(Common.GConstant.InternalFormatDate) + "," + _EDate.ToString(Common.GConstant.InternalFormatDate));
+            // new screen replaces the delegate and the instance it is bound to.
+            _dateRangeText = DateRangeText;
+        }
+        /// <summary>
+        /// The selected start and end dates, joined by ",": the text of the export's "datetime"
+        /// column and of _dateRangeText.
+        /// </summary>
+        private string DateRangeText()
+        {
+            return _SDate.ToString(Common.GConstant.InternalFormatDate) + "," + _EDate.ToString(Common.GConstant.InternalFormatDate);
         }
         public override void RefreshData()
         {
@@ -155,7 +163,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                     // range.
                     if (name == "datetime")
                     {
-                        return _SDate.ToString(Common.GConstant.InternalFormatDate) + "," + _EDate.ToString(Common.GConstant.InternalFormatDate);
+                        return DateRangeText();
                     }
 
 
