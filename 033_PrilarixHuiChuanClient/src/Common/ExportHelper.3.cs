@@ -408,10 +408,6 @@ namespace Prilarix.HuiChuan.Client.Common
             if (schedule.Equals(Global.Instance.GetValue(216976)))
             {
                 result.VPlanTime = Global.Instance.GetValue(217304);
-                // Returning here skips the rest of the method, so the goal is computed first.
-                // Moving steps after this point changes what such a plan exports.
-                SetGoal(result.Objective);
-                return;
             }
             else
             {
