@@ -63,10 +63,12 @@ public partial class BaseReport_KeywordStatic : MainControlContent
 
         InitColumn();
 
-        // Formats the selected range as "<start> 至 <end>" using the date-only format; it reads the
-        // current _SDate/_EDate each time it is invoked, not the values at construction.
-        SearchConditionFunc = () => _SDate.ToString(CDateTimeFormat.Date) + " 至 " + _EDate.ToString(CDateTimeFormat.Date);
+        SearchConditionFunc = GetSearchCondition;
     }
+
+    // Formats the selected range as "<start> 至 <end>" using the date-only format; it reads the
+    // current _SDate/_EDate each time it is invoked, not the values at construction.
+    private string GetSearchCondition() => _SDate.ToString(CDateTimeFormat.Date) + " 至 " + _EDate.ToString(CDateTimeFormat.Date);
 
     private void InitGrid()
     {
@@ -211,7 +213,7 @@ public partial class BaseReport_KeywordStatic : MainControlContent
 
         if (name == "searchcondition")
         {
-            return _SDate.ToString(CDateTimeFormat.Date) + " 至 " + _EDate.ToString(CDateTimeFormat.Date);
+            return GetSearchCondition();
         }
 
         // The cell is read as a string first only to detect empty values; the later branches read
