@@ -248,7 +248,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
             switch (columnName)
             {
-                case string _ when columnName == nameof(TableReportConvertStatis.Device).ToLower():
+                case "device":
                     {
                         // A device value that does not parse falls back to 0, and any number
                         // missing from PlatformName exports as an empty cell instead of the raw
@@ -261,11 +261,11 @@ namespace Prilarix.HuiChuan.Client.Controls
                         }
                         return string.Empty;
                     }
-                case string _ when columnName == nameof(TableReportConvertStatis.BdStatus).ToLower():
+                case "bdstatus":
                     return CommonTypeManager.GetBdStatusDesc(MyConvert.ToInt(value, 0));
-                case string _ when columnName == nameof(TableReportConvertStatis.Pause).ToLower():
+                case "pause":
                     return CommonTypeManager.GetPauseDesc(value);
-                case string _ when columnName == nameof(TableReportConvertStatis.PauseMark).ToLower():
+                case "pausemark":
                     {
                         // PauseMark is read from the raw cell as an int, not from the string
                         // value; 2 maps to "暂停推广", 1 to "硬性暂停" and any other number, including 0,
@@ -287,7 +287,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                         DateTime cday = DateTimeHelper.GetDateTimeByDay(day);
                         return cday.ToString(DateFormat.Default);
                     }
-                case string _ when columnName == nameof(TableReportConvertStatis.Hour).ToLower():
+                case "hour":
                     {
                         // A single-digit hour is zero-padded, so 7 becomes "07时-07时59分59秒" and 13
                         // becomes "13时-13时59分59秒".
@@ -297,7 +297,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                             hourStatus = "0" + hour.ToString();
                         return hourStatus + "时-" + hourStatus + "时59分59秒";
                     }
-                case string _ when columnName == nameof(BGroupReport.Handicap).ToLower():
+                case "handicap":
                     {
                         int handicap = (int)row[column];
                         if (value == null)
