@@ -235,6 +235,22 @@ namespace Prilarix.HuiChuan.Client.Controls
 
 
         /// <summary>
+        /// No OS and download-link mode, set from both selection handlers: SDK, package name,
+        /// feedback URL and download URL are shown, iTunes ID hidden, and the package name is
+        /// read-only because it is filled from the chosen SDK.
+        /// </summary>
+        private void ShowSdkDownloadLinkFields()
+        {
+            JwGroupBox_SDK.Visibility = Visibility.Visible;
+            JwGroupBox_PackageName.Visibility = Visibility.Visible;
+            JwGroupBox_FeedBackUrl.Visibility = Visibility.Visible;
+            PackageName.IsReadOnly = true;
+            JwGroupBox_iTunesID.Visibility = Visibility.Collapsed;
+            JwGroupBox_DownLoadUrl.Visibility = Visibility.Visible;
+            JwGroupBox_PostbackType.ItemsText = "第三方APP归因";
+        }
+
+        /// <summary>
         /// 回传方式变化
         /// </summary>
         /// <param name="a"></param>
@@ -249,14 +265,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 // it is made read-only here.
                 if(operateSystem == (int)EDeviceOsType.不限 && PostbackType == (int)ETrackMode.跟踪APP下载链接)
                 {
-                    JwGroupBox_SDK.Visibility = Visibility.Visible;
-                    JwGroupBox_PackageName.Visibility = Visibility.Visible;
-                    JwGroupBox_FeedBackUrl.Visibility = Visibility.Visible;
-                    JwGroupBox_PackageName.Visibility = Visibility.Visible;
-                    PackageName.IsReadOnly = true;
-                    JwGroupBox_iTunesID.Visibility = Visibility.Collapsed;
-                    JwGroupBox_DownLoadUrl.Visibility = Visibility.Visible;
-                    JwGroupBox_PostbackType.ItemsText = "第三方APP归因";
+                    ShowSdkDownloadLinkFields();
                 }
 
 
@@ -329,13 +338,7 @@ namespace Prilarix.HuiChuan.Client.Controls
                 }
                 else if (operateSystem == (int)EDeviceOsType.不限 && PostbackType == (int)ETrackMode.跟踪APP下载链接)
                 {
-                    JwGroupBox_SDK.Visibility = Visibility.Visible;
-                    JwGroupBox_PackageName.Visibility = Visibility.Visible;
-                    JwGroupBox_FeedBackUrl.Visibility = Visibility.Visible;
-                    PackageName.IsReadOnly = true;
-                    JwGroupBox_iTunesID.Visibility = Visibility.Collapsed;
-                    JwGroupBox_DownLoadUrl.Visibility = Visibility.Visible;
-                    JwGroupBox_PostbackType.ItemsText = "第三方APP归因";
+                    ShowSdkDownloadLinkFields();
                 }
                 // Runs after the visibility changes above, so the SDK list is loaded only when the
                 // SDK field ends up shown.
