@@ -612,6 +612,23 @@ namespace Prilarix.HuiChuan.Client.Controls
             }
         }
 
+        /// <summary>
+        /// Puts newItem where item was in the filtered list and shows that list; when item is not
+        /// in the filtered list, it shows the full list instead.
+        /// </summary>
+        private void ReplaceInSelected(IdeaGridItem item, IdeaGridItem newItem)
+        {
+            var index = _mSelectedDataList.IndexOf(item);
+            _mSelectedDataList.Remove(item);
+            if (index >= 0)
+            {
+                _mSelectedDataList.Insert(index, newItem);
+                DataGrid_Idea.SetDataSource(_mSelectedDataList);
+            }
+            else
+                DataGrid_Idea.SetDataSource(_mDataList);
+        }
+
         //编辑创意标题
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ideaEditTitle_Click(object sender, RoutedEventArgs e)
@@ -654,15 +671,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     _mDataList.Insert(index, newItem);
 
-                    index = _mSelectedDataList.IndexOf(item);
-                    _mSelectedDataList.Remove(item);
-                    if (index >= 0)
-                    {
-                        _mSelectedDataList.Insert(index, newItem);
-                        DataGrid_Idea.SetDataSource(_mSelectedDataList);
-                    }
-                    else
-                        DataGrid_Idea.SetDataSource(_mDataList);
+                    ReplaceInSelected(item, newItem);
                 }
             }
             catch (Exception ex)
@@ -776,15 +785,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     _mDataList.Insert(index, newItem);
 
-                    index = _mSelectedDataList.IndexOf(item);
-                    _mSelectedDataList.Remove(item);
-                    if (index >= 0)
-                    {
-                        _mSelectedDataList.Insert(index, newItem);
-                        DataGrid_Idea.SetDataSource(_mSelectedDataList);
-                    }
-                    else
-                        DataGrid_Idea.SetDataSource(_mDataList);
+                    ReplaceInSelected(item, newItem);
                 }
             }
             catch (Exception ex)
@@ -898,15 +899,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 
                     _mDataList.Insert(index, newItem);
 
-                    index = _mSelectedDataList.IndexOf(item);
-                    _mSelectedDataList.Remove(item);
-                    if (index >= 0)
-                    {
-                        _mSelectedDataList.Insert(index, newItem);
-                        DataGrid_Idea.SetDataSource(_mSelectedDataList);
-                    }
-                    else
-                        DataGrid_Idea.SetDataSource(_mDataList);
+                    ReplaceInSelected(item, newItem);
                 }
             }
             catch (Exception ex)
