@@ -2394,7 +2394,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 int i = 0, j = 0, n = 0;
-                while ((i < dataItem.GroupList.Count || j < dataItem.StrategyList.Count) && (i < dataItem.GroupList.Count || j > 0))
+                while (i < dataItem.GroupList.Count || (j > 0 && j < dataItem.StrategyList.Count))
                 {
                     var group = this.GetListItem<BatchAddGroupGridItem>(dataItem.GroupList, i);
                     i++;
@@ -2488,7 +2488,7 @@ namespace Prilarix.HuiChuan.Client.Controls
             try
             {
                 int i = 0, j = 0, n = 0;
-                while ((i < dataItem.GroupList.Count || j < dataItem.TargetList.Count) && (i < dataItem.GroupList.Count || j > 0))
+                while (i < dataItem.GroupList.Count || (j > 0 && j < dataItem.TargetList.Count))
                 {
                     var group = this.GetListItem<BatchAddGroupGridItem>(dataItem.GroupList, i);
 
