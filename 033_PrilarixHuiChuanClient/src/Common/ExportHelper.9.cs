@@ -329,7 +329,6 @@ namespace Prilarix.HuiChuan.Client.Common
 
                 progress.ReportProgress(0, allCount);
                 int progressCount = 0;
-                string writtenFileName = _FileName;
                 //对超过100w条的进行切片
                 var chipkeys = new List<List<SelectedIndex<long>>>();
                 // Keys are split into slices of 1,000,000, and each slice goes to its own file.
@@ -348,7 +347,6 @@ namespace Prilarix.HuiChuan.Client.Common
                     //文件附加数字后缀
                     var fileNameLocal = (chipkeys.Count > 1) ? ExportHelper.FullfileNameAttachNum(filePath, fileName, fileInfo.Extension) : fileInfo.Name;
                     fileNameLocal = Path.Combine(filePath, fileNameLocal);
-                    writtenFileName = fileNameLocal;
                     //设置写入DataReader
                     using (FileStream _FileStream = new FileStream(fileNameLocal, FileMode.Create))
                     {
@@ -434,7 +432,7 @@ namespace Prilarix.HuiChuan.Client.Common
                 }
                 else
                 {
-                    progress.ExportComplete(currentCount, allCount - currentCount, writtenFileName, _title,
+                    progress.ExportComplete(currentCount, allCount - currentCount, Path.Combine(filePath, fileInfo.Name), _title,
                         ControlSource_FileButton);
                 }
             });
