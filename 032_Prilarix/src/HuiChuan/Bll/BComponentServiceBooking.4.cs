@@ -481,13 +481,7 @@ namespace Prilarix.HuiChuan.Bll
                 }
                 // Progress advances by the full batch size even when rows were skipped because
                 // ApplyCommonEdit returned false.
-                if (aProgress != null)
-                lock (restoreLockKey)
-                {
-                    int count = MyConvert.ToInt((object)aProgress.Value, 0);
-                    count += list.Count;
-                    aProgress.SetValue(count);
-                }
+                BCommandHelper.ReportProgress(aProgress, list.Count, restoreLockKey);
             }
         }
 

@@ -124,12 +124,7 @@ namespace Prilarix.HuiChuan.Bll
 
 					if (ret[IdeaBigPicEditor.EditorTag] == 0 && ret[IdeaBigPicEditor.CommonEditorTag] == 0)
 					{
-						if (aProgress != null) lock (urlTemplate)
-						{
-							int value = MyConvert.ToInt(aProgress.Value, 0);
-							Interlocked.Increment(ref value);
-							aProgress.SetValue(value);
-						}
+						BCommandHelper.ReportProgress(aProgress, 1, urlTemplate);
 						continue;
 					}
 

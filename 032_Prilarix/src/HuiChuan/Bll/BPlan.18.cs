@@ -335,19 +335,9 @@ namespace Prilarix.HuiChuan.Bll
 									// All copy jobs share one progress lock, so the
 									// read-increment-write on the progress value is done as a
 									// single step. Without it, two jobs could read the same value
-									// and one step would be lost. The Interlocked call acts on a
-									// local copy, so the lock is what protects the shared value.
-									// _Progress is checked for null here, as in the cancel test
-									// above.
-									if (State._Progress != null)
-									{
-										lock (BPlan.progressLock)
-										{
-											int by = MyConvert.ToInt(State._Progress.Value);
-											Interlocked.Increment(ref by);
-											State._Progress.SetValue(by);
-										}
-									}
+									// and one step would be lost. ReportProgress skips a null
+									// _Progress, as in the cancel test above.
+									BCommandHelper.ReportProgress(State._Progress, 1, BPlan.progressLock);
 								}
 							}
 						}
