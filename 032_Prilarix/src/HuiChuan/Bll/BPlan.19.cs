@@ -109,23 +109,10 @@ namespace Prilarix.HuiChuan.Bll
                     // plans from one group therefore add that group id more than once. The bag is
                     // a ConcurrentBag, so concurrent callers can add to it.
                     _SourceGroupIds.Add((long)planItem[HuiChuan.PlanList.GroupId]);
-                    // An EditorTag of 1 sends the plan to physical removal with its tags. Any
-                    // other value keeps the row, sets it to deleted and adds a delete tag. Either
-                    // way the plan leaves the source once the copy is done.
-                    if ((int)planItem[HuiChuan.PlanEditor.EditorTag] == 1)
-                    {
-                        _UpdateIds.Add((long)planItem[HuiChuan.PlanEditor.PlanId]);
-                    }
-                    else
-                    {
-                        _DeleteIds.Add((long)planItem[HuiChuan.PlanEditor.PlanId]);
-                        _DeletePlanEditorTag.Add((Parameters)BPlanEditor.GetEditorTagParameter(planItem, (long)planItem[HuiChuan.PlanEditor.PlanId], (long)planItem[HuiChuan.PlanList.GroupId], ETagType.Delete));
-                    }
-
                     // Every source plan is copied once into each target group. For example, 3
                     // plans and 2 groups give 6 new plan ids, 6 parallel copier rounds and 6
-                    // progress steps. If targetGroups is empty, nothing is copied, yet the plans
-                    // were already queued above for removal or marking in the source.
+                    // progress steps. If targetGroups is empty, nothing is copied, yet the plan
+                    // is still queued below for removal or marking in the source.
                     var _PlanCopied = false;
                     foreach (var _NewGroupId in Target.targetGroups)
                     {
@@ -135,21 +122,9 @@ namespace Prilarix.HuiChuan.Bll
                         // A cancel here leaves the loops: the buffered target commands are written
                         // below, so plans whose child data was already copied keep their plan rows,
                         // and those plans leave the source as a finished move. A plan not copied
-                        // to any group yet is taken off the lists and stays in the source.
+                        // to any group yet is not queued below and stays in the source.
                         if (Target._Progress != null && Target._Progress.IsCancel)
                         {
-                            if (!_PlanCopied)
-                            {
-                                if ((int)planItem[HuiChuan.PlanEditor.EditorTag] == 1)
-                                {
-                                    _UpdateIds.RemoveAt(_UpdateIds.Count - 1);
-                                }
-                                else
-                                {
-                                    _DeleteIds.RemoveAt(_DeleteIds.Count - 1);
-                                    _DeletePlanEditorTag.RemoveAt(_DeletePlanEditorTag.Count - 1);
-                                }
-                            }
                             _Cancelled = true;
                             break;
                         }
@@ -235,6 +210,22 @@ namespace Prilarix.HuiChuan.Bll
                                 Interlocked.Increment(ref _progresscount);
                                 Target._Progress.SetValue(_progresscount);
                             }
+                        }
+                    }
+                    // An EditorTag of 1 sends the plan to physical removal with its tags. Any
+                    // other value keeps the row, sets it to deleted and adds a delete tag. Either
+                    // way the plan leaves the source once the copy is done. A plan cancelled
+                    // before its first group copy is not queued.
+                    if (_PlanCopied || !_Cancelled)
+                    {
+                        if ((int)planItem[HuiChuan.PlanEditor.EditorTag] == 1)
+                        {
+                            _UpdateIds.Add((long)planItem[HuiChuan.PlanEditor.PlanId]);
+                        }
+                        else
+                        {
+                            _DeleteIds.Add((long)planItem[HuiChuan.PlanEditor.PlanId]);
+                            _DeletePlanEditorTag.Add((Parameters)BPlanEditor.GetEditorTagParameter(planItem, (long)planItem[HuiChuan.PlanEditor.PlanId], (long)planItem[HuiChuan.PlanList.GroupId], ETagType.Delete));
                         }
                     }
                     if (_Cancelled)
