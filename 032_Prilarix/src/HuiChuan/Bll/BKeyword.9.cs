@@ -82,25 +82,22 @@ namespace Prilarix.HuiChuan.Bll
                 string LocalStatus = MyJson.SerializeObject(LocalStatusModels);
                 Parameters.Add(HuiChuan.KeywordEditor.LocalStatus, LocalStatus);
 
+                // A row whose EditorTag is 0 has no pending change yet, so it is marked 2 and a
+                // Tag row of type Update is queued ahead of its update, carrying the same
+                // serialized status notes.
                 if ((int)model[HuiChuan.KeywordEditor.EditorTag] == 0)
                 {
                     Parameters.Add(HuiChuan.KeywordEditor.EditorTag, 2);
+                    _UpdateCommands.Add(
+                        HuiChuan.Tag
+                            .Insert(BKeywordEditor.GetEditorTagParameter((long)model[HuiChuan.KeywordEditor.KeywordId], (long)model[HuiChuan.KeywordList.GroupId],
+                                                                         (long)model[HuiChuan.KeywordList.PlanId], ETagType.Update, LocalStatus)));
                 }
 
                 Command Command = HuiChuan.KeywordEditor
                           .Update(Parameters.ToArray());
 
                 Command.WhereBuilder = HuiChuan.KeywordEditor.KeywordId == (string)model[HuiChuan.KeywordEditor.KeywordId];
-
-                // A row whose EditorTag is 0 has no pending change yet, so a Tag row of type
-                // Update is queued ahead of its update, carrying the same serialized status notes.
-                if ((int)model[HuiChuan.KeywordEditor.EditorTag] == 0)
-                {
-                    _UpdateCommands.Add(
-                        HuiChuan.Tag
-                            .Insert(BKeywordEditor.GetEditorTagParameter((long)model[HuiChuan.KeywordEditor.KeywordId], (long)model[HuiChuan.KeywordList.GroupId],
-                                                                         (long)model[HuiChuan.KeywordList.PlanId], ETagType.Update, LocalStatus)));
-                }
 
                 _UpdateCommands.Add(Command);
 
