@@ -402,7 +402,8 @@ namespace Prilarix.HuiChuan.Bll
                     // ExCommand runs nothing with no progress or once cancelled (PasteEditorRows'
                     // mid-row flushes too, which then empty cmds) and gives -1 on a failure, so the
                     // batch's ids are kept for the source cleanup only when its copies were written.
-                    if (cmds.Count > 0 ? BCommandHelper.ExCommand(_TargetIndex, cmds, _Progress, CellSeparator, cmds.Count / 3) <= 0 : _Progress == null || _Progress.IsCancel)
+                    // With no progress the batch is never kept, even when cmds is empty.
+                    if (_Progress == null || !BCommandHelper.ExCommandWritten(_TargetIndex, cmds, _Progress, CellSeparator, cmds.Count / 3))
                     {
                         return;
                     }
