@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Prilarix.Data.V3;
 using static Prilarix.Data.V3.HuiChuan;
@@ -20,9 +21,8 @@ namespace Prilarix.HuiChuan.Bll
         public static DataReader SelectByPlan(long aAccId, long aPlanID, params SqlColumn[] aColumn)
         {
             var _Index = DBKeyHelper.GetDBIndex(aAccId);
-            Command dtCmd = SEMIdeaEditor.Select(aColumn);
             // The filter is on the list table's plan id, so the list table is joined.
-            dtCmd.InnerJoin(IdeaList, new ColumnPair(SEMIdeaEditor.IdeaId, IdeaList.IdeaId));
+            Command dtCmd = BSEMIdeaEditor.GetJoinSelectCommand(new List<SqlColumn>(aColumn));
             dtCmd.WhereBuilder = IdeaList.PlanId == aPlanID;
             return dtCmd.ExecuteDataReader(_Index);
         }
