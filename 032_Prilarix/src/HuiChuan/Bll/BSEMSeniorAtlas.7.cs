@@ -219,6 +219,9 @@ namespace Prilarix.HuiChuan.Bll
                 var _Index = GetDBIndex(acc);
                 {
                     int _SuccessCount = 0;
+                    // The selection is hashed once, so each batch id is looked up rather than
+                    // searched for in the list.
+                    var idSet = ids != null && ids.Count > 0 ? new HashSet<long>(ids) : null;
                     RunBatches(aProgress, _LayerName, taskId, _Index, batchIds =>
                     {
                         if (aProgress != null && aProgress.IsCancel)
@@ -226,7 +229,7 @@ namespace Prilarix.HuiChuan.Bll
                             return;
                         }
                         var selectCommand = HuiChuan.SEMSeniorAtlasEditor.Select(HuiChuan.SEMSeniorAtlasEditor.IdeaId, HuiChuan.SEMSeniorAtlasEditor.EditorTag);
-                        var selectedIds = (ids != null && ids.Count > 0) ? batchIds.Where(ids.Contains).ToList() : batchIds.ToList();
+                        var selectedIds = idSet != null ? batchIds.Where(idSet.Contains).ToList() : batchIds.ToList();
                         if (selectedIds.Count == 0)
                         {
                             return;
