@@ -99,28 +99,31 @@ namespace Prilarix.HuiChuan.ImportExport.Import
                     // Only reached once the shared buffer holds at least BatchSize commands, so a
                     // flush never splits one row's group of commands. Whatever is still buffered
                     // below that size is not written here.
-                    int rtResult = Operation.ExecuteNonQuery(dbIndex, pendingCommands.ToArray());
-                    // A return count below the number of commands sent is treated as a partial
-                    // failure; the whole batch is logged as JSON for diagnosis but not retried.
-                    if (rtResult < pendingCommands.Count)
+                    try
                     {
-                        AppLogger.Logger.Error("关键词数据批量插入失败：" + MyJson.SerializeObject(pendingCommands));
+                        int rtResult = Operation.ExecuteNonQuery(dbIndex, pendingCommands.ToArray());
+                        // A return count below the number of commands sent is treated as a partial
+                        // failure; the whole batch is logged as JSON for diagnosis but not retried.
+                        if (rtResult < pendingCommands.Count)
+                        {
+                            AppLogger.Logger.Error("关键词数据批量插入失败：" + MyJson.SerializeObject(pendingCommands));
+                        }
                     }
-
-                    // The buffer is cleared after every flush attempt, including a partial
-                    // failure, so the same commands are never written twice.
-                    pendingCommands.Clear();
+                    finally
+                    {
+                        // The buffer is cleared after every flush attempt, including a partial
+                        // failure or an exception, so the same commands are never written twice.
+                        // It is cleared under the lock that flushed it, so commands another
+                        // import appends afterwards are kept.
+                        pendingCommands.Clear();
+                    }
                 }
             }
             catch (Exception ex)
             {
-                // An exception raised inside the lock is logged, the buffer is cleared and the
-                // exception is passed on so the caller reports the row as failed.
+                // An exception raised inside the lock is logged and passed on so the caller
+                // reports the row as failed; the buffer was already cleared above.
                 AppLogger.Logger.Error("关键词数据批量插入失败", ex);
-                lock (CommandListLock)
-                {
-                    pendingCommands.Clear();
-                }
                 throw;
             }
         }
