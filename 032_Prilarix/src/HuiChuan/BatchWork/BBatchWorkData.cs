@@ -1286,7 +1286,6 @@ namespace Prilarix.HuiChuan.BatchWork
                             condition.EditorTag = (ETagType)MyConvert.ToShort((string)readers[title][StringResources.StringLookup.GetMessage(143396)], 0);
 
                             BatchWork_SeniorIdeaUpdate(progress, _Index, pid, gid, model, table, eLocalMateriayType, condition, eTemplateType);
-                            continue;
                         }
                     }
                     // Only a title with no duplicate is inserted, and not under Replace.
