@@ -10,7 +10,7 @@ using TtDownload = QuaveNor.Toutiao.Download;
 namespace QuaveNor.Toutiao.Api
 {
     /// <summary>
-    /// The report calls in the form that 008 Toutiao Download makes them (RULINGS 3): one page of a
+    /// The report calls in the form that 008 Toutiao Download makes them: one page of a
     /// level's daily report for a date range, and the export of a report file (an async task of
     /// the tools API), each handing on to the calls of this service and of ToolsService.
     /// </summary>

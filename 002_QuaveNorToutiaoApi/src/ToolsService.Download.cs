@@ -4,8 +4,8 @@ using TtDownload = QuaveNor.Toutiao.Download;
 namespace QuaveNor.Toutiao.Api
 {
     /// <summary>
-    /// The account's image and video pools in the form that 008 Toutiao Download asks them
-    /// (RULINGS 3), page by page through 008 Toutiao Material.ListImage/ListVideo.
+    /// The account's image and video pools in the form that 008 Toutiao Download asks them,
+    /// page by page through 008 Toutiao Material.ListImage/ListVideo.
     /// </summary>
     public partial class ToolsService
     {
