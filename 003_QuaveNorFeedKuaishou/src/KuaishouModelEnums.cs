@@ -21,7 +21,7 @@ namespace QuaveNor.Feed.Kuaishou
         Star = 15,
         // 036 ModuleHostingPlatform: the app plan (提升应用安装)
         APP = ImproveAppInstallation,
-        // 036 ModulePlatform: new-content plans (number after the largest: a choice, RULINGS 4)
+        // 036 ModulePlatform: new-content plans (number after the largest: a choice)
         NewContent = 16,
         // 036 GroupCreateControl's plan types (its view's keys 2 and 5); GroupEditControl, ConvertTarget and
         // ModuleFilterConverted name the app plan (the one with app, SDK/API conversions) Personal, Web, m_act_auto.
