@@ -1,7 +1,7 @@
 // Stand-in for the Kuaishou account authorization service that AccountLogin polls
 // (KuaishouAuthClient.SendFormattedRequest(account): the authorization reply as JSON text, empty
 // while there is none). Sign-in services are not rebuilt here: the stand-in answers at once as a
-// signed-in account (RULINGS 6): the account entered as its name, the token "signed-in". Nothing goes
+// signed-in account: the account entered as its name, the token "signed-in". Nothing goes
 // out over the network.
 namespace Prilarix.Login.Kuaishou
 {

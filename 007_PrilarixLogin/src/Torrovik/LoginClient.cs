@@ -1,6 +1,6 @@
 // Stand-in for the Torrovik (360) account sign-in service client that AccountLogin and
 // AccountLoginAgent call. Sign-in services are not rebuilt here: the stand-in answers as a signed-in
-// user (RULINGS 6): the login post answers the success text, the login notice answers version 0 with
+// user: the login post answers the success text, the login notice answers version 0 with
 // the login's own token (which AccountLogin then hands to SDK.Account.Info), and the manager login
 // answers one account under the name entered with the token "signed-in". There is no captcha image
 // and no browser login page. Nothing goes out over the network.

@@ -1,6 +1,6 @@
 // Stand-in for the Velsalix account sign-in service client that AccountLogin and
 // AccountLoginAgent call. Sign-in services are not rebuilt here: the login form answers as a signed-in
-// user (RULINGS 6: error 0, the name entered, the token "signed-in"); there is no browser login page,
+// user (error 0, the name entered, the token "signed-in"); there is no browser login page,
 // cookie session or captcha image, so those calls still refuse. Nothing goes out over the network.
 using System;
 using System.Net;
