@@ -20,7 +20,7 @@ namespace QuaveNor
     /// </summary>
     public partial class Auth
     {
-        // The account and its platform under the names 008 Toutiao Download reads them by (RULINGS 3).
+        // The account and its platform under the names 008 Toutiao Download reads them by.
         public long AccountID { get { return AccountId; } }
         public EPlatform AccountType { get { return Plat; } }
         // The account's id as 008 Baidu Download hands it to the local deletes.

@@ -14,9 +14,9 @@ namespace QuaveNor
                 {
                     public static class Report
                     {
-                        // A choice (RULINGS 4): row 0 holds the count, rows 1-2 the headings, the data starts at row 3.
+                        // A choice: row 0 holds the count, rows 1-2 the headings, the data starts at row 3.
                         public const int PlanRegion = 3;
-                        // A choice (RULINGS 4): the row after a closing total row.
+                        // A choice: the row after a closing total row.
                         public const int PlanData = 4;
                     }
                 }

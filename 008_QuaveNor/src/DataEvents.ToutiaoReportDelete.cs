@@ -5,8 +5,8 @@ using Prilarix.Data.V3;
 namespace QuaveNor
 {
     /// <summary>
-    /// The report deletes that 008 Toutiao Download calls before it saves a downloaded range
-    /// (RULINGS 3): the account's rows of the days asked, in the Toutiao account and group report
+    /// The report deletes that 008 Toutiao Download calls before it saves a downloaded range:
+    /// the account's rows of the days asked, in the Toutiao account and group report
     /// tables of its database.
     /// </summary>
     public partial class DataEvents

@@ -16,7 +16,7 @@ namespace QuaveNor
         SPLASH_VIDEO = 2,
         // The Toutiao video type (same number) that 065 SmartAddPublishInfo casts into PlanTtEdit.UnionVideoType.
         CHANNEL_FEEDS = 4,
-        // 065 BatchAddPreviewItemGridData's ROI video type (RULINGS 4: after the largest).
+        // 065 BatchAddPreviewItemGridData's ROI video type (numbered after the largest: a choice).
         ROI = 5,
     }
 }

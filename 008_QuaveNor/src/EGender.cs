@@ -14,10 +14,10 @@ namespace QuaveNor
         GENDER_MALE = 1,
         [AttachBinderData("女")]
         GENDER_FEMALE = 2,
-        // 065 PlanEditControl's default: no gender restriction (RULINGS 4: alias).
+        // 065 PlanEditControl's default: no gender restriction (an alias).
         [AttachBinderData("不限")]
         All = NONE,
-        // 065 BatchAddPreviewItem's name for no gender set (RULINGS 4: alias).
+        // 065 BatchAddPreviewItem's name for no gender set (an alias).
         None = NONE,
     }
 }

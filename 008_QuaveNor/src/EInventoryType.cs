@@ -47,10 +47,10 @@ namespace QuaveNor
         UNION_SLOT = 38,
         INSTANT_GAME = 39,
         GOOD_GAME = 40,
-        // 065 PlanEditControl's feed-video and channel-video placements (RULINGS 4: after the largest).
+        // 065 PlanEditControl's feed-video and channel-video placements (numbered after the largest: a choice).
         NEWSFEED_VIDEO = 41,
         CHANNEL_VIDEO = 42,
-        // 065 BatchAddPreviewItemGridData's home feed, Aweme feed and Aweme (douyin) search placements (RULINGS 4: aliases).
+        // 065 BatchAddPreviewItemGridData's home feed, Aweme feed and Aweme (douyin) search placements (aliases).
         Home_feed = INVENTORY_FEED,
         Aweme = INVENTORY_AWEME_FEED,
         douyin_search = INVENTORY_AWEME_SEARCH,

@@ -11,10 +11,10 @@ namespace QuaveNor
         enable = 1,
         disable = 2,
         delete = 3,
-        // 065 GroupControl's paused and running group (RULINGS 4: aliases).
+        // 065 GroupControl's paused and running group (aliases).
         Pause = disable,
         NoPause = enable,
-        // 065 TouTiaoDbQuery's names for the same states (RULINGS 4: aliases).
+        // 065 TouTiaoDbQuery's names for the same states (aliases).
         Enable = enable,
         Disable = disable
     }
@@ -137,7 +137,7 @@ namespace QuaveNor
 
         [AttachBinderData("正在该地区的用户")]
         CURRENT = 3,
-        // 065 PlanEditControl's default: every user in the area (RULINGS 4: alias).
+        // 065 PlanEditControl's default: every user in the area (an alias).
         [AttachBinderData("该地区内的所有用户")]
         Any = ALL,
     }
@@ -234,7 +234,7 @@ namespace QuaveNor
 
         [AttachBinderData("游戏优质媒体")]
         GAME = 1,
-        // 065 PlanEditControl's default: the basic (unlimited) audience (RULINGS 4: alias).
+        // 065 PlanEditControl's default: the basic (unlimited) audience (an alias).
         [AttachBinderData("不限")]
         Basic = NONE
     }
@@ -395,7 +395,7 @@ namespace QuaveNor
         [AttachBinderData("巨量信息流")]
         ToutiaoAd = TouTiao,
         // 065 IdeaEditControl reads the edited account's videos under this name: the account is a Toutiao ad
-        // account (RULINGS 4: alias).
+        // account (an alias).
         ToutiaoSearch = TouTiao,
         [AttachBinderData("腾讯广告")]
         TencentAd = Tencent,
@@ -659,7 +659,7 @@ namespace QuaveNor
         vertical16_9 = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
         [AttachBinderData("横版视频")]
         横版 = CREATIVE_IMAGE_MODE_VIDEO,
-        // The names 065 ModuleCopyIdea gives the same feed image and video modes (RULINGS 4: aliases).
+        // The names 065 ModuleCopyIdea gives the same feed image and video modes (aliases).
         [AttachBinderData("小图")]
         IMAGE_PROMOTION_FEED_SMALL = CREATIVE_IMAGE_MODE_SMALL,
         [AttachBinderData("大图")]
@@ -688,13 +688,13 @@ namespace QuaveNor
         Story = 20,
         Feeds横版壁纸图片 = 21,
         Feeds竖版壁纸图片 = 22,
-        // 065 ModuleCopyProIdea names the atlas mode (RULINGS 4: after the largest).
+        // 065 ModuleCopyProIdea names the atlas mode (numbered after the largest: a choice).
         IMAGE_MODE_ATLAS = 23,
         // 065 IdeaDal's video modes: the feed video under its other name (alias) and the new video numbered
-        // after the largest (RULINGS 4).
+        // after the largest (a choice).
         [AttachBinderData("横版视频")] Video = CREATIVE_IMAGE_MODE_VIDEO,
         VideoNew = 24,
-        // 065 ModuleNewCopy's plain image mode (RULINGS 4: after the largest).
+        // 065 ModuleNewCopy's plain image mode (numbered after the largest: a choice).
         OnlyNormal = 25
     }
 

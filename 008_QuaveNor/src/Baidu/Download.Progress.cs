@@ -10,7 +10,7 @@ namespace QuaveNor.Baidu
         static readonly log4net.ILog log = MyLogBase.GetILog("QuaveNor", "");
 
         /// <summary>
-        /// A step in the form Download.cs writes its steps in (RULINGS 3): built as
+        /// A step in the form Download.cs writes its steps in: built as
         /// new Progress(name, StartRunFunction: ...), a one-argument step returning its text,
         /// Max, p[i], Result, Content; each member hands on to 016 <see cref="Prilarix.Common.Progress"/>.
         /// Download.cs names it Progress through a using alias, so the other pieces keep 016's form.

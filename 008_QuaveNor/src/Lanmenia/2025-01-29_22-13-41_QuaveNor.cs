@@ -51,7 +51,7 @@ namespace QuaveNor.Lanmenia
         //     竖版视频
         VerticalVideo = 0x20,
         // 033 Controls/IdeaContent's layouts (单图小, 单图大, 三图, 文字, 双图 and its 720x1280 form): no file shows
-        // their values; numbered after the largest as the next powers of two (RULINGS 4, a choice).
+        // their values; numbered after the largest as the next powers of two (a choice).
         FirstFloat = 0x40,
         SecondFloat = 0x80,
         SlideShow = 0x100,

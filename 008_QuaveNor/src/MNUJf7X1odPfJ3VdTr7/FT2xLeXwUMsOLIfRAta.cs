@@ -2,8 +2,8 @@
 // service classes (User's service, the report uploader, the queue status and tracking calls), written
 // from their calls. The service is not rebuilt: no request leaves the machine, and every call answers as
 // a failed call, so the callers take their failure paths (permissions, trials, licences and the other
-// service calls stay refused); only a sign-in (a user's or a guest's logon) answers as a signed-in user
-// (RULINGS 6): the name entered and the token "signed-in".
+// service calls stay refused); only a sign-in (a user's or a guest's logon) answers as a signed-in user:
+// the name entered and the token "signed-in".
 namespace MNUJf7X1odPfJ3VdTr7
 {
     using QuaveNor.Ellanix;

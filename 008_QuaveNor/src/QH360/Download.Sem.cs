@@ -12,7 +12,7 @@ namespace QuaveNor.QH360
     using ReportService = QuaveNor.QH360.Api.ReportService;
 
     /// <summary>
-    /// What Download.cs's steps call and no part holds (RULINGS 2): the account row the first step
+    /// What Download.cs's steps call and no part holds: the account row the first step
     /// keeps, the report fetches on the built ReportService (as Report.Account does, one page each),
     /// and the CSV read of the account's object files.
     /// </summary>
@@ -177,7 +177,7 @@ namespace QuaveNor.QH360
         }
     }
 
-    /// <summary>The account's object files (RULINGS 4: the kinds Download.cs names).</summary>
+    /// <summary>The account's object files (the kinds Download.cs names).</summary>
     public enum DownloadType
     {
         计划,

@@ -1,4 +1,4 @@
-// The forms 030's UploadManager calls on the SEM classes (RULINGS 1/3): each hands on to the
+// The forms 030's UploadManager calls on the SEM classes: each hands on to the
 // platform dispatch of QuaveNor.Keyword/Group (for Sogou: QuaveNor.Sogou.* on 049's API services); the plan
 // and idea forms, which 028's UploadManager calls too, are in Plan.Upload.cs and Idea.Upload.cs.
 namespace QuaveNor.SEM

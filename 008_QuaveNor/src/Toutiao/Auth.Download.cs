@@ -4,7 +4,7 @@ using QuaveNor.Toutiao;
 namespace QuaveNor
 {
     /// <summary>
-    /// The account's auth in the forms that 008 Toutiao Download calls (RULINGS 3).
+    /// The account's auth in the forms that 008 Toutiao Download calls.
     /// </summary>
     public partial class Auth
     {

@@ -7,7 +7,7 @@ namespace QuaveNor.Toutiao
     /// 推广目的
     /// </summary>
     // 065 TargetCommonControl compares a marketing scene with the search scene; no file declares the
-    // enum (RULINGS 4: its one member from 0).
+    // enum (its one member from 0).
     public enum EMarketingScene
     {
         搜索 = 0
@@ -26,10 +26,10 @@ namespace QuaveNor.Toutiao
         // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
         [AttachBinderData("新客")] 新客 = 2,
         [AttachBinderData("直达会话")] 直达会话 = 3,
-        // 065 ModuleCopyConvert's in-app (shopping cart) group type, numbered after the largest (RULINGS 4).
+        // 065 ModuleCopyConvert's in-app (shopping cart) group type, numbered after the largest (a choice).
         INTERNAL_PUSH = 4,
         // 065 SmartAdd's names: search as SEARCH (aliases); the feed group, with the regular group as its alias, and the
-        // advanced search, the v3 ad, the programmatic and the micro-promotion groups numbered after the largest (RULINGS 4).
+        // advanced search, the v3 ad, the programmatic and the micro-promotion groups numbered after the largest (a choice).
         [AttachBinderData("搜索广告")] Search = SEARCH,
         [AttachBinderData("搜索广告")] 搜索 = SEARCH,
         [AttachBinderData("搜索广告")] 搜索推广 = SEARCH,
@@ -39,17 +39,17 @@ namespace QuaveNor.Toutiao
         AD_v3 = 7,
         PROGRAMMATIC = 8,
         SMART_MICRO_PROMOTION = 9,
-        // 065 TargetCommonControl: the feed group under its name (alias), the video direct group after the largest (RULINGS 4).
+        // 065 TargetCommonControl: the feed group under its name (alias), the video direct group after the largest (a choice).
         信息流 = Feeds,
         视频直推 = 10,
-        // 065 PlanCreateControl's creative group type (RULINGS 4: after the largest).
+        // 065 PlanCreateControl's creative group type (numbered after the largest: a choice).
         创意 = 11,
-        // 065 BatchAddPolicy's programmatic-account and regular group types (RULINGS 4: after the largest).
+        // 065 BatchAddPolicy's programmatic-account and regular group types (numbered after the largest: a choice).
         ADVANCED_CREATIVE = 12,
         NORMAL = 13,
-        // 065 BatchAddTargetCreate's group type that shows the flow package (RULINGS 4: after the largest).
+        // 065 BatchAddTargetCreate's group type that shows the flow package (numbered after the largest: a choice).
         BYTE = 14,
-        // 065 BatchAddMain's default and BatchAddPreviewItemGridData's Aweme campaign types (RULINGS 4: after the largest).
+        // 065 BatchAddMain's default and BatchAddPreviewItemGridData's Aweme campaign types (numbered after the largest: a choice).
         UAC_BASIC = 15,
         AwemeCampaign = 16
     }
@@ -682,7 +682,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("落地页API(支持特卖)")]
         AD_CONVERT_SOURCE_TYPE_APP_API_TEMAI = 11,
-        // 065 ModuleConvert's tools (RULINGS 4: after the largest).
+        // 065 ModuleConvert's tools (numbered after the largest: a choice).
         点击表单 = 12,
         直接去商店 = 13,
         唤起 = 14,
@@ -695,7 +695,7 @@ namespace QuaveNor.Toutiao
         在线预约 = 21,
         地图导航 = 22,
         深度优化 = 23,
-        // 065 ModuleConvertBid's tool sources (RULINGS 4: after the largest).
+        // 065 ModuleConvertBid's tool sources (numbered after the largest: a choice).
         DPA = 24,
         OCPMSTORE = 25,
         OCPMREDIRECT = 26,
@@ -708,7 +708,7 @@ namespace QuaveNor.Toutiao
         STORE_ARCHITECTURE = 33,
         LEAD_GENERATION = 34,
         OTHER = 35,
-        // 065 ModuleAdConvert's tool sources (RULINGS 4: after the largest).
+        // 065 ModuleAdConvert's tool sources (numbered after the largest: a choice).
         IntelAdao = 36,
         HuluWeComAPI = 37,
         HuluPhoneAPI = 38,

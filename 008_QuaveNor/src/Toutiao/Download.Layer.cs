@@ -15,7 +15,7 @@ namespace QuaveNor.Toutiao
 {
     /// <summary>
     /// The response cache, SQL and list types that Download.cs (the IDownload of the Toutiao
-    /// platform) calls, written from its calls (RULINGS 3): the answers it caches for a day, the
+    /// platform) calls, written from its calls: the answers it caches for a day, the
     /// envelope checks, the account database it writes to, the pages it reads.
     /// </summary>
     public partial class Download

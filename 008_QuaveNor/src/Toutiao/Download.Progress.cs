@@ -15,7 +15,7 @@ namespace QuaveNor.Toutiao
         }
 
         /// <summary>
-        /// A step in the one-argument form that this download writes its steps in (RULINGS 3):
+        /// A step in the one-argument form that this download writes its steps in:
         /// each member hands on to 016 <see cref="Prilarix.Common.Progress"/>.
         /// </summary>
         public class Progress : Prilarix.Common.Progress

@@ -6,7 +6,7 @@ namespace QuaveNor.Toutiao
     public enum EAndroidVersion
     {
         NONE,
-        // 065 PlanCreateControl's name for no limit (RULINGS 4: alias).
+        // 065 PlanCreateControl's name for no limit (an alias).
         不限 = NONE,
         _2_0,
         _2_1,

@@ -58,12 +58,12 @@ namespace QuaveNor.Toutiao {
          APP_IOS = 8,
 
          // 065 PlanControl's delivery-range edit: the personal and the customized package lists
-         // (RULINGS 4: after the largest).
+         // (numbered after the largest: a choice).
          Personal = 9,
          Customized = 10,
-         // 065 BatchAddTarget's package type for the link landing (RULINGS 4: after the largest).
+         // 065 BatchAddTarget's package type for the link landing (numbered after the largest: a choice).
          LINK = 11,
-         // 065 BatchAddTargetCreate's package type without an OS version (RULINGS 4: after the largest).
+         // 065 BatchAddTargetCreate's package type without an OS version (numbered after the largest: a choice).
          OCULUS = 12
      }
 }

@@ -27,7 +27,7 @@ namespace QuaveNor.Toutiao {
         [Prilarix.Common.AttachBinderData("视频互动-已分享用户")]
          SHARED_USER = 3,
 
-         // 065 ModuleAwemeFan's behaviour codes (RULINGS 4: after the largest).
+         // 065 ModuleAwemeFan's behaviour codes (numbered after the largest: a choice).
          CP = 4,
          CQ = 5,
          R = 6,

@@ -794,7 +794,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("游戏站下载 - DOU +")]
         AD_CONVERT_TYPE_GAMESTATION_DOWNLOAD_DOUPLUS = 253,
-        // 065 ModuleAdConvert's conversion targets (RULINGS 4: after the largest).
+        // 065 ModuleAdConvert's conversion targets (numbered after the largest: a choice).
         FormSubmit = 254,
         PreviousForm = 255,
         ResidentialForm = 256,

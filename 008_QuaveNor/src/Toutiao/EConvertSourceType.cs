@@ -74,7 +74,7 @@ namespace QuaveNor.Toutiao
         AD_CONVERT_SOURCE_TYPE_APP_API_TEMAI = 10,
 
         // 065 LaunchTarget's source types: the app download as AD_CONVERT_SOURCE_TYPE_APP_DOWNLOAD (alias), the
-        // web, form, phone, consult, download-link and quick-app sources numbered after the largest (RULINGS 4).
+        // web, form, phone, consult, download-link and quick-app sources numbered after the largest (a choice).
         APP = AD_CONVERT_SOURCE_TYPE_APP_DOWNLOAD,
         WEB = 11,
         FORM = 12,

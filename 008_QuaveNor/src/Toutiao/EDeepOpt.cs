@@ -24,7 +24,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("自定义双出价")]
         DEEP_BID_MIN = 2,
-        // 065 PlanControl's name for the custom double bid (RULINGS 4: alias).
+        // 065 PlanControl's name for the custom double bid (an alias).
         [AttachBinderData("自定义双出价")]
         DeepBidMin = DEEP_BID_MIN,
 
@@ -81,13 +81,13 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("应用次留")] 应用次留 = 18,
         [AttachBinderData("广告变现价值")] 广告变现价值 = 19,
         // 065 ModuleDeepBidType's names: no deep optimisation, automatic optimisation and a set deep bid
-        // (RULINGS 4: aliases); the same two choices of its other plan type (after the largest).
+        // (aliases); the same two choices of its other plan type (numbered after the largest: a choice).
         [AttachBinderData("无深度优化")] DEEP_NORMAL = DEEP_BID_DEFAULT,
         [AttachBinderData("自动优化")] DEEP_OPTIMIZE = DEEP_BID_PACING,
         [AttachBinderData("自定义双出价")] DEEP_BID_OPT = DEEP_BID_MIN,
         [AttachBinderData("自动优化")] DEEP_OCPC = 20,
         [AttachBinderData("自定义双出价")] DEEP_OCPM_OPTIMIZE = 21,
-        // 065 SmartAdd's deep bid names: no deep bid and the ROI optimisation under their names (RULINGS 4: aliases); the quality, light-conversion, reach and preferred bids numbered after the largest.
+        // 065 SmartAdd's deep bid names: no deep bid and the ROI optimisation under their names (aliases); the quality, light-conversion, reach and preferred bids numbered after the largest (a choice).
         [AttachBinderData("无深度优化")] NO_DEEP_BID = DEEP_BID_DEFAULT,
         [AttachBinderData("无深度优化")] NULL = DEEP_BID_DEFAULT,
         [AttachBinderData("自动优化")] ROI_OPTIMAL = ROI_PACING,
@@ -97,7 +97,7 @@ namespace QuaveNor.Toutiao
         CAN_REACH = 25,
         PREFERRED = 26,
         // 065 PlanEditControl's deep bid types: none (DEEP_BID_DEFAULT) and the automatic optimisation
-        // (DEEP_BID_PACING) (RULINGS 4: aliases); its learning optimisation after the largest.
+        // (DEEP_BID_PACING) (aliases); its learning optimisation after the largest (a choice).
         [AttachBinderData("无深度优化")] Not = DEEP_BID_DEFAULT,
         [AttachBinderData("自动优化")] OptTarget = DEEP_BID_PACING,
         LearnOptTarget = 27

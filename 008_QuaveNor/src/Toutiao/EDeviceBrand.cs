@@ -19,7 +19,7 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("苹果")]
         APPLE = 1,
 
-        // The iOS entry 065 DeviceBrand drops for Android-only targeting: Apple (RULINGS 4: alias).
+        // The iOS entry 065 DeviceBrand drops for Android-only targeting: Apple (an alias).
         [AttachBinderData("苹果")]
         DB_IOS = APPLE,
 

@@ -20,13 +20,13 @@ namespace QuaveNor.Toutiao
         CREATIVE_DISPLAY_MODE_RANDOM = 1,
 
         // 065 IdeaCreateControl's and IdeaEditControl's custom-creative display mode, under the two names the
-        // screens give it (RULINGS 4: after the largest, and an alias).
+        // screens give it (numbered after the largest, a choice, and an alias).
         NATIVE_BANNER_PICTURE = 2,
         Free = NATIVE_BANNER_PICTURE,
-        // 065 ProceduralIdeaEditControl and ProceduralIdeaCreateControl name these (RULINGS 4: after the largest).
+        // 065 ProceduralIdeaEditControl and ProceduralIdeaCreateControl name these (numbered after the largest: a choice).
         信息流卡片内贴片 = 3,
         NORMAL = 4,
-        // 065 BatchAddPolicy's display mode with its dynamic creative switched off (RULINGS 4: after the largest).
+        // 065 BatchAddPolicy's display mode with its dynamic creative switched off (numbered after the largest: a choice).
         关闭 = 5,
     }
 }

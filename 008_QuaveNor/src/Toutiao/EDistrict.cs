@@ -12,7 +12,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderData("不限")]
         NONE = 0,
-        // 065 PlanControl's marker for no region restriction (RULINGS 4: alias).
+        // 065 PlanControl's marker for no region restriction (an alias).
         [AttachBinderData("不限")]
         All = NONE,
 
@@ -43,7 +43,7 @@ namespace QuaveNor.Toutiao
         Province = CITY,
         County = COUNTY,
         Regions = BUSINESS_DISTRICT,
-        // 065 BatchAddPreviewItem's name for no region set (RULINGS 4: alias).
+        // 065 BatchAddPreviewItem's name for no region set (an alias).
         None = NONE,
     }
 }

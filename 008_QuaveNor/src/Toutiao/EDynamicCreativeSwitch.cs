@@ -12,10 +12,10 @@ namespace QuaveNor.Toutiao
         AbstractMaterial,
 
         // 065 IdeaCreateControl's and IdeaEditControl's head-title switch, under the two names the screens
-        // give it (RULINGS 4: after the largest, and an alias).
+        // give it (numbered after the largest, a choice, and an alias).
         AD_SWITCH_CREATIVE_TO_HEAD_TITLE,
         Using = AD_SWITCH_CREATIVE_TO_HEAD_TITLE,
-        // 065 ProceduralIdeaEditControl names it (RULINGS 4: after the largest).
+        // 065 ProceduralIdeaEditControl names it (numbered after the largest: a choice).
         动态文本推荐 = 3
     }
 }

@@ -21,29 +21,29 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("应用_已投放点击监测")] 应用_已投放点击监测 = 3,
         [AttachBinderData("应用_已投放应用下载")] 应用_已投放应用下载 = 4,
         [AttachBinderData("应用_未投放")] 应用_未投放 = 5,
-        // 065 ModuleCopyPlan names the plan without a download (RULINGS 4: after the largest).
+        // 065 ModuleCopyPlan names the plan without a download (numbered after the largest: a choice).
         NO_DOWNLOAD = 6,
-        // 065 SmartAdd's names for the landing-page link: a web page, and the jump of a link landing (RULINGS 4: aliases).
+        // 065 SmartAdd's names for the landing-page link: a web page, and the jump of a link landing (aliases).
         [AttachBinderData("落地页链接")] Web = EXTERNAL_URL,
         [AttachBinderData("落地页链接")] JUMP = EXTERNAL_URL,
-        // 065 SmartAdd's API, app-jump and window downloads (RULINGS 4: after the largest).
+        // 065 SmartAdd's API, app-jump and window downloads (numbered after the largest: a choice).
         API_DOWNLOAD = 7,
         SKIP_APP = 8,
         WINDOW_DOWNLOAD = 9,
-        // 065 PlanCreateControl's quick app and PlanEditControl's app download (RULINGS 4: aliases); PlanEditControl's
-        // phone type numbered after the largest.
+        // 065 PlanCreateControl's quick app and PlanEditControl's app download (aliases); PlanEditControl's
+        // phone type numbered after the largest (a choice).
         [AttachBinderData("快应用+下载链接")] 快应用 = QUICK_APP_URL,
         [AttachBinderData("下载链接")] App = DOWNLOAD_URL,
-        // 065 ModuleConvert's app download and link jump (RULINGS 4: aliases).
+        // 065 ModuleConvert's app download and link jump (aliases).
         AppDownload = DOWNLOAD_URL,
         LinkJump = EXTERNAL_URL,
         Tel = 10,
-        // 065 ModuleConvertBid's download type (RULINGS 4: after the largest).
+        // 065 ModuleConvertBid's download type (numbered after the largest: a choice).
         M_AND_D = 11,
-        // 065 ModuleAdConvert's app (download link) and website (landing page) downloads (RULINGS 4: aliases).
+        // 065 ModuleAdConvert's app (download link) and website (landing page) downloads (aliases).
         AppOnline = DOWNLOAD_URL,
         Website = EXTERNAL_URL,
-        // 065 BatchAddPreviewItemGridData's app download (alias) and deep link download (RULINGS 4: after the largest).
+        // 065 BatchAddPreviewItemGridData's app download (alias) and deep link download (numbered after the largest: a choice).
         Application_download = DOWNLOAD_URL,
         Deeplink = 12
     }
@@ -142,18 +142,18 @@ namespace QuaveNor.Toutiao
         REWARDED_VIDEO,
         [AttachBinderData("穿山甲开屏")]
         SPLASH_VIDEO,
-        // 065 SmartAdd's placement module reports a hidden video type as this (RULINGS 4: after the largest).
+        // 065 SmartAdd's placement module reports a hidden video type as this (numbered after the largest: a choice).
         EFlowVideoIdeaType_Undefined = 3,
-        // 065 SmartAdd's channel-feed and creative-style video types (RULINGS 4: after the largest).
+        // 065 SmartAdd's channel-feed and creative-style video types (numbered after the largest: a choice).
         CHANNEL_FEEDS = 4,
         Flat = 5,
         ImageText = 6,
         Rigid = 7,
         VideoCover = 8,
-        // 065 ModuleIdeaSelect's vertical-video and video-image-mix types (RULINGS 4: after the largest).
+        // 065 ModuleIdeaSelect's vertical-video and video-image-mix types (numbered after the largest: a choice).
         竖版视频 = 9,
         视频图片混加 = 10,
-        // 065 PlanCreateControl's scattered native traffic (RULINGS 4: after the largest).
+        // 065 PlanCreateControl's scattered native traffic (numbered after the largest: a choice).
         打散原生流量 = 11
     }
     public enum EFormUrlSource
@@ -195,10 +195,10 @@ namespace QuaveNor.Toutiao
         GENDER_MALE,
         [AttachBinderData("女")]
         GENDER_FEMALE,
-        // 065 SmartAddTarget's name for no restriction (RULINGS 4: alias).
+        // 065 SmartAddTarget's name for no restriction (an alias).
         [AttachBinderData("不限")]
         不限 = NONE,
-        // 065 PlanControl.6's name for no restriction (RULINGS 4: alias).
+        // 065 PlanControl.6's name for no restriction (an alias).
         [AttachBinderData("不限")]
         None = NONE
     }
@@ -261,27 +261,27 @@ namespace QuaveNor.Toutiao
         APP_ANDROID,
         [AttachBinderData("iOS")]
         APP_IOS,
-        // Names 065's download-type and copy screens use (RULINGS 4).
+        // Names 065's download-type and copy screens use (a choice).
         [AttachBinderData("Android")] ANDROID = APP_ANDROID,
         [AttachBinderData("iOS")] IOS = APP_IOS,
-        // 065 SmartAddTarget's name (RULINGS 4: alias).
+        // 065 SmartAddTarget's name (an alias).
         [AttachBinderData("Android")] Android = APP_ANDROID,
-        // 065 TargetCommonControl's names (RULINGS 4: aliases).
+        // 065 TargetCommonControl's names (aliases).
         [AttachBinderData("Android")] 应用下载_android = APP_ANDROID,
         [AttachBinderData("iOS")] 应用下载_iOS = APP_IOS,
-        // 065 BatchAddTargetEdit's names (RULINGS 4: aliases).
+        // 065 BatchAddTargetEdit's names (aliases).
         EGroupAndroid = APP_ANDROID,
         EGroupIOS = APP_IOS,
         Common = 2,
-        // 065 PlanCreateControl's app types: the app store and the mini game (RULINGS 4: after the largest).
+        // 065 PlanCreateControl's app types: the app store and the mini game (numbered after the largest: a choice).
         应用商店 = 3,
         小游戏 = 4,
-        // 065 ModuleConvert's store download (as 应用商店) and Android download (as APP_ANDROID) (RULINGS 4: aliases).
+        // 065 ModuleConvert's store download (as 应用商店) and Android download (as APP_ANDROID) (aliases).
         AppStoreDownload = 应用商店,
         AppDownload = APP_ANDROID,
-        // 065 ModuleConvertBid's Android-and-iOS download (RULINGS 4: after the largest).
+        // 065 ModuleConvertBid's Android-and-iOS download (numbered after the largest: a choice).
         ANDROID_AND_IOS = 5,
-        // 065 ModuleAdConvert's iOS and Android store types (RULINGS 4: aliases).
+        // 065 ModuleAdConvert's iOS and Android store types (aliases).
         IosStore = APP_IOS,
         AndroidStore = APP_ANDROID
     }
@@ -390,11 +390,11 @@ namespace QuaveNor.Toutiao
         [AttachBinderData("匀速投放")] 匀速投放 = 4,
         [AttachBinderData("分时段20_匀速投放")] 分时段20_匀速投放 = 5,
         [AttachBinderData("分时段10_匀速投放")] 分时段10_匀速投放 = 6,
-        // 065 SmartAddPlanItem's default pace: the standard (smooth) flow control the request takes (RULINGS 4: alias).
+        // 065 SmartAddPlanItem's default pace: the standard (smooth) flow control the request takes (an alias).
         [AttachBinderData("优先低成本（对应CPC的标准投放）")] SlowDelivery = FLOW_CONTROL_MODE_SMOOTH,
-        // 065 PlanCreateControl's fast pace that takes more traffic first (RULINGS 4: alias).
+        // 065 PlanCreateControl's fast pace that takes more traffic first (an alias).
         [AttachBinderData("优先跑量（对应CPC的加速投放）")] 快速型_优先获取更多流量 = FLOW_CONTROL_MODE_FAST,
-        // 065 BatchAddPolicy's pace when its accelerate box is left unticked (RULINGS 4: after the largest).
+        // 065 BatchAddPolicy's pace when its accelerate box is left unticked (numbered after the largest: a choice).
         不勾选 = 7
     }
     /// <summary>
@@ -410,15 +410,15 @@ namespace QuaveNor.Toutiao
         // Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
         [AttachBinderData("表示设置几天投放期")] 表示设置几天投放期 = 2,
         [AttachBinderData("固定")] 固定 = 3,
-        // 065 ModuleDate names these (RULINGS 4: after the largest).
+        // 065 ModuleDate names these (numbered after the largest: a choice).
         CURRENT_DAY = 4,
         FIXED_SCHEDULING = 5,
-        // 065 ModuleDeliveryDate's names for the same two choices (RULINGS 4: aliases).
+        // 065 ModuleDeliveryDate's names for the same two choices (aliases).
         [AttachBinderData("从现在开始一直投放")]
         Consistent = SCHEDULE_FROM_NOW,
         [AttachBinderData("选择起始时间")]
         Custom = SCHEDULE_START_END,
-        // 065 BatchAddPolicyGridItem's name for the open-ended schedule (RULINGS 4: alias).
+        // 065 BatchAddPolicyGridItem's name for the open-ended schedule (an alias).
         [AttachBinderData("从现在开始一直投放")]
         DateLimited = SCHEDULE_FROM_NOW
     }
@@ -535,7 +535,7 @@ namespace QuaveNor.Toutiao
         CREATIVE_STATUS_DISABLE = 2,
         [AttachBinderData("删除")]
         CREATIVE_STATUS_DELETE = 3,
-        // 065 EasyCopyHelper's name for the enabled creative (RULINGS 4: alias).
+        // 065 EasyCopyHelper's name for the enabled creative (an alias).
         [AttachBinderData("启用")] Open = CREATIVE_STATUS_ENABLE,
     }
     /// <summary>
@@ -640,27 +640,27 @@ namespace QuaveNor.Toutiao
         // The catalog 025 DataMethods.insertOne stores with the single inventory type 头条: the next number.
         [AttachBinderData("金牌联盟")]
         金牌联盟 = 4,
-        // 065 ModuleBatchAdd/ModuleBatchAddRule name it (RULINGS 4: after the largest).
+        // 065 ModuleBatchAdd/ModuleBatchAddRule name it (numbered after the largest: a choice).
         GENERAL = 5,
-        // 065 TtBatchAddEditor and SmartAddType name these (RULINGS 4: after the largest).
+        // 065 TtBatchAddEditor and SmartAddType name these (numbered after the largest: a choice).
         Search = 6,
         EXCHANGE_VOLUME_COLLOCATION = 7,
         AD_STYLE_COLLOCATION = 8,
-        // 065 SmartAdd: every placement (universal) and chosen placements (manual) (RULINGS 4: aliases); the global and live catalogs numbered after the largest.
+        // 065 SmartAdd: every placement (universal) and chosen placements (manual) (aliases); the global and live catalogs numbered after the largest.
         [AttachBinderData("通投智选")] ALL = UNIVERSAL,
         [AttachBinderData("首选媒体")] ANY = MANUAL,
         GLOBAL_INVENTORY = 9,
         Live = 10,
         // 065 PlanCreateControl's chosen media (as MANUAL, alias); its playable page and selected alliance, and
-        // PlanEditControl's native and spot placements, numbered after the largest (RULINGS 4).
+        // PlanEditControl's native and spot placements, numbered after the largest (a choice).
         [AttachBinderData("首选媒体")] 媒体 = MANUAL,
         试玩互动体验页 = 11,
         精选联盟 = 12,
         Native = 13,
         SpotAd = 14,
-        // 065 ProceduralIdeaEditControl's feed catalog (RULINGS 4: after the largest).
+        // 065 ProceduralIdeaEditControl's feed catalog (numbered after the largest: a choice).
         信息流 = 15,
-        // 065 BatchAddMain's default catalog (RULINGS 4: after the largest); BatchAddPreviewItemGridData's general and
+        // 065 BatchAddMain's default catalog (numbered after the largest: a choice); BatchAddPreviewItemGridData's general and
         // smart placements under the members of that meaning (aliases).
         YILIAO = 16,
         GeneralPutIn = GENERAL,
@@ -698,10 +698,10 @@ namespace QuaveNor.Toutiao
         STORE = 11,
         [AttachBinderData("活动")]
         STORE_ACTIVITY = 12,
-        // 065 ModuleConvert's app download (by download link) and site (landing page) contents (RULINGS 4: aliases).
+        // 065 ModuleConvert's app download (by download link) and site (landing page) contents (aliases).
         NativeAppDownload = DOWNLOAD_URL,
         Site = EXTERNAL_URL,
-        // 065 ModuleAdConvert's names for the same contents (RULINGS 4: aliases).
+        // 065 ModuleAdConvert's names for the same contents (aliases).
         App = DOWNLOAD_URL,
         WebSite = EXTERNAL_URL
     }

@@ -23,7 +23,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderDataAttribute("通投")]
         UNIVERSAL = 2,
-        // 065 BatchAddPreviewItemGridData's full (universal) smart inventory (RULINGS 4: alias).
+        // 065 BatchAddPreviewItemGridData's full (universal) smart inventory (an alias).
         Full = UNIVERSAL
     };
 }

@@ -18,10 +18,10 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderDataAttribute("关键词")]
         KEYWORD = 1,
-        // 065 ModuleInterestNew's keyword tag as KEYWORD (RULINGS 4: alias); ModuleActionNew's creative-word tag after the largest.
+        // 065 ModuleInterestNew's keyword tag as KEYWORD (an alias); ModuleActionNew's creative-word tag after the largest (a choice).
         Word = KEYWORD,
         CreativeWord = 2,
-        // 065 ModuleAction's common tag and ModuleInterest's tag-breakthrough tag (RULINGS 4: after the largest).
+        // 065 ModuleAction's common tag and ModuleInterest's tag-breakthrough tag (numbered after the largest: a choice).
         COMMON = 3,
         标签突破 = 4
     };

@@ -17,10 +17,10 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderDataAttribute("兴趣")]
         INTEREST = 1,
-        // 065 ModuleInterestNew's interest targeting as INTEREST (RULINGS 4: alias); ModuleActionNew's custom targeting after the largest.
+        // 065 ModuleInterestNew's interest targeting as INTEREST (an alias); ModuleActionNew's custom targeting after the largest (a choice).
         Interest = INTEREST,
         Custom = 2,
-        // 065 ModuleAction's normal targeting and ModuleInterest's tag-dimension interest (RULINGS 4: after the largest).
+        // 065 ModuleAction's normal targeting and ModuleInterest's tag-dimension interest (numbered after the largest: a choice).
         NORMAL = 3,
         标签维度兴趣 = 4
     };

@@ -13,7 +13,7 @@ namespace QuaveNor.Toutiao
         /// </summary>
         [AttachBinderDataAttribute("推广卖点")]
         PROMOTION = 0,
-        // 065 ModuleIdeaCard's selling points (RULINGS 4: alias of 推广卖点).
+        // 065 ModuleIdeaCard's selling points (an alias of 推广卖点).
         Point = PROMOTION,
         /// <summary>
         /// 卡片标题

@@ -223,18 +223,18 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("矩阵")] 矩阵 = 30,
 		[AttachBinderData("激励视频")] 激励视频 = 31,
 		[AttachBinderData("其他")] 其他 = 32,
-		// 065 ModuleDeliveryType names these (RULINGS 4: after the largest).
+		// 065 ModuleDeliveryType names these (numbered after the largest: a choice).
 		INVENTORY_NO_LIMITATION = 33,
 		INVENTORY_APP = 34,
 		INVENTORY_MOMENT = 35,
 		INVENTORY_UNION_APP = 36,
 		INVENTORY_VIDEO = 37,
-		// 065 SmartAddPublishInfo's union slot and game placements (RULINGS 4: after the largest).
+		// 065 SmartAddPublishInfo's union slot and game placements (numbered after the largest: a choice).
 		UNION_SLOT = 38,
 		INSTANT_GAME = 39,
 		GOOD_GAME = 40,
-		// 065 ModuleIdeaContent's placements: smart and Pangle under the members of that meaning (RULINGS 4:
-		// aliases), the PC and app-store placements after the largest.
+		// 065 ModuleIdeaContent's placements: smart and Pangle under the members of that meaning
+		// (aliases), the PC and app-store placements after the largest (a choice).
 		[AttachBinderData("通投智选（广告投放）")]
 		智能 = INVENTORY_UNIVERSAL,
 		[AttachBinderData("穿山甲（广告投放）")]
@@ -242,10 +242,10 @@ namespace QuaveNor.Toutiao
 		PC站内 = 41,
 		PC站外 = 42,
 		应用商店 = 43,
-		// 065 SmartAddStrategyItem's video placement (RULINGS 4: after the largest).
+		// 065 SmartAddStrategyItem's video placement (numbered after the largest: a choice).
 		AD_SHOW_TYPE_VIDEO = 44,
 		// 065 ModuleIdeaContent (the older piece)'s smart placements: feed, Huoshan and Pangle under the
-		// members of that meaning (RULINGS 4: aliases), live and CIBUM after the largest.
+		// members of that meaning (aliases), live and CIBUM after the largest (a choice).
 		[AttachBinderData("头条信息流（广告投放）")]
 		NEWS_FEED = INVENTORY_FEED,
 		[AttachBinderData("火山信息流（广告投放）")]
@@ -254,11 +254,11 @@ namespace QuaveNor.Toutiao
 		AD_ALLIANCE = INVENTORY_UNION_SLOT,
 		ZHIBO = 45,
 		CIBUM = 46,
-		// 065 PlanCreateControl's inventory choices (RULINGS 4: after the largest).
+		// 065 PlanCreateControl's inventory choices (numbered after the largest: a choice).
 		是视频动态封面广告 = 47,
 		是图文 = 48,
 		传统媒体 = 49,
-		// 065 IdeaEditControl's WeChat placements (RULINGS 4: after the largest).
+		// 065 IdeaEditControl's WeChat placements (numbered after the largest: a choice).
 		WeChatChannel = 50,
 		WeChatCircleOfFriends = 51
 	}
@@ -271,7 +271,7 @@ namespace QuaveNor.Toutiao
 	public enum EIosVersion
 	{
 		[AttachBinderData("不限")] NONE,
-		// 065 PlanCreateControl's name for no limit (RULINGS 4: alias).
+		// 065 PlanCreateControl's name for no limit (an alias).
 		[AttachBinderData("不限")] 不限 = NONE,
 		[AttachBinderData("iOS 4.0及以上")] _4_0,
 		[AttachBinderData("iOS 4.1及以上")] _4_1,
@@ -377,7 +377,7 @@ namespace QuaveNor.Toutiao
 
 		[AttachBinderData("快应用")]
 		QUICK_APP,
-		// 065 PlanCreateControl's landing types: the app and the off-site link (RULINGS 4: aliases).
+		// 065 PlanCreateControl's landing types: the app and the off-site link (aliases).
 		[AttachBinderData("应用推广")] 应用 = APP,
 		[AttachBinderData("销售线索收集")] 站外 = LINK,
 		// Filter lists of 064 Prilarix.TouTiao.Common.EnumFilterManager
@@ -389,47 +389,47 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("小程序")] 小程序 = 13,
 		[AttachBinderData("微信扩展")] 微信扩展 = 14,
 		// 065 ModuleCopyConvert: the link (website) promotion as LINK, and the native landing, numbered after
-		// the largest (RULINGS 4).
+		// the largest (a choice).
 		[AttachBinderData("销售线索收集")] PromotionWebsite = LINK,
 		Native = 15,
-		// 065 ModuleCopyPlan: the app promotion under its other name (RULINGS 4: alias).
+		// 065 ModuleCopyPlan: the app promotion under its other name (an alias).
 		[AttachBinderData("应用推广")] APP_DOWNLOAD = APP,
-		// 065 ModuleNewCopy's WeChat and live landings (RULINGS 4: after the largest).
+		// 065 ModuleNewCopy's WeChat and live landings (numbered after the largest: a choice).
 		WECHAT = 16,
 		LIVE = 17,
-		// 065 ModuleGroupSelect: the Android app landing as APP, the applet landing as 小程序 (RULINGS 4: aliases).
+		// 065 ModuleGroupSelect: the Android app landing as APP, the applet landing as 小程序 (aliases).
 		[AttachBinderData("应用推广")] Android = APP,
 		[AttachBinderData("小程序")] WeChatAppletsOrThirdPartyAppletsOrATweetChat = 小程序,
-		// 065 SmartAdd's mini-game and platform middle-page landings (RULINGS 4: after the largest; its
+		// 065 SmartAdd's mini-game and platform middle-page landings (numbered after the largest, a choice; its
 		// live landing is LIVE above).
 		MICRO_GAME = 18,
 		平台商中间页落地Android = 19,
 		平台商中间页落地IOS = 20,
-		// 065 SmartAddStrategyItem's app landing pages (RULINGS 4: aliases of the platform landing pages).
+		// 065 SmartAddStrategyItem's app landing pages (aliases of the platform landing pages).
 		LANDING_PAGE_APP_ANDROID = 平台商中间页落地Android,
 		LANDING_PAGE_APP_IOS = 平台商中间页落地IOS,
-		// 065 TargetCommonControl's names for the link and app landings (RULINGS 4: aliases).
+		// 065 TargetCommonControl's names for the link and app landings (aliases).
 		[AttachBinderData("销售线索收集")]
 		跳转落地页 = LINK,
 		[AttachBinderData("应用推广")]
 		应用下载 = APP,
-		// 065 LaunchTarget's default (link) and application landings (RULINGS 4: aliases).
+		// 065 LaunchTarget's default (link) and application landings (aliases).
 		Default = LINK,
 		Application = APP,
-		// 065 ModuleTargetSelect's iOS landing (RULINGS 4: after the largest; its Android landing is Android above).
+		// 065 ModuleTargetSelect's iOS landing (numbered after the largest, a choice; its Android landing is Android above).
 		IOS = 21,
-		// 065 ModulePolicySelect's web landing, the one it queries for every landing but the app (RULINGS 4: alias of LINK).
+		// 065 ModulePolicySelect's web landing, the one it queries for every landing but the app (an alias of LINK).
 		[AttachBinderData("销售线索收集")] WAP = LINK,
-		// 065 ModuleConvert's ad link as LINK (alias); its app landing numbered after the largest (RULINGS 4).
+		// 065 ModuleConvert's ad link as LINK (alias); its app landing numbered after the largest (a choice).
 		AdLink = LINK,
 		Landing = 22,
-		// 065 ModuleAdConvert's website and app landings (RULINGS 4: aliases).
+		// 065 ModuleAdConvert's website and app landings (aliases).
 		WebSite = LINK,
 		App = APP,
-		// 065 ModuleConvertBidNew's resource-link and direct landings (RULINGS 4: after the largest).
+		// 065 ModuleConvertBidNew's resource-link and direct landings (numbered after the largest: a choice).
 		RESOURCE_URL = 23,
 		DIRECT = 24,
-		// 065 BatchAddPreviewItem's landing for a batch that is not an app: the lead-collection link landing (RULINGS 4: alias, a choice).
+		// 065 BatchAddPreviewItem's landing for a batch that is not an app: the lead-collection link landing (an alias, a choice).
 		Reservation = LINK
 	}
 
@@ -450,37 +450,37 @@ namespace QuaveNor.Toutiao
 		默认 = DEFAULT,
 		通投智选 = UNIVERSAL,
 		[AttachBinderData("自定义")] 自定义 = 3,
-		// 065 SmartAdd PreviewMonitorUrl names it (RULINGS 4: after the largest).
+		// 065 SmartAdd PreviewMonitorUrl names it (numbered after the largest: a choice).
 		ListContent = 4,
 		// 065 ModuleCopyPlan: the custom audience as 自定义, the general delivery as UNIVERSAL (通投), and the
-		// original targeting numbered after the largest (RULINGS 4).
+		// original targeting numbered after the largest (a choice).
 		[AttachBinderData("自定义")] CUSTOMER = 自定义,
 		[AttachBinderData("通投智选")] ALL = UNIVERSAL,
 		EXPLODED = 5,
-		// 065 SmartAdd's placement module: every placement (the default range) and the feed content (RULINGS 4: aliases).
+		// 065 SmartAdd's placement module: every placement (the default range) and the feed content (aliases).
 		[AttachBinderData("默认")] First_ALL = DEFAULT,
 		First_FeedContent = ListContent,
-		// 065 SmartAddPublishInfo's delivery ranges (RULINGS 4: after the largest).
+		// 065 SmartAddPublishInfo's delivery ranges (numbered after the largest: a choice).
 		SOURCES = 6,
 		EXTENSION = 7,
-		// 065 PlanEditControl's names for the default and the union range (RULINGS 4: aliases); PlanCreateControl's
-		// video-frame and playable-page ranges numbered after the largest.
+		// 065 PlanEditControl's names for the default and the union range (aliases); PlanCreateControl's
+		// video-frame and playable-page ranges numbered after the largest (a choice).
 		[AttachBinderData("默认类型")]
 		Default = DEFAULT,
 		[AttachBinderData("只投放到资讯联盟（穿山甲）")]
 		Union = UNION,
 		视频画面 = 8,
 		互动体验页 = 9,
-		// 065 PlanControl.5: the chosen (custom) range as 自定义 (RULINGS 4: alias), its default Small range after the largest.
+		// 065 PlanControl.5: the chosen (custom) range as 自定义 (an alias), its default Small range after the largest.
 		SelectRange = 自定义,
 		Small = 10,
 		// 065 BatchAddTargetCreate's extended range as EXTENSION (alias); BatchAddTargetEdit's retargeting range
-		// numbered after the largest (RULINGS 4).
+		// numbered after the largest (a choice).
 		EXTENDED = EXTENSION,
 		RETARGET = 11,
-		// 065 ModuleConvert's default delivery range (RULINGS 4: after the largest).
+		// 065 ModuleConvert's default delivery range (numbered after the largest: a choice).
 		Enable = 12,
-		// 065 ModuleAdConvert's default delivery range (RULINGS 4: after the largest).
+		// 065 ModuleAdConvert's default delivery range (numbered after the largest: a choice).
 		_ = 13
 	}
 
@@ -558,7 +558,7 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("正在该地区的用户")]
 		CURRENT,
 		// 065 PlanControl's region edit: the type a plan without one is read as, every user in the area as
-		// PlanEditControl's default (RULINGS 4: alias).
+		// PlanEditControl's default (an alias).
 		[AttachBinderData("该地区内的所有用户")]
 		Default = ALL
 	}
@@ -580,71 +580,71 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("应用推广")] 应用推广 = 3,
 		[AttachBinderData("链接推广")] 链接推广 = 4,
 		[AttachBinderData("POI推广")] POI推广 = 5,
-		// The default of 065 SmartAddPlanData (RULINGS 4: after the largest).
+		// The default of 065 SmartAddPlanData (numbered after the largest: a choice).
 		HUODAO = 6,
-		// 065 TtBatchAddEditor names it (RULINGS 4: after the largest).
+		// 065 TtBatchAddEditor names it (numbered after the largest: a choice).
 		GoodsPromotion = 7,
-		// 065 ModuleBudget names it (RULINGS 4: after the largest).
+		// 065 ModuleBudget names it (numbered after the largest: a choice).
 		SihuiDaqiao = 8,
-		// 065 PlanItem's default (RULINGS 4: after the largest).
+		// 065 PlanItem's default (numbered after the largest: a choice).
 		ProductSales = 9,
 		// 065 ModuleCopyConvert: the website (link) promotion as 链接推广; the mini-program and the game
-		// material purposes numbered after the largest (RULINGS 4).
+		// material purposes numbered after the largest (a choice).
 		[AttachBinderData("链接推广")] PROMOTION_WEBSITE = 链接推广,
 		WECHAT_APPLET = 10,
 		GAME_MATERIAL = 11,
 		// 065 ModuleCopyPlan: the goods promotion under its other name; ModuleNewCopy's catalog and WeChat
-		// purposes numbered after the largest (RULINGS 4).
+		// purposes numbered after the largest (a choice).
 		PRODUCTS_PROMOTION = GoodsPromotion,
 		CATALOG = 12,
 		WECHAT = 13,
-		// 065 BatchAddGroup's default purpose (RULINGS 4: after the largest).
+		// 065 BatchAddGroup's default purpose (numbered after the largest: a choice).
 		FANS = 14,
-		// 065 SmartAdd's placement module's default: the purpose numbered 2 (RULINGS 4: alias).
+		// 065 SmartAdd's placement module's default: the purpose numbered 2 (an alias).
 		[AttachBinderData("品牌认知")] EMarketingPurpose_2 = ACKNOWLEDGE,
-		// 065 SmartAddPlanItem's game-order and shop purposes (RULINGS 4: after the largest).
+		// 065 SmartAddPlanItem's game-order and shop purposes (numbered after the largest: a choice).
 		GameOrder = 15,
 		Shop = 16,
-		// 065 SmartAdd's brand, consideration, video, store and 卷外 purposes (RULINGS 4: after the largest).
+		// 065 SmartAdd's brand, consideration, video, store and 卷外 purposes (numbered after the largest: a choice).
 		ADV_BRAND = 17,
 		ADV_CONSIDERATION = 18,
 		ADV_VIDEO = 19,
 		STORE = 20,
 		卷外 = 21,
 		// 065 PlanCreateControl's purposes: mobile-app leads as 应用推广, sales leads as 链接推广 and the
-		// app goods promotion as GoodsPromotion (RULINGS 4: aliases).
+		// app goods promotion as GoodsPromotion (aliases).
 		移动应用线索 = 应用推广,
 		销售线索收集 = 链接推广,
 		商品推广_应用 = GoodsPromotion,
-		// 065 SmartAddTarget's lead-collection purpose (RULINGS 4: after the largest).
+		// 065 SmartAddTarget's lead-collection purpose (numbered after the largest: a choice).
 		[AttachBinderData("线索收集")] 线索收集 = 22,
-		// 065 PlanControl's budget edit: the marketing purpose its floors are set for (RULINGS 4: after the largest).
+		// 065 PlanControl's budget edit: the marketing purpose its floors are set for (numbered after the largest: a choice).
 		Marketing = 23,
 		// 065 IdeaCreateControl's "all purposes" start value, under which its campaign picker lists every
-		// purpose (RULINGS 4: after the largest).
+		// purpose (numbered after the largest: a choice).
 		全部 = 24,
-		// 065 ProceduralIdeaCreateControl's default purpose (RULINGS 4: after the largest).
+		// 065 ProceduralIdeaCreateControl's default purpose (numbered after the largest: a choice).
 		PRODUCT = 25,
-		// 065 BatchAddPolicyList's default purpose (RULINGS 4: after the largest).
+		// 065 BatchAddPolicyList's default purpose (numbered after the largest: a choice).
 		Commodity = 26,
-		// 065 BatchAddPolicy's default purpose (RULINGS 4: after the largest).
+		// 065 BatchAddPolicy's default purpose (numbered after the largest: a choice).
 		保量成本 = 27,
 		// 065 BatchAddTargetEdit's app download as 应用推广 (alias); BatchAddTargetCreate's default purpose
-		// numbered after the largest (RULINGS 4).
+		// numbered after the largest (a choice).
 		APP_DOWNLOAD = 应用推广,
 		Engage = 28,
-		// 065 ModuleTargetSelect's default purpose, the product purpose PRODUCT (RULINGS 4: alias).
+		// 065 ModuleTargetSelect's default purpose, the product purpose PRODUCT (an alias).
 		产品 = PRODUCT,
 		// 065 ModuleConvertBid's app promotion as 应用推广 (alias); its game and video promotions numbered after
-		// the largest (RULINGS 4).
+		// the largest (a choice).
 		APP_PROMOTION = 应用推广,
 		GAME = 29,
 		VIDEO_PROMOTION = 30,
 		// 065 ModuleConvertBidNew's customer-demand purpose, and its video purpose as VIDEO_PROMOTION
-		// (RULINGS 4: after the largest; alias).
+		// (numbered after the largest, a choice; alias).
 		CUSTOMER_DEMAND = 31,
 		VIDEO = VIDEO_PROMOTION,
-		// 065 BatchAddPreviewItem's app install purpose, as APP_DOWNLOAD (RULINGS 4: alias).
+		// 065 BatchAddPreviewItem's app install purpose, as APP_DOWNLOAD (an alias).
 		AppInstall = 应用推广
 	}
 
@@ -734,11 +734,11 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("内容组")] 内容组 = 21,
 		[AttachBinderData("长图文")] 长图文 = 22,
 		[AttachBinderData("大组图")] 大组图 = 23,
-		// 065 ModuleIdeaImage names these (RULINGS 4: after the largest).
+		// 065 ModuleIdeaImage names these (numbered after the largest: a choice).
 		[AttachBinderData("组图_3图")] 组图_3图 = 24,
 		[AttachBinderData("组图_多图")] 组图_多图 = 25,
 		// 065 ModuleCopyIdea and ModuleImageSelector: the feed modes under the names QuaveNor.EMaterialType1
-		// gives them, and the image-and-text mode as 图文 (RULINGS 4: aliases).
+		// gives them, and the image-and-text mode as 图文 (aliases).
 		[AttachBinderData("小图")] IMAGE_PROMOTION_FEED_SMALL = CREATIVE_IMAGE_MODE_SMALL,
 		[AttachBinderData("大图")] IMAGE_PROMOTION_FEED_LANDSCAPE = CREATIVE_IMAGE_MODE_LARGE,
 		[AttachBinderData("组图")] IMAGE_PROMOTION_FEED_GROUP = CREATIVE_IMAGE_MODE_GROUP,
@@ -747,15 +747,15 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("竖版视频")] VIDEO_PROMOTION_FEED_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
 		[AttachBinderData("图文")] ImageAndText = 图文,
 		// 065 ADComm's style sets: the vertical and large video and the group images under their other
-		// names (aliases), the image video numbered after the largest (RULINGS 4).
+		// names (aliases), the image video numbered after the largest (a choice).
 		[AttachBinderData("竖版视频")] VIDEO_PORTRAIT = CREATIVE_IMAGE_MODE_VIDEO_VERTICAL,
 		[AttachBinderData("横版视频")] LARGE_IMAGE_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
 		[AttachBinderData("组图")] IMAGES = CREATIVE_IMAGE_MODE_GROUP,
 		IMAGE_VIDEO = 26,
-		// 065 ModuleNewCopy's union and up-down video modes (RULINGS 4: after the largest).
+		// 065 ModuleNewCopy's union and up-down video modes (numbered after the largest: a choice).
 		Video_Union = 27,
 		Up_down_Video = 28,
-		// 065 SmartAdd's creative modes: the small, large, group, video and vertical modes under its names (RULINGS 4: aliases); the carousel, PSD, horizontal-only, half-vertical and native modes numbered after the largest.
+		// 065 SmartAdd's creative modes: the small, large, group, video and vertical modes under its names (aliases); the carousel, PSD, horizontal-only, half-vertical and native modes numbered after the largest (a choice).
 		[AttachBinderData("小图")] SmallImage = CREATIVE_IMAGE_MODE_SMALL,
 		[AttachBinderData("大图")] LargeImage = CREATIVE_IMAGE_MODE_LARGE,
 		[AttachBinderData("组图")] GroupImage = CREATIVE_IMAGE_MODE_GROUP,
@@ -775,7 +775,7 @@ namespace QuaveNor.Toutiao
 		NativeIconComment = 34,
 		NativeImage = 35,
 		// 065 ModuleIdeaContent's styles: the single, small, vertical large, vertical video and industry
-		// three-image modes under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		// three-image modes under the members of that meaning (aliases), the others after the largest (a choice).
 		[AttachBinderData("单图")]
 		单图 = CREATIVE_IMAGE_MODE_LARGE,
 		[AttachBinderData("小图")]
@@ -793,7 +793,7 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("皮皮虾商业广告")]
 		皮皮虾商业广告 = 38,
 		// 065 ImageSingle's and ImageVideo's material styles: the video, group, vertical video and single
-		// image under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		// image under the members of that meaning (aliases), the others after the largest (a choice).
 		[AttachBinderData("横版视频")]
 		MATERIAL_VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
 		[AttachBinderData("组图")]
@@ -805,10 +805,10 @@ namespace QuaveNor.Toutiao
 		MATERIAL_HTML_CONTENT = 39,
 		MATERIAL_RIIBONVIDEO = 40,
 		meldafenvideo = 41,
-		// 065 ImageVideoNew's 640x360 video style (RULINGS 4: after the largest).
+		// 065 ImageVideoNew's 640x360 video style (numbered after the largest: a choice).
 		Text2 = 42,
 		// 065 ModuleIdeaContent (the older piece)'s styles: single, group and video modes under the members
-		// of that meaning (RULINGS 4: aliases), the native, playable and element modes after the largest.
+		// of that meaning (aliases), the native, playable and element modes after the largest (a choice).
 		[AttachBinderData("大图竖图")]
 		SINGLE_VERTICAL = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
 		[AttachBinderData("大图")]
@@ -823,12 +823,12 @@ namespace QuaveNor.Toutiao
 		ORIGINAL_MATERIAL_NATIVE_HORIZONTAL = 44,
 		PLAY_KEY = 45,
 		CREATIVE_ELEMENTS = 46,
-		// 065 ModuleIdeaSelect's video-with-group-images mode (RULINGS 4: after the largest).
+		// 065 ModuleIdeaSelect's video-with-group-images mode (numbered after the largest: a choice).
 		[AttachBinderData("视频组图")] 视频组图 = 47,
-		// 065 IdeaControl's video-first creatives (RULINGS 4: after the largest).
+		// 065 IdeaControl's video-first creatives (numbered after the largest: a choice).
 		[AttachBinderData("视频优先")] 视频优先 = 48,
 		// 065 IdeaEditControl's styles: the three-image, single-image and video modes under the members of that
-		// meaning (aliases), the common, carousel and old-position modes after the largest (RULINGS 4).
+		// meaning (aliases), the common, carousel and old-position modes after the largest (a choice).
 		ThreeImage = 三小图,
 		SingleImage = 单图,
 		Video = 视频,
@@ -839,7 +839,7 @@ namespace QuaveNor.Toutiao
 		OldPositionVertical = 53,
 		OldPositionSquare = 54,
 		// 065 IdeaCreateControl's styles: the vertical image under the member of that meaning (alias; its video is
-		// the VIDEO below), the poster and customized modes after the largest (RULINGS 4).
+		// the VIDEO below), the poster and customized modes after the largest (a choice).
 		VERTICAL_IMAGE = CREATIVE_IMAGE_MODE_LARGE_VERTICAL,
 		IMG_POSTERS_AUTHORITY = 55,
 		SEARCH_POSTER = 56,
@@ -848,7 +848,7 @@ namespace QuaveNor.Toutiao
 		SMALL_POSTER = 59,
 		IMG_POSTER = 60,
 		// 065 ProceduralIdeaCreateControl's and ProceduralIdeaEditControl's material modes: the video, group and
-		// single image under the members of that meaning (RULINGS 4: aliases), the others after the largest.
+		// single image under the members of that meaning (aliases), the others after the largest (a choice).
 		[AttachBinderData("横版视频")] VIDEO = CREATIVE_IMAGE_MODE_VIDEO,
 		[AttachBinderData("组图")] GROUP_GRAPH = CREATIVE_IMAGE_MODE_GROUP,
 		[AttachBinderData("单图")] SINGLE_GRAPH = 单图,
@@ -867,7 +867,7 @@ namespace QuaveNor.Toutiao
 		自动匹配组图与视频 = 70,
 		视创意合一组件卡片 = 71,
 		视频创意合一基础创意 = 72,
-		// 065 BatchAddPreviewItemGridData names the modes by their numbers: the members of those values (RULINGS 4: aliases).
+		// 065 BatchAddPreviewItemGridData names the modes by their numbers: the members of those values (aliases).
 		_0 = CREATIVE_IMAGE_MODE_SMALL,
 		_1 = CREATIVE_IMAGE_MODE_LARGE,
 		_2 = CREATIVE_IMAGE_MODE_GROUP,
@@ -900,7 +900,7 @@ namespace QuaveNor.Toutiao
 		// The names 065's ModuleFlowPackage calls: Default is NONE's other name; FlowPackage is numbered after the largest.
 		Default = NONE,
 		FlowPackage = 2,
-		// 065 PlanCreateControl's name for not turned on (RULINGS 4: alias).
+		// 065 PlanCreateControl's name for not turned on (an alias).
 		[AttachBinderData("不限")]
 		不开启 = NONE,
 	}
@@ -940,21 +940,21 @@ namespace QuaveNor.Toutiao
 		是 = disable,
 		否 = enable,
 		[AttachBinderData("不限定")] 不限定 = 4,
-		// 065 GroupControl's pause and resume (RULINGS 4: aliases).
+		// 065 GroupControl's pause and resume (aliases).
 		Pause = disable,
 		NoPause = enable,
-		// 065 ProceduralIdeaControl's status edit (RULINGS 4: aliases).
+		// 065 ProceduralIdeaControl's status edit (aliases).
 		Update = enable,
 		Disable = disable,
-		// 065 EasyCopyHelper's name for the same state (RULINGS 4: alias).
+		// 065 EasyCopyHelper's name for the same state (an alias).
 		OPEN = enable,
-		// 065 SmartAdd's names (RULINGS 4: aliases).
+		// 065 SmartAdd's names (aliases).
 		ENABLE = enable,
 		DISABLE = disable,
-		// 065 ModuleGroupSelect's names (RULINGS 4: aliases).
+		// 065 ModuleGroupSelect's names (aliases).
 		Start = enable,
 		Disabled = disable,
-		// 065 IdeaControl's names (RULINGS 4: aliases).
+		// 065 IdeaControl's names (aliases).
 		Enable = enable
 	}
 
@@ -1051,10 +1051,10 @@ namespace QuaveNor.Toutiao
 
 		[AttachBinderData("wap")]
 		WAP = 4,
-		// 065 TargetCommonControl's Xigua platform (RULINGS 4: after the largest).
+		// 065 TargetCommonControl's Xigua platform (numbered after the largest: a choice).
 		Xigua = 5,
 		// 065 BatchAddTargetCreate's platform types: the computer as PC, the Android system under its other
-		// name (aliases); the mobile type numbered after the largest (RULINGS 4).
+		// name (aliases); the mobile type numbered after the largest (a choice).
 		COMPUTER = PC,
 		Android = ANDROID,
 		Mobile = 6
@@ -1268,15 +1268,15 @@ namespace QuaveNor.Toutiao
 		[AttachBinderData("视频后贴和尾帧场景广告位")]
 		TAIL_SCENE = 2,
 
-		// 065 ModuleDeliveryType names these (RULINGS 4: after the largest).
+		// 065 ModuleDeliveryType names these (numbered after the largest: a choice).
 		First = 3,
 		Search = 4,
 		Detial = 5,
-		// 065 ModuleIdeaContent's scenes (RULINGS 4: after the largest).
+		// 065 ModuleIdeaContent's scenes (numbered after the largest: a choice).
 		开屏 = 6,
 		标准视频 = 7,
 		视频插片 = 8,
-		// 065 ModuleIdeaContent (the older piece)'s scenes (RULINGS 4: after the largest).
+		// 065 ModuleIdeaContent (the older piece)'s scenes (numbered after the largest: a choice).
 		TIKTOK_PRODUCT = 9,
 		NEWS_SEARCH = 10,
 		NEWS_CHANNEL = 11
@@ -1299,7 +1299,7 @@ namespace QuaveNor.Toutiao
 		// The names 065's material lookups (ADComm, ImageVideo, IdeaEditControl) pass to Material.GetImageMd5Detail/GetVideoMd5Detail.
 		MD5 = Md5,
 		md5 = Md5,
-		// 065 ProceduralIdeaCreateControl's name for the video MD5 key (RULINGS 4: alias).
+		// 065 ProceduralIdeaCreateControl's name for the video MD5 key (an alias).
 		视频MD5 = Md5,
 		FileId = Id,
 		// The names 039's QianChuan material lookups (File.GetImageMd5Detail/GetVideoMd5Detail) key by.

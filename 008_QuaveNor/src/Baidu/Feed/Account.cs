@@ -246,7 +246,7 @@ namespace QuaveNor.Baidu.Feed
 
         /// <summary>
         /// 管理员登录 (QuaveNor.Account.ManagerLogin). Stand-in: the feed service has no manager
-        /// sign-in call and sign-in services are not rebuilt here, so it answers as signed in (RULINGS 6):
+        /// sign-in call and sign-in services are not rebuilt here, so it answers as signed in:
         /// one account under the name entered, with the token "signed-in".
         /// </summary>
         internal ReturnArray<CustomerItem> ManagerLogin(string userName, string password)

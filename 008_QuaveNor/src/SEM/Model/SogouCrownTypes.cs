@@ -1,4 +1,4 @@
-// The Sogou SEM crown items (style, list, common key) as 030's UploadManager and UploadSaveManager fill and read them; no part held them (RULINGS 2.3): written from those callers, on the fields of 049's Sogou API types (CpcExtraIdeaService, CrownListService, CrownCommonKeyService), with the plan id the callers set.
+// The Sogou SEM crown items (style, list, common key) as 030's UploadManager and UploadSaveManager fill and read them; no part held them: written from those callers, on the fields of 049's Sogou API types (CpcExtraIdeaService, CrownListService, CrownCommonKeyService), with the plan id the callers set.
 namespace QuaveNor.SEM.Model
 {
     /// <summary>组合样式（皇冠样式）</summary>

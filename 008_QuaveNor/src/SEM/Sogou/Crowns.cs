@@ -7,7 +7,7 @@ using QuaveNor.Sogou.Api;
 using QuaveNor.SEM.Model;
 
 // The Sogou SEM crown clients that 030's UploadManager calls (QuaveNor.SEM.Sogou.CrownStyle/CrownList/
-// CrownCommonKey Add/Edit/Delete); no part held them (RULINGS 2.3): written in the form of 008's
+// CrownCommonKey Add/Edit/Delete); no part held them: written in the form of 008's
 // QuaveNor.Sogou.Keyword, through BasicApiSogou.Results on 049's API services, which post JSON to the
 // configured Sogou API host (Config.apiBaseUrl).
 namespace QuaveNor.SEM.Sogou
