@@ -19,7 +19,7 @@ namespace Prilarix.Baidu.Feed.Model
 		Basic,
 		[AttachBinderData("物料属性")]
 		Import,
-		// Named by 013 ColumnConfigHelper and ClientHelper, shown in no file: numbered on after Import (a choice, RULINGS 4).
+		// Named by 013 ColumnConfigHelper and ClientHelper, shown in no file: numbered on after Import (a choice).
 		MainWindowAcc,
 		MainWindowPlan,
 		MainWindowGroup,
@@ -41,13 +41,13 @@ namespace Prilarix.Baidu.Feed.Model
 		V3OcpcFilter,
 		V3ImportOption,
 		materialuploadgroup,
-		// 013 AccountControl's tag columns, numbered on (a choice, RULINGS 4).
+		// 013 AccountControl's tag columns, numbered on (a choice).
 		Tags,
-		// 013 PlanControl's column sets, numbered on (a choice, RULINGS 4).
+		// 013 PlanControl's column sets, numbered on (a choice).
 		Branding,
 		AISelect,
 		IndustryTemplate,
-		// 013 BaseReport screens' column sets, numbered on (a choice, RULINGS 4).
+		// 013 BaseReport screens' column sets, numbered on (a choice).
 		Report,
 		Convert,
 		基础统计_账户汇总,
@@ -73,7 +73,7 @@ namespace Prilarix.Baidu.Feed.Model
 		Summary,
 		Display,
 		Click,
-		// 013 GroupControl's grid and its advanced search's drop lists, numbered on (a choice, RULINGS 4).
+		// 013 GroupControl's grid and its advanced search's drop lists, numbered on (a choice).
 		Group_Main,
 		DropList_Plan,
 		DropList_Unit,
@@ -81,7 +81,7 @@ namespace Prilarix.Baidu.Feed.Model
 		SearchFilter_State,
 		// 013 GroupControl.8 saves the grid's columns under the grid's name: its column set above.
 		JwDataGrid_Group = Group_Main,
-		// 013 FastAdd's column groups (beside Import) and its rule-idea status column, numbered on after SearchFilter_State (a choice, RULINGS 4).
+		// 013 FastAdd's column groups (beside Import) and its rule-idea status column, numbered on after SearchFilter_State (a choice).
 		Link = SearchFilter_State + 1,
 		User,
 		IDeaCreative,

@@ -15,13 +15,13 @@ namespace Prilarix.Baidu.Feed.Model
 		adds = AddIntelligence,
 		// 013 AccountControl's budget edit: an edit, tested under the Editor flag.
 		開放_賬戶下_源生_修改預算 = Editor,
-		// 013 PlanControl: its edits under the Editor flag, and a view permission numbered after the last (RULINGS 4).
+		// 013 PlanControl: its edits under the Editor flag, and a view permission numbered after the last (a choice).
 		编辑 = Editor,
 		查看 = 4,
 		// 013 ReportMaterialControl's view check.
 		Look = 查看,
 		// 013 GroupControl's pieces: their edits (save, batch edit, operate) under the Editor flag;
-		// L2 and Add (a create) no file shows, numbered after the last (RULINGS 4).
+		// L2 and Add (a create) no file shows, numbered after the last (a choice).
 		Save = Editor,
 		SaveInfo = Editor,
 		Edit = Editor,
