@@ -22,7 +22,7 @@ namespace Prilarix.Baidu.Feed.Client
         public static string LangI(string aKey) => aKey;
     }
 
-    /// <summary>The text keys the screens name, numbered in order (RULINGS 4).</summary>
+    /// <summary>The text keys the screens name, numbered in order (a choice).</summary>
     public enum LangKeyEnum
     {
         AddConditionAndInitFail,

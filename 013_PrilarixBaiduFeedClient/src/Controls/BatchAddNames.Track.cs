@@ -1,7 +1,7 @@
 namespace Prilarix.Baidu.Feed.Client.Controls
 {
     // The tracking tags, texts and name-template keys the batch add screens (NewBatchAddDrawer chain) pass on.
-    // No file shows their values: each is a choice (RULINGS 4), its own name, or the placeholder form of the
+    // No file shows their values: each is a choice, its own name, or the placeholder form of the
     // name template AddNameDynamic writes.
 
     /// <summary>013 BatchAddPublishItem's tracking tag (TrackingManager.ClickAsync's event tag).</summary>

@@ -1,5 +1,5 @@
 // Hidden members of 013 GroupControl that its pieces (.8, .9) name and no file declares, written
-// from their callers (RULINGS 1): the advanced search's template key (a hidden text, answering "#"
+// from their callers: the advanced search's template key (a hidden text, answering "#"
 // and its name), the drop-list column sets and searchable columns, and the grid's search cache.
 using System.Collections.Generic;
 using Prilarix.Baidu.Feed.Model;

@@ -1,5 +1,5 @@
 // 013 GroupControl: the handlers that the core (GroupControl.xaml.cs) wires under the names of its
-// version, handing on (the grid's tracking handlers in PlanControl's form) to the pieces that do the same job under theirs (RULINGS 3); the grid's
+// version, handing on (the grid's tracking handlers in PlanControl's form) to the pieces that do the same job under theirs; the grid's
 // double-click moved word for word from the other version GroupControl.2.xaml.cs (left out).
 using System;
 using System.Collections.Generic;

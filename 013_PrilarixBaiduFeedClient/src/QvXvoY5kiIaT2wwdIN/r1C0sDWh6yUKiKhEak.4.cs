@@ -5,7 +5,7 @@ using static QuaveNor.Ellanix.Account;
 namespace QvXvoY5kiIaT2wwdIN
 {
     /// <summary>
-    /// Hidden members that the .2 piece and the first piece call and no piece declares (RULINGS 1), written from
+    /// Hidden members that the .2 piece and the first piece call and no piece declares, written from
     /// their callers.
     /// </summary>
     internal partial class r1C0sDWh6yUKiKhEak

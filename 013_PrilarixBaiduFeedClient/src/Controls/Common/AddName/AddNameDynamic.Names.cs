@@ -12,7 +12,7 @@ namespace Prilarix.Baidu.Feed.Client.Controls.Common.AddName
     public partial class AddNameDynamic
     {
         // The placeholders GroupCreateControl replaces in the name text: type, date, time, number.
-        // Their texts are a choice (RULINGS 4), in the form 036 BatchAddTexts uses ("{日期}", "{时间}")
+        // Their texts are a choice, in the form 036 BatchAddTexts uses ("{日期}", "{时间}")
         // and the "{:1}" number form TextBoxTextChange writes.
         public const string Default = "{类型}";
         public const string DefaultDate = "{日期}";
