@@ -83,7 +83,7 @@ namespace Prilarix.Common
     [AttachBinderData("百度信息流")] Platform_03 = BaiduFeed,
     [AttachBinderData("快手广告")] 快手信息流 = KuaiShou,
     [AttachBinderData("巨量信息流")] 巨量云图 = TouTiao,
-    // 065 ProceduralIdeaCreateControl's name for the Toutiao platform (RULINGS 4: alias).
+    // 065 ProceduralIdeaCreateControl's name for the Toutiao platform (an alias).
     [AttachBinderData("巨量信息流")] 抖音头条 = TouTiao,
     // The name 008 Toutiao Material.3 passes to Auth.GetAuth.
     [AttachBinderData("巨量信息流")] 头条信息流 = TouTiao,
@@ -164,7 +164,7 @@ namespace Prilarix.Common
     SH = 34,
     SearchEbusiness = 35,
     // The client kind that 037's BelnoDex OAuth login sends for its state id (the Windows desktop client):
-    // no value shown, numbered from w-33's block.
+    // no value shown: a choice, numbered in a block of its own.
     Windows = 130,
     // 037 V3 Login.Logon's names for the platforms whose login each case opens: the Kuaishou ad login, the
     // WelvoZo feed login.

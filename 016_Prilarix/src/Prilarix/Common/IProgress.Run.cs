@@ -2,7 +2,7 @@ namespace Prilarix.Common
 {
     /// <summary>
     /// The Run(false) form of 008 Kuaishou Download (step.Run(false)): runs the step with no
-    /// parent, as Run() does (RULINGS 3).
+    /// parent, as Run() does.
     /// </summary>
     public static class IProgressRun
     {

@@ -2,7 +2,7 @@ namespace Prilarix.Common
 {
     /// <summary>
     /// The one-argument group start of 008 Toutiao Download (group.StartRunFunction = prg =>
-    /// prg.SetChild(firstStep)): starts the first steps under the group's parent (RULINGS 3).
+    /// prg.SetChild(firstStep)): starts the first steps under the group's parent.
     /// </summary>
     public static class IProgressSetChild
     {

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace Prilarix.Common
 {
-    // The forms of the 008 QH360 download's steps (RULINGS 3): a chain of SetRange/SetProgress/
+    // The forms of the 008 QH360 download's steps: a chain of SetRange/SetProgress/
     // SetAttr on the step, SetCancel, SetEnd, a custom object handed from one step to the next,
     // and the current children of a group. Each hands on to what Progress already does.
     public partial class Progress
