@@ -425,7 +425,7 @@ public enum EFilterSign
 	[AttachBinderData("等于")] EqualsNumber = Equal,
 	[AttachBinderData("不包含")] NoContains = NotContain,
 	// 033 ComponentIosAppControl's int-column signs and ComponentIosAppDetailControl's enum/bitmap signs that its advanced
-	// search rewrites: no value shown, numbered after the largest (RULINGS 4).
+	// search rewrites: no value shown, numbered after the largest (a choice).
 	等于数字 = 198,
 	不等于数字 = 199,
 	EnumEmpty = 200,

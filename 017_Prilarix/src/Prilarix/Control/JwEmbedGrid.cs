@@ -1,5 +1,5 @@
 // The grid cell pieces 030 IdeaControl's status and tag templates name in this namespace and no part held,
-// written in their plainest form (RULINGS 5): the status text of a row (a TextBlock), the row's tag shown
+// written in their plainest form: the status text of a row (a TextBlock), the row's tag shown
 // from its DataContext, and the status text's foreground converter, used as a markup extension.
 using System;
 using System.Globalization;

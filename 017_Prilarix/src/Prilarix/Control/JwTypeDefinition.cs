@@ -356,7 +356,7 @@ namespace Prilarix.Control {
 		CheckBox,
 		Text,
 		Button,
-		// 065 SmartAddIdeaItem's radio choice (RULINGS 4: alias).
+		// 065 SmartAddIdeaItem's radio choice (an alias).
 		RadioButtonSelect = RadioButton,
 	}
 
@@ -445,7 +445,7 @@ namespace Prilarix.Control {
 		table = InputAndItems,
 		// 033 ModuleCopy's single-choice account picker: the one-choice (radio) style.
 		Single = RadioButton,
-		// 065 Target/Control/Custom and the procedural idea screens: styles no file shows (RULINGS 4).
+		// 065 Target/Control/Custom and the procedural idea screens: styles no file shows (a choice).
 		单复 = 6,
 		Tree = 7,
 		// 039 BatchEditPromotionCard: the chosen tags, each with its delete, as the Selected list.
@@ -461,39 +461,39 @@ namespace Prilarix.Control {
 		// GroupCreateControl's plan picker dialog (as 039's InputAndItems dialog).
 		L3 = OnlyItems,
 		L0 = InputAndItems,
-		// 013 GroupCreateControl: its plan field and plan picker dialog (RULINGS 4: aliases).
+		// 013 GroupCreateControl: its plan field and plan picker dialog (aliases).
 		Content = OnlyItems,
 		Dropdown = InputAndItems,
 		Available = InputAndItems,
 		// 036 ModuleBusinessInterest's and ModuleFans's tag picker dialogs (search and items).
 		AllSelecton = InputAndItems,
 		ImageWithTextStyle1 = InputAndItems,
-		// 065 GroupCreateControl: the same account field and picker dialog as 039's (RULINGS 4: aliases).
+		// 065 GroupCreateControl: the same account field and picker dialog as 039's (aliases).
 		Common = OnlyItems,
 		TwoTagStyle = InputAndItems,
 		// 036 Plan/Idea create screens: the radio and check item styles under their other names, the account
 		// field showing only the chosen items (as OnlyItems) and the account picker dialog (as InputAndItems).
 		Radio = RadioButton,
-		// 065 GroupControl: its account picker, one radio item a line (RULINGS 4: alias).
+		// 065 GroupControl: its account picker, one radio item a line (an alias).
 		RadioButtonLine = RadioButton,
 		Checkbox = CheckBox,
 		WordPanel = OnlyItems,
 		CheckItems = InputAndItems,
-		// 065 ModuleIdeaCard's recommended selling-point picker: the enum's default item style (RULINGS 4: alias).
+		// 065 ModuleIdeaCard's recommended selling-point picker: the enum's default item style (an alias).
 		Default = CheckBox,
-		// 036 IdeaCreateControl and AdvProgramIdeaCreateControl: styles no file shows (RULINGS 4).
+		// 036 IdeaCreateControl and AdvProgramIdeaCreateControl: styles no file shows (a choice).
 		Tag = 13,
 		Style1 = 14,
 		Style3 = 15,
 		Style4 = 16,
-		// 036 ModuleCopy's target account picker: a style no file shows (RULINGS 4).
+		// 036 ModuleCopy's target account picker: a style no file shows (a choice).
 		Double = 17,
-		// 013 PlanControl's account picker: the common style under its other name (RULINGS 4: alias).
+		// 013 PlanControl's account picker: the common style under its other name (an alias).
 		普通 = Common,
 		// 036 BatchAddPreviewItem's name picker dialogs (search and items, as InputAndItems).
 		Management2 = InputAndItems,
 		// 013 ModuleCopyNumGroup: its plan field (as 039's OnlyItems field) and its plan picker dialog (as
-		// 039's InputAndItems dialog) (RULINGS 4: aliases).
+		// 039's InputAndItems dialog) (aliases).
 		OnlyMark = OnlyItems,
 		Split = InputAndItems,
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
@@ -502,53 +502,53 @@ namespace Prilarix.Control {
 		Normal = 19,
 		// 013 ModuleCopy's target account picker (as PlanControl's, Common), ModuleCopyIdea's title picker
 		// and ModuleIdeaTitle's word package picker (search and items, as InputAndItems), ModuleIdeaTitle's
-		// check items (as CheckBox) (RULINGS 4: aliases).
+		// check items (as CheckBox) (aliases).
 		OptionLeft = Common,
 		OnlyShowSearchBoxNoBox = InputAndItems,
 		Custom = InputAndItems,
 		Check = CheckBox,
-		// 065 ModuleCopy's account picker: a style no file shows (RULINGS 4).
+		// 065 ModuleCopy's account picker: a style no file shows (a choice).
 		Blue = 20,
-		// 065 SmartAddIdeaItem's label-placement style (RULINGS 4: after the largest).
+		// 065 SmartAddIdeaItem's label-placement style (numbered after the largest: a choice).
 		LabelPlacement = 21,
-		// 065 ModuleIdeaContent's creative word package picker (RULINGS 4: after the largest).
+		// 065 ModuleIdeaContent's creative word package picker (numbered after the largest: a choice).
 		式样二 = 22,
-		// 033 ModuleIdeaTitleList's word package picker (search and items, as InputAndItems) (RULINGS 4: alias).
+		// 033 ModuleIdeaTitleList's word package picker (search and items, as InputAndItems) (an alias).
 		StyleContent = InputAndItems,
-		// 065 ModuleIdeaContent (the older piece)'s search word picker (RULINGS 4: after the largest).
+		// 065 ModuleIdeaContent (the older piece)'s search word picker (numbered after the largest: a choice).
 		Normal4 = 23,
-		// 065 PlanCreateControl's tag list (as Selected) and multi-select list (as CheckBox) (RULINGS 4: aliases).
+		// 065 PlanCreateControl's tag list (as Selected) and multi-select list (as CheckBox) (aliases).
 		标签列表 = Selected,
 		多选列表 = CheckBox,
-		// 013 ModuleIdeaTitleRich's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		// 013 ModuleIdeaTitleRich's word package picker, as ModuleIdeaTitle's (Custom) (an alias).
 		只读白底灰字右下角红色三级联动水平 = Custom,
 		// 065 IdeaCreateControl's required plan and creative fields (after the largest) and its plan picker with
-		// search (as InputAndItems) (RULINGS 4).
+		// search (as InputAndItems) (a choice).
 		设置必填 = 24,
 		支持搜索 = InputAndItems,
-		// 065 ProceduralIdeaEditControl's word-package picker: a style no file shows (RULINGS 4: after the largest).
+		// 065 ProceduralIdeaEditControl's word-package picker: a style no file shows (numbered after the largest: a choice).
 		Badge = 25,
-		// 033 IdeaCreateControl's group field, group picker and plan picker: styles no file shows (RULINGS 4: after the largest).
+		// 033 IdeaCreateControl's group field, group picker and plan picker: styles no file shows (numbered after the largest: a choice).
 		VERTICAL = 26,
 		LINE = 27,
 		JOIN = 28,
 		// 013 IdeaCreateControl's group field (showing the chosen groups, as OnlyItems) and its word package
-		// picker (as ModuleIdeaTitle's, Custom) (RULINGS 4: aliases).
+		// picker (as ModuleIdeaTitle's, Custom) (aliases).
 		Simple = OnlyItems,
 		NetworkMultiLevel = Custom,
-		// 033 SmartCreate IdeaContent's wildcard picker: a style no file shows, numbered after the largest (RULINGS 4).
+		// 033 SmartCreate IdeaContent's wildcard picker: a style no file shows, numbered after the largest (a choice).
 		FourLayer = 29,
-		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		// 013 BatchAddIdeaList's word package picker, as ModuleIdeaTitle's (Custom) (an alias).
 		KeyValue = Custom,
-		// 013 SmartCreate ProgrammedIdea's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		// 013 SmartCreate ProgrammedIdea's word package picker, as ModuleIdeaTitle's (Custom) (an alias).
 		Jw = Custom,
-		// 013 ModuleEditProcedural's word package picker, as ModuleIdeaTitle's (Custom) (RULINGS 4: alias).
+		// 013 ModuleEditProcedural's word package picker, as ModuleIdeaTitle's (Custom) (an alias).
 		check = Custom,
-		// 033 Plan/PlanCreateControl's group field (showing the chosen groups, as OnlyItems) (RULINGS 4: alias).
+		// 033 Plan/PlanCreateControl's group field (showing the chosen groups, as OnlyItems) (an alias).
 		JFTag = OnlyItems,
-		// 033 Controls/IdeaContent's image, video and word package pickers (title, count and search, as InputAndItems) (RULINGS 4: alias).
+		// 033 Controls/IdeaContent's image, video and word package pickers (title, count and search, as InputAndItems) (an alias).
 		Image = InputAndItems,
-		// 065 BatchAddPreviewItem's strategy and target picker dialogs (title, count and search), as 033's PopUpWindow (RULINGS 4: alias).
+		// 065 BatchAddPreviewItem's strategy and target picker dialogs (title, count and search), as 033's PopUpWindow (an alias).
 		SearchReadonly = InputAndItems
 	}
 
