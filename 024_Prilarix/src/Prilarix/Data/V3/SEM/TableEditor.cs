@@ -2,7 +2,7 @@ namespace Prilarix.Data.V3.SEM
 {
     /// <summary>
     /// An editor table seen by its Tag column: 030 UploadSaveManager casts the editor tables
-    /// (Sem.CrownStyleEditor, ...) to it to reach their Tag. Written from that caller (RULINGS 2.3);
+    /// (Sem.CrownStyleEditor, ...) to it to reach their Tag. Written from that caller;
     /// the column is the table's own column of that name.
     /// </summary>
     public class TableEditor
