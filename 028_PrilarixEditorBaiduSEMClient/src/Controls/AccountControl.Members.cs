@@ -1,4 +1,4 @@
-// AccountControl's members in the forms MainControl calls (RULINGS 3), handing on to what the screen already does.
+// AccountControl's members in the forms MainControl calls, handing on to what the screen already does.
 using System.Collections.Generic;
 
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

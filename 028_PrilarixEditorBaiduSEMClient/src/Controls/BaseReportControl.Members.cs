@@ -1,4 +1,4 @@
-// BaseReportControl's and SearchWordControl's member in the form MainControl calls (RULINGS 3), as
+// BaseReportControl's and SearchWordControl's member in the form MainControl calls, as
 // HourReportControl.Members.cs: after the column settings change, the shown report screen re-reads its columns
 // through the method each screen already has for it.
 namespace Prilarix.Editor.BaiduSEM.Client.Controls

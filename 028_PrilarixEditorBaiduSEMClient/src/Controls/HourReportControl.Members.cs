@@ -1,4 +1,4 @@
-// HourReportControl's member in the form MainControl calls (RULINGS 3): the shown sub-screen re-reads its columns.
+// HourReportControl's member in the form MainControl calls: the shown sub-screen re-reads its columns.
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
     public partial class HourReportControl

@@ -1,4 +1,4 @@
-// IdeaControl's member in the form MainControl calls (RULINGS 3), handing on to ResetColumn.
+// IdeaControl's member in the form MainControl calls, handing on to ResetColumn.
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {
     public partial class IdeaControl

@@ -1,4 +1,4 @@
-// LeftGuideControl's members in the forms MainControl calls (RULINGS 3), handing on to what the tree already does.
+// LeftGuideControl's members in the forms MainControl calls, handing on to what the tree already does.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// MainControl's names that no part holds (RULINGS 2-3), written from its calls, in the form of the other clients'
+// MainControl's names that no part holds, written from its calls, in the form of the other clients'
 // MainControl helpers (039's LoadTaskQueue/UserHelper/OrgHelper, 036's OrgFacade): the startup queue (TaskQueue),
 // the organisation box's tree and accounts (OrgDataHelper, over the Ellanix V4 department and account calls),
 // the current organisation (OrgManager) and the account hooks MainControl sets when it loads (Manager).

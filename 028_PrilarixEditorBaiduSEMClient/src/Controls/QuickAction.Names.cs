@@ -1,4 +1,4 @@
-// QuickAction's names that no part holds (RULINGS 2-3), written from its calls: the loading cover and its prompt
+// QuickAction's names that no part holds, written from its calls: the loading cover and its prompt
 // (MessageCover), and the task list shown before the paste dialog (ProgressWindow.Instance, in Progress/ProgressWindow.cs).
 using System.Windows;
 

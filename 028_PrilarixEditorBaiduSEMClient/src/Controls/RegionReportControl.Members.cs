@@ -1,4 +1,4 @@
-// RegionReportControl's member in the form MainControl calls (RULINGS 3), as HourReportControl.Members.cs: after the
+// RegionReportControl's member in the form MainControl calls, as HourReportControl.Members.cs: after the
 // column settings change, the shown region screen re-reads its columns through the method each screen already has for it.
 namespace Prilarix.Editor.BaiduSEM.Client.Controls
 {

@@ -1,4 +1,4 @@
-// The account day report's names that no part holds (RULINGS 2-4), written from AccountDayReport: its message
+// The account day report's names that no part holds, written from AccountDayReport: its message
 // (UI.Notify), its texts (ConstString), its cost column's converter (Converter.DoubleConverter); its export
 // popup (ProgressWindow.Work) stands beside the client's other ProgressWindow forms.
 using System;
@@ -16,7 +16,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
 
     internal static class ConstString
     {
-        // Texts chosen: nothing shows them (RULING 4).
+        // Texts chosen: nothing shows them.
         internal const string Export = "导出";
         internal const string GridSelectNone = "请选择要导出的数据";
         internal const string ExportTitle = "导出";

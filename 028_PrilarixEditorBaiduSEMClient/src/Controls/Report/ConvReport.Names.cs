@@ -1,4 +1,4 @@
-// The conversion report panel's names that no part holds (RULINGS 2-4), written from ConvReport: the totals
+// The conversion report panel's names that no part holds, written from ConvReport: the totals
 // it sums (ConvReportModel), its display constants (Constant) and its log texts (Error).
 namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
 {
@@ -24,7 +24,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
 
     internal static class Constant
     {
-        // Values chosen: nothing shows them (RULING 4).
+        // Values chosen: nothing shows them.
         internal const string NO_DATA_TAG = "--";
         internal const string FORMAT_PRICE = "0.00";
         internal const string FORMAT_PERCENT = "0.00##";
@@ -33,7 +33,7 @@ namespace Prilarix.Editor.BaiduSEM.Client.Controls.Report
 
     internal static class Error
     {
-        // Log texts chosen: nothing shows them (RULING 4).
+        // Log texts chosen: nothing shows them.
         internal const string Func_Failed = "Func_Failed";
         internal const string Exception_Exec = "Exception_Exec";
     }
