@@ -1,5 +1,5 @@
 // The members 029 BGroup.2 (group restore, paste, copy and cut to a plan, add, one-column edit) calls and
-// no file held (RULINGS 1-4), written from those callers on the built SEM tables: the group table forms
+// no file held, written from those callers on the built SEM tables: the group table forms
 // (restore, insert, join), the tag checks and status of BTag, the repeat read of the target plans, the
 // hidden column lists and helpers, the log and its texts (Tip, answering "#" and the key).
 using System;

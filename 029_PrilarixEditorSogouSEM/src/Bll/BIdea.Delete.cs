@@ -1,4 +1,4 @@
-// The members 029 BIdea's delete, re-add and move call and no file held (RULINGS 1-3), written from those
+// The members 029 BIdea's delete, re-add and move call and no file held, written from those
 // callers: the operation a creative's copy records, the split of a stored tag list, the tag-table sync of a
 // deleted creative, the tag row of an untagged one, the run of an editor's commands, and the copy command.
 using System;

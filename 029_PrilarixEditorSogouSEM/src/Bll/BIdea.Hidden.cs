@@ -1,4 +1,4 @@
-// The hidden members BIdea.4 calls and no file held (RULINGS 1): written from their callers. The
+// The hidden members BIdea.4 calls and no file held: written from their callers. The
 // columns every creative edit reads first (the id and the local status it rewrites), the command
 // that reads them with the edited columns for the selected creatives, and the lock of the shared
 // progress count (a key as in ReportKeys.cs).

@@ -1,4 +1,4 @@
-// The members 029 BIdea.5 (creative restore, paste, move) calls and no file held (RULINGS 1-3), written
+// The members 029 BIdea.5 (creative restore, paste, move) calls and no file held, written
 // from those callers on the built SEM tables: the table and column names it switches on and writes to
 // (TblName, TableName; the history table is Sem.HistoryIdeaList), its hidden texts (DD, answering "#"
 // and the key), the hidden column lists, and the row helpers of the cut, move and copy.

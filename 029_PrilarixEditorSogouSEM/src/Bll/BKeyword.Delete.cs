@@ -1,4 +1,4 @@
-// The members 029 BKeyword.DeleteKeyword calls and no file held (RULINGS 1-3), written from that caller:
+// The members 029 BKeyword.DeleteKeyword calls and no file held, written from that caller:
 // the local-creation mark of a keyword, the queued delete of keywords in the delete-task table, the
 // select-as-delete form of a command, and the progress step with a total.
 using System;

@@ -1,5 +1,5 @@
 // The members 029 BKeyword.2 (keyword de-duplication, delete and re-add, one-column edit) calls and no
-// file held (RULINGS 1-3), written from its calls and the keyword pieces beside it.
+// file held, written from its calls and the keyword pieces beside it.
 using System.Collections.Generic;
 using log4net;
 using Prilarix.Data.V3;

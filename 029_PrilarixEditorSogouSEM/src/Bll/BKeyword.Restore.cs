@@ -1,4 +1,4 @@
-// The members 029 BKeyword.5 (keyword add, restore, paste and move) calls and no file held (RULINGS 1-4),
+// The members 029 BKeyword.5 (keyword add, restore, paste and move) calls and no file held,
 // written from those callers on the built SEM tables: its hidden column lists and row helpers, the
 // keyword enums it casts stored values to, and the update form of BKeywordEditor.
 using System.Collections.Generic;

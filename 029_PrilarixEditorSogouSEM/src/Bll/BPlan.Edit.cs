@@ -1,4 +1,4 @@
-// The members 029 BPlan.2 calls and no file held (RULINGS 1-3), written from their callers and the
+// The members 029 BPlan.2 calls and no file held, written from their callers and the
 // plan edits beside them (BPlan.3, BPlan.7, BPlan.Hidden): the plan tag values, the plan name column
 // the word edits look for, the read of the selected plans, and the one-column edit of a row.
 using System;
@@ -11,7 +11,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     /// <summary> The plan tag values BPlan.2 writes: the repeat mark of a plan whose name another plan has, and the material type its effect status is taken for. </summary>
     internal enum ETagInfo
     {
-        // Chosen (RULINGS 4): no value shown; BPlan.2 writes 0 for no repeat, so the mark is 1.
+        // Chosen: no value shown; BPlan.2 writes 0 for no repeat, so the mark is 1.
         PlanRepeat = 1,
         CreateType = (int)QuaveNor.EMaterialType.Plan
     }

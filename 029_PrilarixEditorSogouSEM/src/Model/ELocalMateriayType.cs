@@ -169,7 +169,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 		/// <summary>030 ParaEditManager: the plan level whose tree font it sets.</summary>
 		[AttachBinderData("推广计划")]
 		PlanPc = Plan,
-		// Chosen (RULINGS 4): no file shows these values; numbered after the largest (51), Creative as the idea's other name,
+		// Chosen: no file shows these values; numbered after the largest (51), Creative as the idea's other name,
 		// Crown the crown list's (030 ParaEditManager's 皇冠 case runs BCrownList).
 		[AttachBinderData("计算机皇冠列表")]
 		Crown = CrownList,
@@ -187,7 +187,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 		[AttachBinderData("计算机皇冠列表")]
 		王冠图 = CrownList,
 		// 030 ModuleBatchCopy.SetType's switch treats Unit (plan targets) and Group (group targets) apart,
-		// so Unit has its own number (chosen, RULINGS 4: after the largest).
+		// so Unit has its own number (chosen: numbered after the largest).
 		[AttachBinderData("推广组")]
 		Unit = 56,
 		[AttachBinderData("推广组")]
@@ -200,10 +200,10 @@ namespace Prilarix.Editor.SogouSEM.Model
 		推广计划 = Plan,
 		[AttachBinderData("无效")]
 		无 = NONE,
-		// Chosen (RULINGS 4): 030 WordEditManager switches on it beside CrownCommonKey; numbered after the largest (54).
+		// Chosen: 030 WordEditManager switches on it beside CrownCommonKey; numbered after the largest (54).
 		[AttachBinderData("通用词")]
 		CommonWord = 55,
-		// Chosen (RULINGS 1, 4): the hidden levels 030 BatchTreeHelper filters its trees by, and the idea
+		// Chosen: the hidden levels 030 BatchTreeHelper filters its trees by, and the idea
 		// kinds and mobile level 030 ModuleBatchCopy names; no file shows them, numbered after Unit (56).
 		n3 = 57,
 		n4 = 58,
@@ -219,13 +219,13 @@ namespace Prilarix.Editor.SogouSEM.Model
 		IdeaReference = 65,
 		[AttachBinderData("移动")]
 		Mobile = 66,
-		// 030 KeywordAdd's names (chosen, RULINGS 4 aliases): the keyword level it adds and refreshes, and
+		// 030 KeywordAdd's names (chosen aliases): the keyword level it adds and refreshes, and
 		// the group level its target tree goes down to.
 		[AttachBinderData("关键词")]
 		Zone = Keyword,
 		[AttachBinderData("推广组")]
 		Cell = Group,
-		// 030's crown screens (chosen, RULINGS 4 aliases): CrownStyleAdd's level and its target tree's group level,
+		// 030's crown screens (chosen aliases): CrownStyleAdd's level and its target tree's group level,
 		// the group and plan levels whose tree font CrownCommonKeyEdit and CrownListEdit set.
 		[AttachBinderData("计算机皇冠样式")]
 		ADTPLCAL = CrownStyle,
@@ -237,7 +237,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 		CreativeGroup = Plan,
 		[AttachBinderData("推广计划")]
 		CrownListCreative = Plan,
-		// Chosen (RULINGS 4): 030 IdeaEdit marks the touched groups in the tree under it; no value shown,
+		// Chosen: 030 IdeaEdit marks the touched groups in the tree under it; no value shown,
 		// numbered after the largest (66).
 		[AttachBinderData("素材")]
 		素材 = 67,

@@ -1,4 +1,4 @@
-// The hidden texts 029 CsvImportHelperHuiChuan reads from Constant (RULINGS 1): each answers the
+// The hidden texts 029 CsvImportHelperHuiChuan reads from Constant: each answers the
 // placeholder of the project's hidden-string lookups, "#" and its name.
 namespace QuaveNor
 {
