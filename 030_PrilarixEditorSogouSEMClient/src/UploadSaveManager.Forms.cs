@@ -9,7 +9,7 @@ using QuaveNor.SEM.Model;
 namespace Prilarix.Editor.SogouSEM.Client
 {
     /// <summary>
-    /// The forms 030's UploadManager pieces call (RULINGS 3), each handing on to the save step of the same job.
+    /// The forms 030's UploadManager pieces call, each handing on to the save step of the same job.
     /// </summary>
     public partial class UploadSaveManager
     {

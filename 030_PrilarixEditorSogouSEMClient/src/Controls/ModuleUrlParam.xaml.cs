@@ -1,5 +1,5 @@
 // The URL-parameter popup the tab screens open before ParaEditManager.AddParameter, which no part
-// held for this client: written in its plainest form (RULINGS 5), as the sibling client's
+// held for this client: written in its plainest form, as the sibling client's
 // ModuleUrlParam (part 028): the ticked parameter types and the chosen position.
 using Prilarix.Editor.SogouSEM.Model;
 

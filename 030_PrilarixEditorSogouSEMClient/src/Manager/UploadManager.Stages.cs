@@ -8,7 +8,7 @@ namespace Prilarix.Editor.SogouSEM.Client.Manager
 {
     /// <summary>
     /// The stages UploadContent chains and starts (A_LoadPlanValue, A_LoadGroupValue, RunProgress1-4) and
-    /// the members the other pieces name for UploadContent's values; no part held them (RULINGS 2.3),
+    /// the members the other pieces name for UploadContent's values; no part held them,
     /// written from UploadContent: the plan stage uploads the plans through UploadEntity, the group stage
     /// the groups through StepWork_Group, and RunProgressN starts the first stage UploadContent chained.
     /// </summary>

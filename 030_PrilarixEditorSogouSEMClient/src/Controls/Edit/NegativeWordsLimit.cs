@@ -1,6 +1,6 @@
 // The negative-word limit of an account that the plan and group edit popups hand to ModuleNegativeNew
 // (PlanEdit: LuziInfo.Default.CmpnentNewNegative, GroupEdit: AccountHelper.GetNegativeWordsLimit) and
-// no file held (RULINGS 1, 2): the cap 029's PlanValid and GroupValid apply to each negative-word list.
+// no file held: the cap 029's PlanValid and GroupValid apply to each negative-word list.
 using System;
 
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Edit

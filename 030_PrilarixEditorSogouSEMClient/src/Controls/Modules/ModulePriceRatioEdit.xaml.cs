@@ -4,7 +4,7 @@ using Prilarix.Editor.SogouSEM.Model;
 namespace Prilarix.Editor.SogouSEM.Client.Controls.Modules
 {
     /// <summary>
-    /// The premium ratio popup GroupAdd opens (no part held it; RULINGS 5, written from that caller): the
+    /// The premium ratio popup GroupAdd opens (no part held it; written from that caller): the
     /// confirmed ratios come back in Result.Data; a ratio that is not a number fails the popup.
     /// </summary>
     public partial class ModulePriceRatioEdit : UserControlPopup, IResultFilter<PriceRatioEditModel>
