@@ -17,7 +17,7 @@ namespace Prilarix.ExControl
 		ChangePrice = 3, // 价格转换
 		Ladder = 4, // 移动到阶梯头
 		None = NotLimit, // 不改价: the name MEditPriceItem gives 0
-		// 065 SmartAdd's group budget popups: no limit and a set value (RULINGS 4: aliases).
+		// 065 SmartAdd's group budget popups: no limit and a set value (aliases).
 		Unlimited = NotLimit,
 		// 013 PlanCreat's budget editor: no budget of the plan's own, stored as 0.
 		Defalut = NotLimit,
@@ -60,12 +60,12 @@ namespace Prilarix.ExControl
 		// of its bid editor, numbered after the last member.
 		输入 = Price,
 		不设置 = None,
-		// 013 FastAdd's budget edit: a set budget (Maunal; its no-budget Auto and FastAdd.10's Custom are above) (RULINGS 4: alias).
+		// 013 FastAdd's budget edit: a set budget (Maunal; its no-budget Auto and FastAdd.10's Custom are above) (an alias).
 		Maunal = Price,
 		加 = 11,
 		减 = 12,
 		随机 = 13,
-		// 033 AccountControl's budget edit (ModuleBid.SetShow): one budget for all (统一), or no change (RULINGS 4: aliases).
+		// 033 AccountControl's budget edit (ModuleBid.SetShow): one budget for all (统一), or no change (aliases).
 		Unified = Price,
 		NotModified = NotLimit,
 		// 065 GroupEditControl's budget edit: budget mode 0 and any other mode (numbered after the last).
@@ -101,12 +101,12 @@ namespace Prilarix.ExControl
 		Percent = Proportion,
 		// 030 GroupControl's bid edit: a raise of the current bid.
 		Append = ChangePrice,
-		// 065 GroupControl's budget popup: the type that means no budget limit (RULINGS 4: alias).
+		// 065 GroupControl's budget popup: the type that means no budget limit (an alias).
 		Dynamic = NotLimit,
 		// 013 PlanCreatecontrol's budget edit for a native-feed plan: a cap on the price per thousand
 		// shows (numbered after the last member).
 		MaxCPM = 18,
-		// 065 PlanControl's deep-bid edit: a change of the current bid by a value (RULINGS 4: alias).
+		// 065 PlanControl's deep-bid edit: a change of the current bid by a value (an alias).
 		Increment = ChangePrice,
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
@@ -122,7 +122,7 @@ namespace Prilarix.ExControl
 		// 030 KeywordControl's bid edit (ModuleBid.SetShow): a set bid.
 		PriceSetting = Price,
 		// 065 PlanControl's bid edit (.9 Update_Plan_Bid): a set bid, a proportion of the current bid, a
-		// step added to it, and bids spread evenly from Value to MaxValue (RULINGS 4: aliases).
+		// step added to it, and bids spread evenly from Value to MaxValue (aliases).
 		SingleChange = Price,
 		PercentageChange = Proportion,
 		StepSharing = ChangePrice,
@@ -131,10 +131,10 @@ namespace Prilarix.ExControl
 		OcpcBid = 28,
 		// 033 FastAdd.6: no limit, as NotLimit (alias).
 		无限额 = NotLimit,
-		// 033 FastAdd.2's budget edit: a change of the value, and a fixed value (RULINGS 4: aliases).
+		// 033 FastAdd.2's budget edit: a change of the value, and a fixed value (aliases).
 		变 = ChangePrice,
 		定值 = Price,
-		// 033 Plan/PlanEditControl's budget: no budget (stored as -1) and a set budget (RULINGS 4: aliases).
+		// 033 Plan/PlanEditControl's budget: no budget (stored as -1) and a set budget (aliases).
 		NoBudget = NotLimit,
 		Normal = Price
 	}

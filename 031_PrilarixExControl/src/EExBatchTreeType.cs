@@ -97,7 +97,7 @@ namespace Prilarix.ExControl
 		[Prilarix.Common.AttachBinderData("账户")]
 		账户树 = Account,
 		// 033 ComponentIosAppControl's (全部正常) and ComponentIosAppDetailControl's (下拉表选项) batch adds: no value shown,
-		// numbered after the largest (RULINGS 4).
+		// numbered after the largest (a choice).
 		全部正常 = 35,
 		下拉表选项 = 36,
 	}

@@ -89,7 +89,7 @@ namespace Prilarix.ExControl
 		Create = 15,
 		// 065 AudFlowPackage's status and type columns: numbered after Create; the cell factory shows it as its default text cell.
 		Bool = 16,
-		// 065 GroupControl's pause column: a template no file shows (RULINGS 4).
+		// 065 GroupControl's pause column: a template no file shows (a choice).
 		ListMulOper = 17,
 		// The Baidu SEM client (027/028) names these: the same members under its names, the rest
 		// numbered after the largest (a choice).
@@ -101,67 +101,67 @@ namespace Prilarix.ExControl
 		SearchWord = 22,
 		// 013 Audiences' id and name columns: a plain text cell, as DataText.
 		TextValue = Default,
-		// 013 TargetPackage's id and name columns: a template no file shows, numbered after the largest (RULINGS 4).
+		// 013 TargetPackage's id and name columns: a template no file shows, numbered after the largest (a choice).
 		Copy = 24,
 		// 013 ReportMaterialControl's figure columns: a text cell, as TextBox.
 		InputText = TextBox,
-		// 065 PlanControl's editable plan-name column: the editor template (RULINGS 4: alias).
+		// 065 PlanControl's editable plan-name column: the editor template (an alias).
 		Modify = Editor,
-		// 033 ComponentStructDescriptionControl's attachment column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentStructDescriptionControl's attachment column: a template no file shows, numbered after the largest (a choice).
 		Attach = 25,
 		// 033 SEMSeniorTitleAtlasControl's track-url column: a url cell, as Link.
 		ElementSelectorTrackUrl = Link,
 		// 033 SEMSeniorAtlasControl's tick column: the selection cell, as CheckBox.
 		Check = Selection,
-		// 033 SEMSeniorNavigationSupremeControl's second text template: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMSeniorNavigationSupremeControl's second text template: a template no file shows, numbered after the largest (a choice).
 		Template2 = 26,
-		// 033 SEMSeniorGoodsHologram's tag column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMSeniorGoodsHologram's tag column: a template no file shows, numbered after the largest (a choice).
 		Tag = 27,
 		// 033 SEMHunterControl's editable k_senior column: a text cell, as TextBox.
 		TextColumn = TextBox,
-		// 033 ComponentFormControl's join-plan column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentFormControl's join-plan column: a template no file shows, numbered after the largest (a choice).
 		加入计划 = 28,
 		// 033 ComponentHighLights' multi-line text column: the multi-line cell, as Multi.
 		MultiLine = Multi,
-		// 033 ComponentShortText's wrapping text column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentShortText's wrapping text column: a template no file shows, numbered after the largest (a choice).
 		WrapTextBox = 29,
-		// 033 SEMSeniorNebulaBannerControl's bold title column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMSeniorNebulaBannerControl's bold title column: a template no file shows, numbered after the largest (a choice).
 		GridDataColumnBold = 30,
-		// 033 SEMSeniorProductDetailsControl's local-state columns: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMSeniorProductDetailsControl's local-state columns: a template no file shows, numbered after the largest (a choice).
 		FilterItemManage = 31,
-		// 033 SEMSeniorArticleDetailsControl's upload-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMSeniorArticleDetailsControl's upload-status column: a template no file shows, numbered after the largest (a choice).
 		HistoryUploadStatus = 32,
-		// 033 SEMSeniorHotspotControl's copy-tag column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMSeniorHotspotControl's copy-tag column: a template no file shows, numbered after the largest (a choice).
 		SpecialChar = 33,
-		// 033 SEMSeniorIosDetailControl's local-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMSeniorIosDetailControl's local-status column: a template no file shows, numbered after the largest (a choice).
 		Json = 34,
-		// 033 ComponentServiceBookingControl's opened column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentServiceBookingControl's opened column: a template no file shows, numbered after the largest (a choice).
 		TemplateOpened = 35,
-		// 033 SEMSeniorPopularBoothControl's figure columns: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMSeniorPopularBoothControl's figure columns: a template no file shows, numbered after the largest (a choice).
 		Number = 36,
 		// 033 ComponentShortChainControl's account-name column: plain text.
 		USERNAME = Default,
 		ExGridDataType_Status = Status,
-		// 033 ComponentGoodsCardControl's in-use column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentGoodsCardControl's in-use column: a template no file shows, numbered after the largest (a choice).
 		IsUsed = 37,
 		// 033 SEMSeniorIndustrySeniorControl's creative-state column: the state cell, as Status.
 		IdeaStatus = Status,
-		// 033 ComponentSearchThreePicControl's business-name column (添加链接列): a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentSearchThreePicControl's business-name column (添加链接列): a template no file shows, numbered after the largest (a choice).
 		添加链接列 = 38,
-		// 033 ComponentHotGuideControl's editable place-tag and component-id columns: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentHotGuideControl's editable place-tag and component-id columns: a template no file shows, numbered after the largest (a choice).
 		Editable = 39,
-		// 033 ComponentSearchBigPic's component-id column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentSearchBigPic's component-id column: a template no file shows, numbered after the largest (a choice).
 		BindingBool = 40,
-		// 033 ComponentAndroidAppDetailControl's component-status column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentAndroidAppDetailControl's component-status column: a template no file shows, numbered after the largest (a choice).
 		Color = 41,
-		// 033 SEMIdeaControl's title column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 SEMIdeaControl's title column: a template no file shows, numbered after the largest (a choice).
 		Title = 42,
-		// 033 IdeaControl's edit-status column (趋势, a trend cell): a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 IdeaControl's edit-status column (趋势, a trend cell): a template no file shows, numbered after the largest (a choice).
 		趋势 = 43,
-		// 033 Idea_BigPicControl's multimedia column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 Idea_BigPicControl's multimedia column: a template no file shows, numbered after the largest (a choice).
 		Multimedia = 44,
 		// 033 Idea_TopViewVerVideoControl's remark column and Idea_VerPicControl's property column: templates no file
-		// shows, numbered after the largest (RULINGS 4).
+		// shows, numbered after the largest (a choice).
 		NotNullTemplate = 45,
 		HProerty = 46,
 		// 033 ModuleSitePage's id/name and domain columns: plain text cells.
@@ -169,10 +169,10 @@ namespace Prilarix.ExControl
 		ColumnType_TextBlock = Default,
 		// 033 Recommend's Uv/Pv columns: a number cell that may be empty, as 039's search-volume column (alias).
 		NumberNull = Numeber,
-		// 033 ComponentIosAppDetailControl's app-language column: a template no file shows, numbered after the largest (RULINGS 4).
+		// 033 ComponentIosAppDetailControl's app-language column: a template no file shows, numbered after the largest (a choice).
 		AppLanguge = 47,
 		// 033 SmartCreate AppTarget's number columns and InterestKeyword's word column: the number and text-box cells
-		// (aliases); UrlTarget's uv/pv level column shows no template, numbered after the largest (RULINGS 4).
+		// (aliases); UrlTarget's uv/pv level column shows no template, numbered after the largest (a choice).
 		NumberBox = Numeber,
 		Input = TextBox,
 		Progress = 48,

@@ -20,7 +20,7 @@ namespace Prilarix.ExControl.Models
 		Status = 10,
 		Pause = 11,
 		PlanSync = 12,
-		// Names the HuiChuan client (033) uses that no file declares (RULINGS 4): aliases of the control of the same kind,
+		// Names the HuiChuan client (033) uses that no file declares (a choice): aliases of the control of the same kind,
 		// the rest numbered after the largest.
 		AndroidApp = App,
 		Appid = App,
