@@ -113,7 +113,7 @@ namespace Prilarix.HuiChuan
     [AttachBinderData("素材报告")] MaterialReport = 100, // 0x00000064
     [AttachBinderData("程序化创意")] ProceduralIdea = 236, // 0x000000EC
 
-    // Names the callers use that no file declares (RULINGS 4): aliases where the name says the same,
+    // Names the callers use that no file declares (a choice): aliases where the name says the same,
     // the rest numbered after the largest value (237-912).
     AccGroPla = 237,
     AccountAccountName = 238,

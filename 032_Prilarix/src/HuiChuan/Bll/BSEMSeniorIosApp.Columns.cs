@@ -18,7 +18,7 @@ namespace Prilarix.HuiChuan.Bll
 
             };
 
-        // Hidden column list (RULINGS 1): the editor columns that the paste (BSEMSeniorIosApp.Paste.cs) and
+        // Hidden column list: the editor columns that the paste (BSEMSeniorIosApp.Paste.cs) and
         // IosAppIdeaQueries.BuildEditorParameters read from each copied row, beside AppColumns' parent keys.
         static List<SqlColumn> AiodJP49Rq = new List<SqlColumn>()
             {

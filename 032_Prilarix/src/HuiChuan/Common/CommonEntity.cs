@@ -510,7 +510,7 @@ namespace Prilarix.HuiChuan.Common
         // 033 ComponentGoodsHologramControl's batch make of other material (批量制作其他物料): the same type as Other.
         批量制作其他物料 = Other,
         // 033 ComponentIosAppControl's (选择账户) and ComponentIosAppDetailControl's (文字) batch adds; no values shown: numbered
-        // after the largest (RULINGS 4).
+        // after the largest (a choice).
         选择账户 = 536870913,
         文字 = 536870914,
     }

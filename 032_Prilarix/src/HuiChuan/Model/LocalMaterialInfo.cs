@@ -396,7 +396,7 @@ namespace Prilarix.HuiChuan.Model
         TuwenTag = 146,
         TuwenXuanDan = 147,
 
-        // Names the callers use that no file declares (RULINGS 4): aliases where the name says the same,
+        // Names the callers use that no file declares (a choice): aliases where the name says the same,
         // the rest numbered after the largest value (148-601).
         AdGroup = 148,
         AppIdea = 149,
