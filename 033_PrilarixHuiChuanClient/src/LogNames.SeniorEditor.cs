@@ -1,6 +1,6 @@
 // The log names the AutoEdit family calls (AutoEdit: HuiChuan.Helper.LogHelper; SeniorEditor/ModuleURLEdit:
 // Log.Grasp with a LogDescritionDefine text), written from those calls in the form of LogNames.cs: they write
-// to the client's shared logger. The log text is hidden: it answers the placeholder "#" + its key (RULINGS 1).
+// to the client's shared logger. The log text is hidden: it answers the placeholder "#" + its key.
 using System;
 using log4net;
 

@@ -11,7 +11,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         // screen's actions).
         private static class InitSdk
         {
-            // Sign-in stand-in (RULINGS 6): stops each action unless an account is signed in; it refuses, as
+            // Sign-in stand-in: stops each action unless an account is signed in; it refuses, as
             // ClientHelper.CheckLogin (SignedManager.SingnedAccountCount) does.
             internal static bool IsLogined() => ClientHelper.CheckLogin();
 

@@ -94,8 +94,8 @@ namespace Prilarix.HuiChuan.Client
     }
 
     // ShellHelper.IsMaterialsShow() stops a batch add or a monitoring-link set, at the step where the sibling screens
-    // ask the sign-in and limit checks (ClientHelper.CheckOnline, ShellWindow.CheckLimitEnable); those stay closed
-    // (RULINGS 6), so this answers the refusing side.
+    // ask the sign-in and limit checks (ClientHelper.CheckOnline, ShellWindow.CheckLimitEnable); those stay closed,
+    // so this answers the refusing side.
     internal static class ShellHelper
     {
         internal static bool IsMaterialsShow() => false;

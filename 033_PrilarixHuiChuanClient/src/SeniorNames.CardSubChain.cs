@@ -16,7 +16,7 @@ namespace Prilarix.HuiChuan.Client
     }
 
     // CommonHelper.ApplyShareGroup() and CommonHelper.SaveColumnConfig(type, columns) (SEMSeniorCardSubChainControl):
-    // the editor permission check before a batch add or a parameter add (closed, RULINGS 6), and the grid's delayed column save.
+    // the editor permission check before a batch add or a parameter add (closed), and the grid's delayed column save.
     internal static partial class CommonHelper
     {
         internal static bool ApplyShareGroup() => Common.EditorPermission.Check();

@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Client
     // The names ComponentFormControl gives the permission check and the progress popup.
     internal static partial class ProgressHelper
     {
-        // ProgressHelper.CheckPermission() (ComponentFormControl): the editor permission check, which stays closed (RULINGS 6).
+        // ProgressHelper.CheckPermission() (ComponentFormControl): the editor permission check, which stays closed.
         internal static bool CheckPermission() => Prilarix.HuiChuan.Client.Common.EditorPermission.Check();
 
         // ProgressHelper.ProgressRunField(items, createTask, title, tip) (the same screen): one task per item behind

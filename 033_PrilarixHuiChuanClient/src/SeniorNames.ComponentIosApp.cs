@@ -59,7 +59,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         // the same step (a choice).
         private const string NullString = "0";
 
-        // UserInfoHelper.CheckAuthority() (each toolbar action): the sign-in stand-in (RULINGS 6), as the sibling's
+        // UserInfoHelper.CheckAuthority() (each toolbar action): the sign-in stand-in, as the sibling's
         // InitSdk.IsLogined it refuses unless an account is signed in (ClientHelper.CheckLogin).
         private static class UserInfoHelper
         {

@@ -107,7 +107,7 @@ namespace Prilarix.HuiChuan.Client.Common
     }
 
     // BaseAuthManager.IsAuthToOperate() (SEMSeniorGoldenzoneControl): the permission check before batch add and
-    // add-parameter, which stays closed (RULINGS 6).
+    // add-parameter, which stays closed.
     internal static class BaseAuthManager
     {
         internal static bool IsAuthToOperate() => EditorPermission.Check();

@@ -8,7 +8,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 {
     public partial class ComponentGoodsCardControl
     {
-        // Sign-in stand-in (RULINGS 6): CheckEllanixCore() stops each action unless an account is signed in; it refuses,
+        // Sign-in stand-in: CheckEllanixCore() stops each action unless an account is signed in; it refuses,
         // as ClientHelper.CheckLogin (SignedManager.SingnedAccountCount) does.
         private bool CheckEllanixCore() => ClientHelper.CheckLogin();
     }

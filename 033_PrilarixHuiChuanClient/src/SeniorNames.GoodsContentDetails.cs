@@ -64,7 +64,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 
         private static class ProgressInteractionHelper
         {
-            // Sign-in stand-in (RULINGS 6): AllowChange() stops each action unless an account is signed in; it refuses,
+            // Sign-in stand-in: AllowChange() stops each action unless an account is signed in; it refuses,
             // as ClientHelper.CheckLogin does.
             internal static bool AllowChange() => Prilarix.HuiChuan.Client.ClientHelper.CheckLogin();
 

@@ -21,7 +21,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             internal static string GetLocalText(int aId) => "#" + aId;
         }
 
-        // Sign-in stand-in (RULINGS 6): ClickRight.GetResult() stops each action unless an account is signed in;
+        // Sign-in stand-in: ClickRight.GetResult() stops each action unless an account is signed in;
         // it refuses, as ClientHelper.CheckLogin does.
         private static class ClickRight
         {

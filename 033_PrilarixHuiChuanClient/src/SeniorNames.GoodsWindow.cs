@@ -13,7 +13,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
             internal static bool? ShowTip(string content, string title, bool showCancel) => MessageHelper.ShowTip(content, title, showCancel);
         }
 
-        // Sign-in stand-in (RULINGS 6): OperateHelper.CheckOperate() stops each action unless an account is signed in;
+        // Sign-in stand-in: OperateHelper.CheckOperate() stops each action unless an account is signed in;
         // it refuses, as ClientHelper.CheckLogin does.
         private static class OperateHelper
         {

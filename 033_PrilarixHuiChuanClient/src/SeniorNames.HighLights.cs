@@ -55,7 +55,7 @@ namespace Prilarix.HuiChuan.Client.Helpers
 {
     internal partial class OperationHelper
     {
-        // Sign-in stand-in (RULINGS 6): OperationHelper.CanOperate() (ComponentHighLights) checks the user is signed in
+        // Sign-in stand-in: OperationHelper.CanOperate() (ComponentHighLights) checks the user is signed in
         // before an action; no part holds the client's sign-in, so this refuses.
         internal static bool CanOperate() => false;
 

@@ -10,7 +10,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
     internal static class StaticHelper
     {
         // StaticHelper.IsCanRunCommand() (each action of the screen): the editor permission the sign-in gave,
-        // which stays closed (RULINGS 6), as ControlCommonHelper.CheckPermission asks it.
+        // which stays closed, as ControlCommonHelper.CheckPermission asks it.
         internal static bool IsCanRunCommand() => Prilarix.HuiChuan.Client.Common.EditorPermission.Check();
 
         // StaticHelper.Driver_ProgressWork(title, tip, action, owner, delay) (the screen's export): the progress

@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Client
     }
 
     // CommonHelper.CheckEditorScheduleRunning() and CommonHelper.CacheForColumnsConfig(type, columns)
-    // (SEMSeniorHotspotControl): the editor permission check before a batch add or a parameter add (closed, RULINGS 6),
+    // (SEMSeniorHotspotControl): the editor permission check before a batch add or a parameter add (closed),
     // and the grid's delayed column save.
     internal static partial class CommonHelper
     {

@@ -29,7 +29,7 @@ namespace Prilarix.Control
 namespace Prilarix.HuiChuan.Client.Controls
 {
     // ShellWindow.CheckLimitEnable() (SEMHunterControl): the usage-limit check before a batch add or a parameter add;
-    // a licence limit stays closed (RULINGS 6), so this answers the refusing side.
+    // a licence limit stays closed, so this answers the refusing side.
     public partial class ShellWindow
     {
         internal static bool CheckLimitEnable() => false;

@@ -86,7 +86,7 @@ namespace Prilarix.HuiChuan.Client
     }
 
     // UserColumnHelper.CheckUserRight() and UserColumnHelper.SaveWidth(type, columns) (SEMSeniorImgLinkControl): the
-    // editor permission check before a preferred add or a parameter add (closed, RULINGS 6), and the grid's delayed
+    // editor permission check before a preferred add or a parameter add (closed), and the grid's delayed
     // column save.
     internal static class UserColumnHelper
     {

@@ -47,7 +47,7 @@ namespace Prilarix.HuiChuan.Client.Common
     }
 
     // PersonalSetHelper (SEMSeniorIndustrySeniorControl): the permission check before batch add and add-parameter,
-    // which stays closed (RULINGS 6), and the grid's delayed column save.
+    // which stays closed, and the grid's delayed column save.
     internal static class PersonalSetHelper
     {
         internal static bool RefreshEftKey() => EditorPermission.Check();

@@ -30,7 +30,7 @@ namespace Prilarix.HuiChuan
 namespace Prilarix.HuiChuan.Client.Common
 {
     // CommonManager (SEMSeniorIosAppControl, which names it HuiChuan.CommonManager; no part holds that class): the
-    // permission check before batch add and add-parameter, which stays closed (RULINGS 6); the grid's delayed column
+    // permission check before batch add and add-parameter, which stays closed; the grid's delayed column
     // save; the progress popup.
     internal static partial class CommonManager
     {

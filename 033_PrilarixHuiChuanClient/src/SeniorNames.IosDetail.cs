@@ -28,8 +28,8 @@ namespace Prilarix.HuiChuan.Client
         internal const ResultState Finish = ResultState.Success;
     }
 
-    // ClientHelper.CheckPermission() (SEMSeniorIosDetailControl): the editor permission check, which stays closed
-    // (RULINGS 6); ClientHelper.ShowProcessBarDialog(title, tip, action, owner, delay): the progress popup.
+    // ClientHelper.CheckPermission() (SEMSeniorIosDetailControl): the editor permission check, which stays closed;
+    // ClientHelper.ShowProcessBarDialog(title, tip, action, owner, delay): the progress popup.
     internal static partial class ClientHelper
     {
         internal static bool CheckPermission() => Common.EditorPermission.Check();

@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 {
     public partial class ShellWindow
     {
-        // Sign-in stand-in (RULINGS 6): ShellWindow.CheckHasLogined() (ComponentLongChainControl) stops each action unless
+        // Sign-in stand-in: ShellWindow.CheckHasLogined() (ComponentLongChainControl) stops each action unless
         // an account is signed in; no part holds the client's sign-in, so it refuses, as SignedManager does.
         internal static bool CheckHasLogined() => Prilarix.HuiChuan.Client.Controls.Component.SignedManager.SingnedAccountCount();
 

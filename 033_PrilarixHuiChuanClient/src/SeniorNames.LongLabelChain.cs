@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Client
 {
     internal static partial class ClientHelper
     {
-        // Sign-in stand-in (RULINGS 6): ClientHelper.CheckLogin() stops each action unless an account is signed in; no
+        // Sign-in stand-in: ClientHelper.CheckLogin() stops each action unless an account is signed in; no
         // part holds the client's sign-in, so it refuses, as SignedManager does.
         internal static bool CheckLogin() => Prilarix.HuiChuan.Client.Controls.Component.SignedManager.SingnedAccountCount();
 

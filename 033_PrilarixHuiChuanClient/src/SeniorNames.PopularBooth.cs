@@ -59,7 +59,7 @@ namespace Prilarix.HuiChuan.Client.Common
     }
 
     // UserControlShow (SEMSeniorPopularBoothControl): the guard before batch add and add-parameter, the permission
-    // check, which stays closed (RULINGS 6), and the grid's delayed column save.
+    // check, which stays closed, and the grid's delayed column save.
     internal static class UserControlShow
     {
         internal static bool CanOperate() => SentinelClient.ValidatePermission();

@@ -17,7 +17,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         internal static void Error(string message, Exception ex) => Prilarix.HuiChuan.Client.Log.Logger.Error(message, ex);
     }
 
-    // Permission stand-in (RULINGS 6): AuthorityCheckManageHelper.CheckLocalMenu() (each action of the screen) is the
+    // Permission stand-in: AuthorityCheckManageHelper.CheckLocalMenu() (each action of the screen) is the
     // editor permission the sign-in gave, which stays closed, as ControlCommonHelper.CheckPermission asks it.
     internal static class AuthorityCheckManageHelper
     {

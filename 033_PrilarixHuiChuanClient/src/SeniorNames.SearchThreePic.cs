@@ -23,7 +23,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         internal static string FormatValue(this string format, params object[] args) => string.Format(format, args);
     }
 
-    // Permission stand-in (RULINGS 6): AccessControl.HasNotWrite() (the screen) stops each action when it answers
+    // Permission stand-in: AccessControl.HasNotWrite() (the screen) stops each action when it answers
     // false; no part holds the client's sign-in or its rights, so it refuses.
     internal static class AccessControl
     {

@@ -23,7 +23,7 @@ namespace Prilarix.Common
 
 namespace Prilarix.HuiChuan.Client
 {
-    // Sign-in stand-in (RULINGS 6): ClientHelper.CheckOnline() (SEMSeniorServerBookControl) stops a batch create
+    // Sign-in stand-in: ClientHelper.CheckOnline() (SEMSeniorServerBookControl) stops a batch create
     // while the client is not signed in (online); no part holds the client's sign-in, so this refuses.
     internal static partial class ClientHelper
     {

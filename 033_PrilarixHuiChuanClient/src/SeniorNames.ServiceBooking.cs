@@ -13,7 +13,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         internal static string GetMethodName([System.Runtime.CompilerServices.CallerMemberName] string name = "") => name;
     }
 
-    // Server access stand-in (RULINGS 6): AccessController.CheckServerAccess() (ComponentServiceBookingControl) stops
+    // Server access stand-in: AccessController.CheckServerAccess() (ComponentServiceBookingControl) stops
     // each action when the server does not allow it; no part holds the client's sign-in, so it refuses.
     internal static class AccessController
     {

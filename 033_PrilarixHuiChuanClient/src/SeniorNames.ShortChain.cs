@@ -7,7 +7,7 @@ using IResult = Prilarix.HuiChuan.Client.Controls.IResult;
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
-    // Sign-in stand-in (RULINGS 6): SignedManager.SingnedAccountCount() (ComponentShortChainControl) stops each action
+    // Sign-in stand-in: SignedManager.SingnedAccountCount() (ComponentShortChainControl) stops each action
     // unless signed accounts are counted; no part holds the client's sign-in, so it refuses.
     internal static class SignedManager
     {

@@ -13,7 +13,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
         internal static void Error(string message) => Client.Log.Logger.Error(message);
     }
 
-    // Runs (ComponentShortText): CanRun() is the sign-in check before each action (RULINGS 6: no part holds the
+    // Runs (ComponentShortText): CanRun() is the sign-in check before each action (no part holds the
     // client's sign-in, so it refuses); Run runs one task per item behind the progress popup, as
     // TaskListProgressHepler.OpenProgress does; RunProgress is the progress popup, as OperationHelper.ShowCustomProgress opens it.
     internal static class Runs

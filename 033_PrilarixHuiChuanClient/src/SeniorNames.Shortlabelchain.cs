@@ -9,7 +9,7 @@ namespace Prilarix.HuiChuan.Client.Controls.Component
 {
     internal static class WorkHelper
     {
-        // Sign-in stand-in (RULINGS 6): WorkHelper.IsSuccess() stops each action unless an account is signed in; no
+        // Sign-in stand-in: WorkHelper.IsSuccess() stops each action unless an account is signed in; no
         // part holds the client's sign-in, so it refuses, as SignedManager does.
         internal static bool IsSuccess() => SignedManager.SingnedAccountCount();
 

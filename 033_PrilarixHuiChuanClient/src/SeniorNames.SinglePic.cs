@@ -32,7 +32,7 @@ namespace Prilarix.Data
 
 namespace Prilarix.HuiChuan.Client.Controls.Component
 {
-    // Sign-in stand-in (RULINGS 6): PathHelper.LoginBefore() (ComponentSinglePic) signs the user in before an upload
+    // Sign-in stand-in: PathHelper.LoginBefore() (ComponentSinglePic) signs the user in before an upload
     // or a batch add; no part holds the client's sign-in, so this answers as a signed-in user and the action goes on.
     internal static class PathHelper
     {

@@ -15,7 +15,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
     }
 
     // BtnClick.BMEntry() (SEMSeniorSupremeControl): the guard before batch add and add-parameter, the permission
-    // check, which stays closed (RULINGS 6).
+    // check, which stays closed.
     internal static class BtnClick
     {
         internal static bool BMEntry() => SentinelClient.ValidatePermission();

@@ -20,7 +20,7 @@ namespace Prilarix.HuiChuan.Client
 namespace Prilarix.HuiChuan.Client.Common
 {
     // ColumnConfigHelper.CheckOperate() (SEMTagAbstract): the permission check before add-parameter and batch add,
-    // which stays closed (RULINGS 6); SaveViewGridColumns(type, columns): the grid's delayed column save.
+    // which stays closed; SaveViewGridColumns(type, columns): the grid's delayed column save.
     public partial class ColumnConfigHelper
     {
         internal static bool CheckOperate() => EditorPermission.Check();

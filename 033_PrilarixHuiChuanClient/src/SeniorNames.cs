@@ -43,7 +43,7 @@ namespace Prilarix.HuiChuan.Client.Common
 {
     // The editor permission the senior/component screens ask before an edit (OperationHelper.CheckEditorPermission
     // reads the same flag, which stays out with OperationHelper.cs): the permission the sign-in gave; it stays
-    // closed (RULINGS 6), and the trial request it would open is no window of this client.
+    // closed, and the trial request it would open is no window of this client.
     internal static class EditorPermission
     {
         internal static bool Check() => global::Prilarix.HuiChuan.AppConfig.PerDetail.iseditor;
@@ -90,7 +90,7 @@ namespace Prilarix.HuiChuan.Client.Common
         internal bool CheckPermission() => EditorPermission.Check();
     }
 
-    // Sign-in stand-in (RULINGS 6): AppHelper.IsLogin() (ComponentStructDescriptionControl) asks whether the user has
+    // Sign-in stand-in: AppHelper.IsLogin() (ComponentStructDescriptionControl) asks whether the user has
     // signed in to the client before an edit; no part holds the client's sign-in, so this answers as a signed-in user.
     // AppHelper.WorkProgress(title, tip, action) and AppHelper.Work(items, createTask, title, tip) (the same screen): the
     // progress popup, and one task per item behind it, as TaskListProgressHepler.OpenProgress runs them.
@@ -123,14 +123,14 @@ namespace Prilarix.HuiChuan.Client.Common
         internal const string SEMSeniorAtlas = nameof(SEMSeniorAtlas);
     }
 
-    // Sign-in stand-in (RULINGS 6): Common.PermissionHelper.WarnIfOffline() (SEMSeniorAtlasControl) stops a batch add
+    // Sign-in stand-in: Common.PermissionHelper.WarnIfOffline() (SEMSeniorAtlasControl) stops a batch add
     // while the client is not signed in (offline); no part holds the client's sign-in, so this refuses.
     internal static class PermissionHelper
     {
         internal static bool WarnIfOffline() => false;
 
         // PermissionHelper.CheckOperationPermission() (MainControl, before the batch add drawer): the add permission
-        // the sign-in gave; it stays closed (RULINGS 6).
+        // the sign-in gave; it stays closed.
         internal static bool CheckOperationPermission() => global::Prilarix.HuiChuan.AppConfig.PerDetail.isadds;
 
         // PermissionHelper.SaveColumnConfig(type, columns) (the same screen): the grid's delayed column save.
@@ -284,7 +284,7 @@ namespace Prilarix.HuiChuan.Client.Common
 
 namespace Prilarix.HuiChuan.Client.Common
 {
-    // Sign-in stand-in (RULINGS 6): LoginButtonClick.ToLogin() (ComponentLongText) asks the user to sign in before an
+    // Sign-in stand-in: LoginButtonClick.ToLogin() (ComponentLongText) asks the user to sign in before an
     // action; no part holds the client's sign-in, so this answers as a signed-in user and the action goes on.
     internal static class LoginButtonClick
     {
@@ -318,7 +318,7 @@ namespace Prilarix.HuiChuan.Client
 {
     // CommonHelper.HasAdvLimit() (SEMSeniorWindowControl, named there under Prilarix.ExControl.Common, a namespace no
     // part holds and that would hide Prilarix.Common in 031): the advertiser-limit check before a batch add or a
-    // parameter add; a licence limit stays closed (RULINGS 6), so this answers the refusing side.
+    // parameter add; a licence limit stays closed, so this answers the refusing side.
     internal static partial class CommonHelper
     {
         internal static bool HasAdvLimit() => false;

@@ -49,7 +49,7 @@ namespace Prilarix.HuiChuan.Client
     public partial class ControlHelper
     {
         // ControlHelper.CheckUsable() (AccountControl's refresh, budget and export): whether the signed-in user may
-        // work on the accounts; the editor permission the sign-in gave, which stays closed (RULINGS 6).
+        // work on the accounts; the editor permission the sign-in gave, which stays closed.
         internal static bool CheckUsable() => EditorPermission.Check();
 
         // ControlHelper.SaveColumnConfig(type, columns) (AccountControl): the grid's delayed column save.

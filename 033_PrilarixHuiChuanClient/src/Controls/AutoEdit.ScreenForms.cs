@@ -1,4 +1,4 @@
-// The forms the senior and component screens call AutoEdit by (RULINGS 3), which no file holds. Each screen
+// The forms the senior and component screens call AutoEdit by, which no file holds. Each screen
 // asks for the names of the fields (to pair each with its editor column) and later writes the selected
 // row's values, one per field in that order; the names differ from screen to screen:
 // - the field names in layout order (GetColumnNames, GetControlNames, ..., Keys, the hidden g5iieoEyto): GetFileLabels;

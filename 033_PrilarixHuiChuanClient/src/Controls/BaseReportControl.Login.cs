@@ -1,4 +1,4 @@
-// Sign-in stand-in (RULINGS 6): BaseReportControl asks App.Current.Login() before a report is built; the
+// Sign-in stand-in: BaseReportControl asks App.Current.Login() before a report is built; the
 // client's App (its start project) is outside this library and no part declares Login, so this refuses.
 using System.Windows;
 

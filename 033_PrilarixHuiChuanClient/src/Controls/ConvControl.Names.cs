@@ -24,7 +24,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 namespace Prilarix.HuiChuan.Client.Common
 {
     // ExAuthHelper.CheckPermission(operation) (ConvControl's edit): the permission the sign-in gave, as
-    // GroupControl's DialogHelper.Power reads it; it stays closed (RULINGS 6).
+    // GroupControl's DialogHelper.Power reads it; it stays closed.
     internal static class ExAuthHelper
     {
         internal static bool CheckPermission(EPermissionOper operation) => Controls.DialogHelper.Power(operation);

@@ -12,7 +12,7 @@ using Prilarix.HuiChuan.Common;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
-    // ViewHelper (Idea_SmallPicControl): the column save, the permission check (it stays closed, RULINGS 6) and the export progress.
+    // ViewHelper (Idea_SmallPicControl): the column save, the permission check (it stays closed) and the export progress.
     internal static class ViewHelper
     {
         internal static void ResetColumnAndSave(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => ColumnConfigHelper.SaveColumnConfig(configType, columns);
@@ -22,8 +22,8 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal static void StartCustomProgress(string title, string tip, Action<CustomProgress> action, System.Windows.Window owner = null, int delayTime = 0) => OperationHelper.ShowCustomProgress(new Progress(title), title, tip, action, owner, delayTime);
     }
 
-    // SingleUserInstance.Default (Idea_BigPicControl): the column save, the permission check (it stays closed,
-    // RULINGS 6) and the export progress.
+    // SingleUserInstance.Default (Idea_BigPicControl): the column save, the permission check (it stays
+    // closed) and the export progress.
     internal sealed class SingleUserInstance
     {
         internal static readonly SingleUserInstance Default = new SingleUserInstance();
@@ -60,7 +60,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     }
 
     // LoginHelper.CheckDeletedByLogedUser() (Idea_VerPicControl, before cut and delete-re-add): the edit permission
-    // check, which stays closed (RULINGS 6); EventProperties.ExportSource_BatchExport: the page its export is tracked
+    // check, which stays closed; EventProperties.ExportSource_BatchExport: the page its export is tracked
     // under, value chosen (the code shows none): its own name; CustomProgressModel.Execute and
     // DataGridDisplayHelper.ColumnSetting: the export progress and the column save.
     internal static class LoginHelper
@@ -94,7 +94,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 namespace Prilarix.HuiChuan.Client.Local
 {
     // CustomProgressManager (Idea_VerVideoControl): the column save, the permission check before its destructive
-    // actions (it stays closed, RULINGS 6) and the export progress, as the other style screens have them.
+    // actions (it stays closed) and the export progress, as the other style screens have them.
     internal static class CustomProgressManager
     {
         internal static void SaveColumnConfig(ColumnConfigEnum configType, ObservableCollection<DataGridColumn> columns) => ColumnConfigHelper.SaveColumnConfig(configType, columns);

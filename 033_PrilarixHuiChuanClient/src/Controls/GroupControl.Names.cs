@@ -20,7 +20,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     }
 
     // DialogHelper (GroupControl): the edit permission its jobs ask first and the copy permission of its copy to
-    // account, both as the sign-in gave them, which stay closed (RULINGS 6); the progress popup; one task per
+    // account, both as the sign-in gave them, which stay closed; the progress popup; one task per
     // selected account behind the progress popup, as TaskListProgressHepler.OpenProgress runs them (the log
     // columns it names are not shown by that popup); the grid's delayed column save.
     internal static class DialogHelper

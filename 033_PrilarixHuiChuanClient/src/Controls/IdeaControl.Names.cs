@@ -14,7 +14,7 @@ using HcData = Prilarix.Data.V3.HuiChuan;
 
 namespace Prilarix.HuiChuan.Client.Controls
 {
-    // Sign-in stand-in (RULINGS 6): PublicFunManager.LoginAccountExpired() (IdeaControl) stops each action unless the
+    // Sign-in stand-in: PublicFunManager.LoginAccountExpired() (IdeaControl) stops each action unless the
     // signed-in account is still valid; no part holds the client's sign-in, so it refuses, as SignedManager does.
     internal static class PublicFunManager
     {
@@ -140,7 +140,7 @@ namespace Prilarix.HuiChuan.Client.Controls
 namespace Prilarix.HuiChuan.Client.Controls
 {
     // CommandManagerHuichuan (ProceduralIdeaControl): the progress popup, as AcResultHelper.RunProgress opens it; the
-    // grid's delayed column save; the edit permission its batch jobs ask first, which stays closed (RULINGS 6).
+    // grid's delayed column save; the edit permission its batch jobs ask first, which stays closed.
     internal static class CommandManagerHuichuan
     {
         internal static void StartProgress(string title, string tip, Action<CustomProgress> action) => new Progress(title).ProgressRun(title, tip, action);

@@ -64,7 +64,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         internal static string ToDesc(this EStyleType type) => type.ToString();
     }
 
-    // RightManager.WriteVerify() (before delete-re-add and cut): the edit permission check, which stays closed (RULINGS 6).
+    // RightManager.WriteVerify() (before delete-re-add and cut): the edit permission check, which stays closed.
     internal static class RightManager
     {
         internal static bool WriteVerify() => Common.EditorPermission.Check();

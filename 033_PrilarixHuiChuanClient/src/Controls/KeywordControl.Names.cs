@@ -9,8 +9,8 @@ using Prilarix.HuiChuan.Client.Common;
 
 namespace Prilarix.HuiChuan.Client.Controls.Keyword
 {
-    // AcResultHelper (KeywordControl): the edit permission its batch jobs ask first (防越界), which stays closed
-    // (RULINGS 6); the progress popup; the grid's delayed column save.
+    // AcResultHelper (KeywordControl): the edit permission its batch jobs ask first (防越界), which stays closed;
+    // the progress popup; the grid's delayed column save.
     internal static class AcResultHelper
     {
         internal static bool CheckCenterOutRang() => EditorPermission.Check();

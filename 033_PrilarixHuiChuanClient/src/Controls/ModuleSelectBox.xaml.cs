@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Prilarix.HuiChuan.Client.Controls
 {
     /// <summary>
-    /// 下拉框: the picker popup ModuleIdeaTitleList opens for its word packages (RULINGS 5, plainest form):
+    /// 下拉框: the picker popup ModuleIdeaTitleList opens for its word packages (plainest form):
     /// a select box filled by SetItemsSource, whose chosen items are the popup's result.
     /// </summary>
     public partial class ModuleSelectBox : UserControlPopup

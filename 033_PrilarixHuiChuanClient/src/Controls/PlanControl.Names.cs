@@ -11,7 +11,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     internal static class UtilWindow
     {
         // UtilWindow.OperateFreqCheck() (the batch adds): the edit gate the family's batch adds ask at the same
-        // step (DialogHelper.JudgeEdit), which stays closed (RULINGS 6).
+        // step (DialogHelper.JudgeEdit), which stays closed.
         internal static bool OperateFreqCheck() => DialogHelper.JudgeEdit();
 
         // UtilWindow.RunSelectedProgress(keys, action, title): one run per selected account behind the progress popup.

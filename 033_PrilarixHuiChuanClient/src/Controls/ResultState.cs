@@ -29,7 +29,7 @@ namespace Prilarix.HuiChuan.Client.Controls
         // ComponentServiceBookingControl's paste: success under that spelling.
         Sucess = Success,
         // ModuleComponentPhoneAdd's name for the state a fresh result holds (and a tree selection answers when it
-        // succeeds): the default, Success (RULINGS 4: alias).
+        // succeeds): the default, Success (an alias).
         Unknown = Success,
         // ComponentShortChainControl's paste: success under that name.
         Successful = Success,

@@ -3,7 +3,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     public partial class TargetAudiences
     {
         /// <summary>
-        /// The grid's hidden column titles and names (Res.*, RULINGS 1). A title is hidden text: it answers the
+        /// The grid's hidden column titles and names (Res.*). A title is hidden text: it answers the
         /// project's placeholder, "#" and its key. A column name is the key the grid reads each row's value by:
         /// the one GridAudienceItem.GetColumnValue answers for the matching field (ID, name, type, create time).
         /// </summary>

@@ -3,7 +3,7 @@ namespace Prilarix.HuiChuan.Client.Controls
     public partial class TargetRegions
     {
         /// <summary>
-        /// The screen's hidden messages (Res.*, RULINGS 1): each answers the project's placeholder, "#" and its key.
+        /// The screen's hidden messages (Res.*): each answers the project's placeholder, "#" and its key.
         /// </summary>
         private static class Res
         {

@@ -1,4 +1,4 @@
-// The closure class GetAccountCopyItem filters the account list with (hidden name h, RULINGS 1),
+// The closure class GetAccountCopyItem filters the account list with (hidden name h),
 // written from that call: an account entry matches by its id.
 using static QuaveNor.Ellanix.Account;
 

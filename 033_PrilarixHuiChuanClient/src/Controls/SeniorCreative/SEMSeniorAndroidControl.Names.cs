@@ -117,7 +117,7 @@ namespace Prilarix.HuiChuan.Client.Controls.SeniorCreative
 namespace Prilarix.HuiChuan.Client
 {
     // CommonHelper.ToCheck() / ShowProgressBar(title, tip, action) / SaveHeaderSign(type, columns) (SEMSeniorAndroidControl):
-    // the editor permission check before its batch add and parameter add (closed, RULINGS 6), the progress popup, and
+    // the editor permission check before its batch add and parameter add (closed), the progress popup, and
     // the grid's delayed column save.
     internal static partial class CommonHelper
     {

@@ -1,6 +1,6 @@
 // Names the smart-create screens give the client log and their hidden texts, which no part holds.
 // The logs all write to the client's shared logger (Log.Logger). The texts answer the client's
-// hidden-string placeholder ("#" and the key, RULINGS 1); nothing is decoded.
+// hidden-string placeholder ("#" and the key); nothing is decoded.
 using System;
 using log4net;
 

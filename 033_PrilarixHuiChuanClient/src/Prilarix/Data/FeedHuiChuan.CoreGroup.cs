@@ -1,5 +1,5 @@
 // FeedHuiChuan.Core_Group.GetGroups() (033 PlanCreateRules' group picker, which offers every group): no part holds
-// it, so it is written in its plainest form (RULINGS 2): the groups of the client's accounts, read as the client's
+// it, so it is written in its plainest form: the groups of the client's accounts, read as the client's
 // group pickers read them (CacheDataHelper.ReadGroups: the group's id and name). The caller names no account, so the
 // groups of every account the client holds are listed (a choice).
 using System.Collections.Generic;
