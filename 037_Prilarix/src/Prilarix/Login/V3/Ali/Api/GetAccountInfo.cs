@@ -1,6 +1,6 @@
 // Stand-in for the HuiChuan account-info request that the HuiChuan password login sends
 // (GetAccountInfo.Post(login name, password, access token)). Sign-in services are not rebuilt
-// here: every request answers as for a signed-in user (RULINGS 6), a successful Result whose account
+// here: every request answers as for a signed-in user, a successful Result whose account
 // info has no id (account 0), so the login goes on under the name entered. Nothing goes out over the
 // network.
 using System;

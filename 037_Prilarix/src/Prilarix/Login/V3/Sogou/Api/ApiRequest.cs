@@ -1,7 +1,7 @@
 // Stand-in for the Sogou account API client that the login's account lookup calls
 // (ApiRequest.PostRequest<T>(auth, path, body), e.g. account/getaccountinfo with the user's name and
-// password). Sign-in services are not rebuilt here: every request answers as for a signed-in user
-// (RULINGS 6), a successful Result; the account lookup's account info has no id (account 0), so the
+// password). Sign-in services are not rebuilt here: every request answers as for a signed-in user,
+// a successful Result; the account lookup's account info has no id (account 0), so the
 // login goes on under the name entered. Nothing goes out over the network.
 namespace Prilarix.Login.V3.Sogou.Api
 {

@@ -1,6 +1,6 @@
 // Stand-in for the Weibo ad platform's account login panel that Login.WeiboShow opens; the panel is in no
-// file. Ad-platform sign-in is not rebuilt here: the panel's one button signs in as a signed-in user
-// (RULINGS 6), closing the window with success and the name entered. Nothing goes out over the network.
+// file. Ad-platform sign-in is not rebuilt here: the panel's one button signs in as a signed-in user,
+// closing the window with success and the name entered. Nothing goes out over the network.
 using System.Windows;
 using System.Windows.Controls;
 using Prilarix.Login.V3.Windows;

@@ -1,6 +1,6 @@
 // Stand-in for the HuiChuan feed account service that the HuiChuan OAuth login asks for the agent's
 // child accounts (Feed.Account.GetChildrenAccountByAccountId.Post(access token)). Ad-platform
-// services are not rebuilt here: every request answers as for a signed-in agent (RULINGS 6), a
+// services are not rebuilt here: every request answers as for a signed-in agent, a
 // successful Result with no child accounts, so the login goes on with the agent alone. Nothing goes
 // out over the network.
 namespace Prilarix.Login.V3.Ali.Api.Feed
