@@ -1,7 +1,7 @@
 namespace Prilarix.QianChuan.Client.Controls.Common.AddName
 {
     // The placeholders 065 BatchAddPolicy replaces in a dynamic name, and the key of its one custom name
-    // row. No file shows their values: a choice (RULINGS 4), the same placeholders and day format that
+    // row. No file shows their values: a choice, the same placeholders and day format that
     // 065 GroupCreateControl replaces in its dynamic names.
     public partial class AddNameDynamic
     {
