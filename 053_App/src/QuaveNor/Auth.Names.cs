@@ -1,5 +1,5 @@
 // SearchWordControl's sign-in check before it opens a report (the report goes on only when it answers
-// true): the sign-in stand-in (RULINGS 6) answers as a signed-in user, so the report goes on.
+// true): the sign-in stand-in answers as a signed-in user, so the report goes on.
 namespace QuaveNor
 {
     public partial class Auth

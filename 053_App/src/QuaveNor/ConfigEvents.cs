@@ -99,7 +99,7 @@ namespace QuaveNor {
 		/// <summary>
 		/// The full login of a platform account (061 Ellanix.Auth.Login): the client's login handler signs the
 		/// account in, hands the accounts it got on to the callback, and answers the status. Nothing in the
-		/// sources registers one, so this sign-in stand-in (RULINGS 6) answers as signed in: the account as
+		/// sources registers one, so this sign-in stand-in answers as signed in: the account as
 		/// entered, with the token "signed-in" where it has none.
 		/// </summary>
 		public static Func<QuaveNor.Ellanix.LoginInfo, Action<QuaveNor.Ellanix.LoginInfo[]>, AuthStatus> Login = (info, done) =>

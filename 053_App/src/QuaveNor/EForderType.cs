@@ -39,7 +39,7 @@ namespace QuaveNor
         Original = 5,
         Logo = 6,
         文件夹 = 7,
-        // The folder of HuiChuan's copywriting-component images (032 BImage); no value shown: w-32's block.
+        // The folder of HuiChuan's copywriting-component images (032 BImage); no value shown: a choice, a block of its own.
         compWenanWork = 120,
         // The name 058 Model.Download gives the picture folder it saves logos and images in.
         Picture = Image,
@@ -48,7 +48,7 @@ namespace QuaveNor
         // 013 IdeaItem: the default folder (the member of value 0).
         默认 = None,
         // 039's material screens (ModuleImageSelector, ModuleVideoSelector, UploadVideoToAcc, UploadVideoToLibrary):
-        // folders of their own, no value shown: w-28's block.
+        // folders of their own, no value shown: a choice, a block of their own.
         MIG = 280,
         VideoSelectorItems = 281,
         QianchuanVideo = 282,

@@ -209,7 +209,7 @@ namespace QuaveNor
         // The Sogou editor (029 BIdeaEditor) names the creative so.
         [AttachBinderData("创意")]
         IdeaWord = Idea,
-        // 065 IdeaControl's quantity limits name the creative so (RULINGS 4: alias).
+        // 065 IdeaControl's quantity limits name the creative so (an alias).
         [AttachBinderData("创意")]
         CreativeID = Idea,
         // 047 SEM/Velsalix/Adapter/AdapterIdea names the Velsalix template creative (神马高创) so.

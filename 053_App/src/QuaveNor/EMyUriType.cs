@@ -38,9 +38,9 @@ namespace QuaveNor
         LocalOrNet = 4,
         // 033 VideoIdeaManagement: a video held in the cloud store, uploaded by its uri; no value shown, numbered after the largest.
         TencentCloud = 5,
-        // 065 IdeaCreateControl: a video given by its http address, uploaded before use (RULINGS 4: alias of Url).
+        // 065 IdeaCreateControl: a video given by its http address, uploaded before use (an alias of Url).
         HTTP = Url,
-        // 065 ProceduralIdeaEditControl: a local file under its caption (RULINGS 4: alias of Local).
+        // 065 ProceduralIdeaEditControl: a local file under its caption (an alias of Local).
         本地文件 = Local
     }
 }
