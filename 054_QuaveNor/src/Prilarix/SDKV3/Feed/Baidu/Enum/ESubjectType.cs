@@ -18,7 +18,7 @@ namespace Prilarix.SDKV3.Feed.Baidu.Enum
         APP推广 = 8,
         API推广 = 9,
         // 013 ModuleLink: its default subject and the one that lists the shop pages; no file shows
-        // their values, numbered after the last (RULINGS 4).
+        // their values, numbered after the last (a choice).
         INFO = 10,
         ENTERPRISE = 11
     }
