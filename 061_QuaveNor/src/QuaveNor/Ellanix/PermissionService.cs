@@ -498,7 +498,7 @@ namespace QuaveNor.Ellanix
           Department,
           Oneself,
           // 013 LoginService's names: Dept is the department level; Self, the level its widest listing
-          // (every group account, the whole team tree) runs under, no file shows: numbered after the last (RULINGS 4).
+          // (every group account, the whole team tree) runs under, no file shows: numbered after the last (a choice).
           Dept = Department,
           Self = 4,
         }
