@@ -35,7 +35,7 @@ namespace Prilarix.TouTiao
         E投放计划编辑 = Editor,
         Transform = 7,
         // 065 IdeaControl's creative edits, adds and deletes (修改) and its one-to-many copy (复制): the same
-        // operations as Editor and Copy (RULINGS 4: aliases).
+        // operations as Editor and Copy (aliases).
         修改 = Editor,
         复制 = Copy,
         // 065 CommonHelper.CheckPermission: sending (the editor flag) and managing (the add flag), the same

@@ -25,7 +25,7 @@ namespace Prilarix.TouTiao
         // 065 AccountControl/KeywordControl track their searches and filters under this code.
         Search = 6,
         // 065 ProceduralIdeaControl tracks its searches and its list operations under these names
-        // (RULINGS 4: aliases of the search code and the operation category).
+        // (aliases of the search code and the operation category).
         TrackingUserDataHandlesSearch = Search,
         TrackingOperationMachine = 头条投放助手_操作,
         // 065 KeywordControl tracks its button clicks under this code: numbered after Search.
@@ -37,10 +37,10 @@ namespace Prilarix.TouTiao
         // 065 LiveRoomReportControl tracks its report button under this code: numbered after Expand.
         Ui = 10,
         // 065 GroupControl tracks its page button clicks and its list operations under these names
-        // (RULINGS 4: aliases of the click code and the operation category).
+        // (aliases of the click code and the operation category).
         PageClick = Click,
         ListOperate = 头条投放助手_操作,
-        // 065 SmartAdd screens track their steps under these names (RULINGS 4: aliases of the smart-create
+        // 065 SmartAdd screens track their steps under these names (aliases of the smart-create
         // category), and their creative check, log and publish events under codes numbered after Ui.
         SmartAdd = 头条投放助手_智能创建,
         SmartAdd_BatchImportAccount = 头条投放助手_智能创建,
@@ -68,11 +68,11 @@ namespace Prilarix.TouTiao
         素材管理 = 21,
         左侧菜单_素材管理的子半圆菜单项 = 22,
         // 065 IdeaControl tracks its grid searches (_911) and its creative list operations (_913) under these
-        // hidden codes: numbered after the largest (RULINGS 1, 4).
+        // hidden codes: numbered after the largest (a choice).
         _911 = 23,
         _913 = 24,
         // 065 BatchAddDrawer and BatchAddPreview track their button clicks under 按钮点击 and C (aliases of the click code)
-        // and their page views under 页面浏览 (numbered after the largest) (RULINGS 4).
+        // and their page views under 页面浏览 (numbered after the largest: a choice).
         按钮点击 = Click,
         C = Click,
         页面浏览 = 25,

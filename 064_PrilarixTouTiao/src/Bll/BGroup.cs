@@ -401,7 +401,7 @@ namespace Prilarix.TouTiao.Bll
             // against another account's index finds nothing.
             return TouTiao.Group.Select(planColumns).ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
-        // 065 ModuleIdeaSelect passes the group columns as a Column[] (RULINGS 3): the same list.
+        // 065 ModuleIdeaSelect passes the group columns as a Column[]: the same list.
         public static DataReader SelectList(long accId, ELandingType landing, EMarketingPurpose eMarketingPurpose, ECampaignType eGroupType, Column[] groupColumns) => SelectList(accId, landing, eMarketingPurpose, eGroupType, Array.ConvertAll(groupColumns, c => (SqlColumn)c));
 
         /// <summary>

@@ -105,7 +105,7 @@ namespace Prilarix.TouTiao.Bll
             return command.ExecuteDataReader(DBKeyHelper.GetDBIndex(accId));
         }
 
-        // 065 ModuleIdeaSelect passes the plan columns as a Column[] (RULINGS 3): the same list.
+        // 065 ModuleIdeaSelect passes the plan columns as a Column[]: the same list.
         public static DataReader SelectList(long accId, EMarketingPurpose eMarketingPurpose, ELandingType eLandingType, ECreativeMaterialMode? eCreativeMaterialMode, Column[] columns) => SelectList(accId, eMarketingPurpose, eLandingType, eCreativeMaterialMode, Array.ConvertAll(columns, c => (SqlColumn)c));
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -192,19 +192,19 @@ namespace Prilarix.TouTiao.Model
         IsPauseSet,
         WordSet,
         // 065 IdeaControl's creative-grid column sets (the grid saves its layout under Campaign_5): numbered
-        // after the largest (RULINGS 4).
+        // after the largest (a choice).
         Campaign_5,
         Campaign_9,
         Campaign_10,
         Campaign_11,
         Campaign_14,
-        // 065 ProceduralIdeaControl's column groups (RULINGS 4: after the last).
+        // 065 ProceduralIdeaControl's column groups (numbered after the last: a choice).
         ColumnLeftAdvPlanIdea,
         ColumnRightPlanIdea,
         ColumnOtherPlanIdea,
         ColumnMatrialPlanIdea,
         ColumnSolutionPlanIdea,
-        // 065 KeywordControl asks for KeywordParagraph and Keyword both: its own key (RULINGS 4: after the last).
+        // 065 KeywordControl asks for KeywordParagraph and Keyword both: its own key (numbered after the last: a choice).
         KeywordParagraph,
     }
 }
