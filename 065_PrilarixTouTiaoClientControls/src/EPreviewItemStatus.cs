@@ -22,10 +22,10 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         PublishedErro,
 
-        // SmartAddPreviewItem's name for a row that failed the local check (RULINGS 4: alias).
+        // SmartAddPreviewItem's name for a row that failed the local check (an alias).
         Erro = LocalErro,
 
-        // BatchAddPreviewItem's name for a row waiting to be published, the state None stands for (RULINGS 4: alias).
+        // BatchAddPreviewItem's name for a row waiting to be published, the state None stands for (an alias).
         WaitPublished = None
     }
 }

@@ -1,4 +1,4 @@
-// MainControl's names that no part holds (RULINGS 1-3), written from its calls: the resource texts (RS) and
+// MainControl's names that no part holds, written from its calls: the resource texts (RS) and
 // tracking tags (ADConvModule), whose texts are hidden and answer "#" and their key; the organisation and
 // account lists of the company box (OrgManager, VersionManager), over the Ellanix V4 organisation and account
 // calls as 036's MainControlFacades; the login hook (LoginManager); and the V4 account unlock, a sign-in stand-in.

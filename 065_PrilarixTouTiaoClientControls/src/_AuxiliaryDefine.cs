@@ -36,7 +36,7 @@ namespace Prilarix.TouTiao.Client.Controls
         /// </summary>
         Idea,
 
-        // SmartAddImportTemplate's level for a whole project (RULINGS 4: numbered after the largest).
+        // SmartAddImportTemplate's level for a whole project (numbered after the largest: a choice).
         Project = 5
     }
 
@@ -146,7 +146,7 @@ namespace Prilarix.TouTiao.Client.Controls
         [AttachBinderData("头条文章推广")]
         ARTICAL = 10,
 
-        // 065 SmartAdd's page-open, mini-program and smart-targeting landings (RULINGS 4: after the largest).
+        // 065 SmartAdd's page-open, mini-program and smart-targeting landings (numbered after the largest: a choice).
         OpenPage = 11,
         XiaoChengXu = 12,
         IntelligendOrientation = 13,
@@ -271,7 +271,7 @@ namespace Prilarix.TouTiao.Client.Controls
         SEMIdeaTargetUrl = 500004,
 
         ShowMode = 500005,
-        // ModuleNewCopy names these (RULINGS 4: after the largest).
+        // ModuleNewCopy names these (numbered after the largest: a choice).
         None = 500006,
         SwitchItem = 500007,
         PlanName = 500008,
@@ -312,7 +312,7 @@ namespace Prilarix.TouTiao.Client.Controls
         ANDROID,
         [AttachBinderData("IOS")]
         IOS,
-        // 065 SmartAddTarget's names (RULINGS 4: aliases).
+        // 065 SmartAddTarget's names (aliases).
         [AttachBinderData("IOS")]
         Apple = IOS,
         [AttachBinderData("ANDROID")]

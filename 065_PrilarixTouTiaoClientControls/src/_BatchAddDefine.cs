@@ -104,20 +104,20 @@ namespace Prilarix.TouTiao.Client.Controls
 
         LIVE = 3,
 
-        // 065 ModuleCopyConvert's mini-program page landing, numbered after the largest (RULINGS 4).
+        // 065 ModuleCopyConvert's mini-program page landing, numbered after the largest (a choice).
         PROGRAM_PAGE = 4,
 
-        // 065 ModuleGroupSelect's Android-or-H5 landing, numbered after the largest (RULINGS 4).
+        // 065 ModuleGroupSelect's Android-or-H5 landing, numbered after the largest (a choice).
         AndroidOrH5 = 5,
-        // 065 BatchAddIdeaList's platform middle-page landing (RULINGS 4: after the largest).
+        // 065 BatchAddIdeaList's platform middle-page landing (numbered after the largest: a choice).
         平台商中间页落地Android = 6,
-        // 065 ModuleTargetSelect's unrestricted landing (RULINGS 4: after the largest).
+        // 065 ModuleTargetSelect's unrestricted landing (numbered after the largest: a choice).
         不限 = 7,
-        // 065 ModuleConvert's Android-and-iOS landing (RULINGS 4: after the largest).
+        // 065 ModuleConvert's Android-and-iOS landing (numbered after the largest: a choice).
         Both = 8,
-        // 065 ModuleConvertBid's Android-and-iOS landing, as Both (RULINGS 4: alias).
+        // 065 ModuleConvertBid's Android-and-iOS landing, as Both (an alias).
         AndIOS = Both,
-        // 065 ModulePolicySelect's second Android landing, the direct download (RULINGS 4: after the largest).
+        // 065 ModulePolicySelect's second Android landing, the direct download (numbered after the largest: a choice).
         AndroidDirect = 9
     }
 

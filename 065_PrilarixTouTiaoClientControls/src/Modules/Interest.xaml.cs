@@ -1,4 +1,4 @@
-// Stands in for the interest picker ModuleInterest opens (Interest), which no part holds (RULINGS 5): it
+// Stands in for the interest picker ModuleInterest opens (Interest), which no part holds: it
 // shows the category tree the module hands it with the module's categories ticked, and returns the ticked
 // categories as the full category choice.
 using Prilarix.TouTiao.Client.Controls.Interface;

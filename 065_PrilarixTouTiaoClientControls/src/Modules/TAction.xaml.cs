@@ -1,4 +1,4 @@
-// Stands in for the behaviour picker ModuleAction opens (TAction), which no part holds (RULINGS 5): it shows
+// Stands in for the behaviour picker ModuleAction opens (TAction), which no part holds: it shows
 // the category tree the module hands it with the module's categories ticked, and returns the ticked
 // categories as the full category choice.
 using Prilarix.Common;

@@ -1,6 +1,6 @@
 // The permission, column and batch-run forms GroupControl calls (AppConfigControlHelper), which no part
-// holds under this name: each hands on to the client's PermissionManager, whose gate stays closed
-// (RULINGS 6): the guarded adds, copies and batch edits stop at it; its batch runners run behind it.
+// holds under this name: each hands on to the client's PermissionManager, whose gate stays closed:
+// the guarded adds, copies and batch edits stop at it; its batch runners run behind it.
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
