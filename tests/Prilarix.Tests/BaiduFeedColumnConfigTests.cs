@@ -5,7 +5,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Baidu feed column setup (issue 26, parts 013/012): the column-set screen (ColumnConfig) lists a
+    /// Baidu feed column setup (parts 013/012): the column-set screen (ColumnConfig) lists a
     /// grid's columns through ColumnConfigHelper.GetModels, fresh copies of the defaults, and the
     /// defaults ColumnConfigHelper saves for a new user (InitColumn) hold every table it names.
     /// </summary>

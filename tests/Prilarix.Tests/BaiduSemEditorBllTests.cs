@@ -13,7 +13,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The Baidu SEM editor's Bll (issue 9, 027): a copied or imported idea gets its IdeaList row
+    /// The Baidu SEM editor's Bll (027): a copied or imported idea gets its IdeaList row
     /// through BIdeaList, and a removed one loses it, run against in-memory SQLite with the
     /// statement frame written here, as DataLayerTests does.
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Baidu SEM editor CSV import (issue 9, part 027): CsvImport hands each selected target account to
+    /// Baidu SEM editor CSV import (part 027): CsvImport hands each selected target account to
     /// its platform's import; an account that the loaded account list does not hold fails the whole run
     /// with the error's message, and a selection without accounts succeeds with nothing done.
     /// </summary>

@@ -12,7 +12,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Jobs of the Baidu SEM editor (issue 31, 028 over 027) that had no test, through the call each screen's
+    /// Jobs of the Baidu SEM editor (028 over 027) that had no test, through the call each screen's
     /// handler makes: the account's local store answers reads with the rows given and keeps what is written (the
     /// store of BaiduSemEditorBllTests); the platform calls go to a stand-in on 127.0.0.1 (QuaveNor.Baidu.Config.Server).
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The Baidu SEM editor's screens (issue 31, 028 with 027), through the project's own classes as
+    /// The Baidu SEM editor's screens (028 with 027), through the project's own classes as
     /// the screens call them.
     /// </summary>
     public class BaiduSemScreensTests

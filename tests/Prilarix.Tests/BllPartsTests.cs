@@ -11,7 +11,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Bll parts (issue 9). The Sogou SEM editor keeps its plans in the account's local plan list
+    /// Bll parts. The Sogou SEM editor keeps its plans in the account's local plan list
     /// (BPlanList): a plan added locally is written with the id it has until the upload, and once
     /// the platform answers, the row is moved to the platform's id through UpdateCommand. The
     /// commands are the Bll's; they run against in-memory SQLite, the statement frame written

@@ -11,7 +11,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The data layer (issue 4) as the SEM statistics use it: a Sem report table (a SEM.TableReport)
+    /// The data layer as the SEM statistics use it: a Sem report table (a SEM.TableReport)
     /// filled with an account's daily rows per device and summed back over PC and mobile with the
     /// where-builder the statistics write (Device == new Value[] { PC, Mobile }), against in-memory
     /// SQLite; the statement frame is written here, as in SemTablesTests (the SQL keywords of the

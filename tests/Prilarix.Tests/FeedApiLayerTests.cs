@@ -10,7 +10,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Feed API layers of issue 7 (Toutiao 002, Kuaishou 044): one query and one update or upload
+    /// Feed API layers (Toutiao 002, Kuaishou 044): one query and one update or upload
     /// each, through the platform's own service class as the program calls it, against a stand-in
     /// server on 127.0.0.1 that the API host setting points at. (The Lanmenia client of 006 takes
     /// its HTTP method and content type from the hidden string table, so no call of it reaches a

@@ -7,7 +7,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Feed Bll parts (issue 9: 012 Baidu feed, 035 KuaiShou, 038 QianChuan, 064 TouTiao): the pieces
+    /// Feed Bll parts (012 Baidu feed, 035 KuaiShou, 038 QianChuan, 064 TouTiao): the pieces
     /// of their jobs that build now, through the parts' own classes. The Bll classes themselves wait
     /// on the data layer core (Prilarix.Data.V3) and the feed SDKs.
     /// </summary>

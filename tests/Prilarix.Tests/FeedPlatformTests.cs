@@ -14,7 +14,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Feed platforms (issue 7): calls through the platforms' own service classes against a
+    /// Feed platforms: calls through the platforms' own service classes against a
     /// stand-in server on 127.0.0.1 (the API host setting points at it), and the report-file
     /// reading that the report download jobs rest on.
     /// </summary>

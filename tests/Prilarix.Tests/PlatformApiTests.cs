@@ -10,7 +10,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The platform API clients (issue 6) against a stand-in server on 127.0.0.1: each test points
+    /// The platform API clients against a stand-in server on 127.0.0.1: each test points
     /// the client's address setting at the stand-in, makes one call as the program makes it, and
     /// checks the request the service builds and the result it parses.
     /// </summary>

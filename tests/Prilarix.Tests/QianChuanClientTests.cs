@@ -6,7 +6,7 @@ using QC = QuaveNor.Feed.Qianchuan;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// QianChuan client (issue 28): the SDK calls its screens make (account refresh, plan budget, group
+    /// QianChuan client: the SDK calls its screens make (account refresh, plan budget, group
     /// create and delete, creative pause),
     /// against a stand-in server on 127.0.0.1 that the SDK's API host setting points at.
     /// </summary>

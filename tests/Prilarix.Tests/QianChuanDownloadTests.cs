@@ -10,7 +10,7 @@ using QcData = Prilarix.Data.V3.QianChuan;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// The QianChuan downloads (issue 28; 008 MyDownload's QianChuan entry): the account download that the
+    /// The QianChuan downloads (008 MyDownload's QianChuan entry): the account download that the
     /// client's DownloadSelector starts (DownloadManager.DownloadAccount -> MyDownload) and the report download
     /// that its ReportControl starts (ReportManager.StatisReportWithDownload), against a stand-in server on
     /// 127.0.0.1 that the SDK's API host points at. The SDK's events are hooked to the QianChuan data layer

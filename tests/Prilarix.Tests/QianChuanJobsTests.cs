@@ -9,7 +9,7 @@ using QC = QuaveNor.Feed.Qianchuan;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// QianChuan client (issue 28): the jobs without a test in QianChuanClientTests/QianChuanDownloadTests
+    /// QianChuan client: the jobs without a test in QianChuanClientTests/QianChuanDownloadTests
     /// whose code runs under Mono: images (the upload the material screens make, against a stand-in server
     /// on 127.0.0.1), the task list (fed by the download event) and the export's file naming.
     /// </summary>

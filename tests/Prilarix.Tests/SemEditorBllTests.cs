@@ -8,7 +8,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// SEM editor Bll (issue 9: 027 Baidu SEM, 029 Sogou SEM). The Sogou editor's importers
+    /// SEM editor Bll (027 Baidu SEM, 029 Sogou SEM). The Sogou editor's importers
     /// (SogouCsvImport, BaiduCsvImport, QH360CsvImport, ...) read the chosen file through
     /// CsvConfig.GetConfig; these tests read a file through those settings as the import does.
     /// </summary>

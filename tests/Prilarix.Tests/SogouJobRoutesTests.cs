@@ -11,7 +11,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor (issue 25): the keyword screen's jobs followed from 030 KeywordControl into their
+    /// Sogou SEM editor: the keyword screen's jobs followed from 030 KeywordControl into their
     /// first 029 Bll call, on the account's local store (the statements' keywords are hidden texts, so the
     /// store answers each read with the rows given here and keeps what the job writes, as EditorJobRoutesTests).
     /// </summary>

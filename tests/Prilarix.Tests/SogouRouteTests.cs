@@ -13,7 +13,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor (issue 25): routes from the 030 screens into 029, on the account's local store
+    /// Sogou SEM editor: routes from the 030 screens into 029, on the account's local store
     /// (SogouJobRoutesTests' fixture), and the shell's payment notice into the editor's permission query.
     /// </summary>
     public class SogouRouteTests : StoreTests

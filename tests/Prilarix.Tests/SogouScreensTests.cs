@@ -7,7 +7,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor (issue 25, parts 029/030): the jobs the client's screens start, followed under
+    /// Sogou SEM editor (parts 029/030): the jobs the client's screens start, followed under
     /// the screens (Mono has no WPF).
     /// </summary>
     public class SogouScreensTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor Bll (issue 9, part 029): the keyword tracking parameter ("q=") that the batch link
+    /// Sogou SEM editor Bll (part 029): the keyword tracking parameter ("q=") that the batch link
     /// edits put on a landing link and take off again, through TrackURLSplit as the crown-list edits call it.
     /// </summary>
     public class SogouSemBllTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor column setup (issue 25, part 030): the column-set screen (ColumnConfig) lists a
+    /// Sogou SEM editor column setup (part 030): the column-set screen (ColumnConfig) lists a
     /// table's columns from ColumnConfigHelper.GetModels, fresh copies of the defaults keyed by their
     /// property name, and the layout it saves goes through the JSON text SaveColumnConfig writes.
     /// </summary>

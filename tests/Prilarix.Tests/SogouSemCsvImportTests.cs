@@ -10,7 +10,7 @@ using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor CSV import (issue 25, part 029): a Sogou sheet made here passes the import's
+    /// Sogou SEM editor CSV import (part 029): a Sogou sheet made here passes the import's
     /// format check (CsvImportHelper.Check, as ImportManager calls it), and its headings map through
     /// ImportColumnSource's Sogou table to the editor fields SogouCsvImport fills, each under its
     /// material type; a sheet of another platform is refused.

@@ -5,7 +5,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor account import (issue 9, part 029): AccountImport runs each selected target
+    /// Sogou SEM editor account import (part 029): AccountImport runs each selected target
     /// account through its platform's import; an account that no loaded account list holds fails the
     /// whole run with the error's message, and a selection without accounts succeeds with nothing done.
     /// </summary>

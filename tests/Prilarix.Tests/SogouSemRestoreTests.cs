@@ -10,7 +10,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor (issue 25, parts 029/030): the delete and the restore that the tab screens run
+    /// Sogou SEM editor (parts 029/030): the delete and the restore that the tab screens run
     /// through DeleteManager and RestoreManager, on a group. The Bll's commands are run against in-memory
     /// SQLite with the statement frame written here (the data layer's own keywords are hidden texts), as
     /// BaiduSemEditorBllTests does.

@@ -9,7 +9,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// Sogou SEM editor (issue 25): the upload as 030's UploadWindow starts it (StartUpload →
+    /// Sogou SEM editor: the upload as 030's UploadWindow starts it (StartUpload →
     /// Manager/UploadManager.UploadContent → the plan stage's edits → QuaveNor.SEM.Plan.Edit → 008 Sogou.Plan.Edit)
     /// against a stand-in Sogou API on 127.0.0.1, on the account's local store (StoreTests).
     /// </summary>

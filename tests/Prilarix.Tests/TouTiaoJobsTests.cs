@@ -7,7 +7,7 @@ using Xunit;
 namespace Prilarix.Tests
 {
     /// <summary>
-    /// TouTiao client (065, issue 29): the jobs that TouTiaoClientTests, TouTiaoScreensTests and the
+    /// TouTiao client (065): the jobs that TouTiaoClientTests, TouTiaoScreensTests and the
     /// Toutiao* tests leave without a test, run through the calls the screens make: the account
     /// refresh, creative create, delete, videos, export, advanced search and the
     /// trial gate, and online edit, copy and smart add. The Toutiao API host points at a stand-in on 127.0.0.1 and the account's local
