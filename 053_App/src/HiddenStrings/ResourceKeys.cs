@@ -178,7 +178,7 @@ namespace LEErt3PZP9VbJCfLqC
 
 namespace iU7ldI9GyBcIsXwliB.LEErt3PZP9VbJCfLqC
 {
-    // The same lookup as LEErt3PZP9VbJCfLqC.xBFKZR8qoo5NM9OB0Z, as VicEbeuI0v8vAqdFD4.8.cs names it
+    // The same lookup as LEErt3PZP9VbJCfLqC.xBFKZR8qoo5NM9OB0Z, as VicEbeuI0v8vAqdFD4.QualifiedKeys.cs names it
     // from inside its own namespace.
     internal static class xBFKZR8qoo5NM9OB0Z
     {
