@@ -7,20 +7,20 @@ namespace QuaveNor.Tencent.Api
         public partial class dynamicCreativeElements
         {
             // The fields the properties below keep their values in.
-            private string ji5xGHJucj;
-            private string YQFxL6APG1;
-            private string uETxYhZn04;
-            private string EZIxk8tgJ5;
-            private string SEpxyRRvIB;
-            private string CCSxVfdTDl;
-            private string ik2x3X2Jvh;
-            private string tWFxXoZuq3;
-            private string WZvxh4PwFw;
-            private labelledImg y83xq715g0;
-            private string wELx8FaFA7;
-            private longVideoStruct MDFxvh0RXE;
-            private bannerContent IPjxwoBFLL;
-            private card_Content Dvoxu79SfG;
+            private string rightCanvas;
+            private string sunText;
+            private string cloudText;
+            private string overcastText;
+            private string rainText;
+            private string snowText;
+            private string fogText;
+            private string sandText;
+            private string hazeText;
+            private labelledImg labelledImgValue;
+            private string shareImg;
+            private longVideoStruct longVideoStructValue;
+            private bannerContent bannerContentValue;
+            private card_Content cardContent;
 
             /// <summary>
             /// Each property name is written in snake_case so that Newtonsoft.Json, without
@@ -31,12 +31,12 @@ namespace QuaveNor.Tencent.Api
             {
                 get
                 {
-                    return ji5xGHJucj;
+                    return rightCanvas;
                 }
 
                 set
                 {
-                    ji5xGHJucj = value;
+                    rightCanvas = value;
                 }
             }
             /// <summary>
@@ -47,12 +47,12 @@ namespace QuaveNor.Tencent.Api
             {
                 get
                 {
-                    return YQFxL6APG1;
+                    return sunText;
                 }
 
                 set
                 {
-                    YQFxL6APG1 = value;
+                    sunText = value;
                 }
             }
 
@@ -60,84 +60,84 @@ namespace QuaveNor.Tencent.Api
             {
                 get
                 {
-                    return uETxYhZn04;
+                    return cloudText;
                 }
 
                 set
                 {
-                    uETxYhZn04 = value;
+                    cloudText = value;
                 }
             }
             public string overcast_text
             {
                 get
                 {
-                    return EZIxk8tgJ5;
+                    return overcastText;
                 }
 
                 set
                 {
-                    EZIxk8tgJ5 = value;
+                    overcastText = value;
                 }
             }
             public string rain_text
             {
                 get
                 {
-                    return SEpxyRRvIB;
+                    return rainText;
                 }
 
                 set
                 {
-                    SEpxyRRvIB = value;
+                    rainText = value;
                 }
             }
             public string snow_text
             {
                 get
                 {
-                    return CCSxVfdTDl;
+                    return snowText;
                 }
 
                 set
                 {
-                    CCSxVfdTDl = value;
+                    snowText = value;
                 }
             }
             public string fog_text
             {
                 get
                 {
-                    return ik2x3X2Jvh;
+                    return fogText;
                 }
 
                 set
                 {
-                    ik2x3X2Jvh = value;
+                    fogText = value;
                 }
             }
             public string sand_text
             {
                 get
                 {
-                    return tWFxXoZuq3;
+                    return sandText;
                 }
 
                 set
                 {
-                    tWFxXoZuq3 = value;
+                    sandText = value;
                 }
             }
             public string haze_text
             {
                 get
                 {
-                    return WZvxh4PwFw;
+                    return hazeText;
                 }
 
                 set
                 {
-                    WZvxh4PwFw = value;
+                    hazeText = value;
                 }
             }
             /// <summary>
@@ -148,24 +148,24 @@ namespace QuaveNor.Tencent.Api
             {
                 get
                 {
-                    return y83xq715g0;
+                    return labelledImgValue;
                 }
 
                 set
                 {
-                    y83xq715g0 = value;
+                    labelledImgValue = value;
                 }
             }
             public string share_img
             {
                 get
                 {
-                    return wELx8FaFA7;
+                    return shareImg;
                 }
 
                 set
                 {
-                    wELx8FaFA7 = value;
+                    shareImg = value;
                 }
             }
             /// <summary>
@@ -176,24 +176,24 @@ namespace QuaveNor.Tencent.Api
             {
                 get
                 {
-                    return MDFxvh0RXE;
+                    return longVideoStructValue;
                 }
 
                 set
                 {
-                    MDFxvh0RXE = value;
+                    longVideoStructValue = value;
                 }
             }
             public bannerContent banner_content
             {
                 get
                 {
-                    return IPjxwoBFLL;
+                    return bannerContentValue;
                 }
 
                 set
                 {
-                    IPjxwoBFLL = value;
+                    bannerContentValue = value;
                 }
             }
             /// <summary>
@@ -204,12 +204,12 @@ namespace QuaveNor.Tencent.Api
             {
                 get
                 {
-                    return Dvoxu79SfG;
+                    return cardContent;
                 }
 
                 set
                 {
-                    Dvoxu79SfG = value;
+                    cardContent = value;
                 }
             }
         }

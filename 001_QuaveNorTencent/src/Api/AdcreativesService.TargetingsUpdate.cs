@@ -40,17 +40,17 @@ namespace QuaveNor.Tencent.Api
         /* 定向对象结构 */
         public partial class targeting_Add
         {
-            private behavior_or_interest Bm4szmnvGH;
+            private behavior_or_interest behaviorOrInterest;
 
             /* 通过用户行为标签和用户兴趣标签来指定定向用户，详情请参考「基于用户历史行为的定向说明」 */
             public behavior_or_interest behavior_or_interest
             {
-                // The property stores its value in the Bm4szmnvGH field of this partial class
+                // The property stores its value in the behaviorOrInterest field of this partial class
                 // rather than in an auto-property backing field.
-                get { return Bm4szmnvGH; }
+                get { return behaviorOrInterest; }
                 // Assignment replaces the stored object reference as given, so a null passed here
                 // is stored and later read back as null.
-                set { Bm4szmnvGH = value; }
+                set { behaviorOrInterest = value; }
             }
         }
     }

@@ -13,7 +13,7 @@ namespace QuaveNor.Tencent.Api
         /// Lookup from text value to enum. Keys are compared with the default string comparer, so
         /// matching is case-sensitive and exact.
         /// </summary>
-        private static readonly Dictionary<string, EUserOS> FdUiRoe2vD =
+        private static readonly Dictionary<string, EUserOS> _dict =
             new Dictionary<string, EUserOS>
             {
                 {
@@ -50,7 +50,7 @@ namespace QuaveNor.Tencent.Api
                 // On a miss, TryGetValue writes default(EUserOS) into vTheEnum. That is IOS only
                 // because IOS is the first member (value 0). Reordering the enum would change the
                 // result for unknown text.
-                FdUiRoe2vD.TryGetValue(aValue, out vTheEnum);
+                _dict.TryGetValue(aValue, out vTheEnum);
             }
             return vTheEnum;
         }

@@ -13,7 +13,7 @@ namespace QuaveNor.Tencent.Api
         /// <summary>
         /// Keys are matched case-sensitively and exactly, with the default string comparer.
         /// </summary>
-        private static readonly Dictionary<string, EUvIndex> H9RiNRJAvT =
+        private static readonly Dictionary<string, EUvIndex> _dict =
             new Dictionary<string, EUvIndex>
             {
                 {
@@ -50,7 +50,7 @@ namespace QuaveNor.Tencent.Api
                 // A miss overwrites vTheEnum with default(EUvIndex), which is WEAK only because
                 // WEAK has value 0. Moving WEAK from first place changes what unknown text maps
                 // to.
-                H9RiNRJAvT.TryGetValue(aValue, out vTheEnum);
+                _dict.TryGetValue(aValue, out vTheEnum);
             }
             return vTheEnum;
         }

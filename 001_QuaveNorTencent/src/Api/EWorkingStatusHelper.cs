@@ -13,7 +13,7 @@ namespace QuaveNor.Tencent.Api
         /// Text-to-enum lookup. Matching is exact and case-sensitive under the default string
         /// comparer, so text differing only in case falls back to the default.
         /// </summary>
-        private static readonly Dictionary<string, EWorkingStatus> CbsiYNyEDg =
+        private static readonly Dictionary<string, EWorkingStatus> _dict =
             new Dictionary<string, EWorkingStatus>
             {
                 {
@@ -55,7 +55,7 @@ namespace QuaveNor.Tencent.Api
                 // When the key is absent, TryGetValue sets vTheEnum to default(EWorkingStatus),
                 // value 0. That matches the initial value only while COLLEGE_STUDENT stays first
                 // in the enum, so adding a member ahead of it silently changes the fallback.
-                CbsiYNyEDg.TryGetValue(aValue, out vTheEnum);
+                _dict.TryGetValue(aValue, out vTheEnum);
             }
             return vTheEnum;
         }
