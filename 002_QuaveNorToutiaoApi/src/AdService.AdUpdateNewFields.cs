@@ -48,7 +48,7 @@ namespace QuaveNor.Toutiao.Api
             /// Each tracking link list is stored as given: no copy is taken, and duplicates and
             /// null are kept.
             /// </summary>
-            public List<string> track_url { get { return IcPHOSLD8F; } set { IcPHOSLD8F = value; } }
+            public List<string> track_url { get { return trackUrlValue; } set { trackUrlValue = value; } }
             public List<string> action_track_url { get { return actionTrackUrl; } set { actionTrackUrl = value; } }
             public List<string> video_play_effective_track_url { get { return includedKeywords; } set { includedKeywords = value; } }
             public List<string> video_play_done_track_url { get { return excludedKeywords; } set { excludedKeywords = value; } }
@@ -71,7 +71,7 @@ namespace QuaveNor.Toutiao.Api
             private double? deepCpaBid;
             private double? lubanRoiGoal;
             private double? roiGoal;
-            private List<string> IcPHOSLD8F;
+            private List<string> trackUrlValue;
             private List<string> actionTrackUrl;
             private List<string> includedKeywords;
             private List<string> excludedKeywords;

@@ -43,11 +43,11 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 计划投放结束时间。格式：%Y-%m-%d %H:%M:%S，2100-12-31 12:59:59
             /// </summary>
-            public DateTime? end_time { get { return oDuv7jdet7; } set { oDuv7jdet7 = value; } }
+            public DateTime? end_time { get { return endTimeField; } set { endTimeField = value; } }
             /// <summary>
             /// 出价(当pricing(投放方式)为PRICING_CPC/PRICING_CPM时)
             /// </summary>
-            public double? bid { get { return POsve3nkkF; } set { POsve3nkkF = value; } }
+            public double? bid { get { return bidValue; } set { bidValue = value; } }
             /// <summary>
             /// (投放方式)/北京老版,北京新版,上海新版:推荐CPV:PRICING_OCPC,北京老版,上海新版:推荐CPC/CPM:PRICING_OCPM,福建:推荐CPV：PRICING_CPV，CPC：PRICING_CPC，CPM：PRICING_CPM
             /// </summary>
@@ -80,8 +80,8 @@ namespace QuaveNor.Toutiao.Api
             private string extraText37;
             private string extraText38;
             private DateTime? extraDate1;
-            private DateTime? oDuv7jdet7;
-            private double? POsve3nkkF;
+            private DateTime? endTimeField;
+            private double? bidValue;
             private string extraText39;
             private double? cpaBid;
             private string deepBidType;

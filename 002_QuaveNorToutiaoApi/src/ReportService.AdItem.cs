@@ -47,8 +47,8 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 应用下载完成数
             /// </summary>
-            public Int64 download_finish { get { return tpimBx2Z1k; } set { tpimBx2Z1k = value; } }
-            private Int64 tpimBx2Z1k;
+            public Int64 download_finish { get { return downloadFinish; } set { downloadFinish = value; } }
+            private Int64 downloadFinish;
 
             /// <summary>
             /// 应用下载开始数
@@ -73,8 +73,8 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 付费次数
             /// </summary>
-            public Int64 pay_count { get { return MOwmySwFeJ; } set { MOwmySwFeJ = value; } }
-            private Int64 MOwmySwFeJ;
+            public Int64 pay_count { get { return payCountValue; } set { payCountValue = value; } }
+            private Int64 payCountValue;
 
             /// <summary>
             /// 应用内访问用户量
@@ -266,8 +266,8 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 音乐参与数
             /// </summary>
-            public Int64 ies_music_click { get { return WTdLb8FLVO; } set { WTdLb8FLVO = value; } }
-            private Int64 WTdLb8FLVO;
+            public Int64 ies_music_click { get { return iesMusicClickField; } set { iesMusicClickField = value; } }
+            private Int64 iesMusicClickField;
 
             /// <summary>
             /// 互动成本

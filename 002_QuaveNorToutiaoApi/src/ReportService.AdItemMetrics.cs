@@ -91,8 +91,8 @@ namespace QuaveNor.Toutiao.Api
             /// The backing field name is used as it stands. Only the property name
             /// wechat_pay_amount is exposed.
             /// </summary>
-            public double wechat_pay_amount { [MethodImpl(MethodImplOptions.NoInlining)] get { return bOgVia7YDs; } [MethodImpl(MethodImplOptions.NoInlining)] set { bOgVia7YDs = value; } }
-            private double bOgVia7YDs;
+            public double wechat_pay_amount { [MethodImpl(MethodImplOptions.NoInlining)] get { return wechatPayAmountValue; } [MethodImpl(MethodImplOptions.NoInlining)] set { wechatPayAmountValue = value; } }
+            private double wechatPayAmountValue;
 
             public double attribution_wechat_pay_30d_amount { [MethodImpl(MethodImplOptions.NoInlining)] get { return attributionWechatPay30dAmount; } [MethodImpl(MethodImplOptions.NoInlining)] set { attributionWechatPay30dAmount = value; } }
             /// <summary>
@@ -121,8 +121,8 @@ namespace QuaveNor.Toutiao.Api
             /// The backing field name is used as it stands. Only the property name click_website is
             /// exposed.
             /// </summary>
-            public int click_website { [MethodImpl(MethodImplOptions.NoInlining)] get { return Hf3VwkNhed; } [MethodImpl(MethodImplOptions.NoInlining)] set { Hf3VwkNhed = value; } }
-            private int Hf3VwkNhed;
+            public int click_website { [MethodImpl(MethodImplOptions.NoInlining)] get { return clickWebsiteValue; } [MethodImpl(MethodImplOptions.NoInlining)] set { clickWebsiteValue = value; } }
+            private int clickWebsiteValue;
 
             public int click_download { [MethodImpl(MethodImplOptions.NoInlining)] get { return clickDownload; } [MethodImpl(MethodImplOptions.NoInlining)] set { clickDownload = value; } }
 

@@ -89,8 +89,8 @@ namespace QuaveNor.Toutiao.Api
             /// The getter returns whatever text was last set, with no check that it is a
             /// well-formed address.
             /// </summary>
-            public string playable_preview_url { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => PxFojs7L58; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { PxFojs7L58 = value; } }
-            private string PxFojs7L58;
+            public string playable_preview_url { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => playablePreviewUrl; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { playablePreviewUrl = value; } }
+            private string playablePreviewUrl;
         }
 
         public partial class Metrics

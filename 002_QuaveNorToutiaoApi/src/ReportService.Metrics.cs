@@ -21,12 +21,12 @@ namespace QuaveNor.Toutiao.Api
             public long install_finish { get { return installFinish; } set { installFinish = value; } } //安装完成次数
             public double install_finish_cost { get { return doubleMetric25; } set { doubleMetric25 = value; } } //安装完成成本
             public double install_finish_rate { get { return doubleMetric26; } set { doubleMetric26 = value; } } //安装完成率
-            public long active { get { return ngauT0UBGM; } set { ngauT0UBGM = value; } } //激活次数
-            private long ngauT0UBGM;
+            public long active { get { return activeField; } set { activeField = value; } } //激活次数
+            private long activeField;
             public double active_cost { get { return activeCost; } set { activeCost = value; } } //激活成本
             public double active_rate { get { return activeRate; } set { activeRate = value; } } //激活率
-            public long register { get { return GYCurFuR9m; } set { GYCurFuR9m = value; } } //注册次数
-            private long GYCurFuR9m;
+            public long register { get { return registerValue; } set { registerValue = value; } } //注册次数
+            private long registerValue;
             public double active_register_cost { get { return activeRegisterCost; } set { activeRegisterCost = value; } } //激活注册成本
             public double active_register_rate { get { return activeRegisterRate; } set { activeRegisterRate = value; } } //激活注册率
             /// <summary>
@@ -54,8 +54,8 @@ namespace QuaveNor.Toutiao.Api
             public double pre_loan_credit_cost { get { return doubleMetric47; } set { doubleMetric47 = value; } } //预授信成本
             public long loan_credit { get { return loanCredit; } set { loanCredit = value; } } //授信（首次授信）
             public double loan_credit_cost { get { return doubleMetric49; } set { doubleMetric49 = value; } } //授信（首次授信）成本
-            public double loan_credit_rate { get { return ca4uDTodsd; } set { ca4uDTodsd = value; } } //授信（首次授信）率
-            private double ca4uDTodsd;
+            public double loan_credit_rate { get { return loanCreditRate; } set { loanCreditRate = value; } } //授信（首次授信）率
+            private double loanCreditRate;
             public long in_app_uv { get { return inAppUv; } set { inAppUv = value; } } //抖音落地页-首次点击下载/预约按钮的人数
             public long in_app_detail_uv { get { return inAppDetailUv; } set { inAppDetailUv = value; } } //抖音落地页-落地页详情页浏览UV
             public long in_app_cart { get { return inAppCart; } set { inAppCart = value; } } //加入购物车
@@ -93,8 +93,8 @@ namespace QuaveNor.Toutiao.Api
             /// play and a valid play also needs a seek. For example, a total of 100 might include
             /// 40 valid plays. Nothing here enforces valid_play &lt;= total_play.
             /// </summary>
-            public long total_play { get { return HZYFtlecuR; } set { HZYFtlecuR = value; } } //总播放数，视频播放达到3秒计数
-            private long HZYFtlecuR;
+            public long total_play { get { return totalPlay; } set { totalPlay = value; } } //总播放数，视频播放达到3秒计数
+            private long totalPlay;
             public long valid_play { get { return longMetric76; } set { longMetric76 = value; } } //有效播放数，视频播放达到3秒并且发生进度条拖拽
             public double valid_play_cost { get { return doubleMetric77; } set { doubleMetric77 = value; } } //有效播放成本
             public double valid_play_rate { get { return doubleMetric78; } set { doubleMetric78 = value; } } //有效播放率

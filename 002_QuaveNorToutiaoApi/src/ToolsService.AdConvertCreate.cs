@@ -22,8 +22,8 @@ namespace QuaveNor.Toutiao.Api
             /// The rate is held as a long like the counts, so any fractional part is lost before it
             /// reaches this field.
             /// </summary>
-            public long next_day_open_rate { get { return BLesg8C2lW; } set { BLesg8C2lW = value; } }
-            private long BLesg8C2lW;
+            public long next_day_open_rate { get { return nextDayOpenRateField; } set { nextDayOpenRateField = value; } }
+            private long nextDayOpenRateField;
             public long active_pay { get { return activePay; } set { activePay = value; } }
             public long game_addiction_rate { get { return gameAddictionRate; } set { gameAddictionRate = value; } }
             public long game_addiction { get { return gameAddiction; } set { gameAddiction = value; } }
@@ -32,8 +32,8 @@ namespace QuaveNor.Toutiao.Api
             /// step, so search by field when tracing a value.
             /// </summary>
             public long active { get { return active6; } set { active6 = value; } }
-            public long active_register { get { return OF3sJratuf; } set { OF3sJratuf = value; } }
-            private long OF3sJratuf;
+            public long active_register { get { return activeRegisterField; } set { activeRegisterField = value; } }
+            private long activeRegisterField;
             public long convert_cnt { get { return convertCnt; } set { convertCnt = value; } }
             public long active_register_cost { get { return activeRegisterCost; } set { activeRegisterCost = value; } }
             public long next_day_open { get { return nextDayOpen; } set { nextDayOpen = value; } }

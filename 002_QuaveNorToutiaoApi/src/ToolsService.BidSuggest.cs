@@ -24,8 +24,8 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 广告组ID
             /// </summary>
-            public int? campaign_id { get { return nUx3ffweRY; } set { nUx3ffweRY = value; } }
-            private int? nUx3ffweRY;
+            public int? campaign_id { get { return campaignIdValue; } set { campaignIdValue = value; } }
+            private int? campaignIdValue;
             /// <summary>
             /// 广告计划ID
             /// </summary>
@@ -119,8 +119,8 @@ namespace QuaveNor.Toutiao.Api
             /// <summary>
             /// 城市(使用 /2/tools/region/get/获取)
             /// </summary>
-            public List<long> city { get { return M843XcarWt; } set { M843XcarWt = value; } }
-            private List<long> M843XcarWt;
+            public List<long> city { get { return cityValue; } set { cityValue = value; } }
+            private List<long> cityValue;
 
             /// <summary>
             /// 区域

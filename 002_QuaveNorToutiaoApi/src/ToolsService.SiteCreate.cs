@@ -29,8 +29,8 @@ namespace QuaveNor.Toutiao.Api
 
             public string name { get => contactName; set => contactName = value; }
 
-            public string telephone { get => v6aKUesnk6; set => v6aKUesnk6 = value; }
-            private string v6aKUesnk6;
+            public string telephone { get => telephoneValue; set => telephoneValue = value; }
+            private string telephoneValue;
 
             /// <summary>
             /// Nullable, so "not given" stays distinct from any numeric code.
