@@ -1,5 +1,5 @@
 // The crown common-word screen's members: GetSelectedItem moved word for word from BCrownCommonKey.cs, Add
-// from BCrownCommonKey.2.cs (which stays out); Restore, Paste, DeleteParameter and AddParameter written on CrownScreenRows.
+// from BCrownCommonKey.Parameters.cs (which stays out); Restore, Paste, DeleteParameter and AddParameter written on CrownScreenRows.
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
@@ -174,7 +174,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
         }
 
-        // Moved word for word from BCrownCommonKey.cs (stays out): the copy text BCrownCommonKey.5's PasteFromGrid reads.
+        // Moved word for word from BCrownCommonKey.cs (stays out): the copy text PasteFromGrid (in BCrownCommonKey.PasteFromGrid.cs) reads.
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetColumnText(SqlColumn aColumn, DataReaderItem aItem)
         {
@@ -197,7 +197,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             Type = ELocalMateriayType.CrownCommonKey,
         };
 
-        // Written: the screens' members whose first-commit bodies stand in BCrownCommonKey.2.cs (still out).
+        // Written: the screens' members whose first-commit bodies stand in BCrownCommonKey.Parameters.cs (still out).
         public static int Restore(long acc, GetExSelectedModel list, out List<long> oPlanIds, Progress aProgress) => CrownScreenRows.Restore(ScreenRows, acc, list, out oPlanIds, aProgress);
 
         public static void Paste(Progress _Progress, long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic)

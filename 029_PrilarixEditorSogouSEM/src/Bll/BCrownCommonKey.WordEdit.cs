@@ -30,7 +30,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
     public partial class BCrownCommonKey
     {
-        // CreateMCrownCommonKey (from BCrownCommonKey.4.cs) and SetColumnValue (from BCrownCommonKey.5.cs), moved word for word:
+        // CreateMCrownCommonKey (from BCrownCommonKey.CreateParameters.cs) and SetColumnValue (from BCrownCommonKey.PasteFromGrid.cs), moved word for word:
         // the word edits build and change the row model with them.
         /// <summary>
         /// 从数据读取器中创建皇冠常用词数据类实例。

@@ -1,5 +1,5 @@
 // GetJoinSelectCommand and GetEditorInsertParameter moved word for word from BCrownCommonKeyEditor.cs, which
-// stays out (its tag-table commands); BCrownCommonKey.3's transfers and the crown screens' pieces call them.
+// stays out (its tag-table commands); BCrownCommonKey.TransferProperty's transfers and the crown screens' pieces call them.
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;

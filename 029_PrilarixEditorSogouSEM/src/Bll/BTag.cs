@@ -604,7 +604,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static long vocwmQHl0I(string e) => GetRepeat(e);
 
         /// <summary>
-        /// The item form BCrownCommonKey.3 builds (new BTag { ItemId, ItemType, TagType, IsDirectChange }):
+        /// The item form BCrownCommonKey.TransferProperty builds (new BTag { ItemId, ItemType, TagType, IsDirectChange }):
         /// ExecuteTagChange queues the change of the item's tag row to TagType, as UpdateTagCommand keyed
         /// by Id and DataTypes, leaving its local status and repeat status as they are.
         /// </summary>

@@ -29,7 +29,7 @@ namespace Prilarix.Editor.SogouSEM.Common
         /// <param name="aType"></param>
         /// <returns></returns>
         /// <summary>
-        /// The form BCrownCommonKey.3 calls for a copied crown common key: an id of the creatives'
+        /// The form BCrownCommonKey.TransferProperty calls for a copied crown common key: an id of the creatives'
         /// sequence (Idea; the crown items are creatives, ELocalMateriayType.Creative = Idea), a choice.
         /// </summary>
         public static Int64 GetAddID(Int64 aAcc) => GetAddID(aAcc, ELocalMateriayType.Idea);
