@@ -1,4 +1,4 @@
-// Hidden members of BCrownList that BCrownList.2.cs reads and no file holds (declared under those names).
+// Hidden members of BCrownList that BCrownList.AddParameter.cs reads and no file holds (declared under those names).
 using Prilarix.Data.V3;
 using System.Collections.Generic;
 

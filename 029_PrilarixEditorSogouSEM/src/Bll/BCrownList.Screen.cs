@@ -1,5 +1,5 @@
 // The crown-list screen's members: GetSelectedItem moved word for word from BCrownList.cs, Add from
-// BCrownList.3.cs (both stay out); the rest written on CrownScreenRows.
+// BCrownList.Paste.cs (both stay out); the rest written on CrownScreenRows.
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
@@ -187,7 +187,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             }
         }
 
-        // Moved word for word from BCrownList.cs (stays out): the copy text BCrownList.6's PasteFromGrid reads.
+        // Moved word for word from BCrownList.cs (stays out): the copy text PasteFromGrid (in BCrownList.PasteFromGrid.cs) reads.
         private static string GetColumnValue(SqlColumn column, DataReaderItem drr)
         {
             switch (column.Name)
