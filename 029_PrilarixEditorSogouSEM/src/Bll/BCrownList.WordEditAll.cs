@@ -1,4 +1,4 @@
-// The word edits of BCrownList.2.cs (WordEditCommon/Delete/Replace/Insert and their row workers), moved word for word
+// The word edits of BCrownList.AddParameter.cs (WordEditCommon/Delete/Replace/Insert and their row workers), moved word for word
 // from that piece, which stays out of the build; 030 WordEditManager calls them.
 using Prilarix.Common;
 using Prilarix.Data.V3;
@@ -22,7 +22,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 	{
 		private static readonly ILog mLogger = LogManager.GetLogger(typeof(BCrownList));
 
-        // GetNameHash and SetCrownListRowValue, moved word for word from BCrownList.6.cs (the rest of which stays
+        // GetNameHash and SetCrownListRowValue, moved word for word from BCrownList.PasteFromGrid.cs (the rest of which stays
         // out): the word edits change the row model with them.
         /// <summary>
         /// Computes the 32-bit FNV-1a hash of the text. It works per UTF-16 char, so each char is
@@ -280,7 +280,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 		// (a hidden column list, written from what the rows read).
 		internal static readonly List<SqlColumn> SKaih7fU1I = new List<SqlColumn> { Sem.CrownListEditor.AdgroupId, Sem.CrownListEditor.PlanId };
 
-		// A hidden name of the row-model setter: one edited cell onto the list model (BCrownList.6's SetCrownListRowValue).
+		// A hidden name of the row-model setter: one edited cell onto the list model (BCrownList.PasteFromGrid's SetCrownListRowValue).
 		private static void zbdipNoTID(MCrownList aModel, Column aColumn, string aValue) => SetCrownListRowValue(aModel, aColumn, aValue);
 
 		public static void WordEditDelete(Progress aProgress, long acc, GetExSelectedModel _model, WordDeleteEditModel wordDeleteEditModel, out List<long> oPlanIds, out List<long> oGroupIds)
