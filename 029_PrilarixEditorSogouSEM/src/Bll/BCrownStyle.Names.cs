@@ -1,4 +1,4 @@
-// Members of BCrownStyle that BCrownStyle.2.cs reads and no piece holds, written from that caller.
+// Members of BCrownStyle that BCrownStyle.AddParameter.cs reads and no piece holds, written from that caller.
 using Prilarix.Data.V3;
 using System.Collections.Generic;
 using static Prilarix.Data.V3.Sem;

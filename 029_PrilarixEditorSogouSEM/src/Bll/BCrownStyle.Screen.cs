@@ -1,7 +1,7 @@
 // The crown-style screen's members: mCopyColumns, DisplayColumn and GetSelectedItem moved word for word
-// from BCrownStyle.cs, Add from BCrownStyle.3.cs; Restore, Paste and DeleteParameter written on CrownScreenRows
-// (BCrownStyle.3.cs stays out). Copy, Delete, DeleteReAdd, UpdataEditor (BCrownStyle.cs) and AddParameter
-// (BCrownStyle.2.cs) are their first-commit bodies.
+// from BCrownStyle.cs, Add from BCrownStyle.Paste.cs; Restore, Paste and DeleteParameter written on CrownScreenRows
+// (BCrownStyle.Paste.cs stays out). Copy, Delete, DeleteReAdd, UpdataEditor (BCrownStyle.cs) and AddParameter
+// (BCrownStyle.AddParameter.cs) are their first-commit bodies.
 using Prilarix.Common;
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;
@@ -151,7 +151,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             Type = ELocalMateriayType.CrownStyle,
         };
 
-        // Written: the screens' members whose bodies in BCrownStyle.3.cs (still out) stand on a raw-SQL layer no part holds.
+        // Written: the screens' members whose bodies in BCrownStyle.Paste.cs (still out) stand on a raw-SQL layer no part holds.
         public static int Restore(long acc, GetExSelectedModel list, out List<long> oPlanIds, Progress aProgress) => CrownScreenRows.Restore(ScreenRows, acc, list, out oPlanIds, aProgress);
 
         public static void Paste(Progress _Progress, long aTargetAcc, Dictionary<long, List<long>> targetPlans, CopyCutPasteType editType, Dictionary<long, List<long>> sourceDic)

@@ -1,4 +1,4 @@
-// The URL edit of BCrownStyle.2.cs (UrlEdit and its row worker), moved word for word from that piece,
+// The URL edit of BCrownStyle.AddParameter.cs (UrlEdit and its row worker), moved word for word from that piece,
 // which stays out of the build; 030 UrlEditManager calls it.
 using Prilarix.Common;
 using Prilarix.Data;

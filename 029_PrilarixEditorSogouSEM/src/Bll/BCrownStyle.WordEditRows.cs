@@ -1,4 +1,4 @@
-// Members of BCrownStyle that its word edits (BCrownStyle.WordEdit.cs, BCrownStyle.WordEdit.2.cs) read and no piece
+// Members of BCrownStyle that its word edits (BCrownStyle.WordEdit.cs, BCrownStyle.WordEditAll.cs) read and no piece
 // holds, written from those callers.
 using Prilarix.Data.V3;
 using Prilarix.Editor.SogouSEM.Common;

@@ -1,4 +1,4 @@
-// Names BCrownStyle.2.cs's URL-parameter pass reads and no part holds, written from that caller.
+// Names BCrownStyle.AddParameter.cs's URL-parameter pass reads and no part holds, written from that caller.
 using System.Text.RegularExpressions;
 
 namespace Prilarix.Editor.SogouSEM.Common

@@ -1,4 +1,4 @@
-// The URL work of a tracking parameter that BCrownStyle.2's AddParameter asks of it, written from that caller.
+// The URL work of a tracking parameter that BCrownStyle.AddParameter asks of it, written from that caller.
 using Prilarix.Editor.SogouSEM.Common;
 using Prilarix.Editor.SogouSEM.Helper;
 using System;

@@ -143,11 +143,11 @@ namespace Prilarix.Data.V3
 
         public int GetInt32(int index) => data[index];
 
-        /// <summary> item.GetInt32(column.Name) (029 BCrownStyle.2's URL parameters): the named cell as an int. </summary>
+        /// <summary> item.GetInt32(column.Name) (029 BCrownStyle.AddParameter's URL parameters): the named cell as an int. </summary>
         public int GetInt32(string key) => this[key];
 
         /// <summary>
-        /// item.WhereStringEqual(key, text) (029 BCrownStyle.2): the named cell, or empty text where it holds that text
+        /// item.WhereStringEqual(key, text) (029 BCrownStyle.AddParameter): the named cell, or empty text where it holds that text
         /// (a default parameter written back as no parameter).
         /// </summary>
         public object WhereStringEqual(string key, string text) => (string)this[key] == text ? string.Empty : (string)this[key];

@@ -106,7 +106,7 @@ namespace Prilarix.Data.V3
         /// value is empty or not a number.
         /// </summary>
         public int ToInt(int defaultValue = 0) { return MyConvert.ToInt(Value, defaultValue); }
-        /// <summary> row[column].IsNullOrWhiteSpace() (029 BCrownStyle.2): whether the cell holds no text. </summary>
+        /// <summary> row[column].IsNullOrWhiteSpace() (029 BCrownStyle.AddParameter): whether the cell holds no text. </summary>
         public bool IsNullOrWhiteSpace() { return string.IsNullOrWhiteSpace(ToString()); }
         /// <summary>
         /// row[column].ToInt64(0) as 032's BGroup.RestoreGroup reads an id column: defaultValue when

@@ -12,7 +12,7 @@ namespace Prilarix.Data.V3
     {
         public const string db_name = "sem";
 
-        /// <summary> The text of a switch column that is on (029 BCrownStyle.2 reads MobileDestinationUrlIsCopyPc, lower-cased). </summary>
+        /// <summary> The text of a switch column that is on (029 BCrownStyle.AddParameter reads MobileDestinationUrlIsCopyPc, lower-cased). </summary>
         public static class EnabledArray
         {
             // value chosen: a true flag as its text, lower-cased as the caller compares it
