@@ -1,5 +1,5 @@
-// The word edits of BCrownStyle.2.cs (WordEditDelete/Replace/Insert and their row workers), moved word for word from
-// that piece, and ReadCrownStyle/ApplyColumnValue, moved word for word from BCrownStyle.4.cs (the rest of both stays
+// The word edits of BCrownStyle.AddParameter.cs (WordEditDelete/Replace/Insert and their row workers), moved word for word from
+// that piece, and ReadCrownStyle/ApplyColumnValue, moved word for word from BCrownStyle.PasteStyle.cs (the rest of both stays
 // out); 030 WordEditManager calls them.
 using Prilarix.Common;
 using Prilarix.Data.V3;
