@@ -45,7 +45,7 @@ namespace Prilarix.ExControl
 
     public class WordCommonEditModel
     {
-        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.3). </summary>
+        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.WordEdit). </summary>
         public int Status { get; set; }
 
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
@@ -137,7 +137,7 @@ namespace Prilarix.ExControl
 
     public class WordReplaceEditModel
     {
-        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.3). </summary>
+        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.WordEdit). </summary>
         public int Status { get; set; }
 
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
@@ -181,7 +181,7 @@ namespace Prilarix.ExControl
 
     public class WordDeleteEditModel
     {
-        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.3). </summary>
+        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.WordEdit). </summary>
         public int Status { get; set; }
 
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>
@@ -230,7 +230,7 @@ namespace Prilarix.ExControl
 
     public class WordInsertEditModel
     {
-        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.3). </summary>
+        /// <summary> 1: rows whose status has its low bit set are left out of the edit (029 BGroup.WordEdit). </summary>
         public int Status { get; set; }
 
         /// <summary> The column the edit is for (027 BPlan's word edits): the first of Columns that is a table column. </summary>

@@ -1,4 +1,4 @@
-// The members 029 BGroup.2 (group restore, paste, copy and cut to a plan, add, one-column edit) calls and
+// The members 029 BGroup.Paste (group restore, paste, copy and cut to a plan, add, one-column edit) calls and
 // no file held, written from those callers on the built SEM tables: the group table forms
 // (restore, insert, join), the tag checks and status of BTag, the repeat read of the target plans, the
 // hidden column lists and helpers, the log and its texts (Tip, answering "#" and the key).
@@ -33,13 +33,13 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public TagStatus? Status { get; set; }
     }
 
-    /// <summary> The editor's log, as BGroup.2 writes to it (the editor's LogHelper). </summary>
+    /// <summary> The editor's log, as BGroup.Paste writes to it (the editor's LogHelper). </summary>
     internal static class AppClient
     {
         internal static log4net.ILog Logger => LogHelper.Log;
     }
 
-    /// <summary> BGroup.2's log texts: each answers "#" and its key. </summary>
+    /// <summary> BGroup.Paste's log texts: each answers "#" and its key. </summary>
     internal static class Tip
     {
         internal static string Group_PasteError => "#" + nameof(Group_PasteError);

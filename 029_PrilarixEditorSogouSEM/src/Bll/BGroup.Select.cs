@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     /// <summary>
-    /// Written from BGroup.2/.3/.4's callers: the base columns that every batch edit of groups reads
+    /// Written from BGroup.Paste/.WordEdit/.NegativeWords's callers: the base columns that every batch edit of groups reads
     /// (id, local status, status, tag, repeat tag) and the select of the selected groups of one account.
     /// </summary>
     public partial class BGroup

@@ -6,7 +6,7 @@ using System.Linq;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     /// <summary>
-    /// Written from BGroup.5's callers: the store behind SelectedColumn, and the row folds of
+    /// Written from BGroup.SameWords's callers: the store behind SelectedColumn, and the row folds of
     /// GetSameExWord/GetSameNeWord (the words every selected group shares, as GetSameExWord(accId, keys) does).
     /// </summary>
     public partial class BGroup

@@ -13,7 +13,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
 {
     /// <summary>
     /// The row helpers of BPlan's edits (BPlan.7 SetValidSingle, SetValid), in the form of
-    /// BGroup's row helpers (BGroup.3 EditCommonRow, BGroup.4 IsUntagged).
+    /// BGroup's row helpers (BGroup.WordEdit EditCommonRow, BGroup.NegativeWords IsUntagged).
     /// </summary>
     public partial class BPlan
     {
@@ -37,7 +37,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
 
         /// <summary>
-        /// As BGroup.3 EditCommonRow for the plan name: the name takes CommonString where the
+        /// As BGroup.WordEdit EditCommonRow for the plan name: the name takes CommonString where the
         /// helper allows it (skipped when IsSkipNull and the name is empty), and the new name's
         /// check goes into the local status.
         /// </summary>

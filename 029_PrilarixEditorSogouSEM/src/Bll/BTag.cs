@@ -368,7 +368,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static long TagUpdateAdd(long aTag) => (long)ETagType.Add;
 
         /// <summary>
-        /// The tag row of a row changed in place (029 BGroup.3's word and price edits): marked Update, with the
+        /// The tag row of a row changed in place (029 BGroup.WordEdit's word and price edits): marked Update, with the
         /// row's local status, as ProcessExCommand writes it.
         /// </summary>
         public static Command InsertUpdateLocalStatus(DBIndex aIndex, long aId, string aLocalStatus, ELocalMateriayType aType)

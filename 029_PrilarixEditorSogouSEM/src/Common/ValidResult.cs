@@ -18,7 +18,7 @@ namespace Prilarix.Editor.SogouSEM.Common
 
         public bool IsError { get; set; }
 
-        /// <summary> A result that passed (not an error), as BGroup.2's one-column edit asks. </summary>
+        /// <summary> A result that passed (not an error), as BGroup.Paste's one-column edit asks. </summary>
         public bool IsValid => !IsError;
 
         public long ErrorCode { get; set; }

@@ -297,7 +297,7 @@ namespace Prilarix.Data.V3
         public Column() : this(null, string.Empty, string.Empty, DataType.None, false, -1, -1) { }
 
         public Column(string name) : this(null, name, string.Empty, DataType.None, false, -1, -1) { }
-        /// <summary> column["$Name$"] (029 BGroup.3): a placeholder value, filled by Table.UpdatePart from the parameter named Name. </summary>
+        /// <summary> column["$Name$"] (029 BGroup.WordEdit): a placeholder value, filled by Table.UpdatePart from the parameter named Name. </summary>
         public Value this[string placeholder] => placeholder;
 
         public Column(string name, DataType type, int size = -1) : this(null, name, string.Empty, type, false, size, -1) { }

@@ -15,14 +15,14 @@ namespace Prilarix.Data.V3
         public void Add(string aName, object aValue) => Named[aName] = aValue;
     }
 
-    /// <summary> The rows of a read as a table, enumerated row by row (table.AsEnumerable(), as 029 BGroup.2 walks them). </summary>
+    /// <summary> The rows of a read as a table, enumerated row by row (table.AsEnumerable(), as 029 BGroup.Paste walks them). </summary>
     public class ReaderTable : System.Data.DataTable
     {
         public IEnumerable<System.Data.DataRow> AsEnumerable() => Rows.Cast<System.Data.DataRow>();
     }
 
     /// <summary>
-    /// The command forms 029 BIdea.5 and BGroup.2 call, handing on to the built Table and Command.
+    /// The command forms 029 BIdea.5 and BGroup.Paste call, handing on to the built Table and Command.
     /// </summary>
     public static class CommandRowForms
     {
@@ -73,7 +73,7 @@ namespace Prilarix.Data.V3
             return target.InsertSelect(targetColumns.ToArray(), aSelect.Copy(selectColumns.ToArray()));
         }
 
-        /// <summary> The rows the select reads as a table, one column per read column (029 BGroup.2's paste). </summary>
+        /// <summary> The rows the select reads as a table, one column per read column (029 BGroup.Paste's paste). </summary>
         public static ReaderTable ExecuteDataTable(this Command aCommand, DBIndex aIndex)
         {
             var table = new ReaderTable();

@@ -12,7 +12,7 @@ namespace Prilarix.Data.V3
             Paras = new ParameterArray();
         }
 
-        /// <summary> The values a row edit sets on this row (029 BGroup.3 passes it by ref to its row helpers, then updates with it). </summary>
+        /// <summary> The values a row edit sets on this row (029 BGroup.WordEdit passes it by ref to its row helpers, then updates with it). </summary>
         public ParameterArray Paras;
 
         private readonly DataFields _header;

@@ -34,7 +34,7 @@ namespace Prilarix.Data.V3
         {
         }
 
-        /// <summary> new Parameter(name, value) (029 BGroup.3): the value that a "$name$" placeholder takes in Table.UpdatePart. </summary>
+        /// <summary> new Parameter(name, value) (029 BGroup.WordEdit): the value that a "$name$" placeholder takes in Table.UpdatePart. </summary>
         public Parameter(string name, Value value) : this(new Column(name), value) { }
 
         internal Table GetTable()

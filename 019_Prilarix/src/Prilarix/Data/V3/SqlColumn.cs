@@ -304,7 +304,7 @@ namespace Prilarix.Data.V3
         /// <summary> (Column)sqlColumn: the column it is made of, null for an expression (027 BPlan's word edits). </summary>
         public static explicit operator Column(SqlColumn column) => column?.Column;
 
-        /// <summary> Whether the select column is the given column itself (029 BGroup.2 skips columns so: item == GroupList.PlanId). </summary>
+        /// <summary> Whether the select column is the given column itself (029 BGroup.Paste skips columns so: item == GroupList.PlanId). </summary>
         public static bool operator ==(SqlColumn sqlColumn, Column column)
             => ReferenceEquals(sqlColumn, null) ? ReferenceEquals(column, null) : !ReferenceEquals(column, null) && ReferenceEquals(sqlColumn.Column, column);
 

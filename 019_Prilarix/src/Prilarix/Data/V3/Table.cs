@@ -509,7 +509,7 @@ namespace Prilarix.Data.V3
         public Command Update(params Parameter[] parameters) => Update(parameters, null);
         public Command Update(Parameters parameters, WhereBuilder where) => new Command(CommandMethod.Update, this, null, null, where) { Parameters = new[] { parameters } };
         /// <summary>
-        /// UpdatePart(sets, where, values) (029 BGroup.3): the update of the given columns where the condition holds, each
+        /// UpdatePart(sets, where, values) (029 BGroup.WordEdit): the update of the given columns where the condition holds, each
         /// "$Name$" placeholder of the condition (column["$Name$"]) taking the value of the parameter named Name.
         /// </summary>
         public Command UpdatePart(Parameter[] sets, Parameter where, params Parameter[] values)
