@@ -42,7 +42,7 @@ namespace Prilarix.Editor.SogouSEM
     internal static class Log
     {
         internal static ILog Logger => LogHelper.Log;
-        // BIdea.4 and others name it Log.log.
+        // BIdea.UrlParam and others name it Log.log.
         internal static ILog log => LogHelper.Log;
 
         internal static void Error(object message) { LogHelper.Log.Error(message); }

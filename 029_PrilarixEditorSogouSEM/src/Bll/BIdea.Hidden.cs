@@ -1,4 +1,4 @@
-// The hidden members BIdea.4 calls and no file held: written from their callers. The
+// The hidden members BIdea.UrlParam calls and no file held: written from their callers. The
 // columns every creative edit reads first (the id and the local status it rewrites), the command
 // that reads them with the edited columns for the selected creatives, and the lock of the shared
 // progress count (a key as in ReportKeys.cs).
@@ -21,7 +21,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return command;
         }
 
-        /// <summary> BIdea.2's read of the selected creatives for a one-column edit: the given columns, with the
+        /// <summary> BIdea.UpdateEditor's read of the selected creatives for a one-column edit: the given columns, with the
         /// creative's list row joined for its group and plan ids. </summary>
         private static Command GetExCommand(List<SqlColumn> aColumns, long accId, GetExSelectedModel aModel)
         {

@@ -6,7 +6,7 @@ using static Prilarix.Data.V3.Sem;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     /// <summary>
-    /// BIdea.5's GetRepeatItem, moved here word for word: VelsalixAccountImport matches a creative in the target group by it while BIdea.5 is out of the build.
+    /// BIdea.Paste's GetRepeatItem, moved here word for word: VelsalixAccountImport matches a creative in the target group by it while BIdea.Paste is out of the build.
     /// </summary>
     public partial class BIdea
     {

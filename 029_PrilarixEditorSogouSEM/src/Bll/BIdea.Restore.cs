@@ -1,4 +1,4 @@
-// The members 029 BIdea.5 (creative restore, paste, move) calls and no file held, written
+// The members 029 BIdea.Paste (creative restore, paste, move) calls and no file held, written
 // from those callers on the built SEM tables: the table and column names it switches on and writes to
 // (TblName, TableName; the history table is Sem.HistoryIdeaList), its hidden texts (DD, answering "#"
 // and the key), the hidden column lists, and the row helpers of the cut, move and copy.
@@ -9,17 +9,17 @@ using Prilarix.Editor.SogouSEM.Model;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    /// <summary> The table names BIdea.5 writes by name. </summary>
+    /// <summary> The table names BIdea.Paste writes by name. </summary>
     public static class TableName
     {
         public const string HistoryIdeaList = nameof(Sem.HistoryIdeaList);
     }
 
-    /// <summary> The tables and column names BIdea.5 names in their upper-case form. </summary>
+    /// <summary> The tables and column names BIdea.Paste names in their upper-case form. </summary>
     public static class TblName
     {
         /// <summary>
-        /// The creative editor's column names, as BIdea.5's one-column edit switches on them. Where the
+        /// The creative editor's column names, as BIdea.Paste's one-column edit switches on them. Where the
         /// editor table has the column, the constant is its name; the others (no column of the built
         /// table) are their own names, a choice, so that their cases match no column.
         /// </summary>
@@ -64,7 +64,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
     }
 
-    /// <summary> BIdea.5's hidden texts: each answers "#" and its key. </summary>
+    /// <summary> BIdea.Paste's hidden texts: each answers "#" and its key. </summary>
     internal static class DD
     {
         internal static string RestoreIdeaError => "#" + nameof(RestoreIdeaError);

@@ -1,4 +1,4 @@
-// The URL edit of BIdea.3.cs (UrlEdit and its row worker), moved word for word from that piece,
+// The URL edit of BIdea.WordReplace.cs (UrlEdit and its row worker), moved word for word from that piece,
 // which stays out of the build; 030 UrlEditManager calls it.
 using Prilarix.Common;
 using Prilarix.Data.V3;

@@ -1,4 +1,4 @@
-// The word edits of BIdea.2.cs (WordEditCommon/Delete/Replace/Insert and their row workers), moved word for word
+// The word edits of BIdea.UpdateEditor.cs (WordEditCommon/Delete/Replace/Insert and their row workers), moved word for word
 // from that piece, which stays out of the build; 030 WordEditManager calls them.
 using Prilarix.Common;
 using Prilarix.Data.V3;

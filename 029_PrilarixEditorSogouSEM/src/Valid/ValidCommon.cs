@@ -644,7 +644,7 @@ namespace Prilarix.Editor.SogouSEM.Valid
         #region 错误模型
 
         /// <summary>
-        /// Whether BIdea.2's status edit may rewrite a row's local status list: when the column sets no length
+        /// Whether BIdea.UpdateEditor's status edit may rewrite a row's local status list: when the column sets no length
         /// (-1) or the list's JSON fits in it (a choice: no file shows the rule).
         /// </summary>
         public static bool IsDelLocStatus(List<LocalStatusModel> aList, int aMaxLength)

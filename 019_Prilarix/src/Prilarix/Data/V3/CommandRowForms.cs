@@ -22,7 +22,7 @@ namespace Prilarix.Data.V3
     }
 
     /// <summary>
-    /// The command forms 029 BIdea.5 and BGroup.Paste call, handing on to the built Table and Command.
+    /// The command forms 029 BIdea.Paste and BGroup.Paste call, handing on to the built Table and Command.
     /// </summary>
     public static class CommandRowForms
     {

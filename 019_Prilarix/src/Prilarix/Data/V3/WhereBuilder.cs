@@ -23,7 +23,7 @@ namespace Prilarix.Data.V3
             this._wheres = new List<WhereJoin>();
         }
 
-        /// <summary> The condition of one parameter (new WhereBuilder(column == value), 029 BIdea.5), as the implicit form builds it. </summary>
+        /// <summary> The condition of one parameter (new WhereBuilder(column == value), 029 BIdea.Paste), as the implicit form builds it. </summary>
         public WhereBuilder(Parameter parameter) : this()
         {
             And(parameter);

@@ -126,7 +126,7 @@ namespace Prilarix.Data.V3
         public static Tables.Highlight Highlight { get; } = AddTable(new Tables.Highlight());
         public static Tables.HighlightEditor HighlightEditor { get; } = AddTable(new Tables.HighlightEditor());
         public static Tables.Href Href { get; } = AddTable(new Tables.Href());
-        // The creative history 029 BIdea.5 keeps a restored creative's editor row in (TblName.L_IDEAHISTORY).
+        // The creative history 029 BIdea.Paste keeps a restored creative's editor row in (TblName.L_IDEAHISTORY).
         public static Tables.HistoryIdeaList HistoryIdeaList { get; } = AddTable(new Tables.HistoryIdeaList());
         public static Tables.Idea Idea { get; } = AddTable(new Tables.Idea());
         public static Tables.IdeaDescList IdeaDescList { get; } = AddTable(new Tables.IdeaDescList());
