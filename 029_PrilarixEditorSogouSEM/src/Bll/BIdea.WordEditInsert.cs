@@ -1,4 +1,4 @@
-// The insert word edit of BIdea.3.cs (WordEditInsert and its row worker), moved word for word from that piece,
+// The insert word edit of BIdea.WordReplace.cs (WordEditInsert and its row worker), moved word for word from that piece,
 // which stays out of the build; 030 WordEditManager calls it.
 using Prilarix.Common;
 using Prilarix.Data.V3;
