@@ -112,7 +112,7 @@ namespace Prilarix.Editor.SogouSEM
         internal static string Const_16 => "#16";
     }
 
-    // BKeyword.5's: the number's text ("#" and the number), and the log text it is then given to, as it is.
+    // BKeyword.Paste's: the number's text ("#" and the number), and the log text it is then given to, as it is.
     internal static class EA
     {
         internal static class BCF

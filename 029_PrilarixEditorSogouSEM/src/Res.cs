@@ -1,7 +1,7 @@
 namespace Prilarix.Editor.SogouSEM
 {
     /// <summary>
-    /// Hidden-string table that BKeyword.4 logs and compares from. The table is not part of these sources, so each
+    /// Hidden-string table that BKeyword.UrlEdit logs and compares from. The table is not part of these sources, so each
     /// entry answers "#" and its own name, as the hidden-string lookups answer their keys; nothing is decoded here.
     /// </summary>
     internal static class Res

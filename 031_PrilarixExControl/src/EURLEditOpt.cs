@@ -17,7 +17,7 @@ namespace Prilarix.ExControl
 		// 032 BKeyword.5 URLEditHttp: 替换 replaces the link (URL), 添加后缀 appends a suffix (Append).
 		替换 = URL,
 		添加后缀 = Append,
-		// 029 BKeyword.6 URLEditHttp: Overwrite (覆盖URL) replaces the link, InsertParam (插入URL参数) sets a parameter.
+		// 029 BKeyword.UrlParam URLEditHttp: Overwrite (覆盖URL) replaces the link, InsertParam (插入URL参数) sets a parameter.
 		Overwrite = URL,
 		InsertParam = Parameter,
 		// 028 ModuleURLEdit pre-fills the dialog from a saved model under these names.

@@ -8,7 +8,7 @@ using Sem = Prilarix.Data.V3.Sem;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     /// <summary>
-    /// Written from its callers (029 BKeyword.3): the values of an edited keyword row. A row marked Upd has its
+    /// Written from its callers (029 BKeyword.WordEditParams): the values of an edited keyword row. A row marked Upd has its
     /// tag row set to Update with the row's local status, as the group and plan word edits do (BTag.InsertUpdateLocalStatus);
     /// a row marked None keeps its tag.
     /// </summary>

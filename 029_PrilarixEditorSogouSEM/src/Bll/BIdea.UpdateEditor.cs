@@ -124,7 +124,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
                             }
 
                             // The row's tag is marked as changed by the batch editor (the built tag
-                            // API's BTag.TagUpdate, as BKeyword.2's one-column edit marks it).
+                            // API's BTag.TagUpdate, as BKeyword.Dedupe's one-column edit marks it).
                             _Parameters.Add(IdeaEditor.Tag, BTag.TagUpdate(Convert.ToInt64(item[IdeaEditor.Tag])), false);
                         }
                         if (aColumn.Name.Equals(IdeaEditor.Pause.Name))

@@ -5,7 +5,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
 	/// <summary>
-	/// BKeyword.6's IsExistsKeyword(group, repeat), moved here word for word: SogouAccountImport matches a keyword in the target group by it while BKeyword.6 is out of the build.
+	/// BKeyword.UrlParam's IsExistsKeyword(group, repeat), moved here word for word: SogouAccountImport matches a keyword in the target group by it while BKeyword.UrlParam is out of the build.
 	/// </summary>
 	public partial class BKeyword
 	{

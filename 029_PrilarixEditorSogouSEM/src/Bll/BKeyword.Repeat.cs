@@ -1,4 +1,4 @@
-// The members 029 BKeyword.2 (keyword de-duplication, delete and re-add, one-column edit) calls and no
+// The members 029 BKeyword.Dedupe (keyword de-duplication, delete and re-add, one-column edit) calls and no
 // file held, written from its calls and the keyword pieces beside it.
 using System.Collections.Generic;
 using log4net;
@@ -7,20 +7,20 @@ using Prilarix.Editor.SogouSEM.Model;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    /// <summary> The log BKeyword.2 writes its errors to: the editor's log. </summary>
+    /// <summary> The log BKeyword.Dedupe writes its errors to: the editor's log. </summary>
     internal static class PSApplication
     {
         public static ILog Logger => LogHelper.Logger;
     }
 
-    /// <summary> The local states BKeyword.2 writes on keyword rows: a keyword added here, and one deleted and added again (choices: no value shown; Add is the add tag's number, ReAdd the next free one after the tags). </summary>
+    /// <summary> The local states BKeyword.Dedupe writes on keyword rows: a keyword added here, and one deleted and added again (choices: no value shown; Add is the add tag's number, ReAdd the next free one after the tags). </summary>
     internal static class ELocalStatus
     {
         public const short Add = (short)ETagType.Add;
         public const short ReAdd = 4;
     }
 
-    /// <summary> The accounts of the client with the signed-in user, as BKeyword.2's re-add reads them. </summary>
+    /// <summary> The accounts of the client with the signed-in user, as BKeyword.Dedupe's re-add reads them. </summary>
     internal class MyModel
     {
         public static MyModel Instance { get; } = new MyModel();
@@ -61,7 +61,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
     internal static class KeywordRowForms
     {
         /// <summary>
-        /// The insert of a keyword row as BKeyword.2 writes it: its first three values, two flags and the rest of its
+        /// The insert of a keyword row as BKeyword.Dedupe writes it: its first three values, two flags and the rest of its
         /// values. No caller shows what the flags switch, so the row is inserted with all its values as given.
         /// </summary>
         public static Command Insert(this Table aTable, Parameter a1, Parameter a2, Parameter a3, bool aFlag1, bool aFlag2, params Parameter[] aRest)
@@ -71,7 +71,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
             return aTable.Insert(values.ToArray());
         }
 
-        /// <summary> The column set to a value of any type (BKeyword.2's edit of one column). </summary>
+        /// <summary> The column set to a value of any type (BKeyword.Dedupe's edit of one column). </summary>
         public static Parameter Set(this Column aColumn, object aValue) => aColumn == new Value(aValue);
 
         /// <summary> The column set to the value, or to aDefault where the value is null. </summary>

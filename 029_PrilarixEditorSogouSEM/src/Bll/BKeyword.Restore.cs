@@ -1,4 +1,4 @@
-// The members 029 BKeyword.5 (keyword add, restore, paste and move) calls and no file held,
+// The members 029 BKeyword.Paste (keyword add, restore, paste and move) calls and no file held,
 // written from those callers on the built SEM tables: its hidden column lists and row helpers, the
 // keyword enums it casts stored values to, and the update form of BKeywordEditor.
 using System.Collections.Generic;
@@ -34,7 +34,7 @@ namespace Prilarix.Editor.SogouSEM.Model
         Normal = 0
     }
 
-    /// <summary> The stored keyword enums BKeyword.5's move reads its cells as (it names no member). </summary>
+    /// <summary> The stored keyword enums BKeyword.Paste's move reads its cells as (it names no member). </summary>
     public enum EMatchType
     {
     }
@@ -50,7 +50,7 @@ namespace Prilarix.Editor.SogouSEM.Model
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    /// <summary> The database proxy BKeyword.5's in-place move stamps a keyword by: the day, offset by the given days. </summary>
+    /// <summary> The database proxy BKeyword.Paste's in-place move stamps a keyword by: the day, offset by the given days. </summary>
     public class DBProxy
     {
         public static DBProxy Instance { get; } = new DBProxy();
@@ -58,7 +58,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public System.DateTime GetTaday(int aDays) => System.DateTime.Today.AddDays(aDays);
     }
 
-    /// <summary> The batch BKeyword.6's parameter edits flush their updates at. </summary>
+    /// <summary> The batch BKeyword.UrlParam's parameter edits flush their updates at. </summary>
     internal static class DBManager
     {
         // No file shows the value: a choice, the 10000 commands the other Bll batches flush at.

@@ -10,9 +10,9 @@ using Sem = Prilarix.Data.V3.Sem;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     /// <summary>
-    /// Written from BKeyword.4's callers (WordEditInsert, EditPrice, TrackURL): the columns the price edit reads,
+    /// Written from BKeyword.UrlEdit's callers (WordEditInsert, EditPrice, TrackURL): the columns the price edit reads,
     /// the select by its other name, the progress step that flushes the queued updates, and the tracking edit of
-    /// one row (in the form of BKeyword.10's AsyncProcess: the row's links spliced by the template, then URLTrackFun).
+    /// one row (in the form of BKeyword.AsyncProcess: the row's links spliced by the template, then URLTrackFun).
     /// </summary>
     public partial class BKeyword
     {

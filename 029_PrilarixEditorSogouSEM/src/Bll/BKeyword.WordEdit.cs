@@ -7,7 +7,7 @@ using Sem = Prilarix.Data.V3.Sem;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     /// <summary>
-    /// Written from BKeyword.3's callers (UpdataTabsEditor and the word edits): the select of the chosen keyword
+    /// Written from BKeyword.WordEditParams's callers (UpdataTabsEditor and the word edits): the select of the chosen keyword
     /// columns and the update of one keyword row by its id.
     /// </summary>
     public partial class BKeyword

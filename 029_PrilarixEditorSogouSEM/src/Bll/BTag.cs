@@ -213,7 +213,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         /// <param name="aLocalStatus"></param>
         /// <param name="aRepeat"></param>
         /// <returns></returns>
-        /// <summary> The same with the local status given as its number (029 BKeyword.2's ELocalStatus). </summary>
+        /// <summary> The same with the local status given as its number (029 BKeyword.Dedupe's ELocalStatus). </summary>
         public static Parameter[] GetParameter(long aId, long aGorupId, long aPlanId, ETagType aType,
             ELocalMateriayType aDataType, short aLocalStatus, string aRepeat = null)
             => GetParameter(aId, aGorupId, aPlanId, aType, aDataType, aLocalStatus.ToString(), aRepeat);
@@ -361,10 +361,10 @@ namespace Prilarix.Editor.SogouSEM.Bll
             aCommands.Add(TagCommand(GetParameter(aId, Math.Max(aParentId, 0), 0, ETagType.Update, aType, localStatus, repeat)));
         }
 
-        /// <summary> The tag of a row changed here (029 BKeyword.2): an untagged row becomes Update, a tagged one keeps its tag. </summary>
+        /// <summary> The tag of a row changed here (029 BKeyword.Dedupe): an untagged row becomes Update, a tagged one keeps its tag. </summary>
         public static long TagUpdate(long aTag) => aTag == (long)ETagType.None ? (long)ETagType.Update : aTag;
 
-        /// <summary> The tag of a row copied in as new (029 BKeyword.2): Add. </summary>
+        /// <summary> The tag of a row copied in as new (029 BKeyword.Dedupe): Add. </summary>
         public static long TagUpdateAdd(long aTag) => (long)ETagType.Add;
 
         /// <summary>
@@ -374,7 +374,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         public static Command InsertUpdateLocalStatus(DBIndex aIndex, long aId, string aLocalStatus, ELocalMateriayType aType)
             => TagCommand(GetParameter(aId, 0, 0, ETagType.Update, aType, aLocalStatus));
 
-        /// <summary> Whether a row's status value has its paused mark (the low bit, as EGroupStatus.Stop, 201), as StatusHelper's callers read it (029 BKeyword.3). </summary>
+        /// <summary> Whether a row's status value has its paused mark (the low bit, as EGroupStatus.Stop, 201), as StatusHelper's callers read it (029 BKeyword.WordEditParams). </summary>
         public static bool IsPaused(DataReaderValue aValue) => long.TryParse(aValue.ToString(), out long status) && (status & 1) == 1;
 
         public static Command TagCommand(Parameter[] aParameter)

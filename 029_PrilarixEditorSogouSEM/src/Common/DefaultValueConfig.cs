@@ -17,7 +17,7 @@ namespace Prilarix.Editor.SogouSEM.Common
         public const string DefaultXLPara = "utm_term={0}";
 
         /// <summary>
-        /// The tracking parameters that the add-parameter jobs (BKeyword.6, BIdea.UrlParam, the CSV and account
+        /// The tracking parameters that the add-parameter jobs (BKeyword.UrlParam, BIdea.UrlParam, the CSV and account
         /// imports) put on PC and mobile links: DefaultXLPara with 1 for the PC link, 2 for the mobile
         /// link, as Add_XiaolutraceParam formats it (chosen from that caller, to review).
         /// </summary>

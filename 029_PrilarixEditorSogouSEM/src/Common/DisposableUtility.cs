@@ -2,7 +2,7 @@ using System;
 
 namespace Prilarix.Editor.SogouSEM.Common
 {
-    /// <summary> Written from its callers (029 BKeyword.4): the item is disposed when it can be, and let go. </summary>
+    /// <summary> Written from its callers (029 BKeyword.UrlEdit): the item is disposed when it can be, and let go. </summary>
     public static class DisposableUtility
     {
         public static void Dispose<T>(ref T aItem) where T : class

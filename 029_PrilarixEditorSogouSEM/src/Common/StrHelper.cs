@@ -3,7 +3,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.Editor.SogouSEM.Common
 {
     /// <summary>
-    /// Written from its callers (029 BKeyword.3's word edits): the id of a read row, as text (the id is the first
+    /// Written from its callers (029 BKeyword.WordEditParams's word edits): the id of a read row, as text (the id is the first
     /// column the edits select), and the repeat id of a new keyword text.
     /// </summary>
     public static class StrHelper

@@ -11,7 +11,7 @@ namespace Prilarix.Editor.SogouSEM.Model {
         public long keywordId { get; set; }
         public short LocalStatus { get; set; }
         public long Tag { get; set; }
-        /// <summary> The members 029 BKeyword.2's de-duplication fills and reads: the trimmed keyword text, its hash and repeat mark. </summary>
+        /// <summary> The members 029 BKeyword.Dedupe's de-duplication fills and reads: the trimmed keyword text, its hash and repeat mark. </summary>
         public string StandarPhrash { get; set; }
         public long Repeat { get; set; }
         public short RepeatTag { get; set; }

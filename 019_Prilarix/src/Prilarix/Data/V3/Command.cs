@@ -233,7 +233,7 @@ namespace Prilarix.Data.V3
             }
         }
 
-        /// <summary> The values of the command's (first) row, as 029 BKeyword.5 hands them to another table's update. </summary>
+        /// <summary> The values of the command's (first) row, as 029 BKeyword.Paste hands them to another table's update. </summary>
         public Parameter[] SqlParameters => _parameters != null && _parameters.Length > 0 ? _parameters[0].ToArray() : new Parameter[0];
 
         /// <summary>

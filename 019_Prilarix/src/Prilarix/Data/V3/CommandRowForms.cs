@@ -87,7 +87,7 @@ namespace Prilarix.Data.V3
             return table;
         }
 
-        /// <summary> The select's condition, set before each read (029 BKeyword.5). </summary>
+        /// <summary> The select's condition, set before each read (029 BKeyword.Paste). </summary>
         public static Command BindWhere(this Command aCommand, WhereBuilder aWhere)
         {
             aCommand.WhereBuilder = aWhere;
@@ -112,7 +112,7 @@ namespace Prilarix.Data.V3
             return DataReaderValue.Null;
         }
 
-        /// <summary> The paged read with the reader's last flag (029 BKeyword.5's nested reads), handing on to the paged read. </summary>
+        /// <summary> The paged read with the reader's last flag (029 BKeyword.Paste's nested reads), handing on to the paged read. </summary>
         public static void ExecuteDataReader(this Command aCommand, DBIndex aIndex, System.Func<DataReaderItem, bool> aReadEvent, int aPageSize, bool aIsDesc, bool aKeepOpen)
             => aCommand.ExecuteDataReader(aIndex, aReadEvent, aPageSize, aIsDesc);
 

@@ -233,7 +233,7 @@ namespace Prilarix.Data.V3
             return GetOriginalByArray(value, false);
         }
 
-        /// <summary> An enum member as the number it stands for (column == EKeywordListType.Plan, 029 BKeyword.5). </summary>
+        /// <summary> An enum member as the number it stands for (column == EKeywordListType.Plan, 029 BKeyword.Paste). </summary>
         public static implicit operator Value(Enum value)
         {
             return value == null ? NULL : new Value(Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType())));

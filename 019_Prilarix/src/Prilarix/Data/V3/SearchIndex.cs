@@ -8,7 +8,7 @@ namespace Prilarix.Data.V3 {
         public DBIndex Index { set; get; }
         /// <summary> The account of the index (027 BKeyword finds a selection's index by it: p.ID == acc). </summary>
         public long ID => Index?.ID ?? 0L;
-        /// <summary> The account id under the name 029 BKeyword.2 finds an index by. </summary>
+        /// <summary> The account id under the name 029 BKeyword.Dedupe finds an index by. </summary>
         public long Key => ID;
         public WhereBuilder Where {
             set;
