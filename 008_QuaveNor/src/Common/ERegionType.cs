@@ -20,7 +20,7 @@ namespace QuaveNor.Common
         County = AllRegion,
         Country = AccountRegion,
         District = AppointRegion,
-        // 029 BPlan.2 (as SEMRegionType): a plan that takes the account's regions.
+        // 029 BPlan.WordEdit (as SEMRegionType): a plan that takes the account's regions.
         DefaultByAccount = AccountRegion
     }
 }

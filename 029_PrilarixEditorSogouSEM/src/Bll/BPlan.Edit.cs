@@ -1,5 +1,5 @@
-// The members 029 BPlan.2 calls and no file held, written from their callers and the
-// plan edits beside them (BPlan.3, BPlan.7, BPlan.Hidden): the plan tag values, the plan name column
+// The members 029 BPlan.WordEdit calls and no file held, written from their callers and the
+// plan edits beside them (BPlan.PriceRegion, BPlan.TableEdit, BPlan.Hidden): the plan tag values, the plan name column
 // the word edits look for, the read of the selected plans, and the one-column edit of a row.
 using System;
 using System.Collections.Generic;
@@ -8,10 +8,10 @@ using Prilarix.Editor.SogouSEM.Model;
 
 namespace Prilarix.Editor.SogouSEM.Bll
 {
-    /// <summary> The plan tag values BPlan.2 writes: the repeat mark of a plan whose name another plan has, and the material type its effect status is taken for. </summary>
+    /// <summary> The plan tag values BPlan.WordEdit writes: the repeat mark of a plan whose name another plan has, and the material type its effect status is taken for. </summary>
     internal enum ETagInfo
     {
-        // Chosen: no value shown; BPlan.2 writes 0 for no repeat, so the mark is 1.
+        // Chosen: no value shown; BPlan.WordEdit writes 0 for no repeat, so the mark is 1.
         PlanRepeat = 1,
         CreateType = (int)QuaveNor.EMaterialType.Plan
     }
@@ -36,7 +36,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
     }
 
-    /// <summary> The one-column edit of a row (BPlan.2 UpdataEditor): the new value goes into the row's update when it differs from the stored one. </summary>
+    /// <summary> The one-column edit of a row (BPlan.WordEdit UpdataEditor): the new value goes into the row's update when it differs from the stored one. </summary>
     internal class ExWordEditCommon
     {
         /// <summary> An empty list when the row already holds the value; else the value is added to aArray and the list holds the row's update of it (the row's id is its first read column). </summary>

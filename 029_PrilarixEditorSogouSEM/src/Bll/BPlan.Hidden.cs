@@ -1,4 +1,4 @@
-// The members BPlan.3 calls and no file held, written from their callers: the columns
+// The members BPlan.PriceRegion calls and no file held, written from their callers: the columns
 // every plan edit reads first (the id and name it reports, the local status it rewrites), the lock
 // of the shared progress count (a key as in ReportKeys.cs), and the read of the selected plans.
 using System.Collections.Generic;

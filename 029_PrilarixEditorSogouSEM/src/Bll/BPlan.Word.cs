@@ -12,7 +12,7 @@ using static Prilarix.Data.V3.Sem;
 namespace Prilarix.Editor.SogouSEM.Bll
 {
     /// <summary>
-    /// The row helpers of BPlan's edits (BPlan.7 SetValidSingle, SetValid), in the form of
+    /// The row helpers of BPlan's edits (BPlan.TableEdit SetValidSingle, SetValid), in the form of
     /// BGroup's row helpers (BGroup.WordEdit EditCommonRow, BGroup.NegativeWords IsUntagged).
     /// </summary>
     public partial class BPlan

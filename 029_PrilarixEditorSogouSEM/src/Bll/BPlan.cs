@@ -738,7 +738,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
 
         /// <summary>
-        /// indexs maps each source account to the plans copied from it. MoveProcess (BPlan.7) writes
+        /// indexs maps each source account to the plans copied from it. MoveProcess (BPlan.TableEdit) writes
         /// them into the target account and leaves the source plan rows as they are.
         /// </summary>
         static void PasteCopy(Progress _Progress, long aTargetAccount, Dictionary<long, List<long>> indexs)
@@ -750,7 +750,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
 
         /// <summary>
-        /// As PasteCopy, through MoveCopy (BPlan.7), which also retires the source plans.
+        /// As PasteCopy, through MoveCopy (BPlan.TableEdit), which also retires the source plans.
         /// </summary>
         static void PasteCut(Progress _Progress, long aTargetAccount, Dictionary<long, List<long>> indexs)
         {

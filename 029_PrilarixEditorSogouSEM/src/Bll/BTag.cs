@@ -329,7 +329,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
 
         /// <summary>
-        /// The rest of a one-column edit of a row (029 BPlan.2): the row's updates, its local status (the
+        /// The rest of a one-column edit of a row (029 BPlan.WordEdit): the row's updates, its local status (the
         /// column's check merged in), its tag (an untagged row becomes Update) and, when given, its status on
         /// the edited table, its tag row, and the given subcommands.
         /// </summary>
@@ -350,7 +350,7 @@ namespace Prilarix.Editor.SogouSEM.Bll
         }
 
         /// <summary>
-        /// The tag row of an edited row (029 BPlan.2's word edits): added to aCommands as Update, with the row's
+        /// The tag row of an edited row (029 BPlan.WordEdit's word edits): added to aCommands as Update, with the row's
         /// local status (aLocalStatus, or the row's own) and repeat mark; a negative parent id is stored as 0.
         /// </summary>
         public static void ProcessExCommand(List<Command> aCommands, long aId, long aParentId, ELocalMateriayType aType, DataReaderItem aRow,

@@ -19,7 +19,7 @@ namespace Prilarix.Editor.SogouSEM.Common
 		Enable = enable,
 		// 030 PlanAdd's first choice (the plan's default); no value shown, so the number after pause.
 		计划默认 = 2,
-		// 030 BatchTreeHelper's spelling of pause, and 029 BPlan.2's run (as SEMPauseStatus).
+		// 030 BatchTreeHelper's spelling of pause, and 029 BPlan.WordEdit's run (as SEMPauseStatus).
 		[AttachBinderData("暂停")]
 		Pause = pause,
 		[AttachBinderData("启用")]

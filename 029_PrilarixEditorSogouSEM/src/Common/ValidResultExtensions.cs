@@ -1,4 +1,4 @@
-// The forms 029 BPlan.3 calls on a validation result (result.GetLocalStatus(list, column),
+// The forms 029 BPlan.PriceRegion calls on a validation result (result.GetLocalStatus(list, column),
 // result.GetLocalStatusModel(list, column)): extension forms handing on to ValidCommon's, which also
 // take a null result (a column that passes).
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The texts BPlan.3 compares region names with (the grouping rows of the region tree) and the
+// The texts BPlan.PriceRegion compares region names with (the grouping rows of the region tree) and the
 // account region it writes when an account targets everywhere: a language table that no file holds,
 // so each text answers the project's placeholder ("#" and its key), as the hidden-string lookups do.
 namespace Prilarix.Editor.SogouSEM

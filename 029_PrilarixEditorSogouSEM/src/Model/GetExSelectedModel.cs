@@ -27,7 +27,7 @@ public class GetExSelectedModel
     /// </summary>
     public bool IsAcccountSelected { get; set; } = false;
 
-    /// <summary> The selection mode the Bll edits pass on with a row (029 BPlan.2): all but the selected. </summary>
+    /// <summary> The selection mode the Bll edits pass on with a row (029 BPlan.WordEdit): all but the selected. </summary>
     public bool GetExMode => IsExceptSelected;
 
     /// <summary>

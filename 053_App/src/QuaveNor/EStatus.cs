@@ -111,7 +111,7 @@ namespace QuaveNor
         Sucess = Success,
         // 030 PlanEdit's state of a deleted plan: no member of that meaning and no value shown, so the number after ErrorToUser.
         删除 = 13,
-        // 029 BPlan.2's plan states after a pause edit (run, pause): no member of that meaning and no value shown, numbered after 删除.
+        // 029 BPlan.WordEdit's plan states after a pause edit (run, pause): no member of that meaning and no value shown, numbered after 删除.
         StartAdd = 14,
         PauseEdit = 15,
         // The Baidu SEM client (027/028) names these: the same members under its names, the rest
