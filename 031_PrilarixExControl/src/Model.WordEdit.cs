@@ -254,7 +254,7 @@ namespace Prilarix.ExControl
 
         // 027 BKeyword.3 passes the insert position to WordEditHelper.WordEditInsert under this name: Post.
         public EWordInsertPost InsertRegex => Post;
-        // 027 BGroup.3's change record names the inserted text so: InsertString.
+        // 027 BGroup.WordContent's change record names the inserted text so: InsertString.
         public string InsertContent => InsertString;
 
         public bool NeedBackup

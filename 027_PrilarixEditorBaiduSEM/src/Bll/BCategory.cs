@@ -4,7 +4,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// Whether a plan is marked as modified (BGroup.3's UpdataEditor), written from that call: the
+    /// Whether a plan is marked as modified (BGroup.WordContent's UpdataEditor), written from that call: the
     /// plan's editor row carries an add or update tag.
     /// </summary>
     public static class BCategory

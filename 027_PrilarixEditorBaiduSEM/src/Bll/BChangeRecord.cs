@@ -3,7 +3,7 @@ using System;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// The change record of an edited group (BGroup.3: the column, its old and new value, and where
+    /// The change record of an edited group (BGroup.WordContent: the column, its old and new value, and where
     /// the change came from), written from those calls into the editor's log.
     /// </summary>
     public static class BChangeRecord

@@ -1,4 +1,4 @@
-// BGroup's DisplayColumn (declared in BGroup.cs), moved word for word out of BGroup.6's static
+// BGroup's DisplayColumn (declared in BGroup.cs), moved word for word out of BGroup.StaticInit's static
 // constructor, which stays out: its other lists repeat the ones BGroup.cs/BGroup.Lookup.cs build,
 // and its table handles (Sql.Table<> over types no part holds) are read by no file.
 namespace Prilarix.Editor.BaiduSEM.Bll

@@ -10,7 +10,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     public delegate bool EditRatioValid(DataReaderItem item);
 
     /// <summary>
-    /// The column list and select BGroup.4's batch edits read the chosen groups with, written from
+    /// The column list and select BGroup.EditPrice's batch edits read the chosen groups with, written from
     /// their callers as BGroup.GetExSelectedCommand is: the group id, plan id and local status each
     /// row is written back with, filtered by BTag.GetExWhere to the groups chosen.
     /// </summary>
@@ -40,17 +40,17 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         /// <summary>
-        /// The select BGroup.3's UpdataEditor reads the chosen groups with: the edited column and the
+        /// The select BGroup.WordContent's UpdataEditor reads the chosen groups with: the edited column and the
         /// fields each row is checked and written back with (status, account, pause, URLs, stuffing).
         /// </summary>
         private static Command _GetGroupSelectCommand(List<SqlColumn> aColumns, long acc, GetExSelectedModel par)
             => GetDownloadSelect(aColumns.Concat(new SqlColumn[] { Sem.GroupEditor.Status, Sem.GroupEditor.AccId, Sem.GroupEditor.Pause, Sem.GroupEditor.PcUrl, Sem.GroupEditor.PcFinalUrl, Sem.GroupEditor.MobileUrl, Sem.GroupEditor.MobileFinalUrl, Sem.GroupEditor.StuffingState }).ToList(), acc, par);
 
-        // BGroup.2's paste: the group list columns of an (unrun) source select, and the group id read before mAllSource.
+        // BGroup.Paste's paste: the group list columns of an (unrun) source select, and the group id read before mAllSource.
         internal static readonly List<SqlColumn> llgjLcwKN8 = new List<SqlColumn> { Sem.GroupList.GroupId, Sem.GroupList.PlanId, Sem.GroupList.GroupName };
         internal static readonly List<SqlColumn> cblj1y9Jfd = new List<SqlColumn> { Sem.GroupEditor.GroupId };
 
-        /// <summary> The local status of validation results, as BGroup.5's GetValidResultJson writes it. </summary>
+        /// <summary> The local status of validation results, as BGroup.SameWords's GetValidResultJson writes it. </summary>
         private static string CalColumnStatus(List<ValidResult> results) => GetValidResultJson(results);
 
         /// <summary> The group list columns a pasted group takes from its source row (the ids are set anew). </summary>
@@ -60,13 +60,13 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static List<Column> GetVersionColumns() => new List<Column>();
     }
 
-    /// <summary> BGroup.2's where form: column = value. </summary>
+    /// <summary> BGroup.Paste's where form: column = value. </summary>
     internal static class BWhere
     {
         internal static Parameter EQ(Column column, Value value) => column == value;
     }
 
-    /// <summary> A new local group id in the target account's database (BGroup.2's paste), from AddMaterialID. </summary>
+    /// <summary> A new local group id in the target account's database (BGroup.Paste's paste), from AddMaterialID. </summary>
     internal static class systhis
     {
         internal static long GetNewID(DBIndex index) => AddMaterialID.GetAddID(index.Account, ELocalMateriayType.Group);

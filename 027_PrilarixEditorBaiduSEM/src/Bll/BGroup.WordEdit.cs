@@ -12,12 +12,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 {
     public partial class BGroup
     {
-        // BGroup.3's word edits take their select list under this name: GetColumn (BGroup.4), the
+        // BGroup.WordContent's word edits take their select list under this name: GetColumn (BGroup.EditPrice), the
         // group's base columns followed by the edited ones.
         private static List<SqlColumn> _GetColumns(List<SqlColumn> aColumns) => GetColumn(aColumns);
 
         /// <summary>
-        /// The insert step of BGroup.3's WordEditInsert, written as its siblings (GroupEditor_ReplaceContent):
+        /// The insert step of BGroup.WordContent's WordEditInsert, written as its siblings (GroupEditor_ReplaceContent):
         /// for each edited column (group name, PC and mobile final URL) the text is inserted where the model
         /// says, the value and its check go into the parameters, and the local status is rewritten when
         /// any column changed. Returns whether any column changed; false on an exception, which is logged.

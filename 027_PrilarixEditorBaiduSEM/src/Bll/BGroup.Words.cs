@@ -6,7 +6,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// Written from BGroup.5's callers: the store behind SelectedColumn, the row callbacks of
+    /// Written from BGroup.SameWords's callers: the store behind SelectedColumn, the row callbacks of
     /// GetSameExWord/GetSameNeWord (the words every selected group shares, as 029's GetSameExWord
     /// folds them) and the cell text PasteFromGrid copies.
     /// </summary>

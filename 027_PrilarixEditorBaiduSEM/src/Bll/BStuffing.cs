@@ -2,7 +2,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
     /// The group's mobile resource ("移动端资源", its StuffingState) when its max bid is edited
-    /// (BGroup.3's UpdataEditor), written from that call.
+    /// (BGroup.WordContent's UpdataEditor), written from that call.
     /// </summary>
     public static class BStuffing
     {

@@ -1,7 +1,7 @@
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// Local validation codes written to a row's RepeatTag. Repeat is the code BGroup.2 writes at
+    /// Local validation codes written to a row's RepeatTag. Repeat is the code BGroup.Paste writes at
     /// the same step (a row whose name already exists in its parent).
     /// </summary>
     public enum ELocalValidStatusCode

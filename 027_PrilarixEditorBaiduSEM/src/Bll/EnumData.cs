@@ -1,7 +1,7 @@
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// The enums BGroup.3's edits name (no file declares them; written from those calls). The group
+    /// The enums BGroup.WordContent's edits name (no file declares them; written from those calls). The group
     /// status follows the codes UpdataEditor writes for a pause edit: 200 running, 201 paused; the
     /// other members are numbered after them (a choice).
     /// </summary>

@@ -83,7 +83,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
 {
     public static class ToJsonExtensions
     {
-        /// <summary> value.ToJson(): the value as JSON text, as the editor keeps word lists in cells (BGroup.4). </summary>
+        /// <summary> value.ToJson(): the value as JSON text, as the editor keeps word lists in cells (BGroup.EditPrice). </summary>
         public static string ToJson(this object value) => Newtonsoft.Json.JsonConvert.SerializeObject(value);
     }
 }

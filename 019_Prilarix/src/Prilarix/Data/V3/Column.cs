@@ -215,7 +215,7 @@ namespace Prilarix.Data.V3
         /// <summary> column.EqualValue(value): column == value for a value of any type (027 BGroup; a read cell gives its value). </summary>
         public Parameter EqualValue(object value) => this == (value is Value v ? v : new Value(value is DataReaderValue d ? d.Value : value));
         public Parameter In(params Value[] values) => new Parameter(this, Operator.Equal, values);
-        // A List<long> of ids (027 BGroup.2's paste): one IN list, as column == long[].
+        // A List<long> of ids (027 BGroup.Paste's paste): one IN list, as column == long[].
         public Parameter In(System.Collections.Generic.List<long> values) => this == values.ToArray();
         public Parameter NotIn(params Value[] values) => new Parameter(this, Operator.UnEqual, values);
         public Parameter In(Command command) => new Parameter(this, Operator.In, command);
@@ -338,7 +338,7 @@ namespace Prilarix.Data.V3
 
         public string Comment { get => Title; set => Title = value; }
 
-        // 027 BGroup.3's change records name the column by its title, under this name.
+        // 027 BGroup.WordContent's change records name the column by its title, under this name.
         public string ChineseName { get => Title; set => Title = value; }
 
         public bool AllowDBNull { get => !NotNull; set => NotNull = !value; }

@@ -408,7 +408,7 @@ namespace Prilarix.Data.V3 {
         }
 
         /// <summary>
-        /// Add(name, value) (027 BGroup.3's { "Id", groupId }, { column.Name, value }): the value under the
+        /// Add(name, value) (027 BGroup.WordContent's { "Id", groupId }, { column.Name, value }): the value under the
         /// column's name; TableSetExtensions.Update binds the name to the updated table's column.
         /// </summary>
         public void Add(string name, object value) {

@@ -29,7 +29,7 @@ namespace Prilarix.Data.V3
         public static Command Update(this Table table, SqlColumn set, IEnumerable<SqlColumn> sets) => table.Update(new[] { set }.Concat(sets).ToArray());
 
         /// <summary>
-        /// The update of a ParameterArray: a parameter added by name (027 BGroup.3) takes the table's
+        /// The update of a ParameterArray: a parameter added by name (027 BGroup.WordContent) takes the table's
         /// column of that name, and the one named Id is the row the update takes (where Id = value).
         /// The command always has a where builder, so a caller can add its row to it (027 BKeyword.3).
         /// </summary>
