@@ -12,7 +12,7 @@ namespace Prilarix.Editor.BaiduSEM
 
         internal static void Error(object message) { LogHelper.Log.Error(message); }
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
-        // BIdea.4's name for it.
+        // BIdea.Add's name for it.
         internal static ILog DDD => LogHelper.Log;
     }
 
@@ -22,7 +22,7 @@ namespace Prilarix.Editor.BaiduSEM
         internal static ILog GetCurLogger() => LogHelper.Log;
     }
 
-    // BIdea.2's (LOG.File.Error).
+    // BIdea.WordEdit's (LOG.File.Error).
     internal static class LOG
     {
         internal static ILog File => LogHelper.Log;

@@ -4,7 +4,7 @@ using Prilarix.Data.V3;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// The static fields that BIdea's static constructor (BIdea.6) fills and no piece declares.
+    /// The static fields that BIdea's static constructor (BIdea.StaticInit) fills and no piece declares.
     /// </summary>
     public partial class BIdea
     {
@@ -18,7 +18,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         public static List<SqlColumn> mSimpleColumn;
 
         // Declared in BIdea.cs in the first commit; they stand here so that the static constructor
-        // (BIdea.6) and the client (CopyManager, IdeaControl) have them while BIdea.cs is out.
+        // (BIdea.StaticInit) and the client (CopyManager, IdeaControl) have them while BIdea.cs is out.
         /// <summary>
         /// 表示所有列用于链接
         /// </summary>
@@ -31,7 +31,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
         public static List<SqlColumn> mCopyColumn;
 
-        // Texts from the hidden string table (BIdea.6).
+        // Texts from the hidden string table (BIdea.StaticInit).
         private static string mText1;
         private static string mText2;
         private static string mText3;

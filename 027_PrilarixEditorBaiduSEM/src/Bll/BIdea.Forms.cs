@@ -13,7 +13,7 @@ using Prilarix.ExControl.Controls.ExWordEdit;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// The pieces BIdea's word edits (BIdea.2) call, written from their callers and from
+    /// The pieces BIdea's word edits (BIdea.WordEdit) call, written from their callers and from
     /// EditCommon beside them: the columns an edit reads, the selection filter, the replace of
     /// one idea's texts, and the edit tag.
     /// </summary>
@@ -21,7 +21,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     {
 
         /// <summary>
-        /// The base columns of BIdea.3's GetSelectArray (hidden name, no file declares it): the cells
+        /// The base columns of BIdea.UrlEdit's GetSelectArray (hidden name, no file declares it): the cells
         /// its word-insert and URL edits read from every row besides the edited ones.
         /// </summary>
         private static readonly List<SqlColumn> vt9jhFJPhv = new List<SqlColumn> { IdeaEditor.IdeaId, IdeaEditor.LocalStatus, IdeaEditor.AdGroupId };

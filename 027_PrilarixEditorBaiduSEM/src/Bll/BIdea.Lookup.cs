@@ -9,8 +9,8 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
     /// BIdea.cs's SelectByGroup, moved here word for word: AccountExport reads a group's creatives by it while BIdea.cs is out of the build.
-    /// BIdea.5.cs's FindIdeaByRepeat, moved here word for word: BBatchWorkData finds a group's creative by its repeat hash.
-    /// BIdea.5.cs's GetExJoinCommand, moved here word for word (with the IdeaList join its GroupId and PlanId joins read): BIdea.UpdataEditor selects the edited ideas by it.
+    /// BIdea.Copy.cs's FindIdeaByRepeat, moved here word for word: BBatchWorkData finds a group's creative by its repeat hash.
+    /// BIdea.Copy.cs's GetExJoinCommand, moved here word for word (with the IdeaList join its GroupId and PlanId joins read): BIdea.UpdataEditor selects the edited ideas by it.
     /// </summary>
     public partial class BIdea
     {

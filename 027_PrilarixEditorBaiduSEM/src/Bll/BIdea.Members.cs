@@ -9,9 +9,9 @@ using Prilarix.Editor.BaiduSEM.Model;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// The members BIdea.4.cs calls and no built piece declares, written from their callers:
+    /// The members BIdea.Add.cs calls and no built piece declares, written from their callers:
     /// UpdataTabsEditor's select of the chosen creatives, Add's local status of its validation
-    /// results, and Paste's cut. BIdea.5.cs's BuildLocalStatusList is moved here word for word.
+    /// results, and Paste's cut. BIdea.Copy.cs's BuildLocalStatusList is moved here word for word.
     /// </summary>
     public partial class BIdea
     {

@@ -19,7 +19,7 @@ using Prilarix.Editor.BaiduSEM.Helper;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// BIdea.4.cs's AddParameter and DeleteParameter with the row helpers they call, moved here
+    /// BIdea.Add.cs's AddParameter and DeleteParameter with the row helpers they call, moved here
     /// word for word (the row's id read as a long, so the where compares the column with it):
     /// ParaEditManager's idea parameter edits call them.
     /// </summary>

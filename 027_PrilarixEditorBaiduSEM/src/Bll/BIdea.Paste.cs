@@ -1,4 +1,4 @@
-// PasteFromGrid moved word for word from BIdea.5 (out), which ModuleBatchAdd's paste calls; the cell
+// PasteFromGrid moved word for word from BIdea.Copy (out), which ModuleBatchAdd's paste calls; the cell
 // text it writes (GetColumnText), which no built piece of BIdea held, is the stored value as text,
 // as BGroup's.
 using System;

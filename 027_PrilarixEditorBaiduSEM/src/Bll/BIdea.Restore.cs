@@ -19,7 +19,7 @@ using Prilarix.Editor.BaiduSEM.Helper;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// BIdea.4.cs's RestoreIdea, moved here word for word (the row's id read as a long, so the
+    /// BIdea.Add.cs's RestoreIdea, moved here word for word (the row's id read as a long, so the
     /// where compares the column with it): RestoreManager's idea restore calls it.
     /// </summary>
     public partial class BIdea

@@ -10,7 +10,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
     /// </summary>
     public class BIdeaList
     {
-        // The repeat status BIdea.3's AddIdea tags a new idea with (BTag.InsertTag's last argument): none, as InsertTag's default (a choice: no file sets it).
+        // The repeat status BIdea.UrlEdit's AddIdea tags a new idea with (BTag.InsertTag's last argument): none, as InsertTag's default (a choice: no file sets it).
         internal static string _iderbitid = null;
 
         public static Parameter[] GetParameter(long aId, long aGroupId, long aPlanId, string aTitle, string aDesc1, string aDesc2)

@@ -3,7 +3,7 @@ using Prilarix.Data.V3;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
-    // The update request BIdea.3's word-insert and URL edits send (new EntityService { parameter,
+    // The update request BIdea.UrlEdit's word-insert and URL edits send (new EntityService { parameter,
     // Where, EntityId }, then DateController.Instance().Update3(request, index)), which no part holds:
     // written from those callers on the built Table.Update.
 

@@ -111,7 +111,7 @@ namespace Prilarix.Data.V3
         /// <see cref="Get{T}(string)"/> converts the cell of the column's name.
         /// </summary>
         public T GetValue<T>(Column column) => Get<T>(column.Name);
-        // rows.Get<string>(IdeaEditor.LocalStatus) (027 BIdea.3): the same as GetValue<T>(column).
+        // rows.Get<string>(IdeaEditor.LocalStatus) (027 BIdea.UrlEdit): the same as GetValue<T>(column).
         public T Get<T>(Column column) => Get<T>(column.Name);
 
         /// <summary>

@@ -3,7 +3,7 @@ namespace Prilarix.Data.V3
     public static class ParametersRowAddExtensions
     {
         /// <summary>
-        /// command.Parameters.Add(column, value, igronNull) (027 BIdea.4's tab edit, on an Update()
+        /// command.Parameters.Add(column, value, igronNull) (027 BIdea.Add's tab edit, on an Update()
         /// made with no values): the value joins the command's first row, as ParameterArray.Add writes it.
         /// </summary>
         public static void Add(this Parameters[] rows, SqlColumn column, object value, bool igronNull = false)
