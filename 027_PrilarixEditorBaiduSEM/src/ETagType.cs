@@ -52,7 +52,7 @@ namespace Prilarix.Editor.BaiduSEM
         Upd = Update,
         [AttachBinderData("修改")]
         Edit = Update,
-        /// <summary>The names by which the keyword and group Bll tag rows (ETag in BGroupEditor, BKeyword.5).</summary>
+        /// <summary>The names by which the keyword and group Bll tag rows (ETag in BGroupEditor, BKeyword.CopyCut).</summary>
         [AttachBinderData("新增")]
         增加 = Add,
         [AttachBinderData("修改")]

@@ -21,7 +21,7 @@ namespace Prilarix.Editor.BaiduSEM
         internal static string Translate(int aId) => "#" + aId;
     }
 
-    // BKeyword.6's hidden constants (link column names, link prefixes and separators, log texts), by
+    // BKeyword.UrlParam's hidden constants (link column names, link prefixes and separators, log texts), by
     // their numbers: the table is absent, so each answers "#" and its number; nothing is decoded.
     internal static class ConstJw
     {

@@ -34,7 +34,7 @@ namespace Prilarix.Editor.BaiduSEM
         internal static void Error(object message, Exception ex) { LogHelper.Log.Error(message, ex); }
     }
 
-    // BKeyword.2's.
+    // BKeyword.Dedupe's.
     internal static class Log4netHelper
     {
         internal static ILog CreateLogger() => LogHelper.Log;
@@ -116,7 +116,7 @@ namespace Prilarix.Editor.BaiduSEM
         }
     }
 
-    // BKeyword.6's name for it.
+    // BKeyword.UrlParam's name for it.
     internal static class d63qWSIyIZL3H9ICWt
     {
         internal static class Bsq4mULBmHMX50bRdw

@@ -252,7 +252,7 @@ namespace Prilarix.ExControl
             get;set;
         }
 
-        // 027 BKeyword.3 passes the insert position to WordEditHelper.WordEditInsert under this name: Post.
+        // 027 BKeyword.WordEdit passes the insert position to WordEditHelper.WordEditInsert under this name: Post.
         public EWordInsertPost InsertRegex => Post;
         // 027 BGroup.WordContent's change record names the inserted text so: InsertString.
         public string InsertContent => InsertString;

@@ -150,7 +150,7 @@ namespace Prilarix.Tests
         [Fact]
         public void KeywordAdd_NewKeyword_EditorListAndTagRowsWritten_PlanAndGroupReturned()
         {
-            // 028 KeywordAdd's create: a keyword for group 401 of plan 301 in account 9302 (BKeyword.Add, BKeyword.5).
+            // 028 KeywordAdd's create: a keyword for group 401 of plan 301 in account 9302 (BKeyword.Add, BKeyword.CopyCut).
             var setting = Config.DefaultSetting;
             var server = Operation.Server;
             string folder = Path.Combine(Path.GetTempPath(), "bsem-kwadd-" + Guid.NewGuid().ToString("N"));

@@ -1,4 +1,4 @@
-// The log and its texts that the word-edit pieces (BKeyword.3, BGroup.WordContent) name: BConstValue.Log is the
+// The log and its texts that the word-edit pieces (BKeyword.WordEdit, BGroup.WordContent) name: BConstValue.Log is the
 // editor's log (LogHelper.Log); the texts are resource keys whose table is not part of these sources, so
 // each answers "#" and its key, as the editor's hidden-string lookups do; nothing is decoded.
 using log4net;

@@ -4,7 +4,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
     /// Whether an account uses the conversion system (its data link is open). Written from its callers
-    /// (BKeyword.6, BIdea.Add), in the form of the Sogou editor's BConvertReport.
+    /// (BKeyword.UrlParam, BIdea.Add), in the form of the Sogou editor's BConvertReport.
     /// </summary>
     public class BConvertReport
     {

@@ -7,7 +7,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// The members of BKeyword that its batch edits (BKeyword.2, .3, .4, .6) share and no piece
+    /// The members of BKeyword that its batch edits (BKeyword.Dedupe, .WordEdit, .UrlEdit, .UrlParam) share and no piece
     /// holds; written from those callers.
     /// </summary>
     public partial class BKeyword
@@ -72,12 +72,12 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         };
 
         /// <summary>
-        /// The lock of the batch edits' progress count (BTag.Report in BKeyword.3, .4).
+        /// The lock of the batch edits' progress count (BTag.Report in BKeyword.WordEdit, .UrlEdit).
         /// </summary>
         private static readonly object v3bpfSnBR7 = new object();
 
         /// <summary>
-        /// The lock of the progress count that AddParameter (BKeyword.6) raises for accounts
+        /// The lock of the progress count that AddParameter (BKeyword.UrlParam) raises for accounts
         /// outside the conversion system.
         /// </summary>
         private static readonly object DCPpFvnyy8 = new object();
@@ -101,7 +101,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         /// Selects aColumns and the shared columns of the keywords of aAccId that aSelected covers,
         /// joined with the keyword list (its plan, group and parent ids).
         /// </summary>
-        // The plan and group of each keyword that the de-duplication reads with mAllColumn (BKeyword.2).
+        // The plan and group of each keyword that the de-duplication reads with mAllColumn (BKeyword.Dedupe).
         private static readonly List<SqlColumn> swgp053rnW = new List<SqlColumn>
         {
             Sem.KeywordList.PlanId,
@@ -125,7 +125,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         /// <summary>
-        /// The select list of BKeyword.3's word edits: the edited columns followed by the fields each
+        /// The select list of BKeyword.WordEdit's word edits: the edited columns followed by the fields each
         /// row is read for (id, status, tag, local status, plan and campaign, the texts and URLs).
         /// </summary>
         private static List<SqlColumn> GetColumns(List<SqlColumn> aColumns)

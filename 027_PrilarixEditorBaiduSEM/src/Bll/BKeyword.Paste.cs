@@ -1,4 +1,4 @@
-// The members BKeyword.5's add, paste and group copy/cut/restore call and no file declares, written from
+// The members BKeyword.CopyCut's add, paste and group copy/cut/restore call and no file declares, written from
 // their callers and the comments there, on the steps the built pieces take (BKeyword.Restore's row
 // restore, InsertCopyKeyword's inserts, BTag's commands): the log the catches write to, the quality a new
 // keyword starts with, the copy's local-status step, the per-row steps of the cut and of the group
@@ -13,7 +13,7 @@ using ETag = Prilarix.Editor.BaiduSEM.ETagType;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
-    /// <summary> The Bll's log as BKeyword.5's catches name it (CommonTool.LogHelper.Error). </summary>
+    /// <summary> The Bll's log as BKeyword.CopyCut's catches name it (CommonTool.LogHelper.Error). </summary>
     internal static class CommonTool
     {
         internal static log4net.ILog LogHelper => Prilarix.Editor.BaiduSEM.LogHelper.Log;

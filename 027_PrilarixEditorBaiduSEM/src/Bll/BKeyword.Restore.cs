@@ -14,7 +14,7 @@ using ETag = Prilarix.Editor.BaiduSEM.ETagType;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// BKeyword.5.cs's RestoreKeyword, moved here word for word (a row read is checked by its
+    /// BKeyword.CopyCut.cs's RestoreKeyword, moved here word for word (a row read is checked by its
     /// cells, as a row is never null; the tag type is Tag.Tags, as BTag writes it): RestoreManager's
     /// keyword restore calls it.
     /// </summary>

@@ -4,13 +4,13 @@ using Prilarix.Data.V3;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
-    /// <summary> The material kind a shadow copy is made for (BKeyword.3). </summary>
+    /// <summary> The material kind a shadow copy is made for (BKeyword.WordEdit). </summary>
     public enum LogShadowTypes
     {
         Word = 0,
     }
 
-    /// <summary> The table kind a shadow copy is taken from (BKeyword.3). </summary>
+    /// <summary> The table kind a shadow copy is taken from (BKeyword.WordEdit). </summary>
     public enum EditorTypes
     {
         Editor = 0,
@@ -18,7 +18,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
     /// <summary>
     /// 后台操作备份: before a batch edit changes a row, the row is copied into the table's shadow
-    /// table (Sem.KeywordEditorLogShadow), written from BKeyword.3's calls.
+    /// table (Sem.KeywordEditorLogShadow), written from BKeyword.WordEdit's calls.
     /// </summary>
     public static class BLogShadow
     {

@@ -22,7 +22,7 @@ namespace Prilarix.Editor.BaiduSEM.Bll
 
         /// <summary>
         /// The tag a deleted keyword row is written back with (BKeyword's delete): the Delete tag, as
-        /// BKeyword.2's delete writes into the Tag table at the same step.
+        /// BKeyword.Dedupe's delete writes into the Tag table at the same step.
         /// </summary>
         public static ETagType GetTag(long aTag, KeywordTag aWay) => ETagType.Delete;
 

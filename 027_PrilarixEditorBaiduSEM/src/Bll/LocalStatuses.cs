@@ -5,7 +5,7 @@ using Prilarix.Editor.BaiduSEM.Common;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// A row's LocalStatus as BKeyword.3's edits rebuild it: the JSON list of column errors, where a
+    /// A row's LocalStatus as BKeyword.WordEdit's edits rebuild it: the JSON list of column errors, where a
     /// delete or tag path may have left a state number instead.
     /// </summary>
     public static class LocalStatuses

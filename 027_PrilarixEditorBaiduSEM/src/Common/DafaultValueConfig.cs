@@ -23,7 +23,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
         public const string mUnit_Formula_start = "=";
 
         /// <summary>
-        /// The tracking parameters the add-parameter jobs (BKeyword.6, the CSV imports) put on PC and
+        /// The tracking parameters the add-parameter jobs (BKeyword.UrlParam, the CSV imports) put on PC and
         /// mobile links. No part shows their values, so none is set here: left null, TrackURLSplit's
         /// GetNewUrl fails on them and the jobs change no link.
         /// </summary>

@@ -31,7 +31,7 @@ namespace Prilarix.Data.V3
         /// <summary>
         /// The update of a ParameterArray: a parameter added by name (027 BGroup.WordContent) takes the table's
         /// column of that name, and the one named Id is the row the update takes (where Id = value).
-        /// The command always has a where builder, so a caller can add its row to it (027 BKeyword.3).
+        /// The command always has a where builder, so a caller can add its row to it (027 BKeyword.WordEdit).
         /// </summary>
         public static Command Update(this Table table, ParameterArray parameters)
         {

@@ -82,7 +82,7 @@ namespace Prilarix.Data.V3
             if ( where == null ) return;
             _wheres.Add( new WhereJoin( true, where ) );
         }
-        // 027 BKeyword.3's cmd.WhereBuilder.Add(column, id): the column equals the value, joined by And.
+        // 027 BKeyword.WordEdit's cmd.WhereBuilder.Add(column, id): the column equals the value, joined by And.
         public void Add( Column column, Value value ) => And( column == value );
         /// <summary>
         /// 并且连接一组条件
