@@ -656,9 +656,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         #endregion
 
         /// <summary>
-        /// AddParameter's per-call state (BKeyword.6): sp runs once per keyword row, adds the
+        /// AddParameter's per-call state (BKeyword.UrlParam): sp runs once per keyword row, adds the
         /// tracking parameters to its links (xTspQ5MPVP) and queues the row's update, in the form of
-        /// EditPrice's row callback (BKeyword.4).
+        /// EditPrice's row callback (BKeyword.UrlEdit).
         /// </summary>
         private sealed class gc
         {
@@ -693,9 +693,9 @@ namespace Prilarix.Editor.BaiduSEM.Bll
         }
 
         /// <summary>
-        /// DeleteParameter's per-call state (BKeyword.6): sq runs once per keyword row, strips the
+        /// DeleteParameter's per-call state (BKeyword.UrlParam): sq runs once per keyword row, strips the
         /// tracking parameters from its links (yxrpPrgmDn), queues the row's update and records its
-        /// plan, in the form of EditPrice's row callback (BKeyword.4).
+        /// plan, in the form of EditPrice's row callback (BKeyword.UrlEdit).
         /// </summary>
         private sealed class gd
         {
