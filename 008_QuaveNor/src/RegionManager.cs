@@ -314,7 +314,7 @@ namespace QuaveNor
             return regions[(int)plat]?.GetAllRegions();
         }
 
-        // The top-level regions (provinces) of a platform: the regions with no parent, as 028 Target Region and 027 BPlan.3 read their Child lists.
+        // The top-level regions (provinces) of a platform: the regions with no parent, as 028 Target Region and 027 BPlan.PriceRegion read their Child lists.
         public static List<RegionItem> GetAllProvince(EPlatform plat)
         {
             return GetAllRegion(plat)?.FindAll(a => a != null && a.Code > 0 && a.Parent == null);

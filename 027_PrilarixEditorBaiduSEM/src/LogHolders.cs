@@ -144,7 +144,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
 
 namespace Prilarix.Common
 {
-    // BPlan.4's name for the editor's log.
+    // BPlan.SameWords's name for the editor's log.
     internal sealed class ULog
     {
         internal static ILog Instance => Prilarix.Editor.BaiduSEM.LogHelper.Log;

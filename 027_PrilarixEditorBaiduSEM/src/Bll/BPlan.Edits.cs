@@ -19,13 +19,13 @@ using Sem = Prilarix.Data.V3.Sem;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// 028 PlanEdit's two batch edits in the form it calls (BPlan.3's versions are written on another
+    /// 028 PlanEdit's two batch edits in the form it calls (BPlan.PriceRegion's versions are written on another
     /// PlanEdit and LocalStatusModel, with NegWordAdd/NegWordReplace, RegionTarget_AddAct and
     /// plan-edit rows no part holds): the chosen plans are read as the other batch edits read them
     /// (GetExCommand) and written on the built plan editor table, the negative words through
     /// UpdateReportNegaWords, the region target as UpdataEditor writes a column (checked with
     /// PlanValid, its local status kept, tagged as updated). GetNegativeExWords is moved word for word
-    /// from BPlan.3.cs.
+    /// from BPlan.PriceRegion.cs.
     /// </summary>
     public partial class BPlan
     {

@@ -7,8 +7,8 @@ using EPlatform = Prilarix.Common.EPlatform;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// BPlan.3's GetPlanEditItem and BPlan.4's SelectSingePlan, moved here word for word: BatchCheckParent
-    /// and AccountExport look plans up by them while BPlan.3 and BPlan.4 are out of the build.
+    /// BPlan.PriceRegion's GetPlanEditItem and BPlan.SameWords's SelectSingePlan, moved here word for word: BatchCheckParent
+    /// and AccountExport look plans up by them while BPlan.PriceRegion and BPlan.SameWords are out of the build.
     /// </summary>
     public partial class BPlan
     {

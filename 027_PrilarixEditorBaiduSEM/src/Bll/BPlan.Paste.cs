@@ -1,4 +1,4 @@
-// PasteFromGrid moved word for word from BPlan.3 (out), which ModuleBatchAdd's paste calls; the cell
+// PasteFromGrid moved word for word from BPlan.PriceRegion (out), which ModuleBatchAdd's paste calls; the cell
 // text it writes (GetSpreadString), which no file held, is the stored value as text, as BGroup's.
 using System;
 using System.Collections.Generic;

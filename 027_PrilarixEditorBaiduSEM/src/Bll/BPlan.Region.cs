@@ -1,4 +1,4 @@
-// BPlan's two region reads, which 028 Target Region calls (the rest of BPlan.3 waits on gaps of its own).
+// BPlan's two region reads, which 028 Target Region calls (the rest of BPlan.PriceRegion waits on gaps of its own).
 using System;
 using System.Collections.Generic;
 using Prilarix.Common;

@@ -7,7 +7,7 @@ using Prilarix.Editor.BaiduSEM.Model;
 
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
-    // GetSameExWord, moved word for word from BPlan.3.cs so that ModuleNegativeNew can use it.
+    // GetSameExWord, moved word for word from BPlan.PriceRegion.cs so that ModuleNegativeNew can use it.
     public partial class BPlan
     {
         #region 关键词相同

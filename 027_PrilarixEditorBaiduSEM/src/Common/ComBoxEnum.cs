@@ -112,7 +112,7 @@ namespace Prilarix.Editor.BaiduSEM.Common
         /// <summary>暂停</summary>
         [AttachBinderData("暂停")]
         pause,
-        // Bll/BIndustryUrlEditor (EPause.No) and Bll/BPlan.2 (EPause.Start): not paused.
+        // Bll/BIndustryUrlEditor (EPause.No) and Bll/BPlan.WordEdit (EPause.Start): not paused.
         [AttachBinderData("启用")]
         No = enable,
         [AttachBinderData("启用")]

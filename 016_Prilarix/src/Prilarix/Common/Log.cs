@@ -5,7 +5,7 @@ namespace Prilarix.Common
     /// <summary>
     /// The shared logs the editors name as Prilarix.Common.Log.X, written from their callers: each
     /// one on an appender named like its member, as MyLogBase's SqlLog and HttpLog are.
-    /// publicLog: 027 NegativeFactory; TransLog: 027 BPlan.2.
+    /// publicLog: 027 NegativeFactory; TransLog: 027 BPlan.WordEdit.
     /// </summary>
     public static class Log
     {
