@@ -36,7 +36,7 @@ namespace Prilarix.ExControl
 		日预算 = Budget,
 		// 039 GroupControl's budget edit: a set budget.
 		预算 = Budget,
-		// 027 BOcpc.2 EditPrice/EditDeepPrice: prices spread evenly from Value to MaxValue over the packages.
+		// 027 BOcpc.Edit EditPrice/EditDeepPrice: prices spread evenly from Value to MaxValue over the packages.
 		GradientDecline = 10,
 		// 030 ModuleBid.GetValue: 设置 a set bid, 加价 a change of the bid, 百分比 a proportion, 无 no change.
 		设置 = Price,

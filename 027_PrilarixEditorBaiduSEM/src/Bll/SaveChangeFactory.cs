@@ -4,8 +4,8 @@ using Prilarix.Data.V3;
 namespace Prilarix.Editor.BaiduSEM.Bll
 {
     /// <summary>
-    /// The name BOcpc.2 gives the target-package writes that BOcpc.cs holds: each member hands on to
-    /// the BOcpc method that does that write. Written from BOcpc.2, its only caller.
+    /// The name BOcpc.Edit gives the target-package writes that BOcpc.cs holds: each member hands on to
+    /// the BOcpc method that does that write. Written from BOcpc.Edit, its only caller.
     /// </summary>
     internal static class SaveChangeFactory
     {
