@@ -2,7 +2,7 @@ namespace Prilarix.Data.V3
 {
     /// <summary>
     /// The kinds that Parameter.AdStatusTypeConvert/AdTypeConvert turn into stored column values.
-    /// Written from their callers (Prilarix.BllSEM DataMethods.11, the 360 Fengwu window and guide
+    /// Written from their callers (Prilarix.BllSEM DataMethods.FengwuWindows, the 360 Fengwu window and guide
     /// rows): only the members they name.
     /// </summary>
     public static class Enums

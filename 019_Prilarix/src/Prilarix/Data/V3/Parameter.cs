@@ -294,7 +294,7 @@ namespace Prilarix.Data.V3
 
         /// <summary>
         /// The Status value a material row stores for an ad status, in the words the 360 Fengwu
-        /// rows use (Prilarix.BllSEM DataMethods.11/.13): Effective, Deleted, NoBudget.
+        /// rows use (Prilarix.BllSEM DataMethods.FengwuWindows/.FengwuLinks): Effective, Deleted, NoBudget.
         /// </summary>
         public static string AdStatusTypeConvert(Enums.AdStatusType type)
         {
@@ -311,7 +311,7 @@ namespace Prilarix.Data.V3
 
         /// <summary>
         /// The AdType value a 360 Fengwu row stores for its kind: guides are "program", as the mobile
-        /// guide rows (DataMethods.13) write; windows, desktop or mobile, are "window" (one value for
+        /// guide rows (DataMethods.FengwuLinks) write; windows, desktop or mobile, are "window" (one value for
         /// both devices, as the sublink rows write "download" for both).
         /// </summary>
         public static string AdTypeConvert(Enums.AdType type)
