@@ -11,7 +11,7 @@ namespace QuaveNor
             public const int All = (int)EDevice.All;
             public const int PC = (int)EDevice.PC;
             public const int Mobile = (int)EDevice.Mobile;
-            // 移动 (mobile), the name the HuiChuan city reports (021 DataMethods.37) filter by beside PC.
+            // 移动 (mobile), the name the HuiChuan city reports (021 DataMethods.StatisDatalinkGroupCity) filter by beside PC.
             public const int YD_M = Mobile;
         }
 

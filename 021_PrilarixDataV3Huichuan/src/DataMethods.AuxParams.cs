@@ -6,12 +6,12 @@ namespace Prilarix.Data.V3.Huichuan
     {
         /// <summary>
         /// The parent rows a conversion, custom-conversion or landing-page record needs before its own
-        /// row is written (DataMethods.42 inserts them first, with InsertOrIgnore, so the report rows it
+        /// row is written (DataMethods.ConvReports inserts them first, with InsertOrIgnore, so the report rows it
         /// joins to exist). Written from its callers, as the SEM data methods (014, 024) build the same
         /// rows: each report row is keyed by the record's day and device and its id, with the metrics
         /// set to 0 so a new row has defined values; an existing row is left as it is. The search-term
         /// row carries the ids of its plan, group, keyword and creative. The four tracking outputs
-        /// (accBdTracParam ... ideaBdTracParam) have no table that DataMethods.42 writes them to, so
+        /// (accBdTracParam ... ideaBdTracParam) have no table that DataMethods.ConvReports writes them to, so
         /// they stay empty.
         /// </summary>
         void GetAuxParams(DatalinkBaseReport o, out ParameterArray accountParam, out ParameterArray accBdTracParam,

@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 namespace Prilarix.Data.V3.Huichuan
 {
     /// <summary>
-    /// The join keys by which the search-word statistics (DataMethods.29 to 33) left-join the three
+    /// The join keys by which the search-word statistics (DataMethods.StatisAccount to DataMethods.StatisKeyword) left-join the three
     /// conversion reports onto SearchwordList: the same five columns as the SearchwordReport joins
-    /// in DataMethods.34 (device, day, keyword, creative and search word).
+    /// in DataMethods.StatisSearchword (device, day, keyword, creative and search word).
     /// </summary>
     public partial class DataMethods
     {

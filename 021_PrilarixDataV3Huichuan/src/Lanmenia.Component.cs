@@ -83,7 +83,7 @@ namespace Prilarix.Data.V3.Huichuan
             return list;
         }
 
-        // The names the component builders of DataMethods.15 and .16 call it by; the list is stored
+        // The names the component builders of DataMethods.ComponentParameters and .ComponentRows call it by; the list is stored
         // as its JSON text by ParameterArray.Add.
         private List<long> GetComponentBindings(long accountId, ComponentInfo datas) => GetComponetBindings(accountId, datas);
         private List<long> GetComponentBingdingsJson(long accountId, ComponentInfo datas) => GetComponetBindings(accountId, datas);

@@ -21,7 +21,7 @@ namespace QuaveNor
         Mobile,
 
         /// <summary>
-        /// 电脑端: the name the HuiChuan conversion reports (021 DataMethods.42) set; the same value as PC.
+        /// 电脑端: the name the HuiChuan conversion reports (021 DataMethods.ConvReports) set; the same value as PC.
         /// </summary>
         电脑 = PC,
         // 047 SEM/Velsalix/Adapter/AdapterPlan (plan status) names all devices so.
